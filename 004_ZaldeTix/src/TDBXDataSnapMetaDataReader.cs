@@ -1,0 +1,35 @@
+using System;
+
+namespace ZaldeTix
+{
+    [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDataSnapMetaDataReader")]
+    public class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
+    {
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public partial class ci : TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902
+        {
+            public ci()
+            {
+                // Ties this object to the reader type it creates. The parent link comes from the
+                // base reader's nested type.
+                FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataReader).TypeHandle;
+                FClassParent = TDBXBaseMetaDataReader.__nfd31df9c84546dfbb7c3a902.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static ci()
+            {
+                // Stores the instance before forcing the reader's static constructor, which runs
+                // at most once.
+                gh = new TDBXDataSnapMetaDataReader.ci();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXDataSnapMetaDataReader).TypeHandle);
+            }
+
+            public virtual object __n44d8890f883820620ec58307()
+            {
+                object result = new ZaldeTix.TDBXDataSnapMetaDataReader();
+                return result;
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+
+namespace ZaldeTix
+{
+    [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDataSnapMetaDataWriter")]
+    public class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
+    {
+        [System.CLSCompliant(false)]
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public partial class cj : TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58
+        {
+            public cj()
+            {
+                // Ties this object to the writer type it creates. The parent link comes from the
+                // base writer's nested type.
+                FInstanceTypeHandle = typeof(TDBXDataSnapMetaDataWriter).TypeHandle;
+                FClassParent = TDBXBaseMetaDataWriter.__ncb560c9b855287f06801db58.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static cj()
+            {
+                // Stores the instance before forcing the writer's static constructor, which runs
+                // at most once.
+                gi = new TDBXDataSnapMetaDataWriter.cj();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXDataSnapMetaDataWriter).TypeHandle);
+            }
+
+            public virtual object __n44d8890f883820620ec58307()
+            {
+                object result = new ZaldeTix.TDBXDataSnapMetaDataWriter();
+                return result;
+            }
+        }
+    }
+}

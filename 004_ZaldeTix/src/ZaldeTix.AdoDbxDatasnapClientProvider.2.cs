@@ -1,0 +1,30 @@
+namespace ZaldeTix
+{
+    [Elrevia.Delphi.TUnitName("ZaldeTix.AdoDbxDatasnapClientProvider")]
+    public class TAdoDbxDatasnapConnection : TAdoDbxConnection
+    {
+        protected override string GetDriverName()
+        {
+            string result = "Datasnap";
+            return result;
+        }
+        
+        public TAdoDbxDatasnapConnection() : base()
+        {
+        }
+        
+        public TAdoDbxDatasnapConnection([System.Runtime.InteropServices.In] string ConnectionString) : base(ConnectionString)
+        {
+        }
+        
+        public TAdoDbxDatasnapConnection([System.Runtime.InteropServices.In] TAdoDbxProviderFactory ConnectionFactory) : base(ConnectionFactory)
+        {
+        }
+        static TAdoDbxDatasnapConnection()
+        {
+            // Forces the static initializer of Units.AdoDbxDatasnapClientProvider to run before
+            // this type is first used, so its setup is already in place.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxDatasnapClientProvider).TypeHandle);
+        }
+    }
+}

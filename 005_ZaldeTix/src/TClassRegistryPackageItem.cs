@@ -1,0 +1,123 @@
+using ZaldeTix.Units;
+using Elrevia.Delphi;
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+
+namespace ZaldeTix
+{
+	[TUnitName("ZaldeTix.DBXClassRegistry")]
+	public partial class TClassRegistryPackageItem : IDisposable
+	{
+		/// <summary>
+		/// Raised once per class registered from this assembly; nothing shown lowers it.
+		/// </summary>
+		internal int FUseCount;
+		internal string FPackageName;
+		internal Assembly FAssembly;
+		protected internal bool Disposed_;
+
+		/// <summary>
+		/// Loads the assembly at once, so a bad name throws here before the registry keeps a new
+		/// entry.
+		/// </summary>
+		internal TClassRegistryPackageItem(string PackageName)
+		{
+			FPackageName = PackageName;
+			// Assembly.Load takes a full or partial assembly name, not a file path.
+			FAssembly = Assembly.Load(PackageName);
+		}
+
+		/// <summary>
+		/// Frees the assembly reference when present; the flag makes a second call do nothing.
+		/// </summary>
+		[TIdentifier("Destroy")]
+		public virtual void Dispose()
+		{
+			if (!Disposed_) {
+				if (FAssembly != null) {
+					TObjectHelper.Free(FAssembly);
+				}
+				Disposed_ = true;
+			}
+		}
+
+		/// <summary>
+		/// Frees through the shared helper, as the registry does for its package entries.
+		/// </summary>
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public __na21253d601aa31a4612b438b ClassType()
+		{
+			return TObjectHelper.ClassType(this);
+		}
+
+		[TMethod(4u)]
+		public static string ClassName(af Self)
+		{
+			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+		}
+
+		[TMethod(4u)]
+		public static bool ClassNameIs(af Self, [In] string Name)
+		{
+			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+		}
+
+		[TMethod(4u)]
+		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
+		public static __na21253d601aa31a4612b438b ClassParent(af Self)
+		{
+			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+		}
+
+		[TMethod(4u)]
+		public static Type ClassInfo(af Self)
+		{
+			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+		}
+
+		[TMethod(4u)]
+		public static bool InheritsFrom(af Self, __na21253d601aa31a4612b438b AClass)
+		{
+			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+		}
+
+		[TMethod(4u)]
+		public static MemberInfo MethodAddress(af Self, [In] string AName)
+		{
+			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+		}
+
+		[TMethod(4u)]
+		public static string MethodName(af Self, MemberInfo ACode)
+		{
+			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+		}
+
+		public object FieldAddress([In] string AName)
+		{
+			return TObjectHelper.FieldAddress(this, AName);
+		}
+
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+
+		// Class constructor
+
+		static TClassRegistryPackageItem()
+		{
+			// Forces the unit's class constructor to run before any package entry is made.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+		}
+		// End Class constructor
+	}
+
+}

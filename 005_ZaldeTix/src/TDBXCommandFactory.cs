@@ -1,0 +1,81 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Types;
+using ZaldeTix;
+#pragma warning disable 109
+
+namespace ZaldeTix {
+[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXCommon")]
+public abstract partial class TDBXCommandFactory{
+/// <summary>
+/// Implementations build a command for the given context and connection; MorphicCommand is passed
+/// through from the driver.
+/// </summary>
+public abstract TDBXCommand CreateCommand(TDBXContext DbxContext, TDBXConnection Connection, TDBXCommand MorphicCommand);
+/// <summary>
+/// Free and the members below forward object-model helpers, so calls behave like those on other
+/// framework objects.
+/// </summary>
+public void Free()
+{
+  Elrevia.Delphi.TObjectHelper.Free(this);
+}
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+{
+  return Elrevia.Delphi.TObjectHelper.ClassType(this);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static string ClassName(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static bool ClassNameIs(Meta Self, [System.Runtime.InteropServices.In] string Name)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static System.Type ClassInfo(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static bool InheritsFrom(Meta Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+{
+  return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static System.Reflection.MemberInfo MethodAddress(Meta Self, [System.Runtime.InteropServices.In] string AName)
+{
+  return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode)
+{
+  return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+}
+public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+{
+  return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+}
+public void Dispatch(ref object Message)
+{
+  Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+}
+/// <summary>
+/// Forces the shared unit's static set-up to run before any factory is used.
+/// </summary>
+static TDBXCommandFactory()
+{
+  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
+}
+} // TDBXCommandFactory
+} // ZaldeTix

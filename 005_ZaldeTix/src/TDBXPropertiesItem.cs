@@ -1,0 +1,105 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Types;
+using ZaldeTix;
+using Elrevia.Vcl.Units;
+#pragma warning disable 109
+
+namespace ZaldeTix {
+[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXCommon")]
+public partial class TDBXPropertiesItem : System.IDisposable {
+public TDBXDelegateItem FDeletgatePath;
+protected internal bool Disposed_;
+/// <summary>
+/// Takes ownership of Properties; they are released when this item is disposed.
+/// </summary>
+public TDBXPropertiesItem(TDBXProperties Properties)
+{
+  FProperties = Properties;
+}
+[Elrevia.Delphi.TIdentifierAttribute("Destroy")]
+public virtual void Dispose()
+{
+  // Disposing twice is a no-op; both the property set and the delegate chain head are freed and
+  // cleared.
+  if (!Disposed_) {
+    {
+      object tempobject=FProperties;
+      Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempobject);
+      FProperties=((TDBXProperties)tempobject);
+    }
+    {
+      // Freeing the chain head also frees every linked item through its own Dispose.
+      object tempobject=FDeletgatePath;
+      Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempobject);
+      FDeletgatePath=((TDBXDelegateItem)tempobject);
+    }
+    Disposed_ = true;
+  }
+}
+/// <summary>
+/// The members below only forward to the shared object helper.
+/// </summary>
+public void Free()
+{
+  Elrevia.Delphi.TObjectHelper.Free(this);
+}
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+{
+  return Elrevia.Delphi.TObjectHelper.ClassType(this);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static string ClassName(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static bool ClassNameIs(Meta Self, [System.Runtime.InteropServices.In] string Name)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static System.Type ClassInfo(Meta Self)
+{
+  return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static bool InheritsFrom(Meta Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+{
+  return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static System.Reflection.MemberInfo MethodAddress(Meta Self, [System.Runtime.InteropServices.In] string AName)
+{
+  return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+}
+[Elrevia.Delphi.TMethodAttribute(4)]
+public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode)
+{
+  return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+}
+public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+{
+  return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+}
+public void Dispatch(ref object Message)
+{
+  Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+}
+/// <summary>
+/// Forces the shared unit's static set-up to run before this item is used.
+/// </summary>
+static TDBXPropertiesItem()
+{
+  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
+}
+} // TDBXPropertiesItem
+} // ZaldeTix

@@ -1,0 +1,13 @@
+namespace ZaldeTix.Units
+{
+    using System.Data.Common;
+    using System.Data.OleDb;
+    using System.Data.SqlTypes;
+
+    /// <summary>
+    /// Empty unit class; it declares no members, so nothing here depends on it.
+    /// </summary>
+    public sealed class ADOProviderContext
+    {
+    }
+}

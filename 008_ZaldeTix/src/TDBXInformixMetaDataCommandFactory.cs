@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+namespace ZaldeTix
+{
+	using Elrevia.Vcl;
+	using ZaldeTix.Units;
+	using Elrevia.Delphi;
+	using Elrevia.Delphi.Units;
+	#region Types
+
+	/// <summary>
+	/// Running the unit's class constructor first means its static setup is done before this
+	/// factory hands out any reader.
+	/// </summary>
+	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXInformixReadOnlyMetaData")]
+	public class TDBXInformixMetaDataCommandFactory : TDBXMetaDataCommandFactory
+	{
+		static TDBXInformixMetaDataCommandFactory()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Units.DBXInformixReadOnlyMetaData).TypeHandle);
+		}
+
+		/// <summary>
+		/// Every call builds a new Informix reader, so callers never share reader state.
+		/// </summary>
+		public override TDBXMetaDataReader CreateMetaDataReader()
+		{
+			TDBXMetaDataReader mInformix = new TDBXInformixMetaDataReader();
+			return mInformix;
+		}
+	}
+	#endregion
+}

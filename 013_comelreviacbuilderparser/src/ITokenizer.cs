@@ -1,0 +1,7 @@
+namespace com.elrevia.cbuilder.parser {
+    [com.ms.vjsharp.cor.JavaInterface]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public interface ITokenizer {
+        com.elrevia.cbuilder.parser.Token getNextToken();
+    }
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+
+namespace Elrevia.Vcl
+{
+    public class TAction : TCustomAction
+    {
+        /// <summary>
+        /// The owner is passed to TCustomAction unchanged.
+        /// </summary>
+        public TAction(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+        }
+    }
+}

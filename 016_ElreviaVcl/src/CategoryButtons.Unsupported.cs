@@ -1,0 +1,7 @@
+using Elrevia.Vcl;
+using Elrevia.Delphi;
+
+
+namespace Elrevia.Vcl
+{
+}

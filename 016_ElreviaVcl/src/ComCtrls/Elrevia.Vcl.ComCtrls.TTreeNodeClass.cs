@@ -1,0 +1,16 @@
+using System;
+using Elrevia.Delphi.System;
+
+namespace Elrevia.Vcl.ComCtrls {
+    public class TTreeNodeClass : TAliasTypeBase {
+        #region Constructors
+        public TTreeNodeClass() : base() {
+        }
+        #endregion
+        #region Methods
+        public Type GetOriginalType() {
+            return typeof(TTreeNode.nv);
+        }
+        #endregion
+    }
+}

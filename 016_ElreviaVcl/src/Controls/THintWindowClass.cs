@@ -1,0 +1,20 @@
+using System;
+
+using Elrevia.Delphi.System;
+
+
+
+namespace Elrevia.Vcl.Controls 
+{
+   /// <summary>
+   /// Type alias whose original type is the nested type THintWindow.jt.
+   /// </summary>
+   public class THintWindowClass : TAliasTypeBase
+   {
+       public Type GetOriginalType()
+       {
+           return typeof(THintWindow.jt);
+       }
+
+   }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+using Elrevia.Delphi;
+using Elrevia.Delphi.RtlConsts;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Windows;
+
+namespace Elrevia.Vcl.Controls
+{
+	internal partial class TIntPtrToWndProc
+	{
+		/// <summary>
+		/// Raw window procedure pointer. Nothing here checks or changes it after construction.
+		/// </summary>
+		public IntPtr FWndProc;
+		/// <summary>
+		/// Passes the stored pointer and all four arguments unchanged to Unit.a and returns its
+		/// result.
+		/// </summary>
+		public int WndProc([HWND] uint p1, uint p2, int p3, int p4) => Unit.a(FWndProc, p1, p2, p3, p4);
+
+		/// <summary>
+		/// The pointer is stored as given, IntPtr.Zero included.
+		/// </summary>
+		public TIntPtrToWndProc(System.IntPtr WndProc) => FWndProc = WndProc;
+		/// <summary>
+		/// Free and the members below forward to TObjectHelper. The static forms take the instance
+		/// as Self.
+		/// </summary>
+		public void Free() => Delphi.System.TObjectHelper.Free((object)this);
+		[return: TAliasType(typeof(Delphi.System.TClass))]
+		public Delphi.System.__na21253d601aa31a4612b438b ClassType() => Delphi.System.TObjectHelper.ClassType((object)this);
+		public static string ClassName(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassName(Self);
+		public static bool ClassNameIs(TIntPtrToWndProc.ik Self, [In] string Name) => Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+		[return: TAliasType(typeof(Delphi.System.TClass))]
+		public static Delphi.System.__na21253d601aa31a4612b438b ClassParent(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassParent(Self);
+		public static Type ClassInfo(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassInfo(Self);
+		public static bool InheritsFrom(TIntPtrToWndProc.ik Self, Delphi.System.__na21253d601aa31a4612b438b AClass) => Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+		public static MemberInfo MethodAddress(TIntPtrToWndProc.ik Self, [In] string AName) => Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+		public static string MethodName(TIntPtrToWndProc.ik Self, MemberInfo ACode) => Delphi.System.TObjectHelper.MethodName(Self, ACode);
+		public object FieldAddress([In] string AName) => Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
+		public void Dispatch(ref object Message) => Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+	}
+}

@@ -1,0 +1,1969 @@
+namespace Elrevia.Vcl.Controls
+{
+    using Elrevia.Delphi.System;
+    using Elrevia.Vcl.ActiveX;
+    using Elrevia.Vcl.ActnList;
+    using Elrevia.Vcl.Classes;
+    using Elrevia.Vcl.CommCtrl;
+    using Elrevia.Vcl.Consts;
+    using Elrevia.Vcl.Forms;
+    using Elrevia.Vcl.Graphics;
+    using Elrevia.Vcl.Imm;
+    using Elrevia.Vcl.ImgList;
+    using Elrevia.Vcl.Math;
+    using Elrevia.Vcl.Menus;
+    using Elrevia.Vcl.Messages;
+    using Elrevia.Vcl.MultiMon;
+    using System;
+    using Elrevia.Vcl.SysUtils;
+    using Elrevia.Vcl.Themes;
+    using Elrevia.Vcl.Types;
+    using Elrevia.Vcl.Variants;
+    using Elrevia.Vcl.Windows;
+    using Elrevia.Vcl.WinUtils;
+    using System.Runtime.InteropServices;
+    using System.Security;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    
+    
+    public partial class Unit
+    {
+        
+        public const ushort CM_BASE = 45056;
+        
+        public const ushort CM_CLROFFSET = 256;
+        
+        public const ushort CM_ACTIVATE = 45056;
+        
+        public const ushort CM_DEACTIVATE = 45057;
+        
+        public const ushort CM_GOTFOCUS = 45058;
+        
+        public const ushort CM_LOSTFOCUS = 45059;
+        
+        public const ushort CM_CANCELMODE = 45316;
+        
+        public const ushort CM_DIALOGKEY = 45061;
+        
+        public const ushort CM_DIALOGCHAR = 45062;
+        
+        public const ushort CM_PARENTFONTCHANGED = 45320;
+        
+        public const ushort CM_PARENTCOLORCHANGED = 45065;
+        
+        public const ushort CM_HITTEST = 45066;
+        
+        public const ushort CM_VISIBLECHANGED = 45067;
+        
+        public const ushort CM_ENABLEDCHANGED = 45068;
+        
+        public const ushort CM_COLORCHANGED = 45069;
+        
+        public const ushort CM_FONTCHANGED = 45070;
+        
+        public const ushort CM_CURSORCHANGED = 45071;
+        
+        public const ushort CM_CTL3DCHANGED = 45072;
+        
+        public const ushort CM_PARENTCTL3DCHANGED = 45073;
+        
+        public const ushort CM_TEXTCHANGED = 45074;
+        
+        public const ushort CM_MOUSEENTER = 45075;
+        
+        public const ushort CM_MOUSELEAVE = 45076;
+        
+        public const ushort CM_MENUCHANGED = 45077;
+        
+        public const ushort CM_APPKEYDOWN = 45078;
+        
+        public const ushort CM_APPSYSCOMMAND = 45079;
+        
+        public const ushort CM_BUTTONPRESSED = 45080;
+        
+        public const ushort CM_SHOWINGCHANGED = 45081;
+        
+        public const ushort CM_ENTER = 45082;
+        
+        public const ushort CM_EXIT = 45083;
+        
+        public const ushort CM_DESIGNHITTEST = 45084;
+        
+        public const ushort CM_ICONCHANGED = 45085;
+        
+        public const ushort CM_WANTSPECIALKEY = 45086;
+        
+        public const ushort CM_INVOKEHELP = 45087;
+        
+        public const ushort CM_WINDOWHOOK = 45088;
+        
+        public const ushort CM_RELEASE = 45089;
+        
+        public const ushort CM_SHOWHINTCHANGED = 45090;
+        
+        public const ushort CM_PARENTSHOWHINTCHANGED = 45091;
+        
+        public const ushort CM_SYSCOLORCHANGE = 45092;
+        
+        public const ushort CM_WININICHANGE = 45093;
+        
+        public const ushort CM_FONTCHANGE = 45094;
+        
+        public const ushort CM_TIMECHANGE = 45095;
+        
+        public const ushort CM_TABSTOPCHANGED = 45096;
+        
+        public const ushort CM_UIACTIVATE = 45097;
+        
+        public const ushort CM_UIDEACTIVATE = 45098;
+        
+        public const ushort CM_DOCWINDOWACTIVATE = 45099;
+        
+        public const ushort CM_CHILDKEY = 45102;
+        
+        public const ushort CM_DRAG = 45359;
+        
+        public const ushort CM_HINTSHOW = 45360;
+        
+        public const ushort CM_DIALOGHANDLE = 45105;
+        
+        public const ushort CM_ISTOOLCONTROL = 45106;
+        
+        public const ushort CM_RECREATEWND = 45107;
+        
+        public const ushort CM_INVALIDATE = 45108;
+        
+        public const ushort CM_SYSFONTCHANGED = 45109;
+        
+        public const ushort CM_CHANGED = 45111;
+        
+        public const ushort CM_BORDERCHANGED = 45115;
+        
+        public const ushort CM_BIDIMODECHANGED = 45116;
+        
+        public const ushort CM_PARENTBIDIMODECHANGED = 45117;
+        
+        public const ushort CM_ALLCHILDRENFLIPPED = 45118;
+        
+        public const ushort CM_HINTSHOWPAUSE = 45121;
+        
+        public const ushort CM_DOCKNOTIFICATION = 45378;
+        
+        public const ushort CM_MOUSEWHEEL = 45123;
+        
+        public const ushort CM_ISSHORTCUT = 45124;
+        
+        public const ushort CM_UPDATEACTIONS = 45125;
+        
+        public const ushort CM_INVALIDATEDOCKHOST = 45382;
+        
+        public const ushort CM_SETACTIVECONTROL = 45127;
+        
+        public const ushort CM_POPUPHWNDDESTROY = 45128;
+        
+        public const ushort CM_CREATEPOPUP = 45129;
+        
+        public const ushort CM_DESTROYHANDLE = 45130;
+        
+        public const ushort CN_BASE = 48128;
+        
+        public const ushort CN_CHARTOITEM = 48175;
+        
+        public const ushort CN_COMMAND = 48401;
+        
+        public const ushort CN_COMPAREITEM = 48185;
+        
+        public const ushort CN_CTLCOLORBTN = 48437;
+        
+        public const ushort CN_CTLCOLORDLG = 48438;
+        
+        public const ushort CN_CTLCOLOREDIT = 48435;
+        
+        public const ushort CN_CTLCOLORLISTBOX = 48436;
+        
+        public const ushort CN_CTLCOLORMSGBOX = 48434;
+        
+        public const ushort CN_CTLCOLORSCROLLBAR = 48439;
+        
+        public const ushort CN_CTLCOLORSTATIC = 48440;
+        
+        public const ushort CN_DELETEITEM = 48173;
+        
+        public const ushort CN_DRAWITEM = 48171;
+        
+        public const ushort CN_HSCROLL = 48404;
+        
+        public const ushort CN_MEASUREITEM = 48172;
+        
+        public const ushort CN_PARENTNOTIFY = 48656;
+        
+        public const ushort CN_VKEYTOITEM = 48174;
+        
+        public const ushort CN_VSCROLL = 48405;
+        
+        public const ushort CN_KEYDOWN = 48384;
+        
+        public const ushort CN_KEYUP = 48385;
+        
+        public const ushort CN_CHAR = 48386;
+        
+        public const ushort CN_SYSKEYDOWN = 48388;
+        
+        public const ushort CN_SYSCHAR = 48390;
+        
+        public const ushort CN_NOTIFY = 48206;
+        
+        public const byte mrNone = 0;
+        
+        public const byte mrOk = 1;
+        
+        public const byte mrCancel = 2;
+        
+        public const byte mrAbort = 3;
+        
+        public const byte mrRetry = 4;
+        
+        public const byte mrIgnore = 5;
+        
+        public const byte mrYes = 6;
+        
+        public const byte mrNo = 7;
+        
+        public const byte mrAll = 8;
+        
+        public const byte mrNoToAll = 9;
+        
+        public const byte mrYesToAll = 10;
+        
+        public const TCursor crDefault = 0;
+        
+        public const TCursor crNone = ((TCursor)(-1));
+        
+        public const TCursor crArrow = ((TCursor)(-2));
+        
+        public const TCursor crCross = ((TCursor)(-3));
+        
+        public const TCursor crIBeam = ((TCursor)(-4));
+        
+        public const TCursor crSize = ((TCursor)(-22));
+        
+        public const TCursor crSizeNESW = ((TCursor)(-6));
+        
+        public const TCursor crSizeNS = ((TCursor)(-7));
+        
+        public const TCursor crSizeNWSE = ((TCursor)(-8));
+        
+        public const TCursor crSizeWE = ((TCursor)(-9));
+        
+        public const TCursor crUpArrow = ((TCursor)(-10));
+        
+        public const TCursor crHourGlass = ((TCursor)(-11));
+        
+        public const TCursor crDrag = ((TCursor)(-12));
+        
+        public const TCursor crNoDrop = ((TCursor)(-13));
+        
+        public const TCursor crHSplit = ((TCursor)(-14));
+        
+        public const TCursor crVSplit = ((TCursor)(-15));
+        
+        public const TCursor crMultiDrag = ((TCursor)(-16));
+        
+        public const TCursor crSQLWait = ((TCursor)(-17));
+        
+        public const TCursor crNo = ((TCursor)(-18));
+        
+        public const TCursor crAppStart = ((TCursor)(-19));
+        
+        public const TCursor crHelp = ((TCursor)(-20));
+        
+        public const TCursor crHandPoint = ((TCursor)(-21));
+        
+        public const TCursor crSizeAll = ((TCursor)(-22));
+        
+        public const ushort CTL3D_ALL = 65535;
+        
+        public static TMouse Mouse;
+        
+        public static bool SupportsAnimateWindow = false;
+        
+        public static TAnchors[] AnchorAlign;
+        
+        public static void ChangeBiDiModeAlignment(ref TAlignment Alignment)
+        {
+            switch (Alignment)
+            {
+                case TAlignment.taLeftJustify:
+                    {
+                        Alignment = TAlignment.taRightJustify;
+                        break;
+                    }
+                
+                case TAlignment.taRightJustify:
+                    {
+                        Alignment = TAlignment.taLeftJustify;
+                        break;
+                    }
+            }
+        }
+        
+        public static readonly TFNWndProc InitProcDelegate;
+        
+        public static readonly TFNWndProc WindowProcDelegate;
+        
+        internal static System.Collections.Hashtable WindowControls;
+        
+        /// <summary>
+        /// Window procedure installed for the first message of a window being created; binds the
+        /// new handle to CreationControl, which must be set before the window is created.
+        /// CreationControl is read here and not cleared, so it must not change between the create
+        /// call and this first message.
+        /// </summary>
+        public static int InitWndProc([Elrevia.Vcl.Windows.HWND()] uint HWindow, uint Msg, int WParam, int LParam)
+        {
+            CreationControl.WindowHandle = HWindow;
+            // GWL_WNDPROC (-4): from here on, messages go straight to the control's own procedure,
+            // so InitWndProc runs only once per window.
+            Elrevia.Vcl.Windows.Unit.SetWindowLong(HWindow, -4, CreationControl.FHandle.FObjInstance);
+            // WS_CHILD (0x40000000) with a zero GWL_ID (-12): a child window without an id gets
+            // its own handle as the id, so it still has a nonzero, unique id that WM_COMMAND-style
+            // notifications can carry.
+            if (((Elrevia.Vcl.Windows.Unit.GetWindowLong(HWindow, -16) & 1073741824) != 0) && (Elrevia.Vcl.Windows.Unit.GetWindowLong(HWindow, -12) == 0))
+            {
+                Elrevia.Vcl.Windows.Unit.SetWindowLong(HWindow, -12, ((int)(HWindow)));
+            }
+            // The map is created lazily, so FindControl must treat a null map as an empty one.
+            if (WindowControls == null)
+            {
+                WindowControls = new System.Collections.Hashtable();
+            }
+            // Registering before forwarding the first message lets handlers reached from that
+            // message already find this control by handle. A handle that is reused replaces the
+            // older entry.
+            WindowControls[((object)(HWindow))] = CreationControl;
+            // The first message is passed on, not dropped, so creation messages such as
+            // WM_NCCREATE still reach the control.
+            return CreationControl.FHandle.FObjInstance.Invoke(HWindow, Msg, WParam, LParam);
+        }
+        
+        /// <summary>
+        /// Returns null for a handle that was never registered, and also when no window has been
+        /// created yet.
+        /// </summary>
+        public static TWinControl FindControl([Elrevia.Vcl.Windows.HWND()] uint Handle)
+        {
+            if (WindowControls != null)
+            {
+                return WindowControls[((object)(Handle))] as TWinControl;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        
+        /// <summary>
+        /// Returns 0 without sending anything while the application window has no handle, so
+        /// callers cannot tell that case apart from a handler that returned 0.
+        /// </summary>
+        public static int SendAppMessage(uint Msg, int WParam, int LParam)
+        {
+            if (Elrevia.Vcl.Forms.Unit.Application.Handle != 0)
+            {
+                return SendMessage(Elrevia.Vcl.Forms.Unit.Application.Handle, Msg, WParam, LParam);
+            }
+            else
+            {
+                return 0;
+            }
+        }
+        
+        /// <summary>
+        /// Named cursors come back as their identifier. Any other value is written in decimal, so 5
+        /// becomes "5", and StringToCursor can read it back.
+        /// </summary>
+        public static string CursorToString(TCursor Cursor)
+        {
+            string Result = default(String);
+            // Every crSize lookup yields "crSizeAll", because both names map to -22 and crSizeAll
+            // comes first in CursorMap.
+            if (!CursorToIdent((short)(Cursor), ref Result))
+            {
+                string Fmt;
+                Fmt = "%d";
+                object[] Args;
+                Args = new object[] {
+                    Cursor};
+                Elrevia.Vcl.SysUtils.Unit.FmtStr(ref  Result, Fmt, Args);
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Unknown names fall back to StrToInt, so text that is neither a cursor name nor an
+        /// integer throws. The result is cut to 16 bits, so 65535 becomes -1 (crNone).
+        /// </summary>
+        public static TCursor StringToCursor([In()] string S)
+        {
+            int Result = default(Int32);
+            if (!IdentToCursor(S, ref  Result))
+            {
+                Result = Elrevia.Vcl.SysUtils.Unit.StrToInt(S);
+            }
+            return ((TCursor)((short)(Result)));
+        }
+        
+        /// <summary>
+        /// The fixed count 21 stops before the last CursorMap entry, so "crSize" is never listed.
+        /// The loop assumes at least 21 entries.
+        /// </summary>
+        public static void GetCursorValues(TGetStrProc Proc)
+        {
+            int i = 0;
+            do
+            {
+                Proc.Invoke(CursorMap[i].Name);
+                i++;
+            }
+            while(i != 21);
+        }
+        
+        internal static readonly TIdentMapEntry[] CursorMap;
+        
+        public static bool CursorToIdent(int Cursor, ref string Ident)
+        {
+            return Elrevia.Vcl.Classes.Unit.IntToIdent(Cursor, ref  Ident, CursorMap);
+        }
+        
+        public static bool IdentToCursor([In()] string Ident, ref int Cursor)
+        {
+            return Elrevia.Vcl.Classes.Unit.IdentToInt(Ident, ref  Cursor, CursorMap);
+        }
+        
+        internal static TDragObject DragObject = null;
+        
+        internal static bool DragFreeObject = false;
+        
+        internal static uint DragCapture = 0;
+        
+        internal static TPoint DragStartPos;
+        
+        internal static uint DragSaveCursor = 0;
+        
+        internal static int DragThreshold = 0;
+        
+        internal static TDragOperation ActiveDrag = TDragOperation.dopNone;
+        
+        internal static TList DockSiteList = null;
+        
+        internal static TSiteList CandidateSites = null;
+        
+        internal static TDragObject DragObjectCopy = null;
+        
+        internal static TThreadList CanvasList = null;
+        
+        /// <summary>
+        /// The hint text before the first "|" is the short hint. With no "|", the whole text is
+        /// returned. For "Open|Open a file", the result is "Open".
+        /// </summary>
+        public static string GetShortHint([In()] string Hint)
+        {
+            int Pos = Elrevia.Delphi.System.Unit.Pos("|", Hint);
+            if (Pos == 0)
+            {
+                return Hint;
+            }
+            return Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
+        }
+        
+        /// <summary>
+        /// The text after the first "|" is the long hint. With no "|", the whole text is returned.
+        /// Later "|" characters stay in the result.
+        /// </summary>
+        public static string GetLongHint([In()] string Hint)
+        {
+            int Pos = Elrevia.Delphi.System.Unit.Pos("|", Hint);
+            if (Pos == 0)
+            {
+                return Hint;
+            }
+            return Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Hint, Pos + 1, int.MaxValue);
+        }
+        
+        /// <summary>
+        /// Shifts the window origin by the control's Left/Top so that the parent, asked to erase
+        /// with WM_ERASEBKGND (20), paints its background aligned under this control. The origin is
+        /// then restored. Control.Parent must not be null.
+        /// </summary>
+        public static void PerformEraseBackground(TControl Control, [Elrevia.Vcl.Windows.HDC()] uint DC)
+        {
+            TPoint SaveOrg;
+            Elrevia.Vcl.Windows.Unit.GetWindowOrgEx(DC, out  SaveOrg);
+            Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X + Control.Left, SaveOrg.Y + Control.Top, System.IntPtr.Zero);
+            Control.Parent.Perform(20, ((int)(DC)), ((int)(DC)));
+            Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X, SaveOrg.Y, System.IntPtr.Zero);
+        }
+        
+        public static TControl GetCaptureControl()
+        {
+            TControl Result = FindControl(Elrevia.Vcl.Windows.Unit.GetCapture());
+            // When capture belongs to a window that only stands in for a non-windowed child (dev),
+            // that child is reported instead of its parent.
+            if ((Result != null) && (dev != null) && object.Equals(dev.Parent, Result))
+            {
+                Result = dev;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Capture always goes to a window handle. A control without its own window gets capture
+        /// through its Parent, and dev records the real target. A parentless, non-windowed control
+        /// releases capture and gets nothing.
+        /// </summary>
+        public static void SetCaptureControl(TControl Control)
+        {
+            Elrevia.Vcl.Windows.Unit.ReleaseCapture();
+            dev = null;
+            if (Control != null)
+            {
+                if (!(Control is TWinControl))
+                {
+                    if (Control.Parent == null)
+                    {
+                        return;
+                    }
+                    dev = Control;
+                    Control = Control.Parent;
+                }
+                Elrevia.Vcl.Windows.Unit.SetCapture((Control as TWinControl).Handle);
+            }
+        }
+        
+        /// <summary>
+        /// Compares class names walking up the ancestor chain, not type identity, so a class named
+        /// like TDragObject from another type tree also counts.
+        /// </summary>
+        public static bool IsDragObject(object Sender)
+        {
+            __na21253d601aa31a4612b438b Temp = default(Elrevia.Delphi.System.__na21253d601aa31a4612b438b);
+            bool Result = false;
+            Temp = Elrevia.Delphi.System.TObjectHelper.ClassType(Sender);
+            while (Temp != null)
+            {
+                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.System.TObjectHelper.ClassName(Temp), TDragObject.ClassName(TDragObject.gw.clw)) == 0)
+                {
+                    Result = true;
+                    break;
+                }
+                Temp = Elrevia.Delphi.System.TObjectHelper.ClassParent(Temp);
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Returns false when a top-level window of this thread lies in front of the target's
+        /// top-level window and covers the dock rectangle at the mouse. This stops a drop onto a
+        /// site hidden behind another window.
+        /// </summary>
+        internal static bool CheckTargetWindow([In()] ref TDragTargetRec DragRec, TWinControl Target)
+        {
+            TRect LRect = default(Elrevia.Vcl.Types.TRect);
+            TWinControl AControl;
+            TCheckTargetInfo Info;
+            bool Result = true;
+            Info = new TCheckTargetInfo();
+            Info.CurrentWnd = DragFindWindow(DragRec.MousePos);
+            // GetWindow with GW_OWNER (4): a window not owned by the application window is
+            // replaced by its outermost control's window. When it is not a control, the drop is
+            // allowed.
+            if (Elrevia.Vcl.Windows.Unit.GetWindow(Info.CurrentWnd, 4) != Elrevia.Vcl.Forms.Unit.Application.Handle)
+            {
+                AControl = FindControl(Info.CurrentWnd);
+                if (AControl == null)
+                {
+                    return Result;
+                }
+                while (AControl.Parent != null)
+                {
+                    AControl = AControl.Parent;
+                }
+                Info.CurrentWnd = AControl.Handle;
+            }
+            if (Info.CurrentWnd != 0)
+            {
+                AControl = Target;
+                while (AControl.Parent != null)
+                {
+                    AControl = AControl.Parent;
+                }
+                Info.TargetWnd = AControl.Handle;
+                if (Info.CurrentWnd != Info.TargetWnd)
+                {
+                    if (DragRec.Client.Parent != null)
+                    {
+                        AControl = DragRec.Client.Parent;
+                        while (AControl.Parent != null)
+                        {
+                            AControl = AControl.Parent;
+                        }
+                        Info.ClientWnd = AControl.Handle;
+                    }
+                    else
+                    {
+                        if (DragRec.Client is TWinControl)
+                        {
+                            Info.ClientWnd = ((DragRec.Client as TWinControl)).Handle;
+                        }
+                        else
+                        {
+                            Info.ClientWnd = 0;
+                        }
+                    }
+                    Info.Found = false;
+                    Info.MousePos = DragRec.MousePos;
+                    // Info.IsBeforeTargetWindow walks this thread's top-level windows in z-order
+                    // and sets Found. ClientWnd and TargetWnd must be set before this call.
+                    Elrevia.Vcl.Windows.Unit.EnumThreadWindows(Elrevia.Vcl.Windows.Unit.GetCurrentThreadId(), Info.IsBeforeTargetWindow, 0);
+                    if (Info.Found)
+                    {
+                        TRect WindowRect = default(Elrevia.Vcl.Types.TRect);
+                        Elrevia.Vcl.Windows.Unit.GetWindowRect(Info.CurrentWnd, out  WindowRect);
+                        Target.GetSiteInfo(DragRec.Client, ref LRect, DragRec.MousePos, ref DragRec.CanDock);
+                        // An overlap with the window that already hosts the dragged control does
+                        // not block the drop.
+                        if (!(DragObject is TDragDockObject) || (DragObject as TDragDockObject).Control.HostDockSite == null || (DragObject as TDragDockObject).Control.HostDockSite.Handle != Info.CurrentWnd)
+                        {
+                            if (Elrevia.Vcl.Types.Unit.IntersectRect(out  WindowRect, WindowRect, LRect))
+                            {
+                                Result = false;
+                            }
+                        }
+                    }
+                }
+            }
+            return Result;
+        }
+        
+        internal static bool IsSiteChildOfClient([In()] ref TDragTargetRec DragRec)
+        {
+            if (DragRec.Client is TWinControl)
+            {
+                return Elrevia.Vcl.Windows.Unit.IsChild((DragRec.Client as TWinControl).Handle, DragRec.Site.Handle) != 0;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        /// <summary>
+        /// Returns null unless docking is active. AutoDragDocking is inverted while Ctrl
+        /// (VK_CONTROL, 17) is held, with the high bit set meaning pressed. CandidateSites must
+        /// already exist when DockSiteList is non-null.
+        /// </summary>
+        internal static TWinControl GetDockSiteAtPos(TPoint MousePos, TControl Client)
+        {
+            TDragTargetRec rec = default(Elrevia.Vcl.Controls.TDragTargetRec);
+            rec.Client = Client;
+            rec.MousePos = MousePos;
+            int i, imax;
+            TWinControl result = null;
+            TRect R = default(Elrevia.Vcl.Types.TRect);
+            if ((DockSiteList != null) && (Elrevia.Vcl.Forms.Unit.Application.AutoDragDocking ^ (Elrevia.Vcl.Windows.Unit.GetKeyState(17) & 0xFFFF8000) != 0))
+            {
+                CandidateSites.Clear();
+                {
+                    imax = DockSiteList.Count - 1;
+                    i = 0;
+                    if (imax >= i)
+                    {
+                        imax++;
+                        do
+                        {
+                            rec.Site = DockSiteList.get_Items(i) as TWinControl;
+                            // A site is skipped when it is the client itself, hidden, disabled, or
+                            // inside the client. Docking into the client's own subtree is not
+                            // allowed.
+                            if (!object.Equals(rec.Site, rec.Client) && (rec.Site.Showing) && (rec.Site.Enabled) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(rec.Site.Handle) != Elrevia.Delphi.System.LongBool.False) && !IsSiteChildOfClient(ref rec))
+                            {
+                                // A control's current host is still a candidate only when it holds
+                                // other visible clients as well. Re-docking a lone client into its
+                                // own host would change nothing.
+                                if (!object.Equals(rec.Client.HostDockSite, rec.Site) || (rec.Site.VisibleDockClientCount > 1))
+                                {
+                                    rec.CanDock = true;
+                                    rec.Site.GetSiteInfo(rec.Client, ref R, rec.MousePos, ref rec.CanDock);
+                                    if (rec.CanDock && Elrevia.Vcl.Types.Unit.PtInRect(R, rec.MousePos))
+                                    {
+                                        CandidateSites.AddSite(rec.Site);
+                                    }
+                                }
+                            }
+                            i++;
+                        }
+                        while(i != imax);
+                    }
+                }
+                if (CandidateSites.Count > 0)
+                {
+                    result = CandidateSites.GetTopSite();
+                }
+                if ((result != null) && !CheckTargetWindow(ref rec, result))
+                {
+                    result = null;
+                }
+            }
+            return result;
+        }
+        
+        /// <summary>
+        /// Registration is idempotent: registering twice adds one entry, and unregistering an
+        /// absent site does nothing. A null site is ignored.
+        /// </summary>
+        internal static void RegisterDockSite(TWinControl Site, bool DoRegister)
+        {
+            int ix;
+            if (Site != null)
+            {
+                if (DockSiteList == null)
+                {
+                    DockSiteList = new TList();
+                }
+                ix = DockSiteList.IndexOf(Site);
+                if (DoRegister)
+                {
+                    if (ix == -1)
+                    {
+                        DockSiteList.Add(Site);
+                    }
+                }
+                else
+                {
+                    if (ix != -1)
+                    {
+                        DockSiteList.Delete(ix);
+                    }
+                }
+            }
+        }
+        
+        [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="SendMessage")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern int SendMessage([Elrevia.Vcl.Windows.HWND()] uint p0, uint p1, int p2, int p3);
+        
+        /// <summary>
+        /// Packs the drag record into a CM_DRAG (45359) message. A zero handle sends nothing and
+        /// returns 0.
+        /// </summary>
+        internal static int SendDragMessage([Elrevia.Vcl.Windows.HWND()] uint Handle, TDragMessage Msg, TDragObject Source, object Target, [In()] TPoint Pos)
+        {
+            TDragRec rec;
+            TCMDrag msg;
+            int Result = 0;
+            if (Handle != 0)
+            {
+                rec = new Elrevia.Vcl.Controls.TDragRec();
+                rec.Pos = Pos;
+                rec.Target = Target;
+                rec.Source = Source;
+                rec.Docking = ActiveDrag == TDragOperation.dopDock;
+                msg = new TCMDrag();
+                msg.DragMessage = Msg;
+                msg.DragRec = rec;
+                Result = SendMessage(Handle, 45359, msg.OriginalMessage.WParam, msg.OriginalMessage.LParam);
+            }
+            return Result;
+        }
+        
+        internal static object DragFindTarget([Elrevia.Vcl.Windows.HWND()] uint Handle, TDragMessage Msg, TDragObject Source, [In()] TPoint Pos)
+        {
+            TDragRec Rec;
+            TCMDrag msg;
+            object Result = null;
+            if (Handle != 0)
+            {
+                Rec = new Elrevia.Vcl.Controls.TDragRec();
+                Rec.Pos = Pos;
+                Rec.Target = null;
+                Rec.Source = Source;
+                Rec.Docking = ActiveDrag == TDragOperation.dopDock;
+                msg = new TCMDrag();
+                msg.DragMessage = Msg;
+                msg.DragRec = Rec;
+                // The target is read back from Rec after the send, because the receiving control
+                // writes the found target into the same record object.
+                SendMessage(Handle, 45359, msg.OriginalMessage.WParam, msg.OriginalMessage.LParam);
+                Result = Rec.Target;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// A handle counts only when it belongs to this process and is registered in
+        /// WindowControls.
+        /// </summary>
+        internal static bool IsDelphiHandle([Elrevia.Vcl.Windows.HWND()] uint Handle)
+        {
+            bool Result = false;
+            uint ProcessId;
+            if ((Handle != 0) && (Elrevia.Vcl.Windows.Unit.GetWindowThreadProcessId(Handle, out  ProcessId) != 0) && (ProcessId == Elrevia.Vcl.Windows.Unit.GetCurrentProcessId()))
+            {
+                Result = FindControl(Handle) != null;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Walks up from the window under the point to the first ancestor that is a control of this
+        /// program. Returns 0 when there is none.
+        /// </summary>
+        [return: Elrevia.Vcl.Windows.HWND()]
+        internal static uint DragFindWindow([In()] TPoint Pos)
+        {
+            uint Result = Elrevia.Vcl.Windows.Unit.WindowFromPoint(Pos);
+            if (Result != 0)
+            {
+                do
+                {
+                    if (IsDelphiHandle(Result))
+                    {
+                        break;
+                    }
+                    Result = Elrevia.Vcl.Windows.Unit.GetParent(Result);
+                }
+                while(Result != 0);
+            }
+            return Result;
+        }
+        
+        internal static object DragFindTargetAt([In()] TPoint Pos, [Elrevia.Vcl.Windows.HWND()] ref uint Handle, TDragKind DragKind, TControl Client)
+        {
+            object Result;
+            if (DragKind == TDragKind.dkDrag)
+            {
+                Handle = DragFindWindow(Pos);
+                Result = DragFindTarget(Handle, TDragMessage.dmFindTarget, DragObject, Pos);
+            }
+            else
+            {
+                Result = GetDockSiteAtPos(Pos, Client);
+                if (Result != null)
+                {
+                    Handle = (Result as TWinControl).Handle;
+                }
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Does nothing and returns false when there is no drag target. A nonzero reply from the
+        /// target means the target accepted.
+        /// </summary>
+        internal static bool DoDragMessage(TDragMessage DragMsg)
+        {
+            bool Result = false;
+            if (DragObject.DragTarget != null)
+            {
+                Result = (SendDragMessage(DragObject.DragHandle, DragMsg, DragObject, DragObject.DragTarget, DragObject.DragPos) != 0) != false;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// On a dock-managed target, returns the docked client under the cursor. Returns null when
+        /// the only client is the control being dragged.
+        /// </summary>
+        internal static TControl GetDockClientAtCursor()
+        {
+            TControl LControl;
+            TWinControl LWinControl;
+            int LIndex;
+            TControl Result = null;
+            LWinControl = DragObject.DragTarget as TWinControl;
+            if (((LWinControl?.UseDockManager) == true) && (LWinControl.zj != null) && (LWinControl.DockClientCount != 0))
+            {
+                if ((LWinControl.DockClientCount != 1) || !object.Equals(LWinControl.zj.get_Items(0), (DragObject as TDragDockObject).Control))
+                {
+                    LControl = FindDragTarget(DragObject.DragPos, false);
+                    // Climbs from the control under the cursor toward the dock site until it
+                    // reaches one of the site's direct dock clients.
+                    while ((LControl != null) && !object.Equals(LControl, LWinControl))
+                    {
+                        LIndex = LWinControl.zj.IndexOf(LControl);
+                        if (LIndex != -1)
+                        {
+                            Result = LWinControl[LIndex];
+                            break;
+                        }
+                        LControl = LControl.Parent;
+                    }
+                }
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Nothing happens until the pointer has moved DragThreshold pixels on either axis from
+        /// DragStartPos, unless a drag is already active. For example, with a threshold of 5, a
+        /// move of (3,4) is ignored and a move of (5,0) starts the drag.
+        /// </summary>
+        internal static void DragTo([In()] TPoint Pos)
+        {
+            TControl LControl;
+            TCursor LCursor;
+            TDragDockObject ddo;
+            TDragDockObject obj;
+            uint LWindow = default(UInt32);
+            if ((((byte)(ActiveDrag)) != 0) || (System.Math.Abs(DragStartPos.X - Pos.X) >= DragThreshold) || (System.Math.Abs(DragStartPos.Y - Pos.Y) >= DragThreshold))
+            {
+                LControl = ((TControl)(DragFindTargetAt(Pos, ref  LWindow, dew.DragKind, dew)));
+                if (ActiveDrag == TDragOperation.dopNone)
+                {
+                    if (dfe != null)
+                    {
+                        dfe.BeginDrag(Elrevia.Vcl.Windows.Unit.GetDesktopWindow(), DragStartPos.X, DragStartPos.Y);
+                    }
+                }
+                bool LastDock;
+                if (dew.DragKind == TDragKind.dkDrag)
+                {
+                    ActiveDrag = TDragOperation.dopDrag;
+                    LastDock = false;
+                }
+                else
+                {
+                    // LastDock records whether an outline was drawn on an earlier step, so that it
+                    // is erased before the new one is drawn.
+                    LastDock = ActiveDrag != TDragOperation.dopNone;
+                    ActiveDrag = TDragOperation.dopDock;
+                }
+                if (!object.Equals(LControl, DragObject.DragTarget))
+                {
+                    // The leave and enter handlers may cancel the drag and clear DragObject. The
+                    // code checks for that after each call and stops.
+                    DoDragMessage(TDragMessage.dmDragLeave);
+                    if (DragObject == null)
+                    {
+                        return;
+                    }
+                    DragObject.DragTarget = LControl;
+                    DragObject.DragHandle = LWindow;
+                    DragObject.DragPos = Pos;
+                    DoDragMessage(TDragMessage.dmDragEnter);
+                    if (DragObject == null)
+                    {
+                        return;
+                    }
+                }
+                DragObject.DragPos = Pos;
+                if (DragObject.DragTarget != null)
+                {
+                    DragObject.DragTargetPos = (DragObject.DragTarget as TControl).ScreenToClient(Pos);
+                }
+                LCursor = DragObject.GetDragCursor(DoDragMessage(TDragMessage.dmDragMove), Pos.X, Pos.Y);
+                if (dfe != null)
+                {
+                    // The drag image is shown only over no target, over a csDisplayDragImage
+                    // control, or when AlwaysShowDragImages is set. Otherwise the image is hidden
+                    // and only the cursor changes.
+                    if ((LControl == null) || ((LControl.ControlStyle & TControlStyle.csDisplayDragImage) != 0) || (DragObject.AlwaysShowDragImages))
+                    {
+                        dfe.DragCursor = LCursor;
+                        if (dfe.Dragging == false)
+                        {
+                            dfe.BeginDrag(Elrevia.Vcl.Windows.Unit.GetDesktopWindow(), Pos.X, Pos.Y);
+                        }
+                        else
+                        {
+                            dfe.DragMove(Pos.X, Pos.Y);
+                        }
+                    }
+                    else
+                    {
+                        dfe.EndDrag();
+                        Elrevia.Vcl.Windows.Unit.SetCursor(Elrevia.Vcl.Forms.Unit.Screen.get_Cursors(((short)(LCursor))));
+                    }
+                }
+                Elrevia.Vcl.Windows.Unit.SetCursor(Elrevia.Vcl.Forms.Unit.Screen.get_Cursors(((short)(LCursor))));
+                if (ActiveDrag == TDragOperation.dopDock)
+                {
+                    ddo = DragObject as TDragDockObject;
+                    if (LControl == null)
+                    {
+                        ddo.Control.DockTrackNoTarget(DragObject as TDragDockObject, Pos.X, Pos.Y);
+                    }
+                    else
+                    {
+                        ddo.aqz = GetDockClientAtCursor();
+                        if (ddo.aqz == null)
+                        {
+                            ddo.aqy = (DragObject.DragTarget as TWinControl).GetDockEdge(DragObject.DragTargetPos);
+                        }
+                        else
+                        {
+                            ddo.aqy = ddo.aqz.GetDockEdge(ddo.aqz.ScreenToClient(Pos));
+                        }
+                    }
+                    if (DragObject != null)
+                    {
+                        obj = DragObject as TDragDockObject;
+                        // The dock outline is redrawn only when the rectangle changed. b keeps the
+                        // last drawn rectangle so that the XOR-style erase can hit it exactly.
+                        if (!object.Equals(obj.aqx, obj.b))
+                        {
+                            if (LastDock)
+                            {
+                                obj.EraseDragDockImage();
+                            }
+                            obj.DrawDragDockImage();
+                            obj.b = obj.aqx;
+                        }
+                    }
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Builds the drag or dock object for Control and starts the drag. A handler may clear dew
+        /// to refuse the drag. An object that is created here as a default is flagged to be freed
+        /// later (DragFreeObject).
+        /// </summary>
+        internal static void DragInitControl(TControl Control, bool Immediate, int Threshold)
+        {
+            TDragObject LDragObject = null;
+            dew = Control;
+            try
+            {
+                LDragObject = null;
+                DragFreeObject = false;
+                if (((byte)(Control.abt)) == 0)
+                {
+                    Control.DoStartDrag(ref  LDragObject);
+                    if (dew == null)
+                    {
+                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        return;
+                    }
+                    if (LDragObject == null)
+                    {
+                        LDragObject = new TDragControlObject(Control);
+                        DragFreeObject = true;
+                    }
+                }
+                else
+                {
+                    Control.DoStartDock(ref  LDragObject);
+                    if (dew == null)
+                    {
+                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        return;
+                    }
+                    if (LDragObject == null)
+                    {
+                        LDragObject = new TDragDockObject(Control);
+                        DragFreeObject = true;
+                    }
+                    TPoint CursorPos = default(Elrevia.Vcl.Types.TPoint);
+                    TDragDockObject LDockObject = LDragObject as TDragDockObject;
+                    if (LDockObject.Control is TWinControl)
+                    {
+                        // The starting dock rectangle is the window rectangle for windowed
+                        // controls. Other controls use their screen position plus Width and
+                        // Height, or the cursor position when they have no parent.
+                        Elrevia.Vcl.Windows.Unit.GetWindowRect((LDockObject.Control as TWinControl).Handle, out  LDockObject.aqx);
+                    }
+                    else
+                    {
+                        if ((LDockObject.Control.Parent == null) && !(LDockObject.Control is TWinControl))
+                        {
+                            Elrevia.Vcl.Windows.Unit.GetCursorPos(out  CursorPos);
+                            LDockObject.aqx.TopLeft = CursorPos;
+                        }
+                        else
+                        {
+                            LDockObject.aqx.TopLeft = LDockObject.Control.ClientToScreen(Elrevia.Vcl.Types.Unit.Point(0, 0));
+                        }
+                        LDockObject.aqx.BottomRight = Elrevia.Vcl.Types.Unit.Point(LDockObject.aqx.Left + LDockObject.Control.Width, LDockObject.aqx.Top + LDockObject.Control.Height);
+                    }
+                    LDockObject.b = LDockObject.aqx;
+                }
+                a(LDragObject, Immediate, Threshold);
+            }
+            catch (Exception E)
+            {
+                // Non-CLS exceptions are unwrapped so the stored exception object is the original
+                // one. The drag state is reset and the exception is rethrown.
+                object LE = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LE;
+                dew = null;
+                throw;
+            }
+        }
+        
+        /// <summary>
+        /// A drop while docking from a floating or unhosted control always undocks. Otherwise the
+        /// current host's DoUnDock decides. Other drops need a target.
+        /// </summary>
+        internal static bool CanUndock([In()] ref TStartDragRec DragRec)
+        {
+            bool Result = DragObject.DragTarget != null;
+            if (DragRec.Drop && ActiveDrag == TDragOperation.dopDock)
+            {
+                if (dew.Floating || (dew.abv == null))
+                {
+                    Result = true;
+                }
+                else if (dew.abv != null)
+                {
+                    Result = dew.abv.DoUnDock(DragObject.DragTarget as TWinControl, dew);
+                }
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Ends the current drag. The Cancelling flag makes nested calls, for example from a
+        /// handler, return without doing anything.
+        /// </summary>
+        public static void DragDone(bool Drop)
+        {
+            TStartDragRec LStartDragRec;
+            LStartDragRec.Drop = Drop;
+            TDragDockObject LStartDockObject = null;
+            bool LStartDocking = false;
+            TDragMessage LDragMessage = default(TDragMessage);
+            TPoint LPoint = default(Elrevia.Vcl.Types.TPoint);
+            if (DragObject != null)
+            {
+                if (!DragObject.Cancelling)
+                {
+                    try
+                    {
+                        // DragObjectCopy keeps the object alive so drop and cancel messages can be
+                        // sent after the global DragObject is cleared. Clearing it first stops
+                        // re-entry during those messages.
+                        DragObjectCopy = DragObject;
+                        try
+                        {
+                            DragObject.Cancelling = true;
+                            DragObject.c = LStartDragRec.Drop;
+                            DragObject.a(DragCapture);
+                            if (ActiveDrag == TDragOperation.dopDock)
+                            {
+                                LStartDockObject = ((TDragDockObject)(DragObject));
+                                LStartDockObject.EraseDragDockImage();
+                                LStartDockObject.Floating = LStartDockObject.DragTarget == null;
+                            }
+                            if ((DragObject.DragTarget != null) && DragObject.DragTarget is TControl)
+                            {
+                                LPoint = DragObject.DragTargetPos;
+                            }
+                            else
+                            {
+                                LPoint = DragObject.DragPos;
+                            }
+                            int Accepted;
+                            // A drop is accepted only when undocking is allowed, the drop flag is
+                            // set, and the dock ends floating or the target answered dmDragLeave
+                            // with nonzero.
+                            if (CanUndock(ref  LStartDragRec) && (((ActiveDrag == TDragOperation.dopDock) && LStartDockObject.Floating) || ((ActiveDrag != TDragOperation.dopNone) && DoDragMessage(TDragMessage.dmDragLeave))) && LStartDragRec.Drop)
+                            {
+                                Accepted = 1;
+                            }
+                            else
+                            {
+                                Accepted = 0;
+                            }
+                            LStartDocking = Accepted != 0;
+                            if (ActiveDrag == TDragOperation.dopDock)
+                            {
+                                if (LStartDocking && LStartDockObject.Floating)
+                                {
+                                    TCustomForm LForm = Elrevia.Vcl.Forms.Unit.GetParentForm(LStartDockObject.Control, true);
+                                    // Focus is taken off a control before it floats, so the old
+                                    // form does not keep an active control that is moving to a new
+                                    // window.
+                                    if ((LForm != null) && object.Equals(LForm.ActiveControl, LStartDockObject.Control))
+                                    {
+                                        LForm.ActiveControl = null;
+                                    }
+                                    dew.FloatControl(((TDragDockObject)(DragObject)));
+                                }
+                            }
+                            else
+                            {
+                                if (dfe != null)
+                                {
+                                    dfe.EndDrag();
+                                }
+                                else
+                                {
+                                    Elrevia.Vcl.Windows.Unit.SetCursor(DragSaveCursor);
+                                }
+                            }
+                            dew = null;
+                            DragObject = null;
+                            if (DragObjectCopy != null)
+                            {
+                                if (DragObjectCopy.DragTarget != null)
+                                {
+                                    LDragMessage = TDragMessage.dmDragDrop;
+                                    if (!LStartDocking)
+                                    {
+                                        // On rejection, the target receives dmDragCancel with
+                                        // positions reset to (0,0) instead of a drop.
+                                        LDragMessage = TDragMessage.dmDragCancel;
+                                        DragObjectCopy.ajo.X = 0;
+                                        DragObjectCopy.ajo.Y = 0;
+                                        LPoint.X = 0;
+                                        LPoint.Y = 0;
+                                    }
+                                    SendDragMessage(DragObjectCopy.DragHandle, LDragMessage, DragObjectCopy, DragObjectCopy.DragTarget, DragObjectCopy.DragPos);
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            // Finished is always called, even if a message handler throws, so the
+                            // source sees the drag end exactly once. CandidateSites is freed here,
+                            // so it must be recreated for the next dock drag.
+                            CandidateSites.Free();
+                            CandidateSites = null;
+                            if (DragObjectCopy != null)
+                            {
+                                DragObjectCopy.Cancelling = false;
+                                DragObjectCopy.Finished(DragObjectCopy.DragTarget, LPoint.X, LPoint.Y, LStartDocking);
+                            }
+                            DragObject = null;
+                        }
+                    }
+                    finally
+                    {
+                        dew = null;
+                        ActiveDrag = TDragOperation.dopNone;
+                    }
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Safe to call with no drag active. It only clears dew in that case.
+        /// </summary>
+        public static void CancelDrag()
+        {
+            if (DragObject != null)
+            {
+                DragDone(false);
+            }
+            dew = null;
+        }
+        
+        [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern int DefaultWindowProc([Elrevia.Vcl.Windows.HWND()] uint p0, uint p1, int p2, int p3);
+        
+        [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CallWindowProc")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern int CallWindowProc(TFNWndProc p0, [Elrevia.Vcl.Windows.HWND()] uint p1, uint p2, int p3, int p4);
+        
+        [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CallWindowProc")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern int CallWindowProc(IntPtr p0, [Elrevia.Vcl.Windows.HWND()] uint p1, uint p2, int p3, int p4);
+        
+        /// <summary>
+        /// Returns the nearest registered control at or above the window under the point, or null.
+        /// </summary>
+        public static TWinControl FindVCLWindow([In()] TPoint Pos)
+        {
+            uint Window = Elrevia.Vcl.Windows.Unit.WindowFromPoint(Pos);
+            TWinControl Result = null;
+            if (Window != 0)
+            {
+                do
+                {
+                    Result = FindControl(Window);
+                    if (Result != null)
+                    {
+                        break;
+                    }
+                    Window = Elrevia.Vcl.Windows.Unit.GetParent(Window);
+                }
+                while(Window != 0);
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Prefers a child control (including non-windowed ones) at the point over its owning
+        /// window. AllowDisabled lets disabled children match.
+        /// </summary>
+        public static TControl FindDragTarget([In()] TPoint Pos, bool AllowDisabled)
+        {
+            TWinControl LWinControl;
+            TControl Result = null;
+            LWinControl = FindVCLWindow(Pos);
+            if (LWinControl != null)
+            {
+                Result = LWinControl;
+                TControl LControl = LWinControl.ControlAtPos(LWinControl.ScreenToClient(Pos), AllowDisabled, false);
+                if (LControl != null)
+                {
+                    Result = LControl;
+                }
+            }
+            return Result;
+        }
+        
+        internal static void ListAdd(ref TList List, object Item)
+        {
+            if (List == null)
+            {
+                List = new TList();
+            }
+            List.Add(Item);
+        }
+        
+        /// <summary>
+        /// Assumes List is not null. An emptied list is set back to null so ListAdd will recreate
+        /// it.
+        /// </summary>
+        internal static void ListRemove(ref TList List, object Item)
+        {
+            List.Remove(Item);
+            if (List.Count == 0)
+            {
+                List = null;
+            }
+        }
+        
+        /// <summary>
+        /// Moving the origin by -DX and -DY shifts later drawing by +DX and +DY. The caller must
+        /// restore the origin.
+        /// </summary>
+        public static void MoveWindowOrg([Elrevia.Vcl.Windows.HDC()] uint DC, int DX, int DY)
+        {
+            TPoint SaveOrg;
+            Elrevia.Vcl.Windows.Unit.GetWindowOrgEx(DC, out  SaveOrg);
+            Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X - DX, SaveOrg.Y - DY, System.IntPtr.Zero);
+        }
+        
+        /// <summary>
+        /// Frees the handle of the first canvas that can be locked, then returns. Canvases that are
+        /// in use are skipped and not waited on.
+        /// </summary>
+        internal static void FreeDeviceContext()
+        {
+            TControlCanvas LControlCanvas;
+            int imax, i;
+            TList LList = CanvasList.LockList();
+            try
+            {
+                imax = LList.Count - 1;
+                i = 0;
+                if (imax >= i)
+                {
+                    imax++;
+                    do
+                    {
+                        LControlCanvas = LList.get_Items(i) as TControlCanvas;
+                        if (LControlCanvas.TryLock())
+                        {
+                            try
+                            {
+                                LControlCanvas.FreeHandle();
+                                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                                return;
+                            }
+                            finally
+                            {
+                                LControlCanvas.Unlock();
+                            }
+                        }
+                        i++;
+                    }
+                    while(i != imax);
+                }
+            }
+            finally
+            {
+                CanvasList.UnlockList();
+            }
+        }
+        
+        /// <summary>
+        /// Walks from the end and frees every canvas handle that is not locked by another thread at
+        /// that moment.
+        /// </summary>
+        internal static void FreeDeviceContexts()
+        {
+            int i;
+            TControlCanvas LControlCanvas;
+            TList LList = CanvasList.LockList();
+            try
+            {
+                i = LList.Count - 1;
+                if (i >= 0)
+                {
+                    do
+                    {
+                        LControlCanvas = LList.get_Items(i) as TControlCanvas;
+                        if (LControlCanvas.TryLock())
+                        {
+                            try
+                            {
+                                LControlCanvas.FreeHandle();
+                            }
+                            finally
+                            {
+                                LControlCanvas.Unlock();
+                            }
+                        }
+                        i--;
+                    }
+                    while(i != -1);
+                }
+            }
+            finally
+            {
+                CanvasList.UnlockList();
+            }
+        }
+        
+        internal static readonly ushort[] WordValues;
+        
+        internal static readonly int[] VerticalAlignFlags;
+        
+        internal static readonly int[] AlignmentFlags;
+        
+        internal static readonly int[] BiDiStyleFlags;
+        
+        internal static readonly int[] StyleFlags;
+        
+        internal static readonly int[] ExStyleFlags;
+        
+        internal static int LastIndex = -1;
+        
+        internal static readonly TCursor[] SplitCursors;
+        
+        internal static readonly byte[] ImeConversionModes;
+        
+        internal static TFNWndProc IntPtrToWndProc(IntPtr Proc)
+        {
+            TIntPtrToWndProc insptr = new TIntPtrToWndProc(Proc);
+            return new Elrevia.Vcl.Windows.TFNWndProc(insptr.WndProc);
+        }
+        
+        internal static Elrevia.Vcl.Windows.tagWNDCLASS ToWndClass(TWndClassInfo Info)
+        {
+            tagWNDCLASS r = default(tagWNDCLASS);
+            r.style = Info.style;
+            r.cbClsExtra = Info.cbClsExtra;
+            r.cbWndExtra = Info.cbWndExtra;
+            r.hInstance = Info.hInstance;
+            r.hIcon = Info.hIcon;
+            r.hCursor = Info.hCursor;
+            r.hbrBackground = Info.hbrBackground;
+            r.lpszMenuName = Marshal.PtrToStringAuto(Info.lpszMenuName);
+            return r;
+        }
+        
+        internal static bool DoControlMsg([Elrevia.Vcl.Windows.HWND()] uint ControlHandle, ref object Message)
+        {
+            TMessage AMessage;
+            TWinControl LControl;
+            bool Result = false;
+            LControl = FindControl(ControlHandle);
+            if (LControl != null)
+            {
+                AMessage = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
+                // Reflects the message back to the control as a CN_ notification (base 48128). For
+                // example, WM_COMMAND 0x111 becomes CN_COMMAND 48401.
+                AMessage.Result = LControl.Perform((uint)(AMessage.Msg + 48128), AMessage.WParam, AMessage.LParam);
+                Result = true;
+            }
+            return Result;
+        }
+        
+        /// <summary>
+        /// Converts client coordinates to coordinates relative to the window's outer top-left,
+        /// which includes the non-client area.
+        /// </summary>
+        internal static TPoint ClientToWindowPoint([Elrevia.Vcl.Windows.HWND()] uint Handle, int X, int Y)
+        {
+            TPoint Result;
+            TRect WindowRect;
+            TPoint LPoint;
+            LPoint.X = X;
+            LPoint.Y = Y;
+            Elrevia.Vcl.Windows.Unit.ClientToScreen(Handle, ref  LPoint);
+            Elrevia.Vcl.Windows.Unit.GetWindowRect(Handle, out  WindowRect);
+            Result.X = LPoint.X - WindowRect.Left;
+            Result.Y = LPoint.Y - WindowRect.Top;
+            return Result;
+        }
+        
+        /// <summary>
+        /// Follows the asd chain until it reaches a visible zone. Returns null when none is
+        /// visible.
+        /// </summary>
+        internal static TDockZone FirstVisibleZone(TDockZone Zone)
+        {
+            TDockZone Result = Zone;
+            while ((Result != null) && (Result.Visible == false))
+            {
+                Result = Result.asd;
+            }
+            return Result;
+        }
+        
+        internal static bool ZoneHasOrientation(TDockZone Zone)
+        {
+            int Result;
+            if ((Zone.asf == null || (((byte)(Zone.asf.ase)) == 0)) && (!object.Equals(Zone.ash.yu, Zone) || (((byte)(Zone.ase)) == 0)))
+            {
+                Result = 0;
+            }
+            else
+            {
+                Result = 1;
+            }
+            return (Result) != 0;
+        }
+        
+        internal static bool Imm32Loaded = false;
+        
+        internal static bool Imm32Checked = false;
+        
+        /// <summary>
+        /// Checks only on Far East locales, and only once. SetErrorMode(0x8000,
+        /// SEM_NOOPENFILEERRORBOX) stops a system error box if imm32.dll is missing. The old mode
+        /// is restored even if loading throws.
+        /// </summary>
+        internal static void InitIMM()
+        {
+            if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast)
+            {
+                int Save = ((int)(Elrevia.Vcl.Windows.Unit.SetErrorMode(0x8000)));
+                try
+                {
+                    if (!Imm32Checked)
+                    {
+                        Imm32Checked = true;
+                        int Lib = Elrevia.Vcl.Windows.Unit.LoadLibrary("imm32.dll");
+                        Imm32Loaded = Lib != 0;
+                        if (Imm32Loaded)
+                        {
+                            Elrevia.Vcl.Windows.Unit.FreeLibrary(Lib);
+                        }
+                    }
+                }
+                finally
+                {
+                    Elrevia.Vcl.Windows.Unit.SetErrorMode(((uint)(Save)));
+                }
+            }
+        }
+        
+        public static bool Win32NLSEnableIME([Elrevia.Vcl.Windows.HWND()] uint hWnd, bool Enable)
+        {
+            if (Imm32Loaded)
+            {
+                // A true value is passed as -1, the all-bits-set form of a Win32 BOOL.
+                return Elrevia.Vcl.Imm.Unit.WINNLSEnableIME(hWnd, (Elrevia.Delphi.System.LongBool)(-((Enable != false) ? (1) : (0))));
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        /// <summary>
+        /// imDontCare leaves the window alone, and nothing happens outside Far East locales. Modes
+        /// past imOpen index ImeConversionModes from Mode-4, so they must stay in the same order as
+        /// that table.
+        /// </summary>
+        public static void SetImeMode([Elrevia.Vcl.Windows.HWND()] uint hWnd, TImeMode Mode)
+        {
+            if ((Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast) && (Mode != TImeMode.imDontCare))
+            {
+                if (Mode == TImeMode.imDisable)
+                {
+                    Win32NLSEnableIME(hWnd, false);
+                }
+                else
+                {
+                    Win32NLSEnableIME(hWnd, true);
+                    if (Imm32Loaded)
+                    {
+                        int hImc = Elrevia.Vcl.Imm.Unit.ImmGetContext(hWnd);
+                        if (hImc != 0)
+                        {
+                            uint Conversion, Sentence;
+                            Elrevia.Vcl.Imm.Unit.ImmGetConversionStatus(hImc, out  Conversion, out  Sentence);
+                            switch (Mode)
+                            {
+                                case TImeMode.imClose:
+                                    {
+                                        Elrevia.Vcl.Imm.Unit.ImmSetOpenStatus(hImc, false);
+                                        break;
+                                    }
+                                
+                                case TImeMode.imOpen:
+                                    {
+                                        Elrevia.Vcl.Imm.Unit.ImmSetOpenStatus(hImc, true);
+                                        break;
+                                    }
+                                
+                                default:
+                                    {
+                                        Elrevia.Vcl.Imm.Unit.ImmSetOpenStatus(hImc, true);
+                                        Elrevia.Vcl.Imm.Unit.ImmGetConversionStatus(hImc, out  Conversion, out  Sentence);
+                                        // Clears the mode bits 0x1, 0x2 and 0x8 and keeps the
+                                        // other conversion flags, then applies the table entry for
+                                        // this mode.
+                                        Conversion = (Conversion & 0xFFFFFFF4) | ImeConversionModes[((byte)(Mode)) - 4];
+                                        break;
+                                    }
+                            }
+                            Elrevia.Vcl.Imm.Unit.ImmSetConversionStatus(hImc, Conversion, Sentence);
+                            Elrevia.Vcl.Imm.Unit.ImmReleaseContext(hWnd, hImc);
+                        }
+                    }
+                }
+            }
+        }
+        
+        public static int Imm32GetContext([Elrevia.Vcl.Windows.HWND()] uint hWnd)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmGetContext(hWnd);
+            }
+            else
+            {
+                return 0;
+            }
+        }
+        
+        public static bool Imm32ReleaseContext([Elrevia.Vcl.Windows.HWND()] uint hWnd, int hImc)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmReleaseContext(hWnd, hImc);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32GetConversionStatus(int hImc, ref uint Conversion, ref uint Sentence)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmGetConversionStatus(hImc, out  Conversion, out  Sentence);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32SetConversionStatus(int hImc, uint Conversion, uint Sentence)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmSetConversionStatus(hImc, Conversion, Sentence);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32SetOpenStatus(int hImc, bool fOpen)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmSetOpenStatus(hImc, fOpen);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32SetCompositionWindow(int hImc, tagCOMPOSITIONFORM lpCompForm)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmSetCompositionWindow(hImc, ref  lpCompForm);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32SetCompositionFont(int hImc, ref tagLOGFONT lpLogfont)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmSetCompositionFont(hImc, ref  lpLogfont);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static int Imm32GetCompositionString(int hImc, uint dWord1, IntPtr lpBuf, uint dwBufLen)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmGetCompositionString(hImc, dWord1, lpBuf, dwBufLen);
+            }
+            else
+            {
+                return 0;
+            }
+        }
+        
+        public static bool Imm32IsIME([Elrevia.Vcl.Windows.HKL()] uint hKl)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmIsIME(hKl);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool Imm32NotifyIME(int hImc, uint dwAction, uint dwIndex, uint dwValue)
+        {
+            if (Imm32Loaded)
+            {
+                return Elrevia.Vcl.Imm.Unit.ImmNotifyIME(hImc, dwAction, dwIndex, dwValue);
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        /// <summary>
+        /// mrCancel, mrAbort, mrRetry, mrIgnore, mrNone, mrNo and mrNoToAll are all non-positive.
+        /// </summary>
+        public static bool IsPositiveResult([In()] TModalResult AModalResult)
+        {
+            switch (AModalResult)
+            {
+                case TModalResult.mrOk:
+                case TModalResult.mrYes:
+                case TModalResult.mrAll:
+                case TModalResult.mrYesToAll:
+                    {
+                        return true;
+                    }
+            }
+            return false;
+        }
+        
+        public static bool IsNegativeResult([In()] TModalResult AModalResult)
+        {
+            if (AModalResult == TModalResult.mrNo || AModalResult == TModalResult.mrNoToAll)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool IsAbortResult([In()] TModalResult AModalResult)
+        {
+            if ((AModalResult == TModalResult.mrAbort || AModalResult == TModalResult.mrCancel))
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        
+        public static bool IsAnAllResult([In()] TModalResult AModalResult)
+        {
+            switch (AModalResult)
+            {
+                case TModalResult.mrAll:
+                case TModalResult.mrNoToAll:
+                case TModalResult.mrYesToAll:
+                    {
+                        return true;
+                    }
+            }
+            return false;
+        }
+        
+        /// <summary>
+        /// Maps an "all" answer to its single form. Any other value is returned unchanged.
+        /// </summary>
+        public static TModalResult StripAllFromResult([In()] TModalResult AModalResult)
+        {
+            switch (AModalResult)
+            {
+                case TModalResult.mrAll:
+                    {
+                        return TModalResult.mrOk;
+                    }
+                
+                case TModalResult.mrNoToAll:
+                    {
+                        return TModalResult.mrNo;
+                    }
+                
+                case TModalResult.mrYesToAll:
+                    {
+                        return TModalResult.mrYes;
+                    }
+            
+                default:
+                    return AModalResult;
+            
+            }
+        }
+        
+        /// <summary>
+        /// Screen is created before Application, because the application object may refer to the
+        /// screen when it starts.
+        /// </summary>
+        internal static void InitControls()
+        {
+            CanvasList = new TThreadList();
+            InitIMM();
+            Mouse = new TMouse();
+            Elrevia.Vcl.Forms.Unit.Screen = new TScreen(null);
+            Elrevia.Vcl.Forms.Unit.Application = new TApplication(null);
+            Elrevia.Vcl.Forms.Unit.Application.ShowHint = true;
+            Elrevia.Vcl.Classes.Unit.RegisterIntegerConsts(typeof(Elrevia.Vcl.Controls.TCursor), IdentToCursor, CursorToIdent);
+            int hUser = Elrevia.Vcl.Windows.Unit.GetModuleHandle("USER32");
+            if (hUser != 0)
+            {
+                // AnimateWindow is looked up at run time, so systems without it still load this
+                // module.
+                SupportsAnimateWindow = (IntPtr)(Elrevia.Vcl.Windows.Unit.GetProcAddress(hUser, "AnimateWindow")) != System.IntPtr.Zero;
+            }
+            dfj = new TControl(null);
+        }
+        
+        public static bool NewStyleControls = false;
+        
+        /// <summary>
+        /// Order matters: the lookup tables and delegates must be filled before dft runs
+        /// InitControls, which registers CursorMap.
+        /// </summary>
+        static Unit()
+        {
+            DefaultDockTreeClass = TDockTree.fz.ckz;
+            InitProcDelegate = InitWndProc;
+            WindowProcDelegate = Elrevia.Vcl.Windows.Unit.DefWindowProc;
+            TAnchors[] Anchors;
+            // Indexed by alignment value. Each entry lists the edges a control with that alignment
+            // stays attached to.
+            Anchors = new TAnchors[7] {TAnchors.akLeft | TAnchors.akTop, TAnchors.akLeft | TAnchors.akTop | TAnchors.akRight, TAnchors.akLeft | TAnchors.akRight | TAnchors.akBottom, TAnchors.akLeft | TAnchors.akTop | TAnchors.akBottom, TAnchors.akTop | TAnchors.akRight | TAnchors.akBottom, TAnchors.akLeft | TAnchors.akTop | TAnchors.akRight | TAnchors.akBottom, TAnchors.akLeft | TAnchors.akTop};
+            AnchorAlign = Anchors;
+            Elrevia.Vcl.Classes.TIdentMapEntry[] Map;
+            // crSize repeats the value -22 after crSizeAll, so name lookup accepts both names and
+            // value lookup yields crSizeAll.
+            Map = new Elrevia.Vcl.Classes.TIdentMapEntry[22] {
+                new TIdentMapEntry { Value = 0, Name = "crDefault" },
+                new TIdentMapEntry { Value = -2, Name = "crArrow" },
+                new TIdentMapEntry { Value = -3, Name = "crCross" },
+                new TIdentMapEntry { Value = -4, Name = "crIBeam" },
+                new TIdentMapEntry { Value = -6, Name = "crSizeNESW" },
+                new TIdentMapEntry { Value = -7, Name = "crSizeNS" },
+                new TIdentMapEntry { Value = -8, Name = "crSizeNWSE" },
+                new TIdentMapEntry { Value = -9, Name = "crSizeWE" },
+                new TIdentMapEntry { Value = -10, Name = "crUpArrow" },
+                new TIdentMapEntry { Value = -11, Name = "crHourGlass" },
+                new TIdentMapEntry { Value = -12, Name = "crDrag" },
+                new TIdentMapEntry { Value = -13, Name = "crNoDrop" },
+                new TIdentMapEntry { Value = -14, Name = "crHSplit" },
+                new TIdentMapEntry { Value = -15, Name = "crVSplit" },
+                new TIdentMapEntry { Value = -16, Name = "crMultiDrag" },
+                new TIdentMapEntry { Value = -17, Name = "crSQLWait" },
+                new TIdentMapEntry { Value = -18, Name = "crNo" },
+                new TIdentMapEntry { Value = -19, Name = "crAppStart" },
+                new TIdentMapEntry { Value = -20, Name = "crHelp" },
+                new TIdentMapEntry { Value = -21, Name = "crHandPoint" },
+                new TIdentMapEntry { Value = -22, Name = "crSizeAll" },
+                new TIdentMapEntry { Value = -22, Name = "crSize" }};
+            CursorMap = Map;
+            ushort[] Words;
+            Words = new ushort[2] {151, 87};
+            WordValues = Words;
+            int[] VerticalFlags;
+            VerticalFlags = new int[4] {0, 8, 4, 0};
+            VerticalAlignFlags = VerticalFlags;
+            int[] HorizontalFlags;
+            HorizontalFlags = new int[4] {0, 2, 1, 0};
+            AlignmentFlags = HorizontalFlags;
+            int[] BiDiFlags;
+            BiDiFlags = new int[4] {0, 0, 4096, 16384};
+            BiDiStyleFlags = BiDiFlags;
+            int[] Styles;
+            Styles = new int[2] {32768, 0};
+            StyleFlags = Styles;
+            int[] ExStyles;
+            ExStyles = new int[3] {8, 4, 524288};
+            ExStyleFlags = ExStyles;
+            Elrevia.Vcl.Controls.TCursor[] Cursors;
+            Cursors = new Elrevia.Vcl.Controls.TCursor[3] {crDefault, crVSplit, crHSplit};
+            SplitCursors = Cursors;
+            byte[] ConversionModes;
+            ConversionModes = new byte[8] {0x00, 0x08, 9, 3, 11, 9, 1, 9};
+            ImeConversionModes = ConversionModes;
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MultiMon.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Imm.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Themes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
+            dft();
+        }
+        
+        public static void dft()
+        {
+            // The low byte of GetVersion is the major version. Version 4 and later enable the
+            // newer control styles.
+            NewStyleControls = (((ushort)(Elrevia.Vcl.Windows.Unit.GetVersion())) & 0xFF) >= 4;
+            InitControls();
+            NullDockSite = new TWinControl(null);
+            Elrevia.Vcl.Classes.Unit.StartClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
+            Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
+            Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ImgList.TCustomImageList.gl.cll, Elrevia.Vcl.Controls.TControl.gb.clb);
+            Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ActnList.TContainedAction.gi.cli, Elrevia.Vcl.Controls.TControl.gb.clb);
+            Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ActnList.TCustomActionList.gj.clj, Elrevia.Vcl.Controls.TControl.gb.clb);
+        }
+    }
+}

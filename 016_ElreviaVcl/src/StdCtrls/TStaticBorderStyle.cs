@@ -1,0 +1,10 @@
+using RTL = Elrevia.Delphi.System;
+
+namespace Elrevia.Vcl.StdCtrls {
+	/// <summary>
+	/// Declaration order fixes the stored values 0 to 2.
+	/// </summary>
+	public enum TStaticBorderStyle : byte {
+		sbsNone, sbsSingle, sbsSunken
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using System.Security;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+	/// <summary>
+	/// Summary description for TAnimateWindowProc.
+	/// </summary>
+	[TUnitName("Elrevia.Vcl.Controls")]
+	[SuppressUnmanagedCodeSecurity]
+	public delegate LongBool TAnimateWindowProc([THandle] IntPtr hWnd, uint dwTime, uint dwFlags);
+
+}

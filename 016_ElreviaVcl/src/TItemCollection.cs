@@ -1,0 +1,66 @@
+namespace Elrevia.Vcl
+{
+	using System.Runtime.InteropServices;
+	using Elrevia.Delphi;
+	[TUnitNameAttribute("Elrevia.Vcl.CategoryButtons")]
+	public class TItemCollection : TCollection
+	{
+		[System.CLSCompliant(false)]
+		[System.Runtime.InteropServices.ComVisible(false)]
+		public partial class ItemCollectionFactory : TCollection.__n9b6f30f05d18bef4c68d63d9
+		{
+			public ItemCollectionFactory()
+			{
+				FInstanceTypeHandle = typeof(TItemCollection).TypeHandle;
+				FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+			}
+			static ItemCollectionFactory()
+			{
+				bbt = new TItemCollection.ItemCollectionFactory();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TItemCollection).TypeHandle);
+			}
+			public virtual System.Object CreateItemCollection([TAliasType(typeof(TCollectionItem.CollectionItemClassRef))] TCollectionItem.CollectionItemClassRef ItemClass)
+			{
+				object a = new TItemCollection(ItemClass);
+				return a;
+			}
+		}
+		/// <summary>
+		/// When an item is extracted or deleted, the selection and focus are cleared so they never
+		/// point at an item that is leaving. The owning panel is found through the button or
+		/// through the category's collection.
+		/// </summary>
+		protected internal override void Notify(TCollectionItem Item, TCollectionNotification Action)
+		{
+			base.Notify(Item, Action);
+			// Every other notification leaves selection and focus untouched.
+			if (Action != TCollectionNotification.cnExtracting && Action != TCollectionNotification.cnDeleting)
+			{
+				return;
+			}
+			TCategoryButtons a;
+			if (Item is TButtonItem)
+			{
+				a = (Item as TButtonItem).ButtonGroup;
+			}
+			else
+			{
+				a = (Item as TButtonCategory).Categories.ButtonGroup;
+			}
+			// Focus is cleared only together with the selection, when the leaving item was the
+			// selected one.
+			if (System.Object.Equals(a.SelectedItem, Item))
+			{
+				a.SelectedItem = null;
+				a.FocusedItem = null;
+			}
+		}
+		static TItemCollection()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.CategoryButtons).TypeHandle);
+		}
+		public TItemCollection([TAliasType(typeof(TCollectionItem.CollectionItemClassRef))] TCollectionItem.CollectionItemClassRef ItemClass) : base(ItemClass)
+		{
+		}
+	}
+}

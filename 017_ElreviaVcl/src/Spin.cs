@@ -1,0 +1,66 @@
+using System;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl {
+	/// <summary>
+	/// Flags set over TimeBtnFlag. Each member is one bit, placed by its flag's position:
+	/// tbFocusRect = 1 and tbAllowTimer = 2.
+	/// </summary>
+	[Serializable, System.Flags, TSetElementType(typeof(TimeBtnFlag))]
+    [TUnitName("Elrevia.Vcl.Spin")]
+    public enum TTimeBtnState : byte {
+		tbFocusRect = (byte) (1 << (int) TimeBtnFlag.tbFocusRect),
+		tbAllowTimer = (byte) (1 << (int) TimeBtnFlag.tbAllowTimer)
+	}
+    public enum TimeBtnFlag : byte {
+		tbFocusRect,
+		tbAllowTimer
+	}
+}
+namespace Elrevia.Vcl.Units {
+	public sealed class Spin {
+		/// <summary>
+		/// Timer delays in milliseconds: 400 before the first repeat, then 100 between later
+		/// repeats.
+		/// </summary>
+		public const ushort InitRepeatPause = 400;
+		public const byte RepeatPause = 100;
+		#region Nested class: SpinTypes
+		private class SpinTypes {
+			private TNumGlyphs TNumGlyphs;
+			private TSpinButton TSpinButton;
+			private TSpinEdit TSpinEdit;
+			private TTimeBtnState TTimeBtnState;
+			private TTimerSpeedButton TTimerSpeedButton;
+		}
+		#endregion
+
+		public static void InitializeUnit()
+		{
+		}
+		/// <summary>
+		/// Dependent units, including Buttons and Themes, are set up before InitializeUnit. The
+		/// call that names this class itself has no effect because its constructor is already
+		/// running.
+		/// </summary>
+		static Spin() 
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Spin).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Windows).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (StdCtrls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ExtCtrls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Controls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Messages).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Forms).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Graphics).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Menus).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Buttons).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Types).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Themes).TypeHandle);
+			InitializeUnit();
+		}
+	}
+}

@@ -1,0 +1,461 @@
+using System;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using System.ComponentModel;
+
+namespace Elrevia.Vcl {
+	[TUnitName("Elrevia.Vcl.CollPanel")]
+	public partial class THeaderPanel : System.ComponentModel.Component, IComponentHooks, IPersistentHooks {
+		/// <summary>
+		/// The stored caption always begins with one padding space, so reading it copies from
+		/// position 2 onward. This assumes the copy helper counts positions from 1. For example, "
+		/// Header" reads back as "Header".
+		/// </summary>
+		[return:TCaption]
+		internal string GetCaption() {
+            string caption = this.FPanel.Caption;
+			int startIndex = 2;
+			string result;
+			string text = FPanel.Caption;
+			result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, startIndex, (text?.Length ?? 0) - 1);
+			return result;
+		}
+		/// <summary>
+		/// Adds the leading space before comparing, so that what is stored and compared has the
+		/// same shape GetCaption expects. The panel is only written when the padded text differs
+		/// from what it already has.
+		/// </summary>
+		internal void SetCaption([System.Runtime.InteropServices.In] [TCaption]string Value) { 
+			string caption = " " + Value;
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(caption, FPanel.Caption) != 0) {
+				FPanel.Caption = caption;
+			}
+		}
+		internal int GetHeight() { 
+            int result = FPanel.Height;
+			return result;
+		}
+		/// <summary>
+		/// The panel is resized and repainted only when the height really changes, so setting the
+		/// same value does nothing.
+		/// </summary>
+		internal void SetHeight([System.Runtime.InteropServices.In] int Value) { 
+			if (Value != FPanel.Height) {
+				FPanel.Height = Value;
+				FPanel.Invalidate();
+			}
+		}
+		#region Nested class: HeaderPanelClass
+		[System.CLSCompliant(false)]
+		[System.Runtime.InteropServices.ComVisible(false)]
+		public partial class HeaderPanelClass : Elrevia.Delphi.DelphiClassRef {
+			public HeaderPanelClass()
+			{
+				FInstanceTypeHandle = typeof (THeaderPanel).TypeHandle;
+			}
+			/// <summary>
+			/// Instance2 is created before THeaderPanel's static constructor is forced to run.
+			/// </summary>
+			static HeaderPanelClass()
+			{
+				global::Elrevia.Vcl.THeaderPanel.HeaderPanelClass.Instance2 = new global::Elrevia.Vcl.THeaderPanel.HeaderPanelClass();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (THeaderPanel).TypeHandle);
+			}
+			public virtual object CreateInstance(Component AOwner) { 
+				object result = new THeaderPanel(AOwner);
+				return result;
+			}
+			protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In]string ClassID, [System.Runtime.InteropServices.In]string ProgID) { 
+				TComponentHelper.UpdateRegistry(this, Register, ClassID, ProgID);
+			}
+		}
+		#endregion
+		/// <summary>
+		/// The inner panel is owned by AOwner, not by this header, so the owner is responsible for
+		/// freeing it. The defaults are a top-aligned strip 17 pixels high with white, left-aligned
+		/// text. Its caption starts with a space to match the format GetCaption strips.
+		/// </summary>
+		public THeaderPanel(Component AOwner) {
+			TComponentHelper.Create(this, AOwner);
+			FPanel = new TPanel(AOwner);
+			TPanel panel = FPanel;
+			panel.Height = 17;
+			panel.Align = TAlign.alTop;
+			panel.Alignment = TAlignment.taLeftJustify;
+			panel.Font.Color = global::Elrevia.Vcl.TColor.clWhite;
+			panel.BevelInner = TBevelCut.bvNone;
+			panel.BevelOuter = TBevelCut.bvLowered;
+			panel.Caption = " Header";
+			panel.ParentBackground = false;
+		}
+		
+		#region THeaderPanel Properties
+
+		/// <summary>
+		/// The getter and setter go through GetCaption and SetCaption, so the leading space is
+		/// added on write and removed on read.
+		/// </summary>
+		[Browsable(true)]
+		[TCaption]
+		public string Caption
+		{
+			[return:TCaption]
+			get
+			{
+				string result = GetCaption();
+			
+				return result;
+			}
+			[param:System.Runtime.InteropServices.In]
+			[param:TCaption]
+			set
+			{
+				SetCaption(value);
+			}
+		}
+		[Browsable(true)]
+		public int Height
+		{
+			get
+			{
+				int result = GetHeight();
+			
+				return result;
+			}
+			[param:System.Runtime.InteropServices.In]
+			set
+			{
+				SetHeight(value);
+			}
+		}
+		#endregion
+	
+		#region THeaderPanel Methods
+	
+		/// <summary>
+		/// This method and the ones below forward component and persistence behaviour to the helper
+		/// classes. The explicit interface versions pass through to the virtual methods, so
+		/// overriding a virtual method also changes what the interface callers get.
+		/// </summary>
+		[return:TComponentName]
+		protected internal string GetName() { 
+            string result = TComponentHelper.GetName(this);
+			return result;
+		}
+	
+		[System.Runtime.CompilerServices.SpecialName]
+		[return:TComponentName]
+		public string get_Name() {	
+			string result = GetName();		
+			return result;
+		}
+	
+		protected internal virtual void SetName([System.Runtime.InteropServices.In] [TComponentName]string NewName) { 
+			TComponentHelper.SetName(this, NewName);
+		}
+		void IComponentHooks.SetName(string NewName) { 
+			this.SetName(NewName);
+		}
+		[System.Runtime.CompilerServices.SpecialName]
+		public void set_Name([System.Runtime.InteropServices.In] [TComponentName]string NewName)	{	
+			SetName(NewName);
+		}
+		public bool stored_Name() { 
+            bool result = TComponentHelper.stored_Name(this);
+			return result;
+		}
+		
+		[return:Variant]
+		protected internal object GetTag() { 
+            object result = TComponentHelper.GetTag(this);
+			return result;
+		}
+		[Browsable(true)]
+		[Variant]
+		public object Tag
+		{
+			[return:Variant]
+			get 
+			{				
+				object result = GetTag();
+			
+				return result;
+			}
+			[param:Variant]
+			set
+			{
+				SetTag(value);
+			}
+		}
+	
+		protected internal void SetTag([Variant]object Value) { 
+			TComponentHelper.SetTag(this, Value);
+		}
+		
+		protected internal void ChangeName([System.Runtime.InteropServices.In] [TComponentName]string NewName) { 
+			TComponentHelper.ChangeName(this, NewName);
+		}
+		protected internal virtual void DefineProperties(TFiler Filer) { 
+			TComponentHelper.DefineProperties(this, Filer);
+		}
+		void IPersistentHooks.DefineProperties(TFiler Filer) { 
+			this.DefineProperties(Filer);
+		}
+		protected internal virtual void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) { 
+			TComponentHelper.GetChildren(this, Proc, Root);
+		}
+		void IComponentHooks.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) { 
+			this.GetChildren(Proc, Root);
+		}
+		protected internal virtual System.ComponentModel.Component GetChildOwner() { 
+            System.ComponentModel.Component result = TComponentHelper.GetChildOwner(this);
+			return result;
+		}
+		System.ComponentModel.Component IComponentHooks.GetChildOwner() { 
+			return this.GetChildOwner();
+		}
+		protected internal virtual System.ComponentModel.Component GetChildParent() { 
+            System.ComponentModel.Component result = TComponentHelper.GetChildParent(this);
+			return result;
+		}
+		System.ComponentModel.Component IComponentHooks.GetChildParent() { 
+			return this.GetChildParent();
+		}
+		protected internal virtual System.MarshalByRefObject GetOwner() { 
+            System.MarshalByRefObject result = TComponentHelper.GetOwner(this);
+			return result;
+		}
+		System.MarshalByRefObject IPersistentHooks.GetOwner() { 
+			return this.GetOwner();
+		}
+		protected internal TComponentSite GetSiteObject() { 
+            TComponentSite result = TComponentHelper.GetSiteObject(this);
+			return result;
+		}
+		protected internal void HandleDisposed(object Sender, EventArgs Args) { 
+			TComponentHelper.HandleDisposed(this, Sender, Args);
+		}
+		protected internal virtual void Loaded() { 
+			TComponentHelper.Loaded(this);
+		}
+		void IComponentHooks.Loaded() { 
+			this.Loaded();
+		}
+		protected internal virtual void Notification(System.ComponentModel.Component AComponent, TOperation Operation) { 
+			TComponentHelper.Notification(this, AComponent, Operation);
+		}
+		void IComponentHooks.Notification(System.ComponentModel.Component AComponent, TOperation Operation) { 
+			this.Notification(AComponent, Operation);
+		}
+		protected internal virtual void PaletteCreated() { 
+			TComponentHelper.PaletteCreated(this);
+		}
+		void IComponentHooks.PaletteCreated() { 
+			this.PaletteCreated();
+		}
+		protected internal virtual void ReadState(TReader Reader) { 
+			TComponentHelper.ReadState(this, Reader);
+		}
+		void IComponentHooks.ReadState(TReader Reader) { 
+			this.ReadState(Reader);
+		}
+		protected internal void SetAncestor(bool Value) { 
+			TComponentHelper.SetAncestor(this, Value);
+		}
+		/// <summary>
+		/// SetChildren defaults to true, so by default the design-time flag is also passed on to
+		/// child components.
+		/// </summary>
+		protected internal void SetDesigning(bool Value,[System.Runtime.InteropServices.DefaultParameterValue(true)]bool SetChildren) { 
+			TComponentHelper.SetDesigning(this, Value, SetChildren);
+		}
+		protected internal void SetInline(bool Value) { 
+			TComponentHelper.SetInline(this, Value);
+		}
+		protected internal void SetDesignInstance(bool Value) { 
+			TComponentHelper.SetDesignInstance(this, Value);
+		}
+		protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, int Order) { 
+			TComponentHelper.SetChildOrder(this, Child, Order);
+		}
+		void IComponentHooks.SetChildOrder(System.ComponentModel.Component Child, int Order) { 
+			this.SetChildOrder(Child, Order);
+		}
+		protected internal virtual void Updating() { 
+			TComponentHelper.Updating(this);
+		}
+		void IComponentHooks.Updating() { 
+			this.Updating();
+		}
+		protected internal virtual void Updated() { 
+			TComponentHelper.Updated(this);
+		}
+		void IComponentHooks.Updated() { 
+			this.Updated();
+		}
+		protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In]string CurName, [System.Runtime.InteropServices.In]string NewName) { 
+			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
+		}
+		void IComponentHooks.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) { 
+			this.ValidateRename(AComponent, CurName, NewName);
+		}
+		protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.ValidateContainer(this, AComponent);
+		}
+		void IComponentHooks.ValidateContainer(System.ComponentModel.Component AComponent) { 
+			this.ValidateContainer(AComponent);
+		}
+		protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.ValidateInsert(this, AComponent);
+		}
+		void IComponentHooks.ValidateInsert(System.ComponentModel.Component AComponent) { 
+			this.ValidateInsert(AComponent);
+		}
+		protected internal virtual void WriteState(TWriter Writer) { 
+			TComponentHelper.WriteState(this, Writer);
+		}
+		void IComponentHooks.WriteState(TWriter Writer) { 
+			this.WriteState(Writer);
+		}
+		public void DestroyComponents() { 
+			TComponentHelper.DestroyComponents(this);
+		}
+		public void Destroying() { 
+			TComponentHelper.Destroying(this);
+		}
+		public virtual bool ExecuteAction(TBasicAction Action) { 
+            bool result = TComponentHelper.ExecuteAction(this, Action);
+			return result;
+		}
+		public System.ComponentModel.Component FindComponent([System.Runtime.InteropServices.In]string AName) { 
+            System.ComponentModel.Component result = TComponentHelper.FindComponent(this, AName);
+			return result;
+		}
+		public void FreeNotification(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.FreeNotification(this, AComponent);
+		}
+		public void RemoveFreeNotification(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.RemoveFreeNotification(this, AComponent);
+		}
+		public TComponentEnumerator GetEnumerator() { 
+			TComponentEnumerator result = TComponentHelper.GetEnumerator(this);
+			return result;
+		}
+		public virtual System.ComponentModel.Component GetParentComponent() { 
+            System.ComponentModel.Component result = TComponentHelper.GetParentComponent(this);
+			return result;
+		}
+		public virtual string GetNamePath() { 
+            string result = TComponentHelper.GetNamePath(this);
+			return result;
+		}
+		public virtual bool HasParent() { 
+            bool result = TComponentHelper.HasParent(this);
+			return result;
+		}
+		public void InsertComponent(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.InsertComponent(this, AComponent);
+		}
+		public void RemoveComponent(System.ComponentModel.Component AComponent) { 
+			TComponentHelper.RemoveComponent(this, AComponent);
+		}
+		public virtual void SetParentComponent(System.ComponentModel.Component Value) { 
+			TComponentHelper.SetParentComponent(this, Value);
+		}
+		public void SetSubComponent(bool IsSubComponent) { 
+			TComponentHelper.SetSubComponent(this, IsSubComponent);
+		}
+		public virtual bool UpdateAction(TBasicAction Action) { 
+            bool result = TComponentHelper.UpdateAction(this, Action);
+			return result;
+		}
+		public bool IsImplementorOf([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface]Object I) { 
+            bool result = TComponentHelper.IsImplementorOf(this, I);
+			return result;
+		}
+		public bool ReferenceInterface([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface]Object I, TOperation Operation) { 
+            bool result = TComponentHelper.ReferenceInterface(this, I, Operation);
+			return result;
+		}
+		public static void ChangeComponentName(System.ComponentModel.Component Instance, [System.Runtime.InteropServices.In]string NewName) { 
+			TComponentHelper.ChangeComponentName(Instance, NewName);
+		}
+		public static void SetComponentParent(System.ComponentModel.Component Instance, System.ComponentModel.Component Parent) { 
+			TComponentHelper.SetComponentParent(Instance, Parent);
+		}
+		protected internal virtual void AssignTo(MarshalByRefObject Dest) { 
+			TPersistentHelper.AssignTo(this, Dest);
+		}
+		void IPersistentHooks.AssignTo(MarshalByRefObject Dest) { 
+			this.AssignTo(Dest);
+		}
+		public virtual void Assign(MarshalByRefObject Source) { 
+			TPersistentHelper.Assign(this, Source);
+		}
+		public virtual IDesignerNotify GetRootDesigner() { 
+            IDesignerNotify result = TPersistentHelper.GetRootDesigner(this);
+			return result;
+		}
+		public void Free() { 
+			TObjectHelper.Free(this);
+		}
+		[return:TAliasType(typeof(Elrevia.Delphi.DelphiClassRef))]
+		public DelphiClassRef ClassType() { 
+            DelphiClassRef result = TObjectHelper.ClassType(this);
+			return result;
+		}
+		/// <summary>
+		/// These class-level queries take the class reference as Self rather than an instance.
+		/// </summary>
+		[TMethod(4)]
+		public static string ClassName(HeaderPanelClass Self) { 
+            string result = TObjectHelper.ClassName(Self);
+			return result;
+		}
+		[TMethod(4)]
+		public static bool ClassNameIs(HeaderPanelClass Self, [System.Runtime.InteropServices.In]string Name) { 
+            bool result = TObjectHelper.ClassNameIs(Self, Name);
+			return result;
+		}
+		[TMethod(4)]
+		[return:TAliasType(typeof(Elrevia.Delphi.DelphiClassRef))]
+		public static DelphiClassRef ClassParent(HeaderPanelClass Self) { 
+            DelphiClassRef result = TObjectHelper.ClassParent(Self);
+			return result;
+		}
+		[TMethod(4)]
+		public static System.Type ClassInfo(HeaderPanelClass Self) { 
+            System.Type result = TObjectHelper.ClassInfo(Self);
+			return result;
+		}
+		[TMethod(4)]
+		public static bool InheritsFrom(HeaderPanelClass Self, Elrevia.Delphi.DelphiClassRef AClass) { 
+            bool result = TObjectHelper.InheritsFrom(Self, AClass);
+			return result;
+		}
+		[TMethod(4)]
+		public static System.Reflection.MemberInfo MethodAddress(HeaderPanelClass Self, [System.Runtime.InteropServices.In]string AName) { 
+            System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
+			return result;
+		}
+		[TMethod(4)]
+		public static string MethodName(HeaderPanelClass Self, System.Reflection.MemberInfo ACode) { 
+            string result = TObjectHelper.MethodName(Self, ACode);
+			return result;
+		}
+		public object FieldAddress([System.Runtime.InteropServices.In]string AName) { 
+            object result = TObjectHelper.FieldAddress(this, AName);
+			return result;
+		}
+		public void Dispatch(ref object Message) { 
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+		/// <summary>
+		/// Makes sure the CollPanel unit is set up before THeaderPanel is first used.
+		/// </summary>
+		static THeaderPanel() {
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Vcl.Units.CollPanel).TypeHandle);
+		}	
+		#endregion
+	}
+}

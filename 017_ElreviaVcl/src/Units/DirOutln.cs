@@ -1,0 +1,74 @@
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Units {
+	public sealed class DirOutln {
+		/// <summary>
+		/// Compares two characters without regard to case by upper-casing both, so 'c' and 'C'
+		/// count as the same letter.
+		/// </summary>
+		public static bool SameLetter(char Letter1, char Letter2) 
+		{
+            bool result = Elrevia.Delphi.Units.System.UpCase(Letter1) == Elrevia.Delphi.Units.System.UpCase(Letter2);
+			return result;
+		}
+		/// <summary>
+		/// Runs the class constructors of the units this one depends on before InitializeUnit, so
+		/// they are set up first. The first call names this class itself, whose constructor is
+		/// already running, so it has no further effect.
+		/// </summary>
+		static DirOutln() 
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (DirOutln).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Forms).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Controls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Outline).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Graphics).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Grids).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (StdCtrls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Menus).TypeHandle);
+			InitializeUnit();
+		}
+		#region Nested class: DirOutlineTypes
+		/// <summary>
+		/// These fields are never read. They only hold a reference to each type the unit declares.
+		/// </summary>
+		private class DirOutlineTypes {
+			private TTextCase TTextCase;
+			private TCaseFunction TCaseFunction;
+			private IDirectoryOutline IDirectoryOutline;
+			private TDirectoryOutline TDirectoryOutline;
+		}
+		#endregion
+
+		public static void InitializeUnit()
+		{
+		}
+	}
+}
+namespace Elrevia.Vcl {
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
+	internal struct ItemBuffer {
+		public int TempItem;
+	}
+
+	[TUnitName("Elrevia.Vcl.DirOutln")]
+	public interface IDirectoryOutline {
+		void BuildTree();
+	}
+
+	[TUnitName("Elrevia.Vcl.DirOutln")]
+	public delegate string TCaseFunction(string AString);
+
+	/// <summary>
+	/// How the directory names are cased: lower case, upper case, or left as they are.
+	/// </summary>
+	[TUnitName("Elrevia.Vcl.DirOutln")]
+	public enum TTextCase : byte {
+		tcLowerCase,
+		tcUpperCase,
+		tcAsIs
+	}
+}

@@ -1,0 +1,47 @@
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Units {
+	public sealed class RegSamples {
+		public static void InitializeUnit()
+		{
+		}
+		/// <summary>
+		/// Every unit that declares a registered component is set up first, so the class references
+		/// used in Register have already been created.
+		/// </summary>
+		static RegSamples() 
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (RegSamples).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Delphi.Units.System).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Spin).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Calendar).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ColorGrd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Gauges).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (DirOutln).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (CollPanel).TypeHandle);
+			InitializeUnit();
+		}
+			/// <summary>
+			/// The palette page name is read as a resource string under this key, so it can be
+			/// localized.
+			/// </summary>
+			[TResourceKeyString()]
+		public const string sSamplesPalettePage = "Elrevia.Vcl.RegSamples:sSamplesPalettePage";
+		/// <summary>
+		/// Adds all seven sample classes to the palette page named by the resource. The order of
+		/// the array is the order they appear on the page.
+		/// </summary>
+		public static void Register() { 
+			string pageName = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof (RegSamples), sSamplesPalettePage);
+			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.ae,
+												Elrevia.Vcl.TSpinEdit.SpinEditFactory.ag,
+												Elrevia.Vcl.TCalendar.CalendarFactory.ah,
+												Elrevia.Vcl.TColorGrid.ColorGridClassRef.__nb235c1e93c71e7796b98d39c,
+												Elrevia.Vcl.TGauge.GaugeFactory.ac,
+												Elrevia.Vcl.TDirectoryOutline.DirectoryOutlineFactory.aa,
+												Elrevia.Vcl.TCollapsePanel.CollapsePanelClass.Instance2 };
+			Classes.RegisterComponents(pageName, componentClasses);
+		}
+	}
+}

@@ -1,0 +1,112 @@
+namespace Elrevia.Vcl.ActnCtrls
+{
+  using Elrevia.Vcl;
+
+  using System;
+  using System.ComponentModel;
+
+  using Elrevia.Vcl.ActnList;
+  using Elrevia.Vcl.ActnMan;
+  using Elrevia.Vcl.Buttons;
+  using Elrevia.Vcl.Classes;
+  using Elrevia.Vcl.Controls;
+  using Elrevia.Vcl.Forms;
+  using Elrevia.Vcl.ImgList;
+  using Elrevia.Vcl.Menus;
+  using Elrevia.Vcl.StdCtrls;
+  using Elrevia.Vcl.Windows;
+
+  using Elrevia.Delphi.System;
+  using Elrevia.Vcl.SysUtils;
+  using Elrevia.Vcl.Types;
+
+  using Elrevia.Vcl.ToolWin;
+
+  public class TCustomActionDockBar : TCustomActionBar
+  {
+    internal TDragDockObject Fd;
+
+    protected internal override void DoEndDock(Object Target, Int32 X, Int32 Y)
+    {
+      base.DoEndDock(Target, X, Y);
+      // Fd is created in DoStartDock and set to null here, so one drag owns it from start to end.
+      Fd.Free();
+      Fd = null;
+    }
+
+    protected internal override void DoStartDock(ref TDragObject DragObject)
+    {
+      base.DoStartDock(ref DragObject);
+      Fd = new TToolDockObject(this);
+      DragObject = Fd;
+    }
+
+    [return: TAliasType(typeof(TWinControlClass))]
+    protected internal override TWinControl.__n5ba6374a88a2a02f3be7817a GetFloatingDockSiteClass()
+    {
+      return TXToolDockForm.az.kl;
+    }
+
+    protected internal override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref Boolean CanDock
+    )
+    {
+      base.GetSiteInfo(Client, ref InfluenceRect, MousePos, ref CanDock);
+      // Only action controls and speed buttons may dock here. This narrows whatever the base class
+      // allowed, and it never widens it.
+      CanDock &= Client is TCustomActionControl || Client is TSpeedButton;
+    }
+
+    protected internal override void Loaded()
+    {
+      // Each child's HostDockSite is set to this bar before base.Loaded runs.
+      for (Int32 I = 0; I < ControlCount; I++)
+        Controls[I].HostDockSite = this;
+      base.Loaded();
+    }
+
+    public TCustomActionDockBar(Component AOwner) : base(AOwner)
+    {
+      Align = TAlign.alNone;
+      DragKind = TDragKind.dkDock;
+    }
+
+    public override void Dock(TWinControl NewDockSite, TRect ARect)
+    {
+      base.Dock(NewDockSite, ARect);
+
+      if (Floating)
+      {
+        if (ActionClient != null)
+          (ActionClient as TActionBarItem).AutoSize = true;
+        DragMode = TDragMode.dmManual;
+      }
+      else
+      {
+        DragMode = TDragMode.dmManual;
+        if (ActionClient != null)
+          (ActionClient as TActionBarItem).AutoSize = false;
+        // Width starts at both horizontal margins. Each visible item then adds its control width
+        // plus one Spacing, so the last item also gets a trailing Spacing. Example: margins of 2,
+        // two items 23 wide, Spacing 1 gives 4 + 24 + 24 = 52.
+        Int32 NewWidth = HorzMargin << 1;
+        TActionClientItem Item = FindFirstVisibleItem();
+        while (Item != null)
+        {
+          NewWidth += Item.Control.Width;
+          NewWidth += Spacing;
+          Item = FindNextVisibleItem(Item);
+        }
+        // If no item is visible, the sum stays at the margins alone, so the current Width is kept
+        // and not shrunk to the margins.
+        if (NewWidth != HorzMargin << 1)
+          Width = NewWidth;
+        Height = 0;
+      }
+    }
+
+    static TCustomActionDockBar()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    }
+  }
+}

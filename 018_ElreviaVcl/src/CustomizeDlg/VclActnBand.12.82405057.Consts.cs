@@ -1,0 +1,502 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl.ActnMan;
+using Elrevia.Vcl.CustomizeDlg;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.ToolWin;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.GraphUtil;
+using Elrevia.Vcl.ComCtrls;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.ActnMenus;
+using Elrevia.Vcl.ActnCtrls;
+using Elrevia.Vcl.ActnColorMaps;
+using Elrevia.Vcl.Themes;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.StdActnMenus;
+using Elrevia.Vcl.ListActns;
+using Elrevia.Vcl.BandActn;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.ImgList;
+namespace Elrevia.Vcl.CustomizeDlg
+{
+	internal class TActionSeparatorDragObject : TActionItemDragObject
+	{
+		internal TCustomizeFrm FCustomizeFrm;
+		/// <summary>
+		/// After the base finish, the separator bar item held by the form is freed and the field is
+		/// set to null, whether or not the drop was accepted.
+		/// </summary>
+		protected internal override void Finished(object Target, int X, int Y, bool Accepted)
+		{
+			base.Finished(Target, X, Y, Accepted);
+			object separatorItem = FCustomizeFrm.jp as object;
+			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref separatorItem);
+			FCustomizeFrm.jp = separatorItem as TActionBarItem;
+		}
+		
+		public TActionSeparatorDragObject(TCustomizeFrm CustomizeFrm, TActionClientItem Client) : base()
+		{
+			FCustomizeFrm = CustomizeFrm;
+			ClientItem = Client;
+		}
+		
+		static TActionSeparatorDragObject() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+	}
+}
+namespace Elrevia.Vcl.BandActn
+{
+	public partial class TCustomizeActionBars : TAction
+	{
+		internal TCustomActionManager FActionManager;
+		/// <summary>
+		/// The dialog is created and owned here and marked as a subcomponent. Its name is built
+		/// from its class name starting at index 2.
+		/// </summary>
+		public TCustomizeActionBars(System.ComponentModel.Component AOwner) : base(AOwner)
+		{
+			base.Caption = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
+			a = new TCustomizeDlg(this);
+			TCustomizeDlg dialog = a;
+			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			int startIndex = 2;
+			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			dialog.Name = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
+			a.SetSubComponent(true);
+		}
+		
+		/// <summary>
+		/// When the dialog has no action manager yet, the ActionManager property is used first and
+		/// the owning action list second, but only if that list is a TCustomActionManager. Once
+		/// set, it is not replaced on later runs.
+		/// </summary>
+		public override void ExecuteTarget(object Target)
+		{
+			if (object.ReferenceEquals(a.ActionManager, null)) if (!object.ReferenceEquals(FActionManager, null)) a.ActionManager = FActionManager; else a.ActionManager = base.ActionList as TCustomActionManager;
+			a.Show();
+		}
+		
+		/// <summary>
+		/// The action applies when it belongs to an action manager or has one assigned directly.
+		/// </summary>
+		public override bool HandlesTarget(object Target)
+		{
+			return ((base.ActionList is TCustomActionManager) || !object.ReferenceEquals(ActionManager, null));
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public TCustomActionManager ActionManager
+		{
+			get => FActionManager;
+			set => FActionManager = value;
+		}
+		
+		[System.ComponentModel.Browsable(true)]
+		public TCustomizeDlg CustomizeDlg
+		{
+			get => a;
+		}
+		static TCustomizeActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+	}
+}
+namespace Elrevia.Vcl.StdStyleActnCtrls
+{
+	public class TStandardStyleActionBars : TActionBarStyleEx
+	{
+		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomColorMapClass))]
+		public override TCustomActionBarColorMap.bd GetColorMapClass(TCustomActionBar ActionBar) => TStandardColorMap.cf.lq;
+		
+		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomActionControlClass))]
+		public override TCustomActionControl.aw GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
+		{
+			// Toolbars get drop-down buttons for items that have children, combo controls for list
+			// actions and plain buttons for everything else. Main menu bars get menu buttons.
+			if (ActionBar is TCustomActionToolBar) if (AnItem.HasItems) return TStandardDropDownButton.cq.mb; else if (AnItem.Action is TStaticListAction || AnItem.Action is TVirtualListAction) return TCustomComboControl.cc.ln; else return TStandardButtonControl.cp.ma; else if (ActionBar is TCustomActionMainMenuBar) return TStandardMenuButton.cj.lu; else if (ActionBar is TCustomizeActionToolBar) {
+				TCustomizeActionToolBar customizeBar = (TCustomizeActionToolBar)ActionBar;
+				// On a customise toolbar, items under the root menu's AdditionalItem get add and
+				// remove items. All other items get ordinary menu items, including every item when
+				// there is no root menu.
+				if (customizeBar.RootMenu is null || !object.Equals(AnItem.ParentItem, (customizeBar.RootMenu as TCustomizeActionToolBar).AdditionalItem)) return TStandardMenuItem.ci.lt; else return TStandardAddRemoveItem.cn.ly;
+			} else if (ActionBar is TCustomActionPopupMenu) return TStandardMenuItem.ci.lt; else return TStandardButtonControl.cp.ma;
+		}
+		
+		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomPopupClass))]
+		public override TCustomActionPopupMenu.ba GetPopupClass(TCustomActionBar ActionBar)
+		{
+			// Toolbars use the customise popup and all other bars use the standard menu popup.
+			if (ActionBar is TCustomActionToolBar) return TStandardCustomizePopup.co.lz; else return TStandardMenuPopup.cm.lx;
+		}
+		
+		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomAddRemoveItemClass))]
+		public override TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar) => TStandardAddRemoveItem.cn.ly;
+		
+		/// <summary>
+		/// This name is the key used when the style is registered, so it must be unique among
+		/// styles.
+		/// </summary>
+		public override string GetStyleName() => "Standard";
+		
+		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomToolScrollBtnClass))]
+		public override TCustomToolScrollBtn.bq GetScrollBtnClass() => TStandardToolScrollBtn.ck.lv;
+		
+		static TStandardStyleActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		
+		public TStandardStyleActionBars() : base()
+		{
+		}
+	}
+}
+namespace Elrevia.Vcl.ShadowWnd
+{
+	public class Unit
+	{
+		
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
+			mw();
+		}
+		
+		public static void mw()
+		{
+		}
+	}
+}
+namespace Elrevia.Vcl.ActnCtrls
+{
+	public class Unit
+	{
+		internal static readonly int[] cOrdinalValues = {0, 1}
+		;
+		internal static readonly TAlign[] cAlignments = {TAlign.alRight, TAlign.alLeft, TAlign.alBottom, TAlign.alTop}
+		;
+		internal static readonly TScrollDirection[] cScrollDirections = {TScrollDirection.sdRight, TScrollDirection.sdLeft, TScrollDirection.sdDown, TScrollDirection.sdUp}
+		;
+		
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ToolWin.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ListActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMenus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
+			mz();
+		}
+		
+		public static void mz()
+		{
+		}
+	}
+}
+namespace Elrevia.Vcl.ActnMan
+{
+	public class Unit
+	{
+		
+		public readonly static TDragMode[] ControlDragMode = {TDragMode.dmManual, TDragMode.dmAutomatic}
+		;
+		public const ushort CM_ITEMSELECTED = 46082;
+		public const ushort CM_ITEMCLICKED = 46083;
+		public const ushort CM_ITEMKEYED = 46084;
+		public const ushort CM_SCROLLCLICKED = 46086;
+		public const ushort CM_RESETBAR = 46089;
+		public const ushort CM_ENTERMENULOOP = 46096;
+		public const ushort CM_ITEMDROPPOINT = 46097;
+		/// <summary>
+		/// Each line maps a number to a number. The text is kept exactly as it stands.
+		/// </summary>
+		public readonly static string cDefaultSchedule = "0=3\r\n1=3\r\n2=6\r\n3=9\r\n4=12\r\n5=12\r\n6=17\r\n7=17\r\n8=17\r\n9=23\r\n10=23\r\n11=23\r\n12=23\r\n13=23\r\n14=31\r\n15=31\r\n16=31\r\n17=31\r\n18=31\r\n19=31\r\n20=31\r\n21=31\r\n22=31\r\n23=31\r\n24=31\r\n25=31\r\n"
+		;
+		public const dl caAllChanges = dl.caModify | dl.caMove | dl.caDelete;
+		public static IActionBarDesigner ActionBarDesigner;
+		public static TActionBarStyleList ActionBarStyles;
+		public static string DefaultActnBarStyle;
+		internal static readonly int[] cOffsetValues = {0, 2}
+		;
+		internal static readonly TBrushStyle[] cBrushStyles = {TBrushStyle.bsSolid, TBrushStyle.bsClear}
+		;
+		
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ToolWin.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Dialogs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Themes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMenus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
+			nc();
+		}
+		
+		/// <summary>
+		/// Does nothing when no designer is registered.
+		/// </summary>
+		public static void NotifyDesigner(TCustomActionBar ActionBar)
+		{
+			// The designer is told about a change only for a null bar or a bar whose Designable is
+			// true.
+			if (!object.ReferenceEquals(ActionBarDesigner, null)) if (object.ReferenceEquals(ActionBar, null) || ActionBar?.Designable == true) ActionBarDesigner.Modified(ActionBar);
+		}
+		
+		/// <summary>
+		/// Appends every action in actionList whose category matches, ignoring case, to the end of
+		/// actions and returns the new length. The array is first grown by the full action count,
+		/// then cut back to what was used. For example, 2 existing entries plus 5 actions of which
+		/// 3 match gives 7 and then 5. With a null actionList the array is left as it is and its
+		/// current length is returned; a null array counts as 0.
+		/// </summary>
+		internal static int AddCategoryActions(ref TContainedAction[] actions, TCustomActionList actionList, string category)
+		{
+			int count = actions is null ? 0 : actions.Length;
+			if (!object.ReferenceEquals(actionList, null)) {
+				System.Array.Resize(ref actions, count + actionList.ActionCount);
+				for (int index = 0; index < actionList.ActionCount; index++) {
+					if (Elrevia.Vcl.SysUtils.Unit.WideCompareText(actionList.get_Actions(index).Category, category) == 0) {
+						actions[count] = actionList.get_Actions(index);
+						count++;
+					}
+				}
+				System.Array.Resize(ref actions, count);
+			}
+			return count;
+		}
+		
+		internal static int CompareNames(TStringList list, int index1, int index2)
+		{
+			return Elrevia.Vcl.SysUtils.Unit.WideCompareText(list.get_Names(index1), list.get_Names(index2));
+		}
+		
+		internal static void UpdateBarColor(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap)
+		{
+			if (!object.ReferenceEquals(actionBar, null)) {
+				// Popup menus take the map's menu colour and other bars take its main colour. The
+				// bar is repainted only once it has a window handle.
+				if (actionBar is TCustomActionPopupMenu) actionBar.Color = colorMap.MenuColor; else actionBar.Color = colorMap.Color;
+				if (actionBar.HandleAllocated()) actionBar.Invalidate();
+			}
+		}
+		
+		internal static void UpdateBarFontColor(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap)
+		{
+			// The font colour is set only when it differs, which avoids a needless change on every
+			// call.
+			if (!object.ReferenceEquals(actionBar, null) && actionBar.Font.Color != colorMap.FontColor) actionBar.Font.Color = colorMap.FontColor;
+		}
+		
+		/// <summary>
+		/// Clears the style list at start-up, so the first RegisterActnBarStyle call creates it.
+		/// </summary>
+		public static void nc()
+		{
+			ActionBarStyles = null;
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TCustomActionBarColorMap.bd.kp, TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TActionClient.al.jy, TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+		}
+	}
+}
+namespace Elrevia.Vcl.ActnMenus
+{
+	public partial class Unit
+	{
+		/// <summary>
+		/// The delegate is kept in a static readonly field so the same instance stays reachable for
+		/// as long as the hook may be called.
+		/// </summary>
+		internal readonly static Elrevia.Vcl.Windows.TFNHookProc FHookProc = new Elrevia.Vcl.Windows.TFNHookProc(CallWndHook);
+		public static TUpdateActnMenusProc UpdateActnMenusProc;
+		internal static uint FHookHandle;
+		internal static TMenuList FMenuList;
+		internal static TCustomActionMenuBar FActiveMenu;
+		internal readonly static ushort[] FlagValues1 = {((ushort)1), ((ushort)3), ((ushort)0)}
+		;
+		internal readonly static ushort[] FlagValues2 = {((ushort)0), ((ushort)4096)}
+		;
+		internal readonly static ushort[] FlagValues3 = {((ushort)0), ((ushort)512)}
+		;
+		
+		static Unit()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ToolWin.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ShadowWnd.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MMSystem.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ListActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Dialogs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
+			nj();
+		}
+		
+		/// <summary>
+		/// Hook procedure for window messages sent to a window; it has the shape of a Windows
+		/// call-window hook. It reads the message record that lParam points to and reacts to a few
+		/// message numbers. It always forwards the call to CallNextHookEx with the stored
+		/// FHookHandle, so other hooks in the chain still see every message, whatever this hook
+		/// did.
+		/// </summary>
+		internal static int CallWndHook(int code, int wParam, int lParam)
+		{
+			v hookMessage;
+			// lParam is taken as a pointer to a tagCWPSTRUCT and copied into a managed struct
+			// before the code is checked. The cast to int limits the pointer to 32 bits.
+			hookMessage.Msg = (Elrevia.Vcl.Windows.tagCWPSTRUCT)Marshal.PtrToStructure((System.IntPtr)lParam, typeof(Elrevia.Vcl.Windows.tagCWPSTRUCT));
+			// Messages are handled only when code is 0. Any other code skips straight to the
+			// forwarding call below.
+			if (code == 0) {
+				switch (hookMessage.Msg.message) {
+					// Messages 5 and 553 both go to the same handler, a, which gets the copied
+					// message record by reference.
+					case 5:
+					case 553:
+						a(ref hookMessage);
+						break;
+					// On message 6 only a popup menu is closed. If the active menu is a main menu
+					// bar, or there is none, nothing happens here.
+					case 6:
+						if (FActiveMenu is TCustomActionPopupMenu)
+							FActiveMenu.CloseMenu();
+						break;
+					// Message 26 runs the menu update callback if one has been assigned. With no
+					// callback it does nothing.
+					case 26:
+						if (!object.ReferenceEquals(UpdateActnMenusProc, null)) UpdateActnMenusProc.Invoke();
+						break;
+				}
+			}
+			return Elrevia.Vcl.Windows.Unit.CallNextHookEx(FHookHandle, code, wParam, lParam);
+		}
+		
+		/// <summary>
+		/// Creates the shared menu list on first use. A null menu or one that is already listed is
+		/// not added, so each menu appears at most once.
+		/// </summary>
+		internal static void AddMenuToList(TCustomActionMenuBar menu)
+		{
+			if (object.ReferenceEquals(FMenuList, null)) FMenuList = new TMenuList();
+			if (!object.ReferenceEquals(menu, null) && FMenuList.IndexOf((object)menu) == -1) FMenuList.Add(menu);
+		}
+		
+		/// <summary>
+		/// Frees the list and sets it back to null once the last menu is removed, so AddMenuToList
+		/// must recreate it later. Calling this with no list does nothing.
+		/// </summary>
+		internal static void RemoveMenuFromList(TCustomActionMenuBar menu)
+		{
+			if (!object.ReferenceEquals(FMenuList, null)) {
+				FMenuList.Remove((object)menu);
+				if (FMenuList.Count == 0) {
+					object menuList = FMenuList as object;
+					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref menuList);
+					FMenuList = menuList as TMenuList;
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Creates the style list on first use. Styles are keyed by GetStyleName, so a second style
+		/// with a name already registered is silently ignored, even if it is a different object.
+		/// </summary>
+		public static void RegisterActnBarStyle(TActionBarStyleEx AStyle)
+		{
+			if (object.ReferenceEquals(Elrevia.Vcl.ActnMan.Unit.ActionBarStyles, null)) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = new Elrevia.Vcl.ActnMan.TActionBarStyleList();
+			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOf(AStyle.GetStyleName()) == -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.AddObject(AStyle.GetStyleName(), (object)AStyle);
+		}
+		
+		/// <summary>
+		/// Looks the style up by object, not by name, so a style that was skipped at registration
+		/// because of a duplicate name is not found here. When the list becomes empty it is freed
+		/// and set to null. The list must already exist: nothing here checks ActionBarStyles for
+		/// null.
+		/// </summary>
+		public static void UnRegisterActnBarStyle(TActionBarStyleEx AStyle)
+		{
+			int index = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOfObject((object)AStyle);
+			if (index != -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Delete(index);
+			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Count == 0) {
+				object styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles as object;
+				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref styles);
+				Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = styles as Elrevia.Vcl.ActnMan.TActionBarStyleList;
+			}
+		}
+		
+		/// <summary>
+		/// Resets the hook state and menu list at unit start-up. No hook handle is held until one
+		/// is stored in FHookHandle.
+		/// </summary>
+		public static void nj()
+		{
+			UpdateActnMenusProc = null;
+			FHookHandle = 0;
+			FMenuList = null;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Runtime.InteropServices;
+
+using Elrevia.Delphi;
+using Elrevia.Delphi.System;
+
+namespace Elrevia.Vcl.Classes
+{
+	public class TBasicActionLinkClass : TAliasTypeBase
+	{
+		public TBasicActionLinkClass()
+		{
+		}
+
+		/// <summary>
+		/// Reports the class type that this alias stands for.
+		/// </summary>
+		public Type GetOriginalType()
+		{
+			return typeof(TBasicActionLink.jv);
+		}
+	}
+
+	public class TBasicActionClass : TAliasTypeBase
+	{
+		public TBasicActionClass()
+		{
+		}
+
+		/// <summary>
+		/// Reports the class type that this alias stands for.
+		/// </summary>
+		public Type GetOriginalType()
+		{
+			return typeof(TBasicAction.ju);
+		}
+	}
+
+	[StructLayout(LayoutKind.Auto)]
+	public struct TIdentMapEntry
+	{
+		public int Value;
+		public string Name;
+	}
+}

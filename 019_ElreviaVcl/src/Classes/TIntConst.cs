@@ -1,0 +1,82 @@
+namespace Elrevia.Vcl.Classes
+{
+	using System;
+	using System.Runtime;
+	using System.Reflection;
+	using System.Runtime.InteropServices;
+	using Elrevia.Delphi;
+	using Elrevia.Delphi.System;
+
+	internal partial class TIntConst
+	{
+		public Type IntegerType;
+		public TIdentToInt IdentToInt;
+		public TIntToIdent IntToIdent;
+		/// <summary>
+		/// Only stores the type and its two name/number conversion routines; none of the arguments
+		/// is checked, so a null is kept as given.
+		/// </summary>
+		public TIntConst(Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent)
+		{
+			IntegerType = AIntegerType;
+			IdentToInt = AIdentToInt;
+			IntToIdent = AIntToIdent;
+		}
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+		[return: TAliasType(typeof(TClass))]
+		public __na21253d601aa31a4612b438b ClassType()
+		{
+			return TObjectHelper.ClassType(this);
+		}
+		/// <summary>
+		/// These class-level queries take the object as Self and forward it unchanged to
+		/// TObjectHelper.
+		/// </summary>
+		public static System.String ClassName(jx Self)
+		{
+			return TObjectHelper.ClassName(Self);
+		}
+		public static System.Boolean ClassNameIs(jx Self, [In] System.String Name)
+		{
+			return TObjectHelper.ClassNameIs(Self, Name);
+		}
+		[return: TAliasType(typeof(TClass))]
+		public static __na21253d601aa31a4612b438b ClassParent(jx Self)
+		{
+			return TObjectHelper.ClassParent(Self);
+		}
+		public static Type ClassInfo(jx Self)
+		{
+			return TObjectHelper.ClassInfo(Self);
+		}
+		public static System.Boolean InheritsFrom(jx Self, __na21253d601aa31a4612b438b AClass)
+		{
+			return TObjectHelper.InheritsFrom(Self, AClass);
+		}
+		public static MemberInfo MethodAddress(jx Self, [In] System.String AName)
+		{
+			return TObjectHelper.MethodAddress(Self, AName);
+		}
+		public static System.String MethodName(jx Self, MemberInfo ACode)
+		{
+			return TObjectHelper.MethodName(Self, ACode);
+		}
+		public object FieldAddress([In] System.String AName)
+		{
+			return TObjectHelper.FieldAddress(this, AName);
+		}
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+		static TIntConst()
+		{
+			// Forces the static constructor of Unit to run before this class is first used, so any
+			// unit-level state it sets up already exists when an instance is built.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+	}
+}

@@ -1,0 +1,2100 @@
+using Elrevia.Delphi;
+using System.Runtime.CompilerServices;
+using Elrevia.Vcl;
+using System;
+using System.Text;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.ComponentModel;
+using System.IO;
+using DelphiUnit = Elrevia.Delphi.System.Unit;
+using TObjectHelper = Elrevia.Delphi.System.TObjectHelper;
+using TMethod = Elrevia.Delphi.System.TMethod;
+using TClassReference = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+
+namespace Elrevia.Vcl.Classes {
+  /// <summary>
+  /// Reads a component stream into a tree of components and their properties. Object references are
+  /// held as fixups and resolved once loading has finished.
+  /// </summary>
+  public class TReader : TFiler, IDisposable {
+    static TReader() {
+      // Runs Unit's static initializer before any TReader is used.
+      RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    }
+    public TReader(TStream Stream, int BufSize) : base(Stream, BufSize) {
+    }
+    internal System.ComponentModel.Component FOwner;
+    internal System.ComponentModel.Component FParent;
+    internal TList FFixups = null;
+    internal TList FLoaded = null;
+    internal TFindMethodEvent FOnFindMethod;
+    internal TFindMethodInstanceEvent FOnFindMethodInstance;
+    internal TSetNameEvent FOnSetName;
+    internal TReferenceNameEvent FOnReferenceName;
+    internal TReaderError FOnError;
+    internal TFindComponentInstanceEvent FOnFindComponentInstance;
+    internal string FPropName;
+    internal TClassFinder FClassFinder = null;
+    internal bool FCanHandleExceptions;
+    protected internal bool Disposed_;
+    //property OnAncestorNotFound: TAncestorNotFoundEvent read FOnAncestorNotFound write FOnAncestorNotFound;
+    [BrowsableAttribute(false)]
+    public event TAncestorNotFoundEvent OnAncestorNotFound {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        // Each event holds a single delegate: adding replaces the current one. Removing clears it
+        // only when the same delegate is passed. Every event below works the same way.
+        this.set_OnAncestorNotFound(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnAncestorNotFound() == (object)value) {
+          this.set_OnAncestorNotFound(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TAncestorNotFoundEvent get_OnAncestorNotFound() {
+      return this.sm;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnAncestorNotFound(TAncestorNotFoundEvent Value) {
+      this.sm = Value;
+    }
+    //property OnCreateComponent: TCreateComponentEvent read FOnCreateComponent write FOnCreateComponent;
+    [BrowsableAttribute(false)]
+    public event TCreateComponentEvent OnCreateComponent {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnCreateComponent(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnCreateComponent() == (object)value) {
+          this.set_OnCreateComponent(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TCreateComponentEvent get_OnCreateComponent() {
+      return this.sp;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnCreateComponent(TCreateComponentEvent Value) {
+      this.sp = Value;
+    }
+    //property OnError: TReaderError read FOnError write FOnError;
+    [BrowsableAttribute(false)]
+    public event TReaderError OnError {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnError(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnError() == (object)value) {
+          this.set_OnError(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TReaderError get_OnError() {
+      return this.FOnError;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnError(TReaderError Value) {
+      this.FOnError = Value;
+    }
+    //property OnFindComponentClass: TFindComponentClassEvent read FOnFindComponentClass write FOnFindComponentClass;
+    [BrowsableAttribute(false)]
+    public event TFindComponentClassEvent OnFindComponentClass {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnFindComponentClass(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnFindComponentClass() == (object)value) {
+          this.set_OnFindComponentClass(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TFindComponentClassEvent get_OnFindComponentClass() {
+      return this.so;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnFindComponentClass(TFindComponentClassEvent Value) {
+      this.so = Value;
+    }
+    //property OnFindComponentInstance: TFindComponentInstanceEvent read FOnFindComponentInstance write FOnFindComponentInstance;
+    [BrowsableAttribute(false)]
+    public event TFindComponentInstanceEvent OnFindComponentInstance {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnFindComponentInstance(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnFindComponentInstance() == (object)value) {
+          this.set_OnFindComponentInstance(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TFindComponentInstanceEvent get_OnFindComponentInstance() {
+      return this.FOnFindComponentInstance;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnFindComponentInstance(TFindComponentInstanceEvent Value) {
+      this.FOnFindComponentInstance = Value;
+    }
+    //property OnFindMethod: TFindMethodEvent read FOnFindMethod write FOnFindMethod;
+    [BrowsableAttribute(false)]
+    public event TFindMethodEvent OnFindMethod {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnFindMethod(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnFindMethod() == (object)value) {
+          this.set_OnFindMethod(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TFindMethodEvent get_OnFindMethod() {
+      return this.FOnFindMethod;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnFindMethod(TFindMethodEvent Value) {
+      this.FOnFindMethod = Value;
+    }
+    //property OnFindMethodInstance: TFindMethodInstanceEvent read FOnFindMethodInstance write FOnFindMethodInstance;
+    [BrowsableAttribute(false)]
+    public event TFindMethodInstanceEvent OnFindMethodInstance {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnFindMethodInstance(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnFindMethodInstance() == (object)value) {
+          this.set_OnFindMethodInstance(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TFindMethodInstanceEvent get_OnFindMethodInstance() {
+      return this.FOnFindMethodInstance;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnFindMethodInstance(TFindMethodInstanceEvent Value) {
+      this.FOnFindMethodInstance = Value;
+    }
+    //property OnReferenceName: TReferenceNameEvent read FOnReferenceName write FOnReferenceName;
+    [BrowsableAttribute(false)]
+    public event TReferenceNameEvent OnReferenceName {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnReferenceName(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnReferenceName() == (object)value) {
+          this.set_OnReferenceName(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TReferenceNameEvent get_OnReferenceName() {
+      return this.FOnReferenceName;
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnReferenceName(TReferenceNameEvent Value) {
+      this.FOnReferenceName = Value;
+    }
+    //property OnSetName: TSetNameEvent read FOnSetName write FOnSetName;
+    [BrowsableAttribute(false)]
+    public event TSetNameEvent OnSetName {
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      add {
+        this.set_OnSetName(value);
+      }
+      [MethodImplAttribute(MethodImplOptions.Synchronized)]
+      remove {
+        if ((object)this.get_OnSetName() == (object)value) {
+          this.set_OnSetName(null);
+        }
+      }
+    }
+
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public TSetNameEvent get_OnSetName() {
+      return this.FOnSetName;
+    }
+    [MethodImplAttribute(MethodImplOptions.Synchronized)]
+    public void set_OnSetName(TSetNameEvent Value) {
+      this.FOnSetName = Value;
+    }
+    [BrowsableAttribute(false)]
+    public System.ComponentModel.Component Owner { get { return FOwner; } set { FOwner = value; } }
+    [BrowsableAttribute(false)]
+    public System.ComponentModel.Component Parent { get { return FParent; } set { FParent = value; } }
+    [BrowsableAttribute(false)]
+    public int Position { get { return this.GetPosition(); } set { this.SetPosition(value); } }
+    protected internal string PropName { get { return this.FPropName; } }
+    protected internal bool CanHandleExceptions { get { return this.FCanHandleExceptions; } }
+    /// <summary>
+    /// Tries a constructor that takes the owner first. Failing that, it uses a parameterless one
+    /// and inserts the result into owner. If neither exists, Error is called and null is returned,
+    /// even when the error is handled.
+    /// </summary>
+    internal System.ComponentModel.Component CreateInstance([Elrevia.Delphi.System.TAliasType(typeof(TComponentClass))] TClassReference componentClass, System.ComponentModel.Component owner)
+    {
+      ConstructorInfo constructor;
+      System.ComponentModel.Component result;
+      Type[] parameterTypes = new Type[1];
+      object[] arguments = null;
+      parameterTypes[0] = typeof(System.ComponentModel.Component);
+      constructor = TObjectHelper.ClassInfo(componentClass).GetConstructor(parameterTypes);
+      if ((object)constructor != null) {
+        object[] ownerArguments = new object[1];
+        ownerArguments[0] = owner;
+        result = constructor.Invoke(ownerArguments) as System.ComponentModel.Component;
+      } else {
+        parameterTypes = new Type[] { };
+        constructor = TObjectHelper.ClassInfo(componentClass).GetConstructor(parameterTypes);
+        if ((object)constructor != null) {
+          result = constructor.Invoke(arguments) as System.ComponentModel.Component;
+          if (owner != null) {
+            TComponentHelper.InsertComponent(owner, result);
+          }
+        } else {
+          Error(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SNoConstructorFound"));
+          result = null;
+        }
+      }
+      return result;
+    }
+    internal void DoFixupReferences() {
+      if (FFixups != null) {
+        try {
+          for (int i = 0; i <= FFixups.Count - 1; i++) {
+            TPropFixup fixup = FFixups[i] as TPropFixup;
+            string name = fixup.FName;
+            // OnReferenceName may rename the target before the nested lookup under FInstanceRoot.
+            // OnFindComponentInstance is asked only when that lookup finds nothing.
+            ReferenceName(ref name);
+            object reference = Unit.FindNestedComponent(fixup.FInstanceRoot, name);
+            if (reference == null && FOnFindComponentInstance != null) {
+              FOnFindComponentInstance(this, name, ref reference);
+            }
+            Unit.a(FFixups[i] as TPropFixup);
+            // An unresolved reference that MakeGlobalReference accepts moves to Unit.aif. Its slot
+            // is cleared, so this list no longer holds that fixup.
+            if (reference == null && fixup.MakeGlobalReference()) {
+              Unit.aif.Add(FFixups[i]);
+              FFixups[i] = null;
+            } else {
+              fixup.ResolveReference(reference);
+            }
+          }
+        } finally {
+          this.FreeFixups();
+        }
+      }
+    }
+    /// <summary>
+    /// Makes sure at least count unread bytes sit in ry starting at rz. The first refill moves the
+    /// leftover bytes to the front of ry. ry grows to exactly count only when ry itself is still
+    /// too short. Example: with 3 bytes left, count 10 and ry of length 8, the refill can fill at
+    /// most 8 bytes, so ry is grown to 10 and refilled a second time to read the last 2.
+    /// </summary>
+    internal void EnsureBuffer(int count) {
+      int remaining;
+      remaining = base.b - rz;
+      if (remaining < count) {
+        this.RefillBuffer(remaining);
+        if (((ry != null) ? ry.Length : 0) < count) {
+          // This check runs before the allocation, so a length read from the data can never make
+          // ry bigger than the bytes that are really left.
+          this.CheckAvailable(count);
+          TReader reader = this;
+          byte[] oldBuffer = reader.ry;
+          int newLength = count;
+          if (count < 0) {
+            newLength = 0;
+          }
+          byte[] newBuffer = new byte[newLength];
+          if (count > 0 && oldBuffer != null) {
+            int copyLength;
+            if ((copyLength = oldBuffer.Length) > count) copyLength = count;
+            if (copyLength > 0) Array.Copy(oldBuffer, newBuffer, copyLength);
+          }
+          reader.ry = newBuffer;
+          // Keeps everything already buffered, because rz is 0 after the first refill.
+          this.RefillBuffer(base.b);
+        }
+        // Reached when the data ends before count bytes arrive.
+        if (base.b - rz < count) {
+          throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+        }
+      }
+    }
+    private void CheckAvailable(int count) {
+      // count must lie between 0 and (base.a.Size - base.a.Position) + (base.b - rz). Example:
+      // Size 1000, Position 600, base.b 512 and rz 500 allow at most 412.
+      if (count < 0 || count > base.a.Size - base.a.Position + (base.b - rz)) {
+        throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+      }
+    }
+    internal void FreeFixups() {
+      if (FFixups != null) {
+        for (int i = 0; i <= FFixups.Count - 1; i++) {
+          (FFixups[i] as TPropFixup).Free();
+        }
+        FFixups.Free();
+        FFixups = null;
+      }
+    }
+    [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
+    internal TClassReference FindFieldClass(object instance, [In]string className)
+    {
+      FieldInfo field;
+      FieldInfo[] fields;
+      fields = TObjectHelper.ClassInfo(DelphiUnit.__nef0726f7190bd53527b35cfc(instance)).GetFields();
+      for (int i = 0; i <= ((fields != null) ? fields.Length : 0) - 1; i++) {
+        field = fields[i];
+        // The first field whose type name matches decides the answer. If that type is not a
+        // MarshalByRefObject, null comes back without asking FClassFinder.
+        if (ClassNameMatches(className, field.FieldType.Name)) {
+          if (typeof(MarshalByRefObject).IsAssignableFrom(field.FieldType)) {
+            return DelphiUnit.__nd4cd7ea24a2e75b168225417(field.FieldType.TypeHandle);
+          } else {
+            return null;
+          }
+        }
+      }
+      if (FClassFinder != null) {
+        return FClassFinder.GetClass(className);
+      } else {
+        return Unit.GetClass(className);
+      }
+    }
+    internal int GetPosition() {
+      // Gives the logical offset: bytes read into ry but not yet used are taken off. Example:
+      // base.a.Position 4096, base.b 4096 and rz 100 give 100.
+      return (int)(base.a.Position - (base.b - rz));
+    }
+    /// <summary>
+    /// Copies the last keep bytes of the filled region to the front of ry, then reads into the
+    /// space behind them.
+    /// </summary>
+    internal void RefillBuffer([DefaultParameterValue(0)] int keep) {
+      if (keep > 0) {
+        Array.Copy(ry, base.b - keep, ry, 0, keep);
+      }
+      base.b = base.a.Read(ref ry, keep, ((ry != null) ? ry.Length : 0) - keep);
+      // Throws when the read itself returns nothing, even if keep bytes are still held. This also
+      // stops the Read loop at the end of the data.
+      if (base.b == 0) {
+        throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+      }
+      // After this, base.b counts the kept bytes plus the new ones, and rz starts over at 0.
+      base.b += keep;
+      rz = 0;
+    }
+    internal void ReadDataInner(System.ComponentModel.Component instance) {
+      // The properties list comes first, then the child components list. Each ends with its own
+      // end marker.
+      while (!EndOfList()) {
+        ReadProperty(instance);
+      }
+      ReadListEnd();
+      System.ComponentModel.Component oldParent = Parent;
+      System.ComponentModel.Component oldOwner = Owner;
+      // Child components are read with the Parent and Owner that the instance reports. If there is
+      // no child owner, Root is used. Both are restored afterwards.
+      Parent = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TComponentHelper)) as bn).GetChildParent();
+      try {
+        Owner = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TComponentHelper)) as bn).GetChildOwner();
+        if ((object)Owner == null) {
+          Owner = Root;
+        }
+        while (!EndOfList()) {
+          ReadComponent(null);
+        }
+        ReadListEnd();
+      } finally {
+        Parent = oldParent;
+        Owner = oldOwner;
+      }
+    }
+    private static bool ClassNameMatches([In]string name, [In]string qualifiedName)
+    {
+      // A null name counts as empty. The name matches when it equals qualifiedName, or equals the
+      // part after a '.'. Example: TButton matches X.Y.TButton but not XTButton.
+      int nameLength = (name != null) ? name.Length : 0;
+      int qualifiedLength = (qualifiedName != null) ? qualifiedName.Length : 0;
+      if (nameLength > qualifiedLength) {
+        return false;
+      }
+      if (nameLength < qualifiedLength && qualifiedName[qualifiedLength - nameLength - 1] != '.') {
+        return false;
+      }
+      for (int i = nameLength - 1; i >= 0; i--) {
+        if (name[nameLength - i - 1] != qualifiedName[qualifiedLength - i - 1]) {
+          return false;
+        }
+      }
+      return true;
+    }
+    protected internal virtual bool Error(
+      [In]string Message)
+    {
+      bool handled = false;
+      if (FOnError != null) {
+        FOnError(this, Message, ref handled);
+      }
+      return handled;
+    }
+    protected internal virtual System.ComponentModel.Component FindAncestorComponent(
+      [In]string Name, [Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] TClassReference ComponentClass)
+    {
+      System.ComponentModel.Component result;
+      string name = Name;
+      result = null;
+      // Looks in sb first, then asks the OnAncestorNotFound handler. If both find nothing,
+      // EStreamError is raised with the name.
+      if (sb != null) result = TComponentHelper.FindComponent(sb, name);
+      if ((object)result == null) {
+        if (sm != null) {
+          sm(this, name, ComponentClass, ref result);
+        }
+        if ((object)result == null) {
+          throw EStreamError.CreateFmt(
+            EReadError.jq.ace, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"), new Object[] { name });
+        }
+      }
+      return result;
+    }
+    [return: Elrevia.Delphi.System.TAliasType(typeof(TComponentClass))]
+    internal TClassReference FindComponentClass([In]string className)
+    {
+      TClassReference result;
+      result = this.FindFieldClass(Root, className);
+      if ((object)result == null && sb != null && (object)sb != Root) {
+        result = this.FindFieldClass(sb, className);
+      }
+      // The OnFindComponentClass handler gets the last word and may replace a class that was
+      // already found.
+      if ((object)so != null) {
+        so(this, className, ref result);
+      }
+      // A null class, or one that does not inherit from Component, is passed by name to Unit.a.
+      if ((object)result == null || !TObjectHelper.InheritsFrom(result, DelphiUnit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle))) {
+        Unit.a(className);
+      }
+      return result;
+    }
+    protected internal virtual TMethod FindMethodInstance(System.ComponentModel.Component Root,
+      [In]string MethodName)
+    {
+      TMethod method = default(TMethod);
+      bool notFound;
+      // The handler receives Root's own method and a notFound flag already filled in, so it can
+      // accept it or swap it. Without a handler, FindMethod does the lookup, and its OnFindMethod
+      // can still supply the method.
+      if (FOnFindMethodInstance != null) {
+        method.Code = TObjectHelper.MethodAddress(DelphiUnit.__nef0726f7190bd53527b35cfc(Root), MethodName);
+        method.Data = Root;
+        notFound = object.ReferenceEquals(method.Code, null);
+        FOnFindMethodInstance(this, MethodName, ref method, ref notFound);
+      } else {
+        notFound = true;
+      }
+      if (notFound) {
+        method.Data = Root;
+        method.Code = FindMethod(Root, MethodName);
+      }
+      return method;
+    }
+    protected internal virtual System.Reflection.MemberInfo FindMethod(System.ComponentModel.Component Root,
+      [In]string MethodName)
+    {
+      System.Reflection.MemberInfo method = TObjectHelper.MethodAddress(DelphiUnit.__nef0726f7190bd53527b35cfc(Root), MethodName);
+      bool notFound = (object)method == null;
+      if (FOnFindMethod != null) {
+        FOnFindMethod(this, MethodName, ref method, ref notFound);
+      }
+      if (notFound) Unit.a();
+      return method;
+    }
+    protected internal virtual void SetName(System.ComponentModel.Component Component,
+      ref string Name)
+    {
+      // OnSetName may change the name before it is applied.
+      if (FOnSetName != null) {
+        FOnSetName(this, Component, ref Name);
+      }
+      (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)Component, typeof(TComponentHelper)) as bn).set_Name(Name);
+    }
+    protected internal void ReadProperty(System.MarshalByRefObject AInstance)
+    {
+      bt context = default(bt);
+      int start;
+      int position;
+      int pathLength;
+      System.Reflection.MemberInfo propInfo;
+      System.MarshalByRefObject instance;
+      object subObject;
+      context.AInstance = AInstance;
+      try {
+        context.PropPath = ReadStr();
+        try {
+          position = 1;
+          string path = context.PropPath;
+          pathLength = (path != null) ? path.Length : 0;
+          instance = context.AInstance;
+          FCanHandleExceptions = true;
+          while (true) {
+            start = position;
+            // position is 1-based. It stops on the next '.', or one past the end for the last part
+            // of the path. Example: in "Font.Name" (length 9) it first stops at 5, so Font is
+            // resolved as a sub-object. Then it stops at 10 and the loop ends with FPropName set
+            // to Name.
+            for (; position <= pathLength && context.PropPath[position - 1] != '.'; position++) {
+            }
+            FPropName = DelphiUnit.__n96faef23f3f411bd0cf79c45(context.PropPath, start, position - start);
+            if (position > pathLength) {
+              break;
+            }
+            propInfo = TypInfo.Unit.GetPropInfo(TObjectHelper.ClassType((object)instance), FPropName, default(TypInfo.TTypeKinds));
+            if ((object)propInfo == null) {
+              PropertyError(FPropName);
+            }
+            subObject = null;
+            if (TypInfo.TTypeInfoHelper.Kind(TypInfo.TPropInfoHelper.PropType(propInfo)) == TypInfo.TTypeKind.tkClass) {
+              subObject = TypInfo.Unit.GetObjectProp((object)instance, propInfo, (TClassReference)null);
+            }
+            // Every part of the path except the last must be a class property that holds a
+            // MarshalByRefObject.
+            if (!(subObject is System.MarshalByRefObject)) {
+              PropPathError(this);
+            }
+            instance = subObject as System.MarshalByRefObject;
+            position++;
+          }
+          propInfo = TypInfo.Unit.GetPropInfo(TObjectHelper.ClassType((object)instance), FPropName, default(TypInfo.TTypeKinds));
+          if ((object)propInfo != null) {
+            ReadPropValue(instance, propInfo);
+          } else {
+            // The flag is off while DefineProperties runs, so a failure there is rethrown and not
+            // passed to OnError. DefineBinaryProperty turns it back on before reading its own
+            // value.
+            FCanHandleExceptions = false;
+            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)instance, typeof(TPersistentHelper)) as bs).DefineProperties(this);
+            FCanHandleExceptions = true;
+            // DefineProperty and DefineBinaryProperty clear FPropName when they read the value. A
+            // name that is still set means no defined property claimed it.
+            if (DelphiUnit.__n5c13c701d68c16d38d30a747(FPropName, "") != 0) {
+              PropertyError(FPropName);
+            }
+          }
+        } catch (Exception propertyError) {
+          DelphiUnit.__n27183e02080b4dd4d85181a9 = propertyError;
+          // Any failure inside is raised again with the instance name and property path added. The
+          // outer handler then decides whether OnError may swallow it.
+          RaisePropertyException(ref context, propertyError);
+          DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+        }
+      } catch (Exception readError) {
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = readError;
+        // The handler sees FCanHandleExceptions as it stands now. ReadStr runs before the flag is
+        // set, so a failure reading the path uses whatever value the previous property left.
+        if (!FCanHandleExceptions || !Error(readError.Message)) {
+          throw;
+        }
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+      }
+    }
+    protected internal void ReadPropValue(System.MarshalByRefObject Instance,
+      System.Reflection.MemberInfo PropInfo)
+    {
+      bu context = default(bu);
+      context.PropInfo = PropInfo;
+      context.Instance = Instance;
+      // A property that cannot be written is still allowed if it holds a Component styled
+      // csSubComponent. Its nested values are then written into that existing object.
+      if (!TypInfo.Unit.CanWrite(context.PropInfo)) {
+        if (TypInfo.TTypeInfoHelper.Kind(TypInfo.TPropInfoHelper.PropType(context.PropInfo)) != TypInfo.TTypeKind.tkClass
+          || !(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) is System.ComponentModel.Component)
+          || (TComponentHelper.get_ComponentStyle(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) as System.ComponentModel.Component) & TComponentStyle.csSubComponent) == 0) {
+          Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadOnlyProperty"));
+        }
+      }
+      System.Type propType = TypInfo.TPropInfoHelper.PropType(context.PropInfo);
+      TMethod method;
+      switch (TypInfo.TTypeInfoHelper.Kind(propType)) {
+        case TypInfo.TTypeKind.tkInteger:
+          if (NextValue() == TValueType.vaIdent) {
+            SetIntIdent(context.Instance, context.PropInfo, ReadIdent());
+          } else {
+            TypInfo.Unit.SetOrdProp((object)context.Instance, context.PropInfo, ReadInteger());
+          }
+          break;
+        case TypInfo.TTypeKind.tkChar:
+          TypInfo.Unit.SetOrdProp((object)context.Instance, context.PropInfo, (int)(byte)ReadAnsiChar());
+          break;
+        case TypInfo.TTypeKind.tkWChar:
+          TypInfo.Unit.SetOrdProp((object)context.Instance, context.PropInfo, (int)ReadWideChar());
+          break;
+        case TypInfo.TTypeKind.tkEnumeration:
+          TypInfo.Unit.SetEnumProp((object)context.Instance, context.PropInfo, ReadIdent());
+          break;
+        case TypInfo.TTypeKind.tkFloat:
+          TypInfo.Unit.SetFloatProp((object)context.Instance, context.PropInfo, ReadFloat());
+          break;
+        case TypInfo.TTypeKind.tkLString: {
+          Elrevia.Delphi.System.AnsiString ansiValue = default(Elrevia.Delphi.System.AnsiString);
+          ansiValue.Data = DelphiUnit.__nb13b4484d67b9c3774c37499(ReadString());
+          TypInfo.Unit.SetAnsiStrProp((object)context.Instance, context.PropInfo, ansiValue);
+          break;
+        }
+        case TypInfo.TTypeKind.tkString:
+        case TypInfo.TTypeKind.tkWString:
+          TypInfo.Unit.SetWideStrProp((object)context.Instance, context.PropInfo, ReadWideString());
+          break;
+        case TypInfo.TTypeKind.tkSet:
+          TypInfo.Unit.SetSetProp((object)context.Instance, context.PropInfo, ReadSetAsText(propType));
+          break;
+        case TypInfo.TTypeKind.tkClass:
+          switch (NextValue()) {
+            case TValueType.vaNil:
+              ReadValue();
+              TypInfo.Unit.SetOrdProp((object)context.Instance, context.PropInfo, 0);
+              break;
+            case TValueType.vaCollection:
+              ReadValue();
+              // The values are read into the collection the property already holds. No new
+              // collection is created.
+              ReadCollection(TypInfo.Unit.GetObjectProp((object)context.Instance, context.PropInfo, (TClassReference)null) as TCollection);
+              break;
+            default:
+              // An identifier here names another component that may not have been read yet. So it
+              // becomes a fixup and is resolved once the whole tree is loaded.
+              SetObjectIdent(this, context.Instance, context.PropInfo, ReadIdent());
+              break;
+          }
+          break;
+        case TypInfo.TTypeKind.tkMethod:
+          if (NextValue() == TValueType.vaNil) {
+            ReadValue();
+            TypInfo.Unit.SetMethodProp((object)context.Instance, context.PropInfo, bv.a);
+          } else {
+            method = FindMethodInstance(Root, ReadIdent());
+            // If no method is found, the event property keeps its current value.
+            if ((object)method.Code != null) {
+              TypInfo.Unit.SetMethodProp((object)context.Instance, context.PropInfo, method);
+            }
+          }
+          break;
+        case TypInfo.TTypeKind.tkVariant:
+          ReadVariantProp(this, ref context);
+          break;
+        case TypInfo.TTypeKind.tkInt64:
+          TypInfo.Unit.SetInt64Prop((object)context.Instance, context.PropInfo, ReadInt64());
+          break;
+        case TypInfo.TTypeKind.tkInterface:
+          ReadInterfaceProp(ref context, this);
+          break;
+        case TypInfo.TTypeKind.tkUnknown:
+          break;
+      }
+    }
+    protected internal virtual void ReferenceName(ref string Name)
+    {
+      if (FOnReferenceName != null) {
+        FOnReferenceName(this, ref Name);
+      }
+    }
+    protected internal void PropertyError([In]string Name)
+    {
+      SkipValue();
+      Unit.c(Name);
+    }
+    protected internal void ReadData(System.ComponentModel.Component Instance)
+    {
+      // The call that creates FFixups owns it: it reads the data, resolves the fixups and frees
+      // them. A nested call finds FFixups already set and only reads, so its references are
+      // resolved later by the outer call.
+      if (FFixups == null) {
+        FFixups = new TList();
+        try {
+          this.ReadDataInner(Instance);
+          this.DoFixupReferences();
+        }
+        finally {
+          // DoFixupReferences has already set FFixups to null, so this frees the list only when
+          // reading failed first.
+          this.FreeFixups();
+        }
+      } else {
+        this.ReadDataInner(Instance);
+      }
+    }
+    protected internal int ReadSet(System.Type SetType)
+    {
+      return Convert.ToInt32(TypInfo.Unit.GetSetValue(SetType, ReadSetAsText(SetType)));
+    }
+    /// <summary>
+    /// A set body is a list of names that ends with an empty string. Each name gets a leading
+    /// space: A and B give " A B".
+    /// </summary>
+    protected internal string ReadSetAsText(System.Type SetType)
+    {
+      TValueType valueType;
+      string name;
+      string result;
+      try {
+        valueType = this.ReadValue();
+        if (valueType != TValueType.vaSet) {
+          Unit.a();
+        }
+        result = "";
+        do {
+          name = this.ReadStr();
+          if (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0) result = result + " " + name;
+        } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+      } catch (Exception error) {
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
+        // Reads the names up to the empty terminator before rethrowing, so the next value starts
+        // in the right place.
+        SkipSetBody();
+        throw;
+      }
+      return result;
+    }
+    protected internal void SetPosition(int Value)
+    {
+      // Setting both to 0 makes the next Read or EnsureBuffer refill from the new position.
+      base.a.Position = Value;
+      rz = 0;
+      base.b = 0;
+    }
+    /// <summary>
+    /// Skips in chunks of up to 256 bytes. A Count of 0 or less does nothing.
+    /// </summary>
+    protected internal void SkipBytes(int Count)
+    {
+      byte[] buffer = new byte[256];
+      if (Count > 0) {
+        do {
+          if (Count > 256) {
+            Read(ref buffer, 256);
+            Count = Count - 256;
+          } else {
+            Read(ref buffer, Count);
+            Count = 0;
+          }
+        } while (!(Count <= 0));
+      }
+    }
+    protected internal void SkipSetBody()
+    {
+      string name;
+      do {
+        name = this.ReadStr();
+      } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+    }
+    protected internal void SkipProperty()
+    {
+      ReadStr();
+      SkipValue();
+    }
+    /// <summary>
+    /// SkipHeader is false when the prefix and both names have already been read, as in the
+    /// recovery after a failure. Properties are skipped first, then child components.
+    /// </summary>
+    protected internal void SkipComponent(bool SkipHeader)
+    {
+      TFilerFlags flags = default;
+      int childPos = default;
+      if (SkipHeader) {
+        this.ReadPrefix(ref flags, ref childPos);
+        this.ReadStr();
+        this.ReadStr();
+      }
+      while (!EndOfList()) {
+        SkipProperty();
+      }
+      ReadListEnd();
+      while (!EndOfList()) {
+        SkipComponent(true);
+      }
+      ReadListEnd();
+    }
+    public virtual void Dispose()
+    {
+      if (!this.Disposed_) {
+        // Moves base.a back by the bytes that were read into ry but not used. base.a then sits
+        // just after the last byte used. Disposed_ makes a second call do nothing.
+        base.a.Seek(rz - base.b, TSeekOrigin.soCurrent);
+        this.Disposed_ = true;
+      }
+    }
+    public void BeginReferences()
+    {
+      // Must be paired with EndReferences. EndReferences frees FLoaded without checking for null.
+      this.FLoaded = new TList();
+      this.FFixups = new TList();
+    }
+    public void CheckValue(TValueType Value)
+    {
+      if (ReadValue() != Value) {
+        // Steps back over the marker that did not match, so SkipValue skips the whole value before
+        // Unit.a is called.
+        rz = rz - 1;
+        this.SkipValue();
+        Unit.a();
+      }
+    }
+    public override void DefineProperty([In]string Name,
+      TReaderProc ReadData, TWriterProc WriteData, bool HasData)
+    {
+      // Responds only when Name matches FPropName, ignoring case. Clearing FPropName tells
+      // ReadProperty the property was read.
+      if (SysUtils.Unit.SameText(Name, FPropName) && ReadData != null) {
+        ReadData(this);
+        this.FPropName = "";
+      }
+    }
+    public override void DefineBinaryProperty([In]string Name, TStreamProc ReadData,
+      TStreamProc WriteData, bool HasData)
+    {
+      TMemoryStream stream;
+      int size = 0;
+      if (SysUtils.Unit.SameText(Name, FPropName) && ReadData != null) {
+        // The layout is vaBinary, a 4-byte length, then that many bytes.
+        if (ReadValue() != TValueType.vaBinary) {
+          rz = rz - 1;
+          this.SkipValue();
+          FCanHandleExceptions = true;
+          Unit.a();
+        }
+        stream = new TMemoryStream();
+        try {
+          this.Read(ref size, 4);
+          // The length comes from the data, so it is checked before SetSize makes room for it.
+          this.CheckAvailable(size);
+          stream.SetSize((long)size);
+          byte[] memory = stream.Memory;
+          this.Read(ref memory, size);
+          FCanHandleExceptions = true;
+          ReadData(stream);
+        }
+        finally {
+          stream.Free();
+        }
+        FPropName = "";
+      }
+    }
+    public bool EndOfList()
+    {
+      // Looks at the next value without using it: ReadValue moves rz on by one, and the next line
+      // takes that back.
+      bool result = this.ReadValue() == TValueType.vaNull;
+      rz = rz - 1;
+      return result;
+    }
+    public void EndReferences()
+    {
+      this.FreeFixups();
+      this.FLoaded.Free();
+      this.FLoaded = null;
+    }
+    public void FixupReferences()
+    {
+      this.DoFixupReferences();
+      Unit.GlobalFixupReferences();
+      // Requires BeginReferences first. Local fixups are resolved, then global ones, then Loaded
+      // runs for each FLoaded entry in the order it was added.
+      for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
+        (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
+      }
+    }
+    public override void FlushBuffer()
+    {
+      // Position is computed from rz and base.b, so it must be read before they are set to zero.
+      base.a.Position = Position;
+      rz = 0;
+      base.b = 0;
+    }
+    public TValueType NextValue()
+    {
+      TValueType valueType;
+      valueType = this.ReadValue();
+      // Moves rz back one step after ReadValue, so the next ReadValue sees the same marker again.
+      this.rz = this.rz - 1;
+      return valueType;
+    }
+    public void Read(ref byte[] Buffer, int Offset, int Count)
+    {
+      // Copies across as many refills as needed. RefillBuffer throws at the end of the data, so
+      // the loop cannot spin forever.
+      int available = default;
+      if (Count > 0) {
+        do {
+          available = base.b - this.rz;
+          if (available <= 0) {
+            this.RefillBuffer(0);
+            available = base.b;
+          }
+          if (available > Count) {
+            available = Count;
+          }
+          System.Array.Copy(this.ry, this.rz, Buffer, Offset, available);
+          Count = Count - available;
+          Offset = Offset + available;
+          this.rz = this.rz + available;
+        } while (!(Count <= 0));
+      }
+    }
+    public void Read(ref byte[] Buffer, int Count)
+    {
+      this.Read(ref Buffer, 0, Count);
+    }
+    public void Read(ref byte Buffer, [DefaultParameterValue(1)] int Count)
+    {
+      Buffer = 0;
+      this.EnsureBuffer(Count);
+      if (Count >= 1) {
+        Buffer = ry[rz];
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref char Buffer, [DefaultParameterValue(2)] int Count)
+    {
+      Buffer = (char)0;
+      this.EnsureBuffer(Count);
+      // One byte gives a single-byte character. Two bytes give a little-endian UTF-16 unit.
+      if (Count == 1) {
+        Buffer = (char)(ry[rz]);
+      } else {
+        if (Count >= 2) {
+          Buffer = (char)(ry[rz] | (ry[rz + 1] << 8));
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref Elrevia.Delphi.System.AnsiChar Buffer, [DefaultParameterValue(1)] int Count)
+    {
+      Buffer = (Elrevia.Delphi.System.AnsiChar)0;
+      this.EnsureBuffer(Count);
+      if (Count >= 1) {
+        Buffer = (Elrevia.Delphi.System.AnsiChar)(ry[rz]);
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref sbyte Buffer, [DefaultParameterValue(1)] int Count)
+    {
+      Buffer = 0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (sbyte)(ry[rz]);
+        if (Count > 1) {
+          Buffer = (sbyte)(Buffer | ((sbyte)(ry[rz + 1] << 8)));
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref short Buffer, [DefaultParameterValue(2)] int Count)
+    {
+      Buffer = 0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (short)(ry[rz]);
+        if (Count > 1) {
+          Buffer = (short)(Buffer | (ry[rz + 1] << 8));
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref ushort Buffer, [DefaultParameterValue(2)] int Count)
+    {
+      Buffer = (ushort)0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (ushort)(ry[rz]);
+        if (Count > 1) {
+          Buffer = (ushort)(Buffer | (ry[rz + 1] << 8));
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref int Buffer, [DefaultParameterValue(4)] int Count)
+    {
+      Buffer = 0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        // Bytes are put together little-endian: 0x34 then 0x12 gives 0x1234. A Count of 0 leaves
+        // 0.
+        Buffer = ry[rz];
+        if (Count > 1) {
+          Buffer = Buffer | (ry[rz + 1] << 8);
+          if (Count > 2) {
+            Buffer = Buffer | (ry[rz + 2] << 16);
+            if (Count > 3) {
+              Buffer = Buffer | (ry[rz + 3] << 24);
+            }
+          }
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref uint Buffer, [DefaultParameterValue(4)] int Count)
+    {
+      Buffer = (uint)0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (uint)(ry[rz]);
+        if (Count > 1) {
+          Buffer = Buffer | (uint)(ry[rz + 1] << 8);
+          if (Count > 2) {
+            Buffer = Buffer | (uint)(ry[rz + 2] << 16);
+            if (Count > 3) {
+              Buffer = Buffer | (uint)(ry[rz + 3] << 24);
+            }
+          }
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref long Buffer, [DefaultParameterValue(8)] int Count)
+    {
+      Buffer = (long)0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (long)(ry[rz]);
+        if (Count > 1) {
+          Buffer = Buffer | ((long)(ry[rz + 1]) << 8);
+          if (Count > 2) {
+            Buffer = Buffer | ((long)(ry[rz + 2]) << 16);
+            if (Count > 3) {
+              Buffer = Buffer | ((long)(ry[rz + 3]) << 24);
+              if (Count > 4) {
+                Buffer = Buffer | ((long)(ry[rz + 4]) << 32);
+                if (Count > 5) {
+                  Buffer = Buffer | ((long)(ry[rz + 5]) << 40);
+                  if (Count > 6) {
+                    Buffer = Buffer | ((long)(ry[rz + 6]) << 48);
+                    if (Count > 7) {
+                      Buffer = Buffer | ((long)(ry[rz + 7]) << 56);
+                    }
+                  }
+                }
+              }
+            }
+          }
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref ulong Buffer, [DefaultParameterValue(8)] int Count)
+    {
+      Buffer = (ulong)0;
+      this.EnsureBuffer(Count);
+      if (Count > 0) {
+        Buffer = (ulong)(ry[rz]);
+        if (Count > 1) {
+          Buffer = Buffer | ((ulong)(ry[rz + 1]) << 8);
+          if (Count > 2) {
+            Buffer = Buffer | ((ulong)(ry[rz + 2]) << 16);
+            if (Count > 3) {
+              Buffer = Buffer | ((ulong)(ry[rz + 3]) << 24);
+              if (Count > 4) {
+                Buffer = Buffer | ((ulong)(ry[rz + 4]) << 32);
+                if (Count > 5) {
+                  Buffer = Buffer | ((ulong)(ry[rz + 5]) << 40);
+                  if (Count > 6) {
+                    Buffer = Buffer | ((ulong)(ry[rz + 6]) << 48);
+                    if (Count > 7) {
+                      Buffer = Buffer | ((ulong)(ry[rz + 7]) << 56);
+                    }
+                  }
+                }
+              }
+            }
+          }
+        }
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref float Buffer, [DefaultParameterValue(4)] int Count)
+    {
+      Buffer = 0.0f;
+      this.EnsureBuffer(Count);
+      if (Count >= 4) {
+        Buffer = System.BitConverter.ToSingle(ry, rz);
+      }
+      rz = rz + Count;
+    }
+    public void Read(ref double Buffer, [DefaultParameterValue(8)] int Count)
+    {
+      byte[] extendedBytes = new byte[10];
+      Buffer = 0.0;
+      this.EnsureBuffer(Count);
+      // A 10-byte extended value is converted to double and any extra bytes are skipped. With 8
+      // bytes it is read as a double. With 4 bytes it is read as a float and widened. Fewer bytes
+      // give 0, but rz still moves on by Count.
+      if (Count >= 10) {
+        this.Read(ref extendedBytes, 10);
+        Buffer = DelphiUnit.ExtendedAsBytesToDouble(extendedBytes);
+        rz = rz + (Count - 10);
+      } else {
+        if (Count >= 8) {
+          Buffer = System.BitConverter.ToDouble(ry, rz);
+        } else {
+          if (Count >= 4) {
+            Buffer = System.BitConverter.ToSingle(ry, rz);
+          }
+        }
+        rz = rz + Count;
+      }
+    }
+    public bool ReadBoolean()
+    {
+      // Only a vaTrue marker gives true. Any other value type gives false, and only the marker
+      // byte is used.
+      return this.ReadValue() == TValueType.vaTrue;
+    }
+    public char ReadChar()
+    {
+      return this.ReadWideChar();
+    }
+    public Elrevia.Delphi.System.AnsiChar ReadAnsiChar()
+    {
+      string text = this.ReadString();
+      if (((text != null) ? text.Length : 0) > 1) Unit.a();
+      return (Elrevia.Delphi.System.AnsiChar)(byte)(text[0]);
+    }
+    public char ReadWideChar()
+    {
+      string text = this.ReadString();
+      if (((text != null) ? text.Length : 0) > 1) Unit.a();
+      return text[0];
+    }
+    public void ReadCollection(TCollection Collection)
+    {
+      // BeginUpdate and EndUpdate stay paired even when an item fails.
+      Collection.BeginUpdate();
+      try {
+        // Existing items are cleared only when the stream has at least one item. An empty list
+        // leaves the collection as it is.
+        if (!EndOfList()) {
+          Collection.Clear();
+        }
+        while (!EndOfList()) {
+          System.MarshalByRefObject item;
+          TValueType valueType = this.NextValue();
+          // An item may start with an integer. It is read and thrown away.
+          if (valueType >= TValueType.vaInt8 && valueType <= TValueType.vaInt32) {
+            this.ReadInteger();
+          }
+          item = Collection.Add();
+          this.ReadListBegin();
+          while (!EndOfList()) {
+            this.ReadProperty(item);
+          }
+          ReadListEnd();
+        }
+        ReadListEnd();
+      }
+      finally {
+        Collection.EndUpdate();
+      }
+    }
+    public System.ComponentModel.Component ReadComponent(System.ComponentModel.Component Component)
+    {
+      bw context = default(bw);
+      int childPos = 0;
+      context.Component = Component;
+      // The component header is the optional flag prefix, then the class name, then the component
+      // name. SkipComponent(true) reads the same layout.
+      ReadPrefix(ref context.Flags, ref childPos);
+      context.CompClass = this.ReadStr();
+      context.CompName = this.ReadStr();
+      System.ComponentModel.Component oldParent = Parent;
+      System.ComponentModel.Component oldLookupRoot = sb;
+      try {
+        context.Result = context.Component;
+        if ((object)context.Result == null) {
+          // With ffInherited, the component must already exist from the ancestor. Without it, a
+          // new instance is made. A component passed in by the caller is filled in place either
+          // way.
+          if ((context.Flags & TFilerFlags.ffInherited) != 0) {
+            FindExistingComponent(this, ref context);
+          } else {
+            CreateComponentInstance(ref context, this);
+          }
+        }
+        if ((object)context.Result != null) {
+          try {
+            // Subcomponents are collected first, so they get the same csLoading and csReading
+            // flags as their owner.
+            CollectSubComponents(ref context, context.Result);
+            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csLoading);
+            SetSubComponentState(ref context, TComponentState.csLoading, true);
+            if ((context.Flags & TFilerFlags.ffInherited) == 0) {
+              SetCompName(this, ref context);
+            }
+            // SetCompName's recovery may have freed the component and skipped its body after
+            // OnError handled the failure. In that case nothing more is read for it.
+            if ((object)context.Result == null) {
+              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+              return context.Result;
+            }
+            if ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csInline) != 0) {
+              // Stored in sb, which FindAncestorComponent and FindComponentClass search next. The
+              // finally block restores the old value.
+              this.sb = context.Result;
+            }
+            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csReading);
+            SetSubComponentState(ref context, TComponentState.csReading, true);
+            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
+            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) & ~TComponentState.csReading);
+            SetSubComponentState(ref context, TComponentState.csReading, false);
+            if ((context.Flags & TFilerFlags.ffChildPos) != 0) {
+              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)Parent, typeof(TComponentHelper)) as bn).SetChildOrder(context.Result, childPos);
+            }
+            if ((context.Flags & TFilerFlags.ffInherited) != 0 || ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csInline) != 0)) {
+              // Inherited or inline components may already be in FLoaded. The check keeps them,
+              // and their subcomponents, from being added twice.
+              if (FLoaded.IndexOf(context.Result) < 0) {
+                // Subcomponents go in before their owner, so FixupReferences calls their Loaded
+                // first.
+                AddSubComponentsToLoaded(this, ref context, context.Result);
+                FLoaded.Add(context.Result);
+              }
+            } else {
+              AddSubComponentsToLoaded(this, ref context, context.Result);
+              FLoaded.Add(context.Result);
+            }
+          } catch (Exception error) {
+            DelphiUnit.__n27183e02080b4dd4d85181a9 = (error is RuntimeWrappedException) ? ((RuntimeWrappedException)error).WrappedException : error;
+            // Frees the component only if this call created it. A component that was passed in or
+            // found in the ancestor belongs to someone else.
+            if (ComponentCreated(ref context)) TObjectHelper.Free((object)context.Result);
+            throw;
+          }
+        }
+      }
+      finally {
+        Parent = oldParent;
+        sb = oldLookupRoot;
+      }
+      return context.Result;
+    }
+    public void ReadComponents(System.ComponentModel.Component AOwner,
+      System.ComponentModel.Component AParent, TReadComponentsProc Proc)
+    {
+      Root = AOwner;
+      Owner = AOwner;
+      Parent = AParent;
+      this.BeginReferences();
+      try {
+        FClassFinder = new TClassFinder(TObjectHelper.ClassType((object)AOwner), true);
+        try {
+          // Every top-level component in the list has its own signature in front of it.
+          while (!EndOfList()) {
+            ReadSignature();
+            System.ComponentModel.Component component = ReadComponent(null);
+            if (Proc != null) Proc(component);
+          }
+          ReadListEnd();
+          FixupReferences();
+        }
+        finally {
+          object finder = FClassFinder;
+          SysUtils.Unit.FreeAndNil(ref finder);
+          FClassFinder = finder as TClassFinder;
+        }
+      }
+      finally {
+        EndReferences();
+      }
+    }
+    [return: Elrevia.Delphi.System.Extended]
+    public double ReadFloat()
+    {
+      byte[] extendedBytes = default;
+      // The float readers fall through from one to the next: ReadFloat, then ReadDouble, then
+      // ReadSingle, then ReadInt64, then ReadInteger. A stored integer is therefore accepted
+      // wherever a float is expected.
+      if (NextValue() == TValueType.vaExtended) {
+        ReadValue();
+        // extendedBytes starts as null, so this just gives a new zeroed 10-byte array.
+        byte[] oldBytes = extendedBytes;
+        byte[] newBytes = new byte[10];
+        if (oldBytes != null) {
+          int copyLength;
+          if ((copyLength = oldBytes.Length) > 10) copyLength = 10;
+          if (copyLength > 0) Array.Copy(oldBytes, newBytes, copyLength);
+        }
+        extendedBytes = newBytes;
+        Read(ref extendedBytes, 10);
+        return DelphiUnit.ExtendedAsBytesToDouble(extendedBytes);
+      } else {
+        return ReadDouble();
+      }
+    }
+    public float ReadSingle()
+    {
+      float result = default;
+      if (NextValue() == TValueType.vaSingle) {
+        this.ReadValue();
+        this.Read(ref result, 4);
+      } else {
+        float value = (float)(this.ReadInt64());
+        if (float.IsInfinity(value)) throw new System.OverflowException();
+        result = value;
+      }
+      return result;
+    }
+    public double ReadDouble()
+    {
+      double result = default;
+      if (NextValue() == TValueType.vaDouble) {
+        this.ReadValue();
+        this.Read(ref result, 8);
+      } else {
+        result = this.ReadSingle();
+      }
+      return result;
+    }
+    public Elrevia.Delphi.System.Currency ReadCurrency()
+    {
+      long value = default;
+      if (NextValue() == TValueType.vaCurrency) {
+        ReadValue();
+        this.Read(ref value, 8);
+        // The 8 bytes are an OLE Automation currency, a 64-bit integer scaled by 10000. Example:
+        // 12345 gives 1.2345.
+        return Elrevia.Delphi.System.Currency.FromOACurrency(value);
+      } else {
+        return (Elrevia.Delphi.System.Currency)this.ReadFloat();
+      }
+    }
+    public Elrevia.Delphi.System.TDateTime ReadDate()
+    {
+      double value = default;
+      if (NextValue() == TValueType.vaDate) {
+        this.ReadValue();
+        this.Read(ref value, 8);
+        return Elrevia.Delphi.System.TDateTime.FromOADate(value);
+      } else {
+        return (Elrevia.Delphi.System.TDateTime)this.ReadFloat();
+      }
+    }
+    public string ReadIdent()
+    {
+      string result = default;
+      switch (this.ReadValue()) {
+        case TValueType.vaIdent:
+          result = this.ReadStr();
+          break;
+        case TValueType.vaFalse:
+          result = "False";
+          break;
+        case TValueType.vaTrue:
+          result = "True";
+          break;
+        case TValueType.vaNil:
+          result = "nil";
+          break;
+        case TValueType.vaNull:
+          result = "Null";
+          break;
+        default:
+          Unit.a();
+          break;
+      }
+      return result;
+    }
+    public int ReadInteger()
+    {
+      int result;
+      switch (this.ReadValue()) {
+        case TValueType.vaInt8:
+          this.EnsureBuffer(1);
+          // The sbyte cast keeps the sign: byte 0xFF gives -1.
+          result = (sbyte)(ry[rz]);
+          rz += 1;
+          break;
+        case TValueType.vaInt16:
+          this.EnsureBuffer(2);
+          result = (int)(System.BitConverter.ToInt16(ry, rz));
+          rz += 2;
+          break;
+        case TValueType.vaInt32:
+          this.EnsureBuffer(4);
+          result = System.BitConverter.ToInt32(ry, rz);
+          rz = rz + 4;
+          break;
+        default:
+          Unit.a();
+          result = 0;
+          break;
+      }
+      return result;
+    }
+    public long ReadInt64()
+    {
+      long result = default;
+      if (NextValue() == TValueType.vaInt64) {
+        ReadValue();
+        this.Read(ref result, 8);
+      } else {
+        result = this.ReadInteger();
+      }
+      return result;
+    }
+    public void ReadListBegin()
+    {
+      CheckValue(TValueType.vaList);
+    }
+    public void ReadListEnd()
+    {
+      CheckValue(TValueType.vaNull);
+    }
+    public virtual void ReadPrefix(ref TFilerFlags Flags, ref int AChildPos)
+    {
+      Flags = default(TFilerFlags);
+      // A prefix byte has all four high bits set. The low four bits carry the flags. A value
+      // without that pattern is left unread and Flags stays empty.
+      if (((byte)NextValue() & 0xF0) == 0xF0) {
+        Flags = (TFilerFlags)(byte)DelphiUnit.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)((byte)ReadValue() & 0x0F), 1, 0, 1, 0);
+        // AChildPos is written only when ffChildPos is present. Otherwise the caller's value
+        // stays.
+        if ((Flags & TFilerFlags.ffChildPos) != 0) {
+          AChildPos = this.ReadInteger();
+        }
+      }
+    }
+    public System.ComponentModel.Component ReadRootComponent(System.ComponentModel.Component Root)
+    {
+      this.ReadSignature();
+      TComponentState state;
+      System.ComponentModel.Component result = null;
+      TFilerFlags flags = default;
+      int childPos = 0;
+      TList globalLoaded;
+      // Takes the writer lock on GlobalNameSpace for the whole load, including global fixups. The
+      // outer finally always gives it back.
+      System.Threading.LockCookie cookie = Unit.GlobalNameSpace.UpgradeToWriterLock(int.MaxValue);
+      try {
+        try {
+          ReadPrefix(ref flags, ref childPos);
+          if ((object)Root == null) {
+            result = CreateInstance(Unit.FindClass(ReadStr()), null);
+            (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(ReadStr());
+          } else {
+            result = Root;
+            // The class name in the stream is ignored when Root is given.
+            ReadStr();
+            if ((TComponentHelper.get_ComponentState(result) & TComponentState.csDesigning) != 0) {
+              // In design mode the stored name is also ignored. Otherwise it is made unique among
+              // global components.
+              ReadStr();
+            } else {
+              state = TComponentHelper.get_ComponentState(result);
+              state |= TComponentState.csLoading;
+              state |= TComponentState.csReading;
+              TComponentHelper.b(result, state);
+              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(FindUniqueName(this.ReadStr()));
+            }
+          }
+          this.sa = result;
+          this.FClassFinder = new TClassFinder(TObjectHelper.ClassType((object)result), true);
+          try {
+            this.sb = result;
+            globalLoaded = Unit.aia;
+            // If Unit.aia already holds a list, it is used and this call neither calls Loaded nor
+            // frees it. Only a list created here gets those steps.
+            if (globalLoaded != null) FLoaded = globalLoaded;
+            else FLoaded = new TList();
+            try {
+              if (this.FLoaded.IndexOf(this.sa) < 0) this.FLoaded.Add(this.sa);
+              this.FOwner = this.sa;
+              state = TComponentHelper.get_ComponentState(this.sa);
+              state |= TComponentState.csLoading;
+              state |= TComponentState.csReading;
+              TComponentHelper.b(this.sa, state);
+              (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.sa, typeof(TComponentHelper)) as bn).ReadState(this);
+              state = TComponentHelper.get_ComponentState(this.sa);
+              state = state & ~TComponentState.csReading;
+              TComponentHelper.b(this.sa, state);
+              if (globalLoaded == null) {
+                for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
+                  (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
+                }
+              }
+            }
+            finally {
+              if (globalLoaded == null) {
+                FLoaded.Free();
+              }
+              FLoaded = null;
+            }
+          }
+          finally {
+            object finder = this.FClassFinder;
+            SysUtils.Unit.FreeAndNil(ref finder);
+            this.FClassFinder = finder as TClassFinder;
+          }
+          // Retries the global fixups until they succeed or OnError does not handle a failure,
+          // which is then rethrown.
+          while (true) {
+            try {
+              Unit.GlobalFixupReferences();
+              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+              break;
+            }
+            catch (Exception fixupError) {
+              DelphiUnit.__n27183e02080b4dd4d85181a9 = fixupError;
+              if (!Error(fixupError.Message)) throw;
+              DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+            }
+          }
+        }
+        catch (Exception loadError) {
+          DelphiUnit.__n27183e02080b4dd4d85181a9 = (loadError is RuntimeWrappedException) ? ((RuntimeWrappedException)loadError).WrappedException : loadError;
+          // On failure, pending fixups for Root are removed, and result is freed only if it was
+          // created here (Root null).
+          Unit.RemoveFixupReferences(Root, "");
+          if ((object)Root == null) TObjectHelper.Free((object)result);
+          throw;
+        }
+      }
+      finally {
+        Unit.GlobalNameSpace.DowngradeFromWriterLock(ref cookie);
+      }
+      return result;
+    }
+    public void ReadSignature()
+    {
+      int signature = default;
+      this.Read(ref signature, 4);
+      // The first four bytes are read as a little-endian int and must equal this constant.
+      if (signature != 0x30465054) Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
+    }
+    public string ReadStr()
+    {
+      string result;
+      byte length = default;
+      // One length byte, so at most 255 bytes, decoded with AnsiEncoding. An empty result is the
+      // end marker in set bodies.
+      this.Read(ref length, 1);
+      this.EnsureBuffer((int)length);
+      result = DelphiUnit.AnsiEncoding.GetString(ry, rz, length);
+      rz = rz + length;
+      return result;
+    }
+    public string ReadString()
+    {
+      string result;
+      int length;
+      TValueType valueType;
+      valueType = NextValue();
+      // ReadString and ReadWideString each hand off to the other by value type. Each checks
+      // NextValue first, so they never call each other in a loop.
+      if (valueType == TValueType.vaWString || valueType == TValueType.vaUTF8String) {
+        result = ReadWideString();
+      } else {
+        length = 0;
+        switch (ReadValue()) {
+          case TValueType.vaString:
+            Read(ref length, 1);
+            break;
+          case TValueType.vaLString:
+            Read(ref length, 4);
+            break;
+          default:
+            Unit.a();
+            break;
+        }
+        this.EnsureBuffer(length);
+        result = DelphiUnit.AnsiEncoding.GetString(ry, rz, length);
+        rz = rz + length;
+      }
+      return result;
+    }
+    public string ReadWideString()
+    {
+      string result = default;
+      int offset;
+      System.Text.StringBuilder builder;
+      int length = default;
+      TValueType valueType = NextValue();
+      if (valueType == TValueType.vaString || valueType == TValueType.vaLString) {
+        result = ReadString();
+      } else {
+        switch (ReadValue()) {
+          case TValueType.vaWString:
+            Read(ref length, 4);
+            // The length counts UTF-16 units of two little-endian bytes each. Example: length 3
+            // takes 6 bytes, and bytes 0x41 0x00 give 'A'.
+            this.EnsureBuffer(length << 1);
+            builder = new System.Text.StringBuilder();
+            for (int i = 0; i <= length - 1; i++) {
+              offset = rz + (i << 1);
+              builder.Append((char)(ry[offset] | ry[offset + 1] << 8));
+            }
+            result = builder.ToString();
+            rz = rz + (length << 1);
+            break;
+          case TValueType.vaUTF8String:
+            Read(ref length, 4);
+            this.EnsureBuffer(length);
+            result = System.Text.Encoding.UTF8.GetString(ry, rz, length);
+            rz += length;
+            break;
+          default:
+            Unit.a();
+            break;
+        }
+      }
+      return result;
+    }
+    public TValueType ReadValue()
+    {
+      this.EnsureBuffer(1);
+      TValueType valueType = (TValueType)(ry[rz]);
+      rz = rz + 1;
+      return valueType;
+    }
+    [return: Variants.Variant]
+    public object ReadVariant()
+    {
+      object result = default;
+      switch (this.NextValue()) {
+        case TValueType.vaNull:
+        case TValueType.vaNil:
+          if (ReadValue() != TValueType.vaNil) {
+            result = Variants.Unit.Null();
+          }
+          break;
+        case TValueType.vaInt8:
+          result = Variants.VariantHelper.op_Implicit((byte)ReadInteger());
+          break;
+        case TValueType.vaInt16:
+          result = Variants.VariantHelper.op_Implicit((short)ReadInteger());
+          break;
+        case TValueType.vaInt32:
+          result = Variants.VariantHelper.op_Implicit(ReadInteger());
+          break;
+        case TValueType.vaExtended:
+          result = Variants.VariantHelper.op_Implicit(ReadFloat());
+          break;
+        case TValueType.vaString:
+        case TValueType.vaLString:
+          result = Variants.VariantHelper.op_Implicit(ReadString());
+          break;
+        case TValueType.vaFalse:
+        case TValueType.vaTrue:
+          result = Variants.VariantHelper.op_Implicit(ReadBoolean());
+          break;
+        case TValueType.vaSingle:
+          result = Variants.VariantHelper.op_Implicit(ReadSingle());
+          break;
+        case TValueType.vaCurrency:
+          result = Variants.VariantHelper.op_Implicit(ReadCurrency());
+          break;
+        case TValueType.vaDate:
+          result = Variants.VariantHelper.op_Implicit(ReadDate());
+          break;
+        case TValueType.vaWString:
+        case TValueType.vaUTF8String:
+          result = Variants.VariantHelper.op_Implicit(ReadWideString());
+          break;
+        case TValueType.vaInt64:
+          result = Variants.VariantHelper.op_Implicit(ReadInt64());
+          break;
+        case TValueType.vaDouble:
+          result = Variants.VariantHelper.op_Implicit(ReadDouble());
+          break;
+        default:
+          throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+      }
+      return result;
+    }
+    public void CopyValue(TWriter Writer)
+    {
+      bz context = default(bz);
+      context.Writer = Writer;
+      switch (NextValue()) {
+        case TValueType.vaNull:
+        case TValueType.vaFalse:
+        case TValueType.vaTrue:
+        case TValueType.vaNil:
+          context.Writer.WriteValue(this.ReadValue());
+          break;
+        case TValueType.vaList:
+        case TValueType.vaCollection:
+          CopyList(this, ref context);
+          break;
+        case TValueType.vaInt8:
+        case TValueType.vaInt16:
+        case TValueType.vaInt32:
+          context.Writer.WriteInteger(ReadInteger());
+          break;
+        case TValueType.vaExtended:
+          context.Writer.WriteFloat(ReadFloat());
+          break;
+        case TValueType.vaString:
+          context.Writer.WriteString(ReadString());
+          break;
+        case TValueType.vaIdent:
+          context.Writer.WriteIdent(ReadIdent());
+          break;
+        case TValueType.vaBinary:
+        case TValueType.vaLString:
+        case TValueType.vaUTF8String:
+          CopyBinary(this, ref context, 1);
+          break;
+        case TValueType.vaWString:
+          CopyBinary(this, ref context, 2);
+          break;
+        case TValueType.vaSet:
+          CopySetBody(this, ref context);
+          break;
+        case TValueType.vaSingle:
+          context.Writer.WriteSingle(ReadSingle());
+          break;
+        case TValueType.vaCurrency:
+          context.Writer.WriteCurrency(ReadCurrency());
+          break;
+        case TValueType.vaDate:
+          context.Writer.WriteDate(ReadDate());
+          break;
+        case TValueType.vaInt64:
+          context.Writer.WriteInt64(ReadInt64());
+          break;
+        case TValueType.vaDouble:
+          context.Writer.WriteDouble(ReadDouble());
+          break;
+      }
+    }
+    public void SkipValue()
+    {
+      switch (ReadValue()) {
+        case TValueType.vaList:
+          SkipList(this);
+          break;
+        case TValueType.vaInt8:
+          this.SkipBytes(1);
+          break;
+        case TValueType.vaInt16:
+          this.SkipBytes(2);
+          break;
+        case TValueType.vaInt32:
+          this.SkipBytes(4);
+          break;
+        case TValueType.vaExtended:
+          this.SkipBytes(10);
+          break;
+        case TValueType.vaString:
+        case TValueType.vaIdent:
+          this.ReadStr();
+          break;
+        case TValueType.vaBinary:
+        case TValueType.vaLString:
+          SkipBinary(this, 1);
+          break;
+        case TValueType.vaSet:
+          this.SkipSetBody();
+          break;
+        case TValueType.vaCollection:
+          SkipCollection(this);
+          break;
+        case TValueType.vaSingle:
+          this.SkipBytes(4);
+          break;
+        case TValueType.vaCurrency:
+          this.SkipBytes(8);
+          break;
+        case TValueType.vaDate:
+          this.SkipBytes(8);
+          break;
+        case TValueType.vaWString:
+          SkipBinary(this, 2);
+          break;
+        case TValueType.vaInt64:
+          this.SkipBytes(8);
+          break;
+        case TValueType.vaUTF8String:
+          SkipBinary(this, 1);
+          break;
+        case TValueType.vaDouble:
+          this.SkipBytes(8);
+          break;
+        case TValueType.vaNull:
+          break;
+      }
+    }
+    private static void AddSubComponentsToLoaded([In]TReader reader, [In]ref bw context, System.ComponentModel.Component component)
+    {
+      for (int i = 0; i <= ((context.SubComponents != null) ? context.SubComponents.Length : 0) - 1; i++) {
+        reader.FLoaded.Add(context.SubComponents[i]);
+      }
+    }
+    private static void CollectSubComponents([In]ref bw context, System.ComponentModel.Component component)
+    {
+      for (int i = 0; i <= TComponentHelper.get_ComponentCount(component) - 1; i++) {
+        if ((TComponentHelper.get_FComponentStyle(TComponentHelper.get_Components(component, i)) & TComponentStyle.csSubComponent) != 0) {
+          int count = (context.SubComponents != null) ? context.SubComponents.Length : 0;
+          System.ComponentModel.Component[] grown = new System.ComponentModel.Component[count + 1];
+          if (count > 0) Array.Copy(context.SubComponents, grown, count);
+          context.SubComponents = grown;
+          context.SubComponents[count] = TComponentHelper.get_Components(component, i);
+        }
+      }
+    }
+    private static void SetSubComponentState([In]ref bw context, TComponentState state, [DefaultParameterValue(true)] bool include)
+    {
+      for (int i = 0; i <= ((context.SubComponents != null) ? context.SubComponents.Length : 0) - 1; i++) {
+        if (include) {
+          TComponentHelper.b(context.SubComponents[i], TComponentHelper.h(context.SubComponents[i]) | state);
+        } else {
+          TComponentHelper.b(context.SubComponents[i], TComponentHelper.h(context.SubComponents[i]) & ~state);
+        }
+      }
+    }
+    private static bool ComponentCreated([In]ref bw context)
+    {
+      return (context.Flags & TFilerFlags.ffInherited) == 0 && (object)context.Component == null;
+    }
+    /// <summary>
+    /// Frees only a component that was created here. It then skips the rest of that component's
+    /// body. Reading goes on only if OnError reports the error as handled.
+    /// </summary>
+    private static bool Recover([In]TReader reader, [In]ref bw context, ref System.ComponentModel.Component component, Exception error)
+    {
+      if (ComponentCreated(ref context)) TObjectHelper.Free((object)component);
+      component = null;
+      reader.SkipComponent(false);
+      return reader.Error(error.Message);
+    }
+    private static void CreateComponentInstance([In]ref bw context, [In]TReader reader)
+    {
+      try {
+        TClassReference componentClass = reader.FindComponentClass(context.CompClass);
+        context.Result = null;
+        // The OnCreateComponent handler may supply the instance. Construction is used only when it
+        // leaves Result null.
+        if ((object)reader.sp != null) {
+          reader.sp(reader, componentClass, ref context.Result);
+        }
+        if ((object)context.Result == null) {
+          try {
+            context.Result = reader.CreateInstance(componentClass, reader.Owner);
+            // With ffInline, csInline is set right after construction, before the component is
+            // named or reads its state.
+            if ((context.Flags & TFilerFlags.ffInline) != 0) {
+              TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | (TComponentState.csLoading | TComponentState.csInline));
+            }
+          } catch (Exception createError) {
+            DelphiUnit.__n27183e02080b4dd4d85181a9 = (createError is RuntimeWrappedException) ? ((RuntimeWrappedException)createError).WrappedException : createError;
+            context.Result = null;
+            throw;
+          }
+        }
+        TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csLoading);
+      } catch (Exception error) {
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        if (!Recover(reader, ref context, ref context.Result, error)) throw;
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+      }
+    }
+    private static void SetCompName([In]TReader reader, [In]ref bw context)
+    {
+      try {
+        (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).SetParentComponent(reader.Parent);
+        reader.SetName(context.Result, ref context.CompName);
+        // In design mode, a component whose name is already the global component of that name is
+        // marked csInline.
+        if ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csDesigning) != 0 && object.Equals((object)Unit.FindGlobalComponent(context.CompName), (object)context.Result)) {
+          TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csInline);
+        }
+      } catch (Exception error) {
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        if (!Recover(reader, ref context, ref context.Result, error)) throw;
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+      }
+    }
+    private static void FindExistingComponent([In]TReader reader, [In]ref bw context)
+    {
+      try {
+        context.Result = reader.FindAncestorComponent(context.CompName, reader.FindComponentClass(context.CompClass));
+        reader.Parent = (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).GetParentComponent();
+        // Children of an inherited component go to the ancestor's parent, or to Root if it has
+        // none.
+        if ((object)reader.Parent == null) reader.Parent = reader.Root;
+      } catch (Exception error) {
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
+        if (!Recover(reader, ref context, ref context.Result, error)) throw;
+        DelphiUnit.__n27183e02080b4dd4d85181a9 = null;
+      }
+    }
+    private static void RaisePropertyException([In]ref bt context, Exception error)
+    {
+      string name = "";
+      // The message names the component, or uses the class name when the instance is not a
+      // component or has no name.
+      if ((object)context.AInstance is System.ComponentModel.Component) {
+        name = TComponentHelper.get_Name((object)context.AInstance as System.ComponentModel.Component);
+      }
+      if (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") == 0) {
+        name = TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)context.AInstance));
+      }
+      throw EStreamError.CreateFmt(EReadError.jq.ace,
+        DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SPropertyException"),
+        new object[] { name, TypInfo.Unit.DotSep, context.PropPath, error.Message });
+    }
+    private static void PropPathError([In]TReader reader)
+    {
+      // The value is skipped first so the stream stays aligned before the error is raised.
+      reader.SkipValue();
+      Unit.b(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyPath"));
+    }
+    private static void SetIntIdent(System.MarshalByRefObject instance, System.Reflection.MemberInfo propInfo, [In]string ident)
+    {
+      // The identifier is turned into a number by the conversion registered for the property type.
+      TIdentToInt identToInt = Unit.FindIdentToInt(TypInfo.TPropInfoHelper.PropType(propInfo));
+      int value = 0;
+      if ((object)identToInt != null && identToInt(ident, ref value)) {
+        TypInfo.Unit.SetOrdProp((object)instance, propInfo, value);
+      } else {
+        Unit.a();
+      }
+    }
+    private static void SetObjectIdent([In]TReader reader, System.MarshalByRefObject instance, System.Reflection.MemberInfo propInfo, [In]string ident)
+    {
+      reader.FFixups.Add(new TPropFixup(instance, reader.Root, propInfo, "", ident));
+    }
+    private static void ReadVariantProp([In]TReader reader, [In]ref bu context)
+    {
+      TypInfo.Unit.SetVariantProp((object)context.Instance, context.PropInfo, reader.ReadVariant());
+    }
+    private static void ReadInterfaceProp([In]ref bu context, [In]TReader reader)
+    {
+      // A nil interface value is skipped and the property is not changed.
+      if (reader.NextValue() == TValueType.vaNil) {
+        reader.SkipValue();
+      } else {
+        reader.FFixups.Add(new TPropIntfFixup(context.Instance, reader.Root, context.PropInfo, "", reader.ReadIdent()));
+      }
+    }
+    private static string FindUniqueName([In]string name)
+    {
+      int index = 0;
+      // Adds _1, _2 and so on until the name is free. Example: if Form1 and Form1_1 are taken, the
+      // result is Form1_2.
+      string result = name;
+      while (!Unit.IsUniqueGlobalComponentName(result)) {
+        index++;
+        result = SysUtils.Unit.Format("%s_%d", new object[] { name, index });
+      }
+      return result;
+    }
+    private static void SkipList([In]TReader reader)
+    {
+      while (!reader.EndOfList()) {
+        reader.SkipValue();
+      }
+      reader.ReadListEnd();
+    }
+    private static void SkipBinary([In]TReader reader, int elementSize)
+    {
+      int count = 0;
+      reader.Read(ref count, 4);
+      // vaWString passes 2 because each unit takes two bytes.
+      reader.SkipBytes(count * elementSize);
+    }
+    private static void SkipCollection([In]TReader reader)
+    {
+      while (!reader.EndOfList()) {
+        TValueType valueType = reader.NextValue();
+        if (valueType >= TValueType.vaInt8 && valueType <= TValueType.vaInt32) {
+          reader.SkipValue();
+        }
+        reader.SkipBytes(1);
+        while (!reader.EndOfList()) {
+          reader.SkipProperty();
+        }
+        reader.ReadListEnd();
+      }
+      reader.ReadListEnd();
+    }
+    private static void CopySetBody([In]TReader reader, [In]ref bz context)
+    {
+      context.Writer.WriteValue(reader.ReadValue());
+      string name;
+      do {
+        name = reader.ReadStr();
+        context.Writer.WriteStr(name);
+      } while (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") != 0);
+    }
+    private static void CopyList([In]TReader reader, [In]ref bz context)
+    {
+      // Copies the opening marker (vaList or vaCollection), every element, and the end marker.
+      context.Writer.WriteValue(reader.ReadValue());
+      while (!reader.EndOfList()) {
+        reader.CopyValue(context.Writer);
+      }
+      reader.ReadListEnd();
+      context.Writer.WriteListEnd();
+    }
+    private static void CopyBytes([In]ref bz context, [In]TReader reader, int count)
+    {
+      byte[] buffer = new byte[8192];
+      for (; count > IntPtr.Size; count -= IntPtr.Size) {
+        reader.Read(ref buffer, IntPtr.Size);
+        context.Writer.Write(buffer, IntPtr.Size);
+      }
+      if (count > 0) {
+        reader.Read(ref buffer, count);
+        context.Writer.Write(buffer, count);
+      }
+    }
+    private static void CopyBinary([In]TReader reader, [In]ref bz context, int elementSize)
+    {
+      context.Writer.WriteValue(reader.ReadValue());
+      int count = 0;
+      reader.Read(ref count, 4);
+      // The 4-byte count is copied as it is. The payload is count times elementSize bytes, so a
+      // WString of count 3 copies 6 bytes.
+      context.Writer.Write(count, 4);
+      CopyBytes(ref context, reader, count * elementSize);
+    }
+  }
+}

@@ -1,0 +1,179 @@
+using System;
+using System.Reflection;
+using Elrevia.Delphi;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.SysUtils;
+using TClassReference = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+namespace Elrevia.Vcl.Classes
+{
+  /// <summary>
+  /// Alias type whose original type is TClassReference.
+  /// </summary>
+  public class TComponentClass : TAliasTypeBase
+  {
+    public TComponentClass() : base()
+    {
+    }
+    public Type GetOriginalType()
+    {
+      return typeof(TClassReference);
+    }
+  }
+
+  public partial class TClassFinder
+  {
+    internal TList FGroups;
+
+    /// <summary>
+    /// Collects every registered group that contains AClass, in registration order. If
+    /// AIncludeActiveGroups is set, it then adds every active group. A null AClass falls back to
+    /// Unit.ahy.ActiveClass. Every entry of Unit.ahy.ri must be a TRegGroup, because any other
+    /// entry becomes null in the cast and throws on the next call.
+    /// </summary>
+    public TClassFinder([DefaultParameterValue(null), TAliasType(typeof(TPersistentClass))] TClassReference AClass, 
+      [DefaultParameterValue(false)] bool AIncludeActiveGroups)
+    {
+      this.FGroups = new TList();
+      // The finally block pairs Unlock with this Lock even when InGroup throws.
+      Unit.ahy.Lock();
+      try
+      {
+        if ((object) AClass == null)
+          AClass = Unit.ahy.ActiveClass;
+        for (int i = 0; i <= Unit.ahy.ri.Count - 1; i++)
+        {
+          TRegGroup tRegGroup = Unit.ahy.ri[i] as TRegGroup;
+          if (tRegGroup.InGroup(AClass))
+            this.FGroups.Add(tRegGroup);
+        }
+        if (AIncludeActiveGroups)
+        {
+          // A group that contains AClass and is also active is added a second time here, so
+          // GetClasses visits it twice.
+          for (int i = 0; i <= Unit.ahy.ri.Count - 1; i++)
+          {
+            TRegGroup tRegGroup2 = Unit.ahy.ri[i] as TRegGroup;
+            if (tRegGroup2.Active)
+              this.FGroups.Add(tRegGroup2);
+          }
+        }
+      }
+      finally
+      {
+        Unit.ahy.Unlock();
+      }
+    }
+
+    [return: TAliasType(typeof(TPersistentClass))]
+    public TClassReference GetClass([In] string AClassName)
+    {
+      TClassReference tPersistentClass = null;
+      Unit.ahy.Lock();
+      try
+      {
+        for (int i = 0; i <= this.FGroups.Count - 1; i++)
+        {
+          TRegGroup tRegGroup = this.FGroups[i] as TRegGroup;
+          tPersistentClass = tRegGroup.GetClass(AClassName);
+          if ((object) tPersistentClass != null)
+          {
+            Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+            break;
+          }
+        }
+      }
+      finally
+      {
+        Unit.ahy.Unlock();
+      }
+      return tPersistentClass;
+    }
+
+    public void GetClasses(TGetClass Proc)
+    {
+      Unit.ahy.Lock();
+      try
+      {
+        for (int i = 0; i <= this.FGroups.Count - 1; i++)
+        {
+          TRegGroup tRegGroup = this.FGroups[i] as TRegGroup;
+          tRegGroup.GetClasses(Proc);
+        }
+      }
+      finally
+      {
+        Unit.ahy.Unlock();
+      }
+    }
+
+    public void Free()
+    {
+      TObjectHelper.Free((object) this);
+    }
+
+    [return: TAliasType(typeof(TClass))]
+    public TClassReference ClassType()
+    {
+      return TObjectHelper.ClassType((object) this);
+    }
+
+    public static string ClassName(TClassFinder.jt Self)
+    {
+      return TObjectHelper.ClassName((TClassReference)Self);
+    }
+
+    public static bool ClassNameIs(TClassFinder.jt Self, [In] string Name)
+    {
+      return TObjectHelper.ClassNameIs((TClassReference)Self, Name);
+    }
+
+    [return: TAliasType(typeof(TClass))]
+    public static TClassReference ClassParent(TClassFinder.jt Self)
+    {
+      return TObjectHelper.ClassParent((TClassReference)Self);
+    }
+
+    public static Type ClassInfo(TClassFinder.jt Self)
+    {
+      return TObjectHelper.ClassInfo((TClassReference)Self);
+    }
+
+    public static bool InheritsFrom(TClassFinder.jt Self, TClassReference AClass)
+    {
+      return TObjectHelper.InheritsFrom((TClassReference)Self, AClass);
+    }
+
+    public static MemberInfo MethodAddress(TClassFinder.jt Self, [In] string AName)
+    {
+      return TObjectHelper.MethodAddress((TClassReference)Self, AName);
+    }
+
+    public static string MethodName(TClassFinder.jt Self, MemberInfo ACode)
+    {
+      return TObjectHelper.MethodName((TClassReference)Self, ACode);
+    }
+
+    public object FieldAddress([In] string AName)
+    {
+      return TObjectHelper.FieldAddress((object) this, AName);
+    }
+
+    public void Dispatch(ref object Message)
+    {
+      TObjectHelper.Dispatch((object) this, ref Message);
+    }
+
+    /// <summary>
+    /// Runs Unit's static constructor before any member of this class is used.
+    /// </summary>
+    static TClassFinder()
+    {
+      RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    }
+  }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+using Elrevia.Vcl.OleDB;
+
+namespace Elrevia.Vcl
+{
+    /// <summary>
+    /// Raw HRESULT variant; slot order must match IRowsetResynchSC and the native vtable.
+    /// </summary>
+    [TUnitName("Elrevia.Vcl.OleDB")]
+    [Guid("0C733A84-2A1C-11CE-ADE5-00AA0044773D")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IRowsetResynch
+    {
+        /// <summary>
+        /// pData is declared out IntPtr here, unlike GetData on the other rowset interfaces.
+        /// </summary>
+        [PreserveSig]
+        int GetVisibleData(uint HROW, uint HACCESSOR, out IntPtr pData);
+        [PreserveSig]
+        int ResynchRows(uint cRows, IntPtr rghRows, IntPtr pcRowsResynched, out IntPtr prghRowsResynched, IntPtr prgRowStatus);
+    }
+}

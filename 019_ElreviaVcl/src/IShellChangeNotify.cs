@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+    /// <summary>
+    /// Sink that receives shell change events.
+    /// </summary>
+    [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    [Guid("00000000-0000-0000-0000-000000000000")]
+    [TUnitNameAttribute("Elrevia.Vcl.ShlObj")]
+    public interface IShellChangeNotify
+    {
+        /// <summary>
+        /// Both item lists are passed by reference. lEvent selects which event occurred.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        [return: HRESULT]
+        int OnChange(int lEvent, ref Elrevia.Vcl._ITEMIDLIST pidl1, ref Elrevia.Vcl._ITEMIDLIST pidl2);
+    }
+}

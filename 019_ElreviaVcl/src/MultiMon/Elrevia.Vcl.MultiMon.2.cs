@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Windows;
+using TRect = Elrevia.Vcl.Types.TRect;
+namespace Elrevia.Vcl.MultiMon
+{
+/// <summary>
+/// Return false to stop the monitor enumeration.
+/// </summary>
+public delegate bool TMonitorEnumProc([HMONITOR] int hm, [HDC] uint dc, TRect r, int l);
+} // Elrevia.Vcl.MultiMon

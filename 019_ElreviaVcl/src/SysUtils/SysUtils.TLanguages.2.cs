@@ -1,0 +1,45 @@
+namespace Elrevia.Vcl.SysUtils
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.System;
+
+    using Elrevia.Vcl.Types;
+    using Elrevia.Vcl.Consts;
+    using Elrevia.Vcl.Variants;
+
+    public partial class TLanguages
+    {
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public partial class MetaTLanguages : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        {
+            /// <summary>
+            /// Class reference for TLanguages, used to create language lists through a class-typed
+            /// value.
+            /// </summary>
+            public MetaTLanguages()
+            {
+                this.FInstanceTypeHandle = typeof(TLanguages).TypeHandle;
+            }
+            
+            static MetaTLanguages()
+            {
+                // Assigned before the TLanguages class constructor runs, so the shared class
+                // reference is never null when that code executes.
+                Instance = new MetaTLanguages();
+                RuntimeHelpers.RunClassConstructor(typeof(TLanguages).TypeHandle);
+            }
+            
+            /// <summary>
+            /// Virtual so that class references for derived types can return their own instances.
+            /// </summary>
+            public virtual object Create()
+            {
+                return new TLanguages();
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.ComponentModel;
+using Elrevia.Vcl.Units;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.CommCtrl")]
+	public class TWMNotifySL : TWMNotify
+	{
+		protected internal tagLITEM GetLItem()
+		{
+			// LParam must point to a live NMLINK; each call copies it, so edits to the result
+			// never reach the message.
+			tagLITEM result = ((tagNMLINK)Marshal.PtrToStructure(OriginalMessage.LParam, typeof(tagNMLINK))).item;
+			return result;
+		}
+
+		[Browsable(false)]
+		public tagLITEM LItem
+		{
+			get
+			{
+				tagLITEM result = GetLItem();
+				return result;
+			}
+		}
+
+		static TWMNotifySL()
+		{
+			// Runs the CommCtrl unit's static constructor before this class is first used.
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.CommCtrl).TypeHandle);
+		}
+		public TWMNotifySL() : base()
+		{
+		}
+		public TWMNotifySL(TMessage Message) : base(Message)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Elrevia.Vcl {
+	using Elrevia.Delphi;
+	using System;
+	using System.Runtime;
+	using Microsoft.CSharp;
+
+	/// <summary>
+	/// This has the same shape as the unsuffixed form. Only the wide string pointers differ.
+	/// </summary>
+	[TUnitName("Elrevia.Vcl.WinSvc")]
+	public delegate void LPSERVICE_MAIN_FUNCTIONW(uint dwNumServicesArgs, IntPtr lpServiceArgVectors);
+}

@@ -1,0 +1,219 @@
+namespace Elrevia.Vcl
+{
+	using System;
+	using System.ComponentModel;
+	using System.Runtime.InteropServices;
+	using Elrevia.Delphi;
+	using Vcl.Units;
+	using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+
+	[TUnitName("Elrevia.Vcl.Classes")]
+	public class TFileStream : TCLRStreamWrapper
+	{
+		public TFileStream([In] String AFileName, UInt16 Mode) : this(AFileName, Mode, (UInt32)(0))
+		{
+		}
+
+		public TFileStream([In] String AFileName, UInt16 Mode, UInt32 Rights) : base(default(System.IO.Stream))
+		{
+			System.IO.FileAccess LFileAccess = default(System.IO.FileAccess);
+			System.IO.FileShare LFileShare = default(System.IO.FileShare);
+			System.IO.FileMode LFileMode = default(System.IO.FileMode);
+			// 65535 always creates or truncates the file and opens it read-write. Its bits 4 to 7
+			// are all set, so sharing falls to the default below and is ReadWrite.
+			if (Mode == 65535)
+			{
+				LFileMode=System.IO.FileMode.Create;
+				LFileAccess=System.IO.FileAccess.ReadWrite;
+			}
+			else
+			{
+				LFileMode=System.IO.FileMode.Open;
+				// Only the low four bits pick access: 1 is write, 2 is read-write, and every other
+				// value, 0 included, is read.
+				switch (Mode & 15)
+				{
+					case 1:
+						LFileAccess=System.IO.FileAccess.Write;
+						break;
+					case 2:
+						LFileAccess=System.IO.FileAccess.ReadWrite;
+						break;
+					default:
+						LFileAccess=System.IO.FileAccess.Read;
+						break;
+				}
+			}
+			// Bits 4 to 7 pick sharing. For example, Mode 34 gives 34 & 15 = 2 (ReadWrite) and 34
+			// & 240 = 32 (FileShare.Read). Unknown values, 0 included, share read-write.
+			switch (Mode & 240)
+			{
+				case 32:
+					LFileShare=System.IO.FileShare.Read;
+					break;
+				case 48:
+					LFileShare=System.IO.FileShare.Write;
+					break;
+				case 64:
+					LFileShare=System.IO.FileShare.ReadWrite;
+					break;
+				case 16:
+					LFileShare=System.IO.FileShare.None;
+					break;
+				default:
+					LFileShare=System.IO.FileShare.ReadWrite;
+					break;
+			}
+			// If opening throws, FFileName stays unset.
+			FHandle = new System.IO.FileStream(AFileName, LFileMode, LFileAccess, LFileShare);
+			FFileName = AFileName;
+		}
+
+		/// <summary>
+		/// A stream wrapped this way leaves FileName null.
+		/// </summary>
+		public TFileStream(System.IO.Stream AHandle) : base(AHandle)
+		{
+		}
+
+		[Browsable(false)]
+		public string FileName
+		{
+			get
+			{
+				string Result = FFileName;
+				return Result;
+			}
+		}
+
+		/// <summary>
+		/// Forces the Classes unit's initialisation to run before any TFileStream is used.
+		/// </summary>
+		static TFileStream()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Vcl.Units.Classes).TypeHandle);
+		}
+
+		private String FFileName;
+	}
+
+	[TUnitName("Elrevia.Vcl.Classes")]
+	public partial class TComponentEnumerator
+	{
+		public System.ComponentModel.Component GetCurrent()
+		{
+			System.ComponentModel.Component Result = TComponentHelper.get_Components(FComponent, FIndex);
+			return Result;
+		}
+
+		public bool MoveNext()
+		{
+			// The count is read on every call, so children added or removed during the walk move
+			// the end. With no children this returns false at once.
+			bool Result = FIndex < TComponentHelper.get_ComponentCount(FComponent) - 1;
+			if (Result)
+			{
+				FIndex++;
+			}
+			return Result;
+		}
+
+		[Browsable(false)]
+		public System.ComponentModel.Component Current
+		{
+			get
+			{
+				System.ComponentModel.Component Result = GetCurrent();
+				return Result;
+			}
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType()
+		{
+			TClass Result = TObjectHelper.ClassType(this);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static string ClassName(TComponentEnumerator.MetaClass Self)
+		{
+			string Result = TObjectHelper.ClassName((TClass)Self);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static bool ClassNameIs(TComponentEnumerator.MetaClass Self, [In] string Name)
+		{
+			bool Result = TObjectHelper.ClassNameIs((TClass)Self, Name);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(TComponentEnumerator.MetaClass Self)
+		{
+			TClass Result = TObjectHelper.ClassParent((TClass)Self);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static System.Type ClassInfo(TComponentEnumerator.MetaClass Self)
+		{
+			System.Type Result = TObjectHelper.ClassInfo((TClass)Self);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static bool InheritsFrom(TComponentEnumerator.MetaClass Self, TClass AClass)
+		{
+			bool Result = TObjectHelper.InheritsFrom((TClass)Self, AClass);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static System.Reflection.MemberInfo MethodAddress(TComponentEnumerator.MetaClass Self, [In] string AName)
+		{
+			System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress((TClass)Self, AName);
+			return Result;
+		}
+
+		[TMethod(4u)]
+		public static string MethodName(TComponentEnumerator.MetaClass Self, System.Reflection.MemberInfo ACode)
+		{
+			string Result = TObjectHelper.MethodName((TClass)Self, ACode);
+			return Result;
+		}
+
+		public object FieldAddress([In] string AName)
+		{
+			object Result = TObjectHelper.FieldAddress(this, AName);
+			return Result;
+		}
+
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+
+		public TComponentEnumerator(System.ComponentModel.Component AComponent)
+		{
+			// Starting at -1 makes the first MoveNext land on child 0.
+			FIndex = -1;
+			FComponent = AComponent;
+		}
+
+		static TComponentEnumerator()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Vcl.Units.Classes).TypeHandle);
+		}
+
+		internal int FIndex;
+		internal System.ComponentModel.Component FComponent;
+	}
+}

@@ -1,0 +1,9 @@
+namespace DnAutoTranslation
+{
+    internal class ApplicationTools
+    {
+        public ApplicationTools()
+        {
+        }
+    }
+}

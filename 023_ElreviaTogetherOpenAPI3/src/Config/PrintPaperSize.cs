@@ -1,0 +1,24 @@
+namespace Elrevia.Together.OpenAPI3.Config
+{
+	/// <summary>
+	/// PaperSize Types
+	/// </summary>
+	public enum PrintPaperSize
+	{
+		/// <summary>
+		/// Custom is 1 and the named sizes run from 2 to 12. 0 names no member.
+		/// </summary>
+		Custom = 1,
+		A0 = 2,
+		A1 = 3,
+		A2 = 4,
+		A3 = 5, 
+		A4 = 6,
+		A5 = 7,
+		B5 = 8,
+		Letter = 9,
+		Legal = 10,
+		Executive = 11, 
+		EnvDL = 12
+	}
+}

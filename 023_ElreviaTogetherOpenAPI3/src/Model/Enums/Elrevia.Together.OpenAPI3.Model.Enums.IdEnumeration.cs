@@ -1,0 +1,10 @@
+namespace Elrevia.Together.OpenAPI3.Model.Enums
+{
+    /// <summary>
+    /// Enumeration that yields element ids.
+    /// </summary>
+    public interface IdEnumeration : Enumeration
+    {
+        int next();
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Elrevia.Together.OpenAPI3.Model.Uml14.Sequence
+{
+    /// <summary>
+    /// Descriptor for an iteration block. Its base kind is TogetherNode.
+    /// </summary>
+    public class Iteration_Block
+    {
+        public const string METACLASS = "Iteration Block";
+        #region Metaclass properties
+        #region Generalizations
+        public class generalizations
+        {
+            public static readonly System.Type TogetherNode = typeof(Elrevia.Together.OpenAPI3.Model.Uml.Together.TogetherNode);
+        }
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+#pragma warning disable 1591
+
+namespace Elrevia.Together.OpenAPI3.Model.Uml20.Activities
+{
+	using Elrevia.Together.OpenAPI3.Model.Metainfo;
+	using Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions;
+	using System;
+	
+	/// <summary>
+	/// Metadata for the CentralBufferNode20 metaclass. DataStoreNode derives from it.
+	/// </summary>
+	public class CentralBufferNode
+	{
+		#region METACLASS
+		
+		public const String METACLASS = "CentralBufferNode20";
+		
+		#endregion
+
+		public CentralBufferNode()
+		{
+		}
+
+		public class generalizations
+		{
+			public generalizations()
+			{
+			}
+
+
+			public static readonly Type TopLevelElement = typeof(Elrevia.Together.OpenAPI3.Model.Uml.Together.TopLevelElement);
+			public static readonly Type ObjectNode = typeof(Elrevia.Together.OpenAPI3.Model.Uml20.Activities.ObjectNode);
+		}
+	}
+}

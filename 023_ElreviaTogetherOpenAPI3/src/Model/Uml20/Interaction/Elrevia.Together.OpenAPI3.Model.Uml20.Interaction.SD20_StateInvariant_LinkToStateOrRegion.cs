@@ -1,0 +1,31 @@
+using System;
+using Elrevia.Together.OpenAPI3.Model.Metainfo;
+using Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions;
+
+namespace Elrevia.Together.OpenAPI3.Model.Uml20.Interaction
+{
+    /// <summary>
+    /// Metadata for SD20_StateInvariant_LinkToStateOrRegion.
+    /// </summary>
+    public class SD20_StateInvariant_LinkToStateOrRegion
+    {
+        /// <summary>
+        /// Meta-class name.
+        /// </summary>
+        public const string METACLASS = "SD20_StateInvariant_LinkToStateOrRegion";
+
+        /// <summary>
+        /// Generalization data.
+        /// </summary>
+        public class generalizations
+        {
+            /// <summary>
+            /// Constructor.
+            /// </summary>
+            public generalizations()
+            {
+            }
+            public static readonly Type BinaryLink = typeof(Elrevia.Together.OpenAPI3.Model.Uml.Together.BinaryLink);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions;
+
+namespace Elrevia.Together.OpenAPI3.Model.Uml20.Interaction {
+	/// <summary>
+	/// This class declares only its metaclass name and an empty properties group.
+	/// </summary>
+	public class SD20_Int_ClippedExecutionBranch {
+		public const System.String METACLASS = "SD20_Int_ClippedExecutionBranch";
+		
+		public class properties  {
+		}
+	}
+}

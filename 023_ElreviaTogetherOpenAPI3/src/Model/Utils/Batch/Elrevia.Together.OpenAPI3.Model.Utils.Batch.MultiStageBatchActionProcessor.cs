@@ -1,0 +1,10 @@
+namespace Elrevia.Together.OpenAPI3.Model.Utils.Batch
+{
+    /// <summary>
+    /// Batch processor run in numbered stages.
+    /// </summary>
+    public interface MultiStageBatchActionProcessor
+    {
+        BatchActionResult ProcessStage(int nStageNumber);
+    }
+}

@@ -1,0 +1,36 @@
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model;
+using Elrevia.Together.OpenAPI3.Commands;
+using Elrevia.Together.DrawingSurface.Shapes;
+using Elrevia.Together.Diagram.Basics.Diagram;
+using Elrevia.Together.DrawingSurface.Shapes.Node;
+using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
+using Elrevia.Together.DrawingSurface.Shapes.Edge;
+using Elrevia.Together.OpenAPI3.Model.Notation;
+using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
+using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
+using Elrevia.Together.OpenAPI3.Diagram.ShapeLayout;
+using Elrevia.Together.DrawingSurface;
+using Elrevia.Together.DrawingSurface.ShapeLayout;
+using Elrevia.Together.OpenAPI3.Model.Utils;
+
+namespace Elrevia.Together.DiagramClass.Diagram.Shapes {
+  /// <summary>
+  /// Underlines static constructors and sets the STATIC style state in the same way as
+  /// AttributeShape.
+  /// </summary>
+  public class ConstructorShape : InnerMemberWithInplaceAsNameShape {
+	public ConstructorShape(Reference reference, IDiagramElement parent) : 
+		base(reference, parent) {
+	}
+
+	protected override void doSpecificUpdate() {
+	  bool bStatic = ViewmapUtil.convertFromString( ((PropertyMap)this.ElementEntity).getPropertyValue("@Static") );
+		this.Style.FontStyleUnderline = bStatic;
+		if( bStatic )
+			this.Style.fixState( StyleStates.STATIC );
+		else
+			this.Style.cancelState( StyleStates.STATIC );
+	}
+  }
+}

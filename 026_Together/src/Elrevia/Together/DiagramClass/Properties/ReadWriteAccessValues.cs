@@ -1,0 +1,11 @@
+namespace Elrevia.Together.DiagramClass.Properties{
+	/// <summary>
+	/// Stored keys for read/write access. Exactly one of the three values applies.
+	/// </summary>
+	internal struct ReadWriteAccessValues
+	{
+		public const string READ_ONLY = "rwaccess.read_only";
+		public const string WRITE_ONLY = "rwaccess.write_only";
+		public const string READ_AND_WRITE = "rwaccess.read_and_write";
+	}
+}

@@ -1,0 +1,43 @@
+using com.elrevia.refactoring.plugins.changer;
+using com.elrevia.refactoring.plugins.util.preview;
+using com.elrevia.refactoring.plugins.util.sci;
+using com.elrevia.refactoring.service;
+using com.elrevia.tg.sci;
+namespace com.elrevia.refactoring.plugins.changes
+{
+    public class MakeOverrideChange : Change
+    {
+        private SciMember member;
+
+        public MakeOverrideChange(SciMember mem)
+        {
+            this.member = mem;
+        }
+
+        /// <summary>
+        /// Adds preview node for this change to node builder
+        /// </summary>
+        /// <roseuid>4336CA6D0080</roseuid>
+        public virtual void createPreviewNode(PreviewTreeBuilder builder, NodesKeeper vault)
+        {
+            // The preview shows the member itself; adding the override modifier happens only in
+            // perform().
+            builder.addNode(member, true);
+        }
+
+        /// <summary>
+        /// Performes change with the helpd of changer
+        /// </summary>
+        /// <roseuid>433406C201FB</roseuid>
+        public virtual void perform(Changer changer, NodesKeeper vault)
+        {
+            changer.makeOverride(member, true);
+        }
+
+        public virtual SciFile[] getAffectedFiles()
+        {
+            SciFile[] res = new SciFile[] { member.getContainingFile() };
+            return res;
+        }
+    }
+}

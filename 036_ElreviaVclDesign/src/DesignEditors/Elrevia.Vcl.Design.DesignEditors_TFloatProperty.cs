@@ -1,0 +1,51 @@
+namespace Elrevia.Vcl.Design.DesignEditors
+{
+    using Elrevia.Vcl.Design.DesignIntf;
+    using Elrevia.Vcl.Design.GraphicEdit;
+    using Elrevia.Vcl.RTLConsts;
+    using Elrevia.Vcl.SysUtils;
+    using Elrevia.Vcl.TypInfo;
+    using Elrevia.Vcl.Windows;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    public class TFloatProperty : TPropertyEditor
+    {
+        /// <summary>
+        /// Values are compared for exact floating-point equality against the first instance.
+        /// </summary>
+        public override bool AllEqual()
+        {
+            if (PropCount > 1)
+            {
+                double v = GetFloatValue();
+                for (int Loop = 1, _ = PropCount - 1; Loop <= _; Loop ++)
+                    if (GetFloatValueAt(Loop) != v)
+                        return false;
+            }
+
+            return true;
+        }
+        
+        public override string GetValue()
+        {
+            // The precision of the float type is taken from table t, indexed by the float type.
+            return Elrevia.Vcl.SysUtils.Unit.FloatToStrF(GetFloatValue(), TFloatFormat.ffGeneral, t.a[(int)(Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).FloatType())], 0);
+        }
+        
+        public override void SetValue([In] string Value)
+        {
+            SetFloatValue(Elrevia.Vcl.SysUtils.Unit.StrToFloat(Value));
+        }
+
+        static TFloatProperty()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
+        }
+        
+        public TFloatProperty(IDesigner ADesigner, int APropCount) : 
+                base(ADesigner, APropCount)
+        {
+        }
+    }
+}

@@ -1,0 +1,104 @@
+namespace Elrevia.Vcl.Design.DesignEditors
+{
+    using System;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Resources;
+    using Elrevia.Delphi;
+    using Elrevia.Delphi.Exceptions;
+    using Elrevia.Delphi.System;
+    using Elrevia.Vcl.Design.DesignIntf;
+    using Elrevia.Vcl.SysUtils;
+    
+    /// <summary>
+    /// Registration record that carries only a group number.
+    /// </summary>
+    internal class TPropertyMapperRec
+    {
+        public int Group;
+        
+        /// <summary>
+        /// The remaining members forward to TObjectHelper so this class exposes the same object
+        /// helpers as the framework's base object.
+        /// </summary>
+        public void Free()
+        {
+            Elrevia.Delphi.System.TObjectHelper.Free(this);
+        }
+        
+        public Elrevia.Delphi.System.TClass ClassType()
+        {
+            Elrevia.Delphi.System.TClass Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Result;
+        }
+        
+        public static string ClassName(Elrevia.Delphi.System.TClass Self)
+        {
+            string Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Result;
+        }
+        
+        public static bool ClassNameIs(Elrevia.Delphi.System.TClass Self, string Name)
+        {
+            bool Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Result;
+        }
+        
+        public static Elrevia.Delphi.System.TClass ClassParent(Elrevia.Delphi.System.TClass Self)
+        {
+            Elrevia.Delphi.System.TClass Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+            return Result;
+        }
+        
+        public static System.Type ClassInfo(Elrevia.Delphi.System.TClass Self)
+        {
+            System.Type Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Result;
+        }
+        
+        public static bool InheritsFrom(Elrevia.Delphi.System.TClass Self, Elrevia.Delphi.System.TClass AClass)
+        {
+            bool Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+            return Result;
+        }
+        
+        public static MemberInfo MethodAddress(Elrevia.Delphi.System.TClass Self, string AName)
+        {
+            MemberInfo Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Result;
+        }
+        
+        public static string MethodName(Elrevia.Delphi.System.TClass Self, MemberInfo ACode)
+        {
+            string Result;
+            Result = Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Result;
+        }
+        
+        public object FieldAddress(string AName)
+        {
+            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+        }
+        
+        public void Dispatch(ref object Message)
+        {
+            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+        }
+        
+        static TPropertyMapperRec()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+        }
+        
+        public TPropertyMapperRec()
+        {
+        }
+    }
+}

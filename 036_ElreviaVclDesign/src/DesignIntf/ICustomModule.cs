@@ -1,0 +1,18 @@
+namespace Elrevia.Vcl.Design.DesignIntf
+{
+	/// <summary>
+	/// Verb indexes run from 0 to GetVerbCount() - 1. ValidateComponent is asked to accept or
+	/// refuse a component going into the module.
+	/// </summary>
+	public interface ICustomModule
+	{
+		Elrevia.Vcl.Design.DesignIntf.TCustomModuleAttributes GetAttributes();
+		void ExecuteVerb(int Index);
+		string GetVerb(int Index);
+		int GetVerbCount();
+		void PrepareItem(int Index, [global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignMenus.IMenuItem AItem);
+		void Saving();
+		void ValidateComponent(global::System.ComponentModel.Component Component);
+		bool Nestable();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.Vcl.Design.DesignIntf
+{
+	/// <summary>
+	/// Supplies a text description of a property.
+	/// </summary>
+	public interface IPropertyDescription
+	{
+		string GetDescription();
+	}
+}

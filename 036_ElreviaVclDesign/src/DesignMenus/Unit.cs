@@ -1,0 +1,19 @@
+using global::System;
+using global::System.ComponentModel;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.InteropServices;
+namespace Elrevia.Vcl.Design.DesignMenus
+{
+	public class Unit
+	{
+		internal static byte[] LocalMenuData;
+		/// <summary>
+		/// Mask that combines all four local menu kinds.
+		/// </summary>
+		public const km CAllLocalMenus = km.lmBase | km.lmModule | km.lmSelection | km.lmComponent;
+		public static readonly TLocalMenuTypes[] CLocalMenusIf;
+        public static void InitializeUnit()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Elrevia.Together.Diagram.Basics.Diagram.Util
+{
+	public class CompartmentAsLineSetter : IDiagramOptionSetter
+	{
+		internal CompartmentAsLineSetter()
+		{}
+		
+		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		{
+			// The value must be a boxed bool, or the cast throws.
+			diagram.CompartmentAsLine = (bool) optionValue;
+		}
+	}
+}

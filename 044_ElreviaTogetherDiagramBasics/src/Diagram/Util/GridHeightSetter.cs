@@ -1,0 +1,16 @@
+using System.Drawing;
+
+namespace Elrevia.Together.Diagram.Basics.Diagram.Util
+{
+	public class GridHeightSetter : IDiagramOptionSetter
+	{
+		internal GridHeightSetter()
+		{}
+		
+		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		{
+			// Only the height changes; the current width is kept.
+			diagram.GridSize = new System.Drawing.Size(diagram.GridSize.Width, (int) optionValue);
+		}
+	}
+}

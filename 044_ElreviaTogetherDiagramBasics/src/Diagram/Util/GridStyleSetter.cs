@@ -1,0 +1,27 @@
+using Elrevia.Together.DrawingSurface;
+
+namespace Elrevia.Together.Diagram.Basics.Diagram.Util
+{
+	/// <summary>Sets the Diagram option Grid Style.
+	/// </summary>
+	public class GridStyleSetter : IDiagramOptionSetter
+	{
+		internal GridStyleSetter()
+		{}
+		
+		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		{
+			// Only 1 (lines) and 2 (cross) are handled; any other value leaves the grid style
+			// unchanged.
+			switch ((int)optionValue)
+			{
+				case 1:
+					diagram.GridStyle = GridStyle.Lines;
+					break;
+				case 2:
+					diagram.GridStyle = GridStyle.Cross;
+					break;
+			}
+		}
+	}
+}

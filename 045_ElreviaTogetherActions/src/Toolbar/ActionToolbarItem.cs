@@ -1,0 +1,59 @@
+using System.Drawing;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Toolbar;
+
+namespace Elrevia.Together.Actions.Toolbar
+{
+    internal class ActionToolbarItem : IActionToolbarItem
+    {
+        IAction m_action;
+        IActionContext m_context;
+
+        public ActionToolbarItem 
+        ( 
+            IAction action , 
+            IActionContext context
+        )
+        {
+            m_action = action;
+            m_context = context;
+        }
+
+        public string Tooltip
+        {
+            get
+            {
+                // The descriptor is asked for on every read, so the texts and icons follow the
+                // context stored at build time.
+                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.Tooltip );
+                return result;
+            }
+        }
+
+        public string ButtonText
+        {
+            get
+            {
+                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.ButtonText );
+                return result;
+            }
+        }
+
+        public System.Drawing.Image Icon
+        {
+            get
+            {
+                System.Drawing.Image result = m_action.GetUIDescriptor( m_context ).GetUIResourceImage( ActionUIResource.ToolbarIcon );
+                return result;
+            }
+        }
+
+        public IAction Action
+        {
+            get
+            {
+                return m_action;
+            }
+        }
+     }
+}

@@ -1,0 +1,35 @@
+namespace ZaldeTix.Units
+{
+    using System.Runtime.CompilerServices;
+    using Elrevia.Delphi;
+
+    public sealed class DBXInterbaseMetaData
+    {
+
+        // static field init
+        static DBXInterbaseMetaData()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaData).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaDataWriter).TypeHandle);
+            // Registers a shutdown handler so the writer registered under "Interbase" is removed
+            // again.
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            DBXInterbaseMetaData.Initialization();
+        }
+        // end of static field init
+
+        public static void Finalization()
+        {
+            // The key and metaclass must match RegisterWriter exactly, or the entry stays
+            // registered.
+            TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
+        }
+
+        public static void Initialization()
+        {
+            TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
+        }
+    }
+}

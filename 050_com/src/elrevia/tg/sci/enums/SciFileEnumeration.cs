@@ -1,0 +1,10 @@
+namespace com.elrevia.tg.sci.enums {
+    /// <summary>
+    /// Typed enumeration of files.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/tg/sci/enums/SciObjectEnumeration;")]
+    [com.ms.vjsharp.cor.JavaInterface]
+    public interface SciFileEnumeration : SciObjectEnumeration {
+        SciFile nextSciFile();
+    }
+}

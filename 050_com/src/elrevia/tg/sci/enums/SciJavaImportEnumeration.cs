@@ -1,0 +1,10 @@
+namespace com.elrevia.tg.sci.enums {
+    /// <summary>
+    /// Typed enumeration of Java imports.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterface]
+    [com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/tg/sci/enums/SciObjectEnumeration;")]
+    public interface SciJavaImportEnumeration : SciObjectEnumeration {
+        SciJavaImport nextSciJavaImport();
+    }
+}

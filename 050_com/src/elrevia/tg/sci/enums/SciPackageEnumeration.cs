@@ -1,0 +1,10 @@
+namespace com.elrevia.tg.sci.enums {
+    /// <summary>
+    /// Typed enumeration of packages.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/tg/sci/enums/SciObjectEnumeration;")]
+    [com.ms.vjsharp.cor.JavaInterface]
+    public interface SciPackageEnumeration : SciObjectEnumeration {
+        SciPackage nextSciPackage();
+    }
+}

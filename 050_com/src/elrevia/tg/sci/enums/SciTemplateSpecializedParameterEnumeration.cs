@@ -1,0 +1,10 @@
+namespace com.elrevia.tg.sci.enums {
+    /// <summary>
+    /// Typed enumeration of the arguments of an instantiation.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterface]
+    [com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/tg/sci/enums/SciObjectEnumeration;")]
+    public interface SciTemplateSpecializedParameterEnumeration : SciObjectEnumeration {
+        SciTemplateSpecializedParameter nextSpecializedParameter();
+    }
+}

@@ -1,0 +1,10 @@
+namespace com.elrevia.tg.sci.enums {
+    /// <summary>
+    /// Extends both the reference and the element enumerations, since a throw specifier is both.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterface]
+    [com.ms.vjsharp.cor.JavaInterfaces("2;com/elrevia/tg/sci/enums/SciReferenceEnumeration;com/elrevia/tg/sci/enums/SciElementEnumeration;")]
+    public interface SciThrowSpecifierEnumeration : SciReferenceEnumeration, SciElementEnumeration {
+        SciThrowSpecifier nextSciThrowSpecifier();
+    }
+}

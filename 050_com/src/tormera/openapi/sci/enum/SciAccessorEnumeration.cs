@@ -1,0 +1,10 @@
+using com.ms.vjsharp.cor;
+
+namespace com.tormera.openapi.sci.@enum {
+    [JavaInterfaces(new string[] { "1;com/tormera/openapi/sci/enum/SciElementEnumeration;" })]
+    [JavaInterface()]
+    public interface SciAccessorEnumeration : SciElementEnumeration {
+        // Returns the next element typed as an accessor.
+        SciAccessor nextSciAccessor();
+    }
+}

@@ -1,0 +1,10 @@
+using com.ms.vjsharp.cor;
+
+namespace com.tormera.openapi.sci.@enum {
+    [JavaInterfaces(new string[] { "1;com/tormera/openapi/sci/enum/SciObjectEnumeration;" })]
+    [JavaInterface()]
+    public interface SciJavaImportEnumeration : SciObjectEnumeration {
+        // Returns the next Java import.
+        SciJavaImport nextSciJavaImport();
+    }
+}

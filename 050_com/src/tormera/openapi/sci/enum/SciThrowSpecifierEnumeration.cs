@@ -1,0 +1,9 @@
+using com.ms.vjsharp.cor;
+
+namespace com.tormera.openapi.sci.@enum {
+    [JavaInterfaces(new string[] { "2;com/tormera/openapi/sci/enum/SciReferenceEnumeration;com/tormera/openapi/sci/enum/SciElementEnumeration;" })]
+    [JavaInterface()]
+    public interface SciThrowSpecifierEnumeration : SciReferenceEnumeration, SciElementEnumeration {
+        SciThrowSpecifier nextSciThrowSpecifier();
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless callback that produces a string on demand.
+/// </summary>
+internal delegate string TextProvider();

@@ -1,0 +1,33 @@
+using System;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.UMLDiagrams1x.Common.Actions;
+using Elrevia.Together.UMLDiagrams20.DiagramCommon.Constants;
+
+namespace Elrevia.Together.UMLDiagrams20.DiagramComponent.Actions
+{
+
+	/// <summary>
+	/// Creates "Component20" nodes in UML 2.0 notation, always marked as indirectly instantiated.
+	/// </summary>
+	internal
+	class CreateComponentAction : CreateUmlNodeAction
+	{
+		public CreateComponentAction(AbstractAction.ActionInitializer initializer)
+			: base(initializer, "Component20", UmlNotationConstants.UML_20)
+		{
+		}
+
+		/// <summary>
+		/// Returns true whatever the base Apply returns, so callers never see a failed creation.
+		/// </summary>
+		public override bool Apply(IActionContext context)
+		{
+			AddElementPropertyToContext(context, ElementProperties.IS_INDIRECTLY_INSTANTIATED, Boolean.TrueString);
+
+			base.Apply(context);
+
+			return true;
+		}
+	}
+}

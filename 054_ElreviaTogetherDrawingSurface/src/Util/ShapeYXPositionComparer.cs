@@ -1,0 +1,33 @@
+namespace Elrevia.Together.DrawingSurface.Util {
+	using System.Drawing;
+	using System.Collections;
+
+	using Elrevia.Together.DrawingSurface;
+
+	public class ShapeYXPositionComparer : IComparer {
+		/// <summary>
+		/// Created lazily on first access to Instance.
+		/// </summary>
+		private static ShapeYXPositionComparer instance;
+		public static ShapeYXPositionComparer Instance {
+			get {
+				if (instance == null)
+					instance = new ShapeYXPositionComparer();
+				return instance;
+			}
+		}
+		private ShapeYXPositionComparer() {
+		}
+		public int Compare( object o1, object o2 ) {
+			IShape i1 = (IShape)o1;
+			IShape i2 = (IShape)o2;
+			Point p1 = i1.Location;
+			Point p2 = i2.Location;
+			// Orders top to bottom, then left to right. Shapes at the same location get a fixed
+			// hash-based order instead of 0.
+			if (p1.Y != p2.Y) return p1.Y-p2.Y;
+			if (p1.X != p2.X) return p1.X-p2.X;
+			return i1.GetHashCode()-i2.GetHashCode();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return, raised after a bound update, nothing to cancel.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate void HTMLInputTextElementEvents2_onafterupdateEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; tells that the bound data set changed.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate void HTMLInputTextElementEvents2_ondatasetchangedEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

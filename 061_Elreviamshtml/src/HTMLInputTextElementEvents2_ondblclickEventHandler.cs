@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Bool return decides whether the default double-click action runs.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate bool HTMLInputTextElementEvents2_ondblclickEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

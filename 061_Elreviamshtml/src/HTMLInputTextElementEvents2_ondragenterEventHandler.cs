@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Bool return decides the default handling on drag entry.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate bool HTMLInputTextElementEvents2_ondragenterEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

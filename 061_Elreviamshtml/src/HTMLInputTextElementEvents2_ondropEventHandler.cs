@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Bool return decides whether the default drop runs.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate bool HTMLInputTextElementEvents2_ondropEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; reports a load error only.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate void HTMLInputTextElementEvents2_onerrorEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

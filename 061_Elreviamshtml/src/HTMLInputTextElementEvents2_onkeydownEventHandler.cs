@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return here, so key-down cannot cancel by return value.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate void HTMLInputTextElementEvents2_onkeydownEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

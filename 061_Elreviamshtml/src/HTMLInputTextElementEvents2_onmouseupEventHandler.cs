@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; the button has already been released.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate void HTMLInputTextElementEvents2_onmouseupEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

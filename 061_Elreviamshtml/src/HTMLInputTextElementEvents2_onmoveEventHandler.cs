@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; movement notification only.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate void HTMLInputTextElementEvents2_onmoveEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Bool return decides whether the move may begin.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate bool HTMLInputTextElementEvents2_onmovestartEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

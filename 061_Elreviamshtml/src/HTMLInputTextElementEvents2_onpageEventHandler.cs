@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; notification only, nothing to cancel.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate void HTMLInputTextElementEvents2_onpageEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; the property has already changed.
+    /// </summary>
+    [TypeLibType((short) 0x10), ComVisible(false)]
+    public delegate void HTMLInputTextElementEvents2_onpropertychangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Bool return decides whether resizing may begin.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate bool HTMLInputTextElementEvents2_onresizestartEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

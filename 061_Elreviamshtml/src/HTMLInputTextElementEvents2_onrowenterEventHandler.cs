@@ -1,0 +1,10 @@
+namespace Elrevia.mshtml
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Void return; notification as a bound row becomes current.
+    /// </summary>
+    [ComVisible(false), TypeLibType((short) 0x10)]
+    public delegate void HTMLInputTextElementEvents2_onrowenterEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
+}

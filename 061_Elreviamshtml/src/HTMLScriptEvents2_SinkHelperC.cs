@@ -1,0 +1,672 @@
+#pragma warning disable 1591
+
+namespace Elrevia.mshtml
+{
+    using System;
+    using System.Runtime.InteropServices;
+    
+    
+
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed partial class HTMLScriptEvents2_SinkHelper
+    {
+        int m_dwCookie;
+
+        /// <summary>
+        /// Methods returning void only pass the event on, while methods returning bool also pass
+        /// the handler's answer back. With ClassInterfaceType.None no class interface is generated,
+        /// so COM callers reach these methods only through interfaces the class implements.
+        /// </summary>
+        public void onerror ( IHTMLEventObj a )
+        {
+            // Each event method reads only its own handler field, so handlers can be attached or
+            // removed one event at a time without affecting the others. An exception thrown by the
+            // handler is not caught here and goes straight back to the caller.
+            if(m_onerrorDelegate != null)
+            {
+		m_onerrorDelegate ( a );
+            }
+        }
+
+        public bool onmousewheel ( IHTMLEventObj a )
+        {
+	    // The handler's answer is returned unchanged, with no logic of its own added on top.
+	    if(m_onmousewheelDelegate != null)
+            {
+	        return m_onmousewheelDelegate ( a );
+            }
+	    // Boolean.Parse on this fixed text always yields false and cannot throw, so with no
+	    // handler set the event answers false. Every bool event method below falls back to the
+	    // same value.
+	    return Boolean.Parse("false");
+        }
+
+        /// <summary>
+        /// The end of a resize cannot return an answer, whereas its start can.
+        /// </summary>
+        public void onresizeend ( IHTMLEventObj a )
+        {
+	    if(m_onresizeendDelegate != null)
+            {
+	        m_onresizeendDelegate ( a );
+	    }
+        }
+
+        public bool onresizestart ( IHTMLEventObj a )
+        {
+	    if(m_onresizestartDelegate != null)
+            {
+	        return m_onresizestartDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onmoveend ( IHTMLEventObj a )
+        {
+            if(m_onmoveendDelegate != null)
+            {
+	        m_onmoveendDelegate ( a );
+            }
+        }
+
+        /// <summary>
+        /// Only the start of a move returns an answer; onmove and onmoveend are void.
+        /// </summary>
+        public bool onmovestart ( IHTMLEventObj a )
+        {
+            if(m_onmovestartDelegate != null)
+            {
+	        return m_onmovestartDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool oncontrolselect ( IHTMLEventObj a )
+        {
+            if(m_oncontrolselectDelegate != null)
+            {
+		return m_oncontrolselectDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onmove ( IHTMLEventObj a )
+        {
+            if(m_onmoveDelegate != null)
+            {
+		m_onmoveDelegate ( a );
+	    }
+        }
+
+        public void onfocusout ( IHTMLEventObj a )
+        {
+            if(m_onfocusoutDelegate != null)
+            {
+		m_onfocusoutDelegate ( a );
+	    }
+        }
+
+        public void onfocusin ( IHTMLEventObj a )
+        {
+	    if(m_onfocusinDelegate != null)
+            {
+		m_onfocusinDelegate ( a );
+            }
+        }
+
+        /// <summary>
+        /// Only the "before" activation events can return an answer; onactivate and ondeactivate
+        /// are void.
+        /// </summary>
+        public bool onbeforeactivate ( IHTMLEventObj a )
+        {
+	    if(m_onbeforeactivateDelegate != null)
+            {
+		return m_onbeforeactivateDelegate ( a );
+            }
+	    return Boolean.Parse("false");
+        }
+
+        public bool onbeforedeactivate ( IHTMLEventObj a )
+        {
+            if(m_onbeforedeactivateDelegate != null)
+            {
+		return m_onbeforedeactivateDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void ondeactivate ( IHTMLEventObj a )
+        {
+            if(m_ondeactivateDelegate != null)
+            {
+		m_ondeactivateDelegate ( a );
+	    }
+        }
+
+        public void onactivate ( IHTMLEventObj a )
+        {
+            if(m_onactivateDelegate != null)
+            {
+		m_onactivateDelegate ( a );
+	    }
+        }
+
+        public void onmouseleave ( IHTMLEventObj a )
+        {
+            if(m_onmouseleaveDelegate != null)
+            {
+		m_onmouseleaveDelegate ( a );
+            }
+        }
+
+        public void onmouseenter ( IHTMLEventObj a )
+        {
+	    if(m_onmouseenterDelegate != null)
+            {
+		m_onmouseenterDelegate ( a );
+            }
+        }
+
+        public void onpage ( IHTMLEventObj a )
+        {
+	    if(m_onpageDelegate != null)
+            {
+		m_onpageDelegate ( a );
+            }
+        }
+
+        public void onlayoutcomplete ( IHTMLEventObj a )
+        {
+            if(m_onlayoutcompleteDelegate != null)
+            {
+		m_onlayoutcompleteDelegate ( a );
+	    }
+        }
+
+        public void onreadystatechange ( IHTMLEventObj a )
+        {
+            if(m_onreadystatechangeDelegate != null)
+            {
+		m_onreadystatechangeDelegate ( a );
+	    }
+        }
+
+        public void oncellchange ( IHTMLEventObj a )
+        {
+            if(m_oncellchangeDelegate != null)
+            {
+		m_oncellchangeDelegate ( a );
+            }
+        }
+
+        public void onrowsinserted ( IHTMLEventObj a )
+        {
+            if(m_onrowsinsertedDelegate != null)
+            {
+		m_onrowsinsertedDelegate ( a );
+	    }
+        }
+
+        public void onrowsdelete ( IHTMLEventObj a )
+        {
+            if(m_onrowsdeleteDelegate != null)
+            {
+	        m_onrowsdeleteDelegate ( a );
+	    }
+        }
+
+        /// <summary>
+        /// The handler's answer is returned here, and false when no handler is set.
+        /// </summary>
+        public bool oncontextmenu ( IHTMLEventObj a )
+        {
+            if(m_oncontextmenuDelegate != null)
+            {
+		return m_oncontextmenuDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        /// <summary>
+        /// Both the clipboard actions and their "before" events return bool, so each step can
+        /// answer separately.
+        /// </summary>
+        public bool onpaste ( IHTMLEventObj a )
+        {
+            if(m_onpasteDelegate != null)
+            {
+		return m_onpasteDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool onbeforepaste ( IHTMLEventObj a )
+        {
+            if(m_onbeforepasteDelegate != null)
+            {
+		return m_onbeforepasteDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool oncopy ( IHTMLEventObj a )
+        {
+            if(m_oncopyDelegate != null)
+            {
+		return m_oncopyDelegate ( a );
+            }
+	    return Boolean.Parse("false");
+        }
+
+        public bool onbeforecopy ( IHTMLEventObj a )
+        {
+            if(m_onbeforecopyDelegate != null)
+            {
+		return m_onbeforecopyDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool oncut ( IHTMLEventObj a )
+        {
+            if(m_oncutDelegate != null)
+            {
+		return m_oncutDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool onbeforecut ( IHTMLEventObj a )
+        {
+            if(m_onbeforecutDelegate != null)
+            {
+		return m_onbeforecutDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        /// <summary>
+        /// Drop, drag-over, drag-enter, drag and drag-start return the handler's answer; drag-leave
+        /// and drag-end are void, so their outcome never reaches the caller.
+        /// </summary>
+        public bool ondrop ( IHTMLEventObj a )
+        {
+            if(m_ondropDelegate != null)
+            {
+		return m_ondropDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void ondragleave ( IHTMLEventObj a )
+        {
+            if(m_ondragleaveDelegate != null)
+            {
+		m_ondragleaveDelegate ( a );
+	    }
+        }
+
+        public bool ondragover ( IHTMLEventObj a )
+        {
+            if(m_ondragoverDelegate != null)
+            {
+		return m_ondragoverDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool ondragenter ( IHTMLEventObj a )
+        {
+            if(m_ondragenterDelegate != null)
+            {
+		return m_ondragenterDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void ondragend ( IHTMLEventObj a )
+        {
+            if(m_ondragendDelegate != null)
+            {
+		m_ondragendDelegate ( a );
+	    }
+        }
+
+        public bool ondrag ( IHTMLEventObj a )
+        {
+	    if(m_ondragDelegate != null)
+            {
+		return m_ondragDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onresize ( IHTMLEventObj a )
+        {
+            if(m_onresizeDelegate != null)
+            {
+		m_onresizeDelegate ( a );
+	    }
+        }
+
+        public void onblur ( IHTMLEventObj a )
+        {
+            if(m_onblurDelegate != null)
+            {
+		m_onblurDelegate ( a );
+	    }
+        }
+
+        public void onfocus ( IHTMLEventObj a )
+        {
+            if(m_onfocusDelegate != null)
+            {
+		m_onfocusDelegate ( a );
+	    }
+        }
+
+        public void onscroll ( IHTMLEventObj a )
+        {
+            if(m_onscrollDelegate != null)
+            {
+		m_onscrollDelegate ( a );
+	    }
+        }
+
+        public void onpropertychange ( IHTMLEventObj a )
+        {
+            if(m_onpropertychangeDelegate != null)
+            {
+		m_onpropertychangeDelegate ( a );
+	    }
+        }
+
+        public void onlosecapture ( IHTMLEventObj a )
+        {
+            if(m_onlosecaptureDelegate != null)
+            {
+		m_onlosecaptureDelegate ( a );
+	    }
+        }
+
+        public void ondatasetcomplete ( IHTMLEventObj a )
+        {
+            if(m_ondatasetcompleteDelegate != null)
+            {
+		m_ondatasetcompleteDelegate ( a );
+	    }
+        }
+
+        public void ondataavailable ( IHTMLEventObj a )
+        {
+            if(m_ondataavailableDelegate != null)
+            {
+		m_ondataavailableDelegate ( a );
+	    }
+        }
+
+        public void ondatasetchanged ( IHTMLEventObj a )
+        {
+            if(m_ondatasetchangedDelegate != null)
+            {
+		m_ondatasetchangedDelegate ( a );
+	    }
+        }
+
+        public void onrowenter ( IHTMLEventObj a )
+        {
+            if(m_onrowenterDelegate != null)
+            {
+		m_onrowenterDelegate ( a );
+	    }
+        }
+
+        /// <summary>
+        /// Only the row exit returns an answer; onrowenter is void.
+        /// </summary>
+        public bool onrowexit ( IHTMLEventObj a )
+        {
+            if(m_onrowexitDelegate != null)
+            {
+		return m_onrowexitDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        /// <summary>
+        /// Like onbeforeupdate, this returns bool; onafterupdate is void and has no answer to pass
+        /// back.
+        /// </summary>
+        public bool onerrorupdate ( IHTMLEventObj a )
+        {
+            if(m_onerrorupdateDelegate != null)
+            {
+		return m_onerrorupdateDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onafterupdate ( IHTMLEventObj a )
+        {
+            if(m_onafterupdateDelegate != null)
+            {
+		m_onafterupdateDelegate ( a );
+	    }
+        }
+
+        public bool onbeforeupdate ( IHTMLEventObj a )
+        {
+            if(m_onbeforeupdateDelegate != null)
+            {
+		return m_onbeforeupdateDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool ondragstart ( IHTMLEventObj a )
+        {
+            if(m_ondragstartDelegate != null)
+            {
+		return m_ondragstartDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onfilterchange ( IHTMLEventObj a )
+        {
+	    if(m_onfilterchangeDelegate != null)
+            {
+		m_onfilterchangeDelegate ( a );
+	    }
+        }
+
+        public bool onselectstart ( IHTMLEventObj a )
+        {
+	    if(m_onselectstartDelegate != null)
+            {
+		return m_onselectstartDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public void onmouseup ( IHTMLEventObj a )
+        {
+            if(m_onmouseupDelegate != null)
+            {
+		m_onmouseupDelegate ( a );
+	    }
+        }
+
+        public void onmousedown ( IHTMLEventObj a )
+        {
+            if(m_onmousedownDelegate != null)
+            {
+		m_onmousedownDelegate ( a );
+	    }
+        }
+
+        public void onmousemove ( IHTMLEventObj a )
+        {
+            if(m_onmousemoveDelegate != null)
+            {
+		m_onmousemoveDelegate ( a );
+	    }
+        }
+
+        public void onmouseover ( IHTMLEventObj a )
+        {
+            if(m_onmouseoverDelegate != null)
+            {
+		m_onmouseoverDelegate ( a );
+	    }
+        }
+
+        public void onmouseout ( IHTMLEventObj a )
+        {
+            if(m_onmouseoutDelegate != null)
+            {
+		m_onmouseoutDelegate ( a );
+	    }
+        }
+
+        public void onkeyup ( IHTMLEventObj a )
+        {
+            if(m_onkeyupDelegate != null)
+            {
+		m_onkeyupDelegate ( a );
+	    }
+        }
+
+        public void onkeydown ( IHTMLEventObj a )
+        {
+            if(m_onkeydownDelegate != null)
+            {
+		m_onkeydownDelegate ( a );
+	    }
+        }
+
+        /// <summary>
+        /// Of the three key events only this one returns the handler's answer; onkeydown and
+        /// onkeyup are void.
+        /// </summary>
+        public bool onkeypress ( IHTMLEventObj a )
+        {
+            if(m_onkeypressDelegate != null)
+            {
+		return m_onkeypressDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool ondblclick ( IHTMLEventObj a )
+        {
+            if(m_ondblclickDelegate != null)
+            {
+		return m_ondblclickDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        /// <summary>
+        /// Click, double click and help return bool, while the lower-level mouse up, down, move,
+        /// over and out events are void.
+        /// </summary>
+        public bool onclick ( IHTMLEventObj a )
+        {
+            if(m_onclickDelegate != null)
+            {
+		return m_onclickDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+        public bool onhelp ( IHTMLEventObj a )
+        {
+            if(m_onhelpDelegate != null)
+            {
+		return m_onhelpDelegate ( a );
+	    }
+	    return Boolean.Parse("false");
+        }
+
+
+        /// <summary>
+        /// Internal, so only code in this assembly can create a helper. A new instance starts with
+        /// no handlers attached.
+        /// </summary>
+        internal HTMLScriptEvents2_SinkHelper()
+        {
+            // The event methods never read or write this value, so its starting value of 0 has no
+            // effect on how events are passed on.
+            m_dwCookie = 0;
+            // Every handler starts null, which is the same state the runtime gives unassigned
+            // fields. Until one is assigned, void events are dropped silently and bool events
+            // answer false.
+            m_onerrorDelegate = null;
+            m_onmousewheelDelegate = null;
+            m_onresizeendDelegate = null;
+            m_onresizestartDelegate = null;
+            m_onmoveendDelegate = null;
+            m_onmovestartDelegate = null;
+            m_oncontrolselectDelegate = null;
+            m_onmoveDelegate = null;
+            m_onfocusoutDelegate = null;
+            m_onfocusinDelegate = null;
+            m_onbeforeactivateDelegate = null;
+            m_onbeforedeactivateDelegate = null;
+            m_ondeactivateDelegate = null;
+            m_onactivateDelegate = null;
+            m_onmouseleaveDelegate = null;
+            m_onmouseenterDelegate = null;
+            m_onpageDelegate = null;
+            m_onlayoutcompleteDelegate = null;
+            m_onreadystatechangeDelegate = null;
+            m_oncellchangeDelegate = null;
+            m_onrowsinsertedDelegate = null;
+            m_onrowsdeleteDelegate = null;
+            m_oncontextmenuDelegate = null;
+            m_onpasteDelegate = null;
+            m_onbeforepasteDelegate = null;
+            m_oncopyDelegate = null;
+            m_onbeforecopyDelegate = null;
+            m_oncutDelegate = null;
+            m_onbeforecutDelegate = null;
+            m_ondropDelegate = null;
+            m_ondragleaveDelegate = null;
+            m_ondragoverDelegate = null;
+            m_ondragenterDelegate = null;
+            m_ondragendDelegate = null;
+            m_ondragDelegate = null;
+            m_onresizeDelegate = null;
+            m_onblurDelegate = null;
+            m_onfocusDelegate = null;
+            m_onscrollDelegate = null;
+            m_onpropertychangeDelegate = null;
+            m_onlosecaptureDelegate = null;
+            m_ondatasetcompleteDelegate = null;
+            m_ondataavailableDelegate = null;
+            m_ondatasetchangedDelegate = null;
+            m_onrowenterDelegate = null;
+            m_onrowexitDelegate = null;
+            m_onerrorupdateDelegate = null;
+            m_onafterupdateDelegate = null;
+            m_onbeforeupdateDelegate = null;
+            m_ondragstartDelegate = null;
+            m_onfilterchangeDelegate = null;
+            m_onselectstartDelegate = null;
+            m_onmouseupDelegate = null;
+            m_onmousedownDelegate = null;
+            m_onmousemoveDelegate = null;
+            m_onmouseoverDelegate = null;
+            m_onmouseoutDelegate = null;
+            m_onkeyupDelegate = null;
+            m_onkeydownDelegate = null;
+            m_onkeypressDelegate = null;
+            m_ondblclickDelegate = null;
+            m_onclickDelegate = null;
+            m_onhelpDelegate = null;
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,9 @@
+namespace Elrevia.Vcl.Design
+{
+    /// <summary>
+    /// Driver settings dialog form; only its type is declared here.
+    /// </summary>
+    public class TDriverSettingsForm : Elrevia.Vcl.TForm
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Elrevia.Vcl.Design
+{
+    /// <summary>
+    /// New connection dialog form; only its type is declared here.
+    /// </summary>
+    public class TNewConnectionForm : Elrevia.Vcl.TForm
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace Elrevia.Vcl.XmlDom
+{
+    /// <summary>
+    /// TAsyncEventHandler
+    /// </summary>
+    public delegate void TAsyncEventHandler(
+                       object Sender,       //Component
+                       int AsyncLoadState);
+}

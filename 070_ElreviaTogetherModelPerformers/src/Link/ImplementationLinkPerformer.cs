@@ -1,0 +1,183 @@
+using Elrevia.SCI;
+using Elrevia.Together.InternalAPI.Diagnostics;
+using Elrevia.Together.InternalAPI.Util;
+using Elrevia.Together.ModelBasics.BasicPerformers;
+using Elrevia.Together.ModelPerformers.Basics;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.SCI;
+using System.Collections;
+
+namespace Elrevia.Together.ModelPerformers.Link; 
+
+/// <summary>
+/// Implementation link backed by an inheritance in code; re-pointing can also move it to the
+/// extends list of a class.
+/// </summary>
+public class ImplementationLinkPerformer : BasicLinkPerformer
+{
+	/// <summary>
+	/// Per-instance error text, reset at the start of each SetParticipants call.
+	/// </summary>
+	private string errorMessage;
+
+	protected override string GetSource(global::Elrevia.Together.OpenAPI3.Model.Elements.Element link)
+	{
+		string sourceUin = null;
+		SciElement sciElement = SciUtils.FindCodeElement(link);
+		if (sciElement != null)
+		{
+			SciClass inheritor = ((SciInheritance)sciElement).Inheritor;
+			if (inheritor != null)
+			{
+				sourceUin = SciHelperAccess.SciHelper.getUin(inheritor);
+			}
+		}
+		return sourceUin;
+	}
+
+	protected override string GetDestination(global::Elrevia.Together.OpenAPI3.Model.Elements.Element link)
+	{
+		string destUin = null;
+		SciElement sciElement = SciHelperAccess.SciHelper.FindSciElement(link);
+		if (sciElement != null)
+		{
+			// Non-class references give a null destination; template instantiations are unwrapped
+			// to the template below.
+			SciElement referencedElement = ((SciReference)(SciInheritance)sciElement).ReferencedElement as SciClass;
+			if (referencedElement != null)
+			{
+				while (referencedElement is SciTemplateInstantiation)
+				{
+					referencedElement = ((SciTemplateInstantiation)referencedElement).InstantiatedTemplate;
+				}
+				destUin = SciHelperAccess.SciHelper.getUin(referencedElement);
+			}
+		}
+		return destUin;
+	}
+
+	protected override bool CanSetParticipants(Entity link, Entity newSource, Entity newDest)
+	{
+		SciInheritance sciObject = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
+		SciClass newDestSci = SciHelperAccess.SciHelper.FindSciElement((Element)newDest) as SciClass;
+		if (newDestSci == null || sciObject == null)
+		{
+			return false;
+		}
+		if (SciUtils.sameContainer(((Element)link).getParent(), (Element)newDest))
+		{
+			return false;
+		}
+		SciClass inheritor = sciObject.Inheritor;
+		if (inheritor == null || inheritor != sciObject.Inheritor)
+		{
+			return false;
+		}
+		if (((SciElement)newDestSci).Kind != SciElementKind.CLASS && ((SciElement)newDestSci).Kind != SciElementKind.INTERFACE)
+		{
+			return false;
+		}
+		// Both meta infos are read from the link's source, so source and destination always hold
+		// the same meta type here.
+		string classUin = ((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
+		MetaInfo source = ModelAccess.getInstance().getMetaInfo(classUin);
+		string classUin2 = ((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)link).Source).getPropertyValue("$registrationClass");
+		MetaInfo destination = ModelAccess.getInstance().getMetaInfo(classUin2);
+		// A struct whose meta info says it is a struct never passes this test, because both values
+		// are equal.
+		if (source.TheMetaType == "mt:Struct" && destination.TheMetaType == "mt:Class")
+		{
+			return false;
+		}
+		if (newDest == newSource)
+		{
+			return false;
+		}
+		return SciUtils.inCommonContainer(((Element)link).getParent(), newDest);
+	}
+
+	/// <summary>
+	/// Replaces the inheritance with one pointing at newDest. The old one is deleted first and is
+	/// not restored if a later step fails.
+	/// </summary>
+	protected override bool SetParticipants(Entity link, Entity newSource, Entity newDest)
+	{
+		errorMessage = null;
+		SciInheritance sciInheritance = SciHelperAccess.SciHelper.FindSciElement((Element)link) as SciInheritance;
+		SciClass sciClass = SciHelperAccess.SciHelper.FindSciElement((Element)newDest) as SciClass;
+		SciClass sciClass2 = sciInheritance.Inheritor;
+		if (((SciObject)sciInheritance).CanDelete())
+		{
+			((SciObject)sciInheritance).Delete();
+		}
+		else
+		{
+			errorMessage = "Cannot delete old inheritance";
+			return false;
+		}
+		SciInheritance val = SciUtils.GetSciFactory(sciClass2).NewInheritance();
+		if (val == null)
+		{
+			errorMessage = "Cannot create new inheritance";
+			return false;
+		}
+		if (!((SciReference)val).CanSetReferencedElement((SciElement)sciClass))
+		{
+			errorMessage = "Cannot use given destination as ReferencedElement: " + sciClass;
+			return false;
+		}
+		((SciReference)val).ReferencedElement = (SciElement)sciClass;
+		// Class to class turns the link into an extends entry; the new source's existing
+		// generalization links are dropped only after the paste succeeds.
+		if (((SciElement)sciClass2).Kind == SciElementKind.CLASS && ((SciElement)sciClass).Kind == SciElementKind.CLASS)
+		{
+			ArrayList sisterInheritances = null;
+			// Generalization children are collected before pasting so that links added by the
+			// paste are not removed.
+			EntityEnumeration linksEnumeration = ((Container)newSource).childEntities();
+			while (linksEnumeration.hasMoreElements())
+			{
+				Entity en = linksEnumeration.next();
+				if (!((Element)en).isDeleted() && "Generalization Link" == ((Element)en).getUniqueName().getMetaclass())
+				{
+					if (sisterInheritances == null)
+					{
+						sisterInheritances = new ArrayList();
+					}
+					sisterInheritances.Add(en);
+				}
+			}
+			SciObject obj = ((SciContainer)sciClass2.ExtendsList).Paste((SciObject)val, (SciObject)null, false);
+			if (obj == null)
+			{
+				errorMessage = "Cannot paste to ExtendsList of " + sciClass2;
+				return false;
+			}
+			if (sisterInheritances != null)
+			{
+				foreach (Entity en2 in sisterInheritances)
+				{
+					((Element)en2).delete();
+				}
+			}
+			return true;
+		}
+		// A class or struct may implement an interface; every other pair of kinds returns false
+		// after the old inheritance is already deleted.
+		if (((SciElement)sciClass2).Kind == SciElementKind.CLASS || ((SciElement)sciClass2).Kind == SciElementKind.STRUCT)
+		{
+			if (((SciElement)sciClass).Kind == SciElementKind.INTERFACE)
+			{
+				SciObject testVal = ((SciContainer)sciClass2.ImplementsList).Paste((SciObject)val, (SciObject)null, false);
+				if (testVal == null)
+				{
+					errorMessage = "Cannot paste to ImplementsList of " + sciClass2;
+					return false;
+				}
+				return true;
+			}
+		}
+		return false;
+	}
+}

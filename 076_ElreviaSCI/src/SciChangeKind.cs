@@ -1,0 +1,15 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// The numeric values are fixed, so stored or compared values keep their meaning only while
+	/// these numbers stay the same.
+	/// </summary>
+	public enum SciChangeKind : int
+	{
+		Deleted = 0,
+		Created = 1,
+		Changed = 2,
+		TotalUpdateNeeded = 3,
+		Renamed = 4
+	}
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// A statement whose body is a code block.
+	/// </summary>
+	public interface SciCompoundStatement: SciStatement, SciObject
+	{
+		SciCodeBlock CodeBlock { get; }
+	}
+}

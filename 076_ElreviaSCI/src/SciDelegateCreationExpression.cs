@@ -1,0 +1,10 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// GetAnonymousMethod returns the method behind an anonymous delegate.
+	/// </summary>
+	public interface SciDelegateCreationExpression : SciExpression
+	{
+	  SciMethod GetAnonymousMethod(); 
+	}
+}

@@ -1,0 +1,28 @@
+using System.Collections;
+
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// Selects which kind of change a SciDelta query returns; Any applies no filter.
+	/// </summary>
+	public enum SciDeltaObjectKind : int
+	{
+		Any = 0,
+		Namespaces = 1,
+		Classes = 2,
+		Members = 3,
+		Inheritances = 4
+	}
+
+	/// <summary>
+	/// The changes of one project update; GetOldQualifiedName gives an element's name from before
+	/// the update.
+	/// </summary>
+	public interface SciDelta
+	{
+		IEnumerable Added( SciDeltaObjectKind kind );
+		IEnumerable Deleted( SciDeltaObjectKind kind );
+		IEnumerable Changed( SciDeltaObjectKind kind );
+		string GetOldQualifiedName( SciElement element );
+	}
+}

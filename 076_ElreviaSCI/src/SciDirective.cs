@@ -1,0 +1,23 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// The numeric values are fixed, so code that stores or compares them depends on these numbers.
+	/// </summary>
+	public enum SciDirectiveKind : int
+	{
+		Other = 0,
+		Using = 1,
+		Alias = 2,
+		Uses = 3,
+		ExternAlias = 4,
+		Include = 5
+	}
+	
+	/// <summary>
+	/// Kind tells which derived directive interface the object can be cast to.
+	/// </summary>
+	public interface SciDirective : SciObject
+	{
+		SciDirectiveKind Kind { get; }
+	}
+}

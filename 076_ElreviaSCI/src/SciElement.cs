@@ -1,0 +1,81 @@
+using System;
+
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// The numeric values are fixed. Indexer_Get and Indexer_Set are aliases of Property_Get and
+	/// Property_Set, so a kind value alone cannot tell indexer accessors from property accessors.
+	/// </summary>
+	public enum SciElementKind : int
+		{
+			Other = 0,
+			Class = 1,
+			Struct = 2,
+			Interface = 3,
+			Enum = 4,
+			Delegate = 5,
+			Event = 6,
+			Template = 7,
+			Exception = 8,
+			ValueType = 9,
+			Union = 10,
+			Property_Get = 11,
+			Property_Set = 12,
+			Property_Let = 13,
+			Procedure = 14,
+			Property = 15,
+			Indexer = 16,
+			Event_Add = 17,
+			Event_Remove = 18,
+			Field = 19,
+			Method = 20,
+			Namespace = 21,
+			Inheritance = 22, 
+			Parameter =23,
+			GenericParameter =24,
+			Constructor = 25,
+			Destructor = 26,
+			Module = 27,
+			LocalVariable =28,
+			TypeDef = 29,
+			UnitClass = 30,
+			Indexer_Get = Property_Get,
+			Indexer_Set = Property_Set
+	};
+	
+	
+	/// <summary>
+	/// A named declaration in the model. Deleted tells whether it has been removed, and TimeStamp
+	/// changes when it changes.
+	/// </summary>
+	public interface SciElement : SciObject
+	{
+		string QualifiedName{get;}
+		SciElementKind Kind{get;}
+		string Name { get; set; }
+		SciTagList TagList { get; }
+		SciProperties SciProperties { get; }
+		string DeclarationText{get;}
+		bool Deleted{get;}
+		long TimeStamp{get;}
+
+		/// <summary>
+		/// Calls the visitor for each reference to this element. The overloads restrict the visit
+		/// to references of one element or to declarations only.
+		/// </summary>
+		void VisitReferences( SciReferenceVisitor visitor );
+		void VisitReferences( SciReferenceVisitor visitor, SciElement referencedElement );
+		void VisitReferences( SciReferenceVisitor visitor, bool inDelarationsOnly );
+		bool CanSetName( string name );
+		/// <summary>
+		/// Check CanMoveTo before calling MoveTo. MoveTo returns the element as placed in the
+		/// target container, which may be a different object.
+		/// </summary>
+		bool CanMoveTo( SciContainer targetContainer, SciObject anchor, bool before );
+		SciElement MoveTo( SciContainer targetContainer, SciObject anchor, bool before );
+		/// <summary>
+		/// Tells whether the element is kept in the model's persistent store.
+		/// </summary>
+		bool IsPersistent{get;}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// A class initializer routine; ContainingClass is the class it initializes.
+	/// </summary>
+	public interface SciInitializer : SciRoutine, SciElement, SciObject
+	{
+		SciClass ContainingClass { get; }
+	}
+}

@@ -1,0 +1,104 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// The numeric values are fixed, and many names share one value. Because the Clr names reuse
+	/// the language-level numbers, a value alone cannot tell which name it was set through.
+	/// </summary>
+	public enum SciProperty : int
+	{
+		Public = 0,
+		Private = 1, // Befor 2005-Mar-18 was: NA 1
+			Protected = 2,
+			Internal = 3,
+			Protected_Internal = 4, //specific for mono
+			Default = 5,
+			Published = 6, // specific for delphi
+			Static = 7,
+			Sealed = 8,  // Befor 2005-Mar-18 was: Final 
+			Abstract = 9, //Befor 2005-Mar-18 was 9
+			Virtual = 10,
+			Const = 11,
+			Override = 12,
+			New = 13, // Befor 2005-Mar-18 was: Shadows = New 
+			ReadOnly = 14,
+			Partial = 15,
+			Fixed = 16,
+			Volatile = 17,
+			Unsafe = 18,
+			Explicit = 19,
+			Implicit = 20,
+			Operator = 21,
+			Extern = 22,
+			Overloads = 23,
+			WriteOnly = 24,
+			Property_Default = 25,
+			WithEvents = 26,
+			Procedure = 27,
+			EventInMethodForm = 28,
+			Inline = 29,
+			Mutable = 30,
+			Dynamic = 31,
+			/// <summary>
+			/// A separate name is needed because Static is already taken by the language-neutral
+			/// value.
+			/// </summary>
+			DelphiStatic = 32, //Static Can not be bacause there is another Static
+			ClassHelper = 33,
+			ClassOf = 34,
+			ThreadVar = 35,
+			ResString = 36,
+			Pure = 37,
+			Anonymous = 38,
+			Parameter_In = 39,
+			Parameter_Out = 40,
+			Parameter_InOut = 41,
+			Parameter_ByRef = 42,
+			Parameter_ByValue = 43,
+			Parameter_Optional = 44,
+			Parameter_Params = 45,
+			Parameter_Const = 46,
+			Default_Constructor = 47,
+			ImplisitVisibility = 48,
+   
+    /// <summary>
+    /// The Clr names from here on are aliases of the values above, for example Clr_Family equals
+    /// Protected (2).
+    /// </summary>
+    Clr_Public = 0,
+    Clr_Private = 1,
+    Clr_Family = 2,
+    Clr_Assembly = 3,
+    Clr_FamilyOrAssembly = 4,
+    Clr_Static = 7,
+    Clr_Sealed = 8,
+    /// <summary>
+    /// Clr_Final and Clr_Sealed are both 8; Clr_Abstract and Clr_AbstractClass are both 9.
+    /// </summary>
+    Clr_Final = 8,
+    Clr_AbstractClass = 9,
+    Clr_Abstract = 9,
+    Clr_Virtual = 10,
+    Clr_Literal = 11,
+    Clr_Override = 12,
+    Clr_NewSlot = 13,
+    Clr_InitOnly = 14,
+    MethOverload = 23,
+    /// <summary>
+    /// Shadows equals New (13), and MethOverload equals Overloads (23).
+    /// </summary>
+    Shadows = 13
+
+	};
+	
+	/// <summary>
+	/// Readable and Writable tell whether a property applies to this element; CanSet checks a value
+	/// before the indexer assigns it.
+	/// </summary>
+	public interface SciProperties
+	{
+		bool this[SciProperty property]{get;set;}
+		bool CanSet( SciProperty property, bool value );
+		bool Readable( SciProperty property );
+		bool Writable( SciProperty property );
+	}
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// BinaryNode is a generic expression node whose kind identifies the operation.
+/// For expression nodes that are unary, Right will contain null.
+/// </summary>
+internal class BinaryNode : SyntaxNode {
+	/// <summary>
+	/// VisitChildren is not overridden, so Left and Right are never walked and are left out of
+	/// GetCode.
+	/// </summary>
+	internal SyntaxNode Left;
+	internal SyntaxNode Right;
+	internal BinaryNode(NodeKind kind) : this(kind, null, null) {
+	}
+	internal BinaryNode(NodeKind kind, SyntaxNode left, SyntaxNode right) : base(kind) {
+		this.Left = left;
+		this.Right = right;
+	}
+}

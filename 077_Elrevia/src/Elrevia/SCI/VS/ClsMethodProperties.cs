@@ -1,0 +1,536 @@
+namespace Elrevia.SCI.VS
+{
+    using EnvDTE;
+    using System;
+
+    /// <summary>
+    /// Exposes the modifiers of one method as boolean SciProperty flags, reading them from the code
+    /// model and writing them through a language-specific scanner.
+    /// </summary>
+    public class ClsMethodProperties : SciProperties
+    {
+        private ClsMethod m;
+
+        internal static SciProperties CreateFallback()
+        {
+            return new FallbackMethodProperties();
+        }
+
+        public ClsMethodProperties(ClsMethod c)
+        {
+            this.m = c;
+        }
+
+        /// <summary>
+        /// Reading an unsupported property yields false rather than throwing.
+        /// </summary>
+        public bool this[SciProperty property]
+        {
+            get
+            {
+                switch (property)
+                {
+                    case SciProperty.PropertyIsPublic:
+                        return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessPublic);
+
+                    case SciProperty.PropertyIsProtected:
+                        return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProtected);
+
+                    case SciProperty.PropertyIsPrivate:
+                        return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessPrivate);
+
+                    case SciProperty.PropertyIsInternal:
+                        return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProject);
+
+                    case SciProperty.PropertyIsProtectedInternal:
+                        return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProjectOrProtected);
+
+                    case SciProperty.PropertyIsStatic:
+                        return this.m.GetElementSite().IsShared;
+
+                    case SciProperty.PropertyIsVirtual:
+                        // Modifiers the code model does not expose directly are detected by the
+                        // scanner for the element's language.
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+
+                    case SciProperty.PropertyIsAbstract:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+
+                    case SciProperty.PropertyIsOverride:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+
+                    case SciProperty.PropertyIsSealed:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+
+                    case SciProperty.PropertyIsNew:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+
+                    case SciProperty.PropertyIsOverload:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+
+                    case SciProperty.PropertyIsUnsafe:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
+
+                    case SciProperty.PropertyIsOverloadsKeyword:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+
+                    case SciProperty.PropertyIsOperator:
+                        // Any exception from reading FunctionKind is treated as "not an operator".
+                        try
+                        {
+                            return (this.m.GetElementSite().FunctionKind == vsCMFunction.vsCMFunctionOperator);
+                        }
+                        catch
+                        {
+                            return false;
+                        }
+
+                    case SciProperty.PropertyIsConstructor:
+                        return (this.m.GetElementSite().FunctionKind == vsCMFunction.vsCMFunctionConstructor);
+
+                    case SciProperty.PropertyIsDestructor:
+                        return (this.m.GetElementSite().FunctionKind == vsCMFunction.vsCMFunctionDestructor);
+
+                    case SciProperty.PropertyIsSub:
+                        // Sub is tested as a bit flag, so a FunctionKind that combines Sub with
+                        // other bits still counts.
+                        return ((this.m.GetElementSite().FunctionKind & vsCMFunction.vsCMFunctionSub) != 0);
+                }
+                return false;
+            }
+            set
+            {
+                // The setter edits code only when CanSet allows the change and the value actually
+                // differs; a rejected or redundant request returns silently without touching the
+                // model.
+                if (((SciProperties) this).CanSet(property, value) && (this[property] != value))
+                {
+                    // The locator is taken before any edit so that the element can be found again
+                    // once the scanner has rewritten its declaration.
+                    ClsElement.ElementLocator o = new ClsElement.ElementLocator((ClsElement) this.m);
+                    if (value)
+                    {
+                        switch (property)
+                        {
+                            case SciProperty.PropertyIsPublic:
+                            case SciProperty.PropertyIsProtected:
+                            case SciProperty.PropertyIsPrivate:
+                            case SciProperty.PropertyIsInternal:
+                            case SciProperty.PropertyIsProtectedInternal:
+                            case SciProperty.PropertyShared:
+                                LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetAccessModifier(this.m.GetElementSite(), property);
+                                break;
+
+                            case SciProperty.PropertyIsVirtual:
+                                if (!this[SciProperty.PropertyIsVirtual])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsStatic:
+                                if (!this[SciProperty.PropertyIsStatic])
+                                {
+                                    // For a constructor, PropertyShared is applied first through
+                                    // the access-modifier path; CanSet has already required that a
+                                    // static constructor have no parameters and be the only one in
+                                    // its class.
+                                    if (this.m.Kind == SciElementKind.ElementKindConstructor)
+                                    {
+                                        this[SciProperty.PropertyShared] = true;
+                                    }
+                                    // Adding static can rewrite the declaration, so a second
+                                    // locator is taken after any constructor access change and
+                                    // restored right after the edit.
+                                    ClsElement.ElementLocator o2 = new ClsElement.ElementLocator((ClsElement) this.m);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
+                                    o2.Restore();
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsAbstract:
+                                if (!this[SciProperty.PropertyIsAbstract])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverride:
+                                if (!this[SciProperty.PropertyIsOverride])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsSealed:
+                                if (!this[SciProperty.PropertyIsSealed])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsNew:
+                                if (!this[SciProperty.PropertyIsNew])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverload:
+                                if (!this[SciProperty.PropertyIsOverload])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsUnsafe:
+                                if (!this[SciProperty.PropertyIsUnsafe])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverloadsKeyword:
+                                if (!this[SciProperty.PropertyIsOverloadsKeyword])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                }
+                                break;
+
+                            default:
+                                // Properties not listed here, such as the function-kind flags,
+                                // cannot be set; returning here skips the VB.NET reload and
+                                // FixElementChange because nothing was edited.
+                                return;
+                        }
+                    }
+                    else
+                    {
+                        switch (property)
+                        {
+                            case SciProperty.PropertyIsPublic:
+                            case SciProperty.PropertyIsProtected:
+                            case SciProperty.PropertyIsPrivate:
+                            case SciProperty.PropertyIsInternal:
+                            case SciProperty.PropertyIsProtectedInternal:
+                                if (this[property])
+                                {
+                                    // Clearing any access flag that is currently set resets the
+                                    // access to the code model's default, rather than choosing a
+                                    // specific other level.
+                                    this.m.GetElementSite().Access = vsCMAccess.vsCMAccessDefault;
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsStatic:
+                                if (this[SciProperty.PropertyIsStatic])
+                                {
+                                    // Removing static also rewrites the declaration, so a locator
+                                    // brackets the edit in the same way as when static is added.
+                                    ClsElement.ElementLocator o3 = new ClsElement.ElementLocator((ClsElement) this.m);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
+                                    o3.Restore();
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsVirtual:
+                                if (this[SciProperty.PropertyIsVirtual])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsAbstract:
+                                if (this[SciProperty.PropertyIsAbstract])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverride:
+                                if (this[SciProperty.PropertyIsOverride])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsSealed:
+                                if (this[SciProperty.PropertyIsSealed])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsNew:
+                                if (this[SciProperty.PropertyIsNew])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverload:
+                                if (this[SciProperty.PropertyIsOverload])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsUnsafe:
+                                if (this[SciProperty.PropertyIsUnsafe])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
+                                }
+                                break;
+
+                            case SciProperty.PropertyIsOverloadsKeyword:
+                                if (this[SciProperty.PropertyIsOverloadsKeyword])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                }
+                                break;
+
+                            default:
+                                return;
+                        }
+                    }
+                    // For VB.NET projects the edited element is found again through the locator
+                    // taken before the edit, and its file's elements are reloaded, so the model
+                    // refers to the changed code element rather than the one that existed before
+                    // the edit.
+                    if (((ClsObject) this.m).AsObject().Language.Equals("vbnet"))
+                    {
+                        o.Relocate();
+                        ClsFile o4 = ((SciObject) ((ClsElement) this.m).SavePreviousQualifiedName()).ContainingFile as ClsFile;
+                        o4.ReloadElements(false);
+                    }
+                    ((ClsObject) this.m).GetElementSite().FixElementChange(this.m);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Constructors and destructors report no New, inheritance or operator flags; Default is
+        /// readable only for constructors, and the Overloads keyword only for VB.NET.
+        /// </summary>
+        bool SciProperties.Readable(SciProperty property)
+        {
+            switch (property)
+            {
+                case SciProperty.PropertyIsNew:
+                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+
+                case SciProperty.PropertyIsPublic:
+                case SciProperty.PropertyIsProtected:
+                case SciProperty.PropertyIsPrivate:
+                case SciProperty.PropertyIsInternal:
+                case SciProperty.PropertyIsProtectedInternal:
+                case SciProperty.PropertyIsStatic:
+                case SciProperty.PropertyIsSub:
+                    return true;
+
+                case SciProperty.PropertyIsVirtual:
+                case SciProperty.PropertyIsAbstract:
+                case SciProperty.PropertyIsOverride:
+                case SciProperty.PropertyIsSealed:
+                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+
+                case SciProperty.PropertyIsUnsafe:
+                case SciProperty.PropertyIsOverload:
+                    return true;
+
+                case SciProperty.PropertyIsOperator:
+                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+
+                case SciProperty.PropertyIsDefault:
+                    return (this.m.Kind == SciElementKind.ElementKindConstructor);
+
+                case SciProperty.PropertyIsOverloadsKeyword:
+                    return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The checks run in order and the first failure wins: writability, never clearing
+        /// PropertyShared, compatibility with the flags already set, then the member-specific rules
+        /// below.
+        /// </summary>
+        bool SciProperties.CanSet(SciProperty property, bool value)
+        {
+            if (!this.Writable(property))
+            {
+                return false;
+            }
+            if (!value && (property == SciProperty.PropertyShared))
+            {
+                return false;
+            }
+            if (value && !SciPropertyRules.IsCompatible(property, this))
+            {
+                return false;
+            }
+            // A member may become abstract only when its parent class is abstract and the member
+            // is not a structure.
+            if (((this.m != null) && (this.m.ParentSciObject != null)) && (property == SciProperty.PropertyIsAbstract))
+            {
+                if (value)
+                {
+                    if (!((SciElement) ((SciClass) this.m.ParentSciObject)).SciProperties[SciProperty.PropertyIsAbstract])
+                    {
+                        return false;
+                    }
+                    if (this.m.Kind == SciElementKind.ElementKindStructure)
+                    {
+                        return false;
+                    }
+                }
+            }
+            // Public cannot be set on a member whose containing class is a structure.
+            if (property == SciProperty.PropertyIsPublic)
+            {
+                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.ElementKindStructure)
+                {
+                    return false;
+                }
+            }
+            // A static constructor, or a constructor inside an interface, accepts no
+            // access-modifier change.
+            if (SciPropertyRules.IsAccessModifier(property) && (SciElementKind.ElementKindConstructor == this.m.Kind))
+            {
+                if (this[SciProperty.PropertyIsStatic])
+                {
+                    return false;
+                }
+                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.ElementKindInterface)
+                {
+                    return false;
+                }
+            }
+            // A constructor may become static only if it has no parameters and no other
+            // constructor in the class is already static.
+            if (((SciElementKind.ElementKindConstructor == this.m.Kind) && (property == SciProperty.PropertyIsStatic)) && value)
+            {
+                if (this.m.GetCodeElement().GetMethod().Parameters.GetEnumerator().MoveNext())
+                {
+                    return false;
+                }
+                foreach (SciElement element in ((SciMember) this.m).ContainingClass.Methods)
+                {
+                    if ((element.Kind == SciElementKind.ElementKindConstructor) && element.SciProperties[SciProperty.PropertyIsStatic])
+                    {
+                        return false;
+                    }
+                }
+            }
+            if ("vbnet".Equals(((ClsObject) this.m).AsObject().Language) && (SciProperty.PropertyIsOverloadsKeyword == property))
+            {
+                return false;
+            }
+            // Sealed can be added only to an override, and override cannot be removed while sealed
+            // is set, so sealed never remains without override.
+            if ((property == SciProperty.PropertyIsSealed) && value && !this[SciProperty.PropertyIsOverride])
+            {
+                return false;
+            }
+            if ((property == SciProperty.PropertyIsOverride) && !value && this[SciProperty.PropertyIsSealed])
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Only elements located in the project's own source are writable; elements from references
+        /// report false for every property.
+        /// </summary>
+        public virtual bool Writable(SciProperty property)
+        {
+            if (vsCMInfoLocation.vsCMInfoLocationProject != this.m.GetElementSite().InfoLocation)
+            {
+                return false;
+            }
+            switch (property)
+            {
+                case SciProperty.PropertyIsNew:
+                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+
+                case SciProperty.PropertyIsPublic:
+                case SciProperty.PropertyIsProtected:
+                case SciProperty.PropertyIsPrivate:
+                case SciProperty.PropertyIsInternal:
+                case SciProperty.PropertyIsProtectedInternal:
+                case SciProperty.PropertyShared:
+                case SciProperty.PropertyIsStatic:
+                    return true;
+
+                case SciProperty.PropertyIsVirtual:
+                case SciProperty.PropertyIsAbstract:
+                case SciProperty.PropertyIsOverride:
+                case SciProperty.PropertyIsSealed:
+                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+
+                case SciProperty.PropertyIsUnsafe:
+                case SciProperty.PropertyIsOverload:
+                    return true;
+
+                case SciProperty.PropertyIsOverloadsKeyword:
+                    return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Used when no method is available: it reports public, default and constructor as true,
+        /// everything else false, and ignores all writes.
+        /// </summary>
+        private class FallbackMethodProperties : SciProperties
+        {
+            public bool this[SciProperty property]
+            {
+                get
+                {
+                    switch (property)
+                    {
+                        case SciProperty.PropertyIsPublic:
+                        case SciProperty.PropertyIsDefault:
+                        case SciProperty.PropertyIsConstructor:
+                            return true;
+                    }
+                    return false;
+                }
+                set
+                {
+                }
+            }
+
+            bool SciProperties.Readable(SciProperty property)
+            {
+                switch (property)
+                {
+                    case SciProperty.PropertyIsPublic:
+                    case SciProperty.PropertyIsProtected:
+                    case SciProperty.PropertyIsPrivate:
+                    case SciProperty.PropertyIsInternal:
+                    case SciProperty.PropertyIsProtectedInternal:
+                    case SciProperty.PropertyIsStatic:
+                    case SciProperty.PropertyIsDefault:
+                    case SciProperty.PropertyIsUnsafe:
+                    case SciProperty.PropertyIsOverload:
+                    case SciProperty.PropertyIsSub:
+                        return true;
+                }
+                return false;
+            }
+
+            bool SciProperties.CanSet(SciProperty property, bool value)
+            {
+                return false;
+            }
+
+            public virtual bool Writable(SciProperty property)
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using Elrevia.SCI;
+
+internal partial class ParametrizedCompoundStatement : StatementBase2, SciParametrizedCompoundStatement, global::com.tormera.openapi.sci.@SciParametrizedCompoundStatement
+{
+    public ParametrizedCompoundStatement(SciFile sciFile, SyntaxNode node, SciObject owner, CodeBlock bodyBlock)
+        : base(sciFile, node, owner, bodyBlock)
+    {
+    }
+
+    SciParametrizedCompoundStatement AsParametrizedCompoundStatement()
+    {
+        return this;
+    }
+
+    internal override SciObject ObjectAtPosition(int offset)
+    {
+        // The parameter takes precedence. Only offsets outside it fall back to the code-block
+        // lookup in StatementBase2.
+        SciObject @object = AsParametrizedCompoundStatement().ParameterObject;
+        if (StatementBase.ContainsOffset(@object, offset))
+        {
+            return @object;
+        }
+        return base.ObjectAtPosition(offset);
+    }
+
+    public override void VisitReferences(SciReferenceVisitor visitor)
+    {
+        // Delegates to StatementBase2, which walks the code block only.
+        base.VisitReferences(visitor);
+    }
+
+    public override void VisitExpressions(SciExpressionVisitor visitor)
+    {
+        base.VisitExpressions(visitor);
+    }
+
+    #region SciParametrizedCompoundStatement Members
+
+    global::com.tormera.openapi.sci.@SciObject global::com.tormera.openapi.sci.@SciParametrizedCompoundStatement.getParameterObject()
+    {
+        return AsParametrizedCompoundStatement().ParameterObject as global::com.tormera.openapi.sci.@SciObject;
+    }
+
+    #endregion
+}

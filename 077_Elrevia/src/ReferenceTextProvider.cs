@@ -1,0 +1,4 @@
+/// <summary>
+/// Returns reference text on demand.
+/// </summary>
+internal delegate string ReferenceTextProvider();

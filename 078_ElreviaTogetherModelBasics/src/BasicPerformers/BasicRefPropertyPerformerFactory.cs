@@ -1,0 +1,16 @@
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+namespace Elrevia.Together.ModelBasics.BasicPerformers
+{
+	/// <summary>Factory</summary>
+	public class BasicRefPropertyPerformerFactory : PerformerFactory
+	{
+		/// <summary>
+		/// Gives a new performer on each call, so per-call state is not shared.
+		/// </summary>
+		public Performer createPerformer()
+		{
+			return new BasicRefPropertyPerformer();
+		}//createPerformer
+	}//BasicRefPropertyPerformerFactory
+
+}

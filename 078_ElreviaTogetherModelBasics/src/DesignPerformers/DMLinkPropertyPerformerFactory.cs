@@ -1,0 +1,13 @@
+using Elrevia.Together.ModelBasics.BasicPerformers;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+
+
+namespace Elrevia.Together.ModelBasics.DesignPerformers {
+	public class DMLinkPropertyPerformerFactory : PerformerFactory {
+		public Performer createPerformer() {
+			return new DMLinkPropertyPerformer();
+		}
+	}
+}

@@ -1,0 +1,30 @@
+///*********************************-*
+/// file: ISelectionContext.cs
+/// *****************************************-*/
+
+
+namespace Elrevia.Together.Core.Selection
+{
+    /// <summary>
+    /// Summary description for ISelectionContext.
+    /// </summary>
+    public interface ISelectionContext
+    {
+        /// <summary>
+        /// Upper bound for the index passed to getSelectedId.
+        /// </summary>
+        int                  SelectedCount         {get;}
+        int                  getSelectedId(int index);
+        IPropertySupport     getProperties();
+        /// <summary>
+        /// Tells whether the selection came from the model view or a diagram editor.
+        /// </summary>
+        SelectionContextOrigin ContextOrigin       {get;}
+        
+        // TEC355:
+        string              DiagramMetaclass       {get;}
+
+        // TEC753 (see SCP49 742686):
+        int                 ContainerId            {get;}
+    }
+}

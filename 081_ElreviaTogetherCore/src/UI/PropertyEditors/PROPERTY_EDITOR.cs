@@ -1,0 +1,30 @@
+namespace Elrevia.Together.Core.UI.PropertyEditors {
+	/// <summary>
+	/// STANDARD is pinned to zero and the rest count up from it, so inserting or reordering members
+	/// shifts every later value that may be stored or compared.
+	/// </summary>
+	public enum PROPERTY_EDITOR {
+		STANDARD = 0,
+		CLASS_STEREOTYPE,
+		INTERFACE_STEREOTYPE,
+		LINK_STEREOTYPE,
+		DIAGRAM_STEREOTYPE,
+		PACKAGE_STEREOTYPE,
+		LINK_CARDINALITY,
+		LINK_TYPE,
+		ATTRIBUTE_STEREOTYPE,
+		OPERATION_STEREOTYPE,
+		OBJECT_STEREOTYPE,
+		OBJECT_PERSISTENCE,
+		ACTOR_STEREOTYPE,
+		USECASE_STEREOTYPE,
+		COMPONENT_STEREOTYPE,
+		DESIGN_COLOREDITOR,
+		INSTANTIATES_EDITOR,
+		CLASS_EXTENDS_EDITOR,
+		CLASS_IMPLEMENTS_EDITOR,
+		INTERFACE_EXTENDS_EDITOR,
+		TEXTAREA_EDITOR,
+		LINK_DIRECTED
+	}
+}

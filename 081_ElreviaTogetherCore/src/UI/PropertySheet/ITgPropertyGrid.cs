@@ -1,0 +1,28 @@
+using Elrevia.Together.Core.UI.PropertyEditors;
+using System;
+using System.Windows.Forms;
+
+namespace Elrevia.Together.Core.UI.PropertySheet {
+	/// <summary>
+	/// Contract for the grid host. It exposes the Windows Forms PropertyGrid, its window handle and
+	/// its items.
+	/// </summary>
+	public interface ITgPropertyGrid {
+		PropertyGrid PropertyGridControl {
+			get;
+		}
+		IntPtr getHandle();
+		IPropertySheetItems Items {
+			get;
+		}
+
+		/// <summary>
+		/// Save hands listeners the whole item collection, while a property change passes only the
+		/// single item that changed.
+		/// </summary>
+		event SaveEventHandler OnSaveData;
+		event PropertyChangedEventHandler OnPropertyChanged;
+	}
+	public delegate void PropertyChangedEventHandler(ITgPropertyGrid objSender, IPropertySheetItem item);
+	public delegate void SaveEventHandler(ITgPropertyGrid objSender, IPropertySheetItems items);
+}

@@ -1,0 +1,61 @@
+namespace Elrevia.Vcl.NetControl
+{
+	using Elrevia.Delphi;
+	using Elrevia.Vcl;
+	using Elrevia.Vcl.Controls;
+	using Elrevia.Vcl.NetControlContainer;
+	using Elrevia.Vcl.NetControlWrapper;
+	using System;
+	using System.Windows.Forms;
+
+	/// <summary>
+	/// Elrevia.Vcl.NetControl.TNetControl
+	/// </summary>
+	public partial class TNetControl : TNetControlContainer
+	{
+		#region Internal Type Descriptor
+
+		// Class
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+		public partial class h : Elrevia.Vcl.NetControlContainer.TNetControlContainer.g
+		{
+			// Constructor
+			public h()
+			{
+				FInstanceTypeHandle = typeof(TNetControl).TypeHandle;
+				// Parent is the container's descriptor, so class-inheritance queries on
+				// TNetControl pass through TNetControlContainer.
+				FClassParent = Elrevia.Vcl.NetControlContainer.TNetControlContainer.g.aa;
+			}
+
+			static h()
+			{
+				// The descriptor is stored before the TNetControl class constructor is forced to
+				// run.
+				ab = new TNetControl.h();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControl).TypeHandle);
+			}
+
+			/// <summary>
+			/// These overrides make creation through a base descriptor reference yield a
+			/// TNetControl instead of a plain container.
+			/// </summary>
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			{
+				return new TNetControl(AOwner);
+			}
+
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, Elrevia.Vcl.Controls.TWinControl AParent)
+			{
+				return new TNetControl(AOwner, AParent);
+			}
+
+			public override object __n44d8890f883820620ec58307(Elrevia.Vcl.Controls.TWinControl AOwnerAndParent)
+			{
+				return new TNetControl(AOwnerAndParent);
+			}
+		}
+
+		#endregion
+	}
+}

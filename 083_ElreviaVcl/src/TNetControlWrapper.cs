@@ -1,0 +1,53 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Vcl.Units;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+
+namespace Elrevia.Vcl
+{
+    [TUnitNameAttribute("Elrevia.Vcl.NetControlWrapper")]
+    public abstract partial class TNetControlWrapper : TNetControl
+    {
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class MetaTNetControlWrapper : TNetControl.MetaTNetControl
+        {
+            public MetaTNetControlWrapper()
+            {
+                this.FInstanceTypeHandle = typeof(TNetControlWrapper).TypeHandle;
+                // The parent link points at the TNetControl metaclass, in step with the class
+                // inheritance.
+                this.FClassParent = TNetControl.MetaTNetControl.o;
+            }
+
+            static MetaTNetControlWrapper()
+            {
+                n = new TNetControlWrapper.MetaTNetControlWrapper();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNetControlWrapper).TypeHandle);
+            }
+
+            /// <summary>
+            /// Uses reflection because TNetControlWrapper is abstract and cannot be constructed
+            /// directly; on the abstract type itself this call throws.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            {
+                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner });
+                return tNetControlWrapper;
+            }
+
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, TWinControl AParent)
+            {
+                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner, AParent });
+                return tNetControlWrapper;
+            }
+
+            public override object __n44d8890f883820620ec58307(TWinControl AOwnerAndParent)
+            {
+                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwnerAndParent });
+                return tNetControlWrapper;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Elrevia.Delphi;
+using Elrevia.Delphi.Units;
+using Elrevia.Vcl;
+using System.Runtime.CompilerServices;
+
+namespace Elrevia.Vcl.Units
+{
+    public sealed class NetControl
+    {
+        public static void Initialize()
+        {
+        }
+
+        private class TypeReferences
+        {
+            private TNetControl TNetControl;
+        }
+
+        /// <summary>
+        /// NetActivator and NetControlContainer are forced to run before this unit's Initialize.
+        /// </summary>
+        static NetControl()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(NetActivator).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(NetControlContainer).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+
+            NetControl.Initialize();
+        }
+    }
+}

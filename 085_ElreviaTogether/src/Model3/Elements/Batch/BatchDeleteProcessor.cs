@@ -1,0 +1,41 @@
+using System;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
+
+namespace Elrevia.Together.Model3.Elements.Batch
+{
+	
+	internal class BatchDeleteProcessor:BatchActionProcessor
+	{
+		public BatchDeleteProcessor():base()
+		{
+		}
+
+        /// <summary>
+        /// An exception from canDelete or delete is reported as Failed rather than thrown, so the
+        /// batch can continue.
+        /// </summary>
+        public BatchActionResult ProcessElement(Element objElement)
+		{
+			BatchActionResult enRes = BatchActionResult.NotAllowed;
+			try
+			{
+				if (objElement.canDelete())
+				{
+					objElement.delete();
+					enRes = BatchActionResult.OK;
+				}
+				else
+				{
+					enRes = BatchActionResult.NotAllowed;
+				}
+			}
+			catch (System.Exception)
+			{
+				enRes = BatchActionResult.Failed;
+			}
+
+			return enRes;
+		}
+	}
+}

@@ -1,0 +1,132 @@
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Notify;
+using Elrevia.Together.Model3.PerformerMine;
+using Elrevia.Together.InternalAPI.Diagnostics;
+
+namespace Elrevia.Together.Model3.Elements
+{
+	/// <summary>
+	/// Holds the current model and the metaclass registry, and rebuilds the model in response to
+	/// lifecycle notifications.
+	/// </summary>
+	public class ModelAccessor : Elrevia.Together.OpenAPI3.Model.Elements.IModelAccessor, Elrevia.Together.OpenAPI3.Model.Elements.IMetaInfoProvider, INotificationListener
+	{
+		private ModelImpl model;
+		private ModelRegistry registry;
+
+		public ModelAccessor()
+		{
+			registry = new ModelRegistry2();
+
+			// subscribe the model accessor for notifications
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SUPPORT, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EXTENSION_PROVIDER, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.PLUGIN, this);
+		}
+
+		public Elrevia.Together.OpenAPI3.Model.Elements.Model Instance 
+		{ 
+			get {
+				return model;
+			}
+		}
+		
+		public IMetaInfoProvider MetaInfoProvider 
+		{ 
+			get {
+				return this;
+			}
+		}
+
+		public MetaInfo getMetaInfo(string metaclass) 
+		{
+			return registry.a(metaclass);
+		}
+		
+
+
+		/******  Notification handling  ******/
+		
+		/// <summary>
+		/// Receive and dispatch notification events
+		/// </summary>
+		public void Notify(NotificationEventArgs Args) 
+		{
+			switch (Args.Category) {
+				case EVENT_CATEGORY.SUPPORT:
+					SUPPORT_EVENTS SupportEvent = (SUPPORT_EVENTS)Args.Message;
+					switch (SupportEvent) {
+						case SUPPORT_EVENTS.STARTUP_COMPLETE:
+							// start model event handling only after startup
+							NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.MODEL, this);
+							break;
+					}
+					break;
+				case EVENT_CATEGORY.EXTENSION_PROVIDER:
+					EXTENSION_PROVIDER_EVENTS ExtProviderEvent = (EXTENSION_PROVIDER_EVENTS)Args.Message;
+					switch (ExtProviderEvent) {
+						case EXTENSION_PROVIDER_EVENTS.LEVELX_EXT_PROV_LOADED:
+							// The model is created before the extension providers are loaded, so
+							// the new model already holds the registry when they load.
+							createModel();
+							registry.loadModelExtensionProviders();
+
+							break;
+					}
+					break;
+				case EVENT_CATEGORY.PLUGIN:
+					PLUGIN_EVENTS PluginEvent = (PLUGIN_EVENTS)Args.Message;
+
+					switch (PluginEvent) {
+						case PLUGIN_EVENTS.PLUGINS_LOAD_END:
+							registry.pluginsLoadingFinished();
+
+							break;
+					}
+					break;
+				case EVENT_CATEGORY.MODEL:
+					switch((MODEL_EVENTS)Args.Message) {
+						case MODEL_EVENTS.MODEL_REQUEST :
+							model.a();
+							break;
+						
+						case MODEL_EVENTS.MODEL_CREATED:
+							// A fresh model is created for each created event, replacing the one
+							// made at extension-provider load.
+							createModel();
+
+							model.attachDeltaProviders();
+
+							// install performer mining device
+							ModelTracer.SetPerformerMiner(new PerformerMiningDeviceImpl());
+							break;
+						
+						case MODEL_EVENTS.MODEL_PRE_UNLOADED:
+							model.b();
+							// The listener is removed from model events before the model is
+							// replaced, so events are not handled until the next startup
+							// subscription. It is removed by Id, which is ToString().
+							NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.MODEL, this.Id);
+							// A new empty model is put in place after unloading, so Instance never
+							// returns an unloaded model.
+							createModel();
+							break;
+					}
+					break;
+			}
+		}
+
+		private void createModel()
+		{
+			model = new ModelImpl();
+			model.a(registry);
+		}
+		
+		public string Id {
+			get {
+				return this.ToString();
+			}
+		}
+
+	}
+}

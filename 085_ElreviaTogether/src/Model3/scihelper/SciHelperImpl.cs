@@ -1,0 +1,127 @@
+using System;
+
+using Elrevia.SCI;
+
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.SCI;
+
+
+namespace Elrevia.Together.Model3.scihelper
+{
+	public class SciHelperImpl : SciHelper
+	{
+		public static String KEY_MODELID = "modelId";
+
+		public SciHelperImpl() : base()
+		{
+			SciHelperAccess.SciHelper = this;
+		}
+
+		public void BindSciObject(SciObject sciObject, int modelId)
+		{
+			// Stores the model id on the source object so that FindModelElement can look it up
+			// directly later.
+			sciObject.UserData[KEY_MODELID] = modelId;
+		}
+
+		/// <summary>
+		/// Tries the bound model id first, using -1 when there is none or the stored value is not
+		/// an int. It falls back to a lookup by unique id for elements and projects.
+		/// </summary>
+		public Element FindModelElement(SciObject sciObject)
+		{
+			Element modelElement = null;
+			if (sciObject != null)
+			{
+				int modelId = -1;
+				try
+				{
+					SciUserData  userData = sciObject.UserData;
+					if ( userData != null )
+					{
+						Object objId = userData[KEY_MODELID];
+						if ( objId != null )
+						{
+						    modelId = (int) objId;
+						}
+					}
+				}
+				catch (Exception)
+				{}
+				modelElement = ModelAccess.getInstance().findElement(modelId);
+			}
+			if (modelElement == null)
+			{
+				if ( sciObject is SciElement )
+				{
+					modelElement = ModelAccess.getInstance().findElement( getUin( ( SciElement)sciObject ) );
+				}
+				else if ( sciObject is SciProject )
+				{
+					modelElement = ModelAccess.getInstance().findElement( getUin( ( SciProject)sciObject ) );
+				}
+			}
+			return modelElement;
+		}
+
+		public SciElement FindSciElement(Element element)
+		{
+			Object sciObject = GetSciObject( element );
+			if (sciObject == null || ((sciObject is SciElement)==false))
+			{
+				return null;
+			}
+			return (SciElement)sciObject;
+		}
+
+		public SciProject FindSciProject(Element element)
+		{
+			Object sciObject = GetSciObject( element );
+			if (sciObject==null || ((sciObject is SciProject)==false))
+			{
+				return null;
+			}
+			return (SciProject)sciObject;
+		}
+
+		/// <summary>
+		/// Produces "source:" followed by the project name, a colon and the qualified name; for
+		/// example, project P and element a.B give "source:P:a.B".
+		/// </summary>
+		public string getUin(SciElement sciElement)
+		{
+			String projectName = sciElement.Project.Name;
+			System.Text.StringBuilder sb = new System.Text.StringBuilder( "source:" );
+			sb.Append( projectName );
+			sb.Append(":");
+			sb.Append( sciElement.QualifiedName );
+
+			return sb.ToString();
+		}
+
+		public string getUin(SciProject sciProject)
+		{
+			String processedProjectName;
+
+			processedProjectName = "project:"+sciProject.Name;
+			return processedProjectName;
+		}
+
+		private Object GetSciObject( Element element )
+		{
+			Object sciObject = null;
+			// The cast throws for any Element that is not an ElementImpl.
+			Elrevia.Together.Model3.Elements.ElementImpl elementImpl = (Elrevia.Together.Model3.Elements.ElementImpl) element;
+			Elrevia.Together.Model3.Uniquename.IUINRegistryItem regitem = elementImpl.RegistryItem;
+			Object codeObject = regitem.getDescriptor().getSourceCodeObject();
+			if (codeObject != null)
+			{
+				if (codeObject is SciObject  || codeObject is SciProject)
+				{
+					sciObject = codeObject;
+				}
+			}
+			return sciObject;
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using Element = Elrevia.Together.OpenAPI3.Model.Elements.Element;
+using Entity = Elrevia.Together.OpenAPI3.Model.Elements.Entity;
+using AssociationLink = Elrevia.Together.OpenAPI3.Model.Elements.AssociationLink;
+using AssociationEnd = Elrevia.Together.OpenAPI3.Model.Elements.AssociationEnd;
+using Elrevia.Together.OpenAPI3.Model.Utils;
+
+using Elrevia.Together.ModelBasics.BasicPerformers;
+
+using Elrevia.Together.UMLDiagrams1x.Common.Utils;
+
+namespace Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers
+{
+  /// <summary>
+  /// PropertyPerformer for the upper ComplexLabel of an AssociationLink
+  /// </summary>
+  public class AssociationLinkInplace1PropertyPerformer : BasicInplacePropertyPerformer
+  {
+    private bool client;
+    public AssociationLinkInplace1PropertyPerformer( bool client )
+    {
+      this.client = client;
+    }
+
+    protected override string GetValue( Element element, string propName )
+    {
+      return ComplexLabelTextUtil.createAssociationLinkUpperLabel( ModelSearchHelper.GetEntity( element ),
+                                                                   client );
+    }
+
+    /// <summary>
+    /// The upper label is read-only: every set and add request is refused.
+    /// </summary>
+    protected override bool CanSetValue( Element element, string propName, string propValue, Element template )
+    {
+      return false;
+    }
+
+    protected override Elrevia.Together.OpenAPI3.Model.Elements.Property SetValue( Element element, string propName,
+                                                                                   string propValue, Element template )
+    {
+      return null;
+    }
+
+    protected override bool CanAddProperty( Element element, string propName, string propValue )
+    {
+      return false;
+    }
+
+    protected override Elrevia.Together.OpenAPI3.Model.Elements.Property AddProperty( Element element, string propName, string propValue )
+    {
+      return null;
+    }
+  }
+}

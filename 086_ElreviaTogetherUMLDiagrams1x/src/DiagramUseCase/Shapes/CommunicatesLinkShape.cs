@@ -1,0 +1,16 @@
+using Elrevia.Together.Diagram.Basics.Diagram;
+using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+
+namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes
+{
+	/// <summary>
+	/// Communicates links use the default link look, with no extra decoration.
+	/// </summary>
+	public class CommunicatesLinkShape : DiagramLinkShape
+    {
+		public CommunicatesLinkShape(Reference reference, IDiagramElement parent, IDiagramElement source, IDiagramElement dest) : base(reference, parent, source, dest)
+		{
+		}
+	}
+}

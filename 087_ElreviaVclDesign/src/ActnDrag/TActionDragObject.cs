@@ -1,0 +1,20 @@
+using Elrevia.Vcl.Controls;
+using Elrevia.Delphi.System;
+
+namespace Elrevia.Vcl.Design.ActnDrag
+{
+	public class TActionDragObject : TDragControlObject
+	{
+		public TActionDragObject(TControl AControl) : base(AControl)
+        {
+		}
+
+		/// <summary>
+		/// Forces the Unit class constructor to run before this type is first used.
+		/// </summary>
+		static TActionDragObject()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		}
+	}
+}

@@ -1,0 +1,67 @@
+namespace Elrevia.Vcl.Design.ColEdit {
+    public partial class TColInfo : System.IDisposable {
+
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public partial class u : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+
+            /// <summary>
+            /// Class reference for TColInfo with no parent reference set, like the one for
+            /// TPictureEditor.
+            /// </summary>
+            public u() {
+                FInstanceTypeHandle = typeof(TColInfo).TypeHandle;
+            }
+
+            static u() {
+                fb = new Elrevia.Vcl.Design.ColEdit.TColInfo.u();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TColInfo).TypeHandle);
+            }
+
+            /// <summary>
+            /// Creates column info for one list-view column; AOwner is a TList rather than a
+            /// component.
+            /// </summary>
+            public virtual object __n44d8890f883820620ec58307(Elrevia.Vcl.Classes.TList AOwner, Elrevia.Vcl.ComCtrls.TListColumn Column) {
+                return new Elrevia.Vcl.Design.ColEdit.TColInfo(AOwner, Column);
+            }
+        }
+    }
+
+    public partial class TListViewColumns : Elrevia.Vcl.Forms.TForm {
+
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public partial class v : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+
+            /// <summary>
+            /// Class reference for the list-view columns form, with the form class reference as
+            /// parent.
+            /// </summary>
+            public v() {
+                FInstanceTypeHandle = typeof(TListViewColumns).TypeHandle;
+                FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static v() {
+                fc = new Elrevia.Vcl.Design.ColEdit.TListViewColumns.v();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TListViewColumns).TypeHandle);
+            }
+
+            /// <summary>
+            /// Both overrides create the columns form owned by AOwner.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+                return new Elrevia.Vcl.Design.ColEdit.TListViewColumns(AOwner);
+            }
+
+            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
+            [System.Runtime.InteropServices.DefaultParameterValue(0)]
+            int Dummy, [System.Runtime.InteropServices.In]
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
+            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+                return new Elrevia.Vcl.Design.ColEdit.TListViewColumns(AOwner, Dummy, Reserved);
+            }
+        }
+    }
+}

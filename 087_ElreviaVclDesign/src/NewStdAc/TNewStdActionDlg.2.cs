@@ -1,0 +1,39 @@
+namespace Elrevia.Vcl.Design.NewStdAc {
+    public partial class TNewStdActionDlg : Elrevia.Vcl.Forms.TForm {
+
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public partial class q : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+
+            /// <summary>
+            /// Class reference for TNewStdActionDlg, whose parent reference is the form class
+            /// reference.
+            /// </summary>
+            public q() {
+                FInstanceTypeHandle = typeof(TNewStdActionDlg).TypeHandle;
+                FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static q() {
+                ex = new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg.q();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TNewStdActionDlg).TypeHandle);
+            }
+
+            /// <summary>
+            /// Both constructors return a new dialog; the three-argument form passes its defaults,
+            /// 0 and None, straight through.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+                return new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg(AOwner);
+            }
+
+            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
+            [System.Runtime.InteropServices.DefaultParameterValue(0)]
+            int Dummy, [System.Runtime.InteropServices.In]
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
+            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+                return new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg(AOwner, Dummy, Reserved);
+            }
+        }
+    }
+}

@@ -1,0 +1,602 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Vcl;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.Buttons;
+using Elrevia.Vcl.CategoryButtons;
+using Elrevia.Vcl.CheckLst;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.ComCtrls;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Dialogs;
+using Elrevia.Vcl.DockTabSet;
+using Elrevia.Vcl.Design;
+using Elrevia.Vcl.Design.ActnEdit;
+using Elrevia.Vcl.Design.ActnRes;
+using Elrevia.Vcl.Design.ComponentDesigner;
+using Elrevia.Vcl.Design.ColnEdit;
+using Elrevia.Vcl.Design.DesignEditors;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.DesignMenus;
+using Elrevia.Vcl.Design.DsnConst;
+using Elrevia.Vcl.Design.ImgEdit;
+using Elrevia.Vcl.Design.ItemEdit;
+using Elrevia.Vcl.Design.MaskProp;
+using Elrevia.Vcl.Design.MaskText;
+using Elrevia.Vcl.Design.NodeEdit;
+using Elrevia.Vcl.Design.PicEdit;
+using Elrevia.Vcl.Design.StrEdit;
+using Elrevia.Vcl.Design.ValueEdit;
+using Elrevia.Vcl.Design.VCLEditors;
+using Elrevia.Vcl.ExtActns;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.ImgList;
+using Elrevia.Vcl.Mask;
+using Elrevia.Vcl.MaskUtils;
+using Elrevia.Vcl.Math;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.StdActns;
+using Elrevia.Vcl.SelectionCtrl;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.SysUtils;
+using Elrevia.Vcl.Tabs;
+using Elrevia.Vcl.TypInfo;
+using Elrevia.Vcl.ToolWin;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Windows;
+using Elrevia.Vcl.ValEdit;
+using Elrevia.Vcl.AppEvnts;
+using Elrevia.Vcl.Grids;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace Elrevia.Vcl.Design.StdReg
+{
+	public class Unit
+	{
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SNextFrame = "Elrevia.Vcl.Design.StdReg:SNextFrame";
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SPrevFrame = "Elrevia.Vcl.Design.StdReg:SPrevFrame";
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SNewToolButton = "Elrevia.Vcl.Design.StdReg:SNewToolButton";
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SNewToolSeparator = "Elrevia.Vcl.Design.StdReg:SNewToolSeparator";
+		
+		internal static string[] NewToolItemCaptions;
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SSeparatorCaption = "Elrevia.Vcl.Design.StdReg:SSeparatorCaption";
+		[Elrevia.Delphi.System.TResourceKeyStringAttribute]
+		public const string SActionNoCategory = "Elrevia.Vcl.Design.StdReg:SActionNoCategory";
+		
+		/// <summary>
+		/// The dependent units' class constructors must run before Register is called. Register
+		/// reads static members of those units, such as the per-class values passed to
+		/// RegisterComponents, so their static state has to exist first. RunClassConstructor runs
+		/// each constructor at most once, so listing a unit that is already initialised has no
+		/// effect.
+		/// </summary>
+		static Unit()
+		{
+			// The two captions are looked up by resource key. The order of the array is its
+			// contract: entry 0 is the tool button caption and entry 1 is the separator caption,
+			// so code that indexes into it depends on this order.
+			NewToolItemCaptions = new string[] {
+				Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolButton),
+				Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.StdReg.Unit), SNewToolSeparator)
+			};
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignIntf.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignMenus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.TreeIntf.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Dialogs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Grids.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Mask.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MaskUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.MaskText.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.MaskProp.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ItemEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.NodeEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DsnConst.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ColnEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComCtrls.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CheckLst.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ToolWin.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ImgEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ActnEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ActnRes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.AppEvnts.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ValEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtActns.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.StrEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ValueEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CategoryButtons.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SelectionCtrl.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ButtonGroup.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Tabs.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.DockTabSet.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.PicEdit.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
+			// This call comes last, after every dependency listed above has been initialised.
+			ie();
+		}
+		
+		/// <summary>
+		/// Builds the key under which an action category is stored. For example, category "Edit"
+		/// gives "&lt;ActionCategory&gt;.Edit", and an empty category gives
+		/// "&lt;ActionCategory&gt;.". The prefix keeps these keys apart from ordinary names that
+		/// might be stored in the same place.
+		/// </summary>
+		internal static string ActionCategoryKey(
+			[In] string category)
+		{
+			string format = "%s.%s";
+			object[] args = new object[] {
+				"<ActionCategory>",
+				category
+			};
+			// "%s.%s" is a Delphi-style format string, not a .NET composite format, so it must go
+			// through this Format call and not string.Format.
+			return Elrevia.Vcl.SysUtils.Unit.Format(format, args);
+		}
+		
+		/// <summary>
+		/// Entry point the designer calls when the package is loaded. Every step here adds to
+		/// global registries, so calling it twice would register everything again.
+		/// </summary>
+		public static void Register()
+		{
+			// TTabSheet, TToolButton and TAction get no palette icon. Users create them through
+			// the page control, tool bar and action list editors, not by dropping them from the
+			// palette.
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] noIconClasses = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterNoIcon(noIconClasses);
+			// Palette page captions come from resource keys, so the page names follow the
+			// localised strings and are not written in this code.
+			string standardPage = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srStandard");
+			// Classes appear on a palette page in the order they are listed in its array.
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] standardComponents = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TLabel.__n29524f62e61f484d5a4c28e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TMemo.__n89bab51e7b029a15624f0e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TButton.__n83d918592905676aaf8a239e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TCheckBox.__n0f88f974a697c0c66d749be4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TRadioButton.__neeb37b7ea3ee471d7c232c20.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TListBox.__nc9aa52b87b0ed6aa1569e71a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TComboBox.__nc661df2845af8e87fc34a356.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TScrollBar.__ne1278b032ca4d51d2abd14bd.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TGroupBox.__n65a02d5c92cfb8255811b249.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TPanel.__n861fcff202ffccfb11eab08b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TActionList.__n7c6b609d17be9dc8f1ddaff7.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(standardPage, standardComponents);
+			string additionalPage = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srAdditional");
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] additionalComponents = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.Buttons.TBitBtn.__n1b5a4640948e13a4e780c698.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TStringGrid.__n97f1551c32173fca2b8d2238.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TDrawGrid.__nbb7245de1e6f18235579348f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TShape.__n3a9c3bd391576e5d3407e733.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TBevel.__n3b1e84a1d84fafa019be5920.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Forms.TScrollBox.__n94a25b5193f8c31ce6b2fe1f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.CheckLst.TCheckListBox.__nf7a4727297a872cf977386bc.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TStaticText.__n1e3f350f0d7142581404fb49.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TControlBar.__n5066250e3132403620082af3.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.AppEvnts.TApplicationEvents.__na5716ac807d79c28ff94bc22.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ValEdit.TValueListEditor.__n7fa9f5738170cfc992a67995.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TLabeledEdit.__nf619146c81d12b60f389d4de.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorBox.__n16ef67f946db47513c4e801b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorListBox.__ne005522b56d183495f759d7f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(additionalPage, additionalComponents);
+			string win32Page = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srWin95");
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] win32Components = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.ComCtrls.TTabControl.__n29267e02bae3f84100f94a31.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TRichEdit.__ne31051555fe33a8dd31d8904.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTrackBar.__ne86008852ff9c630d9e76906.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TProgressBar.__n891e40ac394cb041b5613b35.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TUpDown.__n64525266f5977d4e9471ca4d.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TDateTimePicker.__n45fb3f737fa64862473efa7b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TMonthCalendar.__na4fefdfc58dc13ba6d139133.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTreeView.__n190e8fae5689e8acbda323b6.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TListView.__n0e1eda7f5ad56f2173dfc869.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.THeaderControl.__neeab75f030a223a16060e309.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TCoolBar.__n00eba5f6b25d42abfb1d7555.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TPageScroller.__n1040ec23db0204d359cc9c48.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TComboBoxEx.__n308890d4d3577092500c2128.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(win32Page, win32Components);
+			// The same three classes are also registered for streaming, even though they are kept
+			// off the palette. Without this, a form that contains them could not find their class
+			// by name when it is read back.
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] streamedClasses = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterClasses(streamedClasses);
+			// A component editor is chosen by the component's class. TPageControl and TTabSheet
+			// share one editor, and TToolBar and TToolButton share another, so the same design
+			// commands are offered whether the container or one of its children is selected.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.PicEdit.TGraphicEditor.av.gb);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, TPageControlEditor.aw.gc);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, TPageControlEditor.aw.gc);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, TImageListEditor.ax.gd);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, TAnimateEditor.ay.ge);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, TToolBarEditor.az.gf);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, TToolBarEditor.az.gf);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c, TStatusBarCompEditor.ba.gg);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.THeaderControl.__neeab75f030a223a16060e309.__nb235c1e93c71e7796b98d39c, THeaderControlCompEditor.bb.gh);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TListView.__n0e1eda7f5ad56f2173dfc869.__nb235c1e93c71e7796b98d39c, TListViewEditor.bc.gi);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTreeView.__n190e8fae5689e8acbda323b6.__nb235c1e93c71e7796b98d39c, TTreeViewEditor.bd.gj);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TCoolBar.__n00eba5f6b25d42abfb1d7555.__nb235c1e93c71e7796b98d39c, TCoolBarEditor.be.gk);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, TMaskCompEditor.bf.gl);
+			// This registration is for TCustomActionList and TCommonDialog, the base classes, so
+			// the editor also applies to their descendants.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c, TActionListEditor.bg.gm);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Dialogs.TCommonDialog.__nb6eeb449d5aba2bb6685ee39.__nb235c1e93c71e7796b98d39c, TCommonDialogEditor.bh.gn);
+			// A null owner class together with an empty property name means the editor applies to
+			// every property of this type, whatever class owns it and whatever the property is
+			// called.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TCollection), null, "", Elrevia.Vcl.Design.ColnEdit.TCollectionProperty.x.fe);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPicture), null, "", Elrevia.Vcl.Design.PicEdit.TPictureProperty.at.fz);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TGraphic), null, "", Elrevia.Vcl.Design.PicEdit.TGraphicProperty.au.ga);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TBrushStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TBrushStyleProperty.__n1c1fd991550bbcc3a1f86d9e.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TPenStyle), null, "", Elrevia.Vcl.Design.VCLEditors.TPenStyleProperty.__ndc3212f443e50599beea4bf3.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TEditMask), null, "", Elrevia.Vcl.Design.MaskProp.TMaskProperty.aa.fh);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.MaskUtils.TMaskedText), null, "", Elrevia.Vcl.Design.MaskText.TMaskTextProperty.ac.fj);
+			// A non-null owner class and a property name narrow the registration to that one
+			// property. Here only TPageControl.ActivePage gets this editor; other TTabSheet-typed
+			// properties do not.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ComCtrls.TTabSheet), Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, "ActivePage", Elrevia.Vcl.Design.StdReg.TActivePageProperty.bi.go);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ComCtrls.TListItems), null, "", Elrevia.Vcl.Design.StdReg.TListItemsProperty.bj.gp);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ComCtrls.TTreeNodes), null, "", Elrevia.Vcl.Design.StdReg.TTreeNodesProperty.bk.gq);
+			// FileName is typed as plain string, so the registration is limited to TAnimate.
+			// Without that limit, every string property would get the file editor.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, "FileName", Elrevia.Vcl.Design.StdReg.TAnimateFileProperty.bl.gr);
+			// The Control properties of TCoolBand (here) and TPageScroller (line 192) are both
+			// typed TWinControl. Each is limited to its own owner class so that other TWinControl
+			// properties keep their default editor.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TCoolBand.__n2a46cd904345b83cf02b41c7.__nb235c1e93c71e7796b98d39c, "Control", Elrevia.Vcl.Design.StdReg.TBandControlProperty.bm.gs);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TDate), null, "", Elrevia.Vcl.Design.DesignEditors.TDateProperty.__n87b88a71ba3acdef2234534e.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.__na50d9ac3e1eeac0a1c34083c.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TPageScroller.__n1040ec23db0204d359cc9c48.__nb235c1e93c71e7796b98d39c, "Control", Elrevia.Vcl.Design.StdReg.TPageScrollerControlProperty.bn.gt);
+			// Category on contained actions gets its own editor. Category names that the action
+			// list code builds are keyed through ActionCategoryKey.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ActnList.TContainedAction.__ne8843ada6b7106a7c8aaea13.__nb235c1e93c71e7796b98d39c, "Category", Elrevia.Vcl.Design.StdReg.TActionCategoryProperty.bo.gu);
+			// Four registrations cover TImageIndex, each narrower by owner class: any persistent
+			// object, then any component, then TMenuItem, then TListColumn. The more specific
+			// registrations are meant to pick the image list that matches the owner.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TPersistentImageIndexPropertyEditor.bp.gv);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TComponentImageIndexPropertyEditor.bq.gw);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c, "", Elrevia.Vcl.Design.StdReg.TMenuItemImageIndexPropertyEditor.br.gx);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.ComCtrls.TListColumn.__ne7601d7b9bcadb2803e97947.__nb235c1e93c71e7796b98d39c, "", Elrevia.Vcl.Design.StdReg.TListViewColumnImageIndexPropertyEditor.bs.gy);
+			// This is the general editor for every TStrings property. The next line gives
+			// TValueListEditor.Strings a different one.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), null, "", Elrevia.Vcl.Design.StrEdit.TStringListProperty.ai.fp);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.ValEdit.TValueListEditor.__n7fa9f5738170cfc992a67995.__nb235c1e93c71e7796b98d39c, "Strings", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
+			// The dock form classes are registered for streaming only and are not put on any
+			// palette page.
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] dockFormClasses = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.Forms.TCustomDockForm.__ndbace885b3d44000446a4aac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ToolWin.TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterClasses(dockFormClasses);
+			// Sprig types define how these classes appear as nodes in the outline tree. Both TMenu
+			// and TMenuItem, and both the action list and its actions, are registered so that
+			// parents and children each get the matching node kind.
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenu.__ne573c2ec400e23d14518ef23.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TMenuSprig.bt.gz);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TMenuItemSprig.bu.ha);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TCustomActionListSprig.bv.hb);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TContainedAction.__ne8843ada6b7106a7c8aaea13.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TContainedActionSprig.bw.hc);
+			// Base actions are registered with an empty category and a null resource argument, so
+			// they are listed without a category and with no default resource.
+			string noCategory = "";
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(noCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TControlAction.__n450a9ecc58b082621223c2cf.__nb235c1e93c71e7796b98d39c}, null);
+			string editCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SEditCategory");
+			// Every standard action category after this point passes the same resource argument.
+			// Only the category name and the action classes differ between them.
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(editCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.StdActns.TEditCut.__n3b74a6ad83e7b73bc622e4a7.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditCopy.__n4455309047d5518b8bbc67b2.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditPaste.__nd9664d5b9edc88eb2260bbaa.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditSelectAll.__n0e04de88a081163fc5ea44eb.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditUndo.__na9bf081ecc302e44ff73d721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TEditDelete.__nd2c78440a74925b80edc3657.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string formatCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFormat");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(formatCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ExtActns.TRichEditBold.__nc6a26f4f2f89520f11cd5240.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditItalic.__ndabd6ba72fc2a6140677bdb8.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditUnderline.__n9d4d2c14dc2d44ebe24fa815.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditStrikeOut.__n42dae85b3dc00c0c793f904e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditBullets.__n6f4ac6c1602b3f1ee67f2bf4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignLeft.__na41a54b3d5b13043a1998f04.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignRight.__n2a410d14aee8198c15b960b5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TRichEditAlignCenter.__n693125476e878369d76c83da.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string helpCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SHelpCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(helpCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.StdActns.THelpContents.__n4af1c7bc62dd3508a9a486ce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpTopicSearch.__ne434779e6612cdf37d67a8e9.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpOnHelp.__ne7c57c666cf74164fc35029e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.THelpContextAction.__n7255291cadcb6b82aee93a98.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string windowCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SWindowCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(windowCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.StdActns.TWindowClose.__n0c32039cccac786ce616bf9b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowCascade.__n471a0d8d53568309e9e60761.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowTileHorizontal.__ne3d6c47fc208754f9fee4759.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowTileVertical.__n26f7346126dbed567a5240eb.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowMinimizeAll.__n0841797bbe5bd045bab29c5a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TWindowArrange.__n2cd14190d19008dd85322deb.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string fileCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFileCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(fileCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.StdActns.TFileOpen.__n41eb68c643845c0125ab3387.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileOpenWith.__nd80497fdc2e3c916f07b2335.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileSaveAs.__n46064b46801bca52d73068e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFilePrintSetup.__n223f639a36a970c49a75ef82.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFilePageSetup.__n3a5a69a451bd862672784148.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TFileRun.__n7474135c5155d920881ba32a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFileExit.__n4234c290fd28388f64c89e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TBrowseForFolder.__nf0c4150b680fa14882a82571.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string searchCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SSearchCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(searchCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.StdActns.TSearchFind.__nffb861439a1bc417e0e06880.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchFindNext.__n0a7af5ac0fa0a4ea04da82fd.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchReplace.__ne963d8ee7cc486dc7892be96.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TSearchFindFirst.__nf80b94219d2345ad9a9bf0b3.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string tabCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STabCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(tabCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ExtActns.TPreviousTab.__n04cbd0b491fbcdb879d366b5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TNextTab.__n34c8f5d1bd9d53afb9a135ef.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string listCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(listCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ExtActns.TListControlCopySelection.__na902b00cdf92e9b331596fd9.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlDeleteSelection.__n634fa933309919ee50234858.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlSelectAll.__n6f738ee4271ff6863eea7d5f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlClearSelection.__n5822da5ad57c697064f76fe8.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TListControlMoveSelection.__n35c8f3b5fb5adffff4cb2377.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string dialogCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SDialogCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(dialogCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ExtActns.TOpenPicture.__n620749af790258212562f38b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TSavePicture.__n8167a623d88a32dcbc836230.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TColorSelect.__nc7573b740537576e2d4470ce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TFontEdit.__n2ec08409e87727bca6f3f39a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdActns.TPrintDlg.__na00e1288dbf70405a21581c7.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			string internetCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SInternetCategory");
+			Elrevia.Vcl.ActnList.Unit.RegisterActions(internetCategory, new Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] {Elrevia.Vcl.ExtActns.TBrowseURL.__n1c66a1abf1ff682c86235661.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TDownLoadURL.__n4c54f0c4542f19a23b683fa4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtActns.TSendMail.__ne1baf911287af101576fb975.__nb235c1e93c71e7796b98d39c}, Elrevia.Vcl.Design.ActnRes.TStandardActions.t.fa);
+			// SecondaryShortCuts is edited as a plain string list, one entry per line, using the
+			// same editor as TStrings.
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ActnList.TShortCutList), Elrevia.Vcl.ActnList.TCustomAction.__n116eabe314e4ae2769b91b61.__nb235c1e93c71e7796b98d39c, "SecondaryShortCuts", Elrevia.Vcl.Design.StrEdit.TStringListProperty.ai.fp);
+			string actionCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sActionCategoryName");
+			// Entries in a property category list are property names. A name can appear in several
+			// categories; for example, Left and Top are in both layout and visual, and Caption is
+			// in action, visual and localizable. A property therefore shows under each category
+			// that matches it.
+			object[] actionProperties = new object[] {
+				"Action",
+				"Caption",
+				"Checked",
+				"Enabled",
+				"HelpContext",
+				"Hint",
+				"ImageIndex",
+				"ShortCut",
+				"Visible"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(actionCategoryName, actionProperties);
+			string dragDropCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sDragNDropCategoryName");
+			// An asterisk is a wildcard. "Drag*" matches names that start with Drag, and "On*Drop"
+			// matches names that start with On and end with Drop, such as OnDragDrop. A literal
+			// name like OnDragOver is also listed even where a pattern might already cover it.
+			object[] dragDropProperties = new object[] {
+				"Drag*",
+				"Dock*",
+				"UseDockManager",
+				"OnDockOver",
+				"OnGetSiteInfo",
+				"OnDragOver",
+				"On*Drop",
+				"On*Drag",
+				"On*Dock"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(dragDropCategoryName, dragDropProperties);
+			string helpCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sHelpCategoryName");
+			// With leading and trailing wildcards, HelpContext, HelpFile and HelpKeyword match
+			// "Help*", and names that end with Hint, like ShowHint, match "*Hint".
+			object[] helpProperties = new object[] {
+				"Help*",
+				"*Help",
+				"Hint*",
+				"*Hint"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(helpCategoryName, helpProperties);
+			string layoutCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLayoutCategoryName");
+			object[] layoutProperties = new object[] {
+				"Left",
+				"Top",
+				"Width",
+				"Height",
+				"TabOrder",
+				"TabStop",
+				"Align",
+				"Anchors",
+				"Constraints",
+				"AutoSize",
+				"AutoScroll",
+				"Scaled",
+				"OnResize",
+				"OnConstrained",
+				"OnCanResize"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(layoutCategoryName, layoutProperties);
+			string legacyCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLegacyCategoryName");
+			object[] legacyProperties = new object[] {
+				"Ctl3d",
+				"ParentCtl3d",
+				"OldCreateOrder"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(legacyCategoryName, legacyProperties);
+			string linkageCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLinkageCategoryName");
+			// Here the list holds types, not names. Any property whose type is a Component or an
+			// IInterface is grouped under linkage, whatever its name is.
+			object[] linkageTypes = new object[] {
+				typeof(System.ComponentModel.Component),
+				typeof(Elrevia.Delphi.System.IInterface)
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(linkageCategoryName, linkageTypes);
+			string localeCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocaleCategoryName");
+			object[] localeProperties = new object[] {
+				"Ime*",
+				"BiDi*",
+				"ParentBiDi*"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(localeCategoryName, localeProperties);
+			string visualCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sVisualCategoryName");
+			// A category list can mix names and types. The trailing type entries place every font,
+			// colour, brush, pen, cursor and graphic property in the visual category.
+			object[] visualProperties = new object[] {
+				"Left",
+				"Top",
+				"Width",
+				"Height",
+				"Visible",
+				"Enabled",
+				"Caption",
+				"Align",
+				"Alignment",
+				"ParentColor",
+				"ParentFont",
+				"Bevel*",
+				"Border*",
+				"ClientHeight",
+				"ClientWidth",
+				"Scaled",
+				"AutoSize",
+				"EditMask",
+				"OnShow",
+				"OnPaint",
+				"OnClose",
+				"OnCloseQuery",
+				"OnResize",
+				"OnConstrained",
+				"OnActivate",
+				"OnDeactivate",
+				"OnCanResize",
+				"OnHide",
+				typeof(Elrevia.Vcl.Graphics.TFont),
+				typeof(Elrevia.Vcl.Graphics.TColor),
+				typeof(Elrevia.Vcl.Graphics.TBrush),
+				typeof(Elrevia.Vcl.Graphics.TPen),
+				typeof(Elrevia.Vcl.Controls.TCursor),
+				typeof(Elrevia.Vcl.Graphics.TGraphic)
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(visualCategoryName, visualProperties);
+			string inputCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sInputCategoryName");
+			// Enabled appears in both input and visual, and AutoScroll in both input and layout,
+			// so each shows under both categories.
+			object[] inputProperties = new object[] {
+				"AutoScroll",
+				"KeyPreview",
+				"ReadOnly",
+				"Enabled",
+				"OnClick",
+				"OnDblClick",
+				"OnShortCut",
+				"OnKey*",
+				"OnMouse*"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(inputCategoryName, inputProperties);
+			string localizableCategoryName = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			// These names are matched on every class. Per-class additions to the same category
+			// follow below.
+			object[] localizableProperties = new object[] {
+				"BiDiMode",
+				"Caption",
+				"Constraints",
+				"EditMask",
+				"Glyph",
+				"Height",
+				"Hint",
+				"Icon",
+				"ImeMode",
+				"ImeName",
+				"Left",
+				"ParentBiDiMode",
+				"ParentFont",
+				"Picture",
+				"Text",
+				"Top",
+				"Width"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(localizableCategoryName, localizableProperties);
+			// From here to line 486, each block passes the same localizable category key together
+			// with one class. A name matched this way only counts for that class and its
+			// descendants; for example, Items is localizable on menus, combo boxes, radio groups
+			// and list boxes, but not everywhere.
+			string formCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Forms.TCustomForm.__n26bf162959209fe75a5608a7 formClass = Elrevia.Vcl.Forms.TCustomForm.__n26bf162959209fe75a5608a7.__nb235c1e93c71e7796b98d39c;
+			// ClientHeight, ClientWidth and HelpFile are added only for forms.
+			string[] formProperties = new string[] {
+				"ClientHeight",
+				"ClientWidth",
+				"HelpFile"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(formCategory, formClass, formProperties);
+			string hotKeyCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63 hotKeyClass = Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63.__nb235c1e93c71e7796b98d39c;
+			// The name is spelled "Hotkey" here. Matching relies on how the category code compares
+			// names, so keep the spelling if that comparison is not case-insensitive.
+			string[] hotKeyProperties = new string[] {
+				"Hotkey"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(hotKeyCategory, hotKeyClass, hotKeyProperties);
+			string mainMenuCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f mainMenuClass = Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f.__nb235c1e93c71e7796b98d39c;
+			string[] mainMenuProperties = new string[] {
+				"Items"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(mainMenuCategory, mainMenuClass, mainMenuProperties);
+			string popupMenuCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438 popupMenuClass = Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438.__nb235c1e93c71e7796b98d39c;
+			string[] popupMenuProperties = new string[] {
+				"Items"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(popupMenuCategory, popupMenuClass, popupMenuProperties);
+			string splitterCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee splitterClass = Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee.__nb235c1e93c71e7796b98d39c;
+			string[] splitterProperties = new string[] {
+				"MinSize"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(splitterCategory, splitterClass, splitterProperties);
+			string customEditCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.StdCtrls.TCustomEdit.__n06901dfa213556ccbfac644c customEditClass = Elrevia.Vcl.StdCtrls.TCustomEdit.__n06901dfa213556ccbfac644c.__nb235c1e93c71e7796b98d39c;
+			// PasswordChar belongs to TCustomEdit, so every edit descendant inherits this
+			// grouping.
+			string[] customEditProperties = new string[] {
+				"PasswordChar"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customEditCategory, customEditClass, customEditProperties);
+			string statusBarCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5 statusBarClass = Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c;
+			string[] statusBarProperties = new string[] {
+				"SimpleText"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(statusBarCategory, statusBarClass, statusBarProperties);
+			string menuItemCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2 menuItemClass = Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c;
+			string[] menuItemProperties = new string[] {
+				"ShortCut"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(menuItemCategory, menuItemClass, menuItemProperties);
+			string speedButtonCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23 speedButtonClass = Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23.__nb235c1e93c71e7796b98d39c;
+			string[] speedButtonProperties = new string[] {
+				"Margin",
+				"Spacing"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(speedButtonCategory, speedButtonClass, speedButtonProperties);
+			string actionLocalizableCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c actionClass = Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
+			// Category and ShortCut are localizable only on TAction; on other classes they keep
+			// their other categories.
+			string[] actionLocalizableProperties = new string[] {
+				"Category",
+				"ShortCut"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(actionLocalizableCategory, actionClass, actionLocalizableProperties);
+			string radioGroupCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646 radioGroupClass = Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c;
+			string[] radioGroupProperties = new string[] {
+				"Columns"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(radioGroupCategory, radioGroupClass, radioGroupProperties);
+			string toolBarCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce toolBarClass = Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c;
+			string[] toolBarProperties = new string[] {
+				"ButtonHeight",
+				"ButtonWidth"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(toolBarCategory, toolBarClass, toolBarProperties);
+			string memoCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.StdCtrls.TCustomMemo.__ne9dd875973b0b0245fa3bd6d memoClass = Elrevia.Vcl.StdCtrls.TCustomMemo.__ne9dd875973b0b0245fa3bd6d.__nb235c1e93c71e7796b98d39c;
+			string[] memoProperties = new string[] {
+				"Lines"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(memoCategory, memoClass, memoProperties);
+			string comboBoxCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.StdCtrls.TCustomComboBox.__n3104e78f6207e6dcfe171d39 comboBoxClass = Elrevia.Vcl.StdCtrls.TCustomComboBox.__n3104e78f6207e6dcfe171d39.__nb235c1e93c71e7796b98d39c;
+			string[] comboBoxProperties = new string[] {
+				"Items"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(comboBoxCategory, comboBoxClass, comboBoxProperties);
+			string customRadioGroupCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.__n6107d51764ad4fff6743ed0c customRadioGroupClass = Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.__n6107d51764ad4fff6743ed0c.__nb235c1e93c71e7796b98d39c;
+			string[] customRadioGroupProperties = new string[] {
+				"Items"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customRadioGroupCategory, customRadioGroupClass, customRadioGroupProperties);
+			string tabControlCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.ComCtrls.TCustomTabControl.__n882b6f8d6c5827dc454a9af2 tabControlClass = Elrevia.Vcl.ComCtrls.TCustomTabControl.__n882b6f8d6c5827dc454a9af2.__nb235c1e93c71e7796b98d39c;
+			string[] tabControlProperties = new string[] {
+				"Tabs"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabControlCategory, tabControlClass, tabControlProperties);
+			string tabSetCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c tabSetClass = Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c.__nb235c1e93c71e7796b98d39c;
+			string[] tabSetProperties = new string[] {
+				"Tabs"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabSetCategory, tabSetClass, tabSetProperties);
+			string listBoxCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			Elrevia.Vcl.StdCtrls.TCustomListBox.__n5afdc34f78a814b0e2751639 listBoxClass = Elrevia.Vcl.StdCtrls.TCustomListBox.__n5afdc34f78a814b0e2751639.__nb235c1e93c71e7796b98d39c;
+			string[] listBoxProperties = new string[] {
+				"Items"
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(listBoxCategory, listBoxClass, listBoxProperties);
+			string localizableTypesCategory = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
+			// These are type entries. Every list column, list item, status panel, tree node,
+			// header section, image list, size constraint and font property is localizable on any
+			// owner class.
+			object[] localizableTypes = new object[] {
+				typeof(Elrevia.Vcl.ComCtrls.TListColumns),
+				typeof(Elrevia.Vcl.ComCtrls.TListItems),
+				typeof(Elrevia.Vcl.ComCtrls.TStatusPanels),
+				typeof(Elrevia.Vcl.ComCtrls.TTreeNodes),
+				typeof(Elrevia.Vcl.ComCtrls.THeaderSections),
+				typeof(Elrevia.Vcl.Controls.TImageList),
+				typeof(Elrevia.Vcl.Controls.TSizeConstraints),
+				typeof(Elrevia.Vcl.Graphics.TFont)
+			};
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(localizableTypesCategory, localizableTypes);
+			// TMenuItem is given no palette icon here, at the very end. Menu items are added
+			// through the menu editor rather than dropped from the palette.
+			Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] menuItemNoIcon = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] {Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Vcl.Classes.Unit.RegisterNoIcon(menuItemNoIcon);
+		}
+		
+		public static void ie()
+		{
+		}
+	}
+}

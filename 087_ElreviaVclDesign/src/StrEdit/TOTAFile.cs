@@ -1,0 +1,75 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+using Elrevia.Delphi;
+using Elrevia.Delphi.System;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Graphics;
+
+namespace Elrevia.Vcl.Design.StrEdit {
+    /// <summary>
+    /// Holds a source text and its age for the tools interface, which reads both through the
+    /// explicit IOTAFile members; both values are fixed at construction.
+    /// </summary>
+    internal class TOTAFile : IOTAFile {
+        internal string FSource;
+        internal System.DateTime FAge;
+        public TOTAFile([In] string ASource, TDateTime AAge) {
+            FSource = ASource;
+            // The Delphi date value is converted once here so the Age getter can return a
+            // System.DateTime without converting on every read.
+            FAge = (System.DateTime)AAge;
+        }
+        string IOTAFile.Source {
+            get { return FSource; }
+        }
+        System.DateTime IOTAFile.Age {
+            get { return FAge; }
+        }
+        /// <summary>
+        /// The members from here on only forward to TObjectHelper, so this type answers the same
+        /// class queries as a Delphi object.
+        /// </summary>
+        public void Free() {
+            TObjectHelper.Free(this);
+        }
+        [return: TAliasType(typeof(TClass))]
+        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+            return TObjectHelper.ClassType(this);
+        }
+        public static string ClassName(Type Self) {
+            return TObjectHelper.ClassName(Self);
+        }
+        public static bool ClassNameIs(Type Self, [In] string Name) {
+            return TObjectHelper.ClassNameIs(Self, Name);
+        }
+        [return: TAliasType(typeof(TClass))]
+        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Type Self) {
+            return TObjectHelper.ClassParent(Self);
+        }
+        public static System.Type ClassInfo(Type Self) {
+            return TObjectHelper.ClassInfo(Self);
+        }
+        public static bool InheritsFrom(Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+            return TObjectHelper.InheritsFrom(Self, AClass);
+        }
+        public static MemberInfo MethodAddress(Type Self, [In] string AName) {
+            return TObjectHelper.MethodAddress(Self, AName);
+        }
+        public static string MethodName(Type Self, MemberInfo ACode) {
+            return TObjectHelper.MethodName(Self, ACode);
+        }
+        public object FieldAddress([In] string AName) {
+            return TObjectHelper.FieldAddress(this, AName);
+        }
+        public void Dispatch(ref object Message) {
+            TObjectHelper.Dispatch(this, ref Message);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace Elrevia.Vcl.Design.ToolWnds {
+    public partial class TToolbarDesignWindow : Elrevia.Vcl.Design.DesignWindows.TDesignWindow {
+
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [System.CLSCompliant(false)]
+        public partial class p : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310 {
+
+            /// <summary>
+            /// Class reference for TToolbarDesignWindow; TActionListDesigner and TCollectionEditor
+            /// use ev as their parent reference.
+            /// </summary>
+            public p() {
+                FInstanceTypeHandle = typeof(TToolbarDesignWindow).TypeHandle;
+                FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static p() {
+                ew = new Elrevia.Vcl.Design.ToolWnds.TToolbarDesignWindow.p();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TToolbarDesignWindow).TypeHandle);
+            }
+
+            /// <summary>
+            /// Both overrides create a toolbar design window owned by AOwner; the second passes
+            /// Dummy and Reserved through unchanged.
+            /// </summary>
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+                return new Elrevia.Vcl.Design.ToolWnds.TToolbarDesignWindow(AOwner);
+            }
+
+            public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
+            [System.Runtime.InteropServices.DefaultParameterValue(0)]
+            int Dummy, [System.Runtime.InteropServices.In]
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
+            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+                return new Elrevia.Vcl.Design.ToolWnds.TToolbarDesignWindow(AOwner, Dummy, Reserved);
+            }
+        }
+    }
+}

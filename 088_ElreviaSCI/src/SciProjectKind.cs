@@ -1,0 +1,10 @@
+namespace Elrevia.SCI
+{
+	/// <summary>
+	/// Values: Project is 0, Library is 1.
+	/// </summary>
+	public enum SciProjectKind {
+		Project,
+		Library
+	};
+}

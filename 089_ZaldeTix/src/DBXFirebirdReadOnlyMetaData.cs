@@ -1,0 +1,63 @@
+namespace ZaldeTix
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    [Elrevia.Delphi.TUnitName("ZaldeTix.DBXFirebirdReadOnlyMetaData")]
+    public partial class TDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory
+    {
+        [ComVisible(false)]
+        [CLSCompliant(false)]
+        public class MetaTDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5
+        {
+            public static MetaTDBXFirebirdMetaDataCommandFactory Instance;
+
+            public MetaTDBXFirebirdMetaDataCommandFactory()
+            {
+                FInstanceTypeHandle = typeof(TDBXFirebirdMetaDataCommandFactory).TypeHandle;
+                FClassParent = TDBXMetaDataCommandFactory.__ne6b4cd234c79bb6c0c4e4ce5.__nb235c1e93c71e7796b98d39c;
+            }
+
+            static MetaTDBXFirebirdMetaDataCommandFactory()
+            {
+                Instance = new MetaTDBXFirebirdMetaDataCommandFactory();
+            }
+
+            public virtual object __n44d8890f883820620ec58307()
+            {
+                object Result;
+                Result = new TDBXFirebirdMetaDataCommandFactory();
+                return Result;
+            }
+        }
+    }
+}
+
+namespace ZaldeTix.Units
+{
+    /// <summary>
+    /// Loading this type registers the Firebird metadata command factory. The handler passed first
+    /// undoes that registration.
+    /// </summary>
+    public sealed class DBXFirebirdReadOnlyMetaData
+    {
+        static DBXFirebirdReadOnlyMetaData()
+        {
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Initialization();
+        }
+
+        public static void Finalization()
+        {
+            // Uses the same Instance object that Initialization registers; keep the two calls in
+            // step.
+            TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory(TDBXFirebirdMetaDataCommandFactory.MetaTDBXFirebirdMetaDataCommandFactory.Instance);
+        }
+
+        public static void Initialization()
+        {
+            // This is the factory that the driver properties name under MetaDataAssemblyLoader.
+            TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory(TDBXFirebirdMetaDataCommandFactory.MetaTDBXFirebirdMetaDataCommandFactory.Instance);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace ZaldeTix.Units
+{
+    /// <summary>
+    /// Registers the Firebird writer under "Firebird". Finalization removes it with the same three
+    /// arguments, so change both calls together.
+    /// </summary>
+    public sealed class DBXFirebirdMetaData
+    {
+        static DBXFirebirdMetaData()
+        {
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Initialization();
+        }
+
+        public static void Finalization()
+        {
+            TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
+        }
+
+        public static void Initialization()
+        {
+            TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
+        }
+    }
+}

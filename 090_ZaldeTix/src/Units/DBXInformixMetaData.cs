@@ -1,0 +1,41 @@
+namespace ZaldeTix.Units
+{
+    /// <summary>
+    /// Unit that binds the writer to the server product name in the writer factory.
+    /// </summary>
+    public sealed class DBXInformixMetaData
+    {
+        /// <summary>
+        /// The writer unit is forced before registration, and the finalizer is hooked before
+        /// Initialization so the registration is always undone.
+        /// </summary>
+        static DBXInformixMetaData()
+        { // Initialization
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXInformixMetaData).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.Units.System).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXMetaDataWriterFactory).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXInformixMetaDataWriter).TypeHandle);
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+            Initialization();
+        }
+
+        /// <summary>
+        /// The product name and class-reference must match the registration exactly, or the entry
+        /// is not removed.
+        /// </summary>
+        public static void Finalization()
+        {
+            global::ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(global::ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Informix Dynamic Server", (global::Elrevia.Delphi.__na21253d601aa31a4612b438b) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
+        }
+
+        /// <summary>
+        /// "Informix Dynamic Server" is the key used to look up this writer, so it must match the
+        /// product name reported for connections.
+        /// </summary>
+        public static void Initialization()
+        {
+            global::ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(global::ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Informix Dynamic Server", (global::Elrevia.Delphi.__na21253d601aa31a4612b438b) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
+        }
+
+    }
+}

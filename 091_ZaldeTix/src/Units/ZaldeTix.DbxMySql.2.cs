@@ -1,0 +1,128 @@
+using Elrevia.Delphi;
+using Elrevia.Vcl.Units;
+using RuntimeHelpers = System.Runtime.CompilerServices.RuntimeHelpers;
+
+namespace ZaldeTix.Units
+{
+
+	public sealed class DBXMySqlReadOnlyMetaData
+	{
+		static DBXMySqlReadOnlyMetaData()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataReader).TypeHandle);
+			// Finalization is registered before Initialization runs, so the factory is
+			// unregistered at shutdown.
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Initialization();
+		}
+
+		public static void Finalization()
+		{
+			// Must pass the same factory that Initialization registered, or the unregister does
+			// not match.
+			TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory(TDBXMySqlMetaDataCommandFactory.c.ad);
+		}
+
+		public static void Initialization()
+		{
+			TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory(TDBXMySqlMetaDataCommandFactory.c.ad);
+		}
+	}
+
+	public sealed class DBXMySqlMetaDataWriter
+	{
+		static DBXMySqlMetaDataWriter()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataWriter).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonTable).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriter).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataNames).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataReader).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+			Initialization();
+		}
+
+		public static void Initialization()
+		{
+		}
+	}
+
+	public sealed class DBXMySqlMetaData
+	{
+		static DBXMySqlMetaData()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataWriter).TypeHandle);
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Initialization();
+		}
+
+		public static void Finalization()
+		{
+			TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "MySQL", TDBXMySqlMetaDataWriter.e.af);
+		}
+
+		public static void Initialization()
+		{
+			// Links the MySQL writer to the "MySQL" driver name; Finalization uses the same
+			// arguments to undo it.
+			TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "MySQL", TDBXMySqlMetaDataWriter.e.af);
+		}
+	}
+
+	public sealed class DbxMySql
+	{
+		static DbxMySql()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			// The metadata units load before the driver is registered, so a "MySQL" connection
+			// finds its reader and writer already in place.
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+			Initialization();
+		}
+
+		public static void Initialization()
+		{
+			// From here on the driver registry can create TDBXMySQLDriver for the name "MySQL".
+			TDBXDriverRegistry.RegisterDriverClass("MySQL", TDBXMySQLDriver.f.ag);
+		}
+	}
+
+	public sealed class AdoDbxMySqlClientProvider
+	{
+		static AdoDbxMySqlClientProvider()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxMySqlClientProvider).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxClientProvider).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			// Loading DbxMySql registers the driver before any ADO.NET connection needs it.
+			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
+			Initialization();
+		}
+
+		public static void Initialization()
+		{
+		}
+	}
+}

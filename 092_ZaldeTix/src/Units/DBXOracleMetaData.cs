@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+
+namespace ZaldeTix.Units {
+/// <summary>
+/// Unit that registers the Oracle metadata writer.
+/// </summary>
+public sealed class DBXOracleMetaData {
+
+  static DBXOracleMetaData() {
+    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaData).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaDataWriter).TypeHandle);
+    // Shutdown hook pairs the UnRegisterWriter call with RegisterWriter.
+    Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
+    Initialization();
+  }
+
+  public static void Finalization() {
+    // Key and name must match RegisterWriter exactly, or the entry stays registered.
+    TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Oracle", (Elrevia.Delphi.__na21253d601aa31a4612b438b)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
+  }
+
+  public static void Initialization() {
+    // Registers t under "Oracle", the name the driver uses.
+    TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Oracle", (Elrevia.Delphi.__na21253d601aa31a4612b438b)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
+  }
+}
+
+}

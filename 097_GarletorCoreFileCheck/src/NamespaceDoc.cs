@@ -1,0 +1,9 @@
+namespace Garletor.Core.FileCheck
+{
+    /// <summary>
+    /// Namespace documentation
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}
