@@ -46,7 +46,7 @@ namespace Elrevia.Build.Tasks.Shared {
 
             // Every platform resolves to the same path; the QUAVABEX environment variable must be set
             // or the path keeps the literal %QUAVABEX%.
-            switch ( platformString ) {
+            switch ( PlatformTarget ) {
                 default:
                     returnString = System.Environment.ExpandEnvironmentVariables( "%QUAVABEX%\\bin\\genplist.exe" );
                     break;

@@ -60,7 +60,7 @@ namespace Elrevia.Build.Tasks.Shared {
 
             // Every platform resolves to the same path under QUAVABEX; an unset variable leaves the
             // literal %QUAVABEX% in the path.
-            switch ( platformString ) {
+            switch ( PlatformTarget ) {
                 default:
                     returnString = System.Environment.ExpandEnvironmentVariables( "%QUAVABEX%\\bin\\gentlb.exe" );
                     break;

@@ -152,6 +152,15 @@ namespace Elrevia.Build.Tasks.Shared {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No value for the version info key &apos;{0}&apos;..
+        /// </summary>
+        internal static string strMissingVersionInfoValue {
+            get {
+                return ResourceManager.GetString("strMissingVersionInfoValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to modified.
         /// </summary>
         internal static string strModified {

@@ -9,7 +9,7 @@ namespace Elrevia.Build.Tasks.Cpp
     /// Factory for the bcc32 task; its description comes from an embedded XML resource and each
     /// CreateTask call returns a new BCC32.
     /// </summary>
-    public class BCC32Factory : Metadata.TaskFactory
+    public class BCC32Factory : Elrevia.Build.Tasks.Common.Metadata.TaskFactory
     {
         public override String Name
         {

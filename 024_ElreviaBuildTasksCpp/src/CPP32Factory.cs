@@ -9,7 +9,7 @@ namespace Elrevia.Build.Tasks.Cpp
     /// Factory for the cpp32 task; its description comes from an embedded XML resource and each
     /// CreateTask call returns a new CPP32.
     /// </summary>
-    public class CPP32Factory : Metadata.TaskFactory
+    public class CPP32Factory : Elrevia.Build.Tasks.Common.Metadata.TaskFactory
     {
         public override String Name
         {

@@ -60,6 +60,16 @@ namespace Elrevia.Build.Tasks.Cpp
             get { return "cppide"; }
         }
 
+        protected override string DisplayName
+        {
+            get { return ToolName; }
+        }
+
+        protected override Microsoft.Build.Framework.ITaskItem[] GetInputs()
+        {
+            return null;
+        }
+
         /// <summary>
         /// Expanding an empty string gives an empty path, so this task names no executable.
         /// </summary>

@@ -16,5 +16,6 @@ namespace Elrevia.Build.Tasks.Cpp
         bool CppCompile(string options, string filename, string platformTarget, out bool needTasm);
         bool ILinkAliasVFSFile(string fileName, out string tempFilename);
         void ILinkPostLink();
+        Microsoft.Build.BuildEngine.Project GetProjectObject(string projectFileName);
     }
 }

@@ -97,7 +97,7 @@ namespace Elrevia.Build.Tasks.Cpp
             IBCBuildHostObject hobj = this.HostObject as IBCBuildHostObject;
             if (hobj != null)
             {
-                hobj.UpdateProgressDialog(2, this.OutputFileName, OutStreamBytes: 0, OutTotalBytes: 0);
+                hobj.UpdateProgressDialog(2, this.OutputFileName, 0, 0);
             }
             bool result = false;
             try

@@ -203,7 +203,7 @@ namespace Elrevia.Build.Tasks.Common
                 {
                     // Metadata entries are resource keys, resolved to the pattern text before
                     // compiling.
-                    hints.Add(new Regex(TaskResources.GetString(this.Metadata, hint)));
+                    hints.Add(new Regex(Elrevia.Build.Tasks.Common.Metadata.TaskResources.GetString(this.Metadata, hint)));
                 }
             }
             else
@@ -217,7 +217,7 @@ namespace Elrevia.Build.Tasks.Common
             {
                 foreach (string warning in Metadata.OutputParsing.Warnings)
                 {
-                    warns.Add(new Regex(TaskResources.GetString(this.Metadata, warning)));
+                    warns.Add(new Regex(Elrevia.Build.Tasks.Common.Metadata.TaskResources.GetString(this.Metadata, warning)));
                 }
             }
             else
@@ -230,7 +230,7 @@ namespace Elrevia.Build.Tasks.Common
             {
                 foreach (string error in Metadata.OutputParsing.Errors)
                 {
-                    errors.Add(new Regex(TaskResources.GetString(this.Metadata, error)));
+                    errors.Add(new Regex(Elrevia.Build.Tasks.Common.Metadata.TaskResources.GetString(this.Metadata, error)));
                 }
             }
             else
@@ -243,7 +243,7 @@ namespace Elrevia.Build.Tasks.Common
             {
                 foreach (string ignore in Metadata.OutputParsing.Ignore)
                 {
-                    ignores.Add(new Regex(TaskResources.GetString(this.Metadata, ignore)));
+                    ignores.Add(new Regex(Elrevia.Build.Tasks.Common.Metadata.TaskResources.GetString(this.Metadata, ignore)));
                 }
             }
             else

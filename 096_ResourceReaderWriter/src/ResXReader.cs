@@ -27,6 +27,10 @@ namespace ResourceReaderWriter
         // Summary:
         //     Specifies .NET 4.0.
         Framework40 = 3,
+        Net10 = Framework10,
+        Net11 = Framework11,
+        Net20 = Framework20,
+        Net40 = Framework40,
     }
     // Summary:
     //     Represents an XML resource file reader. An integrated type resolution capability

@@ -24,7 +24,8 @@ namespace Elrevia.Build.Tasks.Common.Metadata
         Linux64,
         OSX64,
         OSXARM64,
-        Android64
+        Android64,
+        NonPlatform
 	}
 
 	[Serializable]

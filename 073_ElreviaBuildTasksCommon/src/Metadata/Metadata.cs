@@ -134,7 +134,7 @@ namespace Elrevia.Build.Tasks.Common.Metadata {
             
             // Caller has passed a NonPlatform value, which means
             // this option is supported for any platform.
-            if (plat == Platform.NonPlatform)
+            if (plat == Elrevia.Build.Tasks.Common.Metadata.Platform.NonPlatform)
                 return true;
 
             // The platform list is non-null. See if the given platform
@@ -596,6 +596,13 @@ namespace Elrevia.Build.Tasks.Common.Metadata {
         private int pageIndexField;
 
         private string nameField;
+
+        private TaskFactory factory;
+
+        public void SetFactory(TaskFactory factory)
+        {
+            this.factory = factory;
+        }
 
         public System.Collections.Generic.Dictionary<string, Option> GetOptions()
         {
