@@ -136,7 +136,16 @@ namespace Elrevia.Globalization
         /// </summary>
         public static string GetUILocaleOverrideString()
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(sNewerLocaleOverrideKey);
+            RegistryKey key;
+            try
+            {
+                key = Registry.CurrentUser.OpenSubKey(sNewerLocaleOverrideKey);
+            }
+            catch (Exception)
+            {
+                // No registry in this runtime (.NET on Linux): no override.
+                return null;
+            }
             if (key == null)
                 key = Registry.LocalMachine.OpenSubKey(sNewerLocaleOverrideKey);
             if (key == null)
