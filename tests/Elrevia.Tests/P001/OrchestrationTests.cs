@@ -1,0 +1,53 @@
+using System.IO;
+using Elrevia.Build.Tasks.Shared;
+using Elrevia.Tests.P073;
+using Xunit;
+
+namespace Elrevia.Tests.P001
+{
+    [Collection("BuildTasks")]
+    public class OrchestrationTests
+    {
+        const string Ns = "xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"";
+
+        static string Write(string name, string text)
+        {
+            string path = Path.Combine(TaskRunner.TempDir(), name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void BuildsAProjectAndReadsItsEvaluatedProperties()
+        {
+            string proj = Write("Sub.proj", "<Project " + Ns + "><PropertyGroup><Kind>console</Kind><Greeting>Hello $(Kind)</Greeting></PropertyGroup><Target Name=\"Make\" /></Project>");
+            EvaluateProperties task = new EvaluateProperties { Project = proj, Targets = "\r\n Make ;", PropertyNames = "Greeting.Kind" };
+            TaskRunner runner = new TaskRunner();
+
+            Assert.True(runner.Run(task));
+            Assert.Equal("Greeting|Hello console|Kind|console|", task.PropertyValues);
+
+            task = new EvaluateProperties { Project = proj, Targets = "Missing", PropertyNames = "Kind" };
+            Assert.False(runner.Run(task));
+        }
+
+        [Fact]
+        public void IncrementsTheBuildNumberOfTheConfigurationAndItsFileVersion()
+        {
+            string proj = Write("App.proj", "<Project " + Ns + ">" +
+                "<PropertyGroup Condition=\"'$(Cfg_1_Win32)'!=''\"><VerInfo_Build>4</VerInfo_Build><VerInfo_Keys>FileVersion=1.2.0.4</VerInfo_Keys></PropertyGroup>" +
+                "<PropertyGroup Condition=\"'$(Cfg_2_Win32)'!=''\" />" +
+                "<ItemGroup><BuildConfiguration Include=\"Release\"><Key>Cfg_1</Key></BuildConfiguration><BuildConfiguration Include=\"Debug\"><Key>Cfg_2</Key></BuildConfiguration></ItemGroup></Project>");
+            TaskRunner runner = new TaskRunner();
+
+            Assert.True(runner.Run(new IncrementBuildNumber { ProjectFileName = proj, Configuration = "Release", Platform = "Win32", KeysString = "CompanyName=X;FileVersion=1.2.0.4" }));
+            Assert.True(runner.Run(new IncrementBuildNumber { ProjectFileName = proj, Configuration = "Debug", Platform = "Win32" }));
+
+            string text = File.ReadAllText(proj);
+            Assert.Contains("<VerInfo_Build>5</VerInfo_Build>", text);
+            Assert.Contains("<VerInfo_Keys>CompanyName=X;FileVersion=1.2.0.5</VerInfo_Keys>", text);
+            Assert.Contains("<VerInfo_Build>1</VerInfo_Build>", text);
+            Assert.Contains("The build number has been incremented to 5. Configuration [Release-Win32]", runner.Log);
+        }
+    }
+}
