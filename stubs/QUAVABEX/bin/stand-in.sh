@@ -22,6 +22,16 @@ scan() {
     END { exit e > 0 }' "$1"
 }
 
+# arguments ARG...: prints the arguments one a line, those of an @response file in its place.
+arguments() {
+    for a in "$@"; do
+        case "$a" in
+            @*) sed '1s/^\xEF\xBB\xBF//' "${a#@}" | xargs -n1 printf '%s\n' ;;
+            *) printf '%s\n' "$a" ;;
+        esac
+    done
+}
+
 # made_by TOOL FILE INPUT...: writes FILE, naming the tool and the inputs it was made from.
 made_by() {
     tool=$1; out=$2; shift 2
