@@ -33,6 +33,21 @@ namespace Elrevia.Tests.P073
         }
 
         [Fact]
+        public void TheIdeReadsATasksParametersThroughTheComMetadataAccess()
+        {
+            ToolInfoManager manager = new ToolInfoManager();
+            string assembly = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Elrevia.Build.Tasks.Shared.dll");
+
+            IToolMetadata metadata = manager.LoadFromAssembly(assembly, "Elrevia.Build.Tasks.Shared.GetFileHash");
+
+            Assert.Same(metadata, manager.GetMetadata("getfilehash"));
+            IOptionGroup group = metadata.GetGroups()[0];
+            Assert.Equal("Parameters", group.Name());
+            Assert.Equal(new[] { "InputFile", "Hash" }, Array.ConvertAll(group.Options(), o => o.Name()));
+            Assert.Throws<Exception>(() => manager.LoadFromAssembly(assembly, "Elrevia.Build.Tasks.Shared.NoSuchTask"));
+        }
+
+        [Fact]
         public void FindsTaskFactoriesInTheToolFolderByNameAndByFileExtension()
         {
             // The tool folder is %QUAVABEX%\bin, a Windows path: here that is a folder named "q\bin".
