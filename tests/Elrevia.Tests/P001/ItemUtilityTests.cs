@@ -111,6 +111,14 @@ namespace Elrevia.Tests.P001
         }
 
         [Fact]
+        public void LogsAMessageFromTheTasksResourceStrings()
+        {
+            Assert.True(runner.Run(new MessageMap { FormatString = "strUWPMissingFile", Arg0 = "app.png", Importance = "High" }));
+            Assert.True(runner.Run(new MessageMap { FormatString = "Copied {0} to {1}", Arg1 = "a", Arg2 = "b" }));
+            Assert.Equal(new[] { "File 'app.png' does not exist.", "Copied a to b" }, runner.Messages.ToArray());
+        }
+
+        [Fact]
         public void ReadsAVersionInfoValueAndFailsOnAMissingOne()
         {
             GetVersionInfoValue get = new GetVersionInfoValue { KeyValuePairs = new[] { "CompanyName=X", "Comments=a=b" }, Name = "Comments" };

@@ -33,6 +33,20 @@ namespace Elrevia.Tests.P073
         }
 
         [Fact]
+        public void AKibitzRunReportsTheOptionsInsteadOfRunningTheTool()
+        {
+            string dir = TaskRunner.TempDir();
+            DCC dcc = new DCC { ToolExe = "dcc32.exe", PlatformTarget = "Win32", KibitzTask = "CodeInsight", Define = "DEBUG",
+                DelphiCompile = new[] { new TaskItem(Path.Combine(dir, "Hello.dpr")) }, ExeOutput = dir };
+            TaskRunner runner = new TaskRunner();
+
+            Assert.True(runner.Run(dcc));
+
+            Assert.Equal("-DDEBUG -E" + dir, runner.Messages[0]);
+            Assert.DoesNotContain(runner.Messages, m => m.Contains("stand-in"));
+        }
+
+        [Fact]
         public void TheIdeReadsATasksParametersThroughTheComMetadataAccess()
         {
             ToolInfoManager manager = new ToolInfoManager();
