@@ -1,6 +1,9 @@
 using System.IO;
 using Elrevia.Build.Tasks.Shared;
+using System;
 using Elrevia.Tests.P073;
+using Microsoft.Build.Framework;
+using Microsoft.Build.Utilities;
 using Xunit;
 
 namespace Elrevia.Tests.P001
@@ -29,6 +32,33 @@ namespace Elrevia.Tests.P001
 
             task = new EvaluateProperties { Project = proj, Targets = "Missing", PropertyNames = "Kind" };
             Assert.False(runner.Run(task));
+        }
+
+        [Fact]
+        public void FindsTheInputsThatAreNewerThanTheOutputOrDependOnNewerFiles()
+        {
+            string dir = TaskRunner.TempDir();
+            Func<string, int, ITaskItem> file = (name, age) =>
+            {
+                File.WriteAllText(Path.Combine(dir, name), name);
+                File.SetLastWriteTime(Path.Combine(dir, name), new DateTime(2020, 1, 10).AddDays(-age));
+                return new TaskItem(name);
+            };
+            ITaskItem output = file("app.exe", 5);
+            ITaskItem old = file("old.pas", 9), changed = file("changed.pas", 1), dependent = file("form.pas", 9);
+            file("form.dfm", 2);
+            dependent.SetMetadata("DependentOn", "form.dfm");
+            DependencyCheck check = new DependencyCheck { ProjectFileName = Path.Combine(dir, "app.dproj"), OutputFile = output,
+                InputFiles = new[] { old, changed, dependent } };
+            TaskRunner runner = new TaskRunner();
+
+            Assert.True(runner.Run(check));
+            Assert.Equal(new[] { "changed.pas", "form.pas" }, Array.ConvertAll(check.OutOfDate, i => i.ItemSpec));
+            Assert.Equal(new[] { "old.pas" }, Array.ConvertAll(check.Skipped, i => i.ItemSpec));
+
+            check = new DependencyCheck { ProjectFileName = Path.Combine(dir, "app.dproj"), OutputFile = output, InputFiles = new[] { old, changed }, AllOrNone = true };
+            Assert.True(runner.Run(check));
+            Assert.Equal(2, check.OutOfDate.Length);
         }
 
         [Fact]
