@@ -39,8 +39,8 @@ namespace Elrevia.Tests.P098
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "de-DE"));
-            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ResourceReaderWriter.dll");
-            string target = Path.Combine(dir, "de-DE", "ResourceReaderWriter.resources.dll");
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "096_ResourceReaderWriter.dll");
+            string target = Path.Combine(dir, "de-DE", "096_ResourceReaderWriter.resources.dll");
             BuildData data = new BuildData(source, target, dir, new System.Collections.Specialized.StringCollection(), 0x0407, false, false);
             data.AddResource("ResourceReaderWriter.Strings.de-DE.resources", WriteResources(dir, "Strings.de-DE"), false);
 
@@ -48,7 +48,7 @@ namespace Elrevia.Tests.P098
 
             Assert.Null(result);
             Mono.Cecil.AssemblyDefinition satellite = Mono.Cecil.AssemblyDefinition.ReadAssembly(target);
-            Assert.Equal("ResourceReaderWriter.resources", satellite.Name.Name);
+            Assert.Equal("096_ResourceReaderWriter.resources", satellite.Name.Name);
             Assert.Equal("de-DE", satellite.Name.Culture);
             Mono.Cecil.EmbeddedResource res = (Mono.Cecil.EmbeddedResource)satellite.MainModule.Resources[0];
             Assert.Equal("ResourceReaderWriter.Strings.de-DE.resources", res.Name);
