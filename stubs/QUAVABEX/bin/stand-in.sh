@@ -3,7 +3,7 @@
 # script sources this file. The stand-ins take the tool's command line, report the directives that
 # make a compiler speak (#error/#warning, {$MESSAGE ERROR|WARN|HINT|FATAL '...'}, .ERR/.WARN) and
 # missing inputs as message lines in the tool's format, and write the output file the task expects.
-# They translate nothing.
+# They compile nothing.
 
 # scan FILE KIND ERRFMT WARNFMT HINTFMT: prints one line per directive (format args: file, line,
 # text); exits 1 when an error was reported. KIND is c, pas or asm.
