@@ -88,6 +88,29 @@ namespace Elrevia.Tests.P024
         }
 
         [Fact]
+        public void WritesAProgramUsingThePascalUnitsOfACppProject()
+        {
+            string dir = TaskRunner.TempDir();
+            string cwd = Directory.GetCurrentDirectory();
+            TaskRunner runner = new TaskRunner();
+            try
+            {
+                // The program goes to pasall.tmp in the current folder, as MSBuild sets it to the project's.
+                Directory.SetCurrentDirectory(dir);
+                Assert.True(runner.Run(new CreateTempDpr { PasFiles = Items(@"src/Unit1.pas", "Unit2.pas") }));
+                Assert.Equal(new[] { "program pasall;", "uses", "  Unit1 in 'src/Unit1.pas',", "  Unit2 in 'Unit2.pas';", "begin", "end." },
+                    File.ReadAllLines(Path.Combine(dir, "pasall.tmp")));
+
+                Assert.False(runner.Run(new CreateTempDpr { PasFiles = Items() }));
+                Assert.Equal("PasFiles parameter is required", runner.Errors[0].Message);
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+        }
+
+        [Fact]
         public void LinksObjectsLibrariesAndResourcesIntoAnExecutable()
         {
             string dir = TaskRunner.TempDir();
