@@ -62,6 +62,23 @@ namespace Elrevia.Tests.P001
         }
 
         [Fact]
+        public void GathersAProjectsDependenciesEachOnceBeforeTheirDependents()
+        {
+            Func<string, string, ITaskItem> project = (name, dependencies) =>
+            {
+                TaskItem item = new TaskItem(name);
+                item.SetMetadata("Dependencies", dependencies);
+                return item;
+            };
+            ITaskItem app = project("App.dproj", "Lib.dproj;Core.dproj");
+            GatherDependencies gather = new GatherDependencies { InProject = app,
+                AllProjects = new[] { app, project("Core.dproj", ""), project("Lib.dproj", "core.dproj"), project("Tool.dproj", "Core.dproj") } };
+
+            Assert.True(new TaskRunner().Run(gather));
+            Assert.Equal(new[] { "Core.dproj", "Lib.dproj" }, Array.ConvertAll(gather.Dependencies, i => i.ItemSpec));
+        }
+
+        [Fact]
         public void IncrementsTheBuildNumberOfTheConfigurationAndItsFileVersion()
         {
             string proj = Write("App.proj", "<Project " + Ns + ">" +
