@@ -21,6 +21,7 @@ namespace Elrevia.Tests.P001
         [Fact]
         public void WritesTheAndroidManifestFromTheKeysAndTheTemplate()
         {
+            Directory.CreateDirectory(Out("proj"));
             Assert.True(runner.Run(new CreateAndroidManifestFile { AppDataDir = AppData, ProjectDir = Out("proj"), ProjectName = "Hello",
                 OutputFile = new TaskItem(Out("AndroidManifest.xml")), KeysString = "package=com.example.hello;versionCode=3;label=Hello;hardwareAccelerated=true" }));
             string text = File.ReadAllText(Out("AndroidManifest.xml"));
