@@ -420,12 +420,12 @@ namespace com.tormera.openapi.sci
       this.message = message;
     }
 
-    public override string getSourceText()
+    public virtual string getSourceText()
     {
       return sourceText;
     }
 
-    public override int getOffset()
+    public virtual int getOffset()
     {
       return offset;
     }

@@ -1,0 +1,9 @@
+namespace com.tormera.openapi.sci {
+    /// <summary>
+    /// A reference expression that names a type, such as the target of a type cast.
+    /// </summary>
+    [com.ms.vjsharp.cor.JavaInterface]
+    [com.ms.vjsharp.cor.JavaInterfaces("2;com/tormera/openapi/sci/SciReferenceExpression;com/tormera/openapi/sci/SciType;")]
+    public interface SciTypeExpression : SciReferenceExpression, SciType {
+    }
+}
