@@ -11,6 +11,7 @@ namespace com.elrevia.cbuilder {
 	using System;
 	using java.io;
 	using java.lang;
+	using System = global::System;
 	using java.lang.reflect;
 	using java.util;
 	

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Elrevia.Globalization;
 using java.lang;
 using java.util;
-using java.util.jar;
 using com.elrevia.cbuilder.ui;
 namespace com.elrevia.cbuilder
 {
@@ -14,7 +13,7 @@ namespace com.elrevia.cbuilder
 		/// <summary>
 		/// One manager is kept per toolset key and reused for every later lookup of that key.
 		/// </summary>
-		private static readonly Hashtable rmHash = new Hashtable();
+		private static readonly System.Collections.Hashtable rmHash = new System.Collections.Hashtable();
 		
 		private ToolsetResources()
 		{

@@ -6,6 +6,7 @@ namespace com.elrevia.cbuilder.node
 	using System.Xml;
 
 	using java.lang;
+	using System = global::System;
     using java.util;
     using com.elrevia.cbuilder.build;
     using com.elrevia.cbuilder.build.toolset;

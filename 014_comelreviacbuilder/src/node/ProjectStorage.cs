@@ -8,6 +8,7 @@ namespace com.elrevia.cbuilder.node
 	using com.elrevia.cbuilder.build.config;
 	using System.Xml;
 	using java.lang;
+	using System = global::System;
 	
 	
 	public class ProjectStorage : RootStorage

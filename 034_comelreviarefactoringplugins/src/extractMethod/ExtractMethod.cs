@@ -69,7 +69,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
             public override System.Object MemberwiseClone()
             {
-                ObjectImpl.clone(this);
+                com.ms.vjsharp.lang.ObjectImpl.clone(this);
                 return base.MemberwiseClone();
             }
         }

@@ -71,13 +71,13 @@ namespace com.elrevia.refactoring.plugins.extractMethod
 
         public virtual System.Object MemberwiseClone()
         {
-            ObjectImpl.clone(this);
+            com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }
 
         public override System.String ToString()
         {
-            return ObjectImpl.jloToString(this);
+            return com.ms.vjsharp.lang.ObjectImpl.jloToString(this);
         }
     }
 }

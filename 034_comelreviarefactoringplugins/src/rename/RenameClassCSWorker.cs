@@ -3,6 +3,7 @@ namespace com.elrevia.refactoring.plugins.rename {
     using System.Collections;
     using System.Text;
     using java.lang;
+    using System = global::System;
     using com.elrevia.refactoring.plugins.changer;
     using com.elrevia.refactoring.plugins.searcher.references;
     using com.elrevia.refactoring.plugins.util;

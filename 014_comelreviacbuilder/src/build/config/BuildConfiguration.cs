@@ -10,6 +10,7 @@ namespace com.elrevia.cbuilder.build.config {
 	using System.Text.RegularExpressions;
 	using java.io;
 	using java.lang;
+	using System = global::System;
 	using java.util;
 	
 	/// <summary>

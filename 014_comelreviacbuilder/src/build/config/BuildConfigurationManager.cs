@@ -3,6 +3,7 @@ namespace com.elrevia.cbuilder.build.config {
 	using com.elrevia.cbuilder.node;
 	using System;
 	using java.lang;
+	using System = global::System;
 	using java.util;
 	
 	/// <summary>

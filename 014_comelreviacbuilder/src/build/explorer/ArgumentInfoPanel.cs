@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using com.elrevia.cbuilder.build;
 using com.elrevia.cbuilder.node;
 using com.elrevia.cbuilder.ui;
-using com.ms.vjsharp.@event;
 using com.elrevia.cbuilder.paths;
 using com.elrevia.cbuilder.env;
 

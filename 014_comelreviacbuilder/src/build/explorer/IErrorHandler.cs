@@ -7,7 +7,6 @@ namespace com.elrevia.cbuilder.build.explorer
 
 using System.Resources;
 using System.Runtime.InteropServices;
-using java.net;
 
 /// <date>  01/06/2003 21:23:52
 /// </date>

@@ -11,7 +11,6 @@ using System.Resources;
 
 using System;
 using System.Runtime.InteropServices;
-using java.net;
 
 /// <summary>
 /// A separate COM interface that exposes only commit.

@@ -14,7 +14,6 @@ using com.elrevia.cbuilder.build.platform;
 using com.elrevia.cbuilder.build.config;
 using com.elrevia.cbuilder.node;
 
-using java.net;
 using System.Runtime.InteropServices;
 using System;
 

@@ -7,7 +7,6 @@ namespace com.elrevia.cbuilder.build.explorer
 
 using com.elrevia.cbuilder.build.toolset;
 using System.Runtime.InteropServices;
-using java.net;
 using System;
 
 [ComVisible(true)]

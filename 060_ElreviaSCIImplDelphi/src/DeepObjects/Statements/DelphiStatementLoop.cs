@@ -24,7 +24,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 	internal class DelphiStatementLoop : DelphiStatementBase, SciLoopStatement, SciStatement, SciObject,
 		com.elrevia.tg.sci.SciLoopStatement, com.elrevia.tg.sci.SciStatement, com.elrevia.tg.sci.SciObject
 	{
-		private ArrayList declaredElements;
+		private global::System.Collections.ArrayList declaredElements;
 		private SciStatement statementInitialization;
 		private SciStatementKind kind;
 		private IDelphiNode repeatExpression;

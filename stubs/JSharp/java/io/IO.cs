@@ -291,6 +291,36 @@ namespace java.io
         internal override Stream asStream() { return stream; }
     }
 
+    public class BufferedOutputStream : OutputStream
+    {
+        private readonly OutputStream output;
+
+        public BufferedOutputStream(OutputStream output) { this.output = output; }
+        public BufferedOutputStream(OutputStream output, int size) { this.output = output; }
+
+        public override void write(int b) { output.write(b); }
+        public override void write(sbyte[] b, int off, int len) { output.write(b, off, len); }
+        public override void flush() { output.flush(); }
+        public override void close() { output.close(); }
+    }
+
+    public class DataOutputStream : OutputStream
+    {
+        private readonly OutputStream output;
+
+        public DataOutputStream(OutputStream output) { this.output = output; }
+
+        public override void write(int b) { output.write(b); }
+
+        /// <summary>Writes the low byte of each char.</summary>
+        public virtual void writeBytes(string s)
+        {
+            foreach (char c in s) output.write((byte)c);
+        }
+        public override void flush() { output.flush(); }
+        public override void close() { output.close(); }
+    }
+
     public class ByteArrayOutputStream : OutputStream
     {
         private readonly MemoryStream stream = new MemoryStream();

@@ -55,6 +55,9 @@ namespace java.lang
 
         public string getName() { return type.FullName; }
 
+        /// <summary>The loader of the assembly that holds this class.</summary>
+        public ClassLoader getClassLoader() { return new ClassLoader(type.Assembly); }
+
         public object newInstance()
         {
             try { return global::System.Activator.CreateInstance(type); }
@@ -67,7 +70,41 @@ namespace java.lang
         public bool isInterface() { return type.IsInterface; }
         public Class getSuperclass() { return FromType(type.BaseType); }
 
+        /// <summary>The interfaces this class itself adds, not those its superclass has already.</summary>
+        public Class[] getInterfaces()
+        {
+            var inherited = type.BaseType == null ? new global::System.Type[0] : type.BaseType.GetInterfaces();
+            var own = new List<Class>();
+            foreach (var i in type.GetInterfaces())
+                if (global::System.Array.IndexOf(inherited, i) < 0) own.Add(FromType(i));
+            return own.ToArray();
+        }
+
+        /// <summary>The public method with that name and those parameter types.</summary>
+        public java.lang.reflect.Method getMethod(string name, Class[] parameterTypes)
+        {
+            var types = new global::System.Type[parameterTypes == null ? 0 : parameterTypes.Length];
+            for (int i = 0; i < types.Length; i++) types[i] = parameterTypes[i].type;
+            var method = type.GetMethod(name, types);
+            if (method == null) throw new NoSuchMethodException(name);
+            return new java.lang.reflect.Method(method);
+        }
+
         public override string ToString() { return (type.IsInterface ? "interface " : "class ") + getName(); }
+    }
+
+    /// <summary>Loads classes by name, first from its own assembly, then from any loaded one.</summary>
+    public class ClassLoader
+    {
+        private readonly global::System.Reflection.Assembly assembly;
+
+        internal ClassLoader(global::System.Reflection.Assembly assembly) { this.assembly = assembly; }
+
+        public virtual Class loadClass(string name)
+        {
+            global::System.Type t = assembly.GetType(name);
+            return t != null ? Class.FromType(t) : Class.forName(name);
+        }
     }
 
     /// <summary>Java's text form of primitive values, where it differs from .NET's.</summary>

@@ -25,6 +25,9 @@ namespace java.lang
         public virtual Throwable initCause(Throwable cause) { this.cause = cause; return this; }
         public virtual Throwable fillInStackTrace() { return this; }
 
+        /// <summary>Object.clone() for Java exceptions, which their subclasses override.</summary>
+        public virtual new object MemberwiseClone() { return base.MemberwiseClone(); }
+
         public override string Message { get { return getMessage() ?? base.Message; } }
 
         /// <summary>Throwable.toString(): the class name, then ": " and the message if there is one.</summary>

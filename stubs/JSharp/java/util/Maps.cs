@@ -306,6 +306,7 @@ namespace java.util
 
         public HashSet() { map = new HashMap(); }
         public HashSet(int initialCapacity) { map = new HashMap(initialCapacity); }
+        public HashSet(int initialCapacity, float loadFactor) : this(initialCapacity) { }
         public HashSet(Collection c) : this() { addAll(c); }
         internal HashSet(AbstractMap map) { this.map = map; }
 

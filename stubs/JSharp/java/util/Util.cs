@@ -97,3 +97,21 @@ namespace java.util
         public virtual object nextElement() { return nextToken(); }
     }
 }
+
+namespace java.util
+{
+    /// <summary>A language and country, on .NET's CultureInfo.</summary>
+    public sealed class Locale
+    {
+        private readonly global::System.Globalization.CultureInfo culture;
+
+        private Locale(global::System.Globalization.CultureInfo culture) { this.culture = culture; }
+
+        public static Locale getDefault() { return new Locale(global::System.Globalization.CultureInfo.CurrentCulture); }
+
+        /// <summary>"en_US" form: the language, then '_' and the country when there is one.</summary>
+        public override string ToString() { return culture.Name.Replace('-', '_'); }
+        public override bool Equals(object o) { return o is Locale && ((Locale)o).culture.Equals(culture); }
+        public override int GetHashCode() { return culture.GetHashCode(); }
+    }
+}

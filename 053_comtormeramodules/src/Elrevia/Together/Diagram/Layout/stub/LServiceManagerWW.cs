@@ -2,7 +2,6 @@ using System;
 using java.io;
 using java.lang;
 using java.lang.reflect;
-using java.net;
 using java.util;
 using com.ms.vjsharp.cor;
 using com.tormera.modules.nlayout;

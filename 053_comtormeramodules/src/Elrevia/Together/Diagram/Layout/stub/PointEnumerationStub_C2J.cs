@@ -14,7 +14,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
 /// a java one - used for iterating through Shape vertexes
 /// </summary>
 [JavaInterfaces("1;com/tormera/modules/nlayout/graph/Shape+PointEnumeration;")]
-public class PointEnumerationStub_C2J : Shape.PointEnumeration
+public class PointEnumerationStub_C2J : com.tormera.modules.nlayout.graph.Shape.PointEnumeration
 {
 	private bool hasMoreElementsB;
 	private IEnumerator iterator;

@@ -1,6 +1,5 @@
 using System;
 using java.lang;
-using java.net;
 using java.io;
 using java.util;
 using com.ms.vjsharp.cor;

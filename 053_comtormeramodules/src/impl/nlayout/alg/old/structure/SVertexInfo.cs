@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Together.Diagram.Layout;
-using com.ms.vjsharp.awt;
-using com.ms.dotnet.vjslib;
 namespace com.tormera.modules.impl.nlayout.alg.old.structure
 {
 	/// <summary>
