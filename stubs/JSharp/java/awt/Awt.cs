@@ -87,10 +87,7 @@ namespace java.awt
         public virtual double getY() { return y; }
         public virtual double getWidth() { return width; }
         public virtual double getHeight() { return height; }
-        public virtual double getMinX() { return x; }
-        public virtual double getMinY() { return y; }
         public virtual double getMaxX() { return (double)x + width; }
-        public virtual double getMaxY() { return (double)y + height; }
         public virtual double getCenterX() { return x + width / 2.0; }
         public virtual double getCenterY() { return y + height / 2.0; }
         public virtual Point getLocation() { return new Point(x, y); }
@@ -122,20 +119,12 @@ namespace java.awt
         {
             return !isEmpty() && !r.isEmpty() && r.x >= x && r.y >= y && r.x + r.width <= x + width && r.y + r.height <= y + height;
         }
-        public virtual bool inside(int px, int py) { return contains(px, py); }
 
         public virtual bool intersects(Rectangle r)
         {
             return !isEmpty() && !r.isEmpty() && r.x < x + width && r.y < y + height && x < r.x + r.width && y < r.y + r.height;
         }
 
-        /// <summary>The common part; when there is none, the width or height is negative or zero.</summary>
-        public virtual Rectangle intersection(Rectangle r)
-        {
-            int x1 = global::System.Math.Max(x, r.x), y1 = global::System.Math.Max(y, r.y);
-            int x2 = global::System.Math.Min(x + width, r.x + r.width), y2 = global::System.Math.Min(y + height, r.y + r.height);
-            return new Rectangle(x1, y1, x2 - x1, y2 - y1);
-        }
 
         /// <summary>The smallest rectangle holding both.</summary>
         public virtual Rectangle union(Rectangle r)

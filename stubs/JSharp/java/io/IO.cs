@@ -74,55 +74,20 @@ namespace java.io
             if (i < 0) return null;
             return i == 0 ? separator : path.Substring(0, i);
         }
-        public virtual File getParentFile()
-        {
-            string parent = getParent();
-            return parent == null ? null : new File(parent);
-        }
         public virtual bool isAbsolute() { return Path.IsPathRooted(path); }
         public virtual string getAbsolutePath() { return isAbsolute() ? path : Path.Combine(global::System.Environment.CurrentDirectory, path); }
         public virtual File getAbsoluteFile() { return new File(getAbsolutePath()); }
         public virtual string getCanonicalPath() { return Path.GetFullPath(getAbsolutePath()); }
-        public virtual File getCanonicalFile() { return new File(getCanonicalPath()); }
 
         public virtual bool exists() { return System.IO.File.Exists(path) || Directory.Exists(path); }
         public virtual bool isFile() { return System.IO.File.Exists(path); }
         public virtual bool isDirectory() { return Directory.Exists(path); }
         public virtual bool canRead() { return exists(); }
-        public virtual bool canWrite() { return isDirectory() || (isFile() && (System.IO.File.GetAttributes(path) & FileAttributes.ReadOnly) == 0); }
         public virtual long length() { return isFile() ? new FileInfo(path).Length : 0; }
 
-        /// <summary>Milliseconds since 1970, or 0 when there is no such file.</summary>
-        public virtual long lastModified()
-        {
-            if (!exists()) return 0;
-            return (System.IO.File.GetLastWriteTimeUtc(path).Ticks - 621355968000000000L) / 10000;
-        }
 
-        /// <summary>The names in a directory, or null when this is no directory.</summary>
-        public virtual string[] list()
-        {
-            if (!isDirectory()) return null;
-            string[] entries = Directory.GetFileSystemEntries(path);
-            for (int i = 0; i < entries.Length; i++) entries[i] = Path.GetFileName(entries[i]);
-            return entries;
-        }
 
-        public virtual File[] listFiles()
-        {
-            string[] names = list();
-            if (names == null) return null;
-            var files = new File[names.Length];
-            for (int i = 0; i < names.Length; i++) files[i] = new File(this, names[i]);
-            return files;
-        }
 
-        public virtual bool mkdir()
-        {
-            if (exists() || getParentFile() != null && !getParentFile().isDirectory()) return false;
-            Directory.CreateDirectory(path);
-            return true;
-        }
 
         public virtual bool mkdirs()
         {
@@ -131,12 +96,6 @@ namespace java.io
             return true;
         }
 
-        public virtual bool createNewFile()
-        {
-            if (exists()) return false;
-            using (System.IO.File.Create(path)) { }
-            return true;
-        }
 
         public virtual bool delete()
         {
@@ -151,17 +110,6 @@ namespace java.io
             catch (global::System.UnauthorizedAccessException) { return false; }
         }
 
-        public virtual bool renameTo(File dest)
-        {
-            try
-            {
-                if (isDirectory()) Directory.Move(path, dest.path);
-                else System.IO.File.Move(path, dest.path);
-                return true;
-            }
-            catch (System.IO.IOException) { return false; }
-            catch (global::System.UnauthorizedAccessException) { return false; }
-        }
 
         public virtual int compareTo(object o) { return string.CompareOrdinal(path, ((File)o).path); }
         public override bool Equals(object o) { return o is File && ((File)o).path == path; }
@@ -488,12 +436,6 @@ namespace java.io
         public OutputStreamWriter(OutputStream output, string charsetName) : base(new StreamWriter(output.asStream(), Encoding.GetEncoding(charsetName))) { }
     }
 
-    public class FileWriter : Writer
-    {
-        public FileWriter(string fileName) : this(new File(fileName), false) { }
-        public FileWriter(File file) : this(file, false) { }
-        public FileWriter(File file, bool append) : base(new StreamWriter(file.getPath(), append, Encoding.Default)) { }
-    }
 
     public class BufferedWriter : Writer
     {

@@ -14,11 +14,7 @@ namespace java.lang.reflect
 {
     public class InvocationTargetException : java.lang.Exception
     {
-        private readonly java.lang.Throwable target;
-
-        public InvocationTargetException(java.lang.Throwable target) : base((string)null, target) { this.target = target; }
-
-        public virtual java.lang.Throwable getTargetException() { return target; }
+        public InvocationTargetException(java.lang.Throwable target) : base((string)null, target) { }
     }
 
     public sealed class Method

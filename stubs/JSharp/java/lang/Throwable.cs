@@ -7,23 +7,18 @@ namespace java.lang
     public class Throwable : global::System.Exception
     {
         private readonly string detailMessage;
-        private Throwable cause;
 
         public Throwable() { }
         public Throwable(string message) { detailMessage = message; }
-        public Throwable(string message, Throwable cause) : base(message, cause) { detailMessage = message; this.cause = cause; }
+        public Throwable(string message, Throwable cause) : base(message, cause) { detailMessage = message; }
         public Throwable(Throwable cause) : base(cause == null ? null : cause.ToString(), cause)
         {
             detailMessage = cause == null ? null : cause.ToString();
-            this.cause = cause;
         }
         internal Throwable(string message, global::System.Exception inner) : base(message, inner) { detailMessage = message; }
 
         public virtual string getMessage() { return detailMessage; }
         public virtual string getLocalizedMessage() { return getMessage(); }
-        public virtual Throwable getCause() { return cause; }
-        public virtual Throwable initCause(Throwable cause) { this.cause = cause; return this; }
-        public virtual Throwable fillInStackTrace() { return this; }
 
         /// <summary>Object.clone() for Java exceptions, which their subclasses override.</summary>
         public virtual new object MemberwiseClone() { return base.MemberwiseClone(); }
@@ -102,12 +97,6 @@ namespace java.lang
         public IndexOutOfBoundsException(string message) : base(message) { }
     }
 
-    public class ArrayIndexOutOfBoundsException : IndexOutOfBoundsException
-    {
-        public ArrayIndexOutOfBoundsException() { }
-        public ArrayIndexOutOfBoundsException(string message) : base(message) { }
-    }
-
     public class NegativeArraySizeException : RuntimeException
     {
         public NegativeArraySizeException() { }
@@ -144,9 +133,4 @@ namespace java.lang
         public IllegalAccessException(string message) : base(message) { }
     }
 
-    public class InterruptedException : Exception
-    {
-        public InterruptedException() { }
-        public InterruptedException(string message) : base(message) { }
-    }
 }

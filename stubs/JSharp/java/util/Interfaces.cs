@@ -69,16 +69,6 @@ namespace java.util
     {
     }
 
-    public interface SortedSet : Set
-    {
-        Comparator comparator();
-        object first();
-        object last();
-        SortedSet headSet(object toElement);
-        SortedSet tailSet(object fromElement);
-        SortedSet subSet(object fromElement, object toElement);
-    }
-
     public interface Map
     {
         int size();
@@ -107,8 +97,6 @@ namespace java.util
         Comparator comparator();
         object firstKey();
         object lastKey();
-        SortedMap headMap(object toKey);
-        SortedMap tailMap(object fromKey);
         SortedMap subMap(object fromKey, object toKey);
     }
 }

@@ -11,11 +11,6 @@ namespace java.util
         public NoSuchElementException(string message) : base(message) { }
     }
 
-    public class ConcurrentModificationException : java.lang.RuntimeException
-    {
-        public ConcurrentModificationException() { }
-        public ConcurrentModificationException(string message) : base(message) { }
-    }
 
     /// <summary>Java's natural order: Comparable.compareTo, strings by char code, other .NET IComparables.</summary>
     internal static class NaturalOrder
@@ -333,8 +328,6 @@ namespace java.util
         public override bool addAll(Collection c) { int n = items.Count; items.AddRange(c.toArray()); return items.Count != n; }
         public override void clear() { items.Clear(); }
         public override object[] toArray() { return items.ToArray(); }
-        public virtual void ensureCapacity(int minCapacity) { if (items.Capacity < minCapacity) items.Capacity = minCapacity; }
-        public virtual void trimToSize() { items.TrimExcess(); }
         public virtual object clone() { return new ArrayList(this); }
     }
 
@@ -348,13 +341,9 @@ namespace java.util
         public virtual void addElement(object o) { add(o); }
         public virtual object elementAt(int index) { return get(index); }
         public virtual void setElementAt(object o, int index) { set(index, o); }
-        public virtual void insertElementAt(object o, int index) { add(index, o); }
         public virtual bool removeElement(object o) { return remove(o); }
         public virtual void removeElementAt(int index) { remove(index); }
         public virtual void removeAllElements() { clear(); }
-        public virtual object firstElement() { if (items.Count == 0) throw new NoSuchElementException(); return items[0]; }
-        public virtual object lastElement() { if (items.Count == 0) throw new NoSuchElementException(); return items[items.Count - 1]; }
-        public virtual void copyInto(object[] array) { items.CopyTo(array); }
         public virtual void setSize(int newSize)
         {
             if (newSize < items.Count) items.RemoveRange(newSize, items.Count - newSize);
@@ -378,7 +367,6 @@ namespace java.util
             if (items.Count == 0) throw new EmptyStackException();
             return items[items.Count - 1];
         }
-        public virtual bool empty() { return items.Count == 0; }
 
         /// <summary>The 1-based distance from the top of the stack, or -1.</summary>
         public virtual int search(object o)

@@ -261,9 +261,7 @@ namespace java.util
             return items.Keys.Last();
         }
 
-        /// <summary>The entries with keys below toKey, as a new map.</summary>
-        public virtual SortedMap headMap(object toKey) { return range(null, false, toKey, true); }
-        public virtual SortedMap tailMap(object fromKey) { return range(fromKey, true, null, false); }
+        /// <summary>The entries with keys from fromKey up to below toKey, as a new map.</summary>
         public virtual SortedMap subMap(object fromKey, object toKey) { return range(fromKey, true, toKey, true); }
 
         private TreeMap range(object from, bool hasFrom, object to, bool hasTo)
@@ -335,21 +333,10 @@ namespace java.util
         public LinkedHashSet(Collection c) : base(c) { }
     }
 
-    public class TreeSet : HashSet, SortedSet
+    public class TreeSet : HashSet
     {
         public TreeSet() : base(new TreeMap()) { }
         public TreeSet(Comparator c) : base(new TreeMap(c)) { }
         public TreeSet(Collection c) : this() { addAll(c); }
-
-        private TreeMap tree { get { return (TreeMap)map; } }
-
-        public virtual Comparator comparator() { return tree.comparator(); }
-        public virtual object first() { return tree.firstKey(); }
-        public virtual object last() { return tree.lastKey(); }
-        public virtual SortedSet headSet(object toElement) { return new TreeSet(tree.headMap(toElement).keySet(), tree.comparator()); }
-        public virtual SortedSet tailSet(object fromElement) { return new TreeSet(tree.tailMap(fromElement).keySet(), tree.comparator()); }
-        public virtual SortedSet subSet(object fromElement, object toElement) { return new TreeSet(tree.subMap(fromElement, toElement).keySet(), tree.comparator()); }
-
-        private TreeSet(Collection c, Comparator order) : this(order) { addAll(c); }
     }
 }

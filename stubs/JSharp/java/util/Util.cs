@@ -85,13 +85,6 @@ namespace java.util
             return nextToken();
         }
 
-        public virtual int countTokens()
-        {
-            int count = 0;
-            for (int i = skipDelimiters(position); i < str.Length; i = skipDelimiters(scanToken(i)))
-                count++;
-            return count;
-        }
 
         public virtual bool hasMoreElements() { return hasMoreTokens(); }
         public virtual object nextElement() { return nextToken(); }

@@ -81,7 +81,6 @@ namespace com.ms.vjsharp.lang
         public static bool endsWith(string s, string suffix) { return s.EndsWith(suffix, StringComparison.Ordinal); }
         public static string replace(string s, char oldChar, char newChar) { return s.Replace(oldChar, newChar); }
         public static string toLowerCase(string s) { return s.ToLowerInvariant(); }
-        public static string toUpperCase(string s) { return s.ToUpperInvariant(); }
 
         /// <summary>String.trim(): drops every leading and trailing char up to ' '.</summary>
         public static string trim(string s)
