@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+using MetaClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Delphi;
 
 /// <summary>

@@ -1,12 +1,12 @@
 namespace Elrevia.Delphi
 {
-	using System;
-	using System.Runtime.CompilerServices;
-	using System.Runtime.InteropServices;
-	using System.Collections;
-	using System.ComponentModel;
-	using System.Reflection;
-	using System.Security.Permissions;
+	using global::System;
+	using global::System.Runtime.CompilerServices;
+	using global::System.Runtime.InteropServices;
+	using global::System.Collections;
+	using global::System.ComponentModel;
+	using global::System.Reflection;
+	using global::System.Security.Permissions;
 
 	[TUnitName("Elrevia.Delphi.System")]
 	[AttributeUsage(AttributeTargets.Property|AttributeTargets.Field|AttributeTargets.Parameter|AttributeTargets.ReturnValue)]
@@ -480,7 +480,7 @@ namespace Elrevia.Delphi
 							// another type. That copy is not written back, so the caller's Message
 							// keeps its original type and value.
 							LChanged = true;
-							LArgs[0] = System.Convert.ChangeType(Message, LMsgType, System.Globalization.NumberFormatInfo.InvariantInfo);
+							LArgs[0] = global::System.Convert.ChangeType(Message, LMsgType, global::System.Globalization.NumberFormatInfo.InvariantInfo);
 						}
 						
 						try

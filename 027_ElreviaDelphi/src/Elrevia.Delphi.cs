@@ -74,7 +74,7 @@ namespace Elrevia.Delphi
 	
 	public interface IProxySystemSupport
 	{
-		bool GetMethodAddress([TAliasType(typeof(TClass))] TClass AClass, [In] string AName, out MemberInfo ACode);
+		bool GetMethodAddress([TAliasType(typeof(TClass))] ClassReference AClass, [In] string AName, out MemberInfo ACode);
 	}
 	
 	public interface ITextDeviceFactory

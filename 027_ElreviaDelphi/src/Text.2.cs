@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using b = Elrevia.Delphi.ClassReference;
+using ax = Elrevia.Delphi.ERuntimeError.MetaERuntimeError;
 namespace Elrevia.Delphi {
     [TUnitName("Elrevia.Delphi.System")]
     public class EInvalidFilename : ERuntimeError {
@@ -21,7 +23,7 @@ namespace Elrevia.Delphi {
         public EInvalidFilename(string message) : base(message) {
         }
         
-        public EInvalidFilename(string message, System.Exception innerException) : base(message, innerException) {
+        public EInvalidFilename(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -36,9 +38,9 @@ namespace Elrevia.Delphi {
             
             public bb() {
                 // Ties this class reference to the exception type it describes. FClassParent links
-                // it to ax.df as its parent reference.
+                // it to ax.Instance as its parent reference.
                 FInstanceTypeHandle = typeof(EInvalidFilename).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             /// <summary>
@@ -59,7 +61,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EInvalidFilename(message, innerException);
                 return result;
             }
@@ -79,7 +81,7 @@ namespace Elrevia.Delphi {
         public ETooManyOpenFiles(string message) : base(message) {
         }
         
-        public ETooManyOpenFiles(string message, System.Exception innerException) : base(message, innerException) {
+        public ETooManyOpenFiles(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -94,7 +96,7 @@ namespace Elrevia.Delphi {
             
             public bc() {
                 FInstanceTypeHandle = typeof(ETooManyOpenFiles).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             static bc() {
@@ -111,7 +113,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new ETooManyOpenFiles(message, innerException);
                 return result;
             }
@@ -131,7 +133,7 @@ namespace Elrevia.Delphi {
         public EAccessDenied(string message) : base(message) {
         }
         
-        public EAccessDenied(string message, System.Exception innerException) : base(message, innerException) {
+        public EAccessDenied(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -145,7 +147,7 @@ namespace Elrevia.Delphi {
             
             public bd() {
                 FInstanceTypeHandle = typeof(EAccessDenied).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             static bd() {
@@ -162,7 +164,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EAccessDenied(message, innerException);
                 return result;
             }
@@ -182,7 +184,7 @@ namespace Elrevia.Delphi {
         public EEndOfFile(string message) : base(message) {
         }
         
-        public EEndOfFile(string message, System.Exception innerException) : base(message, innerException) {
+        public EEndOfFile(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -196,7 +198,7 @@ namespace Elrevia.Delphi {
             
             public be() {
                 FInstanceTypeHandle = typeof(EEndOfFile).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             static be() {
@@ -213,7 +215,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EEndOfFile(message, innerException);
                 return result;
             }
@@ -233,7 +235,7 @@ namespace Elrevia.Delphi {
         public EDiskFull(string message) : base(message) {
         }
         
-        public EDiskFull(string message, System.Exception innerException) : base(message, innerException) {
+        public EDiskFull(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -247,7 +249,7 @@ namespace Elrevia.Delphi {
             
             public bf() {
                 FInstanceTypeHandle = typeof(EDiskFull).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             static bf() {
@@ -264,7 +266,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EDiskFull(message, innerException);
                 return result;
             }
@@ -284,7 +286,7 @@ namespace Elrevia.Delphi {
         public EInvalidInput(string message) : base(message) {
         }
         
-        public EInvalidInput(string message, System.Exception innerException) : base(message, innerException) {
+        public EInvalidInput(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
@@ -298,7 +300,7 @@ namespace Elrevia.Delphi {
             
             public bg() {
                 FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle;
-                FClassParent = ax.df;
+                FClassParent = ax.Instance;
             }
             
             static bg() {
@@ -315,7 +317,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EInvalidInput(message, innerException);
                 return result;
             }
@@ -323,7 +325,7 @@ namespace Elrevia.Delphi {
     }
     
     [TUnitName("Elrevia.Delphi.System")]
-    public class EClassDelegatorError : System.Exception {
+    public class EClassDelegatorError : global::System.Exception {
         
         /// <summary>
         /// Runs the unit's class constructor before first use, as the file exception types do.
@@ -338,12 +340,12 @@ namespace Elrevia.Delphi {
         public EClassDelegatorError(string message) : base(message) {
         }
         
-        public EClassDelegatorError(string message, System.Exception innerException) : base(message, innerException) {
+        public EClassDelegatorError(string message, global::System.Exception innerException) : base(message, innerException) {
         }
         
         /// <summary>
         /// Class reference for EClassDelegatorError. Unlike the file exceptions it derives from b
-        /// and sets no FClassParent, because this exception derives directly from System.Exception,
+        /// and sets no FClassParent, because this exception derives directly from global::System.Exception,
         /// not ERuntimeError.
         /// </summary>
         [CLSCompliant(false)]
@@ -370,7 +372,7 @@ namespace Elrevia.Delphi {
                 return result;
             }
             
-            public virtual object bq(string message, System.Exception innerException) {
+            public virtual object bq(string message, global::System.Exception innerException) {
                 object result = new EClassDelegatorError(message, innerException);
                 return result;
             }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Globalization;
 using Elrevia.Delphi.Units;
 
+using MetaClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Delphi;
 
 /// <summary>

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+using MetaClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Delphi;
 
 /// <summary>

@@ -1,0 +1,191 @@
+using System;
+using System.IO;
+using Elrevia.Delphi;
+using Xunit;
+using SystemUnit = Elrevia.Delphi.Units.System;
+
+namespace Elrevia.Tests.P027
+{
+    public class ClassTests
+    {
+        public class TMsg { public int Msg; public string Reply; }
+
+        public class TReceiver
+        {
+            public string Handled;
+
+            [MessageMethod(7)]
+            protected void WMSeven(TMsg Message) { Handled = "seven"; Message.Reply = "done"; }
+
+            public void DefaultHandler(object Message) { Handled = "default"; }
+        }
+
+        public class TSubReceiver : TReceiver { }
+
+        [Fact]
+        public void ClassNameAndInheritanceFollowTheClassReference()
+        {
+            ClassReference LText = TObjectHelper.ClassType(new Text());
+            // The class's own nested class reference stands for it, so its Create overloads are reached.
+            Assert.IsType<Text.MetaText>(LText);
+            Assert.Equal("Text", TObjectHelper.ClassName(LText));
+            Assert.True(TObjectHelper.ClassNameIs(LText, "TEXT"));
+            ClassReference LObject = TObjectHelper.ClassParent(LText);
+            Assert.Equal("TObject", TObjectHelper.ClassName(LObject));
+            Assert.Same(LObject, TObjectHelper.ClassType(new object()));
+            Assert.Null(TObjectHelper.ClassParent(LObject));
+            Assert.True(TObjectHelper.InheritsFrom(LText, LObject));
+            Assert.False(TObjectHelper.InheritsFrom(LObject, LText));
+            // A runtime error's class parent is the one its class reference names.
+            Assert.Same(ERuntimeError.MetaERuntimeError.Instance, TObjectHelper.ClassParent(TObjectHelper.ClassType(new EFileNotFound())));
+        }
+
+        [Fact]
+        public void DispatchFindsTheMessageMethodUpTheClassesElseTheDefaultHandler()
+        {
+            TSubReceiver LReceiver = new TSubReceiver();
+            object LMessage = new TMsg { Msg = 7 };
+            TObjectHelper.Dispatch(LReceiver, ref LMessage);
+            Assert.Equal("seven", LReceiver.Handled);
+            Assert.Equal("done", ((TMsg)LMessage).Reply);
+            object LOther = new TMsg { Msg = 8 };
+            TObjectHelper.Dispatch(LReceiver, ref LOther);
+            Assert.Equal("default", LReceiver.Handled);
+        }
+
+        [Fact]
+        public void ClassHelperIsKeptPerInstance()
+        {
+            object LInstance = new object();
+            TObjectHelper LHelper = (TObjectHelper)SystemUnit.GetClassHelper(LInstance, typeof(TObjectHelper));
+            Assert.Same(LInstance, LHelper.FInstance);
+            Assert.Same(LHelper, SystemUnit.GetClassHelper(LInstance, typeof(TObjectHelper)));
+            Assert.NotSame(LHelper, SystemUnit.GetClassHelper(new object(), typeof(TObjectHelper)));
+        }
+    }
+
+    public class TextFileTests : IDisposable
+    {
+        // The device's input mode (Text.fmInput); no caller opens a text file for reading by name.
+        const ushort fmInput = 0xD7B1;
+        readonly string FFileName = Path.Combine(Path.GetTempPath(), "p027-" + Guid.NewGuid().ToString("N") + ".txt");
+
+        public void Dispose() { File.Delete(FFileName); }
+
+        Text Assigned()
+        {
+            Text LFile = null;
+            SystemUnit.__na044272106ae1f054dd32890(ref LFile, FFileName);
+            return LFile;
+        }
+
+        [Fact]
+        public void WritesThenAppendsThenReadsLinesAndValues()
+        {
+            Text LFile = Assigned();
+            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            LFile.WriteInteger(42, 5).WriteWideString(" -7", 0).WriteLn();
+            LFile.WriteFloat(3.14159, 6, 2).WriteLn();
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            SystemUnit.__n59b97438b7f5db8dad1b3afd();
+            SystemUnit.__ncc5d4a011bd1f27e1864c81e(LFile);
+            LFile.WriteWideString("last line", 0).WriteLn();
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            Assert.Equal(new[] { "   42 -7", "  3.14", "last line" }, File.ReadAllLines(FFileName));
+
+            LFile.Factory.Open(LFile, fmInput);
+            Assert.Equal(42, LFile.ReadInteger());
+            Assert.Equal(-7L, LFile.ReadInt64());
+            Assert.True(LFile.Eoln());
+            LFile.ReadLn();
+            Assert.Equal(3.14, LFile.ReadFloat());
+            LFile.ReadLn();
+            Assert.Equal("last line", LFile.ReadWideString());
+            LFile.ReadLn();
+            Assert.True(LFile.Eof());
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            SystemUnit.__n59b97438b7f5db8dad1b3afd();
+        }
+
+        [Fact]
+        public void IOErrorsAreRaisedByTheIOCheck()
+        {
+            Text LFile = Assigned();
+            // Writing to a file that is not open for output sets the result; the check raises it once.
+            LFile.WriteWideString("x", 0);
+            Assert.Throws<EFileNotOpenForOutput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+            SystemUnit.__n59b97438b7f5db8dad1b3afd();
+
+            SystemUnit.__n7dd30df0ee08fa2fa5829c2f(LFile);
+            LFile.WriteWideString("12x", 0).WriteLn();
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+            LFile.Factory.Open(LFile, fmInput);
+            LFile.ReadInteger();
+            Assert.Throws<EInvalidInput>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+            SystemUnit.__nd73bff9837e11f3bfecdee3e(LFile);
+
+            Text LMissing = null;
+            SystemUnit.__na044272106ae1f054dd32890(ref LMissing, Path.Combine(FFileName + ".dir", "none.txt"));
+            SystemUnit.__ncc5d4a011bd1f27e1864c81e(LMissing);
+            Assert.Throws<EInvalidFilename>(() => SystemUnit.__n59b97438b7f5db8dad1b3afd());
+        }
+    }
+
+    public class RuntimeRoutineTests
+    {
+        [Fact]
+        public void ValReportsThePositionOfTheFirstBadCharacter()
+        {
+            int LCode = -1;
+            Assert.Equal(255, SystemUnit.StrToInt(" $FF", ref LCode));
+            Assert.Equal(0, LCode);
+            Assert.Equal(12, SystemUnit.StrToInt("12x", ref LCode));
+            Assert.Equal(3, LCode);
+            SystemUnit.StrToInt("99999999999", ref LCode);
+            Assert.NotEqual(0, LCode);
+            Assert.Equal(-1.5e3, SystemUnit.__nc2c159e84b433db553fafc5e("-1.5e3", ref LCode));
+            Assert.Equal(0, LCode);
+            Assert.Equal(2.5, SystemUnit.__nc2c159e84b433db553fafc5e("2.5+i", ref LCode));
+            Assert.Equal(4, LCode);
+        }
+
+        [Fact]
+        public void StringRoutinesCountFromOneAndClip()
+        {
+            Assert.Equal("ell", SystemUnit.Copy("hello", 2, 3));
+            Assert.Equal("lo", SystemUnit.Copy("hello", 4, 100));
+            Assert.Equal("", SystemUnit.Copy("hello", 9, 1));
+            Assert.Equal(3, SystemUnit.Pos("ll", "hello"));
+            Assert.Equal(0, SystemUnit.Pos("", "hello"));
+            string S = "hello";
+            SystemUnit.Delete(ref S, 1, 2);
+            Assert.Equal("llo", S);
+            SystemUnit.__n82cadd7a30a501b551c24b94("&", ref S, 2);
+            Assert.Equal("l&lo", S);
+            Assert.Equal(0, SystemUnit.CompareStr(null, ""));
+        }
+
+        [Fact]
+        public void SetsOfBytesIncludeExcludeAndConvert()
+        {
+            byte[] LSet = null;
+            SystemUnit.__n8968b55e3c456a1f49c77876(ref LSet, 65, 32);
+            SystemUnit.__n8968b55e3c456a1f49c77876(ref LSet, 200, 32);
+            Assert.True(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 65, 32));
+            SystemUnit.__n90b7933a1fdb9c372dc50a4c(ref LSet, 65, 32);
+            Assert.False(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 65, 32));
+            Assert.True(SystemUnit.__n46ad78fe9814556cf167f535(LSet, 200, 32));
+            // Element 3 of a set starting at 0 becomes element 1 of a set starting at 2.
+            Assert.Equal(2UL, SystemUnit.ConvertSet(8UL, 1, 0, 1, 2));
+        }
+
+        [Fact]
+        public void AssertAndResourceStringsOfTheRuntime()
+        {
+            var LError = Assert.Throws<EAssertionFailed>(() => SystemUnit._Assert("Assertion failure", "Unit1.pas", 12));
+            Assert.Contains("Unit1.pas, line 12", LError.Message);
+            // No text table ships for this unit: the string's name stands for its text.
+            Assert.Equal("SListIndexError", SystemUnit.LoadResString(typeof(RuntimeRoutineTests), "Elrevia.Vcl.RTLConsts:SListIndexError"));
+        }
+    }
+}
