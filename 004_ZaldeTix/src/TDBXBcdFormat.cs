@@ -23,9 +23,9 @@ public const byte BinaryReadWrite= 3;
 #line 1021 "../BCLIntf/SysObjs.pas"
 TObjectHelper.Free(this);}
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b ))]
-        public __na21253d601aa31a4612b438b ClassType()
-        {__na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
+        [return: TAliasType(typeof(ClassReference ))]
+        public ClassReference ClassType()
+        {ClassReference result = default(ClassReference);
  
 #line 1017 "../BCLIntf/SysObjs.pas"
 result=TObjectHelper.ClassType(this);
@@ -37,7 +37,7 @@ return result;}
         {string result = default(string);
  
 #line 990 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+result=TObjectHelper.ClassName(((ClassReference)(Self)));
 #line 990 "../BCLIntf/SysObjs.pas"
 return result;}
 
@@ -46,17 +46,17 @@ return result;}
         {bool result = default(bool);
  
 #line 991 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)),Name);
+result=TObjectHelper.ClassNameIs(((ClassReference)(Self)),Name);
 #line 991 "../BCLIntf/SysObjs.pas"
 return result;}
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b ))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXBcdFormat.u Self)
-        {__na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
+        [return: TAliasType(typeof(ClassReference ))]
+        public static ClassReference ClassParent(TDBXBcdFormat.u Self)
+        {ClassReference result = default(ClassReference);
  
 #line 1011 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+result=TObjectHelper.ClassParent(((ClassReference)(Self)));
 #line 1011 "../BCLIntf/SysObjs.pas"
 return result;}
 
@@ -65,16 +65,16 @@ return result;}
         {System.Type result = default(System.Type);
  
 #line 1013 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+result=TObjectHelper.ClassInfo(((ClassReference)(Self)));
 #line 1013 "../BCLIntf/SysObjs.pas"
 return result;}
 
         [TMethod(4u)]
-        public static bool InheritsFrom(TDBXBcdFormat.u Self,__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXBcdFormat.u Self,ClassReference AClass)
         {bool result = default(bool);
  
 #line 992 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)),AClass);
+result=TObjectHelper.InheritsFrom(((ClassReference)(Self)),AClass);
 #line 992 "../BCLIntf/SysObjs.pas"
 return result;}
 
@@ -83,7 +83,7 @@ return result;}
         {System.Reflection.MemberInfo result = default(System.Reflection.MemberInfo);
  
 #line 1008 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)),AName);
+result=TObjectHelper.MethodAddress(((ClassReference)(Self)),AName);
 #line 1008 "../BCLIntf/SysObjs.pas"
 return result;}
 
@@ -92,7 +92,7 @@ return result;}
         {string result = default(string);
  
 #line 1006 "../BCLIntf/SysObjs.pas"
-result=TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)),ACode);
+result=TObjectHelper.MethodName(((ClassReference)(Self)),ACode);
 #line 1006 "../BCLIntf/SysObjs.pas"
 return result;}
 

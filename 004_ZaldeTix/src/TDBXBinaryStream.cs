@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using ZaldeTix.Units;
-using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace ZaldeTix {
 	[TUnitName("ZaldeTix.DBXStream")]

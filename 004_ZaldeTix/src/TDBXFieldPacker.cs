@@ -849,60 +849,60 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+            ClassReference result = TObjectHelper.ClassType(this);
             return result;
         }
 
         [TMethod(4u)]
         public static string ClassName(w Self)
         {
-            string result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            string result = TObjectHelper.ClassName((ClassReference)Self);
             return result;
         }
 
         [TMethod(4u)]
         public static bool ClassNameIs(w Self, [In] String Name)
         {
-            bool result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            bool result = TObjectHelper.ClassNameIs((ClassReference)Self, Name);
             return result;
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(w Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(w Self)
         {
-            __na21253d601aa31a4612b438b result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            ClassReference result = TObjectHelper.ClassParent((ClassReference)Self);
             return result;
         }
 
         [TMethod(4u)]
         public static System.Type ClassInfo(w Self)
         {
-            System.Type result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            System.Type result = TObjectHelper.ClassInfo((ClassReference)Self);
             return result;
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(w Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(w Self, ClassReference AClass)
         {
-            bool result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            bool result = TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
             return result;
         }
 
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(w Self, [In] string AName)
         {
-            System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            System.Reflection.MemberInfo result = TObjectHelper.MethodAddress((ClassReference)Self, AName);
             return result;
         }
 
         [TMethod(4u)]
         public static string MethodName(w Self, System.Reflection.MemberInfo ACode)
         {
-            string result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            string result = TObjectHelper.MethodName((ClassReference)Self, ACode);
             return result;
         }
 

@@ -1676,60 +1676,60 @@ namespace ZaldeTix
 			Elrevia.Delphi.TObjectHelper.Free((object)this);
 		}
 
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b Result = Elrevia.Delphi.TObjectHelper.ClassType((object)this);
+			ClassReference Result = Elrevia.Delphi.TObjectHelper.ClassType((object)this);
 			return Result;
 		}
 
 		[TMethod(4)]
 		public static string ClassName(MetaClass Self)
 		{
-			string Result = Elrevia.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			string Result = Elrevia.Delphi.TObjectHelper.ClassName((ClassReference)Self);
 			return Result;
 		}
 
 		[TMethod(4)]
 		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
-			bool Result = Elrevia.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			bool Result = Elrevia.Delphi.TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 			return Result;
 		}
 
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b Result = Elrevia.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			ClassReference Result = Elrevia.Delphi.TObjectHelper.ClassParent((ClassReference)Self);
 			return Result;
 		}
 
 		[TMethod(4)]
 		public static System.Type ClassInfo(MetaClass Self)
 		{
-			System.Type Result = Elrevia.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			System.Type Result = Elrevia.Delphi.TObjectHelper.ClassInfo((ClassReference)Self);
 			return Result;
 		}
 
 		[TMethod(4)]
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
-			bool Result = Elrevia.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			bool Result = Elrevia.Delphi.TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 			return Result;
 		}
 
 		[TMethod(4)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
-			System.Reflection.MemberInfo Result = Elrevia.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			System.Reflection.MemberInfo Result = Elrevia.Delphi.TObjectHelper.MethodAddress((ClassReference)Self, AName);
 			return Result;
 		}
 
 		[TMethod(4)]
 		public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
-			string Result = Elrevia.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			string Result = Elrevia.Delphi.TObjectHelper.MethodName((ClassReference)Self, ACode);
 			return Result;
 		}
 

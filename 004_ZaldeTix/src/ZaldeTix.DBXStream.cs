@@ -10,7 +10,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class s : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class s : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             /// <summary>
@@ -45,7 +45,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class t : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class t : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public t()
@@ -76,7 +76,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class u : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class u : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public u()
@@ -107,7 +107,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class v : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class v : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public v()
@@ -141,7 +141,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class w : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class w : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public w()
@@ -172,7 +172,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class x : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class x : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public x()
@@ -241,7 +241,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class z : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class z : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public z()
@@ -272,7 +272,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class aa : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class aa : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public aa()

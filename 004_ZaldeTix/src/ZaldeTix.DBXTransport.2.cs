@@ -10,7 +10,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class c : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class c : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             /// <summary>
@@ -49,7 +49,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class d : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class d : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public d()
@@ -83,7 +83,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class e : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class e : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public e()
@@ -332,7 +332,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class l : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class l : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public l()
@@ -363,7 +363,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class m : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class m : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public m()

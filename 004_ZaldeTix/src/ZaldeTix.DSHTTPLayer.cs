@@ -44,7 +44,7 @@ namespace ZaldeTix
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class o : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class o : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public o()
@@ -79,7 +79,7 @@ namespace ZaldeTix
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class p : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class p : Elrevia.Delphi.ClassReference
         {
             #region Constructors
             public p()

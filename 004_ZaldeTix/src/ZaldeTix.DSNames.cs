@@ -41,11 +41,11 @@ namespace ZaldeTix {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             // Returns the runtime class reference through the shared helper, typed with the alias
             // named in the attribute above.
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -68,10 +68,10 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDSMetadataMethodsClass Self) {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDSMetadataMethodsClass Self) {
             // Returns the parent class reference as worked out by the helper.
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -83,7 +83,7 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool InheritsFrom(TDSMetadataMethodsClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TDSMetadataMethodsClass Self, Elrevia.Delphi.ClassReference AClass) {
             // True when Self is AClass or derives from it, as decided by the helper.
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
@@ -153,9 +153,9 @@ namespace ZaldeTix {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -172,9 +172,9 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDSMethodColumnsClass Self) {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDSMethodColumnsClass Self) {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -185,7 +185,7 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool InheritsFrom(TDSMethodColumnsClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TDSMethodColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
@@ -268,9 +268,9 @@ namespace ZaldeTix {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -287,9 +287,9 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDSMethodParametersColumnsClass Self) {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDSMethodParametersColumnsClass Self) {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -300,7 +300,7 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool InheritsFrom(TDSMethodParametersColumnsClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TDSMethodParametersColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
@@ -346,9 +346,9 @@ namespace ZaldeTix {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return result;
         }
         
@@ -365,9 +365,9 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDSPackageColumnsClass Self) {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDSPackageColumnsClass Self) {
+            Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
@@ -378,7 +378,7 @@ namespace ZaldeTix {
         }
         
         [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool InheritsFrom(TDSPackageColumnsClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TDSPackageColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }

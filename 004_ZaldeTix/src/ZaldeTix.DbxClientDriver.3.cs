@@ -174,10 +174,10 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
+            ClassReference result = default(ClassReference);
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -186,7 +186,7 @@ namespace ZaldeTix
         public static string ClassName(aq Self)
         {
             string result = default(string);
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -194,16 +194,16 @@ namespace ZaldeTix
         public static bool ClassNameIs(aq Self, [In()] string Name)
         {
             bool result = default(bool);
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(aq Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(aq Self)
         {
-            __na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result = default(ClassReference);
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -211,15 +211,15 @@ namespace ZaldeTix
         public static Type ClassInfo(aq Self)
         {
             Type result = default(Type);
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(aq Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(aq Self, ClassReference AClass)
         {
             bool result = default(bool);
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -227,7 +227,7 @@ namespace ZaldeTix
         public static MemberInfo MethodAddress(aq Self, [In()] string AName)
         {
             MemberInfo result = default(MemberInfo);
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -235,7 +235,7 @@ namespace ZaldeTix
         public static string MethodName(aq Self, MemberInfo ACode)
         {
             string result = default(string);
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 
@@ -792,10 +792,10 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
+            ClassReference result = default(ClassReference);
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -804,7 +804,7 @@ namespace ZaldeTix
         public static string ClassName(au Self)
         {
             string result = default(string);
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -812,16 +812,16 @@ namespace ZaldeTix
         public static bool ClassNameIs(au Self, [In()] string Name)
         {
             bool result = default(bool);
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(au Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(au Self)
         {
-            __na21253d601aa31a4612b438b result = default(__na21253d601aa31a4612b438b);
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result = default(ClassReference);
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -829,15 +829,15 @@ namespace ZaldeTix
         public static Type ClassInfo(au Self)
         {
             Type result = default(Type);
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(au Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(au Self, ClassReference AClass)
         {
             bool result = default(bool);
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -845,7 +845,7 @@ namespace ZaldeTix
         public static MemberInfo MethodAddress(au Self, [In()] string AName)
         {
             MemberInfo result = default(MemberInfo);
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -853,7 +853,7 @@ namespace ZaldeTix
         public static string MethodName(au Self, MemberInfo ACode)
         {
             string result = default(string);
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 

@@ -250,10 +250,10 @@ namespace ZaldeTix
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethod(4u)]
@@ -269,10 +269,10 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethod(4u)]
@@ -282,7 +282,7 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -324,10 +324,10 @@ namespace ZaldeTix
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethod(4u)]
@@ -343,10 +343,10 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethod(4u)]
@@ -356,7 +356,7 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -438,10 +438,10 @@ namespace ZaldeTix
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethod(4u)]
@@ -457,10 +457,10 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethod(4u)]
@@ -470,7 +470,7 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -549,10 +549,10 @@ namespace ZaldeTix
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethod(4u)]
@@ -568,10 +568,10 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethod(4u)]
@@ -581,7 +581,7 @@ namespace ZaldeTix
 			return result;
 		}
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;

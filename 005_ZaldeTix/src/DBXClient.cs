@@ -38,8 +38,8 @@ namespace ZaldeTix
             Delphi.TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public Delphi.ClassReference ClassType()
         {
             return Delphi.TObjectHelper.ClassType(this);
         }
@@ -49,44 +49,44 @@ namespace ZaldeTix
         /// that carry no instance.
         /// </summary>
         [TMethod(TMethodAttributes.mkStatic)]
-        public static string ClassName(Delphi.__na21253d601aa31a4612b438b Self)
+        public static string ClassName(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassName(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static bool ClassNameIs(Delphi.__na21253d601aa31a4612b438b Self, [In] string Name)
+        public static bool ClassNameIs(Delphi.ClassReference Self, [In] string Name)
         {
             return Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static Delphi.__na21253d601aa31a4612b438b ClassParent(Delphi.__na21253d601aa31a4612b438b Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static Delphi.ClassReference ClassParent(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static Type ClassInfo(Delphi.__na21253d601aa31a4612b438b Self)
+        public static Type ClassInfo(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static bool InheritsFrom(Delphi.__na21253d601aa31a4612b438b Self, Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(Delphi.ClassReference Self, Delphi.ClassReference AClass)
         {
             return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static MemberInfo MethodAddress(Delphi.__na21253d601aa31a4612b438b Self, [In] string AName)
+        public static MemberInfo MethodAddress(Delphi.ClassReference Self, [In] string AName)
         {
             return Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static string MethodName(Delphi.__na21253d601aa31a4612b438b Self, MemberInfo ACode)
+        public static string MethodName(Delphi.ClassReference Self, MemberInfo ACode)
         {
             return Delphi.TObjectHelper.MethodName(Self, ACode);
         }
@@ -127,51 +127,51 @@ namespace ZaldeTix
         {
             Delphi.TObjectHelper.Free(this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public Delphi.ClassReference ClassType()
         {
             return Delphi.TObjectHelper.ClassType(this);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static string ClassName(Delphi.__na21253d601aa31a4612b438b Self)
+        public static string ClassName(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassName(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static bool ClassNameIs(Delphi.__na21253d601aa31a4612b438b Self, [In] string Name)
+        public static bool ClassNameIs(Delphi.ClassReference Self, [In] string Name)
         {
             return Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static Delphi.__na21253d601aa31a4612b438b ClassParent(Delphi.__na21253d601aa31a4612b438b Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static Delphi.ClassReference ClassParent(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static Type ClassInfo(Delphi.__na21253d601aa31a4612b438b Self)
+        public static Type ClassInfo(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static bool InheritsFrom(Delphi.__na21253d601aa31a4612b438b Self, Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(Delphi.ClassReference Self, Delphi.ClassReference AClass)
         {
             return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static MemberInfo MethodAddress(Delphi.__na21253d601aa31a4612b438b Self, [In] string AName)
+        public static MemberInfo MethodAddress(Delphi.ClassReference Self, [In] string AName)
         {
             return Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [TMethod(TMethodAttributes.mkStatic)]
-        public static string MethodName(Delphi.__na21253d601aa31a4612b438b Self, MemberInfo ACode)
+        public static string MethodName(Delphi.ClassReference Self, MemberInfo ACode)
         {
             return Delphi.TObjectHelper.MethodName(Self, ACode);
         }

@@ -107,53 +107,53 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute( typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute( typeof(Elrevia.Delphi.ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static String ClassName( __na21253d601aa31a4612b438b Self)
+        public static String ClassName( ClassReference Self)
         {
-            return TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassName(((ClassReference)(Self)));
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static bool ClassNameIs( __na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.InAttribute()] String Name)
+        public static bool ClassNameIs( ClassReference Self, [System.Runtime.InteropServices.InAttribute()] String Name)
         {
-            return TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name);
+            return TObjectHelper.ClassNameIs(((ClassReference)(Self)), Name);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute( typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent( __na21253d601aa31a4612b438b Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute( typeof(Elrevia.Delphi.ClassReference))]
+        public static ClassReference ClassParent( ClassReference Self)
         {
-            return TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassParent(((ClassReference)(Self)));
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static System.Type ClassInfo( __na21253d601aa31a4612b438b Self)
+        public static System.Type ClassInfo( ClassReference Self)
         {
-            return TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassInfo(((ClassReference)(Self)));
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static bool InheritsFrom( __na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom( ClassReference Self, ClassReference AClass)
         {
-            return TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass);
+            return TObjectHelper.InheritsFrom(((ClassReference)(Self)), AClass);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static System.Reflection.MemberInfo MethodAddress( __na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.InAttribute()] String AName)
+        public static System.Reflection.MemberInfo MethodAddress( ClassReference Self, [System.Runtime.InteropServices.InAttribute()] String AName)
         {
-            return TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName);
+            return TObjectHelper.MethodAddress(((ClassReference)(Self)), AName);
         }
         
         [Elrevia.Delphi.TMethodAttribute(4)]
-        public static String MethodName( __na21253d601aa31a4612b438b Self, System.Reflection.MemberInfo ACode)
+        public static String MethodName( ClassReference Self, System.Reflection.MemberInfo ACode)
         {
-            return TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode);
+            return TObjectHelper.MethodName(((ClassReference)(Self)), ACode);
         }
         
         public Object FieldAddress([System.Runtime.InteropServices.InAttribute()] String AName)

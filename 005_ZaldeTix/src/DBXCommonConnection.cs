@@ -1164,8 +1164,8 @@ namespace ZaldeTix
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
@@ -1173,44 +1173,44 @@ namespace ZaldeTix
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(bt Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(bt Self, [In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(bt Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(bt Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(bt Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(bt Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bt Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(bt Self, [In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
 
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string MethodName(bt Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
 
         public object FieldAddress([In] string AName)
@@ -1683,46 +1683,46 @@ namespace ZaldeTix
         {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(bu Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(bu Self, [In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(bu Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(bu Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(bu Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(bu Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bu Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(bu Self, [In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string MethodName(bu Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
         public object FieldAddress([In] string AName)
         {

@@ -47,8 +47,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -70,8 +70,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataCommands.dz Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXMetaDataCommands.dz Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -83,7 +83,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXMetaDataCommands.dz Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXMetaDataCommands.dz Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -145,8 +145,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -164,8 +164,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataKeyword.ea Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXMetaDataKeyword.ea Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -177,7 +177,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXMetaDataKeyword.ea Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXMetaDataKeyword.ea Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -240,8 +240,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -259,8 +259,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDatabaseColumnNames.eb Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXMetaDatabaseColumnNames.eb Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -272,7 +272,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXMetaDatabaseColumnNames.eb Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXMetaDatabaseColumnNames.eb Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -325,8 +325,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -344,8 +344,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataTableTypes.ec Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXMetaDataTableTypes.ec Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -357,7 +357,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXMetaDataTableTypes.ec Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXMetaDataTableTypes.ec Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -407,8 +407,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -426,8 +426,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataProcedureTypes.ed Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXMetaDataProcedureTypes.ed Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -439,7 +439,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXMetaDataProcedureTypes.ed Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXMetaDataProcedureTypes.ed Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -493,8 +493,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -512,8 +512,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXStateItem.ee Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXStateItem.ee Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -525,7 +525,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXStateItem.ee Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXStateItem.ee Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -603,8 +603,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -622,8 +622,8 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXStateItemList.ef Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TDBXStateItemList.ef Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -635,7 +635,7 @@ namespace ZaldeTix
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(TDBXStateItemList.ef Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXStateItemList.ef Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -70,17 +70,17 @@ namespace ZaldeTix
       {
           TObjectHelper.Free(this);
       }
-      public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
+      public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
       [TMethod(4)] 
       public static string ClassName(TDBXSqlExecution.MetaClass Self) { return TObjectHelper.ClassName(Self); }
       [TMethod(4)] 
       public static bool ClassNameIs(TDBXSqlExecution.MetaClass Self, string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
       [TMethod(4)] 
-      public static __na21253d601aa31a4612b438b ClassParent(TDBXSqlExecution.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
+      public static ClassReference ClassParent(TDBXSqlExecution.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
       [TMethod(4)] 
       public static Type ClassInfo(TDBXSqlExecution.MetaClass Self) { return TObjectHelper.ClassInfo(Self); }
       [TMethod(4)] 
-      public static bool InheritsFrom(TDBXSqlExecution.MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+      public static bool InheritsFrom(TDBXSqlExecution.MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
       [TMethod(4)] 
       public static System.Reflection.MemberInfo MethodAddress(TDBXSqlExecution.MetaClass Self, string AName) { return TObjectHelper.MethodAddress(Self, AName); }
       [TMethod(4)] 
@@ -287,17 +287,17 @@ namespace ZaldeTix
       {
           TObjectHelper.Free(this);
       }
-      public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
+      public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
       [TMethod(4)] 
       public static string ClassName(TDBXMetaDataTable.MetaClass Self) { return TObjectHelper.ClassName(Self); }
       [TMethod(4)] 
       public static bool ClassNameIs(TDBXMetaDataTable.MetaClass Self, string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
       [TMethod(4)] 
-      public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataTable.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
+      public static ClassReference ClassParent(TDBXMetaDataTable.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
       [TMethod(4)] 
       public static Type ClassInfo(TDBXMetaDataTable.MetaClass Self) { return TObjectHelper.ClassInfo(Self); }
       [TMethod(4)] 
-      public static bool InheritsFrom(TDBXMetaDataTable.MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+      public static bool InheritsFrom(TDBXMetaDataTable.MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
       [TMethod(4)] 
       public static System.Reflection.MemberInfo MethodAddress(TDBXMetaDataTable.MetaClass Self, string AName) { return TObjectHelper.MethodAddress(Self, AName); }
       [TMethod(4)] 
@@ -343,17 +343,17 @@ namespace ZaldeTix
       {
           TObjectHelper.Free(this);
       }
-      public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
+      public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
       [TMethod(4)] 
       public static string ClassName(TDBXProductNames.MetaClass Self) { return TObjectHelper.ClassName(Self); }
       [TMethod(4)] 
       public static bool ClassNameIs(TDBXProductNames.MetaClass Self, string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
       [TMethod(4)] 
-      public static __na21253d601aa31a4612b438b ClassParent(TDBXProductNames.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
+      public static ClassReference ClassParent(TDBXProductNames.MetaClass Self) { return TObjectHelper.ClassParent(Self); }
       [TMethod(4)] 
       public static Type ClassInfo(TDBXProductNames.MetaClass Self) { return TObjectHelper.ClassInfo(Self); }
       [TMethod(4)] 
-      public static bool InheritsFrom(TDBXProductNames.MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+      public static bool InheritsFrom(TDBXProductNames.MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
       [TMethod(4)] 
       public static System.Reflection.MemberInfo MethodAddress(TDBXProductNames.MetaClass Self, string AName) { return TObjectHelper.MethodAddress(Self, AName); }
       [TMethod(4)] 

@@ -12,7 +12,7 @@ namespace ZaldeTix
 	{
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDSInvocationMetadataMeta : __na21253d601aa31a4612b438b
+    public partial class TDSInvocationMetadataMeta : ClassReference
     {
       public TDSInvocationMetadataMeta()
         : base()
@@ -41,7 +41,7 @@ namespace ZaldeTix
 	{
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDBXInt32ObjectMeta : __na21253d601aa31a4612b438b
+    public partial class TDBXInt32ObjectMeta : ClassReference
     {
       public TDBXInt32ObjectMeta()
         : base()
@@ -72,7 +72,7 @@ namespace ZaldeTix
 	{
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDBXTokenizerMeta : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public partial class TDBXTokenizerMeta : Elrevia.Delphi.ClassReference
     {
       public TDBXTokenizerMeta()
         : base()
@@ -105,7 +105,7 @@ namespace ZaldeTix
 					
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TFactoryObjectMeta : Elrevia.Delphi.__na21253d601aa31a4612b438b
+  public partial class TFactoryObjectMeta : Elrevia.Delphi.ClassReference
   {
     public TFactoryObjectMeta()
       : base()
@@ -136,7 +136,7 @@ namespace ZaldeTix
 
   [CLSCompliant(false)]
   [ComVisible(false)]
-  public partial class TBaseTransportFactoryToolsMeta : Elrevia.Delphi.__na21253d601aa31a4612b438b
+  public partial class TBaseTransportFactoryToolsMeta : Elrevia.Delphi.ClassReference
   {
     public TBaseTransportFactoryToolsMeta()
       : base()
@@ -246,7 +246,7 @@ namespace ZaldeTix
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class TDBXStringStoreMeta : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public partial class TDBXStringStoreMeta : Elrevia.Delphi.ClassReference
     {
       public TDBXStringStoreMeta()
         : base()
@@ -275,7 +275,7 @@ namespace ZaldeTix
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class TDBXStringComparerMeta : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public partial class TDBXStringComparerMeta : Elrevia.Delphi.ClassReference
     {
       public TDBXStringComparerMeta()
         : base()

@@ -41,8 +41,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -63,9 +63,9 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static __na21253d601aa31a4612b438b ClassParent(gp Self)
+        public static ClassReference ClassParent(gp Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -77,7 +77,7 @@ namespace ZaldeTix
         }
         
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(gp Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(gp Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -143,8 +143,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -165,9 +165,9 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static __na21253d601aa31a4612b438b ClassParent(gq Self)
+        public static ClassReference ClassParent(gq Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -179,7 +179,7 @@ namespace ZaldeTix
         }
         
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(gq Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(gq Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -267,8 +267,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -289,9 +289,9 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static __na21253d601aa31a4612b438b ClassParent(gr Self)
+        public static ClassReference ClassParent(gr Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -303,7 +303,7 @@ namespace ZaldeTix
         }
         
         [Elrevia.Delphi.TMethodAttribute(4U)]
-        public static bool InheritsFrom(gr Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(gr Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -86,7 +86,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -101,7 +101,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXParameterName.mo Self)
+        public static ClassReference ClassParent(TDBXParameterName.mo Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -111,7 +111,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXParameterName.mo Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXParameterName.mo Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -168,7 +168,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -183,7 +183,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXProcedureType.mp Self)
+        public static ClassReference ClassParent(TDBXProcedureType.mp Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -193,7 +193,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXProcedureType.mp Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXProcedureType.mp Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -257,7 +257,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -272,7 +272,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXTableType.mq Self)
+        public static ClassReference ClassParent(TDBXTableType.mq Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -282,7 +282,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXTableType.mq Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXTableType.mq Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -351,7 +351,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -366,7 +366,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXTableTypeFlag.mr Self)
+        public static ClassReference ClassParent(TDBXTableTypeFlag.mr Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -376,7 +376,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXTableTypeFlag.mr Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXTableTypeFlag.mr Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -471,7 +471,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -486,7 +486,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXTypeFlag.ms Self)
+        public static ClassReference ClassParent(TDBXTypeFlag.ms Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -496,7 +496,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXTypeFlag.ms Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXTypeFlag.ms Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -560,7 +560,7 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -575,7 +575,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static __na21253d601aa31a4612b438b ClassParent(TDBXVersion.mt Self)
+        public static ClassReference ClassParent(TDBXVersion.mt Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -585,7 +585,7 @@ namespace ZaldeTix
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(TMemberKinds.mkClassFunction)]
-        public static bool InheritsFrom(TDBXVersion.mt Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXVersion.mt Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

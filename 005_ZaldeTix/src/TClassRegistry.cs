@@ -202,7 +202,7 @@ namespace ZaldeTix
 		/// Uses the calling assembly to find ClassName; a null class reference throws before the
 		/// lock is taken.
 		/// </summary>
-		public void RegisterClass(string ClassName, [TAliasType(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b ObjectClass)
+		public void RegisterClass(string ClassName, [TAliasType(typeof(ClassReference))] ClassReference ObjectClass)
 		{
 			if (ObjectClass == null) {
 				string message = TSystem.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidClassRegister");
@@ -217,7 +217,7 @@ namespace ZaldeTix
 		/// Fills in the direct class on an entry that lacks one, or adds a new entry whose type
 		/// must resolve in AssemblyType.
 		/// </summary>
-		public void RegisterClass(string ClassName, [TAliasType(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b ObjectClass, Assembly AssemblyType)
+		public void RegisterClass(string ClassName, [TAliasType(typeof(ClassReference))] ClassReference ObjectClass, Assembly AssemblyType)
 		{
 			FLock.LockList();
 			TClassRegistryItem item = FindClass(ClassName);
@@ -369,8 +369,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -378,44 +378,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(ad Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		[TMethod(4u)]
 		public static bool ClassNameIs(ad Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[TMethod(4u)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(ad Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(ad Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		[TMethod(4u)]
 		public static Type ClassInfo(ad Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(ad Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ad Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		[TMethod(4u)]
 		public static MemberInfo MethodAddress(ad Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		[TMethod(4u)]
 		public static string MethodName(ad Self, MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

@@ -500,10 +500,10 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result;
+			ClassReference result;
 			result = TObjectHelper.ClassType(this);
 			return result;
 		}
@@ -525,10 +525,10 @@ namespace ZaldeTix
 		}
 
 		[TMethodAttribute(4u)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(bs Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(bs Self)
 		{
-			__na21253d601aa31a4612b438b result;
+			ClassReference result;
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
@@ -542,7 +542,7 @@ namespace ZaldeTix
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(bs Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(bs Self, ClassReference AClass)
 		{
 			bool result;
 			result = TObjectHelper.InheritsFrom(Self, AClass);

@@ -741,53 +741,53 @@ namespace ZaldeTix {
    {
     TObjectHelper.Free(this);
    }
-   [return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-   public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+   [return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+   public Elrevia.Delphi.ClassReference ClassType()
    {
-    Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+    Elrevia.Delphi.ClassReference result = TObjectHelper.ClassType(this);
     return result;
    }
    [TMethod(4)]
    public static string ClassName(MetaClass Self)
    {
-    string result = TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+    string result = TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
     return result;
    }
    [TMethod(4)]
    public static bool ClassNameIs(MetaClass Self, [In] string Name)
    {
-    bool result = TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+    bool result = TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
     return result;
    }
    [TMethod(4)]
-   [return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-   public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+   [return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+   public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
    {
-    Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+    Elrevia.Delphi.ClassReference result = TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
     return result;
    }
    [TMethod(4)]
    public static Type ClassInfo(MetaClass Self)
    {
-    Type result = TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+    Type result = TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
     return result;
    }
    [TMethod(4)]
-   public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+   public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
    {
-    bool result = TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+    bool result = TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
     return result;
    }
    [TMethod(4)]
    public static MemberInfo MethodAddress(MetaClass Self, [In] string AName)
    {
-    MemberInfo result = TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+    MemberInfo result = TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
     return result;
    }
    [TMethod(4)]
    public static string MethodName(MetaClass Self, MemberInfo ACode)
    {
-    string result = TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+    string result = TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
     return result;
    }
    public object FieldAddress([In] string AName)

@@ -218,8 +218,8 @@ namespace ZaldeTix {
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
@@ -238,8 +238,8 @@ namespace ZaldeTix {
         }
 
         [TMethodAttribute(4)]
-        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(cg Self) {
+        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(cg Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
@@ -249,7 +249,7 @@ namespace ZaldeTix {
         }
 
         [TMethodAttribute(4)]
-        public static bool InheritsFrom(cg Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(cg Self, Elrevia.Delphi.ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 

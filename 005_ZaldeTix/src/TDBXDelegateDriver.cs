@@ -77,10 +77,10 @@ public override void Dispose()
     Disposed_ = true;
   }
 }
-[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-public override Elrevia.Delphi.__na21253d601aa31a4612b438b GetDriverClass()
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+public override Elrevia.Delphi.ClassReference GetDriverClass()
 {
-  Elrevia.Delphi.__na21253d601aa31a4612b438b __result0=default(Elrevia.Delphi.__na21253d601aa31a4612b438b);
+  Elrevia.Delphi.ClassReference __result0=default(Elrevia.Delphi.ClassReference);
   __result0 = FDriver.GetDriverClass();
   return __result0;
 }

@@ -10,7 +10,7 @@ namespace ZaldeTix
 	using System.Runtime.InteropServices;
 	using System.Runtime.CompilerServices;
 	using System.Diagnostics;
-	using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+	using TClass = Elrevia.Delphi.ClassReference;
 
 	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXCommon")]
 	public partial class TDBXDriverRegistry : System.IDisposable

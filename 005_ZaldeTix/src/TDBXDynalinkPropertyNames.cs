@@ -20,14 +20,14 @@ namespace ZaldeTix
 		/// Each helper below only delegates to TObjectHelper, passing this instance or Self
 		/// unchanged.
 		/// </summary>
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType() 
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType() 
 		{
 			return TObjectHelper.ClassType(this);
 		}
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(ho Self) 
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(ho Self) 
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -47,7 +47,7 @@ namespace ZaldeTix
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
-		[TMethod(4)] public static Boolean InheritsFrom(ho Self, __na21253d601aa31a4612b438b AClass) 
+		[TMethod(4)] public static Boolean InheritsFrom(ho Self, ClassReference AClass) 
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

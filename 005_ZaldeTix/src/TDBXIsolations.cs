@@ -50,7 +50,7 @@ RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/ public __na21253d601aa31a4612b438b ClassType( /*TDBXIsolations*/ )
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/ public ClassReference ClassType( /*TDBXIsolations*/ )
         {
 return TObjectHelper.ClassType(this);
         }
@@ -72,8 +72,8 @@ return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/
-        public static __na21253d601aa31a4612b438b ClassParent(/*TDBXIsolations*/ds Self)
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/
+        public static ClassReference ClassParent(/*TDBXIsolations*/ds Self)
         {
 return TObjectHelper.ClassParent(Self);
         }
@@ -85,7 +85,7 @@ return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static Boolean InheritsFrom(/*TDBXIsolations*/ds Self, /*System.Type*/__na21253d601aa31a4612b438b AClass)
+        public static Boolean InheritsFrom(/*TDBXIsolations*/ds Self, /*System.Type*/ClassReference AClass)
         {
 return TObjectHelper.InheritsFrom(Self, AClass);
         }

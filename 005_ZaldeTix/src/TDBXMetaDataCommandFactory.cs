@@ -9,7 +9,7 @@ namespace ZaldeTix
     {
         public abstract TDBXMetaDataReader CreateMetaDataReader();
         
-        public static void RegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b ObjectClass)
+        public static void RegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference ObjectClass)
         {
             TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq);
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(ObjectClass);
@@ -23,7 +23,7 @@ namespace ZaldeTix
         /// Removes the entry that RegisterMetaDataCommandFactory added, using the same prefixed
         /// class name.
         /// </summary>
-        public static void UnRegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b ObjectClass)
+        public static void UnRegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference ObjectClass)
         {
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(ObjectClass);
             ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq).UnregisterClass(name);

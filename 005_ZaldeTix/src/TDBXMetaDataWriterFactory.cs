@@ -21,7 +21,7 @@ namespace ZaldeTix
         /// returns the first one.
         /// </summary>
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static void RegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b WriterClass)
+        public static void RegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
             FProviderRegistry.AddObject(DialectName, (System.Object) new o(WriterClass));
             TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq);
@@ -37,7 +37,7 @@ namespace ZaldeTix
         /// CreateWriter for that dialect will still find it.
         /// </summary>
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static void UnRegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b WriterClass)
+        public static void UnRegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
             ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq).UnregisterClass("ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(WriterClass));
         }
@@ -91,8 +91,8 @@ namespace ZaldeTix
         }
 
         // ClassType
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
@@ -101,50 +101,50 @@ namespace ZaldeTix
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(na Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
 
         // ClassNameIs
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(na Self, [System.Runtime.InteropServices.In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
 
         // ClassParent
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(na Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(na Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
 
         // ClassInfo
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(na Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
 
         // InheritsFrom
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(na Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(na Self, ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
 
         // MethodAddress
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(na Self, [System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
 
         // MethodName
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string MethodName(na Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
 
         // FieldAddress

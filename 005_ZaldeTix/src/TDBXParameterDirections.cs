@@ -46,7 +46,7 @@ RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/ public __na21253d601aa31a4612b438b ClassType( /*TDBXParameterDirections*/ )
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/ public ClassReference ClassType( /*TDBXParameterDirections*/ )
         {
 return TObjectHelper.ClassType(this);
         }
@@ -68,8 +68,8 @@ return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/
-        public static __na21253d601aa31a4612b438b ClassParent(/*TDBXParameterDirections*/dt Self)
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/
+        public static ClassReference ClassParent(/*TDBXParameterDirections*/dt Self)
         {
 return TObjectHelper.ClassParent(Self);
         }
@@ -81,7 +81,7 @@ return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static Boolean InheritsFrom(/*TDBXParameterDirections*/dt Self, /*System.Type*/__na21253d601aa31a4612b438b AClass)
+        public static Boolean InheritsFrom(/*TDBXParameterDirections*/dt Self, /*System.Type*/ClassReference AClass)
         {
 return TObjectHelper.InheritsFrom(Self, AClass);
         }

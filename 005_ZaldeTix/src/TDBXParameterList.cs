@@ -217,8 +217,8 @@ namespace ZaldeTix {
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
@@ -233,8 +233,8 @@ namespace ZaldeTix {
         }
 
         [TMethodAttribute(4)]
-        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ci Self) {
+        [return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(ci Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
@@ -244,7 +244,7 @@ namespace ZaldeTix {
         }
 
         [TMethodAttribute(4)]
-        public static bool InheritsFrom(ci Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(ci Self, Elrevia.Delphi.ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 

@@ -538,8 +538,8 @@ namespace ZaldeTix
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
 
-    [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType()
+    [return: TAliasTypeAttribute(typeof(ClassReference))]
+    public ClassReference ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
@@ -547,44 +547,44 @@ namespace ZaldeTix
     [TMethodAttribute(4u)]
     public static string ClassName(TDBXPropertiesMeta Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((ClassReference)Self);
     }
 
     [TMethodAttribute(4u)]
     public static bool ClassNameIs(TDBXPropertiesMeta Self, [In]String Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((ClassReference)Self, Name);
     }
 
     [TMethodAttribute(4u)]
-    [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(TDBXPropertiesMeta Self)
+    [return: TAliasTypeAttribute(typeof(ClassReference))]
+    public static ClassReference ClassParent(TDBXPropertiesMeta Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((ClassReference)Self);
     }
 
     [TMethodAttribute(4u)]
     public static System.Type ClassInfo(TDBXPropertiesMeta Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((ClassReference)Self);
     }
 
     [TMethodAttribute(4u)]
-    public static bool InheritsFrom(TDBXPropertiesMeta Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TDBXPropertiesMeta Self, ClassReference AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
     }
 
     [TMethodAttribute(4u)]
     public static System.Reflection.MemberInfo MethodAddress(TDBXPropertiesMeta Self, [In]String AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((ClassReference)Self, AName);
     }
 
     [TMethodAttribute(4u)]
     public static string MethodName(TDBXPropertiesMeta Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((ClassReference)Self, ACode);
     }
 
     public object FieldAddress([In]String AName)
@@ -608,7 +608,7 @@ namespace ZaldeTix
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class TDBXPropertiesMeta : __na21253d601aa31a4612b438b
+    public partial class TDBXPropertiesMeta : ClassReference
     {
 
       #region Constructor

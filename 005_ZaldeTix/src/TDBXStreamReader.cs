@@ -26,45 +26,45 @@ namespace ZaldeTix {
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
         [TMethodAttribute(4u)]
         public static string ClassName(ay Self) {
-            return TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self));
+            return TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
         
         [TMethodAttribute(4u)]
         public static bool ClassNameIs(ay Self, [In] string Name) {
-            return TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self), Name);
+            return TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
         
-        [return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+        [return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
         [TMethodAttribute(4u)]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ay Self) {
-            return TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self));
+        public static Elrevia.Delphi.ClassReference ClassParent(ay Self) {
+            return TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
         
         [TMethodAttribute(4u)]
         public static System.Type ClassInfo(ay Self) {
-            return TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self));
+            return TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(ay Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
-            return TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self), AClass);
+        public static bool InheritsFrom(ay Self, Elrevia.Delphi.ClassReference AClass) {
+            return TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
         
         [TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(ay Self, [In] string AName) {
-            return TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self), AName);
+            return TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
         
         [TMethodAttribute(4u)]
         public static string MethodName(ay Self, System.Reflection.MemberInfo ACode) {
-            return TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self), ACode);
+            return TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
         public object FieldAddress([In] string AName) {
             return TObjectHelper.FieldAddress(this, AName);

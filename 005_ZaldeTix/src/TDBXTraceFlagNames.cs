@@ -62,8 +62,8 @@ using ZaldeTix.Units;
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 		
@@ -78,8 +78,8 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(ge Self) {
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(ge Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 		
@@ -89,7 +89,7 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(ge Self, __na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(ge Self, ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		

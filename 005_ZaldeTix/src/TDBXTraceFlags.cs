@@ -63,7 +63,7 @@ RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/ public __na21253d601aa31a4612b438b ClassType( /*TDBXTraceFlags*/ )
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/ public ClassReference ClassType( /*TDBXTraceFlags*/ )
         {
 return TObjectHelper.ClassType(this);
         }
@@ -84,8 +84,8 @@ return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/
-        public static __na21253d601aa31a4612b438b ClassParent(/*TDBXTraceFlags*/dv Self)
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/
+        public static ClassReference ClassParent(/*TDBXTraceFlags*/dv Self)
         {
 return TObjectHelper.ClassParent(Self);
         }
@@ -97,7 +97,7 @@ return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static Boolean InheritsFrom(/*TDBXTraceFlags*/dv Self, /*System.Type*/__na21253d601aa31a4612b438b AClass)
+        public static Boolean InheritsFrom(/*TDBXTraceFlags*/dv Self, /*System.Type*/ClassReference AClass)
         {
 return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -51,7 +51,7 @@ RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/ public __na21253d601aa31a4612b438b ClassType( /*TDBXTraceLevels*/ )
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/ public ClassReference ClassType( /*TDBXTraceLevels*/ )
         {
 return TObjectHelper.ClassType(this);
         }
@@ -72,8 +72,8 @@ return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/
-        public static __na21253d601aa31a4612b438b ClassParent(/*TDBXTraceLevels*/dw Self)
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/
+        public static ClassReference ClassParent(/*TDBXTraceLevels*/dw Self)
         {
 return TObjectHelper.ClassParent(Self);
         }
@@ -85,7 +85,7 @@ return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static Boolean InheritsFrom(/*TDBXTraceLevels*/dw Self, /*System.Type*/__na21253d601aa31a4612b438b AClass)
+        public static Boolean InheritsFrom(/*TDBXTraceLevels*/dw Self, /*System.Type*/ClassReference AClass)
         {
 return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -32,8 +32,8 @@ using ZaldeTix.Units;
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 		
@@ -48,8 +48,8 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(gd Self) {
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(gd Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 		
@@ -59,7 +59,7 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(gd Self, __na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(gd Self, ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		

@@ -28,8 +28,8 @@ using ZaldeTix.Units;
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 		
@@ -44,8 +44,8 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(gf Self) {
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(gf Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 		
@@ -55,7 +55,7 @@ using ZaldeTix.Units;
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(gf Self, __na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(gf Self, ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		

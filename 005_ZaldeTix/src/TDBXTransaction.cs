@@ -39,8 +39,8 @@ public void Free()
 {
   Elrevia.Delphi.TObjectHelper.Free(this);
 }
-[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+public Elrevia.Delphi.ClassReference ClassType()
 {
   return Elrevia.Delphi.TObjectHelper.ClassType(this);
 }
@@ -55,8 +55,8 @@ public static bool ClassNameIs(Meta Self, [System.Runtime.InteropServices.In] st
   return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 [Elrevia.Delphi.TMethodAttribute(4)]
-[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Meta Self)
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+public static Elrevia.Delphi.ClassReference ClassParent(Meta Self)
 {
   return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 }
@@ -66,7 +66,7 @@ public static System.Type ClassInfo(Meta Self)
   return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 }
 [Elrevia.Delphi.TMethodAttribute(4)]
-public static bool InheritsFrom(Meta Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+public static bool InheritsFrom(Meta Self, Elrevia.Delphi.ClassReference AClass)
 {
   return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }

@@ -56,7 +56,7 @@ RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/ public __na21253d601aa31a4612b438b ClassType( /*TDBXValueTypeFlags*/ )
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/ public ClassReference ClassType( /*TDBXValueTypeFlags*/ )
         {
 return TObjectHelper.ClassType(this);
         }
@@ -77,8 +77,8 @@ return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))] /*System.Type*/
-        public static __na21253d601aa31a4612b438b ClassParent(/*TDBXValueTypeFlags*/du Self)
+        [return: TAliasType(typeof(ClassReference))] /*System.Type*/
+        public static ClassReference ClassParent(/*TDBXValueTypeFlags*/du Self)
         {
 return TObjectHelper.ClassParent(Self);
         }
@@ -90,7 +90,7 @@ return TObjectHelper.ClassInfo(Self);
         }
 
         [TMethod(4)]
-        public static Boolean InheritsFrom(/*TDBXValueTypeFlags*/du Self, /*System.Type*/__na21253d601aa31a4612b438b AClass)
+        public static Boolean InheritsFrom(/*TDBXValueTypeFlags*/du Self, /*System.Type*/ClassReference AClass)
         {
 return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -350,8 +350,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -369,8 +369,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(cx Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(cx Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -382,7 +382,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(cx Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(cx Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -61,8 +61,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -80,8 +80,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(cy Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(cy Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -93,7 +93,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(cy Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(cy Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

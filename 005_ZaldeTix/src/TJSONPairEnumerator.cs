@@ -74,8 +74,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -93,8 +93,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(cz Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(cz Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -106,7 +106,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(4)]
-		public static bool InheritsFrom(cz Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(cz Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -47,8 +47,8 @@ namespace ZaldeTix
       return Result;
     }
 
-    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+    public Elrevia.Delphi.ClassReference ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
@@ -59,44 +59,44 @@ namespace ZaldeTix
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static string ClassName(TDBXCallback.dk Self)
     {
-      return TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static bool ClassNameIs(TDBXCallback.dk Self, [System.Runtime.InteropServices.In]string Name)
     {
-      return TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+      return TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
-    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDBXCallback.dk Self)
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+    public static Elrevia.Delphi.ClassReference ClassParent(TDBXCallback.dk Self)
     {
-      return TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static System.Type ClassInfo(TDBXCallback.dk Self)
     {
-      return TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+      return TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
-    public static bool InheritsFrom(TDBXCallback.dk Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TDBXCallback.dk Self, Elrevia.Delphi.ClassReference AClass)
     {
-      return TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+      return TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static System.Reflection.MemberInfo MethodAddress(TDBXCallback.dk Self, [System.Runtime.InteropServices.In]string AName)
     {
-      return TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+      return TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
     }
 
     [Elrevia.Delphi.TMethodAttribute(4u)]
     public static string MethodName(TDBXCallback.dk Self, System.Reflection.MemberInfo ACode)
     {
-      return TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+      return TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
     }
 
     public object FieldAddress([System.Runtime.InteropServices.In]string AName)

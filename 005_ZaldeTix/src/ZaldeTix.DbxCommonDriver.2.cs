@@ -783,8 +783,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             var result = TObjectHelper.ClassType(this);
             return result;
@@ -793,50 +793,50 @@ namespace ZaldeTix
         [TMethodAttribute(4)]
         public static string ClassName(au Self)
         {
-            var result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            var result = TObjectHelper.ClassName((ClassReference)Self);
             return result;
         }
 
         [TMethodAttribute(4)]
         public static bool ClassNameIs(au Self, [In]string Name)
         {
-            var result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            var result = TObjectHelper.ClassNameIs((ClassReference)Self, Name);
             return result;
         }
 
         [TMethodAttribute(4)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(au Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(au Self)
         {
-            var result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            var result = TObjectHelper.ClassParent((ClassReference)Self);
             return result;
         }
 
         [TMethodAttribute(4)]
         public static Type ClassInfo(au Self)
         {
-            var result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            var result = TObjectHelper.ClassInfo((ClassReference)Self);
             return result;
         }
 
         [TMethodAttribute(4)]
-        public static bool InheritsFrom(au Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(au Self, ClassReference AClass)
         {
-            var result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            var result = TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
             return result;
         }
 
         [TMethodAttribute(4)]
         public static System.Reflection.MemberInfo MethodAddress(au Self, [In]string AName)
         {
-            var result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            var result = TObjectHelper.MethodAddress((ClassReference)Self, AName);
             return result;
         }
 
         [TMethodAttribute(4)]
         public static string MethodName(au Self, System.Reflection.MemberInfo ACode)
         {
-            var result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            var result = TObjectHelper.MethodName((ClassReference)Self, ACode);
             return result;
         }
 

@@ -29,8 +29,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -52,8 +52,8 @@ namespace ZaldeTix
         }
 
         [TMethod(TMethodKind.ClassProcedure)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(hb Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(hb Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -65,7 +65,7 @@ namespace ZaldeTix
         }
 
         [TMethod(TMethodKind.ClassProcedure)]
-        public static bool InheritsFrom(hb Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(hb Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -131,8 +131,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -150,8 +150,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDSInvocationMetadata.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TDSInvocationMetadata.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -163,7 +163,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDSInvocationMetadata.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDSInvocationMetadata.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -237,8 +237,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -256,8 +256,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDBXInt32Object.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TDBXInt32Object.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -269,7 +269,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDBXInt32Object.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDBXInt32Object.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -393,8 +393,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -412,8 +412,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDBXTokenizer.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TDBXTokenizer.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -425,7 +425,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDBXTokenizer.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDBXTokenizer.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -468,8 +468,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -487,8 +487,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TFactoryObject.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TFactoryObject.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -500,7 +500,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TFactoryObject.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TFactoryObject.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -556,8 +556,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -575,8 +575,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TBaseTransportFactoryTools.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TBaseTransportFactoryTools.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -588,7 +588,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TBaseTransportFactoryTools.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TBaseTransportFactoryTools.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -918,8 +918,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -937,8 +937,8 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDBXEqualityComparer.Meta Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TDBXEqualityComparer.Meta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -950,7 +950,7 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDBXEqualityComparer.Meta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDBXEqualityComparer.Meta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -323,46 +323,46 @@ namespace ZaldeTix{
         {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static string ClassName(TDBXContext.al Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static bool ClassNameIs(TDBXContext.al Self, [In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDBXContext.al Self)
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDBXContext.al Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static global::System.Type ClassInfo(TDBXContext.al Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
-        public static bool InheritsFrom(TDBXContext.al Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXContext.al Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static global::System.Reflection.MemberInfo MethodAddress(TDBXContext.al Self, [In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static string MethodName(TDBXContext.al Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
         public object FieldAddress([In] string AName)
         {
@@ -517,46 +517,46 @@ namespace ZaldeTix{
         {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static string ClassName(TDBXByteReader.an Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static bool ClassNameIs(TDBXByteReader.an Self, [In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TDBXByteReader.an Self)
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDBXByteReader.an Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static global::System.Type ClassInfo(TDBXByteReader.an Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
-        public static bool InheritsFrom(TDBXByteReader.an Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDBXByteReader.an Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static global::System.Reflection.MemberInfo MethodAddress(TDBXByteReader.an Self, [In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
         [Elrevia.Delphi.TMethod(4)]
         public static string MethodName(TDBXByteReader.an Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
         public object FieldAddress([In] string AName)
         {

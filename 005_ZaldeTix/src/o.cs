@@ -9,7 +9,7 @@ namespace ZaldeTix
         /// The class is stored as given. A null class is not checked at this point, and it would
         /// fail later when CreateWriter reads its class name.
         /// </summary>
-        internal o([Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b WriterClass)
+        internal o([Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
             FClass = WriterClass;
         }
@@ -21,8 +21,8 @@ namespace ZaldeTix
         }
 
         // ClassType
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
@@ -31,50 +31,50 @@ namespace ZaldeTix
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(nb Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
 
         // ClassNameIs
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(nb Self, [System.Runtime.InteropServices.In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
 
         // ClassParent
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(nb Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(nb Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
 
         // ClassInfo
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Type ClassInfo(nb Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
 
         // InheritsFrom
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(nb Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(nb Self, ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
 
         // MethodAddress
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(nb Self, [System.Runtime.InteropServices.In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
 
         // MethodName
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string MethodName(nb Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
 
         // FieldAddress

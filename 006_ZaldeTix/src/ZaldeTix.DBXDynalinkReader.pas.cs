@@ -5,7 +5,7 @@ namespace ZaldeTix
 {
 	#region Forward declarations
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXDynalink")]
-	public abstract partial class TDBXMethodTable {[System.Runtime.InteropServices.ComVisible(false)] [System.CLSCompliant(false)] public partial class TDBXMethodTableClass : Elrevia.Delphi.__na21253d601aa31a4612b438b { public TDBXMethodTableClass()
+	public abstract partial class TDBXMethodTable {[System.Runtime.InteropServices.ComVisible(false)] [System.CLSCompliant(false)] public partial class TDBXMethodTableClass : Elrevia.Delphi.ClassReference { public TDBXMethodTableClass()
 	{
 			// Records which runtime type this class reference instantiates; derived class
 			// references set their own handle and a parent link.

@@ -468,8 +468,8 @@ namespace ZaldeTix
             return;
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             var Result = TObjectHelper.ClassType(this);
             return Result;
@@ -490,8 +490,8 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(az Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(az Self)
         {
             var Result = TObjectHelper.ClassParent(Self);
             return Result;
@@ -505,7 +505,7 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        public static bool InheritsFrom(az Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(az Self, ClassReference AClass)
         {
             var Result = TObjectHelper.InheritsFrom(Self, AClass);
             return Result;
@@ -1108,8 +1108,8 @@ namespace ZaldeTix
             return;
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             var Result = TObjectHelper.ClassType(this);
             return Result;
@@ -1130,8 +1130,8 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bn Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(bn Self)
         {
             var Result = TObjectHelper.ClassParent(Self);
             return Result;
@@ -1145,7 +1145,7 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        public static bool InheritsFrom(bn Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bn Self, ClassReference AClass)
         {
             var Result = TObjectHelper.InheritsFrom(Self, AClass);
             return Result;

@@ -45,60 +45,60 @@ namespace ZaldeTix
       TObjectHelper.Free((object) this);
     }
 
-    [return: TAliasType(typeof (__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof (ClassReference))]
+    public ClassReference ClassType()
     {
-      __na21253d601aa31a4612b438b classType = TObjectHelper.ClassType((object) this);
+      ClassReference classType = TObjectHelper.ClassType((object) this);
       return classType;
     }
 
     [TMethod(4U)]
     public static string ClassName(TDBXAlterTableOperation.ab Self)
     {
-      string str = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+      string str = TObjectHelper.ClassName((ClassReference) Self);
       return str;
     }
 
     [TMethod(4U)]
     public static bool ClassNameIs(TDBXAlterTableOperation.ab Self, [In] string Name)
     {
-      bool flag = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+      bool flag = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
       return flag;
     }
 
     [TMethod(4U)]
-    [return: TAliasType(typeof (__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(TDBXAlterTableOperation.ab Self)
+    [return: TAliasType(typeof (ClassReference))]
+    public static ClassReference ClassParent(TDBXAlterTableOperation.ab Self)
     {
-      __na21253d601aa31a4612b438b naab = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+      ClassReference naab = TObjectHelper.ClassParent((ClassReference) Self);
       return naab;
     }
 
     [TMethod(4U)]
     public static Type ClassInfo(TDBXAlterTableOperation.ab Self)
     {
-      Type type = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+      Type type = TObjectHelper.ClassInfo((ClassReference) Self);
       return type;
     }
 
     [TMethod(4U)]
-    public static bool InheritsFrom(TDBXAlterTableOperation.ab Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TDBXAlterTableOperation.ab Self, ClassReference AClass)
     {
-      bool flag = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+      bool flag = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
       return flag;
     }
 
     [TMethod(4U)]
     public static MemberInfo MethodAddress(TDBXAlterTableOperation.ab Self, [In] string AName)
     {
-      MemberInfo memberInfo = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+      MemberInfo memberInfo = TObjectHelper.MethodAddress((ClassReference) Self, AName);
       return memberInfo;
     }
 
     [TMethod(4U)]
     public static string MethodName(TDBXAlterTableOperation.ab Self, MemberInfo ACode)
     {
-      string str = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+      string str = TObjectHelper.MethodName((ClassReference) Self, ACode);
       return str;
     }
 

@@ -275,10 +275,10 @@ namespace ZaldeTix
       TObjectHelper.Free((object) this);
     }
 
-    [return: TAliasType(typeof (__na21253d601aa31a4612b438b))]
-    public __na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof (ClassReference))]
+    public ClassReference ClassType()
     {
-      __na21253d601aa31a4612b438b classType = TObjectHelper.ClassType((object) this);
+      ClassReference classType = TObjectHelper.ClassType((object) this);
       return classType;
     }
 
@@ -289,50 +289,50 @@ namespace ZaldeTix
     [TMethod(4U)]
     public static string ClassName(TDBXMetaDataWriter.ac Self)
     {
-      string str = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+      string str = TObjectHelper.ClassName((ClassReference) Self);
       return str;
     }
 
     [TMethod(4U)]
     public static bool ClassNameIs(TDBXMetaDataWriter.ac Self, [In] string Name)
     {
-      bool flag = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+      bool flag = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
       return flag;
     }
 
     [TMethod(4U)]
-    [return: TAliasType(typeof (__na21253d601aa31a4612b438b))]
-    public static __na21253d601aa31a4612b438b ClassParent(TDBXMetaDataWriter.ac Self)
+    [return: TAliasType(typeof (ClassReference))]
+    public static ClassReference ClassParent(TDBXMetaDataWriter.ac Self)
     {
-      __na21253d601aa31a4612b438b naab = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+      ClassReference naab = TObjectHelper.ClassParent((ClassReference) Self);
       return naab;
     }
 
     [TMethod(4U)]
     public static Type ClassInfo(TDBXMetaDataWriter.ac Self)
     {
-      Type type = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+      Type type = TObjectHelper.ClassInfo((ClassReference) Self);
       return type;
     }
 
     [TMethod(4U)]
-    public static bool InheritsFrom(TDBXMetaDataWriter.ac Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TDBXMetaDataWriter.ac Self, ClassReference AClass)
     {
-      bool flag = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+      bool flag = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
       return flag;
     }
 
     [TMethod(4U)]
     public static MemberInfo MethodAddress(TDBXMetaDataWriter.ac Self, [In] string AName)
     {
-      MemberInfo memberInfo = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+      MemberInfo memberInfo = TObjectHelper.MethodAddress((ClassReference) Self, AName);
       return memberInfo;
     }
 
     [TMethod(4U)]
     public static string MethodName(TDBXMetaDataWriter.ac Self, MemberInfo ACode)
     {
-      string str = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+      string str = TObjectHelper.MethodName((ClassReference) Self, ACode);
       return str;
     }
 

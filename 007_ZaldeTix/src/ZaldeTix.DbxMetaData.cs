@@ -184,8 +184,8 @@ namespace ZaldeTix {
         public void Free() {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -197,8 +197,8 @@ namespace ZaldeTix {
             return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ZaldeTix.TDBXMetaDataIndex.MetaClass Self) {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(ZaldeTix.TDBXMetaDataIndex.MetaClass Self) {
             return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -206,7 +206,7 @@ namespace ZaldeTix {
             return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(ZaldeTix.TDBXMetaDataIndex.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(ZaldeTix.TDBXMetaDataIndex.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -855,8 +855,8 @@ namespace ZaldeTix {
         public void Free() {
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -868,8 +868,8 @@ namespace ZaldeTix {
             return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ZaldeTix.TDBXMetaDataProvider.MetaClass Self) {
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(ZaldeTix.TDBXMetaDataProvider.MetaClass Self) {
             return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
@@ -877,7 +877,7 @@ namespace ZaldeTix {
             return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(ZaldeTix.TDBXMetaDataProvider.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(ZaldeTix.TDBXMetaDataProvider.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         [Elrevia.Delphi.TMethodAttribute(4u)]

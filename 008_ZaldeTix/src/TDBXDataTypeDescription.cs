@@ -507,9 +507,9 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 	    }
 
-	    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	    public __na21253d601aa31a4612b438b ClassType() {
-			__na21253d601aa31a4612b438b Result;
+	    [return: TAliasType(typeof(ClassReference))]
+	    public ClassReference ClassType() {
+			ClassReference Result;
 			Result = TObjectHelper.ClassType(this);
 			return Result;
 	    }
@@ -529,9 +529,9 @@ namespace ZaldeTix
 	    }
 
 	    [TMethod(4u)]
-	    [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-	    public static __na21253d601aa31a4612b438b ClassParent(bp Self) {
-			__na21253d601aa31a4612b438b Result;
+	    [return: TAliasType(typeof(ClassReference))]
+	    public static ClassReference ClassParent(bp Self) {
+			ClassReference Result;
 			Result = TObjectHelper.ClassParent(Self);
 			return Result;
 	    }
@@ -544,7 +544,7 @@ namespace ZaldeTix
 	    }
 
 	    [TMethod(4u)]
-	    public static bool InheritsFrom(bp Self, __na21253d601aa31a4612b438b AClass) {
+	    public static bool InheritsFrom(bp Self, ClassReference AClass) {
 			bool Result;
 			Result = TObjectHelper.InheritsFrom(Self, AClass);
 			return Result;

@@ -51,8 +51,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -60,44 +60,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(TDBXInt32Object.MetaClass Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(TDBXInt32Object.MetaClass Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 		
 		[TMethod(4u)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TDBXInt32Object.MetaClass Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TDBXInt32Object.MetaClass Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 		
 		[TMethod(4u)]
 		public static Type ClassInfo(TDBXInt32Object.MetaClass Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TDBXInt32Object.MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TDBXInt32Object.MetaClass Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 		
 		[TMethod(4u)]
 		public static MemberInfo MethodAddress(TDBXInt32Object.MetaClass Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(TDBXInt32Object.MetaClass Self, MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 		
 		public object FieldAddress([In] string AName)

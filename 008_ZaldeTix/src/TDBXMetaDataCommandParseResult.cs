@@ -59,8 +59,8 @@ namespace ZaldeTix {
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
@@ -70,38 +70,38 @@ namespace ZaldeTix {
         /// </summary>
         [TMethodAttribute(4u)]
         public static string ClassName(bt Self) {
-            return TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassName(((ClassReference)(Self)));
         }
         
         [TMethodAttribute(4u)]
         public static bool ClassNameIs(bt Self, [System.Runtime.InteropServices.InAttribute()] string Name) {
-            return TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name);
+            return TObjectHelper.ClassNameIs(((ClassReference)(Self)), Name);
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bt Self) {
-            return TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(bt Self) {
+            return TObjectHelper.ClassParent(((ClassReference)(Self)));
         }
         
         [TMethodAttribute(4u)]
         public static System.Type ClassInfo(bt Self) {
-            return TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+            return TObjectHelper.ClassInfo(((ClassReference)(Self)));
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(bt Self, __na21253d601aa31a4612b438b AClass) {
-            return TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass);
+        public static bool InheritsFrom(bt Self, ClassReference AClass) {
+            return TObjectHelper.InheritsFrom(((ClassReference)(Self)), AClass);
         }
         
         [TMethodAttribute(4u)]
         public static System.Reflection.MemberInfo MethodAddress(bt Self, [System.Runtime.InteropServices.InAttribute()] string AName) {
-            return TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName);
+            return TObjectHelper.MethodAddress(((ClassReference)(Self)), AName);
         }
         
         [TMethodAttribute(4u)]
         public static string MethodName(bt Self, System.Reflection.MemberInfo ACode) {
-            return TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode);
+            return TObjectHelper.MethodName(((ClassReference)(Self)), ACode);
         }
         
         public object FieldAddress([System.Runtime.InteropServices.InAttribute()] string AName) {

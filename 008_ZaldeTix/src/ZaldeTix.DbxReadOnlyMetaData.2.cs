@@ -29,8 +29,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -42,44 +42,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(w Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(w Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(w Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(w Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(w Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(w Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(w Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(w Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(w Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -137,8 +137,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -146,44 +146,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(x Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(x Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(x Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(x Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(x Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(x Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(x Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(x Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(x Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -235,8 +235,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -244,44 +244,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(y Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(y Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(y Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(y Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(y Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(y Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(y Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(y Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(y Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -340,8 +340,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -349,44 +349,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(z Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(z Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(z Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(z Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(z Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(z Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(z Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(z Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(z Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -447,8 +447,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -456,44 +456,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(aa Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(aa Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(aa Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(aa Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(aa Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(aa Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(aa Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(aa Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(aa Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -560,8 +560,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -569,44 +569,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(ab Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(ab Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ab Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(ab Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(ab Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(ab Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(ab Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(ab Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(ab Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)
@@ -656,8 +656,8 @@ namespace ZaldeTix
          Elrevia.Delphi.TObjectHelper.Free(this);
       }
       
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public Elrevia.Delphi.ClassReference ClassType()
       {
          return Elrevia.Delphi.TObjectHelper.ClassType(this);
       }
@@ -665,44 +665,44 @@ namespace ZaldeTix
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String ClassName(ac Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static bool ClassNameIs(ac Self, [In] String Name)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+         return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-      public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ac Self)
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+      public static Elrevia.Delphi.ClassReference ClassParent(ac Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static Type ClassInfo(ac Self)
       {
-         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+         return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
-      public static bool InheritsFrom(ac Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(ac Self, Elrevia.Delphi.ClassReference AClass)
       {
-         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+         return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static MemberInfo MethodAddress(ac Self, [In] String AName)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+         return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
       }
       
       [Elrevia.Delphi.TMethodAttribute(4)]
       public static String MethodName(ac Self, MemberInfo ACode)
       {
-         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+         return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
       }
       
       public Object FieldAddress([In] String AName)

@@ -36,8 +36,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -49,44 +49,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(av Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(av Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(av Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(av Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(av Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(av Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(av Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(av Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(av Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -148,8 +148,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -157,44 +157,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(aw Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(aw Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(aw Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(aw Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(aw Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(aw Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(aw Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(aw Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(aw Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -236,8 +236,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -245,44 +245,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(ax Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(ax Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ax Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(ax Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(ax Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(ax Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ax Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(ax Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(ax Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -327,8 +327,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -336,44 +336,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(ay Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(ay Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ay Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(ay Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(ay Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(ay Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ay Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(ay Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(ay Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -418,8 +418,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -427,44 +427,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(az Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(az Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(az Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(az Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(az Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(az Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(az Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(az Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(az Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -513,8 +513,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -522,44 +522,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(ba Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(ba Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(ba Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(ba Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(ba Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(ba Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ba Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(ba Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(ba Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
@@ -597,8 +597,8 @@ namespace ZaldeTix
 			TObjectHelper.Free(this);
 		}
 		
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -606,44 +606,44 @@ namespace ZaldeTix
 		[TMethod(4u)]
 		public static string ClassName(bb Self)
 		{
-			return TObjectHelper.ClassName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassName(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static bool ClassNameIs(bb Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
+			return TObjectHelper.ClassNameIs(((global::Elrevia.Delphi.ClassReference)(Self)), Name);
 		}
 		
 		[TMethod(4u)]
-		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static global::Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(bb Self)
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.ClassReference))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(bb Self)
 		{
-			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassParent(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Type ClassInfo(bb Self)
 		{
-			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return TObjectHelper.ClassInfo(((global::Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(bb Self, global::Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(bb Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
+			return TObjectHelper.InheritsFrom(((global::Elrevia.Delphi.ClassReference)(Self)), AClass);
 		}
 		
 		[TMethod(4u)]
 		public static global::System.Reflection.MemberInfo MethodAddress(bb Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
+			return TObjectHelper.MethodAddress(((global::Elrevia.Delphi.ClassReference)(Self)), AName);
 		}
 		
 		[TMethod(4u)]
 		public static string MethodName(bb Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName(((global::Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
+			return TObjectHelper.MethodName(((global::Elrevia.Delphi.ClassReference)(Self)), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)

@@ -32,8 +32,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -55,8 +55,8 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -68,7 +68,7 @@ namespace ZaldeTix
         }
 
         [TMethod(0x4)]
-        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -25,8 +25,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -38,44 +38,44 @@ namespace ZaldeTix
         [TMethod(4u)]
         public static string ClassName(bd Self)
         {
-            return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassName((ClassReference)Self);
         }
 
         [TMethod(4u)]
         public static bool ClassNameIs(bd Self, [In] string Name)
         {
-            return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
         }
 
         [TMethod(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bd Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(bd Self)
         {
-            return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassParent((ClassReference)Self);
         }
 
         [TMethod(4u)]
         public static System.Type ClassInfo(bd Self)
         {
-            return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassInfo((ClassReference)Self);
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(bd Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bd Self, ClassReference AClass)
         {
-            return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
         }
 
         [TMethod(4u)]
         public static MemberInfo MethodAddress(bd Self, [In] string AName)
         {
-            return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            return TObjectHelper.MethodAddress((ClassReference)Self, AName);
         }
 
         [TMethod(4u)]
         public static string MethodName(bd Self, MemberInfo ACode)
         {
-            return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            return TObjectHelper.MethodName((ClassReference)Self, ACode);
         }
 
         public object FieldAddress([In] string AName)

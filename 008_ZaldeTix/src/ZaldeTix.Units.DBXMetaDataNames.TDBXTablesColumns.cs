@@ -28,8 +28,8 @@ namespace ZaldeTix
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -41,44 +41,44 @@ namespace ZaldeTix
         [TMethod(4u)]
         public static string ClassName(bj Self)
         {
-            return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassName((ClassReference)Self);
         }
 
         [TMethod(4u)]
         public static bool ClassNameIs(bj Self, [In] string Name)
         {
-            return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
         }
 
         [TMethod(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bj Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(bj Self)
         {
-            return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassParent((ClassReference)Self);
         }
 
         [TMethod(4u)]
         public static System.Type ClassInfo(bj Self)
         {
-            return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            return TObjectHelper.ClassInfo((ClassReference)Self);
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(bj Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bj Self, ClassReference AClass)
         {
-            return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
         }
 
         [TMethod(4u)]
         public static MemberInfo MethodAddress(bj Self, [In] string AName)
         {
-            return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            return TObjectHelper.MethodAddress((ClassReference)Self, AName);
         }
 
         [TMethod(4u)]
         public static string MethodName(bj Self, MemberInfo ACode)
         {
-            return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            return TObjectHelper.MethodName((ClassReference)Self, ACode);
         }
 
         public object FieldAddress([In] string AName)

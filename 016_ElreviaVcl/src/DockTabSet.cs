@@ -52,7 +52,7 @@ namespace Elrevia.Vcl
   public partial class ETabDockException : Exception
   {
     [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-    public class adw : Elrevia.Delphi.__na21253d601aa31a4612b438b
+    public class adw : Elrevia.Delphi.ClassReference
     {
       public adw()
       {

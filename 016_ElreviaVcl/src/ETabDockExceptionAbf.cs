@@ -9,7 +9,7 @@ namespace Elrevia.Vcl
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class MetaETabDockException : __na21253d601aa31a4612b438b
+        public partial class MetaETabDockException : ClassReference
         {
             public MetaETabDockException() { FInstanceTypeHandle = typeof(ETabDockException).TypeHandle; }
             /// <summary>

@@ -221,13 +221,13 @@ namespace Elrevia.Vcl
             // short date.
             if (FMinDate != (Elrevia.Delphi.TDateTime)0d && Value < FMinDate)
             {
-                Elrevia.Delphi.__na21253d601aa31a4612b438b ExceptClass;
+                Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
                 string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMinDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
-                Elrevia.Delphi.__na21253d601aa31a4612b438b Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
+                Elrevia.Delphi.ClassReference Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
                 {; throw ExceptionHelper.CreateFmt(Host, Format, Args);} /* throw */
             }
             if (FMaxDate != Value)
@@ -258,13 +258,13 @@ namespace Elrevia.Vcl
             // This mirrors SetMaxDate: a zero MaxDate means no upper limit.
             if (FMaxDate != (Elrevia.Delphi.TDateTime)0d && Value > FMaxDate)
             {
-                Elrevia.Delphi.__na21253d601aa31a4612b438b ExceptClass;
+                Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
                 string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMaxDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
-                Elrevia.Delphi.__na21253d601aa31a4612b438b Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
+                Elrevia.Delphi.ClassReference Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
                 {; throw ExceptionHelper.CreateFmt(Host, Format, Args);} /* throw */
             }
             if (FMinDate != Value)
@@ -414,24 +414,24 @@ namespace Elrevia.Vcl
             // CalExceptionClass with a localized message that names the limit.
             if (FMaxDate != (Elrevia.Delphi.TDateTime)0d && Value > FMaxDate)
             {
-                Elrevia.Delphi.__na21253d601aa31a4612b438b ExceptClass;
+                Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
                 string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMax");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMaxDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
-                Elrevia.Delphi.__na21253d601aa31a4612b438b Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
+                Elrevia.Delphi.ClassReference Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
                 {; throw ExceptionHelper.CreateFmt(Host, Format, Args);} /* throw */
             }
             if (FMinDate != (Elrevia.Delphi.TDateTime)0d && Value < FMinDate)
             {
-                Elrevia.Delphi.__na21253d601aa31a4612b438b ExceptClass;
+                Elrevia.Delphi.ClassReference ExceptClass;
                 ExceptClass = CalExceptionClass;
                 string FormatStr = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sDateTimeMin");
                 s = "";
                 Elrevia.Delphi.TDateTime LimitDate = FMinDate;
                 Elrevia.Vcl.Units.SysUtils.DateTimeToString(ref s, Elrevia.Vcl.Units.SysUtils.ShortDateFormat, LimitDate);
-                Elrevia.Delphi.__na21253d601aa31a4612b438b Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
+                Elrevia.Delphi.ClassReference Host = ExceptClass; string Format = FormatStr; object[] Args = new object[1] { s }; 
                 {; throw ExceptionHelper.CreateFmt(Host, Format, Args);} /* throw */
             }
         }
@@ -467,16 +467,16 @@ namespace Elrevia.Vcl
             return Result;
         }
 
-        [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-        protected internal Elrevia.Delphi.__na21253d601aa31a4612b438b CalExceptionClass
+        [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+        protected internal Elrevia.Delphi.ClassReference CalExceptionClass
         {
-            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
             get  
             {
-                Elrevia.Delphi.__na21253d601aa31a4612b438b Result = FCalExceptionClass;
+                Elrevia.Delphi.ClassReference Result = FCalExceptionClass;
                 return Result;
             }
-            [param: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+            [param: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
             set { FCalExceptionClass = value; }
         }
 

@@ -315,7 +315,7 @@ namespace Elrevia.Vcl
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class __Class : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public class __Class : Elrevia.Delphi.ClassReference
 		{
 			public __Class()
 			{
@@ -341,10 +341,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 
-		[return:Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return:Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
-			Elrevia.Delphi.__na21253d601aa31a4612b438b result  = default(Elrevia.Delphi.__na21253d601aa31a4612b438b);
+			Elrevia.Delphi.ClassReference result  = default(Elrevia.Delphi.ClassReference);
 			result = TObjectHelper.ClassType(this);
 			return result;
 		}
@@ -366,10 +366,10 @@ namespace Elrevia.Vcl
 		}
 
 		[TMethodAttribute(4u)]
-		[return:Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(__Class Self)
+		[return:Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(__Class Self)
 		{
-			Elrevia.Delphi.__na21253d601aa31a4612b438b result  = default(Elrevia.Delphi.__na21253d601aa31a4612b438b);
+			Elrevia.Delphi.ClassReference result  = default(Elrevia.Delphi.ClassReference);
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
@@ -383,10 +383,10 @@ namespace Elrevia.Vcl
 		}
 
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(__Class Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(__Class Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool result  = default(bool);
-			result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, ((Elrevia.Delphi.__na21253d601aa31a4612b438b)(AClass)));
+			result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, ((Elrevia.Delphi.ClassReference)(AClass)));
 			return result;
 		}
 

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl
 	internal partial class TComboExEnumString : IEnumString
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public partial class MetaClass : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public partial class MetaClass : Elrevia.Delphi.ClassReference
 		{
 			public MetaClass()
 			{
@@ -133,8 +133,8 @@ namespace Elrevia.Vcl
 			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -152,8 +152,8 @@ namespace Elrevia.Vcl
 		} // ClassNameIs
 		
 		[TMethod(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TComboExEnumString.MetaClass Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TComboExEnumString.MetaClass Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		} // ClassParent
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl
 		} // ClassInfo
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TComboExEnumString.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TComboExEnumString.MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		} // InheritsFrom

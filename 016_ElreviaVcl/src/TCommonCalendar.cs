@@ -386,16 +386,16 @@ namespace Elrevia.Vcl
 			}
 		}
 		
-		[Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		protected internal Elrevia.Delphi.__na21253d601aa31a4612b438b CalExceptionClass
+		[Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		protected internal Elrevia.Delphi.ClassReference CalExceptionClass
 		{
-			[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+			[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
 			get
 			{
-				Elrevia.Delphi.__na21253d601aa31a4612b438b Result = FCalExceptionClass;
+				Elrevia.Delphi.ClassReference Result = FCalExceptionClass;
 				return Result;
 			}
-			[param: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
+			[param: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
 			set
 			{
 				FCalExceptionClass = value;

@@ -91,7 +91,7 @@ namespace Elrevia.Vcl
 					// Checking again pushes FTime back to the control. Unchecking sends a zeroed
 					// SYSTEMTIME with flag 1 and leaves FTime untouched.
 					if (Value)
-						SetDateTime((Elrevia.Delphi.System.TDateTime)FTime);
+						SetDateTime((Elrevia.Delphi.TDateTime)FTime);
 					else
 						Elrevia.Vcl.CommCtrl.Unit.DateTime_SetSystemTime(this.Handle, 1, new _SYSTEMTIME());
 					this.Invalidate();
@@ -159,10 +159,10 @@ namespace Elrevia.Vcl
 				// Frac of a TDateTime is the time of day. Abs is used because a negative date
 				// still carries a positive time in its fraction, so -1.25 and 1.25 both give 0.25.
 				// A non-finite value throws OverflowException before any state changes.
-				double oldFraction = System.Math.Abs(Elrevia.Delphi.System.Unit.Frac((double)(FTime)));
+				double oldFraction = System.Math.Abs(Elrevia.Delphi.Units.System.Frac((double)(FTime)));
 				if (double.IsInfinity(oldFraction) || double.IsNaN(oldFraction))
 					throw new OverflowException();
-				double newFraction = System.Math.Abs(Elrevia.Delphi.System.Unit.Frac((double)(Value)));
+				double newFraction = System.Math.Abs(Elrevia.Delphi.Units.System.Frac((double)(Value)));
 				if (double.IsInfinity(newFraction) || double.IsNaN(newFraction))
 					throw new OverflowException();
 				// Fractions are compared exactly. Setting the same time again does nothing and
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl
 					{
 						if (!FShowCheckbox)
 						{
-							throw new EDateTimeError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
+							throw new EDateTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
 						}
 						// FTime is left unchanged here, so the time before the uncheck is still
 						// there if the box is checked again.
@@ -334,7 +334,7 @@ namespace Elrevia.Vcl
 			protected internal override void CheckEmptyDate()
 			{
 				if (!FShowCheckbox)
-					throw new EDateTimeError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
+					throw new EDateTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
 				FChecked = false;
 				this.Invalidate();
 			}
@@ -478,11 +478,11 @@ namespace Elrevia.Vcl
 			}
 			
 			[BrowsableAttribute(false)]
-			public Elrevia.Delphi.System.TDateTime DateTime
+			public Elrevia.Delphi.TDateTime DateTime
 			{
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) base.DateTime;
+					return (Elrevia.Delphi.TDateTime) base.DateTime;
 				}
 				set
 				{
@@ -651,12 +651,12 @@ namespace Elrevia.Vcl
 			
 			[BrowsableAttribute(true)]
 			[TDate()]
-			public Elrevia.Delphi.System.TDateTime Date
+			public Elrevia.Delphi.TDateTime Date
 			{
 				[return: TDate()]
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) base.Date;
+					return (Elrevia.Delphi.TDateTime) base.Date;
 				}
 				[param: TDate()]
 				set
@@ -681,12 +681,12 @@ namespace Elrevia.Vcl
 			
 			[TTime()]
 			[BrowsableAttribute(true)]
-			public Elrevia.Delphi.System.TDateTime Time
+			public Elrevia.Delphi.TDateTime Time
 			{
 				[return: TTime()]
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) this.GetTime();
+					return (Elrevia.Delphi.TDateTime) this.GetTime();
 				}
 				[param: TTime()]
 				set
@@ -894,9 +894,9 @@ namespace Elrevia.Vcl
 			
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: TDate()]
-			public Elrevia.Delphi.System.TDateTime get_MaxDate()
+			public Elrevia.Delphi.TDateTime get_MaxDate()
 			{
-				return (Elrevia.Delphi.System.TDateTime) base.MaxDate;
+				return (Elrevia.Delphi.TDateTime) base.MaxDate;
 			}
 			
 			[System.Runtime.CompilerServices.SpecialName]
@@ -912,9 +912,9 @@ namespace Elrevia.Vcl
 			
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: TDate()]
-			public Elrevia.Delphi.System.TDateTime get_MinDate()
+			public Elrevia.Delphi.TDateTime get_MinDate()
 			{
-				return (Elrevia.Delphi.System.TDateTime) base.MinDate;
+				return (Elrevia.Delphi.TDateTime) base.MinDate;
 			}
 			
 			[System.Runtime.CompilerServices.SpecialName]

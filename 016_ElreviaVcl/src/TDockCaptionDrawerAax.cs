@@ -9,7 +9,7 @@ namespace Elrevia.Vcl
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class MetaTDockCaptionDrawer : __na21253d601aa31a4612b438b
+        public partial class MetaTDockCaptionDrawer : ClassReference
         {
             /// <summary>
             /// Unlike the dock tree references, this one sets no parent class reference.

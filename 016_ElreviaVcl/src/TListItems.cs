@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class ut : __na21253d601aa31a4612b438b
+        public class ut : ClassReference
         {
             public ut()
                 : base()
@@ -593,8 +593,8 @@ namespace Elrevia.Vcl
         {
             TObjectHelper.Free((object)this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType((object)this);
         }
@@ -609,8 +609,8 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TListItems.ut Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TListItems.ut Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -620,7 +620,7 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethod(4)]
-        public static bool InheritsFrom(TListItems.ut Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TListItems.ut Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

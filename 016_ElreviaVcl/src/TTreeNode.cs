@@ -1506,13 +1506,13 @@ namespace Elrevia.Vcl {
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+    public Elrevia.Delphi.ClassReference ClassType() {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
     
     [System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-    public partial class MetaTTreeNode : Elrevia.Delphi.__na21253d601aa31a4612b438b {
+    public partial class MetaTTreeNode : Elrevia.Delphi.ClassReference {
       public MetaTTreeNode() : base() {
         FInstanceTypeHandle = typeof(TTreeNode).TypeHandle;
       }
@@ -1528,8 +1528,8 @@ namespace Elrevia.Vcl {
     }
     
     [Elrevia.Delphi.TMethodAttribute(4)]
-    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-    public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TTreeNode.MetaTTreeNode Self) {
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+    public static Elrevia.Delphi.ClassReference ClassParent(TTreeNode.MetaTTreeNode Self) {
       return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
     }
     
@@ -1549,7 +1549,7 @@ namespace Elrevia.Vcl {
     }
     
     [Elrevia.Delphi.TMethodAttribute(4)]
-    public static bool InheritsFrom(TTreeNode.MetaTTreeNode Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+    public static bool InheritsFrom(TTreeNode.MetaTTreeNode Self, Elrevia.Delphi.ClassReference AClass) {
       return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl
 	unsafe public partial class TXPManifest : System.ComponentModel.Component, Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1, Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class ady : Elrevia.Delphi.__na21253d601aa31a4612b438b
+		public partial class ady : Elrevia.Delphi.ClassReference
 		{
 			public ady()
 			: 
@@ -447,8 +447,8 @@ namespace Elrevia.Vcl
 			Elrevia.Delphi.TObjectHelper.Free(((object)(this)));
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(((object)(this)));
 		}
@@ -459,44 +459,44 @@ namespace Elrevia.Vcl
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		public static string ClassName(Elrevia.Vcl.TXPManifest.ady Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		public static bool ClassNameIs(Elrevia.Vcl.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ((string)(Name)));
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.ClassReference)(Self)), ((string)(Name)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(Elrevia.Vcl.TXPManifest.ady Self)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.TXPManifest.ady Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		public static System.Type ClassInfo(Elrevia.Vcl.TXPManifest.ady Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static bool InheritsFrom(Elrevia.Vcl.TXPManifest.ady Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(Elrevia.Vcl.TXPManifest.ady Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ((Elrevia.Delphi.__na21253d601aa31a4612b438b)(AClass)));
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.ClassReference)(Self)), ((Elrevia.Delphi.ClassReference)(AClass)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ((string)(AName)));
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.ClassReference)(Self)), ((string)(AName)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		public static string MethodName(Elrevia.Vcl.TXPManifest.ady Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ((System.Reflection.MemberInfo)(ACode)));
+			return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.ClassReference)(Self)), ((System.Reflection.MemberInfo)(ACode)));
 		}
 		
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)

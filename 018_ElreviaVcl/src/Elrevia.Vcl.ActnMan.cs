@@ -114,7 +114,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class ag : Elrevia.Delphi.__na21253d601aa31a4612b438b {
+        public partial class ag : Elrevia.Delphi.ClassReference {
             
             /// <summary>
             /// TActionBarStyle is abstract, so this descriptor has no parent and creates instances

@@ -598,19 +598,19 @@ namespace Elrevia.Vcl
       public virtual IDesignerNotify GetRootDesigner() {  return TPersistentHelper.GetRootDesigner( this ); }
 	        public void Free(){ TObjectHelper.Free( this ); }
 
-		[return:TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType( this ); }
+		[return:TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType( this ); }
 
 		[TMethod(4u)] public static string ClassName(s Self) { return TObjectHelper.ClassName( Self ); }
 
 		[TMethod(4u)] public static bool ClassNameIs(s Self, [In] string Name) { return TObjectHelper.ClassNameIs( Self, Name ); }
 
-		[TMethod(4u)][return:TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(s Self) { return TObjectHelper.ClassParent( Self ); }
+		[TMethod(4u)][return:TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(s Self) { return TObjectHelper.ClassParent( Self ); }
 
 		[TMethod(4u)] public static Type ClassInfo(s Self) { return TObjectHelper.ClassInfo( Self ); }
 
-		[TMethod(4u)] public static bool InheritsFrom(s Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom( Self ,AClass ); }
+		[TMethod(4u)] public static bool InheritsFrom(s Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom( Self ,AClass ); }
 
 		[TMethod(4u)] public static MemberInfo MethodAddress(s Self, [In] string AName) { return TObjectHelper.MethodAddress( Self, AName ); }
 
@@ -623,7 +623,7 @@ namespace Elrevia.Vcl
         [CLSCompliant(false)]
         [ComVisible(false)]
         public class s
-          : Elrevia.Delphi.__na21253d601aa31a4612b438b
+          : Elrevia.Delphi.ClassReference
         {
           /// <summary>
           /// The type handle ties this metaclass instance to TCustomActionBarColorMap for the

@@ -503,8 +503,8 @@ namespace Elrevia.Vcl {
 			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType() {
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 
@@ -519,8 +519,8 @@ namespace Elrevia.Vcl {
 		}
 
 		[Elrevia.Delphi.TMethod(4u)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.__na21253d601aa31a4612b438b))]
-		public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TCustomizeDlg.cq Self) {
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TCustomizeDlg.cq Self) {
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
@@ -530,7 +530,7 @@ namespace Elrevia.Vcl {
 		}
 
 		[Elrevia.Delphi.TMethod(4u)]
-		public static bool InheritsFrom(TCustomizeDlg.cq Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(TCustomizeDlg.cq Self, Elrevia.Delphi.ClassReference AClass) {
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl {
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public partial class cq : Elrevia.Delphi.__na21253d601aa31a4612b438b {
+		public partial class cq : Elrevia.Delphi.ClassReference {
 			/// <summary>
 			/// Each instance records the component type it stands for. The helpers use this to
 			/// create objects by type.

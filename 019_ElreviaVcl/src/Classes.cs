@@ -660,10 +660,10 @@ namespace Elrevia.Vcl
 
         public void Free() => TObjectHelper.Free(this);
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result;
+            ClassReference result;
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -672,7 +672,7 @@ namespace Elrevia.Vcl
         public static string ClassName(TListClass Self)
         {
             string result;
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -680,16 +680,16 @@ namespace Elrevia.Vcl
         public static bool ClassNameIs(TListClass Self, [In] string Name)
         {
             bool result;
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TListClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TListClass Self)
         {
-            __na21253d601aa31a4612b438b result;
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result;
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -697,15 +697,15 @@ namespace Elrevia.Vcl
         public static Type ClassInfo(TListClass Self)
         {
             Type result;
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        public static bool InheritsFrom(TListClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TListClass Self, ClassReference AClass)
         {
             bool result;
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -713,7 +713,7 @@ namespace Elrevia.Vcl
         public static System.Reflection.MemberInfo MethodAddress(TListClass Self, [In] string AName)
         {
             System.Reflection.MemberInfo result;
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -721,7 +721,7 @@ namespace Elrevia.Vcl
         public static string MethodName(TListClass Self, System.Reflection.MemberInfo ACode)
         {
             string result;
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 
@@ -804,10 +804,10 @@ namespace Elrevia.Vcl
 
         public void Free() => TObjectHelper.Free(this);
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result;
+            ClassReference result;
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -816,7 +816,7 @@ namespace Elrevia.Vcl
         public static string ClassName(EListErrorClass Self)
         {
             string result;
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -824,16 +824,16 @@ namespace Elrevia.Vcl
         public static bool ClassNameIs(EListErrorClass Self, [In] string Name)
         {
             bool result;
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(EListErrorClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(EListErrorClass Self)
         {
-            __na21253d601aa31a4612b438b result;
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result;
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -841,15 +841,15 @@ namespace Elrevia.Vcl
         public static Type ClassInfo(EListErrorClass Self)
         {
             Type result;
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        public static bool InheritsFrom(EListErrorClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(EListErrorClass Self, ClassReference AClass)
         {
             bool result;
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl
         public static System.Reflection.MemberInfo MethodAddress(EListErrorClass Self, [In] string AName)
         {
             System.Reflection.MemberInfo result;
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -865,7 +865,7 @@ namespace Elrevia.Vcl
         public static string MethodName(EListErrorClass Self, System.Reflection.MemberInfo ACode)
         {
             string result;
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 
@@ -940,10 +940,10 @@ namespace Elrevia.Vcl
 
         public void Free() => TObjectHelper.Free(this);
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result;
+            ClassReference result;
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -952,7 +952,7 @@ namespace Elrevia.Vcl
         public static string ClassName(TListEnumeratorClass Self)
         {
             string result;
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -960,16 +960,16 @@ namespace Elrevia.Vcl
         public static bool ClassNameIs(TListEnumeratorClass Self, [In] string Name)
         {
             bool result;
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TListEnumeratorClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TListEnumeratorClass Self)
         {
-            __na21253d601aa31a4612b438b result;
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result;
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -977,15 +977,15 @@ namespace Elrevia.Vcl
         public static Type ClassInfo(TListEnumeratorClass Self)
         {
             Type result;
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        public static bool InheritsFrom(TListEnumeratorClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TListEnumeratorClass Self, ClassReference AClass)
         {
             bool result;
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -993,7 +993,7 @@ namespace Elrevia.Vcl
         public static System.Reflection.MemberInfo MethodAddress(TListEnumeratorClass Self, [In] string AName)
         {
             System.Reflection.MemberInfo result;
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -1001,7 +1001,7 @@ namespace Elrevia.Vcl
         public static string MethodName(TListEnumeratorClass Self, System.Reflection.MemberInfo ACode)
         {
             string result;
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 
@@ -1042,10 +1042,10 @@ namespace Elrevia.Vcl
 
         public void Free() => TObjectHelper.Free(this);
         
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result;
+            ClassReference result;
             result = TObjectHelper.ClassType(this);
             return result;
         }
@@ -1054,7 +1054,7 @@ namespace Elrevia.Vcl
         public static string ClassName(TListSortComparerClass Self)
         {
             string result;
-            result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassName((ClassReference) Self);
             return result;
         }
 
@@ -1062,16 +1062,16 @@ namespace Elrevia.Vcl
         public static bool ClassNameIs(TListSortComparerClass Self, [In] string Name)
         {
             bool result;
-            result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            result = TObjectHelper.ClassNameIs((ClassReference) Self, Name);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TListSortComparerClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TListSortComparerClass Self)
         {
-            __na21253d601aa31a4612b438b result;
-            result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            ClassReference result;
+            result = TObjectHelper.ClassParent((ClassReference) Self);
             return result;
         }
 
@@ -1079,15 +1079,15 @@ namespace Elrevia.Vcl
         public static Type ClassInfo(TListSortComparerClass Self)
         {
             Type result;
-            result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            result = TObjectHelper.ClassInfo((ClassReference) Self);
             return result;
         }
 
         [TMethod(TMethodKind.Class)]
-        public static bool InheritsFrom(TListSortComparerClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TListSortComparerClass Self, ClassReference AClass)
         {
             bool result;
-            result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            result = TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
             return result;
         }
 
@@ -1095,7 +1095,7 @@ namespace Elrevia.Vcl
         public static System.Reflection.MemberInfo MethodAddress(TListSortComparerClass Self, [In] string AName)
         {
             System.Reflection.MemberInfo result;
-            result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            result = TObjectHelper.MethodAddress((ClassReference) Self, AName);
             return result;
         }
 
@@ -1103,7 +1103,7 @@ namespace Elrevia.Vcl
         public static string MethodName(TListSortComparerClass Self, System.Reflection.MemberInfo ACode)
         {
             string result;
-            result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            result = TObjectHelper.MethodName((ClassReference) Self, ACode);
             return result;
         }
 

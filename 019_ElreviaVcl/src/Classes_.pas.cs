@@ -27,10 +27,10 @@ namespace Elrevia.Vcl
       EDelphi.TObjectHelper.Free(this);
     }
 
-    [return: EDelphi.TAliasType(typeof(EDelphi.__na21253d601aa31a4612b438b))]
-    public EDelphi.__na21253d601aa31a4612b438b ClassType()
+    [return: EDelphi.TAliasType(typeof(EDelphi.ClassReference))]
+    public EDelphi.ClassReference ClassType()
     {
-      EDelphi.__na21253d601aa31a4612b438b Result;
+      EDelphi.ClassReference Result;
 
       Result = EDelphi.TObjectHelper.ClassType(this);
       return Result;
@@ -58,10 +58,10 @@ namespace Elrevia.Vcl
     }
 
     [EDelphi.TMethod(EDelphi.MethodKind.mkClassFunction)]
-    [return: EDelphi.TAliasType(typeof(EDelphi.__na21253d601aa31a4612b438b))]
-    public static EDelphi.__na21253d601aa31a4612b438b ClassParent(an.ka Self)
+    [return: EDelphi.TAliasType(typeof(EDelphi.ClassReference))]
+    public static EDelphi.ClassReference ClassParent(an.ka Self)
     {
-      EDelphi.__na21253d601aa31a4612b438b Result;
+      EDelphi.ClassReference Result;
 
       Result = EDelphi.TObjectHelper.ClassParent(Self);
       return Result;
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl
     }
 
     [EDelphi.TMethod(EDelphi.MethodKind.mkClassFunction)]
-    public static bool InheritsFrom(an.ka Self, EDelphi.__na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(an.ka Self, EDelphi.ClassReference AClass)
     {
       bool Result;
 

@@ -55,10 +55,10 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b __na21253d601aa31a4612b438b2 = TObjectHelper.ClassType(this);
+            ClassReference __na21253d601aa31a4612b438b2 = TObjectHelper.ClassType(this);
             return __na21253d601aa31a4612b438b2;
         }
 
@@ -77,10 +77,10 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(EOutOfResources.ju Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(EOutOfResources.ju Self)
         {
-            __na21253d601aa31a4612b438b __na21253d601aa31a4612b438b2 = TObjectHelper.ClassParent(Self);
+            ClassReference __na21253d601aa31a4612b438b2 = TObjectHelper.ClassParent(Self);
             return __na21253d601aa31a4612b438b2;
         }
 
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4)]
-        public static bool InheritsFrom(EOutOfResources.ju Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(EOutOfResources.ju Self, ClassReference AClass)
         {
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
             return result;

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl
 
 		[ComVisibleAttribute(false)]
 		[CLSCompliant(false)]
-		public partial class VariantErrorClass : __na21253d601aa31a4612b438b
+		public partial class VariantErrorClass : ClassReference
 		{
         /// <summary>
         /// This root companion sets no parent link, unlike every derived companion, which always

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
-using TClassRef = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+using TClassRef = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl
 {

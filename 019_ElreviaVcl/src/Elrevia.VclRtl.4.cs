@@ -293,10 +293,10 @@ namespace Elrevia.Vcl
         /// <summary>
         /// Get the class type of a class or the class of an object instance
         /// </summary>
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b Result = TObjectHelper.ClassType(this);
+            ClassReference Result = TObjectHelper.ClassType(this);
             return Result;
         }
         
@@ -306,7 +306,7 @@ namespace Elrevia.Vcl
         [TMethod(4u)]
         public static string ClassName(MetaClass Self)
         {
-            string Result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+            string Result = TObjectHelper.ClassName((ClassReference)Self);
             return Result;
         }
         
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl
         [TMethod(4u)]
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
         {
-            bool Result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+            bool Result = TObjectHelper.ClassNameIs((ClassReference)Self, Name);
             return Result;
         }
         
@@ -324,10 +324,10 @@ namespace Elrevia.Vcl
         /// Get the class type for the direct ancestor of a class type
         /// </summary>
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(MetaClass Self)
         {
-            __na21253d601aa31a4612b438b Result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+            ClassReference Result = TObjectHelper.ClassParent((ClassReference)Self);
             return Result;
         }
         
@@ -337,7 +337,7 @@ namespace Elrevia.Vcl
         [TMethod(4u)]
         public static Type ClassInfo(MetaClass Self)
         {
-            Type Result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+            Type Result = TObjectHelper.ClassInfo((ClassReference)Self);
             return Result;
         }
         
@@ -345,9 +345,9 @@ namespace Elrevia.Vcl
         /// Determine whether a class type is the same as or is a descendant of a specific type
         /// </summary>
         [TMethod(4u)]
-        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
         {
-            bool Result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+            bool Result = TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
             return Result;
         }
         
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl
         [TMethod(4u)]
         public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
         {
-            System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+            System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress((ClassReference)Self, AName);
             return Result;
         }
         
@@ -367,7 +367,7 @@ namespace Elrevia.Vcl
         [TMethod(4u)]
         public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
         {
-            string Result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+            string Result = TObjectHelper.MethodName((ClassReference)Self, ACode);
             return Result;
         }
 

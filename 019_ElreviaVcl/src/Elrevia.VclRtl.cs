@@ -72,7 +72,7 @@ namespace Elrevia.Vcl
         /// when it has the string constructor.
         /// </summary>
         [TMethod(36u)]
-        public static Exception CreateMsg(__na21253d601aa31a4612b438b Self, [In] string Msg)
+        public static Exception CreateMsg(ClassReference Self, [In] string Msg)
         {
             System.Reflection.ConstructorInfo m = null;
             object[] CtorArgs = null;
@@ -130,7 +130,7 @@ namespace Elrevia.Vcl
         /// Args may be empty; Format then gets an empty array.
         /// </summary>
         [TMethod(36u)]
-        public static Exception CreateFmt(__na21253d601aa31a4612b438b Self, [In] string Msg, [In] params object[] Args)
+        public static Exception CreateFmt(ClassReference Self, [In] string Msg, [In] params object[] Args)
         {
             Exception Result = default;
             // The message is formatted before the class is looked up, so a format failure comes
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(36u)]
-        public static Exception CreateHelp(__na21253d601aa31a4612b438b Self, [In] string Msg, int AHelpContext)
+        public static Exception CreateHelp(ClassReference Self, [In] string Msg, int AHelpContext)
         {
             Exception Result = default;
             Result = CreateMsg( Self,  Msg);
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(36u)]
-        public static Exception CreateFmtHelp(__na21253d601aa31a4612b438b Self, [In] string Msg, [In] object[] Args, int AHelpContext)
+        public static Exception CreateFmtHelp(ClassReference Self, [In] string Msg, [In] object[] Args, int AHelpContext)
         {
             Exception Result = default;
             Result = CreateMsg( Self,  Units.SysUtils.Format(Msg, Args));
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(36u)]
-        public static Exception CreateRes(__na21253d601aa31a4612b438b Self, [In] string Msg)
+        public static Exception CreateRes(ClassReference Self, [In] string Msg)
         {
             Exception Result = default;
             // Msg is used as the message text unchanged; nothing is looked up here.
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(36u)]
-        public static Exception CreateResFmt(__na21253d601aa31a4612b438b Self, [In] string Msg, [In] params object[] Args)
+        public static Exception CreateResFmt(ClassReference Self, [In] string Msg, [In] params object[] Args)
         {
             Exception Result = default;
             Result = CreateMsg( Self,  Units.SysUtils.Format(Msg, Args));
@@ -271,10 +271,10 @@ namespace Elrevia.Vcl
             TObjectHelper.Free( this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b Result = default;
+            ClassReference Result = default;
             Result = TObjectHelper.ClassType( this);
             return Result;
         }
@@ -292,8 +292,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bu Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(bu Self)
         {
             return TObjectHelper.ClassParent( Self);
         }
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(bu Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bu Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom( Self,  AClass);
         }
@@ -400,10 +400,10 @@ namespace Elrevia.Vcl
             TObjectHelper.Free( this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b Result = default;
+            ClassReference Result = default;
             Result = TObjectHelper.ClassType( this);
             return Result;
         }
@@ -421,8 +421,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bv Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(bv Self)
         {
             return TObjectHelper.ClassParent( Self);
         }
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(bv Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bv Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom( Self,  AClass);
         }
@@ -545,10 +545,10 @@ namespace Elrevia.Vcl
             TObjectHelper.Free( this);
         }
 
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b Result = default;
+            ClassReference Result = default;
             Result = TObjectHelper.ClassType( this);
             return Result;
         }
@@ -566,8 +566,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bw Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(bw Self)
         {
             return TObjectHelper.ClassParent( Self);
         }
@@ -579,7 +579,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(4u)]
-        public static bool InheritsFrom(bw Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bw Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom( Self,  AClass);
         }

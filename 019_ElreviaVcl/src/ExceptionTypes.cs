@@ -51,8 +51,8 @@ namespace Elrevia.Vcl
         {
             TObjectHelper.Free(this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -67,8 +67,8 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(bz Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(bz Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(bz Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(bz Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -163,8 +163,8 @@ namespace Elrevia.Vcl
         {
             TObjectHelper.Free(this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -179,8 +179,8 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(cd Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(cd Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(cd Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(cd Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -262,8 +262,8 @@ namespace Elrevia.Vcl
         {
             TObjectHelper.Free(this);
         }
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -278,8 +278,8 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(ce Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(ce Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassInfo(Self);
         }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(ce Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(ce Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

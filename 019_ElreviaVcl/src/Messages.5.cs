@@ -13,7 +13,7 @@ namespace Elrevia.Vcl
         
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class dv : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class dv : Elrevia.Delphi.ClassReference
         {
             
             /// <summary>
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
         
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class dw : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class dw : Elrevia.Delphi.ClassReference
         {
             
             /// <summary>

@@ -58,10 +58,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -80,10 +80,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(jv Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(jv Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -95,7 +95,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(jv Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jv Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -205,10 +205,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -227,10 +227,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(jw Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(jw Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(jw Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jw Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -664,10 +664,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -686,10 +686,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(jx Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(jx Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -701,7 +701,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(jx Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jx Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -904,10 +904,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -926,10 +926,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(jy Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(jy Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -941,7 +941,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(jy Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jy Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
@@ -1147,10 +1147,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		
@@ -1169,10 +1169,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		[return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(jz Self)
+		[return: TAliasTypeAttribute(typeof(ClassReference))]
+		public static ClassReference ClassParent(jz Self)
 		{
-			__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -1184,7 +1184,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute(4u)]
-		public static bool InheritsFrom(jz Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jz Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;

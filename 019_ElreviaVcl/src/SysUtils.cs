@@ -11,7 +11,7 @@ namespace Elrevia.Vcl
         #region Methods (1) 
 
         [ComVisible(false), CLSCompliant(false)]
-        public partial class bt : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class bt : Elrevia.Delphi.ClassReference
         {
             #region Constructors (1) 
 
@@ -60,7 +60,7 @@ namespace Elrevia.Vcl
         #region Methods (1) 
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class bv : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class bv : Elrevia.Delphi.ClassReference
         {
             #region Constructors (1) 
 
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl
         #region Methods (1) 
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class bx : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class bx : Elrevia.Delphi.ClassReference
         {
             #region Constructors (1) 
 
@@ -173,7 +173,7 @@ namespace Elrevia.Vcl
         #region Methods (1) 
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class bz : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class bz : Elrevia.Delphi.ClassReference
         {
             #region Constructors (1) 
 

@@ -872,10 +872,10 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
         
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public Elrevia.Delphi.__na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b Result;
+            Elrevia.Delphi.ClassReference Result;
             Result = TObjectHelper.ClassType(this);
             return Result;
         }
@@ -884,7 +884,7 @@ namespace Elrevia.Vcl
         public static string ClassName(TBaseHelpSystem.mo Self)
         {
             string Result;
-            Result = TObjectHelper.ClassName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            Result = TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
             return Result;
         }
         
@@ -892,16 +892,16 @@ namespace Elrevia.Vcl
         public static bool ClassNameIs(TBaseHelpSystem.mo Self, [In] string Name)
         {
             bool Result;
-            Result = TObjectHelper.ClassNameIs((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, Name);
+            Result = TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
             return Result;
         }
         
         [TMethodAttribute(4u)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static Elrevia.Delphi.__na21253d601aa31a4612b438b ClassParent(TBaseHelpSystem.mo Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TBaseHelpSystem.mo Self)
         {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b Result;
-            Result = TObjectHelper.ClassParent((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            Elrevia.Delphi.ClassReference Result;
+            Result = TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
             return Result;
         }
         
@@ -909,15 +909,15 @@ namespace Elrevia.Vcl
         public static System.Type ClassInfo(TBaseHelpSystem.mo Self)
         {
             System.Type Result;
-            Result = TObjectHelper.ClassInfo((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self);
+            Result = TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
             return Result;
         }
         
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(TBaseHelpSystem.mo Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TBaseHelpSystem.mo Self, Elrevia.Delphi.ClassReference AClass)
         {
             bool Result;
-            Result = TObjectHelper.InheritsFrom((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AClass);
+            Result = TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
             return Result;
         }
         
@@ -925,7 +925,7 @@ namespace Elrevia.Vcl
         public static System.Reflection.MemberInfo MethodAddress(TBaseHelpSystem.mo Self, [In] string AName)
         {
             System.Reflection.MemberInfo Result;
-            Result = TObjectHelper.MethodAddress((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, AName);
+            Result = TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
             return Result;
         }
         
@@ -933,7 +933,7 @@ namespace Elrevia.Vcl
         public static string MethodName(TBaseHelpSystem.mo Self, System.Reflection.MemberInfo ACode)
         {
             string Result;
-            Result = TObjectHelper.MethodName((Elrevia.Delphi.__na21253d601aa31a4612b438b)Self, ACode);
+            Result = TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
             return Result;
         }
         

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl
     {
         
         [CLSCompliant(false),ComVisible(false)]
-        public new partial class ClassType : __na21253d601aa31a4612b438b
+        public new partial class ClassType : ClassReference
         {
             
             /// <summary>

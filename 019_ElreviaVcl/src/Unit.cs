@@ -225,7 +225,7 @@ namespace Elrevia.Vcl
 			[return: HINST]
 			public static int MainInstance()
 			{
-				if (!Elrevia.Delphi.System.Unit.IsLibrary())
+				if (!Elrevia.Delphi.Units.System.IsLibrary())
 				{
 					return Marshal.GetHINSTANCE(Assembly.GetEntryAssembly().GetModules()[0]).ToInt32();
 				}
@@ -239,7 +239,7 @@ namespace Elrevia.Vcl
 			static Unit()
 			{
 				// Dependent units are initialized before this unit's fields are filled in.
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);

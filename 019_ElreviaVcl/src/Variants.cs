@@ -11,7 +11,7 @@ namespace Elrevia.Vcl
         #region Methods (1) 
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class ce : Elrevia.Delphi.__na21253d601aa31a4612b438b
+        public partial class ce : Elrevia.Delphi.ClassReference
         {
             #region Constructors (1) 
 

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
 	using Vcl.Units;
-	using TClass = Elrevia.Delphi.__na21253d601aa31a4612b438b;
+	using TClass = Elrevia.Delphi.ClassReference;
 
 	[TUnitName("Elrevia.Vcl.Classes")]
 	public class TFileStream : TCLRStreamWrapper

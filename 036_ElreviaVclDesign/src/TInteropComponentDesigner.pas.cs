@@ -16,38 +16,38 @@ namespace Elrevia.Vcl.Design
         [ComVisible(true)]
         public class TInteropComponentDesigner : IInteropComponentDesigner, IGetComponentDesigner, IDesignNotification, IInteropEditHandler, IDisposable
         {
-            public static string ClassName(__na21253d601aa31a4612b438b Self)
+            public static string ClassName(ClassReference Self)
             {
                 return TObjectHelper.ClassName(Self);
             }
             
-            public static bool ClassNameIs(__na21253d601aa31a4612b438b Self, [In] string Name)
+            public static bool ClassNameIs(ClassReference Self, [In] string Name)
             {
                 return TObjectHelper.ClassNameIs(Self, Name);
             }
             
             [return: TAliasType(typeof(TClass))]
-            public static __na21253d601aa31a4612b438b ClassParent(__na21253d601aa31a4612b438b Self)
+            public static ClassReference ClassParent(ClassReference Self)
             {
                 return TObjectHelper.ClassParent(Self);
             }
             
-            public static Type ClassInfo(__na21253d601aa31a4612b438b Self)
+            public static Type ClassInfo(ClassReference Self)
             {
                 return TObjectHelper.ClassInfo(Self);
             }
             
-            public static bool InheritsFrom(__na21253d601aa31a4612b438b Self, __na21253d601aa31a4612b438b AClass)
+            public static bool InheritsFrom(ClassReference Self, ClassReference AClass)
             {
                 return TObjectHelper.InheritsFrom(Self, AClass);
             }
             
-            public static System.Reflection.MemberInfo MethodAddress(__na21253d601aa31a4612b438b Self, [In] string AName)
+            public static System.Reflection.MemberInfo MethodAddress(ClassReference Self, [In] string AName)
             {
                 return TObjectHelper.MethodAddress(Self, AName);
             }
             
-            public static string MethodName(__na21253d601aa31a4612b438b Self, System.Reflection.MemberInfo ACode)
+            public static string MethodName(ClassReference Self, System.Reflection.MemberInfo ACode)
             {
                 return TObjectHelper.MethodName(Self, ACode);
             }
@@ -810,7 +810,7 @@ namespace Elrevia.Vcl.Design
             }
             
             [return: TAliasType(typeof(TClass))]
-            public __na21253d601aa31a4612b438b ClassType()
+            public ClassReference ClassType()
             {
                 return TObjectHelper.ClassType(this);
             }

@@ -91,7 +91,7 @@ namespace ZaldeTix
         {
             [CLSCompliant(false)]
             [ComVisible(false)]
-            public partial class MetaTibase_const : Elrevia.Delphi.__na21253d601aa31a4612b438b
+            public partial class MetaTibase_const : Elrevia.Delphi.ClassReference
             {
                 /// <summary>
                 /// This metaclass sets only the instance type and has no parent link, unlike the

@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Design
             base.Add(((IDesigner60) FDesigner).GetComponent(ComponentName));
         }
         
-        public TCandidateComponentList([Elrevia.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))] __na21253d601aa31a4612b438b CandidateClass, [In] IDesigner Designer)
+        public TCandidateComponentList([Elrevia.Delphi.TAliasType(typeof(ClassReference))] ClassReference CandidateClass, [In] IDesigner Designer)
         {
             this.FDesigner = Designer;
             ((IDesigner60) Designer).GetComponentNames(TypInfo.GetTypeData(TObjectHelper.ClassInfo(CandidateClass)), new TGetStrProc(this.AddComponent));

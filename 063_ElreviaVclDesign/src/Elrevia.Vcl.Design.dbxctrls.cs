@@ -466,9 +466,9 @@ namespace Elrevia.Vcl.Design
 			return result;
 		}
 		
-		public override Elrevia.Delphi.System.TClass ItemClass()
+		public override Elrevia.Delphi.TClass ItemClass()
 		{
-			Elrevia.Delphi.System.TClass result;
+			Elrevia.Delphi.TClass result;
 			// The implied node stands for the TSQLConnection class even though no connection
 			// component backs it.
 			result = Elrevia.Vcl.TSQLConnection.TSQLConnectionClass;

@@ -62,7 +62,7 @@ public class TCLRDOMInterface
 {
 	[ComVisible(false)]
 	[System.CLSCompliant(false)]
-	public class __ClassType : __na21253d601aa31a4612b438b
+	public class __ClassType : ClassReference
 	{
 		/// <summary>
 		/// Class metadata reference.

@@ -19,14 +19,14 @@ namespace Elrevia.Vcl
             // The class-reference style constructors all forward to the shared Delphi exception
             // helper, passing Self cast to the runtime's class-reference type so the helper can
             // build an instance of the right class.
-            return ExceptionHelper.CreateFmt((__na21253d601aa31a4612b438b) Self, Msg, Args);
+            return ExceptionHelper.CreateFmt((ClassReference) Self, Msg, Args);
         }
         
         /// <summary>  function CreateHelp(const Msg: string; AHelpContext: Integer): Exception; override;  </summary>
         [TMethod(4u)]
         public static Exception CreateHelp(DOMException.v Self, [In] string Msg, int AHelpContext)
         {
-            return ExceptionHelper.CreateHelp((__na21253d601aa31a4612b438b) Self, Msg, AHelpContext);
+            return ExceptionHelper.CreateHelp((ClassReference) Self, Msg, AHelpContext);
         }
         
         /// <summary>  function CreateFmtHelp(const Msg: string; const Args: array of const; AHelpContext: Integer): Exception; override;  </summary>
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl
         public static Exception CreateFmtHelp(DOMException.v Self, [In] string Msg, [In] object[] Args, 
                                 int AHelpContext)
         {
-            return ExceptionHelper.CreateFmtHelp((__na21253d601aa31a4612b438b) Self, Msg, Args, AHelpContext);
+            return ExceptionHelper.CreateFmtHelp((ClassReference) Self, Msg, Args, AHelpContext);
         }
         
         /// <summary>  function CreateRes(Ident: Integer): Exception; overload;  </summary>
@@ -43,14 +43,14 @@ namespace Elrevia.Vcl
         {
             // Despite the Delphi signature taking a resource identifier, this overload receives
             // the message text directly.
-            return ExceptionHelper.CreateRes((__na21253d601aa31a4612b438b) Self, Msg);
+            return ExceptionHelper.CreateRes((ClassReference) Self, Msg);
         }
         
         /// <summary>  function CreateResFmt(Ident: Integer; const Args: array of const): Exception; overload;  </summary>
         [TMethod(4u)]
         public static Exception CreateResFmt(DOMException.v Self, [In] string Msg, [In] params object[] Args)
         {
-            return ExceptionHelper.CreateResFmt((__na21253d601aa31a4612b438b) Self, Msg, Args);
+            return ExceptionHelper.CreateResFmt((ClassReference) Self, Msg, Args);
         }
         
         /// <summary> Destroys the object instance </summary>
@@ -62,8 +62,8 @@ namespace Elrevia.Vcl
         }
         
         /// <summary>  class function ClassType: TClass;  </summary>
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -74,50 +74,50 @@ namespace Elrevia.Vcl
         {
             // Class-level queries take Self as a class reference, not an instance, mirroring
             // Delphi class methods.
-            return TObjectHelper.ClassName((__na21253d601aa31a4612b438b) Self);
+            return TObjectHelper.ClassName((ClassReference) Self);
         }
         
         /// <summary>  class function ClassNameIs(const Name: string): Boolean;  </summary>
         [TMethod(4u)]
         public static bool ClassNameIs(DOMException.v Self, [In] string Name)
         {
-            return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b) Self, Name);
+            return TObjectHelper.ClassNameIs((ClassReference) Self, Name);
         }
         
         /// <summary>  class function ClassParent: TClass;  </summary>
         [TMethod(4u)]
-        [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(DOMException.v Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(DOMException.v Self)
         {
-            return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b) Self);
+            return TObjectHelper.ClassParent((ClassReference) Self);
         }
         
         /// <summary>  class function ClassInfo: Pointer;  </summary>
         [TMethod(4u)]
         public static Type ClassInfo(DOMException.v Self)
         {
-            return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b) Self);
+            return TObjectHelper.ClassInfo((ClassReference) Self);
         }
         
         /// <summary>  class function InheritsFrom(AClass: TClass): Boolean;  </summary>
         [TMethod(4u)]
-        public static bool InheritsFrom(DOMException.v Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(DOMException.v Self, ClassReference AClass)
         {
-            return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b) Self, AClass);
+            return TObjectHelper.InheritsFrom((ClassReference) Self, AClass);
         }
         
         /// <summary>  class function MethodAddress(const AName: string): Pointer;  </summary>
         [TMethod(4u)]
         public static MemberInfo MethodAddress(DOMException.v Self, [In] string AName)
         {
-            return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b) Self, AName);
+            return TObjectHelper.MethodAddress((ClassReference) Self, AName);
         }
         
         /// <summary>  class function MethodName(Address: Pointer): string;  </summary>
         [TMethod(4u)]
         public static string MethodName(DOMException.v Self, MemberInfo ACode)
         {
-            return TObjectHelper.MethodName((__na21253d601aa31a4612b438b) Self, ACode);
+            return TObjectHelper.MethodName((ClassReference) Self, ACode);
         }
         
         /// <summary>  function FieldAddress(const AName: string): Pointer;  </summary>

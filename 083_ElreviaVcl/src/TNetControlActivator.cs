@@ -175,8 +175,8 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -194,8 +194,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TNetControlActivator.f Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(TNetControlActivator.f Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -207,7 +207,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        public static bool InheritsFrom(TNetControlActivator.f Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TNetControlActivator.f Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaTNetControlData : __na21253d601aa31a4612b438b
+        public class MetaTNetControlData : ClassReference
         {
             public MetaTNetControlData()
             {

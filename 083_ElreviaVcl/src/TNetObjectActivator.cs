@@ -161,8 +161,8 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -180,8 +180,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TNetObjectActivator.g Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(TNetObjectActivator.g Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        public static bool InheritsFrom(TNetObjectActivator.g Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TNetObjectActivator.g Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

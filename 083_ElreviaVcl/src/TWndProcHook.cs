@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTWndProcHook : __na21253d601aa31a4612b438b
+        public class MetaTWndProcHook : ClassReference
         {
             public MetaTWndProcHook()
             {
@@ -163,8 +163,8 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public __na21253d601aa31a4612b438b ClassType()
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -182,8 +182,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        [return: TAliasTypeAttribute(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TWndProcHook.MetaTWndProcHook Self)
+        [return: TAliasTypeAttribute(typeof(ClassReference))]
+        public static ClassReference ClassParent(TWndProcHook.MetaTWndProcHook Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -195,7 +195,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(0x4)]
-        public static bool InheritsFrom(TWndProcHook.MetaTWndProcHook Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TWndProcHook.MetaTWndProcHook Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

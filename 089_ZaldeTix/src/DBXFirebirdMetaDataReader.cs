@@ -85,7 +85,7 @@ namespace ZaldeTix
             /// </summary>
             [CLSCompliant(false)]
             [ComVisible(false)]
-            public class MetaTibase_const : Elrevia.Delphi.__na21253d601aa31a4612b438b
+            public class MetaTibase_const : Elrevia.Delphi.ClassReference
             {
                 public static MetaTibase_const Instance;
 

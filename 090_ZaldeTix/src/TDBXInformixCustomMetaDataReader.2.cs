@@ -166,7 +166,7 @@ namespace ZaldeTix
             /// is set and FClassParent is left as the base class sets it.
             /// </summary>
             [global::System.Runtime.InteropServices.ComVisible(false), global::System.CLSCompliant(false)]
-            public class ParameterClass : global::Elrevia.Delphi.__na21253d601aa31a4612b438b
+            public class ParameterClass : global::Elrevia.Delphi.ClassReference
             { // TClassType
                 public ParameterClass()
                 { // TClassType.Create

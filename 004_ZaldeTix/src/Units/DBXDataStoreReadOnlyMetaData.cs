@@ -23,12 +23,12 @@ namespace ZaldeTix.Units
 		public static void Finalization()
 		{
 			// Unregisters the same object that Initialization registers, so change both together.
-			ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((__na21253d601aa31a4612b438b)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
+			ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((ClassReference)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
 		}
 
 		public static void Initialization()
 		{
-			ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((__na21253d601aa31a4612b438b)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
+			ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((ClassReference)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
 		}
 
 		private static class UnitData

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ActnList {
 			UnRegisterActionsProc = null;
 			EnumRegisteredActionsProc = null;
 			CreateActionProc = null;
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
@@ -32,11 +32,11 @@ namespace Elrevia.Vcl.ActnList {
 		/// Passes to the installed registration handler. With no handler installed this throws a
 		/// localized SInvalidActionRegistration error rather than doing nothing.
 		/// </summary>
-		public static void RegisterActions([System.Runtime.InteropServices.In] string CategoryName, [System.Runtime.InteropServices.In] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] AClasses, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b Resource) {
+		public static void RegisterActions([System.Runtime.InteropServices.In] string CategoryName, [System.Runtime.InteropServices.In] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] AClasses, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference Resource) {
 			if (RegisterActionsProc != null) {
 				RegisterActionsProc(CategoryName, AClasses, Resource);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionRegistration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionRegistration"));
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (UnRegisterActionsProc != null) {
 				UnRegisterActionsProc(AClasses);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionUnregistration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionUnregistration"));
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ActnList {
 			if (EnumRegisteredActionsProc != null) {
 				EnumRegisteredActionsProc(Proc, Info);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionEnumeration"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionEnumeration"));
 			}
 		}
 
@@ -71,11 +71,11 @@ namespace Elrevia.Vcl.ActnList {
 		/// Returns exactly what the installed handler returns; no check is made on that result.
 		/// With no handler installed this throws the localized SInvalidActionCreation error.
 		/// </summary>
-		public static Elrevia.Vcl.Classes.TBasicAction CreateAction(System.ComponentModel.Component AOwner, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TBasicActionClass))] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893 ActionClass) {
+		public static Elrevia.Vcl.Classes.TBasicAction CreateAction(System.ComponentModel.Component AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TBasicActionClass))] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893 ActionClass) {
 			if (CreateActionProc != null) {
 				return CreateActionProc(AOwner, ActionClass);
 			} else {
-				throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionCreation"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidActionCreation"));
 			}
 		}
 

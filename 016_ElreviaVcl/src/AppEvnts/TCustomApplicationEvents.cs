@@ -508,12 +508,12 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			// Free goes through the shared object helper rather than Dispose directly, matching
 			// the way DoHint frees its THintAction.
-			Elrevia.Delphi.System.TObjectHelper.Free(this);
+			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public Elrevia.Delphi.System.TMetaClass ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		/// <summary>
 		/// These static members take the metaclass explicitly, in place of an implicit class
@@ -521,40 +521,40 @@ namespace Elrevia.Vcl.AppEvnts
 		/// </summary>
 		public static String ClassName(TCustomApplicationEvents.MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		public static Boolean ClassNameIs(TCustomApplicationEvents.MetaClass Self, [In] String Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public static Elrevia.Delphi.System.TMetaClass ClassParent(TCustomApplicationEvents.MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		public static Type ClassInfo(TCustomApplicationEvents.MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		public static Boolean InheritsFrom(TCustomApplicationEvents.MetaClass Self, Elrevia.Delphi.System.TMetaClass AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		public static MemberInfo MethodAddress(TCustomApplicationEvents.MetaClass Self, [In] String AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		public static String MethodName(TCustomApplicationEvents.MetaClass Self, MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public Object FieldAddress([In] String AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		public void Dispatch(ref Object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		/// <summary>
 		/// Forces Unit's type initializer to run before anything in this class is used, so

@@ -758,49 +758,49 @@ namespace Elrevia.Vcl.AppEvnts {
         /// Frees through TObjectHelper instead of calling Dispose directly.
         /// </summary>
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TMultiCaster.ss Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }
 
         public static bool ClassNameIs(TMultiCaster.ss Self, [System.Runtime.InteropServices.In()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TMultiCaster.ss Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TMultiCaster.ss Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         public static System.Type ClassInfo(TMultiCaster.ss Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TMultiCaster.ss Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TMultiCaster.ss Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TMultiCaster.ss Self, [System.Runtime.InteropServices.InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         public static string MethodName(TMultiCaster.ss Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress([System.Runtime.InteropServices.InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         /// <summary>
@@ -813,7 +813,7 @@ namespace Elrevia.Vcl.AppEvnts {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        protected internal partial class ss : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+        protected internal partial class ss : Elrevia.Delphi.ClassReference {
             public ss() {
                 this.FInstanceTypeHandle = typeof(TMultiCaster).TypeHandle;
             }

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.AppEvnts
 		static Unit()
 		{
 			AppEvents = null;
-			RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);

@@ -70,59 +70,59 @@ namespace Elrevia.Vcl.Buttons
 
 		public void Free()
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free((object)this);
+			Elrevia.Delphi.TObjectHelper.Free((object)this);
 		}
 
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType((object)this);
+			return Elrevia.Delphi.TObjectHelper.ClassType((object)this);
 		}
 
 		public static string ClassName(TGlyphCache.sc Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(TGlyphCache.sc Self, [In] string Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
 		}
 
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TGlyphCache.sc Self)
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TGlyphCache.sc Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		public static System.Type ClassInfo(TGlyphCache.sc Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(TGlyphCache.sc Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TGlyphCache.sc Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(TGlyphCache.sc Self, [In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
 		}
 
 		public static string MethodName(TGlyphCache.sc Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress((object)this, AName);
 		}
 
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch((object)this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch((object)this, ref Message);
 		}
 
 		static TGlyphCache()

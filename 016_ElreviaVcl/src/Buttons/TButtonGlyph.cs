@@ -505,13 +505,13 @@ namespace Elrevia.Vcl.Buttons
     // wrappers for tobject methods that are not defined on system.object
     public void Free() => TObjectHelper.Free(this);
     [return: TAliasType(typeof(TClass))]
-    public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+    public ClassReference ClassType() => TObjectHelper.ClassType(this);
     public static string ClassName(sg Self) => TObjectHelper.ClassName(Self);
     public static bool ClassNameIs(sg Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
     [return: TAliasType(typeof(TClass))]
-    public static __na21253d601aa31a4612b438b ClassParent(sg Self) => TObjectHelper.ClassParent(Self);
+    public static ClassReference ClassParent(sg Self) => TObjectHelper.ClassParent(Self);
     public static Type ClassInfo(sg Self) => TObjectHelper.ClassInfo(Self);
-    public static bool InheritsFrom(sg Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+    public static bool InheritsFrom(sg Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
     public static System.Reflection.MemberInfo MethodAddress(sg Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
     public static string MethodName(sg Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
     public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);

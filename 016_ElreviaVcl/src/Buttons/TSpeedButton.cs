@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.Buttons
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethod(515)]
+        [Elrevia.Delphi.MessageMethod(515)]
         public virtual void WMLButtonDblClk(ref TWMMouse Message)
         {
             base.WMLButtonDblClk(ref Message);
@@ -270,7 +270,7 @@ namespace Elrevia.Vcl.Buttons
                 DblClick();
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45068)]
+        [Elrevia.Delphi.MessageMethod(45068)]
         public virtual void CMEnabledChanged(ref TMessage Message)
         {
             (FButtonGlyph as TButtonGlyph).a(dt.a[Enabled ? 1 : 0]);
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.Buttons
             Repaint();
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45062)]
+        [Elrevia.Delphi.MessageMethod(45062)]
         public virtual void CMDialogChar(ref TWMKey Message)
         {
             // The accelerator fires only for an enabled, visible button whose parent is showing.
@@ -298,19 +298,19 @@ namespace Elrevia.Vcl.Buttons
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45070)]
+        [Elrevia.Delphi.MessageMethod(45070)]
         public virtual void CMFontChanged(ref TMessage Message)
         {
             Invalidate();
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45074)]
+        [Elrevia.Delphi.MessageMethod(45074)]
         public virtual void CMTextChanged(ref TMessage Message)
         {
             Invalidate();
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45092)]
+        [Elrevia.Delphi.MessageMethod(45092)]
         public virtual void CMSysColorChange(ref TMessage Message)
         {
             TButtonGlyph tButtonGlyph = FButtonGlyph as TButtonGlyph;
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Buttons
             tButtonGlyph.a(FState);
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45075)]
+        [Elrevia.Delphi.MessageMethod(45075)]
         public virtual void CMMouseEnter(ref TMessage Message)
         {
             bool flag;
@@ -337,7 +337,7 @@ namespace Elrevia.Vcl.Buttons
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethod(45076)]
+        [Elrevia.Delphi.MessageMethod(45076)]
         public virtual void CMMouseLeave(ref TMessage Message)
         {
             bool flag;
@@ -375,7 +375,7 @@ namespace Elrevia.Vcl.Buttons
             }
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TControlActionLinkClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TControlActionLinkClass))]
         protected internal override TControlActionLink.gc GetActionLinkClass()
         {
             return TSpeedButtonActionLink.se.cww;

@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Clipbrd
                             // Clears the runtime's record of the current exception before the
                             // early return, so the try blocks around it do not see a stale
                             // exception.
-                            Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                             return;
                         }
 
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.Clipbrd
                     while (format != 0);
                 }
 
-                throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidClipFmt"));
+                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SInvalidClipFmt"));
             }
             finally
             {
@@ -267,9 +267,9 @@ namespace Elrevia.Vcl.Clipbrd
                 this.Adding();
                 // The text is written twice, as ANSI and as Unicode. Each copy gets a terminating
                 // null because readers use the text only up to the first null.
-                bytes = Elrevia.Delphi.System.Unit.BytesOf(text + "\0");
+                bytes = Elrevia.Delphi.Units.System.BytesOf(text + "\0");
                 SetGlobalBuffer(1, bytes, bytes != null ? bytes.Length : 0);
-                bytes = Elrevia.Delphi.System.Unit.WideBytesOf(text + "\0");
+                bytes = Elrevia.Delphi.Units.System.WideBytesOf(text + "\0");
                 SetGlobalBuffer(13, bytes, bytes != null ? bytes.Length : 0);
             }
             finally
@@ -331,7 +331,7 @@ namespace Elrevia.Vcl.Clipbrd
                     // take it over. After SetClipboardData succeeds, the clipboard owns the
                     // handle, and this method does not free it.
                     object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = wrapped;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
                     Windows.Unit.GlobalFree(handle);
                     throw;
                 }
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl.Clipbrd
             catch (Exception exception)
             {
                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
 
                 // An exception inside the window procedure goes to the application handler when
                 // one is set. Only without a handler is it rethrown.
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.Clipbrd
                     Classes.Unit.ApplicationHandleException(this);
                 else
                     throw;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
         }
 
@@ -456,7 +456,7 @@ namespace Elrevia.Vcl.Clipbrd
 
                 if (handle == 0)
                 {
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                     return result;
                 }
 
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Clipbrd
 
                 if (pointer == IntPtr.Zero)
                 {
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                     return result;
                 }
 
@@ -500,7 +500,7 @@ namespace Elrevia.Vcl.Clipbrd
                             catch (Exception exception)
                             {
                                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = wrapped;
+                                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
                                 TObjectHelper.Free(result);
                                 throw;
                             }
@@ -583,7 +583,7 @@ namespace Elrevia.Vcl.Clipbrd
                 // If OpenClipboard fails, the exception is thrown before the count is raised, so a
                 // failed Open needs no matching Close.
                 if (Windows.Unit.OpenClipboard(btt) == false)
-                    throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenClipboard"));
+                    throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenClipboard"));
 
                 // A fresh outermost Open resets the flag that Adding uses, so the first write in
                 // this session empties the clipboard again.
@@ -706,15 +706,15 @@ namespace Elrevia.Vcl.Clipbrd
         }
 
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
-            __na21253d601aa31a4612b438b result = default;
+            ClassReference result = default;
             result = TObjectHelper.ClassType(this);
             return result;
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class ri : __na21253d601aa31a4612b438b
+        public class ri : ClassReference
         {
             static ri()
             {
@@ -748,9 +748,9 @@ namespace Elrevia.Vcl.Clipbrd
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(ri Self)
+        public static ClassReference ClassParent(ri Self)
         {
-            __na21253d601aa31a4612b438b result = default;
+            ClassReference result = default;
             result = TObjectHelper.ClassParent(Self);
             return result;
         }
@@ -762,7 +762,7 @@ namespace Elrevia.Vcl.Clipbrd
             return result;
         }
 
-        public static bool InheritsFrom(ri Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(ri Self, ClassReference AClass)
         {
             bool result = default;
             result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -823,7 +823,7 @@ namespace Elrevia.Vcl.Clipbrd
             catch (Exception exception)
             {
                 object wrapped = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
                 Windows.Unit.GlobalFree(handle);
                 throw;
             }

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Clipbrd {
 		/// finalization handler frees the shared clipboard object.
 		/// </summary>
 		static Unit() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Clipbrd {
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
-			Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
 			dhk();
 		}
 		/// <summary>

@@ -22,7 +22,7 @@ using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Windows;
-using Delphi = Elrevia.Delphi.System;
+using Delphi = Elrevia.Delphi;
 
 
 namespace Elrevia.Vcl.ComCtrls
@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.ComCtrls
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class oz  : __na21253d601aa31a4612b438b
+		public partial class oz  : ClassReference
 		{
 			public oz() => FInstanceTypeHandle = typeof(TMonthCalColors).TypeHandle;
 
@@ -251,11 +251,11 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		public virtual void Assign(MarshalByRefObject Source)
 		{
-			String Str = Source != null?TObjectHelper.ClassName(Delphi.Unit.__nef0726f7190bd53527b35cfc(Source)):"nil";
+			String Str = Source != null?TObjectHelper.ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(Source)):"nil";
 			if (Source == null || !(Source is TMonthCalColors))
 				throw ExceptionHelper.CreateFmt(Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c,
-				Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
-				new object[]{Str, ClassName(Delphi.Unit.__nef0726f7190bd53527b35cfc(this) as oz)});
+				Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
+				new object[]{Str, ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as oz)});
 			brh = (Source as TMonthCalColors).BackColor;
 			b = (Source as TMonthCalColors).TextColor;
 			c = (Source as TMonthCalColors).TitleBackColor;
@@ -326,9 +326,9 @@ namespace Elrevia.Vcl.ComCtrls
 
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b Result;
+			ClassReference Result;
 			Result = TObjectHelper.ClassType(this);
 			return Result;
 		}
@@ -341,13 +341,13 @@ namespace Elrevia.Vcl.ComCtrls
 
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(oz Self) => TObjectHelper.ClassParent(Self);
+		public static ClassReference ClassParent(oz Self) => TObjectHelper.ClassParent(Self);
 
 
 		public static Type ClassInfo(oz Self) => TObjectHelper.ClassInfo(Self);
 
 
-		public static bool InheritsFrom(oz Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(oz Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
 
 		public static MemberInfo MethodAddress(oz Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
@@ -446,7 +446,7 @@ namespace Elrevia.Vcl.ComCtrls
 				CheckValidDate((TDateTime)TDateTime.op_Trunc(v));
 				SetDateTime(v);
 			} catch (System.Exception Excep_) {
-				Delphi.Unit.__n27183e02080b4dd4d85181a9 = (Excep_ is RuntimeWrappedException) ?((RuntimeWrappedException)Excep_).WrappedException:Excep_;
+				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (Excep_ is RuntimeWrappedException) ?((RuntimeWrappedException)Excep_).WrappedException:Excep_;
 				SetDateTime(brk);
 				throw;
 			}
@@ -465,7 +465,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if (brr) SetSelectedRange(u, brl);
 			else {
 				if (HandleAllocated() && !MsgSetDateTime(v))
-					throw new ECommonCalendarError(Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
+					throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalDateTime"));
 				brk = u;
 			}
 		}
@@ -514,7 +514,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMaxDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brp != 0.0 && u < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
 			if (brn != u) {
 				SetRange(brp, u);
 				brn = u;
@@ -529,7 +529,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMaxSelectRange(int u)
 		{
 			if (brr && HandleAllocated() && CommCtrl.Unit.MonthCal_SetMaxSelCount(CalendarHandle, unchecked((uint)(u))) == false)
-				throw new ECommonCalendarError(Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
+				throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMaxSelRange"));
 			bro = u;
 		}
 
@@ -541,7 +541,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMinDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brn != 0.0 && u > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
 			if (brp != u) {
 				SetRange(u, brn);
 				brp = u;
@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 
 			if (HandleAllocated() && !MsgSetRange((int)(y), aa))
-				throw new ECommonCalendarError(Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
+				throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailSetCalMinMaxRange"));
 		}
 
 
@@ -619,7 +619,7 @@ namespace Elrevia.Vcl.ComCtrls
 				SysUtils.Unit.DateTimeToSystemTime(u, ref w[0]);
 				SysUtils.Unit.DateTimeToSystemTime(v, ref w[1]);
 				if (HandleAllocated() && CommCtrl.Unit.MonthCal_SetSelRange(Handle, w) == false)
-					throw new ECommonCalendarError(Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
+					throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
 				brk = u;
 				brl = v;
 			}
@@ -672,9 +672,9 @@ namespace Elrevia.Vcl.ComCtrls
 		protected internal virtual void CheckValidDate([Elrevia.Vcl.Controls.TDate] TDateTime Value)
 		{
 			if (brn != 0.0 && Value > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
 			if (brp != 0.0 && Value < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
 		}
 
 
@@ -711,7 +711,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		protected internal TMonthCalColors CalColors { get => bri; set => SetCalColors(value); }
 		protected internal uint CalendarHandle { [return: Elrevia.Vcl.Windows.HWND] get => GetCalendarHandle(); }
-		[TAliasType(typeof(ECommonCalExceptClass))] protected internal __na21253d601aa31a4612b438b CalExceptionClass { [return: TAliasType(typeof(ECommonCalExceptClass))] get => brj; [param: TAliasType(typeof(ECommonCalExceptClass))] set => brj = value; }
+		[TAliasType(typeof(ECommonCalExceptClass))] protected internal ClassReference CalExceptionClass { [return: TAliasType(typeof(ECommonCalExceptClass))] get => brj; [param: TAliasType(typeof(ECommonCalExceptClass))] set => brj = value; }
 		protected internal TDateTime Date { [return: Elrevia.Vcl.Controls.TDate] get => GetDate(); [param: Elrevia.Vcl.Controls.TDate] set => SetDate(value); }
 		protected internal TDateTime DateTime { get => brk; set => SetDateTime(value); }
 		[SpecialName] [return: Elrevia.Vcl.Controls.TDate] protected internal TDateTime get_EndDate() => brl;

@@ -252,7 +252,7 @@ public partial class TCoolBand : TCollectionItem
 		internal void SetText([In]string Value)
 		{
 			// Changed(true) is raised only when the comparison reports a difference.
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this.FText, Value) != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.FText, Value) != 0)
 			{
 				this.FText = Value;
 				{ base.Changed(true); };
@@ -271,7 +271,7 @@ public partial class TCoolBand : TCollectionItem
 			string displayName;
 			displayName = this.FText;
 			// An empty Text falls back to the inherited display name.
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(displayName, "") == 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(displayName, "") == 0)
 			{
 				displayName = base.GetDisplayName();
 			}
@@ -835,21 +835,21 @@ public partial class ECommonCalendarError
 	public static Exception CreateFmt(oy Self, [In]string Msg, [In]params object[] Args)
 	{
 	Exception result;
-		result = ExceptionHelper.CreateFmt((__na21253d601aa31a4612b438b)Self, Msg, Args);
+		result = ExceptionHelper.CreateFmt((ClassReference)Self, Msg, Args);
 	return result;
 	}
 
 	public static Exception CreateHelp(oy Self, [In]string Msg, int AHelpContext)
 	{
 	Exception result;
-		result = ExceptionHelper.CreateHelp((__na21253d601aa31a4612b438b)Self, Msg, AHelpContext);
+		result = ExceptionHelper.CreateHelp((ClassReference)Self, Msg, AHelpContext);
 	return result;
 	}
 
 	public static Exception CreateFmtHelp(oy Self, [In]string Msg, [In]object[] Args, int AHelpContext)
 	{
 	Exception result;
-		result = ExceptionHelper.CreateFmtHelp((__na21253d601aa31a4612b438b)Self, Msg, Args, AHelpContext);
+		result = ExceptionHelper.CreateFmtHelp((ClassReference)Self, Msg, Args, AHelpContext);
 	return result;
 	}
 
@@ -866,57 +866,57 @@ public partial class ECommonCalendarError
 	}
 
 	[return: TAliasType(typeof(TClass))]
-public __na21253d601aa31a4612b438b ClassType()
+public ClassReference ClassType()
 {
-	__na21253d601aa31a4612b438b result;
+	ClassReference result;
 		result = TObjectHelper.ClassType(this);
 	return result;
 }
 	public static string ClassName(oy Self)
 	{
 	string result;
-		result = TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+		result = TObjectHelper.ClassName((ClassReference)Self);
 	return result;
 	}
 
 	public static bool ClassNameIs(oy Self, [In]string Name)
 	{
 	bool result;
-		result = TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+		result = TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 	return result;
 	}
 	[return: TAliasType(typeof(TClass))]
-public static __na21253d601aa31a4612b438b ClassParent(oy Self)
+public static ClassReference ClassParent(oy Self)
 {
-	__na21253d601aa31a4612b438b result;
-		result = TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+	ClassReference result;
+		result = TObjectHelper.ClassParent((ClassReference)Self);
 	return result;
 }
 	public static Type ClassInfo(oy Self)
 	{
 	Type result;
-		result = TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+		result = TObjectHelper.ClassInfo((ClassReference)Self);
 	return result;
 	}
 
-	public static bool InheritsFrom(oy Self, __na21253d601aa31a4612b438b AClass)
+	public static bool InheritsFrom(oy Self, ClassReference AClass)
 	{
 	bool result;
-		result = TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+		result = TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 	return result;
 	}
 
 	public static MemberInfo MethodAddress(oy Self, [In]string AName)
 	{
 	MemberInfo result;
-		result = TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+		result = TObjectHelper.MethodAddress((ClassReference)Self, AName);
 	return result;
 	}
 
 	public static string MethodName(oy Self, MemberInfo ACode)
 	{
 	string result;
-		result = TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+		result = TObjectHelper.MethodName((ClassReference)Self, ACode);
 	return result;
 	}
 
@@ -956,7 +956,7 @@ public class ECommonCalExceptClass
 	public Type GetOriginalType()
 	{
 	Type result;
-		result = typeof(__na21253d601aa31a4612b438b);
+		result = typeof(ClassReference);
 	return result;
 	}
 }

@@ -108,9 +108,9 @@ namespace Elrevia.Vcl.ComCtrls {
         /// is on. If the setting query fails, the result is false.
         /// </summary>
         private static bool DraggingFullWindows([In] TCustomHeaderControl Self) {
-            Elrevia.Delphi.System.LongBool Dragging = default(Elrevia.Delphi.System.LongBool);
+            Elrevia.Delphi.LongBool Dragging = default(Elrevia.Delphi.LongBool);
 
-            if(!Self.FullDrag || (Windows.Unit.SystemParametersInfo(SPI_GETDRAGFULLWINDOWS, 0, ref Dragging, 0) == (Elrevia.Delphi.System.LongBool)0) || (Dragging == (Elrevia.Delphi.System.LongBool)0)) return false;
+            if(!Self.FullDrag || (Windows.Unit.SystemParametersInfo(SPI_GETDRAGFULLWINDOWS, 0, ref Dragging, 0) == (Elrevia.Delphi.LongBool)0) || (Dragging == (Elrevia.Delphi.LongBool)0)) return false;
             else return true;
         }
         /* TCustomHeaderControl.ChangeOrder */
@@ -153,7 +153,7 @@ namespace Elrevia.Vcl.ComCtrls {
             UpdateSections();
         }
 
-        [Elrevia.Delphi.System.MessageMethod(CM_BIDIMODECHANGED)]
+        [Elrevia.Delphi.MessageMethod(CM_BIDIMODECHANGED)]
         public virtual void CMBiDiModeChanged(ref Elrevia.Vcl.Messages.TMessage Message) {
             base.CMBiDiModeChanged(ref Message);
             // Only sections that follow the parent's mode are refreshed, and only when native
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.ComCtrls {
         /// only for the duration of the draw, and the DC state is restored afterwards. A result of
         /// 1 reports the item as drawn.
         /// </summary>
-        [Elrevia.Delphi.System.MessageMethod(CN_DRAWITEM)]
+        [Elrevia.Delphi.MessageMethod(CN_DRAWITEM)]
         public virtual void CNDrawItem(ref Elrevia.Vcl.Messages.TWMDrawItem Message) {
             int SaveIndex;
             Windows.tagDRAWITEMSTRUCT D;
@@ -194,7 +194,7 @@ namespace Elrevia.Vcl.ComCtrls {
         }
 
         /* TCustomHeaderControl.CNNotify */
-        [Elrevia.Delphi.System.MessageMethod(CN_NOTIFY)]
+        [Elrevia.Delphi.MessageMethod(CN_NOTIFY)]
         public virtual void CNNotify(ref Elrevia.Vcl.CommCtrl.TWMNotifyHC Message) {
             _HD_HITTESTINFO HTInfo = new _HD_HITTESTINFO();
             _HD_ITEM Item = new _HD_ITEM();
@@ -309,7 +309,7 @@ namespace Elrevia.Vcl.ComCtrls {
             Message.HDNotify = Hdr;
         }
 
-        [Elrevia.Delphi.System.MessageMethod(WM_LBUTTONDOWN)]
+        [Elrevia.Delphi.MessageMethod(WM_LBUTTONDOWN)]
         public virtual void WMLButtonDown(ref Elrevia.Vcl.Messages.TWMMouse Message) {
             _HD_HITTESTINFO HTInfo = new _HD_HITTESTINFO();
             HTInfo.Point.X = Message.Pos.X;
@@ -321,7 +321,7 @@ namespace Elrevia.Vcl.ComCtrls {
             if(Index < 0 || (HTInfo.Flags & HHT_ONHEADER) == 0 || Sections[Index].AllowClick) base.WMLButtonDown(ref Message);
         }
 
-        [Elrevia.Delphi.System.MessageMethod(WM_SIZE)]
+        [Elrevia.Delphi.MessageMethod(WM_SIZE)]
         public virtual void WMSize(ref Elrevia.Vcl.Messages.TWMSize Message) {
             int Count, D, Amount, Width;
             THeaderSection S;
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.ComCtrls {
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethod(WM_WINDOWPOSCHANGED)]
+        [Elrevia.Delphi.MessageMethod(WM_WINDOWPOSCHANGED)]
         public virtual void WMWindowPosChanged(ref Elrevia.Vcl.Messages.TWMWindowPosMsg Message) {
             base.WMWindowPosChanged(ref Message);
             Invalidate();

@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if (insertAtItem == IntPtr.Zero)
                 {
                     throw new EOutOfResources
-                        (Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit)
+                        (Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit)
                                                                   , "Elrevia.Vcl.ComStrs:sInsertError"));
                 }
                 result.FItemId = insertAtItem;
@@ -273,9 +273,9 @@ namespace Elrevia.Vcl.ComCtrls
                 exceptionObject = ((E) is RuntimeWrappedException ? ((RuntimeWrappedException
                                                                       )(E)).WrappedException
                 : E);
-                Elrevia.Delphi.System.Unit.ExceptObject = (exceptionObject);
+                Elrevia.Delphi.Units.System.ExceptObject = (exceptionObject);
                 // The node is freed even when it was passed in by the caller.
-                Elrevia.Delphi.System.TObjectHelper.Free(result);
+                Elrevia.Delphi.TObjectHelper.Free(result);
                 throw;
             }
 
@@ -413,7 +413,7 @@ namespace Elrevia.Vcl.ComCtrls
             item.hItem = ItemId;
             item.mask = TVIF_PARAM;
             result = null;
-            if ((Elrevia.Vcl.CommCtrl.Unit.TreeView_GetItem(Handle , ref item) != (Elrevia.Delphi.System.LongBool)0))
+            if ((Elrevia.Vcl.CommCtrl.Unit.TreeView_GetItem(Handle , ref item) != (Elrevia.Delphi.LongBool)0))
             {
                 result = FNodeHashTable[(IntPtr)item.lParam] as TTreeNode;
             }
@@ -675,7 +675,7 @@ namespace Elrevia.Vcl.ComCtrls
                 F.ReadBuffer(ref Version , 1);
                 if ((Version != 1))
                 {
-                    Elrevia.Delphi.System.Unit.ExceptObject = null;
+                    Elrevia.Delphi.Units.System.ExceptObject = null;
                     return;
                 }
 
@@ -728,7 +728,7 @@ namespace Elrevia.Vcl.ComCtrls
                     R = Node.DisplayRect(false);
                     Elrevia.Vcl.Windows.Unit.InvalidateRect(Owner.Handle
                                                             , ref R
-                                                            , (Elrevia.Delphi.System.LongBool)(-1));
+                                                            , (Elrevia.Delphi.LongBool)(-1));
                 }
             }
         }
@@ -849,7 +849,7 @@ namespace Elrevia.Vcl.ComCtrls
             if ((this.Disposed_ == false))
             {
                 Clear();
-                Elrevia.Delphi.System.TObjectHelper.Free(FNodeHashTable);
+                Elrevia.Delphi.TObjectHelper.Free(FNodeHashTable);
                 FNodeHashTable = null;
                 Disposed_ = (true);
             }
@@ -951,12 +951,12 @@ namespace Elrevia.Vcl.ComCtrls
 
         public object FieldAddress([In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this , AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this , AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this , ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this , ref Message);
         }
 
         static TTreeNodes()
@@ -966,49 +966,49 @@ namespace Elrevia.Vcl.ComCtrls
 
         public void Free()
         {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
         public Elrevia.Delphi.System._TClass ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.System._TClass)Self));
         }
 
         public static bool ClassNameIs(TTreeNodes.MetaTTreeNodes Self, [In] string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(((Elrevia.Delphi.System._TClass)Self) , Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.System._TClass)Self) , Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
         public static Elrevia.Delphi.System._TClass ClassParent(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.System._TClass)Self));
         }
 
         public static Type ClassInfo(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.System._TClass)Self));
         }
 
         public static bool InheritsFrom(TTreeNodes.MetaTTreeNodes Self, Elrevia.Delphi.System._TClass AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(((Elrevia.Delphi.System._TClass)Self) , AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.System._TClass)Self) , AClass);
         }
 
         public static MemberInfo MethodAddress(TTreeNodes.MetaTTreeNodes Self, [In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(((Elrevia.Delphi.System._TClass)Self) , AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.System._TClass)Self) , AName);
         }
 
         public static string MethodName(TTreeNodes.MetaTTreeNodes Self, MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(((Elrevia.Delphi.System._TClass)Self) , ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.System._TClass)Self) , ACode);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ComCtrls {
             TObjectHelper.Free(this);
         }
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         public static string ClassName(oa Self) {
@@ -42,13 +42,13 @@ namespace Elrevia.Vcl.ComCtrls {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(oa Self) {
+        public static ClassReference ClassParent(oa Self) {
             return TObjectHelper.ClassParent(Self);
         }
         public static Type ClassInfo(oa Self) {
             return TObjectHelper.ClassInfo(Self);
         }
-        public static bool InheritsFrom(oa Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(oa Self, ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         public static MemberInfo MethodAddress(oa Self, [In] string AName) {

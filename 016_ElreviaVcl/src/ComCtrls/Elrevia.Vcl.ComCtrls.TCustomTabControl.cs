@@ -18,7 +18,7 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
 
 using win = Elrevia.Vcl.Windows;
-using DelphiUnit = Elrevia.Delphi.System.Unit;
+using DelphiUnit = Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.ComCtrls {
     public partial class TCustomTabControl : TWinControl {

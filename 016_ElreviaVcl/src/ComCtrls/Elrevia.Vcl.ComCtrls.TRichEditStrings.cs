@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 Elrevia.Vcl.Messages.Unit.SendTextMessage(bob.Handle, 194, 0, S2);
                 // If the caret is not right after the inserted text, the insert is taken to have
                 // failed and an error is raised.
-                if (bob.SelStart != LRange.cpMax + (S2 == null? 0 : S2.Length)) throw new EOutOfResources(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditInsertError"));
+                if (bob.SelStart != LRange.cpMax + (S2 == null? 0 : S2.Length)) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditInsertError"));
             }
         }
         public override void LoadFromFile(String FileName, Encoding Encoding) {
@@ -155,11 +155,11 @@ namespace Elrevia.Vcl.ComCtrls {
             String LExt = Elrevia.Vcl.SysUtils.Unit.WideLowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(FileName));
             // Removes the first character of the extension, the dot, so ".rtf" is matched as
             // "rtf".
-            Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
+            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
             // Falls back to the default format when no registered format has this extension.
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
                     LConversionFormat = ((TConversionFormat)(object)Unit.dbn.get_Items(LNext));
                     break;
                 }
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.ComCtrls {
                         object TempArg3_0 = LStream;
                         int TempArg4 = Elrevia.Vcl.Messages.Unit.SendGetStructMessage(TempArg0_0, (uint)TempArg1_0, TempArg2_0, ref TempArg3_0, true);
                         LStream = (_editstream)TempArg3_0;
-                        if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditLoadFail"));
+                        if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditLoadFail"));
                     }
                 } finally {
                     StreamHandle.Free();
@@ -250,10 +250,10 @@ namespace Elrevia.Vcl.ComCtrls {
         public override void SaveToFile(String FileName, Encoding Encoding) {
             int LMax, LNext;
             String LExt = Elrevia.Vcl.SysUtils.Unit.WideLowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(FileName));
-            Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
+            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
                     LConversionFormat = ((TConversionFormat)(object)Unit.dbn.get_Items(LNext));
                     break;
                 }
@@ -302,7 +302,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     Result = Elrevia.Vcl.Messages.Unit.SendGetStructMessage(TempArg0, (uint)TempArg1, TempArg2, ref TempArg3, true);
                     LStream = (_editstream)TempArg3;
                     // Any stream error reported by the control raises the save failure error.
-                    if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditSaveFail"));
+                    if (LStream.dwError != 0) throw new EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sRichEditSaveFail"));
                 } finally {
                     StreamHandle.Free();
                 }

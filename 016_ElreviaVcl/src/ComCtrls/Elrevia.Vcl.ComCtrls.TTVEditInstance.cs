@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.ComCtrls {
             TObjectHelper.Free(this);
         }
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         public static string ClassName(ny Self) {
@@ -53,13 +53,13 @@ namespace Elrevia.Vcl.ComCtrls {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(ny Self) {
+        public static ClassReference ClassParent(ny Self) {
             return TObjectHelper.ClassParent(Self);
         }
         public static Type ClassInfo(ny Self) {
             return TObjectHelper.ClassInfo(Self);
         }
-        public static bool InheritsFrom(ny Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(ny Self, ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         public static MemberInfo MethodAddress(ny Self, [In] string AName) {

@@ -78,13 +78,13 @@ namespace Elrevia.Vcl.ComCtrls {
                 // A new line may go at most one level deeper than the last node; a deeper jump
                 // raises the invalid level error.
                 if (Level > LLevel || LParent == null) {
-                    if (Level - LLevel > 1) Unit.b(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
+                    if (Level - LLevel > 1) Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
                 } else {
                     // Walks up from the last node until the parent sits one level above the new
                     // line.
                     for (LIndex = LLevel, LNext = Level, LCount = LIndex; LNext <= LCount; LNext++) {
                         LParent = LParent.Parent;
-                        if (LParent == null && LIndex - Level > 0) Unit.b(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
+                        if (LParent == null && LIndex - Level > 0) Unit.b(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevel"));
                         LIndex--;
                     }
                 }
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.ComCtrls {
                         } else {
                             // Any line more than one level deeper than the node before it raises
                             // the invalid level error with that level and text.
-                            String TempS = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevelEx");
+                            String TempS = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidLevelEx");
                             Object[] TempArgs = new Object[2];
                             TempArgs[0] = LLevel;
                             TempArgs[1] = S;
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.ComCtrls {
                         }
                         LSpaces.Append(LNode.Text);
                         LSpaces.Append("\r\n");
-                        LZData = Elrevia.Delphi.System.Unit.BytesOf(LSpaces.ToString());
+                        LZData = Elrevia.Delphi.Units.System.BytesOf(LSpaces.ToString());
                         Stream.Write(LZData, LZData == null? 0: LZData.Length);
                         LNode = LNode.GetNext();
                     } while (LNode != null);

@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		}
 		internal void MarkChanged(object Sender)
 			=> q = true;
-		[Elrevia.Delphi.System.MessageMethod(45069)]
+		[Elrevia.Delphi.MessageMethod(45069)]
 		public virtual void CMColorChanged(ref Vcl.Messages.TMessage Message)
 		{
 			base.CMColorChanged(ref Message);
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				SetTextBkColor(Color);
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(45072)]
+		[Elrevia.Delphi.MessageMethod(45072)]
 		public virtual void CMCtl3DChanged(ref Vcl.Messages.TMessage Message)
 		{
 			if (bcs == Elrevia.Vcl.Forms.TBorderStyle.bsSingle) {
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		/// On a drag move, the drop target is updated under the cursor. On leave, the old target is
 		/// kept in bdu so that GetDropTarget still reports it while the drop highlight is cleared.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethod(45359)]
+		[Elrevia.Delphi.MessageMethod(45359)]
 		public virtual void CMDrag(ref Elrevia.Vcl.Controls.TCMDrag Message)
 		{
 			base.CMDrag(ref Message);
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.ComCtrls {
 					break;
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(45070)]
+		[Elrevia.Delphi.MessageMethod(45070)]
 		public virtual void CMFontChanged(ref Vcl.Messages.TMessage Message)
 		{
 			base.CMFontChanged(ref Message);
@@ -392,9 +392,9 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			catch (System.Exception E) {
 				object LException = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LException;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LException;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 		}
 		internal Types.TRect GetBoundingRect() {
@@ -567,9 +567,9 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			catch (System.Exception E) {
 				object LException = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LException;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LException;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 		}
 		internal void ImageListChange(object Sender) {
@@ -936,7 +936,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		/// SetFocus runs first so that the click focuses the control even when a drag begins
 		/// instead of selection.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethod(513)]
+		[Elrevia.Delphi.MessageMethod(513)]
 		public virtual void WMLButtonDown(ref Vcl.Messages.TWMMouse Message)
 		{
 			SetFocus();
@@ -977,7 +977,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(78)]
+		[Elrevia.Delphi.MessageMethod(78)]
 		public virtual void WMNotify(ref Vcl.CommCtrl.TWMNotifyLV Message)
 		{
 			Vcl.CommCtrl._HD_HITTESTINFO Info = new Vcl.CommCtrl._HD_HITTESTINFO();
@@ -1054,7 +1054,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(528)]
+		[Elrevia.Delphi.MessageMethod(528)]
 		public virtual void WMParentNotify(ref Vcl.Messages.TWMParentNotify Message)
 		{
 			// The first child window created is taken to be the column header. Its window
@@ -1067,7 +1067,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			base.WMParentNotify(ref Message);
 		}
-		[Elrevia.Delphi.System.MessageMethod(15)]
+		[Elrevia.Delphi.MessageMethod(15)]
 		public virtual void WMPaint(ref Vcl.Messages.TWMPaint Message)
 		{
 			base.WMPaint(ref Message);
@@ -1079,7 +1079,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		/// <summary>
 		/// With themes, a vertical scroll that moved the position repaints the whole client area.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethod(277)]
+		[Elrevia.Delphi.MessageMethod(277)]
 		public virtual void WMVScroll(ref Vcl.Messages.TWMScroll Message)
 		{
 			int I1;
@@ -1097,7 +1097,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		/// Columns are resized only when the size really changed and the component is not being
 		/// streamed in.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethod(71)]
+		[Elrevia.Delphi.MessageMethod(71)]
 		public virtual void WMWindowPosChanged(ref Vcl.Messages.TWMWindowPosMsg Message)
 		{
 			if ((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.Classes.TComponentState.csReading) == 0) {
@@ -1107,7 +1107,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			base.WMWindowPosChanged(ref Message);
 		}
-		[Elrevia.Delphi.System.MessageMethod(48171)]
+		[Elrevia.Delphi.MessageMethod(48171)]
 		public virtual void CNDrawItem(ref Vcl.Messages.TWMDrawItem Message)
 		{
 			int I;
@@ -1116,7 +1116,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			if (bcr != null) {
 				Vcl.Windows.tagDRAWITEMSTRUCT DrawItemStruct = Message.DrawItemStruct;
 				// This converts the native itemState bits into the owner-draw state set.
-				Vcl.Windows.TOwnerDrawState LState = (Vcl.Windows.TOwnerDrawState) (ushort) Elrevia.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong) (ushort) DrawItemStruct.itemState, 2, 0, 2, 0);
+				Vcl.Windows.TOwnerDrawState LState = (Vcl.Windows.TOwnerDrawState) (ushort) Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong) (ushort) DrawItemStruct.itemState, 2, 0, 2, 0);
 				I = Windows.Unit.SaveDC(DrawItemStruct.hDC);
 				bcr.Lock();
 				try {
@@ -1145,7 +1145,7 @@ namespace Elrevia.Vcl.ComCtrls {
 		/// cursor size. Without a handler, the default hint runs. Over empty space, the message is
 		/// left as it is.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethod(45360)]
+		[Elrevia.Delphi.MessageMethod(45360)]
 		public virtual void CMHintShow(ref Elrevia.Vcl.Controls.TCMHintInfo Message) {
 			TListItem LItem;
 			Types.TPoint LPoint;
@@ -1179,7 +1179,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				base.CMHintShow(ref Message);
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(123)]
+		[Elrevia.Delphi.MessageMethod(123)]
 		public virtual void WMContextMenu(ref Vcl.Messages.TWMContextMenu Message)
 		{
 			if ((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.Classes.TComponentState.csDesigning) == 0) {
@@ -1556,7 +1556,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				return false;
 			}
 		}
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Vcl.Controls.TControlActionLinkClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Controls.TControlActionLinkClass))]
 		protected internal override Elrevia.Vcl.Controls.TControlActionLink.gc GetActionLinkClass() =>
 			TListViewActionLink.ne.csa;
 		protected internal int GetItemIndex(TListItem Value) {

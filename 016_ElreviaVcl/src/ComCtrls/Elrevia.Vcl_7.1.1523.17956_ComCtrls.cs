@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ComCtrls
             // A null owner is rejected because every setter calls into FOwner.
             if (AOwner == null)
             {
-                throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidOwner"));
+                throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidOwner"));
             }
 
             FOwner = AOwner;
@@ -109,18 +109,18 @@ namespace Elrevia.Vcl.ComCtrls
         public void Free() => TObjectHelper.Free(this);
 
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
 
         public static string ClassName(mx Self) => TObjectHelper.ClassName(Self);
 
         public static bool ClassNameIs(mx Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
 
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(mx Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(mx Self) => TObjectHelper.ClassParent(Self);
 
         public static Type ClassInfo(mx Self) => TObjectHelper.ClassInfo(Self);
 
-        public static bool InheritsFrom(mx Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(mx Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
         public static MemberInfo MethodAddress(mx Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
 
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class mx : __na21253d601aa31a4612b438b
+        public partial class mx : ClassReference
         {
             public mx() => FInstanceTypeHandle = typeof(TIconOptions).TypeHandle;
 

@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             this.SetOpen(true);
             if (!this.Open)
-                throw (new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d  (typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenAVI")));
+                throw (new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d  (typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCannotOpenAVI")));
         }
         
         internal bool InternalClose(
@@ -173,9 +173,9 @@ namespace Elrevia.Vcl.ComCtrls
         {
             if (this.FCommonAVI != TCommonAVI.aviNone)
                 return (object)Elrevia.Vcl.ComCtrls.Unit.dda[(int)this.FCommonAVI];
-            else if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FFileName, "") != 0)
+            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") != 0)
                 return (object)this.FFileName;
-            else if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FResName, "") != 0)
+            else if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FResName, "") != 0)
                 return (object)this.FResName;
             else
                 return (object)this.FResId;
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.ComCtrls
                     this.FResId = 0;
                     // An empty name closes the clip; any other name reopens it at the first frame
                     // through Reset.
-                    if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0)
+                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0)
                         this.SetOpen(false);
                     else
                         this.Reset();
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.ComCtrls
                 catch (System.Exception caught)
                 {
                     object exceptionObject = caught is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)caught).WrappedException : caught;
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
     
                     this.SetAnimateParams((object)savedParams);
                     throw;
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.ComCtrls
                 this.FResId = value;
                 // A recreate is skipped only when no built-in clip or file was in use, or when the
                 // common controls are version 262215 or newer.
-                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215);
+                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215);
                 this.FCommonAVI = TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResName = "";
@@ -378,16 +378,16 @@ namespace Elrevia.Vcl.ComCtrls
                         string value
             )
         {
-            if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FResName, value) != 0)
+            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FResName, value) != 0)
             {
                 this.FResName = value;
                 // Unlike SetResId, this requires no built-in clip as well as either no file or new
                 // common controls before skipping the recreate.
-                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215));
+                this.FRecreateNeeded = !(this.FCommonAVI == TCommonAVI.aviNone && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (this.FFileName, "") == 0 || Elrevia.Vcl.ComCtrls.Unit.GetComCtlVersion() >= 262215));
                 this.FCommonAVI = TCommonAVI.aviNone;
                 this.FFileName = "";
                 this.FResId = 0;
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747 (value, "") == 0)
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747 (value, "") == 0)
                     this.SetOpen(false);
                 else
                     this.Reset();
@@ -470,7 +470,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// In design mode (state bit 16) the client area is shrunk by one pixel on each side to
         /// leave room for the outline drawn in WMNCPaint.
         /// </summary>
-        [Elrevia.Delphi.System.MessageMethod(131)]
+        [Elrevia.Delphi.MessageMethod(131)]
         public virtual void WMNCCalcSize(ref TWMNCCalcSize Message)
         {
             if (((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
@@ -482,7 +482,7 @@ namespace Elrevia.Vcl.ComCtrls
             base.WMNCCalcSize(ref Message);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(132)]
+        [Elrevia.Delphi.MessageMethod(132)]
         public virtual void WMNCHitTest(ref TWMPosition Message)
         {
             // At run time every hit is reported as client area so the control never offers sizing
@@ -493,7 +493,7 @@ namespace Elrevia.Vcl.ComCtrls
                 base.WMNCHitTest(ref Message);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(133)]
+        [Elrevia.Delphi.MessageMethod(133)]
         public virtual new void WMNCPaint(ref TWMNCPaint Message)
         {
             if (((int)TComponentHelper.get_ComponentState(this) & 16) != 0)
@@ -528,7 +528,7 @@ namespace Elrevia.Vcl.ComCtrls
                 base.WMNCPaint(ref Message);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(5)]
+        [Elrevia.Delphi.MessageMethod(5)]
         public virtual void WMSize(ref TWMSize Message)
         {
             base.WMSize(ref Message);
@@ -538,20 +538,20 @@ namespace Elrevia.Vcl.ComCtrls
         /// Invalidates the whole window but validates the frame rectangle, then repaints, so only
         /// the area around the clip is erased and the clip itself does not flicker.
         /// </summary>
-        [Elrevia.Delphi.System.MessageMethod(71)]
+        [Elrevia.Delphi.MessageMethod(71)]
         public virtual void WMWindowPosChanged(ref TWMWindowPosMsg Message)
         {
             base.WMWindowPosChanged(ref Message);
-            Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, System.IntPtr.Zero, unchecked((Elrevia.Delphi.System.LongBool)(-1)));
+            Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, System.IntPtr.Zero, unchecked((Elrevia.Delphi.LongBool)(-1)));
             TRect frameRect = Elrevia.Vcl.Types.Unit.Rect(0, 0, this.FrameWidth, this.FrameHeight);
             if (this.Center)
                 Elrevia.Vcl.Types.Unit.OffsetRect(ref frameRect, (this.ClientWidth - (frameRect.Right - frameRect.Left)) / 2, (this.ClientHeight - (frameRect.Bottom - frameRect.Top)) / 2);
             Elrevia.Vcl.Windows.Unit.ValidateRect(this.Handle, ref frameRect);
             Elrevia.Vcl.Windows.Unit.UpdateWindow(this.Handle);
-            Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref frameRect, (Elrevia.Delphi.System.LongBool)0);
+            Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref frameRect, (Elrevia.Delphi.LongBool)0);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(45069)]
+        [Elrevia.Delphi.MessageMethod(45069)]
         public virtual void CMColorChanged(ref TMessage Message)
         {
             base.CMColorChanged(ref Message);
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// means playback started and code 2 means it stopped. Stop-notifications caused by Stop
         /// itself are absorbed by FStopCount, because Stop already raised OnStop.
         /// </summary>
-        [Elrevia.Delphi.System.MessageMethod(48401)]
+        [Elrevia.Delphi.MessageMethod(48401)]
         public virtual void CNCommand(ref TWMCommand Message)
         {
             object boxedMessage = (object)Message;
@@ -624,7 +624,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 string fmt = "%s.%.8X:%.8X";
                 object[] argValues = new object[3];
-                argValues[0] = Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)this) as TAnimate.TAnimateMetaclass);
+                argValues[0] = Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as TAnimate.TAnimateMetaclass);
                 argValues[1] = (object)Elrevia.Vcl.WinUtils.Unit.HInstance();
                 argValues[2] = (object)Elrevia.Vcl.Windows.Unit.GetCurrentThreadId();
                 Params.WinClassName = Elrevia.Vcl.SysUtils.Unit.Format(fmt, argValues);
@@ -726,12 +726,12 @@ namespace Elrevia.Vcl.ComCtrls
                         [System.Runtime.InteropServices.In] TAnimate animate
             )
         {
-            if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(animate.FFileName, "") != 0)
+            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(animate.FFileName, "") != 0)
                 return new TFileStream(animate.FFileName, (ushort)64);
             else
             {
                 int resHandle = animate.GetActualResHandle();
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(animate.FResName, "") != 0)
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(animate.FResName, "") != 0)
                     return new TResourceStream(resHandle, animate.FResName, "AVI");
                 else
                 {

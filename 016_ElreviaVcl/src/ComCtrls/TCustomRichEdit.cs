@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.ComCtrls
 {
 	public partial class TCustomRichEdit : TCustomMemo
 	{
-		[Elrevia.Delphi.System.MessageMethod(45116)]
+		[Elrevia.Delphi.MessageMethod(45116)]
 		public virtual void CMBiDiModeChanged(ref TMessage Message)
 		{
 			PARAFORMAT2 paraFormat = default(PARAFORMAT2);
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.ComCtrls
 			paraFormat.wAlignment = (ushort)((byte)this.Alignment + 1);
 			this.Paragraph.c(ref paraFormat);
 		}
-		[Elrevia.Delphi.System.MessageMethod(45069)]
+		[Elrevia.Delphi.MessageMethod(45069)]
 		public virtual void CMColorChanged(ref TMessage Message)
 		{
 			base.CMColorChanged(ref Message);
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// has to be resolved first by ColorToRGB.
 			Unit.a(this.Handle, 1091U, 0, Elrevia.Vcl.Graphics.Unit.ColorToRGB(this.Color));
 		}
-		[Elrevia.Delphi.System.MessageMethod(45070)]
+		[Elrevia.Delphi.MessageMethod(45070)]
 		public virtual void CMFontChanged(ref TMessage Message) => bnj.Assign(this.Font);
 		internal bool GetPlainText() => ((TRichEditStrings)this.Lines).PlainText;
 		internal bool DoProtectChange(int StartPos, int EndPos)
@@ -83,9 +83,9 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetLines(TStrings Value) => bnn.Assign(Value);
 		internal void SetDefAttributes(TTextAttributes Value) => this.DefAttributes.Assign(Value);
 		internal void SetSelAttributes(TTextAttributes Value) => this.SelAttributes.Assign(Value);
-		[Elrevia.Delphi.System.MessageMethod(130)]
+		[Elrevia.Delphi.MessageMethod(130)]
 		public virtual void WMNCDestroy(ref TWMNoParams Message) => base.WMNCDestroy(ref Message);
-		[Elrevia.Delphi.System.MessageMethod(32)]
+		[Elrevia.Delphi.MessageMethod(32)]
 		public virtual void WMSetCursor(ref TWMSetCursor Message)
 		{
 			base.WMSetCursor(ref Message);
@@ -111,7 +111,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(15)]
+		[Elrevia.Delphi.MessageMethod(15)]
 		public virtual void WMPaint(ref TWMPaint Message)
 		{
 			TRect updateRect;
@@ -141,9 +141,9 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethod(48)]
+		[Elrevia.Delphi.MessageMethod(48)]
 		public virtual void WMSetFont(ref TWMSetFont Message) => bnj.Assign(this.Font);
-		[Elrevia.Delphi.System.MessageMethod(517)]
+		[Elrevia.Delphi.MessageMethod(517)]
 		public virtual void WMRButtonUp(ref TWMMouse Message)
 		{
 			TSmallPoint Pos = new TSmallPoint();

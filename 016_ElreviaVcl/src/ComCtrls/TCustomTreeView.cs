@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.ComCtrls
 							// Math.Max guards against a zero or negative cchTextMax, which would
 							// otherwise give a negative substring length.
 							Int32 count = Math.Max(0, Math.Min(dispInfo.item.cchTextMax - 1, text.Length));
-							Byte[] bytes = Elrevia.Delphi.System.Unit.PlatformBytesOf(text.Substring(0, count) + "\0");
+							Byte[] bytes = Elrevia.Delphi.Units.System.PlatformBytesOf(text.Substring(0, count) + "\0");
 							Marshal.Copy(bytes, 0, dispInfo.item.pszText, bytes != null ? bytes.Length : 0);
 						}
 						if ((dispInfo.item.mask & 2u) != 0u)
@@ -3155,7 +3155,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			if (!this.MultiSelect)
 			{
-				throw new ETreeViewError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
+				throw new ETreeViewError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SMultiSelectRequired"));
 			}
 			if (Node != null && !Node.Deleting)
 			{

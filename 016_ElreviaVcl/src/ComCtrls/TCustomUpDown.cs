@@ -61,9 +61,9 @@ namespace Elrevia.Vcl.ComCtrls
                     // so a non-null associate needs this control to have a parent already.
                     if (Parent.get_Controls(i) is TCustomUpDown && !object.Equals((object)Parent.get_Controls(i), (object)this) && object.Equals((object)((TCustomUpDown)Parent.get_Controls(i)).Associate, (object)Value))
                     {
-                        e = Elrevia.Delphi.System.Unit.GetClassFromTypeHandle(typeof(Exception).TypeHandle);
+                        e = Elrevia.Delphi.Units.System.GetClassFromTypeHandle(typeof(Exception).TypeHandle);
                         object[] temp = new object[2] { Value.Name, Parent.get_Controls(i).Name };
-                        throw ExceptionHelper.CreateFmt(e, Elrevia.Delphi.System.Unit.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sUDAssociated"), temp);
+                        throw ExceptionHelper.CreateFmt(e, Elrevia.Delphi.Units.System.LoadResString(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sUDAssociated"), temp);
                     }
                     ++i;
                 }

@@ -87,18 +87,18 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		public void Free() => Delphi.System.TObjectHelper.Free((object)this);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public Delphi.System.__na21253d601aa31a4612b438b ClassType() => Delphi.System.TObjectHelper.ClassType((object)this);
-		public static string ClassName(THandleWrapper.iz Self) => Delphi.System.TObjectHelper.ClassName(Self);
-		public static bool ClassNameIs(THandleWrapper.iz Self, [In] string Name) => Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public static Delphi.System.__na21253d601aa31a4612b438b ClassParent(THandleWrapper.iz Self) => Delphi.System.TObjectHelper.ClassParent(Self);
-		public static Type ClassInfo(THandleWrapper.iz Self) => Delphi.System.TObjectHelper.ClassInfo(Self);
-		public static bool InheritsFrom(THandleWrapper.iz Self, Delphi.System.__na21253d601aa31a4612b438b AClass) => Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-		public static MemberInfo MethodAddress(THandleWrapper.iz Self, [In] string AName) => Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-		public static string MethodName(THandleWrapper.iz Self, MemberInfo ACode) => Delphi.System.TObjectHelper.MethodName(Self, ACode);
-		public object FieldAddress([In] string AName) => Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
-		public void Dispatch(ref object Message) => Delphi.System.TObjectHelper.Dispatch(this, ref Message);		
+		public void Free() => Delphi.TObjectHelper.Free((object)this);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public Delphi.ClassReference ClassType() => Delphi.TObjectHelper.ClassType((object)this);
+		public static string ClassName(THandleWrapper.iz Self) => Delphi.TObjectHelper.ClassName(Self);
+		public static bool ClassNameIs(THandleWrapper.iz Self, [In] string Name) => Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public static Delphi.ClassReference ClassParent(THandleWrapper.iz Self) => Delphi.TObjectHelper.ClassParent(Self);
+		public static Type ClassInfo(THandleWrapper.iz Self) => Delphi.TObjectHelper.ClassInfo(Self);
+		public static bool InheritsFrom(THandleWrapper.iz Self, Delphi.ClassReference AClass) => Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static MemberInfo MethodAddress(THandleWrapper.iz Self, [In] string AName) => Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static string MethodName(THandleWrapper.iz Self, MemberInfo ACode) => Delphi.TObjectHelper.MethodName(Self, ACode);
+		public object FieldAddress([In] string AName) => Delphi.TObjectHelper.FieldAddress((object)this, AName);
+		public void Dispatch(ref object Message) => Delphi.TObjectHelper.Dispatch(this, ref Message);		
 	}
 }

@@ -38,13 +38,13 @@ namespace Elrevia.Vcl.ComCtrls
 				// one-byte length, so a caption holds at most 255 characters.
 				textBuffer = new byte[value];
 				Stream.ReadBuffer(textBuffer, value);
-				item.Caption = Elrevia.Delphi.System.Unit.StringOf(textBuffer);
+				item.Caption = Elrevia.Delphi.Units.System.StringOf(textBuffer);
 				for (int subIndex = 0; subIndex < info.SubItemCount; subIndex++)
 				{
 					Stream.ReadBuffer(ref value, 1);
 					textBuffer = new byte[value];
 					Stream.ReadBuffer(textBuffer, value);
-					item.SubItems.Add(Elrevia.Delphi.System.Unit.StringOf(textBuffer));
+					item.SubItems.Add(Elrevia.Delphi.Units.System.StringOf(textBuffer));
 				}
 			}
 			int count = this.Count;
@@ -91,13 +91,13 @@ namespace Elrevia.Vcl.ComCtrls
 					// characters and the bytes read are twice that: a length of 10 reads 20 bytes.
 					textBuffer = new byte[value << 1];
 					Stream.ReadBuffer(textBuffer, textBuffer.Length);
-					item.Caption = Elrevia.Delphi.System.Unit.WideStringOf(textBuffer);
+					item.Caption = Elrevia.Delphi.Units.System.WideStringOf(textBuffer);
 					for (int subIndex = 0; subIndex < info.SubItemCount; subIndex++)
 					{
 						Stream.ReadBuffer(ref value, 1);
 						textBuffer = new byte[value << 1];
 						Stream.ReadBuffer(textBuffer, textBuffer.Length);
-						item.SubItems.Add(Elrevia.Delphi.System.Unit.WideStringOf(textBuffer));
+						item.SubItems.Add(Elrevia.Delphi.Units.System.WideStringOf(textBuffer));
 					}
 				}
 				int count = this.Count;
@@ -154,7 +154,7 @@ namespace Elrevia.Vcl.ComCtrls
 				info.SubItemCount = item.SubItems.Count;
 				infoBytes = Elrevia.Vcl.WinUtils.Unit.StructureToBytes((object)info);
 				Stream.WriteBuffer(infoBytes, infoBytes != null ? infoBytes.Length : 0);
-				textBytes = Elrevia.Delphi.System.Unit.WideBytesOf(item.Caption);
+				textBytes = Elrevia.Delphi.Units.System.WideBytesOf(item.Caption);
 				string caption = item.Caption;
 				length = caption != null ? caption.Length : 0;
 				// The length prefix is one byte, so text beyond 255 characters is cut off; only
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.ComCtrls
 				int subCount = item.SubItems.Count;
 				for (int subIndex = 0; subIndex < subCount; subIndex++)
 				{
-					textBytes = Elrevia.Delphi.System.Unit.WideBytesOf(item.SubItems.get_Strings(subIndex));
+					textBytes = Elrevia.Delphi.Units.System.WideBytesOf(item.SubItems.get_Strings(subIndex));
 					string subItem = item.SubItems.get_Strings(subIndex);
 					length = subItem != null ? subItem.Length : 0;
 					if (length > 255)
@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.ComCtrls
 					lvItem.mask = (uint)4;
 					lvItem.iItem = Index;
 					lvItem.iSubItem = 0;
-					if (Elrevia.Vcl.CommCtrl.Unit.ListView_GetItem(Handle, ref lvItem) != ((Elrevia.Delphi.System.LongBool)0))
+					if (Elrevia.Vcl.CommCtrl.Unit.ListView_GetItem(Handle, ref lvItem) != ((Elrevia.Delphi.LongBool)0))
 					{
 						// Yields null if no entry is stored under this lParam.
 						item = this.FItemHashTable[(object)lvItem.lParam] as TListItem;
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if (!Disposed_)
 			{
 				Clear();
-				Elrevia.Delphi.System.TObjectHelper.Free((object)this.FItemHashTable);
+				Elrevia.Delphi.TObjectHelper.Free((object)this.FItemHashTable);
 				Disposed_ = true;
 			}
 		}
@@ -512,49 +512,49 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 		public void Free()
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free((object)this);
+			Elrevia.Delphi.TObjectHelper.Free((object)this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType((object)this);
+			return Elrevia.Delphi.TObjectHelper.ClassType((object)this);
 		}
 		public static string ClassName(TListItems.mv Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
 		}
 		public static bool ClassNameIs(TListItems.mv Self, [System.Runtime.InteropServices.In] string Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TListItems.mv Self)
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TListItems.mv Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
 		}
 		public static System.Type ClassInfo(TListItems.mv Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
 		}
-		public static bool InheritsFrom(TListItems.mv Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TListItems.mv Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
 		}
 		public static System.Reflection.MemberInfo MethodAddress(TListItems.mv Self, [System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
 		}
 		public static string MethodName(TListItems.mv Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
 		}
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress((object)this, AName);
 		}
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch((object)this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch((object)this, ref Message);
 		}
 		static TListItems()
 		{
@@ -607,7 +607,7 @@ namespace Elrevia.Vcl.ComCtrls
 		// Nested Types
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[global::System.CLSCompliantAttribute(false)]
-		public partial class mv : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class mv : Elrevia.Delphi.ClassReference
 		{
 			public mv()
 			{

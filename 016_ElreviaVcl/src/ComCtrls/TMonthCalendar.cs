@@ -356,7 +356,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		#region Methods
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(45070)]
+		[Elrevia.Delphi.MessageMethodAttribute(45070)]
 		public virtual void CMFontChanged(ref TMessage Message)
 		{
 			base.CMFontChanged(ref Message);
@@ -370,7 +370,7 @@ namespace Elrevia.Vcl.ComCtrls
 			}
 		}
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(48206)]
+		[Elrevia.Delphi.MessageMethodAttribute(48206)]
 		public virtual void CNNotify(ref TWMNotifyMC Message)
 		{
 			// These locals are used only by the notification handler. cellstyles holds one style
@@ -660,7 +660,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		[Elrevia.Vcl.Controls.TDate]
 		[System.ComponentModel.BrowsableAttribute(true)]
-		public Elrevia.Delphi.System.TDateTime Date
+		public Elrevia.Delphi.TDateTime Date
 		{
 			[return: Elrevia.Vcl.Controls.TDate]
 			get { return base.Date; }
@@ -705,7 +705,7 @@ namespace Elrevia.Vcl.ComCtrls
 			return base.stored_Enabled();
 		}
 
-		public Elrevia.Delphi.System.TDateTime EndDate
+		public Elrevia.Delphi.TDateTime EndDate
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]
@@ -759,7 +759,7 @@ namespace Elrevia.Vcl.ComCtrls
 			set { base.ImeName = value; }
 		}
 
-		public Elrevia.Delphi.System.TDateTime MaxDate
+		public Elrevia.Delphi.TDateTime MaxDate
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]
@@ -782,7 +782,7 @@ namespace Elrevia.Vcl.ComCtrls
 			set { base.MaxSelectRange = value; }
 		}
 
-		public Elrevia.Delphi.System.TDateTime MinDate
+		public Elrevia.Delphi.TDateTime MinDate
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]

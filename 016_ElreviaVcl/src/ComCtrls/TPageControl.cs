@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// designer pass the click through to switch pages, and every other click stays a design-time
     /// selection.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(45084)]
+    [Elrevia.Delphi.MessageMethod(45084)]
     public virtual void CMDesignHitTest(ref TWMMouse Message)
     {
       int hitIndex;
@@ -240,11 +240,11 @@ namespace Elrevia.Vcl.ComCtrls
     /// while focus is on this control or one of its child windows. Any other key, or focus
     /// elsewhere, goes to the base handling.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(45061)]
+    [Elrevia.Delphi.MessageMethod(45061)]
     public virtual void CMDialogKey(ref TWMKey Message)
     {
       // Virtual key 9 is Tab and 17 is Ctrl. A negative key state means the key is down.
-      if (this.Focused() || Elrevia.Vcl.Windows.Unit.IsChild(this.Handle, Elrevia.Vcl.Windows.Unit.GetFocus()) != (Elrevia.Delphi.System.LongBool) 0)
+      if (this.Focused() || Elrevia.Vcl.Windows.Unit.IsChild(this.Handle, Elrevia.Vcl.Windows.Unit.GetFocus()) != (Elrevia.Delphi.LongBool) 0)
         if (Message.CharCode == 9 && Elrevia.Vcl.Windows.Unit.GetKeyState(17) < 0)
         {
           // Virtual key 16 is Shift. The direction is forward unless Shift is held.
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// the other handled message sets whether the tab is visible. The message is always passed to
     /// the default handler as well.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(45378)]
+    [Elrevia.Delphi.MessageMethod(45378)]
     public virtual void CMDockNotification(ref TCMDockNotification Message)
     {
       Elrevia.Vcl.ComCtrls.TTabSheet page = this.GetPageFromDockClient(Message.Client);
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// A left press on a tab that holds a docked client starts a drag of that client. The base
     /// handling runs first so the tab is selected. Dragging only starts with the plain tab style.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(513)]
+    [Elrevia.Delphi.MessageMethod(513)]
     public virtual void WMLButtonDown(ref TWMMouse Message)
     {
       base.WMLButtonDown(ref Message);
@@ -313,7 +313,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// <summary>
     /// A double click on such a tab undocks its client to float on its own.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(515)]
+    [Elrevia.Delphi.MessageMethod(515)]
     public virtual void WMLButtonDblClk(ref TWMMouse Message)
     {
       base.WMLButtonDblClk(ref Message);
@@ -325,7 +325,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// With themes on and ParentBackground set, erasing is skipped and reported as done. The
     /// parent's background then shows through.
     /// </summary>
-    [Elrevia.Delphi.System.MessageMethod(20)]
+    [Elrevia.Delphi.MessageMethod(20)]
     public virtual void WMEraseBkGnd(ref TWMEraseBkgnd Message)
     {
       if (!Elrevia.Vcl.Themes.Unit.ThemeServices().ThemesEnabled || !this.ParentBackground)

@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.ComCtrls
       }
 
       [return: TAliasType(typeof(TClass))]
-      public __na21253d601aa31a4612b438b ClassType()
+      public ClassReference ClassType()
       {
          return TObjectHelper.ClassType(this);
       }
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.ComCtrls
       }
 
       [return: TAliasType(typeof(TClass))]
-      public static __na21253d601aa31a4612b438b ClassParent(MetaTParaAttributes Self)
+      public static ClassReference ClassParent(MetaTParaAttributes Self)
       {
          return TObjectHelper.ClassParent(Self);
       }
@@ -408,7 +408,7 @@ namespace Elrevia.Vcl.ComCtrls
          return TObjectHelper.ClassInfo(Self);
       }
 
-      public static bool InheritsFrom(MetaTParaAttributes Self, __na21253d601aa31a4612b438b AClass)
+      public static bool InheritsFrom(MetaTParaAttributes Self, ClassReference AClass)
       {
          return TObjectHelper.InheritsFrom(Self, AClass);
       }
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.ComCtrls
       }
 
       [System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-      public class MetaTParaAttributes : __na21253d601aa31a4612b438b
+      public class MetaTParaAttributes : ClassReference
       {
          public MetaTParaAttributes() : base()
          {

@@ -161,7 +161,7 @@ namespace Elrevia.Vcl.ComCtrls
 			  // Only the upper bound is checked; the error message reports the highest valid
 			  // index, Count - 1. Without an owner the call is ignored.
 			  if( Value >= FPageControl.Pages.Count )
-				  throw EListError.CreateFmt(EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c,Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.Pages.Count - 1)});
+				  throw EListError.CreateFmt(EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c,Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.Pages.Count - 1)});
               // The tab index is read before the move because moving the page changes how many
               // visible tabs come before it. The owner is told about the change only when the page
               // had a visible tab, as Old is -1 otherwise.
@@ -298,11 +298,11 @@ namespace Elrevia.Vcl.ComCtrls
 				// exception handler and does not propagate, so the showing change itself still
 				// completes. A wrapped non-CLS exception is unwrapped first.
 				object s = (e is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : (object)(e));
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = s;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = s;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
                 // The shared exception slot is cleared again after handling so it does not hold on
                 // to the object.
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 			else
 			if( !Showing )
@@ -313,9 +313,9 @@ namespace Elrevia.Vcl.ComCtrls
 				catch( Exception e )
 				{
 					object s = (e is System.Runtime.CompilerServices.RuntimeWrappedException ? (object)((System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : (object)(e));
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = s;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = s;
 					Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 		}
 

@@ -518,7 +518,7 @@ namespace Elrevia.Vcl.ComCtrls
 			TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public TClassRef ClassType()
 		{
 			TClassRef Result;
@@ -540,7 +540,7 @@ namespace Elrevia.Vcl.ComCtrls
 			return Result;
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public static  TClassRef ClassParent(of Self)
 		{
 			TClassRef Result;

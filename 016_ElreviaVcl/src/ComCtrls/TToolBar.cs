@@ -280,10 +280,10 @@ namespace Elrevia.Vcl.ComCtrls
                 string Caption;
                 byte[] Bytes;
                 if ((Button.Style == TToolButtonStyle.tbsSeparator) || (Button.Style == TToolButtonStyle.tbsDivider))
-                    Caption = string.Concat(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSeparator"), "\0\0");
+                    Caption = string.Concat(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSeparator"), "\0\0");
                 else
                     Caption = string.Concat(Button.Caption, "\0\0");
-                Bytes = Elrevia.Delphi.System.Unit.PlatformBytesOf(Caption);
+                Bytes = Elrevia.Delphi.Units.System.PlatformBytesOf(Caption);
                 // The text buffer supplied with the notification is written to directly. The copy
                 // is capped at 128 characters of platform size, so with 2-byte characters no more
                 // than 256 bytes are written. A longer caption loses its terminating nulls.
@@ -2268,7 +2268,7 @@ namespace Elrevia.Vcl.ComCtrls
                 this.FButtons.Free();
                 this.FCanvas.Free();
                 // The guard stops a second Dispose from freeing the helper objects twice.
-                Elrevia.Delphi.System.TObjectHelper.Free(this.FButtonHashTable);
+                Elrevia.Delphi.TObjectHelper.Free(this.FButtonHashTable);
                 base.Dispose();
                 this.Disposed_ = true;
             }

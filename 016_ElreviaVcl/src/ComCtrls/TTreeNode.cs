@@ -167,14 +167,14 @@ namespace Elrevia.Vcl.ComCtrls
         }
 
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class nv : __na21253d601aa31a4612b438b
+        public class nv : ClassReference
         {
             public nv()
             {
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.ComCtrls
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(nv Self)
+        public static ClassReference ClassParent(nv Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.ComCtrls
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(nv Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(nv Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -963,7 +963,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
             if (result == null)
             {
-                var Temp = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
+                var Temp = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
                 var Args = new object[1];
                 Args[0] = Index;
                 Unit.TreeViewError(Elrevia.Vcl.SysUtils.Unit.Format(Temp, Args));
@@ -1040,7 +1040,7 @@ namespace Elrevia.Vcl.ComCtrls
             Owner.FNodeHashTable.Add(HItem, this);
             if (HItem == IntPtr.Zero)
             {
-                throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInsertError"));
+                throw new Elrevia.Vcl.Classes.EOutOfResources(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInsertError"));
             }
             // Children are moved from last to first, each added as first child, so they keep their
             // original order under the new item.
@@ -1070,7 +1070,7 @@ namespace Elrevia.Vcl.ComCtrls
         internal bool IsEqual(TTreeNode Node)
         {
             int Result;
-            if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Text, Node.Text) != 0 || !object.Equals(Data, Node.Data))
+            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Text, Node.Text) != 0 || !object.Equals(Data, Node.Data))
             {
                 Result = 0;
             } else 
@@ -1101,7 +1101,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             if (!Valid)
             {
-                throw new Elrevia.Vcl.Classes.EReadError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
+                throw new Elrevia.Vcl.Classes.EReadError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
             }
         }
 
@@ -1128,7 +1128,7 @@ namespace Elrevia.Vcl.ComCtrls
             var TextBytes = new byte[Info.TextLen];
             // For example, with Size 40 and TextLen 5, the text is bytes 35 to 39 of the record.
             System.Array.Copy(InfoBytes, Size - Info.TextLen, TextBytes, 0, Info.TextLen);
-            Text = Elrevia.Delphi.System.Unit.StringOf(TextBytes);
+            Text = Elrevia.Delphi.Units.System.StringOf(TextBytes);
             ImageIndex = Info.ImageIndex;
             SelectedIndex = Info.SelectedIndex;
             StateIndex = Info.StateIndex;
@@ -1165,7 +1165,7 @@ namespace Elrevia.Vcl.ComCtrls
             CheckReadSize(Info.TextLen >= 0 && (Info.TextLen << 1) <= Size);
             var TextBytes = new byte[Info.TextLen << 1];
             System.Array.Copy(InfoBytes, Size - TextBytes.Length, TextBytes, 0, TextBytes.Length);
-            Text = Elrevia.Delphi.System.Unit.WideStringOf(TextBytes);
+            Text = Elrevia.Delphi.Units.System.WideStringOf(TextBytes);
             ImageIndex = Info.ImageIndex;
             SelectedIndex = Info.SelectedIndex;
             StateIndex = Info.StateIndex;
@@ -1481,7 +1481,7 @@ namespace Elrevia.Vcl.ComCtrls
             var Node = default(tagTVITEM);
             if (!Deleting)
             {
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Value, Text) != 0)
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, Text) != 0)
                 {
                     FText = Value;
                     Node.mask = TVIF_TEXT;
@@ -1520,7 +1520,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             int Last, Index, TextSize, Size;
             byte[] InfoBytes;
-            byte[] TextBytes = Elrevia.Delphi.System.Unit.WideBytesOf(Text);
+            byte[] TextBytes = Elrevia.Delphi.Units.System.WideBytesOf(Text);
             TextSize = TextBytes?.Length ?? 0;
             // 510 is the most even byte count whose halved length fits in a byte; a longer text is
             // cut at 255 characters when written.

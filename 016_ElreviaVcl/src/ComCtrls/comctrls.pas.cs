@@ -225,15 +225,15 @@ internal partial class TComboBoxExEnumerator : System.Runtime.InteropServices.UC
     public TComboBoxExEnumerator(TComboExItems Items) : base () { FItems = Items; }
     public void Free() => TObjectHelper.Free((object) this);
 
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType((object) this);
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public Elrevia.Delphi.ClassReference ClassType() => TObjectHelper.ClassType((object) this);
     public static string ClassName(TComboBoxExEnumerator.mr Self) => TObjectHelper.ClassName(Self);
     public static bool ClassNameIs(TComboBoxExEnumerator.mr Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TComboBoxExEnumerator.mr Self) => TObjectHelper.ClassParent(Self);
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public static Elrevia.Delphi.ClassReference ClassParent(TComboBoxExEnumerator.mr Self) => TObjectHelper.ClassParent(Self);
 
     public static Type ClassInfo(TComboBoxExEnumerator.mr Self) => TObjectHelper.ClassInfo(Self);
-    public static bool InheritsFrom(TComboBoxExEnumerator.mr Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+    public static bool InheritsFrom(TComboBoxExEnumerator.mr Self, Elrevia.Delphi.ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
     public static MemberInfo MethodAddress(TComboBoxExEnumerator.mr Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
     public static string MethodName(TComboBoxExEnumerator.mr Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
@@ -244,7 +244,7 @@ internal partial class TComboBoxExEnumerator : System.Runtime.InteropServices.UC
     }
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class mr : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+    protected internal partial class mr : Elrevia.Delphi.ClassReference {
         public mr() : base() {
             this.FInstanceTypeHandle = typeof(TComboBoxExEnumerator).TypeHandle;
         }
@@ -313,7 +313,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     /// <summary>
     /// Two items match when their captions compare equal and their Data objects are equal.
     /// </summary>
-    internal bool IsEqual(TListItem Item) { return ( Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747( this.Caption, Item.Caption ) == 0 ) && object.Equals( this.Data, Item.Data ); }
+    internal bool IsEqual(TListItem Item) { return ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747( this.Caption, Item.Caption ) == 0 ) && object.Equals( this.Data, Item.Data ); }
     /// <summary>
     /// FChecked is always updated, so the value survives until the handle is created or while
     /// owner-data mode is on.
@@ -336,7 +336,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     /// because the control holds no items of its own.
     /// </summary>
     internal void SetCaption([In] string Value) {
-        if ( Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747( Value, this.Caption ) != 0 )
+        if ( Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747( Value, this.Caption ) != 0 )
         {
             this.FCaption = Value;
             if ( ! this.Owner.Owner.OwnerData )
@@ -729,15 +729,15 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     public virtual Elrevia.Vcl.Classes.IDesignerNotify GetRootDesigner() => Elrevia.Vcl.Classes.TPersistentHelper.GetRootDesigner( this );
     public void Free() => TObjectHelper.Free((object) this);
 
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType((object) this);
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public Elrevia.Delphi.ClassReference ClassType() => TObjectHelper.ClassType((object) this);
     public static string ClassName(TListItem.mu Self) => TObjectHelper.ClassName(Self);
     public static bool ClassNameIs(TListItem.mu Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TListItem.mu Self) => TObjectHelper.ClassParent(Self);
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public static Elrevia.Delphi.ClassReference ClassParent(TListItem.mu Self) => TObjectHelper.ClassParent(Self);
 
     public static Type ClassInfo(TListItem.mu Self) => TObjectHelper.ClassInfo(Self);
-    public static bool InheritsFrom(TListItem.mu Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+    public static bool InheritsFrom(TListItem.mu Self, Elrevia.Delphi.ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
     public static MemberInfo MethodAddress(TListItem.mu Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
     public static string MethodName(TListItem.mu Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
@@ -748,7 +748,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     }
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class mu : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+    public partial class mu : Elrevia.Delphi.ClassReference {
         public mu() : base() {
             this.FInstanceTypeHandle = typeof(TListItem).TypeHandle;
         }

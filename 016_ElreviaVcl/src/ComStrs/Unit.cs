@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.ComStrs
 		/// </summary>
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			dbj();
 		}
 		

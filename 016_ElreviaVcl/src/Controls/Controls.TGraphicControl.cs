@@ -2,7 +2,7 @@ namespace Elrevia.Vcl.Controls
 {
     public partial class TGraphicControl : TControl
     {
-        [Elrevia.Delphi.System.MessageMethodAttribute(15)]
+        [Elrevia.Delphi.MessageMethodAttribute(15)]
         public virtual void WMPaint(ref Elrevia.Vcl.Messages.TWMPaint Message)
         {
             // A zero DC means no drawing surface was supplied, so nothing is painted.

@@ -5,12 +5,12 @@ namespace Elrevia.Vcl.Controls {
 		private bool Updating;
 		private uint LastTime;
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(132)]
+		[Elrevia.Delphi.MessageMethodAttribute(132)]
 		public virtual void WMNCHitTest(ref Elrevia.Vcl.Messages.TWMPosition Message) {
 			((Elrevia.Vcl.Messages.TWMNoParams)(Message)).Result = -1;
 		}
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(133)]
+		[Elrevia.Delphi.MessageMethodAttribute(133)]
 		public virtual void WMNCPaint(ref Elrevia.Vcl.Messages.TWMNCPaint Message) {
 			uint tempDC;
 			tempDC = Elrevia.Vcl.Windows.Unit.GetWindowDC(Handle);
@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Controls {
 			}
 		}
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(45074)]
+		[Elrevia.Delphi.MessageMethodAttribute(45074)]
 		public virtual void CMTextChanged(ref Elrevia.Vcl.Messages.TMessage Message) {
 			base.CMTextChanged(ref Message);
 			if (!Updating) {
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Controls {
 			Elrevia.Vcl.Windows.Unit.DrawText(Canvas.Handle, Caption, -1, ref R, (uint)(Elrevia.Vcl.Windows.Unit.DT_NOPREFIX | Elrevia.Vcl.Windows.Unit.DT_WORDBREAK | DrawTextBiDiModeFlagsReadingOnly()));
 		}
 
-		[Elrevia.Delphi.System.MessageMethodAttribute(791)]
+		[Elrevia.Delphi.MessageMethodAttribute(791)]
 		public virtual void WMPrint(ref Elrevia.Vcl.Messages.TMessage Message) {
 			// Paints the client area first and the frame after, so the edge is drawn on top.
 			PaintTo((uint)(Message.WParam), 0, 0);
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.Controls {
 
 		public virtual void ActivateHint(Elrevia.Vcl.Types.TRect Rect, [System.Runtime.InteropServices.In] string AHint) {
 			nint iptr;
-			Elrevia.Delphi.System.LongBool almostForm;
+			Elrevia.Delphi.LongBool almostForm;
 			TAnimationStyle style;
 			// Updating stops the CMTextChanged handler from resizing the window to one line of
 			// text while the caller's rectangle is being applied.
@@ -114,14 +114,14 @@ namespace Elrevia.Vcl.Controls {
 						Elrevia.Vcl.Windows.Unit.SystemParametersInfo(Elrevia.Vcl.Windows.Unit.SPI_GETTOOLTIPANIMATION, 0, iptr, 0);
 						// The 32-bit setting read from unmanaged memory is turned into a LongBool:
 						// any nonzero value becomes -1, zero stays 0.
-						almostForm = (Elrevia.Delphi.System.LongBool)(-(System.Runtime.InteropServices.Marshal.ReadInt32(iptr) != 0 ? 1 : 0));
-						if (almostForm != (Elrevia.Delphi.System.LongBool)0) {
+						almostForm = (Elrevia.Delphi.LongBool)(-(System.Runtime.InteropServices.Marshal.ReadInt32(iptr) != 0 ? 1 : 0));
+						if (almostForm != (Elrevia.Delphi.LongBool)0) {
 							Elrevia.Vcl.Windows.Unit.SystemParametersInfo(Elrevia.Vcl.Windows.Unit.SPI_GETTOOLTIPFADE, 0, iptr, 0);
-							almostForm = (Elrevia.Delphi.System.LongBool)(-(System.Runtime.InteropServices.Marshal.ReadInt32(iptr) != 0 ? 1 : 0));
+							almostForm = (Elrevia.Delphi.LongBool)(-(System.Runtime.InteropServices.Marshal.ReadInt32(iptr) != 0 ? 1 : 0));
 							// Fade is used when the system asks for it; otherwise the hint slides
 							// away from the pointer, depending on whether the cursor is below the
 							// hint's top.
-							if (almostForm != (Elrevia.Delphi.System.LongBool)0) style = TAnimationStyle.atBlend;
+							if (almostForm != (Elrevia.Delphi.LongBool)0) style = TAnimationStyle.atBlend;
 							else if (Unit.Mouse.CursorPos().Y > Rect.Top) style = TAnimationStyle.atSlideNeg;
 							else style = TAnimationStyle.atSlidePos;
 							Elrevia.Vcl.Windows.Unit.AnimateWindow(Handle, 100, (uint)(Unit.dfp[(int)(style)] | Elrevia.Vcl.Windows.Unit.AW_SLIDE));

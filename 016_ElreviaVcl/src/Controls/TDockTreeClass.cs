@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Controls
     /// <summary>
     /// Alias type for the dock tree class
     /// </summary>
-    public class TDockTreeClass: Elrevia.Delphi.System.TAliasTypeBase
+    public class TDockTreeClass: Elrevia.Delphi.TAliasTypeBase
     {
         /// <summary>
         /// Returns the type this alias stands for

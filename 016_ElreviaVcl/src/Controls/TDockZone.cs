@@ -153,7 +153,7 @@ namespace Elrevia.Vcl.Controls
 				{
 					// A docked control must have a name so the layout can be stored and reloaded
 					// by name; an unnamed control raises instead of yielding an empty entry.
-					throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDockedCtlNeedsName"));
+					throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDockedCtlNeedsName"));
 				}
 				name = this.asb.Name;
 			}
@@ -566,45 +566,45 @@ namespace Elrevia.Vcl.Controls
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(js Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(js Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(js Self)
+		public static ClassReference ClassParent(js Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(js Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(js Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(js Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(js Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(js Self, System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

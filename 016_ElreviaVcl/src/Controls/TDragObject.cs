@@ -217,9 +217,9 @@ namespace Elrevia.Vcl.Controls
                 // A non-Exception throw is unwrapped so the handler sees the object that was
                 // actually thrown.
                 object ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = ExceptObject;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
         }
 
@@ -279,13 +279,13 @@ namespace Elrevia.Vcl.Controls
             catch ( Exception E )
             {
                 object ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = ExceptObject;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObject;
                 // The drag is cancelled only while one is active, so a failure never leaves a drag
                 // open.
                 if (null != Unit.dew)
                     Unit.DragDone(false);
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
         }
 
@@ -306,7 +306,7 @@ namespace Elrevia.Vcl.Controls
 
         public virtual String GetName()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.TObjectHelper.ClassType(this));
+            return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.TObjectHelper.ClassType(this));
         }
 
         public virtual void HideDragImage()

@@ -33,18 +33,18 @@ namespace Elrevia.Vcl.Controls
 		/// Free and the members below forward to TObjectHelper. The static forms take the instance
 		/// as Self.
 		/// </summary>
-		public void Free() => Delphi.System.TObjectHelper.Free((object)this);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public Delphi.System.__na21253d601aa31a4612b438b ClassType() => Delphi.System.TObjectHelper.ClassType((object)this);
-		public static string ClassName(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassName(Self);
-		public static bool ClassNameIs(TIntPtrToWndProc.ik Self, [In] string Name) => Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public static Delphi.System.__na21253d601aa31a4612b438b ClassParent(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassParent(Self);
-		public static Type ClassInfo(TIntPtrToWndProc.ik Self) => Delphi.System.TObjectHelper.ClassInfo(Self);
-		public static bool InheritsFrom(TIntPtrToWndProc.ik Self, Delphi.System.__na21253d601aa31a4612b438b AClass) => Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-		public static MemberInfo MethodAddress(TIntPtrToWndProc.ik Self, [In] string AName) => Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-		public static string MethodName(TIntPtrToWndProc.ik Self, MemberInfo ACode) => Delphi.System.TObjectHelper.MethodName(Self, ACode);
-		public object FieldAddress([In] string AName) => Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
-		public void Dispatch(ref object Message) => Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+		public void Free() => Delphi.TObjectHelper.Free((object)this);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public Delphi.ClassReference ClassType() => Delphi.TObjectHelper.ClassType((object)this);
+		public static string ClassName(TIntPtrToWndProc.ik Self) => Delphi.TObjectHelper.ClassName(Self);
+		public static bool ClassNameIs(TIntPtrToWndProc.ik Self, [In] string Name) => Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public static Delphi.ClassReference ClassParent(TIntPtrToWndProc.ik Self) => Delphi.TObjectHelper.ClassParent(Self);
+		public static Type ClassInfo(TIntPtrToWndProc.ik Self) => Delphi.TObjectHelper.ClassInfo(Self);
+		public static bool InheritsFrom(TIntPtrToWndProc.ik Self, Delphi.ClassReference AClass) => Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static MemberInfo MethodAddress(TIntPtrToWndProc.ik Self, [In] string AName) => Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static string MethodName(TIntPtrToWndProc.ik Self, MemberInfo ACode) => Delphi.TObjectHelper.MethodName(Self, ACode);
+		public object FieldAddress([In] string AName) => Delphi.TObjectHelper.FieldAddress((object)this, AName);
+		public void Dispatch(ref object Message) => Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}
 }

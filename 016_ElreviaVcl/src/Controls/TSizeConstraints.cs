@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.Controls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class gt : __na21253d601aa31a4612b438b
+        public partial class gt : ClassReference
         {
             public gt(){
               FInstanceTypeHandle = typeof(TSizeConstraints).TypeHandle;
@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Controls
 
         public void Free(){ TObjectHelper.Free(this); }
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType(){ return TObjectHelper.ClassType(this); }
+        public ClassReference ClassType(){ return TObjectHelper.ClassType(this); }
 
         //returns the class name
         public static string ClassName(TSizeConstraints.gt Self){ return TObjectHelper.ClassName(Self); }
@@ -249,13 +249,13 @@ namespace Elrevia.Vcl.Controls
 
         //returns the parent class
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TSizeConstraints.gt Self){ return TObjectHelper.ClassParent(Self); }
+        public static ClassReference ClassParent(TSizeConstraints.gt Self){ return TObjectHelper.ClassParent(Self); }
 
         //returns the type information of the class
         public static System.Type ClassInfo(TSizeConstraints.gt Self){ return TObjectHelper.ClassInfo(Self); }
 
         //returns true if the class inherits from the class reference
-        public static bool InheritsFrom(TSizeConstraints.gt Self, __na21253d601aa31a4612b438b AClass){ return TObjectHelper.InheritsFrom(Self, AClass); }
+        public static bool InheritsFrom(TSizeConstraints.gt Self, ClassReference AClass){ return TObjectHelper.InheritsFrom(Self, AClass); }
 
         //returns the method named AName
         public static System.Reflection.MemberInfo MethodAddress(TSizeConstraints.gt Self, [In] string AName){ return TObjectHelper.MethodAddress(Self, AName); }

@@ -469,12 +469,12 @@ namespace Elrevia.Vcl.Controls
         /// </summary>
         public static string GetShortHint([In()] string Hint)
         {
-            int Pos = Elrevia.Delphi.System.Unit.Pos("|", Hint);
+            int Pos = Elrevia.Delphi.Units.System.Pos("|", Hint);
             if (Pos == 0)
             {
                 return Hint;
             }
-            return Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
+            return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
         }
         
         /// <summary>
@@ -483,12 +483,12 @@ namespace Elrevia.Vcl.Controls
         /// </summary>
         public static string GetLongHint([In()] string Hint)
         {
-            int Pos = Elrevia.Delphi.System.Unit.Pos("|", Hint);
+            int Pos = Elrevia.Delphi.Units.System.Pos("|", Hint);
             if (Pos == 0)
             {
                 return Hint;
             }
-            return Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Hint, Pos + 1, int.MaxValue);
+            return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, Pos + 1, int.MaxValue);
         }
         
         /// <summary>
@@ -547,17 +547,17 @@ namespace Elrevia.Vcl.Controls
         /// </summary>
         public static bool IsDragObject(object Sender)
         {
-            __na21253d601aa31a4612b438b Temp = default(Elrevia.Delphi.System.__na21253d601aa31a4612b438b);
+            ClassReference Temp = default(Elrevia.Delphi.ClassReference);
             bool Result = false;
-            Temp = Elrevia.Delphi.System.TObjectHelper.ClassType(Sender);
+            Temp = Elrevia.Delphi.TObjectHelper.ClassType(Sender);
             while (Temp != null)
             {
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.System.TObjectHelper.ClassName(Temp), TDragObject.ClassName(TDragObject.gw.clw)) == 0)
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.TObjectHelper.ClassName(Temp), TDragObject.ClassName(TDragObject.gw.clw)) == 0)
                 {
                     Result = true;
                     break;
                 }
-                Temp = Elrevia.Delphi.System.TObjectHelper.ClassParent(Temp);
+                Temp = Elrevia.Delphi.TObjectHelper.ClassParent(Temp);
             }
             return Result;
         }
@@ -686,7 +686,7 @@ namespace Elrevia.Vcl.Controls
                             // A site is skipped when it is the client itself, hidden, disabled, or
                             // inside the client. Docking into the client's own subtree is not
                             // allowed.
-                            if (!object.Equals(rec.Site, rec.Client) && (rec.Site.Showing) && (rec.Site.Enabled) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(rec.Site.Handle) != Elrevia.Delphi.System.LongBool.False) && !IsSiteChildOfClient(ref rec))
+                            if (!object.Equals(rec.Site, rec.Client) && (rec.Site.Showing) && (rec.Site.Enabled) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(rec.Site.Handle) != Elrevia.Delphi.LongBool.False) && !IsSiteChildOfClient(ref rec))
                             {
                                 // A control's current host is still a candidate only when it holds
                                 // other visible clients as well. Re-docking a lone client into its
@@ -1043,7 +1043,7 @@ namespace Elrevia.Vcl.Controls
                     Control.DoStartDrag(ref  LDragObject);
                     if (dew == null)
                     {
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                         return;
                     }
                     if (LDragObject == null)
@@ -1057,7 +1057,7 @@ namespace Elrevia.Vcl.Controls
                     Control.DoStartDock(ref  LDragObject);
                     if (dew == null)
                     {
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                         return;
                     }
                     if (LDragObject == null)
@@ -1096,7 +1096,7 @@ namespace Elrevia.Vcl.Controls
                 // Non-CLS exceptions are unwrapped so the stored exception object is the original
                 // one. The drag state is reset and the exception is rethrown.
                 object LE = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LE;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LE;
                 dew = null;
                 throw;
             }
@@ -1373,7 +1373,7 @@ namespace Elrevia.Vcl.Controls
                             try
                             {
                                 LControlCanvas.FreeHandle();
-                                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                                 return;
                             }
                             finally
@@ -1571,7 +1571,7 @@ namespace Elrevia.Vcl.Controls
             if (Imm32Loaded)
             {
                 // A true value is passed as -1, the all-bits-set form of a Win32 BOOL.
-                return Elrevia.Vcl.Imm.Unit.WINNLSEnableIME(hWnd, (Elrevia.Delphi.System.LongBool)(-((Enable != false) ? (1) : (0))));
+                return Elrevia.Vcl.Imm.Unit.WINNLSEnableIME(hWnd, (Elrevia.Delphi.LongBool)(-((Enable != false) ? (1) : (0))));
             }
             else
             {
@@ -1929,7 +1929,7 @@ namespace Elrevia.Vcl.Controls
             byte[] ConversionModes;
             ConversionModes = new byte[8] {0x00, 0x08, 9, 3, 11, 9, 1, 9};
             ImeConversionModes = ConversionModes;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MultiMon.Unit).TypeHandle);

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Dialogs
 	{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public partial class iw : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class iw : Elrevia.Delphi.ClassReference
 		{
 			public iw()
 			{
@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Dialogs
 		/// Calls the default handling first, then raises OnClose, so the window's own destroy
 		/// processing is complete before user code runs.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(2)]
+		[Elrevia.Delphi.MessageMethodAttribute(2)]
 		public virtual void WMDestroy(ref Elrevia.Vcl.Messages.TWMNoParams Message)
 		{
 			object mes = Message;
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Dialogs
 		/// Raises OnShow once the dialog has been initialised; Result 0 is what the message
 		/// returns.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(272)]
+		[Elrevia.Delphi.MessageMethodAttribute(272)]
 		public virtual void WMInitDialog(ref Elrevia.Vcl.Messages.TWMInitDialog Message)
 		{
 			DoShow();
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Dialogs
 		/// Clears FHandle only after the default non-client destroy handling has run, since
 		/// DefaultHandler forwards the message only while Handle is still set.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(130)]
+		[Elrevia.Delphi.MessageMethodAttribute(130)]
 		public virtual void WMNCDestroy(ref Elrevia.Vcl.Messages.TWMNoParams Message)
 		{
 			object mes = Message;
@@ -101,9 +101,9 @@ namespace Elrevia.Vcl.Dialogs
 				object obj = exception is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
 				// The exception object is stored in a shared field only while HandleException
 				// runs, and is cleared again afterwards.
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = obj;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 		}
 		/// <summary>
@@ -150,16 +150,16 @@ namespace Elrevia.Vcl.Dialogs
 		/// Returns the default value here; derived dialogs override this to show the real dialog
 		/// using DialogData.
 		/// </summary>
-		protected internal virtual Elrevia.Delphi.System.LongBool LaunchDialog(System.IntPtr DialogData)
+		protected internal virtual Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
 		{
-			return default(Elrevia.Delphi.System.LongBool);
+			return default(Elrevia.Delphi.LongBool);
 		}
 		/// <summary>
 		/// Saves the active window, disables every task window and saves focus before the dialog
 		/// runs; the outer finally restores all three even when LaunchDialog throws, so the
 		/// application never stays disabled after a failed dialog.
 		/// </summary>
-		protected internal virtual Elrevia.Delphi.System.LongBool TaskModalDialog(System.IntPtr DialogData)
+		protected internal virtual Elrevia.Delphi.LongBool TaskModalDialog(System.IntPtr DialogData)
 		{
 			uint activeWindow = Elrevia.Vcl.Forms.Unit.Application.ActiveFormHandle;
 			object lWindowList = Elrevia.Vcl.Forms.Unit.DisableTaskWindows(0u);
@@ -716,49 +716,49 @@ namespace Elrevia.Vcl.Dialogs
 		}
 		public void Free()
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free(this);
+			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		public static string ClassName(iw Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		public static bool ClassNameIs(iw Self, [In] string Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(iw Self)
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(iw Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		public static System.Type ClassInfo(iw Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
-		public static bool InheritsFrom(iw Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(iw Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		public static System.Reflection.MemberInfo MethodAddress(iw Self, [In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		public static string MethodName(iw Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 	}
 }

@@ -77,9 +77,9 @@ namespace Elrevia.Vcl.Dialogs
                 object wrapped =
                     ex is System.Runtime.CompilerServices.RuntimeWrappedException ?
                     ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = wrapped;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = wrapped;
                 Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
         }
         
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Dialogs
             this.Font.Style = styles;
         }
         
-        protected internal override Elrevia.Delphi.System.LongBool LaunchDialog(System.IntPtr DialogData)
+        protected internal override Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
         {
             return Elrevia.Vcl.CommDlg.Unit.ChooseFont(((System.IntPtr)(DialogData)));
         }
@@ -414,7 +414,7 @@ namespace Elrevia.Vcl.Dialogs
 
     public class TPrinterSetupDialog : TCommonDialog
     {
-        protected internal override Elrevia.Delphi.System.LongBool LaunchDialog(System.IntPtr DialogData)
+        protected internal override Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
         {
             return Elrevia.Vcl.CommDlg.Unit.PrintDlg(((System.IntPtr)(DialogData)));
         }
@@ -520,7 +520,7 @@ namespace Elrevia.Vcl.Dialogs
             Elrevia.Vcl.Printers.Unit.Printer().Copies = Value;
         }
 
-        protected internal override Elrevia.Delphi.System.LongBool LaunchDialog(System.IntPtr DialogData)
+        protected internal override Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
         {
             return Elrevia.Vcl.CommDlg.Unit.PrintDlg(((System.IntPtr)(DialogData)));
         }

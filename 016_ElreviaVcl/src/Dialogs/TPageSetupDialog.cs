@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Dialogs
 {
 public partial class TPageSetupDialog : TCommonDialog
 {
-    protected internal override Elrevia.Delphi.System.LongBool LaunchDialog(System.IntPtr DialogData)
+    protected internal override Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
     {
         return Elrevia.Vcl.CommDlg.Unit.PageSetupDlg(DialogData);
     }

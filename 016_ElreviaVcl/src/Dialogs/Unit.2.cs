@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Dialogs {
 					&& ! Elrevia.Vcl.SysUtils.Unit.IsDelimiter(":", Value, P - 1)) {
 				P--;
 			}
-			asy = (Elrevia.Delphi.System.Unit.Copy(Value, 1, P));
+			asy = (Elrevia.Delphi.Units.System.Copy(Value, 1, P));
 		}
 
 		[return: Elrevia.Vcl.SysUtils.TFileName]
@@ -49,9 +49,9 @@ namespace Elrevia.Vcl.Dialogs {
 				// While the dialog is open, the current path is read back from the dialog itself
 				// with CDM_GETFILEPATH, limited to 260 characters, and cut at the first null.
 				Elrevia.Vcl.Messages.Unit.SendGetTextMessage(Elrevia.Vcl.Windows.Unit.GetParent(arh), Elrevia.Vcl.CommDlg.Unit.CDM_GETFILEPATH, 260, ref Result, 260, false);
-				P = Elrevia.Delphi.System.Unit.Pos("\0", Result);
+				P = Elrevia.Delphi.Units.System.Pos("\0", Result);
 				if (P > 0) {
-					return Elrevia.Delphi.System.Unit.Copy(Result, 1, P - 1);
+					return Elrevia.Delphi.Units.System.Copy(Result, 1, P - 1);
 				}
 			} else {
 				return asz;
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.Dialogs {
 			return Result;
 		}
 
-		protected internal override  Elrevia.Delphi.System.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.GetOpenFileName(DialogData);
+		protected internal override  Elrevia.Delphi.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.GetOpenFileName(DialogData);
 
 		/// <summary>Called when a file is selected in the Windows Explorer dialog box. Triggers the OnSelectionChange event handler.</summary>
 		protected internal virtual void DoSelectionChange() {
@@ -516,7 +516,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 
 	/// <summary>The save dialog box allows the user to select drive, directory, and file name to use when saving a file.</summary>
 	public class TSaveDialog : TOpenDialog {
-		protected internal override Elrevia.Delphi.System.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.GetSaveFileName(DialogData);
+		protected internal override Elrevia.Delphi.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.GetSaveFileName(DialogData);
 
 		static TSaveDialog() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 
@@ -551,7 +551,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 		private Elrevia.Vcl.Classes.TStringList FCustomColors ;
 		internal void SetCustomColors(Elrevia.Vcl.Classes.TStrings value) => FCustomColors.Assign(value);
 
-		protected internal override  Elrevia.Delphi.System.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.ChooseColor(DialogData);
+		protected internal override  Elrevia.Delphi.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.ChooseColor(DialogData);
 
 		public TColorDialog(Component AOwner)
 		: base(AOwner) => FCustomColors = new Elrevia.Vcl.Classes.TStringList();

@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Dialogs
 		
 		private static string LoadConst(string name)
 		{
-			return global::Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:" + name);
+			return global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:" + name);
 		}
 		
 		/// <summary>
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					driver = driver.PadRight(length);
 				
-				global::Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref driver, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref driver, length - 1, '\0');
 				length = ((device?.Length ?? 0) + 1);
 				
 				if (device == null)
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					device = device.PadRight(length);
 				
-				global::Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref device, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref device, length - 1, '\0');
 				length = ((port?.Length ?? 0) + 1);
 				
 				if (port == null)
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Dialogs
 				else
 					port = port.PadRight(length);
 				
-				global::Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref port, length - 1, '\0');
+				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref port, length - 1, '\0');
 				// Each of the three strings already ends in the terminating null set above, so
 				// this sum is the whole string area that follows the header.
 				dataSize = ((((device?.Length ?? 0) + (driver?.Length ?? 0) + (port?.Length ?? 0)) * Marshal.SystemDefaultCharSize));
@@ -158,19 +158,19 @@ namespace Elrevia.Vcl.Dialogs
 				// character size.
 				charOffset = (ushort)(Marshal.SizeOf(typeof(tagDEVNAMES)) / Marshal.SystemDefaultCharSize);
 				names.wDriverOffset = charOffset;
-				bytes = global::Elrevia.Delphi.System.Unit.PlatformBytesOf(driver);
+				bytes = global::Elrevia.Delphi.Units.System.PlatformBytesOf(driver);
 				length = bytes != null ? bytes.Length : 0;
 				Array.Copy(bytes, 0, data, byteOffset, length);
 				byteOffset = (ushort)((int)byteOffset + (ushort)(length));
 				charOffset = (ushort)((int)charOffset + (ushort)(length / Marshal.SystemDefaultCharSize));
 				names.wDeviceOffset = charOffset;
-				bytes = global::Elrevia.Delphi.System.Unit.PlatformBytesOf(device);
+				bytes = global::Elrevia.Delphi.Units.System.PlatformBytesOf(device);
 				length = bytes != null ? bytes.Length : 0;
 				Array.Copy(bytes, 0, data, byteOffset, length);
 				byteOffset = (ushort)((int)byteOffset + (ushort)(length));
 				charOffset = (ushort)((int)charOffset + (ushort)(length / Marshal.SystemDefaultCharSize));
 				names.wOutputOffset = charOffset;
-				bytes = global::Elrevia.Delphi.System.Unit.PlatformBytesOf(port);
+				bytes = global::Elrevia.Delphi.Units.System.PlatformBytesOf(port);
 				Array.Copy(bytes, 0, data, byteOffset, bytes != null ? bytes.Length : 0);
 				DeviceNames = Windows.Unit.GlobalAlloc(66, (uint)(dataSize + Marshal.SizeOf(typeof(tagDEVNAMES))));
 				buffer = Windows.Unit.GlobalLock(DeviceNames);
@@ -330,7 +330,7 @@ namespace Elrevia.Vcl.Dialogs
 			if (Value == null || Value.Length == 0 || (Value.Length != 0 && Value[Value.Length - 1] != 0))
 				Value += "\x0";
 			
-			byte[] bytes = global::Elrevia.Delphi.System.Unit.PlatformBytesOf(Value);
+			byte[] bytes = global::Elrevia.Delphi.Units.System.PlatformBytesOf(Value);
 			Marshal.Copy(bytes, 0, Buffer, bytes != null ? bytes.Length : 0);
 		}
 		
@@ -349,7 +349,7 @@ namespace Elrevia.Vcl.Dialogs
 			
 			do
 			{
-				global::Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref buffer, index + 1 - 1, (char)(index + 65));
+				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref buffer, index + 1 - 1, (char)(index + 65));
 				index = index + 1;
 			} while (index != 26);
 			
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.Dialogs
 			
 			do
 			{
-				global::Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref buffer, ((index + 27)) - 1, (char)(index + 97));
+				global::Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref buffer, ((index + 27)) - 1, (char)(index + 97));
 				index = index + 1;
 			} while (index != 26);
 			
@@ -717,7 +717,7 @@ namespace Elrevia.Vcl.Dialogs
 				dialog.Title = ATitle;
 				dialog.DefaultExt = ADefaultExt;
 				
-				if (global::Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(AFilter, "") == 0)
+				if (global::Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AFilter, "") == 0)
 					dialog.Filter = LoadConst("SDefaultFilter");
 				else
 					dialog.Filter = AFilter;
@@ -760,7 +760,7 @@ namespace Elrevia.Vcl.Dialogs
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WinUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);

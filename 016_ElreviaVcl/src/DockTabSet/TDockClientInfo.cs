@@ -621,7 +621,7 @@ namespace Elrevia.Vcl.DockTabSet
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public Elrevia.Delphi.System.TMetaClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -637,7 +637,7 @@ namespace Elrevia.Vcl.DockTabSet
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public static Elrevia.Delphi.System.TMetaClass ClassParent(TDockClientInfo.uo Self)
 		{
 			return TObjectHelper.ClassParent(Self);

@@ -529,7 +529,7 @@ namespace Elrevia.Vcl.ExtActns
 				// caption it had until it is enabled again.
 				if (!FWrap && IsOnLastTab(this))
 				{
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Caption, FLastTabCaption) != 0)
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Caption, FLastTabCaption) != 0)
 					{
 						// The current caption is saved before showing LastTabCaption, so leaving
 						// the last tab can put it back. The guard keeps repeated updates on the
@@ -865,7 +865,7 @@ namespace Elrevia.Vcl.ExtActns
 			return FDialog as Elrevia.Vcl.ExtDlgs.TOpenPictureDialog;
 		}
 
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
 		protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass()
 		{
 			return Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.si.cxa;

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.ExtActns {
 /// dialog, and this class only picks the dialog type and republishes inherited members.
 /// </summary>
 public class TSavePicture : Elrevia.Vcl.StdActns.TCommonDialogAction {
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
 protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass() { return Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc; }
 /// <summary>
 /// The "as" cast returns null instead of throwing if FDialog is unset or of another type, so

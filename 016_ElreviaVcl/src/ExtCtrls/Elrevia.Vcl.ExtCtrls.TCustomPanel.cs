@@ -85,7 +85,7 @@ namespace Elrevia.Vcl.ExtCtrls
             // When FullRepaint is set or the caption check is nonzero, the whole panel is
             // repainted. Otherwise only the frame strips along edges that changed size are
             // invalidated.
-            if ((this.FullRepaint || (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this.Caption, "") != 0)))
+            if ((this.FullRepaint || (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Caption, "") != 0)))
             {
                 this.Invalidate();
             }
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.ExtCtrls
                             break;
                     }
                     Result = base.DockClient(DockSource, MousePos);
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                 }
                 finally
                 {

@@ -143,8 +143,8 @@ internal partial class THeaderStrings : TStrings, IDisposable
 					i = i + 1;
 				}
 				while (!(i > (s?.Length ?? 0) || s[i - 1] == (char) 0));
-				n = SysUtils.Unit.StrToIntDef(Delphi.System.Unit.Copy(s, 2, i - 2), 75);
-				Delphi.System.Unit.Delete(ref s, 1, i);
+				n = SysUtils.Unit.StrToIntDef(Delphi.Units.System.Copy(s, 2, i - 2), 75);
+				Delphi.Units.System.Delete(ref s, 1, i);
 			}
 			FSections.Expand().Insert(FSections.Count, Unit.CreateHeaderSection(s, n, null));
 		}

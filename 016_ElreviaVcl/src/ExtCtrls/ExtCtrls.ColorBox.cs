@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			{
 				if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)color, ref name, Unit.dbh))
 				{
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(colorName, 1, 2), "cl") == 0)
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(colorName, 1, 2), "cl") == 0)
 						start = 3;
 					else
 						start = 1;
@@ -173,9 +173,9 @@ namespace Elrevia.Vcl.ExtCtrls
 							char ch = colorName[i - 1];
 							// No space is added before the first character, because name is still
 							// empty there.
-							if (ch >= (char)0x0041u && ch <= (char)0x005au && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(name, "") != 0)
+							if (ch >= (char)0x0041u && ch <= (char)0x005au && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") != 0)
 								name += " ";
-							name += Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(colorName[i - 1]);
+							name += Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(colorName[i - 1]);
 							if (i == count - 1)
 								break;
 							i++;
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			if (AStyle != Style)
 			{
 				ayw = AStyle;
-				Enabled = !((167 & (byte)Elrevia.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)ayw, 1, 0, 1, 0)) == 0);
+				Enabled = !((167 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)ayw, 1, 0, 1, 0)) == 0);
 				PopulateList();
 				// After repopulating, the first item is selected when the list has items but
 				// nothing is selected.

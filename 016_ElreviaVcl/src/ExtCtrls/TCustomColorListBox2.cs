@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         protected internal void SetStyle(TColorBoxStyle AStyle) {
             if (AStyle != Style) {
                 this.fStyle = AStyle;
-                Enabled = (167 & (byte)Elrevia.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)this.fStyle, 1, 0, 1, 0)) != 0;
+                Enabled = (167 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(byte)this.fStyle, 1, 0, 1, 0)) != 0;
                 PopulateList();
                 // Rebuilding the list can leave nothing selected, so the first entry is selected
                 // whenever items exist.
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 // A colour with a known identifier keeps that name. Otherwise a name is built from
                 // the string.
                 if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)COLOR, ref N, Unit.dbh)) {
-                    int start = (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(value, 1, 2), "cl") == 0) ? 3 : 1;
+                    int start = (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(value, 1, 2), "cl") == 0) ? 3 : 1;
                     System.Text.StringBuilder NEWNAME = new System.Text.StringBuilder((value != null) ? value.Length : 0);
                     int length = (value != null) ? value.Length : 0;
                     // A space goes before every capital letter except the first character written.

@@ -150,15 +150,15 @@ namespace Elrevia.Vcl.ExtCtrls {
             // sees the next value.
             if ((breaks != null ? breaks.Length : 0) > 0) {
                 wasBreak = breaks[0];
-                breaks = (bool[])Delphi.System.Unit.__n3a8482493ccbe8810db9bb43(breaks, typeof(bool).TypeHandle, 1, breaks.Length - 1);
+                breaks = (bool[])Delphi.Units.System.__n3a8482493ccbe8810db9bb43(breaks, typeof(bool).TypeHandle, 1, breaks.Length - 1);
             } else wasBreak = false;
             if ((prevIndexes != null ? prevIndexes.Length : 0) > 0) {
                 info.PrevIndex = prevIndexes[0];
-                prevIndexes = (int[])Delphi.System.Unit.__n3a8482493ccbe8810db9bb43(prevIndexes, typeof(int).TypeHandle, 1, prevIndexes.Length - 1);
+                prevIndexes = (int[])Delphi.Units.System.__n3a8482493ccbe8810db9bb43(prevIndexes, typeof(int).TypeHandle, 1, prevIndexes.Length - 1);
             } else info.PrevIndex = -1;
             if ((insetHeights != null ? insetHeights.Length : 0) > 0) {
                 insetHeight = insetHeights[0];
-                insetHeights = (int[])Delphi.System.Unit.__n3a8482493ccbe8810db9bb43(insetHeights, typeof(int).TypeHandle, 1, insetHeights.Length - 1);
+                insetHeights = (int[])Delphi.Units.System.__n3a8482493ccbe8810db9bb43(insetHeights, typeof(int).TypeHandle, 1, insetHeights.Length - 1);
             } else insetHeight = -1;
             info.InsPos = 0;
             maxHeight = -2147483647;
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             return result;
         }
 
-        [Delphi.System.MessageMethod(45084)]
+        [Delphi.MessageMethod(45084)]
         public virtual void CMDesignHitTest(ref TWMMouse Message) {
             TWMMouse msg = Message;
             int hit;
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             msg.Result = (int)(sbyte)hit;
         }
 
-        [Delphi.System.MessageMethod(48384)]
+        [Delphi.MessageMethod(48384)]
         public virtual void CNKeyDown(ref TWMKey Message) {
             TDockPos pos;
             TPoint cursor;
@@ -444,7 +444,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         /// row to cover a partial tile: a width of 250 with a 100-pixel picture draws at 0, 100 and
         /// 200.
         /// </summary>
-        [Delphi.System.MessageMethod(20)]
+        [Delphi.MessageMethod(20)]
         public virtual void WMEraseBkgnd(ref TWMEraseBkgnd Message) {
             if (Message.DC != 0) Canvas.Handle = Message.DC;
             if (ayk.Graphic != null)
@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         /// <summary>
         /// A WParam of zero also invalidates every child control.
         /// </summary>
-        [Delphi.System.MessageMethod(45108)]
+        [Delphi.MessageMethod(45108)]
         public virtual void CMInvalidate(ref TMessage Message) {
             int index;
             if (Message.WParam == 0) {

@@ -41,11 +41,11 @@ namespace Elrevia.Vcl.ExtCtrls
                 } catch (Exception E) {
                     object obj = ((E is RuntimeWrappedException) ? ((RuntimeWrappedException)E).WrappedException : E);
 
-                    Elrevia.Delphi.System.Unit.RaisedException = obj;
+                    Elrevia.Delphi.Units.System.RaisedException = obj;
                     Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
                     // RaisedException is cleared after handling, so a stale exception does not
                     // stay visible to later code.
-                    Elrevia.Delphi.System.Unit.RaisedException = (object)(null);
+                    Elrevia.Delphi.Units.System.RaisedException = (object)(null);
                 }
                 FInClick = false;
             }

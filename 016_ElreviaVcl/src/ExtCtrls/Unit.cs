@@ -193,7 +193,7 @@ public class Unit
 		{
 			TIdentMapEntry entry = new TIdentMapEntry();
 			entry.Value = value;
-			entry.Name = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), key);
+			entry.Name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), key);
 			return entry;
 		}
 
@@ -251,7 +251,7 @@ public class Unit
 
 		// Runs the class constructors of every used unit first so their static state exists before
 		// class groups are set up below.
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);

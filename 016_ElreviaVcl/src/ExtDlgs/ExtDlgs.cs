@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			
 			// The Filter is persisted only when it differs from the default graphic filter set in
 			// the constructor.
-			return (!(Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.ep.cjp)) == 0));
+			return (!(Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.ep.cjp)) == 0));
 		}
 		
 		internal void PreviewKeyPress(object sender, ref char key)
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			// The button stays disabled until a selection loads as a picture.
 			button.Enabled = false;
 			button.Glyph.LoadFromResourceName("PREVIEWGLYPH","Elrevia.Vcl.ExtDlgs",System.Reflection.Assembly.GetExecutingAssembly(),(System.Globalization.CultureInfo)null);
-			button.Hint = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
+			button.Hint = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
 			button.ParentShowHint = false;
 			button.ShowHint = true;
 			button.set_OnClick(new Elrevia.Vcl.Classes.TNotifyEvent(PreviewClick));
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.ExtDlgs
 					Vcl.Forms.TForm form = PreviewForm;
 					form.Name = "PreviewForm";
 					form.Visible = false;
-					form.Caption = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
+					form.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPreviewLabel");
 					form.BorderStyle = Elrevia.Vcl.Forms.TFormBorderStyle.bsSizeToolWin;
 					form.KeyPreview = true;
 					form.Position = Elrevia.Vcl.Forms.TPosition.poScreenCenter;
@@ -218,7 +218,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			s = FileName;
 			// Work is done only when the selection really changes, because this notification can
 			// repeat for the same file.
-			if (Delphi.System.Unit.__n5c13c701d68c16d38d30a747(s,savedFilename) != 0)
+			if (Delphi.Units.System.__n5c13c701d68c16d38d30a747(s,savedFilename) != 0)
 			{
 				savedFilename = s;
 				valid = Vcl.SysUtils.Unit.FileExists(s) && ValidPicture(s);
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.ExtDlgs
 					try
 					{
 						imageCtrl.Picture.LoadFromFile(s);
-						pictureLabel.Caption = SysUtils.Unit.Format(Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
+						pictureLabel.Caption = SysUtils.Unit.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
 						previewButton.Enabled = true;
 						paintPanel.Caption = "";
 					}
@@ -235,19 +235,19 @@ namespace Elrevia.Vcl.ExtDlgs
 					{
 						// Any load failure, including non-CLS exceptions that are unwrapped here,
 						// only marks the file as invalid. The exception is not re-raised.
-						Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
+						Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
 						valid = false;
-						Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+						Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 					}
 				}
 				if (!valid)
 				{
-					pictureLabel.Caption = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureLabel");
+					pictureLabel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureLabel");
 					previewButton.Enabled = false;
 					// This clears the old image so a stale picture is never shown next to the
 					// "none" caption.
 					imageCtrl.Picture = null;
-					paintPanel.Caption = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
+					paintPanel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
 				}
 			}
 			base.DoSelectionChange();
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			// Resetting this forces the first selection after showing to reload, even if it is the
 			// same file as last time.
 			savedFilename = "";
-			paintPanel.Caption = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
+			paintPanel.Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:srNone");
 			// The panel is parented to the native dialog window, which has no VCL parent control.
 			picturePanel.ParentWindow = Handle;
 			base.DoShow();
@@ -298,7 +298,7 @@ namespace Elrevia.Vcl.ExtDlgs
 	
 	internal class TSilentPaintPanel : TPanel
 	{
-		[Delphi.System.MessageMethod(15)]
+		[Delphi.MessageMethod(15)]
 		public virtual void WMPaint(ref TWMPaint Msg)
 		{
 			
@@ -308,9 +308,9 @@ namespace Elrevia.Vcl.ExtDlgs
 			}
 			catch (Exception e)
 			{
-				Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
-				Caption = Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SInvalidImage");
-				Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = (e is System.Runtime.CompilerServices.RuntimeWrappedException)?(((System.Runtime.CompilerServices.RuntimeWrappedException) (e)).WrappedException):(e);
+				Caption = Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SInvalidImage");
+				Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 		}
 		
@@ -324,7 +324,7 @@ namespace Elrevia.Vcl.ExtDlgs
 		/// <summary>
 		/// Only the launched common dialog changes. All preview behaviour is inherited.
 		/// </summary>
-		protected internal override Delphi.System.LongBool LaunchDialog(IntPtr DialogData)
+		protected internal override Delphi.LongBool LaunchDialog(IntPtr DialogData)
 		{
 			
 			return Vcl.CommDlg.Unit.GetSaveFileName(DialogData);

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Forms {
         /// Represents the Delphi property Property:TCMHintShowPause.WasActive.
         /// </summary>
         [BrowsableAttribute(false)]
-        public Elrevia.Delphi.System.LongBool WasActive {
+        public Elrevia.Delphi.LongBool WasActive {
             // WasActive is kept in the message's WParam as a boolean, so it shares storage with
             // that field.
             get {

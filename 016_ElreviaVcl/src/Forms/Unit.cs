@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Forms {
 		internal static bool dhi;
 		static Unit() {
 			HintWindowClass = Elrevia.Vcl.Controls.THintWindow.jt.coq;
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Forms {
 					// If enumeration fails part way, the windows disabled so far are re-enabled
 					// before rethrowing. This keeps the UI from being left locked.
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					EnableTaskWindows(dgt);
 					throw;
 				}
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.Forms {
 			return KeyboardStateToShiftState(keyboardState);
 		}
 		public static bool IsAccel(ushort VK, [In()]string Str) {
-			return Elrevia.Vcl.SysUtils.Unit.CompareText(Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
+			return Elrevia.Vcl.SysUtils.Unit.CompareText(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
 		}
 		/// <summary>
 		/// With TopForm true, climbs to the outermost parent and returns it only if it is a form.
@@ -369,7 +369,7 @@ namespace Elrevia.Vcl.Forms {
 		public static Vcl.Forms.TCustomForm ValidParentForm(TControl Control, [DefaultParameterValue(true)]bool TopForm) {
 			Vcl.Forms.TCustomForm __result = default(Vcl.Forms.TCustomForm);
 			__result = GetParentForm(Control, TopForm);
-			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
+			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
 			return __result;
 		}
 		/// <summary>
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Forms {
 		internal static string a(TControl control) {
 			if (control != null) {
 				do {
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
 				} while (control != null);
 			}
 			return "";
@@ -440,9 +440,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 		}
@@ -538,9 +538,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 		}

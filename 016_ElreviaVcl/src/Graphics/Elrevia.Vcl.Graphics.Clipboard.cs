@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.Graphics
 				// Exceptions thrown by non-CLS code arrive wrapped. Unwrapping them makes
 				// LastExceptObject hold the thrown object itself.
 				object exceptObject = e is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
-				Elrevia.Delphi.System.Unit.LastExceptObject = exceptObject;
+				Elrevia.Delphi.Units.System.LastExceptObject = exceptObject;
 				FClasses.Delete(num);
 				// A bare throw rethrows after the rollback and keeps the original stack trace.
 				throw;
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Graphics
 				{
 					if ((int)((object)FFormats[num]) == Fmt)
 					{
-						return Elrevia.Delphi.System.Unit.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass;
+						return Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass;
 					}
 					num--;
 				}
@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Graphics
 			{
 				do
 				{
-					if (TGraphic.InheritsFrom(Elrevia.Delphi.System.Unit.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass, AClass))
+					if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass, AClass))
 					{
 						FClasses.Delete(num);
 						FFormats.Delete(num);

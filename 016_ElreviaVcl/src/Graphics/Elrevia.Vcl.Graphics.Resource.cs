@@ -163,7 +163,7 @@ namespace Elrevia.Vcl.Graphics
 				TFontData other = Value as TFontData;
 				// Name is compared through CompareStrings. Pitch is not part of this equality
 				// test.
-				return ! (Height != other.Height || Style != other.Style || Charset != other.Charset || Elrevia.Delphi.System.Unit.CompareStrings(Name, other.Name) != 0 || Orientation != other.Orientation);
+				return ! (Height != other.Height || Style != other.Style || Charset != other.Charset || Elrevia.Delphi.Units.System.CompareStrings(Name, other.Name) != 0 || Orientation != other.Orientation);
 			}
 			return false;
 		}

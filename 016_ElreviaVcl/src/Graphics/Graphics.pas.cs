@@ -305,38 +305,38 @@ namespace Elrevia.Vcl.Graphics {
             TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
         public static System.String ClassName(MetaTGraphic Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }
         
         public static bool ClassNameIs(MetaTGraphic Self, [System.Runtime.InteropServices.InAttribute()] System.String Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
         
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(MetaTGraphic Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(MetaTGraphic Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
         
         public static System.Type ClassInfo(MetaTGraphic Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
         
-        public static bool InheritsFrom(MetaTGraphic Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(MetaTGraphic Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
         
         public static System.Reflection.MemberInfo MethodAddress(MetaTGraphic Self, [System.Runtime.InteropServices.InAttribute()] System.String AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
         
         public static System.String MethodName(MetaTGraphic Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
         
         public System.Object FieldAddress([System.Runtime.InteropServices.InAttribute()] System.String AName) {
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.Graphics {
         
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class MetaTGraphic : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+        public class MetaTGraphic : Elrevia.Delphi.ClassReference {
             
             public MetaTGraphic() {
                 this.FInstanceTypeHandle = typeof(TGraphic).TypeHandle;

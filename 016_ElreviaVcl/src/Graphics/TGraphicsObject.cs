@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Graphics {
         /// <exclude/>
         [System.CLSCompliant(false)]
         [ComVisible(false)]
-        public class MetaClass : __na21253d601aa31a4612b438b
+        public class MetaClass : ClassReference
         {
             internal static readonly MetaClass Instance = new MetaClass();
 
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.Graphics {
         // ClassType
         /// <exclude/>
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
 
@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.Graphics {
 
         /// <exclude/>
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TGraphicsObject.MetaClass Self) {
+        public static ClassReference ClassParent(TGraphicsObject.MetaClass Self) {
             return TObjectHelper.ClassParent(Self);
         }
 
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl.Graphics {
         }
 
         /// <exclude/>
-        public static bool InheritsFrom(TGraphicsObject.MetaClass Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TGraphicsObject.MetaClass Self, ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 

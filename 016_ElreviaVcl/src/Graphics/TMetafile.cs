@@ -56,8 +56,8 @@ namespace Elrevia.Vcl.Graphics
 					// array holds the whole text whether characters are one byte or two.
 					Desc = new byte[DescSize * Marshal.SystemDefaultCharSize];
 					Elrevia.Vcl.Windows.Unit.GetEnhMetaFileDescription((uint)vw.a, (uint)DescSize, Desc);
-					DescStr = Elrevia.Delphi.System.Unit.PlatformStringOf(Desc);
-					S2EPos = Elrevia.Delphi.System.Unit.Pos("\0", DescStr);
+					DescStr = Elrevia.Delphi.Units.System.PlatformStringOf(Desc);
+					S2EPos = Elrevia.Delphi.Units.System.Pos("\0", DescStr);
 					if (S2EPos > 0)
 					{
 						// PosEx searches from just past the first null; subtracting one turns the

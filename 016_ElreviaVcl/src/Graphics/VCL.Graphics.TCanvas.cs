@@ -644,7 +644,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
             if ((i & TCanvasState.csHandleValid) != 0) {
                 CreateHandle();
                 if (wb == (uint)0)
-                    throw new EInvalidOperation(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SNoCanvasHandle"));
+                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SNoCanvasHandle"));
             }
             if ((i & TCanvasState.csFontValid) != 0)
                 CreateFont();
@@ -669,16 +669,16 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     public void Free() => TObjectHelper.Free(this);
     
     [return: TAliasType(typeof(TClass))]
-    public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+    public ClassReference ClassType() => TObjectHelper.ClassType(this);
     
     public static string ClassName(eq Self) => TObjectHelper.ClassName(Self);
     public static bool ClassNameIs(eq Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
     
     [return: TAliasType(typeof(TClass))]
-    public static __na21253d601aa31a4612b438b ClassParent(eq Self) => TObjectHelper.ClassParent(Self);
+    public static ClassReference ClassParent(eq Self) => TObjectHelper.ClassParent(Self);
     
     public static System.Type ClassInfo(eq Self) => TObjectHelper.ClassInfo(Self);
-    public static bool InheritsFrom(eq Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+    public static bool InheritsFrom(eq Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
     public static MemberInfo MethodAddress(eq Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
     public static string MethodName(eq Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
     public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
@@ -693,7 +693,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class eq : __na21253d601aa31a4612b438b {
+    public partial class eq : ClassReference {
         static eq() {
             cjq = new eq();
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.TCanvas).TypeHandle);

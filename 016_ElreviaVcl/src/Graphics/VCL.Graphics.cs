@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Graphics
             Stream.Read(ref len, (int)1);
             Buffer = new byte[len];
             Stream.Read(ref Buffer, (int)len);
-            ClassName = Elrevia.Delphi.System.Unit.StringOf((Buffer));
+            ClassName = Elrevia.Delphi.Units.System.StringOf((Buffer));
             GraphicClass = Unit.daj.FindClassName(ClassName);
             LGraphic = null;
             // An unknown or empty class name leaves LGraphic null. The current graphic is still
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.Graphics
                 }
                 catch (System.Exception E)
                 {
-                    Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                    Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                     LGraphic.Free();
                     throw;
                 }
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 NewGraphic.Free();
                 throw;
             }
@@ -172,10 +172,10 @@ namespace Elrevia.Vcl.Graphics
             // The name is written with its length in a single byte, so a class name of over 255
             // bytes would not read back whole. ReadData expects this same layout.
             if (Graphic != null)
-                buf = TGraphic.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Graphic) as TGraphic.ep);
+                buf = TGraphic.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Graphic) as TGraphic.ep);
             else
                 buf = "";
-            byte[] bytes = Elrevia.Delphi.System.Unit.BytesOf((buf));
+            byte[] bytes = Elrevia.Delphi.Units.System.BytesOf((buf));
             if (bytes == null)
                 i = 0;
             else
@@ -192,8 +192,8 @@ namespace Elrevia.Vcl.Graphics
         {
             // When Dest is the same class as the graphic or a base class of it, the graphic is
             // assigned straight into Dest. Any other Dest goes to the general persistent fallback.
-            if (Elrevia.Delphi.System.TObjectHelper.ClassType((Dest)).InstanceType().IsInstanceOfType(this.Graphic))
-                (((Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8((Dest), typeof(TPersistentHelper)) as IPersistent))).Assign((Graphic));
+            if (Elrevia.Delphi.TObjectHelper.ClassType((Dest)).InstanceType().IsInstanceOfType(this.Graphic))
+                (((Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8((Dest), typeof(TPersistentHelper)) as IPersistent))).Assign((Graphic));
             else
                 TPersistentHelper.AssignTo((this), Dest);
         }
@@ -291,10 +291,10 @@ namespace Elrevia.Vcl.Graphics
             // The leading dot is removed from the extension before the lookup. For example, ".bmp"
             // becomes "bmp".
             string Ext = Elrevia.Vcl.SysUtils.Unit.ExtractFileExt((Filename));
-            Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref Ext, (int)1, (int)1);
+            Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref Ext, (int)1, (int)1);
             GraphicClass = Unit.daj.FindExt(Ext);
             if (GraphicClass == null)
-                throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});
+                throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});
             GraphicObj = (GraphicClass.__n44d8890f883820620ec58307() as TGraphic);
             // The new graphic is loaded before the current one is freed, so a failed load leaves
             // the picture unchanged. Only OnChange is hooked again after the swap; OnProgress was
@@ -306,7 +306,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 GraphicObj.Free();
                 throw;
             }
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Graphics
             GraphicClass = Unit.dai.FindFormat(AFormat);
             // Unit.b reports the unknown format before any graphic is made.
             if (GraphicClass == null)
-                Unit.b((Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
+                Unit.b((Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
             GraphicObj = (GraphicClass.__n44d8890f883820620ec58307() as TGraphic);
             // As with files, a failed clipboard load frees only the new object, and the current
             // graphic is kept.
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.Graphics
             }
             catch (System.Exception E)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
                 GraphicObj.Free();
                 throw;
             }
@@ -618,10 +618,10 @@ namespace Elrevia.Vcl.Graphics
         //<summary>
         //TPicture.ClassType: TClass;
         //</summary>
-        [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.TClass ClassType()
+        [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.TClass ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         #endregion
         #region Standard VCL class methods
@@ -645,8 +645,8 @@ namespace Elrevia.Vcl.Graphics
         //<summary>
         //class function TPicture.ClassParent: TClass;
         //</summary>
-        [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.TClass ClassParent(TPicture.ft Self)
+        [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.TClass ClassParent(TPicture.ft Self)
         {
             return TObjectHelper.ClassParent(Self);
         }

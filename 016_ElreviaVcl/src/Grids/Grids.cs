@@ -219,12 +219,12 @@ namespace Elrevia.Vcl.Grids
 
 		public override void Delete(int Index)
 		{
-			Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 
 		public override void Insert(int Index, string S)
 		{
-			Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 	}
 
@@ -406,14 +406,14 @@ namespace Elrevia.Vcl.Grids
 		protected internal object Get(int Index)
 		{
 			if (Index < 0)
-				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			return FList[Index];
 		}
 
 		protected internal void Put(int Index, object Item)
 		{
 			if (Index < 0)
-				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			FList[Index] = Item;
 			// The count follows the highest non-null index, so storing null at the end shrinks the
 			// list. Storing past the end grows it with null gaps between.
@@ -474,7 +474,7 @@ namespace Elrevia.Vcl.Grids
 		public void Insert(int Index, object Item)
 		{
 			if (Index < 0)
-				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.__n0e4d4525bb9617f3d90c531d.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			// Items at and after Index are shifted up by one, starting from the top so none is
 			// overwritten before it moves.
 			for (int index_0 = FCount; index_0 > Index; index_0--)

@@ -549,7 +549,7 @@ namespace Elrevia.Vcl.Grids {
 		/// </summary>
 		internal void MoveCurrent(int ACol, int ARow, bool MoveAnchor, bool Show)
 		{
-			if (ACol < 0 || ARow < 0 || ACol >= ColCount || ARow >= RowCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (ACol < 0 || ARow < 0 || ACol >= ColCount || ARow >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (SelectCell(ACol, ARow))
 			{
 				TRect OldSel = Selection;
@@ -866,7 +866,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetColWidths(int Index, int Value)
 		{
 			if ((FColWidths != null ? FColWidths.Length : 0) == 0) Unit.UpdateExtents(ref FColWidths, ColCount, DefaultColWidth);
-			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (Value != FColWidths[Index + 1])
 			{
 				ResizeCol(Index, FColWidths[Index + 1], Value);
@@ -921,8 +921,8 @@ namespace Elrevia.Vcl.Grids {
 		{
 			if (FFixedCols != Value)
 			{
-				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
-				if (Value >= ColCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedColTooBig"));
+				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+				if (Value >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedColTooBig"));
 				FFixedCols = Value;
 				ResetSelection();
 				InvalidateGrid();
@@ -933,8 +933,8 @@ namespace Elrevia.Vcl.Grids {
 		{
 			if (FFixedRows != Value)
 			{
-				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
-				if (Value >= RowCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedRowTooBig"));
+				if (Value < 0) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+				if (Value >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SFixedRowTooBig"));
 				FFixedRows = Value;
 				ResetSelection();
 				InvalidateGrid();
@@ -992,7 +992,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetRowHeights(int Index, int Value)
 		{
 			if ((FRowHeights != null ? FRowHeights.Length : 0) == 0) Unit.UpdateExtents(ref FRowHeights, RowCount, DefaultRowHeight);
-			if (Index >= RowCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= RowCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			if (Value != FRowHeights[Index + 1])
 			{
 				ResizeRow(Index, FRowHeights[Index + 1], Value);
@@ -1030,7 +1030,7 @@ namespace Elrevia.Vcl.Grids {
 		internal void SetTabStops(int Index, bool Value)
 		{
 			if ((FTabStops != null ? FTabStops.Length : 0) == 0) Unit.UpdateExtents(ref FTabStops, ColCount, 1);
-			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
+			if (Index >= ColCount) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SIndexOutOfRange"));
 			FTabStops[Index + 1] = Value ? 1 : 0;
 		}
 		
@@ -1096,7 +1096,7 @@ namespace Elrevia.Vcl.Grids {
 		/// The cancel message is passed to the editor first so it can close any dropdown, then the
 		/// grid leaves its own mouse mode.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(45316)]
+		[Elrevia.Delphi.MessageMethodAttribute(45316)]
 		public virtual void CMCancelMode(ref TCMCancelMode Msg)
 		{
 			TMessage OriginalMsg;
@@ -1111,21 +1111,21 @@ namespace Elrevia.Vcl.Grids {
 			CancelMode();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45070)]
+		[Elrevia.Delphi.MessageMethodAttribute(45070)]
 		public virtual void CMFontChanged(ref TMessage Message)
 		{
 			if (FInplaceEdit != null) FInplaceEdit.Font = Font;
 			base.CMFontChanged(ref Message);
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45072)]
+		[Elrevia.Delphi.MessageMethodAttribute(45072)]
 		public virtual void CMCtl3DChanged(ref TMessage Message)
 		{
 			base.CMCtl3DChanged(ref Message);
 			RecreateWnd();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45084)]
+		[Elrevia.Delphi.MessageMethodAttribute(45084)]
 		public virtual void CMDesignHitTest(ref TWMMouse Msg)
 		{
 			Msg.Result = Sizing(Msg.Pos.X, Msg.Pos.Y) ? -1 : 0;
@@ -1135,7 +1135,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Enter is claimed for the grid when editing, so it toggles the editor instead of pressing
 		/// a dialog's default button.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(45086)]
+		[Elrevia.Delphi.MessageMethodAttribute(45086)]
 		public virtual void CMWantSpecialKey(ref TWMKey Msg)
 		{
 			object Message = Msg;
@@ -1144,7 +1144,7 @@ namespace Elrevia.Vcl.Grids {
 			if ((Options & TGridOptions.goEditing) != 0 && Msg.CharCode == VK_RETURN) Msg.Result = 1;
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45081)]
+		[Elrevia.Delphi.MessageMethodAttribute(45081)]
 		public virtual void CMShowingChanged(ref TMessage Message)
 		{
 			base.CMShowingChanged(ref Message);
@@ -1155,7 +1155,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Printable characters up to code 255, and backspace, open the editor and are handed to
 		/// it; other characters go to the default handler.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(258)]
+		[Elrevia.Delphi.MessageMethodAttribute(258)]
 		public virtual void WMChar(ref TWMKey Msg)
 		{
 			if ((Options & TGridOptions.goEditing) != 0)
@@ -1170,7 +1170,7 @@ namespace Elrevia.Vcl.Grids {
 			base.WMChar(ref Msg);
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(31)]
+		[Elrevia.Delphi.MessageMethodAttribute(31)]
 		public virtual void WMCancelMode(ref TWMNoParams Msg)
 		{
 			base.WMCancelMode(ref Msg);
@@ -1180,7 +1180,7 @@ namespace Elrevia.Vcl.Grids {
 		/// <summary>
 		/// Each change in the editor text is copied to the cell immediately.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(273)]
+		[Elrevia.Delphi.MessageMethodAttribute(273)]
 		public virtual void WMCommand(ref TWMCommand Message)
 		{
 			if (FInplaceEdit != null && Message.Ctl == FInplaceEdit.Handle)
@@ -1193,7 +1193,7 @@ namespace Elrevia.Vcl.Grids {
 		/// The grid asks for arrow keys always, for Tab only when goTabs is on, and for characters
 		/// only when editing. With whole-row selection, Tab and characters go to the dialog.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(135)]
+		[Elrevia.Delphi.MessageMethodAttribute(135)]
 		public virtual void WMGetDlgCode(ref TWMNoParams Msg)
 		{
 			Msg.Result = DLGC_WANTARROWS;
@@ -1204,7 +1204,7 @@ namespace Elrevia.Vcl.Grids {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(276)]
+		[Elrevia.Delphi.MessageMethodAttribute(276)]
 		public virtual void WMHScroll(ref TWMScroll Msg)
 		{
 			ModifyScrollBar(SB_HORZ, (uint)Msg.ScrollCode, (uint)Msg.Pos, true);
@@ -1214,7 +1214,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Focus going to the grid's own editor does not hide it; focus leaving elsewhere commits
 		/// and hides.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(8)]
+		[Elrevia.Delphi.MessageMethodAttribute(8)]
 		public virtual void WMKillFocus(ref TWMKillFocus Msg)
 		{
 			base.WMKillFocus(ref Msg);
@@ -1225,14 +1225,14 @@ namespace Elrevia.Vcl.Grids {
 		/// <summary>
 		/// The click time is handed to the editor. The effect lies with the editor.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(513)]
+		[Elrevia.Delphi.MessageMethodAttribute(513)]
 		public virtual void WMLButtonDown(ref TWMMouse Message)
 		{
 			base.WMLButtonDown(ref Message);
 			if (FInplaceEdit != null) FInplaceEdit.FClickTime = Elrevia.Vcl.Windows.Unit.GetMessageTime();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(132)]
+		[Elrevia.Delphi.MessageMethodAttribute(132)]
 		public virtual void WMNCHitTest(ref TWMPosition Msg)
 		{
 			object Message = Msg;
@@ -1245,7 +1245,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Shows split cursors over resize edges, using the position saved in WMNCHitTest because
 		/// WM_SETCURSOR has no coordinates.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(32)]
+		[Elrevia.Delphi.MessageMethodAttribute(32)]
 		public virtual void WMSetCursor(ref TWMSetCursor Msg)
 		{
 			uint Cur = 0;
@@ -1269,7 +1269,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Focus coming back from the editor does not reload it, which would discard the caret
 		/// position.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(7)]
+		[Elrevia.Delphi.MessageMethodAttribute(7)]
 		public virtual void WMSetFocus(ref TWMSetFocus Msg)
 		{
 			base.WMSetFocus(ref Msg);
@@ -1280,7 +1280,7 @@ namespace Elrevia.Vcl.Grids {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(5)]
+		[Elrevia.Delphi.MessageMethodAttribute(5)]
 		public virtual void WMSize(ref TWMSize Msg)
 		{
 			base.WMSize(ref Msg);
@@ -1292,7 +1292,7 @@ namespace Elrevia.Vcl.Grids {
 		/// Drives auto-scroll and drag scrolling from the timer started in MouseDown. The pointer
 		/// is read again because timer messages carry no position.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(275)]
+		[Elrevia.Delphi.MessageMethodAttribute(275)]
 		public virtual void WMTimer(ref TWMTimer Msg)
 		{
 			TGridDrawInfo DrawInfo = default(TGridDrawInfo);
@@ -1335,7 +1335,7 @@ namespace Elrevia.Vcl.Grids {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(277)]
+		[Elrevia.Delphi.MessageMethodAttribute(277)]
 		public virtual void WMVScroll(ref TWMScroll Msg)
 		{
 			ModifyScrollBar(SB_VERT, (uint)Msg.ScrollCode, (uint)Msg.Pos, true);
@@ -2667,7 +2667,7 @@ namespace Elrevia.Vcl.Grids {
 		{
 			int I, Amount;
 			int NewCount = Count + Frame.Amount;
-			if (NewCount < Frame.Index) Unit.InvalidOp(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
+			if (NewCount < Frame.Index) Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STooManyDeleted"));
 			if (Frame.Amount < 0 && Extents != null)
 			{
 				Amount = 0;

@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Grids
 						bwv = ATime;
 						// Typed text is capped at 32 characters, and further keys are ignored.
 						if ((a?.Length ?? 0) < 32)
-							a = a + Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(Key);
+							a = a + Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Key);
 						Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, 396u, 65535, a);
 						// The key is cleared so the base handler does not act on a key already
 						// used for the search.

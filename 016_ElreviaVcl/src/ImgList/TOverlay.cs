@@ -1,4 +1,4 @@
-using RTL = Elrevia.Delphi.System;
+using RTL = Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ImgList {
 	/// <summary>

@@ -438,7 +438,7 @@ public partial class TCustomStaticListAction : TCustomListAction {
     /// not keep the given reference.
     /// </summary>
     internal void SetItems([System.Runtime.InteropServices.In] TStaticListItems Value) => ((Elrevia.Vcl.Classes.TCollection)bbj).Assign((System.MarshalByRefObject)Value);
-    [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TListControlItemClass))]
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TListControlItemClass))]
     protected internal virtual TListControlItem.me GetItemClass() => TListControlItem.me.crb;
     protected internal override int GetCount() => ((Elrevia.Vcl.Classes.TCollection)bbj).Count;
     /// <summary>

@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.ListActns
         /// <summary>Constructor</summary>
         /// <param name="AOwner">Owner</param>
         /// <param name="ItemClass">Collection item class</param>
-        public TStaticListItems(System.MarshalByRefObject AOwner, [Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass)
+        public TStaticListItems(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass)
         {
         }
 
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ListActns
             /// <summary>Constructor</summary>
             /// <param name="AOwner">Owner</param>
             /// <param name="ItemClass">Collection item class</param>
-            public override object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+            public override object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass)
             {
                 return new TStaticListItems(AOwner, ItemClass);
             }

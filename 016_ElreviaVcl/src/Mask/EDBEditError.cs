@@ -38,16 +38,16 @@ namespace Elrevia.Vcl.Mask {
         /// the created exception's class comes from Self.
         /// </summary>
         public static System.Exception CreateFmt(EDBEditError.rj Self, [In()] string Msg, [In()] params object[] Args) {
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), Msg, Args);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(((Elrevia.Delphi.ClassReference)(Self)), Msg, Args);
         }
         
         public static System.Exception CreateHelp(EDBEditError.rj Self, [In()] string Msg, [In()] int AHelpContext) {
             // Same as CreateFmt but attaches a help context instead of format arguments.
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), Msg, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(((Elrevia.Delphi.ClassReference)(Self)), Msg, AHelpContext);
         }
         
         public static System.Exception CreateFmtHelp(EDBEditError.rj Self, [In()] string Msg, [In()] object[] Args, [In()] int AHelpContext) {
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), Msg, Args, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(((Elrevia.Delphi.ClassReference)(Self)), Msg, Args, AHelpContext);
         }
         
         /// <summary>
@@ -61,52 +61,52 @@ namespace Elrevia.Vcl.Mask {
         public void Free() {
             // Free goes through the shared object helper; the exception stays usable by managed
             // code.
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
         
         public static string ClassName(EDBEditError.rj Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)));
+            return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.ClassReference)(Self)));
         }
         
         public static bool ClassNameIs(EDBEditError.rj Self, [In()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.ClassReference)(Self)), Name);
         }
         
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(EDBEditError.rj Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)));
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(EDBEditError.rj Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.ClassReference)(Self)));
         }
         
         public static System.Type ClassInfo(EDBEditError.rj Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.ClassReference)(Self)));
         }
         
-        public static bool InheritsFrom(EDBEditError.rj Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), AClass);
+        public static bool InheritsFrom(EDBEditError.rj Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.ClassReference)(Self)), AClass);
         }
         
         public static System.Reflection.MemberInfo MethodAddress(EDBEditError.rj Self, [In()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.ClassReference)(Self)), AName);
         }
         
         public static string MethodName(EDBEditError.rj Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self)), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.ClassReference)(Self)), ACode);
         }
         
         /// <summary>
         /// Field and message lookups go through the shared object helper keyed on this instance.
         /// </summary>
         public object FieldAddress([In()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
 }

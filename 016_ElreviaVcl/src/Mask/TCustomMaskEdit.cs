@@ -8,7 +8,7 @@ using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
-using SystemUnit = Elrevia.Delphi.System.Unit;
+using SystemUnit = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl.Mask;
 
 public partial class TCustomMaskEdit : TCustomEdit

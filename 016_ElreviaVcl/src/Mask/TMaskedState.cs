@@ -1,5 +1,5 @@
 using System;
-using RTL = Elrevia.Delphi.System;
+using RTL = Elrevia.Delphi;
 using U = Elrevia.Vcl.Mask.UnitX;
 
 namespace Elrevia.Vcl.Mask {

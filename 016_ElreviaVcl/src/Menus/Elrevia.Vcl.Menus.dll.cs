@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.Menus
 				do
 				{
 					string itemText = DoGetMenuString( e, (uint)j, 1024 );
-					byte[] p = Elrevia.Delphi.System.Unit.BytesOf( itemText );
+					byte[] p = Elrevia.Delphi.Units.System.BytesOf( itemText );
 					int len = ( p != null ) ? p.Length : 0;
 					
 					if ( i + len + 4 > size )
@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.Menus
 				
 				try
 				{
-					if ( Elrevia.Vcl.Windows.Unit.GetMenuItemInfo( menuHandle, 0, unchecked( (Elrevia.Delphi.System.LongBool)( -1 ) ), ref MenuInfo ) != (Elrevia.Delphi.System.LongBool)0 )
+					if ( Elrevia.Vcl.Windows.Unit.GetMenuItemInfo( menuHandle, 0, unchecked( (Elrevia.Delphi.LongBool)( -1 ) ), ref MenuInfo ) != (Elrevia.Delphi.LongBool)0 )
 					{
 						
 						// 24576 is MFT_RIGHTORDER | MFT_RIGHTJUSTIFY (0x6000). If the first item
@@ -266,7 +266,7 @@ namespace Elrevia.Vcl.Menus
 						MenuInfo.fType = ( MenuInfo.fType & 4294942719u ) | 24576u * (uint)( IsRightToLeft() ? 1 : 0 );
 						MenuInfo.fMask = 16;
 						
-						if ( Elrevia.Vcl.Windows.Unit.SetMenuItemInfo( menuHandle, 0, unchecked( (Elrevia.Delphi.System.LongBool)( -1 ) ), ref MenuInfo ) != (Elrevia.Delphi.System.LongBool)0 )
+						if ( Elrevia.Vcl.Windows.Unit.SetMenuItemInfo( menuHandle, 0, unchecked( (Elrevia.Delphi.LongBool)( -1 ) ), ref MenuInfo ) != (Elrevia.Delphi.LongBool)0 )
 							Elrevia.Vcl.Windows.Unit.DrawMenuBar( WindowHandle );
 					}
 				}
@@ -1243,59 +1243,59 @@ namespace Elrevia.Vcl.Menus
 		
 		public void Free(  )
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free( this );
+			Elrevia.Delphi.TObjectHelper.Free( this );
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType(  )
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType(  )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType( this );
+			return Elrevia.Delphi.TObjectHelper.ClassType( this );
 		}
 		
 		public static string ClassName( Elrevia.Vcl.Menus.TMenu.hs Self )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName( Self );
+			return Elrevia.Delphi.TObjectHelper.ClassName( Self );
 		}
 		
 		public static bool ClassNameIs( Elrevia.Vcl.Menus.TMenu.hs Self, [System.Runtime.InteropServices.In] string Name )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs( Self, Name );
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs( Self, Name );
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent( Elrevia.Vcl.Menus.TMenu.hs Self )
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent( Elrevia.Vcl.Menus.TMenu.hs Self )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent( Self );
+			return Elrevia.Delphi.TObjectHelper.ClassParent( Self );
 		}
 		
 		public static System.Type ClassInfo( Elrevia.Vcl.Menus.TMenu.hs Self )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo( Self );
+			return Elrevia.Delphi.TObjectHelper.ClassInfo( Self );
 		}
 		
-		public static bool InheritsFrom( Elrevia.Vcl.Menus.TMenu.hs Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass )
+		public static bool InheritsFrom( Elrevia.Vcl.Menus.TMenu.hs Self, Elrevia.Delphi.ClassReference AClass )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom( Self, AClass );
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom( Self, AClass );
 		}
 		
 		public static System.Reflection.MemberInfo MethodAddress( Elrevia.Vcl.Menus.TMenu.hs Self, [System.Runtime.InteropServices.In] string AName )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress( Self, AName );
+			return Elrevia.Delphi.TObjectHelper.MethodAddress( Self, AName );
 		}
 		
 		public static string MethodName( Elrevia.Vcl.Menus.TMenu.hs Self, System.Reflection.MemberInfo ACode )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName( Self, ACode );
+			return Elrevia.Delphi.TObjectHelper.MethodName( Self, ACode );
 		}
 		
 		public object FieldAddress( [System.Runtime.InteropServices.In] string AName )
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress( this, AName );
+			return Elrevia.Delphi.TObjectHelper.FieldAddress( this, AName );
 		}
 		
 		public void Dispatch( ref object Message )
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch( this, ref Message );
+			Elrevia.Delphi.TObjectHelper.Dispatch( this, ref Message );
 		}
 		
 		/// <summary>
@@ -1368,9 +1368,9 @@ namespace Elrevia.Vcl.Menus
 				catch ( System.Exception E )
 				{
 					object ExceptObj = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ( (System.Runtime.CompilerServices.RuntimeWrappedException)E ).WrappedException : E;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = ExceptObj;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ExceptObj;
 					Elrevia.Vcl.Forms.Unit.Application.HandleException( Menu );
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 			else
@@ -1436,7 +1436,7 @@ namespace Elrevia.Vcl.Menus
 		
 		[System.CLSCompliant( false )]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class hs : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class hs : Elrevia.Delphi.ClassReference
 		{
 			public hs(  )
 			{

@@ -35,19 +35,19 @@ namespace Elrevia.Vcl.Menus
 		/// Free and the members below forward to TObjectHelper, so this class answers the usual
 		/// object helper calls. The static forms take the instance as Self.
 		/// </summary>
-		public void Free() => Delphi.System.TObjectHelper.Free((object)this);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public Delphi.System.__na21253d601aa31a4612b438b ClassType() => Delphi.System.TObjectHelper.ClassType((object)this);
-		public static string ClassName(TMenuPopulator.ib Self) => Delphi.System.TObjectHelper.ClassName(Self);
-		public static bool ClassNameIs(TMenuPopulator.ib Self, [In] string Name) => Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public static Delphi.System.__na21253d601aa31a4612b438b ClassParent(TMenuPopulator.ib Self) => Delphi.System.TObjectHelper.ClassParent(Self);
-		public static Type ClassInfo(TMenuPopulator.ib Self) => Delphi.System.TObjectHelper.ClassInfo(Self);
-		public static bool InheritsFrom(TMenuPopulator.ib Self, Delphi.System.__na21253d601aa31a4612b438b AClass) => Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-		public static MemberInfo MethodAddress(TMenuPopulator.ib Self, [In] string AName) => Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-		public static string MethodName(TMenuPopulator.ib Self, MemberInfo ACode) => Delphi.System.TObjectHelper.MethodName(Self, ACode);
-		public object FieldAddress([In] string AName) => Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
-		public void Dispatch(ref object Message) => Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+		public void Free() => Delphi.TObjectHelper.Free((object)this);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public Delphi.ClassReference ClassType() => Delphi.TObjectHelper.ClassType((object)this);
+		public static string ClassName(TMenuPopulator.ib Self) => Delphi.TObjectHelper.ClassName(Self);
+		public static bool ClassNameIs(TMenuPopulator.ib Self, [In] string Name) => Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public static Delphi.ClassReference ClassParent(TMenuPopulator.ib Self) => Delphi.TObjectHelper.ClassParent(Self);
+		public static Type ClassInfo(TMenuPopulator.ib Self) => Delphi.TObjectHelper.ClassInfo(Self);
+		public static bool InheritsFrom(TMenuPopulator.ib Self, Delphi.ClassReference AClass) => Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static MemberInfo MethodAddress(TMenuPopulator.ib Self, [In] string AName) => Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static string MethodName(TMenuPopulator.ib Self, MemberInfo ACode) => Delphi.TObjectHelper.MethodName(Self, ACode);
+		public object FieldAddress([In] string AName) => Delphi.TObjectHelper.FieldAddress((object)this, AName);
+		public void Dispatch(ref object Message) => Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}
 
 	internal partial class TMenuItemHolder
@@ -60,18 +60,18 @@ namespace Elrevia.Vcl.Menus
 		/// These forward to TObjectHelper like the other helper classes. The static members take
 		/// the instance as Self.
 		/// </summary>
-		public void Free() => Delphi.System.TObjectHelper.Free((object)this);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public Delphi.System.__na21253d601aa31a4612b438b ClassType() => Delphi.System.TObjectHelper.ClassType((object)this);
-		public static string ClassName(TMenuItemHolder.ic Self) => Delphi.System.TObjectHelper.ClassName(Self);
-		public static bool ClassNameIs(TMenuItemHolder.ic Self, [In] string Name) => Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-		[return: TAliasType(typeof(Delphi.System.TClass))]
-		public static Delphi.System.__na21253d601aa31a4612b438b ClassParent(TMenuItemHolder.ic Self) => Delphi.System.TObjectHelper.ClassParent(Self);
-		public static Type ClassInfo(TMenuItemHolder.ic Self) => Delphi.System.TObjectHelper.ClassInfo(Self);
-		public static bool InheritsFrom(TMenuItemHolder.ic Self, Delphi.System.__na21253d601aa31a4612b438b AClass) => Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-		public static MemberInfo MethodAddress(TMenuItemHolder.ic Self, [In] string AName) => Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-		public static string MethodName(TMenuItemHolder.ic Self, MemberInfo ACode) => Delphi.System.TObjectHelper.MethodName(Self, ACode);
-		public object FieldAddress([In] string AName) => Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
-		public void Dispatch(ref object Message) => Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+		public void Free() => Delphi.TObjectHelper.Free((object)this);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public Delphi.ClassReference ClassType() => Delphi.TObjectHelper.ClassType((object)this);
+		public static string ClassName(TMenuItemHolder.ic Self) => Delphi.TObjectHelper.ClassName(Self);
+		public static bool ClassNameIs(TMenuItemHolder.ic Self, [In] string Name) => Delphi.TObjectHelper.ClassNameIs(Self, Name);
+		[return: TAliasType(typeof(Delphi.TClass))]
+		public static Delphi.ClassReference ClassParent(TMenuItemHolder.ic Self) => Delphi.TObjectHelper.ClassParent(Self);
+		public static Type ClassInfo(TMenuItemHolder.ic Self) => Delphi.TObjectHelper.ClassInfo(Self);
+		public static bool InheritsFrom(TMenuItemHolder.ic Self, Delphi.ClassReference AClass) => Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+		public static MemberInfo MethodAddress(TMenuItemHolder.ic Self, [In] string AName) => Delphi.TObjectHelper.MethodAddress(Self, AName);
+		public static string MethodName(TMenuItemHolder.ic Self, MemberInfo ACode) => Delphi.TObjectHelper.MethodName(Self, ACode);
+		public object FieldAddress([In] string AName) => Delphi.TObjectHelper.FieldAddress((object)this, AName);
+		public void Dispatch(ref object Message) => Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}
 }

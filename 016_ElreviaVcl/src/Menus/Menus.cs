@@ -133,11 +133,11 @@ namespace Elrevia.Vcl.Menus
                 // Exceptions thrown as non-Exception objects arrive wrapped; the wrapped object is
                 // published so the handler sees the object that was actually thrown.
                 object AObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : (E);
-                Elrevia.Delphi.System.Unit.SharedException = AObject;
+                Elrevia.Delphi.Units.System.SharedException = AObject;
                 Forms.Unit.Application.HandleException(this);
                 // SharedException is cleared after handling so it holds the object only for the
                 // duration of HandleException.
-                Elrevia.Delphi.System.Unit.SharedException = null;
+                Elrevia.Delphi.Units.System.SharedException = null;
             }
             return;
         }
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.Menus
                                     Canvas.Font = Forms.Unit.Screen.MenuFont;
                                     // Only the low 16 bits of itemState are converted into the
                                     // owner-draw state set.
-                                    Unit.DrawMenuItem(MenuItem, Canvas, DrawStruct.rcItem, (TOwnerDrawState)(ushort)Elrevia.Delphi.System.Unit.ConvertSet((ulong)(DrawStruct.itemState & 0x0000ffffu), 2, 0, 4, 0));
+                                    Unit.DrawMenuItem(MenuItem, Canvas, DrawStruct.rcItem, (TOwnerDrawState)(ushort)Elrevia.Delphi.Units.System.ConvertSet((ulong)(DrawStruct.itemState & 0x0000ffffu), 2, 0, 4, 0));
                                 }
                                 finally
                                 {

@@ -1,5 +1,5 @@
 using System;
-using RTL = Elrevia.Delphi.System;
+using RTL = Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Menus {
 	/// <summary>

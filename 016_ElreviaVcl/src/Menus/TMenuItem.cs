@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Menus
 					// The item is owner-drawn when its menu is owner-drawn or has an image list,
 					// or when it carries a non-empty bitmap.
 					ownerDraw = menu != null && (menu.OwnerDraw || GetImageList() != null) || adl != null && !adl.Empty;
-					info.fType = Unit.i[adf ? 1 : 0] | Unit.e[(int) ((byte) adk)] | Unit.j[Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0] | Unit.k[rightToLeft ? 1 : 0] | Unit.l[ownerDraw ? 1 : 0];
+					info.fType = Unit.i[adf ? 1 : 0] | Unit.e[(int) ((byte) adk)] | Unit.j[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0] | Unit.k[rightToLeft ? 1 : 0] | Unit.l[ownerDraw ? 1 : 0];
 					info.fState = Unit.f[acz ? 1 : 0] | Unit.h[ada ? 1 : 0] | Unit.g[adb ? 1 : 0];
 					info.wID = Command;
 					info.hSubMenu = 0u;
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Menus
 				}
 				else
 				{
-					flags = (int)(Unit.c[(int) ((byte) adk)] | Unit.dgf[acz ? 1 : 0] | Unit.dgg[ada ? 1 : 0] | Unit.d[Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
+					flags = (int)(Unit.c[(int) ((byte) adk)] | Unit.dgf[acz ? 1 : 0] | Unit.dgg[ada ? 1 : 0] | Unit.d[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
 					if (GetCount() > 0)
 						Elrevia.Vcl.Windows.Unit.InsertMenu(menuHandle, uint.MaxValue, (uint)(16 | flags), GetHandle(), acx);
 					else
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Menus
 					if (index < position)
 					{
 						if (this[index].GroupIndex > value)
-							Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
+							Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
 					}
 					else if (this[index].GroupIndex < value)
 						this[index].adh = value;
@@ -425,16 +425,16 @@ namespace Elrevia.Vcl.Menus
 					{
 						// Separators and empty captions never take part, so they can neither use
 						// up a hotkey nor receive one.
-						if (this[index].Visible && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this[index].acx, "-") != 0 && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this[index].acx, "") != 0)
+						if (this[index].Visible && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "-") != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "") != 0)
 						{
 							hotkey = SysUtils.Unit.UpperCase(Unit.GetHotkey(this[index].acx));
 							// Captions with no hotkey become candidates. A caption whose existing
 							// hotkey is valid but already taken loses its marker and also becomes
 							// a candidate. A caption whose hotkey is still free keeps it and
 							// reserves that character.
-							if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(hotkey, "") == 0)
+							if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(hotkey, "") == 0)
 								candidates.InsertObject(0, this[index].acx, this[index]);
-							else if (Elrevia.Delphi.System.Unit.Pos(hotkey, Unit.ValidMenuHotkeys) != 0 && !UseHotkey(ref stuff, hotkey))
+							else if (Elrevia.Delphi.Units.System.Pos(hotkey, Unit.ValidMenuHotkeys) != 0 && !UseHotkey(ref stuff, hotkey))
 							{
 								this[index].acx = Unit.StripHotkey(this[index].acx);
 								candidates.InsertObject(0, this[index].acx, this[index]);
@@ -467,7 +467,7 @@ namespace Elrevia.Vcl.Menus
 								// to i.
 								while (position <= (caption?.Length ?? 0))
 								{
-									hotkey = SysUtils.Unit.UpperCase(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(caption, position, 1));
+									hotkey = SysUtils.Unit.UpperCase(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, position, 1));
 									if (UseHotkey(ref stuff, hotkey))
 									{
 										// On far-east locales InsertHotkey is used, and with a
@@ -476,7 +476,7 @@ namespace Elrevia.Vcl.Menus
 										if (SysUtils.Unit.SysLocale.FarEast)
 											InsertHotkey(ref caption, hotkey, position);
 										else
-											Elrevia.Delphi.System.Unit.__n82cadd7a30a501b551c24b94("&", ref caption, position);
+											Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("&", ref caption, position);
 										stuff.LDid.AddObject(caption, stuff.LDoing.get_Objects(index));
 										// A caption that got a hotkey moves from LDoing to LDid.
 										// Deleting at the current index is safe because the walk
@@ -535,11 +535,11 @@ namespace Elrevia.Vcl.Menus
 						// On far-east locales a caption still without a marker gets the last
 						// unused character from the best attempt's pool. That character is then
 						// removed from the pool, so no two captions share it.
-						if (SysUtils.Unit.SysLocale.FarEast && SysUtils.Unit.AnsiPos("&", caption) == 0 && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(stuff.LBestAvailable, "") != 0 && SysUtils.Unit.AnsiPos("&", caption) == 0)
+						if (SysUtils.Unit.SysLocale.FarEast && SysUtils.Unit.AnsiPos("&", caption) == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(stuff.LBestAvailable, "") != 0 && SysUtils.Unit.AnsiPos("&", caption) == 0)
 						{
 							string bestAvailable = stuff.LBestAvailable;
-							InsertHotkey(ref caption, Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(bestAvailable, bestAvailable?.Length ?? 0, 1), 0);
-							Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref stuff.LBestAvailable, stuff.LBestAvailable?.Length ?? 0, 1);
+							InsertHotkey(ref caption, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(bestAvailable, bestAvailable?.Length ?? 0, 1), 0);
+							Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref stuff.LBestAvailable, stuff.LBestAvailable?.Length ?? 0, 1);
 						}
 
 						(stuff.LBest.get_Objects(index) as TMenuItem).acx = caption;
@@ -685,7 +685,7 @@ namespace Elrevia.Vcl.Menus
 				TCustomAction action = Sender as TCustomAction;
 				if (!CheckDefaults || !AutoCheck)
 					AutoCheck = action.AutoCheck;
-				if (!CheckDefaults || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Caption, "") == 0)
+				if (!CheckDefaults || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Caption, "") == 0)
 					Caption = action.Caption;
 				if (!CheckDefaults || !Checked)
 					Checked = action.Checked;
@@ -693,7 +693,7 @@ namespace Elrevia.Vcl.Menus
 					Enabled = action.Enabled;
 				if (!CheckDefaults || HelpContext == (THelpContext)0)
 					HelpContext = action.HelpContext;
-				if (!CheckDefaults || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Hint, "") == 0)
+				if (!CheckDefaults || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Hint, "") == 0)
 					Hint = action.Hint;
 				if (RadioItem)
 					if (!CheckDefaults || GroupIndex == 0)
@@ -802,9 +802,9 @@ namespace Elrevia.Vcl.Menus
 			// When only measuring, an empty caption or a lone '&' gets a trailing space so the
 			// computed rectangle keeps a text height.
 			if ((Flags & Elrevia.Vcl.Windows.Unit.DT_CALCRECT) != 0)
-				if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "") == 0 || text[0] == '&' && (text.Length == 1 || text[1] == (char)0))
+				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") == 0 || text[0] == '&' && (text.Length == 1 || text[1] == (char)0))
 					text = text + " ";
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "-") == 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "-") == 0)
 			{
 				if ((Flags & Elrevia.Vcl.Windows.Unit.DT_CALCRECT) == 0)
 				{
@@ -871,7 +871,7 @@ namespace Elrevia.Vcl.Menus
 				else
 					acy.Value = Elrevia.Vcl.Windows.Unit.CreateMenu();
 				if (acy.Value == 0u)
-					Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
+					Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
 				this.PopulateMenu();
 			}
 
@@ -892,7 +892,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal TMenuItem GetItem(int Index)
 		{
 			if (adp == null)
-				Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
 			return adp.get_Items(Index) as TMenuItem;
 		}
 
@@ -932,7 +932,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal int InsertNewLine(bool ABefore, TMenuItem AItem)
 		{
 			if (!Equals(AItem.Parent, this))
-				Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			int result;
 			if (ABefore)
 				if (AItem.MenuIndex > 0 && this[AItem.MenuIndex - 1].IsLine())
@@ -1097,7 +1097,7 @@ namespace Elrevia.Vcl.Menus
 
 		protected internal void SetCaption([In] string Value)
 		{
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(acx, Value) != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, Value) != 0)
 			{
 				acx = Value;
 				MenuChanged(true);
@@ -1333,7 +1333,7 @@ namespace Elrevia.Vcl.Menus
 			// An item can belong to only one parent. Detach it with Remove before inserting it
 			// elsewhere.
 			if (Item.adr != null)
-				Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
+				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
 			if (adp == null)
 				adp = new TList();
 			// A new item takes at least the GroupIndex of the item before it, so the ordering
@@ -1356,7 +1356,7 @@ namespace Elrevia.Vcl.Menus
 			// Valid indexes are 0 to Count-1. Any other index, or an item with no children, raises
 			// SMenuIndexError.
 			if (Index < 0 || adp == null || Index >= GetCount())
-				Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
 			TMenuItem item = adp.get_Items(Index) as TMenuItem;
 			adp.Delete(Index);
 			item.adr = null;
@@ -1442,7 +1442,7 @@ namespace Elrevia.Vcl.Menus
 
 		public bool IsLine()
 		{
-			return Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(acx, "-") == 0;
+			return Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0;
 		}
 
 		public virtual void GetChildren(TGetChildProc Proc, Component Root)
@@ -1568,7 +1568,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			int index = IndexOf(Item);
 			if (index == -1)
-				Unit.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			Delete(index);
 		}
 
@@ -2316,7 +2316,7 @@ namespace Elrevia.Vcl.Menus
 			TObjectHelper.Free(this);
 		}
 
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -2331,7 +2331,7 @@ namespace Elrevia.Vcl.Menus
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(MetaTMenuItem Self)
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaTMenuItem Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -2341,7 +2341,7 @@ namespace Elrevia.Vcl.Menus
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(MetaTMenuItem Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaTMenuItem Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -2391,7 +2391,7 @@ namespace Elrevia.Vcl.Menus
 				info.Alignment = TPopupAlignment.paLeft;
 			info.GlyphRect.Left = info.ARect.Left + 1;
 			info.GlyphRect.Top = info.ARect.Top + 1;
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
 			{
 				info.ACanvas.FillRect(info.ARect);
 				info.GlyphRect.Left = 0;
@@ -2580,7 +2580,7 @@ namespace Elrevia.Vcl.Menus
 				info.Alignment = TPopupAlignment.paLeft;
 			info.GlyphRect.Right = info.ARect.Right - 1;
 			info.GlyphRect.Top = info.ARect.Top + 1;
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(item.Caption, "-") == 0)
 			{
 				info.ACanvas.FillRect(info.ARect);
 				info.GlyphRect.Left = info.GlyphRect.Right + 2;
@@ -2761,10 +2761,10 @@ namespace Elrevia.Vcl.Menus
 		/// </summary>
 		private static bool UseHotkey([In] ref ax stuff, [In] string hotkey)
 		{
-			int position = Elrevia.Delphi.System.Unit.Pos(hotkey, stuff.LAvailable);
+			int position = Elrevia.Delphi.Units.System.Pos(hotkey, stuff.LAvailable);
 			bool found = position != 0;
 			if (found)
-				Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref stuff.LAvailable, position, 1);
+				Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref stuff.LAvailable, position, 1);
 			return found;
 		}
 
@@ -2796,11 +2796,11 @@ namespace Elrevia.Vcl.Menus
 		private static void InsertHotkey(ref string caption, [In] string hotkey, int position)
 		{
 			if (position != 0)
-				Elrevia.Delphi.System.Unit.__n82cadd7a30a501b551c24b94("&", ref caption, position);
+				Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("&", ref caption, position);
 		}
 
 		[CLSCompliant(false), ComVisible(false)]
-		public partial class MetaTMenuItem : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class MetaTMenuItem : Elrevia.Delphi.ClassReference
 		{
 			public MetaTMenuItem()
 			{

@@ -50,24 +50,24 @@ namespace Elrevia.Vcl.Menus
 		internal static readonly TMenuItemAutoFlag[] InvertedItemAutoFlags = {TMenuItemAutoFlag.maManual, TMenuItemAutoFlag.maAutomatic};
 		internal static readonly Boolean[] AutoFlagStates = {true, false, true};
 		internal static String[] MenuKeyCaps = {
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcBkSp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcTab"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEsc"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnter"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcSpace"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgUp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgDn"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnd"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcHome"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcLeft"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcUp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcRight"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDown"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcIns"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDel"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcShift"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcCtrl"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcAlt")};
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcBkSp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcTab"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEsc"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnter"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcSpace"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgUp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgDn"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnd"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcHome"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcLeft"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcUp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcRight"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDown"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcIns"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDel"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcShift"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcCtrl"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcAlt")};
 		internal static TBits CommandPool;
 		internal static readonly UInt32[] CheckedFlags = {0u, 8u};
 		internal static readonly UInt32[] EnabledFlags = {3u, 0u};
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.Menus
 			if(((current != null ? current.Length : 0) >= (front != null ? front.Length : 0)) && Elrevia.Vcl.StrUtils.Unit.StartsText(front, text))
 			{
 				result = true;
-				Elrevia.Delphi.System.Unit.Delete(ref text, 1, front != null ? front.Length : 0);
+				Elrevia.Delphi.Units.System.Delete(ref text, 1, front != null ? front.Length : 0);
 			}
 			return result;
 		}
@@ -475,9 +475,9 @@ namespace Elrevia.Vcl.Menus
 				if(result[index - 1] == cHotkeyPrefix)
 				{
 					if(Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && index > 1 && ((result.Length - index) >= 2) && (result[index - 2] == '(') && (result[index + 1] == ')'))
-						Elrevia.Delphi.System.Unit.Delete(ref result, index - 1, 4);
+						Elrevia.Delphi.Units.System.Delete(ref result, index - 1, 4);
 					else
-						Elrevia.Delphi.System.Unit.Delete(ref result, index, 1);
+						Elrevia.Delphi.Units.System.Delete(ref result, index, 1);
 				}
 				index++;
 			}
@@ -516,7 +516,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			// Finalization is registered before the shared objects are created, so it runs at unit
 			// shutdown and frees them.
-			Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
 			dgl();
 		}
 

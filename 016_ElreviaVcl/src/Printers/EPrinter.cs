@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Printers
 		/// </summary>
 		public static Exception CreateFmt(jw Self, [In] string Msg, [In] params object[] Args)
 		{
-			return ExceptionHelper.CreateFmt((__na21253d601aa31a4612b438b)Self, Msg, Args);
+			return ExceptionHelper.CreateFmt((ClassReference)Self, Msg, Args);
 		}
 
 		/// <summary>
@@ -22,12 +22,12 @@ namespace Elrevia.Vcl.Printers
 		/// </summary>
 		public static Exception CreateHelp(jw Self, [In] string Msg, int AHelpContext)
 		{
-			return ExceptionHelper.CreateHelp((__na21253d601aa31a4612b438b)Self, Msg, AHelpContext);
+			return ExceptionHelper.CreateHelp((ClassReference)Self, Msg, AHelpContext);
 		}
 
 		public static Exception CreateFmtHelp(jw Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 		{
-			return ExceptionHelper.CreateFmtHelp((__na21253d601aa31a4612b438b)Self, Msg, Args, AHelpContext);
+			return ExceptionHelper.CreateFmtHelp((ClassReference)Self, Msg, Args, AHelpContext);
 		}
 
 		public new int HResult()
@@ -41,45 +41,45 @@ namespace Elrevia.Vcl.Printers
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(jw Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(jw Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(jw Self)
+		public static ClassReference ClassParent(jw Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(jw Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(jw Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jw Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(jw Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(jw Self, System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

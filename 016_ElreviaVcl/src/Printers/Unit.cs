@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Printers
                     nextPos += 1;
                 }
 
-                token = Elrevia.Delphi.System.Unit.Copy(text, start, nextPos - start);
+                token = Elrevia.Delphi.Units.System.Copy(text, start, nextPos - start);
                 nextPos += 1;
             }
 
@@ -59,12 +59,12 @@ namespace Elrevia.Vcl.Printers
             throw new EPrinter(message);
         }
 
-        internal static Delphi.System.LongBool AbortProc([Elrevia.Vcl.Windows.HDC] uint dc, int error)
+        internal static Delphi.LongBool AbortProc([Elrevia.Vcl.Windows.HDC] uint dc, int error)
         {
             Vcl.Forms.Unit.Application.ProcessMessages();
             // Returns -1 (true) to keep printing and 0 once the printer reports Aborted. Pending
             // messages are processed first so the abort request can be seen.
-            return (Delphi.System.LongBool) (-(!printerInstance.Aborted ? 1 : 0));
+            return (Delphi.LongBool) (-(!printerInstance.Aborted ? 1 : 0));
         }
 
         internal static void NewPage(ref PrnRec rec)
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Printers
                     Elrevia.Vcl.Windows.Unit.TextOut(canvas.Handle, rec.Cur.X, rec.Cur.Y, text, count);
                     length -= count;
                     // Copy is 1-based, so count + 1 is the first character not yet drawn.
-                    text = Elrevia.Delphi.System.Unit.Copy(text, count + 1, length);
+                    text = Elrevia.Delphi.Units.System.Copy(text, count + 1, length);
 
                     if (length > 0)
                     {
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Printers
             // Drop the flushed run plus the control character that ended it: with L = 5, Copy
             // starts at position 7, skipping five text characters and the sixth, the control
             // character.
-            buffer.Text = Elrevia.Delphi.System.Unit.Copy(buffer.Text, buffer.L + 2, buffer.Len);
+            buffer.Text = Elrevia.Delphi.Units.System.Copy(buffer.Text, buffer.L + 2, buffer.Len);
             // Len shrinks by the same L + 1 characters removed from Text.
             buffer.Len = buffer.Len - (buffer.L + 1);
             buffer.L = 0;
@@ -268,16 +268,16 @@ namespace Elrevia.Vcl.Printers
         /// Sets up F so that text written to it goes to the printer through TPrinterTextFactory. A
         /// null F gets a new instance.
         /// </summary>
-        public static void AssignPrn(ref Elrevia.Delphi.System.Text F)
+        public static void AssignPrn(ref Elrevia.Delphi.Text F)
         {
             if (F == null)
             {
-                F = new Elrevia.Delphi.System.Text();
+                F = new Elrevia.Delphi.Text();
             }
 
             F.Mode = 55216;
             F.Flags = 0;
-            F.Factory = new Elrevia.Vcl.Printers.TPrinterTextFactory() as Elrevia.Delphi.System.ITextDeviceFactory;
+            F.Factory = new Elrevia.Vcl.Printers.TPrinterTextFactory() as Elrevia.Delphi.ITextDeviceFactory;
             F.Reader = null;
             F.Writer = null;
             F.Filename = "";
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.Printers
         static Unit()
         {
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+                typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl.Printers
                 typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
             das();
         }
     }

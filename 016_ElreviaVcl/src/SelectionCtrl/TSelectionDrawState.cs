@@ -1,5 +1,5 @@
 using System;
-using RTL = Elrevia.Delphi.System;
+using RTL = Elrevia.Delphi;
 using U = Elrevia.Vcl.Selectionctrl.UnitX;
 
 namespace Elrevia.Vcl.SelectionCtrl {

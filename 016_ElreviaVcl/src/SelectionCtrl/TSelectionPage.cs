@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.SelectionCtrl
         // the largest allowed.
         if (Value > MaxIndex)
           throw EListError.CreateFmt(EListError.MetaEListError.Instance, 
-            Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"), 
+            Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"), 
             new Object[2]{(Value), (MaxIndex)});
         // The page moves from its current position to Value; PageIndex is read before the move,
         // since afterwards it reports the new slot.

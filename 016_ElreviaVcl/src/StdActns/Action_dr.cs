@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.StdActns
 		/// The cast gives null if FDialog is not a printer setup dialog.
 		/// </summary>
 		internal TPrinterSetupDialog GetDialog() => (FDialog as TPrinterSetupDialog);
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCommonDialogClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
 		protected internal override TCommonDialog.iw GetDialogClass() => TPrinterSetupDialog.ke.cpb;
 		/// <summary>
 		/// Runs the unit's class constructor before this type is used, so unit-level setup is
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.StdActns
 	public class TFilePageSetup : TCommonDialogAction
 	{
 		internal TPageSetupDialog GetDialog() => (FDialog as TPageSetupDialog);
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCommonDialogClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
 		protected internal override TCommonDialog.iw GetDialogClass() => TPageSetupDialog.kg.cpd;
 		static TFilePageSetup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		public TFilePageSetup(Component AOwner) : base(AOwner)
@@ -599,7 +599,7 @@ namespace Elrevia.Vcl.StdActns
 			// captured control the find event does nothing, so searching after the edit was freed
 			// never shows a message.
 			if ((FControl != null) && !Unit.a(FControl, (FDialog as TFindDialog).FindText, (FDialog as TFindDialog).Options, FFindFirst))
-				Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound"), new object[] { (FDialog as TFindDialog).FindText }));
+				Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound"), new object[] { (FDialog as TFindDialog).FindText }));
 		}
 		/// <summary>
 		/// Read by Search on every find; subclasses may set it to change how the next search runs.
@@ -636,7 +636,7 @@ namespace Elrevia.Vcl.StdActns
 	public class TSearchFind : TSearchAction
 	{
 		internal TFindDialog GetDialog() => (FDialog as TFindDialog);
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCommonDialogClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
 		protected internal override TCommonDialog.iw GetDialogClass() => TFindDialog.ki.cpf;
 		static TSearchFind() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		public TSearchFind(Component AOwner) : base(AOwner)

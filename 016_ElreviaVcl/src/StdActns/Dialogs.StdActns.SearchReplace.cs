@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.StdActns
             if (!found && count==0) {
                 // The not-found message is a resource format string filled with the dialog's find
                 // text.
-                Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadStr(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound").ToString(), new object[] {Dialog.FindText}));
+                Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadStr(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound").ToString(), new object[] {Dialog.FindText}));
             }
         }
         

@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class TCommonDialogClass : Elrevia.Delphi.System.TAliasTypeBase
+	public class TCommonDialogClass : Elrevia.Delphi.TAliasTypeBase
 	{
 		public TCommonDialogClass() :
 			base()

@@ -91,7 +91,7 @@ public partial class TCustomStaticText : Elrevia.Vcl.Controls.TWinControl {
   /// </summary>
   internal bool GetTransparent() { return !((ControlStyle & (Elrevia.Vcl.Controls.TControlStyle.csOpaque)) != (Elrevia.Vcl.Controls.TControlStyle)(0)); }
   
-  [Elrevia.Delphi.System.MessageMethod(48440)]
+  [Elrevia.Delphi.MessageMethod(48440)]
   public virtual void CNCtlColorStatic(ref Elrevia.Vcl.Messages.TWMCtlColor Message) {
     Elrevia.Vcl.Themes.TThemeServices ThemeServices = Elrevia.Vcl.Themes.Unit.ThemeServices();
     if (ThemeServices.ThemesEnabled && Transparent) {
@@ -109,7 +109,7 @@ public partial class TCustomStaticText : Elrevia.Vcl.Controls.TWinControl {
     Message = (__tmpMessage as Elrevia.Vcl.Messages.TWMCtlColor);
   }
   
-  [Elrevia.Delphi.System.MessageMethod(45062)]
+  [Elrevia.Delphi.MessageMethod(45062)]
   public virtual void CMDialogChar(ref Elrevia.Vcl.Messages.TWMKey Message) {
     if (FocusControl != null && Enabled && ShowAccelChar && Elrevia.Vcl.Forms.Unit.IsAccel(Message.CharCode, Caption)) {
       TWinControl Control = this.FocusControl;
@@ -122,14 +122,14 @@ public partial class TCustomStaticText : Elrevia.Vcl.Controls.TWinControl {
     }
   }
   
-  [Elrevia.Delphi.System.MessageMethod(45070)]
+  [Elrevia.Delphi.MessageMethod(45070)]
   public virtual void CMFontChanged(ref Elrevia.Vcl.Messages.TMessage Message) {
     base.CMFontChanged(ref Message);
     // A font change alters the text extent, so the size is computed again when AutoSize is on.
     AdjustBounds();
   }
   
-  [Elrevia.Delphi.System.MessageMethod(45074)]
+  [Elrevia.Delphi.MessageMethod(45074)]
   public virtual void CMTextChanged(ref Elrevia.Vcl.Messages.TMessage Message) {
     base.CMTextChanged(ref Message);
     // The size is computed again for the new caption before the repaint, so the repaint uses the

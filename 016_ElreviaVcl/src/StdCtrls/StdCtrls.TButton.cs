@@ -537,7 +537,7 @@ namespace Elrevia.Vcl.StdCtrls {
             base.set_OnStartDrag(Value);
         }
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(45061)]
+        [Elrevia.Delphi.MessageMethodAttribute(45061)]
         public virtual void CMDialogKey(ref TWMKey Message) {
             // Enter fires only while this button is the active one (focused, or the form default
             // when focus sits on a non-button); Escape fires only when Cancel is set.
@@ -559,7 +559,7 @@ namespace Elrevia.Vcl.StdCtrls {
             base.CMDialogKey(ref Message);
         }
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(45062)]
+        [Elrevia.Delphi.MessageMethodAttribute(45062)]
         public virtual void CMDialogChar(ref TWMKey Message) {
             // The accelerator is matched against the caption, so changing the caption changes
             // which key clicks the button.
@@ -573,7 +573,7 @@ namespace Elrevia.Vcl.StdCtrls {
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(48401)]
+        [Elrevia.Delphi.MessageMethodAttribute(48401)]
         public virtual void CNCommand(ref TWMCommand Message) {
             // Only notify code zero leads to Click; other codes from the native button are ignored
             // here and not passed on.
@@ -582,7 +582,7 @@ namespace Elrevia.Vcl.StdCtrls {
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(48437)]
+        [Elrevia.Delphi.MessageMethodAttribute(48437)]
         public virtual void CNCtlColorBtn(ref TWMCtlColor Message) {
             // With themes on, the parent's background is painted into the child's DC so the area
             // around the themed button matches the parent.
@@ -601,7 +601,7 @@ namespace Elrevia.Vcl.StdCtrls {
             }
         }
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(20)]
+        [Elrevia.Delphi.MessageMethodAttribute(20)]
         public virtual void WMEraseBkgnd(ref TWMEraseBkgnd Message) {
             // With themes on, erasing is reported as done without painting, leaving the themed
             // drawing to cover the background.

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.StdCtrls
 {
 	public partial class TCustomMemo : TCustomEdit
 	{
-		[Elrevia.Delphi.System.MessageMethod(135)]
+		[Elrevia.Delphi.MessageMethod(135)]
 		public virtual void WMGetDlgCode(ref TWMNoParams Message)
 		{
 			object message = Message;
@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.StdCtrls
 			if (!WantReturns)
 				Message.Result = Message.Result & ~4;
 		}
-		[Elrevia.Delphi.System.MessageMethod(130)]
+		[Elrevia.Delphi.MessageMethod(130)]
 		public virtual void WMNCDestroy(ref TWMNoParams Message) => base.WMNCDestroy(ref Message);
 		protected internal virtual TPoint GetCaretPos()
 		{

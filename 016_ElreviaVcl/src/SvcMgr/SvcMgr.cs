@@ -84,22 +84,22 @@ namespace Elrevia.Vcl.SvcMgr
         public void Free() => TObjectHelper.Free(this);
 
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
 
-        public static string ClassName(TEventLogger.Meta Self) => TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+        public static string ClassName(TEventLogger.Meta Self) => TObjectHelper.ClassName((ClassReference)Self);
 
-        public static bool ClassNameIs(TEventLogger.Meta Self, [In] string Name) => TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+        public static bool ClassNameIs(TEventLogger.Meta Self, [In] string Name) => TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TEventLogger.Meta Self) => TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+        public static ClassReference ClassParent(TEventLogger.Meta Self) => TObjectHelper.ClassParent((ClassReference)Self);
 
-        public static Type ClassInfo(TEventLogger.Meta Self) => TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+        public static Type ClassInfo(TEventLogger.Meta Self) => TObjectHelper.ClassInfo((ClassReference)Self);
 
-        public static bool InheritsFrom(TEventLogger.Meta Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+        public static bool InheritsFrom(TEventLogger.Meta Self, ClassReference AClass) => TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 
-        public static System.Reflection.MemberInfo MethodAddress(TEventLogger.Meta Self, [In] string AName) => TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+        public static System.Reflection.MemberInfo MethodAddress(TEventLogger.Meta Self, [In] string AName) => TObjectHelper.MethodAddress((ClassReference)Self, AName);
 
-        public static string MethodName(TEventLogger.Meta Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+        public static string MethodName(TEventLogger.Meta Self, System.Reflection.MemberInfo ACode) => TObjectHelper.MethodName((ClassReference)Self, ACode);
 
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
 

@@ -105,16 +105,16 @@ namespace Elrevia.Vcl.SvcMgr
 									// The failure is recorded and reported per service. Error
 									// dialogs appear even when Silent is set; Silent only
 									// suppresses the success message.
-									global::Elrevia.Delphi.System.Unit.CurrentException = e;
+									global::Elrevia.Delphi.Units.System.CurrentException = e;
 									E = e;
 									Successful = false;
 									string/*String*/ S = default(string);
 									if (Install)
-										S = global::Elrevia.Delphi.System.Unit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceInstallFailed");
+										S = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceInstallFailed");
 									else
-										S = global::Elrevia.Delphi.System.Unit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceUninstallFailed");
+										S = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceUninstallFailed");
 									global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Vcl.SysUtils.Unit.Format(S, new object[] { (global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i) as TService).DisplayName, E.Message }), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
-									global::Elrevia.Delphi.System.Unit.CurrentException = null;
+									global::Elrevia.Delphi.Units.System.CurrentException = null;
 								}
 							}
 							i = i+1;
@@ -128,9 +128,9 @@ namespace Elrevia.Vcl.SvcMgr
 						if (!Silent)
 						{
 							if (Install)
-								global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Delphi.System.Unit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceInstallOK"), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
+								global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceInstallOK"), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
 							else
-								global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Delphi.System.Unit.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceUninstallOK"), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
+								global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceUninstallOK"), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
 						}
 					}
 				}
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.SvcMgr
 		public TServiceApplication(global::System.ComponentModel.Component/*TComponent*/ AOwner)
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Create(this, AOwner);
-			FEventLogger = new TEventLogger/*TEventLogger*/(global::Elrevia.Vcl.SysUtils.Unit.ExtractFileName(global::Elrevia.Delphi.System.Unit.ParamStr(0)));
+			FEventLogger = new TEventLogger/*TEventLogger*/(global::Elrevia.Vcl.SysUtils.Unit.ExtractFileName(global::Elrevia.Delphi.Units.System.ParamStr(0)));
 			global::Elrevia.Vcl.Forms.Unit.Application.HookMainWindow(new global::Elrevia.Vcl.Forms.TWindowHook/*TWindowHook*/(this.Hook));
 		}
 		/// <summary>
@@ -230,9 +230,9 @@ namespace Elrevia.Vcl.SvcMgr
 		/// are counted, registered and dispatched. Any other class is handed to the forms
 		/// application.
 		/// </summary>
-		public virtual void CreateForm([global::Elrevia.Delphi.System.TAliasType(typeof(global::Elrevia.Vcl.Classes.TComponentClass))] TClass/*TComponentClass*/ InstanceClass, ref object/*TObject*/ Reference)
+		public virtual void CreateForm([global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Vcl.Classes.TComponentClass))] TClass/*TComponentClass*/ InstanceClass, ref object/*TObject*/ Reference)
 		{
-			if (global::Elrevia.Delphi.System.TObjectHelper.InheritsFrom(InstanceClass, TService.TServiceClass.Instance))
+			if (global::Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TService.TServiceClass.Instance))
 			{
 				try
 				{
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.SvcMgr
 				{
 					// A non-CLS exception is unwrapped before it is recorded as the current
 					// exception.
-					global::Elrevia.Delphi.System.Unit.CurrentException = e is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
+					global::Elrevia.Delphi.Units.System.CurrentException = e is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
 					// On failure the caller's reference is cleared before the exception is
 					// rethrown, so it never holds a half-built object.
 					Reference = null;
@@ -666,49 +666,49 @@ namespace Elrevia.Vcl.SvcMgr
 		}
 		public void Free()
 		{
-			global::Elrevia.Delphi.System.TObjectHelper.Free(this);
+			global::Elrevia.Delphi.TObjectHelper.Free(this);
 		}
-		[return: global::Elrevia.Delphi.System.TAliasType(typeof(global::Elrevia.Delphi.System.TClass))]
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.TClass))]
 		public TClass/*TClass*/ ClassType()
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		public static string/*String*/ ClassName(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		public static bool/*Boolean*/ ClassNameIs(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self, [System.Runtime.InteropServices.In] string/*String*/ Name)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+			return global::Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: global::Elrevia.Delphi.System.TAliasType(typeof(global::Elrevia.Delphi.System.TClass))]
+		[return: global::Elrevia.Delphi.TAliasType(typeof(global::Elrevia.Delphi.TClass))]
 		public static TClass/*TClass*/ ClassParent(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		public static Type/*TClass*/ ClassInfo(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		public static bool/*Boolean*/ InheritsFrom(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self, TClass/*TClass*/ AClass)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		public static global::System.Reflection.MemberInfo MethodAddress(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self, [System.Runtime.InteropServices.In] string/*String*/ AName)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+			return global::Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		public static string MethodName(global::Elrevia.Vcl.SvcMgr.TServiceApplication.TCustomServiceApplicationClass/*TClass*/ Self, global::System.Reflection.MemberInfo/*Pointer*/ ACode)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+			return global::Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		public object/*Pointer*/ FieldAddress([System.Runtime.InteropServices.In] string/*String*/ AName)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		public void Dispatch(ref object/*var*/ Message)
 		{
-			global::Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		/// <summary>
 		/// The unit's class constructor is forced to run before this class is used.
@@ -726,7 +726,7 @@ namespace Elrevia.Vcl.SvcMgr
 			int Svc = default(int);
 			string ModuleName = default(string);
 			uint/*DWORD*/ Tag = default(uint/*DWORD*/);
-			ModuleName = global::Elrevia.Delphi.System.Unit.ParamStr(0);
+			ModuleName = global::Elrevia.Delphi.Units.System.ParamStr(0);
 			if (Service.get_BeforeInstall() != null)
 				Service.get_BeforeInstall().Invoke(Service);
 			Tag = Service.TagID;
@@ -760,7 +760,7 @@ namespace Elrevia.Vcl.SvcMgr
 					{
 						// If AfterInstall throws, the service just created is deleted before the
 						// exception goes on, so a half-finished install does not stay registered.
-						global::Elrevia.Delphi.System.Unit.CurrentException = e;
+						global::Elrevia.Delphi.Units.System.CurrentException = e;
 						global::Elrevia.Vcl.WinSvc.Unit.DeleteService(Svc);
 						throw;
 					}
@@ -791,7 +791,7 @@ namespace Elrevia.Vcl.SvcMgr
 				try
 				{
 					// A zero result from DeleteService counts as failure and raises the OS error.
-					if (global::Elrevia.Vcl.WinSvc.Unit.DeleteService(Svc)==(global::Elrevia.Delphi.System.LongBool)0)
+					if (global::Elrevia.Vcl.WinSvc.Unit.DeleteService(Svc)==(global::Elrevia.Delphi.LongBool)0)
 						global::Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
 				}
 				finally

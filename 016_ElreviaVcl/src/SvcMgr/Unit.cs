@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.SvcMgr
 			ServiceMainProc = new LPSERVICE_MAIN_FUNCTION(ServiceMain);
 			// Forces the class constructors of the units this one depends on to run first, so
 			// their globals exist before Initialization uses them.
-			RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.WinSvc.Unit).TypeHandle);
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.SvcMgr
 			RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
 			// Registers Finalization with the runtime so DoneApplication runs at shutdown; it is
 			// hooked up before Initialization creates the application.
-			Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
 			Initialization();
 		}
 

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Tabs
 		/// Shows a hint with a tab's full label only in shrink-to-fit mode, and only when the label
 		/// is wider than the shrunken tab. Result 0 lets the hint show; 1 suppresses it.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(45360)]
+		[Elrevia.Delphi.MessageMethodAttribute(45360)]
 		public virtual void CMHintShow(ref Elrevia.Vcl.Controls.TCMHintInfo Message)
 		{
 			Message.Result = 1;
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Tabs
 		/// left after the last tab. The selected tab is brought back into view on the next paint
 		/// through FNeedAdjustment.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(5)]
+		[Elrevia.Delphi.MessageMethodAttribute(5)]
 		public virtual void WMSize(ref Elrevia.Vcl.Messages.TWMSize Message)
 		{
 			base.WMSize(ref Message);
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Tabs
 			Invalidate();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45092)]
+		[Elrevia.Delphi.MessageMethodAttribute(45092)]
 		public virtual void CMSysColorChange(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 			base.CMSysColorChange(ref Message);
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Tabs
 			FTabsBitmap.Canvas.Brush.Style = Elrevia.Vcl.Graphics.TBrushStyle.bsSolid;
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45070)]
+		[Elrevia.Delphi.MessageMethodAttribute(45070)]
 		public virtual void CMFontChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 			base.CMFontChanged(ref Message);
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Tabs
 			Invalidate();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(135)]
+		[Elrevia.Delphi.MessageMethodAttribute(135)]
 		public virtual void WMGetDlgCode(ref Elrevia.Vcl.Messages.TWMNoParams Message)
 		{
 			// Wants all keys so the dialog does not take arrow and tab keys away from the control.
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Tabs
 		/// Activates the first tab whose label has an accelerator matching the key. Only if none
 		/// matches is the key passed on.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(45062)]
+		[Elrevia.Delphi.MessageMethodAttribute(45062)]
 		public virtual void CMDialogChar(ref Elrevia.Vcl.Messages.TWMKey Message)
 		{
 			int I;
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Tabs
 			if (Value != FTabIndex)
 			{
 				if (Value < -1 || Value >= Tabs.Count)
-					throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
+					throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidTabIndex"));
 				if (CanChange(Value))
 				{
 					if (Visible)

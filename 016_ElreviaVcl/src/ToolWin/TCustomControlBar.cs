@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ToolWin
 	/// </summary>
 	[System.Serializable]
 	[System.Flags]
-	[Elrevia.Delphi.System.TSetElementType(typeof(TEdgeBorder))]
+	[Elrevia.Delphi.TSetElementType(typeof(TEdgeBorder))]
 	public enum TEdgeBorders : byte {
 		ebLeft  = 1, ebTop  = 2, ebRight  = 4, ebBottom  = 8
 		} ;

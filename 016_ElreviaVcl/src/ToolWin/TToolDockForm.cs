@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.ToolWin
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(129))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(129))]
 		public virtual void WMNCCreate(ref Elrevia.Vcl.Messages.TWMNCCreate Message)
 		{
 			unchecked
@@ -172,7 +172,7 @@ namespace Elrevia.Vcl.ToolWin
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(132))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(132))]
 		public virtual void WMNCHitTest(ref Elrevia.Vcl.Messages.TWMPosition Message)
 		{
 			unchecked
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.ToolWin
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(161))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(161))]
 		public virtual void WMNCLButtonDown(ref Elrevia.Vcl.Messages.TWMNCHitMessage Message)
 		{
 			unchecked
@@ -247,7 +247,7 @@ namespace Elrevia.Vcl.ToolWin
 				base.WMNCLButtonDown(ref Message);
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(5))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(5))]
 		public virtual void WMSize(ref Elrevia.Vcl.Messages.TWMSize Message)
 		{
 			unchecked
@@ -266,7 +266,7 @@ namespace Elrevia.Vcl.ToolWin
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(274))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(274))]
 		public virtual void WMSysCommand(ref Elrevia.Vcl.Messages.TWMSysCommand Message)
 		{
 			unchecked

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ToolWin
 				Elrevia.Vcl.Windows.Unit.FillRect(DC, ref WindowRect, Brush.Handle);
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(133))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(133))]
 		public virtual new void WMNCPaint(ref Elrevia.Vcl.Messages.TWMNCPaint Message)
 		{
 			unchecked
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.ToolWin
 				}
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(45115))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(45115))]
 		public virtual new void CMBorderChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 			unchecked
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.ToolWin
 				base.CMBorderChanged(ref Message);
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute((System.Int32)(45072))]
+		[Elrevia.Delphi.MessageMethodAttribute((System.Int32)(45072))]
 		public virtual new void CMCtl3DChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 			unchecked

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ToolWin
         static Unit()
         {
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+                typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(

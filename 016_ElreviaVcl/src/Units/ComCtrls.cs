@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         internal static void ProgressLimitError()
         {
-            Elrevia.Delphi.__na21253d601aa31a4612b438b E = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
+            Elrevia.Delphi.ClassReference E = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
             string Msg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts), "Elrevia.Vcl.Consts:SOutOfRange");
             object[] Args = new object[2];
             Args[0] = (byte) 0;

@@ -184,14 +184,14 @@ namespace Elrevia.Vcl.ValEdit
 		internal void SetOptions(Elrevia.Vcl.Grids.TGridOptions Value)
 		{
 			if ((Value & TGridOptions.goColMoving) != 0)
-				throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoColumnMoving"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoColumnMoving"));
 			base.Options = Value;
 		}
 		/// <summary>
 		/// The columns are sized once the control is shown, because AdjustColWidths does nothing
 		/// while the control is hidden or has no handle.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(45081)]
+		[Elrevia.Delphi.MessageMethodAttribute(45081)]
 		public virtual void CMShowingChanged(ref TMessage Message)
 		{
 			base.CMShowingChanged(ref Message);
@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.ValEdit
 		protected internal override void CreateWnd()
 		{
 			base.CreateWnd();
-			Elrevia.Vcl.Windows.Unit.SetScrollRange(Handle, Elrevia.Vcl.Windows.Unit.SB_VERT, 0, 0, (Elrevia.Delphi.System.LongBool)0);
+			Elrevia.Vcl.Windows.Unit.SetScrollRange(Handle, Elrevia.Vcl.Windows.Unit.SB_VERT, 0, 0, (Elrevia.Delphi.LongBool)0);
 		}
 		/// <summary>
 		/// If validation throws, focus is put back on the grid before the exception is re-raised,
@@ -443,7 +443,7 @@ namespace Elrevia.Vcl.ValEdit
 					// Pos is 1-based, so Substring(E) takes the text after the first "=". For
 					// example, "a=b=c" gives "b=c". A string with no "=" is returned whole as the
 					// value.
-					E = Elrevia.Delphi.System.Unit.Pos("=", result);
+					E = Elrevia.Delphi.Units.System.Pos("=", result);
 					if (E > 0)
 						result = result.Substring(E);
 				}
@@ -736,8 +736,8 @@ namespace Elrevia.Vcl.ValEdit
 		{
 			bool result;
 			result = !string.Equals(get_TitleCaptions().Text ?? "", string.Concat(
-				Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"), "\r\n",
-				Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"), "\r\n"));
+				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"), "\r\n",
+				Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"), "\r\n"));
 			return result;
 		}
 
@@ -752,8 +752,8 @@ namespace Elrevia.Vcl.ValEdit
 		{
 			FStrings = new TValueListStrings(this);
 			FTitleCaptions = new Elrevia.Vcl.Classes.TStringList();
-			FTitleCaptions.Add(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"));
-			FTitleCaptions.Add(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyCaption"));
+			FTitleCaptions.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SValueCaption"));
 			ColCount = 2;
 			base.RowCount = 2;
 			FixedCols = 0;

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.ValEdit
 	/// must keep the same order.
 	/// </summary>
 	[System.Serializable]
-	[Elrevia.Delphi.System.TSetElementType(typeof(TDisplayOption))]
+	[Elrevia.Delphi.TSetElementType(typeof(TDisplayOption))]
 	[System.Flags]
 	public enum TDisplayOptions : byte {
 		doColumnTitles  = 1, doAutoColResize  = 2, doKeyColFixed  = 4
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.ValEdit
 	/// Same layout for TKeyOptions over TKeyOption; keyUnique, ordinal 3, is bit 8.
 	/// </summary>
 	[System.Serializable]
-	[Elrevia.Delphi.System.TSetElementType(typeof(TKeyOption))]
+	[Elrevia.Delphi.TSetElementType(typeof(TKeyOption))]
 	[System.Flags]
 	public enum TKeyOptions : byte {
 		keyEdit  = 1, keyAdd  = 2, keyDelete  = 4, keyUnique  = 8

@@ -35,7 +35,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 	}
 	
 	[return: TAliasTypeAttribute(typeof(TClass))]
-	public __na21253d601aa31a4612b438b ClassType()
+	public ClassReference ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
@@ -51,7 +51,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 	}
 	
 	[return: TAliasTypeAttribute(typeof(TClass))]
-	public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+	public static ClassReference ClassParent(MetaClass Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
@@ -61,7 +61,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 		return TObjectHelper.ClassInfo(Self);
 	}
 	
-	public static bool InheritsFrom(MetaClass Self,  __na21253d601aa31a4612b438b AClass)
+	public static bool InheritsFrom(MetaClass Self,  ClassReference AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
@@ -320,7 +320,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 	
 	[ComVisible(false)]
 	[CLSCompliantAttribute(false)]
-	public class MetaClass : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+	public class MetaClass : Elrevia.Delphi.ClassReference
 	{
 		public static MetaClass Instance;
 		

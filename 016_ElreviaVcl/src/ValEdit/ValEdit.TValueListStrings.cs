@@ -60,8 +60,8 @@ namespace Elrevia.Vcl.ValEdit
 					// fails with an out-of-range error rather than returning null.
 					if (Create && index == -1)
 					{
-						Elrevia.Delphi.System.__na21253d601aa31a4612b438b exceptionClass = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-						string message = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyNotFound");
+						Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
+						string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyNotFound");
 						object[] args = new object[1];
 						args[0] = KeyOrIndex;
 						throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(exceptionClass, message, args);
@@ -206,17 +206,17 @@ namespace Elrevia.Vcl.ValEdit
 			bool valid = true;
 			// An equals sign would split the row's name from its value, so it is always rejected,
 			// whatever the uniqueness option.
-			if (Elrevia.Delphi.System.Unit.Pos("=", Key) != 0) throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoEqualsInKey"));
+			if (Elrevia.Delphi.Units.System.Pos("=", Key) != 0) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNoEqualsInKey"));
 			// Uniqueness is only checked when the editor asks for keyUnique, and empty keys are
 			// exempt, so many rows may have no key.
-			if (this.bxl != null && (this.bxl.KeyOptions & TKeyOptions.keyUnique) != 0 && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Key, "") != 0)
+			if (this.bxl != null && (this.bxl.KeyOptions & TKeyOptions.keyUnique) != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Key, "") != 0)
 			{
 				int index = this.IndexOfName(Key);
 				valid = (index == -1);
 				if (!valid & RaiseError)
 				{
-					Elrevia.Delphi.System.__na21253d601aa31a4612b438b exceptionClass = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
-					string message = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyConflict");
+					Elrevia.Delphi.ClassReference exceptionClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle);
+					string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SKeyConflict");
 					object[] args = new object[1];
 					args[0] = Key;
 					throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(exceptionClass, message, args);
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.ValEdit
 				int stop, last, position;
 				// The settings are snapshotted and each row's string is recorded at its old
 				// position so they can follow the rows through the sort.
-				TItemProp[] saved = (TItemProp[])Elrevia.Delphi.System.Unit.__n3a8482493ccbe8810db9bb43((System.Array)this.bxk, typeof(TItemProp).TypeHandle, 0, this.Count);
+				TItemProp[] saved = (TItemProp[])Elrevia.Delphi.Units.System.__n3a8482493ccbe8810db9bb43((System.Array)this.bxk, typeof(TItemProp).TypeHandle, 0, this.Count);
 				int first = 0;
 				stop = this.Count - 1;
 				i = first;

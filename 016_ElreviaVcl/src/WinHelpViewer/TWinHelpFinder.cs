@@ -48,45 +48,45 @@ namespace Elrevia.Vcl.WinHelpViewer
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(jv Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(jv Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(jv Self)
+		public static ClassReference ClassParent(jv Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(jv Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(jv Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(jv Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(jv Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(jv Self, System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 	{
 		#region Global Constants
 
-		[Elrevia.Delphi.System.TResourceKeyString]
+		[Elrevia.Delphi.TResourceKeyString]
 		public const string hNoKeyword = "Elrevia.Vcl.WinHelpViewer:hNoKeyword";
 		#endregion Global Constants
 
@@ -33,12 +33,12 @@ namespace Elrevia.Vcl.WinHelpViewer
 		/// </summary>
 		static Unit() 
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.HelpIntfs.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-			Elrevia.Delphi.System.Unit.Finalize += new _FinalizeHandler(Finalization);
+			Elrevia.Delphi.Units.System.Finalize += new _FinalizeHandler(Finalization);
 			Initialization();
 		}
 		#endregion Unit initialization

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ActnColorMaps
     {
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Graphics.Unit).TypeHandle);

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.ActnCtrls
         ComboBox.Invalidate();
     }
 
-    [Elrevia.Delphi.System.MessageMethod( 45067 )]
+    [Elrevia.Delphi.MessageMethod( 45067 )]
     public virtual void CMVisiblechanged( ref Messages.TMessage Message )
     {
       // Inherited handling runs first, then the list copies this control's Visible value, so

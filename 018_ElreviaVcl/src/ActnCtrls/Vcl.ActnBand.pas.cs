@@ -289,7 +289,7 @@ public class TCustomButtonControl : TCustomActionControl
 
     protected internal bool MouseInControl { get => FMouseInControl; }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(515)]
+    [Elrevia.Delphi.MessageMethodAttribute(515)]
     public virtual new void WMLButtonDblClk(ref TWMMouse Message)
     {
         // A double-click reaches DblClick only while the button is down.
@@ -300,7 +300,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45062)]
+    [Elrevia.Delphi.MessageMethodAttribute(45062)]
     public virtual new void CMDialogChar(ref TWMKey Message)
     {
         object Msg = Message;
@@ -310,7 +310,7 @@ public class TCustomButtonControl : TCustomActionControl
         Message = Msg as TWMKey;
     }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45068)]
+    [Elrevia.Delphi.MessageMethodAttribute(45068)]
     public virtual new void CMEnabledChanged(ref TMessage Message)
     {
         // Tracking is refreshed before the inherited handler runs, using the Enabled value already
@@ -319,7 +319,7 @@ public class TCustomButtonControl : TCustomActionControl
         base.CMEnabledChanged(ref Message);
     }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45074)]
+    [Elrevia.Delphi.MessageMethodAttribute(45074)]
     public virtual new void CMTextChanged(ref TMessage Message)
     {
         // Separators take a fixed size instead of a text-based one: 8 pixels wide on horizontal
@@ -344,7 +344,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45075)]
+    [Elrevia.Delphi.MessageMethodAttribute(45075)]
     public virtual new void CMMouseEnter(ref TMessage Message)
     {
         base.CMMouseEnter(ref Message);
@@ -357,7 +357,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45076)]
+    [Elrevia.Delphi.MessageMethodAttribute(45076)]
     public virtual new void CMMouseLeave(ref TMessage Message)
     {
         base.CMMouseLeave(ref Message);
@@ -440,7 +440,7 @@ public class TCustomDropDownButton(Component AOwner) : TCustomButtonControl(AOwn
 
     protected internal bool DroppedDown { get => FDroppedDown; }
 
-    [Elrevia.Delphi.System.MessageMethodAttribute(45076)]
+    [Elrevia.Delphi.MessageMethodAttribute(45076)]
     public virtual void CMMouseleave(ref TMessage Message)
     {
         base.CMMouseLeave(ref Message);
@@ -461,7 +461,7 @@ public class TCustomDropDownButton(Component AOwner) : TCustomButtonControl(AOwn
         base.DrawFrame(ARect, Down || FDroppedDown);
     }
 
-    [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TCustomActionBarClass))]
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCustomActionBarClass))]
     protected internal virtual TCustomActionBar.ak GetPopupClass()
     {
         return ((TActionBarStyleEx) (object) this.ActionBar.Style()).GetPopupClass(this.ActionBar);

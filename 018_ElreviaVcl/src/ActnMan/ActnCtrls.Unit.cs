@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.ActnMan
   /// <summary>
   /// A class-reference alias that stands for TActionClient through GetOriginalType.
   /// </summary>
-  public class TActionClientClass : Elrevia.Delphi.System.TAliasTypeBase
+  public class TActionClientClass : Elrevia.Delphi.TAliasTypeBase
   {
     public TActionClientClass()
     {
@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.ActnMenus
   /// Alias for TCustomizeActionToolBar, resolved through GetOriginalType rather than by the alias
   /// type itself.
   /// </summary>
-  public class TCustomizeActionToolBarClass : Elrevia.Delphi.System.TAliasTypeBase
+  public class TCustomizeActionToolBarClass : Elrevia.Delphi.TAliasTypeBase
   {
     public TCustomizeActionToolBarClass()
     {

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.ActnMan {
                             if (this[i].Visible && this[i].fo != "-" && !string.IsNullOrEmpty(this[i].fo)) {
                                 string hotkey = SysUtils.Unit.UpperCase(Menus.Unit.GetHotkey(this[i].fo));
                                 if (string.IsNullOrEmpty(hotkey)) pending.InsertObject(0, this[i].fo, base.get_Items(i));
-                                else if (Elrevia.Delphi.System.Unit.Pos(hotkey, Menus.Unit.ValidMenuHotkeys) != 0 && !TakeHotkey(ref state, hotkey)) {
+                                else if (Elrevia.Delphi.Units.System.Pos(hotkey, Menus.Unit.ValidMenuHotkeys) != 0 && !TakeHotkey(ref state, hotkey)) {
                                     this[i].fo = Menus.Unit.StripHotkey(this[i].fo);
                                     pending.InsertObject(0, this[i].fo, base.get_Items(i));
                                 }
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.ActnMan {
                         int bestCount = state.Best.Count;
                         for (int i = 0; i < bestCount; i++) {
                             string caption = state.Best.get_Strings(i);
-                            if (SysUtils.Unit.SysLocale.FarEast && Elrevia.Delphi.System.Unit.Pos("&", caption) == 0 && !string.IsNullOrEmpty(state.BestAvailable) && Elrevia.Delphi.System.Unit.Pos("&", caption) == 0) {
+                            if (SysUtils.Unit.SysLocale.FarEast && Elrevia.Delphi.Units.System.Pos("&", caption) == 0 && !string.IsNullOrEmpty(state.BestAvailable) && Elrevia.Delphi.Units.System.Pos("&", caption) == 0) {
                                 // Calls InsertHotkey with position 0, which leaves the caption
                                 // unchanged, and uses up the last letter still available.
                                 InsertHotkey(ref caption, state.BestAvailable.Substring(state.BestAvailable.Length - 1, 1), 0);
@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.ActnMan {
         /// can be given to one caption only.
         /// </summary>
         private static bool TakeHotkey([In] ref w state, [In] string hotkey) {
-            int position = Elrevia.Delphi.System.Unit.Pos(hotkey, state.Available);
+            int position = Elrevia.Delphi.Units.System.Pos(hotkey, state.Available);
             bool found = position != 0;
             if (found) state.Available = state.Available.Remove(position - 1, 1);
             return found;

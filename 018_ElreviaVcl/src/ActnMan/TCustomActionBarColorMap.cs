@@ -760,49 +760,49 @@ namespace Elrevia.Vcl.ActnMan {
         } /* GetRootDesigner */
         
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         } /* Free */
         
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         } /* ClassType */
         
         public static string ClassName(TCustomActionBarColorMap.bd Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         } /* ClassName */
         
         public static bool ClassNameIs(TCustomActionBarColorMap.bd Self, [System.Runtime.InteropServices.In] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         } /* ClassNameIs */
         
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TCustomActionBarColorMap.bd Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TCustomActionBarColorMap.bd Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         } /* ClassParent */
         
         public static System.Type ClassInfo(TCustomActionBarColorMap.bd Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         } /* ClassInfo */
         
-        public static bool InheritsFrom(TCustomActionBarColorMap.bd Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TCustomActionBarColorMap.bd Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         } /* InheritsFrom */
         
         public static System.Reflection.MemberInfo MethodAddress(TCustomActionBarColorMap.bd Self, [System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         } /* MethodAddress */
         
         public static string MethodName(TCustomActionBarColorMap.bd Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         } /* MethodName */
         
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         } /* FieldAddress */
         
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         } /* Dispatch */
         
         /// <summary>
@@ -814,7 +814,7 @@ namespace Elrevia.Vcl.ActnMan {
         
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class bd : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+        public partial class bd : Elrevia.Delphi.ClassReference {
             public bd() : base() {
                 this.FInstanceTypeHandle = typeof (TCustomActionBarColorMap).TypeHandle;
             } /* Create */

@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class av : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class av : Elrevia.Delphi.ClassReference
         {
 
             public av()

@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			int count = Elrevia.Vcl.Forms.Unit.Screen.CustomFormCount;
 			for (int k = 0; k < count; k++) {
 				Elrevia.Vcl.Forms.TCustomForm i = Elrevia.Vcl.Forms.Unit.Screen.get_CustomForms(k);
-				if (((Elrevia.Vcl.Controls.TWinControl)i).HandleAllocated() && Elrevia.Vcl.Windows.Unit.IsWindowVisible(((Elrevia.Vcl.Controls.TWinControl)i).Handle) != (Elrevia.Delphi.System.LongBool)0 && Elrevia.Vcl.Windows.Unit.IsWindowEnabled(((Elrevia.Vcl.Controls.TWinControl)i).Handle) != (Elrevia.Delphi.System.LongBool)0) ((Elrevia.Vcl.Controls.TControl)i).Perform(45125u, 0, 0);
+				if (((Elrevia.Vcl.Controls.TWinControl)i).HandleAllocated() && Elrevia.Vcl.Windows.Unit.IsWindowVisible(((Elrevia.Vcl.Controls.TWinControl)i).Handle) != (Elrevia.Delphi.LongBool)0 && Elrevia.Vcl.Windows.Unit.IsWindowEnabled(((Elrevia.Vcl.Controls.TWinControl)i).Handle) != (Elrevia.Delphi.LongBool)0) ((Elrevia.Vcl.Controls.TControl)i).Perform(45125u, 0, 0);
 			}
 		}
 		
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(256)]
+		[Elrevia.Delphi.MessageMethodAttribute(256)]
 		public virtual void WMKeyDown(ref Elrevia.Vcl.Messages.TWMKey Message) {
 			base.WMKeyDown(ref Message);
 			if (FInMenuLoop) {
@@ -234,9 +234,9 @@ namespace Elrevia.Vcl.ActnMenus {
 				case 46:
 					if (DesignMode && Selected != null) {
 						i = Selected;
-						if ((i.ChangesAllowed & Elrevia.Vcl.ActnMan.TChangesAllowedSet.caDelete) == 0) throw new Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDeleteNotAllowed"));
+						if ((i.ChangesAllowed & Elrevia.Vcl.ActnMan.TChangesAllowedSet.caDelete) == 0) throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDeleteNotAllowed"));
 						if (i.HasItems) {
-							string query = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDeleteItemWithSubItems");
+							string query = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDeleteItemWithSubItems");
 							object[] args = new object[1];
 							args[0] = i.Caption;
 							// Only a result of 1 goes on to delete; any other answer leaves the
@@ -263,12 +263,12 @@ namespace Elrevia.Vcl.ActnMenus {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(46096)]
+		[Elrevia.Delphi.MessageMethodAttribute(46096)]
 		public virtual void CMEnterMenuLoop(ref Elrevia.Vcl.Messages.TMessage Message) {
 			TrackMenu();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(45070)]
+		[Elrevia.Delphi.MessageMethodAttribute(45070)]
 		public virtual void CMFontchanged(ref Elrevia.Vcl.Messages.TMessage Message) {
 			base.CMFontChanged(ref Message);
 			// Keeps UseSystemFont in step when the font is assigned directly.
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			AdjustSize();
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(46083)]
+		[Elrevia.Delphi.MessageMethodAttribute(46083)]
 		public virtual void CMItemClicked(ref Elrevia.Vcl.ActnMan.TCMItemMsg Message) {
 			if (FInMenuLoop) {
 				// This branch runs while the loop is active. The loop handles the message itself,
@@ -297,7 +297,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(33)]
+		[Elrevia.Delphi.MessageMethodAttribute(33)]
 		public virtual void WMMouseActivate(ref Elrevia.Vcl.Messages.TMessage Message) {
 			object i = Message;
 			DefaultHandler(ref i);
@@ -307,7 +307,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			if (FInMenuLoop) Message.Result = 3;
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(46084)]
+		[Elrevia.Delphi.MessageMethodAttribute(46084)]
 		public virtual void CMItemKeyed(ref Elrevia.Vcl.ActnMan.TCMItemMsg Message) {
 			if (FInMenuLoop) {
 				if (((Elrevia.Vcl.Messages.TMessageCracker)Message).OriginalMessage.WParam != 0 && ((Elrevia.Vcl.Messages.TMessageCracker)Message).OriginalMessage.LParam != 0) {
@@ -367,13 +367,13 @@ namespace Elrevia.Vcl.ActnMenus {
 				if (done) DoActionIdle();
 			} catch (Exception e) {
 				object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-				Elrevia.Delphi.System.Unit.ExceptObject = raised;
+				Elrevia.Delphi.Units.System.ExceptObject = raised;
 				Elrevia.Vcl.Forms.Unit.Application.HandleException(this);
-				Elrevia.Delphi.System.Unit.ExceptObject = null;
+				Elrevia.Delphi.Units.System.ExceptObject = null;
 			}
 			// On the main thread, pending synchronized calls count as work, so the loop does not
 			// block in WaitMessage.
-			if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.System.Unit.MainThread()) && Elrevia.Vcl.Classes.Unit.CheckSynchronize(0)) done = false;
+			if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.Units.System.MainThread()) && Elrevia.Vcl.Classes.Unit.CheckSynchronize(0)) done = false;
 			if (done) Elrevia.Vcl.Windows.Unit.WaitMessage();
 		}
 		
@@ -473,7 +473,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			}
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TCustomPopupClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCustomPopupClass))]
 		protected internal virtual TCustomActionPopupMenu.TPopupMenuClass DoGetPopupClass() {
 			TCustomActionPopupMenu.TPopupMenuClass i = GetPopupClass();
 			if (FOnGetPopupClass != null) FOnGetPopupClass(this, ref i);
@@ -682,7 +682,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				InitMenuLoop();
 				try {
 					do {
-						if (Elrevia.Vcl.Windows.Unit.PeekMessage(out i, 0u, 0u, 0u, 1u) != (Elrevia.Delphi.System.LongBool)0) {
+						if (Elrevia.Vcl.Windows.Unit.PeekMessage(out i, 0u, 0u, 0u, 1u) != (Elrevia.Delphi.LongBool)0) {
 							// Message 123 is dropped only when the root is a popup menu. Key
 							// messages that Application.IsKeyMsg accepts are consumed only while
 							// the component is in design state (bit 16).
@@ -800,7 +800,7 @@ namespace Elrevia.Vcl.ActnMenus {
 		
 		protected internal bool ProcessMessage(ref Elrevia.Vcl.Windows.tagMSG Msg) {
 			bool i = false;
-			if (Elrevia.Vcl.Windows.Unit.PeekMessage(out Msg, 0u, 0u, 0u, 1u) != (Elrevia.Delphi.System.LongBool)0) {
+			if (Elrevia.Vcl.Windows.Unit.PeekMessage(out Msg, 0u, 0u, 0u, 1u) != (Elrevia.Delphi.LongBool)0) {
 				i = true;
 				// Keyboard messages 256..264 stop the pump and stay dequeued without being
 				// dispatched. Message 18 and hint or MDI messages end the pump as well.
@@ -1085,14 +1085,14 @@ namespace Elrevia.Vcl.ActnMenus {
 		}
 		
 		private static void AnimateDefault([System.Runtime.InteropServices.In] ref TAnimateInfo i, [System.Runtime.InteropServices.In] TCustomActionMenuBar j) {
-			Elrevia.Delphi.System.LongBool k = default(Elrevia.Delphi.System.LongBool);
+			Elrevia.Delphi.LongBool k = default(Elrevia.Delphi.LongBool);
 			Elrevia.Vcl.Windows.Unit.SystemParametersInfo(4098u, 0u, ref k, 0u);
 			// Plays only when the platform supports AnimateWindow, the system menu-animation
 			// setting is on, and the parent allows it or the menu is hiding. The second system
 			// setting picks fade (524288) over unfold.
-			if (Elrevia.Vcl.Controls.Unit.SupportsAnimateWindow) if (j.FParentMenu.FAnimate || !i.Show) if (k != (Elrevia.Delphi.System.LongBool)0) {
+			if (Elrevia.Vcl.Controls.Unit.SupportsAnimateWindow) if (j.FParentMenu.FAnimate || !i.Show) if (k != (Elrevia.Delphi.LongBool)0) {
 				Elrevia.Vcl.Windows.Unit.SystemParametersInfo(4114u, 0u, ref k, 0u);
-				if (k != (Elrevia.Delphi.System.LongBool)0) Elrevia.Vcl.Windows.Unit.AnimateWindow(j.Handle, (uint)j.FAnimateDuration, (uint)(524288 | AnimateFlags.ShowFlags[i.Show ? 1 : 0])); else {
+				if (k != (Elrevia.Delphi.LongBool)0) Elrevia.Vcl.Windows.Unit.AnimateWindow(j.Handle, (uint)j.FAnimateDuration, (uint)(524288 | AnimateFlags.ShowFlags[i.Show ? 1 : 0])); else {
 					i.P = j.FParentControl.Parent.ClientToScreen(j.FParentControl.BoundsRect.TopLeft);
 					// Unfolds upward when the popup's top is more than 5 pixels above its parent
 					// item, so it grows away from the item.
@@ -1140,7 +1140,7 @@ namespace Elrevia.Vcl.ActnMenus {
 		
 		private static void CheckMoveAllowed(Elrevia.Vcl.ActnMan.TActionClientItem i) {
 			if ((i.ChangesAllowed & Elrevia.Vcl.ActnMan.TChangesAllowedSet.caMove) == 0) {
-				string l = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMoveNotAllowed");
+				string l = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMoveNotAllowed");
 				object[] j = new object[1];
 				j[0] = i.Caption;
 				throw new Exception(Elrevia.Vcl.SysUtils.Unit.Format(l, j));

@@ -668,7 +668,7 @@ namespace Elrevia.Vcl.ActnMenus
 	/// public parameterless constructor lets it be created with no arguments. It holds no state, so
 	/// every instance answers the same.
 	/// </summary>
-	public class TMenuItemControlClass : Elrevia.Delphi.System.TAliasTypeBase
+	public class TMenuItemControlClass : Elrevia.Delphi.TAliasTypeBase
 	{
 		public TMenuItemControlClass() {}
 
@@ -686,7 +686,7 @@ namespace Elrevia.Vcl.ActnMenus
 	/// <summary>
 	/// Same alias pattern as TMenuItemControlClass, resolving to the type returned below.
 	/// </summary>
-	public class TAddRemoveItemClass : Elrevia.Delphi.System.TAliasTypeBase
+	public class TAddRemoveItemClass : Elrevia.Delphi.TAliasTypeBase
 	{
 		public TAddRemoveItemClass() {}
 
@@ -700,7 +700,7 @@ namespace Elrevia.Vcl.ActnMenus
 	/// <summary>
 	/// Same alias pattern, resolving to the menu button type returned below.
 	/// </summary>
-	public class TMenuButtonControlClass : Elrevia.Delphi.System.TAliasTypeBase
+	public class TMenuButtonControlClass : Elrevia.Delphi.TAliasTypeBase
 	{
 		public TMenuButtonControlClass() {}
 

@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		public TCustomActionMainMenuBar( System.ComponentModel.Component AOwner ) : base(AOwner)
 		{
-			Elrevia.Delphi.System.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.System.LongBool);
+			Elrevia.Delphi.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.LongBool);
 			
 			ControlStyle = ControlStyle | (Elrevia.Vcl.Controls.TControlStyle)csMenuEventsStyle;
 			EdgeBorders = ((Elrevia.Vcl.ToolWin.TEdgeBorders)(0));
@@ -233,9 +233,9 @@ namespace Elrevia.Vcl.ActnMenus
 			System.Type LControlType;
 			
 			Result = base.CreateControl(AnItem);
-			LControlType = ((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)GetControlClass(AnItem)).InstanceType();
+			LControlType = ((Elrevia.Delphi.ClassReference)GetControlClass(AnItem)).InstanceType();
 			if  ( !LControlType.IsInstanceOfType(Result) )
-				throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__n385418a7c98d26b0c656b3d4(Result, LControlType);
+				throw (System.Exception)(object)Elrevia.Delphi.Units.System.__n385418a7c98d26b0c656b3d4(Result, LControlType);
 			Result.Spacing = 2;
 			return Result;
 		}
@@ -317,13 +317,13 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		protected internal override void  DoneMenuLoop()
 		{
-			Elrevia.Delphi.System.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.System.LongBool);
+			Elrevia.Delphi.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.LongBool);
 			
 			base.DoneMenuLoop();
 			// Underlines shown only because Alt was pressed are hidden again when the loop ends,
 			// unless the system setting keeps them visible.
 			Elrevia.Vcl.Windows.Unit.SystemParametersInfo(4106, 0, ref LPersistentHotKeys, 0);
-			if  ( LPersistentHotKeys == (Elrevia.Delphi.System.LongBool)0 )
+			if  ( LPersistentHotKeys == (Elrevia.Delphi.LongBool)0 )
 				PersistentHotKeys = false;
 		}
 		

@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.ActnPopup
             Windows.Unit.PostMessage(Menus.Unit.PopupList.Window, 0x111, (int) (this.FSelectedItem.Tag as TMenuItem).Command, 0);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomPopupClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
         protected internal override TCustomActionPopupMenu.MetaTCustomActionPopupMenu GetPopupClass()
         {
             return TXPStylePopupMenu.MetaTXPStylePopupMenu.Instance;

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.ActnPopup
         public const string sActionManagerNotAssigned = "Elrevia.Vcl.ActnPopup:sActionManagerNotAssigned";
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Variants.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Controls.Unit).TypeHandle);

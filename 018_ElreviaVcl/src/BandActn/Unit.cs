@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.BandActn
     {
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Graphics.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);

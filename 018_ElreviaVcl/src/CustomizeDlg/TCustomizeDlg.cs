@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.CustomizeDlg
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class df : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class df : Elrevia.Delphi.ClassReference
         {
 
             public df()
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             // Showing without an action manager is refused with the localized resource message,
             // before any form is created.
             if (this.jo == null)
-                throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d((typeof(Elrevia.Vcl.Consts.Unit)), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d((typeof(Elrevia.Vcl.Consts.Unit)), "Elrevia.Vcl.Consts:SErrorActionManagerNotAssigned"));
 
             // Creates the form only on first use, or after the previous one was removed. This
             // dialog is passed as its owner.
@@ -681,59 +681,59 @@ namespace Elrevia.Vcl.CustomizeDlg
 
         public void Free()
         {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static System.String ClassName(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }
 
         public static bool ClassNameIs(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self, [System.Runtime.InteropServices.In()] System.String Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self)
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         public static System.Type ClassInfo(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self, [System.Runtime.InteropServices.In()] System.String AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         public static System.String MethodName(Elrevia.Vcl.CustomizeDlg.TCustomizeDlg.df Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress([System.Runtime.InteropServices.In()] System.String AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.CustomizeDlg
         static Unit()
         {
             SelectionColors = new[] { TColor.clWindowText, TColor.clHighlight };
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);

@@ -60,13 +60,13 @@ namespace Elrevia.Vcl.BandActn
 		/// </summary>
 		public TCustomizeActionBars(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
-			base.Caption = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
+			base.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
 			a = new TCustomizeDlg(this);
 			TCustomizeDlg dialog = a;
-			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
 			int startIndex = 2;
-			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
-			dialog.Name = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
+			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			dialog.Name = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
 			a.SetSubComponent(true);
 		}
 		
@@ -108,10 +108,10 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 {
 	public class TStandardStyleActionBars : TActionBarStyleEx
 	{
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomColorMapClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomColorMapClass))]
 		public override TCustomActionBarColorMap.bd GetColorMapClass(TCustomActionBar ActionBar) => TStandardColorMap.cf.lq;
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomActionControlClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomActionControlClass))]
 		public override TCustomActionControl.aw GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
 		{
 			// Toolbars get drop-down buttons for items that have children, combo controls for list
@@ -125,14 +125,14 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 			} else if (ActionBar is TCustomActionPopupMenu) return TStandardMenuItem.ci.lt; else return TStandardButtonControl.cp.ma;
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomPopupClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
 		public override TCustomActionPopupMenu.ba GetPopupClass(TCustomActionBar ActionBar)
 		{
 			// Toolbars use the customise popup and all other bars use the standard menu popup.
 			if (ActionBar is TCustomActionToolBar) return TStandardCustomizePopup.co.lz; else return TStandardMenuPopup.cm.lx;
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomAddRemoveItemClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomAddRemoveItemClass))]
 		public override TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar) => TStandardAddRemoveItem.cn.ly;
 		
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 		/// </summary>
 		public override string GetStyleName() => "Standard";
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomToolScrollBtnClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomToolScrollBtnClass))]
 		public override TCustomToolScrollBtn.bq GetScrollBtnClass() => TStandardToolScrollBtn.ck.lv;
 		
 		static TStandardStyleActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.ShadowWnd
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.ActnCtrls
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.ActnMan
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);

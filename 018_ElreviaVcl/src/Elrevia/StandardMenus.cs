@@ -12,7 +12,7 @@ namespace Elrevia {
 				public TStandardMenuItem(System.ComponentModel.Component AOwner) : base(AOwner) {
 					
 				}
-				[Elrevia.Delphi.System.MessageMethodAttribute(45074)]
+				[Elrevia.Delphi.MessageMethodAttribute(45074)]
 				public virtual void CMTextchanged(ref Elrevia.Vcl.Messages.TMessage Message) {
 					base.CMTextchanged(ref  Message);
 					// A separator is half the height given by system metric 15, and this is worked
@@ -387,7 +387,7 @@ namespace Elrevia {
 					NewHeight = NewHeight + 1;
 					return i;
 				}
-				[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtnClass))]
+				[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtnClass))]
 				protected internal override Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtn.bb GetExpandBtnClass() => TStandardMenuExpandBtn.cl.lw;
 				protected internal override void NCPaint([Elrevia.Vcl.Windows.HDC] uint DC) {
 					Elrevia.Vcl.Types.TRect WindowRect;

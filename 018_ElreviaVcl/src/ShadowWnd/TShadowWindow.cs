@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.ShadowWnd
 			 Elrevia.Vcl.Graphics.TColor  C;
 			
 			C = Window.FBitmap.Canvas.get_Pixels(X, Y);
-			Window.FBitmap.Canvas.set_Pixels(X, Y, Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.System.LongBool)0));
+			Window.FBitmap.Canvas.set_Pixels(X, Y, Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.LongBool)0));
 		}
 		
 		[MessageMethodAttribute(20)]

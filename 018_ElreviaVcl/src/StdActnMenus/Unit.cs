@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.StdActnMenus
             PrefixFlags = new[] { 2048, 0 };
             AlignFlags = new[] { 4, 2 };
             Offsets = new[] { 0, 1 };
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(StdActnMenus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Consts.Unit).TypeHandle);
-            Delphi.System.Unit.__na72c6c8fc57917a5275fac75(Finalization);
+            Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
             Initialization();
         }
         public static void Finalization()

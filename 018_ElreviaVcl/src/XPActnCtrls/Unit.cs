@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.XPActnCtrls
     {
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);

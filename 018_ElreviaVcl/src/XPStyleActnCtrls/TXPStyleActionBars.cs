@@ -15,13 +15,13 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
     /// </summary>
     public class TXPStyleActionBars : TActionBarStyleEx
     {
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomColorMapClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomColorMapClass))]
         public override TCustomActionBarColorMap.MetaTCustomActionBarColorMap GetColorMapClass(TCustomActionBar ActionBar)
         {
             return TXPColorMap.MetaTXPColorMap.Instance;
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomActionControlClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomActionControlClass))]
         public override TCustomActionControl.MetaTCustomActionControl GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
         {
             // Toolbar checks come first; an item with children becomes a drop-down button, a list
@@ -63,13 +63,13 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
             return TXPStyleButton.MetaTXPStyleButton.Instance;
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomAddRemoveItemClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomAddRemoveItemClass))]
         public override TCustomAddRemoveItem.MetaTCustomAddRemoveItem GetAddRemoveItemClass(TCustomActionBar ActionBar)
         {
             return TXPStyleAddRemoveItem.MetaTXPStyleAddRemoveItem.Instance;
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomPopupClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
         public override TCustomActionPopupMenu.MetaTCustomActionPopupMenu GetPopupClass(TCustomActionBar ActionBar)
         {
             // Toolbars get the customize popup so their drop-downs can offer customization; every
@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
             return "XP Style";
         }
 
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TCustomToolScrollBtnClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TCustomToolScrollBtnClass))]
         public override TCustomToolScrollBtn.MetaTCustomToolScrollBtn GetScrollBtnClass()
         {
             return TXPStyleToolScrollBtn.MetaTXPStyleToolScrollBtn.Instance;

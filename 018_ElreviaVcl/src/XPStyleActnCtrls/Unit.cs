@@ -25,14 +25,14 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
 
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ListActns.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(XPActnCtrls.Unit).TypeHandle);
-            Delphi.System.Unit.__na72c6c8fc57917a5275fac75(Finalization);
+            Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
             Initialization();
         }
         public static void Finalization()

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Classes
 			// Unlike Delete and Insert, this checks the range itself, so the caller gets an
 			// EListError instead of the ArrayList exception.
 			if (Index < 0 || Index >= (int)Count)
-			Error(Elrevia.Delphi.System.Unit.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+			Error(Elrevia.Delphi.Units.System.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			// Storing an equal item does nothing, so it sends no notifications. When the item
 			// changes, the old one is reported as deleted before the new one is reported as added,
 			// and null on either side is not reported.
@@ -74,7 +74,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			// Capacity can never drop below Count, because ArrayList would otherwise lose items.
 			if (NewCapacity < (int)Count)
-			Error(Elrevia.Delphi.System.Unit.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+			Error(Elrevia.Delphi.Units.System.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			FList.Capacity = NewCapacity;
 		}
 		protected internal void SetCount(int NewCount)
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Classes
 			object[] Diff;
 			// Error always throws, so the code below runs only for NewCount of zero or more.
 			if (NewCount < 0)
-			Error(Elrevia.Delphi.System.Unit.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
+			Error(Elrevia.Delphi.Units.System.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
 			OldCount = FList.Count;
 			// Growing pads with nulls and sends no notifications.
 			if (NewCount > OldCount)
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Classes
 			if (CurIndex != NewIndex)
 			{
 				if (NewIndex < 0 || NewIndex >= (int)Count)
-				Error(Elrevia.Delphi.System.Unit.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
+				Error(Elrevia.Delphi.Units.System.GetMetaFromObject(this) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				Item = Get(CurIndex);
 				FList.RemoveAt(CurIndex);
 				FList.Insert(NewIndex, Item);
@@ -383,7 +383,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public _TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -396,7 +396,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public static _TClass ClassParent(TList.MetaTList Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -452,7 +452,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public _TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -465,7 +465,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public static _TClass ClassParent(EListError.MetaEListError Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public _TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public static _TClass ClassParent(TListComparer.MetaTListComparer Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -583,8 +583,8 @@ namespace Elrevia.Vcl.Classes
 		internal Hashtable FAliasList;
 		internal TList FGroupClasses;
 		internal bool FActive;
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
-		internal _TClass BestClass( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
+		internal _TClass BestClass( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			_TClass GroupClass;
@@ -595,14 +595,14 @@ namespace Elrevia.Vcl.Classes
 			// AClass fits none of them.
 			for (I = 0; I < FGroupClasses.Count; I++)
 			{
-				GroupClass = Elrevia.Delphi.System.Unit.GetMetaFromObject(FGroupClasses[I]);
+				GroupClass = Elrevia.Delphi.Units.System.GetMetaFromObject(FGroupClasses[I]);
 				if (TObjectHelper.InheritsFrom(AClass, GroupClass))
 				if ((object)Result == null || TObjectHelper.InheritsFrom(GroupClass, Result))
 				Result = GroupClass;
 			}
 			return Result;
 		}
-		public TRegGroup( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public TRegGroup( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass) : base()
 		{
 			FClassList = new Hashtable(CaseInsensitiveHashCodeProvider.Default as IHashCodeProvider, CaseInsensitiveComparer.Default as IComparer);
@@ -614,7 +614,7 @@ namespace Elrevia.Vcl.Classes
 		/// Prefers the group whose best class is more derived. If neither best class inherits from
 		/// the other, Group2 wins. The result is null only if both groups lack a match.
 		/// </summary>
-		public static TRegGroup BestGroup(TRegGroup.MetaTRegGroup Self, TRegGroup Group1, TRegGroup Group2, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public static TRegGroup BestGroup(TRegGroup.MetaTRegGroup Self, TRegGroup Group1, TRegGroup Group2, [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			_TClass G2;
@@ -641,12 +641,12 @@ namespace Elrevia.Vcl.Classes
 			else
 			return Group2;
 		}
-		public void AddClass( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public void AddClass( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			FGroupClasses.Add(AClass as object);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		public _TClass GetClass([In()] string AClassName)
 		{
 			_TClass Result;
@@ -682,20 +682,20 @@ namespace Elrevia.Vcl.Classes
 				}
 			}
 		}
-		public bool InGroup( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public bool InGroup( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			int I;
 			for (I = 0; I < FGroupClasses.Count; I++)
 			{
-				if (TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.System.Unit.GetMetaFromObject(FGroupClasses[I])))
+				if (TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.GetMetaFromObject(FGroupClasses[I])))
 				{
 					return true;
 				}
 			}
 			return false;
 		}
-		public void RegisterClass( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public void RegisterClass( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			TRegClassEntry ClassEntry;
@@ -709,7 +709,7 @@ namespace Elrevia.Vcl.Classes
 			else
 			ClassEntry.SetClassRef(AClass);
 		}
-		public void UnregisterClass( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public void UnregisterClass( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			int I;
@@ -745,7 +745,7 @@ namespace Elrevia.Vcl.Classes
 			if (I != -1)
 			FGroupClasses.Delete(I);
 		}
-		public void RegisterClassAlias( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public void RegisterClassAlias( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass, [In()] string Alias)
 		{
 			TRegClassEntry ClassEntry;
@@ -759,7 +759,7 @@ namespace Elrevia.Vcl.Classes
 				FAliasList[Alias] = ClassEntry;
 			}
 		}
-		public bool Registered( [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TPersistentClass))]
+		public bool Registered( [Elrevia.Delphi.TAliasTypeAttribute(typeof(TPersistentClass))]
 		_TClass AClass)
 		{
 			// This checks only the class name, case-insensitively. An alias key with the same text
@@ -782,7 +782,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public _TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
@@ -795,7 +795,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TClass))]
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TClass))]
 		public static _TClass ClassParent(TRegGroup.MetaTRegGroup Self)
 		{
 			return TObjectHelper.ClassParent(Self);

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Classes {
                                ? TObjectHelper.ClassName(Source)
                                : "nil";
       throw ExceptionHelper.CreateFmt(EConvertError.MetaClass.Instance,
-                                      Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
+                                      Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
                                       new object[] {
                                                      sourceClassName,
                                                      TObjectHelper.ClassName(Dest)
@@ -49,29 +49,29 @@ namespace Elrevia.Vcl.Classes {
 
     public static void Assign(MarshalByRefObject Self, MarshalByRefObject Source) {
       if (Source != null) {
-        (Elrevia.Delphi.System.Unit.As(Source, typeof (TPersistentHelper)) as IPersistentHelper).AssignTo(Self);
+        (Elrevia.Delphi.Units.System.As(Source, typeof (TPersistentHelper)) as IPersistentHelper).AssignTo(Self);
       }
       else Assign_intf(Self, null);
     }
 
     public static string GetNamePath(MarshalByRefObject Self) {
       string result = TObjectHelper.ClassName(Self);
-      if ((Elrevia.Delphi.System.Unit.As(Self, typeof (TPersistentHelper)) as IPersistentHelper).GetOwner() != null) {
+      if ((Elrevia.Delphi.Units.System.As(Self, typeof (TPersistentHelper)) as IPersistentHelper).GetOwner() != null) {
         // Walks up one owner per call, so the path grows outermost first: if the owner's path is
         // "Form1" and this class name is "TFont", the result is "Form1.TFont".
-        string S = (Elrevia.Delphi.System.Unit.As((Elrevia.Delphi.System.Unit.As(Self, typeof(TPersistentHelper)) as IPersistentHelper).GetOwner(), typeof(TPersistentHelper)) as IPersistentHelper).GetNamePath();
+        string S = (Elrevia.Delphi.Units.System.As((Elrevia.Delphi.Units.System.As(Self, typeof(TPersistentHelper)) as IPersistentHelper).GetOwner(), typeof(TPersistentHelper)) as IPersistentHelper).GetNamePath();
         // An owner whose path is empty adds nothing, so the result never starts with a dot.
-        if (Elrevia.Delphi.System.Unit.StrComp(S, "") != 0) result = S + "." + result;
+        if (Elrevia.Delphi.Units.System.StrComp(S, "") != 0) result = S + "." + result;
       }
       return result;
     }
 
     public static IDesignerNotify GetRootDesigner(MarshalByRefObject Self) {
-      MarshalByRefObject Owner = (Elrevia.Delphi.System.Unit.As(Self, typeof (TPersistentHelper)) as IPersistentHelper).GetOwner();
+      MarshalByRefObject Owner = (Elrevia.Delphi.Units.System.As(Self, typeof (TPersistentHelper)) as IPersistentHelper).GetOwner();
       // Climbing stops at the first owner that is not a Component in design state, so an object
       // outside the designer yields null.
       if ((Owner is Component) && (TComponentHelper.get_ComponentState(Owner as Component) & TComponentState.csDesigning) != 0) {
-        return ((Elrevia.Delphi.System.Unit.As(Owner, typeof (TPersistentHelper)) as IPersistentHelper).GetRootDesigner()); 
+        return ((Elrevia.Delphi.Units.System.As(Owner, typeof (TPersistentHelper)) as IPersistentHelper).GetRootDesigner()); 
       }
       return null;
     }

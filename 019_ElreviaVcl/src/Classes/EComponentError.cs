@@ -35,7 +35,7 @@ public partial class EComponentError : Exception {
     TObjectHelper.Free(this);
   }
   [return: TAliasType(typeof(TClass))]
-  public __na21253d601aa31a4612b438b ClassType() {
+  public ClassReference ClassType() {
     return TObjectHelper.ClassType(this);
   }
   public static string ClassName(MetaClass Self) {
@@ -45,7 +45,7 @@ public partial class EComponentError : Exception {
     return TObjectHelper.ClassNameIs(Self, Name);
   }
   [return: TAliasType(typeof(TClass))]
-  public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) {
+  public static ClassReference ClassParent(MetaClass Self) {
     return TObjectHelper.ClassParent(Self);
   }
   public static Type ClassInfo(MetaClass Self) {
@@ -54,7 +54,7 @@ public partial class EComponentError : Exception {
   /// <summary>
   /// True when Self is AClass or derives from it.
   /// </summary>
-  public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) {
+  public static bool InheritsFrom(MetaClass Self, ClassReference AClass) {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }
   /// <summary>

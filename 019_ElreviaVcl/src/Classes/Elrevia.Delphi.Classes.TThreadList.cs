@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Classes
 				if (Duplicates == TDuplicates.dupAccept || _list.IndexOf(Item) == -1)
 					_list.Add(Item);
 				else if (Duplicates == TDuplicates.dupError)
-                    TList.Error(Elrevia.Delphi.System.Unit.GetMetaFromObject(_list) as TList.type_TList, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
+                    TList.Error(Elrevia.Delphi.Units.System.GetMetaFromObject(_list) as TList.type_TList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
 			}
 			finally
 			{

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Classes
 		    // A missing reference is rebuilt lazily from the stored name. Type.GetType is told not
 		    // to throw, so an unknown name yields null and .TypeHandle then fails.
 		    if (_classRef == null)
-				_classRef = Elrevia.Delphi.System.Unit.GetMetaFromHandle(Type.GetType(_className, false).TypeHandle);
+				_classRef = Elrevia.Delphi.Units.System.GetMetaFromHandle(Type.GetType(_className, false).TypeHandle);
 			return _classRef;
 		}
 
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.Classes
 			// Clearing with null or filling an empty slot is allowed. Only a second non-null class
 			// for an entry that already has one raises EFilerError naming the rejected class.
 			if ((Value != null) && (_classRef != null))
-				throw new EFilerError(string.Format(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateClass"), new object[] { TObjectHelper.ClassName(Value) }));
+				throw new EFilerError(string.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateClass"), new object[] { TObjectHelper.ClassName(Value) }));
             _classRef = Value;
 		}
 

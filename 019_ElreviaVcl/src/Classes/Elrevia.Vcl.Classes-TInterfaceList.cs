@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Classes
         // Valid indexes run from 0 to Count - 1. Any other Index raises SListIndexError with that
         // index.
         if ( ( Index < 0 ) || ( Index >= LList.Count ) )
-          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.System.Unit.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
+          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
         return LList.List[Index] as object;
       }
       finally
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Classes
       try
       {
         if ( ( Index < 0 ) || ( Index >= LList.Count ) )
-          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.System.Unit.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
+          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
         LList.List[Index] = (object)Item;
       }
       finally

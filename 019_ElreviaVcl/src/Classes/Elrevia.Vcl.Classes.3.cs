@@ -104,9 +104,9 @@ public delegate Component TFindGlobalComponent(string Name);
 /// </summary>
 public delegate void TFindMethodEvent(Elrevia.Vcl.Classes.TReader Reader, string MethodName, ref System.Reflection.MemberInfo Address, ref bool Error);
 
-public delegate void TFindMethodInstanceEvent(Elrevia.Vcl.Classes.TReader Reader, string MethodName, ref Elrevia.Delphi.System.TMethod Method, ref bool Error);
+public delegate void TFindMethodInstanceEvent(Elrevia.Vcl.Classes.TReader Reader, string MethodName, ref Elrevia.Delphi.TMethod Method, ref bool Error);
 
-public delegate void TFindMethodNameEvent(Elrevia.Vcl.Classes.TWriter Writer, Elrevia.Delphi.System.TMethod Method, ref string MethodName);
+public delegate void TFindMethodNameEvent(Elrevia.Vcl.Classes.TWriter Writer, Elrevia.Delphi.TMethod Method, ref string MethodName);
 
 public delegate void TGetChildProc(Component Child);
 

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Classes
 			// A component with no children has a null list, so any Index raises the list index
 			// error here.
 			if (TC.Components == null)
-				TList.Error(TList.TListError.SListIndexError, Elrevia.Delphi.System.Unit.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.TListError.SListIndexError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			return TC.Components[Index] as Component;
 		}
 		
@@ -279,8 +279,8 @@ namespace Elrevia.Vcl.Classes
 				AncestorDesignInfo = GetSiteObject(Ancestor).FDesignInfo;
 			// Left and Top are stored only when they differ from the ancestor's. With no ancestor
 			// the comparison is against 0, so a zero half is not written.
-			Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.System.Unit.GetClassHelper(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.System.Unit.GetClassHelper(Self, typeof(TComponentHelper))).WriteLeft), (int)((uint)DesignInfo >> 16) != (int)((uint)AncestorDesignInfo >> 16));
-			Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.System.Unit.GetClassHelper(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.System.Unit.GetClassHelper(Self, typeof(TComponentHelper))).WriteTop), (DesignInfo & 0xFFFF) != (AncestorDesignInfo & 0xFFFF));
+			Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.GetClassHelper(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.GetClassHelper(Self, typeof(TComponentHelper))).WriteLeft), (int)((uint)DesignInfo >> 16) != (int)((uint)AncestorDesignInfo >> 16));
+			Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.GetClassHelper(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.GetClassHelper(Self, typeof(TComponentHelper))).WriteTop), (DesignInfo & 0xFFFF) != (AncestorDesignInfo & 0xFFFF));
 		}
 		
 		public static void GetChildren(Component Self, TGetChildProc Proc, Component Root)
@@ -337,7 +337,7 @@ namespace Elrevia.Vcl.Classes
 			// every pass because it is set to null once empty.
 			if (FFreeNotifies(Self) != null)
 				while (FFreeNotifies(Self) != null && FFreeNotifies(Self).Count > 0)
-					(Elrevia.Delphi.System.Unit.GetHelperInterface(FFreeNotifies(Self).Last() as Component, typeof(TComponentHelper)) as IVclComponent).Notification(Self, TOperation.opRemove);
+					(Elrevia.Delphi.Units.System.GetHelperInterface(FFreeNotifies(Self).Last() as Component, typeof(TComponentHelper)) as IVclComponent).Notification(Self, TOperation.opRemove);
 			// Children go before the component leaves its own owner.
 			DestroyComponents(Self);
 			if (get_Owner(Self) != null)
@@ -365,7 +365,7 @@ namespace Elrevia.Vcl.Classes
 				if (Cnt >= 0)
 					do
 					{
-						(Elrevia.Delphi.System.Unit.GetHelperInterface(TC.Components[Cnt] as Component, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, Operation);
+						(Elrevia.Delphi.Units.System.GetHelperInterface(TC.Components[Cnt] as Component, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, Operation);
 						Cnt--;
 						if (Cnt >= TC.Components.Count)
 							Cnt = TC.Components.Count - 1;
@@ -442,17 +442,17 @@ namespace Elrevia.Vcl.Classes
 		public static void SetName(Component Self, [In, TComponentName()]string NewName)
 		{
 			// The ordinal comparison means a case-only change still goes through.
-			if (Elrevia.Delphi.System.Unit.WStrCmp(get_Name(Self), NewName) != 0)
+			if (Elrevia.Delphi.Units.System.WStrCmp(get_Name(Self), NewName) != 0)
 			{
 				// An empty name is allowed. Any other name must be a valid identifier.
-				if (Elrevia.Delphi.System.Unit.WStrCmp(NewName, "") != 0 && !SysUtils.Unit.IsValidIdent(NewName, false))
-					throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.System.Unit.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
+				if (Elrevia.Delphi.Units.System.WStrCmp(NewName, "") != 0 && !SysUtils.Unit.IsValidIdent(NewName, false))
+					throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
 				// The owner checks for duplicates among its children. Without an owner, only the
 				// component itself is asked, with a null component.
 				if (get_Owner(Self) != null)
-					(Elrevia.Delphi.System.Unit.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(Self, get_Name(Self), NewName);
+					(Elrevia.Delphi.Units.System.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(Self, get_Name(Self), NewName);
 				else
-					(Elrevia.Delphi.System.Unit.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(null, get_Name(Self), NewName);
+					(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(null, get_Name(Self), NewName);
 				// The owner field is found by the current name, so the old field must be cleared
 				// before the name changes and the new one set after.
 				SetOwnerVar(Self, false);
@@ -490,15 +490,15 @@ namespace Elrevia.Vcl.Classes
 			// the names differ only by case. FindComponent returns null for an empty name, so
 			// renaming to "" never fails here.
 			if (AComponent != null && !SysUtils.Unit.SameText(CurName, NewName) && object.Equals(get_Owner(AComponent), Self) && FindComponent(Self, NewName) != null)
-				throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.System.Unit.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
+				throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
 			// At design time the check is passed up the owner chain.
 			if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0 && get_Owner(Self) != null)
-				(Elrevia.Delphi.System.Unit.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, CurName, NewName);
+				(Elrevia.Delphi.Units.System.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, CurName, NewName);
 		}
 		
 		public static void ValidateContainer(Component Self, Component AComponent)
 		{
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(AComponent, typeof(TComponentHelper)) as IVclComponent).ValidateInsert(Self);
+			(Elrevia.Delphi.Units.System.GetHelperInterface(AComponent, typeof(TComponentHelper)) as IVclComponent).ValidateInsert(Self);
 		}
 		
 		public static void ValidateInsert(Component Self, Component AComponent)
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl.Classes
 			if (AOwner != null)
 				InsertComponent(AOwner, Self);
 			// HandleDisposed runs when the component is disposed.
-			Self.Disposed += new EventHandler(((TComponentHelper)Elrevia.Delphi.System.Unit.GetClassHelper(Self, typeof(TComponentHelper))).HandleDisposed);
+			Self.Disposed += new EventHandler(((TComponentHelper)Elrevia.Delphi.Units.System.GetClassHelper(Self, typeof(TComponentHelper))).HandleDisposed);
 			return Self;
 		}
 		
@@ -579,7 +579,7 @@ namespace Elrevia.Vcl.Classes
 			Component ret;
 			// An empty name always gives null. Only direct children are searched, without regard
 			// to case, and the first match wins.
-			if (Elrevia.Delphi.System.Unit.WStrCmp(AName, "") != 0)
+			if (Elrevia.Delphi.Units.System.WStrCmp(AName, "") != 0)
 			{
 				int idx;
 				TComponentSite TC = GetSiteObject(Self);
@@ -610,7 +610,7 @@ namespace Elrevia.Vcl.Classes
 			if (get_Owner(Self) == null || !object.Equals(get_Owner(AComponent), get_Owner(Self)))
 			{
 				if (((get_ComponentState(Self) | get_ComponentState(AComponent)) & TComponentState.csDestroying) != 0)
-					Elrevia.Delphi.System.Unit.AssertError("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Classes.pas", 11861);
+					Elrevia.Delphi.Units.System.AssertError("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Classes.pas", 11861);
 				if (FFreeNotifies(Self) == null)
 					_SetFreeNotifies(Self, new TList());
 				// The link is two-way. The recursive call adds Self to AComponent's list, and the
@@ -649,19 +649,19 @@ namespace Elrevia.Vcl.Classes
 		
 		public static void InsertComponent(Component Self, Component AComponent)
 		{
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(AComponent, typeof(TComponentHelper)) as IVclComponent).ValidateContainer(Self);
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, "", get_Name(AComponent));
+			(Elrevia.Delphi.Units.System.GetHelperInterface(AComponent, typeof(TComponentHelper)) as IVclComponent).ValidateContainer(Self);
+			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, "", get_Name(AComponent));
 			InternalInsertComponent(Self, AComponent);
 			SetOwnerVar(AComponent, true);
 			if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0)
 				SetDesigning(AComponent, true, true);
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opInsert);
+			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opInsert);
 		}
 		
 		public static void RemoveComponent(Component Self, Component AComponent)
 		{
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, get_Name(AComponent), "");
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opRemove);
+			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, get_Name(AComponent), "");
+			(Elrevia.Delphi.Units.System.GetHelperInterface(Self, typeof(TComponentHelper)) as IVclComponent).Notification(AComponent, TOperation.opRemove);
 			SetOwnerVar(AComponent, false);
 			InternalRemoveComponent(Self, AComponent);
 		}
@@ -715,7 +715,7 @@ namespace Elrevia.Vcl.Classes
 		
 		public static void SetComponentParent(Component Instance, Component Parent)
 		{
-			(Elrevia.Delphi.System.Unit.GetHelperInterface(Instance, typeof(TComponentHelper)) as IVclComponent).SetParentComponent(Parent);
+			(Elrevia.Delphi.Units.System.GetHelperInterface(Instance, typeof(TComponentHelper)) as IVclComponent).SetParentComponent(Parent);
 		}
 		
 		[SpecialName]
@@ -810,7 +810,7 @@ namespace Elrevia.Vcl.Classes
 			// The base Component meta-class, or a plain TClass, is built with the parameterless
 			// constructor and then run through Create. Any other class must have a constructor
 			// taking the owner.
-			if (object.Equals(Self, Elrevia.Delphi.System.Unit.GetMetaFromHandle(typeof(Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(TClass)))
+			if (object.Equals(Self, Elrevia.Delphi.Units.System.GetMetaFromHandle(typeof(Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(TClass)))
 				return Create(Activator.CreateInstance(Self.InstanceType()) as Component, AOwner);
 			else
 				return Activator.CreateInstance(Self.InstanceType(), new object[] { AOwner }) as Component;

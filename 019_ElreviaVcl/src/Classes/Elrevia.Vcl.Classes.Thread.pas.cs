@@ -68,14 +68,14 @@ namespace Elrevia.Vcl.Classes
 		// Support routines for the VCL object system
 		public void Free()
 			{ TObjectHelper.Free(this); }
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public TClass ClassType()
 			{ return TObjectHelper.ClassType(this); }
 		public static string ClassName(ll Self)
 			{ return TObjectHelper.ClassName(Self); }
 		public static bool ClassNameIs(ll Self, [In] string Name)
 			{ return TObjectHelper.ClassNameIs(Self, Name); }
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
 		public static TClass ClassParent(ll Self)
 			{ return TObjectHelper.ClassParent(Self); }
 		public static System.Type ClassInfo(ll Self)

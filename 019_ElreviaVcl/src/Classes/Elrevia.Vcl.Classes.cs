@@ -13,7 +13,7 @@ public partial class TBits
 {
 	internal int FSize;
 	internal int[] FBits;
-	internal void Error() => throw new EBitsError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBitsIndexError"));
+	internal void Error() => throw new EBitsError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SBitsIndexError"));
 	internal void SetSize(int value)
 	{
 		if(value != this.Size){
@@ -431,7 +431,7 @@ public partial class TRecall : IDisposable
 	{
 		if (!this.Disposed_){
 			// After Forget, FReference is null, so nothing is restored.
-			if (FReference != null) (Elrevia.Delphi.System.Unit.ExplicitCast(FReference, typeof(TPersistentHelper)) as bs).Assign(FStorage);
+			if (FReference != null) (Elrevia.Delphi.Units.System.ExplicitCast(FReference, typeof(TPersistentHelper)) as bs).Assign(FStorage);
 			Forget();
 			Disposed_ = true;
 		}
@@ -441,7 +441,7 @@ public partial class TRecall : IDisposable
 	{
 		// Copies the current state of the reference into storage. This does nothing when there is
 		// no reference.
-		if (FReference != null) (Elrevia.Delphi.System.Unit.ExplicitCast(FStorage, typeof(TPersistentHelper)) as bs).Assign(FReference);
+		if (FReference != null) (Elrevia.Delphi.Units.System.ExplicitCast(FStorage, typeof(TPersistentHelper)) as bs).Assign(FReference);
 	}
 
 	/// <summary>

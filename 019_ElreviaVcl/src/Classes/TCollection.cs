@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Classes {
 			Result = FPropName;
 			Owner_ = GetOwner();
 			if (string.IsNullOrEmpty(Result) && Owner_ != null) {
-				PropList = TypInfo.Unit.GetPropInfos(Elrevia.Delphi.System.TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Owner_)));
+				PropList = TypInfo.Unit.GetPropInfos(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Owner_)));
 				i = 0;
 				Final = ((PropList == null) ? 0 : PropList.Length) - 1;
 				if (Final >= i) {
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// Only instances of the configured item class may join, so mixed item types are
 			// rejected before any state changes.
-			if (!tg.InstanceType().IsInstanceOfType(c)) TList.Error(TList.jf.abt, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
+			if (!tg.InstanceType().IsInstanceOfType(c)) TList.Error(TList.jf.abt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
 			FItems.Add(c);
 			c.FCollection = this;
 			// The ID is taken before SetItemName and Notify run, so overrides of either already
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
-		public TCollection([Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] TCollectionItem.jz ItemClass)  //Create
+		public TCollection([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] TCollectionItem.jz ItemClass)  //Create
 {
 			TPersistentHelper.Create(this);
 			tg = ItemClass;
@@ -292,10 +292,10 @@ namespace Elrevia.Vcl.Classes {
 		public virtual string GetNamePath()  //GetNamePath
 {
 			string Result;
-			Result = TCollection.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as TCollection.jy);
+			Result = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollection.jy);
 			if (GetOwner() != null) {
 				string S;
-				S = (Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8(GetOwner(), typeof(TPersistentHelper)) as bs).GetNamePath();
+				S = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(GetOwner(), typeof(TPersistentHelper)) as bs).GetNamePath();
 				if (!string.IsNullOrEmpty(S)) {
 					string PropName_;
 					PropName_ = PropName;
@@ -376,8 +376,8 @@ namespace Elrevia.Vcl.Classes {
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -389,8 +389,8 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TCollection.jy Self) {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TCollection.jy Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TCollection.jy Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(TCollection.jy Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Classes {
 
 		protected internal virtual string GetDisplayName()  //GetDisplayName
 {
-			return (TCollectionItem.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
+			return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
 		}
 
 		protected internal virtual void SetCollection(TCollection Value)  //SetCollection
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// For example the third item of "Form1.Columns" gives "Form1.Columns[2]".
 			if (FCollection != null) return (Elrevia.Vcl.SysUtils.Unit.Format("%s[%d]", new object[] {FCollection.GetNamePath(), Index}));
-			 else return (TCollectionItem.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
+			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
 		}
 
 		[Browsable(false)] public TCollection Collection {
@@ -167,8 +167,8 @@ namespace Elrevia.Vcl.Classes {
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -180,8 +180,8 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TCollectionItem.jz Self) {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TCollectionItem.jz Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -189,7 +189,7 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TCollectionItem.jz Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(TCollectionItem.jz Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 

@@ -3,7 +3,7 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Classes {
 
-	public class TCollectionItemClass : Elrevia.Delphi.System.TAliasTypeBase {
+	public class TCollectionItemClass : Elrevia.Delphi.TAliasTypeBase {
 		public TCollectionItemClass() {
 		}
 

@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Classes
 			// The name is set on the child before insertion, so the child already carries it when
 			// the owner takes it in.
 			global::System.ComponentModel.Component lComponent = Component as global::System.ComponentModel.Component;
-			(Elrevia.Delphi.System.Unit.GetHelper(lComponent, typeof(TComponentHelper)) as TComponentHelper).Name = Name;
+			(Elrevia.Delphi.Units.System.GetHelper(lComponent, typeof(TComponentHelper)) as TComponentHelper).Name = Name;
 			this.Add(Component);
 		}
 		
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.Classes
 		}
 		
 		[global::System.Runtime.InteropServices.ComVisible(false), global::System.CLSCompliant(false)]
-		public partial class TInstance : Elrevia.Delphi.System.TClass
+		public partial class TInstance : Elrevia.Delphi.TClass
 		{
 			public TInstance()
 			{
@@ -123,56 +123,56 @@ namespace Elrevia.Vcl.Classes
 			
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.TClass ClassType()
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.TClass ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		public static string ClassName(TComponentSite.TInstance Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
 		public static bool ClassNameIs(TComponentSite.TInstance Self, global::System.String Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.TClass ClassParent(TComponentSite.TInstance Self)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.TClass ClassParent(TComponentSite.TInstance Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
 		public static global::System.Type ClassInfo(TComponentSite.TInstance Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.System.TClass AClass)
+		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.TClass AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		public static global::System.Reflection.MemberInfo MethodAddress(TComponentSite.TInstance Self, global::System.String AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		public static global::System.String MethodName(TComponentSite.TInstance Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
 		public object FieldAddress(global::System.String AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 		
 		/// <summary>

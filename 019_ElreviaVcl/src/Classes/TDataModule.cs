@@ -69,13 +69,13 @@ namespace Elrevia.Vcl.Classes {
           // Non-CLS exceptions arrive wrapped, so the thrown object itself is what gets published
           // in _ExceptAddr for the handler to read.
           object E = Ex is RuntimeWrappedException ? ((RuntimeWrappedException)Ex).WrappedException : Ex;
-          Elrevia.Delphi.System.Unit._ExceptAddr = E;
+          Elrevia.Delphi.Units.System._ExceptAddr = E;
           // With no application handler, the exception is rethrown with its original stack and
           // _ExceptAddr is left set. It is cleared only on the handled path.
           if (!HandleCreateException()) {
             throw;
           };
-          Elrevia.Delphi.System.Unit._ExceptAddr = null;
+          Elrevia.Delphi.Units.System._ExceptAddr = null;
         };
       };
     }
@@ -88,11 +88,11 @@ namespace Elrevia.Vcl.Classes {
           object E = Ex is RuntimeWrappedException ? ((RuntimeWrappedException)Ex).WrappedException : Ex;
           // Errors from OnDestroy never leave this method. If no application handler is set, they
           // are dropped without any report.
-          Elrevia.Delphi.System.Unit._ExceptAddr = E;
+          Elrevia.Delphi.Units.System._ExceptAddr = E;
           if (Unit.ApplicationHandleException != null) {
             Unit.ApplicationHandleException(this);
           };
-          Elrevia.Delphi.System.Unit._ExceptAddr = null;
+          Elrevia.Delphi.Units.System._ExceptAddr = null;
         };
       };
     }
@@ -179,7 +179,7 @@ namespace Elrevia.Vcl.Classes {
         int Last = TComponentHelper.get_ComponentCount(this) - 1;
         for (i = 0; i <= Last; i++) {
           child = TComponentHelper.get_Components(this, i);
-          if (!(Elrevia.Delphi.System.Unit.GetHelperInstance(child, typeof(TComponentHelper)) as IComponent).HasParent()) {
+          if (!(Elrevia.Delphi.Units.System.GetHelperInstance(child, typeof(TComponentHelper)) as IComponent).HasParent()) {
             Proc(child);
           };
         };

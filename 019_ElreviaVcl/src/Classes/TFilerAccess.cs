@@ -20,28 +20,28 @@ public TFilerAccess(System.MarshalByRefObject APersistent) : base() { FPersisten
 /// Goes through the TPersistentHelper class helper, so it needs only the persistent form, not a
 /// Component.
 /// </summary>
-public void DefineProperties(Elrevia.Vcl.Classes.TFiler AFiler) { ((Elrevia.Vcl.Classes.TPersistentHelper.ITPersistentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) FPersistent).ClassCast(typeof(Elrevia.Vcl.Classes.TPersistentHelper))).DefineProperties(AFiler); }
+public void DefineProperties(Elrevia.Vcl.Classes.TFiler AFiler) { ((Elrevia.Vcl.Classes.TPersistentHelper.ITPersistentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) FPersistent).ClassCast(typeof(Elrevia.Vcl.Classes.TPersistentHelper))).DefineProperties(AFiler); }
 /// <summary>
 /// This and the following members cast to Component first and then reach the helper's members, so
 /// they throw for a non-component target.
 /// </summary>
-public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
-public System.ComponentModel.Component GetChildOwner() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildOwner(); }
-public System.ComponentModel.Component GetChildParent() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildParent(); }
+public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
+public System.ComponentModel.Component GetChildOwner() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildOwner(); }
+public System.ComponentModel.Component GetChildParent() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildParent(); }
 /// <summary>
 /// Uses "as", so a non-component target reaches the helper as null instead of failing the cast
 /// here.
 /// </summary>
 public void SetAncestor(bool Value) { TComponentHelper.SetAncestor(FPersistent as System.ComponentModel.Component, Value); }
-public void SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).SetChildOrder(Child, Order); }
-public void Updated() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updated(); }
-public void Updating() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.System.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updating(); }
+public void SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).SetChildOrder(Child, Order); }
+public void Updated() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updated(); }
+public void Updating() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updating(); }
 public void Free() { TObjectHelper.Free(this); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(TFilerAccess.lh Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(TFilerAccess.lh Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public static Elrevia.Delphi.System.__TClass ClassParent(TFilerAccess.lh Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(TFilerAccess.lh Self) { return TObjectHelper.ClassInfo(Self); }
 public static System.Boolean InheritsFrom(TFilerAccess.lh Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }

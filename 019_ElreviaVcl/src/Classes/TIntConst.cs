@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Classes
 			TObjectHelper.Free(this);
 		}
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Classes
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(jx Self)
+		public static ClassReference ClassParent(jx Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.Classes
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
-		public static System.Boolean InheritsFrom(jx Self, __na21253d601aa31a4612b438b AClass)
+		public static System.Boolean InheritsFrom(jx Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -40,8 +40,8 @@ namespace Elrevia.Vcl.Classes {
 				i++;
 			}
 			if (((FName != null) ? FName.Length : 0) >= i) {
-				FRootName = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FName, 1, i - 1);
-				FName = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FName, i + 1, int.MaxValue);
+				FRootName = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FName, 1, i - 1);
+				FName = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FName, i + 1, int.MaxValue);
 				Result = true;
 			}
 			return (Result);
@@ -57,8 +57,8 @@ namespace Elrevia.Vcl.Classes {
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -70,8 +70,8 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TPropFixup.ke Self) {
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TPropFixup.ke Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TPropFixup.ke Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(TPropFixup.ke Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 

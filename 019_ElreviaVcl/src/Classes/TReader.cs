@@ -7,10 +7,10 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.IO;
-using DelphiUnit = Elrevia.Delphi.System.Unit;
-using TObjectHelper = Elrevia.Delphi.System.TObjectHelper;
-using TMethod = Elrevia.Delphi.System.TMethod;
-using TClassReference = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+using DelphiUnit = Elrevia.Delphi.Units.System;
+using TObjectHelper = Elrevia.Delphi.TObjectHelper;
+using TMethod = Elrevia.Delphi.TMethod;
+using TClassReference = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Classes {
   /// <summary>
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.Classes {
     /// and inserts the result into owner. If neither exists, Error is called and null is returned,
     /// even when the error is handled.
     /// </summary>
-    internal System.ComponentModel.Component CreateInstance([Elrevia.Delphi.System.TAliasType(typeof(TComponentClass))] TClassReference componentClass, System.ComponentModel.Component owner)
+    internal System.ComponentModel.Component CreateInstance([Elrevia.Delphi.TAliasType(typeof(TComponentClass))] TClassReference componentClass, System.ComponentModel.Component owner)
     {
       ConstructorInfo constructor;
       System.ComponentModel.Component result;
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl.Classes {
         FFixups = null;
       }
     }
-    [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
+    [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
     internal TClassReference FindFieldClass(object instance, [In]string className)
     {
       FieldInfo field;
@@ -478,7 +478,7 @@ namespace Elrevia.Vcl.Classes {
       return handled;
     }
     protected internal virtual System.ComponentModel.Component FindAncestorComponent(
-      [In]string Name, [Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] TClassReference ComponentClass)
+      [In]string Name, [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] TClassReference ComponentClass)
     {
       System.ComponentModel.Component result;
       string name = Name;
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl.Classes {
       }
       return result;
     }
-    [return: Elrevia.Delphi.System.TAliasType(typeof(TComponentClass))]
+    [return: Elrevia.Delphi.TAliasType(typeof(TComponentClass))]
     internal TClassReference FindComponentClass([In]string className)
     {
       TClassReference result;
@@ -675,7 +675,7 @@ namespace Elrevia.Vcl.Classes {
           TypInfo.Unit.SetFloatProp((object)context.Instance, context.PropInfo, ReadFloat());
           break;
         case TypInfo.TTypeKind.tkLString: {
-          Elrevia.Delphi.System.AnsiString ansiValue = default(Elrevia.Delphi.System.AnsiString);
+          Elrevia.Delphi.AnsiString ansiValue = default(Elrevia.Delphi.AnsiString);
           ansiValue.Data = DelphiUnit.__nb13b4484d67b9c3774c37499(ReadString());
           TypInfo.Unit.SetAnsiStrProp((object)context.Instance, context.PropInfo, ansiValue);
           break;
@@ -1006,12 +1006,12 @@ namespace Elrevia.Vcl.Classes {
       }
       rz = rz + Count;
     }
-    public void Read(ref Elrevia.Delphi.System.AnsiChar Buffer, [DefaultParameterValue(1)] int Count)
+    public void Read(ref Elrevia.Delphi.AnsiChar Buffer, [DefaultParameterValue(1)] int Count)
     {
-      Buffer = (Elrevia.Delphi.System.AnsiChar)0;
+      Buffer = (Elrevia.Delphi.AnsiChar)0;
       this.EnsureBuffer(Count);
       if (Count >= 1) {
-        Buffer = (Elrevia.Delphi.System.AnsiChar)(ry[rz]);
+        Buffer = (Elrevia.Delphi.AnsiChar)(ry[rz]);
       }
       rz = rz + Count;
     }
@@ -1191,11 +1191,11 @@ namespace Elrevia.Vcl.Classes {
     {
       return this.ReadWideChar();
     }
-    public Elrevia.Delphi.System.AnsiChar ReadAnsiChar()
+    public Elrevia.Delphi.AnsiChar ReadAnsiChar()
     {
       string text = this.ReadString();
       if (((text != null) ? text.Length : 0) > 1) Unit.a();
-      return (Elrevia.Delphi.System.AnsiChar)(byte)(text[0]);
+      return (Elrevia.Delphi.AnsiChar)(byte)(text[0]);
     }
     public char ReadWideChar()
     {
@@ -1404,15 +1404,15 @@ namespace Elrevia.Vcl.Classes {
         return (Elrevia.Delphi.System.Currency)this.ReadFloat();
       }
     }
-    public Elrevia.Delphi.System.TDateTime ReadDate()
+    public Elrevia.Delphi.TDateTime ReadDate()
     {
       double value = default;
       if (NextValue() == TValueType.vaDate) {
         this.ReadValue();
         this.Read(ref value, 8);
-        return Elrevia.Delphi.System.TDateTime.FromOADate(value);
+        return Elrevia.Delphi.TDateTime.FromOADate(value);
       } else {
-        return (Elrevia.Delphi.System.TDateTime)this.ReadFloat();
+        return (Elrevia.Delphi.TDateTime)this.ReadFloat();
       }
     }
     public string ReadIdent()

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Classes {
         /// Scans every group and keeps the one BestGroup prefers for AClass; returns null when no
         /// group accepts it or the list is empty.
         /// </summary>
-        internal TRegGroup FindGroup([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        internal TRegGroup FindGroup([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             TRegGroup LResult = null;
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                 TRegGroup LGroup = (FGroups[LIndex] as TRegGroup);
@@ -17,11 +17,11 @@ namespace Elrevia.Vcl.Classes {
             FGroups = new TList();
             // The first group is rooted at MarshalByRefObject and starts active, so a fresh
             // registry always has one active group to search.
-            TRegGroup LGroup = new TRegGroup(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle));
+            TRegGroup LGroup = new TRegGroup(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle));
             FGroups.Add(LGroup);
             LGroup.Active = true;
         }
-        public void Activate([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public void Activate([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             // Re-running the per-group check costs a pass over all groups, so it is skipped when
             // the same class is activated again.
             if (!object.Equals(rj, AClass)) {
@@ -34,9 +34,9 @@ namespace Elrevia.Vcl.Classes {
                 }
             }
         }
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b GetClass([System.Runtime.InteropServices.In] string AClassName) {
-            Elrevia.Delphi.System.__na21253d601aa31a4612b438b LResult = null;
+        [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
+        public Elrevia.Delphi.ClassReference GetClass([System.Runtime.InteropServices.In] string AClassName) {
+            Elrevia.Delphi.ClassReference LResult = null;
             // Groups are searched in list order and the first active match wins; inactive groups
             // are skipped even when they hold the name.
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
@@ -50,18 +50,18 @@ namespace Elrevia.Vcl.Classes {
             }
             return LResult;
         }
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
-        [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b GroupedWith([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
+        [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
+        public Elrevia.Delphi.ClassReference GroupedWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             TRegGroup LGroup;
-            Elrevia.Delphi.System.__na21253d601aa31a4612b438b LResult = null;
+            Elrevia.Delphi.ClassReference LResult = null;
             LGroup = FindGroup(AClass);
             // The first class in a group's list is the one the group was started with, so this
             // returns the group's root class.
-            if (LGroup != null) LResult = Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(LGroup.rl[0]);
+            if (LGroup != null) LResult = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LGroup.rl[0]);
             return LResult;
         }
-        public void GroupWith([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AGroupClass) {
+        public void GroupWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass, [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AGroupClass) {
             bm LInfo;
             LInfo.AGroupClass = AGroupClass;
             // When no group fits the target class, one is started for it and looked up again; if
@@ -84,10 +84,10 @@ namespace Elrevia.Vcl.Classes {
                     LOtherGroup.rk.Values.CopyTo(LEntries, 0);
                     for (int LCount = LEntries.Length - 1; LCount >= 0; LCount--) {
                         if (LEntries[LCount].ClassRefValid()) {
-                            Elrevia.Delphi.System.__na21253d601aa31a4612b438b LClass = LEntries[LCount].GetClassRef();
-                            if (Elrevia.Delphi.System.TObjectHelper.InheritsFrom(LClass, AClass) && object.Equals(FindGroup(LClass), LGroup)) {
-                                LOtherGroup.rk.Remove(Elrevia.Delphi.System.TObjectHelper.ClassName(LClass));
-                                LGroup.rk[Elrevia.Delphi.System.TObjectHelper.ClassName(LClass)] = LEntries[LCount];
+                            Elrevia.Delphi.ClassReference LClass = LEntries[LCount].GetClassRef();
+                            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(LClass, AClass) && object.Equals(FindGroup(LClass), LGroup)) {
+                                LOtherGroup.rk.Remove(Elrevia.Delphi.TObjectHelper.ClassName(LClass));
+                                LGroup.rk[Elrevia.Delphi.TObjectHelper.ClassName(LClass)] = LEntries[LCount];
                             }
                         }
                     }
@@ -98,16 +98,16 @@ namespace Elrevia.Vcl.Classes {
         /// Lock and Unlock must be paired; they use the registry object itself as the monitor.
         /// </summary>
         public void Lock() => System.Threading.Monitor.Enter(this);
-        public void RegisterClass([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public void RegisterClass([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             TRegGroup LGroup = FindGroup(AClass);
             // When no group accepts the class, nothing is registered and no error is raised.
             LGroup?.RegisterClass(AClass);
         }
-        public void RegisterClassAlias([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [System.Runtime.InteropServices.In] string Alias) {
+        public void RegisterClassAlias([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass, [System.Runtime.InteropServices.In] string Alias) {
             TRegGroup LGroup = FindGroup(AClass);
             LGroup?.RegisterClassAlias(AClass, Alias);
         }
-        public void UnregisterClass([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public void UnregisterClass([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             // Walks backwards because empty groups are deleted during the loop, and deleting at
             // LIndex leaves the lower indexes unchanged.
             for (int LIndex = FGroups.Count - 1; LIndex >= 0; LIndex--) {
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Classes {
                 if (LGroup.rl.Count == 0) FGroups.Delete(LIndex);
             }
         }
-        public bool Registered([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public bool Registered([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                 if ((FGroups[LIndex] as TRegGroup).Registered(AClass)) {
                     return true;
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.Classes {
             }
             return false;
         }
-        public void StartGroup([Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public void StartGroup([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                 // A class that already belongs to any group's class list does not start a second
                 // group.
@@ -137,31 +137,31 @@ namespace Elrevia.Vcl.Classes {
             FGroups.Add(new TRegGroup(AClass));
         }
         public void Unlock() => System.Threading.Monitor.Exit(this);
-        [Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
+        [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
         [System.ComponentModel.BrowsableAttribute(false)]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ActiveClass {
-            [return: Elrevia.Delphi.System.TAliasType(typeof(TPersistentClass))]
+        public Elrevia.Delphi.ClassReference ActiveClass {
+            [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
             get => rj;
         }
-        public void Free() => Elrevia.Delphi.System.TObjectHelper.Free(this);
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() => Elrevia.Delphi.System.TObjectHelper.ClassType(this);
-        public static string ClassName(je Self) => Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
-        public static bool ClassNameIs(je Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(je Self) => Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
-        public static System.Type ClassInfo(je Self) => Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(je Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) => Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-        public static System.Reflection.MemberInfo MethodAddress(je Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-        public static string MethodName(je Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
-        public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
-        public void Dispatch(ref object Message) => Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+        public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
+        public static string ClassName(je Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        public static bool ClassNameIs(je Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(je Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        public static System.Type ClassInfo(je Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        public static bool InheritsFrom(je Self, Elrevia.Delphi.ClassReference AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        public static System.Reflection.MemberInfo MethodAddress(je Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        public static string MethodName(je Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+        public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         static TRegGroups() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         private static void RaiseUnknownGroup([System.Runtime.InteropServices.In] ref bm AInfo) {
             // The format takes one argument, the group class name.
-            string LFormat = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
+            string LFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
             object[] LArgs = new object[1];
-            LArgs[0] = Elrevia.Delphi.System.TObjectHelper.ClassName(AInfo.AGroupClass);
+            LArgs[0] = Elrevia.Delphi.TObjectHelper.ClassName(AInfo.AGroupClass);
             throw EStreamError.CreateFmt(EFilerError.jk.aby, LFormat, LArgs);
         }
     }

@@ -12,11 +12,11 @@ public static System.Exception CreateHelp(EThread.lj Self,  System.String Msg,  
 public static System.Exception CreateFmtHelp(EThread.lj Self,  System.String Msg,  System.Object[] Args,  System.Int32 AHelpContext) { return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
 public System.Int32 HResult() { return Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this); }
 public void Free() { TObjectHelper.Free(this); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(EThread.lj Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(EThread.lj Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public static Elrevia.Delphi.System.__TClass ClassParent(EThread.lj Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(EThread.lj Self) { return TObjectHelper.ClassInfo(Self); }
 public static System.Boolean InheritsFrom(EThread.lj Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
@@ -62,7 +62,7 @@ internal void InternalError(System.Object E) {
 
   if (E != null) {
     if (E is System.Exception) S = ((System.Exception) E).Message; else S = ((System.Object) E).ToString();
-    throw EThread.CreateFmt(EThread.lj.adw, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SThreadError"), new System.Object[] { S });
+    throw EThread.CreateFmt(EThread.lj.adw, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SThreadError"), new System.Object[] { S });
   };
 }
 
@@ -113,7 +113,7 @@ internal void SetSuspended(System.Boolean Value) {
 internal static void Synchronize(Elrevia.Vcl.Classes.TThread.lk Self,  Elrevia.Vcl.Classes.TSynchronizeRecord ASyncRec,  [System.Runtime.InteropServices.DefaultParameterValue(false)] System.Boolean Queued) {
   TSyncProc Sync;
 
-  if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.System.Unit.MainThread())) ASyncRec.FMethod(); else {
+  if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.Units.System.MainThread())) ASyncRec.FMethod(); else {
     // Queued entries have no event, and RemoveQueuedEvents uses that to tell them apart and remove
     // only those.
     if (!Queued) Sync.Signal = new System.Threading.ManualResetEvent(false); else Sync.Signal = null;
@@ -172,14 +172,14 @@ protected internal void Queue(Elrevia.Vcl.Classes.TThreadMethod AMethod) {
   SyncRec.FMethod = AMethod;
   // Queue does not wait, so it builds its own record instead of sharing FSyncRec with a
   // Synchronize call that may still be pending.
-  Synchronize((System.Object) Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, SyncRec, true);
+  Synchronize((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, SyncRec, true);
 }
 
 protected internal void Synchronize(Elrevia.Vcl.Classes.TThreadMethod Method) {
   FSyncRec.FThread = this;
   FSyncRec.FSynchronizeException = null;
   FSyncRec.FMethod = Method;
-  Synchronize((System.Object) Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, FSyncRec, false);
+  Synchronize((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, FSyncRec, false);
 }
 
 protected internal System.Int32 ReturnValue {
@@ -219,7 +219,7 @@ public virtual void Dispose() {
       WaitFor();
     };
     // Queued calls for this thread are dropped so none run after disposal.
-    RemoveQueuedEvents((System.Object) Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, this, null);
+    RemoveQueuedEvents((System.Object) Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as Elrevia.Vcl.Classes.TThread.lk, this, null);
     FHandle = null;
     TObjectHelper.Free(FFatalException);
     Disposed_ = true;
@@ -275,7 +275,7 @@ public System.Boolean WaitFor(System.Int32 TimeOut,  ref System.UInt32 ReturnVal
     Result = false;
     // An infinite wait on the main thread polls in 500 ms steps and runs pending synchronized
     // calls between steps, so a worker blocked in Synchronize can still finish.
-    if (TimeOut == -1) if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.System.Unit.MainThread())) {
+    if (TimeOut == -1) if (object.Equals(System.Threading.Thread.CurrentThread, Elrevia.Delphi.Units.System.MainThread())) {
       while (FHandle.Join(500) == false) {
         if (Unit.SyncEvent.WaitOne(500, true)) Unit.CheckSynchronize(0);
       };
@@ -413,11 +413,11 @@ internal System.Threading.Thread FHandle;
 }
 
 public void Free() { TObjectHelper.Free(this); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(TThread.lk Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(TThread.lk Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public static Elrevia.Delphi.System.__TClass ClassParent(TThread.lk Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(TThread.lk Self) { return TObjectHelper.ClassInfo(Self); }
 public static System.Boolean InheritsFrom(TThread.lk Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }

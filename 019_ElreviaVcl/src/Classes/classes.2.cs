@@ -11,7 +11,7 @@ using Elrevia.Vcl;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
-using TClassReference = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+using TClassReference = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
   public class TComponentName : TUniqueTypeModifier

@@ -8,7 +8,7 @@ using Elrevia.Vcl;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
-using TClassReference = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+using TClassReference = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
   /// <summary>
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Classes
           tPersistentClass = tRegGroup.GetClass(AClassName);
           if ((object) tPersistentClass != null)
           {
-            Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             break;
           }
         }

@@ -41,59 +41,59 @@ public partial class EOleError : Exception
 	/// </summary>
 	public void Free()
 	{
-		Elrevia.Delphi.System.TObjectHelper.Free(this);
+		Elrevia.Delphi.TObjectHelper.Free(this);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.System.TClass ClassType()
+	public Elrevia.Delphi.TClass ClassType()
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+		return Elrevia.Delphi.TObjectHelper.ClassType(this);
 	}
 
 	public static string ClassName(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 	}
 
 	public static bool ClassNameIs(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, [In] string Name)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+		return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static Elrevia.Delphi.System.TClass ClassParent(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
+	public static Elrevia.Delphi.TClass ClassParent(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 	}
 
 	public static System.Type ClassInfo(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, Elrevia.Delphi.System.TClass AClass)
+	public static bool InheritsFrom(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, Elrevia.Delphi.TClass AClass)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+		return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
 	public static MemberInfo MethodAddress(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, [In] string AName)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+		return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 	}
 
 	public static string MethodName(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, MemberInfo ACode)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+		return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 	}
 
 	public object FieldAddress([In] string AName)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+		return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 	}
 
 	public void Dispatch(ref object Message)
 	{
-		Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+		Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}
 
 	static EOleError()

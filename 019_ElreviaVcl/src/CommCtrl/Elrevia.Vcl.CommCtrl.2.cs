@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.CommCtrl
         /// adjusted rectangle gets returned. Assigning a local copy alone returns nothing.
         /// </summary>
         protected internal void SetPrc(global::Elrevia.Vcl.Types.TRect Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        [System.ComponentModel.Browsable(false)] public global::Elrevia.Delphi.System.LongBool Larger { get => GetWParamBool(); [param: In] set => SetWParamBool(value); }
+        [System.ComponentModel.Browsable(false)] public global::Elrevia.Delphi.LongBool Larger { get => GetWParamBool(); [param: In] set => SetWParamBool(value); }
         [System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.Types.TRect Prc { get => GetPrc(); set => SetPrc(value); }
         static TTCMAdjustRect() 
         {

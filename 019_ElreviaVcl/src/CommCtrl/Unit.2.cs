@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.CommCtrl
 	{
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
@@ -42,9 +42,9 @@ namespace Elrevia.Vcl.CommCtrl
 				// The slot is set only for the length of the handler and cleared afterwards, so
 				// code that reads it sees the exception only while it is being handled. Any
 				// failure becomes a false result.
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = E;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
 				result = (LongBool)0;
-				Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+				Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 			}
 			return result;
 		}

@@ -1879,7 +1879,7 @@ namespace Elrevia.Vcl.CommCtrl
 			CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			SetLastError=true,
 			EntryPoint="InitCommonControlsEx")]
-		internal static extern Elrevia.Delphi.System.LongBool InitCommonControlsEx(ref tagINITCOMMONCONTROLSEX p0);
+		internal static extern Elrevia.Delphi.LongBool InitCommonControlsEx(ref tagINITCOMMONCONTROLSEX p0);
 
 
 		/// <summary>
@@ -1900,7 +1900,7 @@ namespace Elrevia.Vcl.CommCtrl
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool DestroyPropertySheetPage(System.IntPtr hPSP);
+			public static extern Elrevia.Delphi.LongBool DestroyPropertySheetPage(System.IntPtr hPSP);
 
 		/// <summary>
 		/// Returns the sheet's result. For a modeless sheet (PSH_MODELESS) it returns the window
@@ -1931,7 +1931,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-		public static extern Elrevia.Delphi.System.LongBool ImageList_Destroy(int ImageList);
+		public static extern Elrevia.Delphi.LongBool ImageList_Destroy(int ImageList);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -1967,7 +1967,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_SetOverlayImage(int ImageList, int Image, int Overlay);
+			public static extern Elrevia.Delphi.LongBool ImageList_SetOverlayImage(int ImageList, int Image, int Overlay);
 
 		/// <summary>
 		/// Style takes ILD_* flags. The overlay image index travels in bits 8 to 11
@@ -1976,12 +1976,12 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool  ImageList_Draw(int ImageList, int Index, [Elrevia.Vcl.Windows.HDC] uint Dest, int X, int Y, uint Style);
+			public static extern Elrevia.Delphi.LongBool  ImageList_Draw(int ImageList, int Index, [Elrevia.Vcl.Windows.HDC] uint Dest, int X, int Y, uint Style);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_Replace(int ImageList, int Index, [Elrevia.Vcl.Windows.HBITMAP] uint Image, [Elrevia.Vcl.Windows.HBITMAP] uint Mask);
+			public static extern Elrevia.Delphi.LongBool ImageList_Replace(int ImageList, int Index, [Elrevia.Vcl.Windows.HBITMAP] uint Image, [Elrevia.Vcl.Windows.HBITMAP] uint Mask);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -1991,7 +1991,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_DrawEx(int ImageList, int Index, [Elrevia.Vcl.Windows.HDC] uint Dest, int X, int Y, int DX, int DY, uint /*COLORREF*/ Bk, uint /*COLORREF*/ Fg, uint Style);
+			public static extern Elrevia.Delphi.LongBool ImageList_DrawEx(int ImageList, int Index, [Elrevia.Vcl.Windows.HDC] uint Dest, int X, int Y, int DX, int DY, uint /*COLORREF*/ Bk, uint /*COLORREF*/ Fg, uint Style);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2001,7 +2001,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-		public static extern Elrevia.Delphi.System.LongBool ImageList_Remove(int ImageList, int Index);
+		public static extern Elrevia.Delphi.LongBool ImageList_Remove(int ImageList, int Index);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2050,37 +2050,37 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_BeginDrag(int ImageList, int Track, int XHotSpot, int YHotSpot);
+			public static extern Elrevia.Delphi.LongBool ImageList_BeginDrag(int ImageList, int Track, int XHotSpot, int YHotSpot);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_EndDrag();
+			public static extern Elrevia.Delphi.LongBool ImageList_EndDrag();
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_DragEnter([Elrevia.Vcl.Windows.HWND] uint LockWnd, int X, int Y);
+			public static extern Elrevia.Delphi.LongBool ImageList_DragEnter([Elrevia.Vcl.Windows.HWND] uint LockWnd, int X, int Y);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_DragLeave([Elrevia.Vcl.Windows.HWND] uint LockWnd);
+			public static extern Elrevia.Delphi.LongBool ImageList_DragLeave([Elrevia.Vcl.Windows.HWND] uint LockWnd);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_DragMove(int X, int Y);
+			public static extern Elrevia.Delphi.LongBool ImageList_DragMove(int X, int Y);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_SetDragCursorImage(int ImageList, int Drag, int XHotSpot, int YHotSpot);
+			public static extern Elrevia.Delphi.LongBool ImageList_SetDragCursorImage(int ImageList, int Drag, int XHotSpot, int YHotSpot);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_DragShowNolock(Elrevia.Delphi.System.LongBool Show);
+			public static extern Elrevia.Delphi.LongBool ImageList_DragShowNolock(Elrevia.Delphi.LongBool Show);
 
 		/// <summary>
 		/// The GetDragImage overloads differ only in which outputs are wanted. Pass IntPtr.Zero in
@@ -2120,12 +2120,12 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_Write(int ImageList, System.Runtime.InteropServices.UCOMIStream Stream);
+			public static extern Elrevia.Delphi.LongBool ImageList_Write(int ImageList, System.Runtime.InteropServices.UCOMIStream Stream);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool  ImageList_GetIconSize(int ImageList, out int CX, out int CY);
+			public static extern Elrevia.Delphi.LongBool  ImageList_GetIconSize(int ImageList, out int CX, out int CY);
 
 		/// <summary>
 		/// Changing the icon size empties the image list, so images have to be added again
@@ -2134,12 +2134,12 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_SetIconSize(int ImageList, int CX, int CY);
+			public static extern Elrevia.Delphi.LongBool ImageList_SetIconSize(int ImageList, int CX, int CY);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ImageList_GetImageInfo(int ImageList, int Index, out _IMAGEINFO ImageInfo);
+			public static extern Elrevia.Delphi.LongBool ImageList_GetImageInfo(int ImageList, int Index, out _IMAGEINFO ImageInfo);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2227,7 +2227,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool ShowHideMenuCtl([Elrevia.Vcl.Windows.HWND] uint hWnd, uint uFlags, [System.Runtime.InteropServices.In()] int[] lpInfo);
+			public static extern Elrevia.Delphi.LongBool ShowHideMenuCtl([Elrevia.Vcl.Windows.HWND] uint hWnd, uint uFlags, [System.Runtime.InteropServices.In()] int[] lpInfo);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2247,7 +2247,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern int LBItemFromPt([Elrevia.Vcl.Windows.HWND] uint hLB, Elrevia.Vcl.Types.TPoint pt, Elrevia.Delphi.System.LongBool bAutoScroll);
+			public static extern int LBItemFromPt([Elrevia.Vcl.Windows.HWND] uint hLB, Elrevia.Vcl.Types.TPoint pt, Elrevia.Delphi.LongBool bAutoScroll);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2269,17 +2269,17 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport ("comctl32.dll", EntryPoint="_TrackMouseEvent",
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-		public static extern Elrevia.Delphi.System.LongBool _TrackMouseEvent(ref tagTRACKMOUSEEVENT lpEventTrack);
+		public static extern Elrevia.Delphi.LongBool _TrackMouseEvent(ref tagTRACKMOUSEEVENT lpEventTrack);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool FlatSB_EnableScrollBar([Elrevia.Vcl.Windows.HWND] uint hWnd, uint wSBflags, uint wArrows);
+			public static extern Elrevia.Delphi.LongBool FlatSB_EnableScrollBar([Elrevia.Vcl.Windows.HWND] uint hWnd, uint wSBflags, uint wArrows);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-		public static extern Elrevia.Delphi.System.LongBool  FlatSB_GetScrollInfo([Elrevia.Vcl.Windows.HWND] uint hWnd, int BarFlag, ref Elrevia.Vcl.Windows.tagSCROLLINFO ScrollInfo);
+		public static extern Elrevia.Delphi.LongBool  FlatSB_GetScrollInfo([Elrevia.Vcl.Windows.HWND] uint hWnd, int BarFlag, ref Elrevia.Vcl.Windows.tagSCROLLINFO ScrollInfo);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
@@ -2293,37 +2293,37 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool  FlatSB_GetScrollProp([Elrevia.Vcl.Windows.HWND] uint p1, int propIndex, IntPtr p3);
+			public static extern Elrevia.Delphi.LongBool  FlatSB_GetScrollProp([Elrevia.Vcl.Windows.HWND] uint p1, int propIndex, IntPtr p3);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool  FlatSB_GetScrollRange([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, out int lpMinPos, out int lpMaxPos);
+			public static extern Elrevia.Delphi.LongBool  FlatSB_GetScrollRange([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, out int lpMinPos, out int lpMaxPos);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern int FlatSB_SetScrollInfo([Elrevia.Vcl.Windows.HWND] uint hWnd, int BarFlag, [System.Runtime.InteropServices.In()] ref Elrevia.Vcl.Windows.tagSCROLLINFO ScrollInfo, Elrevia.Delphi.System.LongBool Redraw);
+			public static extern int FlatSB_SetScrollInfo([Elrevia.Vcl.Windows.HWND] uint hWnd, int BarFlag, [System.Runtime.InteropServices.In()] ref Elrevia.Vcl.Windows.tagSCROLLINFO ScrollInfo, Elrevia.Delphi.LongBool Redraw);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern int FlatSB_SetScrollPos([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, int nPos, Elrevia.Delphi.System.LongBool bRedraw);
+			public static extern int FlatSB_SetScrollPos([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, int nPos, Elrevia.Delphi.LongBool bRedraw);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool  FlatSB_SetScrollProp([Elrevia.Vcl.Windows.HWND] uint p1, int index, int newValue, Elrevia.Delphi.System.LongBool p4);
+			public static extern Elrevia.Delphi.LongBool  FlatSB_SetScrollProp([Elrevia.Vcl.Windows.HWND] uint p1, int index, int newValue, Elrevia.Delphi.LongBool p4);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool FlatSB_SetScrollRange([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, int nMinPos, int nMaxPos, Elrevia.Delphi.System.LongBool bRedraw);
+			public static extern Elrevia.Delphi.LongBool FlatSB_SetScrollRange([Elrevia.Vcl.Windows.HWND] uint hWnd, int nBar, int nMinPos, int nMaxPos, Elrevia.Delphi.LongBool bRedraw);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool FlatSB_ShowScrollBar([Elrevia.Vcl.Windows.HWND] uint hWnd, int wBar, Elrevia.Delphi.System.LongBool bShow);
+			public static extern Elrevia.Delphi.LongBool FlatSB_ShowScrollBar([Elrevia.Vcl.Windows.HWND] uint hWnd, int wBar, Elrevia.Delphi.LongBool bShow);
 
 		/// <summary>
 		/// Must precede the other FlatSB_* calls on the same window. UninitializeFlatSB undoes it.
@@ -2331,7 +2331,7 @@ namespace Elrevia.Vcl.CommCtrl
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			 SetLastError=true)]
-			public static extern Elrevia.Delphi.System.LongBool InitializeFlatSB([Elrevia.Vcl.Windows.HWND] uint hWnd);
+			public static extern Elrevia.Delphi.LongBool InitializeFlatSB([Elrevia.Vcl.Windows.HWND] uint hWnd);
 
 		[System.Runtime.InteropServices.DllImport("comctl32.dll", 
 			 CharSet = System.Runtime.InteropServices.CharSet.Ansi,

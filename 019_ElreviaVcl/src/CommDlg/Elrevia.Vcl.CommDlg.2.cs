@@ -294,32 +294,32 @@ namespace Elrevia.Vcl.CommDlg {
     /// GetOpenFileNameW by platform. The struct's strings are marshaled to match.
     /// </summary>
     [DllImport("comdlg32.dll", EntryPoint = "GetOpenFileName", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetOpenFileName(ref tagOFN OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetOpenFileName(ref tagOFN OpenFile);
     
     /// <summary>
     /// The IntPtr overload takes a block the caller has already laid out in unmanaged memory, such
     /// as one with a custom size or trailing fields. The caller keeps ownership and frees it.
     /// </summary>
     [DllImport("comdlg32.dll", EntryPoint = "GetOpenFileName", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetOpenFileName(IntPtr OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetOpenFileName(IntPtr OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetOpenFileNameA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetOpenFileNameA(ref tagOFNA OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetOpenFileNameA(ref tagOFNA OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetOpenFileNameW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetOpenFileNameW(ref tagOFNW OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetOpenFileNameW(ref tagOFNW OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetSaveFileName", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetSaveFileName(ref tagOFN OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetSaveFileName(ref tagOFN OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetSaveFileName", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetSaveFileName(IntPtr OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetSaveFileName(IntPtr OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetSaveFileNameA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetSaveFileNameA(ref tagOFNA OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetSaveFileNameA(ref tagOFNA OpenFile);
     
     [DllImport("comdlg32.dll", EntryPoint = "GetSaveFileNameW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool GetSaveFileNameW(ref tagOFNW OpenFile);
+    public static extern Elrevia.Delphi.LongBool GetSaveFileNameW(ref tagOFNW OpenFile);
     
     /// <summary>
     /// Returns 0 on success and a negative value on error. A positive value is the buffer size in
@@ -340,16 +340,16 @@ namespace Elrevia.Vcl.CommDlg {
     /// struct's pointer. That array must stay valid during the call.
     /// </summary>
     [DllImport("comdlg32.dll", EntryPoint = "ChooseColor", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseColor(ref tagCHOOSECOLOR CC);
+    public static extern Elrevia.Delphi.LongBool ChooseColor(ref tagCHOOSECOLOR CC);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseColor", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseColor(IntPtr CC);
+    public static extern Elrevia.Delphi.LongBool ChooseColor(IntPtr CC);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseColorA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseColorA(ref tagCHOOSECOLORA CC);
+    public static extern Elrevia.Delphi.LongBool ChooseColorA(ref tagCHOOSECOLORA CC);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseColorW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseColorW(ref tagCHOOSECOLORW CC);
+    public static extern Elrevia.Delphi.LongBool ChooseColorW(ref tagCHOOSECOLORW CC);
     
     /// <summary>
     /// The modeless find dialog keeps using the FINDREPLACE block after this call returns, so it
@@ -385,32 +385,32 @@ namespace Elrevia.Vcl.CommDlg {
     public static extern uint ReplaceTextW(IntPtr FindReplace);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseFont", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseFont(ref tagCHOOSEFONT ChooseFont);
+    public static extern Elrevia.Delphi.LongBool ChooseFont(ref tagCHOOSEFONT ChooseFont);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseFont", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseFont(IntPtr ChooseFont);
+    public static extern Elrevia.Delphi.LongBool ChooseFont(IntPtr ChooseFont);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseFontA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseFontA(ref tagCHOOSEFONTA ChooseFont);
+    public static extern Elrevia.Delphi.LongBool ChooseFontA(ref tagCHOOSEFONTA ChooseFont);
     
     [DllImport("comdlg32.dll", EntryPoint = "ChooseFontW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool ChooseFontW(ref tagCHOOSEFONTW ChooseFont);
+    public static extern Elrevia.Delphi.LongBool ChooseFontW(ref tagCHOOSEFONTW ChooseFont);
     
     /// <summary>
     /// With PD_RETURNDC or PD_RETURNIC the caller owns the returned device context. The caller also
     /// owns the DEVMODE and DEVNAMES handles and must free them.
     /// </summary>
     [DllImport("comdlg32.dll", EntryPoint = "PrintDlg", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PrintDlg(ref tagPD PrintDlg);
+    public static extern Elrevia.Delphi.LongBool PrintDlg(ref tagPD PrintDlg);
     
     [DllImport("comdlg32.dll", EntryPoint = "PrintDlg", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PrintDlg(IntPtr PrintDlg);
+    public static extern Elrevia.Delphi.LongBool PrintDlg(IntPtr PrintDlg);
     
     [DllImport("comdlg32.dll", EntryPoint = "PrintDlgA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PrintDlgA(ref tagPDA PrintDlg);
+    public static extern Elrevia.Delphi.LongBool PrintDlgA(ref tagPDA PrintDlg);
     
     [DllImport("comdlg32.dll", EntryPoint = "PrintDlgW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PrintDlgW(ref tagPDW PrintDlg);
+    public static extern Elrevia.Delphi.LongBool PrintDlgW(ref tagPDW PrintDlg);
     
     /// <summary>
     /// Call this right after a dialog function returns false, before any other common dialog call.
@@ -421,16 +421,16 @@ namespace Elrevia.Vcl.CommDlg {
     public static extern uint CommDlgExtendedError();
     
     [DllImport("comdlg32.dll", EntryPoint = "PageSetupDlg", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PageSetupDlg(ref tagPSD PgSetupDialog);
+    public static extern Elrevia.Delphi.LongBool PageSetupDlg(ref tagPSD PgSetupDialog);
     
     [DllImport("comdlg32.dll", EntryPoint = "PageSetupDlg", CharSet = CharSet.Auto, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PageSetupDlg(IntPtr PgSetupDialog);
+    public static extern Elrevia.Delphi.LongBool PageSetupDlg(IntPtr PgSetupDialog);
     
     [DllImport("comdlg32.dll", EntryPoint = "PageSetupDlgA", CharSet = CharSet.Ansi, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PageSetupDlgA(ref tagPSDA PgSetupDialog);
+    public static extern Elrevia.Delphi.LongBool PageSetupDlgA(ref tagPSDA PgSetupDialog);
     
     [DllImport("comdlg32.dll", EntryPoint = "PageSetupDlgW", CharSet = CharSet.Unicode, SetLastError = true)]
-    public static extern Elrevia.Delphi.System.LongBool PageSetupDlgW(ref tagPSDW PgSetupDialog);
+    public static extern Elrevia.Delphi.LongBool PageSetupDlgW(ref tagPSDW PgSetupDialog);
     
     /// <summary>
     /// Runs the class constructors of the units this one depends on before Initialize, so their
@@ -438,7 +438,7 @@ namespace Elrevia.Vcl.CommDlg {
     /// uninitialized dependency.
     /// </summary>
     static Unit() {
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);

@@ -70,9 +70,9 @@ namespace Elrevia.Vcl.Complex {
           object exceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
           // The caught exception is published in a runtime-wide slot only while the fallback
           // conversion runs, and is cleared right after it.
-          Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = exceptObject;
+          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
           result = From(VariantHelper.op_Implicit(AObject));
-          Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+          Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
       }
       return result;
@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.Complex {
 
     public static TComplex FromPolar([In] double AModulus, [In] double APhase) {
       // Each part is checked separately. For example, modulus 2 and phase 0 give (2, 0).
-      return From(CheckFinite(AModulus * Elrevia.Delphi.System.Unit.Cos(APhase)), CheckFinite(AModulus * Elrevia.Delphi.System.Unit.Sin(APhase)));
+      return From(CheckFinite(AModulus * Elrevia.Delphi.Units.System.Cos(APhase)), CheckFinite(AModulus * Elrevia.Delphi.Units.System.Sin(APhase)));
     }
 
     public double Modulus() {
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Complex {
     /// conversion error showing the value's text.
     /// </summary>
     public static void AssertImaginaryIsZero([In] TComplex AValue) {
-      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
+      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
           AValue.ToString()
         });
     }
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Complex {
     /// <summary>
     /// Square root of the sum of squares. For 3+4i that is sqrt(25) = 5.
     /// </summary>
-    public static double Abs([In] TComplex AValue) => Elrevia.Delphi.System.Unit.Sqrt(AbsSqr(AValue));
+    public static double Abs([In] TComplex AValue) => Elrevia.Delphi.Units.System.Sqrt(AbsSqr(AValue));
 
     public static double AbsSqr([In] TComplex AValue) => AValue.Modulus();
 
@@ -185,27 +185,27 @@ namespace Elrevia.Vcl.Complex {
     }
 
     public static TComplex Exp([In] TComplex AValue) {
-      var scale = Elrevia.Delphi.System.Unit.Exp(AValue.Real);
-      return From(CheckFinite(scale * Elrevia.Delphi.System.Unit.Cos(AValue.Imaginary)), CheckFinite(scale * Elrevia.Delphi.System.Unit.Sin(AValue.Imaginary)));
+      var scale = Elrevia.Delphi.Units.System.Exp(AValue.Real);
+      return From(CheckFinite(scale * Elrevia.Delphi.Units.System.Cos(AValue.Imaginary)), CheckFinite(scale * Elrevia.Delphi.Units.System.Sin(AValue.Imaginary)));
     }
 
     public static TComplex Ln([In] TComplex AValue) {
       // Zero maps to negative infinity instead of taking Ln(0).
-      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.System.Unit.Ln(Abs(AValue)), AValue.Phase());
+      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.Units.System.Ln(Abs(AValue)), AValue.Phase());
     }
 
     public static TComplex Log10([In] TComplex AValue) {
-      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.System.Unit.Ln(Abs(AValue)), AValue.Phase()) / From(Elrevia.Delphi.System.Unit.Ln(10), 0);
+      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.Units.System.Ln(Abs(AValue)), AValue.Phase()) / From(Elrevia.Delphi.Units.System.Ln(10), 0);
     }
 
     public static TComplex Log2([In] TComplex AValue) {
-      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.System.Unit.Ln(Abs(AValue)), AValue.Phase()) / From(Elrevia.Delphi.System.Unit.Ln(2), 0);
+      return AValue.IsZero() ? NegativeInfinity() : From(Elrevia.Delphi.Units.System.Ln(Abs(AValue)), AValue.Phase()) / From(Elrevia.Delphi.Units.System.Ln(2), 0);
     }
 
     public static TComplex LogN([In] TComplex AValue, [In] double X) {
       // The negative-infinity shortcut applies only to bases that are positive and not 1. Other
       // bases for zero fall through to the general formula.
-      return AValue.IsZero() && X > 0 && X != 1 ? NegativeInfinity() : From(Elrevia.Delphi.System.Unit.Ln(Abs(AValue)), AValue.Phase()) / Ln(From(X, 0));
+      return AValue.IsZero() && X > 0 && X != 1 ? NegativeInfinity() : From(Elrevia.Delphi.Units.System.Ln(Abs(AValue)), AValue.Phase()) / Ln(From(X, 0));
     }
 
     public static TComplex Sqr([In] TComplex AValue) {
@@ -224,13 +224,13 @@ namespace Elrevia.Vcl.Complex {
       double sum;
       if (AValue.Real > 0) {
         sum = CheckFinite(Abs(AValue) + AValue.Real);
-        return From(Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum / 2)), CheckFinite(AValue.Imaginary / Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum * 2))));
+        return From(Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum / 2)), CheckFinite(AValue.Imaginary / Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum * 2))));
       } else {
         sum = CheckFinite(Abs(AValue) - AValue.Real);
         // A negative imaginary input puts the result in the lower half plane, so the square root
         // term gets the minus sign.
-        if (AValue.Imaginary < 0) return From(CheckFinite(CheckFinite(System.Math.Abs(AValue.Imaginary)) / Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum * 2))), CheckFinite(-Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum / 2))));
-        else return From(CheckFinite(CheckFinite(System.Math.Abs(AValue.Imaginary)) / Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum * 2))), Elrevia.Delphi.System.Unit.Sqrt(CheckFinite(sum / 2)));
+        if (AValue.Imaginary < 0) return From(CheckFinite(CheckFinite(System.Math.Abs(AValue.Imaginary)) / Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum * 2))), CheckFinite(-Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum / 2))));
+        else return From(CheckFinite(CheckFinite(System.Math.Abs(AValue.Imaginary)) / Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum * 2))), Elrevia.Delphi.Units.System.Sqrt(CheckFinite(sum / 2)));
       }
     }
 
@@ -241,11 +241,11 @@ namespace Elrevia.Vcl.Complex {
     public static TComplex Power([In] TComplex AValue, [In] TComplex APower) => Elrevia.Vcl.Math.Unit.IsZero(AbsSqr(AValue), 0) ? Elrevia.Vcl.Math.Unit.IsZero(AbsSqr(APower), 0) ? One() : Zero() : Exp(Ln(AValue) * APower);
 
     public static TComplex Cos([In] TComplex AValue) {
-      return From(CheckFinite(Elrevia.Delphi.System.Unit.Cos(AValue.Real) * Elrevia.Vcl.Math.Unit.Cosh(AValue.Imaginary)), CheckFinite(-Elrevia.Delphi.System.Unit.Sin(AValue.Real) * Elrevia.Vcl.Math.Unit.Sinh(AValue.Imaginary)));
+      return From(CheckFinite(Elrevia.Delphi.Units.System.Cos(AValue.Real) * Elrevia.Vcl.Math.Unit.Cosh(AValue.Imaginary)), CheckFinite(-Elrevia.Delphi.Units.System.Sin(AValue.Real) * Elrevia.Vcl.Math.Unit.Sinh(AValue.Imaginary)));
     }
 
     public static TComplex Sin([In] TComplex AValue) {
-      return From(CheckFinite(Elrevia.Delphi.System.Unit.Sin(AValue.Real) * Elrevia.Vcl.Math.Unit.Cosh(AValue.Imaginary)), CheckFinite(Elrevia.Delphi.System.Unit.Cos(AValue.Real) * Elrevia.Vcl.Math.Unit.Sinh(AValue.Imaginary)));
+      return From(CheckFinite(Elrevia.Delphi.Units.System.Sin(AValue.Real) * Elrevia.Vcl.Math.Unit.Cosh(AValue.Imaginary)), CheckFinite(Elrevia.Delphi.Units.System.Cos(AValue.Real) * Elrevia.Vcl.Math.Unit.Sinh(AValue.Imaginary)));
     }
 
     public static TComplex Tan([In] TComplex AValue) {
@@ -253,10 +253,10 @@ namespace Elrevia.Vcl.Complex {
       if (AValue == HalfPi()) return ComplexInfinity();
       // Uses tan(x+iy) = (sin 2x + i sinh 2y) / (cos 2x + cosh 2y), so one real denominator serves
       // both parts.
-      var denominator = CheckFinite(Elrevia.Delphi.System.Unit.Cos(CheckFinite(2 * AValue.Real)) + Elrevia.Vcl.Math.Unit.Cosh(CheckFinite(2 * AValue.Imaginary)));
+      var denominator = CheckFinite(Elrevia.Delphi.Units.System.Cos(CheckFinite(2 * AValue.Real)) + Elrevia.Vcl.Math.Unit.Cosh(CheckFinite(2 * AValue.Imaginary)));
       // A zero denominator raises the zero-divide error instead of producing infinities.
       if (Elrevia.Vcl.Math.Unit.IsZero(denominator, 0)) Elrevia.Vcl.SysUtils.Unit.ZeroDivideError();
-      return From(CheckFinite(Elrevia.Delphi.System.Unit.Sin(CheckFinite(2 * AValue.Real)) / denominator), CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(CheckFinite(2 * AValue.Imaginary)) / denominator));
+      return From(CheckFinite(Elrevia.Delphi.Units.System.Sin(CheckFinite(2 * AValue.Real)) / denominator), CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(CheckFinite(2 * AValue.Imaginary)) / denominator));
     }
 
     public static TComplex Cot([In] TComplex AValue) => AValue.IsZero() ? ComplexInfinity() : Cos(AValue) / Sin(AValue);
@@ -278,11 +278,11 @@ namespace Elrevia.Vcl.Complex {
     public static TComplex ArcSec([In] TComplex AValue) => AValue.IsZero() ? ComplexInfinity() : ArcCos(Inverse(AValue));
 
     public static TComplex CosH([In] TComplex AValue) {
-      return From(CheckFinite(Elrevia.Vcl.Math.Unit.Cosh(AValue.Real) * Elrevia.Delphi.System.Unit.Cos(AValue.Imaginary)), CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(AValue.Real) * Elrevia.Delphi.System.Unit.Sin(AValue.Imaginary)));
+      return From(CheckFinite(Elrevia.Vcl.Math.Unit.Cosh(AValue.Real) * Elrevia.Delphi.Units.System.Cos(AValue.Imaginary)), CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(AValue.Real) * Elrevia.Delphi.Units.System.Sin(AValue.Imaginary)));
     }
 
     public static TComplex SinH([In] TComplex AValue) {
-      return From(CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(AValue.Real) * Elrevia.Delphi.System.Unit.Cos(AValue.Imaginary)), CheckFinite(Elrevia.Vcl.Math.Unit.Cosh(AValue.Real) * Elrevia.Delphi.System.Unit.Sin(AValue.Imaginary)));
+      return From(CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(AValue.Real) * Elrevia.Delphi.Units.System.Cos(AValue.Imaginary)), CheckFinite(Elrevia.Vcl.Math.Unit.Cosh(AValue.Real) * Elrevia.Delphi.Units.System.Sin(AValue.Imaginary)));
     }
 
     public static TComplex TanH([In] TComplex AValue) => AValue.IsZero() ? Zero() : SinH(AValue) / CosH(AValue);
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl.Complex {
       double realPart, imaginaryPart;
       string text = AText;
       if (!ParseNumber(text, out rest, out realPart)) {
-        RaiseParseError(AText, text, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
+        RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseReal"));
       }
       // If nothing but spaces follows the real part, the value is purely real.
       if (!SkipSpaces(rest, out text)) {
@@ -333,39 +333,39 @@ namespace Elrevia.Vcl.Complex {
         if (text[0] == '-') {
           sign = -1;
         } else if (text[0] != '+') {
-          RaiseParseError(AText, text, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParsePlus"));
         }
         // Drops the single sign character that was just checked.
-        rest = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(text, 2, int.MaxValue);
+        rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 2, int.MaxValue);
         SkipSpaces(rest, out text);
         if (SymbolBeforeImaginary) {
-          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
-          rest = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
+          rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
           SkipSpaces(rest, out text);
         }
         if (!ParseNumber(text, out rest, out imaginaryPart)) {
-          RaiseParseError(AText, text, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseImaginary"));
         }
         // The sign is applied after parsing so that "1 - 2i" yields an imaginary part of -2. The
         // product is checked for finiteness.
         imaginaryPart = CheckFinite(imaginaryPart * sign);
         if (!SymbolBeforeImaginary) {
           SkipSpaces(rest, out text);
-          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
-          rest = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
+          rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, ((Symbol == null) ? 0 : Symbol.Length) + 1, int.MaxValue);
         }
         SkipSpaces(rest, out text);
         // Anything left after the symbol and trailing spaces is rejected rather than ignored.
-        if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "") != 0) {
-          RaiseParseError(AText, text, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
+        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0) {
+          RaiseParseError(AText, text, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnexpectedChars"));
         }
         result = From(realPart, imaginaryPart);
       }
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl.Complex {
     public static long op_Round([In] TComplex AValue) => checked((long)System.Math.Round((double)AValue));
 
     [SpecialName]
-    public static long op_Trunc([In] TComplex AValue) => Elrevia.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e((double)AValue);
+    public static long op_Trunc([In] TComplex AValue) => Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e((double)AValue);
 
     public static bool operator ==([In] TComplex Left, [In] TComplex Right) => Elrevia.Vcl.Math.Unit.SameValue(Left.Real, Right.Real, 0) && Elrevia.Vcl.Math.Unit.SameValue(Left.Imaginary, Right.Imaginary, 0);
 
@@ -467,7 +467,7 @@ namespace Elrevia.Vcl.Complex {
       // Shifting by 2^31 moves the int range onto 0..UInt32.MaxValue, so a single unsigned compare
       // rejects both ends. For example, -2147483648 maps to 0 and 2147483648 maps to 4294967296,
       // which is rejected.
-      if ((ulong)(rounded + 2147483648L) > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((ulong)(rounded + 2147483648L) > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (int)rounded;
     }
 
@@ -490,7 +490,7 @@ namespace Elrevia.Vcl.Complex {
       int value = (int)this;
       // The uint cast turns negative values into huge ones, so one compare rejects both below 0
       // and above 255.
-      if ((uint)value > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((uint)value > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (byte)value;
     }
 
@@ -506,7 +506,7 @@ namespace Elrevia.Vcl.Complex {
       int value = (int)this;
       // The offset by short.MinValue maps -32768..32767 onto 0..65535 before the unsigned range
       // check.
-      if ((uint)(value - short.MinValue) > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((uint)(value - short.MinValue) > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (short)value;
     }
 
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl.Complex {
     public sbyte ToSByte(System.IFormatProvider AProvider) {
       int value = (int)this;
       // The same offset trick applies to the sbyte range -128..127.
-      if ((uint)(value - SByte.MinValue) > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((uint)(value - SByte.MinValue) > byte.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (sbyte)value;
     }
 
@@ -590,13 +590,13 @@ namespace Elrevia.Vcl.Complex {
 
     public ushort ToUInt16(System.IFormatProvider AProvider) {
       int value = (int)this;
-      if ((uint)value > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((uint)value > ushort.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (ushort)value;
     }
 
     public uint ToUInt32(System.IFormatProvider AProvider) {
       long value = (long)this;
-      if ((ulong)value > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__na1153d6ed83f190856326b55();
+      if ((ulong)value > UInt32.MaxValue) throw (System.Exception)(object)Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
       return (uint)value;
     }
 
@@ -614,11 +614,11 @@ namespace Elrevia.Vcl.Complex {
       var result = true;
       ARest = "";
       int errorPos = 0;
-      AValue = Elrevia.Delphi.System.Unit.__nc2c159e84b433db553fafc5e(AText, ref errorPos);
+      AValue = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(AText, ref errorPos);
       if (errorPos != 0) {
-        ARest = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, errorPos, int.MaxValue);
-        string number = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, 1, errorPos - 1);
-        AValue = Elrevia.Delphi.System.Unit.__nc2c159e84b433db553fafc5e(number, ref errorPos);
+        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, errorPos, int.MaxValue);
+        string number = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, errorPos - 1);
+        AValue = Elrevia.Delphi.Units.System.__nc2c159e84b433db553fafc5e(number, ref errorPos);
         if (errorPos != 0) {
           result = false;
         }
@@ -633,13 +633,13 @@ namespace Elrevia.Vcl.Complex {
     private static bool SkipSpaces([In] string AText, out string ARest) {
       int index = 1;
       ARest = "";
-      if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(AText, "") != 0) {
+      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(AText, "") != 0) {
         while (index <= AText.Length && AText[index - 1] == ' ') {
           index++;
         }
-        ARest = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, index, int.MaxValue);
+        ARest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, index, int.MaxValue);
       }
-      return Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ARest, "") != 0;
+      return Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ARest, "") != 0;
     }
 
     /// <summary>
@@ -648,10 +648,10 @@ namespace Elrevia.Vcl.Complex {
     /// length 0.
     /// </summary>
     private static void RaiseParseError([In] string AText, [In] string ARest, [In] string AMessage) {
-      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
+      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
           AMessage,
-          Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
-          Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)
+          Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
+          Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)
         });
     }
 

@@ -34,7 +34,7 @@ public class TObjectList : TList
 	{
 		if (OwnsObjects && Action == Elrevia.Vcl.Classes.TListNotification.lnDeleted)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free(Instance);
+			Elrevia.Delphi.TObjectHelper.Free(Instance);
 		}
 		base.Notify(Instance, Action);
 	}
@@ -57,7 +57,7 @@ public class TObjectList : TList
 	/// AExact the class must be exactly AClass; otherwise subclasses match too. For example, with
 	/// items of classes A, B, A and AStartAt 1, a search for A returns 2.
 	/// </summary>
-	public int FindInstanceOf([TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool AExact, [System.Runtime.InteropServices.DefaultParameterValue(0)] int AStartAt)
+	public int FindInstanceOf([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool AExact, [System.Runtime.InteropServices.DefaultParameterValue(0)] int AStartAt)
 	{
 		int result = -1;
 		int i = AStartAt;
@@ -68,7 +68,7 @@ public class TObjectList : TList
 		{
 			do
 			{
-				if (AExact && object.Equals(Elrevia.Delphi.System.TObjectHelper.ClassType(this[i]), AClass) || !AExact && Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Elrevia.Delphi.System.Unit.ClassOf(this[i]), AClass))
+				if (AExact && object.Equals(Elrevia.Delphi.TObjectHelper.ClassType(this[i]), AClass) || !AExact && Elrevia.Delphi.TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassOf(this[i]), AClass))
 				{
 					result = i;
 					break;
@@ -154,7 +154,7 @@ public class TComponentList : TObjectList, IDisposable
 	{
 		if (!Disposed_)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free(FNexus);
+			Elrevia.Delphi.TObjectHelper.Free(FNexus);
 			Disposed_ = true;
 		}
 	}
@@ -647,59 +647,59 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 
 	public void Free()
 	{
-		Elrevia.Delphi.System.TObjectHelper.Free(this);
+		Elrevia.Delphi.TObjectHelper.Free(this);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.System.TClass ClassType()
+	public Elrevia.Delphi.TClass ClassType()
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+		return Elrevia.Delphi.TObjectHelper.ClassType(this);
 	}
 
 	public static string ClassName(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 	}
 
 	public static bool ClassNameIs(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, [In] string Name)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+		return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static Elrevia.Delphi.System.TClass ClassParent(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
+	public static Elrevia.Delphi.TClass ClassParent(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 	}
 
 	public static System.Type ClassInfo(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+		return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, Elrevia.Delphi.System.TClass AClass)
+	public static bool InheritsFrom(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, Elrevia.Delphi.TClass AClass)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+		return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
 	public static MemberInfo MethodAddress(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, [In] string AName)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+		return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 	}
 
 	public static string MethodName(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, MemberInfo ACode)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+		return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 	}
 
 	public object FieldAddress([In] string AName)
 	{
-		return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+		return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 	}
 
 	public void Dispatch(ref object Message)
 	{
-		Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+		Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}
 
 	static TComponentListNexus()
@@ -719,61 +719,61 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 public class TClassList : TList
 {
 	[return: TAliasType(typeof(TClass))]
-	protected internal Elrevia.Delphi.System.TClass GetItems(int Index)
+	protected internal Elrevia.Delphi.TClass GetItems(int Index)
 	{
-		return Elrevia.Delphi.System.Unit.ClassOf(base[Index]);
+		return Elrevia.Delphi.Units.System.ClassOf(base[Index]);
 	}
 
-	protected internal void SetItems(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass)
+	protected internal void SetItems(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
 	{
 		// The class reference is stored as an object so the untyped base list can hold it.
 		base[Index] = AClass as object;
 	}
 
-	public int Add([TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass)
+	public int Add([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
 	{
 		return base.Add(AClass as object);
 	}
 
 	[return: TAliasType(typeof(TClass))]
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.System.TClass Extract([TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass Item)
+	public Elrevia.Delphi.TClass Extract([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass Item)
 	{
 		// The base Extract returns the removed object, which is converted back to a class
 		// reference.
-		return Elrevia.Delphi.System.Unit.ClassOf(base.Extract(Item as object));
+		return Elrevia.Delphi.Units.System.ClassOf(base.Extract(Item as object));
 	}
 
-	public int Remove([TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass)
+	public int Remove([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
 	{
 		return base.Remove(AClass as object);
 	}
 
-	public int IndexOf([TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass)
+	public int IndexOf([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
 	{
 		return base.IndexOf(AClass as object);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.System.TClass First()
+	public Elrevia.Delphi.TClass First()
 	{
-		return Elrevia.Delphi.System.Unit.ClassOf(base.First());
+		return Elrevia.Delphi.Units.System.ClassOf(base.First());
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.System.TClass Last()
+	public Elrevia.Delphi.TClass Last()
 	{
-		return Elrevia.Delphi.System.Unit.ClassOf(base.Last());
+		return Elrevia.Delphi.Units.System.ClassOf(base.Last());
 	}
 
-	public void Insert(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.TClass AClass)
+	public void Insert(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
 	{
 		base.Insert(Index, AClass as object);
 	}
 
 	[System.Runtime.CompilerServices.IndexerName("Items")]
 	[Browsable(false)]
-	public Elrevia.Delphi.System.TClass this[int Index] {
+	public Elrevia.Delphi.TClass this[int Index] {
 		[return: TAliasType(typeof(TClass))]
 		get {
 			return GetItems(Index);

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static Elrevia.Delphi.System.Unit;
+using static Elrevia.Delphi.Units.System;
 using static Elrevia.Vcl.RTLConsts.Unit;
 using static Elrevia.Vcl.SysUtils.Unit;
 
@@ -242,13 +242,13 @@ namespace Elrevia.Vcl.Contnrs
         public object this[object AItem] { get => this.GetData(AItem); [param: In] set => this.SetData(AItem, value); }
         public void Free() => TObjectHelper.Free(this);
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         public static string ClassName(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassName(Self);
         public static bool ClassNameIs(TCustomBucketList.MetaClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassParent(Self);
         public static Type ClassInfo(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(TCustomBucketList.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TCustomBucketList.MetaClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         public static MemberInfo MethodAddress(TCustomBucketList.MetaClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
         public static string MethodName(TCustomBucketList.MetaClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);

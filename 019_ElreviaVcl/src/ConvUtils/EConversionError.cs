@@ -24,13 +24,13 @@ namespace Elrevia.Vcl.ConvUtils
         /// </summary>
         public void Free() => TObjectHelper.Free(this);
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         public static string ClassName(EConversionError.MetaClass Self) => TObjectHelper.ClassName(Self);
         public static bool ClassNameIs(EConversionError.MetaClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(EConversionError.MetaClass Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(EConversionError.MetaClass Self) => TObjectHelper.ClassParent(Self);
         public static Type ClassInfo(EConversionError.MetaClass Self) => TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(EConversionError.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(EConversionError.MetaClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         public static MemberInfo MethodAddress(EConversionError.MetaClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
         public static string MethodName(EConversionError.MetaClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);

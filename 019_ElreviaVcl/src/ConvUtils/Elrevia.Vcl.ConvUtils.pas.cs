@@ -25,7 +25,7 @@ public class Unit
 
 	public static void RaiseConversionRegError([TConvFamily] ushort AFamily, [In] string ADescription)
 	{
-		RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateType"), ADescription, ConvFamilyToDescription(AFamily));
+		RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateType"), ADescription, ConvFamilyToDescription(AFamily));
 	} // RaiseConversionRegError
 
 	internal static TConvFamilyInfo [] ConvFamilyList;
@@ -121,7 +121,7 @@ public class Unit
 		ushort family;
 		if (!TryConvTypeToFamily(AType, out family))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
 		} // if
 		return family;
 	} // ConvTypeToFamily
@@ -132,7 +132,7 @@ public class Unit
 		ushort family;
 		if (!TryConvTypeToFamily(AFrom, ATo, out family))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
 		} // if
 		return family;
 	} // ConvTypeToFamily
@@ -177,7 +177,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AType, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
 		} // if
 		return info.ConvFamily == AFamily;
 	} // CompatibleConversionType
@@ -192,7 +192,7 @@ public class Unit
 		TConvTypeInfo fromInfo, toInfo;
 		if (!GetConvTypeInfo(AFrom, ATo, out fromInfo, out toInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AFrom), ConvTypeToDescription(ATo));
 		} // if
 		return toInfo.FromCommon(fromInfo.ToCommon(AValue));
 	} // Convert
@@ -213,7 +213,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AFrom, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFrom }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFrom }));
 		} // if
 		return info.ToCommon(AValue);
 	} // ConvertFrom
@@ -226,7 +226,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(ATo, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, ATo }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, ATo }));
 		} // if
 		return info.FromCommon(AValue);
 	} // ConvertTo
@@ -240,7 +240,7 @@ public class Unit
 		TConvTypeInfo info1, info2, resultInfo;
 		if (!GetConvTypeInfo(AType1, AType2, AResultType, out info1, out info2, out resultInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes3"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2), ConvTypeToDescription(AResultType));
 		} // if
 		return resultInfo.FromCommon(CheckFinite(info1.ToCommon(AValue1) + info2.ToCommon(AValue2)));
 	} // ConvUnitAdd
@@ -267,7 +267,7 @@ public class Unit
 		TConvTypeInfo typeInfo, amountInfo;
 		if (!GetConvTypeInfo(AType, AAmountType, out typeInfo, out amountInfo))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType), ConvTypeToDescription(AAmountType));
 		} // if
 		return CheckFinite(AValue + typeInfo.FromCommon(amountInfo.ToCommon(AAmount)));
 	} // ConvUnitInc
@@ -307,7 +307,7 @@ public class Unit
 		TConvTypeInfo info1, info2;
 		if (!GetConvTypeInfo(AType1, AType2, out info1, out info2))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
 		} // if
 		return Elrevia.Vcl.Math.Unit.CompareValue(info1.ToCommon(AValue1), info2.ToCommon(AValue2), 0.0);
 	} // ConvUnitCompareValue
@@ -317,7 +317,7 @@ public class Unit
 		TConvTypeInfo info1, info2;
 		if (!GetConvTypeInfo(AType1, AType2, out info1, out info2))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIncompatibleTypes2"), ConvTypeToDescription(AType1), ConvTypeToDescription(AType2));
 		} // if
 		return Elrevia.Vcl.Math.Unit.SameValue(info1.ToCommon(AValue1), info2.ToCommon(AValue2), 0.0);
 	} // ConvUnitSameValue
@@ -432,7 +432,7 @@ public class Unit
 			ushort existing;
 			if (DescriptionToConvFamily(ADescription, out existing))
 			{
-				RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), ADescription);
+				RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvDuplicateFamily"), ADescription);
 			} // if
 			LastConvFamily++;
 			if (LastConvFamily > (ConvFamilyList != null ? ConvFamilyList.Length : 0) - 1)
@@ -546,7 +546,7 @@ public class Unit
 		double value;
 		if (!TryStrToConvUnit(AText, out value, out AType))
 		{
-			RaiseConversionError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), AText);
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvStrParseError"), AText);
 		} // if
 		return value;
 	} // StrToConvUnit
@@ -564,16 +564,16 @@ public class Unit
 		AValue = 0.0;
 		AType = 0;
 		AText = Elrevia.Vcl.SysUtils.Unit.TrimLeft(AText);
-		int spacePos = Elrevia.Delphi.System.Unit.Pos(" ", AText);
+		int spacePos = Elrevia.Delphi.Units.System.Pos(" ", AText);
 		if (spacePos > 0)
 		{
 			double number;
-			parsed = Elrevia.Vcl.SysUtils.Unit.TryStrToFloat(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, 1, spacePos - 1), out number);
+			parsed = Elrevia.Vcl.SysUtils.Unit.TryStrToFloat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, spacePos - 1), out number);
 			if (parsed)
 			{
-				string description = Elrevia.Vcl.SysUtils.Unit.Trim(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(AText, spacePos + 1, System.Int32.MaxValue));
+				string description = Elrevia.Vcl.SysUtils.Unit.Trim(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, spacePos + 1, System.Int32.MaxValue));
 				// Uses the lookup without a family, so ambiguous unit names fail to parse.
-				parsed = Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(description, "") != 0 && DescriptionToConvType(description, out AType);
+				parsed = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(description, "") != 0 && DescriptionToConvType(description, out AType);
 				if (parsed)
 				{
 					AValue = number;
@@ -668,7 +668,7 @@ public class Unit
 	{
 		if (AType == CIllegalConvType)
 		{
-			return Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
+			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalType");
 		} // if
 		TConvTypeInfo info;
 		if (GetConvTypeInfo(AType, out info))
@@ -677,7 +677,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType });
+			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType });
 		} // if
 	} // ConvTypeToDescription
 
@@ -688,7 +688,7 @@ public class Unit
 	{
 		if (AFamily == CIllegalConvFamily)
 		{
-			return Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
+			return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvIllegalFamily");
 		} // if
 		TConvFamilyInfo info;
 		if (GetConvFamilyInfo(AFamily, out info))
@@ -697,7 +697,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFamily });
+			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFamily });
 		} // if
 	} // ConvFamilyToDescription
 
@@ -722,7 +722,7 @@ public class Unit
 					{
 						// The description is ambiguous across families
 						found = false;
-						Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+						Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 						break;
 					} // if
 					AType = (System.UInt16) i;
@@ -798,12 +798,12 @@ public class Unit
 	/// </summary>
 	static Unit()
 	{
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
-		Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+		Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
 		InitializeUnit();
 	}
 

@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static Elrevia.Delphi.System.Unit;
+using static Elrevia.Delphi.Units.System;
 using static Elrevia.Vcl.SysUtils.Unit;
 
 namespace Elrevia.Vcl.ConvUtils
@@ -35,13 +35,13 @@ namespace Elrevia.Vcl.ConvUtils
         /// </summary>
         public void Free() => TObjectHelper.Free(this);
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         public static string ClassName(TConvFamilyInfo.MetaClass Self) => TObjectHelper.ClassName(Self);
         public static bool ClassNameIs(TConvFamilyInfo.MetaClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TConvFamilyInfo.MetaClass Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(TConvFamilyInfo.MetaClass Self) => TObjectHelper.ClassParent(Self);
         public static Type ClassInfo(TConvFamilyInfo.MetaClass Self) => TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(TConvFamilyInfo.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TConvFamilyInfo.MetaClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         public static MemberInfo MethodAddress(TConvFamilyInfo.MetaClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
         public static string MethodName(TConvFamilyInfo.MetaClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);

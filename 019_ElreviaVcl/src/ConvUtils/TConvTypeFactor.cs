@@ -5,7 +5,7 @@ using Elrevia.Vcl.SysUtils;
 using System;
 using static Elrevia.Vcl.SysUtils.Unit;
 using static Elrevia.Vcl.RTLConsts.Unit;
-using static Elrevia.Delphi.System.Unit;
+using static Elrevia.Delphi.Units.System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using static Elrevia.Delphi.System.Unit;
+using static Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.ConvUtils
 {
@@ -49,13 +49,13 @@ namespace Elrevia.Vcl.ConvUtils
         /// </summary>
         public void Free() => TObjectHelper.Free(this);
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         public static string ClassName(TConvTypeInfo.MetaClass Self) => TObjectHelper.ClassName(Self);
         public static bool ClassNameIs(TConvTypeInfo.MetaClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TConvTypeInfo.MetaClass Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(TConvTypeInfo.MetaClass Self) => TObjectHelper.ClassParent(Self);
         public static Type ClassInfo(TConvTypeInfo.MetaClass Self) => TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(TConvTypeInfo.MetaClass Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TConvTypeInfo.MetaClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         public static MemberInfo MethodAddress(TConvTypeInfo.MetaClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
         public static string MethodName(TConvTypeInfo.MetaClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);

@@ -324,7 +324,7 @@ namespace Elrevia.Vcl.DDEml
 		{
 			// RunClassConstructor has no effect if the type's static constructor has already run,
 			// so repeating this for a shared dependency is harmless.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			Initialize();
 		}
@@ -528,7 +528,7 @@ namespace Elrevia.Vcl.Dlgs
 		/// </summary>
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			Initialize();
 		}
 		public static void Initialize()

@@ -78,7 +78,7 @@ TDateTime Result = default;
 */
 public static TDateTime TimeOf([In] TDateTime AValue) {
 TDateTime Result = default;
-  Result = (TDateTime)(Elrevia.Delphi.System.Unit.Frac((double)AValue));
+  Result = (TDateTime)(Elrevia.Delphi.Units.System.Frac((double)AValue));
   return Result;
 }
 
@@ -1566,11 +1566,11 @@ public static TValueRelationship CompareTime([In] TDateTime A, [In] TDateTime B)
 TValueRelationship Result = default;
   // Only the time-of-day fractions are compared, to within 1 ms. Times near midnight on either
   // side are therefore not treated as close.
-  if (CheckFinite(System.Math.Abs(CheckFinite(Elrevia.Delphi.System.Unit.Frac((double)A) - Elrevia.Delphi.System.Unit.Frac((double)B)))) < OneMillisecond) {
+  if (CheckFinite(System.Math.Abs(CheckFinite(Elrevia.Delphi.Units.System.Frac((double)A) - Elrevia.Delphi.Units.System.Frac((double)B)))) < OneMillisecond) {
     Result = (TValueRelationship)(0);
   }
   else {
-    if (Elrevia.Delphi.System.Unit.Frac((double)A) < Elrevia.Delphi.System.Unit.Frac((double)B)) {
+    if (Elrevia.Delphi.Units.System.Frac((double)A) < Elrevia.Delphi.Units.System.Frac((double)B)) {
       Result = TValueRelationship.MinValue;
     }
     else {
@@ -1585,7 +1585,7 @@ TValueRelationship Result = default;
 */
 public static bool SameTime([In] TDateTime A, [In] TDateTime B) {
 bool Result = default;
-  Result = CheckFinite(System.Math.Abs(CheckFinite(Elrevia.Delphi.System.Unit.Frac((double)A) - Elrevia.Delphi.System.Unit.Frac((double)B)))) < OneMillisecond;
+  Result = CheckFinite(System.Math.Abs(CheckFinite(Elrevia.Delphi.Units.System.Frac((double)A) - Elrevia.Delphi.Units.System.Frac((double)B)))) < OneMillisecond;
   return Result;
 }
 
@@ -1654,7 +1654,7 @@ double Result = default;
   // Integer Gregorian-to-Julian-Day arithmetic. Integer division truncates toward zero, and the
   // (AMonth - 14) / 12 term is -1 for January and February and 0 for other months. The -0.5 puts
   // the Julian day start at noon, and the time fraction is then added.
-  Result = CheckFinite(1461 * (AYear + 4800 + (AMonth - 14) / 12) / 4 + 367 * (AMonth - 2 - 12 * ((AMonth - 14) / 12)) / 12 - 3 * ((AYear + 4900 + (AMonth - 14) / 12) / 100) / 4 + ADay - 32075.5 + Elrevia.Delphi.System.Unit.Frac((double)AValue));
+  Result = CheckFinite(1461 * (AYear + 4800 + (AMonth - 14) / 12) / 4 + 367 * (AMonth - 2 - 12 * ((AMonth - 14) / 12)) / 12 - 3 * ((AYear + 4900 + (AMonth - 14) / 12) / 100) / 4 + ADay - 32075.5 + Elrevia.Delphi.Units.System.Frac((double)AValue));
   return Result;
 }
 
@@ -1665,7 +1665,7 @@ double Result = default;
 public static TDateTime JulianDateToDateTime([In] double AValue) {
 TDateTime Result = default;
   if (!TryJulianDateToDateTime(AValue, out Result)) 
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidJulianDate"), new object[]{AValue});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidJulianDate"), new object[]{AValue});
   return Result;
 }
 
@@ -1689,7 +1689,7 @@ int T = default, C = default, B = default, Day = default;
   // The ushort casts can wrap out-of-range results. TryEncodeDate then checks the year, month and
   // day.
   Result = TryEncodeDate((ushort)(B), (ushort)(T), (ushort)(Day), out ADateTime);
-  if (Result) ADateTime = ADateTime + Elrevia.Delphi.System.Unit.Frac(AValue) + 0.5;
+  if (Result) ADateTime = ADateTime + Elrevia.Delphi.Units.System.Frac(AValue) + 0.5;
   return Result;
 }
 
@@ -1752,7 +1752,7 @@ string Result = default;
   // (0), the missing-field text is shown.
   if (Supplied == (65535)) {
     if (Frame.ABaseDate == (TDateTime)(0)) {
-      Result = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SMissingDateTimeField");
+      Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SMissingDateTimeField");
     }
     else {
       Result = IntToStr(Decoded);
@@ -1772,23 +1772,23 @@ BaseDateFrame Frame;
   // message.
   DecodeDate(Frame.ABaseDate, ref Year, ref Month, ref Day);
   DecodeTime(Frame.ABaseDate, ref Hour, ref Minute, ref Second, ref MilliSecond);
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidDateTime"), new object[]{DateTimeFieldToStr(ref Frame, Year, AYear) + DateSeparator + DateTimeFieldToStr(ref Frame, Month, AMonth) + DateSeparator + DateTimeFieldToStr(ref Frame, Day, ADay) + " " + DateTimeFieldToStr(ref Frame, Hour, AHour) + TimeSeparator + DateTimeFieldToStr(ref Frame, Minute, AMinute) + TimeSeparator + DateTimeFieldToStr(ref Frame, Second, ASecond) + DecimalSeparator + DateTimeFieldToStr(ref Frame, MilliSecond, AMilliSecond)});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidDateTime"), new object[]{DateTimeFieldToStr(ref Frame, Year, AYear) + DateSeparator + DateTimeFieldToStr(ref Frame, Month, AMonth) + DateSeparator + DateTimeFieldToStr(ref Frame, Day, ADay) + " " + DateTimeFieldToStr(ref Frame, Hour, AHour) + TimeSeparator + DateTimeFieldToStr(ref Frame, Minute, AMinute) + TimeSeparator + DateTimeFieldToStr(ref Frame, Second, ASecond) + DecimalSeparator + DateTimeFieldToStr(ref Frame, MilliSecond, AMilliSecond)});
 }
 
 public static void InvalidDateWeekError([In] ushort AYear, [In] ushort AWeekOfYear, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateWeek"), new object[]{AYear, AWeekOfYear, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateWeek"), new object[]{AYear, AWeekOfYear, ADayOfWeek});
 }
 
 public static void InvalidDateDayError([In] ushort AYear, [In] ushort ADayOfYear) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateDay"), new object[]{AYear, ADayOfYear});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateDay"), new object[]{AYear, ADayOfYear});
 }
 
 public static void InvalidDateMonthWeekError([In] ushort AYear, [In] ushort AMonth, [In] ushort AWeekOfMonth, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateMonthWeek"), new object[]{AYear, AMonth, AWeekOfMonth, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDateMonthWeek"), new object[]{AYear, AMonth, AWeekOfMonth, ADayOfWeek});
 }
 
 public static void InvalidDayOfWeekInMonthError([In] ushort AYear, [In] ushort AMonth, [In] ushort ANthDayOfWeek, [In] ushort ADayOfWeek) {
-  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDayOfWeekInMonth"), new object[]{AYear, AMonth, ANthDayOfWeek, ADayOfWeek});
+  throw SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidDayOfWeekInMonth"), new object[]{AYear, AMonth, ANthDayOfWeek, ADayOfWeek});
 }
 
 public static void InitializeUnit() {

@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.FlatSB
 		/// </summary>
 		static Unit()
 		{
-			Elrevia.Delphi.System.Unit.b();
+			Elrevia.Delphi.Units.System.b();
 			Elrevia.Vcl.Windows.Unit.b();
 			Initialization();
 		}

@@ -21,15 +21,15 @@ namespace Elrevia.Vcl.HelpIntfs {
 		public int HResult() { return ExceptionHelper.HResult(this); }
 		public void Free() { TObjectHelper.Free((object)this); }
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType((object)this); }
-		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self); }
-		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name); }
+		public ClassReference ClassType() { return TObjectHelper.ClassType((object)this); }
+		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((ClassReference)Self); }
+		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((ClassReference)Self, Name); }
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self); }
-		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self); }
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass); }
-		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName); }
-		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode); }
+		public static ClassReference ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((ClassReference)Self); }
+		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((ClassReference)Self); }
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom((ClassReference)Self, AClass); }
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((ClassReference)Self, AName); }
+		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((ClassReference)Self, ACode); }
 		public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress((object)this, AName); }
 		public void Dispatch(ref object Message) { TObjectHelper.Dispatch((object)this, ref Message); }
 		static EHelpSystemException() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 					if ((FViewerList.Count > 0) && ((THelpViewerNode)FViewerList[0]).Viewer.CanShowTableOfContents())
 					((THelpViewerNode)FViewerList[0]).Viewer.ShowTableOfContents();
 				else
-					throw new EHelpSystemException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
+					throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTableOfContents"));
 			}
 		}
 
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 					object[] args;
 
 					args = new object[]{HelpKeyword};
-					throw EHelpSystemException.CreateFmt(EHelpSystemException.MetaClass.Instance, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNothingFound"), args);
+					throw EHelpSystemException.CreateFmt(EHelpSystemException.MetaClass.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNothingFound"), args);
 				}
 				if (m == 1)
 					((THelpViewerNode)FViewerList[j]).Viewer.ShowHelp(HelpKeyword);
@@ -286,7 +286,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 			// Context help depends entirely on viewers that implement the extended interface; when
 			// none are registered, the call fails straight away.
 			if (FExtendedViewerList.Count == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContext"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContext"));
 			last = FExtendedViewerList.Count - 1;
 			for (i = 0; i <= last; i++)
 			{
@@ -297,7 +297,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 				}
 			}
 			if (helpCount == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContextFound"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoContextFound"));
 			else
 				if (helpCount == 1)
 				THelpManager.ViewContextHelp(this, ContextID, HelpFileName);
@@ -356,7 +356,7 @@ namespace Elrevia.Vcl.HelpIntfs {
 			if (!string.IsNullOrEmpty(HelpFileName))
 				HelpFile = HelpFileName;
 			if (FExtendedViewerList.Count == 0)
-				throw new EHelpSystemException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTopics"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:hNoTopics"));
 			int last = FExtendedViewerList.Count - 1;
 			for (int i = 0; i <= last; i++)
 			{
@@ -458,15 +458,15 @@ namespace Elrevia.Vcl.HelpIntfs {
 		}
 		public void Free() { TObjectHelper.Free((object)this); }
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType((object)this); }
-		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self); }
-		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name); }
+		public ClassReference ClassType() { return TObjectHelper.ClassType((object)this); }
+		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((ClassReference)Self); }
+		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((ClassReference)Self, Name); }
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self); }
-		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self); }
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass); }
-		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName); }
-		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode); }
+		public static ClassReference ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((ClassReference)Self); }
+		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((ClassReference)Self); }
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom((ClassReference)Self, AClass); }
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((ClassReference)Self, AName); }
+		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((ClassReference)Self, ACode); }
 		public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress((object)this, AName); }
 		public void Dispatch(ref object Message) { TObjectHelper.Dispatch((object)this, ref Message); }
 		static THelpManager() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
@@ -504,15 +504,15 @@ namespace Elrevia.Vcl.HelpIntfs {
 		}
 		public void Free() { TObjectHelper.Free((object)this); }
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType((object)this); }
-		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self); }
-		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name); }
+		public ClassReference ClassType() { return TObjectHelper.ClassType((object)this); }
+		public static string ClassName(MetaClass Self) { return TObjectHelper.ClassName((ClassReference)Self); }
+		public static bool ClassNameIs(MetaClass Self, [In] string Name) { return TObjectHelper.ClassNameIs((ClassReference)Self, Name); }
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self); }
-		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self); }
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass); }
-		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName); }
-		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode); }
+		public static ClassReference ClassParent(MetaClass Self) { return TObjectHelper.ClassParent((ClassReference)Self); }
+		public static Type ClassInfo(MetaClass Self) { return TObjectHelper.ClassInfo((ClassReference)Self); }
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom((ClassReference)Self, AClass); }
+		public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) { return TObjectHelper.MethodAddress((ClassReference)Self, AName); }
+		public static string MethodName(MetaClass Self, MemberInfo ACode) { return TObjectHelper.MethodName((ClassReference)Self, ACode); }
 		public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress((object)this, AName); }
 		public void Dispatch(ref object Message) { TObjectHelper.Dispatch((object)this, ref Message); }
 		static THelpViewerNode() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }

@@ -256,7 +256,7 @@ namespace Elrevia.Vcl.Imm
         /// LongBool gives the 4-byte Win32 BOOL layout for the flag argument.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "WINNLSEnableIME", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true)]
-        public static extern System.Boolean WINNLSEnableIME([Elrevia.Vcl.Windows.HWNDAttribute()] System.UInt32 hwnd, Elrevia.Delphi.System.LongBool @bool);
+        public static extern System.Boolean WINNLSEnableIME([Elrevia.Vcl.Windows.HWNDAttribute()] System.UInt32 hwnd, Elrevia.Delphi.LongBool @bool);
         /// <summary>
         /// This is the virtual-key code that a key message carries when the IME has consumed the
         /// keystroke. ImmGetVirtualKey recovers the real key.
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl.Imm
         /// </summary>
         static Unit()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
             Elrevia.Vcl.Imm.Unit.ake();

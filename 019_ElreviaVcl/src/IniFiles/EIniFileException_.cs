@@ -22,13 +22,13 @@ namespace Elrevia.Vcl.IniFiles
 		public new int HResult() => SysUtils.ExceptionHelper.HResult(this);
 		public void Free() => TObjectHelper.Free(this);
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType() => TObjectHelper.ClassType(this);
+		public ClassReference ClassType() => TObjectHelper.ClassType(this);
 		public static string ClassName(mt Self) => TObjectHelper.ClassName(Self);
 		public static bool ClassNameIs(mt Self, [In]string Name) => TObjectHelper.ClassNameIs(Self, Name);
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(mt Self) => TObjectHelper.ClassParent(Self);
+		public static ClassReference ClassParent(mt Self) => TObjectHelper.ClassParent(Self);
 		public static System.Type ClassInfo(mt Self) => TObjectHelper.ClassInfo(Self);
-		public static bool InheritsFrom(mt Self, __na21253d601aa31a4612b438b AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(mt Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 		public static MemberInfo MethodAddress(mt Self, [In]string AName) => TObjectHelper.MethodAddress(Self, AName);
 		public static string MethodName(mt Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
 		public object FieldAddress([In]string AName) => TObjectHelper.FieldAddress(this, AName);

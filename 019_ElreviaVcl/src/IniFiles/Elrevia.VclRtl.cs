@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.IniFiles
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Masks
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StrUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Masks
 		/// </summary>
 		static internal void RaiseInvalidMask([System.Runtime.InteropServices.In] string mask)
 		{
-			string str = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidMask");
+			string str = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidMask");
 			object[] arr = new object[] { mask };
 			throw new EMaskException(Elrevia.Vcl.SysUtils.Unit.Format(str, arr));
 		}
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Masks
 				// Escapes the literal text from j up to but not including the wildcard at i.
 				// Nothing is added when the wildcard sits right at j.
 				if (i > j)
-					str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
+					str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
 				switch (c[i + 1 - 1])
 				{
 					case '?':
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.Masks
 							// rejected instead of producing an unbalanced pattern.
 							if (i < 0)
 								Elrevia.Vcl.Masks.Unit.RaiseInvalidMask(c);
-							str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
+							str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, i - j));
 							if ((c[(i + 1) - 1]) == '-')
 							{
 								// A '-' as the final character would leave a range with no upper
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.Masks
 			}
 			// Adds the escaped literal text that follows the last wildcard, if there is any.
 			if (j < len)
-				str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(c, j + 1, len - j));
+				str += System.Text.RegularExpressions.Regex.Escape(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(c, j + 1, len - j));
 			return str;
 		}
 		/// <summary>
@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.Registry
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.Registry
 		static internal void RaiseInvalidRegType([System.Runtime.InteropServices.In] string typeName)
 		{
 			ERegistryException.na ena = ERegistryException.na.afj;
-			string str = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidRegType");
+			string str = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidRegType");
 			object[] arr = new object[] { typeName };
 			throw ERegistryException.CreateFmt(ena, str, arr);
 		}
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Registry
 			// The empty check runs before key[0] is read, so an empty key never indexes past its
 			// end. Only a non-empty key that starts with a backslash counts as absolute.
 			// Everything else, including an empty key, is treated as relative.
-			return ((Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(key, "") != 0) && (key[0] == '\\')) ? false : true;
+			return ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(key, "") != 0) && (key[0] == '\\')) ? false : true;
 		}
 		/// <summary>
 		/// Maps to the Windows registry value type codes: REG_SZ = 1, REG_EXPAND_SZ = 2, REG_BINARY
@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Convert
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ConvUtils.Unit).TypeHandle);
@@ -269,7 +269,7 @@ namespace Elrevia.Vcl.VarConv
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ConvUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Convert.Unit).TypeHandle);
@@ -331,7 +331,7 @@ namespace Elrevia.Vcl.Complex
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -370,11 +370,11 @@ namespace Elrevia.Vcl.Complex
 		}
 		public static double Frac([System.Runtime.InteropServices.In] TComplex AValue)
 		{
-			return Elrevia.Delphi.System.Unit.Frac((double)AValue);
+			return Elrevia.Delphi.Units.System.Frac((double)AValue);
 		}
 		public static double Int([System.Runtime.InteropServices.In] TComplex AValue)
 		{
-			return Elrevia.Delphi.System.Unit.Int((double)AValue);
+			return Elrevia.Delphi.Units.System.Int((double)AValue);
 		}
 		public static TComplex Sign([System.Runtime.InteropServices.In] TComplex AValue)
 		{

@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.MaskUtils
 	  
 	  static Unit()
 	  {
-	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 	    InitializeUnit();
 	  }
@@ -162,13 +162,13 @@ namespace Elrevia.Vcl.MaskUtils
 	        charType=MaskGetCharType(EditMask,maskOffset);
 	        if ((charType==TMaskCharType.mcLiteral)||(charType==TMaskCharType.mcIntlLiteral))
 	        {
-	          result=string.Concat(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset-1), Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(result, valueOffset, (result?.Length ?? 0)-valueOffset+1));
+	          result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset-1), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, valueOffset, (result?.Length ?? 0)-valueOffset+1));
 	          valueOffset++;
 	        }
 	        else if ((charType==TMaskCharType.mcMask)||(charType==TMaskCharType.mcMaskOpt))
 	        {
 	          if (valueOffset>(result?.Length ?? 0))
-	            result+=Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(Blank);
+	            result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Blank);
 	          valueOffset++;
 	        }
 	      }
@@ -180,10 +180,10 @@ namespace Elrevia.Vcl.MaskUtils
 	      {
 	        charType=MaskGetCharType(EditMask,maskOffset);
 	        if ((charType==TMaskCharType.mcLiteral)||(charType==TMaskCharType.mcIntlLiteral))
-	          result=string.Concat(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset), Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(result, valueOffset+1, (result?.Length ?? 0)-valueOffset));
+	          result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, 1, valueOffset), Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(MaskIntlLiteralToChar(EditMask[maskOffset-1])), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(result, valueOffset+1, (result?.Length ?? 0)-valueOffset));
 	        else if ((charType==TMaskCharType.mcMask)||(charType==TMaskCharType.mcMaskOpt))
 	          if (valueOffset<1)
-	            result=string.Concat(Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(Blank), result);
+	            result=string.Concat(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Blank), result);
 	          else
 	            valueOffset--;
 	      }
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.MaskUtils
 	      charType=MaskGetCharType(EditMask,i);
 	      if (charType!=TMaskCharType.mcDirective)
 	        if ((charType!=TMaskCharType.mcFieldSeparator)&&(charType!=TMaskCharType.mcField))
-	          result+=Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(EditMask[i-1]);
+	          result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(EditMask[i-1]);
 	    }
 	    return result;
 	  }
@@ -356,18 +356,18 @@ namespace Elrevia.Vcl.MaskUtils
 	      insertPos=StopFld-1;
 	      if ((directives&TMaskDirectives.mdReverseDir)!=0)
 	        insertPos=StartFld-1;
-	      result=Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, 1, insertPos);
+	      result=Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, insertPos);
 	      for (i=1;i<=Len-(StopFld-StartFld);i++)
-	        result+=Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(Blank);
-	      result+=Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, insertPos+1, Value?.Length ?? 0);
+	        result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(Blank);
+	      result+=Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, insertPos+1, Value?.Length ?? 0);
 	    }
 	    else if ((StopFld-StartFld)>Len)
 	    {
 	      directives=MaskGetCurrentDirectives(EditMask,1);
 	      if ((directives&TMaskDirectives.mdReverseDir)!=0)
-	        result=string.Concat(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld-1), Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, StopFld-Len, Value?.Length ?? 0));
+	        result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld-1), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, StopFld-Len, Value?.Length ?? 0));
 	      else
-	        result=string.Concat(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld+Len-1), Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, StopFld, Value?.Length ?? 0));
+	        result=string.Concat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 1, StartFld+Len-1), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, StopFld, Value?.Length ?? 0));
 	    }
 	    else
 	      result=Value;
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.MaskUtils
 	          }
 	        }
 	        if (literalPos>(result?.Length ?? 0))
-	          result+=Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(EditMask[maskOffset-1]);
+	          result+=Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(EditMask[maskOffset-1]);
 	        result=PadSubField(EditMask,result,prevOffset+1,literalPos,offset-(prevOffset+1),Blank);
 	        prevOffset=offset;
 	      }
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.MaskUtils
 	    for (i=1;i<=(result?.Length ?? 0);i++)
 	    {
 	      if ((result[i-1]==' ')&&(IsLiteralChar(EditMask,i-1)==false))
-	        Elrevia.Delphi.System.Unit.__ncafe2d68e7e29d260da0ace1(ref result, i-1, Blank);
+	        Elrevia.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref result, i-1, Blank);
 	    }
 	    return result;
 	  }

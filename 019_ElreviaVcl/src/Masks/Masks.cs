@@ -38,8 +38,8 @@ namespace Elrevia.Vcl.Masks
 			TObjectHelper.Free(this);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -54,8 +54,8 @@ namespace Elrevia.Vcl.Masks
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public static global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(EMaskException.my Self)
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(EMaskException.my Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Masks
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(EMaskException.my Self, global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(EMaskException.my Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Masks
 			// The flag makes repeated Dispose calls do nothing, so the regex is freed only once.
 			if (!Disposed_)
 			{
-				global::Elrevia.Delphi.System.TObjectHelper.Free(this.regex);
+				global::Elrevia.Delphi.TObjectHelper.Free(this.regex);
 				Disposed_ = true;
 			}
 		}
@@ -207,8 +207,8 @@ namespace Elrevia.Vcl.Masks
 			TObjectHelper.Free(this);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -223,8 +223,8 @@ namespace Elrevia.Vcl.Masks
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public static global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TMask.mz Self)
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(TMask.mz Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -234,7 +234,7 @@ namespace Elrevia.Vcl.Masks
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TMask.mz Self, global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TMask.mz Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -68,10 +68,10 @@ namespace Elrevia.Vcl.Math {
 			double d = Elrevia.Vcl.Math.Unit.IntPower(10.0, (sbyte) ADigit);
 			if (AValue < 0.0) {
 				double d3;
-				return double.IsFinite(d3 = (double) Elrevia.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
+				return double.IsFinite(d3 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
 			}
 			double d5;
-			return double.IsFinite(d5 = (double) Elrevia.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
+			return double.IsFinite(d5 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
 		}
 
 		internal static void ArgError([In] string functionName) {
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double LnXP1([In, Extended] double X) {
 			double d;
-			return Elrevia.Delphi.System.Unit.Ln(double.IsFinite(d = 1.0 + X) ? d : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d = 1.0 + X) ? d : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Math {
 				if ((double.IsFinite(d = System.Math.Abs(rate)) ? d : throw new System.OverflowException()) < 6.1E-05) {
 					// Compound is taken as exp(n · ln(1 + r)) here so it stays accurate for tiny
 					// rates.
-					compound = Elrevia.Delphi.System.Unit.Exp(double.IsFinite(d = (double) periods * Elrevia.Vcl.Math.Unit.LnXP1(rate)) ? d : throw new System.OverflowException());
+					compound = Elrevia.Delphi.Units.System.Exp(double.IsFinite(d = (double) periods * Elrevia.Vcl.Math.Unit.LnXP1(rate)) ? d : throw new System.OverflowException());
 					result = (double.IsFinite(d = (double) periods * (1.0 + (double) (periods - 1) * rate / 2.0)) ? d : throw new System.OverflowException());
 				}
 				else {
@@ -267,13 +267,13 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double ArcCos([In, Extended] double X) {
 			double d;
-			return Elrevia.Vcl.Math.Unit.ArcTan2(Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()), X);
+			return Elrevia.Vcl.Math.Unit.ArcTan2(Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()), X);
 		}
 
 		[return: Extended]
 		public static double ArcSin([In, Extended] double X) {
 			double d;
-			return Elrevia.Vcl.Math.Unit.ArcTan2(X, Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()));
+			return Elrevia.Vcl.Math.Unit.ArcTan2(X, Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()));
 		}
 
 		[return: Extended]
@@ -295,13 +295,13 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double Secant([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Delphi.System.Unit.Cos(X)) ? d : throw new System.OverflowException();
+			return double.IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Cos(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double Cosecant([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Delphi.System.Unit.Sin(X)) ? d : throw new System.OverflowException();
+			return double.IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Sin(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -320,12 +320,12 @@ namespace Elrevia.Vcl.Math {
 			}
 			double ratio = small / large;
 			double sumOfSquares;
-			return double.IsFinite(d = large * Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(sumOfSquares = 1.0 + ratio * ratio) ? sumOfSquares : throw new System.OverflowException())) ? d : throw new System.OverflowException();
+			return double.IsFinite(d = large * Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(sumOfSquares = 1.0 + ratio * ratio) ? sumOfSquares : throw new System.OverflowException())) ? d : throw new System.OverflowException();
 		}
 
 		public static void SinCos([In, Extended] double Theta, [Extended] ref double ASin, [Extended] ref double ACos) {
-			ASin = Elrevia.Delphi.System.Unit.Sin(Theta);
-			ACos = Elrevia.Delphi.System.Unit.Cos(Theta);
+			ASin = Elrevia.Delphi.Units.System.Sin(Theta);
+			ACos = Elrevia.Delphi.Units.System.Cos(Theta);
 		}
 
 		/// <summary>
@@ -416,14 +416,14 @@ namespace Elrevia.Vcl.Math {
 		public static double ArcCosh([In, Extended] double X) {
 			double d;
 			double d2;
-			return Elrevia.Delphi.System.Unit.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = (X - 1.0) / (X + 1.0)) ? d : throw new System.OverflowException()) * (X + 1.0)) ? d2 : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = (X - 1.0) / (X + 1.0)) ? d : throw new System.OverflowException()) * (X + 1.0)) ? d2 : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcSinh([In, Extended] double X) {
 			double d;
 			double d2;
-			return Elrevia.Delphi.System.Unit.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = X * X + 1.0) ? d : throw new System.OverflowException())) ? d2 : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = X * X + 1.0) ? d : throw new System.OverflowException())) ? d2 : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -439,7 +439,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double quotient;
 			double result;
-			return double.IsFinite(result = 0.5 * Elrevia.Delphi.System.Unit.Ln(double.IsFinite(quotient = (1.0 + X) / (1.0 - X)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
+			return double.IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (1.0 + X) / (1.0 - X)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -483,7 +483,7 @@ namespace Elrevia.Vcl.Math {
 				return 1.5707963267948966;
 			}
 			double reciprocal;
-			return Elrevia.Delphi.System.Unit.ArcTan(double.IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.ArcTan(double.IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double quotient;
 			double result;
-			return double.IsFinite(result = 0.5 * Elrevia.Delphi.System.Unit.Ln(double.IsFinite(quotient = (X + 1.0) / (X - 1.0)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
+			return double.IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (X + 1.0) / (X - 1.0)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -531,13 +531,13 @@ namespace Elrevia.Vcl.Math {
 			}
 			double difference;
 			double quotient;
-			return Elrevia.Delphi.System.Unit.Ln(double.IsFinite(quotient = (Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(difference = 1.0 - X * X) ? difference : throw new System.OverflowException()) + 1.0) / X) ? quotient : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(difference = 1.0 - X * X) ? difference : throw new System.OverflowException()) + 1.0) / X) ? quotient : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcCscH([In, Extended] double X) {
 			double d;
-			return Elrevia.Delphi.System.Unit.Ln(Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = 1.0 + 1.0 / (X * X) + 1.0 / X) ? d : throw new System.OverflowException()));
+			return Elrevia.Delphi.Units.System.Ln(Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 + 1.0 / (X * X) + 1.0 / X) ? d : throw new System.OverflowException()));
 		}
 
 		public static bool IsNan([In] float AValue) {
@@ -785,19 +785,19 @@ namespace Elrevia.Vcl.Math {
 			// sub-ranges; the last absorbs the remainder of range / 3.
 			if (range < 2147483647L) {
 				// The upper bound itself is never returned, since Random(n) yields values below n.
-				result = (int) (Elrevia.Delphi.System.Unit.Random((int) range) + low);
+				result = (int) (Elrevia.Delphi.Units.System.Random((int) range) + low);
 			}
 			else {
 				long third = range / 3L;
-				switch (Elrevia.Delphi.System.Unit.Random(3)) {
+				switch (Elrevia.Delphi.Units.System.Random(3)) {
 				case 0:
-					result = Elrevia.Delphi.System.Unit.Random((int) third);
+					result = Elrevia.Delphi.Units.System.Random((int) third);
 					break;
 				case 1:
-					result = (int) (Elrevia.Delphi.System.Unit.Random((int) third) + third);
+					result = (int) (Elrevia.Delphi.Units.System.Random((int) third) + third);
 					break;
 				default:
-					result = (int) (Elrevia.Delphi.System.Unit.Random((int) (range - third * 2L)) + third * 2L);
+					result = (int) (Elrevia.Delphi.Units.System.Random((int) (range - third * 2L)) + third * 2L);
 					break;
 				}
 				result = (int) (result + low);
@@ -806,15 +806,15 @@ namespace Elrevia.Vcl.Math {
 		}
 
 		public static int RandomFrom([In] params int[] AValues) {
-			return AValues[Elrevia.Delphi.System.Unit.Random((AValues != null) ? AValues.Length : 0)];
+			return AValues[Elrevia.Delphi.Units.System.Random((AValues != null) ? AValues.Length : 0)];
 		}
 
 		public static long RandomFrom([In] params long[] AValues) {
-			return AValues[Elrevia.Delphi.System.Unit.Random((AValues != null) ? AValues.Length : 0)];
+			return AValues[Elrevia.Delphi.Units.System.Random((AValues != null) ? AValues.Length : 0)];
 		}
 
 		public static double RandomFrom([In] params double[] AValues) {
-			return AValues[Elrevia.Delphi.System.Unit.Random((AValues != null) ? AValues.Length : 0)];
+			return AValues[Elrevia.Delphi.Units.System.Random((AValues != null) ? AValues.Length : 0)];
 		}
 
 		public static bool InRange([In] int AValue, [In] int AMin, [In] int AMax) {
@@ -832,7 +832,7 @@ namespace Elrevia.Vcl.Math {
 		public static int EnsureRange([In] int AValue, [In] int AMin, [In] int AMax) {
 			int result = AValue;
 			if (AMin > AMax) {
-				Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1143);
+				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1143);
 			}
 			if (result < AMin) {
 				result = AMin;
@@ -846,7 +846,7 @@ namespace Elrevia.Vcl.Math {
 		public static long EnsureRange([In] long AValue, [In] long AMin, [In] long AMax) {
 			long result = AValue;
 			if (AMin > AMax) {
-				Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1153);
+				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1153);
 			}
 			if (result < AMin) {
 				result = AMin;
@@ -860,7 +860,7 @@ namespace Elrevia.Vcl.Math {
 		public static double EnsureRange([In] double AValue, [In] double AMin, [In] double AMax) {
 			double result = AValue;
 			if (!(AMin <= AMax)) {
-				Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1163);
+				Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", "C:\\Builds\\TP\\clr\\rtl\\Elrevia.Vcl.Math.pas", 1163);
 			}
 			if (result < AMin) {
 				result = AMin;
@@ -894,7 +894,7 @@ namespace Elrevia.Vcl.Math {
 					sumOfDeviations = (double.IsFinite(d = sumOfDeviations + deviation * deviation) ? d : throw new System.OverflowException());
 				}
 				// Divides by count - 1, the sample rather than population deviation.
-				StdDev = Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = sumOfDeviations / (double) (count - 1)) ? d : throw new System.OverflowException());
+				StdDev = Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = sumOfDeviations / (double) (count - 1)) ? d : throw new System.OverflowException());
 			}
 		}
 
@@ -940,12 +940,12 @@ namespace Elrevia.Vcl.Math {
 
 		[return: Extended]
 		public static double Norm([In] params double[] Data) {
-			return Elrevia.Delphi.System.Unit.Sqrt(Elrevia.Vcl.Math.Unit.SumOfSquares(Data));
+			return Elrevia.Delphi.Units.System.Sqrt(Elrevia.Vcl.Math.Unit.SumOfSquares(Data));
 		}
 
 		[return: Extended]
 		public static double PopnStdDev([In] params double[] Data) {
-			return Elrevia.Delphi.System.Unit.Sqrt(Elrevia.Vcl.Math.Unit.PopnVariance(Data));
+			return Elrevia.Delphi.Units.System.Sqrt(Elrevia.Vcl.Math.Unit.PopnVariance(Data));
 		}
 
 		[return: Extended]
@@ -970,19 +970,19 @@ namespace Elrevia.Vcl.Math {
 			// Polar method: points are drawn in the square until one falls strictly inside the
 			// unit circle, and it is turned into a normal value with the given mean and deviation.
 			do {
-				u = (double.IsFinite(d = 2.0 * Elrevia.Delphi.System.Unit.Random() - 1.0) ? d : throw new System.OverflowException());
+				u = (double.IsFinite(d = 2.0 * Elrevia.Delphi.Units.System.Random() - 1.0) ? d : throw new System.OverflowException());
 				double uSquared = u * u;
-				double v = 2.0 * Elrevia.Delphi.System.Unit.Random() - 1.0;
+				double v = 2.0 * Elrevia.Delphi.Units.System.Random() - 1.0;
 				s = (double.IsFinite(d = uSquared + v * v) ? d : throw new System.OverflowException());
 			}
 			while (!(s < 1.0));
 			double result;
-			return double.IsFinite(result = Elrevia.Delphi.System.Unit.Sqrt(double.IsFinite(d = -2.0 * Elrevia.Delphi.System.Unit.Ln(s) / s) ? d : throw new System.OverflowException()) * u * StdDev + Mean) ? result : throw new System.OverflowException();
+			return double.IsFinite(result = Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = -2.0 * Elrevia.Delphi.Units.System.Ln(s) / s) ? d : throw new System.OverflowException()) * u * StdDev + Mean) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double StdDev([In] params double[] Data) {
-			return Elrevia.Delphi.System.Unit.Sqrt(Elrevia.Vcl.Math.Unit.Variance(Data));
+			return Elrevia.Delphi.Units.System.Sqrt(Elrevia.Vcl.Math.Unit.Variance(Data));
 		}
 
 		public static int SumInt([In] params int[] Data) {
@@ -1199,7 +1199,7 @@ namespace Elrevia.Vcl.Math {
 			do {
 				// PolyX is evaluated at exp(x), which is the discount factor 1 / (1 + rate), so
 				// the result is the present value split into its positive and negative parts.
-				Elrevia.Vcl.Math.Unit.PolyX(CashFlows, Elrevia.Delphi.System.Unit.Exp(x), ref poly);
+				Elrevia.Vcl.Math.Unit.PolyX(CashFlows, Elrevia.Delphi.Units.System.Exp(x), ref poly);
 				// The positive part must exceed the negative part in magnitude terms as stored,
 				// otherwise the log ratio below has no root to move toward and the input is
 				// rejected.
@@ -1215,13 +1215,13 @@ namespace Elrevia.Vcl.Math {
 				// The step is ln(-Neg / Pos) divided by the difference of the logarithmic
 				// derivatives; it drives the ratio of outflow to inflow value toward 1, which is
 				// where net present value is zero.
-				double delta = (double.IsFinite(d = Elrevia.Delphi.System.Unit.Ln(double.IsFinite(ratio = -poly.Neg / poly.Pos) ? ratio : throw new System.OverflowException()) / (poly.DNeg / poly.Neg - poly.DPos / poly.Pos)) ? d : throw new System.OverflowException());
+				double delta = (double.IsFinite(d = Elrevia.Delphi.Units.System.Ln(double.IsFinite(ratio = -poly.Neg / poly.Pos) ? ratio : throw new System.OverflowException()) / (poly.DNeg / poly.Neg - poly.DPos / poly.Pos)) ? d : throw new System.OverflowException());
 				x = (double.IsFinite(d = x - delta) ? d : throw new System.OverflowException());
 				if (Elrevia.Vcl.Math.Unit.Converged(delta, x)) {
 					double negated;
 					// Converts back from x to a rate: rate = exp(-x) - 1; for example x = -ln(1.1)
 					// gives 0.1.
-					return double.IsFinite(d = Elrevia.Delphi.System.Unit.Exp(double.IsFinite(negated = -x) ? negated : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException();
+					return double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(double.IsFinite(negated = -x) ? negated : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException();
 				}
 				iterations--;
 			}
@@ -1349,7 +1349,7 @@ namespace Elrevia.Vcl.Math {
 			do {
 				// x is the log of the growth factor per period, so exp(NPeriods · x) is the total
 				// growth over the term.
-				double growth = Elrevia.Delphi.System.Unit.Exp(double.IsFinite(d = NPeriods * x) ? d : throw new System.OverflowException());
+				double growth = Elrevia.Delphi.Units.System.Exp(double.IsFinite(d = NPeriods * x) ? d : throw new System.OverflowException());
 				// When growth is so large that adding 1 no longer changes it, the annuity behaves
 				// as a perpetuity and the rate is -payment / present.
 				if (growth == (double.IsFinite(d = growth + 1.0) ? d : throw new System.OverflowException())) {
@@ -1358,10 +1358,10 @@ namespace Elrevia.Vcl.Math {
 						return result;
 					}
 					double exponent;
-					result = (double.IsFinite(d = Elrevia.Delphi.System.Unit.Exp(double.IsFinite(exponent = -Elrevia.Vcl.Math.Unit.LnXP1(result)) ? exponent : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException());
+					result = (double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(double.IsFinite(exponent = -Elrevia.Vcl.Math.Unit.LnXP1(result)) ? exponent : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException());
 					return result;
 				}
-				double factor = Elrevia.Delphi.System.Unit.Exp(x);
+				double factor = Elrevia.Delphi.Units.System.Exp(x);
 				double factorMinusOne = (double.IsFinite(d = factor - 1.0) ? d : throw new System.OverflowException());
 				double annuity;
 				double derivative;
@@ -1373,14 +1373,14 @@ namespace Elrevia.Vcl.Math {
 				}
 				else {
 					double power;
-					annuity = (double.IsFinite(d = factor * (Elrevia.Delphi.System.Unit.Exp(double.IsFinite(power = (NPeriods - 1) * x) ? power : throw new System.OverflowException()) - 1.0) / factorMinusOne) ? d : throw new System.OverflowException());
+					annuity = (double.IsFinite(d = factor * (Elrevia.Delphi.Units.System.Exp(double.IsFinite(power = (NPeriods - 1) * x) ? power : throw new System.OverflowException()) - 1.0) / factorMinusOne) ? d : throw new System.OverflowException());
 					derivative = (double.IsFinite(d = (NPeriods * growth - factor - annuity * factor) / factorMinusOne) ? d : throw new System.OverflowException());
 				}
 				double balance = (double.IsFinite(d = payment * annuity + future * growth) ? d : throw new System.OverflowException());
 				double ratio;
 				// Newton step on ln(balance / -present), using the derivative of the balance with
 				// respect to x divided by the balance.
-				double delta = (double.IsFinite(d = Elrevia.Delphi.System.Unit.Ln(double.IsFinite(ratio = balance / -present) ? ratio : throw new System.OverflowException()) / ((payment * derivative + future * NPeriods * growth) / balance)) ? d : throw new System.OverflowException());
+				double delta = (double.IsFinite(d = Elrevia.Delphi.Units.System.Ln(double.IsFinite(ratio = balance / -present) ? ratio : throw new System.OverflowException()) / ((payment * derivative + future * NPeriods * growth) / balance)) ? d : throw new System.OverflowException());
 				x = (double.IsFinite(d = x - delta) ? d : throw new System.OverflowException());
 				if (Elrevia.Vcl.Math.Unit.Converged(delta, x)) {
 					// Undoes the sign of x for the non-swapped case, so that exp(x) - 1 is the
@@ -1388,7 +1388,7 @@ namespace Elrevia.Vcl.Math {
 					if (!reversedSign) {
 						x = (double.IsFinite(d = -x) ? d : throw new System.OverflowException());
 					}
-					result = (double.IsFinite(d = Elrevia.Delphi.System.Unit.Exp(x) - 1.0) ? d : throw new System.OverflowException());
+					result = (double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(x) - 1.0) ? d : throw new System.OverflowException());
 					return result;
 				}
 				iterations--;

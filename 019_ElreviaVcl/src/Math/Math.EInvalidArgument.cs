@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Math
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaEInvalidArgument : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaEInvalidArgument : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference for EInvalidArgument; no parent link is set here, unlike the class

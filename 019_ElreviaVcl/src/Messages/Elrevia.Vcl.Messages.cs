@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Messages {
         /// string table. Every To* conversion below relies on this never returning.
         /// </summary>
         protected internal void Invalid() {
-            throw ((Exception)new Exception((Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidTypeConversion"))));
+            throw ((Exception)new Exception((Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SInvalidTypeConversion"))));
         }
         
         /// <summary>

@@ -170,7 +170,7 @@ public class TWMNCActivate : TWMNoParams
 	/// Treats the whole WParam as a LongBool, so any nonzero value reads as true, not only 1.
 	/// </summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.LongBool Active { get { return GetWParamBool(); } set { SetWParamBool(value); }}
+	public Elrevia.Delphi.LongBool Active { get { return GetWParamBool(); } set { SetWParamBool(value); }}
 
 	/// <summary>
 	/// Forces the Unit class constructor to run first.
@@ -198,7 +198,7 @@ public class TWMNCCalcSize : TWMNoParams
 	protected internal void SetNCCalcSizeParams(Elrevia.Vcl.Windows.tagNCCALCSIZE_PARAMS Value) { Marshal.StructureToPtr(Value, new IntPtr(this.OriginalMessage.LParam), false); }
 	/// <summary>Whether the application should indicate which part of the client area contains valid information.</summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.LongBool CalcValidRects { get { return GetWParamBool();   } set { SetWParamBool(value);    }}
+	public Elrevia.Delphi.LongBool CalcValidRects { get { return GetWParamBool();   } set { SetWParamBool(value);    }}
 	/// <summary>Parameters used by the WM_NCCALCSIZE message.</summary>
 	[Browsable(false)]
 	public Elrevia.Vcl.Windows.tagNCCALCSIZE_PARAMS CalcSize_Params { get { return GetNCCalcSizeParams();   } set { SetNCCalcSizeParams(value);    }}
@@ -296,7 +296,7 @@ public class TWMNextDlgCtl : TWMNoParams
 	public int CtlFocus { get { return GetWParam();   } set { SetWParam(value);    }}
 	/// <summary>Whether CtlFocus holds the handle of the control to receive the focus.</summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.WordBool Handle { get { return GetLParamLoWordBool();   } set { SetLParamLoWordBool(value);    }}
+	public Elrevia.Delphi.WordBool Handle { get { return GetLParamLoWordBool();   } set { SetLParamLoWordBool(value);    }}
 
 	/// <summary>
 	/// Forces the Unit class constructor to run first. Handle reads only the low word of LParam as
@@ -603,7 +603,7 @@ public class TWMSetFont : TWMNoParams
 	public uint Font { get { return GetWParamHFONT(); } set { SetWParamHFONT(value); }}
 	/// <summary>Specifies whether the control should be redrawn immediately upon setting the font.</summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.WordBool Redraw { get { return GetLParamLoWordBool();   } set { SetLParamLoWordBool(value);    }}
+	public Elrevia.Delphi.WordBool Redraw { get { return GetLParamLoWordBool();   } set { SetLParamLoWordBool(value);    }}
 
 	/// <summary>
 	/// Forces the Unit class constructor to run first. Redraw looks only at LParam's low word.
@@ -639,7 +639,7 @@ public class TWMSetIcon : TWMNoParams
 {
 	/// <summary>Specifies whether a small or a large icon should be cleared an set.</summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.LongBool BigIcon { get { return GetWParamBool(); } set { SetWParamBool(value); }}
+	public Elrevia.Delphi.LongBool BigIcon { get { return GetWParamBool(); } set { SetWParamBool(value); }}
     
 	/// <summary>Handle to the icon.</summary>
 	[Browsable(false)]
@@ -698,7 +698,7 @@ public class TWMShowWindow : TWMNoParams
 {
 	/// <summary>Show-window flag.</summary>
 	[Browsable(false)]
-	public Elrevia.Delphi.System.LongBool Show { get { return GetWParamBool(); } set { SetWParamBool(value); }}
+	public Elrevia.Delphi.LongBool Show { get { return GetWParamBool(); } set { SetWParamBool(value); }}
 	/// <summary>Status code.</summary>
 	[Browsable(false)]
 	public int Status { get { return GetLParam();   } set { SetLParam(value);    }}

@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.MultiMon {
         internal static System.Boolean multiMonSupported;
 
         static Unit() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
             Initialize();
@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.MultiMon {
             if ((dwFlags & 3u) != 0u) {
                 return 305397826;
             }
-            if (Elrevia.Vcl.Windows.Unit.IsIconic(hWnd) != (Elrevia.Delphi.System.LongBool)0) {
+            if (Elrevia.Vcl.Windows.Unit.IsIconic(hWnd) != (Elrevia.Delphi.LongBool)0) {
                 Elrevia.Vcl.Windows.Unit.GetWindowPlacement(hWnd, out windowPlacement);
             } else {
                 Elrevia.Vcl.Windows.Unit.GetWindowRect(hWnd, out windowPlacement.rcNormalPosition);
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.MultiMon {
                 b = NativeGetMonitorInfo(hMonitor, ref lpMonitorInfo);
             } else {
                 b = false;
-                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.System.LongBool)0) {
+                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.LongBool)0) {
                     lpMonitorInfo.rcMonitor.Left = 0;
                     lpMonitorInfo.rcMonitor.Top = 0;
                     lpMonitorInfo.rcMonitor.Right = GetSystemMetrics(0);
@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.MultiMon {
                 b = NativeGetMonitorInfo(hMonitor, ref lpMonitorInfo);
             } else {
                 b = false;
-                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.System.LongBool)0) {
+                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.LongBool)0) {
                     lpMonitorInfo.rcMonitor.Left = 0;
                     lpMonitorInfo.rcMonitor.Top = 0;
                     lpMonitorInfo.rcMonitor.Right = GetSystemMetrics(0);
@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.MultiMon {
                 b = NativeGetMonitorInfoA(hMonitor, ref lpMonitorInfo);
             } else {
                 b = false;
-                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.System.LongBool)0) {
+                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.LongBool)0) {
                     lpMonitorInfo.rcMonitor.Left = 0;
                     lpMonitorInfo.rcMonitor.Top = 0;
                     lpMonitorInfo.rcMonitor.Right = GetSystemMetrics(0);
@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.MultiMon {
                 b = NativeGetMonitorInfoW(hMonitor, ref lpMonitorInfo);
             } else {
                 b = false;
-                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.System.LongBool)0) {
+                if (hMonitor == 305397826 && lpMonitorInfo.cbSize >= (uint)sizeof(Elrevia.Vcl.MultiMon.tagMONITORINFO) && Vcl.Windows.Unit.SystemParametersInfo(48u, 0u, ref tRect, 0u) != (Elrevia.Delphi.LongBool)0) {
                     lpMonitorInfo.rcMonitor.Left = 0;
                     lpMonitorInfo.rcMonitor.Top = 0;
                     lpMonitorInfo.rcMonitor.Right = GetSystemMetrics(0);
@@ -273,14 +273,14 @@ namespace Elrevia.Vcl.MultiMon {
                 Elrevia.Vcl.Types.TRect tRect2;
                 System.Int32 num = Vcl.Windows.Unit.GetClipBox(hdc, out tRect2);
                 Elrevia.Vcl.Types.TPoint tPoint;
-                if (Vcl.Windows.Unit.GetDCOrgEx(hdc, out tPoint) == (Elrevia.Delphi.System.LongBool)0) {
+                if (Vcl.Windows.Unit.GetDCOrgEx(hdc, out tPoint) == (Elrevia.Delphi.LongBool)0) {
                     return false;
                 }
                 Vcl.Windows.Unit.OffsetRect(ref tRect, -tPoint.X, -tPoint.Y);
-                if (Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref tRect2) == (Elrevia.Delphi.System.LongBool)0 && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref lprcIntersect) == (Elrevia.Delphi.System.LongBool)0) {
+                if (Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref tRect2) == (Elrevia.Delphi.LongBool)0 && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                     return num == 1;
                 }
-            } else if (Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref lprcIntersect) == (Elrevia.Delphi.System.LongBool)0) {
+            } else if (Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                 return true;
             }
             return lpfnEnumProc.Invoke(305397826, hdc, tRect, lData);
@@ -307,14 +307,14 @@ namespace Elrevia.Vcl.MultiMon {
                 Elrevia.Vcl.Types.TRect tRect2;
                 System.Int32 num = Vcl.Windows.Unit.GetClipBox(hdc, out tRect2);
                 Elrevia.Vcl.Types.TPoint tPoint;
-                if (Vcl.Windows.Unit.GetDCOrgEx(hdc, out tPoint) == (Elrevia.Delphi.System.LongBool)0) {
+                if (Vcl.Windows.Unit.GetDCOrgEx(hdc, out tPoint) == (Elrevia.Delphi.LongBool)0) {
                     return false;
                 }
                 Vcl.Windows.Unit.OffsetRect(ref tRect, -tPoint.X, -tPoint.Y);
-                if ((Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref tRect2) == (Elrevia.Delphi.System.LongBool)0 || lprcIntersect != IntPtr.Zero) && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, lprcIntersect) == (Elrevia.Delphi.System.LongBool)0) {
+                if ((Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, ref tRect2) == (Elrevia.Delphi.LongBool)0 || lprcIntersect != IntPtr.Zero) && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                     return num == 1;
                 }
-            } else if (lprcIntersect != IntPtr.Zero && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, lprcIntersect) == (Elrevia.Delphi.System.LongBool)0) {
+            } else if (lprcIntersect != IntPtr.Zero && Vcl.Windows.Unit.IntersectRect(out tRect, ref tRect, lprcIntersect) == (Elrevia.Delphi.LongBool)0) {
                 return true;
             }
             return lpfnEnumProc.Invoke(305397826, hdc, tRect, lData);

@@ -340,11 +340,11 @@ namespace Elrevia.Vcl.RTLConsts
         /// </summary>
         static Unit()
         {
-            // Forces the class constructor of Elrevia.Delphi.System.Unit to run before this type
+            // Forces the class constructor of Elrevia.Delphi.Units.System to run before this type
             // finishes initializing, so whatever that runtime unit sets up is in place first. The
             // order matters: it comes before the call below, and removing it would leave that
-            // setup to whenever Elrevia.Delphi.System.Unit is first touched elsewhere.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            // setup to whenever Elrevia.Delphi.Units.System is first touched elsewhere.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             // Called last, after the runtime unit's class constructor has run. Any work added to
             // aho can therefore rely on that initialization having happened.
             aho();

@@ -40,8 +40,8 @@ namespace Elrevia.Vcl.Registry
 			TObjectHelper.Free(this);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -56,8 +56,8 @@ namespace Elrevia.Vcl.Registry
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public static global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(ERegistryException.na Self)
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(ERegistryException.na Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Registry
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(ERegistryException.na Self, global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ERegistryException.na Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -219,8 +219,8 @@ namespace Elrevia.Vcl.Registry
 			TObjectHelper.Free(this);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -235,8 +235,8 @@ namespace Elrevia.Vcl.Registry
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: global::Elrevia.Delphi.System.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public static global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TRegKeyHandle.nb Self)
+		[return: global::Elrevia.Delphi.TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(TRegKeyHandle.nb Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -246,7 +246,7 @@ namespace Elrevia.Vcl.Registry
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TRegKeyHandle.nb Self, global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TRegKeyHandle.nb Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.ShellAPI
         public uint uSize;
         /// <summary>Elrevia.Vcl.Types.TPoint</summary>
         public TPoint pt;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fNC;
         /// <summary>string</summary>
         [MarshalAs(UnmanagedType.LPTStr)]
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;

@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.ShellAPI
 		/// DragFinish once all queries on it are done.
 		/// </summary>
 		[DllImport("shell32.dll", EntryPoint="DragAcceptFiles", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Ansi)]
-		public static extern void DragAcceptFiles([Elrevia.Vcl.Windows.HWND] uint Wnd, Elrevia.Delphi.System.LongBool Accept);
+		public static extern void DragAcceptFiles([Elrevia.Vcl.Windows.HWND] uint Wnd, Elrevia.Delphi.LongBool Accept);
         
 		[DllImport("shell32.dll", EntryPoint="DragFinish", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Ansi)]
 		public static extern void DragFinish(int Drop);
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.ShellAPI
 			StringBuilder FileName, uint cb);
 
 		[DllImport("shell32.dll", EntryPoint="DragQueryPoint", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Ansi)]
-		public static extern Elrevia.Delphi.System.LongBool DragQueryPoint(int Drop, out Elrevia.Vcl.Types.TPoint Point);
+		public static extern Elrevia.Delphi.LongBool DragQueryPoint(int Drop, out Elrevia.Vcl.Types.TPoint Point);
 
 		/// <summary>
 		/// The copied icon is owned by the caller and must be destroyed separately from the source
@@ -434,26 +434,26 @@ namespace Elrevia.Vcl.ShellAPI
 		/// Marshal.GetLastWin32Error, because SetLastError is set on the import.
 		/// </summary>
 		[DllImport("shell32.dll", EntryPoint="ShellExecuteEx", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Auto)]
-		public static extern Elrevia.Delphi.System.LongBool ShellExecuteEx([In] ref _SHELLEXECUTEINFO lpExecInfo);
+		public static extern Elrevia.Delphi.LongBool ShellExecuteEx([In] ref _SHELLEXECUTEINFO lpExecInfo);
 
 		[DllImport("shell32.dll", EntryPoint="ShellExecuteExA", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Ansi)]
-		public static extern Elrevia.Delphi.System.LongBool ShellExecuteExA([In] ref _SHELLEXECUTEINFOA lpExecInfo);
+		public static extern Elrevia.Delphi.LongBool ShellExecuteExA([In] ref _SHELLEXECUTEINFOA lpExecInfo);
 
 		[DllImport("shell32.dll", EntryPoint="ShellExecuteExW", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Unicode)]
-		public static extern Elrevia.Delphi.System.LongBool ShellExecuteExW([In] ref _SHELLEXECUTEINFOW lpExecInfo);
+		public static extern Elrevia.Delphi.LongBool ShellExecuteExW([In] ref _SHELLEXECUTEINFOW lpExecInfo);
 
 		/// <summary>
 		/// The structure's size field must be set first. A NIM_DELETE must use the same window and
 		/// ID that were given to NIM_ADD.
 		/// </summary>
 		[DllImport("shell32.dll", EntryPoint="Shell_NotifyIcon", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Auto)]
-		public static extern Elrevia.Delphi.System.LongBool Shell_NotifyIcon(uint dwMessage, [In] ref _NOTIFYICONDATA lpData);
+		public static extern Elrevia.Delphi.LongBool Shell_NotifyIcon(uint dwMessage, [In] ref _NOTIFYICONDATA lpData);
 
 		[DllImport("shell32.dll", EntryPoint="Shell_NotifyIconA", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Ansi)]
-		public static extern Elrevia.Delphi.System.LongBool Shell_NotifyIconA(uint dwMessage, [In] ref _NOTIFYICONDATAA lpData);
+		public static extern Elrevia.Delphi.LongBool Shell_NotifyIconA(uint dwMessage, [In] ref _NOTIFYICONDATAA lpData);
 
 		[DllImport("shell32.dll", EntryPoint="Shell_NotifyIconW", CallingConvention=CallingConvention.StdCall, SetLastError=true, CharSet=CharSet.Unicode)]
-		public static extern Elrevia.Delphi.System.LongBool Shell_NotifyIconW(uint dwMessage, [In] ref _NOTIFYICONDATAW lpData);
+		public static extern Elrevia.Delphi.LongBool Shell_NotifyIconW(uint dwMessage, [In] ref _NOTIFYICONDATAW lpData);
 
 		#region Class Constructor
 
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.ShellAPI
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			InitializeUnit();

@@ -19,16 +19,16 @@ namespace Elrevia.Vcl.ShlObj
         int GetWindow([HWND] out uint wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ContextSensitiveHelp(Elrevia.Delphi.System.LongBool fEnterMode);
+        int ContextSensitiveHelp(Elrevia.Delphi.LongBool fEnterMode);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ShowDW(Elrevia.Delphi.System.LongBool fShow);
+        int ShowDW(Elrevia.Delphi.LongBool fShow);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int CloseDW(uint dwReserved);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ResizeBorderDW(ref Elrevia.Vcl.Types.TRect prcBorder, [MarshalAs(UnmanagedType.IUnknown)] object punkToolbarSite, Elrevia.Delphi.System.LongBool fReserved);
+        int ResizeBorderDW(ref Elrevia.Vcl.Types.TRect prcBorder, [MarshalAs(UnmanagedType.IUnknown)] object punkToolbarSite, Elrevia.Delphi.LongBool fReserved);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int GetBandInfo(uint dwBandID, uint dwViewMode, ref DESKBANDINFO pdbi);
@@ -52,16 +52,16 @@ namespace Elrevia.Vcl.ShlObj
         int GetWindow([HWND] out uint wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ContextSensitiveHelp(Elrevia.Delphi.System.LongBool fEnterMode);
+        int ContextSensitiveHelp(Elrevia.Delphi.LongBool fEnterMode);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ShowDW(Elrevia.Delphi.System.LongBool fShow);
+        int ShowDW(Elrevia.Delphi.LongBool fShow);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int CloseDW(uint dwReserved);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ResizeBorderDW(ref Elrevia.Vcl.Types.TRect prcBorder, [MarshalAs(UnmanagedType.IUnknown)] object punkToolbarSite, Elrevia.Delphi.System.LongBool fReserved);
+        int ResizeBorderDW(ref Elrevia.Vcl.Types.TRect prcBorder, [MarshalAs(UnmanagedType.IUnknown)] object punkToolbarSite, Elrevia.Delphi.LongBool fReserved);
     }
     /// <summary>
     /// Frame side of docking, where toolbars are added, removed and looked up by the item name
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.ShlObj
         int GetWindow([HWND] out uint wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ContextSensitiveHelp(Elrevia.Delphi.System.LongBool fEnterMode);
+        int ContextSensitiveHelp(Elrevia.Delphi.LongBool fEnterMode);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int AddToolbar([MarshalAs(UnmanagedType.IUnknown)] object punkSrc, string pwszItem, uint dwAddFlags);
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.ShlObj
         int GetWindow([HWND] out uint wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ContextSensitiveHelp(Elrevia.Delphi.System.LongBool fEnterMode);
+        int ContextSensitiveHelp(Elrevia.Delphi.LongBool fEnterMode);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int GetBorderDW([MarshalAs(UnmanagedType.IUnknown)] object punkObj, ref Elrevia.Vcl.Types.TRect prcBorder);
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.ShlObj
         int Show(ref FVSHOWINFO pvsi);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int PrintTo(IntPtr pszDriver, Elrevia.Delphi.System.LongBool fSuppressUI);
+        int PrintTo(IntPtr pszDriver, Elrevia.Delphi.LongBool fSuppressUI);
     }
     /// <summary>
     /// The site that a file viewer pins its window to.
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.ShlObj
         int Show(ref FVSHOWINFO pvsi);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int PrintTo(IntPtr pszDriver, Elrevia.Delphi.System.LongBool fSuppressUI);
+        int PrintTo(IntPtr pszDriver, Elrevia.Delphi.LongBool fSuppressUI);
     }
     /// <summary>
     /// Focus and accelerator routing between a band and its host.
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.ShlObj
     {
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int UIActivateIO(Elrevia.Delphi.System.LongBool fActivate, ref Elrevia.Vcl.Windows.tagMSG lpMsg);
+        int UIActivateIO(Elrevia.Delphi.LongBool fActivate, ref Elrevia.Vcl.Windows.tagMSG lpMsg);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int HasFocusIO();
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.ShlObj
     {
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int OnFocusChangeIS([MarshalAs(UnmanagedType.IUnknown)] object punkObj, Elrevia.Delphi.System.LongBool fSetFocus);
+        int OnFocusChangeIS([MarshalAs(UnmanagedType.IUnknown)] object punkObj, Elrevia.Delphi.LongBool fSetFocus);
     }
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown), ComImport, Guid("000214E1-0000-0000-C000-000000000046")]
     public interface INewShortcutHookA
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.ShlObj
         int GetWindow([HWND] out uint wnd);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int ContextSensitiveHelp(Elrevia.Delphi.System.LongBool fEnterMode);
+        int ContextSensitiveHelp(Elrevia.Delphi.LongBool fEnterMode);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int InsertMenusSB([HMENU] uint hMenuShared, out Elrevia.Vcl.ActiveX.tagOleMenuGroupWidths MenuWidths);
@@ -362,7 +362,7 @@ namespace Elrevia.Vcl.ShlObj
         int SetStatusTextSB(IntPtr StatusText);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
-        int EnableModelessSB(Elrevia.Delphi.System.LongBool Enable);
+        int EnableModelessSB(Elrevia.Delphi.LongBool Enable);
         [MethodImpl(MethodImplOptions.PreserveSig)]
         [return: HRESULT]
         int TranslateAcceleratorSB(ref tagMSG Msg, ushort ID);

@@ -810,7 +810,7 @@ namespace Elrevia.Vcl.ShlObj
     static Unit()
     {
       Elrevia.Vcl.ShlObj.Unit.CLSID_AutoComplete = "{00BB2763-6A77-11D0-A535-00C04FD7D062}";
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using D = Elrevia.Delphi.System;
+using D = Elrevia.Delphi;
 using System.Text;
 
 namespace Elrevia.Vcl.StrUtils
@@ -35,12 +35,12 @@ namespace Elrevia.Vcl.StrUtils
             {
                 bool Result;
                 // Pos returns a 1-based position, with 0 meaning not found.
-                Result = (D.Unit.Pos(ASubText, AText) > 0);
+                Result = (D.Units.System.Pos(ASubText, AText) > 0);
                 
                 // An exact match is tried first. Only if that fails are both strings upper-cased
                 // and searched again.
                 if (! Result) 
-                    Result = (D.Unit.Pos(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText)) > 0);
+                    Result = (D.Units.System.Pos(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText)) > 0);
                 return Result;
             }
             
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool ContainsStr([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In] string ASubText)
             {
                 bool Result;
-                Result = (D.Unit.Pos(ASubText, AText) > 0);
+                Result = (D.Units.System.Pos(ASubText, AText) > 0);
                 return Result;
             }
             
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 bool Result;
                 // Converts both AnsiString values to strings and delegates to ResemblesText.
-                Result = ResemblesText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AOther.Data));
+                Result = ResemblesText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AOther.Data));
                 return Result;
             }
             
@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiContainsText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] D.AnsiString ASubText)
             {
                 bool Result;
-                Result = ContainsText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(ASubText.Data));
+                Result = ContainsText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(ASubText.Data));
                 return Result;
             }
             
@@ -261,7 +261,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiStartsText([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = StartsText(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = StartsText(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiEndsText([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = EndsText(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = EndsText(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.StrUtils
                 
                 // Converts each AnsiString argument to a string, replaces with case, and wraps the
                 // result back into an AnsiString.
-                Result.Data = D.Unit.__Assign(ReplaceStr(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AFromText.Data), D.Unit.__Assign(AToText.Data)));
+                Result.Data = D.Units.System.__Assign(ReplaceStr(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AFromText.Data), D.Units.System.__Assign(AToText.Data)));
                 return Result;
             }
             
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.StrUtils
                 D.AnsiString Result = new D.AnsiString();
                 
                 // Same conversion as AnsiReplaceStr, but the replacement ignores case.
-                Result.Data = D.Unit.__Assign(ReplaceText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AFromText.Data), D.Unit.__Assign(AToText.Data)));
+                Result.Data = D.Units.System.__Assign(ReplaceText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AFromText.Data), D.Units.System.__Assign(AToText.Data)));
                 return Result;
             }
             
@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiMatchText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 bool Result;
-                Result = MatchText(D.Unit.__Assign(AText.Data), AValues);
+                Result = MatchText(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.StrUtils
             public static int AnsiIndexText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 int Result;
-                Result = IndexText(D.Unit.__Assign(AText.Data), AValues);
+                Result = IndexText(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -386,7 +386,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiContainsStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] D.AnsiString ASubText)
             {
                 bool Result;
-                Result = ContainsStr(D.Unit.__Assign(AText.Data), D.Unit.__Assign(ASubText.Data));
+                Result = ContainsStr(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(ASubText.Data));
                 return Result;
             }
             
@@ -406,7 +406,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiStartsStr([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = StartsStr(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = StartsStr(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -426,7 +426,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiEndsStr([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = EndsStr(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = EndsStr(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -446,7 +446,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiMatchStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 bool Result;
-                Result = MatchStr(D.Unit.__Assign(AText.Data), AValues);
+                Result = MatchStr(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.StrUtils
             public static int AnsiIndexStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 int Result;
-                Result = IndexStr(D.Unit.__Assign(AText.Data), AValues);
+                Result = IndexStr(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.StrUtils
                 // AStart is 1-based. Keeps AStart - 1 leading characters, drops ALength
                 // characters, inserts ASubText, then appends the rest. For example, "abcdef", 3,
                 // 2, "XY" gives "ab" + "XY" + "ef" = "abXYef".
-                Result = string.Concat(D.Unit.Copy(AText, 1, (int)AStart - 1), ASubText, D.Unit.Copy(AText, (int)(AStart + ALength), int.MaxValue));
+                Result = string.Concat(D.Units.System.Copy(AText, 1, (int)AStart - 1), ASubText, D.Units.System.Copy(AText, (int)(AStart + ALength), int.MaxValue));
                 return Result;
             }
             
@@ -547,7 +547,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // The index comes from Random over the list length.
-                Result = AValues[D.Unit.Random(AValues?.Length ?? 0)];
+                Result = AValues[D.Units.System.Random(AValues?.Length ?? 0)];
                 return Result;
             }
             
@@ -573,7 +573,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Positions are 1-based, as with the other Copy calls here.
-                Result = D.Unit.Copy(AText, 1, ACount);
+                Result = D.Units.System.Copy(AText, 1, ACount);
                 return Result;
             }
             
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.StrUtils
                 string Result;
                 // The copy starts ACount characters before the end. For example, "abcdef" with
                 // ACount 2 starts at 7 - 2 = 5 and gives "ef".
-                Result = D.Unit.Copy(AText, ((AText?.Length ?? 0) + 1) - ACount, ACount);
+                Result = D.Units.System.Copy(AText, ((AText?.Length ?? 0) + 1) - ACount, ACount);
                 return Result;
             }
             
@@ -597,7 +597,7 @@ namespace Elrevia.Vcl.StrUtils
             MidStr([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In] int AStart, [System.Runtime.InteropServices.In] int ACount)
             {
                 string Result;
-                Result = D.Unit.Copy(AText, AStart, ACount);
+                Result = D.Units.System.Copy(AText, AStart, ACount);
                 return Result;
             }
             
@@ -643,7 +643,7 @@ namespace Elrevia.Vcl.StrUtils
                 char Result;
                 // Upper-cases the character only when soMatchCase is not set.
                 if ((Options & TStringSearchOptions.soMatchCase) == 0) 
-                    Result = D.Unit.UpCase(Ch);
+                    Result = D.Units.System.UpCase(Ch);
                 else 
                     Result = Ch;
                 return Result;
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl.StrUtils
                 {
                     // The first character is kept as a letter rather than a digit. Its code still
                     // seeds LastCode, so a following letter with the same code is not repeated.
-                    Result = char.ToString(D.Unit.UpCase(AText[0]));
+                    Result = char.ToString(D.Units.System.UpCase(AText[0]));
                     LastCode = SoundexValue(AText[0]);
                     int First = 2;
                     Stop = (AText.Length);
@@ -842,7 +842,7 @@ namespace Elrevia.Vcl.StrUtils
                     // Short codes are padded with zeros. For example, "A1" with length 4 becomes
                     // "A1" + "0000", cut to "A100".
                     if ((Result.Length) < ((int) ALength))
-                        Result = D.Unit.Copy(Result + DupeString("0", ((int) ALength)), 1, ((int) ALength));
+                        Result = D.Units.System.Copy(Result + DupeString("0", ((int) ALength)), 1, ((int) ALength));
                 }
                 return Result;
             }

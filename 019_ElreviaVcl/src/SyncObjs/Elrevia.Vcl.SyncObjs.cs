@@ -20,7 +20,7 @@ public class TMutex : THandleObject
 	{
 		// InitialOwner is passed as -1 or 0, so true reaches the API as all bits set rather than
 		// 1.
-		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.System.LongBool)(-(InitialOwner ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
 			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
@@ -29,7 +29,7 @@ public class TMutex : THandleObject
 	
 	public TMutex(IntPtr MutexAttributes, bool InitialOwner, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
-		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.System.LongBool)(-(InitialOwner ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
 			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
@@ -42,7 +42,7 @@ public class TMutex : THandleObject
 	/// </summary>
 	public TMutex(uint DesiredAccess, bool InheritHandle, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
-		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.System.LongBool)(-(InheritHandle ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.LongBool)(-(InheritHandle ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
 			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
@@ -63,7 +63,7 @@ public class TMutex : THandleObject
 	{
 		// Releasing a mutex the calling thread does not own makes ReleaseMutex fail, which raises
 		// here.
-		if (Elrevia.Vcl.Windows.Unit.ReleaseMutex(FHandle) == (Elrevia.Delphi.System.LongBool)0)
+		if (Elrevia.Vcl.Windows.Unit.ReleaseMutex(FHandle) == (Elrevia.Delphi.LongBool)0)
 		{
 			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
 		}

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.SyncObjs
         {
             // Dependent units are initialized first, in this order, so their static state is ready
             // before this unit uses it.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.SyncObjs
         {
             // The cached handle is looked up again when it is 0 or the window has since been
             // destroyed. Checking only for 0 could return a dead handle.
-            if ((messageWindow == 0U) || (Elrevia.Vcl.Windows.Unit.IsWindow(messageWindow) == ((Elrevia.Delphi.System.LongBool)0)))
+            if ((messageWindow == 0U) || (Elrevia.Vcl.Windows.Unit.IsWindow(messageWindow) == ((Elrevia.Delphi.LongBool)0)))
             {
                 uint dw;
                 uint dw1;
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.SyncObjs
                         break;
                     }
                     Elrevia.Vcl.Windows.tagMSG msg;
-                    if ((Elrevia.Vcl.Windows.Unit.PeekMessage(out msg, window, ((uint)0), ((uint)0), ((uint)1)) != ((Elrevia.Delphi.System.LongBool)0)))
+                    if ((Elrevia.Vcl.Windows.Unit.PeekMessage(out msg, window, ((uint)0), ((uint)0), ((uint)1)) != ((Elrevia.Delphi.LongBool)0)))
                     {
                         Elrevia.Vcl.Windows.Unit.TranslateMessage(ref msg);
                         Elrevia.Vcl.Windows.Unit.DispatchMessage(ref msg);
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.SyncObjs
             {
                 // Without a message window there is nothing to pump, so a plain wait is used. Bit
                 // 1 of flags selects wait-all and bit 2 selects alertable.
-                waitResult = Elrevia.Vcl.Windows.Unit.WaitForMultipleObjectsEx(count, handles, ((Elrevia.Delphi.System.LongBool)(((flags & 1) != 0) ? -1 : 0)), timeout, ((Elrevia.Delphi.System.LongBool)(((flags & 2) != 0) ? -1 : 0)));
+                waitResult = Elrevia.Vcl.Windows.Unit.WaitForMultipleObjectsEx(count, handles, ((Elrevia.Delphi.LongBool)(((flags & 1) != 0) ? -1 : 0)), timeout, ((Elrevia.Delphi.LongBool)(((flags & 2) != 0) ? -1 : 0)));
             }
             // A timeout and an interrupted alertable wait are each turned into a failure HRESULT.
             // Every other result counts as success.
@@ -180,51 +180,51 @@ namespace Elrevia.Vcl.ComConst
         /// <summary>
         /// Each constant is a resource key in the form "unit:name", not the message text itself.
         /// </summary>
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SCreateRegKeyError = "Elrevia.Vcl.ComConst:SCreateRegKeyError";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SOleError = "Elrevia.Vcl.ComConst:SOleError";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SObjectFactoryMissing = "Elrevia.Vcl.ComConst:SObjectFactoryMissing";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string STypeInfoMissing = "Elrevia.Vcl.ComConst:STypeInfoMissing";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SBadTypeInfo = "Elrevia.Vcl.ComConst:SBadTypeInfo";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SDispIntfMissing = "Elrevia.Vcl.ComConst:SDispIntfMissing";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SNoMethod = "Elrevia.Vcl.ComConst:SNoMethod";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SVarNotObject = "Elrevia.Vcl.ComConst:SVarNotObject";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string STooManyParams = "Elrevia.Vcl.ComConst:STooManyParams";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SDCOMNotInstalled = "Elrevia.Vcl.ComConst:SDCOMNotInstalled";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SDAXError = "Elrevia.Vcl.ComConst:SDAXError";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SAutomationWarning = "Elrevia.Vcl.ComConst:SAutomationWarning";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SNoCloseActiveServer1 = "Elrevia.Vcl.ComConst:SNoCloseActiveServer1";
 
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string SNoCloseActiveServer2 = "Elrevia.Vcl.ComConst:SNoCloseActiveServer2";
 
         static Unit()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             Initialize();
         }
 
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.ComObj
     {
         static Unit()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
@@ -262,7 +262,7 @@ namespace Elrevia.Vcl.ComObj
         {
             // Every failure code, and only failure codes, raises through OleError. Success codes,
             // including nonzero ones, return quietly.
-            if (Elrevia.Vcl.Windows.Unit.Succeeded(Result) == ((Elrevia.Delphi.System.LongBool)0))
+            if (Elrevia.Vcl.Windows.Unit.Succeeded(Result) == ((Elrevia.Delphi.LongBool)0))
             {
                 OleError(Result);
             }
@@ -318,13 +318,13 @@ namespace Elrevia.Vcl.ComObj
             osResultCode = Elrevia.Vcl.Windows.Unit.RegCreateKeyEx(RootKey, Key, ((uint)0), "", ((uint)0), ((uint)131103), System.IntPtr.Zero, out resHkey, out dwDisposition);
             if (osResultCode == 0)
             {
-                osResultCode = Elrevia.Vcl.Windows.Unit.RegSetValueEx(resHkey, ValueName, ((uint)0), ((uint)1), Elrevia.Delphi.System.Unit.BytesOf(Value), ((uint)((Value == null ? 0 : Value.Length) + 1)));
+                osResultCode = Elrevia.Vcl.Windows.Unit.RegSetValueEx(resHkey, ValueName, ((uint)0), ((uint)1), Elrevia.Delphi.Units.System.BytesOf(Value), ((uint)((Value == null ? 0 : Value.Length) + 1)));
                 Elrevia.Vcl.Windows.Unit.RegCloseKey(resHkey);
             }
 
             if (osResultCode != 0)
             {
-                throw new EOleRegistrationError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SCreateRegKeyError));
+                throw new EOleRegistrationError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SCreateRegKeyError));
             }
         }
 
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl.ComObj
             // error instead of a failed call.
             if (Elrevia.Vcl.Windows.Unit.GetProcAddress(lib, "CoCreateInstanceEx") == ((System.IntPtr)System.IntPtr.Zero))
             {
-                throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SDCOMNotInstalled));
+                throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComConst.Unit), Elrevia.Vcl.ComConst.Unit.SDCOMNotInstalled));
             }
             {
                 Elrevia.Vcl.ActiveX.tagMULTI_QI[] QIA;
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.ComObj
                         Buffer = new System.Text.StringBuilder((int)Size);
                         // If GetComputerName fails, for example because the name does not fit the
                         // 16-character buffer, the machine is treated as remote.
-                        if ((Elrevia.Vcl.Windows.Unit.GetComputerName(Buffer, ref Size) != ((Elrevia.Delphi.System.LongBool)0) && (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Buffer.ToString(), MachineName) == 0)))
+                        if ((Elrevia.Vcl.Windows.Unit.GetComputerName(Buffer, ref Size) != ((Elrevia.Delphi.LongBool)0) && (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Buffer.ToString(), MachineName) == 0)))
                         {
                             flags = ((uint)21);
                         }
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Contnrs
             // Entry i has its low i+1 bits set. For example, index 2 holds 7, which is binary 111,
             // and index 7 holds 255.
             lowBitMasks = new byte[] { ((byte)(1)), ((byte)(3)), ((byte)(7)), ((byte)(15)), ((byte)(31)), ((byte)(63)), ((byte)(127)), ((byte)(255)) };
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);

@@ -363,7 +363,7 @@ public class Unit {
     // in this type's initializer. RunClassConstructor does nothing if that constructor has already
     // run, so reaching this from several units costs one check each time. Calling agi before this
     // line would risk code that depends on the runtime running against an uninitialized runtime.
-    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
     agi();
   }
 

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.SysUtils
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaEAbort : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaEAbort : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference for EAbort; no parent link is set here, so parent lookups stop at

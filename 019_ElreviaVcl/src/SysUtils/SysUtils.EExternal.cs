@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.SysUtils
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class MetaEExternal : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaEExternal : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference for EExternal, the base of EExternalException; that class reference

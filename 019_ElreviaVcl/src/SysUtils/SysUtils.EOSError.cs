@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.SysUtils
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class MetaEOSError : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaEOSError : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference for EOSError; it sets no parent link, so walking parents stops at

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.SysUtils
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class MetaTLanguages : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaTLanguages : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference for TLanguages, used to create language lists through a class-typed

@@ -37,8 +37,8 @@ internal System.String GetNameFromLocaleID(System.UInt32 localeID)
     name = this[index];
   // An unlisted ID leaves name at its default. When the comparison against "" returns 0, the
   // SUnknown resource text is returned instead of an empty result.
-  if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(name, "") == 0)
-    name = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SUnknown");
+  if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") == 0)
+    name = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SUnknown");
   return name;
 }
 
@@ -137,59 +137,59 @@ public System.Int32 Count
 
 public void Free()
 {
-  Elrevia.Delphi.System.TObjectHelper.Free(this);
+  Elrevia.Delphi.TObjectHelper.Free(this);
 }
 
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+public Elrevia.Delphi.ClassReference ClassType()
 {
-  return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+  return Elrevia.Delphi.TObjectHelper.ClassType(this);
 }
 
 public static System.String ClassName(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
 {
-  return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+  return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 }
 
 public static System.Boolean ClassNameIs(Elrevia.Vcl.SysUtils.TLanguages.dg Self, [System.Runtime.InteropServices.InAttribute()] System.String Name)
 {
-  return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+  return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 
-[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
+[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
 {
-  return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+  return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 }
 
 public static System.Type ClassInfo(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
 {
-  return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+  return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 }
 
-public static System.Boolean InheritsFrom(Elrevia.Vcl.SysUtils.TLanguages.dg Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+public static System.Boolean InheritsFrom(Elrevia.Vcl.SysUtils.TLanguages.dg Self, Elrevia.Delphi.ClassReference AClass)
 {
-  return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+  return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 
 public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.SysUtils.TLanguages.dg Self, [System.Runtime.InteropServices.InAttribute()] System.String AName)
 {
-  return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+  return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 
 public static System.String MethodName(Elrevia.Vcl.SysUtils.TLanguages.dg Self, System.Reflection.MemberInfo ACode)
 {
-  return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+  return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 }
 
 public System.Object FieldAddress([System.Runtime.InteropServices.InAttribute()] System.String AName)
 {
-  return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+  return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 }
 
 public void Dispatch(ref System.Object Message)
 {
-  Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+  Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 }
 
 } // TLanguages

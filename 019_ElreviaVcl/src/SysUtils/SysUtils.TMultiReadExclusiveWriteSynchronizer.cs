@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.SysUtils
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTMultiReadExclusiveWriteSynchronizer : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaTMultiReadExclusiveWriteSynchronizer : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Class reference that creates TMultiReadExclusiveWriteSynchronizer instances through

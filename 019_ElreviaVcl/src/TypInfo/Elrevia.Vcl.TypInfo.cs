@@ -62,11 +62,11 @@ namespace Elrevia.Vcl.TypInfo {
         internal ParameterInfo[] FParamInfo;
 
         internal void BadType() {
-            throw new EPropertyTypeInfoError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidTypeInfoType"));
+            throw new EPropertyTypeInfoError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidTypeInfoType"));
         }
 
         internal void BadIndex(int AIndex) {
-            throw EPropertyError.CreateFmt(EPropertyTypeInfoIndexError.MetaClass.Instance, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[1] { AIndex });
+            throw EPropertyError.CreateFmt(EPropertyTypeInfoIndexError.MetaClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[1] { AIndex });
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.TypInfo {
         public _TClass ClassType() {
             TTypeKind Kind = FType;
             if (Kind == TTypeKind.tkClass)
-                return Elrevia.Delphi.System.Unit.ClassOfTypeHandle(FRetFromUnderlyingType.TypeHandle);
+                return Elrevia.Delphi.Units.System.ClassOfTypeHandle(FRetFromUnderlyingType.TypeHandle);
             else {
                 BadType();
                 return null;

@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.UrlMon {
     /// a unit that was already started is not started again.
     /// </summary>
     static Unit() {
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
       // Called last, so that this unit's own setup runs only after the units it depends on have

@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Variants
 			typeof(float), // varSingle = 4;
 			typeof(double), // varDouble = 5;
 			typeof(Elrevia.Delphi.System.Currency), // varCurrency = 6;
-			typeof(Elrevia.Delphi.System.TDateTime), // varDate = 7;
+			typeof(Elrevia.Delphi.TDateTime), // varDate = 7;
 			typeof(string), // varOleStr = 8;
 			null, // varDispatch = 9;
 			typeof(Exception), // varError = 10;
@@ -211,7 +211,7 @@ namespace Elrevia.Vcl.Variants
 		{
 			// Forces the static constructors of the units this one depends on to run before
 			// Initialize, so their state exists by the time this unit uses it.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle) ;
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle) ;
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle) ;
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysConst.Unit).TypeHandle) ;
 			Initialize () ; 
@@ -556,11 +556,11 @@ namespace Elrevia.Vcl.Variants
 			Destination = VariantHelper.CopyAsVarType(Source, AVarType);
 		}
 
-		public static int RegisterCustomVariantType([In, Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static int RegisterCustomVariantType([In, Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
 			// Resolves the class reference to its ClassInfo and then registers it the same way as
 			// the Type overload.
-			return VariantHelper.RegisterCustomVariantType(Elrevia.Delphi.System.TObjectHelper.ClassInfo(AClass));
+			return VariantHelper.RegisterCustomVariantType(Elrevia.Delphi.TObjectHelper.ClassInfo(AClass));
 		}
 
 		public static int RegisterCustomVariantType([In] Type ASystemType)

@@ -408,7 +408,7 @@ namespace Elrevia.Vcl.Variants {
             // The test must run before the cast. Otherwise (short)40000 would wrap silently to
             // -25536.
             if (LResult < -32768 || LResult > 32767) {
-                throw ((Exception)Elrevia.Delphi.System.Unit.CreateRangeError());
+                throw ((Exception)Elrevia.Delphi.Units.System.CreateRangeError());
             }
             __result = (short)LResult;
             return __result;
@@ -471,7 +471,7 @@ namespace Elrevia.Vcl.Variants {
             // Accepts -128..127 only. A value such as 200 raises a range error instead of wrapping
             // to -56.
             if (LResult < -128 || LResult > 127) {
-                throw ((Exception)Elrevia.Delphi.System.Unit.CreateRangeError());
+                throw ((Exception)Elrevia.Delphi.Units.System.CreateRangeError());
             }
             __result = (sbyte)LResult;
             return __result;
@@ -485,7 +485,7 @@ namespace Elrevia.Vcl.Variants {
             // Accepts 0..255 only. Both -1 and 256 raise a range error, so the cast at 467 can
             // never truncate.
             if (LResult < 0 || LResult > 255) {
-                throw ((Exception)Elrevia.Delphi.System.Unit.CreateRangeError());
+                throw ((Exception)Elrevia.Delphi.Units.System.CreateRangeError());
             }
             __result = (byte)LResult;
             return __result;
@@ -498,7 +498,7 @@ namespace Elrevia.Vcl.Variants {
             LResult = VariantHelper.op_Implicit(op_Implicit(AValue));
             // Accepts 0..65535 only. -1 would otherwise cast to 65535.
             if (LResult < 0 || LResult > 65535) {
-                throw ((Exception)Elrevia.Delphi.System.Unit.CreateRangeError());
+                throw ((Exception)Elrevia.Delphi.Units.System.CreateRangeError());
             }
             __result = (ushort)LResult;
             return __result;

@@ -6,7 +6,7 @@ using Elrevia.Delphi.System;
 #pragma warning disable 0436
 
 namespace Elrevia.Vcl.Variants {
-  public partial class VariantHelper : Elrevia.Delphi.System.TClassHelperBase {
+  public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     /// <summary>
     /// Last step of every less-or-equal chain, reached only after each numeric reading has thrown.
     /// It compares the two variant types instead of the values; if that comparison throws too, the

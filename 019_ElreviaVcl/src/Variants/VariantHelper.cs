@@ -11,14 +11,14 @@ namespace Elrevia.Vcl.Variants
     using System.Collections;
     using System.Reflection;
     
-    public partial class VariantHelper : Elrevia.Delphi.System.TClassHelperBase
+    public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
     {
         /// <summary>
         /// Raises a cast error that names only the source type, as text from VarTypeAsText.
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeNullCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeNullCastError.du.wu, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeNullCastError.du.wu, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(1)
                 });
@@ -49,14 +49,14 @@ namespace Elrevia.Vcl.Variants
         
         public static void VarTypeCastOverflowError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
         
         public static void VarTypeCastOverflowError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -64,22 +64,22 @@ namespace Elrevia.Vcl.Variants
         
         public static void VarIsEmptyError()
         {
-            throw new EVariantIsEmptyError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarIsEmpty"));
+            throw new EVariantIsEmptyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarIsEmpty"));
         }
         
         public static void VarNotAnArrayError()
         {
-            throw new EVariantNotAnArrayError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantNotAnArrayError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
         }
         
         public static void VarIsAnArrayError()
         {
-            throw new EVariantIsAnArrayError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
+            throw new EVariantIsAnArrayError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarInvalid"));
         }
         
         public static void VarArrayCreateIllegalBoundsError()
         {
-            throw new EVariantArrayCreateError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
+            throw new EVariantArrayCreateError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayCreateErrorIllegalBounds"));
         }
         
         /// <summary>
@@ -87,19 +87,19 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarArrayInvalidDimError(int Dim)
         {
-            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.ee.xb, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
+            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.ee.xb, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
                     Dim
                 });
         }
         
         public static void VarTooManyCustomTypesError()
         {
-            throw new EVariantTooManyCustomTypes(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
+            throw new EVariantTooManyCustomTypes(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeTooManyCustomTypes"));
         }
         
         public static void VarDivideByZeroError()
         {
-            throw new DivideByZeroException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SDivByZero"));
+            throw new DivideByZeroException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SDivByZero"));
         }
         
         /// <summary>
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.Variants
                 for (int I = 0; I <= qu; I++)
                 {
                     // The loop accepts a type only when the name comparison returns 0.
-                    if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(qv[I].TypeHandle)), AClassName) == 0)
+                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(qv[I].TypeHandle)), AClassName) == 0)
                     {
                         ConstructorInfo Constructor = qv[I].GetConstructor(new Type[0]);
                         if (Constructor != null)
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Variants
             else
                 if (VType == 12)
             {
-                return Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(AValue));
+                return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AValue));
             }
             else
                 return VarTypeAsText(VType);
@@ -355,7 +355,7 @@ namespace Elrevia.Vcl.Variants
             {
                 SystemType = VarTypeToSystemType(AVarType);
                 if ((object)SystemType != null)
-                Result = Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(SystemType.TypeHandle));
+                Result = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(SystemType.TypeHandle));
                 else
                 VarInvalidVarTypeError(AVarType);
             }

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Variants
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class MetaEVariantError : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class MetaEVariantError : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// Root class reference for the variant error family; the derived class references link

@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.WinInet
     /// <summary>GOPHER_VERONICA_ATTRIBUTE_TYPE Pascal record</summary>
     public struct GOPHER_VERONICA_ATTRIBUTE_TYPE
     {
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool TreeWalk;
     }
     /// <summary>GOPHER_ASK_ATTRIBUTE_TYPE Pascal record</summary>

@@ -1028,7 +1028,7 @@ namespace Elrevia.Vcl.WinSpool
 			// The Delphi runtime, Windows and Types units are forced to initialize in this order
 			// before this unit's own initialization runs, so that their static state is ready for
 			// anything that uses this class.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle
 			);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle
 			);

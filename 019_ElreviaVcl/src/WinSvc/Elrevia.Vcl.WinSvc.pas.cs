@@ -286,7 +286,7 @@ namespace Elrevia.Vcl.WinSvc
             // The Delphi system and Windows units are forced to initialize before this unit's own
             // initialization runs, so their static state is ready whenever InitializeUnit or any
             // binding here is first used.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             InitializeUnit();
         }

@@ -38,19 +38,19 @@ namespace Elrevia.Vcl.WinUtils {
         /// from FErrorCode.
         /// </summary>
         public int HResult() => Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this);
-        public void Free() => Elrevia.Delphi.System.TObjectHelper.Free(this);
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() => Elrevia.Delphi.System.TObjectHelper.ClassType(this);
-        public static string ClassName(jc Self) => Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
-        public static bool ClassNameIs(jc Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
-        [return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(jc Self) => Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
-        public static System.Type ClassInfo(jc Self) => Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(jc Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) => Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
-        public static System.Reflection.MemberInfo MethodAddress(jc Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
-        public static string MethodName(jc Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
-        public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
-        public void Dispatch(ref object Message) => Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+        public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
+        public static string ClassName(jc Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        public static bool ClassNameIs(jc Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(jc Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        public static System.Type ClassInfo(jc Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        public static bool InheritsFrom(jc Self, Elrevia.Delphi.ClassReference AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        public static System.Reflection.MemberInfo MethodAddress(jc Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        public static string MethodName(jc Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+        public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         /// <summary>
         /// Unit initialization runs before any safe-array error is created.
         /// </summary>

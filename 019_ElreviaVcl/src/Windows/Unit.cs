@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.Windows
         /// The Delphi runtime value is reinterpreted as uint, so error codes with the high bit set
         /// come back as large positive numbers.
         /// </summary>
-        public static uint GetLastError() => (uint)Elrevia.Delphi.System.Unit.GetLastError();
+        public static uint GetLastError() => (uint)Elrevia.Delphi.Units.System.GetLastError();
 
     }
 }

@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.CheckLst
 		}
 		
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.CheckLst
 		}
 		
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(TCheckListBoxDataWrapper.bg Self)
+		public static ClassReference ClassParent(TCheckListBoxDataWrapper.bg Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.CheckLst
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(TCheckListBoxDataWrapper.bg Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TCheckListBoxDataWrapper.bg Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -235,7 +235,7 @@ namespace Elrevia.Vcl.CheckLst
 		}
 		
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.CheckLst
 		}
 		
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(TSaveStateInfo.bh Self)
+		public static ClassReference ClassParent(TSaveStateInfo.bh Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -261,7 +261,7 @@ namespace Elrevia.Vcl.CheckLst
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(TSaveStateInfo.bh Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TSaveStateInfo.bh Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

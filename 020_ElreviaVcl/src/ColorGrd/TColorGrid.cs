@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.ColorGrd
 		/// Gaining focus highlights the selected square; losing it in WMKillFocus removes the
 		/// highlight.
 		/// </summary>
-		[Elrevia.Delphi.System.MessageMethodAttribute(7)]
+		[Elrevia.Delphi.MessageMethodAttribute(7)]
 		public virtual void WMSetFocus(ref Elrevia.Vcl.Messages.TWMSetFocus Message)
 		{
 			hasFocus = true;
@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.ColorGrd
 			DrawFgBg();
 			base.WMSetFocus(ref Message);
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute(8)]
+		[Elrevia.Delphi.MessageMethodAttribute(8)]
 		public virtual void WMKillFocus(ref Elrevia.Vcl.Messages.TWMKillFocus Message)
 		{
 			hasFocus = false;
@@ -271,9 +271,9 @@ namespace Elrevia.Vcl.ColorGrd
 			DrawFgBg();
 			base.WMKillFocus(ref Message);
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute(135)]
+		[Elrevia.Delphi.MessageMethodAttribute(135)]
 		public virtual void WMGetDlgCode(ref Elrevia.Vcl.Messages.TWMNoParams Message) => Message.Result = 129;
-		[Elrevia.Delphi.System.MessageMethodAttribute(5)]
+		[Elrevia.Delphi.MessageMethodAttribute(5)]
 		public virtual void WMSize(ref Elrevia.Vcl.Messages.TWMSize Message)
 		{
 			// Alignment stays suspended while the base handles the size and UpdateCellSizes snaps
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.ColorGrd
 				base.EnableAlign();
 			}
 		}
-		[Elrevia.Delphi.System.MessageMethodAttribute(45072)]
+		[Elrevia.Delphi.MessageMethodAttribute(45072)]
 		public virtual void CMCtl3DChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 			base.CMCtl3DChanged(ref Message);

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.DdeMan
 						do
 						{
 							c = TComponentHelper.get_Components(e, f);
-							if (c is TDdeServerItem && Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(TComponentHelper.get_Name(c), ItemName) == 0 && Object.Equals((c as TDdeServerItem).ServerConv, DdeConv))
+							if (c is TDdeServerItem && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(TComponentHelper.get_Name(c), ItemName) == 0 && Object.Equals((c as TDdeServerItem).ServerConv, DdeConv))
 							{
 								g = c as TDdeServerItem;
 								break;
@@ -279,7 +279,7 @@ namespace Elrevia.Vcl.DdeMan
 				if (f != null && Fmt == 1)
 				{
 					IntPtr g;
-					byte[] h = Elrevia.Delphi.System.Unit.BytesOf(f.Lines.Text);
+					byte[] h = Elrevia.Delphi.Units.System.BytesOf(f.Lines.Text);
 					byte[] m = h;
 					// One byte is added for a trailing zero: text of 5 bytes gives a 6-byte buffer
 					// whose last byte stays 0.
@@ -418,7 +418,7 @@ namespace Elrevia.Vcl.DdeMan
 				do
 				{
 					c = ca[e] as TDdeSrvrItem;
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(c.Item, ItemName) == 0)
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(c.Item, ItemName) == 0)
 					{
 						f = c;
 						break;

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.DdeMan
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        protected internal class MetaClass : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        protected internal class MetaClass : Elrevia.Delphi.ClassReference
         {
 
 		public MetaClass()
@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.DdeMan
                         for (int i = 0; i < f.Length; i++)
                             if (f[i] > 0 && f[i] < 32) f[i] = 32;
                     }
-                    FCtrl.Lines.Text = Elrevia.Delphi.System.Unit.StringOf(f);
+                    FCtrl.Lines.Text = Elrevia.Delphi.Units.System.StringOf(f);
                 }
                 else
                     FCtrl.Lines.Text = "";
@@ -397,58 +397,58 @@ namespace Elrevia.Vcl.DdeMan
 		
 		public void Free()
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free(this);
+			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-			return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		
         public static string ClassName(MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 		
         public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 		
         public static System.Type ClassInfo(MetaClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
-        public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
         public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 		
         public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 		}
 		
         public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 	    static TDdeCliItem()
 	    {

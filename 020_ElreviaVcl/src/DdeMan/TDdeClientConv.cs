@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.DdeMan
             string AppTopic = FDdeTopic;
             if (( AppTopic ?? "" ).Length != 0)
               if (!OpenLink())
-                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeNoConnect"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeNoConnect"));
           }
         }
         FConnectMode = Value;
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.DdeMan
       while (!Reader.EndOfList())
       {
         ATmp = Reader.ReadString();
-        P = Elrevia.Delphi.System.Unit.Pos(" ", ATmp);
+        P = Elrevia.Delphi.Units.System.Pos(" ", ATmp);
         string tmpStr0 = ATmp;
         int tmpInt0 = P + 1;
         int tmpInt1 = ( ATmp ?? "" ).Length - P;

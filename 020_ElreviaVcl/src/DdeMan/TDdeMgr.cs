@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.DdeMan
     using Elrevia.Delphi.System;
     using DdemlUnit = Elrevia.Vcl.DDEml.Unit;
     using SysUtilsUnit = Elrevia.Vcl.SysUtils.Unit;
-    using SystemUnit = Elrevia.Delphi.System.Unit;
+    using SystemUnit = Elrevia.Delphi.Units.System;
     using FormsUnit = Elrevia.Vcl.Forms.Unit;
     using WindowsUnit = Elrevia.Vcl.Windows.Unit;
 
@@ -547,7 +547,7 @@ namespace Elrevia.Vcl.DdeMan
 
 
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -564,7 +564,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDdeMgr.z Self)
+        public static ClassReference ClassParent(TDdeMgr.z Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -574,7 +574,7 @@ namespace Elrevia.Vcl.DdeMan
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TDdeMgr.z Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TDdeMgr.z Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -981,7 +981,7 @@ namespace Elrevia.Vcl.DdeMan
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class z : __na21253d601aa31a4612b438b
+        public class z : ClassReference
         {
             public z()
             {

@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.DdeMan {
                 byte[] Buffer;
                 // The text is sent with a trailing '\0' because DDEML text data is
                 // null-terminated; with no linked server item there is no text to send.
-                Buffer = Elrevia.Delphi.System.Unit.BytesOf((("" + Srvr.Lines.Text) + '\0'));
+                Buffer = Elrevia.Delphi.Units.System.BytesOf((("" + Srvr.Lines.Text) + '\0'));
                 int bufferLength = ((Buffer == null) ? 0 : Buffer.Length);
                 Ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(((int)(bufferLength)));
                 try

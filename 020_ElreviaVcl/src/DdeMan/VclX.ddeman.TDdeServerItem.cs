@@ -604,62 +604,62 @@ namespace Elrevia.Vcl.DdeMan
 
         public void Free()
         {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        public Elrevia.Delphi.System.TClass ClassType()
+        public Elrevia.Delphi.TClass ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TDdeServerItemClassType Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }
 
         public static bool ClassNameIs(TDdeServerItemClassType Self, string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        public static Elrevia.Delphi.System.TClass ClassParent(TDdeServerItemClassType Self)
+        public static Elrevia.Delphi.TClass ClassParent(TDdeServerItemClassType Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         public static System.Type ClassInfo(TDdeServerItemClassType Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TDdeServerItemClassType Self, Elrevia.Delphi.System.TClass AClass)
+        public static bool InheritsFrom(TDdeServerItemClassType Self, Elrevia.Delphi.TClass AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TDdeServerItemClassType Self, string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         public static string MethodName(TDdeServerItemClassType Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress(string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TDdeServerItemClassType : Elrevia.Delphi.System.TClass
+        public class TDdeServerItemClassType : Elrevia.Delphi.TClass
         {
             /// <summary>
             /// One shared class-reference object, created in the static constructor.

@@ -53,7 +53,7 @@ public class TDriveComboBox : TCustomComboBox
 	internal void SetDrive(char value)
 	{
 		if ( ItemIndex < 0 ||
-		Elrevia.Delphi.System.Unit.UpCase(value) != Elrevia.Delphi.System.Unit.UpCase(FDrive))
+		Elrevia.Delphi.Units.System.UpCase(value) != Elrevia.Delphi.Units.System.UpCase(FDrive))
 		{
 			// '\0' stands for "no drive" and clears the selection. The linked list is still told
 			// and Change still fires.
@@ -67,9 +67,9 @@ public class TDriveComboBox : TCustomComboBox
 				// The stored letter follows TextCase. Adding 32 to an uppercase ASCII letter gives
 				// its lowercase form, e.g. 'C' (67) becomes 'c' (99).
 				if ( TextCase == TTextCase.tcUpperCase )
-					FDrive = Elrevia.Delphi.System.Unit.UpCase(value);
+					FDrive = Elrevia.Delphi.Units.System.UpCase(value);
 				else
-					FDrive = Convert.ToChar(Elrevia.Delphi.System.Unit.UpCase(value) + 32);
+					FDrive = Convert.ToChar(Elrevia.Delphi.Units.System.UpCase(value) + 32);
 				int last;
 				int index;
 				index = 0;
@@ -85,7 +85,7 @@ public class TDriveComboBox : TCustomComboBox
 						// Matches on the first character, ignoring case, and requires ':' second.
 						// This works for both "a:" and "c: label" items and whichever TextCase
 						// they were built with.
-						if ( Elrevia.Delphi.System.Unit.UpCase(item[0]) == Elrevia.Delphi.System.Unit.UpCase(FDrive) &&
+						if ( Elrevia.Delphi.Units.System.UpCase(item[0]) == Elrevia.Delphi.Units.System.UpCase(FDrive) &&
 						item[1] == ':' )
 						{
 							ItemIndex = index;
@@ -147,7 +147,7 @@ public class TDriveComboBox : TCustomComboBox
 	/// <summary>
 	/// The window is recreated so the new ItemHeight takes effect.
 	/// </summary>
-	[Elrevia.Delphi.System.MessageMethodAttribute(45070)] public virtual void CMFontChanged(ref Elrevia.Vcl.Messages.TMessage Message)
+	[Elrevia.Delphi.MessageMethodAttribute(45070)] public virtual void CMFontChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 	{
 		base.CMFontChanged(ref Message);
 		ResetItemHeight();
@@ -226,15 +226,15 @@ public class TDriveComboBox : TCustomComboBox
 				driveInfo.DriveChar = Convert.ToChar(driveNum + 97);
 				// The type is asked with the lowercase root path before any case change. Drive
 				// types not named in the switch give no item.
-				driveType = ( TDriveType ) Elrevia.Vcl.Windows.Unit.GetDriveType(Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":\\");
+				driveType = ( TDriveType ) Elrevia.Vcl.Windows.Unit.GetDriveType(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":\\");
 				if ( TextCase == TTextCase.tcUpperCase )
-					driveInfo.DriveChar = Elrevia.Delphi.System.Unit.UpCase(driveInfo.DriveChar);
+					driveInfo.DriveChar = Elrevia.Delphi.Units.System.UpCase(driveInfo.DriveChar);
 				switch (  driveType )
 				{
 					// Floppy items get no label, only "a:", so the drive is not accessed just to
 					// build the list.
 					case TDriveType.dtFloppy:
-						Items.AddObject(Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":", FloppyBMP);
+						Items.AddObject(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":", FloppyBMP);
 						break;
 					case TDriveType.dtFixed:
 						AddItem(ref driveInfo, this, Unit.a(driveInfo.DriveChar), FixedBMP);
@@ -282,7 +282,7 @@ public class TDriveComboBox : TCustomComboBox
 		LoadBitmaps();
 		string currentDir;
 		currentDir = System.String.Empty;
-		Elrevia.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22(( byte ) 0 , ref currentDir);
+		Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22(( byte ) 0 , ref currentDir);
 		FDrive = currentDir[0];
 		// A current directory starting with '\' is a network path with no drive letter, so no
 		// drive is selected.

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal bool IsMaskStored()
 		{
-			return ((Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747("*.*", FMask) != 0));
+			return ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747("*.*", FMask) != 0));
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetDrive(char value)
 		{
-			if (Elrevia.Delphi.System.Unit.UpCase(value) != Elrevia.Delphi.System.Unit.UpCase(FDirectory[0]))
+			if (Elrevia.Delphi.Units.System.UpCase(value) != Elrevia.Delphi.Units.System.UpCase(FDirectory[0]))
 			{
 				ApplyFilePath(Elrevia.Vcl.SysUtils.Unit.Format("%s:", new object[] { value }));
 			}
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.FileCtrl
 			if (FFileEdit != null)
 			{
 				FFileEdit.FreeNotification(this);
-				if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
 				{
 					FFileEdit.Text = GetSelectedFileName();
 				}
@@ -104,12 +104,12 @@ namespace Elrevia.Vcl.FileCtrl
 			{
 				if (Unit.DirectoryExists(FDirectory))
 				{
-					Elrevia.Delphi.System.Unit.ChDir(FDirectory);
-					Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+					Elrevia.Delphi.Units.System.ChDir(FDirectory);
+					Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 				}
-				Elrevia.Delphi.System.Unit.ChDir(value);
-				Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
-				Elrevia.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+				Elrevia.Delphi.Units.System.ChDir(value);
+				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
 				// The list is always reread after the directory changes.
 				ReadFileNames();
 			}
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.FileCtrl
 
 		internal void SetMask(string value)
 		{
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(FMask, value) != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FMask, value) != 0)
 			{
 				FMask = value;
 				ReadFileNames();
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			Width = 145;
 			FFileType = TFileType.ftNormal;
-			Elrevia.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+			Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
 			FMask = "*.*";
 			MultiSelect = false;
 			FLastSel = -1;
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.FileCtrl
 						}
 					}
 					// A part containing '*' or '?' becomes the mask instead of a selection.
-					if (Elrevia.Delphi.System.Unit.Pos("*", filePart) > 0 || Elrevia.Delphi.System.Unit.Pos("?", filePart) > 0)
+					if (Elrevia.Delphi.Units.System.Pos("*", filePart) > 0 || Elrevia.Delphi.Units.System.Pos("?", filePart) > 0)
 					{
 						SetMask(filePart);
 					}
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.FileCtrl
 							// narrowed to that name so it appears, and then it is selected.
 							if (Elrevia.Vcl.SysUtils.Unit.FileExists(filePart))
 							{
-								if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
+								if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
 								{
 									SetMask(filePart);
 									SetFileName(filePart);
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.FileCtrl
 							{
 								// A plain name that does not exist raises an error that quotes the
 								// full text the user entered.
-								message = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
+								message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
 								object[] args = new object[] {EditText};
 								throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, message, args);
 							}
@@ -704,7 +704,7 @@ namespace Elrevia.Vcl.FileCtrl
 		public new void set_OnStartDrag(TStartDragEvent Value)
 		{ base.OnStartDrag = Value; }
 
-		[Elrevia.Delphi.System.MessageMethod(0x0000B00E)]
+		[Elrevia.Delphi.MessageMethod(0x0000B00E)]
 		public virtual void CMFontChanged(ref TMessage Message)
 		{
 			base.CMFontChanged(ref Message);
@@ -793,8 +793,8 @@ namespace Elrevia.Vcl.FileCtrl
 
 				// FindFirst is given bare mask parts, so relative patterns resolve against the
 				// current directory. That directory must be FDirectory before the search.
-				Elrevia.Delphi.System.Unit.ChDir(FDirectory);
-				Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.ChDir(FDirectory);
+				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 				// The list is emptied before the search starts, so if FindFirst fails for every
 				// part, the list stays empty.
 				Clear();
@@ -822,13 +822,13 @@ namespace Elrevia.Vcl.FileCtrl
 						sepPos = ((Elrevia.Vcl.StrUtils.Unit.PosEx(";", FMask, startPos + 1)) - 1);
 						if (sepPos >= 0)
 						{
-							part = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, sepPos - startPos);
+							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, sepPos - startPos);
 						}
 						else
 						{
 							// Passing maskLen as the length takes everything after startPos.
 							// Asking for more characters than remain is fine here.
-							part = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
+							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
 						}
 						if (Elrevia.Vcl.SysUtils.Unit.FindFirst(part, (int)attrs, ref searchRec) == 0)
 						{
@@ -857,7 +857,7 @@ namespace Elrevia.Vcl.FileCtrl
 										glyph = UnknownBMP;
 										// The extension was lowercased above, so ".EXE" and ".exe"
 										// get the same glyph.
-										if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".exe") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".com") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".bat") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".pif") == 0)
+										if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".exe") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".com") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".bat") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".pif") == 0)
 										{
 											glyph = ExeBMP;
 										}
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			string result;
 			result = "";
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
 			{
 				result = Unit.a(FDirectory, GetSelectedFileName());
 			}

@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.MPlayer
         {
             if (!this.deviceOpen)
             {
-                throw new EMCIDeviceError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
         }
         
@@ -737,7 +737,7 @@ namespace Elrevia.Vcl.MPlayer
             // holds up to 4096 characters.
             if (bmm::Unit.mciGetErrorString((uint)this.error, TemporaryBuffer, (uint)TemporaryBuffer.Capacity) == false)
             {
-                return Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMCIUnknownError");
+                return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMCIUnknownError");
             }
             else
             {
@@ -779,19 +779,19 @@ namespace Elrevia.Vcl.MPlayer
             return (int)dwParam.dwReturn;
         }
 
-        [Elrevia.Delphi.System.MessageMethod(513)]
+        [Elrevia.Delphi.MessageMethod(513)]
         public virtual void WMLButtonDown(ref bv::Messages.TWMMouse Message)
         {
             this.DoMouseDown((int)Message.XPos, (int)Message.YPos);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(515)]
+        [Elrevia.Delphi.MessageMethod(515)]
         public virtual void WMLButtonDblClk(ref bv::Messages.TWMMouse Message)
         {
             this.DoMouseDown((int)Message.XPos, (int)Message.YPos);
         }
         
-        [Elrevia.Delphi.System.MessageMethod(512)]
+        [Elrevia.Delphi.MessageMethod(512)]
         public virtual void WMMouseMove(ref bv::Messages.TWMMouse Message)
         {
             if (this.mouseTracking)
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl.MPlayer
             }
         }
         
-        [Elrevia.Delphi.System.MessageMethod(514)]
+        [Elrevia.Delphi.MessageMethod(514)]
         public virtual void WMLButtonUp(ref bv::Messages.TWMMouse Message)
         {
             // Capture is released first, so a later exit path cannot leave the mouse captured.
@@ -830,19 +830,19 @@ namespace Elrevia.Vcl.MPlayer
             this.mouseTracking = false;
         }
         
-        [Elrevia.Delphi.System.MessageMethod(7)]
+        [Elrevia.Delphi.MessageMethod(7)]
         public virtual void WMSetFocus(ref bv::Messages.TWMSetFocus Message)
         {
             this.Paint();
         }
         
-        [Elrevia.Delphi.System.MessageMethod(8)]
+        [Elrevia.Delphi.MessageMethod(8)]
         public virtual void WMKillFocus(ref bv::Messages.TWMKillFocus Message)
         {
             this.Paint();
         }
         
-        [Elrevia.Delphi.System.MessageMethod(135)]
+        [Elrevia.Delphi.MessageMethod(135)]
         public virtual void WMGetDlgCode(ref bv::Messages.TWMNoParams Message)
         {
             // Asking for arrow keys lets Left and Right reach KeyDown instead of moving focus
@@ -850,7 +850,7 @@ namespace Elrevia.Vcl.MPlayer
             Message.Result = bw::Unit.DLGC_WANTARROWS;
         }
         
-        [Elrevia.Delphi.System.MessageMethod(5)]
+        [Elrevia.Delphi.MessageMethod(5)]
         public virtual void WMSize(ref bv::Messages.TWMSize Message)
         {
             int x = 0;
@@ -1249,7 +1249,7 @@ namespace Elrevia.Vcl.MPlayer
         {
             if (!this.deviceOpen)
             {
-                throw new EMCIDeviceError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
+                throw new EMCIDeviceError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SNotOpenErr"));
             }
             // Pause toggles: a playing device is paused and a paused device is resumed. In other
             // modes nothing is sent.

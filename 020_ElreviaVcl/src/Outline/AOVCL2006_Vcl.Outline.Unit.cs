@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Outline
 			{
 				string[] names = new string[5] {"PLUS", "MINUS", "OPEN", "CLOSED", "LEAF"};
 				Unit.BitmapNames = names;
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -59,7 +59,7 @@ jm();
 				{
 					Len = Text.Length;
 				};
-				Result = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Text, (
+				Result = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Text, (
 					int)(uint)((int)Level + 1), (int)(Len - (long)(ulong)(Level)));
 				return Result;
 			}
@@ -86,7 +86,7 @@ jm();
 		internal static int WriteLine(byte[] Buffer, int Index, [In] string Text)
 			{
 				int Result = default; int i; int J;
-				byte[] Bytes = Elrevia.Delphi.System.Unit.BytesOf(Text);
+				byte[] Bytes = Elrevia.Delphi.Units.System.BytesOf(Text);
 				int Start = 0;
 				J = (Bytes != null ? Bytes.Length : 0) - 1;
 				i = Start;
@@ -101,7 +101,7 @@ jm();
 					}
 					while (!(i == J));
 				}
-				Bytes = Elrevia.Delphi.System.Unit.BytesOf("\r\n");
+				Bytes = Elrevia.Delphi.Units.System.BytesOf("\r\n");
 				Start = 0;
 				J = (Bytes != null ? Bytes.Length : 0) - 1;
 				i = Start;

@@ -242,7 +242,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
     internal bool IsEqual(TOutlineNode Value)
     {
         int Equal;
-        if (Elrevia.Delphi.System.Unit.CompareStr(Text, Value.Text) != 0
+        if (Elrevia.Delphi.Units.System.CompareStr(Text, Value.Text) != 0
             || !object.Equals(Data, Value.Data)
             || ExpandCount != Value.ExpandCount
             )
@@ -337,7 +337,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
                         // A node can only be expanded when every ancestor is already expanded.
                         // Otherwise EOutlineError is thrown.
                         if (!Node.Expanded)
-                            this.Error(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineExpandError"));
+                            this.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineExpandError"));
                         Node = Node.Parent;
                     }
                     while (Node != null);
@@ -473,7 +473,7 @@ protected internal TOutlineNode GetVisibleNode(int TargetCount)
                 TargetCount -= NodeCount;
             }
             
-            if (Result == null) this.Error(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineIndexError"));
+            if (Result == null) this.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineIndexError"));
         }
     }
     
@@ -619,7 +619,7 @@ protected internal int GetTextItem([System.Runtime.InteropServices.In]string Val
 {
     int Limit;
     int Result;
-    if (Elrevia.Delphi.System.Unit.CompareStr(Value, Text) == 0)
+    if (Elrevia.Delphi.Units.System.CompareStr(Value, Text) == 0)
         Result = Index;
     else
     {
@@ -1060,7 +1060,7 @@ public void Free()
 	TObjectHelper.Free(this);
 }
 
-[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.System._TClass ClassType()
 {
 	return TObjectHelper.ClassType(this);
@@ -1076,7 +1076,7 @@ public static bool ClassNameIs(TOutlineNode.MetaTOutlineNode Self, [System.Runti
 	return TObjectHelper.ClassNameIs(Self, Name);
 }
 
-[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
 public static Elrevia.Delphi.System._TClass ClassParent(TOutlineNode.MetaTOutlineNode Self)
 {
 	return TObjectHelper.ClassParent(Self);

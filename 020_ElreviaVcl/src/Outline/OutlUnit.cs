@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Outline
                 // message.
                 if (newLevel - nodeLevel > 1)
                 {
-                    this.FOutline.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                    this.FOutline.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                 }
             }
             else
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Outline
                     // called with the SOutlineFileLoad message.
                     if (node == null)
                     {
-                        this.FOutline.a(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                        this.FOutline.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                     }
                 }
             }

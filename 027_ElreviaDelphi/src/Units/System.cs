@@ -406,6 +406,8 @@ public static class System
     public static byte[] __nb13b4484d67b9c3774c37499(string S) => StringToAnsiBytes(S);
     public static string StringOf(byte[] Bytes) => AnsiBytesToString(Bytes);
     public static string __n295aa26e710f203661a48328(byte[] Bytes) => AnsiBytesToString(Bytes);
+    public static string __Assign(byte[] Bytes) => AnsiBytesToString(Bytes);
+    public static byte[] __Assign(string S) => StringToAnsiBytes(S);
     public static byte[] WideBytesOf(string S) => Encoding.Unicode.GetBytes(S ?? "");
     public static string WideStringOf(byte[] Bytes) => Bytes != null ? Encoding.Unicode.GetString(Bytes) : "";
     public static byte[] PlatformBytesOf(string S) => WideBytesOf(S);

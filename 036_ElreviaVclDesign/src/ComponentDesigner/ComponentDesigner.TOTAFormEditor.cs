@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     }
     
     protected internal IOTAComponent CreateComponent(IOTAComponent Container, string TypeName, int X, int Y, int W, int H) {
-      __na21253d601aa31a4612b438b LComponentClass;
+      ClassReference LComponentClass;
       Component LParentComponent;
       Component LNewComponent;
       IOTAComponent Result = null;
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       // The type name must resolve to a registered class that descends from Component; an unknown
       // name or a non-component class makes the method return null without creating anything.
       if ((LComponentClass != null) &&
-        TObjectHelper.InheritsFrom(LComponentClass, Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle))) {
+        TObjectHelper.InheritsFrom(LComponentClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle))) {
         LParentComponent = null;
         if (Container != null) {
           // This cast assumes every container passed in also implements INTAComponent; a container

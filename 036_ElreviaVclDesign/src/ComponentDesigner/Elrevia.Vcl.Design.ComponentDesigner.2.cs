@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   using System.Xml.XPath;
   using System.Xml.Xsl;
   using System.Reflection;
-  using TClassRef = Elrevia.Delphi.System.__na21253d601aa31a4612b438b;
+  using TClassRef = Elrevia.Delphi.ClassReference;
 
   public partial class TCompInfo : ICompInfo, IDisposable
   {internal IInternalRoot FRoot; 
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     System.MarshalByRefObject Value = null; 
     System.Collections.ArrayList ItemList = new System.Collections.ArrayList();
     try {
-         System.Reflection.MemberInfo[] Props = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.System.TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(FInstance)), ClassKinds, true);
+         System.Reflection.MemberInfo[] Props = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FInstance)), ClassKinds, true);
          // FSubInfoCount starts as the total property count and is decremented once for every
          // property the filter drops, so after the loop it equals ItemList.Count.
          FSubInfoCount = Props != null ? Props.Length : 0;
@@ -50,12 +50,12 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
          if (Index >= 0)
           do 
            {PropClass = Elrevia.Vcl.TypInfo.Unit.GetTypeData(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(Props[Index])).ClassType();
-            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index].Name, Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
+            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index].Name, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
             // Skip a property when its declared class derives from Component and its value is null
             // or lacks the sub-component style bit, or when its declared class does not derive
             // from MarshalByRefObject at all. Only sub-component components and other persistent
             // objects stay in the sub-info list.
-            if (Elrevia.Delphi.System.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle)) && (Value == null || ((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentStyle(Value as System.ComponentModel.Component) & SubComponentStyle) == 0) || !Elrevia.Delphi.System.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle))) {
+            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle)) && (Value == null || ((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentStyle(Value as System.ComponentModel.Component) & SubComponentStyle) == 0) || !Elrevia.Delphi.TObjectHelper.InheritsFrom(PropClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle))) {
                 FSubInfoCount--;
             }
             else  {
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       FInstance = Instance;
       // Events are the method-typed properties of the instance's class. They are captured once
       // here, so any later change to the class is not reflected.
-      FEvents = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.System.TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Instance)), MethodKinds, true);
+      FEvents = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Instance)), MethodKinds, true);
       FEventCount = (FEvents != null ? FEvents.Length : 0);
       // A value of -1 means the sub-info list has not been built yet. GetSubInfoCount and
       // GetSubInfo trigger the build on first use.
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    
 // public string GetClassName();
    public string GetClassName()
-    { return Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(FInstance)); }
+    { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FInstance)); }
   
 // public int GetEventCount();
    public int GetEventCount()
@@ -120,11 +120,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    public string GetEventValue(int Index)
     {
       string Result;
-      Elrevia.Delphi.System.TMethod Proc;
+      Elrevia.Delphi.TMethod Proc;
       Proc = Elrevia.Vcl.TypInfo.Unit.GetMethodProp(FInstance, FEvents[Index]);
       // A name is returned only when a handler is assigned and its target object is the designer
       // root. Handlers on any other object show up as an empty string.
-      if (Proc.Code != null && object.Equals(Proc.Data, FRoot.Root)) { Result = Elrevia.Delphi.System.TObjectHelper.MethodName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(FRoot.Root), Proc.Code); } else  { Result = ""; } 
+      if (Proc.Code != null && object.Equals(Proc.Data, FRoot.Root)) { Result = Elrevia.Delphi.TObjectHelper.MethodName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRoot.Root), Proc.Code); } else  { Result = ""; } 
       return Result;
     }  
    
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   
 // public string GetNamePath();
    public string GetNamePath()
-    { return (Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096).GetNamePath(); }
+    { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096).GetNamePath(); }
   
 // public int GetSubInfoCount();
    public int GetSubInfoCount()
@@ -180,49 +180,49 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   
 // public void Free();
    public void Free()
-    { Elrevia.Delphi.System.TObjectHelper.Free(this); }
+    { Elrevia.Delphi.TObjectHelper.Free(this); }
 
 // public Type ClassType();
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public TClassRef ClassType()
-    { return Elrevia.Delphi.System.TObjectHelper.ClassType(this); }
+    { return Elrevia.Delphi.TObjectHelper.ClassType(this); }
 
 // public static string ClassName(const Self: Type);
    public static string ClassName(fd Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassName((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassName((TClassRef)Self); }
 
 // public static bool ClassNameIs(const Self: Type; const Name: string);
    public static bool ClassNameIs(fd Self, string Name)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
+    { return Elrevia.Delphi.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
 
 // public static Type ClassParent(const Self: Type);
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public static TClassRef ClassParent(fd Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassParent((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassParent((TClassRef)Self); }
   
 // public static Type ClassInfo(const Self: Type);
    public static System.Type ClassInfo(fd Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassInfo((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassInfo((TClassRef)Self); }
 
 // public static bool InheritsFrom(const Self: Type; const AClass: Type);
    public static bool InheritsFrom(fd Self, TClassRef AClass)
-    { return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
+    { return Elrevia.Delphi.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
    
 // public static System.Reflection.MemberInfo MethodAddress(const Self: Type; const AName: string);
    public static System.Reflection.MemberInfo MethodAddress(fd Self, string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
+    { return Elrevia.Delphi.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
 
 // public static string MethodName(const Self: Type; const ACode: System.Reflection.MemberInfo);
    public static string MethodName(fd Self, System.Reflection.MemberInfo ACode)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodName((TClassRef)Self, ACode); }
+    { return Elrevia.Delphi.TObjectHelper.MethodName((TClassRef)Self, ACode); }
 
 // public object FieldAddress(const AName: string);
    public object FieldAddress(string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName); }
+    { return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName); }
   
 // public void Dispatch(var Message);
    public void Dispatch(ref object Message)
-    { Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message); }  
+    { Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message); }  
    
   static TCompInfo()
    {
@@ -296,49 +296,49 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
 
 // public void Free();
    public void Free()
-    { Elrevia.Delphi.System.TObjectHelper.Free(this); }
+    { Elrevia.Delphi.TObjectHelper.Free(this); }
 
 // public Type ClassType();
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public TClassRef ClassType()
-    { return Elrevia.Delphi.System.TObjectHelper.ClassType(this); }
+    { return Elrevia.Delphi.TObjectHelper.ClassType(this); }
 
 // public static string ClassName(const Self: Type);
    public static string ClassName(ff Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassName((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassName((TClassRef)Self); }
 
 // public static bool ClassNameIs(const Self: Type; const Name: string);
    public static bool ClassNameIs(ff Self, string Name)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
+    { return Elrevia.Delphi.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
 
 // public static Type ClassParent(const Self: Type);
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public static TClassRef ClassParent(ff Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassParent((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassParent((TClassRef)Self); }
   
 // public static Type ClassInfo(const Self: Type);
    public static System.Type ClassInfo(ff Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassInfo((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassInfo((TClassRef)Self); }
 
 // public static bool InheritsFrom(const Self: Type; const AClass: Type);
    public static bool InheritsFrom(ff Self, TClassRef AClass)
-    { return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
+    { return Elrevia.Delphi.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
    
 // public static System.Reflection.MemberInfo MethodAddress(const Self: Type; const AName: string);
    public static System.Reflection.MemberInfo MethodAddress(ff Self, string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
+    { return Elrevia.Delphi.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
 
 // public static string MethodName(const Self: Type; const ACode: System.Reflection.MemberInfo);
    public static string MethodName(ff Self, System.Reflection.MemberInfo ACode)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodName((TClassRef)Self, ACode); }
+    { return Elrevia.Delphi.TObjectHelper.MethodName((TClassRef)Self, ACode); }
 
 // public object FieldAddress(const AName: string);
    public object FieldAddress(string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName); }
+    { return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName); }
   
 // public void Dispatch(var Message);
    public void Dispatch(ref object Message)
-    { Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message); }  
+    { Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message); }  
    
   static ECannotDeleteNonComponentException()
    {
@@ -517,49 +517,49 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    
 // public void Free();
    public void Free()
-    { Elrevia.Delphi.System.TObjectHelper.Free(this); }
+    { Elrevia.Delphi.TObjectHelper.Free(this); }
 
 // public Type ClassType();
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public TClassRef ClassType()
-    { return Elrevia.Delphi.System.TObjectHelper.ClassType(this); }
+    { return Elrevia.Delphi.TObjectHelper.ClassType(this); }
 
 // public static string ClassName(const Self: Type);
    public static string ClassName(fg Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassName((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassName((TClassRef)Self); }
 
 // public static bool ClassNameIs(const Self: Type; const Name: string);
    public static bool ClassNameIs(fg Self, string Name)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
+    { return Elrevia.Delphi.TObjectHelper.ClassNameIs((TClassRef)Self, Name); }
 
 // public static Type ClassParent(const Self: Type);
-   [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+   [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
    public static TClassRef ClassParent(fg Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassParent((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassParent((TClassRef)Self); }
   
 // public static Type ClassInfo(const Self: Type);
    public static System.Type ClassInfo(fg Self)
-    { return Elrevia.Delphi.System.TObjectHelper.ClassInfo((TClassRef)Self); }
+    { return Elrevia.Delphi.TObjectHelper.ClassInfo((TClassRef)Self); }
 
 // public static bool InheritsFrom(const Self: Type; const AClass: Type);
    public static bool InheritsFrom(fg Self, TClassRef AClass)
-    { return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
+    { return Elrevia.Delphi.TObjectHelper.InheritsFrom((TClassRef)Self, AClass); }
    
 // public static System.Reflection.MemberInfo MethodAddress(const Self: Type; const AName: string);
    public static System.Reflection.MemberInfo MethodAddress(fg Self, string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
+    { return Elrevia.Delphi.TObjectHelper.MethodAddress((TClassRef)Self, AName); } 
 
 // public static string MethodName(const Self: Type; const ACode: System.Reflection.MemberInfo);
    public static string MethodName(fg Self, System.Reflection.MemberInfo ACode)
-    { return Elrevia.Delphi.System.TObjectHelper.MethodName((TClassRef)Self, ACode); }
+    { return Elrevia.Delphi.TObjectHelper.MethodName((TClassRef)Self, ACode); }
 
 // public object FieldAddress(const AName: string);
    public object FieldAddress(string AName)
-    { return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName); }
+    { return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName); }
   
 // public void Dispatch(var Message);
    public void Dispatch(ref object Message)
-    { Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message); }  
+    { Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message); }  
    
   static TBounder()
    {
@@ -658,7 +658,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    public TInternalItem(System.MarshalByRefObject AInstance, Elrevia.Vcl.Design.DesignIntf.IDesigner ADesigner) : base(AInstance)
     { FEditor = null;
       if (ADesigner == null) 
-       Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("ADesigner should never be nil", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.ComponentDesigner.pas", 6525);
+       Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("ADesigner should never be nil", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.ComponentDesigner.pas", 6525);
       // FInternalRoot is null when the designer does not implement IInternalRoot, and members that
       // use InternalRoot depend on it being set.
       FInternalRoot = ADesigner as IInternalRoot;
@@ -702,7 +702,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
 // protected virtual void ValidateDeletable();
    protected internal void ValidateDeletable()
     { if (((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(Component) & AncestorState) != 0) 
-       { throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteAncestor"), new object[]{Elrevia.Vcl.Classes.TComponentHelper.get_Name(Component)});
+       { throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCantDeleteAncestor"), new object[]{Elrevia.Vcl.Classes.TComponentHelper.get_Name(Component)});
        }
     }  
    
@@ -777,7 +777,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     { if (Instance is System.ComponentModel.Component) 
           base.ValidateDeletable();
       else
-          throw new ECannotDeleteNonComponentException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCannotDeleteNonComponent")); }
+          throw new ECannotDeleteNonComponentException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.ComponentDesigner:sCannotDeleteNonComponent")); }
     
     void Elrevia.Vcl.Design.Designer.IItem.ValidateDeletable() { this.ValidateDeletable(); } 
 

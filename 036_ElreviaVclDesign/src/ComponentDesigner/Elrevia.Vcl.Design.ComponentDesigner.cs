@@ -17,7 +17,7 @@ using TypInfoUnit = Elrevia.Vcl.TypInfo.Unit;
 using DesignerUnit = Elrevia.Vcl.Design.Designer.Unit;
 using ProxiesUnit = Elrevia.Vcl.Design.Proxies.Unit;
 using DesignEditorsUnit = Elrevia.Vcl.Design.DesignEditors.Unit;
-using DelphiUnit = Elrevia.Delphi.System.Unit;
+using DelphiUnit = Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {

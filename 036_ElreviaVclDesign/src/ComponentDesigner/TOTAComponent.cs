@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		internal MemberInfo[]   GetPropInfos()
 		{
 			if (FPropInfos == null)
-			  FPropInfos = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent)));
+			  FPropInfos = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)));
 			return FPropInfos;
 		}
 
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
 		protected internal string   GetComponentType()
 		{
-			 return  TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent));
+			 return  TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent));
 		}
 
 		string IOTAComponent.GetComponentType()
@@ -123,7 +123,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		}
 		protected internal int   GetPropCount()
 		{
-			 return  Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent))).PropCount();
+			 return  Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent))).PropCount();
 		}
 
 		int IOTAComponent.GetPropCount()
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
 			// An unknown property name is not an error; it gives the same default kind as a bad
 			// index.
 			if (propInfo != null)
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			Value = null;
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
 			if (propInfo != null)
 			{
 			  object propValue = Value;
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			 MemberInfo propInfo;
 
-			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
+			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
 			if (propInfo != null)
 			  return Unit.a((object)FPersistent, FComponentRoot, propInfo, Value);
 			else
@@ -491,7 +491,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b   ClassType()
+		public ClassReference   ClassType()
 		{
 			 return  TObjectHelper.ClassType(this);
 		}
@@ -507,7 +507,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b   ClassParent(TOTAComponentMeta Self)
+		public static ClassReference   ClassParent(TOTAComponentMeta Self)
 		{
 			 return  TObjectHelper.ClassParent(Self);
 		}
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			 return  TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool   InheritsFrom(TOTAComponentMeta Self, __na21253d601aa31a4612b438b AClass)
+		public static bool   InheritsFrom(TOTAComponentMeta Self, ClassReference AClass)
 		{
 			 return  TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -544,7 +544,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TOTAComponentMeta : __na21253d601aa31a4612b438b
+		public class TOTAComponentMeta : ClassReference
 		{
 
 			public TOTAComponentMeta()

@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       // array directly.
       streamOwnerships = new TStreamOwnership[] {TStreamOwnership.soReference, TStreamOwnership.soOwned};
       indexValues = new int[] {0, 1, 2};
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.StFilSys.Unit).TypeHandle);
       // Registers Finalization to run at shutdown before Initialization runs. The class
       // constructors above force dependent units to set up first.
-      Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
       Initialization();
     }
 
@@ -235,7 +235,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// Initialization. A null or empty array registers nothing. Registering a class twice just
     /// overwrites the same marker.
     /// </summary>
-    internal static void RegisterNoIcon([In] params __na21253d601aa31a4612b438b[] c)
+    internal static void RegisterNoIcon([In] params ClassReference[] c)
     {
       int f = 0;
       // d becomes the last index; it is then bumped to one past the end so the do-while stops
@@ -262,13 +262,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     public static bool IsNoIconComponent(Component Component)
     {
       int e;
-      if (Component == null || noIconClasses[TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Component)).FullName] == null) e = 0;
+      if (Component == null || noIconClasses[TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)).FullName] == null) e = 0;
       else e = 1;
       Type c;
       bool d = e != 0;
       if (!d && Component != null)
       {
-        c = TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Component)).BaseType;
+        c = TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component)).BaseType;
         if (c != null)
           do
           {
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// The module class is also registered with the streaming system so forms using it can be read
     /// back by class name.
     /// </summary>
-    internal static void RegisterCustomModule(int c, [TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] __na21253d601aa31a4612b438b d, [TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw e)
+    internal static void RegisterCustomModule(int c, [TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] ClassReference d, [TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw e)
     {
       customModules.Add(new TCustomModuleReg(c, e, d));
       Elrevia.Vcl.Classes.Unit.RegisterClass(d);
@@ -358,7 +358,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// Recursive over owned components, not parent controls. True if c itself or anything it owns,
     /// at any depth, has exactly class d; subclasses do not match.
     /// </summary>
-    internal static bool ContainsClass(Component c, [In] [TAliasType(typeof(Elrevia.Delphi.System.TClass))] __na21253d601aa31a4612b438b d)
+    internal static bool ContainsClass(Component c, [In] [TAliasType(typeof(Elrevia.Delphi.TClass))] ClassReference d)
     {
       if (object.Equals(TObjectHelper.ClassType(c), d)) return true;
       int e = Elrevia.Vcl.Classes.TComponentHelper.get_ComponentCount(c);
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// </summary>
     internal static void CheckNotNestedInSelf(Component c, Component d)
     {
-      if (ContainsClass(c, TObjectHelper.ClassType(d))) throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), sNestedInsertedInSelf));
+      if (ContainsClass(c, TObjectHelper.ClassType(d))) throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sNestedInsertedInSelf));
     }
 
     /// <summary>
@@ -388,8 +388,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     {
       if (c.Designer.FileSystemFileExists(c.AFileSystem, d) && !c.Designer.FileSystemRenameFile(c.AFileSystem, d, e))
       {
-        __na21253d601aa31a4612b438b g = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string h = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), sCantRename);
+        ClassReference g = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
+        string h = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sCantRename);
         object[] f = new object[] {d, e};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(g, h, f);
       }
@@ -412,16 +412,16 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       // fails early and leaves no temporary file behind.
       if (h.Designer.FileSystemIsReadOnly(h.AFileSystem, f))
       {
-        __na21253d601aa31a4612b438b x = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string y = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
+        ClassReference x = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
+        string y = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
         object[] m = new object[] {f};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(x, y, m);
       }
 
       if (h.Designer.FileSystemIsReadOnly(h.AFileSystem, l))
       {
-        __na21253d601aa31a4612b438b @as = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
-        string by = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
+        ClassReference @as = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle);
+        string by = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sReadOnlyError);
         object[] n = new object[] {l};
         throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(@as, by, n);
       }
@@ -447,7 +447,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
         // exception object before the temporary file is removed and the original exception
         // rethrown.
         object cb = cx is RuntimeWrappedException ? ((RuntimeWrappedException)cx).WrappedException : cx;
-        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = cb;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = cb;
         h.Designer.FileSystemDeleteFile(h.AFileSystem, k);
         throw;
       }
@@ -655,9 +655,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     internal static void RegisterPropertyEditors()
     {
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.df.aam);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(TDateTime), null, "", Elrevia.Vcl.Design.DesignEditors.TDateTimeProperty.dp.aav);
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);
     }
 
     public static void AddReferencesToProject([In] Elrevia.Studio.ToolsAPI.IOTAProject Project, [In] System.Reflection.AssemblyName Assembly)

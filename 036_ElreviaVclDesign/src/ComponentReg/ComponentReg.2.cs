@@ -57,7 +57,7 @@ internal partial class TNoIconComponentItem : IDisposable
   /// Record for one installed component, filed by unit and class name under its package and profile
   /// data. When a class is given, both names come from that class and the passed names are ignored.
   /// </summary>
-  public TNoIconComponentItem([In] string AUnitName, [In] string AClassName, TInstalledPackage APackage, TProfileData AProfileData, [TAliasType(typeof(TComponentClass))] __na21253d601aa31a4612b438b AComponentClass = null)
+  public TNoIconComponentItem([In] string AUnitName, [In] string AClassName, TInstalledPackage APackage, TProfileData AProfileData, [TAliasType(typeof(TComponentClass))] ClassReference AComponentClass = null)
   {
     // Without a class the caller's names are taken as given, so the record can stand before the
     // class is loaded.
@@ -105,7 +105,7 @@ internal partial class TNoIconComponentItem : IDisposable
     TObjectHelper.Free(this);
   }
   [return: TAliasType(typeof(TClass))]
-  public __na21253d601aa31a4612b438b ClassType()
+  public ClassReference ClassType()
   {
     return TObjectHelper.ClassType(this);
   }
@@ -118,7 +118,7 @@ internal partial class TNoIconComponentItem : IDisposable
     return TObjectHelper.ClassNameIs(Self, Name);
   }
   [return: TAliasType(typeof(TClass))]
-  public static __na21253d601aa31a4612b438b ClassParent(gu Self)
+  public static ClassReference ClassParent(gu Self)
   {
     return TObjectHelper.ClassParent(Self);
   }
@@ -126,7 +126,7 @@ internal partial class TNoIconComponentItem : IDisposable
   {
     return TObjectHelper.ClassInfo(Self);
   }
-  public static bool InheritsFrom(gu Self, __na21253d601aa31a4612b438b AClass)
+  public static bool InheritsFrom(gu Self, ClassReference AClass)
   {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }
@@ -167,7 +167,7 @@ internal partial class TCustomModuleItem : IDisposable
   /// Record for a custom module type keyed by its base class name; this form also asks the
   /// component designer for its registered extensions.
   /// </summary>
-  public TCustomModuleItem([TAliasType(typeof(TComponentClass))] __na21253d601aa31a4612b438b ComponentBaseClass)
+  public TCustomModuleItem([TAliasType(typeof(TComponentClass))] ClassReference ComponentBaseClass)
   {
     this.FClassName = TObjectHelper.ClassName(ComponentBaseClass);
     this.FItems = new TStringList();
@@ -201,7 +201,7 @@ internal partial class TCustomModuleItem : IDisposable
     TObjectHelper.Free(this);
   }
   [return: TAliasType(typeof(TClass))]
-  public __na21253d601aa31a4612b438b ClassType()
+  public ClassReference ClassType()
   {
     return TObjectHelper.ClassType(this);
   }
@@ -214,7 +214,7 @@ internal partial class TCustomModuleItem : IDisposable
     return TObjectHelper.ClassNameIs(Self, Name);
   }
   [return: TAliasType(typeof(TClass))]
-  public static __na21253d601aa31a4612b438b ClassParent(gv Self)
+  public static ClassReference ClassParent(gv Self)
   {
     return TObjectHelper.ClassParent(Self);
   }
@@ -222,7 +222,7 @@ internal partial class TCustomModuleItem : IDisposable
   {
     return TObjectHelper.ClassInfo(Self);
   }
-  public static bool InheritsFrom(gv Self, __na21253d601aa31a4612b438b AClass)
+  public static bool InheritsFrom(gv Self, ClassReference AClass)
   {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }

@@ -28,9 +28,9 @@ namespace Elrevia.Vcl.Design.ComponentReg
       AddPackage(this, FDesignPackage, true);
     }
     
-    internal bool IsPackageClass(Elrevia.Delphi.System.TClass AClass)
+    internal bool IsPackageClass(Elrevia.Delphi.TClass AClass)
     {
-      return this.IsPackageClass(Elrevia.Delphi.System.TObjectHelper.ClassInfo(AClass));
+      return this.IsPackageClass(Elrevia.Delphi.TObjectHelper.ClassInfo(AClass));
     }
     
     internal bool IsPackageClass(Type AType)
@@ -47,18 +47,18 @@ namespace Elrevia.Vcl.Design.ComponentReg
       return false;
     }
     
-    internal void RegisterComponents(String Page, params Elrevia.Delphi.System.TClass[] ComponentClasses)
+    internal void RegisterComponents(String Page, params Elrevia.Delphi.TClass[] ComponentClasses)
     {
       FHasRegistrations = true;
       bool inPackage = false;
-      String contents = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponents");
+      String contents = Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponents");
       int count = (ComponentClasses != null ? ComponentClasses.Length : 0);
       for (int i = 0; i < count; i++)
       {
         if (i > 0)
-          contents += ", " + Elrevia.Delphi.System.TObjectHelper.ClassName(ComponentClasses[i]);
+          contents += ", " + Elrevia.Delphi.TObjectHelper.ClassName(ComponentClasses[i]);
         else
-          contents += Elrevia.Delphi.System.TObjectHelper.ClassName(ComponentClasses[i]);
+          contents += Elrevia.Delphi.TObjectHelper.ClassName(ComponentClasses[i]);
         
         inPackage = this.IsPackageClass(ComponentClasses[i]);
         // This is a one-way latch. One class from outside the package set keeps FCanDemandLoad
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
         FCanDemandLoad &= inPackage;
         if (!inPackage)
         {
-          FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponent"), new object[] { Elrevia.Delphi.System.TObjectHelper.ClassName(ComponentClasses[i]) }));
+          FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponent"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(ComponentClasses[i]) }));
         }
       }
       
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FContents.Add(contents + "]");
     }
     
-    internal void RegisterNoIcon(params Elrevia.Delphi.System.TClass[] ComponentClasses)
+    internal void RegisterNoIcon(params Elrevia.Delphi.TClass[] ComponentClasses)
     {
       if (tc != null)
         tc.Invoke(ComponentClasses);
@@ -83,15 +83,15 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // No-icon classes go through the normal component path first, so they are included in the
       // demand-load check and the contents.
       RegisterComponents("", ComponentClasses);
-      Elrevia.Delphi.System.TClass componentClass = null;
+      Elrevia.Delphi.TClass componentClass = null;
       TNoIconComponentItem item = null;
       String unitName = "";
       int count = (ComponentClasses != null ? ComponentClasses.Length : 0);
       for (int i = 0; i < count; i++)
       {
         componentClass = ComponentClasses[i];
-        unitName = Elrevia.Vcl.TypInfo.Unit.GetTypeData(Elrevia.Delphi.System.TObjectHelper.ClassInfo(componentClass)).UnitName();
-        item = FindNoIconItem(this, unitName, Elrevia.Delphi.System.TObjectHelper.ClassName(componentClass));
+        unitName = Elrevia.Vcl.TypInfo.Unit.GetTypeData(Elrevia.Delphi.TObjectHelper.ClassInfo(componentClass)).UnitName();
+        item = FindNoIconItem(this, unitName, Elrevia.Delphi.TObjectHelper.ClassName(componentClass));
         // Items are matched by unit and class name, ignoring case. An item already loaded from the
         // cache gets its class attached here instead of being added a second time.
         if (item == null)
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       }
     }
     
-    internal void RegisterPropertyEditor(System.Type PropertyType, Elrevia.Delphi.System.TClass ComponentClass, String PropertyName, Elrevia.Vcl.Design.DesignIntf.TPropertyEditorClass EditorClass)
+    internal void RegisterPropertyEditor(System.Type PropertyType, Elrevia.Delphi.TClass ComponentClass, String PropertyName, Elrevia.Vcl.Design.DesignIntf.TPropertyEditorClass EditorClass)
     {
       FHasRegistrations = true;
       if (sx != null)
@@ -119,14 +119,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // just adds no report line.
       if ((!inPackage) && (EditorClass != null))
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.a((Elrevia.Delphi.System.TClass)EditorClass), Unit.a(PropertyType), PropertyName, Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(PropertyType), PropertyName, Unit.a(ComponentClass) }));
     }
     
-    internal void RegisterComponentEditor(Elrevia.Delphi.System.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass EditorClass)
+    internal void RegisterComponentEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass EditorClass)
     {
       FHasRegistrations = true;
       if (sz != null)
@@ -136,14 +136,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponentEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponentEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.a((Elrevia.Delphi.System.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
     }
     
-    internal void RegisterSelectionEditor(Elrevia.Delphi.System.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass EditorClass)
+    internal void RegisterSelectionEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass EditorClass)
     {
       FHasRegistrations = true;
       if (ta != null)
@@ -153,14 +153,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadSelectionEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadSelectionEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.a((Elrevia.Delphi.System.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
     }
     
-    internal void RegisterCustomModule(int Group, Elrevia.Delphi.System.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass ModuleClass)
+    internal void RegisterCustomModule(int Group, Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass ModuleClass)
     {
       FHasRegistrations = true;
       if (tb != null)
@@ -170,13 +170,13 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = this.IsPackageClass(ComponentClass);
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadCustomModule"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.ClassName(ModuleClass), Elrevia.Delphi.System.TObjectHelper.ClassName(ComponentClass) }));
+        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadCustomModule"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.ClassName(ModuleClass), Elrevia.Delphi.TObjectHelper.ClassName(ComponentClass) }));
       }
       
       FCanDemandLoad &= inPackage;
       // An item is added on every call, so registering the same class twice gives two entries.
       FCustomModules.Add(new TCustomModuleItem(ComponentClass));
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.a((Elrevia.Delphi.System.TClass)ModuleClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.a((Elrevia.Delphi.TClass)ModuleClass), Unit.a(ComponentClass) }));
     }
     
     internal void SetDemandLoadState(Elrevia.Vcl.Design.DesignIntf.TDemandLoadState State)
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // allowed, but changing it to a different non-default value throws, so two registration
       // units in one package can't disagree.
       if (FDemandLoadState != Elrevia.Vcl.Design.DesignIntf.TDemandLoadState.dlDefault && FDemandLoadState != State)
-        throw new EInstalledPackageError(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadStateChange"));
+        throw new EInstalledPackageError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadStateChange"));
       
       FDemandLoadState = State;
     }
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FComponentCache = null;
       // The contents start with a header line, followed by each package location in the set,
       // indented by two spaces.
-      FContents.Add(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPackages"));
+      FContents.Add(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPackages"));
       for (int i = 0; i < FPackages.Count; i++)
       {
         FContents.Add("  " + FPackages.get_Strings(i));
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // result is turned off here and the reason is added to the report.
       if (FCanDemandLoad && !FHasRegistrations)
       {
-        FReport.Add(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadNothing"));
+        FReport.Add(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadNothing"));
         FCanDemandLoad = false;
       }
       
@@ -518,14 +518,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
           // Both forced-state lines are added before the header is inserted at index 0. The header
           // therefore always ends up first in the file.
           if (FReport.Count > 0 && FDemandLoadState == Elrevia.Vcl.Design.DesignIntf.TDemandLoadState.dlEnable)
-            FReport.Insert(0, Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadDisqualifiedForced"));
+            FReport.Insert(0, Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadDisqualifiedForced"));
           
           if (FReport.Count == 0 && FDemandLoadState == Elrevia.Vcl.Design.DesignIntf.TDemandLoadState.dlDisable)
-            FReport.Add(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadQualifiedForced"));
+            FReport.Add(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadQualifiedForced"));
           
           if (FReport.Count > 0)
           {
-            FReport.Insert(0, Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadReport"));
+            FReport.Insert(0, Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadReport"));
             FReport.SaveToStream(stream);
           }
           
@@ -533,7 +533,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
           if (FDetailedReport)
           {
             if (FContents.Count > 0)
-              FContents.Insert(0, Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentDetailed"));
+              FContents.Insert(0, Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentDetailed"));
             
             FContents.SaveToStream(stream);
           }
@@ -568,57 +568,57 @@ namespace Elrevia.Vcl.Design.ComponentReg
     
     public void Free()
     {
-      Elrevia.Delphi.System.TObjectHelper.Free(this);
+      Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    public Elrevia.Delphi.System.TClass ClassType()
+    public Elrevia.Delphi.TClass ClassType()
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+      return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
     
     public static String ClassName(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
     }
     
     public static bool ClassNameIs(TProfileData.gt Self, String Name)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.TClass)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
     }
     
-    public static Elrevia.Delphi.System.TClass ClassParent(TProfileData.gt Self)
+    public static Elrevia.Delphi.TClass ClassParent(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
     }
     
     public static Type ClassInfo(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
     }
     
-    public static bool InheritsFrom(TProfileData.gt Self, Elrevia.Delphi.System.TClass AClass)
+    public static bool InheritsFrom(TProfileData.gt Self, Elrevia.Delphi.TClass AClass)
     {
-      return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.TClass)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
     }
     
     public static System.Reflection.MemberInfo MethodAddress(TProfileData.gt Self, String AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.TClass)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
     }
     
     public static String MethodName(TProfileData.gt Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.TClass)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
     }
     
     public System.Object FieldAddress(String AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
     
     public void Dispatch(ref System.Object Message)
     {
-      Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
     
     static TProfileData()

@@ -462,10 +462,10 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			for (int y = 0; y < (lpackages != null ? lpackages.Length : 0); y++) {
 				lcomponents = lpackages[y].Components;
 				for (int i = 0; i < (lcomponents != null ? lcomponents.Length : 0); i++) {
-					if (SameString(TypeNameForPackage(lcomponents[i].Name), ComponentName) && (Elrevia.Delphi.System.Unit.Pos(",", lcomponents[i].Qualified) != 0)) {
-						string ls = CopyString(lcomponents[i].Qualified, Elrevia.Delphi.System.Unit.Pos(",", lcomponents[i].Qualified) + 2, int.MaxValue);
-						if (Elrevia.Delphi.System.Unit.Pos(",", ls) != 0)
-							return CopyString(ls, 1, Elrevia.Delphi.System.Unit.Pos(",", ls) - 1) + ".dll";
+					if (SameString(TypeNameForPackage(lcomponents[i].Name), ComponentName) && (Elrevia.Delphi.Units.System.Pos(",", lcomponents[i].Qualified) != 0)) {
+						string ls = CopyString(lcomponents[i].Qualified, Elrevia.Delphi.Units.System.Pos(",", lcomponents[i].Qualified) + 2, int.MaxValue);
+						if (Elrevia.Delphi.Units.System.Pos(",", ls) != 0)
+							return CopyString(ls, 1, Elrevia.Delphi.Units.System.Pos(",", ls) - 1) + ".dll";
 					}
 				}
 			}
@@ -650,28 +650,28 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 		/// unchanged.
 		/// </summary>
 		private static string TypeNameForPackage([In] string AName) {
-			if (Elrevia.Delphi.System.Unit.Pos(".", AName) == 0)
+			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
 				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string TypeNameForUnit([In] string AName) {
-			if (Elrevia.Delphi.System.Unit.Pos(".", AName) == 0)
+			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
 				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string UnitNameWithoutNamespace([In] string AName) {
-			if (Elrevia.Delphi.System.Unit.Pos(".", AName) == 0)
+			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
 				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string TypeNameForReferences([In] string AName) {
-			if (Elrevia.Delphi.System.Unit.Pos(".", AName) == 0)
+			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
 				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);

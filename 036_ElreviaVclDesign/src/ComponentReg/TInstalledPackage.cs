@@ -194,7 +194,7 @@ using Elrevia.Vcl.Windows;
             Assembly Result = null;
             
             // Any other assembly name is left for other resolvers by returning null.
-            if (Delphi.System.Unit.Pos(Args.Name, FPackageReference.FullName) > 0)
+            if (Delphi.Units.System.Pos(Args.Name, FPackageReference.FullName) > 0)
             {
                 string FileName = SysUtils.Unit.ExtractFilePath(FPackageLocation) + FPackageReference.Name + ".dll";
                 if (File.Exists(FileName))
@@ -602,9 +602,9 @@ using Elrevia.Vcl.Windows;
                 // Rejects assemblies without the package attribute, and run-only packages, before
                 // any Register code from them runs.
                 if (AttrRef == null)
-                    throw SysUtils.ExceptionHelper.CreateFmt(EInstalledPackageError.MetaClass.Instance, Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sNotDelphiAssembly"), new object[1] { (object)FPackageLocation });
+                    throw SysUtils.ExceptionHelper.CreateFmt(EInstalledPackageError.MetaClass.Instance, Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sNotDelphiAssembly"), new object[1] { (object)FPackageLocation });
                 if ((AttrRef.Flags & TPackageInfoFlags.pkRunOnly) != 0)
-                    throw SysUtils.ExceptionHelper.CreateFmt(EInstalledPackageError.MetaClass.Instance, Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sRuntimeOnlyPackage"), new object[1] { (object)FPackageLocation });
+                    throw SysUtils.ExceptionHelper.CreateFmt(EInstalledPackageError.MetaClass.Instance, Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sRuntimeOnlyPackage"), new object[1] { (object)FPackageLocation });
                 // The implicit loads must finish before CallRegister so the Register code can
                 // resolve the types it depends on.
                 LoadImplicitPackages();
@@ -672,7 +672,7 @@ using Elrevia.Vcl.Windows;
                         ClearManifest();
                         // Reset so a later call can try the load again instead of being skipped.
                         FRegisterCalled = false;
-                        throw new EInstalledPackageError(Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sFailedAssemblyLoad"));
+                        throw new EInstalledPackageError(Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sFailedAssemblyLoad"));
                     }
                 }
             }

@@ -189,7 +189,7 @@ using Elrevia.Vcl.Windows;
             FPage = APage;
             // A null or empty page name falls back to the general page resource string.
             if (string.IsNullOrEmpty(FPage))
-                FPage = Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sGeneralPage");
+                FPage = Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sGeneralPage");
         }
         
         public TRegClass()
@@ -228,7 +228,7 @@ using Elrevia.Vcl.Windows;
                         IOTAComponentPaletteItem Item = PServices.BaseGroup.FindItemByName(TObjectHelper.ClassName(ClassRef), true) as IOTAComponentPaletteItem;
                         if ((Item != null) && !string.IsNullOrEmpty(Item.PackageName))
                         {
-                            throw EStreamError.CreateFmt(EFilerError.MetaClass.Instance, Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass"), new object[3] { (object)TObjectHelper.ClassName(ClassRef), (object)this.PackageName, (object)Item.PackageName });
+                            throw EStreamError.CreateFmt(EFilerError.MetaClass.Instance, Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass"), new object[3] { (object)TObjectHelper.ClassName(ClassRef), (object)this.PackageName, (object)Item.PackageName });
                         }
                     }
                     throw;

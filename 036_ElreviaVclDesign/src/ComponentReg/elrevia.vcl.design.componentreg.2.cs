@@ -1,62 +1,62 @@
 namespace Elrevia.Vcl.Design.ComponentReg
 {
     public partial class Unit {
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sGeneralPage = "Elrevia.Vcl.Design.ComponentReg:sGeneralPage";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDuplicateComponentClass = "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadReport = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadReport";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadComponent = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponent";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadPropertyEditor = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadPropertyMapper = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyMapper";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadComponentEditor = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponentEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadSelectionEditor = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadSelectionEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadCustomModule = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadCustomModule";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadNothing = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadNothing";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadDisqualifiedForced = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadDisqualifiedForced";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadQualifiedForced = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadQualifiedForced";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sDemandLoadStateChange = "Elrevia.Vcl.Design.ComponentReg:sDemandLoadStateChange";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentPackages = "Elrevia.Vcl.Design.ComponentReg:sContentPackages";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentComponents = "Elrevia.Vcl.Design.ComponentReg:sContentComponents";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentPropertyEditor = "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentPropertyMapper = "Elrevia.Vcl.Design.ComponentReg:sContentPropertyMapper";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentComponentEditor = "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentSelectionEditor = "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentCustomModule = "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sContentDetailed = "Elrevia.Vcl.Design.ComponentReg:sContentDetailed";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sNotDelphiAssembly = "Elrevia.Vcl.Design.ComponentReg:sNotDelphiAssembly";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sRuntimeOnlyPackage = "Elrevia.Vcl.Design.ComponentReg:sRuntimeOnlyPackage";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sFailedtoLoad = "Elrevia.Vcl.Design.ComponentReg:sFailedtoLoad";
         internal static System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter;
         /// <summary>
         /// Created on first use from the IDE service's base registry key and cached from then on.
         /// </summary>
         internal static Elrevia.Vcl.IniFiles.TCustomIniFile iniFile;
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sLoadingAssembly = "Elrevia.Vcl.Design.ComponentReg:sLoadingAssembly";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sFailedAssemblyLoad = "Elrevia.Vcl.Design.ComponentReg:sFailedAssemblyLoad";
         /// <summary>
         /// Profiling is active only while this is non-null. Every Profile method below does nothing
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
 
         static Unit()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignIntf.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Registry.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
             // Initialization runs when the class is first touched, so the registration hooks are
             // installed as soon as this unit loads.
             Initialization();
@@ -98,8 +98,8 @@ namespace Elrevia.Vcl.Design.ComponentReg
             return iniFile;
         }
 
-        internal static string ClassNameOf([Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b classRef) {
-            if (classRef != null) return Elrevia.Delphi.System.TObjectHelper.ClassName(classRef); else return "nil";
+        internal static string ClassNameOf([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference classRef) {
+            if (classRef != null) return Elrevia.Delphi.TObjectHelper.ClassName(classRef); else return "nil";
         }
 
         internal static string TypeNameOf(System.Type type) {
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
         /// Installed as the class library's component registration hook. It adds each class to the
         /// given palette page inside one palette update batch.
         /// </summary>
-        internal static void RegisterComponents([System.Runtime.InteropServices.In] string page, [System.Runtime.InteropServices.In] params Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] classes)
+        internal static void RegisterComponents([System.Runtime.InteropServices.In] string page, [System.Runtime.InteropServices.In] params Elrevia.Delphi.ClassReference[] classes)
         {
             int last, index;
             Elrevia.Studio.ToolsAPI.IOTAPaletteServices paletteServices = Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAPaletteServices)) as Elrevia.Studio.ToolsAPI.IOTAPaletteServices;
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
             }
         }
 
-        internal static void ProfileClasses([System.Runtime.InteropServices.In] params Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] classes)
+        internal static void ProfileClasses([System.Runtime.InteropServices.In] params Elrevia.Delphi.ClassReference[] classes)
         {
             if (profileData != null) profileData.a(classes);
         }
@@ -189,19 +189,19 @@ namespace Elrevia.Vcl.Design.ComponentReg
             if (profileData != null) profileData.a(mapper);
         }
 
-        internal static void ProfileComponentEditor([Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b componentClass, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.bu editorClass) {
+        internal static void ProfileComponentEditor([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.bu editorClass) {
             if (profileData != null) profileData.a(componentClass, editorClass);
         }
 
-        internal static void ProfileSelectionEditor([Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b componentClass, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.bv editorClass) {
+        internal static void ProfileSelectionEditor([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.bv editorClass) {
             if (profileData != null) profileData.a(componentClass, editorClass);
         }
 
-        internal static void ProfileCustomModule(int group, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b componentClass, [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw moduleClass) {
+        internal static void ProfileCustomModule(int group, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw moduleClass) {
             if (profileData != null) profileData.a(group, componentClass, moduleClass);
         }
 
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b FindComponent([System.Runtime.InteropServices.In] string ClassName) => ajv.FindComponent(ClassName);
+        public static Elrevia.Delphi.ClassReference FindComponent([System.Runtime.InteropServices.In] string ClassName) => ajv.FindComponent(ClassName);
         public static Elrevia.Delphi.System.TPackageAttribute GetPackageAttribute(System.Reflection.Assembly AAssembly)
         {
             object[] attributes = AAssembly.GetCustomAttributes(typeof(Elrevia.Delphi.System.TPackageAttribute), false);

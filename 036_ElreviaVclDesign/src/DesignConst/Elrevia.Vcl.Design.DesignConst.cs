@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.DesignConst
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			InitializeUnit_Elrevia_Vcl_Design_DesignConst();
 		}
 		

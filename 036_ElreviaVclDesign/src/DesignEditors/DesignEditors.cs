@@ -104,7 +104,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         // a root ancestor of its own.
                         if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root) && Elrevia.Vcl.Design.Proxies.Unit.IsProxyClass(TObjectHelper.ClassType(Child)))
                         {
-                            MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Child)));
+                            MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Child)));
                             if (RootAncestor != null)
                             {
                                 FAncestor = RootAncestor;
@@ -337,15 +337,15 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
             catch (EPropWriteOnly LocExceptObj)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LocExceptObj;
-                Value = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                Value = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.DesignEditors:sNotAvailable");
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             catch (Exception LocExceptObj)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
                 Value = Elrevia.Vcl.SysUtils.Unit.Format("(%s)", new object[] { LocExceptObj.Message });
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             
             return Result_;
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 {
                     if (!AllEqual())
                     {
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                         return false;
                     }
 
@@ -467,9 +467,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
             catch (Exception LocExceptObj)
             {
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
                 Result_ = false;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             
             return Result_;
@@ -616,9 +616,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
                     }
                     catch (Exception LocExceptObj)
                     {
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = LocExceptObj;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
                         Result_ = false;
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                     }
                     break;
                 }
@@ -672,11 +672,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
         private static bool IsDefaultObject([In] TPropertyEditor AEditor, object AObject)
         {
             bool Result_ = true;
-            int Count = Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(AObject))).PropCount();
+            int Count = Elrevia.Vcl.TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AObject))).PropCount();
             MemberInfo[] PropList = new MemberInfo[((Count < 0) ? (0) : (Count))];
             if (Count > 0)
             {
-                PropList = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(AObject)));
+                PropList = Elrevia.Vcl.TypInfo.Unit.GetPropInfos(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AObject)));
                 for (int _ = Count - 1, Prop = 0; Prop <= _; Prop ++)
                 {
                     MemberInfo propInfo = PropList[Prop];

@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             char c = (char)(GetOrdValue());
             string Result_ = null;
             if ((c >= 33) && (c < 128))
-                Result_ = Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b(c);
+                Result_ = Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(c);
             else
                 Elrevia.Vcl.SysUtils.Unit.FmtStr(ref Result_, "#%d", new object[] { (object)(ushort)(c) });
             return Result_;
@@ -42,12 +42,12 @@ namespace Elrevia.Vcl.Design.DesignEditors
             else if (((Value?.Length ?? 0) == 1))
                 n = ((int)(Value[0]));
             else if (((char)(Value[0] & 0xFFFF) == '#'))
-                n = Elrevia.Vcl.SysUtils.Unit.StrToInt(Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(Value, 2, int.MaxValue));
+                n = Elrevia.Vcl.SysUtils.Unit.StrToInt(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Value, 2, int.MaxValue));
             else
-                throw new EPropertyError(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+                throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
             TTypeData typeData = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType());
             if ((n < typeData.MinValue()) || (n > typeData.MaxValue()))
-                throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
+                throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
             SetOrdValue(n);
         }
 

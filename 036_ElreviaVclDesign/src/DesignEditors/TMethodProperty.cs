@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         {
             if (this.PropCount > 1) 
             {
-                Elrevia.Delphi.System.TMethod FirstValue = this.GetMethodValue();
+                Elrevia.Delphi.TMethod FirstValue = this.GetMethodValue();
                 for (int I = 1; I < this.PropCount; I++)
                 {
                     if (this.GetMethodValueAt(I) != FirstValue) 
@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             bool DoCreateMethod = !string.IsNullOrEmpty(AValue) && !Frame.CurDesigner.MethodExists(AValue);
             // Captured before the new value is stored so the previous handler can be chained from
             // the new one.
-            Elrevia.Delphi.System.TMethod OldProcedure = this.GetMethodValue();
+            Elrevia.Delphi.TMethod OldProcedure = this.GetMethodValue();
             this.SetMethodValue(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Frame.CurDesigner).CreateMethod(AValue, Elrevia.Vcl.TypInfo.Unit.GetTypeData(this.GetPropType())));
             if (DoCreateMethod) 
             {
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         /// editor's first component is named, and the old handler belongs to a named component
         /// other than the root and has a resolvable method name.
         /// </summary>
-        private static void DoChainNotify(ref Elrevia.Vcl.Design.DesignEditors.TMethodProperty._DsgnFrmRec Frame, Elrevia.Vcl.Design.DesignEditors.TMethodProperty Editor, string NewMethodName, Elrevia.Delphi.System.TMethod OldProcedure)
+        private static void DoChainNotify(ref Elrevia.Vcl.Design.DesignEditors.TMethodProperty._DsgnFrmRec Frame, Elrevia.Vcl.Design.DesignEditors.TMethodProperty Editor, string NewMethodName, Elrevia.Delphi.TMethod OldProcedure)
         {
             MarshalByRefObject Instance = Editor.GetComponent(0);
             if (Instance is System.ComponentModel.Component) {
@@ -282,7 +282,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 if (!string.IsNullOrEmpty(Elrevia.Vcl.Classes.TComponentHelper.get_Name(Comp))) {
                     if (!object.Equals(OldProcedure.Data, Frame.CurDesigner.Root) && OldProcedure.Data is System.ComponentModel.Component) {
                         System.ComponentModel.Component OldComp = OldProcedure.Data as System.ComponentModel.Component;
-                        string OldMethodName = Elrevia.Delphi.System.TObjectHelper.MethodName(Elrevia.Delphi.System.TObjectHelper.ClassType(OldComp), OldProcedure.Code);
+                        string OldMethodName = Elrevia.Delphi.TObjectHelper.MethodName(Elrevia.Delphi.TObjectHelper.ClassType(OldComp), OldProcedure.Code);
                         if (!string.IsNullOrEmpty(OldMethodName)) {
                             ((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Frame.CurDesigner).ChainCall(NewMethodName, Elrevia.Vcl.Classes.TComponentHelper.get_Name(OldComp), OldMethodName, Elrevia.Vcl.TypInfo.Unit.GetTypeData(Editor.GetPropType()));
                         }

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         {
             // Reads the class's properties that match Filter. The third argument is passed as
             // true.
-            Array pl = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.System.TObjectHelper.ClassInfo(Elrevia.Delphi.System.TObjectHelper.ClassType(Instance)), Filter, true);
+            Array pl = Elrevia.Vcl.TypInfo.Unit.GetPropList(Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.TObjectHelper.ClassType(Instance)), Filter, true);
             this.FList = new ArrayList(pl as System.Collections.ICollection);
             // Starts with one null slot per property; editor classes are looked up later on first
             // use.
@@ -155,73 +155,73 @@ namespace Elrevia.Vcl.Design.DesignEditors
         
         public void Free()
         {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.System.TClass ClassType()
+        public Elrevia.Delphi.TClass ClassType()
         {
-            Elrevia.Delphi.System.TClass Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            Elrevia.Delphi.TClass Result;
+            Result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return Result;
         }
         
-        public static string ClassName(Elrevia.Delphi.System.TClass Self)
+        public static string ClassName(Elrevia.Delphi.TClass Self)
         {
             string Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            Result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return Result;
         }
         
-        public static bool ClassNameIs(Elrevia.Delphi.System.TClass Self, string Name)
+        public static bool ClassNameIs(Elrevia.Delphi.TClass Self, string Name)
         {
             bool Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            Result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return Result;
         }
         
-        public static Elrevia.Delphi.System.TClass ClassParent(Elrevia.Delphi.System.TClass Self)
+        public static Elrevia.Delphi.TClass ClassParent(Elrevia.Delphi.TClass Self)
         {
-            Elrevia.Delphi.System.TClass Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+            Elrevia.Delphi.TClass Result;
+            Result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return Result;
         }
         
-        public static System.Type ClassInfo(Elrevia.Delphi.System.TClass Self)
+        public static System.Type ClassInfo(Elrevia.Delphi.TClass Self)
         {
             System.Type Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            Result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return Result;
         }
         
-        public static bool InheritsFrom(Elrevia.Delphi.System.TClass Self, Elrevia.Delphi.System.TClass AClass)
+        public static bool InheritsFrom(Elrevia.Delphi.TClass Self, Elrevia.Delphi.TClass AClass)
         {
             bool Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+            Result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return Result;
         }
         
-        public static MemberInfo MethodAddress(Elrevia.Delphi.System.TClass Self, string AName)
+        public static MemberInfo MethodAddress(Elrevia.Delphi.TClass Self, string AName)
         {
             MemberInfo Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            Result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return Result;
         }
         
-        public static string MethodName(Elrevia.Delphi.System.TClass Self, MemberInfo ACode)
+        public static string MethodName(Elrevia.Delphi.TClass Self, MemberInfo ACode)
         {
             string Result;
-            Result = Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            Result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
             return Result;
         }
         
         public object FieldAddress(string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
         
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
         
         static TPropInfoList()

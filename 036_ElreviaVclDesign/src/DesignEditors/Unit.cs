@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// editors are looked up and ties go to it. The record is stamped with the current editor group
     /// so that FreeEditorGroup can drop it later.
     /// </summary>
-    internal static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b ComponentClass, [In] string PropertyName, [TAliasType(typeof(TPropertyEditorClass))] TBasePropertyEditor.bt EditorClass) {
+    internal static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] ClassReference ComponentClass, [In] string PropertyName, [TAliasType(typeof(TPropertyEditorClass))] TBasePropertyEditor.bt EditorClass) {
       if (PropertyClassList == null) PropertyClassList = new TList();
       TPropertyClassRec Rec = new TPropertyClassRec();
       Rec.Group = Elrevia.Vcl.Classes.Unit.CurrentGroup;
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// Only the first record with this editor class is changed, which is the most recently
     /// registered one. PropertyClassList must already exist.
     /// </summary>
-    internal static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] __na21253d601aa31a4612b438b GroupClass) {
+    internal static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] ClassReference GroupClass) {
       for (int I = 0; I < PropertyClassList.Count; I++) {
         TPropertyClassRec Rec = PropertyClassList[I] as TPropertyClassRec;
         if (object.Equals(Rec.EditorClass, EditorClass)) {
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
         // A record must match on type, component class, class group and property name before it
         // can be ranked.
         if (!TypeMatches) continue;
-        if (Rec.ComponentClass != null && !TObjectHelper.InheritsFrom(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Obj), Rec.ComponentClass)) continue;
+        if (Rec.ComponentClass != null && !TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj), Rec.ComponentClass)) continue;
         if (Rec.ClassGroup != null && !object.Equals(Rec.ClassGroup, Elrevia.Vcl.Classes.Unit.ClassGroupOf(Obj))) continue;
         if (Elrevia.Vcl.SysUtils.Unit.CompareText(Rec.PropertyName, "") != 0 && Elrevia.Vcl.SysUtils.Unit.CompareText(PropInfo.Name, Rec.PropertyName) != 0) continue;
         // Rec replaces Best only when it is strictly more specific. It may name a component class
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// </summary>
     internal static TPropInfoList GetPropertyCandidates(MarshalByRefObject Instance, TTypeKinds Filter, [DefaultParameterValue(false)] bool InitEditors) {
       TPropInfoList List;
-      TPropertyCandidateKey Key = new TPropertyCandidateKey(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Instance)), Filter);
+      TPropertyCandidateKey Key = new TPropertyCandidateKey(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Instance)), Filter);
       if (PropertyCandidates != null) List = PropertyCandidates[Key] as TPropInfoList; else List = null;
       if (List == null) {
         List = new TPropInfoList(Instance, Filter);
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if (Components != null && Components.Count != 0) {
         int ComponentCount = Components.Count;
         MarshalByRefObject FirstComponent = Components[0];
-        __na21253d601aa31a4612b438b FirstClass = TObjectHelper.ClassType(Components[0]);
+        ClassReference FirstClass = TObjectHelper.ClassType(Components[0]);
         TPropInfoList Candidates = GetPropertyCandidates(Components[0], Filter, true);
         try {
           // Runs backwards because entries are deleted while the loop goes on. This pass checks
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       PropertyMapperList.Insert(0, Rec);
     }
     
-    internal static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] __na21253d601aa31a4612b438b ComponentClass, [TAliasType(typeof(TComponentEditorClass))] TBaseComponentEditor.bu EditorClass) {
+    internal static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] ClassReference ComponentClass, [TAliasType(typeof(TComponentEditorClass))] TBaseComponentEditor.bu EditorClass) {
       if (EditorList == null) EditorList = new TList();
       TComponentClassRec Rec = new TComponentClassRec();
       Rec.Group = Elrevia.Vcl.Classes.Unit.CurrentGroup;
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// so far. Equal classes keep the earlier record, which is the newest registration.
     /// </summary>
     public static IComponentEditor GetComponentEditor(Component Component, [In] IDesigner Designer) {
-      __na21253d601aa31a4612b438b BestClass = Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle);
+      ClassReference BestClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle);
       TBaseComponentEditor.bu EditorClass = TDefaultEditor.dr.aax;
       if (EditorList != null) {
         int Count = EditorList.Count;
@@ -275,7 +275,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       return EditorClass.__n44d8890f883820620ec58307(Component, Designer) as IComponentEditor;
     }
     
-    internal static void RegisterSelectionEditor([TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b ComponentClass, [TAliasType(typeof(TSelectionEditorClass))] TBaseSelectionEditor.bv EditorClass) {
+    internal static void RegisterSelectionEditor([TAliasType(typeof(TClass))] ClassReference ComponentClass, [TAliasType(typeof(TSelectionEditorClass))] TBaseSelectionEditor.bv EditorClass) {
       if (SelectionEditorDefinitions == null) SelectionEditorDefinitions = new TSelectionEditorDefinitionList();
       SelectionEditorDefinitions.Add(new TSelectionEditorDefinition(ComponentClass, EditorClass));
     }
@@ -288,13 +288,13 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       TSelectionEditorList List = new TSelectionEditorList();
       ISelectionEditorList Result = List as ISelectionEditorList;
       if (Selections.Count > 0) {
-        __na21253d601aa31a4612b438b CommonClass = TObjectHelper.ClassType(Selections[0]);
+        ClassReference CommonClass = TObjectHelper.ClassType(Selections[0]);
         int SelectionCount = Selections.Count;
         for (int I = 1; I < SelectionCount; I++) {
-          __na21253d601aa31a4612b438b ItemClass = TObjectHelper.ClassType(Selections[I]);
+          ClassReference ItemClass = TObjectHelper.ClassType(Selections[I]);
           // Walks CommonClass up toward object until the current item inherits from it. After the
           // loop it is the nearest class shared by all selected items.
-          for (; !object.Equals(CommonClass, Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(object).TypeHandle)); CommonClass = TObjectHelper.ClassParent(CommonClass))
+          for (; !object.Equals(CommonClass, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(object).TypeHandle)); CommonClass = TObjectHelper.ClassParent(CommonClass))
             if (TObjectHelper.InheritsFrom(ItemClass, CommonClass)) break;
         }
         int DefinitionCount = SelectionEditorDefinitions.Count;
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       return GetSelectionEditors(Designer, Selections);
     }
     
-    public static bool ClassInheritsFrom([TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b ClassType, [In] string ClassName) {
+    public static bool ClassInheritsFrom([TAliasType(typeof(TClass))] ClassReference ClassType, [In] string ClassName) {
       while (ClassType != null) {
         if (TObjectHelper.ClassNameIs(ClassType, ClassName)) return true;
         ClassType = TObjectHelper.ClassParent(ClassType);
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// False only when ClassType does not inherit from AncestorClass but does have an ancestor of
     /// the same name, meaning a distinct class that shares the name.
     /// </summary>
-    public static bool AncestorNameMatches([TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b ClassType, [TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b AncestorClass) {
+    public static bool AncestorNameMatches([TAliasType(typeof(TClass))] ClassReference ClassType, [TAliasType(typeof(TClass))] ClassReference AncestorClass) {
       return !(!TObjectHelper.InheritsFrom(ClassType, AncestorClass) && ClassInheritsFrom(ClassType, TObjectHelper.ClassName(AncestorClass)));
     }
     
@@ -460,7 +460,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       VarTypeNames = Names;
       // Forces the dependent units' static constructors to run before the register hooks are
       // installed below.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -475,7 +475,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Proxies.Unit).TypeHandle);
       // Finalization runs at shutdown and unhooks the register procedures.
-      Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+      Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
       Initialization();
     }
   }

@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
   internal partial class TSelectionEditorDefinition {
     internal int Group;
 
-    public TSelectionEditorDefinition([Delphi.System.TAliasType(typeof(Delphi.System.TClass))] Delphi.System.__na21253d601aa31a4612b438b AClass, [Delphi.System.TAliasType(typeof(DesignIntf.TSelectionEditorClass))] DesignIntf.TBaseSelectionEditor.bv AEditor) {
+    public TSelectionEditorDefinition([Delphi.TAliasType(typeof(Delphi.TClass))] Delphi.ClassReference AClass, [Delphi.TAliasType(typeof(DesignIntf.TSelectionEditorClass))] DesignIntf.TBaseSelectionEditor.bv AEditor) {
       // Records the group active when the editor was registered, so FreeEditorGroup can later
       // remove every editor from that group.
       Group = Classes.Unit.CurrentGroup;
@@ -63,14 +63,14 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// <summary>
     /// Matches the registered class and any class that descends from it.
     /// </summary>
-    public bool Matches([Delphi.System.TAliasType(typeof(Delphi.System.TClass))] Delphi.System.__na21253d601aa31a4612b438b AClass) {
-      return Delphi.System.TObjectHelper.InheritsFrom(AClass, this.FClass);
+    public bool Matches([Delphi.TAliasType(typeof(Delphi.TClass))] Delphi.ClassReference AClass) {
+      return Delphi.TObjectHelper.InheritsFrom(AClass, this.FClass);
     }
 
     [System.ComponentModel.Browsable(false)]
-    [Delphi.System.TAliasType(typeof(DesignIntf.TSelectionEditorClass))]
+    [Delphi.TAliasType(typeof(DesignIntf.TSelectionEditorClass))]
     public DesignIntf.TBaseSelectionEditor.bv Editor {
-      [return: Delphi.System.TAliasType(typeof(DesignIntf.TSelectionEditorClass))]
+      [return: Delphi.TAliasType(typeof(DesignIntf.TSelectionEditorClass))]
       get {
         return FEditor;
       }
@@ -111,7 +111,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
 
     public override string GetValue() {
-      Delphi.System.TDateTime Value;
+      Delphi.TDateTime Value;
       Value = GetFloatValue();
       // A zero date value stands for no date and shows as blank; clearing the text stores zero
       // again.
@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
 
     public override void SetValue([In] string Value) {
-      Delphi.System.TDateTime V;
+      Delphi.TDateTime V;
       if(string.IsNullOrEmpty(Value)) {
         V = 0;
       } else {
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
 
     public override string GetValue() {
-      Delphi.System.TDateTime Value;
+      Delphi.TDateTime Value;
 
       Value = GetFloatValue();
       // Zero shows as blank, and clearing the text stores zero, so midnight with no date part also
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
 
     public override void SetValue([In] string Value) {
-      Delphi.System.TDateTime V;
+      Delphi.TDateTime V;
       if(string.IsNullOrEmpty(Value)) {
         V = 0;
       } else {

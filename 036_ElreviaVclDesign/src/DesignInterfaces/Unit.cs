@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.DesignInterfaces
 		static Unit()
 		{
 			// Makes sure the System and Windows units are initialized before this one.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			Initialization();
 		}

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 				RegisterPropertyInCategoryProc(CategoryName, ((null)), ((null)), PropertyName);
 		}
 		
-		public static void RegisterPropertyInCategory([In] String CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, [In] String PropertyName)
+		public static void RegisterPropertyInCategory([In] String CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] String PropertyName)
 		{
 			if (RegisterPropertyInCategoryProc != null)
 				RegisterPropertyInCategoryProc(CategoryName, ComponentClass, ((null)), PropertyName);
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			}
 		}
 		
-		public static void RegisterPropertiesInCategory([In] String CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, [In] params String[] Filters)
+		public static void RegisterPropertiesInCategory([In] String CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] params String[] Filters)
 		{
 			if (RegisterPropertyInCategoryProc != null)
 			{
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 				UnregisterDesignNotificationProc(DesignNotification);
 		}
 		
-		public static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, [TAliasType(typeof(TComponentEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseComponentEditor.bu ComponentEditor)
+		public static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass, [TAliasType(typeof(TComponentEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseComponentEditor.bu ComponentEditor)
 		{
 			if (RegisterComponentEditorProc != null)
 				RegisterComponentEditorProc(ComponentClass, ComponentEditor);
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			return (new TDesignerSelections() as IDesignerSelections);
 		}
 		
-		public static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, [In] String PropertyName, [TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass)
+		public static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] String PropertyName, [TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass)
 		{
 			if (RegisterPropertyEditorProc != null)
 				RegisterPropertyEditorProc(PropertyType, ComponentClass, PropertyName, EditorClass);
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		
 		public static TRegisterDesignNotification UnregisterDesignNotificationProc;
 		
-		public static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b GroupClass)
+		public static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference GroupClass)
 		{
 			if (SetPropertyEditorGroupProc != null)
 				SetPropertyEditorGroupProc(EditorClass, GroupClass);
@@ -211,14 +211,14 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// Hides a published property by registering a null editor for it. If the property isn't
 		/// found, nothing happens.
 		/// </summary>
-		public static void UnlistPublishedProperty([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, [In] String PropertyName)
+		public static void UnlistPublishedProperty([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] String PropertyName)
 		{
 			System.Reflection.MemberInfo Info = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(ComponentClass, PropertyName, default(Elrevia.Vcl.TypInfo.TTypeKinds));
 			if (Info != null)
 				RegisterPropertyEditor(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(Info), ComponentClass, PropertyName, ((null)));
 		}
 		
-		public static void RegisterSelectionEditor([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [TAliasType(typeof(TSelectionEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseSelectionEditor.bv AEditor)
+		public static void RegisterSelectionEditor([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSelectionEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseSelectionEditor.bv AEditor)
 		{
 			if (RegisterSelectionEditorProc != null)
 				RegisterSelectionEditorProc(AClass, AEditor);
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// The custom module is registered under the current class group, so the group that is
 		/// active when this is called matters.
 		/// </summary>
-		public static void RegisterCustomModule([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentBaseClass, [TAliasType(typeof(TCustomModuleClass))] Elrevia.Vcl.Design.DesignEditors.TBaseCustomModule.bw CustomModuleClass)
+		public static void RegisterCustomModule([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentBaseClass, [TAliasType(typeof(TCustomModuleClass))] Elrevia.Vcl.Design.DesignEditors.TBaseCustomModule.bw CustomModuleClass)
 		{
 			if (RegisterCustomModuleProc != null)
 				RegisterCustomModuleProc(Elrevia.Vcl.Classes.Unit.CurrentGroup, ComponentBaseClass, CustomModuleClass);

@@ -12,8 +12,8 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// TypeData describes the method type; IDesigner adds an overload that takes IEventInfo
 		/// instead.
 		/// </summary>
-		global::Elrevia.Delphi.System.TMethod CreateMethod([global::System.Runtime.InteropServices.InAttribute()] string Name, global::Elrevia.Vcl.TypInfo.TTypeData TypeData);
-		string GetMethodName([global::System.Runtime.InteropServices.InAttribute()] global::Elrevia.Delphi.System.TMethod Method);
+		global::Elrevia.Delphi.TMethod CreateMethod([global::System.Runtime.InteropServices.InAttribute()] string Name, global::Elrevia.Vcl.TypInfo.TTypeData TypeData);
+		string GetMethodName([global::System.Runtime.InteropServices.InAttribute()] global::Elrevia.Delphi.TMethod Method);
 		void GetMethods(global::Elrevia.Vcl.TypInfo.TTypeData TypeData, global::Elrevia.Vcl.Classes.TGetStrProc Proc);
 		string GetPathAndBaseExeName();
 		string GetPrivateDirectory();
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// <summary>
 		/// True when the method comes from the ancestor root, not from this one.
 		/// </summary>
-		bool MethodFromAncestor([global::System.Runtime.InteropServices.InAttribute()] global::Elrevia.Delphi.System.TMethod Method);
+		bool MethodFromAncestor([global::System.Runtime.InteropServices.InAttribute()] global::Elrevia.Delphi.TMethod Method);
 		System.ComponentModel.Component CreateCurrentComponent(System.ComponentModel.Component Parent, [global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Types.TRect Rect);
 		bool IsComponentLinkable(System.ComponentModel.Component Component);
 		bool IsComponentHidden(System.ComponentModel.Component Component);
@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 	/// </summary>
 	public interface IDesigner : Elrevia.Vcl.Design.DesignIntf.IDesigner70, Elrevia.Vcl.Design.DesignIntf.IDesigner60
 	{
-		global::Elrevia.Delphi.System.TMethod CreateMethod([global::System.Runtime.InteropServices.InAttribute()] string Name, [global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignIntf.IEventInfo AEventInfo);
+		global::Elrevia.Delphi.TMethod CreateMethod([global::System.Runtime.InteropServices.InAttribute()] string Name, [global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignIntf.IEventInfo AEventInfo);
 		void GetMethods([global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignIntf.IEventInfo AEventInfo, global::Elrevia.Vcl.Classes.TGetStrProc Proc);
 		void SelectComponent([global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignIntf.IDesignObject ADesignObject);
 	}

@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.Design.Designer {
                     fDragAction = TDragAction.daCreate;
                     // Creation replaces the current selection.
                     ClearSelection();
-                } else if (DoubleClick && (5 & (byte)Elrevia.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
+                } else if (DoubleClick && (5 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
                     fDragAction = TDragAction.daNone;
                     if (Unit.SameItem(Sender, DesignSurface.Root) || Selections.Count != 1 && !Selections.Selected(Sender)) {
                         Select(Sender, false);
@@ -683,7 +683,7 @@ namespace Elrevia.Vcl.Design.Designer {
         public void Free() {
             if (this != null) {
                 Close();
-                Elrevia.Delphi.System.TObjectHelper.Free(this);
+                Elrevia.Delphi.TObjectHelper.Free(this);
             }
         }
 
@@ -715,46 +715,46 @@ namespace Elrevia.Vcl.Design.Designer {
             get => fLocked;
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TDesigner.bn Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
 
         public static bool ClassNameIs(TDesigner.bn Self, [In()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TDesigner.bn Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(TDesigner.bn Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
 
         public static Type ClassInfo(TDesigner.bn Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
 
-        public static bool InheritsFrom(TDesigner.bn Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AClass);
+        public static bool InheritsFrom(TDesigner.bn Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TDesigner.bn Self, [In()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
 
         public static string MethodName(TDesigner.bn Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
 
         public object FieldAddress([In()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TDesigner() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -788,7 +788,7 @@ namespace Elrevia.Vcl.Design.Designer {
         /// </summary>
         private static void HandleArrowKey([In()] TDesigner Designer, TDesignKeyCode KeyCode, Elrevia.Vcl.Classes.TShiftState Shift) {
             if (!Designer.IsDesignerSelected()) {
-                if ((5 & (byte)Elrevia.Delphi.System.Unit.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
+                if ((5 & (byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(uint)(int)Shift, 1, 0, 1, 0)) == 0) {
                     IItem Item = Designer.SelectedItem();
                     if (Item != null) {
                         Item = Designer.FindNearestItem(Item, KeyCode);

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.DesignerTypes
         /// </summary>
         static Unit()
         {
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             InitializeUnit();
         }
         public static void InitializeUnit()

@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.Interop
       // The window's own Unicode flag picks the wide or ANSI pre-processing entry point, so a
       // message is never handled with the wrong character width. Each handle is narrowed through
       // long to a 32-bit value, and lparam and wparam are cut to int before the call.
-      if (Elrevia.Vcl.Windows.Unit.IsWindowUnicode((uint)(long)hwnd) != (Elrevia.Delphi.System.LongBool)0) return (IntPtr)Unit.PreProcessMessageW((uint)(long)hwnd, (uint)msg, (int)lparam, (int)wparam); else return (IntPtr)Unit.PreProcessMessageA((uint)(long)hwnd, (uint)msg, (int)lparam, (int)wparam);
+      if (Elrevia.Vcl.Windows.Unit.IsWindowUnicode((uint)(long)hwnd) != (Elrevia.Delphi.LongBool)0) return (IntPtr)Unit.PreProcessMessageW((uint)(long)hwnd, (uint)msg, (int)lparam, (int)wparam); else return (IntPtr)Unit.PreProcessMessageA((uint)(long)hwnd, (uint)msg, (int)lparam, (int)wparam);
     }
     
     IntPtr Elrevia.Studio.Interop.IInteropWindow.PreProcessMessage(IntPtr hwnd, Int32 msg, IntPtr lparam, IntPtr wparam)
@@ -168,59 +168,59 @@ namespace Elrevia.Vcl.Design.Interop
     
     public void Free()
     {
-      Elrevia.Delphi.System.TObjectHelper.Free((object)this);
+      Elrevia.Delphi.TObjectHelper.Free((object)this);
     }
     
-    [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
     public Elrevia.Delphi.System.IClass ClassType()
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassType((object)this);
+      return Elrevia.Delphi.TObjectHelper.ClassType((object)this);
     }
     
     public static String ClassName(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System.IClass)Self);
     }
     
     public static Boolean ClassNameIs(TInteropWindow.MetaClass Self, [In] String Name)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.IClass)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.IClass)Self, Name);
     }
     
-    [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
     public static Elrevia.Delphi.System.IClass ClassParent(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System.IClass)Self);
     }
     
     public static System.Type ClassInfo(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System.IClass)Self);
     }
     
     public static Boolean InheritsFrom(TInteropWindow.MetaClass Self, Elrevia.Delphi.System.IClass AClass)
     {
-      return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.IClass)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.IClass)Self, AClass);
     }
     
     public static System.Reflection.MemberInfo MethodAddress(TInteropWindow.MetaClass Self, [In] String AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.IClass)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System.IClass)Self, AName);
     }
     
     public static String MethodName(TInteropWindow.MetaClass Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.IClass)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System.IClass)Self, ACode);
     }
     
     public object FieldAddress([In] String AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.FieldAddress((object)this, AName);
+      return Elrevia.Delphi.TObjectHelper.FieldAddress((object)this, AName);
     }
     
     public void Dispatch(ref object Message)
     {
-      Elrevia.Delphi.System.TObjectHelper.Dispatch((object)this, ref Message);
+      Elrevia.Delphi.TObjectHelper.Dispatch((object)this, ref Message);
     }
     
     static TInteropWindow()
@@ -512,7 +512,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         return new TBaseCustomModule(ARoot, Designer);
       }
       
-      [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))]
+      [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))]
       public virtual Elrevia.Delphi.System.IClass DesignClass()
       {
         // The base reference names no design class and returns null. Callers must allow for null
@@ -592,7 +592,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         RuntimeHelpers.RunClassConstructor(typeof(TClassWrapper).TypeHandle);
       }
       
-      public virtual object Create([Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.IClass AClass)
+      public virtual object Create([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.System.IClass AClass)
       {
         return new TClassWrapper(AClass);
       }

@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.Interop
 		/// </summary>
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class TVCLDotNetRootDesignerClass : __na21253d601aa31a4612b438b
+		public class TVCLDotNetRootDesignerClass : ClassReference
 		{
 			
 			public TVCLDotNetRootDesignerClass() : base()
@@ -742,59 +742,59 @@ xc = null;
 		#region "Методы Object"
 		public void Free()
 		{
-			Elrevia.Delphi.System.TObjectHelper.Free(this);
+			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		public static string ClassName(TVCLDotNetRootDesignerClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassName((__na21253d601aa31a4612b438b)(Self));
+			return Elrevia.Delphi.TObjectHelper.ClassName((ClassReference)(Self));
 		}
 		
 		public static bool ClassNameIs(TVCLDotNetRootDesignerClass Self, [In] string Name)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)(Self), Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs((ClassReference)(Self), Name);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(TVCLDotNetRootDesignerClass Self)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TVCLDotNetRootDesignerClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)(Self));
+			return Elrevia.Delphi.TObjectHelper.ClassParent((ClassReference)(Self));
 		}
 		
 		public static System.Type ClassInfo(TVCLDotNetRootDesignerClass Self)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)(Self));
+			return Elrevia.Delphi.TObjectHelper.ClassInfo((ClassReference)(Self));
 		}
 		
-		public static bool InheritsFrom(TVCLDotNetRootDesignerClass Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(TVCLDotNetRootDesignerClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)(Self), AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom((ClassReference)(Self), AClass);
 		}
 		
 		public static System.Reflection.MemberInfo MethodAddress(TVCLDotNetRootDesignerClass Self, [In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)(Self), AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress((ClassReference)(Self), AName);
 		}
 		
 		public static string MethodName(TVCLDotNetRootDesignerClass Self, System.Reflection.MemberInfo ACode)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.MethodName((__na21253d601aa31a4612b438b)(Self), ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName((ClassReference)(Self), ACode);
 		}
 		
 		public object FieldAddress([In] string AName)
 		{
-			return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		
 		public void Dispatch(ref object Message)
 		{
-			Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
 
 		#endregion

@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Design.Interop {
         /// </summary>
         static Unit() {
             #region Requires Unit Initializations
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Design.Interop {
             #endregion Requires Unit Initializations
             // The finalizer is registered before Initialization, so the category hook set there is
             // always paired with its reset.
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(Finalization);
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
             Initialization();
         }
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto), SuppressUnmanagedCodeSecurity]
@@ -145,7 +145,7 @@ namespace Elrevia.Vcl.Design.Interop {
         /// return is dropped without an error, and each call adds a new filter even for a pair
         /// already registered.
         /// </summary>
-        internal static void RegisterPropertyInCategory([In] string CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass, System.Type PropertyType, [In] string PropertyName) {
+        internal static void RegisterPropertyInCategory([In] string CategoryName, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, System.Type PropertyType, [In] string PropertyName) {
             if (GCategoryList == null) GCategoryList = new TPropertyCategoryList();
             TPropertyCategory Category = GCategoryList.FindCategory(CategoryName);
             if (Category != null) Category.Add(new TComponentPropertyFilter(PropertyName, ComponentClass, PropertyType));

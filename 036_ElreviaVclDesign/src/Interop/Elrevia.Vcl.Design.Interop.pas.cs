@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			// The first instance becomes the process-wide Unit.ComponentPaletteManager;
 			// constructing a second one while it is still assigned raises an assertion instead of
 			// replacing it, so only one manager may exist until Dispose clears the slot.
-			if (Unit.ComponentPaletteManager == null) Unit.ComponentPaletteManager = this; else Elrevia.Delphi.System.Unit._Assert("ComponentPaletteManager already assigned. Must be a singleton instance", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.Interop.pas", 2676);
+			if (Unit.ComponentPaletteManager == null) Unit.ComponentPaletteManager = this; else Elrevia.Delphi.Units.System._Assert("ComponentPaletteManager already assigned. Must be a singleton instance", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.Interop.pas", 2676);
 			FPaletteItems = new System.Collections.Hashtable();
 		}
 
@@ -443,7 +443,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			try {
 				// Windowed controls are left alone here; only non-TWinControl results get their
 				// parent set through SetParentComponent, and only when a Parent was given.
-				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) (Elrevia.Delphi.System.Unit.As(result, typeof(Elrevia.Vcl.Classes.TComponentHelper)) as Elrevia.Vcl.Classes.TComponentHelperSupport).SetParentComponent(Parent);
+				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) (Elrevia.Delphi.Units.System.As(result, typeof(Elrevia.Vcl.Classes.TComponentHelper)) as Elrevia.Vcl.Classes.TComponentHelperSupport).SetParentComponent(Parent);
 				// Every project that owns the designed module gets a reference to the assembly
 				// that defines the new component's class, so dropping one item onto a form shared
 				// by two projects adds the reference to both.
@@ -457,7 +457,7 @@ namespace Elrevia.Vcl.Design.Interop {
 				// actually thrown, then the half-built component is freed before rethrowing, so a
 				// failed drop never leaves an orphan owned by Owner.
 				object frozen = exc is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) exc).WrappedException : exc;
-				Elrevia.Delphi.System.Unit.ExceptObject = frozen;
+				Elrevia.Delphi.Units.System.ExceptObject = frozen;
 				TObjectHelper.Free(result);
 				throw;
 			}

@@ -172,7 +172,7 @@ namespace Elrevia.Vcl.Design.Interop {
         /// the class's assembly-qualified type name, so a class registered under another name is
         /// not found.
         /// </summary>
-        protected internal IInternalPaletteItem GetPaletteItem([TAliasType(typeof(TComponentClass))] __na21253d601aa31a4612b438b ComponentClass) {
+        protected internal IInternalPaletteItem GetPaletteItem([TAliasType(typeof(TComponentClass))] ClassReference ComponentClass) {
             if (((Unit.ComponentPaletteManager != null) 
                         && ((object)(ComponentClass) != null))) {
                 IInteropComponentPaletteItem ComponentItem = Unit.ComponentPaletteManager.FindPaletteItem(TObjectHelper.ClassInfo(ComponentClass).AssemblyQualifiedName);
@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.Design.Interop {
             return default(IInternalPaletteItem);
         }
         
-        IInternalPaletteItem IDesignEnvironment.GetPaletteItem(__na21253d601aa31a4612b438b ComponentClass) {
+        IInternalPaletteItem IDesignEnvironment.GetPaletteItem(ClassReference ComponentClass) {
             return GetPaletteItem(ComponentClass);
         }
         
@@ -257,11 +257,11 @@ namespace Elrevia.Vcl.Design.Interop {
         }
         
         [return: TAliasType(typeof(TComponentClass))]
-        protected internal __na21253d601aa31a4612b438b GetComponentClass([In()] string ClassName) {
+        protected internal ClassReference GetComponentClass([In()] string ClassName) {
             return Elrevia.Vcl.Design.ComponentReg.Unit.FindComponent(ClassName);
         }
         
-        __na21253d601aa31a4612b438b IDesignEnvironment.GetComponentClass(String ClassName) {
+        ClassReference IDesignEnvironment.GetComponentClass(String ClassName) {
             return GetComponentClass(ClassName);
         }
         
@@ -391,7 +391,7 @@ namespace Elrevia.Vcl.Design.Interop {
         #endregion
         
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.Design.Interop {
         }
         
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TDesignEnvironment.hx Self) {
+        public static ClassReference ClassParent(TDesignEnvironment.hx Self) {
             return TObjectHelper.ClassParent(Self);
         }
         
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Design.Interop {
             return TObjectHelper.ClassInfo(Self);
         }
         
-        public static bool InheritsFrom(TDesignEnvironment.hx Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TDesignEnvironment.hx Self, ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         
@@ -479,7 +479,7 @@ namespace Elrevia.Vcl.Design.Interop {
         #endregion
         
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() {
+        public ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         
@@ -492,7 +492,7 @@ namespace Elrevia.Vcl.Design.Interop {
         }
         
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(TInteropDependencies.hy Self) {
+        public static ClassReference ClassParent(TInteropDependencies.hy Self) {
             return TObjectHelper.ClassParent(Self);
         }
         
@@ -500,7 +500,7 @@ namespace Elrevia.Vcl.Design.Interop {
             return TObjectHelper.ClassInfo(Self);
         }
         
-        public static bool InheritsFrom(TInteropDependencies.hy Self, __na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TInteropDependencies.hy Self, ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         

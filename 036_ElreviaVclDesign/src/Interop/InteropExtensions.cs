@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.Design.Interop
         }
 
         protected internal IInteropClass GetClassType()
-        { return new TInteropClass(Elrevia.Delphi.System.TObjectHelper.ClassType(FPersistent)) as IInteropClass; }
+        { return new TInteropClass(Elrevia.Delphi.TObjectHelper.ClassType(FPersistent)) as IInteropClass; }
 
         IInteropClass IInteropDesignObject.GetClassType()
         {
@@ -128,7 +128,7 @@ namespace Elrevia.Vcl.Design.Interop
         }
 
         protected internal string GetClassName()
-        { return Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(FPersistent)); }
+        { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FPersistent)); }
 
         string IInteropDesignObject.GetClassName()
         {
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.Design.Interop
         }
 
         protected internal string GetNamePath()
-        { return (Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8(FPersistent, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.TPersistent).GetNamePath(); }
+        { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FPersistent, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.TPersistent).GetNamePath(); }
 
         string IInteropDesignObject.GetNamePath()
         {
@@ -191,12 +191,12 @@ namespace Elrevia.Vcl.Design.Interop
     /// </summary>
     internal class TInteropClass : IInteropClass
     {
-        internal Elrevia.Delphi.System.__na21253d601aa31a4612b438b FClass;
+        internal Elrevia.Delphi.ClassReference FClass;
 
         #region IInteropClass Members
 
         protected internal bool ClassNameIs([In] string AClassName)
-        { return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(this.FClass, AClassName); }
+        { return Elrevia.Delphi.TObjectHelper.ClassNameIs(this.FClass, AClassName); }
 
         bool IInteropClass.ClassNameIs(string AClassName)
         {
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.Design.Interop
         }
 
         protected internal string GetClassName()
-        { return Elrevia.Delphi.System.TObjectHelper.ClassName(this.FClass); }
+        { return Elrevia.Delphi.TObjectHelper.ClassName(this.FClass); }
 
         string IInteropClass.GetClassName()
         {
@@ -218,7 +218,7 @@ namespace Elrevia.Vcl.Design.Interop
         /// </summary>
         protected internal IInteropClass GetClassParent()
         {
-            if (Elrevia.Delphi.System.TObjectHelper.ClassParent(this.FClass) != null) return (new TInteropClass(Elrevia.Delphi.System.TObjectHelper.ClassParent(this.FClass)) as IInteropClass); else return null;
+            if (Elrevia.Delphi.TObjectHelper.ClassParent(this.FClass) != null) return (new TInteropClass(Elrevia.Delphi.TObjectHelper.ClassParent(this.FClass)) as IInteropClass); else return null;
         }
 
         IInteropClass IInteropClass.GetClassParent()
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.Design.Interop
 
         #endregion
 
-        public TInteropClass([Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public TInteropClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AClass)
         { FClass = AClass; }
     }
 
@@ -308,7 +308,7 @@ namespace Elrevia.Vcl.Design.Interop
                 // When the caption compares equal to the empty string, a text built from a format
                 // resource and the form's class name is returned instead, so the host always has a
                 // title to show.
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(caption, "") == 0) caption = Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] { Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(Component as object)) });
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(caption, "") == 0) caption = Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.Interop:SNoCaption"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Component as object)) });
                 return caption;
             }
             else return "";

@@ -23,12 +23,12 @@ namespace Elrevia.Vcl.Design.Interop
 		/// <summary>
 		/// Null means any component class passes.
 		/// </summary>
-		private Elrevia.Delphi.System.__na21253d601aa31a4612b438b FComponentClass;
+		private Elrevia.Delphi.ClassReference FComponentClass;
 		/// <summary>
 		/// Null means any property type passes.
 		/// </summary>
 		private Type FPropertyType;
-		public TComponentPropertyFilter([In] string APropertyName,  [Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AComponentClass, Type APropertyType) : base(APropertyName) 
+		public TComponentPropertyFilter([In] string APropertyName,  [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AComponentClass, Type APropertyType) : base(APropertyName) 
 		{
 			this.FComponentClass = AComponentClass;
 			this.FPropertyType = APropertyType;
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Design.Interop
 				{
 					// Looks the name up on the persistent's actual class, so properties of
 					// descendants are found.
-					_PropInfo = TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.ClassOf(_DesignPersistent.Persistent)), APropertyName);
+					_PropInfo = TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOf(_DesignPersistent.Persistent)), APropertyName);
 					if (_PropInfo != null)
 					{
 						_PropertyType = TPropInfoHelper.TypeInfo(_PropInfo);
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Design.Interop
 		/// All configured tests must pass; unset tests are skipped. The cheaper name pattern runs
 		/// last, after the class and type checks.
 		/// </summary>
-		public bool Match([In] string APropertyName,  [Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AComponentClass, Type APropertyType) 
+		public bool Match([In] string APropertyName,  [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AComponentClass, Type APropertyType) 
 		{
 			if (this.ComponentClass != null)
 			{
@@ -94,10 +94,10 @@ namespace Elrevia.Vcl.Design.Interop
 				return this.DoMatchName(APropertyName);
 			}
 		}
-		[Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass)), Browsable(false)]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ComponentClass
+		[Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass)), Browsable(false)]
+		public Elrevia.Delphi.ClassReference ComponentClass
 		{
-			[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
+			[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
 			get
 			{
 				return this.FComponentClass;
@@ -125,11 +125,11 @@ namespace Elrevia.Vcl.Design.Interop
 		/// <summary>
 		/// Matches the filter class or any descendant of it; a null class never matches.
 		/// </summary>
-		private bool DoMatchComponentClass([In] string APropertyName, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AComponentClass, Type APropertyType) 
+		private bool DoMatchComponentClass([In] string APropertyName, Elrevia.Delphi.ClassReference AComponentClass, Type APropertyType) 
 		{
 			return AComponentClass != null && (object.Equals(this.ComponentClass, AComponentClass) || TObjectHelper.InheritsFrom(AComponentClass, this.ComponentClass));
 		}
-		private bool DoMatchPropertyType([In] string APropertyName, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AComponentClass, Type APropertyType) 
+		private bool DoMatchPropertyType([In] string APropertyName, Elrevia.Delphi.ClassReference AComponentClass, Type APropertyType) 
 		{
 			// Exact type match, or for two class types, a property class that descends from the
 			// filter class. A null property type never matches, so an unknown property fails a
@@ -155,7 +155,7 @@ namespace Elrevia.Vcl.Design.Interop
 				TComponentPropertyFilter.MetaTComponentPropertyFilter.Instance = new Elrevia.Vcl.Design.Interop.TComponentPropertyFilter.MetaTComponentPropertyFilter();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Interop.TComponentPropertyFilter).TypeHandle);
 			}
-			public virtual object Create([In] string APropertyName, [Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AComponentClass, Type APropertyType) 
+			public virtual object Create([In] string APropertyName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AComponentClass, Type APropertyType) 
 			{
 				return new Elrevia.Vcl.Design.Interop.TComponentPropertyFilter(APropertyName, AComponentClass, APropertyType);
 			}

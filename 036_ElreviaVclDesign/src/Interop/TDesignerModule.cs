@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.Interop
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		protected internal partial class MetaClass : __na21253d601aa31a4612b438b
+		protected internal partial class MetaClass : ClassReference
 		{
 
 			/// <summary>

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.Interop
 
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		protected internal partial class MetaClass : __na21253d601aa31a4612b438b
+		protected internal partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TInteropClass as the created type; this descriptor sets no class parent.
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.Interop
 			/// <summary>
 			/// Wraps the given class reference; AClass is typed as an alias of TClass.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307([TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b AClass)
+			public virtual object __n44d8890f883820620ec58307([TAliasType(typeof(TClass))] ClassReference AClass)
 			{
 				object result = new TInteropClass(AClass);
 				return result;

@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Design.Interop
             TObjectHelper.Free(this);
         }
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.Design.Interop
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(iy Self)
+        public static ClassReference ClassParent(iy Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Design.Interop
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        public static bool InheritsFrom(iy Self, __na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(iy Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }

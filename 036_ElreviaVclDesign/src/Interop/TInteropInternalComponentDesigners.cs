@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.Interop
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 
 			/// <summary>

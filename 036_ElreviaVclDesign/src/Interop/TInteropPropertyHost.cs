@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.Interop
 	{
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TInteropPropertyHost as the created type; no class parent is assigned.

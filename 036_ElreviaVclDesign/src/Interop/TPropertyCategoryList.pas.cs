@@ -102,37 +102,37 @@ namespace Elrevia.Vcl.Design.Interop {
 			TObjectHelper.Free(this);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 		
-		public static string ClassName(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self) {
+		public static string ClassName(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassName(Self);
 		}
 		
-		public static bool ClassNameIs(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.In] string Name) {
+		public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string Name) {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self) {
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 		
-		public static Type ClassInfo(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self) {
+		public static Type ClassInfo(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+		public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		public static MemberInfo MethodAddress(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self, [System.Runtime.InteropServices.In] string AName) {
+		public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string AName) {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		public static string MethodName(Elrevia.Delphi.System.__na21253d601aa31a4612b438b Self, MemberInfo ACode) {
+		public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode) {
 			return TObjectHelper.MethodName(Self, ACode);
 		}
 		

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.Proxies
 		static Unit()
 		{
 			UnitState = 0;
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design.Proxies
 		/// the default.
 		/// </summary>
 		[return: TAliasType(typeof(TClass))]
-		public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b CreateSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AAncestor, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
+		public static Elrevia.Delphi.ClassReference CreateSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AAncestor, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
 		{
 			return System.Delphi.ObjectHelpers.InternalWrapperObject(TProxyType.CreateSubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AAncestor), AClassName, AUnitName).TypeHandle);
 		}
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design.Proxies
 		/// parameter declared as object, so a null passed for a more specific parameter type ends
 		/// in SNoValidConstructor.
 		/// </summary>
-		public static object ConstructSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, params object[] AParams)
+		public static object ConstructSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, params object[] AParams)
 		{
 			Type[] Types = new Type[AParams != null ? AParams.Length : 0];
 			for (int i = 0, _end_ = (AParams != null ? AParams.Length : 0) - 1; i <= _end_; ++i)
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.Design.Proxies
 		/// <summary>
 		/// Prefers a constructor that takes the owner component.
 		/// </summary>
-		public static System.ComponentModel.Component ConstructComponent([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [DefaultParameterValue(null)] System.ComponentModel.Component AOwner)
+		public static System.ComponentModel.Component ConstructComponent([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference AClass, [DefaultParameterValue(null)] System.ComponentModel.Component AOwner)
 		{
 			System.ComponentModel.Component Result;
 			System.Reflection.ConstructorInfo C = System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass).GetConstructor(new Type[]{typeof(System.ComponentModel.Component)});
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.Design.Proxies
 			DestroySubClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
 		}
 		
-		public static void DestroySubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static void DestroySubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
 			TProxyType.DestroySubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
 		}
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.Design.Proxies
 			RenameSubClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance), AClassName, AUnitName);
 		}
 
-		public static void RenameSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
+		public static void RenameSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
 		{
 			TProxyType.RenameSubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass), AClassName, AUnitName);
 		}
@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.Design.Proxies
 			return IsProxyClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
 		}
 		
-		public static bool IsProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool IsProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
 			return TProxyType.IsSubTyped(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
 		}
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Design.Proxies
 			ChangeToProxyClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
 		}
 		
-		public static void ChangeToProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static void ChangeToProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
 			TProxyType.ChangeToProxyType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
 		}

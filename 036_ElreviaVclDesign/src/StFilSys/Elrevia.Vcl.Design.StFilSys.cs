@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         static Unit()
         {
             StringsFileSystem = null;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -52,12 +52,12 @@ namespace Elrevia.Vcl.Design.StFilSys
                 int stop_1 = (int)((((Parts != null) ? Parts.Length : 0)) - 1);
                 for (LCV = (int)(0); (LCV <= stop_1); ++LCV)
                 {
-                    I = (int)(Elrevia.Delphi.System.Unit.Pos(Elrevia.Vcl.TypInfo.Unit.DotSep, S));
+                    I = (int)(Elrevia.Delphi.Units.System.Pos(Elrevia.Vcl.TypInfo.Unit.DotSep, S));
                     // With no separator left, the same remaining text goes into this slot and into
                     // every later one.
                     if (I > 0)
                     {
-                        Parts[LCV] = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(S, (int)(1), (int)(I - 1));
+                        Parts[LCV] = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(S, (int)(1), (int)(I - 1));
                     }
                     else
                     {
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.Design.StFilSys
                     // afterward.
                     if (LCV < ((((Parts != null) ? Parts.Length : 0)) - 1))
                     {
-                        Elrevia.Delphi.System.Unit.__n69a0037439630d3c9fbaef53(ref S, (int)(1), (int)(I + ((Elrevia.Vcl.TypInfo.Unit.DotSep != null) ? Elrevia.Vcl.TypInfo.Unit.DotSep.Length : 0) - 1));
+                        Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref S, (int)(1), (int)(I + ((Elrevia.Vcl.TypInfo.Unit.DotSep != null) ? Elrevia.Vcl.TypInfo.Unit.DotSep.Length : 0) - 1));
                     }
                 }
             }

@@ -52,11 +52,11 @@ namespace Elrevia.Vcl.Design.StFilSys
           // the form open in the IDE.
           SourceModule = ModuleServices.FindModule(TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)));
           if (SourceModule == null)
-            Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Cannot Locate Form Module!", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 328);
+            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Cannot Locate Form Module!", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 328);
           // A form module holds the source at index 0 and the form at index 1; fewer than two
           // files means there is no form editor.
           if (SourceModule.ModuleFileCount <= 1)
-            Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Not a Form Module", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 329);
+            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Not a Form Module", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.StFilSys.pas", 329);
           oj = SourceModule.ModuleFileEditors(1) as IOTAFormEditor;
         }
       }
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         s = Elrevia.Vcl.SysUtils.Unit.Format("%s.%s.%s", new object[]{NewName, TComponentHelper.get_Name(this.og), this.oh});
       }
       // An empty name means neither name matched, and nothing is changed.
-      if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(s, "") != 0)
+      if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s, "") != 0)
       {
         ((TStrings)Unit.StringsFileSystem.od).set_Strings(this.ok, s);
         this.oi.FileName = s;
@@ -549,7 +549,7 @@ namespace Elrevia.Vcl.Design.StFilSys
     }
 
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public __na21253d601aa31a4612b438b ClassType()
+    public ClassReference ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl.Design.StFilSys
     }
 
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public static __na21253d601aa31a4612b438b ClassParent(TActiveTStringsProperty_class_impl Self)
+    public static ClassReference ClassParent(TActiveTStringsProperty_class_impl Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -575,7 +575,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       return TObjectHelper.ClassInfo(Self);
     }
 
-    public static bool InheritsFrom(TActiveTStringsProperty_class_impl Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TActiveTStringsProperty_class_impl Self, ClassReference AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
@@ -604,7 +604,7 @@ namespace Elrevia.Vcl.Design.StFilSys
     
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.CLSCompliantAttribute(false)]    
-    public partial class TActiveTStringsProperty_class_impl : __na21253d601aa31a4612b438b
+    public partial class TActiveTStringsProperty_class_impl : ClassReference
     {
       public TActiveTStringsProperty_class_impl() :
         base()
@@ -646,14 +646,14 @@ namespace Elrevia.Vcl.Design.StFilSys
       // modification time rather than the time it was opened.
       SetModifyTime(this.oo.DiskAge);
       MemberInfo PropInfo;
-      PropInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(AComponent)), APropName);
+      PropInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AComponent)), APropName);
       // The property must exist on the component's class and hold a TStrings object, or opening
       // fails with a formatted error naming the property and component.
       if (PropInfo == null)
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
       this.om = Elrevia.Vcl.TypInfo.Unit.GetOrdProp(AComponent, PropInfo) as TStrings;
       if (this.om == null)
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
       // Mode 65535 opens the file without loading the current strings, so the stream starts empty;
       // any other mode copies the property's contents into the stream.
       if (Mode != 65535)

@@ -159,46 +159,46 @@ namespace Elrevia.Vcl.Design.StFilSys
       TObjectHelper.Free(this);
     }
     
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public __na21253d601aa31a4612b438b ClassType()
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public ClassReference ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
     
     public static string ClassName(TMetaClass Self)
     {
-      return TObjectHelper.ClassName(((__na21253d601aa31a4612b438b)(Self)));
+      return TObjectHelper.ClassName(((ClassReference)(Self)));
     }
     
     public static bool ClassNameIs(TMetaClass Self, [In] string Name)
     {
-      return TObjectHelper.ClassNameIs(((__na21253d601aa31a4612b438b)(Self)), Name);
+      return TObjectHelper.ClassNameIs(((ClassReference)(Self)), Name);
     }
     
-    [return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-    public static __na21253d601aa31a4612b438b ClassParent(TMetaClass Self)
+    [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+    public static ClassReference ClassParent(TMetaClass Self)
     {
-      return TObjectHelper.ClassParent(((__na21253d601aa31a4612b438b)(Self)));
+      return TObjectHelper.ClassParent(((ClassReference)(Self)));
     }
     
     public static Type ClassInfo(TMetaClass Self)
     {
-      return TObjectHelper.ClassInfo(((__na21253d601aa31a4612b438b)(Self)));
+      return TObjectHelper.ClassInfo(((ClassReference)(Self)));
     }
     
-    public static bool InheritsFrom(TMetaClass Self, __na21253d601aa31a4612b438b AClass)
+    public static bool InheritsFrom(TMetaClass Self, ClassReference AClass)
     {
-      return TObjectHelper.InheritsFrom(((__na21253d601aa31a4612b438b)(Self)), AClass);
+      return TObjectHelper.InheritsFrom(((ClassReference)(Self)), AClass);
     }
     
     public static MemberInfo MethodAddress(TMetaClass Self, [In] string AName)
     {
-      return TObjectHelper.MethodAddress(((__na21253d601aa31a4612b438b)(Self)), AName);
+      return TObjectHelper.MethodAddress(((ClassReference)(Self)), AName);
     }
     
     public static string MethodName(TMetaClass Self, MemberInfo ACode)
     {
-      return TObjectHelper.MethodName(((__na21253d601aa31a4612b438b)(Self)), ACode);
+      return TObjectHelper.MethodName(((ClassReference)(Self)), ACode);
     }
     
     public object FieldAddress([In] string AName)
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.Design.StFilSys
     private static void DoExceptionCantFindComponent([In] ref TRedirectedRecord Redir)
     {
       throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(
-        Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle),
+        Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle),
         Unit.SUnableToFindComponent, new object[]{Redir.FileName});
     }
   }

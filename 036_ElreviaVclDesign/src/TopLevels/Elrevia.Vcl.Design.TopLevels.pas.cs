@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.TopLevels {
     public class Unit {
         static Unit() {
             #region Requires Unit Initializations
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             #endregion Requires Unit Initializations
@@ -43,9 +43,9 @@ namespace Elrevia.Vcl.Design.TopLevels {
         /// window, without the extended style bit 8 tested on GWL_EXSTYLE, that maps to a component
         /// other than Ignore. Nonzero continues the enumeration.
         /// </summary>
-        internal static Elrevia.Delphi.System.LongBool FindTopComponent([Elrevia.Vcl.Windows.HWND] uint Wnd, int Param) {
+        internal static Elrevia.Delphi.LongBool FindTopComponent([Elrevia.Vcl.Windows.HWND] uint Wnd, int Param) {
             System.ComponentModel.Component Comp;
-            Elrevia.Delphi.System.LongBool Result = unchecked((Elrevia.Delphi.System.LongBool)(-1));
+            Elrevia.Delphi.LongBool Result = unchecked((Elrevia.Delphi.LongBool)(-1));
             if (((Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, -20) & 8) == 0) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(Wnd) != false)) {
                 Comp = ComponentFromWindow(Wnd);
                 if ((Comp != null) && !Object.Equals(Comp, (Param as object as TFindTopComponentData).Ignore)) {

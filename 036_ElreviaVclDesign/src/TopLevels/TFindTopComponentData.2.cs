@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.TopLevels
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		protected internal partial class MetaClass : __na21253d601aa31a4612b438b
+		protected internal partial class MetaClass : ClassReference
 		{
 
 			/// <summary>

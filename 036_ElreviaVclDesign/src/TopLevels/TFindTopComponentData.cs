@@ -12,49 +12,49 @@ namespace Elrevia.Vcl.Design.TopLevels
 		public Component Result;
 		public void Free()
 		{
-			global::Elrevia.Delphi.System.TObjectHelper.Free(this);
+			global::Elrevia.Delphi.TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+		[return: TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public global::Elrevia.Delphi.ClassReference ClassType()
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 		public static string ClassName(ki Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassName((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassName((global::Elrevia.Delphi.ClassReference)Self);
 		}
 		public static bool ClassNameIs(ki Self, [In] string Name)
 		{
-            return global::Elrevia.Delphi.System.TObjectHelper.ClassNameIs((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, Name);
+            return global::Elrevia.Delphi.TObjectHelper.ClassNameIs((global::Elrevia.Delphi.ClassReference)Self, Name);
 		}
-		[return: TAliasTypeAttribute(typeof(global::Elrevia.Delphi.System.TClass))]
-		public static global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(ki Self)
+		[return: TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
+		public static global::Elrevia.Delphi.ClassReference ClassParent(ki Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassParent((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassParent((global::Elrevia.Delphi.ClassReference)Self);
 		}
 		public static Type ClassInfo(ki Self)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.ClassInfo((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self);
+			return global::Elrevia.Delphi.TObjectHelper.ClassInfo((global::Elrevia.Delphi.ClassReference)Self);
 		}
-		public static bool InheritsFrom(ki Self, global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ki Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.InheritsFrom((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AClass);
+			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom((global::Elrevia.Delphi.ClassReference)Self, AClass);
 		}
 		public static global::System.Reflection.MemberInfo MethodAddress(ki Self, [In] string AName)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.MethodAddress((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, AName);
+			return global::Elrevia.Delphi.TObjectHelper.MethodAddress((global::Elrevia.Delphi.ClassReference)Self, AName);
 		}
 		public static string MethodName(ki Self, global::System.Reflection.MemberInfo ACode)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.MethodName((global::Elrevia.Delphi.System.__na21253d601aa31a4612b438b)Self, ACode);
+			return global::Elrevia.Delphi.TObjectHelper.MethodName((global::Elrevia.Delphi.ClassReference)Self, ACode);
 		}
 		public object FieldAddress([In] string AName)
 		{
-			return global::Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+			return global::Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
 		}
 		public void Dispatch(ref object Message)
 		{
-			global::Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+			global::Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 		}
         static TFindTopComponentData()
         {

@@ -2,7 +2,7 @@ using System;
 
 namespace Elrevia.Vcl.Design.TreeIntf
 {
-	public class TRootSprigClass : Elrevia.Delphi.System.TAliasTypeBase
+	public class TRootSprigClass : Elrevia.Delphi.TAliasTypeBase
 	{
 		///<summary>Initializes a new instance of the <see cref="TRootSprigClass"></see> class.</summary>
 		public TRootSprigClass() : base()

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         public static bool GShowClassNameInTreeView = false;
         static Unit() {
             #region Requires Unit Initializations
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -78,13 +78,13 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             #endregion Requires Unit Initializations
             // The finalizer is registered before Initialization subscribes GroupChanged, so the
             // unsubscribe in Finalization always runs.
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(Finalization);
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(Finalization);
             Initialization();
         }
         public static TCopySprigGlyphFunc CopySprigGlyphFunc;
         internal static TSprigTypeList GSprigTypeList = null;
         internal static TSprigTypeList GRootSprigTypeList = null;
-        public static void RegisterSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy ASprigClass) {
+        public static void RegisterSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy ASprigClass) {
             if (GSprigTypeList == null) GSprigTypeList = new TSprigTypeList();
             GSprigTypeList.Add(AClass, ASprigClass);
         }
@@ -95,11 +95,11 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         /// <summary>
         /// Uses the base sprig class as the minimum, so any matched class is accepted.
         /// </summary>
-        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
             return FindBestSprigClass(AClass, TSprig.jy.ahc);
         }
         [return: TAliasType(typeof(TSprigClass))]
-        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy AMinimumSprigClass) {
+        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy AMinimumSprigClass) {
             TSprig.jy Result;
             Result = null;
             if (GSprigTypeList != null) {
@@ -111,7 +111,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         /// <summary>
         /// Root sprig classes are stored as sprig classes and cast back when matched.
         /// </summary>
-        public static void RegisterRootSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js ASprigClass) {
+        public static void RegisterRootSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js ASprigClass) {
             if (GRootSprigTypeList == null) GRootSprigTypeList = new TSprigTypeList();
             GRootSprigTypeList.Add(AClass, (TSprig.jy)ASprigClass);
         }
@@ -119,11 +119,11 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             if (GRootSprigTypeList == null) GRootSprigTypeList = new TSprigTypeList();
             GRootSprigTypeList.Add(AInterfaces, (TSprig.jy)ASprigClass);
         }
-        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
             return FindBestRootSprigClass(AClass, TRootSprig.js.agw);
         }
         [return: TAliasType(typeof(TRootSprigClass))]
-        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js AMinimumSprigClass) {
+        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js AMinimumSprigClass) {
             TRootSprig.js Result;
             Result = null;
             if (GRootSprigTypeList != null) {

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TRootSprigList as the created type; no class parent is set.

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TSprigIntfType as the created type; this descriptor sets no class parent.
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TSprigType as the created type; no class parent is assigned.
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			/// Pairs an item class with a node class. Both are TClass-style aliases and are stored
 			/// in a new TSprigType.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] [TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b AClass, [System.Runtime.InteropServices.In] [TAliasType(typeof(TSprigClass))] TSprig.MetaClass ASprigClass)
+			public virtual object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] [TAliasType(typeof(TClass))] ClassReference AClass, [System.Runtime.InteropServices.In] [TAliasType(typeof(TSprigClass))] TSprig.MetaClass ASprigClass)
 			{
 				object result = new TSprigType(AClass, ASprigClass);
 				return result;

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TInformant as the created type; no class parent is assigned, so it is the

@@ -55,11 +55,11 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			/// an instance of the property's class. Example: with ParentProperty "Owner" of class
 			/// X, a parent whose item is not an X is refused unless it is a TRootSprig.
 			/// </summary>
-			public virtual bool PaletteOverTo(TSprig AParent, [TAliasType(typeof(TClass))] __na21253d601aa31a4612b438b AClass)
+			public virtual bool PaletteOverTo(TSprig AParent, [TAliasType(typeof(TClass))] ClassReference AClass)
 			{
 				bool result = false;
 				System.Reflection.MemberInfo vvv;
-				if ((Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ParentProperty(), "") != 0))
+				if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ParentProperty(), "") != 0))
 				{
 					// The lookup only matches tkClass properties, so a property of another kind
 					// with the same name counts as absent.

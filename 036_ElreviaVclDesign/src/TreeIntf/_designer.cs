@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         internal void SetSprigDesigner([InAttribute()] ISprigDesigner value) {
             if (this.SprigDesigner != null) {
                 if (updateDepth != 0)
-                    Elrevia.Delphi.System.Unit._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2235);
+                    Elrevia.Delphi.Units.System._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2235);
                 this.ForEach(null, new TSprigAction(this.ClearSprigNode));
                 ISprigDesigner oldDesigner = this.SprigDesigner;
                 this.sprigDesigner = null;
@@ -328,7 +328,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                     }
                     PruneSprig(ref state, this, (TSprig)(this));
                     for (int index = 0, last = state.LToDo.Count - 1; index <= last; index++) {
-                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.System.TObjectHelper.ClassType(state.LToDo.get_Items(index) as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
+                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.TObjectHelper.ClassType(state.LToDo.get_Items(index) as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
                         if (sprigClass != null) {
                             TSprig sprig = sprigClass.Create(state.LToDo.get_Items(index) as System.ComponentModel.Component) as TSprig;
                             (sprig as TComponentSprig).owner = this;
@@ -518,7 +518,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         public virtual bool AcceptsClass([TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.System.Unit.ClassOfTypeHandle(typeof(System.ComponentModel.Component).TypeHandle));
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.ClassOfTypeHandle(typeof(System.ComponentModel.Component).TypeHandle));
         }
 
         [BrowsableAttribute(false)]
@@ -664,49 +664,49 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
         public Elrevia.Delphi.System._TClass ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static bool ClassNameIs(TInformant.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
         public static Elrevia.Delphi.System._TClass ClassParent(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static System.Type ClassInfo(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static bool InheritsFrom(TInformant.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TInformant.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
         }
 
         public static string MethodName(TInformant.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref System.Object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TInformant() {
@@ -739,7 +739,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
             {
                 if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index), ASprig))
-                    Elrevia.Delphi.System.Unit._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2608);
+                    Elrevia.Delphi.Units.System._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2608);
             }
             (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Add(ASprig);
         }
@@ -777,49 +777,49 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
         public Elrevia.Delphi.System._TClass ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static bool ClassNameIs(TSprigIndex.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
         public static Elrevia.Delphi.System._TClass ClassParent(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static System.Type ClassInfo(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
         }
 
         public static bool InheritsFrom(TSprigIndex.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TSprigIndex.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
         }
 
         public static string MethodName(TSprigIndex.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref System.Object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TSprigIndex() {

@@ -198,45 +198,45 @@ namespace Elrevia.Vcl.Design.Update
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(ec Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(ec Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(ec Self)
+		public static ClassReference ClassParent(ec Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(ec Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(ec Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ec Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static MemberInfo MethodAddress(ec Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(ec Self, MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Design.Update
 				DoUpdating();
 				try
 				{
-					(Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as __nf5c2e5201f92e8f1eee2e061).Name = NewName;
+					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as __nf5c2e5201f92e8f1eee2e061).Name = NewName;
 				}
 				finally
 				{
@@ -483,45 +483,45 @@ namespace Elrevia.Vcl.Design.Update
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(ea Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(ea Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(ea Self)
+		public static ClassReference ClassParent(ea Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(ea Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(ea Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ea Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static MemberInfo MethodAddress(ea Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(ea Self, MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)
@@ -619,7 +619,7 @@ namespace Elrevia.Vcl.Design.Update
 			// 512 becomes the owner. If there is none, the root is the owner.
 			if (childOwner == null)
 			{
-				for (childOwner = parent; childOwner != null; childOwner = (Elrevia.Delphi.System.Unit.__n9fc26ddb90bb0e00129ae1f8(childOwner, typeof(TComponentHelper))
+				for (childOwner = parent; childOwner != null; childOwner = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(childOwner, typeof(TComponentHelper))
 				as __nf5c2e5201f92e8f1eee2e061).GetParentComponent())
 				{
 					if (((int)TComponentHelper.get_ComponentState(childOwner) & 512) != 0)
@@ -648,7 +648,7 @@ namespace Elrevia.Vcl.Design.Update
 				new TFilerAccess(component).SetAncestor(true);
 				// The callback's class group is active only while reading, and the previous group
 				// is restored even if reading fails.
-				__na21253d601aa31a4612b438b OldActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(manager.callback.GetActiveClassGroup());
+				ClassReference OldActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(manager.callback.GetActiveClassGroup());
 				try
 				{
 					frame.Reader.ReadComponent(component);
@@ -732,14 +732,14 @@ namespace Elrevia.Vcl.Design.Update
 				}
 				catch (Exception ex)
 				{
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "") != 0)
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0)
 					{
 						text = ex.Message;
 					}
 				}
 			}
 			manager.updatingComponents.Clear();
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(text, "") != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(text, "") != 0)
 			{
 				throw new Exception(text);
 			}

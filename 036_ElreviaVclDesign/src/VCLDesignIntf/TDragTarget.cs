@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.VCLDesignIntf
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 
 			/// <summary>

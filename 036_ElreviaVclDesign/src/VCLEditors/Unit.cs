@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
         /* initialization section */
         static Unit()
         {
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
             Initialization();
         }
 
@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                 for (int I = 0, Last = TComponentHelper.get_ComponentCount(AComponent) - 1; I <= Last; I++)
                 {
                     System.ComponentModel.Component result = TComponentHelper.get_Components(AComponent, I);
-                    if (Elrevia.Vcl.SysUtils.Unit.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(result)), AClassName) == 0)
+                    if (Elrevia.Vcl.SysUtils.Unit.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(result)), AClassName) == 0)
                         return result;
                 }
             }
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
             int SavedPosition = (int)Stream.Position;
             Stream.Read(ref AsciiStr, 256);
             Stream.Position = SavedPosition;
-            result = Elrevia.Vcl.Design.DesignEditors.Unit.PossibleStream(Encoding.Unicode.GetString(Encoding.Convert(Elrevia.Delphi.System.Unit.AnsiEncoding, Encoding.Unicode, AsciiStr)));
+            result = Elrevia.Vcl.Design.DesignEditors.Unit.PossibleStream(Encoding.Unicode.GetString(Encoding.Convert(Elrevia.Delphi.Units.System.AnsiEncoding, Encoding.Unicode, AsciiStr)));
             return result;
         }
 
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                 {
                     // Unicode text is read through AsText and turned into ANSI bytes, so the text
                     // parser sees the same byte form it would get from CF_TEXT.
-                    byte[] AsciiStr = Elrevia.Delphi.System.Unit.AnsiEncoding.GetBytes(Elrevia.Vcl.Clipbrd.Unit.Clipboard().AsText);
+                    byte[] AsciiStr = Elrevia.Delphi.Units.System.AnsiEncoding.GetBytes(Elrevia.Vcl.Clipbrd.Unit.Clipboard().AsText);
                     result.Write(AsciiStr, AsciiStr.Length);
                 }
                 else

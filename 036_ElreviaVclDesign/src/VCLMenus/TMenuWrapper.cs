@@ -56,9 +56,9 @@ namespace Elrevia.Vcl.Design.VCLMenus
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassType(this);
 			return result;
 		}
@@ -78,9 +78,9 @@ namespace Elrevia.Vcl.Design.VCLMenus
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.Design.VCLMenus
 			return result;
 		}
 
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = default;
 			result = TObjectHelper.InheritsFrom(Self, AClass);

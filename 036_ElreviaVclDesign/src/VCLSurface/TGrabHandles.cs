@@ -470,7 +470,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
     TObjectHelper.Free(this);
   }
   [return: TAliasType(typeof(TClass))]
-  public __na21253d601aa31a4612b438b ClassType()
+  public ClassReference ClassType()
   {
     return TObjectHelper.ClassType(this);
   }
@@ -483,7 +483,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
     return TObjectHelper.ClassNameIs(Self, Name);
   }
   [return: TAliasType(typeof(TClass))]
-  public static __na21253d601aa31a4612b438b ClassParent(gw Self)
+  public static ClassReference ClassParent(gw Self)
   {
     return TObjectHelper.ClassParent(Self);
   }
@@ -491,7 +491,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
   {
     return TObjectHelper.ClassInfo(Self);
   }
-  public static bool InheritsFrom(gw Self, __na21253d601aa31a4612b438b AClass)
+  public static bool InheritsFrom(gw Self, ClassReference AClass)
   {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			{
 				// Components without a visual parent, such as non-visual ones, are held through
 				// the owner's component list, so only that list can show membership.
-				if (!Elrevia.Delphi.System.Unit.Cast((_Control as Component), typeof(TComponentHelper)).HasParent())
+				if (!Elrevia.Delphi.Units.System.Cast((_Control as Component), typeof(TComponentHelper)).HasParent())
 				{
 					_Count = TComponentHelper.get_ComponentCount((Instance as Component));
 					// Linear scan of the owned components; an empty list simply falls through to

@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			for (I = DesignDragClassList.Count - 1; I >= 0; I--)
 			{
 				Entry = DesignDragClassList[I] as TDesignDragClassEntry;
-				if (Elrevia.Vcl.Controls.TDragObject.InheritsFrom(Elrevia.Delphi.System.Unit.ClassOf(ADragObject) as Elrevia.Vcl.Controls.TDragObject.MetaClass, (TClass) Entry.DragObjectClass))
+				if (Elrevia.Vcl.Controls.TDragObject.InheritsFrom(Elrevia.Delphi.Units.System.ClassOf(ADragObject) as Elrevia.Vcl.Controls.TDragObject.MetaClass, (TClass) Entry.DragObjectClass))
 				{
 					Result = true;
 					break;
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			// Forces the used units' class constructors to run first, in this order. Finalization
 			// is queued before Initialization runs.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLMenus.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
-			Elrevia.Delphi.System.Unit.AddFinalization(new _FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));
 			Initialization();
 		}
 	}

@@ -105,9 +105,9 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassType(this);
 			return result;
 		}
@@ -127,9 +127,9 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			return result;
 		}
 
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = default;
 			result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -217,9 +217,9 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassType(this);
 			return result;
 		}
@@ -239,9 +239,9 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self)
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			__na21253d601aa31a4612b438b result = default;
+			ClassReference result = default;
 			result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			return result;
 		}
 
-		public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			bool result = default;
 			result = TObjectHelper.InheritsFrom(Self, AClass);

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
     /// </summary>
     [Serializable]
     [Flags]
-    [Elrevia.Delphi.System.TSetElementType(typeof(TSizeDimension))]
+    [Elrevia.Delphi.TSetElementType(typeof(TSizeDimension))]
     public enum TSizeDimensions : byte
     {
         sdWidth = 1,

@@ -100,9 +100,9 @@ public class Unit
   /// Walks the ownership tree depth first and returns true if the component itself or any owned
   /// component, at any depth, has exactly classType; subclasses do not match.
   /// </summary>
-  internal static bool a(System.ComponentModel.Component component, [In] [TAliasType(typeof(TClass))] Elrevia.Delphi.System.__na21253d601aa31a4612b438b classType)
+  internal static bool a(System.ComponentModel.Component component, [In] [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference classType)
   {
-    if (System.Object.Equals(Elrevia.Delphi.System.TObjectHelper.ClassType(component), classType)) return true;
+    if (System.Object.Equals(Elrevia.Delphi.TObjectHelper.ClassType(component), classType)) return true;
     int count = Elrevia.Vcl.Classes.TComponentHelper.get_ComponentCount(component);
     for (int index = 0; index < count; index++) {
       if (a(Elrevia.Vcl.Classes.TComponentHelper.get_Components(component, index), classType)) return true;
@@ -115,7 +115,7 @@ public class Unit
   /// </summary>
   internal static void a(System.ComponentModel.Component container, System.ComponentModel.Component frame)
   {
-    if (a(container, Elrevia.Delphi.System.TObjectHelper.ClassType(frame))) throw new System.Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), SFrameInsertedInSelf));
+    if (a(container, Elrevia.Delphi.TObjectHelper.ClassType(frame))) throw new System.Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), SFrameInsertedInSelf));
   }
   /// <summary>
   /// Same steps as DataModuleCreateDesignerForm, but Root itself is the component container and is

@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		    // Activates this designer's class group so class lookups during root construction
 		    // resolve against it. The group that was active before is kept and restored in
 		    // finally, even if construction throws.
-		    __na21253d601aa31a4612b438b _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
+		    ClassReference _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
             try 
             {
                 // Opens or creates a root from a file name. There are no streams, so the root name
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         {
 		    // The same class-group scoping as CreateRoot. Every root-creating method must restore
 		    // the previous group.
-		    __na21253d601aa31a4612b438b _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
+		    ClassReference _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
             try 
             {
                 // The form data comes only from Stream. An empty root name and ancestor mean
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         {
 		    // The class group is swapped before the creator is queried, so anything the creator
 		    // triggers also resolves against this designer's classes.
-		    __na21253d601aa31a4612b438b _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
+		    ClassReference _scopedClassGroup = Classes.Unit.ActivateClassGroup(GetActiveClassGroup());
             try 
             {
                 // Creator is expected to implement IInteropFormCreator. If it does not,
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             return "nfm";
         }
         [return: TAliasType(typeof(TPersistentClass))]
-        public __na21253d601aa31a4612b438b GetActiveClassGroup()
+        public ClassReference GetActiveClassGroup()
         {
             // Class group that every root-creating method activates around construction.
             return TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c;
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         /// A class counts as a valid base only when the class registered under its name in the
         /// TForm class group is that same class. A different class sharing the name is rejected.
         /// </summary>
-        protected internal override bool ValidBaseClass([TAliasType(typeof(TComponentClass))]__na21253d601aa31a4612b438b ComponentClass)
+        protected internal override bool ValidBaseClass([TAliasType(typeof(TComponentClass))]ClassReference ComponentClass)
         {
             TClassFinder _Finder = new TClassFinder(TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c, false);
             try 
@@ -600,12 +600,12 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			}
 
 			[return: TAliasType(typeof(TClass))]
-			protected internal __na21253d601aa31a4612b438b GetFirstSelectionClass()
+			protected internal ClassReference GetFirstSelectionClass()
 			{
 			    return base.GetFirstSelectionClass();
 			}
 
-			__na21253d601aa31a4612b438b IComponentDesigner.GetFirstSelectionClass()
+			ClassReference IComponentDesigner.GetFirstSelectionClass()
 			{
 			    return GetFirstSelectionClass();
 			}

@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			if (selected != null && !object.Equals(selected, Root))
 			{
 				if (!(selected is TControl) || !ShowControlHelp(this, selected))
-					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.GetMetaFromObject(selected)));
+					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(selected)));
 			}
 			else
 			{
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				if ((((baseClass != null) ? baseClass.Length : 0) > 0))
 					Environment.ShowClassHelp(RootBaseClass);
 				else
-					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.GetMetaFromObject(Root)));
+					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(Root)));
 			}
 		}
 		void IRoot.ShowComponentHelp()
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				{
 					found = true;
 					Name = control.Name;
-					ClassName = TControl.ClassName((TControl.MetaClass)(Elrevia.Delphi.System.Unit.GetMetaFromObject(control) as TWinControl.MetaClass));
+					ClassName = TControl.ClassName((TControl.MetaClass)(Elrevia.Delphi.Units.System.GetMetaFromObject(control) as TWinControl.MetaClass));
 					Comp = control;
 				}
 			}
@@ -674,7 +674,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		/// </summary>
 		protected internal override TQueryRedirectLinksResult QueryRedirectLinks([In] string RootName, [In] string ComponentName)
 		{
-			String message = Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
+			String message = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
 			object[] args = new object[2];
 			args[0] = RootName;
 			args[1] = ComponentName;
@@ -833,7 +833,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal override TDeleteWarnResult NonAncestorDeleteWarning([In] string Name, [In] string NonAncestors)
 		{
 			TDeleteWarnResult result = TDeleteWarnResult.dwCancel;
-			String message = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
+			String message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
 			object[] args = new object[2];
 			args[0] = Name;
 			args[1] = NonAncestors;
@@ -2209,7 +2209,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			int _ctx = default(int);
 			String _helpFile = null;
 			if (!_found || String.IsNullOrEmpty(_helpFile))
-				throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
 			i = 1;
 			if (_ctx == 0)
 				i = 11;

@@ -1,9 +1,9 @@
 namespace Elrevia.Vcl.Design.VclFormDesigner
 {
     public class Unit {
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sNoHelpFile = "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile";
-        [Elrevia.Delphi.System.TResourceKeyStringAttribute]
+        [Elrevia.Delphi.TResourceKeyStringAttribute]
         public const string sRedirectLinks = "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks";
         internal static Elrevia.Vcl.Graphics.TFont defaultFont;
         internal static Elrevia.Vcl.Design.ComponentDesigner.IInternalComponentDesigner formDesigner;
@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 
         static Unit()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Update.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                     }
                     // Both an empty value and a literal pair of double quotes count as "not set",
                     // so the font keeps its construction defaults.
-                    if ((Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(value, "") != 0) && (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(value, "\"\"") != 0))
+                    if ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "") != 0) && (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, "\"\"") != 0))
                     {
                         list = new Elrevia.Vcl.Classes.TStringList();
                         try
@@ -134,8 +134,8 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                     {
                         // The caught object is stored and then at once cleared, so any failure in
                         // reading or parsing is swallowed and never reaches the caller.
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = exceptionObject;
-                        Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptionObject;
+                        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
                     };
                 }
             }
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         /// </summary>
         public static void IDERegister()
         {
-            Elrevia.Delphi.System.__na21253d601aa31a4612b438b[] classes = new Elrevia.Delphi.System.__na21253d601aa31a4612b438b[1];
+            Elrevia.Delphi.ClassReference[] classes = new Elrevia.Delphi.ClassReference[1];
             classes[0] = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
             Elrevia.Vcl.Classes.Unit.RegisterClasses(classes);
             RegisterPropertyEditors();

@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Design.DBDrvEd
             Elrevia.Vcl.DBConnAdmin.IConnectionAdmin Admin = Elrevia.Vcl.DBConnAdmin.Unit.GetConnectionAdmin();
             // The caption ends with the driver registry file path returned by
             // GetDriverRegistryFile(true).
-            Caption = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DBDrvEd.Unit), "Elrevia.Vcl.Design.DBDrvEd:SDriverFormCaption") + Elrevia.Vcl.SqlExpr.Unit.GetDriverRegistryFile(true);
+            Caption = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DBDrvEd.Unit), "Elrevia.Vcl.Design.DBDrvEd:SDriverFormCaption") + Elrevia.Vcl.SqlExpr.Unit.GetDriverRegistryFile(true);
             // FDrivers is owned by the form and freed in FormDestroy.
             FDrivers = new Elrevia.Vcl.Classes.TStringList();
             Admin.GetDriverNames(FDrivers);

@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
                 Index -= base.GetVerbCount();
                 if (Index == 0)
                 {
-                    Result = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:SCommandExecute");
+                    Result = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnDBCst.Unit), "Elrevia.Vcl.Design.DsnDBCst:SCommandExecute");
                 }
             }
             return Result;
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.Design.DbxCtrlsReg
             // the menu omits it in the other case.
             int Result = default(int);
             Result = base.GetVerbCount();
-            if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(((this.Component as Elrevia.Vcl.SqlExpr.TSQLStoredProc)).StoredProcName, " ") > 0)
+            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((this.Component as Elrevia.Vcl.SqlExpr.TSQLStoredProc)).StoredProcName, " ") > 0)
             {
                 Result++;
             }

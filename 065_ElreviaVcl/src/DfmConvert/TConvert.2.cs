@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.DfmConvert
 	{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class a : __na21253d601aa31a4612b438b
+		public class a : ClassReference
 		{
 			static a()
 			{

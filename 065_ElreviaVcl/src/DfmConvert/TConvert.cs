@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.DfmConvert
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class @a : __na21253d601aa31a4612b438b
+        public class @a : ClassReference
         {
             public @a()
             {

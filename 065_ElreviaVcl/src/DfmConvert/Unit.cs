@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.DfmConvert
         {
             // Runs the RTL, Classes and SysUtils unit initializers first, so their state exists
             // before this unit's initialization code.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Delphi.System.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
             // Unit initialization body; it is currently empty.

@@ -172,25 +172,25 @@ namespace Elrevia.Vcl.ClrXmlDom
             return this.appendChild(newChild);
         }
 
-        protected internal Elrevia.Delphi.System.WordBool hasChildNodes()
+        protected internal Elrevia.Delphi.WordBool hasChildNodes()
         {
             // WordBool true is written as -1 (all bits set) and false as 0, matching the other
             // boolean results in this class.
-            return (Elrevia.Delphi.System.WordBool)(CLRNode.HasChildNodes ? -1 : 0);
+            return (Elrevia.Delphi.WordBool)(CLRNode.HasChildNodes ? -1 : 0);
         }
 
-        Elrevia.Delphi.System.WordBool IDOMNode.hasChildNodes()
+        Elrevia.Delphi.WordBool IDOMNode.hasChildNodes()
         {
             return this.hasChildNodes();
         }
 
-        protected internal IDOMNode cloneNode(Elrevia.Delphi.System.WordBool deep)
+        protected internal IDOMNode cloneNode(Elrevia.Delphi.WordBool deep)
         {
             // Any nonzero WordBool counts as true here, so both 1 and -1 request a deep clone.
             return Elrevia.Vcl.ClrXmlDom.Unit.a(CLRNode.CloneNode(((uint)((int)deep) != 0)));
         }
 
-        IDOMNode IDOMNode.cloneNode(Elrevia.Delphi.System.WordBool deep)
+        IDOMNode IDOMNode.cloneNode(Elrevia.Delphi.WordBool deep)
         {
             return this.cloneNode(deep);
         }
@@ -205,12 +205,12 @@ namespace Elrevia.Vcl.ClrXmlDom
             this.normalize();
         }
 
-        protected internal Elrevia.Delphi.System.WordBool supports([In] string feature, [In] string version)
+        protected internal Elrevia.Delphi.WordBool supports([In] string feature, [In] string version)
         {
-            return (Elrevia.Delphi.System.WordBool)(CLRNode.Supports(feature, version) ? -1 : 0);
+            return (Elrevia.Delphi.WordBool)(CLRNode.Supports(feature, version) ? -1 : 0);
         }
 
-        Elrevia.Delphi.System.WordBool IDOMNode.supports(string feature, string version)
+        Elrevia.Delphi.WordBool IDOMNode.supports(string feature, string version)
         {
             return this.supports(feature, version);
         }
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.ClrXmlDom
         {
             // Every member reads CLRNode, so a null node is rejected before the field is set.
             if (ANode == null)
-                Elrevia.Delphi.System.Unit.__na9e2653a6652c9751c5e0669("Assertion failure", @"C:\Builds\TP\clr\xml\Elrevia.Vcl.ClrXmlDom.pas", 456);
+                Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Assertion failure", @"C:\Builds\TP\clr\xml\Elrevia.Vcl.ClrXmlDom.pas", 456);
             this.FNode = ANode;
         }
 
@@ -324,56 +324,56 @@ namespace Elrevia.Vcl.ClrXmlDom
             TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(System.Type Self, [In] string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(System.Type Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(System.Type Self, [In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(System.Type Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public object FieldAddress([In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
 }
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.XmlDom
             // description raises an exception whose message carries that description, and nothing
             // is added.
             if (Find(Vendor.Description()) != null)
-                throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.System.Unit.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.XmlConst.Unit), @"Elrevia.Vcl.XmlConst:SDuplicateRegistration"), s = new object[] {Vendor.Description()});
+                throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.XmlConst.Unit), @"Elrevia.Vcl.XmlConst:SDuplicateRegistration"), s = new object[] {Vendor.Description()});
             n = Count();
             // Each Add allocates a new array one slot longer and copies the old entries. Example:
             // with 2 vendors, a 3-slot array is built and the new vendor lands at index 2.
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.XmlDom
             {
                 do
                 {
-                    if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(VendorDesc, FVendors[n].Description()) == 0)
+                    if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(VendorDesc, FVendors[n].Description()) == 0)
                     {
                         r = FVendors[n];
                         break;
@@ -497,56 +497,56 @@ namespace Elrevia.Vcl.XmlDom
             TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(System.Type Self, [In] string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(System.Type Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(System.Type Self, [In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(System.Type Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public object FieldAddress([In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
 
@@ -565,56 +565,56 @@ namespace Elrevia.Vcl.XmlDom
             TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(System.Type Self, [In] string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(System.Type Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(System.Type Self, [In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(System.Type Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public object FieldAddress([In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
     }
 }
@@ -767,17 +767,17 @@ namespace Elrevia.Vcl.XmlDom
         /// </summary>
         public static System.Exception CreateFmt(System.Type Self, [In] string Msg, [In] params object[] Args)
         {
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Msg, Args);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt((Elrevia.Delphi.ClassReference)(Self), Msg, Args);
         }
 
         public static System.Exception CreateHelp(System.Type Self, [In] string Msg, int AHelpContext)
         {
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Msg, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp((Elrevia.Delphi.ClassReference)(Self), Msg, AHelpContext);
         }
 
         public static System.Exception CreateFmtHelp(System.Type Self, [In] string Msg, [In] object[] Args, int AHelpContext)
         {
-            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Msg, Args, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp((Elrevia.Delphi.ClassReference)(Self), Msg, Args, AHelpContext);
         }
 
         public int HResult()
@@ -790,56 +790,56 @@ namespace Elrevia.Vcl.XmlDom
             TObjectHelper.Free(this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType()
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(System.Type Self, [In] string Name)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(System.Type Self)
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(System.Type Self)
         {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(System.Type Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(System.Type Self, [In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(System.Type Self, System.Reflection.MemberInfo ACode)
         {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public object FieldAddress([In] string AName)
         {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref object Message)
         {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         public DOMException()

@@ -42,14 +42,14 @@ namespace Elrevia.Vcl.XmlDom
 		/// Method hasChildNodes
 		/// </summary>
 		/// <returns>true-childNodes found</returns>
-		Elrevia.Delphi.System.WordBool hasChildNodes();
+		Elrevia.Delphi.WordBool hasChildNodes();
 
 		/// <summary>
 		/// Method cloneNode
 		/// </summary>
 		/// <param name="deep">true-clone all childNodes</param>
 		/// <returns>copy of current node</returns>
-		IDOMNode cloneNode(Elrevia.Delphi.System.WordBool deep);
+		IDOMNode cloneNode(Elrevia.Delphi.WordBool deep);
 
 		/// <summary>
 		/// Method normalize
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.XmlDom
 		/// <param name="feature">feature</param>
 		/// <param name="version">version</param>
 		/// <returns>true-features found</returns>
-		Elrevia.Delphi.System.WordBool supports([In] string feature, [In] string version);
+		Elrevia.Delphi.WordBool supports([In] string feature, [In] string version);
         #endregion
     }
 }

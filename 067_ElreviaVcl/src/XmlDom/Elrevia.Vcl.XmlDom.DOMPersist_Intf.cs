@@ -23,27 +23,27 @@ namespace Elrevia.Vcl.XmlDom
 		/// </summary>
 		/// <param name="source">source</param>
 		/// <returns>true-success</returns>
-		Elrevia.Delphi.System.WordBool load([OleVariant] object source);
+		Elrevia.Delphi.WordBool load([OleVariant] object source);
 
 		/// <summary>
 		/// Method loadFromStream
 		/// </summary>
 		/// <param name="stream">stream</param>
 		/// <returns>true-success</returns>
-        Elrevia.Delphi.System.WordBool loadFromStream([In] TStream stream);
+        Elrevia.Delphi.WordBool loadFromStream([In] TStream stream);
 
         /// <summary>
         /// This overload takes a plain System.IO.Stream, so callers with a .NET stream need not
         /// wrap it in a TStream. Implementers must provide both overloads.
         /// </summary>
-        Elrevia.Delphi.System.WordBool loadFromStream([In] System.IO.Stream stream);
+        Elrevia.Delphi.WordBool loadFromStream([In] System.IO.Stream stream);
         
 		/// <summary>
 		/// Method loadxml
 		/// </summary>
 		/// <param name="Value">value</param>
 		/// <returns>true-success</returns>
-		Elrevia.Delphi.System.WordBool loadxml([In] string Value);
+		Elrevia.Delphi.WordBool loadxml([In] string Value);
         
 		/// <summary>
 		/// Method save

@@ -74,7 +74,7 @@ namespace Elrevia.Vcl.XmlDom
         /// Returns a Delphi WordBool, not a .NET bool. Callers must convert it explicitly before
         /// using it in C# conditions.
         /// </summary>
-        Elrevia.Delphi.System.WordBool transform();
+        Elrevia.Delphi.WordBool transform();
         #endregion
     }
 }

@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.XmlDom
 		/// </summary>
 		/// <param name="name">name element</param>
 		/// <returns>true-attributes found</returns>
-        Elrevia.Delphi.System.WordBool hasAttribute([In] string name);
+        Elrevia.Delphi.WordBool hasAttribute([In] string name);
 
 		/// <summary>
 		/// Method hasAttributeNS
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.XmlDom
 		/// <param name="namespaceURI">namespaceURI</param>
 		/// <param name="localName">localName</param>
 		/// <returns>true-attributes found</returns>
-        Elrevia.Delphi.System.WordBool hasAttributeNS([In] string namespaceURI, [In] string localName);
+        Elrevia.Delphi.WordBool hasAttributeNS([In] string namespaceURI, [In] string localName);
         #endregion
     }
 }

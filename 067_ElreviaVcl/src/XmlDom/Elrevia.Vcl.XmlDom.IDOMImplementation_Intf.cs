@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.XmlDom
         /// <param name="feature">Name feature</param>
         /// <param name="version">version</param>
         /// <returns>true-is</returns>
-        Elrevia.Delphi.System.WordBool hasFeature([In] string feature, [In] string version);
+        Elrevia.Delphi.WordBool hasFeature([In] string feature, [In] string version);
 
 		/// <summary>
 		/// Method createDocumentType

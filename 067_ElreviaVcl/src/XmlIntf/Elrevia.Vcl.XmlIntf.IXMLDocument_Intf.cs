@@ -275,7 +275,7 @@ namespace Elrevia.Vcl.XmlIntf
         /// LoadFromXML
         /// </summary>
         /// <param name="XML">XML</param>
-        void LoadFromXML([In] Elrevia.Delphi.System.AnsiString XML);
+        void LoadFromXML([In] Elrevia.Delphi.AnsiString XML);
 
         /// <summary>
         /// LoadFromXML
@@ -309,7 +309,7 @@ namespace Elrevia.Vcl.XmlIntf
         /// Method SaveToXML
         /// </summary>
         /// <param name="XML">XML</param>
-        void SaveToXML(ref Elrevia.Delphi.System.AnsiString XML);
+        void SaveToXML(ref Elrevia.Delphi.AnsiString XML);
 
         /// <summary>
         /// Method SaveToXML

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.XmlIntf
     /// </summary>
     [Serializable]
     [Flags]
-    [Elrevia.Delphi.System.TSetElementType(typeof(TParseOption))]
+    [Elrevia.Delphi.TSetElementType(typeof(TParseOption))]
     public enum TParseOptions : byte
     {
         /// <summary>

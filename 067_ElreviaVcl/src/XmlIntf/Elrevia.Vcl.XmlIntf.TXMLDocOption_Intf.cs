@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.XmlIntf
     /// </summary>
     [Serializable]
     [Flags]
-    [Elrevia.Delphi.System.TSetElementType(typeof(TXMLDocOption))]
+    [Elrevia.Delphi.TSetElementType(typeof(TXMLDocOption))]
     public enum TXMLDocOptions : byte
     {
         /// <summary>

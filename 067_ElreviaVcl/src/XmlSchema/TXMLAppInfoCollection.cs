@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.XmlSchema
         /// unchanged. The scan goes through GetItem, so every entry must implement IXMLAppInfo;
         /// otherwise the cast there throws before the type test runs.
         /// </summary>
-        protected internal IXMLAppInfo  GetAppInfo([In] Type AppInfoType, [In] [DefaultParameterValue(null)] [Elrevia.Delphi.System.TAliasType(typeof(TXMLNodeClass))] TXMLNode.az AppInfoClassType)
+        protected internal IXMLAppInfo  GetAppInfo([In] Type AppInfoType, [In] [DefaultParameterValue(null)] [Elrevia.Delphi.TAliasType(typeof(TXMLNodeClass))] TXMLNode.az AppInfoClassType)
 {
     int first = 0;
     int last = Count - 1;

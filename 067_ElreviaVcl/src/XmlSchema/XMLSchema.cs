@@ -37,15 +37,15 @@ namespace Elrevia.Vcl.XmlSchema
         public TXMLSchemaTranslator() { }
         public void Free() { TObjectHelper.Free(this); }
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
+        public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
         public static string ClassName(cx Self) { return TObjectHelper.ClassName(Self); }
         public static bool ClassNameIs(cx Self, [In] string Name) { return
         TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(cx Self) { return TObjectHelper.ClassParent(Self); }
+        public static ClassReference ClassParent(cx Self) { return TObjectHelper.ClassParent(Self); }
         public static Type ClassInfo(cx Self) { return TObjectHelper.ClassInfo(Self); }
         public static bool InheritsFrom(cx Self,
-        __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
         public static System.Reflection.MemberInfo MethodAddress(cx Self, [In] string AName)
         { return TObjectHelper.MethodAddress(Self, AName); }
         public static string MethodName(cx Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
@@ -120,15 +120,15 @@ namespace Elrevia.Vcl.XmlSchema
         }
         public void Free() { TObjectHelper.Free(this); }
         [return: TAliasType(typeof(TClass))]
-        public __na21253d601aa31a4612b438b ClassType() { return TObjectHelper.ClassType(this); }
+        public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
         public static string ClassName(cy Self) { return TObjectHelper.ClassName(Self); }
         public static bool ClassNameIs(cy Self, [In] string Name) { return
         TObjectHelper.ClassNameIs(Self, Name); }
         [return: TAliasType(typeof(TClass))]
-        public static __na21253d601aa31a4612b438b ClassParent(cy Self) { return TObjectHelper.ClassParent(Self); }
+        public static ClassReference ClassParent(cy Self) { return TObjectHelper.ClassParent(Self); }
         public static Type ClassInfo(cy Self) { return TObjectHelper.ClassInfo(Self); }
         public static bool InheritsFrom(cy Self,
-        __na21253d601aa31a4612b438b AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
         public static System.Reflection.MemberInfo MethodAddress(cy Self, [In] string AName)
         { return TObjectHelper.MethodAddress(Self, AName); }
         public static string MethodName(cy Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }

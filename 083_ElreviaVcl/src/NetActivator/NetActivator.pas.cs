@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.NetActivator
 
 		// Class
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-		public partial class d : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class d : Elrevia.Delphi.ClassReference
 		{
 			// Constructor
 			public d()
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.NetActivator
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class e : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class e : Elrevia.Delphi.ClassReference
 		{
 			// Constructor
 			public e()

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.NetControlContainer
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class f : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+		public partial class f : Elrevia.Delphi.ClassReference
 		{
 			// Constructor
 			public f()

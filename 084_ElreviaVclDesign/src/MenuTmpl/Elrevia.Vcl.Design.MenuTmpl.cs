@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		/// </summary>
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignIntf.Unit).TypeHandle);
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		    Elrevia.Vcl.Classes.TFileStream LStream;
 		    // Only TControl's class group is active while reading; the previous group is restored
 		    // in the finally block.
-		    Elrevia.Delphi.System.ClassReference LClassGroup = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.MetaClass.classInstance);
+		    Elrevia.Delphi.ClassReference LClassGroup = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.MetaClass.classInstance);
 		    try
 		    {
 		        try
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		/// </summary>
 		public static void RegisterTemplateClasses()
 		{
-		    Elrevia.Delphi.System.ClassReference[] __temp1 = new Elrevia.Delphi.System.ClassReference[2];
+		    Elrevia.Delphi.ClassReference[] __temp1 = new Elrevia.Delphi.ClassReference[2];
 		    __temp1[0] = TMenuTemplate.MenuTemplateClass.classInstance;
 		    __temp1[1] = TMenuTemplateManager.MetaClass.classInstance;
 		    Elrevia.Vcl.Classes.Unit.RegisterClasses(__temp1);

@@ -33,8 +33,8 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       {
         // The rejected component is freed before throwing so it does not stay behind under the
         // owner it was read into.
-        Elrevia.Delphi.System.TObjectHelper.Free(b);
-        throw(new Exception(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), "Elrevia.Vcl.Design.MnuConst:SMenuPasteError")));
+        Elrevia.Delphi.TObjectHelper.Free(b);
+        throw(new Exception(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), "Elrevia.Vcl.Design.MnuConst:SMenuPasteError")));
       }
     }
 
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
               last = last + 1;
               do
               {
-                Elrevia.Delphi.System.TObjectHelper.Free(FComponents[index]);
+                Elrevia.Delphi.TObjectHelper.Free(FComponents[index]);
                 index = index + 1;
               } while (index != last);
             }
@@ -214,7 +214,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TMemoryStream stream;
       // The control class group is made active for the read so control classes can be resolved.
       // The previous group is restored in the finally block even if the read throws.
-      Elrevia.Delphi.System.ClassReference bActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.ControlClassInfo.InstanceClass);
+      Elrevia.Delphi.ClassReference bActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.ControlClassInfo.InstanceClass);
       try
       {
         stream = Elrevia.Vcl.Design.VCLEditors.Unit.GetClipboardStream();
@@ -602,57 +602,57 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 
     public void Free()
     {
-      Elrevia.Delphi.System.TObjectHelper.Free(this);
+      Elrevia.Delphi.TObjectHelper.Free(this);
     }
 
-    public Elrevia.Delphi.System.ClassReference ClassType()
+    public Elrevia.Delphi.ClassReference ClassType()
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+      return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
 
     public static string ClassName(MenuTemplateClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName(Self);
     }
 
     public static bool ClassNameIs(MenuTemplateClass Self, [System.Runtime.InteropServices.In] string Name)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
-    public static Elrevia.Delphi.System.ClassReference ClassParent(MenuTemplateClass Self)
+    public static Elrevia.Delphi.ClassReference ClassParent(MenuTemplateClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     public static System.Type ClassInfo(MenuTemplateClass Self)
     {
-      return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
-    public static bool InheritsFrom(MenuTemplateClass Self, Elrevia.Delphi.System.ClassReference AClass)
+    public static bool InheritsFrom(MenuTemplateClass Self, Elrevia.Delphi.ClassReference AClass)
     {
-      return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     public static System.Reflection.MemberInfo MethodAddress(MenuTemplateClass Self, [System.Runtime.InteropServices.In] string AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     public static string MethodName(MenuTemplateClass Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
 
     public object FieldAddress([System.Runtime.InteropServices.In] string AName)
     {
-      return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+      return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
 
     public void Dispatch(ref object Message)
     {
-      Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+      Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
     }
 
     /// <summary>
@@ -666,7 +666,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 
     [System.CLSCompliant(false)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class MenuTemplateClass : Elrevia.Delphi.System.ClassReference
+    public partial class MenuTemplateClass : Elrevia.Delphi.ClassReference
     {
       public MenuTemplateClass()
       {

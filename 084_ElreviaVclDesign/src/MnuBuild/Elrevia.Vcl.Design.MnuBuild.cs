@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
     using Elrevia.Delphi.System;
     using Elrevia.Vcl;
     using Elrevia.Vcl.SysUtils;
-    using static Elrevia.Delphi.System.Unit;
+    using static Elrevia.Delphi.Units.System;
     
     
     public class Unit {

@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			return Result;
 		}
 
-		[Elrevia.Delphi.System.MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
+		[Elrevia.Delphi.MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
 		public virtual void WMWinIniChange(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 		}

@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
             // Adds one "A" of padding. For example, 40 pixels of text with a 7-pixel "A" gives 47.
             CaptionWidthCache = Canvas.TextWidth(text) + Canvas.TextWidth("A");
             if ((Parent is TMenuWin) && !(((TMenuWin) Parent).TreatAsMenuBar())
-                && Elrevia.Delphi.System.Unit.Pos("&", text) != 0)
+                && Elrevia.Delphi.Units.System.Pos("&", text) != 0)
             {
                 // Off a menu bar, one "&" width is taken off when the caption contains "&". Only
                 // one is removed, however many there are.

@@ -1385,8 +1385,8 @@ namespace Elrevia.Vcl.Design.MnuBuild
 				// is freed means the whole delete is abandoned.
 				if ((!Equals(RObject, null)) && (TComponentHelper.get_ComponentState(RObject) & TComponentState.csDestroying) == 0 && (TComponentHelper.get_ComponentState(RObject) & TComponentState.csAncestor) != 0)
 					throw ExceptionHelper.CreateFmt(
-						global::Elrevia.Delphi.System.Unit.GetClassReference(typeof(Exception).TypeHandle),
-						global::Elrevia.Delphi.System.Unit.LoadResourceString(typeof(global::Elrevia.Vcl.Design.MnuConst.Unit), "Elrevia.Vcl.Design.MnuConst:SCantDeleteAncestor"),
+						global::Elrevia.Delphi.Units.System.GetClassReference(typeof(Exception).TypeHandle),
+						global::Elrevia.Delphi.Units.System.LoadResourceString(typeof(global::Elrevia.Vcl.Design.MnuConst.Unit), "Elrevia.Vcl.Design.MnuConst:SCantDeleteAncestor"),
 						new object[] { RObject.Name });
 			}
 		}

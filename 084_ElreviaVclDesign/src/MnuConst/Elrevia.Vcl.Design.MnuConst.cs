@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.Design.MnuConst
 		{
 			// RunClassConstructor runs a type's static constructor at most once, so repeated calls
 			// from other units cost nothing.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			InitializeModule();
 		}
 		

@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 	{
 		static Unit()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 			int result = 6;
 			if (info.TemplateManager.DoesTemplateExist(info.Description))
 			{
-				result = Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), Elrevia.Vcl.Design.MnuConst.Unit.SMenuTemplateExists), new object[]{
+				result = Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), Elrevia.Vcl.Design.MnuConst.Unit.SMenuTemplateExists), new object[]{
 					info.Description
 					}), Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, Elrevia.Vcl.Dialogs.Unit.mbYesNoCancel, 0);
 			}

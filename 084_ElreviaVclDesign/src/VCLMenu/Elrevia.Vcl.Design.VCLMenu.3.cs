@@ -95,7 +95,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
                 Elrevia.Vcl.Design.VCLMenuDesigner.IDesignerItem item = items[i];
                 if (item.Designer == null)
                 {
-                    Elrevia.Delphi.System.Unit.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 482);
+                    Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 482);
                 }
                 object supported;
                 bool isMenuItem = Elrevia.Vcl.SysUtils.Unit.Supports(item, typeof(IVCLWin32MenuItem).TypeHandle, out supported);

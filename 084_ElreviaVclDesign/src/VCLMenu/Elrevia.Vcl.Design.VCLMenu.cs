@@ -65,9 +65,9 @@ namespace Elrevia.Vcl.Design.VCLMenu
     // Designer and its Manager must be set before a root is assigned, because slots are created
     // through them.
     if (Designer == null)
-      Elrevia.Delphi.System.Unit.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1230 );
+      Elrevia.Delphi.Units.System.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1230 );
     if (Designer.Manager == null)
-      Elrevia.Delphi.System.Unit.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1231 );
+      Elrevia.Delphi.Units.System.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1231 );
     // Reassigning the same root does nothing, so existing slots and their designer items are kept.
     if ( !object.Equals ((object)RootMenuItem, (object)Value))
     {

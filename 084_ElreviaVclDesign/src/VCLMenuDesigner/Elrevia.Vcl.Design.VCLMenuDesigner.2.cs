@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
         EditingItem = null;
         MenuManager = AManager;
         // A manager is required because it creates the item list on the next line.
-        if (! ( Manager != null) ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2302 ) ;
+        if (! ( Manager != null) ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2302 ) ;
         ItemList = Manager.CreateDesignerItemList (  (  this as IMenuDesigner  )  ) ;
         ItemCounter = 0;
         ItemIndex = 0;
@@ -551,8 +551,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
     }
     public override int GetLeft ( )
     {
-      if (  !(  Manager != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2770 ) ;
-      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2771 ) ;
+      if (  !(  Manager != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2770 ) ;
+      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2771 ) ;
       // Left is offset by one border width from the control's left edge.
       return Manager.Control.Left + Elrevia.Vcl.Design.VCLMenuDesigner.Unit.GetWindowsBorderWidth() ;
     }
@@ -564,8 +564,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
     }
     public override int GetTop ( )
     {
-      if (  !(  Manager != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2783 ) ;
-      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2784 ) ;
+      if (  !(  Manager != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2783 ) ;
+      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2784 ) ;
       // The menu bar sits below the form's caption and top border, so with a control top of 100,
       // caption height 19 and border height 4 the bar starts at 123.
       return Manager.Control.Top + Elrevia.Vcl.Design.VCLMenuDesigner.Unit.GetWindowsCaptionHeight() + Elrevia.Vcl.Design.VCLMenuDesigner.Unit.GetWindowsBorderHeight() ;
@@ -575,8 +575,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
     }
     public override int GetWidth ( )
     {
-      if (  !(  Manager != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2796 ) ;
-      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2797 ) ;
+      if (  !(  Manager != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2796 ) ;
+      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2797 ) ;
       // The width leaves room for a border on each side plus 5 more pixels; with a control 800
       // wide and a border width of 4 this gives 800 - (8 + 5) = 787.
       return Manager.Control.Width - (  (  ( Elrevia.Vcl.Design.VCLMenuDesigner.Unit.GetWindowsBorderWidth() ) << 1  ) + 5  ) ;
@@ -586,8 +586,8 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
     }
     public override int GetHeight ( )
     {
-      if (  !(  Manager != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2812 ) ;
-      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.System.Unit._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2813 ) ;
+      if (  !(  Manager != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2812 ) ;
+      if (  !(  Manager.Control != null  )  ) Elrevia.Delphi.Units.System._Assert ( "Assertion failure" , "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas" , 2813 ) ;
       // Height is always one system menu bar high, whatever the control's size.
       return Elrevia.Vcl.Design.VCLMenuDesigner.Unit.GetWindowsMenuHeight() ;
     }

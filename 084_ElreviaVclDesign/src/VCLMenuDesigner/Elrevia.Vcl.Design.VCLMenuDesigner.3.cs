@@ -201,11 +201,11 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                 IDesignerItem item = items[i];
                 if (item == null)
                 {
-                    Elrevia.Delphi.System.Unit.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas", 1163);
+                    Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas", 1163);
                 }
                 if (item.Designer == null)
                 {
-                    Elrevia.Delphi.System.Unit.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas", 1164);
+                    Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenuDesigner.pas", 1164);
                 }
                 size.Assign(item);
                 // Outside the site row, the item is given the designer's full width, so a click

@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			Designer.SelectedItem.Caption = "-";
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
+		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
 		public virtual  void WMActivate(ref Elrevia.Vcl.Messages.TWMActivate Message)
 		{
 			// Bit 1 of ComponentState is set by the constructor, so activation tracking stays off
@@ -487,7 +487,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
+		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
 		public virtual  void WMKillFocus(ref Elrevia.Vcl.Messages.TWMKillFocus Message)
 		{
 		}

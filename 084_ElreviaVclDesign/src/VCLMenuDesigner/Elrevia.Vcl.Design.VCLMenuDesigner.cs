@@ -38,14 +38,14 @@ public abstract partial class TCallback : ICallback {
 	[Browsable(false)]
 	public ISiteDesigner Designer { get { return GetDesigner(); } set { SetDesigner(value); } }
 	public void Free() { TObjectHelper.Free(this); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public Elrevia.Delphi.System.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 	public static string ClassName(CallbackClassRef Self) { return TObjectHelper.ClassName(Self); }
 	public static System.Boolean ClassNameIs(CallbackClassRef Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public static Elrevia.Delphi.System.ClassReference ClassParent(CallbackClassRef Self) { return TObjectHelper.ClassParent(Self); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public static Elrevia.Delphi.ClassReference ClassParent(CallbackClassRef Self) { return TObjectHelper.ClassParent(Self); }
 	public static System.Type ClassInfo(CallbackClassRef Self) { return TObjectHelper.ClassInfo(Self); }
-	public static System.Boolean InheritsFrom(CallbackClassRef Self, Elrevia.Delphi.System.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+	public static System.Boolean InheritsFrom(CallbackClassRef Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 	public static System.Reflection.MemberInfo MethodAddress(CallbackClassRef Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 	public static string MethodName(CallbackClassRef Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 	public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
@@ -82,14 +82,14 @@ public partial class TCallbackList : ICallbackList {
 		return items.GetCount();
 	}
 	public void Free() { TObjectHelper.Free(this); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public Elrevia.Delphi.System.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 	public static string ClassName(CallbackListClassRef Self) { return TObjectHelper.ClassName(Self); }
 	public static System.Boolean ClassNameIs(CallbackListClassRef Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public static Elrevia.Delphi.System.ClassReference ClassParent(CallbackListClassRef Self) { return TObjectHelper.ClassParent(Self); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public static Elrevia.Delphi.ClassReference ClassParent(CallbackListClassRef Self) { return TObjectHelper.ClassParent(Self); }
 	public static System.Type ClassInfo(CallbackListClassRef Self) { return TObjectHelper.ClassInfo(Self); }
-	public static System.Boolean InheritsFrom(CallbackListClassRef Self, Elrevia.Delphi.System.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+	public static System.Boolean InheritsFrom(CallbackListClassRef Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 	public static System.Reflection.MemberInfo MethodAddress(CallbackListClassRef Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 	public static string MethodName(CallbackListClassRef Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 	public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
@@ -307,14 +307,14 @@ public abstract partial class TContainerControl : IContainerControl, ISize {
 	[Browsable(false)]
 	public ICallback this[int Index] { get { return GetItem(Index); } }
 	public void Free() { TObjectHelper.Free(this); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public Elrevia.Delphi.System.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 	public static string ClassName(ContainerControlClassRef Self) { return TObjectHelper.ClassName(Self); }
 	public static System.Boolean ClassNameIs(ContainerControlClassRef Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public static Elrevia.Delphi.System.ClassReference ClassParent(ContainerControlClassRef Self) { return TObjectHelper.ClassParent(Self); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public static Elrevia.Delphi.ClassReference ClassParent(ContainerControlClassRef Self) { return TObjectHelper.ClassParent(Self); }
 	public static System.Type ClassInfo(ContainerControlClassRef Self) { return TObjectHelper.ClassInfo(Self); }
-	public static System.Boolean InheritsFrom(ContainerControlClassRef Self, Elrevia.Delphi.System.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+	public static System.Boolean InheritsFrom(ContainerControlClassRef Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 	public static System.Reflection.MemberInfo MethodAddress(ContainerControlClassRef Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 	public static string MethodName(ContainerControlClassRef Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 	public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
@@ -495,14 +495,14 @@ public partial class TDesignerItemList : IDesignerItemList {
 	[Browsable(false)]
 	public IDesignerItem this[int Index] { get { return GetItem(Index); } }
 	public void Free() { TObjectHelper.Free(this); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public Elrevia.Delphi.System.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 	public static string ClassName(DesignerItemListClassRef Self) { return TObjectHelper.ClassName(Self); }
 	public static System.Boolean ClassNameIs(DesignerItemListClassRef Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public static Elrevia.Delphi.System.ClassReference ClassParent(DesignerItemListClassRef Self) { return TObjectHelper.ClassParent(Self); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public static Elrevia.Delphi.ClassReference ClassParent(DesignerItemListClassRef Self) { return TObjectHelper.ClassParent(Self); }
 	public static System.Type ClassInfo(DesignerItemListClassRef Self) { return TObjectHelper.ClassInfo(Self); }
-	public static System.Boolean InheritsFrom(DesignerItemListClassRef Self, Elrevia.Delphi.System.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+	public static System.Boolean InheritsFrom(DesignerItemListClassRef Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 	public static System.Reflection.MemberInfo MethodAddress(DesignerItemListClassRef Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 	public static string MethodName(DesignerItemListClassRef Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 	public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
@@ -535,14 +535,14 @@ public partial class TMenuDesignerList : IMenuDesignerList {
 	[Browsable(false)]
 	public IMenuDesigner this[int Index] { get { return GetItem(Index); } }
 	public void Free() { TObjectHelper.Free(this); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public Elrevia.Delphi.System.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 	public static string ClassName(MenuDesignerListClassRef Self) { return TObjectHelper.ClassName(Self); }
 	public static System.Boolean ClassNameIs(MenuDesignerListClassRef Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
-	[return: Elrevia.Delphi.System.TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-	public static Elrevia.Delphi.System.ClassReference ClassParent(MenuDesignerListClassRef Self) { return TObjectHelper.ClassParent(Self); }
+	[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
+	public static Elrevia.Delphi.ClassReference ClassParent(MenuDesignerListClassRef Self) { return TObjectHelper.ClassParent(Self); }
 	public static System.Type ClassInfo(MenuDesignerListClassRef Self) { return TObjectHelper.ClassInfo(Self); }
-	public static System.Boolean InheritsFrom(MenuDesignerListClassRef Self, Elrevia.Delphi.System.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+	public static System.Boolean InheritsFrom(MenuDesignerListClassRef Self, Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 	public static System.Reflection.MemberInfo MethodAddress(MenuDesignerListClassRef Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
 	public static string MethodName(MenuDesignerListClassRef Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 	public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }

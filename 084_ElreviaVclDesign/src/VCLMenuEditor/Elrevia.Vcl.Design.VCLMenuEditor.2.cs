@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                 // Component.
                 Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Menus.TMenuItem), (ClassReference)Elrevia.Vcl.Menus.TMenu.MenuClassInfo.Instance, "Items", TVCLWin32MenuItemProperty.Win32MenuItemPropertyFactory.Instance);
                 Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor((ClassReference)Elrevia.Vcl.Menus.TMainMenu.MainMenuClassInfo.Instance, TVCLWin32MenuEditor.Win32MenuEditorFactory.Instance);
-                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.System.Unit.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle), TVCLWin32SelectionEditor.Win32SelectionEditorFactory.Instance);
+                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.ComponentModel.Component).TypeHandle), TVCLWin32SelectionEditor.Win32SelectionEditorFactory.Instance);
             }
         }
         

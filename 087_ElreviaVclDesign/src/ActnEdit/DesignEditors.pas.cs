@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
 		}
 	}
 
-	public class TActionListDesignerClass: global::Elrevia.Delphi.System.TAliasTypeBase
+	public class TActionListDesignerClass: global::Elrevia.Delphi.TAliasTypeBase
 	{
 		public TActionListDesignerClass(): base()
 		{
@@ -224,7 +224,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(u Self)
+		public static ClassReference ClassParent(u Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -250,7 +250,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(u Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(u Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// </summary>
         public void NewActionExecute(object Sender) {
             if (Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions, Designer).IsInInlined())
-                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
             ClearSelection(false);
             TContainedAction action = new TAction(Designer.GetRoot());
             DoNewAction(FCategory, action);
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// </summary>
         public void NewStdActionExecute(object Sender) {
             if (Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions, Designer).IsInInlined())
-                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
             Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg dialog = new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg(Elrevia.Vcl.Forms.Unit.Application);
             try {
                 if (dialog.ShowModal() == Elrevia.Vcl.Controls.Unit.mrOk) {
@@ -246,10 +246,10 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     ClearSelection(false);
                     for (int i = 0; i <= dialog.ActionTree.Items.Count - 1; i++) {
                         if (dialog.ActionTree.Items[i].Selected && dialog.ActionTree.Items[i].Data != null) {
-                            TContainedAction.MetaTContainedAction actionClass = Elrevia.Delphi.System.Unit.GetMetaFromObject(dialog.ActionTree.Items[i].Data) as TContainedAction.MetaTContainedAction;
+                            TContainedAction.MetaTContainedAction actionClass = Elrevia.Delphi.Units.System.GetMetaFromObject(dialog.ActionTree.Items[i].Data) as TContainedAction.MetaTContainedAction;
                             if (actionClass != null) {
                                 string category = dialog.ActionTree.Items[i].Parent.Text;
-                                if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(category, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) category = "";
+                                if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(category, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) category = "";
                                 CommonActionClass = actionClass;
                                 action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.GetRoot(), CommonActionClass);
                                 DoNewAction(category, action);
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
 
         public void NewCommonActionExecute(object Sender) {
             if (Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions, Designer).IsInInlined())
-                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
             ClearSelection(false);
             TContainedAction action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.GetRoot(), CommonActionClass);
             DoNewAction(FCategory, action);
@@ -348,7 +348,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
 
         internal string RegKey() => Designer.GetBaseRegKey() + "\\Property Editors\\ActionList Editor";
 
-        [Elrevia.Delphi.System.MessageMethodAttribute(AM_DeferUpdate)]
+        [Elrevia.Delphi.MessageMethodAttribute(AM_DeferUpdate)]
         public virtual void AMDeferUpdate(ref object Msg) {
             // While an update or state lock is still held, the message is posted again rather than
             // dropped, so the IDE selection catches up once the lock is released.
@@ -416,7 +416,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// </summary>
         internal void DeleteSelection() {
             if (ListView1.ItemFocused != null && Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions.get_Actions((int)ListView1.ItemFocused.Data), Designer).IsInInlined())
-                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
+                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
             BeginUpdate();
             LockState();
             try {
@@ -465,7 +465,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         // an inherited action aborts the delete with nothing removed.
                         for (int i = 0; i <= indexes.Count - 1; i++)
                             if ((TComponentHelper.get_ComponentState(Actions.get_Actions((int)indexes.get_Items(i))) & TComponentState.csAncestor) != 0)
-                                throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
+                                throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
                         for (int i = 0; i <= indexes.Count - 1; i++)
                             Actions.get_Actions((int)indexes.get_Items(i)).Free();
                     } finally {
@@ -524,10 +524,10 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 string className = TBasicAction.ClassName(Value);
                 if ((className?.Length ?? 0) > 1 && className[0] == 'T') className = className.Remove(0, 1);
                 NewCommonAction.Caption = Elrevia.Vcl.SysUtils.Unit.Format(
-                    Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewAction"),
+                    Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewAction"),
                     new object[] { className });
                 NewCommonAction.Hint = Elrevia.Vcl.SysUtils.Unit.Format(
-                    Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
+                    Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
                     new object[] { className, className });
             }
             NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.MetaTAction.Instance);
@@ -537,7 +537,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             string caption = "";
             if (Actions != null && TComponentHelper.get_Owner(Actions) != null) {
                 caption = Elrevia.Vcl.SysUtils.Unit.Format(
-                    Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEditorCaption"),
+                    Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEditorCaption"),
                     new object[] { TComponentHelper.get_Name(TComponentHelper.get_Owner(Actions)), Elrevia.Vcl.TypInfo.Unit.DotSep, Actions.Name });
             }
             // The caption is assigned only when the text changes, which avoids needless repaints.
@@ -612,7 +612,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         }
                     } finally {
                         for (int i = 0; i <= FFixups.Count - 1; i++)
-                            Elrevia.Delphi.System.TObjectHelper.Free(FFixups.get_Items(i));
+                            Elrevia.Delphi.TObjectHelper.Free(FFixups.get_Items(i));
                         FFixups.Free();
                     }
                 } finally {
@@ -724,7 +724,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// result unique.
         /// </summary>
         protected internal override string UniqueName(Component Component) =>
-            Designer.UniqueName(((TContainedAction)Component).Category + Elrevia.Delphi.System.TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.GetMetaFromObject(Component)));
+            Designer.UniqueName(((TContainedAction)Component).Category + Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(Component)));
 
         protected internal void UnlockState() => FStateLock--;
 
@@ -906,15 +906,15 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                             ListBox1.Items.Clear();
                             ListBox1.Items.Assign(categories);
                             if (categories.Count == 0)
-                                ListBox1.Items.AddObject(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"), TCategoryKind.ckNone);
+                                ListBox1.Items.AddObject(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"), TCategoryKind.ckNone);
                             else {
-                                ListBox1.Items.InsertObject(0, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"), TCategoryKind.ckNone);
+                                ListBox1.Items.InsertObject(0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"), TCategoryKind.ckNone);
                                 // The "All" entry appears only when there are at least two groups.
                                 // For example, actions in "File", "File" and no category give one
                                 // named category plus the uncategorized group, so categoryCount is
                                 // 2 and "All" is added.
                                 if (categoryCount > 1)
-                                    ListBox1.Items.AddObject(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryAll"), TCategoryKind.ckAll);
+                                    ListBox1.Items.AddObject(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryAll"), TCategoryKind.ckAll);
                             }
                             index = 0;
                             if (FCategoryKind == TCategoryKind.ckCategory) {
@@ -1001,11 +1001,11 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 ToolBar1.HandleNeeded();
                 LargeButtons = iniFile.ReadBool(FIniSection, "LargeButtons", false);
                 string defaultClassName = iniFile.ReadString(FIniSection, "ActionClass", "");
-                Elrevia.Delphi.System.TClass defaultClass;
+                Elrevia.Delphi.TClass defaultClass;
                 if (string.IsNullOrEmpty(defaultClassName)) defaultClass = null;
                 else {
                     defaultClass = Elrevia.Vcl.Classes.Unit.GetClass(defaultClassName);
-                    if (defaultClass != null && !Elrevia.Delphi.System.TObjectHelper.InheritsFrom(defaultClass, TContainedAction.MetaTContainedAction.Instance)) defaultClass = null;
+                    if (defaultClass != null && !Elrevia.Delphi.TObjectHelper.InheritsFrom(defaultClass, TContainedAction.MetaTContainedAction.Instance)) defaultClass = null;
                 }
                 TContainedAction.MetaTContainedAction actionClass;
                 if (defaultClass != null) actionClass = defaultClass as TContainedAction.MetaTContainedAction;

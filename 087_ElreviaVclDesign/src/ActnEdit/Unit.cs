@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
         static Unit()
         {
             Unit.hk = null;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -78,11 +78,11 @@ namespace Elrevia.Vcl.Design.ActnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
             // Registers Finalization to run when the runtime shuts the unit down.
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
             Unit.hl();
         }
         
-        public static TActionListDesigner ShowActionListDesignerClass([In] IDesigner ADesigner, [Elrevia.Delphi.System.TAliasType(typeof(TActionListDesignerClass))] TActionListDesigner.r DesignerClass, TCustomActionList AActions)
+        public static TActionListDesigner ShowActionListDesignerClass([In] IDesigner ADesigner, [Elrevia.Delphi.TAliasType(typeof(TActionListDesignerClass))] TActionListDesigner.r DesignerClass, TCustomActionList AActions)
         {
             // The list of open designers is created on first use; Finalization frees it and sets
             // it back to null.
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
                 designer.cl = new TActionImageListListener(designer);
                 // Stores the class name of the action list's runtime class, not of
                 // TCustomActionList itself.
-                designer.cb = TCustomActionList.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(AActions) as TCustomActionList.__nf11e8601238c5c66102e5d74);
+                designer.cb = TCustomActionList.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AActions) as TCustomActionList.__nf11e8601238c5c66102e5d74);
                 designer.UpdateView();
                 // Runs after the list and actions are set, so it sees a fully configured designer
                 // before the form is shown.
@@ -137,9 +137,9 @@ namespace Elrevia.Vcl.Design.ActnEdit
                 object raised = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                 // The raised object is held in this runtime slot only for the duration of Free and
                 // cleared right after.
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
                 ((TControl)designer).Free();
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             // After a failure the freed designer is still returned, not null, and the exception is
             // not rethrown, so callers cannot tell success from failure by the return value.
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.Design.ActnRes
         
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Design.ColEdit
     {
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         static Unit()
         {
             Unit.a = null;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
@@ -428,14 +428,14 @@ namespace Elrevia.Vcl.Design.ColnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignConst.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
-            Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
             Unit.ho();
         }
         
         /// <summary>
         /// By default adding, deleting and moving items are all allowed.
         /// </summary>
-        public static TCollectionEditor ShowCollectionEditorClass(IDesigner ADesigner, [Elrevia.Delphi.System.TAliasType(typeof(TCollectionEditorClass))] TCollectionEditor.w CollectionEditorClass, System.ComponentModel.Component AComponent, TCollection ACollection, [In]System.String PropertyName, [DefaultParameterValue(TColOptions.coAdd | TColOptions.coDelete | TColOptions.coMove)] TColOptions ColOptions)
+        public static TCollectionEditor ShowCollectionEditorClass(IDesigner ADesigner, [Elrevia.Delphi.TAliasType(typeof(TCollectionEditorClass))] TCollectionEditor.w CollectionEditorClass, System.ComponentModel.Component AComponent, TCollection ACollection, [In]System.String PropertyName, [DefaultParameterValue(TColOptions.coAdd | TColOptions.coDelete | TColOptions.coMove)] TColOptions ColOptions)
         {
             if (Unit.a == null)
                 Unit.a = new TList();
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 editor.Designer = ADesigner;
                 editor.Collection = ACollection;
                 // Holds the class name of the collection's runtime class.
-                editor.da = TCollection.ClassName(Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc(ACollection) as TCollection.__n9b6f30f05d18bef4c68d63d9);
+                editor.da = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ACollection) as TCollection.__n9b6f30f05d18bef4c68d63d9);
                 editor.Component = AComponent;
                 editor.CollectionPropertyName = PropertyName;
                 editor.UpdateListbox();
@@ -472,9 +472,9 @@ namespace Elrevia.Vcl.Design.ColnEdit
             catch (System.Exception exception)
             {
                 object raised = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
                 ((TControl)editor).Free();
-                Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             // As with the action list designer, a failed setup still returns the freed editor and
             // swallows the exception.
@@ -545,7 +545,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
         
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
@@ -646,7 +646,7 @@ namespace Elrevia.Vcl.Design.MaskProp
         
         static Unit()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);

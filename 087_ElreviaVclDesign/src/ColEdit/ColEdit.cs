@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.ColEdit {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class u : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+        public partial class u : Elrevia.Delphi.ClassReference {
 
             /// <summary>
             /// Class reference for TColInfo with no parent reference set, like the one for

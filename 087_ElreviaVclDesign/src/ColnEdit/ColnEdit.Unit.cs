@@ -972,7 +972,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             return TPropertyAttributes.paDialog | TPropertyAttributes.paReadOnly | TPropertyAttributes.paVCL;
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TCollectionEditorClass))]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionEditorClass))]
         public virtual TCollectionEditor.MetaClass GetEditorClass()
         {
             return TCollectionEditor.MetaClass.Instance;

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.ColnEdit
 {
-    public class TCollectionEditorClass : Elrevia.Delphi.System.TAliasTypeBase
+    public class TCollectionEditorClass : Elrevia.Delphi.TAliasTypeBase
     {
         /// <summary>
         /// Maps the alias type to the editor metaclass it stands for.

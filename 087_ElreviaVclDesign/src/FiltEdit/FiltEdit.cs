@@ -34,8 +34,8 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 			Unit.Grid.set_ColWidths(1, Unit.Grid.ClientWidth / 2 - 1);
 			// Row height follows the canvas font: text height of "W" plus 2 pixels of padding.
 			Unit.Grid.DefaultRowHeight = Unit.Grid.Canvas.TextHeight("W") + 2;
-			Unit.Grid.set_Cells(0, 0, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilterName"));
-			Unit.Grid.set_Cells(1, 0, Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilter"));
+			Unit.Grid.set_Cells(0, 0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilterName"));
+			Unit.Grid.set_Cells(1, 0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilter"));
 			this.ActiveControl = Unit.Grid;
 		}
 		public void HelpBtnClick(object Sender) {

@@ -1716,15 +1716,15 @@ namespace Elrevia.Vcl.Design.ImgEdit
         private static void CalcStripSize(int SelCount, ref int StripWidth, ref int StripHeight)
         {
             double Value;
-            Value = Elrevia.Delphi.System.Unit.Sqrt((double)SelCount);
+            Value = Elrevia.Delphi.Units.System.Sqrt((double)SelCount);
             StripWidth = (int)System.Math.Truncate(Value);
-            if(Elrevia.Delphi.System.Unit.Frac(Value) > 0)
+            if(Elrevia.Delphi.Units.System.Frac(Value) > 0)
             {
                 StripWidth = StripWidth + 1;
             }
             Value = (double)SelCount / (double)StripWidth;
             StripHeight = (int)System.Math.Truncate(Value);
-            if(Elrevia.Delphi.System.Unit.Frac(Value) > 0)
+            if(Elrevia.Delphi.Units.System.Frac(Value) > 0)
             {
                 StripHeight = StripHeight + 1;
             }

@@ -521,7 +521,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
             Text.Text = caption;
         }
 
-        [Elrevia.Delphi.System.MessageMethod(UM_TREE_EDIT)]
+        [Elrevia.Delphi.MessageMethod(UM_TREE_EDIT)]
         public virtual void UMTreeEdit(ref TMessage M)
         {
             if (TreeView.IsEditing())

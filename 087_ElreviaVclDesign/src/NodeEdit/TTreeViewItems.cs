@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
 
     public void LoadClick(object Sender)
     {
-      OpenDialog1.Title = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOpenFileTitle");
+      OpenDialog1.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOpenFileTitle");
       if (OpenDialog1.Execute())
       {
         TreeView.LoadFromFile(OpenDialog1.FileName);

@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			Picture.Free();
 		}
 		public void LoadClick(object Sender) {
-			OpenDialog.Title = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SLoadPictureTitle");
+			OpenDialog.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SLoadPictureTitle");
 			if (OpenDialog.Execute()) {
 				Picture.LoadFromFile(OpenDialog.FileName);
 				ImagePaintBox.Invalidate();
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		}
 		public void SaveClick(object Sender) {
 		if (Picture.Graphic != null) {
-			SaveDialog.Title = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SSavePictureTitle");
+			SaveDialog.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SSavePictureTitle");
 			// Default extension and filter follow the loaded graphic's class so the file is saved
 			// in its own format.
 			SaveDialog.DefaultExt = Elrevia.Vcl.Graphics.Unit.GraphicExtension(Picture.Graphic.ClassType() as TGraphicClass);
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			}
 			else {
 				BoxCanvas = Box.Canvas;
-				string NoneText = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
+				string NoneText = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
 				BoxCanvas.TextOut(R.Left + (R.Right - R.Left - BoxCanvas.TextWidth(NoneText)) / 2, R.Top + (R.Bottom - R.Top - BoxCanvas.TextHeight(NoneText)) / 2, NoneText);
 			}
 		}
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			TPicture Pic;
 			Pic = GetObjValue() as TPicture;
 			if (Pic.Graphic == null)
-				result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
 			else
 				result = "(" + Pic.Graphic.GetType().Name + ")";
 			return result;
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 					if (PictureEditor.Picture.Graphic == null || ((TClass)PictureEditor.GraphicClass).InstanceType().IsInstanceOfType(PictureEditor.Picture.Graphic))
 						SetObjValue(PictureEditor.Picture.Graphic);
 					else
-						throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SInvalidFormat"));
+						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SInvalidFormat"));
 				}
 			}
 			finally {
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			Graphic = GetObjValue() as TGraphic;
 			// An empty graphic is shown as "none", the same as a missing one.
 			if (Graphic == null || Graphic.Empty)
-				result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srNone");
 			else
 				result = "(" + Graphic.GetType().Name + ")";
 			return result;
@@ -279,16 +279,16 @@ namespace Elrevia.Vcl.Design.StdReg {
 			string result = default(string);
 			switch (Index) {
 					case 0 :
-						result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewPage");
+						result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewPage");
 						break;
 					case 1 :
-						result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNextPage");
+						result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNextPage");
 						break;
 					case 2 :
-						result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SPrevPage");
+						result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SPrevPage");
 						break;
 					case 3 :
-						result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SDeletePage");
+						result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SDeletePage");
 						break;
 			}
 			return result;
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public override string GetVerb(int Index) {
 			string result = default(string);
-			result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SImageListEditor");
+			result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SImageListEditor");
 			return result;
 		}
 		public override int GetVerbCount() {
@@ -352,9 +352,9 @@ namespace Elrevia.Vcl.Design.StdReg {
 		public override string GetVerb(int Index) {
 			string result = default(string);
 			if (Index == 0)
-				result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SNextFrame");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SNextFrame");
 			else
-				result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SPrevFrame");
+				result = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SPrevFrame");
 			return result;
 		}
 		public override int GetVerbCount() {
@@ -449,7 +449,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public override string GetVerb(int Index) {
 			string result = default(string);
-			result = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SStatusBarPanelEdit");
+			result = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SStatusBarPanelEdit");
 			return result;
 		}
 		public override int GetVerbCount() {

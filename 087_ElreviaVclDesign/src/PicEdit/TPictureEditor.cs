@@ -76,14 +76,14 @@ namespace Elrevia.Vcl.Design.PicEdit {
             return accepted;
         }
 
-        [Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
+        [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
         [System.ComponentModel.Browsable(false)]
         public Elrevia.Vcl.Graphics.TGraphic.__n74807abc91a3f6f35d8a4ebf GraphicClass {
-            [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
+            [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
             get {
                 return ep;
             }
-            [param: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
+            [param: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
             set {
                 ep = value;
             }
@@ -423,53 +423,53 @@ namespace Elrevia.Vcl.Design.PicEdit {
         }
 
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free((object) this);
+            Elrevia.Delphi.TObjectHelper.Free((object) this);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType((object) this);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType((object) this);
         }
 
         public static string ClassName(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
         }
 
         public static bool ClassNameIs(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self, [System.Runtime.InteropServices.In]
         string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs(Self, Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(Elrevia.Delphi.System.TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent(Self);
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         public static System.Type ClassInfo(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo(Self);
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self,
         [System.Runtime.InteropServices.In]
         string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress(Self, AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         public static string MethodName(Elrevia.Vcl.Design.PicEdit.TPictureEditor.ar Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName(Self, ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         public object FieldAddress([System.Runtime.InteropServices.In]
         string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress((object) this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress((object) this, AName);
         }
 
         public void Dispatch(ref object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch((object) this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch((object) this, ref Message);
         }
 
         /// <summary>
@@ -481,7 +481,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class ar : Elrevia.Delphi.System.__na21253d601aa31a4612b438b {
+        public partial class ar : Elrevia.Delphi.ClassReference {
 
             /// <summary>
             /// Class reference for TPictureEditor; it records the instance type and does not set a

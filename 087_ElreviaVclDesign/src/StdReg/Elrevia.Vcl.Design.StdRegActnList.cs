@@ -2,7 +2,7 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Design.TreeIntf;
 using SysUtils = Elrevia.Vcl.SysUtils.Unit;
-using DelphiSystem = Elrevia.Delphi.System.Unit;
+using DelphiSystem = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl.Design.StdReg
 {
 	/// <summary>

@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		public override void Edit()
 		{
 			String FileName = GetValue();
-			if (Dialogs.Unit.PromptForFileName(ref FileName, Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SAnimationFilter"), "avi", Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SOpenAVITitle"), "", false)) SetValue(FileName);
+			if (Dialogs.Unit.PromptForFileName(ref FileName, Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SAnimationFilter"), "avi", Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SOpenAVITitle"), "", false)) SetValue(FileName);
 		}
 		public TAnimateFileProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		public override String GetValue()
 		{
 			String Result = base.GetStrValue();
-			if (string.IsNullOrEmpty(Result)) Result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone");
+			if (string.IsNullOrEmpty(Result)) Result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone");
 			return Result;
 		}
 		public override void GetValues(TGetStrProc Proc)
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.Design.StdReg
 						if (!string.IsNullOrEmpty(A.ActionList.get_Actions(I).Category)) Categories.Add(A.ActionList.get_Actions(I).Category);
 					}
 					// The "none" entry always comes first, ahead of the sorted categories.
-					Proc(Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"));
+					Proc(Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"));
 					for (I = 0; I <= Categories.Count - 1; I++)
 					{
 						Proc(Categories.get_Strings(I));
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		public override void SetValue(String Value)
 		{
 			// The comparison ignores case, so any casing of the "none" text clears the category.
-			if (SysUtils.Unit.CompareText(Value, Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) base.SetValue("");
+			if (SysUtils.Unit.CompareText(Value, Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) base.SetValue("");
 			else base.SetValue(Value);
 		}
 		public TActionCategoryProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
@@ -339,7 +339,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			Component ParentComponent;
             System.Reflection.MemberInfo PropInfo;
 			TCustomImageList Result = null;
-			ParentComponent = (Elrevia.Delphi.System.Unit.GetHelperInstance((Component)(object)this.GetComponent(0), typeof(TComponentHelper)) as TComponentHelperInstance).GetParentComponent();
+			ParentComponent = (Elrevia.Delphi.Units.System.GetHelperInstance((Component)(object)this.GetComponent(0), typeof(TComponentHelper)) as TComponentHelperInstance).GetParentComponent();
 			if (ParentComponent != null)
 			{
 				PropInfo = TypInfo.Unit.GetPropInfo(((object)ParentComponent).GetType(), FParentImageListPropName);

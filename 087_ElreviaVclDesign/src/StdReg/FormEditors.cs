@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override string GetVerb(int Index)
 		{
-			return Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SHeaderSectionEdit");
+			return Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SHeaderSectionEdit");
 		}
 		public override int GetVerbCount()
 		{
@@ -52,8 +52,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			// Index must stay in step with GetVerbCount; an index outside 0..1 returns null here.
 			switch (Index)
 			{
-				case 0: result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListColumnsEditor");break;
-				case 1: result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListItemsEditor");break;
+				case 0: result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListColumnsEditor");break;
+				case 1: result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SListItemsEditor");break;
 			}
 			return result;
 		}
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override string GetVerb(int Index)
 		{
-			return Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STreeItemsEditor");
+			return Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STreeItemsEditor");
 		}
 		public override int GetVerbCount()
 		{
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override string GetVerb(int Index)
 		{
-			return Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SCoolBarBandEdit");
+			return Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SCoolBarBandEdit");
 		}
 		public override int GetVerbCount()
 		{

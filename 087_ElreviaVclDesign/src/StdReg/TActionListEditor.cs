@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override string GetVerb(int Index)
 		{
-			return Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEdit");
+			return Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEdit");
 		}
 		public override int GetVerbCount()
 		{

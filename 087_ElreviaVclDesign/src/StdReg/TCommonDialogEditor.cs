@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override string GetVerb(int Index)
 		{
-			return Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STestDialog");
+			return Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:STestDialog");
 		}
 		public override int GetVerbCount()
 		{

@@ -29,8 +29,8 @@ namespace Elrevia.Vcl.Design.StdReg
 			string result = default(string);
 			switch (Index)
 			{
-				case 0: result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SInputMaskEditor"); break;
-				case 1: result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SMaskTextEditor"); break;
+				case 0: result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SInputMaskEditor"); break;
+				case 1: result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SMaskTextEditor"); break;
 			}
 			return result;
 		}

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		{
 			String Result = (this.Item as TMenuItem).Caption;
 			// A caption of "-" denotes a separator and is shown under a readable label.
-			if ((Result) == "-") Result = Elrevia.Delphi.System.Unit.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SSeparatorCaption");
+			if ((Result) == "-") Result = Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.StdReg:SSeparatorCaption");
 			Result = base.CaptionFor(Result, UniqueName(), "");
 			return Result;
 		}

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.StrEdit {
             TObjectHelper.Free(this);
         }
         [return: TAliasType(typeof(TClass))]
-        public Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassType() {
+        public Elrevia.Delphi.ClassReference ClassType() {
             return TObjectHelper.ClassType(this);
         }
         public static string ClassName(Type Self) {
@@ -50,13 +50,13 @@ namespace Elrevia.Vcl.Design.StrEdit {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [return: TAliasType(typeof(TClass))]
-        public static Elrevia.Delphi.System.__na21253d601aa31a4612b438b ClassParent(Type Self) {
+        public static Elrevia.Delphi.ClassReference ClassParent(Type Self) {
             return TObjectHelper.ClassParent(Self);
         }
         public static System.Type ClassInfo(Type Self) {
             return TObjectHelper.ClassInfo(Self);
         }
-        public static bool InheritsFrom(Type Self, Elrevia.Delphi.System.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(Type Self, Elrevia.Delphi.ClassReference AClass) {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
         public static MemberInfo MethodAddress(Type Self, [In] string AName) {

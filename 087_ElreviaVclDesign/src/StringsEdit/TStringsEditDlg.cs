@@ -81,8 +81,8 @@ namespace Elrevia.Vcl.Design.StringsEdit
 
     public void FormCreate(object Sender)
     {
-      SingleLine = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLine");
-      MultipleLines = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLines");
+      SingleLine = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLine");
+      MultipleLines = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLines");
     }
   }
 }

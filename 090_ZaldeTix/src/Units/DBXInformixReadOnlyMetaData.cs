@@ -27,7 +27,7 @@ namespace ZaldeTix.Units
         /// </summary>
         public static void Finalization()
         {
-            global::ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) ZaldeTix.TDBXInformixMetaDataCommandFactory.c.w);
+            global::ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataCommandFactory.c.w);
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace ZaldeTix.Units
         /// </summary>
         public static void Initialization()
         {
-            global::ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((global::Elrevia.Delphi.__na21253d601aa31a4612b438b) ZaldeTix.TDBXInformixMetaDataCommandFactory.c.w);
+            global::ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataCommandFactory.c.w);
         }
     }
 }

@@ -19,12 +19,12 @@ public sealed class DBXOracleReadOnlyMetaData {
 
   public static void Finalization() {
     // Must pass the same handle s used in Initialization.
-    TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((Elrevia.Delphi.__na21253d601aa31a4612b438b)TDBXOracleMetaDataCommandFactory.TDBXOracleMetaDataCommandFactoryClass.s);
+    TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((Elrevia.Delphi.ClassReference)TDBXOracleMetaDataCommandFactory.TDBXOracleMetaDataCommandFactoryClass.s);
   }
 
   public static void Initialization() {
     // Runs after the dependent units, so the reader unit is ready first.
-    TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((Elrevia.Delphi.__na21253d601aa31a4612b438b)TDBXOracleMetaDataCommandFactory.TDBXOracleMetaDataCommandFactoryClass.s);
+    TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((Elrevia.Delphi.ClassReference)TDBXOracleMetaDataCommandFactory.TDBXOracleMetaDataCommandFactoryClass.s);
   }
 }
 

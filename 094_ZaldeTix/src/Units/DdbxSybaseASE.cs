@@ -53,14 +53,14 @@ namespace ZaldeTix.Units
  {
   // This undoes the registration made in Initialization and must pass the same factory class
   // reference, or the entry stays registered after unload.
-  ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((Elrevia.Delphi.__na21253d601aa31a4612b438b)ZaldeTix.TDBXSybaseASEMetaDataCommandFactory.c.s);
+  ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataCommandFactory.c.s);
 
  }
   public static void Initialization()
  {
   // The metadata command factory is registered only when this unit's class constructor runs, so
   // anything needing Sybase metadata must touch this type first.
-  ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((Elrevia.Delphi.__na21253d601aa31a4612b438b)ZaldeTix.TDBXSybaseASEMetaDataCommandFactory.c.s);
+  ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataCommandFactory.c.s);
 
  }
 	}
@@ -104,14 +104,14 @@ namespace ZaldeTix.Units
  {
   // The dialect key "Sybase SQL Server" must match the string passed to RegisterWriter below, or
   // the unregister finds no entry.
-  ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.__na21253d601aa31a4612b438b)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
+  ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
 
  }
   public static void Initialization()
  {
   // Writers are looked up by this dialect string, so renaming it breaks SQL generation for every
   // connection that reports this dialect.
-  ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.__na21253d601aa31a4612b438b)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
+  ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
 
  }
 	}
