@@ -1012,7 +1012,7 @@ namespace Elrevia.Delphi
 
 
 	[TUnitName("Elrevia.Delphi.System")]
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface | AttributeTargets.Enum | AttributeTargets.Delegate, AllowMultiple = true)]
 	public class TUnitNameAttribute : Attribute
 	{
 		internal String FUnitName;
