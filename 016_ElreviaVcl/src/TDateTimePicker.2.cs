@@ -172,7 +172,7 @@ namespace Elrevia.Vcl
 					TDateTime NewTime = Value;
 					// Keeps the new time and copies the date from FTime. For example, Value 0.5
 					// with FTime 45000.25 gives 45000.5.
-					Elrevia.Vcl.SysUtils.Unit.ReplaceDate(ref NewTime, FTime);
+					Elrevia.Vcl.Units.SysUtils.ReplaceDate(ref NewTime, FTime);
 					// A combined value of exactly 0.0 is the empty value. It is allowed only while
 					// the checkbox is shown, and in that case it unchecks the control instead of
 					// storing the time.
@@ -234,7 +234,7 @@ namespace Elrevia.Vcl
 					// fires only after FDroppedDown is cleared.
 					case -753:
 						FDroppedDown = false;
-						base.SetDate(Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(FSysTime));
+						base.SetDate(Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(FSysTime));
 						if (FOnCloseUp != null)
 							FOnCloseUp(this);
 						break;
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
 					case -758:
 						dateTimeString = Message.NMDateTimeString;
 						ADateStr = Marshal.PtrToStringAuto(dateTimeString.pszUserString);
-						ADate = Elrevia.Vcl.SysUtils.Unit.StrToDateTime(ADateStr);
+						ADate = Elrevia.Vcl.Units.SysUtils.StrToDateTime(ADateStr);
 						if (FOnUserInput != null)
 						{
 							// AllowChange starts as true. The handler may change both the date and
@@ -261,13 +261,13 @@ namespace Elrevia.Vcl
 						// Whatever date is parsed or set by the handler is written into the
 						// struct. The struct is copied back into Message because
 						// tagNMDATETIMESTRING was read out as a value.
-						Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(ADate, ref dateTimeString.st);
+						Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(ADate, ref dateTimeString.st);
 						Message.NMDateTimeString = dateTimeString;
 						break;
 					// On drop-down, the current Date is saved into FSysTime so that close-up has a
 					// starting value even if no change arrives while the calendar is open.
 					case -754:
-						Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(this.Date, ref FSysTime);
+						Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(this.Date, ref FSysTime);
 						FDroppedDown = true;
 						if (FOnDropDown != null)
 							FOnDropDown(this);
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl
 						if (FDroppedDown && change.dwFlags == 0)
 						{
 							FSysTime = change.st;
-							FTime = Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(FSysTime);
+							FTime = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(FSysTime);
 						}
 						else if (FShowCheckbox && Unit.IsBlankSysTime(change.st))
 						{
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl
 						else if (change.dwFlags == 0)
 						{
 							FSysTime = change.st;
-							ADate = Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(change.st);
+							ADate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(change.st);
 							if (FKind == TDateTimeKind.dtkDate)
 								base.SetDate(ADate);
 							else
@@ -460,7 +460,7 @@ namespace Elrevia.Vcl
 				FCalExceptionClass = EDateTimeError.MetaEDateTimeError.Instance;
 				FSelfSending = false;
 				// FSysTime starts from FTime so that the first close-up has a defined value.
-				Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(FTime, ref FSysTime);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(FTime, ref FSysTime);
 				FShowCheckbox = false;
 				// Checked starts as true, which matches the Checked default of -1, meaning true.
 				FChecked = true;

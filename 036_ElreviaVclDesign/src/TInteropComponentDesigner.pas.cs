@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Design
                     // Properties that support IShowReferenceProperty are wrapped as reference
                     // properties so the managed side can treat them differently; all others get
                     // the plain wrapper.
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Prop, typeof(IShowReferenceProperty).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Prop, typeof(IShowReferenceProperty).TypeHandle))
                         FGetPropProc.GetPropProc(new TInteropReferenceProperty(Prop) as IInteropProperty);
                     else
                         FGetPropProc.GetPropProc(new TInteropProperty(Prop) as IInteropProperty);
@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design
                 {
                     // Same wrapper choice as GetPropProc, so the callback and the array forms of
                     // GetProperties return the same wrapper types.
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Prop, typeof(IShowReferenceProperty).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Prop, typeof(IShowReferenceProperty).TypeHandle))
                         FPropertyList.Add(new TInteropReferenceProperty(Prop));
                     else
                         FPropertyList.Add(new TInteropProperty(Prop));
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Design
                 object Root;
                 // Notifications are relayed only for designers that expose IRoot; any other
                 // designer's deletion is ignored.
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
                     Unit.a(Unit.aka).ItemDeleted(Unit.a(Root as IRoot), new TInteropDesignObject(AItem) as IInteropDesignObject);
             }
             
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Design
             {
                 object Root;
                 // Same IRoot filter as ItemDeleted.
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
                     Unit.a(Unit.aka).ItemsModified(Unit.a(Root as IRoot));
             }
             
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.Design
                 object Root;
                 // Same IRoot filter; the selection is wrapped before it crosses to the managed
                 // side.
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
                     Unit.a(Unit.aka).SelectionChanged(Unit.a(Root as IRoot), new TInteropDesignerSelections(ASelection) as IInteropDesignerSelections);
             }
             
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.Design
             {
                 object Root;
                 // Same IRoot filter; AResurrecting is passed through unchanged.
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
                     Unit.a(Unit.aka).DesignerOpened(Unit.a(Root as IRoot), AResurrecting);
             }
             
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.Design
             {
                 object Root;
                 // Same IRoot filter; AGoingDormant is passed through unchanged.
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
                     Unit.a(Unit.aka).DesignerClosed(Unit.a(Root as IRoot), AGoingDormant);
             }
             
@@ -752,7 +752,7 @@ namespace Elrevia.Vcl.Design
                 if (Elrevia.Vcl.Design.ComponentDesigner.Unit.Designers() == null)
                 {
                     object Designers;
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesignEnvironment, typeof(IInteropComponentDesigners).TypeHandle, out Designers))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(ADesignEnvironment, typeof(IInteropComponentDesigners).TypeHandle, out Designers))
                         Elrevia.Vcl.Design.ComponentDesigner.Unit.SetInternalComponentDesigners(new TInteropInternalComponentDesigners(Designers as IInteropComponentDesigners) as IInternalComponentDesigners);
                 }
                 // The native designer is created only once per instance, so a repeated Initialize

@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design
 					do {
 						// CompareStr is an exact, case-sensitive match, so "File" and "file" count
 						// as different descriptions.
-						if (TComponentHelper.get_Components(this, Index) is TMenuTemplate && (Elrevia.Vcl.SysUtils.Unit.CompareStr((TComponentHelper.get_Components(this, Index) as TMenuTemplate).Description, Description) == 0))
+						if (TComponentHelper.get_Components(this, Index) is TMenuTemplate && (Elrevia.Vcl.Units.SysUtils.CompareStr((TComponentHelper.get_Components(this, Index) as TMenuTemplate).Description, Description) == 0))
 						{
 							Result = true;
 							// The first match found from the end is enough to answer true.
@@ -500,7 +500,7 @@ namespace Elrevia.Vcl.Design
 						// Template itself is excluded so re-saving an already inserted template
 						// does not free it. The cast assumes every owned component is a
 						// TMenuTemplate and throws otherwise.
-						if (!object.Equals(Template, TComponentHelper.get_Components(this, Index)) && (Elrevia.Vcl.SysUtils.Unit.CompareStr(((TMenuTemplate)TComponentHelper.get_Components(this, Index)).Description, Template.Description) == 0))
+						if (!object.Equals(Template, TComponentHelper.get_Components(this, Index)) && (Elrevia.Vcl.Units.SysUtils.CompareStr(((TMenuTemplate)TComponentHelper.get_Components(this, Index)).Description, Template.Description) == 0))
 						{
 							// Only the first duplicate found is freed; further components with the
 							// same description stay.
@@ -524,7 +524,7 @@ namespace Elrevia.Vcl.Design
 				TFileStream FilersStream;
 				// Writes only when something changed and a template file path is set; with an
 				// empty path nothing is saved and Modified stays true.
-				if ((Modified) && (Elrevia.Vcl.SysUtils.Unit.CompareStr(Unit.TemplateFilePath, "") != 0)) {
+				if ((Modified) && (Elrevia.Vcl.Units.SysUtils.CompareStr(Unit.TemplateFilePath, "") != 0)) {
 					// fmCreate creates the file or truncates an existing one, so the whole library
 					// is rewritten each time.
 					FilersStream = new TFileStream(Unit.TemplateFilePath, fmCreate);

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.AppEvnts
 			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-			RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);

@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.CategoryButtons
         int Limit = LastIndex + 1;
         do
         {
-          if (Elrevia.Vcl.SysUtils.Unit.SameText(this[i].Caption, Caption))
+          if (Elrevia.Vcl.Units.SysUtils.SameText(this[i].Caption, Caption))
           {
             Result = i;
             break;

@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.ComCtrls
 		        // IAutoComplete2 accepts the full set of options. Objects that only support
 		        // IAutoComplete can just switch suggestions on or off, which the else branch
 		        // handles.
-		        bool Supported = Elrevia.Vcl.SysUtils.Unit.Supports(this.bbl, typeof(ShlObj.IAutoComplete2).TypeHandle, out Intf);
+		        bool Supported = Elrevia.Vcl.Units.SysUtils.Supports(this.bbl, typeof(ShlObj.IAutoComplete2).TypeHandle, out Intf);
 		        ShlObj.IAutoComplete2 AutoComplete2 = Intf as ShlObj.IAutoComplete2;
 		        if (Supported)
 		        {
@@ -509,7 +509,7 @@ namespace Elrevia.Vcl.ComCtrls
 			        }
 
 			        object tempRefParam2 = this.bbs as object;
-			        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRefParam2);
+			        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRefParam2);
 			        this.bbs = tempRefParam2 as Classes.TCollection;
 			        // Assigning the font to itself pushes it onto the new window.
 			        this.Font = this.Font;
@@ -659,7 +659,7 @@ namespace Elrevia.Vcl.ComCtrls
         public TCustomComboBoxEx(System.ComponentModel.Component AOwner) : base(AOwner)
         {
 	        // The control and its autocomplete COM object need a single-threaded apartment.
-	        Elrevia.Vcl.SysUtils.Unit.CheckThreadingModel(ApartmentState.STA);
+	        Elrevia.Vcl.Units.SysUtils.CheckThreadingModel(ApartmentState.STA);
 	        Unit.CheckCommonControl(Elrevia.Vcl.CommCtrl.Unit.ICC_USEREX_CLASSES);
 	        bbp = new TComboExInstance();
 	        bbp.set_Handle(Elrevia.Vcl.WinUtils.Unit.MakeObjectInstance(ComboExWndProc));
@@ -702,7 +702,7 @@ namespace Elrevia.Vcl.ComCtrls
 		        this.Items.Free();
 
 		        object tempRefParam = this.bbq as object;
-		        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRefParam);
+		        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRefParam);
 		        this.bbq = tempRefParam as TChangeLink;
 		        if (this.HandleAllocated())
 		        {
@@ -717,12 +717,12 @@ namespace Elrevia.Vcl.ComCtrls
 			        this.bbp.set_Handle(null);
 			        GC.SuppressFinalize(this.bbp);
 			        object tempRefParam2 = this.bbp as object;
-			        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRefParam2);
+			        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRefParam2);
 			        this.bbp = tempRefParam2 as TComboExInstance;
 		        }
 
 		        object tempRefParam3 = this.bbs as object;
-		        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRefParam3);
+		        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRefParam3);
 		        this.bbs = tempRefParam3 as Classes.TCollection;
 		        this.bbl = null;
 

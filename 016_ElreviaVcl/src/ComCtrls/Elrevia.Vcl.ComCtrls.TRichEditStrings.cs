@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 LRange.cpMax = LRange.cpMin;
                 Elrevia.Vcl.Messages.Unit.SendStructMessage(bob.Handle, 1079, 0, LRange);
                 String Format = Value_1;
-                String S2 = Elrevia.Vcl.SysUtils.Unit.Format(Format, 
+                String S2 = Elrevia.Vcl.Units.SysUtils.Format(Format, 
                                           new object[] {S});
                 Elrevia.Vcl.Messages.Unit.SendTextMessage(bob.Handle, 194, 0, S2);
                 // If the caret is not right after the inserted text, the insert is taken to have
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.ComCtrls {
         }
         public override void LoadFromFile(String FileName, Encoding Encoding) {
             int LMax, LNext;
-            String LExt = Elrevia.Vcl.SysUtils.Unit.WideLowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(FileName));
+            String LExt = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName));
             // Removes the first character of the extension, the dot, so ".rtf" is matched as
             // "rtf".
             Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.ComCtrls {
         }
         public override void SaveToFile(String FileName, Encoding Encoding) {
             int LMax, LNext;
-            String LExt = Elrevia.Vcl.SysUtils.Unit.WideLowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(FileName));
+            String LExt = Elrevia.Vcl.Units.SysUtils.WideLowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName));
             Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {

@@ -247,7 +247,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             TAnimateParams savedParams;
             object boxedParams = null;
-            if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(this.FFileName, value) != 0)
+            if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(this.FFileName, value) != 0)
             {
                 this.GetAnimateParams(ref boxedParams);
                 savedParams = (TAnimateParams)boxedParams;
@@ -627,7 +627,7 @@ namespace Elrevia.Vcl.ComCtrls
                 argValues[0] = Elrevia.Vcl.Controls.TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)this) as TAnimate.TAnimateMetaclass);
                 argValues[1] = (object)Elrevia.Vcl.WinUtils.Unit.HInstance();
                 argValues[2] = (object)Elrevia.Vcl.Windows.Unit.GetCurrentThreadId();
-                Params.WinClassName = Elrevia.Vcl.SysUtils.Unit.Format(fmt, argValues);
+                Params.WinClassName = Elrevia.Vcl.Units.SysUtils.Format(fmt, argValues);
             }
         }
         

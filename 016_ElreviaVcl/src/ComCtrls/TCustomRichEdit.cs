@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.ComCtrls
 			TSmallPoint Pos = new TSmallPoint();
 			// On major versions below 5 a context-menu message is sent before the inherited
 			// handler runs, carrying a point that is still 0,0.
-			if (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion < 5) this.Perform(123U, (int)this.Handle, Elrevia.Vcl.Windows.Unit.MakeLong((ushort)Pos.X, (ushort)Pos.Y));
+			if (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion < 5) this.Perform(123U, (int)this.Handle, Elrevia.Vcl.Windows.Unit.MakeLong((ushort)Pos.X, (ushort)Pos.Y));
 			base.WMRButtonUp(ref Message);
 		}
 		protected internal override void CreateParams(ref TCreateParams Params)
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.ComCtrls
 			base.CreateWnd();
 			// On Far East locales other than primary language 17 the font charset is reset to the
 			// default charset.
-			if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && Elrevia.Vcl.SysUtils.Unit.SysLocale.PriLangID != 17)
+			if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.SysLocale.PriLangID != 17)
 				this.Font.Charset = Elrevia.Vcl.Graphics.Unit.GetDefFontCharSet();
 			Unit.a(this.Handle, 1093U, 0, 2883585);
 			Unit.a(this.Handle, 1091U, 0, Elrevia.Vcl.Graphics.Unit.ColorToRGB(this.Color));

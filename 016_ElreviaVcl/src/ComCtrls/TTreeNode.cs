@@ -966,7 +966,7 @@ namespace Elrevia.Vcl.ComCtrls
                 var Temp = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
                 var Args = new object[1];
                 Args[0] = Index;
-                Unit.TreeViewError(Elrevia.Vcl.SysUtils.Unit.Format(Temp, Args));
+                Unit.TreeViewError(Elrevia.Vcl.Units.SysUtils.Format(Temp, Args));
             }
             return result;
         }

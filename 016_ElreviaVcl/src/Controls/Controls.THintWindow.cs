@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Controls {
 			Params.WindowClass.style = Params.WindowClass.style | Elrevia.Vcl.Windows.Unit.CS_SAVEBITS;
 			if (Unit.NewStyleControls) Params.ExStyle = Elrevia.Vcl.Windows.Unit.WS_EX_TOOLWINDOW;
 			// The drop shadow class style is requested only on Windows 5.1 or later.
-			if (Elrevia.Vcl.SysUtils.Unit.CheckWin32Version(5, 1)) Params.WindowClass.style = Params.WindowClass.style | Elrevia.Vcl.Windows.Unit.CS_DROPSHADOW;
+			if (Elrevia.Vcl.Units.SysUtils.CheckWin32Version(5, 1)) Params.WindowClass.style = Params.WindowClass.style | Elrevia.Vcl.Windows.Unit.CS_DROPSHADOW;
 			if (Unit.NewStyleControls) Params.ExStyle = Elrevia.Vcl.Windows.Unit.WS_EX_TOOLWINDOW;
 			AddBiDiModeExStyle(ref Params.ExStyle);
 		}

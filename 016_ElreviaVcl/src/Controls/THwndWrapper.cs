@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Controls
                for (int i = 0; i <= last; i++)
                    ((TFinalizeHWNDNotify)FNotifyList.get_Items(i))(Handle);
                object list = FNotifyList;
-               Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+               Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                FNotifyList = list as TList;
            }
        }

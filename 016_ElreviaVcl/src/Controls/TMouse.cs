@@ -132,13 +132,13 @@ namespace Elrevia.Vcl.Controls
         {
             Elrevia.Vcl.Types.TPoint p;
             // Throws when the Win32 call reports failure instead of returning a stale point.
-            Elrevia.Vcl.SysUtils.Unit.Win32Check(Elrevia.Vcl.Windows.Unit.GetCursorPos(out p));
+            Elrevia.Vcl.Units.SysUtils.Win32Check(Elrevia.Vcl.Windows.Unit.GetCursorPos(out p));
             return p;
         }
 
         internal void SetCursorPos(Elrevia.Vcl.Types.TPoint p)
         {
-            Elrevia.Vcl.SysUtils.Unit.Win32Check(Elrevia.Vcl.Windows.Unit.SetCursorPos(p.X,p.Y));
+            Elrevia.Vcl.Units.SysUtils.Win32Check(Elrevia.Vcl.Windows.Unit.SetCursorPos(p.X,p.Y));
         }
 
         [return: HWND]
@@ -178,11 +178,11 @@ namespace Elrevia.Vcl.Controls
             // 9x-family system at version 4.10 or later. Any other system falls back to the
             // registered-message path in GetRegisteredData.
             FNativeWheelSupport =
-                (Elrevia.Vcl.SysUtils.Unit.Win32Platform == Elrevia.Vcl.Windows.Unit.VER_PLATFORM_WIN32_NT &&
-                 Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion >= 4) ||
-                (Elrevia.Vcl.SysUtils.Unit.Win32Platform == Elrevia.Vcl.Windows.Unit.VER_PLATFORM_WIN32_WINDOWS &&
-                 (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion > 4 ||
-                  (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion == 4 && Elrevia.Vcl.SysUtils.Unit.Win32MinorVersion >= 10)));
+                (Elrevia.Vcl.Units.SysUtils.Win32Platform == Elrevia.Vcl.Windows.Unit.VER_PLATFORM_WIN32_NT &&
+                 Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= 4) ||
+                (Elrevia.Vcl.Units.SysUtils.Win32Platform == Elrevia.Vcl.Windows.Unit.VER_PLATFORM_WIN32_WINDOWS &&
+                 (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion > 4 ||
+                  (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion == 4 && Elrevia.Vcl.Units.SysUtils.Win32MinorVersion >= 10)));
             // Setting 0 fills in mouse presence, wheel presence and scroll lines, so the getters
             // hold real values once construction ends.
             SettingChanged(0);

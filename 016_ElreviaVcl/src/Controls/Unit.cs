@@ -395,7 +395,7 @@ namespace Elrevia.Vcl.Controls
                 object[] Args;
                 Args = new object[] {
                     Cursor};
-                Elrevia.Vcl.SysUtils.Unit.FmtStr(ref  Result, Fmt, Args);
+                Elrevia.Vcl.Units.SysUtils.FmtStr(ref  Result, Fmt, Args);
             }
             return Result;
         }
@@ -409,7 +409,7 @@ namespace Elrevia.Vcl.Controls
             int Result = default(Int32);
             if (!IdentToCursor(S, ref  Result))
             {
-                Result = Elrevia.Vcl.SysUtils.Unit.StrToInt(S);
+                Result = Elrevia.Vcl.Units.SysUtils.StrToInt(S);
             }
             return ((TCursor)((short)(Result)));
         }
@@ -1543,7 +1543,7 @@ namespace Elrevia.Vcl.Controls
         /// </summary>
         internal static void InitIMM()
         {
-            if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast)
+            if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
             {
                 int Save = ((int)(Elrevia.Vcl.Windows.Unit.SetErrorMode(0x8000)));
                 try
@@ -1586,7 +1586,7 @@ namespace Elrevia.Vcl.Controls
         /// </summary>
         public static void SetImeMode([Elrevia.Vcl.Windows.HWND()] uint hWnd, TImeMode Mode)
         {
-            if ((Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast) && (Mode != TImeMode.imDontCare))
+            if ((Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast) && (Mode != TImeMode.imDontCare))
             {
                 if (Mode == TImeMode.imDisable)
                 {
@@ -1937,7 +1937,7 @@ namespace Elrevia.Vcl.Controls
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Imm.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);

@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Dialogs
 				// Unit_DefaultParent is freed after every dialog, so each launch starts without a
 				// parent window left over from the last one.
 				object parent = Unit_DefaultParent;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref parent);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref parent);
 				Unit_DefaultParent = parent as Elrevia.Vcl.Controls.TWinControl;
 			}
 		}
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Dialogs
 				{
 					((Elrevia.Vcl.Dialogs.TRedirectorWindow)Unit_DefaultParent).Owner = null;
 					object parent = Unit_DefaultParent;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref parent);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref parent);
 					Unit_DefaultParent = parent as Elrevia.Vcl.Controls.TWinControl;
 				}
 				base.Dispose();

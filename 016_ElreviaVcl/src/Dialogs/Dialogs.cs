@@ -355,7 +355,7 @@ namespace Elrevia.Vcl.Dialogs
                         // A face name that differs from the one passed in, compared
                         // case-insensitively, counts as a script change, so the charset chosen in
                         // the dialog is copied back as well.
-                        if (((Elrevia.Vcl.SysUtils.Unit.CompareText(faceName, logFont.lfFaceName) != 0)))
+                        if (((Elrevia.Vcl.Units.SysUtils.CompareText(faceName, logFont.lfFaceName) != 0)))
                         {
                             this.atr = true;
                         }

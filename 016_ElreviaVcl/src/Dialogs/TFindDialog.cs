@@ -22,7 +22,7 @@ using UnitWindows = Elrevia.Vcl.Windows.Unit;
 using UnitCommDlg = Elrevia.Vcl.CommDlg.Unit;
 using UnitWinUtils = Elrevia.Vcl.WinUtils.Unit;
 using UnitForms = Elrevia.Vcl.Forms.Unit;
-using UnitSysUtils = Elrevia.Vcl.SysUtils.Unit;
+using UnitSysUtils = Elrevia.Vcl.Units.SysUtils;
 using UnitDialogs = Elrevia.Vcl.Dialogs.Unit;
 
 namespace Elrevia.Vcl.Dialogs

@@ -34,8 +34,8 @@ namespace Elrevia.Vcl.Dialogs {
 			// unchanged.
 			int P = Value?.Length ?? 0;
 			if (P > 1
-					&& Elrevia.Vcl.SysUtils.Unit.IsPathDelimiter(Value, P)
-					&& ! Elrevia.Vcl.SysUtils.Unit.IsDelimiter(":", Value, P - 1)) {
+					&& Elrevia.Vcl.Units.SysUtils.IsPathDelimiter(Value, P)
+					&& ! Elrevia.Vcl.Units.SysUtils.IsDelimiter(":", Value, P - 1)) {
 				P--;
 			}
 			asy = (Elrevia.Delphi.Units.System.Copy(Value, 1, P));
@@ -663,7 +663,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 				var _CustomColor = Marshal.ReadInt32(FC.CustomColorsArray, I << 2);
 				// Colours are stored as entries ColorA to ColorP holding six hexadecimal digits,
 				// so the list survives between uses.
-				Self.FCustomColors.set_Values("Color" + (char)('A' + I), Elrevia.Vcl.SysUtils.Unit.Format("%.6x", new object[] { _CustomColor }));
+				Self.FCustomColors.set_Values("Color" + (char)('A' + I), Elrevia.Vcl.Units.SysUtils.Format("%.6x", new object[] { _CustomColor }));
 				I++;
 			} while (I != 16);
 		}
@@ -683,7 +683,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 				// A missing or empty entry becomes -1; a present entry is parsed as hexadecimal,
 				// and a malformed one makes StrToInt throw before the dialog opens.
 				if ((S?.Length ?? 0) > 0) {
-					Marshal.WriteInt32(FC.CustomColorsArray, I << 2, Elrevia.Vcl.SysUtils.Unit.StrToInt("$" + S));
+					Marshal.WriteInt32(FC.CustomColorsArray, I << 2, Elrevia.Vcl.Units.SysUtils.StrToInt("$" + S));
 				} else {
 					Marshal.WriteInt32(FC.CustomColorsArray, I << 2, - 1);
 				}

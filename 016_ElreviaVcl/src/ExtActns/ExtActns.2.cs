@@ -544,7 +544,7 @@ namespace Elrevia.Vcl.ExtActns
 					// The saved caption is restored only when one was saved and differs from the
 					// current one. It is then cleared, so a later manual Caption change is not
 					// overwritten.
-					if ((oldCaption?.Length ?? 0) > 0 && Elrevia.Vcl.SysUtils.Unit.WideCompareText(Caption, FOldCaption) != 0)
+					if ((oldCaption?.Length ?? 0) > 0 && Elrevia.Vcl.Units.SysUtils.WideCompareText(Caption, FOldCaption) != 0)
 					{
 						Caption = FOldCaption;
 						FOldCaption = "";

@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.ExtActns
           // FreeAndNil takes an object reference, so the field goes through a local and is written
           // back, which leaves FText null after the free.
           object fReferenceToObject = (object) FText;
-          Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref fReferenceToObject);
+          Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref fReferenceToObject);
           FText = (TStrings) fReferenceToObject;
         }
         base.Destroy();

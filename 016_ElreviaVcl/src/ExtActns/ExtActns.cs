@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.ExtActns
                     if (object.ReferenceEquals(Elrevia.Vcl.Classes.TComponentHelper.get_Owner(FBrowseDlg), this))
                     {
                         object t = FBrowseDlg;
-                        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref t);
+                        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref t);
                         FBrowseDlg = t as Elrevia.Vcl.Dialogs.TOpenDialog;
                     }
                     FBrowseDlg = Value;
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.ExtActns
             // code. For example, a result of 2 (file not found) is raised as an exception carrying
             // the system message for 2.
             if (FHInst <= 32)
-                throw new System.Exception(Elrevia.Vcl.SysUtils.Unit.SysErrorMessage(FHInst));
+                throw new System.Exception(Elrevia.Vcl.Units.SysUtils.SysErrorMessage(FHInst));
         }
 
         public override bool HandlesTarget(object Target) => true;

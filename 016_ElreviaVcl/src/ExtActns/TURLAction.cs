@@ -197,7 +197,7 @@ protected internal int OnProgress(uint ulProgress, uint ulProgressMax, uint ulSt
 			// The raw status code is mapped through a lookup before the cast, so
 			// TURLDownloadStatus values do not have to match the raw codes.
 			FOnDownloadProgress(this, ulProgress, ulProgressMax, (TURLDownloadStatus)(byte)Unit.a(Unit.dii, ulStatusCode),
-				Elrevia.Vcl.SysUtils.Unit.Trim(szStatusText), ref @stop);
+				Elrevia.Vcl.Units.SysUtils.Trim(szStatusText), ref @stop);
 		}
 		// The result code is chosen from a two-entry table by the stop flag, so a single returned
 		// value both continues and cancels.

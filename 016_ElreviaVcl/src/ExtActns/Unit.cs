@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.ExtActns
 			FMappedObjectRegistered = false;
 			// Units this one relies on are initialised in this order before Initialization runs.
 			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);

@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.Forms {
                     // Each step is held to at least FSmoothDelay milliseconds apart. Only the
                     // shortfall is slept, so slow repaints are not delayed further.
                     if (ElapsedTime < this.FSmoothDelay)
-                        Elrevia.Vcl.SysUtils.Unit.Sleep((uint)(this.FSmoothDelay - ElapsedTime));
+                        Elrevia.Vcl.Units.SysUtils.Sleep((uint)(this.FSmoothDelay - ElapsedTime));
                     StartTime = CurrentTime;
                     switch (Msg.ScrollCode)
                     {

@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.Forms {
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
@@ -139,13 +139,13 @@ namespace Elrevia.Vcl.Forms {
 			// FreeAndNil takes an object by reference, so each field is copied into a local,
 			// freed, then written back. The write-back leaves the field null.
 			object icon = Application.akc;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref icon);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref icon);
 			Application.akc = icon as TIcon;
 			object screen = Screen;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref screen);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref screen);
 			Screen = screen as TScreen;
 			object mouse = Elrevia.Vcl.Controls.Unit.Mouse;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref mouse);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref mouse);
 			Elrevia.Vcl.Controls.Unit.Mouse = mouse as TMouse;
 			Elrevia.Vcl.Forms.Unit.Application.UnhookMainWindow(new TWindowHook(Elrevia.Vcl.Forms.Unit.Application.a));
 		}
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.Forms {
 				last++;
 				do {
 					component = Screen.get_Forms(index);
-					if (((int) TComponentHelper.get_ComponentState(component) & 0x200) == 0 && Elrevia.Vcl.SysUtils.Unit.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
+					if (((int) TComponentHelper.get_ComponentState(component) & 0x200) == 0 && Elrevia.Vcl.Units.SysUtils.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
 						return component;
 					}
 					index++;
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.Forms {
 				last++;
 				do {
 					component = Screen.get_DataModules(index);
-					if (Elrevia.Vcl.SysUtils.Unit.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
+					if (Elrevia.Vcl.Units.SysUtils.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
 						return component;
 					}
 					index++;
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.Forms {
 			return KeyboardStateToShiftState(keyboardState);
 		}
 		public static bool IsAccel(ushort VK, [In()]string Str) {
-			return Elrevia.Vcl.SysUtils.Unit.CompareText(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
+			return Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
 		}
 		/// <summary>
 		/// With TopForm true, climbs to the outermost parent and returns it only if it is a form.

@@ -859,7 +859,7 @@ namespace Elrevia.Vcl.GraphUtil
 			int rgb = Elrevia.Vcl.Graphics.Unit.ColorToRGB(Color);
 			// Output is "#RRGGBB" in upper case. The channels are taken from the RGB value in red,
 			// green, blue order.
-			return Elrevia.Vcl.SysUtils.Unit.UpperCase(Elrevia.Vcl.SysUtils.Unit.Format("#%.2x%.2x%.2x", new object[3]
+			return Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Vcl.Units.SysUtils.Format("#%.2x%.2x%.2x", new object[3]
 			{
 				Elrevia.Vcl.Windows.Unit.GetRValue((uint)rgb),
 				Elrevia.Vcl.Windows.Unit.GetGValue((uint)rgb),
@@ -876,7 +876,7 @@ namespace Elrevia.Vcl.GraphUtil
 		{
 			// Reorders the channels into a "$RRGGBB" hex number, which swaps the red and blue
 			// bytes of the input.
-			return Elrevia.Vcl.SysUtils.Unit.StrToInt(Elrevia.Vcl.SysUtils.Unit.Format("$%.2x%.2x%.2x", new object[3]
+			return Elrevia.Vcl.Units.SysUtils.StrToInt(Elrevia.Vcl.Units.SysUtils.Format("$%.2x%.2x%.2x", new object[3]
 			{
 				Elrevia.Vcl.Windows.Unit.GetRValue((uint)WebColor),
 				Elrevia.Vcl.Windows.Unit.GetGValue((uint)WebColor),
@@ -886,7 +886,7 @@ namespace Elrevia.Vcl.GraphUtil
 
 		public static string RGBToWebColorStr(int RGB)
 		{
-			return Elrevia.Vcl.SysUtils.Unit.UpperCase(Elrevia.Vcl.SysUtils.Unit.Format("#%.2x%.2x%.2x", new object[3]
+			return Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Vcl.Units.SysUtils.Format("#%.2x%.2x%.2x", new object[3]
 			{
 				Elrevia.Vcl.Windows.Unit.GetRValue((uint)RGB),
 				Elrevia.Vcl.Windows.Unit.GetGValue((uint)RGB),
@@ -898,7 +898,7 @@ namespace Elrevia.Vcl.GraphUtil
 		{
 			// The fallback text puts the blue byte first, unlike RGBToWebColorStr. It is returned
 			// when no named colour matches.
-			string text = Elrevia.Vcl.SysUtils.Unit.UpperCase(Elrevia.Vcl.SysUtils.Unit.Format("#%.2x%.2x%.2x", new object[3]
+			string text = Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Vcl.Units.SysUtils.Format("#%.2x%.2x%.2x", new object[3]
 			{
 				Elrevia.Vcl.Windows.Unit.GetBValue((uint)RGB),
 				Elrevia.Vcl.Windows.Unit.GetGValue((uint)RGB),
@@ -926,7 +926,7 @@ namespace Elrevia.Vcl.GraphUtil
 			{
 				// Name matching ignores case, so "clwebred" finds clWebRed. An unknown name
 				// throws.
-				if (Elrevia.Vcl.SysUtils.Unit.CompareText(WebColorName, WebNamedColors[num].Name) == 0)
+				if (Elrevia.Vcl.Units.SysUtils.CompareText(WebColorName, WebNamedColors[num].Name) == 0)
 				{
 					return (TColor)WebNamedColors[num].Value;
 				}
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.GraphUtil
 			// Skips one character when the string starts with '#'. Pos and the substring helper
 			// are 1-based.
 			int offset = HashPrefixOffsets[(Elrevia.Delphi.Units.System.Pos("#", WebColor) == 1) ? 1 : 0];
-			return (TColor)(int)Elrevia.Vcl.Windows.Unit.RGB((byte)Elrevia.Vcl.SysUtils.Unit.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 1 + offset, 2)), (byte)Elrevia.Vcl.SysUtils.Unit.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 3 + offset, 2)), (byte)Elrevia.Vcl.SysUtils.Unit.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 5 + offset, 2)));
+			return (TColor)(int)Elrevia.Vcl.Windows.Unit.RGB((byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 1 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 3 + offset, 2)), (byte)Elrevia.Vcl.Units.SysUtils.StrToInt("$" + Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(WebColor, 5 + offset, 2)));
 		}
 
 		/// <summary>

@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Graphics
 				// FreeAndNil takes an object by ref, so the stream goes through a local and the
 				// resulting null is written back.
 				object stream = FSaveStream as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref stream);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref stream);
 				FSaveStream = stream as TMemoryStream;
 				base.Dispose();
 				Disposed_ = true;

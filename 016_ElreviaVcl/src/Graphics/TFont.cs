@@ -315,7 +315,7 @@ namespace Elrevia.Vcl.Graphics
                         LogFont.lfCharSet = (System.Byte)Info.Charset;
                         // The name "Default", in any case, is replaced by the default font's face
                         // name when the handle is built; the stored name stays "Default".
-                        if (Elrevia.Vcl.SysUtils.Unit.SameText(Info.Name, "Default"))
+                        if (Elrevia.Vcl.Units.SysUtils.SameText(Info.Name, "Default"))
                             LogFont.lfFaceName = Unit.DefFontData.Name;
                         else
                             LogFont.lfFaceName = Info.Name;

@@ -475,7 +475,7 @@ namespace Elrevia.Vcl.Graphics
 			{
 				// A .wmf extension saves in the old format for this call only; the finally block
 				// restores Enhanced even when saving fails.
-				if (Elrevia.Vcl.SysUtils.Unit.AnsiLowerCaseFileName(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(Filename)) == ".wmf")
+				if (Elrevia.Vcl.Units.SysUtils.AnsiLowerCaseFileName(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(Filename)) == ".wmf")
 					Enhanced = false;
 		
 				base.SaveToFile(Filename);

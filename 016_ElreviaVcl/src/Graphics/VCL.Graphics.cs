@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Graphics
             TGraphic.ep GraphicClass;
             // The leading dot is removed from the extension before the lookup. For example, ".bmp"
             // becomes "bmp".
-            string Ext = Elrevia.Vcl.SysUtils.Unit.ExtractFileExt((Filename));
+            string Ext = Elrevia.Vcl.Units.SysUtils.ExtractFileExt((Filename));
             Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref Ext, (int)1, (int)1);
             GraphicClass = Unit.daj.FindExt(Ext);
             if (GraphicClass == null)

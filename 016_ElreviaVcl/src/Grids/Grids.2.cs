@@ -282,7 +282,7 @@ namespace Elrevia.Vcl.Grids
 				{
 					((TSparseList) FRows).ForAll(Unit.FreeItem);
 					Object TempRows = FRows;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempRows);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempRows);
 					FRows = TempRows;
 				}
 				
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Grids
 				{
 					((TSparseList) FCols).ForAll(Unit.FreeItem);
 					Object TempCols = FCols;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempCols);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempCols);
 					FCols = TempCols;
 				}
 				
@@ -298,7 +298,7 @@ namespace Elrevia.Vcl.Grids
 				{
 					((TSparseList) FData).ForAll(Unit.FreeItem);
 					Object TempData = FData;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempData);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempData);
 					FData = TempData;
 				}
 				
@@ -420,7 +420,7 @@ namespace Elrevia.Vcl.Grids
 		[MessageMethodAttribute(TPreDefinedMessages.WM_KILLFOCUS)]
 		public virtual void WMKillFocus(ref TWMKillFocus Message)
 		{
-			if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast) 
+			if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast) 
 			{
 				ImeName = Elrevia.Vcl.Forms.Unit.Screen.DefaultIme;
 				ImeMode = TImeMode.imDontCare;
@@ -515,7 +515,7 @@ namespace Elrevia.Vcl.Grids
 				System.Runtime.InteropServices.Marshal.FreeHGlobal(TempP);
 			}
 			Elrevia.Vcl.Windows.Unit.SendMessage(Handle, TPreDefinedMessages.EM_SCROLLCARET, 0, 0);
-			if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast) 
+			if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast) 
 				SetImeCompositionWindow(Font, R.Left, R.Top);
 		}
 		

@@ -430,7 +430,7 @@ namespace Elrevia.Vcl.Grids
 			if (!Disposed_)
 			{
 				object list = FList;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
 				FList = list as TSparsePointerArray;
 				Disposed_ = true;
 			}

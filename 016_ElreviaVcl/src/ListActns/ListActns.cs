@@ -466,7 +466,7 @@ public partial class TCustomStaticListAction : TCustomListAction {
         if (!Disposed_) {
             // Frees the item collection before the base teardown; Disposed_ makes a second Destroy
             // do nothing.
-            object items = (object)bbj as object; Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref items); bbj = items as TStaticListItems; base.Destroy(); Disposed_ = true;
+            object items = (object)bbj as object; Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref items); bbj = items as TStaticListItems; base.Destroy(); Disposed_ = true;
         }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

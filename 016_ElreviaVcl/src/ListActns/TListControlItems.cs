@@ -22,10 +22,10 @@ namespace Elrevia.Vcl.ListActns
       else
         if (this.CaseSensitive)
           return
-            global::Elrevia.Vcl.SysUtils.Unit.AnsiCompareStr(I1.Caption, I2.Caption);
+            global::Elrevia.Vcl.Units.SysUtils.AnsiCompareStr(I1.Caption, I2.Caption);
         else
           return
-            global::Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(I1.Caption, I2.Caption);
+            global::Elrevia.Vcl.Units.SysUtils.AnsiCompareText(I1.Caption, I2.Caption);
     }
 
     public TListControlItem Add()

@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			ans = e;
 			UpdateImage();
-			if ( !Elrevia.Vcl.SysUtils.Unit.SysLocale.MiddleEast || e == 0 )
+			if ( !Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast || e == 0 )
 				return;
 			if ( !anv )
 				AdjustBiDiBehavior();
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal void AdjustBiDiBehavior(  )
 		{
 			
-			if ( Elrevia.Vcl.SysUtils.Unit.SysLocale.MiddleEast )
+			if ( Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast )
 			{
 				Elrevia.Vcl.Classes.TBiDiMode savedMode = anq;
 				bool savedParent = anv;
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Menus
 			uint menuHandle;
 			Elrevia.Vcl.Windows.tagMENUITEMINFO MenuInfo = default( Elrevia.Vcl.Windows.tagMENUITEMINFO );
 			
-			if ( Elrevia.Vcl.SysUtils.Unit.SysLocale.MiddleEast && WindowHandle != 0 )
+			if ( Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast && WindowHandle != 0 )
 			{
 				menuHandle = GetHandle();
 				// The mask 16 is MIIM_TYPE, and the struct size is 44 bytes for this struct
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			int result;
 			
-			if ( !Elrevia.Vcl.SysUtils.Unit.SysLocale.MiddleEast || BiDiMode == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
+			if ( !Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast || BiDiMode == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
 				result = 0;
 			else
 				result = 1;
@@ -1423,7 +1423,7 @@ namespace Elrevia.Vcl.Menus
 			
 			if ( Item != null && !string.IsNullOrEmpty( Item.Caption ) )
 			{
-				return Elrevia.Vcl.SysUtils.Unit.AnsiCompareText( Item.Caption[0].ToString(), Key.ToString() ) == 0
+				return Elrevia.Vcl.Units.SysUtils.AnsiCompareText( Item.Caption[0].ToString(), Key.ToString() ) == 0
 					&& string.IsNullOrEmpty( Unit.GetHotkey( Item.Caption ) );
 			}
 			else

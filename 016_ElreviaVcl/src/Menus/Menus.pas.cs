@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Menus {
         /// flag is set back to true because assigning BiDiMode may clear it.
         /// </summary>
         internal void SetBiDiModeFromPopupControl() {
-            if (Elrevia.Vcl.SysUtils.Unit.@SysLocale.MiddleEast && this.@FParentBiDiMode) {
+            if (Elrevia.Vcl.Units.SysUtils.@SysLocale.MiddleEast && this.@FParentBiDiMode) {
                 Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindPopupControl(this.@FPopupPoint);
                 if (@control != null) {
                     this.@BiDiMode = @control.@BiDiMode;
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.Menus {
         /// </summary>
         protected internal Boolean UseRightToLeftAlignment() {
             Boolean @result = false;
-            if (Elrevia.Vcl.SysUtils.Unit.@SysLocale.MiddleEast) {
+            if (Elrevia.Vcl.Units.SysUtils.@SysLocale.MiddleEast) {
                 if (this.@FParentBiDiMode) {
                     Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindPopupControl(this.@FPopupPoint);
                     if (@control != null) {

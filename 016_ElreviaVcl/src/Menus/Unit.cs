@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.Menus
 			else if(key >= 96 && key <= 105)
 				name = "" + (Char)(key - 96 + 48);
 			else if(key >= 112 && key <= 135)
-				name = 'F' + Elrevia.Vcl.SysUtils.Unit.IntToStr(key - 111);
+				name = 'F' + Elrevia.Vcl.Units.SysUtils.IntToStr(key - 111);
 			else
 				name = GetKeyName(ShortCut);
 			// With no key name the whole text is empty, even when modifier bits are set.
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.Menus
 				key = (TShortCut)8;
 				do
 				{
-					if(Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Text, ShortCutToText(key)) == 0)
+					if(Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Text, ShortCutToText(key)) == 0)
 					{
 						result = (TShortCut)((UInt16)key | (UInt16)shift);
 						break;
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.Menus
 		{ 
 			int version;
 			// Windows versions above 4.0 use flat menu colours; 4.0 and earlier do not.
-			if(Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion <= 4 && (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion != 4 || Elrevia.Vcl.SysUtils.Unit.Win32MinorVersion <= 0))
+			if(Elrevia.Vcl.Units.SysUtils.Win32MajorVersion <= 4 && (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion != 4 || Elrevia.Vcl.Units.SysUtils.Win32MinorVersion <= 0))
 				version = 0;
 			else
 				version = 1;
@@ -474,7 +474,7 @@ namespace Elrevia.Vcl.Menus
 			{
 				if(result[index - 1] == cHotkeyPrefix)
 				{
-					if(Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && index > 1 && ((result.Length - index) >= 2) && (result[index - 2] == '(') && (result[index + 1] == ')'))
+					if(Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && index > 1 && ((result.Length - index) >= 2) && (result[index - 2] == '(') && (result[index + 1] == ')'))
 						Elrevia.Delphi.Units.System.Delete(ref result, index - 1, 4);
 					else
 						Elrevia.Delphi.Units.System.Delete(ref result, index, 1);
@@ -508,7 +508,7 @@ namespace Elrevia.Vcl.Menus
 		public static Boolean SameCaption(String Text1, String Text2)
 		{ 
 			// Captions are compared ignoring case and hotkey markers, so "&File" equals "file".
-			return Elrevia.Vcl.SysUtils.Unit.WideSameText(StripHotkey(Text1), StripHotkey(Text2));
+			return Elrevia.Vcl.Units.SysUtils.WideSameText(StripHotkey(Text1), StripHotkey(Text2));
 		}
 		#endregion
 		#region Initialization & Finalization

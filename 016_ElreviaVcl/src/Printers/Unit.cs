@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Printers
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+                typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(

@@ -1032,13 +1032,13 @@ public partial class TSelectionControl : TCustomControl
         if (!Disposed_)
         {
             object dragImages = FDragImages as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref dragImages);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref dragImages);
             FDragImages = dragImages as TDragImageList;
             object pages = FPages as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref pages);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref pages);
             FPages = pages as TList;
             object changeLink = FImageChangeLink as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref changeLink);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref changeLink);
             FImageChangeLink = changeLink as TChangeLink;
             base.Dispose();
             Disposed_ = true;

@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.StdActns
                 // compare. An empty or null selection never counts as a match.
                 if ((selText != null?selText.Length:0)>0
                  &&((Dialog.Options & Elrevia.Vcl.Dialogs.TFindOptions.frReplaceAll)==0
-                 && Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(FControl.SelText, replaceDialog.FindText)==0
+                 && Elrevia.Vcl.Units.SysUtils.AnsiCompareText(FControl.SelText, replaceDialog.FindText)==0
                  || (Dialog.Options & Elrevia.Vcl.Dialogs.TFindOptions.frReplaceAll)!=0
                  && string.CompareOrdinal(FControl.SelText, replaceDialog.FindText)==0)) {FControl.SelText=replaceDialog.ReplaceText;
                     // Moves the selection to the next match after the replacement; its result is
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.StdActns
             if (!found && count==0) {
                 // The not-found message is a resource format string filled with the dialog's find
                 // text.
-                Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadStr(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound").ToString(), new object[] {Dialog.FindText}));
+                Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadStr(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound").ToString(), new object[] {Dialog.FindText}));
             }
         }
         

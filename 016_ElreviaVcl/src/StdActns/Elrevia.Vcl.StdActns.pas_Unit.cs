@@ -362,7 +362,7 @@ namespace Elrevia.Vcl.StdActns
 		/// </summary>
 		public override void ExecuteTarget(System.Object Target)
 		{
-			if ((FFileName == null || FFileName.Length == 0) || !Elrevia.Vcl.SysUtils.Unit.FileExists(FFileName))
+			if ((FFileName == null || FFileName.Length == 0) || !Elrevia.Vcl.Units.SysUtils.FileExists(FFileName))
 			{
 				base.ExecuteTarget(Target);
 				FFileName = Dialog.FileName;
@@ -371,7 +371,7 @@ namespace Elrevia.Vcl.StdActns
 				Accepted = true;
 			// The "open with" dialog is launched only when a file was accepted.
 			if (Accepted)
-				Elrevia.Vcl.ShellAPI.Unit.ShellExecute(0, "open", "rundll32.exe", Elrevia.Vcl.SysUtils.Unit.Format("shell32.dll,OpenAs_RunDLL %s", new System.Object[] { FFileName }), IntPtr.Zero, 5);
+				Elrevia.Vcl.ShellAPI.Unit.ShellExecute(0, "open", "rundll32.exe", Elrevia.Vcl.Units.SysUtils.Format("shell32.dll,OpenAs_RunDLL %s", new System.Object[] { FFileName }), IntPtr.Zero, 5);
 			// AfterOpen fires whether or not a file was accepted.
 			if (FAfterOpen != null)
 				FAfterOpen(this);

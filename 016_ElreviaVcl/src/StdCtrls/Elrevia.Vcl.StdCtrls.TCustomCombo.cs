@@ -927,7 +927,7 @@ namespace Elrevia.Vcl.StdCtrls
 					FChildInstances = null;
 				}
 				object CanvasObject = FCanvas;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref CanvasObject);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref CanvasObject);
 				FCanvas = CanvasObject as TCanvas;
 				base.Dispose();
 				Disposed_ = true;

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.StdCtrls {
         protected internal override void SetTextStr(String Value) {
             // Line breaks are made CRLF first, and the text is only sent when length or content
             // really differ, so an unchanged text triggers no update.
-            string Value_0 = Elrevia.Vcl.SysUtils.Unit.AdjustLineBreaks(Value, TTextLineBreakStyle.tlbsCRLF);
+            string Value_0 = Elrevia.Vcl.Units.SysUtils.AdjustLineBreaks(Value, TTextLineBreakStyle.tlbsCRLF);
             if ((Value_0 == null? 0: Value_0.Length) != a.GetTextLen() || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value_0, a.Text) != 0) {
                 // A zero result from the set-text message is treated as the text being too large
                 // for the control.

@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.StdCtrls
             bta = TScrollBarInc.MinValue;
             // On Far East locales with platform 2, IME input is turned off because a scroll bar
             // takes no text.
-            if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && Elrevia.Vcl.SysUtils.Unit.Win32Platform == 2)
+            if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.Win32Platform == 2)
                 ImeMode = TImeMode.imDisable;
         }
 

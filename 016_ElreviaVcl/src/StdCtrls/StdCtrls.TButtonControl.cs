@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.StdCtrls {
                 base(AOwner) {
             // Input method editing is turned off for East Asian locales when the platform value
             // equals 2.
-            if ((Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && (Elrevia.Vcl.SysUtils.Unit.Win32Platform == 2))) {
+            if ((Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && (Elrevia.Vcl.Units.SysUtils.Win32Platform == 2))) {
                 this.ImeMode = TImeMode.imDisable;
             }
         }

@@ -234,7 +234,7 @@ namespace Elrevia.Vcl.StdCtrls
 							{
 								break;
 							}
-							Delimiter = Elrevia.Vcl.SysUtils.Unit.LastDelimiter(" \t", LabelText);
+							Delimiter = Elrevia.Vcl.Units.SysUtils.LastDelimiter(" \t", LabelText);
 							if (Delimiter == 0)
 								Delimiter = LabelText != null ? LabelText.Length : 0;
 							Delimiter--;

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.StdCtrls
 			// On Far East locales where Win32Platform is not 2, the window is created without
 			// style 2048 and a message is then sent to turn it on, because the dynamic horizontal
 			// scroll bar did not work in that case.
-			if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && Elrevia.Vcl.SysUtils.Unit.Win32Platform != 2
+			if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.Win32Platform != 2
 				&& (Params.Style & 2048U) != 0)
 			{ // Workaround : Dynamic Horizontal scrollbar did not work on Windows98. Therefore..
 				WindowHandle = Elrevia.Vcl.Windows.Unit.CreateWindowEx(Params.ExStyle, Params.WinClassName,

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.SvcMgr
 			// service is touched.
 			if (ManagerHandle==0)
 			{
-				global::Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+				global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 			}
 			else
 			{
@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.SvcMgr
 										S = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceInstallFailed");
 									else
 										S = global::Elrevia.Delphi.Units.System.LoadResString(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SServiceUninstallFailed");
-									global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Vcl.SysUtils.Unit.Format(S, new object[] { (global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i) as TService).DisplayName, E.Message }), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
+									global::Elrevia.Vcl.Dialogs.Unit.MessageDlg(global::Elrevia.Vcl.Units.SysUtils.Format(S, new object[] { (global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i) as TService).DisplayName, E.Message }), global::Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, global::Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
 									global::Elrevia.Delphi.Units.System.CurrentException = null;
 								}
 							}
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.SvcMgr
 						// Only the first argv element is read. It is compared with each service's
 						// component Name, ignoring case.
 						p = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Argv, 0);
-						if (global::Elrevia.Vcl.SysUtils.Unit.SameText(global::System.Runtime.InteropServices.Marshal.PtrToStringAuto(p), global::Elrevia.Vcl.Classes.TComponentHelper.get_Name(global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i))))
+						if (global::Elrevia.Vcl.Units.SysUtils.SameText(global::System.Runtime.InteropServices.Marshal.PtrToStringAuto(p), global::Elrevia.Vcl.Classes.TComponentHelper.get_Name(global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i))))
 						{
 							(global::Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, i) as TService).Main(Argc, Argv);
 							// Only the first matching service runs its Main. If no name matches,
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.SvcMgr
 		public TServiceApplication(global::System.ComponentModel.Component/*TComponent*/ AOwner)
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Create(this, AOwner);
-			FEventLogger = new TEventLogger/*TEventLogger*/(global::Elrevia.Vcl.SysUtils.Unit.ExtractFileName(global::Elrevia.Delphi.Units.System.ParamStr(0)));
+			FEventLogger = new TEventLogger/*TEventLogger*/(global::Elrevia.Vcl.Units.SysUtils.ExtractFileName(global::Elrevia.Delphi.Units.System.ParamStr(0)));
 			global::Elrevia.Vcl.Forms.Unit.Application.HookMainWindow(new global::Elrevia.Vcl.Forms.TWindowHook/*TWindowHook*/(this.Hook));
 		}
 		/// <summary>
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.SvcMgr
 				object Logger = FEventLogger;
 				// The logger is freed through a local because FreeAndNil takes a ref object. The
 				// cleared value is then copied back to the field.
-				global::Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Logger);
+				global::Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Logger);
 				FEventLogger = Logger as TEventLogger;
 				// The exception handler points at this object, so it is detached before this
 				// object goes away.
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl.SvcMgr
 					// A nonzero ReturnValue from the start thread is taken as an OS error code. It
 					// is logged as that code's system message text.
 					if (StartThread.ReturnValue!=0)
-						FEventLogger.LogMessage(global::Elrevia.Vcl.SysUtils.Unit.SysErrorMessage(StartThread.ReturnValue), 0x0001, 0, 0);
+						FEventLogger.LogMessage(global::Elrevia.Vcl.Units.SysUtils.SysErrorMessage(StartThread.ReturnValue), 0x0001, 0, 0);
 				}
 				finally
 				{
@@ -742,7 +742,7 @@ namespace Elrevia.Vcl.SvcMgr
 			else Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.Name, Service.DisplayName, (uint)983551, (uint)Service.GetServiceTypeValue(), (uint)Service.GetStartTypeValue(), (uint)Service.GetErrorSeverityValue(), ModuleName, Service.LoadGroup, global::System.IntPtr.Zero, Service.GetDependencyList(), global::System.IntPtr.Zero, Service.Password);
 			if (Svc==0)
 			{
-				global::Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+				global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 			}
 			else
 			{
@@ -784,7 +784,7 @@ namespace Elrevia.Vcl.SvcMgr
 			Svc = global::Elrevia.Vcl.WinSvc.Unit.OpenService(ManagerHandle, Service.Name, (uint)983551);
 			if (Svc==0)
 			{
-				global::Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+				global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 			}
 			else
 			{
@@ -792,7 +792,7 @@ namespace Elrevia.Vcl.SvcMgr
 				{
 					// A zero result from DeleteService counts as failure and raises the OS error.
 					if (global::Elrevia.Vcl.WinSvc.Unit.DeleteService(Svc)==(global::Elrevia.Delphi.LongBool)0)
-						global::Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+						global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 				}
 				finally
 				{

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.SvcMgr
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.WinSvc.Unit).TypeHandle);
-			RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);

@@ -88,17 +88,17 @@ namespace Elrevia.Vcl.Tabs
 			if (!Disposed_)
 			{
 				object TempTabs = FTabs as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempTabs);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempTabs);
 				FTabs = TempTabs as Elrevia.Vcl.Classes.TStrings;
 				object TempPositions = FPositions as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempPositions);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempPositions);
 				FPositions = TempPositions as Elrevia.Vcl.Classes.TList;
 				object TempTabRecs = FTabRecs as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempTabRecs);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempTabRecs);
 				FTabRecs = TempTabRecs as Elrevia.Vcl.Classes.TList;
 				_DestroyBitmaps();
 				object TempChangeLink = FImagesChangeLink as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TempChangeLink);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempChangeLink);
 				FImagesChangeLink = TempChangeLink as Elrevia.Vcl.ImgList.TChangeLink;
 				base.Dispose();
 				this.Disposed_ = true;

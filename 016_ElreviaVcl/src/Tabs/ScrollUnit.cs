@@ -196,9 +196,9 @@ namespace Elrevia.Vcl.Tabs
 			if (!Disposed_)
 			{
 				object u = FTimer as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref u); FTimer = u as TTimer;
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref u); FTimer = u as TTimer;
 				object v = FBitmap as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref v); FBitmap = v as TBitmap; base.Dispose();
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref v); FBitmap = v as TBitmap; base.Dispose();
 				Disposed_ = true;
 			}
 		}

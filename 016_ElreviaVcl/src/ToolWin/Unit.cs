@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.ToolWin
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+                typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(

@@ -776,10 +776,10 @@ namespace Elrevia.Vcl.ValEdit
 			{
 				base.Dispose();
 				object TitleCaptionsObj = FTitleCaptions;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref TitleCaptionsObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TitleCaptionsObj);
 				FTitleCaptions = TitleCaptionsObj as Elrevia.Vcl.Classes.TStrings;
 				object StringsObj = FStrings;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref StringsObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref StringsObj);
 				FStrings = StringsObj as TValueListStrings;
 				Disposed_ = true;
 			}

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 		{
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder(256);
 			Elrevia.Vcl.Windows.Unit.GetClassName(wnd, stringBuilder, stringBuilder.Capacity);
-			if (Elrevia.Vcl.SysUtils.Unit.SameText(stringBuilder.ToString(), "MS_WINHELP"))
+			if (Elrevia.Vcl.Units.SysUtils.SameText(stringBuilder.ToString(), "MS_WINHELP"))
 			{
 				this.FHelpWnd = wnd;
 				this.FFoundMainWindow = true;
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 			System.Text.StringBuilder expr = new System.Text.StringBuilder(256);
 			Elrevia.Vcl.Windows.Unit.GetClassName(wnd, expr, expr.Capacity);
 			// "#32770" is the system window class for dialog boxes; the match is case-sensitive.
-			if (Elrevia.Vcl.SysUtils.Unit.SameStr(expr.ToString(), "#32770"))
+			if (Elrevia.Vcl.Units.SysUtils.SameStr(expr.ToString(), "#32770"))
 			{
 				this.FFoundDialog = true;
 				this.FDialogWnd = wnd;

@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				{
 					if (commandType == TWHCommandType.twhCommand)
 					{
-						result = (Elrevia.Vcl.SysUtils.Unit.CompareStr(command, this.FLastCommand) != 0);
+						result = (Elrevia.Vcl.Units.SysUtils.CompareStr(command, this.FLastCommand) != 0);
 					}
 				}
 				else
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 			}
 			if (Unit.WinHelpTester != null)
 			{
-				text = Unit.WinHelpTester.GetHelpPath() + Elrevia.Vcl.SysUtils.Unit.PathDelim.ToString() + text;
+				text = Unit.WinHelpTester.GetHelpPath() + Elrevia.Vcl.Units.SysUtils.PathDelim.ToString() + text;
 			}
 			result = text;
 			return result;
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 			}
 			// Builds a WinHelp macro: keyword string first, help file second, both placed through
 			// the %0:s and %1:s indexes.
-			string text = Elrevia.Vcl.SysUtils.Unit.Format("IE(AL(\"%s\",4),\"AL(\\\"%0:s\\\",3)\",\"JK(\\\"%1:s\\\",\\\"%0:s\\\")\")", new object[]
+			string text = Elrevia.Vcl.Units.SysUtils.Format("IE(AL(\"%s\",4),\"AL(\\\"%0:s\\\",3)\",\"JK(\\\"%1:s\\\",\\\"%0:s\\\")\")", new object[]
 			{
 				HelpString,
 				this.HelpFile("")
@@ -265,7 +265,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 
 		public void DisplayTopic([In] string Topic)
 		{
-			string text = Elrevia.Vcl.SysUtils.Unit.Format("JumpID(\"\",\"%s\")", new object[]
+			string text = Elrevia.Vcl.Units.SysUtils.Format("JumpID(\"\",\"%s\")", new object[]
 			{
 				Topic
 			});
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				case 257:
 					// Only these command codes are checked for repeats, and they are compared by
 					// number alone, so the same command with different Data is still suppressed.
-					value = this.IsNewQuery(TWHCommandType.twhCommand, Elrevia.Vcl.SysUtils.Unit.IntToStr((int)Command), 0);
+					value = this.IsNewQuery(TWHCommandType.twhCommand, Elrevia.Vcl.Units.SysUtils.IntToStr((int)Command), 0);
 					break;
 				default:
 					value = true;
@@ -325,7 +325,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				if (value)
 				{
 					this.FLastCommandType = TWHCommandType.twhCommand;
-					this.FLastCommand = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)Command);
+					this.FLastCommand = Elrevia.Vcl.Units.SysUtils.IntToStr((int)Command);
 					result = ((int)Elrevia.Vcl.Windows.Unit.WinHelp((uint)Handle, this.HelpFile(HelpFileName), (uint)Command, (uint)Data) != 0);
 				}
 			}

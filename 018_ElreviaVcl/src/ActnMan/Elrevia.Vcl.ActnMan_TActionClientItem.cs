@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.ActnMan
 				// FreeAndNil needs an object reference, so the typed field goes through a
 				// temporary and is cast back.
 				object tempRef_fActionLink = fActionLink as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fActionLink);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fActionLink);
 				fActionLink = tempRef_fActionLink as TActionClientLink;
 			}
 			else if(!object.Equals(Value, Action))
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.ActnMan
 				if(Control != null)
 				{
 					object tempRef_fControl = fControl as object;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fControl);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fControl);
 					fControl = tempRef_fControl as TCustomActionControl;
 				}
 				
@@ -128,7 +128,7 @@ namespace Elrevia.Vcl.ActnMan
 				// The old control is freed before the new one is stored, so the item only ever
 				// owns one control.
 				object tempRef_fControl = fControl as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fControl);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fControl);
 				fControl = tempRef_fControl as TCustomActionControl;
 				fControl = Value;
 
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.ActnMan
 				// In the designer an unnamed item with no action gets a placeholder such as
 				// "ActionClientItem3" from its index.
 				if(( r!= null ? r.Length : 0 ) == 0 && Action== null )
-					return Elrevia.Vcl.SysUtils.Unit.Format("ActionClientItem%d", new object[]{Index});
+					return Elrevia.Vcl.Units.SysUtils.Format("ActionClientItem%d", new object[]{Index});
 			}
 			return fCaption;
 		}
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.ActnMan
 		protected internal bool GetIsCustomCaption()
 		{
 			if(Action!= null && (Action is TCustomAction))
-				return Elrevia.Vcl.SysUtils.Unit.WideCompareText(Caption, ((TCustomAction)Action).Caption) != 0;
+				return Elrevia.Vcl.Units.SysUtils.WideCompareText(Caption, ((TCustomAction)Action).Caption) != 0;
 			else
 				return true;
 		}
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl.ActnMan
 			if(fControl != null )
 			{
 				object tempRef_fControl = fControl as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fControl);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fControl);
 				fControl = tempRef_fControl as TCustomActionControl;
 				
 				if(ActionBar!= null )
@@ -496,11 +496,11 @@ namespace Elrevia.Vcl.ActnMan
 				// The link is freed before the control, then the base, and Disposed_ keeps a
 				// second call from freeing anything twice.
 				object tempRef_fActionLink = fActionLink as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fActionLink);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fActionLink);
 				fActionLink = tempRef_fActionLink as TActionClientLink;
 				
 				object tempRef_fControl = fControl as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref tempRef_fControl);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fControl);
 				fControl = tempRef_fControl as TCustomActionControl;
 				
 				base.Destroy();

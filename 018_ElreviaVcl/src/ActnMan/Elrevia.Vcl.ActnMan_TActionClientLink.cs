@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.ActnMan
 				( Action as TCustomAction ).ShortCut!= 0 && !string.IsNullOrEmpty(HintStr)
 			)
 			{
-				HintStr = Elrevia.Vcl.SysUtils.Unit.Format("%s (%s)", new object[]{HintStr, Elrevia.Vcl.Menus.Unit.ShortCutToText(( Action as TCustomAction ).ShortCut)});
+				HintStr = Elrevia.Vcl.Units.SysUtils.Format("%s (%s)", new object[]{HintStr, Elrevia.Vcl.Menus.Unit.ShortCutToText(( Action as TCustomAction ).ShortCut)});
 			}
 			
 			return Result;

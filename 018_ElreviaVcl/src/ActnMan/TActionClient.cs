@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.ActnMan
             if (i == null)
             {
                 object j = fr;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref j);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
                 fr = j as TActionClients;
             }
             else fr.Assign(i);
@@ -349,7 +349,7 @@ namespace Elrevia.Vcl.ActnMan
                 // Context items, the bar link, the picture and nested items are released before
                 // the base destructor runs; the Disposed_ flag makes a second call do nothing.
                 object i = fn;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
                 fn = i as TActionClients;
                 // The bar is unlinked only when it is not already being destroyed itself.
                 if (fActionBar != null && (TComponentHelper.get_ComponentState(fActionBar) & TComponentState.csDestroying) == 0) fActionBar.ActionClient = null;
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.ActnMan
                 if (fBackground != null)
                 {
                     object i0 = fBackground;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i0);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i0);
                     fBackground = i0 as TPicture;
                 }
                 FreeChildren();

@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.ActnMan {
                 // FreeAndNil takes a ref object, so the field is passed through a local and the
                 // null result is written back into it.
                 System.Object List = (System.Object) this.FActionBarList;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref List);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref List);
                 this.FActionBarList = List as Elrevia.Vcl.Classes.TList;
                 base.Dispose();
                 this.Disposed_ = true;

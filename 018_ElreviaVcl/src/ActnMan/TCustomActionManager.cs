@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.ActnMan {
 		internal void FindClientByCaption(TActionClient AClient) {
 			if (AClient is TActionClientItem) {
 				TActionClientItem ACI = (TActionClientItem)AClient;
-				if (Elrevia.Vcl.SysUtils.Unit.WideCompareText(ACI.Caption, FindCaption) == 0)
+				if (Elrevia.Vcl.Units.SysUtils.WideCompareText(ACI.Caption, FindCaption) == 0)
 					FActionClientFine = AClient as TActionClientItem;
 			} // if
 		} // FindClientByCaption
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.ActnMan {
 			// block is skipped while a stream is read.
 			base.Loaded();
 			if (!FLoading) {
-				if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) && Elrevia.Vcl.SysUtils.Unit.FileExists(FileName))
+				if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) && Elrevia.Vcl.Units.SysUtils.FileExists(FileName))
 					LoadFromFile(FFileName);
 				else
 					SetupActionBars(FActionBars);
@@ -269,16 +269,16 @@ namespace Elrevia.Vcl.ActnMan {
 
 		public void LoadFromFile(string Filename) {
 			// Opened read-only, denying writes to others during the read.
-			TFileStream FS = new TFileStream(Filename, (ushort)(Elrevia.Vcl.SysUtils.Unit.fmOpenRead | Elrevia.Vcl.SysUtils.Unit.fmShareDenyWrite));
+			TFileStream FS = new TFileStream(Filename, (ushort)(Elrevia.Vcl.Units.SysUtils.fmOpenRead | Elrevia.Vcl.Units.SysUtils.fmShareDenyWrite));
 			try {
 				try {
 					LoadFromStream(FS);
 				} catch {
 					FS.Free();
 					FS = null;
-					if (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Vcl.Consts.Unit.SErrorLoadingFile, new object[] { Filename }), Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, Elrevia.Vcl.Dialogs.Unit.mbYesNo, 0)
+					if (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Vcl.Consts.Unit.SErrorLoadingFile, new object[] { Filename }), Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, Elrevia.Vcl.Dialogs.Unit.mbYesNo, 0)
 						== Elrevia.Vcl.Controls.Unit.mrYes)
-						Elrevia.Vcl.SysUtils.Unit.DeleteFile(Filename);
+						Elrevia.Vcl.Units.SysUtils.DeleteFile(Filename);
 				}
 			} finally {
 				if (FS != null) FS.Free();
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.ActnMan {
 			// State is set to asNormal before writing.
 			State = TActionListState.asNormal;
 			try {
-				TStream FS = new TFileStream(Elrevia.Vcl.SysUtils.Unit.ExpandFileName(Filename), (ushort)Elrevia.Vcl.Classes.Unit.fmCreate);
+				TStream FS = new TFileStream(Elrevia.Vcl.Units.SysUtils.ExpandFileName(Filename), (ushort)Elrevia.Vcl.Classes.Unit.fmCreate);
 				try {
 					// Errors while writing are swallowed; only failing to create the file shows
 					// the message.
@@ -459,17 +459,17 @@ namespace Elrevia.Vcl.ActnMan {
 		public override void Destroy() {
 			if (!Disposed_) {
 				object Temp = FPrioritySchedule;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Temp);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
 				FPrioritySchedule = Temp as TStringList;
 				Temp = FActionBars;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Temp);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
 				FActionBars = Temp as TActionBars;
 				Temp = FActionBarsDefault;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Temp);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
 				FActionBarsDefault = Temp as TActionBars;
 				if (FLinkedActionLists != null) {
 					Temp = FLinkedActionLists;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Temp);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
 					FLinkedActionLists = Temp as TActionListCollection;
 				} // if
 				base.Destroy();
@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.ActnMan {
 		internal void SetPrioritySchedule([In] TStringList Value) {
 			TStringList Temp;
 			int I;
-			string ScheduleText = (Value != null) ? Elrevia.Vcl.SysUtils.Unit.Trim(Value.Text) : "";
+			string ScheduleText = (Value != null) ? Elrevia.Vcl.Units.SysUtils.Trim(Value.Text) : "";
 			if ((ScheduleText == null) || (ScheduleText.Length == 0))
 				if (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Consts.Unit.SRestoreDefaultSchedule, Elrevia.Vcl.Dialogs.TMsgDlgType.mtConfirmation,
 					Elrevia.Vcl.Dialogs.Unit.mbOKCancel, 0)
@@ -660,15 +660,15 @@ namespace Elrevia.Vcl.ActnMan {
 				else
 					PrioritySchedule.Clear();
 			else {
-				Elrevia.Vcl.SysUtils.Unit.StrToInt(Value.get_Names(0));
-				Elrevia.Vcl.SysUtils.Unit.StrToInt(Value.get_Values(Value.get_Names(0)));
+				Elrevia.Vcl.Units.SysUtils.StrToInt(Value.get_Names(0));
+				Elrevia.Vcl.Units.SysUtils.StrToInt(Value.get_Values(Value.get_Names(0)));
 				PrioritySchedule.Assign(Value);
 			}// if ... else
 			// After sorting, each entry's value is cached as an integer object for GetUsage.
 			PrioritySchedule.CustomSort(new TStringListSortCompare(Unit.PriorityStringCompare));
 			for (I = 0; I <= PrioritySchedule.Count - 1; I++) {
 				Temp = PrioritySchedule;
-				Temp.set_Objects(I, Elrevia.Vcl.SysUtils.Unit.StrToInt(Temp.get_Values(Temp.get_Names(I))));
+				Temp.set_Objects(I, Elrevia.Vcl.Units.SysUtils.StrToInt(Temp.get_Values(Temp.get_Names(I))));
 			} // for I
 		} // SetPrioritySchedule
 
@@ -676,7 +676,7 @@ namespace Elrevia.Vcl.ActnMan {
 		/// Stored only when the text differs, ignoring case, from the default schedule.
 		/// </summary>
 		internal bool IsPriorityScheduleStored() {
-			return Elrevia.Vcl.SysUtils.Unit.WideCompareText(Unit.cDefaultSchedule, FPrioritySchedule.Text) != 0;
+			return Elrevia.Vcl.Units.SysUtils.WideCompareText(Unit.cDefaultSchedule, FPrioritySchedule.Text) != 0;
 		} // IsPriorityScheduleStored
 
 		internal bool IsLinkedActionListsStored() {

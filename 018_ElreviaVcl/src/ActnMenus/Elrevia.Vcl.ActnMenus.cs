@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.ActnMenus {
 							args[0] = i.Caption;
 							// Only a result of 1 goes on to delete; any other answer leaves the
 							// item and its sub-items in place.
-							if (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(query, args), Elrevia.Vcl.Dialogs.TMsgDlgType.mtConfirmation, (Elrevia.Vcl.Dialogs.TMsgDlgButtons)12, 0) != 1) {
+							if (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(query, args), Elrevia.Vcl.Dialogs.TMsgDlgType.mtConfirmation, (Elrevia.Vcl.Dialogs.TMsgDlgButtons)12, 0) != 1) {
 								break;
 							}
 						}
@@ -511,7 +511,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			CloseMenu();
 			MouseControl = null;
 			object i = FCachedMenu;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
 			FCachedMenu = i as TCustomActionPopupMenu;
 			// Clears the global active menu and frees the per-loop timers and stack, which
 			// InitMenuLoop builds again.
@@ -520,13 +520,13 @@ namespace Elrevia.Vcl.ActnMenus {
 			FAnimate = true;
 			Elrevia.Vcl.Windows.Unit.ShowCaret(0u);
 			object o = FPopupTimer;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref o);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref o);
 			FPopupTimer = o as Elrevia.Vcl.ExtCtrls.TTimer;
 			object j = FPopupStack;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref j);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
 			FPopupStack = j as TMenuStack;
 			object p = FExpandTimer;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref p);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref p);
 			FExpandTimer = p as Elrevia.Vcl.ExtCtrls.TTimer;
 		}
 		
@@ -654,7 +654,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			if (RootMenu.PopupStack.Peek().FCachedMenu != null) {
 				i = RootMenu.PopupStack.Peek().FCachedMenu;
 				object j = i.FExpandBtn;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref j);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
 				i.FExpandBtn = j as TCustomMenuExpandBtn;
 				i.FExpandable = false;
 				i.FExpanded = false;
@@ -920,7 +920,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				Unit.RemoveMenuBar(this);
 				if (FParentMenu != null) FParentMenu.FChildMenu = null;
 				object o = FCachedMenu;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref o);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref o);
 				FCachedMenu = o as TCustomActionPopupMenu;
 				base.Destroy();
 				Disposed_ = true;
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.ActnMenus {
 		
 		public override void RecreateControls() {
 			object i = FCachedMenu;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
 			FCachedMenu = i as TCustomActionPopupMenu;
 			base.RecreateControls();
 		}
@@ -1143,7 +1143,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				string l = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMoveNotAllowed");
 				object[] j = new object[1];
 				j[0] = i.Caption;
-				throw new Exception(Elrevia.Vcl.SysUtils.Unit.Format(l, j));
+				throw new Exception(Elrevia.Vcl.Units.SysUtils.Format(l, j));
 			}
 		}
 		

@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.ActnMenus
 				// Any cached popup is discarded so the next popup is built with the new Shadow
 				// setting.
 				object LCachedMenu = FCachedMenu;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LCachedMenu);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LCachedMenu);
 				FCachedMenu = LCachedMenu as TCustomActionPopupMenu;
 			}
 		}
@@ -288,10 +288,10 @@ namespace Elrevia.Vcl.ActnMenus
 			finally
 			{
 				object LActionList = FMDIActionList;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LActionList);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LActionList);
 				FMDIActionList = LActionList as TActionList;
 				object LSeparator = FSeparatorItem;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LSeparator);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LSeparator);
 				FSeparatorItem = LSeparator as TActionClientItem;
 			}
 		}
@@ -441,13 +441,13 @@ namespace Elrevia.Vcl.ActnMenus
 			// FreeAndNil works on an object ref, so each field goes through a local and ends up
 			// null.
 			LButton = FMinimizeButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FMinimizeButton = LButton as TCustomMDIMenuButton;
 			LButton = FRestoreButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FRestoreButton = LButton as TCustomMDIMenuButton;
 			LButton = FCloseButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FCloseButton = LButton as TCustomMDIMenuButton;
 		}
 		
@@ -472,7 +472,7 @@ namespace Elrevia.Vcl.ActnMenus
 				if  ( (LForm.MDIChildCount == 0) )
 				{
 					object LSeparator = FSeparatorItem;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LSeparator);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LSeparator);
 					FSeparatorItem = LSeparator as TActionClientItem;
 				}
 				for (i = 0, LLast = LForm.MDIChildCount - 1; i <= LLast; i ++)

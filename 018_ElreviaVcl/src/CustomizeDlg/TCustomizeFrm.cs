@@ -243,7 +243,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             // The no-category and all-actions pseudo-categories cannot be dragged as a category,
             // and neither can an empty list. In those cases the drag is cancelled rather than
             // started empty.
-            if ((CatList.Items.Count == 0) || (ActionsList.Items.Count == 0) || (CatList.ItemIndex == -1) || (Elrevia.Vcl.SysUtils.Unit.CompareText(CatList.Items.get_Strings(CatList.ItemIndex), SNoCategory) == 0) || (Elrevia.Vcl.SysUtils.Unit.CompareText(CatList.Items.get_Strings(CatList.ItemIndex), SAllActions) == 0))
+            if ((CatList.Items.Count == 0) || (ActionsList.Items.Count == 0) || (CatList.ItemIndex == -1) || (Elrevia.Vcl.Units.SysUtils.CompareText(CatList.Items.get_Strings(CatList.ItemIndex), SNoCategory) == 0) || (Elrevia.Vcl.Units.SysUtils.CompareText(CatList.Items.get_Strings(CatList.ItemIndex), SAllActions) == 0))
                 Elrevia.Vcl.Controls.Unit.CancelDrag();
             else
             // Build the drag object

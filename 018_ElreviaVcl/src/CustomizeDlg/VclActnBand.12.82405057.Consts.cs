@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.CustomizeDlg
 		{
 			base.Finished(Target, X, Y, Accepted);
 			object separatorItem = FCustomizeFrm.jp as object;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref separatorItem);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref separatorItem);
 			FCustomizeFrm.jp = separatorItem as TActionBarItem;
 		}
 		
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.ShadowWnd
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.ActnCtrls
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.ActnMan
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.ActnMan
 			if (!object.ReferenceEquals(actionList, null)) {
 				System.Array.Resize(ref actions, count + actionList.ActionCount);
 				for (int index = 0; index < actionList.ActionCount; index++) {
-					if (Elrevia.Vcl.SysUtils.Unit.WideCompareText(actionList.get_Actions(index).Category, category) == 0) {
+					if (Elrevia.Vcl.Units.SysUtils.WideCompareText(actionList.get_Actions(index).Category, category) == 0) {
 						actions[count] = actionList.get_Actions(index);
 						count++;
 					}
@@ -311,7 +311,7 @@ namespace Elrevia.Vcl.ActnMan
 		
 		internal static int CompareNames(TStringList list, int index1, int index2)
 		{
-			return Elrevia.Vcl.SysUtils.Unit.WideCompareText(list.get_Names(index1), list.get_Names(index2));
+			return Elrevia.Vcl.Units.SysUtils.WideCompareText(list.get_Names(index1), list.get_Names(index2));
 		}
 		
 		internal static void UpdateBarColor(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap)
@@ -383,7 +383,7 @@ namespace Elrevia.Vcl.ActnMenus
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnCtrls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ShadowWnd.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MMSystem.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
@@ -455,7 +455,7 @@ namespace Elrevia.Vcl.ActnMenus
 				FMenuList.Remove((object)menu);
 				if (FMenuList.Count == 0) {
 					object menuList = FMenuList as object;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref menuList);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref menuList);
 					FMenuList = menuList as TMenuList;
 				}
 			}
@@ -483,7 +483,7 @@ namespace Elrevia.Vcl.ActnMenus
 			if (index != -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Delete(index);
 			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Count == 0) {
 				object styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref styles);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref styles);
 				Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = styles as Elrevia.Vcl.ActnMan.TActionBarStyleList;
 			}
 		}

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ShadowWnd
 				// FreeAndNil needs an object ref, so the field is copied out and back; FBitmap
 				// ends up null.
 				object LBitmap = FBitmap;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LBitmap);
 				FBitmap = LBitmap as Elrevia.Vcl.Graphics.TBitmap;
 				base.Destroy();
 				Disposed_ = true;

@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.Classes {
 		public virtual string GetNamePath()  //GetNamePath
 {
 			// For example the third item of "Form1.Columns" gives "Form1.Columns[2]".
-			if (FCollection != null) return (Elrevia.Vcl.SysUtils.Unit.Format("%s[%d]", new object[] {FCollection.GetNamePath(), Index}));
+			if (FCollection != null) return (Elrevia.Vcl.Units.SysUtils.Format("%s[%d]", new object[] {FCollection.GetNamePath(), Index}));
 			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
 		}
 

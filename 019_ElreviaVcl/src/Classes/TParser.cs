@@ -130,7 +130,7 @@ public void Error(System.String Ident) {
 }
 
 public void ErrorFmt(System.String Ident,  params System.Object[] Args) {
-  ErrorStr(Elrevia.Vcl.SysUtils.Unit.Format(Ident, Args));
+  ErrorStr(Elrevia.Vcl.Units.SysUtils.Format(Ident, Args));
 }
 
 public void ErrorStr(System.String Message) {
@@ -190,7 +190,7 @@ public System.Double TokenFloat() {
   // When a float type suffix follows the number, the pointer is stepped back so the suffix is left
   // out of the text and restored afterwards.
   if (FFloatType != 0) --FTokenPtr;
-  Result = Elrevia.Vcl.SysUtils.Unit.StrToFloat(TokenString());
+  Result = Elrevia.Vcl.Units.SysUtils.StrToFloat(TokenString());
   if (FFloatType != 0) ++FTokenPtr;
   return Result;
 }
@@ -198,7 +198,7 @@ public System.Double TokenFloat() {
 public System.Int64 TokenInt() {
   System.Int64 Result;
 
-  Result = Elrevia.Vcl.SysUtils.Unit.StrToInt64(TokenString());
+  Result = Elrevia.Vcl.Units.SysUtils.StrToInt64(TokenString());
   return Result;
 }
 
@@ -222,7 +222,7 @@ public System.Boolean TokenSymbolIs(System.String S) {
   System.Boolean Result;
 
   // The match is case insensitive and is made only against identifier tokens.
-  Result = (Token == '\x0001') && Elrevia.Vcl.SysUtils.Unit.SameText(S, TokenString());
+  Result = (Token == '\x0001') && Elrevia.Vcl.Units.SysUtils.SameText(S, TokenString());
   return Result;
 }
 

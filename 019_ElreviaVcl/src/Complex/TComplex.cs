@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Complex {
     /// </summary>
     public static TComplex Inverse([In] TComplex AValue) {
       var modulus = AbsSqr(AValue);
-      if (Elrevia.Vcl.Math.Unit.IsZero(modulus, 0)) Elrevia.Vcl.SysUtils.Unit.ZeroDivideError();
+      if (Elrevia.Vcl.Math.Unit.IsZero(modulus, 0)) Elrevia.Vcl.Units.SysUtils.ZeroDivideError();
       return From(CheckFinite(AValue.Real / modulus), CheckFinite(-(AValue.Imaginary / modulus)));
     }
 
@@ -255,7 +255,7 @@ namespace Elrevia.Vcl.Complex {
       // both parts.
       var denominator = CheckFinite(Elrevia.Delphi.Units.System.Cos(CheckFinite(2 * AValue.Real)) + Elrevia.Vcl.Math.Unit.Cosh(CheckFinite(2 * AValue.Imaginary)));
       // A zero denominator raises the zero-divide error instead of producing infinities.
-      if (Elrevia.Vcl.Math.Unit.IsZero(denominator, 0)) Elrevia.Vcl.SysUtils.Unit.ZeroDivideError();
+      if (Elrevia.Vcl.Math.Unit.IsZero(denominator, 0)) Elrevia.Vcl.Units.SysUtils.ZeroDivideError();
       return From(CheckFinite(Elrevia.Delphi.Units.System.Sin(CheckFinite(2 * AValue.Real)) / denominator), CheckFinite(Elrevia.Vcl.Math.Unit.Sinh(CheckFinite(2 * AValue.Imaginary)) / denominator));
     }
 
@@ -339,8 +339,8 @@ namespace Elrevia.Vcl.Complex {
         rest = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 2, int.MaxValue);
         SkipSpaces(rest, out text);
         if (SymbolBeforeImaginary) {
-          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
@@ -355,8 +355,8 @@ namespace Elrevia.Vcl.Complex {
         imaginaryPart = CheckFinite(imaginaryPart * sign);
         if (!SymbolBeforeImaginary) {
           SkipSpaces(rest, out text);
-          if (!Elrevia.Vcl.SysUtils.Unit.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
-            RaiseParseError(AText, text, Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
+          if (!Elrevia.Vcl.Units.SysUtils.WideSameText(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(text, 1, (Symbol == null) ? 0 : Symbol.Length), Symbol)) {
+            RaiseParseError(AText, text, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SCouldNotParseSymbol"), new object[] {
                 Symbol
               }));
           }
@@ -413,7 +413,7 @@ namespace Elrevia.Vcl.Complex {
     public static TComplex operator /([In] TComplex Left, [In] TComplex Right) {
       double denominator;
       denominator = CheckFinite(Right.Real * Right.Real + Right.Imaginary * Right.Imaginary);
-      if (Elrevia.Vcl.Math.Unit.IsZero(denominator, 0)) Elrevia.Vcl.SysUtils.Unit.ZeroDivideError();
+      if (Elrevia.Vcl.Math.Unit.IsZero(denominator, 0)) Elrevia.Vcl.Units.SysUtils.ZeroDivideError();
       return From(CheckFinite((Left.Real * Right.Real + Left.Imaginary * Right.Imaginary) / denominator), CheckFinite((Left.Imaginary * Right.Real - Left.Real * Right.Imaginary) / denominator));
     }
 
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.Complex {
       // Only the magnitude is printed. The sign is passed separately, picked from Unit.b by
       // whether Imaginary is at least 0.
       imaginaryText = System.Convert.ToString(CheckFinite(System.Math.Abs(Imaginary)), AProvider);
-      return Elrevia.Vcl.SysUtils.Unit.Format(Unit.a[SymbolBeforeImaginary ? 1 : 0], new object[] {
+      return Elrevia.Vcl.Units.SysUtils.Format(Unit.a[SymbolBeforeImaginary ? 1 : 0], new object[] {
           Symbol,
           Unit.b[Imaginary >= (float)0 ? 1 : 0],
           realText,

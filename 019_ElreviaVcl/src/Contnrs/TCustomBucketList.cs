@@ -9,7 +9,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using static Elrevia.Delphi.Units.System;
 using static Elrevia.Vcl.RTLConsts.Unit;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 
 namespace Elrevia.Vcl.Contnrs
 {
@@ -39,14 +39,14 @@ namespace Elrevia.Vcl.Contnrs
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, (int)AItem });
+                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)AItem });
             return this.Buckets![ABucket].Items![AIndex].Data;
         }
         internal void SetData(object AItem, [In] object? AData)
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, (int)AItem });
+                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)AItem });
             this.Buckets![ABucket].Items![AIndex].Data = AData;
         }
         /// <summary>

@@ -2,7 +2,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -121,7 +121,7 @@ public class Unit
 		ushort family;
 		if (!TryConvTypeToFamily(AType, out family))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
 		} // if
 		return family;
 	} // ConvTypeToFamily
@@ -177,7 +177,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AType, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType }));
 		} // if
 		return info.ConvFamily == AFamily;
 	} // CompatibleConversionType
@@ -213,7 +213,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(AFrom, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFrom }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFrom }));
 		} // if
 		return info.ToCommon(AValue);
 	} // ConvertFrom
@@ -226,7 +226,7 @@ public class Unit
 		TConvTypeInfo info;
 		if (!GetConvTypeInfo(ATo, out info))
 		{
-			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, ATo }));
+			RaiseConversionError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownType"), Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, ATo }));
 		} // if
 		return info.FromCommon(AValue);
 	} // ConvertTo
@@ -563,15 +563,15 @@ public class Unit
 		bool parsed = false;
 		AValue = 0.0;
 		AType = 0;
-		AText = Elrevia.Vcl.SysUtils.Unit.TrimLeft(AText);
+		AText = Elrevia.Vcl.Units.SysUtils.TrimLeft(AText);
 		int spacePos = Elrevia.Delphi.Units.System.Pos(" ", AText);
 		if (spacePos > 0)
 		{
 			double number;
-			parsed = Elrevia.Vcl.SysUtils.Unit.TryStrToFloat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, spacePos - 1), out number);
+			parsed = Elrevia.Vcl.Units.SysUtils.TryStrToFloat(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, spacePos - 1), out number);
 			if (parsed)
 			{
-				string description = Elrevia.Vcl.SysUtils.Unit.Trim(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, spacePos + 1, System.Int32.MaxValue));
+				string description = Elrevia.Vcl.Units.SysUtils.Trim(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, spacePos + 1, System.Int32.MaxValue));
 				// Uses the lookup without a family, so ambiguous unit names fail to parse.
 				parsed = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(description, "") != 0 && DescriptionToConvType(description, out AType);
 				if (parsed)
@@ -585,7 +585,7 @@ public class Unit
 
 	public static string ConvUnitToStr([In] double AValue, [TConvType] [In] ushort AType)
 	{
-		return Elrevia.Vcl.SysUtils.Unit.Format(GConvUnitToStrFmt, new object [] { AValue, ConvTypeToDescription(AType) });
+		return Elrevia.Vcl.Units.SysUtils.Format(GConvUnitToStrFmt, new object [] { AValue, ConvTypeToDescription(AType) });
 	} // ConvUnitToStr
 
 	/// <summary>
@@ -677,7 +677,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AType });
+			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AType });
 		} // if
 	} // ConvTypeToDescription
 
@@ -697,7 +697,7 @@ public class Unit
 		}
 		else
 		{
-			return Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AFamily });
+			return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object [] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AFamily });
 		} // if
 	} // ConvFamilyToDescription
 
@@ -716,7 +716,7 @@ public class Unit
 			int count = ConvTypeList != null ? ConvTypeList.Length : 0;
 			for (int i = 0; i < count; i++)
 			{
-				if (ConvTypeList[i] != null && Elrevia.Vcl.SysUtils.Unit.SameText(ADescription, ConvTypeList[i].Description))
+				if (ConvTypeList[i] != null && Elrevia.Vcl.Units.SysUtils.SameText(ADescription, ConvTypeList[i].Description))
 				{
 					if (found)
 					{
@@ -751,7 +751,7 @@ public class Unit
 			int count = ConvTypeList != null ? ConvTypeList.Length : 0;
 			for (int i = 0; i < count; i++)
 			{
-				if (ConvTypeList[i] != null && ConvTypeList[i].ConvFamily == AFamily && Elrevia.Vcl.SysUtils.Unit.SameText(ADescription, ConvTypeList[i].Description))
+				if (ConvTypeList[i] != null && ConvTypeList[i].ConvFamily == AFamily && Elrevia.Vcl.Units.SysUtils.SameText(ADescription, ConvTypeList[i].Description))
 				{
 					AType = (System.UInt16) i;
 					found = true;
@@ -776,7 +776,7 @@ public class Unit
 			int count = ConvFamilyList != null ? ConvFamilyList.Length : 0;
 			for (int i = 0; i < count; i++)
 			{
-				if (ConvFamilyList[i] != null && Elrevia.Vcl.SysUtils.Unit.SameText(ADescription, ConvFamilyList[i].Description))
+				if (ConvFamilyList[i] != null && Elrevia.Vcl.Units.SysUtils.SameText(ADescription, ConvFamilyList[i].Description))
 				{
 					AFamily = (System.UInt16) i;
 					found = true;
@@ -799,7 +799,7 @@ public class Unit
 	static Unit()
 	{
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 		RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
@@ -826,10 +826,10 @@ public class Unit
 		{
 			FreeConversionLists();
 			object familySync = ConvFamilySync;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref familySync);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref familySync);
 			ConvFamilySync = familySync as SysUtils.TMultiReadExclusiveWriteSynchronizer;
 			object typeSync = ConvTypeSync;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref typeSync);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref typeSync);
 			ConvTypeSync = typeSync as SysUtils.TMultiReadExclusiveWriteSynchronizer;
 		}
 		finally

@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using static Elrevia.Delphi.Units.System;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 
 namespace Elrevia.Vcl.ConvUtils
 {

@@ -3,7 +3,7 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using System;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 using static Elrevia.Vcl.RTLConsts.Unit;
 using static Elrevia.Delphi.Units.System;
 using System.Runtime.CompilerServices;

@@ -4,7 +4,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.RTLConsts;
 using Elrevia.Vcl.SysUtils;
 using System;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.ConvUtils
             // is called before any field is set, with the family number shown in hex in the
             // message.
             if (!Unit.FindConvFamily(AConvFamily, out Info))
-                Unit.RaiseConversionError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownFamily"), new object[] { Format(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object[] { Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix, AConvFamily }) });
+                Unit.RaiseConversionError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownFamily"), new object[] { Format(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AConvFamily }) });
             this.ConvFamily_ = AConvFamily;
             this.Description_ = ADescription;
         }

@@ -10,7 +10,7 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Math;
 using Elrevia.Vcl.SysConst;
 using Elrevia.Vcl.RTLConsts;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 namespace Elrevia.Vcl.DateUtils {
 public class Unit {
 public const byte DaysPerWeek = 7;

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.MaskUtils
 	  static Unit()
 	  {
 	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+	    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 	    InitializeUnit();
 	  }
 	  
@@ -133,9 +133,9 @@ namespace Elrevia.Vcl.MaskUtils
 	    char result;
 	    result=IChar;
 	    if (IChar==mMskDateSeparator)
-	      result=Elrevia.Vcl.SysUtils.Unit.DateSeparator[0];
+	      result=Elrevia.Vcl.Units.SysUtils.DateSeparator[0];
 	    else if (IChar==mMskTimeSeparator)
-	      result=Elrevia.Vcl.SysUtils.Unit.TimeSeparator[0];
+	      result=Elrevia.Vcl.Units.SysUtils.TimeSeparator[0];
 	    return result;
 	  }
 	  

@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Masks
 
 						// For example, if the pattern matches "abc" inside "xabc", the capture is
 						// "abc", which is not "xabc", so the result stays false.
-						if (global::Elrevia.Vcl.SysUtils.Unit.SameText(capture.Value, Filename))
+						if (global::Elrevia.Vcl.Units.SysUtils.SameText(capture.Value, Filename))
 						{
 							result = true;
 							// This break leaves only the capture loop. The check below stops the

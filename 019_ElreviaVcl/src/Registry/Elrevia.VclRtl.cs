@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.Registry
 							// The entry is read as text and parsed. Text that is not an integer
 							// yields Default rather than an exception.
 							string value = this.ReadString(Ident);
-							result = Elrevia.Vcl.SysUtils.Unit.StrToIntDef(value, Default);
+							result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(value, Default);
 						}
 						else
 						{
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Registry
 					this.SetCurrentKey(key);
 					try
 					{
-						this.WriteString(Ident, Elrevia.Vcl.SysUtils.Unit.IntToStr(Value));
+						this.WriteString(Ident, Elrevia.Vcl.Units.SysUtils.IntToStr(Value));
 					}
 					finally
 					{
@@ -427,7 +427,7 @@ namespace Elrevia.Vcl.Registry
 							}
 							else
 							{
-								result = Elrevia.Vcl.SysUtils.Unit.StrToIntDef(tRegistry.ReadString(Ident), Default);
+								result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(tRegistry.ReadString(Ident), Default);
 							}
 						}
 					}
@@ -666,7 +666,7 @@ namespace Elrevia.Vcl.Registry
 						// integers.
 						if (tRegistry.ValueExists(Ident) && tRegistry.GetDataType(Ident) == TRegDataType.rdString)
 						{
-							tRegistry.WriteString(Ident, Elrevia.Vcl.SysUtils.Unit.IntToStr(Value));
+							tRegistry.WriteString(Ident, Elrevia.Vcl.Units.SysUtils.IntToStr(Value));
 						}
 						else
 						{

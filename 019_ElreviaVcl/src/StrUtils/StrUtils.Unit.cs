@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.StrUtils
                 // An exact match is tried first. Only if that fails are both strings upper-cased
                 // and searched again.
                 if (! Result) 
-                    Result = (D.Units.System.Pos(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText)) > 0);
+                    Result = (D.Units.System.Pos(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText)) > 0);
                 return Result;
             }
             
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.StrUtils
                 
                 // Falls back to comparing upper-cased copies when the exact comparison fails.
                 if (! Result) 
-                    Result = StartsStr(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText));
+                    Result = StartsStr(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText));
                 return Result;
             }
             
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.StrUtils
                 Result = EndsStr(ASubText, AText);
                 
                 if (! Result) 
-                    Result = EndsStr(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText));
+                    Result = EndsStr(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText));
                 return Result;
             }
             
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Replaces every occurrence and ignores case.
-                Result = Elrevia.Vcl.SysUtils.Unit.StringReplace(AText, AFromText, AToText, (Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll | Elrevia.Vcl.SysUtils.TReplaceFlags.rfIgnoreCase));
+                Result = Elrevia.Vcl.Units.SysUtils.StringReplace(AText, AFromText, AToText, (Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll | Elrevia.Vcl.SysUtils.TReplaceFlags.rfIgnoreCase));
                 return Result;
             }
             
@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Replaces every occurrence and respects case.
-                Result = Elrevia.Vcl.SysUtils.Unit.StringReplace(AText, AFromText, AToText, Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+                Result = Elrevia.Vcl.Units.SysUtils.StringReplace(AText, AFromText, AToText, Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
                 return Result;
             }
             
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.StrUtils
                     do 
                     {
                         // Returns the first index that matches without regard to case.
-                        if (Elrevia.Vcl.SysUtils.Unit.SameText(AText, AValues[I])) 
+                        if (Elrevia.Vcl.Units.SysUtils.SameText(AText, AValues[I])) 
                         {
                             Result = I;
                             break;
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.StrUtils
                     do 
                     {
                         // Returns the first index that matches exactly, with case.
-                        if (Elrevia.Vcl.SysUtils.Unit.SameStr(AText, AValues[I])) 
+                        if (Elrevia.Vcl.Units.SysUtils.SameStr(AText, AValues[I])) 
                         {
                             Result = I;
                             break;
@@ -721,7 +721,7 @@ namespace Elrevia.Vcl.StrUtils
                         // The search string is upper-cased once here, and each buffer character is
                         // upper-cased by Normalize, so both sides compare in the same case.
                         if ((Options & TStringSearchOptions.soMatchCase) == 0) 
-                            SearchString = Elrevia.Vcl.SysUtils.Unit.UpperCase(SearchString);
+                            SearchString = Elrevia.Vcl.Units.SysUtils.UpperCase(SearchString);
                         while (n > 0) 
                         {
                             // In whole-word mode, the first position is tried as it is. After
@@ -823,7 +823,7 @@ namespace Elrevia.Vcl.StrUtils
                             // add nothing.
                             if (Code > 0 && Code != LastCode) 
                             {
-                                Result += (Elrevia.Vcl.SysUtils.Unit.IntToStr(Code));
+                                Result += (Elrevia.Vcl.Units.SysUtils.IntToStr(Code));
                                 // Stops as soon as the code, including its leading letter, reaches
                                 // the requested length.
                                 if ((Result.Length) == ((int) ALength))
@@ -864,7 +864,7 @@ namespace Elrevia.Vcl.StrUtils
                 {
                     // The first digit is packed in base 26 and the later digits in base 7, so each
                     // later digit must be below 7 to decode back correctly.
-                    Result = Result * 26 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[1]));
+                    Result = Result * 26 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[1]));
                     int First = 3;
                     Stop = (byte) ALength;
                     I = First;
@@ -873,7 +873,7 @@ namespace Elrevia.Vcl.StrUtils
                         Stop += 1;
                         do 
                         {
-                            Result = Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[I - 1]));
+                            Result = Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[I - 1]));
                             I += 1;
                         }
                         while (I != Stop);
@@ -906,13 +906,13 @@ namespace Elrevia.Vcl.StrUtils
                     {
                         do 
                         {
-                            Result = Elrevia.Vcl.SysUtils.Unit.IntToStr(AValue % 7) + Result;
+                            Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 7) + Result;
                             AValue /= 7;
                             i -= 1;
                         }
                         while (i != 2);
                     }
-                    if (Size > 2) Result = Elrevia.Vcl.SysUtils.Unit.IntToStr(AValue % 26) + Result;
+                    if (Size > 2) Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 26) + Result;
                     AValue /= 26;
                     Result = char.ToString((char)(AValue + 65)) + Result;
                 }
@@ -931,9 +931,9 @@ namespace Elrevia.Vcl.StrUtils
                 // Packs the four-character code into 16 bits: letter, then one base-26 digit, then
                 // two base-7 digits. For example, "A123" becomes ((0*26+1)*7+2)*7+3 = 66.
                 Result = (ushort)(s[0] - 65);
-                Result = (ushort)(Result * 26 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[1])));
-                Result = (ushort)(Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[2])));
-                Result = (ushort)(Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[3])));
+                Result = (ushort)(Result * 26 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[1])));
+                Result = (ushort)(Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[2])));
+                Result = (ushort)(Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[3])));
                 return Result;
             }
             
@@ -946,11 +946,11 @@ namespace Elrevia.Vcl.StrUtils
                 
                 Result = "";
                 
-                {   Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 7))) + Result;
+                {   Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 7))) + Result;
                     AValue = (ushort)(AValue / 7);
-                    Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 7))) + Result;
+                    Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 7))) + Result;
                     AValue = (ushort)(AValue / 7);
-                    Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 26))) + Result;
+                    Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 26))) + Result;
                     AValue = (ushort)(AValue / 26);
                     Result = char.ToString((char)(AValue + 65)) + Result;
                 }
@@ -979,7 +979,7 @@ namespace Elrevia.Vcl.StrUtils
                 int Result;
                 // Unlike SoundexSimilar, this returns an ordering from AnsiCompareStr rather than
                 // a plain equality test.
-                Result = Elrevia.Vcl.SysUtils.Unit.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
+                Result = Elrevia.Vcl.Units.SysUtils.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
                 return Result;
             }
             

@@ -23,7 +23,7 @@ public class TMutex : THandleObject
 		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 	
@@ -32,7 +32,7 @@ public class TMutex : THandleObject
 		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 	
@@ -45,7 +45,7 @@ public class TMutex : THandleObject
 		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.LongBool)(-(InheritHandle ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 
@@ -55,7 +55,7 @@ public class TMutex : THandleObject
 		// abandoned or signalled result is not treated as a failure.
 		if (WaitFor(uint.MaxValue) == Elrevia.Vcl.SyncObjs.TWaitResult.wrError)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 
@@ -65,7 +65,7 @@ public class TMutex : THandleObject
 		// here.
 		if (Elrevia.Vcl.Windows.Unit.ReleaseMutex(FHandle) == (Elrevia.Delphi.LongBool)0)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 

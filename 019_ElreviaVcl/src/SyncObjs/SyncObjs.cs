@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.SyncObjs
             // before this unit uses it.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             Initialize();
         }
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.SyncObjs
             {
                 uint dw;
                 uint dw1;
-                if (((Elrevia.Vcl.SysUtils.Unit.Win32Platform == ((int)2)) && (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion >= ((int)5))))
+                if (((Elrevia.Vcl.Units.SysUtils.Win32Platform == ((int)2)) && (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= ((int)5))))
                 {
                     dw1 = unchecked((uint)-3);
                 }
@@ -246,7 +246,7 @@ namespace Elrevia.Vcl.ComObj
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComConst.Unit).TypeHandle);
             Initialize();
         }
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.ComObj
                         Buffer = new System.Text.StringBuilder((int)Size);
                         // If GetComputerName fails, for example because the name does not fit the
                         // 16-character buffer, the machine is treated as remote.
-                        if ((Elrevia.Vcl.Windows.Unit.GetComputerName(Buffer, ref Size) != ((Elrevia.Delphi.LongBool)0) && (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Buffer.ToString(), MachineName) == 0)))
+                        if ((Elrevia.Vcl.Windows.Unit.GetComputerName(Buffer, ref Size) != ((Elrevia.Delphi.LongBool)0) && (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Buffer.ToString(), MachineName) == 0)))
                         {
                             flags = ((uint)21);
                         }
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Contnrs
             // and index 7 holds 255.
             lowBitMasks = new byte[] { ((byte)(1)), ((byte)(3)), ((byte)(7)), ((byte)(15)), ((byte)(31)), ((byte)(63)), ((byte)(127)), ((byte)(255)) };
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);

@@ -16,7 +16,7 @@ internal System.String GetID(System.Int32 index)
 {
   // The identifier is padded to eight hex digits after HexDisplayPrefix. For example, 0x409
   // becomes the prefix followed by "00000409".
-  return Elrevia.Vcl.SysUtils.Unit.HexDisplayPrefix + Elrevia.Vcl.SysUtils.Unit.IntToHex((System.Int64)this.langs[index].FLCID, 8);
+  return Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix + Elrevia.Vcl.Units.SysUtils.IntToHex((System.Int64)this.langs[index].FLCID, 8);
 }
 
 internal System.UInt32 GetLocaleID(System.Int32 index)
@@ -46,7 +46,7 @@ internal System.String GetNameFromLCID([System.Runtime.InteropServices.InAttribu
 {
   // Text that does not parse becomes ID 0, which is then looked up like any other ID. A negative
   // parsed value wraps when cast to UInt32.
-  return this.get_NameFromLocaleID((System.UInt32)Elrevia.Vcl.SysUtils.Unit.StrToIntDef(localeID, 0));
+  return this.get_NameFromLocaleID((System.UInt32)Elrevia.Vcl.Units.SysUtils.StrToIntDef(localeID, 0));
 }
 
 internal System.Int32 GetCount()
@@ -59,7 +59,7 @@ internal System.Int32 GetCount()
 static TLanguages()
 {
   // Runs the SysUtils unit's class constructor before any TLanguages member is used.
-  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 }
 
 public TLanguages(): base()

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.TypInfo {
         /// Ordinal-style comparison of names through WideCompareStr, so the result depends on case;
         /// both arguments must be MemberInfo, since anything else becomes null and fails at .Name.
         /// </summary>
-        public int Compare(object A, object B) => Elrevia.Vcl.SysUtils.Unit.WideCompareStr((A as System.Reflection.MemberInfo).Name, (B as System.Reflection.MemberInfo).Name);
+        public int Compare(object A, object B) => Elrevia.Vcl.Units.SysUtils.WideCompareStr((A as System.Reflection.MemberInfo).Name, (B as System.Reflection.MemberInfo).Name);
         public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
         public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);

@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Variants
 			// Forces the static constructors of the units this one depends on to run before
 			// Initialize, so their state exists by the time this unit uses it.
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle) ;
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle) ;
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle) ;
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysConst.Unit).TypeHandle) ;
 			Initialize () ; 
 		}

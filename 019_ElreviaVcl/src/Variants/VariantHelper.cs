@@ -321,7 +321,7 @@ namespace Elrevia.Vcl.Variants
             {
                 // The 8192 bit is known to be set here, so XOR clears it and the element type is
                 // described by recursion.
-                return Elrevia.Vcl.SysUtils.Unit.Format("Array of %s", new object[1] {
+                return Elrevia.Vcl.Units.SysUtils.Format("Array of %s", new object[1] {
                     VarTypeAsText(VType ^ 8192)
                     });
             }
@@ -340,7 +340,7 @@ namespace Elrevia.Vcl.Variants
             string Result = default;
             if ((AVarType & 8192) != 0)
             {
-                Result = Elrevia.Vcl.SysUtils.Unit.Format("Array of %s", new object[1] {
+                Result = Elrevia.Vcl.Units.SysUtils.Format("Array of %s", new object[1] {
                         VarTypeAsText(AVarType ^ 8192)
                         });
             }

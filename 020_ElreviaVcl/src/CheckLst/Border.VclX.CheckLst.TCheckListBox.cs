@@ -219,7 +219,7 @@ public class TCheckListBox : TCustomListBox
         {
             string listIndexError = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError");
             object[] args = new object[1] { index };
-            throw new EListError(Elrevia.Vcl.SysUtils.Unit.Format(listIndexError, args));
+            throw new EListError(Elrevia.Vcl.Units.SysUtils.Format(listIndexError, args));
         }
         object itemData = base.GetItemData(index);
         if (itemData != null && !(itemData is TCheckListBoxDataWrapper))
@@ -590,7 +590,7 @@ public class TCheckListBox : TCustomListBox
             // The list is freed and the field set to null through a local copy, because FreeAndNil
             // takes its argument by reference. A later CreateWnd then finds nothing to restore.
             object instance = saveStates;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref instance);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref instance);
             saveStates = (TList)instance;
         }
         // The item height is re-applied on every new window, because the window starts without it.

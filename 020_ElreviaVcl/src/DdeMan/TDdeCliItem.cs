@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.DdeMan
                 // a freed entry.
                 Unit.ddeMgr.bj.c.Remove(FHszItem);
                 t = FHszItem;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref t);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref t);
                 FHszItem = t as TCliItemInfo;
             }
             Disposed_ = true;

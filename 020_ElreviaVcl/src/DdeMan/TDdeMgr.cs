@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.DdeMan
     using Elrevia.Vcl.DDEml;
     using Elrevia.Delphi.System;
     using DdemlUnit = Elrevia.Vcl.DDEml.Unit;
-    using SysUtilsUnit = Elrevia.Vcl.SysUtils.Unit;
+    using SysUtilsUnit = Elrevia.Vcl.Units.SysUtils;
     using SystemUnit = Elrevia.Delphi.Units.System;
     using FormsUnit = Elrevia.Vcl.Forms.Unit;
     using WindowsUnit = Elrevia.Vcl.Windows.Unit;

@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.DdeMan
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Dialogs.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
 			
@@ -52,19 +52,19 @@ namespace Elrevia.Vcl.DdeMan
 					string Msg;
 					if((Error >= 16391) && (Error <= 16392))
 					{
-						Msg = Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeMemErr")
+						Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeMemErr")
 								, new Object[]{Error});
 					}
 					else
 					{
 						if(Error == 16394)
 						{
-							Msg = Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeConvErr")
+							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeConvErr")
 									, new Object[]{Error});
 						}
 						else
 						{
-							Msg = Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeErr")
+							Msg = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SDdeErr")
 									, new Object[]{Error});
 						}
 					}
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.DdeMan
 		public static void Finalization()
 		{
 			Object Obj = (Object)ddeMgr;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Obj);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Obj);
 			// FreeAndNil works on an object reference, so the cleared result is copied back to
 			// leave ddeMgr null.
 			ddeMgr = Obj as TDdeMgr;

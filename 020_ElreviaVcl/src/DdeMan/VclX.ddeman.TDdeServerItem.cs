@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.DdeMan
             // The lines are copied and the change is raised only when the full text differs, so
             // assigning identical lines fires no events. Value must not be null, because its Text
             // is read before any check.
-            if (Elrevia.Vcl.SysUtils.Unit.WideCompareStr(Value.Text, FLines.Text) != 0)
+            if (Elrevia.Vcl.Units.SysUtils.WideCompareStr(Value.Text, FLines.Text) != 0)
             {
                 FFmt = 1;
                 FLines.Assign(Value);

@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.FileCtrl
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
@@ -200,8 +200,8 @@ ji();
 			{
 				string Drive; string Dir;
 				string Result = Filename;
-				Dir = Elrevia.Vcl.SysUtils.Unit.ExtractFilePath(Result);
-				string FName = Elrevia.Vcl.SysUtils.Unit.ExtractFileName(Result);
+				Dir = Elrevia.Vcl.Units.SysUtils.ExtractFilePath(Result);
+				string FName = Elrevia.Vcl.Units.SysUtils.ExtractFileName(Result);
 				// Dir[1] is the second character, so this catches a drive prefix such as "C:".
 				if (((Dir?.Length ?? 0) >= 2) && (Dir[1] == ':'))
 				{
@@ -258,9 +258,9 @@ ji();
 					else Result = RootName.ToString();
 					// Characters below 'a' (97) count as upper-case drive letters, so the label
 					// follows the case of the letter passed in.
-					if (DriveChar < 97u) Result = Elrevia.Vcl.SysUtils.Unit.UpperCase(Result);
-					        else Result = Elrevia.Vcl.SysUtils.Unit.LowerCase(Result);
-					Result = Elrevia.Vcl.SysUtils.Unit.Format(
+					if (DriveChar < 97u) Result = Elrevia.Vcl.Units.SysUtils.UpperCase(Result);
+					        else Result = Elrevia.Vcl.Units.SysUtils.LowerCase(Result);
+					Result = Elrevia.Vcl.Units.SysUtils.Format(
 						"[%s]", new object[] {(object) Result});
 				}
 				finally
@@ -290,8 +290,8 @@ ji();
 				 L) == 0)
 				{
 					Result = RemoteName.ToString();
-					if (DriveChar < 97u) Result = Elrevia.Vcl.SysUtils.Unit.UpperCase(Result);
-					        else Result = Elrevia.Vcl.SysUtils.Unit.LowerCase(Result);
+					if (DriveChar < 97u) Result = Elrevia.Vcl.Units.SysUtils.UpperCase(Result);
+					        else Result = Elrevia.Vcl.Units.SysUtils.LowerCase(Result);
 				}
 				else Result = Elrevia.Vcl.FileCtrl.Unit.VolumeID(DriveChar);
 				return Result;
@@ -500,11 +500,11 @@ ji();
 			}
 		public static bool DirectoryExists([In] string Name)
 		{
-			return Elrevia.Vcl.SysUtils.Unit.DirectoryExists(Name);
+			return Elrevia.Vcl.Units.SysUtils.DirectoryExists(Name);
 		}
 		public static bool ForceDirectories([In] string Dir)
 		{
-			return Elrevia.Vcl.SysUtils.Unit.ForceDirectories(Dir);
+			return Elrevia.Vcl.Units.SysUtils.ForceDirectories(Dir);
 		}
 		public static void ji()
 			{

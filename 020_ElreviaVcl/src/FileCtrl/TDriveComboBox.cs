@@ -258,7 +258,7 @@ public class TDriveComboBox : TCustomComboBox
 
 	private static void AddItem(ref t driveInfo, TDriveComboBox comboBox, string label, object bitmap)
 	{
-		comboBox.Items.AddObject(Elrevia.Vcl.SysUtils.Unit.Format("%s: %s", new object[] { driveInfo.DriveChar, label }), bitmap);
+		comboBox.Items.AddObject(Elrevia.Vcl.Units.SysUtils.Format("%s: %s", new object[] { driveInfo.DriveChar, label }), bitmap);
 	}
 
 	/// <summary>

@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			if (Elrevia.Delphi.Units.System.UpCase(value) != Elrevia.Delphi.Units.System.UpCase(FDirectory[0]))
 			{
-				ApplyFilePath(Elrevia.Vcl.SysUtils.Unit.Format("%s:", new object[] { value }));
+				ApplyFilePath(Elrevia.Vcl.Units.SysUtils.Format("%s:", new object[] { value }));
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetDirectory(string value)
 		{
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, FDirectory) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(value, FDirectory) != 0)
 			{
 				if (Unit.DirectoryExists(FDirectory))
 				{
@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetFileName(string value)
 		{
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, GetSelectedFileName()) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(value, GetSelectedFileName()) != 0)
 			{
 				// LB_FINDSTRINGEXACT returns -1 when no item matches, ignoring case. In that case
 				// the selection is cleared and Change still fires.
@@ -201,13 +201,13 @@ namespace Elrevia.Vcl.FileCtrl
 			if (!this.Disposed_)
 			{
 				object exeBitmap = ExeBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref exeBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref exeBitmap);
 				ExeBMP = exeBitmap as TBitmap;
 				object dirBitmap = DirBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref dirBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref dirBitmap);
 				DirBMP = dirBitmap as TBitmap;
 				object unknownBitmap = UnknownBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref unknownBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref unknownBitmap);
 				UnknownBMP = unknownBitmap as TBitmap;
 				base.Destroy();
 				this.Disposed_ = true;
@@ -230,7 +230,7 @@ namespace Elrevia.Vcl.FileCtrl
 			char drive = default(char);
 			string filePart = null;
 			string message = null;
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(FileName, EditText) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(FileName, EditText) != 0)
 			{
 				if ((EditText == null ? 0 : EditText.Length) != 0)
 				{
@@ -243,7 +243,7 @@ namespace Elrevia.Vcl.FileCtrl
 					{
 						if (drive != 0)
 						{
-							SetDirectory(Elrevia.Vcl.SysUtils.Unit.Format("%s:%s", new object[] { drive, dirPart }));
+							SetDirectory(Elrevia.Vcl.Units.SysUtils.Format("%s:%s", new object[] { drive, dirPart }));
 						}
 						else
 						{
@@ -262,7 +262,7 @@ namespace Elrevia.Vcl.FileCtrl
 							SetFileName(filePart);
 							// If the file exists but the current mask hides it, the mask is
 							// narrowed to that name so it appears, and then it is selected.
-							if (Elrevia.Vcl.SysUtils.Unit.FileExists(filePart))
+							if (Elrevia.Vcl.Units.SysUtils.FileExists(filePart))
 							{
 								if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
 								{
@@ -830,7 +830,7 @@ namespace Elrevia.Vcl.FileCtrl
 							// Asking for more characters than remain is fine here.
 							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
 						}
-						if (Elrevia.Vcl.SysUtils.Unit.FindFirst(part, (int)attrs, ref searchRec) == 0)
+						if (Elrevia.Vcl.Units.SysUtils.FindFirst(part, (int)attrs, ref searchRec) == 0)
 						{
 							string ext;
 							do
@@ -840,7 +840,7 @@ namespace Elrevia.Vcl.FileCtrl
 								// requested attributes.
 								if ((FileType & TFileType.ftNormal) != 0 || (searchRec.Attr & attrs) != 0)
 								{
-									if ((searchRec.Attr & Elrevia.Vcl.SysUtils.Unit.faDirectory) != 0)
+									if ((searchRec.Attr & Elrevia.Vcl.Units.SysUtils.faDirectory) != 0)
 									{
 										// Folders are shown in square brackets and get a glyph
 										// only while ShowGlyphs is on. Files always carry a glyph
@@ -853,7 +853,7 @@ namespace Elrevia.Vcl.FileCtrl
 									}
 									else
 									{
-										ext = Elrevia.Vcl.SysUtils.Unit.LowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(searchRec.Name));
+										ext = Elrevia.Vcl.Units.SysUtils.LowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(searchRec.Name));
 										glyph = UnknownBMP;
 										// The extension was lowercased above, so ".EXE" and ".exe"
 										// get the same glyph.
@@ -871,8 +871,8 @@ namespace Elrevia.Vcl.FileCtrl
 								{
 									Elrevia.Vcl.Forms.Unit.Screen.Cursor = TCursor.crHourGlass;
 								}
-							} while (Elrevia.Vcl.SysUtils.Unit.FindNext(ref searchRec) == 0);
-							Elrevia.Vcl.SysUtils.Unit.FindClose(ref searchRec);
+							} while (Elrevia.Vcl.Units.SysUtils.FindNext(ref searchRec) == 0);
+							Elrevia.Vcl.Units.SysUtils.FindClose(ref searchRec);
 						}
 						if (sepPos >= 0)
 						{

@@ -114,7 +114,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
             else
                 return Text;
         else
-            return Elrevia.Vcl.SysUtils.Unit.EmptyStr;
+            return Elrevia.Vcl.Units.SysUtils.EmptyStr;
     }
     /// <summary>
     /// Indexes are fixed lazily. When the outline reports this index as stale, it is resynchronised

@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.Outline
             // therefore maps to item 1, and every accessor here adds 1.
             TOutlineNode node = this.FOutline[Index + 1];
             ushort level = (ushort)node.Level;
-            string result = Elrevia.Vcl.SysUtils.Unit.EmptyStr;
+            string result = Elrevia.Vcl.Units.SysUtils.EmptyStr;
             for (int i = 1; i < level; i++)
             {
                 result += "\t";

@@ -127,16 +127,16 @@ namespace Elrevia.Vcl.Outline
                 // Strings are freed first, then the root node and its whole subtree, then the five
                 // bitmaps, and only then the base grid.
                 strings = this.lines;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref strings);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref strings);
                 this.lines = strings as TStrings;
                 item = this.gn;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref item);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref item);
                 this.gn = item as TOutlineNode;
                 index = 0;
                 do
                 {
                     item = this.pictures[index];
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref item);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref item);
                     this.pictures[index] = item as TBitmap;
                     index++;
                 }
@@ -612,7 +612,7 @@ namespace Elrevia.Vcl.Outline
 			// The root and all its nodes are freed, then a fresh root is created and counters and
 			// caches reset.
 			object root = this.gn;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref root);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref root);
 			this.gn = root as TOutlineNode;
 			this.InitRootNode();
 		}

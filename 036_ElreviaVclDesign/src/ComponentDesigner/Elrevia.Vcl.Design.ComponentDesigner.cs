@@ -10,7 +10,7 @@ using Elrevia.Vcl.Types;
 using IItem = Elrevia.Vcl.Design.Designer.IItem;
 using ISurfaceDesigner = Elrevia.Vcl.Design.Designer.ISurfaceDesigner;
 using ToolsAPI = Elrevia.Studio.ToolsAPI;
-using SysUtils = Elrevia.Vcl.SysUtils.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using ClassesUnit = Elrevia.Vcl.Classes.Unit;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
 using TypInfoUnit = Elrevia.Vcl.TypInfo.Unit;

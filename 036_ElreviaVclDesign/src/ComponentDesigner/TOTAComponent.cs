@@ -61,17 +61,17 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			  // A false result from the callback stops the enumeration by raising the silent abort
 			  // exception out of the filer walk.
 			  if (!args.Result)
-				Elrevia.Vcl.SysUtils.Unit.Abort();
+				Elrevia.Vcl.Units.SysUtils.Abort();
 			}
 			else if (FChildCallback != null)
 			{
 			  bool proceed = true;
 			  FChildCallback.ChildCallback(FChildParam, new TOTAComponent(Child, FComponentRoot), ref proceed);
 			  if (!proceed)
-				Elrevia.Vcl.SysUtils.Unit.Abort();
+				Elrevia.Vcl.Units.SysUtils.Abort();
 			}
 			else
-			  Elrevia.Vcl.SysUtils.Unit.Abort();
+			  Elrevia.Vcl.Units.SysUtils.Abort();
 		}
 
 		protected internal string   GetComponentType()

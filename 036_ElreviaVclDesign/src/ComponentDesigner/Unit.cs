@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       streamOwnerships = new TStreamOwnership[] {TStreamOwnership.soReference, TStreamOwnership.soOwned};
       indexValues = new int[] {0, 1, 2};
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -488,11 +488,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     {
       Elrevia.Vcl.Design.DesignIntf.IImplementation g, h;
       object i;
-      if (Elrevia.Vcl.SysUtils.Unit.Supports(c, typeof(Elrevia.Vcl.Design.DesignIntf.IImplementation).TypeHandle, out i))
+      if (Elrevia.Vcl.Units.SysUtils.Supports(c, typeof(Elrevia.Vcl.Design.DesignIntf.IImplementation).TypeHandle, out i))
       {
         g = i as Elrevia.Vcl.Design.DesignIntf.IImplementation;
         object j;
-        if (Elrevia.Vcl.SysUtils.Unit.Supports(d, typeof(Elrevia.Vcl.Design.DesignIntf.IImplementation).TypeHandle, out j))
+        if (Elrevia.Vcl.Units.SysUtils.Supports(d, typeof(Elrevia.Vcl.Design.DesignIntf.IImplementation).TypeHandle, out j))
         {
           h = j as Elrevia.Vcl.Design.DesignIntf.IImplementation;
           return object.Equals(g.GetInstance(), h.GetInstance());
@@ -681,16 +681,16 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
         Elrevia.Vcl.Design.DesignEditors.Unit.GetTopLevelComponentFunc = null;
         Elrevia.Vcl.Design.DesignEditors.Unit.UnnotifyGroupChange(new Elrevia.Vcl.Design.DesignEditors.TGroupChangeProc(GroupChanged));
         object c = EvRootActivatedEvent as object;
-        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref c);
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref c);
         EvRootActivatedEvent = c as TEvRootActivatedEvent;
         object d = EvActiveRootModifiedEvent as object;
-        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref d);
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref d);
         EvActiveRootModifiedEvent = d as TEvent;
         object e = EvComponentRenamedEvent as object;
-        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref e);
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref e);
         EvComponentRenamedEvent = e as TEvComponentRenamedEvent;
         object f = EvDesignerDeactivated as object;
-        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref f);
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref f);
         EvDesignerDeactivated = f as TEvent;
         customModules.Free();
       }

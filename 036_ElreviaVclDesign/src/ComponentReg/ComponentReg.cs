@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
         FCanDemandLoad &= inPackage;
         if (!inPackage)
         {
-          FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponent"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(ComponentClasses[i]) }));
+          FReport.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponent"), new object[] { Elrevia.Delphi.TObjectHelper.ClassName(ComponentClasses[i]) }));
         }
       }
       
@@ -119,11 +119,11 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // just adds no report line.
       if ((!inPackage) && (EditorClass != null))
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadPropertyEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(PropertyType), PropertyName, Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(PropertyType), PropertyName, Unit.a(ComponentClass) }));
     }
     
     internal void RegisterComponentEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass EditorClass)
@@ -136,11 +136,11 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponentEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadComponentEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
     }
     
     internal void RegisterSelectionEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass EditorClass)
@@ -153,11 +153,11 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadSelectionEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.ClassName(EditorClass) }));
+        FReport.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadSelectionEditor"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.ClassName(EditorClass) }));
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
     }
     
     internal void RegisterCustomModule(int Group, Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass ModuleClass)
@@ -170,13 +170,13 @@ namespace Elrevia.Vcl.Design.ComponentReg
       inPackage = this.IsPackageClass(ComponentClass);
       if (!inPackage)
       {
-        FReport.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadCustomModule"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.ClassName(ModuleClass), Elrevia.Delphi.TObjectHelper.ClassName(ComponentClass) }));
+        FReport.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDemandLoadCustomModule"), new object[] { Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.ClassName(ModuleClass), Elrevia.Delphi.TObjectHelper.ClassName(ComponentClass) }));
       }
       
       FCanDemandLoad &= inPackage;
       // An item is added on every call, so registering the same class twice gives two entries.
       FCustomModules.Add(new TCustomModuleItem(ComponentClass));
-      FContents.Add(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.a((Elrevia.Delphi.TClass)ModuleClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.a((Elrevia.Delphi.TClass)ModuleClass), Unit.a(ComponentClass) }));
     }
     
     internal void SetDemandLoadState(Elrevia.Vcl.Design.DesignIntf.TDemandLoadState State)
@@ -320,7 +320,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
         index = item.ti.IndexOf(Designer.GetExtension());
         if (index > -1)
         {
-          if (Elrevia.Vcl.SysUtils.Unit.SameText(item.a, AClassName) && item.ti.get_Objects(index) != null)
+          if (Elrevia.Vcl.Units.SysUtils.SameText(item.a, AClassName) && item.ti.get_Objects(index) != null)
           {
             FDesignPackage.RegisterPackage();
             result = true;
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // Backslashes in the package path become '|' so the path doesn't split into nested settings
       // sections. For example, "C:\pkg\a.dll" gives "Package Cache\C:|pkg|a.dll". SavePackageCache
       // builds the same key and has to stay in step with this.
-      packageSection = "Package Cache\\" + Elrevia.Vcl.SysUtils.Unit.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
       // The flag defaults to false when nothing is cached. In that case none of the cached
       // component, no-icon or module data is read.
       FCanDemandLoad = IniFile.ReadBool(packageSection, "Demand Load Package", false);
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       TNoIconComponentItem noIconItem = null;
       TCustomModuleItem moduleItem = null;
       String packageSection = "";
-      packageSection = "Package Cache\\" + Elrevia.Vcl.SysUtils.Unit.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
       IniFile.WriteBool(packageSection, "Demand Load Package", FCanDemandLoad);
       String section = "";
       String itemSection = "";
@@ -483,7 +483,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
           // This key is the "unit|class" pair that LoadPackageCache splits back apart with
           // NextField. It is used both as a value name under "\Names" and as that item's own
           // subsection.
-          key = Elrevia.Vcl.SysUtils.Unit.Format("%s|%s", new object[] { noIconItem.a, noIconItem.b });
+          key = Elrevia.Vcl.Units.SysUtils.Format("%s|%s", new object[] { noIconItem.a, noIconItem.b });
           itemSection = section + "\\" + key;
           IniFile.WriteBool(section + "\\Names", key, true);
           for (int j = 0; j < noIconItem.tg.Count; j++)
@@ -512,7 +512,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       {
         // The report file is named after the package, with the extension changed to ".rpt". The
         // report and the detailed contents are written into the same stream, one after the other.
-        stream = new Elrevia.Vcl.Classes.TFileStream(Elrevia.Vcl.SysUtils.Unit.ChangeFileExt(FDesignPackage.PackageName, ".rpt"), (ushort)65535);
+        stream = new Elrevia.Vcl.Classes.TFileStream(Elrevia.Vcl.Units.SysUtils.ChangeFileExt(FDesignPackage.PackageName, ".rpt"), (ushort)65535);
         try
         {
           // Both forced-state lines are added before the header is inserted at index 0. The header
@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       {
         item = Profile.FNoIconComponents.get_Items(i) as TNoIconComponentItem;
         // Both the unit name and the class name are compared without regard to case.
-        if (Elrevia.Vcl.SysUtils.Unit.SameText(item.a, UnitName) && Elrevia.Vcl.SysUtils.Unit.SameText(item.b, AClassName))
+        if (Elrevia.Vcl.Units.SysUtils.SameText(item.a, UnitName) && Elrevia.Vcl.Units.SysUtils.SameText(item.b, AClassName))
           return item;
       }
       

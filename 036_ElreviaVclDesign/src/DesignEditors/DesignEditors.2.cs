@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   using Elrevia.Vcl.TypInfo;
   using Elrevia.Vcl.Variants;
   using Elrevia.Studio.ToolsAPI;
-  using static Elrevia.Vcl.SysUtils.Unit;
+  using static Elrevia.Vcl.Units.SysUtils;
   using static Elrevia.Vcl.Design.Proxies.Unit;
 
   //

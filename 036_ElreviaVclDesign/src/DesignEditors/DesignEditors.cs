@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         FAncestor = FindChild(this, TComponentHelper.get_Name(Child));
                     if (global::System.Object.Equals(FLookingFor, Child))
                         FDone = true;
-                    else if (Elrevia.Vcl.SysUtils.Unit.SameText(TComponentHelper.get_Name(FLookingFor), TComponentHelper.get_Name(Child)))
+                    else if (Elrevia.Vcl.Units.SysUtils.SameText(TComponentHelper.get_Name(FLookingFor), TComponentHelper.get_Name(Child)))
                         FDone = true;
                     else
                     {
@@ -344,7 +344,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             catch (Exception LocExceptObj)
             {
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = LocExceptObj;
-                Value = Elrevia.Vcl.SysUtils.Unit.Format("(%s)", new object[] { LocExceptObj.Message });
+                Value = Elrevia.Vcl.Units.SysUtils.Format("(%s)", new object[] { LocExceptObj.Message });
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             
@@ -658,7 +658,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             for (int _ = AEditor.FAncestorList.Count - 1, Loop = 0; Loop <= _; Loop ++)
             {
                 Component Result_ = AEditor.FAncestorList.get_Items(Loop) as Component;
-                if (Elrevia.Vcl.SysUtils.Unit.SameText(TComponentHelper.get_Name(Result_), AName))
+                if (Elrevia.Vcl.Units.SysUtils.SameText(TComponentHelper.get_Name(Result_), AName))
                     return Result_;
             }
 

@@ -30,12 +30,12 @@ namespace Elrevia.Vcl.Design.DesignEditors
         public override string GetValue()
         {
             // The precision of the float type is taken from table t, indexed by the float type.
-            return Elrevia.Vcl.SysUtils.Unit.FloatToStrF(GetFloatValue(), TFloatFormat.ffGeneral, t.a[(int)(Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).FloatType())], 0);
+            return Elrevia.Vcl.Units.SysUtils.FloatToStrF(GetFloatValue(), TFloatFormat.ffGeneral, t.a[(int)(Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).FloatType())], 0);
         }
         
         public override void SetValue([In] string Value)
         {
-            SetFloatValue(Elrevia.Vcl.SysUtils.Unit.StrToFloat(Value));
+            SetFloatValue(Elrevia.Vcl.Units.SysUtils.StrToFloat(Value));
         }
 
         static TFloatProperty()

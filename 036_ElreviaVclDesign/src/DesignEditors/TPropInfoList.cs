@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             for (int I = 0; I < this.Count; I++)
             {
                 TestProp = this.FList[I] as MemberInfo;
-                if (object.Equals(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(TestProp), Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(P)) && Elrevia.Vcl.SysUtils.Unit.CompareText(TestProp.Name, P.Name) == 0) 
+                if (object.Equals(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(TestProp), Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(P)) && Elrevia.Vcl.Units.SysUtils.CompareText(TestProp.Name, P.Name) == 0) 
                 {
                     return true;
                 }

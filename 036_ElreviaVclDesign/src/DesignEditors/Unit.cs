@@ -46,8 +46,8 @@ namespace Elrevia.Vcl.Design.DesignEditors {
         char C = S[I - 1];
         // The first non-blank character is tested before the break below, so a keyword that starts
         // right there still counts.
-        if ((C == 'O' || C == 'o') && Elrevia.Vcl.SysUtils.Unit.CompareText(S.Substring(I - 1, 6), "OBJECT") == 0) return true;
-        if ((C == 'I' || C == 'i') && Elrevia.Vcl.SysUtils.Unit.CompareText(S.Substring(I - 1, 6), "INLINE") == 0) return true;
+        if ((C == 'O' || C == 'o') && Elrevia.Vcl.Units.SysUtils.CompareText(S.Substring(I - 1, 6), "OBJECT") == 0) return true;
+        if ((C == 'I' || C == 'i') && Elrevia.Vcl.Units.SysUtils.CompareText(S.Substring(I - 1, 6), "INLINE") == 0) return true;
         if (C < '\x9' || C >= '\xB' && C != '\r' && C != ' ') break;
       }
       return false;
@@ -119,14 +119,14 @@ namespace Elrevia.Vcl.Design.DesignEditors {
         if (!TypeMatches) continue;
         if (Rec.ComponentClass != null && !TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Obj), Rec.ComponentClass)) continue;
         if (Rec.ClassGroup != null && !object.Equals(Rec.ClassGroup, Elrevia.Vcl.Classes.Unit.ClassGroupOf(Obj))) continue;
-        if (Elrevia.Vcl.SysUtils.Unit.CompareText(Rec.PropertyName, "") != 0 && Elrevia.Vcl.SysUtils.Unit.CompareText(PropInfo.Name, Rec.PropertyName) != 0) continue;
+        if (Elrevia.Vcl.Units.SysUtils.CompareText(Rec.PropertyName, "") != 0 && Elrevia.Vcl.Units.SysUtils.CompareText(PropInfo.Name, Rec.PropertyName) != 0) continue;
         // Rec replaces Best only when it is strictly more specific. It may name a component class
         // or a property name, have an exact type match, have a more derived property type, or have
         // a more derived component class. On a tie the earlier entry is kept, which is the later
         // registration.
         if (Best == null
           || (Best.ComponentClass == null && Rec.ComponentClass != null)
-          || (Elrevia.Vcl.SysUtils.Unit.CompareText(Best.PropertyName, "") == 0 && Elrevia.Vcl.SysUtils.Unit.CompareText(Rec.PropertyName, "") != 0)
+          || (Elrevia.Vcl.Units.SysUtils.CompareText(Best.PropertyName, "") == 0 && Elrevia.Vcl.Units.SysUtils.CompareText(Rec.PropertyName, "") != 0)
           || (!object.Equals(Best.PropertyType, PropType) && object.Equals(Rec.PropertyType, PropType))
           || (!object.Equals(Rec.PropertyType, Best.PropertyType)
             && ((TTypeInfoHelper.Kind(Rec.PropertyType) == TTypeKind.tkClass && TTypeInfoHelper.Kind(Best.PropertyType) == TTypeKind.tkClass && TObjectHelper.InheritsFrom(Elrevia.Vcl.TypInfo.Unit.GetTypeData(Rec.PropertyType).ClassType(), Elrevia.Vcl.TypInfo.Unit.GetTypeData(Best.PropertyType).ClassType()))
@@ -462,7 +462,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       // installed below.
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);

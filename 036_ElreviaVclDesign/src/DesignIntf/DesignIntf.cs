@@ -315,7 +315,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         /// </summary>
         protected internal bool Equals([In] IDesignObject ADesignObject)
         {
-            return Elrevia.Vcl.SysUtils.Unit.Supports(ADesignObject, typeof(IDesignPersistent).TypeHandle, out object DesignPersistent) && object.Equals((DesignPersistent as IDesignPersistent).Persistent, FPersistent);
+            return Elrevia.Vcl.Units.SysUtils.Supports(ADesignObject, typeof(IDesignPersistent).TypeHandle, out object DesignPersistent) && object.Equals((DesignPersistent as IDesignPersistent).Persistent, FPersistent);
         }
 
         protected internal string GetClassName()

@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Design.Designer
 			[In] IItem Item)
 		{
 			object o;
-			return Item != null && Elrevia.Vcl.SysUtils.Unit.Supports((object)Item, typeof(IPersistentItem).TypeHandle, out o) && object.Equals((o as IPersistentItem).GetItem(), FItem);
+			return Item != null && Elrevia.Vcl.Units.SysUtils.Supports((object)Item, typeof(IPersistentItem).TypeHandle, out o) && object.Equals((o as IPersistentItem).GetItem(), FItem);
 		}
 	
 		/// <summary>

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Design.Designer
         {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             InitializeUnit();
         }
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.Design.Designer
                 object source = (object)Item;
                 IPersistentItem persistentItem;
                 object persistentObject;
-                supported = Elrevia.Vcl.SysUtils.Unit.Supports(source, typeof(IPersistentItem).TypeHandle, out persistentObject);
+                supported = Elrevia.Vcl.Units.SysUtils.Supports(source, typeof(IPersistentItem).TypeHandle, out persistentObject);
                 persistentItem = persistentObject as IPersistentItem;
                 if (supported)
                 {

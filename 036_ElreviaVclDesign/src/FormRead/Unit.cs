@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.FormRead
 			TReadErrorDlg Dlg = new TReadErrorDlg((System.ComponentModel.Component) Elrevia.Vcl.Forms.Unit.Application);
 			try
 			{
-				Dlg.Label1.Caption = Elrevia.Vcl.SysUtils.Unit.Format(Dlg.Label1.Caption, new object[] { Message });
+				Dlg.Label1.Caption = Elrevia.Vcl.Units.SysUtils.Format(Dlg.Label1.Caption, new object[] { Message });
 				return (Elrevia.Vcl.Controls.TModalResult) Dlg.ShowModal();
 			}
 			finally
@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.Design.FormRead
 		static Unit()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);

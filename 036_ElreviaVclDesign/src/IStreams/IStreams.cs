@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design.IStreams
     public TIStreamAdapter(TStream Stream, [DefaultParameterValue(Elrevia.Vcl.Classes.TStreamOwnership.soReference)] TStreamOwnership Ownership) : 
         base(Stream, Ownership)
     {
-      FModifyTime = Elrevia.Vcl.SysUtils.Unit.DateTimeToFileDate(Elrevia.Vcl.SysUtils.Unit.Now());
+      FModifyTime = Elrevia.Vcl.Units.SysUtils.DateTimeToFileDate(Elrevia.Vcl.Units.SysUtils.Now());
     }
     
     public override void Write(byte[] pv, int cb, IntPtr pcbWritten)
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.IStreams
       // The time is updated only after the base write returns, so a write that throws leaves the
       // earlier time in place.
       base.Write(pv, cb, pcbWritten);
-      FModifyTime = Elrevia.Vcl.SysUtils.Unit.DateTimeToFileDate(Elrevia.Vcl.SysUtils.Unit.Now());
+      FModifyTime = Elrevia.Vcl.Units.SysUtils.DateTimeToFileDate(Elrevia.Vcl.Units.SysUtils.Now());
     }
     
     public virtual int GetModifyTime()
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.Design.IStreams
       Stream a = AStream;
       // The interface is kept only when Supports succeeds; otherwise the field is cleared so no
       // partial result is used.
-      b = Elrevia.Vcl.SysUtils.Unit.Supports((object)a, typeof(IOTAStreamModifyTime).TypeHandle, out IID);
+      b = Elrevia.Vcl.Units.SysUtils.Supports((object)a, typeof(IOTAStreamModifyTime).TypeHandle, out IID);
       FModifyTimeIntf = IID as IOTAStreamModifyTime;
       if (!b) 
         FModifyTimeIntf = null;

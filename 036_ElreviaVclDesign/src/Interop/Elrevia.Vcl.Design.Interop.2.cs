@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Design.Interop
 				bool supported;
 				{
 						object intf;
-					supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+					supported = Elrevia.Vcl.Units.SysUtils.Supports(
 						rootObj, typeof(System.IDisposable).TypeHandle, out intf);
 					disposable = intf as System.IDisposable;
 				}
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.Design.Interop
 				bool supported;
 				{
 						object intf;
-					supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+					supported = Elrevia.Vcl.Units.SysUtils.Supports(
 						itemObj, typeof(Elrevia.Vcl.Design.ComponentDesigner.IInternalPaletteItem).TypeHandle, out intf);
 					paletteItem = intf as Elrevia.Vcl.Design.ComponentDesigner.IInternalPaletteItem;
 				}
@@ -372,7 +372,7 @@ xb = null;
 				bool supported;
 				{
 						object intf;
-					supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+					supported = Elrevia.Vcl.Units.SysUtils.Supports(
 						rootObj, typeof(Elrevia.Vcl.Design.ComponentDesigner.IInternalRoot).TypeHandle, out intf);
 					internalRoot = intf as Elrevia.Vcl.Design.ComponentDesigner.IInternalRoot;
 				}
@@ -494,7 +494,7 @@ xc = null;
 				bool supported;
 				{
 						object intf;
-					supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+					supported = Elrevia.Vcl.Units.SysUtils.Supports(
 						designObj, typeof(IGetPersistent).TypeHandle, out intf);
 					getPersistent = intf as IGetPersistent;
 				}
@@ -604,7 +604,7 @@ xc = null;
 					bool supported;
 					{
 							object intf;
-						supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+						supported = Elrevia.Vcl.Units.SysUtils.Supports(
 							rootObj, typeof(Elrevia.Vcl.Design.ComponentDesigner.IInternalRoot)
 							.TypeHandle, out intf);
 						internalRoot = intf as Elrevia.Vcl.Design.ComponentDesigner.IInternalRoot;
@@ -867,7 +867,7 @@ xc = null;
 				bool supported;
 				{
 						object intf;
-					supported = Elrevia.Vcl.SysUtils.Unit.Supports(
+					supported = Elrevia.Vcl.Units.SysUtils.Supports(
 						propObj, typeof(Elrevia.Vcl.Design.DesignIntf.IShowReferenceProperty)
 						.TypeHandle, out intf);
 					showReference = intf as Elrevia.Vcl.Design.DesignIntf.IShowReferenceProperty;

@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.Design.Interop {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VclFormContainer.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VclFormDesigner.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.IniFiles.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Masks.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Events.Unit).TypeHandle);
@@ -128,7 +128,7 @@ namespace Elrevia.Vcl.Design.Interop {
         /// </summary>
         internal static IInteropComponentDesigner InteropDesigner([In] IComponentDesigner Designer) {
             object Holder;
-            if (Elrevia.Vcl.SysUtils.Unit.Supports(Designer as object, typeof(IInteropDesignerHolder).TypeHandle, out Holder)) return (Holder as IInteropDesignerHolder).InteropDesigner as IInteropComponentDesigner;
+            if (Elrevia.Vcl.Units.SysUtils.Supports(Designer as object, typeof(IInteropDesignerHolder).TypeHandle, out Holder)) return (Holder as IInteropDesignerHolder).InteropDesigner as IInteropComponentDesigner;
             else return null;
         }
         /// <summary>
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.Design.Interop {
         /// </summary>
         internal static IDesignerSelections NativeSelections([In] IInteropDesignerSelections Selections) {
             object Getter;
-            if (Elrevia.Vcl.SysUtils.Unit.Supports(Selections as object, typeof(IGetDesignerSelections).TypeHandle, out Getter)) return (Getter as IGetDesignerSelections).DesignerSelections;
+            if (Elrevia.Vcl.Units.SysUtils.Supports(Selections as object, typeof(IGetDesignerSelections).TypeHandle, out Getter)) return (Getter as IGetDesignerSelections).DesignerSelections;
             else return null;
         }
         internal static TPropertyCategoryList GCategoryList;

@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			bool result = default(bool);
 			// Frames are accepted only when the active designer edits a file whose extension
 			// matches "nfm" ignoring case, and only with a non-null module.
-			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.SysUtils.Unit.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
+			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.Units.SysUtils.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
 			return result;
 		}
 
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			bool result = default(bool);
 			// Same rule as for frames: non-null module, an active designer, and an "nfm"
 			// extension.
-			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.SysUtils.Unit.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
+			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.Units.SysUtils.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
 			return result;
 		}
 
@@ -488,7 +488,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			// A registration without a class reference is never valid; otherwise the module must
 			// expose Iget_CustomModule and accept the class through ValidateComponentClass.
 			if ((FRegClass == null) || (FRegClass.ClassRef == null)) result = false; else {
-				if ((CustomModule != null) && Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule as object, typeof(Iget_CustomModule).TypeHandle, out CustomModuleIntf) && (CustomModuleIntf as Iget_CustomModule).CustomModule.ValidateComponentClass(FRegClass.ClassRef))
+				if ((CustomModule != null) && Elrevia.Vcl.Units.SysUtils.Supports(CustomModule as object, typeof(Iget_CustomModule).TypeHandle, out CustomModuleIntf) && (CustomModuleIntf as Iget_CustomModule).CustomModule.ValidateComponentClass(FRegClass.ClassRef))
 					result = true; else
 					result = false;
 			}

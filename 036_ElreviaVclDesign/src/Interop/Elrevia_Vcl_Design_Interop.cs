@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Design.Interop {
         protected internal IInternalPaletteItem GetCurCompClass() {
             object tmpTypeAs = (this.interopEnvironment.GetCurCompClass() as object);
             object Result;
-            Elrevia.Vcl.SysUtils.Unit.Supports(tmpTypeAs, typeof(IInternalPaletteItem).TypeHandle, out Result);
+            Elrevia.Vcl.Units.SysUtils.Supports(tmpTypeAs, typeof(IInternalPaletteItem).TypeHandle, out Result);
             return (Result as IInternalPaletteItem);
         }
         
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Design.Interop {
                 object Result;
                 // A palette item that does not support IInternalPaletteItem comes back as null
                 // rather than throwing.
-                Elrevia.Vcl.SysUtils.Unit.Supports(tmpTypeAs, typeof(IInternalPaletteItem).TypeHandle, out Result);
+                Elrevia.Vcl.Units.SysUtils.Supports(tmpTypeAs, typeof(IInternalPaletteItem).TypeHandle, out Result);
                 return (Result as IInternalPaletteItem);
             }
             return default(IInternalPaletteItem);

@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Design.Interop
 			IDesignPersistent _DesignPersistent;
 			Type _PropertyType;
 			MemberInfo _PropInfo;
-			bool compassignResult = Elrevia.Vcl.SysUtils.Unit.Supports(tempCompiler, typeof(IDesignPersistent).TypeHandle, out object tempSupportsOut);
+			bool compassignResult = Elrevia.Vcl.Units.SysUtils.Supports(tempCompiler, typeof(IDesignPersistent).TypeHandle, out object tempSupportsOut);
 			_DesignPersistent = tempSupportsOut as IDesignPersistent;
 			if (compassignResult)
 			{

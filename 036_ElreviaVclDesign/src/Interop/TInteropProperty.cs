@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using SysUtilsUnit = Elrevia.Vcl.SysUtils.Unit;
+using SysUtilsUnit = Elrevia.Vcl.Units.SysUtils;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
 
 

@@ -40,11 +40,11 @@ namespace Elrevia.Vcl.Design.Interop {
 			bool result = default;
 			IGetProperty IGetProp = default;
 			object tmpobj0;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(ADesignObject, typeof(IGetPersistent).TypeHandle, out tmpobj0)) {
+			if (Elrevia.Vcl.Units.SysUtils.Supports(ADesignObject, typeof(IGetPersistent).TypeHandle, out tmpobj0)) {
 				IGetPersistent IGetPers = (IGetPersistent) tmpobj0;
 				bool tmp_result;
 				object tmpobj1;
-				if ((tmp_result = Elrevia.Vcl.SysUtils.Unit.Supports(AProperty, typeof(IGetProperty).TypeHandle, out tmpobj1))) {
+				if ((tmp_result = Elrevia.Vcl.Units.SysUtils.Supports(AProperty, typeof(IGetProperty).TypeHandle, out tmpobj1))) {
 					IGetProp = (IGetProperty) tmpobj1;
 				}
 				if (tmp_result) {

@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.Design.Interop
     protected internal bool Equals([In] IInteropDesignerSelections List)
     {
       object iobj;
-      bool supported = Elrevia.Vcl.SysUtils.Unit.Supports(List as object, typeof (IGetDesignerSelections).TypeHandle, out iobj);
+      bool supported = Elrevia.Vcl.Units.SysUtils.Supports(List as object, typeof (IGetDesignerSelections).TypeHandle, out iobj);
       IGetDesignerSelections designerSelections = iobj as IGetDesignerSelections;
       // The supported check comes first so designerSelections is never dereferenced when the cast
       // failed and it is null.

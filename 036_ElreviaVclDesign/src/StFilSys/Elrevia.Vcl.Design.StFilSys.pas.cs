@@ -119,16 +119,16 @@ namespace Elrevia.Vcl.Design.StFilSys
       s = String.Empty;
       // Checked first, so if the component and its owner share the old name only the component
       // part is replaced.
-      if (Elrevia.Vcl.SysUtils.Unit.CompareText(TComponentHelper.get_Name(this.og), OldName) == 0)
+      if (Elrevia.Vcl.Units.SysUtils.CompareText(TComponentHelper.get_Name(this.og), OldName) == 0)
       {
         // For example, owner Form1, component renamed to Memo2, property Lines gives
         // Form1.Memo2.Lines.
-        s = Elrevia.Vcl.SysUtils.Unit.Format("%s.%s.%s", new object[]{TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)), NewName, this.oh});
+        s = Elrevia.Vcl.Units.SysUtils.Format("%s.%s.%s", new object[]{TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)), NewName, this.oh});
       }
       else
-        if (Elrevia.Vcl.SysUtils.Unit.CompareText(TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)), OldName) == 0)
+        if (Elrevia.Vcl.Units.SysUtils.CompareText(TComponentHelper.get_Name(TComponentHelper.get_Owner(this.og)), OldName) == 0)
       {
-        s = Elrevia.Vcl.SysUtils.Unit.Format("%s.%s.%s", new object[]{NewName, TComponentHelper.get_Name(this.og), this.oh});
+        s = Elrevia.Vcl.Units.SysUtils.Format("%s.%s.%s", new object[]{NewName, TComponentHelper.get_Name(this.og), this.oh});
       }
       // An empty name means neither name matched, and nothing is changed.
       if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s, "") != 0)

@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			string format = (string)"<Collection.%s>";
 			object[] args = new object[1];
 			args[0] = (object)FPropertyName;
-			return Elrevia.Vcl.SysUtils.Unit.Format(format, args);
+			return Elrevia.Vcl.Units.SysUtils.Format(format, args);
 		}
 		public override string Caption()
 		{

@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
@@ -161,13 +161,13 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         /// </summary>
         public static void Finalization() {
             object RootSprigs = GRootSprigList as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref RootSprigs);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref RootSprigs);
             GRootSprigList = RootSprigs as TRootSprigList;
             object SprigTypes = GSprigTypeList as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref SprigTypes);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref SprigTypes);
             GSprigTypeList = SprigTypes as TSprigTypeList;
             object RootSprigTypes = GRootSprigTypeList as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref RootSprigTypes);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref RootSprigTypes);
             GRootSprigTypeList = RootSprigTypes as TSprigTypeList;
             Elrevia.Vcl.Design.DesignEditors.Unit.UnnotifyGroupChange(GroupChanged);
         }

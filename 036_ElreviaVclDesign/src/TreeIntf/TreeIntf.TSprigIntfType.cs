@@ -181,7 +181,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         // FreeAndNil goes through an object ref, so the list is copied out and the nulled value is
         // written back to FList.
         object LOBJECT = (object)FList as object; object LOBJECT1 = LOBJECT;
-        Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LOBJECT1);
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LOBJECT1);
         LOBJECT = LOBJECT1;
         FList = LOBJECT as TBucketList;
         Disposed_ = true;
@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
           (LSprig as TRootSprig).Designer = null;
           (LSprig as TRootSprig).SprigDesigner = null;
           object LOBJECT = (object)LSprig as object; object LOBJECT1 = LOBJECT;
-          Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LOBJECT1);
+          Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LOBJECT1);
           LOBJECT = LOBJECT1;
           LSprig = LOBJECT;
         }

@@ -145,12 +145,12 @@ namespace Elrevia.Vcl.Design.TreeIntf {
 
         protected internal override TSprig FindItemByPath([InAttribute()] string APath, [DefaultParameterValueAttribute(true)] bool Recurse) {
             TSprig result;
-            if (Elrevia.Vcl.SysUtils.Unit.AnsiSameText(this.Path(), APath)) {
+            if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(this.Path(), APath)) {
                 result = this;
             } else {
                 result = null;
                 for (int index = 0, last = this.pathCache.Count - 1; index <= last; index++) {
-                    if (Elrevia.Vcl.SysUtils.Unit.AnsiSameText((this.pathCache.get_Items(index) as TSprig).Path(), APath)) {
+                    if (Elrevia.Vcl.Units.SysUtils.AnsiSameText((this.pathCache.get_Items(index) as TSprig).Path(), APath)) {
                         result = (this.pathCache.get_Items(index) as TSprig);
                         break;
                     }
@@ -256,13 +256,13 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                 this.SprigDesigner = null;
                 base.Dispose();
                 System.Object index = this.sprigIndex;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref index);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref index);
                 this.sprigIndex = (TSprigIndex)(index);
                 System.Object names = this.nameCache;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref names);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref names);
                 this.nameCache = (Elrevia.Vcl.Classes.TList)(names);
                 System.Object paths = this.pathCache;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref paths);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref paths);
                 this.pathCache = (Elrevia.Vcl.Classes.TList)(paths);
                 Disposed_ = true;
             }
@@ -444,7 +444,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             System.Object designerObject = this.Designer;
             Elrevia.Vcl.Design.DesignIntf.IEditHandler handler;
             System.Object handlerObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject);
             handler = (handlerObject as Elrevia.Vcl.Design.DesignIntf.IEditHandler);
             if (supported) {
                 if ((Action >= Elrevia.Vcl.Design.DesignIntf.TEditAction.eaCut) && ((Action < Elrevia.Vcl.Design.DesignIntf.TEditAction.eaPaste) || (Action == Elrevia.Vcl.Design.DesignIntf.TEditAction.eaDelete))) {
@@ -494,7 +494,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             System.Object designerObject = this.Designer;
             Elrevia.Vcl.Design.DesignIntf.IEditHandler handler;
             System.Object handlerObject;
-            if (Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject)) {
+            if (Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject)) {
                 handler = (handlerObject as Elrevia.Vcl.Design.DesignIntf.IEditHandler);
                 state = handler.GetEditState();
                 state &= ~(Elrevia.Vcl.Design.DesignIntf.TEditState.esCanZOrder | Elrevia.Vcl.Design.DesignIntf.TEditState.esCanTabOrder);
@@ -550,7 +550,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         private static bool MatchesName([InAttribute()] ref TNameMatch match, TSprig sprig) {
-            return (Elrevia.Vcl.SysUtils.Unit.AnsiSameText(sprig.Name(), match.AName) && (match.AClass == null || match.AClass.InstanceType().IsInstanceOfType(sprig.Item)));
+            return (Elrevia.Vcl.Units.SysUtils.AnsiSameText(sprig.Name(), match.AName) && (match.AClass == null || match.AClass.InstanceType().IsInstanceOfType(sprig.Item)));
         }
 
         private static void PruneSprig([InAttribute()] ref TRepopulateState state, [InAttribute()] TRootSprig rootSprig, TSprig sprig)
@@ -606,7 +606,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         public virtual void Dispose() {
             if (!Disposed_) {
                 System.Object list = this.notifyList;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                 this.notifyList = (Elrevia.Vcl.Classes.TList)(list);
                 this.Disposed_ = true;
             }
@@ -657,7 +657,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                 }
                 if (notifyList != null && notifyList.Count == 0) {
                     System.Object list = notifyList;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                     notifyList = (Elrevia.Vcl.Classes.TList)(list);
                 }
             }

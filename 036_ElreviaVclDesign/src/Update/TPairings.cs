@@ -59,12 +59,12 @@ namespace Elrevia.Vcl.Design.Update
 						match = (items.get_Items(i) as TPairing);
 						if (addingAncestors)
 						{
-							if (match.Ancestor == null && Elrevia.Vcl.SysUtils.Unit.CompareText(TComponentHelper.get_Name(match.Component), TComponentHelper.get_Name(child)) == 0)
+							if (match.Ancestor == null && Elrevia.Vcl.Units.SysUtils.CompareText(TComponentHelper.get_Name(match.Component), TComponentHelper.get_Name(child)) == 0)
 							{
 								break;
 							}
 						}
-						else if (match.Component == null && Elrevia.Vcl.SysUtils.Unit.CompareText(TComponentHelper.get_Name(match.Ancestor), TComponentHelper.get_Name(child)) == 0)
+						else if (match.Component == null && Elrevia.Vcl.Units.SysUtils.CompareText(TComponentHelper.get_Name(match.Ancestor), TComponentHelper.get_Name(child)) == 0)
 						{
 							break;
 						}

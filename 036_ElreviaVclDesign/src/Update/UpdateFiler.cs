@@ -201,7 +201,7 @@ public override void DefineProperty([System.Runtime.InteropServices.In] string N
 		AddProperty(Name, HasData);
 		break;
 		case TUpdateFilterState.usReading:
-		if (ReadData != null && Elrevia.Vcl.SysUtils.Unit.CompareText(Name, PropertyName) == 0)
+		if (ReadData != null && Elrevia.Vcl.Units.SysUtils.CompareText(Name, PropertyName) == 0)
 		{
 			ReadData(Reader);
 		}
@@ -223,7 +223,7 @@ public override void DefineBinaryProperty([System.Runtime.InteropServices.In] st
 		AddProperty(Name, HasData);
 		break;
 		case TUpdateFilterState.usReading:
-		if (Elrevia.Vcl.SysUtils.Unit.CompareText(Name, PropertyName) == 0) ReadBinaryProperty(ref frame, this);
+		if (Elrevia.Vcl.Units.SysUtils.CompareText(Name, PropertyName) == 0) ReadBinaryProperty(ref frame, this);
 		break;
 		case TUpdateFilterState.usWriting:
 		if (PropertyNames.IndexOf(Name) != -1) Writer.DefineBinaryProperty(Name, frame.ReadData, WriteData, HasData);

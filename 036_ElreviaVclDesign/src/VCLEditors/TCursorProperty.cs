@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			// A value that is not a cursor name must be a decimal number; StrToInt raises an
 			// exception for any other text.
 			if (!global::Elrevia.Vcl.Controls.Unit.IdentToCursor(Value, ref x2))
-				x2 = global::Elrevia.Vcl.SysUtils.Unit.StrToInt(Value);
+				x2 = global::Elrevia.Vcl.Units.SysUtils.StrToInt(Value);
 
 			// The row is cleared first because DrawIconEx paints over what is already there.
 			ACanvas.FillRect(ARect);

@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			// A charset with no identifier falls back to its decimal number, so any byte value
 			// still shows as text.
 			if (!global::Elrevia.Vcl.Graphics.Unit.CharsetToIdent((byte)GetOrdValue(), ref Result))
-				global::Elrevia.Vcl.SysUtils.Unit.FmtStr(ref Result, "%d", new object[] { GetOrdValue() });
+				global::Elrevia.Vcl.Units.SysUtils.FmtStr(ref Result, "%d", new object[] { GetOrdValue() });
 
 			return Result;
 		}

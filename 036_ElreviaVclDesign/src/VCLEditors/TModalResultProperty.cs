@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			if ((uint)ModalResult < 11u)
 				return Unit.ait[ModalResult];
 			else
-				return global::Elrevia.Vcl.SysUtils.Unit.IntToStr(ModalResult);
+				return global::Elrevia.Vcl.Units.SysUtils.IntToStr(ModalResult);
 
 		}
 
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 				do
 				{
 					// Names are matched case-insensitively, and the first match sets its index.
-					if (global::Elrevia.Vcl.SysUtils.Unit.CompareText(Unit.ait[i], Value) == 0)
+					if (global::Elrevia.Vcl.Units.SysUtils.CompareText(Unit.ait[i], Value) == 0)
 					{
 						SetOrdValue(i);
 						return;

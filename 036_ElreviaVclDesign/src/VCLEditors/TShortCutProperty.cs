@@ -40,7 +40,7 @@ public class TShortCutProperty : TOrdinalProperty {
   public override void SetValue(string Value) {
     TShortCut ShortCut = (TShortCut)0;
     // Empty text or "none" (compared without regard to case) clears the shortcut to zero.
-    if (!string.IsNullOrEmpty(Value) && Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Value, Unit.srNone) != 0) {
+    if (!string.IsNullOrEmpty(Value) && Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Value, Unit.srNone) != 0) {
       ShortCut = Elrevia.Vcl.Menus.Unit.TextToShortCut(Value);
       // Text that does not parse also yields zero, so it is rejected here rather than silently
       // clearing the value.

@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                 for (int I = 0, Last = TComponentHelper.get_ComponentCount(AComponent) - 1; I <= Last; I++)
                 {
                     System.ComponentModel.Component result = TComponentHelper.get_Components(AComponent, I);
-                    if (Elrevia.Vcl.SysUtils.Unit.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(result)), AClassName) == 0)
+                    if (Elrevia.Vcl.Units.SysUtils.CompareText(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(result)), AClassName) == 0)
                         return result;
                 }
             }
@@ -499,7 +499,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
             for (int I = 0, Last = SelectionEditorList.Count - 1; I <= Last; I++)
             {
                 object SelectionMessage;
-                if (Elrevia.Vcl.SysUtils.Unit.Supports(SelectionEditorList[I], typeof(ISelectionMessage).TypeHandle, out SelectionMessage))
+                if (Elrevia.Vcl.Units.SysUtils.Supports(SelectionEditorList[I], typeof(ISelectionMessage).TypeHandle, out SelectionMessage))
                     Messages.Add(SelectionMessage as ISelectionMessage);
             }
             return Messages as ISelectionMessageList;

@@ -316,10 +316,10 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDesignDragObjectProc = null;
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDragTargetProc = null;
 			object DragClasses = DesignDragClassList;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref DragClasses);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref DragClasses);
 			DesignDragClassList = DragClasses as TList;
 			object Targets = DragTargetList;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref Targets);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Targets);
 			DragTargetList = Targets as TList;
 		}
 
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Designer.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StrUtils.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);

@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       if ((object)FContainerForm != null) {
         Elrevia.Vcl.Design.Interop.Unit.InteropEnvironment().RemoveFormContainer((Elrevia.Vcl.Design.Interop.IInteropFormDesignerWrapper)this);
         object FormObject = FContainerForm;
-        global::Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref FormObject);
+        global::Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref FormObject);
         FContainerForm = FormObject as TFormContainerForm;
       }
     }
@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     }
 
     public bool IsModule([System.Runtime.InteropServices.In] IOTAModule AModule) {
-      return (bool)global::Elrevia.Vcl.SysUtils.Unit.SameFileName(FContainerForm.Module.FileName, AModule.FileName);
+      return (bool)global::Elrevia.Vcl.Units.SysUtils.SameFileName(FContainerForm.Module.FileName, AModule.FileName);
     }
 
     public bool IsChildView([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.Interop.IInteropNativeVCLWinControl AEditorFormDesigner) {

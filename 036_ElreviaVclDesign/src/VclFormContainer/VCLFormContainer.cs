@@ -371,7 +371,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                 for (int LEditIndex = 0; LEditIndex < LCount; LEditIndex++)
                 {
                     object f;
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports((object)FForm.Module.ModuleFileEditors(LEditIndex), typeof(Elrevia.Studio.ToolsAPI.IOTASourceEditor).TypeHandle, out f))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports((object)FForm.Module.ModuleFileEditors(LEditIndex), typeof(Elrevia.Studio.ToolsAPI.IOTASourceEditor).TypeHandle, out f))
                         return f as Elrevia.Studio.ToolsAPI.IOTASourceEditor;
                 }
             }
@@ -646,10 +646,10 @@ namespace Elrevia.Vcl.Design.VclFormContainer
 
                 object LRef;
                 LRef = FForm as object;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LRef);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LRef);
                 FForm = LRef as TFormContainerForm;
                 LRef = ws as object;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LRef);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LRef);
                 ws = LRef as TComponentNexus;
 
                 Disposed_ = true;

@@ -552,7 +552,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal bool IsHintMsg(ref tagMSG Msg)
 		{
 			object hintIntf;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(this.Surface, typeof(IHintMessage).TypeHandle, out hintIntf))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(this.Surface, typeof(IHintMessage).TypeHandle, out hintIntf))
 				return (hintIntf as IHintMessage).IsHintMsg(ref Msg);
 			else
 				return false;
@@ -567,7 +567,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal TCustomImageList GetImageList()
 		{
 			object providerIntf;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(this.Environment, typeof(IImageListProvider).TypeHandle, out providerIntf))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(this.Environment, typeof(IImageListProvider).TypeHandle, out providerIntf))
 				return (providerIntf as IImageListProvider).GetImageList();
 			else
 				return null;
@@ -617,7 +617,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			if (FForm != null)
 				FForm.DeinitializeDesigner(Root);
 			object disposable;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(FForm, typeof(IDisposable).TypeHandle, out disposable))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(FForm, typeof(IDisposable).TypeHandle, out disposable))
 				(disposable as IDisposable).Dispose();
 			FForm = null;
 		}
@@ -678,7 +678,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			object[] args = new object[2];
 			args[0] = RootName;
 			args[1] = ComponentName;
-			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(message, args), TMsgDlgType.mtError, YesNoCancelButtons, 25030))
+			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(message, args), TMsgDlgType.mtError, YesNoCancelButtons, 25030))
 			{
 				case 6:
 				{
@@ -744,14 +744,14 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				// The newer factory hands back the IHostForm directly. The older one below hands
 				// back a plain form that still has to be wrapped. So the older one is consulted
 				// only when the newer one leaves FForm null.
-				if (Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule, typeof(ICustomDesignForm80).TypeHandle, out intf))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(CustomModule, typeof(ICustomDesignForm80).TypeHandle, out intf))
 				{
 					designForm80 = intf as ICustomDesignForm80;
 					designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 				}
 				if (FForm == null)
 				{
-					if (Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule, typeof(ICustomDesignForm).TypeHandle, out intf))
+					if (Elrevia.Vcl.Units.SysUtils.Supports(CustomModule, typeof(ICustomDesignForm).TypeHandle, out intf))
 					{
 						designForm = intf as ICustomDesignForm;
 						designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -773,7 +773,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 						designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 						if (FForm == null)
 						{
-							if (Elrevia.Vcl.SysUtils.Unit.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
+							if (Elrevia.Vcl.Units.SysUtils.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
 							{
 								designForm = intf as ICustomDesignForm;
 								designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -797,7 +797,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 					designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 					if (FForm == null)
 					{
-						if (Elrevia.Vcl.SysUtils.Unit.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
+						if (Elrevia.Vcl.Units.SysUtils.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
 						{
 							designForm = intf as ICustomDesignForm;
 							designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -822,7 +822,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			Component result = null;
 			object hook;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(Elrevia.Vcl.Classes.Unit.FindRootDesigner(Instance), typeof(IDesignerHook).TypeHandle, out hook))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(Elrevia.Vcl.Classes.Unit.FindRootDesigner(Instance), typeof(IDesignerHook).TypeHandle, out hook))
 				result = (hook as IDesignerHook).GetRoot();
 			return result;
 		}
@@ -837,7 +837,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			object[] args = new object[2];
 			args[0] = Name;
 			args[1] = NonAncestors;
-			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(message, args), TMsgDlgType.mtWarning, YesNoCancelButtons, 0))
+			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(message, args), TMsgDlgType.mtWarning, YesNoCancelButtons, 0))
 			{
 				case 6:
 				{

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                             // size that is not an integer, the exception lands in the catch below
                             // and the font keeps whatever was set before it.
                             defaultFont.Name = ((Elrevia.Vcl.Classes.TStrings)(list)).get_Strings(0);
-                            defaultFont.Size = Elrevia.Vcl.SysUtils.Unit.StrToInt(((Elrevia.Vcl.Classes.TStrings)(list)).get_Strings(1));
+                            defaultFont.Size = Elrevia.Vcl.Units.SysUtils.StrToInt(((Elrevia.Vcl.Classes.TStrings)(list)).get_Strings(1));
                             // Style is reset before the words are applied, so only the words in
                             // the setting decide the final style.
                             defaultFont.Style = 0;
@@ -113,8 +113,8 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
                                     // Style words are matched without regard to case. Any word
                                     // other than BOLD or ITALIC is ignored, and a repeated word
                                     // just ORs the same flag again.
-                                    if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, "BOLD") == 0) defaultFont.Style = defaultFont.Style | (Elrevia.Vcl.Graphics.TFontStyles)1; else
-                                    if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, "ITALIC") == 0) defaultFont.Style = defaultFont.Style | (Elrevia.Vcl.Graphics.TFontStyles)2;
+                                    if (Elrevia.Vcl.Units.SysUtils.CompareText(value, "BOLD") == 0) defaultFont.Style = defaultFont.Style | (Elrevia.Vcl.Graphics.TFontStyles)1; else
+                                    if (Elrevia.Vcl.Units.SysUtils.CompareText(value, "ITALIC") == 0) defaultFont.Style = defaultFont.Style | (Elrevia.Vcl.Graphics.TFontStyles)2;
                                     index++;
                                 }
                                 while (index != last);

@@ -1,5 +1,5 @@
 using System;
-using SysUtils = Elrevia.Vcl.SysUtils.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using Classes = Elrevia.Vcl.Classes.Unit;
 using Windows = Elrevia.Vcl.Windows.Unit;
 using Messages = Elrevia.Vcl.Messages.Unit;

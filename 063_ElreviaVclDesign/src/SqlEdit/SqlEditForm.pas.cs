@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
                     // gets just the name.
                     if (LFirst || LOldText.Substring(0, global::System.Math.Min(6, LOldText.Length)) == "select")
                     {
-                        AddValue(Elrevia.Vcl.SysUtils.Unit.Format(" %s %s", new object[]{"from", S}), false);
+                        AddValue(Elrevia.Vcl.Units.SysUtils.Format(" %s %s", new object[]{"from", S}), false);
                     }
                     else
                     {
@@ -339,7 +339,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
                             {
                                 // Case-sensitive match against StartTable; the first match selects
                                 // that table and loads its fields.
-                                if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareStr(FStartTable, TableList.Items[I])==0)
+                                if (Elrevia.Vcl.Units.SysUtils.AnsiCompareStr(FStartTable, TableList.Items[I])==0)
                                 {
                                     TableList.ItemIndex = I;
                                     TableListClick(null);

@@ -9,7 +9,7 @@ using Elrevia.Vcl.Grids;
 using Elrevia.Vcl.StdCtrls;
 using static Elrevia.Vcl.Dialogs.Unit;
 using static Elrevia.Vcl.Forms.Unit;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 using static Elrevia.Vcl.Windows.Unit;
 
 namespace Elrevia.Vcl.Design.PageEdit;
@@ -134,7 +134,7 @@ public class TNotebookEditDlg : TForm {
       object[] temp_array = new object[1];
       temp_array[0] = FPageList.get_Strings(Grid.Row);
       // 6 is the Yes result; any other answer leaves the list unchanged.
-      if (MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Msg, temp_array), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)3, 0) == 6) {
+      if (MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(Msg, temp_array), TMsgDlgType.mtConfirmation, (TMsgDlgButtons)3, 0) == 6) {
         FPageList.Delete(Grid.Row);
         Grid.RowCount = FPageList.Count;
         Grid.DefaultColWidth = Grid.ClientWidth;

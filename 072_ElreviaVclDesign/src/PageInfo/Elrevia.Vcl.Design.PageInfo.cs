@@ -4,7 +4,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.StdCtrls;
 using static Elrevia.Vcl.Forms.Unit;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 
 namespace Elrevia.Vcl.Design.PageInfo;
 

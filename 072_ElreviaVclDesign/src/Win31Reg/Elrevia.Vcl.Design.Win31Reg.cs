@@ -38,7 +38,7 @@ public class TTabPageListProperty : TPropertyEditor {
     string S = default;
     object[] temp_array = new object[1];
     temp_array[0] = GetPropType().Name;
-    Elrevia.Vcl.SysUtils.Unit.FmtStr(ref S, l, temp_array);
+    Elrevia.Vcl.Units.SysUtils.FmtStr(ref S, l, temp_array);
     return S;
   }
   

@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
 
         internal static bool IsModernWindows() {
             // Major version 4 or higher is treated as modern.
-            return Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion >= 4;
+            return Elrevia.Vcl.Units.SysUtils.Win32MajorVersion >= 4;
         }
 
         internal static string LookupNameTable([ System.Runtime.InteropServices.InAttribute()] string caption) {
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
                             // A lead byte of a double-byte character that is not the last
                             // character removes two characters at once, so the trail byte is never
                             // tested as a separate character.
-                            if (__n46ad78fe9814556cf167f535(Elrevia.Vcl.SysUtils.Unit.LeadBytes, part[index - 1], 0x20) && (index < length)) {
+                            if (__n46ad78fe9814556cf167f535(Elrevia.Vcl.Units.SysUtils.LeadBytes, part[index - 1], 0x20) && (index < length)) {
                                 __n69a0037439630d3c9fbaef53(ref part, index, 2);
                                 length -= 2;
                             } else if ((part[index - 1] < '0') || ((part[index - 1] >= ':') && ((part[index - 1] < 'A') || ((part[index - 1] >= '[') && ((part[index - 1] < 'a') || (part[index - 1] >= '{')))))) {

@@ -401,7 +401,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			SetFocus();
 			// Name table use is turned on only when a file ending in .DIN exists beside the
 			// project's output.
-			Unit.UseNameTable = Elrevia.Vcl.SysUtils.Unit.FileExists(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Designer).GetPathAndBaseExeName() + ".DIN");
+			Unit.UseNameTable = Elrevia.Vcl.Units.SysUtils.FileExists(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Designer).GetPathAndBaseExeName() + ".DIN");
 		}
 
 		/// <summary>

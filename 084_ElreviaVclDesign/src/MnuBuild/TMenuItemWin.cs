@@ -342,7 +342,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                 if ((!(object.Equals(OwnedMenuItem, value)) && (OwnedMenuItem != null && (OwnedMenuItem.Parent == null
                         && ((int) TComponentHelper.get_ComponentState(OwnedMenuItem) & 8) == 0)))) {
                     object oldItem = OwnedMenuItem;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref oldItem);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref oldItem);
                     OwnedMenuItem = (TMenuItem) oldItem;
                 }
                 if (value != null && ((int) TComponentHelper.get_ComponentState(value) & 8) == 0) { OwnedMenuItem = value; } else {
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                         && ((int) TComponentHelper.get_ComponentState(OwnedMenuItem) & 8) == 0)))
                 {
                     oldItem = OwnedMenuItem;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref oldItem);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref oldItem);
                     OwnedMenuItem = (TMenuItem) oldItem;
                 }
                 base.Destroy();

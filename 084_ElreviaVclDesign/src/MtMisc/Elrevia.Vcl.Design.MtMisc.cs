@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.MenuTmpl.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.MenuTemplateDefault.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.MenuTemplateImport.Unit).TypeHandle);
@@ -69,7 +69,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 				do
 				{
 					i++;
-					result = Elrevia.Vcl.SysUtils.Unit.Format("%s%d", new object[]{
+					result = Elrevia.Vcl.Units.SysUtils.Format("%s%d", new object[]{
 						s,
 						i
 						});
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 			int result = 6;
 			if (info.TemplateManager.DoesTemplateExist(info.Description))
 			{
-				result = Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), Elrevia.Vcl.Design.MnuConst.Unit.SMenuTemplateExists), new object[]{
+				result = Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.MnuConst.Unit), Elrevia.Vcl.Design.MnuConst.Unit.SMenuTemplateExists), new object[]{
 					info.Description
 					}), Elrevia.Vcl.Dialogs.TMsgDlgType.mtError, Elrevia.Vcl.Dialogs.Unit.mbYesNoCancel, 0);
 			}

@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             Elrevia.Vcl.Design.VCLMenuDesigner.ICallback callback;
             Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface surface;
             object surfaceObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(control, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(control, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
             if (supported) {
                 // The editor is parented to the surface's parent window rather than the surface
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             bool supported;
             Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface surface;
             object surfaceObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
             if ((supported && (this.focusHandle == surface.GetHandle()))) {
                 this.focusInSubMenu = true;
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
                 bool supported;
                 IVCLWin32MenuItem menuItem;
                 object menuItemObject;
-                supported = Elrevia.Vcl.SysUtils.Unit.Supports(itemsObject, typeof(IVCLWin32MenuItem).TypeHandle, out menuItemObject);
+                supported = Elrevia.Vcl.Units.SysUtils.Supports(itemsObject, typeof(IVCLWin32MenuItem).TypeHandle, out menuItemObject);
                 menuItem = ((IVCLWin32MenuItem)(menuItemObject));
                 if (supported) {
                     menuItem.MenuItem = this.Menu.Items;
@@ -449,7 +449,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             int parentHandle;
             Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface surface;
             object surfaceObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(control, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(control, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
             // As with the site designer, PopupEditor stays null unless the control is a windows
             // surface that has a parent window.
@@ -479,7 +479,7 @@ namespace Elrevia.Vcl.Design.VCLMenu {
             bool supported;
             Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface surface;
             object surfaceObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out surfaceObject);
             surface = ((Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface)(surfaceObject));
             if ((supported && (this.popupFocusHandle == surface.GetHandle()))) {
                 this.popupFocusInSubMenu = true;

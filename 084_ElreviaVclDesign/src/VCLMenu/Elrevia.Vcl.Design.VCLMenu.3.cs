@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
                     Elrevia.Delphi.Units.System.Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 482);
                 }
                 object supported;
-                bool isMenuItem = Elrevia.Vcl.SysUtils.Unit.Supports(item, typeof(IVCLWin32MenuItem).TypeHandle, out supported);
+                bool isMenuItem = Elrevia.Vcl.Units.SysUtils.Supports(item, typeof(IVCLWin32MenuItem).TypeHandle, out supported);
                 IVCLWin32MenuItem win32Item = supported as IVCLWin32MenuItem;
                 // Items that are not IVCLWin32MenuItem are skipped, and so are their submenus.
                 if (isMenuItem)

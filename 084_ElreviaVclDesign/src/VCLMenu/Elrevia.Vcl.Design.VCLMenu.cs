@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     bool b;
     IVCLWin32MenuItem c;
     object d;
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     c = d as IVCLWin32MenuItem;
     // The IndexOf check keeps a native item from being added twice when it already belongs to this
     // menu.
@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     bool b;
     IVCLWin32MenuItem c;
     object d;
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     c = d as IVCLWin32MenuItem;
     // Insert at the same Index so the native order stays in step with the slot order.
     if ( b && ( (object)c.MenuItem!=null)  &&  (MenuItem.IndexOf (c.MenuItem) == -1) )
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     Elrevia.Vcl.Design.VCLMenuDesigner.IDesignerItem DesignerItem;
     object d;
     DesignerItem =  this[Index];
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     if (b == true)
     {
       DeleteOK = base.Delete (Index);
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
             bool b;
             IVCLWin32MenuItem c;
             object d;
-            b = Elrevia.Vcl.SysUtils.Unit.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+            b = Elrevia.Vcl.Units.SysUtils.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
             c = d as IVCLWin32MenuItem;
             if (b)
                 c.MenuItem = RootMenuItem.get_Items( i);

@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                 SelectedItem = null;
                 // Only the menu bar designer moves down into a submenu, picking its first item,
                 // which assumes that submenu has at least one item.
-                if (  Elrevia.Vcl.SysUtils.Unit.Supports ( this , typeof ( ISiteDesigner ).TypeHandle  ) && EditedItem_.SubMenuDesigner != null  ) 
+                if (  Elrevia.Vcl.Units.SysUtils.Supports ( this , typeof ( ISiteDesigner ).TypeHandle  ) && EditedItem_.SubMenuDesigner != null  ) 
                 {
                   EditedItem_.ShowSubMenuDesigner();
                   EditedItem_.SubMenuDesigner.SelectedItem = EditedItem_.SubMenuDesigner.Items [ 0 ] ;

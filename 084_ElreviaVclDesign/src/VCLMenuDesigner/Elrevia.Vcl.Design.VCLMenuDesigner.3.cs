@@ -173,7 +173,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
             if (designer != null)
             {
                 object supported;
-                bool isSite = Elrevia.Vcl.SysUtils.Unit.Supports(designer, typeof(ISiteDesigner).TypeHandle, out supported);
+                bool isSite = Elrevia.Vcl.Units.SysUtils.Supports(designer, typeof(ISiteDesigner).TypeHandle, out supported);
                 ISiteDesigner siteDesigner = supported as ISiteDesigner;
                 if (isSite)
                 {
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                 size.Assign(item);
                 // Outside the site row, the item is given the designer's full width, so a click
                 // anywhere across a drop-down row hits it.
-                if (!Elrevia.Vcl.SysUtils.Unit.Supports(item.Designer, typeof(ISiteDesigner).TypeHandle))
+                if (!Elrevia.Vcl.Units.SysUtils.Supports(item.Designer, typeof(ISiteDesigner).TypeHandle))
                 {
                     size.Width = item.Designer.Width;
                 }
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     {
                         return null;
                     }
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         // Moving up from the bar opens the item's drop-down from its bottom entry.
                         if (Item.SubMenuDesigner == null)
@@ -291,7 +291,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     {
                         // At the top of a drop-down that hangs from the bar, moving up returns to
                         // the bar item instead of wrapping.
-                        if (Item.Designer.Parent != null && Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
+                        if (Item.Designer.Parent != null && Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
                         {
                             return Item.Designer.Parent;
                         }
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     }
                     return list[index - 1];
                 case TItemDirection.idDown:
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         if (Item.SubMenuDesigner == null)
                         {
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     {
                         // At the bottom of a drop-down that hangs from the bar, moving down
                         // returns to the bar item instead of wrapping.
-                        if (Item.Designer.Parent != null && Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
+                        if (Item.Designer.Parent != null && Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
                         {
                             return Item.Designer.Parent;
                         }
@@ -330,7 +330,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     }
                     return list[index + 1];
                 case TItemDirection.idLeft:
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         list = Item.Designer.Items;
                         index = list.IndexOf(Item);
@@ -351,7 +351,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     // Moving left from a first-level drop-down goes to the previous bar item,
                     // wrapping to the last one. From a deeper drop-down, it goes back to the
                     // parent item.
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer.Parent.Designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         list = Item.Designer.Parent.Designer.Items;
                         index = list.IndexOf(Item.Designer.Parent);
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     }
                     return Item.Designer.Parent;
                 case TItemDirection.idRight:
-                    if (Elrevia.Vcl.SysUtils.Unit.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
+                    if (Elrevia.Vcl.Units.SysUtils.Supports(Item.Designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         list = Item.Designer.Items;
                         index = list.IndexOf(Item);
@@ -387,7 +387,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
                     IMenuDesigner designer = current.Designer;
                     // This loop relies on every parent chain reaching a site designer. It does no
                     // null check on the way up.
-                    while (!Elrevia.Vcl.SysUtils.Unit.Supports(designer, typeof(ISiteDesigner).TypeHandle))
+                    while (!Elrevia.Vcl.Units.SysUtils.Supports(designer, typeof(ISiteDesigner).TypeHandle))
                     {
                         current = designer.Parent;
                         designer = current.Designer;
@@ -482,16 +482,16 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
             if (designer != null)
             {
                 object supported;
-                bool isSurface = Elrevia.Vcl.SysUtils.Unit.Supports(designer, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out supported);
+                bool isSurface = Elrevia.Vcl.Units.SysUtils.Supports(designer, typeof(Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface).TypeHandle, out supported);
                 Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface surface = supported as Elrevia.Vcl.Design.DesignInterfaces.IWindowsSurface;
                 if (isSurface)
                 {
                     // Each comparison is written to the designer's manager output.
                     designer.Manager.Write(string.Concat(
                                     "Compare ",
-                                    Elrevia.Vcl.SysUtils.Unit.IntToStr(search.Handle),
+                                    Elrevia.Vcl.Units.SysUtils.IntToStr(search.Handle),
                                     " to ",
-                                    Elrevia.Vcl.SysUtils.Unit.IntToStr(surface.GetHandle())));
+                                    Elrevia.Vcl.Units.SysUtils.IntToStr(surface.GetHandle())));
                     if (search.Handle == surface.GetHandle())
                     {
                         search.Found = true;
@@ -530,7 +530,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
             if (Designer != null)
             {
                 object supported;
-                bool isSite = Elrevia.Vcl.SysUtils.Unit.Supports(Designer, typeof(ISiteDesigner).TypeHandle, out supported);
+                bool isSite = Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(ISiteDesigner).TypeHandle, out supported);
                 result = supported as ISiteDesigner;
                 if (!isSite && Designer.Parent != null && Designer.Parent.Designer != null)
                 {

@@ -247,7 +247,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 					Paste1.Enabled = true;
 				// Separators are not offered on the top-level bar, which is the designer
 				// implementing ISiteDesigner.
-				if (Elrevia.Vcl.SysUtils.Unit.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle))
 					InsertSeparator1.Enabled = false;
 				else
 					InsertSeparator1.Enabled = true;
@@ -847,7 +847,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 					Edit.Left = Designer.SelectedItem.Left;
 					Edit.Top = Designer.SelectedItem.Top + 2;
 					Edit.Height = 15;
-					if ((Elrevia.Vcl.SysUtils.Unit.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle)))
+					if ((Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle)))
 					{
 						Edit.Width = Designer.SelectedItem.Width;
 					}

@@ -104,7 +104,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
         {
             object g = this.Designer;
             object o;
-            bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(g, typeof(IWindowsSurface).TypeHandle, out o);
+            bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(g, typeof(IWindowsSurface).TypeHandle, out o);
             IWindowsSurface LSurface = o as IWindowsSurface;
             if (LAllowed)
             {
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                     {
                         object LMenuItemIntf = LItem;
                         object o;
-                        bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
+                        bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
                         IVCLWin32MenuItem LMenuItem = o as IVCLWin32MenuItem;
                         if (LAllowed)
                             Selections.Add(LMenuItem.MenuItem);
@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                 {
                     object LMenuItemIntf = Item;
                     object o;
-                    LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
+                    LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
                     IVCLWin32MenuItem LMenuItem = o as IVCLWin32MenuItem;
                     if (LAllowed && LMenuItem.MenuItem == null)
                     {
@@ -242,13 +242,13 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             {
                 object LRootIntf = this.Designer;
                 object o;
-                bool LAllowed1 = Elrevia.Vcl.SysUtils.Unit.Supports(LRootIntf, typeof(IRoot).TypeHandle, out o);
+                bool LAllowed1 = Elrevia.Vcl.Units.SysUtils.Supports(LRootIntf, typeof(IRoot).TypeHandle, out o);
                 IRoot LRoot = o as IRoot;
                 if (LAllowed1)
                 {
                     object LMenuItemIntf = Item;
                     object o1;
-                    bool LAllowed2 = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o1);
+                    bool LAllowed2 = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o1);
                     IVCLWin32MenuItem LMenuItem = o1 as IVCLWin32MenuItem;
                     if (LAllowed2)
                     {
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             {
                 object LRootIntf = this.Designer;
                 object o;
-                bool LAllowed1 = Elrevia.Vcl.SysUtils.Unit.Supports(LRootIntf, typeof(IRoot).TypeHandle, out o);
+                bool LAllowed1 = Elrevia.Vcl.Units.SysUtils.Supports(LRootIntf, typeof(IRoot).TypeHandle, out o);
                 IRoot LRoot = o as IRoot;
                 if (LAllowed1)
                 {
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                     LNew = SelectedItem.Designer.Manager.CreateDesignerItem(SelectedItem.Designer);
                     object LMenuItemIntf = LNew;
                     object o1;
-                    bool LAllowed2 = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o1);
+                    bool LAllowed2 = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o1);
                     IVCLWin32MenuItem LMenuItem = o1 as IVCLWin32MenuItem;
                     if (LAllowed2)
                     {
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             }
             object LMenuItemIntf = Item;
             object o;
-            bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
+            bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
             IVCLWin32MenuItem LMenuItem = o as IVCLWin32MenuItem;
             if (LAllowed && LMenuItem.MenuItem != null)
             {
@@ -408,7 +408,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             {
                 object LMenuItemIntf = Item;
                 object o;
-                bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
+                bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LMenuItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o);
                 IVCLWin32MenuItem LMenuItem = o as IVCLWin32MenuItem;
                 if (LAllowed)
                 {
@@ -474,7 +474,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                     {
                         object LMenuIntf = LMenuSact;
                         object o;
-                        bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuIntf, typeof(IVCLWin32Menu).TypeHandle, out o);
+                        bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LMenuIntf, typeof(IVCLWin32Menu).TypeHandle, out o);
                         IVCLWin32Menu LMenu = o as IVCLWin32Menu;
                         if (LAllowed && !object.Equals(LItem, LMenu.Menu))
                             LMenuSact.Visible = false;
@@ -489,13 +489,13 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                     {
                         object LMenuDsgnIntf = LMenuSact;
                         object o1;
-                        bool LAllowed1 = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuDsgnIntf, typeof(IVCLWin32MenuDesigner).TypeHandle, out o1);
+                        bool LAllowed1 = Elrevia.Vcl.Units.SysUtils.Supports(LMenuDsgnIntf, typeof(IVCLWin32MenuDesigner).TypeHandle, out o1);
                         IVCLWin32MenuDesigner LMenuDsgn = o1 as IVCLWin32MenuDesigner;
                         if (LAllowed1)
                         {
                             object LMenuIntf = LMenuSact;
                             object o2;
-                            bool LAllowed2 = Elrevia.Vcl.SysUtils.Unit.Supports(LMenuIntf, typeof(IVCLWin32Menu).TypeHandle, out o2);
+                            bool LAllowed2 = Elrevia.Vcl.Units.SysUtils.Supports(LMenuIntf, typeof(IVCLWin32Menu).TypeHandle, out o2);
                             IVCLWin32Menu LMenu = o2 as IVCLWin32Menu;
                             if (LAllowed2 && Elrevia.Vcl.Design.VCLMenu.Unit.Contains(LMenu.Menu, LItem as TMenuItem))
                             {
@@ -505,7 +505,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                                 }
                                 object LItemIntf = LMenuSact.ActiveDesigner.SelectedItem;
                                 object o3;
-                                bool LAllowed3 = Elrevia.Vcl.SysUtils.Unit.Supports(LItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o3);
+                                bool LAllowed3 = Elrevia.Vcl.Units.SysUtils.Supports(LItemIntf, typeof(IVCLWin32MenuItem).TypeHandle, out o3);
                                 IVCLWin32MenuItem LMenuItem = o3 as IVCLWin32MenuItem;
                                 // If the designer already shows this item, it returns without
                                 // selecting again; that could lead back here through the
@@ -534,7 +534,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
                             {
                                 object LSiteDsgnInfo = LMenuDsgn;
                                 object o4;
-                                bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LSiteDsgnInfo, typeof(IVCLWin32MenuDesigner).TypeHandle, out o4);
+                                bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LSiteDsgnInfo, typeof(IVCLWin32MenuDesigner).TypeHandle, out o4);
                                 IVCLWin32MenuDesigner LSiteDsgn = o4 as IVCLWin32MenuDesigner;
                                 if (LAllowed)
                                 {

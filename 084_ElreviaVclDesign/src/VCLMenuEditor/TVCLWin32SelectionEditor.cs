@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Design.VCLMenuEditor
             {
                 object LControlIntf = LMenuSact.Control;
                 object o;
-                bool LAllowed = Elrevia.Vcl.SysUtils.Unit.Supports(LControlIntf, typeof(IVCLWin32WindowsProc).TypeHandle, out o);
+                bool LAllowed = Elrevia.Vcl.Units.SysUtils.Supports(LControlIntf, typeof(IVCLWin32WindowsProc).TypeHandle, out o);
                 IVCLWin32WindowsProc LControl = o as IVCLWin32WindowsProc;
                 if (LAllowed)
                     Result = LControl.WindowProc(Sender, ref Message);

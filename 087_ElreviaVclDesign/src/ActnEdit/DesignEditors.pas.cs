@@ -359,7 +359,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 				try
 				{
 					if (ColumnListBox.ItemIndex != -1 && WidthEdit.Text != "")
-						this[ColumnListBox.ItemIndex].FWidth = global::Elrevia.Vcl.SysUtils.Unit.StrToInt(WidthEdit.Text);
+						this[ColumnListBox.ItemIndex].FWidth = global::Elrevia.Vcl.Units.SysUtils.StrToInt(WidthEdit.Text);
 				}
 				catch
 				{
@@ -502,7 +502,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 				{
 					// StrToInt throws on non-numeric text, leaving the width type unchanged. For a
 					// fixed width, the width type holds the width value itself.
-					Info.FWidth = global::Elrevia.Vcl.SysUtils.Unit.StrToInt(WidthEdit.Text);
+					Info.FWidth = global::Elrevia.Vcl.Units.SysUtils.StrToInt(WidthEdit.Text);
 					Info.FWidthType = (global::Elrevia.Vcl.ComCtrls.TWidth) Info.FWidth;
 				}
 				// The width field is editable only in fixed-width mode.
@@ -560,7 +560,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 			// The number shown is the entry's zero-based position in InfoList. For example, an
 			// untitled first column shows as "0 - " followed by DefaultText.
 			object[] Args = new object [] {InfoList.IndexOf(Info), Result};
-			global::Elrevia.Vcl.SysUtils.Unit.FmtStr(ref Result, fmt, Args);
+			global::Elrevia.Vcl.Units.SysUtils.FmtStr(ref Result, fmt, Args);
 			return Result;
 		}
 
@@ -569,7 +569,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 			if (Info != null)
 			{
 				TextEdit.Text = Info.FCaption;
-				WidthEdit.Text = global::Elrevia.Vcl.SysUtils.Unit.IntToStr(Info.FWidth);
+				WidthEdit.Text = global::Elrevia.Vcl.Units.SysUtils.IntToStr(Info.FWidth);
 				if ((int) Info.FWidthType == -2)
 					HWidthBtn.Checked = true;
 				else if ((int) Info.FWidthType == -1)

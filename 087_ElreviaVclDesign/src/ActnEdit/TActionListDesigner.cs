@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                             TContainedAction.MetaTContainedAction actionClass = Elrevia.Delphi.Units.System.GetMetaFromObject(dialog.ActionTree.Items[i].Data) as TContainedAction.MetaTContainedAction;
                             if (actionClass != null) {
                                 string category = dialog.ActionTree.Items[i].Parent.Text;
-                                if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(category, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) category = "";
+                                if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(category, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) category = "";
                                 CommonActionClass = actionClass;
                                 action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.GetRoot(), CommonActionClass);
                                 DoNewAction(category, action);
@@ -523,10 +523,10 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 FCommonActionClass = Value;
                 string className = TBasicAction.ClassName(Value);
                 if ((className?.Length ?? 0) > 1 && className[0] == 'T') className = className.Remove(0, 1);
-                NewCommonAction.Caption = Elrevia.Vcl.SysUtils.Unit.Format(
+                NewCommonAction.Caption = Elrevia.Vcl.Units.SysUtils.Format(
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewAction"),
                     new object[] { className });
-                NewCommonAction.Hint = Elrevia.Vcl.SysUtils.Unit.Format(
+                NewCommonAction.Hint = Elrevia.Vcl.Units.SysUtils.Format(
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
                     new object[] { className, className });
             }
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         internal void UpdateCaption() {
             string caption = "";
             if (Actions != null && TComponentHelper.get_Owner(Actions) != null) {
-                caption = Elrevia.Vcl.SysUtils.Unit.Format(
+                caption = Elrevia.Vcl.Units.SysUtils.Format(
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEditorCaption"),
                     new object[] { TComponentHelper.get_Name(TComponentHelper.get_Owner(Actions)), Elrevia.Vcl.TypInfo.Unit.DotSep, Actions.Name });
             }
@@ -643,7 +643,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         protected internal bool ActionVisible(TContainedAction Action) {
             if (FCategoryKind == TCategoryKind.ckAll) return true;
             if (string.IsNullOrEmpty(Action.Category) && FCategoryKind == TCategoryKind.ckNone) return true;
-            return FCategoryKind == TCategoryKind.ckCategory && Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Action.Category, FCategory) == 0;
+            return FCategoryKind == TCategoryKind.ckCategory && Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Action.Category, FCategory) == 0;
         }
 
         protected internal void BeginUpdate() => FUpdateCount++;

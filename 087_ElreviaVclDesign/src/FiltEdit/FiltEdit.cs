@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 				Col = 0;
 				// P is a one-based position cast to byte, so the search only stays correct while
 				// each segment is shorter than 256 characters.
-				P = (byte)Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", Value);
+				P = (byte)Elrevia.Vcl.Units.SysUtils.AnsiPos("|", Value);
 				if (P > 0) do {
 						Unit.Grid.set_Cells(Col, Row, Value.Substring(0, P - 1));
 						if (Col == 1) {
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 						// Removes the segment and its "|" together; Substring above used P - 1 to
 						// drop the delimiter.
 						Value = Value.Remove(0, P);
-						P = (byte)Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", Value);
+						P = (byte)Elrevia.Vcl.Units.SysUtils.AnsiPos("|", Value);
 					}
 					while(P > 0);
 				// Whatever follows the last "|" goes into the current cell; input with no "|"
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 			// "Text|*.txt|" becomes "Text|*.txt".
 			I = result.Length;
 			if (I > 0)
-				while(Elrevia.Vcl.SysUtils.Unit.IsDelimiter("|", result, I)) {
+				while(Elrevia.Vcl.Units.SysUtils.IsDelimiter("|", result, I)) {
 					result = result.Substring(0, result.Length - 1);
 					I = I - 1;
 				}

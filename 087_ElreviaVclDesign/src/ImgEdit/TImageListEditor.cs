@@ -213,7 +213,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                                 // No only holds for the current file.
                                 if(Result < TModalResult.mrNoToAll || Result > TModalResult.mrYesToAll)
                                 {
-                                    Result = (TModalResult)Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(Elrevia.Vcl.Design.DsnConst.Unit.SImageListDivide, new object[] {Elrevia.Vcl.SysUtils.Unit.ExtractFileName(OpenDialog.Files.get_Strings(Index)), StripWidth * StripHeight}), TMsgDlgType.mtConfirmation, Buttons, 0);
+                                    Result = (TModalResult)Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Vcl.Design.DsnConst.Unit.SImageListDivide, new object[] {Elrevia.Vcl.Units.SysUtils.ExtractFileName(OpenDialog.Files.get_Strings(Index)), StripWidth * StripHeight}), TMsgDlgType.mtConfirmation, Buttons, 0);
                                 }
                             }
                             else
@@ -582,7 +582,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
             int I;
             try
             {
-                I = Elrevia.Vcl.SysUtils.Unit.StrToInt(S);
+                I = Elrevia.Vcl.Units.SysUtils.StrToInt(S);
                 if (I < 0)
                 {
                     I = 0;
@@ -860,7 +860,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
         /// </summary>
         public void ImageViewCompare(object Sender, TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variants.Variant] object Data, ref int Compare)
         {
-            Compare = Elrevia.Vcl.SysUtils.Unit.StrToIntDef(Item1.Caption, 0) - Elrevia.Vcl.SysUtils.Unit.StrToIntDef(Item2.Caption, 0);
+            Compare = Elrevia.Vcl.Units.SysUtils.StrToIntDef(Item1.Caption, 0) - Elrevia.Vcl.Units.SysUtils.StrToIntDef(Item2.Caption, 0);
         }
 
         public void FormShow(object Sender)
@@ -1223,7 +1223,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                     {
                         for(I = 0; I <= FInfoList.Count - 1; I++)
                         {
-                            S = Elrevia.Vcl.SysUtils.Unit.IntToStr(I);
+                            S = Elrevia.Vcl.Units.SysUtils.IntToStr(I);
                             if(Items.Count <= I)
                             {
                                 Item = Items.Add();

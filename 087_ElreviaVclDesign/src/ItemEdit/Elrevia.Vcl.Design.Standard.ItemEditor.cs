@@ -255,12 +255,12 @@ namespace Elrevia.Vcl.Design.ItemEdit
                     TTreeNode node = TreeView.Selected;
                     if (node != null)
                         if (node.Data != null)
-                            (node.Data as TItemInfo).ImageIndex = Elrevia.Vcl.SysUtils.Unit.StrToInt(Image.Text);
+                            (node.Data as TItemInfo).ImageIndex = Elrevia.Vcl.Units.SysUtils.StrToInt(Image.Text);
                         else
                         {
                             int index = (node.Parent.Data as TItemInfo).SubItems.IndexOfObject(node);
                             if (index != -1)
-                                (node.Parent.Data as TItemInfo).SubItemImages.set_Items(index, Elrevia.Vcl.SysUtils.Unit.StrToInt(Image.Text));
+                                (node.Parent.Data as TItemInfo).SubItemImages.set_Items(index, Elrevia.Vcl.Units.SysUtils.StrToInt(Image.Text));
                         }
                 }
                 catch (Exception)
@@ -282,7 +282,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                     TTreeNode node = TreeView.Selected;
                     // Sub-items have no state index, so only item nodes take this value.
                     if (node != null && node.Data != null)
-                        (node.Data as TItemInfo).StateIndex = Elrevia.Vcl.SysUtils.Unit.StrToInt(StateImage.Text);
+                        (node.Data as TItemInfo).StateIndex = Elrevia.Vcl.Units.SysUtils.StrToInt(StateImage.Text);
                 }
                 catch (Exception)
                 {
@@ -494,8 +494,8 @@ namespace Elrevia.Vcl.Design.ItemEdit
             if (info != null)
             {
                 Text.Text = info.Caption;
-                Image.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(info.ImageIndex);
-                StateImage.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(info.StateIndex);
+                Image.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(info.ImageIndex);
+                StateImage.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(info.StateIndex);
             }
             else
             {
@@ -517,7 +517,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
         internal void ShowSubItem(string caption, int imageIndex)
         {
             StateImage.Enabled = false;
-            Image.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(imageIndex);
+            Image.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(imageIndex);
             Text.Text = caption;
         }
 

@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.Design.MaskProp
 
         public void InputMaskChange(object Sender)
         {
-            TestEdit.Text = Elrevia.Vcl.SysUtils.Unit.EmptyStr;
+            TestEdit.Text = Elrevia.Vcl.Units.SysUtils.EmptyStr;
             TestEdit.EditMask = InputMask.Text;
             // Deselect the sample list when the mask no longer matches the selected sample.
             if (TestEdit.EditMask != GetListMaskValue(ListBox1.ItemIndex))
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.MaskProp
             FUpdating = true;
             SaveMaskCheck.Checked = Elrevia.Vcl.MaskUtils.Unit.MaskGetMaskSave(TestEdit.EditMask);
             string blank = Elrevia.Vcl.MaskUtils.Unit.MaskGetMaskBlank(TestEdit.EditMask).ToString();
-            Blanks.Text = Elrevia.Vcl.SysUtils.Unit.Format("%s", new object[] { blank });
+            Blanks.Text = Elrevia.Vcl.Units.SysUtils.Format("%s", new object[] { blank });
             FUpdating = false;
         }
 
@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.Design.MaskProp
                 Elrevia.Vcl.Types.TRect r;
                 int options = (int)(Elrevia.Vcl.Windows.Unit.ETO_OPAQUE | Elrevia.Vcl.Windows.Unit.ETO_CLIPPED);
                 string text = ListBox1.Items.get_Strings(Index);
-                pos = Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", text);
+                pos = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", text);
                 if (pos != 0)
                 {
                     r = Rect;
@@ -123,7 +123,7 @@ namespace Elrevia.Vcl.Design.MaskProp
                     canvas.LineTo(r.Right, r.Bottom);
                     // AnsiPos is 1-based; skip the bar and the space after it.
                     text = CopyStr(text, pos + 2, (text?.Length ?? 0) - pos - 2);
-                    pos = Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", text);
+                    pos = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", text);
                     if (pos != 0)
                     {
                         text = text.Substring(0, pos - 2);
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.Design.MaskProp
 
         internal void LoadMaskFile(string FileName)
         {
-            if (FileName?.Length > 0 && Elrevia.Vcl.SysUtils.Unit.FileExists(FileName))
+            if (FileName?.Length > 0 && Elrevia.Vcl.Units.SysUtils.FileExists(FileName))
             {
                 TStringList lines = new TStringList();
                 try
@@ -255,12 +255,12 @@ namespace Elrevia.Vcl.Design.MaskProp
         {
             int pos;
             string result = "";
-            pos = Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", Value);
+            pos = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", Value);
             if (pos != 0)
             {
                 result = Value;
                 result = result.Substring(pos + 1 - 1, (result?.Length ?? 0) - pos);
-                pos = Elrevia.Vcl.SysUtils.Unit.AnsiPos("|", result);
+                pos = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", result);
                 if (pos == 0)
                     result = "";
                 else

@@ -80,9 +80,9 @@ namespace Elrevia.Vcl.Design.NewStdAc
 			// The sign of FSortColumn gives the direction; magnitude 1 sorts by caption, any other
 			// by the first sub-item.
 			if (System.Math.Abs(FSortColumn) == 1)
-				Compare = FSortColumn * Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Item1.Caption, Item2.Caption);
+				Compare = FSortColumn * Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Item1.Caption, Item2.Caption);
 			else
-				Compare = FSortColumn * Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Item1.SubItems[0], Item2.SubItems[0]);
+				Compare = FSortColumn * Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Item1.SubItems[0], Item2.SubItems[0]);
 		}
 
 		public void ActionListDblClick(System.Object Sender)
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.Design.NewStdAc
 					{
 						// Looks for an existing category among top-level nodes,
 						// case-insensitively, so duplicate categories share one node.
-						if (Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(node.Text, cat) == 0) 
+						if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(node.Text, cat) == 0) 
 							break;
 						node = node.getNextSibling();
 					}

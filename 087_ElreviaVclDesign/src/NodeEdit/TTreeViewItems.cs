@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         {
           TTreeNode Node = TreeView.Selected;
           if (Node != null)
-            Node.ImageIndex = Elrevia.Vcl.SysUtils.Unit.StrToInt(Image.Text);
+            Node.ImageIndex = Elrevia.Vcl.Units.SysUtils.StrToInt(Image.Text);
         }
         catch
         {
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         {
           TTreeNode Node = TreeView.Selected;
           if (Node != null)
-            Node.StateIndex = Elrevia.Vcl.SysUtils.Unit.StrToInt(StateImage.Text);
+            Node.StateIndex = Elrevia.Vcl.Units.SysUtils.StrToInt(StateImage.Text);
         }
         catch
         {
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         {
           TTreeNode Node = TreeView.Selected;
           if (Node != null)
-            Node.SelectedIndex = Elrevia.Vcl.SysUtils.Unit.StrToInt(SelectedIndex.Text);
+            Node.SelectedIndex = Elrevia.Vcl.Units.SysUtils.StrToInt(SelectedIndex.Text);
         }
         catch
         {
@@ -333,9 +333,9 @@ namespace Elrevia.Vcl.Design.NodeEdit
       if (Node != null)
       {
         Text.Text = Node.Text;
-        Image.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(Node.ImageIndex);
-        SelectedIndex.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(Node.SelectedIndex);
-        StateImage.Text = Elrevia.Vcl.SysUtils.Unit.IntToStr(Node.StateIndex);
+        Image.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(Node.ImageIndex);
+        SelectedIndex.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(Node.SelectedIndex);
+        StateImage.Text = Elrevia.Vcl.Units.SysUtils.IntToStr(Node.StateIndex);
       }
       else
       {

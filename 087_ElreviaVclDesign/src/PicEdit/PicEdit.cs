@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		/// </summary>
 		public override void EditProperty(IProperty Prop, ref bool Continue) {
 			string PropName = Prop.GetName();
-			if (Elrevia.Vcl.SysUtils.Unit.SameText(PropName, "PICTURE") || Elrevia.Vcl.SysUtils.Unit.SameText(PropName, "IMAGE")) {
+			if (Elrevia.Vcl.Units.SysUtils.SameText(PropName, "PICTURE") || Elrevia.Vcl.Units.SysUtils.SameText(PropName, "IMAGE")) {
 				Prop.Edit();
 				Continue = false;
 			}

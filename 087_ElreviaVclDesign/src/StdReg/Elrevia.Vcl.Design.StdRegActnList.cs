@@ -1,7 +1,7 @@
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Design.TreeIntf;
-using SysUtils = Elrevia.Vcl.SysUtils.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using DelphiSystem = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl.Design.StdReg
 {

@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignMenus.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.TreeIntf.Unit).TypeHandle);
@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			};
 			// "%s.%s" is a Delphi-style format string, not a .NET composite format, so it must go
 			// through this Format call and not string.Format.
-			return Elrevia.Vcl.SysUtils.Unit.Format(format, args);
+			return Elrevia.Vcl.Units.SysUtils.Format(format, args);
 		}
 		
 		/// <summary>

@@ -117,14 +117,14 @@ namespace Elrevia.Vcl.Design.StrEdit
               Dialog.Lines.SaveToStream(Stream);
               // Rewinds the stream so the creator reads the saved lines from the start.
               Stream.Position = 0L;
-              TDateTime Age = Elrevia.Vcl.SysUtils.Unit.Now();
+              TDateTime Age = Elrevia.Vcl.Units.SysUtils.Now();
               Module = ModuleServices.CreateModule(new TStringsModuleCreator(ModuleName, Stream, Age));
               if (Module != null)
               {
                 StringsProperty = Elrevia.Vcl.Design.StFilSys.Unit.StringsFileSystem.GetTStringsProperty(ModuleName, Instance, GetName());
                 // The file's disk age is set to the creation time so the new module is not seen as
                 // changed on disk.
-                StringsProperty.DiskAge = Elrevia.Vcl.SysUtils.Unit.DateTimeToFileDate(Age);
+                StringsProperty.DiskAge = Elrevia.Vcl.Units.SysUtils.DateTimeToFileDate(Age);
                 Editor = Module.ModuleFileEditors(0);
                 // Edits already made in the dialog carry over as an unsaved change in the editor.
                 if (Dialog.FModified)

@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Design.StringsEdit
       else
         LineText = MultipleLines;
       // For example, three lines show as "3" followed by the plural resource text.
-      LineCount.Caption = Elrevia.Vcl.SysUtils.Unit.Format("%d %s", new object[] { Count, LineText });
+      LineCount.Caption = Elrevia.Vcl.Units.SysUtils.Format("%d %s", new object[] { Count, LineText });
     }
 
     public void FormCreate(object Sender)
