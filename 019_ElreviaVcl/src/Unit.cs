@@ -2,7 +2,7 @@ using System.Reflection;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Types;

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ActnList {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     
     
     public partial class TActionLinkClass : TAliasTypeBase {

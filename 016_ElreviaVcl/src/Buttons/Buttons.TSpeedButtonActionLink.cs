@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Controls;
 

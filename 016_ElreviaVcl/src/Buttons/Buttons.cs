@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.Buttons {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;

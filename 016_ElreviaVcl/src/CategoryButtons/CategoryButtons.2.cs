@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.CategoryButtons {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.CompilerServices;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;

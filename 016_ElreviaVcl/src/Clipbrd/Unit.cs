@@ -6,7 +6,7 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Classes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Clipbrd;
 namespace Elrevia.Vcl.Clipbrd {
 	public partial class Unit {

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ComCtrls {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;

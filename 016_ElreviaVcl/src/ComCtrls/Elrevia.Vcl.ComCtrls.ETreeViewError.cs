@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Vcl.SysUtils;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System;
 using Elrevia.Vcl;
 

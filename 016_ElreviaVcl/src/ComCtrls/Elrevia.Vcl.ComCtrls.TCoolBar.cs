@@ -1,5 +1,5 @@
 using Elrevia.Delphi.Platform;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Controls;

@@ -5,7 +5,7 @@ using Elrevia.Vcl.Windows;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Text;
 using Elrevia.Vcl.ComStrs;
 using Elrevia.Vcl.Controls;

@@ -4,7 +4,7 @@ using System.Text;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.ComStrs;
 using Elrevia.Vcl.Controls;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Consts;
 
 namespace Elrevia.Vcl.ComCtrls {

@@ -18,7 +18,7 @@ using Elrevia.Vcl.StdActns;
 using Elrevia.Vcl.Types;
 
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

@@ -16,7 +16,7 @@ using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Types.Collections;
 
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

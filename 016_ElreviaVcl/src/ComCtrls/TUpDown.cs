@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.ComCtrls
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.CommCtrl;
     using Elrevia.Vcl.ComStrs;
     using Elrevia.Vcl.Classes;

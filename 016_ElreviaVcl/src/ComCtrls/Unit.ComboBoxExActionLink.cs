@@ -3,7 +3,7 @@ using BorCLX = Elrevia.Vcl;
 using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.ListActns;
 using Elrevia.Vcl.StdCtrls;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

@@ -12,7 +12,7 @@ using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

@@ -4,7 +4,7 @@ using BorCLX = Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

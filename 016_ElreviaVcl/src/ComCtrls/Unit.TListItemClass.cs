@@ -2,7 +2,7 @@ using System;
 using BorCLX = Elrevia.Vcl;
 using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.Controls;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

@@ -6,7 +6,7 @@ using BorCLX = Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Types;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {

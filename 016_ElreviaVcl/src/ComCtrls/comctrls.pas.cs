@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.ComCtrls { using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommCtrl;

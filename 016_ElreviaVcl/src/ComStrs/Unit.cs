@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ComStrs
 {
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using System.Runtime.CompilerServices;
 	/// <summary>
 	/// Holds the lookup keys for localized error messages of the common controls. Each value is the

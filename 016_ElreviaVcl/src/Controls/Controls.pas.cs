@@ -592,7 +592,7 @@ namespace Elrevia.Vcl.ActnList {
 namespace Elrevia.Vcl.Controls {
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     
     
     public class TControlActionLinkClass : TAliasTypeBase {

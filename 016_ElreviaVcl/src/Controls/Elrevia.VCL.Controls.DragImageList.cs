@@ -3,7 +3,7 @@ using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.ComponentModel;
 namespace Elrevia.Vcl.Controls
 {

@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.Controls {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.InteropServices;
     using System.ComponentModel;
     using Elrevia.Vcl.Mask;

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Controls {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     
     
     public partial class TControlClass : TAliasTypeBase {

@@ -1,7 +1,7 @@
     namespace Elrevia.Vcl.Controls
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     
   
     public partial class TDragObjectClass : TAliasTypeBase

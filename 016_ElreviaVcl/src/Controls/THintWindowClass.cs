@@ -1,6 +1,6 @@
 using System;
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 
 

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Controls
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.ActiveX;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.Classes;

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Security.Permissions;
 using Elrevia.Vcl.SysUtils;
 using System.Runtime.InteropServices;

@@ -15,7 +15,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.IniFiles;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 using UnitTypes = Elrevia.Vcl.Types.Unit;
 using UnitWindows = Elrevia.Vcl.Windows.Unit;

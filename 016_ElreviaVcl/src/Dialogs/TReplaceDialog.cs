@@ -7,7 +7,7 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.CommDlg;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Classes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 using System.ComponentModel;
 using System.Runtime.InteropServices;

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.ExtCtrls
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.ComponentModel;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Messages;
     
     public partial class TCustomPanel : Elrevia.Vcl.Controls.TCustomControl

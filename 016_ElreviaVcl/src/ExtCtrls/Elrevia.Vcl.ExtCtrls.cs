@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Security.Permissions;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Graphics;

@@ -2,7 +2,7 @@ using System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ListActns;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Controls;

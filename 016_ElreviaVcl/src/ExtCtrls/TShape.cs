@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Graphics;

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Forms {
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;

@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.Forms {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
     

@@ -15,7 +15,7 @@ using Elrevia.Vcl.MultiMon;
 using Elrevia.Vcl.Imm;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Themes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Forms;
 namespace Elrevia.Vcl.Forms {
 	public partial class Unit {

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Types;

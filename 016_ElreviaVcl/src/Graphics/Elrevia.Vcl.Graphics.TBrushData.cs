@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.Graphics

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.SysUtils;
 

@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.Graphics {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Windows;
     using System;

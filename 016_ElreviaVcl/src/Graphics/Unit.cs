@@ -12,7 +12,7 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Registry;
 
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   public partial class Unit {
     public const byte clSystemColor = 0;
 

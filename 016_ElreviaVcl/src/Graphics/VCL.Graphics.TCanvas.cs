@@ -10,7 +10,7 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Consts;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
     /// <summary>
     /// The brush is unrealized before it is selected, so a pattern brush is realigned to the

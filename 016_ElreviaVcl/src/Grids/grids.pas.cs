@@ -2,7 +2,7 @@ namespace Elrevia.Vcl.Grids {
     using System;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Forms;

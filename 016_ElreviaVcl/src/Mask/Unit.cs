@@ -11,7 +11,7 @@ using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Menus;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Mask;
 namespace Elrevia.Vcl.Mask {
 	public class Unit {

@@ -4,7 +4,7 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.ComponentModel;
 using System;
 using System.Reflection;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Classes;

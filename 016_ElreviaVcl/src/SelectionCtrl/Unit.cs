@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.SelectionCtrl {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.CompilerServices;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Types;

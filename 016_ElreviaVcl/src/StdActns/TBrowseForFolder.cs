@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.StdActns {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System;
     using System.Runtime.InteropServices;
     using Elrevia.Vcl;

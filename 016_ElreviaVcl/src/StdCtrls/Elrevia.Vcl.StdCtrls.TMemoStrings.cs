@@ -4,7 +4,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.SysUtils;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Consts;
 
 namespace Elrevia.Vcl.StdCtrls {

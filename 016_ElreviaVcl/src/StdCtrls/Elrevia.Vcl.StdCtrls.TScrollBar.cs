@@ -8,7 +8,7 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Menus;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Windows;

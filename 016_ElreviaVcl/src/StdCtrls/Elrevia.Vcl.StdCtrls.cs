@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Security.Permissions;
 using WMMessages = Elrevia.Vcl.Messages.WMMessages;
 using Elrevia.Vcl.Windows;

@@ -13,7 +13,7 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Themes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.StdCtrls {
     public partial class TButton : TButtonControl {

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.WinSvc;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 using static Elrevia.Vcl.Windows.Unit;

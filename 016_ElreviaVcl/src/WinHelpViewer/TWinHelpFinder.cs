@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
 using System;

@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.ActnCtrls
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.ActnMan;

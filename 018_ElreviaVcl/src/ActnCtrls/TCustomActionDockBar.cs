@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.ActnCtrls
   using Elrevia.Vcl.StdCtrls;
   using Elrevia.Vcl.Windows;
 
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Vcl.SysUtils;
   using Elrevia.Vcl.Types;
 

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl.Messages;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Forms;
 

@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.ActnMenus
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnCtrls;
     using Elrevia.Vcl.ActnList;

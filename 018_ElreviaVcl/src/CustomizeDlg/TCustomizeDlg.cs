@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.CustomizeDlg
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnMan;
     using Elrevia.Vcl.Classes;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ActnMan;
 using Elrevia.Vcl.CustomizeDlg;
 using Elrevia.Vcl.Controls;

@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.ShadowWnd
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Consts;

@@ -2,7 +2,7 @@
 
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 #endregion
 

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 #endregion
 

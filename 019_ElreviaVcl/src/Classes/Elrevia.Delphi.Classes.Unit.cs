@@ -3,7 +3,7 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 #endregion
 

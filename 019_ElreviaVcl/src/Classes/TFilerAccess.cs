@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Classes {
 
 public partial class TFilerAccess : System.Object {

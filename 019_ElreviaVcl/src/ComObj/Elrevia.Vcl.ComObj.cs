@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
 namespace Elrevia.Vcl.ComObj

@@ -1,5 +1,5 @@
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System;
 
 namespace Elrevia.Vcl.CommCtrl

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.RtlConsts;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Contnrs
 {
 /// <summary>

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Classes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Contnrs
 {
 /// <summary>

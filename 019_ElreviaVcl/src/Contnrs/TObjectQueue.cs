@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Runtime.CompilerServices;
 
 namespace Elrevia.Vcl.Contnrs

@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.ConvUtils
 {
 /// <summary>

@@ -2,7 +2,7 @@ namespace Elrevia.Vcl.IniFiles
 {
 	using System.Reflection;
 	using System.Runtime.InteropServices;
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using SysUtils;
 	using Unit = Elrevia.Vcl.IniFiles.Unit;
 	

@@ -5,7 +5,7 @@ using Elrevia.Vcl.Dialogs;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.RtlConsts;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.MaskUtils
 {
 /// <summary>

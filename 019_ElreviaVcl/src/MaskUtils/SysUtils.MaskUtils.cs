@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using Elrevia.Vcl;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl.MaskUtils

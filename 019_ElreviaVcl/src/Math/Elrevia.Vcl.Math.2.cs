@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl.RtlConsts;
 using Elrevia.Vcl.Classes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Math
 {
 public enum TPaymentTime : byte

@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.RtlConsts;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Registry
 {
 /// <summary>

@@ -24,6 +24,15 @@ namespace Elrevia.Vcl.Units
         public static char TimeSeparator;
         public static string ShortDateFormat;
         public static string LongTimeFormat;
+        public static TSysLocale SysLocale;
+
+        /// <summary>
+        /// The Windows version the program runs on; Win32Platform is 2 on Windows NT and its
+        /// successors, 1 on Windows 9x and 0 elsewhere.
+        /// </summary>
+        public static int Win32Platform;
+        public static int Win32MajorVersion;
+        public static int Win32MinorVersion;
 
         static SysUtils()
         {
@@ -34,7 +43,39 @@ namespace Elrevia.Vcl.Units
             // The culture's patterns in the unit's own letters: m is the month, n the minute.
             ShortDateFormat = LInfo.ShortDatePattern.Replace('M', 'm');
             LongTimeFormat = LInfo.LongTimePattern.Replace('m', 'n').Replace('H', 'h').Replace("tt", "ampm");
+            int LLCID = CultureInfo.CurrentCulture.LCID;
+            SysLocale.DefaultLCID = LLCID;
+            SysLocale.PriLangID = LLCID & 0x3FF;
+            // Chinese, Japanese and Korean use double-byte characters; Arabic and Hebrew run right
+            // to left.
+            SysLocale.FarEast = SysLocale.PriLangID == 0x04 || SysLocale.PriLangID == 0x11 || SysLocale.PriLangID == 0x12;
+            SysLocale.MiddleEast = SysLocale.PriLangID == 0x01 || SysLocale.PriLangID == 0x0D;
+            OperatingSystem LSystem = Environment.OSVersion;
+            Win32Platform = LSystem.Platform == PlatformID.Win32NT ? 2 : LSystem.Platform == PlatformID.Win32Windows ? 1 : 0;
+            Win32MajorVersion = LSystem.Version.Major;
+            Win32MinorVersion = LSystem.Version.Minor;
         }
+
+        /// <summary>
+        /// Whether the Windows version is at least AMajor.AMinor.
+        /// </summary>
+        public static bool CheckWin32Version(int AMajor, int AMinor)
+        {
+            return Win32MajorVersion > AMajor || (Win32MajorVersion == AMajor && Win32MinorVersion >= AMinor);
+        }
+
+        public static string SysErrorMessage(int ErrorCode) => new System.ComponentModel.Win32Exception(ErrorCode).Message;
+
+        /// <summary>
+        /// Raises the last Windows error as an exception with its message.
+        /// </summary>
+        public static void RaiseLastOSError()
+        {
+            int LError = System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+            throw new System.ComponentModel.Win32Exception(LError);
+        }
+
+        public static void Sleep(uint Milliseconds) => System.Threading.Thread.Sleep((int)Milliseconds);
 
         private static Exception ConvertError(string AKey, params object[] Args)
         {
@@ -60,6 +101,19 @@ namespace Elrevia.Vcl.Units
         {
             throw new OperationCanceledException(SystemUnit.LoadResString(typeof(SysConst), SysConst.SOperationAborted));
         }
+
+        /// <summary>
+        /// Whether Instance implements the interface IID; Intf is the instance when it does, else
+        /// null.
+        /// </summary>
+        public static bool Supports(object Instance, RuntimeTypeHandle IID, out object Intf)
+        {
+            bool Result = Instance != null && Type.GetTypeFromHandle(IID).IsInstanceOfType(Instance);
+            Intf = Result ? Instance : null;
+            return Result;
+        }
+
+        public static bool Supports(object Instance, RuntimeTypeHandle IID) => Supports(Instance, IID, out object Intf);
 
         // ----- Format -----
 
@@ -391,6 +445,15 @@ namespace Elrevia.Vcl.Units
             return !LStart;
         }
 
+        /// <summary>
+        /// Makes every line break CR LF (tlbsCRLF) or LF (tlbsLF); a lone CR counts as a break.
+        /// </summary>
+        public static string AdjustLineBreaks(string S, TTextLineBreakStyle Style)
+        {
+            string LUnified = (S ?? "").Replace("\r\n", "\n").Replace('\r', '\n');
+            return Style == TTextLineBreakStyle.tlbsCRLF ? LUnified.Replace("\n", "\r\n") : LUnified;
+        }
+
         public static bool IsDelimiter(string Delimiters, string S, int Index) => Index >= 1 && Index <= (S ?? "").Length && (Delimiters ?? "").IndexOf(S[Index - 1]) >= 0;
 
         public static int LastDelimiter(string Delimiters, string S) => (S ?? "").LastIndexOfAny((Delimiters ?? "").ToCharArray()) + 1;
@@ -643,6 +706,17 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static int AnsiCompareFileName(string S1, string S2) => AnsiCompareText(S1, S2);
         public static bool SameFileName(string S1, string S2) => AnsiCompareFileName(S1, S2) == 0;
+    }
+
+    /// <summary>
+    /// The user's locale as the SysUtils unit reads it at start.
+    /// </summary>
+    public struct TSysLocale
+    {
+        public int DefaultLCID;
+        public int PriLangID;
+        public bool FarEast;
+        public bool MiddleEast;
     }
 
     /// <summary>

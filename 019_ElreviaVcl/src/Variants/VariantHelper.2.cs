@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Variants
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 
 public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Variants
 {

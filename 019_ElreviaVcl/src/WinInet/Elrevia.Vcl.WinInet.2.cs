@@ -1,6 +1,6 @@
 using System;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.WinInet
 {
 

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 namespace Elrevia.Vcl.Windows
 {
 	public enum TAclInformationClass : byte

@@ -2,7 +2,7 @@ using Elrevia.Vcl.Types;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Windows
 {

@@ -1,7 +1,7 @@
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Windows;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Messages;

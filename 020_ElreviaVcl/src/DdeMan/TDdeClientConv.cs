@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.DdeMan
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Variants;
     using Elrevia.Vcl.DDEml;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using DdemlUnit = Elrevia.Vcl.DDEml.Unit;
     using SysUtilsUnit = Elrevia.Vcl.Units.SysUtils;
     using SystemUnit = Elrevia.Delphi.Units.System;

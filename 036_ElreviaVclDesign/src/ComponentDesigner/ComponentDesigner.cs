@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Design.DesignIntf;
   using Elrevia.Vcl.Design.Events;

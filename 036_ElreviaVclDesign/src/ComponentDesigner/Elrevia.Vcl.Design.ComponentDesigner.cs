@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Reflection;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.Update;

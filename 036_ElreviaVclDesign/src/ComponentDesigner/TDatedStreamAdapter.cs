@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner

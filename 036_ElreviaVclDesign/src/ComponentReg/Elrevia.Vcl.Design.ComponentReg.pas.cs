@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 namespace Elrevia.Vcl.Design.ComponentReg {
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using Elrevia.Vcl.StdCtrls;
 	using Elrevia.Vcl.Menus;
 	using Elrevia.Vcl.Forms;

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.DesignConst
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     
     // UNIT Elrevia.Vcl.Design.DesignConst;
 

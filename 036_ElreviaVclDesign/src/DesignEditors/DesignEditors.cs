@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using System;
     using System.ComponentModel;
     using System.Reflection;
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.Design;

@@ -4,7 +4,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
   using System.ComponentModel;
   using System.Reflection;
   using System.Runtime.InteropServices;
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Vcl.Classes;
   using SysUtils;
   using TypInfo;

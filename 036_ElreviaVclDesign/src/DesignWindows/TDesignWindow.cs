@@ -1,4 +1,4 @@
-using global::Elrevia.Delphi.System;
+using global::Elrevia.Delphi;
 using global::Elrevia.Vcl.Classes;
 using global::Elrevia.Vcl.Clipbrd;
 using global::Elrevia.Vcl.Controls;

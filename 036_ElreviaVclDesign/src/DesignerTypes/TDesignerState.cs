@@ -1,6 +1,6 @@
 using System;
 using System.Runtime;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.DesignerTypes
 {

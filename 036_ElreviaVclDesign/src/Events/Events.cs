@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.Events
 {
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Vcl.Classes;
   using System;
   using System.CodeDom.Compiler;

@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.Design.FIRecov;
 
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;

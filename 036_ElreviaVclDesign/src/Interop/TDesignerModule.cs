@@ -3,7 +3,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Studio.Interop;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Interop
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Design.ComponentDesigner;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Interop
 {

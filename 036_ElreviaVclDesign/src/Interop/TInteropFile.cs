@@ -3,7 +3,7 @@ using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Studio.Interop;
 using Elrevia.Vcl.Design.ComponentDesigner;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Interop
 {

@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Studio.Interop;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.DesignIntf;

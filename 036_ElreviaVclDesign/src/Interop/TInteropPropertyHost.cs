@@ -1,7 +1,7 @@
 using System;
 using Elrevia.Studio.Interop;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Interop
 {

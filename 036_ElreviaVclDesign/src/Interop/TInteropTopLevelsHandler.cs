@@ -3,7 +3,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.TopLevels;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Design.TreeIntf;
 
 namespace Elrevia.Vcl.Design.Interop

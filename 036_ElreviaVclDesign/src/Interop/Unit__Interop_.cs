@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.Interop
 {
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Studio.Interop;
   using Elrevia.Studio.ToolsAPI;
   using Elrevia.Vcl.Classes;

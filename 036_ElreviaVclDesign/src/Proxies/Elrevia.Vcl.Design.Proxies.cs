@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.Proxies
 	using System;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.TypInfo;

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.ComponentModel;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Studio.ToolsAPI;

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.StFilSys
 {
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   using Elrevia.Studio.ToolsAPI;
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Forms;

@@ -4,7 +4,7 @@ using Elrevia.Vcl.Design.TreeIntf;
 using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.TopLevels
 {

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.ComCtrls;
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Contnrs;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;

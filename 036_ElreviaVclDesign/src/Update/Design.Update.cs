@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.Update {
   using System.Runtime.InteropServices;
-  using Elrevia.Delphi.System;
+  using Elrevia.Delphi;
   
   
   // Unit 'Design.Update'

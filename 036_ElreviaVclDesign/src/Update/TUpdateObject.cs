@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Design.Update
 	using System.ComponentModel;
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.TypInfo;
 	using TypInfoUnit = Elrevia.Vcl.TypInfo.Unit;

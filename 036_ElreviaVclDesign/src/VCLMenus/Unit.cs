@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.VCLMenus;
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;

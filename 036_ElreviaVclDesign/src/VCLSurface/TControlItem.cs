@@ -13,7 +13,7 @@ using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl;
 using Elrevia.Vcl.DesignConst;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl.Design.DesignIntf;
 namespace Elrevia.Vcl.Design.VCLSurface

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Elrevia.Vcl.Classes;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
 
     internal partial class TComponentObserver : System.ComponentModel.Component, Elrevia.Vcl.Classes.IComponent, Elrevia.Vcl.Classes.IPersistent
     {

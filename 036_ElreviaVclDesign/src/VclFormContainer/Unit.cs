@@ -2,7 +2,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer;
 
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.WinUtils;

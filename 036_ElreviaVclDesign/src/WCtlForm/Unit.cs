@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.WCtlForm;
 
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;

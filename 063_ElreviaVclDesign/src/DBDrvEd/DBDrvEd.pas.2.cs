@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.DBDrvEd
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Forms;
     using Elrevia.Vcl.Dialogs;

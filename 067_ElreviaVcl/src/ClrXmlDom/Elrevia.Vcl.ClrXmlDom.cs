@@ -4,7 +4,7 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.IO;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl;

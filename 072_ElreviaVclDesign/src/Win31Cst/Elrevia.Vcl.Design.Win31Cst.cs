@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Win31Cst;
 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;

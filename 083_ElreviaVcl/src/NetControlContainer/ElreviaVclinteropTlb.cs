@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.NetControlContainer
 {
-	using Elrevia.Delphi.System;
+	using Elrevia.Delphi;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.Graphics;

@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
     using System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Graphics;

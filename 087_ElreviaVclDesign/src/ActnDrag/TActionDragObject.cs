@@ -1,5 +1,5 @@
 using Elrevia.Vcl.Controls;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.ActnDrag
 {

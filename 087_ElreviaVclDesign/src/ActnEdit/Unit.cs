@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.ActnEdit
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.CommCtrl;

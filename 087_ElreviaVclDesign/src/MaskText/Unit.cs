@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.MaskText
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Buttons;
     using Elrevia.Vcl.Forms;

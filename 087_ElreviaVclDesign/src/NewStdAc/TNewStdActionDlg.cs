@@ -6,7 +6,7 @@ using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DsnConst;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.SysUtils;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.NewStdAc
 {

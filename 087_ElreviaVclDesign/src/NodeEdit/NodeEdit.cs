@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.NodeEdit
 {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.ComCtrls;

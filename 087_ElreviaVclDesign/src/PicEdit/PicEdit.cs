@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.ComCtrls;

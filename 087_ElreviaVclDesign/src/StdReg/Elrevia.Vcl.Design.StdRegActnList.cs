@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Design.TreeIntf;
 using SysUtils = Elrevia.Vcl.Units.SysUtils;
