@@ -394,7 +394,7 @@ namespace ZaldeTix
 	public partial class TDBXTableFactory
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// No parent link, since the base is the root object metaclass.

@@ -12,7 +12,7 @@ namespace ZaldeTix
 	public partial class TDBXPoolPropertyNames
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// The root object metaclass is the base here, so no parent link is set.
@@ -47,7 +47,7 @@ namespace ZaldeTix
 	public partial class TDBXPoolCommands
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// No parent link, since the base is the root object metaclass.
@@ -81,7 +81,7 @@ namespace ZaldeTix
 	public partial class TDBXPoolsTable
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// No parent link, since the base is the root object metaclass.

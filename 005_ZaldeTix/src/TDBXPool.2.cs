@@ -12,7 +12,7 @@ namespace ZaldeTix
 	public partial class TDBXPool : IDisposable
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// The root object metaclass is the base here, so no parent link is set.

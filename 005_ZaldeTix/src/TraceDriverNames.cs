@@ -12,7 +12,7 @@ namespace ZaldeTix
 	public partial class TDBXTracePropertyNames
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// No parent metaclass is linked here, because the base is the root object metaclass.
@@ -44,7 +44,7 @@ namespace ZaldeTix
 	public partial class TDBXTraceFlagNames
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// No parent metaclass is linked, since this type derives straight from the root object

@@ -12,7 +12,7 @@ namespace ZaldeTix
 	public abstract partial class TDBXTraceWriter
 	{
 		[System.Runtime.InteropServices.ComVisible(false), System.CLSCompliant(false)]
-		public new partial class Class : Elrevia.Delphi.System._TObject
+		public new partial class Class : Elrevia.Delphi.ClassReference
 		{
 			/// <summary>
 			/// This is the root of the trace writer chain, so no parent metaclass is set.

@@ -12,8 +12,8 @@ namespace Elrevia.Vcl
     using Console = global::System.Console;
     using Currency = global::Elrevia.Delphi.Currency;
     using IStream = global::Elrevia.Vcl.ComObj.IStream;
-    using TSystem_TObject = global::Elrevia.Delphi.System._TObject;
-    using TSystem_TClass = global::Elrevia.Delphi.System._TClass;
+    using TSystem_TObject = global::Elrevia.Delphi.ClassReference;
+    using TSystem_TClass = global::Elrevia.Delphi.ClassReference;
 
     /// <summary>
     /// The attribute ties this type to the ComCtrls unit name, so unit-based lookups find it there,

@@ -511,7 +511,7 @@ namespace Elrevia.Vcl.AppEvnts
 			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public Elrevia.Delphi.System.TMetaClass ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -528,7 +528,7 @@ namespace Elrevia.Vcl.AppEvnts
 			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.System.TMetaClass ClassParent(TCustomApplicationEvents.MetaClass Self)
+		public static Elrevia.Delphi.ClassReference ClassParent(TCustomApplicationEvents.MetaClass Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
-		public static Boolean InheritsFrom(TCustomApplicationEvents.MetaClass Self, Elrevia.Delphi.System.TMetaClass AClass)
+		public static Boolean InheritsFrom(TCustomApplicationEvents.MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -566,7 +566,7 @@ namespace Elrevia.Vcl.AppEvnts
 		}
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : Elrevia.Delphi.System.TMetaClass
+		public partial class MetaClass : Elrevia.Delphi.ClassReference
 		{
 			public MetaClass()
 			{

@@ -928,7 +928,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class MetaTTreeNodes : Elrevia.Delphi.System._TClass
+        public partial class MetaTTreeNodes : Elrevia.Delphi.ClassReference
         {
 
             public virtual object Create(TCustomTreeView
@@ -970,45 +970,45 @@ namespace Elrevia.Vcl.ComCtrls
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public Elrevia.Delphi.System._TClass ClassType()
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.ClassReference)Self));
         }
 
         public static bool ClassNameIs(TTreeNodes.MetaTTreeNodes Self, [In] string Name)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.System._TClass)Self) , Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.ClassReference)Self) , Name);
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public static Elrevia.Delphi.System._TClass ClassParent(TTreeNodes.MetaTTreeNodes Self)
+        public static Elrevia.Delphi.ClassReference ClassParent(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.ClassReference)Self));
         }
 
         public static Type ClassInfo(TTreeNodes.MetaTTreeNodes Self)
         {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.System._TClass)Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.ClassReference)Self));
         }
 
-        public static bool InheritsFrom(TTreeNodes.MetaTTreeNodes Self, Elrevia.Delphi.System._TClass AClass)
+        public static bool InheritsFrom(TTreeNodes.MetaTTreeNodes Self, Elrevia.Delphi.ClassReference AClass)
         {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.System._TClass)Self) , AClass);
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.ClassReference)Self) , AClass);
         }
 
         public static MemberInfo MethodAddress(TTreeNodes.MetaTTreeNodes Self, [In] string AName)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.System._TClass)Self) , AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.ClassReference)Self) , AName);
         }
 
         public static string MethodName(TTreeNodes.MetaTTreeNodes Self, MemberInfo ACode)
         {
-            return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.System._TClass)Self) , ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.ClassReference)Self) , ACode);
         }
     }
 }

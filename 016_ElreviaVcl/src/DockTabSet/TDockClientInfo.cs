@@ -622,7 +622,7 @@ namespace Elrevia.Vcl.DockTabSet
 		}
 
 		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public Elrevia.Delphi.System.TMetaClass ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -638,7 +638,7 @@ namespace Elrevia.Vcl.DockTabSet
 		}
 
 		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.System.TMetaClass ClassParent(TDockClientInfo.uo Self)
+		public static Elrevia.Delphi.ClassReference ClassParent(TDockClientInfo.uo Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -648,7 +648,7 @@ namespace Elrevia.Vcl.DockTabSet
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TDockClientInfo.uo Self, Elrevia.Delphi.System.TMetaClass AClass)
+		public static bool InheritsFrom(TDockClientInfo.uo Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl.DockTabSet
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class uo : Elrevia.Delphi.System.TMetaClass
+		public class uo : Elrevia.Delphi.ClassReference
 		{
 			static uo()
 			{

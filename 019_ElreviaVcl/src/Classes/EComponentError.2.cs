@@ -11,7 +11,7 @@ public partial class EComponentError : System.Exception
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaEComponentError : Elrevia.Delphi.System.__TClass
+    public partial class MetaEComponentError : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so component errors form the top of their own chain.

@@ -11,7 +11,7 @@ public partial class EStreamError : System.Exception
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaEStreamError : Elrevia.Delphi.System.__TClass
+    public partial class MetaEStreamError : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent reference is set; filer and file stream error metaclasses point back to this

@@ -11,7 +11,7 @@ public partial class TAtomicValues
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTAtomicValues : Elrevia.Delphi.System.__TClass
+    public partial class MetaTAtomicValues : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class has no parent in the chain.

@@ -11,7 +11,7 @@ public partial class TBits
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTBits : Elrevia.Delphi.System.__TClass
+    public partial class MetaTBits : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class is the top of its chain.

@@ -11,7 +11,7 @@ public partial class TCollection : System.MarshalByRefObject, IDesignCollection,
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTCollection : Elrevia.Delphi.System.__TClass
+    public partial class MetaTCollection : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set here, so a chain walked from this class stops at it.

@@ -11,7 +11,7 @@ public partial class TCollectionItem : System.MarshalByRefObject, IDesignCollect
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTCollectionItem : Elrevia.Delphi.System.__TClass
+    public partial class MetaTCollectionItem : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// Each instance records the item type so items can be made without naming the type at

@@ -38,13 +38,13 @@ public void Updated() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper
 public void Updating() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updating(); }
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
+public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(TFilerAccess.lh Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(TFilerAccess.lh Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.System.__TClass ClassParent(TFilerAccess.lh Self) { return TObjectHelper.ClassParent(Self); }
+public static Elrevia.Delphi.ClassReference ClassParent(TFilerAccess.lh Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(TFilerAccess.lh Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(TFilerAccess.lh Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Boolean InheritsFrom(TFilerAccess.lh Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 public static System.Reflection.MemberInfo MethodAddress(TFilerAccess.lh Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
 public static System.String MethodName(TFilerAccess.lh Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }

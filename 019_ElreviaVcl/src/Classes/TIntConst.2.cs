@@ -11,7 +11,7 @@ internal partial class TIntConst
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    protected internal partial class MetaTIntConst : Elrevia.Delphi.System.__TClass
+    protected internal partial class MetaTIntConst : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// Nested as protected internal, so only this assembly and derived classes can reach it,

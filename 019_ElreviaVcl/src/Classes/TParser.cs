@@ -258,13 +258,13 @@ public System.Char Token {
 
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
+public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(TParser.li Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(TParser.li Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.System.__TClass ClassParent(TParser.li Self) { return TObjectHelper.ClassParent(Self); }
+public static Elrevia.Delphi.ClassReference ClassParent(TParser.li Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(TParser.li Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(TParser.li Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Boolean InheritsFrom(TParser.li Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 public static System.Reflection.MemberInfo MethodAddress(TParser.li Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
 public static System.String MethodName(TParser.li Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }

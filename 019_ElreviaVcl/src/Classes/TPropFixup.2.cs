@@ -11,7 +11,7 @@ internal partial class TPropFixup
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    protected internal partial class MetaTPropFixup : Elrevia.Delphi.System.__TClass
+    protected internal partial class MetaTPropFixup : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class is the top of its fixup chain.

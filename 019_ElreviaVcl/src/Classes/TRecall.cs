@@ -11,7 +11,7 @@ public partial class TRecall : System.IDisposable
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTRecall : Elrevia.Delphi.System.__TClass
+    public partial class MetaTRecall : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class tops its chain.

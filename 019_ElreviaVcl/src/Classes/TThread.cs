@@ -13,13 +13,13 @@ public static System.Exception CreateFmtHelp(EThread.lj Self,  System.String Msg
 public System.Int32 HResult() { return Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this); }
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
+public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(EThread.lj Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(EThread.lj Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.System.__TClass ClassParent(EThread.lj Self) { return TObjectHelper.ClassParent(Self); }
+public static Elrevia.Delphi.ClassReference ClassParent(EThread.lj Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(EThread.lj Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(EThread.lj Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Boolean InheritsFrom(EThread.lj Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 public static System.Reflection.MemberInfo MethodAddress(EThread.lj Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
 public static System.String MethodName(EThread.lj Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }
@@ -414,13 +414,13 @@ internal System.Threading.Thread FHandle;
 
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public Elrevia.Delphi.System.__TClass ClassType() { return TObjectHelper.ClassType(this); }
+public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
 public static System.String ClassName(TThread.lk Self) { return TObjectHelper.ClassName(Self); }
 public static System.Boolean ClassNameIs(TThread.lk Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.System.__TClass ClassParent(TThread.lk Self) { return TObjectHelper.ClassParent(Self); }
+public static Elrevia.Delphi.ClassReference ClassParent(TThread.lk Self) { return TObjectHelper.ClassParent(Self); }
 public static System.Type ClassInfo(TThread.lk Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(TThread.lk Self,  Elrevia.Delphi.System.__TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Boolean InheritsFrom(TThread.lk Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
 public static System.Reflection.MemberInfo MethodAddress(TThread.lk Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
 public static System.String MethodName(TThread.lk Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }

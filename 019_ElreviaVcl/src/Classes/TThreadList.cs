@@ -11,7 +11,7 @@ public partial class TThreadList
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTThreadList : Elrevia.Delphi.System.__TClass
+    public partial class MetaTThreadList : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// This class has no parent class reference set, unlike the error and stream metaclasses in

@@ -11,7 +11,7 @@ internal partial class TValue
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    protected internal partial class MetaTValue : Elrevia.Delphi.System.__TClass
+    protected internal partial class MetaTValue : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// Nested as protected internal, matching the internal type it builds.

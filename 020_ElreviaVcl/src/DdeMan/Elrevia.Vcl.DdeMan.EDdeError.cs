@@ -13,7 +13,7 @@ internal partial class EDdeError : System.Exception
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-protected internal class MetaEDdeError : Elrevia.Delphi.System._TClass
+protected internal class MetaEDdeError : Elrevia.Delphi.ClassReference
 {
 	public MetaEDdeError()
 	{

@@ -17,7 +17,7 @@ internal partial class TCliItemInfo
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-protected internal class MetaTCliItemInfo : Elrevia.Delphi.System._TClass
+protected internal class MetaTCliItemInfo : Elrevia.Delphi.ClassReference
 {
 	public MetaTCliItemInfo()
 	{

@@ -17,7 +17,7 @@ public partial class TDdeResources : System.IDisposable
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTDdeResources : Elrevia.Delphi.System._TClass
+public class MetaTDdeResources : Elrevia.Delphi.ClassReference
 {
 	public MetaTDdeResources()
 	{

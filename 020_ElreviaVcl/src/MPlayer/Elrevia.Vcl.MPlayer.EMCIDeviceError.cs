@@ -13,7 +13,7 @@ public partial class EMCIDeviceError : System.Exception
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaEMCIDeviceError : Elrevia.Delphi.System._TClass
+public class MetaEMCIDeviceError : Elrevia.Delphi.ClassReference
 {
 	public MetaEMCIDeviceError()
 	{

@@ -15,7 +15,7 @@ public partial class TMediaDevice : System.Object
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTMediaDevice : Elrevia.Delphi.System._TClass
+public class MetaTMediaDevice : Elrevia.Delphi.ClassReference
 {
 	public MetaTMediaDevice()
 	{

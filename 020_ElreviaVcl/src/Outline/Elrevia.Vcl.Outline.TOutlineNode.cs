@@ -1061,7 +1061,7 @@ public void Free()
 }
 
 [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-public Elrevia.Delphi.System._TClass ClassType()
+public Elrevia.Delphi.ClassReference ClassType()
 {
 	return TObjectHelper.ClassType(this);
 }
@@ -1077,7 +1077,7 @@ public static bool ClassNameIs(TOutlineNode.MetaTOutlineNode Self, [System.Runti
 }
 
 [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.System._TClass ClassParent(TOutlineNode.MetaTOutlineNode Self)
+public static Elrevia.Delphi.ClassReference ClassParent(TOutlineNode.MetaTOutlineNode Self)
 {
 	return TObjectHelper.ClassParent(Self);
 }
@@ -1087,7 +1087,7 @@ public static System.Type ClassInfo(TOutlineNode.MetaTOutlineNode Self)
 	return TObjectHelper.ClassInfo(Self);
 }
 
-public static bool InheritsFrom(TOutlineNode.MetaTOutlineNode Self, Elrevia.Delphi.System._TClass AClass)
+public static bool InheritsFrom(TOutlineNode.MetaTOutlineNode Self, Elrevia.Delphi.ClassReference AClass)
 {
 	return TObjectHelper.InheritsFrom(Self, AClass);
 }
@@ -1128,7 +1128,7 @@ static TOutlineNode()
 /// </summary>
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 [System.CLSCompliantAttribute(false)]
-public class MetaTOutlineNode : Elrevia.Delphi.System._TClass
+public class MetaTOutlineNode : Elrevia.Delphi.ClassReference
 {
 	public MetaTOutlineNode()
 	{

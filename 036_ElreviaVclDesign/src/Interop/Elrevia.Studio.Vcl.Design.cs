@@ -172,45 +172,45 @@ namespace Elrevia.Vcl.Design.Interop
     }
     
     [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-    public Elrevia.Delphi.System.IClass ClassType()
+    public Elrevia.Delphi.ClassReference ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType((object)this);
     }
     
     public static String ClassName(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
     }
     
     public static Boolean ClassNameIs(TInteropWindow.MetaClass Self, [In] String Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System.IClass)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
     }
     
     [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-    public static Elrevia.Delphi.System.IClass ClassParent(TInteropWindow.MetaClass Self)
+    public static Elrevia.Delphi.ClassReference ClassParent(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
     }
     
     public static System.Type ClassInfo(TInteropWindow.MetaClass Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System.IClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
     }
     
-    public static Boolean InheritsFrom(TInteropWindow.MetaClass Self, Elrevia.Delphi.System.IClass AClass)
+    public static Boolean InheritsFrom(TInteropWindow.MetaClass Self, Elrevia.Delphi.ClassReference AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System.IClass)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
     }
     
     public static System.Reflection.MemberInfo MethodAddress(TInteropWindow.MetaClass Self, [In] String AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System.IClass)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
     }
     
     public static String MethodName(TInteropWindow.MetaClass Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System.IClass)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
     }
     
     public object FieldAddress([In] String AName)
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.Design.Interop
     
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class MetaClass : Elrevia.Delphi.System.IClass
+    public partial class MetaClass : Elrevia.Delphi.ClassReference
     {
       public MetaClass()
       {
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.Design.Designer
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -291,7 +291,7 @@ namespace Elrevia.Vcl.Design.Designer
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Design.Designer
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -340,7 +340,7 @@ namespace Elrevia.Vcl.Design.Designer
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.Design.Designer
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -423,7 +423,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -448,7 +448,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -471,7 +471,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -513,7 +513,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
       }
       
       [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))]
-      public virtual Elrevia.Delphi.System.IClass DesignClass()
+      public virtual Elrevia.Delphi.ClassReference DesignClass()
       {
         // The base reference names no design class and returns null. Callers must allow for null
         // here.
@@ -525,7 +525,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -556,7 +556,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -579,7 +579,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -592,7 +592,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         RuntimeHelpers.RunClassConstructor(typeof(TClassWrapper).TypeHandle);
       }
       
-      public virtual object Create([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.System.IClass AClass)
+      public virtual object Create([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference AClass)
       {
         return new TClassWrapper(AClass);
       }
@@ -602,7 +602,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -631,7 +631,7 @@ namespace Elrevia.Vcl.Design.Proxies
   {
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class ClassType : Elrevia.Delphi.System.IClass
+    public partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -664,7 +664,7 @@ namespace Elrevia.Vcl.Design.Proxies
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -687,7 +687,7 @@ namespace Elrevia.Vcl.Design.Proxies
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -710,7 +710,7 @@ namespace Elrevia.Vcl.Design.Proxies
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {
@@ -1039,7 +1039,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    protected internal partial class ClassType : Elrevia.Delphi.System.IClass
+    protected internal partial class ClassType : Elrevia.Delphi.ClassReference
     {
       public ClassType()
       {

@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentPaletteManager.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentPaletteManager.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -145,7 +145,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentPaletteManager.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentPaletteManager.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropFramePaletteItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropFramePaletteItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -279,7 +279,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropFramePaletteItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropFramePaletteItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentTemplateItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentTemplateItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -411,7 +411,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentTemplateItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentTemplateItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -578,7 +578,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentPaletteItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentPaletteItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentPaletteItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentPaletteItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		

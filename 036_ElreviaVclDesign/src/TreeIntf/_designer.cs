@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             }
         }
 
-        protected internal override TSprig FindItemByName([InAttribute()] string AName, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass, bool Recurse) {
+        protected internal override TSprig FindItemByName([InAttribute()] string AName, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, bool Recurse) {
             TNameMatch match;
             match.AClass = AClass;
             match.AName = AName;
@@ -513,11 +513,11 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             return TSprigDeleteStyle.dsAbort;
         }
 
-        public override bool PaletteOver([TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass) {
+        public override bool PaletteOver([TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
             return true;
         }
 
-        public virtual bool AcceptsClass([TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass) {
+        public virtual bool AcceptsClass([TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.ClassOfTypeHandle(typeof(System.ComponentModel.Component).TypeHandle));
         }
 
@@ -668,37 +668,37 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public Elrevia.Delphi.System._TClass ClassType() {
+        public Elrevia.Delphi.ClassReference ClassType() {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(TInformant.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static Elrevia.Delphi.System._TClass ClassParent(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+        public static Elrevia.Delphi.ClassReference ClassParent(TInformant.MetaClass Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(TInformant.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+        public static bool InheritsFrom(TInformant.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TInformant.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(TInformant.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {
@@ -781,37 +781,37 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public Elrevia.Delphi.System._TClass ClassType() {
+        public Elrevia.Delphi.ClassReference ClassType() {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(TSprigIndex.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static Elrevia.Delphi.System._TClass ClassParent(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+        public static Elrevia.Delphi.ClassReference ClassParent(TSprigIndex.MetaClass Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(TSprigIndex.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+        public static bool InheritsFrom(TSprigIndex.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TSprigIndex.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(TSprigIndex.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {

@@ -658,15 +658,15 @@ namespace Elrevia.Vcl.Design.VclFormContainer
 
         public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public Elrevia.Delphi.System._System_TClass ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
-        public static string ClassName(Elrevia.Delphi.System._System_TClass Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
-        public static bool ClassNameIs(Elrevia.Delphi.System._System_TClass Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
+        public static string ClassName(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public static Elrevia.Delphi.System._System_TClass ClassParent(Elrevia.Delphi.System._System_TClass Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
-        public static System.Type ClassInfo(Elrevia.Delphi.System._System_TClass Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(Elrevia.Delphi.System._System_TClass Self, Elrevia.Delphi.System._System_TClass AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-        public static System.Reflection.MemberInfo MethodAddress(Elrevia.Delphi.System._System_TClass Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
-        public static string MethodName(Elrevia.Delphi.System._System_TClass Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        public static System.Reflection.MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        public static string MethodName(Elrevia.Delphi.ClassReference Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         static TFormHostWrapper()
@@ -693,7 +693,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         /// Data modules reject any class that inherits from TControl, in addition to the inherited
         /// checks.
         /// </summary>
-        public override bool ValidateComponentClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.System._System_TClass ComponentClass)
+        public override bool ValidateComponentClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass)
         {
             bool LValid;
             if (!base.ValidateComponentClass(ComponentClass) || Elrevia.Vcl.Design.DesignEditors.Unit.ClassInheritsFrom(ComponentClass, "TCONTROL")) LValid = false; else LValid = true;
@@ -752,7 +752,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
 
     public class TIDESourceModuleCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
     {
-        public override bool ValidateComponentClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.System._System_TClass ComponentClass)
+        public override bool ValidateComponentClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass)
         {
             bool LValid;
             if (!base.ValidateComponentClass(ComponentClass) || Elrevia.Vcl.Design.DesignEditors.Unit.ClassInheritsFrom(ComponentClass, "TCONTROL")) LValid = false; else LValid = true;
