@@ -2,7 +2,6 @@ namespace Elrevia.Vcl
 {
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
-    using Elrevia.Delphi.Types;
     using Elrevia.Vcl;
     using Elrevia.Vcl.RTLConsts;
     using System;

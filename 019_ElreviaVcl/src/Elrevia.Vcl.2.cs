@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl

@@ -1,7 +1,6 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Runtime;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl.Variants;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Runtime;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl.Variants;

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl
     using System.Security;
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
-    using Elrevia.Delphi.Types;
     using Elrevia.Vcl;
     
     /// <summary>

@@ -95,14 +95,6 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
-        /// Raises the silent exception that ends an operation without an error message.
-        /// </summary>
-        public static void Abort()
-        {
-            throw new OperationCanceledException(SystemUnit.LoadResString(typeof(SysConst), SysConst.SOperationAborted));
-        }
-
-        /// <summary>
         /// Whether Instance implements the interface IID; Intf is the instance when it does, else
         /// null.
         /// </summary>
@@ -405,12 +397,12 @@ namespace Elrevia.Vcl.Units
         /// <summary>
         /// Replaces the first occurrence, or all with rfReplaceAll; rfIgnoreCase ignores case.
         /// </summary>
-        public static string StringReplace(string S, string OldPattern, string NewPattern, TReplaceFlags Flags)
+        public static string StringReplace(string S, string OldPattern, string NewPattern, global::Elrevia.Vcl.SysUtils.TReplaceFlags Flags)
         {
             S = S ?? "";
             if (string.IsNullOrEmpty(OldPattern))
                 return S;
-            StringComparison LComparison = (Flags & TReplaceFlags.rfIgnoreCase) != 0 ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
+            StringComparison LComparison = (Flags & global::Elrevia.Vcl.SysUtils.TReplaceFlags.rfIgnoreCase) != 0 ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
             StringBuilder LResult = new StringBuilder();
             int LFrom = 0;
             int P;
@@ -418,7 +410,7 @@ namespace Elrevia.Vcl.Units
             {
                 LResult.Append(S, LFrom, P - LFrom).Append(NewPattern);
                 LFrom = P + OldPattern.Length;
-                if ((Flags & TReplaceFlags.rfReplaceAll) == 0)
+                if ((Flags & global::Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll) == 0)
                     break;
             }
             return LResult.Append(S, LFrom, S.Length - LFrom).ToString();
@@ -717,15 +709,5 @@ namespace Elrevia.Vcl.Units
         public int PriLangID;
         public bool FarEast;
         public bool MiddleEast;
-    }
-
-    /// <summary>
-    /// Options of StringReplace.
-    /// </summary>
-    [Flags]
-    public enum TReplaceFlags
-    {
-        rfReplaceAll = 1,
-        rfIgnoreCase = 2
     }
 }

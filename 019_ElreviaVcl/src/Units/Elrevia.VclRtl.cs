@@ -1,7 +1,6 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl.Units;
-using Elrevia.Delphi.Interop;
 
 namespace Elrevia.Vcl.Units
   {

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Rtl;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Windows;

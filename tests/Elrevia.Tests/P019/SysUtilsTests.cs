@@ -29,7 +29,7 @@ namespace Elrevia.Tests.P019
             Assert.True(SysUtils.StrToBool("true"));
             Assert.False(SysUtils.StrToBool("0"));
             Assert.Equal("-1", SysUtils.BoolToStr(true, false));
-            Assert.Equal("x-y-z", SysUtils.StringReplace("x.y.Z", ".", "-", TReplaceFlags.rfReplaceAll).Replace('Z', 'z'));
+            Assert.Equal("x-y-z", SysUtils.StringReplace("x.y.Z", ".", "-", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll).Replace('Z', 'z'));
             Assert.Equal("aXb.c", SysUtils.StringReplace("a.b.c", ".", "X", 0));
             Assert.Equal("a\r\nb\r\nc", SysUtils.AdjustLineBreaks("a\nb\rc", Elrevia.Delphi.TTextLineBreakStyle.tlbsCRLF));
             Assert.True(SysUtils.Supports("text", typeof(System.IComparable).TypeHandle, out object LIntf));
