@@ -256,7 +256,7 @@ namespace Elrevia.Vcl
     {
       if (!Elrevia.Vcl.Units.Math.IsZero(AValue.Imaginary, 0))
       {
-        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new System.Object[]{AValue.ToString(null)});
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new System.Object[]{AValue.ToString(null)});
       }
     }
     
@@ -1491,7 +1491,7 @@ namespace Elrevia.Vcl
     {
       // The text is split at input length minus left-over length, with a null counted as length 0.
       // For example, 4 characters with 1 left over split after 3.
-      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
+      throw ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new System.Object[]{AMessage, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0)), Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, (AText != null ? AText.Length : 0) - (ALeftOver != null ? ALeftOver.Length : 0) + 1, System.Int32.MaxValue)});
     }
   }
 }

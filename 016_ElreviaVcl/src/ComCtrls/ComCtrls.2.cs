@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			String Str = Source != null?TObjectHelper.ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(Source)):"nil";
 			if (Source == null || !(Source is TMonthCalColors))
-				throw ExceptionHelper.CreateFmt(Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c,
+				throw ExceptionHelper.CreateFmt(Delphi.EConvertError.MetaEConvertError.Instance,
 				Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
 				new object[]{Str, ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as oz)});
 			brh = (Source as TMonthCalColors).BackColor;

@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Complex {
     /// conversion error showing the value's text.
     /// </summary>
     public static void AssertImaginaryIsZero([In] TComplex AValue) {
-      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
+      if (!Elrevia.Vcl.Math.Unit.IsZero(AValue.Imaginary, 0)) throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SImaginaryNotZero"), new object[] {
           AValue.ToString()
         });
     }
@@ -648,7 +648,7 @@ namespace Elrevia.Vcl.Complex {
     /// length 0.
     /// </summary>
     private static void RaiseParseError([In] string AText, [In] string ARest, [In] string AMessage) {
-      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.__ne2be693c2a35bd4f75b4e06a.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
+      throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Elrevia.Delphi.EConvertError.MetaEConvertError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SErrorSuffix"), new object[] {
           AMessage,
           Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, 1, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length)),
           Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(AText, ((AText == null) ? 0 : AText.Length) - ((ARest == null) ? 0 : ARest.Length) + 1, int.MaxValue)
