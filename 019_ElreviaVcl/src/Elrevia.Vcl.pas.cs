@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using MetaClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl
 {
   /// <summary>

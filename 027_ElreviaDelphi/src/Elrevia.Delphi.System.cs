@@ -645,6 +645,15 @@ namespace Elrevia.Delphi
 			FValue = AValue;
 		}
 
+		/// <summary>
+		/// The same flags given as an enum value (method kind, member attributes), as code from
+		/// other compilers writes them.
+		/// </summary>
+		public TMethodAttribute(Object AValue)
+			: this(Convert.ToUInt32(AValue, global::System.Globalization.CultureInfo.InvariantCulture))
+		{
+		}
+
 		static TMethodAttribute()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using MetaClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.SysUtils;
 
 public partial class EComponentError : Exception {
