@@ -91,7 +91,7 @@ namespace Elrevia.Vcl
 					// Checking again pushes FTime back to the control. Unchecking sends a zeroed
 					// SYSTEMTIME with flag 1 and leaves FTime untouched.
 					if (Value)
-						SetDateTime((Elrevia.Delphi.System.TDateTime)FTime);
+						SetDateTime((Elrevia.Delphi.TDateTime)FTime);
 					else
 						Elrevia.Vcl.CommCtrl.Unit.DateTime_SetSystemTime(this.Handle, 1, new _SYSTEMTIME());
 					this.Invalidate();
@@ -159,10 +159,10 @@ namespace Elrevia.Vcl
 				// Frac of a TDateTime is the time of day. Abs is used because a negative date
 				// still carries a positive time in its fraction, so -1.25 and 1.25 both give 0.25.
 				// A non-finite value throws OverflowException before any state changes.
-				double oldFraction = System.Math.Abs(Elrevia.Delphi.System.Unit.Frac((double)(FTime)));
+				double oldFraction = System.Math.Abs(Elrevia.Delphi.Units.System.Frac((double)(FTime)));
 				if (double.IsInfinity(oldFraction) || double.IsNaN(oldFraction))
 					throw new OverflowException();
-				double newFraction = System.Math.Abs(Elrevia.Delphi.System.Unit.Frac((double)(Value)));
+				double newFraction = System.Math.Abs(Elrevia.Delphi.Units.System.Frac((double)(Value)));
 				if (double.IsInfinity(newFraction) || double.IsNaN(newFraction))
 					throw new OverflowException();
 				// Fractions are compared exactly. Setting the same time again does nothing and
@@ -172,7 +172,7 @@ namespace Elrevia.Vcl
 					TDateTime NewTime = Value;
 					// Keeps the new time and copies the date from FTime. For example, Value 0.5
 					// with FTime 45000.25 gives 45000.5.
-					Elrevia.Vcl.SysUtils.Unit.ReplaceDate(ref NewTime, FTime);
+					Elrevia.Vcl.Units.SysUtils.ReplaceDate(ref NewTime, FTime);
 					// A combined value of exactly 0.0 is the empty value. It is allowed only while
 					// the checkbox is shown, and in that case it unchecks the control instead of
 					// storing the time.
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl
 					{
 						if (!FShowCheckbox)
 						{
-							throw new EDateTimeError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
+							throw new EDateTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
 						}
 						// FTime is left unchanged here, so the time before the uncheck is still
 						// there if the box is checked again.
@@ -234,7 +234,7 @@ namespace Elrevia.Vcl
 					// fires only after FDroppedDown is cleared.
 					case -753:
 						FDroppedDown = false;
-						base.SetDate(Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(FSysTime));
+						base.SetDate(Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(FSysTime));
 						if (FOnCloseUp != null)
 							FOnCloseUp(this);
 						break;
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
 					case -758:
 						dateTimeString = Message.NMDateTimeString;
 						ADateStr = Marshal.PtrToStringAuto(dateTimeString.pszUserString);
-						ADate = Elrevia.Vcl.SysUtils.Unit.StrToDateTime(ADateStr);
+						ADate = Elrevia.Vcl.Units.SysUtils.StrToDateTime(ADateStr);
 						if (FOnUserInput != null)
 						{
 							// AllowChange starts as true. The handler may change both the date and
@@ -261,13 +261,13 @@ namespace Elrevia.Vcl
 						// Whatever date is parsed or set by the handler is written into the
 						// struct. The struct is copied back into Message because
 						// tagNMDATETIMESTRING was read out as a value.
-						Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(ADate, ref dateTimeString.st);
+						Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(ADate, ref dateTimeString.st);
 						Message.NMDateTimeString = dateTimeString;
 						break;
 					// On drop-down, the current Date is saved into FSysTime so that close-up has a
 					// starting value even if no change arrives while the calendar is open.
 					case -754:
-						Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(this.Date, ref FSysTime);
+						Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(this.Date, ref FSysTime);
 						FDroppedDown = true;
 						if (FOnDropDown != null)
 							FOnDropDown(this);
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl
 						if (FDroppedDown && change.dwFlags == 0)
 						{
 							FSysTime = change.st;
-							FTime = Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(FSysTime);
+							FTime = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(FSysTime);
 						}
 						else if (FShowCheckbox && Unit.IsBlankSysTime(change.st))
 						{
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl
 						else if (change.dwFlags == 0)
 						{
 							FSysTime = change.st;
-							ADate = Elrevia.Vcl.SysUtils.Unit.SystemTimeToDateTime(change.st);
+							ADate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(change.st);
 							if (FKind == TDateTimeKind.dtkDate)
 								base.SetDate(ADate);
 							else
@@ -334,7 +334,7 @@ namespace Elrevia.Vcl
 			protected internal override void CheckEmptyDate()
 			{
 				if (!FShowCheckbox)
-					throw new EDateTimeError(Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
+					throw new EDateTimeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), @"Elrevia.Vcl.ComStrs:sNeedAllowNone"));
 				FChecked = false;
 				this.Invalidate();
 			}
@@ -460,7 +460,7 @@ namespace Elrevia.Vcl
 				FCalExceptionClass = EDateTimeError.MetaEDateTimeError.Instance;
 				FSelfSending = false;
 				// FSysTime starts from FTime so that the first close-up has a defined value.
-				Elrevia.Vcl.SysUtils.Unit.DateTimeToSystemTime(FTime, ref FSysTime);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(FTime, ref FSysTime);
 				FShowCheckbox = false;
 				// Checked starts as true, which matches the Checked default of -1, meaning true.
 				FChecked = true;
@@ -478,11 +478,11 @@ namespace Elrevia.Vcl
 			}
 			
 			[BrowsableAttribute(false)]
-			public Elrevia.Delphi.System.TDateTime DateTime
+			public Elrevia.Delphi.TDateTime DateTime
 			{
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) base.DateTime;
+					return (Elrevia.Delphi.TDateTime) base.DateTime;
 				}
 				set
 				{
@@ -651,12 +651,12 @@ namespace Elrevia.Vcl
 			
 			[BrowsableAttribute(true)]
 			[TDate()]
-			public Elrevia.Delphi.System.TDateTime Date
+			public Elrevia.Delphi.TDateTime Date
 			{
 				[return: TDate()]
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) base.Date;
+					return (Elrevia.Delphi.TDateTime) base.Date;
 				}
 				[param: TDate()]
 				set
@@ -681,12 +681,12 @@ namespace Elrevia.Vcl
 			
 			[TTime()]
 			[BrowsableAttribute(true)]
-			public Elrevia.Delphi.System.TDateTime Time
+			public Elrevia.Delphi.TDateTime Time
 			{
 				[return: TTime()]
 				get
 				{
-					return (Elrevia.Delphi.System.TDateTime) this.GetTime();
+					return (Elrevia.Delphi.TDateTime) this.GetTime();
 				}
 				[param: TTime()]
 				set
@@ -894,9 +894,9 @@ namespace Elrevia.Vcl
 			
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: TDate()]
-			public Elrevia.Delphi.System.TDateTime get_MaxDate()
+			public Elrevia.Delphi.TDateTime get_MaxDate()
 			{
-				return (Elrevia.Delphi.System.TDateTime) base.MaxDate;
+				return (Elrevia.Delphi.TDateTime) base.MaxDate;
 			}
 			
 			[System.Runtime.CompilerServices.SpecialName]
@@ -912,9 +912,9 @@ namespace Elrevia.Vcl
 			
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: TDate()]
-			public Elrevia.Delphi.System.TDateTime get_MinDate()
+			public Elrevia.Delphi.TDateTime get_MinDate()
 			{
-				return (Elrevia.Delphi.System.TDateTime) base.MinDate;
+				return (Elrevia.Delphi.TDateTime) base.MinDate;
 			}
 			
 			[System.Runtime.CompilerServices.SpecialName]

@@ -2,7 +2,7 @@ using System.Reflection;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Types;
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl
 			[return: HINST]
 			public static int MainInstance()
 			{
-				if (!Elrevia.Delphi.System.Unit.IsLibrary())
+				if (!Elrevia.Delphi.Units.System.IsLibrary())
 				{
 					return Marshal.GetHINSTANCE(Assembly.GetEntryAssembly().GetModules()[0]).ToInt32();
 				}
@@ -239,8 +239,8 @@ namespace Elrevia.Vcl
 			static Unit()
 			{
 				// Dependent units are initialized before this unit's fields are filled in.
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysConst.Unit).TypeHandle);

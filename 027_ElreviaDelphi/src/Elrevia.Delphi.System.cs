@@ -1,12 +1,12 @@
 namespace Elrevia.Delphi
 {
-	using System;
-	using System.Runtime.CompilerServices;
-	using System.Runtime.InteropServices;
-	using System.Collections;
-	using System.ComponentModel;
-	using System.Reflection;
-	using System.Security.Permissions;
+	using global::System;
+	using global::System.Runtime.CompilerServices;
+	using global::System.Runtime.InteropServices;
+	using global::System.Collections;
+	using global::System.ComponentModel;
+	using global::System.Reflection;
+	using global::System.Security.Permissions;
 
 	[TUnitName("Elrevia.Delphi.System")]
 	[AttributeUsage(AttributeTargets.Property|AttributeTargets.Field|AttributeTargets.Parameter|AttributeTargets.ReturnValue)]
@@ -480,7 +480,7 @@ namespace Elrevia.Delphi
 							// another type. That copy is not written back, so the caller's Message
 							// keeps its original type and value.
 							LChanged = true;
-							LArgs[0] = System.Convert.ChangeType(Message, LMsgType, System.Globalization.NumberFormatInfo.InvariantInfo);
+							LArgs[0] = global::System.Convert.ChangeType(Message, LMsgType, global::System.Globalization.NumberFormatInfo.InvariantInfo);
 						}
 						
 						try
@@ -643,6 +643,15 @@ namespace Elrevia.Delphi
 			: base()
 		{
 			FValue = AValue;
+		}
+
+		/// <summary>
+		/// The same flags given as an enum value (method kind, member attributes), as code from
+		/// other compilers writes them.
+		/// </summary>
+		public TMethodAttribute(Object AValue)
+			: this(Convert.ToUInt32(AValue, global::System.Globalization.CultureInfo.InvariantCulture))
+		{
 		}
 
 		static TMethodAttribute()
@@ -1012,7 +1021,7 @@ namespace Elrevia.Delphi
 
 
 	[TUnitName("Elrevia.Delphi.System")]
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Interface | AttributeTargets.Enum | AttributeTargets.Delegate, AllowMultiple = true)]
 	public class TUnitNameAttribute : Attribute
 	{
 		internal String FUnitName;

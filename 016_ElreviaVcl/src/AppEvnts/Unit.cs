@@ -13,10 +13,10 @@ namespace Elrevia.Vcl.AppEvnts
 		static Unit()
 		{
 			AppEvents = null;
-			RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-			RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ButtonGroup {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.CompilerServices;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
@@ -28,9 +28,9 @@ namespace Elrevia.Vcl.ButtonGroup {
         static Unit() {
             // Order matters: the runtime library unit comes first and the units below follow, so
             // later units can rely on earlier ones.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.CategoryButtons {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.CompilerServices;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
@@ -44,9 +44,9 @@ namespace Elrevia.Vcl.CategoryButtons {
             // values if a dependency calls back in.
             FlowFactors = new int[] { 1, 0 };
             DragCount = 0;
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ImgList.Unit).TypeHandle);

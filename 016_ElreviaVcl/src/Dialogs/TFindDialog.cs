@@ -15,14 +15,14 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.IniFiles;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 using UnitTypes = Elrevia.Vcl.Types.Unit;
 using UnitWindows = Elrevia.Vcl.Windows.Unit;
 using UnitCommDlg = Elrevia.Vcl.CommDlg.Unit;
 using UnitWinUtils = Elrevia.Vcl.WinUtils.Unit;
 using UnitForms = Elrevia.Vcl.Forms.Unit;
-using UnitSysUtils = Elrevia.Vcl.SysUtils.Unit;
+using UnitSysUtils = Elrevia.Vcl.Units.SysUtils;
 using UnitDialogs = Elrevia.Vcl.Dialogs.Unit;
 
 namespace Elrevia.Vcl.Dialogs

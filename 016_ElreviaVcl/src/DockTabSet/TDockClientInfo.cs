@@ -621,8 +621,8 @@ namespace Elrevia.Vcl.DockTabSet
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public Elrevia.Delphi.System.TMetaClass ClassType()
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -637,8 +637,8 @@ namespace Elrevia.Vcl.DockTabSet
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[return: TAliasType(typeof(Elrevia.Delphi.System.TClass))]
-		public static Elrevia.Delphi.System.TMetaClass ClassParent(TDockClientInfo.uo Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.TClass))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TDockClientInfo.uo Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -648,7 +648,7 @@ namespace Elrevia.Vcl.DockTabSet
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TDockClientInfo.uo Self, Elrevia.Delphi.System.TMetaClass AClass)
+		public static bool InheritsFrom(TDockClientInfo.uo Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl.DockTabSet
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class uo : Elrevia.Delphi.System.TMetaClass
+		public class uo : Elrevia.Delphi.ClassReference
 		{
 			static uo()
 			{

@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.ExtActns
           // FreeAndNil takes an object reference, so the field goes through a local and is written
           // back, which leaves FText null after the free.
           object fReferenceToObject = (object) FText;
-          Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref fReferenceToObject);
+          Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref fReferenceToObject);
           FText = (TStrings) fReferenceToObject;
         }
         base.Destroy();
@@ -302,7 +302,7 @@ namespace Elrevia.Vcl.ExtActns
       // client, and is reported with one generic error dialog.
       if (sendResult != 0u)
       {
-        Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSendError"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
+        Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SSendError"), TMsgDlgType.mtError, TMsgDlgButtons.mbOK, 0);
       }
     }
 

@@ -15,7 +15,7 @@ using Elrevia.Vcl.MultiMon;
 using Elrevia.Vcl.Imm;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Themes;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Forms;
 namespace Elrevia.Vcl.Forms {
 	public partial class Unit {
@@ -57,10 +57,10 @@ namespace Elrevia.Vcl.Forms {
 		internal static bool dhi;
 		static Unit() {
 			HintWindowClass = Elrevia.Vcl.Controls.THintWindow.jt.coq;
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
@@ -139,13 +139,13 @@ namespace Elrevia.Vcl.Forms {
 			// FreeAndNil takes an object by reference, so each field is copied into a local,
 			// freed, then written back. The write-back leaves the field null.
 			object icon = Application.akc;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref icon);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref icon);
 			Application.akc = icon as TIcon;
 			object screen = Screen;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref screen);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref screen);
 			Screen = screen as TScreen;
 			object mouse = Elrevia.Vcl.Controls.Unit.Mouse;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref mouse);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref mouse);
 			Elrevia.Vcl.Controls.Unit.Mouse = mouse as TMouse;
 			Elrevia.Vcl.Forms.Unit.Application.UnhookMainWindow(new TWindowHook(Elrevia.Vcl.Forms.Unit.Application.a));
 		}
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Forms {
 					// If enumeration fails part way, the windows disabled so far are re-enabled
 					// before rethrowing. This keeps the UI from being left locked.
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					EnableTaskWindows(dgt);
 					throw;
 				}
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.Forms {
 				last++;
 				do {
 					component = Screen.get_Forms(index);
-					if (((int) TComponentHelper.get_ComponentState(component) & 0x200) == 0 && Elrevia.Vcl.SysUtils.Unit.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
+					if (((int) TComponentHelper.get_ComponentState(component) & 0x200) == 0 && Elrevia.Vcl.Units.SysUtils.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
 						return component;
 					}
 					index++;
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.Forms {
 				last++;
 				do {
 					component = Screen.get_DataModules(index);
-					if (Elrevia.Vcl.SysUtils.Unit.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
+					if (Elrevia.Vcl.Units.SysUtils.CompareText(name, TComponentHelper.get_Name(component)) == 0) {
 						return component;
 					}
 					index++;
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.Forms {
 			return KeyboardStateToShiftState(keyboardState);
 		}
 		public static bool IsAccel(ushort VK, [In()]string Str) {
-			return Elrevia.Vcl.SysUtils.Unit.CompareText(Elrevia.Delphi.System.Unit.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
+			return Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b((char)VK), Vcl.Menus.Unit.GetHotkey(Str)) == 0;
 		}
 		/// <summary>
 		/// With TopForm true, climbs to the outermost parent and returns it only if it is a form.
@@ -369,7 +369,7 @@ namespace Elrevia.Vcl.Forms {
 		public static Vcl.Forms.TCustomForm ValidParentForm(TControl Control, [DefaultParameterValue(true)]bool TopForm) {
 			Vcl.Forms.TCustomForm __result = default(Vcl.Forms.TCustomForm);
 			__result = GetParentForm(Control, TopForm);
-			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
+			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
 			return __result;
 		}
 		/// <summary>
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Forms {
 		internal static string a(TControl control) {
 			if (control != null) {
 				do {
-					if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
+					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(control.Hint, "") == 0) control = control.Parent; else return control.Hint;
 				} while (control != null);
 			}
 			return "";
@@ -440,9 +440,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 		}
@@ -538,9 +538,9 @@ namespace Elrevia.Vcl.Forms {
 				}
 				catch (Exception e) {
 					object raised = e is RuntimeWrappedException ? ((RuntimeWrappedException)e).WrappedException : e;
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = raised;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
 					Application.HandleException(Application);
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 		}

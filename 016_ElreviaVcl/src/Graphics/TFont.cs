@@ -315,7 +315,7 @@ namespace Elrevia.Vcl.Graphics
                         LogFont.lfCharSet = (System.Byte)Info.Charset;
                         // The name "Default", in any case, is replaced by the default font's face
                         // name when the handle is built; the stored name stays "Default".
-                        if (Elrevia.Vcl.SysUtils.Unit.SameText(Info.Name, "Default"))
+                        if (Elrevia.Vcl.Units.SysUtils.SameText(Info.Name, "Default"))
                             LogFont.lfFaceName = Unit.DefFontData.Name;
                         else
                             LogFont.lfFaceName = Info.Name;
@@ -439,7 +439,7 @@ namespace Elrevia.Vcl.Graphics
         [TFontName] string Value)
         {
             // An empty name is ignored, leaving the current name in place.
-            if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(Value, "") != 0)
+            if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Value, "") != 0)
             {
                 TFontData NewInfo = CopyData();
                 NewInfo.Name = Value;

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
@@ -56,8 +56,8 @@ namespace Elrevia.Vcl.Graphics
 					// array holds the whole text whether characters are one byte or two.
 					Desc = new byte[DescSize * Marshal.SystemDefaultCharSize];
 					Elrevia.Vcl.Windows.Unit.GetEnhMetaFileDescription((uint)vw.a, (uint)DescSize, Desc);
-					DescStr = Elrevia.Delphi.System.Unit.PlatformStringOf(Desc);
-					S2EPos = Elrevia.Delphi.System.Unit.Pos("\0", DescStr);
+					DescStr = Elrevia.Delphi.Units.System.PlatformStringOf(Desc);
+					S2EPos = Elrevia.Delphi.Units.System.Pos("\0", DescStr);
 					if (S2EPos > 0)
 					{
 						// PosEx searches from just past the first null; subtracting one turns the
@@ -475,7 +475,7 @@ namespace Elrevia.Vcl.Graphics
 			{
 				// A .wmf extension saves in the old format for this call only; the finally block
 				// restores Enhanced even when saving fails.
-				if (Elrevia.Vcl.SysUtils.Unit.AnsiLowerCaseFileName(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(Filename)) == ".wmf")
+				if (Elrevia.Vcl.Units.SysUtils.AnsiLowerCaseFileName(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(Filename)) == ".wmf")
 					Enhanced = false;
 		
 				base.SaveToFile(Filename);

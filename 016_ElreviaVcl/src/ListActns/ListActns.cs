@@ -438,7 +438,7 @@ public partial class TCustomStaticListAction : TCustomListAction {
     /// not keep the given reference.
     /// </summary>
     internal void SetItems([System.Runtime.InteropServices.In] TStaticListItems Value) => ((Elrevia.Vcl.Classes.TCollection)bbj).Assign((System.MarshalByRefObject)Value);
-    [return: Elrevia.Delphi.System.TAliasTypeAttribute(typeof(TListControlItemClass))]
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TListControlItemClass))]
     protected internal virtual TListControlItem.me GetItemClass() => TListControlItem.me.crb;
     protected internal override int GetCount() => ((Elrevia.Vcl.Classes.TCollection)bbj).Count;
     /// <summary>
@@ -466,7 +466,7 @@ public partial class TCustomStaticListAction : TCustomListAction {
         if (!Disposed_) {
             // Frees the item collection before the base teardown; Disposed_ makes a second Destroy
             // do nothing.
-            object items = (object)bbj as object; Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref items); bbj = items as TStaticListItems; base.Destroy(); Disposed_ = true;
+            object items = (object)bbj as object; Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref items); bbj = items as TStaticListItems; base.Destroy(); Disposed_ = true;
         }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -1,14 +1,14 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.MaskUtils;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
-using SystemUnit = Elrevia.Delphi.System.Unit;
+using SystemUnit = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl.Mask;
 
 public partial class TCustomMaskEdit : TCustomEdit

@@ -50,24 +50,24 @@ namespace Elrevia.Vcl.Menus
 		internal static readonly TMenuItemAutoFlag[] InvertedItemAutoFlags = {TMenuItemAutoFlag.maManual, TMenuItemAutoFlag.maAutomatic};
 		internal static readonly Boolean[] AutoFlagStates = {true, false, true};
 		internal static String[] MenuKeyCaps = {
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcBkSp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcTab"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEsc"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnter"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcSpace"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgUp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgDn"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnd"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcHome"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcLeft"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcUp"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcRight"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDown"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcIns"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDel"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcShift"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcCtrl"),
-			Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcAlt")};
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcBkSp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcTab"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEsc"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnter"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcSpace"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgUp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcPgDn"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcEnd"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcHome"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcLeft"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcUp"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcRight"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDown"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcIns"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcDel"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcShift"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcCtrl"),
+			Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SmkcAlt")};
 		internal static TBits CommandPool;
 		internal static readonly UInt32[] CheckedFlags = {0u, 8u};
 		internal static readonly UInt32[] EnabledFlags = {3u, 0u};
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.Menus
 			else if(key >= 96 && key <= 105)
 				name = "" + (Char)(key - 96 + 48);
 			else if(key >= 112 && key <= 135)
-				name = 'F' + Elrevia.Vcl.SysUtils.Unit.IntToStr(key - 111);
+				name = 'F' + Elrevia.Vcl.Units.SysUtils.IntToStr(key - 111);
 			else
 				name = GetKeyName(ShortCut);
 			// With no key name the whole text is empty, even when modifier bits are set.
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.Menus
 			if(((current != null ? current.Length : 0) >= (front != null ? front.Length : 0)) && Elrevia.Vcl.StrUtils.Unit.StartsText(front, text))
 			{
 				result = true;
-				Elrevia.Delphi.System.Unit.Delete(ref text, 1, front != null ? front.Length : 0);
+				Elrevia.Delphi.Units.System.Delete(ref text, 1, front != null ? front.Length : 0);
 			}
 			return result;
 		}
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.Menus
 				key = (TShortCut)8;
 				do
 				{
-					if(Elrevia.Vcl.SysUtils.Unit.AnsiCompareText(Text, ShortCutToText(key)) == 0)
+					if(Elrevia.Vcl.Units.SysUtils.AnsiCompareText(Text, ShortCutToText(key)) == 0)
 					{
 						result = (TShortCut)((UInt16)key | (UInt16)shift);
 						break;
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.Menus
 		{ 
 			int version;
 			// Windows versions above 4.0 use flat menu colours; 4.0 and earlier do not.
-			if(Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion <= 4 && (Elrevia.Vcl.SysUtils.Unit.Win32MajorVersion != 4 || Elrevia.Vcl.SysUtils.Unit.Win32MinorVersion <= 0))
+			if(Elrevia.Vcl.Units.SysUtils.Win32MajorVersion <= 4 && (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion != 4 || Elrevia.Vcl.Units.SysUtils.Win32MinorVersion <= 0))
 				version = 0;
 			else
 				version = 1;
@@ -474,10 +474,10 @@ namespace Elrevia.Vcl.Menus
 			{
 				if(result[index - 1] == cHotkeyPrefix)
 				{
-					if(Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && index > 1 && ((result.Length - index) >= 2) && (result[index - 2] == '(') && (result[index + 1] == ')'))
-						Elrevia.Delphi.System.Unit.Delete(ref result, index - 1, 4);
+					if(Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && index > 1 && ((result.Length - index) >= 2) && (result[index - 2] == '(') && (result[index + 1] == ')'))
+						Elrevia.Delphi.Units.System.Delete(ref result, index - 1, 4);
 					else
-						Elrevia.Delphi.System.Unit.Delete(ref result, index, 1);
+						Elrevia.Delphi.Units.System.Delete(ref result, index, 1);
 				}
 				index++;
 			}
@@ -508,7 +508,7 @@ namespace Elrevia.Vcl.Menus
 		public static Boolean SameCaption(String Text1, String Text2)
 		{ 
 			// Captions are compared ignoring case and hotkey markers, so "&File" equals "file".
-			return Elrevia.Vcl.SysUtils.Unit.WideSameText(StripHotkey(Text1), StripHotkey(Text2));
+			return Elrevia.Vcl.Units.SysUtils.WideSameText(StripHotkey(Text1), StripHotkey(Text2));
 		}
 		#endregion
 		#region Initialization & Finalization
@@ -516,7 +516,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			// Finalization is registered before the shared objects are created, so it runs at unit
 			// shutdown and frees them.
-			Elrevia.Delphi.System.Unit.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi.System._FinalizeHandler(Finalization));
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Finalization));
 			dgl();
 		}
 

@@ -413,7 +413,7 @@ public partial class TSelectionControl : TCustomControl
                             }
                             else
                             {
-                                delta = (int)Elrevia.Delphi.System.Unit.__nc995c433d07adee8dfab3c3e(speedLeft / speedDone);
+                                delta = (int)Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(speedLeft / speedDone);
                             }
 
                             if (goingDown)
@@ -532,7 +532,7 @@ public partial class TSelectionControl : TCustomControl
             if (index >= 0 && index < FPages.Count)
             {
                 hintInfo = Message.HintInfo;
-                if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(this[index].Hint, "") != 0)
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].Hint, "") != 0)
                     hintInfo.HintStr = this[index].Hint;
                 else
                     hintInfo.HintStr = this[index].Caption;
@@ -1032,13 +1032,13 @@ public partial class TSelectionControl : TCustomControl
         if (!Disposed_)
         {
             object dragImages = FDragImages as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref dragImages);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref dragImages);
             FDragImages = dragImages as TDragImageList;
             object pages = FPages as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref pages);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref pages);
             FPages = pages as TList;
             object changeLink = FImageChangeLink as object;
-            Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref changeLink);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref changeLink);
             FImageChangeLink = changeLink as TChangeLink;
             base.Dispose();
             Disposed_ = true;

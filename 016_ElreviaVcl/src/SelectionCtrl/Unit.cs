@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.SelectionCtrl {
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using System.Runtime.CompilerServices;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Types;
@@ -22,10 +22,10 @@ namespace Elrevia.Vcl.SelectionCtrl {
         /// Dependencies are started before this unit's empty Initialize.
         /// </summary>
         static Unit() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);

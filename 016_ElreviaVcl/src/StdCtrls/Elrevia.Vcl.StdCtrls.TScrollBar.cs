@@ -8,7 +8,7 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Menus;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Windows;
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.StdCtrls
             bta = TScrollBarInc.MinValue;
             // On Far East locales with platform 2, IME input is turned off because a scroll bar
             // takes no text.
-            if (Elrevia.Vcl.SysUtils.Unit.SysLocale.FarEast && Elrevia.Vcl.SysUtils.Unit.Win32Platform == 2)
+            if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.Win32Platform == 2)
                 ImeMode = TImeMode.imDisable;
         }
 
@@ -300,7 +300,7 @@ namespace Elrevia.Vcl.StdCtrls
         public void SetParams(int APosition, int AMin, int AMax)
         {
             if (AMax < AMin || AMax < bsy)
-                throw new EInvalidOperation(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SScrollBarRange"));
+                throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SScrollBarRange"));
             // The position is clamped into the new range, not the old one.
             if (APosition < AMin)
                 APosition = AMin;

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ToolWin
         static Unit()
         {
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+                typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.ToolWin
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
-                typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+                typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(
                 typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(

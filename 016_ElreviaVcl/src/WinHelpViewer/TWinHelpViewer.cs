@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.HelpIntfs;
 using Elrevia.Vcl.SysUtils;
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				{
 					if (commandType == TWHCommandType.twhCommand)
 					{
-						result = (Elrevia.Vcl.SysUtils.Unit.CompareStr(command, this.FLastCommand) != 0);
+						result = (Elrevia.Vcl.Units.SysUtils.CompareStr(command, this.FLastCommand) != 0);
 					}
 				}
 				else
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 			}
 			if (Unit.WinHelpTester != null)
 			{
-				text = Unit.WinHelpTester.GetHelpPath() + Elrevia.Vcl.SysUtils.Unit.PathDelim.ToString() + text;
+				text = Unit.WinHelpTester.GetHelpPath() + Elrevia.Vcl.Units.SysUtils.PathDelim.ToString() + text;
 			}
 			result = text;
 			return result;
@@ -206,11 +206,11 @@ namespace Elrevia.Vcl.WinHelpViewer
 		{
 			if (string.IsNullOrEmpty(HelpString))
 			{
-				throw new EHelpSystemException(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.WinHelpViewer:hNoKeyword"));
+				throw new EHelpSystemException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.WinHelpViewer:hNoKeyword"));
 			}
 			// Builds a WinHelp macro: keyword string first, help file second, both placed through
 			// the %0:s and %1:s indexes.
-			string text = Elrevia.Vcl.SysUtils.Unit.Format("IE(AL(\"%s\",4),\"AL(\\\"%0:s\\\",3)\",\"JK(\\\"%1:s\\\",\\\"%0:s\\\")\")", new object[]
+			string text = Elrevia.Vcl.Units.SysUtils.Format("IE(AL(\"%s\",4),\"AL(\\\"%0:s\\\",3)\",\"JK(\\\"%1:s\\\",\\\"%0:s\\\")\")", new object[]
 			{
 				HelpString,
 				this.HelpFile("")
@@ -265,7 +265,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 
 		public void DisplayTopic([In] string Topic)
 		{
-			string text = Elrevia.Vcl.SysUtils.Unit.Format("JumpID(\"\",\"%s\")", new object[]
+			string text = Elrevia.Vcl.Units.SysUtils.Format("JumpID(\"\",\"%s\")", new object[]
 			{
 				Topic
 			});
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				case 257:
 					// Only these command codes are checked for repeats, and they are compared by
 					// number alone, so the same command with different Data is still suppressed.
-					value = this.IsNewQuery(TWHCommandType.twhCommand, Elrevia.Vcl.SysUtils.Unit.IntToStr((int)Command), 0);
+					value = this.IsNewQuery(TWHCommandType.twhCommand, Elrevia.Vcl.Units.SysUtils.IntToStr((int)Command), 0);
 					break;
 				default:
 					value = true;
@@ -325,7 +325,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 				if (value)
 				{
 					this.FLastCommandType = TWHCommandType.twhCommand;
-					this.FLastCommand = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)Command);
+					this.FLastCommand = Elrevia.Vcl.Units.SysUtils.IntToStr((int)Command);
 					result = ((int)Elrevia.Vcl.Windows.Unit.WinHelp((uint)Handle, this.HelpFile(HelpFileName), (uint)Command, (uint)Data) != 0);
 				}
 			}
@@ -366,45 +366,45 @@ namespace Elrevia.Vcl.WinHelpViewer
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		public static string ClassName(ju Self)
 		{
-			return TObjectHelper.ClassName((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassName((ClassReference)Self);
 		}
 
 		public static bool ClassNameIs(ju Self, [In] string Name)
 		{
-			return TObjectHelper.ClassNameIs((__na21253d601aa31a4612b438b)Self, Name);
+			return TObjectHelper.ClassNameIs((ClassReference)Self, Name);
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(ju Self)
+		public static ClassReference ClassParent(ju Self)
 		{
-			return TObjectHelper.ClassParent((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassParent((ClassReference)Self);
 		}
 
 		public static Type ClassInfo(ju Self)
 		{
-			return TObjectHelper.ClassInfo((__na21253d601aa31a4612b438b)Self);
+			return TObjectHelper.ClassInfo((ClassReference)Self);
 		}
 
-		public static bool InheritsFrom(ju Self, __na21253d601aa31a4612b438b AClass)
+		public static bool InheritsFrom(ju Self, ClassReference AClass)
 		{
-			return TObjectHelper.InheritsFrom((__na21253d601aa31a4612b438b)Self, AClass);
+			return TObjectHelper.InheritsFrom((ClassReference)Self, AClass);
 		}
 
 		public static System.Reflection.MemberInfo MethodAddress(ju Self, [In] string AName)
 		{
-			return TObjectHelper.MethodAddress((__na21253d601aa31a4612b438b)Self, AName);
+			return TObjectHelper.MethodAddress((ClassReference)Self, AName);
 		}
 
 		public static string MethodName(ju Self, System.Reflection.MemberInfo ACode)
 		{
-			return TObjectHelper.MethodName((__na21253d601aa31a4612b438b)Self, ACode);
+			return TObjectHelper.MethodName((ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress([In] string AName)

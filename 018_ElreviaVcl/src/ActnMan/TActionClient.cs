@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.ActnMan
                     {
                         if (j.fz != null)
                         {
-                            if (j.fz.ActionBar != null) throw new Exception(Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAssignSubItemError"));
+                            if (j.fz.ActionBar != null) throw new Exception(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SAssignSubItemError"));
                             j = j.fz.OwningCollection;
                         }
                         else j = ((TActionClientsCollection)null);
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.ActnMan
             if (i == null)
             {
                 object j = fr;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref j);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
                 fr = j as TActionClients;
             }
             else fr.Assign(i);
@@ -349,7 +349,7 @@ namespace Elrevia.Vcl.ActnMan
                 // Context items, the bar link, the picture and nested items are released before
                 // the base destructor runs; the Disposed_ flag makes a second call do nothing.
                 object i = fn;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
                 fn = i as TActionClients;
                 // The bar is unlinked only when it is not already being destroyed itself.
                 if (fActionBar != null && (TComponentHelper.get_ComponentState(fActionBar) & TComponentState.csDestroying) == 0) fActionBar.ActionClient = null;
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.ActnMan
                 if (fBackground != null)
                 {
                     object i0 = fBackground;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref i0);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i0);
                     fBackground = i0 as TPicture;
                 }
                 FreeChildren();

@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.ActnMan
 {
     using System;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnCtrls;
     using Elrevia.Vcl.ActnList;
@@ -216,7 +216,7 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class av : Elrevia.Delphi.System.__na21253d601aa31a4612b438b
+        public partial class av : Elrevia.Delphi.ClassReference
         {
 
             public av()

@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.ActnMenus
 				// Any cached popup is discarded so the next popup is built with the new Shadow
 				// setting.
 				object LCachedMenu = FCachedMenu;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LCachedMenu);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LCachedMenu);
 				FCachedMenu = LCachedMenu as TCustomActionPopupMenu;
 			}
 		}
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		public TCustomActionMainMenuBar( System.ComponentModel.Component AOwner ) : base(AOwner)
 		{
-			Elrevia.Delphi.System.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.System.LongBool);
+			Elrevia.Delphi.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.LongBool);
 			
 			ControlStyle = ControlStyle | (Elrevia.Vcl.Controls.TControlStyle)csMenuEventsStyle;
 			EdgeBorders = ((Elrevia.Vcl.ToolWin.TEdgeBorders)(0));
@@ -233,9 +233,9 @@ namespace Elrevia.Vcl.ActnMenus
 			System.Type LControlType;
 			
 			Result = base.CreateControl(AnItem);
-			LControlType = ((Elrevia.Delphi.System.__na21253d601aa31a4612b438b)GetControlClass(AnItem)).InstanceType();
+			LControlType = ((Elrevia.Delphi.ClassReference)GetControlClass(AnItem)).InstanceType();
 			if  ( !LControlType.IsInstanceOfType(Result) )
-				throw (System.Exception)(object)Elrevia.Delphi.System.Unit.__n385418a7c98d26b0c656b3d4(Result, LControlType);
+				throw (System.Exception)(object)Elrevia.Delphi.Units.System.__n385418a7c98d26b0c656b3d4(Result, LControlType);
 			Result.Spacing = 2;
 			return Result;
 		}
@@ -288,10 +288,10 @@ namespace Elrevia.Vcl.ActnMenus
 			finally
 			{
 				object LActionList = FMDIActionList;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LActionList);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LActionList);
 				FMDIActionList = LActionList as TActionList;
 				object LSeparator = FSeparatorItem;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LSeparator);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LSeparator);
 				FSeparatorItem = LSeparator as TActionClientItem;
 			}
 		}
@@ -317,13 +317,13 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		protected internal override void  DoneMenuLoop()
 		{
-			Elrevia.Delphi.System.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.System.LongBool);
+			Elrevia.Delphi.LongBool  LPersistentHotKeys = default(Elrevia.Delphi.LongBool);
 			
 			base.DoneMenuLoop();
 			// Underlines shown only because Alt was pressed are hidden again when the loop ends,
 			// unless the system setting keeps them visible.
 			Elrevia.Vcl.Windows.Unit.SystemParametersInfo(4106, 0, ref LPersistentHotKeys, 0);
-			if  ( LPersistentHotKeys == (Elrevia.Delphi.System.LongBool)0 )
+			if  ( LPersistentHotKeys == (Elrevia.Delphi.LongBool)0 )
 				PersistentHotKeys = false;
 		}
 		
@@ -441,13 +441,13 @@ namespace Elrevia.Vcl.ActnMenus
 			// FreeAndNil works on an object ref, so each field goes through a local and ends up
 			// null.
 			LButton = FMinimizeButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FMinimizeButton = LButton as TCustomMDIMenuButton;
 			LButton = FRestoreButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FRestoreButton = LButton as TCustomMDIMenuButton;
 			LButton = FCloseButton;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LButton);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LButton);
 			FCloseButton = LButton as TCustomMDIMenuButton;
 		}
 		
@@ -472,7 +472,7 @@ namespace Elrevia.Vcl.ActnMenus
 				if  ( (LForm.MDIChildCount == 0) )
 				{
 					object LSeparator = FSeparatorItem;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LSeparator);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LSeparator);
 					FSeparatorItem = LSeparator as TActionClientItem;
 				}
 				for (i = 0, LLast = LForm.MDIChildCount - 1; i <= LLast; i ++)

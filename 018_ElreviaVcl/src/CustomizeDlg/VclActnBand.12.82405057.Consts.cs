@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ActnMan;
 using Elrevia.Vcl.CustomizeDlg;
 using Elrevia.Vcl.Controls;
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.CustomizeDlg
 		{
 			base.Finished(Target, X, Y, Accepted);
 			object separatorItem = FCustomizeFrm.jp as object;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref separatorItem);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref separatorItem);
 			FCustomizeFrm.jp = separatorItem as TActionBarItem;
 		}
 		
@@ -60,13 +60,13 @@ namespace Elrevia.Vcl.BandActn
 		/// </summary>
 		public TCustomizeActionBars(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
-			base.Caption = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
+			base.Caption = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SCustomize");
 			a = new TCustomizeDlg(this);
 			TCustomizeDlg dialog = a;
-			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
 			int startIndex = 2;
-			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.System.Unit.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
-			dialog.Name = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
+			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
+			dialog.Name = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
 			a.SetSubComponent(true);
 		}
 		
@@ -108,10 +108,10 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 {
 	public class TStandardStyleActionBars : TActionBarStyleEx
 	{
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomColorMapClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomColorMapClass))]
 		public override TCustomActionBarColorMap.bd GetColorMapClass(TCustomActionBar ActionBar) => TStandardColorMap.cf.lq;
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomActionControlClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomActionControlClass))]
 		public override TCustomActionControl.aw GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
 		{
 			// Toolbars get drop-down buttons for items that have children, combo controls for list
@@ -125,14 +125,14 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 			} else if (ActionBar is TCustomActionPopupMenu) return TStandardMenuItem.ci.lt; else return TStandardButtonControl.cp.ma;
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomPopupClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
 		public override TCustomActionPopupMenu.ba GetPopupClass(TCustomActionBar ActionBar)
 		{
 			// Toolbars use the customise popup and all other bars use the standard menu popup.
 			if (ActionBar is TCustomActionToolBar) return TStandardCustomizePopup.co.lz; else return TStandardMenuPopup.cm.lx;
 		}
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomAddRemoveItemClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomAddRemoveItemClass))]
 		public override TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar) => TStandardAddRemoveItem.cn.ly;
 		
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 		/// </summary>
 		public override string GetStyleName() => "Standard";
 		
-		[return: Elrevia.Delphi.System.TAliasType(typeof(TCustomToolScrollBtnClass))]
+		[return: Elrevia.Delphi.TAliasType(typeof(TCustomToolScrollBtnClass))]
 		public override TCustomToolScrollBtn.bq GetScrollBtnClass() => TStandardToolScrollBtn.ck.lv;
 		
 		static TStandardStyleActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -158,14 +158,14 @@ namespace Elrevia.Vcl.ShadowWnd
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.ActnCtrls
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.ActnCtrls
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
@@ -251,11 +251,11 @@ namespace Elrevia.Vcl.ActnMan
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.ActnMan
 			if (!object.ReferenceEquals(actionList, null)) {
 				System.Array.Resize(ref actions, count + actionList.ActionCount);
 				for (int index = 0; index < actionList.ActionCount; index++) {
-					if (Elrevia.Vcl.SysUtils.Unit.WideCompareText(actionList.get_Actions(index).Category, category) == 0) {
+					if (Elrevia.Vcl.Units.SysUtils.WideCompareText(actionList.get_Actions(index).Category, category) == 0) {
 						actions[count] = actionList.get_Actions(index);
 						count++;
 					}
@@ -311,7 +311,7 @@ namespace Elrevia.Vcl.ActnMan
 		
 		internal static int CompareNames(TStringList list, int index1, int index2)
 		{
-			return Elrevia.Vcl.SysUtils.Unit.WideCompareText(list.get_Names(index1), list.get_Names(index2));
+			return Elrevia.Vcl.Units.SysUtils.WideCompareText(list.get_Names(index1), list.get_Names(index2));
 		}
 		
 		internal static void UpdateBarColor(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap)
@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.ActnMenus
 		
 		static Unit()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
@@ -383,7 +383,7 @@ namespace Elrevia.Vcl.ActnMenus
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnCtrls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ShadowWnd.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.MMSystem.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
@@ -455,7 +455,7 @@ namespace Elrevia.Vcl.ActnMenus
 				FMenuList.Remove((object)menu);
 				if (FMenuList.Count == 0) {
 					object menuList = FMenuList as object;
-					Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref menuList);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref menuList);
 					FMenuList = menuList as TMenuList;
 				}
 			}
@@ -483,7 +483,7 @@ namespace Elrevia.Vcl.ActnMenus
 			if (index != -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Delete(index);
 			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Count == 0) {
 				object styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref styles);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref styles);
 				Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = styles as Elrevia.Vcl.ActnMan.TActionBarStyleList;
 			}
 		}

@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.ShadowWnd
 			 Elrevia.Vcl.Graphics.TColor  C;
 			
 			C = Window.FBitmap.Canvas.get_Pixels(X, Y);
-			Window.FBitmap.Canvas.set_Pixels(X, Y, Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.System.LongBool)0));
+			Window.FBitmap.Canvas.set_Pixels(X, Y, Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.LongBool)0));
 		}
 		
 		[MessageMethodAttribute(20)]
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ShadowWnd
 				// FreeAndNil needs an object ref, so the field is copied out and back; FBitmap
 				// ends up null.
 				object LBitmap = FBitmap;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref LBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LBitmap);
 				FBitmap = LBitmap as Elrevia.Vcl.Graphics.TBitmap;
 				base.Destroy();
 				Disposed_ = true;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ public partial class EStreamError : System.Exception
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaEStreamError : Elrevia.Delphi.System.__TClass
+    public partial class MetaEStreamError : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent reference is set; filer and file stream error metaclasses point back to this

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ public partial class TCollection : System.MarshalByRefObject, IDesignCollection,
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTCollection : Elrevia.Delphi.System.__TClass
+    public partial class MetaTCollection : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set here, so a chain walked from this class stops at it.

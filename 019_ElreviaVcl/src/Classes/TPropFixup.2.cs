@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ internal partial class TPropFixup
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    protected internal partial class MetaTPropFixup : Elrevia.Delphi.System.__TClass
+    protected internal partial class MetaTPropFixup : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class is the top of its fixup chain.

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ public partial class TRecall : System.IDisposable
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTRecall : Elrevia.Delphi.System.__TClass
+    public partial class MetaTRecall : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// No parent class reference is set, so this class tops its chain.

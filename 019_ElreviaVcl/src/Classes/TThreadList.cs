@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ public partial class TThreadList
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTThreadList : Elrevia.Delphi.System.__TClass
+    public partial class MetaTThreadList : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// This class has no parent class reference set, unlike the error and stream metaclasses in

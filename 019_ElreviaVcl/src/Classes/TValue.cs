@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Unmanaged;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ internal partial class TValue
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    protected internal partial class MetaTValue : Elrevia.Delphi.System.__TClass
+    protected internal partial class MetaTValue : Elrevia.Delphi.ClassReference
     {
         /// <summary>
         /// Nested as protected internal, matching the internal type it builds.

@@ -3,9 +3,9 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using System;
-using static Elrevia.Vcl.SysUtils.Unit;
+using static Elrevia.Vcl.Units.SysUtils;
 using static Elrevia.Vcl.RTLConsts.Unit;
-using static Elrevia.Delphi.System.Unit;
+using static Elrevia.Delphi.Units.System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

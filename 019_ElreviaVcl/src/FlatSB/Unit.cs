@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.FlatSB
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.FlatSB
 		/// </summary>
 		static Unit()
 		{
-			Elrevia.Delphi.System.Unit.b();
+			Elrevia.Delphi.Units.System.b();
 			Elrevia.Vcl.Windows.Unit.b();
 			Initialization();
 		}

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Rtl;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Graphics;
@@ -17,7 +16,7 @@ namespace Elrevia.Vcl.ShellAPI
         public uint uSize;
         /// <summary>Elrevia.Vcl.Types.TPoint</summary>
         public TPoint pt;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fNC;
         /// <summary>string</summary>
         [MarshalAs(UnmanagedType.LPTStr)]
@@ -57,7 +56,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;
@@ -81,7 +80,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;
@@ -105,7 +104,7 @@ namespace Elrevia.Vcl.ShellAPI
         public string pTo;
         /// <summary>ushort</summary>
         public ushort fFlags;
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool fAnyOperationsAborted;
         /// <summary>nint</summary>
         public nint hNameMappings;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using D = Elrevia.Delphi.System;
+using D = Elrevia.Delphi;
 using System.Text;
 
 namespace Elrevia.Vcl.StrUtils
@@ -35,12 +35,12 @@ namespace Elrevia.Vcl.StrUtils
             {
                 bool Result;
                 // Pos returns a 1-based position, with 0 meaning not found.
-                Result = (D.Unit.Pos(ASubText, AText) > 0);
+                Result = (D.Units.System.Pos(ASubText, AText) > 0);
                 
                 // An exact match is tried first. Only if that fails are both strings upper-cased
                 // and searched again.
                 if (! Result) 
-                    Result = (D.Unit.Pos(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText)) > 0);
+                    Result = (D.Units.System.Pos(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText)) > 0);
                 return Result;
             }
             
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool ContainsStr([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In] string ASubText)
             {
                 bool Result;
-                Result = (D.Unit.Pos(ASubText, AText) > 0);
+                Result = (D.Units.System.Pos(ASubText, AText) > 0);
                 return Result;
             }
             
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.StrUtils
                 
                 // Falls back to comparing upper-cased copies when the exact comparison fails.
                 if (! Result) 
-                    Result = StartsStr(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText));
+                    Result = StartsStr(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText));
                 return Result;
             }
             
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.StrUtils
                 Result = EndsStr(ASubText, AText);
                 
                 if (! Result) 
-                    Result = EndsStr(Elrevia.Vcl.SysUtils.Unit.UpperCase(ASubText), Elrevia.Vcl.SysUtils.Unit.UpperCase(AText));
+                    Result = EndsStr(Elrevia.Vcl.Units.SysUtils.UpperCase(ASubText), Elrevia.Vcl.Units.SysUtils.UpperCase(AText));
                 return Result;
             }
             
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Replaces every occurrence and ignores case.
-                Result = Elrevia.Vcl.SysUtils.Unit.StringReplace(AText, AFromText, AToText, (Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll | Elrevia.Vcl.SysUtils.TReplaceFlags.rfIgnoreCase));
+                Result = Elrevia.Vcl.Units.SysUtils.StringReplace(AText, AFromText, AToText, (Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll | Elrevia.Vcl.SysUtils.TReplaceFlags.rfIgnoreCase));
                 return Result;
             }
             
@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Replaces every occurrence and respects case.
-                Result = Elrevia.Vcl.SysUtils.Unit.StringReplace(AText, AFromText, AToText, Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+                Result = Elrevia.Vcl.Units.SysUtils.StringReplace(AText, AFromText, AToText, Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
                 return Result;
             }
             
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.StrUtils
                     do 
                     {
                         // Returns the first index that matches without regard to case.
-                        if (Elrevia.Vcl.SysUtils.Unit.SameText(AText, AValues[I])) 
+                        if (Elrevia.Vcl.Units.SysUtils.SameText(AText, AValues[I])) 
                         {
                             Result = I;
                             break;
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.StrUtils
                     do 
                     {
                         // Returns the first index that matches exactly, with case.
-                        if (Elrevia.Vcl.SysUtils.Unit.SameStr(AText, AValues[I])) 
+                        if (Elrevia.Vcl.Units.SysUtils.SameStr(AText, AValues[I])) 
                         {
                             Result = I;
                             break;
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 bool Result;
                 // Converts both AnsiString values to strings and delegates to ResemblesText.
-                Result = ResemblesText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AOther.Data));
+                Result = ResemblesText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AOther.Data));
                 return Result;
             }
             
@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiContainsText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] D.AnsiString ASubText)
             {
                 bool Result;
-                Result = ContainsText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(ASubText.Data));
+                Result = ContainsText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(ASubText.Data));
                 return Result;
             }
             
@@ -261,7 +261,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiStartsText([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = StartsText(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = StartsText(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiEndsText([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = EndsText(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = EndsText(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.StrUtils
                 
                 // Converts each AnsiString argument to a string, replaces with case, and wraps the
                 // result back into an AnsiString.
-                Result.Data = D.Unit.__Assign(ReplaceStr(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AFromText.Data), D.Unit.__Assign(AToText.Data)));
+                Result.Data = D.Units.System.__Assign(ReplaceStr(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AFromText.Data), D.Units.System.__Assign(AToText.Data)));
                 return Result;
             }
             
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.StrUtils
                 D.AnsiString Result = new D.AnsiString();
                 
                 // Same conversion as AnsiReplaceStr, but the replacement ignores case.
-                Result.Data = D.Unit.__Assign(ReplaceText(D.Unit.__Assign(AText.Data), D.Unit.__Assign(AFromText.Data), D.Unit.__Assign(AToText.Data)));
+                Result.Data = D.Units.System.__Assign(ReplaceText(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(AFromText.Data), D.Units.System.__Assign(AToText.Data)));
                 return Result;
             }
             
@@ -346,7 +346,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiMatchText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 bool Result;
-                Result = MatchText(D.Unit.__Assign(AText.Data), AValues);
+                Result = MatchText(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -366,7 +366,7 @@ namespace Elrevia.Vcl.StrUtils
             public static int AnsiIndexText([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 int Result;
-                Result = IndexText(D.Unit.__Assign(AText.Data), AValues);
+                Result = IndexText(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -386,7 +386,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiContainsStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] D.AnsiString ASubText)
             {
                 bool Result;
-                Result = ContainsStr(D.Unit.__Assign(AText.Data), D.Unit.__Assign(ASubText.Data));
+                Result = ContainsStr(D.Units.System.__Assign(AText.Data), D.Units.System.__Assign(ASubText.Data));
                 return Result;
             }
             
@@ -406,7 +406,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiStartsStr([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = StartsStr(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = StartsStr(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -426,7 +426,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiEndsStr([System.Runtime.InteropServices.In] D.AnsiString ASubText, [System.Runtime.InteropServices.In] D.AnsiString AText)
             {
                 bool Result;
-                Result = EndsStr(D.Unit.__Assign(ASubText.Data), D.Unit.__Assign(AText.Data));
+                Result = EndsStr(D.Units.System.__Assign(ASubText.Data), D.Units.System.__Assign(AText.Data));
                 return Result;
             }
             
@@ -446,7 +446,7 @@ namespace Elrevia.Vcl.StrUtils
             public static bool AnsiMatchStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 bool Result;
-                Result = MatchStr(D.Unit.__Assign(AText.Data), AValues);
+                Result = MatchStr(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.StrUtils
             public static int AnsiIndexStr([System.Runtime.InteropServices.In] D.AnsiString AText, [System.Runtime.InteropServices.In] params string[] AValues)
             {
                 int Result;
-                Result = IndexStr(D.Unit.__Assign(AText.Data), AValues);
+                Result = IndexStr(D.Units.System.__Assign(AText.Data), AValues);
                 return Result;
             }
             
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.StrUtils
                 // AStart is 1-based. Keeps AStart - 1 leading characters, drops ALength
                 // characters, inserts ASubText, then appends the rest. For example, "abcdef", 3,
                 // 2, "XY" gives "ab" + "XY" + "ef" = "abXYef".
-                Result = string.Concat(D.Unit.Copy(AText, 1, (int)AStart - 1), ASubText, D.Unit.Copy(AText, (int)(AStart + ALength), int.MaxValue));
+                Result = string.Concat(D.Units.System.Copy(AText, 1, (int)AStart - 1), ASubText, D.Units.System.Copy(AText, (int)(AStart + ALength), int.MaxValue));
                 return Result;
             }
             
@@ -547,7 +547,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // The index comes from Random over the list length.
-                Result = AValues[D.Unit.Random(AValues?.Length ?? 0)];
+                Result = AValues[D.Units.System.Random(AValues?.Length ?? 0)];
                 return Result;
             }
             
@@ -573,7 +573,7 @@ namespace Elrevia.Vcl.StrUtils
             {
                 string Result;
                 // Positions are 1-based, as with the other Copy calls here.
-                Result = D.Unit.Copy(AText, 1, ACount);
+                Result = D.Units.System.Copy(AText, 1, ACount);
                 return Result;
             }
             
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.StrUtils
                 string Result;
                 // The copy starts ACount characters before the end. For example, "abcdef" with
                 // ACount 2 starts at 7 - 2 = 5 and gives "ef".
-                Result = D.Unit.Copy(AText, ((AText?.Length ?? 0) + 1) - ACount, ACount);
+                Result = D.Units.System.Copy(AText, ((AText?.Length ?? 0) + 1) - ACount, ACount);
                 return Result;
             }
             
@@ -597,7 +597,7 @@ namespace Elrevia.Vcl.StrUtils
             MidStr([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In] int AStart, [System.Runtime.InteropServices.In] int ACount)
             {
                 string Result;
-                Result = D.Unit.Copy(AText, AStart, ACount);
+                Result = D.Units.System.Copy(AText, AStart, ACount);
                 return Result;
             }
             
@@ -643,7 +643,7 @@ namespace Elrevia.Vcl.StrUtils
                 char Result;
                 // Upper-cases the character only when soMatchCase is not set.
                 if ((Options & TStringSearchOptions.soMatchCase) == 0) 
-                    Result = D.Unit.UpCase(Ch);
+                    Result = D.Units.System.UpCase(Ch);
                 else 
                     Result = Ch;
                 return Result;
@@ -721,7 +721,7 @@ namespace Elrevia.Vcl.StrUtils
                         // The search string is upper-cased once here, and each buffer character is
                         // upper-cased by Normalize, so both sides compare in the same case.
                         if ((Options & TStringSearchOptions.soMatchCase) == 0) 
-                            SearchString = Elrevia.Vcl.SysUtils.Unit.UpperCase(SearchString);
+                            SearchString = Elrevia.Vcl.Units.SysUtils.UpperCase(SearchString);
                         while (n > 0) 
                         {
                             // In whole-word mode, the first position is tried as it is. After
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl.StrUtils
                 {
                     // The first character is kept as a letter rather than a digit. Its code still
                     // seeds LastCode, so a following letter with the same code is not repeated.
-                    Result = char.ToString(D.Unit.UpCase(AText[0]));
+                    Result = char.ToString(D.Units.System.UpCase(AText[0]));
                     LastCode = SoundexValue(AText[0]);
                     int First = 2;
                     Stop = (AText.Length);
@@ -823,7 +823,7 @@ namespace Elrevia.Vcl.StrUtils
                             // add nothing.
                             if (Code > 0 && Code != LastCode) 
                             {
-                                Result += (Elrevia.Vcl.SysUtils.Unit.IntToStr(Code));
+                                Result += (Elrevia.Vcl.Units.SysUtils.IntToStr(Code));
                                 // Stops as soon as the code, including its leading letter, reaches
                                 // the requested length.
                                 if ((Result.Length) == ((int) ALength))
@@ -842,7 +842,7 @@ namespace Elrevia.Vcl.StrUtils
                     // Short codes are padded with zeros. For example, "A1" with length 4 becomes
                     // "A1" + "0000", cut to "A100".
                     if ((Result.Length) < ((int) ALength))
-                        Result = D.Unit.Copy(Result + DupeString("0", ((int) ALength)), 1, ((int) ALength));
+                        Result = D.Units.System.Copy(Result + DupeString("0", ((int) ALength)), 1, ((int) ALength));
                 }
                 return Result;
             }
@@ -864,7 +864,7 @@ namespace Elrevia.Vcl.StrUtils
                 {
                     // The first digit is packed in base 26 and the later digits in base 7, so each
                     // later digit must be below 7 to decode back correctly.
-                    Result = Result * 26 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[1]));
+                    Result = Result * 26 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[1]));
                     int First = 3;
                     Stop = (byte) ALength;
                     I = First;
@@ -873,7 +873,7 @@ namespace Elrevia.Vcl.StrUtils
                         Stop += 1;
                         do 
                         {
-                            Result = Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[I - 1]));
+                            Result = Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[I - 1]));
                             I += 1;
                         }
                         while (I != Stop);
@@ -906,13 +906,13 @@ namespace Elrevia.Vcl.StrUtils
                     {
                         do 
                         {
-                            Result = Elrevia.Vcl.SysUtils.Unit.IntToStr(AValue % 7) + Result;
+                            Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 7) + Result;
                             AValue /= 7;
                             i -= 1;
                         }
                         while (i != 2);
                     }
-                    if (Size > 2) Result = Elrevia.Vcl.SysUtils.Unit.IntToStr(AValue % 26) + Result;
+                    if (Size > 2) Result = Elrevia.Vcl.Units.SysUtils.IntToStr(AValue % 26) + Result;
                     AValue /= 26;
                     Result = char.ToString((char)(AValue + 65)) + Result;
                 }
@@ -931,9 +931,9 @@ namespace Elrevia.Vcl.StrUtils
                 // Packs the four-character code into 16 bits: letter, then one base-26 digit, then
                 // two base-7 digits. For example, "A123" becomes ((0*26+1)*7+2)*7+3 = 66.
                 Result = (ushort)(s[0] - 65);
-                Result = (ushort)(Result * 26 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[1])));
-                Result = (ushort)(Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[2])));
-                Result = (ushort)(Result * 7 + Elrevia.Vcl.SysUtils.Unit.StrToInt(char.ToString(s[3])));
+                Result = (ushort)(Result * 26 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[1])));
+                Result = (ushort)(Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[2])));
+                Result = (ushort)(Result * 7 + Elrevia.Vcl.Units.SysUtils.StrToInt(char.ToString(s[3])));
                 return Result;
             }
             
@@ -946,11 +946,11 @@ namespace Elrevia.Vcl.StrUtils
                 
                 Result = "";
                 
-                {   Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 7))) + Result;
+                {   Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 7))) + Result;
                     AValue = (ushort)(AValue / 7);
-                    Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 7))) + Result;
+                    Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 7))) + Result;
                     AValue = (ushort)(AValue / 7);
-                    Result = Elrevia.Vcl.SysUtils.Unit.IntToStr((int)((AValue % 26))) + Result;
+                    Result = Elrevia.Vcl.Units.SysUtils.IntToStr((int)((AValue % 26))) + Result;
                     AValue = (ushort)(AValue / 26);
                     Result = char.ToString((char)(AValue + 65)) + Result;
                 }
@@ -979,7 +979,7 @@ namespace Elrevia.Vcl.StrUtils
                 int Result;
                 // Unlike SoundexSimilar, this returns an ordering from AnsiCompareStr rather than
                 // a plain equality test.
-                Result = Elrevia.Vcl.SysUtils.Unit.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
+                Result = Elrevia.Vcl.Units.SysUtils.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
                 return Result;
             }
             

@@ -20,19 +20,19 @@ public class TMutex : THandleObject
 	{
 		// InitialOwner is passed as -1 or 0, so true reaches the API as all bits set rather than
 		// 1.
-		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.System.LongBool)(-(InitialOwner ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 	
 	public TMutex(IntPtr MutexAttributes, bool InitialOwner, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
-		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.System.LongBool)(-(InitialOwner ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 	
@@ -42,10 +42,10 @@ public class TMutex : THandleObject
 	/// </summary>
 	public TMutex(uint DesiredAccess, bool InheritHandle, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
-		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.System.LongBool)(-(InheritHandle ? 1 : 0)), Name);
+		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.LongBool)(-(InheritHandle ? 1 : 0)), Name);
 		if (FHandle == IntPtr.Zero)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 
@@ -55,7 +55,7 @@ public class TMutex : THandleObject
 		// abandoned or signalled result is not treated as a failure.
 		if (WaitFor(uint.MaxValue) == Elrevia.Vcl.SyncObjs.TWaitResult.wrError)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 
@@ -63,9 +63,9 @@ public class TMutex : THandleObject
 	{
 		// Releasing a mutex the calling thread does not own makes ReleaseMutex fail, which raises
 		// here.
-		if (Elrevia.Vcl.Windows.Unit.ReleaseMutex(FHandle) == (Elrevia.Delphi.System.LongBool)0)
+		if (Elrevia.Vcl.Windows.Unit.ReleaseMutex(FHandle) == (Elrevia.Delphi.LongBool)0)
 		{
-			Elrevia.Vcl.SysUtils.Unit.RaiseLastOSError();
+			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
 	}
 

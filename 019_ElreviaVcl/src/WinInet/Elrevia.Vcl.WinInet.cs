@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Rtl;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Windows;
@@ -366,7 +365,7 @@ namespace Elrevia.Vcl.WinInet
     /// <summary>GOPHER_VERONICA_ATTRIBUTE_TYPE Pascal record</summary>
     public struct GOPHER_VERONICA_ATTRIBUTE_TYPE
     {
-        /// <summary>Elrevia.Delphi.System.LongBool</summary>
+        /// <summary>Elrevia.Delphi.LongBool</summary>
         public LongBool TreeWalk;
     }
     /// <summary>GOPHER_ASK_ATTRIBUTE_TYPE Pascal record</summary>

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Consts;
 namespace Elrevia.Vcl.DdeMan
@@ -13,7 +13,7 @@ internal partial class EDdeError : System.Exception
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-protected internal class MetaEDdeError : Elrevia.Delphi.System._TClass
+protected internal class MetaEDdeError : Elrevia.Delphi.ClassReference
 {
 	public MetaEDdeError()
 	{

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.Windows;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Messages;
@@ -17,7 +17,7 @@ public partial class TDdeResources : System.IDisposable
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTDdeResources : Elrevia.Delphi.System._TClass
+public class MetaTDdeResources : Elrevia.Delphi.ClassReference
 {
 	public MetaTDdeResources()
 	{

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal bool IsMaskStored()
 		{
-			return ((Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747("*.*", FMask) != 0));
+			return ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747("*.*", FMask) != 0));
 		}
 
 		/// <summary>
@@ -65,9 +65,9 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetDrive(char value)
 		{
-			if (Elrevia.Delphi.System.Unit.UpCase(value) != Elrevia.Delphi.System.Unit.UpCase(FDirectory[0]))
+			if (Elrevia.Delphi.Units.System.UpCase(value) != Elrevia.Delphi.Units.System.UpCase(FDirectory[0]))
 			{
-				ApplyFilePath(Elrevia.Vcl.SysUtils.Unit.Format("%s:", new object[] { value }));
+				ApplyFilePath(Elrevia.Vcl.Units.SysUtils.Format("%s:", new object[] { value }));
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.FileCtrl
 			if (FFileEdit != null)
 			{
 				FFileEdit.FreeNotification(this);
-				if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+				if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
 				{
 					FFileEdit.Text = GetSelectedFileName();
 				}
@@ -100,16 +100,16 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetDirectory(string value)
 		{
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, FDirectory) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(value, FDirectory) != 0)
 			{
 				if (Unit.DirectoryExists(FDirectory))
 				{
-					Elrevia.Delphi.System.Unit.ChDir(FDirectory);
-					Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+					Elrevia.Delphi.Units.System.ChDir(FDirectory);
+					Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 				}
-				Elrevia.Delphi.System.Unit.ChDir(value);
-				Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
-				Elrevia.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+				Elrevia.Delphi.Units.System.ChDir(value);
+				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
 				// The list is always reread after the directory changes.
 				ReadFileNames();
 			}
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.FileCtrl
 
 		internal void SetMask(string value)
 		{
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(FMask, value) != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FMask, value) != 0)
 			{
 				FMask = value;
 				ReadFileNames();
@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.FileCtrl
 		/// </summary>
 		internal void SetFileName(string value)
 		{
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(value, GetSelectedFileName()) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(value, GetSelectedFileName()) != 0)
 			{
 				// LB_FINDSTRINGEXACT returns -1 when no item matches, ignoring case. In that case
 				// the selection is cleared and Change still fires.
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			Width = 145;
 			FFileType = TFileType.ftNormal;
-			Elrevia.Delphi.System.Unit.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
+			Elrevia.Delphi.Units.System.__ne2d5f235f60b4e710c6a8c22((byte)0, ref FDirectory);
 			FMask = "*.*";
 			MultiSelect = false;
 			FLastSel = -1;
@@ -201,13 +201,13 @@ namespace Elrevia.Vcl.FileCtrl
 			if (!this.Disposed_)
 			{
 				object exeBitmap = ExeBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref exeBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref exeBitmap);
 				ExeBMP = exeBitmap as TBitmap;
 				object dirBitmap = DirBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref dirBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref dirBitmap);
 				DirBMP = dirBitmap as TBitmap;
 				object unknownBitmap = UnknownBMP as object;
-				Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref unknownBitmap);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref unknownBitmap);
 				UnknownBMP = unknownBitmap as TBitmap;
 				base.Destroy();
 				this.Disposed_ = true;
@@ -230,7 +230,7 @@ namespace Elrevia.Vcl.FileCtrl
 			char drive = default(char);
 			string filePart = null;
 			string message = null;
-			if (Elrevia.Vcl.SysUtils.Unit.CompareText(FileName, EditText) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(FileName, EditText) != 0)
 			{
 				if ((EditText == null ? 0 : EditText.Length) != 0)
 				{
@@ -243,7 +243,7 @@ namespace Elrevia.Vcl.FileCtrl
 					{
 						if (drive != 0)
 						{
-							SetDirectory(Elrevia.Vcl.SysUtils.Unit.Format("%s:%s", new object[] { drive, dirPart }));
+							SetDirectory(Elrevia.Vcl.Units.SysUtils.Format("%s:%s", new object[] { drive, dirPart }));
 						}
 						else
 						{
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.FileCtrl
 						}
 					}
 					// A part containing '*' or '?' becomes the mask instead of a selection.
-					if (Elrevia.Delphi.System.Unit.Pos("*", filePart) > 0 || Elrevia.Delphi.System.Unit.Pos("?", filePart) > 0)
+					if (Elrevia.Delphi.Units.System.Pos("*", filePart) > 0 || Elrevia.Delphi.Units.System.Pos("?", filePart) > 0)
 					{
 						SetMask(filePart);
 					}
@@ -262,9 +262,9 @@ namespace Elrevia.Vcl.FileCtrl
 							SetFileName(filePart);
 							// If the file exists but the current mask hides it, the mask is
 							// narrowed to that name so it appears, and then it is selected.
-							if (Elrevia.Vcl.SysUtils.Unit.FileExists(filePart))
+							if (Elrevia.Vcl.Units.SysUtils.FileExists(filePart))
 							{
-								if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
+								if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") == 0)
 								{
 									SetMask(filePart);
 									SetFileName(filePart);
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.FileCtrl
 							{
 								// A plain name that does not exist raises an error that quotes the
 								// full text the user entered.
-								message = Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
+								message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidFileName");
 								object[] args = new object[] {EditText};
 								throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, message, args);
 							}
@@ -704,7 +704,7 @@ namespace Elrevia.Vcl.FileCtrl
 		public new void set_OnStartDrag(TStartDragEvent Value)
 		{ base.OnStartDrag = Value; }
 
-		[Elrevia.Delphi.System.MessageMethod(0x0000B00E)]
+		[Elrevia.Delphi.MessageMethod(0x0000B00E)]
 		public virtual void CMFontChanged(ref TMessage Message)
 		{
 			base.CMFontChanged(ref Message);
@@ -793,8 +793,8 @@ namespace Elrevia.Vcl.FileCtrl
 
 				// FindFirst is given bare mask parts, so relative patterns resolve against the
 				// current directory. That directory must be FDirectory before the search.
-				Elrevia.Delphi.System.Unit.ChDir(FDirectory);
-				Elrevia.Delphi.System.Unit.__n59b97438b7f5db8dad1b3afd();
+				Elrevia.Delphi.Units.System.ChDir(FDirectory);
+				Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
 				// The list is emptied before the search starts, so if FindFirst fails for every
 				// part, the list stays empty.
 				Clear();
@@ -822,15 +822,15 @@ namespace Elrevia.Vcl.FileCtrl
 						sepPos = ((Elrevia.Vcl.StrUtils.Unit.PosEx(";", FMask, startPos + 1)) - 1);
 						if (sepPos >= 0)
 						{
-							part = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, sepPos - startPos);
+							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, sepPos - startPos);
 						}
 						else
 						{
 							// Passing maskLen as the length takes everything after startPos.
 							// Asking for more characters than remain is fine here.
-							part = Elrevia.Delphi.System.Unit.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
+							part = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(FMask, startPos + 1, maskLen);
 						}
-						if (Elrevia.Vcl.SysUtils.Unit.FindFirst(part, (int)attrs, ref searchRec) == 0)
+						if (Elrevia.Vcl.Units.SysUtils.FindFirst(part, (int)attrs, ref searchRec) == 0)
 						{
 							string ext;
 							do
@@ -840,7 +840,7 @@ namespace Elrevia.Vcl.FileCtrl
 								// requested attributes.
 								if ((FileType & TFileType.ftNormal) != 0 || (searchRec.Attr & attrs) != 0)
 								{
-									if ((searchRec.Attr & Elrevia.Vcl.SysUtils.Unit.faDirectory) != 0)
+									if ((searchRec.Attr & Elrevia.Vcl.Units.SysUtils.faDirectory) != 0)
 									{
 										// Folders are shown in square brackets and get a glyph
 										// only while ShowGlyphs is on. Files always carry a glyph
@@ -853,11 +853,11 @@ namespace Elrevia.Vcl.FileCtrl
 									}
 									else
 									{
-										ext = Elrevia.Vcl.SysUtils.Unit.LowerCase(Elrevia.Vcl.SysUtils.Unit.ExtractFileExt(searchRec.Name));
+										ext = Elrevia.Vcl.Units.SysUtils.LowerCase(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(searchRec.Name));
 										glyph = UnknownBMP;
 										// The extension was lowercased above, so ".EXE" and ".exe"
 										// get the same glyph.
-										if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".exe") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".com") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".bat") == 0 || Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(ext, ".pif") == 0)
+										if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".exe") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".com") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".bat") == 0 || Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ext, ".pif") == 0)
 										{
 											glyph = ExeBMP;
 										}
@@ -871,8 +871,8 @@ namespace Elrevia.Vcl.FileCtrl
 								{
 									Elrevia.Vcl.Forms.Unit.Screen.Cursor = TCursor.crHourGlass;
 								}
-							} while (Elrevia.Vcl.SysUtils.Unit.FindNext(ref searchRec) == 0);
-							Elrevia.Vcl.SysUtils.Unit.FindClose(ref searchRec);
+							} while (Elrevia.Vcl.Units.SysUtils.FindNext(ref searchRec) == 0);
+							Elrevia.Vcl.Units.SysUtils.FindClose(ref searchRec);
 						}
 						if (sepPos >= 0)
 						{
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.FileCtrl
 		{
 			string result;
 			result = "";
-			if (Elrevia.Delphi.System.Unit.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
+			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
 			{
 				result = Unit.a(FDirectory, GetSelectedFileName());
 			}

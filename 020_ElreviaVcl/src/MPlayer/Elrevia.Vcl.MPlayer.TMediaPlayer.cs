@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Controls;
@@ -15,7 +15,7 @@ public partial class TMediaDevice : System.Object
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTMediaDevice : Elrevia.Delphi.System._TClass
+public class MetaTMediaDevice : Elrevia.Delphi.ClassReference
 {
 	public MetaTMediaDevice()
 	{

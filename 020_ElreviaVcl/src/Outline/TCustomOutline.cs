@@ -127,16 +127,16 @@ namespace Elrevia.Vcl.Outline
                 // Strings are freed first, then the root node and its whole subtree, then the five
                 // bitmaps, and only then the base grid.
                 strings = this.lines;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref strings);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref strings);
                 this.lines = strings as TStrings;
                 item = this.gn;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref item);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref item);
                 this.gn = item as TOutlineNode;
                 index = 0;
                 do
                 {
                     item = this.pictures[index];
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref item);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref item);
                     this.pictures[index] = item as TBitmap;
                     index++;
                 }
@@ -273,11 +273,11 @@ namespace Elrevia.Vcl.Outline
 				}
 				catch (OutlineError error)
 				{
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = error;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
 					// The lookup failure is reported as an index error rather than the node's own
 					// exception.
 					this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineIndexError"));
-					Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = null;
+					Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
 				}
 			}
 			else
@@ -508,7 +508,7 @@ namespace Elrevia.Vcl.Outline
 						catch (System.Exception exception)
 						{
 							object exceptObject = exception is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException : exception;
-							Elrevia.Delphi.System.Unit.__n27183e02080b4dd4d85181a9 = exceptObject;
+							Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
 							// A node that failed to attach is freed here so it is not left half
 							// linked.
 							node.Free();
@@ -612,7 +612,7 @@ namespace Elrevia.Vcl.Outline
 			// The root and all its nodes are freed, then a fresh root is created and counters and
 			// caches reset.
 			object root = this.gn;
-			Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref root);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref root);
 			this.gn = root as TOutlineNode;
 			this.InitRootNode();
 		}

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Reflection;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.Update;
@@ -10,14 +10,14 @@ using Elrevia.Vcl.Types;
 using IItem = Elrevia.Vcl.Design.Designer.IItem;
 using ISurfaceDesigner = Elrevia.Vcl.Design.Designer.ISurfaceDesigner;
 using ToolsAPI = Elrevia.Studio.ToolsAPI;
-using SysUtils = Elrevia.Vcl.SysUtils.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using ClassesUnit = Elrevia.Vcl.Classes.Unit;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
 using TypInfoUnit = Elrevia.Vcl.TypInfo.Unit;
 using DesignerUnit = Elrevia.Vcl.Design.Designer.Unit;
 using ProxiesUnit = Elrevia.Vcl.Design.Proxies.Unit;
 using DesignEditorsUnit = Elrevia.Vcl.Design.DesignEditors.Unit;
-using DelphiUnit = Elrevia.Delphi.System.Unit;
+using DelphiUnit = Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {

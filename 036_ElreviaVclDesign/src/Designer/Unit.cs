@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.SysUtils;
@@ -15,9 +15,9 @@ namespace Elrevia.Vcl.Design.Designer
 		public const string sCannotDeletePersistent = "Elrevia.Vcl.Design.Designer:sCannotDeletePersistent";
         static Unit()
         {
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.System.Unit).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.SysUtils.Unit).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             InitializeUnit();
         }
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.Design.Designer
                 object source = (object)Item;
                 IPersistentItem persistentItem;
                 object persistentObject;
-                supported = Elrevia.Vcl.SysUtils.Unit.Supports(source, typeof(IPersistentItem).TypeHandle, out persistentObject);
+                supported = Elrevia.Vcl.Units.SysUtils.Supports(source, typeof(IPersistentItem).TypeHandle, out persistentObject);
                 persistentItem = persistentObject as IPersistentItem;
                 if (supported)
                 {

@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			// The first instance becomes the process-wide Unit.ComponentPaletteManager;
 			// constructing a second one while it is still assigned raises an assertion instead of
 			// replacing it, so only one manager may exist until Dispose clears the slot.
-			if (Unit.ComponentPaletteManager == null) Unit.ComponentPaletteManager = this; else Elrevia.Delphi.System.Unit._Assert("ComponentPaletteManager already assigned. Must be a singleton instance", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.Interop.pas", 2676);
+			if (Unit.ComponentPaletteManager == null) Unit.ComponentPaletteManager = this; else Elrevia.Delphi.Units.System._Assert("ComponentPaletteManager already assigned. Must be a singleton instance", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.Interop.pas", 2676);
 			FPaletteItems = new System.Collections.Hashtable();
 		}
 
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentPaletteManager.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentPaletteManager.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -145,7 +145,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentPaletteManager.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentPaletteManager.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			bool result = default(bool);
 			// Frames are accepted only when the active designer edits a file whose extension
 			// matches "nfm" ignoring case, and only with a non-null module.
-			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.SysUtils.Unit.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
+			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.Units.SysUtils.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
 			return result;
 		}
 
@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropFramePaletteItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropFramePaletteItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -279,7 +279,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropFramePaletteItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropFramePaletteItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			bool result = default(bool);
 			// Same rule as for frames: non-null module, an active designer, and an "nfm"
 			// extension.
-			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.SysUtils.Unit.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
+			result = (CustomModule != null) && (Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner() != null) && (Elrevia.Vcl.Units.SysUtils.SameText("nfm", Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetExtension()));
 			return result;
 		}
 
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentTemplateItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentTemplateItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -411,7 +411,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentTemplateItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentTemplateItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
@@ -443,7 +443,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			try {
 				// Windowed controls are left alone here; only non-TWinControl results get their
 				// parent set through SetParentComponent, and only when a Parent was given.
-				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) (Elrevia.Delphi.System.Unit.As(result, typeof(Elrevia.Vcl.Classes.TComponentHelper)) as Elrevia.Vcl.Classes.TComponentHelperSupport).SetParentComponent(Parent);
+				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) (Elrevia.Delphi.Units.System.As(result, typeof(Elrevia.Vcl.Classes.TComponentHelper)) as Elrevia.Vcl.Classes.TComponentHelperSupport).SetParentComponent(Parent);
 				// Every project that owns the designed module gets a reference to the assembly
 				// that defines the new component's class, so dropping one item onto a form shared
 				// by two projects adds the reference to both.
@@ -457,7 +457,7 @@ namespace Elrevia.Vcl.Design.Interop {
 				// actually thrown, then the half-built component is freed before rethrowing, so a
 				// failed drop never leaves an orphan owned by Owner.
 				object frozen = exc is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) exc).WrappedException : exc;
-				Elrevia.Delphi.System.Unit.ExceptObject = frozen;
+				Elrevia.Delphi.Units.System.ExceptObject = frozen;
 				TObjectHelper.Free(result);
 				throw;
 			}
@@ -488,7 +488,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			// A registration without a class reference is never valid; otherwise the module must
 			// expose Iget_CustomModule and accept the class through ValidateComponentClass.
 			if ((FRegClass == null) || (FRegClass.ClassRef == null)) result = false; else {
-				if ((CustomModule != null) && Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule as object, typeof(Iget_CustomModule).TypeHandle, out CustomModuleIntf) && (CustomModuleIntf as Iget_CustomModule).CustomModule.ValidateComponentClass(FRegClass.ClassRef))
+				if ((CustomModule != null) && Elrevia.Vcl.Units.SysUtils.Supports(CustomModule as object, typeof(Iget_CustomModule).TypeHandle, out CustomModuleIntf) && (CustomModuleIntf as Iget_CustomModule).CustomModule.ValidateComponentClass(FRegClass.ClassRef))
 					result = true; else
 					result = false;
 			}
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public Elrevia.Delphi.System._TClass ClassType() {
+		public Elrevia.Delphi.ClassReference ClassType() {
 			return TObjectHelper.ClassType(this);
 		}
 
@@ -578,7 +578,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static Elrevia.Delphi.System._TClass ClassParent(TInteropComponentPaletteItem.MetaClass Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TInteropComponentPaletteItem.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TInteropComponentPaletteItem.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
+		public static bool InheritsFrom(TInteropComponentPaletteItem.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		

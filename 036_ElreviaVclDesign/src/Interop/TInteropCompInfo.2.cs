@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Design.ComponentDesigner;
 
 namespace Elrevia.Vcl.Design.Interop
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.Interop
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		protected internal partial class MetaClass : __na21253d601aa31a4612b438b
+		protected internal partial class MetaClass : ClassReference
 		{
 		
 			/// <summary>

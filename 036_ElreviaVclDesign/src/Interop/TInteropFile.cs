@@ -3,7 +3,7 @@ using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Studio.Interop;
 using Elrevia.Vcl.Design.ComponentDesigner;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.Interop
 {
@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.Interop
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		protected internal partial class MetaClass : __na21253d601aa31a4612b438b
+		protected internal partial class MetaClass : ClassReference
 		{
 			/// <summary>
 			/// Records TInteropFile as the created type; no class parent is set.

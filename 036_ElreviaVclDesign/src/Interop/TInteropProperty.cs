@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Studio.Interop;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.DesignIntf;
@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using SysUtilsUnit = Elrevia.Vcl.SysUtils.Unit;
+using SysUtilsUnit = Elrevia.Vcl.Units.SysUtils;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
 
 

@@ -3,7 +3,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.TopLevels;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Design.TreeIntf;
 
 namespace Elrevia.Vcl.Design.Interop
@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.Interop
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : __na21253d601aa31a4612b438b
+		public partial class MetaClass : ClassReference
 		{
 
 			/// <summary>

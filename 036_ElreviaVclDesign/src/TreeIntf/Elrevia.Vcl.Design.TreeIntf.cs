@@ -1,4 +1,4 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.SysUtils;
@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			string result = default;
             if ((int)Index == 0)
             {
-                result = global::Elrevia.Delphi.System.Unit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.TreeIntf.Unit), "Elrevia.Vcl.Design.TreeIntf:sAddCaption");
+                result = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.TreeIntf.Unit), "Elrevia.Vcl.Design.TreeIntf:sAddCaption");
             }
 			return result;
 		}
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			string format = (string)"<Collection.%s>";
 			object[] args = new object[1];
 			args[0] = (object)FPropertyName;
-			return Elrevia.Vcl.SysUtils.Unit.Format(format, args);
+			return Elrevia.Vcl.Units.SysUtils.Format(format, args);
 		}
 		public override string Caption()
 		{

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.TreeIntf {
     public class TRootSprig : TPersistentSprig {
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         internal void SetSprigDesigner([InAttribute()] ISprigDesigner value) {
             if (this.SprigDesigner != null) {
                 if (updateDepth != 0)
-                    Elrevia.Delphi.System.Unit._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2235);
+                    Elrevia.Delphi.Units.System._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2235);
                 this.ForEach(null, new TSprigAction(this.ClearSprigNode));
                 ISprigDesigner oldDesigner = this.SprigDesigner;
                 this.sprigDesigner = null;
@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             }
         }
 
-        protected internal override TSprig FindItemByName([InAttribute()] string AName, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass, bool Recurse) {
+        protected internal override TSprig FindItemByName([InAttribute()] string AName, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, bool Recurse) {
             TNameMatch match;
             match.AClass = AClass;
             match.AName = AName;
@@ -145,12 +145,12 @@ namespace Elrevia.Vcl.Design.TreeIntf {
 
         protected internal override TSprig FindItemByPath([InAttribute()] string APath, [DefaultParameterValueAttribute(true)] bool Recurse) {
             TSprig result;
-            if (Elrevia.Vcl.SysUtils.Unit.AnsiSameText(this.Path(), APath)) {
+            if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(this.Path(), APath)) {
                 result = this;
             } else {
                 result = null;
                 for (int index = 0, last = this.pathCache.Count - 1; index <= last; index++) {
-                    if (Elrevia.Vcl.SysUtils.Unit.AnsiSameText((this.pathCache.get_Items(index) as TSprig).Path(), APath)) {
+                    if (Elrevia.Vcl.Units.SysUtils.AnsiSameText((this.pathCache.get_Items(index) as TSprig).Path(), APath)) {
                         result = (this.pathCache.get_Items(index) as TSprig);
                         break;
                     }
@@ -256,13 +256,13 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                 this.SprigDesigner = null;
                 base.Dispose();
                 System.Object index = this.sprigIndex;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref index);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref index);
                 this.sprigIndex = (TSprigIndex)(index);
                 System.Object names = this.nameCache;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref names);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref names);
                 this.nameCache = (Elrevia.Vcl.Classes.TList)(names);
                 System.Object paths = this.pathCache;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref paths);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref paths);
                 this.pathCache = (Elrevia.Vcl.Classes.TList)(paths);
                 Disposed_ = true;
             }
@@ -328,7 +328,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                     }
                     PruneSprig(ref state, this, (TSprig)(this));
                     for (int index = 0, last = state.LToDo.Count - 1; index <= last; index++) {
-                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.System.TObjectHelper.ClassType(state.LToDo.get_Items(index) as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
+                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.TObjectHelper.ClassType(state.LToDo.get_Items(index) as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
                         if (sprigClass != null) {
                             TSprig sprig = sprigClass.Create(state.LToDo.get_Items(index) as System.ComponentModel.Component) as TSprig;
                             (sprig as TComponentSprig).owner = this;
@@ -444,7 +444,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             System.Object designerObject = this.Designer;
             Elrevia.Vcl.Design.DesignIntf.IEditHandler handler;
             System.Object handlerObject;
-            supported = Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject);
+            supported = Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject);
             handler = (handlerObject as Elrevia.Vcl.Design.DesignIntf.IEditHandler);
             if (supported) {
                 if ((Action >= Elrevia.Vcl.Design.DesignIntf.TEditAction.eaCut) && ((Action < Elrevia.Vcl.Design.DesignIntf.TEditAction.eaPaste) || (Action == Elrevia.Vcl.Design.DesignIntf.TEditAction.eaDelete))) {
@@ -494,7 +494,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             System.Object designerObject = this.Designer;
             Elrevia.Vcl.Design.DesignIntf.IEditHandler handler;
             System.Object handlerObject;
-            if (Elrevia.Vcl.SysUtils.Unit.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject)) {
+            if (Elrevia.Vcl.Units.SysUtils.Supports(designerObject, typeof(Elrevia.Vcl.Design.DesignIntf.IEditHandler).TypeHandle, out handlerObject)) {
                 handler = (handlerObject as Elrevia.Vcl.Design.DesignIntf.IEditHandler);
                 state = handler.GetEditState();
                 state &= ~(Elrevia.Vcl.Design.DesignIntf.TEditState.esCanZOrder | Elrevia.Vcl.Design.DesignIntf.TEditState.esCanTabOrder);
@@ -513,12 +513,12 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             return TSprigDeleteStyle.dsAbort;
         }
 
-        public override bool PaletteOver([TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass) {
+        public override bool PaletteOver([TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass, [TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
             return true;
         }
 
-        public virtual bool AcceptsClass([TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.System.Unit.ClassOfTypeHandle(typeof(System.ComponentModel.Component).TypeHandle));
+        public virtual bool AcceptsClass([TAliasTypeAttribute(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.ClassOfTypeHandle(typeof(System.ComponentModel.Component).TypeHandle));
         }
 
         [BrowsableAttribute(false)]
@@ -550,7 +550,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         private static bool MatchesName([InAttribute()] ref TNameMatch match, TSprig sprig) {
-            return (Elrevia.Vcl.SysUtils.Unit.AnsiSameText(sprig.Name(), match.AName) && (match.AClass == null || match.AClass.InstanceType().IsInstanceOfType(sprig.Item)));
+            return (Elrevia.Vcl.Units.SysUtils.AnsiSameText(sprig.Name(), match.AName) && (match.AClass == null || match.AClass.InstanceType().IsInstanceOfType(sprig.Item)));
         }
 
         private static void PruneSprig([InAttribute()] ref TRepopulateState state, [InAttribute()] TRootSprig rootSprig, TSprig sprig)
@@ -606,7 +606,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         public virtual void Dispose() {
             if (!Disposed_) {
                 System.Object list = this.notifyList;
-                Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                 this.notifyList = (Elrevia.Vcl.Classes.TList)(list);
                 this.Disposed_ = true;
             }
@@ -657,56 +657,56 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                 }
                 if (notifyList != null && notifyList.Count == 0) {
                     System.Object list = notifyList;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref list);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                     notifyList = (Elrevia.Vcl.Classes.TList)(list);
                 }
             }
         }
 
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public Elrevia.Delphi.System._TClass ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(TInformant.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static Elrevia.Delphi.System._TClass ClassParent(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+        public static Elrevia.Delphi.ClassReference ClassParent(TInformant.MetaClass Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(TInformant.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(TInformant.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+        public static bool InheritsFrom(TInformant.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TInformant.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(TInformant.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref System.Object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TInformant() {
@@ -739,7 +739,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
             {
                 if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index), ASprig))
-                    Elrevia.Delphi.System.Unit._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2608);
+                    Elrevia.Delphi.Units.System._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2608);
             }
             (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Add(ASprig);
         }
@@ -777,49 +777,49 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         public void Free() {
-            Elrevia.Delphi.System.TObjectHelper.Free(this);
+            Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public Elrevia.Delphi.System._TClass ClassType() {
-            return Elrevia.Delphi.System.TObjectHelper.ClassType(this);
+        public Elrevia.Delphi.ClassReference ClassType() {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassName((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static bool ClassNameIs(TSprigIndex.MetaClass Self, [InAttribute()] string Name) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassNameIs((Elrevia.Delphi.System._TClass)(Self), Name);
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)(Self), Name);
         }
 
         [return: TAliasTypeAttribute(typeof(TClass))]
-        public static Elrevia.Delphi.System._TClass ClassParent(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassParent((Elrevia.Delphi.System._TClass)(Self));
+        public static Elrevia.Delphi.ClassReference ClassParent(TSprigIndex.MetaClass Self) {
+            return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)(Self));
         }
 
         public static System.Type ClassInfo(TSprigIndex.MetaClass Self) {
-            return Elrevia.Delphi.System.TObjectHelper.ClassInfo((Elrevia.Delphi.System._TClass)(Self));
+            return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)(Self));
         }
 
-        public static bool InheritsFrom(TSprigIndex.MetaClass Self, Elrevia.Delphi.System._TClass AClass) {
-            return Elrevia.Delphi.System.TObjectHelper.InheritsFrom((Elrevia.Delphi.System._TClass)(Self), AClass);
+        public static bool InheritsFrom(TSprigIndex.MetaClass Self, Elrevia.Delphi.ClassReference AClass) {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)(Self), AClass);
         }
 
         public static System.Reflection.MemberInfo MethodAddress(TSprigIndex.MetaClass Self, [InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodAddress((Elrevia.Delphi.System._TClass)(Self), AName);
+            return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)(Self), AName);
         }
 
         public static string MethodName(TSprigIndex.MetaClass Self, System.Reflection.MemberInfo ACode) {
-            return Elrevia.Delphi.System.TObjectHelper.MethodName((Elrevia.Delphi.System._TClass)(Self), ACode);
+            return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)(Self), ACode);
         }
 
         public System.Object FieldAddress([InAttribute()] string AName) {
-            return Elrevia.Delphi.System.TObjectHelper.FieldAddress(this, AName);
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         public void Dispatch(ref System.Object Message) {
-            Elrevia.Delphi.System.TObjectHelper.Dispatch(this, ref Message);
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TSprigIndex() {

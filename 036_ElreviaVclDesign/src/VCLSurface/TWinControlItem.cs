@@ -13,7 +13,7 @@ using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl;
 using Elrevia.Vcl.DesignConst;
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl.Design.DesignIntf;
 namespace Elrevia.Vcl.Design.VCLSurface
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			{
 				// Components without a visual parent, such as non-visual ones, are held through
 				// the owner's component list, so only that list can show membership.
-				if (!Elrevia.Delphi.System.Unit.Cast((_Control as Component), typeof(TComponentHelper)).HasParent())
+				if (!Elrevia.Delphi.Units.System.Cast((_Control as Component), typeof(TComponentHelper)).HasParent())
 				{
 					_Count = TComponentHelper.get_ComponentCount((Instance as Component));
 					// Linear scan of the owned components; an empty list simply falls through to

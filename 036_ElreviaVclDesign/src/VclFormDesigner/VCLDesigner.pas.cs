@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			if (selected != null && !object.Equals(selected, Root))
 			{
 				if (!(selected is TControl) || !ShowControlHelp(this, selected))
-					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.GetMetaFromObject(selected)));
+					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(selected)));
 			}
 			else
 			{
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				if ((((baseClass != null) ? baseClass.Length : 0) > 0))
 					Environment.ShowClassHelp(RootBaseClass);
 				else
-					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.System.Unit.GetMetaFromObject(Root)));
+					Environment.ShowClassHelp(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(Root)));
 			}
 		}
 		void IRoot.ShowComponentHelp()
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				{
 					found = true;
 					Name = control.Name;
-					ClassName = TControl.ClassName((TControl.MetaClass)(Elrevia.Delphi.System.Unit.GetMetaFromObject(control) as TWinControl.MetaClass));
+					ClassName = TControl.ClassName((TControl.MetaClass)(Elrevia.Delphi.Units.System.GetMetaFromObject(control) as TWinControl.MetaClass));
 					Comp = control;
 				}
 			}
@@ -552,7 +552,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal bool IsHintMsg(ref tagMSG Msg)
 		{
 			object hintIntf;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(this.Surface, typeof(IHintMessage).TypeHandle, out hintIntf))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(this.Surface, typeof(IHintMessage).TypeHandle, out hintIntf))
 				return (hintIntf as IHintMessage).IsHintMsg(ref Msg);
 			else
 				return false;
@@ -567,7 +567,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal TCustomImageList GetImageList()
 		{
 			object providerIntf;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(this.Environment, typeof(IImageListProvider).TypeHandle, out providerIntf))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(this.Environment, typeof(IImageListProvider).TypeHandle, out providerIntf))
 				return (providerIntf as IImageListProvider).GetImageList();
 			else
 				return null;
@@ -617,7 +617,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			if (FForm != null)
 				FForm.DeinitializeDesigner(Root);
 			object disposable;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(FForm, typeof(IDisposable).TypeHandle, out disposable))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(FForm, typeof(IDisposable).TypeHandle, out disposable))
 				(disposable as IDisposable).Dispose();
 			FForm = null;
 		}
@@ -674,11 +674,11 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		/// </summary>
 		protected internal override TQueryRedirectLinksResult QueryRedirectLinks([In] string RootName, [In] string ComponentName)
 		{
-			String message = Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
+			String message = Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sRedirectLinks");
 			object[] args = new object[2];
 			args[0] = RootName;
 			args[1] = ComponentName;
-			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(message, args), TMsgDlgType.mtError, YesNoCancelButtons, 25030))
+			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(message, args), TMsgDlgType.mtError, YesNoCancelButtons, 25030))
 			{
 				case 6:
 				{
@@ -744,14 +744,14 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				// The newer factory hands back the IHostForm directly. The older one below hands
 				// back a plain form that still has to be wrapped. So the older one is consulted
 				// only when the newer one leaves FForm null.
-				if (Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule, typeof(ICustomDesignForm80).TypeHandle, out intf))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(CustomModule, typeof(ICustomDesignForm80).TypeHandle, out intf))
 				{
 					designForm80 = intf as ICustomDesignForm80;
 					designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 				}
 				if (FForm == null)
 				{
-					if (Elrevia.Vcl.SysUtils.Unit.Supports(CustomModule, typeof(ICustomDesignForm).TypeHandle, out intf))
+					if (Elrevia.Vcl.Units.SysUtils.Supports(CustomModule, typeof(ICustomDesignForm).TypeHandle, out intf))
 					{
 						designForm = intf as ICustomDesignForm;
 						designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -773,7 +773,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 						designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 						if (FForm == null)
 						{
-							if (Elrevia.Vcl.SysUtils.Unit.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
+							if (Elrevia.Vcl.Units.SysUtils.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
 							{
 								designForm = intf as ICustomDesignForm;
 								designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -797,7 +797,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 					designForm80.CreateDesignerForm(this as IDesigner, Root, out FForm, out FContainer);
 					if (FForm == null)
 					{
-						if (Elrevia.Vcl.SysUtils.Unit.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
+						if (Elrevia.Vcl.Units.SysUtils.Supports(designForm80, typeof(ICustomDesignForm).TypeHandle, out intf))
 						{
 							designForm = intf as ICustomDesignForm;
 							designForm.CreateDesignerForm(this as IDesigner, Root, out hostForm, out FContainer);
@@ -822,7 +822,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			Component result = null;
 			object hook;
-			if (Elrevia.Vcl.SysUtils.Unit.Supports(Elrevia.Vcl.Classes.Unit.FindRootDesigner(Instance), typeof(IDesignerHook).TypeHandle, out hook))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(Elrevia.Vcl.Classes.Unit.FindRootDesigner(Instance), typeof(IDesignerHook).TypeHandle, out hook))
 				result = (hook as IDesignerHook).GetRoot();
 			return result;
 		}
@@ -833,11 +833,11 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal override TDeleteWarnResult NonAncestorDeleteWarning([In] string Name, [In] string NonAncestors)
 		{
 			TDeleteWarnResult result = TDeleteWarnResult.dwCancel;
-			String message = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
+			String message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit), "Elrevia.Vcl.Design.ComponentDesigner:sAncestorDeleteWarning");
 			object[] args = new object[2];
 			args[0] = Name;
 			args[1] = NonAncestors;
-			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.SysUtils.Unit.Format(message, args), TMsgDlgType.mtWarning, YesNoCancelButtons, 0))
+			switch (Elrevia.Vcl.Dialogs.Unit.MessageDlg(Elrevia.Vcl.Units.SysUtils.Format(message, args), TMsgDlgType.mtWarning, YesNoCancelButtons, 0))
 			{
 				case 6:
 				{
@@ -2209,7 +2209,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			int _ctx = default(int);
 			String _helpFile = null;
 			if (!_found || String.IsNullOrEmpty(_helpFile))
-				throw new System.Exception(Elrevia.Delphi.System.Unit.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
+				throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.VclFormDesigner:sNoHelpFile"));
 			i = 1;
 			if (_ctx == 0)
 				i = 11;

@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			return Result;
 		}
 
-		[Elrevia.Delphi.System.MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
+		[Elrevia.Delphi.MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
 		public virtual void WMWinIniChange(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 		}
@@ -401,7 +401,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			SetFocus();
 			// Name table use is turned on only when a file ending in .DIN exists beside the
 			// project's output.
-			Unit.UseNameTable = Elrevia.Vcl.SysUtils.Unit.FileExists(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Designer).GetPathAndBaseExeName() + ".DIN");
+			Unit.UseNameTable = Elrevia.Vcl.Units.SysUtils.FileExists(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)Designer).GetPathAndBaseExeName() + ".DIN");
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
     using System;
     using System.ComponentModel;
     using System.Runtime.InteropServices;
-    using Elrevia.Delphi.System;
+    using Elrevia.Delphi;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.Graphics;
@@ -342,7 +342,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                 if ((!(object.Equals(OwnedMenuItem, value)) && (OwnedMenuItem != null && (OwnedMenuItem.Parent == null
                         && ((int) TComponentHelper.get_ComponentState(OwnedMenuItem) & 8) == 0)))) {
                     object oldItem = OwnedMenuItem;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref oldItem);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref oldItem);
                     OwnedMenuItem = (TMenuItem) oldItem;
                 }
                 if (value != null && ((int) TComponentHelper.get_ComponentState(value) & 8) == 0) { OwnedMenuItem = value; } else {
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                         && ((int) TComponentHelper.get_ComponentState(OwnedMenuItem) & 8) == 0)))
                 {
                     oldItem = OwnedMenuItem;
-                    Elrevia.Vcl.SysUtils.Unit.FreeAndNil(ref oldItem);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref oldItem);
                     OwnedMenuItem = (TMenuItem) oldItem;
                 }
                 base.Destroy();
@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
             // Adds one "A" of padding. For example, 40 pixels of text with a 7-pixel "A" gives 47.
             CaptionWidthCache = Canvas.TextWidth(text) + Canvas.TextWidth("A");
             if ((Parent is TMenuWin) && !(((TMenuWin) Parent).TreatAsMenuBar())
-                && Elrevia.Delphi.System.Unit.Pos("&", text) != 0)
+                && Elrevia.Delphi.Units.System.Pos("&", text) != 0)
             {
                 // Off a menu bar, one "&" width is taken off when the caption contains "&". Only
                 // one is removed, however many there are.

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     bool b;
     IVCLWin32MenuItem c;
     object d;
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     c = d as IVCLWin32MenuItem;
     // The IndexOf check keeps a native item from being added twice when it already belongs to this
     // menu.
@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     bool b;
     IVCLWin32MenuItem c;
     object d;
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(Item, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     c = d as IVCLWin32MenuItem;
     // Insert at the same Index so the native order stays in step with the slot order.
     if ( b && ( (object)c.MenuItem!=null)  &&  (MenuItem.IndexOf (c.MenuItem) == -1) )
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
     Elrevia.Vcl.Design.VCLMenuDesigner.IDesignerItem DesignerItem;
     object d;
     DesignerItem =  this[Index];
-    b = Elrevia.Vcl.SysUtils.Unit.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+    b = Elrevia.Vcl.Units.SysUtils.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
     if (b == true)
     {
       DeleteOK = base.Delete (Index);
@@ -65,9 +65,9 @@ namespace Elrevia.Vcl.Design.VCLMenu
     // Designer and its Manager must be set before a root is assigned, because slots are created
     // through them.
     if (Designer == null)
-      Elrevia.Delphi.System.Unit.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1230 );
+      Elrevia.Delphi.Units.System.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1230 );
     if (Designer.Manager == null)
-      Elrevia.Delphi.System.Unit.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1231 );
+      Elrevia.Delphi.Units.System.AssertFailed( "Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.VCLMenu.pas", 1231 );
     // Reassigning the same root does nothing, so existing slots and their designer items are kept.
     if ( !object.Equals ((object)RootMenuItem, (object)Value))
     {
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl.Design.VCLMenu
             bool b;
             IVCLWin32MenuItem c;
             object d;
-            b = Elrevia.Vcl.SysUtils.Unit.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
+            b = Elrevia.Vcl.Units.SysUtils.Supports(DesignerItem, typeof(IVCLWin32MenuItem).TypeHandle, out d);
             c = d as IVCLWin32MenuItem;
             if (b)
                 c.MenuItem = RootMenuItem.get_Items( i);

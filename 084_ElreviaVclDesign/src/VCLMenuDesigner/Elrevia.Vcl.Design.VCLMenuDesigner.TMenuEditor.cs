@@ -247,7 +247,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 					Paste1.Enabled = true;
 				// Separators are not offered on the top-level bar, which is the designer
 				// implementing ISiteDesigner.
-				if (Elrevia.Vcl.SysUtils.Unit.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle))
 					InsertSeparator1.Enabled = false;
 				else
 					InsertSeparator1.Enabled = true;
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			Designer.SelectedItem.Caption = "-";
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
+		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_ACTIVATE)]
 		public virtual  void WMActivate(ref Elrevia.Vcl.Messages.TWMActivate Message)
 		{
 			// Bit 1 of ComponentState is set by the constructor, so activation tracking stays off
@@ -487,7 +487,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 			}
 		}
 		
-		[Elrevia.Delphi.System.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
+		[Elrevia.Delphi.MessageMethodAttribute(Elrevia.Vcl.Messages.Unit.WM_KILLFOCUS)]
 		public virtual  void WMKillFocus(ref Elrevia.Vcl.Messages.TWMKillFocus Message)
 		{
 		}
@@ -847,7 +847,7 @@ namespace Elrevia.Vcl.Design.VCLMenuDesigner
 					Edit.Left = Designer.SelectedItem.Left;
 					Edit.Top = Designer.SelectedItem.Top + 2;
 					Edit.Height = 15;
-					if ((Elrevia.Vcl.SysUtils.Unit.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle)))
+					if ((Elrevia.Vcl.Units.SysUtils.Supports(Designer, typeof(Elrevia.Vcl.Design.VCLMenuDesigner.ISiteDesigner).TypeHandle)))
 					{
 						Edit.Width = Designer.SelectedItem.Width;
 					}

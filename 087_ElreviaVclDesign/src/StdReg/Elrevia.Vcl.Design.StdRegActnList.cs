@@ -1,8 +1,8 @@
-using Elrevia.Delphi.System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Design.TreeIntf;
-using SysUtils = Elrevia.Vcl.SysUtils.Unit;
-using DelphiSystem = Elrevia.Delphi.System.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using DelphiSystem = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl.Design.StdReg
 {
 	/// <summary>

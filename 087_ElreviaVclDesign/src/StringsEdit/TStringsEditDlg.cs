@@ -76,13 +76,13 @@ namespace Elrevia.Vcl.Design.StringsEdit
       else
         LineText = MultipleLines;
       // For example, three lines show as "3" followed by the plural resource text.
-      LineCount.Caption = Elrevia.Vcl.SysUtils.Unit.Format("%d %s", new object[] { Count, LineText });
+      LineCount.Caption = Elrevia.Vcl.Units.SysUtils.Format("%d %s", new object[] { Count, LineText });
     }
 
     public void FormCreate(object Sender)
     {
-      SingleLine = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLine");
-      MultipleLines = Elrevia.Delphi.System.Unit.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLines");
+      SingleLine = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLine");
+      MultipleLines = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:srLines");
     }
   }
 }
