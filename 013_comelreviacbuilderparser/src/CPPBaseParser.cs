@@ -253,7 +253,7 @@ namespace com.elrevia.cbuilder.parser {
 		/// in source order once the queue is drained. With dispatch true, tokens already buffered
 		/// by lookahead are consumed first, so expansion happens only once per token.
 		/// </summary>
-		override public Token getNextToken(bool dispatch) {
+		virtual public Token getNextToken(bool dispatch) {
 			Token tok = null;
 			while (tok == null) {
 				if (dispatch && pulledTokens.getTokenCount() > 0) 

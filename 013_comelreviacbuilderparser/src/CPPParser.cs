@@ -521,7 +521,7 @@ namespace com.elrevia.cbuilder.parser
 			return new CPPIncludeDecl(scope, image, start, start, local, system, getCurrentFile());
 		}
 
-		public override void includeFile(System.String name, Token start, bool local, bool system)
+		public virtual void includeFile(System.String name, Token start, bool local, bool system)
 		{
 			processInclude(getIncludeScope(), name, start, local, system);
 		}

@@ -12,6 +12,10 @@ namespace com.elrevia.cbuilder.parser
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class CPPStructureParser : CPPParser, ICPPStructureParser
 	{
+		static String outFileName;
+		static bool recurse;
+		static bool noOutput;
+
 		public CPPStructureParser(java.io.Reader reader) : this(null, reader) {}
 		public CPPStructureParser(java.io.File root) : this(root, null) {}
 		public CPPStructureParser(java.io.File root, java.io.Reader reader) : base(root, reader)
@@ -22,7 +26,7 @@ namespace com.elrevia.cbuilder.parser
 		/// <summary>
 		/// Set the tab size used by the tokenizer.
 		/// </summary>
-		public override void setTabSize(int size)
+		public virtual void setTabSize(int size)
 		{
 			// A parse error while reaching the character stream is ignored, leaving the previous
 			// tab size in effect.

@@ -13,11 +13,11 @@ namespace com.elrevia.cbuilder.parser
 	public class ConditionalStackEntry
 	{
 		/// <summary>
-		/// The three state markers are all null, so an entry's state is always null.
+		/// The three state markers; an entry's state is one of them.
 		/// </summary>
-		private static readonly System.Object COND_ON = null;
-		private static readonly System.Object COND_OFF = null;
-		private static readonly System.Object COND_DONE = null;
+		private static readonly System.Object COND_ON = new System.Object();
+		private static readonly System.Object COND_OFF = new System.Object();
+		private static readonly System.Object COND_DONE = new System.Object();
 		private System.Object state = null;
 		private Token startingToken = null;
 		private bool literalExpression = false;
@@ -72,7 +72,6 @@ namespace com.elrevia.cbuilder.parser
 		[JavaFlags(0)]
 		public virtual bool isOn()
 		{
-			// This calls Equals on a null state, which throws once reached.
 			return state.Equals(ConditionalStackEntry.COND_ON);
 		}
 

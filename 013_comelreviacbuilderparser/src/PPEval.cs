@@ -18,8 +18,8 @@ namespace com.elrevia.cbuilder.parser
         }
 
         // operators
-        public static Token ZERO = new Token(0, "0");
-        public static Token ONE = new Token(1, "1");
+        public static Token ZERO = new Token(CPPTokenizerConstants.DECIMAL, "0");
+        public static Token ONE = new Token(CPPTokenizerConstants.DECIMAL, "1");
 
         private static readonly Operator[] operators = {
             new Operator(CPPTokenizerConstants._ASSIGN, 2),

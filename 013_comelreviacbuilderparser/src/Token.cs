@@ -40,6 +40,12 @@ namespace com.elrevia.cbuilder.parser
         {
         }
         
+        public Token(int kind, string image)
+        {
+            this.kind = kind;
+            this.image = image;
+        }
+        
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [JavaFlags(4227076)]
         public virtual object MemberwiseClone()

@@ -16,6 +16,11 @@ namespace com.elrevia.cbuilder.parser
             this.tokenizer = tokenizer;
         }
         
+        public virtual bool hasMoreElements()
+        {
+            return !this.tokenizer.eof();
+        }
+        
         public virtual object nextElement()
         {
             return this.nextToken();

@@ -147,7 +147,7 @@ namespace com.elrevia.cbuilder.parser
         
         [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [JavaFlags(4227076)]
-        public override object MemberwiseClone()
+        public virtual object MemberwiseClone()
         {
             ObjectImpl.clone(this);
             return base.MemberwiseClone();

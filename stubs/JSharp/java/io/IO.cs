@@ -191,6 +191,18 @@ namespace java.io
         public virtual int available() { return 0; }
         public virtual void close() { }
 
+        /// <summary>Reads and drops up to n bytes; gives how many were dropped.</summary>
+        public virtual long skip(long n)
+        {
+            long i = 0;
+            while (i < n && read() >= 0) i++;
+            return i;
+        }
+
+        public virtual void mark(int readlimit) { }
+        public virtual void reset() { throw new IOException("mark/reset not supported"); }
+        public virtual bool markSupported() { return false; }
+
         /// <summary>This stream as a .NET stream, for the readers.</summary>
         internal virtual Stream asStream() { return new InputStreamAdapter(this); }
 
@@ -226,6 +238,7 @@ namespace java.io
         private readonly Stream stream;
 
         public FileInputStream(string name) : this(new File(name)) { }
+        internal FileInputStream(Stream stream) { this.stream = stream; }
         public FileInputStream(File file)
         {
             if (!file.isFile()) throw new FileNotFoundException(file.getPath());
@@ -308,6 +321,7 @@ namespace java.io
         private readonly Stream stream;
 
         public PrintStream(OutputStream output) : this(output.asStream()) { }
+        public PrintStream(OutputStream output, bool autoFlush) : this(output.asStream()) { }
         internal PrintStream(Stream stream)
         {
             this.stream = stream;
@@ -337,7 +351,9 @@ namespace java.io
         public virtual int read(char[] cbuf, int off, int len)
         {
             if (len == 0) return 0;
-            int n = text.Read(cbuf, off, len);
+            int n;
+            try { n = text.Read(cbuf, off, len); }
+            catch (global::System.ObjectDisposedException) { throw new IOException("Stream closed"); }
             return n == 0 ? -1 : n;
         }
 

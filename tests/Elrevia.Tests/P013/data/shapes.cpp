@@ -1,0 +1,4 @@
+#include "shapes.h"
+// the area of a shape
+double shapes::Shape::area() const { return 0; }
+int counter = 0;
