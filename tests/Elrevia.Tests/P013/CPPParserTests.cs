@@ -54,5 +54,16 @@ namespace Elrevia.Tests.P013
             Assert.Contains("include shapes.h", decls);
             Assert.Contains(":: > counter", decls);
         }
+
+        [Fact]
+        public void TheStructureParserTheIdeAsksForShowsEveryBranch()
+        {
+            ICPPStructureParser parser = new CPPStructureParserFactory().getCPPStructureParser(Path.Combine(data, "shapes.h"));
+            parser.parse();
+            var decls = new List<string>();
+            Walk(parser.getSymbolManager().getGlobalScope(), decls);
+            Assert.Contains("shapes > Extra", decls);
+            Assert.Contains("shapes > Missing", decls);
+        }
     }
 }
