@@ -53,6 +53,7 @@ namespace Elrevia.Tests.P013
             var decls = Parse("shapes.cpp");
             Assert.Contains("include shapes.h", decls);
             Assert.Contains(":: > counter", decls);
+            Assert.Contains(":: > total", decls);
         }
 
         [Fact]
