@@ -86,7 +86,17 @@ namespace Elrevia.SCI
     /// <summary>
     /// Shadows equals New (13), and MethOverload equals Overloads (23).
     /// </summary>
-    Shadows = 13
+    Shadows = 13,
+    /// <summary>
+    /// Names of the older copy (088_ElreviaSCI/src/SciProperty.cs) that callers still use; Final
+    /// is Sealed there too.
+    /// </summary>
+    Final = 8,
+    Friend = 49,
+    Shared = 50,
+    MustOverride = 51,
+    Constructor = 52,
+    Destructor = 53
 
 	};
 	
