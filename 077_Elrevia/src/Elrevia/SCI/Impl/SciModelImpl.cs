@@ -138,12 +138,12 @@ namespace Elrevia.SCI.Impl
                 
             }
 
-            public void EntityRemoved(VFS.PlatformEntity entity)
+            public void EntityRemoved(VFS.PlatformEntity entity, string oldContent)
             {
                 
             }
 
-            public void EntityChanged(VFS.PlatformEntity entity)
+            public void EntityChanged(VFS.PlatformEntity entity, string oldContent)
             {
                 
             }
@@ -161,12 +161,12 @@ namespace Elrevia.SCI.Impl
                 EntityRenamed(entity, oldName);
             }
 
-            public void EntityRemovedExternaly(VFS.PlatformEntity entity)
+            public void EntityRemovedExternaly(VFS.PlatformEntity entity, string oldContent)
             {
                 
             }
 
-            public void EntityChangedExternaly(VFS.PlatformEntity entity)
+            public void EntityChangedExternaly(VFS.PlatformEntity entity, string oldContent)
             {
                 
             }
@@ -198,7 +198,7 @@ namespace Elrevia.SCI.Impl
                 {
                     addedProjectDelta = new ArrayList();
                 }
-                addedProjectDelta.Add(new SciProjectChangeImpl(proj, SciChangeKind.ChangeKindProjectRenamed));
+                addedProjectDelta.Add(new SciProjectChangeImpl(proj, SciChangeKind.Renamed));
             }
         }
 
@@ -232,7 +232,7 @@ namespace Elrevia.SCI.Impl
                 {
                     addedProjectDelta = new ArrayList();
                 }
-                addedProjectDelta.Add(new SciProjectChangeImpl(p, SciChangeKind.ChangeKindProjectAdded));
+                addedProjectDelta.Add(new SciProjectChangeImpl(p, SciChangeKind.Created));
             }
         }
 
@@ -268,7 +268,7 @@ namespace Elrevia.SCI.Impl
                 {
                     removedProjectDelta = new ArrayList();
                 }
-                removedProjectDelta.Add(new SciProjectChangeImpl(sciProj, SciChangeKind.ChangeKindProjectRemoved));
+                removedProjectDelta.Add(new SciProjectChangeImpl(sciProj, SciChangeKind.Deleted));
             }
         }
 
@@ -313,7 +313,7 @@ namespace Elrevia.SCI.Impl
                 if (p != null)
                 {
                     projectsFromDependency.Add(r.Destination, p);
-                    list.Add(new SciProjectChangeImpl(p, SciChangeKind.ChangeKindProjectAdded));
+                    list.Add(new SciProjectChangeImpl(p, SciChangeKind.Created));
                 }                
             }
         }
@@ -350,7 +350,7 @@ namespace Elrevia.SCI.Impl
             {
                 addedProjectDelta = new ArrayList();
             }
-            addedProjectDelta.Add(new SciProjectChangeImpl(p, SciChangeKind.ChangeKindProjectAdded));
+            addedProjectDelta.Add(new SciProjectChangeImpl(p, SciChangeKind.Created));
             // The project's own "added" change is queued before those of its new dependencies.
             CreateDependantProjects(pp, addedProjectDelta);
 
@@ -403,7 +403,7 @@ namespace Elrevia.SCI.Impl
 
             if (found != null)
             {
-                removedProjectDelta.Add(new SciProjectChangeImpl(found, SciChangeKind.ChangeKindProjectRemoved));
+                removedProjectDelta.Add(new SciProjectChangeImpl(found, SciChangeKind.Deleted));
             }
         }
 
@@ -420,7 +420,7 @@ namespace Elrevia.SCI.Impl
             {
                 addedProjectDelta = new ArrayList();
             }
-            addedProjectDelta.Add(new SciProjectChangeImpl(dependency, SciChangeKind.ChangeKindProjectAdded));
+            addedProjectDelta.Add(new SciProjectChangeImpl(dependency, SciChangeKind.Created));
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace Elrevia.SCI.Impl
             {
                 removedProjectDelta = new ArrayList();
             }
-            removedProjectDelta.Add(new SciProjectChangeImpl(dependency, SciChangeKind.ChangeKindProjectRemoved));
+            removedProjectDelta.Add(new SciProjectChangeImpl(dependency, SciChangeKind.Deleted));
         }
 
         public SciProject FindProject(VFS.PlatformProject project)
@@ -480,7 +480,9 @@ namespace Elrevia.SCI.Impl
 
                 /// If this project has dependecies on non platform dependencies
                 /// So the dependecies are the FiringSciProject we are interested in
-                foreach(SciProject nonPlat in p.GetLanguageSpecificReferences())
+                Hashtable nonPlatform = (Hashtable)internalDependencies[p];
+                if (nonPlatform != null)
+                foreach(SciProject nonPlat in nonPlatform.Values)
                 {
                     if (nonPlat == project)
                     {
@@ -759,20 +761,20 @@ namespace Elrevia.SCI.Impl
 
         com.elrevia.tg.sci.SciFactory com.elrevia.tg.sci.SciModel.getFactory(string language)
         {
-            return AsSciModel.GetFactory(language);
+            return (com.elrevia.tg.sci.SciFactory)AsSciModel.GetFactory(language);
         }
 
         com.elrevia.tg.sci.SciGenericFactory com.elrevia.tg.sci.SciModel.getGenericFactory(string language)
         {
-            return AsSciModel.GetGenericFactory(language);
+            return (com.elrevia.tg.sci.SciGenericFactory)AsSciModel.GetGenericFactory(language);
         }
 
         com.elrevia.tg.sci.SciLanguageHelper com.elrevia.tg.sci.SciModel.getLanguageHelper(string language)
         {
-            return AsSciModel.GetLanguageHelper(language);
+            return (com.elrevia.tg.sci.SciLanguageHelper)AsSciModel.GetLanguageHelper(language);
         }
 
-        StringEnumeration com.elrevia.tg.sci.SciModel.languages()
+        com.elrevia.tg.util.enums.StringEnumeration com.elrevia.tg.sci.SciModel.languages()
         {
             return new JSciEnum.StringEnumerationAdapter(AsSciModel.Languages());
         }
@@ -784,7 +786,7 @@ namespace Elrevia.SCI.Impl
 
         void com.elrevia.tg.sci.SciModel.formatFile(com.elrevia.tg.sci.SciFile sciFile)
         {
-            AsSciModel.FormatFile(sciFile);
+            AsSciModel.FormatFile((SciFile)sciFile);
         }
 
         void com.elrevia.tg.sci.SciModel.commitChangedFiles()
@@ -794,12 +796,12 @@ namespace Elrevia.SCI.Impl
 
         com.elrevia.tg.sci.enums.SciProjectEnumeration com.elrevia.tg.sci.SciModel.dependencies(com.elrevia.tg.sci.SciProject project)
         {
-            return new SciProjectEnumerationAdapter(AsSciModel.GetDependencies(project));
+            return new SciProjectEnumerationAdapter(AsSciModel.GetDependencies((SciProject)project));
         }
 
         com.elrevia.tg.sci.enums.SciProjectEnumeration com.elrevia.tg.sci.SciModel.dependants(com.elrevia.tg.sci.SciProject project)
         {
-            return new SciProjectEnumerationAdapter(AsSciModel.GetDependants(project));
+            return new SciProjectEnumerationAdapter(AsSciModel.GetDependants((SciProject)project));
         }
 
         com.elrevia.tg.sci.enums.SciProjectEnumeration com.elrevia.tg.sci.SciModel.projects()
@@ -810,6 +812,22 @@ namespace Elrevia.SCI.Impl
         void com.elrevia.tg.sci.SciModel.SynchronizeSource()
         {
             AsSciModel.SynchronizeSource();
+        }
+
+        /// <summary>
+        /// The id is the platform project; the model holds one project per platform project.
+        /// </summary>
+        com.elrevia.tg.sci.SciProject com.elrevia.tg.sci.SciModel.getProject(object id, string language)
+        {
+            return (com.elrevia.tg.sci.SciProject)FindProject(id as VFS.PlatformProject);
+        }
+
+        /// <summary>
+        /// This model reports changes through its Changed event and keeps no delta manager.
+        /// </summary>
+        com.elrevia.tg.sci.delta.SciDeltaManager com.elrevia.tg.sci.SciModel.getDeltaManager()
+        {
+            return null;
         }
 
         //---------------------------------------------------------------

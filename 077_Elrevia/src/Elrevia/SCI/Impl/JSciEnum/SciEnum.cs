@@ -153,11 +153,11 @@ public class SciOperationEnumerationAdapter : SciMemberEnumerationAdapter, SciOp
   }
 }
 
-public class StringEnumerationAdapter : AbstractEnumerationAdapter, StringEnumeration
+public class StringEnumerationAdapter : AbstractEnumerationAdapter, com.elrevia.tg.util.enums.StringEnumeration
 {
   public StringEnumerationAdapter(IEnumerable e) : base(e) {}
 
-  String StringEnumeration.nextString()
+  String com.elrevia.tg.util.enums.StringEnumeration.nextString()
   {
     return (String)nextElement();
   }
