@@ -2,7 +2,7 @@ namespace Elrevia.ITE
 {
     using System.ComponentModel.Design;
 
-    internal class ElreviaDesignerTransaction : DesignerTransaction
+    public class ElreviaDesignerTransaction : DesignerTransaction
     {
         private IElreviaTransactions _transactions;
 

@@ -29,7 +29,7 @@ namespace Elrevia.ITE
     /// IElreviaTransactions declares the designer transaction APIs required
     /// by our team but not provided by the framework.
     /// </summary>
-    interface IElreviaTransactions
+    public interface IElreviaTransactions
     {
         void FireTransactionOpened();
         void FireTransactionOpening();

@@ -6,7 +6,7 @@ namespace Elrevia.ITE
     /// Wrapper around the stack class so that we can get a top
     /// down ordering at any time.
     /// </summary>
-    internal class StringStack : Stack
+    public class StringStack : Stack
     {
         internal StringStack()
         {

@@ -296,7 +296,7 @@ namespace Elrevia.Studio.Host
           values.Keys.CopyTo(keys, 0);
           // Sorted so that new entries are appended in a fixed key order rather than in Hashtable
           // enumeration order.
-          System.Array.Sort(keys,  InvariantComparer.Default); //need to sort the properties first
+          System.Array.Sort(keys,  System.Collections.Comparer.DefaultInvariant); //need to sort the properties first
             
           XmlElement xmlNode2;
           object value;

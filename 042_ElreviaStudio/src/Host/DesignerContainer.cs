@@ -1,4 +1,5 @@
 using System;
+using Elrevia.ITE;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;

@@ -1,3 +1,4 @@
+using Elrevia.ITE;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 

@@ -1,6 +1,7 @@
 namespace Elrevia.Studio.Host
 {
 	using System;
+	using Elrevia.ITE;
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
 	using System.ComponentModel.Design.Serialization;

@@ -1,3 +1,4 @@
+using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Collections;
@@ -12,7 +13,7 @@ namespace Elrevia.Studio.Host
 	/// Parse and Write are delegated to the code DOM manager. Component changes mark that manager
 	/// dirty, and undo is turned off while a load is in progress.
 	/// </summary>
-	public class NewDesignerLoader: CodeDomDesignerLoader, IDesignerSerializationService 
+	public class NewDesignerLoader: System.ComponentModel.Design.Serialization.CodeDomDesignerLoader, IDesignerSerializationService 
 	{
 		private readonly NewCodeDomManager codeDomManager;
 		private NewUndoRedo undoEngine;

@@ -8,6 +8,8 @@ namespace Elrevia.Studio.MenuDesigner
 	internal class Constants
 	{
 		#region "constant data members"
+		public const int VK_RETURN = 0x0D, VK_SHIFT = 0x10, VK_ESCAPE = 0x1B, VK_PROCESSKEY = 0xE5;
+
 		/// <summary>
 		/// Filled by the static constructor from system colours when the class is first used, so
 		/// theme changes after that are not picked up.

@@ -5,6 +5,8 @@ namespace Elrevia.Native
 {
 	public class Win32
 	{
+		public const int WM_KEYDOWN = 0x0100, WM_CHAR = 0x0102, WM_SYSKEYDOWN = 0x0104;
+
 		/// <summary>
 		/// Must stay referenced by the caller while the hook is installed, or the collector can
 		/// free the delegate the native side still calls.

@@ -50,14 +50,28 @@ namespace Elrevia.Native
 	}
 
 	/// <summary>
-	/// A rectangle kept by position and extent, as the menu designer lays out its items.
+	/// A rectangle kept by position and extent, as the menu designer lays out its items; an item
+	/// holds one and has it assigned in place.
 	/// </summary>
-	public struct _Rect
+	public class _Rect
 	{
 		public int Left;
 		public int Top;
 		public int Width;
 		public int Height;
+
+		public bool Contains(POINT point)
+		{
+			return point.x >= Left && point.x < Left + Width && point.y >= Top && point.y < Top + Height;
+		}
+
+		public void Assign(_Rect source)
+		{
+			Left = source.Left;
+			Top = source.Top;
+			Width = source.Width;
+			Height = source.Height;
+		}
 	}
 
 	[StructLayout(LayoutKind.Sequential)]

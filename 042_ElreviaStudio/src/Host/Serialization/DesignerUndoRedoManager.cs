@@ -29,7 +29,7 @@ namespace Elrevia.Studio.Host.Serialization
 			private string description;
 			private DesignerUndoRedoManager manager;
 			private SelectionSaver currentSelection;
-			private Elrevia.Studio.Host.Serialization.MemoryResourceService undoResService;
+			private Elrevia.Studio.Host.MemoryResourceService undoResService;
 			private bool createdInTransaction;
 			private ArrayList addedComponents;
 			private ArrayList removedComponents;
