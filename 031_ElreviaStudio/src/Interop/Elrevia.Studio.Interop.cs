@@ -1573,10 +1573,9 @@ namespace Elrevia.Studio.Interop
 
         int IInteropProperty.GetAttributes()
         {
-            // Categories always report sub-properties and that they can be edited, so the
-            // inspector can expand them.
-            return (int)(PropertyAttributes.prePropertyHasSubproperties |
-                        PropertyAttributes.prePropertyNonReadonly);
+            // Categories always report sub-properties and no read-only flag, so the inspector can
+            // expand them.
+            return (int)ElreviaPropertyAttributes.paSubProperties;
         }
 
         void IInteropProperty.GetDescription(out string value)

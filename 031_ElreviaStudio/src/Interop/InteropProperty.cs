@@ -942,7 +942,7 @@ namespace Elrevia.Studio.Interop
 				} else {
 					// Top-level rows are prefixed with their category only when arranged by
 					// category.
-					if (PropInspInterop.ArrangeMode == PropArrangeMode.ByCategory)
+					if (PropInspInterop.ArrangeMode == InspArrangeMode.iamByCategory)
 						if (interopCategory != null)
 							interopCategory.GetCategoryName(out parentName);
 				}

@@ -900,7 +900,7 @@ namespace Elrevia.Studio.Interop
 		int IInteropPropListBoxSelection.Count {
 			get {
 				if (currentPage != null) {
-					if (currentPage.InteropCategories != null && PropInspInterop.ArrangeMode == InspArrangeMode.ByCategory)
+					if (currentPage.InteropCategories != null && PropInspInterop.ArrangeMode == InspArrangeMode.iamByCategory)
 						return currentPage.InteropCategories.Count;
 					else if (currentPage.InteropProps != null)
 						return currentPage.InteropProps.Count;
@@ -940,7 +940,7 @@ namespace Elrevia.Studio.Interop
 		IInteropProperty IInteropPropListBoxSelection.GetItem(int index)
 		{
 			CheckDisposed();
-			if (PropInspInterop.ArrangeMode == InspArrangeMode.ByCategory)
+			if (PropInspInterop.ArrangeMode == InspArrangeMode.iamByCategory)
 				return (IInteropProperty)currentPage.InteropCategories[index];
 			else 
 				return (IInteropProperty)currentPage.InteropProps[index];
@@ -1604,13 +1604,13 @@ namespace Elrevia.Studio.Interop
 
 				for (int i=0; i<objProps.Count; i++) {
 					InteropProperty intProp = new InteropProperty(null, (ObjectProperty)objProps[i], _designerHost, aPropertyTab, new ResetCacheDelegate(ResetCache), propInspInterop);
-					int attributes = intProp.GetAttributes();
+					int attributes = ((IInteropProperty)intProp).GetAttributes();
 
 	                // Read-only properties are kept only while ShowReadOnlyProps is set; all
 	                // others are always kept.
-	                if ((( ((attributes & (int)PropFlags.PF_ReadOnly) != 0)) && 
+	                if ((( ((attributes & (int)ElreviaPropertyAttributes.paReadOnly) != 0)) && 
 						propInspInterop.ShowReadOnlyProps) ||
-						((attributes & (int)PropFlags.PF_ReadOnly) == 0))
+						((attributes & (int)ElreviaPropertyAttributes.paReadOnly) == 0))
 					interopProps.Add(intProp);
 				}				
 

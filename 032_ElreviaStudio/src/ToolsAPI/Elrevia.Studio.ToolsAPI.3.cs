@@ -541,7 +541,8 @@ namespace Elrevia.Studio.ToolsAPI
         otamkWarn,
         otamkError,
         otamkFatal,
-        otamkInfo
+        otamkInfo,
+        Hint = otamkHint, Warning = otamkWarn, Error = otamkError, Fatal = otamkFatal
     }
 
     [ComVisible(true), Guid("80EF0B90-6382-4ffd-A2DD-814AF59E31EE"), Flags]
