@@ -243,7 +243,7 @@ namespace Elrevia.Studio.Interop
 		{
 			// Environment variables are expanded on read. The stored form stays unexpanded so the
 			// settings keep their variables.
-			return StringConversionUtilities.ConvertEnvVars((string) assemblySearchPaths[index]);
+			return EnvUtils.ExpandVariables((string) assemblySearchPaths[index]);
 		}
 
 		#endregion

@@ -178,12 +178,12 @@ namespace Elrevia.Studio.Interop
                                                 if(designerChanges == null)
                                                     designerChanges = new Hashtable();
                                                 designerChanges[args.Refactoring] = changes; 
-                                                updatesNode = new RefactoringNode(RefactoringIcon.Information, GlobalResources.GetString("strDesignerUpdates"), null);
+                                                updatesNode = new RefactoringNode(RefactoringIcon.MainRefactoring, GlobalResources.GetString("strDesignerUpdates"), null);
                                                 args.UserInterface.AddChild(args.RootNode, updatesNode);
                                             }
                                             changes.Add(new DesignerRenameChange(designerModule, oldName, newName));
 
-                                            IRefactoringNode designerNode = new FileRefactoringNode(RefactoringIcon.Update, string.Format(GlobalResources.GetString("strRenameDesignerComponent"), oldName), null, filename, 1, 1);
+                                            IRefactoringNode designerNode = new FileRefactoringNode(RefactoringIcon.FileLineItem, string.Format(GlobalResources.GetString("strRenameDesignerComponent"), oldName), null, filename, 1, 1);
                                             args.UserInterface.AddChild(updatesNode, designerNode);
                                             
                                             // Get the resource file, this must be committed to disk.
@@ -209,7 +209,7 @@ namespace Elrevia.Studio.Interop
                         {
                             if(args.UserInterface != null)
                             {
-                                IRefactoringNode node = new RefactoringNode(RefactoringIcon.Fail, exception.Message, exception.Message);
+                                IRefactoringNode node = new RefactoringNode(RefactoringIcon.ErrorItem, exception.Message, exception.Message);
                                 args.UserInterface.AddChild(args.RootNode, node);
                             }
                         }

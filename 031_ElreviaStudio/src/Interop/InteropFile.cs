@@ -17,7 +17,6 @@ namespace Elrevia.Studio.Interop
   using Elrevia.Studio.Host;
   using Microsoft.Build.Utilities;
   using Elrevia.Studio.ToolsAPI;
-  using Elrevia.Studio.ToolsAPI.Build;
   using Elrevia.Studio.Refactoring;
 
   using DEBUG = System.Diagnostics.Debug;

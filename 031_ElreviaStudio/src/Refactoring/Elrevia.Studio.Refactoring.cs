@@ -71,7 +71,7 @@ namespace Elrevia.Studio.Refactoring
     }
 
     private void OnFileNotification(object sender, FileNotificationEventArgs args) {
-      if ((args.NotifyCode == OTAFileNotification.OnFileOpened) && 
+      if ((args.NotifyCode == OTAFileNotification.ofnFileOpened) && 
         (SameFileName(args.FileName))) {
         UnWatchFileOpenEvent();
         WatchFile();

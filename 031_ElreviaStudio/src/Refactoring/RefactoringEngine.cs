@@ -100,7 +100,7 @@ namespace Elrevia.Studio.Refactoring
 		/// the caller until it returns, and on that thread the call is direct. Either way a
 		/// listener's exception reaches the caller.
 		/// </summary>
-		static public void Invoke(Delegate method, object[] args)
+		static public void Invoke(Delegate method, params object[] args)
 		{
 			// Is this the invoker thread?
 			if (Invoker.InvokeRequired)

@@ -52,7 +52,8 @@ namespace Elrevia.Studio.Refactoring
         /// <summary>
         /// An item representing a found reference.
         /// </summary>
-        FindReferenceItem=9
+        FindReferenceItem=9,
+        OpenNode=MainRefactoring, OpenFile=FileGroup, Bullet=FileLineItem, OpenErrorNode=ErrorGroup, ErrorMsg=ErrorItem, OpenWarningNode=WarningGroup, WarningFile=WarningFileItem, WarningMsg=WarningItem
     }
 
     /// <summary>
@@ -79,7 +80,8 @@ namespace Elrevia.Studio.Refactoring
         /// <summary>
         /// Insert as the last child node of the parent node.
         /// </summary>
-        AddChildLast
+        AddChildLast,
+        nitAfter=InsertAfter, nitFirst=AddChildFirst
     }
 }
 

@@ -934,7 +934,7 @@ namespace Elrevia.Studio.Delphi
                     {
                         try
                         {
-                            string dir = Path.GetFullPath(StringConversionUtilities.ConvertEnvVars(s));
+                            string dir = Path.GetFullPath(EnvUtils.ExpandVariables(s));
                             // Duplicates are dropped without regard to case, so the first
                             // occurrence keeps its place in the search order.
                             if (!DelphiProjectSymbolManager.StringListContains(compilerSearchPath, dir, StringComparison.OrdinalIgnoreCase)) {
