@@ -3,16 +3,6 @@ using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Studio.Interop
 {
-	public interface IInteropMenuCommand
-	{
-		bool Checked {get; set;}
-		bool Enabled {get; set;}
-		bool Visible {get; set;}
-		IntPtr GetHbitmap();
-		string Text {get; set;}
-		void Invoke(); 
-	}
-	
 	/// <summary>
 	/// Defaults are unchecked, enabled, hidden, no bitmap and a no-op Invoke. All setters are
 	/// ignored unless overridden.
