@@ -1,0 +1,68 @@
+// Stands in for the native IDE core: its service table. Extensions the managed parts register
+// are kept here and answered for every interface they implement; the core's own services are
+// stand-ins below.
+using System;
+using System.Collections;
+using System.Globalization;
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+
+namespace IdeHost
+{
+    public class IDEServices : IElreviaIDEServices
+    {
+        private ArrayList extensions = new ArrayList();
+        private Hashtable services = new Hashtable();
+
+        public IDEServices()
+        {
+            services[typeof(IOTAService)] = new OTAService();
+            services[typeof(Elrevia.Studio.Interop.IInteropMessageService)] = new MessageView();
+        }
+
+        public int AddOTAExtension(object extension)
+        {
+            return extensions.Add(extension);
+        }
+
+        public void RemoveOTAExtension(int index)
+        {
+            extensions[index] = null;
+        }
+
+        public object GetService(Type serviceType)
+        {
+            object service = services[serviceType];
+            if (service != null)
+                return service;
+            foreach (object extension in extensions)
+                if (serviceType.IsInstanceOfType(extension))
+                    return extension;
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// The IDE's folders and languages: the IDE lives in the folder of IdeHost.exe, its user data
+    /// in the user's application data folder.
+    /// </summary>
+    public class OTAService : IOTAService
+    {
+        public event BeforeCompileHandler BeforeCompile;
+        public event AfterCompileHandler AfterCompile;
+        public event FileNotificationHandler FileNotification;
+        public event EventHandler CacheCleared;
+
+        public string BaseRegistryKey { get { return @"Software\Elrevia\IdeHost"; } }
+        public string ProductIdentifier { get { return "IdeHost"; } }
+        public string ActiveDesignerType { get { return ""; } }
+        public string RootDirectory { get { return IdeCore.RootDirectory; } }
+        public string BinDirectory { get { return IdeCore.RootDirectory; } }
+        public string TemplateDirectory { get { return Path.Combine(IdeCore.RootDirectory, "Templates"); } }
+        public string ApplicationDataDirectory { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Elrevia"); } }
+        public string LocalApplicationDataDirectory { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Elrevia"); } }
+        public IntPtr ParentHandle { get { return IntPtr.Zero; } }
+        public IOTAEnvironmentOptions EnvironmentOptions { get { return null; } }
+        public string IDEPreferredUILanguages { get { return CultureInfo.CurrentUICulture.Name; } }
+    }
+}

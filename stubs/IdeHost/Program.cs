@@ -1,0 +1,42 @@
+// Stands in for the native IDE core: its command line. `IdeHost <job> [args]` starts the parts
+// as the core did and runs one job; `IdeHost` alone lists the jobs.
+using System;
+using System.Collections;
+
+namespace IdeHost
+{
+    public delegate int Job(string[] args);
+
+    public static class Program
+    {
+        /// <summary>
+        /// The jobs of the parts that are built: name, what it does, and the code that runs it.
+        /// A part adds its jobs here, one line each.
+        /// </summary>
+        public static readonly object[][] Jobs = new object[][] {
+            new object[] { "services", "start the IDE services and list what the host registered", (Job)Jobs031.Services },
+        };
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            IdeCore.Start();
+            if (args.Length == 0)
+            {
+                Console.WriteLine("IdeHost <job> [args]. Jobs:");
+                foreach (object[] job in Jobs)
+                    Console.WriteLine("  {0,-24} {1}", job[0], job[1]);
+                return 0;
+            }
+            foreach (object[] job in Jobs)
+                if ((string)job[0] == args[0])
+                {
+                    string[] jobArgs = new string[args.Length - 1];
+                    Array.Copy(args, 1, jobArgs, 0, jobArgs.Length);
+                    return ((Job)job[2])(jobArgs);
+                }
+            Console.Error.WriteLine("No job " + args[0]);
+            return 2;
+        }
+    }
+}
