@@ -21,31 +21,35 @@ namespace IdeHost
         /// </summary>
         public static string RootDirectory
         {
-            get { return Path.GetDirectoryName(typeof(IdeCore).Assembly.Location); }
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
         /// <summary>
         /// Creates the host application and hands it the IDE services, the settings files, the
-        /// add-ins and the host objects, then has it create its services. Done once a process.
+        /// add-ins and the host objects, then has it create its services. Done once a process, by the first caller; others wait.
         /// </summary>
         public static void Start()
         {
-            if (host != null)
-                return;
-            host = new InteropHostApplication();
-            IInteropHostApplication application = host;
-            application.SetServiceImplementation(new IDEServices());
-            string dataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Elrevia");
-            Directory.CreateDirectory(dataDirectory);
-            application.SetApplicationSettingsFile(Path.Combine(RootDirectory, "IdeHost.settings"), Path.Combine(dataDirectory, "IdeHost.settings"));
-            application.LoadIDEAddIns();
-            application.CreateServices();
-            application.LicenseServices = new LicenseService();
-            application.EnvOptionsServices = new EnvOptionsService();
-            application.PaletteServices = new PaletteServices();
-            application.PropInspServices = new PropInspServices();
-            foreach (Action register in PackageEntries)
-                register();
+            lock (typeof(IdeCore))
+            {
+                if (host != null)
+                    return;
+                InteropHostApplication application = new InteropHostApplication();
+                IInteropHostApplication core = application;
+                core.SetServiceImplementation(new IDEServices());
+                string dataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Elrevia");
+                Directory.CreateDirectory(dataDirectory);
+                core.SetApplicationSettingsFile(Path.Combine(RootDirectory, "IdeHost.settings"), Path.Combine(dataDirectory, "IdeHost.settings"));
+                core.LoadIDEAddIns();
+                core.CreateServices();
+                core.LicenseServices = new LicenseService();
+                core.EnvOptionsServices = new EnvOptionsService();
+                core.PaletteServices = new PaletteServices();
+                core.PropInspServices = new PropInspServices();
+                foreach (Action register in PackageEntries)
+                    register();
+                host = application;
+            }
         }
 
         /// <summary>

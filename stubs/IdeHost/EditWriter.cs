@@ -1,0 +1,51 @@
+// Stands in for the native IDE core: the writer of an edit buffer. The buffer is the file's text;
+// the writer copies, skips and inserts text as it moves forward through it, and Close writes
+// the result back to the file.
+using System;
+using System.IO;
+using System.Text;
+using Elrevia.Studio.ToolsAPI;
+
+namespace IdeHost
+{
+    public class EditWriter : IOTAFileWriter
+    {
+        private string fileName;
+        private string original;
+        private int position;
+        private StringBuilder result = new StringBuilder();
+
+        public EditWriter(string fileName)
+        {
+            this.fileName = fileName;
+            original = File.ReadAllText(fileName);
+        }
+
+        public void CopyTo(long offset)
+        {
+            result.Append(original, position, (int)offset - position);
+            position = (int)offset;
+        }
+
+        public void DeleteTo(long offset)
+        {
+            position = (int)offset;
+        }
+
+        public void Insert(string text)
+        {
+            result.Append(text);
+        }
+
+        public void Insert(byte[] bytes, int offset, int count)
+        {
+            result.Append(Encoding.UTF8.GetString(bytes, offset, count));
+        }
+
+        public void Close()
+        {
+            result.Append(original, position, original.Length - position);
+            File.WriteAllText(fileName, result.ToString());
+        }
+    }
+}
