@@ -56,5 +56,19 @@ namespace IdeHost
             Console.WriteLine(documentation.TransformXMLToHTML(xml));
             return 0;
         }
+
+        /// <summary>
+        /// message group file line text: adds a tool message to a message group (made if need
+        /// be) through the IDE's message service.
+        /// </summary>
+        public static int Message(string[] args)
+        {
+            IOTAMessageService messages = (IOTAMessageService)ElreviaIDE.GetService(typeof(IOTAMessageService));
+            IOTAMessageGroup group = messages.GetGroup(args[0]) ?? messages.AddMessageGroup(args[0]);
+            IntPtr lineRef;
+            messages.AddToolMessage(args[1], args[3], "IdeHost", int.Parse(args[2]), 1, IntPtr.Zero, out lineRef, group);
+            Console.WriteLine("{0} message groups", messages.MessageGroupCount);
+            return 0;
+        }
     }
 }

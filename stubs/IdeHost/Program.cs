@@ -17,6 +17,7 @@ namespace IdeHost
             new object[] { "services", "start the IDE services and list what the host registered", (Job)Jobs031.Services },
             new object[] { "codeupdate", "file offset length text: replace text in a file through CodeUpdater (032)", (Job)Jobs031.CodeUpdate },
             new object[] { "helpinsight", "doc.xml member-id: a member's XML documentation as help HTML (032)", (Job)Jobs031.HelpInsight },
+            new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
         };
 
         [STAThread]

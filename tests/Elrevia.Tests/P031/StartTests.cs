@@ -19,5 +19,22 @@ namespace Elrevia.Tests.P031
             Assert.IsType<IdeHost.OTAService>(ElreviaIDE.OTAService);
             Assert.True(servicesCreated);
         }
+
+        [Fact]
+        public void TheMessageServiceRelaysGroupsOfTheCoresMessageView()
+        {
+            IdeHost.IdeCore.Start();
+            IOTAMessageService messages = (IOTAMessageService)ElreviaIDE.GetService(typeof(IOTAMessageService));
+            string added = null;
+            messages.MessageGroupAdded += delegate(object sender, MessageGroupEventArgs args) { added = args.Group.Name; };
+
+            IOTAMessageGroup group = messages.AddMessageGroup("Trace");
+            System.IntPtr lineRef;
+            messages.AddToolMessage("a.pas", "checked", "Trace", 3, 1, System.IntPtr.Zero, out lineRef, group);
+
+            Assert.Equal("Trace", added);
+            Assert.Same(group, messages.GetGroup("Trace"));
+            Assert.Single(((IdeHost.MessageGroup)group).Lines);
+        }
     }
 }
