@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
+using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 
 namespace IdeHost
@@ -32,6 +33,10 @@ namespace IdeHost
 
         public object GetService(Type serviceType)
         {
+            // The refactoring engine is the program's own; it needs the host's idle notifier, so
+            // it is made when first asked for.
+            if (serviceType == typeof(IRefactoringEngine) && services[serviceType] == null)
+                services[serviceType] = new RefactoringEngine();
             object service = services[serviceType];
             if (service != null)
                 return service;

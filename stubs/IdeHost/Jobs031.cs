@@ -17,7 +17,7 @@ namespace IdeHost
         {
             IServiceContainer services = ElreviaIDE.Services;
             Console.WriteLine("ElreviaIDE.Services: " + services.GetType().FullName);
-            foreach (Type type in new Type[] { typeof(IOTAService), typeof(IOTAMessageService), typeof(IOTAVirtualFileService), typeof(DocumentationManager), typeof(IToolboxService), typeof(IOTAPersistenceManager), typeof(IOTAAddInService), typeof(IOTAIdleNotifier) })
+            foreach (Type type in new Type[] { typeof(IOTAService), typeof(IOTAMessageService), typeof(IOTAVirtualFileService), typeof(DocumentationManager), typeof(IToolboxService), typeof(IOTAPersistenceManager), typeof(IOTAAddInService), typeof(IOTAIdleNotifier), typeof(Elrevia.Studio.Refactoring.IRefactoringEngine) })
             {
                 object service = services.GetService(type);
                 Console.WriteLine("  {0,-32} {1}", type.Name, service == null ? "-" : service.GetType().FullName);
