@@ -74,6 +74,11 @@ namespace java.io
             if (i < 0) return null;
             return i == 0 ? separator : path.Substring(0, i);
         }
+        public virtual File getParentFile()
+        {
+            string parent = getParent();
+            return parent == null ? null : new File(parent);
+        }
         public virtual bool isAbsolute() { return Path.IsPathRooted(path); }
         public virtual string getAbsolutePath() { return isAbsolute() ? path : Path.Combine(global::System.Environment.CurrentDirectory, path); }
         public virtual File getAbsoluteFile() { return new File(getAbsolutePath()); }
