@@ -4,6 +4,7 @@ using Elrevia.SCI.Ext;
 using System.Collections;
 using System.Reflection;
 using Elrevia.SCI.Impl;
+using Elrevia.SCI.VS.LIB;
 
 
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Reflection;
 using Elrevia.SCI;
+using Elrevia.SCI.VS.LIB;
 
 namespace Elrevia.SCI.Impl.MSIL {
 	/// <summary>
