@@ -12,8 +12,6 @@ namespace Elrevia.SCI.Impl.MSIL
 	[Serializable]
 	internal abstract class ClsObjectLib : SciObject, com.elrevia.tg.sci.SciObject
 	{
-		internal const string LANGUAGE = "MSIL";
-
 		[NonSerialized]
 		ClsObjectLibSite _site;
 		UserData _userData;
@@ -41,7 +39,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		#region SciObject
 		public virtual string Language
 		{
-			get { return LANGUAGE; }
+			get { return SciLanguage.MSIL; }
 		}
 
 		public virtual SciProject Project
