@@ -6,7 +6,7 @@ namespace Elrevia.Together.OpenAPI3.Diagram
 {
     public interface IDiagramManager
     {
-		bool showElementOnDiagram(Element element);
+		bool showElementOnDiagram(Elrevia.Together.OpenAPI3.Model.Elements.Element element);
 
         IDiagram getDiagram(ReferenceCollection refColl);
         IDiagram getActivatedDiagram(ReferenceCollection refColl);

@@ -12,7 +12,13 @@ namespace Elrevia.Together.OpenAPI3.Extensibility
         /// The method is automatically called when installing the plug-in into Together ControlCenter (TogetherCC).
         /// Do not use the method to implement custom functionalities; use OnLoad.
         /// </summary>
-        public virtual void Install() {
+        public virtual void OnInstall() {
+        }
+
+        public virtual void OnPreload() {
+        }
+
+        public virtual void OnPostload() {
         }
 
         /// <summary>

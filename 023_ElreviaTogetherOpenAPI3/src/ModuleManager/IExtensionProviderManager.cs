@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using Elrevia.Together.OpenAPI3.UI.Console;
 
 
 namespace Elrevia.Together.OpenAPI3.ModuleManager
@@ -14,7 +13,7 @@ namespace Elrevia.Together.OpenAPI3.ModuleManager
         /// <summary>
         /// Loads several providers at once.
         /// </summary>
-        void Load( IExtensionProvider[] providers );
+        void Load( params IExtensionProvider[] providers );
         
         /// <summary>
         /// Loads a single provider.

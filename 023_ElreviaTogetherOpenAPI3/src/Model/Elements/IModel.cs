@@ -16,7 +16,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
         public const string MODEL = "model";
     }
 
-    public interface Model : Container, Element
+    public partial interface Model : Container, Element
     {
         /// <returns>An IdEnumeration of InitializerIds</returns>
         IIdEnumerator getInitializers();

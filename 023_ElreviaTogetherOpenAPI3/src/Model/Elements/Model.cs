@@ -10,7 +10,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements {
 /// One model object serves as entity, element, property map, link and container at once, so a Model
 /// can be passed anywhere one of those interfaces is expected.
 /// </summary>
-public interface Model : Entity, Element, PropertyMap, Link, Container
+public partial interface Model : Entity, Element, PropertyMap, Link, Container
 {
 	/// <summary>
 	/// Attempts to locate ReferenceCollection by id or with the specified unique name. 

@@ -170,7 +170,7 @@ public delegate bool ReferenceFilter( Reference reference );
 /// A reference collection is at the same time an entity, a container and a reference, so it can be
 /// found by id and stored inside another collection.
 /// </summary>
-public interface ReferenceCollection : Entity, Container, Reference, Element, PropertyMap, Link
+public partial interface ReferenceCollection : Entity, Container, Reference, Element, PropertyMap, Link
 {
 	/// <summary>
 	/// Attempts to find a reference in side the reference collection that points

@@ -2,7 +2,7 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 
 namespace Elrevia.Together.OpenAPI3.Model.Elements
 {
-    public interface ReferenceCollection : Container, Element
+    public partial interface ReferenceCollection : Container, Element
     {
         //ReferenceCollectionProxy + Adapters
         IIdEnumerator getSubValues();

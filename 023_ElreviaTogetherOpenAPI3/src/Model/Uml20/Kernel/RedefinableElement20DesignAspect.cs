@@ -1,12 +1,6 @@
 using System;
 using Elrevia.Together.OpenAPI3.Model.Metainfo;
 using Elrevia.Together.OpenAPI3.Model.Metainfo.Extensions;
-using Elrevia.Together.OpenAPI3.Model.Metainfo.PropertyValues;
-using Elrevia.Together.OpenAPI3.Model.Metainfo.Operations;
-using Elrevia.Together.OpenAPI3.Model.Metainfo.GenericNodesManagement;
-using In  =  Elrevia.Together.OpenAPI3.Model.Metainfo.Conditions.CheckIn;
-using Out  =  Elrevia.Together.OpenAPI3.Model.Metainfo.Conditions.CheckOut;
-using Elrevia.Together.OpenAPI3.Utility;
 
 namespace Elrevia.Together.OpenAPI3.Model.Uml20.Kernel
 {
