@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.UI.Trees;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
+using static Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using System.Collections.Generic;
 

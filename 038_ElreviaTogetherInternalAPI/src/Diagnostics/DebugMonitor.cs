@@ -3,8 +3,6 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 	using System;
 	using System.Collections;
 
-	using Elrevia.SCI2;
-	using Elrevia.SCI2.Interceptor;
 	using Elrevia.Together.InternalAPI.Diagnostics.UI;
 	using Elrevia.Together.InternalAPI.Diagnostics.Profile;
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Elrevia.Together.OpenAPI3.Config;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.InternalAPI.Util {
   public class ParameterParserUtil {

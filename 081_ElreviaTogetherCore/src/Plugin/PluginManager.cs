@@ -131,7 +131,7 @@ namespace Elrevia.Together.Core.Plugin
 			if(!Install)
 			{
 				NotificationDispatcher.Instance.SendNotification(
-					new NotificationEventArgs(EVENT_CATEGORY.PLUGIN_EVT,PLUGIN_EVENTS.ALLPLUGIN_PRELOADED,null)); 
+					new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Plugin,PLUGIN_EVENTS.PLUGIN_PluginsPreloadFinished,null)); 
 
 			}
 			else
@@ -148,7 +148,7 @@ namespace Elrevia.Together.Core.Plugin
 					}
 				}
 				NotificationDispatcher.Instance.SendNotification(
-						new NotificationEventArgs(EVENT_CATEGORY.PLUGIN_EVT,PLUGIN_EVENTS.ALLPLUGIN_LOADED,null)); 
+						new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Plugin,PLUGIN_EVENTS.PLUGIN_PluginsLoaded,null)); 
 			}
 				
 		}
@@ -174,7 +174,7 @@ namespace Elrevia.Together.Core.Plugin
 
 				}
 				NotificationDispatcher.Instance.SendNotification(
-					new NotificationEventArgs(EVENT_CATEGORY.PLUGIN_EVT,PLUGIN_EVENTS.ALLPLUGIN_LOADED,null)); 
+					new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Plugin,PLUGIN_EVENTS.PLUGIN_PluginsLoaded,null)); 
 
 				// Post-load starts only after every add-on has finished OnLoad and the loaded
 				// event has been sent.
@@ -190,7 +190,7 @@ namespace Elrevia.Together.Core.Plugin
 					}
 				}
 				NotificationDispatcher.Instance.SendNotification(
-					new NotificationEventArgs(EVENT_CATEGORY.PLUGIN_EVT,PLUGIN_EVENTS.ALLPLUGIN_POSTLOAD,null));  
+					new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Plugin,PLUGIN_EVENTS.PLUGIN_PluginsPostloadFinished,null));  
 			}
 		}
 		

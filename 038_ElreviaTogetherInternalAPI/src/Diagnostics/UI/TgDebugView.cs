@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Dependencies;
 using Elrevia.Together.InternalAPI.Diagnostics.Profile;
 
 namespace Elrevia.Together.InternalAPI.Diagnostics.UI
@@ -680,11 +679,11 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		/// </summary>
 		void initOptions()
 		{
-		    System.Collections.ArrayList alCategories = DebugMonitor.GetCategories();
+		    System.Collections.ArrayList alCategories = DebugMonitor.GetEnabledTraceCategoryList();
 			for (int i=0;i<alCategories.Count;i++)
 			{
 				DebugMonitor.TraceCategory sCategory = (DebugMonitor.TraceCategory)alCategories[i];
-				dv.Items.Add(DebugMonitor.GetCategoryString(sCategory), DebugMonitor.GetCategoryEnabled(sCategory));
+				dv.Items.Add(DebugMonitor.TraceCategoryToString(sCategory), DebugMonitor.GetTraceCategoryDisplayed(sCategory));
 			}
 		}
 		/// <summary>
@@ -695,7 +694,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		private void chklbxTraceOptions_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)
 		{
 			// Enable/disable tracing for this category
-			System.Collections.ArrayList alCategories = DebugMonitor.GetCategories();
+			System.Collections.ArrayList alCategories = DebugMonitor.GetEnabledTraceCategoryList();
 			for (int i=0;i<alCategories.Count;i++)
 			{
 				if (e.Index==i)
@@ -703,12 +702,12 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 					DebugMonitor.TraceCategory sCategory = (DebugMonitor.TraceCategory)alCategories[i];
 					if (e.NewValue==CheckState.Checked)
 					{
-						DebugMonitor.SetCategoryEnabled(sCategory, true);
+						DebugMonitor.SetTraceCategoryDisplayed(sCategory, true);
 						break;
 					}
 					if (e.NewValue==CheckState.Unchecked)
 					{
-						DebugMonitor.SetCategoryEnabled(sCategory, false);
+						DebugMonitor.SetTraceCategoryDisplayed(sCategory, false);
 						break;
 					}
 				}
@@ -734,7 +733,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 		private void btnReset_Click(object sender, System.EventArgs e)
 		{
 			// Reset the profile data
-			DebugMonitor.Profiler.Reset();
+			DebugMonitor.GetProfiler().Reset();
 			ea.BeginUpdate();
 			ea.Items.Clear();
 			ea.EndUpdate();
@@ -751,7 +750,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			// Make a profiling report
 			ea.BeginUpdate();
 			ea.Items.Clear();
-		    System.Collections.ArrayList results = DebugMonitor.Profiler.GetClockings();
+		    System.Collections.ArrayList results = DebugMonitor.GetProfiler().GetClockings();
 		    for (int i =0; i < results.Count; i++)
 			{
 				// An entry that is not a TgClocking gives null here, and reading Name on the next
@@ -759,8 +758,8 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 				TgClocking clocking = results[i] as TgClocking;
 			    ListViewItem line = new ListViewItem(clocking.Name,0);
 				line.SubItems.Add(clocking.Calls.ToString());
-				line.SubItems.Add(TgClocking.RenderSecs(clocking.ExpendedTime));
-				line.SubItems.Add(TgClocking.RenderSecs(clocking.TimePerCall));
+				line.SubItems.Add(TgClocking.ConvertDoubleToStringF3(clocking.ExpendedTime));
+				line.SubItems.Add(TgClocking.ConvertDoubleToStringF3(clocking.TimePerCall));
 				line.Tag = clocking;
 
 				// add to grid
@@ -769,16 +768,16 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 			ea.EndUpdate();
 			// The report text fills the profile tree ej as well as returning text, so the tree and
 			// the list show the same clocking data.
-			ed.Text = DebugMonitor.Profiler.Report(ej);
+			ed.Text = DebugMonitor.GetProfiler().Report(ej);
 		}
 		private void chxProfilerEnabled_CheckedChanged(object sender, System.EventArgs e)
 		{
-			DebugMonitor.SetProfilerEnabled(eh.Checked);
+			DebugMonitor.SetProfiling(eh.Checked);
 
 		}
 		private void chxTraceEnabled_CheckedChanged(object sender, System.EventArgs e)
 		{
-			DebugMonitor.SetTraceEnabled(ek.Checked);
+			DebugMonitor.SetTracing(ek.Checked);
 			// With tracing off the category list is greyed out, but each category keeps its own
 			// enabled state for when tracing is turned back on.
 			dv.Enabled = ek.Checked;
@@ -825,12 +824,12 @@ namespace Elrevia.Together.InternalAPI.Diagnostics.UI
 
 		void selectOptionCheckBoxes(bool b)
 		{
-			System.Collections.ArrayList categories = DebugMonitor.GetCategories();
+			System.Collections.ArrayList categories = DebugMonitor.GetEnabledTraceCategoryList();
 			for (int i=0;i<categories.Count;i++)
 			{
 				DebugMonitor.TraceCategory category = (DebugMonitor.TraceCategory)categories[i];
 				
-				DebugMonitor.SetCategoryEnabled (category, b) ;
+				DebugMonitor.SetTraceCategoryDisplayed(category, b) ;
 			}
 			// SetItemChecked raises ItemCheck for each row, which sets each category again through
 			// the handler above. The result is the same, only done twice.

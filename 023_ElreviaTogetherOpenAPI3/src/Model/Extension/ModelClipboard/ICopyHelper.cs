@@ -12,5 +12,6 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard
         Element MoveTo(Element element, Entity container, Entity template);
         bool CanCopyTo(Element element, Entity container, IClipboardBuffer buffer, Entity template);
         Element CopyTo(Element element, Entity container, IClipboardBuffer buffer, Entity template);
+        bool PasteShortcut(Element[] elements, Entity container, Entity template);
     }
 }
