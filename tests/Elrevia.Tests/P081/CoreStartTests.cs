@@ -1,0 +1,155 @@
+using System;
+using System.Collections;
+using System.IO;
+using Elrevia.Together.Core;
+using Elrevia.Together.Core.Plugin;
+using Elrevia.Together.InternalAPI.IDEInterop;
+using Elrevia.Together.OpenAPI3.Config;
+using Elrevia.Together.OpenAPI3.Extensibility;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.OpenAPI3.Notify;
+using Elrevia.Together.OpenAPI3.ServiceProvider;
+using Xunit;
+
+[assembly: TogetherPlugin(typeof(Elrevia.Tests.P081.RecordingPlugin))]
+
+namespace Elrevia.Tests.P081
+{
+    // The host's plug-in config (041 hands in its own): the installation directory is a folder
+    // whose Config/Plugins.config lists the core's services and this assembly as a plug-in.
+    class HostPluginConfig : IPluginConfig
+    {
+        public string Dir;
+        public string getDirectory(PluginConfigDirectory enKind) { return Dir; }
+        public string GetInstallationDirectory() { return Dir; }
+        public string GetApplicationUserDirectory() { return Dir; }
+    }
+
+    public class Provider : ExtensionProvider
+    {
+        public Provider(string type, string group) : base(type, group) { }
+    }
+
+    // A plug-in as the modules write them: providers in OnPreload, the module in OnLoad.
+    public class RecordingPlugin : TogetherPlugin, IModule
+    {
+        public static ArrayList Phases = new ArrayList();
+        public static Provider Actions = new Provider(ExtensionProviderType.ACTION, "Module.Test");
+        public override void OnPreload() { Phases.Add("preload"); ExtensionManagerAccess.Manager.Load(Actions); }
+        public override void OnLoad() { Phases.Add("load"); ModuleManagerAccess.Manager.Load(this); }
+        public override void OnPostload() { Phases.Add("postload"); }
+        public string Name { get { return "Module.Test"; } }
+        public string[] ProviderTypes { get { return new string[] { ExtensionProviderType.ACTION }; } }
+        public IExtensionProvider[] GetExtensionProviders(string type)
+        {
+            return type == ExtensionProviderType.ACTION ? new IExtensionProvider[] { Actions } : null;
+        }
+    }
+
+    public class Listener : INotificationListener
+    {
+        public ArrayList Got = new ArrayList();
+        string id;
+        public Listener(string id) { this.id = id; }
+        public string Id { get { return id; } }
+        public void Notify(NotificationEventArgs Args) { Got.Add(Args.Message); }
+    }
+
+    // Starts the core once per test run, as 041's Register.IDERegister()/go() do.
+    public class StartedCore
+    {
+        public Listener Plugins = new Listener("plugins");
+
+        public StartedCore()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.Combine(Path.GetTempPath(), "elrevia-core-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(dir, "Config"));
+            File.WriteAllText(Path.Combine(dir, "Config", "Plugins.config"),
+                "<Plugins><Service FullPath=\"" + Path.Combine(bin, "081_ElreviaTogetherCore.dll") + "\"/>" +
+                "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
+                "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
+
+            IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
+            manager.AddService(typeof(IPluginConfig), new HostPluginConfig { Dir = dir });
+            manager.Startup();
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Plugin, Plugins);
+            TogetherCore.Start();
+            PluginManager.Launch();
+        }
+    }
+
+    [CollectionDefinition("TogetherCore")]
+    public class TogetherCoreCollection : ICollectionFixture<StartedCore> { }
+
+    [Collection("TogetherCore")]
+    public class CoreStartTests
+    {
+        readonly StartedCore core;
+        public CoreStartTests(StartedCore core) { this.core = core; }
+
+        [Fact]
+        public void StartReadsPluginsConfigRegistersServicesAndRunsThePhases()
+        {
+            Assert.Same(TogetherCore.GetServiceProvider(), ServiceProvider.Instance);
+            Assert.Equal(new object[] { "preload", "load", "postload" }, RecordingPlugin.Phases.ToArray());
+            Assert.Equal(new object[] { PLUGIN_EVENTS.PLUGIN_PluginsPreloadFinished, PLUGIN_EVENTS.PLUGIN_PluginsLoaded,
+                PLUGIN_EVENTS.PLUGIN_PluginsPostloadFinished }, core.Plugins.Got.ToArray());
+
+            // What loaded: the plug-in's module and its providers.
+            Assert.Same(RecordingPlugin.Actions, ModuleManagerAccess.Manager.GetLoadedModule("Module.Test").GetExtensionProviders(ExtensionProviderType.ACTION)[0]);
+            IEnumerator loaded = ModuleManagerAccess.Manager.GetLoadedProviders(ExtensionProviderType.ACTION);
+            Assert.True(loaded.MoveNext());
+            Assert.Same(RecordingPlugin.Actions, loaded.Current);
+
+            // Launch runs the later phases once only.
+            PluginManager.Launch();
+            Assert.Equal(3, RecordingPlugin.Phases.Count);
+        }
+
+        [Fact]
+        public void ExtensionProvidersAreListedByTypeAndUnloadedByGroup()
+        {
+            IExtensionProviderManager manager = ExtensionManagerAccess.Manager;
+            Listener listener = new Listener("ext");
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, listener);
+            Provider model = new Provider(ExtensionProviderType.MODEL, "Module.Other");
+            Provider resource = new Provider(ExtensionProviderType.RESOURCE, "Module.Other");
+            manager.Load(model, resource);
+
+            IEnumerator e = manager.GetLoadedExtensions(ExtensionProviderType.MODEL);
+            Assert.True(e.MoveNext());
+            Assert.Same(model, e.Current);
+            Assert.False(e.MoveNext());
+
+            manager.Unload("Module.Other");
+            Assert.False(manager.GetLoadedExtensions(ExtensionProviderType.RESOURCE).MoveNext());
+            Assert.True(manager.GetLoadedExtensions(ExtensionProviderType.ACTION).MoveNext());
+            Assert.Equal(new object[] { EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded,
+                EXTENSION_PROVIDER_EVENTS.UnloadExtensionProviderGroup }, listener.Got.ToArray());
+            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, listener);
+        }
+
+        [Fact]
+        public void NotificationsReachTheirCategoryAndAllUntilUnsubscribed()
+        {
+            INotificationDispatcher dispatcher = NotificationDispatcher.Instance;
+            Listener model = new Listener("model");
+            Listener all = new Listener("all");
+            Listener config = new Listener("config");
+            dispatcher.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, model);
+            dispatcher.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_All, all);
+            dispatcher.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Config, config);
+
+            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            dispatcher.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, "model");
+            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            dispatcher.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_All, all);
+
+            Assert.Single(model.Got);
+            Assert.Equal(2, all.Got.Count);
+            Assert.Empty(config.Got);
+        }
+    }
+}
