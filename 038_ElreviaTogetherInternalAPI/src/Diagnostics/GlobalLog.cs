@@ -25,10 +25,12 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			// The importance level is a threshold: only entries whose level is at least this value
 			// are kept.
 			mLog = new Log (ImportanceLevel);
+			mLog.OnTrace += new OnTraceHandler (TraceHandler);
 		}
 
 		static void TraceHandler(Log.TraceRecord Message)
 		{
+			FileLogger.Instance.Trace (Message.Sender, Message.Category, Message.Message, Message.DetailMessage);
 		}
 
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using Elrevia.Together.Core;
 using Elrevia.Together.Core.Plugin;
+using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Extensibility;
@@ -60,9 +61,20 @@ namespace Elrevia.Tests.P081
     public class StartedCore
     {
         public Listener Plugins = new Listener("plugins");
+        public string LogFile;
 
         public StartedCore()
         {
+            // FileLogger writes into the marker file "tvslog" in the user's application-data
+            // folder when it exists; here that folder is a temporary one.
+            string appData = Path.Combine(Path.GetTempPath(), "elrevia-appdata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(appData);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            Environment.SetEnvironmentVariable("APPDATA", appData);
+            LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "tvslog");
+            File.WriteAllText(LogFile, "");
+            GlobalLog.Setup(Log.Level.ExceptionInfo);
+
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "elrevia-core-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "Config"));
@@ -150,6 +162,23 @@ namespace Elrevia.Tests.P081
             Assert.Single(model.Got);
             Assert.Equal(2, all.Got.Count);
             Assert.Empty(config.Got);
+        }
+
+        [Fact]
+        public void TracesGoThroughTheGlobalLogIntoTheLogFile()
+        {
+            DebugMonitor.Trace(this, "Trace title", "trace details");
+            DebugMonitor.TraceException(this, new InvalidOperationException("broken on purpose"));
+            // Traces below the log's importance level stay out of the file.
+            GlobalLog.Instance.Trace(Log.Level.Info, Log.Category.Info, "Test", this, "too low", "");
+
+            string text;
+            using (FileStream stream = new FileStream(core.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                text = new StreamReader(stream).ReadToEnd();
+            Assert.StartsWith("TVS LOG FILE CREATED ON", text);
+            Assert.Contains("Trace title - trace details", text);
+            Assert.Contains("broken on purpose", text);
+            Assert.DoesNotContain("too low", text);
         }
     }
 }
