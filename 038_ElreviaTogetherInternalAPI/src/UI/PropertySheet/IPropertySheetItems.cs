@@ -1,4 +1,4 @@
-namespace Elrevia.Together.Core.UI.PropertySheet {
+namespace Elrevia.Together.InternalAPI.UI.PropertySheet {
 	/// <summary>
 	/// Entries are reached by position from zero to Count minus one, or by Name through FindByName.
 	/// </summary>

@@ -1,6 +1,6 @@
 using System.Drawing.Design;
 
-namespace Elrevia.Together.Core.UI.PropertySheet {
+namespace Elrevia.Together.InternalAPI.UI.PropertySheet {
 	/// <summary>
 	/// One editable entry in the property panel. Category and DisplayName group and label it, and
 	/// Editor may supply a specialised UITypeEditor.
@@ -42,6 +42,10 @@ namespace Elrevia.Together.Core.UI.PropertySheet {
 			set;
 		}
 		UITypeEditor Editor {
+			get;
+			set;
+		}
+		System.ComponentModel.TypeConverter Converter {
 			get;
 			set;
 		}

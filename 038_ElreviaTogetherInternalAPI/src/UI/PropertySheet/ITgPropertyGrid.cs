@@ -1,8 +1,7 @@
-using Elrevia.Together.Core.UI.PropertyEditors;
 using System;
 using System.Windows.Forms;
 
-namespace Elrevia.Together.Core.UI.PropertySheet {
+namespace Elrevia.Together.InternalAPI.UI.PropertySheet {
 	/// <summary>
 	/// Contract for the grid host. It exposes the Windows Forms PropertyGrid, its window handle and
 	/// its items.
