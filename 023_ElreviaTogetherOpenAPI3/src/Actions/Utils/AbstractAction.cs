@@ -589,7 +589,7 @@ namespace Elrevia.Together.OpenAPI3.Actions.Utils
 
 				// An info of any other kind adds no descriptor. Only its subjects and diagrams are
 				// merged.
-				if (descrInfo.InfoType == DescriptorInfoType.WholeInfo)
+				if (descrInfo.InfoType == DescriptorInfoType.Descriptor)
 				{
 					uiDescriptor = descrInfo.UIDescriptor;
 				}

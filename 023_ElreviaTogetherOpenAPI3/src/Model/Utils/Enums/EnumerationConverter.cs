@@ -157,6 +157,12 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
             return new StringEnumerationImpl(arrSource);
         }
         /// <summary>
+        /// Creates an IdEnumeration from a collection of element ids (ints).
+        /// </summary>
+        public static IdEnumeration CreateIdEnumeration(ICollection arrSource) {
+            return new IdEnumerationImpl(arrSource);
+        }
+        /// <summary>
         /// Creates a UniqueNameDescriptorEnumeration from a collection of UniqueNameDescriptor.
         /// Note: the input collection has to contain  elements of type
         /// <tt>UniqueNameDescriptor</tt>.
@@ -260,6 +266,16 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
 
    
         
+        private class IdEnumerationImpl : EnumerationAdapter, IdEnumeration {
+            public IdEnumerationImpl(ICollection arrSource)
+                : base(arrSource) {
+            }
+
+            public int next() {
+                return (int) nextElement();
+            }
+        }
+
         private class StringEnumerationImpl : EnumerationAdapter, StringEnumeration {
             public StringEnumerationImpl(ICollection arrSource)
                 : base(arrSource) {
