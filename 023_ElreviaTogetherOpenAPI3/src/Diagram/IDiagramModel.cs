@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using Elrevia.Together.OpenAPI3.Exceptions;
 using Elrevia.Together.OpenAPI3.Model.Elements; 
 using Elrevia.Together.OpenAPI3.Diagram.Element;
 using Elrevia.Together.OpenAPI3.Diagram.Shape;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using Elrevia.Together.OpenAPI3.Memento;
 
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;

@@ -1,5 +1,5 @@
 using System;
-using Elrevia.Together.OpenAPI3.VFS;
+using VFS;
 namespace Elrevia.Together.OpenAPI3.IDECore.Project
 {
     public interface IIdeProject : PlatformProject

@@ -1,6 +1,4 @@
 using Elrevia.Together.OpenAPI3.Diagram;
-using Elrevia.Together.OpenAPI3.Diagram.Layout;
-using Elrevia.Together.OpenAPI3.Diagram.Notation;
 using Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider;
 
 namespace Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider

@@ -27,7 +27,7 @@ using Elrevia.Together.OpenAPI3.Diagrams.Registry;
 using Elrevia.Together.OpenAPI3.Diagrams.Utils;
 using Elrevia.Together.OpenAPI3.UI.Diagrams;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.VFS;
+using VFS;
 
 namespace Elrevia.Together.InternalAPI.UI.Trees
 {
