@@ -8,8 +8,6 @@ using Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.Together.InternalAPI.IDEInterop;
-using Elrevia.Together.CoreResources;
-using Elrevia.Together.OpenAPI3.Utils.ModuleUtils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
@@ -32,7 +30,7 @@ namespace Elrevia.Together.Core.Resources {
 			objAssemblies = new AssembliesCache();
 			// The subscription must be undone in Dispose, or the dispatcher keeps this instance
 			// alive and calls it on every extension load.
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.ExtensionProviderEventsCategory, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this);
 
 			IValueComparator stringComp = ValueComparatorAccess.getStringComparator();
 			IValueComparator metaComp = ValueComparatorAccess.getMetaFieldComparator();
@@ -53,9 +51,9 @@ namespace Elrevia.Together.Core.Resources {
 
 		public void Notify(NotificationEventArgs Args) {
 			EVENT_CATEGORY category = Args.Category;
-			if (category == EVENT_CATEGORY.ExtensionProviderEventsCategory) {
+			if (category == EVENT_CATEGORY.EVTCTG_ExtensionProvider) {
 				EXTENSION_PROVIDER_EVENTS newExtension = (EXTENSION_PROVIDER_EVENTS)Args.Message;
-				if (newExtension == EXTENSION_PROVIDER_EVENTS.ExtensionLoadedEvent)
+				if (newExtension == EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded)
 					registerExtensions();
 			}
 		}
@@ -70,7 +68,7 @@ namespace Elrevia.Together.Core.Resources {
 		#region IDisposable Members
 
 		public void Dispose() {
-			NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.ExtensionProviderEventsCategory, this);
+			NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this);
 		}
 
 		#endregion
