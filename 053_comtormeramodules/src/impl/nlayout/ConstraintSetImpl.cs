@@ -1,7 +1,7 @@
 using com.tormera.modules.impl.nlayout.util;
 using com.tormera.modules.nlayout.util;
 
-namespace com.tormera.modules.impl.nlayout
+namespace com.tormera.modules.impl.nlayout.util
 {
 	
 	/// <summary> Implementation of the constraints set that is used by the clients of

@@ -14,7 +14,6 @@ namespace com.tormera.modules.impl.nlayout
 	using com.tormera.modules.impl.nlayout.graph.edge;
 	using com.tormera.modules.impl.nlayout.algorithm;
 	using com.tormera.modules.nlayout.graph.edge;
-	using com.tormera.modules.nlayout.diagram;
 	using com.tormera.modules.nlayout.algorithm;
 	using com.tormera.modules.nlayout.geometry;
 	using com.tormera.modules.nlayout.identification;

@@ -25,7 +25,7 @@ namespace com.tormera.modules.nlayout.adjustment
 			/// <summary>
 			/// Builds the info for a module from its service.
 			/// </summary>
-			com.tormera.modules.nlayout.adjustment.ModulePropertiesInfo craeteModulePropertiesInfo(com.tormera.modules.nlayout.adjustment.LService lService);
+			com.tormera.modules.nlayout.adjustment.ModulePropertiesInfo craeteModulePropertiesInfo(com.tormera.modules.nlayout.LService lService);
 		}
 	}
 }

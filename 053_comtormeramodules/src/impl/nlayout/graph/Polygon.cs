@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using GraphicsUtil;
+using static com.tormera.modules.impl.nlayout.graph.GraphicsUtil;
 using com.tormera.modules.nlayout.geometry;
 using java.awt;
 using com.tormera.modules.nlayout.graph;

@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using com.ms.vjsharp.lang;
-using com.tormera.modules.nlayout.common;
 using com.tormera.modules.nlayout.graph;
 using com.tormera.modules.nlayout.identification;
 

@@ -1,6 +1,5 @@
 using System;
 using java.util;
-using com.tormera.modules.nlayout.common;
 using com.tormera.modules.nlayout.graph;
 using com.tormera.modules.nlayout.graph.structure;
 using com.tormera.modules.nlayout.identification;

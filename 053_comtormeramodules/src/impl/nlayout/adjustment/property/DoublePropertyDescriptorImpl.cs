@@ -118,6 +118,35 @@ namespace com.tormera.modules.impl.nlayout.adjustment.property
 			return java.lang.Double.toString(myDefaultValue);
 		}
 
+		/// <summary>
+		/// A value is valid when it reads as a double; bounds are applied by parseValue.
+		/// </summary>
+		public override bool validateValue(System.String claimantOptionValue)
+		{
+			try
+			{
+				java.lang.Double.parseDouble(claimantOptionValue);
+				return true;
+			}
+			catch (java.lang.NumberFormatException)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Reads the value as a Double, fitted into the bounds; text that is no number gives the
+		/// default.
+		/// </summary>
+		public override System.Object parseValue(System.String claimantOptionValue)
+		{
+			if (!validateValue(claimantOptionValue))
+			{
+				return new java.lang.Double(myDefaultValue);
+			}
+			return new java.lang.Double(fitIntoBounds(java.lang.Double.parseDouble(claimantOptionValue)));
+		}
+
 		/// <param name="d">
 		/// 
 		/// </param>

@@ -79,6 +79,33 @@ namespace com.tormera.modules.impl.nlayout.adjustment.property
         }
 
         /// <summary>
+        /// A value is valid when it reads as an int; bounds are applied by parseValue.
+        /// </summary>
+        public override bool validateValue(String claimantOptionValue)
+        {
+            try
+            {
+                java.lang.Integer.parseInt(claimantOptionValue);
+                return true;
+            }
+            catch (java.lang.NumberFormatException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the value as an Integer, clamped into the bounds; text that is no int gives the
+        /// default.
+        /// </summary>
+        public override object parseValue(String claimantOptionValue)
+        {
+            if (!this.validateValue(claimantOptionValue))
+                return java.lang.Integer.valueOf(this.myDefaultValue);
+            return java.lang.Integer.valueOf(this.buildInBounds(java.lang.Integer.parseInt(claimantOptionValue)));
+        }
+
+        /// <summary>
         /// Clamps to the nearest bound. For example, with min 3 and max 100, 1 becomes 3 and 250
         /// becomes 100. If min is greater than max, the min check runs first and its result wins.
         /// </summary>

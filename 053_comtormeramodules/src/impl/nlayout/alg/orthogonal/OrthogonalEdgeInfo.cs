@@ -1,5 +1,5 @@
 using System;
-using Lattice;
+using static com.tormera.modules.impl.nlayout.alg.orthogonal.Lattice;
 using com.tormera.modules.nlayout;
 using com.tormera.modules.nlayout.geometry;
 using com.tormera.modules.nlayout.graph;

@@ -1,6 +1,6 @@
 using System;
 using java.util;
-using Lattice;
+using static com.tormera.modules.impl.nlayout.alg.orthogonal.Lattice;
 using com.tormera.modules.nlayout.graph;
 using com.tormera.modules.nlayout.util;
 

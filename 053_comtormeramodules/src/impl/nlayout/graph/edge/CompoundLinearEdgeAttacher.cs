@@ -187,6 +187,27 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
                     }
                 }
         
+        /// <summary>
+        /// Attaches the edge's ends to the areas of its end elements; the state is cleared and the
+        /// log flushed afterwards, whatever happens.
+        /// </summary>
+        public virtual void attach(com.tormera.modules.nlayout.graph.Edge edge) {
+                    myLog = LoggingCenter.createBuffer(LoggingCenter.getEdgeBodyCalculationLogger(), 0);
+                    LoggingCenter.appendToBuffer("\n--------attach------------------------", myLog);
+                    LoggingCenter.appendToBuffer("-->[in]\tedge = ", edge, myLog);
+                    try {
+                        if (!initAttach(edge)) {
+                            LoggingCenter.appendToBuffer("-> in data are not valid. exit.", myLog);
+                            return;
+                        }
+                        attach();
+                        LoggingCenter.appendToBuffer("<--[out]\tedge.body = ", edge.getBody(), myLog);
+                    } finally {
+                        LoggingCenter.getEdgeBodyCalculationLogger().log(0, LoggingCenter.clearBuffer(myLog));
+                        clear();
+                    }
+        }
+
         [JavaFlags(4)]
         virtual public bool commonInit(com.tormera.modules.nlayout.graph.Edge edge) {
                    myEdge = edge;

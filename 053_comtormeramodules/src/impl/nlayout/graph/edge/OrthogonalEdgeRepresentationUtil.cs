@@ -55,8 +55,8 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 				com.tormera.modules.nlayout.graph.Vertex dummyVertex = getDummyVertex();
 				dummyVertex.getDescriptor().setPosition(bendPoint.x, bendPoint.y);
 				parentGraph.addDummyVertex(dummyVertex);
-				com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl edgeTemplate = getDummyEdge();
-				new com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, edge.getStart(), dummyVertex, (com.tormera.modules.nlayout.graph.Edge.Constraints)edge.getDescriptor().getConstraints().getCopy(), (java.util.List)null);
+				com.tormera.modules.impl.nlayout.graph.EdgeImpl edgeTemplate = getDummyEdge();
+				new com.tormera.modules.impl.nlayout.graph.EdgeImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, edge.getStart(), dummyVertex, (com.tormera.modules.nlayout.graph.Edge.Constraints)edge.getDescriptor().getConstraints().getCopy(), (java.util.List)null);
 				edgeTemplate.setStart(edge.getStart());
 				edgeTemplate.setEnd(dummyVertex);
 				// The shared dummy edge takes the real edge's constraints so that the temporary
@@ -221,7 +221,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			com.tormera.modules.nlayout.graph.Graph parentGraph = edge.getParentGraph();
 			com.tormera.modules.nlayout.graph.Vertex additionalVertex = new com.tormera.modules.impl.nlayout.graph.VertexImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, new java.awt.Point(attachPoint), new java.awt.Dimension(0, 0));
 			parentGraph.addDummyVertex(additionalVertex);
-			com.tormera.modules.nlayout.graph.Edge additionalEdge = new com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, ((!atStart)?additionalVertex:edge.getStart()), ((!atStart)?edge.getEnd():additionalVertex), (com.tormera.modules.nlayout.graph.Edge.Constraints)edge.getDescriptor().getConstraints().getCopy(), (java.util.List)null);
+			com.tormera.modules.nlayout.graph.Edge additionalEdge = new com.tormera.modules.impl.nlayout.graph.EdgeImpl((com.tormera.modules.nlayout.identification.GraphElementId)null, ((!atStart)?additionalVertex:edge.getStart()), ((!atStart)?edge.getEnd():additionalVertex), (com.tormera.modules.nlayout.graph.Edge.Constraints)edge.getDescriptor().getConstraints().getCopy(), (java.util.List)null);
 			parentGraph.addDummyEdge(additionalEdge);
 			additionalEdge.getBody().calculateDefaultBody();
 			if (atStart) {
@@ -568,7 +568,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			com.tormera.modules.nlayout.graph.Vertex startVertex = (com.tormera.modules.nlayout.graph.Vertex)edge.getStart();
 			com.tormera.modules.nlayout.graph.Vertex.Descriptor startVertexDescriptor = startVertex.getDescriptor();
 			com.tormera.modules.nlayout.graph.Vertex additionalVertex = getDummyVertex();
-			com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl additionalEdge = getDummyEdge();
+			com.tormera.modules.impl.nlayout.graph.EdgeImpl additionalEdge = getDummyEdge();
 			com.tormera.modules.nlayout.graph.Vertex.Descriptor additionalVertexDescriptor = additionalVertex.getDescriptor();
 			if (startY.segmentContainsPoint((float)attachPointOnOrt)) {
 				additionalVertexDescriptor.setPosition(attachPoint);
@@ -619,7 +619,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			return points;
 		}
 		
-		private void addDummyEdgePointsTo(com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl additionalEdge, com.tormera.modules.nlayout.graph.Vertex vertex, com.tormera.modules.nlayout.graph.Vertex additionalVertex, com.tormera.modules.nlayout.graph.Graph graph, java.util.List points, bool considerInPoint) {
+		private void addDummyEdgePointsTo(com.tormera.modules.impl.nlayout.graph.EdgeImpl additionalEdge, com.tormera.modules.nlayout.graph.Vertex vertex, com.tormera.modules.nlayout.graph.Vertex additionalVertex, com.tormera.modules.nlayout.graph.Graph graph, java.util.List points, bool considerInPoint) {
 			additionalEdge.setStart(vertex);
 			additionalEdge.setEnd(additionalVertex);
 			graph.addDummyEdge(additionalEdge);
@@ -815,9 +815,9 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 			return dummyVertexInUse;
 		}
 		
-		private static com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl getDummyEdge() {
+		private static com.tormera.modules.impl.nlayout.graph.EdgeImpl getDummyEdge() {
 			if (dummyEdgeInUse == null) {
-				dummyEdgeInUse = new com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl();
+				dummyEdgeInUse = new com.tormera.modules.impl.nlayout.graph.EdgeImpl();
 				((com.tormera.modules.nlayout.util.ConstraintSet)dummyEdgeInUse.getDescriptor().getConstraints()).setConstraint(64, false);
 			}
 			return dummyEdgeInUse;
@@ -825,7 +825,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
 	
 		private static com.tormera.modules.nlayout.graph.Vertex dummyVertexInUse;
 		
-		private static com.tormera.modules.impl.nlayout.graph.edge.EdgeImpl dummyEdgeInUse;
+		private static com.tormera.modules.impl.nlayout.graph.EdgeImpl dummyEdgeInUse;
 		
 		private static int minimalDistanceFromSidePoint = 10;
 	}

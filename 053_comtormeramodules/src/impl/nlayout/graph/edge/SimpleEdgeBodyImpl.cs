@@ -1,6 +1,5 @@
 using System;
 using java.util;
-using Elrevia.Together.Diagram.Basics;
 using Elrevia.Together.DrawingSurface;
 
 using com.tormera.modules.nlayout;

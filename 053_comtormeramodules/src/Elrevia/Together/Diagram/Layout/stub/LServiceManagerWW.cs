@@ -12,7 +12,7 @@ namespace Elrevia.Together.Diagram.Layout.stub
 {
 public class LServiceManagerWW : LServiceManager
 {
-	private static HashMap map;   //maps nlayout interface and impl
+	private static HashMap map = new HashMap();   //maps nlayout interface and impl
 	private static HashMap hash;  //maps algorithm interface to a list of lservices
 
 	public LServiceManagerWW() : base()

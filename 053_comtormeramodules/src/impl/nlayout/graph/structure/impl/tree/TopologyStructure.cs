@@ -5,7 +5,6 @@ using com.tormera.modules.nlayout.graph;
 using com.tormera.modules.nlayout.graph.structure;
 using com.tormera.modules.nlayout.util;
 using com.tormera.modules.nlayout.identification;
-using com.tormera.modules.impl.nlayout.geometry;
 using com.tormera.modules.impl.nlayout.identification;
 using com.tormera.modules.impl.nlayout.util;
 using com.tormera.modules.nlayout.geometry;
