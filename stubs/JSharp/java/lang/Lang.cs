@@ -199,7 +199,7 @@ namespace java.lang
         public abstract long longValue();
         public abstract float floatValue();
         public abstract double doubleValue();
-        public virtual byte byteValue() { return (byte)intValue(); }
+        public virtual sbyte byteValue() { return (sbyte)intValue(); }
         public virtual short shortValue() { return (short)intValue(); }
     }
 
@@ -322,7 +322,7 @@ namespace java.lang
         public override long longValue() { return value; }
         public override float floatValue() { return value; }
         public override double doubleValue() { return value; }
-        public override byte byteValue() { return (byte)value; }
+        public override sbyte byteValue() { return value; }
         public int compareTo(object o) { return value.CompareTo(((Byte)o).value); }
         public override bool Equals(object o) { return o is Byte && ((Byte)o).value == value; }
         public override int GetHashCode() { return value; }

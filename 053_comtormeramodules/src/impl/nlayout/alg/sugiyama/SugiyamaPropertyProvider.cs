@@ -99,6 +99,22 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama {
             return propertyManager.getValue(propertyName, description.getDefaultValue());
         }
         
+        /// <summary>
+        /// The stored value of an int option, read through its descriptor (so it is kept in the
+        /// descriptor's bounds), or its default when there is no property manager.
+        /// </summary>
+        [JavaFlags(8)]
+        public static int getIntValue(System.String propertyName, com.tormera.modules.nlayout.adjustment.PropertyManager propertyManager) {
+            if (com.tormera.modules.impl.nlayout.alg.sugiyama.SugiyamaPropertyProvider.ourPropertyMap == null) {
+                com.tormera.modules.impl.nlayout.alg.sugiyama.SugiyamaPropertyProvider.initialize();
+            }
+            com.tormera.modules.nlayout.adjustment.IntPropertyDescriptor description = (com.tormera.modules.nlayout.adjustment.IntPropertyDescriptor)com.tormera.modules.impl.nlayout.alg.sugiyama.SugiyamaPropertyProvider.ourPropertyMap.get(propertyName);
+            if (propertyManager == null) {
+                return description.getDefaultValue();
+            }
+            return ((java.lang.Integer)description.parseValue(propertyManager.getValue(propertyName, description.getDefaultValueString()))).intValue();
+        }
+        
         virtual public System.String getModuleName() {
             return "com.tormera.modules.impl.nlayout.alg.sugiyama";
         }
