@@ -218,7 +218,7 @@ namespace com.tormera.modules.impl.nlayout
 				Edge e = (Edge) graphElement;
 				e.validate();
 				((ConstraintSet) e.getDescriptor().getConstraints()).setConstraint(128, false);
-				subset.addTo(e, System.Int32.Parse((2).ToString()));
+				subset.addTo(e, (sbyte)System.Int32.Parse((2).ToString()));
 				CascadeUpdater.update(e, chainIds, subset);
 			}
 			

@@ -100,7 +100,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 			{
 				return null;
 			}
-			return !forward ? ((EdgeSegment)edge.getBody().getLastCoreSegment()).getInPoint() : ((EdgeSegment)edge.getBody().getFirstCoreSegment()).getOutPoint();}
+			return !forward ? ((EdgeSegmentLine)edge.getBody().getLastCoreSegment()).getInPoint() : ((EdgeSegmentLine)edge.getBody().getFirstCoreSegment()).getOutPoint();}
 		}
 		/// <summary>
 		/// True only when binding is required at the chosen end, the opposite element is not a

@@ -131,7 +131,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
       copy.calculateDefaultBody();
       List structureCopy = copy.getBody().getStructureCopy();
       vertex.getDescriptor().setConstraints(constraints);
-      parentGraph.deleteStar(rigidPortVertex.getId(), (Edge) null);
+      parentGraph.deleteStar(rigidPortVertex.getId(), (List) null);
       return structureCopy;
     }
 

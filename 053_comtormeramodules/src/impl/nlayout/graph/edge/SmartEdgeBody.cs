@@ -119,7 +119,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 					return false;
 				}
 				//returns segment to bend around on.
-				sbyte conjugateSide = LineSegment.segmentContainsPoint(((float) shapeToBendAround.x), ((float) (shapeToBendAround.x + shapeToBendAround.width)), ((float) lastPaintPoint.x)) ? (sbyte) (lastPaintPoint.y >= shapeToBendAround.y?BoxInfo.SIDE_BELOW:BoxInfo.SIDE_ABOVE):(LineSegment.segmentContainsPoint(((float) shapeToBendAround.y), ((float) (shapeToBendAround.y + shapeToBendAround.height)), ((float) lastPaintPoint.y))?(sbyte) (lastPaintPoint.x >= shapeToBendAround.x?BoxInfo.SIDE_ON_RIGHT:BoxInfo.SIDE_ON_LEFT):(sbyte) BoxInfo.SIDE_UNKNOWN);
+				sbyte conjugateSide = LineSegment.segmentContainsPoint(((float) shapeToBendAround.x), ((float) (shapeToBendAround.x + shapeToBendAround.width)), ((float) lastPaintPoint.x)) ? (sbyte) (lastPaintPoint.y >= shapeToBendAround.y?BoxInfo.BOTTOM_SIDE:BoxInfo.TOP_SIDE):(LineSegment.segmentContainsPoint(((float) shapeToBendAround.y), ((float) (shapeToBendAround.y + shapeToBendAround.height)), ((float) lastPaintPoint.y))?(sbyte) (lastPaintPoint.x >= shapeToBendAround.x?BoxInfo.RIGHT_SIDE:BoxInfo.LEFT_SIDE):(sbyte) BoxInfo.COMMON_WRONG);
 				// True when every original segment was cut away. Both ends are then recomputed
 				// instead of one.
 				bool isGoUpAndDown = bendArea.size() == 0;
