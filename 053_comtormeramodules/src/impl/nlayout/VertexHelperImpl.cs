@@ -47,7 +47,7 @@ namespace com.tormera.modules.impl.nlayout
 				// stored position even when that position is invalid.
 				if ((!vertexInfo.positionIsValid()) && (!(this.isCompound(descriptor))))
 				{
-					vertexUtil.positionChild(vertex, (Graph)null);
+					vertexUtil.positionChild(vertex, (GraphSubset)null);
 					// A vertex that has just been placed is always checked for overlap, whatever
 					// the caller passed in.
 					placeNullPositionedVertexWithoutOverlapping = true;
@@ -150,7 +150,7 @@ namespace com.tormera.modules.impl.nlayout
 			VertexUtil vertexUtil = VertexUtil.getVertexUtil();
 			if ((!vertexInfo.positionIsValid()) && (!(this.isCompound(descriptor))))
 			{
-				vertexUtil.positionChild(vertex, (Graph)null);
+				vertexUtil.positionChild(vertex, (GraphSubset)null);
 				// A vertex label gets a position but does not force an overlap correction, and on
 				// its own it does not count as updated.
 				if (!vertexUtil.isVertexLabel(descriptor))
