@@ -521,6 +521,7 @@ namespace java.lang
     {
         public static readonly java.io.PrintStream @out = new java.io.PrintStream(global::System.Console.OpenStandardOutput());
         public static readonly java.io.PrintStream err = new java.io.PrintStream(global::System.Console.OpenStandardError());
+        public static readonly java.io.InputStream @in = new java.io.FileInputStream(global::System.Console.OpenStandardInput());
 
         public static long currentTimeMillis()
         {
