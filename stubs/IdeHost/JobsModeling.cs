@@ -1,0 +1,91 @@
+// Stands in for the native IDE core: the jobs of the modeling feature's core (081), API (023) and
+// toolkit (038). The core is started as 041's Register.IDERegister()/go() start it, with the host's
+// plug-in config pointing at this program's folder and its Config/Plugins.config.
+using System;
+using System.Collections;
+using Elrevia.Together.Core;
+using Elrevia.Together.Core.Plugin;
+using Elrevia.Together.InternalAPI.Diagnostics;
+using Elrevia.Together.InternalAPI.IDEInterop;
+using Elrevia.Together.InternalAPI.Registrator;
+using Elrevia.Together.OpenAPI3.Config;
+using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+using Elrevia.Together.OpenAPI3.Notify;
+using Elrevia.Together.OpenAPI3.ServiceProvider;
+
+namespace IdeHost
+{
+    /// <summary>The host's plug-in config: the installation directory is this program's folder.</summary>
+    class HostPluginConfig : IPluginConfig
+    {
+        public string getDirectory(PluginConfigDirectory enKind) { return AppDomain.CurrentDomain.BaseDirectory; }
+        public string GetInstallationDirectory() { return AppDomain.CurrentDomain.BaseDirectory; }
+        public string GetApplicationUserDirectory() { return AppDomain.CurrentDomain.BaseDirectory; }
+    }
+
+    class PrintingListener : INotificationListener
+    {
+        public string Id { get { return "IdeHost"; } }
+        public void Notify(NotificationEventArgs Args) { Console.WriteLine("notified: {0} {1}", Args.Category, Args.Message); }
+    }
+
+    public static class JobsModeling
+    {
+        static bool started;
+
+        static void StartCore()
+        {
+            if (started) return;
+            started = true;
+            GlobalLog.Setup(Log.Level.ExceptionInfo);
+            IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
+            manager.AddService(typeof(IPluginConfig), new HostPluginConfig());
+            manager.Startup();
+            TogetherCore.Start();
+            PluginManager.Launch();
+        }
+
+        /// <summary>Starts the modeling core from Config/Plugins.config and lists what loaded.</summary>
+        public static int Start(string[] args)
+        {
+            StartCore();
+            Console.WriteLine("services: " + ServiceProvider.Instance.GetType().FullName);
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                Console.WriteLine("module: " + ((IModule)modules.Current).Name);
+            foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,
+                ExtensionProviderType.ACTION, ExtensionProviderType.RESOURCE, ExtensionProviderType.PROPERTY })
+                for (IEnumerator providers = ExtensionManagerAccess.Manager.GetLoadedExtensions(type); providers.MoveNext(); )
+                    Console.WriteLine("provider {0}: {1}", type, providers.Current);
+            return 0;
+        }
+
+        /// <summary>Sends a model notification through the dispatcher to a subscribed listener.</summary>
+        public static int Notify(string[] args)
+        {
+            StartCore();
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            return 0;
+        }
+
+        /// <summary>metaclass language: looks up the best item of a two-key priority registrator.</summary>
+        public static int Registrator(string[] args)
+        {
+            var registrator = new OrderedPriorityRegistrator(new IValueComparator[] { new StringComparator(), new StringComparator() });
+            registrator.registerItem(new object[] { "Class", null }, "any language's class");
+            registrator.registerItem(new object[] { "Class", "Java" }, "Java class");
+            Console.WriteLine(registrator.getRegistryItem(new object[] { args[0], args[1] }, true));
+            return 0;
+        }
+
+        /// <summary>metaclass name: the unique name of an element and of a reference to it.</summary>
+        public static int UniqueName(string[] args)
+        {
+            var descriptor = new UniqueNameDescriptorAdapter(args[0], args[1]);
+            Console.WriteLine(descriptor.getUin());
+            Console.WriteLine(new UniqueNameDescriptorAdapter(descriptor).getUin());
+            return 0;
+        }
+    }
+}
