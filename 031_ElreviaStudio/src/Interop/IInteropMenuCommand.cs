@@ -3,6 +3,20 @@ using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Studio.Interop
 {
+	// A second declaration of the interface that Elrevia.Studio.Interop.2.cs declares with its COM
+	// identity; that one is built.
+#if false
+	public interface IInteropMenuCommand
+	{
+		bool Checked {get; set;}
+		bool Enabled {get; set;}
+		bool Visible {get; set;}
+		IntPtr GetHbitmap();
+		string Text {get; set;}
+		void Invoke(); 
+	}
+#endif
+
 	/// <summary>
 	/// Defaults are unchecked, enabled, hidden, no bitmap and a no-op Invoke. All setters are
 	/// ignored unless overridden.
