@@ -19,6 +19,7 @@ namespace IdeHost
         {
             services[typeof(IOTAService)] = new OTAService();
             services[typeof(Elrevia.Studio.Interop.IInteropMessageService)] = new MessageView();
+            services[typeof(IOTAModuleServices)] = new FileModuleServices();
         }
 
         public int AddOTAExtension(object extension)

@@ -25,6 +25,8 @@ namespace IdeHost
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },
+            new object[] { "unittest-frameworks", "[framework description host]: list the unit-test frameworks and runners; add a runner and save (048)", (Job)Jobs048.Frameworks },
+            new object[] { "unittest-generate", "file.cs [framework]: write a test skeleton for a source file's classes (048)", (Job)Jobs048.Generate },
         };
 
         [STAThread]

@@ -1,0 +1,199 @@
+// Stands in for the native IDE core: its module services. A module is a source file opened from
+// disk; its editor reads and writes the file itself, and its code DOM is what the C# compiler
+// finds in it (namespaces, imports, types and their methods), standing in for the personality's
+// own code DOM.
+using System;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Elrevia.Studio.ToolsAPI;
+using Microsoft.CSharp;
+
+namespace IdeHost
+{
+    public class FileModuleServices : IOTAModuleServices
+    {
+        private ArrayList modules = new ArrayList();
+        private IOTAModule current;
+
+        public IOTAModule FindModule(string fileName)
+        {
+            foreach (IOTAModule module in modules)
+                if (module.FileName == Path.GetFullPath(fileName))
+                    return module;
+            return null;
+        }
+
+        /// <summary>Opens the file as a module, which becomes the current one.</summary>
+        public IOTAModule OpenModule(string fileName)
+        {
+            current = FindModule(fileName);
+            if (current == null)
+                modules.Add(current = new FileModule(Path.GetFullPath(fileName)));
+            return current;
+        }
+
+        public IOTAModule CurrentModule { get { return current; } }
+        public int ModuleCount { get { return modules.Count; } }
+        public IOTAModule GetModule(int index) { return (IOTAModule)modules[index]; }
+        public bool CloseAll() { modules.Clear(); current = null; return true; }
+        public bool SaveAll() { return true; }
+        public IOTAModule CreateModule(IOTACreator Creator) { throw new NotSupportedException(); }
+        public bool NewModule() { throw new NotSupportedException(); }
+        public IOTAProjectGroup MainProjectGroup { get { return null; } }
+        public IOTAProject ActiveProject { get { return null; } }
+        public IOTAProject FindProjectFromFileNameEntry(string filename) { return null; }
+        public int AddFileSystem(IOTAFileSystem fileSystem) { throw new NotSupportedException(); }
+        public void RemoveFileSystem(int index) { throw new NotSupportedException(); }
+        public void GetNewModuleAndClassName(string Prefix, ref string unitIdent, ref string className, ref string fileName) { throw new NotSupportedException(); }
+    }
+
+    public class FileModule : IOTAModule, IOTAEditor, IOTASourceEditor, IOTACodeDomProvider, IOTACodeDomFile, IOTAFileReader
+    {
+        private string fileName;
+        private MemoryStream reader;
+
+        public FileModule(string fileName)
+        {
+            this.fileName = fileName;
+        }
+
+        public event EventHandler BeforeSave, AfterSave, Closed, Modified, Renamed;
+        public event RenameNotificationEventHandler BeforeRename, AfterRename;
+        public event ViewNotificationEventHandler ViewNotification;
+        public event ViewActivatedEventHandler ViewActivated;
+
+        public string FileName { get { return fileName; } set { fileName = value; } }
+        public string FileSystem { get { return ""; } set { } }
+        public bool Close(bool forceClosed) { return true; }
+        public bool Save(bool changeName, bool forceSave) { return true; }
+        public int ModuleFileCount { get { return 1; } }
+        public IOTAEditor ModuleFileEditors(int index) { return this; }
+        public IOTAEditor CurrentEditor { get { return this; } }
+        public void MarkModified() { }
+        public int OwnerModuleCount { get { return 0; } }
+        public IOTAModule GetOwnerModule(int index) { return null; }
+        public void Show() { }
+        public void ShowFileName(string fileName) { }
+        public void AddService(Type serviceType, object serviceHandler) { throw new NotSupportedException(); }
+        public object GetService(Type serviceType) { return serviceType.IsInstanceOfType(this) ? this : null; }
+        public void RemoveService(Type serviceType) { }
+        public IServiceContainer ServiceContainer { get { return null; } }
+
+        // The editor: the file's text.
+        public bool IsModified { get { return false; } }
+        public IOTAModule Module { get { return this; } }
+        public IOTAFileReader CreateReader() { reader = new MemoryStream(File.ReadAllBytes(fileName)); return this; }
+        public IOTAFileWriter CreateWriter() { return new EditWriter(fileName); }
+        public int EditViewCount { get { return 1; } }
+        public IOTAEditView GetEditView(int index) { return new EditView(); }
+        public int LinesInBuffer { get { return File.ReadAllLines(fileName).Length; } }
+        public OTACharPos BlockAfter { get; set; }
+        public OTACharPos BlockStart { get; set; }
+        public OTABlockType BlockType { get; set; }
+        public bool BlockVisible { get; set; }
+        public int SubViewCount { get { return 0; } }
+        public string GetSubViewIdentifier(int index) { return null; }
+        public int SubViewIndex { get { return 0; } }
+        public void SwitchToView(int index) { }
+        public void SwitchToView(string viewIdentifier) { }
+
+        public byte[] Read(int length, int padding)
+        {
+            byte[] bytes = new byte[length];
+            Array.Resize(ref bytes, reader.Read(bytes, 0, length));
+            return bytes;
+        }
+
+        void IOTAFileReader.Close() { reader = null; }
+
+        // The code DOM.
+        public IOTACodeDomFile CodeDomFile { get { return this; } }
+        public void WriteDom(CodeCompileUnit codeDom, IOTACodeDomGeneratorOptions generatorOptions) { throw new NotSupportedException(); }
+
+        /// <summary>
+        /// Compiles the file and describes what it declares: its namespaces with the file's using
+        /// directives, their public classes and interfaces, and their methods.
+        /// </summary>
+        public CodeObject GetDom()
+        {
+            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll" });
+            parameters.GenerateInMemory = true;
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, fileName);
+            if (results.Errors.HasErrors)
+                throw new InvalidOperationException(results.Errors[0].ToString());
+            CodeCompileUnit unit = new CodeCompileUnit();
+            Hashtable namespaces = new Hashtable();
+            foreach (Type type in results.CompiledAssembly.GetExportedTypes())
+            {
+                CodeNamespace ns = (CodeNamespace)namespaces[type.Namespace ?? ""];
+                if (ns == null)
+                {
+                    namespaces[type.Namespace ?? ""] = ns = new CodeNamespace(type.Namespace);
+                    foreach (Match match in Regex.Matches(File.ReadAllText(fileName), @"^\s*using\s+([\w.]+)\s*;", RegexOptions.Multiline))
+                        ns.Imports.Add(new CodeNamespaceImport(match.Groups[1].Value));
+                    unit.Namespaces.Add(ns);
+                }
+                CodeTypeDeclaration typeDecl = new CodeTypeDeclaration(type.Name);
+                typeDecl.IsClass = type.IsClass;
+                typeDecl.IsInterface = type.IsInterface;
+                foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                {
+                    if (method.IsSpecialName)
+                        continue;
+                    CodeMemberMethod member = new CodeMemberMethod();
+                    member.Name = method.Name;
+                    member.Attributes = MemberAttributes.Public;
+                    member.ReturnType = new CodeTypeReference(method.ReturnType);
+                    foreach (ParameterInfo parameter in method.GetParameters())
+                        member.Parameters.Add(new CodeParameterDeclarationExpression(parameter.ParameterType, parameter.Name));
+                    typeDecl.Members.Add(member);
+                }
+                ns.Types.Add(typeDecl);
+            }
+            return unit;
+        }
+    }
+
+    /// <summary>
+    /// An edit view: there is no screen, so it shows and moves nothing.
+    /// </summary>
+    public class EditView : IOTAEditView
+    {
+        public void Paint() { }
+        public OTAEditPos CursorPos { get; set; }
+        public OTAEditPos TopPos { get; set; }
+        public OTASize ViewSize { get { throw new NotSupportedException(); } }
+        public OTACharPos PosToCharPos(int pos) { throw new NotSupportedException(); }
+        public int CharPosToPos(OTACharPos charPos) { throw new NotSupportedException(); }
+        public void ConvertPos(bool EdPosToCharPos, ref OTAEditPos editPos, ref OTACharPos charPos) { throw new NotSupportedException(); }
+        public void GetAttributeAtPos(OTAEditPos edPos, bool includeMargin, out int element, out int lineFlag) { throw new NotSupportedException(); }
+        public bool SameView(IOTAEditView editView) { return editView == this; }
+        public bool BookmarkGoto(int bookmarkID) { return false; }
+        public bool BookmarkRecord(int bookmarkID) { return false; }
+        public bool BookmarkToggle(int bookmarkID) { return false; }
+        public void ClearAllBookmarks() { }
+        public void Center(int row, int col) { }
+        public IOTAEditBlock Block { get { return null; } }
+        public OTACharPos GetBookmarkPos(int bookmarkID) { throw new NotSupportedException(); }
+        public int BottomRow { get { return 0; } }
+        public IOTAEditBuffer Buffer { get { return null; } }
+        public int LastEditColumn { get { return 0; } }
+        public int LastEditRow { get { return 0; } }
+        public int LeftColumn { get { return 0; } }
+        public IOTAEditPosition Position { get { return null; } }
+        public int RightColumn { get { return 0; } }
+        public int TopRow { get { return 0; } }
+        public void MoveCursorToView() { }
+        public void MoveViewToCursor() { }
+        public void PageDown() { }
+        public void PageUp() { }
+        public int Scroll(int deltaRow, int deltaCol) { return 0; }
+        public void SetTopLeft(int topRow, int leftCol) { }
+        public void SetTempMsg(string msg) { }
+    }
+}
