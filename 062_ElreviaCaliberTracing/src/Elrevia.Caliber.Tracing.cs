@@ -477,7 +477,11 @@ namespace Elrevia.Caliber.Tracing
 	/// uses different rules for single and multi-line comments.
 	/// </summary>
 	//========================================================================
+	// A second declaration of the enum that CommentingScheme.cs declares beside the schemes that
+	// use it; that one is built.
+#if false
 	public enum CommentType { LineCommenting = 1, BlockCommenting = 2 };
+#endif
 
 	#endregion
 
