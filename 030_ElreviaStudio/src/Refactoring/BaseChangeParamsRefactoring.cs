@@ -65,7 +65,7 @@ namespace Elrevia.Studio.Refactoring
 			if (sourceBuffers != null)
 			{
 				foreach (BufferPositions bf in sourceBuffers.Values)
-					bf.Dispose();
+					((IDisposable)bf).Dispose();
 				sourceBuffers = null;
 				sourceFileNames = null;
 			}

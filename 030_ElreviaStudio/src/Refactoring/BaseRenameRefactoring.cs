@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Elrevia.Studio;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.VSLanguageIntegration;
-using Elrevia.Studio.BuildManager;
 
 namespace Elrevia.Studio.Refactoring
 {
@@ -227,7 +225,7 @@ namespace Elrevia.Studio.Refactoring
 			if (sourceBuffers != null)
 			{
 				foreach (BufferPositions buffer in sourceBuffers.Values)
-					buffer.Dispose();
+					((IDisposable)buffer).Dispose();
 
 				sourceBuffers = null;
 				sourceFileNames = null;
