@@ -42,10 +42,16 @@ namespace IdeHost
             result.Append(Encoding.UTF8.GetString(bytes, offset, count));
         }
 
+        /// <summary>
+        /// Writes the file once; closing again does nothing, as the core's writer allows.
+        /// </summary>
         public void Close()
         {
+            if (result == null)
+                return;
             result.Append(original, position, original.Length - position);
             File.WriteAllText(fileName, result.ToString());
+            result = null;
         }
     }
 }

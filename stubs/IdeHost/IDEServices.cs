@@ -19,6 +19,9 @@ namespace IdeHost
         {
             services[typeof(IOTAService)] = new OTAService();
             services[typeof(Elrevia.Studio.Interop.IInteropMessageService)] = new MessageView();
+            services[typeof(IOTAModuleServices)] = new ModuleServices();
+            services[typeof(IOTAFileHistoryManager)] = new FileHistory();
+            services[typeof(IRefactoringUserInterface)] = new RefactoringView();
         }
 
         public int AddOTAExtension(object extension)

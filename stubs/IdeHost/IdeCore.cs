@@ -42,6 +42,10 @@ namespace IdeHost
                 core.SetApplicationSettingsFile(Path.Combine(RootDirectory, "IdeHost.settings"), Path.Combine(dataDirectory, "IdeHost.settings"));
                 core.LoadIDEAddIns();
                 core.CreateServices();
+                // The host application's virtual file service calls the core's exported
+                // functions; the core's files are served here instead.
+                ElreviaIDE.Services.RemoveService(typeof(IOTAVirtualFileService));
+                ElreviaIDE.Services.AddService(typeof(IOTAVirtualFileService), new VirtualFiles());
                 core.LicenseServices = new LicenseService();
                 core.EnvOptionsServices = new EnvOptionsService();
                 core.PaletteServices = new PaletteServices();

@@ -18,6 +18,8 @@ namespace IdeHost
             new object[] { "codeupdate", "file offset length text: replace text in a file through CodeUpdater (032)", (Job)Jobs031.CodeUpdate },
             new object[] { "helpinsight", "doc.xml member-id: a member's XML documentation as help HTML (032)", (Job)Jobs031.HelpInsight },
             new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
+            new object[] { "rename", "folder old new: rename an identifier in the folder's project through the base refactorings (030)", (Job)Jobs030.Rename },
+            new object[] { "changeparams", "folder method \"old params\" \"new params\": change a method's parameters (030)", (Job)Jobs030.ChangeParams },
             new object[] { "sci-start", "start the code model and list the languages its plug-ins support (077)", (Job)JobsCode.SciStart },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },

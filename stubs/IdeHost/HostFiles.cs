@@ -1,0 +1,246 @@
+// Stands in for the native IDE core: its projects, module list, file buffers, file history and
+// refactoring view, as far as the refactorings use them. No file is open in an editor here, so
+// every buffer is the file on disk.
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using Elrevia.Studio.Interop;
+using Elrevia.Studio.Refactoring;
+using Elrevia.Studio.ToolsAPI;
+
+namespace IdeHost
+{
+    /// <summary>
+    /// The core's virtual file service: readers and writers of the files on disk. It takes the
+    /// place of the host application's own, which calls the core's exported functions.
+    /// </summary>
+    public class VirtualFiles : IOTAVirtualFileService
+    {
+        public IOTAVirtualFile OpenFile(string filename) { throw new NotSupportedException(); }
+
+        public IOTAFileReader GetReader(string filename, int offset)
+        {
+            return File.Exists(filename) ? new FileReader(File.ReadAllBytes(filename), offset) : null;
+        }
+
+        public IOTAFileWriter GetWriter(string filename)
+        {
+            return File.Exists(filename) ? new EditWriter(filename) : null;
+        }
+    }
+
+    /// <summary>
+    /// Reads a buffer in blocks; the block that reaches the end has the padding's zero bytes
+    /// after it.
+    /// </summary>
+    public class FileReader : IOTAFileReader
+    {
+        private byte[] bytes;
+        private int position;
+
+        public FileReader(byte[] bytes, int offset)
+        {
+            this.bytes = bytes;
+            position = offset;
+        }
+
+        public byte[] Read(int length, int padding)
+        {
+            int count = Math.Min(length, bytes.Length - position);
+            byte[] block = new byte[count < length ? count + padding : count];
+            Array.Copy(bytes, position, block, 0, count);
+            position += count;
+            return block;
+        }
+
+        public void Close() { }
+    }
+
+    /// <summary>
+    /// The core's module list: no file is open in an editor.
+    /// </summary>
+    public class ModuleServices : IOTAModuleServices
+    {
+        public IOTAModule FindModule(string fileName) { return null; }
+        public IOTAModule CurrentModule { get { return null; } }
+        public int ModuleCount { get { return 0; } }
+        public IOTAModule GetModule(int index) { throw new NotSupportedException(); }
+        public IOTAProject ActiveProject { get { return null; } }
+        public bool CloseAll() { throw new NotSupportedException(); }
+        public IOTAModule CreateModule(IOTACreator Creator) { throw new NotSupportedException(); }
+        public bool NewModule() { throw new NotSupportedException(); }
+        public bool SaveAll() { throw new NotSupportedException(); }
+        public IOTAProjectGroup MainProjectGroup { get { throw new NotSupportedException(); } }
+        public IOTAProject FindProjectFromFileNameEntry(string filename) { throw new NotSupportedException(); }
+        public IOTAModule OpenModule(string fileName) { throw new NotSupportedException(); }
+        public int AddFileSystem(IOTAFileSystem fileSystem) { throw new NotSupportedException(); }
+        public void RemoveFileSystem(int index) { throw new NotSupportedException(); }
+        public void GetNewModuleAndClassName(string Prefix, ref string unitIdent, ref string className, ref string fileName) { throw new NotSupportedException(); }
+    }
+
+    /// <summary>
+    /// The core's project and its options: a project file and the source files beside it. The
+    /// host application wraps it in its own IOTAProject.
+    /// </summary>
+    public class HostProject : IInteropProject, IOTAProjectOptions
+    {
+        private string fileName;
+        private ArrayList files = new ArrayList();
+        private ArrayList notifiers = new ArrayList();
+
+        /// <summary>
+        /// The project of a folder: its files, in name order, under a project file named after
+        /// the folder.
+        /// </summary>
+        public HostProject(string folder, string personality)
+        {
+            folder = Path.GetFullPath(folder);
+            fileName = Path.Combine(folder, Path.GetFileName(folder) + ".dproj");
+            Personality = personality;
+            foreach (string file in Directory.GetFiles(folder))
+                if (file != fileName && Path.GetExtension(file) != ".identcache")
+                    files.Add(file);
+            files.Sort();
+        }
+
+        public string FileName { get { return fileName; } set { fileName = value; } }
+        public string Personality { get; private set; }
+        public int ModuleCount { get { return files.Count; } }
+        public string GetModuleFileName(int index) { return (string)files[index]; }
+        public bool FileInProject(string fileName) { return files.Contains(fileName); }
+        public int HashCode { get { return GetHashCode(); } }
+        public int AddNotifier(IInteropModuleNotifier notifier) { return notifiers.Add(notifier); }
+        public void RemoveNotifier(int index) { notifiers[index] = null; }
+        public void AddService(object serviceHandler) { }
+        public void RemoveService(object serviceHandler) { }
+        public object GetService(Type serviceType) { return null; }
+
+        public bool Close(bool forceClosed) { throw new NotSupportedException(); }
+        public bool Save(bool changeName, bool forceSave) { throw new NotSupportedException(); }
+        public string FileSystem { get { return ""; } set { } }
+        public int ModuleFileCount { get { return 0; } }
+        public IOTAEditor ModuleFileEditor(int index) { throw new NotSupportedException(); }
+        public IOTAEditor CurrentEditor { get { return null; } }
+        public void MarkModified() { throw new NotSupportedException(); }
+        public int OwnerModuleCount { get { return 0; } }
+        public IInteropModule GetOwnerModule(int index) { throw new NotSupportedException(); }
+        public void Show() { throw new NotSupportedException(); }
+        public void ShowFileName(string fileName) { throw new NotSupportedException(); }
+        public IOTAModuleInfo GetModuleInfo(int index) { throw new NotSupportedException(); }
+        public void AddFile(string fileName) { throw new NotSupportedException(); }
+        public void AddFile(string fileName, string parentFile) { throw new NotSupportedException(); }
+        public void AddFile(string fileName, bool isUnit) { throw new NotSupportedException(); }
+        public void RemoveFile(string fileName) { throw new NotSupportedException(); }
+        public void Activate() { throw new NotSupportedException(); }
+        public IOTAProjectOptions ProjectOptions { get { return this; } }
+        public string TargetName { get { return Path.ChangeExtension(fileName, ".exe"); } }
+        public bool ModifiedState { get { return false; } set { } }
+        public IOTAProjectOptionsConfigurations Configurations { get { return null; } }
+        public void EditOptions() { throw new NotSupportedException(); }
+        public object GetOptionValue(string ValueName) { throw new NotSupportedException(); }
+        public void SetOptionValue(string ValueName, object Value) { throw new NotSupportedException(); }
+        public IOTAOptionNames OptionNames { get { throw new NotSupportedException(); } }
+        public IOTAProjectBuilder ProjectBuilder { get { throw new NotSupportedException(); } }
+        public Guid ProjectGUID { get { throw new NotSupportedException(); } }
+        public void Rename(string OldFileName, string NewFileName) { throw new NotSupportedException(); }
+        public void SilentRemoveFile(string fileName) { throw new NotSupportedException(); }
+        public int GetModuleFileNames(int count, ref string[] FileNames) { throw new NotSupportedException(); }
+        public string CurrentConfiguration { get { return "Debug"; } }
+        public string CurrentPlatform { get { return "Win32"; } }
+    }
+
+    /// <summary>
+    /// The core's file history: a temporary label keeps the files' contents, and reverting it
+    /// writes them back.
+    /// </summary>
+    public class FileHistory : IOTAFileHistoryManager
+    {
+        private Hashtable labels = new Hashtable();
+
+        public event EventHandler ProvidersUpdated;
+
+        public void AddTemporaryLabel(string ALabelName, string[] AFiles)
+        {
+            Hashtable contents = new Hashtable();
+            foreach (string file in AFiles)
+                contents[file] = File.ReadAllBytes(file);
+            labels[ALabelName] = contents;
+        }
+
+        public void RevertTemporaryLabel(string ALabelName)
+        {
+            foreach (DictionaryEntry file in (Hashtable)labels[ALabelName])
+                File.WriteAllBytes((string)file.Key, (byte[])file.Value);
+            labels.Remove(ALabelName);
+        }
+
+        public int Count { get { return 0; } }
+        public IOTAFileHistoryProvider GetFileHistoryProvider(int index) { throw new NotSupportedException(); }
+        public int RegisterHistoryProvider(IOTAFileHistoryProvider historyProvider) { throw new NotSupportedException(); }
+        public void UnregisterHistoryProvider(int index) { throw new NotSupportedException(); }
+        public void UpdateProviders() { }
+    }
+
+    /// <summary>
+    /// The core's refactoring view: a tree of result nodes, written out as text.
+    /// </summary>
+    public class RefactoringView : IRefactoringUserInterface
+    {
+        private Hashtable children = new Hashtable();
+        private ArrayList roots = new ArrayList();
+        public string Status = "";
+        public int Errors;
+
+        public void AddRootRefactoringNode(IRefactoringNode node, IRefactoring refactoring) { roots.Add(node); }
+        public void AddChild(IRefactoringNode parent, IRefactoringNode child)
+        {
+            if (child.Icon == RefactoringIcon.ErrorMsg)
+                Errors++;
+            Children(parent).Add(child);
+        }
+
+        public void ClearChildren(IRefactoringNode parent) { Children(parent).Clear(); }
+        public void RemoveChild(IRefactoringNode child) { foreach (ArrayList list in children.Values) list.Remove(child); }
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+        public void ExpandNode(IRefactoringNode node) { }
+        public void StatusMessage(string message) { Status = message; }
+
+        public void InsertChild(IRefactoringNode parent, IRefactoringNode child, NodeInsertType attachMode)
+        {
+            if (attachMode == NodeInsertType.nitFirst)
+                Children(parent).Insert(0, child);
+            else if (attachMode == NodeInsertType.nitAfter)
+                foreach (ArrayList list in children.Values)
+                    if (list.Contains(parent))
+                    {
+                        list.Insert(list.IndexOf(parent) + 1, child);
+                        break;
+                    }
+        }
+
+        private ArrayList Children(IRefactoringNode parent)
+        {
+            ArrayList list = (ArrayList)children[parent];
+            if (list == null)
+                children[parent] = list = new ArrayList();
+            return list;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (IRefactoringNode root in roots)
+                Write(text, root, "");
+            return text.ToString();
+        }
+
+        private void Write(StringBuilder text, IRefactoringNode node, string indent)
+        {
+            text.Append(indent).Append(node.Text).AppendLine();
+            foreach (IRefactoringNode child in Children(node))
+                Write(text, child, indent + "  ");
+        }
+    }
+}
