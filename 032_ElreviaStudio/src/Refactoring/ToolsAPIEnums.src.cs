@@ -53,7 +53,8 @@ namespace Elrevia.Studio.Refactoring
         /// An item representing a found reference.
         /// </summary>
         FindReferenceItem=9,
-        OpenNode=MainRefactoring, OpenFile=FileGroup, Bullet=FileLineItem, OpenErrorNode=ErrorGroup, ErrorMsg=ErrorItem, OpenWarningNode=WarningGroup, WarningFile=WarningFileItem, WarningMsg=WarningItem
+        OpenNode=MainRefactoring, OpenFile=FileGroup, Bullet=FileLineItem, OpenErrorNode=ErrorGroup, ErrorMsg=ErrorItem, OpenWarningNode=WarningGroup, WarningFile=WarningFileItem, WarningMsg=WarningItem,
+        RefactoringRoot=FindReferences, RefactoringFile=FileGroup, RefactoringStart=FindReferenceItem, RefactoringEventLogError=ErrorItem
     }
 
     /// <summary>
