@@ -12,6 +12,9 @@ namespace Elrevia.Studio.CPP
 		// A little hack to make sure we initialize and launch the plugin...
 		public static void IDERegister ()
 		{
+			IOTAModuleHandlerGauntletService moduleServices
+				= (IOTAModuleHandlerGauntletService)ElreviaIDE.GetService (typeof (IOTAModuleHandlerGauntletService));
+			moduleServices.AddMember (new CPPLanguage (), 500);
 		}
 	}
 
@@ -94,7 +97,7 @@ namespace Elrevia.Studio.CPP
 						}
 						else
 						{
-							Marshal.ReleaseComObject (theEdit);
+							if (Marshal.IsComObject (theEdit)) Marshal.ReleaseComObject (theEdit);
 						}
 					}
 				}

@@ -298,7 +298,7 @@ namespace Elrevia.Studio.CPP
 				for (int Mod = 0; Mod < Manager.module.ModuleFileCount; Mod++)
 				{
 					if (theEdit != null)
-						Marshal.ReleaseComObject (theEdit);
+						if (Marshal.IsComObject (theEdit)) Marshal.ReleaseComObject (theEdit);
 					theEdit = Manager.module.ModuleFileEditors (Mod);
 					if (CPPLanguage.IsCPPCompilationUnit (theEdit.FileName))
 					{
@@ -309,7 +309,7 @@ namespace Elrevia.Studio.CPP
 			finally
 			{
 				if (theEdit != null)
-					Marshal.ReleaseComObject (theEdit);
+					if (Marshal.IsComObject (theEdit)) Marshal.ReleaseComObject (theEdit);
 			}
 			return (FileName);
 		}

@@ -65,7 +65,7 @@ namespace Elrevia.Studio.CPP
 			Stream Writer = File.Create (TempName);
 			try
 			{
-				Reader = ElreviaIDE.VirtualFileService.GetReader (RealFileName);
+				Reader = ElreviaIDE.VirtualFileService.GetReader (RealFileName, 0);
 				if (Reader != null)
 				{
 					TempFiles.Add (new TempFileAssociation (RealFileName, TempName));
@@ -74,7 +74,7 @@ namespace Elrevia.Studio.CPP
 					// of exactly 8192 bytes ends with one empty read.
 					do
 					{
-						Bytes = Reader.Read (4096);
+						Bytes = Reader.Read (4096, 0);
 						try
 						{
 							Writer.Write (Bytes, 0, Bytes.Length);
@@ -92,7 +92,7 @@ namespace Elrevia.Studio.CPP
 				if (Reader != null)
 				{
 					Reader.Close();
-					System.Runtime.InteropServices.Marshal.ReleaseComObject (Reader);
+					if (Marshal.IsComObject (Reader)) Marshal.ReleaseComObject (Reader);
 				}
 			}
 			Writer.Flush();
@@ -126,7 +126,7 @@ namespace Elrevia.Studio.CPP
 			finally
 			{
 				if (Editor != null)
-					Marshal.ReleaseComObject (Editor);
+					if (Marshal.IsComObject (Editor)) Marshal.ReleaseComObject (Editor);
 			}
 		}
 	}

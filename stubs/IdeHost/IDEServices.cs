@@ -22,6 +22,8 @@ namespace IdeHost
             services[typeof(IOTAModuleServices)] = new FileModuleServices();
             services[typeof(IOTAFileHistoryManager)] = new FileHistory();
             services[typeof(IRefactoringUserInterface)] = new RefactoringView();
+            services[typeof(IOTAModuleHandlerGauntletService)] = services[typeof(IOTAModuleServices)];
+            services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();
         }
 
         public int AddOTAExtension(object extension)

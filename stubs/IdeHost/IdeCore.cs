@@ -62,6 +62,7 @@ namespace IdeHost
         /// A part adds its entry here, one line each.
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
+            Elrevia.Studio.CPP.Intialize.IDERegister,
         };
     }
 }

@@ -15,10 +15,14 @@ using Microsoft.CSharp;
 
 namespace IdeHost
 {
-    public class FileModuleServices : IOTAModuleServices
+    public class FileModuleServices : IOTAModuleServices, IOTAModuleHandlerGauntletService
     {
         private ArrayList modules = new ArrayList();
+        private ArrayList handlers = new ArrayList();
         private IOTAModule current;
+
+        /// <summary>The open project group; none until a job opens one.</summary>
+        public FileProjectGroup ProjectGroup;
 
         public IOTAModule FindModule(string fileName)
         {
@@ -28,14 +32,28 @@ namespace IdeHost
             return null;
         }
 
-        /// <summary>Opens the file as a module, which becomes the current one.</summary>
+        /// <summary>
+        /// Opens the file as a module, owned by the group's project that holds it, and hands it to
+        /// the registered module handlers; it becomes the current module.
+        /// </summary>
         public IOTAModule OpenModule(string fileName)
         {
             current = FindModule(fileName);
             if (current == null)
-                modules.Add(current = new FileModule(Path.GetFullPath(fileName)));
+            {
+                FileModule module = new FileModule(Path.GetFullPath(fileName));
+                for (int i = 0; ProjectGroup != null && i < ProjectGroup.ProjectCount; i++)
+                    if (ProjectGroup[i].FileInProject(module.FileName))
+                        module.Owner = ProjectGroup[i];
+                modules.Add(current = module);
+                foreach (IOTAModuleHandlerGauntletMember handler in handlers)
+                    handler.AttachHandler(module);
+            }
             return current;
         }
+
+        public int AddMember(IOTAModuleHandlerGauntletMember handler, int priority) { return handlers.Add(handler); }
+        public void RemoveMember(int index) { handlers[index] = null; }
 
         public IOTAModule CurrentModule { get { return current; } }
         public int ModuleCount { get { return modules.Count; } }
@@ -44,8 +62,8 @@ namespace IdeHost
         public bool SaveAll() { return true; }
         public IOTAModule CreateModule(IOTACreator Creator) { throw new NotSupportedException(); }
         public bool NewModule() { throw new NotSupportedException(); }
-        public IOTAProjectGroup MainProjectGroup { get { return null; } }
-        public IOTAProject ActiveProject { get { return null; } }
+        public IOTAProjectGroup MainProjectGroup { get { return ProjectGroup; } }
+        public IOTAProject ActiveProject { get { return ProjectGroup == null ? null : ProjectGroup.ActiveProject; } }
         public IOTAProject FindProjectFromFileNameEntry(string filename) { return null; }
         public int AddFileSystem(IOTAFileSystem fileSystem) { throw new NotSupportedException(); }
         public void RemoveFileSystem(int index) { throw new NotSupportedException(); }
@@ -56,6 +74,9 @@ namespace IdeHost
     {
         private string fileName;
         private MemoryStream reader;
+        private Hashtable services = new Hashtable();
+        private EditView view = new EditView();
+        public IOTAModule Owner;
 
         public FileModule(string fileName)
         {
@@ -75,13 +96,13 @@ namespace IdeHost
         public IOTAEditor ModuleFileEditors(int index) { return this; }
         public IOTAEditor CurrentEditor { get { return this; } }
         public void MarkModified() { }
-        public int OwnerModuleCount { get { return 0; } }
-        public IOTAModule GetOwnerModule(int index) { return null; }
+        public int OwnerModuleCount { get { return Owner == null ? 0 : 1; } }
+        public IOTAModule GetOwnerModule(int index) { return Owner; }
         public void Show() { }
         public void ShowFileName(string fileName) { }
-        public void AddService(Type serviceType, object serviceHandler) { throw new NotSupportedException(); }
-        public object GetService(Type serviceType) { return serviceType.IsInstanceOfType(this) ? this : null; }
-        public void RemoveService(Type serviceType) { }
+        public void AddService(Type serviceType, object serviceHandler) { services[serviceType] = serviceHandler; }
+        public object GetService(Type serviceType) { return services[serviceType] ?? (serviceType.IsInstanceOfType(this) ? this : null); }
+        public void RemoveService(Type serviceType) { services.Remove(serviceType); }
         public IServiceContainer ServiceContainer { get { return null; } }
 
         // The editor: the file's text.
@@ -90,7 +111,7 @@ namespace IdeHost
         public IOTAFileReader CreateReader() { reader = new MemoryStream(File.ReadAllBytes(fileName)); return this; }
         public IOTAFileWriter CreateWriter() { return new EditWriter(fileName); }
         public int EditViewCount { get { return 1; } }
-        public IOTAEditView GetEditView(int index) { return new EditView(); }
+        public IOTAEditView GetEditView(int index) { return view; }
         public int LinesInBuffer { get { return File.ReadAllLines(fileName).Length; } }
         public OTACharPos BlockAfter { get; set; }
         public OTACharPos BlockStart { get; set; }
@@ -157,6 +178,31 @@ namespace IdeHost
             }
             return unit;
         }
+    }
+
+    /// <summary>
+    /// A project group: the projects a job opened.
+    /// </summary>
+    public class FileProjectGroup : FileModule, IOTAProjectGroup
+    {
+        private ArrayList projects = new ArrayList();
+
+        public FileProjectGroup(string fileName) : base(fileName)
+        {
+        }
+
+        public void Add(IOTAProject project)
+        {
+            projects.Add(project);
+            ActiveProject = project;
+        }
+
+        public void AddNewProject() { throw new NotSupportedException(); }
+        public void AddExistingProject() { throw new NotSupportedException(); }
+        public void RemoveProject(IOTAProject project) { projects.Remove(project); }
+        public IOTAProject ActiveProject { get; set; }
+        public int ProjectCount { get { return projects.Count; } }
+        public IOTAProject this[int index] { get { return (IOTAProject)projects[index]; } }
     }
 
     /// <summary>

@@ -29,6 +29,7 @@ namespace IdeHost
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },
             new object[] { "unittest-frameworks", "[framework description host]: list the unit-test frameworks and runners; add a runner and save (048)", (Job)Jobs048.Frameworks },
             new object[] { "unittest-generate", "file.cs [framework]: write a test skeleton for a source file's classes (048)", (Job)Jobs048.Generate },
+            new object[] { "cpp-references", "folder file line col: find the references of the C++ symbol at a position through the C++ compiler (012)", (Job)Jobs012.FindReferences },
             new object[] { "trace-comments", "file [format]: list a file's requirement trace comments and update them from their server (062)", (Job)Jobs062.TraceComments },
         };
 
