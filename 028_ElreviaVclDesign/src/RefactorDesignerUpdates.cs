@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Design
                                        // MidStr from index 1 over the full length returns the
                                        // whole component type name, e.g. "TForm1" stays "TForm1".
                                        TheName = MidStr(RootComponent.GetComponentType(), 1, RootComponent.GetComponentType().Length);
-                                       if (SysUtils.SameText(TheName, OldName))
+                                       if (Elrevia.Vcl.Units.SysUtils.SameText(TheName, OldName))
                                        {
                                           // The designer stores the root's Name without the
                                           // leading 'T', so a new type name must start with 'T'
@@ -330,7 +330,7 @@ namespace Elrevia.Vcl.Design
             Data.DesignerNode = new RefactoringNode(RefactoringIcon.Folder, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrVCLDesignerUpdates), "");
             ((IBaseRefactoringUserInterface)Data.Args.UserInterface).AddChild(Data.Args.RootNode, Data.DesignerNode);
          }
-         string Caption = SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrRenamePropertyOnComp), new object[] { PropName, CompName });
+         string Caption = Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.Refactoring), Elrevia.Vcl.Design.Units.Refactoring.StrRenamePropertyOnComp), new object[] { PropName, CompName });
          // The preview entry points at the current file at position 1,1 and gives no specific
          // source location.
          IRefactoringNode Node = new FileRefactoringNode(RefactoringIcon.Rename, Caption, "", Data.FileName, 1, 1);

@@ -63,6 +63,7 @@ namespace IdeHost
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
             Elrevia.Studio.CPP.Intialize.IDERegister,
+            Elrevia.Vcl.Design.Units.Refactoring.IDERegister,
         };
     }
 }

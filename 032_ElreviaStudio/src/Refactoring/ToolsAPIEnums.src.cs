@@ -54,7 +54,8 @@ namespace Elrevia.Studio.Refactoring
         /// </summary>
         FindReferenceItem=9,
         OpenNode=MainRefactoring, OpenFile=FileGroup, Bullet=FileLineItem, OpenErrorNode=ErrorGroup, ErrorMsg=ErrorItem, OpenWarningNode=WarningGroup, WarningFile=WarningFileItem, WarningMsg=WarningItem,
-        RefactoringRoot=FindReferences, RefactoringFile=FileGroup, RefactoringStart=FindReferenceItem, RefactoringEventLogError=ErrorItem
+        RefactoringRoot=FindReferences, RefactoringFile=FileGroup, RefactoringStart=FindReferenceItem, RefactoringEventLogError=ErrorItem,
+        Folder=FileGroup, Rename=FileLineItem
     }
 
     /// <summary>

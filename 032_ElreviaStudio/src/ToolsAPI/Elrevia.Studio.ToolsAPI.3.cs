@@ -697,7 +697,8 @@ namespace Elrevia.Studio.ToolsAPI
         tkRecord,
         tkInterface,
         tkInt64,
-        tkDynArray
+        tkDynArray,
+        otaAtMethod = tkMethod
     }
 
     public enum PalDragState
