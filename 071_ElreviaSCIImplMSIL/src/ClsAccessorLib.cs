@@ -9,7 +9,7 @@ using Elrevia.SCI;
 /// routine.
 /// </summary>
 [Serializable]
-internal class ClsAccessorLib : ClsElementLib, Elrevia.SCI.SciAccessor
+internal class ClsAccessorLib : ClsElementLib, Elrevia.SCI.SciAccessor, com.elrevia.tg.sci.SciAccessor
 {
 	private SciElementKind _kind;
 	private SciCompoundMember _containingMember;
@@ -55,9 +55,9 @@ internal class ClsAccessorLib : ClsElementLib, Elrevia.SCI.SciAccessor
         {
             switch (Kind)
             {
-                case SciElementKind.SET_METHOD:
-                case SciElementKind.ADD_METHOD:
-                case SciElementKind.REMOVE_METHOD:
+                case SciElementKind.Property_Set:
+                case SciElementKind.Event_Add:
+                case SciElementKind.Event_Remove:
                     return new FakeParameter(this);
                 default:
                     return null;
@@ -145,25 +145,25 @@ internal class ClsAccessorLib : ClsElementLib, Elrevia.SCI.SciAccessor
 #region SciAccessor Members
 com.elrevia.tg.sci.SciCompoundMember com.elrevia.tg.sci.SciAccessor.getContainingMember()
 {
-	return AsSciAccessor.ContainingMember;
+	return (com.elrevia.tg.sci.SciCompoundMember)AsSciAccessor.ContainingMember;
 }
 com.elrevia.tg.sci.SciParameter com.elrevia.tg.sci.SciAccessor.getParameter()
 {
-	return AsSciAccessor.Parameter;
+	return (com.elrevia.tg.sci.SciParameter)AsSciAccessor.Parameter;
 }
 #endregion
 #region SciRoutine Members
 com.elrevia.tg.sci.SciCodeBlock com.elrevia.tg.sci.SciRoutine.getBody()
 {
-	return AsSciRoutine.Body;
+	return (com.elrevia.tg.sci.SciCodeBlock)AsSciRoutine.Body;
 }
 void com.elrevia.tg.sci.SciRoutine.setBody(com.elrevia.tg.sci.SciCodeBlock body)
 {
-	AsSciRoutine.Body = body;
+	AsSciRoutine.Body = (Elrevia.SCI.SciCodeBlock)body;
 }
 bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock block)
 {
-	return AsSciRoutine.CanSetBody(block);
+	return AsSciRoutine.CanSetBody((Elrevia.SCI.SciCodeBlock)block);
 }
 #endregion
 
@@ -171,7 +171,7 @@ bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock bl
     /// The implicit "value" parameter of an accessor; it is not backed by reflection data and all
     /// of its editing operations are refused.
     /// </summary>
-    private class FakeParameter : SciParameter
+    private class FakeParameter : SciParameter, com.elrevia.tg.sci.SciParameter
     {
         private readonly ClsAccessorLib owner;
 
@@ -229,7 +229,7 @@ bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock bl
         {
             get
             {
-                return SciElementKind.INPUT_PARAMETER;
+                return SciElementKind.Parameter;
             }
         }
 
@@ -410,7 +410,7 @@ bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock bl
             {
                 // User data is a new object on each access, so setUserProperty values are not
                 // there when getUserProperty reads them.
-                return new UserDataImpl();
+                return new UserData();
             }
         }
 
@@ -476,11 +476,11 @@ bool com.elrevia.tg.sci.SciObject.isReadOnly()
 }
 com.elrevia.tg.sci.SciProject com.elrevia.tg.sci.SciObject.getProject()
 {
-	return AsSciObject.Project;
+	return (com.elrevia.tg.sci.SciProject)AsSciObject.Project;
 }
 com.elrevia.tg.sci.SciFile com.elrevia.tg.sci.SciObject.getContainingFile()
 {
-	return AsSciObject.ContainingFile;
+	return (com.elrevia.tg.sci.SciFile)AsSciObject.ContainingFile;
 }
 object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
 {
@@ -488,11 +488,11 @@ object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
 }
 com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.replace(com.elrevia.tg.sci.SciObject newObject)
 {
-	return AsSciObject.Replace(newObject);
+	return (com.elrevia.tg.sci.SciObject)AsSciObject.Replace((Elrevia.SCI.SciObject)newObject);
 }
 com.elrevia.tg.sci.SciScope com.elrevia.tg.sci.SciObject.getContainingScope()
 {
-	return AsSciObject.ContainingScope;
+	return (com.elrevia.tg.sci.SciScope)AsSciObject.ContainingScope;
 }
 bool com.elrevia.tg.sci.SciObject.canDelete()
 {
@@ -508,11 +508,11 @@ void com.elrevia.tg.sci.SciObject.setUserProperty(object key, object value)
 }
 bool com.elrevia.tg.sci.SciObject.canReplace(com.elrevia.tg.sci.SciObject newObject)
 {
-	return AsSciObject.CanReplace(newObject);
+	return AsSciObject.CanReplace((Elrevia.SCI.SciObject)newObject);
 }
 com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.copy()
 {
-	return AsSciObject.Copy();
+	return (com.elrevia.tg.sci.SciObject)AsSciObject.Copy();
 }
 bool com.elrevia.tg.sci.SciObject.canCut()
 {
@@ -525,7 +525,7 @@ com.elrevia.tg.sci.SciTextPositions com.elrevia.tg.sci.SciObject.getPositions()
 }
 com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.cut()
 {
-	return AsSciObject.Cut();
+	return (com.elrevia.tg.sci.SciObject)AsSciObject.Cut();
 }
 string com.elrevia.tg.sci.SciObject.getText()
 {
@@ -580,7 +580,7 @@ int com.elrevia.tg.sci.SciElement.getKind()
 }
 com.elrevia.tg.sci.SciTagList com.elrevia.tg.sci.SciElement.getTagList()
 {
-	return AsSciElement.TagList;
+	return (com.elrevia.tg.sci.SciTagList)AsSciElement.TagList;
 }
 string com.elrevia.tg.sci.SciElement.getQualifiedName()
 {
@@ -606,7 +606,7 @@ void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.Sc
 {
 	Elrevia.SCI.SciReferenceVisitor newVisitor = new ReferenceVisitorProxy(visitor).ReferenceVisitor;
 
-	AsSciElement.VisitReferences(newVisitor, referencedElement);
+	AsSciElement.VisitReferences(newVisitor, (Elrevia.SCI.SciElement)referencedElement);
 }
 void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor)
 {
@@ -632,34 +632,34 @@ bool com.elrevia.tg.sci.SciElement.isPersistent()
 }
 com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciParameter.getOwner()
 {
-	return AsSciParameter.Owner;
+	return (com.elrevia.tg.sci.SciObject)AsSciParameter.Owner;
 }
 
 #endregion
 #region SciVariable Members
 com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciVariable.getType()
 {
-	return AsSciVariable.Type;
+	return (com.elrevia.tg.sci.SciType)AsSciVariable.Type;
 }
 void com.elrevia.tg.sci.SciVariable.setType(com.elrevia.tg.sci.SciType type)
 {
-	AsSciVariable.Type = type;
+	AsSciVariable.Type = (Elrevia.SCI.SciType)type;
 }
 bool com.elrevia.tg.sci.SciVariable.canSetType(com.elrevia.tg.sci.SciType type)
 {
-	return AsSciVariable.CanSetType(type);
+	return AsSciVariable.CanSetType((Elrevia.SCI.SciType)type);
 }
 com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciVariable.getInitialValue()
 {
-	return AsSciVariable.InitialValue;
+	return (com.elrevia.tg.sci.SciExpression)AsSciVariable.InitialValue;
 }
 void com.elrevia.tg.sci.SciVariable.setInitialValue(com.elrevia.tg.sci.SciExpression expr)
 {
-	AsSciVariable.InitialValue = expr;
+	AsSciVariable.InitialValue = (Elrevia.SCI.SciExpression)expr;
 }
 bool com.elrevia.tg.sci.SciVariable.canSetInitialValue(com.elrevia.tg.sci.SciExpression expr)
 {
-	return AsSciVariable.CanSetInitialValue(expr);
+	return AsSciVariable.CanSetInitialValue((Elrevia.SCI.SciExpression)expr);
 }
 #endregion
     }

@@ -303,9 +303,9 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 
 		// Only a class can be turned into a module. Attributes are matched by their ToString text,
 		// so there is no compile-time dependency on the Visual Basic runtime type.
-		if (e == SciElementKind.CLASS && this.HasModuleNetAttribute(myType))  //Has StandardModuleNET attribute 
+		if (e == SciElementKind.Class && this.HasModuleNetAttribute(myType))  //Has StandardModuleNET attribute 
 		{
-			e = SciElementKind.MODULE;
+			e = SciElementKind.Module;
 		}
 		return e;
 	}
@@ -315,21 +315,21 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 	/// </summary>
 	protected static SciElementKind TypeKindToSciKind(TypeKind tk)
 	{
-		SciElementKind result = SciElementKind.CLASS;
+		SciElementKind result = SciElementKind.Class;
 		switch (tk)
 		{
 			case TypeKind.Interface:
-				result = SciElementKind.INTERFACE;
+				result = SciElementKind.Interface;
 				break;
 			case TypeKind.Enum:
-				result = SciElementKind.ENUM;
+				result = SciElementKind.Enum;
 				break;
 			case TypeKind.Struct:
-				result = SciElementKind.STRUCTURE;
+				result = SciElementKind.Struct;
 				break;
-			case TypeKind.Class: result = SciElementKind.CLASS;
+			case TypeKind.Class: result = SciElementKind.Class;
 				break;
-			case TypeKind.Delegate: result =  SciElementKind.DELEGATE;
+			case TypeKind.Delegate: result =  SciElementKind.Delegate;
 				break;
 		}
 		return result;
@@ -337,7 +337,11 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 
 	SciTemplateInstantiation SciTemplateEx.getInstantiation(SciElement owner, IEnumerable<SciType> parameters)
 	{
+#if INSTANTIATIONS_077
 		return new Elrevia.SCI.Impl.Common.Instantiations.ClassInstantiation(owner,this,parameters);
+#else
+		throw new NotSupportedException("waits for ClassInstantiation and TypeOnRE (077)");
+#endif
 	}
 
 	/// <summary>
@@ -346,6 +350,7 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 	/// </summary>
 	SciTemplateInstantiation SciTemplateEx.getInstantiation(SciElement owner, IEnumerable<SciElement> elements)
 	{
+#if INSTANTIATIONS_077
 		ArrayList lst = new ArrayList();
 		foreach (SciElement par in elements)
 		{
@@ -359,6 +364,9 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 			type.SetOwner(inst);
 		}
 		return inst;
+#else
+		throw new NotSupportedException("waits for ClassInstantiation and TypeOnRE (077)");
+#endif
 	}
 
 	ArrayList templataParams = null;
@@ -498,6 +506,16 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 			return _members;
 		}
 	}
+	SciObject SciContainer.Paste(SciObject obj, SciObject anchor, bool before)
+	{
+		return null;
+	}
+
+	bool SciContainer.CanPaste(SciObject obj, SciObject anchor, bool before)
+	{
+		return false;
+	}
+
 	IEnumerable SciContainer.Objects
 	{
 		get
@@ -869,7 +887,11 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 
 	public com.elrevia.tg.sci.enums.SciClassPartEnumeration getParts()
 	{
+#if INSTANTIATIONS_077
 		return new Elrevia.SCI.Impl.JSciEnum.SciClassPartEnumeration(AsSciClass.Parts);
+#else
+		throw new NotSupportedException("waits for SciClassPartEnumeration (077)");
+#endif
 	}
 
 	public bool isSingleParted()

@@ -47,13 +47,13 @@ namespace Elrevia.SCI.Impl.MSIL
 			MethodInfo mi = ei.GetAddMethod(true);
 			if (mi != null)
 			{
-				ClsAccessorLib acc = new ClsAccessorLib(Site, this, SciElementKind.ADD_METHOD, mi);
+				ClsAccessorLib acc = new ClsAccessorLib(Site, this, SciElementKind.Event_Add, mi);
 				result.Add(acc);
 			}
 			mi = ei.GetRemoveMethod(true);
 			if (mi != null)
 			{
-				ClsAccessorLib acc = new ClsAccessorLib(Site, this, SciElementKind.REMOVE_METHOD, mi);
+				ClsAccessorLib acc = new ClsAccessorLib(Site, this, SciElementKind.Event_Remove, mi);
 				result.Add(acc);
 			}
 
@@ -104,7 +104,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			get 
 			{	
-				return SciElementKind.EVENT;
+				return SciElementKind.Event;
 			}
         }
 

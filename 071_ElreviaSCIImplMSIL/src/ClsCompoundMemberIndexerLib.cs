@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// answers as a function so tools can see its parameters and value type.
 	/// </summary>
 	[Serializable]
-	internal class ClsCompoundMemberIndexerLib : ClsCompoundMemberPropertyLib, Elrevia.SCI.SciFunction
+	internal class ClsCompoundMemberIndexerLib : ClsCompoundMemberPropertyLib, Elrevia.SCI.SciFunction, com.elrevia.tg.sci.SciFunction
 	{
 		public ClsCompoundMemberIndexerLib(ClsObjectLibSite site, SciClass owner, PropertyInfo propi)
 			: base(site, owner, propi)
@@ -85,7 +85,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		{ 
 			get 
 			{ 
-				return SciElementKind.INDEXER_PROPERTY;
+				return SciElementKind.Indexer;
 			}
         }
 
@@ -153,19 +153,19 @@ private Elrevia.SCI.SciFunction AsSciFunction
 }
 com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciFunction.getReturnType()
 {
-	return AsSciFunction.ReturnType;
+	return (com.elrevia.tg.sci.SciType)AsSciFunction.ReturnType;
 }
 void com.elrevia.tg.sci.SciFunction.setReturnType(com.elrevia.tg.sci.SciType type)
 {
-	AsSciFunction.ReturnType = type;
+	AsSciFunction.ReturnType = (Elrevia.SCI.SciType)type;
 }
 bool com.elrevia.tg.sci.SciFunction.canSetReturnType(com.elrevia.tg.sci.SciType type)
 {
-	return AsSciFunction.CanSetReturnType(type);
+	return AsSciFunction.CanSetReturnType((Elrevia.SCI.SciType)type);
 }
 com.elrevia.tg.sci.SciParameterList com.elrevia.tg.sci.SciFunction.getParameterList()
 {
-	return AsSciFunction.ParameterList;
+	return (com.elrevia.tg.sci.SciParameterList)AsSciFunction.ParameterList;
 }
 com.elrevia.tg.sci.SciThrowList com.elrevia.tg.sci.SciFunction.getThrowList()
 {
@@ -193,15 +193,15 @@ bool com.elrevia.tg.sci.SciFunction.isStateCorrect()
 #region SciRoutine Members
 com.elrevia.tg.sci.SciCodeBlock com.elrevia.tg.sci.SciRoutine.getBody()
 {
-	return ((Elrevia.SCI.SciRoutine) AsSciFunction).Body;
+	return (com.elrevia.tg.sci.SciCodeBlock)((Elrevia.SCI.SciRoutine) AsSciFunction).Body;
 }
 void com.elrevia.tg.sci.SciRoutine.setBody(com.elrevia.tg.sci.SciCodeBlock body)
 {
-	((Elrevia.SCI.SciRoutine) AsSciFunction).Body = body;
+	((Elrevia.SCI.SciRoutine) AsSciFunction).Body = (Elrevia.SCI.SciCodeBlock)body;
 }
 bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock body)
 {
-	return ((Elrevia.SCI.SciRoutine) AsSciFunction).CanSetBody(body);
+	return ((Elrevia.SCI.SciRoutine) AsSciFunction).CanSetBody((Elrevia.SCI.SciCodeBlock)body);
 }
 #endregion
     }

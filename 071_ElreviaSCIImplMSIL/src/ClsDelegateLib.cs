@@ -9,7 +9,7 @@ using Elrevia.SCI;
 /// method.
 /// </summary>
 [Serializable]
-internal class ClsDelegateLib : ClsClassLib, Elrevia.SCI.SciDelegate
+internal class ClsDelegateLib : ClsClassLib, Elrevia.SCI.SciDelegate, com.elrevia.tg.sci.SciDelegate
 {
 	private const String DELEGATE_INVOKE_METHOD_NAME = "Invoke";
 	private ClsDelegateParameterListLib parameters;
@@ -71,11 +71,11 @@ private Elrevia.SCI.SciDelegate AsSciDelegate
 }
 com.elrevia.tg.sci.SciParameterList com.elrevia.tg.sci.SciDelegate.getParameterList()
 {
-	return AsSciDelegate.ParameterList;
+	return (com.elrevia.tg.sci.SciParameterList)AsSciDelegate.ParameterList;
 }
 com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciDelegate.getReturnType()
 {
-	return AsSciDelegate.ReturnType;
+	return (com.elrevia.tg.sci.SciType)AsSciDelegate.ReturnType;
 }
 #endregion
 }

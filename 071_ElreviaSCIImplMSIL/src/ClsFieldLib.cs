@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// CanSet returns false.
 	/// </summary>
 	[Serializable]
-	internal class ClsFieldLib : ClsElementLib, SciField
+	internal class ClsFieldLib : ClsElementLib, SciField, com.elrevia.tg.sci.SciAttribute
 	{
 		private ClsClassLib _owner;
 
@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		/// </summary>
 		private SciExpression CreateInitialValue(FieldInfo fi)
 		{
-			if (((SciElement)AsSciVariable).SciProperties[SciProperty.HaveInitValue])
+			if (((SciElement)AsSciVariable).SciProperties[SciProperty.Const])
 			{
 				object value = null;
 				try
@@ -306,7 +306,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		/// visitors are ignored.
 		/// </summary>
 		[Serializable]
-		private class ClrFieldValueExpressionConstant : ClsObjectLib, SciConstantExpression
+		private class ClrFieldValueExpressionConstant : ClsObjectLib, SciConstantExpression, com.elrevia.tg.sci.SciConstantExpression
 		{
 			private ClsFieldLib field;
 			private object fieldValue;
@@ -347,7 +347,7 @@ namespace Elrevia.SCI.Impl.MSIL
 			{
 				get
 				{
-					return field.Site;
+					return this.field.Site;
 				}
 			}
 
@@ -420,7 +420,7 @@ namespace Elrevia.SCI.Impl.MSIL
 			{
 				get
 				{
-					return SciExpressionKind.ConstantExpression;
+					return SciExpressionKind.Constant;
 				}
 			}
 

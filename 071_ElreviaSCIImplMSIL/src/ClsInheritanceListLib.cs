@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.MSIL {
 	/// otherwise base class or base interfaces; built once at construction.
 	/// </summary>
 	[Serializable]
-	internal class ClsInheritanceListLib : SciInheritanceList, SciContainer {
+	internal class ClsInheritanceListLib : SciInheritanceList, SciContainer, com.elrevia.tg.sci.SciInheritanceList, com.elrevia.tg.sci.SciContainer {
 		private ClsClassLib _inheritor;
 		private bool _isImplementation;
 		private ArrayList _inheritances;
@@ -134,7 +134,7 @@ namespace Elrevia.SCI.Impl.MSIL {
 				// This container exposes no child objects; an empty stub is returned after
 				// reporting the state.
 				ClsLibImplState.IndicateState(ImplState.NotImplemented, ImplAction.ReturnEmptyStubEnumerable); 
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 

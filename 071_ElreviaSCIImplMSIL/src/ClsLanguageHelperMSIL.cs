@@ -167,7 +167,7 @@ namespace Elrevia.SCI.Impl.MSIL
 
 		SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument)
 		{
-			return SciParameterPassingMode.SCI_PPM_IN;
+			return SciParameterPassingMode.ByValue;
 		}
 
 		/// <summary>
@@ -207,7 +207,7 @@ namespace Elrevia.SCI.Impl.MSIL
         /// </summary>
         IEnumerable SciLanguageHelper.GetParametrizedReferenceParamets(SciReference type)
         {
-            return StubEmptyEnumerable.Instance;
+            return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
         }
 
         SciReference SciLanguageHelper.GetParametrizedReferenceName(SciReference reference)
@@ -392,7 +392,11 @@ namespace Elrevia.SCI.Impl.MSIL
 		}
 
 		com.elrevia.tg.sci.enums.SciTypeEnumeration com.elrevia.tg.sci.SciLanguageHelper.getParametrizedReferenceParamets(com.elrevia.tg.sci.SciReference type) {
+#if INSTANTIATIONS_077
 			return new SciTypeEnumeration(AsSciLanguageHelper.GetParametrizedReferenceParamets((SciReference)type));
+#else
+			throw new NotSupportedException("waits for SciTypeEnumeration (077)");
+#endif
 		}
 
 		com.elrevia.tg.sci.SciReference com.elrevia.tg.sci.SciLanguageHelper.getParametrizedReferenceName(com.elrevia.tg.sci.SciReference reference) {

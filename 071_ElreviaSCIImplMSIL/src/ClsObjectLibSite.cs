@@ -61,6 +61,21 @@ namespace Elrevia.SCI.Impl.MSIL
 			return null;
 		}
 
+		/// <summary>
+		/// A class of this library, by the qualified name of its type.
+		/// </summary>
+		internal SciClass FindLibClass(ClrQn qn)
+		{
+			ClsProjectLibrary library = _project as ClsProjectLibrary;
+			return library == null || qn == null ? null : library.FindClass(qn.SciQn);
+		}
+
+		internal SciNamespace FindLibNamespace(string name)
+		{
+			ClsProjectLibrary library = _project as ClsProjectLibrary;
+			return library == null ? null : library.FindLibNamespace(name);
+		}
+
 		internal TypeKind ClassifyType(Type t)
 		{
 			if (t.IsInterface)

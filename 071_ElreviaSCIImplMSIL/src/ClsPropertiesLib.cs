@@ -107,4 +107,34 @@ namespace Elrevia.SCI.Impl.MSIL
 			}
 		}
 	}
+	/// <summary>
+	/// How a compiled parameter is passed: by value, by reference, out, optional or as params.
+	/// </summary>
+	[Serializable]
+	internal class ClsParameterPropertiesLib : ClsPropertiesLib
+	{
+		internal ClsParameterPropertiesLib(ClsElementLib owner, ParameterInfo pi) : base(owner)
+		{
+			bool byRef = pi.ParameterType.IsByRef;
+			Set(SciProperty.Parameter_Out, byRef && pi.IsOut);
+			Set(SciProperty.Parameter_ByRef, byRef && !pi.IsOut);
+			Set(SciProperty.Parameter_ByValue, !byRef);
+			Set(SciProperty.Parameter_Optional, pi.IsOptional);
+			Set(SciProperty.Parameter_Params, pi.IsDefined(typeof(ParamArrayAttribute), false));
+		}
+	}
+
+	/// <summary>
+	/// The properties of a compiled property or event are those of the accessor its member
+	/// names (get, else set; add), and whether it is the class's default member.
+	/// </summary>
+	[Serializable]
+	internal class ClsPropertyPropertiesLib : ClsMethodPropertiesLib
+	{
+		internal ClsPropertyPropertiesLib(ClsCompoundMemberLib owner, MemberInfo member)
+			: base(owner, owner.GetAccessorToReadProps(member))
+		{
+			Set(SciProperty.Property_Default, owner.IsDefault(member));
+		}
+	}
 }

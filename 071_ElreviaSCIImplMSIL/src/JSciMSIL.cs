@@ -67,7 +67,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	}
 
 	[Serializable()]
-	internal partial class ClsMethodLib : ClsElementLib, SciMethod
+	internal partial class ClsMethodLib : ClsElementLib, SciMethod, SciTemplate
 	{
 		private ClsClassLib _owner;
 		private ClsParameterListLib _parameterList;
@@ -121,9 +121,9 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			System.Reflection.MemberTypes @memberType = mi.MemberType;
 			if (@memberType == System.Reflection.MemberTypes.Constructor) {
-				return SciElementKind.SCI_METHOD;
+				return SciElementKind.Constructor;
 			} else {
-				return SciElementKind.SCI_FUNCTION;
+				return SciElementKind.Method;
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		private string CreateQN(System.Reflection.MethodBase mi)
 		{
 			string qn = _owner.GetQualifiedName() + "." + AsSciElement.Name + "(" + _parameterList.Sig + ")";
-			if (SciElementKind.SCI_METHOD == AsSciElement.Kind) {
+			if (SciElementKind.Constructor == AsSciElement.Kind) {
 				if (mi.IsStatic) {
 					qn += "static";
 				}
