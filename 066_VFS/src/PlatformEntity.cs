@@ -6,7 +6,8 @@ namespace VFS
 	public enum EntityKind
 	{
 		Project,
-		File
+		File,
+		Folder
 	}
 
 	public interface EntityListener

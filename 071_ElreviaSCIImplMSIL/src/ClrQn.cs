@@ -68,7 +68,7 @@ namespace Elrevia.SCI.Impl.MSIL
                         else
                         {
                             sb.Append('>');
-                            sb.Append(c);
+                            sb.Append(c == '+' ? '.' : c);
                             state = 0;
                         }
                         continue;

@@ -168,6 +168,16 @@ namespace VFS
 		/// Order matters: the old text is captured and listeners told before the project and the
 		/// disk lose the file.
 		/// </summary>
+		public bool Move(string newPath)
+		{
+			return false;
+		}
+
+		public bool IsSource
+		{
+			get { return true; }
+		}
+
 		public void Remove() 
 		{
 			file.context.EditingPlatformFile = this;

@@ -9,14 +9,14 @@ namespace VFS
 	/// A read-only placeholder for a compiled assembly: a single root folder holding one file named
 	/// by the assembly path. Most members return null or do nothing.
 	/// </summary>
-	internal class PlatformProjectMSILImpl : PlatformProject
+	public class PlatformProjectMSILImpl : PlatformProject
 	{
 		private readonly string name;
 		private readonly string fullname;
 		private readonly PlatformFolderMSILImpl root;
 		private readonly PlatformFileMSILImpl file;
 
-		internal PlatformProjectMSILImpl(string n, string p) {
+		public PlatformProjectMSILImpl(string n, string p) {
 			this.name = n;
 			this.fullname = p;
 			this.root = new PlatformFolderMSILImpl(this);
@@ -57,9 +57,9 @@ namespace VFS
 		{
 		}
 
-		public System.Collections.IEnumerable References {
+		public System.Collections.Generic.ICollection<PlatformReference> References {
 			get {
-				return new System.Collections.ArrayList();
+				return new System.Collections.Generic.List<PlatformReference>();
 			}
 		}
 
@@ -90,7 +90,7 @@ namespace VFS
 			return null;
 		}
 
-		System.Collections.IEnumerable PlatformProject.ReleaseExternalChanges()
+		public System.Collections.IEnumerable ReleaseExternalChanges()
 		{
 			return null;
 		}
@@ -99,12 +99,44 @@ namespace VFS
 		/// Reports success without doing anything, so renames never get blocked by assembly
 		/// references.
 		/// </summary>
-		bool PlatformProject.NotifyRename(string filename, string namespaceName, string oldName, 
+		public bool NotifyRename(string filename, string namespaceName, string oldName, 
 			string newName, string symbolKind, string typeName, string parentClass, string paramSig, string returnSig)
 		{
 			return true;
 		}
 		
+		public string Folder {
+			get {return null;}
+		}
+
+		public string[] Includes {
+			get {return null;}
+		}
+
+		public PlatformFile CreateFile(string fullPathWithoutExtension) {
+			throw new NotSupportedException();
+		}
+
+		public IEnumerable Files {
+			get {return root.Files;}
+		}
+
+		public IEnumerable AllPlatformFiles {
+			get {return root.Files;}
+		}
+
+		public IEnumerable AllFileNames {
+			get {return new string[] {fullname};}
+		}
+
+		public PlatformFile GetPlatformFile(string path) {
+			return path == fullname ? file : null;
+		}
+
+		public PlatformFile GetExternalFile(string path) {
+			return null;
+		}
+
 		// PlatformEntity implementation
 
 		public PlatformProject Project{
@@ -208,6 +240,14 @@ namespace VFS
 			// PlatformFile implementation
 
 			public void Remove() {}
+
+			public bool Move(string newPath) {
+				return false;
+			}
+
+			public bool IsSource {
+				get {return false;}
+			}
 			
 			public string Text {
 				get {return null;} 

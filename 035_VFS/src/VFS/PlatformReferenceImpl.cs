@@ -37,6 +37,10 @@ namespace VFS
 			return PlatformSolution.instance.fakemap[path] as PlatformProject;
 		}
 
+		public string Name {
+			get { return this.refer.Name; }
+		}
+
 		public PlatformProject Source {
 			get { return source; }
 		}
@@ -77,6 +81,10 @@ namespace VFS
 		{
 			this.source = source;
 			this.destination = name;
+		}
+
+		public string Name {
+			get { return this.destination; }
 		}
 
 		public PlatformProject Source {

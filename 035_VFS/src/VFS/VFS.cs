@@ -1,6 +1,5 @@
 namespace VFS
 {
-    using Elrevia.SCI2;
     using Elrevia.Studio.Interop;
     using Elrevia.Studio.Refactoring;
     using Elrevia.Studio.ToolsAPI;
@@ -583,7 +582,7 @@ namespace VFS
             }
         }
 
-        public IEnumerable References
+        public System.Collections.Generic.ICollection<PlatformReference> References
         {
             get
             {
@@ -612,8 +611,48 @@ namespace VFS
                         }
                     }
                 }
-                return this.referenceList;
+                return new System.Collections.Generic.List<PlatformReference>((PlatformReference[])this.referenceList.ToArray(typeof(PlatformReference)));
             }
+        }
+
+        public string Folder
+        {
+            get { return Path.GetDirectoryName(this.FullName); }
+        }
+
+        public string[] Includes
+        {
+            get { return new string[0]; }
+        }
+
+        public PlatformFile CreateFile(string fullPathWithoutExtension)
+        {
+            return this.CreateFile(fullPathWithoutExtension, string.Empty);
+        }
+
+        public IEnumerable Files
+        {
+            get { return new ArrayList(this.files.Values); }
+        }
+
+        public IEnumerable AllPlatformFiles
+        {
+            get { return this.Files; }
+        }
+
+        public IEnumerable AllFileNames
+        {
+            get { return new ArrayList(this.files.Keys); }
+        }
+
+        public PlatformFile GetPlatformFile(string path)
+        {
+            return (PlatformFile) this.files[path];
+        }
+
+        public PlatformFile GetExternalFile(string path)
+        {
+            return null;
         }
 
         public PlatformFolder RootFolder
@@ -1019,14 +1058,14 @@ namespace VFS
         /// The batch is handed over and the field is reset, so the next ExternalChanges read starts
         /// a new list. This returns null if nothing was collected.
         /// </summary>
-        IEnumerable PlatformProject.ReleaseExternalChanges()
+        public IEnumerable ReleaseExternalChanges()
         {
             ArrayList changes = this.externalChanges;
             this.externalChanges = null;
             return changes;
         }
 
-        bool PlatformProject.NotifyRename(string filename, string namespaceName, string oldName, string newName, string symbolKind, string typeName, string parentClass, string paramSig, string returnSig)
+        public bool NotifyRename(string filename, string namespaceName, string oldName, string newName, string symbolKind, string typeName, string parentClass, string paramSig, string returnSig)
         {
             IRefactoringEngine service;
             try

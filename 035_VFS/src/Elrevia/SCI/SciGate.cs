@@ -2,9 +2,13 @@ using System.Runtime;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Refactoring;
 using Elrevia.SCI.Impl;
+#if DELPHI_PLUGIN_060
 using Elrevia.SCI.Impl.Delphi;
+#endif
 using Elrevia.SCI.Impl.MSIL;
+#if CSHARP_PLUGIN_002
 using Elrevia.SCI.Impl.CSharp;
+#endif
 
 namespace Elrevia.SCI
 {
@@ -29,10 +33,14 @@ namespace Elrevia.SCI
 			SciModelImpl.Init();
 
 			// Register the C# project type.
+#if CSHARP_PLUGIN_002
 			CSharp.Init();
+#endif
 
 			// Register the Delphi and MSIL project types.
+#if DELPHI_PLUGIN_060
 			Delphi.Init();
+#endif
 			MSIL.Init();
 		}
 

@@ -1,0 +1,48 @@
+// Stands in for the native IDE core: the job of the MSIL plug-in (071), which reads a compiled
+// assembly into the code model as the IDE did for each assembly that a project references.
+using System;
+using System.IO;
+using Elrevia.SCI;
+using Elrevia.SCI.Impl;
+using Elrevia.SCI.Impl.MSIL;
+
+namespace IdeHost
+{
+    public static class Jobs071
+    {
+        /// <summary>assembly.dll: lists the namespaces, types and members of a compiled assembly.</summary>
+        public static int MsilList(string[] args)
+        {
+            // The model and the MSIL plug-in start as 035's SciGate starts them.
+            SciModelImpl.Init();
+            MSIL.Init();
+            string path = Path.GetFullPath(args[0]);
+            SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl(Path.GetFileNameWithoutExtension(path), path));
+            Print(library.RootNamespace);
+            return 0;
+        }
+
+        static void Print(SciNamespace ns)
+        {
+            foreach (SciClass c in ns.Classes)
+                Print(c, "");
+            foreach (SciNamespace inner in ns.Namespaces)
+                Print(inner);
+        }
+
+        static void Print(SciClass c, string indent)
+        {
+            Console.Write("{0}{1} {2}", indent, c.Kind, c.QualifiedName);
+            foreach (SciInheritance inheritance in c.Inheritances)
+                Console.Write(" {0} {1}", inheritance.Implementation ? "implements" : "extends", inheritance.ReferenceText);
+            Console.WriteLine();
+            foreach (SciMember m in c.Members)
+            {
+                SciType type = m is SciFunction ? ((SciFunction)m).ReturnType : m is SciVariable ? ((SciVariable)m).Type : ((SciCompoundMember)m).Type;
+                Console.WriteLine("{0}  {1} {2} : {3}", indent, m.Kind, m.Signature, type == null ? "" : type.ReferenceText);
+            }
+            foreach (SciClass inner in c.Classes)
+                Print(inner, indent + "  ");
+        }
+    }
+}
