@@ -58,6 +58,7 @@ namespace IdeHost
         /// A part adds its entry here, one line each.
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
+            Elrevia.SCI.Initializer.IDERegister,
         };
     }
 }

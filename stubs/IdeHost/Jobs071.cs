@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SCI.Impl.MSIL;
 
 namespace IdeHost
 {
@@ -13,9 +12,7 @@ namespace IdeHost
         /// <summary>assembly.dll: lists the namespaces, types and members of a compiled assembly.</summary>
         public static int MsilList(string[] args)
         {
-            // The model and the MSIL plug-in start as 035's SciGate starts them.
-            SciModelImpl.Init();
-            MSIL.Init();
+            // The start has run 035's Initializer: the model and its MSIL plug-in are registered.
             string path = Path.GetFullPath(args[0]);
             SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl(Path.GetFileNameWithoutExtension(path), path));
             Print(library.RootNamespace);

@@ -9,10 +9,9 @@ namespace IdeHost
 {
     public static class JobsCode
     {
-        /// <summary>Starts the code model as 035's SciGate does first, and lists what it holds.</summary>
+        /// <summary>Lists the languages of the code model that the start (035's Initializer) registered.</summary>
         public static int SciStart(string[] args)
         {
-            SciModelImpl.Init();
             SciModel model = SciModelAccess.Model;
             Console.WriteLine("model: " + model.GetType().FullName);
             foreach (System.Reflection.FieldInfo field in typeof(SciLanguage).GetFields())

@@ -18,7 +18,7 @@ namespace IdeHost
             new object[] { "codeupdate", "file offset length text: replace text in a file through CodeUpdater (032)", (Job)Jobs031.CodeUpdate },
             new object[] { "helpinsight", "doc.xml member-id: a member's XML documentation as help HTML (032)", (Job)Jobs031.HelpInsight },
             new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
-            new object[] { "sci-start", "start the code model and list the languages its plug-ins support (077)", (Job)JobsCode.SciStart },
+            new object[] { "sci-start", "list the languages of the code model the start registered (077, 035, 071)", (Job)JobsCode.SciStart },
             new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },

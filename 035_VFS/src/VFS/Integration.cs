@@ -56,19 +56,19 @@ namespace VFS
 					return;
 
 				XmlNode node = args.RefactoringNode;
-				RefactoringInfo info = RefactoringInfo.FromNode(node);
+				RefactoringInfo info = RefactoringInfo.from(node);
 				// Only refactorings from the two Delphi personalities are recorded.
-				if (!info.Personality.Equals(OTAIDEPersonalities.sDelphiDotNetPersonality)
-					&& !info.Personality.Equals(OTAIDEPersonalities.sDelphiPersonality))
+				if (!info.personality.Equals(OTAIDEPersonalities.sDelphiDotNetPersonality)
+					&& !info.personality.Equals(OTAIDEPersonalities.sDelphiPersonality))
 					return;
 
-				IOTAModule module = ElreviaIDE.ModuleServices.FindModule(info.FileName);
+				IOTAModule module = ElreviaIDE.ModuleServices.FindModule(info.projectName);
 				// Refactorings for files outside any tracked project are dropped.
 				if (module == null || module.FileName == null || !PlatformSolution.instance.projects.ContainsKey(module))
 					return;
 
 				PlatformProjectImpl project = (PlatformProjectImpl)PlatformSolution.instance.projects[module];
-				project.GetRefactorings().Add(info);
+				project.ExternalChanges.Add(info);
 			}
 			catch (Exception)
 			{
@@ -155,13 +155,13 @@ namespace VFS
 							string fileName = editor.FileName;
 							// Ownership of a tracked editor passes to the project file, so the
 							// reference is set to null and not released here.
-							if (project != null && fileName != null && Util.IsLanguageFile(fileName, project.Language))
+							if (project != null && fileName != null && Util.isLang(fileName, project.Language))
 							{
 								PlatformFileImpl file = project.files[fileName] as PlatformFileImpl;
 								if (file == null)
-									project.AddFile(fileName, module, editor);
+									project.AddModuleFile(fileName, module, editor);
 								else
-									file.Attach(module, editor);
+									file.setup(module, editor);
 								handled = true;
 								editor = null;
 							}
@@ -266,6 +266,10 @@ namespace VFS
 	{
 		internal IOTAProjectGroup projectGroup;
 		internal Hashtable projects = new Hashtable();
+		/// <summary>
+		/// The projects of referenced assemblies, by path, made once each.
+		/// </summary>
+		internal Hashtable fakemap = new Hashtable();
 		/// <summary>
 		/// File keys ignore case, so paths that differ only in letter case map to one entry.
 		/// </summary>

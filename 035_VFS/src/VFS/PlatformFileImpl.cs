@@ -23,6 +23,7 @@ namespace VFS
 		internal string obsolete;
 		internal PlatformFolderImpl file;
 		internal bool isFromIDE;
+		internal bool removed;
 		internal IOTAModule module;
 		internal IOTAEditor editor;
 		private int bytesViaIDE;
@@ -145,7 +146,7 @@ namespace VFS
 			set {
 				// Marks this file as the one being edited so the change events raised by this
 				// write can be told apart.
-				file.context.EditingPlatformFile = this;
+				file.project.fileBeingCreated = this;
 				try{
 					// Reads first, which loads the file if needed so bytesViaIDE is set before
 					// DeleteTo uses it.
@@ -156,11 +157,11 @@ namespace VFS
 					writer.Insert(Util.ConvertText(value) );
 					writer.DeleteTo(bytesViaIDE);
 					writer.Close();
-					file.context.FireChanged(this, old);
+					file.project.FireFileChanged(this, old);
 					wantedTF = DateTime.Now.ToFileTime();
 				}
 				catch(Exception) {}
-				finally{file.context.EditingPlatformFile = null;}
+				finally{file.project.fileBeingCreated = null;}
 			} 
 		}
 
@@ -180,23 +181,23 @@ namespace VFS
 
 		public void Remove() 
 		{
-			file.context.EditingPlatformFile = this;
+			file.project.fileBeingCreated = this;
 			try
 			{
                                 string old = Content; //do not use the property Text, which might get text from the non-existing file
                                 if (module != null) {
 					module.Close(true);
 				}
-				file.context.FireRemoved(this, old);
-				if(file.context.sslent is ISilentProjectFileRemove ) {
-					((ISilentProjectFileRemove)file.context.sslent).SilentRemoveFile(fullname);
+				file.project.FireFileRemoved(this, old);
+				if(file.project.quavabexProject is ISilentProjectFileRemove ) {
+					((ISilentProjectFileRemove)file.project.quavabexProject).SilentRemoveFile(fullname);
 				}else{
-					file.context.sslent.RemoveFile(fullname);
+					file.project.quavabexProject.RemoveFile(fullname);
 				}
-				file.context.remove(this);
+				file.project.RemoveFile(this);
 				System.IO.File.Delete(fullname);
 			}
-			finally{file.context.EditingPlatformFile = null;}
+			finally{file.project.fileBeingCreated = null;}
 		}
 
 		long PlatformFile.TimeStamp{
@@ -206,7 +207,7 @@ namespace VFS
 		// Platform implementation
 
 		public PlatformProject Project {
-			get { return file.context;}
+			get { return file.project;}
 		}
 
 		public EntityKind Kind {
@@ -226,7 +227,7 @@ namespace VFS
 				if(this.module != null && this.module is IOTAProject) {
 					name = oldpath + @"\" + value + Path.GetExtension( this.module.FileName);
 				}
-				if(file.context.sslent.FileInProject(name)) {
+				if(file.project.quavabexProject.FileInProject(name)) {
 					throw new VFSCanNotException("file already exists");
 				}
 				// The first FireRenamed call (true) goes out before the move and the second
@@ -237,18 +238,18 @@ namespace VFS
 				// The file is taken out and added again so the project's lookup by name follows
 				// the new fullname.
 				if(module != null) {
-					file.context.remove(this);
+					file.project.RemoveFile(this);
 					fullname = name;
-					file.context.add(this);
+					file.project.AddFile(this);
 					module.FileName = name;
 					System.IO.File.Delete(old);
 				}else{					
 					// With no attached module the file is opened only for the rename and then
 					// closed without saving.
-					IOTAModule mod = Util.getOpenModule(file.context.sslent, old);
-					file.context.remove(this);
+					IOTAModule mod = Util.getOpenModule(file.project.quavabexProject, old);
+					file.project.RemoveFile(this);
 					fullname = name;
-					file.context.add(this);
+					file.project.AddFile(this);
 					mod.FileName = name;
 					System.IO.File.Move(old,name);
 					mod.Close(false);
@@ -256,7 +257,7 @@ namespace VFS
 				if(module != null) {
 					VFSListener.FireRenamed(module, old, name, false);
 				}
-				file.context.rename(this,old);
+				file.project.FireFileRenamed(this,old);
 			}
 		}
 		
@@ -302,7 +303,7 @@ namespace VFS
 		{
 			// Listeners get the text from before the change; it is reloaded only when nothing is
 			// cached.
-			this.file.context.changed (this, Content);
+			this.file.project.FireFileChangedExternally(this, Content);
 			
 			if(this.latest == null && this.obsolete == null) {
 				this.load();
@@ -343,19 +344,19 @@ namespace VFS
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		void BeforeRenameHandler(object sender, RenameNotificationEventArgs e) {
 			prevFullname = e.OldFileName;
-			this.file.context.revShift();
-			this.file.context.remove(this);
+			this.file.project.BeginUpdate();
+			this.file.project.RemoveFile(this);
 			// Only the directory and base name come from the new name; the file keeps its own
 			// extension.
 			fullname = System.IO.Path.Combine( System.IO.Path.GetDirectoryName(e.NewFileName), System.IO.Path.GetFileNameWithoutExtension(e.NewFileName)) + System.IO.Path.GetExtension(this.fullname);
-			this.file.context.add(this);
+			this.file.project.AddFile(this);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		void AfterRenameHandler(object sender, RenameNotificationEventArgs e) {
 			prevFullname = null;  //after renaming, setting again `prevFullname' to null makes better
-			this.file.context.renameShift(this, e.OldFileName);
-			this.file.context.shift();
+			this.file.project.FireFileRenamedExternally(this, e.OldFileName);
+			this.file.project.EndUpdate();
 		}
 
 	}

@@ -25,9 +25,9 @@ namespace VFS
 		{
 			Guid guid = r.ProjectGUID;
 			// Matching by GUID comes first, so a project that is open wins over its output path.
-			foreach (IOTAProject proj in PlatformSolution.instance.projectToProject.Keys) {
+			foreach (IOTAProject proj in PlatformSolution.instance.projects.Keys) {
 				if (proj.ProjectGUID.Equals(guid)) {
-					return PlatformSolution.instance.projectToProject[proj] as PlatformProject;
+					return PlatformSolution.instance.projects[proj] as PlatformProject;
 				}
 			}
 			string path = r.Path;

@@ -227,9 +227,9 @@ namespace VFS
             f.fileList.Add(file);
             // Files are keyed by their own name, case-insensitively, and not by where they sit in
             // the tree. Adding a file with a name already in the table replaces that entry.
-            this.files[file.ap] = file;
-            file.at = f;
-            file.au = false;
+            this.files[file.fullname] = file;
+            file.file = f;
+            file.removed = false;
         }
 
         internal void AddFile(PlatformFileImpl file)
@@ -240,7 +240,7 @@ namespace VFS
 
         internal void RemoveFile(PlatformFileImpl file)
         {
-            PlatformFolderImpl folder = file.at;
+            PlatformFolderImpl folder = file.file;
             folder.fileList.Remove(file);
             // Folders that are left empty are pruned upward. The walk stops at the first folder
             // that still holds something, and it never removes the root.
@@ -258,8 +258,8 @@ namespace VFS
                 }
                 break;
             }
-            this.files.Remove(file.ap);
-            file.au = true;
+            this.files.Remove(file.fullname);
+            file.removed = true;
         }
 
         internal void AddModuleFile(string filename, IOTAModule mod, IOTAEditor ed)
@@ -272,7 +272,7 @@ namespace VFS
             }
             if (mod != null)
             {
-                file.a(mod, ed);
+                file.setup(mod, ed);
             }
         }
 
@@ -400,10 +400,10 @@ namespace VFS
                 }
                 else
                 {
-                    filename = Util.a(this.quavabexProject);
+                    filename = Util.getOpenFileNameOnIDE((IOTAModule) this.quavabexProject);
                     module = this.quavabexProject;
                 }
-                if ((filename != null) && Util.a(filename, this.Language))
+                if ((filename != null) && Util.isLang(filename, this.Language))
                 {
                     if (this.files.ContainsKey(filename))
                     {
@@ -436,12 +436,12 @@ namespace VFS
                 {
                     // The first non-null of the two names is taken, so the removal event always
                     // carries a name.
-                    string fullName = (file.aq != null) ? file.aq : file.ar;
+                    string fullName = (file.latest != null) ? file.latest : file.obsolete;
                     // Listeners hear about the removal first and the file is unlinked after, so a
                     // listener can still find the file in its folder.
                     this.FireFileRemovedExternally(file, fullName);
                     this.RemoveFile(file);
-                    file.c();
+                    file.open();
                 }
             }
         }
@@ -765,7 +765,7 @@ namespace VFS
         {
             get
             {
-                return EntityKind.ekProject;
+                return EntityKind.Project;
             }
         }
 
@@ -871,9 +871,9 @@ namespace VFS
                 name = string.Empty;
             }
             PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-            fileImpl.bk();
+            fileImpl.commit();
             // Files flagged as removed send no events.
-            if (!fileImpl.au)
+            if (!fileImpl.removed)
             {
                 foreach (EntityListener listener in this.listeners)
                 {
@@ -909,10 +909,10 @@ namespace VFS
                 name = string.Empty;
             }
             PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-            fileImpl.bk();
+            fileImpl.commit();
             if (this.fileBeingCreated != file)
             {
-                if (!fileImpl.au)
+                if (!fileImpl.removed)
                 {
                     foreach (EntityListener listener in this.listeners)
                     {
@@ -935,7 +935,7 @@ namespace VFS
                 name = string.Empty;
             }
             PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-            if (!fileImpl.au)
+            if (!fileImpl.removed)
             {
                 foreach (EntityListener listener in this.listeners)
                 {
@@ -959,7 +959,7 @@ namespace VFS
             if (this.fileBeingCreated != file)
             {
                 PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-                if (!fileImpl.au)
+                if (!fileImpl.removed)
                 {
                     foreach (EntityListener listener in this.listeners)
                     {
@@ -978,7 +978,7 @@ namespace VFS
         internal void FireFileRenamed(PlatformFile file, string oldName)
         {
             PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-            if (!fileImpl.au)
+            if (!fileImpl.removed)
             {
                 foreach (EntityListener listener in this.listeners)
                 {
@@ -998,7 +998,7 @@ namespace VFS
             if (this.fileBeingCreated != file)
             {
                 PlatformFileImpl fileImpl = (PlatformFileImpl) file;
-                if (!fileImpl.au)
+                if (!fileImpl.removed)
                 {
                     foreach (EntityListener listener in this.listeners)
                     {
@@ -1193,7 +1193,7 @@ namespace VFS
         public PlatformFile CreateFile(string name)
         {
             // The extension is chosen from the project language.
-            return this.project.CreateFile(this.fullPath + @"\" + name + Util.a(this.project.Language), string.Empty);
+            return this.project.CreateFile(this.fullPath + @"\" + name + Util.ext(this.project.Language), string.Empty);
         }
 
         public PlatformFolder CreateFolder(string relativePath)
@@ -1238,7 +1238,7 @@ namespace VFS
         {
             get
             {
-                return EntityKind.ekFolder;
+                return EntityKind.Folder;
             }
         }
 

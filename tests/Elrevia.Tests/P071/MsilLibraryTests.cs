@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SCI.Impl.MSIL;
 using Xunit;
 
 namespace Elrevia.Tests.P071
@@ -24,12 +23,12 @@ namespace Elrevia.Tests.P071
 
     public class MsilLibraryTests
     {
-        // As the msil-list job: the model and the plug-in start as SciGate (035) starts them, and
-        // the library project is made from 035's platform project of an assembly.
+        // As the msil-list job: the start's package entry (035) registers the model and the
+        // plug-in, and the library project is made from 035's platform project of an assembly.
         static SciProject Library(Assembly assembly)
         {
-            SciModelImpl.Init();
-            MSIL.Init();
+            IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
             return SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl(assembly.GetName().Name, assembly.Location));
         }
 
