@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// read from the accessor that GetAccessorToReadProps names; its accessors are its objects.
 	/// </summary>
 	[Serializable]
-	internal abstract class ClsCompoundMemberLib : ClsElementLib, SciCompoundMember
+	internal abstract class ClsCompoundMemberLib : ClsElementLib, SciCompoundMember, com.elrevia.tg.sci.SciCompoundMember
 	{
 		protected readonly SciClass _owner;
 
@@ -66,6 +66,58 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return false;
 		}
+
+		#region com.elrevia.tg.sci.SciCompoundMember
+		com.elrevia.tg.sci.enums.SciAccessorEnumeration com.elrevia.tg.sci.SciCompoundMember.accessors()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciAccessorEnumerationAdapter(Accessors);
+		}
+
+		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciCompoundMember.getType()
+		{
+			return (com.elrevia.tg.sci.SciType)Type;
+		}
+
+		void com.elrevia.tg.sci.SciCompoundMember.setType(com.elrevia.tg.sci.SciType type)
+		{
+			ClsLibImplState.IndicateState(Elrevia.SCI.VS.LIB.ImplState.NotSupported, Elrevia.SCI.VS.LIB.ImplAction.DoNothing);
+		}
+
+		bool com.elrevia.tg.sci.SciCompoundMember.canSetType(com.elrevia.tg.sci.SciType type)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciMember.getContainingClass()
+		{
+			return (com.elrevia.tg.sci.SciClass)_owner;
+		}
+
+		string com.elrevia.tg.sci.SciMember.getSignature()
+		{
+			return Signature;
+		}
+
+		com.elrevia.tg.sci.SciMemberDefinition com.elrevia.tg.sci.SciMember.getDefinition()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.enums.SciObjectEnumeration com.elrevia.tg.sci.SciContainer.objects()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciObjectEnumerationAdapter(Objects);
+		}
+
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return null;
+		}
+
+		bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return false;
+		}
+		#endregion
 	}
 
 	/// <summary>

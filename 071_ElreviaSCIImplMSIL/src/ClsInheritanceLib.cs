@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// the class as the type of that name does.
 	/// </summary>
 	[Serializable]
-	internal class ClsInheritanceLib : ClsElementLib, SciInheritance
+	internal class ClsInheritanceLib : ClsElementLib, SciInheritance, com.elrevia.tg.sci.SciInheritance
 	{
 		readonly ClsInheritanceListLib _list;
 		readonly ClsTypeLib _type;
@@ -82,5 +82,52 @@ namespace Elrevia.SCI.Impl.MSIL
 			_type.RestoreSite(site);
 			base.RestoreSite(site);
 		}
+
+		#region com.elrevia.tg.sci.SciInheritance
+		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciInheritance.getInheritor()
+		{
+			return (com.elrevia.tg.sci.SciClass)Inheritor;
+		}
+
+		bool com.elrevia.tg.sci.SciInheritance.isImplementation()
+		{
+			return Implementation;
+		}
+
+		com.elrevia.tg.sci.SciElement com.elrevia.tg.sci.SciReference.getReferencedElement()
+		{
+			return (com.elrevia.tg.sci.SciElement)ReferencedElement;
+		}
+
+		void com.elrevia.tg.sci.SciReference.setReferencedElement(com.elrevia.tg.sci.SciElement element)
+		{
+			ReferencedElement = (SciElement)element;
+		}
+
+		bool com.elrevia.tg.sci.SciReference.canSetReferencedElement(com.elrevia.tg.sci.SciElement element)
+		{
+			return false;
+		}
+
+		string com.elrevia.tg.sci.SciReference.getReferenceText()
+		{
+			return ReferenceText;
+		}
+
+		void com.elrevia.tg.sci.SciReference.setReferenceText(string text)
+		{
+			ReferenceText = text;
+		}
+
+		bool com.elrevia.tg.sci.SciReference.canSetReferenceText(string text)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciReference.getOwner()
+		{
+			return (com.elrevia.tg.sci.SciObject)Owner;
+		}
+		#endregion
 	}
 }

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// A namespace of a compiled assembly: the classes declared in it and the namespaces below it.
 	/// The root namespace has the empty name.
 	/// </summary>
-	internal class ClsNamespaceLib : ClsElementLib, SciNamespace
+	internal class ClsNamespaceLib : ClsElementLib, SciNamespace, com.elrevia.tg.sci.SciNamespace
 	{
 		readonly string _qualifiedName;
 		readonly ClsNamespaceLib _parent;
@@ -81,5 +81,50 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return false;
 		}
+
+		#region com.elrevia.tg.sci.SciNamespace
+		string com.elrevia.tg.sci.SciNamespace.getName()
+		{
+			return Name;
+		}
+
+		com.elrevia.tg.sci.SciNamespace com.elrevia.tg.sci.SciNamespace.getContainingNamespace()
+		{
+			return _parent;
+		}
+
+		com.elrevia.tg.sci.enums.SciClassEnumeration com.elrevia.tg.sci.SciNamespace.classes()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciClassEnumerationAdapter(Classes);
+		}
+
+		com.elrevia.tg.sci.enums.SciNamespaceEnumeration com.elrevia.tg.sci.SciNamespace.namespaces()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciNamespaceEnumerationAdapter(Namespaces);
+		}
+
+		/// <summary>
+		/// A compiled namespace is declared in no source file.
+		/// </summary>
+		com.elrevia.tg.sci.enums.SciNamespaceDeclarationEnumeration com.elrevia.tg.sci.SciNamespace.declarations()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciNamespaceDeclarationEnumeration(new ArrayList());
+		}
+
+		com.elrevia.tg.sci.enums.SciObjectEnumeration com.elrevia.tg.sci.SciContainer.objects()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciObjectEnumerationAdapter(Objects);
+		}
+
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return null;
+		}
+
+		bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return false;
+		}
+		#endregion
 	}
 }

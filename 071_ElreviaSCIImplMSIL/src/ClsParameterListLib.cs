@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// from it.
 	/// </summary>
 	[Serializable]
-	internal class ClsParameterListLib : ClsObjectLib, SciParameterList
+	internal class ClsParameterListLib : ClsObjectLib, SciParameterList, com.elrevia.tg.sci.SciParameterList
 	{
 		readonly ArrayList _params = new ArrayList();
 		string _sig;
@@ -70,6 +70,43 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return false;
 		}
+
+		#region com.elrevia.tg.sci.SciParameterList
+		com.elrevia.tg.sci.enums.SciParameterEnumeration com.elrevia.tg.sci.SciParameterList.parameters()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciParameterEnumerationAdapter(Parameters);
+		}
+
+		string com.elrevia.tg.sci.SciParameterList.getText()
+		{
+			return Text;
+		}
+
+		void com.elrevia.tg.sci.SciParameterList.setText(string text)
+		{
+			Text = text;
+		}
+
+		bool com.elrevia.tg.sci.SciParameterList.canSetText(string text)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.enums.SciObjectEnumeration com.elrevia.tg.sci.SciContainer.objects()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciObjectEnumerationAdapter(Objects);
+		}
+
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return null;
+		}
+
+		bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject obj, com.elrevia.tg.sci.SciObject anchor, bool before)
+		{
+			return false;
+		}
+		#endregion
 	}
 
 	[Serializable]
@@ -106,7 +143,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// One parameter of a compiled method: its name, its type and how it is passed.
 	/// </summary>
 	[Serializable]
-	internal class ClsParameterLib : ClsElementLib, SciParameter
+	internal class ClsParameterLib : ClsElementLib, SciParameter, com.elrevia.tg.sci.SciParameter
 	{
 		readonly SciObject _owner;
 		readonly string _name;
@@ -173,5 +210,42 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			get { return ((SciObject)_owner).ContainingScope; }
 		}
+
+		#region com.elrevia.tg.sci.SciParameter
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciParameter.getOwner()
+		{
+			return (com.elrevia.tg.sci.SciObject)_owner;
+		}
+
+		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciVariable.getType()
+		{
+			return (com.elrevia.tg.sci.SciType)_type;
+		}
+
+		void com.elrevia.tg.sci.SciVariable.setType(com.elrevia.tg.sci.SciType type)
+		{
+			ClsLibImplState.IndicateState(Elrevia.SCI.VS.LIB.ImplState.NotSupported, Elrevia.SCI.VS.LIB.ImplAction.DoNothing);
+		}
+
+		bool com.elrevia.tg.sci.SciVariable.canSetType(com.elrevia.tg.sci.SciType type)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciVariable.getInitialValue()
+		{
+			return null;
+		}
+
+		void com.elrevia.tg.sci.SciVariable.setInitialValue(com.elrevia.tg.sci.SciExpression expr)
+		{
+			ClsLibImplState.IndicateState(Elrevia.SCI.VS.LIB.ImplState.NotSupported, Elrevia.SCI.VS.LIB.ImplAction.DoNothing);
+		}
+
+		bool com.elrevia.tg.sci.SciVariable.canSetInitialValue(com.elrevia.tg.sci.SciExpression expr)
+		{
+			return false;
+		}
+		#endregion
 	}
 }

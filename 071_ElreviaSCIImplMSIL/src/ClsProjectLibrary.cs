@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// reflection when first asked for. Its classes are found by qualified name and through the
 	/// namespaces below RootNamespace; nothing in it can be edited.
 	/// </summary>
-	internal class ClsProjectLibrary : SciProjectExt
+	internal class ClsProjectLibrary : SciProjectExt, com.elrevia.tg.sci.SciProject
 	{
 		/// <summary>
 		/// Whether types and members that code outside the assembly cannot see are left out.
@@ -273,6 +273,83 @@ namespace Elrevia.SCI.Impl.MSIL
 
 		public void OnDelete()
 		{
+		}
+		#endregion
+
+		#region com.elrevia.tg.sci.SciProject
+		string com.elrevia.tg.sci.SciProject.getLanguage()
+		{
+			return Language;
+		}
+
+		object com.elrevia.tg.sci.SciProject.getProjectId()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciProjectType com.elrevia.tg.sci.SciProject.getType()
+		{
+			return com.elrevia.tg.sci.SciProjectType.LIBRARY;
+		}
+
+		com.elrevia.tg.sci.SciNamespace com.elrevia.tg.sci.SciProject.getRootNamespace()
+		{
+			return (com.elrevia.tg.sci.SciNamespace)RootNamespace;
+		}
+
+		com.elrevia.tg.sci.enums.SciProjectEnumeration com.elrevia.tg.sci.SciProject.dependencies()
+		{
+			return new Elrevia.SCI.Impl.JSciEnum.SciProjectEnumerationAdapter(SciModelAccess.Model.GetDependencies(this));
+		}
+
+		com.elrevia.tg.sci.SciFactory com.elrevia.tg.sci.SciProject.getFactory()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciGenericFactory com.elrevia.tg.sci.SciProject.getGenericFactory()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciLanguageHelper com.elrevia.tg.sci.SciProject.getLanguageHelper()
+		{
+			return new ClsLanguageHelperMSIL();
+		}
+
+		com.elrevia.tg.sci.SciVariable com.elrevia.tg.sci.SciProject.findGlobalVariable(string qualifiedName)
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciFunction com.elrevia.tg.sci.SciProject.findGlobalFunction(string qualifiedName)
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciNamespace com.elrevia.tg.sci.SciProject.findNamespace(string qualifiedName)
+		{
+			return (com.elrevia.tg.sci.SciNamespace)FindNamespace(qualifiedName);
+		}
+
+		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciProject.findClass(string qualifiedName)
+		{
+			return (com.elrevia.tg.sci.SciClass)FindClass(qualifiedName);
+		}
+
+		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciProject.findKnownClass(string qualifiedName)
+		{
+			return (com.elrevia.tg.sci.SciClass)FindKnownClass(qualifiedName);
+		}
+
+		com.elrevia.tg.sci.SciMember com.elrevia.tg.sci.SciProject.findMember(string qualifiedName)
+		{
+			return (com.elrevia.tg.sci.SciMember)FindMember(qualifiedName);
+		}
+
+		com.elrevia.tg.sci.SciFile com.elrevia.tg.sci.SciProject.findFile(string qualifiedName)
+		{
+			return null;
 		}
 		#endregion
 	}

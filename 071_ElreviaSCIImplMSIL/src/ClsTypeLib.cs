@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// the other libraries of the model.
 	/// </summary>
 	[Serializable]
-	internal class ClsTypeLib : ClsObjectLib, SciType
+	internal class ClsTypeLib : ClsObjectLib, SciType, com.elrevia.tg.sci.SciType
 	{
 		readonly SciObject _owner;
 		readonly string _text;
@@ -18,6 +18,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		readonly string _assemblyName;
 		readonly bool _isVoid;
 		readonly bool _isArray;
+		readonly int _rank;
 
 		internal ClsTypeLib(ClsObjectLibSite site, SciObject owner, Type t) : base(site)
 		{
@@ -25,6 +26,7 @@ namespace Elrevia.SCI.Impl.MSIL
 			_text = TextOf(t);
 			_isVoid = t == typeof(void);
 			_isArray = t.IsArray;
+			_rank = t.IsArray ? t.GetArrayRank() : 0;
 			// An array, pointer or by-reference type refers to its element type, a constructed
 			// generic type to its definition.
 			while (t.HasElementType)
@@ -142,5 +144,97 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return _text;
 		}
+
+		#region com.elrevia.tg.sci.SciType
+		com.elrevia.tg.sci.SciElement com.elrevia.tg.sci.SciReference.getReferencedElement()
+		{
+			return (com.elrevia.tg.sci.SciElement)ReferencedElement;
+		}
+
+		void com.elrevia.tg.sci.SciReference.setReferencedElement(com.elrevia.tg.sci.SciElement element)
+		{
+			ReferencedElement = (SciElement)element;
+		}
+
+		bool com.elrevia.tg.sci.SciReference.canSetReferencedElement(com.elrevia.tg.sci.SciElement element)
+		{
+			return false;
+		}
+
+		string com.elrevia.tg.sci.SciReference.getReferenceText()
+		{
+			return ReferenceText;
+		}
+
+		void com.elrevia.tg.sci.SciReference.setReferenceText(string text)
+		{
+			ReferenceText = text;
+		}
+
+		bool com.elrevia.tg.sci.SciReference.canSetReferenceText(string text)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciReference.getOwner()
+		{
+			return (com.elrevia.tg.sci.SciObject)_owner;
+		}
+
+		string com.elrevia.tg.sci.SciType.getCanonicalText()
+		{
+			return _text;
+		}
+
+		void com.elrevia.tg.sci.SciType.setText(string text)
+		{
+			SetText(text);
+		}
+
+		bool com.elrevia.tg.sci.SciType.canSetText(string text)
+		{
+			return false;
+		}
+
+		bool com.elrevia.tg.sci.SciType.isVoid()
+		{
+			return _isVoid;
+		}
+
+		bool com.elrevia.tg.sci.SciType.isArray()
+		{
+			return _isArray;
+		}
+
+		bool com.elrevia.tg.sci.SciType.isNull()
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciType.getBaseType()
+		{
+			return null;
+		}
+
+		int com.elrevia.tg.sci.SciType.getTypeKind()
+		{
+			return _isVoid ? com.elrevia.tg.sci.SciTypeKind.VOID : _isArray ? com.elrevia.tg.sci.SciTypeKind.ARRAY : com.elrevia.tg.sci.SciTypeKind.ORDINARY;
+		}
+
+		int com.elrevia.tg.sci.SciType.getArrayRank()
+		{
+			return _rank;
+		}
+
+		bool com.elrevia.tg.sci.SciType.isConst()
+		{
+			return false;
+		}
+
+		bool com.elrevia.tg.sci.SciType.isVolatile()
+		{
+			return false;
+		}
+		#endregion
 	}
 }

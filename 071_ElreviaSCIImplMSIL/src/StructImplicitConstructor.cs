@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// The constructor without parameters that every structure has though it declares none: public,
 	/// with no body, named as its class.
 	/// </summary>
-	internal class StructImplicitConstructor : ClsElementLib, SciMethod
+	internal class StructImplicitConstructor : ClsElementLib, SciMethod, com.elrevia.tg.sci.SciOperation
 	{
 		readonly ClsClassLib _class;
 		readonly SciParameterList _parameters;
@@ -91,6 +91,96 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			get { return _class; }
 		}
+
+		#region com.elrevia.tg.sci.SciOperation
+		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciMember.getContainingClass()
+		{
+			return (com.elrevia.tg.sci.SciClass)_class;
+		}
+
+		string com.elrevia.tg.sci.SciMember.getSignature()
+		{
+			return Signature;
+		}
+
+		com.elrevia.tg.sci.SciMemberDefinition com.elrevia.tg.sci.SciMember.getDefinition()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciFunction.getReturnType()
+		{
+			return (com.elrevia.tg.sci.SciType)ReturnType;
+		}
+
+		void com.elrevia.tg.sci.SciFunction.setReturnType(com.elrevia.tg.sci.SciType type)
+		{
+			ClsLibImplState.IndicateState(Elrevia.SCI.VS.LIB.ImplState.NotSupported, Elrevia.SCI.VS.LIB.ImplAction.DoNothing);
+		}
+
+		bool com.elrevia.tg.sci.SciFunction.canSetReturnType(com.elrevia.tg.sci.SciType type)
+		{
+			return false;
+		}
+
+		com.elrevia.tg.sci.SciParameterList com.elrevia.tg.sci.SciFunction.getParameterList()
+		{
+			return (com.elrevia.tg.sci.SciParameterList)_parameters;
+		}
+
+		com.elrevia.tg.sci.SciThrowList com.elrevia.tg.sci.SciFunction.getThrowList()
+		{
+			return null;
+		}
+
+		void com.elrevia.tg.sci.SciFunction.startMultiChange()
+		{
+		}
+
+		void com.elrevia.tg.sci.SciFunction.finishMultiChange()
+		{
+		}
+
+		bool com.elrevia.tg.sci.SciFunction.isMultiChangeStarted()
+		{
+			return false;
+		}
+
+		bool com.elrevia.tg.sci.SciFunction.isStateCorrect()
+		{
+			return true;
+		}
+
+		com.elrevia.tg.sci.SciCodeBlock com.elrevia.tg.sci.SciRoutine.getBody()
+		{
+			return null;
+		}
+
+		void com.elrevia.tg.sci.SciRoutine.setBody(com.elrevia.tg.sci.SciCodeBlock body)
+		{
+			ClsLibImplState.IndicateState(Elrevia.SCI.VS.LIB.ImplState.NotSupported, Elrevia.SCI.VS.LIB.ImplAction.DoNothing);
+		}
+
+		bool com.elrevia.tg.sci.SciRoutine.canSetBody(com.elrevia.tg.sci.SciCodeBlock block)
+		{
+			return false;
+		}
+
+		int com.elrevia.tg.sci.SciTemplate.getTemplateKind()
+		{
+			return (int)SciTemplateKind.REGULAR;
+		}
+
+		com.elrevia.tg.sci.SciTemplateParameterList com.elrevia.tg.sci.SciTemplate.getTemplateParameterList()
+		{
+			return null;
+		}
+
+		com.elrevia.tg.sci.SciTemplateConstraintsList com.elrevia.tg.sci.SciTemplate.getConstraintsList()
+		{
+			return null;
+		}
+		#endregion
 
 		class Properties : ClsPropertiesLib
 		{

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.MSIL
 	/// A type parameter of a compiled generic class or method. Its constraints are not read.
 	/// </summary>
 	[Serializable]
-	internal class TemplataParameter : ClsElementLib, SciTemplateNonSpecializedParameter
+	internal class TemplataParameter : ClsElementLib, SciTemplateNonSpecializedParameter, com.elrevia.tg.sci.SciTemplateParameter
 	{
 		readonly string _name;
 		readonly SciTemplate _owner;
@@ -44,6 +44,13 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return _owner.QualifiedName + "." + _name;
 		}
+
+		#region com.elrevia.tg.sci.SciTemplateParameter
+		com.elrevia.tg.sci.SciTemplate com.elrevia.tg.sci.SciTemplateParameter.getOwner()
+		{
+			return (com.elrevia.tg.sci.SciTemplate)_owner;
+		}
+		#endregion
 	}
 
 	/// <summary>

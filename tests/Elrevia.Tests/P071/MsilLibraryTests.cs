@@ -78,5 +78,27 @@ namespace Elrevia.Tests.P071
             Assert.Equal(3, ((SciConstantExpression)limit.InitialValue).Value);
             Assert.True(((SciElement)limit).SciProperties[SciProperty.Const]);
         }
+
+        // The modeling layer reads the same library through the J#-style interfaces.
+        [Fact]
+        public void LibraryReadsThroughTheJavaStyleInterfaces()
+        {
+            var library = (com.elrevia.tg.sci.SciProject)Library(typeof(VFS.PlatformProject).Assembly);
+            Assert.Same(com.elrevia.tg.sci.SciProjectType.LIBRARY, library.getType());
+            com.elrevia.tg.sci.SciNamespace vfs = library.getRootNamespace().namespaces().nextSciNamespace();
+            com.elrevia.tg.sci.SciClass project = library.findClass("VFS.PlatformProject");
+            Assert.Same(vfs, project.getContainingNamespace());
+            for (var operations = project.operations(); operations.hasMoreElements(); )
+            {
+                com.elrevia.tg.sci.SciOperation operation = operations.nextSciOperation();
+                if (operation.getSignature() != "GetService(System.Type)")
+                    continue;
+                Assert.Equal("System.Object", operation.getReturnType().getReferenceText());
+                var parameter = (com.elrevia.tg.sci.SciParameter)operation.getParameterList().parameters().nextElement();
+                Assert.Equal("System.Type", parameter.getType().getReferenceText());
+                return;
+            }
+            Assert.True(false, "GetService not listed");
+        }
     }
 }
