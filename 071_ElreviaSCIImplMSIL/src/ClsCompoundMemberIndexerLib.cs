@@ -85,7 +85,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		{ 
 			get 
 			{ 
-				return SciElementKind.Indexer;
+				return SciElementKind.Property;
 			}
         }
 

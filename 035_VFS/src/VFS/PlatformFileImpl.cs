@@ -166,8 +166,7 @@ namespace VFS
 		}
 
 		/// <summary>
-		/// Order matters: the old text is captured and listeners told before the project and the
-		/// disk lose the file.
+		/// A file of the IDE's project is moved by the IDE, not through the VFS.
 		/// </summary>
 		public bool Move(string newPath)
 		{
@@ -179,6 +178,10 @@ namespace VFS
 			get { return true; }
 		}
 
+		/// <summary>
+		/// Order matters: the old text is captured and listeners told before the project and the
+		/// disk lose the file.
+		/// </summary>
 		public void Remove() 
 		{
 			file.project.fileBeingCreated = this;
