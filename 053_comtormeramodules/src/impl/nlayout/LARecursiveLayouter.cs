@@ -219,7 +219,7 @@ namespace com.tormera.modules.impl.nlayout
         private java.util.List trashCan;
         private InfoStore response;
         private java.lang.StringBuffer logBuffer;
-        private static readonly ObjectManager.Guardian insetGuardian;
+        private static readonly ObjectManager.Guardian insetGuardian = new InsetGuardian();
 
         /// <summary> A constructor of this implementation of the Action.</summary>
         private LARecursiveLayouter()
@@ -296,6 +296,17 @@ namespace com.tormera.modules.impl.nlayout
                 this.objectManager = com.tormera.modules.nlayout.LayoutAccess.getUtilManager().getObjectManager();
                 this.trashCan = (java.util.List)objectManager.getObject(java.lang.Class.FromType(typeof(java.util.ArrayList)));
             }
+        }
+
+        /// <summary> Reads the recursive, optimize-size and size-offset options from the layout
+        /// manager's property manager; without one the defaults of the constructor stay.
+        /// </summary>
+        private void b()
+        {
+            PropertyManager pm = getPropertyManager();
+            this.process_is_recursive = pm != null && java.lang.Boolean.valueOf(pm.getValue(CommonLayoutOptions.RECURSIVE_ON, "false")).booleanValue();
+            this.adjustInnerSizes = pm != null && java.lang.Boolean.valueOf(pm.getValue(CommonLayoutOptions.OPTIMIZE_SIZE_ON, "false")).booleanValue();
+            this.gap = pm == null ? CommonLayoutOptions.SIZE_OFFSET_OV_DF : java.lang.Integer.parseInt(pm.getValue(CommonLayoutOptions.SIZE_OFFSET_ON, "10"));
         }
 
         /// <summary> If succesful executed, this method returns

@@ -63,7 +63,7 @@ namespace com.tormera.modules.impl.nlayout
         public const sbyte DEPTH_BOTTOM = (sbyte)11;
 
 		[com.ms.vjsharp.cor.JavaFlags(28)]
-        public static readonly double INF_SQRT;
+        public static readonly double INF_SQRT = System.Math.Sqrt(double.MaxValue);
 
 		[com.ms.vjsharp.cor.JavaFlags(28)]
         public const sbyte FIRST_QUADRANT = (sbyte)1;
@@ -1387,6 +1387,20 @@ namespace com.tormera.modules.impl.nlayout
             if (shape.intersects(myControlRect))
 			{
 				myShapesToControl.add(shape);
+			}
+		}
+
+		/// <summary>
+		/// Takes the bounds of every vertex of the parent graph that touches the control
+		/// rectangle as a shape the labels must keep clear of.
+		/// </summary>
+		private void AddAllShapesToAsControlled()
+		{
+            myShapesToControl = (java.util.List)myObjectManager.getObject(java.lang.Class.FromType(typeof(java.util.ArrayList)), myBorrowedObjects);
+			java.util.Iterator vertices = myParentGraph.vertices();
+			while (vertices.hasNext())
+			{
+				AddShapeToControl(((com.tormera.modules.nlayout.graph.Vertex)vertices.next()).getBoundsTo((java.awt.Rectangle)myObjectManager.getObject(java.lang.Class.FromType(typeof(java.awt.Rectangle)), myBorrowedObjects)));
 			}
 		}
 

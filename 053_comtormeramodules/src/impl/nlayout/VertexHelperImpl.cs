@@ -61,7 +61,7 @@ namespace com.tormera.modules.impl.nlayout
 					{
 						int oldX = descriptor.getX();
 						int oldY = descriptor.getY();
-						vertexUtil.positionSideAffixedVertex(vertex, parentGraph, false, (Vertex.Positioner)null);
+						vertexUtil.positionSideAffixedVertex(vertex, parentGraph, false, (GraphSubset)null);
 						// Counts as an update only if placing it on the side really moved it.
 						this.elementUpdated = ((descriptor.getX() != oldX || descriptor.getY() != oldY)?1:0) != 0;
 						LoggingCenter.appendToBuffer("-> vertex is side-affixed ", buffer);
@@ -78,7 +78,7 @@ namespace com.tormera.modules.impl.nlayout
 				if ((avoidOverlapping) || (placeNullPositionedVertexWithoutOverlapping && positioned != false))
 				{
 					LoggingCenter.appendToBuffer("-> shape is going to be corrected", buffer);
-					corrected = ShapeCorrector.correctVertexShape(parentGraph, vertex, this.isCrossingSides(vertex, parentGraph), (Shape.Positioner)null);
+					corrected = ShapeCorrector.correctVertexShape(parentGraph, vertex, this.isCrossingSides(vertex, parentGraph), (java.util.List)null);
 					if (corrected)
 						this.elementUpdated = true;
 				}
@@ -164,13 +164,13 @@ namespace com.tormera.modules.impl.nlayout
 				{
 					int oldX = descriptor.getX();
 					int oldY = descriptor.getY();
-					vertexUtil.positionSideAffixedVertex(vertex, parentGraph, false, (Vertex.Positioner)null);
+					vertexUtil.positionSideAffixedVertex(vertex, parentGraph, false, (GraphSubset)null);
 					if (descriptor.getX() != oldX || descriptor.getY() != oldY)
 						this.elementUpdated = true;
 				}
 			if (avoidOverlapping)
 			{
-				bool corrected = ShapeCorrector.correctVertexShape(parentGraph, vertex, this.isCrossingSides(vertex, parentGraph), (Shape.Positioner)null);
+				bool corrected = ShapeCorrector.correctVertexShape(parentGraph, vertex, this.isCrossingSides(vertex, parentGraph), (java.util.List)null);
 				if (corrected)
 					this.elementUpdated = true;
 			}

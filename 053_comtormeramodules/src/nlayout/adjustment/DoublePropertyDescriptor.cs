@@ -10,9 +10,9 @@ namespace com.tormera.modules.nlayout.adjustment
 		/// <summary>
 		/// Used as the upper bound when no maximum has been set on a descriptor.
 		/// </summary>
-		public static readonly double DEFAULT_MAX_VALUE;
+		public static readonly double DEFAULT_MAX_VALUE = double.MaxValue;
 
-		public static readonly double DEFAULT_MIN_VALUE;
+		public static readonly double DEFAULT_MIN_VALUE = -double.MaxValue;
 
 		/// <summary>
 		/// Together with the minimum, this bounds what valueIsInBounds accepts.

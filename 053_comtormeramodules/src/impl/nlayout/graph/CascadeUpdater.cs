@@ -206,7 +206,7 @@ namespace com.tormera.modules.impl.nlayout.graph
         /// Shared scratch map from edge to the edges it crosses. It is static, so overlapping calls
         /// share it, and it is emptied after every findIntersectingEdges.
         /// </summary>
-        private static java.util.HashMap crossings;
+        private static java.util.HashMap crossings = new java.util.HashMap();
         private static readonly com.tormera.modules.nlayout.util.ObjectManager.Guardian updaterGuardian = new com.tormera.modules.impl.nlayout.graph.CascadeUpdater.UpdaterGuardian();
 
         // Class Methods
@@ -219,6 +219,9 @@ namespace com.tormera.modules.impl.nlayout.graph
             LoggingCenter.appendToBuffer((object) "[in] --> for element ", (object) element, buffer);
             LoggingCenter.appendToBuffer((object) "[in] --> igneore ids: ", (object) ignoreIds, buffer);
             com.tormera.modules.nlayout.util.ObjectManager objectManager = com.tormera.modules.nlayout.LayoutAccess.getUtilManager().getObjectManager();
+            // The updaters' guardian is registered with the first update.
+            if (!objectManager.classIsGuarded(java.lang.Class.FromType(typeof(CascadeUpdater.Updater))))
+                objectManager.registerGuardian(updaterGuardian, java.lang.Class.FromType(typeof(CascadeUpdater.Updater)));
             // Borrowed from the pool and returned at line 187. It must not be used after that,
             // since recursive calls may reuse it.
             CascadeUpdater.Updater updater = (CascadeUpdater.Updater)objectManager.getObject(java.lang.Class.FromType(typeof(CascadeUpdater.Updater)));

@@ -45,6 +45,7 @@ namespace com.tormera.modules.impl.nlayout.graph
 		
 		public virtual java.awt.Dimension getSizeTo(java.awt.Dimension sizeStorage)
 		{
+			if (sizeStorage == null) sizeStorage = new java.awt.Dimension();
 			sizeStorage.width = myDescriptor.getWidth();
 			sizeStorage.height = myDescriptor.getHeight();
 			return sizeStorage;
@@ -52,6 +53,7 @@ namespace com.tormera.modules.impl.nlayout.graph
 		
 		public virtual java.awt.Point getPositionTo(java.awt.Point positionStorage)
 		{
+			if (positionStorage == null) positionStorage = new java.awt.Point();
 			positionStorage.x = myDescriptor.getX();
 			positionStorage.y = myDescriptor.getY();
 			return positionStorage;
@@ -64,6 +66,7 @@ namespace com.tormera.modules.impl.nlayout.graph
 		
 		public override java.awt.Rectangle getBoundsTo(java.awt.Rectangle storage)
 		{
+			if (storage == null) storage = new java.awt.Rectangle();
 			storage.setBounds(myDescriptor.getX(), myDescriptor.getY(), myDescriptor.getWidth(), myDescriptor.getHeight());
 			return storage;
 		}

@@ -1,4 +1,4 @@
-using Reporter = com.tormera.modules.impl.nlayout.alg.legacy.service.Reporter;
+using Reporter = com.tormera.modules.impl.nlayout.alg.legacy.Reporter;
 using LinesManager = com.tormera.modules.impl.nlayout.alg.legacy.geometry.LinesManager;
 using Point = com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point;
 using Line = com.tormera.modules.impl.nlayout.alg.legacy.geometry.Line;

@@ -4,6 +4,7 @@ using com.tormera.modules.nlayout.algorithm;
 using com.tormera.modules.nlayout.util;
 using com.tormera.modules.nlayout.identification;
 using com.tormera.modules.nlayout.geometry;
+using com.tormera.modules.nlayout.adjustment;
 using java.util;
 using Point = java.awt.Point;
 using Rectangle = java.awt.Rectangle;
@@ -60,6 +61,20 @@ namespace com.tormera.modules.impl.nlayout.alg.old
 			} finally {
 				cleanMemory();
 			}
+		}
+		
+		
+		/// <summary>
+		/// Reads the spring kind, repulsion and movement options; an absent manager leaves the
+		/// current values.
+		/// </summary>
+		private void setOptions(PropertyManager properties) {
+			if (properties == null) {
+				return;
+			}
+			mySpringKind = Constants.KIND_OF_SPRING_FR.Equals(properties.getValue(Constants.KIND_OF_SPRING_ON, Constants.KIND_OF_SPRING_DF)) ? FRUCHTERMAN_RIENGOLD : SIMPLE;
+			myRepulsion = java.lang.Double.parseDouble(properties.getValue(Constants.REPULSION_CONSTANT_ON, Constants.REPULSION_CONSTANT_DF.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+			myMovement = java.lang.Double.parseDouble(properties.getValue(Constants.MOVEMENT_FACTOR_ON, Constants.MOVEMENT_FACTOR_DF.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 		}
 		
 		

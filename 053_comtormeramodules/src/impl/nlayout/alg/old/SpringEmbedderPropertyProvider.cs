@@ -9,9 +9,9 @@ namespace com.tormera.modules.impl.nlayout.alg.old
 	/// </summary>
 	public class SpringEmbedderPropertyProvider : ModuleProperties
 	{
-		public static DoublePropertyDescriptor ourRepulsion = new DoublePropertyDescriptor ("repulsion");
-		public static DoublePropertyDescriptor ourMovement = new DoublePropertyDescriptor ("movement");
-		public static SelectPropertyDescriptor ourSpring = new SelectPropertyDescriptor ("spring");
+		public static DoublePropertyDescriptor ourRepulsion = new com.tormera.modules.impl.nlayout.adjustment.property.DoublePropertyDescriptorImpl("repulsion");
+		public static DoublePropertyDescriptor ourMovement = new com.tormera.modules.impl.nlayout.adjustment.property.DoublePropertyDescriptorImpl("movement");
+		public static SelectPropertyDescriptor ourSpring = new com.tormera.modules.impl.nlayout.adjustment.property.SelectPropertyDescriptorImpl("spring");
 		
 		public const string MODULE_NAME = "com.tormera.modules.impl.nlayout.alg.sugiyama.spring_embedder";
 		private static HashMap descriptors;

@@ -13,7 +13,7 @@ namespace com.tormera.modules.impl.nlayout.alg.orthogonal
 	{
 		public const string MODULE_NAME = "com.tormera.modules.impl.nlayout.alg.orthogonal";
 
-		public static java.util.ArrayList ourPorpertiesCollection;
+		public static java.util.ArrayList ourPorpertiesCollection = new java.util.ArrayList();
 
 		public const string DISTANCE_BETWEEN_ELEMENTS_ON = "option.layout.orthogonal.distance";
 
@@ -21,7 +21,7 @@ namespace com.tormera.modules.impl.nlayout.alg.orthogonal
 
 		public const string DISTANCE_BETWEEN_ELEMENTS_OD = "option.layout.orthogonal.distance.description";
 
-		public readonly static IntPropertyDescriptor DISTANCE_BETWEEN_ELEMENTS;
+		public readonly static IntPropertyDescriptor DISTANCE_BETWEEN_ELEMENTS = new com.tormera.modules.impl.nlayout.adjustment.property.IntPropertyDescriptorImpl(DISTANCE_BETWEEN_ELEMENTS_ON);
 
 		public const int DISTANCE_BETWEEN_ELEMENTS_MIN = 10;
 
@@ -33,7 +33,7 @@ namespace com.tormera.modules.impl.nlayout.alg.orthogonal
 
 		public const string MAIN_STRATEGY_DESCRIPTION = "option.layout.orthogonal.nodePositioningStrategy.description";
 
-		public static SelectPropertyDescriptor MAIN_STRATEGY;
+		public static SelectPropertyDescriptor MAIN_STRATEGY = new com.tormera.modules.impl.nlayout.adjustment.property.SelectPropertyDescriptorImpl(MAIN_STRATEGY_ON);
 
 		public const string SMART = "Smart";
 

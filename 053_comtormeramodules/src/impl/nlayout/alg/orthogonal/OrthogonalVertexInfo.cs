@@ -19,7 +19,7 @@ namespace com.tormera.modules.impl.nlayout.alg.orthogonal
 		private ArrayList hincidenceE;
 		private bool dummyVertex = false;
 		
-		public static readonly ObjectManager.Guardian GUARDIAN;
+		public static readonly ObjectManager.Guardian GUARDIAN = new VertexInfoGuardian();
 		
 		public OrthogonalVertexInfo(bool dummy)
 			: base(null, null)

@@ -572,17 +572,17 @@ namespace com.tormera.modules.impl.nlayout.alg.sugiyama
         // ------------------------------------------------------------------------
 
         /// <summary>
-        ///  Reads the "spring.kind" property. Its valid values are "Simple" and
+        ///  Reads the spring kind option. Its valid values are "Simple" and
         ///  "FR" (fruchterman &amp; riengold).
         /// </summary>
         internal void setSpringKind(PropertyManager properties)
         {
             // Values other than "Simple" and "FR" leave the current kind unchanged.
-            if (properties.getProperty("spring.kind").Equals("Simple"))
+            if (properties.getValue(Constants.KIND_OF_SPRING_ON, Constants.KIND_OF_SPRING_DF).Equals("Simple"))
             {
 				myKind = SIMPLE;
 			}
-			else if (properties.getProperty("spring.kind").Equals("FR"))
+			else if (properties.getValue(Constants.KIND_OF_SPRING_ON, Constants.KIND_OF_SPRING_DF).Equals("FR"))
 			{
 				myKind = FRUCHTERMAN_RIENGOLD;
 			}

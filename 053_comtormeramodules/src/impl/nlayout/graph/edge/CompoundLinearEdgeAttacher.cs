@@ -188,8 +188,8 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
                 }
         
         /// <summary>
-        /// Attaches the edge's ends to the areas of its end elements; the state is cleared and the
-        /// log flushed afterwards, whatever happens.
+        /// Attaches the edge's ends to the areas of its end elements and makes its body the straight
+        /// line between them; the state is cleared and the log flushed afterwards, whatever happens.
         /// </summary>
         public virtual void attach(com.tormera.modules.nlayout.graph.Edge edge) {
                     myLog = LoggingCenter.createBuffer(LoggingCenter.getEdgeBodyCalculationLogger(), 0);
@@ -201,6 +201,9 @@ namespace com.tormera.modules.impl.nlayout.graph.edge {
                             return;
                         }
                         attach();
+                        // The body becomes the one straight line between the two attach points.
+                        edge.getBody().reset(null);
+                        edge.getBody().addSegment(new EdgeSegmentLineImpl(new Point(myStartAttach), new Point(myEndAttach)));
                         LoggingCenter.appendToBuffer("<--[out]\tedge.body = ", edge.getBody(), myLog);
                     } finally {
                         LoggingCenter.getEdgeBodyCalculationLogger().log(0, LoggingCenter.clearBuffer(myLog));

@@ -1081,7 +1081,7 @@ namespace com.tormera.modules.impl.nlayout.graph.edge
 
         private List pooledObjects;
 
-        private static ObjectManager.Guardian incidentInfoGuardian;
+        private static ObjectManager.Guardian incidentInfoGuardian = new IncidentEdgeInfoGuardian();
 
         private const int DEFAULT_MIN_LINE_SIDE = 15;
 

@@ -91,6 +91,11 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.geometry
 				throw new java.lang.RuntimeException("ELEM001");
 			}
 		}
+
+		object System.ICloneable.Clone()
+		{
+			return MemberwiseClone();
+		}
 		
 		/// <summary>
 		/// Getter

@@ -9,9 +9,9 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         
         private java.util.Vector myEdgeList;
         
-        private com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex[] myVertices;
+        private com.tormera.modules.impl.nlayout.alg.legacy.Vertex[] myVertices;
         
-        private com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge[] myEdges;
+        private com.tormera.modules.impl.nlayout.alg.legacy.Edge[] myEdges;
         
         private com.tormera.modules.impl.nlayout.alg.legacy.semiauto.VerticesLayouter myVerticesLayouter;
         
@@ -66,9 +66,9 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             this.adjustContainers();
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(edgeIndex);
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(edgeIndex);
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                 int pointCount = edge.getPointCount();
                 // A connection with a missing end stops the whole pass, so nothing after it is
                 // marked and no layout runs.
@@ -166,7 +166,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             // must not remain.
             this.myLinesManager.clear();
             com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point selectedPoint = null;
-            com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge selectedEdge = null;
+            com.tormera.modules.impl.nlayout.alg.legacy.Edge selectedEdge = null;
             int selectedCount = 0;
             // At most one selected connection may carry a selected point. A second one throws
             // SLAYTR001.
@@ -174,7 +174,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             {
                 for (int index = 0; index < this.myEdges.Length; index++)
                 {
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge candidate = this.myEdges[index];
+                    com.tormera.modules.impl.nlayout.alg.legacy.Edge candidate = this.myEdges[index];
                     if (candidate.isSelected())
                     {
                         selectedCount++;
@@ -237,7 +237,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
             for (int vertexIndex = 0; vertexIndex < this.myVertexList.size(); vertexIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex)this.myVertexList.elementAt(vertexIndex);
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.Vertex)this.myVertexList.elementAt(vertexIndex);
                 // Shapes inside another shape are not registered as obstacles, even when they are
                 // not selected.
                 if (!vertex.isSelected() && vertex.getContainingNode() == null)
@@ -252,7 +252,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
             for (int listIndex = 0; listIndex < this.myEdgeList.size(); listIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge listEdge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge listEdge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     listIndex);
                 if (!listEdge.isSelected())
                 {
@@ -313,7 +313,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             this.myEdges = null;
             for (int vertexIndex = 0; vertexIndex < this.myVertexList.size(); vertexIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex)this.myVertexList.elementAt(vertexIndex);
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.Vertex)this.myVertexList.elementAt(vertexIndex);
                 // The index -1 means "not in this layout", and every later step tests for it.
                 vertex.index = -1;
                 vertex.myNumberOfLinks = 0;
@@ -322,7 +322,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             int vertexCount = 0;
             for (int vertexIndex = 0; vertexIndex < this.myVertexList.size(); vertexIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex)this.myVertexList.elementAt(vertexIndex);
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.Vertex)this.myVertexList.elementAt(vertexIndex);
                 if (vertex.isSelected())
                 {
                     vertex.index = vertexCount++;
@@ -330,12 +330,12 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     edgeIndex);
                 if (edge.isSelected())
                 {
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                    com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                    com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                     // The ends of a connection are read without a null check. The loop in doLayout
                     // stops before this call when any connection has a missing end.
                     if (source.index == -1)
@@ -356,10 +356,10 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             // through a newly added shape are not pulled in.
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     edgeIndex);
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                 if (source.index != -1)
                 {
                     if (target.index == -1)
@@ -372,13 +372,13 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                     source.index = vertexCount++;
                 }
             }
-            this.myVertices = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex[vertexCount];
+            this.myVertices = new com.tormera.modules.impl.nlayout.alg.legacy.Vertex[vertexCount];
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     edgeIndex);
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                 // A connection from a shape to itself counts once toward that shape's links, which
                 // matches the single link it gets below.
                 source.myNumberOfLinks = source.myNumberOfLinks + 1;
@@ -389,7 +389,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
             for (int vertexIndex = 0; vertexIndex < this.myVertexList.size(); vertexIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex)this.myVertexList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex vertex = (com.tormera.modules.impl.nlayout.alg.legacy.Vertex)this.myVertexList.elementAt(
                     vertexIndex);
                 int index = vertex.index;
                 if (index != -1)
@@ -403,21 +403,21 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             int edgeCount = 0;
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     edgeIndex);
                 if (edge.vertex1.index != -1 || edge.vertex2.index != -1)
                 {
                     edgeCount++;
                 }
             }
-            this.myEdges = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge[edgeCount];
+            this.myEdges = new com.tormera.modules.impl.nlayout.alg.legacy.Edge[edgeCount];
             int nextEdge = 0;
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList.elementAt(
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList.elementAt(
                     edgeIndex);
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                 int sourceIndex = source.index;
                 int targetIndex = target.index;
                 if (sourceIndex != -1 || targetIndex != -1)
@@ -453,11 +453,11 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         {
             for (int vertexIndex = 0; vertexIndex < this.myVertexList.size(); vertexIndex++)
             {
-                ((com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex)this.myVertexList.elementAt(vertexIndex)).transponate();
+                ((com.tormera.modules.impl.nlayout.alg.legacy.Vertex)this.myVertexList.elementAt(vertexIndex)).transponate();
             }
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList
                     .elementAt(edgeIndex);
                 for (int pointIndex = 0; pointIndex < edge.getPointCount(); pointIndex++)
                 {
@@ -478,12 +478,12 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         {
             for (int edgeIndex = 0; edgeIndex < this.myEdgeList.size(); edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge)this.myEdgeList
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = (com.tormera.modules.impl.nlayout.alg.legacy.Edge)this.myEdgeList
                     .elementAt(edgeIndex);
                 if (edge.getPointCount() == 1)
                 {
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                    com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                    com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                     if (source != null && target != null)
                     {
                         if ((object)source.myContainingVertex == (object)target)
@@ -499,7 +499,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
         }
         
-        private void widenContainer(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex inner, com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex container)
+        private void widenContainer(com.tormera.modules.impl.nlayout.alg.legacy.Vertex inner, com.tormera.modules.impl.nlayout.alg.legacy.Vertex container)
         {
             // Makes sure the right edge of the container is at least 20 units past the inner
             // shape. Example: container right 110, inner right 100 gives a gap of 10, so the width

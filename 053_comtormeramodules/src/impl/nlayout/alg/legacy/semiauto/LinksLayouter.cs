@@ -16,17 +16,17 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         public com.tormera.modules.impl.nlayout.alg.legacy.semiauto.InjectionsAssigner myInjectionsAssigner;
         
         [com.ms.vjsharp.cor.JavaFlags(4)]
-        public com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex[] myVertices;
+        public com.tormera.modules.impl.nlayout.alg.legacy.Vertex[] myVertices;
         
         [com.ms.vjsharp.cor.JavaFlags(4)]
-        public com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge[] myEdges;
+        public com.tormera.modules.impl.nlayout.alg.legacy.Edge[] myEdges;
         
-        public abstract void doLayout(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex[] vertices, com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge[] edges);
+        public abstract void doLayout(com.tormera.modules.impl.nlayout.alg.legacy.Vertex[] vertices, com.tormera.modules.impl.nlayout.alg.legacy.Edge[] edges);
         
-        public abstract void layoutEdgeWithSelectedPoint(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge, com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex[] vertices, com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge[] edges);
+        public abstract void layoutEdgeWithSelectedPoint(com.tormera.modules.impl.nlayout.alg.legacy.Edge edge, com.tormera.modules.impl.nlayout.alg.legacy.Vertex[] vertices, com.tormera.modules.impl.nlayout.alg.legacy.Edge[] edges);
         
         [com.ms.vjsharp.cor.JavaFlags(1028)]
-        public abstract void changeInjections(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge e);
+        public abstract void changeInjections(com.tormera.modules.impl.nlayout.alg.legacy.Edge e);
         
         public LinksLayouter(com.tormera.modules.impl.nlayout.alg.legacy.Optioner optioner, com.tormera.modules.impl.nlayout.alg.legacy.geometry.LinesManager linesManager, bool transponate)
         {
@@ -47,7 +47,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         {
             for (int index = 0; index < this.myEdges.Length; index++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = this.myEdges[index];
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = this.myEdges[index];
                 if (edge.isProcessed())
                 {
                     continue;
@@ -75,7 +75,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         {
             for (int index = 0; index < this.myEdges.Length; index++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = this.myEdges[index];
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = this.myEdges[index];
                 if (edge.isSelected())
                 {
                     this.makeInjections(edge);
@@ -88,7 +88,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         }
         
         [com.ms.vjsharp.cor.JavaFlags(20)]
-        public void makeInjections(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge)
+        public void makeInjections(com.tormera.modules.impl.nlayout.alg.legacy.Edge edge)
         {
             if (!edge.srcChange && !edge.dstChange)
             {
@@ -107,7 +107,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         }
         
         [com.ms.vjsharp.cor.JavaFlags(20)]
-        public void rerouteSelfConnect(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge e)
+        public void rerouteSelfConnect(com.tormera.modules.impl.nlayout.alg.legacy.Edge e)
         {
             if (e.isYLink())
             {
@@ -138,7 +138,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         }
         
         [com.ms.vjsharp.cor.JavaFlags(20)]
-        public void rerouteSelfConnectYLink(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge e)
+        public void rerouteSelfConnectYLink(com.tormera.modules.impl.nlayout.alg.legacy.Edge e)
         {
             com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point src = e.getSrcInjectionPoint();
             com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point dst = e.getDstInjectionPoint();
@@ -174,13 +174,13 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             bool changed = false;
             for (int edgeIndex = 0; edgeIndex < this.myEdges.Length; edgeIndex++)
             {
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge edge = this.myEdges[edgeIndex];
+                com.tormera.modules.impl.nlayout.alg.legacy.Edge edge = this.myEdges[edgeIndex];
                 if (!edge.isSelected())
                 {
                     continue;
                 }
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex source = edge.vertex1;
-                com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex target = edge.vertex2;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex source = edge.vertex1;
+                com.tormera.modules.impl.nlayout.alg.legacy.Vertex target = edge.vertex2;
                 bool repeat = true;
                 while (repeat)
                 {
@@ -358,7 +358,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4)]
-        public virtual com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point calcShiftsForSelfLink(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge e)
+        public virtual com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point calcShiftsForSelfLink(com.tormera.modules.impl.nlayout.alg.legacy.Edge e)
         {
             com.tormera.modules.impl.nlayout.alg.legacy.gate.GraphLink graphLink = (com.tormera.modules.impl.nlayout.alg.legacy.gate.GraphLink)e
                 .getUserObject();
@@ -366,7 +366,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             int count = points.Length;
             java.awt.Point first = points[0];
             java.awt.Point last = points[count - 1];
-            com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex from = e.getFrom();
+            com.tormera.modules.impl.nlayout.alg.legacy.Vertex from = e.getFrom();
             int right = ((com.tormera.modules.impl.nlayout.alg.legacy.geometry.Rectangle)from).getRight();
             int bottom = ((com.tormera.modules.impl.nlayout.alg.legacy.geometry.Rectangle)from).getBottom();
             // The shift moves the stored loop so its last x meets the right edge of the shape and
@@ -394,11 +394,11 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
         }
         
         [com.ms.vjsharp.cor.JavaFlags(4)]
-        public virtual bool assignPointsToSelfLink(com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Edge e, com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point[] points)
+        public virtual bool assignPointsToSelfLink(com.tormera.modules.impl.nlayout.alg.legacy.Edge e, com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point[] points)
         {
             bool assigned = false;
             int count = points.Length;
-            com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Vertex from = e.getFrom();
+            com.tormera.modules.impl.nlayout.alg.legacy.Vertex from = e.getFrom();
             // The shifted loop is applied only if it starts at or right of the shape's left edge
             // and ends at or below its top edge. Otherwise the path is left unchanged.
             if (points[0].x >= ((com.tormera.modules.impl.nlayout.alg.legacy.geometry.Rectangle)from).getLeft() && points[count - 1].y >= ((com.tormera.modules.impl.nlayout.alg.legacy.geometry.Rectangle)from).getTop())

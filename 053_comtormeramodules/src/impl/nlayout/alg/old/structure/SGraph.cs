@@ -32,11 +32,11 @@ namespace com.tormera.modules.impl.nlayout.alg.old.structure
 		private java.util.ArrayList nonGraphElementIds;
 		
 		/// <seealso cref="java.awt.Point"></seealso>
-		public static readonly java.awt.Point DEFAULT_DUMMY_POSITION;
+		public static readonly java.awt.Point DEFAULT_DUMMY_POSITION = new java.awt.Point(0, 0);
 		
 		/// <seealso cref="java.awt.Dimension"></seealso>
 		/// <seealso cref="com.tormera.modules.impl.nlayout.constants.Constraints#ROUTING_MARGIN_SIZE"></seealso>
-		public static readonly java.awt.Dimension DEFAULT_DUMMY_SIZE;
+		public static readonly java.awt.Dimension DEFAULT_DUMMY_SIZE = new java.awt.Dimension(10, 10);
 		/// <summary> initialize the graph with given <code>IdGenerator</code>.
 		/// </summary>
 		/// <param name="idGenerator">the given <code>IdGenerator</code> object.
