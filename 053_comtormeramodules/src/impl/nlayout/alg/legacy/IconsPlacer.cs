@@ -1219,7 +1219,7 @@ using GRectangle = com.tormera.modules.impl.nlayout.alg.legacy.geometry.GRectang
 			int matches = 0;
 			if (group != null)
 			{
-				for (int index = 0; index < group.myEdges.Count; index++)
+				for (int index = 0; index < group.myEdges.Length; index++)
 				{
 					Edge other = (Edge) group.myEdges[index];
 					Point otherLast = other.getPointAt(other.getPointCount() - 1);

@@ -43,15 +43,15 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy
 		
 			switch (optioner.layoutType)
 			{
-			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.LAYOUT_TYPE_AUTO:
+			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.AutomaticLayout:
 					myLayouter = new com.tormera.modules.impl.nlayout.alg.legacy.auto.Layouter(optioner);
 				break;
 
-			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.LAYOUT_TYPE_ADD_VTX:
+			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.IncrementalLayout:
 					myLayouter = new com.tormera.modules.impl.nlayout.alg.legacy.increment.Layouter(optioner);
 				break;
 		
-			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.LAYOUT_TYPE_SEMI_AUTO: 
+			case com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.SemiautomaticLayout: 
 					myLayouter = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Layouter(optioner);
 		            break;
 		

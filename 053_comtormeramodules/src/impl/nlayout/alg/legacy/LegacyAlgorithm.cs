@@ -86,7 +86,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy
 		
 			int linksType = (!(haveConstraints) ? 2 : 1);
 		
-			com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions layOptions = layoutFactory.createOptions(com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.LAYOUT_TYPE_AUTO, linksType);
+			com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions layOptions = layoutFactory.createOptions(com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.AutomaticLayout, linksType);
 			layOptions.setLayoutQuality(3);
 		
 			PrintOptions patchOptions = request.getPrintOptions();

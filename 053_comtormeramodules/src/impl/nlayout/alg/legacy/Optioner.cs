@@ -31,6 +31,21 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy
          BCMethodPhasesMixing;
       public int nIconsShiftStep = 5, userFocusX, userFocusY;
       /// <summary>
+      /// False for a semi-automatic layout, which lays out only layoutNodes and layoutLinks.
+      /// </summary>
+      public bool layout = true;
+      public java.util.Vector layoutNodes, layoutLinks;
+
+      public java.util.Vector getlayoutNodes()
+      {
+         return layoutNodes;
+      }
+
+      public java.util.Vector getlayoutLinks()
+      {
+         return layoutLinks;
+      }
+      /// <summary>
       /// linksType must be 1 (straight) or 2 (orthogonal); anything else throws OPTN001.
       /// </summary>
       public Optioner(int layoutType, int linksType)
@@ -40,6 +55,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy
          startX = pageMargin;
          startY = pageMargin;
          this.layoutType = layoutType;
+         layout = layoutType != com.tormera.modules.impl.nlayout.alg.legacy.service.layout.LayoutOptions.SemiautomaticLayout;
          switch(linksType)
          {
             case LINKS_STRAIGHT: 

@@ -22,6 +22,16 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.auto
 			myOptioner = optioner;
 		}
 		
+		// <summary>Distributes the vertices among levelCount levels and orders each level by
+		// the barycenter method; edges are reached through the vertices' links.</summary>
+		public void assignAbsPos(Vertex[] vertices, Edge[] edges, int levelCount)
+		{
+			myVertices = vertices;
+			myLevels = new Vertex[levelCount][];
+			fillLevels();
+			orderLevels();
+		}
+
 		// <summary>Returns 2D array of ref's to vertices levels.
 		// Order of vertices at level is same as on canvas.</summary>
 		public Vertex[][] getLevels()

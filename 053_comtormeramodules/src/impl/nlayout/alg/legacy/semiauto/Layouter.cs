@@ -35,7 +35,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             this.myEdges = null;
             this.myOptioner = optioner;
             this.myLinesManager = new com.tormera.modules.impl.nlayout.alg.legacy.geometry.LinesManager(this.myOptioner);
-            this.myLinesManager.setConflictIgnorerBefore(new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.StandardIgnorer());
+            this.myLinesManager.setConflictIgnorerBefore(new com.tormera.modules.impl.nlayout.alg.legacy.StandardIgnorer());
             int orientation = this.myOptioner.orientation;
             // Orientations 1 and 2 are handled as they are; any other value makes the pass swap
             // coordinates before the layout and swap them back after it.
@@ -265,7 +265,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                 }
                 for (int iconIndex = 0; iconIndex < listEdge.getIconCount(); iconIndex++)
                 {
-                    com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Icon icon = listEdge.getIconAt(iconIndex);
+                    com.tormera.modules.impl.nlayout.alg.legacy.Icon icon = listEdge.getIconAt(iconIndex);
                     // A label with zero sine and zero cosine has no placement along its
                     // connection, so it is placed again like a selected one.
                     if (!icon.isSelected() && icon.getSin() == 0f && icon.getCos() == 0f)
@@ -395,7 +395,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                 if (index != -1)
                 {
                     this.myVertices[index] = vertex;
-                    vertex.myLinks = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Link[vertex.myNumberOfLinks];
+                    vertex.myLinks = new com.tormera.modules.impl.nlayout.alg.legacy.Link[vertex.myNumberOfLinks];
                     // tempInt serves as the fill cursor into myLinks while the links are created.
                     vertex.tempInt = 0;
                 }
@@ -425,7 +425,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                     this.myEdges[nextEdge++] = edge;
                     if (sourceIndex != -1)
                     {
-                        com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Link outLink = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Link();
+                        com.tormera.modules.impl.nlayout.alg.legacy.Link outLink = new com.tormera.modules.impl.nlayout.alg.legacy.Link();
                         source.myLinks[source.tempInt++] = outLink;
                         outLink.myVertex = target;
                         outLink.myEdge = edge;
@@ -435,7 +435,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                     }
                     if (targetIndex != -1 && (object)target != (object)source)
                     {
-                        com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Link inLink = new com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Link();
+                        com.tormera.modules.impl.nlayout.alg.legacy.Link inLink = new com.tormera.modules.impl.nlayout.alg.legacy.Link();
                         target.myLinks[target.tempInt++] = inLink;
                         inLink.myVertex = source;
                         inLink.myEdge = edge;

@@ -58,7 +58,7 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
                 {
                     for (int iconIndex = 0; iconIndex < edge.getIconCount(); iconIndex++)
                     {
-                        com.tormera.modules.impl.nlayout.alg.legacy.semiauto.Icon icon = edge.getIconAt(iconIndex);
+                        com.tormera.modules.impl.nlayout.alg.legacy.Icon icon = edge.getIconAt(iconIndex);
                         if (icon.isProcessed())
                         {
                             this.myLinesManager.@remove((com.tormera.modules.impl.nlayout.alg.legacy.geometry.GRectangle)icon);
@@ -106,6 +106,14 @@ namespace com.tormera.modules.impl.nlayout.alg.legacy.semiauto
             }
         }
         
+        /// <summary>
+        /// A loop that already has its bends keeps them: its size is the one the user gave it.
+        /// </summary>
+        private bool keepSelfLinkCustomSize(com.tormera.modules.impl.nlayout.alg.legacy.Edge e)
+        {
+            return e.getPointCount() >= 2;
+        }
+
         [com.ms.vjsharp.cor.JavaFlags(20)]
         public void rerouteSelfConnect(com.tormera.modules.impl.nlayout.alg.legacy.Edge e)
         {

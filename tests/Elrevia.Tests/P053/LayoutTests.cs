@@ -1,0 +1,98 @@
+using System.IO;
+using com.tormera.modules.impl.nlayout.alg.legacy.geometry;
+using CrossPermitter = com.tormera.modules.impl.nlayout.alg.legacy.geometry.CrossPermitter;
+using Injection = com.tormera.modules.impl.nlayout.alg.legacy.Injection;
+using InjectionsSolver = com.tormera.modules.impl.nlayout.alg.legacy.InjectionsSolver;
+using Point = com.tormera.modules.impl.nlayout.alg.legacy.geometry.Point;
+using Rectangle = com.tormera.modules.impl.nlayout.alg.legacy.geometry.Rectangle;
+using Line = com.tormera.modules.impl.nlayout.alg.legacy.geometry.Line;
+using com.tormera.modules.nlayout;
+using com.tormera.modules.nlayout.graph;
+using com.tormera.modules.nlayout.graph.edge;
+using Xunit;
+
+namespace Elrevia.Tests.P053
+{
+    public class LayoutTests
+    {
+        static bool Within(java.awt.Point p, Vertex.Info v)
+        {
+            return p.x >= v.getX() - 1 && p.x <= v.getX() + v.getWidth() + 1 && p.y >= v.getY() - 1 && p.y <= v.getY() + v.getHeight() + 1;
+        }
+
+        // The job's path: a graph file handed to a layout manager and laid out with an algorithm.
+        [Theory]
+        [InlineData("sugiyama")]
+        [InlineData("spring_embedder")]
+        [InlineData("tree")]
+        [InlineData("orthogonal")]
+        [InlineData("legacy")]
+        public void PlacesNodesApartAndRoutesEachEdgeFromItsStartToItsEnd(string algorithm)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "node A 80 40", "node B 60 30", "node C 60 30", "node D 50 20", "edge B A", "edge C A", "edge D C" });
+            java.util.Map names = new java.util.HashMap();
+            LayoutManager manager = IdeHost.Jobs053.LoadGraph(file, names);
+            InfoStore laidOut = manager.doLayout(LayoutAccess.getLayoutFactoryManager().getEventFactory().createLayoutRequest(algorithm));
+            java.util.Map byId = new java.util.HashMap();
+            for (java.util.Iterator i = laidOut.vertexInfos(); i.hasNext(); ) { var v = (Vertex.Info)i.next(); byId.put(v.getId(), v); }
+            var boxes = new System.Collections.Generic.List<Vertex.Info>();
+            foreach (string name in new[] { "A", "B", "C", "D" })
+                boxes.Add((Vertex.Info)byId.get(((GraphElement.Info)names.get(name)).getId()));
+            for (int i = 0; i < boxes.Count; i++)
+                for (int j = i + 1; j < boxes.Count; j++)
+                    Assert.False(new java.awt.Rectangle(boxes[i].getX(), boxes[i].getY(), boxes[i].getWidth(), boxes[i].getHeight())
+                        .intersects(new java.awt.Rectangle(boxes[j].getX(), boxes[j].getY(), boxes[j].getWidth(), boxes[j].getHeight())), algorithm + " overlaps");
+            for (java.util.Iterator i = laidOut.edgeInfos(); i.hasNext(); )
+            {
+                var e = (Edge.Info)i.next();
+                var first = (EdgeSegmentLine)e.getBody().get(0);
+                var last = (EdgeSegmentLine)e.getBody().get(e.getBody().size() - 1);
+                Assert.True(Within(first.getOutPoint(), (Vertex.Info)byId.get(e.getStartElementId())), algorithm + " edge start");
+                Assert.True(Within(last.getInPoint(), (Vertex.Info)byId.get(e.getEndElementId())), algorithm + " edge end");
+            }
+        }
+
+        class Permit : CrossPermitter { public bool permitCrossing(Line l1, Line l2) { return true; } }
+
+        // The legacy layouter's geometry: crossing points, and which elements may lie together.
+        [Fact]
+        public void GeometerFindsCrossingsAndLetsPermittedLinesCross()
+        {
+            Point cross = Geometer.calculateCrossPoint(0, 0, 10, 10, 0, 10, 10, 0);
+            Assert.Equal(5, cross.x);
+            Assert.Equal(5, cross.y);
+            Assert.Null(Geometer.calculateCrossPoint(0, 0, 10, 0, 0, 5, 10, 5));
+            var geometer = new Geometer(null);
+            Line l1 = new Line(0, 0, 10, 10), l2 = new Line(0, 10, 10, 0);
+            Assert.False(geometer.mayCombine(l1, l2));
+            Assert.True(geometer.mayCombine(l1, new Line(20, 0, 30, 0)));
+            Assert.False(geometer.mayCombine(new Point(5, 5), new Rectangle(0, 0, 10, 10)));
+            Assert.True(geometer.mayCombine(new Point(0, 5), new Rectangle(0, 0, 10, 10)));
+            geometer.setCrossPermitter(new Permit());
+            Assert.True(geometer.mayCombine(l1, l2));
+            Point moved = new Point(5, 5);
+            geometer.shiftPointForOK(moved, new Rectangle(0, 0, 10, 10), 4);
+            Assert.Equal(10, moved.x);
+        }
+
+        class End : Injection { }
+
+        // Link ends along a side: ordered by barycenter, spread evenly, kept within their bounds.
+        [Fact]
+        public void InjectionsSolverOrdersEndsAndKeepsThemInBounds()
+        {
+            var solver = new InjectionsSolver(null);
+            solver.setSize(100);
+            solver.setMaxOutermostSpace(0);
+            End right = new End { bary1 = 50 }, left = new End { bary1 = -50 }, bounded = new End { bary1 = 0, minBound = 70, maxBound = 80 };
+            solver.addInjection(right);
+            solver.addInjection(left);
+            solver.addInjection(bounded);
+            solver.solve();
+            Assert.Equal(25, left.offset);
+            Assert.Equal(75, right.offset);
+            Assert.Equal(70, bounded.offset);
+        }
+    }
+}
