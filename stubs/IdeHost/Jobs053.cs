@@ -100,5 +100,21 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>file name name ...: lays the graph out, then lays out again only the named
+        /// vertices (as the diagram's partial layout does) and prints what moved.</summary>
+        public static int LayoutPartial(string[] args)
+        {
+            if (args.Length < 3) { Console.Error.WriteLine("layout-partial file name name ..."); return 2; }
+            java.util.Map names = new java.util.HashMap();
+            LayoutManager manager = LoadGraph(args[0], names);
+            manager.doLayout(LayoutAccess.getLayoutFactoryManager().getEventFactory().createLayoutRequest());
+            java.util.List ids = new java.util.ArrayList();
+            for (int i = 1; i < args.Length; i++)
+                ids.add(((GraphElement.Info)names.get(args[i])).getId());
+            InfoStore laidOut = manager.doPartialLayout(ids);
+            Console.Write(laidOut == null ? "  no layout\n" : Print(laidOut, names));
+            return 0;
+        }
     }
 }

@@ -26,6 +26,7 @@ namespace IdeHost
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },
             new object[] { "layout-graph", "file [algorithm ...]: lay a graph out with each algorithm, print positions and edge points (053)", (Job)Jobs053.Layout },
+            new object[] { "layout-partial", "file name name ...: lay a graph out, then only the named nodes again (053)", (Job)Jobs053.LayoutPartial },
         };
 
         [STAThread]

@@ -53,6 +53,35 @@ namespace Elrevia.Tests.P053
             }
         }
 
+        static java.awt.Rectangle Box(InfoStore store, java.util.Map names, string name)
+        {
+            for (java.util.Iterator i = store.vertexInfos(); i.hasNext(); )
+            {
+                var v = (Vertex.Info)i.next();
+                if (v.getId().Equals(((GraphElement.Info)names.get(name)).getId()))
+                    return new java.awt.Rectangle(v.getX(), v.getY(), v.getWidth(), v.getHeight());
+            }
+            return null;
+        }
+
+        // The partial layout's path: only the named vertices are laid out again, the others stay.
+        [Fact]
+        public void PartialLayoutMovesOnlyTheNamedNodes()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "node A 80 40", "node B 60 30", "node C 60 30", "node D 50 20", "edge B A", "edge C A", "edge D C" });
+            java.util.Map names = new java.util.HashMap();
+            LayoutManager manager = IdeHost.Jobs053.LoadGraph(file, names);
+            InfoStore full = manager.doLayout(LayoutAccess.getLayoutFactoryManager().getEventFactory().createLayoutRequest());
+            java.util.List ids = new java.util.ArrayList();
+            foreach (string name in new[] { "A", "B", "C" })
+                ids.add(((GraphElement.Info)names.get(name)).getId());
+            InfoStore partial = manager.doPartialLayout(ids);
+            Assert.Equal(Box(full, names, "D"), Box(partial, names, "D"));
+            Assert.False(Box(partial, names, "A").intersects(Box(partial, names, "B")));
+            Assert.False(Box(partial, names, "B").intersects(Box(partial, names, "C")));
+        }
+
         class Permit : CrossPermitter { public bool permitCrossing(Line l1, Line l2) { return true; } }
 
         // The legacy layouter's geometry: crossing points, and which elements may lie together.
