@@ -62,8 +62,9 @@ namespace IdeHost
         /// A part adds its entry here, one line each.
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
-            Elrevia.Studio.CPP.Intialize.IDERegister,
             Elrevia.Vcl.Design.Units.Refactoring.IDERegister,
+            Elrevia.SCI.Initializer.IDERegister,
+            Elrevia.Studio.CPP.Intialize.IDERegister,
         };
     }
 }

@@ -20,7 +20,8 @@ namespace IdeHost
             new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
             new object[] { "rename", "folder old new: rename an identifier in the folder's project through the base refactorings (030)", (Job)Jobs030.Rename },
             new object[] { "changeparams", "folder method \"old params\" \"new params\": change a method's parameters (030)", (Job)Jobs030.ChangeParams },
-            new object[] { "sci-start", "start the code model and list the languages its plug-ins support (077)", (Job)JobsCode.SciStart },
+            new object[] { "sci-start", "list the languages of the code model the start registered (077, 035, 071)", (Job)JobsCode.SciStart },
+            new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },
@@ -31,6 +32,8 @@ namespace IdeHost
             new object[] { "unittest-generate", "file.cs [framework]: write a test skeleton for a source file's classes (048)", (Job)Jobs048.Generate },
             new object[] { "cpp-references", "folder file line col: find the references of the C++ symbol at a position through the C++ compiler (012)", (Job)Jobs012.FindReferences },
             new object[] { "trace-comments", "file [format]: list a file's requirement trace comments and update them from their server (062)", (Job)Jobs062.TraceComments },
+            new object[] { "layout-graph", "file [algorithm ...]: lay a graph out with each algorithm, print positions and edge points (053)", (Job)Jobs053.Layout },
+            new object[] { "layout-partial", "file name name ...: lay a graph out, then only the named nodes again (053)", (Job)Jobs053.LayoutPartial },
         };
 
         [STAThread]
