@@ -3,7 +3,6 @@ using Elrevia.SCI.Impl.Common;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Common.Util;
 using VFS;
-using SciElementKinds_naming = Elrevia.SCI.SciElementKinds;
 
 namespace Elrevia.SCI.Impl.Common 
 {

@@ -1,6 +1,5 @@
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI;
-using SciElementKinds_naming = Elrevia.SCI.SciElementKinds;
 
 namespace Elrevia.SCI.Impl.Common 
 {

@@ -518,9 +518,9 @@ namespace Elrevia.SCI.Impl.Common
 			SciTypeKind SciType.Kind {
 				get {
 					if (AsSciType.isArray ()) {
-						return SciTypeKind.SciTypeKindArray;
+						return SciTypeKind.Array;
 					} else {
-						return SciTypeKind.SciTypeKindOther;
+						return SciTypeKind.Normal;
 					}
 				}
 			}

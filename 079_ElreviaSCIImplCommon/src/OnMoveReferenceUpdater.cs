@@ -275,8 +275,8 @@ namespace Elrevia.SCI.Impl.Common {
     /// </summary>
     private SciType GenerateNewType(Dictionary<SciElement, SciElement> map, SciType oldType) {
       switch (oldType.Kind) {
-        case SciTypeKind.REFERENCE:
-        case SciTypeKind.CONSTRUCTION: {
+        case SciTypeKind.Normal:
+        case SciTypeKind.Parametrized: {
           SciElement referencedElement = ((SciReference) oldType).ReferencedElement;
 
           if (referencedElement != null) {
@@ -291,7 +291,7 @@ namespace Elrevia.SCI.Impl.Common {
           }
         }
 
-        case SciTypeKind.ARRAY: {
+        case SciTypeKind.Array: {
           SciType newBase = GenerateNewType(map, oldType.BaseType);
           return new TypeOnRE(null,
                               null,

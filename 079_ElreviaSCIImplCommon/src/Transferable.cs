@@ -3,7 +3,6 @@ using System.Collections;
 
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SI.CSharpGrammar.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
 
 namespace Elrevia.SCI.Impl.Common

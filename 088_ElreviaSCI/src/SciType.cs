@@ -6,6 +6,9 @@ namespace Elrevia.SCI
 
     // Readonly properties
     string               CanonicalText { get;}
+    SciTypeKind          Kind { get;}
+    SciType              BaseType { get;}
+    int                  ArrayRank { get;}
 
     // Methods
     string                      GetCanonicalText();

@@ -58,11 +58,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 					if (parameters == null)
 						parameters = new ArrayList();
 
-					parameters.Add(new DummyType("T", null, null, SciTypeKind.UNKNOWN, 0, null));
+					parameters.Add(new DummyType("T", null, null, SciTypeKind.Unknown, 0, null));
 				}
 			}
 
-			DummyType ret = new DummyType(value.Name, owner, null, parameters == null ? SciTypeKind.UNKNOWN : SciTypeKind.TEMPLATE_INSTANCE, 0, parameters);
+			DummyType ret = new DummyType(value.Name, owner, null, parameters == null ? SciTypeKind.Unknown : SciTypeKind.Parametrized, 0, parameters);
  
 			// The parent must exist before its placeholders can point to it, so owners are
 			// assigned in a second pass. Until then each placeholder has a null owner.

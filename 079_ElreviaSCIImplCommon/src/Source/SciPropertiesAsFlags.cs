@@ -1,5 +1,4 @@
 using Elrevia.SCI;
-using SciElementKinds_naming = Elrevia.SCI.SciElementKinds;
 
 namespace Elrevia.SCI.Impl.Common.Source {
 	/// <summary>

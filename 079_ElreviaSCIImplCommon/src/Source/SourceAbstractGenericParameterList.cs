@@ -1,7 +1,6 @@
 using System;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Source;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
 using com.elrevia.tg.sci.enums;
-using Elrevia.SCI.Impl.Refactoring;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Source;
 using com.elrevia.tg.sci.enums;
 
 namespace Elrevia.SCI.Impl.Common.Source
@@ -20,7 +19,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 		}
 		
-		public static SourceComment CreateSourceComment(Elrevia.TextModel.DOM.INode coment, SourceFile file)
+		public static SourceComment CreateSourceComment(INode coment, SourceFile file)
 		{
 			SourceComment sc=new SourceComment(null,file);
 			using(IFileUpdater upd=file.GetUpdater())
@@ -57,7 +56,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 					// starts.
 					for(i=coments.Count-1;i>=0;i--)
 					{
-						if(source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[i]).EndOffset<src.StartOffset)
+						if(source.Helper.Characteristics.GetPositions((INode)coments[i]).EndOffset<src.StartOffset)
 						{
 							ci=i;
 							break;
@@ -69,14 +68,14 @@ namespace Elrevia.SCI.Impl.Common.Source
 						return null;
 
 					string updText=upd.FileText;
-					int currOt=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ci]).EndOffset;
+					int currOt=source.Helper.Characteristics.GetPositions((INode)coments[ci]).EndOffset;
 
 					// Any non-whitespace text between the comment and obj means the comment
 					// belongs to something else.
 					if(updText.Substring(currOt,src.StartOffset-currOt).Trim().Length!=0)
 						return null;
 
-					int sstt=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ci]).StartOffset;
+					int sstt=source.Helper.Characteristics.GetPositions((INode)coments[ci]).StartOffset;
 					SourceComment rt=new SourceComment(obj,source);
 					rt.content=updText.Substring(sstt,currOt-sstt);
 					rt.pos.StartOffset=sstt;
@@ -89,7 +88,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 				int ccj=-1;
 				for(i=0;i<coments.Count;i++)
 				{
-					if(source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[i]).StartOffset>src.EndOffset)
+					if(source.Helper.Characteristics.GetPositions((INode)coments[i]).StartOffset>src.EndOffset)
 					{
 						ccj=i;
 						break;
@@ -100,14 +99,14 @@ namespace Elrevia.SCI.Impl.Common.Source
 					return null;
 
 				string updText1=upd.FileText;
-				int currOt1=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ccj]).StartOffset;
+				int currOt1=source.Helper.Characteristics.GetPositions((INode)coments[ccj]).StartOffset;
 
 				// Same rule for a trailing comment: only whitespace may lie between obj's end and
 				// the comment's start.
 				if(updText1.Substring(src.EndOffset,currOt1-src.EndOffset).Trim().Length!=0)
 					return null;
 
-				int sstt1=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ccj]).EndOffset;
+				int sstt1=source.Helper.Characteristics.GetPositions((INode)coments[ccj]).EndOffset;
 				SourceComment rt1=new SourceComment(obj,source);
 				rt1.content=updText1.Substring(currOt1,sstt1-currOt1);
 				rt1.pos.StartOffset=currOt1;
@@ -138,7 +137,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 				int ccj=-1;
 				for(int i=0;i<coments.Count;i++)
 				{
-					if(source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[i]).StartOffset>src.EndOffset)
+					if(source.Helper.Characteristics.GetPositions((INode)coments[i]).StartOffset>src.EndOffset)
 					{
 						ccj=i;
 						break;
@@ -149,12 +148,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 					return null;
 
 				string updText1=upd.FileText;
-				int currOt1=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ccj]).StartOffset;
+				int currOt1=source.Helper.Characteristics.GetPositions((INode)coments[ccj]).StartOffset;
 
 				if(updText1.IndexOf('\n',src.EndOffset,currOt1-src.EndOffset)>=0)
 					return null;
 
-				int sstt1=source.Helper.Characteristics.GetPositions((Elrevia.TextModel.DOM.INode)coments[ccj]).EndOffset;
+				int sstt1=source.Helper.Characteristics.GetPositions((INode)coments[ccj]).EndOffset;
 				SourceComment rt1=new SourceComment(obj,source);
 				rt1.content=updText1.Substring(currOt1,sstt1-currOt1);
 				rt1.pos.StartOffset=currOt1;

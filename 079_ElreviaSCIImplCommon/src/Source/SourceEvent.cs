@@ -1,6 +1,5 @@
 using System;
 
-using Elrevia.JSci.NodeBase;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -16,7 +15,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 		}
 
-		public override void AdjustNode(Elrevia.JSci.NodeBase.INode n)
+		public override void AdjustNode(INode n)
 		{
 			base.AdjustNode(n);
 		}

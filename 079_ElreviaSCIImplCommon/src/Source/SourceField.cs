@@ -1,5 +1,4 @@
 using System;
-using Elrevia.JSci.NodeBase;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using Elrevia.SCI.Impl.Common.Tuples;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Utils;
 using VFS;
 using com.elrevia.tg.sci.enums;
 namespace Elrevia.SCI.Impl.Common.Source

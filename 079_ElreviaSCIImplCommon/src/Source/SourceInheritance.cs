@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using Elrevia.SCI;
-using Elrevia.SCI.Spec;
 using Elrevia.SCI.Ext;
 namespace Elrevia.SCI.Impl.Common.Source
 {

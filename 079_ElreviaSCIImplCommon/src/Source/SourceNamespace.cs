@@ -8,7 +8,6 @@ using com.elrevia.tg.sci.enums;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Source;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {

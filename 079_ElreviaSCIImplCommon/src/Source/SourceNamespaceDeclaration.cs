@@ -1,5 +1,4 @@
 using System;
-using Elrevia.SCI.Impl.Refactoring;
 using System.Collections;
 
 namespace Elrevia.SCI.Impl.Common.Source

@@ -5,7 +5,6 @@ using System.Collections;
 
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SI.CSharpGrammar.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
 using Elrevia.SCI.Impl.Common;
 

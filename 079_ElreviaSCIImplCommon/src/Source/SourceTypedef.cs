@@ -1,5 +1,3 @@
-using Elrevia.SI.CSharpGrammar.Impl;
-using Elrevia.SI.CSharpGrammar.Core;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;

@@ -577,7 +577,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciTextPositions com.elrevia.tg.sci.SciObject.getPositions()
 			{
-				return new Elrevia.SCI.Impl.SciCommons.JTextPositions(this.AsSciObject.Positions);
+				return new Elrevia.SCI.Impl.JTextPositions(this.AsSciObject.Positions);
 			}
 
 			com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.cut()

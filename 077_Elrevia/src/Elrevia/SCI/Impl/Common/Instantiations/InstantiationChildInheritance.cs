@@ -98,20 +98,20 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 			get
 			{
 				SciElement element = ((SciReference)Element).ReferencedElement;
-				SciTypeKind kind = SciTypeKind.UNRESOLVED;
+				SciTypeKind kind = SciTypeKind.Unknown;
 
 				// A null referenced element is left as UNRESOLVED, so the getter returns null. A
 				// plain class is returned unwrapped.
 				if( element is SciTemplateInstantiation )
-					kind = SciTypeKind.PARAMETERIZED;
+					kind = SciTypeKind.Parametrized;
 				else if( element != null )
-					kind = SciTypeKind.CLASS;
+					kind = SciTypeKind.Normal;
 
                 switch (kind)
                 {
-                    case SciTypeKind.CLASS:
+                    case SciTypeKind.Normal:
                         return element;
-                    case SciTypeKind.PARAMETERIZED:
+                    case SciTypeKind.Parametrized:
                         {
                             SciClass template = (SciClass)((SciTemplateInstantiation)element).InstantiatedTemplate;
                             // The containing class may be either a whole instantiation or a member

@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
     /// Type wrapper that resolves template parameters to actual arguments by scanning outward from
     /// startPoint; owner is only what Owner reports.
     /// </summary>
-    internal class InstantiationType : ObjectImpl, SciType, SciReference, Elrevia.SCI.Ext.SourceReferenceEx {
+    internal class InstantiationType : ObjectImpl, SciType, SciReference, Elrevia.SCI.Ext.SourceReferenceEx, com.elrevia.tg.sci.SciType {
         private SciObject owner;
         private SciType type;
         private SciElement startPoint;
@@ -42,7 +42,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
             get {
                 // Only template instance types have parameters; every other kind gives null, not
                 // an empty sequence.
-                if (((SciType)type).Kind==SciTypeKind.TemplateInstance) {
+                if (((SciType)type).Kind==SciTypeKind.Parametrized) {
                     System.Collections.IEnumerable coiso=((SourceReferenceEx)type).Parameters;
 
                     return AlgUtil.Map( coiso, delegate( object o ) {
@@ -81,7 +81,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
                 // Rebuilds the referenced instantiation with arguments that are themselves
                 // resolved, so List<T> inside an instantiation with T=int becomes the class
                 // instantiated with int.
-                case SciTypeKind.TemplateInstance:
+                case SciTypeKind.Parametrized:
                     SciElement temOrTemInst=((SciReference)type).ReferencedElement;
 
                     SciClass tem=(SciClass)((SciTemplateInstantiation)temOrTemInst).InstantiatedTemplate;
@@ -98,7 +98,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
 
                     ClassInstantiation clinst = new ClassInstantiation( parInst, (SciTemplate) tem, args );
                     return clinst;
-                case SciTypeKind.Reference:
+                case SciTypeKind.Normal:
                     SciElement ret = ((SciReference) type).ReferencedElement;
                     // A reference to a template parameter is replaced by the actual argument of
                     // the nearest enclosing instantiation of the same template.
@@ -175,10 +175,11 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
 
         #region SciType Members
 
+        string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
         string SciType.GetCanonicalText() {
             switch ( type.Kind ) {
-                case SciTypeKind.TemplateInstance:
-                case SciTypeKind.Reference:
+                case SciTypeKind.Parametrized:
+                case SciTypeKind.Normal:
                     SciElement el = GetReferencedElement();
                     if ( el==null ) {
                         // When nothing resolves, the wrapped type's own text is used.

@@ -111,12 +111,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciProject com.elrevia.tg.sci.SciObject.getProject()
 		{
-			return this.AsSciObject.Project;
+			return (com.elrevia.tg.sci.SciProject)this.AsSciObject.Project;
 		}
 
 		com.elrevia.tg.sci.SciFile com.elrevia.tg.sci.SciObject.getContainingFile()
 		{
-			return this.AsSciObject.ContainingFile;
+			return (com.elrevia.tg.sci.SciFile)this.AsSciObject.ContainingFile;
 		}
 
 		object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
@@ -126,12 +126,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.replace(com.elrevia.tg.sci.SciObject newObject)
 		{
-			return this.AsSciObject.Replace(newObject);
+			return (com.elrevia.tg.sci.SciObject)this.AsSciObject.Replace((SciObject)newObject);
 		}
 
 		com.elrevia.tg.sci.SciScope com.elrevia.tg.sci.SciObject.getContainingScope()
 		{
-			return this.AsSciObject.ContainingScope;
+			return (com.elrevia.tg.sci.SciScope)this.AsSciObject.ContainingScope;
 		}
 
 		bool com.elrevia.tg.sci.SciObject.canDelete()
@@ -151,12 +151,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		bool com.elrevia.tg.sci.SciObject.canReplace(com.elrevia.tg.sci.SciObject newObject)
 		{
-			return this.AsSciObject.CanReplace(newObject);
+			return this.AsSciObject.CanReplace((SciObject)newObject);
 		}
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.copy()
 		{
-			return this.AsSciObject.Copy();
+			return (com.elrevia.tg.sci.SciObject)this.AsSciObject.Copy();
 		}
 
 		bool com.elrevia.tg.sci.SciObject.canCut()
@@ -168,12 +168,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		{
 			// Positions are wrapped for the Java-style interface on every call, so each call
 			// returns a new wrapper.
-			return new Elrevia.SCI.Impl.SciCommons.JTextPositions(this.AsSciObject.Positions);
+			return new Elrevia.SCI.Impl.JTextPositions(this.AsSciObject.Positions);
 		}
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.cut()
 		{
-			return this.AsSciObject.Cut();
+			return (com.elrevia.tg.sci.SciObject)this.AsSciObject.Cut();
 		}
 
 		string com.elrevia.tg.sci.SciObject.getText()

@@ -6,7 +6,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
   /// A type backed by a referenced element, used for instantiated types. The canonical text is
   /// built from the kind, the base type and the array rank rather than from source text.
   /// </summary>
-  public class TypeOnRE : ObjectImpl, SciType
+  public class TypeOnRE : ObjectImpl, SciType, com.elrevia.tg.sci.SciType
   {
     private readonly SciElement re;
     private SciObject owner;
@@ -24,11 +24,11 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		// base type.
 		if (this.re is SciTemplateInstantiation)
 		{
-			this.kind = SciTypeKind.STK_TEMPLATE_INSTANTIATION;
+			this.kind = SciTypeKind.Parametrized;
 		}
 		else
 		{
-			this.kind = SciTypeKind.STK_BASE;
+			this.kind = SciTypeKind.Normal;
 		}
 
 	}
@@ -72,11 +72,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		owner = o;
 	}
 		
+		string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
 		string SciType.GetCanonicalText() {
 			String t;
 			switch (kind) {
-				case SciTypeKind.STK_BASE:
-				case SciTypeKind.STK_TEMPLATE_INSTANTIATION:
+				case SciTypeKind.Normal:
+				case SciTypeKind.Parametrized:
 					if (re != null) {
 						t = re.QualifiedName;
 					}
@@ -84,7 +85,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 						t = ct;
 					}
 					break;
-				case SciTypeKind.STK_ARRAY:
+				case SciTypeKind.Array:
 					{
 						t = (baseType.GetCanonicalText() + "[");
 						// Rank n adds n-1 commas. For example, rank 2 over "int" gives "int[,]". A
@@ -93,12 +94,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 						t = (t + "]");
 					}
 					break;
-				case SciTypeKind.STK_POINTER:
+				case SciTypeKind.Pointer:
 					// Only one "*" is added per level. Nested pointers come from a chain of base
 					// types.
 					t = ((baseType.GetCanonicalText() + "*"));
 					break;
-				case SciTypeKind.STK_VOID:
+				case SciTypeKind.Void:
 					t = "void";
 					break;
 				default:
@@ -119,17 +120,17 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		
 
 		bool SciType.isVoid() {
-			return kind == SciTypeKind.STK_VOID;
+			return kind == SciTypeKind.Void;
 		}
 		
 		
 		bool SciType.isArray() {
-			return kind == SciTypeKind.STK_ARRAY;
+			return kind == SciTypeKind.Array;
 		}
 		
 		
 		bool SciType.isNull() {
-			return kind == SciTypeKind.STK_NULL;
+			return kind == SciTypeKind.Null;
 		}
 		
 		
