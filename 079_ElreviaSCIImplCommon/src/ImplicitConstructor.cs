@@ -26,6 +26,13 @@ namespace Elrevia.SCI.Impl.Common
 			owner = owner_;
 		}
 
+// A constructor is no template.
+		int com.elrevia.tg.sci.SciTemplate.getTemplateKind() { return (int)SciTemplateKind.REGULAR; }
+
+		com.elrevia.tg.sci.SciTemplateParameterList com.elrevia.tg.sci.SciTemplate.getTemplateParameterList() { return null; }
+
+		com.elrevia.tg.sci.SciTemplateConstraintsList com.elrevia.tg.sci.SciTemplate.getConstraintsList() { return null; }
+
 #region SciObject implementation
 		string SciObject.Language {
 			get {
@@ -148,7 +155,7 @@ namespace Elrevia.SCI.Impl.Common
 
 		SciElementKind SciElement.Kind {
 			get {
-				return SciElementKind.SciElementKindConstructor;
+				return SciElementKind.Constructor;
 			}
 		}
 
@@ -480,6 +487,7 @@ namespace Elrevia.SCI.Impl.Common
 			{
 				return false;
 			}
+			string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
 			string SciType.GetCanonicalText ()
 			{
 				// This assumes the owning class is a SourceClass. Any other SciClass throws

@@ -62,9 +62,9 @@ namespace Elrevia.SCI.Impl.Common {
           b.Append(',');
         }
         SciPropertiesAsFlags paramFlags=h.Characteristics.GetProperties(param);
-        if (SourceElement.HaveProperty(paramFlags, SciProperty.Clr_Argument_Reference))
+        if (SourceElement.HaveProperty(paramFlags, SciProperty.Parameter_ByRef))
           b.Append("ref@");
-        if (SourceElement.HaveProperty(paramFlags, SciProperty.Clr_Argument_Out))
+        if (SourceElement.HaveProperty(paramFlags, SciProperty.Parameter_Out))
           b.Append("out@");
         b.Append(ptext);
       }

@@ -172,7 +172,7 @@ namespace Elrevia.SCI.Impl.Common {
     /// </summary>
     private SciReference GetSciType(SciElement element) {
       switch (element.Kind) {
-        case SciElementKind.DELEGATE:
+        case SciElementKind.Delegate:
           return ((SciDelegate) element).ReturnType;
 
         case SciElementKind.COMPOUND_VARIABLE:
@@ -180,18 +180,18 @@ namespace Elrevia.SCI.Impl.Common {
         case SciElementKind.COMPOUND_NON_SPECIALIZED_PARAMETER:
           return ((SciCompoundMember) element).Type;
 
-        case SciElementKind.FIELD:
+        case SciElementKind.Field:
           return ((SciField) element).Type;
 
-        case SciElementKind.STANDART_METHOD:
-        case SciElementKind.CONSTRUCTOR:
+        case SciElementKind.Method:
+        case SciElementKind.Constructor:
         case SciElementKind.OPERATOR_METHOD:
           return ((SciMethod) element).ReturnType;
 
-        case SciElementKind.INHERITANCE:
+        case SciElementKind.Inheritance:
           return (SciInheritance) element;
 
-        case SciElementKind.PARAMETER:
+        case SciElementKind.Parameter:
           return ((SciParameter) element).Type;
 
         default:

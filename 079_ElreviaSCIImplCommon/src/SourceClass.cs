@@ -403,10 +403,10 @@ namespace Elrevia.SCI.Impl.Common {
 			// whether the files are writable.
 			if (element != null) {
 				switch (element.Kind) {
-					case SciElementKind.INTERFACE:
+					case SciElementKind.Interface:
 						break;
-					case SciElementKind.CLASS:
-						if (element.SciProperties[SciProperty.FINAL])
+					case SciElementKind.Class:
+						if (element.SciProperties[SciProperty.Final])
 							return false;
 						break;
 					default:
@@ -440,33 +440,33 @@ namespace Elrevia.SCI.Impl.Common {
 								return false;
 						}
 					}
-					else if (elem.Kind == SciElementKind.CONSTRUCTOR)
+					else if (elem.Kind == SciElementKind.Constructor)
 						return false;
 					break;
 					#endregion
 				}
-				case SciElementKind.CLASS:
+				case SciElementKind.Class:
 					break;
-				case SciElementKind.ENUM:
+				case SciElementKind.Enum:
 				{
 					//==================
 					#region Enum
-					if (elem.Kind == SciElementKind.CONSTRUCTOR)
+					if (elem.Kind == SciElementKind.Constructor)
 						return false;
 					break;
 					#endregion
 				}
-				case SciElementKind.INTERFACE:
+				case SciElementKind.Interface:
 				{
 					//==================
 					#region Interface
 					switch (elem.Kind) {
-						case SciElementKind.CLASS:
-						case SciElementKind.INTERFACE:
-						case SciElementKind.STRUCTURE:
-						case SciElementKind.ENUM:
-						case SciElementKind.METHOD:
-						case SciElementKind.FIELD:
+						case SciElementKind.Class:
+						case SciElementKind.Interface:
+						case SciElementKind.Struct:
+						case SciElementKind.Enum:
+						case SciElementKind.Method:
+						case SciElementKind.Field:
 						case SciElementKind.TEMPLATE_CLASS:
 						case SciElementKind.TEMPLATE_INTERFACE:
 						case SciElementKind.TEMPLATE_STRUCTURE:
@@ -478,11 +478,11 @@ namespace Elrevia.SCI.Impl.Common {
 					break;
 					#endregion
 				}
-				case SciElementKind.STRUCTURE:
+				case SciElementKind.Struct:
 				{
 					//==================
 					#region Structure
-					if (elem.Kind != SciElementKind.FIELD)
+					if (elem.Kind != SciElementKind.Field)
 						return false;
 					break;
 					#endregion
@@ -492,24 +492,24 @@ namespace Elrevia.SCI.Impl.Common {
 			}
 
 			switch (elem.Kind) {
-				case SciElementKind.CLASS:
-				case SciElementKind.INTERFACE:
-				case SciElementKind.STRUCTURE:
-				case SciElementKind.ENUM:
+				case SciElementKind.Class:
+				case SciElementKind.Interface:
+				case SciElementKind.Struct:
+				case SciElementKind.Enum:
 				case SciElementKind.ANNOTATION_TYPE:
-				case SciElementKind.METHOD:
-				case SciElementKind.FIELD:
+				case SciElementKind.Method:
+				case SciElementKind.Field:
 				case SciElementKind.TEMPLATE_CLASS:
 				case SciElementKind.TEMPLATE_INTERFACE:
 				case SciElementKind.TEMPLATE_STRUCTURE:
 				case SciElementKind.TEMPLATE_ENUM:
 				case SciElementKind.ANNOTATION_FIELD:
 					break;
-				case SciElementKind.CONSTRUCTOR:
+				case SciElementKind.Constructor:
 					// Only one constructor is allowed among all declared elements, so a second one
 					// cannot be pasted.
 					foreach (SciElement obj1 in GetAllObject()) {
-						if (obj1.Kind == SciElementKind.CONSTRUCTOR)
+						if (obj1.Kind == SciElementKind.Constructor)
 							return false;
 					}
 					break;
@@ -601,7 +601,7 @@ namespace Elrevia.SCI.Impl.Common {
 							if (!parted.TryGetValue(referenced, out inheritance)) {
 								inheritance = new Inheritance(this);
 								parted.Add(referenced, inheritance);
-								if (referenced.Kind == SciElementKind.CLASS){
+								if (referenced.Kind == SciElementKind.Class){
 									inheritances.Add(inheritance);
 								}else{
 									inheritances.Add(inheritance);
@@ -1036,13 +1036,13 @@ namespace Elrevia.SCI.Impl.Common {
 					// entries, and an enum has only implements entries. Other kinds listed here
 					// give an empty list.
 					switch (inheritor.Kind) {
-						case SciElementKind.CLASS:
+						case SciElementKind.Class:
 							return inheritor.GetInheritances(isImplements);
-						case SciElementKind.INTERFACE:
+						case SciElementKind.Interface:
 							return isImplements ? StubEmptyEnumerable.Instance : inheritor.GetInheritances(false);
-						case SciElementKind.ENUM:
+						case SciElementKind.Enum:
 							return isImplements ? inheritor.GetInheritances(true) : StubEmptyEnumerable.Instance;
-						case SciElementKind.STRUCTURE:
+						case SciElementKind.Struct:
 						case SciElementKind.ANNOTATION_TYPE:
 						case SciElementKind.TEST_SUITE:
 							return StubEmptyEnumerable.Instance;
@@ -1183,7 +1183,7 @@ namespace Elrevia.SCI.Impl.Common {
 			}
 
 			SciElementKind SciElement.Kind {
-				get { return SciElementKind.INHERITANCE; }
+				get { return SciElementKind.Inheritance; }
 			}
 
 			string SciElement.Name {
@@ -1265,11 +1265,11 @@ namespace Elrevia.SCI.Impl.Common {
 
 			bool SciReference.CanSetReferencedElement(SciElement element) {
 				switch (element.Kind) {
-					case SciElementKind.CLASS:
-						if (element.SciProperties[SciProperty.FINAL])
+					case SciElementKind.Class:
+						if (element.SciProperties[SciProperty.Final])
 							return false;
 						return true;
-					case SciElementKind.INTERFACE:
+					case SciElementKind.Interface:
 						return true;
 					default:
 						return false;

@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Common
 	/// Collects elements and then copies or moves them all into one container; subclasses decide
 	/// which elements are accepted and how the transfer is done.
 	/// </summary>
-	public abstract class Transferable : SciTransferable
+	public abstract class Transferable : SciTransferable, com.elrevia.tg.sci.SciTransferable
 	{
 		protected ArrayList list;
 

@@ -18,6 +18,8 @@ namespace Elrevia.SCI
     /// Name and Value are each changed after their own check. ValueAsReference is read-only.
     /// </summary>
     bool                 CanSetValue(string value);
+    string               FullText { get;set;}
+    bool                 CanSetFullText(string value);
 
   }
 

@@ -12,6 +12,5 @@ namespace Elrevia.SCI.Ext
 		IEnumerable Parameters { get; }
 		SciReference LeftSideOfMemeberAccess { get; }
 		string ReferenceNamespaceAliaseQualifier { get; }
-		bool UpdateNeeded { get; }
 	}
 }

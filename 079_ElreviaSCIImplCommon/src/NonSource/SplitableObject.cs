@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.NonSource {
     /// only make sense when there is exactly one part.
     /// </summary>
     public class SplitableObject<PartType,OwnerType>: SciObject
-        where PartType:SciObject where OwnerType:SciObject
+       , com.elrevia.tg.sci.SciObject where PartType:SciObject where OwnerType:SciObject
     {
         private UserData userData;
         protected readonly OwnerType owner;

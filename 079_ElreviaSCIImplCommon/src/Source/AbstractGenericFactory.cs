@@ -68,7 +68,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			VFS.EntityKind VFS.PlatformEntity.Kind
 			{
-				get { return VFS.EntityKind.FILE; }
+				get { return VFS.EntityKind.File; }
 			}
 
 			string VFS.PlatformEntity.FullName

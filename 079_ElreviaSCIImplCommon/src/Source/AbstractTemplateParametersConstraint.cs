@@ -91,7 +91,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
         /// One item of a constraint, seen as a reference that can be read but never changed.
         /// </summary>
         protected abstract class AbstractTemplateParametersConstraintItem :
-            SourceLightObject, SciTemplateConstraintItem {
+            SourceLightObject, SciTemplateConstraintItem, SciReference, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciTemplateConstraintItem {
 
             protected AbstractTemplateParametersConstraintItem(SourceFile file, SourceObjectBase owner) :
                 base(file, owner) {}

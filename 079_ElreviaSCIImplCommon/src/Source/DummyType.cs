@@ -111,6 +111,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// <summary>
 		/// Returns null rather than text, so callers must handle a missing canonical form.
 		/// </summary>
+		string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
 		string SciType.GetCanonicalText()
 		{
 			return null;

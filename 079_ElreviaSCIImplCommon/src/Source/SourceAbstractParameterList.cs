@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Parameter list of a source element, exposed through both the .NET and Java-style interfaces.
 	/// Subclasses supply the parameter collection, the file and the owning element.
 	/// </summary>
-	public abstract class SourceAbstractParameterList : SciParameterList
+	public abstract class SourceAbstractParameterList : SciParameterList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciParameterList
 	{
 		#region abstract protected
 		protected abstract Parameters Parameters
@@ -52,9 +52,9 @@ namespace Elrevia.SCI.Impl.Common.Source
 				if (result.Length != 0)
 					result.Append(',');
 
-				if (SourceElement.HaveProperty(param.modifiers, SciProperty.OUT))
+				if (SourceElement.HaveProperty(param.modifiers, SciProperty.Parameter_Out))
 					result.Append("out@");
-				if (SourceElement.HaveProperty(param.modifiers, SciProperty.REF))
+				if (SourceElement.HaveProperty(param.modifiers, SciProperty.Parameter_ByRef))
 					result.Append("ref@");
 				result.Append(((SciType)param.Type).GetCanonicalText());
 			}
@@ -183,7 +183,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			using (IFileUpdater updater = File.GetUpdater())
 			{
-				string text = obj.GetTextToPaste(SciElementKind.UNKNOWN);
+				string text = obj.GetTextToPaste(SciElementKind.Other);
 				INode owner = updater.Get(Owner);
 				INode anchor = null;
 				if (pos >= 0)

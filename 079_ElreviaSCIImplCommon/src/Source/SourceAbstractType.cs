@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
   /// and each child has this object as Owner, which GetChildNode relies on to find the child's
   /// node.
   /// </summary>
-  public class SourceAbstractType : SourceLightObject, SourceReferenceEx, ICanResolveNode {
+  public class SourceAbstractType : SourceLightObject, SourceReferenceEx, ICanResolveNode, SciReference, SciType, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciType {
     //	Part of parametrized type name before '<'
     private String typeName;
     //	Only SourceTypeKind.ParametrizedType, SourceTypeKind.Array, SourceTypeKind.Pointer
@@ -485,6 +485,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
       return false;
     }
 
+    string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
     String SciType.GetCanonicalText() {
       return GetCanonicalText(GetScope());
     }

@@ -6,7 +6,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// An abstract accessor ( get or set method ) of a class property, event or valueType property.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceAccessor : SourceElement, SciAccessor
+	public abstract class SourceAccessor : SourceElement, SciAccessor, com.elrevia.tg.sci.SciAccessor, com.elrevia.tg.sci.SciRoutine
 	{
 		/// <summary>
 		/// Set by the abstract GetParameter during construction, before the subclass constructor
@@ -34,10 +34,10 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		private static string KindToNamePreffix(SciElementKind kind) {
 			switch(kind){
-				case SciElementKind.ACCESSOR_GET:	return "get_";
-				case SciElementKind.ACCESSOR_SET:	return "set_";
-				case SciElementKind.ACCESSOR_ADD:	return "add_";
-				case SciElementKind.ACCESSOR_REMOVE:	return "remove_";
+				case SciElementKind.Property_Get:	return "get_";
+				case SciElementKind.Property_Set:	return "set_";
+				case SciElementKind.Event_Add:	return "add_";
+				case SciElementKind.Event_Remove:	return "remove_";
 				default: return SourceUtil.UNDEFINED;
 			}
 		}

@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Lightweight implicit parameter of an accessor. Its name and type come from subclasses, and
 	/// it is read-only: all setters do nothing and all Can checks answer false.
 	/// </summary>
-	public abstract class SourceAccessorParameter : SourceLightObject, SciParameter
+	public abstract class SourceAccessorParameter : SourceLightObject, SciParameter, com.elrevia.tg.sci.SciElement, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable
 	{
 		protected readonly SourceAbstractType type;
 		

@@ -466,7 +466,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			// Nested classes default to PRIVATE and top-level ones to PACKAGE.
 			if (this.Owner is SourceClassPart)	// Inner class has PRIVATE as default
-				return SciProperty.PRIVATE;	
+				return SciProperty.Private;	
 			else								// Outter class has PACKAGE as default
 				return SciProperty.PACKAGE;	
 		}

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Read-only code comment cut from the file text. The content is captured when the object is
 	/// created and never changes afterwards.
 	/// </summary>
-	public class SourceComment: SourceLightObject, SciComment
+	public class SourceComment: SourceLightObject, SciComment, com.elrevia.tg.sci.SciComment
 	{
 		private string content;
 		private SciTextPositions pos;
@@ -177,7 +177,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			get
 			{
-				return Elrevia.SCI.SciCommentKind.SCICOMMENT_CODE;
+				return Elrevia.SCI.SciCommentKind.Block;
 			}
 		}
 

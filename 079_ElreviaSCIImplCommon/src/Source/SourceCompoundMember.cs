@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Methods, constructors and others that can have Accessors and a type.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceCompoundMember: SourceMember, SciCompoundMember, SciContainer
+	public abstract class SourceCompoundMember: SourceMember, SciCompoundMember, SciContainer, com.elrevia.tg.sci.SciCompoundMember, com.elrevia.tg.sci.SciContainer
 	{
 		protected readonly SourceAbstractType type;
 		/// <summary>

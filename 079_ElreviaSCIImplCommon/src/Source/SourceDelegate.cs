@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		internal readonly Parameters parameters = new Parameters();
 
 		public SourceDelegate(SourceFile file, SourceObject owner)
-			: base(SciElementKind.DELEGATE, file, owner)
+			: base(SciElementKind.Delegate, file, owner)
 		{
 			// CreateType is virtual and is called from the base constructor chain, so an override
 			// runs before the derived class's own field initializers and constructor body. It must
@@ -238,7 +238,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		protected sealed override SourceElement CopyElement()
 		{
-			string textToPaste = GetTextToPaste(SciElementKind.CLASS);
+			string textToPaste = GetTextToPaste(SciElementKind.Class);
 			return (SourceElement)this.file.project.GetGenericFactory().NewClass(textToPaste);
 		}
 
@@ -676,6 +676,13 @@ namespace Elrevia.SCI.Impl.Common.Source
 				this.owner = owner;
 			}
 
+			// The implicit constructor is no template.
+			int com.elrevia.tg.sci.SciTemplate.getTemplateKind() { return (int)SciTemplateKind.REGULAR; }
+
+			com.elrevia.tg.sci.SciTemplateParameterList com.elrevia.tg.sci.SciTemplate.getTemplateParameterList() { return null; }
+
+			com.elrevia.tg.sci.SciTemplateConstraintsList com.elrevia.tg.sci.SciTemplate.getConstraintsList() { return null; }
+
 			public string Language
 			{
 				get { return owner.Language; }
@@ -757,7 +764,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			public SciElementKind Kind
 			{
-				get { return SciElementKind.CONSTRUCTOR; }
+				get { return SciElementKind.Constructor; }
 			}
 
 			public string Name

@@ -464,8 +464,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 			}
 
 			// Make rename of closing constructor ':' when abstract changed.
-			if (this.Kind == Elrevia.SCI.SciElementKind.METHOD &&
-				Elrevia.SCI.SciProperty.ABSTRACT == p)
+			if (this.Kind == Elrevia.SCI.SciElementKind.Method &&
+				Elrevia.SCI.SciProperty.Abstract == p)
 			{
 				FixRename(oldQn);
 			}

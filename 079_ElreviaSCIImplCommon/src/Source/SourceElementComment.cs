@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Developer comment attached to a source element. Its text lives in the element's tag list,
 	/// not in this object.
 	/// </summary>
-	public class SourceElementComment: SourceLightObject, SciComment
+	public class SourceElementComment: SourceLightObject, SciComment, com.elrevia.tg.sci.SciComment
 	{
 		private SourceElement element;
 		public SourceElementComment(SourceElement element): base(element.file,element)
@@ -33,7 +33,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			get
 			{
-				return SciCommentKind.SCICOMMENT_DEVELOPER;
+				return SciCommentKind.Line;
 			}
 		}
 

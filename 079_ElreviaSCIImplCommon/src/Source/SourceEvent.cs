@@ -8,10 +8,10 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// variable interfaces.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceEvent : SourceCompoundMember, Elrevia.SCI.SciField
+	public abstract class SourceEvent : SourceCompoundMember, Elrevia.SCI.SciField, com.elrevia.tg.sci.SciVariable
 	{
 		public SourceEvent(SourceFile file, SourceObject owner)
-			: base(SciElementKind.EVENT, file, owner)
+			: base(SciElementKind.Event, file, owner)
 		{
 		}
 

@@ -7,12 +7,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// syntax node or copied data, never replaced.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceField : SourceMember, Elrevia.SCI.SciField
+	public abstract class SourceField : SourceMember, Elrevia.SCI.SciField, com.elrevia.tg.sci.SciVariable
 	{
 		private readonly SourceAbstractType type;
 
 		public SourceField(SourceFile file, SourceObject owner)
-			: base(SciElementKind.FIELD, file, owner)
+			: base(SciElementKind.Field, file, owner)
 		{
 			// CreateType is virtual and is called from the constructor, so an override runs before
 			// the subclass constructor body has executed.
@@ -45,7 +45,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			// Fields of an enumeration get an EnumFildType, and all other fields get a plain
 			// SourceAbstractType.
-			return (GetContainingClass().Kind == SciElementKind.ENUMERATION) ? (SourceAbstractType)new EnumFildType(file, this) : (SourceAbstractType)new SourceAbstractType(file, this);
+			return (GetContainingClass().Kind == SciElementKind.Enum) ? (SourceAbstractType)new EnumFildType(file, this) : (SourceAbstractType)new SourceAbstractType(file, this);
 		}
 
 		protected sealed override string GetSignature()
@@ -57,7 +57,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			base.Visit(visitor, inDeclarationsOnly);
 			// The type references of enumeration constants are skipped.
-			if (GetContainingClass().Kind != SciElementKind.ENUMERATION)
+			if (GetContainingClass().Kind != SciElementKind.Enum)
 				type.VisitReferences(visitor, inDeclarationsOnly);
 			// Initial value references count as declarations-only content, so they are visited
 			// only when inDeclarationsOnly is false.
@@ -115,7 +115,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		public virtual bool CanSetInitialValue(SciExpression expression)
 		{
-			if (GetContainingClass().Kind == SciElementKind.INTERFACE && SourceElement.HaveProperty(modifiers, SciProperty.STATIC))
+			if (GetContainingClass().Kind == SciElementKind.Interface && SourceElement.HaveProperty(modifiers, SciProperty.Static))
 			{
 				return false;
 			}

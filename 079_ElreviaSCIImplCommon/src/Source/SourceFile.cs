@@ -236,7 +236,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 						INode access = Get(accessor);
 						// Only a setter has a parameter node here; for a getter this falls through
 						// and returns null.
-						if (accessor.Kind == SciElementKind.SETTER)
+						if (accessor.Kind == SciElementKind.Property_Set)
 						{
 							IEnumerable parameters = file.Helper.ChildPerformer.Parameters(access);
 							if (parameters != null)
@@ -258,7 +258,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 					INode r = Get(obj.Owner);
 					// Getters and event adders map to the first accessor slot; every other
 					// accessor kind maps to the second.
-					if (sa.Kind == SciElementKind.GETTER || sa.Kind == SciElementKind.EVENT_ADDER)
+					if (sa.Kind == SciElementKind.Property_Get || sa.Kind == SciElementKind.Event_Add)
 					{
 						return (INode)file.Helper.ChildPerformer.AcessorGet(r);
 					}
@@ -749,11 +749,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 				{
 					switch (mb.Kind)
 					{
-						case Elrevia.SCI.SciElementKind.CLASSTYPE:
-						case Elrevia.SCI.SciElementKind.INTERFACETYPE:
-						case Elrevia.SCI.SciElementKind.ENUMTYPE:
-						case Elrevia.SCI.SciElementKind.STRUCTURETYPE:
-						case Elrevia.SCI.SciElementKind.DELEGATETYPE:
+						case Elrevia.SCI.SciElementKind.Class:
+						case Elrevia.SCI.SciElementKind.Interface:
+						case Elrevia.SCI.SciElementKind.Enum:
+						case Elrevia.SCI.SciElementKind.Struct:
+						case Elrevia.SCI.SciElementKind.Delegate:
 						case Elrevia.SCI.SciElementKind.@NAMESPACE:
 						case Elrevia.SCI.SciElementKind.GENERIC_TYPE: break;
 						default: continue;

@@ -11,10 +11,10 @@ namespace Elrevia.SCI.Impl.Common.Source {
 	/// Generic parameter of a method or type, located in the text by its index in the owner's list.
 	/// It accepts no property changes, and its qualified name is its plain name.
 	/// </summary>
-	public abstract class SourceGenericParameter: SourceElement, SciTemplateNonSpecializedParameter {
+	public abstract class SourceGenericParameter: SourceElement, SciTemplateNonSpecializedParameter, com.elrevia.tg.sci.SciTemplateParameter {
 		
 		protected SourceGenericParameter (SourceFile file, SourceObject owner) 
-				: base (SciElementKind.TEMPLATE_PARAMETER, file, owner) {
+				: base (SciElementKind.GenericParameter, file, owner) {
 		}
 
 		protected override SourceElement CopyElement() {

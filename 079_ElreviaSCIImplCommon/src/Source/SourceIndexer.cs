@@ -1,12 +1,11 @@
 using System;
 using System.Collections;
 using Elrevia.SCI;
-using com.elrevia.diagen.ext;
 using System.Xml.Serialization;
 
 namespace Elrevia.SCI.Impl.Common.Source {
 	[Serializable]
-	public abstract class SourceIndexer: SourceCompoundMember, SciFunction, ParametersHolder {
+	public abstract class SourceIndexer: SourceCompoundMember, SciFunction, ParametersHolder, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciRoutine {
 
 		public readonly Parameters parameters= new Parameters();
 

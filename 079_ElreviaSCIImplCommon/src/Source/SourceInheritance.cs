@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Used for base types and implemented interfaces.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceInheritance: SourceElement, SourceReferenceEx, SciInheritance, SciReference
+	public abstract class SourceInheritance: SourceElement, SourceReferenceEx, SciInheritance, SciReference, com.elrevia.tg.sci.SciInheritance, com.elrevia.tg.sci.SciReference
 	{
 		/// <summary>
 		/// Bare type name without any qualifier or type arguments; it is also the whole text
@@ -29,7 +29,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		protected abstract void doSetReferenceText(string newText);
 		
-		public SourceInheritance(SourceFile file, SourceObject owner) : base(SciElementKind.INHERITANCE, file, owner) {}
+		public SourceInheritance(SourceFile file, SourceObject owner) : base(SciElementKind.Inheritance, file, owner) {}
 
 		/// <summary>
 		/// Both steps run inside one updater so that the text removal and the detachment from the
@@ -277,11 +277,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 				SciElementKind ownerClassKind = 
 					((SourceClassPart)Owner).GetCorrespondingClass().Kind;
 				switch (ownerClassKind) {
-					case SciElementKind.CLASS : 
+					case SciElementKind.Class : 
 						return !Owner.file.Helper.Identification.isExtends(this, ownerClassKind);
-					case SciElementKind.INTERFACE : 
+					case SciElementKind.Interface : 
 						return false;
-					case SciElementKind.STRUCT : 
+					case SciElementKind.Struct : 
 						return true;
 						
 					default: return false;

@@ -7,7 +7,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Used for methods, enumerations and constructors. Holds the parameter list.
 	/// </summary>
 	[Serializable] 
-	public abstract class SourceMember: SourceElement, SciMember
+	public abstract class SourceMember: SourceElement, SciMember, com.elrevia.tg.sci.SciMember
 	{
 		/// <summary>
 		/// Cached copy of GetSignature, refreshed only by UpdateSig; it stays null or outdated

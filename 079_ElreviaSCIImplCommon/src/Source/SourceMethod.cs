@@ -10,7 +10,7 @@ using System.Xml.Serialization;
 namespace Elrevia.SCI.Impl.Common.Source {
 	
 	[Serializable]
-	public abstract class SourceMethod: SourceMember, GenericParametersHolder, ParametersHolder, SciTemplateEx, SciMethod {
+	public abstract class SourceMethod: SourceMember, GenericParametersHolder, ParametersHolder, SciTemplateEx, SciMethod, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciRoutine, com.elrevia.tg.sci.SciTemplate, com.elrevia.tg.sci.SciTemplateEx {
 
 		public readonly Parameters parameters= new Parameters();
 		public readonly GenericParameters genericParameters= new GenericParameters();
@@ -144,8 +144,8 @@ namespace Elrevia.SCI.Impl.Common.Source {
 			result.Append('(');
 			result.Append(ParameterList.GetParametersSignature());
 			result.Append(')');
-			if (Kind == SciElementKind.CONSTRUCTOR &&
-					HaveProperty(modifiers, SciProperty.STATIC))
+			if (Kind == SciElementKind.Constructor &&
+					HaveProperty(modifiers, SciProperty.Static))
 				result.Append("static");
 			return result.ToString();		
 		}
@@ -195,7 +195,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
 		protected internal override void Visit (SciReferenceVisitor visitor, bool inDeclarationsOnly) {
 			base.Visit (visitor, inDeclarationsOnly);
 			// Void return types and constructor pseudo-types are not visited as references.
-			if (!((SciType)type).isVoid() && this.Kind != SciElementKind.CONSTRUCTOR)
+			if (!((SciType)type).isVoid() && this.Kind != SciElementKind.Constructor)
 				type.VisitReferences(visitor, inDeclarationsOnly);
 			foreach(SourceParameter parameter in parameters)
 				parameter.Type.VisitReferences(visitor, inDeclarationsOnly);
@@ -227,9 +227,9 @@ namespace Elrevia.SCI.Impl.Common.Source {
 
 		protected virtual SourceAbstractType CreateReturnType() {
 			switch(Kind) {
-				case SciElementKind.CONSTRUCTOR:
+				case SciElementKind.Constructor:
 					return new ConstructorType(file, this);
-				case SciElementKind.DESTRUCTOR:
+				case SciElementKind.Destructor:
 					return new DestructorType(file, this);
 				default:
 					return new SourceAbstractType(file, this);
@@ -241,7 +241,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
 		/// </summary>
 		private bool CanSetBody(SciCodeBlock newBody) {
 			if (newBody == null ||
-					(this.GetContainingClass()).Kind == SciElementKind.INTERFACE)
+					(this.GetContainingClass()).Kind == SciElementKind.Interface)
 				return false;
 			return true;
 		}

@@ -15,7 +15,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Logical namespace that may be spread over several namespace declarations in different files.
 	/// Its contents are merged from its child elements and from all of those declarations.
 	/// </summary>
-	public class SourceNamespace: VirtualElement, SciNamespace
+	public class SourceNamespace: VirtualElement, SciNamespace, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciNamespace
 	{
 		static readonly AlgUtil.To NAMEPAIR=new AlgUtil.To(namepair);
 		
@@ -29,7 +29,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			get
 			{
-				return SciElementKind.SCIKIND_NAMESPACE;
+				return SciElementKind.Namespace;
 			}
 		}
 

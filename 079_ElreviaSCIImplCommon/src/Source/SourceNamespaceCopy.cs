@@ -105,7 +105,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			get
 			{
 				// Reports itself as a source namespace so paste targets treat it like a real one.
-				return SciElementKind.SCI_SOURCE_NAMESPACE;
+				return SciElementKind.Namespace;
 			}
 		}
 

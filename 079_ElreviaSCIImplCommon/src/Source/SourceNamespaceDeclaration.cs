@@ -246,7 +246,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 				SciTextPositions p = obj.GetPositions();
 				if (p.StartOffset <= offset && p.EndOffset >= offset)
 				{
-					if (!(obj is SciElement) || ((SciElement)obj).Kind != SciElementKind.NAMESPACE)
+					if (!(obj is SciElement) || ((SciElement)obj).Kind != SciElementKind.Namespace)
 					{
 						return obj.ObjectAtPosition(level, offset);
 					}

@@ -4,12 +4,12 @@ using Elrevia.SCI;
 
 namespace Elrevia.SCI.Impl.Common.Source {
 	[Serializable]
-	public abstract class SourceParameter: SourceElement, SciParameter, SciVariable {
+	public abstract class SourceParameter: SourceElement, SciParameter, SciVariable, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable {
 
 		private readonly SourceAbstractType type;
 		
 		public SourceParameter (SourceFile file, SourceObject owner) 
-				: base (SciElementKind.PARAMETER, file, owner) {
+				: base (SciElementKind.Parameter, file, owner) {
 			type = CreateType();
 		}
 

@@ -774,7 +774,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
 
         SciProjectKind Elrevia.SCI.SciProject.Kind
         {
-            get { return SciProjectKind.PROJECT; }
+            get { return SciProjectKind.Project; }
         }
 
         SciMember Elrevia.SCI.SciProject.FindMember(string qualifiedName)

@@ -21,11 +21,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			switch (property)
 			{
-				case Elrevia.SCI.SciProperty.SCI_PROPERTY_PUBLIC:
-				case Elrevia.SCI.SciProperty.SCI_PROPERTY_PROTECTED:
-				case Elrevia.SCI.SciProperty.SCI_PROPERTY_PRIVATE:
-				case Elrevia.SCI.SciProperty.SCI_PROPERTY_INTERNAL:
-				case Elrevia.SCI.SciProperty.SCI_PROPERTY_PROTECTED_INTERNAL:
+				case Elrevia.SCI.SciProperty.Public:
+				case Elrevia.SCI.SciProperty.Protected:
+				case Elrevia.SCI.SciProperty.Private:
+				case Elrevia.SCI.SciProperty.Internal:
+				case Elrevia.SCI.SciProperty.Protected_Internal:
 				case Elrevia.SCI.SciProperty.SCI_PROPERTY_PACKAGE_LOCAL:
 					return true;
 				default:
@@ -43,11 +43,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 					// visibility is not set explicitly, use default ones
 					switch (property)
 					{
-						case Elrevia.SCI.SciProperty.SCI_PROPERTY_PROTECTED:
-						case Elrevia.SCI.SciProperty.SCI_PROPERTY_PRIVATE:
-						case Elrevia.SCI.SciProperty.SCI_PROPERTY_INTERNAL:
-						case Elrevia.SCI.SciProperty.SCI_PROPERTY_PROTECTED_INTERNAL:
-						case Elrevia.SCI.SciProperty.SCI_PROPERTY_PUBLIC:
+						case Elrevia.SCI.SciProperty.Protected:
+						case Elrevia.SCI.SciProperty.Private:
+						case Elrevia.SCI.SciProperty.Internal:
+						case Elrevia.SCI.SciProperty.Protected_Internal:
+						case Elrevia.SCI.SciProperty.Public:
 						{
 							SciProperty defaultVisibilityProperty = element.GetDefaultVisibility();
 							// Only the element's default visibility reads as true. For example, if
@@ -79,7 +79,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		bool SciProperties.CanSet(SciProperty property, bool value)
 		{
 			// READONLY can only be cleared, never set: this returns true only for false.
-			if (property == SciProperty.SCI_PROPERTY_READONLY)
+			if (property == SciProperty.ReadOnly)
 			{
 				// not settable
 				return value;
@@ -131,29 +131,29 @@ namespace Elrevia.SCI.Impl.Common.Source
 			{
 						incompatibleProps = new SciProperty[,]
 						{
-							{SciProperty.SCI_PROPERTY_ABSTRACT, SciProperty.SCI_PROPERTY_STATIC},
-							{SciProperty.SCI_PROPERTY_VIRTUAL, SciProperty.SCI_PROPERTY_STATIC},
-							{SciProperty.SCI_PROPERTY_OVERRIDE, SciProperty.SCI_PROPERTY_STATIC},
-							{SciProperty.SCI_PROPERTY_CONST, SciProperty.SCI_PROPERTY_STATIC},
-							{SciProperty.SCI_PROPERTY_SEALED, SciProperty.SCI_PROPERTY_STATIC},
-							{SciProperty.SCI_PROPERTY_PRIVATE, SciProperty.SCI_PROPERTY_ABSTRACT},
-							{SciProperty.SCI_PROPERTY_SEALED, SciProperty.SCI_PROPERTY_ABSTRACT},
-							{SciProperty.SCI_PROPERTY_VIRTUAL, SciProperty.SCI_PROPERTY_ABSTRACT},
-							{SciProperty.SCI_PROPERTY_ABSTRACT, SciProperty.SCI_PROPERTY_OVERRIDE},
-							{SciProperty.SCI_PROPERTY_VIRTUAL, SciProperty.SCI_PROPERTY_OVERRIDE},
-							{SciProperty.SCI_PROPERTY_VIRTUAL, SciProperty.SCI_PROPERTY_SEALED},
-							{SciProperty.SCI_PROPERTY_VIRTUAL, SciProperty.SCI_PROPERTY_PRIVATE},
-							{SciProperty.SCI_PROPERTY_NEW, SciProperty.SCI_PROPERTY_OVERRIDE},
-							{SciProperty.SCI_PROPERTY_FINAL, SciProperty.SCI_PROPERTY_ABSTRACT},
-							{SciProperty.SCI_PROPERTY_FINAL, SciProperty.SCI_PROPERTY_VIRTUAL},
-							{SciProperty.SCI_PROPERTY_FINAL, SciProperty.SCI_PROPERTY_OVERRIDE},
-							{SciProperty.SCI_PROPERTY_FINAL, SciProperty.SCI_PROPERTY_SEALED},
-							{SciProperty.SCI_PROPERTY_VOLATILE, SciProperty.SCI_PROPERTY_CONST},
-							{SciProperty.SCI_PROPERTY_READONLY_FIELD, SciProperty.SCI_PROPERTY_CONST},
-							{SciProperty.SCI_PROPERTY_READONLY_FIELD, SciProperty.SCI_PROPERTY_VOLATILE}
+							{SciProperty.Abstract, SciProperty.Static},
+							{SciProperty.Virtual, SciProperty.Static},
+							{SciProperty.Override, SciProperty.Static},
+							{SciProperty.Const, SciProperty.Static},
+							{SciProperty.Sealed, SciProperty.Static},
+							{SciProperty.Private, SciProperty.Abstract},
+							{SciProperty.Sealed, SciProperty.Abstract},
+							{SciProperty.Virtual, SciProperty.Abstract},
+							{SciProperty.Abstract, SciProperty.Override},
+							{SciProperty.Virtual, SciProperty.Override},
+							{SciProperty.Virtual, SciProperty.Sealed},
+							{SciProperty.Virtual, SciProperty.Private},
+							{SciProperty.New, SciProperty.Override},
+							{SciProperty.Final, SciProperty.Abstract},
+							{SciProperty.Final, SciProperty.Virtual},
+							{SciProperty.Final, SciProperty.Override},
+							{SciProperty.Final, SciProperty.Sealed},
+							{SciProperty.Volatile, SciProperty.Const},
+							{SciProperty.ReadOnly, SciProperty.Const},
+							{SciProperty.ReadOnly, SciProperty.Volatile}
 						};
 
-						visibilityProps = new SciProperty[]{SciProperty.SCI_PROPERTY_PUBLIC, SciProperty.SCI_PROPERTY_PRIVATE, SciProperty.SCI_PROPERTY_PROTECTED, SciProperty.SCI_PROPERTY_INTERNAL, SciProperty.SCI_PROPERTY_PROTECTED_INTERNAL};
+						visibilityProps = new SciProperty[]{SciProperty.Public, SciProperty.Private, SciProperty.Protected, SciProperty.Internal, SciProperty.Protected_Internal};
 			}
 
 			public static bool CanSet(SciProperty p, SciProperties props)

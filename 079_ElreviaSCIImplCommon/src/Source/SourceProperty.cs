@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Common.Source
     public abstract class SourceProperty : SourceCompoundMember
     {
         public SourceProperty(SourceFile file, SourceObject owner)
-            : base(SciElementKind.PROPERTY, file, owner)
+            : base(SciElementKind.Property, file, owner)
         {
         }
 

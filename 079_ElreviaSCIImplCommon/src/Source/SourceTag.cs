@@ -6,7 +6,7 @@ using Elrevia.SCI;
 namespace Elrevia.SCI.Impl.Common.Source
 {
 	[Serializable]
-	internal class SourceTag : SourceLightObject, SciTag
+	internal class SourceTag : SourceLightObject, SciTag, com.elrevia.tg.sci.SciTag
 	{
 		SourceTagList parent;
 		string tagName;

@@ -12,7 +12,7 @@ using Elrevia.SCI.Impl.Common;
 namespace Elrevia.SCI.Impl.Common.Source
 {
 	[Serializable]
-	internal class SourceTagList : SciTagList
+	internal class SourceTagList : SciTagList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciTagList
 	{
 
 		const string TG_PROPERTY_SECTION = "TgData";

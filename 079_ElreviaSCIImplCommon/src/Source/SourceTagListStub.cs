@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// A tag list for elements that have no documentation comment: it is always empty, every query
 	/// returns null or empty, and it never accepts changes.
 	/// </summary>
-	internal class SourceTagListStub : SciTagList
+	internal class SourceTagListStub : SciTagList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciTagList
 	{
 		#region SciTagList implementation
 

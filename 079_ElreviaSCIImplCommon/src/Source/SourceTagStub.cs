@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// <summary>
 	/// stub to paste new tags into taglist
 	/// </summary>
-	public class SourceTagStub : SciTag
+	public class SourceTagStub : SciTag, com.elrevia.tg.sci.SciObject, com.elrevia.tg.sci.SciTag
 	{
 		/// <summary>
 		/// creates new stub for SciTag

@@ -21,7 +21,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		#region constructors
 
 		public SourceTypedef(SourceFile file, SourceObject owner)
-			: base(SciElementKind.typedef, file, owner)
+			: base(SciElementKind.TypeDef, file, owner)
 		{
 		}
 

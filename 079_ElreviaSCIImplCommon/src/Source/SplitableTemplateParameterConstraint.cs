@@ -128,7 +128,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
         /// the same target, so the first part answers for all of them.
         /// </summary>
         private class SplitableTemplateParametersConstraintItem :
-            SplitableObject<SciTemplateConstraintItem, SciTemplateParameterConstraint>, SciTemplateConstraintItem {
+            SplitableObject<SciTemplateConstraintItem, SciTemplateParameterConstraint>, SciTemplateConstraintItem, SciReference, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciTemplateConstraintItem {
 
             internal SplitableTemplateParametersConstraintItem(SciTemplateParameterConstraint owner)
                 : base(owner) { }
