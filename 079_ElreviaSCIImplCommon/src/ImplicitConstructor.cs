@@ -292,7 +292,7 @@ namespace Elrevia.SCI.Impl.Common
 			}
 			IEnumerable SciParameterList.Parameters {
 				get {
-					return StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 				}
 			}
 			bool SciContainer.CanPaste (SciObject obj, SciObject anchor, bool before)
@@ -305,7 +305,7 @@ namespace Elrevia.SCI.Impl.Common
 			}
 			IEnumerable SciContainer.Objects {
 				get {
-					return StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 				}
 			}
 

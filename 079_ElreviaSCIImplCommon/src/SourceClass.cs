@@ -1039,15 +1039,15 @@ namespace Elrevia.SCI.Impl.Common {
 						case SciElementKind.Class:
 							return inheritor.GetInheritances(isImplements);
 						case SciElementKind.Interface:
-							return isImplements ? StubEmptyEnumerable.Instance : inheritor.GetInheritances(false);
+							return isImplements ? Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : inheritor.GetInheritances(false);
 						case SciElementKind.Enum:
-							return isImplements ? inheritor.GetInheritances(true) : StubEmptyEnumerable.Instance;
+							return isImplements ? inheritor.GetInheritances(true) : Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 						case SciElementKind.Struct:
 						case SciElementKind.ANNOTATION_TYPE:
 						case SciElementKind.TEST_SUITE:
-							return StubEmptyEnumerable.Instance;
+							return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 					}
-					return StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 				}
 			}
 			

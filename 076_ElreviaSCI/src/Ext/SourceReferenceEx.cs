@@ -12,5 +12,6 @@ namespace Elrevia.SCI.Ext
 		IEnumerable Parameters { get; }
 		SciReference LeftSideOfMemeberAccess { get; }
 		string ReferenceNamespaceAliaseQualifier { get; }
+		bool UpdateNeeded { get; }
 	}
 }

@@ -100,7 +100,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			{
 				// Always empty here. The implements and extends lists are also empty, and a new
 				// one is made on every read.
-				return Elrevia.SCI.Impl.StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 
@@ -410,7 +410,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			System.Collections.IEnumerable Elrevia.SCI.SciInheritanceList.Inheritences
 			{
-				get{return Elrevia.SCI.Impl.StubEmptyEnumerable.Instance;}
+				get{return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;}
 			}
 
 			string Elrevia.SCI.SciInheritanceList.Text
@@ -429,7 +429,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			System.Collections.IEnumerable Elrevia.SCI.SciContainer.Objects
 			{
-				get{return Elrevia.SCI.Impl.StubEmptyEnumerable.Instance;}
+				get{return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;}
 			}
 
 			Elrevia.SCI.SciObject Elrevia.SCI.SciContainer.Paste(Elrevia.SCI.SciObject obj, Elrevia.SCI.SciObject anchor, bool before)

@@ -73,6 +73,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 			return ret;
 		}
 
+		// Not read from source text, so its references are worked out again, as for instantiated types.
+		bool Elrevia.SCI.Ext.SourceReferenceEx.UpdateNeeded => true;
 		IEnumerable Elrevia.SCI.Ext.SourceReferenceEx.Parameters
 		{
 			get

@@ -28,6 +28,8 @@ namespace Elrevia.SCI.Impl.Common.Source {
     public SourceAbstractType(SourceFile file, SourceObjectBase owner)
       : base(file, owner) {
     }
+    // Read from the file's own text.
+    bool SourceReferenceEx.UpdateNeeded => false;
     IEnumerable SourceReferenceEx.Parameters {
       get {
         switch (typeKind) {

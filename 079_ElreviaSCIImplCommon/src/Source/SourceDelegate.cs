@@ -376,7 +376,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		#region SciClass Members
 		IEnumerable SciClass.Methods
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		SciInheritanceList SciClass.ImplementsList
@@ -386,12 +386,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Inheritances
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		IEnumerable SciClass.Members
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		string SciClass.Namespace
@@ -401,7 +401,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Fields
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		SciInheritanceList SciClass.ExtendsList
@@ -428,7 +428,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Classes
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		/// <summary>
@@ -475,7 +475,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciScope.DeclaredElements
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		/// <summary>
@@ -540,7 +540,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciContainer.Objects
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		#endregion
@@ -1436,7 +1436,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			IEnumerable SciInheritanceList.Inheritences
 			{
-				get { return StubEmptyEnumerable.Instance; }
+				get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 			}
 
 			string SciInheritanceList.Text
@@ -1469,7 +1469,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			IEnumerable SciContainer.Objects
 			{
-				get { return StubEmptyEnumerable.Instance; }
+				get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 			}
 			#region SciInheritanceList_proxy
 			private SciInheritanceList AsSciInheritanceList

@@ -70,6 +70,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// <summary>
 		/// Returns the raw list, which is null for a non-parametrized reference.
 		/// </summary>
+		// Read from the file's own text.
+		bool SourceReferenceEx.UpdateNeeded => false;
 		IEnumerable SourceReferenceEx.Parameters {
 			get { return parameters; }
 		}

@@ -15,12 +15,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciTagList.Tags (string name)
 		{
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 
 		IEnumerable SciTagList.Tags ()
 		{
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 
 		bool SciTagList.CanSetTagValue (string name, string value)
@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			return null;
 		}
 
-		IEnumerable SciContainer.Objects { get { return StubEmptyEnumerable.Instance; } }
+		IEnumerable SciContainer.Objects { get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; } }
 
 		#endregion
 

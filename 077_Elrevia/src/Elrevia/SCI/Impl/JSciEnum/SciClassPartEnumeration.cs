@@ -10,9 +10,9 @@ namespace Elrevia.SCI.Impl.JSciEnum
         /// Explicit implementation; the element is cast on each call, so mixed sequences fail only
         /// when reached.
         /// </summary>
-        SciClassPart com.elrevia.tg.sci.enums.SciClassPartEnumeration.nextSciClassPart()
+        com.elrevia.tg.sci.SciClassPart com.elrevia.tg.sci.enums.SciClassPartEnumeration.nextSciClassPart()
 		{
-			return (SciClassPart) nextElement();	
+			return (com.elrevia.tg.sci.SciClassPart) nextElement();	
 		}
 	}
 }

@@ -10,9 +10,9 @@ namespace Elrevia.SCI.Impl.JSciEnum
         /// Explicit implementation; the cast fails at call time, not construction time, if the
         /// sequence holds other element types.
         /// </summary>
-        SciTemplateConstraintItem com.elrevia.tg.sci.enums.SciTemplateConstraintItemEnumeration.nextSciTemplateConstraintItem()
+        com.elrevia.tg.sci.SciTemplateConstraintItem com.elrevia.tg.sci.enums.SciTemplateConstraintItemEnumeration.nextSciTemplateConstraintItem()
 		{
-			return (SciTemplateConstraintItem) nextElement();	
+			return (com.elrevia.tg.sci.SciTemplateConstraintItem) nextElement();	
 		}
 	}
 }

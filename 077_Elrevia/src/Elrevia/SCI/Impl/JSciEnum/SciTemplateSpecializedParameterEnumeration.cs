@@ -10,9 +10,9 @@ namespace Elrevia.SCI.Impl.JSciEnum
         /// Reachable only through the interface; a wrong element type in the wrapped sequence
         /// surfaces here as an InvalidCastException.
         /// </summary>
-        SciTemplateSpecializedParameter com.elrevia.tg.sci.enums.SciTemplateSpecializedParameterEnumeration.nextSpecializedParameter()
+        com.elrevia.tg.sci.SciTemplateSpecializedParameter com.elrevia.tg.sci.enums.SciTemplateSpecializedParameterEnumeration.nextSpecializedParameter()
 		{
-			return (SciTemplateSpecializedParameter) nextElement();	
+			return (com.elrevia.tg.sci.SciTemplateSpecializedParameter) nextElement();	
 		}
 	}
 }

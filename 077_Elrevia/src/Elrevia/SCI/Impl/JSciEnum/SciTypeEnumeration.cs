@@ -10,9 +10,9 @@ namespace Elrevia.SCI.Impl.JSciEnum
         /// Explicit implementation, so nextSciType is reachable only through the Java-style
         /// interface; the cast throws if the source yields a non-SciType.
         /// </summary>
-        SciType com.elrevia.tg.sci.enums.SciTypeEnumeration.nextSciType()
+        com.elrevia.tg.sci.SciType com.elrevia.tg.sci.enums.SciTypeEnumeration.nextSciType()
 		{
-			return (SciType) nextElement();	
+			return (com.elrevia.tg.sci.SciType) nextElement();	
 		}
 	}
 }

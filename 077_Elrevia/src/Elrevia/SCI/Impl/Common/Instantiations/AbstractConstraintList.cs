@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Base for constraint lists mirroring a real template's constraints. Each constraint is
 	/// wrapped so that its parameter lookups resolve against Owner.
 	/// </summary>
-	internal abstract class AbstractConstraintList : SciTemplateParameterConstraintsList
+	internal abstract class AbstractConstraintList : SciTemplateParameterConstraintsList, SciContainer, com.elrevia.tg.sci.SciTemplateConstraintsList
 	{
 		protected abstract SciTemplate Owner
 		{
@@ -126,7 +126,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		/// Wraps a real constraint. Name and items come from the real constraint, while the
 		/// matching parameter is searched for in the owning template.
 		/// </summary>
-		private class Constraint : ObjectImpl, SciTemplateParameterConstraint
+		private class Constraint : ObjectImpl, SciTemplateParameterConstraint, com.elrevia.tg.sci.SciTemplateConstraint
 		{
 			private AbstractConstraintList owner;
 			private SciTemplateParameterConstraint realConstraint;
@@ -225,7 +225,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 			/// Wraps one real constraint item. Only the referenced element is resolved; the other
 			/// members throw.
 			/// </summary>
-			private class ConstraintItem : ObjectImpl, SciTemplateConstraintItem
+			private class ConstraintItem : ObjectImpl, SciTemplateConstraintItem, SciReference, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciTemplateConstraintItem
 			{
 				private SciTemplateConstraintItem rci;
 				private Constraint owner;

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Base for parameter lists that only mirror a real template's parameters. The text is
 	/// read-only, and pasting is refused.
 	/// </summary>
-	internal abstract class AbstractTemplateParameterList : SciTemplateNonSpecializedParameterList
+	internal abstract class AbstractTemplateParameterList : SciTemplateNonSpecializedParameterList, SciContainer, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciTemplateParameterList
 	{
 		protected abstract IEnumerable RealChildren
         {

@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// A class instantiation exposes the template's members and inheritances wrapped for this
 	/// binding; wrappers are cached per source element, so repeated reads return the same objects.
 	/// </summary>
-	public class ClassInstantiation : Instantiation, InheritanceContainer, SciClass
+	public class ClassInstantiation : Instantiation, InheritanceContainer, SciClass, com.elrevia.tg.sci.SciClass, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciScope
 	{
 		private readonly SciElement owner;
 		/// <summary>
@@ -154,29 +154,28 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		{
 				switch (source.Kind)
 				{
-					case SciElementKind.CLASS:
-					case SciElementKind.MIXIN:
-					case SciElementKind.GENERIC:
-					case SciElementKind.TEMPLATE:
-					case SciElementKind.INTERFACE:
+					case SciElementKind.Class:
+					case SciElementKind.Struct:
+					case SciElementKind.Template:
+					case SciElementKind.Interface:
 						return new InstantiationChildClass(owner, (SciClass)source);
-					case SciElementKind.ENUM:
+					case SciElementKind.Enum:
 						return null;
-					case SciElementKind.EVENT:
+					case SciElementKind.Event:
 						return new InstantiationChildEvent(owner, (SciCompoundMember)source);
-					case SciElementKind.PROPERTY:
-					case SciElementKind.INDEXER:
+					case SciElementKind.Property:
+					case SciElementKind.Indexer:
 						// A property or indexer that is also a SciFunction is wrapped as an
 						// indexer, whatever its kind says.
 						if (source is SciFunction)
 							return new InstantiationChildIndexer(owner, (SciCompoundMember)source);
 						else
 							return new InstantiationChildProperty(owner, (SciCompoundMember)source);
-					case SciElementKind.NONSTATIC_FIELD:
+					case SciElementKind.Field:
 						return new InstantiationChildField(owner, (SciField)source);
-					case SciElementKind.NATIVE_METHOD:
-					case SciElementKind.METHOD:
-					case SciElementKind.INTERFACE_METHOD:
+					case SciElementKind.Constructor:
+					case SciElementKind.Method:
+					case SciElementKind.Destructor:
 						return new InstantiationChildMethod(owner, (SciMethod)source);
 					default:
 						return null;
@@ -331,7 +330,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciNamespace com.elrevia.tg.sci.SciClass.getContainingNamespace()
 		{
-			return this.AsSciClass.ContainingNamespace;
+			return (com.elrevia.tg.sci.SciNamespace)(this.AsSciClass.ContainingNamespace);
 		}
 
 		com.elrevia.tg.sci.enums.SciAttributeEnumeration com.elrevia.tg.sci.SciClass.attributes()
@@ -341,17 +340,17 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciInheritanceList com.elrevia.tg.sci.SciClass.getImplementsList()
 		{
-            return this.AsSciClass.ImplementsList;
+            return (com.elrevia.tg.sci.SciInheritanceList)(this.AsSciClass.ImplementsList);
         }
 
 		com.elrevia.tg.sci.SciInheritanceList com.elrevia.tg.sci.SciClass.getExtendsList()
 		{
-            return this.AsSciClass.ExtendsList;
+            return (com.elrevia.tg.sci.SciInheritanceList)(this.AsSciClass.ExtendsList);
 		}
 
 		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciClass.getContainingClass()
 		{
-			return this.AsSciClass.ContainingClass;
+			return (com.elrevia.tg.sci.SciClass)(this.AsSciClass.ContainingClass);
 		}
 
 		com.elrevia.tg.sci.enums.SciClassEnumeration com.elrevia.tg.sci.SciClass.innerClasses()
@@ -386,7 +385,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
         void com.elrevia.tg.sci.SciScope.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor, com.elrevia.tg.sci.SciElement referencedElement)
 		{
 			ReferenceVisitorProxy proxy = new ReferenceVisitorProxy(visitor);
-			this.AsSciScope.VisitReferences(proxy.ReferenceVisitor, referencedElement);
+			this.AsSciScope.VisitReferences(proxy.ReferenceVisitor, (Elrevia.SCI.SciElement)referencedElement);
 		}
 
 		void com.elrevia.tg.sci.SciScope.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor)
@@ -423,12 +422,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)
 		{
-			return this.AsSciContainer.Paste(@object, anchor, before);
+			return (com.elrevia.tg.sci.SciObject)this.AsSciContainer.Paste((Elrevia.SCI.SciObject)@object, (Elrevia.SCI.SciObject)anchor, before);
 		}
 
 		bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)
 		{
-			return this.AsSciContainer.CanPaste(@object, anchor, before);
+			return this.AsSciContainer.CanPaste((Elrevia.SCI.SciObject)@object, (Elrevia.SCI.SciObject)anchor, before);
 		}
 
 		com.elrevia.tg.sci.enums.SciObjectEnumeration com.elrevia.tg.sci.SciContainer.objects()

@@ -7,7 +7,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// A delegate seen through an instantiation. Its return type is translated against the
 	/// instantiation's type arguments.
 	/// </summary>
-	public class DelegateInstantiation : ClassInstantiation, SciDelegate
+	public class DelegateInstantiation : ClassInstantiation, SciDelegate, com.elrevia.tg.sci.SciDelegate
 	{
 		public DelegateInstantiation( SciElement owner, SciDelegate template, System.Collections.IEnumerable params_ ) : base( owner, (SciTemplate)template, params_ )
 		{
@@ -46,12 +46,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciParameterList com.elrevia.tg.sci.SciDelegate.getParameterList()
 		{
-			return  AsSciDelegate.ParameterList;
+			return  (com.elrevia.tg.sci.SciParameterList)(AsSciDelegate.ParameterList);
 		}
 
 		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciDelegate.getReturnType()
 		{
-			return  AsSciDelegate.ReturnType;
+			return  (com.elrevia.tg.sci.SciType)(AsSciDelegate.ReturnType);
 		}
 
 		#endregion

@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
     /// once at construction. The inheritor must also be an InheritanceContainer, or every
     /// enumeration fails with an InvalidCastException.
     /// </summary>
-    class InheritanceList : SciInheritanceList
+    class InheritanceList : SciInheritanceList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciInheritanceList
     {
         SciClass inheritor = null;
         bool isImplements;
@@ -123,7 +123,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
         com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)
         {
-            return AsSciContainer.Paste((SciObject)@object, (SciObject)anchor, before);
+            return (com.elrevia.tg.sci.SciObject)(AsSciContainer.Paste((SciObject)@object, (SciObject)anchor, before));
         }
 
         bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)

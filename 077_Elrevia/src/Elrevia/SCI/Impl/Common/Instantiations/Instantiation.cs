@@ -9,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// An instantiation of a template with bound type arguments; identity is its qualified name, so
 	/// two objects with the same owner and arguments are equal.
 	/// </summary>
-	public abstract class Instantiation : ObjectImpl, SciTemplateInstantiation
+	public abstract class Instantiation : ObjectImpl, SciTemplateInstantiation, com.elrevia.tg.sci.SciElement, com.elrevia.tg.sci.SciTemplateInstantiation
 	{
 		/// <summary>Шаблон, которые был объявлен экземпляром</summary>
 		protected readonly SciTemplate template;
@@ -241,7 +241,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciTemplate com.elrevia.tg.sci.SciTemplateInstantiation.getInstantiatedTemplate()
 		{
-			return this.AsSciTemplateInstantiation.InstantiatedTemplate;
+			return (com.elrevia.tg.sci.SciTemplate)(this.AsSciTemplateInstantiation.InstantiatedTemplate);
 		}
 
 		com.elrevia.tg.sci.enums.SciTemplateSpecializedParameterEnumeration com.elrevia.tg.sci.SciTemplateInstantiation.getSpecializedParameters()
@@ -303,7 +303,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciTagList com.elrevia.tg.sci.SciElement.getTagList()
 		{
-			return this.AsSciElement.TagList;
+			return (com.elrevia.tg.sci.SciTagList)(this.AsSciElement.TagList);
 		}
 
 		string com.elrevia.tg.sci.SciElement.getQualifiedName()
@@ -332,7 +332,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
         void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor, com.elrevia.tg.sci.SciElement referencedElement)
 		{
 			ReferenceVisitorProxy proxy = new ReferenceVisitorProxy(visitor);
-			this.AsSciElement.VisitReferences(proxy.ReferenceVisitor, referencedElement);
+			this.AsSciElement.VisitReferences(proxy.ReferenceVisitor, (Elrevia.SCI.SciElement)referencedElement);
 		}
 
 		void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor)
@@ -373,7 +373,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		/// Pairs one template parameter with its bound type for one instantiation; most SciObject
 		/// members throw here.
 		/// </summary>
-		private class SpecializedParameter : SciTemplateSpecializedParameter, com.elrevia.tg.sci.SciTemplateSpecializedParameter
+		private class SpecializedParameter : SciTemplateSpecializedParameter, com.elrevia.tg.sci.SciTemplateSpecializedParameter, SciObject
 		{
 			private readonly SciTemplateInstantiation instantiation;
 			private readonly SciType type;
@@ -507,12 +507,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciTemplateSpecializedParameter.getValue()
 			{
-				return this.AsSciTemplateSpecializedParameter.Value;
+				return (com.elrevia.tg.sci.SciObject)(this.AsSciTemplateSpecializedParameter.Value);
 			}
 
 			com.elrevia.tg.sci.SciTemplateParameter com.elrevia.tg.sci.SciTemplateSpecializedParameter.getNonSpecializedParameter()
 			{
-				return this.AsSciTemplateSpecializedParameter.NonSpecializedParameter;
+				return (com.elrevia.tg.sci.SciTemplateParameter)(this.AsSciTemplateSpecializedParameter.NonSpecializedParameter);
 			}
 
 			bool com.elrevia.tg.sci.SciObject.isReadOnly()
@@ -522,12 +522,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciProject com.elrevia.tg.sci.SciObject.getProject()
 			{
-				return this.AsSciObject.Project;
+				return (com.elrevia.tg.sci.SciProject)(this.AsSciObject.Project);
 			}
 
 			com.elrevia.tg.sci.SciFile com.elrevia.tg.sci.SciObject.getContainingFile()
 			{
-				return this.AsSciObject.ContainingFile;
+				return (com.elrevia.tg.sci.SciFile)(this.AsSciObject.ContainingFile);
 			}
 
 			object com.elrevia.tg.sci.SciObject.getUserProperty(object key)
@@ -537,12 +537,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.replace(com.elrevia.tg.sci.SciObject newObject)
 			{
-				return this.AsSciObject.Replace(newObject);
+				return (com.elrevia.tg.sci.SciObject)this.AsSciObject.Replace((Elrevia.SCI.SciObject)newObject);
 			}
 
 			com.elrevia.tg.sci.SciScope com.elrevia.tg.sci.SciObject.getContainingScope()
 			{
-				return this.AsSciObject.ContainingScope;
+				return (com.elrevia.tg.sci.SciScope)(this.AsSciObject.ContainingScope);
 			}
 
 			bool com.elrevia.tg.sci.SciObject.canDelete()
@@ -562,12 +562,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			bool com.elrevia.tg.sci.SciObject.canReplace(com.elrevia.tg.sci.SciObject newObject)
 			{
-				return this.AsSciObject.CanReplace(newObject);
+				return this.AsSciObject.CanReplace((Elrevia.SCI.SciObject)newObject);
 			}
 
 			com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.copy()
 			{
-				return this.AsSciObject.Copy();
+				return (com.elrevia.tg.sci.SciObject)(this.AsSciObject.Copy());
 			}
 
 			bool com.elrevia.tg.sci.SciObject.canCut()
@@ -582,7 +582,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciObject.cut()
 			{
-				return this.AsSciObject.Cut();
+				return (com.elrevia.tg.sci.SciObject)(this.AsSciObject.Cut());
 			}
 
 			string com.elrevia.tg.sci.SciObject.getText()

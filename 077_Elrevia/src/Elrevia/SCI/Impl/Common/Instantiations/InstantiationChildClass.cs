@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// exposes its members as instantiation children, under both the .NET and the Java-style
 	/// code-model interfaces.
 	/// </summary>
-	internal class InstantiationChildClass : InstantiationChildElement, InheritanceContainer, SciClass
+	internal class InstantiationChildClass : InstantiationChildElement, InheritanceContainer, SciClass, Elrevia.SCI.Ext.SciTemplateEx, SciTemplate, com.elrevia.tg.sci.SciClass, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciScope, com.elrevia.tg.sci.SciTemplate, com.elrevia.tg.sci.SciTemplateEx
     {
         /// <summary>
         /// Maps each real child element to its wrapper so repeated enumeration hands back the same
@@ -115,36 +115,23 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
                         {
                             switch (((SciElement)obj).Kind)
                             {
-                                case SciElementKind.CLASS:
-                                case SciElementKind.STRUCT:
-                                case SciElementKind.INTERFACE:
-                                case SciElementKind.ABSTRACT_CLASS:
-                                case SciElementKind.ENUM:
+                                case SciElementKind.Class:
+                                case SciElementKind.Struct:
+                                case SciElementKind.Interface:
+                                case SciElementKind.Enum:
                                     child = new InstantiationChildClass(this, (SciClass)realChild);
                                     break;
-                                case SciElementKind.FIELD:
+                                case SciElementKind.Field:
                                     child = new InstantiationChildField(this, (SciField)realChild);
                                     break;
-                                case SciElementKind.METHOD:
-                                case SciElementKind.CONSTRUCTOR:
-                                case SciElementKind.DESTRUCTOR:
+                                case SciElementKind.Method:
+                                case SciElementKind.Constructor:
+                                case SciElementKind.Destructor:
                                     child = new InstantiationChildMethod(this, (SciMethod)realChild);
                                     break;
                                 // These kinds deliberately produce no wrapper. The null is still
                                 // cached below, and the null check keeps them out of the result.
-                                case SciElementKind.ENUM_MEMBER:
-                                    break;
-                                case SciElementKind.TEMPLATE_PARAMETER:
-                                    break;
-                                case SciElementKind.CHILD_INSTANTIATION:
-                                    break;
-                                case SciElementKind.INSTANTIATION_CHILD_FIELD:
-                                    break;
-                                case SciElementKind.INSTANTIATION_CHILD_METHOD:
-                                    break;
-                                case SciElementKind.OUT_OF_DATE:
-                                    break;
-                                case SciElementKind.OPTION_VALUE:
+                                case SciElementKind.GenericParameter:
                                     break;
                             }
                             // Stores the result even when it is null, marking the element as

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// name, kind and properties, but takes its qualified name from the instantiated owner, so the
 	/// same member seen through two instantiations gets two different names.
 	/// </summary>
-	internal class InstantiationChildElement : ObjectImpl, SciElement, SciTemplateChildInstantiation
+	internal class InstantiationChildElement : ObjectImpl, SciElement, SciTemplateChildInstantiation, com.elrevia.tg.sci.SciElement, com.elrevia.tg.sci.SciTemplateChildInstantiation
 	{
 		protected readonly SciElement owner;
 		protected readonly SciElement element;
@@ -254,7 +254,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciTagList com.elrevia.tg.sci.SciElement.getTagList()
 		{
-			return AsSciElement.TagList;
+			return (com.elrevia.tg.sci.SciTagList)(AsSciElement.TagList);
 		}
 
 		string com.elrevia.tg.sci.SciElement.getQualifiedName()
@@ -277,21 +277,21 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 			// The Java-style visitor is wrapped in a proxy so the native VisitReferences can take
 			// it. Every VisitReferences overload throws for now, so these calls end in an
 			// exception.
-			Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy(visitor);
+			Elrevia.SCI.Impl.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.ReferenceVisitorProxy(visitor);
 
 			AsSciElement.VisitReferences(proxy.ReferenceVisitor, inDeclarationsOnly);
 		}
 
 		void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor, com.elrevia.tg.sci.SciElement referencedElement)
 		{
-			Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy(visitor);
+			Elrevia.SCI.Impl.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.ReferenceVisitorProxy(visitor);
 
 			AsSciElement.VisitReferences(proxy.ReferenceVisitor, (SciElement)referencedElement);
 		}
 
 		void com.elrevia.tg.sci.SciElement.visitReferences(com.elrevia.tg.sci.visitor.SciReferenceVisitor visitor)
 		{
-			Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.JSciVisitor.ReferenceVisitorProxy(visitor);
+			Elrevia.SCI.Impl.ReferenceVisitorProxy proxy = new Elrevia.SCI.Impl.ReferenceVisitorProxy(visitor);
 
 			AsSciElement.VisitReferences(proxy.ReferenceVisitor);
 		}
@@ -322,7 +322,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciTemplateChildInstantiation.getInstantiatedObject()
 		{
-			return AsSciTemplateChildInstantiation.InstantiatedObject;
+			return (com.elrevia.tg.sci.SciObject)(AsSciTemplateChildInstantiation.InstantiatedObject);
 		}
 
 		#endregion

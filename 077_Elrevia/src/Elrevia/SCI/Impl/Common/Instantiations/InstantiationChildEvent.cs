@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Events are presented as fields. The variable type is the same instantiated type as the
 	/// compound member type, and there is never an initial value.
 	/// </summary>
-	internal class InstantiationChildEvent : InstantiationChildProperty, SciField
+	internal class InstantiationChildEvent : InstantiationChildProperty, SciField, com.elrevia.tg.sci.SciVariable
 	{
 		internal InstantiationChildEvent( SciElement owner, SciCompoundMember element )
 			: base( owner, element )
@@ -63,7 +63,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciVariable.getType()
 		{
-			return  AsSciVariable.Type;
+			return  (com.elrevia.tg.sci.SciType)(AsSciVariable.Type);
 		}
 
 		void com.elrevia.tg.sci.SciVariable.setType(com.elrevia.tg.sci.SciType type)

@@ -7,7 +7,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
     /// Field of an instantiated class as seen through the instantiation: reads come from the
     /// wrapped field, with its type resolved against the owner; the setters throw.
     /// </summary>
-    internal class InstantiationChildField : InstantiationChildMember, SciField {
+    internal class InstantiationChildField : InstantiationChildMember, SciField, com.elrevia.tg.sci.SciVariable {
 
         internal InstantiationChildField(SciElement owner, SciField element) : base(owner, element) {}
             

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
     /// An indexer is seen both as a property and as a function. Its return type is the property
     /// type, and its parameters are its index parameters.
     /// </summary>
-    internal class InstantiationChildIndexer : InstantiationChildProperty, ParameterContainer, SciFunction
+    internal class InstantiationChildIndexer : InstantiationChildProperty, ParameterContainer, SciFunction, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciMember, com.elrevia.tg.sci.SciRoutine
     {
         Hashtable parameters = new Hashtable();
 
@@ -71,12 +71,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciMemberDefinition com.elrevia.tg.sci.SciMember.getDefinition()
 		{
-			return  AsSciMember.Definition;
+			return  (com.elrevia.tg.sci.SciMemberDefinition)(AsSciMember.Definition);
 		}
 
 		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciMember.getContainingClass()
 		{
-			return  AsSciMember.ContainingClass;
+			return  (com.elrevia.tg.sci.SciClass)(AsSciMember.ContainingClass);
 		}
 
 		#endregion
@@ -120,7 +120,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
         #endregion
         #region SciFunction Members
 
-        SciThrowList SciFunction.ThrowList
+        com.elrevia.tg.sci.SciThrowList ThrowList
         {
             get
             {
@@ -134,7 +134,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
         com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciFunction.getReturnType()
         {
-            return  AsSciFunction.ReturnType;
+            return  (com.elrevia.tg.sci.SciType)(AsSciFunction.ReturnType);
         }
 
         void com.elrevia.tg.sci.SciFunction.setReturnType(com.elrevia.tg.sci.SciType type)
@@ -149,7 +149,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
         com.elrevia.tg.sci.SciParameterList com.elrevia.tg.sci.SciFunction.getParameterList()
         {
-            return  AsSciFunction.ParameterList;
+            return  (com.elrevia.tg.sci.SciParameterList)(AsSciFunction.ParameterList);
         }
 
         com.elrevia.tg.sci.SciThrowList com.elrevia.tg.sci.SciFunction.getThrowList()
@@ -178,7 +178,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
             return  AsSciFunction.StateCorrect;
         }
 
-        com.elrevia.tg.sci.SciParameter com.elrevia.tg.sci.SciFunction.findParameter( string qualifedName )
+        com.elrevia.tg.sci.SciParameter findParameter( string qualifedName )
         {
             throw new NotImplementedException("new JSCI method");
         }
@@ -209,7 +209,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
         com.elrevia.tg.sci.SciCodeBlock com.elrevia.tg.sci.SciRoutine.getBody()
         {
-            return ((SciRoutine)AsSciFunction).Body;
+            return (com.elrevia.tg.sci.SciCodeBlock)(((SciRoutine)AsSciFunction).Body);
         }
 
         void com.elrevia.tg.sci.SciRoutine.setBody(com.elrevia.tg.sci.SciCodeBlock body)

@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Wraps one entry of an extends or implements list so that its type arguments and its
 	/// referenced class are seen in terms of the instantiation.
 	/// </summary>
-	internal class InstantiationChildInheritance : InstantiationChildElement, SciInheritance, Elrevia.SCI.Ext.SourceReferenceEx
+	internal class InstantiationChildInheritance : InstantiationChildElement, SciInheritance, Elrevia.SCI.Ext.SourceReferenceEx, com.elrevia.tg.sci.SciInheritance, com.elrevia.tg.sci.SciReference
 	{
 		internal InstantiationChildInheritance( SciClass owner, SciInheritance elemnt )
 			: base( owner, elemnt )
@@ -192,7 +192,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciInheritance.getInheritor()
 		{
-			return  AsSciInheritance.Inheritor;
+			return  (com.elrevia.tg.sci.SciClass)(AsSciInheritance.Inheritor);
 		}
 
 		bool com.elrevia.tg.sci.SciInheritance.isImplementation()
@@ -208,7 +208,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciElement com.elrevia.tg.sci.SciReference.getReferencedElement()
 		{
-			return  AsSciReference.ReferencedElement;
+			return  (com.elrevia.tg.sci.SciElement)(AsSciReference.ReferencedElement);
 		}
 
 		void com.elrevia.tg.sci.SciReference.setReferencedElement(com.elrevia.tg.sci.SciElement element)
@@ -238,7 +238,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciReference.getOwner()
 		{
-			return AsSciReference.Owner;
+			return (com.elrevia.tg.sci.SciObject)(AsSciReference.Owner);
 		}
 
 		#endregion

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Adds the member view; the owner passed in must be a SciClass, or ContainingClass throws an
 	/// InvalidCastException.
 	/// </summary>
-	internal class InstantiationChildMember : InstantiationChildElement, SciMember
+	internal class InstantiationChildMember : InstantiationChildElement, SciMember, com.elrevia.tg.sci.SciMember
     {
         protected InstantiationChildMember(SciElement owner, SciElement element)
             : base(owner, element)
@@ -51,12 +51,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciMemberDefinition com.elrevia.tg.sci.SciMember.getDefinition()
 		{
-			return AsSciMember.Definition;
+			return (com.elrevia.tg.sci.SciMemberDefinition)(AsSciMember.Definition);
 		}
 
 		com.elrevia.tg.sci.SciClass com.elrevia.tg.sci.SciMember.getContainingClass()
 		{
-			return  AsSciMember.ContainingClass;
+			return  (com.elrevia.tg.sci.SciClass)(AsSciMember.ContainingClass);
 		}
 
 		#endregion

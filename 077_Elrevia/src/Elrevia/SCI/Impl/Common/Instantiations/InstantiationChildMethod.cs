@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
     /// Method of an instantiated class, which can itself be generic and so be instantiated further;
     /// parameters and return type are resolved against the owning instantiation.
     /// </summary>
-    internal class InstantiationChildMethod : InstantiationChildMember, SciMethod, Elrevia.SCI.Ext.SciTemplateEx, com.elrevia.tg.sci.SciTemplateEx, ParameterContainer {
+    internal class InstantiationChildMethod : InstantiationChildMember, SciMethod, Elrevia.SCI.Ext.SciTemplateEx, com.elrevia.tg.sci.SciTemplateEx, ParameterContainer, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciRoutine {
         /// <summary>
         /// Exposes the wrapped method's own template parameters unchanged, since these are not
         /// bound by the owner's instantiation.
@@ -122,8 +122,8 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
                 comma = true;
 
                 // A parameter flagged both ref and out is written as ref only.
-                if (p.SciProperties[SciProperty.REFERENCE_PARAMETER]) { ret.Append("ref@");}
-                else if (p.SciProperties[SciProperty.OUTPUT_PARAMETER]) { ret.Append("out@");}
+                if (p.SciProperties[SciProperty.Parameter_ByRef]) { ret.Append("ref@");}
+                else if (p.SciProperties[SciProperty.Parameter_Out]) { ret.Append("out@");}
 
                 // The canonical text comes from the wrapped parameter type, so template parameters
                 // show as their actual arguments.
@@ -166,7 +166,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
             return false;
         }
 
-        SciThrowList SciFunction.ThrowList {
+        com.elrevia.tg.sci.SciThrowList ThrowList {
             get {
                 return null;
             }
@@ -313,7 +313,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
             return AsSciFunction.StateCorrect;
         }
 
-        com.elrevia.tg.sci.SciParameter com.elrevia.tg.sci.SciFunction.findParameter(String qualifedName) {
+        com.elrevia.tg.sci.SciParameter findParameter(String qualifedName) {
             throw new NotSupportedException("new JSCI method");
         }
         #endregion

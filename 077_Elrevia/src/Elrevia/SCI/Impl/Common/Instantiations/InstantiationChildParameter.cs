@@ -6,7 +6,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
     /// Parameter of an instantiated method; its type resolves against this parameter as the
     /// starting point, so lookups walk out through the owning method.
     /// </summary>
-    internal class InstantiationChildParameter : InstantiationChildElement, SciParameter {
+    internal class InstantiationChildParameter : InstantiationChildElement, SciParameter, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable {
         internal InstantiationChildParameter(SciElement owner, SciParameter elemnt) : base(owner, elemnt) {}
             
         private SciParameter Element {

@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// Wraps a property-like member. The type is translated through the instantiation, and
 	/// accessors are wrapped on demand.
 	/// </summary>
-	internal class InstantiationChildProperty : InstantiationChildMember, SciCompoundMember, SciContainer
+	internal class InstantiationChildProperty : InstantiationChildMember, SciCompoundMember, SciContainer, com.elrevia.tg.sci.SciCompoundMember, com.elrevia.tg.sci.SciContainer
 	{
 		private Hashtable childs = new Hashtable();
 
@@ -76,7 +76,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		/// The containing member is taken from the owner, which must be a SciCompoundMember. Bodies
 		/// and parameters are not exposed.
 		/// </summary>
-		private class InstantiationChildAccessor : InstantiationChildElement, SciAccessor
+		private class InstantiationChildAccessor : InstantiationChildElement, SciAccessor, com.elrevia.tg.sci.SciAccessor, com.elrevia.tg.sci.SciRoutine
 		{
 			internal InstantiationChildAccessor( SciElement owner, SciAccessor element )
 				: base( owner, element )
@@ -123,12 +123,12 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciCompoundMember com.elrevia.tg.sci.SciAccessor.getContainingMember()
 			{
-				return  AsSciAccessor.ContainingMember;
+				return  (com.elrevia.tg.sci.SciCompoundMember)(AsSciAccessor.ContainingMember);
 			}
 
 			com.elrevia.tg.sci.SciCodeBlock com.elrevia.tg.sci.SciRoutine.getBody()
 			{
-				return  ((SciRoutine)AsSciAccessor).Body;
+				return  (com.elrevia.tg.sci.SciCodeBlock)(((SciRoutine)AsSciAccessor).Body);
 			}
 
 			void com.elrevia.tg.sci.SciRoutine.setBody(com.elrevia.tg.sci.SciCodeBlock block)
@@ -143,7 +143,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 			com.elrevia.tg.sci.SciParameter com.elrevia.tg.sci.SciAccessor.getParameter()
 			{
-				return  AsSciAccessor.Parameter;
+				return  (com.elrevia.tg.sci.SciParameter)(AsSciAccessor.Parameter);
 			}
 
 			#endregion
@@ -189,7 +189,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 
 		com.elrevia.tg.sci.SciType com.elrevia.tg.sci.SciCompoundMember.getType()
 		{
-			return  AsSciCompoundMember.Type;
+			return  (com.elrevia.tg.sci.SciType)(AsSciCompoundMember.Type);
 		}
 
 		void com.elrevia.tg.sci.SciCompoundMember.setType(com.elrevia.tg.sci.SciType type)
@@ -208,7 +208,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		
 		com.elrevia.tg.sci.SciObject com.elrevia.tg.sci.SciContainer.paste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)
 		{
-			return  AsSciContainer.Paste( (SciObject)@object, (SciObject)anchor, before );
+			return  (com.elrevia.tg.sci.SciObject)(AsSciContainer.Paste( (SciObject)@object, (SciObject)anchor, before ));
 		}
 
 		bool com.elrevia.tg.sci.SciContainer.canPaste(com.elrevia.tg.sci.SciObject @object, com.elrevia.tg.sci.SciObject anchor, bool before)

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 	/// current interface and the older Java-style one. Values come from the template, and every
 	/// editing operation is refused or throws.
 	/// </summary>
-	public class MethodInstantiation : Instantiation, SciMethod
+	public class MethodInstantiation : Instantiation, SciMethod, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciMember, com.elrevia.tg.sci.SciRoutine
 	{
 		/// <summary>
 		/// Maps each template parameter to its instantiated wrapper, so repeated enumerations hand
@@ -17,7 +17,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		private Dictionary<SciParameter, SciParameter> parameters = new Dictionary<SciParameter, SciParameter>();
 
 		public MethodInstantiation(SciMethod template, System.Collections.IEnumerable params_) :
-			base(template, params_)
+			base((Elrevia.SCI.SciTemplate)template, params_)
 		{
 		}
 		
@@ -64,7 +64,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		SciClass SciMember.ContainingClass { get { return (SciClass)Owner; } }
 		string SciMember.Signature { get { return GetSignature(); } }
 		SciMemberDefinition SciMember.Definition { get { throw new Exception("The method or operation is not implemented."); } }
-		SciThrowList SciFunction.ThrowList { get { return null; } }
+		com.elrevia.tg.sci.SciThrowList ThrowList { get { return null; } }
 		SciType SciFunction.ReturnType {
 			get {
 				// A new instantiated type is created on every read, so two reads return distinct
@@ -134,7 +134,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		bool com.elrevia.tg.sci.SciFunction.isStateCorrect() {
 			return AsSciFunction.StateCorrect;
 		}
-		com.elrevia.tg.sci.SciParameter com.elrevia.tg.sci.SciFunction.findParameter(string qualifedName) {
+		com.elrevia.tg.sci.SciParameter findParameter(string qualifedName) {
 			throw new NotImplementedException("new JSCI method");
 		}
 		
@@ -153,7 +153,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 		/// A read-only parameter list that delegates enumeration to the owning method's parameter
 		/// cache.
 		/// </summary>
-		private class ParameterList : SciParameterList
+		private class ParameterList : SciParameterList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciParameterList
 		{
 			readonly MethodInstantiation mi;
 			internal ParameterList(MethodInstantiation mi_)

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
     /// Parameter list view whose owner must implement ParameterContainer; the casts in Parameters
     /// and Objects fail for any other owner.
     /// </summary>
-    internal class ParameterList : SciParameterList {
+    internal class ParameterList : SciParameterList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciParameterList {
         private SciElement owner;
 
         internal ParameterList(SciElement owner_) {
