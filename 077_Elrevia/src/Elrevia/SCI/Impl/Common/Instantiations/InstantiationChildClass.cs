@@ -628,7 +628,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
                 {
                     // Count reads the real template's count and not that of Parameters, so the two
                     // are only consistent if the real list keeps them in step.
-                    return ((SciTemplate)owner.Element).TemplateParameterList.Count;
+                    return AlgUtil.Count(((SciTemplate)owner.Element).TemplateParameterList.Parameters);
                 }
             }
         } //TemplateParameterList

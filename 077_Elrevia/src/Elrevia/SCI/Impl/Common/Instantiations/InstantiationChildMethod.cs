@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Common.Instantiations {
 
             public override int Count {
                 get {
-                    return ((SciTemplate) owner.Element).TemplateParameterList.Count;
+                    return AlgUtil.Count(((SciTemplate) owner.Element).TemplateParameterList.Parameters);
                 }
             }
         }
