@@ -26,6 +26,13 @@ namespace Elrevia.SCI.Impl.Common
 			owner = owner_;
 		}
 
+// A constructor is no template.
+		int com.elrevia.tg.sci.SciTemplate.getTemplateKind() { return (int)SciTemplateKind.REGULAR; }
+
+		com.elrevia.tg.sci.SciTemplateParameterList com.elrevia.tg.sci.SciTemplate.getTemplateParameterList() { return null; }
+
+		com.elrevia.tg.sci.SciTemplateConstraintsList com.elrevia.tg.sci.SciTemplate.getConstraintsList() { return null; }
+
 #region SciObject implementation
 		string SciObject.Language {
 			get {
@@ -148,7 +155,7 @@ namespace Elrevia.SCI.Impl.Common
 
 		SciElementKind SciElement.Kind {
 			get {
-				return SciElementKind.SciElementKindConstructor;
+				return SciElementKind.Constructor;
 			}
 		}
 
@@ -285,7 +292,7 @@ namespace Elrevia.SCI.Impl.Common
 			}
 			IEnumerable SciParameterList.Parameters {
 				get {
-					return StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 				}
 			}
 			bool SciContainer.CanPaste (SciObject obj, SciObject anchor, bool before)
@@ -298,7 +305,7 @@ namespace Elrevia.SCI.Impl.Common
 			}
 			IEnumerable SciContainer.Objects {
 				get {
-					return StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 				}
 			}
 
@@ -480,6 +487,7 @@ namespace Elrevia.SCI.Impl.Common
 			{
 				return false;
 			}
+			string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
 			string SciType.GetCanonicalText ()
 			{
 				// This assumes the owning class is a SourceClass. Any other SciClass throws
@@ -518,9 +526,9 @@ namespace Elrevia.SCI.Impl.Common
 			SciTypeKind SciType.Kind {
 				get {
 					if (AsSciType.isArray ()) {
-						return SciTypeKind.SciTypeKindArray;
+						return SciTypeKind.Array;
 					} else {
-						return SciTypeKind.SciTypeKindOther;
+						return SciTypeKind.Normal;
 					}
 				}
 			}

@@ -172,7 +172,7 @@ namespace Elrevia.SCI.Impl.Common {
     /// </summary>
     private SciReference GetSciType(SciElement element) {
       switch (element.Kind) {
-        case SciElementKind.DELEGATE:
+        case SciElementKind.Delegate:
           return ((SciDelegate) element).ReturnType;
 
         case SciElementKind.COMPOUND_VARIABLE:
@@ -180,18 +180,18 @@ namespace Elrevia.SCI.Impl.Common {
         case SciElementKind.COMPOUND_NON_SPECIALIZED_PARAMETER:
           return ((SciCompoundMember) element).Type;
 
-        case SciElementKind.FIELD:
+        case SciElementKind.Field:
           return ((SciField) element).Type;
 
-        case SciElementKind.STANDART_METHOD:
-        case SciElementKind.CONSTRUCTOR:
+        case SciElementKind.Method:
+        case SciElementKind.Constructor:
         case SciElementKind.OPERATOR_METHOD:
           return ((SciMethod) element).ReturnType;
 
-        case SciElementKind.INHERITANCE:
+        case SciElementKind.Inheritance:
           return (SciInheritance) element;
 
-        case SciElementKind.PARAMETER:
+        case SciElementKind.Parameter:
           return ((SciParameter) element).Type;
 
         default:
@@ -275,8 +275,8 @@ namespace Elrevia.SCI.Impl.Common {
     /// </summary>
     private SciType GenerateNewType(Dictionary<SciElement, SciElement> map, SciType oldType) {
       switch (oldType.Kind) {
-        case SciTypeKind.REFERENCE:
-        case SciTypeKind.CONSTRUCTION: {
+        case SciTypeKind.Normal:
+        case SciTypeKind.Parametrized: {
           SciElement referencedElement = ((SciReference) oldType).ReferencedElement;
 
           if (referencedElement != null) {
@@ -291,7 +291,7 @@ namespace Elrevia.SCI.Impl.Common {
           }
         }
 
-        case SciTypeKind.ARRAY: {
+        case SciTypeKind.Array: {
           SciType newBase = GenerateNewType(map, oldType.BaseType);
           return new TypeOnRE(null,
                               null,

@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
   /// and each child has this object as Owner, which GetChildNode relies on to find the child's
   /// node.
   /// </summary>
-  public class SourceAbstractType : SourceLightObject, SourceReferenceEx, ICanResolveNode {
+  public class SourceAbstractType : SourceLightObject, SourceReferenceEx, ICanResolveNode, SciReference, SciType, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciType {
     //	Part of parametrized type name before '<'
     private String typeName;
     //	Only SourceTypeKind.ParametrizedType, SourceTypeKind.Array, SourceTypeKind.Pointer
@@ -28,6 +28,8 @@ namespace Elrevia.SCI.Impl.Common.Source {
     public SourceAbstractType(SourceFile file, SourceObjectBase owner)
       : base(file, owner) {
     }
+    // Read from the file's own text.
+    bool SourceReferenceEx.UpdateNeeded => false;
     IEnumerable SourceReferenceEx.Parameters {
       get {
         switch (typeKind) {
@@ -485,6 +487,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
       return false;
     }
 
+    string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
     String SciType.GetCanonicalText() {
       return GetCanonicalText(GetScope());
     }

@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		internal readonly Parameters parameters = new Parameters();
 
 		public SourceDelegate(SourceFile file, SourceObject owner)
-			: base(SciElementKind.DELEGATE, file, owner)
+			: base(SciElementKind.Delegate, file, owner)
 		{
 			// CreateType is virtual and is called from the base constructor chain, so an override
 			// runs before the derived class's own field initializers and constructor body. It must
@@ -238,7 +238,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		protected sealed override SourceElement CopyElement()
 		{
-			string textToPaste = GetTextToPaste(SciElementKind.CLASS);
+			string textToPaste = GetTextToPaste(SciElementKind.Class);
 			return (SourceElement)this.file.project.GetGenericFactory().NewClass(textToPaste);
 		}
 
@@ -376,7 +376,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		#region SciClass Members
 		IEnumerable SciClass.Methods
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		SciInheritanceList SciClass.ImplementsList
@@ -386,12 +386,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Inheritances
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		IEnumerable SciClass.Members
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		string SciClass.Namespace
@@ -401,7 +401,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Fields
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		SciInheritanceList SciClass.ExtendsList
@@ -428,7 +428,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciClass.Classes
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		/// <summary>
@@ -475,7 +475,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciScope.DeclaredElements
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		/// <summary>
@@ -540,7 +540,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		IEnumerable SciContainer.Objects
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		#endregion
@@ -676,6 +676,13 @@ namespace Elrevia.SCI.Impl.Common.Source
 				this.owner = owner;
 			}
 
+			// The implicit constructor is no template.
+			int com.elrevia.tg.sci.SciTemplate.getTemplateKind() { return (int)SciTemplateKind.REGULAR; }
+
+			com.elrevia.tg.sci.SciTemplateParameterList com.elrevia.tg.sci.SciTemplate.getTemplateParameterList() { return null; }
+
+			com.elrevia.tg.sci.SciTemplateConstraintsList com.elrevia.tg.sci.SciTemplate.getConstraintsList() { return null; }
+
 			public string Language
 			{
 				get { return owner.Language; }
@@ -757,7 +764,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			public SciElementKind Kind
 			{
-				get { return SciElementKind.CONSTRUCTOR; }
+				get { return SciElementKind.Constructor; }
 			}
 
 			public string Name
@@ -1429,7 +1436,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			IEnumerable SciInheritanceList.Inheritences
 			{
-				get { return StubEmptyEnumerable.Instance; }
+				get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 			}
 
 			string SciInheritanceList.Text
@@ -1462,7 +1469,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 			IEnumerable SciContainer.Objects
 			{
-				get { return StubEmptyEnumerable.Instance; }
+				get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 			}
 			#region SciInheritanceList_proxy
 			private SciInheritanceList AsSciInheritanceList

@@ -4,7 +4,6 @@ using com.elrevia.tg.sci.enums;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Source;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -12,7 +11,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Developer comment attached to a source element. Its text lives in the element's tag list,
 	/// not in this object.
 	/// </summary>
-	public class SourceElementComment: SourceLightObject, SciComment
+	public class SourceElementComment: SourceLightObject, SciComment, com.elrevia.tg.sci.SciComment
 	{
 		private SourceElement element;
 		public SourceElementComment(SourceElement element): base(element.file,element)
@@ -34,7 +33,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			get
 			{
-				return SciCommentKind.SCICOMMENT_DEVELOPER;
+				return SciCommentKind.Line;
 			}
 		}
 

@@ -8,7 +8,6 @@ using com.elrevia.tg.sci.enums;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Source;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -16,7 +15,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Logical namespace that may be spread over several namespace declarations in different files.
 	/// Its contents are merged from its child elements and from all of those declarations.
 	/// </summary>
-	public class SourceNamespace: VirtualElement, SciNamespace
+	public class SourceNamespace: VirtualElement, SciNamespace, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciNamespace
 	{
 		static readonly AlgUtil.To NAMEPAIR=new AlgUtil.To(namepair);
 		
@@ -30,7 +29,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			get
 			{
-				return SciElementKind.SCIKIND_NAMESPACE;
+				return SciElementKind.Namespace;
 			}
 		}
 

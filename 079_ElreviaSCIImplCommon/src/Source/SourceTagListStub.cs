@@ -9,18 +9,18 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// A tag list for elements that have no documentation comment: it is always empty, every query
 	/// returns null or empty, and it never accepts changes.
 	/// </summary>
-	internal class SourceTagListStub : SciTagList
+	internal class SourceTagListStub : SciTagList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciTagList
 	{
 		#region SciTagList implementation
 
 		IEnumerable SciTagList.Tags (string name)
 		{
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 
 		IEnumerable SciTagList.Tags ()
 		{
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 
 		bool SciTagList.CanSetTagValue (string name, string value)
@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			return null;
 		}
 
-		IEnumerable SciContainer.Objects { get { return StubEmptyEnumerable.Instance; } }
+		IEnumerable SciContainer.Objects { get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; } }
 
 		#endregion
 

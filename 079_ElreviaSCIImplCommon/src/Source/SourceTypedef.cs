@@ -1,5 +1,3 @@
-using Elrevia.SI.CSharpGrammar.Impl;
-using Elrevia.SI.CSharpGrammar.Core;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
@@ -23,7 +21,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		#region constructors
 
 		public SourceTypedef(SourceFile file, SourceObject owner)
-			: base(SciElementKind.typedef, file, owner)
+			: base(SciElementKind.TypeDef, file, owner)
 		{
 		}
 
