@@ -138,6 +138,21 @@ namespace Elrevia.SCI.Impl.MSIL
 		{
 			return false;
 		}
+
+		public SciTypeKind Kind
+		{
+			get { return _isVoid ? SciTypeKind.Void : _isArray ? SciTypeKind.Array : SciTypeKind.Normal; }
+		}
+
+		public SciType BaseType
+		{
+			get { return null; }
+		}
+
+		public int ArrayRank
+		{
+			get { return _rank; }
+		}
 		#endregion
 
 		public override string GetText()

@@ -81,6 +81,22 @@ namespace Elrevia.Delphi.SCI
 				return false;
 			}
 
+			public string FullText
+			{
+				get
+				{
+					return null;
+				}
+				set
+				{
+				}
+			}
+
+			public bool CanSetFullText(string value)
+			{
+				return false;
+			}
+
 			public bool ReadOnly
 			{
 				get
