@@ -1,6 +1,5 @@
-// Stands in for the native IDE core: its projects, module list, file buffers, file history and
-// refactoring view, as far as the refactorings use them. No file is open in an editor here, so
-// every buffer is the file on disk.
+// Stands in for the native IDE core: its projects, file buffers, file history and refactoring
+// view, as far as the refactorings use them. Every buffer is the file on disk.
 using System;
 using System.Collections;
 using System.IO;
@@ -55,28 +54,6 @@ namespace IdeHost
         }
 
         public void Close() { }
-    }
-
-    /// <summary>
-    /// The core's module list: no file is open in an editor.
-    /// </summary>
-    public class ModuleServices : IOTAModuleServices
-    {
-        public IOTAModule FindModule(string fileName) { return null; }
-        public IOTAModule CurrentModule { get { return null; } }
-        public int ModuleCount { get { return 0; } }
-        public IOTAModule GetModule(int index) { throw new NotSupportedException(); }
-        public IOTAProject ActiveProject { get { return null; } }
-        public bool CloseAll() { throw new NotSupportedException(); }
-        public IOTAModule CreateModule(IOTACreator Creator) { throw new NotSupportedException(); }
-        public bool NewModule() { throw new NotSupportedException(); }
-        public bool SaveAll() { throw new NotSupportedException(); }
-        public IOTAProjectGroup MainProjectGroup { get { throw new NotSupportedException(); } }
-        public IOTAProject FindProjectFromFileNameEntry(string filename) { throw new NotSupportedException(); }
-        public IOTAModule OpenModule(string fileName) { throw new NotSupportedException(); }
-        public int AddFileSystem(IOTAFileSystem fileSystem) { throw new NotSupportedException(); }
-        public void RemoveFileSystem(int index) { throw new NotSupportedException(); }
-        public void GetNewModuleAndClassName(string Prefix, ref string unitIdent, ref string className, ref string fileName) { throw new NotSupportedException(); }
     }
 
     /// <summary>
