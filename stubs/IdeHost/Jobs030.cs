@@ -31,13 +31,18 @@ namespace IdeHost
         }
 
         /// <summary>
-        /// The folder's project as the host application wraps it, with its refactoring manager.
+        /// The folder's project as the host application wraps it, with its refactoring manager, in
+        /// a project group of its own with the group's refactoring manager.
         /// </summary>
         public static IOTAProject OpenProject(string folder)
         {
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
             IOTAProject project = (IOTAProject)modules.CreateModule(new HostProject(folder, OTAIDEPersonalities.sDelphiPersonality));
             new FolderRefactoringManager(project);
+            FileProjectGroup group = new FileProjectGroup(Path.GetFullPath(folder) + ".groupproj");
+            group.Add(project);
+            new ProjectGroupRefactoringManager(group);
+            ((FileModuleServices)ElreviaIDE.ModuleServices).ProjectGroup = group;
             return project;
         }
 
@@ -57,23 +62,27 @@ namespace IdeHost
         public delegate void Found(string file, string lineText, int line, int col, Group hit);
 
         /// <summary>
-        /// The matches of the pattern in the files that the project's identifier cache names for
-        /// the word; the pattern's last group is the text to replace.
+        /// The matches of the pattern in the candidate files for the word that the project
+        /// group's projects name from their identifier caches; the pattern's last group is the
+        /// text to replace.
         /// </summary>
         public static void Find(IOTAProject project, string word, string pattern, Found found)
         {
-            ProjectRefactoringManager manager = (ProjectRefactoringManager)project.GetService(typeof(ProjectRefactoringManager));
-            foreach (string file in manager.GetCandidateList(word))
+            ProjectGroupRefactoringManager manager = (ProjectGroupRefactoringManager)ElreviaIDE.ModuleServices.MainProjectGroup.GetService(typeof(ProjectGroupRefactoringManager));
+            foreach (ProjectCandidates candidates in manager.FindCandidateFiles(project, word))
             {
-                string text = File.ReadAllText(file);
-                foreach (Match match in Regex.Matches(text, pattern))
+                foreach (string file in candidates.candidates)
                 {
-                    Group hit = match.Groups[match.Groups.Count - 1];
-                    int lineStart = hit.Index == 0 ? 0 : text.LastIndexOf('\n', hit.Index - 1) + 1;
-                    int lineEnd = text.IndexOf('\n', hit.Index);
-                    string lineText = text.Substring(lineStart, (lineEnd < 0 ? text.Length : lineEnd) - lineStart).TrimEnd('\r');
-                    int line = text.Substring(0, lineStart).Split('\n').Length;
-                    found(file, lineText, line, hit.Index - lineStart + 1, hit);
+                    string text = File.ReadAllText(file);
+                    foreach (Match match in Regex.Matches(text, pattern))
+                    {
+                        Group hit = match.Groups[match.Groups.Count - 1];
+                        int lineStart = hit.Index == 0 ? 0 : text.LastIndexOf('\n', hit.Index - 1) + 1;
+                        int lineEnd = text.IndexOf('\n', hit.Index);
+                        string lineText = text.Substring(lineStart, (lineEnd < 0 ? text.Length : lineEnd) - lineStart).TrimEnd('\r');
+                        int line = text.Substring(0, lineStart).Split('\n').Length;
+                        found(file, lineText, line, hit.Index - lineStart + 1, hit);
+                    }
                 }
             }
         }
