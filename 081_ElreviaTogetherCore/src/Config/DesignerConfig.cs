@@ -577,7 +577,7 @@ namespace Elrevia.Together.Core.Config
 			Read();
 
 			// blow rest of levels
-			NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EC_CONFIG, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
+			NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
 
 			// Broadcasts a reload so other levels and modules can refresh their view.
 			NotificationDispatcher.Instance.SendNotification(notifyArg);
@@ -762,14 +762,14 @@ namespace Elrevia.Together.Core.Config
 					{
 						this.isBlockChangesCurrentlyMade = false;
 						// blow rest of levels
-						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EC_CONFIG, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
+						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
 
 						NotificationDispatcher.Instance.SendNotification(notifyArg);
 					}
 					else if (0 < changed.Count)
 					{
 						// blow rest of levels
-						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EC_CONFIG, CONFIG_EVENTS.CE_CONFIG_CHANGED, new ConfigEventInfo(changed));
+						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_CHANGED, new ConfigEventInfo(changed));
 						NotificationDispatcher.Instance.SendNotification(notifyArg);
 					}
 				}

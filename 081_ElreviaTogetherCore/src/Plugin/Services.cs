@@ -2,9 +2,13 @@ using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.Together.Core.Plugin;
+using Elrevia.Together.InternalAPI.Undo;
+using Elrevia.Together.OpenAPI3.Commands;
 
 // The core's services, registered by ServiceProviderBase.Startup when Config/Plugins.config
 // lists this assembly as a <Service>.
 [assembly: TogetherService(typeof(INotificationDispatcher), typeof(NotificationDispatcherImpl), true, false)]
 [assembly: TogetherService(typeof(IExtensionProviderManager), typeof(ExtensionProviderManager), true, false)]
 [assembly: TogetherService(typeof(IModuleManager), typeof(ModuleManager), true, true)]
+[assembly: TogetherService(typeof(IUndoService), typeof(Elrevia.Together.Core.Undo.UndoService), true, false)]
+[assembly: TogetherService(typeof(ICommandProcessor), typeof(Elrevia.Together.Core.Commands.CommandProcessor), true, false)]

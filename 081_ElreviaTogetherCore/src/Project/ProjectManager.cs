@@ -30,7 +30,7 @@ namespace Elrevia.Together.Core.Project {
         /// </summary>
         public ProjectManager() {
             // Events subscription 
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.MODEL, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
             // Only MODEL events are acted on in Notify; ERROR_HANDLING messages arrive but are
             // ignored.
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.ERROR_HANDLING, this);
@@ -41,7 +41,7 @@ namespace Elrevia.Together.Core.Project {
         /// </summary>
         public void Dispose() {
             // Events unsubscription
-            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.MODEL, this);
+            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
             NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.ERROR_HANDLING, this);
         }
         #endregion
@@ -63,7 +63,7 @@ namespace Elrevia.Together.Core.Project {
             EVENT_CATEGORY category = Args.Category;
             // Automatic synchronization in progress suppresses the synchronizations this class
             // starts itself, until it finishes.
-            if (category == EVENT_CATEGORY.MODEL) {
+            if (category == EVENT_CATEGORY.EVTCTG_Model) {
                 // Get Model enum
                 MODEL_EVENTS modelEvents = (MODEL_EVENTS)Args.Message;
                 switch (modelEvents) {
@@ -154,7 +154,7 @@ namespace Elrevia.Together.Core.Project {
         /// Notifies the listeners that the IIde.PlatformEntity solution is opened
         ///</summary>
         public void SolutionOpened() {
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.SOLUTION, SOLUTION_EVENTS.SolutionOpened, null));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Solution, SOLUTION_EVENTS.SolutionOpened, null));
         }
 
         ///<summary>
@@ -200,7 +200,7 @@ namespace Elrevia.Together.Core.Project {
             GetSupportedProjectGroup().RenameProject(oldFileNameWithoutExtension, project);
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
                     SUPPORT_EVENTS.ProjectRenamed,
                     new ProjectEventInfo(project, ((PlatformEntity)project).Name, ((PlatformEntity)project).Name, ((PlatformEntity)project).FullName,
                                          oldFileNameWithoutExtension,
@@ -227,7 +227,7 @@ namespace Elrevia.Together.Core.Project {
                 IdeService.Instance.SolutionSpecific.OnAddSupport();
 
                 NotificationDispatcher.Instance.SendNotification(
-                    new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT,
+                    new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
                         SUPPORT_EVENTS.InitializeSupportPersistence, null));
 
                 InitializeModelSupport();
@@ -243,7 +243,7 @@ namespace Elrevia.Together.Core.Project {
 
             SupportEventInfo info = new SupportEventInfo(project);
 
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT, SUPPORT_EVENTS.SupportAdded, info));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.SupportAdded, info));
             IdeService.Instance.SolutionSpecific.OnAddProjectSupport(project);
 
             // Restoring the flag runs a single synchronization here, before ProjectSupportAdded is
@@ -251,7 +251,7 @@ namespace Elrevia.Together.Core.Project {
             SetModelSynchronizationAvailability(initialAutoSyncValue);
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
                 SUPPORT_EVENTS.ProjectSupportAdded, info));
         }
 
@@ -275,14 +275,14 @@ namespace Elrevia.Together.Core.Project {
             // The second argument is the inverse of markAsRemoved.
             SupportEventInfo info = new SupportEventInfo(project, !markAsRemoved);
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
                 SUPPORT_EVENTS.ProjectSupportRemoveBegin, info));
 
             IdeService.Instance.SolutionSpecific.OnRemoveProjectSupport(project, markAsRemoved);
             GetSupportedProjectGroup().RemoveProject(project);
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
                 SUPPORT_EVENTS.ProjectSupportRemoveEnd, info));
 
             SetModelSynchronizationAvailability(initialAutoSyncValue);
@@ -292,7 +292,7 @@ namespace Elrevia.Together.Core.Project {
             if (SupportedGroup.ProjectCount == 0) {
                 DisposeModelSupport();
                 rfcCmd = null;
-                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT, SUPPORT_EVENTS.SupportRemoved, null));
+                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.SupportRemoved, null));
                 IdeService.Instance.SolutionSpecific.OnRemoveSupport();
             }
         }
@@ -307,7 +307,7 @@ namespace Elrevia.Together.Core.Project {
             // see the new reference.
             OnReferenceAdded(reference);
             ExecuteModelSynchronization();
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT, SUPPORT_EVENTS.ModelSupportAdded, reference.Name));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.ModelSupportAdded, reference.Name));
         }
 
         ///<summary>
@@ -318,7 +318,7 @@ namespace Elrevia.Together.Core.Project {
         public void ReferenceRemoved(PlatformReference reference, ReferenceHandler OnReferenceRemoved) {
             // Listeners hear about the removal before the handler runs, while the reference is
             // still present.
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.PROJECT_SUPPORT, SUPPORT_EVENTS.ModelSupportRemoved, reference.Name));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.ModelSupportRemoved, reference.Name));
             OnReferenceRemoved(reference);
             ExecuteModelSynchronization();
         }
@@ -334,7 +334,7 @@ namespace Elrevia.Together.Core.Project {
             // A listener failure is only traced, so the synchronization still runs.
             try {
                 NotificationDispatcher.Instance.SendNotification(
-                    new NotificationEventArgs(EVENT_CATEGORY.PROJECT,
+                    new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Project,
                                                PROJECT_EVENTS.ItemAdded, new ProjectEventInfo(nativeProjectItem, projectName, itemName, itemFileName, null, null)));
             } catch (Exception exc) {
                 DebugMonitor.TraceException(this, exc);
@@ -352,7 +352,7 @@ namespace Elrevia.Together.Core.Project {
         public void ProjectItemRemoved(object nativeProjectItem, string projectName, string itemName, string itemFileName) {
             try {
                 NotificationDispatcher.Instance.SendNotification(
-                    new NotificationEventArgs(EVENT_CATEGORY.PROJECT,
+                    new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Project,
                                                PROJECT_EVENTS.ItemRemoved, new ProjectEventInfo(nativeProjectItem, projectName, itemName, itemFileName, null, null)));
             } catch (Exception exc) {
                 DebugMonitor.TraceException(this, exc);
@@ -371,7 +371,7 @@ namespace Elrevia.Together.Core.Project {
         public void ProjectItemRenamed(object nativeProjectItem, string projectName, string itemName, string itemFileName, string oldItemName) {
             try {
                 NotificationDispatcher.Instance.SendNotification(
-                    new NotificationEventArgs(EVENT_CATEGORY.PROJECT,
+                    new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Project,
                                                PROJECT_EVENTS.ItemRenamed, new ProjectEventInfo(nativeProjectItem, projectName, itemName, itemFileName, oldItemName, null)));
             } catch (Exception exc) {
                 DebugMonitor.TraceException(this, exc);
@@ -426,7 +426,7 @@ namespace Elrevia.Together.Core.Project {
         /// <param name="docFile">Contains full path file name of the window that gets focus</param>
         public void WindowFocusGot(string docFile) {
             NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.WINDOWS_HANDLING, WINDOW_EVENTS.WindowFocusGot, new WindowEventInfo(docFile)));
+                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WindowFocusGot, new WindowEventInfo(docFile)));
 
             // to force the "reload on change" model
             if (ModelAccess.getInstance() != null)
@@ -439,7 +439,7 @@ namespace Elrevia.Together.Core.Project {
         /// <param name="docFile">Contains full path file name of the window that loses focus</param>
         public void WindowFocusLost(string docFile) {
             NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.WINDOWS_HANDLING, WINDOW_EVENTS.WindowFocusLost, new WindowEventInfo(docFile)));
+                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WindowFocusLost, new WindowEventInfo(docFile)));
         }
         #endregion
 
@@ -516,14 +516,14 @@ namespace Elrevia.Together.Core.Project {
             DebugMonitor.Trace(this, "Add Model Support : SendNotification BEFORE MODEL_EVENTS.InitializePersistence");
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.MODEL,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model,
                 MODEL_EVENTS.InitializePersistence, null));
 
             DebugMonitor.Trace(this,
                 "Add Model Support : SendNotification AFTER MODEL_EVENTS.InitializePersistence,  BEFORE MODEL_EVENTS.PersistenceInitialized");
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.MODEL, 
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, 
                 MODEL_EVENTS.PersistenceInitialized, null));
             DebugMonitor.Trace(this, "Add Model Support : AFTER SendNotification MODEL_EVENTS.PersistenceInitialized");
 
@@ -536,11 +536,11 @@ namespace Elrevia.Together.Core.Project {
             DebugMonitor.Trace(this, "Remove Model Support : SendNotification BEFORE MODEL_EVENTS.DisposePersistence");
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.MODEL,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model,
                 MODEL_EVENTS.DisposePersistence, null));
 
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.MODEL,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model,
                 MODEL_EVENTS.PersistenceDisposed, null));
 
             DebugMonitor.Trace(this, "Remove Model Support : SendNotification AFTER MODEL_EVENTS.PersistenceDisposed");

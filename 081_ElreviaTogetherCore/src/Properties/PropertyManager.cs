@@ -51,10 +51,10 @@ namespace Elrevia.Together.Core.Properties
 		{
 			
 			// generic event subscription
-			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVENT_CATEGORY_EXTENSION_PROVIDER, this );
-			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVENT_CATEGORY_MODEL, this );
-			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVENT_CATEGORY_SUPPORT, this );
-			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVENT_CATEGORY_PLUGIN, this );
+			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVTCTG_ExtensionProvider, this );
+			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVTCTG_Model, this );
+			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVTCTG_Support, this );
+			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVTCTG_Plugin, this );
 
 			// The delegates are created once, so every property is hooked to the same handler
 			// instances.
@@ -68,7 +68,7 @@ namespace Elrevia.Together.Core.Properties
 			switch ( Args.Category )
 			{
 
-				case EVENT_CATEGORY.EVENT_CATEGORY_EXTENSION_PROVIDER:
+				case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 				{
 					EXTENSION_PROVIDER_EVENTS _TypeOfEvent = (EXTENSION_PROVIDER_EVENTS)Args.Message;
 					switch ( _TypeOfEvent )
@@ -88,7 +88,7 @@ namespace Elrevia.Together.Core.Properties
 
 					break;
 				}
-				case EVENT_CATEGORY.EVENT_CATEGORY_PLUGIN:
+				case EVENT_CATEGORY.EVTCTG_Plugin:
 				{
 
 					PLUGIN_EVENTS _Event = (PLUGIN_EVENTS)Args.Message;
@@ -110,7 +110,7 @@ namespace Elrevia.Together.Core.Properties
 
 					break;
 				}
-				case EVENT_CATEGORY.EVENT_CATEGORY_MODEL:
+				case EVENT_CATEGORY.EVTCTG_Model:
 				{
 					MODEL_EVENTS _Event = (MODEL_EVENTS)Args.Message;
 					switch ( _Event )
@@ -130,7 +130,7 @@ namespace Elrevia.Together.Core.Properties
 					}
 					break;
 				}
-				case  EVENT_CATEGORY.EVENT_CATEGORY_SUPPORT:
+				case  EVENT_CATEGORY.EVTCTG_Support:
 					switch( (SUPPORT_EVENTS)Args.Message)
 					{
 						case SUPPORT_EVENTS.SUPPORT_EVENTS_SETTINGSCHANGED:

@@ -72,7 +72,7 @@ namespace Elrevia.Together.Core.Resources
 	/// </summary>
 	internal class AsmResCulturesCache
 	{
-		private ResourceManager _resourceManager = null;
+		private System.Resources.ResourceManager _resourceManager = null;
 		/// <summary>
 		/// Hashtable having resoruce set representign the culture name as the key
 		/// </summary>
@@ -90,7 +90,7 @@ namespace Elrevia.Together.Core.Resources
 			}
 
 			// create the resource manager of the resource bundle
-			_resourceManager = new ResourceManager(sResourceName, objAssembly);
+			_resourceManager = new System.Resources.ResourceManager(sResourceName, objAssembly);
 		}
 		/// <summary>
 		/// Gets a string from a culture info passed as the parameter

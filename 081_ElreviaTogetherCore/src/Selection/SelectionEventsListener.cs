@@ -12,13 +12,13 @@ namespace Elrevia.Together.Core.Selection {
 
 		public SelectionEventsListener() {
 			// subscribe to selection events category events
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SelectionEventsCategory, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Selection, this);
 		}
 
 		void unsubscribeCategory() {
 			// Unsubscribes by Id, which is the type name, so it needs no reference to this
 			// instance.
-			NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.SelectionEventsCategory, this.Id);
+			NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Selection, this.Id);
 		}
 
 		#region INotificationListener Members

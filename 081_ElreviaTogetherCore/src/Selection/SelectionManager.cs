@@ -65,10 +65,10 @@ namespace Elrevia.Together.Core.Selection {
 		/// </summary>
 		public SelectionManager() {
 			initializedDataStructures();
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SupportEventsCategory, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
 
 			// subscribe to solution events  
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SolutionEventsCategory, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Solution, this);
 		}
 
 		#region ISelectionManager Implementation
@@ -151,7 +151,7 @@ namespace Elrevia.Together.Core.Selection {
 		public void Notify(NotificationEventArgs Args) {
 			EVENT_CATEGORY category = Args.Category;
 			switch (category) {
-			case EVENT_CATEGORY.ModelUpdatedEventsCategory:
+			case EVENT_CATEGORY.EVTCTG_Model:
 				IIdCollection selIds = null;
 				ModelDelta delta = ModelAccess.getInstance().getModelDelta();
 				// Selection is null only while no context is active, and then the delta is not
@@ -179,7 +179,7 @@ namespace Elrevia.Together.Core.Selection {
 					onSelectionChangedHandler(selIds);
 				}
 				break;
-			case EVENT_CATEGORY.SupportEventsCategory:
+			case EVENT_CATEGORY.EVTCTG_Support:
 				SUPPORT_EVENTS supportEvent = (SUPPORT_EVENTS)Args.Message;
 
 				switch (supportEvent) {
@@ -190,7 +190,7 @@ namespace Elrevia.Together.Core.Selection {
 				    break;
 				}
 				break;
-			case EVENT_CATEGORY.SolutionEventsCategory:
+			case EVENT_CATEGORY.EVTCTG_Solution:
 				SOLUTION_EVENTS solutionEvent = (SOLUTION_EVENTS)Args.Message;
 				switch (solutionEvent) {
 				case SOLUTION_EVENTS.SolutionClosingEvent:
@@ -266,16 +266,16 @@ namespace Elrevia.Together.Core.Selection {
 
 		private void onSelectionChangedHandler(IIdCollection selection) {
 			SelectionEventInfo selEventInfo = new SelectionEventInfo(selection);
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.SelectionEventsCategory, SELECTION_EVENTS.SelectionCreatedEvent, selEventInfo));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionCreatedEvent, selEventInfo));
 		}
 
 		private void onSelectionChanged(IIdCollection selection) {
 			SelectionEventInfo selEventInfo = new SelectionEventInfo(selection);
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.SelectionEventsCategory, SELECTION_EVENTS.SelectionChangedEvent, selEventInfo));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionChangedEvent, selEventInfo));
 		}
 
 		private void onSelectionDeleted() {
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.SelectionEventsCategory, SELECTION_EVENTS.SelectionDeletedEvent, null));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionDeletedEvent, null));
 		}
 
 		private ISelectionContext getActiveContext() {

@@ -1,6 +1,6 @@
 using System;
 using Elrevia.Together.InternalAPI.Undo;
-using Elrevia.Together.InternalAPI.Utils;
+using Elrevia.Together.InternalAPI.Util;
 
 namespace Elrevia.Together.Core.Undo {
 	/// <summary>
@@ -33,7 +33,7 @@ namespace Elrevia.Together.Core.Undo {
 
 			// Null or empty text stores nothing, so FileContent returns null for it.
 			if (text != null && text.Length > 0) {
-				bool cached = undoService.cacheFile(text, out dataIndex, out dataPointer);
+				bool cached = undoService.Write(text, out dataIndex, out dataPointer);
 				if (cached) {
 					fileContentCachedRef = new WeakReference(text);
 				}
@@ -74,7 +74,7 @@ namespace Elrevia.Together.Core.Undo {
 					return fileContentCachedRef.Target as String;
 				}
 				else if (dataIndex > 0) {
-					String content = undoService.getCachedString(dataPointer, dataIndex);
+					String content = undoService.Read(dataPointer, dataIndex);
 					fileContentCachedRef = new WeakReference(content);
 					return content;
 				}

@@ -43,8 +43,8 @@ namespace Elrevia.Together.Core.Undo
         {
             // NEW_MODEL_EVENT feeds the modified diagrams of a running command; SUPPORT_EVENT
             // drives cleanup on project or model close.
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.NEW_MODEL_EVENT, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SUPPORT_EVENT, this );
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this );
 
             FileStream tempFile = CreateTempFile();
             // If no temp file could be made, m_undoStream stays null and Write and Read will throw
@@ -371,7 +371,7 @@ namespace Elrevia.Together.Core.Undo
             if ( history != null )
             {
                 m_fileHistories.Remove( filePath );
-                history.Dispose();
+                history.supressAllCaching();
             }
 
             m_projectFileHistories.removeValues( history );
@@ -387,7 +387,7 @@ namespace Elrevia.Together.Core.Undo
             foreach (FileHistory history in m_projectFileHistories.getValueCollection( ((PlatformEntity)project).Name))
             {
                 m_fileHistories.Remove(history.FilePath);
-                history.Dispose();
+                history.supressAllCaching();
             }
 
             m_projectFileHistories.removeKey(((PlatformEntity)project).Name);
@@ -463,16 +463,16 @@ namespace Elrevia.Together.Core.Undo
         {
             switch (Args.Category)
             {
-                case(EVENT_CATEGORY.NEW_MODEL_EVENT):
+                case(EVENT_CATEGORY.EVTCTG_Model):
                     if (IsCommandBeingExecuted)
                     {
                         UpdateModifiedCollections();    
                     }
                     break;
-                case(EVENT_CATEGORY.SUPPORT_EVENT):
+                case(EVENT_CATEGORY.EVTCTG_Support):
                     switch ((SUPPORT_EVENTS)Args.Message)
                     {
-                        case(SUPPORT_EVENTS.PROJECT_BEFORE_CLOSE):
+                        case(SUPPORT_EVENTS.BeforeProjectRemoved):
                             {
                                 SupportEventInfo info = Args.Info as SupportEventInfo;
 
@@ -481,7 +481,7 @@ namespace Elrevia.Together.Core.Undo
                                 DeleteHistoriesForProject(project);
                             }
                             break;
-                        case(SUPPORT_EVENTS.CLOSE_MODEL):
+                        case(SUPPORT_EVENTS.AfterRemoved):
                             ClearInternalData();
                             break;
                         default:

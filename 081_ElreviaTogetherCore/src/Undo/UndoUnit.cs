@@ -115,7 +115,7 @@ namespace Elrevia.Together.Core.Undo
                 // Every provider gets PrepareForUndo before any history index moves.
                 foreach(IFileState state in m_fileStates)
                 {
-                    ((FileHistory)state.History).Provider.PrepareForUndo();
+                    ((FileHistory)state.History).getFileProxy().PrepareForUndo();
                 }
 
                 if (m_applied)
@@ -239,7 +239,7 @@ namespace Elrevia.Together.Core.Undo
             bool result = true;
             foreach(FileState state in m_fileStates)
             {
-                if (!state.IsObsolete())
+                if (!state.getSupressCaching())
                 {
                     result = false;
                     break;

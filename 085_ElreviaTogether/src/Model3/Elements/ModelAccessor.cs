@@ -19,9 +19,9 @@ namespace Elrevia.Together.Model3.Elements
 			registry = new ModelRegistry2();
 
 			// subscribe the model accessor for notifications
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SUPPORT, this);
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EXTENSION_PROVIDER, this);
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.PLUGIN, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Plugin, this);
 		}
 
 		public Elrevia.Together.OpenAPI3.Model.Elements.Model Instance 
@@ -53,16 +53,16 @@ namespace Elrevia.Together.Model3.Elements
 		public void Notify(NotificationEventArgs Args) 
 		{
 			switch (Args.Category) {
-				case EVENT_CATEGORY.SUPPORT:
+				case EVENT_CATEGORY.EVTCTG_Support:
 					SUPPORT_EVENTS SupportEvent = (SUPPORT_EVENTS)Args.Message;
 					switch (SupportEvent) {
 						case SUPPORT_EVENTS.STARTUP_COMPLETE:
 							// start model event handling only after startup
-							NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.MODEL, this);
+							NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
 							break;
 					}
 					break;
-				case EVENT_CATEGORY.EXTENSION_PROVIDER:
+				case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 					EXTENSION_PROVIDER_EVENTS ExtProviderEvent = (EXTENSION_PROVIDER_EVENTS)Args.Message;
 					switch (ExtProviderEvent) {
 						case EXTENSION_PROVIDER_EVENTS.LEVELX_EXT_PROV_LOADED:
@@ -74,7 +74,7 @@ namespace Elrevia.Together.Model3.Elements
 							break;
 					}
 					break;
-				case EVENT_CATEGORY.PLUGIN:
+				case EVENT_CATEGORY.EVTCTG_Plugin:
 					PLUGIN_EVENTS PluginEvent = (PLUGIN_EVENTS)Args.Message;
 
 					switch (PluginEvent) {
@@ -84,7 +84,7 @@ namespace Elrevia.Together.Model3.Elements
 							break;
 					}
 					break;
-				case EVENT_CATEGORY.MODEL:
+				case EVENT_CATEGORY.EVTCTG_Model:
 					switch((MODEL_EVENTS)Args.Message) {
 						case MODEL_EVENTS.MODEL_REQUEST :
 							model.a();
@@ -106,7 +106,7 @@ namespace Elrevia.Together.Model3.Elements
 							// The listener is removed from model events before the model is
 							// replaced, so events are not handled until the next startup
 							// subscription. It is removed by Id, which is ToString().
-							NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.MODEL, this.Id);
+							NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this.Id);
 							// A new empty model is put in place after unloading, so Instance never
 							// returns an unloaded model.
 							createModel();

@@ -524,7 +524,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		private void SendModelEventNotification(MODEL_EVENTS eventToNotify)
 		{
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.MODEL, eventToNotify, null));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, eventToNotify, null));
 		}
 
 		private Element findElementFast(string elementUin, bool createReferences)
