@@ -12,6 +12,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard
         Element MoveTo(Element element, Entity container, Entity template);
         bool CanCopyTo(Element element, Entity container, IClipboardBuffer buffer, Entity template);
         Element CopyTo(Element element, Entity container, IClipboardBuffer buffer, Entity template);
+        bool CanMoveTo(Element[] elements, Entity container, Entity template);
+        bool MoveTo(Element[] elements, Entity container, Entity template);
+        bool CanCopyTo(Element[] elements, Entity container, Entity template);
+        bool CopyTo(Element[] elements, Entity container, Entity template);
         bool PasteShortcut(Element[] elements, Entity container, Entity template);
     }
 }
