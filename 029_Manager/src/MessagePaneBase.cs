@@ -30,7 +30,7 @@ internal abstract class MessagePaneBase : INotificationListener, IMessagePane {
     }
 
     void INotificationListener.Notify(NotificationEventArgs Args) {
-        if (Args.Category == EVENT_CATEGORY.PROJECT) {
+        if (Args.Category == EVENT_CATEGORY.EVTCTG_Project) {
             switch ((SUPPORT_EVENTS)Args.Message) {
                 case SUPPORT_EVENTS.ClosedProject: {
                         IIdeProject closedProject = Args.Info as IIdeProject;
@@ -54,11 +54,11 @@ internal abstract class MessagePaneBase : INotificationListener, IMessagePane {
     }
 
     private void Subscribe() {
-        NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.PROJECT, this);
+        NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Project, this);
     }
 
     private void Unsubscribe() {
-        NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.PROJECT, ((INotificationListener)this).Id);
+        NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Project, ((INotificationListener)this).Id);
     }
 
 

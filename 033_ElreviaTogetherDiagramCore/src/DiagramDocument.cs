@@ -868,7 +868,7 @@ namespace Elrevia.Together.Diagram.Core
         private void FireContextDeactivated()
         {
             NotificationDispatcher.Instance.SendNotification(
-                new NotificationEventArgs(EVENT_CATEGORY.DIAGRAM,
+                new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Diagram,
                 DIAGRAM_EVENTS.VIEW_DESTROYED, new DiagramEventInfo(MyDrawingSurface.ToString())));
         }
 

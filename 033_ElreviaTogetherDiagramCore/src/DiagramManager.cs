@@ -43,12 +43,12 @@ namespace Elrevia.Together.Diagram.Core {
         private int _activeDiagRefCollId = BADREFCOLID;
 
         public DiagramManager() {
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.MODEL, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SUPPORT, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.CONFIG, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.LICENSE, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Config, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_License, this);
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.CODE, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.WINDOW, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Window, this);
             registry = new DiagramRegistry();
             _inplaceEditorManager = new InplaceEditorManager(this);
         }
@@ -585,7 +585,7 @@ namespace Elrevia.Together.Diagram.Core {
 
             switch (Args.Category)
             {
-                case EVENT_CATEGORY.MODEL:// refreshing with model updates
+                case EVENT_CATEGORY.EVTCTG_Model:// refreshing with model updates
                     MODEL_EVENTS eoModelEvents = (Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS)Args.Message;
                     switch (eoModelEvents) {
                         case MODEL_EVENTS.DELTA:
@@ -594,7 +594,7 @@ namespace Elrevia.Together.Diagram.Core {
                     }
                     break;
 
-                case EVENT_CATEGORY.CONFIG:
+                case EVENT_CATEGORY.EVTCTG_Config:
                     CONFIG_EVENTS cfgModelEvents = (CONFIG_EVENTS)Args.Message;
                     switch (cfgModelEvents)
                     {
@@ -621,7 +621,7 @@ namespace Elrevia.Together.Diagram.Core {
 
                     break;
 
-                case EVENT_CATEGORY.SUPPORT:
+                case EVENT_CATEGORY.EVTCTG_Support:
                     switch ((Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS)Args.Message)
                     {
                         case SUPPORT_EVENTS.PROJECT_OPENED:
@@ -642,7 +642,7 @@ namespace Elrevia.Together.Diagram.Core {
                     }
                     break;
 
-                case EVENT_CATEGORY.LICENSE:
+                case EVENT_CATEGORY.EVTCTG_License:
                     LICENSE_EVENTS lo_ev = (LICENSE_EVENTS)Args.Message;
                     switch (lo_ev)
                     {
@@ -652,7 +652,7 @@ namespace Elrevia.Together.Diagram.Core {
                     }
                     break;
 
-                case EVENT_CATEGORY.WINDOW:
+                case EVENT_CATEGORY.EVTCTG_Window:
 
                     WindowEventInfo wndInfo = Args.Info as WindowEventInfo;
                     // Window events for windows with no file, or for files not registered here,

@@ -52,7 +52,7 @@ namespace Elrevia.Together.Diagram.Core
 		/// </summary>
 		internal DiagramRegistry()
 		{
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EC_EXTENSIONPROVIDER, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this);
 
             // Each registrator takes one comparator per key position, and the lookups below must
             // pass keys in the same order.
@@ -282,7 +282,7 @@ namespace Elrevia.Together.Diagram.Core
             // registered a second time.
             switch (category)
             {
-                case EVENT_CATEGORY.EC_EXTENSIONPROVIDER:
+                case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 	
                     EXTENSION_PROVIDER_EVENTS message = (EXTENSION_PROVIDER_EVENTS) Args.Message;
                     switch (message)

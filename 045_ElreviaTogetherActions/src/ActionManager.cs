@@ -30,10 +30,10 @@ namespace Elrevia.Together.Actions
 		public ActionManager()
 		{
 			NotificationDispatcher.Instance.SubscribeToCategory(
-				EVENT_CATEGORY.EXTENSIONPROVIDER,
+				EVENT_CATEGORY.EVTCTG_ExtensionProvider,
 				this);
 			NotificationDispatcher.Instance.SubscribeToCategory(
-				EVENT_CATEGORY.PLUGIN,
+				EVENT_CATEGORY.EVTCTG_Plugin,
 				this);
 				
 			// Groups go in before actions because adding an action checks every group its UI
@@ -52,7 +52,7 @@ namespace Elrevia.Together.Actions
 		{
 			switch (Args.Category)
 			{
-				case EVENT_CATEGORY.EXTENSIONPROVIDER:
+				case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 					if ((EXTENSION_PROVIDER_EVENTS) Args.Message 
 						== EXTENSION_PROVIDER_EVENTS.EXTENSION_PROVIDER_LOADED)
 					{
@@ -67,7 +67,7 @@ namespace Elrevia.Together.Actions
 					}
 					break;
 					
-				case EVENT_CATEGORY.PLUGIN:
+				case EVENT_CATEGORY.EVTCTG_Plugin:
 					switch ((PLUGIN_EVENTS) Args.Message)
 					{
 						case PLUGIN_EVENTS.LOAD_COMPLETE:
@@ -169,8 +169,8 @@ namespace Elrevia.Together.Actions
 
         public void Dispose()
         {
-            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EXTENSIONPROVIDER, this);
-            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.PLUGIN, this);
+            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this);
+            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Plugin, this);
         }
 		
 		#endregion

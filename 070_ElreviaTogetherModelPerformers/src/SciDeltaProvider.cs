@@ -275,7 +275,7 @@ namespace Elrevia.Together.ModelPerformers
 		
 		private void notifyDesigner()
 		{
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.MODEL, MODEL_EVENTS.STORAGE_FILE_DETECTED, null));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.STORAGE_FILE_DETECTED, null));
 		}
 
 		/// <summary>

@@ -657,7 +657,7 @@ namespace Elrevia.Together.DiagramCore
 		private void notifyRepaint()
 		{
 			NotificationDispatcher.Instance.SendNotification(
-				new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(EVENT_CATEGORY.ASSORTED, DIAGRAM_EVENTS.Update, new DiagramEventInfo(this.Diagram.ToString())));
+				new Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Diagram, DIAGRAM_EVENTS.Update, new DiagramEventInfo(this.Diagram.ToString())));
 		}
 
 		internal void updateDiagram()

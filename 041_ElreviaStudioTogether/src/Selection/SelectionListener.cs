@@ -25,7 +25,7 @@ namespace Elrevia.Studio.Together.Selection {
 		}
 		
 		public SelectionListener() {
-			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.VIEW, this);
+			NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Selection, this);
 		}
 
 		public static void UpdateSelection() {

@@ -29,7 +29,7 @@ namespace Elrevia.Together.ModelPerformers.Properties {
         {
             // This resets the cache shared by the whole process, not just this instance.
             ClearCache();
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.FILE_EVENT_CATEGORY, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
         }
         static NamespaceFolderPropertyPerformer()
         {
@@ -44,7 +44,7 @@ namespace Elrevia.Together.ModelPerformers.Properties {
         {
             EVENT_CATEGORY eventCat = args.Category;
 
-            if (EVENT_CATEGORY.FILE_EVENT_CATEGORY != eventCat)
+            if (EVENT_CATEGORY.EVTCTG_Support != eventCat)
                 return;
 
             // Only PROJECT_CHANGED clears the cache, because cached folders depend on the loaded

@@ -50,7 +50,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 		{
 			// Subscribes before the provider is stored, so a solution event raised in between
 			// would find tblPanes still empty and do nothing.
-			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.SOLUTION_EVENTS, this );
+			NotificationDispatcher.Instance.SubscribeToCategory( EVENT_CATEGORY.EVTCTG_Solution, this );
 
 			msgProvider = Provider;
 
@@ -175,7 +175,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 		{
 			// On solution close the panes are emptied but the containers stay in tblPanes for
 			// reuse.
-			if( Args.Category == EVENT_CATEGORY.SOLUTION_EVENTS && 
+			if( Args.Category == EVENT_CATEGORY.EVTCTG_Solution && 
 				(SOLUTION_EVENTS)Args.Message == SOLUTION_EVENTS.SOLUTION_CLOSED )
 			{
 				IDictionaryEnumerator ienum = tblPanes.GetEnumerator();

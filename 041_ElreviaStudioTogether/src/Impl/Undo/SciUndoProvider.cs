@@ -45,7 +45,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
             IUndoService undoService = ServiceProvider.Instance.GetService(typeof(IUndoService)) as IUndoService;
             undoService.AddUndoProvider(this);
 
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.ESUPPORT, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
         }
         #endregion
 
@@ -101,7 +101,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         public void Notify(NotificationEventArgs Args) {
             // Only the support category is subscribed to, so this check guards against the
             // dispatcher delivering other categories.
-            if (Args.Category != EVENT_CATEGORY.ESUPPORT) {
+            if (Args.Category != EVENT_CATEGORY.EVTCTG_Support) {
                 return;
             }
 
@@ -277,7 +277,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         public void Dispose() {
             IUndoService undoService = ServiceProvider.Instance.GetService(typeof(IUndoService)) as IUndoService;
             undoService.RemoveUndoProvider(this);
-            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.ESUPPORT, this);
+            NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
         }
 
         #region PlatformFileChanges inner class

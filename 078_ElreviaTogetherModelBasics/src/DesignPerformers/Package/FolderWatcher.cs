@@ -204,8 +204,8 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
 
     internal void Subscribe()
     {
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.SUPPORT_EVENTS, this);
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.MODEL_EVENTS, this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
     }
 
     #region INotificationListener Members
@@ -222,13 +222,13 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
     {
       switch( Args.Category )
       {
-        case EVENT_CATEGORY.MODEL_EVENTS:
+        case EVENT_CATEGORY.EVTCTG_Model:
           MODEL_EVENTS me = (MODEL_EVENTS) Args.Message;
           if( me == MODEL_EVENTS.MODEL_UNLOADED ) //model closed
             RemoveUnder( null );
           break;
 
-        case EVENT_CATEGORY.SUPPORT_EVENTS:
+        case EVENT_CATEGORY.EVTCTG_Support:
           SupportEventInfo info = Args.Info as SupportEventInfo;
           SUPPORT_EVENTS se = (SUPPORT_EVENTS) Args.Message;
           if( se == SUPPORT_EVENTS.PROJECT_GROUP_CLOSE ) //project document removed

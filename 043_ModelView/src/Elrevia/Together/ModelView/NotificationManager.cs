@@ -17,9 +17,9 @@ namespace Elrevia.Together.ModelView
     public NotificationManager(ModelViewService mvService)
     {
       this.mvService = mvService;
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVENT_CONFIG, this);
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVENT_PROJECT_SUPPORT, this);
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVENT_PLUGIN, this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Config, this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Plugin, this);
     }
 
     #region INotificationListener Members
@@ -29,7 +29,7 @@ namespace Elrevia.Together.ModelView
     {
       switch (Args.Category)
       {
-        case EVENT_CATEGORY.EVENT_CONFIG:
+        case EVENT_CATEGORY.EVTCTG_Config:
           // A retrieval passes no names. A change passes the event's names, or null when Info is
           // not a ConfigEventInfo.
           switch ((CONFIG_EVENTS)Args.Message)
@@ -44,7 +44,7 @@ namespace Elrevia.Together.ModelView
           }
           break;
 
-        case EVENT_CATEGORY.EVENT_MODEL:
+        case EVENT_CATEGORY.EVTCTG_Model:
           MODEL_EVENTS modelEvents = (MODEL_EVENTS)Args.Message;
           switch (modelEvents)
           {
@@ -54,25 +54,25 @@ namespace Elrevia.Together.ModelView
           }
           break;
 
-        case EVENT_CATEGORY.EVENT_PROJECT_SUPPORT:
+        case EVENT_CATEGORY.EVTCTG_Support:
           switch ((SUPPORT_EVENTS)Args.Message)
           {
             case SUPPORT_EVENTS.PROJECT_SUPPORT_DESERIALIZE:
               // This needs to be done so that if model is loaded and then a project
               // then the model needs to be reloaded.
-              NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVENT_MODEL, this);
+              NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
               mvService.ModelTree.Reset();
               break;
             case SUPPORT_EVENTS.PROJECT_SUPPORT_SERIALIZE:
               // Model events are dropped before the tree is cleared, so no ModelCreated reload
               // arrives after the clean.
-              NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVENT_MODEL, Id);
+              NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, Id);
               mvService.ModelView.Clean();
               break;
           }
           break;
 
-        case EVENT_CATEGORY.EVENT_PLUGIN:
+        case EVENT_CATEGORY.EVTCTG_Plugin:
           switch ((PLUGIN_EVENTS)Args.Message)
           {
             case PLUGIN_EVENTS.PluginsLoadComplete:

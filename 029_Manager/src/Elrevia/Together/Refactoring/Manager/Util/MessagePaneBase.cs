@@ -15,13 +15,13 @@ namespace Elrevia.Together.Refactoring.Manager.Util {
 		
     #region Init/fini
     private void Init() {
-      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.kEVENT_CATEGORY_SUPPORT, (INotificationListener) this);
+      NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, (INotificationListener) this);
     }
 
     private void Fini() {
       // Unsubscribing goes by Id, so Id must return the value used when subscribing. It does,
       // because uniqueIdx is assigned only once.
-      NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.kEVENT_CATEGORY_SUPPORT,((INotificationListener) this).Id);
+      NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support,((INotificationListener) this).Id);
     }
     #endregion
 
@@ -42,7 +42,7 @@ namespace Elrevia.Together.Refactoring.Manager.Util {
     }
 
     void INotificationListener.Notify(OpenAPI3.Notify.NotificationEventArgs Args) {
-      if (Args.Category == EVENT_CATEGORY.kEVENT_CATEGORY_SUPPORT) {
+      if (Args.Category == EVENT_CATEGORY.EVTCTG_Support) {
         switch ((OpenAPI3.Notify.SUPPORT_EVENTS)Args.Message) {
           // Event 1 breaks out to the removal below the switch. Event 5 and all other events
           // return.

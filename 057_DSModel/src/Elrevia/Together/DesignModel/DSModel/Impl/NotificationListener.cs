@@ -23,13 +23,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			instance_me = this;
 			// subscribe in notification category to Support event
 			Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.
-				SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.SUPPORT, this);
+				SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support, this);
 
 			Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.
-						SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.MODEL, this);
+						SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, this);
 
 			Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.
-						SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.CONFIG, this);
+						SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Config, this);
 		}
 
 		internal static NotificationListener Instance
@@ -59,14 +59,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			// subscribe in notification category to file changes event
 			Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.
-				SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.FILESYSTEM, this);
+				SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Project, this);
 		}
 
 		internal void DisableModelChangesNotifications()
 		{
 			// unsubscribe from notification category of file changes event
 			Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.
-				UnsubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.FILESYSTEM, Id);
+				UnsubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Project, Id);
 		}
 
 		/// <summary>
@@ -301,7 +301,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 			switch (Args.Category)
 			{
-				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.MODEL:
+				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model:
 					switch ((Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS)Args.Message)
 					{
 						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.ModelChanged:
@@ -332,7 +332,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					}
 					break;
 
-				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.SUPPORT:
+				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Support:
 					Elrevia.Together.OpenAPI3.Notify.SupportEventInfo supportInfo =
 						Args.Info as Elrevia.Together.OpenAPI3.Notify.SupportEventInfo;
 
@@ -375,7 +375,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					break;
 
-				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.FILESYSTEM:
+				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Project:
 					Elrevia.Together.OpenAPI3.Notify.ProjectEventInfo info =
 						Args.Info as Elrevia.Together.OpenAPI3.Notify.ProjectEventInfo;
 
@@ -409,7 +409,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					break;
 					//fires when Preferences are closed with some changes
-				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.CONFIG:
+				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Config:
 					switch ((Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS)Args.Message)
 					{
 						case Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS.Changed:
