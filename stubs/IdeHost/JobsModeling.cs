@@ -8,6 +8,7 @@ using Elrevia.Together.Core.Plugin;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.InternalAPI.Registrator;
+using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.ModuleManager;
@@ -85,6 +86,22 @@ namespace IdeHost
             var descriptor = new UniqueNameDescriptorAdapter(args[0], args[1]);
             Console.WriteLine(descriptor.getUin());
             Console.WriteLine(new UniqueNameDescriptorAdapter(descriptor).getUin());
+            return 0;
+        }
+
+        /// <summary>project package child: the persistent unique names of a project, a package in it
+        /// and a child package, and the qualified name read back from the child's.</summary>
+        public static int Puin(string[] args)
+        {
+            string project = UniqueNameUtil.buildProjectPUIN(args[0], false);
+            string package = UniqueNameUtil.buildChildPackagePUIN(project, args[1]);
+            string child = UniqueNameUtil.buildChildPackagePUIN(package, args[2]);
+            Console.WriteLine(project);
+            Console.WriteLine(package);
+            Console.WriteLine(child);
+            string projectName, domain, location;
+            string qname = UniqueNameUtil.convertUin2Qualified(child, out projectName, out domain, out location);
+            Console.WriteLine("{0} in project {1} ({2}, {3})", qname, projectName, domain, location);
             return 0;
         }
     }

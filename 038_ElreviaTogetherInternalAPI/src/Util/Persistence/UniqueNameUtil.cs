@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Base;
 
 /// <summary>
 /// Utilities related to Together's unique naming scheme.
@@ -466,7 +465,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 		/// <param name="sciProject"></param>
 		/// <returns></returns>
 		public static string buildProjectPUIN(SciProject sciProject) {
-			string location = (sciProject.Kind == SciProjectKind.SOURCE ? PUIN_LOCATION_SRC : PUIN_LOCATION_LIB);
+			string location = (sciProject.Kind == SciProjectKind.Project ? PUIN_LOCATION_SRC : PUIN_LOCATION_LIB);
 
 			// PUIN_VERSION_10_ESCAPED:
 			string projectName = sciProject.Name;
@@ -740,7 +739,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 
 
 			// Packages are always in the UML domain, whatever language their project uses.
-			if (sciElement.Kind == SciElementKind.PACKAGE) {
+			if (sciElement.Kind == SciElementKind.Namespace) {
 				retVal = PUIN_DOMAIN_UML;
 			} else {
 				retVal = getPUINDomain(((SciObject)sciElement).Language);
@@ -799,72 +798,69 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 			switch (element.Kind) {
 
 				// PUIN_ELEMENTTYPE_CLASS
-				case SciElementKind.CLASS: 
-					case SciElementKind.INTERFACE: 
-					case SciElementKind.STRUCT: 
-					case SciElementKind.ENUM:
-					case SciElementKind.DELEGATE: 
-					case SciElementKind.MODULE: 
-					case SciElementKind.TYPE: 
-					case SciElementKind.UNION: 
-					case SciElementKind.TYPEDEF: 
-					case SciElementKind.IDENTIFIER: 
+				case SciElementKind.Class: 
+					case SciElementKind.Interface: 
+					case SciElementKind.Struct: 
+					case SciElementKind.Enum:
+					case SciElementKind.Delegate: 
+					case SciElementKind.Module: 
+					case SciElementKind.Union: 
+					case SciElementKind.TypeDef: 
 				{
 					retVal = PUIN_ELEMENTTYPE_CLASS;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_EVENT
-				case SciElementKind.EVENT: 
+				case SciElementKind.Event: 
 				{
 					retVal = PUIN_ELEMENTTYPE_EVENT;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_OPERATION
-				case SciElementKind.CONSTRUCTOR: 
-				case SciElementKind.DESTRUCTOR: 
+				case SciElementKind.Constructor: 
+				case SciElementKind.Destructor: 
 				{
 					retVal = PUIN_ELEMENTTYPE_OPERATION;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_FIELD
-				case SciElementKind.FIELD: 
+				case SciElementKind.Field: 
 				{
 					retVal = PUIN_ELEMENTTYPE_FIELD;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_PROPERTY
-				case SciElementKind.PROPERTY: 
+				case SciElementKind.Property: 
 				{
 					retVal = PUIN_ELEMENTTYPE_PROPERTY;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_OPERATION
-				case SciElementKind.METHOD: 
-				case SciElementKind.GET_ACCESSOR: 
-				case SciElementKind.SET_ACCESSOR: 
+				case SciElementKind.Method: 
+				case SciElementKind.Property_Get: 
+				case SciElementKind.Property_Set: 
 				{
 					retVal = PUIN_ELEMENTTYPE_OPERATION;
 					break;
 				} 
 
 				// PUIN_ELEMENTTYPE_OPERATION
-				case SciElementKind.FUNCTION: 
-				case SciElementKind.INDEXER: 
-				case SciElementKind.OPERATOR: 
-				case SciElementKind.ADD_ACCESSOR: 
-				case SciElementKind.REMOVE_ACCESSOR: 
+				case SciElementKind.Procedure: 
+				case SciElementKind.Indexer: 
+				case SciElementKind.Event_Add: 
+				case SciElementKind.Event_Remove: 
 				{
 					retVal = PUIN_ELEMENTTYPE_OPERATION;
 					break;
 				} 
 
 				// package
-				case SciElementKind.PACKAGE: 
+				case SciElementKind.Namespace: 
 				{
 					retVal = UniqueNameUtil.PUIN_SUBDOMAIN_PACKAGE;
 					break;
@@ -872,7 +868,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 
 				// UNKNOWN and any kind not listed give null, which merges as an empty element type
 				// field.
-				case SciElementKind.UNKNOWN: 
+				case SciElementKind.Other: 
 				{
 					break;
 				} 
@@ -888,14 +884,14 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 
 				// A CLASS gets the connector subdomain here and not the class element type used
 				// for nodes.
-				case SciElementKind.CLASS:
+				case SciElementKind.Class:
 				{
 					retVal = PUIN_ELEMENTTYPE_CONNECTOR;
 					break;
 				}
 
 
-				case SciElementKind.INHERITANCE:
+				case SciElementKind.Inheritance:
 				{
 					// An inheritance link is an implementation or a generalization depending on
 					// its Implementation flag.
@@ -907,11 +903,11 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 					break;
 				}
 
-				case SciElementKind.EVENT:
-				case SciElementKind.METHOD:
-				case SciElementKind.PROPERTY:
-				case SciElementKind.INDEXER:
-				case SciElementKind.FIELD:
+				case SciElementKind.Event:
+				case SciElementKind.Method:
+				case SciElementKind.Property:
+				case SciElementKind.Indexer:
+				case SciElementKind.Field:
 				{
 					retVal = PUIN_ELEMENTTYPE_ASSOCIATION;
 					break;
@@ -929,7 +925,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 			SciProject sciProject = ((SciObject)element).Project;
 
 			// Every project kind other than LIBRARY is reported as "src".
-			if (sciProject.Kind == SciProjectKind.LIBRARY) {
+			if (sciProject.Kind == SciProjectKind.Library) {
 				location = PUIN_LOCATION_LIB;
 			} else {
 				location = PUIN_LOCATION_SRC;
