@@ -9,6 +9,7 @@ using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.InternalAPI.Registrator;
 using Elrevia.Together.InternalAPI.Util.Persistence;
+using Elrevia.Together.InternalAPI.UI.PropertySheet;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.ModuleManager;
@@ -102,6 +103,30 @@ namespace IdeHost
             string projectName, domain, location;
             string qname = UniqueNameUtil.convertUin2Qualified(child, out projectName, out domain, out location);
             Console.WriteLine("{0} in project {1} ({2}, {3})", qname, projectName, domain, location);
+            return 0;
+        }
+
+        /// <summary>name=value ...: opens the property sheet with these string properties in a
+        /// window and lists the items that the grid holds.</summary>
+        public static int PropertySheet(string[] args)
+        {
+            var sheet = new PropertySheet();
+            foreach (string arg in args)
+            {
+                string[] pair = arg.Split(new char[] { '=' }, 2);
+                sheet.TgPropertyGrid.Items.Add(new PropertySheetItem(pair[0], typeof(string), pair[1], pair[0], "General"));
+            }
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var grid = sheet.TgPropertyGrid.PropertyGridControl;
+                form.Controls.Add(grid);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                var items = (IPropertySheetItems)grid.SelectedObject;
+                Console.WriteLine("property grid open: {0}, {1} items", grid.IsHandleCreated, items.Count);
+                for (int i = 0; i < items.Count; i++)
+                    Console.WriteLine("  {0} = {1}", items[i].DisplayName, items[i].Value);
+            }
             return 0;
         }
     }

@@ -26,6 +26,7 @@ namespace IdeHost
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },
             new object[] { "together-puin", "project package child: persistent unique names of a project and its packages (038)", (Job)JobsModeling.Puin },
+            new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
         };
 
         [STAThread]
