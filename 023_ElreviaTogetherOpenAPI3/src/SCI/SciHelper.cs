@@ -1,11 +1,18 @@
+using Elrevia.SCI;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+
 namespace Elrevia.Together.OpenAPI3.SCI
 {
     /// <summary>
     /// Bridge between model elements and the source-code index, set through SciHelperAccess by
-    /// the model (SciHelperImpl, 085). Its lookups (FindSciProject, FindSciElement ...) take the
-    /// code-model types and are declared here once that API (076/088) is referenced.
+    /// the model (SciHelperImpl, 085).
     /// </summary>
     public abstract class SciHelper
     {
+        /// <summary>The code-model project of the IDE project with this name, or null.</summary>
+        public abstract SciProject FindSciProject(string projectName);
+
+        /// <summary>The model element that stands for this code-model object, or null.</summary>
+        public abstract Element FindModelNode(SciObject sciObject);
     }
 }

@@ -32,12 +32,12 @@ namespace Elrevia.Together.Core.Actions
 		private IAction CreateSynchronizeModelActionAction()
 		{
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$ide_sce_group", 10);
-			descriptor.SetUIResourceText(ActionUIResource.Caption, "menu_text_synchronize_model_view", base.ResProvider);
+			descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_synchronize_model_view", base.ResProvider);
 			// The action sets UseAreas to Popup alone, so it shows only in context menus.
 			SynchronizeModelViewAction action = new SynchronizeModelViewAction(
 				new AbstractAction.ActionInitializer("$synchronize_model_view", descriptor)
 				{
-					UseAreas = { ActionUseArea.Popup}
+					UseAreas = { ActionUseArea.InTextEditor}
 				}
 			);
 			return action;
@@ -77,7 +77,7 @@ namespace Elrevia.Together.Core.Actions
 				{
 	            	OpenAPI3.IDECore.SourceCodeEditor.IIdeSourceCodeEditor sourceCodeEditor = IdeCoreAccess.IdeSourceCodeEditor;
 					SciFile file = proj.FindFile(sourceCodeEditor.GetActiveDocumentFullName());
-					SciObject obj = file.ObjectAtPosition(SciObjectAtPositionLevel.innermostmembernode,sourceCodeEditor.GetActiveDocumentSelectionAbsoluteCharOffset());
+					SciObject obj = file.ObjectAtPosition(SciObjectAtPositionLevel.Member,sourceCodeEditor.GetActiveDocumentSelectionAbsoluteCharOffset());
 					// A class part is mapped to its corresponding class, so the tree selects the
 					// class node.
 					if (obj is SciClassPart)

@@ -4,6 +4,8 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.Together.Core.Plugin;
 using Elrevia.Together.InternalAPI.Undo;
 using Elrevia.Together.OpenAPI3.Commands;
+using Elrevia.Together.OpenAPI3.Extensibility;
+using Elrevia.Together.OpenAPI3.Resources;
 
 // The core's services, registered by ServiceProviderBase.Startup when Config/Plugins.config
 // lists this assembly as a <Service>.
@@ -12,3 +14,7 @@ using Elrevia.Together.OpenAPI3.Commands;
 [assembly: TogetherService(typeof(IModuleManager), typeof(ModuleManager), true, true)]
 [assembly: TogetherService(typeof(IUndoService), typeof(Elrevia.Together.Core.Undo.UndoService), true, false)]
 [assembly: TogetherService(typeof(ICommandProcessor), typeof(Elrevia.Together.Core.Commands.CommandProcessor), true, false)]
+[assembly: TogetherService(typeof(IResManager), typeof(Elrevia.Together.Core.Resources.ResourceManager), true, false)]
+
+// The core's own plug-in: its module loads the core actions (PluginManager, <Plugin> entry).
+[assembly: TogetherPlugin(typeof(Elrevia.Together.Core.CoreModule))]
