@@ -14,5 +14,11 @@ namespace Elrevia.Together.OpenAPI3.SCI
 
         /// <summary>The model element that stands for this code-model object, or null.</summary>
         public abstract Element FindModelNode(SciObject sciObject);
+
+        /// <summary>The code-model element of this model element, or null.</summary>
+        public abstract SciElement FindSciElement(Element element);
+
+        /// <summary>The class with this full name, looked up from the project of anchor.</summary>
+        public abstract Entity FindClassByFQName(string fqName, Element anchor);
     }
 }
