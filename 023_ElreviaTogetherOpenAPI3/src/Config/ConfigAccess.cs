@@ -1,6 +1,3 @@
-using Elrevia.Together.OpenAPI3.Util.Config;
-using Elrevia.Common;
-using Elrevia.Together.OpenAPI3.Util.Config.Util;
 
 namespace Elrevia.Together.OpenAPI3.Config
 {
