@@ -8,6 +8,8 @@ using Elrevia.Together.Core.Plugin;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.InternalAPI.Registrator;
+using Elrevia.Together.InternalAPI.Util.Persistence;
+using Elrevia.Together.InternalAPI.UI.PropertySheet;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.ModuleManager;
@@ -85,6 +87,46 @@ namespace IdeHost
             var descriptor = new UniqueNameDescriptorAdapter(args[0], args[1]);
             Console.WriteLine(descriptor.getUin());
             Console.WriteLine(new UniqueNameDescriptorAdapter(descriptor).getUin());
+            return 0;
+        }
+
+        /// <summary>project package child: the persistent unique names of a project, a package in it
+        /// and a child package, and the qualified name read back from the child's.</summary>
+        public static int Puin(string[] args)
+        {
+            string project = UniqueNameUtil.buildProjectPUIN(args[0], false);
+            string package = UniqueNameUtil.buildChildPackagePUIN(project, args[1]);
+            string child = UniqueNameUtil.buildChildPackagePUIN(package, args[2]);
+            Console.WriteLine(project);
+            Console.WriteLine(package);
+            Console.WriteLine(child);
+            string projectName, domain, location;
+            string qname = UniqueNameUtil.convertUin2Qualified(child, out projectName, out domain, out location);
+            Console.WriteLine("{0} in project {1} ({2}, {3})", qname, projectName, domain, location);
+            return 0;
+        }
+
+        /// <summary>name=value ...: opens the property sheet with these string properties in a
+        /// window and lists the items that the grid holds.</summary>
+        public static int PropertySheet(string[] args)
+        {
+            var sheet = new PropertySheet();
+            foreach (string arg in args)
+            {
+                string[] pair = arg.Split(new char[] { '=' }, 2);
+                sheet.TgPropertyGrid.Items.Add(new PropertySheetItem(pair[0], typeof(string), pair[1], pair[0], "General"));
+            }
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var grid = sheet.TgPropertyGrid.PropertyGridControl;
+                form.Controls.Add(grid);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                var items = (IPropertySheetItems)grid.SelectedObject;
+                Console.WriteLine("property grid open: {0}, {1} items", grid.IsHandleCreated, items.Count);
+                for (int i = 0; i < items.Count; i++)
+                    Console.WriteLine("  {0} = {1}", items[i].DisplayName, items[i].Value);
+            }
             return 0;
         }
     }

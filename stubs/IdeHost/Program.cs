@@ -34,6 +34,8 @@ namespace IdeHost
             new object[] { "trace-comments", "file [format]: list a file's requirement trace comments and update them from their server (062)", (Job)Jobs062.TraceComments },
             new object[] { "layout-graph", "file [algorithm ...]: lay a graph out with each algorithm, print positions and edge points (053)", (Job)Jobs053.Layout },
             new object[] { "layout-partial", "file name name ...: lay a graph out, then only the named nodes again (053)", (Job)Jobs053.LayoutPartial },
+            new object[] { "together-puin", "project package child: persistent unique names of a project and its packages (038)", (Job)JobsModeling.Puin },
+            new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
         };
 
         [STAThread]
