@@ -21,7 +21,7 @@ public class TAliasAttribute : Attribute
 /// Base of the classes that only give a type a distinct name; they hold no data.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-public class TUniqueTypeModifier
+public class TUniqueTypeModifier : global::System.Attribute
 {
 }
 

@@ -8,6 +8,7 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	public partial class TList

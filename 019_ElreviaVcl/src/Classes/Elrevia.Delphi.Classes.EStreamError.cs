@@ -6,6 +6,7 @@ using Elrevia.Delphi;
 
 #endregion
 
+using type_EStreamError = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	public partial class EStreamError : Exception

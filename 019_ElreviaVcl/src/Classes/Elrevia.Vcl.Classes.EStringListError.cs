@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
+using EStringListErrorClass = Elrevia.Delphi.ClassReference;
     
 namespace Elrevia.Vcl.Classes {
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.RTLConsts;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Types;

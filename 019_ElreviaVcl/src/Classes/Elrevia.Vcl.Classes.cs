@@ -174,6 +174,7 @@ public partial class TBits
 }
 
 }
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 namespace Elrevia.Vcl.Classes
 {
 

@@ -10,7 +10,7 @@ using Elrevia.Vcl.RTLConsts;
 
 namespace Elrevia.Vcl.Classes {
 
-	public class TCLRStreamWrapper : TStream, System.IDisposable {
+	public partial class TCLRStreamWrapper : TStream, System.IDisposable {
 		protected internal System.IO.Stream FHandle;
 
 		protected internal override void SetSize(long NewSize)  //SetSize

@@ -7,8 +7,8 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.RTLConsts;
-using Elrevia.Vcl.Design;
 
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 namespace Elrevia.Vcl.Classes {
 	public partial class TCollection : System.MarshalByRefObject, IDesignCollection, System.IDisposable, bs {
 		internal TList FItems;
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// Only instances of the configured item class may join, so mixed item types are
 			// rejected before any state changes.
-			if (!tg.InstanceType().IsInstanceOfType(c)) TList.Error(TList.jf.abt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
+			if (!tg.InstanceType().IsInstanceOfType(c)) TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidProperty"), 0);
 			FItems.Add(c);
 			c.FCollection = this;
 			// The ID is taken before SetItemName and Notify run, so overrides of either already
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
-		public TCollection([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] TCollectionItem.jz ItemClass)  //Create
+		public TCollection([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass)  //Create
 {
 			TPersistentHelper.Create(this);
 			tg = ItemClass;
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl.Classes {
 			TCollectionItem Result;
 			// Creating the item runs its constructor, which already adds it to this collection
 			// through SetCollection.
-			Result = tg.__n44d8890f883820620ec58307(this) as TCollectionItem;
+			Result = tg.__Create(this) as TCollectionItem;
 			Added(ref Result);
 			return Result;
 		}
@@ -292,7 +292,7 @@ namespace Elrevia.Vcl.Classes {
 		public virtual string GetNamePath()  //GetNamePath
 {
 			string Result;
-			Result = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollection.jy);
+			Result = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollection.MetaTCollection);
 			if (GetOwner() != null) {
 				string S;
 				S = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(GetOwner(), typeof(TPersistentHelper)) as bs).GetNamePath();
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
-		[Browsable(false)] [TAliasTypeAttribute(typeof(TCollectionItemClass))] public Elrevia.Vcl.Classes.TCollectionItem.jz ItemClass {
+		[Browsable(false)] [TAliasTypeAttribute(typeof(TCollectionItemClass))] public Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass {
 			[return: TAliasTypeAttribute(typeof(TCollectionItemClass))] get {
 				return tg;
 			}
@@ -381,32 +381,32 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassType(this);
 		}
 
-		public static string ClassName(TCollection.jy Self) {
+		public static string ClassName(TCollection.MetaTCollection Self) {
 			return TObjectHelper.ClassName(Self);
 		}
 
-		public static bool ClassNameIs(TCollection.jy Self, string Name) {
+		public static bool ClassNameIs(TCollection.MetaTCollection Self, string Name) {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.ClassReference ClassParent(TCollection.jy Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TCollection.MetaTCollection Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		public static System.Type ClassInfo(TCollection.jy Self) {
+		public static System.Type ClassInfo(TCollection.MetaTCollection Self) {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TCollection.jy Self, Elrevia.Delphi.ClassReference AClass) {
+		public static bool InheritsFrom(TCollection.MetaTCollection Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		public static MemberInfo MethodAddress(TCollection.jy Self, string AName) {
+		public static MemberInfo MethodAddress(TCollection.MetaTCollection Self, string AName) {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		public static string MethodName(TCollection.jy Self, MemberInfo ACode) {
+		public static string MethodName(TCollection.MetaTCollection Self, MemberInfo ACode) {
 			return TObjectHelper.MethodName(Self, ACode);
 		}
 

@@ -4,6 +4,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 
+using IWeak = Elrevia.Vcl.Classes.IPersistentHelper;
 namespace Elrevia.Vcl.Classes
 {
 public partial class TCollectionItem : System.MarshalByRefObject, IDesignCollectionItem, System.IDisposable, IWeak

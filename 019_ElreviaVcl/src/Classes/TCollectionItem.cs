@@ -5,8 +5,8 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.RTLConsts;
-using Elrevia.Vcl.Design;
 
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 namespace Elrevia.Vcl.Classes {
 
 	public partial class TCollectionItem : System.MarshalByRefObject, IDesignCollectionItem, System.IDisposable, bs {
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Classes {
 
 		protected internal virtual string GetDisplayName()  //GetDisplayName
 {
-			return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
+			return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.MetaTCollectionItem));
 		}
 
 		protected internal virtual void SetCollection(TCollection Value)  //SetCollection
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.Classes {
 {
 			// For example the third item of "Form1.Columns" gives "Form1.Columns[2]".
 			if (FCollection != null) return (Elrevia.Vcl.Units.SysUtils.Format("%s[%d]", new object[] {FCollection.GetNamePath(), Index}));
-			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.jz));
+			 else return (TCollectionItem.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCollectionItem.MetaTCollectionItem));
 		}
 
 		[Browsable(false)] public TCollection Collection {
@@ -172,32 +172,32 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassType(this);
 		}
 
-		public static string ClassName(TCollectionItem.jz Self) {
+		public static string ClassName(TCollectionItem.MetaTCollectionItem Self) {
 			return TObjectHelper.ClassName(Self);
 		}
 
-		public static bool ClassNameIs(TCollectionItem.jz Self, string Name) {
+		public static bool ClassNameIs(TCollectionItem.MetaTCollectionItem Self, string Name) {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.ClassReference ClassParent(TCollectionItem.jz Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(TCollectionItem.MetaTCollectionItem Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		public static System.Type ClassInfo(TCollectionItem.jz Self) {
+		public static System.Type ClassInfo(TCollectionItem.MetaTCollectionItem Self) {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TCollectionItem.jz Self, Elrevia.Delphi.ClassReference AClass) {
+		public static bool InheritsFrom(TCollectionItem.MetaTCollectionItem Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		public static MemberInfo MethodAddress(TCollectionItem.jz Self, string AName) {
+		public static MemberInfo MethodAddress(TCollectionItem.MetaTCollectionItem Self, string AName) {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		public static string MethodName(TCollectionItem.jz Self, MemberInfo ACode) {
+		public static string MethodName(TCollectionItem.MetaTCollectionItem Self, MemberInfo ACode) {
 			return TObjectHelper.MethodName(Self, ACode);
 		}
 

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Classes {
 
 		public Type GetOriginalType() {
 			// Alias type that maps to the item metaclass for design-time typing.
-			return(typeof(TCollectionItem.jz));
+			return(typeof(TCollectionItem.MetaTCollectionItem));
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Classes;
 using System.ComponentModel;
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ namespace Elrevia.Vcl.Classes
 	/// </summary>
 	public partial class TComponentSite : global::System.ComponentModel.ISite, global::System.IServiceProvider
 	{
-		internal global::System.ComponentModel.IContainer Container
+		public global::System.ComponentModel.IContainer Container
 		{
 			get
 			{
@@ -21,7 +20,7 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal global::System.ComponentModel.IComponent Component
+		public global::System.ComponentModel.IComponent Component
 		{
 			get
 			{
@@ -29,7 +28,7 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal bool DesignMode
+		public bool DesignMode
 		{
 			get
 			{
@@ -37,12 +36,12 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal string Name { get { return FComponentName; } set { FComponentName = value; } }
+		public string Name { get { return FComponentName; } set { FComponentName = value; } }
 		
 		/// <summary>
 		/// No services are offered: every service type, known or not, yields null.
 		/// </summary>
-		protected internal object GetService(global::System.Type serviceType)
+		public object GetService(global::System.Type serviceType)
 		{
 			return null;
 		}

@@ -8,7 +8,7 @@ using Elrevia.Vcl.RTLConsts;
 
 namespace Elrevia.Vcl.Classes {
 
-	public abstract class TCustomMemoryStream : TStream {
+	public abstract partial class TCustomMemoryStream : TStream {
 		internal long FSize;
 		internal long FPosition;
 		protected internal byte[] FMemory;

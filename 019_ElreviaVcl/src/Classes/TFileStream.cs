@@ -2,7 +2,7 @@ using System.IO;
 using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Classes {
-	public class TFileStream : Elrevia.Vcl.Classes.TCLRStreamWrapper {
+	public partial class TFileStream : Elrevia.Vcl.Classes.TCLRStreamWrapper {
 		public TFileStream(string FileName, ushort Mode)  //Create
 : this(FileName, Mode, 0) {
 		}

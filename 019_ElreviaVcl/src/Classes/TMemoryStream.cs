@@ -6,7 +6,7 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.RTLConsts;
 
 namespace Elrevia.Vcl.Classes {
-	public class TMemoryStream : TCustomMemoryStream {
+	public partial class TMemoryStream : TCustomMemoryStream {
 		internal int GetCapacity()  //GetCapacity
 {
 			return ((FMemory != null) ? FMemory.Length : 0);

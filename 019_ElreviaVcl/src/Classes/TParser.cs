@@ -134,7 +134,7 @@ public void ErrorFmt(System.String Ident,  params System.Object[] Args) {
 }
 
 public void ErrorStr(System.String Message) {
-  EParserError.kr ErrorClass = EParserError.kr.adf;
+  EParserError.MetaEParserError ErrorClass = EParserError.MetaEParserError.Instance;
   // Every parse error carries the current source line number.
   throw EParserError.CreateFmt(ErrorClass, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SParseError"), new System.Object[] { Message, FSourceLine });
 }
@@ -259,14 +259,14 @@ public System.Char Token {
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
-public static System.String ClassName(TParser.li Self) { return TObjectHelper.ClassName(Self); }
-public static System.Boolean ClassNameIs(TParser.li Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+public static System.String ClassName(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassName(Self); }
+public static System.Boolean ClassNameIs(Elrevia.Delphi.ClassReference Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.ClassReference ClassParent(TParser.li Self) { return TObjectHelper.ClassParent(Self); }
-public static System.Type ClassInfo(TParser.li Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(TParser.li Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-public static System.Reflection.MemberInfo MethodAddress(TParser.li Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
-public static System.String MethodName(TParser.li Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassParent(Self); }
+public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassInfo(Self); }
+public static System.Boolean InheritsFrom(Elrevia.Delphi.ClassReference Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Reflection.MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
+public static System.String MethodName(Elrevia.Delphi.ClassReference Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }
 public void Dispatch(ref System.Object Message) { TObjectHelper.Dispatch(this, ref Message); }
 

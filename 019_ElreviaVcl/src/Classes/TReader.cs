@@ -12,6 +12,8 @@ using TObjectHelper = Elrevia.Delphi.TObjectHelper;
 using TMethod = Elrevia.Delphi.TMethod;
 using TClassReference = Elrevia.Delphi.ClassReference;
 
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
+using bn = Elrevia.Vcl.Classes.IVclComponent;
 namespace Elrevia.Vcl.Classes {
   /// <summary>
   /// Reads a component stream into a tree of components and their properties. Object references are
@@ -1391,7 +1393,7 @@ namespace Elrevia.Vcl.Classes {
       }
       return result;
     }
-    public Elrevia.Delphi.System.Currency ReadCurrency()
+    public decimal ReadCurrency()
     {
       long value = default;
       if (NextValue() == TValueType.vaCurrency) {
@@ -1399,9 +1401,9 @@ namespace Elrevia.Vcl.Classes {
         this.Read(ref value, 8);
         // The 8 bytes are an OLE Automation currency, a 64-bit integer scaled by 10000. Example:
         // 12345 gives 1.2345.
-        return Elrevia.Delphi.System.Currency.FromOACurrency(value);
+        return decimal.FromOACurrency(value);
       } else {
-        return (Elrevia.Delphi.System.Currency)this.ReadFloat();
+        return (decimal)this.ReadFloat();
       }
     }
     public Elrevia.Delphi.TDateTime ReadDate()
@@ -1692,7 +1694,7 @@ namespace Elrevia.Vcl.Classes {
       rz = rz + 1;
       return valueType;
     }
-    [return: Variants.Variant]
+    [return: Variant]
     public object ReadVariant()
     {
       object result = default;

@@ -12,6 +12,8 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using TClassReference = Elrevia.Delphi.ClassReference;
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
+using bn = Elrevia.Vcl.Classes.IVclComponent;
 namespace Elrevia.Vcl.Classes
 {
   public class TComponentName : TUniqueTypeModifier
@@ -483,38 +485,38 @@ namespace Elrevia.Vcl.Classes
       return TObjectHelper.ClassType((object) this);
     }
 
-    public static string ClassName(TBasicAction.ju Self)
+    public static string ClassName(TClassReference Self)
     {
       return TObjectHelper.ClassName((TClassReference)Self);
     }
 
-    public static bool ClassNameIs(TBasicAction.ju Self, [In] string Name)
+    public static bool ClassNameIs(TClassReference Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs((TClassReference)Self, Name);
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static TClassReference ClassParent(TBasicAction.ju Self)
+    public static TClassReference ClassParent(TClassReference Self)
     {
       return TObjectHelper.ClassParent((TClassReference)Self);
     }
 
-    public static Type ClassInfo(TBasicAction.ju Self)
+    public static Type ClassInfo(TClassReference Self)
     {
       return TObjectHelper.ClassInfo((TClassReference)Self);
     }
 
-    public static bool InheritsFrom(TBasicAction.ju Self, TClassReference AClass)
+    public static bool InheritsFrom(TClassReference Self, TClassReference AClass)
     {
       return TObjectHelper.InheritsFrom((TClassReference)Self, AClass);
     }
 
-    public static MemberInfo MethodAddress(TBasicAction.ju Self, [In] string AName)
+    public static MemberInfo MethodAddress(TClassReference Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress((TClassReference)Self, AName);
     }
 
-    public static string MethodName(TBasicAction.ju Self, MemberInfo ACode)
+    public static string MethodName(TClassReference Self, MemberInfo ACode)
     {
       return TObjectHelper.MethodName((TClassReference)Self, ACode);
     }
@@ -807,38 +809,38 @@ namespace Elrevia.Vcl.Classes
       return TObjectHelper.ClassType((object) this);
     }
 
-    public static string ClassName(TBasicActionLink.jv Self)
+    public static string ClassName(TClassReference Self)
     {
       return TObjectHelper.ClassName((TClassReference)Self);
     }
 
-    public static bool ClassNameIs(TBasicActionLink.jv Self, [In] string Name)
+    public static bool ClassNameIs(TClassReference Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs((TClassReference)Self, Name);
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static TClassReference ClassParent(TBasicActionLink.jv Self)
+    public static TClassReference ClassParent(TClassReference Self)
     {
       return TObjectHelper.ClassParent((TClassReference)Self);
     }
 
-    public static Type ClassInfo(TBasicActionLink.jv Self)
+    public static Type ClassInfo(TClassReference Self)
     {
       return TObjectHelper.ClassInfo((TClassReference)Self);
     }
 
-    public static bool InheritsFrom(TBasicActionLink.jv Self, TClassReference AClass)
+    public static bool InheritsFrom(TClassReference Self, TClassReference AClass)
     {
       return TObjectHelper.InheritsFrom((TClassReference)Self, AClass);
     }
 
-    public static MemberInfo MethodAddress(TBasicActionLink.jv Self, [In] string AName)
+    public static MemberInfo MethodAddress(TClassReference Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress((TClassReference)Self, AName);
     }
 
-    public static string MethodName(TBasicActionLink.jv Self, MemberInfo ACode)
+    public static string MethodName(TClassReference Self, MemberInfo ACode)
     {
       return TObjectHelper.MethodName((TClassReference)Self, ACode);
     }

@@ -122,38 +122,38 @@ namespace Elrevia.Vcl.Classes
       return TObjectHelper.ClassType((object) this);
     }
 
-    public static string ClassName(TClassFinder.jt Self)
+    public static string ClassName(TClassReference Self)
     {
       return TObjectHelper.ClassName((TClassReference)Self);
     }
 
-    public static bool ClassNameIs(TClassFinder.jt Self, [In] string Name)
+    public static bool ClassNameIs(TClassReference Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs((TClassReference)Self, Name);
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static TClassReference ClassParent(TClassFinder.jt Self)
+    public static TClassReference ClassParent(TClassReference Self)
     {
       return TObjectHelper.ClassParent((TClassReference)Self);
     }
 
-    public static Type ClassInfo(TClassFinder.jt Self)
+    public static Type ClassInfo(TClassReference Self)
     {
       return TObjectHelper.ClassInfo((TClassReference)Self);
     }
 
-    public static bool InheritsFrom(TClassFinder.jt Self, TClassReference AClass)
+    public static bool InheritsFrom(TClassReference Self, TClassReference AClass)
     {
       return TObjectHelper.InheritsFrom((TClassReference)Self, AClass);
     }
 
-    public static MemberInfo MethodAddress(TClassFinder.jt Self, [In] string AName)
+    public static MemberInfo MethodAddress(TClassReference Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress((TClassReference)Self, AName);
     }
 
-    public static string MethodName(TClassFinder.jt Self, MemberInfo ACode)
+    public static string MethodName(TClassReference Self, MemberInfo ACode)
     {
       return TObjectHelper.MethodName((TClassReference)Self, ACode);
     }

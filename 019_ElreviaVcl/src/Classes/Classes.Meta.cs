@@ -1,0 +1,60 @@
+using System;
+
+namespace Elrevia.Vcl.Classes
+{
+	// The class references of the Classes unit's list types, named by their class methods.
+
+	public partial class TList
+	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public partial class MetaTList : Elrevia.Delphi.ClassReference
+		{
+			public static readonly MetaTList Instance = new MetaTList();
+			public MetaTList() { FInstanceTypeHandle = typeof(TList).TypeHandle; }
+		}
+	}
+
+	public partial class EListError
+	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public partial class MetaEListError : Elrevia.Delphi.ClassReference
+		{
+			public static readonly MetaEListError Instance = new MetaEListError();
+			public MetaEListError() { FInstanceTypeHandle = typeof(EListError).TypeHandle; }
+		}
+	}
+
+	internal partial class TListComparer
+	{
+		internal partial class MetaTListComparer : Elrevia.Delphi.ClassReference
+		{
+			public MetaTListComparer() { FInstanceTypeHandle = typeof(TListComparer).TypeHandle; }
+		}
+	}
+
+	internal partial class TRegGroup
+	{
+		internal partial class MetaTRegGroup : Elrevia.Delphi.ClassReference
+		{
+			public MetaTRegGroup() { FInstanceTypeHandle = typeof(TRegGroup).TypeHandle; }
+		}
+	}
+
+	public partial class TCollection
+	{
+		public partial class MetaTCollection
+		{
+			internal static MetaTCollection acm;
+		}
+	}
+
+	public partial class TCollectionItem
+	{
+		public partial class MetaTCollectionItem
+		{
+			internal static MetaTCollectionItem acn;
+		}
+	}
+}
