@@ -3,6 +3,9 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using bu = Elrevia.Delphi.ClassReference;
+using bv = Elrevia.Delphi.ClassReference;
+using bw = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl
 {
     /// <summary>

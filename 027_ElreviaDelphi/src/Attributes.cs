@@ -105,7 +105,7 @@ public class TUnsignedSubrangeAttribute : Attribute
 /// Names the element enum of a set enum: bit n of the set is element ordinal n.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-[AttributeUsage(AttributeTargets.Enum)]
+[AttributeUsage(AttributeTargets.Enum | AttributeTargets.Class)]
 public class TSetElementTypeAttribute : Attribute
 {
     public Type ElementType { get; }

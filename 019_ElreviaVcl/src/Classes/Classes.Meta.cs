@@ -38,6 +38,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		internal partial class MetaTRegGroup : Elrevia.Delphi.ClassReference
 		{
+			public static readonly MetaTRegGroup Instance = new MetaTRegGroup();
 			public MetaTRegGroup() { FInstanceTypeHandle = typeof(TRegGroup).TypeHandle; }
 		}
 	}
@@ -56,5 +57,52 @@ namespace Elrevia.Vcl.Classes
 		{
 			internal static MetaTCollectionItem acn;
 		}
+	}
+}
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class EStreamError
+	{
+		public partial class MetaEStreamError
+		{
+			internal static MetaEStreamError abz;
+		}
+	}
+
+	public partial class EFilerError
+	{
+		public partial class MetaEFilerError
+		{
+			internal static MetaEFilerError aby;
+		}
+	}
+}
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class EComponentError
+	{
+		public partial class MetaEComponentError
+		{
+			internal static MetaEComponentError acw;
+		}
+	}
+
+	internal partial class TRegClassEntry
+	{
+		internal Elrevia.Delphi.ClassReference _classRef;
+	}
+
+	internal partial class TRegGroups
+	{
+		// The class that GetClass favours when several groups hold the name.
+		internal Elrevia.Delphi.ClassReference FActiveClass;
+	}
+
+	public partial class TCollection
+	{
+		// The class of the items that Add creates.
+		internal TCollectionItem.MetaTCollectionItem tg;
 	}
 }

@@ -9,6 +9,7 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
 using _TClass = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	public partial class TList

@@ -16,13 +16,13 @@ namespace Elrevia.Vcl.Classes {
     /// </summary>
     static void Assign_intf(MarshalByRefObject Dest, MarshalByRefObject Source) {
       string sourceClassName = (Source != null)
-                               ? TObjectHelper.ClassName(Source)
+                               ? TObjectHelper.ClassName(TObjectHelper.ClassType(Source))
                                : "nil";
-      throw ExceptionHelper.CreateFmt(EConvertError.MetaClass.Instance,
+      throw ExceptionHelper.CreateFmt(EConvertError.MetaEConvertError.Instance,
                                       Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAssignError"),
                                       new object[] {
                                                      sourceClassName,
-                                                     TObjectHelper.ClassName(Dest)
+                                                     TObjectHelper.ClassName(TObjectHelper.ClassType(Dest))
                                                    }
       );
     }
@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Classes {
     }
 
     public static string GetNamePath(MarshalByRefObject Self) {
-      string result = TObjectHelper.ClassName(Self);
+      string result = TObjectHelper.ClassName(TObjectHelper.ClassType(Self));
       if ((Elrevia.Delphi.Units.System.As(Self, typeof (TPersistentHelper)) as IPersistentHelper).GetOwner() != null) {
         // Walks up one owner per call, so the path grows outermost first: if the owner's path is
         // "Form1" and this class name is "TFont", the result is "Form1.TFont".

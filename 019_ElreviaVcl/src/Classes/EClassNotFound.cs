@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Classes;
 using System;
 using System.Runtime.CompilerServices;
 
-public class EClassNotFound : EFilerError {
+public partial class EClassNotFound : EFilerError {
   /// <summary>
   /// Forcing the Unit class constructor first makes unit-level initialization run before any
   /// instance of this exception exists.

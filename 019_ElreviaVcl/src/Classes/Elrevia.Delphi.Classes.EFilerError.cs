@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Classes
 	/// Raised for filer failures such as registering a duplicate class, and catchable as
 	/// EStreamError.
 	/// </summary>
-	public class EFilerError : EStreamError
+	public partial class EFilerError : EStreamError
 	{
 		public EFilerError()
 		{

@@ -7,6 +7,7 @@ using Elrevia.Delphi;
 #endregion
 
 using type_EStreamError = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	public partial class EStreamError : Exception
@@ -29,7 +30,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateFmt(type_EStreamError Self, [In] string Msg, [In] params object[] Args)
 		{
-			return SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args);
+			return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}
 
 		/// <summary>
@@ -37,7 +38,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateHelp(type_EStreamError Self, [In] string Msg, int AHelpContext)
 		{
-			return SysUtils.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+			return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
 		}
 
 		/// <summary>
@@ -46,7 +47,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateFmtHelp(type_EStreamError Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 		{
-			return SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+			return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 		}
 
 		/// <summary>
@@ -55,7 +56,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public int HResult()
 		{
-			return SysUtils.ExceptionHelper.HResult(this);
+			return Elrevia.Vcl.ExceptionHelper.HResult(this);
 		}
 
 		public void Free()

@@ -7,6 +7,8 @@ using Elrevia.Delphi;
 
 #endregion
 
+using type_TRegClassEntry = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	internal partial class TRegClassEntry

@@ -7,6 +7,7 @@ using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
 using EParserErrorClass = Elrevia.Delphi.ClassReference;
     
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes {
 
   public partial class EParserError : Exception

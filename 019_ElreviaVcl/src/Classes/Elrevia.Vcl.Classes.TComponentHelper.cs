@@ -12,6 +12,7 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Variants;
 
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes
 {
 	/// <summary>
@@ -39,7 +40,7 @@ namespace Elrevia.Vcl.Classes
 			// A component with no children has a null list, so any Index raises the list index
 			// error here.
 			if (TC.Components == null)
-				TList.Error(TList.TListError.SListIndexError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				TList.Error(TList.MetaTList.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			return TC.Components[Index] as Component;
 		}
 		
@@ -444,8 +445,8 @@ namespace Elrevia.Vcl.Classes
 			if (Elrevia.Delphi.Units.System.WStrCmp(get_Name(Self), NewName) != 0)
 			{
 				// An empty name is allowed. Any other name must be a valid identifier.
-				if (Elrevia.Delphi.Units.System.WStrCmp(NewName, "") != 0 && !SysUtils.Unit.IsValidIdent(NewName, false))
-					throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
+				if (Elrevia.Delphi.Units.System.WStrCmp(NewName, "") != 0 && !Elrevia.Vcl.Units.SysUtils.IsValidIdent(NewName, false))
+					throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.acw, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[] { NewName });
 				// The owner checks for duplicates among its children. Without an owner, only the
 				// component itself is asked, with a null component.
 				if (get_Owner(Self) != null)
@@ -488,8 +489,8 @@ namespace Elrevia.Vcl.Classes
 			// The duplicate check applies only to components this owner owns, and is skipped when
 			// the names differ only by case. FindComponent returns null for an empty name, so
 			// renaming to "" never fails here.
-			if (AComponent != null && !SysUtils.Unit.SameText(CurName, NewName) && object.Equals(get_Owner(AComponent), Self) && FindComponent(Self, NewName) != null)
-				throw EComponentError.CreateFmt(EComponentError.Code.ComponentError, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
+			if (AComponent != null && !Elrevia.Vcl.Units.SysUtils.SameText(CurName, NewName) && object.Equals(get_Owner(AComponent), Self) && FindComponent(Self, NewName) != null)
+				throw EComponentError.CreateFmt(EComponentError.MetaEComponentError.acw, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[] { NewName });
 			// At design time the check is passed up the owner chain.
 			if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0 && get_Owner(Self) != null)
 				(Elrevia.Delphi.Units.System.GetHelperInterface(get_Owner(Self), typeof(TComponentHelper)) as IVclComponent).ValidateRename(AComponent, CurName, NewName);
@@ -592,7 +593,7 @@ namespace Elrevia.Vcl.Classes
 						do
 						{
 							ret = TC.Components[idx] as Component;
-							if (SysUtils.Unit.SameText(get_Name(ret), AName))
+							if (Elrevia.Vcl.Units.SysUtils.SameText(get_Name(ret), AName))
 								return ret;
 							idx++;
 						} while (!(idx == cnt));

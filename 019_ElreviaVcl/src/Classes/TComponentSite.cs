@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Classes
 			// The name is set on the child before insertion, so the child already carries it when
 			// the owner takes it in.
 			global::System.ComponentModel.Component lComponent = Component as global::System.ComponentModel.Component;
-			(Elrevia.Delphi.Units.System.GetHelper(lComponent, typeof(TComponentHelper)) as TComponentHelper).Name = Name;
+			TComponentHelper.set_Name(lComponent, Name);
 			this.Add(Component);
 		}
 		
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Classes
 		}
 		
 		[global::System.Runtime.InteropServices.ComVisible(false), global::System.CLSCompliant(false)]
-		public partial class TInstance : Elrevia.Delphi.TClass
+		public partial class TInstance : Elrevia.Delphi.ClassReference
 		{
 			public TInstance()
 			{
@@ -122,8 +122,8 @@ namespace Elrevia.Vcl.Classes
 			
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public Elrevia.Delphi.TClass ClassType()
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -138,8 +138,8 @@ namespace Elrevia.Vcl.Classes
 			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.TClass ClassParent(TComponentSite.TInstance Self)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TComponentSite.TInstance Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Classes
 			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.TClass AClass)
+		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}

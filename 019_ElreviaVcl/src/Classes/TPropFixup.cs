@@ -62,32 +62,32 @@ namespace Elrevia.Vcl.Classes {
 			return TObjectHelper.ClassType(this);
 		}
 
-		public static string ClassName(TPropFixup.ke Self) {
+		public static string ClassName(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassName(Self);
 		}
 
-		public static bool ClassNameIs(TPropFixup.ke Self, string Name) {
+		public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, string Name) {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.ClassReference ClassParent(TPropFixup.ke Self) {
+		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		public static System.Type ClassInfo(TPropFixup.ke Self) {
+		public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self) {
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TPropFixup.ke Self, Elrevia.Delphi.ClassReference AClass) {
+		public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		public static MemberInfo MethodAddress(TPropFixup.ke Self, string AName) {
+		public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, string AName) {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		public static string MethodName(TPropFixup.ke Self, MemberInfo ACode) {
+		public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode) {
 			return TObjectHelper.MethodName(Self, ACode);
 		}
 

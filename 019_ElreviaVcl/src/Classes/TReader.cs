@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Classes {
   /// Reads a component stream into a tree of components and their properties. Object references are
   /// held as fixups and resolved once loading has finished.
   /// </summary>
-  public class TReader : TFiler, IDisposable {
+  public partial class TReader : TFiler, IDisposable {
     static TReader() {
       // Runs Unit's static initializer before any TReader is used.
       RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -494,7 +494,7 @@ namespace Elrevia.Vcl.Classes {
         }
         if ((object)result == null) {
           throw EStreamError.CreateFmt(
-            EReadError.jq.ace, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"), new Object[] { name });
+            EReadError.MetaEReadError.Instance, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SAncestorNotFound"), new Object[] { name });
         }
       }
       return result;
@@ -885,7 +885,7 @@ namespace Elrevia.Vcl.Classes {
     {
       // Responds only when Name matches FPropName, ignoring case. Clearing FPropName tells
       // ReadProperty the property was read.
-      if (SysUtils.Unit.SameText(Name, FPropName) && ReadData != null) {
+      if (Elrevia.Vcl.Units.SysUtils.SameText(Name, FPropName) && ReadData != null) {
         ReadData(this);
         this.FPropName = "";
       }
@@ -895,7 +895,7 @@ namespace Elrevia.Vcl.Classes {
     {
       TMemoryStream stream;
       int size = 0;
-      if (SysUtils.Unit.SameText(Name, FPropName) && ReadData != null) {
+      if (Elrevia.Vcl.Units.SysUtils.SameText(Name, FPropName) && ReadData != null) {
         // The layout is vaBinary, a 4-byte length, then that many bytes.
         if (ReadValue() != TValueType.vaBinary) {
           rz = rz - 1;
@@ -1264,7 +1264,7 @@ namespace Elrevia.Vcl.Classes {
             // Subcomponents are collected first, so they get the same csLoading and csReading
             // flags as their owner.
             CollectSubComponents(ref context, context.Result);
-            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csLoading);
+            TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csLoading);
             SetSubComponentState(ref context, TComponentState.csLoading, true);
             if ((context.Flags & TFilerFlags.ffInherited) == 0) {
               SetCompName(this, ref context);
@@ -1280,10 +1280,10 @@ namespace Elrevia.Vcl.Classes {
               // finally block restores the old value.
               this.sb = context.Result;
             }
-            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csReading);
+            TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, true);
             (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)context.Result, typeof(TComponentHelper)) as bn).ReadState(this);
-            TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) & ~TComponentState.csReading);
+            TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) & ~TComponentState.csReading);
             SetSubComponentState(ref context, TComponentState.csReading, false);
             if ((context.Flags & TFilerFlags.ffChildPos) != 0) {
               (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)Parent, typeof(TComponentHelper)) as bn).SetChildOrder(context.Result, childPos);
@@ -1337,7 +1337,7 @@ namespace Elrevia.Vcl.Classes {
         }
         finally {
           object finder = FClassFinder;
-          SysUtils.Unit.FreeAndNil(ref finder);
+          Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref finder);
           FClassFinder = finder as TClassFinder;
         }
       }
@@ -1531,7 +1531,7 @@ namespace Elrevia.Vcl.Classes {
               state = TComponentHelper.get_ComponentState(result);
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
-              TComponentHelper.b(result, state);
+              TComponentHelper.SetComponentState(result, state);
               (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)result, typeof(TComponentHelper)) as bn).set_Name(FindUniqueName(this.ReadStr()));
             }
           }
@@ -1550,11 +1550,11 @@ namespace Elrevia.Vcl.Classes {
               state = TComponentHelper.get_ComponentState(this.sa);
               state |= TComponentState.csLoading;
               state |= TComponentState.csReading;
-              TComponentHelper.b(this.sa, state);
+              TComponentHelper.SetComponentState(this.sa, state);
               (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)this.sa, typeof(TComponentHelper)) as bn).ReadState(this);
               state = TComponentHelper.get_ComponentState(this.sa);
               state = state & ~TComponentState.csReading;
-              TComponentHelper.b(this.sa, state);
+              TComponentHelper.SetComponentState(this.sa, state);
               if (globalLoaded == null) {
                 for (int i = 0; i <= this.FLoaded.Count - 1; i++) {
                   (DelphiUnit.__n9fc26ddb90bb0e00129ae1f8((object)(this.FLoaded[i] as System.ComponentModel.Component), typeof(TComponentHelper)) as bn).Loaded();
@@ -1570,7 +1570,7 @@ namespace Elrevia.Vcl.Classes {
           }
           finally {
             object finder = this.FClassFinder;
-            SysUtils.Unit.FreeAndNil(ref finder);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref finder);
             this.FClassFinder = finder as TClassFinder;
           }
           // Retries the global fixups until they succeed or OnError does not handle a failure,
@@ -1702,47 +1702,47 @@ namespace Elrevia.Vcl.Classes {
         case TValueType.vaNull:
         case TValueType.vaNil:
           if (ReadValue() != TValueType.vaNil) {
-            result = Variants.Unit.Null();
+            result = global::System.DBNull.Value;
           }
           break;
         case TValueType.vaInt8:
-          result = Variants.VariantHelper.op_Implicit((byte)ReadInteger());
+          result = (object)((byte)ReadInteger());
           break;
         case TValueType.vaInt16:
-          result = Variants.VariantHelper.op_Implicit((short)ReadInteger());
+          result = (object)((short)ReadInteger());
           break;
         case TValueType.vaInt32:
-          result = Variants.VariantHelper.op_Implicit(ReadInteger());
+          result = (object)(ReadInteger());
           break;
         case TValueType.vaExtended:
-          result = Variants.VariantHelper.op_Implicit(ReadFloat());
+          result = (object)(ReadFloat());
           break;
         case TValueType.vaString:
         case TValueType.vaLString:
-          result = Variants.VariantHelper.op_Implicit(ReadString());
+          result = (object)(ReadString());
           break;
         case TValueType.vaFalse:
         case TValueType.vaTrue:
-          result = Variants.VariantHelper.op_Implicit(ReadBoolean());
+          result = (object)(ReadBoolean());
           break;
         case TValueType.vaSingle:
-          result = Variants.VariantHelper.op_Implicit(ReadSingle());
+          result = (object)(ReadSingle());
           break;
         case TValueType.vaCurrency:
-          result = Variants.VariantHelper.op_Implicit(ReadCurrency());
+          result = (object)(ReadCurrency());
           break;
         case TValueType.vaDate:
-          result = Variants.VariantHelper.op_Implicit(ReadDate());
+          result = (object)(ReadDate());
           break;
         case TValueType.vaWString:
         case TValueType.vaUTF8String:
-          result = Variants.VariantHelper.op_Implicit(ReadWideString());
+          result = (object)(ReadWideString());
           break;
         case TValueType.vaInt64:
-          result = Variants.VariantHelper.op_Implicit(ReadInt64());
+          result = (object)(ReadInt64());
           break;
         case TValueType.vaDouble:
-          result = Variants.VariantHelper.op_Implicit(ReadDouble());
+          result = (object)(ReadDouble());
           break;
         default:
           throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));
@@ -1885,9 +1885,9 @@ namespace Elrevia.Vcl.Classes {
     {
       for (int i = 0; i <= ((context.SubComponents != null) ? context.SubComponents.Length : 0) - 1; i++) {
         if (include) {
-          TComponentHelper.b(context.SubComponents[i], TComponentHelper.h(context.SubComponents[i]) | state);
+          TComponentHelper.SetComponentState(context.SubComponents[i], TComponentHelper.get_ComponentState(context.SubComponents[i]) | state);
         } else {
-          TComponentHelper.b(context.SubComponents[i], TComponentHelper.h(context.SubComponents[i]) & ~state);
+          TComponentHelper.SetComponentState(context.SubComponents[i], TComponentHelper.get_ComponentState(context.SubComponents[i]) & ~state);
         }
       }
     }
@@ -1922,7 +1922,7 @@ namespace Elrevia.Vcl.Classes {
             // With ffInline, csInline is set right after construction, before the component is
             // named or reads its state.
             if ((context.Flags & TFilerFlags.ffInline) != 0) {
-              TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | (TComponentState.csLoading | TComponentState.csInline));
+              TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | (TComponentState.csLoading | TComponentState.csInline));
             }
           } catch (Exception createError) {
             DelphiUnit.__n27183e02080b4dd4d85181a9 = (createError is RuntimeWrappedException) ? ((RuntimeWrappedException)createError).WrappedException : createError;
@@ -1930,7 +1930,7 @@ namespace Elrevia.Vcl.Classes {
             throw;
           }
         }
-        TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csLoading);
+        TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csLoading);
       } catch (Exception error) {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
         if (!Recover(reader, ref context, ref context.Result, error)) throw;
@@ -1945,7 +1945,7 @@ namespace Elrevia.Vcl.Classes {
         // In design mode, a component whose name is already the global component of that name is
         // marked csInline.
         if ((TComponentHelper.get_ComponentState(context.Result) & TComponentState.csDesigning) != 0 && object.Equals((object)Unit.FindGlobalComponent(context.CompName), (object)context.Result)) {
-          TComponentHelper.b(context.Result, TComponentHelper.h(context.Result) | TComponentState.csInline);
+          TComponentHelper.SetComponentState(context.Result, TComponentHelper.get_ComponentState(context.Result) | TComponentState.csInline);
         }
       } catch (Exception error) {
         DelphiUnit.__n27183e02080b4dd4d85181a9 = error;
@@ -1978,7 +1978,7 @@ namespace Elrevia.Vcl.Classes {
       if (DelphiUnit.__n5c13c701d68c16d38d30a747(name, "") == 0) {
         name = TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)context.AInstance));
       }
-      throw EStreamError.CreateFmt(EReadError.jq.ace,
+      throw EStreamError.CreateFmt(EReadError.MetaEReadError.Instance,
         DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SPropertyException"),
         new object[] { name, TypInfo.Unit.DotSep, context.PropPath, error.Message });
     }
@@ -2024,7 +2024,7 @@ namespace Elrevia.Vcl.Classes {
       string result = name;
       while (!Unit.IsUniqueGlobalComponentName(result)) {
         index++;
-        result = SysUtils.Unit.Format("%s_%d", new object[] { name, index });
+        result = Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[] { name, index });
       }
       return result;
     }

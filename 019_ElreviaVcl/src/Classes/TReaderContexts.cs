@@ -2,7 +2,7 @@ using System;
 
 namespace Elrevia.Vcl.Classes {
 
-	// The locals that TReader's methods share with the helpers they call (by ref).
+	// The locals that the Classes unit's methods share with the helpers they call (by ref).
 
 	/// <summary>ReadProperty: the instance and the dotted property path read.</summary>
 	internal struct bt {
@@ -26,6 +26,11 @@ namespace Elrevia.Vcl.Classes {
 		internal System.ComponentModel.Component[] SubComponents;
 	}
 
+	/// <summary>TRegGroups.GroupWith: the group class asked for.</summary>
+	internal struct bm {
+		internal Elrevia.Delphi.ClassReference AGroupClass;
+	}
+
 	/// <summary>CopyValue: the writer the values are copied to.</summary>
 	internal struct bz {
 		internal TWriter Writer;
@@ -34,4 +39,18 @@ namespace Elrevia.Vcl.Classes {
 	public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 	public delegate void TCreateComponentEvent(TReader Reader, Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 	public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, ref Elrevia.Delphi.ClassReference ComponentClass);
+}
+
+namespace Elrevia.Vcl.Classes {
+	public partial class TReader {
+		// The handlers of OnAncestorNotFound, OnFindComponentClass and OnCreateComponent.
+		internal TAncestorNotFoundEvent sm;
+		internal TFindComponentClassEvent so;
+		internal TCreateComponentEvent sp;
+	}
+
+	// The nil method a method property is set to by a nil value.
+	internal static class bv {
+		internal static readonly Elrevia.Delphi.TMethod a = default(Elrevia.Delphi.TMethod);
+	}
 }

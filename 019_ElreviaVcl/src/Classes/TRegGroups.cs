@@ -1,3 +1,4 @@
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes {
     internal partial class TRegGroups {
         internal TList FGroups = null;
@@ -9,7 +10,7 @@ namespace Elrevia.Vcl.Classes {
             TRegGroup LResult = null;
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                 TRegGroup LGroup = (FGroups[LIndex] as TRegGroup);
-                LResult = TRegGroup.BestGroup(TRegGroup.ji.abw, LGroup, LResult, AClass);
+                LResult = TRegGroup.BestGroup(TRegGroup.MetaTRegGroup.Instance, LGroup, LResult, AClass);
             }
             return LResult;
         }
@@ -24,8 +25,8 @@ namespace Elrevia.Vcl.Classes {
         public void Activate([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             // Re-running the per-group check costs a pass over all groups, so it is skipped when
             // the same class is activated again.
-            if (!object.Equals(rj, AClass)) {
-                rj = AClass;
+            if (!object.Equals(FActiveClass, AClass)) {
+                FActiveClass = AClass;
                 for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                     TRegGroup LGroup = (FGroups[LIndex] as TRegGroup);
                     // Each group's active flag is set from whether AClass falls in that group, so
@@ -51,14 +52,13 @@ namespace Elrevia.Vcl.Classes {
             return LResult;
         }
         [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
-        [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
         public Elrevia.Delphi.ClassReference GroupedWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
             TRegGroup LGroup;
             Elrevia.Delphi.ClassReference LResult = null;
             LGroup = FindGroup(AClass);
             // The first class in a group's list is the one the group was started with, so this
             // returns the group's root class.
-            if (LGroup != null) LResult = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LGroup.rl[0]);
+            if (LGroup != null) LResult = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(LGroup.FGroupClasses[0]);
             return LResult;
         }
         public void GroupWith([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass, [Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AGroupClass) {
@@ -80,14 +80,14 @@ namespace Elrevia.Vcl.Classes {
                 if (!object.Equals(LOtherGroup, LGroup)) {
                     // The entries are copied to an array first because the loop removes keys from
                     // the same dictionary it walks.
-                    TRegClassEntry[] LEntries = new TRegClassEntry[LOtherGroup.rk.Count];
-                    LOtherGroup.rk.Values.CopyTo(LEntries, 0);
+                    TRegClassEntry[] LEntries = new TRegClassEntry[LOtherGroup.FClassList.Count];
+                    LOtherGroup.FClassList.Values.CopyTo(LEntries, 0);
                     for (int LCount = LEntries.Length - 1; LCount >= 0; LCount--) {
                         if (LEntries[LCount].ClassRefValid()) {
                             Elrevia.Delphi.ClassReference LClass = LEntries[LCount].GetClassRef();
                             if (Elrevia.Delphi.TObjectHelper.InheritsFrom(LClass, AClass) && object.Equals(FindGroup(LClass), LGroup)) {
-                                LOtherGroup.rk.Remove(Elrevia.Delphi.TObjectHelper.ClassName(LClass));
-                                LGroup.rk[Elrevia.Delphi.TObjectHelper.ClassName(LClass)] = LEntries[LCount];
+                                LOtherGroup.FClassList.Remove(Elrevia.Delphi.TObjectHelper.ClassName(LClass));
+                                LGroup.FClassList[Elrevia.Delphi.TObjectHelper.ClassName(LClass)] = LEntries[LCount];
                             }
                         }
                     }
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.Classes {
                 LGroup.UnregisterClass(AClass);
                 // A group whose class list became empty is dropped, which can also remove the
                 // initial group.
-                if (LGroup.rl.Count == 0) FGroups.Delete(LIndex);
+                if (LGroup.FGroupClasses.Count == 0) FGroups.Delete(LIndex);
             }
         }
         public bool Registered([Elrevia.Delphi.TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference AClass) {
@@ -130,7 +130,7 @@ namespace Elrevia.Vcl.Classes {
             for (int LIndex = 0; LIndex < FGroups.Count; LIndex++) {
                 // A class that already belongs to any group's class list does not start a second
                 // group.
-                if ((FGroups[LIndex] as TRegGroup).rl.IndexOf(AClass as object) >= 0) {
+                if ((FGroups[LIndex] as TRegGroup).FGroupClasses.IndexOf(AClass as object) >= 0) {
                     return;
                 }
             }
@@ -141,19 +141,19 @@ namespace Elrevia.Vcl.Classes {
         [System.ComponentModel.BrowsableAttribute(false)]
         public Elrevia.Delphi.ClassReference ActiveClass {
             [return: Elrevia.Delphi.TAliasType(typeof(TPersistentClass))]
-            get => rj;
+            get => FActiveClass;
         }
         public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
         public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
-        public static string ClassName(je Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
-        public static bool ClassNameIs(je Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        public static string ClassName(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string Name) => Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public static Elrevia.Delphi.ClassReference ClassParent(je Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
-        public static System.Type ClassInfo(je Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(je Self, Elrevia.Delphi.ClassReference AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-        public static System.Reflection.MemberInfo MethodAddress(je Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
-        public static string MethodName(je Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self) => Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass) => Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        public static System.Reflection.MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        public static string MethodName(Elrevia.Delphi.ClassReference Self, System.Reflection.MemberInfo ACode) => Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([System.Runtime.InteropServices.In] string AName) => Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
         public void Dispatch(ref object Message) => Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
         static TRegGroups() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Classes {
             string LFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownGroup");
             object[] LArgs = new object[1];
             LArgs[0] = Elrevia.Delphi.TObjectHelper.ClassName(AInfo.AGroupClass);
-            throw EStreamError.CreateFmt(EFilerError.jk.aby, LFormat, LArgs);
+            throw EStreamError.CreateFmt(EFilerError.MetaEFilerError.aby, LFormat, LArgs);
         }
     }
 }

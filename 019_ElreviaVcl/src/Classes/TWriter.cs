@@ -8,11 +8,24 @@ namespace Elrevia.Vcl.Classes {
 	/// Base of the form writer and reader: the stream they work on.
 	/// </summary>
 	public abstract class TFiler : System.MarshalByRefObject, IDisposable {
-		internal TStream FStream;
+		// The stream; for the reader its buffer, the count of bytes in it and the read position.
+		internal TStream a;
+		internal byte[] ry;
+		internal int b;
+		internal int rz;
+		// The root being read or written and the root whose components names are looked up in.
+		internal System.ComponentModel.Component sa;
+		internal System.ComponentModel.Component sb;
+		internal System.MarshalByRefObject FAncestor;
 
 		public TFiler(TStream Stream, int BufSize) {
-			FStream = Stream;
+			a = Stream;
+			ry = new byte[BufSize];
 		}
+
+		public System.ComponentModel.Component Root { get { return sa; } set { sa = value; } }
+		public System.ComponentModel.Component LookupRoot { get { return sb; } }
+		public System.MarshalByRefObject Ancestor { get { return FAncestor; } set { FAncestor = value; } }
 
 		/// <summary>
 		/// A property that the persistent object stores itself (DefineProperties): the reader
@@ -57,10 +70,10 @@ namespace Elrevia.Vcl.Classes {
 		}
 
 		public void WriteSignature() {
-			FStream.WriteBuffer(Encoding.ASCII.GetBytes("TPF0"), 4);
+			a.WriteBuffer(Encoding.ASCII.GetBytes("TPF0"), 4);
 		}
 
-		internal void WriteByte(byte Value) { FStream.WriteBuffer(Value, 1); }
+		internal void WriteByte(byte Value) { a.WriteBuffer(Value, 1); }
 
 		public void WriteValue(TValueType Value) { WriteByte((byte) Value); }
 
@@ -75,28 +88,28 @@ namespace Elrevia.Vcl.Classes {
 			byte[] Bytes = Encoding.ASCII.GetBytes(Value);
 			int Length = Math.Min(Bytes.Length, 255);
 			WriteByte((byte) Length);
-			FStream.WriteBuffer(Bytes, Length);
+			a.WriteBuffer(Bytes, Length);
 		}
 
 		public void WriteInteger(long Value) {
-			if (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) { WriteValue(TValueType.vaInt8); FStream.WriteBuffer(Value, 1); }
-			else if (Value >= short.MinValue && Value <= short.MaxValue) { WriteValue(TValueType.vaInt16); FStream.WriteBuffer(Value, 2); }
-			else if (Value >= int.MinValue && Value <= int.MaxValue) { WriteValue(TValueType.vaInt32); FStream.WriteBuffer(Value, 4); }
-			else { WriteValue(TValueType.vaInt64); FStream.WriteBuffer(Value, 8); }
+			if (Value >= sbyte.MinValue && Value <= sbyte.MaxValue) { WriteValue(TValueType.vaInt8); a.WriteBuffer(Value, 1); }
+			else if (Value >= short.MinValue && Value <= short.MaxValue) { WriteValue(TValueType.vaInt16); a.WriteBuffer(Value, 2); }
+			else if (Value >= int.MinValue && Value <= int.MaxValue) { WriteValue(TValueType.vaInt32); a.WriteBuffer(Value, 4); }
+			else { WriteValue(TValueType.vaInt64); a.WriteBuffer(Value, 8); }
 		}
 
 		public void WriteBoolean(bool Value) { WriteValue(Value ? TValueType.vaTrue : TValueType.vaFalse); }
 
-		public void WriteFloat(double Value) { WriteValue(TValueType.vaDouble); FStream.WriteBuffer(Value, 8); }
+		public void WriteFloat(double Value) { WriteValue(TValueType.vaDouble); a.WriteBuffer(Value, 8); }
 
-		public void WriteSingle(float Value) { WriteValue(TValueType.vaSingle); FStream.WriteBuffer(BitConverter.GetBytes(Value), 4); }
+		public void WriteSingle(float Value) { WriteValue(TValueType.vaSingle); a.WriteBuffer(BitConverter.GetBytes(Value), 4); }
 
 		/// <summary>
 		/// Currency is held as a 64-bit integer of ten-thousandths.
 		/// </summary>
-		public void WriteCurrency(double Value) { WriteValue(TValueType.vaCurrency); FStream.WriteBuffer((long) Math.Round(Value * 10000), 8); }
+		public void WriteCurrency(decimal Value) { WriteValue(TValueType.vaCurrency); a.WriteBuffer(decimal.ToOACurrency(Value), 8); }
 
-		public void WriteDate(double Value) { WriteValue(TValueType.vaDate); FStream.WriteBuffer(Value, 8); }
+		public void WriteDate(double Value) { WriteValue(TValueType.vaDate); a.WriteBuffer(Value, 8); }
 
 		/// <summary>
 		/// True, False, nil and Null have value types of their own; any other identifier is
@@ -124,15 +137,108 @@ namespace Elrevia.Vcl.Classes {
 			}
 			else {
 				WriteValue(Ascii ? TValueType.vaLString : TValueType.vaUTF8String);
-				FStream.WriteBuffer(Bytes.Length, 4);
+				a.WriteBuffer(Bytes.Length, 4);
 			}
-			FStream.WriteBuffer(Bytes, Bytes.Length);
+			a.WriteBuffer(Bytes, Bytes.Length);
+		}
+
+		public void WriteInt64(long Value) { WriteValue(TValueType.vaInt64); a.WriteBuffer(Value, 8); }
+
+		public void WriteDouble(double Value) { WriteFloat(Value); }
+
+		// Raw bytes, with no value type (CopyValue copies a value's body this way).
+		public void Write(byte[] Buffer, int Count) { a.WriteBuffer(Buffer, Count); }
+		public void Write(int Value, int Count) { a.WriteBuffer(Value, Count); }
+
+		/// <summary>
+		/// Writes Root and the components it owns: the signature, then Root through its own
+		/// WriteState.
+		/// </summary>
+		public void WriteRootComponent(System.ComponentModel.Component Root) {
+			sa = Root;
+			sb = Root;
+			WriteSignature();
+			WriteComponent(Root);
+		}
+
+		public void WriteComponent(System.ComponentModel.Component Component) {
+			TComponentState State = TComponentHelper.get_ComponentState(Component);
+			TComponentHelper.SetComponentState(Component, State | TComponentState.csWriting);
+			try {
+				(Elrevia.Delphi.Units.System.GetHelperInterface(Component, typeof(TComponentHelper)) as IVclComponent).WriteState(this);
+			}
+			finally {
+				TComponentHelper.SetComponentState(Component, State);
+			}
+		}
+
+		/// <summary>
+		/// A component's header (class name, name), its properties, the end of them, the
+		/// components it owns and the end of those, as TReader.ReadComponent reads them.
+		/// </summary>
+		public void WriteData(System.ComponentModel.Component Instance) {
+			WriteStr(Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.TObjectHelper.ClassType(Instance)));
+			WriteStr(TComponentHelper.get_Name(Instance));
+			WriteProperties(Instance);
+			WriteListEnd();
+			TComponentHelper.GetChildren(Instance, WriteComponent, sa);
+			WriteListEnd();
+		}
+
+		/// <summary>
+		/// The published properties whose value is not their DefaultValue, then those the
+		/// instance defines itself (DefineProperties).
+		/// </summary>
+		public void WriteProperties(System.MarshalByRefObject Instance) {
+			foreach (System.Reflection.MemberInfo M in Elrevia.Vcl.TypInfo.Unit.GetProperties(Instance.GetType())) {
+				System.Reflection.PropertyInfo P = (System.Reflection.PropertyInfo) M;
+				if (!P.CanWrite) continue;
+				object Value = P.GetValue(Instance, null);
+				System.ComponentModel.DefaultValueAttribute D = (System.ComponentModel.DefaultValueAttribute) Attribute.GetCustomAttribute(P, typeof(System.ComponentModel.DefaultValueAttribute));
+				if (D != null && object.Equals(D.Value, Value)) continue;
+				WriteProperty(P.Name, Value);
+			}
+			System.ComponentModel.Component C = Instance as System.ComponentModel.Component;
+			if (C != null) TComponentHelper.DefineProperties(C, this);
+		}
+
+		void WriteProperty(string Name, object Value) {
+			if (Value == null) return;
+			if (Value is System.ComponentModel.Component) {
+				// A reference to another component is written as its name.
+				WriteStr(Name);
+				WriteIdent(TComponentHelper.get_Name((System.ComponentModel.Component) Value));
+				return;
+			}
+			switch (Elrevia.Vcl.TypInfo.Unit.KindOf(Value.GetType())) {
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkInteger: case Elrevia.Vcl.TypInfo.TTypeKind.tkWChar:
+					WriteStr(Name); WriteInteger(Convert.ToInt64(Value)); break;
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkInt64:
+					WriteStr(Name); WriteInt64(Convert.ToInt64(Value)); break;
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkEnumeration:
+					WriteStr(Name); WriteIdent(Value.ToString()); break;
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkSet:
+					WriteStr(Name);
+					WriteValue(TValueType.vaSet);
+					foreach (object E in Enum.GetValues(Value.GetType()))
+						if (Convert.ToInt64(E) != 0 && ((Enum) Value).HasFlag((Enum) E)) WriteStr(E.ToString());
+					WriteStr("");
+					break;
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkFloat:
+					WriteStr(Name);
+					if (Value is decimal) WriteCurrency((decimal) Value);
+					else if (Value is TDateTime) WriteDate((TDateTime) Value);
+					else WriteFloat(Convert.ToDouble(Value));
+					break;
+				case Elrevia.Vcl.TypInfo.TTypeKind.tkWString:
+					WriteStr(Name); WriteString((string) Value); break;
+			}
 		}
 
 		public void WriteBinary(byte[] Data, int Count) {
 			WriteValue(TValueType.vaBinary);
-			FStream.WriteBuffer(Count, 4);
-			FStream.WriteBuffer(Data, Count);
+			a.WriteBuffer(Count, 4);
+			a.WriteBuffer(Data, Count);
 		}
 	}
 }

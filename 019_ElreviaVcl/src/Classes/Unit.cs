@@ -14,6 +14,127 @@ namespace Elrevia.Vcl.Classes {
 		// TSeekOrigin mapped to System.IO.SeekOrigin, by ordinal.
 		internal static readonly SeekOrigin[] aie = { SeekOrigin.Begin, SeekOrigin.Current, SeekOrigin.End };
 
+		// The registered classes in their groups (RegisterClass, GetClass, FindClass).
+		internal static readonly TRegGroups ahy = new TRegGroups();
+		// Fixups left unresolved by a load that may be resolved once their root is loaded.
+		internal static readonly TList aif = new TList();
+		// The components loaded by the outermost ReadRootComponent in progress, or null.
+		internal static TList aia;
+		public static readonly System.Threading.ReaderWriterLock GlobalNameSpace = new System.Threading.ReaderWriterLock();
+
+		// Raises the reader's error for a value it cannot take.
+		internal static void a() {
+			b(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
+		}
+
+		internal static void a(string ClassName) {
+			throw new EClassNotFound(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SClassNotFound"), new object[] { ClassName }));
+		}
+
+		// A fixup list holds only fixups.
+		internal static void a(TPropFixup Fixup) {
+			if (Fixup == null) a();
+		}
+
+		// Tells the designer of the collection's owner that an item was added or removed.
+		internal static void a(TCollection Collection, object Item, TOperation Operation) {
+			IDesignerNotify Designer = TPersistentHelper.GetRootDesigner(Collection);
+			if (Designer != null) Designer.Notification(Item as System.MarshalByRefObject, Operation);
+		}
+
+		internal static void b(string Message) {
+			throw new EReadError(Message);
+		}
+
+		internal static void c(string Name) {
+			b(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SUnknownProperty"), new object[] { Name }));
+		}
+
+		public static void RegisterClass(Elrevia.Delphi.ClassReference AClass) {
+			ahy.Lock();
+			try { ahy.RegisterClass(AClass); }
+			finally { ahy.Unlock(); }
+		}
+
+		public static Elrevia.Delphi.ClassReference GetClass(string AClassName) {
+			ahy.Lock();
+			try { return ahy.GetClass(AClassName); }
+			finally { ahy.Unlock(); }
+		}
+
+		public static Elrevia.Delphi.ClassReference FindClass(string ClassName) {
+			Elrevia.Delphi.ClassReference Result = GetClass(ClassName);
+			if (Result == null) a(ClassName);
+			return Result;
+		}
+
+		/// <summary>
+		/// The component that a dotted name such as "Form1.Button1" names below Root: each part
+		/// is an owned component's name, or a component-valued field of the one before.
+		/// </summary>
+		public static System.ComponentModel.Component FindNestedComponent(System.ComponentModel.Component Root, string NamePath) {
+			System.ComponentModel.Component Result = Root;
+			foreach (string Name in NamePath.Split('.')) {
+				if (Result == null) return null;
+				System.ComponentModel.Component Found = TComponentHelper.FindComponent(Result, Name);
+				if (Found == null) {
+					System.Reflection.FieldInfo Field = Result.GetType().GetField(Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.IgnoreCase);
+					Found = Field == null ? null : Field.GetValue(Result) as System.ComponentModel.Component;
+				}
+				Result = Found;
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// Resolves the global fixups whose target has been loaded since; the others stay.
+		/// </summary>
+		public static void GlobalFixupReferences() {
+			for (int I = aif.Count - 1; I >= 0; --I) {
+				TPropFixup Fixup = aif[I] as TPropFixup;
+				System.ComponentModel.Component Root = FindGlobalComponent(Fixup.FRootName);
+				object Reference = Root == null ? null : FindNestedComponent(Root, Fixup.FName);
+				if (Reference != null) {
+					Fixup.ResolveReference(Reference);
+					aif.Delete(I);
+				}
+			}
+		}
+
+		public static void RemoveFixupReferences(System.ComponentModel.Component Root, string RootName) {
+			for (int I = aif.Count - 1; I >= 0; --I) {
+				TPropFixup Fixup = aif[I] as TPropFixup;
+				if ((Root == null || Fixup.FInstanceRoot == Root) && (RootName == "" || Fixup.FRootName == RootName)) aif.Delete(I);
+			}
+		}
+
+		// The modules (forms, data modules) that components may refer to across roots.
+		public static readonly System.Collections.Generic.List<TFindGlobalComponent> FindGlobalComponentProcs = new System.Collections.Generic.List<TFindGlobalComponent>();
+
+		public static System.ComponentModel.Component FindGlobalComponent(string Name) {
+			foreach (TFindGlobalComponent Proc in FindGlobalComponentProcs) {
+				System.ComponentModel.Component Result = Proc(Name);
+				if (Result != null) return Result;
+			}
+			return null;
+		}
+
+		public static bool IsUniqueGlobalComponentName(string Name) {
+			return FindGlobalComponent(Name) == null;
+		}
+
+		// The identifier-to-integer maps of the integer types that have one (colours, cursors ...).
+		static readonly System.Collections.Generic.Dictionary<System.Type, TIdentToInt> IntConsts = new System.Collections.Generic.Dictionary<System.Type, TIdentToInt>();
+
+		public static void RegisterIntegerConsts(System.Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent) {
+			IntConsts[AIntegerType] = AIdentToInt;
+		}
+
+		public static TIdentToInt FindIdentToInt(System.Type AIntegerType) {
+			TIdentToInt Result;
+			return IntConsts.TryGetValue(AIntegerType, out Result) ? Result : null;
+		}
+
 		// Form flags of an object header in binary form.
 		const byte ffInherited = 1, ffChildPos = 2, ffInline = 4;
 
@@ -136,7 +257,7 @@ namespace Elrevia.Vcl.Classes {
 				case '\x0004':
 					switch (Parser.FloatType) {
 						case 's': case 'S': Writer.WriteSingle((float) Parser.TokenFloat()); break;
-						case 'c': case 'C': Writer.WriteCurrency(Parser.TokenFloat() / 10000); break;
+						case 'c': case 'C': Writer.WriteCurrency((decimal) Parser.TokenFloat() / 10000); break;
 						case 'd': case 'D': Writer.WriteDate(Parser.TokenFloat()); break;
 						default: Writer.WriteFloat(Parser.TokenFloat()); break;
 					}

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Classes
     /// <summary>
     /// Collects every registered group that contains AClass, in registration order. If
     /// AIncludeActiveGroups is set, it then adds every active group. A null AClass falls back to
-    /// Unit.ahy.ActiveClass. Every entry of Unit.ahy.ri must be a TRegGroup, because any other
+    /// Unit.ahy.ActiveClass. Every entry of Unit.ahy.FGroups must be a TRegGroup, because any other
     /// entry becomes null in the cast and throws on the next call.
     /// </summary>
     public TClassFinder([DefaultParameterValue(null), TAliasType(typeof(TPersistentClass))] TClassReference AClass, 
@@ -45,9 +45,9 @@ namespace Elrevia.Vcl.Classes
       {
         if ((object) AClass == null)
           AClass = Unit.ahy.ActiveClass;
-        for (int i = 0; i <= Unit.ahy.ri.Count - 1; i++)
+        for (int i = 0; i <= Unit.ahy.FGroups.Count - 1; i++)
         {
-          TRegGroup tRegGroup = Unit.ahy.ri[i] as TRegGroup;
+          TRegGroup tRegGroup = Unit.ahy.FGroups[i] as TRegGroup;
           if (tRegGroup.InGroup(AClass))
             this.FGroups.Add(tRegGroup);
         }
@@ -55,9 +55,9 @@ namespace Elrevia.Vcl.Classes
         {
           // A group that contains AClass and is also active is added a second time here, so
           // GetClasses visits it twice.
-          for (int i = 0; i <= Unit.ahy.ri.Count - 1; i++)
+          for (int i = 0; i <= Unit.ahy.FGroups.Count - 1; i++)
           {
-            TRegGroup tRegGroup2 = Unit.ahy.ri[i] as TRegGroup;
+            TRegGroup tRegGroup2 = Unit.ahy.FGroups[i] as TRegGroup;
             if (tRegGroup2.Active)
               this.FGroups.Add(tRegGroup2);
           }

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
+using _TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.TypInfo {
     [
         CLSCompliant(false),
@@ -66,7 +67,7 @@ namespace Elrevia.Vcl.TypInfo {
         }
 
         internal void BadIndex(int AIndex) {
-            throw EPropertyError.CreateFmt(EPropertyTypeInfoIndexError.MetaClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[1] { AIndex });
+            throw EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(EPropertyTypeInfoIndexError).TypeHandle), Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SListIndexError"), new object[1] { AIndex });
         }
 
         /// <summary>
@@ -122,7 +123,7 @@ namespace Elrevia.Vcl.TypInfo {
             // TDateTime is reported as a double float type, and Currency is checked only after the
             // Single and Double type codes.
             if (FRetFromUnderlyingType.Equals(typeof(TDateTime))) return TFloatType.ftDouble;
-            else if (FRetFromUnderlyingType.Equals(typeof(Currency))) return TFloatType.ftCurr; else {
+            else if (FRetFromUnderlyingType.Equals(typeof(decimal))) return TFloatType.ftCurr; else {
                 BadType();
                 return TFloatType.ftSingle;
             }
@@ -259,7 +260,7 @@ namespace Elrevia.Vcl.TypInfo {
                     Result = TParamFlags.pfVar;
                 else {
                     Attribute Attr;
-                    if (Unit.FindAttribute(pi.ParameterType, (_TClass)TConstantParamAttribute.MetaClass.Instance, out Attr))
+                    if (Unit.FindAttribute(pi.ParameterType, Elrevia.Delphi.Units.System.GetClassReference(typeof(TConstantParamAttribute).TypeHandle), out Attr))
                         Result = TParamFlags.pfConst;
                     else
                         Result = default(TParamFlags);
@@ -328,32 +329,32 @@ namespace Elrevia.Vcl.TypInfo {
             TObjectHelper.Free(this);
         }
 
-        public static string ClassName(TTypeData.MetaClass Self) {
+        public static string ClassName(ClassReference Self) {
             return TObjectHelper.ClassName((_TClass)Self);
         }
 
-        public static bool ClassNameIs(TTypeData.MetaClass Self, [In] string Name) {
+        public static bool ClassNameIs(ClassReference Self, [In] string Name) {
             return TObjectHelper.ClassNameIs((_TClass)Self, Name);
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static _TClass ClassParent(TTypeData.MetaClass Self) {
+        public static _TClass ClassParent(ClassReference Self) {
             return TObjectHelper.ClassParent((_TClass)Self);
         }
 
-        public static Type ClassInfo(TTypeData.MetaClass Self) {
+        public static Type ClassInfo(ClassReference Self) {
             return TObjectHelper.ClassInfo((_TClass)Self);
         }
 
-        public static bool InheritsFrom(TTypeData.MetaClass Self, _TClass AClass) {
+        public static bool InheritsFrom(ClassReference Self, _TClass AClass) {
             return TObjectHelper.InheritsFrom((_TClass)Self, AClass);
         }
 
-        public static MemberInfo MethodAddress(TTypeData.MetaClass Self, [In] string AName) {
+        public static MemberInfo MethodAddress(ClassReference Self, [In] string AName) {
             return TObjectHelper.MethodAddress((_TClass)Self, AName);
         }
 
-        public static string MethodName(TTypeData.MetaClass Self, MemberInfo ACode) {
+        public static string MethodName(ClassReference Self, MemberInfo ACode) {
             return TObjectHelper.MethodName((_TClass)Self, ACode);
         }
 
@@ -383,15 +384,15 @@ namespace Elrevia.Vcl.TypInfo {
     }
 
     public partial class EPropertyError : Exception {
-        public static Exception CreateFmt(EPropertyError.MetaClass Self, [In] string Msg, [In] params object[] Args) {
+        public static Exception CreateFmt(ClassReference Self, [In] string Msg, [In] params object[] Args) {
             return ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
 
-        public static Exception CreateHelp(EPropertyError.MetaClass Self, [In] string Msg, int AHelpContext) {
+        public static Exception CreateHelp(ClassReference Self, [In] string Msg, int AHelpContext) {
             return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
         }
 
-        public static Exception CreateFmtHelp(EPropertyError.MetaClass Self, [In] string Msg, [In] object[] Args, int AHelpContext) {
+        public static Exception CreateFmtHelp(ClassReference Self, [In] string Msg, [In] object[] Args, int AHelpContext) {
             return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         }
 
@@ -408,32 +409,32 @@ namespace Elrevia.Vcl.TypInfo {
             return TObjectHelper.ClassType(this);
         }
 
-        public static string ClassName(EPropertyError.MetaClass Self) {
+        public static string ClassName(ClassReference Self) {
             return TObjectHelper.ClassName((_TClass)Self);
         }
 
-        public static bool ClassNameIs(EPropertyError.MetaClass Self, [In] string Name) {
+        public static bool ClassNameIs(ClassReference Self, [In] string Name) {
             return TObjectHelper.ClassNameIs((_TClass)Self, Name);
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static _TClass ClassParent(EPropertyError.MetaClass Self) {
+        public static _TClass ClassParent(ClassReference Self) {
             return TObjectHelper.ClassParent((_TClass)Self);
         }
 
-        public static Type ClassInfo(EPropertyError.MetaClass Self) {
+        public static Type ClassInfo(ClassReference Self) {
             return TObjectHelper.ClassInfo((_TClass)Self);
         }
 
-        public static bool InheritsFrom(EPropertyError.MetaClass Self, _TClass AClass) {
+        public static bool InheritsFrom(ClassReference Self, _TClass AClass) {
             return TObjectHelper.InheritsFrom((_TClass)Self, AClass);
         }
 
-        public static MemberInfo MethodAddress(EPropertyError.MetaClass Self, [In] string AName) {
+        public static MemberInfo MethodAddress(ClassReference Self, [In] string AName) {
             return TObjectHelper.MethodAddress((_TClass)Self, AName);
         }
 
-        public static string MethodName(EPropertyError.MetaClass Self, MemberInfo ACode) {
+        public static string MethodName(ClassReference Self, MemberInfo ACode) {
             return TObjectHelper.MethodName((_TClass)Self, ACode);
         }
 

@@ -19,7 +19,7 @@ namespace Elrevia.Delphi.Units;
 /// implementation.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-public static class System
+public static partial class System
 {
     // Mode values of a Text record; they match Text.fmInput/fmOutput and the device factory.
     private const ushort fmInput = 0xD7B1;

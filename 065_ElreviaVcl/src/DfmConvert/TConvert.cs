@@ -17,6 +17,7 @@ namespace Elrevia.Vcl.DfmConvert
         [ComVisible(false)]
         public class @a : ClassReference
         {
+            internal static @a b;
             public @a()
             {
                 FInstanceTypeHandle = typeof(TConvert).TypeHandle;
@@ -40,11 +41,11 @@ namespace Elrevia.Vcl.DfmConvert
             byte B = default;
             try
             {
-                string E = SysUtils.Unit.ExtractFileExt(FileName);
+                string E = Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName);
                 TStream TS;
                 // Only files with a .DFM or .NFM extension are converted; AnsiCompareFileName
                 // ignores case on Windows, and every other extension yields an empty array.
-                if ((SysUtils.Unit.AnsiCompareFileName(E, ".DFM") == 0) || (SysUtils.Unit.AnsiCompareFileName(E, ".NFM") == 0))
+                if ((Elrevia.Vcl.Units.SysUtils.AnsiCompareFileName(E, ".DFM") == 0) || (Elrevia.Vcl.Units.SysUtils.AnsiCompareFileName(E, ".NFM") == 0))
                 if ((SS.Read(ref B, 1) == 1) && (B == 255))
                 {
                     SS.Position = 0L;

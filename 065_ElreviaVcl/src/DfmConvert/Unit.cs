@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.DfmConvert
             // before this unit's initialization code.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             // Unit initialization body; it is currently empty.
             c();
         }

@@ -1,0 +1,118 @@
+using System.ComponentModel;
+using System.IO;
+using Elrevia.Vcl.Classes;
+using Xunit;
+
+namespace Elrevia.Tests.P019
+{
+    public class ClassesTests
+    {
+        [Fact]
+        public void SortedStringListFindsKeepsOrderAndRoundTripsAFile()
+        {
+            TStringList List = new TStringList();
+            List.Sorted = true;
+            List.Duplicates = TDuplicates.dupIgnore;
+            foreach (string S in new[] { "pear", "Apple", "fig", "apple" }) List.Add(S);
+            Assert.Equal("Apple,fig,pear", List.CommaText);
+            int Index;
+            Assert.True(List.Find("FIG", out Index));
+            Assert.Equal(1, Index);
+            Assert.False(List.Find("kiwi", out Index));
+            Assert.Equal(2, Index);
+            List.Duplicates = TDuplicates.dupError;
+            Assert.Throws<EStringListError>(() => List.Add("PEAR"));
+            Assert.Throws<EStringListError>(() => List.Insert(0, "x"));
+
+            TStringList Pairs = new TStringList();
+            Pairs.CommaText = "a=1,\"b c=2 3\",d=";
+            Assert.Equal("2 3", Pairs.get_Values("B C"));
+            Pairs.set_Values("a", "");
+            Assert.Equal(2, Pairs.Count);
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-strings.txt");
+            Pairs.SaveToFile(FileName);
+            TStringList Loaded = new TStringList();
+            Loaded.LoadFromFile(FileName);
+            Assert.Equal(Pairs.Text, Loaded.Text);
+            File.Delete(FileName);
+        }
+
+        [Fact]
+        public void ListsAndCollectionsHoldTheirItems()
+        {
+            TList List = new TList();
+            List.Add("b"); List.Add("a"); List.Add("c");
+            List.Sort((A, B) => string.CompareOrdinal((string) A, (string) B));
+            Assert.Equal(new object[] { "a", "b", "c" }, new[] { List[0], List[1], List[2] });
+            List.Delete(0);
+            Assert.Equal(1, List.IndexOf("c"));
+            Assert.ThrowsAny<System.Exception>(() => List.Delete(5));
+
+            TCollection Items = new TCollection(new TCollectionItem.MetaTCollectionItem());
+            TCollectionItem First = Items.Add();
+            TCollectionItem Second = Items.Add();
+            Assert.Equal(2, Items.Count);
+            Assert.Same(Second, Items[1]);
+            Assert.Equal(1, Second.Index);
+            Second.Index = 0;
+            Assert.Same(First, Items[1]);
+        }
+
+        [Fact]
+        public void MemoryAndFileStreamsReadBackWhatWasWritten()
+        {
+            TMemoryStream Memory = new TMemoryStream();
+            Memory.WriteBuffer(0x12345678, 4);
+            Memory.WriteBuffer(new byte[] { 1, 2, 3 }, 3);
+            Assert.Equal(7, Memory.Size);
+            Memory.Position = 0;
+            int Value = 0;
+            Memory.ReadBuffer(ref Value, 4);
+            Assert.Equal(0x12345678, Value);
+            byte[] Rest = new byte[4];
+            Assert.Equal(3, Memory.Read(ref Rest, 0, 4));
+            Assert.Throws<EReadError>(() => Memory.ReadBuffer(Rest, 1));
+
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-stream.bin");
+            Memory.SaveToFile(FileName);
+            TFileStream File = new TFileStream(FileName, 0x20);
+            TMemoryStream Copy = new TMemoryStream();
+            Copy.CopyFrom(File, 0);
+            File.Free();
+            Assert.Equal(Memory.Size, Copy.Size);
+            Assert.Equal(3, Copy.Memory[6]);
+            System.IO.File.Delete(FileName);
+        }
+
+        public class TGauge : Component
+        {
+            public string Caption { get; set; }
+            public int Position { get; set; }
+            public double Ratio { get; set; }
+            public bool Visible { get; set; }
+            [DefaultValue(TSeekOrigin.soBeginning)] public TSeekOrigin Origin { get; set; }
+        }
+
+        [Fact]
+        public void ComponentPropertiesStreamOutAndBackIn()
+        {
+            TGauge Gauge = new TGauge { Caption = "Fuel", Position = -300, Ratio = 0.25, Visible = true, Origin = TSeekOrigin.soEnd };
+            Elrevia.Vcl.Classes.TComponentHelper.set_Name(Gauge, "Gauge1");
+            TMemoryStream Stream = new TMemoryStream();
+            TWriter Writer = new TWriter(Stream, 4096);
+            Writer.WriteRootComponent(Gauge);
+            Writer.Dispose();
+
+            Stream.Position = 0;
+            TGauge Loaded = new TGauge();
+            TReader Reader = new TReader(Stream, 4096);
+            Reader.ReadRootComponent(Loaded);
+            Assert.Equal("Gauge1", Elrevia.Vcl.Classes.TComponentHelper.get_Name(Loaded));
+            Assert.Equal("Fuel", Loaded.Caption);
+            Assert.Equal(-300, Loaded.Position);
+            Assert.Equal(0.25, Loaded.Ratio);
+            Assert.True(Loaded.Visible);
+            Assert.Equal(TSeekOrigin.soEnd, Loaded.Origin);
+        }
+    }
+}
