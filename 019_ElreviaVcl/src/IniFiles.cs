@@ -5,6 +5,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using MetaClass = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
+using TFloatFormat = Elrevia.Vcl.SysUtils.TFloatFormat;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
@@ -164,6 +166,12 @@ namespace Elrevia.Vcl
 
 	// EIniFileException
 
+}
+
+namespace Elrevia.Vcl.IniFiles
+{
+	using Elrevia.Vcl.Classes;
+
 	[Delphi.TUnitName("Elrevia.Vcl.IniFiles")]
 	public abstract partial class TCustomIniFile
 	{
@@ -295,7 +303,7 @@ namespace Elrevia.Vcl
 		  // ReadBool
 		  public virtual void WriteBool([In] string Section, [In] string Ident, bool Value)
 		  {
-		    WriteString(Section, Ident, Vcl.Units.IniFiles.Values[Value ? 1 : 0]);
+		    WriteString(Section, Ident, Elrevia.Vcl.Units.IniFiles.Values[Value ? 1 : 0]);
 		  }
 
 		  // WriteBool
@@ -331,7 +339,7 @@ namespace Elrevia.Vcl
 		      // Length / 2 truncates, so an odd trailing character is ignored: "0A1B" gives 2
 		      // bytes and "0A1" gives 1.
 		      MemStr.SetSize(MemStr.Size + ((Text?.Length ?? 0) / 2));
-		      Vcl.Units.Classes.HexToBin(Delphi.Units.System.BytesOf(Text), 0, MemStr.Memory, (int) MemStr.Position, (Text?.Length ?? 0) / 2);
+		      Vcl.Classes.Unit.HexToBin(Delphi.Units.System.BytesOf(Text), 0, MemStr.Memory, (int) MemStr.Position, (Text?.Length ?? 0) / 2);
 		      // Rewinds to the start of the decoded bytes so CopyFrom reads them. A caller's
 		      // memory stream is left positioned on them.
 		      MemStr.Position = OldPos;
@@ -483,7 +491,7 @@ namespace Elrevia.Vcl
 		        }
 		        ; // if 
 		        Buffer = new byte[(int)(MemStr.Size * 2)];
-		        Vcl.Units.Classes.BinToHex(MemStr.Memory, (int) MemStr.Position, ref Buffer, 0, (int)(MemStr.Size - MemStr.Position));
+		        Vcl.Classes.Unit.BinToHex(MemStr.Memory, (int) MemStr.Position, ref Buffer, 0, (int)(MemStr.Size - MemStr.Position));
 		        Text = Delphi.Units.System.StringOf(Buffer);
 		      }
 		      finally

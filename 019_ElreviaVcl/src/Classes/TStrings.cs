@@ -291,6 +291,17 @@ namespace Elrevia.Vcl.Classes {
 		internal bool FSorted;
 		internal bool FCaseSensitive;
 		internal TDuplicates FDuplicates;
+		internal bool FOwnsObjects;
+
+		public TStringList() {
+		}
+
+		/// <summary>
+		/// With OwnsObjects the list frees the objects of the items it deletes or clears.
+		/// </summary>
+		public TStringList(bool OwnsObjects) {
+			FOwnsObjects = OwnsObjects;
+		}
 
 		public event TNotifyEvent OnChange;
 		public event TNotifyEvent OnChanging;
@@ -365,14 +376,17 @@ namespace Elrevia.Vcl.Classes {
 		public override void Delete(int Index) {
 			CheckIndex(Index);
 			Changing();
+			object AObject = FObjects[Index];
 			FStrings.RemoveAt(Index);
 			FObjects.RemoveAt(Index);
+			if (FOwnsObjects && AObject is IDisposable) ((IDisposable) AObject).Dispose();
 			Changed();
 		}
 
 		public override void Clear() {
 			if (Count == 0) return;
 			Changing();
+			if (FOwnsObjects) foreach (object AObject in FObjects) if (AObject is IDisposable) ((IDisposable) AObject).Dispose();
 			FStrings.Clear();
 			FObjects.Clear();
 			Changed();

@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Classes {
 		/// Converts pairs of hex digits from Text at TextIndex into up to Count bytes of Buffer at
 		/// BufIndex; stops at the first byte that is not a hex digit and returns the bytes made.
 		/// </summary>
-		internal static int HexToBin(byte[] Text, int TextIndex, byte[] Buffer, int BufIndex, int Count) {
+		public static int HexToBin(byte[] Text, int TextIndex, byte[] Buffer, int BufIndex, int Count) {
 			int Result = 0;
 			while (Result < Count) {
 				int Hi = HexDigit(Text[TextIndex]), Lo = Hi < 0 ? -1 : HexDigit(Text[TextIndex + 1]);
@@ -160,6 +160,18 @@ namespace Elrevia.Vcl.Classes {
 				TextIndex += 2;
 			}
 			return Result;
+		}
+
+		/// <summary>
+		/// Writes Count bytes of Buffer from BufIndex as pairs of upper-case hex digits into Text
+		/// from TextIndex.
+		/// </summary>
+		public static void BinToHex(byte[] Buffer, int BufIndex, ref byte[] Text, int TextIndex, int Count) {
+			const string Digits = "0123456789ABCDEF";
+			for (int I = 0; I < Count; ++I) {
+				Text[TextIndex++] = (byte) Digits[Buffer[BufIndex + I] >> 4];
+				Text[TextIndex++] = (byte) Digits[Buffer[BufIndex + I] & 15];
+			}
 		}
 
 		static int HexDigit(byte C) {

@@ -319,6 +319,21 @@ namespace Elrevia.Vcl.Units
         public static string FloatToStr(double Value) => Value.ToString("G15", CultureInfo.CurrentCulture);
 
         /// <summary>
+        /// Value as Format says: ffGeneral with Precision significant digits, ffExponent,
+        /// ffFixed and ffNumber (thousands grouped) with Digits decimals.
+        /// </summary>
+        public static string FloatToStrF(double Value, Elrevia.Vcl.SysUtils.TFloatFormat Format, int Precision, int Digits)
+        {
+            switch (Format)
+            {
+                case Elrevia.Vcl.SysUtils.TFloatFormat.ffExponent: return Value.ToString("E" + (Precision - 1), CultureInfo.CurrentCulture);
+                case Elrevia.Vcl.SysUtils.TFloatFormat.ffFixed: return Value.ToString("F" + Digits, CultureInfo.CurrentCulture);
+                case Elrevia.Vcl.SysUtils.TFloatFormat.ffNumber: return Value.ToString("N" + Digits, CultureInfo.CurrentCulture);
+                default: return Value.ToString("G" + Precision, CultureInfo.CurrentCulture);
+            }
+        }
+
+        /// <summary>
         /// "True"/"False", or "-1"/"0" when UseBoolStrs is false.
         /// </summary>
         public static string BoolToStr(bool B, bool UseBoolStrs)

@@ -1,0 +1,40 @@
+using System.IO;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.IniFiles;
+using Xunit;
+
+namespace Elrevia.Tests.P019
+{
+    public class IniFilesTests
+    {
+        [Fact]
+        public void IniFilesReadAndWriteSectionsAndValues()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "p019.ini");
+            File.WriteAllText(FileName, "; drivers\r\n[MySQL]\r\nHostName = db1\r\nPort=3306\r\n\r\n[Other]\r\nA=1\r\n");
+            TMemIniFile Ini = new TMemIniFile(FileName);
+            Assert.Equal("db1", Ini.ReadString("mysql", "HOSTNAME", ""));
+            Assert.Equal(3306, Ini.ReadInteger("MySQL", "Port", 0));
+            Assert.Equal(7, Ini.ReadInteger("MySQL", "Missing", 7));
+            TStringList Names = new TStringList();
+            Ini.ReadSections(Names);
+            Assert.Equal("MySQL,Other", Names.CommaText);
+            Ini.WriteBool("Other", "Enabled", true);
+            Ini.EraseSection("MySQL");
+            Assert.False(Ini.SectionExists("MySQL"));
+            // A memory file changes the file only on UpdateFile.
+            Assert.Contains("HostName", File.ReadAllText(FileName));
+            Ini.UpdateFile();
+            Assert.Equal("[Other]\r\nA=1\r\nEnabled=1\r\n\r\n", File.ReadAllText(FileName));
+
+            TIniFile Direct = new TIniFile(FileName);
+            Direct.DeleteKey("Other", "A");
+            Direct.WriteString("New", "Key", "v");
+            TMemIniFile Reread = new TMemIniFile(FileName);
+            Assert.Equal("v", Reread.ReadString("New", "Key", ""));
+            Assert.True(Reread.ReadBool("Other", "Enabled", false));
+            Assert.False(Reread.ValueExists("Other", "A"));
+            File.Delete(FileName);
+        }
+    }
+}
