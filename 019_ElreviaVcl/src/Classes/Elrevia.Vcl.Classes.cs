@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 
 public partial class TBits
 {
@@ -174,7 +175,6 @@ public partial class TBits
 }
 
 }
-using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 namespace Elrevia.Vcl.Classes
 {
 
@@ -398,6 +398,7 @@ internal partial class TValue
 }
 namespace Elrevia.Vcl.Classes
 {
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 
 using System;
 using System.Runtime.InteropServices;

@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.Classes {
 		/// </summary>
 		public void WriteStr(string Value) {
 			byte[] Bytes = Encoding.ASCII.GetBytes(Value);
-			int Length = Math.Min(Bytes.Length, 255);
+			int Length = System.Math.Min(Bytes.Length, 255);
 			WriteByte((byte) Length);
 			a.WriteBuffer(Bytes, Length);
 		}
@@ -212,23 +212,23 @@ namespace Elrevia.Vcl.Classes {
 			}
 			switch (Elrevia.Vcl.TypInfo.Unit.KindOf(Value.GetType())) {
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkInteger: case Elrevia.Vcl.TypInfo.TTypeKind.tkWChar:
-					WriteStr(Name); WriteInteger(Convert.ToInt64(Value)); break;
+					WriteStr(Name); WriteInteger(System.Convert.ToInt64(Value)); break;
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkInt64:
-					WriteStr(Name); WriteInt64(Convert.ToInt64(Value)); break;
+					WriteStr(Name); WriteInt64(System.Convert.ToInt64(Value)); break;
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkEnumeration:
 					WriteStr(Name); WriteIdent(Value.ToString()); break;
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkSet:
 					WriteStr(Name);
 					WriteValue(TValueType.vaSet);
 					foreach (object E in Enum.GetValues(Value.GetType()))
-						if (Convert.ToInt64(E) != 0 && ((Enum) Value).HasFlag((Enum) E)) WriteStr(E.ToString());
+						if (System.Convert.ToInt64(E) != 0 && ((Enum) Value).HasFlag((Enum) E)) WriteStr(E.ToString());
 					WriteStr("");
 					break;
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkFloat:
 					WriteStr(Name);
 					if (Value is decimal) WriteCurrency((decimal) Value);
 					else if (Value is TDateTime) WriteDate((TDateTime) Value);
-					else WriteFloat(Convert.ToDouble(Value));
+					else WriteFloat(System.Convert.ToDouble(Value));
 					break;
 				case Elrevia.Vcl.TypInfo.TTypeKind.tkWString:
 					WriteStr(Name); WriteString((string) Value); break;

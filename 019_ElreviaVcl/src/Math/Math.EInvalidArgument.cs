@@ -9,7 +9,6 @@ namespace Elrevia.Vcl.Math
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Types;
-    using Elrevia.Vcl.Consts;
     using Elrevia.Vcl.Variants;
 
     public partial class EInvalidArgument : ArithmeticException

@@ -7,7 +7,6 @@ namespace Elrevia.Vcl.SysUtils
     using Elrevia.Delphi.System;
 
     using Elrevia.Vcl.Types;
-    using Elrevia.Vcl.Consts;
     using Elrevia.Vcl.Variants;
 
     public partial class TLanguages

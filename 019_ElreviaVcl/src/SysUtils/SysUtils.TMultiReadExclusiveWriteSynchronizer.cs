@@ -8,7 +8,6 @@ namespace Elrevia.Vcl.SysUtils
 
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Types;
-    using Elrevia.Vcl.Consts;
     using Elrevia.Vcl.Variants;
 
     public partial class TMultiReadExclusiveWriteSynchronizer : IReadWriteSync

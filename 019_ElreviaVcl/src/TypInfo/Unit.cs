@@ -137,9 +137,9 @@ namespace Elrevia.Vcl.TypInfo
 			Type T = P.PropertyType;
 			if (Value != null && !T.IsInstanceOfType(Value))
 			{
-				if (T.IsEnum) Value = Enum.ToObject(T, Convert.ToInt64(Value));
-				else if (T == typeof(char)) Value = (char) Convert.ToInt32(Value);
-				else if (T == typeof(TDateTime)) Value = new TDateTime(Convert.ToDouble(Value));
+				if (T.IsEnum) Value = Enum.ToObject(T, System.Convert.ToInt64(Value));
+				else if (T == typeof(char)) Value = (char) System.Convert.ToInt32(Value);
+				else if (T == typeof(TDateTime)) Value = new TDateTime(System.Convert.ToDouble(Value));
 				else if (Value is IConvertible && typeof(IConvertible).IsAssignableFrom(T)) Value = Convert.ChangeType(Value, T);
 			}
 			P.SetValue(Instance, Value, null);
@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.TypInfo
 			foreach (string Name in Value.Trim('[', ']').Split(','))
 			{
 				if (Name.Trim() == "") continue;
-				long Ordinal = Convert.ToInt64(Enum.Parse(Element, Name.Trim(), true));
+				long Ordinal = System.Convert.ToInt64(Enum.Parse(Element, Name.Trim(), true));
 				Result |= Element == ASetType ? Ordinal : 1L << (int) Ordinal;
 			}
 			return ASetType.IsEnum ? Enum.ToObject(ASetType, Result) : (object) Result;
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.TypInfo
 			if (FRetFromUnderlyingType.IsEnum)
 			{
 				long Result = long.MaxValue;
-				foreach (object V in Enum.GetValues(FRetFromUnderlyingType)) Result = Math.Min(Result, Convert.ToInt64(V));
+				foreach (object V in Enum.GetValues(FRetFromUnderlyingType)) Result = System.Math.Min(Result, System.Convert.ToInt64(V));
 				return Result;
 			}
 			switch (FTypeCode)
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.TypInfo
 			if (FRetFromUnderlyingType.IsEnum)
 			{
 				long Result = long.MinValue;
-				foreach (object V in Enum.GetValues(FRetFromUnderlyingType)) Result = Math.Max(Result, Convert.ToInt64(V));
+				foreach (object V in Enum.GetValues(FRetFromUnderlyingType)) Result = System.Math.Max(Result, System.Convert.ToInt64(V));
 				return Result;
 			}
 			switch (FTypeCode)

@@ -8,7 +8,6 @@ namespace Elrevia.Vcl.Variants
 
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Types;
-    using Elrevia.Vcl.Consts;
 
     public partial class EVariantNotAnArrayError : EVariantArrayError
     {
