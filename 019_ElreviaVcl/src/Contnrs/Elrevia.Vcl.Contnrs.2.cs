@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.RtlConsts;
+using Elrevia.Vcl.RTLConsts;
 using Elrevia.Delphi;
 namespace Elrevia.Vcl.Contnrs
 {

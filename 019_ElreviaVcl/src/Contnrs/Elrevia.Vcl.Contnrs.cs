@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Classes;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Contnrs
 {
 /// <summary>
@@ -57,7 +58,7 @@ public class TObjectList : TList
 	/// AExact the class must be exactly AClass; otherwise subclasses match too. For example, with
 	/// items of classes A, B, A and AStartAt 1, a search for A returns 2.
 	/// </summary>
-	public int FindInstanceOf([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool AExact, [System.Runtime.InteropServices.DefaultParameterValue(0)] int AStartAt)
+	public int FindInstanceOf([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool AExact, [System.Runtime.InteropServices.DefaultParameterValue(0)] int AStartAt)
 	{
 		int result = -1;
 		int i = AStartAt;
@@ -228,7 +229,7 @@ public class TComponentList : TObjectList, IDisposable
 	}
 }
 
-internal partial class TComponentListNexus : System.ComponentModel.Component, Elrevia.Vcl.Classes.bn, Elrevia.Vcl.Classes.bs
+internal partial class TComponentListNexus : System.ComponentModel.Component, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
 {
 	/// <summary>
 	/// Behaves as a single-delegate slot rather than a multicast event: add replaces any handler
@@ -265,7 +266,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.Notification(this, AComponent, Operation);
 	}
 
-	void Elrevia.Vcl.Classes.bn.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+	void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 	{
 		this.Notification(AComponent, Operation);
 	}
@@ -300,7 +301,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.SetName(this, NewName);
 	}
 
-	void Elrevia.Vcl.Classes.bn.SetName(string NewName)
+	void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName)
 	{
 		this.SetName(NewName);
 	}
@@ -316,27 +317,27 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		return Elrevia.Vcl.Classes.TComponentHelper.stored_Name(this);
 	}
 
-	[return: Elrevia.Vcl.Variants.Variant]
+	[return: Variant]
 	protected internal object GetTag()
 	{
 		return Elrevia.Vcl.Classes.TComponentHelper.GetTag(this);
 	}
 
 	[Browsable(true)]
-	[Elrevia.Vcl.Variants.Variant]
+	[Variant]
 	public object Tag
 	{
-		[return: Elrevia.Vcl.Variants.Variant]
+		[return: Variant]
 		get {
 			return GetTag();
 		}
-		[param:Elrevia.Vcl.Variants.Variant]
+		[param:Variant]
 		set {
 			SetTag(value);
 		}
 	}
 
-	protected internal void SetTag([Elrevia.Vcl.Variants.Variant] object Value)
+	protected internal void SetTag([Variant] object Value)
 	{
 		Elrevia.Vcl.Classes.TComponentHelper.SetTag(this, Value);
 	}
@@ -351,7 +352,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
 	}
 
-	void Elrevia.Vcl.Classes.bs.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+	void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
 	{
 		this.DefineProperties(Filer);
 	}
@@ -361,7 +362,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
 	}
 
-	void Elrevia.Vcl.Classes.bn.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
+	void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
 	{
 		this.GetChildren(Proc, Root);
 	}
@@ -371,7 +372,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
 	}
 
-	System.ComponentModel.Component Elrevia.Vcl.Classes.bn.GetChildOwner()
+	System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
 	{
 		return this.GetChildOwner();
 	}
@@ -381,7 +382,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
 	}
 
-	System.ComponentModel.Component Elrevia.Vcl.Classes.bn.GetChildParent()
+	System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
 	{
 		return this.GetChildParent();
 	}
@@ -391,7 +392,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
 	}
 
-	System.MarshalByRefObject Elrevia.Vcl.Classes.bs.GetOwner()
+	System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 	{
 		return this.GetOwner();
 	}
@@ -411,7 +412,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
 	}
 
-	void Elrevia.Vcl.Classes.bn.Loaded()
+	void Elrevia.Vcl.Classes.IVclComponent.Loaded()
 	{
 		this.Loaded();
 	}
@@ -421,7 +422,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
 	}
 
-	void Elrevia.Vcl.Classes.bn.PaletteCreated()
+	void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
 	{
 		this.PaletteCreated();
 	}
@@ -431,7 +432,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
 	}
 
-	void Elrevia.Vcl.Classes.bn.ReadState(Elrevia.Vcl.Classes.TReader Reader)
+	void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
 	{
 		this.ReadState(Reader);
 	}
@@ -461,7 +462,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
 	}
 
-	void Elrevia.Vcl.Classes.bn.SetChildOrder(System.ComponentModel.Component Child, int Order)
+	void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
 	{
 		this.SetChildOrder(Child, Order);
 	}
@@ -471,7 +472,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
 	}
 
-	void Elrevia.Vcl.Classes.bn.Updating()
+	void Elrevia.Vcl.Classes.IVclComponent.Updating()
 	{
 		this.Updating();
 	}
@@ -481,7 +482,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
 	}
 
-	void Elrevia.Vcl.Classes.bn.Updated()
+	void Elrevia.Vcl.Classes.IVclComponent.Updated()
 	{
 		this.Updated();
 	}
@@ -491,7 +492,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 	}
 
-	void Elrevia.Vcl.Classes.bn.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
+	void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
 	{
 		this.ValidateRename(AComponent, CurName, NewName);
 	}
@@ -501,7 +502,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
 	}
 
-	void Elrevia.Vcl.Classes.bn.ValidateContainer(System.ComponentModel.Component AComponent)
+	void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
 	{
 		this.ValidateContainer(AComponent);
 	}
@@ -511,7 +512,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
 	}
 
-	void Elrevia.Vcl.Classes.bn.ValidateInsert(System.ComponentModel.Component AComponent)
+	void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
 	{
 		this.ValidateInsert(AComponent);
 	}
@@ -521,7 +522,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
 	}
 
-	void Elrevia.Vcl.Classes.bn.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
+	void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
 	{
 		this.WriteState(Writer);
 	}
@@ -630,7 +631,7 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 		Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
 	}
 
-	void Elrevia.Vcl.Classes.bs.AssignTo(MarshalByRefObject Dest)
+	void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 	{
 		this.AssignTo(Dest);
 	}
@@ -651,43 +652,43 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.TClass ClassType()
+	public Elrevia.Delphi.ClassReference ClassType()
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassType(this);
 	}
 
-	public static string ClassName(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
+	public static string ClassName(global::Elrevia.Delphi.ClassReference Self)
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 	}
 
-	public static bool ClassNameIs(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, [In] string Name)
+	public static bool ClassNameIs(global::Elrevia.Delphi.ClassReference Self, [In] string Name)
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static Elrevia.Delphi.TClass ClassParent(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
+	public static Elrevia.Delphi.ClassReference ClassParent(global::Elrevia.Delphi.ClassReference Self)
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 	}
 
-	public static System.Type ClassInfo(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self)
+	public static System.Type ClassInfo(global::Elrevia.Delphi.ClassReference Self)
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, Elrevia.Delphi.TClass AClass)
+	public static bool InheritsFrom(global::Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass)
 	{
 		return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
-	public static MemberInfo MethodAddress(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, [In] string AName)
+	public static MemberInfo MethodAddress(global::Elrevia.Delphi.ClassReference Self, [In] string AName)
 	{
 		return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 	}
 
-	public static string MethodName(Elrevia.Vcl.Contnrs.TComponentListNexus.MetaClass Self, MemberInfo ACode)
+	public static string MethodName(global::Elrevia.Delphi.ClassReference Self, MemberInfo ACode)
 	{
 		return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 	}
@@ -719,61 +720,60 @@ internal partial class TComponentListNexus : System.ComponentModel.Component, El
 public class TClassList : TList
 {
 	[return: TAliasType(typeof(TClass))]
-	protected internal Elrevia.Delphi.TClass GetItems(int Index)
+	protected internal Elrevia.Delphi.ClassReference GetItems(int Index)
 	{
 		return Elrevia.Delphi.Units.System.ClassOf(base[Index]);
 	}
 
-	protected internal void SetItems(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
+	protected internal void SetItems(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 	{
 		// The class reference is stored as an object so the untyped base list can hold it.
 		base[Index] = AClass as object;
 	}
 
-	public int Add([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
+	public int Add([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 	{
 		return base.Add(AClass as object);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.TClass Extract([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass Item)
+	public Elrevia.Delphi.ClassReference Extract([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference Item)
 	{
 		// The base Extract returns the removed object, which is converted back to a class
 		// reference.
 		return Elrevia.Delphi.Units.System.ClassOf(base.Extract(Item as object));
 	}
 
-	public int Remove([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
+	public int Remove([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 	{
 		return base.Remove(AClass as object);
 	}
 
-	public int IndexOf([TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
+	public int IndexOf([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 	{
 		return base.IndexOf(AClass as object);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.TClass First()
+	public Elrevia.Delphi.ClassReference First()
 	{
 		return Elrevia.Delphi.Units.System.ClassOf(base.First());
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.TClass Last()
+	public Elrevia.Delphi.ClassReference Last()
 	{
 		return Elrevia.Delphi.Units.System.ClassOf(base.Last());
 	}
 
-	public void Insert(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.TClass AClass)
+	public void Insert(int Index, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 	{
 		base.Insert(Index, AClass as object);
 	}
 
 	[System.Runtime.CompilerServices.IndexerName("Items")]
 	[Browsable(false)]
-	public Elrevia.Delphi.TClass this[int Index] {
+	public Elrevia.Delphi.ClassReference this[int Index] {
 		[return: TAliasType(typeof(TClass))]
 		get {
 			return GetItems(Index);

@@ -243,14 +243,14 @@ namespace Elrevia.Vcl.Contnrs
         public void Free() => TObjectHelper.Free(this);
         [return: TAliasType(typeof(TClass))]
         public ClassReference ClassType() => TObjectHelper.ClassType(this);
-        public static string ClassName(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassName(Self);
-        public static bool ClassNameIs(TCustomBucketList.MetaClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
+        public static string ClassName(Elrevia.Delphi.ClassReference Self) => TObjectHelper.ClassName(Self);
+        public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
         [return: TAliasType(typeof(TClass))]
-        public static ClassReference ClassParent(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassParent(Self);
-        public static Type ClassInfo(TCustomBucketList.MetaClass Self) => TObjectHelper.ClassInfo(Self);
-        public static bool InheritsFrom(TCustomBucketList.MetaClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
-        public static MemberInfo MethodAddress(TCustomBucketList.MetaClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
-        public static string MethodName(TCustomBucketList.MetaClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
+        public static ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) => TObjectHelper.ClassParent(Self);
+        public static Type ClassInfo(Elrevia.Delphi.ClassReference Self) => TObjectHelper.ClassInfo(Self);
+        public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
+        public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
         public void Dispatch(ref object Message) => TObjectHelper.Dispatch(this, ref Message);
         static TCustomBucketList()

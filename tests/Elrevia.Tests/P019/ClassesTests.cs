@@ -48,6 +48,18 @@ namespace Elrevia.Tests.P019
             Assert.Equal(1, List.IndexOf("c"));
             Assert.ThrowsAny<System.Exception>(() => List.Delete(5));
 
+            // An owning object list frees what it deletes; Extract hands an item back unfreed.
+            Elrevia.Vcl.Contnrs.TObjectList Owned = new Elrevia.Vcl.Contnrs.TObjectList();
+            Component Kept = new Component(), Freed = new Component();
+            bool KeptFreed = false, FreedFreed = false;
+            Kept.Disposed += (S, E) => KeptFreed = true;
+            Freed.Disposed += (S, E) => FreedFreed = true;
+            Owned.Add(Kept); Owned.Add(Freed);
+            Owned.Extract(Kept);
+            Owned.Delete(0);
+            Assert.True(FreedFreed);
+            Assert.False(KeptFreed);
+
             TCollection Items = new TCollection(new TCollectionItem.MetaTCollectionItem());
             TCollectionItem First = Items.Add();
             TCollectionItem Second = Items.Add();
