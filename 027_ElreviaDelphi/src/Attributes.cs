@@ -21,7 +21,7 @@ public class TAliasAttribute : Attribute
 /// Base of the classes that only give a type a distinct name; they hold no data.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-public class TUniqueTypeModifier
+public class TUniqueTypeModifier : global::System.Attribute
 {
 }
 
@@ -105,7 +105,7 @@ public class TUnsignedSubrangeAttribute : Attribute
 /// Names the element enum of a set enum: bit n of the set is element ordinal n.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-[AttributeUsage(AttributeTargets.Enum)]
+[AttributeUsage(AttributeTargets.Enum | AttributeTargets.Class)]
 public class TSetElementTypeAttribute : Attribute
 {
     public Type ElementType { get; }

@@ -5,7 +5,9 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
+using EParserErrorClass = Elrevia.Delphi.ClassReference;
     
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.Classes {
 
   public partial class EParserError : Exception

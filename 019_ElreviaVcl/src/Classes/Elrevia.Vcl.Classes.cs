@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 
 public partial class TBits
 {
@@ -397,6 +398,7 @@ internal partial class TValue
 }
 namespace Elrevia.Vcl.Classes
 {
+using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 
 using System;
 using System.Runtime.InteropServices;

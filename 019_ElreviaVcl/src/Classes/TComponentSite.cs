@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Classes;
 using System.ComponentModel;
 namespace Elrevia.Vcl.Classes
@@ -11,7 +10,7 @@ namespace Elrevia.Vcl.Classes
 	/// </summary>
 	public partial class TComponentSite : global::System.ComponentModel.ISite, global::System.IServiceProvider
 	{
-		internal global::System.ComponentModel.IContainer Container
+		public global::System.ComponentModel.IContainer Container
 		{
 			get
 			{
@@ -21,7 +20,7 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal global::System.ComponentModel.IComponent Component
+		public global::System.ComponentModel.IComponent Component
 		{
 			get
 			{
@@ -29,7 +28,7 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal bool DesignMode
+		public bool DesignMode
 		{
 			get
 			{
@@ -37,12 +36,12 @@ namespace Elrevia.Vcl.Classes
 			}
 		}
 		
-		protected internal string Name { get { return FComponentName; } set { FComponentName = value; } }
+		public string Name { get { return FComponentName; } set { FComponentName = value; } }
 		
 		/// <summary>
 		/// No services are offered: every service type, known or not, yields null.
 		/// </summary>
-		protected internal object GetService(global::System.Type serviceType)
+		public object GetService(global::System.Type serviceType)
 		{
 			return null;
 		}
@@ -72,7 +71,7 @@ namespace Elrevia.Vcl.Classes
 			// The name is set on the child before insertion, so the child already carries it when
 			// the owner takes it in.
 			global::System.ComponentModel.Component lComponent = Component as global::System.ComponentModel.Component;
-			(Elrevia.Delphi.Units.System.GetHelper(lComponent, typeof(TComponentHelper)) as TComponentHelper).Name = Name;
+			TComponentHelper.set_Name(lComponent, Name);
 			this.Add(Component);
 		}
 		
@@ -101,7 +100,7 @@ namespace Elrevia.Vcl.Classes
 		}
 		
 		[global::System.Runtime.InteropServices.ComVisible(false), global::System.CLSCompliant(false)]
-		public partial class TInstance : Elrevia.Delphi.TClass
+		public partial class TInstance : Elrevia.Delphi.ClassReference
 		{
 			public TInstance()
 			{
@@ -123,8 +122,8 @@ namespace Elrevia.Vcl.Classes
 			
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public Elrevia.Delphi.TClass ClassType()
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -139,8 +138,8 @@ namespace Elrevia.Vcl.Classes
 			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
-		public static Elrevia.Delphi.TClass ClassParent(TComponentSite.TInstance Self)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TComponentSite.TInstance Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
@@ -150,7 +149,7 @@ namespace Elrevia.Vcl.Classes
 			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 		
-		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.TClass AClass)
+		public static bool InheritsFrom(TComponentSite.TInstance Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
