@@ -18,10 +18,11 @@ public class TAliasAttribute : Attribute
 }
 
 /// <summary>
-/// Base of the classes that only give a type a distinct name; they hold no data.
+/// Base of the classes that only give a type a distinct name; they hold no data. Parameters are
+/// marked with them as attributes ([Variant], [OleVariant]).
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-public class TUniqueTypeModifier
+public class TUniqueTypeModifier : Attribute
 {
 }
 

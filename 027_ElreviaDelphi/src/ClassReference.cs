@@ -52,4 +52,12 @@ public class ClassReference
         ClassReference Result = FClassParent;
         return Result;
     }
+
+    /// <summary>
+    /// The class reference of a type, as the class methods that take Self as a System.Type cast it.
+    /// </summary>
+    public static explicit operator ClassReference(Type AType)
+    {
+        return AType == null ? null : Units.System.GetClassReference(AType.TypeHandle);
+    }
 }

@@ -739,7 +739,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 
   }
 	/// <summary>
-	/// This is a type alias whose original type is TCLRDOMNode.x.
+	/// This is a type alias whose original type is TCLRDOMNode.
 	/// </summary>
 	public class TCLRDOMNodeClass : TAliasTypeBase
 	{
@@ -748,7 +748,7 @@ namespace Elrevia.Vcl.ClrXmlDom
 		}
 		public System.Type GetOriginalType()
 		{
-			return typeof (TCLRDOMNode.x);
+			return typeof (TCLRDOMNode);
 		}
 	}
 	/// <summary>

@@ -27,5 +27,15 @@ namespace Elrevia.Vcl.XmlDom
             // callers should not assume either.
             get;
         }
+
+        int errorCode { get; }
+
+        string url { get; }
+
+        string reason { get; }
+
+        string srcText { get; }
+
+        int line { get; }
     }
 }

@@ -11,6 +11,8 @@ namespace Elrevia.Vcl.XmlDom
     /// </summary>
     public interface IDOMPersist
     {
+        string xml { get; }
+
         #region Methods
         /// <summary>
         /// Method asyncLoadState
