@@ -46,6 +46,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			Refactoring, //// Refactoring
 			Temporary, ///< Temporary
 			OCL, ///< Ocl
+			LibraryInformation, ///< Messages of the libraries the modules use
 		}
 
 		/// <summary>
@@ -231,6 +232,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			traceCategoryHT.Add (TraceCategory.Refactoring, "Refactoring");
 			traceCategoryHT.Add (TraceCategory.Temporary, "Temporary");
 			traceCategoryHT.Add (TraceCategory.OCL, "Ocl");
+			traceCategoryHT.Add (TraceCategory.LibraryInformation, "Library.Information");
 			traceCategoryHT.Add (TraceCategory.Unspecified, "Unspecified");
 
 			// initiate display HashTable with enabled category list
@@ -289,6 +291,7 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 				DebugMonitor.TraceCategory.Refactoring,
 				DebugMonitor.TraceCategory.Temporary,
 				DebugMonitor.TraceCategory.OCL,
+				DebugMonitor.TraceCategory.LibraryInformation,
 			};
 		}
 

@@ -2,6 +2,7 @@ using System;
 using java.lang;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using com.tormera.modules.impl.ocl.model;
+using MetaInfo = com.tormera.modules.impl.ocl.model.MetaInfo;
 using Elrevia.Together.InternalAPI.Diagnostics;
 
 namespace com.tormera.modules.impl.ocl.cs.haders

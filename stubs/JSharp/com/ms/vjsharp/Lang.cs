@@ -78,6 +78,7 @@ namespace com.ms.vjsharp.lang
         public static int lastIndexOf(string s, string str) { return s.LastIndexOf(str, StringComparison.Ordinal); }
         public static int lastIndexOf(string s, int ch) { return s.LastIndexOf((char)ch); }
         public static bool startsWith(string s, string prefix) { return s.StartsWith(prefix, StringComparison.Ordinal); }
+        public static bool startsWith(string s, string prefix, int offset) { return offset >= 0 && offset <= s.Length && string.CompareOrdinal(s, offset, prefix, 0, prefix.Length) == 0 && s.Length - offset >= prefix.Length; }
         public static bool endsWith(string s, string suffix) { return s.EndsWith(suffix, StringComparison.Ordinal); }
         public static string replace(string s, char oldChar, char newChar) { return s.Replace(oldChar, newChar); }
         public static string toLowerCase(string s) { return s.ToLowerInvariant(); }
