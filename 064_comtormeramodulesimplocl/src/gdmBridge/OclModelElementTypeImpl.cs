@@ -123,7 +123,7 @@ namespace com.tormera.modules.impl.ocl.gdmBridge {
 		}
 		
 		private void  initialize() {
-			Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess modelAccess = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance();
+			Elrevia.Together.OpenAPI3.Model.Elements.Model modelAccess = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance();
 			
 			Elrevia.Together.OpenAPI3.Model.Elements.Entity[] incomingLinks = modelAccess.GetIncomingLinks(this.entity);
 	
