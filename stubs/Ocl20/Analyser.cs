@@ -60,7 +60,7 @@ namespace uk.ac.kent.cs.ocl20.semantics.analyser
                 Classifier type = LookupClassifier(c.PathName);
                 if (type == null)
                 {
-                    log.reportError("Unknown classifier " + string.Join("::", c.PathName.ToArray()), c.Location, c.Location);
+                    log.reportError("Unknown classifier " + string.Join("::", c.PathName.ToArray()), c.Location, uk.ac.kent.cs.ocl20.syntax.parser.OclParserImpl.End(c.Location));
                     continue;
                 }
                 VariableDeclaration self = new VariableDeclaration("self", type, null);
@@ -87,7 +87,7 @@ namespace uk.ac.kent.cs.ocl20.semantics.analyser
 
         private void Fail(string message, Symbol at)
         {
-            log.reportError(message, at, at);
+            log.reportError(message, at, uk.ac.kent.cs.ocl20.syntax.parser.OclParserImpl.End(at));
             throw new AnalysisError();
         }
 

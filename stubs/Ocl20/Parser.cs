@@ -159,8 +159,15 @@ namespace uk.ac.kent.cs.ocl20.syntax.parser
 
         private void Fail(string message, Symbol at)
         {
-            log.reportError(message, at, at);
+            log.reportError(message, at, End(at));
             throw new ParseError();
+        }
+
+        /// <summary>Where a token ends (at least one column on), as the end of an error's span.</summary>
+        public static Symbol End(Symbol at)
+        {
+            int length = at.value == null ? 1 : System.Math.Max(1, (at.sym == STRING ? ((string)at.value).Length + 2 : at.value.ToString().Length));
+            return new Symbol(at.sym, at.left, at.right + length, at.value);
         }
 
         private Symbol Peek { get { return tokens[pos]; } }

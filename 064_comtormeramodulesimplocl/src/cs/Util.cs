@@ -1,6 +1,6 @@
 using System;
 using java.lang;
-namespace com.tormera.modules.impl.ocl.cs{public class Util{public const string DEFAULT_PACKAGE="<default>";public const string ORIGINAL_PACKAGE_SEPARATOR=".";public const string TYPE_SEPARATOR=":";public const string PACKAGE_SEPARATOR="::";public const string PARAMETER_SEPARATOR=",";public const string TOKEN_SEPARATOR=" ";public const string CONTEXT_TOKEN="context";public const string INV_PREFIX="inv: ";public const System.Char LINE_SEPARATOR_CHAR='\n';public static string LINE_SEPARATOR;public static string convertToOCL(string modelFQName){
+namespace com.tormera.modules.impl.ocl.cs{public class Util{public const string DEFAULT_PACKAGE="<default>";public const string ORIGINAL_PACKAGE_SEPARATOR=".";public const string TYPE_SEPARATOR=":";public const string PACKAGE_SEPARATOR="::";public const string PARAMETER_SEPARATOR=",";public const string TOKEN_SEPARATOR=" ";public const string CONTEXT_TOKEN="context";public const string INV_PREFIX="inv: ";public const System.Char LINE_SEPARATOR_CHAR='\n';public static string LINE_SEPARATOR=LINE_SEPARATOR_CHAR.ToString();public static string convertToOCL(string modelFQName){
 	string tmp;
 	if(modelFQName!=null){
 		tmp=com.ms.vjsharp.lang.StringImpl.replace(modelFQName,' ','_');

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P064
+{
+    public class OclCheckTests
+    {
+        static string Run(out int result, params string[] args)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                result = IdeHost.Jobs064.OclCheck(args);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void AnalysesAndEvaluatesAConstraintForSelf()
+        {
+            int result;
+            const string constraint = "context Integer inv positive: self > 0 and Sequence{1..self}->select(i | i mod 2 = 0)->size() = 2";
+            Assert.Equal("inv positive: True", Run(out result, constraint, "5").Trim());
+            Assert.Equal(0, result);
+            Assert.Equal("inv positive: False", Run(out result, constraint, "-5").Trim());
+        }
+
+        [Fact]
+        public void MarksWhatDoesNotParseOrResolveWhereItStands()
+        {
+            int result;
+            Assert.Equal("error 1:54: Unknown operation foo of Integer", Run(out result, "context Integer inv: let d = self * 2 in d > 1 and d.foo()", "1").Trim());
+            Assert.Equal(1, result);
+            Assert.Equal("error 1:9: Unknown classifier Person", Run(out result, "context Person inv: self.age >= 0").Trim());
+            Assert.StartsWith("error 1:", Run(out result, "context Integer inv: (self").Trim());
+        }
+    }
+}
