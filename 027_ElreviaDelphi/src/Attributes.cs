@@ -18,11 +18,10 @@ public class TAliasAttribute : Attribute
 }
 
 /// <summary>
-/// Base of the classes that only give a type a distinct name; they hold no data. Parameters are
-/// marked with them as attributes ([Variant], [OleVariant]).
+/// Base of the classes that only give a type a distinct name; they hold no data.
 /// </summary>
 [TUnitName("Elrevia.Delphi.System")]
-public class TUniqueTypeModifier : Attribute
+public class TUniqueTypeModifier : global::System.Attribute
 {
 }
 
