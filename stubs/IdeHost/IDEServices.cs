@@ -19,6 +19,11 @@ namespace IdeHost
         {
             services[typeof(IOTAService)] = new OTAService();
             services[typeof(Elrevia.Studio.Interop.IInteropMessageService)] = new MessageView();
+            services[typeof(IOTAModuleServices)] = new FileModuleServices();
+            services[typeof(IOTAFileHistoryManager)] = new FileHistory();
+            services[typeof(IRefactoringUserInterface)] = new RefactoringView();
+            services[typeof(IOTAModuleHandlerGauntletService)] = services[typeof(IOTAModuleServices)];
+            services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();
         }
 
         public int AddOTAExtension(object extension)

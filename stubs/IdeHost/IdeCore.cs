@@ -42,6 +42,10 @@ namespace IdeHost
                 core.SetApplicationSettingsFile(Path.Combine(RootDirectory, "IdeHost.settings"), Path.Combine(dataDirectory, "IdeHost.settings"));
                 core.LoadIDEAddIns();
                 core.CreateServices();
+                // The host application's virtual file service calls the core's exported
+                // functions; the core's files are served here instead.
+                ElreviaIDE.Services.RemoveService(typeof(IOTAVirtualFileService));
+                ElreviaIDE.Services.AddService(typeof(IOTAVirtualFileService), new VirtualFiles());
                 core.LicenseServices = new LicenseService();
                 core.EnvOptionsServices = new EnvOptionsService();
                 core.PaletteServices = new PaletteServices();
@@ -58,6 +62,9 @@ namespace IdeHost
         /// A part adds its entry here, one line each.
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
+            Elrevia.Vcl.Design.Units.Refactoring.IDERegister,
+            Elrevia.SCI.Initializer.IDERegister,
+            Elrevia.Studio.CPP.Intialize.IDERegister,
         };
     }
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
 using com.elrevia.tg.sci.enums;
-using Elrevia.SCI.Impl.Refactoring;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -467,7 +466,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		{
 			// Nested classes default to PRIVATE and top-level ones to PACKAGE.
 			if (this.Owner is SourceClassPart)	// Inner class has PRIVATE as default
-				return SciProperty.PRIVATE;	
+				return SciProperty.Private;	
 			else								// Outter class has PACKAGE as default
 				return SciProperty.PACKAGE;	
 		}

@@ -1,6 +1,5 @@
 using System;
 
-using Elrevia.JSci.NodeBase;
 
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -9,14 +8,14 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// variable interfaces.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceEvent : SourceCompoundMember, Elrevia.SCI.SciField
+	public abstract class SourceEvent : SourceCompoundMember, Elrevia.SCI.SciField, com.elrevia.tg.sci.SciVariable
 	{
 		public SourceEvent(SourceFile file, SourceObject owner)
-			: base(SciElementKind.EVENT, file, owner)
+			: base(SciElementKind.Event, file, owner)
 		{
 		}
 
-		public override void AdjustNode(Elrevia.JSci.NodeBase.INode n)
+		public override void AdjustNode(INode n)
 		{
 			base.AdjustNode(n);
 		}

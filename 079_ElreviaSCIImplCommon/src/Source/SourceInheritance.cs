@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using Elrevia.SCI;
-using Elrevia.SCI.Spec;
 using Elrevia.SCI.Ext;
 namespace Elrevia.SCI.Impl.Common.Source
 {
@@ -10,7 +9,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 	/// Used for base types and implemented interfaces.
 	/// </summary>
 	[Serializable]
-	public abstract class SourceInheritance: SourceElement, SourceReferenceEx, SciInheritance, SciReference
+	public abstract class SourceInheritance: SourceElement, SourceReferenceEx, SciInheritance, SciReference, com.elrevia.tg.sci.SciInheritance, com.elrevia.tg.sci.SciReference
 	{
 		/// <summary>
 		/// Bare type name without any qualifier or type arguments; it is also the whole text
@@ -30,7 +29,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// </summary>
 		protected abstract void doSetReferenceText(string newText);
 		
-		public SourceInheritance(SourceFile file, SourceObject owner) : base(SciElementKind.INHERITANCE, file, owner) {}
+		public SourceInheritance(SourceFile file, SourceObject owner) : base(SciElementKind.Inheritance, file, owner) {}
 
 		/// <summary>
 		/// Both steps run inside one updater so that the text removal and the detachment from the
@@ -71,6 +70,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 		/// <summary>
 		/// Returns the raw list, which is null for a non-parametrized reference.
 		/// </summary>
+		// Read from the file's own text.
+		bool SourceReferenceEx.UpdateNeeded => false;
 		IEnumerable SourceReferenceEx.Parameters {
 			get { return parameters; }
 		}
@@ -278,11 +279,11 @@ namespace Elrevia.SCI.Impl.Common.Source
 				SciElementKind ownerClassKind = 
 					((SourceClassPart)Owner).GetCorrespondingClass().Kind;
 				switch (ownerClassKind) {
-					case SciElementKind.CLASS : 
+					case SciElementKind.Class : 
 						return !Owner.file.Helper.Identification.isExtends(this, ownerClassKind);
-					case SciElementKind.INTERFACE : 
+					case SciElementKind.Interface : 
 						return false;
-					case SciElementKind.STRUCT : 
+					case SciElementKind.Struct : 
 						return true;
 						
 					default: return false;

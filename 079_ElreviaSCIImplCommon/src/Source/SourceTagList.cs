@@ -5,7 +5,6 @@ using System.Collections;
 
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SI.CSharpGrammar.Impl;
 using Elrevia.SCI.Impl.JSciEnum;
 using Elrevia.SCI.Impl.Common;
 
@@ -13,7 +12,7 @@ using Elrevia.SCI.Impl.Common;
 namespace Elrevia.SCI.Impl.Common.Source
 {
 	[Serializable]
-	internal class SourceTagList : SciTagList
+	internal class SourceTagList : SciTagList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciTagList
 	{
 
 		const string TG_PROPERTY_SECTION = "TgData";
