@@ -1,5 +1,6 @@
 using System;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl
 {

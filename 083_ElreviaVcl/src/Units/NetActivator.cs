@@ -22,8 +22,8 @@ namespace Elrevia.Vcl.Units
         static NetActivator()
         {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 
             NetActivator.Initialize();
         }
