@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.CategoryButtons
 {
 	[TUnitName("Elrevia.Vcl.CategoryButtons")]
 	public abstract class TBaseButtonItem : TBaseItem

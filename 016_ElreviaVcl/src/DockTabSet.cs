@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.DockTabSet")]
   public partial class TCaptionedTabDockTree : TCaptionedDockTree, IAlternateDockHost

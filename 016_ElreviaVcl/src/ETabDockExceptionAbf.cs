@@ -2,7 +2,7 @@ using System;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.DockTabSet")]
     public partial class ETabDockException : System.Exception

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Dialogs
 {
 	#region Component TFileOpenDialog
 	/// <summary>

@@ -4,7 +4,7 @@ using System.ComponentModel.Design.Serialization;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.AppEvnts
 {
     /// <summary>
     /// Component published for forms: every event is a thin pass-through to the shared base, so

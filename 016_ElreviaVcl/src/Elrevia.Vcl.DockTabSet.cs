@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
 	/// <summary>
 	/// Type: TDockTabSet

@@ -3,7 +3,7 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
 	/// <summary>
 	///    Represents a collection of <see cref="TRowItem">TRowItem</see> objects.

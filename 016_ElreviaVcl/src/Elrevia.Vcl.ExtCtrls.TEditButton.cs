@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.ExtCtrls {
     using System;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;

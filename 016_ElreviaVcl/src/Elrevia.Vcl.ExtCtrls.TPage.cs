@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
   using Elrevia.Delphi.Units;
   using Elrevia.Delphi;

@@ -11,7 +11,7 @@ using Elrevia.Vcl.Design;
 using Elrevia.Vcl.Units;
 using Debug = System.Diagnostics.Debug;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
 	[TUnitName("Elrevia.Vcl.ExtCtrls")]
 	public class TCategoryPanel : TCustomCategoryPanel

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Tabs
 {
 	[TUnitName("Elrevia.Vcl.Tabs")]
 	public partial class TTabList : TStringList

@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Graphics
 {
 	using System;
 	using System.Runtime.InteropServices;

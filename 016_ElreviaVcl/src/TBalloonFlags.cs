@@ -3,7 +3,7 @@ using Microsoft.Win32;
 using Elrevia.Delphi;
 
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
 	/// <summary>
 	/// Summary description for TBalloonFlags.

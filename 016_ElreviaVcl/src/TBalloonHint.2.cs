@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.Controls {
     using Elrevia.Vcl.Units;
 
     [TUnitNameAttribute("Elrevia.Vcl.Controls")]

@@ -6,7 +6,7 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.ExtCtrls {
     /// <summary>
     /// Records the unit name that this type is filed under for streaming and designer lookup.
     /// Changing it alters how saved layouts locate the class.

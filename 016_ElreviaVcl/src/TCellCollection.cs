@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ExtCtrls")]
     public class TCellCollection : TOwnedCollection

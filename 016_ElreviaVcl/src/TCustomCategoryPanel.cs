@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using Elrevia.Vcl;
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ExtCtrls")]
     public partial class TCustomCategoryPanel : Elrevia.Vcl.TCustomPanel

@@ -6,7 +6,7 @@ using System.Security.Permissions;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.StdCtrls
 {
     [TUnitName("Elrevia.Vcl.StdCtrls")]
     public partial class TCustomEdit : TWinControl

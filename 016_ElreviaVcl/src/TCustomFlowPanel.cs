@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
     [TUnitName("Elrevia.Vcl.ExtCtrls")]
     public class TCustomFlowPanel : Elrevia.Vcl.TCustomPanel

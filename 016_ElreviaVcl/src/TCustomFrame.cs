@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.Forms {
     using Elrevia.Vcl.Units;
 
     [TUnitNameAttribute("Elrevia.Vcl.Forms")]

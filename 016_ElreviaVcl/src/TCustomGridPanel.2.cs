@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
 	using Elrevia.Delphi;
 	using Elrevia.Vcl.Units;

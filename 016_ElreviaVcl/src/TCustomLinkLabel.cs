@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ExtCtrls
 {
   [TUnitName("Elrevia.Vcl.ExtCtrls")]
   public partial class TCustomLinkLabel : TWinControl

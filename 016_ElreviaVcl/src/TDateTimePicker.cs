@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl;
+namespace Elrevia.Vcl.ComCtrls;
 
 using System;
 using System.ComponentModel;

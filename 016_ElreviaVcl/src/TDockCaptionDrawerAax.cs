@@ -2,7 +2,7 @@ using System;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.CaptionedDockTree
 {
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.CaptionedDockTree")]
     public partial class TDockCaptionDrawer

@@ -6,7 +6,7 @@ using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using Component = System.ComponentModel.Component;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
   [TUnitName("Elrevia.Vcl.DockTabSet")]
   public class TDockTabSet : TTabSet

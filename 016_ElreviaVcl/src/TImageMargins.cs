@@ -1,6 +1,6 @@
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.StdCtrls
 {
   using System;
   using System.ComponentModel;

@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.CategoryButtons
 {
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;

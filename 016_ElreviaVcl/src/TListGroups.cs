@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ComCtrls
 {
 	[TUnitName("Elrevia.Vcl.ComCtrls")]
 	public partial class TListGroups : TCollection

@@ -1,7 +1,7 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ComCtrls
 {
     /// <summary>
     /// Only two styles exist. Gradient options apply only alongside them.

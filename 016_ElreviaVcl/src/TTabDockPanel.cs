@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
     using Elrevia.Delphi;
     using Elrevia.Vcl.Units;

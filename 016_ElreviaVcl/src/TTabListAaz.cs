@@ -2,7 +2,7 @@ using System;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Tabs
 {
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.Tabs")]
     public partial class TTabList : TStringList

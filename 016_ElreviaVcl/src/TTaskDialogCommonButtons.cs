@@ -1,7 +1,7 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Dialogs
 {
     /// <summary>
     /// Bit = 1 &lt;&lt; ordinal of TTaskDialogCommonButton, so tcbClose (ordinal 5) is 0x20. Any

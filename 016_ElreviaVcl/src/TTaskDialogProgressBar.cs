@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Dialogs
 {
 	[TUnitName("Elrevia.Vcl.Dialogs")]
 	public class TTaskDialogProgressBar 

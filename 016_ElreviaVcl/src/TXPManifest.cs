@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.XPMan
 {
 	[System.ComponentModel.Design.Serialization.RootDesignerSerializer("", "", false)]
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.XPMan")]

@@ -9,7 +9,7 @@ using GlobalTypes = Elrevia.Vcl.Units.GlobalTypes;
 using Messages = Elrevia.Vcl.Units.Messages;
 using Windows = Elrevia.Vcl.Units.Windows;
 
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.StdCtrls {
   [TUnitName("Elrevia.Vcl.StdCtrls")]
   public class TCustomComboBox : Elrevia.Vcl.TCustomCombo {
     internal void SetCharCase(Elrevia.Vcl.TEditCharCase Value) {
