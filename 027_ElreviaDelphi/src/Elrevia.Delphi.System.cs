@@ -1087,6 +1087,16 @@ namespace Elrevia.Delphi
 		{
 		}
 
+		public long MinValue { get; }
+		public long MaxValue { get; }
+
+		public TSubrangeAttribute(long AMinValue, long AMaxValue)
+			: base()
+		{
+			MinValue = AMinValue;
+			MaxValue = AMaxValue;
+		}
+
 		[ComVisible(false)]
 		[CLSCompliant(false)]
 		public class SubrangeAttributeFactory : ClassReference

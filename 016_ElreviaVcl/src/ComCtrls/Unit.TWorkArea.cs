@@ -46,13 +46,13 @@ namespace Elrevia.Vcl.ComCtrls
 
         #region Public methods.
 
-        public override void SetDisplayName([In] String Value)
+        protected override void SetDisplayName([In] String Value)
         {
             FDisplayName = Value;
             Changed(true);
         }
 
-        public override String GetDisplayName()
+        protected override String GetDisplayName()
         {
             // Returns the stored name as-is, empty by default, with no fallback.
             return (FDisplayName);

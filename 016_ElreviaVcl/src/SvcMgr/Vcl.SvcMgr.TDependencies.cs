@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.SvcMgr
 		#endregion
 		
 		#region Set/Get Implementations
-		protected internal override MarshalByRefObject GetOwner()
+		protected override MarshalByRefObject GetOwner()
 		{
 			return FOwner;
 		}

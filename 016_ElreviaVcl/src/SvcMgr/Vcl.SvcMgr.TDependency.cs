@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.SvcMgr
 		/// <summary>
 		/// Falls back to the base display name when Name is empty.
 		/// </summary>
-		protected internal override string GetDisplayName()
+		protected override string GetDisplayName()
 		{
 			if (!string.IsNullOrEmpty(Name)) return Name;
 			else		   return base.GetDisplayName();
