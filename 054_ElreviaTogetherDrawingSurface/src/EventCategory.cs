@@ -119,5 +119,14 @@ namespace Elrevia.Together.DrawingSurface {
 		/// Corresponds to <see cref="ShapeEvent.PROPERTY_CHANGED"/>
 		/// </summary>
 		public const int PROPERTY_CHANGED = 1024;
+
+		/// <summary>A change of the shape's own location or size.</summary>
+		public const int SELF_GEOMETRY = BOUNDS;
+
+		/// <summary>Shapes added or removed.</summary>
+		public const int STRUCTURE = ADD_REMOVE;
+
+		/// <summary>Any change of the shape itself: its bounds, style or a property.</summary>
+		public const int SELF = BOUNDS | STYLE | PROPERTY_CHANGED;
 	}//end struct EventCategory
 }

@@ -716,7 +716,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes {
 			}
 		}
 		
-		public virtual void traverse(Elrevia.Together.DrawingSurface.Shapes.IShapeOperator oper, IShape parent, bool checkTraversable) {
+		public virtual void traverse(IShapeOperator oper, IShape parent, bool checkTraversable) {
 			oper.execute(this, parent);
 		}
 

@@ -41,6 +41,22 @@ namespace Elrevia.Together.OpenAPI3.Diagram.Shape
 		}
 
 		/// <summary>
+		/// The left and right margins together.
+		/// </summary>
+		public int width
+		{
+			get {return left + right;}
+		}
+
+		/// <summary>
+		/// The top and bottom margins together.
+		/// </summary>
+		public int height
+		{
+			get {return top + bottom;}
+		}
+
+		/// <summary>
 		/// The top margin.
 		/// </summary>
 		public int top;  

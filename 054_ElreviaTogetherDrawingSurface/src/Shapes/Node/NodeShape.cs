@@ -533,7 +533,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
                         _figure.dispose();
                     }
                     _figure = value;
-                    _figure.setOwner(this);
+                    _figure.Owner = this;
                     changed(3);
                 }
             }
