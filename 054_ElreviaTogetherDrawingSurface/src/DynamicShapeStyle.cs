@@ -30,7 +30,7 @@ namespace Elrevia.Together.DrawingSurface {
                     if (fallbackStyle != null) {
                         value = fallbackStyle.getStyleProperty(prop);
                     } else {
-                        value = DefaultStyle.getProperty(prop);
+                        value = DefaultStyle.getDefaultStyleProperty(prop);
                     }
                 }
             }

@@ -145,7 +145,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
          {
             if (shape.Visible)
             {
-               shapeRect = shape.getVisibleRect(GraphicsMode.STANDARD);
+               shapeRect = shape.getVisibleRect(VisibleRequest.Paint);
                minX = Math.Min(minX, shapeRect.Left);
                minY = Math.Min(minY, shapeRect.Top);
                maxX = Math.Max(maxX, shapeRect.Right);
@@ -340,7 +340,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
          {
             if (checkInvisible || shape.Visible)
             {
-               if (shape.getVisibleRegion(GraphicsMode.STANDARD).IsVisible(area))
+               if (shape.getVisibleRegion(VisibleRequest.Paint).IsVisible(area))
                {
                   isEmpty = false;
                   break;

@@ -23,12 +23,12 @@ namespace Elrevia.Together.DrawingSurface.Drawing
          base.putShapes(layerSet, g, shapes);
 
          // The grid is left out at zoom 0.4 or lower, where lines would crowd together.
-         if (((GraphicsMode.NO_GRID & g.Mode) == 0) && drawingView.CurrentDrawing.ShowGrid && drawingView.ZoomFactor > 0.4f)
+         if (((PaintMode.NO_GRID & g.Mode) == 0) && drawingView.CurrentDrawing.ShowGrid && drawingView.ZoomFactor > 0.4f)
          {
             layerSet.put(new Paint(drawGrid), layerSet.getMinLevel() - 1);
          }
 
-         if (((GraphicsMode.NO_PAGE_BORDERS & g.Mode) == 0) && drawingView.CurrentDrawing.ShowPageBorders && drawingView.ZoomFactor > 0.01f)
+         if (((PaintMode.NO_PAGEBORDER & g.Mode) == 0) && drawingView.CurrentDrawing.ShowPageBorders && drawingView.ZoomFactor > 0.01f)
          {
              layerSet.put(new Paint(drawPageBorders), layerSet.getMaxLevel() + 1);
          }

@@ -24,7 +24,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing
          {
             if (shape.Visible)
             {
-               if (shape.getVisibleRect(GraphicsMode.STANDARD).IntersectsWith(clip))
+               if (shape.getVisibleRect(VisibleRequest.Paint).IntersectsWith(clip))
                {
                   try
                   {

@@ -131,7 +131,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 
 		protected override Rectangle getVisibleRectSelf(int visibleRequest) {
 			switch (visibleRequest) {
-				case VISIBLE_SELECTION:
+				case VisibleRequest.MousePointer:
 					return Rectangle.Empty; /* only the nodes are selected for selection */
 			}
 			// Get the bounding box of the link path
@@ -168,7 +168,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 				// the paths contain at least 2 elements
 				float diameter = 0;
 				switch (visibleRequest) {
-					case VISIBLE_SELECTION:
+					case VisibleRequest.MousePointer:
 						// Selection uses a fixed 6 pixel dot; painting uses twice the pen width.
 						diameter = 6;
 						break;
@@ -184,7 +184,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 			} else {
 				Pen pen = null;
 				switch (visibleRequest) {
-					case VISIBLE_SELECTION:
+					case VisibleRequest.MousePointer:
 						// Selection uses a fixed 6 pixel pen, about 3 pixels on each side of the
 						// line, in line with HitDistance.
 						pen = new Pen (Color.Black, 6.0f);
@@ -204,7 +204,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 		protected override bool containsPointSelf(int x, int y, int visibleRequest) {
 			// Hit testing always uses the wider selection region, whatever visibleRequest is
 			// passed.
-			return getVisibleRegion(VISIBLE_SELECTION).IsVisible (new Point (x, y));
+			return getVisibleRegion(VisibleRequest.MousePointer).IsVisible (new Point (x, y));
 		}
 
 		protected override ICollection getChildVisibleObjects(int visibleRequest, bool scanChildShapes) {
@@ -214,7 +214,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 			ArrayList list = new ArrayList();
 			// Decorations widen the paint bounds but are left out of the selection area. Labels
 			// are included in both.
-			if (visibleRequest != VISIBLE_SELECTION) {
+			if (visibleRequest != VisibleRequest.MousePointer) {
 				if (LinkStyle.StartDecoration != null) {
 					list.Add ( new DecorationVisibleObject (LinkStyle.StartDecoration, getPointAt(0), getPointAt(1)) );
 				}
@@ -288,7 +288,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Link
 
 		public override Rectangle DisplayBox {
 			get {
-				return getVisibleRect(VISIBLE_PAINT);
+				return getVisibleRect(VisibleRequest.Paint);
 			} 
 			set {
 				/* no actual display box as a link is defined just by path points */

@@ -205,7 +205,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
         /// <summary>
         /// Makes contents visible. If this is expanded or the content container is empty,
         /// does nothing. Invokes <code>setExpanded(true)</code>, calls 
-        /// <code>updateEventCategory(EventPool.SHAPE_LOCATION_CHANGED)</code>.
+        /// <code>updateEventCategory(EventCategory.LOCATION)</code>.
         /// </summary>
         /// <returns>true, if it was expanded now</returns>
 		protected bool doExpand()
@@ -217,7 +217,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 				setExpanded(true);
 				// The location-changed category is queued because a change in height moves the
 				// shapes below this one.
-				updateEventCategory(EventPool.SHAPE_LOCATION_CHANGED);
+				updateEventCategory(EventCategory.LOCATION);
 				
 				return true;
 			}
@@ -231,7 +231,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 				{	
 					setExpanded(false);
 
-					updateEventCategory(EventPool.SHAPE_LOCATION_CHANGED);
+					updateEventCategory(EventCategory.LOCATION);
 
 					return true;
 				}

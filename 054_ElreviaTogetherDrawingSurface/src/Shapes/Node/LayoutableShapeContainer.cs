@@ -292,7 +292,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 
 				// The shape is notified after the container's listeners, so they run while the
 				// shape still reports its old parent state.
-				shape.changed(EventPool.SHAPE_PARENT_CHANGED);
+				shape.changed(EventCategory.REMOVED);
 			}
 	
 			return result;

@@ -116,7 +116,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 					myTextShift = value;
 					// The shift is added into the measured width, so changing it changes the
 					// bounds.
-					changed(SHAPE_BOUNDS_CHANGED);
+					changed(EventCategory.BOUNDS);
 				}
 			}
 		}
@@ -324,7 +324,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 		{
 			if(!calcSize().Equals(this.TextSize)) 
 			{
-				updateEventCategory(EventPool.SHAPE_BOUNDS_CHANGED);
+				updateEventCategory(EventCategory.BOUNDS);
 			}
 			base.styleChanged();
 		}
