@@ -1,6 +1,5 @@
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.ElementDifferences;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram
 {

@@ -1,5 +1,4 @@
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.OpenAPI3.Model.ElementDifferences;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram
 {
