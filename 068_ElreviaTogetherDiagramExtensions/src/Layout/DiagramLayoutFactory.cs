@@ -1,5 +1,4 @@
 using Elrevia.Together.Diagram.Basics.Diagram;
-using Elrevia.Together.Diagram.Basics.Diagram.Layout.Export;
 
 namespace Elrevia.Together.DiagramExtensions.Layout
 {
