@@ -10,7 +10,7 @@ namespace Elrevia.Together.DrawingSurface.Shapes.Node
 	/// Stacks child shapes along one axis and keeps one slider handle between each pair of
 	/// neighbours, so the slider count stays one less than the child count.
 	/// </summary>
-	public class SliderStackContainerShape : Elrevia.Together.DrawingSurface.ContainerNodeShape
+	public class SliderStackContainerShape : ContainerNodeShape
 	{
 		private ShapeBoxesChanged splitedChanged;
 		private SliderCreated sliderCreated;
