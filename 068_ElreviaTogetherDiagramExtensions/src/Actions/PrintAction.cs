@@ -2,11 +2,11 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.DiagramExtensions.Export.Printer;
-using Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
+using Elrevia.Together.InternalAPI.License;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Commands;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.DiagramExtensions.Actions
 {
