@@ -73,7 +73,10 @@ namespace Elrevia.Tests.P081
             Environment.SetEnvironmentVariable("APPDATA", appData);
             LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "tvslog");
             File.WriteAllText(LogFile, "");
-            GlobalLog.Setup(Log.Level.ExceptionInfo);
+            // A test that ran before may have used GlobalLog.Instance, which sets the log up at
+            // this same level; a second Setup throws.
+            try { GlobalLog.Setup(Log.Level.ExceptionInfo); }
+            catch (ApplicationException) { }
 
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string dir = Path.Combine(Path.GetTempPath(), "elrevia-core-" + Guid.NewGuid().ToString("N"));
