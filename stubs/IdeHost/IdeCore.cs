@@ -42,6 +42,7 @@ namespace IdeHost
                 core.SetApplicationSettingsFile(Path.Combine(RootDirectory, "IdeHost.settings"), Path.Combine(dataDirectory, "IdeHost.settings"));
                 core.LoadIDEAddIns();
                 core.CreateServices();
+                core.SetDesignerOptionService(new Jobs031Bridge.DesignerOptionStore());
                 // The host application's virtual file service calls the core's exported
                 // functions; the core's files are served here instead.
                 ElreviaIDE.Services.RemoveService(typeof(IOTAVirtualFileService));

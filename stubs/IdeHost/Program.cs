@@ -17,6 +17,8 @@ namespace IdeHost
             new object[] { "services", "start the IDE services and list what the host registered", (Job)Jobs031.Services },
             new object[] { "codeupdate", "file offset length text: replace text in a file through CodeUpdater (032)", (Job)Jobs031.CodeUpdate },
             new object[] { "helpinsight", "doc.xml member-id: a member's XML documentation as help HTML (032)", (Job)Jobs031.HelpInsight },
+            new object[] { "project-file", "file.dproj [name value]: list an MSBuild project's properties and items through the project bridge; set a property and save (031)", (Job)Jobs031Bridge.ProjectFile },
+            new object[] { "designer-services", "[width height]: list the designer services the host application created; set the designer grid (031)", (Job)Jobs031Bridge.DesignerServices },
             new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
             new object[] { "rename", "folder old new: rename an identifier in the folder's project through the base refactorings (030)", (Job)Jobs030.Rename },
             new object[] { "changeparams", "folder method \"old params\" \"new params\": change a method's parameters (030)", (Job)Jobs030.ChangeParams },

@@ -396,7 +396,7 @@ namespace Elrevia.Studio.Interop
 			}
 			// The reader is a COM object and is released here, so callers must not use it after
 			// this call. Every Read* method below does the same on all return paths.
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(projectItemReader);
+			if (System.Runtime.InteropServices.Marshal.IsComObject(projectItemReader)) System.Runtime.InteropServices.Marshal.ReleaseComObject(projectItemReader);
 		}
 		/// <summary>
 		/// Empties the two tracked groups but keeps them in the file. All other local item groups
@@ -526,12 +526,12 @@ namespace Elrevia.Studio.Interop
 						{
 							projectPropertyReader.PropertyRead(buildProperty.Name, buildProperty.Value, buildProperty.Condition);
 						}
-						System.Runtime.InteropServices.Marshal.ReleaseComObject(projectPropertyReader);
+						if (System.Runtime.InteropServices.Marshal.IsComObject(projectPropertyReader)) System.Runtime.InteropServices.Marshal.ReleaseComObject(projectPropertyReader);
 						return;
 					}
 				}
 			}
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(projectPropertyReader);
+			if (System.Runtime.InteropServices.Marshal.IsComObject(projectPropertyReader)) System.Runtime.InteropServices.Marshal.ReleaseComObject(projectPropertyReader);
 		}
 
 		void IProjectFileUtils.ReadPropertyFromConditionedPropertyGroup(string propertyName, string groupCondition, IProjectPropertyReader projectPropertyReader, bool localOnly)

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using IdeHost;
+using Xunit;
+
+namespace Elrevia.Tests.P031
+{
+    public class BridgeTests
+    {
+        private static string Run(Job job, params string[] args)
+        {
+            IdeCore.Start();
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(0, job(args));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void TheProjectBridgeReadsPropertiesAndItemsAndSavesASetProperty()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\"><PropertyGroup><AssemblyName>Hello</AssemblyName></PropertyGroup>"
+                + "<ItemGroup><Compile Include=\"Hello.pas\"><SubType>Code</SubType></Compile></ItemGroup></Project>");
+
+            string output = Run(Jobs031Bridge.ProjectFile, file, "Version", "2.0");
+
+            Assert.Contains("property AssemblyName=Hello", output);
+            Assert.Contains("item Compile Hello.pas SubType=Code", output);
+            Assert.Contains("property Version=2.0", Run(Jobs031Bridge.ProjectFile, file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void TheDesignerOptionsKeepTheGridInTheCoresOptionStore()
+        {
+            string output = Run(Jobs031Bridge.DesignerServices, "8", "12");
+
+            Assert.Contains("Elrevia.Studio.Interop.ElreviaUIService", output);
+            Assert.Contains("Elrevia.Studio.Interop.ElreviaComponentTools", output);
+            Assert.Contains("GridSize {Width=8, Height=12}", output);
+        }
+    }
+}
