@@ -68,7 +68,7 @@ namespace IdeHost
 
         /// <summary>
         /// The project of a folder: its files, in name order, under a project file named after
-        /// the folder.
+        /// the folder; a form file belongs to its unit's module, not to the project.
         /// </summary>
         public HostProject(string folder, string personality)
         {
@@ -76,7 +76,7 @@ namespace IdeHost
             fileName = Path.Combine(folder, Path.GetFileName(folder) + ".dproj");
             Personality = personality;
             foreach (string file in Directory.GetFiles(folder))
-                if (file != fileName && Path.GetExtension(file) != ".identcache")
+                if (file != fileName && Path.GetExtension(file) != ".identcache" && Path.GetExtension(file) != ".dfm")
                     files.Add(file);
             files.Sort();
         }

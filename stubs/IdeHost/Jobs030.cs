@@ -134,7 +134,12 @@ namespace IdeHost
             namespaceName = typeName = parentClass = paramSig = returnSig = "";
             oldName = this.oldName;
             newName = this.newName;
+            // A name a file declares as a procedure or function is a method (the designer's
+            // handler then renames the form events naming it).
             symbolKind = "identifier";
+            for (int i = 0; i < this.project.ModuleCount; i++)
+                if (Regex.IsMatch(File.ReadAllText(this.project.GetModuleFileName(i)), @"\b(procedure|function)\s+(\w+\.)?" + Regex.Escape(oldName) + @"\b", RegexOptions.IgnoreCase))
+                    symbolKind = "SY_METHOD";
             project = this.project.FileName;
             outputName = this.project.ProjectOptions.TargetName;
             personality = this.project.Personality;

@@ -92,8 +92,17 @@ namespace IdeHost
         public string FileSystem { get { return ""; } set { } }
         public bool Close(bool forceClosed) { return true; }
         public bool Save(bool changeName, bool forceSave) { return true; }
-        public int ModuleFileCount { get { return 1; } }
-        public IOTAEditor ModuleFileEditors(int index) { return this; }
+        // A unit with a form file beside it has the form's editor as its second file.
+        private FormEditor form;
+        public int ModuleFileCount { get { return File.Exists(Path.ChangeExtension(fileName, ".dfm")) ? 2 : 1; } }
+
+        public IOTAEditor ModuleFileEditors(int index)
+        {
+            if (index == 0)
+                return this;
+            return form ?? (form = new FormEditor(Path.ChangeExtension(fileName, ".dfm"), this));
+        }
+
         public IOTAEditor CurrentEditor { get { return this; } }
         public void MarkModified() { }
         public int OwnerModuleCount { get { return Owner == null ? 0 : 1; } }

@@ -1,0 +1,23 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P028
+{
+    public class DesignerRefactoringTests
+    {
+        [Fact]
+        public void RenamingAMethodRewritesTheFormEventNamingIt()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p028-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Unit1.pas"), "unit Unit1;\ntype\n  TForm1 = class(TForm)\n    procedure Button1Click(Sender: TObject);\n  end;\nprocedure TForm1.Button1Click(Sender: TObject);\n");
+            File.WriteAllText(Path.Combine(folder, "Unit1.dfm"), "object Form1: TForm1\n  object Button1: TButton\n    OnClick = Button1Click\n  end\nend\n");
+            IdeHost.IdeCore.Start();
+
+            Assert.Equal(0, IdeHost.Jobs030.Rename(new string[] { folder, "Button1Click", "OkClick" }));
+
+            Assert.Contains("    OnClick = OkClick", File.ReadAllLines(Path.Combine(folder, "Unit1.dfm")));
+        }
+    }
+}
