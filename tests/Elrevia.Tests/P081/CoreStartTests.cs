@@ -15,6 +15,13 @@ using Xunit;
 
 [assembly: TogetherPlugin(typeof(Elrevia.Tests.P081.RecordingPlugin))]
 
+namespace System.Runtime.CompilerServices
+{
+    // The compiler's module initializer attribute, which net48's reference assemblies lack.
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Elrevia.Tests.P081
 {
     // The host's plug-in config (041 hands in its own): the installation directory is a folder
@@ -57,6 +64,22 @@ namespace Elrevia.Tests.P081
         public void Notify(NotificationEventArgs Args) { Got.Add(Args.Message); }
     }
 
+    // FileLogger writes into the marker file "tvslog" in the user's application-data folder when
+    // it exists, and decides so at the first trace of the run, whichever test makes it: the folder
+    // is a temporary one, with the marker, before any test runs.
+    static class LogFolder
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void PointAtTemp()
+        {
+            string appData = Path.Combine(Path.GetTempPath(), "elrevia-appdata-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(appData);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+            Environment.SetEnvironmentVariable("APPDATA", appData);
+            File.WriteAllText(Path.Combine(appData, "tvslog"), "");
+        }
+    }
+
     // Starts the core once per test run, as 041's Register.IDERegister()/go() do.
     public class StartedCore
     {
@@ -65,14 +88,7 @@ namespace Elrevia.Tests.P081
 
         public StartedCore()
         {
-            // FileLogger writes into the marker file "tvslog" in the user's application-data
-            // folder when it exists; here that folder is a temporary one.
-            string appData = Path.Combine(Path.GetTempPath(), "elrevia-appdata-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(appData);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
-            Environment.SetEnvironmentVariable("APPDATA", appData);
             LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "tvslog");
-            File.WriteAllText(LogFile, "");
             // A test that ran before may have used GlobalLog.Instance, which sets the log up at
             // this same level; a second Setup throws.
             try { GlobalLog.Setup(Log.Level.ExceptionInfo); }
