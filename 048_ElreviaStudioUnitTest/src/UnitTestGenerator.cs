@@ -128,7 +128,7 @@ namespace Elrevia.Studio.UnitTest
                 attributes.Add(new CodeAttributeDeclaration(attribute));
         }
 
-        public static string DataMemberName(string className, DataMemberNamingConventions naming)
+        static string DataMemberName(string className, DataMemberNamingConventions naming)
         {
             switch (naming)
             {

@@ -129,11 +129,3 @@ namespace uk.ac.kent.cs.ocl20.standard.lib
     {
     }
 }
-
-namespace elrevia.alrera.ocl.utils
-{
-    // Stand-in for the OCL utilities the model adapter imports: the insertion-ordered set.
-    public class LinkedHashSet : java.util.LinkedHashSet
-    {
-    }
-}

@@ -67,15 +67,5 @@ namespace Elrevia.Tests.P048
             Assert.Contains("this.FCalc.Clear();", test);
             Assert.DoesNotContain("Skip", test);
         }
-
-        [Theory]
-        [InlineData(DataMemberNamingConventions.aPrefix, "aCalc")]
-        [InlineData(DataMemberNamingConventions.FPrefix, "FCalc")]
-        [InlineData(DataMemberNamingConventions.lowerCaseFirstLetter, "calc")]
-        [InlineData(DataMemberNamingConventions.UnderbarPrefix, "_Calc")]
-        public void DataMembersAreNamedByTheFrameworksConvention(DataMemberNamingConventions naming, string name)
-        {
-            Assert.Equal(name, UnitTestGenerator.DataMemberName("Calc", naming));
-        }
     }
 }

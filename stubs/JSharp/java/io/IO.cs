@@ -348,7 +348,6 @@ namespace java.io
         }
 
         public virtual int read(char[] cbuf) { return read(cbuf, 0, cbuf.Length); }
-        public virtual bool ready() { return text != null && text.Peek() >= 0; }
         public virtual void close() { text.Dispose(); }
     }
 
@@ -422,7 +421,6 @@ namespace java.io
             return sb.ToString();
         }
 
-        public override bool ready() { return pending != -2 || input.ready(); }
         public override void close() { input.close(); }
     }
 

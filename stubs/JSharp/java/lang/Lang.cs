@@ -65,8 +65,6 @@ namespace java.lang
             catch (global::System.MemberAccessException e) { throw new IllegalAccessException(e.Message); }
         }
 
-        public bool isInstance(object o) { return type.IsInstanceOfType(o); }
-        public bool isAssignableFrom(Class c) { return type.IsAssignableFrom(c.type); }
         public bool isInterface() { return type.IsInterface; }
         public Class getSuperclass() { return FromType(type.BaseType); }
 
@@ -165,7 +163,6 @@ namespace java.lang
         public void setLength(int length) { sb.Length = length; }
         public char charAt(int index) { return sb[index]; }
         public void setCharAt(int index, char c) { sb[index] = c; }
-        public StringBuffer deleteCharAt(int index) { sb.Remove(index, 1); return this; }
         public StringBuffer delete(int start, int end)
         {
             end = global::System.Math.Min(end, sb.Length);
@@ -200,7 +197,6 @@ namespace java.lang
         public abstract float floatValue();
         public abstract double doubleValue();
         public virtual sbyte byteValue() { return (sbyte)intValue(); }
-        public virtual short shortValue() { return (short)intValue(); }
     }
 
     public sealed class Integer : Number, Comparable
@@ -223,8 +219,6 @@ namespace java.lang
         public static Integer valueOf(int i) { return new Integer(i); }
         public static string toString(int i) { return i.ToString(CultureInfo.InvariantCulture); }
         public static string toString(int i, int radix) { return Long.toString(i, radix); }
-        public static string toHexString(int i) { return global::System.Convert.ToString(i, 16); }
-        public static string toBinaryString(int i) { return global::System.Convert.ToString(i, 2); }
 
         public override int intValue() { return value; }
         public override long longValue() { return value; }
@@ -349,10 +343,7 @@ namespace java.lang
         }
         public static Double valueOf(string s) { return new Double(parseDouble(s)); }
         public static string toString(double d) { return JavaText.of(d); }
-        public static bool isNaN(double d) { return double.IsNaN(d); }
-        public static bool isInfinite(double d) { return double.IsInfinity(d); }
 
-        public bool isNaN() { return double.IsNaN(value); }
         public override int intValue() { return com.ms.vjsharp.util.Utilities.doubleToInt(value); }
         public override long longValue() { return com.ms.vjsharp.util.Utilities.doubleToLong(value); }
         public override float floatValue() { return (float)value; }
@@ -375,7 +366,6 @@ namespace java.lang
         public static float parseFloat(string s) { return (float)Double.parseDouble(s); }
         public static Float valueOf(string s) { return new Float(parseFloat(s)); }
         public static string toString(float f) { return JavaText.of((object)f); }
-        public static bool isNaN(float f) { return float.IsNaN(f); }
 
         public override int intValue() { return com.ms.vjsharp.util.Utilities.floatToInt(value); }
         public override long longValue() { return com.ms.vjsharp.util.Utilities.doubleToLong(value); }
@@ -418,12 +408,7 @@ namespace java.lang
         public override int GetHashCode() { return value; }
         public override string ToString() { return value.ToString(); }
 
-        public static bool isDigit(char c) { return char.IsDigit(c); }
         public static bool isLetter(char c) { return char.IsLetter(c); }
-        public static bool isLetterOrDigit(char c) { return char.IsLetterOrDigit(c); }
-        public static bool isUpperCase(char c) { return char.IsUpper(c); }
-        public static bool isLowerCase(char c) { return char.IsLower(c); }
-        public static char toUpperCase(char c) { return char.ToUpperInvariant(c); }
         public static char toLowerCase(char c) { return char.ToLowerInvariant(c); }
 
         /// <summary>Java whitespace: separators other than no-break spaces, and \t \n \v \f \r and 0x1C-0x1F.</summary>
@@ -494,22 +479,11 @@ namespace java.lang
         public static long round(double a) { return com.ms.vjsharp.util.Utilities.doubleToLong(global::System.Math.Floor(a + 0.5)); }
         public static int round(float a) { return com.ms.vjsharp.util.Utilities.doubleToInt(global::System.Math.Floor(a + 0.5f)); }
 
-        public static double floor(double a) { return global::System.Math.Floor(a); }
-        public static double ceil(double a) { return global::System.Math.Ceiling(a); }
-        public static double rint(double a) { return global::System.Math.Round(a, global::System.MidpointRounding.ToEven); }
         public static double sqrt(double a) { return global::System.Math.Sqrt(a); }
-        public static double pow(double a, double b) { return global::System.Math.Pow(a, b); }
-        public static double exp(double a) { return global::System.Math.Exp(a); }
         public static double log(double a) { return global::System.Math.Log(a); }
         public static double sin(double a) { return global::System.Math.Sin(a); }
         public static double cos(double a) { return global::System.Math.Cos(a); }
-        public static double tan(double a) { return global::System.Math.Tan(a); }
-        public static double asin(double a) { return global::System.Math.Asin(a); }
         public static double acos(double a) { return global::System.Math.Acos(a); }
-        public static double atan(double a) { return global::System.Math.Atan(a); }
-        public static double atan2(double y, double x) { return global::System.Math.Atan2(y, x); }
-        public static double toDegrees(double a) { return a * 180.0 / PI; }
-        public static double toRadians(double a) { return a / 180.0 * PI; }
 
         public static double random()
         {
@@ -555,6 +529,5 @@ namespace java.lang
         public static string getProperty(string key, string def) { return getProperty(key) ?? def; }
 
         public static void exit(int status) { global::System.Environment.Exit(status); }
-        public static void gc() { global::System.GC.Collect(); }
     }
 }
