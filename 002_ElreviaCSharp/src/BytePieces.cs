@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Studio.ToolsAPI;
 using System.Text;
-using Elrevia.Studio.CSharp;
 using Elrevia.Studio.Refactoring;
 
 namespace Elrevia.CSharp {

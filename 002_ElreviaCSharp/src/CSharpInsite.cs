@@ -7,7 +7,6 @@ using System.Globalization;
 
 using Elrevia.Studio.Languages;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.ObjectModel;
 using Elrevia.Studio.Interop;
 using Elrevia.Studio.Refactoring;
 

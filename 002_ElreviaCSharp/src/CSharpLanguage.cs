@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.CodeDom.Compiler;
 
 using Elrevia.CSharp;
-using Elrevia.CSharp.Insite;
 using Elrevia.CSharp.CodeDom;
 
 using Elrevia.SCI;

@@ -2,7 +2,6 @@ using System.Resources;
 using System.Collections;
 
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.CodeInsight;
 
 class GlobalTables {
 	/// <summary>

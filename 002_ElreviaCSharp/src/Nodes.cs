@@ -1,7 +1,6 @@
 namespace Elrevia.CSharp {
 using System;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.Refactoring;
 
 /// <summary>
 /// Base for nodes that may carry an attribute list, which lies outside the node's own span.

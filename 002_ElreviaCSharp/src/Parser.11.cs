@@ -1,13 +1,11 @@
 namespace Elrevia.CSharp
 {
   using Elrevia.Globalization;
-  using Elrevia.Studio.Interop.CSharp;
   using Elrevia.Studio.Interop;
   using Elrevia.Studio.Interop.Coresse.TextParser;
   using Elrevia.Studio.ToolsAPI;
   using Elrevia.Studio.Refactoring;
 
-  using Elrevia.SCI.CSharp;
 
   internal partial class Parser
   {

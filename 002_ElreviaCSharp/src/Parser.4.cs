@@ -1,7 +1,5 @@
 namespace Elrevia.CSharp {
 
-using Elrevia.Studio.ToolsAPI.LanguageServices;
-using Elrevia.CSharp.Services.Parser;
 
 partial class Parser {
 

@@ -1,16 +1,6 @@
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Elrevia.Studio;
-using Elrevia.Studio.Language;
-using Elrevia.Studio.Refactoring.Nodes;
-using Elrevia.Studio.StructureAnalysis;
-using Elrevia.OpenTools.CodeInsight;
-using Elrevia.Diagnostics;
-using Elrevia.Studio.Core;
-using Elrevia.Studio.StudioInterop;
-using Elrevia.Studio.Refactoring.Core;
-using Elrevia.Studio.Core.Refactoring;
-using Elrevia.Studio.ServiceImplementation;
 namespace Elrevia.CSharp
 {
 	internal partial class Parser

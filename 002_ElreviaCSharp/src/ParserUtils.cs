@@ -1,10 +1,6 @@
 namespace Elrevia.CSharp {
 using System;
 using System.Resources;
-using Elrevia.Compiler;
-using Elrevia.Compiler.Front;
-using Elrevia.Compiler.ILCode;
-using Elrevia.Compiler.ILCode.ILOps;
 
 #if !IL_ASSEMBLER
 

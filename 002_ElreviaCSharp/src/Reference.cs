@@ -1,9 +1,6 @@
 namespace Elrevia.CSharp {
 using System.Resources;
 using System.Reflection.Emit;
-using Elrevia.Compiler.ILCode;
-using Elrevia.Compiler.Front;
-using Elrevia.Compiler;
 
 /// <summary>
 /// Linked list cell pairing one Node with the following cell; the constructor stores both as given.

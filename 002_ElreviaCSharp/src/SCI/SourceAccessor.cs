@@ -1,7 +1,6 @@
 // TSE.NET -- Source Code Interface (SCI) implementation for the CSharp language
 
 
-using Elrevia.DevEditor.SCI.Xml;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI

@@ -5,9 +5,7 @@ using System.Collections;
 using System.IO;
 
 using Elrevia.Studio.Interop;
-using Elrevia.Studio.Xml;
 
-using Elrevia.DevEditor.SCI.Xml;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI

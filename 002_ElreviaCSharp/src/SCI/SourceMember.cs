@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 
-using Elrevia.DevEditor.SCI.Xml;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI

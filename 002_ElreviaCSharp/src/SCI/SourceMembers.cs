@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.Refactoring;
 using Elrevia.CSharp;
 using Elrevia.SCI;
 

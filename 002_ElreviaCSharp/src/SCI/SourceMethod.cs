@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections;
 using Elrevia.SCI;
-using Elrevia.CSharp.CSDom;
 
 namespace Elrevia.CSharp.SCI
 {

@@ -1,7 +1,5 @@
 using System;
 using Elrevia.SCI;
-using Elrevia.SCI.Util;
-using Elrevia.SCI.Generic;
 using System.Collections;
 using Elrevia.Studio.ToolsAPI;
 using QUAVABEX = Elrevia.Studio.ToolsAPI;

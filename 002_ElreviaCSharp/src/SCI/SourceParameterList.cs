@@ -3,7 +3,6 @@
 using System.Collections;
 using System.Text;
 
-using Elrevia.DevEditor.SCI.Xml;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI

@@ -2,7 +2,6 @@
 
 using System;
 
-using Elrevia.DevEditor.SCI.Xml;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI

@@ -1,5 +1,4 @@
 using Elrevia.SCI;
-using Elrevia.SCI.Helpers;
 
 namespace Elrevia.CSharp.SCI
 {
