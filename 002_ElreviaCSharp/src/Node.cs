@@ -647,19 +647,19 @@ namespace Elrevia.CSharp
 		}
 
 		string IOTAStructureNode.Caption {
-			get { return get_Caption(); } 
+			get { return Caption; } 
 		}
 
-		virtual internal string get_Caption() {
-			return NameOf(this, CSharpStructureContext.options.DeclarationSyntax);
+		virtual internal string Caption {
+			get { return NameOf(this, CSharpStructureContext.options.DeclarationSyntax); }
 		}
 		
 		int IOTAStructureNode.ChildCount {
-			get { return get_ChildCount(); }
+			get { return ChildCount; }
 		}
 
-		virtual internal int get_ChildCount() {
-			return 0;
+		virtual internal int ChildCount {
+			get { return 0; }
 		}
 
 		IOTAStructureNode IOTAStructureNode.Get_Child(int index) {
@@ -689,11 +689,11 @@ namespace Elrevia.CSharp
 		}
 
 		int IOTAStructureNode.ImageIndex {
-			get { return get_ImageIndex(); }
+			get { return ImageIndex; }
 		}
 
-		virtual internal int get_ImageIndex() {
-			return 0; // Index for image that represents the node type.
+		virtual internal int ImageIndex {
+			get { return 0; } // Index for image that represents the node type.
 		}
 
 		string IOTAStructureNode.Name {
@@ -745,12 +745,12 @@ namespace Elrevia.CSharp
 
 		bool Elrevia.Studio.ToolsAPI.IOTAEditableStructureNode.CanEdit {
 			get {
-				return get_CanEdit();
+				return CanEdit;
 			}
 		}
 
-		virtual internal bool get_CanEdit() {
-			return false;
+		virtual internal bool CanEdit {
+			get { return false; }
 		}
 
 		void Elrevia.Studio.ToolsAPI.IOTAEditableStructureNode.SetValue(string value) {
@@ -774,7 +774,7 @@ namespace Elrevia.CSharp
 							Scope symScope = null;
 
 							unitNode = csMgr.Project.GetUnit(csMgr.GetCurrentFileName());
-							int pos = get_nameStartLoc();
+							int pos = nameStartLoc;
 							// The name position must fall inside the current unit, or the symbol
 							// lookup is skipped.
 							if (pos != -1 && unitNode != null && unitNode.ContainsOffset(pos)) 
@@ -806,8 +806,8 @@ namespace Elrevia.CSharp
 		/// <summary>
 		/// Overridden where the name does not begin at the node start; -1 disables renaming.
 		/// </summary>
-		virtual internal int get_nameStartLoc() {
-			return startLoc;
+		virtual internal int nameStartLoc {
+			get { return startLoc; }
 		}
 		#endregion
 

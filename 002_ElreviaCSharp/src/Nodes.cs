@@ -273,10 +273,8 @@ abstract class ContainerNode: ScopedNode {
     /// Returns null before the groups exist; index range is not checked beyond the list's own
     /// bounds.
     /// </summary>
-    internal override IOTAStructureNode this[int index] {
-        get {
-            return m_Extras != null? Extras[index] : null;
-        }
+    internal override IOTAStructureNode get_Child(int index) {
+        return m_Extras != null? Extras[index] : null;
     }
 
 }
@@ -747,10 +745,8 @@ class AggregateNode: ScopedNode {
         }
     }
 
-    internal override IOTAStructureNode this[int index] {
-        get {
-            return m_Extras != null? m_Extras[index]: null;
-        }
+    internal override IOTAStructureNode get_Child(int index) {
+        return m_Extras != null? m_Extras[index]: null;
     }
 
 }

@@ -10,14 +10,7 @@ static private IComparer comp = CaseInsensitiveComparer.Default;
 static private ArrayList freeNodes = new ArrayList();
 static private Stack attributeStack = new Stack();
 
-private struct StrHash {
-	public string str;
-	public int hash;
-	public StrHash(string s) {
-		str = s;
-		hash = hcp.GetHashCode(str);
-	}
-}
+// StrHash is declared once, in Parser.cs.
 
 /// <summary>
 /// Thin forwarders keep grammar actions short; all node construction logic lives in ParserUtils.

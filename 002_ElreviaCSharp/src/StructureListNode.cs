@@ -19,9 +19,9 @@ namespace Elrevia.CSharp
 			startLoc = -1;
 		}
 
-		internal override int get_ChildCount()
+		internal override int ChildCount
 		{
-			return Count;
+			get { return Count; }
 		}
 
 		internal override IOTAStructureNode get_Child(int index)
@@ -50,13 +50,15 @@ namespace Elrevia.CSharp
 			list.Add(item);
 		}
 
-		internal override int get_ImageIndex()
+		internal override int ImageIndex
 		{
+			get {
 			StructureImages.Kind image = StructureImages.Kind.Folder;
 			// The icon follows the expanded state, so an open folder shows while expanded.
 			if (expanded)
 				image = StructureImages.Kind.OpenFolder;
 			return CSharpProject.structureImages.ImageIndexToImageOffset(image);
+			}
 		}
 
 		internal void Sort(IComparer comparer)

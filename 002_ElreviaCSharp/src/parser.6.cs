@@ -1,5 +1,5 @@
 namespace Elrevia.CSharp {
-	internal class Parser {
+	internal partial class Parser {
 		/// <summary>
 		/// Parses an unchecked block statement. On failure the free nodes of the partial block are
 		/// collected and tokens are skipped to a recovery point. If skipping also fails, the error
