@@ -20,8 +20,8 @@ namespace Elrevia.Together.InternalAPI.Util
 		/// These hold the qualifier property names with their first character, the '@' or '$'
 		/// prefix, removed.
 		/// </summary>
-		private static string qualifierClient = PropertySet.PROP_CLIENT_QUALIFIER.Substring(1, PropertySet.PROP_CLIENT_QUALIFIER.Length - 1);
-		private static string qualifierSupplier = PropertySet.PROP_SUPPLIER_QUALIFIER.Substring(1, PropertySet.PROP_SUPPLIER_QUALIFIER.Length - 1);
+		private static string qualifierClient = PropertySet.CLIENT_QUALIFIER.Substring(1, PropertySet.CLIENT_QUALIFIER.Length - 1);
+		private static string qualifierSupplier = PropertySet.SUPPLIER_QUALIFIER.Substring(1, PropertySet.SUPPLIER_QUALIFIER.Length - 1);
 		private static string dsClientQualifier = "@__clientQualifier";
 		private static string dsSupplierQualifier = "@__supplierQualifier";
 

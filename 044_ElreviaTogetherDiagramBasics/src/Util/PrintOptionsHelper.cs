@@ -767,7 +767,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
       int paperSizeIdx = 6;
       float paperWidth = 8.4f;
       float paperHeight = 11.88f;
-      PrintOrientation orientation = PrintOrientation.portrait;
+      PrintOrientation orientation = PrintOrientation.Portrait;
 
       Object opt = ds.getOption("Print.PaperSize");
       if (opt != null)
@@ -788,7 +788,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
       TgPaperSize tgSize = TgPaperSize.getPaperSize(paperSizeIdx);
       if (tgSize.Size.IsEmpty)
       {
-        if (PrintOrientation.landscape == orientation)
+        if (PrintOrientation.Landscape == orientation)
         {
           paperSize = new System.Drawing.SizeF(paperHeight, paperWidth);
         }
@@ -799,7 +799,7 @@ namespace Elrevia.Together.Diagram.Basics.Util
       }
       else
       {
-        if (PrintOrientation.landscape == orientation)
+        if (PrintOrientation.Landscape == orientation)
         {
           // Points divided by 72 give inches; A4 at 595 by 841 becomes about 8.26 by 11.68.
           paperSize = new SizeF((tgSize.Height / DPIX), (tgSize.Width / DPIY));

@@ -4,20 +4,16 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.DrawingSurface.Shared;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Const;
-using Elrevia.Together.OpenAPI3.Core.Util;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.Undo;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Undo;
-using Elrevia.Together.Diagram.Basics.Reader;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace

@@ -236,7 +236,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 		/// </summary>
 		protected virtual void OnReferenceParentChanged( ShapeEventType type, IShape shape, int category )
 		{
-			if( type == ShapeEventType.PROPERTY_EVENT )
+			if( type == ShapeEventType.CHANGED )
 			{
 				checkVisibilityCategories( category );
 				

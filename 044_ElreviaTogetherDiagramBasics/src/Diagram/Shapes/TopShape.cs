@@ -13,12 +13,11 @@ using Elrevia.Together.DrawingSurface.Handles;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Shape;
+using static Elrevia.Together.DrawingSurface.Shapes.Shape;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyEditor.InplaceEditor;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Utils;
 
@@ -175,7 +174,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         {
             switch (type)
             {
-                    case ContainerEventType.ADDED:
+                    case ContainerEventType.SHAPE_ADDED:
                         // Only ADDED events restyle a shape. Removed shapes keep whatever style
                         // they had.
                         shape.traverse(StyleSetter.Instance, this, true
@@ -346,7 +345,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
             }
             catch(Exception ex)
             {
-                DebugMonitor.Trace(this, DebugMonitor.TraceCategory.EXCEPTION, "TopShape updateView -> doSpecificUpdate()", ex.ToString());
+                DebugMonitor.Trace(this, DebugMonitor.TraceCategory.Exception, "TopShape updateView -> doSpecificUpdate()", ex.ToString());
             }
             fireViewChanged();
         }

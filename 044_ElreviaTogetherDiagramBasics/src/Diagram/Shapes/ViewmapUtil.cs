@@ -4,8 +4,6 @@ using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Names;
-using Elrevia.Together.Diagram.Basics.Diagram.Association;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes

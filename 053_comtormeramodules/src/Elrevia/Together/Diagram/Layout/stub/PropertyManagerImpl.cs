@@ -31,7 +31,7 @@ public class PropertyManagerImpl : PropertyManager
 	{
 		// Throws if the diagram config has no Layout.CurrentAlgorithm item, because item is not
 		// checked for null.
-		ProjectDesignerConfig pdc = TogetherConfigManagerAccess.Instance.GetConfigForDiagram(getDiagramUin());
+		IDesignerConfig pdc = TogetherConfigManagerAccess.Instance.GetConfigForDiagram(getDiagramUin());
 		IDesignerConfigItem item = pdc.Items["Layout.CurrentAlgorithm"];
 
 		return ConvertFromConfigType(item.Value);
@@ -46,7 +46,7 @@ public class PropertyManagerImpl : PropertyManager
 		if (layoutProperties.containsKey(propertyName))
 			return (System.String)layoutProperties.get(propertyName);
 		
-		ProjectDesignerConfig pdc = TogetherConfigManagerAccess.Instance.GetConfigForDiagram(getDiagramUin());
+		IDesignerConfig pdc = TogetherConfigManagerAccess.Instance.GetConfigForDiagram(getDiagramUin());
 		IDesignerConfigItem item = pdc.Items[propertyName];
 		if (item != null)
 		{
@@ -73,7 +73,7 @@ public class PropertyManagerImpl : PropertyManager
 		if (val is Elrevia.Together.OpenAPI3.Config.LayoutAlgorithmType)
 		{
 			LayoutAlgorithmType algType = (LayoutAlgorithmType)val;
-			if (algType.Equals(LayoutAlgorithmType.Sugiyama))
+			if (algType.Equals(LayoutAlgorithmType.Hierarchical))
 			{
 				return "sugiyama";
 			}
@@ -89,11 +89,11 @@ public class PropertyManagerImpl : PropertyManager
 			{
 				return "spring_embedder";
 			}
-			else if (algType.Equals(LayoutAlgorithmType.Jiggle))
+			else if (algType.Equals(LayoutAlgorithmType.Automatic))
 			{
 				return "legacy";
 			}
-			else if (algType.Equals(LayoutAlgorithmType.Legacy))
+			else if (algType.Equals(LayoutAlgorithmType.Together))
 			{
 				return "legacy";
 			}
@@ -149,9 +149,9 @@ public class PropertyManagerImpl : PropertyManager
 			{
 				return "Simple";
 			}
-			else if (lsks.Equals(LayoutSpringKind.DF))
+			else if (lsks.Equals(LayoutSpringKind.FR))
 			{
-				return "DF";
+				return "FR";
 			}
 			else
 			{
@@ -197,19 +197,19 @@ public class PropertyManagerImpl : PropertyManager
 		else if (val is Elrevia.Together.OpenAPI3.Config.LayoutTogetherInheritance)
 		{
 			LayoutTogetherInheritance lti = (LayoutTogetherInheritance)val;
-			if (lti.Equals(LayoutTogetherInheritance.ChildToParent))
+			if (lti.Equals(LayoutTogetherInheritance.VerticalUp))
 			{
 				return "VerticalUp";
 			}
-			else if (lti.Equals(LayoutTogetherInheritance.ParentToChild))
+			else if (lti.Equals(LayoutTogetherInheritance.VerticalDown))
 			{
 				return "VerticalDown";
 			}
-			else if (lti.Equals(LayoutTogetherInheritance.ChildToLeft))
+			else if (lti.Equals(LayoutTogetherInheritance.HorizontalLeft))
 			{
 				return "HorizontalLeft";
 			}
-			else if (lti.Equals(LayoutTogetherInheritance.ChildToRight))
+			else if (lti.Equals(LayoutTogetherInheritance.HorizontalRight))
 			{
 				return "HorizontalRight";
 			}
@@ -234,7 +234,7 @@ public class PropertyManagerImpl : PropertyManager
 	public virtual System.String getDefaultAlgorithm()
 	{
 		// Gives "legacy", which matches the handler of the last registered service.
-		return  ConvertFromConfigType(LayoutAlgorithmType.Legacy);
+		return  ConvertFromConfigType(LayoutAlgorithmType.Together);
 	}
 	
 	[JavaFlags(0)]
