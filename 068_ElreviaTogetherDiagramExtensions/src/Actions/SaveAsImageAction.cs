@@ -2,10 +2,9 @@ using System.Windows.Forms;
 
 using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.DiagramExtensions.Export.File;
-using Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
+using Elrevia.Together.InternalAPI.License;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Export;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.DiagramExtensions.Actions

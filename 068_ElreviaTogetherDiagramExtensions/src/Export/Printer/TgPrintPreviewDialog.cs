@@ -9,12 +9,9 @@ using Elrevia.Together.Diagram.Basics.Util;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Util;
 using Elrevia.Together.InternalAPI.IDEInterop;
-using Elrevia.Together.InternalAPI.Service;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
-using Elrevia.Together.OpenAPI3.Utilities.Tools;
-using Elrevia.Together.OpenAPI3.Options;
 
 namespace Elrevia.Together.DiagramExtensions.Export.Printer
 {
