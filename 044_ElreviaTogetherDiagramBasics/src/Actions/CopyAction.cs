@@ -6,7 +6,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils; 
-using Elrevia.Together.OpenAPI3.Actions.Commands;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 
 namespace Elrevia.Together.Diagram.Basics.Actions

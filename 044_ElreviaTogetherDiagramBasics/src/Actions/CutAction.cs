@@ -5,7 +5,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils; 
-using Elrevia.Together.OpenAPI3.Actions.Commands;
 
 namespace Elrevia.Together.Diagram.Basics.Actions
 {

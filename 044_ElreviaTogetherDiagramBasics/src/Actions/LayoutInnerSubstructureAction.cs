@@ -7,10 +7,7 @@ using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Compatibility;
 using Elrevia.Together.OpenAPI3.Config;
-using Elrevia.Together.OpenAPI3.GUI.Drawing;
-using Elrevia.Together.OpenAPI3.GUI.Actions;
 
 namespace Elrevia.Together.Diagram.Basics.Actions
 {

@@ -4,7 +4,6 @@ using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Api;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 
 namespace Elrevia.Together.Diagram.Basics.Actions

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.Drawing;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Structural;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Undo;
-using Elrevia.Together.DrawingSurface.Diagram;
 using Elrevia.Together.DrawingSurface.Tools;
 using Resource = Elrevia.Together.OpenAPI3.Resources;
 

@@ -5,7 +5,6 @@
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
-using Elrevia.Together.InternalAPI.Modeling;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 {

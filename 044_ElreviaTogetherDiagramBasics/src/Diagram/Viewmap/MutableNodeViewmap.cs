@@ -1,6 +1,5 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Connection;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Viewmap 
