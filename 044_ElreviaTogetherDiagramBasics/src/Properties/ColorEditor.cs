@@ -78,7 +78,7 @@ namespace Elrevia.Together.Diagram.Basics.Properties
 			_basicColors.Add(Color.FromArgb(255, 255, 255));
 		}
 
-		public ColorEditor() : base("$editor.color", PropertyEditorType.DIALOG)
+		public ColorEditor() : base("$editor.color", PropertyEditorType.Modal)
 		{
 		}
 

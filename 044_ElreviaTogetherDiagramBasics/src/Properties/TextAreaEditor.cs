@@ -12,11 +12,11 @@ namespace Elrevia.Together.Diagram.Basics.Properties
 		/// <summary>
 		/// Without a title the dialog keeps its default caption.
 		/// </summary>
-		public TextAreaEditor() : base("$editor.textarea", PropertyEditorType.DIALOG)
+		public TextAreaEditor() : base("$editor.textarea", PropertyEditorType.Modal)
 		{
 		}
 
-		public TextAreaEditor(System.String title, System.String id) : base(id, PropertyEditorType.DIALOG)
+		public TextAreaEditor(System.String title, System.String id) : base(id, PropertyEditorType.Modal)
 		{
 			this.myTitle = title;
 		}

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Specialized;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Structural;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
@@ -208,7 +207,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			{
 				// Only additions are handled: each added shape gets its style from this shape
 				// through StyleSetter. Removals leave styles unchanged.
-				case ContainerEventType.ADD : shape.traverse(StyleSetter.Instance, this, true); break;
+				case ContainerEventType.SHAPE_ADDED : shape.traverse(StyleSetter.Instance, this, true); break;
 			}
 		}
 
