@@ -337,11 +337,7 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 
 	SciTemplateInstantiation SciTemplateEx.getInstantiation(SciElement owner, IEnumerable<SciType> parameters)
 	{
-#if INSTANTIATIONS_077
 		return new Elrevia.SCI.Impl.Common.Instantiations.ClassInstantiation(owner,this,parameters);
-#else
-		throw new NotSupportedException("waits for ClassInstantiation and TypeOnRE (077)");
-#endif
 	}
 
 	/// <summary>
@@ -350,7 +346,6 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 	/// </summary>
 	SciTemplateInstantiation SciTemplateEx.getInstantiation(SciElement owner, IEnumerable<SciElement> elements)
 	{
-#if INSTANTIATIONS_077
 		ArrayList lst = new ArrayList();
 		foreach (SciElement par in elements)
 		{
@@ -364,9 +359,6 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 			type.SetOwner(inst);
 		}
 		return inst;
-#else
-		throw new NotSupportedException("waits for ClassInstantiation and TypeOnRE (077)");
-#endif
 	}
 
 	ArrayList templataParams = null;
@@ -887,11 +879,7 @@ class ClsClassLib : ClsElementLib, SciClass, SciScope, SciContainer, SciTemplate
 
 	public com.elrevia.tg.sci.enums.SciClassPartEnumeration getParts()
 	{
-#if INSTANTIATIONS_077
 		return new Elrevia.SCI.Impl.JSciEnum.SciClassPartEnumeration(AsSciClass.Parts);
-#else
-		throw new NotSupportedException("waits for SciClassPartEnumeration (077)");
-#endif
 	}
 
 	public bool isSingleParted()

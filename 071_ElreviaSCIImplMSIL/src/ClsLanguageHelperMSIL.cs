@@ -30,6 +30,11 @@ namespace Elrevia.SCI.Impl.MSIL
 			return null;
 		}
 
+		SciType SciLanguageHelper.GetDefaultType(SciProject project)
+		{
+			return new ClsTypeLib(new ClsObjectLibSite(typeof(object).Assembly, project), null, typeof(object));
+		}
+
 		SciExpressionList SciLanguageHelper.GetConstructorInitializerList(SciMethod constructor)
 		{
 			return null;
@@ -392,11 +397,7 @@ namespace Elrevia.SCI.Impl.MSIL
 		}
 
 		com.elrevia.tg.sci.enums.SciTypeEnumeration com.elrevia.tg.sci.SciLanguageHelper.getParametrizedReferenceParamets(com.elrevia.tg.sci.SciReference type) {
-#if INSTANTIATIONS_077
 			return new SciTypeEnumeration(AsSciLanguageHelper.GetParametrizedReferenceParamets((SciReference)type));
-#else
-			throw new NotSupportedException("waits for SciTypeEnumeration (077)");
-#endif
 		}
 
 		com.elrevia.tg.sci.SciReference com.elrevia.tg.sci.SciLanguageHelper.getParametrizedReferenceName(com.elrevia.tg.sci.SciReference reference) {

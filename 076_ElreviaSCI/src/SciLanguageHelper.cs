@@ -37,6 +37,10 @@ namespace Elrevia.SCI
 		/// </summary>
 		SciType MakeArrayType( SciType type, int rank );
 		/// <summary>
+		/// The type that stands for each template parameter of a default instantiation.
+		/// </summary>
+		SciType GetDefaultType( SciProject project );
+		/// <summary>
 		/// Lists every file that holds part of the class, since one class can span several files.
 		/// </summary>
 		IEnumerable AllFiles( SciClass sciClass );  //modules

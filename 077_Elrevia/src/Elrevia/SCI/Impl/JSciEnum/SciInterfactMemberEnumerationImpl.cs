@@ -15,9 +15,9 @@ namespace Elrevia.SCI.Impl.JSciEnum
         /// Unlike its siblings this is public, so it is callable on the class as well as through
         /// the interface.
         /// </summary>
-        public SciInterfaceMemberSpecifier nextSciInterfaceMemeberSpecifier()
+        public com.elrevia.tg.sci.SciInterfaceMemberSpecifier nextSciInterfaceMemeberSpecifier()
 		{
-			return (SciInterfaceMemberSpecifier)nextElement();
+			return (com.elrevia.tg.sci.SciInterfaceMemberSpecifier)nextElement();
 		}
 
 		#endregion
