@@ -71,6 +71,13 @@ namespace IdeHost
         public string TemplateDirectory { get { return Path.Combine(IdeCore.RootDirectory, "Templates"); } }
         public string ApplicationDataDirectory { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Elrevia"); } }
         public string LocalApplicationDataDirectory { get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Elrevia"); } }
+        /// <summary>Tells the listeners that the core opened or is closing a file.</summary>
+        public void Notify(string fileName, OTAFileNotification code)
+        {
+            if (FileNotification != null)
+                FileNotification(this, new FileNotificationEventArgs(fileName, code));
+        }
+
         public IntPtr ParentHandle { get { return IntPtr.Zero; } }
         public IOTAEnvironmentOptions EnvironmentOptions { get { return null; } }
         public string IDEPreferredUILanguages { get { return CultureInfo.CurrentUICulture.Name; } }

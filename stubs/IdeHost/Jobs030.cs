@@ -36,8 +36,13 @@ namespace IdeHost
         /// </summary>
         public static IOTAProject OpenProject(string folder)
         {
+            return OpenProject(folder, OTAIDEPersonalities.sDelphiPersonality);
+        }
+
+        public static IOTAProject OpenProject(string folder, string personality)
+        {
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
-            IOTAProject project = (IOTAProject)modules.CreateModule(new HostProject(folder, OTAIDEPersonalities.sDelphiPersonality));
+            IOTAProject project = (IOTAProject)modules.CreateModule(new HostProject(folder, personality));
             new FolderRefactoringManager(project);
             FileProjectGroup group = new FileProjectGroup(Path.GetFullPath(folder) + ".groupproj");
             group.Add(project);

@@ -19,7 +19,7 @@ namespace IdeHost
             return 0;
         }
 
-        static void Print(SciNamespace ns)
+        internal static void Print(SciNamespace ns)
         {
             foreach (SciClass c in ns.Classes)
                 Print(c, "");

@@ -29,6 +29,9 @@ namespace IdeHost
             foreach (IOTAModule module in modules)
                 if (module.FileName == Path.GetFullPath(fileName))
                     return module;
+            for (int i = 0; ProjectGroup != null && i < ProjectGroup.ProjectCount; i++)
+                if (ProjectGroup[i].FileName == Path.GetFullPath(fileName))
+                    return ProjectGroup[i];
             return null;
         }
 

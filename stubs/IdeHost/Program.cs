@@ -24,6 +24,7 @@ namespace IdeHost
             new object[] { "changeparams", "folder method \"old params\" \"new params\": change a method's parameters (030)", (Job)Jobs030.ChangeParams },
             new object[] { "sci-start", "list the languages of the code model the start registered (077, 035, 071)", (Job)JobsCode.SciStart },
             new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
+            new object[] { "sci-list", "path ...: open folders as projects of source files and assemblies as libraries, list the model's projects, packages, classes and members (077, 035)", (Job)Jobs077.SciList },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },
