@@ -61,7 +61,8 @@ namespace VFS
 		Defines ,
 		Includes,
 
-		DefaultNamespace
+		DefaultNamespace,
+		SourceFolder
 	}
 
 	public interface PlatformProject : PlatformEntity

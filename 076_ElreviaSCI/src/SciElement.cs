@@ -39,6 +39,13 @@ namespace Elrevia.SCI
 			LocalVariable =28,
 			TypeDef = 29,
 			UnitClass = 30,
+		/// <summary>
+		/// Kinds of another version of the API that 079's source elements name.
+		/// </summary>
+		ANNOTATION_TYPE = 31, ANNOTATION_FIELD = 32, TEST_SUITE = 33, TEMPLATE_CLASS = 34, TEMPLATE_INTERFACE = 35,
+		TEMPLATE_STRUCTURE = 36, TEMPLATE_ENUM = 37, TEMPLATE_INSTANTIATION = 38, OPERATOR_METHOD = 39,
+		InlineDelegate = 40, InlineRecord = 41, ACCESSOR_PARAMETER = 42, Macro = 43,
+
 			Indexer_Get = Property_Get,
 			Indexer_Set = Property_Set
 	};

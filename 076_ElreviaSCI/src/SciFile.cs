@@ -8,7 +8,12 @@ namespace Elrevia.SCI
 	public enum SciObjectAtPositionLevel : int
 	{
 		Class = 0,
-		Member = 1
+		Member = 1,
+		/// <summary>
+		/// Levels of another version of the API that 079's source elements name.
+		/// </summary>
+		TYPE = 2, ALL_CHILDREN = 3, LEADING = 4, TARGET = 5, CALCULATE_REFERENCE = 6,
+		RESOLVE_REFERENCES_TO_MEMBERS = 7, SCI_OBJECT_AT_POS_LEVEL_STATEMENT = 8
 	}
 
 	public interface SciFile : SciScope, SciContainer, SciObject

@@ -96,7 +96,12 @@ namespace Elrevia.SCI
     Shared = 50,
     MustOverride = 51,
     Constructor = 52,
-    Destructor = 53
+    Destructor = 53,
+    /// <summary>
+    /// Names of another version of the API that 079's source elements use.
+    /// </summary>
+    SciPropertyHasExplicitConstructor = 54, SCI_PROPERTY_PACKAGE_LOCAL = 55,
+    SCI_PROPERTY_INITIALLY_VISIBLE = 56, TRACKING_REFERENCES = 57, MacroFunctionLike = 58
 
 	};
 	

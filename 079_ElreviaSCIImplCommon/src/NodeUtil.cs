@@ -27,7 +27,7 @@ namespace Elrevia.SCI.Impl.Common {
           string ps1=parametersSignature(n, s, h);
           return name2+generic+'('+ps1+')';
         case SciElementKind.Property:
-          if (!(s.Language.Equals("vbnet") || (s.Language.Equals("delphi") &&
+          if (!(((SciObject)s).Language.Equals("vbnet") || (((SciObject)s).Language.Equals("delphi") &&
             h.ChildPerformer.Parameters(n).GetEnumerator().MoveNext()))) { //Neither VB.NET nor an array property in Delphi?
             string name3=h.Characteristics.GetName(n);
             return name3;
@@ -55,7 +55,7 @@ namespace Elrevia.SCI.Impl.Common {
       StringBuilder b=new StringBuilder();
       foreach (INode param in parameters) {
         INode typenode=h.Characteristics.GetTypeNode(param);
-        NodedType nt=new NodedType(typenode, (SourceFile)s.ContainingFile, (SourceObjectBase)s);
+        NodedType nt=new NodedType(typenode, (SourceFile)((SciObject)s).ContainingFile, (SourceObjectBase)s);
         nt.AdjustNode(typenode);
         string ptext = ((SciType)nt).GetCanonicalText();
         if (b.Length!=0) {

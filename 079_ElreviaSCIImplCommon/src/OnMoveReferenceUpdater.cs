@@ -40,7 +40,7 @@ namespace Elrevia.SCI.Impl.Common {
 
       // Projects that depend on this one may also reference the moved element, so their trees are
       // scanned as well.
-      foreach (var depencyProject in SciModelAccess.Model.GetDependants(movedElement.Project)) {
+      foreach (SciProject depencyProject in SciModelAccess.Model.GetDependants(movedElement.Project)) {
         depencyProject.RootNamespace.VisitReferences(MoveVisitor);
       }
     }
@@ -175,9 +175,9 @@ namespace Elrevia.SCI.Impl.Common {
         case SciElementKind.Delegate:
           return ((SciDelegate) element).ReturnType;
 
-        case SciElementKind.COMPOUND_VARIABLE:
-        case SciElementKind.COMPOUND_SPECIALIZED_PARAMETER:
-        case SciElementKind.COMPOUND_NON_SPECIALIZED_PARAMETER:
+        case SciElementKind.Property:
+        case SciElementKind.Indexer:
+        case SciElementKind.Event:
           return ((SciCompoundMember) element).Type;
 
         case SciElementKind.Field:

@@ -288,7 +288,7 @@ namespace Elrevia.SCI.Impl.Common {
 				foreach (SciTemplateParameterConstraint constraint in GetConstraintsList().Constraints) {
 					foreach (SciTemplateConstraintItem item in constraint.ConstraintItems) {
 						if (item.Kind == SciTemplateConstraintItemKind.CLASS) {
-							visitor(item);
+							visitor((SciReference)item);
 						}
 					}
 				}

@@ -1,5 +1,6 @@
-// Stands in for the native IDE core: the jobs of the code model's core (077): projects opened as
-// the core announced them, and listed through the model's own access point.
+// Stands in for the native IDE core: the jobs of the code model's core (077) and its
+// source-element base (079): projects opened as the core announced them, listed, and an element
+// renamed or moved through the model's own access point, as the IDE's refactorings did.
 using System;
 using System.IO;
 using Elrevia.SCI;
@@ -9,16 +10,52 @@ namespace IdeHost
 {
     public static class Jobs077
     {
-        /// <summary>
-        /// path ...: opens each folder as a project of its source files (C# when it holds .cs
-        /// files, else Delphi) and each assembly as a library, then lists the projects the model
-        /// holds with their packages, classes and members.
-        /// </summary>
+        /// <summary>path ...: opens the projects and lists the model's projects with their packages, classes and members.</summary>
         public static int SciList(string[] args)
         {
-            SciModel model = SciModelAccess.Model;
-            foreach (string path in args)
+            Open(args, 0);
+            foreach (SciProject p in SciModelAccess.Model.Projects())
             {
+                Console.WriteLine("project {0} ({1}, {2})", p.Name, p.Language, p.Kind);
+                Jobs071.Print(p.RootNamespace);
+            }
+            return 0;
+        }
+
+        /// <summary>qualified-name new-name path ...: renames a class or member and lists the references to it.</summary>
+        public static int SciRename(string[] args)
+        {
+            Open(args, 2);
+            SciElement element = Find(args[0]);
+            if (element == null || !element.CanSetName(args[1]))
+                return Refuse(args[0], element, "renamed");
+            element.Name = args[1];
+            return Done("renamed to", element);
+        }
+
+        /// <summary>qualified-name namespace path ...: moves a class into a namespace and lists the references to it.</summary>
+        public static int SciMove(string[] args)
+        {
+            Open(args, 2);
+            SciElement element = Find(args[0]);
+            SciContainer target = null;
+            foreach (SciProject p in SciModelAccess.Model.Projects())
+                target = target ?? (SciContainer)p.FindNamespace(args[1]);
+            if (element == null || target == null || !element.CanMoveTo(target, null, false))
+                return Refuse(args[0], element, "moved to " + args[1]);
+            return Done("moved to", element.MoveTo(target, null, false));
+        }
+
+        /// <summary>
+        /// Opens each folder as a project of its source files (C# when it holds .cs files, else
+        /// Delphi) as the core announced it: 035's VFS makes its platform project and hands it to
+        /// the model, which asks the language's plug-in for it. An assembly becomes a library.
+        /// </summary>
+        static void Open(string[] args, int first)
+        {
+            for (int i = first; i < args.Length; i++)
+            {
+                string path = args[i];
                 if (!Directory.Exists(path))
                 {
                     Elrevia.SCI.Impl.SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl(Path.GetFileNameWithoutExtension(path), Path.GetFullPath(path)));
@@ -26,18 +63,40 @@ namespace IdeHost
                 }
                 bool csharp = Directory.GetFiles(path, "*.cs").Length > 0;
                 IOTAProject project = Jobs030.OpenProject(path, csharp ? OTAIDEPersonalities.sCSharpPersonality : OTAIDEPersonalities.sDelphiPersonality);
-                // The core announces the opened project; 035's VFS makes its platform project and
-                // hands it to the model, which asks the language's plug-in for it.
                 ((OTAService)ElreviaIDE.OTAService).Notify(project.FileName, OTAFileNotification.ofnFileOpened);
                 string language = csharp ? SciLanguage.CSharp : SciLanguage.Delphi;
-                if (!model.IsLanguageSupported(language))
+                if (!SciModelAccess.Model.IsLanguageSupported(language))
                     Console.WriteLine("{0}: no plug-in for {1}", project.FileName, language);
             }
-            foreach (SciProject p in model.Projects())
+        }
+
+        static SciElement Find(string qualifiedName)
+        {
+            foreach (SciProject p in SciModelAccess.Model.Projects())
             {
-                Console.WriteLine("project {0} ({1}, {2})", p.Name, p.Language, p.Kind);
-                Jobs071.Print(p.RootNamespace);
+                SciElement e = (SciElement)p.FindClass(qualifiedName) ?? p.FindMember(qualifiedName);
+                if (e != null)
+                    return e;
             }
+            return null;
+        }
+
+        static int Refuse(string qualifiedName, SciElement element, string what)
+        {
+            Console.WriteLine("{0} can't be {1}{2}", qualifiedName, what,
+                element == null ? ": no such class or member" : ((SciObject)element).ReadOnly ? ": it is read-only" : "");
+            return 1;
+        }
+
+        static int Done(string what, SciElement element)
+        {
+            Console.WriteLine("{0} {1}", what, element.QualifiedName);
+            foreach (SciProject p in SciModelAccess.Model.Projects())
+                p.RootNamespace.VisitReferences(delegate(SciReference r)
+                {
+                    if (r.ReferencedElement == element)
+                        Console.WriteLine("  {0}: {1}", r.ContainingFile == null ? p.Name : r.ContainingFile.Name, r.ReferenceText);
+                });
             return 0;
         }
     }

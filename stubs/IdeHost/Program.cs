@@ -25,6 +25,8 @@ namespace IdeHost
             new object[] { "sci-start", "list the languages of the code model the start registered (077, 035, 071)", (Job)JobsCode.SciStart },
             new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
             new object[] { "sci-list", "path ...: open folders as projects of source files and assemblies as libraries, list the model's projects, packages, classes and members (077, 035)", (Job)Jobs077.SciList },
+            new object[] { "sci-rename", "qualified-name new-name path ...: rename a class or member of the opened projects and list the references to it (077, 079)", (Job)Jobs077.SciRename },
+            new object[] { "sci-move", "qualified-name namespace path ...: move a class of the opened projects into a namespace and list the references to it (077, 079)", (Job)Jobs077.SciMove },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },

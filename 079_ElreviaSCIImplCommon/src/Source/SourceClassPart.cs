@@ -468,7 +468,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 			if (this.Owner is SourceClassPart)	// Inner class has PRIVATE as default
 				return SciProperty.Private;	
 			else								// Outter class has PACKAGE as default
-				return SciProperty.PACKAGE;	
+				return SciProperty.SCI_PROPERTY_PACKAGE_LOCAL;	
 		}
 
 		#endregion

@@ -754,8 +754,8 @@ namespace Elrevia.SCI.Impl.Common.Source
 						case Elrevia.SCI.SciElementKind.Enum:
 						case Elrevia.SCI.SciElementKind.Struct:
 						case Elrevia.SCI.SciElementKind.Delegate:
-						case Elrevia.SCI.SciElementKind.@NAMESPACE:
-						case Elrevia.SCI.SciElementKind.GENERIC_TYPE: break;
+						case Elrevia.SCI.SciElementKind.Namespace:
+						case Elrevia.SCI.SciElementKind.Template: break;
 						default: continue;
 					}
 					list.Add(e);

@@ -145,12 +145,12 @@ namespace Elrevia.SCI.Impl.Common.Source
 		
 		protected virtual ICollection GetNamespaces()
 		{
-			return AlgUtil.Filter(ChildVirtualElements,Filters.NAMESPACE);
+			return (ICollection)AlgUtil.Filter(ChildVirtualElements,Filters.NAMESPACE);
 		}
 		
 		protected IList GetClasses()
 		{
-			return AlgUtil.Filter(GetObjects(),Filters.CLASS);
+			return (IList)AlgUtil.Filter(GetObjects(),Filters.CLASS);
 		}
 		
 		private void Delete(ArrayList list)
@@ -488,7 +488,7 @@ namespace Elrevia.SCI.Impl.Common.Source
 
 		com.elrevia.tg.sci.enums.SciNamespaceDeclarationEnumeration com.elrevia.tg.sci.SciNamespace.declarations()
 		{
-			return new SciNamespaceDeclarationEnumeration(namespaceDeclarations);
+			return new Elrevia.SCI.Impl.JSciEnum.SciNamespaceDeclarationEnumeration(namespaceDeclarations);
 		}
 
 		com.elrevia.tg.sci.enums.SciNamespaceEnumeration com.elrevia.tg.sci.SciNamespace.namespaces()

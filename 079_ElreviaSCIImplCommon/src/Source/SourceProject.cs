@@ -565,7 +565,7 @@ namespace Elrevia.SCI.Impl.Common.Source {
 			}
 
 			SciChangeKind SciProjectChange.Kind {
-				get { return SciChangeKind.OTHER; }
+				get { return SciChangeKind.Changed; }
 			}
 
 			SciDelta SciProjectChange.Delta {
