@@ -24,6 +24,7 @@ namespace Elrevia.Tests.P077
             string folder = Path.Combine(Path.GetTempPath(), "P077Project");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Greeter.cs"), "namespace Demo { public class Greeter { } }");
+            File.WriteAllText(Path.Combine(folder, "Notes.txt"), "");
             VFS.VFSListener.RegisterListener(this);
 
             IOTAProject project = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
@@ -32,6 +33,8 @@ namespace Elrevia.Tests.P077
             VFS.PlatformProject opened = added.Last();
             Assert.Equal(SciLanguage.CSharp, opened.Language);
             Assert.Equal("mscorlib", opened.References.First().Name);
+            Assert.Equal("Greeter.cs", opened.GetPlatformFile(Path.Combine(folder, "Greeter.cs")).Name);
+            Assert.Null(opened.GetPlatformFile(Path.Combine(folder, "Notes.txt")));
             Assert.Null(SciModelImpl.Instance.FindProject(opened));
 
             string path = typeof(VFS.PlatformProject).Assembly.Location;
