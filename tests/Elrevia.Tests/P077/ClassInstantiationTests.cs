@@ -31,5 +31,22 @@ namespace Elrevia.Tests.P077
             Assert.Same(instance, ((SciMember)put).ContainingClass);
             Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>.Put(T)", ((SciElement)put).QualifiedName);
         }
+
+        // A class nested in a generic one is instantiated inside its parent's default
+        // instantiation (a compiled nested class has its parent's parameters too).
+        [Fact]
+        public void ANestedClassIsInstantiatedInsideItsParent()
+        {
+            IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
+            var assembly = typeof(Sample<>).Assembly;
+            SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl(assembly.GetName().Name, assembly.Location));
+            SciClass inner = library.FindClass("Elrevia.Tests.P071.Sample<1>.Inner");
+
+            SciElement instance = InstantiationUtil.CreateDefaultInstantiation(inner, library);
+            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>.Inner<System.Object>", instance.QualifiedName);
+            Assert.Equal("Elrevia.Tests.P071.Sample<System.Object>", ((SciElement)((SciClass)instance).ContainingClass).QualifiedName);
+            Assert.Same(inner, InstantiationUtil.GetRealTemplate(instance));
+        }
     }
 }

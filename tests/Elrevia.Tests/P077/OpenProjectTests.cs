@@ -21,6 +21,7 @@ namespace Elrevia.Tests.P077
         public void AnOpenedProjectReachesTheModelThroughTheVfs()
         {
             IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
             string folder = Path.Combine(Path.GetTempPath(), "P077Project");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Greeter.cs"), "namespace Demo { public class Greeter { } }");

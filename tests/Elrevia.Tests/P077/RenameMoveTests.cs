@@ -13,6 +13,7 @@ namespace Elrevia.Tests.P077
         public void ALibraryClassIsNeitherRenamedNorMoved()
         {
             IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
             SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl("066_VFS", typeof(VFS.PlatformProject).Assembly.Location));
             SciElement constants = library.FindClass("VFS.Constants");
             Assert.True(((SciObject)constants).ReadOnly);
