@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using ExceptionHelper = Elrevia.Vcl.SysUtils.ExceptionHelper;
 using bu = Elrevia.Delphi.ClassReference;
 using bv = Elrevia.Delphi.ClassReference;
 using bw = Elrevia.Delphi.ClassReference;
@@ -64,6 +65,11 @@ namespace Elrevia.Vcl
         }
     }
 
+}
+
+// ExceptionHelper stands in the namespace of its unit, where its callers name it.
+namespace Elrevia.Vcl.SysUtils
+{
     [CLSCompliant(false)]
     [TUnitName("Elrevia.Vcl.SysUtils")]
     [TClassHelper(typeof(Exception))]
@@ -221,6 +227,10 @@ namespace Elrevia.Vcl
         }
     }
 
+}
+
+namespace Elrevia.Vcl
+{
     [TUnitName("Elrevia.Vcl.SysUtils")]
     public partial class EOSError : Exception
     {

@@ -7,6 +7,7 @@ using Elrevia.Delphi;
 using MetaClass = Elrevia.Delphi.ClassReference;
 using TClass = Elrevia.Delphi.ClassReference;
 using TFloatFormat = Elrevia.Vcl.SysUtils.TFloatFormat;
+using ExceptionHelper = Elrevia.Vcl.SysUtils.ExceptionHelper;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;

@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateFmt(type_EStreamError Self, [In] string Msg, [In] params object[] Args)
 		{
-			return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
+			return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}
 
 		/// <summary>
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateHelp(type_EStreamError Self, [In] string Msg, int AHelpContext)
 		{
-			return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+			return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
 		}
 
 		/// <summary>
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public static Exception CreateFmtHelp(type_EStreamError Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 		{
-			return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+			return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
 		}
 
 		/// <summary>
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public int HResult()
 		{
-			return Elrevia.Vcl.ExceptionHelper.HResult(this);
+			return Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this);
 		}
 
 		public void Free()

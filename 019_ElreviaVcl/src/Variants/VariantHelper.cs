@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeCastError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastError.dt.wt, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastError.MetaEVariantTypeCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarTypeNullCastError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeNullCastError.du.wu, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeNullCastError.MetaEVariantTypeNullCastError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(1)
                 });
@@ -49,14 +49,14 @@ namespace Elrevia.Vcl.Variants
         
         public static void VarTypeCastOverflowError([In] int ASourceType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
                     VarTypeAsText(ASourceType)
                 });
         }
         
         public static void VarTypeCastOverflowError([In] int ASourceType, [In] int ADestType)
         {
-            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.dv.wv, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
+            throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.MetaEVariantTypeCastOverflowError.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
                     VarTypeAsText(ASourceType),
                     VarTypeAsText(ADestType)
                 });
@@ -87,7 +87,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         public static void VarArrayInvalidDimError(int Dim)
         {
-            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.ee.xb, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
+            throw EVariantError.CreateFmt(EVariantArrayInvalidDim.MetaEVariantArrayInvalidDim.Instance, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim"), new object[] {
                     Dim
                 });
         }
@@ -259,7 +259,7 @@ namespace Elrevia.Vcl.Variants
             if ((object)ASystemType == null)
                 return 0;
             
-            int Result = Unit.a[(int)Type.GetTypeCode(ASystemType)];
+            int Result = TypeCodeVarTypes[(int)Type.GetTypeCode(ASystemType)];
             if (Result == 12)
             {
                 if (ASystemType.Equals(typeof(Currency)))
@@ -349,7 +349,7 @@ namespace Elrevia.Vcl.Variants
             {
                 // Codes 0 through 23 are read straight from a table; all other codes go through
                 // the custom type lookup.
-                Result = Unit.ahk[AVarType];
+                Result = Unit.VarTypeNames[AVarType];
             }
             else
             {
@@ -370,7 +370,7 @@ namespace Elrevia.Vcl.Variants
             // that range. Array codes have no single system type here.
             if (AVarType >= 0 && AVarType <= 23)
             {
-                Result = Unit.ahj[AVarType];
+                Result = Unit.VarTypeSystemTypes[AVarType];
             }
             else
                 if ((AVarType & 8192) != 0)
@@ -684,10 +684,10 @@ namespace Elrevia.Vcl.Variants
             // The empty and null cases index bj.a with 1 when both sides have the same code and 0
             // otherwise.
             if (LeftType == 0)
-                return bj.a[RightType == 0 ? 1 : 0];
+                return EmptyNullRelationships[RightType == 0 ? 1 : 0];
             else
                 if (LeftType == 1)
-                return bj.a[RightType == 1 ? 1 : 0];
+                return EmptyNullRelationships[RightType == 1 ? 1 : 0];
             else
                 if (RightType >= 0 && RightType < 2)
                 return TVariantRelationship.vrNotEqual;

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantArrayCreateError : EVariantArrayError.MetaEVariantArrayError
         {
+            public static MetaEVariantArrayCreateError Instance;
+
             /// <summary>
             /// Linked under the array error class reference; parent walks go up through
             /// EVariantArrayError to EVariantError.

@@ -17,6 +17,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantArrayError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantArrayError Instance;
+
             /// <summary>
             /// Intermediate class reference for array errors; four class references in these files
             /// use this Instance as their parent.

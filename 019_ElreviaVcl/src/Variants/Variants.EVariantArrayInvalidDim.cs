@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantArrayInvalidDim : EVariantArrayError.MetaEVariantArrayError
         {
+            public static MetaEVariantArrayInvalidDim Instance;
+
             /// <summary>
             /// Linked under the array error class reference, so handlers for EVariantArrayError
             /// also catch this type.

@@ -17,6 +17,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantError : Elrevia.Delphi.ClassReference
         {
+            public static MetaEVariantError Instance;
+
             /// <summary>
             /// Root class reference for the variant error family; the derived class references link
             /// their parents to this Instance.

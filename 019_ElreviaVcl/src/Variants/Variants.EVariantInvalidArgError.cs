@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantInvalidArgError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantInvalidArgError Instance;
+
             /// <summary>
             /// Direct child of the EVariantError class reference; no other class reference in these
             /// files names it as parent.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantInvalidInvokeError : EVariantInvalidOpError.MetaEVariantInvalidOpError
         {
+            public static MetaEVariantInvalidInvokeError Instance;
+
             /// <summary>
             /// The parent is the invalid-operation class reference, matching
             /// EVariantInvalidInvokeError's base class.

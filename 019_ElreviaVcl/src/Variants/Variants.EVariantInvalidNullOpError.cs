@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantInvalidNullOpError : EVariantInvalidOpError.MetaEVariantInvalidOpError
         {
+            public static MetaEVariantInvalidNullOpError Instance;
+
             /// <summary>
             /// Two levels down: the parent is the invalid-operation class reference, not
             /// EVariantError, which keeps parent walks in step with the class hierarchy.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantInvalidOpError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantInvalidOpError Instance;
+
             /// <summary>
             /// Linked under EVariantError, and itself the parent of the null-operation and invoke
             /// error class references.

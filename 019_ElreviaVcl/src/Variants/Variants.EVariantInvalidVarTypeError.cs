@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantInvalidVarTypeError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantInvalidVarTypeError Instance;
+
             /// <summary>
             /// Direct child of the EVariantError class reference; its parent link follows the
             /// exception's base class.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantIsAnArrayError : EVariantArrayError.MetaEVariantArrayError
         {
+            public static MetaEVariantIsAnArrayError Instance;
+
             /// <summary>
             /// Sibling of the not-an-array reference under the array error class reference; its
             /// parent link follows the class hierarchy.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantIsEmptyError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantIsEmptyError Instance;
+
             /// <summary>
             /// Direct child of the EVariantError class reference; its parent link follows the
             /// exception's base class.

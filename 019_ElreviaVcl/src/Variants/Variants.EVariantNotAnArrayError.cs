@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantNotAnArrayError : EVariantArrayError.MetaEVariantArrayError
         {
+            public static MetaEVariantNotAnArrayError Instance;
+
             /// <summary>
             /// Its parent is the array error class reference, so handlers for EVariantArrayError
             /// also catch this type.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantTooManyCustomTypes : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantTooManyCustomTypes Instance;
+
             /// <summary>
             /// Direct child of the EVariantError class reference; its parent link follows the
             /// exception's base class.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [CLSCompliant(false)]
         public partial class MetaEVariantTypeCastError : EVariantError.MetaEVariantError
         {
+            public static MetaEVariantTypeCastError Instance;
+
             /// <summary>
             /// Parent of the null-cast and overflow class references; both read this Instance as
             /// their parent link.

@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantTypeCastOverflowError : EVariantTypeCastError.MetaEVariantTypeCastError
         {
+            public static MetaEVariantTypeCastOverflowError Instance;
+
             /// <summary>
             /// Sibling of the null-cast class reference; both link to the type-cast class reference
             /// as their parent.

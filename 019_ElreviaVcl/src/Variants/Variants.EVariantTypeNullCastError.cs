@@ -15,6 +15,8 @@ namespace Elrevia.Vcl.Variants
         [ComVisible(false)]
         public partial class MetaEVariantTypeNullCastError : EVariantTypeCastError.MetaEVariantTypeCastError
         {
+            public static MetaEVariantTypeNullCastError Instance;
+
             /// <summary>
             /// Its parent is the type-cast class reference, not EVariantError, matching
             /// EVariantTypeNullCastError's base class.

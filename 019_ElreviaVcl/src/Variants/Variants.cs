@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Delphi;
+using dm = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Variants
 {
@@ -74,7 +76,7 @@ namespace Elrevia.Vcl.Variants
  /// so a catch clause tells errors apart by type alone. Catching a parent also catches its
  /// children, for example EVariantInvalidOpError catches the null-operation and invoke errors too.
  /// </summary>
- public class EVariantInvalidOpError : EVariantError
+ public partial class EVariantInvalidOpError : EVariantError
  {
     /// <summary>
     /// Each subclass runs the same Unit initialization itself, so the setup happens even when a
@@ -87,7 +89,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantInvalidOpError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantInvalidNullOpError : EVariantInvalidOpError
+ public partial class EVariantInvalidNullOpError : EVariantInvalidOpError
  {
     static EVariantInvalidNullOpError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -96,7 +98,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantInvalidNullOpError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantInvalidInvokeError : EVariantInvalidOpError
+ public partial class EVariantInvalidInvokeError : EVariantInvalidOpError
  {
     static EVariantInvalidInvokeError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -105,7 +107,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantInvalidInvokeError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantInvalidArgError : EVariantError
+ public partial class EVariantInvalidArgError : EVariantError
  {
     static EVariantInvalidArgError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -114,7 +116,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantInvalidArgError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantInvalidVarTypeError : EVariantError
+ public partial class EVariantInvalidVarTypeError : EVariantError
  {
     static EVariantInvalidVarTypeError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -127,7 +129,7 @@ namespace Elrevia.Vcl.Variants
  /// Cast errors for null values and for overflow both derive from this type, so one handler catches
  /// every failed conversion.
  /// </summary>
- public class EVariantTypeCastError : EVariantError
+ public partial class EVariantTypeCastError : EVariantError
  {
     static EVariantTypeCastError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -136,7 +138,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantTypeCastError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantTypeNullCastError : EVariantTypeCastError
+ public partial class EVariantTypeNullCastError : EVariantTypeCastError
  {
     static EVariantTypeNullCastError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -145,7 +147,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantTypeNullCastError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantTypeCastOverflowError : EVariantTypeCastError
+ public partial class EVariantTypeCastOverflowError : EVariantTypeCastError
  {
     static EVariantTypeCastOverflowError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -154,7 +156,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantTypeCastOverflowError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantIsEmptyError : EVariantError
+ public partial class EVariantIsEmptyError : EVariantError
  {
     static EVariantIsEmptyError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -167,7 +169,7 @@ namespace Elrevia.Vcl.Variants
  /// The not-an-array, is-an-array, create and invalid-dimension errors all derive from this type,
  /// so one handler catches every array problem.
  /// </summary>
- public class EVariantArrayError : EVariantError
+ public partial class EVariantArrayError : EVariantError
  {
     static EVariantArrayError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -176,7 +178,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantArrayError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantNotAnArrayError : EVariantArrayError
+ public partial class EVariantNotAnArrayError : EVariantArrayError
  {
     static EVariantNotAnArrayError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -185,7 +187,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantNotAnArrayError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantIsAnArrayError : EVariantArrayError
+ public partial class EVariantIsAnArrayError : EVariantArrayError
  {
     static EVariantIsAnArrayError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -194,7 +196,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantIsAnArrayError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantArrayCreateError : EVariantArrayError
+ public partial class EVariantArrayCreateError : EVariantArrayError
  {
     static EVariantArrayCreateError() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -203,7 +205,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantArrayCreateError(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantArrayInvalidDim : EVariantArrayError
+ public partial class EVariantArrayInvalidDim : EVariantArrayError
  {
     static EVariantArrayInvalidDim() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 
@@ -212,7 +214,7 @@ namespace Elrevia.Vcl.Variants
     public EVariantArrayInvalidDim(string message, Exception innerException) : base(message, innerException) { }
  }
 
- public class EVariantTooManyCustomTypes : EVariantError
+ public partial class EVariantTooManyCustomTypes : EVariantError
  {
     static EVariantTooManyCustomTypes() { RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle); }
 

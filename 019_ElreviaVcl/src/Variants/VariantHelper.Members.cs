@@ -1,0 +1,259 @@
+namespace Elrevia.Vcl.Variants
+{
+    using Elrevia.Delphi;
+    using System;
+    using System.Globalization;
+    using System.Runtime.ExceptionServices;
+    using System.Runtime.InteropServices;
+    using System.Threading;
+
+    /// <summary>
+    /// The members of VariantHelper that its other files call and that no file declares: the
+    /// custom type registry, the boxing conversions to a variant, the conversions of a variant to
+    /// each simple type, the comparisons, the error variants and the invalid-operation errors.
+    /// </summary>
+    public partial class VariantHelper
+    {
+        /// <summary>
+        /// Null is its own value: converting Null to another type raises a cast error.
+        /// </summary>
+        public static bool NullStrictConvert = true;
+
+        /// <summary>
+        /// What VarToStr gives for Null.
+        /// </summary>
+        public static string NullAsStringValue = "";
+
+        /// <summary>
+        /// The custom types registered: qv[0..qu], their codes are the index plus 256.
+        /// </summary>
+        private static int qu = -1;
+        private static Type[] qv;
+        private static readonly Sync qw = new Sync();
+
+        private sealed class Sync : ReaderWriterLockSlim
+        {
+            public bool BeginWrite() { EnterWriteLock(); return true; }
+            public void EndWrite() { ExitWriteLock(); }
+            public void BeginRead() { EnterReadLock(); }
+            public void EndRead() { ExitReadLock(); }
+        }
+
+        /// <summary>
+        /// The type code of each System.TypeCode; 12 (varObject) for Object and the code that has
+        /// no type, which VarType then looks at further.
+        /// </summary>
+        internal static readonly int[] TypeCodeVarTypes = {
+            0, 12, 1, 11, 22, 16, 17, 2, 18, 3, 19, 20, 21, 4, 5, 14, 23, 12, 8 };
+
+        /// <summary>
+        /// CompareValue of an empty or null left side: index 1 when the right side is the same.
+        /// </summary>
+        private static readonly TVariantRelationship[] EmptyNullRelationships = {
+            TVariantRelationship.vrNotEqual, TVariantRelationship.vrEqual };
+
+        private static string VarText(string AName)
+        {
+            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.SysConst.Unit), "Elrevia.Vcl.SysConst:" + AName);
+        }
+
+        /// <summary>
+        /// An error that is already a variant error goes on as it is; any other asks the caller
+        /// to raise its own variant error in its place.
+        /// </summary>
+        private static bool a(Exception E, params int[] AVarTypes)
+        {
+            if (E is EVariantError)
+                ExceptionDispatchInfo.Capture(E).Throw();
+            return true;
+        }
+
+        public static void VarInvalidOpError([In] string AOperation, [In] int ALeftType, [In] int ARightType)
+        {
+            throw new EVariantInvalidOpError(Elrevia.Vcl.Units.SysUtils.Format(VarText("SVariantInvalidOpOn2"), new object[] { AOperation, VarTypeAsText(ALeftType), VarTypeAsText(ARightType) }));
+        }
+
+        public static void VarInvalidOpError([In] string AOperation, [In] int AVarType)
+        {
+            throw new EVariantInvalidOpError(Elrevia.Vcl.Units.SysUtils.Format(VarText("SVariantInvalidOpOn1"), new object[] { AOperation, VarTypeAsText(AVarType) }));
+        }
+
+        public static void VarInvalidInvokeError([In] string AMethod, [In] int ALeftType, [In] int ARightType)
+        {
+            throw new EVariantInvalidInvokeError(Elrevia.Vcl.Units.SysUtils.Format(VarText("SVariantInvalidInvoke"), new object[] { AMethod, VarTypeAsText(ALeftType), VarTypeAsText(ARightType) }));
+        }
+
+        public static void VarInvalidInvokeError([In] string AMethod, [In] int AVarType)
+        {
+            throw new EVariantInvalidInvokeError(Elrevia.Vcl.Units.SysUtils.Format(VarText("SVariantInvalidInvoke"), new object[] { AMethod, VarTypeAsText(AVarType) }));
+        }
+
+        public static void VarInvalidVarTypeError([In] int AVarType)
+        {
+            throw new EVariantInvalidVarTypeError(Elrevia.Vcl.Units.SysUtils.Format(VarText("SVariantInvalidVarType"), new object[] { AVarType }));
+        }
+
+        public static void VarInvalidArgError()
+        {
+            throw new EVariantInvalidArgError(VarText("SVarInvalid"));
+        }
+
+        /// <summary>
+        /// The simple type class of a variant, through its type code; arrays and custom types are
+        /// objects.
+        /// </summary>
+        private static TSimpleType a([In, Variant] object AValue, out int AVarType)
+        {
+            AVarType = VarType(AValue);
+            return AVarType >= 0 && AVarType <= Unit.varLast ? Unit.VarTypeSimpleTypes[AVarType] : TSimpleType.stObj;
+        }
+
+        /// <summary>
+        /// Calls the first of the named parameterless methods or property getters that the
+        /// object has and that answers a bool.
+        /// </summary>
+        private static bool b(object AValue, string[] ANames, object[] AArgs, out bool AResult)
+        {
+            AResult = false;
+            foreach (string Name in ANames)
+            {
+                System.Reflection.MethodInfo Method = AValue.GetType().GetMethod(Name, Type.EmptyTypes);
+                if (Method != null && Method.ReturnType == typeof(bool))
+                {
+                    AResult = (bool)Method.Invoke(AValue, AArgs);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        // Boxing a value as a variant.
+        [return: Variant] public static object op_Implicit(bool AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(char AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(sbyte AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(byte AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(short AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(ushort AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(int AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(uint AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(long AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(ulong AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(float AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(double AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(decimal AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(DateTime AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(string AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(Currency AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(TDateTime AValue) { return AValue; }
+        [return: Variant] public static object op_Implicit(byte[] AValue) { return AValue; }
+
+        /// <summary>
+        /// A variant as a number: TDateTime and Currency through their own conversions, text and
+        /// the rest through Convert in the current culture.
+        /// </summary>
+        private static object Numeric(object AValue)
+        {
+            if (AValue is TDateTime)
+                return (double)(TDateTime)AValue;
+            if (AValue is Currency)
+                return (decimal)(Currency)AValue;
+            return AValue;
+        }
+
+        // A variant as each simple type.
+        private static bool i(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : Convert.ToBoolean(Numeric(AValue)); }
+        private static char q(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : Convert.ToChar(Numeric(AValue)); }
+        private static sbyte k(object AValue) { return Convert.ToSByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static byte l(object AValue) { return Convert.ToByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static short c(object AValue) { return Convert.ToInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ushort m(object AValue) { return Convert.ToUInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static int d(object AValue) { return Convert.ToInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static uint n(object AValue) { return Convert.ToUInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static long o(object AValue) { return Convert.ToInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ulong p(object AValue) { return Convert.ToUInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static float e(object AValue) { return Convert.ToSingle(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static double f(object AValue) { return Convert.ToDouble(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static decimal j(object AValue) { return Convert.ToDecimal(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static DateTime g(object AValue) { return AValue is TDateTime ? (DateTime)(TDateTime)AValue : Convert.ToDateTime(AValue, CultureInfo.CurrentCulture); }
+        private static string h(object AValue) { return Convert.ToString(AValue, CultureInfo.CurrentCulture); }
+        private static Currency r(object AValue) { return (Currency)j(AValue); }
+        private static TDateTime s(object AValue) { return AValue is string ? TDateTime.Parse((string)AValue) : AValue is DateTime ? (TDateTime)(DateTime)AValue : (TDateTime)f(AValue); }
+
+        /// <summary>
+        /// Any other type: the value converts itself, or is made from it.
+        /// </summary>
+        private static object a(object AValue, Type ASystemType)
+        {
+            return Convert.ChangeType(AValue, ASystemType, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// The second try of a failed conversion: from the value's text.
+        /// </summary>
+        private static object c(object AValue, Type ASystemType)
+        {
+            return CopyAsSystemType(h(AValue), ASystemType, false);
+        }
+
+        /// <summary>
+        /// Numbers (booleans, dates and currency among them) compare by value, text with text
+        /// ordinally, anything else through IComparable; -2 when they can't be compared.
+        /// </summary>
+        private static int Compare(object ALeft, object ARight)
+        {
+            int LType, RType;
+            TSimpleType L = a(ALeft, out LType), R = a(ARight, out RType);
+            if (L == TSimpleType.stStr && R == TSimpleType.stStr)
+                return Math.Sign(string.CompareOrdinal((string)ALeft.ToString(), ARight.ToString()));
+            if (L != TSimpleType.stObj && R != TSimpleType.stObj && L > TSimpleType.stNul && R > TSimpleType.stNul)
+                return f(ALeft).CompareTo(f(ARight));
+            if (ALeft is IComparable && ALeft.GetType() == ARight?.GetType())
+                return Math.Sign(((IComparable)ALeft).CompareTo(ARight));
+            return Equals(ALeft, ARight) ? 0 : -2;
+        }
+
+        public static bool op_Equality([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == 0; }
+        public static bool op_LessThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == -1; }
+        public static bool op_GreaterThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == 1; }
+        public static bool op_LessThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { int C = Compare(ALeft, ARight); return C == -1 || C == 0; }
+        public static bool op_GreaterThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) >= 0; }
+
+        public static void ArrayPutElement([In, Variant] object AValue, [In, Variant] object AData, [In] params int[] AIndices)
+        {
+            if (!IsArray(AValue))
+                VarNotAnArrayError();
+            else if (AValue is Array)
+                ((Array)AValue).SetValue(AData, AIndices);
+            else if (AIndices.Length == 1 && AValue is System.Collections.IList)
+                ((System.Collections.IList)AValue)[AIndices[0]] = AData;
+            else
+                VarInvalidArgError();
+        }
+
+        // Error variants hold the exception; an error code is held as the exception it stands for.
+        public static bool IsError([In, Variant] object AValue) { return AValue is Exception; }
+
+        public static bool IsError([In, Variant] object AValue, out int AResult)
+        {
+            AResult = AValue is Exception ? Marshal.GetHRForException((Exception)AValue) : 0;
+            return AValue is Exception;
+        }
+
+        public static bool IsError([In, Variant] object AValue, out Exception AException)
+        {
+            AException = AValue as Exception;
+            return AException != null;
+        }
+
+        [return: Variant] public static object FromErrorCode([In] int AResult) { return Marshal.GetExceptionForHR(AResult) ?? new Exception(AResult.ToString()); }
+
+        [return: Variant] public static object FromException([In] Exception AException) { return AException; }
+
+        public static Exception ToException([In, Variant] object AValue)
+        {
+            if (!(AValue is Exception))
+                VarInvalidArgError();
+            return (Exception)AValue;
+        }
+    }
+}
