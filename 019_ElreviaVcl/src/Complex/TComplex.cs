@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Complex {
     static TComplex() {
       // Forces Unit's static constructor to run before the defaults below are set, so the Unit.a
       // and Unit.b tables that ToString reads already exist.
-      RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Complex).TypeHandle);
       Symbol = "i";
       SymbolBeforeImaginary = false;
       DefuzzAtZero = true;
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.Complex {
         // Text is tried first. Only if parsing throws is the value converted as a plain number,
         // which then becomes the real part.
         try {
-          result = Parse(VariantHelper.op_Implicit(AObject));
+          result = Parse(VariantHelper.ToStr(AObject, ""));
         } catch (System.Exception E) {
           // Non-Exception throws arrive wrapped, so they are unwrapped so that the inner object is
           // what gets published.
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Complex {
           // The caught exception is published in a runtime-wide slot only while the fallback
           // conversion runs, and is cleared right after it.
           Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = exceptObject;
-          result = From(VariantHelper.op_Implicit(AObject));
+          result = From((double)VariantHelper.CopyAsSystemType(AObject, typeof(double), true));
           Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
       }
@@ -450,7 +450,7 @@ namespace Elrevia.Vcl.Complex {
       if (value is TComplex) {
         result = (TComplex)value;
       } else {
-        result.Real = VariantHelper.op_Implicit(AValue);
+        result.Real = (double)VariantHelper.CopyAsSystemType(AValue, typeof(double), true);
       }
       return result;
     }
@@ -535,9 +535,9 @@ namespace Elrevia.Vcl.Complex {
       // Only the magnitude is printed. The sign is passed separately, picked from Unit.b by
       // whether Imaginary is at least 0.
       imaginaryText = System.Convert.ToString(CheckFinite(System.Math.Abs(Imaginary)), AProvider);
-      return Elrevia.Vcl.Units.SysUtils.Format(Unit.a[SymbolBeforeImaginary ? 1 : 0], new object[] {
+      return Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Vcl.Units.Complex.cFormats[SymbolBeforeImaginary ? 1 : 0], new object[] {
           Symbol,
-          Unit.b[Imaginary >= (float)0 ? 1 : 0],
+          Elrevia.Vcl.Units.Complex.cSign[Imaginary >= (float)0 ? 1 : 0],
           realText,
           imaginaryText
         });

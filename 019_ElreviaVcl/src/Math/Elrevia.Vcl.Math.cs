@@ -57,21 +57,21 @@ namespace Elrevia.Vcl.Math {
 		public static double RoundTo([In] double AValue, [In] TRoundToRange ADigit) {
 			double d = Elrevia.Vcl.Math.Unit.IntPower(10.0, (sbyte) ADigit);
 			double rounded;
-			return double.IsFinite(rounded = (double) checked((long) System.Math.Round(AValue / d)) * d) ? rounded : throw new System.OverflowException();
+			return IsFinite(rounded = (double) checked((long) System.Math.Round(AValue / d)) * d) ? rounded : throw new System.OverflowException();
 		}
 
 		/// <summary>
 		/// Rounds halves away from zero by adding or subtracting 0.5 before the conversion; for
 		/// 2.345 at -2 this gives 234.5 + 0.5 = 235, then 2.35.
 		/// </summary>
-		public static double SimpleRoundTo([In] double AValue, [In] TRoundToRange ADigit = TRoundToRange.NegTwo) {
+		public static double SimpleRoundTo([In] double AValue, [In] TRoundToRange ADigit = (TRoundToRange) (-2)) {
 			double d = Elrevia.Vcl.Math.Unit.IntPower(10.0, (sbyte) ADigit);
 			if (AValue < 0.0) {
 				double d3;
-				return double.IsFinite(d3 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
+				return IsFinite(d3 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d - 0.5) * d) ? d3 : throw new System.OverflowException();
 			}
 			double d5;
-			return double.IsFinite(d5 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
+			return IsFinite(d5 = (double) Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(AValue / d + 0.5) * d) ? d5 : throw new System.OverflowException();
 		}
 
 		internal static void ArgError([In] string functionName) {
@@ -81,37 +81,37 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double DegToRad([In, Extended] double Degrees) {
 			double d;
-			return double.IsFinite(d = Degrees * 0.017453292519943295) ? d : throw new System.OverflowException();
+			return IsFinite(d = Degrees * 0.017453292519943295) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double RadToDeg([In, Extended] double Radians) {
 			double d;
-			return double.IsFinite(d = Radians * 57.29577951308232) ? d : throw new System.OverflowException();
+			return IsFinite(d = Radians * 57.29577951308232) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double GradToRad([In, Extended] double Grads) {
 			double d;
-			return double.IsFinite(d = Grads * 0.015707963267948967) ? d : throw new System.OverflowException();
+			return IsFinite(d = Grads * 0.015707963267948967) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double RadToGrad([In, Extended] double Radians) {
 			double d;
-			return double.IsFinite(d = Radians * 63.66197723675813) ? d : throw new System.OverflowException();
+			return IsFinite(d = Radians * 63.66197723675813) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double CycleToRad([In, Extended] double Cycles) {
 			double d;
-			return double.IsFinite(d = Cycles * 6.283185307179586) ? d : throw new System.OverflowException();
+			return IsFinite(d = Cycles * 6.283185307179586) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double RadToCycle([In, Extended] double Radians) {
 			double d;
-			return double.IsFinite(d = Radians / 6.283185307179586) ? d : throw new System.OverflowException();
+			return IsFinite(d = Radians / 6.283185307179586) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double LnXP1([In, Extended] double X) {
 			double d;
-			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d = 1.0 + X) ? d : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(IsFinite(d = 1.0 + X) ? d : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -159,15 +159,15 @@ namespace Elrevia.Vcl.Math {
 			while (remaining > 0) {
 				while ((remaining & 1) == 0) {
 					remaining >>= 1;
-					factor = (double.IsFinite(d = factor * factor) ? d : throw new System.OverflowException());
+					factor = (IsFinite(d = factor * factor) ? d : throw new System.OverflowException());
 				}
 				remaining--;
-				result = (double.IsFinite(d = result * factor) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = result * factor) ? d : throw new System.OverflowException());
 			}
 			// A negative exponent uses the reciprocal of the positive power, so a zero base throws
 			// here.
 			if (Exponent < 0) {
-				result = (double.IsFinite(d = 1.0 / result) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = 1.0 / result) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		internal static double Compound([In, Extended] double rate, int periods) {
 			double d;
-			return Elrevia.Vcl.Math.Unit.IntPower(double.IsFinite(d = 1.0 + rate) ? d : throw new System.OverflowException(), periods);
+			return Elrevia.Vcl.Math.Unit.IntPower(IsFinite(d = 1.0 + rate) ? d : throw new System.OverflowException(), periods);
 		}
 
 		[return: Extended]
@@ -190,20 +190,20 @@ namespace Elrevia.Vcl.Math {
 				// Below |rate| of 6.1E-05 the quotient (compound - 1) / rate loses precision, so a
 				// second-order series is used; for n = 10, r = 0.00001 it gives 10 · (1 +
 				// 9·0.000005) = 10.00045.
-				if ((double.IsFinite(d = System.Math.Abs(rate)) ? d : throw new System.OverflowException()) < 6.1E-05) {
+				if ((IsFinite(d = System.Math.Abs(rate)) ? d : throw new System.OverflowException()) < 6.1E-05) {
 					// Compound is taken as exp(n · ln(1 + r)) here so it stays accurate for tiny
 					// rates.
-					compound = Elrevia.Delphi.Units.System.Exp(double.IsFinite(d = (double) periods * Elrevia.Vcl.Math.Unit.LnXP1(rate)) ? d : throw new System.OverflowException());
-					result = (double.IsFinite(d = (double) periods * (1.0 + (double) (periods - 1) * rate / 2.0)) ? d : throw new System.OverflowException());
+					compound = Elrevia.Delphi.Units.System.Exp(IsFinite(d = (double) periods * Elrevia.Vcl.Math.Unit.LnXP1(rate)) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = (double) periods * (1.0 + (double) (periods - 1) * rate / 2.0)) ? d : throw new System.OverflowException());
 				}
 				else {
 					compound = Elrevia.Vcl.Math.Unit.Compound(rate, periods);
-					result = (double.IsFinite(d = (compound - 1.0) / rate) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = (compound - 1.0) / rate) ? d : throw new System.OverflowException());
 				}
 				// Payments at the start of each period earn one more period of interest, hence the
 				// extra factor (1 + rate).
 				if (paymentTime == TPaymentTime.ptStartOfPeriod) {
-					result = (double.IsFinite(d = result * (1.0 + rate)) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = result * (1.0 + rate)) ? d : throw new System.OverflowException());
 				}
 			}
 			return result;
@@ -232,15 +232,15 @@ namespace Elrevia.Vcl.Math {
 				do {
 					// Derivatives are updated before the values, because Horner's derivative uses
 					// the previous value of the polynomial.
-					dNeg = (double.IsFinite(d = x * dNeg + neg) ? d : throw new System.OverflowException());
-					neg = (double.IsFinite(d = neg * x) ? d : throw new System.OverflowException());
-					dPos = (double.IsFinite(d = x * dPos + pos) ? d : throw new System.OverflowException());
-					pos = (double.IsFinite(d = pos * x) ? d : throw new System.OverflowException());
+					dNeg = (IsFinite(d = x * dNeg + neg) ? d : throw new System.OverflowException());
+					neg = (IsFinite(d = neg * x) ? d : throw new System.OverflowException());
+					dPos = (IsFinite(d = x * dPos + pos) ? d : throw new System.OverflowException());
+					pos = (IsFinite(d = pos * x) ? d : throw new System.OverflowException());
 					if (cashFlows[i] >= 0.0) {
-						pos = (double.IsFinite(d = pos + cashFlows[i]) ? d : throw new System.OverflowException());
+						pos = (IsFinite(d = pos + cashFlows[i]) ? d : throw new System.OverflowException());
 					}
 					else {
-						neg = (double.IsFinite(d = neg + cashFlows[i]) ? d : throw new System.OverflowException());
+						neg = (IsFinite(d = neg + cashFlows[i]) ? d : throw new System.OverflowException());
 					}
 				}
 				while (--i != -1);
@@ -249,8 +249,8 @@ namespace Elrevia.Vcl.Math {
 			poly.Pos = pos;
 			// Multiplying by x yields x·P'(x), the form the IRR step needs for its logarithmic
 			// derivative.
-			poly.DNeg = (double.IsFinite(d = dNeg * x) ? d : throw new System.OverflowException());
-			poly.DPos = (double.IsFinite(d = dPos * x) ? d : throw new System.OverflowException());
+			poly.DNeg = (IsFinite(d = dNeg * x) ? d : throw new System.OverflowException());
+			poly.DPos = (IsFinite(d = dPos * x) ? d : throw new System.OverflowException());
 		}
 
 		/// <summary>
@@ -261,19 +261,19 @@ namespace Elrevia.Vcl.Math {
 			double absDelta;
 			double absValue;
 			double tolerance;
-			return (double.IsFinite(absDelta = System.Math.Abs(delta)) ? absDelta : throw new System.OverflowException()) < (double.IsFinite(tolerance = Elrevia.Vcl.Math.Unit.FuzzAbsolute + Elrevia.Vcl.Math.Unit.FuzzRelative * (double.IsFinite(absValue = System.Math.Abs(value)) ? absValue : throw new System.OverflowException())) ? tolerance : throw new System.OverflowException());
+			return (IsFinite(absDelta = System.Math.Abs(delta)) ? absDelta : throw new System.OverflowException()) < (IsFinite(tolerance = Elrevia.Vcl.Math.Unit.FuzzAbsolute + Elrevia.Vcl.Math.Unit.FuzzRelative * (IsFinite(absValue = System.Math.Abs(value)) ? absValue : throw new System.OverflowException())) ? tolerance : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcCos([In, Extended] double X) {
 			double d;
-			return Elrevia.Vcl.Math.Unit.ArcTan2(Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()), X);
+			return Elrevia.Vcl.Math.Unit.ArcTan2(Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()), X);
 		}
 
 		[return: Extended]
 		public static double ArcSin([In, Extended] double X) {
 			double d;
-			return Elrevia.Vcl.Math.Unit.ArcTan2(X, Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()));
+			return Elrevia.Vcl.Math.Unit.ArcTan2(X, Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = 1.0 - X * X) ? d : throw new System.OverflowException()));
 		}
 
 		[return: Extended]
@@ -289,26 +289,26 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double Cotan([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Tan(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Tan(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double Secant([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Cos(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Cos(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double Cosecant([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Sin(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Delphi.Units.System.Sin(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double Hypot([In, Extended] double X, [In, Extended] double Y) {
 			double d;
-			double small = (double.IsFinite(d = System.Math.Abs(X)) ? d : throw new System.OverflowException());
-			double large = (double.IsFinite(d = System.Math.Abs(Y)) ? d : throw new System.OverflowException());
+			double small = (IsFinite(d = System.Math.Abs(X)) ? d : throw new System.OverflowException());
+			double large = (IsFinite(d = System.Math.Abs(Y)) ? d : throw new System.OverflowException());
 			if (small > large) {
 				double temp = small;
 				small = large;
@@ -320,7 +320,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double ratio = small / large;
 			double sumOfSquares;
-			return double.IsFinite(d = large * Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(sumOfSquares = 1.0 + ratio * ratio) ? sumOfSquares : throw new System.OverflowException())) ? d : throw new System.OverflowException();
+			return IsFinite(d = large * Elrevia.Delphi.Units.System.Sqrt(IsFinite(sumOfSquares = 1.0 + ratio * ratio) ? sumOfSquares : throw new System.OverflowException())) ? d : throw new System.OverflowException();
 		}
 
 		public static void SinCos([In, Extended] double Theta, [Extended] ref double ASin, [Extended] ref double ACos) {
@@ -337,13 +337,13 @@ namespace Elrevia.Vcl.Math {
 			Exponent = ((int) (bits >> 52) & 2047) - 1023 + 1;
 			bits = bits & -9218868437227405313L | 4607182418800017408L;
 			double d;
-			Mantissa = (double.IsFinite(d = BitConverter.ToDouble(BitConverter.GetBytes(bits), 0) / 2.0) ? d : throw new System.OverflowException());
+			Mantissa = (IsFinite(d = BitConverter.ToDouble(BitConverter.GetBytes(bits), 0) / 2.0) ? d : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double Ldexp([In, Extended] double X, [In] int P) {
 			double d;
-			return double.IsFinite(d = X * Elrevia.Vcl.Math.Unit.IntPower(2.0, P)) ? d : throw new System.OverflowException();
+			return IsFinite(d = X * Elrevia.Vcl.Math.Unit.IntPower(2.0, P)) ? d : throw new System.OverflowException();
 		}
 
 		public static int Ceil([In, Extended] double X) {
@@ -385,7 +385,7 @@ namespace Elrevia.Vcl.Math {
 			double d;
 			if (i >= 0) {
 				do {
-					result = (double.IsFinite(d = result * X + Coefficients[i]) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = result * X + Coefficients[i]) ? d : throw new System.OverflowException());
 				}
 				while (--i != -1);
 			}
@@ -416,14 +416,14 @@ namespace Elrevia.Vcl.Math {
 		public static double ArcCosh([In, Extended] double X) {
 			double d;
 			double d2;
-			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = (X - 1.0) / (X + 1.0)) ? d : throw new System.OverflowException()) * (X + 1.0)) ? d2 : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = (X - 1.0) / (X + 1.0)) ? d : throw new System.OverflowException()) * (X + 1.0)) ? d2 : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcSinh([In, Extended] double X) {
 			double d;
 			double d2;
-			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = X * X + 1.0) ? d : throw new System.OverflowException())) ? d2 : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(IsFinite(d2 = X + Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = X * X + 1.0) ? d : throw new System.OverflowException())) ? d2 : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -431,15 +431,15 @@ namespace Elrevia.Vcl.Math {
 			float single;
 			// Values within float tolerance of ±1 are mapped to infinities before the quotient
 			// would divide by a near-zero number.
-			if (Elrevia.Vcl.Math.Unit.SameValue(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
+			if (Elrevia.Vcl.Math.Unit.SameValue(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
 				return double.PositiveInfinity;
 			}
-			if (Elrevia.Vcl.Math.Unit.SameValue(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), -1f, 0f)) {
+			if (Elrevia.Vcl.Math.Unit.SameValue(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), -1f, 0f)) {
 				return double.NegativeInfinity;
 			}
 			double quotient;
 			double result;
-			return double.IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (1.0 + X) / (1.0 - X)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
+			return IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(IsFinite(quotient = (1.0 + X) / (1.0 - X)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -460,84 +460,84 @@ namespace Elrevia.Vcl.Math {
 		[return: Extended]
 		public static double CotH([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Tanh(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Tanh(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double SecH([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Cosh(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Cosh(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double CscH([In, Extended] double X) {
 			double d;
-			return double.IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Sinh(X)) ? d : throw new System.OverflowException();
+			return IsFinite(d = 1.0 / Elrevia.Vcl.Math.Unit.Sinh(X)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double ArcCot([In, Extended] double X) {
 			float single;
 			// A near-zero input has no reciprocal, so the limit pi/2 is returned directly.
-			if (Elrevia.Vcl.Math.Unit.IsZero(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
+			if (Elrevia.Vcl.Math.Unit.IsZero(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
 				return 1.5707963267948966;
 			}
 			double reciprocal;
-			return Elrevia.Delphi.Units.System.ArcTan(double.IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.ArcTan(IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcSec([In, Extended] double X) {
 			float single;
-			if (Elrevia.Vcl.Math.Unit.IsZero(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
+			if (Elrevia.Vcl.Math.Unit.IsZero(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
 				return double.PositiveInfinity;
 			}
 			double reciprocal;
-			return Elrevia.Vcl.Math.Unit.ArcCos(double.IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
+			return Elrevia.Vcl.Math.Unit.ArcCos(IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcCsc([In, Extended] double X) {
 			float single;
-			if (Elrevia.Vcl.Math.Unit.IsZero(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
+			if (Elrevia.Vcl.Math.Unit.IsZero(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
 				return double.PositiveInfinity;
 			}
 			double reciprocal;
-			return Elrevia.Vcl.Math.Unit.ArcSin(double.IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
+			return Elrevia.Vcl.Math.Unit.ArcSin(IsFinite(reciprocal = 1.0 / X) ? reciprocal : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcCotH([In, Extended] double X) {
 			float single;
-			if (Elrevia.Vcl.Math.Unit.SameValue(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
+			if (Elrevia.Vcl.Math.Unit.SameValue(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
 				return double.PositiveInfinity;
 			}
-			if (Elrevia.Vcl.Math.Unit.SameValue(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), -1f, 0f)) {
+			if (Elrevia.Vcl.Math.Unit.SameValue(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), -1f, 0f)) {
 				return double.NegativeInfinity;
 			}
 			double quotient;
 			double result;
-			return double.IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (X + 1.0) / (X - 1.0)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
+			return IsFinite(result = 0.5 * Elrevia.Delphi.Units.System.Ln(IsFinite(quotient = (X + 1.0) / (X - 1.0)) ? quotient : throw new System.OverflowException())) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
 		public static double ArcSecH([In, Extended] double X) {
 			float single;
-			if (Elrevia.Vcl.Math.Unit.IsZero(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
+			if (Elrevia.Vcl.Math.Unit.IsZero(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 0f)) {
 				return double.PositiveInfinity;
 			}
-			if (Elrevia.Vcl.Math.Unit.SameValue(float.IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
+			if (Elrevia.Vcl.Math.Unit.SameValue(IsFinite(single = (float) X) ? single : throw new System.OverflowException(), 1f, 0f)) {
 				return 0.0;
 			}
 			double difference;
 			double quotient;
-			return Elrevia.Delphi.Units.System.Ln(double.IsFinite(quotient = (Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(difference = 1.0 - X * X) ? difference : throw new System.OverflowException()) + 1.0) / X) ? quotient : throw new System.OverflowException());
+			return Elrevia.Delphi.Units.System.Ln(IsFinite(quotient = (Elrevia.Delphi.Units.System.Sqrt(IsFinite(difference = 1.0 - X * X) ? difference : throw new System.OverflowException()) + 1.0) / X) ? quotient : throw new System.OverflowException());
 		}
 
 		[return: Extended]
 		public static double ArcCscH([In, Extended] double X) {
 			double d;
-			return Elrevia.Delphi.Units.System.Ln(Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = 1.0 + 1.0 / (X * X) + 1.0 / X) ? d : throw new System.OverflowException()));
+			return Elrevia.Delphi.Units.System.Ln(Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = 1.0 + 1.0 / (X * X) + 1.0 / X) ? d : throw new System.OverflowException()));
 		}
 
 		public static bool IsNan([In] float AValue) {
@@ -546,6 +546,17 @@ namespace Elrevia.Vcl.Math {
 
 		public static bool IsNan([In] double AValue) {
 			return double.IsNaN(AValue);
+		}
+
+		/// <summary>
+		/// double.IsFinite, which the framework this builds on lacks.
+		/// </summary>
+		internal static bool IsFinite(double AValue) {
+			return !double.IsNaN(AValue) && !double.IsInfinity(AValue);
+		}
+
+		internal static bool IsFinite(float AValue) {
+			return !float.IsNaN(AValue) && !float.IsInfinity(AValue);
 		}
 
 		public static bool IsInfinite([In] double AValue) {
@@ -563,7 +574,7 @@ namespace Elrevia.Vcl.Math {
 				count = Data.Length;
 			}
 			double d;
-			return double.IsFinite(d = sum / (double) count) ? d : throw new System.OverflowException();
+			return IsFinite(d = sum / (double) count) ? d : throw new System.OverflowException();
 		}
 
 		public static double MinValue([In] params double[] Data) {
@@ -656,7 +667,7 @@ namespace Elrevia.Vcl.Math {
 		/// </summary>
 		public static TValueRelationship CompareValue([In] double A, [In] double B, [In] double Epsilon = 0.0) {
 			if (Elrevia.Vcl.Math.Unit.SameValue(A, B, Epsilon)) {
-				return TValueRelationship.EqualsValue;
+				return (TValueRelationship) 0;
 			}
 			if (A < B) {
 				return TValueRelationship.MinValue;
@@ -666,7 +677,7 @@ namespace Elrevia.Vcl.Math {
 
 		public static TValueRelationship CompareValue([In] float A, [In] float B, [In] float Epsilon = 0f) {
 			if (Elrevia.Vcl.Math.Unit.SameValue(A, B, Epsilon)) {
-				return TValueRelationship.EqualsValue;
+				return (TValueRelationship) 0;
 			}
 			if (A < B) {
 				return TValueRelationship.MinValue;
@@ -676,7 +687,7 @@ namespace Elrevia.Vcl.Math {
 
 		public static TValueRelationship CompareValue([In] int A, [In] int B) {
 			if (A == B) {
-				return TValueRelationship.EqualsValue;
+				return (TValueRelationship) 0;
 			}
 			if (A >= B) {
 				return TValueRelationship.MaxValue;
@@ -686,7 +697,7 @@ namespace Elrevia.Vcl.Math {
 
 		public static TValueRelationship CompareValue([In] long A, [In] long B) {
 			if (A == B) {
-				return TValueRelationship.EqualsValue;
+				return (TValueRelationship) 0;
 			}
 			if (A >= B) {
 				return TValueRelationship.MaxValue;
@@ -703,13 +714,13 @@ namespace Elrevia.Vcl.Math {
 				double absA;
 				double absB;
 				double scaled;
-				Epsilon = Elrevia.Vcl.Math.Unit.Max(double.IsFinite(scaled = Elrevia.Vcl.Math.Unit.Min(double.IsFinite(absA = System.Math.Abs(A)) ? absA : throw new System.OverflowException(), double.IsFinite(absB = System.Math.Abs(B)) ? absB : throw new System.OverflowException()) * DoubleResolution) ? scaled : throw new System.OverflowException(), DoubleResolution);
+				Epsilon = Elrevia.Vcl.Math.Unit.Max(IsFinite(scaled = Elrevia.Vcl.Math.Unit.Min(IsFinite(absA = System.Math.Abs(A)) ? absA : throw new System.OverflowException(), IsFinite(absB = System.Math.Abs(B)) ? absB : throw new System.OverflowException()) * DoubleResolution) ? scaled : throw new System.OverflowException(), DoubleResolution);
 			}
 			double difference;
 			if (A > B) {
-				return (double.IsFinite(difference = A - B) ? difference : throw new System.OverflowException()) <= Epsilon;
+				return (IsFinite(difference = A - B) ? difference : throw new System.OverflowException()) <= Epsilon;
 			}
-			return (double.IsFinite(difference = B - A) ? difference : throw new System.OverflowException()) <= Epsilon;
+			return (IsFinite(difference = B - A) ? difference : throw new System.OverflowException()) <= Epsilon;
 		}
 
 		public static bool SameValue([In] float A, [In] float B, [In] float Epsilon = 0f) {
@@ -718,13 +729,13 @@ namespace Elrevia.Vcl.Math {
 				double absB;
 				double scaled;
 				float tolerance;
-				Epsilon = float.IsFinite(tolerance = (float) Elrevia.Vcl.Math.Unit.Max(double.IsFinite(scaled = Elrevia.Vcl.Math.Unit.Min(double.IsFinite(absA = System.Math.Abs((double) A)) ? absA : throw new System.OverflowException(), double.IsFinite(absB = System.Math.Abs((double) B)) ? absB : throw new System.OverflowException()) * SingleResolution) ? scaled : throw new System.OverflowException(), SingleResolution)) ? tolerance : throw new System.OverflowException();
+				Epsilon = IsFinite(tolerance = (float) Elrevia.Vcl.Math.Unit.Max(IsFinite(scaled = Elrevia.Vcl.Math.Unit.Min(IsFinite(absA = System.Math.Abs((double) A)) ? absA : throw new System.OverflowException(), IsFinite(absB = System.Math.Abs((double) B)) ? absB : throw new System.OverflowException()) * SingleResolution) ? scaled : throw new System.OverflowException(), SingleResolution)) ? tolerance : throw new System.OverflowException();
 			}
 			float difference;
 			if (A > B) {
-				return (float.IsFinite(difference = A - B) ? difference : throw new System.OverflowException()) <= Epsilon;
+				return (IsFinite(difference = A - B) ? difference : throw new System.OverflowException()) <= Epsilon;
 			}
-			return (float.IsFinite(difference = B - A) ? difference : throw new System.OverflowException()) <= Epsilon;
+			return (IsFinite(difference = B - A) ? difference : throw new System.OverflowException()) <= Epsilon;
 		}
 
 		/// <summary>
@@ -736,7 +747,7 @@ namespace Elrevia.Vcl.Math {
 				Epsilon = DoubleResolution;
 			}
 			double absA;
-			return (double.IsFinite(absA = System.Math.Abs(A)) ? absA : throw new System.OverflowException()) <= Epsilon;
+			return (IsFinite(absA = System.Math.Abs(A)) ? absA : throw new System.OverflowException()) <= Epsilon;
 		}
 
 		public static bool IsZero([In] float A, [In] float Epsilon = 0f) {
@@ -744,7 +755,7 @@ namespace Elrevia.Vcl.Math {
 				Epsilon = 0.0001f;
 			}
 			double absA;
-			return (double.IsFinite(absA = System.Math.Abs((double) A)) ? absA : throw new System.OverflowException()) <= Epsilon;
+			return (IsFinite(absA = System.Math.Abs((double) A)) ? absA : throw new System.OverflowException()) <= Epsilon;
 		}
 
 		public static int IfThen(bool AValue, [In] int ATrue, [In] int AFalse = 0) {
@@ -887,14 +898,14 @@ namespace Elrevia.Vcl.Math {
 			}
 			else {
 				double d;
-				Mean = (double.IsFinite(d = Elrevia.Vcl.Math.Unit.Sum(Data) / (double) count) ? d : throw new System.OverflowException());
+				Mean = (IsFinite(d = Elrevia.Vcl.Math.Unit.Sum(Data) / (double) count) ? d : throw new System.OverflowException());
 				double sumOfDeviations = 0.0;
 				for (int i = 0; i <= count - 1; i++) {
 					double deviation = Mean - Data[i];
-					sumOfDeviations = (double.IsFinite(d = sumOfDeviations + deviation * deviation) ? d : throw new System.OverflowException());
+					sumOfDeviations = (IsFinite(d = sumOfDeviations + deviation * deviation) ? d : throw new System.OverflowException());
 				}
 				// Divides by count - 1, the sample rather than population deviation.
-				StdDev = Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = sumOfDeviations / (double) (count - 1)) ? d : throw new System.OverflowException());
+				StdDev = Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = sumOfDeviations / (double) (count - 1)) ? d : throw new System.OverflowException());
 			}
 		}
 
@@ -908,34 +919,34 @@ namespace Elrevia.Vcl.Math {
 			}
 			double d;
 			// An empty array gives a reciprocal of infinity, which throws here.
-			double reciprocal = (double.IsFinite(d = 1.0 / (double) count) ? d : throw new System.OverflowException());
+			double reciprocal = (IsFinite(d = 1.0 / (double) count) ? d : throw new System.OverflowException());
 			double sum = 0.0;
 			double sumOfSquares = 0.0;
 			double sumOfCubes = 0.0;
 			double sumOfQuads = 0.0;
 			for (int i = 0; i <= count - 1; i++) {
-				sum = (double.IsFinite(d = sum + Data[i]) ? d : throw new System.OverflowException());
+				sum = (IsFinite(d = sum + Data[i]) ? d : throw new System.OverflowException());
 				double value = Data[i];
-				double term = (double.IsFinite(d = value * value) ? d : throw new System.OverflowException());
-				sumOfSquares = (double.IsFinite(d = sumOfSquares + term) ? d : throw new System.OverflowException());
-				term = (double.IsFinite(d = term * Data[i]) ? d : throw new System.OverflowException());
-				sumOfCubes = (double.IsFinite(d = sumOfCubes + term) ? d : throw new System.OverflowException());
-				sumOfQuads = (double.IsFinite(d = sumOfQuads + term * Data[i]) ? d : throw new System.OverflowException());
+				double term = (IsFinite(d = value * value) ? d : throw new System.OverflowException());
+				sumOfSquares = (IsFinite(d = sumOfSquares + term) ? d : throw new System.OverflowException());
+				term = (IsFinite(d = term * Data[i]) ? d : throw new System.OverflowException());
+				sumOfCubes = (IsFinite(d = sumOfCubes + term) ? d : throw new System.OverflowException());
+				sumOfQuads = (IsFinite(d = sumOfQuads + term * Data[i]) ? d : throw new System.OverflowException());
 			}
-			M1 = (double.IsFinite(d = sum * reciprocal) ? d : throw new System.OverflowException());
+			M1 = (IsFinite(d = sum * reciprocal) ? d : throw new System.OverflowException());
 			double mean = M1;
-			double meanSquared = (double.IsFinite(d = mean * mean) ? d : throw new System.OverflowException());
-			double meanOfSquares = (double.IsFinite(d = sumOfSquares * reciprocal) ? d : throw new System.OverflowException());
-			double meanOfCubes = (double.IsFinite(d = sumOfCubes * reciprocal) ? d : throw new System.OverflowException());
+			double meanSquared = (IsFinite(d = mean * mean) ? d : throw new System.OverflowException());
+			double meanOfSquares = (IsFinite(d = sumOfSquares * reciprocal) ? d : throw new System.OverflowException());
+			double meanOfCubes = (IsFinite(d = sumOfCubes * reciprocal) ? d : throw new System.OverflowException());
 			// Central moments come from raw moments; M2 = E[x²] - mean².
-			M2 = (double.IsFinite(d = meanOfSquares - meanSquared) ? d : throw new System.OverflowException());
-			M3 = (double.IsFinite(d = meanOfCubes - M1 * 3.0 * meanOfSquares + 2.0 * meanSquared * M1) ? d : throw new System.OverflowException());
-			M4 = (double.IsFinite(d = sumOfQuads * reciprocal - M1 * 4.0 * meanOfCubes + (meanSquared * 6.0 * meanOfSquares - 3.0 * (meanSquared * meanSquared))) ? d : throw new System.OverflowException());
+			M2 = (IsFinite(d = meanOfSquares - meanSquared) ? d : throw new System.OverflowException());
+			M3 = (IsFinite(d = meanOfCubes - M1 * 3.0 * meanOfSquares + 2.0 * meanSquared * M1) ? d : throw new System.OverflowException());
+			M4 = (IsFinite(d = sumOfQuads * reciprocal - M1 * 4.0 * meanOfCubes + (meanSquared * 6.0 * meanOfSquares - 3.0 * (meanSquared * meanSquared))) ? d : throw new System.OverflowException());
 			// Skewness is M3 / M2^1.5 and kurtosis M4 / M2², both relative to the population
 			// variance.
-			Skew = (double.IsFinite(d = M3 * Elrevia.Vcl.Math.Unit.Power(M2, -1.5)) ? d : throw new System.OverflowException());
+			Skew = (IsFinite(d = M3 * Elrevia.Vcl.Math.Unit.Power(M2, -1.5)) ? d : throw new System.OverflowException());
 			double variance = M2;
-			Kurtosis = (double.IsFinite(d = M4 / (variance * variance)) ? d : throw new System.OverflowException());
+			Kurtosis = (IsFinite(d = M4 / (variance * variance)) ? d : throw new System.OverflowException());
 		}
 
 		[return: Extended]
@@ -959,7 +970,7 @@ namespace Elrevia.Vcl.Math {
 				count = Data.Length;
 			}
 			double d;
-			return double.IsFinite(d = totalVariance / (double) count) ? d : throw new System.OverflowException();
+			return IsFinite(d = totalVariance / (double) count) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -970,14 +981,14 @@ namespace Elrevia.Vcl.Math {
 			// Polar method: points are drawn in the square until one falls strictly inside the
 			// unit circle, and it is turned into a normal value with the given mean and deviation.
 			do {
-				u = (double.IsFinite(d = 2.0 * Elrevia.Delphi.Units.System.Random() - 1.0) ? d : throw new System.OverflowException());
+				u = (IsFinite(d = 2.0 * Elrevia.Delphi.Units.System.Random() - 1.0) ? d : throw new System.OverflowException());
 				double uSquared = u * u;
 				double v = 2.0 * Elrevia.Delphi.Units.System.Random() - 1.0;
-				s = (double.IsFinite(d = uSquared + v * v) ? d : throw new System.OverflowException());
+				s = (IsFinite(d = uSquared + v * v) ? d : throw new System.OverflowException());
 			}
 			while (!(s < 1.0));
 			double result;
-			return double.IsFinite(result = Elrevia.Delphi.Units.System.Sqrt(double.IsFinite(d = -2.0 * Elrevia.Delphi.Units.System.Ln(s) / s) ? d : throw new System.OverflowException()) * u * StdDev + Mean) ? result : throw new System.OverflowException();
+			return IsFinite(result = Elrevia.Delphi.Units.System.Sqrt(IsFinite(d = -2.0 * Elrevia.Delphi.Units.System.Ln(s) / s) ? d : throw new System.OverflowException()) * u * StdDev + Mean) ? result : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1005,7 +1016,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double d;
 			for (int i = 0; i <= count - 1; i++) {
-				result = (double.IsFinite(d = result + Data[i]) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = result + Data[i]) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -1023,7 +1034,7 @@ namespace Elrevia.Vcl.Math {
 			double d;
 			for (int i = 0; i <= count - 1; i++) {
 				double value = Data[i];
-				result = (double.IsFinite(d = result + value * value) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = result + value * value) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -1040,8 +1051,8 @@ namespace Elrevia.Vcl.Math {
 			}
 			double d;
 			for (int i = 0; i <= count - 1; i++) {
-				Sum = (double.IsFinite(d = Sum + Data[i]) ? d : throw new System.OverflowException());
-				SumOfSquares = (double.IsFinite(d = SumOfSquares + Data[i] * Data[i]) ? d : throw new System.OverflowException());
+				Sum = (IsFinite(d = Sum + Data[i]) ? d : throw new System.OverflowException());
+				SumOfSquares = (IsFinite(d = SumOfSquares + Data[i] * Data[i]) ? d : throw new System.OverflowException());
 			}
 		}
 
@@ -1060,7 +1071,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double d;
 			// Sum of squared deviations as Σx² - (Σx)²/n, which needs at least one value.
-			return double.IsFinite(d = sumOfSquares - sumSquared / (double) count) ? d : throw new System.OverflowException();
+			return IsFinite(d = sumOfSquares - sumSquared / (double) count) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1075,7 +1086,7 @@ namespace Elrevia.Vcl.Math {
 			}
 			double d;
 			// Sample variance divides by n - 1, so a single value throws.
-			return double.IsFinite(d = totalVariance / (double) (count - 1)) ? d : throw new System.OverflowException();
+			return IsFinite(d = totalVariance / (double) (count - 1)) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1088,23 +1099,23 @@ namespace Elrevia.Vcl.Math {
 				// period.
 				if (Life <= 2) {
 					if (Period == 1) {
-						result = (double.IsFinite(d = Cost - Salvage) ? d : throw new System.OverflowException());
+						result = (IsFinite(d = Cost - Salvage) ? d : throw new System.OverflowException());
 					}
 					else {
 						result = 0.0;
 					}
 				}
 				else {
-					double rate = (double.IsFinite(d = 2.0 / (double) Life) ? d : throw new System.OverflowException());
+					double rate = (IsFinite(d = 2.0 / (double) Life) ? d : throw new System.OverflowException());
 					double remaining;
 					// Book value at the start of the period is Cost·(1 - 2/Life)^(Period - 1);
 					// with Cost 1000, Life 5, Period 2 this is 600, giving 240.
-					double bookValue = (double.IsFinite(d = Cost * Elrevia.Vcl.Math.Unit.IntPower(double.IsFinite(remaining = 1.0 - rate) ? remaining : throw new System.OverflowException(), Period - 1)) ? d : throw new System.OverflowException());
-					result = (double.IsFinite(d = rate * bookValue) ? d : throw new System.OverflowException());
+					double bookValue = (IsFinite(d = Cost * Elrevia.Vcl.Math.Unit.IntPower(IsFinite(remaining = 1.0 - rate) ? remaining : throw new System.OverflowException(), Period - 1)) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = rate * bookValue) ? d : throw new System.OverflowException());
 					// Depreciation stops at the salvage value, and the clamp to 0 covers years
 					// after the book value has reached salvage.
-					if (result > (double.IsFinite(d = bookValue - Salvage) ? d : throw new System.OverflowException())) {
-						result = (double.IsFinite(d = bookValue - Salvage) ? d : throw new System.OverflowException());
+					if (result > (IsFinite(d = bookValue - Salvage) ? d : throw new System.OverflowException())) {
+						result = (IsFinite(d = bookValue - Salvage) ? d : throw new System.OverflowException());
 					}
 					if (result < 0.0) {
 						result = 0.0;
@@ -1120,7 +1131,7 @@ namespace Elrevia.Vcl.Math {
 				Elrevia.Vcl.Math.Unit.ArgError("SLNDepreciation");
 			}
 			double d;
-			return double.IsFinite(d = (Cost - Salvage) / (double) Life) ? d : throw new System.OverflowException();
+			return IsFinite(d = (Cost - Salvage) / (double) Life) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1132,7 +1143,7 @@ namespace Elrevia.Vcl.Math {
 				double numerator = (double) (2 * (Life - Period + 1));
 				double denominator = (double) (Life * (Life + 1));
 				double d;
-				result = (double.IsFinite(d = (Cost - Salvage) * numerator / denominator) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = (Cost - Salvage) * numerator / denominator) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -1161,7 +1172,7 @@ namespace Elrevia.Vcl.Math {
 				double total = 0.0;
 				for (int i = 0; i < result; i++) {
 					double d;
-					total = (double.IsFinite(d = total + cashFlows[i]) ? d : throw new System.OverflowException());
+					total = (IsFinite(d = total + cashFlows[i]) ? d : throw new System.OverflowException());
 					if (total >= 0.0) {
 						result = 0;
 						break;
@@ -1187,7 +1198,7 @@ namespace Elrevia.Vcl.Math {
 				}
 				// A guess of -1 or below has no logarithm of 1 + Guess, hence the check above; the
 				// guess seeds x only when there are no leading outflows.
-				x = (double.IsFinite(d = -Elrevia.Vcl.Math.Unit.LnXP1(Guess)) ? d : throw new System.OverflowException());
+				x = (IsFinite(d = -Elrevia.Vcl.Math.Unit.LnXP1(Guess)) ? d : throw new System.OverflowException());
 			}
 			else {
 				x = 0.0;
@@ -1215,13 +1226,13 @@ namespace Elrevia.Vcl.Math {
 				// The step is ln(-Neg / Pos) divided by the difference of the logarithmic
 				// derivatives; it drives the ratio of outflow to inflow value toward 1, which is
 				// where net present value is zero.
-				double delta = (double.IsFinite(d = Elrevia.Delphi.Units.System.Ln(double.IsFinite(ratio = -poly.Neg / poly.Pos) ? ratio : throw new System.OverflowException()) / (poly.DNeg / poly.Neg - poly.DPos / poly.Pos)) ? d : throw new System.OverflowException());
-				x = (double.IsFinite(d = x - delta) ? d : throw new System.OverflowException());
+				double delta = (IsFinite(d = Elrevia.Delphi.Units.System.Ln(IsFinite(ratio = -poly.Neg / poly.Pos) ? ratio : throw new System.OverflowException()) / (poly.DNeg / poly.Neg - poly.DPos / poly.Pos)) ? d : throw new System.OverflowException());
+				x = (IsFinite(d = x - delta) ? d : throw new System.OverflowException());
 				if (Elrevia.Vcl.Math.Unit.Converged(delta, x)) {
 					double negated;
 					// Converts back from x to a rate: rate = exp(-x) - 1; for example x = -ln(1.1)
 					// gives 0.1.
-					return double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(double.IsFinite(negated = -x) ? negated : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException();
+					return IsFinite(d = Elrevia.Delphi.Units.System.Exp(IsFinite(negated = -x) ? negated : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException();
 				}
 				iterations--;
 			}
@@ -1239,7 +1250,7 @@ namespace Elrevia.Vcl.Math {
 			// Flows are discounted from the last back to the first with Horner's rule; the first
 			// flow is undiscounted unless payments are at period end, when everything is shifted
 			// one period.
-			double discount = (double.IsFinite(d = 1.0 / (1.0 + Rate)) ? d : throw new System.OverflowException());
+			double discount = (IsFinite(d = 1.0 / (1.0 + Rate)) ? d : throw new System.OverflowException());
 			double result = 0.0;
 			int count;
 			if (CashFlows == null) {
@@ -1251,12 +1262,12 @@ namespace Elrevia.Vcl.Math {
 			int i = count - 1;
 			if (i >= 0) {
 				do {
-					result = (double.IsFinite(d = discount * result + CashFlows[i]) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = discount * result + CashFlows[i]) ? d : throw new System.OverflowException());
 				}
 				while (--i != -1);
 			}
 			if (PaymentTime == TPaymentTime.ptEndOfPeriod) {
-				result = (double.IsFinite(d = discount * result) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = discount * result) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -1273,8 +1284,8 @@ namespace Elrevia.Vcl.Math {
 			double d;
 			// Interest within the given period: the change in balance over the periods before it,
 			// spread over the annuity factor.
-			interest = (double.IsFinite(d = (futureValue * (previousCompound - 1.0) - presentValue * (compound - previousCompound)) / annuity) ? d : throw new System.OverflowException());
-			return double.IsFinite(d = (-futureValue - presentValue) * previousCompound / annuity) ? d : throw new System.OverflowException();
+			interest = (IsFinite(d = (futureValue * (previousCompound - 1.0) - presentValue * (compound - previousCompound)) / annuity) ? d : throw new System.OverflowException());
+			return IsFinite(d = (-futureValue - presentValue) * previousCompound / annuity) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1290,7 +1301,7 @@ namespace Elrevia.Vcl.Math {
 				Elrevia.Vcl.Math.Unit.ArgError("FutureValue");
 			}
 			double d;
-			return double.IsFinite(d = -Payment * annuity - PresentValue * compound) ? d : throw new System.OverflowException();
+			return IsFinite(d = -Payment * annuity - PresentValue * compound) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1302,7 +1313,7 @@ namespace Elrevia.Vcl.Math {
 			double compound = 0.0;
 			double annuity = Elrevia.Vcl.Math.Unit.Annuity(Rate, NPeriods, PaymentTime, ref compound);
 			double d;
-			return double.IsFinite(d = (FutureValue * (previousCompound - 1.0) - PresentValue * (compound - previousCompound)) / annuity) ? d : throw new System.OverflowException();
+			return IsFinite(d = (FutureValue * (previousCompound - 1.0) - PresentValue * (compound - previousCompound)) / annuity) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1319,16 +1330,16 @@ namespace Elrevia.Vcl.Math {
 			// with the last period, a start-of-period one with the present.
 			if (PaymentTime == TPaymentTime.ptEndOfPeriod) {
 				present = PresentValue;
-				future = (double.IsFinite(d = FutureValue + Payment) ? d : throw new System.OverflowException());
+				future = (IsFinite(d = FutureValue + Payment) ? d : throw new System.OverflowException());
 			}
 			else {
-				present = (double.IsFinite(d = PresentValue + Payment) ? d : throw new System.OverflowException());
+				present = (IsFinite(d = PresentValue + Payment) ? d : throw new System.OverflowException());
 				future = FutureValue;
 			}
 			bool reversedSign = false;
 			// When present and payment share a sign the roles of present and future are swapped,
 			// and the rate found is later converted back with exp(-ln(1 + r)) - 1.
-			if ((double.IsFinite(d = present * Payment) ? d : throw new System.OverflowException()) > 0.0) {
+			if ((IsFinite(d = present * Payment) ? d : throw new System.OverflowException()) > 0.0) {
 				reversedSign = true;
 				double temp = present;
 				present = future;
@@ -1337,9 +1348,9 @@ namespace Elrevia.Vcl.Math {
 			// Normalises so that present is negative; the remaining check then needs future to be
 			// non-negative for a root to exist.
 			if (present > 0.0) {
-				present = (double.IsFinite(d = -present) ? d : throw new System.OverflowException());
-				payment = (double.IsFinite(d = -payment) ? d : throw new System.OverflowException());
-				future = (double.IsFinite(d = -future) ? d : throw new System.OverflowException());
+				present = (IsFinite(d = -present) ? d : throw new System.OverflowException());
+				payment = (IsFinite(d = -payment) ? d : throw new System.OverflowException());
+				future = (IsFinite(d = -future) ? d : throw new System.OverflowException());
 			}
 			if (present == 0.0 || future < 0.0) {
 				Elrevia.Vcl.Math.Unit.ArgError("InterestRate");
@@ -1349,46 +1360,46 @@ namespace Elrevia.Vcl.Math {
 			do {
 				// x is the log of the growth factor per period, so exp(NPeriods · x) is the total
 				// growth over the term.
-				double growth = Elrevia.Delphi.Units.System.Exp(double.IsFinite(d = NPeriods * x) ? d : throw new System.OverflowException());
+				double growth = Elrevia.Delphi.Units.System.Exp(IsFinite(d = NPeriods * x) ? d : throw new System.OverflowException());
 				// When growth is so large that adding 1 no longer changes it, the annuity behaves
 				// as a perpetuity and the rate is -payment / present.
-				if (growth == (double.IsFinite(d = growth + 1.0) ? d : throw new System.OverflowException())) {
-					result = (double.IsFinite(d = -payment / present) ? d : throw new System.OverflowException());
+				if (growth == (IsFinite(d = growth + 1.0) ? d : throw new System.OverflowException())) {
+					result = (IsFinite(d = -payment / present) ? d : throw new System.OverflowException());
 					if (!reversedSign) {
 						return result;
 					}
 					double exponent;
-					result = (double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(double.IsFinite(exponent = -Elrevia.Vcl.Math.Unit.LnXP1(result)) ? exponent : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = Elrevia.Delphi.Units.System.Exp(IsFinite(exponent = -Elrevia.Vcl.Math.Unit.LnXP1(result)) ? exponent : throw new System.OverflowException()) - 1.0) ? d : throw new System.OverflowException());
 					return result;
 				}
 				double factor = Elrevia.Delphi.Units.System.Exp(x);
-				double factorMinusOne = (double.IsFinite(d = factor - 1.0) ? d : throw new System.OverflowException());
+				double factorMinusOne = (IsFinite(d = factor - 1.0) ? d : throw new System.OverflowException());
 				double annuity;
 				double derivative;
 				// At x = 0 the geometric sum has no closed form, so its value n and derivative n(n
 				// - 1)/2 are used directly.
 				if (factorMinusOne == 0.0) {
 					annuity = NPeriods;
-					derivative = (double.IsFinite(d = annuity * (annuity - 1.0) / 2.0) ? d : throw new System.OverflowException());
+					derivative = (IsFinite(d = annuity * (annuity - 1.0) / 2.0) ? d : throw new System.OverflowException());
 				}
 				else {
 					double power;
-					annuity = (double.IsFinite(d = factor * (Elrevia.Delphi.Units.System.Exp(double.IsFinite(power = (NPeriods - 1) * x) ? power : throw new System.OverflowException()) - 1.0) / factorMinusOne) ? d : throw new System.OverflowException());
-					derivative = (double.IsFinite(d = (NPeriods * growth - factor - annuity * factor) / factorMinusOne) ? d : throw new System.OverflowException());
+					annuity = (IsFinite(d = factor * (Elrevia.Delphi.Units.System.Exp(IsFinite(power = (NPeriods - 1) * x) ? power : throw new System.OverflowException()) - 1.0) / factorMinusOne) ? d : throw new System.OverflowException());
+					derivative = (IsFinite(d = (NPeriods * growth - factor - annuity * factor) / factorMinusOne) ? d : throw new System.OverflowException());
 				}
-				double balance = (double.IsFinite(d = payment * annuity + future * growth) ? d : throw new System.OverflowException());
+				double balance = (IsFinite(d = payment * annuity + future * growth) ? d : throw new System.OverflowException());
 				double ratio;
 				// Newton step on ln(balance / -present), using the derivative of the balance with
 				// respect to x divided by the balance.
-				double delta = (double.IsFinite(d = Elrevia.Delphi.Units.System.Ln(double.IsFinite(ratio = balance / -present) ? ratio : throw new System.OverflowException()) / ((payment * derivative + future * NPeriods * growth) / balance)) ? d : throw new System.OverflowException());
-				x = (double.IsFinite(d = x - delta) ? d : throw new System.OverflowException());
+				double delta = (IsFinite(d = Elrevia.Delphi.Units.System.Ln(IsFinite(ratio = balance / -present) ? ratio : throw new System.OverflowException()) / ((payment * derivative + future * NPeriods * growth) / balance)) ? d : throw new System.OverflowException());
+				x = (IsFinite(d = x - delta) ? d : throw new System.OverflowException());
 				if (Elrevia.Vcl.Math.Unit.Converged(delta, x)) {
 					// Undoes the sign of x for the non-swapped case, so that exp(x) - 1 is the
 					// rate per period.
 					if (!reversedSign) {
-						x = (double.IsFinite(d = -x) ? d : throw new System.OverflowException());
+						x = (IsFinite(d = -x) ? d : throw new System.OverflowException());
 					}
-					result = (double.IsFinite(d = Elrevia.Delphi.Units.System.Exp(x) - 1.0) ? d : throw new System.OverflowException());
+					result = (IsFinite(d = Elrevia.Delphi.Units.System.Exp(x) - 1.0) ? d : throw new System.OverflowException());
 					return result;
 				}
 				iterations--;
@@ -1408,26 +1419,26 @@ namespace Elrevia.Vcl.Math {
 			// Start-of-period payments are worth one more period of interest, so they are scaled
 			// by (1 + Rate) before the end-of-period formula.
 			if (PaymentTime == TPaymentTime.ptStartOfPeriod) {
-				Payment = (double.IsFinite(d = Payment * (1.0 + Rate)) ? d : throw new System.OverflowException());
+				Payment = (IsFinite(d = Payment * (1.0 + Rate)) ? d : throw new System.OverflowException());
 			}
-			double denominator = (double.IsFinite(d = PresentValue * Rate + Payment) ? d : throw new System.OverflowException());
+			double denominator = (IsFinite(d = PresentValue * Rate + Payment) ? d : throw new System.OverflowException());
 			if (denominator == 0.0) {
 				Elrevia.Vcl.Math.Unit.ArgError("NumberOfPeriods");
 			}
 			double result;
 			// Below this rate the logarithmic formula divides two near-zero logs, so the linear
 			// limit -(PV + FV) / (PV·r + Pmt) is used instead.
-			if ((double.IsFinite(d = System.Math.Abs(Rate)) ? d : throw new System.OverflowException()) < 6.1E-05) {
-				result = (double.IsFinite(d = -(PresentValue + FutureValue) / denominator) ? d : throw new System.OverflowException());
+			if ((IsFinite(d = System.Math.Abs(Rate)) ? d : throw new System.OverflowException()) < 6.1E-05) {
+				result = (IsFinite(d = -(PresentValue + FutureValue) / denominator) ? d : throw new System.OverflowException());
 			}
 			else {
-				double ratio = (double.IsFinite(d = -(PresentValue + FutureValue) * Rate / denominator) ? d : throw new System.OverflowException());
+				double ratio = (IsFinite(d = -(PresentValue + FutureValue) * Rate / denominator) ? d : throw new System.OverflowException());
 				// ln(1 + ratio) needs ratio > -1; otherwise no number of periods reaches the
 				// future value.
 				if (ratio <= -1.0) {
 					Elrevia.Vcl.Math.Unit.ArgError("NumberOfPeriods");
 				}
-				result = (double.IsFinite(d = Elrevia.Vcl.Math.Unit.LnXP1(ratio) / Elrevia.Vcl.Math.Unit.LnXP1(Rate)) ? d : throw new System.OverflowException());
+				result = (IsFinite(d = Elrevia.Vcl.Math.Unit.LnXP1(ratio) / Elrevia.Vcl.Math.Unit.LnXP1(Rate)) ? d : throw new System.OverflowException());
 			}
 			return result;
 		}
@@ -1444,9 +1455,9 @@ namespace Elrevia.Vcl.Math {
 			// perpetuity, so the perpetuity payment -PV·r / (1 + t·r) is returned, with t being 0
 			// or 1 for the payment time.
 			if (compound > 1E+16) {
-				return double.IsFinite(d = -PresentValue * Rate / (1.0 + (byte) PaymentTime * Rate)) ? d : throw new System.OverflowException();
+				return IsFinite(d = -PresentValue * Rate / (1.0 + (byte) PaymentTime * Rate)) ? d : throw new System.OverflowException();
 			}
-			return double.IsFinite(d = (-PresentValue * compound - FutureValue) / annuity) ? d : throw new System.OverflowException();
+			return IsFinite(d = (-PresentValue * compound - FutureValue) / annuity) ? d : throw new System.OverflowException();
 		}
 
 		[return: Extended]
@@ -1468,11 +1479,11 @@ namespace Elrevia.Vcl.Math {
 			double d;
 			// Same perpetuity shortcut as in Payment: PV = -(Payment / r) · (1 + t·r).
 			if (compound > 1E+16) {
-				return double.IsFinite(d = -(Payment / Rate * (1.0 + (byte) PaymentTime * Rate))) ? d : throw new System.OverflowException();
+				return IsFinite(d = -(Payment / Rate * (1.0 + (byte) PaymentTime * Rate))) ? d : throw new System.OverflowException();
 			}
 			// Sign convention: money paid out and received have opposite signs, so PV, payments
 			// and FV sum to zero after compounding.
-			return double.IsFinite(d = (-Payment * annuity - FutureValue) / compound) ? d : throw new System.OverflowException();
+			return IsFinite(d = (-Payment * annuity - FutureValue) / compound) ? d : throw new System.OverflowException();
 		}
 	}
 }

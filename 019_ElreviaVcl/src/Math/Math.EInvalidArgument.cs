@@ -13,10 +13,16 @@ namespace Elrevia.Vcl.Math
 
     public partial class EInvalidArgument : ArithmeticException
     {
+        public EInvalidArgument() : base() { }
+        public EInvalidArgument(string message) : base(message) { }
+        public EInvalidArgument(string message, Exception innerException) : base(message, innerException) { }
+
         [ComVisible(false)]
         [CLSCompliant(false)]
         public partial class MetaEInvalidArgument : Elrevia.Delphi.ClassReference
         {
+            public static MetaEInvalidArgument Instance;
+
             /// <summary>
             /// Class reference for EInvalidArgument; no parent link is set here, unlike the class
             /// references for derived exceptions.

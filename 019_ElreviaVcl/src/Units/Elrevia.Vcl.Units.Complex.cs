@@ -1,5 +1,6 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
+using Elrevia.Vcl.Complex;
 using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.Units

@@ -75,6 +75,14 @@ namespace Elrevia.Vcl.Units
             throw new System.ComponentModel.Win32Exception(LError);
         }
 
+        /// <summary>
+        /// Raises the division-by-zero error (TComplex's division and inverse).
+        /// </summary>
+        public static void ZeroDivideError()
+        {
+            throw new DivideByZeroException(SystemUnit.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SDivByZero"));
+        }
+
         public static void Sleep(uint Milliseconds) => System.Threading.Thread.Sleep((int)Milliseconds);
 
         private static Exception ConvertError(string AKey, params object[] Args)

@@ -2,6 +2,9 @@ namespace Elrevia.Vcl.Units
 {
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.Units;
+	using Elrevia.Vcl.Complex;
+	using Variants = Elrevia.Vcl.Variants.Unit;
+	using Math = Elrevia.Vcl.Math.Unit;
 	using System;
 	using System.Runtime.InteropServices;
 

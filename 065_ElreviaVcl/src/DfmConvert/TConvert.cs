@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.DfmConvert
                 if ((SS.Read(ref B, 1) == 1) && (B == 255))
                 {
                     SS.Position = 0L;
-                    result = new byte[Math.Max((int)SS.Size, 0)];
+                    result = new byte[System.Math.Max((int)SS.Size, 0)];
                     SS.ReadBuffer(result, result.Length);
                 }
                 else
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.DfmConvert
                     // ObjectTextToResource leaves the memory stream positioned at its end, so it
                     // is rewound before copying.
                     TS.Position = 0L;
-                    result = new byte[Math.Max((int)TS.Size, 0)];
+                    result = new byte[System.Math.Max((int)TS.Size, 0)];
                     TS.ReadBuffer(result, result.Length);
                 }
                 else
