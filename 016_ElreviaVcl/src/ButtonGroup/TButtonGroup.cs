@@ -87,7 +87,7 @@ namespace Elrevia.Vcl.ButtonGroup
         CurrentTime = Windows.Unit.GetCurrentTime();
         Elapsed = CurrentTime - LastTime;
         if (Elapsed < Delay)
-          SysUtils.Unit.Sleep((uint)(Delay - Elapsed));
+          Elrevia.Vcl.Units.SysUtils.Sleep((uint)(Delay - Elapsed));
         LastTime = CurrentTime;
         // The drag image is hidden around each repaint so the scrolled buttons are not drawn over
         // it and it is not captured into the window contents.

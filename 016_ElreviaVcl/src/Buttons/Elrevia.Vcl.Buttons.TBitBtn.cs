@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Buttons
 		{
 			// The caption needs storing only when it differs from the kind's preset text. The
 			// compare is case-sensitive.
-			return (SysUtils.Unit.WideCompareStr(this.Caption, this._GetKindCaption(this.FKind)) != 0);
+			return (Elrevia.Vcl.Units.SysUtils.WideCompareStr(this.Caption, this._GetKindCaption(this.FKind)) != 0);
 		}
 		
 		internal void _SetStyle(TButtonStyle Value)

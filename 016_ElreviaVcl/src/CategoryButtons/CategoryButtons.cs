@@ -283,7 +283,7 @@ namespace Elrevia.Vcl.CategoryButtons
 			// item; for 3 items it checks 0, 1 and 2.
 			Final = Final + 1;
 			do {
-				if (SysUtils.Unit.SameText(Items[i].Caption, Caption)) {
+				if (Elrevia.Vcl.Units.SysUtils.SameText(Items[i].Caption, Caption)) {
 					Result = i;
 					break;}
 				i = i + 1;} while (!(i == Final));

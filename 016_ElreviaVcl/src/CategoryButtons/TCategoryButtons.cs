@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.CategoryButtons
 				// Only the part of the delay not already used up is slept. With a delay of 120 ms
 				// and 50 ms elapsed since the last step, the sleep is 70 ms.
 				if (elapsed < delay)
-					SysUtils.Unit.Sleep((uint)(delay - elapsed));
+					Elrevia.Vcl.Units.SysUtils.Sleep((uint)(delay - elapsed));
 				lastTime = now;
 				cds.HideDragImage();
 				this.ChangeScrollPosition(state.ScrollCode, 0);

@@ -440,7 +440,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			TDateTime v = u;
-			SysUtils.Unit.ReplaceTime(ref v, brk);
+			Elrevia.Vcl.Units.SysUtils.ReplaceTime(ref v, brk);
 			if (v == 0.0) CheckEmptyDate();
 			try {
 				CheckValidDate((TDateTime)TDateTime.op_Trunc(v));
@@ -461,7 +461,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetDateTime(TDateTime u)
 		{
 			_SYSTEMTIME v = new _SYSTEMTIME();
-			SysUtils.Unit.DateTimeToSystemTime(u, ref v);
+			Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(u, ref v);
 			if (brr) SetSelectedRange(u, brl);
 			else {
 				if (HandleAllocated() && !MsgSetDateTime(v))
@@ -514,7 +514,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMaxDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brp != 0.0 && u < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
 			if (brn != u) {
 				SetRange(brp, u);
 				brn = u;
@@ -541,7 +541,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal void SetMinDate([Elrevia.Vcl.Controls.TDate] TDateTime u)
 		{
 			if (brn != 0.0 && u > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
 			if (brp != u) {
 				SetRange(u, brn);
 				brp = u;
@@ -590,7 +590,7 @@ namespace Elrevia.Vcl.ComCtrls
 				if (z < w) SetDate(u);
 				if (ab < w) SetEndDate(u);
 				y |= 1U;
-				SysUtils.Unit.DateTimeToSystemTime((TDateTime)w, ref aa[0]);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime((TDateTime)w, ref aa[0]);
 			}
 
 
@@ -598,7 +598,7 @@ namespace Elrevia.Vcl.ComCtrls
 				if (z > x) SetDate(v);
 				if (ab > x) SetEndDate(v);
 				y |= 2U;
-				SysUtils.Unit.DateTimeToSystemTime((TDateTime)x, ref aa[1]);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime((TDateTime)x, ref aa[1]);
 			}
 
 
@@ -616,8 +616,8 @@ namespace Elrevia.Vcl.ComCtrls
 			_SYSTEMTIME[] w = new _SYSTEMTIME[2];
 			if (!brr) SetDateTime(u);
 			else {
-				SysUtils.Unit.DateTimeToSystemTime(u, ref w[0]);
-				SysUtils.Unit.DateTimeToSystemTime(v, ref w[1]);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(u, ref w[0]);
+				Elrevia.Vcl.Units.SysUtils.DateTimeToSystemTime(v, ref w[1]);
 				if (HandleAllocated() && CommCtrl.Unit.MonthCal_SetSelRange(Handle, w) == false)
 					throw new ECommonCalendarError(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sFailsetCalSelRange"));
 				brk = u;
@@ -672,9 +672,9 @@ namespace Elrevia.Vcl.ComCtrls
 		protected internal virtual void CheckValidDate([Elrevia.Vcl.Controls.TDate] TDateTime Value)
 		{
 			if (brn != 0.0 && Value > brn)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{SysUtils.Unit.DateToStr(brn)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMax"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brn)});
 			if (brp != 0.0 && Value < brp)
-				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{SysUtils.Unit.DateToStr(brp)});
+				throw ExceptionHelper.CreateFmt(CalExceptionClass, Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sDateTimeMin"), new object[]{Elrevia.Vcl.Units.SysUtils.DateToStr(brp)});
 		}
 
 
@@ -746,7 +746,7 @@ namespace Elrevia.Vcl.ComCtrls
 			brt = true;
 			ControlStyle = Controls.TControlStyle.csClickEvents | Controls.TControlStyle.csOpaque | Controls.TControlStyle.csDoubleClicks | Controls.TControlStyle.csReflector;
 			bri = new TMonthCalColors(this);
-			brk = SysUtils.Unit.Now();
+			brk = Elrevia.Vcl.Units.SysUtils.Now();
 			brm = TCalDayOfWeek.dowLocaleDefault;
 			bro = 31;
 			brq = 1;

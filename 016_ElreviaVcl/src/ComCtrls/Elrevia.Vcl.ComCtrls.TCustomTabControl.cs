@@ -438,7 +438,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     // A zero reply means the item update failed, and it reports the caption and
                     // the index.
                     if (Messages.Unit.SendStructMessage(Handle, (uint)Unit.dbu, u, (object)w) == 0)
-                        Unit.a(SysUtils.Unit.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabFailSet"), new object[] { bgt[u], u }));
+                        Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(ComStrs.Unit), "Elrevia.Vcl.ComStrs:sTabFailSet"), new object[] { bgt[u], u }));
 
                     u++;
                 } while (u != v);
@@ -617,16 +617,16 @@ namespace Elrevia.Vcl.ComCtrls {
         public override void Dispose() {
             if (!Disposed_) {
                 object canvasObj = bgg as object;
-                SysUtils.Unit.FreeAndNil(ref canvasObj);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref canvasObj);
                 bgg = canvasObj as Elrevia.Vcl.Graphics.TCanvas;
                 object tabsObj = bgt as object;
-                SysUtils.Unit.FreeAndNil(ref tabsObj);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tabsObj);
                 bgt = tabsObj as Elrevia.Vcl.Classes.TStrings;
                 object savedTabsObj = bgp as object;
-                SysUtils.Unit.FreeAndNil(ref savedTabsObj);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref savedTabsObj);
                 bgp = savedTabsObj as Elrevia.Vcl.Classes.TStringList;
                 object linkObj = bgi as object;
-                SysUtils.Unit.FreeAndNil(ref linkObj);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref linkObj);
                 bgi = linkObj as Elrevia.Vcl.ImgList.TChangeLink;
                 base.Dispose();
                 Disposed_ = true;

@@ -230,7 +230,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				if (get_OnCompare() != null) {
 					get_OnCompare()(Item1.ListView, Item1, Item2, ParamSort, ref Result);
 				} else if (Item2 != null) {
-					Result = SysUtils.Unit.CompareText(Item1.Caption, Item2.Caption);
+					Result = Elrevia.Vcl.Units.SysUtils.CompareText(Item1.Caption, Item2.Caption);
 				} else {
 					Result = 1;
 				}
@@ -2308,7 +2308,7 @@ namespace Elrevia.Vcl.ComCtrls {
 					}
 					System.GC.SuppressFinalize(bdv);
 					object TempObject = bdv as object;
-					SysUtils.Unit.FreeAndNil(ref TempObject);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempObject);
 					bdv = TempObject as TLVInstances;
 				}
 				bee.Free();

@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				else if (Node2 != null)
 				{
-					result = SysUtils.Unit.CompareText(Node1.Text, Node2.Text);
+					result = Elrevia.Vcl.Units.SysUtils.CompareText(Node1.Text, Node2.Text);
 				}
 				else
 				{
@@ -1460,7 +1460,7 @@ namespace Elrevia.Vcl.ComCtrls
 					this.Items.b(this.memStream);
 					this.Items.e(this.memStream);
 					object stream = this.memStream;
-					SysUtils.Unit.FreeAndNil(ref stream);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref stream);
 					this.memStream = stream as TMemoryStream;
 					// Saved positions are absolute indexes, not node references, because the nodes
 					// were cleared and rebuilt from the stream. Both indexes reset to 0 after use.
@@ -1475,7 +1475,7 @@ namespace Elrevia.Vcl.ComCtrls
 							this.selections.Add(this.Items.a((Int32)this.saveIndexes.get_Items(i)));
 						}
 						object indexes = this.saveIndexes;
-						SysUtils.Unit.FreeAndNil(ref indexes);
+						Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref indexes);
 						this.saveIndexes = indexes as TList;
 						this.ValidateSelection();
 						this.SetSelected(this[0]);
@@ -2747,7 +2747,7 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 					GC.SuppressFinalize(this.editInstance);
 					object instance = this.editInstance;
-					SysUtils.Unit.FreeAndNil(ref instance);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref instance);
 					this.editInstance = instance as TTVEditInstance;
 				}
 				this.imageChangeLink.Free();

@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.ComCtrls
                     // The text is written with plain IntToStr, so it never shows digit grouping,
                     // whatever Thousands says.
                     if (Value is TCustomEdit)
-                        ((TCustomEdit)Value).Text = SysUtils.Unit.IntToStr((int)FPosition);
+                        ((TCustomEdit)Value).Text = Elrevia.Vcl.Units.SysUtils.IntToStr((int)FPosition);
                 }
         }
         
@@ -161,7 +161,7 @@ namespace Elrevia.Vcl.ComCtrls
                     // This method writes the associate's text only at design time.
                     if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) && FAssociate != null)
                         if (FAssociate is TCustomEdit)
-                            ((TCustomEdit)FAssociate).Text = SysUtils.Unit.IntToStr((int)FPosition);
+                            ((TCustomEdit)FAssociate).Text = Elrevia.Vcl.Units.SysUtils.IntToStr((int)FPosition);
                     if (HandleAllocated())
                         Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
                 }

@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				// Loaded through SafeLoadLibrary with an error mode argument, unlike the rich-edit
 				// library.
-				FShell32Handle = SysUtils.Unit.SafeLoadLibrary("shell32.dll", 0x8000u);
+				FShell32Handle = Elrevia.Vcl.Units.SysUtils.SafeLoadLibrary("shell32.dll", 0x8000u);
 				// Same failure rule as the rich-edit handle: 32 or less is stored as 0.
 				if (FShell32Handle <= 32) FShell32Handle = 0;
 			}

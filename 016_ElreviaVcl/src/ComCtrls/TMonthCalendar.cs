@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.ComCtrls
 					// date does not reset the current date.
 					if (!Unit.SystemTimeIsNull(LParam_0))
 					{
-						FDate = SysUtils.Unit.SystemTimeToDateTime(LParam_0);
+						FDate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
 					}
 
 					// The range end is read only in multi-select mode. In single-select mode
@@ -408,7 +408,7 @@ namespace Elrevia.Vcl.ComCtrls
 						LParam_0 = selChange.stSelEnd;
 						if (!Unit.SystemTimeIsNull(LParam_0))
 						{
-							FEndDate = SysUtils.Unit.SystemTimeToDateTime(LParam_0);
+							FEndDate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
 						}
 					}
 					break;

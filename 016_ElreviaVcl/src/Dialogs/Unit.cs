@@ -606,7 +606,7 @@ namespace Elrevia.Vcl.Dialogs
 		
 		public static void ShowMessageFmt([In] string Msg, params object[] Params)
 		{
-			ShowMessage(SysUtils.Unit.Format(Msg, Params));
+			ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(Msg, Params));
 		}
 		
 		public static void ShowMessagePos([In] string Msg, int X, int Y)
@@ -764,7 +764,7 @@ namespace Elrevia.Vcl.Dialogs
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WinUtils.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(CommDlg.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Printers.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);

@@ -143,7 +143,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 					i = i + 1;
 				}
 				while (!(i > (s?.Length ?? 0) || s[i - 1] == (char) 0));
-				n = SysUtils.Unit.StrToIntDef(Delphi.Units.System.Copy(s, 2, i - 2), 75);
+				n = Elrevia.Vcl.Units.SysUtils.StrToIntDef(Delphi.Units.System.Copy(s, 2, i - 2), 75);
 				Delphi.Units.System.Delete(ref s, 1, i);
 			}
 			FSections.Expand().Insert(FSections.Count, Unit.CreateHeaderSection(s, n, null));
@@ -161,7 +161,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 		for (int i = 0; i <= stop; i++)
 		{
 			THeaderSection hs = FSections[i] as THeaderSection;
-			Writer.WriteString(SysUtils.Unit.Format("\0%d\0%s", new object[]{hs.Width, hs.Title}));
+			Writer.WriteString(Elrevia.Vcl.Units.SysUtils.Format("\0%d\0%s", new object[]{hs.Width, hs.Title}));
 		}
 		Writer.WriteListEnd();
 	}
@@ -237,7 +237,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 			{
 				Clear();
 				Object tempObj = FSections as Object;
-				SysUtils.Unit.FreeAndNil(ref tempObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempObj);
 				FSections = (TList) tempObj;
 			}
 			Disposed_ = true;
@@ -270,7 +270,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 						int lastSource = (s.Count - 1);
 					    for (int j = 0; j <= lastSource; j++)
 						{
-							found = SysUtils.Unit.CompareStr(s[j], LItem) == 0;
+							found = Elrevia.Vcl.Units.SysUtils.CompareStr(s[j], LItem) == 0;
 							if (found)
 							    break;
 						}
@@ -281,7 +281,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 					int lastItem = (s.Count - 1);
 					for (int i = 0; i <= lastItem; i++)
 					{
-						if (I < FSections.Count && SysUtils.Unit.CompareStr(s[i], Get(I)) == 0)
+						if (I < FSections.Count && Elrevia.Vcl.Units.SysUtils.CompareStr(s[i], Get(I)) == 0)
 						{
 							hs = Unit.CreateHeaderSection(Get(I), (FSections[I] as THeaderSection).Width, GetObject(I));
 							I++;

@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			// In the designer the caption follows a rename only while it is empty or still equals
 			// the old name, ignoring case. A caption the user has typed is kept.
 			if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != (TComponentState)0)
-				if (FEditLabel.GetTextLen() == 0 || SysUtils.Unit.CompareText(FEditLabel.Caption, Name) == 0)
+				if (FEditLabel.GetTextLen() == 0 || Elrevia.Vcl.Units.SysUtils.CompareText(FEditLabel.Caption, Name) == 0)
 					FEditLabel.Caption = Value;
 			base.SetName(Value);
 			// In the designer the name is not left showing as the edit's text.

@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.ExtDlgs
 					try
 					{
 						imageCtrl.Picture.LoadFromFile(s);
-						pictureLabel.Caption = SysUtils.Unit.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
+						pictureLabel.Caption = Elrevia.Vcl.Units.SysUtils.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit),"Elrevia.Vcl.Consts:SPictureDesc"),new object[]{imageCtrl.Picture.Width, imageCtrl.Picture.Height});
 						previewButton.Enabled = true;
 						paintPanel.Caption = "";
 					}

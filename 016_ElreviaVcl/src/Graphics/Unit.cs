@@ -496,8 +496,8 @@ using Elrevia.Vcl.Registry;
     /// </summary>
     public static string ColorToString(TColor Color) {
       string Result = null;
-      if(! ColorToIdent((int)Color, ref Result)) SysUtils.Unit.FmtStr(ref Result, "%s%0.8x",
-        new object[] { SysUtils.Unit.HexDisplayPrefix, (int)Color });
+      if(! ColorToIdent((int)Color, ref Result)) Elrevia.Vcl.Units.SysUtils.FmtStr(ref Result, "%s%0.8x",
+        new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)Color });
       return Result;
     }
 
@@ -507,7 +507,7 @@ using Elrevia.Vcl.Registry;
     /// </summary>
     public static TColor StringToColor(string S) {
       int Result = 0;
-      if(! IdentToColor(S, ref Result)) return (TColor)SysUtils.Unit.StrToInt(S); else
+      if(! IdentToColor(S, ref Result)) return (TColor)Elrevia.Vcl.Units.SysUtils.StrToInt(S); else
         return (TColor)Result;
     }
 
@@ -668,7 +668,7 @@ using Elrevia.Vcl.Registry;
 
       // MaskBlt is used only on the NT platform and only when no stretching is needed. Every other
       // case takes the two-pass path below.
-      if (SysUtils.Unit.Win32Platform == Windows.Unit.VER_PLATFORM_WIN32_NT &&
+      if (Elrevia.Vcl.Units.SysUtils.Win32Platform == Windows.Unit.VER_PLATFORM_WIN32_NT &&
          SrcW == DstW && SrcH == DstH)
       {
         // A 1x1 bitmap is swapped into the mask DC so that the mask's own bitmap is released from

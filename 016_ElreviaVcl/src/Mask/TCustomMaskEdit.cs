@@ -101,11 +101,11 @@ public partial class TCustomMaskEdit : TCustomEdit
 				}
 				else if ((directives & TMaskDirectives.mdUpperCase) != 0)
 				{
-					keyText = SysUtils.Unit.AnsiUpperCase(keyText);
+					keyText = Elrevia.Vcl.Units.SysUtils.AnsiUpperCase(keyText);
 				}
 				else if ((directives & TMaskDirectives.mdLowerCase) != 0)
 				{
-					keyText = SysUtils.Unit.AnsiLowerCase(keyText);
+					keyText = Elrevia.Vcl.Units.SysUtils.AnsiLowerCase(keyText);
 				}
 				key = keyText[0];
 				break;
@@ -118,11 +118,11 @@ public partial class TCustomMaskEdit : TCustomEdit
 					SystemUnit.__ncafe2d68e7e29d260da0ace1(ref caseText, 0, key);
 					if ((directives & TMaskDirectives.mdUpperCase) != 0)
 					{
-						caseText = SysUtils.Unit.AnsiUpperCase(caseText);
+						caseText = Elrevia.Vcl.Units.SysUtils.AnsiUpperCase(caseText);
 					}
 					else if ((directives & TMaskDirectives.mdLowerCase) != 0)
 					{
-						caseText = SysUtils.Unit.AnsiLowerCase(caseText);
+						caseText = Elrevia.Vcl.Units.SysUtils.AnsiLowerCase(caseText);
 					}
 					key = caseText[0];
 				}
@@ -1009,7 +1009,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 		Windows.Unit.MessageBeep(0u);
 		string text = SystemUnit.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMaskEditErr");
 		object[] obj = new object[1] { EditMask };
-		throw new EDBEditError(SysUtils.Unit.Format(text, obj));
+		throw new EDBEditError(Elrevia.Vcl.Units.SysUtils.Format(text, obj));
 	}
 
 	protected internal void CheckCursor()

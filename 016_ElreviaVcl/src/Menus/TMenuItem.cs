@@ -427,7 +427,7 @@ namespace Elrevia.Vcl.Menus
 						// up a hotkey nor receive one.
 						if (this[index].Visible && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "-") != 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(this[index].acx, "") != 0)
 						{
-							hotkey = SysUtils.Unit.UpperCase(Unit.GetHotkey(this[index].acx));
+							hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Unit.GetHotkey(this[index].acx));
 							// Captions with no hotkey become candidates. A caption whose existing
 							// hotkey is valid but already taken loses its marker and also becomes
 							// a candidate. A caption whose hotkey is still free keeps it and
@@ -467,13 +467,13 @@ namespace Elrevia.Vcl.Menus
 								// to i.
 								while (position <= (caption?.Length ?? 0))
 								{
-									hotkey = SysUtils.Unit.UpperCase(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, position, 1));
+									hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(caption, position, 1));
 									if (UseHotkey(ref stuff, hotkey))
 									{
 										// On far-east locales InsertHotkey is used, and with a
 										// nonzero position it behaves the same as the plain insert
 										// below.
-										if (SysUtils.Unit.SysLocale.FarEast)
+										if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
 											InsertHotkey(ref caption, hotkey, position);
 										else
 											Elrevia.Delphi.Units.System.__n82cadd7a30a501b551c24b94("&", ref caption, position);
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.Menus
 						// On far-east locales a caption still without a marker gets the last
 						// unused character from the best attempt's pool. That character is then
 						// removed from the pool, so no two captions share it.
-						if (SysUtils.Unit.SysLocale.FarEast && SysUtils.Unit.AnsiPos("&", caption) == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(stuff.LBestAvailable, "") != 0 && SysUtils.Unit.AnsiPos("&", caption) == 0)
+						if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0 && Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(stuff.LBestAvailable, "") != 0 && Elrevia.Vcl.Units.SysUtils.AnsiPos("&", caption) == 0)
 						{
 							string bestAvailable = stuff.LBestAvailable;
 							InsertHotkey(ref caption, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(bestAvailable, bestAvailable?.Length ?? 0, 1), 0);
@@ -727,9 +727,9 @@ namespace Elrevia.Vcl.Menus
 			info.Selected = ((int)info.State & 1) != 0;
 			// Win98Plus means a version above 4.0. Win2K means a major version above 4 on platform
 			// 2. WinXP means version 5.1 or later by this test.
-			info.Win98Plus = !(SysUtils.Unit.Win32MajorVersion <= 4 && (SysUtils.Unit.Win32MajorVersion != 4 || SysUtils.Unit.Win32MinorVersion <= 0));
-			info.Win2K = !(SysUtils.Unit.Win32MajorVersion <= 4 || SysUtils.Unit.Win32Platform != 2);
-			info.WinXP = !(SysUtils.Unit.Win32MajorVersion < 5 || SysUtils.Unit.Win32MinorVersion < 1);
+			info.Win98Plus = !(Elrevia.Vcl.Units.SysUtils.Win32MajorVersion <= 4 && (Elrevia.Vcl.Units.SysUtils.Win32MajorVersion != 4 || Elrevia.Vcl.Units.SysUtils.Win32MinorVersion <= 0));
+			info.Win2K = !(Elrevia.Vcl.Units.SysUtils.Win32MajorVersion <= 4 || Elrevia.Vcl.Units.SysUtils.Win32Platform != 2);
+			info.WinXP = !(Elrevia.Vcl.Units.SysUtils.Win32MajorVersion < 5 || Elrevia.Vcl.Units.SysUtils.Win32MinorVersion < 1);
 			if (info.ParentMenu != null)
 				if (info.ParentMenu.OwnerDraw || info.ImageList != null)
 					if (aeb != null || aea != null)
@@ -1164,7 +1164,7 @@ namespace Elrevia.Vcl.Menus
 				ada = Value;
 				// On the platform value 2 with children, or inside a merged host, the whole menu
 				// is rebuilt. Otherwise the native entry is toggled in place by command id.
-				if (SysUtils.Unit.Win32Platform == 2 && Count != 0 || Parent != null && Parent.adt != null)
+				if (Elrevia.Vcl.Units.SysUtils.Win32Platform == 2 && Count != 0 || Parent != null && Parent.adt != null)
 					MenuChanged(true);
 				else
 				{
@@ -1302,16 +1302,16 @@ namespace Elrevia.Vcl.Menus
 				if (acy != null && acy.Value != 0u)
 					this.SetMerged(null);
 				object handle = acy as object;
-				SysUtils.Unit.FreeAndNil(ref handle);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref handle);
 				acy = handle as TMenuHandle;
 				object items = adp as object;
-				SysUtils.Unit.FreeAndNil(ref items);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref items);
 				adp = items as TList;
 				object actionLink = adj as object;
-				SysUtils.Unit.FreeAndNil(ref actionLink);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref actionLink);
 				adj = actionLink as TMenuActionLink;
 				object changeLink = adw as object;
-				SysUtils.Unit.FreeAndNil(ref changeLink);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref changeLink);
 				adw = changeLink as Elrevia.Vcl.ImgList.TChangeLink;
 				if (adm != 0)
 					Unit.dge.set_Bits((int) adm, false);
@@ -1419,7 +1419,7 @@ namespace Elrevia.Vcl.Menus
 				last = last + 1;
 				do
 				{
-					if (SysUtils.Unit.WideSameText(ACaption, Unit.StripHotkey(this[index].Caption)))
+					if (Elrevia.Vcl.Units.SysUtils.WideSameText(ACaption, Unit.StripHotkey(this[index].Caption)))
 					{
 						result = this[index];
 						break;

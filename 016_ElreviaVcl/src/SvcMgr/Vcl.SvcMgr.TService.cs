@@ -265,7 +265,7 @@ namespace Elrevia.Vcl.SvcMgr
 			FStatusHandle = (int) WinSvc.Unit.RegisterServiceCtrlHandler(Name, CtrlHandler);
 			// Without a status handle no status can be reported, so the failure goes to the event
 			// log and the service never starts.
-			if (FStatusHandle == 0) LogMessage(SysUtils.Unit.SysErrorMessage((int) Windows.Unit.GetLastError()), 1U, 0, 0);
+			if (FStatusHandle == 0) LogMessage(Elrevia.Vcl.Units.SysUtils.SysErrorMessage((int) Windows.Unit.GetLastError()), 1U, 0, 0);
 			else DoStart();
 		}
 		
@@ -295,13 +295,13 @@ namespace Elrevia.Vcl.SvcMgr
 					FThread.Resume();
 					FThread.WaitFor();
 					object Thread = FThread;
-					SysUtils.Unit.FreeAndNil(ref Thread);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Thread);
 					FThread = Thread as TServiceThread;
 				} finally {
 					Status = TCurrentStatus.csStopped;
 				}
 			} catch (System.Exception E) {
-				LogMessage(SysUtils.Unit.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SExecute, E.Message}), 1U, 0, 0);
+				LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SExecute, E.Message}), 1U, 0, 0);
 			}
 		}
 		
@@ -382,13 +382,13 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			if (!Disposed_) {
 				object Dependencies_ = FDependencies;
-				SysUtils.Unit.FreeAndNil(ref Dependencies_);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Dependencies_);
 				FDependencies = Dependencies_ as TDependencies;
 				object ParamsList = FParamsList;
-				SysUtils.Unit.FreeAndNil(ref ParamsList);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref ParamsList);
 				FParamsList = ParamsList as TStringList;
 				object EventLogger = FEventLogger;
-				SysUtils.Unit.FreeAndNil(ref EventLogger);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref EventLogger);
 				FEventLogger = EventLogger as TEventLogger;
 				base.Destroy();
 				Disposed_ = true;
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.SvcMgr
 			// A service-specific code overrides the Win32 exit code with 1066, which tells the
 			// manager to read dwServiceSpecificExitCode.
 			if (FErrCode != 0) ServiceStatus.dwWin32ExitCode = 1066;
-			if (WinSvc.Unit.SetServiceStatus((uint) FStatusHandle, ref ServiceStatus) == 0) LogMessage(SysUtils.Unit.SysErrorMessage((int) Windows.Unit.GetLastError()), 1U, 0, 0);
+			if (WinSvc.Unit.SetServiceStatus((uint) FStatusHandle, ref ServiceStatus) == 0) LogMessage(Elrevia.Vcl.Units.SysUtils.SysErrorMessage((int) Windows.Unit.GetLastError()), 1U, 0, 0);
 		}
 		
 		public void LogMessage(string Message, [DefaultParameterValue(1U)] uint EventType, [DefaultParameterValue(0)] int Category, [DefaultParameterValue(0)] int ID)

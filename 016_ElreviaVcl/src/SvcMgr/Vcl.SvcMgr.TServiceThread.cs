@@ -44,12 +44,12 @@ namespace Elrevia.Vcl.SvcMgr
 					// returns.
 					ProcessRequests(false);
 				} catch (System.Exception E) {
-					FService.LogMessage(SysUtils.Unit.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SExecute, E.Message}), 1U, 0, 0);
+					FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SExecute, E.Message}), 1U, 0, 0);
 				}
 				#endregion
 				
 			} catch (System.Exception E) {
-				FService.LogMessage(SysUtils.Unit.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SStart, E.Message}), 1U, 0, 0);
+				FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Consts.Unit.SStart, E.Message}), 1U, 0, 0);
 			}
 		}
 		#endregion
@@ -124,10 +124,10 @@ namespace Elrevia.Vcl.SvcMgr
 								case 4: 
 								case 5: 
 									// Codes 1 to 5 index the name table from 0.
-									FService.LogMessage(SysUtils.Unit.Format(Consts.Unit.SServiceFailed, new object[]{Unit.DefaultControlCodeNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
+									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Unit.DefaultControlCodeNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
 									break;
 								default: 
-									FService.LogMessage(SysUtils.Unit.Format(Consts.Unit.SCustomError, new object[]{(object) Message.wParam, E.Message}), 1U, 0, 0);
+									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SCustomError, new object[]{(object) Message.wParam, E.Message}), 1U, 0, 0);
 									break;
 							}
 						}

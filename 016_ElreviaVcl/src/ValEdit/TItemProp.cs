@@ -312,7 +312,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 		{
 			object t = null;
 			t = FPickList;
-			SysUtils.Unit.FreeAndNil(ref t);
+			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref t);
 			FPickList = t as TStrings;
 			Disposed_ = true;
 		}

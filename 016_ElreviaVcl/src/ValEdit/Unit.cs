@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// </summary>
 		internal static string FormatLine([In] string key, [In] string value)
 		{
-			return SysUtils.Unit.Format("%s=%s", (new object[] { key, value }));
+			return Elrevia.Vcl.Units.SysUtils.Format("%s=%s", (new object[] { key, value }));
 		}
 
 		public static void dhp()

@@ -115,7 +115,7 @@ namespace Elrevia.Vcl.ActnCtrls
       if ( !Disposed_ )
       {
         object ComboObject = x_ComboBox;
-        SysUtils.Unit.FreeAndNil( ref ComboObject );
+        Elrevia.Vcl.Units.SysUtils.FreeAndNil( ref ComboObject );
         x_ComboBox = ComboObject as TCustomActionCombo;
         base.Destroy();
         Disposed_ = true;

@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.ActnCtrls
 			if (!Disposed_)
 				{
 					object obj = this.FTimer;
-					SysUtils.Unit.FreeAndNil(ref obj);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref obj);
 					this.FTimer = obj as TTimer;
 					base.Destroy();
 					Disposed_ = true;

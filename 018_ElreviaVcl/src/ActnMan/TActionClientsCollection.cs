@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.ActnMan {
                             // Separators ("-"), empty captions and hidden entries neither take nor
                             // use a letter.
                             if (this[i].Visible && this[i].fo != "-" && !string.IsNullOrEmpty(this[i].fo)) {
-                                string hotkey = SysUtils.Unit.UpperCase(Menus.Unit.GetHotkey(this[i].fo));
+                                string hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Menus.Unit.GetHotkey(this[i].fo));
                                 if (string.IsNullOrEmpty(hotkey)) pending.InsertObject(0, this[i].fo, base.get_Items(i));
                                 else if (Elrevia.Delphi.Units.System.Pos(hotkey, Menus.Unit.ValidMenuHotkeys) != 0 && !TakeHotkey(ref state, hotkey)) {
                                     this[i].fo = Menus.Unit.StripHotkey(this[i].fo);
@@ -74,12 +74,12 @@ namespace Elrevia.Vcl.ActnMan {
                             for (int i = state.Doing.Count - 1; i >= 0; i--) {
                                 string caption = state.Doing.get_Strings(i);
                                 for (int position = 1; position <= (caption?.Length ?? 0); position++) {
-                                    string letter = SysUtils.Unit.UpperCase(caption.Substring(position - 1, 1));
+                                    string letter = Elrevia.Vcl.Units.SysUtils.UpperCase(caption.Substring(position - 1, 1));
                                     if (TakeHotkey(ref state, letter)) {
                                         // In Far East locales InsertHotkey marks the letter in
                                         // place, so captions are changed the same way as the
                                         // non-Far-East branch.
-                                        if (SysUtils.Unit.SysLocale.FarEast) InsertHotkey(ref caption, letter, position);
+                                        if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast) InsertHotkey(ref caption, letter, position);
                                         else caption = caption.Insert(position - 1, "&");
                                         state.Did.AddObject(caption, state.Doing.get_Objects(i));
                                         state.Doing.Delete(i);
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.ActnMan {
                         int bestCount = state.Best.Count;
                         for (int i = 0; i < bestCount; i++) {
                             string caption = state.Best.get_Strings(i);
-                            if (SysUtils.Unit.SysLocale.FarEast && Elrevia.Delphi.Units.System.Pos("&", caption) == 0 && !string.IsNullOrEmpty(state.BestAvailable) && Elrevia.Delphi.Units.System.Pos("&", caption) == 0) {
+                            if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast && Elrevia.Delphi.Units.System.Pos("&", caption) == 0 && !string.IsNullOrEmpty(state.BestAvailable) && Elrevia.Delphi.Units.System.Pos("&", caption) == 0) {
                                 // Calls InsertHotkey with position 0, which leaves the caption
                                 // unchanged, and uses up the last letter still available.
                                 InsertHotkey(ref caption, state.BestAvailable.Substring(state.BestAvailable.Length - 1, 1), 0);

@@ -390,7 +390,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     this.shadow = true;
     LongBool i = default;
     // SPI_GETDROPSHADOW
-    if (SysUtils.Unit.CheckWin32Version(5, 1) && Windows.Unit.SystemParametersInfo(0x1024u, 0u, ref i, 0u) != (LongBool)0) this.Shadow = (int)i != 0;
+    if (Elrevia.Vcl.Units.SysUtils.CheckWin32Version(5, 1) && Windows.Unit.SystemParametersInfo(0x1024u, 0u, ref i, 0u) != (LongBool)0) this.Shadow = (int)i != 0;
   }
   public override void Destroy() {
     if (!this.Disposed_) {
@@ -398,7 +398,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
       if (base.ActionClient!=null) base.ActionClient.ChildActionBar = (TCustomActionBar)null;
       base.Visible = false;
       object i = this.expandBtn as object;
-      SysUtils.Unit.FreeAndNil(ref i);
+      Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
       // FreeAndNil sets the local to null, so the field ends up null as well.
       this.expandBtn = i as TCustomMenuExpandBtn;
       base.Destroy();

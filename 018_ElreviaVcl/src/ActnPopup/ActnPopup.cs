@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.ActnPopup
                     // sets the field to null, so MenuActive reports false and the next Popup can
                     // proceed.
                     object obj2 = this.FPopupActionBar;
-                    SysUtils.Unit.FreeAndNil(ref obj2);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref obj2);
                     this.FPopupActionBar = obj2 as TCustomActionPopupMenuEx;
                 }
             }

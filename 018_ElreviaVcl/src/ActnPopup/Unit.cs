@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.ActnPopup
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(XPActnCtrls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Forms.Unit).TypeHandle);

@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             RuntimeHelpers.RunClassConstructor(typeof(Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Messages.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Variants.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Graphics.Unit).TypeHandle);

@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.StdActnMenus
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Types.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Menus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnList.Unit).TypeHandle);

@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.XPActnCtrls
             RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ShadowWnd.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(SysUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Types.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Contnrs.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Forms.Unit).TypeHandle);

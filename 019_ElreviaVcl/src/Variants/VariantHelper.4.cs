@@ -344,9 +344,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static double StrToFloat2([In] string S) {
       double __Result;
-      if (!SysUtils.Unit.TryStrToFloat(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out __Result)) {
         long I;
-        if (SysUtils.Unit.TryStrToInt64(S, out I)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
           __Result = ((double) ((System.Double.IsInfinity(((double) I))) ? throw new System.OverflowException() : (((double) I))));
         }
         else {
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.Variants {
             Unit.__n27183e02080b4dd4d85181a9 = E;
             // The boolean is mapped through BoolToInt, so the result is whatever number that gives
             // for true or false.
-            __Result = BoolToInt(SysUtils.Unit.StrToBool(S, true));
+            __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
             Unit.__n27183e02080b4dd4d85181a9 = null;
           }
 
@@ -376,9 +376,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static bool StrToBool2([In] string S) {
       bool __Result;
-      if (!SysUtils.Unit.TryStrToBool(S, out __Result, false)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToBool(S, out __Result, false)) {
         long I;
-        if (SysUtils.Unit.TryStrToInt64(S, out I)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
           __Result = I != 0;
         }
         else {
@@ -401,14 +401,14 @@ namespace Elrevia.Vcl.Variants {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
         Unit.__n27183e02080b4dd4d85181a9 = E;
         double F;
-        if (SysUtils.Unit.TryStrToFloat(S, out F)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           // new decimal(double) throws OverflowException for values beyond the decimal range, for
           // example 1e30. That exception is raised inside the handler, so it leaves this method.
           __Result = new decimal(F);
         }
         else {
           long I;
-          if (SysUtils.Unit.TryStrToInt64(S, out I)) {
+          if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
             __Result = ((decimal) I);
           }
           else {
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.Variants {
             } catch (System.Exception W1) {
               object E1 = (W1 is RuntimeWrappedException) ? ((RuntimeWrappedException) W1).WrappedException : W1;
               Unit.__n27183e02080b4dd4d85181a9 = E1;
-              __Result = ((decimal) BoolToInt(SysUtils.Unit.StrToBool(S, true)));
+              __Result = ((decimal) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
               Unit.__n27183e02080b4dd4d85181a9 = null;
             }
 
@@ -439,9 +439,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static int StrToInteger2([In] string S) {
       int __Result;
-      if (!SysUtils.Unit.TryStrToInt(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToInt(S, out __Result)) {
         double F;
-        if (SysUtils.Unit.TryStrToFloat(S, out F)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked cast
           // throws OverflowException for NaN or values outside the long range.
           long I = checked((long) System.Math.Round(F));
@@ -461,7 +461,7 @@ namespace Elrevia.Vcl.Variants {
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
-            __Result = BoolToInt(SysUtils.Unit.StrToBool(S, true));
+            __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
             Unit.__n27183e02080b4dd4d85181a9 = null;
           }
 
@@ -478,9 +478,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static uint StrToCardinal2([In] string S) {
       uint __Result;
-      if (!SysUtils.Unit.TryStrToLongWord(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToLongWord(S, out __Result)) {
         double F;
-        if (SysUtils.Unit.TryStrToFloat(S, out F)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           long I = checked((long) System.Math.Round(F));
           // The unsigned cast makes negatives huge, so one comparison rejects both sides of the
           // range. For example, -1 becomes 0xFFFFFFFFFFFFFFFF and is rejected, while 4294967295
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl.Variants {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
             // Math.Abs keeps a negative BoolToInt result from becoming a negative unsigned value.
-            int K = System.Math.Abs(BoolToInt(SysUtils.Unit.StrToBool(S, true)));
+            int K = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
             if (K < 0) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
             __Result = ((uint) K);
             Unit.__n27183e02080b4dd4d85181a9 = null;
@@ -513,9 +513,9 @@ namespace Elrevia.Vcl.Variants {
 
     private static long StrToInt64_2([In] string S) {
       long __Result;
-      if (!SysUtils.Unit.TryStrToInt64(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out __Result)) {
         double F;
-        if (SysUtils.Unit.TryStrToFloat(S, out F)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           // Rounding halves to even applies here too. The checked cast throws OverflowException
           // when the rounded value lies outside the long range.
           __Result = checked((long) System.Math.Round(F));
@@ -526,7 +526,7 @@ namespace Elrevia.Vcl.Variants {
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
-            __Result = BoolToInt(SysUtils.Unit.StrToBool(S, true));
+            __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
             Unit.__n27183e02080b4dd4d85181a9 = null;
           }
 
@@ -552,9 +552,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static ulong StrToUInt64_2([In] string S) {
       ulong __Result;
-      if (!SysUtils.Unit.TryStrToUInt64(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToUInt64(S, out __Result)) {
         double F;
-        if (SysUtils.Unit.TryStrToFloat(S, out F)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           __Result = Round(F);
         }
         else {
@@ -563,7 +563,7 @@ namespace Elrevia.Vcl.Variants {
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
-            long I = System.Math.Abs(BoolToInt(SysUtils.Unit.StrToBool(S, true)));
+            long I = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
             if (((ulong) I) > 0x7fffffffffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
             __Result = ((ulong) I);
             Unit.__n27183e02080b4dd4d85181a9 = null;
@@ -583,9 +583,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static Currency StrToCurrency2([In] string S) {
       Currency __Result;
-      if (!SysUtils.Unit.TryStrToCurr(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToCurr(S, out __Result)) {
         long I;
-        if (SysUtils.Unit.TryStrToInt64(S, out I)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
           __Result = ((Currency) I);
         }
         else {
@@ -594,7 +594,7 @@ namespace Elrevia.Vcl.Variants {
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
-            __Result = ((Currency) BoolToInt(SysUtils.Unit.StrToBool(S, true)));
+            __Result = ((Currency) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
             Unit.__n27183e02080b4dd4d85181a9 = null;
           }
 
@@ -611,9 +611,9 @@ namespace Elrevia.Vcl.Variants {
     /// </summary>
     private static double StrToDouble2([In] string S) {
       double __Result;
-      if (!SysUtils.Unit.TryStrToFloat(S, out __Result)) {
+      if (!Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out __Result)) {
         long I;
-        if (SysUtils.Unit.TryStrToInt64(S, out I)) {
+        if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
           __Result = ((double) ((System.Double.IsInfinity(((double) I))) ? throw new System.OverflowException() : (((double) I))));
         }
         else {
@@ -622,7 +622,7 @@ namespace Elrevia.Vcl.Variants {
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
             Unit.__n27183e02080b4dd4d85181a9 = E;
-            __Result = BoolToInt(SysUtils.Unit.StrToBool(S, true));
+            __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
             Unit.__n27183e02080b4dd4d85181a9 = null;
           }
 

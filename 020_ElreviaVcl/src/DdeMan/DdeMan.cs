@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.DdeMan
 				Object itemsObj = this.FItems as Object;
 				// FreeAndNil works on an Object reference, so the list goes through a local and
 				// back, leaving the field null after the call.
-				SysUtils.Unit.FreeAndNil(ref itemsObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref itemsObj);
 				this.FItems = itemsObj as TList;
 			}
 			if (this.FConvList != null)
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.DdeMan
 					}
 				};
 				Object convsObj = this.FConvList as Object;
-				SysUtils.Unit.FreeAndNil(ref convsObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref convsObj);
 				this.FConvList = convsObj as TList;
 			}
 			if (this.FHszList != null)
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.DdeMan
 					}
 				};
 				Object hszObj = this.FHszList as Object;
-				SysUtils.Unit.FreeAndNil(ref hszObj);
+				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref hszObj);
 				this.FHszList = hszObj as TList;
 			}
 			// Unregistering needs the service name handle, so the handle is freed only after

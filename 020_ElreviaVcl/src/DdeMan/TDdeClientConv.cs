@@ -245,8 +245,8 @@ namespace Elrevia.Vcl.DdeMan
     protected internal void WriteLinkInfo(TWriter Writer)
     {
       Writer.WriteListBegin();
-      Writer.WriteString(SysUtils.Unit.Format("Service %s", new object[] { DdeService }));
-      Writer.WriteString(SysUtils.Unit.Format("Topic %s", new object[] { DdeTopic }));
+      Writer.WriteString(Elrevia.Vcl.Units.SysUtils.Format("Service %s", new object[] { DdeService }));
+      Writer.WriteString(Elrevia.Vcl.Units.SysUtils.Format("Topic %s", new object[] { DdeTopic }));
       Writer.WriteListEnd();
     } // TDdeClientConv.WriteLinkInfo
 
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.DdeMan
         for (int stop = (ushort)( FLinks.Count - 1 ), step = 1, end = ( stop - I ) / step; end >= 0; --end, I += (ushort)step)
         {
           TDdeCliItem FItem = FLinks.get_Items(0) as TDdeCliItem;
-          FItem.Control.DdeItem = SysUtils.Unit.EmptyStr;
+          FItem.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
         }
       }
     } // TDdeClientConv.ClearItems
@@ -393,7 +393,7 @@ namespace Elrevia.Vcl.DdeMan
           {
             TDdeCliItem FItem = FLinks.get_Items(I) as TDdeCliItem;
             if (object.Equals(AComponent, FItem.Control))
-              FItem.Control.DdeItem = SysUtils.Unit.EmptyStr;
+              FItem.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
             if (I >= FLinks.Count)
               break;
           }
@@ -530,7 +530,7 @@ namespace Elrevia.Vcl.DdeMan
         {
           Item = FLinks.get_Items(I) as TDdeCliItem;
           if (!Item.StartAdvise())
-            Item.Control.DdeItem = SysUtils.Unit.EmptyStr;
+            Item.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
           else
             I++;
           if (I >= FLinks.Count)

@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
                 do {
                     // Only a single mapping is applied. A Target that is itself another entry's
                     // Source is not followed further, so with A→B and B→C, "A" becomes "B".
-                    if ((SysUtils.Unit.CompareText(this[I].Source, Name) == 0)) {
+                    if ((Elrevia.Vcl.Units.SysUtils.CompareText(this[I].Source, Name) == 0)) {
                         Name = this[I].Target;
                         // Stops at the first match, so earlier entries take priority over later
                         // ones with the same Source.

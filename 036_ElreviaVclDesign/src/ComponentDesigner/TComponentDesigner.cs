@@ -181,7 +181,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 					IFile F;
 					do {
 						F = (RootList.Get(I3) as IFile);
-						if (SysUtils.Unit.AnsiCompareFileName(F.FileName, FileName) == 0)
+						if (Elrevia.Vcl.Units.SysUtils.AnsiCompareFileName(F.FileName, FileName) == 0)
 							return F;
 						++I3;
 					} while (I3 != I4);
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 					IRoot R;
 					do {
 						R = (RootList.Get(I3) as IRoot);
-						if (SysUtils.Unit.SameText(R.GetRootName(), RootName))
+						if (Elrevia.Vcl.Units.SysUtils.SameText(R.GetRootName(), RootName))
 							return R;
 						++I3;
 					} while (I3 != I4);
@@ -363,14 +363,14 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
 			{
 				object DW;
-				if (SysUtils.Unit.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
 					(DW as IDesignWindow).WindowHide();
 			}
 			int Last = RootList.GetCount() - 1;
 			for (int I = 0; I <= Last; I++)
 			{
 				object AnIR;
-				if (SysUtils.Unit.Supports(RootList.Get(I), typeof(IInternalRoot).TypeHandle, out AnIR))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(RootList.Get(I), typeof(IInternalRoot).TypeHandle, out AnIR))
 					(AnIR as IInternalRoot).DesignerHide();
 			}
 		}
@@ -380,14 +380,14 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
 			{
 				object DW;
-				if (SysUtils.Unit.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
 					(DW as IDesignWindow).WindowShow();
 			}
 			int Last = RootList.GetCount() - 1;
 			for (int I = 0; I <= Last; I++)
 			{
 				object AnIR;
-				if (SysUtils.Unit.Supports(RootList.Get(I), typeof(IInternalRoot).TypeHandle, out AnIR))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(RootList.Get(I), typeof(IInternalRoot).TypeHandle, out AnIR))
 					(AnIR as IInternalRoot).DesignerShow();
 			}
 		}
@@ -487,7 +487,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			}
 			activeRoot = AR;
 			object EditHandler;
-			if (SysUtils.Unit.Supports(DesignWindow, typeof(IEditHandler).TypeHandle, out EditHandler))
+			if (Elrevia.Vcl.Units.SysUtils.Supports(DesignWindow, typeof(IEditHandler).TypeHandle, out EditHandler))
 				activeEditHandler = EditHandler as IEditHandler;
 			else
 				activeEditHandler = null;

@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 					lvalue = lkey.GetValue(lname) as string;
 					if (!SameString(lvalue, null) && !SameString(lvalue, "")) {
 						if (lsplash != null)
-							lsplash.StatusMessage(SysUtils.Unit.Format(Unit.sLoadingAssembly, new object[] { SysUtils.Unit.ExtractFileName(lname) }));
+							lsplash.StatusMessage(Elrevia.Vcl.Units.SysUtils.Format(Unit.sLoadingAssembly, new object[] { Elrevia.Vcl.Units.SysUtils.ExtractFileName(lname) }));
 						lpackage = null;
 						try {
 							lpackage = LoadPackage(lname, false);
@@ -263,7 +263,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 
 							lservice = ElreviaIDE.GetService(typeof(IUIService)) as IUIService;
 
-							ls = SysUtils.Unit.Format(Unit.sFailedtoLoad, new object[] { lname, lerr.Message });
+							ls = Elrevia.Vcl.Units.SysUtils.Format(Unit.sFailedtoLoad, new object[] { lname, lerr.Message });
 
 							lform = new AddInRemoveForm(ls, lerr.StackTrace);
 							if (lservice != null)
@@ -507,7 +507,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 						lcomponentUnitName = UnitNameWithoutNamespace(lcomponents[i].Unit);
 					// Unit names are compared ignoring case. The first package that has a matching
 					// component wins.
-					if (SysUtils.Unit.SameText(lcomponentUnitName, UnitName))
+					if (Elrevia.Vcl.Units.SysUtils.SameText(lcomponentUnitName, UnitName))
 						return lpackages[y].PackageLocation;
 				}
 			}
@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 					// The code base is an escaped URI, and LocalPath turns it into a file path
 					// that matches the keys used elsewhere in tloaded.
 					string ls = new Uri(Name.EscapedCodeBase).LocalPath;
-					if (SysUtils.Unit.FileExists(ls)) {
+					if (Elrevia.Vcl.Units.SysUtils.FileExists(ls)) {
 						lpackage = tloaded[ls] as TInstalledPackage;
 						if (lpackage == null) {
 							try {
@@ -653,28 +653,28 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
-				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
+				return CopyString(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string TypeNameForUnit([In] string AName) {
 			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
-				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
+				return CopyString(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string UnitNameWithoutNamespace([In] string AName) {
 			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
-				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
+				return CopyString(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		private static string TypeNameForReferences([In] string AName) {
 			if (Elrevia.Delphi.Units.System.Pos(".", AName) == 0)
 				return AName;
 			else
-				return CopyString(SysUtils.Unit.ExtractFileExt(AName), 2, int.MaxValue);
+				return CopyString(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(AName), 2, int.MaxValue);
 		}
 
 		[Browsable(false)]

@@ -196,7 +196,7 @@ using Elrevia.Vcl.Windows;
             // Any other assembly name is left for other resolvers by returning null.
             if (Delphi.Units.System.Pos(Args.Name, FPackageReference.FullName) > 0)
             {
-                string FileName = SysUtils.Unit.ExtractFilePath(FPackageLocation) + FPackageReference.Name + ".dll";
+                string FileName = Elrevia.Vcl.Units.SysUtils.ExtractFilePath(FPackageLocation) + FPackageReference.Name + ".dll";
                 if (File.Exists(FileName))
                 {
                     Resolution = null;

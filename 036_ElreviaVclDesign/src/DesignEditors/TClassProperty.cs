@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             string Result = null;
             string Format = "(%s)";
             object[] Args = new object[1]{this.GetPropType().Name};
-            SysUtils.Unit.FmtStr(ref Result, Format, Args);
+            Elrevia.Vcl.Units.SysUtils.FmtStr(ref Result, Format, Args);
             return Result;
         }
         

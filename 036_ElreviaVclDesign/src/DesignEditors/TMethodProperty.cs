@@ -154,7 +154,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             {
                 // A rename applies when only the case differs or the new name is still free, and
                 // never to an ancestor's method, which this form does not own.
-                if (SysUtils.Unit.SameText(OldMethodName, AValue) || !Frame.CurDesigner.MethodExists(AValue)) 
+                if (Elrevia.Vcl.Units.SysUtils.SameText(OldMethodName, AValue) || !Frame.CurDesigner.MethodExists(AValue)) 
                 {
                     if (!Frame.CurDesigner.MethodFromAncestor(this.GetMethodValue())) 
                     {

@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         public override void SetValue(string Value)
         {
             int V = this.GetOrdValue();
-            if (SysUtils.Unit.SameText(Value, Elrevia.Vcl.TypInfo.Unit.BooleanIdents[1])) 
+            if (Elrevia.Vcl.Units.SysUtils.SameText(Value, Elrevia.Vcl.TypInfo.Unit.BooleanIdents[1])) 
             {
                 V |= this.FMask;
             }

@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.Design.Interop
 		    bool supports_result;
 		    IDesignPersistent IPersist;
 		    object _Temp2;
-		    supports_result = SysUtils.Unit.Supports(ComponentHandle, typeof(Elrevia.Vcl.Design.DesignIntf.IDesignPersistent).TypeHandle, out _Temp2);
+		    supports_result = Elrevia.Vcl.Units.SysUtils.Supports(ComponentHandle, typeof(Elrevia.Vcl.Design.DesignIntf.IDesignPersistent).TypeHandle, out _Temp2);
 		    IPersist = _Temp2 as IDesignPersistent;
 		    if (supports_result)
 				return new TInteropDesignObject(IPersist.Persistent) as IInteropDesignObject;

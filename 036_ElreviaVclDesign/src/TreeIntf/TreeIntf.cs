@@ -83,13 +83,13 @@ namespace Elrevia.Vcl.Design.TreeIntf
             {
                 if (string.IsNullOrEmpty(f))
                     f = "<?>";
-                f = SysUtils.Unit.Format("%s {%s}", new object[] { f, ALabel });
+                f = Elrevia.Vcl.Units.SysUtils.Format("%s {%s}", new object[] { f, ALabel });
             }
             if (Unit.GShowClassNameInTreeView)
                 if (!string.IsNullOrEmpty(AClass))
-                    f = SysUtils.Unit.Format("%s (%s)", new object[] { f, AClass });
+                    f = Elrevia.Vcl.Units.SysUtils.Format("%s (%s)", new object[] { f, AClass });
                 else if (Item != null)
-                    f = SysUtils.Unit.Format("%s (%s)", new object[] { f, TObjectHelper.ClassName(TObjectHelper.ClassType(Item)) });
+                    f = Elrevia.Vcl.Units.SysUtils.Format("%s (%s)", new object[] { f, TObjectHelper.ClassName(TObjectHelper.ClassType(Item)) });
             return f;
         }
 
@@ -174,7 +174,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
             if (!string.IsNullOrEmpty(AName))
             {
                 if (AClass == null)
-                    if (SysUtils.Unit.AnsiSameText(Name(), AName))
+                    if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(Name(), AName))
                         g = this;
                     else
                     {
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                             do
                             {
                                 f = get_Items(j);
-                                if (SysUtils.Unit.AnsiSameText(f.Name(), AName))
+                                if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(f.Name(), AName))
                                 {
                                     g = f;
                                     break;
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                         }
                     }
                 else
-                    if (AClass.InstanceType().IsInstanceOfType(Item) && SysUtils.Unit.AnsiSameText(Name(), AName))
+                    if (AClass.InstanceType().IsInstanceOfType(Item) && Elrevia.Vcl.Units.SysUtils.AnsiSameText(Name(), AName))
                     g = this;
                 else
                 {
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                         do
                         {
                             f = get_Items(j);
-                            if (AClass.InstanceType().IsInstanceOfType(f.Item) && SysUtils.Unit.AnsiSameText(f.Name(), AName))
+                            if (AClass.InstanceType().IsInstanceOfType(f.Item) && Elrevia.Vcl.Units.SysUtils.AnsiSameText(f.Name(), AName))
                             {
                                 g = f;
                                 break;
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
         {
             TSprig f, h = null;
             if (!string.IsNullOrEmpty(APath))
-                if (SysUtils.Unit.AnsiSameText(Path(), APath))
+                if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(Path(), APath))
                     h = this;
                 else
                 {
@@ -257,7 +257,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                         do
                         {
                             f = get_Items(i);
-                            if (SysUtils.Unit.AnsiSameText(f.Path(), APath))
+                            if (Elrevia.Vcl.Units.SysUtils.AnsiSameText(f.Path(), APath))
                             {
                                 h = f;
                                 break;
@@ -374,7 +374,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                     while (FItems.Count > 0)
                         TObjectHelper.Free(FItems.Last());
                     object list = FItems as object;
-                    SysUtils.Unit.FreeAndNil(ref list);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                     FItems = list as TObjectList;
                 }
                 base.Dispose();
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
             // With the index shown, a caption reads like "2 - Name".
             string f = CaptionFor(Name(), "", "");
             if (IncludeIndexInCaption())
-                f = SysUtils.Unit.Format("%d - %s", new object[] { ItemIndex(), f });
+                f = Elrevia.Vcl.Units.SysUtils.Format("%d - %s", new object[] { ItemIndex(), f });
             return f;
         }
 
@@ -1004,7 +1004,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
         {
             string f = UniqueName();
             if (Parent != null)
-                f = SysUtils.Unit.Format("%s\\%s", new object[] { Parent.Path(), f });
+                f = Elrevia.Vcl.Units.SysUtils.Format("%s\\%s", new object[] { Parent.Path(), f });
             return f;
         }
 
@@ -1087,7 +1087,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
             TSprig f = null;
             if (!string.IsNullOrEmpty(AName))
             {
-                if (Parent != null && SysUtils.Unit.AnsiSameText(Parent.Name(), AName))
+                if (Parent != null && Elrevia.Vcl.Units.SysUtils.AnsiSameText(Parent.Name(), AName))
                     f = Parent;
                 else
                     if (Owner() != null)
@@ -1110,7 +1110,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
             TSprig f = Root;
             if (!string.IsNullOrEmpty(AName) && AClass != null)
             {
-                if (Parent != null && Parent.Item != null && AClass.InstanceType().IsInstanceOfType(Parent.Item) && SysUtils.Unit.AnsiSameText(Parent.Name(), AName))
+                if (Parent != null && Parent.Item != null && AClass.InstanceType().IsInstanceOfType(Parent.Item) && Elrevia.Vcl.Units.SysUtils.AnsiSameText(Parent.Name(), AName))
                     f = Parent;
                 else
                     if (Owner() != null)

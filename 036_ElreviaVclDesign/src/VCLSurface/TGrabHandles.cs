@@ -286,7 +286,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       VarSelectionVc = this.Selection;
       IControlItem controlItem;
       object LIntf;
-      bool vSupported = SysUtils.Unit.Supports(VarSelectionVc, typeof(IControlItem).TypeHandle, out LIntf);
+      bool vSupported = Elrevia.Vcl.Units.SysUtils.Supports(VarSelectionVc, typeof(IControlItem).TypeHandle, out LIntf);
       controlItem = LIntf as IControlItem;
       if (vSupported && object.Equals((object)(controlItem.GetControl()), (object)(this.tj.tr)))
         return Result;
@@ -328,7 +328,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       Elrevia.Vcl.Design.Designer.IItem LParent = c.Parent;
       IControlItem controlItem;
       object LIntf;
-      vSupported = SysUtils.Unit.Supports(LParent, typeof(IControlItem).TypeHandle, out LIntf);
+      vSupported = Elrevia.Vcl.Units.SysUtils.Supports(LParent, typeof(IControlItem).TypeHandle, out LIntf);
       controlItem = LIntf as IControlItem;
       if ((vSupported))
       {
@@ -378,7 +378,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         // A failed registration raises with the Win32 error so handle windows are never created
         // from an unregistered class.
         if ((Windows.Unit.RegisterClass(ref vWndClassEx) == 0))
-          SysUtils.Unit.RaiseLastOSError();
+          Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
       }
     }
   }

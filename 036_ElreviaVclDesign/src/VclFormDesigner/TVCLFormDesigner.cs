@@ -139,22 +139,22 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         public int FileSystemFileAge([In]string FileSystem, [In]string FileName)
         {
             // Returns whatever FileAge reports, including its value for a missing file.
-            return SysUtils.Unit.FileAge(FileName);
+            return Elrevia.Vcl.Units.SysUtils.FileAge(FileName);
         }
         public bool FileSystemFileExists([In]string FileSystem, [In]string FileName)
         {
-            return SysUtils.Unit.FileExists(FileName);
+            return Elrevia.Vcl.Units.SysUtils.FileExists(FileName);
         }
         public bool FileSystemRenameFile([In]string FileSystem, [In]string OldFileName, [In]string NewFileName)
         {
-            return SysUtils.Unit.RenameFile(OldFileName, NewFileName);
+            return Elrevia.Vcl.Units.SysUtils.RenameFile(OldFileName, NewFileName);
         }
         public string FileSystemGetTempFileName([In]string FileSystem, [In]string FileName)
         {
             // The temp name is the file name with its extension replaced by ".$$$", so "Form1.nfm"
             // becomes "Form1.$$$". Two files differing only by extension map to the same temp
             // name.
-            return SysUtils.Unit.ChangeFileExt(FileName, ".$$$");
+            return Elrevia.Vcl.Units.SysUtils.ChangeFileExt(FileName, ".$$$");
         }
         public string FileSystemGetBackupName([In]string FileSystem, [In]string FileName)
         {
@@ -168,13 +168,13 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             TSearchRec SearchRec = new TSearchRec();
             // The attribute mask 63 covers read-only, hidden, system, volume id, directory and
             // archive, so the entry is matched whatever its attributes are.
-            if (SysUtils.Unit.FindFirst(FileName, 63, ref SearchRec) == 0)
+            if (Elrevia.Vcl.Units.SysUtils.FindFirst(FileName, 63, ref SearchRec) == 0)
             {
                 // Bit 1 is the read-only attribute.
                 _result = ((SearchRec.Attr & 1) != 0);
                 // The search handle is closed only when FindFirst succeeded. A failed search
                 // leaves nothing to close.
-                SysUtils.Unit.FindClose(ref SearchRec);
+                Elrevia.Vcl.Units.SysUtils.FindClose(ref SearchRec);
             }
             return _result;
         }

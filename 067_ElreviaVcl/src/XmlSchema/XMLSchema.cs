@@ -76,14 +76,14 @@ namespace Elrevia.Vcl.XmlSchema
             // The match needs both a case-insensitive extension equality and a non-null export
             // class, so a factory built with a null ExportClass never claims any file for export.
             // ExtractFileExt keeps the leading dot, so Extension must include it, e.g. ".dtd".
-            return SysUtils.Unit.CompareText(SysUtils.Unit.ExtractFileExt(FileName), extension) == 0 && (object)exportClass != null;
+            return Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName), extension) == 0 && (object)exportClass != null;
         }
         bool IXMLSchemaTranslatorFactory.CanExportFile(string FileName) { return this.CanExportFile(FileName); }
         protected internal virtual bool CanImportFile([In] string FileName)
         {
             // Same rule as CanExportFile but keyed on the import class; one factory can serve
             // import only, export only, or both.
-            return SysUtils.Unit.CompareText(SysUtils.Unit.ExtractFileExt(FileName), extension) == 0 && (object)importClass != null;
+            return Elrevia.Vcl.Units.SysUtils.CompareText(Elrevia.Vcl.Units.SysUtils.ExtractFileExt(FileName), extension) == 0 && (object)importClass != null;
         }
         bool IXMLSchemaTranslatorFactory.CanImportFile(string FileName) { return this.CanImportFile(FileName); }
         protected internal IXMLSchemaTranslator GetExportTranslator()

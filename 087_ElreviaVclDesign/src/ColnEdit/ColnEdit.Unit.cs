@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                     for (int i = 0, loopTo = AEditor.ListView1.Columns.Count - 1; i <= loopTo; i++)
                     {
                         var tempVar = AEditor.ListView1.get_Column(i);
-                        tempVar.Width = (TWidth)AReg.ReadInteger(AEditor.mRegSection, SysUtils.Unit.Format("Column%d", new object[] { i }), (int)AEditor.ListView1.get_Column(i).WidthType);
+                        tempVar.Width = (TWidth)AReg.ReadInteger(AEditor.mRegSection, Elrevia.Vcl.Units.SysUtils.Format("Column%d", new object[] { i }), (int)AEditor.ListView1.get_Column(i).WidthType);
                     }
                 }
             }
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
             IDesignCollection ic = (IDesignCollection)Collection;
             if (ic.GetAttrCount() < 1)
-                return SysUtils.Unit.Format("%d - %s", new object[] { ItemIndex, Collection.get_Items(ItemIndex).DisplayName });
+                return Elrevia.Vcl.Units.SysUtils.Format("%d - %s", new object[] { ItemIndex, Collection.get_Items(ItemIndex).DisplayName });
             else
                 return ic.GetItemAttr(Index, ItemIndex);
         }
@@ -550,7 +550,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 FCollectionPropertyName = value;
                 // The caption reads as component name, separator, property name. Component must
                 // therefore be assigned before this property is set.
-                base.Caption = SysUtils.Unit.Format(DesignConst.Unit.SColEditCaption, new object[] { TComponentHelper.get_Name(Component), TypInfo.Unit.DotSep, value });
+                base.Caption = Elrevia.Vcl.Units.SysUtils.Format(DesignConst.Unit.SColEditCaption, new object[] { TComponentHelper.get_Name(Component), TypInfo.Unit.DotSep, value });
             }
         }
 
@@ -853,7 +853,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             if (mAddedIDs != null)
             {
                 object Temp = mAddedIDs;
-                SysUtils.Unit.FreeAndNil(ref Temp);
+                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
                 mAddedIDs = Temp as TList;
             }
 

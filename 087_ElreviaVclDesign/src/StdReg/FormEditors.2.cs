@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		public override void SetValue(String Value)
 		{
 			// The comparison ignores case, so any casing of the "none" text clears the category.
-			if (SysUtils.Unit.CompareText(Value, Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) base.SetValue("");
+			if (Elrevia.Vcl.Units.SysUtils.CompareText(Value, Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) base.SetValue("");
 			else base.SetValue(Value);
 		}
 		public TActionCategoryProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.Design.StdReg
 							TempBitmap.Width = ValueRect.Right;
 							TempBitmap.Height = ValueRect.Bottom;
 							TempBitmap.Canvas.FillRect(ValueRect);
-							AImageList.Draw(TempBitmap.Canvas, 0, 0, SysUtils.Unit.StrToInt(Value), true);
+							AImageList.Draw(TempBitmap.Canvas, 0, 0, Elrevia.Vcl.Units.SysUtils.StrToInt(Value), true);
 							// The clipped rect is moved 2 pixels in from the row corner, matching
 							// the offset used in the direct draw path.
 							Types.Unit.OffsetRect(ref ValueRect, ARect.Left + 2, ARect.Top + 2);
@@ -293,7 +293,7 @@ namespace Elrevia.Vcl.Design.StdReg
 							TempBitmap.Free();
 						}
 					}
-					else AImageList.Draw(ACanvas, ARect.Left + 2, ARect.Top + 2, SysUtils.Unit.StrToInt(Value), true);
+					else AImageList.Draw(ACanvas, ARect.Left + 2, ARect.Top + 2, Elrevia.Vcl.Units.SysUtils.StrToInt(Value), true);
 					// Moves the text to the right of the thumbnail using the same 64+4 width that
 					// ListMeasureWidth reserves.
 					ValueRect.Left = ValueRect.Left + (Math.Unit.Min(AImageList.Width, 64) + 4);
@@ -325,7 +325,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			TCustomImageList Images = this.ImageList;
 			if (Images != null) for (int I = 0; I <= Images.Count - 1; I++)
 				{
-					Proc(SysUtils.Unit.IntToStr(I));
+					Proc(Elrevia.Vcl.Units.SysUtils.IntToStr(I));
 				}
 		}
 	}
