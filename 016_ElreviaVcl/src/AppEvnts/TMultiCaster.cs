@@ -484,26 +484,26 @@ namespace Elrevia.Vcl.AppEvnts {
             return Elrevia.Vcl.Classes.TComponentHelper.stored_Name(this);
         }
 
-        [return: Elrevia.Vcl.Variants.Variant()]
+        [return: Elrevia.Vcl.Variant()]
         protected internal object GetTag() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetTag(this);
         }
 
-        [Elrevia.Vcl.Variants.Variant()]
+        [Elrevia.Vcl.Variant()]
         [System.ComponentModel.Browsable(true)]
         public object Tag {
-            [return: Elrevia.Vcl.Variants.Variant()]
+            [return: Elrevia.Vcl.Variant()]
             get {
                 return this.GetTag();
             }
 
-            [param: Elrevia.Vcl.Variants.Variant()]
+            [param: Elrevia.Vcl.Variant()]
             set {
                 this.SetTag(value);
             }
         }
 
-        protected internal void SetTag([Elrevia.Vcl.Variants.Variant()] object Value) {
+        protected internal void SetTag([Elrevia.Vcl.Variant()] object Value) {
             Elrevia.Vcl.Classes.TComponentHelper.SetTag(this, Value);
         }
 

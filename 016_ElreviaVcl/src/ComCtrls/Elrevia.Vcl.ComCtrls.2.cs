@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
 
-        public bool CustomSort(TTVCompareProc SortProc, [Elrevia.Vcl.Variants.Variant()]
+        public bool CustomSort(TTVCompareProc SortProc, [Elrevia.Vcl.Variant()]
                                object Data, [DefaultParameterValue(false)]
                                bool ARecurse)
         {

@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			Result = LSortWrapper.SortProc(LItem1, LItem2, LSortWrapper.Data);
 			return Result;
 		}
-		internal int DefaultListViewSort(TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variants.Variant] object ParamSort)
+		internal int DefaultListViewSort(TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variant] object ParamSort)
 		{
 			int Result = default(int);
 			// Null items sort first. When OnCompare is assigned, it decides the result alone, even
@@ -2640,7 +2640,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			get => GetSelected();
 			set => SetSelected(value);
 		}
-		public bool CustomSort(TLVCompareProc SortProc, [Elrevia.Vcl.Variants.Variant] object Data) {
+		public bool CustomSort(TLVCompareProc SortProc, [Elrevia.Vcl.Variant] object Data) {
 			int LParam;
 			// Without a window handle the control has no native item order to sort, so the method
 			// returns false.

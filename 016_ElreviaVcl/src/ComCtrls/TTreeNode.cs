@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// Sorts the direct children through the control's sort callback, or all descendants when
         /// ARecurse is set. A null SortProc falls back to the tree view's default comparison.
         /// </summary>
-        public bool CustomSort(TTVCompareProc SortProc, [Elrevia.Vcl.Variants.Variant] object Data, [DefaultParameterValue(false)] bool ARecurse)
+        public bool CustomSort(TTVCompareProc SortProc, [Elrevia.Vcl.Variant] object Data, [DefaultParameterValue(false)] bool ARecurse)
         {
             var result = false;
             if (!Deleting)

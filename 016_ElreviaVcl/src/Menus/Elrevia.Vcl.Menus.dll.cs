@@ -949,29 +949,29 @@ namespace Elrevia.Vcl.Menus
 			return Elrevia.Vcl.Classes.TComponentHelper.stored_Name( this );
 		}
 		
-		[return: Elrevia.Vcl.Variants.Variant]
+		[return: Elrevia.Vcl.Variant]
 		protected internal object GetTag(  )
 		{
 			return Elrevia.Vcl.Classes.TComponentHelper.GetTag( this );
 		}
 		
 		[System.ComponentModel.Browsable( true )]
-		[Elrevia.Vcl.Variants.Variant]
+		[Elrevia.Vcl.Variant]
 		public object Tag
 		{
-			[return: Elrevia.Vcl.Variants.Variant]
+			[return: Elrevia.Vcl.Variant]
 			get
 			{
 				return GetTag();
 			}
-			[param: Elrevia.Vcl.Variants.Variant]
+			[param: Elrevia.Vcl.Variant]
 			set
 			{
 				SetTag( value );
 			}
 		}
 		
-		protected internal void SetTag( [Elrevia.Vcl.Variants.Variant] object Value )
+		protected internal void SetTag( [Elrevia.Vcl.Variant] object Value )
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.SetTag( this, Value );
 		}

@@ -2055,28 +2055,28 @@ namespace Elrevia.Vcl.Menus
 			return TComponentHelper.stored_Name(this);
 		}
 
-		[return: Elrevia.Vcl.Variants.Variant]
+		[return: Elrevia.Vcl.Variant]
 		protected internal object GetTag()
 		{
 			return TComponentHelper.GetTag(this);
 		}
 
-		[Elrevia.Vcl.Variants.Variant, Browsable(true)]
+		[Elrevia.Vcl.Variant, Browsable(true)]
 		public object Tag
 		{
-			[return: Elrevia.Vcl.Variants.Variant]
+			[return: Elrevia.Vcl.Variant]
 			get
 			{
 				return GetTag();
 			}
-			[param: Elrevia.Vcl.Variants.Variant]
+			[param: Elrevia.Vcl.Variant]
 			set
 			{
 				SetTag(value);
 			}
 		}
 
-		protected internal void SetTag([Elrevia.Vcl.Variants.Variant] object Value)
+		protected internal void SetTag([Elrevia.Vcl.Variant] object Value)
 		{
 			TComponentHelper.SetTag(this, Value);
 		}

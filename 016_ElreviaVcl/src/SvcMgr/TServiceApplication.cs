@@ -396,27 +396,27 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			return global::Elrevia.Vcl.Classes.TComponentHelper.stored_Name(this);
 		}
-		[return: global::Elrevia.Vcl.Variants.Variant()]
+		[return: global::Elrevia.Vcl.Variant()]
 		protected internal object/*Variant*/ GetTag()
 		{
 			return global::Elrevia.Vcl.Classes.TComponentHelper.GetTag(this);
 		}
 		[System.ComponentModel.Browsable(true)]
-		[global::Elrevia.Vcl.Variants.Variant()]
+		[global::Elrevia.Vcl.Variant()]
 		public object/*Variant*/ Tag
 		{
-			[return: global::Elrevia.Vcl.Variants.Variant()]
+			[return: global::Elrevia.Vcl.Variant()]
 			get/*Variant get_Tag()*/
 			{
 				return GetTag();
 			}
-			[param: global::Elrevia.Vcl.Variants.Variant()]
+			[param: global::Elrevia.Vcl.Variant()]
 			set/*void set_Tag(Variant)*/
 			{
 				SetTag(value);
 			}
 		}
-		protected internal void SetTag([global::Elrevia.Vcl.Variants.Variant()] object/*Variant*/ Value)
+		protected internal void SetTag([global::Elrevia.Vcl.Variant()] object/*Variant*/ Value)
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.SetTag(this, Value);
 		}

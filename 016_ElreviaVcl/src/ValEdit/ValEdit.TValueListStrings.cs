@@ -17,13 +17,13 @@ namespace Elrevia.Vcl.ValEdit
 		/// Reading through the indexer creates the row's settings object on demand, so a get never
 		/// returns null for an existing row but raises when a key is not found.
 		/// </summary>
-		internal TItemProp GetItemProp([In][Elrevia.Vcl.Variants.Variant] object KeyOrIndex) => this.FindItemProp(KeyOrIndex, true);
+		internal TItemProp GetItemProp([In][Elrevia.Vcl.Variant] object KeyOrIndex) => this.FindItemProp(KeyOrIndex, true);
 		
 		/// <summary>
 		/// Copies Value into the row's own settings object rather than storing the reference, so
 		/// the caller keeps ownership of Value.
 		/// </summary>
-		internal void SetItemProp([In][Elrevia.Vcl.Variants.Variant] object KeyOrIndex, [In] TItemProp Value) => this.FindItemProp(KeyOrIndex, true).Assign(Value);
+		internal void SetItemProp([In][Elrevia.Vcl.Variant] object KeyOrIndex, [In] TItemProp Value) => this.FindItemProp(KeyOrIndex, true).Assign(Value);
 		
 		protected internal override void Changed()
 		{
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// the list is empty or has no settings array. With Create it makes and stores a settings
 		/// object for a row that has none.
 		/// </summary>
-		protected internal TItemProp FindItemProp([In][Elrevia.Vcl.Variants.Variant] object KeyOrIndex, [DefaultParameterValue(false)] bool Create)
+		protected internal TItemProp FindItemProp([In][Elrevia.Vcl.Variant] object KeyOrIndex, [DefaultParameterValue(false)] bool Create)
 		{
 			TItemProp prop;
 			if (this.Count > 0 && this.bxk != null)
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.ValEdit
 
 		[IndexerName("ItemProps")]
 		[Browsable(false)]
-		public TItemProp this[[In][Elrevia.Vcl.Variants.Variant] object KeyOrIndex]
+		public TItemProp this[[In][Elrevia.Vcl.Variant] object KeyOrIndex]
 		{
 			get { return GetItemProp(KeyOrIndex); }
 			[param: In] set { SetItemProp(KeyOrIndex, value); }

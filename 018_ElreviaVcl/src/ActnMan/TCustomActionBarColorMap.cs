@@ -492,25 +492,25 @@ namespace Elrevia.Vcl.ActnMan {
             return Elrevia.Vcl.Classes.TComponentHelper.stored_Name(this);
         } /* stored_Name */
         
-        [return: Elrevia.Vcl.Variants.Variant()]
+        [return: Elrevia.Vcl.Variant()]
         protected internal object GetTag() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetTag(this);
         } /* GetTag */
         
-        [Elrevia.Vcl.Variants.Variant()]
+        [Elrevia.Vcl.Variant()]
         [System.ComponentModel.BrowsableAttribute(true)]
         public object Tag {
-            [return: Elrevia.Vcl.Variants.Variant()]
+            [return: Elrevia.Vcl.Variant()]
             get {
                 return this.GetTag();
             }
-            [param: Elrevia.Vcl.Variants.Variant()]
+            [param: Elrevia.Vcl.Variant()]
             set {
                 this.SetTag(value);
             }
         } /* Tag */
         
-        protected internal void SetTag([Elrevia.Vcl.Variants.Variant()] object Value) {
+        protected internal void SetTag([Elrevia.Vcl.Variant()] object Value) {
             Elrevia.Vcl.Classes.TComponentHelper.SetTag(this, Value);
         } /* SetTag */
         

@@ -290,21 +290,21 @@ namespace Elrevia.Vcl.Classes {
       return TComponentHelper.stored_Name(this);
     }
 
-    [return: Elrevia.Vcl.Variants.Variant]
+    [return: Elrevia.Vcl.Variant]
     protected internal object GetTag() {
       return TComponentHelper.GetTag(this);
     }
 
     [System.ComponentModel.BrowsableAttribute(true)]
-    [Elrevia.Vcl.Variants.Variant]
+    [Elrevia.Vcl.Variant]
     public object Tag {
-      [return: Elrevia.Vcl.Variants.Variant]
+      [return: Elrevia.Vcl.Variant]
       get { return GetTag(); }
-      [param: Elrevia.Vcl.Variants.Variant]
+      [param: Elrevia.Vcl.Variant]
       set { SetTag(value); }
     }
 
-    protected internal void SetTag([Elrevia.Vcl.Variants.Variant] object Value) {
+    protected internal void SetTag([Elrevia.Vcl.Variant] object Value) {
       TComponentHelper.SetTag(this, Value);
     }
 

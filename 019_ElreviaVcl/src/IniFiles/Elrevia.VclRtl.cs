@@ -275,12 +275,12 @@ namespace Elrevia.Vcl.VarConv
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Convert.Unit).TypeHandle);
 			ajq();
 		}
-		[return: Elrevia.Vcl.Variants.Variant]
+		[return: Elrevia.Vcl.Variant]
 		public static object VarConvertCreate([System.Runtime.InteropServices.In] double AValue, [System.Runtime.InteropServices.In] [Elrevia.Vcl.ConvUtils.TConvType] ushort AType)
 		{
 			return Elrevia.Vcl.Convert.TConvert.From(AValue, AType);
 		}
-		[return: Elrevia.Vcl.Variants.Variant]
+		[return: Elrevia.Vcl.Variant]
 		public static object VarConvertCreate([System.Runtime.InteropServices.In] string AValue)
 		{
 			return Elrevia.Vcl.Convert.TConvert.From(AValue);
@@ -293,19 +293,19 @@ namespace Elrevia.Vcl.VarConv
 		{
 			return Elrevia.Vcl.VarConv.Unit.ConvertVarType;
 		}
-		public static bool VarIsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variants.Variant] object AValue)
+		public static bool VarIsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variant] object AValue)
 		{
 			return AValue is Elrevia.Vcl.Convert.TConvert;
 		}
-		[return: Elrevia.Vcl.Variants.Variant]
-		public static object VarAsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variants.Variant] object AValue)
+		[return: Elrevia.Vcl.Variant]
+		public static object VarAsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variant] object AValue)
 		{
 			// A value that is already a TConvert is returned as the same object. Anything else is
 			// converted through VarAsType to the registered conversion type.
 			return Elrevia.Vcl.VarConv.Unit.VarIsConvert(AValue) ? AValue : Elrevia.Vcl.Variants.Unit.VarAsType(AValue, Elrevia.Vcl.VarConv.Unit.VarConvert());
 		}
-		[return: Elrevia.Vcl.Variants.Variant]
-		public static object VarAsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variants.Variant] object AValue, [System.Runtime.InteropServices.In] [Elrevia.Vcl.ConvUtils.TConvType] ushort AType)
+		[return: Elrevia.Vcl.Variant]
+		public static object VarAsConvert([System.Runtime.InteropServices.In] [Elrevia.Vcl.Variant] object AValue, [System.Runtime.InteropServices.In] [Elrevia.Vcl.ConvUtils.TConvType] ushort AType)
 		{
 			// A value that is already a TConvert is returned unchanged, and AType is ignored in
 			// that case. Otherwise the value is turned into a double and wrapped with AType.

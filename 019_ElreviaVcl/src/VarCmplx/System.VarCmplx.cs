@@ -31,25 +31,25 @@ namespace Elrevia.Vcl.VarCmplx
 	  /// <summary>
 	  /// Returns the complex value zero, real and imaginary parts both 0.
 	  /// </summary>
-	  [return:Elrevia.Vcl.Variants.Variant]
+	  [return:Elrevia.Vcl.Variant]
 	  public static object VarComplexCreate()
 	  {
 	    return Elrevia.Vcl.Complex.TComplex.From(0.00);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
+	  [return:Elrevia.Vcl.Variant]
 	  public static object VarComplexCreate([In] double AReal)
 	  {
 	    return Elrevia.Vcl.Complex.TComplex.From(AReal);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
+	  [return:Elrevia.Vcl.Variant]
 	  public static object VarComplexCreate([In] double AReal, [In] double AImaginary)
 	  {
 	    return Elrevia.Vcl.Complex.TComplex.From(AReal,AImaginary);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
+	  [return:Elrevia.Vcl.Variant]
 	  public static object VarComplexCreate([In] string AText)
 	  {
 	    // Which text forms are accepted, and what happens on bad text, is decided by
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.VarCmplx
 	    return complexVariantType;
 	  }
 	  
-	  public static bool VarIsComplex([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  public static bool VarIsComplex([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return AValue is Elrevia.Vcl.Complex.TComplex;
 	  }
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.VarCmplx
 	  /// Checks run in a fixed order: an existing complex value is used as is, a numeric variant
 	  /// becomes a complex number with no imaginary part, and anything else is parsed as text.
 	  /// </summary>
-	  internal static Elrevia.Vcl.Complex.TComplex ToComplex([In][Elrevia.Vcl.Variants.Variant] object Value)
+	  internal static Elrevia.Vcl.Complex.TComplex ToComplex([In][Elrevia.Vcl.Variant] object Value)
 	  {
 	    Elrevia.Vcl.Complex.TComplex result;
 	    if (VarIsComplex(Value))
@@ -94,14 +94,14 @@ namespace Elrevia.Vcl.VarCmplx
 	    return result;
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarAsComplex([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarAsComplex([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return ToComplex(AValue);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSimplify([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSimplify([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    object result;
 	    // Only a complex value whose imaginary part passes IsZero with a tolerance argument of
@@ -113,74 +113,74 @@ namespace Elrevia.Vcl.VarCmplx
 	      result=AValue;
 	    return result;
 	  }
-	  public static double VarComplexAbsSqr([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  public static double VarComplexAbsSqr([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.AbsSqr(ToComplex(AValue));
 	  }
-	  public static double VarComplexAbs([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  public static double VarComplexAbs([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Abs(ToComplex(AValue));
 	  }
-	  public static double VarComplexAngle([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  public static double VarComplexAngle([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Angle(ToComplex(AValue));
 	  }
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSign([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSign([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Sign(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexConjugate([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexConjugate([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.TComplex.Conjugate(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexInverse([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexInverse([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.TComplex.Inverse(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexExp([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexExp([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Exp(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexLn([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexLn([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Ln(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexLog2([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexLog2([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Log2(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexLog10([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexLog10([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Log10(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexLogN([In][Elrevia.Vcl.Variants.Variant] object AValue, [In] double X)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexLogN([In][Elrevia.Vcl.Variant] object AValue, [In] double X)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.LogN(ToComplex(AValue),X);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSqr([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSqr([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Sqr(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSqrt([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSqrt([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Sqrt(ToComplex(AValue));
 	  }
@@ -188,179 +188,179 @@ namespace Elrevia.Vcl.VarCmplx
 	  /// <summary>
 	  /// Both arguments go through ToComplex, so the exponent may also be a plain number or text.
 	  /// </summary>
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexPower([In][Elrevia.Vcl.Variants.Variant] object AValue, [In][Elrevia.Vcl.Variants.Variant] object APower)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexPower([In][Elrevia.Vcl.Variant] object AValue, [In][Elrevia.Vcl.Variant] object APower)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Power(ToComplex(AValue),ToComplex(APower));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTimesPosI([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTimesPosI([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    // Multiplying by i rotates by +90 degrees, so 3+4i becomes -4+3i.
 	    return ToComplex(AValue)*Elrevia.Vcl.Complex.TComplex.OneI();
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTimesNegI([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTimesNegI([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    // Multiplying by -i rotates by -90 degrees, so 3+4i becomes 4-3i.
 	    return ToComplex(AValue)*Elrevia.Vcl.Complex.TComplex.NegI();
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTimesImaginary([In][Elrevia.Vcl.Variants.Variant] object AValue, [In] double AFactor)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTimesImaginary([In][Elrevia.Vcl.Variant] object AValue, [In] double AFactor)
 	  {
 	    // The factor is used as a purely imaginary number, so a value of 2 multiplies by 2i.
 	    return ToComplex(AValue)*Elrevia.Vcl.Complex.TComplex.From(0.00,AFactor);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTimesReal([In][Elrevia.Vcl.Variants.Variant] object AValue, [In] double AFactor)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTimesReal([In][Elrevia.Vcl.Variant] object AValue, [In] double AFactor)
 	  {
 	    return ToComplex(AValue)*Elrevia.Vcl.Complex.TComplex.From(AFactor);
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCos([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCos([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Cos(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSin([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSin([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Sin(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTan([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTan([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Tan(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCot([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCot([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Cot(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSec([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSec([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Sec(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCsc([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCsc([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.Csc(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCos([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCos([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCos(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcSin([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcSin([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcSin(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcTan([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcTan([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcTan(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCot([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCot([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCot(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcSec([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcSec([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcSec(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCsc([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCsc([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCsc(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCosH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCosH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.CosH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSinH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSinH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.SinH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexTanH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexTanH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.TanH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCotH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCotH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.CotH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexSecH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexSecH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.SecH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexCscH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexCscH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.CscH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCosH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCosH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCosH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcSinH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcSinH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcSinH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcTanH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcTanH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcTanH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCotH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCotH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCotH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcSecH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcSecH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcSecH(ToComplex(AValue));
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
-	  public static object VarComplexArcCscH([In][Elrevia.Vcl.Variants.Variant] object AValue)
+	  [return:Elrevia.Vcl.Variant]
+	  public static object VarComplexArcCscH([In][Elrevia.Vcl.Variant] object AValue)
 	  {
 	    return Elrevia.Vcl.Complex.Unit.ArcCscH(ToComplex(AValue));
 	  }
@@ -369,7 +369,7 @@ namespace Elrevia.Vcl.VarCmplx
 	  /// Both ref parameters are always overwritten. When AFixTheta is true, the angle is wrapped
 	  /// into (-pi, pi]; for example 4 rad becomes about -2.283, and exactly -pi becomes +pi.
 	  /// </summary>
-	  public static void VarComplexToPolar([In][Elrevia.Vcl.Variants.Variant] object AValue, ref double ARadius, ref double ATheta, [DefaultParameterValue(true)] bool AFixTheta)
+	  public static void VarComplexToPolar([In][Elrevia.Vcl.Variant] object AValue, ref double ARadius, ref double ATheta, [DefaultParameterValue(true)] bool AFixTheta)
 	  {
 	    Elrevia.Vcl.Complex.TComplex complexValue;
 	    complexValue=ToComplex(AValue);
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl.VarCmplx
 	    }
 	  }
 	  
-	  [return:Elrevia.Vcl.Variants.Variant]
+	  [return:Elrevia.Vcl.Variant]
 	  public static object VarComplexFromPolar([In] double ARadius, [In] double ATheta)
 	  {
 	    // The result is rounded by floating point, so radius 2 with theta pi/2 gives a real part

@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         /// Sort comparer for tree nodes. Both nodes must carry a TSprig in Data, and the order
         /// follows ItemIndex ascending, for example 5 - 2 = 3 puts node 1 after node 2.
         /// </summary>
-        internal static int SortByIndex(TTreeNode Node1, TTreeNode Node2, [Elrevia.Vcl.Variants.Variant] object Data) {
+        internal static int SortByIndex(TTreeNode Node1, TTreeNode Node2, [Elrevia.Vcl.Variant] object Data) {
             return (Node1.Data as TSprig).ItemIndex() - (Node2.Data as TSprig).ItemIndex();
         }
         internal static int DefaultIndex(System.MarshalByRefObject AItem) {

@@ -65,16 +65,16 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         public bool stored_Name() => TComponentHelper.stored_Name(this);
 
-        [return: Elrevia.Vcl.Variants.Variant]
+        [return: Elrevia.Vcl.Variant]
         protected internal object GetTag() => TComponentHelper.GetTag(this);
 
         [System.ComponentModel.Browsable(true)]
-        [Elrevia.Vcl.Variants.Variant]
-        public object Tag {[return: Elrevia.Vcl.Variants.Variant] get { return GetTag(); }
-            [param: Elrevia.Vcl.Variants.Variant] 
+        [Elrevia.Vcl.Variant]
+        public object Tag {[return: Elrevia.Vcl.Variant] get { return GetTag(); }
+            [param: Elrevia.Vcl.Variant] 
            set { SetTag(value); }}
 
-        protected internal void SetTag([Elrevia.Vcl.Variants.Variant] object Value) => TComponentHelper.SetTag(this, Value);
+        protected internal void SetTag([Elrevia.Vcl.Variant] object Value) => TComponentHelper.SetTag(this, Value);
 
         protected internal void ChangeName([In][TComponentName] string NewName) => TComponentHelper.ChangeName(this, NewName);
 

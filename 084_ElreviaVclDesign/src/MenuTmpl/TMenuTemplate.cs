@@ -298,29 +298,29 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       return Classes.TComponentHelper.stored_Name(this);
     }
 
-    [return: Elrevia.Vcl.Variants.Variant()]
+    [return: Elrevia.Vcl.Variant()]
     protected internal object GetTag()
     {
       return Classes.TComponentHelper.GetTag(this);
     }
 
     [System.ComponentModel.Browsable(true)]
-    [Elrevia.Vcl.Variants.Variant()]
+    [Elrevia.Vcl.Variant()]
     public object Tag
     {
-      [return: Elrevia.Vcl.Variants.Variant()]
+      [return: Elrevia.Vcl.Variant()]
       get
       {
         return GetTag();
       }
-      [param: Elrevia.Vcl.Variants.Variant()]
+      [param: Elrevia.Vcl.Variant()]
       set
       {
         SetTag(value);
       }
     }
 
-    protected internal void SetTag([Elrevia.Vcl.Variants.Variant()] object Value)
+    protected internal void SetTag([Elrevia.Vcl.Variant()] object Value)
     {
       Classes.TComponentHelper.SetTag(this, Value);
     }

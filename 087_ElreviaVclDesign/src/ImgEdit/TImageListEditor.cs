@@ -858,7 +858,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
         /// Sorts by the numeric value of the caption, so "10" comes after "9". Captions that are
         /// not numbers sort as 0.
         /// </summary>
-        public void ImageViewCompare(object Sender, TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variants.Variant] object Data, ref int Compare)
+        public void ImageViewCompare(object Sender, TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variant] object Data, ref int Compare)
         {
             Compare = Elrevia.Vcl.Units.SysUtils.StrToIntDef(Item1.Caption, 0) - Elrevia.Vcl.Units.SysUtils.StrToIntDef(Item2.Caption, 0);
         }

@@ -46,8 +46,8 @@ namespace Elrevia.Tests.P067
             second.setAttribute("lang", "de");
             second.removeAttribute("id");
 
-            // Save through the stream and read it back.
-            var stream = new MemoryStream();
+            // Save through a component-library stream and read it back.
+            var stream = new Elrevia.Vcl.Classes.TMemoryStream();
             ((IDOMPersist)doc).saveToStream(stream);
             stream.Position = 0;
             IDOMDocument again = NewDocument();
