@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.Variants
             int LType, RType;
             TSimpleType L = a(ALeft, out LType), R = a(ARight, out RType);
             if (L == TSimpleType.stStr && R == TSimpleType.stStr)
-                return Math.Sign(string.CompareOrdinal((string)ALeft.ToString(), ARight.ToString()));
+                return Math.Sign(string.CompareOrdinal(ALeft.ToString(), ARight.ToString()));
             if (L != TSimpleType.stObj && R != TSimpleType.stObj && L > TSimpleType.stNul && R > TSimpleType.stNul)
                 return f(ALeft).CompareTo(f(ARight));
             if (ALeft is IComparable && ALeft.GetType() == ARight?.GetType())
