@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			Result = LSortWrapper.SortProc(LItem1, LItem2, LSortWrapper.Data);
 			return Result;
 		}
-		internal int DefaultListViewSort(TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variants.Variant] object ParamSort)
+		internal int DefaultListViewSort(TListItem Item1, TListItem Item2, [Elrevia.Vcl.Variant] object ParamSort)
 		{
 			int Result = default(int);
 			// Null items sort first. When OnCompare is assigned, it decides the result alone, even
@@ -230,7 +230,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				if (get_OnCompare() != null) {
 					get_OnCompare()(Item1.ListView, Item1, Item2, ParamSort, ref Result);
 				} else if (Item2 != null) {
-					Result = SysUtils.Unit.CompareText(Item1.Caption, Item2.Caption);
+					Result = Elrevia.Vcl.Units.SysUtils.CompareText(Item1.Caption, Item2.Caption);
 				} else {
 					Result = 1;
 				}
@@ -2308,7 +2308,7 @@ namespace Elrevia.Vcl.ComCtrls {
 					}
 					System.GC.SuppressFinalize(bdv);
 					object TempObject = bdv as object;
-					SysUtils.Unit.FreeAndNil(ref TempObject);
+					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempObject);
 					bdv = TempObject as TLVInstances;
 				}
 				bee.Free();
@@ -2640,7 +2640,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			get => GetSelected();
 			set => SetSelected(value);
 		}
-		public bool CustomSort(TLVCompareProc SortProc, [Elrevia.Vcl.Variants.Variant] object Data) {
+		public bool CustomSort(TLVCompareProc SortProc, [Elrevia.Vcl.Variant] object Data) {
 			int LParam;
 			// Without a window handle the control has no native item order to sort, so the method
 			// returns false.
