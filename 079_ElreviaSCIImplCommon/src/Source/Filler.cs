@@ -45,11 +45,6 @@ namespace Elrevia.SCI.Impl.Common.Source
 					file.project.AddClassDeclaration((SourceClassPart)child, false);
 		}
 
-		public void FiilClass(SourceClassPart part, INode node, SourceFile file)
-		{
-			FiilClass(part, node, file, null);
-		}
-
 		public void FiilClass(DelphiClassB cls, INode node, SourceFile file)
 		{
 			FillClass(cls.childs, node, file, cls);
