@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ActnList {
 		/// Passes to the installed registration handler. With no handler installed this throws a
 		/// localized SInvalidActionRegistration error rather than doing nothing.
 		/// </summary>
-		public static void RegisterActions([System.Runtime.InteropServices.In] string CategoryName, [System.Runtime.InteropServices.In] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] AClasses, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference Resource) {
+		public static void RegisterActions([System.Runtime.InteropServices.In] string CategoryName, [System.Runtime.InteropServices.In] Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] AClasses, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference Resource) {
 			if (RegisterActionsProc != null) {
 				RegisterActionsProc(CategoryName, AClasses, Resource);
 			} else {
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.ActnList {
 		/// Takes the classes as params, so callers may list them inline. With no handler installed
 		/// this throws the localized SInvalidActionUnregistration error.
 		/// </summary>
-		public static void UnRegisterActions([System.Runtime.InteropServices.In] params Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893[] AClasses) {
+		public static void UnRegisterActions([System.Runtime.InteropServices.In] params Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction[] AClasses) {
 			if (UnRegisterActionsProc != null) {
 				UnRegisterActionsProc(AClasses);
 			} else {
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.ActnList {
 		/// Returns exactly what the installed handler returns; no check is made on that result.
 		/// With no handler installed this throws the localized SInvalidActionCreation error.
 		/// </summary>
-		public static Elrevia.Vcl.Classes.TBasicAction CreateAction(System.ComponentModel.Component AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TBasicActionClass))] Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893 ActionClass) {
+		public static Elrevia.Vcl.Classes.TBasicAction CreateAction(System.ComponentModel.Component AOwner, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TBasicActionClass))] Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction ActionClass) {
 			if (CreateActionProc != null) {
 				return CreateActionProc(AOwner, ActionClass);
 			} else {

@@ -1,5 +1,5 @@
 namespace Elrevia.Vcl.AppEvnts {
-    internal partial class TMultiCaster : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+    internal partial class TMultiCaster : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper {
         /// <summary>
         /// Marks one more level of dispatch in progress. Every Do* method pairs this with
         /// EndDispatch in a finally block, so an exception from a handler cannot leave the depth
@@ -471,7 +471,7 @@ namespace Elrevia.Vcl.AppEvnts {
         /// The interface method forwards to the virtual SetName, so an override is also reached
         /// through the interface.
         /// </summary>
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName(string NewName) {
+        void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName) {
             this.SetName(NewName);
         }
 
@@ -515,7 +515,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) {
+        void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) {
             this.GetChildren(Proc, Root);
         }
 
@@ -531,7 +531,7 @@ namespace Elrevia.Vcl.AppEvnts {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner() {
             return this.GetChildOwner();
         }
 
@@ -539,7 +539,7 @@ namespace Elrevia.Vcl.AppEvnts {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent() {
             return this.GetChildParent();
         }
 
@@ -547,7 +547,7 @@ namespace Elrevia.Vcl.AppEvnts {
             return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
         }
 
-        System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
             return this.GetOwner();
         }
 
@@ -563,7 +563,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded() {
+        void Elrevia.Vcl.Classes.IVclComponent.Loaded() {
             this.Loaded();
         }
 
@@ -571,7 +571,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.Notification(this, AComponent, Operation);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
+        void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
             this.Notification(AComponent, Operation);
         }
 
@@ -579,7 +579,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated() {
+        void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated() {
             this.PaletteCreated();
         }
 
@@ -587,7 +587,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
+        void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
             this.ReadState(Reader);
         }
 
@@ -614,7 +614,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder(System.ComponentModel.Component Child, int Order) {
+        void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) {
             this.SetChildOrder(Child, Order);
         }
 
@@ -622,7 +622,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updating() {
             this.Updating();
         }
 
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updated() {
             this.Updated();
         }
 
@@ -638,7 +638,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
             this.ValidateRename(AComponent, CurName, NewName);
         }
 
@@ -646,7 +646,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) {
             this.ValidateContainer(AComponent);
         }
 
@@ -654,7 +654,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) {
             this.ValidateInsert(AComponent);
         }
 
@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
+        void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
             this.WriteState(Writer);
         }
 
@@ -742,7 +742,7 @@ namespace Elrevia.Vcl.AppEvnts {
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 

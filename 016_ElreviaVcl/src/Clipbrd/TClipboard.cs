@@ -16,7 +16,7 @@ using Elrevia.Vcl.Clipbrd;
 
 namespace Elrevia.Vcl.Clipbrd
 {
-    public partial class TClipboard : MarshalByRefObject, IDisposable, __n25f2fd84ce619450d147d096
+    public partial class TClipboard : MarshalByRefObject, IDisposable, IPersistentHelper
     {
         /// <summary>
         /// Adding empties the clipboard before the first write of an Open session and then sets a
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Clipbrd
                 TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -670,7 +670,7 @@ namespace Elrevia.Vcl.Clipbrd
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl.Clipbrd
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }

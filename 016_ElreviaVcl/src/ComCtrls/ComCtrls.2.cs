@@ -163,7 +163,7 @@ namespace Elrevia.Vcl.ComCtrls
 	}
 
 
-	public partial class TMonthCalColors  : MarshalByRefObject, Classes.__n25f2fd84ce619450d147d096
+	public partial class TMonthCalColors  : MarshalByRefObject, Classes.IPersistentHelper
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		void Classes.__n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+		void Classes.IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		void Classes.__n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+		void Classes.IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		MarshalByRefObject Classes.__n25f2fd84ce619450d147d096.GetOwner()
+		MarshalByRefObject Classes.IPersistentHelper.GetOwner()
 		{
 			return GetOwner();
 		}

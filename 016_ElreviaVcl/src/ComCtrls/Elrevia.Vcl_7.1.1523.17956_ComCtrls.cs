@@ -18,7 +18,7 @@ using System.Reflection;
 
 namespace Elrevia.Vcl.ComCtrls
 {
-    public partial class TIconOptions : MarshalByRefObject, __n25f2fd84ce619450d147d096
+    public partial class TIconOptions : MarshalByRefObject, IPersistentHelper
     {
         private TCustomListView FOwner;
         private TIconArrangement FArrangement;
@@ -90,15 +90,15 @@ namespace Elrevia.Vcl.ComCtrls
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
 
-        void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
 
         protected internal virtual void DefineProperties(TFiler Filer) => TPersistentHelper.DefineProperties(this, Filer);
 
-        void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer) => DefineProperties(Filer);
+        void IPersistentHelper.DefineProperties(TFiler Filer) => DefineProperties(Filer);
 
         protected internal virtual MarshalByRefObject GetOwner() => TPersistentHelper.GetOwner(this);
 
-        MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner() => GetOwner();
+        MarshalByRefObject IPersistentHelper.GetOwner() => GetOwner();
 
         public virtual void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign(this, Source);
 

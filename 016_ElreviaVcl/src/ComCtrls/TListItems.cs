@@ -10,7 +10,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 namespace Elrevia.Vcl.ComCtrls
 {
-	public partial class TListItems : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+	public partial class TListItems : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		// Methods
 		internal void ReadData(Elrevia.Vcl.Classes.TStream Stream)
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// ancestor, or when there is no ancestor and the list has items.
 			frame.Filer.DefineBinaryProperty("ItemData", new Elrevia.Vcl.Classes.TStreamProc(this.ReadItemData), new Elrevia.Vcl.Classes.TStreamProc(this.WriteItemData), TListItems.ItemDataChanged(this, ref frame));
 		}
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+		void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -490,7 +490,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			Elrevia.Vcl.Classes.TPersistentHelper.AssignTo((System.MarshalByRefObject)this, Dest);
 		}
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest)
+		void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -498,7 +498,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			return Elrevia.Vcl.Classes.TPersistentHelper.GetOwner((System.MarshalByRefObject)this);
 		}
-		System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner()
+		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.ComCtrls
   using Elrevia.Vcl.Messages;
   using Elrevia.Vcl.RichEdit;
 
-  public partial class TParaAttributes : MarshalByRefObject, __n25f2fd84ce619450d147d096
+  public partial class TParaAttributes : MarshalByRefObject, IPersistentHelper
   {
       private const uint EM_SETPARAFORMAT = 1095;
       private const ushort PFA_LEFT = 1;
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.ComCtrls
          TPersistentHelper.AssignTo(this, Dest);
       }
 
-      void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+      void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
       {
         this.AssignTo(Dest);
       }
@@ -351,7 +351,7 @@ namespace Elrevia.Vcl.ComCtrls
          TPersistentHelper.DefineProperties(this, Filer);
       }
 
-      void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+      void IPersistentHelper.DefineProperties(TFiler Filer)
       {
         this.DefineProperties(Filer);
       }
@@ -361,7 +361,7 @@ namespace Elrevia.Vcl.ComCtrls
          return TPersistentHelper.GetOwner(this);
       }
 
-      System.MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+      System.MarshalByRefObject IPersistentHelper.GetOwner()
       {
         return this.GetOwner();
       }

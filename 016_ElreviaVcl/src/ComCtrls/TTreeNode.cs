@@ -17,7 +17,7 @@ using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.ComCtrls
 {
-    public partial class TTreeNode : MarshalByRefObject, IDisposable, __n25f2fd84ce619450d147d096
+    public partial class TTreeNode : MarshalByRefObject, IDisposable, IPersistentHelper
     {
         private const uint TVIF_TEXT = 0x0001;
         private const uint TVIF_PARAM = 0x0004;
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.ComCtrls
         }
 
         #region Virtual methods
-        void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.ComCtrls
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.ComCtrls
             TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }

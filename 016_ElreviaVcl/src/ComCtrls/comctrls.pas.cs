@@ -257,7 +257,7 @@ internal partial class TComboBoxExEnumerator : System.Runtime.InteropServices.UC
         }
     }
 }
-public partial class TListItem : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+public partial class TListItem : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper {
     /// <summary>
     /// The native check state is read only when the control holds its own items and has a window
     /// handle. Otherwise the cached FChecked value is returned.
@@ -714,15 +714,15 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     }
 
     protected internal virtual void AssignTo(MarshalByRefObject Dest) => Elrevia.Vcl.Classes.TPersistentHelper.AssignTo( this, Dest );
-    void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest) {
+    void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(MarshalByRefObject Dest) {
         this.AssignTo( Dest );
     }
     protected internal virtual void DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) => Elrevia.Vcl.Classes.TPersistentHelper.DefineProperties( this, Filer );
-    void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+    void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
         this.DefineProperties( Filer );
     }
     protected internal virtual MarshalByRefObject GetOwner() => Elrevia.Vcl.Classes.TPersistentHelper.GetOwner( this );
-    MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+    MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
         return this.GetOwner();
     }
     public virtual string GetNamePath() => Elrevia.Vcl.Classes.TPersistentHelper.GetNamePath( this );

@@ -9,7 +9,7 @@ using Elrevia.Vcl.Controls;
 
 namespace Elrevia.Vcl.Controls
 {
-    public partial class TSizeConstraints : MarshalByRefObject, __n25f2fd84ce619450d147d096
+    public partial class TSizeConstraints : MarshalByRefObject, IPersistentHelper
     {
         /// <summary>
         /// The control these limits belong to; only stored here and handed out through Control,
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.Controls
                 TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -224,12 +224,12 @@ namespace Elrevia.Vcl.Controls
         }
 
         protected internal virtual void DefineProperties(TFiler Filer){ TPersistentHelper.DefineProperties(this, Filer); }
-        void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
         protected internal virtual MarshalByRefObject GetOwner(){ return TPersistentHelper.GetOwner(this); }
-        MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }

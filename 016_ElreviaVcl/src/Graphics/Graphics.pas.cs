@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Graphics {
     using System.Runtime.CompilerServices;
     
     
-    public abstract partial class TGraphic : System.MarshalByRefObject, Elrevia.Vcl.Classes.IStreamPersist, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+    public abstract partial class TGraphic : System.MarshalByRefObject, Elrevia.Vcl.Classes.IStreamPersist, Elrevia.Vcl.Classes.IPersistentHelper {
         
         public TGraphic() {
             Elrevia.Vcl.Classes.TPersistentHelper.Create(this);
@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Graphics {
             _.Filer.DefineBinaryProperty("Data", new Elrevia.Vcl.Classes.TStreamProc(this.ReadData), new Elrevia.Vcl.Classes.TStreamProc(this.WriteData), ShouldStoreData(this, ref _));
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
             this.DefineProperties(Filer);
         }
         
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.Graphics {
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
         
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl.Graphics {
             return Elrevia.Vcl.Classes.TPersistentHelper.GetOwner(this);
         }
 
-        System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
             return this.GetOwner();
         }
         

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Graphics {
     /// TFonts, TPens, and TBrushes are graphics objects, frequently used to control text or images on a
     /// canvas. Only the common operations are defined in this class.
     /// </remarks>
-    public partial class TGraphicsObject : MarshalByRefObject, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+    public partial class TGraphicsObject : MarshalByRefObject, Elrevia.Vcl.Classes.IPersistentHelper
     {
         /// <exclude/>
         [System.CLSCompliant(false)]
@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.Graphics {
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Graphics {
             Elrevia.Vcl.Classes.TPersistentHelper.DefineProperties(this, Filer);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.Graphics {
             return Elrevia.Vcl.Classes.TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+        MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
             return (System.MarshalByRefObject) this.GetOwner();
         }
 

@@ -11,7 +11,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Consts;
 using Elrevia.Delphi;
-public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper {
     /// <summary>
     /// The brush is unrealized before it is selected, so a pattern brush is realigned to the
     /// context when it is selected again.
@@ -609,11 +609,11 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     
     protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
     
-    void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+    void IPersistentHelper.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
     
     protected internal virtual void DefineProperties(TFiler Filer) => TPersistentHelper.DefineProperties(this, Filer);
     
-    void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer) => DefineProperties(Filer);
+    void IPersistentHelper.DefineProperties(TFiler Filer) => DefineProperties(Filer);
     
     /// <summary>
     /// Raised after each drawing change. OnChanging is raised before it.
@@ -662,7 +662,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     
     protected internal virtual MarshalByRefObject GetOwner() => TPersistentHelper.GetOwner(this);
     
-    MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner() => GetOwner();
+    MarshalByRefObject IPersistentHelper.GetOwner() => GetOwner();
     
     public virtual IDesignerNotify GetRootDesigner() => TPersistentHelper.GetRootDesigner(this);
     

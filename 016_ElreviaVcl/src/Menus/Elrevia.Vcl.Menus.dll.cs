@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Menus
 	#region Classes
 
 	[System.ComponentModel.Design.Serialization.RootDesignerSerializer("", "", false)]
-	public partial class TMenu : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+	public partial class TMenu : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		internal void SetBiDiMode( Elrevia.Vcl.Classes.TBiDiMode e )
 		{
@@ -343,7 +343,7 @@ namespace Elrevia.Vcl.Menus
 			DoChange( null, false );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded()
+		void Elrevia.Vcl.Classes.IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -365,7 +365,7 @@ namespace Elrevia.Vcl.Menus
 				Images = null;
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification( System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation )
+		void Elrevia.Vcl.Classes.IVclComponent.Notification( System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation )
 		{
 			this.Notification( AComponent, Operation );
 		}
@@ -375,7 +375,7 @@ namespace Elrevia.Vcl.Menus
 			anr.SetChildOrder( Child, Order );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder( System.ComponentModel.Component Child, int Order )
+		void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder( System.ComponentModel.Component Child, int Order )
 		{
 			this.SetChildOrder( Child, Order );
 		}
@@ -933,7 +933,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.SetName( this, NewName );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName( string NewName )
+		void Elrevia.Vcl.Classes.IVclComponent.SetName( string NewName )
 		{
 			this.SetName( NewName );
 		}
@@ -986,7 +986,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.DefineProperties( this, Filer );
 		}
 		
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties( Elrevia.Vcl.Classes.TFiler Filer )
+		void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties( Elrevia.Vcl.Classes.TFiler Filer )
 		{
 			this.DefineProperties( Filer );
 		}
@@ -996,7 +996,7 @@ namespace Elrevia.Vcl.Menus
 			return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner( this );
 		}
 		
-		System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -1006,7 +1006,7 @@ namespace Elrevia.Vcl.Menus
 			return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent( this );
 		}
 		
-		System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -1016,7 +1016,7 @@ namespace Elrevia.Vcl.Menus
 			return Elrevia.Vcl.Classes.TComponentHelper.GetOwner( this );
 		}
 		
-		System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner()
+		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -1036,7 +1036,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated( this );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated()
+		void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -1046,7 +1046,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.ReadState( this, Reader );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState( Elrevia.Vcl.Classes.TReader Reader )
+		void Elrevia.Vcl.Classes.IVclComponent.ReadState( Elrevia.Vcl.Classes.TReader Reader )
 		{
 			this.ReadState( Reader );
 		}
@@ -1076,7 +1076,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.Updating( this );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating()
+		void Elrevia.Vcl.Classes.IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -1086,7 +1086,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.Updated( this );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated()
+		void Elrevia.Vcl.Classes.IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -1096,7 +1096,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateRename( this, AComponent, CurName, NewName );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename( System.ComponentModel.Component AComponent, string CurName, string NewName )
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateRename( System.ComponentModel.Component AComponent, string CurName, string NewName )
 		{
 			this.ValidateRename( AComponent, CurName, NewName );
 		}
@@ -1106,7 +1106,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer( this, AComponent );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer( System.ComponentModel.Component AComponent )
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer( System.ComponentModel.Component AComponent )
 		{
 			this.ValidateContainer( AComponent );
 		}
@@ -1116,7 +1116,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert( this, AComponent );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert( System.ComponentModel.Component AComponent )
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert( System.ComponentModel.Component AComponent )
 		{
 			this.ValidateInsert( AComponent );
 		}
@@ -1126,7 +1126,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TComponentHelper.WriteState( this, Writer );
 		}
 		
-		void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState( Elrevia.Vcl.Classes.TWriter Writer )
+		void Elrevia.Vcl.Classes.IVclComponent.WriteState( Elrevia.Vcl.Classes.TWriter Writer )
 		{
 			this.WriteState( Writer );
 		}
@@ -1226,7 +1226,7 @@ namespace Elrevia.Vcl.Menus
 			Elrevia.Vcl.Classes.TPersistentHelper.AssignTo( this, Dest );
 		}
 		
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo( System.MarshalByRefObject Dest )
+		void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo( System.MarshalByRefObject Dest )
 		{
 			this.AssignTo( Dest );
 		}

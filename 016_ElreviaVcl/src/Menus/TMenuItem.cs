@@ -20,7 +20,7 @@ using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.Menus
 {
-	public partial class TMenuItem : Component, IMenuItem, IDisposable, __nf5c2e5201f92e8f1eee2e061, __n25f2fd84ce619450d147d096
+	public partial class TMenuItem : Component, IMenuItem, IDisposable, IVclComponent, IPersistentHelper
 	{
 		/// <summary>
 		/// Adds this item as the last entry of the given native menu. Invisible items are skipped
@@ -765,7 +765,7 @@ namespace Elrevia.Vcl.Menus
 				TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+		void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -776,7 +776,7 @@ namespace Elrevia.Vcl.Menus
 			Filer.DefineProperty("ShortCutText", new TReaderProc(this.ReadShortCutText), (TWriterProc) null, false);
 		}
 
-		void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+		void IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -1060,7 +1060,7 @@ namespace Elrevia.Vcl.Menus
 				this.RebuildHandle();
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.Loaded()
+		void IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -1081,7 +1081,7 @@ namespace Elrevia.Vcl.Menus
 					this.SetMerged(null);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.Notification(Component AComponent, TOperation Operation)
+		void IVclComponent.Notification(Component AComponent, TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -1123,7 +1123,7 @@ namespace Elrevia.Vcl.Menus
 			((TMenuItem)Child).MenuIndex = Order;
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.SetChildOrder(Component Child, int Order)
+		void IVclComponent.SetChildOrder(Component Child, int Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -2045,7 +2045,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.SetName(this, NewName);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.SetName(string NewName)
+		void IVclComponent.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -2091,7 +2091,7 @@ namespace Elrevia.Vcl.Menus
 			return TComponentHelper.GetChildOwner(this);
 		}
 
-		Component __nf5c2e5201f92e8f1eee2e061.GetChildOwner()
+		Component IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -2101,7 +2101,7 @@ namespace Elrevia.Vcl.Menus
 			return TComponentHelper.GetChildParent(this);
 		}
 
-		Component __nf5c2e5201f92e8f1eee2e061.GetChildParent()
+		Component IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -2111,7 +2111,7 @@ namespace Elrevia.Vcl.Menus
 			return TComponentHelper.GetOwner(this);
 		}
 
-		MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+		MarshalByRefObject IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -2131,7 +2131,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.PaletteCreated(this);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.PaletteCreated()
+		void IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -2141,7 +2141,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.ReadState(this, Reader);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.ReadState(TReader Reader)
+		void IVclComponent.ReadState(TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -2171,7 +2171,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.Updating(this);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.Updating()
+		void IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -2181,7 +2181,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.Updated(this);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.Updated()
+		void IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -2191,7 +2191,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.ValidateRename(Component AComponent, string CurName, string NewName)
+		void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -2201,7 +2201,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.ValidateContainer(Component AComponent)
+		void IVclComponent.ValidateContainer(Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -2211,7 +2211,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.ValidateInsert(Component AComponent)
+		void IVclComponent.ValidateInsert(Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -2221,7 +2221,7 @@ namespace Elrevia.Vcl.Menus
 			TComponentHelper.WriteState(this, Writer);
 		}
 
-		void __nf5c2e5201f92e8f1eee2e061.WriteState(TWriter Writer)
+		void IVclComponent.WriteState(TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}

@@ -22,7 +22,7 @@ using Elrevia.Vcl.Grids;
 
 namespace Elrevia.Vcl.ValEdit
 {
-public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Classes.IPersistentHelper
 {
 	static TItemProp()
 	{
@@ -243,7 +243,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 		TPersistentHelper.DefineProperties(this, Filer);
 	}
 	
-	void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+	void IPersistentHelper.DefineProperties(TFiler Filer)
 	{
 		DefineProperties(Filer);
 	}
@@ -253,12 +253,12 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 		return TPersistentHelper.GetOwner(this);
 	}
 	
-	MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+	MarshalByRefObject IPersistentHelper.GetOwner()
 	{
 		return GetOwner();
 	}
 	
-	void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+	void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 	{
 		AssignTo(Dest);
 	}

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ActnMan {
     [System.ComponentModel.Design.Serialization.RootDesignerSerializerAttribute("", "", false)]
-    public partial class TCustomActionBarColorMap : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+    public partial class TCustomActionBarColorMap : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper {
         /// <summary>
         /// Returns the colour for disabled items. This getter backs the DisabledColor property, so
         /// every read goes through the design-time check below.
@@ -67,10 +67,10 @@ namespace Elrevia.Vcl.ActnMan {
         /// Explicit interface entry point. It forwards to the virtual method so that overrides in
         /// descendants are honoured.
         /// </summary>
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
+        void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
               this.Notification(AComponent, Operation);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification */
+        } /* Elrevia.Vcl.Classes.IVclComponent.Notification */
         
         /// <summary>
         /// Detaches a bar and cancels its free notification. A null or unlisted bar changes
@@ -478,10 +478,10 @@ namespace Elrevia.Vcl.ActnMan {
             Elrevia.Vcl.Classes.TComponentHelper.SetName(this, NewName);
         } /* SetName */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName(string NewName) {
+        void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName) {
               this.SetName(NewName);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName */
+        } /* Elrevia.Vcl.Classes.IVclComponent.SetName */
         
         [System.Runtime.CompilerServices.SpecialName]
         public void set_Name([Elrevia.Vcl.Classes.TComponentName()] string NewName) {
@@ -522,43 +522,43 @@ namespace Elrevia.Vcl.ActnMan {
             Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
         } /* DefineProperties */
         
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
               this.DefineProperties(Filer);
               
-        } /* Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties */
+        } /* Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties */
         
         protected internal virtual void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) {
             Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
         } /* GetChildren */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) {
+        void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) {
               this.GetChildren(Proc, Root);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildren */
+        } /* Elrevia.Vcl.Classes.IVclComponent.GetChildren */
         
         protected internal virtual System.ComponentModel.Component GetChildOwner() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
         } /* GetChildOwner */
         
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner() {
             return this.GetChildOwner();
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner */
+        } /* Elrevia.Vcl.Classes.IVclComponent.GetChildOwner */
         
         protected internal virtual System.ComponentModel.Component GetChildParent() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
         } /* GetChildParent */
         
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent() {
             return this.GetChildParent();
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent */
+        } /* Elrevia.Vcl.Classes.IVclComponent.GetChildParent */
         
         protected internal virtual System.MarshalByRefObject GetOwner() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
         } /* GetOwner */
         
-        System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
             return this.GetOwner();
-        } /* Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner */
+        } /* Elrevia.Vcl.Classes.IPersistentHelper.GetOwner */
         
         protected internal Elrevia.Vcl.Classes.TComponentSite GetSiteObject() {
             return Elrevia.Vcl.Classes.TComponentHelper.GetSiteObject(this);
@@ -572,28 +572,28 @@ namespace Elrevia.Vcl.ActnMan {
             Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
         } /* Loaded */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded() {
+        void Elrevia.Vcl.Classes.IVclComponent.Loaded() {
               this.Loaded();
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded */
+        } /* Elrevia.Vcl.Classes.IVclComponent.Loaded */
         
         protected internal virtual void PaletteCreated() {
             Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
         } /* PaletteCreated */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated() {
+        void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated() {
               this.PaletteCreated();
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated */
+        } /* Elrevia.Vcl.Classes.IVclComponent.PaletteCreated */
         
         protected internal virtual void ReadState(Elrevia.Vcl.Classes.TReader Reader) {
             Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
         } /* ReadState */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
+        void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
               this.ReadState(Reader);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState */
+        } /* Elrevia.Vcl.Classes.IVclComponent.ReadState */
         
         protected internal void SetAncestor(bool Value) {
             Elrevia.Vcl.Classes.TComponentHelper.SetAncestor(this, Value);
@@ -615,64 +615,64 @@ namespace Elrevia.Vcl.ActnMan {
             Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
         } /* SetChildOrder */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) {
+        void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) {
               this.SetChildOrder(Child, Order);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder */
+        } /* Elrevia.Vcl.Classes.IVclComponent.SetChildOrder */
         
         protected internal virtual void Updating() {
             Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
         } /* Updating */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updating() {
               this.Updating();
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating */
+        } /* Elrevia.Vcl.Classes.IVclComponent.Updating */
         
         protected internal virtual void Updated() {
             Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
         } /* Updated */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updated() {
               this.Updated();
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated */
+        } /* Elrevia.Vcl.Classes.IVclComponent.Updated */
         
         protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In] string CurName, [System.Runtime.InteropServices.In] string NewName) {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         } /* ValidateRename */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
               this.ValidateRename(AComponent, CurName, NewName);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename */
+        } /* Elrevia.Vcl.Classes.IVclComponent.ValidateRename */
         
         protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent) {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
         } /* ValidateContainer */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) {
               this.ValidateContainer(AComponent);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer */
+        } /* Elrevia.Vcl.Classes.IVclComponent.ValidateContainer */
         
         protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent) {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
         } /* ValidateInsert */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) {
               this.ValidateInsert(AComponent);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert */
+        } /* Elrevia.Vcl.Classes.IVclComponent.ValidateInsert */
         
         protected internal virtual void WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
             Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
         } /* WriteState */
         
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
+        void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
               this.WriteState(Writer);
               
-        } /* Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState */
+        } /* Elrevia.Vcl.Classes.IVclComponent.WriteState */
         
         public void DestroyComponents() {
             Elrevia.Vcl.Classes.TComponentHelper.DestroyComponents(this);
@@ -750,10 +750,10 @@ namespace Elrevia.Vcl.ActnMan {
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         } /* AssignTo */
         
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest) {
                this.AssignTo(Dest);
                
-        } /* Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo */
+        } /* Elrevia.Vcl.Classes.IPersistentHelper.AssignTo */
         
         public virtual Elrevia.Vcl.Classes.IDesignerNotify GetRootDesigner() {
             return Elrevia.Vcl.Classes.TPersistentHelper.GetRootDesigner(this);

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.CustomizeDlg
     /// Represents the Elrevia.Vcl.CustomizeDlg.TCustomizeDlg class.
     /// </summary>
     [System.ComponentModel.Design.Serialization.RootDesignerSerializerAttribute("", "", false)]
-    public partial class TCustomizeDlg : System.ComponentModel.Component, Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+    public partial class TCustomizeDlg : System.ComponentModel.Component, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
@@ -148,7 +148,7 @@ namespace Elrevia.Vcl.CustomizeDlg
         /// Explicit interface entry, forwarded so that overrides of the virtual Notification still
         /// run.
         /// </summary>
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+        void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.SetName(this, NewName);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName(System.String NewName)
+        void Elrevia.Vcl.Classes.IVclComponent.SetName(System.String NewName)
         {
             this.SetName(NewName);
         }
@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -392,7 +392,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
+        void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -402,7 +402,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner()
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent()
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -422,7 +422,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
         }
 
-        System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner()
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }
@@ -442,7 +442,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded()
+        void Elrevia.Vcl.Classes.IVclComponent.Loaded()
         {
             this.Loaded();
         }
@@ -452,7 +452,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated()
+        void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -462,7 +462,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState(Elrevia.Vcl.Classes.TReader Reader)
+        void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -495,7 +495,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder(System.ComponentModel.Component Child, int Order)
+        void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -505,7 +505,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating()
+        void Elrevia.Vcl.Classes.IVclComponent.Updating()
         {
             this.Updating();
         }
@@ -515,7 +515,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated()
+        void Elrevia.Vcl.Classes.IVclComponent.Updated()
         {
             this.Updated();
         }
@@ -525,7 +525,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename(System.ComponentModel.Component AComponent, System.String CurName, System.String NewName)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, System.String CurName, System.String NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer(System.ComponentModel.Component AComponent)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -545,7 +545,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert(System.ComponentModel.Component AComponent)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -555,7 +555,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
+        void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
         {
             this.WriteState(Writer);
         }
@@ -664,7 +664,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest)
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }

@@ -28,6 +28,14 @@ public enum TStringsDefinedElement : byte
 public delegate void TGetClass(Elrevia.Delphi.ClassReference AClass);
 
 /// <summary>
+/// A menu or action short-cut: the virtual key code in the low byte, with 0x2000 (Shift),
+/// 0x4000 (Ctrl) and 0x8000 (Alt) added.
+/// </summary>
+public enum TShortCut : ushort
+{
+}
+
+/// <summary>
 /// The persistent-object calls that TPersistentHelper gives every MarshalByRefObject and that
 /// TCollection, TCollectionItem and the components implement for themselves.
 /// </summary>

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public Type GetOriginalType()
 		{
-			return typeof(TBasicActionLink.jv);
+			return typeof(TBasicActionLink.MetaTBasicActionLink);
 		}
 	}
 
@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Classes
 		/// </summary>
 		public Type GetOriginalType()
 		{
-			return typeof(TBasicAction.ju);
+			return typeof(TBasicAction.MetaTBasicAction);
 		}
 	}
 

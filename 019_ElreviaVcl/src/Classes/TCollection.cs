@@ -195,6 +195,12 @@ namespace Elrevia.Vcl.Classes {
 			Unit.a(this, this, TOperation.opInsert);
 		}
 
+		/// <summary>
+		/// For a descendant that names no item class: its items are plain TCollectionItems.
+		/// </summary>
+		protected TCollection() : this(TCollectionItem.MetaTCollectionItem.acn) {
+		}
+
 		public virtual void Dispose() {  //Destroy
 			if (!Disposed_) {
 				// Forcing the update count above zero stops teardown from sending change notices

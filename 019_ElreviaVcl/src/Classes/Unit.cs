@@ -130,6 +130,31 @@ namespace Elrevia.Vcl.Classes {
 			IntConsts[AIntegerType] = AIdentToInt;
 		}
 
+		/// <summary>
+		/// The value of the map entry whose name is Ident, compared without case; false and Int
+		/// unchanged when no entry has that name.
+		/// </summary>
+		public static bool IdentToInt(string Ident, ref int Int, TIdentMapEntry[] Map) {
+			foreach (TIdentMapEntry Entry in Map)
+				if (string.Equals(Entry.Name, Ident, System.StringComparison.OrdinalIgnoreCase)) {
+					Int = Entry.Value;
+					return true;
+				}
+			return false;
+		}
+
+		/// <summary>
+		/// The name of the first map entry whose value is Int; false and Ident unchanged when none.
+		/// </summary>
+		public static bool IntToIdent(int Int, ref string Ident, TIdentMapEntry[] Map) {
+			foreach (TIdentMapEntry Entry in Map)
+				if (Entry.Value == Int) {
+					Ident = Entry.Name;
+					return true;
+				}
+			return false;
+		}
+
 		public static TIdentToInt FindIdentToInt(System.Type AIntegerType) {
 			TIdentToInt Result;
 			return IntConsts.TryGetValue(AIntegerType, out Result) ? Result : null;

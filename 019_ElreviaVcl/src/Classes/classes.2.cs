@@ -547,6 +547,14 @@ namespace Elrevia.Vcl.Classes
     /// </summary>
     public virtual void Dispose()
     {
+      this.Destroy();
+    }
+
+    /// <summary>
+    /// The destructor under its own name, which descendants override; Dispose calls it.
+    /// </summary>
+    public virtual void Destroy()
+    {
       if (this.Disposed_)
         return;
       base.Dispose();
@@ -742,6 +750,17 @@ namespace Elrevia.Vcl.Classes
     static TBasicAction()
     {
       RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    }
+
+    /// <summary>
+    /// The class reference of TBasicAction ("class of TBasicAction"), which action registration
+    /// takes; descendants' references derive from it.
+    /// </summary>
+    [CLSCompliant(false), ComVisible(false)]
+    public class MetaTBasicAction : TClassReference
+    {
+      public static readonly MetaTBasicAction Instance = new MetaTBasicAction();
+      public MetaTBasicAction() { FInstanceTypeHandle = typeof(TBasicAction).TypeHandle; }
     }
   }
 
@@ -942,6 +961,13 @@ namespace Elrevia.Vcl.Classes
     static TBasicActionLink()
     {
       RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+    }
+
+    [CLSCompliant(false), ComVisible(false)]
+    public class MetaTBasicActionLink : TClassReference
+    {
+      public static readonly MetaTBasicActionLink Instance = new MetaTBasicActionLink();
+      public MetaTBasicActionLink() { FInstanceTypeHandle = typeof(TBasicActionLink).TypeHandle; }
     }
   }
 }

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.DdeMan
 	/// <summary>
 	/// Declaration of class TDdeCliItem
     /// </summary>
-    internal partial class TDdeCliItem : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096
+    internal partial class TDdeCliItem : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper
     {
 
         [ComVisible(false)]
@@ -359,7 +359,7 @@ namespace Elrevia.Vcl.DdeMan
 			Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest)
+		void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
         {
 			this.AssignTo(Dest);
 		}
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.DdeMan
 			Elrevia.Vcl.Classes.TPersistentHelper.DefineProperties(this, Filer);
 		}
 
-		void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+		void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
         {
 			this.DefineProperties(Filer);
 		}
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.DdeMan
 			return Elrevia.Vcl.Classes.TPersistentHelper.GetOwner(this);
 		}
 
-		System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner()
+		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
         {
 			return this.GetOwner();
 		}

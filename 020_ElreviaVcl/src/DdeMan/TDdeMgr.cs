@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.DdeMan
     using WindowsUnit = Elrevia.Vcl.Windows.Unit;
 
     [RootDesignerSerializer("", "", false)]
-    public partial class TDdeMgr : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061, __n25f2fd84ce619450d147d096
+    public partial class TDdeMgr : Component, IDisposable, IVclComponent, IPersistentHelper
     {
         public TDdeMgr(Component AOwner)
         {
@@ -146,7 +146,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.SetName(string NewName)
+        void IVclComponent.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.GetChildren(TGetChildProc Proc, Component Root)
+        void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.DdeMan
             return TComponentHelper.GetChildOwner(this);
         }
 
-        Component __nf5c2e5201f92e8f1eee2e061.GetChildOwner()
+        Component IVclComponent.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -234,7 +234,7 @@ namespace Elrevia.Vcl.DdeMan
             return TComponentHelper.GetChildParent(this);
         }
 
-        Component __nf5c2e5201f92e8f1eee2e061.GetChildParent()
+        Component IVclComponent.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             return TComponentHelper.GetOwner(this);
         }
-        MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }
@@ -267,7 +267,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
         
-        void __nf5c2e5201f92e8f1eee2e061.Loaded()
+        void IVclComponent.Loaded()
         {
             this.Loaded();
         }
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.DdeMan
             TComponentHelper.Notification(this, AComponent, Operation);
         }
 
-        void __nf5c2e5201f92e8f1eee2e061.Notification(Component AComponent, TOperation Operation)
+        void IVclComponent.Notification(Component AComponent, TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.PaletteCreated()
+        void IVclComponent.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.DdeMan
             TComponentHelper.ReadState(this, Reader);
         }
 
-        void __nf5c2e5201f92e8f1eee2e061.ReadState(TReader Reader)
+        void IVclComponent.ReadState(TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.SetChildOrder(Component Child, int Order)
+        void IVclComponent.SetChildOrder(Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -344,7 +344,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.Updating()
+        void IVclComponent.Updating()
         {
             this.Updating();
         }
@@ -356,7 +356,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.Updated()
+        void IVclComponent.Updated()
         {
             this.Updated();
         }
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.ValidateRename(Component AComponent, string CurName, string NewName)
+        void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -380,7 +380,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.ValidateContainer(Component AComponent)
+        void IVclComponent.ValidateContainer(Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.DdeMan
             TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void __nf5c2e5201f92e8f1eee2e061.ValidateInsert(Component AComponent)
+        void IVclComponent.ValidateInsert(Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -402,7 +402,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __nf5c2e5201f92e8f1eee2e061.WriteState(TWriter Writer)
+        void IVclComponent.WriteState(TWriter Writer)
         {
             this.WriteState(Writer);
         }
@@ -521,7 +521,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
 
-        void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }

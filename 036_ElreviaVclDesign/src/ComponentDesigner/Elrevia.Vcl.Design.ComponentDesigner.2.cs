@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   
 // public string GetNamePath();
    public string GetNamePath()
-    { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096).GetNamePath(); }
+    { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FInstance, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.IPersistentHelper).GetNamePath(); }
   
 // public int GetSubInfoCount();
    public int GetSubInfoCount()

@@ -9,7 +9,7 @@ using Elrevia.Vcl.Design.IStreams;
 
 namespace Elrevia.Vcl.Design.StFilSys
 {
-  public partial class TActiveTStringsProperty : Component, IDisposable, __nf5c2e5201f92e8f1eee2e061, __n25f2fd84ce619450d147d096
+  public partial class TActiveTStringsProperty : Component, IDisposable, IVclComponent, IPersistentHelper
   {
     static TActiveTStringsProperty()
     {
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         oi.Close(true);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.Notification(Component AComponent, TOperation Operation)
+    void IVclComponent.Notification(Component AComponent, TOperation Operation)
     {
       this.Notification(AComponent, Operation);
     }
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.SetName(this, NewName);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.SetName(string NewName)
+    void IVclComponent.SetName(string NewName)
     {
       this.SetName(NewName);
     }
@@ -258,7 +258,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.DefineProperties(this, Filer);
     }
 
-    void __n25f2fd84ce619450d147d096.DefineProperties(TFiler Filer)
+    void IPersistentHelper.DefineProperties(TFiler Filer)
     {
       this.DefineProperties(Filer);
     }
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.GetChildren(this, Proc, Root);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.GetChildren(TGetChildProc Proc, Component Root)
+    void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
     {
       this.GetChildren(Proc, Root);
     }
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       return TComponentHelper.GetChildOwner(this);
     }
 
-    Component __nf5c2e5201f92e8f1eee2e061.GetChildOwner()
+    Component IVclComponent.GetChildOwner()
     {
       return this.GetChildOwner();
     }
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       return TComponentHelper.GetChildParent(this);
     }
 
-    Component __nf5c2e5201f92e8f1eee2e061.GetChildParent()
+    Component IVclComponent.GetChildParent()
     {
       return this.GetChildParent();
     }
@@ -298,7 +298,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       return TComponentHelper.GetOwner(this);
     }
 
-    MarshalByRefObject __n25f2fd84ce619450d147d096.GetOwner()
+    MarshalByRefObject IPersistentHelper.GetOwner()
     {
       return this.GetOwner();
     }
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.Loaded(this);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.Loaded()
+    void IVclComponent.Loaded()
     {
       this.Loaded();
     }
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.PaletteCreated(this);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.PaletteCreated()
+    void IVclComponent.PaletteCreated()
     {
       this.PaletteCreated();
     }
@@ -338,7 +338,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.ReadState(this, Reader);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.ReadState(TReader Reader)
+    void IVclComponent.ReadState(TReader Reader)
     {
       this.ReadState(Reader);
     }
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.SetChildOrder(this, Child, Order);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.SetChildOrder(Component Child, int Order)
+    void IVclComponent.SetChildOrder(Component Child, int Order)
     {
       this.SetChildOrder(Child, Order);
     }
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.Updating(this);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.Updating()
+    void IVclComponent.Updating()
     {
       this.Updating();
     }
@@ -388,7 +388,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.Updated(this);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.Updated()
+    void IVclComponent.Updated()
     {
       this.Updated();
     }
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.ValidateRename(Component AComponent, string CurName, string NewName)
+    void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
     {
       this.ValidateRename(AComponent, CurName, NewName);
     }
@@ -408,7 +408,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.ValidateContainer(this, AComponent);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.ValidateContainer(Component AComponent)
+    void IVclComponent.ValidateContainer(Component AComponent)
     {
       this.ValidateContainer(AComponent);
     }
@@ -418,7 +418,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.ValidateInsert(this, AComponent);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.ValidateInsert(Component AComponent)
+    void IVclComponent.ValidateInsert(Component AComponent)
     {
       this.ValidateInsert(AComponent);
     }
@@ -428,7 +428,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TComponentHelper.WriteState(this, Writer);
     }
 
-    void __nf5c2e5201f92e8f1eee2e061.WriteState(TWriter Writer)
+    void IVclComponent.WriteState(TWriter Writer)
     {
       this.WriteState(Writer);
     }
@@ -528,7 +528,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       TPersistentHelper.AssignTo(this, Dest);
     }
 
-    void __n25f2fd84ce619450d147d096.AssignTo(MarshalByRefObject Dest)
+    void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
     {
       this.AssignTo(Dest);
     }

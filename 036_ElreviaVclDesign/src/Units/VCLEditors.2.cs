@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.Units
                     int actionCount = actions != null ? actions.Length : 0;
                     for (int actionIndex = 0; actionIndex < actionCount; actionIndex++)
                     {
-                        TBasicAction.__nfdebea2152116c89e6d8a893 actionClass = ActionCategories[categoryIndex].Actions[actionIndex].ActionClass;
+                        TBasicAction.MetaTBasicAction actionClass = ActionCategories[categoryIndex].Actions[actionIndex].ActionClass;
                         if ((object)actionClass != null)
                         {
                             Proc(ActionCategories[categoryIndex].Category, actionClass, Info);

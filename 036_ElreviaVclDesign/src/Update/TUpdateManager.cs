@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Design.Update
 				DoUpdating();
 				try
 				{
-					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as __nf5c2e5201f92e8f1eee2e061).Name = NewName;
+					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IVclComponent).Name = NewName;
 				}
 				finally
 				{
@@ -620,7 +620,7 @@ namespace Elrevia.Vcl.Design.Update
 			if (childOwner == null)
 			{
 				for (childOwner = parent; childOwner != null; childOwner = (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(childOwner, typeof(TComponentHelper))
-				as __nf5c2e5201f92e8f1eee2e061).GetParentComponent())
+				as IVclComponent).GetParentComponent())
 				{
 					if (((int)TComponentHelper.get_ComponentState(childOwner) & 512) != 0)
 					{

@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.Design.NewStdAc
 			SaveSettings();
 		}
 
-		internal void AddAction(string Category, Elrevia.Vcl.Classes.TBasicAction.__nfdebea2152116c89e6d8a893 ActionClass, System.Object Info)
+		internal void AddAction(string Category, Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction ActionClass, System.Object Info)
 		{
 			Elrevia.Vcl.ComCtrls.TTreeNode node;
 

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Design.PicEdit {
-    public partial class TPictureEditor : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061,
-        Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096 {
+    public partial class TPictureEditor : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent,
+        Elrevia.Vcl.Classes.IPersistentHelper {
 
         /// <summary>
         /// Copies the picture's content into the editor's own TPicture instead of storing the
@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
         /// Explicit interface members forward to the protected virtual methods, so an override in a
         /// subclass also runs when a call goes through the interface.
         /// </summary>
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetName(string NewName) {
+        void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName) {
             this.SetName(NewName);
         }
 
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.DefineProperties((System.ComponentModel.Component) this, Filer);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer) {
             this.DefineProperties(Filer);
         }
 
@@ -174,7 +174,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.GetChildren((System.ComponentModel.Component) this, Proc, Root);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc,
+        void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc,
         System.ComponentModel.Component Root) {
             this.GetChildren(Proc, Root);
         }
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner((System.ComponentModel.Component) this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildOwner() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner() {
             return this.GetChildOwner();
         }
 
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent((System.ComponentModel.Component) this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.GetChildParent() {
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent() {
             return this.GetChildParent();
         }
 
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             return Elrevia.Vcl.Classes.TComponentHelper.GetOwner((System.ComponentModel.Component) this);
         }
 
-        System.MarshalByRefObject Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.GetOwner() {
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner() {
             return this.GetOwner();
         }
 
@@ -215,7 +215,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.Loaded((System.ComponentModel.Component) this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Loaded() {
+        void Elrevia.Vcl.Classes.IVclComponent.Loaded() {
             this.Loaded();
         }
 
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.Notification((System.ComponentModel.Component) this, AComponent, Operation);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
+        void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
             this.Notification(AComponent, Operation);
         }
 
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated((System.ComponentModel.Component) this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.PaletteCreated() {
+        void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated() {
             this.PaletteCreated();
         }
 
@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.ReadState((System.ComponentModel.Component) this, Reader);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
+        void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader) {
             this.ReadState(Reader);
         }
 
@@ -267,7 +267,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder((System.ComponentModel.Component) this, Child, Order);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.SetChildOrder(System.ComponentModel.Component Child,
+        void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child,
         int Order) {
             this.SetChildOrder(Child, Order);
         }
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.Updating((System.ComponentModel.Component) this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updating() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updating() {
             this.Updating();
         }
 
@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.Updated((System.ComponentModel.Component) this);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.Updated() {
+        void Elrevia.Vcl.Classes.IVclComponent.Updated() {
             this.Updated();
         }
 
@@ -294,7 +294,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateRename((System.ComponentModel.Component) this, AComponent, CurName, NewName);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateRename(System.ComponentModel.Component AComponent,
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent,
         string CurName, string NewName) {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -303,7 +303,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer((System.ComponentModel.Component) this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateContainer(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) {
             this.ValidateContainer(AComponent);
         }
 
@@ -311,7 +311,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert((System.ComponentModel.Component) this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.ValidateInsert(System.ComponentModel.Component AComponent) {
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) {
             this.ValidateInsert(AComponent);
         }
 
@@ -319,7 +319,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TComponentHelper.WriteState((System.ComponentModel.Component) this, Writer);
         }
 
-        void Elrevia.Vcl.Classes.__nf5c2e5201f92e8f1eee2e061.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
+        void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer) {
             this.WriteState(Writer);
         }
 
@@ -410,7 +410,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo((System.MarshalByRefObject) this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.__n25f2fd84ce619450d147d096.AssignTo(System.MarshalByRefObject Dest) {
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
 
