@@ -106,3 +106,49 @@ namespace Elrevia.Vcl.Classes
 		internal TCollectionItem.MetaTCollectionItem tg;
 	}
 }
+
+namespace Elrevia.Vcl.Classes
+{
+	// The shared class references of TBits, TAtomicValues, TValue, TThreadList and TRecall, which their
+	// metaclass constructors set.
+
+	public partial class TBits
+	{
+		public partial class MetaTBits
+		{
+			internal static MetaTBits adj;
+		}
+	}
+
+	public partial class TAtomicValues
+	{
+		public partial class MetaTAtomicValues
+		{
+			internal static MetaTAtomicValues adk;
+		}
+	}
+
+	internal partial class TValue
+	{
+		protected internal partial class MetaTValue
+		{
+			internal static MetaTValue adl;
+		}
+	}
+
+	public partial class TThreadList
+	{
+		public partial class MetaTThreadList
+		{
+			internal static MetaTThreadList aca;
+		}
+	}
+
+	public partial class TRecall
+	{
+		public partial class MetaTRecall
+		{
+			internal static MetaTRecall adm;
+		}
+	}
+}

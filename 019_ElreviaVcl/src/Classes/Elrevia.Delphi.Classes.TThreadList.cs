@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 
 #endregion
 
@@ -33,7 +34,7 @@ namespace Elrevia.Vcl.Classes
 				if (Duplicates == TDuplicates.dupAccept || _list.IndexOf(Item) == -1)
 					_list.Add(Item);
 				else if (Duplicates == TDuplicates.dupError)
-                    TList.Error(Elrevia.Delphi.Units.System.GetMetaFromObject(_list) as TList.type_TList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
+                    TList.Error(Elrevia.Delphi.Units.System.GetMetaFromObject(_list) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
 			}
 			finally
 			{
@@ -105,38 +106,38 @@ namespace Elrevia.Vcl.Classes
             return TObjectHelper.ClassType(this);
 		}
 
-        public static string ClassName(type_TThreadList Self)
+        public static string ClassName(MetaTThreadList Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
-        public static bool ClassNameIs(type_TThreadList Self, [In] string Name)
+        public static bool ClassNameIs(MetaTThreadList Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(type_TThreadList Self)
+        public static TClass ClassParent(MetaTThreadList Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        public static Type ClassInfo(type_TThreadList Self)
+        public static Type ClassInfo(MetaTThreadList Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(type_TThreadList Self, TClass AClass)
+        public static bool InheritsFrom(MetaTThreadList Self, TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        public static MemberInfo MethodAddress(type_TThreadList Self, [In] string AName)
+        public static MemberInfo MethodAddress(MetaTThreadList Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        public static string MethodName(type_TThreadList Self, MemberInfo ACode)
+        public static string MethodName(MetaTThreadList Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }

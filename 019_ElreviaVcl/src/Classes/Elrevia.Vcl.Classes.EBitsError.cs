@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
+using EBitsErrorClass = Elrevia.Delphi.ClassReference;
+using TClass = Elrevia.Delphi.ClassReference;
     
 namespace Elrevia.Vcl.Classes {
 

@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using TClass = Elrevia.Delphi.ClassReference;
 using bs = Elrevia.Vcl.Classes.IPersistentHelper;
 
 public partial class TBits
@@ -118,38 +119,38 @@ public partial class TBits
 		return TObjectHelper.ClassType(this);
 	}
 
-	public static string ClassName(kv Self)
+	public static string ClassName(MetaTBits Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 
-	public static bool ClassNameIs(kv Self, [In] string Name)
+	public static bool ClassNameIs(MetaTBits Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(kv Self)
+	public static TClass ClassParent(MetaTBits Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 
-	public static Type ClassInfo(kv Self)
+	public static Type ClassInfo(MetaTBits Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(kv Self, TClass AClass)
+	public static bool InheritsFrom(MetaTBits Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
-	public static MemberInfo MethodAddress(kv Self, [In] string AName)
+	public static MemberInfo MethodAddress(MetaTBits Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
-	public static string MethodName(kv Self, MemberInfo ACode)
+	public static string MethodName(MetaTBits Self, MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
 	}
@@ -187,6 +188,7 @@ using System.Threading;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using TClass = Elrevia.Delphi.ClassReference;
 
 public partial class TAtomicValues
 {
@@ -259,38 +261,38 @@ public partial class TAtomicValues
 		return TObjectHelper.ClassType(this);
 	}
 
-	public static string ClassName(kw Self)
+	public static string ClassName(MetaTAtomicValues Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 
-	public static bool ClassNameIs(kw Self, [In] string Name)
+	public static bool ClassNameIs(MetaTAtomicValues Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(kw Self)
+	public static TClass ClassParent(MetaTAtomicValues Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 
-	public static Type ClassInfo(kw Self)
+	public static Type ClassInfo(MetaTAtomicValues Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(kw Self, TClass AClass)
+	public static bool InheritsFrom(MetaTAtomicValues Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
-	public static MemberInfo MethodAddress(kw Self, [In] string AName)
+	public static MemberInfo MethodAddress(MetaTAtomicValues Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
-	public static string MethodName(kw Self, MemberInfo ACode)
+	public static string MethodName(MetaTAtomicValues Self, MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
 	}
@@ -324,6 +326,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using TClass = Elrevia.Delphi.ClassReference;
 
 internal partial class TValue
 {
@@ -342,38 +345,38 @@ internal partial class TValue
 		return TObjectHelper.ClassType(this);
 	}
 
-	public static string ClassName(kx Self)
+	public static string ClassName(MetaTValue Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 
-	public static bool ClassNameIs(kx Self, [In] string Name)
+	public static bool ClassNameIs(MetaTValue Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(kx Self)
+	public static TClass ClassParent(MetaTValue Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 
-	public static Type ClassInfo(kx Self)
+	public static Type ClassInfo(MetaTValue Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(kx Self, TClass AClass)
+	public static bool InheritsFrom(MetaTValue Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
-	public static MemberInfo MethodAddress(kx Self, [In] string AName)
+	public static MemberInfo MethodAddress(MetaTValue Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
-	public static string MethodName(kx Self, MemberInfo ACode)
+	public static string MethodName(MetaTValue Self, MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
 	}
@@ -408,6 +411,7 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.System;
+using TClass = Elrevia.Delphi.ClassReference;
 
 public partial class TRecall : IDisposable
 {
@@ -470,38 +474,38 @@ public partial class TRecall : IDisposable
 		return TObjectHelper.ClassType(this);
 	}
 
-	public static string ClassName(ky Self)
+	public static string ClassName(MetaTRecall Self)
 	{
 		return TObjectHelper.ClassName(Self);
 	}
 
-	public static bool ClassNameIs(ky Self, [In] string Name)
+	public static bool ClassNameIs(MetaTRecall Self, [In] string Name)
 	{
 		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(ky Self)
+	public static TClass ClassParent(MetaTRecall Self)
 	{
 		return TObjectHelper.ClassParent(Self);
 	}
 
-	public static Type ClassInfo(ky Self)
+	public static Type ClassInfo(MetaTRecall Self)
 	{
 		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(ky Self, TClass AClass)
+	public static bool InheritsFrom(MetaTRecall Self, TClass AClass)
 	{
 		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
-	public static MemberInfo MethodAddress(ky Self, [In] string AName)
+	public static MemberInfo MethodAddress(MetaTRecall Self, [In] string AName)
 	{
 		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
-	public static string MethodName(ky Self, MemberInfo ACode)
+	public static string MethodName(MetaTRecall Self, MemberInfo ACode)
 	{
 		return TObjectHelper.MethodName(Self, ACode);
 	}
