@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ActnList
 {
     public class TAction : TCustomAction
     {

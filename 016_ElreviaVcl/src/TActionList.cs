@@ -6,6 +6,8 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ActnList {
     using Elrevia.Vcl.Units;
+    using Elrevia.Vcl.Classes;
+    using Elrevia.Vcl.ImgList;
 
     [TUnitNameAttribute("Elrevia.Vcl.ActnList")]
     public partial class TActionList : TCustomActionList {
@@ -129,7 +131,7 @@ namespace Elrevia.Vcl.ActnList {
         /// before any TActionList is used.
         /// </summary>
         static TActionList() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnList).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
         public TActionList(Component AOwner)
             : base(AOwner) {

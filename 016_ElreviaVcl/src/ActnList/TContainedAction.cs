@@ -94,12 +94,12 @@ namespace Elrevia.Vcl.ActnList
             return result;
         }
 
-        protected internal override void Change()
+        protected override void Change()
         {
             base.Change();
         }
 
-        protected internal override void ReadState(TReader Reader)
+        protected override void ReadState(TReader Reader)
         {
             base.ReadState(Reader);
             // A list parent read from the stream becomes the owning list.

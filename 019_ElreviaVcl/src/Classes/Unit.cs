@@ -108,6 +108,19 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
+		/// <summary>
+		/// Puts AClass and its descendants in the registration group of AClassGroup (started when
+		/// there is none), so a class group activated for one framework finds them.
+		/// </summary>
+		public static void GroupDescendentsWith(Elrevia.Delphi.ClassReference AClass, Elrevia.Delphi.ClassReference AClassGroup) {
+			ahy.Lock();
+			try {
+				ahy.GroupWith(AClass, AClassGroup);
+			} finally {
+				ahy.Unlock();
+			}
+		}
+
 		// The modules (forms, data modules) that components may refer to across roots.
 		public static readonly System.Collections.Generic.List<TFindGlobalComponent> FindGlobalComponentProcs = new System.Collections.Generic.List<TFindGlobalComponent>();
 
