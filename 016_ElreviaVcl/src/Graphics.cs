@@ -13,13 +13,13 @@ namespace Elrevia.Vcl.Graphics
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class BitmapFactory : TGraphic.ky
+		public class BitmapFactory : TGraphic.MetaTGraphic
 		{
 
 			public BitmapFactory()
 			{
 				FInstanceTypeHandle = typeof(TBitmap).TypeHandle;
-				FClassParent = TGraphic.ky.asc;
+				FClassParent = TGraphic.MetaTGraphic.cjp;
 			}
 
 			/// <summary>

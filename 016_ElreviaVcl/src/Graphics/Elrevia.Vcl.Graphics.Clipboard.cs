@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Graphics
 			}
 		}
 
-		public void Add(ushort Fmt, [TAliasType(typeof (TGraphicClass))] TGraphic.MetaClass AClass)
+		public void Add(ushort Fmt, [TAliasType(typeof (TGraphicClass))] TGraphic.MetaTGraphic AClass)
 		{
 			int num;
 			// The class goes in first. If adding the format then fails, the class entry is deleted
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Graphics
 		}
 
 		[return: TAliasType(typeof (TGraphicClass))]
-		public TGraphic.MetaClass FindFormat(ushort Fmt)
+		public TGraphic.MetaTGraphic FindFormat(ushort Fmt)
 		{
 			int num;
 			// The scan runs from the last entry to the first, so the most recently added class for
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Graphics
 				{
 					if ((int)((object)FFormats[num]) == Fmt)
 					{
-						return Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass;
+						return Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaTGraphic;
 					}
 					num--;
 				}
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.Graphics
 			return null;
 		}
 
-		public void Remove([TAliasType(typeof (TGraphicClass))] TGraphic.MetaClass AClass)
+		public void Remove([TAliasType(typeof (TGraphicClass))] TGraphic.MetaTGraphic AClass)
 		{
 			int num;
 			// The walk goes backward so that deleting entry num does not shift any index still to
@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Graphics
 			{
 				do
 				{
-					if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaClass, AClass))
+					if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.AsClassRef((object)FClasses[num]) as TGraphic.MetaTGraphic, AClass))
 					{
 						FClasses.Delete(num);
 						FFormats.Delete(num);

@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.Graphics {
                             Graphic.WriteData(_3);
                             int e;
                             if (((_2.Size != _3.Size) 
-                                        || !Unit.a(_2.Memory, _3.Memory, ((System.Int32)(_2.Size))))) {
+                                        || !Unit.ByteTypeTest(_2.Memory, _3.Memory, ((System.Int32)(_2.Size))))) {
                                 e = 0;
                             }
                             else {
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.Graphics {
         
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public class MetaTGraphic : Elrevia.Delphi.ClassReference {
+        public partial class MetaTGraphic : Elrevia.Delphi.ClassReference {
             
             public MetaTGraphic() {
                 this.FInstanceTypeHandle = typeof(TGraphic).TypeHandle;
