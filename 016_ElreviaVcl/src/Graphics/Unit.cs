@@ -1115,7 +1115,7 @@ using Elrevia.Vcl.Registry;
     /// BuildFilterStrings fills the filter string first and the mask string second. GraphicFileMask
     /// reads the other output.
     /// </summary>
-    public static string GraphicFilter(TGraphicClass GraphicClass) {
+    public static string GraphicFilter([TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic GraphicClass) {
       string Result = null, S = null;
       GetFileFormats().BuildFilterStrings(GraphicClass, ref Result, ref S);
       return Result;
@@ -1125,7 +1125,7 @@ using Elrevia.Vcl.Registry;
     /// The scan runs backwards, so the most recently registered format for a class wins. Classes
     /// are matched by class name. Returns an empty string when no format matches.
     /// </summary>
-    public static string GraphicExtension(TGraphicClass GraphicClass) {
+    public static string GraphicExtension([TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic GraphicClass) {
       int I;
 
       for(I = GetFileFormats().Count - 1; I >= 0; I--)
@@ -1134,7 +1134,7 @@ using Elrevia.Vcl.Registry;
       return "";
     }
 
-    public static  string GraphicFileMask(TGraphicClass GraphicClass) {
+    public static  string GraphicFileMask([TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic GraphicClass) {
       string Result = null, S = null;
       GetFileFormats().BuildFilterStrings(GraphicClass, ref S, ref Result);
       return Result;

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Menus
 {
   public partial class TMenuActionLink : TActionLink
   {
-    protected internal override void AssignClient(object AClient)
+    protected override void AssignClient(object AClient)
     {
       // The cast throws InvalidCastException when AClient is not a TMenuItem.
       FClient = (Elrevia.Vcl.Menus.TMenuItem) AClient;
@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.Menus
       return result;
     }
 
-    protected internal override bool IsOnExecuteLinked()
+    protected override bool IsOnExecuteLinked()
     {
       bool result;
       // Linked when neither side has a handler, or both have handlers that DelegatesEqual matches.
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.Menus
     }
 
     /// <param name="Value">TNotifyEvent</param>
-    protected internal override void SetOnExecute(TNotifyEvent Value)
+    protected override void SetOnExecute(TNotifyEvent Value)
     {
       if (IsOnExecuteLinked())
         FClient.set_OnClick(Value);
