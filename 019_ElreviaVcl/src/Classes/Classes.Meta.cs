@@ -109,8 +109,8 @@ namespace Elrevia.Vcl.Classes
 
 namespace Elrevia.Vcl.Classes
 {
-	// The shared class references of TBits, TAtomicValues, TValue, TThreadList and TRecall, which their
-	// metaclass constructors set.
+	// The shared class references of TBits, TAtomicValues, TValue, TThreadList, TOwnedCollection
+	// and TRecall, which their metaclass constructors set; TOwnedCollection's owner.
 
 	public partial class TBits
 	{
@@ -141,6 +141,17 @@ namespace Elrevia.Vcl.Classes
 		public partial class MetaTThreadList
 		{
 			internal static MetaTThreadList aca;
+		}
+	}
+
+	public partial class TOwnedCollection
+	{
+		// The owner that GetOwner reports.
+		internal MarshalByRefObject FOwner;
+
+		public partial class MetaTOwnedCollection
+		{
+			public static MetaTOwnedCollection Instance;
 		}
 	}
 

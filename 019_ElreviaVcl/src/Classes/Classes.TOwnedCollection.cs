@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Classes
                 this.FInstanceTypeHandle = typeof(TOwnedCollection).TypeHandle;
                 // Links this class reference to the TCollection one, so walking parents follows
                 // the same chain as the class hierarchy.
-                this.FClassParent = TCollection.MetaTCollection.Instance;
+                this.FClassParent = TCollection.MetaTCollection.acm;
             }
             
             static MetaTOwnedCollection()
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Classes
             /// Virtual constructor: calling Create through a TCollection class reference yields a
             /// TOwnedCollection when the reference points here.
             /// </summary>
-            public override object Create(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))]TCollectionItem.MetaTCollectionItem ItemClass)
+            public virtual object Create(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))]TCollectionItem.MetaTCollectionItem ItemClass)
             {
                 return new TOwnedCollection(AOwner, ItemClass);
             }
