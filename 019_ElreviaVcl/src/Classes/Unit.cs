@@ -108,6 +108,19 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
+		/// <summary>
+		/// Puts AClass and its descendants in the registration group of AClassGroup (started when
+		/// there is none), so a class group activated for one framework finds them.
+		/// </summary>
+		public static void GroupDescendentsWith(Elrevia.Delphi.ClassReference AClass, Elrevia.Delphi.ClassReference AClassGroup) {
+			ahy.Lock();
+			try {
+				ahy.GroupWith(AClass, AClassGroup);
+			} finally {
+				ahy.Unlock();
+			}
+		}
+
 		// The modules (forms, data modules) that components may refer to across roots.
 		public static readonly System.Collections.Generic.List<TFindGlobalComponent> FindGlobalComponentProcs = new System.Collections.Generic.List<TFindGlobalComponent>();
 
@@ -128,6 +141,31 @@ namespace Elrevia.Vcl.Classes {
 
 		public static void RegisterIntegerConsts(System.Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent) {
 			IntConsts[AIntegerType] = AIdentToInt;
+		}
+
+		/// <summary>
+		/// The value of the map entry whose name is Ident, compared without case; false and Int
+		/// unchanged when no entry has that name.
+		/// </summary>
+		public static bool IdentToInt(string Ident, ref int Int, TIdentMapEntry[] Map) {
+			foreach (TIdentMapEntry Entry in Map)
+				if (string.Equals(Entry.Name, Ident, System.StringComparison.OrdinalIgnoreCase)) {
+					Int = Entry.Value;
+					return true;
+				}
+			return false;
+		}
+
+		/// <summary>
+		/// The name of the first map entry whose value is Int; false and Ident unchanged when none.
+		/// </summary>
+		public static bool IntToIdent(int Int, ref string Ident, TIdentMapEntry[] Map) {
+			foreach (TIdentMapEntry Entry in Map)
+				if (Entry.Value == Int) {
+					Ident = Entry.Name;
+					return true;
+				}
+			return false;
 		}
 
 		public static TIdentToInt FindIdentToInt(System.Type AIntegerType) {
