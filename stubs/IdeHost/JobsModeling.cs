@@ -11,6 +11,11 @@ using Elrevia.Together.InternalAPI.Registrator;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.InternalAPI.UI.PropertySheet;
 using Elrevia.Together.OpenAPI3.Config;
+using Elrevia.Together.OpenAPI3.Inspector;
+using Elrevia.Together.OpenAPI3.Inspector.Basics;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.OpenAPI3.Selection;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.Notify;
@@ -36,7 +41,9 @@ namespace IdeHost
     {
         static bool started;
 
-        static void StartCore()
+        /// <summary>Starts the core; the given providers are loaded where the plug-ins' OnPreload
+        /// loads theirs, before the plug-in phases.</summary>
+        static void StartCore(params IExtensionProvider[] preload)
         {
             if (started) return;
             started = true;
@@ -44,6 +51,8 @@ namespace IdeHost
             IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
             manager.AddService(typeof(IPluginConfig), new HostPluginConfig());
             manager.Startup();
+            if (preload.Length > 0)
+                ExtensionManagerAccess.Manager.Load(preload);
             TogetherCore.Start();
             PluginManager.Launch();
         }
@@ -67,7 +76,56 @@ namespace IdeHost
         {
             StartCore();
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.CommandStarted, null));
+            return 0;
+        }
+
+        /// <summary>category editor: a property provider (as a plug-in's module loads one) with this
+        /// category and combo editor; prints what the core's property manager answers for them.</summary>
+        public static int Properties(string[] args)
+        {
+            StartCore(new HostPropertyProvider(args[0], args[1]));
+            IPropertyManager properties = PropertyManagerAccess.PropertyManager;
+            IPropertyCategory category = properties.GetCategory(args[0]);
+            IPropertyEditor editor = properties.GetEditor(args[1]);
+            Console.WriteLine("category {0}: {1}", args[0], category == null ? "none" : category.DisplayName);
+            Console.WriteLine("editor {0}: {1}", args[1], editor == null ? "none" : editor.EditorType.ToString());
+            return 0;
+        }
+
+        /// <summary>A plug-in's property provider, as 044's PropertyProvider adds its own.</summary>
+        class HostPropertyProvider : PropertyExtensionProvider
+        {
+            public HostPropertyProvider(string category, string editor) : base("Module.IdeHost")
+            {
+                AddPropertyEditor(new PropertyEditor(editor, PropertyEditorType.Combo));
+                AddCategory(new Category(category, category, category));
+            }
+        }
+
+        class HostSelection : AbstractSelectionContext, ISelection
+        {
+            public IIdCollection Ids = new IdCollection();
+            public override ISelection Selection { get { return this; } }
+            public IIdCollection SelectedElementIds { get { return Ids; } }
+        }
+
+        /// <summary>id ...: a view's selection context registers with the core's selection manager
+        /// and is activated, then selects these element ids; the selection notifications and the
+        /// manager's selection are printed.</summary>
+        public static int Selection(string[] args)
+        {
+            StartCore();
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Selection, new PrintingListener());
+            var view = new HostSelection();
+            ISelectionManager selection = SelectionManagerAccess.Manager;
+            selection.registerContext(view);
+            view.FireContextActivated();
+            foreach (string id in args)
+                view.Ids.Add(int.Parse(id));
+            view.FireSelectionChanged(view.Ids);
+            foreach (int id in selection.Selection.SelectedElementIds)
+                Console.WriteLine("selected: " + id);
             return 0;
         }
 

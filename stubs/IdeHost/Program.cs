@@ -28,6 +28,8 @@ namespace IdeHost
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
+            new object[] { "together-properties", "category editor: the core's property manager collects a property provider's category and editor (081)", (Job)JobsModeling.Properties },
+            new object[] { "together-selection", "id ...: a view's selection through the core's selection manager (081)", (Job)JobsModeling.Selection },
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },
             new object[] { "ocl-check", "\"context T inv: expression\" [self]: analyse a constraint, list its errors, model links and value (064)", (Job)Jobs064.OclCheck },
             new object[] { "together-uin", "metaclass name: an element's unique name and a reference's (023)", (Job)JobsModeling.UniqueName },

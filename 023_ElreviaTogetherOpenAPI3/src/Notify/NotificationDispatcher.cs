@@ -153,7 +153,11 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// The selected elements were modified.
         /// </summary>
-        OnSelectedModified = 2
+        OnSelectedModified = 2,
+        /// <summary>
+        /// The selection was deleted.
+        /// </summary>
+        SelectionDeletedEvent = 3
     }
 
     /// <summary>
@@ -323,7 +327,19 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// Sent before a reference is removed.
         /// </summary>
-        BeforeReferenceRemoved = 8
+        BeforeReferenceRemoved = 8,
+        /// <summary>
+        /// The settings changed.
+        /// </summary>
+        SUPPORT_EVENTS_SETTINGSCHANGED = 9,
+        /// <summary>
+        /// The descriptions of the elements changed.
+        /// </summary>
+        SUPPORT_EVENTS_DESCRIPTIONCHANGED = 10,
+        /// <summary>
+        /// A new model was created.
+        /// </summary>
+        ModelCreatedEvent = 11
     }
 
     /// <summary>

@@ -15,6 +15,8 @@ using Elrevia.Together.OpenAPI3.Resources;
 [assembly: TogetherService(typeof(IUndoService), typeof(Elrevia.Together.Core.Undo.UndoService), true, false)]
 [assembly: TogetherService(typeof(ICommandProcessor), typeof(Elrevia.Together.Core.Commands.CommandProcessor), true, false)]
 [assembly: TogetherService(typeof(IResManager), typeof(Elrevia.Together.Core.Resources.ResourceManager), true, false)]
+[assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Inspector.IPropertyManager), typeof(Elrevia.Together.Core.Properties.PropertyManager), true, true)]
+[assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Selection.ISelectionManager), typeof(Elrevia.Together.Core.Selection.SelectionManager), true, false)]
 
 // The core's own plug-in: its module loads the core actions (PluginManager, <Plugin> entry).
 [assembly: TogetherPlugin(typeof(Elrevia.Together.Core.CoreModule))]

@@ -12,6 +12,7 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.OpenAPI3.ModuleManager.ExtensionProvider;
+using IPropertyDescriptor = Elrevia.Together.OpenAPI3.Inspector.IPropertyDescriptor;
 
 
 namespace Elrevia.Together.Core.Properties
@@ -73,7 +74,7 @@ namespace Elrevia.Together.Core.Properties
 					EXTENSION_PROVIDER_EVENTS _TypeOfEvent = (EXTENSION_PROVIDER_EVENTS)Args.Message;
 					switch ( _TypeOfEvent )
 					{
-						case EXTENSION_PROVIDER_EVENTS.EXTENSION_PROVIDER_EVENTS_LOADED:
+						case EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded:
                             // Providers are only gathered here. They are read when the plug-ins
                             // have loaded and are then discarded.
                             IEnumerator _enum = ExtensionManagerAccess.Manager.GetLoadedExtensions("Module.ExtType.Property");
@@ -94,7 +95,7 @@ namespace Elrevia.Together.Core.Properties
 					PLUGIN_EVENTS _Event = (PLUGIN_EVENTS)Args.Message;
 					switch ( _Event )
 					{
-						case PLUGIN_EVENTS.PLUGIN_EVENTS_LOADED:
+						case PLUGIN_EVENTS.PLUGIN_PluginsLoaded:
 							// Factories must be added before property infos, because
 							// AddPropertyInfo skips an info whose factory id is not yet
 							// registered.
@@ -115,7 +116,7 @@ namespace Elrevia.Together.Core.Properties
 					MODEL_EVENTS _Event = (MODEL_EVENTS)Args.Message;
 					switch ( _Event )
 					{
-						case MODEL_EVENTS.MODEL_EVENTS_CHANGESENDED:
+						case MODEL_EVENTS.MODEL_ModelChanged:
 							// Drops the cached properties of the changed elements before the
 							// browser is asked to reinspect.
 							RefreshContainer_events();
@@ -243,9 +244,8 @@ namespace Elrevia.Together.Core.Properties
 
                     for (int i = 0; i < CompleteProperties.Length; i++)
                     {
-                        // The filter keeps only properties where the isInPropertyBrowser bit is
-                        // clear, which inverts the name of the flag.
-                        if ((CompleteProperties[i].Attributes & PropertyAttributes.isInPropertyBrowser) != PropertyAttributes.isInPropertyBrowser)
+                        // The filter keeps only properties whose Hidden bit is clear.
+                        if ((CompleteProperties[i].Attributes & PropertyAttributes.Hidden) != PropertyAttributes.Hidden)
                         {
                             _tmpList.Add(CompleteProperties[i]);
                         }
@@ -615,7 +615,7 @@ namespace Elrevia.Together.Core.Properties
 		{
 			// Only modal editors suppress the refresh that follows the model change. The flag is
 			// cleared again once the set completes.
-			if((((IPropertyDescriptor)sender).Editor != null) && (((IPropertyDescriptor)sender).Editor.EditorType == PropertyEditorType.PROPERTY_EDITOR_TYPE_MODAL))
+			if((((IPropertyDescriptor)sender).Editor != null) && (((IPropertyDescriptor)sender).Editor.EditorType == PropertyEditorType.Modal))
 			{
                 _isRefreshEnabled = true;
 			}
@@ -689,7 +689,7 @@ namespace Elrevia.Together.Core.Properties
 			ArrayList visible = new ArrayList();
 			foreach (IProperty candidate in allProps)
 			{
-				if ((candidate.Attributes & PropertyAttributes.isInPropertyBrowser) != PropertyAttributes.isInPropertyBrowser)
+				if ((candidate.Attributes & PropertyAttributes.Hidden) != PropertyAttributes.Hidden)
 				{
 					visible.Add(candidate);
 				}

@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.InternalAPI.Utils.Notify;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.Selection;
-using Elrevia.Together.Core.Model;
 
 namespace Elrevia.Together.Core.Selection {
 	/// <summary>
@@ -48,11 +46,11 @@ namespace Elrevia.Together.Core.Selection {
 		}
 
 		//The active selection context
-		private ISelectionContext activeContext;
+		private OpenAPI3.Selection.ISelectionContext activeContext;
 		//The current action is pointed to the active context by default.
 		private bool changeActionContext;
 		//the default selection context. 
-		private ISelectionContext defaultContext = new DefaultSelectionContext();
+		private OpenAPI3.Selection.ISelectionContext defaultContext = new DefaultSelectionContext();
 		//The registered selection contexts
 		private Hashtable registeredContexts;
 
@@ -118,7 +116,7 @@ namespace Elrevia.Together.Core.Selection {
 		/// contexts. This new selection context will need to implement the ISelection interface in some form,
 		/// specifying the way in which the IIdCollection is retrieved 
 		/// </summary>
-		public void registerContext(ISelectionContext context) {
+		public void registerContext(OpenAPI3.Selection.ISelectionContext context) {
 			// Duplicates are ignored, so the handlers are attached only once for each context.
 			if (context != null && !registeredContexts.Contains(context)) {
 				registeredContexts.Add(context, null);
@@ -134,7 +132,7 @@ namespace Elrevia.Together.Core.Selection {
 		/// Description : This method unregisters the given ISelectionContext and remove any references 
 		/// to the current context in the manager
 		/// </summary>
-		public void unregisterContext(ISelectionContext context) {
+		public void unregisterContext(OpenAPI3.Selection.ISelectionContext context) {
 			if (context != null && registeredContexts.Contains(context)) {
 				context.ContextActivated -= contextActivatedHandler;
 				context.ContextDeactivated -= contextDeactivatedHandler;
@@ -193,7 +191,7 @@ namespace Elrevia.Together.Core.Selection {
 			case EVENT_CATEGORY.EVTCTG_Solution:
 				SOLUTION_EVENTS solutionEvent = (SOLUTION_EVENTS)Args.Message;
 				switch (solutionEvent) {
-				case SOLUTION_EVENTS.SolutionClosingEvent:
+				case SOLUTION_EVENTS.BeforeClosing:
 					initializedDataStructures();
 					break;        
 				default:
@@ -226,11 +224,11 @@ namespace Elrevia.Together.Core.Selection {
 			contextDeactivatedHandler = new ContextActivateHandler(onContextDeactivated);
 		}
 
-		private void selectionChanged(ISelectionContext context, IIdCollection changedSelection) {
+		private void selectionChanged(OpenAPI3.Selection.ISelectionContext context, IIdCollection changedSelection) {
 			onSelectionChanged(changedSelection);
 		}
 
-		private void onContextActivated(ISelectionContext context) {
+		private void onContextActivated(OpenAPI3.Selection.ISelectionContext context) {
 			changeActionContext = true;
 			// The flag is set before the early return, so activating the already active context
 			// still marks the action context as changed.
@@ -255,7 +253,7 @@ namespace Elrevia.Together.Core.Selection {
 			onSelectionChanged(null);
 		}
 
-		private void onContextDeactivated(ISelectionContext context) {
+		private void onContextDeactivated(OpenAPI3.Selection.ISelectionContext context) {
 			if (getActiveContext() == context) {
 				changeActionContext = false;
 				// The previous context's SelectionChanged handler stays attached here; it is
@@ -266,22 +264,22 @@ namespace Elrevia.Together.Core.Selection {
 
 		private void onSelectionChangedHandler(IIdCollection selection) {
 			SelectionEventInfo selEventInfo = new SelectionEventInfo(selection);
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionCreatedEvent, selEventInfo));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.OnSelectedModified, selEventInfo));
 		}
 
 		private void onSelectionChanged(IIdCollection selection) {
 			SelectionEventInfo selEventInfo = new SelectionEventInfo(selection);
-			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionChangedEvent, selEventInfo));
+			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.OnSelectionChange, selEventInfo));
 		}
 
 		private void onSelectionDeleted() {
 			NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Selection, SELECTION_EVENTS.SelectionDeletedEvent, null));
 		}
 
-		private ISelectionContext getActiveContext() {
+		private OpenAPI3.Selection.ISelectionContext getActiveContext() {
 			return activeContext;
 		}
-		private void setActiveContext(ISelectionContext context) {
+		private void setActiveContext(OpenAPI3.Selection.ISelectionContext context) {
 			activeContext = context;
 		}
 

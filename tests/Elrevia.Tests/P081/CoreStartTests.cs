@@ -44,7 +44,7 @@ namespace Elrevia.Tests.P081
     {
         public static ArrayList Phases = new ArrayList();
         public static Provider Actions = new Provider(ExtensionProviderType.ACTION, "Module.Test");
-        public override void OnPreload() { Phases.Add("preload"); ExtensionManagerAccess.Manager.Load(Actions); }
+        public override void OnPreload() { Phases.Add("preload"); ExtensionManagerAccess.Manager.Load(Actions, new TestPropertyProvider("$category.test", "$editor.test")); }
         public override void OnLoad() { Phases.Add("load"); ModuleManagerAccess.Manager.Load(this); }
         public override void OnPostload() { Phases.Add("postload"); }
         public string Name { get { return "Module.Test"; } }
@@ -173,9 +173,9 @@ namespace Elrevia.Tests.P081
             dispatcher.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_All, all);
             dispatcher.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Config, config);
 
-            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.CommandStarted, null));
             dispatcher.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, "model");
-            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.MODEL_ModelChanged, null));
+            dispatcher.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Model, MODEL_EVENTS.CommandStarted, null));
             dispatcher.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_All, all);
 
             Assert.Single(model.Got);

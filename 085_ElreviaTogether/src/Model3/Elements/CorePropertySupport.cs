@@ -1,13 +1,8 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension;
 
-using Elrevia.Together.InternalAPI.Exceptions;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.InternalAPI.Model.Core;
 
-using Elrevia.Together.Model3.Properties;
-using Elrevia.Together.Model3.Exceptions;
-using Elrevia.Together.Model3.Elements.Event;
 
 
 namespace Elrevia.Together.Model3.Elements

@@ -7,7 +7,6 @@ namespace Elrevia.Together.Model3.Elements
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.Model.Enums;
 	using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
-	using Elrevia.Together.OpenAPI3.Model.Utils.Exceptions;
 	using Elrevia.Together.InternalAPI.Diagnostics;
 	using Elrevia.Together.InternalAPI.Util.Persistence;
 	using Elrevia.Together.OpenAPI3.Model.Utils.Enums;

@@ -1,7 +1,6 @@
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Links;
 using Elrevia.Together.InternalAPI.Diagnostics;
 
 using Elrevia.Together.Model3.Uniquename;
@@ -13,7 +12,7 @@ namespace Elrevia.Together.Model3.Elements
     /// Internal model surface that adds the registries, the performer launcher and transaction
     /// control to Model.
     /// </summary>
-    internal interface IModelEx : Model
+    internal interface IModelEx : Elrevia.Together.OpenAPI3.Model.Elements.Model
     {
         IUINRegistry Registry { get; }
         ModelRegistry ModelRegistry { get; }

@@ -2,15 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Together.InternalAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.Model3.Attrs;
-using Elrevia.Together.Model3.Base;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.Model3.Reftrans;
 using Elrevia.Together.Model3.Uniquename;
-using Elrevia.Together.Model3.Metamodel;
-using Elrevia.Together.Model3.DeltaUpdates;
 using Elrevia.Together.InternalAPI.Util;
 
 namespace Elrevia.Together.Model3.Elements

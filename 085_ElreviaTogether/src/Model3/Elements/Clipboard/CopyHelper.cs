@@ -5,10 +5,8 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using System;
 using Elrevia.Together.Model3.Uniquename.Registry;
-using Elrevia.Together.Model3.Elements.Links;
 using Elrevia.Together.Model3.Uniquename;
 using Elrevia.Together.Model3.Elements.Transaction;
-using Elrevia.Together.OpenAPI3.Model.Utils.Graph;
 using System.Collections;
 
 namespace Elrevia.Together.Model3.Elements.Clipboard

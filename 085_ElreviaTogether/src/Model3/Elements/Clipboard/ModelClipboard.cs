@@ -4,7 +4,6 @@ using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.Model3.Operations.Launcher;
 
 namespace Elrevia.Together.Model3.Elements.Clipboard
 {

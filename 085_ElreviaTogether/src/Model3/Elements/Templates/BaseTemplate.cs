@@ -105,7 +105,7 @@ namespace Elrevia.Together.Model3.Elements.Templates
 			return false;
 		}
 
-		public Model getModel()
+		public Elrevia.Together.OpenAPI3.Model.Elements.Model getModel()
 		{
 			return null;
 		}

@@ -8,8 +8,6 @@ using Elrevia.Together.OpenAPI3.Model.Extension;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Model.Data;
-using Elrevia.Together.Model3.Faults;
 using Elrevia.Together.Model3.Uniquename;
 
 namespace Elrevia.Together.Model3.Elements.Updaters
