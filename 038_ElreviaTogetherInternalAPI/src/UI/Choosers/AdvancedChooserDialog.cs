@@ -7,7 +7,6 @@ using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
-using Elrevia.Together.InternalAPI.UI.Filters;
 using Elrevia.Together.InternalAPI.UI.Trees;
 using Elrevia.Together.InternalAPI.UI;
 using Elrevia.Together.InternalAPI.Util;

@@ -1,31 +1,19 @@
 using System.Windows.Forms;
 
-using Elrevia.Together.InternalAPI.Persistence;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.InternalAPI.ZipTools;
 
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.ModelView;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.UI.Descriptions;
-using Elrevia.Together.InternalAPI.UI.ModuleManagement;
 
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Controller;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Parameters;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Exceptions;
 using Elrevia.Together.OpenAPI3.Resources;
 
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.Diagrams;
-using Elrevia.Together.OpenAPI3.Diagrams.ProjectionUtil;
-using Elrevia.Together.OpenAPI3.Diagrams.Registry;
-using Elrevia.Together.OpenAPI3.Diagrams.Utils;
-using Elrevia.Together.OpenAPI3.UI.Diagrams;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using VFS;
 

@@ -4,32 +4,14 @@ using System.Windows.Forms;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.ModelView;
-using Elrevia.Together.OpenAPI3.Useful.Listeners;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Workspace;
-using Elrevia.Together.OpenAPI3.Help;
-using Elrevia.Together.InternalAPI.WFManager.IDECoreWFIntegration;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.InternalAPI.UI.Managers;
-using Elrevia.Together.InternalAPI.UI.Docks;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.SCI;
-using Elrevia.Together.InternalAPI.UI.RulesManagers;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.OpenAPI3.Model.Views;
-using Elrevia.Together.OpenAPI3.Workspace.ElementsManager;
-using Elrevia.Together.OpenAPI3.Model.Metadata;
-using Elrevia.Together.OpenAPI3.UIModule;
-using Elrevia.Together.OpenAPI3.Model.Services;
-using Elrevia.Together.OpenAPI3.Drawing;
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.IDECore.Manager;
-using Elrevia.Together.OpenAPI3.ModelView.Interfaces;
-using Elrevia.Together.OpenAPI3.ModelView.TreeManager.TreeType;
-using Elrevia.Together.OpenAPI3.IDECore.View;
-using Elrevia.Together.OpenAPI3.Model.Actions;
 
 namespace Elrevia.Together.InternalAPI.UI.Trees
 {

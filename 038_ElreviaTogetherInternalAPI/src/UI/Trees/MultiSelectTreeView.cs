@@ -1,48 +1,25 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.SCI2;
 
-using Elrevia.Together.InternalAPI.Persistence;
 using Elrevia.Together.InternalAPI.Util;
-using Elrevia.Together.InternalAPI.ZipTools;
 
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.ModelView;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
 
-using Elrevia.Together.InternalAPI.UI.Diagrammer;
-using Elrevia.Together.InternalAPI.UI.Editors;
-using Elrevia.Together.InternalAPI.UI.ModuleManagement;
-using Elrevia.Together.InternalAPI.UI.ProjectManagement;
-using Elrevia.Together.InternalAPI.UI.ResourceManagement;
 
-using Elrevia.Together.InternalAPI.DiagramUtil;
 
-using Elrevia.Together.InternalAPI.Diagrams;
-using Elrevia.Together.InternalAPI.Diagrams.Diagrammers;
-using Elrevia.Together.InternalAPI.DiagramsUI.View;
-using Elrevia.Together.InternalAPI.DiagramsUI.EditParts;
 
-using Elrevia.Together.InternalAPI.Synchronize;
 
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Controller;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Parameters;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Exceptions;
 using Elrevia.Together.OpenAPI3.Resources;
 
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.Diagrams;
-using Elrevia.Together.OpenAPI3.Diagrams.ProjectionUtil;
-using Elrevia.Together.OpenAPI3.Diagrams.Registry;
-using Elrevia.Together.OpenAPI3.Diagrams.Utils;
-using Elrevia.Together.OpenAPI3.UI.Diagrams;
 
-using Elrevia.Together.OpenAPI3.Exceptions.Diagrams;
 
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using System.Drawing;

@@ -2,18 +2,14 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Config;
-using Elrevia.Together.OpenAPI3.IDECore.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.IDECore.Progress;
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.IDECore.Tools;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.View;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.License;
-using Elrevia.Together.InternalAPI.Resources;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 

@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
-using Elrevia.SCI2;
 
-using Elrevia.Together.InternalAPI.Persistence;
 
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.ModelView;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
 
-using Elrevia.Together.InternalAPI.DiagramUtil;
 
-using Elrevia.Together.InternalAPI.Diagrams;
-using Elrevia.Together.InternalAPI.Diagrams.Diagrammers;
 
 using Elrevia.Together.InternalAPI.Util;
 
@@ -20,19 +15,10 @@ using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Controller;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Parameters;
-using Elrevia.Together.OpenAPI3.Model.Utils.Batch.Exceptions;
 using Elrevia.Together.OpenAPI3.Resources;
 
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.Diagrams;
-using Elrevia.Together.OpenAPI3.Diagrams.ProjectionUtil;
-using Elrevia.Together.OpenAPI3.Diagrams.Registry;
-using Elrevia.Together.OpenAPI3.Diagrams.Utils;
-using Elrevia.Together.OpenAPI3.UI.Diagrams;
 
-using Elrevia.Together.OpenAPI3.Exceptions.Diagrams;
 
 using Elrevia.Together.OpenAPI3.Model.Enums;
 

@@ -1,21 +1,10 @@
 using System.Windows.Forms;
 
-using Elrevia.Together.OpenAPI3.Model.Metadata;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.UIModule;
-using Elrevia.Together.OpenAPI3.Model.Services;
-using Elrevia.Together.OpenAPI3.Util;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Actions;
 using Elrevia.Together.OpenAPI3.IDECore;
-using Elrevia.Together.OpenAPI3.Model.Views;
 using Elrevia.Together.OpenAPI3.ModelView;
-using Elrevia.Together.OpenAPI3.IDECore.Manager;
-using Elrevia.Together.OpenAPI3.IDECore.View;
-using Elrevia.Together.OpenAPI3.ModelView.TreeManager.TreeType;
-using Elrevia.Together.OpenAPI3.Model.Views.Events;
-using Elrevia.Together.OpenAPI3.Model.Metadata.NavigableProperty;
 
 namespace Elrevia.Together.InternalAPI.UI.Trees
 {
