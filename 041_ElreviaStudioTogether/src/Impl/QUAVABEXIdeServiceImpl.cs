@@ -14,7 +14,6 @@ using Elrevia.Studio.Together.Document;
 using Elrevia.Studio.Together.Impl.Project;
 using Elrevia.Studio.Together.Impl.Toolbox;
 using Elrevia.Studio.Together.Interop;
-using Elrevia.Studio.Together.Interop.TogetherInterop2.dr;
 using Elrevia.Studio.Together.Property;
 using Elrevia.Studio.Together.Win32;
 using Elrevia.Studio.ToolsAPI;
@@ -360,7 +359,7 @@ namespace Elrevia.Studio.Together.Impl {
         }
 
         public void ShowModelExplorer(bool Activate) {
-            TogetherInterop2.dr.Host.ForceShowModelView();
+            TogetherInterop2.Instance.Host.ForceShowModelView();
         }
 
         public int Menu_AddItem(int MenuGroupId, string Text, int Position, bool BeginGroup,
@@ -383,7 +382,7 @@ namespace Elrevia.Studio.Together.Impl {
         }
         
         public bool IsTextEditorActive() {
-            if (TogetherInterop2.dr.Host.IsModelViewActive())
+            if (TogetherInterop2.Instance.Host.IsModelViewActive())
                 return false;
 
             IOTAModule module = ElreviaIDE.ModuleServices.CurrentModule;
@@ -425,7 +424,7 @@ namespace Elrevia.Studio.Together.Impl {
         }
 
         public void OpenURLInInternalBrowser(String URL) {
-            TogetherInterop2.dr.Host.ShowURL(URL);
+            TogetherInterop2.Instance.Host.ShowURL(URL);
         }
 
         public void CloseDiagram(String cachedGroupFileName, SaveChanges SaveFlag) {

@@ -8,13 +8,9 @@ using System.Windows.Forms;
 using Elrevia.Studio.Interop;
 
 using Elrevia.Studio.Together.Document;
-using Elrevia.Studio.Together.Menu;
-using Elrevia.Studio.Together.Util;
-using Elrevia.Studio.Together.ModelView;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.InternalAPI;
 using Elrevia.Together.InternalAPI.IDEInterop;
-using Elrevia.Together.Cache;
 
 using Elrevia.Together.InternalAPI.ModelView;
 using Elrevia.Together.InternalAPI.Util;
@@ -23,8 +19,6 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.MDL;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Util;
-using Elrevia.Together.OpenAPI3.Core;
 
 using Elrevia.Together.Core;
 using Elrevia.Together.InternalAPI.Diagnostics;
