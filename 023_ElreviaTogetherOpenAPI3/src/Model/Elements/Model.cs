@@ -112,6 +112,11 @@ public partial interface Model : Entity, Element, PropertyMap, Link, Container
  */
 	Element findElement(int nId);
 
+	/// <summary>
+	/// Finds the element with this unique name.
+	/// </summary>
+	Element findElement(UniqueName uniqueName);
+
 /**
  * Returns the model delta. In relative free flow mode changes from the last
  * checkpoint marker. In relative constrained flow mode changes from the last

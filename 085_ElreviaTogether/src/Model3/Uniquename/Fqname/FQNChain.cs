@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils.FQName;
-using Loaders = Elrevia.Together.Model3.Loaders;
 
 namespace Elrevia.Together.Model3.Uniquename.Fqname
 {

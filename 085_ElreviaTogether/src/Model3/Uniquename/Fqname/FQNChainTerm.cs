@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Utils.FQName;
 
 namespace Elrevia.Together.Model3.Uniquename.Fqname
 {

@@ -5,7 +5,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Model3.Elements;
 using Elrevia.Together.Model3.Uniquename.Registry;
 using Elrevia.Together.OpenAPI3.Model.Extension.Nameprocess;
-using Elrevia.Together.OpenAPI3.Model.Extensions;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 
 namespace Elrevia.Together.Model3.Uniquename.Fqname
