@@ -24,6 +24,7 @@ namespace IdeHost
             services[typeof(IRefactoringUserInterface)] = new RefactoringView();
             services[typeof(IOTAModuleHandlerGauntletService)] = services[typeof(IOTAModuleServices)];
             services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();
+            services[typeof(Elrevia.Studio.Interop.IInteropPopupMenuService)] = new PopupMenu();
         }
 
         public int AddOTAExtension(object extension)

@@ -147,11 +147,12 @@ namespace IdeHost
 
         /// <summary>
         /// Compiles the file and describes what it declares: its namespaces with the file's using
-        /// directives, their public classes and interfaces, and their methods.
+        /// directives, their public classes and interfaces with their base class, and their
+        /// methods (public ones and the designer's InitializeComponent).
         /// </summary>
         public CodeObject GetDom()
         {
-            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll" });
+            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll" });
             parameters.GenerateInMemory = true;
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, fileName);
             if (results.Errors.HasErrors)
@@ -171,13 +172,15 @@ namespace IdeHost
                 CodeTypeDeclaration typeDecl = new CodeTypeDeclaration(type.Name);
                 typeDecl.IsClass = type.IsClass;
                 typeDecl.IsInterface = type.IsInterface;
-                foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+                if (type.BaseType != null && type.BaseType != typeof(object))
+                    typeDecl.BaseTypes.Add(new CodeTypeReference(type.BaseType));
+                foreach (MethodInfo method in type.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
                 {
-                    if (method.IsSpecialName)
+                    if (method.IsSpecialName || !method.IsPublic && method.Name != "InitializeComponent")
                         continue;
                     CodeMemberMethod member = new CodeMemberMethod();
                     member.Name = method.Name;
-                    member.Attributes = MemberAttributes.Public;
+                    member.Attributes = method.IsPublic ? MemberAttributes.Public : MemberAttributes.Private;
                     member.ReturnType = new CodeTypeReference(method.ReturnType);
                     foreach (ParameterInfo parameter in method.GetParameters())
                         member.Parameters.Add(new CodeParameterDeclarationExpression(parameter.ParameterType, parameter.Name));

@@ -18,7 +18,9 @@ namespace Elrevia.Studio.Host {
 
         void IElreviaDocumentWindow.SetDesigner(IRootDesigner document) {
             Controls.Clear();
-            view = (Control)document.GetView(ViewTechnology.Default);
+            view = document == null ? null : (Control)document.GetView(ViewTechnology.Default);
+            if (view == null)
+                return;
             view.Dock = DockStyle.Fill;
             Controls.Add(view);
         }
