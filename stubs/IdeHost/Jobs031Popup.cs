@@ -24,8 +24,8 @@ namespace IdeHost
         };
 
         /// <summary>
-        /// designer-popup Form1.cs [selection|container|tray|component-tray]: opens the designer
-        /// of the file's form in the project of its folder, as the core does, and shows the
+        /// designer-popup Component1.cs [selection|container|tray|component-tray]: opens the designer
+        /// of the file's root component in the project of its folder, as the core does, and shows the
         /// designer's context menu there.
         /// </summary>
         public static int DesignerPopup(string[] args)

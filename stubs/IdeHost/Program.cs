@@ -19,7 +19,7 @@ namespace IdeHost
             new object[] { "helpinsight", "doc.xml member-id: a member's XML documentation as help HTML (032)", (Job)Jobs031.HelpInsight },
             new object[] { "project-file", "file.dproj [name value]: list an MSBuild project's properties and items through the project bridge; set a property and save (031)", (Job)Jobs031Bridge.ProjectFile },
             new object[] { "designer-services", "[width height]: list the designer services the host application created; set the designer grid (031)", (Job)Jobs031Bridge.DesignerServices },
-            new object[] { "designer-popup", "Form1.cs [selection|container|tray|component-tray]: open a form's designer and show its context menu (031)", (Job)Jobs031Popup.DesignerPopup },
+            new object[] { "designer-popup", "Component1.cs [selection|container|tray|component-tray]: open a component's designer and show its context menu (031)", (Job)Jobs031Popup.DesignerPopup },
             new object[] { "message", "group file line text: a tool message through the message service (031)", (Job)Jobs031.Message },
             new object[] { "rename", "folder old new: rename an identifier in the folder's project through the base refactorings (030)", (Job)Jobs030.Rename },
             new object[] { "changeparams", "folder method \"old params\" \"new params\": change a method's parameters (030)", (Job)Jobs030.ChangeParams },

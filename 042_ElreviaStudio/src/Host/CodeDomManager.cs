@@ -447,6 +447,13 @@ public class CodeDomManager : ICodeDomIdentifiers, IDisposable {
 					foreach (Attribute attribute in typeAttributes) {
 						DesignerCategoryAttribute dc = attribute as DesignerCategoryAttribute;
 						if (dc != null) {
+							// A Form or UserControl category on the base type rejects the whole
+							// declaration, not just this base type.
+							if (String.Compare(dc.Category, "Form", true, CultureInfo.InvariantCulture) == 0 || 
+								String.Compare(dc.Category, "UserControl", true, CultureInfo.InvariantCulture) == 0 )  {
+								return false;
+							}
+						
 							// Set a flag if this base type (or any of it's derived types) have the right DesignerCategoryAttribute
 							// to make sure we find the serializer information
 							if (String.Compare(dc.Category, "Code", true, CultureInfo.InvariantCulture) == 0)

@@ -8,18 +8,18 @@ namespace Elrevia.Tests.P031
     public class PopupMenuTests
     {
         [Fact]
-        public void TheFormDesignersSelectionMenuReachesTheCoresPopupMenu()
+        public void TheComponentDesignersSelectionMenuReachesTheCoresPopupMenu()
         {
             string folder = Path.Combine(Path.GetTempPath(), "p031-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Form1.cs"), "namespace Forms { public class Form1 : System.Windows.Forms.Form { private void InitializeComponent() { } } }");
+            File.WriteAllText(Path.Combine(folder, "Component1.cs"), "namespace Forms { public class Component1 : System.ComponentModel.Component { private void InitializeComponent() { } } }");
             IdeCore.Start();
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
             try
             {
-                Assert.Equal(0, Jobs031Popup.DesignerPopup(new string[] { Path.Combine(folder, "Form1.cs"), "selection" }));
+                Assert.Equal(0, Jobs031Popup.DesignerPopup(new string[] { Path.Combine(folder, "Component1.cs"), "selection" }));
             }
             finally
             {

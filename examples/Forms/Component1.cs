@@ -1,18 +1,17 @@
 using System;
-using System.Windows.Forms;
+using System.ComponentModel;
 
 namespace Forms
 {
-    public class Form1 : Form
+    public class Component1 : Component
     {
-        public Form1()
+        public Component1()
         {
             InitializeComponent();
         }
 
         private void InitializeComponent()
         {
-            this.Text = "Form1";
         }
     }
 }
