@@ -9,7 +9,7 @@ using Xunit;
 namespace Elrevia.Tests.P077
 {
     // As the sci-list job: the core announces an opened project, 035's VFS makes its platform
-    // project of the source files and hands it to the model, which has no plug-in for C# yet;
+    // project of the source files and hands it to the model;
     // an assembly's library project is listed through SciModelAccess.
     public class OpenProjectTests : VFS.VFSProjectsListener
     {
@@ -36,7 +36,6 @@ namespace Elrevia.Tests.P077
             Assert.Equal("mscorlib", opened.References.First().Name);
             Assert.Equal("Greeter.cs", opened.GetPlatformFile(Path.Combine(folder, "Greeter.cs")).Name);
             Assert.Null(opened.GetPlatformFile(Path.Combine(folder, "Notes.txt")));
-            Assert.Null(SciModelImpl.Instance.FindProject(opened));
 
             string path = typeof(VFS.PlatformProject).Assembly.Location;
             SciProject library = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl("066_VFS", path));
