@@ -209,6 +209,11 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 			return null;
 		}
 
+		SciType SciLanguageHelper.GetDefaultType(SciProject project)
+		{
+			return null;
+		}
+
 		SciExpressionList SciLanguageHelper.GetConstructorInitializerList(SciMethod constructor)
 		{
 			return null;
