@@ -10,7 +10,14 @@ static private IComparer comp = CaseInsensitiveComparer.Default;
 static private ArrayList freeNodes = new ArrayList();
 static private Stack attributeStack = new Stack();
 
-// StrHash is declared once, in Parser.cs.
+private struct StrHash {
+	public string str;
+	public int hash;
+	public StrHash(string s) {
+		str = s;
+		hash = hcp.GetHashCode(str);
+	}
+}
 
 /// <summary>
 /// Thin forwarders keep grammar actions short; all node construction logic lives in ParserUtils.

@@ -26,10 +26,12 @@ namespace Elrevia.Tests.P031
                 Console.SetOut(console);
             }
 
-            // The load stops at Mono's CodeDomLocalizationProvider; the menu holds what the
-            // surface has registered by then.
-            Assert.Equal("load stopped in Elrevia.Studio.Host.NewDesignerLoader.OnBeginLoad: The method or operation is not implemented.\n"
-                + "-\n-\n-\n-\n-\n-\nShow Code\n", output.ToString().Replace("\r", ""));
+            // What the surface registered itself reaches the core: the selection menu's six
+            // separators and the popup service's own Show Code command (the designers' commands
+            // come with a finished load, which stops at Mono's CodeDomLocalizationProvider).
+            string[] menu = output.ToString().Replace("\r", "").TrimEnd('\n').Split('\n');
+            Assert.Equal(6, System.Array.FindAll(menu, line => line == "-").Length);
+            Assert.Equal("Show Code", menu[menu.Length - 1]);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.InternalAPI.UI.Choosers
 {
@@ -8,7 +7,6 @@ namespace Elrevia.Together.InternalAPI.UI.Choosers
 	/// </summary>
 	public interface IAdvancedListBoxItem
 	{
-		Element ModelElement { get; }
 		string Text { get; }
 		Image Image { get; }
 	}

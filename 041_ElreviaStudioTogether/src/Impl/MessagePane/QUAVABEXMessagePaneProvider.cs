@@ -24,12 +24,12 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
         {
             // The id must be the same string that was passed to ShowDockable, since the host finds
             // the dockable only by this id.
-            TogetherInterop2.dr.Host.CloseDockable(this.guid);
+            TogetherInterop2.Instance.Host.CloseDockable(this.guid);
         }
 
         public void Activate()
         {
-            TogetherInterop2.dr.Host.ActivateDockable(this.guid);
+            TogetherInterop2.Instance.Host.ActivateDockable(this.guid);
         }
     }
 
@@ -55,7 +55,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
             // The control is wrapped so the host can dock it, and the id given here is the one the
             // returned wrapper later uses to close or activate it.
             IInteropWindow window = new InteropWindow(ChildControl, true);
-            TogetherInterop2.dr.Host.ShowDockable(window, Name, Id.ToString());
+            TogetherInterop2.Instance.Host.ShowDockable(window, Name, Id.ToString());
             return new WindowWrapper(Id.ToString());
         }
     }
