@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
+using TClass = Elrevia.Delphi.ClassReference;
 
 using Elrevia.Vcl.SyncObjs;
 using Elrevia.Vcl.Windows;
@@ -35,15 +36,15 @@ namespace Elrevia.Vcl.Classes
 						Initialize();
 						FThread.Execute();
 					} catch (Exception E) {
-						FThread.uu = E;
+						FThread.FFatalException = E;
 					}
 				}
 			} finally {
 				// The flag is read before DoTerminate and the finishing steps run, so Free acts on
 				// the value held when execution ended.
-				FreeThread = FThread.e;
+				FreeThread = FThread.FFreeOnTerminate;
 				FThread.DoTerminate();
-				FThread.f = true;
+				FThread.FFinished = true;
 				Unit.e();
 
 				// Free comes last, after every other access to FThread, because nothing may touch

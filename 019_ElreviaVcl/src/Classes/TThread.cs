@@ -7,10 +7,10 @@ namespace Elrevia.Vcl.Classes {
 
 public partial class EThread : System.Exception {
 
-public static System.Exception CreateFmt(EThread.lj Self,  System.String Msg,  params System.Object[] Args) { return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args); }
-public static System.Exception CreateHelp(EThread.lj Self,  System.String Msg,  System.Int32 AHelpContext) { return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
-public static System.Exception CreateFmtHelp(EThread.lj Self,  System.String Msg,  System.Object[] Args,  System.Int32 AHelpContext) { return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
-public System.Int32 HResult() { return Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this); }
+public static System.Exception CreateFmt(EThread.lj Self,  System.String Msg,  params System.Object[] Args) { return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args); }
+public static System.Exception CreateHelp(EThread.lj Self,  System.String Msg,  System.Int32 AHelpContext) { return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext); }
+public static System.Exception CreateFmtHelp(EThread.lj Self,  System.String Msg,  System.Object[] Args,  System.Int32 AHelpContext) { return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext); }
+public System.Int32 HResult() { return Elrevia.Vcl.ExceptionHelper.HResult(this); }
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }

@@ -1,3 +1,4 @@
+using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
 using Xunit;
 
@@ -5,6 +6,27 @@ namespace Elrevia.Tests.P019
 {
     public class Win32UnitsTests
     {
+        class SumThread : TThread
+        {
+            public SumThread() : base(true) { }
+            protected override void Execute()
+            {
+                int Sum = 0;
+                for (int I = 1; I <= 10; I++) Sum += I;
+                ReturnValue = Sum;
+            }
+        }
+
+        [Fact]
+        public void ThreadRunsExecuteOnceResumedAndWaitForReturnsItsValue()
+        {
+            SumThread Thread = new SumThread();
+            Assert.True(Thread.Suspended);
+            Thread.Resume();
+            Assert.Equal(55u, Thread.WaitFor());
+            Assert.Null(Thread.FatalException);
+        }
+
         [Fact]
         public void StackPopsTheNewestAndQueueTheOldest()
         {
