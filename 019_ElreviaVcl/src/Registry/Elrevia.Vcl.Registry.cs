@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.RtlConsts;
+using Elrevia.Vcl.RTLConsts;
 using Elrevia.Vcl.Windows;
 using Elrevia.Delphi;
 namespace Elrevia.Vcl.Registry

@@ -239,7 +239,7 @@ namespace Elrevia.Vcl.Registry
 			{
 				for (int i = 0; i < tStringList.Count; i++)
 				{
-					Strings.Values[tStringList.Strings[i]] = this.ReadString(Section, tStringList.Strings[i], "");
+					Strings.set_Values(tStringList.get_Strings(i), this.ReadString(Section, tStringList.get_Strings(i), ""));
 				}
 			}
 			finally

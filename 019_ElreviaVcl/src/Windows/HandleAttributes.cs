@@ -64,4 +64,9 @@ namespace Elrevia.Vcl.Windows
     public class HBITMAPAttribute : Attribute
     {
     }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public class HKEYAttribute : Attribute
+    {
+    }
 }

@@ -1,5 +1,6 @@
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
+using Elrevia.Vcl.Registry;
 using Xunit;
 
 namespace Elrevia.Tests.P019
@@ -25,6 +26,29 @@ namespace Elrevia.Tests.P019
             Thread.Resume();
             Assert.Equal(55u, Thread.WaitFor());
             Assert.Null(Thread.FatalException);
+        }
+
+        [Fact]
+        public void RegistryWritesAKeyAndReadsItBack()
+        {
+            const string Path = "\\Software\\Elrevia.Tests\\P019";
+            TRegistry Writer = new TRegistry();
+            Assert.True(Writer.OpenKey(Path, true));
+            Writer.WriteString("Name", "form1");
+            Writer.WriteInteger("Count", 3);
+            Writer.CloseKey();
+
+            TRegIniFile Ini = new TRegIniFile("\\Software\\Elrevia.Tests");
+            Assert.Equal("form1", Ini.ReadString("P019", "Name", ""));
+            Assert.Equal("none", Ini.ReadString("P019", "Missing", "none"));
+
+            TRegistry Reader = new TRegistry();
+            Assert.True(Reader.OpenKeyReadOnly(Path));
+            Assert.Equal(3, Reader.ReadInteger("Count"));
+            Assert.Throws<ERegistryException>(() => Reader.ReadInteger("Name"));
+            Reader.CloseKey();
+            Assert.True(Writer.DeleteKey(Path));
+            Assert.False(Reader.KeyExists(Path));
         }
 
         [Fact]

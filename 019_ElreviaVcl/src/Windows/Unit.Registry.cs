@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
+
+namespace Elrevia.Vcl.Windows
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct _FILETIME
+    {
+        public uint dwLowDateTime;
+        public uint dwHighDateTime;
+    }
+
+    // The registry functions of the Windows unit, over the framework's Microsoft.Win32.Registry,
+    // which also runs where there is no Win32 registry. A key handle is a number standing for an
+    // open RegistryKey; the predefined HKEY_* roots stand for the framework's root keys.
+    public partial class Unit
+    {
+        public const int ERROR_SUCCESS = 0;
+        public const int ERROR_FILE_NOT_FOUND = 2;
+        public const int ERROR_ACCESS_DENIED = 5;
+        public const int ERROR_INVALID_HANDLE = 6;
+        public const uint REG_CREATED_NEW_KEY = 1;
+        public const uint REG_OPENED_EXISTING_KEY = 2;
+        // KEY_SET_VALUE | KEY_CREATE_SUB_KEY: the access bits that need a writable key.
+        private const uint KeyWriteBits = 0x0006;
+
+        private static readonly Dictionary<uint, RegistryKey> RegKeys = new Dictionary<uint, RegistryKey>();
+        private static uint LastRegKey;
+
+        /// <summary>
+        /// The open key a handle stands for, or null for a handle that is not open.
+        /// </summary>
+        public static RegistryKey RegKey([HKEY] uint hKey)
+        {
+            switch (hKey)
+            {
+                case 0x80000000: return Microsoft.Win32.Registry.ClassesRoot;
+                case 0x80000001: return Microsoft.Win32.Registry.CurrentUser;
+                case 0x80000002: return Microsoft.Win32.Registry.LocalMachine;
+                case 0x80000003: return Microsoft.Win32.Registry.Users;
+                case 0x80000005: return Microsoft.Win32.Registry.CurrentConfig;
+            }
+            lock (RegKeys)
+            {
+                RegistryKey Result;
+                return RegKeys.TryGetValue(hKey, out Result) ? Result : null;
+            }
+        }
+
+        private static uint RegHandle(RegistryKey Key)
+        {
+            lock (RegKeys)
+            {
+                RegKeys[++LastRegKey] = Key;
+                return LastRegKey;
+            }
+        }
+
+        public static int RegOpenKeyEx([HKEY] uint hKey, string lpSubKey, uint ulOptions, uint samDesired, [HKEY] out uint phkResult)
+        {
+            phkResult = 0;
+            RegistryKey Parent = RegKey(hKey);
+            if (Parent == null) return ERROR_INVALID_HANDLE;
+            try
+            {
+                RegistryKey Key = Parent.OpenSubKey(lpSubKey ?? "", (samDesired & KeyWriteBits) != 0);
+                if (Key == null) return ERROR_FILE_NOT_FOUND;
+                phkResult = RegHandle(Key);
+                return ERROR_SUCCESS;
+            }
+            catch (Exception E) when (E is System.Security.SecurityException || E is UnauthorizedAccessException)
+            {
+                return ERROR_ACCESS_DENIED;
+            }
+        }
+
+        public static int RegCreateKeyEx([HKEY] uint hKey, string lpSubKey, uint Reserved, string lpClass, uint dwOptions, uint samDesired, IntPtr lpSecurityAttributes, [HKEY] out uint phkResult, out uint lpdwDisposition)
+        {
+            phkResult = 0;
+            lpdwDisposition = 0;
+            RegistryKey Parent = RegKey(hKey);
+            if (Parent == null) return ERROR_INVALID_HANDLE;
+            try
+            {
+                RegistryKey Existing = Parent.OpenSubKey(lpSubKey);
+                lpdwDisposition = Existing != null ? REG_OPENED_EXISTING_KEY : REG_CREATED_NEW_KEY;
+                if (Existing != null) Existing.Close();
+                phkResult = RegHandle(Parent.CreateSubKey(lpSubKey));
+                return ERROR_SUCCESS;
+            }
+            catch (Exception E) when (E is System.Security.SecurityException || E is UnauthorizedAccessException)
+            {
+                return ERROR_ACCESS_DENIED;
+            }
+        }
+
+        public static int RegCloseKey([HKEY] uint hKey)
+        {
+            RegistryKey Key;
+            lock (RegKeys)
+            {
+                if (!RegKeys.TryGetValue(hKey, out Key)) return hKey >= 0x80000000 ? ERROR_SUCCESS : ERROR_INVALID_HANDLE;
+                RegKeys.Remove(hKey);
+            }
+            Key.Close();
+            return ERROR_SUCCESS;
+        }
+    }
+}
