@@ -5,6 +5,7 @@ namespace Elrevia.Vcl.Messages {
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
+    using TClassReference = Elrevia.Delphi.ClassReference;
 
     public partial class TMessageBase {
         
@@ -20,7 +21,7 @@ namespace Elrevia.Vcl.Messages {
         /// Reports Object rather than a primitive type code. This matches the fact that every
         /// primitive conversion below is refused.
         /// </summary>
-        protected internal System.TypeCode GetTypeCode() {
+        public System.TypeCode GetTypeCode() {
             System.TypeCode __result = default(System.TypeCode);
             __result = System.TypeCode.Object;
             return __result;
@@ -30,67 +31,67 @@ namespace Elrevia.Vcl.Messages {
         /// Invalid always throws, so the default value after it is never returned. It is there only
         /// so the method compiles with a return path.
         /// </summary>
-        protected internal bool ToBoolean(IFormatProvider Provider) {
+        public bool ToBoolean(IFormatProvider Provider) {
             bool __result = default(bool);
             Invalid();
             return __result;
         }
         
-        protected internal byte ToByte(IFormatProvider Provider) {
+        public byte ToByte(IFormatProvider Provider) {
             byte __result = default(byte);
             Invalid();
             return __result;
         }
         
-        protected internal char ToChar(IFormatProvider Provider) {
+        public char ToChar(IFormatProvider Provider) {
             char __result = default(char);
             Invalid();
             return __result;
         }
         
-        protected internal System.DateTime ToDateTime(IFormatProvider Provider) {
+        public System.DateTime ToDateTime(IFormatProvider Provider) {
             System.DateTime __result = default(System.DateTime);
             Invalid();
             return __result;
         }
         
-        protected internal decimal ToDecimal(IFormatProvider Provider) {
+        public decimal ToDecimal(IFormatProvider Provider) {
             decimal __result = default(decimal);
             Invalid();
             return __result;
         }
         
-        protected internal double ToDouble(IFormatProvider Provider) {
+        public double ToDouble(IFormatProvider Provider) {
             double __result = default(double);
             Invalid();
             return __result;
         }
         
-        protected internal System.Int16 ToInt16(IFormatProvider Provider) {
+        public System.Int16 ToInt16(IFormatProvider Provider) {
             System.Int16 __result = default(System.Int16);
             Invalid();
             return __result;
         }
         
-        protected internal int ToInt32(IFormatProvider Provider) {
+        public int ToInt32(IFormatProvider Provider) {
             int __result = default(int);
             Invalid();
             return __result;
         }
         
-        protected internal long ToInt64(IFormatProvider Provider) {
+        public long ToInt64(IFormatProvider Provider) {
             long __result = default(long);
             Invalid();
             return __result;
         }
         
-        protected internal sbyte ToSByte(IFormatProvider Provider) {
+        public sbyte ToSByte(IFormatProvider Provider) {
             sbyte __result = default(sbyte);
             Invalid();
             return __result;
         }
         
-        protected internal float ToSingle(IFormatProvider Provider) {
+        public float ToSingle(IFormatProvider Provider) {
             float __result = default(float);
             Invalid();
             return __result;
@@ -99,7 +100,7 @@ namespace Elrevia.Vcl.Messages {
         /// <summary>
         /// Refuses conversion like the other To* members. The empty string is never returned.
         /// </summary>
-        protected internal string ToString(IFormatProvider Provider) {
+        public string ToString(IFormatProvider Provider) {
             string __result = "";
             Invalid();
             return __result;
@@ -108,25 +109,25 @@ namespace Elrevia.Vcl.Messages {
         /// <summary>
         /// Refuses every target type, including object and the message's own type.
         /// </summary>
-        protected internal object ToType(Type ToType, IFormatProvider Provider) {
+        public object ToType(Type ToType, IFormatProvider Provider) {
             object __result = default(object);
             Invalid();
             return __result;
         }
         
-        protected internal ushort ToUInt16(IFormatProvider Provider) {
+        public ushort ToUInt16(IFormatProvider Provider) {
             ushort __result = default(ushort);
             Invalid();
             return __result;
         }
         
-        protected internal uint ToUInt32(IFormatProvider Provider) {
+        public uint ToUInt32(IFormatProvider Provider) {
             uint __result = default(uint);
             Invalid();
             return __result;
         }
         
-        protected internal ulong ToUInt64(IFormatProvider Provider) {
+        public ulong ToUInt64(IFormatProvider Provider) {
             ulong __result = default(ulong);
             Invalid();
             return __result;
@@ -149,32 +150,32 @@ namespace Elrevia.Vcl.Messages {
         /// Class-level members take a ClassRef for this type and pass it on as a TClassReference.
         /// The cast is needed because TObjectHelper works on TClassReference.
         /// </summary>
-        public static string ClassName(TMessageBase.ClassRef Self) {
+        public static string ClassName(TMessageBase.TInstance Self) {
             return TObjectHelper.ClassName((TClassReference)Self);
         }
         
-        public static bool ClassNameIs(TMessageBase.ClassRef Self, [In()] string Name) {
+        public static bool ClassNameIs(TMessageBase.TInstance Self, [In()] string Name) {
             return TObjectHelper.ClassNameIs((TClassReference)Self, Name);
         }
         
         [return : TAliasTypeAttribute(typeof(TClass))]
-        public static TClassReference ClassParent(TMessageBase.ClassRef Self) {
+        public static TClassReference ClassParent(TMessageBase.TInstance Self) {
             return TObjectHelper.ClassParent((TClassReference)Self);
         }
         
-        public static System.Type ClassInfo(TMessageBase.ClassRef Self) {
+        public static System.Type ClassInfo(TMessageBase.TInstance Self) {
             return TObjectHelper.ClassInfo((TClassReference)Self);
         }
         
-        public static bool InheritsFrom(TMessageBase.ClassRef Self, TClassReference AClass) {
+        public static bool InheritsFrom(TMessageBase.TInstance Self, TClassReference AClass) {
             return TObjectHelper.InheritsFrom((TClassReference)Self, AClass);
         }
         
-        public static MemberInfo MethodAddress(TMessageBase.ClassRef Self, [In()] string AName) {
+        public static MemberInfo MethodAddress(TMessageBase.TInstance Self, [In()] string AName) {
             return TObjectHelper.MethodAddress((TClassReference)Self, AName);
         }
         
-        public static string MethodName(TMessageBase.ClassRef Self, MemberInfo ACode) {
+        public static string MethodName(TMessageBase.TInstance Self, MemberInfo ACode) {
             return TObjectHelper.MethodName((TClassReference)Self, ACode);
         }
         

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Messages
 	public partial class TMessageBase
 	{
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public partial class TInstance : Elrevia.Delphi.TClass
+		public partial class TInstance : Elrevia.Delphi.ClassReference
 		{
 			public TInstance()
 			{

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Messages
 	public partial class TMessageCracker
 	{
 		[global::System.Runtime.InteropServices.ComVisible(false), global::System.CLSCompliant(false)]
-		public partial class TInstance : Elrevia.Delphi.TClass
+		public partial class TInstance : Elrevia.Delphi.ClassReference
 		{
 			public TInstance()
 			{

@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Windows
 		{
 			// Hands the call on to the nested font so that its arrays are copied along with this
 			// struct.
-			elfw.px();
+			elfw.DeepCopy();
 		}
 	}
 
@@ -516,7 +516,7 @@ namespace Elrevia.Vcl.Windows
 		{
 			// Hands the call on to the nested pen so that copying this record also copies the
 			// pen's arrays.
-			elp.pr();
+			elp.DeepCopy();
 		}
 	}
 

@@ -687,7 +687,7 @@ namespace Elrevia.Vcl.Windows
     /// The procedure address is held as a NativeInt rather than a delegate, so reading it back
     /// never wraps it in a managed callback.
     /// </summary>
-    public Elrevia.Delphi.System.NativeInt lpfnWndProc;
+    public int lpfnWndProc;
     public int cbClsExtra;
     public int cbWndExtra;
     public int hInstance;

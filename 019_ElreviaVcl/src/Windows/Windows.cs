@@ -439,7 +439,7 @@ namespace Elrevia.Vcl.Windows
     [SpecialName]
     public void __Initialize__() => this.etmNewTextMetricEx.__Initialize__();
 
-    public void CopyArrays() => this.etmNewTextMetricEx.po();
+    public void CopyArrays() => this.etmNewTextMetricEx.DeepCopy();
   }
 
   [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 1)]
@@ -451,7 +451,7 @@ namespace Elrevia.Vcl.Windows
     [SpecialName]
     public void __Initialize__() => this.etmNewTextMetricEx.__Initialize__();
 
-    public void CopyArrays() => this.etmNewTextMetricEx.pp();
+    public void CopyArrays() => this.etmNewTextMetricEx.DeepCopy();
   }
 
   /// <summary>
