@@ -162,12 +162,12 @@ namespace Elrevia.Vcl
 				{
 					case unchecked((int)0x8002000B):
 						throw new ESafeArrayBoundsError(b, 
-																						Elrevia.Vcl.SysConst.Unit.SVarArrayBounds, default(oa));
+																						Elrevia.Vcl.SysConst.Unit.SVarArrayBounds);
 					case unchecked((int)0x8002000D):
 						throw new ESafeArrayLockedError(b, 
-																						Elrevia.Vcl.SysConst.Unit.SVarArrayLocked, default(oa));
+																						Elrevia.Vcl.SysConst.Unit.SVarArrayLocked);
 					default:
-						throw new ESafeArrayError(b, "", default(oa));
+						throw new ESafeArrayError(b, "");
 				}
 			}
 			

@@ -6,9 +6,6 @@ namespace Elrevia.Vcl.CommCtrl
 	using System;
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
-	using Elrevia.Vcl.Common;
-	using Elrevia.Vcl.Controls;
-	using Elrevia.Vcl.Graphics;
 	using Elrevia.Vcl.Messages;
 	using Elrevia.Vcl.Types;
 	using Elrevia.Vcl.Windows;

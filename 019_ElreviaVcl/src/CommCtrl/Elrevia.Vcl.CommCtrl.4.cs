@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Windows;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;

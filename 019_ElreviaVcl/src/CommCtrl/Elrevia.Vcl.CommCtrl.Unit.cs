@@ -10,8 +10,6 @@ namespace Elrevia.Vcl.CommCtrl
 {
     public partial class Unit
     {
-        [DllImport("comctl32.dll", EntryPoint = "InitCommonControlsEx", CharSet = CharSet.Ansi, SetLastError = true)]
-        internal static extern LongBool InitCommonControlsEx(ref tagINITCOMMONCONTROLSEX param0);
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true)]
         internal static extern int SendCompareMessage([HWND] uint param0, uint param1, int param2, PFNLVCOMPARE param3);
         public static int ListView_GetCountPerPage([HWND] uint hwndLV)
@@ -301,7 +299,7 @@ namespace Elrevia.Vcl.CommCtrl
         {
             // MakeLong puts cx in the low word and cy in the high word. For example, cx 64 and cy
             // 48 give 0x00300040.
-            return (uint) (Windows.Unit.SendMessage(hwndLV, 4149u, 0, Windows.Unit.MakeLong((int) cx, (int) cy)));
+            return (uint) (Windows.Unit.SendMessage(hwndLV, 4149u, 0, Windows.Unit.MakeLong((ushort) cx, (ushort) cy)));
         }
         public static LongBool ListView_SetExtendedListViewStyle([HWND] uint hwndLV, uint dw)
         {
@@ -381,7 +379,7 @@ namespace Elrevia.Vcl.CommCtrl
         {
             // The width goes in the low word and the height in the high word of lParam. The count
             // goes in wParam.
-            return (uint) (Windows.Unit.SendMessage(hwndLV, 4160u, iCount, Windows.Unit.MakeLParam((int) iWidth, (int) iHeight)));
+            return (uint) (Windows.Unit.SendMessage(hwndLV, 4160u, iCount, Windows.Unit.MakeLParam((ushort) iWidth, (ushort) iHeight)));
         }
         public static LongBool ListView_SetWorkAreas([HWND] uint hwndLV, int nWorkAreas, params TRect[] prc)
         {

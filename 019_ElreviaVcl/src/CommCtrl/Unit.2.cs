@@ -24,7 +24,6 @@ namespace Elrevia.Vcl.CommCtrl
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
-			initialization();
 		}
 
 		public static LongBool InitCommonControlsEx(ref tagINITCOMMONCONTROLSEX ICC)

@@ -1879,7 +1879,7 @@ namespace Elrevia.Vcl.CommCtrl
 			CharSet = System.Runtime.InteropServices.CharSet.Ansi,
 			SetLastError=true,
 			EntryPoint="InitCommonControlsEx")]
-		internal static extern Elrevia.Delphi.LongBool InitCommonControlsEx(ref tagINITCOMMONCONTROLSEX p0);
+		internal static extern Elrevia.Delphi.LongBool InitCommonControlsExNative(ref tagINITCOMMONCONTROLSEX p0);
 
 
 		/// <summary>
@@ -2261,6 +2261,8 @@ namespace Elrevia.Vcl.CommCtrl
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true, EntryPoint = "SendMessage")]
 		internal static extern int SendMessage([Elrevia.Vcl.Windows.HWND] uint p0, uint p1, int p2, PFNLVCOMPARE p3);
+		// The plain form, so calls with an integer LParam reach the Windows unit's SendMessage.
+		internal static int SendMessage([Elrevia.Vcl.Windows.HWND] uint p0, uint p1, int p2, int p3) => Elrevia.Vcl.Windows.Unit.SendMessage(p0, p1, p2, p3);
 		/// <summary>
 		/// The cbSize field of the structure must be set before the call. The flags combine the
 		/// TME_* bits: TME_HOVER and TME_LEAVE request WM_MOUSEHOVER and WM_MOUSELEAVE, and

@@ -1,8 +1,6 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Types;
 using System.Runtime.InteropServices;
 

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.WinUtils {
         /// The message and dimension arguments are optional and default to an empty message and a
         /// default dimension, so a caller can pass the HRESULT alone.
         /// </summary>
-        public ESafeArrayBoundsError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(default(oa))] oa ADimension) : base(AResult, AMessage, ADimension) {
+        public ESafeArrayBoundsError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage) : base(AResult, AMessage) {
         }
         public ESafeArrayBoundsError() : base() {
         }
@@ -30,14 +30,14 @@ namespace Elrevia.Vcl.WinUtils {
         /// Builds an exception of the class Self names from a format string and its arguments, so
         /// callers can raise a derived type through this base.
         /// </summary>
-        public static System.Exception CreateFmt(jc Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object[] Args) => Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args);
-        public static System.Exception CreateHelp(jc Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext) => Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
-        public static System.Exception CreateFmtHelp(jc Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] object[] Args, int AHelpContext) => Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
+        public static System.Exception CreateFmt(jc Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object[] Args) => Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
+        public static System.Exception CreateHelp(jc Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext) => Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
+        public static System.Exception CreateFmtHelp(jc Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] object[] Args, int AHelpContext) => Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
         /// <summary>
         /// Forwards to the runtime helper instead of reading ErrorCode, so its value can differ
         /// from FErrorCode.
         /// </summary>
-        public int HResult() => Elrevia.Vcl.SysUtils.ExceptionHelper.HResult(this);
+        public int HResult() => Elrevia.Vcl.ExceptionHelper.HResult(this);
         public void Free() => Elrevia.Delphi.TObjectHelper.Free(this);
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.TClass))]
         public Elrevia.Delphi.ClassReference ClassType() => Elrevia.Delphi.TObjectHelper.ClassType(this);
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.WinUtils {
     /// </summary>
     internal class ESafeArrayLockedError : ESafeArrayError {
         static ESafeArrayLockedError() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        public ESafeArrayLockedError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(default(oa))] oa ADimension) : base(AResult, AMessage, ADimension) {
+        public ESafeArrayLockedError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage) : base(AResult, AMessage) {
         }
         public ESafeArrayLockedError() : base() {
         }

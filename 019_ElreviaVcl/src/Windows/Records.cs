@@ -511,4 +511,34 @@ namespace Elrevia.Vcl.Windows
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
         public string lcsFilename;
     }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public class HFONTAttribute : Attribute
+    {
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct _SYSTEMTIME
+    {
+        public ushort wYear;
+        public ushort wMonth;
+        public ushort wDayOfWeek;
+        public ushort wDay;
+        public ushort wHour;
+        public ushort wMinute;
+        public ushort wSecond;
+        public ushort wMilliseconds;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct tagSCROLLINFO
+    {
+        public uint cbSize;
+        public uint fMask;
+        public int nMin;
+        public int nMax;
+        public uint nPage;
+        public int nPos;
+        public int nTrackPos;
+    }
 }

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Windows
+{
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
+    public struct _STARTUPINFO
+    {
+        public uint cb;
+        public string lpReserved;
+        public string lpDesktop;
+        public string lpTitle;
+        public uint dwX;
+        public uint dwY;
+        public uint dwXSize;
+        public uint dwYSize;
+        public uint dwXCountChars;
+        public uint dwYCountChars;
+        public uint dwFillAttribute;
+        public uint dwFlags;
+        public ushort wShowWindow;
+        public ushort cbReserved2;
+        public IntPtr lpReserved2;
+        public uint hStdInput;
+        public uint hStdOutput;
+        public uint hStdError;
+    }
+
+    // Import declarations of the Windows unit that WinUtils calls and no other file of the unit
+    // declares.
+    public partial class Unit
+    {
+        [DllImport("user32.dll", EntryPoint = "GetClassInfo", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool GetClassInfo([HINST] int hInstance, string lpClassName, out TWndClassInfo lpWndClass);
+
+        [DllImport("user32.dll", EntryPoint = "RegisterClass", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern ushort RegisterClass([In] ref tagWNDCLASS lpWndClass);
+
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int SetWindowLong([HWND] uint hWnd, int nIndex, TFNWndProc dwNewLong);
+
+        [DllImport("user32.dll", EntryPoint = "DestroyWindow", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool DestroyWindow([HWND] uint hWnd);
+
+        [DllImport("kernel32.dll", EntryPoint = "GetStartupInfo", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern void GetStartupInfo(out _STARTUPINFO lpStartupInfo);
+
+        [DllImport("user32.dll", EntryPoint = "DefWindowProc", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int DefWindowProc([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+    }
+}
