@@ -4,7 +4,9 @@ namespace Elrevia.Vcl.Contnrs
 {
     /// <summary>
     /// The Contnrs unit. Its classes, and the units that use it, run this class's constructor
-    /// before their first use; the unit keeps no state of its own.
+    /// before their first use. The unit's fuller class, with the bucket lists' masks, is in
+    /// SyncObjs/SyncObjs.cs, which waits for the Math and Variants units; it replaces this one
+    /// when it builds.
     /// </summary>
     [TUnitName("Elrevia.Vcl.Contnrs")]
     public class Unit
