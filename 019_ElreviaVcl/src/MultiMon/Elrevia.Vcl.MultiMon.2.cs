@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Windows;
 using TRect = Elrevia.Vcl.Types.TRect;
 namespace Elrevia.Vcl.MultiMon
