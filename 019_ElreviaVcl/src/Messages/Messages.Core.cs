@@ -220,4 +220,25 @@ namespace Elrevia.Vcl.Messages
         [Browsable(false)]
         public int Keys { get { return GetWParam(); } [param: In] set { SetWParam(value); } }
     }
+
+    /// <summary>
+    /// WM_COMMAND: the menu item or control id, the notification code and the control's window.
+    /// </summary>
+    public class TWMCommand : TWMNoParams
+    {
+        public TWMCommand() : base()
+        {
+        }
+
+        public TWMCommand(TMessage Message) : base(Message)
+        {
+        }
+
+        [Browsable(false)]
+        public ushort ItemID { get { return GetWParamLo(); } [param: In] set { SetWParamLo(value); } }
+        [Browsable(false)]
+        public ushort NotifyCode { get { return GetWParamHi(); } [param: In] set { SetWParamHi(value); } }
+        [Browsable(false)]
+        public uint Ctl { [return: Elrevia.Vcl.Windows.HWND] get { return GetLParamHWND(); } [param: In, Elrevia.Vcl.Windows.HWND] set { SetLParamHWND(value); } }
+    }
 }

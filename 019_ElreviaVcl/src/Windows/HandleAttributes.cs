@@ -69,4 +69,14 @@ namespace Elrevia.Vcl.Windows
     public class HKEYAttribute : Attribute
     {
     }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public class HBRUSHAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
+    public class HPENAttribute : Attribute
+    {
+    }
 }
