@@ -21,16 +21,16 @@ namespace Elrevia.Vcl.Classes
 		protected internal override void Initialize()
 		{
 			TWin32ThreadRunner ThreadSync = new TWin32ThreadRunner(this);
-			un = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadSync.ThreadProc));
+			FHandle = new System.Threading.Thread(new System.Threading.ThreadStart(ThreadSync.ThreadProc));
 
-			up = true;
-			un.Start();
+			FCreated = true;
+			FHandle.Start();
 			// The wait ends only when the runner's Initialize sets the event on the new thread,
 			// which happens before Execute.
 			ThreadSync.FStartedEvent.WaitOne();
 			// Suspension is applied only after the started signal, so the worker has already
 			// recorded its id.
-			if (uo)
+			if (FCreateSuspended)
 				Suspend();
 			// The event is closed only after WaitOne returns, because the worker sets it and the
 			// creator alone waits on it.

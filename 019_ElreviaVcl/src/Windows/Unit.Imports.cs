@@ -27,8 +27,8 @@ namespace Elrevia.Vcl.Windows
         public uint hStdError;
     }
 
-    // Import declarations of the Windows unit that WinUtils calls and no other file of the unit
-    // declares.
+    // Import declarations of the Windows unit that WinUtils and TWin32Thread call and no other
+    // file of the unit declares.
     public partial class Unit
     {
         [DllImport("user32.dll", EntryPoint = "GetClassInfo", CharSet = CharSet.Auto, SetLastError = true)]
@@ -45,6 +45,9 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("kernel32.dll", EntryPoint = "GetStartupInfo", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern void GetStartupInfo(out _STARTUPINFO lpStartupInfo);
+
+        [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern uint GetCurrentThreadId();
 
         [DllImport("user32.dll", EntryPoint = "DefWindowProc", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern int DefWindowProc([HWND] uint hWnd, uint Msg, int wParam, int lParam);
