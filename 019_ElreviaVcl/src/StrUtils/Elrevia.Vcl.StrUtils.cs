@@ -28,6 +28,8 @@ namespace Elrevia.Vcl.StrUtils
 	{
 		MinValue = 1u,
 		MaxValue = 2147483647u,
+		// The length Soundex and SoundexSimilar take when none is given.
+		slFour = 4u,
 	}
 
 	/// <summary>

@@ -850,7 +850,7 @@ namespace Elrevia.Vcl.StrUtils
             
             /// <summary>Provides the function SoundexInt</summary>
             
-            public static int SoundexInt([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In,  Optional,  DefaultParameterValue(TSoundexIntLength.lseInt)] TSoundexIntLength ALength)
+            public static int SoundexInt([System.Runtime.InteropServices.In] string AText, [System.Runtime.InteropServices.In,  Optional,  DefaultParameterValue((TSoundexIntLength)4)] TSoundexIntLength ALength)
             {
                 int Result;
                 string s;
