@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
+using Elrevia.Vcl.Windows;
 
 #pragma warning disable 1573, 1572, 1587
 

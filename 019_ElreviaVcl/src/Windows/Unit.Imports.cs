@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Windows
 {
@@ -27,8 +28,8 @@ namespace Elrevia.Vcl.Windows
         public uint hStdError;
     }
 
-    // Import declarations of the Windows unit that WinUtils and TWin32Thread call and no other
-    // file of the unit declares.
+    // Import declarations of the Windows unit that WinUtils, MultiMon and TWin32Thread call and
+    // no other file of the unit declares.
     public partial class Unit
     {
         [DllImport("user32.dll", EntryPoint = "GetClassInfo", CharSet = CharSet.Auto, SetLastError = true)]
@@ -51,5 +52,44 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("user32.dll", EntryPoint = "DefWindowProc", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern int DefWindowProc([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+    
+
+        [DllImport("user32.dll", EntryPoint = "GetSystemMetrics", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern int GetSystemMetrics(int nIndex);
+
+        [DllImport("user32.dll", EntryPoint = "IsIconic", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool IsIconic([HWND] uint hWnd);
+
+        [DllImport("user32.dll", EntryPoint = "GetWindowPlacement", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetWindowPlacement([HWND] uint hWnd, out tagWINDOWPLACEMENT WindowPlacement);
+
+        [DllImport("user32.dll", EntryPoint = "GetWindowRect", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetWindowRect([HWND] uint hWnd, out TRect lpRect);
+
+        [DllImport("user32.dll", EntryPoint = "SystemParametersInfo", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool SystemParametersInfo(uint uiAction, uint uiParam, ref TRect pvParam, uint fWinIni);
+
+        [DllImport("gdi32.dll", EntryPoint = "GetClipBox", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern int GetClipBox([HDC] uint DC, out TRect Rect);
+
+        [DllImport("gdi32.dll", EntryPoint = "GetDCOrgEx", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetDCOrgEx([HDC] uint DC, out TPoint Origin);
+
+        [DllImport("user32.dll", EntryPoint = "OffsetRect", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool OffsetRect(ref TRect lprc, int dx, int dy);
+
+        [DllImport("user32.dll", EntryPoint = "IntersectRect", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool IntersectRect(out TRect lprcDst, ref TRect lprcSrc1, ref TRect lprcSrc2);
+    
+
+        [DllImport("user32.dll", EntryPoint = "IntersectRect", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool IntersectRect(out TRect lprcDst, ref TRect lprcSrc1, IntPtr lprcSrc2);
+
+        [DllImport("kernel32.dll", EntryPoint = "GetModuleHandle", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: HMODULE]
+        public static extern int GetModuleHandle(string lpModuleName);
+
+        [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern IntPtr GetProcAddress([HMODULE] int hModule, string lpProcName);
     }
 }
