@@ -40,13 +40,6 @@ namespace Elrevia.Vcl.Variants
         }
 
         /// <summary>
-        /// The type code of each System.TypeCode; 12 (varObject) for Object and the code that has
-        /// no type, which VarType then looks at further.
-        /// </summary>
-        internal static readonly int[] TypeCodeVarTypes = {
-            0, 12, 1, 11, 22, 16, 17, 2, 18, 3, 19, 20, 21, 4, 5, 14, 23, 12, 8 };
-
-        /// <summary>
         /// CompareValue of an empty or null left side: index 1 when the right side is the same.
         /// </summary>
         private static readonly TVariantRelationship[] EmptyNullRelationships = {

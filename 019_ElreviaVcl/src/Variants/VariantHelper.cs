@@ -259,7 +259,7 @@ namespace Elrevia.Vcl.Variants
             if ((object)ASystemType == null)
                 return 0;
             
-            int Result = TypeCodeVarTypes[(int)Type.GetTypeCode(ASystemType)];
+            int Result = Unit.VarTypeIndexMap[(int)Type.GetTypeCode(ASystemType)];
             if (Result == 12)
             {
                 if (ASystemType.Equals(typeof(Currency)))

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.WinUtils {
         /// The message and dimension arguments are optional and default to an empty message and a
         /// default dimension, so a caller can pass the HRESULT alone.
         /// </summary>
-        public ESafeArrayBoundsError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(default(oa))] oa ADimension) : base(AResult, AMessage, ADimension) {
+        public ESafeArrayBoundsError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage) : base(AResult, AMessage) {
         }
         public ESafeArrayBoundsError() : base() {
         }
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.WinUtils {
     /// </summary>
     internal class ESafeArrayLockedError : ESafeArrayError {
         static ESafeArrayLockedError() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        public ESafeArrayLockedError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue(default(oa))] oa ADimension) : base(AResult, AMessage, ADimension) {
+        public ESafeArrayLockedError([Elrevia.Vcl.Windows.HRESULT] int AResult, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.DefaultParameterValue("")] string AMessage) : base(AResult, AMessage) {
         }
         public ESafeArrayLockedError() : base() {
         }

@@ -1,0 +1,68 @@
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Contnrs;
+using Elrevia.Vcl.Registry;
+using Xunit;
+
+namespace Elrevia.Tests.P019
+{
+    public class Win32UnitsTests
+    {
+        class SumThread : TThread
+        {
+            public SumThread() : base(true) { }
+            protected override void Execute()
+            {
+                int Sum = 0;
+                for (int I = 1; I <= 10; I++) Sum += I;
+                ReturnValue = Sum;
+            }
+        }
+
+        [Fact]
+        public void ThreadRunsExecuteOnceResumedAndWaitForReturnsItsValue()
+        {
+            SumThread Thread = new SumThread();
+            Assert.True(Thread.Suspended);
+            Thread.Resume();
+            Assert.Equal(55u, Thread.WaitFor());
+            Assert.Null(Thread.FatalException);
+        }
+
+        [Fact]
+        public void RegistryWritesAKeyAndReadsItBack()
+        {
+            const string Path = "\\Software\\Elrevia.Tests\\P019";
+            TRegistry Writer = new TRegistry();
+            Assert.True(Writer.OpenKey(Path, true));
+            Writer.WriteString("Name", "form1");
+            Writer.WriteInteger("Count", 3);
+            Writer.CloseKey();
+
+            TRegIniFile Ini = new TRegIniFile("\\Software\\Elrevia.Tests");
+            Assert.Equal("form1", Ini.ReadString("P019", "Name", ""));
+            Assert.Equal("none", Ini.ReadString("P019", "Missing", "none"));
+
+            TRegistry Reader = new TRegistry();
+            Assert.True(Reader.OpenKeyReadOnly(Path));
+            Assert.Equal(3, Reader.ReadInteger("Count"));
+            Assert.Throws<ERegistryException>(() => Reader.ReadInteger("Name"));
+            Reader.CloseKey();
+            Assert.True(Writer.DeleteKey(Path));
+            Assert.False(Reader.KeyExists(Path));
+        }
+
+        [Fact]
+        public void StackPopsTheNewestAndQueueTheOldest()
+        {
+            TStack Stack = new TObjectStack();
+            TQueue Queue = new TObjectQueue();
+            foreach (string S in new[] { "a", "b", "c" }) { Stack.Push(S); Queue.Push(S); }
+            Assert.Equal("c", Stack.Peek());
+            Assert.Equal("c", Stack.Pop());
+            Assert.Equal("a", Queue.Pop());
+            Assert.Equal("b", Queue.Peek());
+            Assert.Equal(2, Stack.Count());
+            Assert.Equal(2, Queue.Count());
+        }
+    }
+}
