@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.Variants
 			typeof(int), // varInteger = 3;
 			typeof(float), // varSingle = 4;
 			typeof(double), // varDouble = 5;
-			typeof(Elrevia.Delphi.Currency), // varCurrency = 6;
+			typeof(Elrevia.Delphi.System.Currency), // varCurrency = 6;
 			typeof(Elrevia.Delphi.TDateTime), // varDate = 7;
 			typeof(string), // varOleStr = 8;
 			null, // varDispatch = 9;

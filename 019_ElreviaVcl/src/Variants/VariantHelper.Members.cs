@@ -1,6 +1,7 @@
 namespace Elrevia.Vcl.Variants
 {
     using Elrevia.Delphi;
+    using Currency = Elrevia.Delphi.System.Currency;
     using System;
     using System.Globalization;
     using System.Runtime.ExceptionServices;
