@@ -59,7 +59,7 @@ namespace com.elrevia.cbuilder.node
 		/// <summary>
 		/// Property change events from the node base go to the optionset listeners.
 		/// </summary>
-		protected internal override void  firePropertyChanged(System.String category, System.String property, System.String oldValue, System.String newValue)
+		public override void  firePropertyChanged(System.String category, System.String property, System.String oldValue, System.String newValue)
 		{
 			fireOptionsetPropertyChanged(category, property, oldValue, newValue);
 		}

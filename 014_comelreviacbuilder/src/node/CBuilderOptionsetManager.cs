@@ -205,6 +205,18 @@ public class CBuilderOptionsetManager : IOptionsetManager
 			}
 		}
 		
+		/// <summary>
+		/// Creates an optionset of this name at the location and saves it.
+		/// </summary>
+		public virtual CBuilderOptionset addOptionset(System.String name, System.String description, System.String location)
+		{
+			CBuilderOptionset optionset = CBuilderOptionset.getOptionset(getOptionsetUrl(name, location));
+			optionset.setName(name);
+			optionset.setDescription(description);
+			optionset.save();
+			return optionset;
+		}
+		
 		public static void  addOptionsetToNode(IRootNode node, IOptionset optionset)
 		{
 			// Duplicates are detected by comparing persistence names. A new set is appended to the

@@ -454,6 +454,36 @@ namespace com.elrevia.cbuilder.node
 			}
 		}
 
+		public override bool saveAs(System.String filename)
+		{
+			saveAs(new File(filename));
+			return true;
+		}
+
+		/// <summary>The file's node follows a rename of its file.</summary>
+		public virtual void fileRenamed(System.String oldName, System.String newName)
+		{
+			lock (this)
+			{
+				FileNode node = getFileNode(new File(oldName));
+				if (node != null)
+				{
+					nodeUrlCache.remove(node.getUrl().getAbsolutePath().ToLower());
+					node.setUrl(new File(newName));
+					nodeUrlCache.put(node.getUrl().getAbsolutePath().ToLower(), node);
+					modified = true;
+				}
+			}
+		}
+
+		/// <summary>The file's node leaves the project with its file.</summary>
+		public virtual void fileRemoved(System.String filename)
+		{
+			FileNode node = getFileNode(new File(filename));
+			if (node != null)
+				unregisterNode(node);
+		}
+
         /// <summary>
         /// Returns non persistent XML string
         /// </summary>
@@ -686,7 +716,7 @@ namespace com.elrevia.cbuilder.node
 				{
 					// Listeners are called on a copy of the list, so a listener may add or remove
 					// listeners while being notified.
-					java.util.Iterator itr = ((java.util.ArrayList) projectListeners.MemberwiseClone()).iterator();
+					java.util.Iterator itr = ((java.util.ArrayList) projectListeners.clone()).iterator();
 					while (itr.hasNext())
 					{
 						ProjectListener listener = (ProjectListener) itr.next();

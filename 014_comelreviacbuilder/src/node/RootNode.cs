@@ -4,7 +4,6 @@ namespace com.elrevia.cbuilder.node
 	using java.io;
     using com.elrevia.cbuilder.build.toolset;
     using com.elrevia.cbuilder.paths;
-    using com.elrevia.cbuilder.build.defines;
     using com.elrevia.cbuilder.build.config;
 	
 	/// <exclude/>

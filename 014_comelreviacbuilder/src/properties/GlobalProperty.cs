@@ -150,7 +150,7 @@ namespace com.elrevia.cbuilder.properties
 				}
                 // Listeners are called on a copy of the list, so a listener that removes itself
                 // does not disturb the loop.
-                java.util.Iterator enum_Renamed = ((java.util.ArrayList) listeners.MemberwiseClone()).iterator();
+                java.util.Iterator enum_Renamed = ((java.util.ArrayList) listeners.clone()).iterator();
 				while (enum_Renamed.hasNext())
 				{
 					GlobalPropertyListener listener = (GlobalPropertyListener) enum_Renamed.next();

@@ -116,7 +116,7 @@ namespace com.elrevia.cbuilder.properties
 				newValue = this.defaultValue;
 			// The loop runs over a copy, so a listener may add or remove listeners while being
 			// notified.
-			for (Collections.Iterator iter = ((Collections.ArrayList) this.listeners.MemberwiseClone()).iterator(); iter.hasNext(); )
+			for (Collections.Iterator iter = ((Collections.ArrayList) this.listeners.clone()).iterator(); iter.hasNext(); )
 			{
 				MapPropertyListener listener = (MapPropertyListener) iter.next();
 				listener.mapPropertyChanged(this, map, oldValue, newValue);

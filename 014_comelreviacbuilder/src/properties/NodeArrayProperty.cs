@@ -119,7 +119,7 @@ namespace com.elrevia.cbuilder.properties
 			{
 				// Iterates a copy so that listeners may register or unregister during
 				// notification.
-				Collections.ArrayList tmpListeners = (Collections.ArrayList) this.listeners.MemberwiseClone();
+				Collections.ArrayList tmpListeners = (Collections.ArrayList) this.listeners.clone();
 				for (Collections.Iterator iter = tmpListeners.iterator(); iter.hasNext(); )
 				{
 					NodeArrayPropertyListener listener;

@@ -116,7 +116,7 @@ namespace com.elrevia.cbuilder.properties
 			if (newValue == null)
 				newValue = getDefaultValue();
 			// Iterates a copy so that listeners can change the listener list during the callback.
-			for (Collections.Iterator iter = ((Collections.ArrayList) this.listeners.MemberwiseClone()).iterator(); iter.hasNext(); )
+			for (Collections.Iterator iter = ((Collections.ArrayList) this.listeners.clone()).iterator(); iter.hasNext(); )
 			{
 				NodePropertyListener listener = (NodePropertyListener) iter.next();
 				listener.nodePropertyChanged(this, node, oldValue, newValue);

@@ -5,7 +5,6 @@ using java.util;
 using java.lang;
 using com.elrevia.cbuilder;
 using com.elrevia.cbuilder.build;
-using com.elrevia.dotnet.forms;
 using com.elrevia.cbuilder.build.platform;
 using com.elrevia.cbuilder.build.toolset;
 

@@ -15,38 +15,38 @@ namespace com.elrevia.cbuilder.ui {
 			Text = "";
 		}
 
-		public override Dimension getPreferredSize() {
+		public virtual Dimension getPreferredSize() {
 			Dimension c = gridBagLayout.preferredLayoutSize(this);
 			return c;
 		}
 
-		public override Dimension getMinimumSize() {
+		public virtual Dimension getMinimumSize() {
 			Dimension c = gridBagLayout.minimumLayoutSize(this);
 			return c;
 		}
 
-		public override Insets getInsets() {
+		public virtual Insets getInsets() {
 			return insets;
 		}
 
-		public override void setInsets(Insets insets) {
+		public virtual void setInsets(Insets insets) {
 			this.insets = insets;
 			gridBagLayout.layoutContainer(this);
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public override void OnLayout(System.Windows.Forms.LayoutEventArgs args) {
+		protected override void OnLayout(System.Windows.Forms.LayoutEventArgs args) {
 			base.OnLayout(args);
 			gridBagLayout.layoutContainer(this);
 		}
 
-		public override void addToLayout(System.Windows.Forms.Control control, GridBagConstraints constraints) {
+		public virtual void addToLayout(System.Windows.Forms.Control control, GridBagConstraints constraints) {
 			Controls.Add(control);
 			gridBagLayout.addLayoutComponent(control, constraints);
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public override void OnControlRemoved(System.Windows.Forms.ControlEventArgs args) {
+		protected override void OnControlRemoved(System.Windows.Forms.ControlEventArgs args) {
 			// The child's constraints are dropped before base raises ControlRemoved, so the grid
 			// never keeps an entry for a child that is gone.
 			gridBagLayout.removeLayoutComponent(args.Control);
@@ -54,7 +54,7 @@ namespace com.elrevia.cbuilder.ui {
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public override void OnTextChanged(System.EventArgs args) {
+		protected override void OnTextChanged(System.EventArgs args) {
 			Dimension c = GridBagLayout.getTextSize(this);
 			// The top margin follows the caption height plus 3, so children sit below the caption.
 			// For example, a 13-pixel caption gives a top inset of 16. Left stays L_INSET, and
@@ -65,7 +65,7 @@ namespace com.elrevia.cbuilder.ui {
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
-		public override object MemberwiseClone() {
+		public new virtual object MemberwiseClone() {
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}

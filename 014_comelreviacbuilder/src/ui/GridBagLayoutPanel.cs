@@ -10,19 +10,19 @@ namespace com.elrevia.cbuilder.ui {
 			insets = Insets.NONE;
 		}
 
-		public override Dimension getPreferredSize() {
+		public virtual Dimension getPreferredSize() {
 			return gridBagLayout.preferredLayoutSize(this);
 		}
 
-		public override Dimension getMinimumSize() {
+		public virtual Dimension getMinimumSize() {
 			return gridBagLayout.minimumLayoutSize(this);
 		}
 
-		public override Insets getInsets() {
+		public virtual Insets getInsets() {
 			return insets;
 		}
 
-		public override void setInsets(Insets insets) {
+		public virtual void setInsets(Insets insets) {
 			this.insets = insets;
 			// Re-arranges at once so the new margins take effect without waiting for a layout
 			// event.
@@ -30,27 +30,27 @@ namespace com.elrevia.cbuilder.ui {
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public override void OnLayout(System.Windows.Forms.LayoutEventArgs args) {
+		protected override void OnLayout(System.Windows.Forms.LayoutEventArgs args) {
 			base.OnLayout(args);
 			// Runs after base so the grid's placement of children is the one that stays.
 			gridBagLayout.layoutContainer(this);
 		}
 
-		public override void addToLayout(System.Windows.Forms.Control control, GridBagConstraints constraints) {
+		public virtual void addToLayout(System.Windows.Forms.Control control, GridBagConstraints constraints) {
 			Controls.Add(control);
 			// The child joins Controls first and only then gets its grid constraints.
 			gridBagLayout.addLayoutComponent(control, constraints);
 		}
 
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		public override void OnControlRemoved(System.Windows.Forms.ControlEventArgs args) {
+		protected override void OnControlRemoved(System.Windows.Forms.ControlEventArgs args) {
 			gridBagLayout.removeLayoutComponent(args.Control);
 			base.OnControlRemoved(args);
 		}
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
-		public override object MemberwiseClone() {
+		public new virtual object MemberwiseClone() {
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();
 		}

@@ -63,6 +63,11 @@ namespace com.elrevia.cbuilder.build.config
         /// A negative i means no configurations at all, stored as "0" plus the exclude flag; i of 0
         /// or more is the count beyond the default.
         /// </summary>
+        public static void setActiveConfigurationID(IProjectNode project, int id)
+        {
+            PROP_ACTIVE_CONFIG.setValue(project, id.ToString());
+        } //method setActiveConfigurationID
+
         public static void setConfigurationCount(IProjectNode project,int i)
         {
             //flush the cache

@@ -46,16 +46,16 @@ public abstract class ArgumentInfoPanel
     /*protected*/public static OpenFileDialog openDlg = new OpenFileDialog();
 
 
-    public abstract override String getSeparator();
-    public abstract override void handleMergeChanged();
-    public abstract override void setValue(String text);
-    public abstract override void setColors(Color fg, Color bg);
-    public abstract override String[] getValueList();
-    public abstract override bool isStringList();
-    public abstract override void update();
-    public abstract override bool isLimitedToOne();
-    public abstract override String getTooltipText();
-    public abstract override void updateOptionUI();
+    public abstract String getSeparator();
+    public abstract void handleMergeChanged();
+    public abstract void setValue(String text);
+    public abstract void setColors(Color fg, Color bg);
+    public abstract String[] getValueList();
+    public abstract bool isStringList();
+    public abstract void update();
+    public abstract bool isLimitedToOne();
+    public abstract String getTooltipText();
+    public abstract void updateOptionUI();
 
     public ArgumentInfoPanel(ToolOptionsPageHost host, ExplorerArgumentUI explorerArgumentUI) 
     {
@@ -63,7 +63,7 @@ public abstract class ArgumentInfoPanel
         this.explorerArgumentUI = explorerArgumentUI;
     } //method ArgumentInfoPanel
     
-    /*protected*/public override void setText(String text)
+    /*protected*/public virtual void setText(String text)
     {
         if (textField != null)
         {
@@ -84,13 +84,13 @@ public abstract class ArgumentInfoPanel
         }
     } //method setText
 
-    /*protected*/public override void acceptText(String text)
+    /*protected*/public virtual void acceptText(String text)
     {
         setText(text);
         lastAcceptedText = text;
     } //method acceptText    
 
-    /*protected*/public override void acceptList(String[] list, String sep, 
+    /*protected*/public virtual void acceptList(String[] list, String sep, 
                            bool quote, bool quoteSpace, String[] quoteChars)
     {
         // An empty separator falls back to a space, matching textToList, so a list joined here
@@ -124,7 +124,7 @@ public abstract class ArgumentInfoPanel
         acceptText(newStrVal);
     } //method acceptList
     
-    /*protected*/public override void construct()
+    /*protected*/public virtual void construct()
     {
         // getValueList returning non-null means a fixed choice set, so a combo box is used;
         // otherwise free text.
@@ -172,7 +172,7 @@ public abstract class ArgumentInfoPanel
         }
     } //method comboBox_valueChanged
 
-    /*protected*/public override void addTextLabel()
+    /*protected*/public virtual void addTextLabel()
     {
         textLabel = new Label();
         textLabel.Text = " ";
@@ -186,7 +186,7 @@ public abstract class ArgumentInfoPanel
                 new Insets(0,0,0,0), 0, 0));
     } //method addTextLabel
 
-    public override void addTextField()
+    public virtual void addTextField()
     {
         textField = new TextBox();
 
@@ -201,7 +201,7 @@ public abstract class ArgumentInfoPanel
         textField.LostFocus += new EventHandler(textField_LostFocus);
     } //method addTextField
 
-    public override void setColorsFor(Panel panel, bool selected, bool hasFocus)
+    public virtual void setColorsFor(Panel panel, bool selected, bool hasFocus)
     {
         // This assignment has no effect because hasFocus is not read afterwards.
         hasFocus = hasFocus || selected;
@@ -214,7 +214,7 @@ public abstract class ArgumentInfoPanel
         this.ForeColor = fg;
     } //method setColorsFor
 
-    /*protected*/public override void addMergeControl(bool value)
+    /*protected*/public virtual void addMergeControl(bool value)
     {
         if (mergeCheckBox == null) 
         {
@@ -245,7 +245,7 @@ public abstract class ArgumentInfoPanel
         handleMergeChanged();
     } //mergeCheckBox_CheckedChanged
 
-    /*protected*/public override void createMergeCheckBox(bool mergeEnable)
+    /*protected*/public virtual void createMergeCheckBox(bool mergeEnable)
     {
         if (mergeCheckBox == null) 
         {
@@ -264,7 +264,7 @@ public abstract class ArgumentInfoPanel
         }
     } //method createMergeCheckBox
     
-    /*protected*/public override void addStringListEditor(ListEditingIntf stringListIntf)
+    /*protected*/public virtual void addStringListEditor(ListEditingIntf stringListIntf)
     {
         // We only support string list intfs for now.
         this.stringIntf = stringListIntf;        
@@ -319,7 +319,7 @@ public abstract class ArgumentInfoPanel
             {
                 // The directory browser always starts from the project path, not from the current
                 // value.
-                basePath = PathUtil.browseForDirectory(host.getNode().getProject(), 
+                basePath = PathUtil.browseForDirectory(host.getNode().getProject().getProjectPath(), 
                             host.getNode().getProject().getProjectPath(),
                             GlobalResources.GetString("strSelectDirectory"),
                             true);
@@ -328,10 +328,10 @@ public abstract class ArgumentInfoPanel
                 if (basePath == null) return;
             } 
             else {
-                String[] result = PathUtil.browseForFiles(host.getNode().getProject(), 
+                String[] result = PathUtil.browseForFiles(host.getNode().getProject().getProjectPath(), 
                         (basePath!=null? basePath.getParent() : null), 
                         (basePath!=null? basePath.getName() : null),
-                        null, 0, false, 
+                        GlobalResources.GetString("strAllFilesFilter"), 0, false, 
                         true, false);
                 basePath = (result != null && result.Length > 0) ? new java.io.File(result[0]) : null;
             }
@@ -423,17 +423,17 @@ public abstract class ArgumentInfoPanel
         }
     } //method textField_LostFocus
 
-    public override bool getLastMergeSetting()
+    public virtual bool getLastMergeSetting()
     {
         return explorerArgumentUI.getLastMergeSetting();
     }
 
-    public override void setLastMergeSetting(bool lastMergeSetting)
+    public virtual void setLastMergeSetting(bool lastMergeSetting)
     {
         explorerArgumentUI.setLastMergeSetting(lastMergeSetting);
     }
 
-    public override void setValue()
+    public virtual void setValue()
     {
         if (textField != null)
         {
@@ -445,7 +445,7 @@ public abstract class ArgumentInfoPanel
         }
     } //method setValue   
 
-    /*protected*/public override void enableUI(bool enable)
+    /*protected*/public virtual void enableUI(bool enable)
     {
         // Each control is touched only when its state differs, avoiding redundant enable/disable
         // events.
@@ -475,7 +475,7 @@ public abstract class ArgumentInfoPanel
         }
     } //method enableUI
 
-    /*protected*/public override String[] textToList(String text)
+    /*protected*/public virtual String[] textToList(String text)
     {
         String sep = getSeparator();
         // Same space fallback as acceptList; empty tokens from doubled separators are dropped.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using com.elrevia.cbuilder.build.toolset;
 using com.elrevia.cbuilder.ui;
 using java.lang;
-using com.elrevia.cbuilder.ide;
 using System.Drawing;
 namespace com.elrevia.cbuilder.build.explorer
 {

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using com.elrevia.cbuilder.build.toolset;
 using java.lang;
-using com.elrevia.cbuilder.ide;
-using com.elrevia.cbuilder.browser;
 using com.elrevia.cbuilder.ui;
 
 namespace com.elrevia.cbuilder.build.explorer

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using com.elrevia.cbuilder.build.toolset;
 using java.lang;
-using com.elrevia.cbuilder.browser;
 using com.elrevia.cbuilder.ui;
-using com.elrevia.cbuilder.ide;
 using System.Drawing;
 namespace com.elrevia.cbuilder.build.explorer
 {

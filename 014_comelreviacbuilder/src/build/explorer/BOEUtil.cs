@@ -7,7 +7,6 @@ using com.elrevia.cbuilder.build.config;
 using com.elrevia.cbuilder.build.toolset;
 using com.elrevia.cbuilder.build.platform;
 using com.elrevia.cbuilder.build.toolset.ui;
-using com.elrevia.cbuilder.build.toolset.platform;
 namespace com.elrevia.cbuilder.build.explorer
 {
 	/// <summary>

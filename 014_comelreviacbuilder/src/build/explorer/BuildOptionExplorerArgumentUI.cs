@@ -40,12 +40,12 @@ namespace com.elrevia.cbuilder.build.explorer
             addToLayout((Control)argPanel, new GridBagConstraints(0, 0, 1, 1, 1.0, 0.0, 17, 2, new Insets(0, 0, BOTTOM_PADDING, 0), 0, 0));
         }
 
-        public override void setColorsFor(Panel panel, bool selected, bool hasFocus)
+        public virtual void setColorsFor(Panel panel, bool selected, bool hasFocus)
         {
             argPanel.setColorsFor(panel, selected, hasFocus);
         }
 
-        public override void setValue()
+        public virtual void setValue()
         {
             argPanel.setValue();
         }
@@ -53,7 +53,7 @@ namespace com.elrevia.cbuilder.build.explorer
         /// <summary>
         /// Guards against an update arriving when no panel was built.
         /// </summary>
-        public override void updateOptionUI()
+        public virtual void updateOptionUI()
         {
             if (argPanel == null)
                 return;
@@ -63,12 +63,12 @@ namespace com.elrevia.cbuilder.build.explorer
         /// <summary>
         /// Remembers the last merge choice for the owning page; this class only stores it.
         /// </summary>
-        public override bool getLastMergeSetting()
+        public virtual bool getLastMergeSetting()
         {
             return lastMergeSetting;
         }
 
-        public override void setLastMergeSetting(bool lastMergeSetting)
+        public virtual void setLastMergeSetting(bool lastMergeSetting)
         {
             this.lastMergeSetting = lastMergeSetting;
         }

@@ -57,7 +57,7 @@ namespace com.elrevia.cbuilder.build.explorer
          *
          * @param list new field values to set.
          */
-        public override void setValue(String[] list)
+        public virtual void setValue(String[] list)
         {
             // The manager's returned values, which may be normalized, are shown instead of the
             // input.

@@ -120,6 +120,21 @@ namespace com.elrevia.cbuilder.build.platform
 		}
 		
 		/// <summary>
+		/// Registers the platform a platform definition file describes.
+		/// </summary>
+		private static bool registerTargetPlatform(System.IO.Stream platformStream, System.String filePath)
+		{
+			try
+			{
+				return registerTargetPlatform(new com.elrevia.cbuilder.build.platform.xml.XMLTargetPlatform(platformStream, filePath));
+			}
+			finally
+			{
+				platformStream.Close();
+			}
+		}
+		
+		/// <summary>
 		/// The first platform registered for a key wins. A later one with the same key is traced
 		/// and ignored, and false is returned.
 		/// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using com.elrevia.cbuilder.build.toolset.basic;
-using com.elrevia.cbuilder.build.tooldef;
 
 namespace com.elrevia.cbuilder.build.toolset
 {
@@ -11,7 +10,7 @@ namespace com.elrevia.cbuilder.build.toolset
     /// </summary>
     public class BuildToolCategoryManager : Object
     {
-        private static List<BuildToolCategory> categories;
+        private static List<BuildToolCategory> categories = new List<BuildToolCategory>();
         /// <summary>
         /// Called by the initialization function of the toolsets assembly
         /// </summary>

@@ -1,4 +1,3 @@
-using Elrevia.Studio.ToolsAPI.Dm;
 using System;
 using System.Runtime.CompilerServices;
 

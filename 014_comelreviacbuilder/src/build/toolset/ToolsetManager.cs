@@ -207,6 +207,21 @@ namespace com.elrevia.cbuilder.build.toolset
             ensureLoaded();
         }
 
+        /// <summary>
+        /// Registers the toolset a toolset file describes, with the tools it names.
+        /// </summary>
+        private static bool registerToolset(Stream toolsetStream, String filePath)
+        {
+            try
+            {
+                return registerToolset(new com.elrevia.cbuilder.build.toolset.xml.XMLBuildToolset(toolsetStream, filePath));
+            }
+            finally
+            {
+                toolsetStream.Close();
+            }
+        }
+
         private static bool registerToolset(BuildToolset toolset)
         {
             for (int y = 0; y < toolsetList.size(); y++)

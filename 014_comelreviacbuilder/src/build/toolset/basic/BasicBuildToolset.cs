@@ -188,6 +188,34 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		}
 		
 		/// <summary>
+		/// The tools valid for the node, first in the order stored on it by setBuildToolOrder, then
+		/// the others in the toolset's order.
+		/// </summary>
+		public virtual BuildTool[] getBuildTools(INode node)
+		{
+			java.util.List result = new java.util.ArrayList();
+			System.String[] order = node != null && ORDER_BUILD_TOOLS != null ? ORDER_BUILD_TOOLS.getValues(node) : EMPTY_STRING;
+			for (int i = 0; i < order.Length; i++)
+			{
+				BuildTool tool = getBuildTool(order[i]);
+				if (tool != null && tool.validBuildTool(node) && !result.contains(tool))
+					result.add(tool);
+			}
+			BuildTool[] all = getBuildTools();
+			for (int i = 0; i < all.Length; i++)
+			{
+				if (all[i].validBuildTool(node) && !result.contains(all[i]))
+					result.add(all[i]);
+			}
+			return (BuildTool[]) result.toArray(new BuildTool[result.size()]);
+		}
+		
+		public virtual bool hasBuildTools(INode node)
+		{
+			return getBuildTools(node).Length > 0;
+		}
+		
+		/// <summary>
 		/// Stores the order on the node as tool keys, for example tools A then B become {"A","B"}.
 		/// A null node or a null or empty array leaves the stored order unchanged.
 		/// </summary>

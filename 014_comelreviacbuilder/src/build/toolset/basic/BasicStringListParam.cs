@@ -34,7 +34,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 	/// </p>
 	/// </summary>
 	
-	public class BasicStringListParam:BasicParam, StringListParam
+	public partial class BasicStringListParam:BasicParam, StringListParam
 	{
 		public BasicStringListParam(ParamInfo info):base(info)
 		{
@@ -50,7 +50,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		/// an empty array.
 		/// </summary>
 		
-		public override string[] getStringList()
+		public virtual string[] getStringList()
 		{
 			if (strings == null || strings.Count <= 0)
 				return EMPTY_STRING;
@@ -66,7 +66,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		
 		/// <summary> Sets the string list associated with this command line parameter.</summary>
 		
-		public override void  setStringList(System.String[] stringArray)
+		public virtual void  setStringList(System.String[] stringArray)
 		{
 			// A null array leaves the list unchanged. An empty array clears it. Unlike addString,
 			// null or empty entries are stored as given.
@@ -88,7 +88,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		/// other search path.
 		/// </summary>
 		
-		public override void  addString(System.String p)
+		public virtual void  addString(System.String p)
 		{
 			// Null and empty strings are ignored. Duplicates are kept.
 			if (p != null && !"".Equals(p))
@@ -104,7 +104,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		/// index, it may exist in.
 		/// </summary>
 		
-		public override void  removeString(System.String p)
+		public virtual void  removeString(System.String p)
 		{
 			// Walks from the end so that RemoveAt never shifts an index not yet checked. This
 			// removes every duplicate of p.
@@ -120,7 +120,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		
 		/// <summary> Method that removes all strings from this path-list/string-list.</summary>
 		
-		public override void  clear()
+		public virtual void  clear()
 		{
 			if (strings != null)
 				strings.Clear();
@@ -130,7 +130,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		/// list, regardless of index position.
 		/// </summary>
 		
-		public override bool containsValue(System.String p)
+		public virtual bool containsValue(System.String p)
 		{
 			// Null or empty p is always reported absent.
 			if (p == null || "".Equals(p) || strings == null || strings.Count <= 0)

@@ -3,8 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using com.ms.vjsharp.cor;
-using Elrevia.Build.DebugTool;
-using Elrevia.Build.Common;
 namespace com.elrevia.cbuilder.build.toolset.basic
 {
 	[com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/cbuilder/build/toolset/FileListOptionArg;")]
@@ -22,7 +20,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 			
 			DebugTraces.assert(info is FileListOptionArgInfo);
 		}
-		public override java.io.File[] getFileList()
+		public virtual java.io.File[] getFileList()
 		{
 			
 			if (files == null || files.size() <= 0)
@@ -45,7 +43,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 			int tempListSize = temp.size();
 			return (java.io.File[])tempList.toArray(new java.io.File[tempListSize]);
 		}
-		public override String[] getFiles()
+		public virtual String[] getFiles()
 		{
 			
 			java.io.File[] fileList = getFileList();
@@ -58,7 +56,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 
 			return ret;
 		}
-		public override void setFileList(java.io.File[] fileList)
+		public virtual void setFileList(java.io.File[] fileList)
 		{
 			
 			// A null array is ignored; an empty array clears the list.
@@ -77,7 +75,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void setFileList(String[] strs)
+		public virtual void setFileList(String[] strs)
 		{
 			
 			// A null array leaves the list as it is; an empty array clears it.
@@ -100,7 +98,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void addFile(java.io.File file)
+		public virtual void addFile(java.io.File file)
 		{
 			
 			if (file != null)
@@ -113,14 +111,14 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				files.add(file);
 			}
 		}
-		public override void addFile(String filename)
+		public virtual void addFile(String filename)
 		{
 			
 			// Quotes are removed anywhere in the name, not just at the ends; a null name throws
 			// before addFile is reached.
 			addFile(new java.io.File(filename.Replace("\"", "")));
 		}
-		public override void insertFile(java.io.File file, int index)
+		public virtual void insertFile(java.io.File file, int index)
 		{
 			
 			if (file != null)
@@ -135,12 +133,12 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				files.add(index, file);
 			}
 		}
-		public override void insertFile(String filename, int index)
+		public virtual void insertFile(String filename, int index)
 		{
 			
 			insertFile(new java.io.File(filename.Replace("\"", "")), index);
 		}
-		public override void removeFile(java.io.File file)
+		public virtual void removeFile(java.io.File file)
 		{
 			
 			if (files != null && files.size() > 0 && file != null)
@@ -158,12 +156,12 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void removeFile(String filename)
+		public virtual void removeFile(String filename)
 		{
 			
 			removeFile(new java.io.File(filename.Replace("\"", "")));
 		}
-		public override void clear()
+		public virtual void clear()
 		{
 			
 			if (files != null)
@@ -171,7 +169,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				files.clear();
 			}
 		}
-		public override bool containsFile(java.io.File file)
+		public virtual bool containsFile(java.io.File file)
 		{
 			
 			if (file == null || files == null || files.size() <= 0)
@@ -192,7 +190,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 
 			return false;
 		}
-		public override bool containsFile(String filename)
+		public virtual bool containsFile(String filename)
 		{
 			
 			return containsFile(new java.io.File(filename.Replace("\"", "")));
@@ -313,32 +311,32 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 			this.osSeparatorEnabled = true;
 			this.limit = -1;
 		}
-		public override bool getDirOnly()
+		public virtual bool getDirOnly()
 		{
 			
 			return dirOnly;
 		}
-		public override void setDirOnly(bool dirOnly)
+		public virtual void setDirOnly(bool dirOnly)
 		{
 
 			this.dirOnly = dirOnly;
 		}
-		public override bool useOSSeparator()
+		public virtual bool useOSSeparator()
 		{
 			
 			return osSeparatorEnabled;
 		}
-		public override void setUseOSSeparator(bool use)
+		public virtual void setUseOSSeparator(bool use)
 		{
 
 			this.osSeparatorEnabled = use;
 		}
-		public override int getLimit()
+		public virtual int getLimit()
 		{
 			
 			return limit;
 		}
-		public override void setLimit(int limit)
+		public virtual void setLimit(int limit)
 		{
 
 			this.limit = limit;
@@ -372,7 +370,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 		{
 			
 		}
-		public override java.io.File[] getFileList()
+		public virtual java.io.File[] getFileList()
 		{
 			
 			if (files == null || files.size() <= 0)
@@ -391,7 +389,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 			int tempListSize = temp.size();
 			return (java.io.File[])tempList.toArray(new java.io.File[tempListSize]);
 		}
-		public override String[] getFiles()
+		public virtual String[] getFiles()
 		{
 			
 			java.io.File[] fileList = getFileList();
@@ -406,7 +404,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 
 			return ret;
 		}
-		public override void setFileList(java.io.File[] fileList)
+		public virtual void setFileList(java.io.File[] fileList)
 		{
 			
 			if (fileList != null)
@@ -427,7 +425,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void setFileList(String[] strs)
+		public virtual void setFileList(String[] strs)
 		{
 			
 			// A null or empty array leaves the current list untouched rather than clearing it.
@@ -449,7 +447,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void addFile(java.io.File file)
+		public virtual void addFile(java.io.File file)
 		{
 			
 			if (file != null)
@@ -462,12 +460,12 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				files.add(file);
 			}
 		}
-		public override void addFile(String filename)
+		public virtual void addFile(String filename)
 		{
 			
 			addFile(new java.io.File(filename.Replace("\"", "")));
 		}
-		public override void insertFile(java.io.File file, int index)
+		public virtual void insertFile(java.io.File file, int index)
 		{
 			
 			if (file != null)
@@ -480,7 +478,7 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				files.add(index, file);
 			}
 		}
-		public override void removeFile(java.io.File file)
+		public virtual void removeFile(java.io.File file)
 		{
 			
 			if (files != null && files.size() > 0)
@@ -496,17 +494,17 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 				}
 			}
 		}
-		public override void insertFile(String filename, int index)
+		public virtual void insertFile(String filename, int index)
 		{
 			
 			insertFile(new java.io.File(filename.Replace("\"", "")), index);
 		}
-		public override void removeFile(String filename)
+		public virtual void removeFile(String filename)
 		{
 			
 			removeFile(new java.io.File(filename.Replace("\"", "")));
 		}
-		public override bool containsFile(java.io.File file)
+		public virtual bool containsFile(java.io.File file)
 		{
 			
 			if (file == null || files == null || files.size() <= 0)
@@ -526,12 +524,12 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 
 			return false;
 		}
-		public override bool containsFile(String filename)
+		public virtual bool containsFile(String filename)
 		{
 			
 			return containsFile(new java.io.File(filename.Replace("\"", "")));
 		}
-		public override void clear()
+		public virtual void clear()
 		{
 			
 			if (files != null)
@@ -634,32 +632,32 @@ namespace com.elrevia.cbuilder.build.toolset.basic
 			this.osSeparatorEnabled = true;
 			this.limit = -1;
 		}
-		public override bool getDirOnly()
+		public virtual bool getDirOnly()
 		{
 			
 			return dirOnly;
 		}
-		public override void setDirOnly(bool dirOnly)
+		public virtual void setDirOnly(bool dirOnly)
 		{
 
 			this.dirOnly = dirOnly;
 		}
-		public override bool useOSSeparator()
+		public virtual bool useOSSeparator()
 		{
 			
 			return osSeparatorEnabled;
 		}
-		public override void setUseOSSeparator(bool use)
+		public virtual void setUseOSSeparator(bool use)
 		{
 
 			this.osSeparatorEnabled = use;
 		}
-		public override int getLimit()
+		public virtual int getLimit()
 		{
 			
 			return limit;
 		}
-		public override void setLimit(int limit)
+		public virtual void setLimit(int limit)
 		{
 
 			this.limit = limit;

@@ -22,7 +22,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
             // parameter's showOnDefaultPropertyPage flag or group are not picked up by this page.
             if (optParamList == null)
             {
-                optParamList = new List<OptParamInfo>();
+                optParamList = new java.util.ArrayList();
 
                 // Groups are read in a fixed order (object files, library inputs, library names,
                 // resources, definition files), and that order is the order of the returned array.
@@ -41,7 +41,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
                             optObjInput[i].setHasPropertyPage(true);
                             // A parameter returned under more than one group tag would be added
                             // once per group.
-                            optParamList.Add(optObjInput[i]);
+                            optParamList.add(optObjInput[i]);
                         }
                     }
                 }
@@ -53,7 +53,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
                         if (optObjInput[i].getShowOnDefaultPropertyPage())
                         {
                             optObjInput[i].setHasPropertyPage(true);
-                            optParamList.Add(optObjInput[i]);
+                            optParamList.add(optObjInput[i]);
                         }
                     }
                 }
@@ -65,7 +65,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
                         if (optObjInput[i].getShowOnDefaultPropertyPage())
                         {
                             optObjInput[i].setHasPropertyPage(true);
-                            optParamList.Add(optObjInput[i]);
+                            optParamList.add(optObjInput[i]);
                         }
                     }
                 }
@@ -77,7 +77,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
                         if (optObjInput[i].getShowOnDefaultPropertyPage())
                         {
                             optObjInput[i].setHasPropertyPage(true);
-                            optParamList.Add(optObjInput[i]);
+                            optParamList.add(optObjInput[i]);
                         }
                     }
                 }
@@ -89,14 +89,14 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
                         if (optObjInput[i].getShowOnDefaultPropertyPage())
                         {
                             optObjInput[i].setHasPropertyPage(true);
-                            optParamList.Add(optObjInput[i]);
+                            optParamList.add(optObjInput[i]);
                         }
                     }
                 }
             }
             // Each call returns a new array, so callers cannot change the cached list through it,
             // though they share the same OptParamInfo objects.
-            return optParamList.ToArray();
+            return (OptParamInfo[]) optParamList.toArray(new OptParamInfo[optParamList.size()]);
         }
 
         /// <summary>

@@ -49,17 +49,17 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 			this.pageInfo = pageInfo;
 		}
 
-		public override ToolOptionsPageHost getHost()
+		public virtual ToolOptionsPageHost getHost()
 		{
 			return this.host;
 		}
 
-		public override ToolOptionPageInfo getInfo()
+		public virtual ToolOptionPageInfo getInfo()
 		{
 			return this.pageInfo;
 		}
 
-		public override InteropWindow getInteropWindow()
+		public virtual InteropWindow getInteropWindow()
 		{
 			if (this.interopWindow == null && this.getPageComponent() != null)
 			{
@@ -68,17 +68,17 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 			return this.interopWindow;
 		}
 
-		public override int preferredHeight()
+		public virtual int preferredHeight()
 		{
 			return 150;
 		}
 
-		public override int preferredWidth()
+		public virtual int preferredWidth()
 		{
 			return 250;
 		}
 
-		public override Control getPageComponent()
+		public virtual Control getPageComponent()
 		{
 			return this;
 		}
@@ -105,7 +105,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		/// looked up again for the resolved node and configuration, and the file name is passed
 		/// only when that node is a file, otherwise empty.
 		/// </summary>
-		public override void toolOptionChanged(ToolOptionsPageHost host, string key)
+		public virtual void toolOptionChanged(ToolOptionsPageHost host, string key)
 		{
 			string str = "";
 			ToolOptionsPageHost toolOptionsPageHost = host.getSettingsManager().getHost(this.getNodeForCommandLine(), this.getConfigForCommandLine(), ((BuildContext)host).getTargetPlatform(), host.getBuildToolset(), ((BuildContext)host).getBuildTool());
@@ -119,7 +119,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		/// Registers for changes first, then fills the title and fills the text once by hand, since
 		/// no change has fired yet.
 		/// </summary>
-		public override void initialize()
+		public virtual void initialize()
 		{
 			this.host.addToolOptionChangeListener(this);
 			IBuildConfiguration buildConfigurationForCommandLine = this.getConfigForCommandLine();
@@ -138,7 +138,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 			this.toolOptionChanged(this.host, (string)null);
 		}
 
-		public override Icon getIcon()
+		public virtual Icon getIcon()
 		{
 			return null;
 		}
@@ -146,11 +146,11 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		/// <summary>
 		/// Nothing to save or highlight: this page only displays derived text.
 		/// </summary>
-		public override void saveSettings()
+		public virtual void saveSettings()
 		{
 		}
 
-		public override void highlightInfo(OptParamInfo info)
+		public virtual void highlightInfo(OptParamInfo info)
 		{
 		}
 
@@ -195,7 +195,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-		public override object MemberwiseClone()
+		public new virtual object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using com.ms.com;
 
 using com.ms.vjsharp.cor;
 
@@ -10,10 +9,7 @@ using com.elrevia.cbuilder.build;
 using com.elrevia.cbuilder.build.explorer;
 
 using com.elrevia.cbuilder.build.toolset;
-using com.elrevia.cbuilder.build.toolset.compiler;
-using com.elrevia.cbuilder.nativeproject;
 
-using com.elrevia.diagnostics;
 
 namespace com.elrevia.cbuilder.build.toolset.explorer
 {
@@ -48,7 +44,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		}
 
 		[JavaFlags(4)]
-		public override String getSelectButtonText()
+		public virtual String getSelectButtonText()
 		{
 			return GlobalResources.GetString("strSelectOptimizationsButtonText");
 		}
@@ -60,7 +56,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		}
 
 		[JavaFlags(4)]
-		public override String getSelectDialogTitle()
+		public virtual String getSelectDialogTitle()
 		{
 			// Uses the same "strSelectedOptimizations" resource as the radio button label, so
 			// editing that entry changes both texts.

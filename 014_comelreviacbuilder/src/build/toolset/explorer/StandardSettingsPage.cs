@@ -19,7 +19,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		protected GridBagLayoutGroupBox groupBox;
 		private Elrevia.Studio.Interop.InteropWindow interopWindow = null;
 		
-		protected StandardSettingsPage(ToolOptionsPageHost host, ToolOptionPageInfo pageInfo)
+		public StandardSettingsPage(ToolOptionsPageHost host, ToolOptionPageInfo pageInfo)
         {
             this.host = host;
 			this.pageInfo = pageInfo;

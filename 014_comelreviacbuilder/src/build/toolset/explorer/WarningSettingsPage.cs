@@ -1,9 +1,7 @@
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using com.elrevia.cbuilder.build.tool;
 using com.elrevia.cbuilder.build.explorer;
-using com.elrevia.cbuilder.build.settings;
 using System.Resources;
 
 namespace com.elrevia.cbuilder.build.toolset.explorer
@@ -42,7 +40,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		///<summary>
 		/// Text of the button displayed in TPE to select options
 		///</summary>
-		public override string getSelectButtonText()
+		public virtual string getSelectButtonText()
 		{
 			return GlobalResources.GetString("strSelectWarningsButton");
 		}
@@ -58,7 +56,7 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
 		///<summary>
 		/// Title of selectors dialog
 		///</summary>
-		public override string getSelectDialogTitle()
+		public virtual string getSelectDialogTitle()
 		{
 			// Same resource string as the option text, so the dialog title always matches the
 			// option caption.

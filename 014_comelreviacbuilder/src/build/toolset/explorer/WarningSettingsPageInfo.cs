@@ -13,15 +13,15 @@ namespace com.elrevia.cbuilder.build.toolset.explorer
             base(tool)
         {
         }
-        protected override string getStandardOptionClassification()
+        public override string getStandardOptionClassification()
         {
             return "exclusive_warning_option";
         }
-        protected override string getSelectOptionClassification()
+        public override string getSelectOptionClassification()
         {
             return "select_warning_option";
         }
-        protected override string getNonExclusiveOptionClassification()
+        public override string getNonExclusiveOptionClassification()
         {
             return "non_exclusive_warning_option";
         }

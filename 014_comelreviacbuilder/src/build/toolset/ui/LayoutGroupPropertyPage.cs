@@ -40,17 +40,17 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 
 		private int row;
 
-		public override ToolOptionsPageHost getHost()
+		public virtual ToolOptionsPageHost getHost()
 		{
 			return this.host;
 		}
 
-		public override ToolOptionPageInfo getInfo()
+		public virtual ToolOptionPageInfo getInfo()
 		{
 			return this.pageInfo;
 		}
 
-		public override InteropWindow getInteropWindow()
+		public virtual InteropWindow getInteropWindow()
 		{
 			if (this.interopWindow == null)
 			{
@@ -59,12 +59,12 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			return this.interopWindow;
 		}
 
-		public override int preferredHeight()
+		public virtual int preferredHeight()
 		{
 			return base.getPreferredSize().height;
 		}
 
-		public override int preferredWidth()
+		public virtual int preferredWidth()
 		{
 			return base.getPreferredSize().width;
 		}
@@ -100,7 +100,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		/// The settings manager is flagged as initializing while controls are created, and the flag
 		/// is always cleared, even if creation throws.
 		/// </summary>
-		public override void initialize()
+		public virtual void initialize()
 		{
 			this.host.getSettingsManager().setUIInitializing(true);
 			try
@@ -113,7 +113,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			}
 		}
 
-		public override void saveSettings()
+		public virtual void saveSettings()
 		{
 			// Persists the settings and the host's custom data onto this page's node.
 			Settings settingsToPersist = this.host.getSettingsManager().getSettingsToPersist(this.host);
@@ -128,17 +128,31 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			this.row = 0;
 		}
 
-		public override Control getPageComponent()
+		/// <summary>
+		/// The page of one layout group, for the host's node and tool.
+		/// </summary>
+		public LayoutGroupPropertyPage(ToolOptionsPageHost host, BuildToolLayoutGroup layoutGroup, ToolOptionPageInfo pageInfo)
+			: this()
+		{
+			this.host = host;
+			this.buildTool = host.getBuildTool();
+			this.node = host.getNode();
+			this.layoutGroup = layoutGroup;
+			this.pageInfo = pageInfo;
+			Text = pageInfo.getTitle();
+		}
+
+		public virtual Control getPageComponent()
 		{
 			return this;
 		}
 
-		public override string getTitle()
+		public virtual string getTitle()
 		{
 			return this.layoutGroup.getName();
 		}
 
-		public override string getDescription()
+		public virtual string getDescription()
 		{
 			return this.layoutGroup.getDescription();
 		}
@@ -165,7 +179,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			return null;
 		}
 
-		public override void highlightInfo(OptParamInfo info)
+		public virtual void highlightInfo(OptParamInfo info)
 		{
 			Control control0 = this.findControlWithInfo(this, info);
 			if (control0 != null)
@@ -174,7 +188,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			}
 		}
 
-		public override Icon getIcon()
+		public virtual Icon getIcon()
 		{
 			return null;
 		}

@@ -84,11 +84,11 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		/// Writes a blank separator row and a header row, then one row per param and option; a null
 		/// settings gets only the header.
 		/// </summary>
-		private void addSettings(com.elrevia.cbuilder.build.explorer.Settings settings, string msg)
+		private void addSettings(com.elrevia.cbuilder.build.toolset.Settings settings, string msg)
 		{
 			addItem("","");
 			
-			com.elrevia.cbuilder.build.explorer.BuildTool bt =
+			com.elrevia.cbuilder.build.toolset.BuildTool bt =
 				(settings == null) ? 
 				null : settings.getBuildTool();
 			
@@ -110,12 +110,12 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 				return;
             
 			// Output Params which are defined for this settings/tool combination
-			com.elrevia.cbuilder.build.explorer.Param [] ps = settings.getParams();
+			com.elrevia.cbuilder.build.toolset.Param [] ps = settings.getParams();
             
 			for(int i = 0; i < ps.Length; i ++)
 			{
-				com.elrevia.cbuilder.build.explorer.Param p = ps[i];
-				com.elrevia.cbuilder.build.explorer.ParamInfo info = p.getParamInfo();
+				com.elrevia.cbuilder.build.toolset.Param p = ps[i];
+				com.elrevia.cbuilder.build.toolset.ParamInfo info = p.getParamInfo();
 				// Params are listed by position, e.g. 0: "desc", so rows match the array order.
 				string pki = String.Format("{0}: \"{1}\"", new java.lang.Integer(i), 
 					ToolInfoManager.getParamInfoDesc(info));
@@ -125,8 +125,8 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 			}
 			
 			// Output Options which are defined for this settings/tool combination
-			com.elrevia.cbuilder.build.explorer.Option [] os = settings.getOptions();
-			foreach(com.elrevia.cbuilder.build.explorer.Option o in os)
+			com.elrevia.cbuilder.build.toolset.Option [] os = settings.getOptions();
+			foreach(com.elrevia.cbuilder.build.toolset.Option o in os)
 			{
 				string oki = ToolInfoManager.getOptionInfoDesc(o);
 				string oa = ToolInfoManager.getOptionArgDesc(o);
@@ -190,6 +190,17 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		}
 		
 		/// <summary>
+		/// Lists the host's settings, then the node's properties and the host's own persisted data.
+		/// </summary>
+		public virtual void initialize()
+		{
+			lv.Items.Clear();
+			addSettings(host.getSettings(), host.getBuildTool().getDisplayName());
+			addMapEntries(host.getNode().getProperties(), "Node properties");
+			addMapEntries(host.getCustomPersistenceData(), "Custom data");
+		}
+
+		/// <summary>
 		/// Requires the host set by the two-argument constructor; with the designer constructor
 		/// host is null.
 		/// </summary>
@@ -211,7 +222,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		const string BOR_PROP_CLASSNAME = "com.elrevia.cbuilder.properties.";
 		#endregion
 
-		public virtual void highlightInfo(com.elrevia.cbuilder.build.explorer.OptParamInfo info)
+		public virtual void highlightInfo(com.elrevia.cbuilder.build.toolset.OptParamInfo info)
 		{
 		}
 		

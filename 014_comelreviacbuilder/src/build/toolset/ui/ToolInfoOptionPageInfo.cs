@@ -7,13 +7,13 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		/// <summary>
 		/// The tool must be non-null; its key goes into the description.
 		/// </summary>
-		public ToolInfoOptionPageInfo(com.elrevia.cbuilder.build.explorer.BuildTool tool)
+		public ToolInfoOptionPageInfo(com.elrevia.cbuilder.build.toolset.BuildTool tool)
 		{
 			this.tool = tool;
 			description = String.Format("Displays information about tools \"{0}\"", tool.getKey());
 		}
 
-		public com.elrevia.cbuilder.build.explorer.BuildTool getBuildTool()
+		public com.elrevia.cbuilder.build.toolset.BuildTool getBuildTool()
 		{
 			return tool;
 		}
@@ -21,7 +21,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		/// <summary>
 		/// No option or param infos belong to this page, so it reports null.
 		/// </summary>
-		public com.elrevia.cbuilder.build.explorer.OptParamInfo [] getOptParamInfos()
+		public com.elrevia.cbuilder.build.toolset.OptParamInfo [] getOptParamInfos()
 		{
 			return null;
 		}
@@ -47,7 +47,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		/// <summary>
 		/// The page claims no options, so highlight requests never target it.
 		/// </summary>
-		public bool contains(com.elrevia.cbuilder.build.explorer.OptParamInfo info)
+		public bool contains(com.elrevia.cbuilder.build.toolset.OptParamInfo info)
 		{
 			return false;
 		}
@@ -58,6 +58,6 @@ namespace com.elrevia.cbuilder.build.toolset.ui
 		}
 
 		[JavaFlags(0)] public string description = null;
-		[JavaFlags(0)] public com.elrevia.cbuilder.build.explorer.BuildTool tool = null;
+		[JavaFlags(0)] public com.elrevia.cbuilder.build.toolset.BuildTool tool = null;
 	}
 }

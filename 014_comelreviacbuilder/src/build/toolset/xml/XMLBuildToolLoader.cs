@@ -11,10 +11,10 @@ namespace com.elrevia.cbuilder.build.toolset.xml
 	public class XMLBuildToolLoader : IXMLBuildToolFactory
 	{
 		/// <summary>
-		/// Null until setXMLBuildToolFactory is called. loadXMLTool calls through it, so a factory
-		/// must be installed first.
+		/// This default factory until setXMLBuildToolFactory installs another. loadXMLTool calls
+		/// through it.
 		/// </summary>
-		private static com.elrevia.cbuilder.build.toolset.xml.IXMLBuildToolFactory xmlBuildToolFactory;
+		private static com.elrevia.cbuilder.build.toolset.xml.IXMLBuildToolFactory xmlBuildToolFactory = new XMLBuildToolLoader();
 		
 		private XMLBuildToolLoader()
 		{

@@ -166,6 +166,124 @@ namespace com.elrevia.cbuilder.paths
             return com.elrevia.cbuilder.paths.PathUtil.findFileInDirs(dirs, filename, true);
         }
         
+        private static string getLastSubpath(java.io.File file)
+        {
+            string str;
+            // The search starts one character before the end, so a trailing backslash such as the
+            // one in "c:\" is kept as part of the last segment rather than splitting on it.
+            int ch = file.ToString().Length < 2 ? -1 : file.ToString().LastIndexOf('\\', (file.ToString().Length - 2));
+            if (ch == -1)
+                str = file.ToString();
+            else
+                str = file.ToString().Substring(ch + 1);
+            return str;
+        }
+        
+        public static string getRelativePath(string rootPath, string targetPath)
+        {
+            return getRelativePath(new java.io.File(rootPath), new java.io.File(targetPath));
+        }
+        
+        public static string getRelativePath(java.io.File rootFile, java.io.File targetFile)
+        {
+            // Targets beginning with two backslashes are returned as absolute paths and never made
+            // relative.
+            if (targetFile.getAbsolutePath().StartsWith("\\\\", global::System.StringComparison.Ordinal))
+                return targetFile.getAbsolutePath();
+            java.io.File @base, target;
+            // Both sides are lower-cased before comparing, so the returned relative path comes
+            // back in lower case even when the disk names use mixed case.
+            @base = new java.io.File(rootFile.getAbsolutePath().ToLower());
+            target = new java.io.File(targetFile.getAbsolutePath().ToLower());
+            java.io.File target_root = target;
+            string dots = "";
+            string proj_path = "";
+            // Walks both paths up toward a shared ancestor: while base is longer than target, base
+            // climbs and adds a ".." step; otherwise target climbs and its last segment is
+            // prepended to the tail. For root c:\a\b and target c:\a\x\y, target climbs twice
+            // collecting "x\y", base climbs once giving "..", and the result is "..\x\y".
+            while (@base != target && (@base != null && @base.Equals(target)) != true)
+            {
+                if (target == null || (@base != null && @base.getAbsolutePath().Length > target.getAbsolutePath().Length))
+                {
+                    @base = @base.getParent() == null ? (java.io.File)(null) : new java.io.File(@base.getParent());
+                    if (dots == "")
+                        dots = "..";
+                    else
+                        dots = dots + "\\..";
+                }
+                else
+                {
+                    string str = getLastSubpath(target);
+                    if (proj_path == "")
+                        proj_path = str;
+                    else if (str.EndsWith("\\", global::System.StringComparison.Ordinal))
+                        proj_path = str + proj_path;
+                    else
+                        proj_path = str + "\\" + proj_path;
+                    target = target.getParent() == null ? (java.io.File)(null) : new java.io.File(target.getParent());
+                }
+            }
+            // A null target means the walk ran past the top of the target without meeting the
+            // root, as happens across drives, so the target's lower-cased absolute path is
+            // returned.
+            if (target == null)
+                return target_root.ToString();
+            if (dots == "")
+                dots = proj_path;
+            else
+                dots = dots + "\\" + proj_path;
+            // Root and target are the same directory, so "." stands for it.
+            if (dots == "")
+                dots = ".";
+            return dots;
+        }
+
+        /// <summary>
+        /// Lets the user pick a folder, starting at the selected path (relative to the project
+        /// folder when not absolute); the folder comes back relative to the project folder.
+        /// </summary>
+        public static java.io.File browseForDirectory(string projectPath, string selectedPath, string description, bool showNewFolderButton)
+        {
+            global::System.Windows.Forms.FolderBrowserDialog dlg = new global::System.Windows.Forms.FolderBrowserDialog();
+            dlg.ShowNewFolderButton = showNewFolderButton;
+            if (selectedPath != null)
+            {
+                java.io.File file = new java.io.File(selectedPath);
+                if (file.isAbsolute() != true && projectPath != null)
+                    file = new java.io.File(projectPath, file.getPath());
+                dlg.SelectedPath = file.getAbsolutePath();
+            }
+            dlg.Description = description;
+            if (dlg.ShowDialog().Equals(global::System.Windows.Forms.DialogResult.OK))
+                return new java.io.File(projectPath != null ? getRelativePath(projectPath, dlg.SelectedPath) : dlg.SelectedPath);
+            return null;
+        }
+
+        /// <summary>
+        /// Lets the user pick files, starting in the project folder when no folder is given; the
+        /// files come back relative to the project folder.
+        /// </summary>
+        public static string[] browseForFiles(string projectPath, string initialDir, string initialFile, string filters, int filterIndex, bool fileMustExist, bool directoryMustExist, bool multiSelect)
+        {
+            global::System.Windows.Forms.OpenFileDialog dlg = new global::System.Windows.Forms.OpenFileDialog();
+            dlg.InitialDirectory = (initialDir == null || initialDir.Equals("")) && projectPath != null ? projectPath : initialDir;
+            dlg.CheckFileExists = fileMustExist;
+            dlg.CheckPathExists = directoryMustExist;
+            dlg.Multiselect = multiSelect;
+            dlg.Filter = filters;
+            dlg.FilterIndex = filterIndex < 0 ? 0 : filterIndex;
+            if (initialFile != null)
+                dlg.FileName = initialFile;
+            if (!dlg.ShowDialog().Equals(global::System.Windows.Forms.DialogResult.OK))
+                return null;
+            string[] names = dlg.FileNames;
+            if (projectPath != null)
+                for (int i = 0; i < names.Length; i++)
+                    names[i] = getRelativePath(projectPath, names[i]);
+            return names;
+        }
+
         public static void main(string[] args)
         {
             RuntimeHelpers.RunClassConstructor(typeof(ObjectImpl).TypeHandle);

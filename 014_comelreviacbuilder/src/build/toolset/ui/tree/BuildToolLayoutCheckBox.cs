@@ -30,7 +30,7 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 			this.panel = panel;
 			Tag = obj;
 			
-			com.elrevia.cbuilder.build.explorer.Settings settings = this.panel.getHost().getSettings();
+			com.elrevia.cbuilder.build.toolset.Settings settings = this.panel.getHost().getSettings();
             
 			if(settings != null)
 			{

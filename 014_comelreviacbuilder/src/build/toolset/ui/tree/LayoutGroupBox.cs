@@ -7,10 +7,21 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 {	public class LayoutGroupBox : GridBagLayoutGroupBox
 	{
 		/// <summary>
+		/// A box captioned with the group's name, holding its controls and its child groups'.
+		/// </summary>
+		public LayoutGroupBox(ToolOptionsPageHost host, BuildToolLayoutGroup layoutGroup)
+		{
+			this.host = host;
+			this.layoutGroup = layoutGroup;
+			Text = layoutGroup.getName();
+			init();
+		}
+
+		/// <summary>
 		/// Group type 2 gets a radio panel; every other type gets a plain layout panel.
 		/// </summary>
 		[JavaFlags(4)]
-		override public Control createLayoutControl(BuildToolLayoutGroup layoutGroup)
+		virtual public Control createLayoutControl(BuildToolLayoutGroup layoutGroup)
 		{
 			Control control = null;
 			
@@ -65,19 +76,19 @@ namespace com.elrevia.cbuilder.build.toolset.ui.tree
 		}
 
 
-		public override ToolOptionsPageHost getHost()
+		public virtual ToolOptionsPageHost getHost()
 		{
 			return host;
 		}
 
 
-		public override OptionInfo [] getOptionInfos()
+		public virtual OptionInfo [] getOptionInfos()
 		{
 			return layoutGroup.getOptionInfos();
 		}
 
 
-		public override ParamInfo [] getParamInfos()
+		public virtual ParamInfo [] getParamInfos()
 		{
 			return layoutGroup.getParamInfos();
 		}

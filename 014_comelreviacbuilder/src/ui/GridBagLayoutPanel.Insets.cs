@@ -1,0 +1,12 @@
+namespace com.elrevia.cbuilder.ui
+{
+	public partial class GridBagLayoutPanel
+	{
+		protected Insets insets;
+	}
+
+	public partial class GridBagLayoutGroupBox
+	{
+		protected Insets insets;
+	}
+}
