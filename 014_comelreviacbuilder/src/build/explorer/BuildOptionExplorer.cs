@@ -47,7 +47,7 @@ namespace com.elrevia.cbuilder.build.explorer {
         private DisplayContext context;
         private SettingsManager settingsManager;
 
-        private static List toolOptionPageFactories;
+        private static List toolOptionPageFactories = new ArrayList();
 
         private INode node;
 

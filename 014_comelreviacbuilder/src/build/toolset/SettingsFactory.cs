@@ -8,10 +8,10 @@ namespace com.elrevia.cbuilder.build.toolset
 	public class SettingsFactory
 	{
 		/// <summary>
-		/// Stays null until a factory is registered, and a later registration replaces the earlier
-		/// one.
+		/// The basic settings factory until one is registered; a later registration replaces the
+		/// earlier one.
 		/// </summary>
-		private static ISettingsFactory settingsFactory;
+		private static ISettingsFactory settingsFactory = com.elrevia.cbuilder.build.toolset.basic.BasicSettings.getSettingsFactory();
 
 		public static void   registerSettingsFactory(ISettingsFactory factory)
 		{
@@ -32,7 +32,7 @@ namespace com.elrevia.cbuilder.build.toolset
 		/// </returns>
 		public static Settings   newSettings(BuildTool buildTool, System.String key)
 		{
-			// With no factory registered this dereferences null and throws.
+			// The basic settings factory serves until another is registered.
 			return settingsFactory.newSettings(buildTool, key);
 		}
 
@@ -50,7 +50,6 @@ namespace com.elrevia.cbuilder.build.toolset
 		/// </returns>
 		public static Settings   newSettings(BuildTool buildTool, System.String key, System.String displayName, System.String description)
 		{
-			// Same rule as the two-argument overload: a factory must be registered first.
 			return settingsFactory.newSettings(buildTool, key, displayName, description);
 		}
 	}
