@@ -43,6 +43,38 @@ namespace IdeHost
         }
 
         /// <summary>
+        /// project.cbx [optionset category property value]: opens the project (a new one when the
+        /// file does not exist); with arguments, sets the property in the named option set of the
+        /// project's folder, attaches the set to the project and saves both; then lists the
+        /// project's file and option sets as read back from their files.
+        /// </summary>
+        public static int OptionSets(string[] args)
+        {
+            string path = Path.GetFullPath(args[0]);
+            IProjectNode project = Project.getProject(path) ?? Project.getProject("<project/>", path);
+            if (args.Length >= 5)
+            {
+                CBuilderOptionset optionset = CBuilderOptionsetManager.getOptionset(CBuilderOptionsetManager.getOptionsetUrl(args[1], new java.io.File(project.getProjectPath())));
+                if (!new java.io.File(optionset.getFilename()).exists())
+                    optionset = ((CBuilderOptionsetManager)CBuilderOptionsetManager.getInstance(project)).addOptionset(args[1], args[1] + " options", IOptionsetManager.OPTIONSET_LOCATION_LOCAL);
+                optionset.setProperty(args[2], args[3], args[4]);
+                CBuilderOptionsetManager.addOptionsetToNode(project, optionset);
+                project.save();
+            }
+            Console.WriteLine(File.ReadAllText(path));
+            foreach (CBuilderOptionset optionset in CBuilderOptionsetManager.getOptionsetsOfNode(Project.getProject(path)))
+            {
+                Console.WriteLine("optionset {0} ({1}):", optionset.getName(), optionset.getFilename());
+                for (java.util.Iterator keys = optionset.getProperties().keySet().iterator(); keys.hasNext(); )
+                {
+                    NodePropertyDescriptor key = (NodePropertyDescriptor)keys.next();
+                    Console.WriteLine("  {0}.{1} = {2}", key.getCategory(), key.getProperty(), optionset.getProperty(key.getCategory(), key.getProperty()));
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// Turns each option the parser reads into an option of the settings, and lists it.
         /// </summary>
         public class SettingsListener : ToolCmdLineParserListener

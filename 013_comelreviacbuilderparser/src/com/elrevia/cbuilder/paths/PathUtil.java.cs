@@ -169,9 +169,9 @@ namespace com.elrevia.cbuilder.paths
         private static string getLastSubpath(java.io.File file)
         {
             string str;
-            // The search starts one character before the end, so a trailing backslash such as the
-            // one in "c:\" is kept as part of the last segment rather than splitting on it.
-            int ch = file.ToString().Length < 2 ? -1 : file.ToString().LastIndexOf('\\', (file.ToString().Length - 2));
+            // The search starts one character before the end, so a trailing separator such as the
+            // backslash in "c:\" is kept as part of the last segment rather than splitting on it.
+            int ch = file.ToString().Length < 2 ? -1 : file.ToString().LastIndexOfAny(new char[] { '\\', java.io.File.separatorChar }, (file.ToString().Length - 2));
             if (ch == -1)
                 str = file.ToString();
             else

@@ -1,0 +1,46 @@
+using System.IO;
+using com.elrevia.cbuilder.node;
+using Xunit;
+
+namespace Elrevia.Tests.P014
+{
+    public class OptionsetTests
+    {
+        static string NewFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "P014-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void AProjectsOptionSetsAreWrittenWithItAndReadBack()
+        {
+            string path = Path.Combine(NewFolder(), "hello.cbx");
+            IProjectNode project = Project.getProject("<project/>", path);
+            project.setProperty("sys", "type", "console");
+            CBuilderOptionset optionset = ((CBuilderOptionsetManager)CBuilderOptionsetManager.getInstance(project)).addOptionset("debug", "debug options", IOptionsetManager.OPTIONSET_LOCATION_LOCAL);
+            optionset.setProperty("compiler", "optimize", "Od");
+            CBuilderOptionsetManager.addOptionsetToNode(project, optionset);
+            project.save();
+
+            IProjectNode read = Project.getProject(path);
+            Assert.Equal("console", read.getProperty("sys", "type"));
+            CBuilderOptionset[] optionsets = CBuilderOptionsetManager.getOptionsetsOfNode(read);
+            Assert.Single(optionsets);
+            optionsets[0].revert();
+            Assert.Equal("debug options", optionsets[0].getDescription());
+            Assert.Equal("Od", optionsets[0].getProperty("compiler", "optimize", null));
+        }
+
+        [Fact]
+        public void AValueEqualToItsDefaultIsNotStored()
+        {
+            IProjectNode project = Project.getProject("<project/>", Path.Combine(NewFolder(), "p.cbx"));
+            project.setProperty("compiler", "warnings", "all", "none");
+            project.setProperty("compiler", "warnings", "none", "none");
+            Assert.Null(project.getProperty("compiler", "warnings"));
+            Assert.DoesNotContain("warnings", project.getXML());
+        }
+    }
+}
