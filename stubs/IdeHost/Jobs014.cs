@@ -75,6 +75,52 @@ namespace IdeHost
         }
 
         /// <summary>
+        /// toolset tool ["command line"]: opens the tool's settings pages as the project options
+        /// dialog does, with the command line typed into its command line page first, each page in
+        /// a window under Xvfb; lists what each page shows, and the command line of the settings.
+        /// </summary>
+        public static int SettingsPages(string[] args)
+        {
+            BuildOptionExplorer explorer = StartExplorer();
+            BuildTool tool = explorer.getBuildTool(args[0], args[1]);
+            IProjectNode project = explorer.createProjectNode("<project/>", Path.GetFullPath("pages.cbx"));
+            SettingsManager settingsManager = explorer.createSettingsManager();
+            ToolOptionsPageHost host = settingsManager.getHost(project, explorer.get_BOEBuildConfiguration(project), explorer.get_BOETargetPlatform(project), tool.getToolset(), tool);
+            if (args.Length > 2)
+                settingsManager.setCommandLine(host, args[2], new string[0], null);
+            foreach (ToolOptionPageInfo info in explorer.getToolOptionPages(host))
+            {
+                ToolOptionPage page = info.createPage(host);
+                page.initialize();
+                using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
+                {
+                    System.Windows.Forms.Control control = page.getPageComponent();
+                    form.Text = info.getTitle();
+                    control.Dock = System.Windows.Forms.DockStyle.Fill;
+                    form.Controls.Add(control);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Console.WriteLine("page {0}:", info.getTitle());
+                    ListControls(control, "  ");
+                }
+            }
+            Console.WriteLine("command line: {0}", explorer.getCommandLineFor(host));
+            return 0;
+        }
+
+        private static void ListControls(System.Windows.Forms.Control parent, string indent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                string state = c is System.Windows.Forms.CheckBox ? (((System.Windows.Forms.CheckBox)c).Checked ? " [x]" : " [ ]")
+                    : c is System.Windows.Forms.RadioButton ? (((System.Windows.Forms.RadioButton)c).Checked ? " (x)" : " ( )") : "";
+                if (c.Text.Length > 0 || state.Length > 0)
+                    Console.WriteLine("{0}{1} {2}{3}", indent, c.GetType().Name, c.Text, state);
+                ListControls(c, indent + "  ");
+            }
+        }
+
+        /// <summary>
         /// Turns each option the parser reads into an option of the settings, and lists it.
         /// </summary>
         public class SettingsListener : ToolCmdLineParserListener

@@ -28,6 +28,7 @@ namespace IdeHost
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },
             new object[] { "cpp-cmdline", "toolset tool \"command line\": read a command line into the tool's options and write the tool's command line from them (014)", (Job)Jobs014.ToolCommandLine },
             new object[] { "cpp-optionset", "project.cbx [optionset category property value]: set a property of a project's option set and save; list the project and its option sets from their files (014)", (Job)Jobs014.OptionSets },
+            new object[] { "cpp-options", "toolset tool [\"command line\"]: open the tool's settings pages under Xvfb with the command line set, list what they show and the command line (014)", (Job)Jobs014.SettingsPages },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
             new object[] { "together-registrator", "metaclass language: the best match of a priority registrator (038)", (Job)JobsModeling.Registrator },

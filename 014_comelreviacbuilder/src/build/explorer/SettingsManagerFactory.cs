@@ -12,7 +12,7 @@ namespace com.elrevia.cbuilder.build.explorer
  	/// </summary>
  	public class SettingsManagerFactory
 	{
-		private static ISettingsManagerFactory factory;
+		private static ISettingsManagerFactory factory = new BOESettingsManager.SettingsManagerFactory();
 
 		public static void RegisterSettingsManagerFactory(ISettingsManagerFactory fact)
 		{
