@@ -34,6 +34,22 @@ namespace Elrevia.Tests.P014
         }
 
         [Fact]
+        public void AFileNodesPropertiesAreWrittenUnderItsFileApartFromTheProjects()
+        {
+            string dir = NewFolder();
+            IProjectNode project = Project.getProject("<project/>", Path.Combine(dir, "p.cbx"));
+            IFileNode file = project.createFileNode(Path.Combine(dir, "main.cpp"));
+            file.setProperty("compiler", "optimize", "O2");
+            project.setProperty("compiler", "optimize", "Od");
+
+            var doc = project.getXmlDocument();
+            Assert.Equal("Od", ((System.Xml.XmlElement)doc.SelectSingleNode("/project/property")).GetAttribute("value"));
+            var fileElement = (System.Xml.XmlElement)doc.SelectSingleNode("/project/file");
+            Assert.Equal("main.cpp", fileElement.GetAttribute("path"));
+            Assert.Equal("O2", ((System.Xml.XmlElement)fileElement.SelectSingleNode("property")).GetAttribute("value"));
+        }
+
+        [Fact]
         public void AValueEqualToItsDefaultIsNotStored()
         {
             IProjectNode project = Project.getProject("<project/>", Path.Combine(NewFolder(), "p.cbx"));
