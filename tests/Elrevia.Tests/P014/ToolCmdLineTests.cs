@@ -33,6 +33,20 @@ namespace Elrevia.Tests.P014
         }
 
         [Fact]
+        public void AFolderWithABlankStaysOneArgumentAndIsWrittenQuoted()
+        {
+            var parser = new ToolCmdLineParser();
+            BuildTool tool = LoadCompiler(parser);
+            Settings settings = SettingsFactory.newSettings(tool, "test");
+            parser.addListener(new Jobs014.SettingsListener(settings));
+            parser.parse("-I\"my dir;lib\" -v", new string[0]);
+
+            Assert.Equal(new[] { "my dir", "lib" }, ((FileListOptionArg)settings.getOption("include").getOptionArg()).getFiles());
+            IProjectNode project = Project.getProject("<project/>", Path.GetFullPath("test.cbx"));
+            Assert.Equal("-v -I\"my dir\";lib", tool.getCompleteCommandLine(settings, project, null, null, 6, null));
+        }
+
+        [Fact]
         public void AnUnknownToolsetOrToolIsAnError()
         {
             var parser = new ToolCmdLineParser();
