@@ -172,11 +172,8 @@ namespace IdeHost
             return Environment.ExpandEnvironmentVariables(str);
         }
 
-        public readonly ArrayList Messages = new ArrayList();
-
         public void outputMessage(string message)
         {
-            Messages.Add(message);
         }
 
         public void showHelp(string helpContext)

@@ -21,7 +21,8 @@ namespace com.elrevia.cbuilder.node
 			int dot = name.LastIndexOf('.');
 			return dot < 0 ? name : name.Substring(0, dot);
 		}
-			/// <summary>
+
+		/// <summary>
 		/// The node's ID, or -1 for no node.
 		/// </summary>
 		public static int getUniqueID(INode node)

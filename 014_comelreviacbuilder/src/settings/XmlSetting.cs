@@ -6,7 +6,7 @@ namespace com.elrevia.cbuilder.settings
 	public class XmlSetting
 	{
 		/// <summary>
-		/// Orders stored properties by category, then name.
+		/// Orders stored properties as NodePropertyDescriptor does: node ID, category, then name.
 		/// </summary>
 		public class PropertyComparator : java.util.Comparator
 		{
