@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Types;
 
-using HWND = Elrevia.Vcl.Windows.HWND;
+using HWND = Elrevia.Vcl.Windows.HWNDAttribute;
 
 namespace Elrevia.Vcl.Controls 
 {

@@ -76,6 +76,15 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
+        /// Raises the last Windows error when a Windows call returned false; else hands its result on.
+        /// </summary>
+        public static Elrevia.Delphi.LongBool Win32Check(Elrevia.Delphi.LongBool RetVal)
+        {
+            if (RetVal == 0) RaiseLastOSError();
+            return RetVal;
+        }
+
+        /// <summary>
         /// Raises the division-by-zero error (TComplex's division and inverse).
         /// </summary>
         public static void ZeroDivideError()
