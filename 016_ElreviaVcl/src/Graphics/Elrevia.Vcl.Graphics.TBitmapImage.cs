@@ -35,13 +35,13 @@ namespace Elrevia.Vcl.Graphics
 			{
 				// The bitmap is deselected from any device context first, because GDI does not
 				// delete a bitmap that is still selected into one.
-				Unit.DeselectBitmap(FDIBHandle);
+				Unit.DoFreeBitmapCanvases(FDIBHandle);
 				Elrevia.Vcl.Windows.Unit.DeleteObject(FDIBHandle);
 				FDIBHandle = 0u;
 			}
 			if (FHandle != 0u)
 			{
-				Unit.DeselectBitmap(FHandle);
+				Unit.DoFreeBitmapCanvases(FHandle);
 				Elrevia.Vcl.Windows.Unit.DeleteObject(FHandle);
 				if (FHandle == FDIBHandle)
 				{
@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Graphics
 			}
 			if (FMaskHandle != 0u)
 			{
-				Unit.DeselectBitmap(FMaskHandle);
+				Unit.DoFreeBitmapCanvases(FMaskHandle);
 				Elrevia.Vcl.Windows.Unit.DeleteObject(FMaskHandle);
 				FMaskHandle = 0u;
 			}

@@ -13,6 +13,8 @@ namespace Elrevia.Vcl.Graphics
 
 		public TBrushStyle Style;
 
+		public TBitmap Bitmap;
+
 		protected internal override TColor GetColor()
 		{
 			return Color;

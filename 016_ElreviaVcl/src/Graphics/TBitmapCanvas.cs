@@ -14,6 +14,10 @@ namespace Elrevia.Vcl.Graphics
 	/// </summary>
 	internal class TBitmapCanvas : TCanvas
 	{
+		internal TBitmap FMDCBitmap;
+
+		internal TBitmapDC xe;
+
 		internal void FreeContext()
 		{
 			if (xe.Handle != 0)
@@ -33,7 +37,7 @@ namespace Elrevia.Vcl.Graphics
 					Elrevia.Vcl.Windows.Unit.DeleteDC(unchecked((uint)xe.Handle));
 					// Once released, this canvas leaves the shared list that CreateHandle added it
 					// to.
-					Unit.dak.Remove(this);
+					Unit.BitmapCanvasList.Remove(this);
 				}
 				finally
 				{
@@ -45,24 +49,24 @@ namespace Elrevia.Vcl.Graphics
 		protected internal override void CreateHandle()
 		{
 			// With no bitmap attached, no context is created and the handle stays unset.
-			if (xd != null)
+			if (FMDCBitmap != null)
 			{
 				Lock();
 				try
 				{
-					xd.HandleNeeded();
-					Unit.djw(xd.wr.a);
-					xd.PaletteNeeded();
+					FMDCBitmap.HandleNeeded();
+					Unit.DoFreeBitmapCanvases(FMDCBitmap.FImage.FHandle);
+					FMDCBitmap.PaletteNeeded();
 					// Passing 0 makes a memory context compatible with the screen.
 					xe.Handle = ((int)(Elrevia.Vcl.Windows.Unit.CreateCompatibleDC(0)));
 					// A bitmap with a zero handle is not selected, and OldBitmap is set to 0 so
 					// FreeContext skips the restore.
-					if (xd.wr.a != 0)
-						xe.OldBitmap = Elrevia.Vcl.Windows.Unit.SelectObject(unchecked((uint)xe.Handle), xd.wr.a);
+					if (FMDCBitmap.FImage.FHandle != 0)
+						xe.OldBitmap = Elrevia.Vcl.Windows.Unit.SelectObject(unchecked((uint)xe.Handle), FMDCBitmap.FImage.FHandle);
 					else
 						xe.OldBitmap = 0;
 					Handle = unchecked((uint)xe.Handle);
-					Unit.dak.Add(this);
+					Unit.BitmapCanvasList.Add(this);
 				}
 				finally
 				{
@@ -74,7 +78,7 @@ namespace Elrevia.Vcl.Graphics
 		public TBitmapCanvas(TBitmap ABitmap)
 		{
 			xe = new TBitmapDC();
-			xd = ABitmap;
+			FMDCBitmap = ABitmap;
 		}
 
 		public override void Dispose()
@@ -105,6 +109,8 @@ namespace Elrevia.Vcl.Graphics
 				FClassParent = TCanvas.eq.cjq;
 			}
 
+			internal static fe cke;
+
 			static fe()
 			{
 				cke = new fe();
@@ -112,7 +118,7 @@ namespace Elrevia.Vcl.Graphics
 					typeof(TBitmapCanvas).TypeHandle);
 			}
 
-			public override Object __n44d8890f883820620ec58307(TBitmap ABitmap)
+			public virtual Object __n44d8890f883820620ec58307(TBitmap ABitmap)
 			{
 				return new TBitmapCanvas(ABitmap);
 			}

@@ -39,8 +39,8 @@ namespace Elrevia.Vcl.Graphics
         } //class MetaClass
 
         /// <summary>
-        /// Runs the Unit class constructor first, because the constructor reads Unit.daa and
-        /// Unit.b.
+        /// Runs the Unit class constructor first, because the constructor reads Unit.GBrushList and
+        /// Unit.CreateDefaultBrush.
         /// </summary>
         static TBrush() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.Graphics
         {
             // Brush data comes from the shared cache, so brushes with equal settings share one
             // native brush.
-            wo = Unit.daa.EnterResource(Unit.b());
+            wo = Unit.GBrushList.EnterResource(Unit.CreateDefaultBrush());
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Graphics
             Lock();
             try
             {
-                TResData Res = Unit.daa.EnterResource(Info);
+                TResData Res = Unit.GBrushList.EnterResource(Info);
                 // Changed fires only when the cache returns a different entry than the one held
                 // now.
                 if (!object.Equals(Res, wo))
@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.Graphics
         {
             // Starts from default data, not a copy, so setting a bitmap resets color and style to
             // their defaults.
-            TBrushData NewInfo = Unit.b();
+            TBrushData NewInfo = Unit.CreateDefaultBrush();
             NewInfo.Bitmap = Value;
             SetData(NewInfo);
         }
@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.Graphics
             // native brush.
             if (Info.Handle == 0)
             {
-                Unit.daa.Lock();
+                Unit.GBrushList.Lock();
                 try
                 {
                     if (Info.Handle == 0)
@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Graphics
                 } 
                 finally
                 {
-                    Unit.daa.Unlock();
+                    Unit.GBrushList.Unlock();
                 }
             } //if (Info.Handle == 0) then
             return (System.UInt32)Info.Handle;
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Graphics
         {
             // Always builds from default data, so color, style and bitmap are dropped; unlike the
             // pen, assigning the same handle again is not skipped.
-            TBrushData NewInfo = Unit.b();
+            TBrushData NewInfo = Unit.CreateDefaultBrush();
             NewInfo.BrushHandle = Value;
             SetData(NewInfo);
         }

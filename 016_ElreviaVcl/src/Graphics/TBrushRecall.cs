@@ -26,18 +26,20 @@ namespace Elrevia.Vcl.Graphics
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class fs : TRecall.__n6f1eea14fce63513f40303e5
+		public class fs : TRecall.MetaTRecall
 		{
 			public fs()
 			{
 				FInstanceTypeHandle = typeof(TBrushRecall).TypeHandle;
-				FClassParent = TRecall.__n6f1eea14fce63513f40303e5.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TRecall.MetaTRecall.adm;
 			}
 
 			/// <summary>
 			/// Stores the single class-reference instance in cks, then makes sure TBrushRecall's
 			/// own static setup has run.
 			/// </summary>
+			internal static fs cks;
+
 			static fs()
 			{
 				cks = new fs();
@@ -45,7 +47,7 @@ namespace Elrevia.Vcl.Graphics
 					typeof(TBrushRecall).TypeHandle);
 			}
 
-			public override Object __n44d8890f883820620ec58307(TBrush ABrush)
+			public virtual Object __n44d8890f883820620ec58307(TBrush ABrush)
 			{
 				return new TBrushRecall(ABrush);
 			}

@@ -48,9 +48,13 @@ namespace Elrevia.Vcl.Graphics
             }
         } //class MetaClass
 
+        internal TColor wl;
+        internal int wm;
+        internal IChangeNotifier wn;
+
         /// <summary>
         /// Runs the Unit class constructor before any font is built, because the constructor reads
-        /// Unit.czy, Unit.DefFontData and Unit.czr.
+        /// Unit.GFontList, Unit.DefFontData and Unit.DeviceLogPixels.
         /// </summary>
         static TFont() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 
@@ -202,11 +206,11 @@ namespace Elrevia.Vcl.Graphics
         {
             // Font data is taken from the shared resource cache, so fonts with equal settings hold
             // the same data object and its single native handle.
-            wo = Unit.czy.EnterResource(Unit.DefFontData);
+            wo = Unit.GFontList.EnterResource(Unit.DefFontData);
             // Font color lives on the object itself, not in the shared font data, so two fonts may
             // share one cached resource while having different colors.
             wl = unchecked((TColor)(System.Int32)0xFF000008);
-            wm = Unit.czr;
+            wm = Unit.DeviceLogPixels;
         }
 
         /// <summary>
@@ -265,7 +269,7 @@ namespace Elrevia.Vcl.Graphics
         /// </summary>
         internal void SetData(TFontData Info)
         {
-            TResData Res = Unit.czy.EnterResource(Info);
+            TResData Res = Unit.GFontList.EnterResource(Info);
             if (!object.Equals(Res, wo))
             {
                 wo = Res;
@@ -292,7 +296,7 @@ namespace Elrevia.Vcl.Graphics
             // stops two threads that both saw zero from each creating a handle.
             if (Info.Handle == 0)
             {
-                Unit.czy.Lock();
+                Unit.GFontList.Lock();
                 try
                 {
                     if (Info.Handle == 0)
@@ -345,7 +349,7 @@ namespace Elrevia.Vcl.Graphics
                     } //if (Info.Handle == 0) then
                 } finally
                 {
-                    Unit.czy.Unlock();
+                    Unit.GFontList.Unlock();
                 }
             } //if (Info.Handle == 0) then
             return (uint)Info.Handle;
@@ -413,7 +417,7 @@ namespace Elrevia.Vcl.Graphics
             // from the given handle and cached.
             if (Handle != Value)
             {
-                TFontData NewInfo = Unit.djv(Value);
+                TFontData NewInfo = Unit.GetFontData(Value);
                 SetData(NewInfo);
             }
         }

@@ -26,18 +26,20 @@ namespace Elrevia.Vcl.Graphics
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class fq : TRecall.__n6f1eea14fce63513f40303e5
+		public class fq : TRecall.MetaTRecall
 		{
 			public fq()
 			{
 				FInstanceTypeHandle = typeof(TFontRecall).TypeHandle;
-				FClassParent = TRecall.__n6f1eea14fce63513f40303e5.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TRecall.MetaTRecall.adm;
 			}
 
 			/// <summary>
 			/// Stores the single class-reference instance in ckq, then makes sure TFontRecall's own
 			/// static setup has run.
 			/// </summary>
+			internal static fq ckq;
+
 			static fq()
 			{
 				ckq = new fq();
@@ -45,7 +47,7 @@ namespace Elrevia.Vcl.Graphics
 					typeof(TFontRecall).TypeHandle);
 			}
 
-			public override Object __n44d8890f883820620ec58307(TFont AFont)
+			public virtual Object __n44d8890f883820620ec58307(TFont AFont)
 			{
 				return new TFontRecall(AFont);
 			}

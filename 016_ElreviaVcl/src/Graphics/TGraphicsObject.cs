@@ -42,6 +42,10 @@ namespace Elrevia.Vcl.Graphics {
             }
         } //class MetaClass
 
+        internal TResData wo;
+        internal object wp;
+        internal Elrevia.Vcl.Classes.TNotifyEvent a;
+
         static TGraphicsObject() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 
         /// <exclude/>

@@ -169,7 +169,7 @@ namespace Elrevia.Vcl.Graphics
 
 			if (vw == null)
 				NewImage();
-			else if (((TSharedImage)vw).a > 1)
+			else if (vw.RefCount > 1)
 			{
 				temp = new TMetafileImage();
 				if (vw.a != 0)
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.Graphics
 
 			TMetafileImage temp = vw;
 			// With Inch at zero, the height comes from the header's device-to-millimetre ratio;
-			// otherwise from hundredths of a millimetre and Unit.czr, 2540 hundredths being one
+			// otherwise from hundredths of a millimetre and Unit.DeviceLogPixels, 2540 hundredths being one
 			// inch.
 			if (temp.xh == 0)
 				if (temp.a == 0)
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Graphics
 					return Elrevia.Vcl.Windows.Unit.MulDiv(temp.c, header.szlDevice.cy, header.szlMillimeters.cy * 100);
 				}
 			else
-				return Elrevia.Vcl.Windows.Unit.MulDiv(temp.c, Unit.czr, 2540);
+				return Elrevia.Vcl.Windows.Unit.MulDiv(temp.c, Unit.DeviceLogPixels, 2540);
 		}
 
 		[return: HPALETTE]
@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.Graphics
 					if (NumPalEntries > 256)
 						NumPalEntries = NumPalEntries & 255;
 
-					Unit.a(vw.xg);
+					Unit.DeletePalette(vw.xg);
 					// 768 is 0x300, the palette version number that CreatePalette expects in a
 					// logical palette.
 					LogPalette.palVersion = 768;
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Graphics
 					return Elrevia.Vcl.Windows.Unit.MulDiv(temp.b, header.szlDevice.cx, header.szlMillimeters.cx * 100);
 				}
 			else
-				return Elrevia.Vcl.Windows.Unit.MulDiv(temp.b, Unit.czr, 2540);
+				return Elrevia.Vcl.Windows.Unit.MulDiv(temp.b, Unit.DeviceLogPixels, 2540);
 
 		}
 
@@ -338,7 +338,7 @@ namespace Elrevia.Vcl.Graphics
 					MMHeight = Elrevia.Vcl.Windows.Unit.MulDiv(Value, header.szlMillimeters.cy * 100, header.szlDevice.cy);
 				}
 			else
-				MMHeight = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 2540, Unit.czr);
+				MMHeight = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 2540, Unit.DeviceLogPixels);
 		}
 
 		protected internal override void SetTransparent(bool Value)
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.Graphics
 					MMWidth = Elrevia.Vcl.Windows.Unit.MulDiv(Value, header.szlMillimeters.cx * 100, header.szlDevice.cx);
 				}
 			else
-				MMWidth = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 2540, Unit.czr);
+				MMWidth = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 2540, Unit.DeviceLogPixels);
 		}
 
 		/// <summary>

@@ -40,9 +40,11 @@ namespace Elrevia.Vcl.Graphics
             }
         } //class MetaClass
 
+        internal TPenMode wq;
+
         /// <summary>
-        /// Runs the Unit class constructor first, because the constructor reads Unit.czz and
-        /// Unit.a.
+        /// Runs the Unit class constructor first, because the constructor reads Unit.GPenList and
+        /// Unit.CreateDefaultPen.
         /// </summary>
         static TPen() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 
@@ -111,7 +113,7 @@ namespace Elrevia.Vcl.Graphics
         /// </summary>
         public TPen()
         {
-            wo = Unit.czz.EnterResource(Unit.a());
+            wo = Unit.GPenList.EnterResource(Unit.CreateDefaultPen());
             // Mode lives on the pen itself, not in the cached pen data, so it is kept apart from
             // color and style and copied separately in Assign.
             wq = TPenMode.pmCopy;
@@ -161,7 +163,7 @@ namespace Elrevia.Vcl.Graphics
             Lock();
             try
             {
-                TResData Res = Unit.czz.EnterResource(Info);
+                TResData Res = Unit.GPenList.EnterResource(Info);
                 // Changed fires only when the cache returns a different entry than the one held
                 // now.
                 if (!object.Equals(Res, wo))
@@ -200,14 +202,14 @@ namespace Elrevia.Vcl.Graphics
             // pen.
             if (Info.PenHandle == 0)
             {
-                Unit.czz.Lock();
+                Unit.GPenList.Lock();
                 try
                 {
                     if (Info.PenHandle == 0)
                     {
                         // Style is mapped through a lookup table indexed by the enum's byte value,
                         // so the table order must follow TPenStyle.
-                        LogPen.lopnStyle = Unit.dae[(System.Byte)Info.Style];
+                        LogPen.lopnStyle = Unit.DecodeTable1[(System.Byte)Info.Style];
                         LogPen.lopnWidth.X = Info.Width;
                         LogPen.lopnColor = (System.UInt32)Unit.ColorToRGB(Info.Color);
                         Info.PenHandle = Windows.Unit.CreatePenIndirect(ref LogPen);
@@ -215,7 +217,7 @@ namespace Elrevia.Vcl.Graphics
                 } 
                 finally
                 {
-                    Unit.czz.Unlock();
+                    Unit.GPenList.Unlock();
                 }
             } //if (Info.Handle == 0) then
             // The created handle is stored as PenHandle but read back through Handle, so both must
@@ -230,7 +232,7 @@ namespace Elrevia.Vcl.Graphics
             // used, dropping color, style and width.
             if (Value != Handle)
             {
-                TPenData NewInfo = Unit.a();
+                TPenData NewInfo = Unit.CreateDefaultPen();
                 NewInfo.PenHandle = Value;
                 SetData(NewInfo);
             }

@@ -26,18 +26,20 @@ namespace Elrevia.Vcl.Graphics
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class fr : TRecall.__n6f1eea14fce63513f40303e5
+		public class fr : TRecall.MetaTRecall
 		{
 			public fr()
 			{
 				FInstanceTypeHandle = typeof(TPenRecall).TypeHandle;
-				FClassParent = TRecall.__n6f1eea14fce63513f40303e5.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TRecall.MetaTRecall.adm;
 			}
 
 			/// <summary>
 			/// Stores the single class-reference instance in ckr, then makes sure TPenRecall's own
 			/// static setup has run.
 			/// </summary>
+			internal static fr ckr;
+
 			static fr()
 			{
 				ckr = new fr();
@@ -45,7 +47,7 @@ namespace Elrevia.Vcl.Graphics
 					typeof(TPenRecall).TypeHandle);
 			}
 
-			public override Object __n44d8890f883820620ec58307(TPen APen)
+			public virtual Object __n44d8890f883820620ec58307(TPen APen)
 			{
 				return new TPenRecall(APen);
 			}

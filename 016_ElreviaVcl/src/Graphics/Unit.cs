@@ -269,9 +269,9 @@ using Elrevia.Vcl.Registry;
     internal static uint GStandardIcon;
     internal static object GetDCLock;
     internal static TResHandleWrapper StdPaletteWrapper;
+    internal static TResourceManager GFontList;
     internal static TResourceManager GPenList;
     internal static TResourceManager GBrushList;
-    internal static TResourceManager GPaletteList;
     internal static TThreadList CanvasList;
 
     internal static readonly TIdentMapEntry[] ColorMap =  {
@@ -433,12 +433,12 @@ using Elrevia.Vcl.Registry;
       int i = 0;
       TList canvases = CanvasList.LockList();
       try {
-        for(; i < canvases.Count; i++) ((TCanvas)canvases.get_Items(i)).Lock();
+        for(; i < canvases.Count; i++) ((TCanvas)canvases[i]).Lock();
+        PenPaletteChanged(GPenList);
         PenPaletteChanged(GBrushList);
-        PenPaletteChanged(GPaletteList);
       } finally {
         for(int j = 0; j < i; j++) {
-          ((TCanvas)canvases.get_Items(j)).Unlock();
+          ((TCanvas)canvases[j]).Unlock();
         }
         CanvasList.UnlockList();
       }
@@ -574,7 +574,7 @@ using Elrevia.Vcl.Registry;
       }
     }
 
-     private static TPenData CreateDefaultPen() {
+    internal static TPenData CreateDefaultPen() {
       TPenData result = new TPenData();
       result.Color = clBlack;
       result.Width = 1;
@@ -582,7 +582,7 @@ using Elrevia.Vcl.Registry;
       return result;
     }
     
-    private static TBrushData CreateDefaultBrush() {
+    internal static TBrushData CreateDefaultBrush() {
       TBrushData result = new TBrushData();
       result.Color = clWhite;
       result.Style = TBrushStyle.bsSolid;
@@ -940,7 +940,7 @@ using Elrevia.Vcl.Registry;
       // header is filled in here and written back before GetDIBits reads it.
       BInfo = (Windows.tagBITMAPINFO)Marshal.PtrToStructure(BitmapInfo, 
            typeof(Windows.tagBITMAPINFO));
-      BInfo.__nc8d204cec111633a37a5c28c();
+      BInfo.__Initialize__();
       GetDIBHeader(Bitmap, ref BInfo.bmiHeader, Options);
       OldPal = 0;
       MemDC = Windows.Unit.CreateCompatibleDC(0);
@@ -971,10 +971,10 @@ using Elrevia.Vcl.Registry;
     internal static ushort GetFormatIndex(TStream Stream) {
       int Size = 4;
       ushort Result;
-      uint value = 0;
+      int value = 0;
       Stream.ReadBuffer(
       	ref value, Size);
-      Result = Windows.Unit.HiWord(value);
+      Result = Windows.Unit.HiWord((uint)value);
       Stream.Seek(-Size, TSeekOrigin.soCurrent);
       return Result;
     }
@@ -1001,7 +1001,7 @@ using Elrevia.Vcl.Registry;
       TList Canvases = BitmapCanvasList.LockList();
       try {
         for(I = Canvases.Count - 1; I >= 0; I--) {
-          Canvas = Canvases.get_Items(I) as TBitmapCanvas;
+          Canvas = Canvases[I] as TBitmapCanvas;
           if(Canvas.TryLock()) {
             try {
               Canvas.FreeContext();
@@ -1026,7 +1026,7 @@ using Elrevia.Vcl.Registry;
         TList Canvases = BitmapCanvasList.LockList();
         try {
           for(I = Canvases.Count - 1; I >= 0; I--) {
-            Canvas = Canvases.get_Items(I) as TBitmapCanvas;
+            Canvas = Canvases[I] as TBitmapCanvas;
             if(Canvas.FMDCBitmap != null && 
                 Canvas.FMDCBitmap.FImage.FHandle == Value) Canvas.FreeContext();
           }
@@ -1129,8 +1129,8 @@ using Elrevia.Vcl.Registry;
       int I;
 
       for(I = GetFileFormats().Count - 1; I >= 0; I--)
-        if(TGraphic.ClassName(((TFileFormat)GetFileFormats().get_Items(I)).GraphicClass) == TGraphic.ClassName(GraphicClass))
-          return  ((TFileFormat)GetFileFormats().get_Items(I)).Extension;
+        if(TGraphic.ClassName(((TFileFormat)GetFileFormats()[I]).GraphicClass) == TGraphic.ClassName(GraphicClass))
+          return  ((TFileFormat)GetFileFormats()[I]).Extension;
       return "";
     }
 
@@ -1220,7 +1220,7 @@ using Elrevia.Vcl.Registry;
       try {
         GBrushPatterns.Free(); FileFormats.Free();
         ClipboardFormats.Free(); BitmapCanvasList.Free(); CanvasList.Free(); 
-        GPenList.Free(); GBrushList.Free(); GPaletteList.Free();
+        GFontList.Free(); GPenList.Free(); GBrushList.Free();
         TObjectHelper.Free(GetDCLock); 
         StdPaletteWrapper.Free();
       } finally {
@@ -1242,9 +1242,9 @@ using Elrevia.Vcl.Registry;
        GStandardIcon = Windows.Unit.LoadIcon(0, Windows.Unit.IDI_APPLICATION);
        
        InitFontSubst();
+       GFontList = new TResourceManager();
        GPenList = new TResourceManager();
        GBrushList = new TResourceManager();
-       GPaletteList = new TResourceManager();
        GBrushPatterns = new TPatternManager();
        BitmapCanvasList = new TThreadList();
        CanvasList = new TThreadList();

@@ -38,21 +38,21 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     
     internal void CreatePen() {
         Windows.Unit.SelectObject(wb, Pen.GetHandle());
-        // The pen mode is translated through the Unit.dah table and set as the context's mix mode.
-        Windows.Unit.SetROP2(wb, (int)Unit.dah[(int)(byte)Pen.Mode]);
+        // The pen mode is translated through the Unit.DecodeTable4 table and set as the context's mix mode.
+        Windows.Unit.SetROP2(wb, (int)Unit.DecodeTable4[(int)(byte)Pen.Mode]);
     }
     
     /// <summary>
     /// Runs only when there is a handle and at least one of the font, pen or brush bits is set. It
-    /// selects the Unit.czs, czt and czu objects back into the context and clears those three bits.
+    /// selects the stock pen, brush and font (Unit.StockBlackPen, StockNullBrush, GSystemFont) back into the context and clears those three bits.
     /// The next RequiredState therefore selects the current font, pen and brush again.
     /// </summary>
     internal void DeselectHandles() {
         if ((wb != (uint)0) && ((byte)wc != ((byte)wc & ~ ((byte)(TCanvasState.csFontValid) | (byte)(TCanvasState.csPenValid) | (byte)(TCanvasState.csBrushValid)))))
         {
-            Windows.Unit.SelectObject(wb, Unit.czs);
-            Windows.Unit.SelectObject(wb, Unit.czt);
-            Windows.Unit.SelectObject(wb, Unit.czu);
+            Windows.Unit.SelectObject(wb, Unit.StockBlackPen);
+            Windows.Unit.SelectObject(wb, Unit.StockNullBrush);
+            Windows.Unit.SelectObject(wb, Unit.GSystemFont);
             // Clears only the font, pen and brush bits. csHandleValid stays set.
             wc = (TCanvasState)((byte) ((byte)wc & ~ ((byte)(TCanvasState.csFontValid) | (byte)(TCanvasState.csPenValid) | (byte)(TCanvasState.csBrushValid))));
         }
@@ -126,7 +126,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     /// <summary>
     /// Font, pen and brush each get a change handler and this canvas as their OwnerLock. Copy mode
     /// starts at the same value as the CopyMode DefaultValue. No state bits are set, and the canvas
-    /// is added to Unit.dab.
+    /// is added to Unit.CanvasList.
     /// </summary>
     public TCanvas() {
         TPersistentHelper.Create(this);
@@ -141,16 +141,16 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
         wf.OwnerLock = this;
         wh = 13369376;
         wc = (TCanvasState)0;
-        Unit.dab.Add(this);
+        Unit.CanvasList.Add(this);
     }
     
     /// <summary>
-    /// Runs once. It removes the canvas from Unit.dab and sets the handle to zero through a(0).
+    /// Runs once. It removes the canvas from Unit.CanvasList and sets the handle to zero through a(0).
     /// Later calls do nothing.
     /// </summary>
     public virtual void Dispose() {
         if (!Disposed_) {
-            Unit.dab.Remove(this);
+            Unit.CanvasList.Remove(this);
             a(0);
             Disposed_ = true;
         }
@@ -303,8 +303,8 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
         Changing();
         RequiredState(TCanvasState.csHandleValid | TCanvasState.csBrushValid);
         // Color goes through as its raw value, without ColorToRGB. The fill style is translated
-        // through Unit.daf.
-        Windows.Unit.ExtFloodFill(wb, X, Y, (uint)(int)Color, (uint)Unit.daf[(int)(byte)FillStyle]);
+        // through Unit.DecodeTable2.
+        Windows.Unit.ExtFloodFill(wb, X, Y, (uint)(int)Color, (uint)Unit.DecodeTable2[(int)(byte)FillStyle]);
         Changed();
     }
     
@@ -418,13 +418,13 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
         // the pen position is left at X plus the text width.
         if (CanvasOrientation == TCanvasOrientation.coRightToLeft)
             X = X + TextWidth(Text) + 1;
-        Windows.Unit.ExtTextOut(wb, X, Y, wk, System.IntPtr.Zero, Text, (Text != null ? System.String.Copy(Text).Length : 0), null);
+        Windows.Unit.ExtTextOut(wb, X, Y, (uint)wk, System.IntPtr.Zero, Text, (Text != null ? System.String.Copy(Text).Length : 0), null);
         MoveTo(X + TextWidth(Text), Y);
         Changed();
     }
     
     /// <summary>
-    /// Each TTextFormat bit from tfBottom up to ordinal 17 is translated through Unit.dag and
+    /// Each TTextFormat bit from tfBottom up to ordinal 17 is translated through Unit.DecodeTable3 and
     /// combined into the DrawTextEx format. Bits at 32 or above are skipped.
     /// </summary>
     public void TextRect(ref TRect Rect, ref string Text, [DefaultParameterValue((TTextFormat)0)] TTextFormat TextFormat) {
@@ -433,7 +433,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
         i = TTextFormats.tfBottom;
         do {
             if (((byte)i < 32 ? (int)TextFormat & 1 << (byte)i : 0) != 0)
-                j = j | Unit.dag[(int)(byte)i];
+                j = j | Unit.DecodeTable3[(int)(byte)i];
             i = (TTextFormats)((byte)((byte)i + 1));
         } while ((byte)i != 18);
         // With tfModifyString, DrawTextEx may write into the text. The buffer gets room for 4
@@ -465,7 +465,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
             i = i | 2;
         if ((wk & 128) != 0 && CanvasOrientation == TCanvasOrientation.coRightToLeft)
             X = X + TextWidth(Text) + 1;
-        Windows.Unit.ExtTextOut(wb, X, Y, i, ref Rect, Text, (Text != null ? System.String.Copy(Text).Length : 0), null);
+        Windows.Unit.ExtTextOut(wb, X, Y, (uint)i, ref Rect, Text, (Text != null ? System.String.Copy(Text).Length : 0), null);
         Changed();
     }
     
@@ -685,7 +685,7 @@ public partial class TCanvas : System.MarshalByRefObject, System.IDisposable, El
     public void Dispatch(ref object Message) => TObjectHelper.Dispatch(this, ref Message);
     /// <summary>
     /// Makes sure the Graphics unit's static initialization has run before any canvas is used,
-    /// since the constructor relies on Unit.dab.
+    /// since the constructor relies on Unit.CanvasList.
     /// </summary>
     static TCanvas() {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);

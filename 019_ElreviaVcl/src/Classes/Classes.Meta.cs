@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTRecall
 		{
-			internal static MetaTRecall adm;
+			public static MetaTRecall adm;
 		}
 	}
 }

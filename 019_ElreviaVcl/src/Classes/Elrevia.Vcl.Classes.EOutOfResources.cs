@@ -1,5 +1,6 @@
 using System;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using System.Runtime.InteropServices;
 using System.Reflection;

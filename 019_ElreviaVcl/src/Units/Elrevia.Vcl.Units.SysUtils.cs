@@ -416,6 +416,7 @@ namespace Elrevia.Vcl.Units
         public static bool SameText(string S1, string S2) => CompareText(S1, S2) == 0;
         public static string AnsiUpperCase(string S) => (S ?? "").ToUpper(CultureInfo.CurrentCulture);
         public static string AnsiLowerCase(string S) => (S ?? "").ToLower(CultureInfo.CurrentCulture);
+        public static string AnsiLowerCaseFileName(string S) => AnsiLowerCase(S);
         public static int AnsiCompareStr(string S1, string S2) => string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCulture);
         public static int AnsiCompareText(string S1, string S2) => string.Compare(S1 ?? "", S2 ?? "", StringComparison.CurrentCultureIgnoreCase);
         public static bool AnsiSameText(string S1, string S2) => AnsiCompareText(S1, S2) == 0;

@@ -91,5 +91,39 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("kernel32.dll", EntryPoint = "GetProcAddress", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern IntPtr GetProcAddress([HMODULE] int hModule, string lpProcName);
+
+        // GDI imports and constants of the Graphics unit's bitmaps and metafiles (016).
+        public const uint CBM_INIT = 4;
+        public const uint IMAGE_BITMAP = 0;
+        public const int MM_ANISOTROPIC = 8;
+
+        [DllImport("gdi32.dll", EntryPoint = "GetObject", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int GetObject([THandle] uint p1, int p2, out tagBITMAP p3);
+
+        [DllImport("gdi32.dll", EntryPoint = "CreateBitmap", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: HBITMAP]
+        public static extern uint CreateBitmap(int Width, int Height, uint Planes, uint BitCount, IntPtr Bits);
+
+        [DllImport("gdi32.dll", EntryPoint = "CreateDIBitmap", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: HBITMAP]
+        public static extern uint CreateDIBitmap([HDC] uint DC, ref tagBITMAPINFOHEADER InfoHeader, uint Init, byte[] InitBits, IntPtr InitInfo, int Usage);
+
+        [DllImport("user32.dll", EntryPoint = "CopyImage", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: THandle]
+        public static extern uint CopyImage([THandle] uint Image, uint Type, int cx, int cy, uint Flags);
+
+        [DllImport("gdi32.dll", EntryPoint = "DeleteEnhMetaFile", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool DeleteEnhMetaFile([THandle] uint MetaFile);
+
+        [DllImport("gdi32.dll", EntryPoint = "SetEnhMetaFileBits", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: THandle]
+        public static extern uint SetEnhMetaFileBits(uint Size, byte[] Data);
+
+        [DllImport("gdi32.dll", EntryPoint = "SetWinMetaFileBits", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: THandle]
+        public static extern uint SetWinMetaFileBits(uint Size, byte[] Data, [HDC] uint RefDC, ref tagMETAFILEPICT MetaFilePict);
+
+        [DllImport("gdi32.dll", EntryPoint = "GetWinMetaFileBits", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern uint GetWinMetaFileBits([THandle] uint MetaFile, uint Size, byte[] Data, int MapMode, [HDC] uint RefDC);
     }
 }
