@@ -93,6 +93,84 @@ namespace Elrevia.Vcl.Graphics
 			}
 		}
 
+		private static readonly ushort[] PixelFormatBits = { 0, 1, 4, 8, 16, 16, 24, 32, 0 };
+
+		/// <summary>
+		/// pfDevice while the image is a device-dependent bitmap. Setting another format makes the
+		/// image a DIB section of that many bits per pixel (its colour table, up to 8 bits, starts
+		/// black) with the old pixels copied over, so its scan lines can be read and written.
+		/// </summary>
+		public TPixelFormat PixelFormat
+		{
+			get
+			{
+				if (FImage.FDIBHandle == 0)
+					return TPixelFormat.pfDevice;
+				int index = Array.IndexOf(PixelFormatBits, FImage.FDIB.dsBmih.biBitCount, 1);
+				return index > 0 ? (TPixelFormat)index : TPixelFormat.pfCustom;
+			}
+			set
+			{
+				if (value == PixelFormat || PixelFormatBits[(int)value] == 0)
+					return;
+				int width = Width, height = Height;
+				tagBITMAPINFOHEADER header = new tagBITMAPINFOHEADER();
+				header.biSize = (uint)Marshal.SizeOf(typeof(tagBITMAPINFOHEADER));
+				header.biWidth = width;
+				header.biHeight = height;
+				header.biPlanes = 1;
+				header.biBitCount = PixelFormatBits[(int)value];
+				IntPtr info = Marshal.AllocHGlobal((int)header.biSize + 256 * 4);
+				uint dib;
+				try
+				{
+					Marshal.Copy(new byte[header.biSize + 256 * 4], 0, info, (int)header.biSize + 256 * 4);
+					Marshal.StructureToPtr(header, info, false);
+					IntPtr bits;
+					dib = (uint)Unit.CheckOutOfResourcesError((int)Elrevia.Vcl.Windows.Unit.CreateDIBSection(0, info, Elrevia.Vcl.Windows.Unit.DIB_RGB_COLORS, out bits, 0, 0));
+				}
+				finally
+				{
+					Marshal.FreeHGlobal(info);
+				}
+				if (FImage.FHandle != 0)
+				{
+					uint dc = Elrevia.Vcl.Windows.Unit.CreateCompatibleDC(0);
+					uint old = Elrevia.Vcl.Windows.Unit.SelectObject(dc, dib);
+					Canvas.Lock();
+					try
+					{
+						Elrevia.Vcl.Windows.Unit.BitBlt(dc, 0, 0, width, height, Canvas.Handle, 0, 0, Unit.cmSrcCopy);
+					}
+					finally
+					{
+						Canvas.Unlock();
+						Elrevia.Vcl.Windows.Unit.SelectObject(dc, old);
+						Elrevia.Vcl.Windows.Unit.DeleteDC(dc);
+					}
+				}
+				NewImage(width, height);
+				FImage.FHandle = dib;
+				FImage.FDIBHandle = dib;
+				Elrevia.Vcl.Windows.Unit.GetObject(dib, Marshal.SizeOf(typeof(tagDIBSECTION)), out FImage.FDIB);
+				Changed(this);
+			}
+		}
+
+		/// <summary>
+		/// The address of a row's pixels (ScanLine); the bitmap must be a DIB section (PixelFormat).
+		/// Its rows are stored bottom-up, each padded to 32 bits.
+		/// </summary>
+		public IntPtr this[int Row]
+		{
+			get
+			{
+				Elrevia.Vcl.Windows.Unit.GdiFlush();
+				int stride = Unit.BytesPerScanline(Width, FImage.FDIB.dsBmih.biBitCount, 32);
+				return FImage.FDIB.dsBm.bmBits + (Height - 1 - Row) * stride;
+			}
+		}
+
 		/// <summary>
 		/// Makes the bitmap's handle when it has a size and none yet: a bitmap compatible with the
 		/// screen.

@@ -125,5 +125,15 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("gdi32.dll", EntryPoint = "GetWinMetaFileBits", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern uint GetWinMetaFileBits([THandle] uint MetaFile, uint Size, byte[] Data, int MapMode, [HDC] uint RefDC);
+
+        [DllImport("gdi32.dll", EntryPoint = "GetObject", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int GetObject([THandle] uint p1, int p2, out tagDIBSECTION p3);
+
+        [DllImport("gdi32.dll", EntryPoint = "CreateDIBSection", CharSet = CharSet.Auto, SetLastError = true)]
+        [return: HBITMAP]
+        public static extern uint CreateDIBSection([HDC] uint DC, IntPtr BitmapInfo, int Usage, out IntPtr Bits, [THandle] uint Section, uint Offset);
+
+        [DllImport("gdi32.dll", EntryPoint = "GdiFlush", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool GdiFlush();
     }
 }
