@@ -93,12 +93,12 @@ namespace Elrevia.Vcl.Graphics
 			}
 		}
 
-		private static readonly ushort[] PixelFormatBits = { 0, 1, 4, 8, 16, 16, 24, 32, 0 };
+		private static readonly ushort[] PixelFormatBits = { 0, 0, 0, 0, 16, 16, 24, 32, 0 };
 
 		/// <summary>
 		/// pfDevice while the image is a device-dependent bitmap. Setting another format makes the
-		/// image a DIB section of that many bits per pixel (its colour table, up to 8 bits, starts
-		/// black) with the old pixels copied over, so its scan lines can be read and written.
+		/// image a DIB section of that many bits per pixel (15 and more; the palette formats are kept
+		/// as the device's) with the old pixels copied over, so its scan lines can be read and written.
 		/// </summary>
 		public TPixelFormat PixelFormat
 		{
