@@ -256,6 +256,17 @@ namespace Elrevia.Vcl.Windows
         public uint dwLocaleId;
     }
 
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
+    public unsafe struct _OSVERSIONINFO
+    {
+        public uint dwOSVersionInfoSize;
+        public uint dwMajorVersion;
+        public uint dwMinorVersion;
+        public uint dwBuildNumber;
+        public uint dwPlatformId;
+        public fixed byte szCSDVersion[128];
+    }
+
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
     public struct _devicemode
     {

@@ -475,6 +475,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("gdi32.dll", EntryPoint = "GetPixel", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint GetPixel([HDC] uint DC, int X, int Y);
 
+        [DllImport("kernel32.dll", EntryPoint = "GetProfileIntA", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern uint GetProfileInt(string lpAppName, string lpKeyName, int nDefault);
+
         [DllImport("gdi32.dll", EntryPoint = "GetRgnBox", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern int GetRgnBox([THandle] uint RGN, out TRect p2);
 
@@ -519,6 +522,9 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("kernel32.dll", EntryPoint = "GetVersion", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint GetVersion();
+
+        [DllImport("kernel32.dll", EntryPoint = "GetVersionExA", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetVersionEx(ref _OSVERSIONINFO lpVersionInformation);
 
         [DllImport("user32.dll", EntryPoint = "GetWindow", CharSet = CharSet.Ansi, SetLastError = true)]
         [return: HWND]

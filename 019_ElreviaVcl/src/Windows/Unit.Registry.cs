@@ -21,6 +21,10 @@ namespace Elrevia.Vcl.Windows
         public const int ERROR_FILE_NOT_FOUND = 2;
         public const int ERROR_ACCESS_DENIED = 5;
         public const int ERROR_INVALID_HANDLE = 6;
+        public const int ERROR_MORE_DATA = 234;
+        public const uint REG_SZ = 1;
+        public const uint REG_BINARY = 3;
+        public const uint REG_DWORD = 4;
         public const uint REG_CREATED_NEW_KEY = 1;
         public const uint REG_OPENED_EXISTING_KEY = 2;
         // KEY_SET_VALUE | KEY_CREATE_SUB_KEY: the access bits that need a writable key.
@@ -94,6 +98,26 @@ namespace Elrevia.Vcl.Windows
             {
                 return ERROR_ACCESS_DENIED;
             }
+        }
+
+        public static int RegQueryValueEx([HKEY] uint hKey, string lpValueName, IntPtr lpReserved, out uint lpType, byte[] lpData, ref uint lpcbData)
+        {
+            lpType = 0;
+            RegistryKey Key = RegKey(hKey);
+            if (Key == null) return ERROR_INVALID_HANDLE;
+            object Value = Key.GetValue(lpValueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+            if (Value == null) return ERROR_FILE_NOT_FOUND;
+            byte[] Bytes;
+            switch (Key.GetValueKind(lpValueName))
+            {
+                case RegistryValueKind.String: lpType = REG_SZ; Bytes = System.Text.Encoding.Default.GetBytes((string)Value + "\0"); break;
+                case RegistryValueKind.DWord: lpType = REG_DWORD; Bytes = BitConverter.GetBytes((int)Value); break;
+                default: lpType = REG_BINARY; Bytes = Value as byte[] ?? new byte[0]; break;
+            }
+            bool Fits = lpData == null || Bytes.Length <= lpcbData && Bytes.Length <= lpData.Length;
+            if (lpData != null && Fits) Array.Copy(Bytes, lpData, Bytes.Length);
+            lpcbData = (uint)Bytes.Length;
+            return Fits ? ERROR_SUCCESS : ERROR_MORE_DATA;
         }
 
         public static int RegCloseKey([HKEY] uint hKey)
