@@ -9,8 +9,6 @@ namespace Elrevia.Vcl.XmlConst
     public class Unit
     {
         [TResourceKeyString]
-        public const string SDuplicateRegistration = "Elrevia.Vcl.XmlConst:SDuplicateRegistration";
-        [TResourceKeyString]
         public const string SDOMNotSupported = "Elrevia.Vcl.XmlConst:SDOMNotSupported";
     }
 }

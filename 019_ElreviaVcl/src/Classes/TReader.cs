@@ -1393,7 +1393,7 @@ namespace Elrevia.Vcl.Classes {
       }
       return result;
     }
-    public decimal ReadCurrency()
+    public Elrevia.Delphi.System.Currency ReadCurrency()
     {
       long value = default;
       if (NextValue() == TValueType.vaCurrency) {
@@ -1401,9 +1401,9 @@ namespace Elrevia.Vcl.Classes {
         this.Read(ref value, 8);
         // The 8 bytes are an OLE Automation currency, a 64-bit integer scaled by 10000. Example:
         // 12345 gives 1.2345.
-        return decimal.FromOACurrency(value);
+        return Elrevia.Delphi.System.Currency.FromOACurrency(value);
       } else {
-        return (decimal)this.ReadFloat();
+        return (Elrevia.Delphi.System.Currency)this.ReadFloat();
       }
     }
     public Elrevia.Delphi.TDateTime ReadDate()
@@ -1702,47 +1702,47 @@ namespace Elrevia.Vcl.Classes {
         case TValueType.vaNull:
         case TValueType.vaNil:
           if (ReadValue() != TValueType.vaNil) {
-            result = global::System.DBNull.Value;
+            result = Variants.Unit.Null();
           }
           break;
         case TValueType.vaInt8:
-          result = (object)((byte)ReadInteger());
+          result = Variants.VariantHelper.op_Implicit((byte)ReadInteger());
           break;
         case TValueType.vaInt16:
-          result = (object)((short)ReadInteger());
+          result = Variants.VariantHelper.op_Implicit((short)ReadInteger());
           break;
         case TValueType.vaInt32:
-          result = (object)(ReadInteger());
+          result = Variants.VariantHelper.op_Implicit(ReadInteger());
           break;
         case TValueType.vaExtended:
-          result = (object)(ReadFloat());
+          result = Variants.VariantHelper.op_Implicit(ReadFloat());
           break;
         case TValueType.vaString:
         case TValueType.vaLString:
-          result = (object)(ReadString());
+          result = Variants.VariantHelper.op_Implicit(ReadString());
           break;
         case TValueType.vaFalse:
         case TValueType.vaTrue:
-          result = (object)(ReadBoolean());
+          result = Variants.VariantHelper.op_Implicit(ReadBoolean());
           break;
         case TValueType.vaSingle:
-          result = (object)(ReadSingle());
+          result = Variants.VariantHelper.op_Implicit(ReadSingle());
           break;
         case TValueType.vaCurrency:
-          result = (object)(ReadCurrency());
+          result = Variants.VariantHelper.op_Implicit(ReadCurrency());
           break;
         case TValueType.vaDate:
-          result = (object)(ReadDate());
+          result = Variants.VariantHelper.op_Implicit(ReadDate());
           break;
         case TValueType.vaWString:
         case TValueType.vaUTF8String:
-          result = (object)(ReadWideString());
+          result = Variants.VariantHelper.op_Implicit(ReadWideString());
           break;
         case TValueType.vaInt64:
-          result = (object)(ReadInt64());
+          result = Variants.VariantHelper.op_Implicit(ReadInt64());
           break;
         case TValueType.vaDouble:
-          result = (object)(ReadDouble());
+          result = Variants.VariantHelper.op_Implicit(ReadDouble());
           break;
         default:
           throw new EReadError(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SReadError"));

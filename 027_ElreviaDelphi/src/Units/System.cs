@@ -231,6 +231,7 @@ public static partial class System
     public static object GetHelperInstance(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object GetHelperInterface(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object GetHelperIntf(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
+    public static object GetHelper(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object HelperOf(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object As(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);
     public static object ExplicitCast(object AInstance, Type AHelperType) => GetClassHelper(AInstance, AHelperType);

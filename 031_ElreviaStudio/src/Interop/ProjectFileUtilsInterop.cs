@@ -394,8 +394,9 @@ namespace Elrevia.Studio.Interop
 					}
 				}
 			}
-			// The reader is a COM object and is released here, so callers must not use it after
-			// this call. Every Read* method below does the same on all return paths.
+			// A COM reader is released here, so callers must not use it after this call; a managed
+			// reader, as the host bridge hands in, is left alone. ReadProperties does the same; the
+			// other Read* methods below release theirs on all return paths.
 			if (System.Runtime.InteropServices.Marshal.IsComObject(projectItemReader)) System.Runtime.InteropServices.Marshal.ReleaseComObject(projectItemReader);
 		}
 		/// <summary>

@@ -1,5 +1,4 @@
 using Elrevia.Together.OpenAPI3.Commands;
-using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Undo;
 
 namespace Elrevia.Together.InternalAPI.Undo
@@ -19,7 +18,6 @@ namespace Elrevia.Together.InternalAPI.Undo
 		void RemoveUndoProvider(IUndoProvider undoProvider);
 		IUndoManager GetUndoManager(IUndoContext context);
 		IUndoUnit ExecuteUndoableCommand(IUndoableCommand command);
-		void DiscardUndoUnitsForProject(IIdeProject project);
 		event UndoEventHandler OnUndoStarting;
 		event UndoEventHandler OnUndoFinished;
 	}
@@ -46,7 +44,6 @@ namespace Elrevia.Together.InternalAPI.Undo
 	public interface IUndoUnit
 	{
 		string Description { get; }
-		IUndoContext[] GetApplicableContexts();
 		bool IsApplicable(IUndoContext context);
 		bool CanDo();
 		void Do();

@@ -32,7 +32,8 @@ namespace Elrevia.Tests.P065
 
             File.WriteAllText(FileName, "object Form1: TForm1\r\n  Left = \r\nend\r\n");
             Assert.Throws<Elrevia.Vcl.Classes.EParserError>(() => TConvert.GetBytes(FileName));
-            File.Move(FileName, Path.ChangeExtension(FileName, ".txt"));
+            File.Copy(FileName, Path.ChangeExtension(FileName, ".txt"), true);
+            File.Delete(FileName);
             Assert.Empty(TConvert.GetBytes(Path.ChangeExtension(FileName, ".txt")));
             File.Delete(Path.ChangeExtension(FileName, ".txt"));
         }

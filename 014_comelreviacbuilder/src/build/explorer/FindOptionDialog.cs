@@ -45,7 +45,7 @@ namespace com.elrevia.cbuilder.build.explorer
 					list.Items.Add(new Item(info));
 		}
 
-		public virtual OptParamInfo getSelectedInfo()
+		private OptParamInfo getSelectedInfo()
 		{
 			return list.SelectedItem == null ? null : ((Item) list.SelectedItem).info;
 		}

@@ -852,6 +852,7 @@ namespace Elrevia.Together.InternalAPI.Util.Persistence {
 				// PUIN_ELEMENTTYPE_OPERATION
 				case SciElementKind.Procedure: 
 				case SciElementKind.Indexer: 
+				case SciElementKind.OPERATOR_METHOD: 
 				case SciElementKind.Event_Add: 
 				case SciElementKind.Event_Remove: 
 				{
