@@ -127,7 +127,7 @@ namespace Elrevia.Vcl
 
       static _STRRET()
       {
-         RuntimeHelpers.RunClassConstructor(typeof(Units.ShlObj).TypeHandle);
+         RuntimeHelpers.RunClassConstructor(typeof(ShlObj.Unit).TypeHandle);
       }
       public void __Initialize__()
       {

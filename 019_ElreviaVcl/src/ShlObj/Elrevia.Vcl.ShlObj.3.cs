@@ -2,7 +2,6 @@ using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.CommCtrl;
-using Elrevia.Vcl.SysTypes;
 using Elrevia.Vcl.Windows;
 namespace Elrevia.Vcl.ShlObj
 {
