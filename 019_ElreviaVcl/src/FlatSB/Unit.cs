@@ -137,8 +137,8 @@ namespace Elrevia.Vcl.FlatSB
 		{
 			if (GetScrollRangeAvail)
 			    return NativeGetScrollRange(hWnd, nBar, out lpMinPos, out lpMaxPos); 
-			else 
-			    return Elrevia.Vcl.Windows.Unit.GetScrollRange(hWnd, nBar, out lpMinPos, out lpMaxPos);
+			lpMinPos = lpMaxPos = 0;
+			return Elrevia.Vcl.Windows.Unit.GetScrollRange(hWnd, nBar, ref lpMinPos, ref lpMaxPos);
 		}
 
 		// from unit FlatSB

@@ -294,6 +294,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "EmptyClipboard", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool EmptyClipboard();
 
+        [DllImport("user32.dll", EntryPoint = "EnableScrollBar", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool EnableScrollBar([HWND] uint hWnd, uint wSBflags, uint wArrows);
+
         [DllImport("user32.dll", EntryPoint = "EnableMenuItem", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool EnableMenuItem([HMENU] uint hMenu, uint uIDEnableItem, uint uEnable);
 

@@ -11,6 +11,14 @@ namespace Elrevia.Vcl.Windows
         public const string MSH_WHEELSUPPORT = "MSH_WHEELSUPPORT_MSG";
         public const string MSH_SCROLL_LINES = "MSH_SCROLL_LINES_MSG";
 
+        /// <summary>
+        /// Called first by unit initializations (FlatSB), as System's is; the unit has nothing
+        /// to set up.
+        /// </summary>
+        public static void b()
+        {
+        }
+
         [DllImport("kernel32.dll", EntryPoint = "CreateMutex", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         internal static extern int CreateMutexNative([In] ref _SECURITY_ATTRIBUTES p0, int p1, string p2);
 
