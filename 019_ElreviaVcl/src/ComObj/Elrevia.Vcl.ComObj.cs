@@ -45,7 +45,7 @@ public partial class EOleError : Exception
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public Elrevia.Delphi.TClass ClassType()
+	public Elrevia.Delphi.ClassReference ClassType()
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassType(this);
 	}
@@ -61,7 +61,7 @@ public partial class EOleError : Exception
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static Elrevia.Delphi.TClass ClassParent(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
+	public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.ComObj.EOleError.MetaClass Self)
 	{
 		return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 	}
@@ -71,7 +71,7 @@ public partial class EOleError : Exception
 		return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, Elrevia.Delphi.TClass AClass)
+	public static bool InheritsFrom(Elrevia.Vcl.ComObj.EOleError.MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 	{
 		return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 	}
