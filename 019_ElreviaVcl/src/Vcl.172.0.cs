@@ -1,5 +1,6 @@
 namespace Elrevia.Vcl {
 	using Elrevia.Delphi;
+	using Elrevia.Vcl.Windows;
 	using System;
 	using System.Runtime;
 	using System.Runtime.InteropServices;

@@ -212,6 +212,23 @@ namespace Elrevia.Vcl.Windows
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct tagNEWTEXTMETRICW
+    {
+        public tagTEXTMETRICW tm;
+        public uint ntmFlags;
+        public uint ntmSizeEM;
+        public uint ntmCellHeight;
+        public uint ntmAvgWidth;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct tagENUMLOGFONTEXDVW
+    {
+        public tagENUMLOGFONTEXW elfEnumLogfontEx;
+        public tagDESIGNVECTOR elfDesignVector;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct tagAXISINFOW
     {
         public int axMinValue;
