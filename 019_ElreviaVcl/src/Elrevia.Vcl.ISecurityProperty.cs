@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Mtx;
 
 namespace Elrevia.Vcl
 {
