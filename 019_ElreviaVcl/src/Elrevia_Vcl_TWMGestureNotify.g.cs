@@ -12,7 +12,7 @@ public struct TWMGestureNotify
   public int Result;
   static TWMGestureNotify()
   {
-    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
   }
 }
 }

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
         static DDEDATA()
         {
             // Runs the Windows unit's class constructor before this type is used.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
         }
     }
 }
