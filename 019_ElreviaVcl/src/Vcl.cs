@@ -1,5 +1,7 @@
 namespace Elrevia.Vcl {
 	using Elrevia.Delphi;
+	using Elrevia.Vcl.ActiveX;
+	using Elrevia.Vcl.Types;
 	using System;
 	using System.Runtime;
 	using System.Runtime.InteropServices;
