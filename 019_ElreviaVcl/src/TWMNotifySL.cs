@@ -1,7 +1,8 @@
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using Elrevia.Vcl.Units;
+using Elrevia.Vcl.CommCtrl;
+using Elrevia.Vcl.Messages;
 using Elrevia.Delphi;
 
 namespace Elrevia.Vcl
@@ -13,7 +14,7 @@ namespace Elrevia.Vcl
 		{
 			// LParam must point to a live NMLINK; each call copies it, so edits to the result
 			// never reach the message.
-			tagLITEM result = ((tagNMLINK)Marshal.PtrToStructure(OriginalMessage.LParam, typeof(tagNMLINK))).item;
+			tagLITEM result = ((tagNMLINK)Marshal.PtrToStructure((System.IntPtr)OriginalMessage.LParam, typeof(tagNMLINK))).item;
 			return result;
 		}
 
@@ -30,7 +31,7 @@ namespace Elrevia.Vcl
 		static TWMNotifySL()
 		{
 			// Runs the CommCtrl unit's static constructor before this class is first used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.CommCtrl).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
 		}
 		public TWMNotifySL() : base()
 		{

@@ -265,4 +265,24 @@ namespace Elrevia.Vcl.CommCtrl
         public uint fStyle;
         public uint dwRop;
     }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct tagLITEM
+    {
+        public uint mask;
+        public int iLink;
+        public uint state;
+        public uint stateMask;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 48)]
+        public string szID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 2084)]
+        public string szUrl;
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct tagNMLINK
+    {
+        public tagNMHDR hdr;
+        public tagLITEM item;
+    }
 }
