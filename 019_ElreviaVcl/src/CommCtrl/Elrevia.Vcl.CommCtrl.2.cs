@@ -14,15 +14,15 @@ namespace Elrevia.Vcl.CommCtrl
         /// Unmarshals a fresh copy on each call. LParam must point at a live block at least as
         /// large as NMPGCALCSIZE, or the read runs past the end of the notification data.
         /// </summary>
-        protected internal NMPGCALCSIZE GetNMPGCalcSize() => (NMPGCALCSIZE)Marshal.PtrToStructure(LParam, typeof(NMPGCALCSIZE));
+        protected internal NMPGCALCSIZE GetNMPGCalcSize() => (NMPGCALCSIZE)Marshal.PtrToStructure((IntPtr)LParam, typeof(NMPGCALCSIZE));
         /// <summary>
         /// Writes through OriginalMessage.LParam so the change reaches the buffer Windows will read
         /// after the handler returns. fDeleteOld is false because the buffer belongs to the sender
         /// and must not have its old contents freed.
         /// </summary>
-        protected internal void SetNMPGCalcSize(NMPGCALCSIZE Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal NMPGSCROLL GetNMPGScroll() => (NMPGSCROLL)Marshal.PtrToStructure(LParam, typeof(NMPGSCROLL));
-        protected internal void SetNMPGScroll(NMPGSCROLL Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal void SetNMPGCalcSize(NMPGCALCSIZE Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal NMPGSCROLL GetNMPGScroll() => (NMPGSCROLL)Marshal.PtrToStructure((IntPtr)LParam, typeof(NMPGSCROLL));
+        protected internal void SetNMPGScroll(NMPGSCROLL Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         /// <summary>
         /// This property reads and writes unmanaged memory on every access. Read it once into a
         /// local, change the local, then assign it back once.
@@ -48,12 +48,12 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TTCMAdjustRect : global::Elrevia.Vcl.Messages.TWMNoParams
     {
-        protected internal global::Elrevia.Vcl.Types.TRect GetPrc() => (global::Elrevia.Vcl.Types.TRect)Marshal.PtrToStructure(LParam, typeof(global::Elrevia.Vcl.Types.TRect));
+        protected internal global::Elrevia.Vcl.Types.TRect GetPrc() => (global::Elrevia.Vcl.Types.TRect)Marshal.PtrToStructure((IntPtr)LParam, typeof(global::Elrevia.Vcl.Types.TRect));
         /// <summary>
         /// Writing Prc copies the rectangle back into the caller's buffer, which is how the
         /// adjusted rectangle gets returned. Assigning a local copy alone returns nothing.
         /// </summary>
-        protected internal void SetPrc(global::Elrevia.Vcl.Types.TRect Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal void SetPrc(global::Elrevia.Vcl.Types.TRect Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [System.ComponentModel.Browsable(false)] public global::Elrevia.Delphi.LongBool Larger { get => GetWParamBool(); [param: In] set => SetWParamBool(value); }
         [System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.Types.TRect Prc { get => GetPrc(); set => SetPrc(value); }
         static TTCMAdjustRect() 
@@ -70,8 +70,8 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TWMNotifyUD : Elrevia.Vcl.Messages.TWMNotify
     {
-        protected internal _NM_UPDOWN GetNMUpDown() => (_NM_UPDOWN)Marshal.PtrToStructure(LParam, typeof(_NM_UPDOWN));
-        protected internal void SetNMUpDown(_NM_UPDOWN Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal _NM_UPDOWN GetNMUpDown() => (_NM_UPDOWN)Marshal.PtrToStructure((IntPtr)LParam, typeof(_NM_UPDOWN));
+        protected internal void SetNMUpDown(_NM_UPDOWN Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [System.ComponentModel.Browsable(false)] public _NM_UPDOWN NMUpDown { get => GetNMUpDown(); set => SetNMUpDown(value); }
         static TWMNotifyUD() 
         {
@@ -88,10 +88,10 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TWMNotifyDT : global::Elrevia.Vcl.Messages.TWMNotify
     {
-        protected internal tagNMDATETIMECHANGE GetNMDateTimeChange() => (tagNMDATETIMECHANGE)Marshal.PtrToStructure(LParam, typeof(tagNMDATETIMECHANGE));
-        protected internal void SetNMDateTimeChange(tagNMDATETIMECHANGE Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMDATETIMESTRING GetNMDateTimeString() => (tagNMDATETIMESTRING)Marshal.PtrToStructure(LParam, typeof(tagNMDATETIMESTRING));
-        protected internal void SetNMDateTimeString(tagNMDATETIMESTRING Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMDATETIMECHANGE GetNMDateTimeChange() => (tagNMDATETIMECHANGE)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMDATETIMECHANGE));
+        protected internal void SetNMDateTimeChange(tagNMDATETIMECHANGE Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMDATETIMESTRING GetNMDateTimeString() => (tagNMDATETIMESTRING)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMDATETIMESTRING));
+        protected internal void SetNMDateTimeString(tagNMDATETIMESTRING Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [global::System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.CommCtrl.tagNMDATETIMECHANGE NMDateTimeChange { get => GetNMDateTimeChange(); set => SetNMDateTimeChange(value); }
         [global::System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.CommCtrl.tagNMDATETIMESTRING NMDateTimeString { get => GetNMDateTimeString(); set => SetNMDateTimeString(value); }
         static TWMNotifyDT() 
@@ -108,10 +108,10 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TWMNotifyTLB : global::Elrevia.Vcl.Messages.TWMNotify
     {
-        protected internal _NMTBCUSTOMDRAW GetNMTBCustomDraw() => (_NMTBCUSTOMDRAW)Marshal.PtrToStructure(LParam, typeof(_NMTBCUSTOMDRAW));
-        protected internal void SetNMTBCustomDraw(_NMTBCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMTOOLBAR GetNMToolBar() => (tagNMTOOLBAR)Marshal.PtrToStructure(LParam, typeof(tagNMTOOLBAR));
-        protected internal void SetNMToolBar(tagNMTOOLBAR Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal _NMTBCUSTOMDRAW GetNMTBCustomDraw() => (_NMTBCUSTOMDRAW)Marshal.PtrToStructure((IntPtr)LParam, typeof(_NMTBCUSTOMDRAW));
+        protected internal void SetNMTBCustomDraw(_NMTBCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMTOOLBAR GetNMToolBar() => (tagNMTOOLBAR)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMTOOLBAR));
+        protected internal void SetNMToolBar(tagNMTOOLBAR Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.CommCtrl._NMTBCUSTOMDRAW NMTBCustomDraw { get => GetNMTBCustomDraw(); set => SetNMTBCustomDraw(value); }
         [System.ComponentModel.Browsable(false)] public global::Elrevia.Vcl.CommCtrl.tagNMTOOLBAR NMToolBar { get => GetNMToolBar(); set => SetNMToolBar(value); }
         static TWMNotifyTLB() 
@@ -129,20 +129,20 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TWMNotifyTV : Elrevia.Vcl.Messages.TWMNotify
     {
-        protected internal tagNMCUSTOMDRAWINFO GetNMCustomDraw() => (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure(LParam, typeof(tagNMCUSTOMDRAWINFO));
-        protected internal void SetNMCustomDraw(tagNMCUSTOMDRAWINFO Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMTREEVIEW GetNMTreeView() => (tagNMTREEVIEW)Marshal.PtrToStructure(LParam, typeof(tagNMTREEVIEW));
-        protected internal void SetNMTreeView(tagNMTREEVIEW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMTVCUSTOMDRAW GetNMTVCustomDraw() => (tagNMTVCUSTOMDRAW)Marshal.PtrToStructure(LParam, typeof(tagNMTVCUSTOMDRAW));
-        protected internal void SetNMTVCustomDraw(tagNMTVCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMCUSTOMDRAWINFO GetNMCustomDraw() => (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMCUSTOMDRAWINFO));
+        protected internal void SetNMCustomDraw(tagNMCUSTOMDRAWINFO Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMTREEVIEW GetNMTreeView() => (tagNMTREEVIEW)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMTREEVIEW));
+        protected internal void SetNMTreeView(tagNMTREEVIEW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMTVCUSTOMDRAW GetNMTVCustomDraw() => (tagNMTVCUSTOMDRAW)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMTVCUSTOMDRAW));
+        protected internal void SetNMTVCustomDraw(tagNMTVCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         /// <summary>
         /// Uses the wide-character tooltip record. Reading it for an ANSI tooltip notification
         /// gives text fields laid out for the wrong character width.
         /// </summary>
-        protected internal tagNMTTDISPINFOW GetToolTipTextW() => (tagNMTTDISPINFOW)Marshal.PtrToStructure(LParam, typeof(tagNMTTDISPINFOW));
-        protected internal void SetToolTipTextW(tagNMTTDISPINFOW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagTVDISPINFO GetTVDispInfo() => (tagTVDISPINFO)Marshal.PtrToStructure(LParam, typeof(tagTVDISPINFO));
-        protected internal void SetTVDispInfo(tagTVDISPINFO Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMTTDISPINFOW GetToolTipTextW() => (tagNMTTDISPINFOW)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMTTDISPINFOW));
+        protected internal void SetToolTipTextW(tagNMTTDISPINFOW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagTVDISPINFO GetTVDispInfo() => (tagTVDISPINFO)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagTVDISPINFO));
+        protected internal void SetTVDispInfo(tagTVDISPINFO Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [System.ComponentModel.Browsable(false)] public tagNMCUSTOMDRAWINFO NMCustomDraw { get => GetNMCustomDraw(); set => SetNMCustomDraw(value); }
         [System.ComponentModel.Browsable(false)] public tagNMTREEVIEW NMTreeView { get => GetNMTreeView(); set => SetNMTreeView(value); }
         [System.ComponentModel.Browsable(false)] public tagNMTVCUSTOMDRAW NMTVCustomDraw { get => GetNMTVCustomDraw(); set => SetNMTVCustomDraw(value); }
@@ -162,34 +162,34 @@ namespace Elrevia.Vcl.CommCtrl
     /// </summary>
     public class TWMNotifyLV : global::Elrevia.Vcl.Messages.TWMNotify
     {
-        protected internal tagNMHEADER GetHDNotify() => (tagNMHEADER)Marshal.PtrToStructure(LParam, typeof(tagNMHEADER));
+        protected internal tagNMHEADER GetHDNotify() => (tagNMHEADER)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMHEADER));
         /// <summary>
         /// This setter passes fDeleteOld true, unlike most setters here. Before writing, the
         /// marshaller frees whatever the existing native fields point to, so the buffer must hold
         /// pointers that the marshaller allocated.
         /// </summary>
-        protected internal void SetHDNotify(tagNMHEADER Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: true);
-        protected internal tagLVDISPINFO GetLVDispInfo() => (tagLVDISPINFO)Marshal.PtrToStructure(LParam, typeof(tagLVDISPINFO));
-        protected internal void SetLVDispInfo(tagLVDISPINFO Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMCUSTOMDRAWINFO GetNMCustomDraw() => (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure(LParam, typeof(tagNMCUSTOMDRAWINFO));
-        protected internal void SetNMCustomDraw(tagNMCUSTOMDRAWINFO Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMLISTVIEW GetNMListView() => (tagNMLISTVIEW)Marshal.PtrToStructure(LParam, typeof(tagNMLISTVIEW));
+        protected internal void SetHDNotify(tagNMHEADER Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: true);
+        protected internal tagLVDISPINFO GetLVDispInfo() => (tagLVDISPINFO)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagLVDISPINFO));
+        protected internal void SetLVDispInfo(tagLVDISPINFO Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMCUSTOMDRAWINFO GetNMCustomDraw() => (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMCUSTOMDRAWINFO));
+        protected internal void SetNMCustomDraw(tagNMCUSTOMDRAWINFO Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMLISTVIEW GetNMListView() => (tagNMLISTVIEW)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMLISTVIEW));
         /// <summary>
         /// Also frees the old native contents before writing. Assigning NMListView over
         /// sender-owned data releases memory this code does not own.
         /// </summary>
-        protected internal void SetNMListView(tagNMLISTVIEW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: true);
-        protected internal tagNMLVCACHEHINT GetNMLVCacheHint() => (tagNMLVCACHEHINT)Marshal.PtrToStructure(LParam, typeof(tagNMLVCACHEHINT));
-        protected internal void SetNMLVCacheHint(tagNMLVCACHEHINT Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMLVCUSTOMDRAW GetNMLVCustomDraw() => (tagNMLVCUSTOMDRAW)Marshal.PtrToStructure(LParam, typeof(tagNMLVCUSTOMDRAW));
-        protected internal void SetNMLVCustomDraw(tagNMLVCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal void SetNMListView(tagNMLISTVIEW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: true);
+        protected internal tagNMLVCACHEHINT GetNMLVCacheHint() => (tagNMLVCACHEHINT)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMLVCACHEHINT));
+        protected internal void SetNMLVCacheHint(tagNMLVCACHEHINT Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMLVCUSTOMDRAW GetNMLVCustomDraw() => (tagNMLVCUSTOMDRAW)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMLVCUSTOMDRAW));
+        protected internal void SetNMLVCustomDraw(tagNMLVCUSTOMDRAW Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         /// <summary>
         /// Uses the ANSI find-item record. Its string fields are laid out for single-byte text.
         /// </summary>
-        protected internal tagNMLVFINDITEMA GetNMLVFindItem() => (tagNMLVFINDITEMA)Marshal.PtrToStructure(LParam, typeof(tagNMLVFINDITEMA));
-        protected internal void SetNMLVFindItem(tagNMLVFINDITEMA Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
-        protected internal tagNMLVODSTATECHANGE GetNMLVODStateChange() => (tagNMLVODSTATECHANGE)Marshal.PtrToStructure(LParam, typeof(tagNMLVODSTATECHANGE));
-        protected internal void SetNMLVODStateChange(tagNMLVODSTATECHANGE Value) => Marshal.StructureToPtr(Value, OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMLVFINDITEMA GetNMLVFindItem() => (tagNMLVFINDITEMA)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMLVFINDITEMA));
+        protected internal void SetNMLVFindItem(tagNMLVFINDITEMA Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
+        protected internal tagNMLVODSTATECHANGE GetNMLVODStateChange() => (tagNMLVODSTATECHANGE)Marshal.PtrToStructure((IntPtr)LParam, typeof(tagNMLVODSTATECHANGE));
+        protected internal void SetNMLVODStateChange(tagNMLVODSTATECHANGE Value) => Marshal.StructureToPtr(Value, (IntPtr)OriginalMessage.LParam, fDeleteOld: false);
         [System.ComponentModel.Browsable(false)] public tagNMHEADER HDNotify { get => GetHDNotify(); set => SetHDNotify(value); }
         [System.ComponentModel.Browsable(false)] public tagLVDISPINFO LVDispInfo { get => GetLVDispInfo(); set => SetLVDispInfo(value); }
         [System.ComponentModel.Browsable(false)] public tagNMCUSTOMDRAWINFO NMCustomDraw { get => GetNMCustomDraw(); set => SetNMCustomDraw(value); }
