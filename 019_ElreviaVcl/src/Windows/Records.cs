@@ -212,6 +212,23 @@ namespace Elrevia.Vcl.Windows
     }
 
     [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct tagNEWTEXTMETRICW
+    {
+        public tagTEXTMETRICW tm;
+        public uint ntmFlags;
+        public uint ntmSizeEM;
+        public uint ntmCellHeight;
+        public uint ntmAvgWidth;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
+    public struct tagENUMLOGFONTEXDVW
+    {
+        public tagENUMLOGFONTEXW elfEnumLogfontEx;
+        public tagDESIGNVECTOR elfDesignVector;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
     public struct tagAXISINFOW
     {
         public int axMinValue;
@@ -633,5 +650,22 @@ namespace Elrevia.Vcl.Windows
         public uint nPage;
         public int nPos;
         public int nTrackPos;
+    }
+
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    public struct _WIN32_FIND_DATA
+    {
+        public uint dwFileAttributes;
+        public _FILETIME ftCreationTime;
+        public _FILETIME ftLastAccessTime;
+        public _FILETIME ftLastWriteTime;
+        public uint nFileSizeHigh;
+        public uint nFileSizeLow;
+        public uint dwReserved0;
+        public uint dwReserved1;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+        public string cFileName;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 14)]
+        public string cAlternateFileName;
     }
 }
