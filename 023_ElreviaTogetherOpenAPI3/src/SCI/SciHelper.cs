@@ -12,6 +12,9 @@ namespace Elrevia.Together.OpenAPI3.SCI
         /// <summary>The code-model project of the IDE project with this name, or null.</summary>
         public abstract SciProject FindSciProject(string projectName);
 
+        /// <summary>The code-model project of the project that holds this model element, or null.</summary>
+        public abstract SciProject FindSciProject(Element element);
+
         /// <summary>The model element that stands for this code-model object, or null.</summary>
         public abstract Element FindModelNode(SciObject sciObject);
 

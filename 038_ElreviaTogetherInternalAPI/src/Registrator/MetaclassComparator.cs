@@ -47,6 +47,9 @@ namespace Elrevia.Together.InternalAPI.Registrator {
       get {return 2;}
     }
 
+    public void reset(object inputValue) {
+    }
+
     private static int MATCH = 2;
     private static int BOTH_NULL = 1;
     private static int NOT_MATCH = 0;

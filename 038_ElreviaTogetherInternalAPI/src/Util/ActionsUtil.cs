@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.UI;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Actions.ActionsAccess;
+using static Elrevia.Together.OpenAPI3.Actions.ActionsAccess;
 using Elrevia.Together.OpenAPI3.Actions.ToolBox;
 using Elrevia.Together.OpenAPI3.Actions.Menu;
 using Elrevia.Together.OpenAPI3.Commands;
@@ -161,12 +161,12 @@ namespace Elrevia.Together.InternalAPI.Util {
 				this.context = context;
 				// The undo description falls back from description to label to tooltip, skipping
 				// null or blank text, and ends as "" rather than null.
-				description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.UIR_DESCRIPTION);
+				description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.Description);
 				if (description == null || description.Trim().Length == 0) {
-					description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.UIR_LABEL);
+					description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.Label);
 				}
 				if (description == null || description.Trim().Length == 0) {
-					description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.UIR_TOOLTIP);
+					description = action.GetUIDescriptor(this.context).GetUIResourceText(ActionUIResource.Hint);
 				}
 				if (description == null) {
 					description = "";

@@ -67,7 +67,7 @@ namespace Elrevia.Together.InternalAPI.Util {
         // to language one, since each parses that input form.
         if (format == ClassDgrMemberFormat.Language) {
           converter = languageToUmlConverters[language] as IParameterConverter;
-        } else if (format == ClassDgrMemberFormat.Uml) {
+        } else if (format == ClassDgrMemberFormat.UML) {
           converter = umlToLanguageConverters[language] as IParameterConverter;
         }
         if (converter != null) {

@@ -126,11 +126,11 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             ModelTreeNode parentNode = GetNode(parentId) as ModelTreeNode;
             // Children are added only under a parent whose element is loaded; otherwise the node
             // appears later when the parent is expanded.
-            if (parentNode != null && parentNode.ModelElementLoaded && CanCreateChildNodeForElement(parentNode, element))
+            if (parentNode != null && parentNode.HasBeenExpanded() && CanCreateChildNodeForElement(parentNode, element))
             {
                 ModelTreeNode node = createNode(element);
                 insertNode(parentNode.Nodes, node);
-                Tree.updateTreeProfile(parentNode);
+                Tree.ResortNode(parentNode);
             }
             else
             {
@@ -142,7 +142,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                     // addNode has to handle creation of the tree node
                     ModelTreeNode node = createNode(element);
                     insertNode(Tree.Nodes, node);
-                    Tree.updateTreeProfile(null);
+                    Tree.ResortNode(null);
                     // Lets subclasses record the new root; this is called only for roots added
                     // here, not by BuildTree.
                     afterRootElementAdded(elementId);
@@ -190,14 +190,14 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             {
                 // Returns true only when the displayed name changed; only then may the parent need
                 // re-sorting.
-                bool nameChanged = node.UpdateElement();
+                bool nameChanged = node.CalculateImage();
 
                 // update the parent (first spoiler the knowledge of childrens of the parent, when
                 // any changes on will be applied
                 if (nameChanged)
                 {
                     // pass the buck !
-                    Tree.updateTreeProfile(node.Parent);
+                    Tree.ResortNode(node.Parent);
                 }
             }
         }
@@ -639,7 +639,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             // When links are hidden, association class link aspects are hidden too.
             if (!Tree.ShowLinks)
             {
-                if (LinkHelper.IsLink(element) || ModelAccess.getMetaclass(element) == "AssociationClassLinkAspect")
+                if (LinkHelper.IsLink(element) || element.getUniqueName().getMetaclass() == "AssociationClassLinkAspect")
                 {
                     return false;
                 }
@@ -685,21 +685,21 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             }
 
             // exclude default diagrams only if the "toplevel element" is a project
-            if (Tree.ViewType == ModelViewType.PROJECTVIEW
+            if (Tree.ViewType == ModelViewType.DiagramCentric
                 && entity is ReferenceCollection
                 && ((PropertyMap)entity).hasProperty("$defaultDiagram"))
             {
                 return false;
             }
 
-            if (Tree.ViewType == ModelViewType.UMLVIEW)
+            if (Tree.ViewType == ModelViewType.ModelCentricSimplified)
             {
                 if (!(entity is ReferenceCollection))
                 {
                     // In UML view, under a package or the model only classes, interfaces and
                     // packages are shown; other kinds are hidden.
-                    if (parent.getUniqueName().getMetaclass() == ModelAccess.getMetaclass(typeof(Package))
-                        || parent.getUniqueName().getMetaclass() == ModelAccess.getMetaclass(typeof(Model)))
+                    if (parent.getUniqueName().getMetaclass() == "Package"
+                        || parent.getUniqueName().getMetaclass() == "Model")
                     {
                         // Package has clazz children and project has package children
                         // getRootChildren first of all returns the root package
@@ -790,7 +790,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
             // re-adding roots.
             Tree.Nodes.Clear();
             nodesById.Clear();
-            Tree.updateTreeProfile(null);
+            Tree.ResortNode(null);
                        
             //build the root nodes
             foreach (ModelTreeNode node in GetRootElementNodes())
@@ -834,12 +834,12 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                         insertNode(mtn.Nodes, subNode);
                         
                         // The profile is updated after each insert, once per child.
-                        Tree.updateTreeProfile(mtn);
+                        Tree.ResortNode(mtn);
                     }
                 }
 
                 // mark the children of this node as loaded
-                mtn.ChildrenLoaded = true;
+                mtn.SetHasBeenExpanded(true);
             }
 
             if (expandCurrent)

@@ -134,16 +134,16 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 					default:
 						break;
 
-					case ModelViewSortType.BY_CREATION:
+					case ModelViewSortType.None:
 						// A null comparer makes Resort keep insertion order.
 						m_sortComparer = null;
 						break;
 
-					case ModelViewSortType.BY_NAME:
+					case ModelViewSortType.Alphabetical:
 						m_sortComparer = new NameComparer();
 						break;
 
-					case ModelViewSortType.BY_METACLASS:
+					case ModelViewSortType.Metaclass:
 						m_sortComparer = new MetaclassComparer();
 						break;
 				}
@@ -496,7 +496,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 				{
 					if ( !tn.HasBeenExpanded() )
 					{
-						InternalTreeModel.ExpandNode( tn, true );
+						InternalTreeModel.SetUpBranch( tn, true );
 					}
 					else
 					{
@@ -635,7 +635,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 
 		private object BeforeExpand( params object[] args )
 		{
-			InternalTreeModel.ExpandNode( args[0] as ModelTreeNode, false );
+			InternalTreeModel.SetUpBranch( args[0] as ModelTreeNode, false );
 
 			Resort();
 
@@ -644,7 +644,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 		#endregion
 
 		private System.Collections.Hashtable m_imageIndex = new System.Collections.Hashtable();
-		private ModelViewSortType m_sortType = ModelViewSortType.BY_CREATION;
+		private ModelViewSortType m_sortType = ModelViewSortType.None;
 		private Hashset m_resortList = new Hashset();
 		private bool m_resortRoot;
 		private System.Collections.IComparer m_sortComparer;

@@ -133,7 +133,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 				Element element = ModelAccess.getInstance().findElement( elementId );
 				if( element != null && !element.isDeleted() )
 				{
-					ModelTreeNode treeNode = CreateTreeNode( element );
+					ModelTreeNode treeNode = createNode( element );
 					models.Add( treeNode );
 				}
 			}
@@ -367,7 +367,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 					if( referencesNode != null )
 						break;
 
-					AddTreeNode( this.Tree.Nodes, new ReferenceDllsNode( this.Tree ) );
+					insertNode( this.Tree.Nodes, new ReferenceDllsNode( this.Tree ) );
 					break;
 				}
 			}

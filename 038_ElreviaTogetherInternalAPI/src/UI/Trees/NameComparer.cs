@@ -48,15 +48,15 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
                     comparisonValue = nodeY == null ? 1 : -1;
                 }
             }
-            else if (nodeX.NodeKind == NodeKind.ReferencedDllNode || nodeY.NodeKind == NodeKind.ReferencedDllNode)
+            else if (nodeX.Kind == NodeKind.ReferencedDllNode || nodeY.Kind == NodeKind.ReferencedDllNode)
             {
-                if (nodeX.NodeKind == NodeKind.ReferencedDllNode && nodeY.NodeKind == NodeKind.ReferencedDllNode)
+                if (nodeX.Kind == NodeKind.ReferencedDllNode && nodeY.Kind == NodeKind.ReferencedDllNode)
                 {
                     comparisonValue = 0;
                 }
                 else
                 {
-                    comparisonValue = nodeX.NodeKind == NodeKind.ReferencedDllNode ? 1 : -1;
+                    comparisonValue = nodeX.Kind == NodeKind.ReferencedDllNode ? 1 : -1;
                 }
             }
             else

@@ -280,7 +280,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 //					if it is there it needs to be expanded for the next search
 					if ( !tn.HasBeenExpanded() )
 					{
-						Tree.InternalTreeModel.ExpandNode( tn, true );
+						Tree.InternalTreeModel.SetUpBranch( tn, true );
 					}
 
 					bFoundChild = false;
@@ -310,7 +310,7 @@ namespace Elrevia.Together.InternalAPI.UI.Trees
 			{
 				if ( !startNode.HasBeenExpanded() )
 				{
-					Tree.InternalTreeModel.ExpandNode( startNode, true );
+					Tree.InternalTreeModel.SetUpBranch( startNode, true );
 				}
 				else
 				{
