@@ -47,6 +47,10 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			Temporary, ///< Temporary
 			OCL, ///< Ocl
 			LibraryInformation, ///< Messages of the libraries the modules use
+			Error, ///< Errors a dialog or the config reports
+			WARNING, ///< Warnings
+			Debug, ///< Debug
+			GUI, ///< User interface
 		}
 
 		/// <summary>
@@ -233,6 +237,10 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 			traceCategoryHT.Add (TraceCategory.Temporary, "Temporary");
 			traceCategoryHT.Add (TraceCategory.OCL, "Ocl");
 			traceCategoryHT.Add (TraceCategory.LibraryInformation, "Library.Information");
+			traceCategoryHT.Add (TraceCategory.Error, "Error");
+			traceCategoryHT.Add (TraceCategory.WARNING, "Warning");
+			traceCategoryHT.Add (TraceCategory.Debug, "Debug");
+			traceCategoryHT.Add (TraceCategory.GUI, "GUI");
 			traceCategoryHT.Add (TraceCategory.Unspecified, "Unspecified");
 
 			// initiate display HashTable with enabled category list
@@ -292,6 +300,10 @@ namespace Elrevia.Together.InternalAPI.Diagnostics
 				DebugMonitor.TraceCategory.Temporary,
 				DebugMonitor.TraceCategory.OCL,
 				DebugMonitor.TraceCategory.LibraryInformation,
+				DebugMonitor.TraceCategory.Error,
+				DebugMonitor.TraceCategory.WARNING,
+				DebugMonitor.TraceCategory.Debug,
+				DebugMonitor.TraceCategory.GUI,
 			};
 		}
 

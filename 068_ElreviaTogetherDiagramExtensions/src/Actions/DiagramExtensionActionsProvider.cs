@@ -52,7 +52,7 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 			actionInitializer = new AbstractAction.ActionInitializer ("$print", uiActionDescriptor);
 			// Only the misc toolbar is listed, which matches the MiscToolbar special case in
 			// PrintAction.IsApplicable.
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.MiscToolbar);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramToolBar);
 
 			return new PrintAction (actionInitializer);
 		}
@@ -69,7 +69,7 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 			// Save as image is listed in the main menu, popup and misc toolbar.
 			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.MainMenu);
 			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.Popup);
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.MiscToolbar);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramToolBar);
 
 			return new SaveAsImageAction (actionInitializer);
 		}

@@ -31,7 +31,7 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 		public override bool IsApplicable (IActionContext objContext)
 		{
 			// On the misc toolbar the action always shows, skipping the base check on the context.
-			if (ActionUseArea.MiscToolbar == objContext.UseArea)
+			if (ActionUseArea.InDiagramToolBar == objContext.UseArea)
 				return true;
 
 			return base.IsApplicable (objContext);

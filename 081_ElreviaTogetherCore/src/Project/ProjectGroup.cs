@@ -1,7 +1,7 @@
 using System.Collections;
 
 using Elrevia.Together.OpenAPI3.IDECore.Project;
-using Elrevia.Together.VFS;
+using VFS;
 
 namespace Elrevia.Together.Core.Project {
     /// <summary>

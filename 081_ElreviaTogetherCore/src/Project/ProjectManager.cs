@@ -14,7 +14,7 @@ using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.Together.OpenAPI3.Undo;
-using Elrevia.Together.VFS;
+using VFS;
 
 
 

@@ -2,7 +2,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.Core.Resources;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.Core.Model;
 
 namespace Elrevia.Together.Core.Selection {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.Utils;
 
 using Elrevia.Together.Core.Selection;
-using Elrevia.Together.Core.Selection.Implementation;
 
 namespace Elrevia.Together.Core.UI.PropertyEditors {
   /// <summary>

@@ -16,6 +16,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard
         bool MoveTo(Element[] elements, Entity container, Entity template);
         bool CanCopyTo(Element[] elements, Entity container, Entity template);
         bool CopyTo(Element[] elements, Entity container, Entity template);
+        bool CanPasteShortcut(Element[] elements, Entity container, Entity template);
         bool PasteShortcut(Element[] elements, Entity container, Entity template);
     }
 }
