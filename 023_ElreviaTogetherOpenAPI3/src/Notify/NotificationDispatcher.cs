@@ -45,7 +45,8 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// Uses LICENSE_EVENTS.
         /// </summary>
-        EVTCTG_License                  /* License events */
+        EVTCTG_License,                 /* License events */
+        ERROR_HANDLING                  /* Errors reported to the core */
     }
 
 
@@ -243,7 +244,15 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// A model command ended.
         /// </summary>
-        CommandFinished = 9
+        CommandFinished = 9,
+        /// <summary>
+        /// An automatic synchronization of the model with the sources began.
+        /// </summary>
+        AutoSynchronizationStarted = 10,
+        /// <summary>
+        /// An automatic synchronization of the model with the sources ended.
+        /// </summary>
+        AutoSynchronizationFinished = 11
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.ComponentModel;
 using Elrevia.Together.InternalAPI.UI.PropertySheet;
 using Elrevia.Together.OpenAPI3.Config;
 

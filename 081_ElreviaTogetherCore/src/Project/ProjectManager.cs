@@ -154,7 +154,7 @@ namespace Elrevia.Together.Core.Project {
         /// Notifies the listeners that the IIde.PlatformEntity solution is opened
         ///</summary>
         public void SolutionOpened() {
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Solution, SOLUTION_EVENTS.SolutionOpened, null));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Solution, SOLUTION_EVENTS.Opened, null));
         }
 
         ///<summary>
@@ -228,7 +228,7 @@ namespace Elrevia.Together.Core.Project {
 
                 NotificationDispatcher.Instance.SendNotification(
                     new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
-                        SUPPORT_EVENTS.InitializeSupportPersistence, null));
+                        SUPPORT_EVENTS.BeforeAdded, null));
 
                 InitializeModelSupport();
             }
@@ -243,16 +243,16 @@ namespace Elrevia.Together.Core.Project {
 
             SupportEventInfo info = new SupportEventInfo(project);
 
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.SupportAdded, info));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.BeforeProjectAdded, info));
             IdeService.Instance.SolutionSpecific.OnAddProjectSupport(project);
 
-            // Restoring the flag runs a single synchronization here, before ProjectSupportAdded is
+            // Restoring the flag runs a single synchronization here, before AfterProjectAdded is
             // sent.
             SetModelSynchronizationAvailability(initialAutoSyncValue);
 
             NotificationDispatcher.Instance.SendNotification(
                 new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
-                SUPPORT_EVENTS.ProjectSupportAdded, info));
+                SUPPORT_EVENTS.AfterProjectAdded, info));
         }
 
 
@@ -276,14 +276,14 @@ namespace Elrevia.Together.Core.Project {
             SupportEventInfo info = new SupportEventInfo(project, !markAsRemoved);
             NotificationDispatcher.Instance.SendNotification(
                 new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
-                SUPPORT_EVENTS.ProjectSupportRemoveBegin, info));
+                SUPPORT_EVENTS.BeforeProjectRemoved, info));
 
             IdeService.Instance.SolutionSpecific.OnRemoveProjectSupport(project, markAsRemoved);
             GetSupportedProjectGroup().RemoveProject(project);
 
             NotificationDispatcher.Instance.SendNotification(
                 new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support,
-                SUPPORT_EVENTS.ProjectSupportRemoveEnd, info));
+                SUPPORT_EVENTS.AfterProjectRemoved, info));
 
             SetModelSynchronizationAvailability(initialAutoSyncValue);
 
@@ -292,7 +292,7 @@ namespace Elrevia.Together.Core.Project {
             if (SupportedGroup.ProjectCount == 0) {
                 DisposeModelSupport();
                 rfcCmd = null;
-                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.SupportRemoved, null));
+                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.AfterRemoved, null));
                 IdeService.Instance.SolutionSpecific.OnRemoveSupport();
             }
         }
@@ -307,7 +307,7 @@ namespace Elrevia.Together.Core.Project {
             // see the new reference.
             OnReferenceAdded(reference);
             ExecuteModelSynchronization();
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.ModelSupportAdded, reference.Name));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.AfterReferenceAdded, reference.Name));
         }
 
         ///<summary>
@@ -318,7 +318,7 @@ namespace Elrevia.Together.Core.Project {
         public void ReferenceRemoved(PlatformReference reference, ReferenceHandler OnReferenceRemoved) {
             // Listeners hear about the removal before the handler runs, while the reference is
             // still present.
-            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.ModelSupportRemoved, reference.Name));
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.BeforeReferenceRemoved, reference.Name));
             OnReferenceRemoved(reference);
             ExecuteModelSynchronization();
         }
@@ -426,7 +426,7 @@ namespace Elrevia.Together.Core.Project {
         /// <param name="docFile">Contains full path file name of the window that gets focus</param>
         public void WindowFocusGot(string docFile) {
             NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WindowFocusGot, new WindowEventInfo(docFile)));
+                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WINDOW_GotFocus, new WindowEventInfo(docFile)));
 
             // to force the "reload on change" model
             if (ModelAccess.getInstance() != null)
@@ -439,7 +439,7 @@ namespace Elrevia.Together.Core.Project {
         /// <param name="docFile">Contains full path file name of the window that loses focus</param>
         public void WindowFocusLost(string docFile) {
             NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(
-                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WindowFocusLost, new WindowEventInfo(docFile)));
+                EVENT_CATEGORY.EVTCTG_Window, WINDOW_EVENTS.WINDOW_LostFocus, new WindowEventInfo(docFile)));
         }
         #endregion
 
