@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Elrevia.Together.Diagram.Basics.Actions;
-using Elrevia.Together.DrawingSurface.Page;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
@@ -48,9 +47,9 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 			// Group name and order 10 place Print inside "$diagram.extension.print", which sits
 			// under "$diagram.basic.view".
 			uiActionDescriptor = new ActionUIDescriptor ("$diagram.extension.print", 10);
-			uiActionDescriptor.SetUIResourceText (ActionUIResource.Text, "dcm_text_print", ResProvider);
+			uiActionDescriptor.SetUIResourceText (ActionUIResource.MenuCaption, "dcm_text_print", ResProvider);
 			actionInitializer = new AbstractAction.ActionInitializer ("$print", uiActionDescriptor);
-			// Only the misc toolbar is listed, which matches the MiscToolbar special case in
+			// Only the misc toolbar is listed, which matches the toolbar special case in
 			// PrintAction.IsApplicable.
 			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramToolBar);
 
@@ -63,12 +62,12 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 			AbstractAction.ActionInitializer actionInitializer;
 
 			uiActionDescriptor = new ActionUIDescriptor ("$diagram.extension.export", 20);
-			uiActionDescriptor.SetUIResourceText (ActionUIResource.Text, "dcm_text_save_as_image", ResProvider);
+			uiActionDescriptor.SetUIResourceText (ActionUIResource.MenuCaption, "dcm_text_save_as_image", ResProvider);
 			uiActionDescriptor.SetUIResourceImage (ActionUIResource.SmallImage, "mn_export_image", ResProvider);
 			actionInitializer = new AbstractAction.ActionInitializer ("$save_as_image", uiActionDescriptor);
 			// Save as image is listed in the main menu, popup and misc toolbar.
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.MainMenu);
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.Popup);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InMainMenu);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramContextMenu);
 			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramToolBar);
 
 			return new SaveAsImageAction (actionInitializer);
@@ -81,11 +80,11 @@ namespace Elrevia.Together.DiagramExtensions.Actions
 
 			// Ctrl+Shift+M is passed as an int key combination built from the Keys flags.
 			uiActionDescriptor = new ActionUIDescriptor ("$diagram.extension.shortcuts", 2000, (int) (Keys.Control | Keys.Shift | Keys.M) );
-			uiActionDescriptor.SetUIResourceText (ActionUIResource.Text, "dcm_text_shortcuts", ResProvider);
-			uiActionDescriptor.SetUIResourceText (Elrevia.Together.OpenAPI3.Actions.ActionUIResource.StatusBarText, "action_description_shortcuts", ResProvider);
+			uiActionDescriptor.SetUIResourceText (ActionUIResource.MenuCaption, "dcm_text_shortcuts", ResProvider);
+			uiActionDescriptor.SetUIResourceText (Elrevia.Together.OpenAPI3.Actions.ActionUIResource.Description, "action_description_shortcuts", ResProvider);
 			actionInitializer = new AbstractAction.ActionInitializer ("$shortcuts", uiActionDescriptor);
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.MainMenu);
-			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.Popup);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InMainMenu);
+			actionInitializer.UseAreas.Add (Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramContextMenu);
 
 			return new ShortcutsAction (actionInitializer);
 		}
