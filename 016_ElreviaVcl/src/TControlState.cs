@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using Elrevia.Delphi;
 
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Controls
 {
 	/// <summary>
 	/// Description of TControlState.

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
 using Forms = Elrevia.Vcl.Forms;
 
 namespace IdeHost
@@ -42,6 +43,50 @@ namespace IdeHost
                 bool Updated = Action.Update();
                 Console.WriteLine("{0} (index {1}): executed {2}, taken by {3}; update handled {4}", Action.Caption, Action.Index,
                     Executed, Executed ? Takers[Action] : "none", Updated);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// name:align:size ...: a form owned by the application with one panel per argument
+        /// (align top, bottom, left, right, client or none; size its height or width), laid out in
+        /// the form's client area; then the application makes its main form, which needs a Win32
+        /// window.
+        /// </summary>
+        public static int Form(string[] args)
+        {
+            Forms.Unit.Screen = new Forms.TScreen(null);
+            Forms.Unit.Application = new Forms.TApplication(null);
+            Forms.Unit.Application.Initialize();
+            Forms.TForm Form = new Forms.TForm(Forms.Unit.Application) { Caption = "Form1" };
+            Form.SetBounds(0, 0, 640, 480);
+            foreach (string Arg in args)
+            {
+                string[] Parts = Arg.Split(':');
+                TWinControl Panel = new TWinControl(Form) { Caption = Parts[0] };
+                TComponentHelper.set_Name(Panel, Parts[0]);
+                int Size = Parts.Length > 2 ? int.Parse(Parts[2]) : 50;
+                Panel.SetBounds(0, 0, Size, Size);
+                Panel.Align = (TAlign)Enum.Parse(typeof(TAlign), "al" + (Parts.Length > 1 ? Parts[1] : "none"), true);
+                Panel.Parent = Form;
+            }
+            Console.WriteLine("{0} {1}x{2}, owned by the application ({3} component(s)); screen forms: {4}",
+                Form.Caption, Form.Width, Form.Height, TComponentHelper.get_ComponentCount(Forms.Unit.Application), Forms.Unit.Screen.FormCount);
+            for (int I = 0; I < Form.ControlCount; I++)
+            {
+                TControl Control = Form.get_Controls(I);
+                Console.WriteLine("  {0} ({1}): left {2}, top {3}, width {4}, height {5}", Control.Caption, Control.Align,
+                    Control.Left, Control.Top, Control.Width, Control.Height);
+            }
+            try
+            {
+                object MainForm = null;
+                Forms.Unit.Application.CreateForm(Forms.TForm.gn.cln, ref MainForm);
+                Forms.Unit.Application.Run();
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("main form: stops at its window ({0}: {1})", E.GetType().Name, E.Message);
             }
             return 0;
         }

@@ -2,20 +2,182 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Controls
 {
     /// <summary>
-    /// The base of every visual control. Only its class reference is written so far: classes
-    /// that group with the controls for registration (actions ...) name it.
+    /// The base of every visual control: its parent, its bounds in the parent's client area, its
+    /// alignment and visibility. Only the members that callers use are written.
     /// </summary>
     public partial class TControl : Component
     {
+        internal TWinControl FParent;
+        internal int FLeft;
+        internal int FTop;
+        internal int FWidth;
+        internal int FHeight;
+        internal TAlign FAlign;
+        internal bool FVisible = true;
+        internal bool FEnabled = true;
+        internal string FText = "";
+        protected internal TControlState FControlState;
+        protected internal bool Disposed_;
+
+        public TControl(Component AOwner)
+        {
+            TComponentHelper.Create(this, AOwner);
+        }
+
+        /// <summary>
+        /// The windowed control that holds this one; setting it takes the control out of the old
+        /// parent's list and into the new one's. A control can't be its own parent.
+        /// </summary>
+        public TWinControl Parent
+        {
+            get { return FParent; }
+            set { SetParent(value); }
+        }
+
+        protected internal virtual void SetParent(TWinControl AParent)
+        {
+            if (FParent == AParent)
+                return;
+            if (AParent == this)
+                throw new EInvalidOperation(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SControlParentSetToSelf"));
+            if (FParent != null)
+                FParent.RemoveControl(this);
+            if (AParent != null)
+                AParent.InsertControl(this);
+        }
+
+        public int Left { get { return FLeft; } set { SetBounds(value, FTop, FWidth, FHeight); } }
+        public int Top { get { return FTop; } set { SetBounds(FLeft, value, FWidth, FHeight); } }
+        public int Width { get { return FWidth; } set { SetBounds(FLeft, FTop, value, FHeight); } }
+        public int Height { get { return FHeight; } set { SetBounds(FLeft, FTop, FWidth, value); } }
+
+        /// <summary>Moves and sizes the control; a change makes the parent realign its controls.</summary>
+        public virtual void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
+        {
+            if (ALeft != FLeft || ATop != FTop || AWidth != FWidth || AHeight != FHeight)
+            {
+                FLeft = ALeft;
+                FTop = ATop;
+                FWidth = AWidth;
+                FHeight = AHeight;
+                RequestAlign();
+            }
+        }
+
+        public TRect BoundsRect
+        {
+            get { return TRect.Bounds(FLeft, FTop, FWidth, FHeight); }
+            set { SetBounds(value.Left, value.Top, value.Right - value.Left, value.Bottom - value.Top); }
+        }
+
+        /// <summary>The client area in the control's own coordinates.</summary>
+        public TRect ClientRect { get { return GetClientRect(); } }
+        public int ClientWidth { get { return ClientRect.Right; } }
+        public int ClientHeight { get { return ClientRect.Bottom; } }
+
+        protected internal virtual TRect GetClientRect()
+        {
+            return TRect.Create(0, 0, FWidth, FHeight);
+        }
+
+        /// <summary>Where the control sits in its parent; a change realigns the parent's controls.</summary>
+        public TAlign Align
+        {
+            get { return FAlign; }
+            set
+            {
+                if (FAlign != value)
+                {
+                    FAlign = value;
+                    RequestAlign();
+                }
+            }
+        }
+
+        public bool Visible
+        {
+            get { return FVisible; }
+            set { SetVisible(value); }
+        }
+
+        protected internal virtual void SetVisible(bool Value)
+        {
+            if (FVisible != Value)
+            {
+                FVisible = Value;
+                VisibleChanging();
+                RequestAlign();
+            }
+        }
+
+        /// <summary>Called when Visible changes; windowed controls show or hide their window.</summary>
+        protected internal virtual void VisibleChanging()
+        {
+        }
+
+        public bool Enabled
+        {
+            get { return FEnabled; }
+            set { FEnabled = value; }
+        }
+
+        public string Caption
+        {
+            get { return FText; }
+            set { SetText(value); }
+        }
+
+        public string Text
+        {
+            get { return FText; }
+            set { SetText(value); }
+        }
+
+        protected internal virtual void SetText(string Value)
+        {
+            FText = Value ?? "";
+        }
+
+        public TControlState ControlState
+        {
+            get { return FControlState; }
+            set { FControlState = value; }
+        }
+
+        /// <summary>Asks the parent to align its controls again, this one first.</summary>
+        protected internal virtual void RequestAlign()
+        {
+            if (FParent != null)
+                FParent.AlignControl(this);
+        }
+
+        /// <summary>Takes the control out of its parent, then frees it as a component; repeat calls do nothing.</summary>
+        public new virtual void Dispose()
+        {
+            if (!Disposed_)
+            {
+                if (FParent != null)
+                    FParent.RemoveControl(this);
+                base.Dispose();
+                Disposed_ = true;
+            }
+        }
+
         [CLSCompliant(false), ComVisible(false)]
         public class gb : ClassReference
         {
             public static readonly gb clb = new gb();
             public gb() { FInstanceTypeHandle = typeof(TControl).TypeHandle; }
+            public virtual object __n44d8890f883820620ec58307(Component AOwner)
+            {
+                return new TControl(AOwner);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
+using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Forms
 {
@@ -18,10 +19,77 @@ namespace Elrevia.Vcl.Forms
     {
         public TActionEvent OnActionExecute;
         public TActionEvent OnActionUpdate;
+        internal TForm FMainForm;
+        internal bool FTerminate;
+        public bool ShowMainForm = true;
 
         public TApplication(Component AOwner)
         {
             TComponentHelper.Create(this, AOwner);
+        }
+
+        /// <summary>The first form made by CreateForm; closing it ends the application.</summary>
+        public TForm MainForm { get { return FMainForm; } }
+
+        public bool Terminated { get { return FTerminate; } }
+
+        public void Terminate()
+        {
+            FTerminate = true;
+        }
+
+        public void Initialize()
+        {
+        }
+
+        /// <summary>
+        /// Makes a form (or any component) of InstanceClass owned by the application. The first
+        /// form becomes the main form, with its window made at once.
+        /// </summary>
+        public void CreateForm([TAliasType(typeof(TComponentClass))] ClassReference InstanceClass, ref object Reference)
+        {
+            Component Instance = TComponentHelper.CreateInstance(InstanceClass, this);
+            Reference = Instance;
+            if (FMainForm == null && Instance is TForm)
+            {
+                ((TForm)Instance).HandleNeeded();
+                FMainForm = (TForm)Instance;
+            }
+        }
+
+        /// <summary>Shows the main form and handles messages until the application is terminated.</summary>
+        public void Run()
+        {
+            if (FMainForm != null)
+            {
+                if (ShowMainForm)
+                    FMainForm.Visible = true;
+                while (!FTerminate)
+                    HandleMessage();
+            }
+        }
+
+        public void HandleMessage()
+        {
+            ProcessMessage();
+        }
+
+        public void ProcessMessages()
+        {
+            while (ProcessMessage()) { }
+        }
+
+        /// <summary>Takes one message off the queue and dispatches it; WM_QUIT ends the application.</summary>
+        internal bool ProcessMessage()
+        {
+            Elrevia.Vcl.Windows.tagMSG Msg;
+            if (Elrevia.Vcl.Windows.Unit.PeekMessage(out Msg, 0, 0, 0, 1) == 0)
+                return false;
+            if (Msg.message == 18)
+                FTerminate = true;
+            else
+                Elrevia.Vcl.Windows.Unit.DispatchMessage(ref Msg);
+            return true;
         }
 
         /// <summary>True when OnActionExecute took the action.</summary>

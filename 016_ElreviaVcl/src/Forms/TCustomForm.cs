@@ -1,0 +1,103 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+
+namespace Elrevia.Vcl.Forms
+{
+    /// <summary>
+    /// A top-level window that holds controls. A form is hidden until it is shown; while it
+    /// exists it is in Screen's list of forms. It derives from TWinControl here:
+    /// TScrollingWinControl, its own base, does not build yet. Only the members that callers use
+    /// are written.
+    /// </summary>
+    public partial class TCustomForm : TWinControl
+    {
+        public TCustomForm(Component AOwner) : base(AOwner)
+        {
+            FVisible = false;
+            if (Unit.Screen != null)
+                Unit.Screen.AddForm(this);
+        }
+
+        protected internal override bool IsTopLevel()
+        {
+            return true;
+        }
+
+        /// <summary>A top-level window: no parent window needed.</summary>
+        protected internal override void CreateParams(ref TCreateParams Params)
+        {
+            base.CreateParams(ref Params);
+            Params.Style = 0x00CF0000u;
+            Params.WndParent = 0;
+        }
+
+        public void Show()
+        {
+            Visible = true;
+        }
+
+        public void Hide()
+        {
+            Visible = false;
+        }
+
+        /// <summary>
+        /// Closing the application's main form ends the application; any other form is hidden.
+        /// </summary>
+        public void Close()
+        {
+            if (Unit.Application != null && Unit.Application.MainForm == this)
+                Unit.Application.Terminate();
+            else
+                Hide();
+        }
+
+        public override void Dispose()
+        {
+            if (!Disposed_ && Unit.Screen != null)
+                Unit.Screen.RemoveForm(this);
+            base.Dispose();
+        }
+
+        [CLSCompliant(false), ComVisible(false)]
+        public class go : TWinControl.ga
+        {
+            public static readonly go clo = new go();
+            public go()
+            {
+                FInstanceTypeHandle = typeof(TCustomForm).TypeHandle;
+                FClassParent = TWinControl.ga.cla;
+            }
+            public override object __n44d8890f883820620ec58307(Component AOwner)
+            {
+                return new TCustomForm(AOwner);
+            }
+        }
+    }
+
+    public partial class TForm : TCustomForm
+    {
+        public TForm(Component AOwner) : base(AOwner)
+        {
+        }
+
+        [CLSCompliant(false), ComVisible(false)]
+        public class gn : TCustomForm.go
+        {
+            public static readonly gn cln = new gn();
+            public gn()
+            {
+                FInstanceTypeHandle = typeof(TForm).TypeHandle;
+                FClassParent = TCustomForm.go.clo;
+            }
+            public override object __n44d8890f883820620ec58307(Component AOwner)
+            {
+                return new TForm(AOwner);
+            }
+        }
+    }
+}
