@@ -86,6 +86,17 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
+        public void CreateFormMakesAnyComponentClassButOnlyAFormBecomesTheMainForm()
+        {
+            TApplication Application = new TApplication(null);
+            object Reference = null;
+            Application.CreateForm(TWinControl.ga.cla, ref Reference);
+            Assert.IsType<TWinControl>(Reference);
+            Assert.Same(Reference, TComponentHelper.get_Components(Application, 0));
+            Assert.Null(Application.MainForm);
+        }
+
+        [Fact]
         public void AChildShowsOnlyInAShowingParentSoNoWindowIsMadeForIt()
         {
             TForm Form = new TForm(null);
