@@ -112,7 +112,8 @@ namespace Elrevia.Vcl.Forms
 
         /// <summary>
         /// Offers the action to the application's forms (to execute or to update); true when one
-        /// of them took it. The forms (TCustomForm) are not written yet, so none takes it.
+        /// of them took it. The form it goes to is the active one, which Win32 activation sets; that
+        /// does not run here, so none takes it.
         /// </summary>
         public bool DispatchAction(bool Execute, TBasicAction Action, bool Active)
         {
