@@ -9,6 +9,7 @@ using Elrevia.Together.Model3.Elements.Transaction;
 using Elrevia.Together.Model3.Uniquename;
 using Elrevia.Together.Model3.Uniquename.Registry;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
@@ -132,6 +133,34 @@ namespace Elrevia.Together.Model3.Elements
 		}
 
 		#endregion
+
+		private ArrayList _initializers = new ArrayList();
+		private ArrayList _destructors = new ArrayList();
+		private Elrevia.Together.OpenAPI3.Config.IDesignerConfig _config = null;
+
+		public IIdEnumerator getInitializers() { return new IdEnumerator(_initializers.Clone() as ArrayList); }
+		public IIdEnumerator getDestructors() { return new IdEnumerator(_destructors.Clone() as ArrayList); }
+		public void addInitializer(Element element) { AddId(_initializers, element); }
+		public void removeInitializer(Element element) { _initializers.Remove(((ElementImpl)element).Id); }
+		public void addDestructor(Element element) { AddId(_destructors, element); }
+		public void removeDestructor(Element element) { _destructors.Remove(((ElementImpl)element).Id); }
+
+		private static void AddId(ArrayList ids, Element element)
+		{
+			int id = ((ElementImpl)element).Id;
+			if (!ids.Contains(id))
+				ids.Add(id);
+		}
+
+		/// <summary>ElementDelta has no setters and nothing calls this: the model's own delta is getModelDelta().</summary>
+		public void getDelta(Elrevia.Together.OpenAPI3.Model.Elements.Model otherModel, ElementDelta delta)
+		{
+			throw new NotSupportedException("getDelta: use getModelDelta()");
+		}
+
+		public void rename(string elementName) { setPropertyValue("$name", elementName); }
+
+		public void setTogetherConfig(Elrevia.Together.OpenAPI3.Config.IDesignerConfig config) { _config = config; }
 
 		public MetaInfo getMetaInfo(string metaclass)
 		{

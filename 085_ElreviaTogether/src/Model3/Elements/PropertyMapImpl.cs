@@ -96,6 +96,11 @@ namespace Elrevia.Together.Model3.Elements
 			return EnumerationConverter.CreatePropertyEnumeration(lstProps);
 		}
 		
+		public virtual ICollection propertyNames()
+		{
+			return _autopropertyList.Keys;
+		}
+
 		public virtual PropertyEnumeration properties(string propertyName)
 		{
 			ArrayList lstProps = new ArrayList();

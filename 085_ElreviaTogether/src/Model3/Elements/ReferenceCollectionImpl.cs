@@ -950,6 +950,25 @@ namespace Elrevia.Together.Model3.Elements
 			return refEnum;
 		}
 
+		private bool _qualified = false;
+		private ReferenceCollection _qualComplRefCol = null;
+
+		public IIdEnumerator getReferenceIds() { return IdsOf(references()); }
+		public IIdEnumerator getPropertyReferenceIds() { return IdsOf(propertyReferences()); }
+		public IIdEnumerator getSubValues() { return IdsOf(GetReferences()); }
+		public bool isQualified() { return _qualified; }
+		public void setQualified(bool bQualified) { _qualified = bQualified; }
+		public ReferenceCollection getQualComplRefCol() { return _qualComplRefCol; }
+		public void setQualComplRefCol(ReferenceCollection ColRef) { _qualComplRefCol = ColRef; }
+
+		private static IIdEnumerator IdsOf(ReferenceEnumeration refs)
+		{
+			ArrayList ids = new ArrayList();
+			while (refs.hasMoreElements())
+				ids.Add(((ElementImpl)refs.next()).Id);
+			return new IdEnumerator(ids);
+		}
+
 		public ReferenceEnumeration propertyReferences()
 		{
 			return GetPropertyReferences(this);

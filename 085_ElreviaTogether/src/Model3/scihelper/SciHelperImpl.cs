@@ -28,7 +28,7 @@ namespace Elrevia.Together.Model3.scihelper
 		/// Tries the bound model id first, using -1 when there is none or the stored value is not
 		/// an int. It falls back to a lookup by unique id for elements and projects.
 		/// </summary>
-		public Element FindModelElement(SciObject sciObject)
+		public override Element FindModelNode(SciObject sciObject)
 		{
 			Element modelElement = null;
 			if (sciObject != null)
@@ -64,7 +64,7 @@ namespace Elrevia.Together.Model3.scihelper
 			return modelElement;
 		}
 
-		public SciElement FindSciElement(Element element)
+		public override SciElement FindSciElement(Element element)
 		{
 			Object sciObject = GetSciObject( element );
 			if (sciObject == null || ((sciObject is SciElement)==false))
@@ -74,7 +74,7 @@ namespace Elrevia.Together.Model3.scihelper
 			return (SciElement)sciObject;
 		}
 
-		public SciProject FindSciProject(Element element)
+		public override SciProject FindSciProject(Element element)
 		{
 			Object sciObject = GetSciObject( element );
 			if (sciObject==null || ((sciObject is SciProject)==false))
@@ -82,6 +82,22 @@ namespace Elrevia.Together.Model3.scihelper
 				return null;
 			}
 			return (SciProject)sciObject;
+		}
+
+		public override SciProject FindSciProject(string projectName)
+		{
+			Element project = ModelAccess.getInstance().findElement("project:" + projectName);
+			return project == null ? null : FindSciProject(project);
+		}
+
+		/// <summary>The class with this qualified name in the project of anchor, by its uin (see getUin).</summary>
+		public override Entity FindClassByFQName(string fqName, Element anchor)
+		{
+			SciElement sciAnchor = FindSciElement(anchor);
+			SciProject project = sciAnchor != null ? sciAnchor.Project : FindSciProject(anchor);
+			if (project == null)
+				return null;
+			return ModelAccess.getInstance().findElement("source:" + project.Name + ":" + fqName) as Entity;
 		}
 
 		/// <summary>

@@ -216,6 +216,39 @@ namespace Elrevia.Together.Model3.Elements.Templates
 			return false;
 		}
 
+		public IIdEnumerator getSubValues()
+		{
+			return null;
+		}
+
+		public IIdEnumerator getPropertyReferenceIds()
+		{
+			return null;
+		}
+
+		public IIdEnumerator getReferenceIds()
+		{
+			return null;
+		}
+
+		public bool isQualified()
+		{
+			return false;
+		}
+
+		public void setQualified(bool bQualified)
+		{
+		}
+
+		public ReferenceCollection getQualComplRefCol()
+		{
+			return null;
+		}
+
+		public void setQualComplRefCol(ReferenceCollection ColRef)
+		{
+		}
+
 		public ReferenceFilter AcceptEntityReferences
 		{
 			get
