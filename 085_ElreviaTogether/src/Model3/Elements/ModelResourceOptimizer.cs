@@ -13,7 +13,7 @@ namespace Elrevia.Together.Model3.Elements
 		public void Start (string processId)
 		{
 			ModelImage worker = new ModelImage();
-			worker.Start();
+			worker.Capture();
 			// A second Start for the same id throws and leaves the new worker started but
 			// untracked.
 			Classes.Add (processId, worker);
@@ -24,7 +24,7 @@ namespace Elrevia.Together.Model3.Elements
 			ModelImage worker = Classes[processId] as ModelImage;
 			if (null != worker)
 			{
-				worker.Finish();
+				worker.Restore();
 				Classes.Remove (processId);
 			}
 		}

@@ -12,27 +12,27 @@ namespace Elrevia.Together.Model3.Elements.Batch
 		}
 
         /// <summary>
-        /// An exception from canDelete or delete is reported as Failed rather than thrown, so the
+        /// An exception from canDelete or delete is reported as Skip rather than thrown, so the
         /// batch can continue.
         /// </summary>
         public BatchActionResult ProcessElement(Element objElement)
 		{
-			BatchActionResult enRes = BatchActionResult.NotAllowed;
+			BatchActionResult enRes = BatchActionResult.Skip;
 			try
 			{
 				if (objElement.canDelete())
 				{
 					objElement.delete();
-					enRes = BatchActionResult.OK;
+					enRes = BatchActionResult.Success;
 				}
 				else
 				{
-					enRes = BatchActionResult.NotAllowed;
+					enRes = BatchActionResult.Skip;
 				}
 			}
 			catch (System.Exception)
 			{
-				enRes = BatchActionResult.Failed;
+				enRes = BatchActionResult.Skip;
 			}
 
 			return enRes;
