@@ -20,7 +20,7 @@ namespace Elrevia.Together.Model3.EcoHelper
 		    ElementImpl me = (ElementImpl)element;
 		    // Casts to ElementImpl; a null element or one of another type fails here.
 		    IUINRegistryItem i = me.RegistryItem;
-		    obj = i.getDescriptor().getSourceCodeObject();
+		    obj = i.getSourceCodeObject();
 		    return obj;
 		}
 

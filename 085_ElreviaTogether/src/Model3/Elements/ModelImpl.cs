@@ -208,7 +208,7 @@ namespace Elrevia.Together.Model3.Elements
 		internal void TotalUpdate()
 		{
 			//check if transaction pending, silent no-op
-			if (_transaction.TransactionState == ModelTransactionState.None)
+			if (_transaction.CurrentState == ModelTransactionState.Ready)
 			{
 				ModelTracer.TraceModel(this, "TotalUpdate", "Start");
 				this._transaction.TotalUpdate = true;
@@ -314,7 +314,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			bool cleared = false;
 			//check if transaction pending, silent no-op
-			if (_transaction.TransactionState == ModelTransactionState.None)
+			if (_transaction.CurrentState == ModelTransactionState.Ready)
 			{
 				try
 				{
@@ -407,7 +407,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// Does nothing inside an open transaction; the empty begin/commit pair exists only to
 			// run registry updates and the model notification.
-			if(_transaction.TransactionState != ModelTransactionState.None)
+			if(_transaction.CurrentState != ModelTransactionState.Ready)
 				return;
 
 			try
@@ -453,10 +453,10 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// BEGIN_TRANSACTION goes out only for the outermost begin; nested begins just deepen
 			// the transaction, and passing false suppresses the event even at the outermost level.
-			if(sendNotification && _transaction.TransactionState == ModelTransactionState.None)
+			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.BEGIN_TRANSACTION);
 
-			_transaction.BeginTransaction();
+			_transaction.startTransaction();
 
 			return true;
 		}
@@ -472,7 +472,7 @@ namespace Elrevia.Together.Model3.Elements
 			// the state is back to None, so nested commits stay silent toward listeners.
 			_transaction.EndTransaction(sendNotification);
 						
-			if(sendNotification && _transaction.TransactionState == ModelTransactionState.None) 
+			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready) 
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
 		}
 
@@ -482,13 +482,13 @@ namespace Elrevia.Together.Model3.Elements
 			// still runs on whatever changes were recorded; it does not undo them.
 			_transaction.EndTransaction(true);
 
-			if(_transaction.TransactionState == ModelTransactionState.None)
+			if(_transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
 		}
 
 		public ModelTransactionState TransactionState
 		{
-			get { return _transaction.TransactionState; }
+			get { return _transaction.CurrentState; }
 		}
 
 		public bool IsEmpty()

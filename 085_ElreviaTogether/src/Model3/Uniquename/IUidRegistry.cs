@@ -26,6 +26,7 @@ namespace Elrevia.Together.Model3.Uniquename
 		Element getModelElement();
 		void setModelElement( Element objElement );
 		UniqueNameDescriptor [] getDescriptors();
+		object getSourceCodeObject();
 		IUINRegistryItem getParent();
 		IUINRegistryItem getChildItem( UniqueNameDescriptor descriptor );
 		System.Collections.IEnumerator ChildrenEnumerator { get; }

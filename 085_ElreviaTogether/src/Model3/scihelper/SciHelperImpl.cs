@@ -129,7 +129,7 @@ namespace Elrevia.Together.Model3.scihelper
 			// The cast throws for any Element that is not an ElementImpl.
 			Elrevia.Together.Model3.Elements.ElementImpl elementImpl = (Elrevia.Together.Model3.Elements.ElementImpl) element;
 			Elrevia.Together.Model3.Uniquename.IUINRegistryItem regitem = elementImpl.RegistryItem;
-			Object codeObject = regitem.getDescriptor().getSourceCodeObject();
+			Object codeObject = regitem.getSourceCodeObject();
 			if (codeObject != null)
 			{
 				if (codeObject is SciObject  || codeObject is SciProject)
