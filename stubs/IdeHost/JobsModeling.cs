@@ -62,6 +62,8 @@ namespace IdeHost
         {
             StartCore();
             Console.WriteLine("services: " + ServiceProvider.Instance.GetType().FullName);
+            object messenger = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Core.ModelMessenger.IModelMessenger));
+            Console.WriteLine("service model messenger: " + (messenger == null ? "none" : messenger.GetType().FullName));
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,

@@ -99,6 +99,7 @@ namespace Elrevia.Tests.P081
             Directory.CreateDirectory(Path.Combine(dir, "Config"));
             File.WriteAllText(Path.Combine(dir, "Config", "Plugins.config"),
                 "<Plugins><Service FullPath=\"" + Path.Combine(bin, "081_ElreviaTogetherCore.dll") + "\"/>" +
+                "<Service FullPath=\"" + Path.Combine(bin, "085_ElreviaTogether.dll") + "\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
 
