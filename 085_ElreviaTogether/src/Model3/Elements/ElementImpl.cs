@@ -372,7 +372,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		public virtual ICollection propertyNames()
 		{
-			return ModelRef.Launcher.getPropertyNames(this);
+			return ModelRef.Launcher.GetPropertyNames(this);
 		}
 
 		public virtual bool canSetPropertyValue(string propertyName, string propertyValue, Element template)
@@ -492,12 +492,12 @@ namespace Elrevia.Together.Model3.Elements
 						{
 							#region make transaction commit
 							string val = objProperty.getValue();
-							this.ModelRef.Launcher.postChangeProperty(this, propertyName,val,oldValue);
+							this.ModelRef.Launcher.NotifyPostProperty(this, propertyName, oldValue, val);
 
 							Transaction.PropertyChangedDetailImpl impl2 = 
 								new Transaction.PropertyChangedDetailImpl(propertyName, oldValue, val);
 
-							m_objModel.TransactionHelper.PropertyChanged(this, impl2);
+							m_objModel.TransactionHelper.modifyProperty(this, impl2);
 
 							// After some update is done down on the model, we need to notify the dependants
 							// on top of it (e.g. diagram) that some one of its element changed.
@@ -572,11 +572,11 @@ namespace Elrevia.Together.Model3.Elements
 				// new one.
 				if (qName != sysName)
 				{
-					this.ModelRef.Launcher.postChangeProperty(this, "$name", sysName, qName);
+					this.ModelRef.Launcher.NotifyPostProperty(this, "$name", qName, sysName);
                     Transaction.PropertyChangedDetailImpl impl2 =
 						new Transaction.PropertyChangedDetailImpl("$name", qName, sysName);
 
-					m_objModel.TransactionHelper.PropertyChanged(this, impl2);
+					m_objModel.TransactionHelper.modifyProperty(this, impl2);
 					this.ModelRef.LinkBooster.UpdateDependant(this as Element);
 				}
 				this.ModelRef.CommitTransaction();
@@ -602,7 +602,7 @@ namespace Elrevia.Together.Model3.Elements
 			}
 			// The cached entry is removed even when the answer is false.
 			this.PropertyValueCache.Remove(propertyName);
-			return this.ModelRef.Launcher.canAddProperty(this,propertyName,propertyValue);
+			return this.ModelRef.Launcher.CanAddProperty(this, propertyName, propertyValue, null);
 		}
 	
 		public virtual Property addProperty(String propertyName, String propertyValue)
@@ -681,11 +681,11 @@ namespace Elrevia.Together.Model3.Elements
 					{
 						Transaction.PropertyChangedDetailImpl impl2 = 
 							new Transaction.PropertyChangedDetailImpl(propertyName, null, propertyValue);
-						m_objModel.TransactionHelper.PropertyChanged(this, impl2);
+						m_objModel.TransactionHelper.modifyProperty(this, impl2);
 
 
 						string val = objProperty.getValue();
-						this.ModelRef.Launcher.postChangeProperty(this, propertyName,val,null);
+						this.ModelRef.Launcher.NotifyPostProperty(this, propertyName, null, val);
 						// After some update is done down on the model, we need to notify the dependants
 						// on top of it (e.g. diagram) that some one of its element changed.
 						this.ModelRef.LinkBooster.UpdateDependant(this as Element);
@@ -713,7 +713,7 @@ namespace Elrevia.Together.Model3.Elements
 		private Property addNewProperty(String propertyName, String propertyValue)
 		{
 			this.PropertyValueCache.Remove(propertyName);
-			return this.ModelRef.Launcher.addProperty(this,propertyName,propertyValue);
+			return this.ModelRef.Launcher.AddProperty(this, propertyName, propertyValue, null);
 		}
 
 		public virtual bool hasProperty(String propertyName) 
@@ -801,7 +801,7 @@ namespace Elrevia.Together.Model3.Elements
 					Transaction.PropertyChangedDetailImpl impl = 
 						new Transaction.PropertyChangedDetailImpl("$dummy", null, null);
 
-					m_objModel.TransactionHelper.PropertyChanged(this, impl);
+					m_objModel.TransactionHelper.modifyProperty(this, impl);
 	
 					m_objModel.CommitTransaction();
             	}

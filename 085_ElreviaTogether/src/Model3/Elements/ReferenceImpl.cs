@@ -201,7 +201,7 @@ namespace Elrevia.Together.Model3.Elements
 			}
 			else
 			{
-				result=ModelRef.Launcher.getPropertyValue(this, propertyName);
+				result=ModelRef.Launcher.GetPropertyValue(this, propertyName);
 			}
 			return result;
 		}

@@ -94,21 +94,21 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 			EntityImpl e = entity as EntityImpl;
 			e.setUin(e.getUniqueName().getID());
 			e.Update();
-			Transaction.addElement(e, e.getParent());
+			Transaction.registerElementAdd(e);
 		}
 
 		internal void modifyReferenceCollection(TOpenAPI3.Model.Elements.ReferenceCollection refCollection)
 		{
 			if (refCollection == null)
 				return;
-			Transaction.modifyElement(refCollection as ReferenceCollectionImpl);
+			Transaction.registerElementChange(refCollection as ReferenceCollectionImpl);
 		}
 
 		internal void addReferenceCollection(TOpenAPI3.Model.Elements.ReferenceCollection refCollection)
 		{
 			if (refCollection == null)
 				return;
-			Transaction.newElement(refCollection as ReferenceCollectionImpl);
+			Transaction.registerElementAdd(refCollection as ReferenceCollectionImpl);
 		}
 
 		internal void deleteReferenceCollection(TOpenAPI3.Model.Elements.ReferenceCollection refCollection)
@@ -170,7 +170,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 			if (entity == null || entity.isDeleted())
 				return;
 			if (markModified)
-				transaction.modifyElement(entity);
+				transaction.registerElementChange(entity);
 			if (markChildModified)
 			{
 				// mark an entity and all its ancestors as changed
@@ -244,7 +244,7 @@ ICollection xchildren = entity.GetAllCachedChildren();
 				ReferenceImpl myTempRef = discoverEnum.Current as ReferenceImpl;
 				if (!myTempRef.isDeleted())
 				{
-					transaction.deleteElement(myTempRef, myTempRef.getParentReference());
+					transaction.registerElementDelete(myTempRef);
 				}
 			}
 
@@ -271,7 +271,7 @@ myNewEntity.setUin(oldid);
 
 // add new element
 
-transaction.addElement(myNewEntity, oldParent);
+transaction.registerElementAdd(myNewEntity);
 
 
 			// add all children
@@ -336,7 +336,7 @@ transaction.addElement(myNewEntity, oldParent);
 			}
 
 			// --------------------------
-			transaction.removeElement(entity);
+			transaction.registerElementDelete(entity);
 			// --------------------------
 
 			ICollection dRefs = DeltaHelper.FindReferencesOnAllDiagrams(_model, entity);
@@ -407,7 +407,7 @@ transaction.addElement(myNewEntity, oldParent);
 		{
 			if (reference == null)
 				return;
-			transaction.modifyElement(reference);
+			transaction.registerElementChange(reference);
 		}
 
 		private void addReference(ModelTransaction transaction, ReferenceImpl reference, TOpenAPI3.Model.Elements.ReferenceCollection refCollection)
@@ -418,7 +418,7 @@ transaction.addElement(myNewEntity, oldParent);
 			// before it is added to the new collection.
 			if (reference.RegistryItem.getParent() != null)
 				reference.a().a(reference, true);
-			transaction.addElement(reference, refCollection);
+			transaction.registerElementAdd(reference);
 		}
 
 		/// <summary>
@@ -433,7 +433,7 @@ transaction.addElement(myNewEntity, oldParent);
 			while (enumr1.hasMoreElements())
 			{
 				ReferenceImpl ref1 = (ReferenceImpl)enumr1.next();
-				transaction.deleteElement(ref1, refCollection);
+				transaction.registerElementDelete(ref1, refCollection);
 				deleteReference(transaction, ref1, refCollection);
 			}
 		}
@@ -443,7 +443,7 @@ transaction.addElement(myNewEntity, oldParent);
 			if (reference == null)
 				return;
 			// add reference to the transaction
-			transaction.addElement(reference, refCollection);
+			transaction.registerElementAdd(reference);
 			deleteReference(transaction, reference, refCollection);
 		}
 
@@ -522,7 +522,7 @@ transaction.addElement(myNewEntity, oldParent);
 		/// </summary>
 		private void removeEntity(ModelTransaction transaction, TOpenAPI3.Model.Elements.Entity entity, bool clearCaches)
 		{
-			transaction.removeElement(entity);
+			transaction.registerElementDelete(entity);
 
 			// remove entity from references it is used in. 
 			ICollection allRefs = DeltaHelper.FindReferencesOnAllDiagrams(_model, entity);
@@ -550,7 +550,7 @@ transaction.addElement(myNewEntity, oldParent);
 
 				r.ClearPropertyCache(null, false);
 
-				transaction.modifyElement(r);
+				transaction.registerElementChange(r);
 
 				// Launcher notification with the removed entity's uin happens only when caches are
 				// being cleared.
@@ -585,18 +585,18 @@ transaction.addElement(myNewEntity, oldParent);
 			if (element == null)
 				return;
 			if (element is ReferenceImpl)
-				transaction.modifyElement(element as TOpenAPI3.Model.Elements.Reference);
+				transaction.registerElementChange(element as TOpenAPI3.Model.Elements.Reference);
 			else
 				modifyEntity(transaction, element as EntityImpl, false, false);
 
 			// notify all reference collections
 			ElementDeltaDetailImpl detail = new ElementDeltaDetailImpl(
 				element.getUniqueName().getID(),
-				TOpenAPI3.Model.Elements.ElementDeltaDetailType.MODIFY,
+				TOpenAPI3.Model.Elements.ElementDeltaDetailType.PropertyChanged,
 				property);
 			// A MODIFY detail is recorded under the element's id for every property change, even
 			// when modifyEntity ignored a deleted entity.
-			transaction.getDetails().Add(detail);
+			transaction.Info.Add(detail);
 		}
 
 		private void modifyReferences(ModelTransaction transaction, TOpenAPI3.Model.Elements.Reference reference)
@@ -606,7 +606,7 @@ transaction.addElement(myNewEntity, oldParent);
 			if (!reference.isDeleted())
 			{
 				// update the reference in the diagrams
-				transaction.modifyElement(reference);
+				transaction.registerElementChange(reference);
 
 				// update reference's properties
 				if (reference is ReferenceImpl && ((ReferenceImpl)reference).IsInitialized)
@@ -616,7 +616,7 @@ transaction.addElement(myNewEntity, oldParent);
 					{
 						// the element old value will be updated to new value
 						TOpenAPI3.Model.Elements.Reference propRef = n.next();
-						transaction.modifyElement(propRef);
+						transaction.registerElementChange(propRef);
 					}
 				}
 			}
