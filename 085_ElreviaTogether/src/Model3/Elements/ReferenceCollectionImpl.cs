@@ -1163,7 +1163,7 @@ namespace Elrevia.Together.Model3.Elements
  
 			if (deleteChildRefs)
 			{
-				ReferenceEnumeration refs = reference.GetChildReferences();
+				ReferenceEnumeration refs = reference.ChildReferences();
 				while (refs.hasMoreElements())
 				{
 					ReferenceImpl refImpl = refs.next() as ReferenceImpl;
@@ -1354,7 +1354,7 @@ namespace Elrevia.Together.Model3.Elements
                 // The requested parent is passed to the validity check in the parent slot, while a
                 // temporary template built from the reference supplies the remaining flags.
                 Reference template = parentRef;
-                ReferenceCollectionImpl rc = reference.ReferenceCollection;
+                ReferenceCollectionImpl rc = reference.getParentReferenceCollection();
                 bool isValidParentReference = false;
                 if (LinkHelper.IsLink(reference))
                 {
@@ -1386,7 +1386,7 @@ namespace Elrevia.Together.Model3.Elements
             /// <param name="oldReferenceCollection">The reference collection that owned reference</param> 
             public static void UpdateLinksForMovedReference(ReferenceImpl reference, ReferenceCollectionImpl oldReferenceCollection)
             {
-                ReferenceCollectionImpl rc = reference.ReferenceCollection;
+                ReferenceCollectionImpl rc = reference.getParentReferenceCollection();
                 if (oldReferenceCollection != rc)
                 {
                     oldReferenceCollection.ReferenceMoveSupport.UpdateReferenceParticipant(reference, true);
@@ -1412,7 +1412,7 @@ namespace Elrevia.Together.Model3.Elements
 
                     // Captured before the move action, because the registry move below can change
                     // which collection the reference reports.
-                    ReferenceCollectionImpl oldReferenceCollection = reference.ReferenceCollection;
+                    ReferenceCollectionImpl oldReferenceCollection = reference.getParentReferenceCollection();
 
                     moved = reference.ModelRef.Launcher.PerformMoveReferenceAction(reference, parentRef);
                     if (!moved)
@@ -1463,7 +1463,7 @@ namespace Elrevia.Together.Model3.Elements
                 int participantId = rci.getEntity().getUniqueName().getID();
                 _rc._childReferences.removeValue(participantId, referenceId);
 
-                ReferenceEnumeration refEnum = rci.GetChildReferences();
+                ReferenceEnumeration refEnum = rci.ChildReferences();
                 while (refEnum.hasMoreElements())
                 {
                     ReferenceImpl childRci = refEnum.next() as ReferenceImpl;
@@ -1494,7 +1494,7 @@ namespace Elrevia.Together.Model3.Elements
                     }
                     UpdateReferenceParticipant(rci, false);
                 }
-                ReferenceEnumeration refEnum = rci.GetChildReferences();
+                ReferenceEnumeration refEnum = rci.ChildReferences();
                 while (refEnum.hasMoreElements())
                 {
                     ReferenceImpl childRci = refEnum.next() as ReferenceImpl;
@@ -1514,7 +1514,7 @@ namespace Elrevia.Together.Model3.Elements
 
             private void UpdateChildReferences(ReferenceImpl reference)
             {
-                ReferenceEnumeration refEnum = reference.GetChildReferences();
+                ReferenceEnumeration refEnum = reference.ChildReferences();
                 while (refEnum.hasMoreElements())
                 {
                     ReferenceImpl refe = refEnum.next() as ReferenceImpl;
@@ -1559,7 +1559,7 @@ namespace Elrevia.Together.Model3.Elements
 
                 if (registerLinks)
                 {
-                    ReferenceEnumeration refCol = reference.GetChildReferences();
+                    ReferenceEnumeration refCol = reference.ChildReferences();
                     while (refCol.hasMoreElements())
                     {
                         ReferenceImpl childRef = refCol.next() as ReferenceImpl;
@@ -1571,7 +1571,7 @@ namespace Elrevia.Together.Model3.Elements
             private void RegisterLinkReferences(ReferenceImpl reference)
             {
                 _rc._childReferences.addValue(reference.getEntity().getUniqueName().getID(), reference.getUniqueName().getID());
-                ReferenceEnumeration refenum = reference.GetChildReferences();
+                ReferenceEnumeration refenum = reference.ChildReferences();
                 while (refenum.hasMoreElements())
                 {
                     ReferenceImpl refe = refenum.next() as ReferenceImpl;
@@ -1595,18 +1595,18 @@ namespace Elrevia.Together.Model3.Elements
 
             private static void UpdateMovedReference(ReferenceImpl reference, ReferenceCollectionImpl oldReferenceCollection, bool checkLinksReq)
             {
-                reference.ReferenceCollection = null;
+                reference.setParentReferenceCollection(null);
                 // Reading ReferenceCollection straight after setting it to null compares the value
                 // the getter now yields against the old collection; a differing result means the
                 // reference crossed into another collection.
-                if (reference.ReferenceCollection != oldReferenceCollection)
+                if (reference.getParentReferenceCollection() != oldReferenceCollection)
                 {
                     // On a cross-collection move, the old collection drops its mappings for the
                     // subtree and the new one registers them, so each collection only tracks its
                     // own references.
-                    reference.UpdateReferenceCollection(reference.ReferenceCollection);
+                    reference.UpdateReferenceCollection(reference.getParentReferenceCollection());
                     oldReferenceCollection.ReferenceMoveSupport.FixUpLinkReferenceMapping(reference);
-                    reference.ReferenceCollection.ReferenceMoveSupport.RegisterReferences(reference);
+                    reference.getParentReferenceCollection().ReferenceMoveSupport.RegisterReferences(reference);
                     return;
                 }
                 // Same collection: revalidate parents and participant mappings only when the
@@ -1614,7 +1614,7 @@ namespace Elrevia.Together.Model3.Elements
                 // updates it is already doing.
                 if (checkLinksReq)
                 {
-                    reference.ReferenceCollection.ReferenceMoveSupport.UpdateReferences(reference);
+                    reference.getParentReferenceCollection().ReferenceMoveSupport.UpdateReferences(reference);
                 }
             }
         }

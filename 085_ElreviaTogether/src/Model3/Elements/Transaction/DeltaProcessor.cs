@@ -66,7 +66,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 				ReferenceImpl reference_Renamed = content.m_arrReferences[i] as ReferenceImpl;
 				if (reference_Renamed != null)
 				{
-					ReferenceCollectionImpl owner = reference_Renamed.OwnerCollection;
+					ReferenceCollectionImpl owner = reference_Renamed.getParentReferenceCollection();
 					AddToList(owner, lstIds);
 				}
 			}

@@ -273,7 +273,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
                     case REFERENCE:
                         objParentReference = objDraftParentReference as ReferenceImpl;
                         if (objParentReference != null)
-                            objDiagram = objParentReference.OwnerCollection;
+                            objDiagram = objParentReference.getParentReferenceCollection();
                         break;
                 }
                 if (objDiagram != null)

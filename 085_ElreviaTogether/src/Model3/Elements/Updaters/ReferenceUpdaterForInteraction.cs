@@ -78,7 +78,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 				return;
 			}
 			
-			String viewType = m_Ref.OwnerCollection.getPropertyValue("ViewType");
+			String viewType = m_Ref.getParentReferenceCollection().getPropertyValue("ViewType");
 			// A missing ViewType is treated as Collaboration; any value other than Sequence or
 			// Collaboration collects nothing.
 			if (viewType == null) viewType = "Collaboration";
