@@ -40,7 +40,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		public MetaInfo getMetaInfo(string metaclass) 
 		{
-			return registry.a(metaclass);
+			return registry.getMetaInfo(metaclass);
 		}
 		
 

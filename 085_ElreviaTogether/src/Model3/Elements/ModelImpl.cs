@@ -171,7 +171,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			get
 			{
-				return this.ModelRegistry.getMetaInfos();
+				return this.ModelRegistry.MetaInfos;
 			}
 		}
 

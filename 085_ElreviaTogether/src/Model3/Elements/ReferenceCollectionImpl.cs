@@ -819,7 +819,7 @@ namespace Elrevia.Together.Model3.Elements
 
         private INodeReferenceUpdater GetNodeReferencePerformer(Entity entity)
         {
-            return ModelRef.ModelRegistry.getNodeReferencePerformer(entity.getMetaInfo(), getMetaInfo());
+            return ModelRef.ModelRegistry.getNodeReferenceUpdater(entity.getMetaInfo(), getMetaInfo());
         }
 
         private ILinkReferenceUpdater GetLinkReferencePerformer(Entity entity)
@@ -829,14 +829,14 @@ namespace Elrevia.Together.Model3.Elements
             Entity dest = entity.Destination as Entity;
             if (source != null && dest != null)
             {
-                performer = ModelRef.ModelRegistry.getLinkReferencePerformer(entity.getMetaInfo(), source.getMetaInfo(), dest.getMetaInfo(), getMetaInfo());
+                performer = ModelRef.ModelRegistry.getLinkReferenceUpdater(entity.getMetaInfo(), source.getMetaInfo(), dest.getMetaInfo(), getMetaInfo());
             }
             return performer;
         }
 
         private IReferenceCollectionUpdater GetChildReferencePerformer()
         {
-            return ModelRef.ModelRegistry.getReferenceCollectionPerformer(getMetaInfo());
+            return ModelRef.ModelRegistry.getReferenceCollectionUpdater(getMetaInfo());
         }
 
 		/// <summary>

@@ -667,7 +667,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         */
         void StartSaveChanges()
         {
-            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents())
+            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders())
             {
                 ExternalDelta er = dp.startSavingChanges();
                 lastModificationTimes[dp] = er;
@@ -686,7 +686,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
             if (!((ModelImpl)ModelAccess.getInstance()).IsEmpty())
             {
                 List<ExternalDelta> externalDeltaList = new List<ExternalDelta>();
-                DeltaProvider[] providers = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents();
+                DeltaProvider[] providers = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders();
                 for (int i = 0; i < providers.Length; i++)
                 {
                     try
@@ -710,7 +710,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 
             // At least after finishing of the changes, we must clean all the delta data,
             // ready for the next transaction
-            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents())
+            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders())
             {
                 dp.clear();
             }
