@@ -127,7 +127,7 @@ namespace Elrevia.Together.Model3.Elements
                     return null;
                 }
 
-                DescriptorPerformerPair[] descriptorPerformer = ModelRef.Launcher.onCreateChildEntity(this, shapeType, template);
+                DescriptorPerformerPair[] descriptorPerformer = ModelRef.Launcher.CreateEntity(this, shapeType, template);
                 if (descriptorPerformer == null || descriptorPerformer.Length == 0)
                 {
                     ModelRef.RollbackTransaction();
@@ -154,7 +154,7 @@ namespace Elrevia.Together.Model3.Elements
 
         public bool canCreateChildEntity(string shapeType, Entity template)
         {
-            return ModelRef.Launcher.canCreateChildEntity(this, shapeType, template);
+            return ModelRef.Launcher.CanCreateEntity(this, shapeType, template);
         }
 
         internal Elrevia.Together.OpenAPI3.Model.Elements.Entity createChildEntity(
@@ -249,7 +249,7 @@ namespace Elrevia.Together.Model3.Elements
                 // with new values.
                 ((PropertyCache)newChild).ClearPropertyCache(null, false);
 
-                ModelRef.Launcher.onChildEntityCreated(this, newChild, template);
+                ModelRef.Launcher.NotifyEntityCreated(this, newChild, template);
                 ModelRef.TransactionHelper.SetIncludeUpdate(newChild, true, bUpdateProperties);
 
                 // A child created under a cut parent inherits the cut state.
@@ -366,7 +366,7 @@ namespace Elrevia.Together.Model3.Elements
                     dp.Performer.Perform(PerformerAction.OnAfterPropertiesSet, result, template);
                 }
 
-                ModelRef.Launcher.onChildReferenceCollectionCreated(this, result, template);
+                ModelRef.Launcher.NotifyReferenceCollectionCreated(this, result, template);
             }
             catch (Exception e)
             {
@@ -392,7 +392,7 @@ namespace Elrevia.Together.Model3.Elements
 
         public bool canCreateChildReferenceCollection(string shapeType, ReferenceCollection template)
         {
-            return ModelRef.Launcher.canCreateChildReferenceCollection(this, shapeType, template);
+            return ModelRef.Launcher.CanCreateReferenceCollection(this, shapeType, template);
         }
 
         #endregion
@@ -526,7 +526,7 @@ namespace Elrevia.Together.Model3.Elements
 
         public bool canSetParticipants(Entity source, Entity dest)
         {
-            return ModelRef.Launcher.canSetParticipants(this, source, dest);
+            return ModelRef.Launcher.CanMoveLink(this, source, dest);
         }
 
         public bool setParticipants(Entity source, Entity dest)
@@ -546,7 +546,7 @@ namespace Elrevia.Together.Model3.Elements
                     ModelRef.LinkBooster.RemoveLink(this);
                 }
 
-                bOperationCompleted = ModelRef.Launcher.implOnAssignParticipants(
+                bOperationCompleted = ModelRef.Launcher.MoveLink(
                     this, source, dest);
                 if (bOperationCompleted)
                 {
@@ -558,7 +558,7 @@ namespace Elrevia.Together.Model3.Elements
                     ((PropertyCache)dest).ClearPropertyCache(null, true);
                     ClearPropertyCache(null, true);
                     ModelRef.TransactionHelper.SetExcludeUpdate(this);
-                    ModelRef.Launcher.onAfterParticipantEdgeReconnection(this, source, dest);
+                    ModelRef.Launcher.NotifyParticipantsSet(this, source, dest);
                     ModelRef.CommitTransaction();
 
                 }
@@ -724,7 +724,7 @@ namespace Elrevia.Together.Model3.Elements
         #endregion
         protected override bool DoCanDelete()
         {
-            return ModelRef.Launcher.canDeleteEntity(this);
+            return ModelRef.Launcher.CanDeleteEntity(this);
         }
 
         protected override bool DoDelete()
@@ -742,7 +742,7 @@ namespace Elrevia.Together.Model3.Elements
                     {
                         return false;
                     }
-                    bOperationCompleted = ModelRef.Launcher.implOnDeleteEntity(this);
+                    bOperationCompleted = ModelRef.Launcher.DeleteEntity(this);
                     if (!bOperationCompleted)
                     {
                         ModelRef.RollbackTransaction();
@@ -825,7 +825,7 @@ namespace Elrevia.Together.Model3.Elements
                 if (RegistryItem.getDescriptors()[0].getMetaclass() == "Project")
                 {
                     ModelRef.releaseDeltaProviders();
-                    DescriptorPerformerPair[] descriptors = ModelRef.Launcher.onReloadElement(this);
+                    DescriptorPerformerPair[] descriptors = ModelRef.Launcher.ReloadElement(this);
                     if (descriptors != null && descriptors.Length != 0 && descriptors[0] != null)
                     {
                         try
@@ -884,7 +884,7 @@ namespace Elrevia.Together.Model3.Elements
                     try
                     {
                         ModelRef.releaseDeltaProviders();
-                        DescriptorPerformerPair[] descriptors = ModelRef.Launcher.onReloadElement(this);
+                        DescriptorPerformerPair[] descriptors = ModelRef.Launcher.ReloadElement(this);
                         if (descriptors != null)
                         {
                             ((UINRegistryItem)RegistryItem).SetDescriptors(DescriptorPerformerPair.toDescriptorArray(descriptors));
@@ -1006,7 +1006,7 @@ namespace Elrevia.Together.Model3.Elements
                 // create and reconstruct descriptor tables
                 this.GenerateDescriptorTables(childrenHt, refColHt, entityDescriptorTable);
 
-                UinDescriptorTable uintable1 = ModelRef.Launcher.fetchChildren(this, false);
+                UinDescriptorTable uintable1 = ModelRef.Launcher.GetChildEntities(this, false);
                 // Uins are collected in fetch order, own children first then shared ones, and
                 // later drive orderChildren so the registry order follows the launcher's order.
                 listOfSortedUins.AddRange(uintable1.getUinCollection());
@@ -1171,7 +1171,7 @@ namespace Elrevia.Together.Model3.Elements
                 {
                     descriptorPerformer[y].Performer.Perform(PerformerAction.OnAfterPropertiesSet, newChild);
                 }
-                ModelRef.Launcher.onChildEntityCreated(this, newChild, null);
+                ModelRef.Launcher.NotifyEntityCreated(this, newChild, null);
                 if (LinkHelper.IsLink(newChild))
                 {
                     ModelRef.LinkBooster.AddLink(newChild);
@@ -1225,7 +1225,7 @@ namespace Elrevia.Together.Model3.Elements
                 {
                     versions[y].Performer.Perform(PerformerAction.OnAfterPropertiesSet, result);
                 }
-                ModelRef.Launcher.onChildReferenceCollectionCreated(this, result, null);
+                ModelRef.Launcher.NotifyReferenceCollectionCreated(this, result, null);
             }
             else
             {

@@ -263,7 +263,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		public bool canAddReference(Entity entity, Reference template)
 		{
-			return ModelRef.Launcher.canCreateReference(entity, this, getParentReferenceCollection(), template);
+			return ModelRef.Launcher.CanCreateReference(entity, this, getParentReferenceCollection(), template);
 		}
 
 		public Reference addReference(Entity element, Reference template)
@@ -386,7 +386,7 @@ namespace Elrevia.Together.Model3.Elements
 					return false;
 				}
 
-				blnUpdate = ModelRef.Launcher.deleteReference(this, getParentReferenceCollection());
+				blnUpdate = ModelRef.Launcher.DeleteReference(this, getParentReferenceCollection());
 				if (blnUpdate) {
 					// Children go first, then marking, so the transaction helper is told only
 					// after the whole subtree is gone.
