@@ -192,7 +192,7 @@ namespace Elrevia.Together.Model3.PerformerMine
                         object[] args = argsFor(parms, pcm);
                         switch (queryType)
                         {
-                            case QueryType.UniquePerformer:
+                            case QueryType.Exact:
                                 object tmp2 = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getPerformerWithRegValues(cat, args);
                                 tmp = new ArrayList();
                                 // Wraps the single performer in a list, so a lookup that finds
@@ -202,11 +202,11 @@ namespace Elrevia.Together.Model3.PerformerMine
                                     ((ArrayList)tmp).Add(tmp2);
                                 }
                                 break;
-                            case QueryType.AllSuitablePerformers:
+                            case QueryType.AllSuitable:
                                 tmp = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.
                                     getAllSuitablePerformersWithRegValues(cat, args);
                                 break;
-                            case QueryType.HighPriorityPerformers:
+                            case QueryType.HighPriority:
                                 tmp = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.
                                     getHighPriorityPerformersWithRegValues(cat, args);
                                 break;

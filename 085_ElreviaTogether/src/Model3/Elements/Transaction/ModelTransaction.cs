@@ -193,7 +193,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements added during the transaction.
         /// </summary>
-        protected ElementContainer AddedElements
+        protected internal ElementContainer AddedElements
         {
             get { return addedElements; }
         }
@@ -202,7 +202,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements changed during the transaction.
         /// </summary>
-        protected ElementContainer ChangedElements
+        protected internal ElementContainer ChangedElements
         {
             get { return changedElements; }
         }
@@ -210,7 +210,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements deleted during the transaction.
         /// </summary>
-        protected ElementContainer DeletedElements
+        protected internal ElementContainer DeletedElements
         {
             get { return deletedElements; }
         }
