@@ -113,7 +113,7 @@ namespace Elrevia.Together.Model3.Elements
 			if (CanAddReference(objOrigin, template) && _objOwner.ModelRef.BeginTransaction())
 			{
 				UniqueNameDescriptor objUniDesc = new UniqueNameDescriptorAdapter(objOrigin.RegistryItem.getDescriptor());
-				IUINRegistryItem objNewRegItem = _objOwner.ModelRef.Registry.Create(_objOwner.RegistryItem, objUniDesc, null);
+				IUINRegistryItem objNewRegItem = _objOwner.ModelRef.Registry.Create(_objOwner.RegistryItem, new UniqueNameDescriptor[] { objUniDesc }, null, null, false);
 				if (objNewRegItem == null)
 				{
 					// Registry creation failed, so the transaction is undone and null is returned.

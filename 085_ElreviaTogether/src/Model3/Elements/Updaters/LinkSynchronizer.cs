@@ -78,7 +78,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 			if (objDescriptor != null) {
 				// A null registry item leaves the result null, so no element is created for this
 				// descriptor.
-				IUINRegistryItem registryItem = m_objClient.ModelRef.Registry.Create(m_objClient.RegistryItem, objDescriptor, null);				
+				IUINRegistryItem registryItem = m_objClient.ModelRef.Registry.Create(m_objClient.RegistryItem, new UniqueNameDescriptor[] { objDescriptor }, null, null, false);				
 				if (registryItem != null) {
 					// Eigenschaften setzen
 					EntityImpl entity = new EntityImpl(registryItem, m_objClient.ModelRef);

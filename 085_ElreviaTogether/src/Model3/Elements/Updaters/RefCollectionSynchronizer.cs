@@ -73,7 +73,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 		protected override ElementImpl Create(UniqueNameDescriptor objDescriptor) {
             ElementImpl useRet = null;
 			if (objDescriptor != null) {
-				IUINRegistryItem registryItem = m_objClient.ModelRef.Registry.Create(m_objClient.RegistryItem, objDescriptor, null);				
+				IUINRegistryItem registryItem = m_objClient.ModelRef.Registry.Create(m_objClient.RegistryItem, new UniqueNameDescriptor[] { objDescriptor }, null, null, false);				
 				if (registryItem != null) {
 					// Eigenschaften setzen
 					ReferenceCollectionImpl refColl = new ReferenceCollectionImpl(registryItem, m_objClient.ModelRef);
