@@ -9,6 +9,7 @@ using Elrevia.Together.Model3.Elements.Transaction;
 using Elrevia.Together.Model3.Uniquename;
 using Elrevia.Together.Model3.Uniquename.Registry;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Batch;
@@ -133,6 +134,34 @@ namespace Elrevia.Together.Model3.Elements
 
 		#endregion
 
+		private ArrayList _initializers = new ArrayList();
+		private ArrayList _destructors = new ArrayList();
+		private Elrevia.Together.OpenAPI3.Config.IDesignerConfig _config = null;
+
+		public IIdEnumerator getInitializers() { return new IdEnumerator(_initializers.Clone() as ArrayList); }
+		public IIdEnumerator getDestructors() { return new IdEnumerator(_destructors.Clone() as ArrayList); }
+		public void addInitializer(Element element) { AddId(_initializers, element); }
+		public void removeInitializer(Element element) { _initializers.Remove(((ElementImpl)element).Id); }
+		public void addDestructor(Element element) { AddId(_destructors, element); }
+		public void removeDestructor(Element element) { _destructors.Remove(((ElementImpl)element).Id); }
+
+		private static void AddId(ArrayList ids, Element element)
+		{
+			int id = ((ElementImpl)element).Id;
+			if (!ids.Contains(id))
+				ids.Add(id);
+		}
+
+		/// <summary>ElementDelta has no setters and nothing calls this: the model's own delta is getModelDelta().</summary>
+		public void getDelta(Elrevia.Together.OpenAPI3.Model.Elements.Model otherModel, ElementDelta delta)
+		{
+			throw new NotSupportedException("getDelta: use getModelDelta()");
+		}
+
+		public void rename(string elementName) { setPropertyValue("$name", elementName); }
+
+		public void setTogetherConfig(Elrevia.Together.OpenAPI3.Config.IDesignerConfig config) { _config = config; }
+
 		public MetaInfo getMetaInfo(string metaclass)
 		{
 			return this.ModelRegistry.getMetaInfo(metaclass);
@@ -142,7 +171,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			get
 			{
-				return this.ModelRegistry.getMetaInfos();
+				return this.ModelRegistry.MetaInfos;
 			}
 		}
 
@@ -179,7 +208,7 @@ namespace Elrevia.Together.Model3.Elements
 		internal void TotalUpdate()
 		{
 			//check if transaction pending, silent no-op
-			if (_transaction.TransactionState == ModelTransactionState.None)
+			if (_transaction.CurrentState == ModelTransactionState.Ready)
 			{
 				ModelTracer.TraceModel(this, "TotalUpdate", "Start");
 				this._transaction.TotalUpdate = true;
@@ -285,7 +314,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			bool cleared = false;
 			//check if transaction pending, silent no-op
-			if (_transaction.TransactionState == ModelTransactionState.None)
+			if (_transaction.CurrentState == ModelTransactionState.Ready)
 			{
 				try
 				{
@@ -378,7 +407,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// Does nothing inside an open transaction; the empty begin/commit pair exists only to
 			// run registry updates and the model notification.
-			if(_transaction.TransactionState != ModelTransactionState.None)
+			if(_transaction.CurrentState != ModelTransactionState.Ready)
 				return;
 
 			try
@@ -424,10 +453,10 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// BEGIN_TRANSACTION goes out only for the outermost begin; nested begins just deepen
 			// the transaction, and passing false suppresses the event even at the outermost level.
-			if(sendNotification && _transaction.TransactionState == ModelTransactionState.None)
+			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.BEGIN_TRANSACTION);
 
-			_transaction.BeginTransaction();
+			_transaction.startTransaction();
 
 			return true;
 		}
@@ -443,7 +472,7 @@ namespace Elrevia.Together.Model3.Elements
 			// the state is back to None, so nested commits stay silent toward listeners.
 			_transaction.EndTransaction(sendNotification);
 						
-			if(sendNotification && _transaction.TransactionState == ModelTransactionState.None) 
+			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready) 
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
 		}
 
@@ -453,13 +482,13 @@ namespace Elrevia.Together.Model3.Elements
 			// still runs on whatever changes were recorded; it does not undo them.
 			_transaction.EndTransaction(true);
 
-			if(_transaction.TransactionState == ModelTransactionState.None)
+			if(_transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
 		}
 
 		public ModelTransactionState TransactionState
 		{
-			get { return _transaction.TransactionState; }
+			get { return _transaction.CurrentState; }
 		}
 
 		public bool IsEmpty()

@@ -193,7 +193,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements added during the transaction.
         /// </summary>
-        protected ElementContainer AddedElements
+        protected internal ElementContainer AddedElements
         {
             get { return addedElements; }
         }
@@ -202,7 +202,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements changed during the transaction.
         /// </summary>
-        protected ElementContainer ChangedElements
+        protected internal ElementContainer ChangedElements
         {
             get { return changedElements; }
         }
@@ -210,7 +210,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         /// <summary>
         /// Elements deleted during the transaction.
         /// </summary>
-        protected ElementContainer DeletedElements
+        protected internal ElementContainer DeletedElements
         {
             get { return deletedElements; }
         }
@@ -667,7 +667,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         */
         void StartSaveChanges()
         {
-            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents())
+            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders())
             {
                 ExternalDelta er = dp.startSavingChanges();
                 lastModificationTimes[dp] = er;
@@ -686,7 +686,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
             if (!((ModelImpl)ModelAccess.getInstance()).IsEmpty())
             {
                 List<ExternalDelta> externalDeltaList = new List<ExternalDelta>();
-                DeltaProvider[] providers = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents();
+                DeltaProvider[] providers = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders();
                 for (int i = 0; i < providers.Length; i++)
                 {
                     try
@@ -710,7 +710,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 
             // At least after finishing of the changes, we must clean all the delta data,
             // ready for the next transaction
-            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getTransactionAwareModelComponents())
+            foreach (DeltaProvider dp in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.getDeltaProviders())
             {
                 dp.clear();
             }
