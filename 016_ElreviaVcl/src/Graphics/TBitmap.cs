@@ -64,6 +64,16 @@ namespace Elrevia.Vcl.Graphics
 				HandleNeeded();
 				return FImage.FHandle;
 			}
+			set
+			{
+				// The bitmap takes over the given bitmap (a stock one ...) with its size.
+				tagBITMAP bm;
+				if (value == 0 || Elrevia.Vcl.Windows.Unit.GetObject(value, Marshal.SizeOf(typeof(tagBITMAP)), out bm) == 0)
+					bm = default(tagBITMAP);
+				NewImage(bm.bmWidth, bm.bmHeight);
+				FImage.FHandle = value;
+				Changed(this);
+			}
 		}
 
 		/// <summary>

@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Menus
 			if ( ans != 0 )
 				Bytes = GetMenuImage( Handle );
 			
-			if ( !Unit.a( ant, Bytes ) )
+			if ( !Unit.SameBytes( ant, Bytes ) )
 			{
 				result = true;
 				ant = Bytes;
@@ -116,22 +116,22 @@ namespace Elrevia.Vcl.Menus
 		
 		internal TMenuAutoFlag GetAutoHotkeys()
 		{
-			return Unit.dga[(int)Items.adc];
+			return Unit.MenuAutoFlags[(int)Items.adc];
 		}
 		
 		internal void SetAutoHotkeys( [System.Runtime.InteropServices.In] TMenuAutoFlag e )
 		{
-			Items.adc = Unit.dfz[(int)e];
+			Items.adc = Unit.ItemAutoFlags[(int)e];
 		}
 		
 		internal TMenuAutoFlag GetAutoLineReduction()
 		{
-			return Unit.dga[(int)Items.ade];
+			return Unit.MenuAutoFlags[(int)Items.ade];
 		}
 		
 		internal void SetAutoLineReduction( [System.Runtime.InteropServices.In] TMenuAutoFlag e )
 		{
-			Items.ade = Unit.dfz[(int)e];
+			Items.ade = Unit.ItemAutoFlags[(int)e];
 		}
 		
 		/// <summary>
@@ -216,14 +216,14 @@ namespace Elrevia.Vcl.Menus
 				
 				try
 				{
-					if ( BiDiMode == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
-						BiDiMode = Elrevia.Vcl.Classes.TBiDiMode.bdRightToLeft;
+					if ( get_BiDiMode() == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
+						set_BiDiMode( Elrevia.Vcl.Classes.TBiDiMode.bdRightToLeft );
 					else
-						BiDiMode = Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight;
+						set_BiDiMode( Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight );
 				}
 				finally
 				{
-					BiDiMode = savedMode;
+					set_BiDiMode( savedMode );
 					anv = savedParent;
 				}
 			}
@@ -382,7 +382,7 @@ namespace Elrevia.Vcl.Menus
 		
 		protected internal void UpdateItems(  )
 		{
-			Unit.a( new TIterator( Unit.a ), Items.ads, Items );
+			Unit.IterateMenus( new TIterator( Unit.UpdateItem ), Items.ads, Items );
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -485,21 +485,21 @@ namespace Elrevia.Vcl.Menus
 			if ( Item != null )
 			{
 				if ( ( Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState( Item ) & Elrevia.Vcl.Classes.TComponentState.csDesigning ) == 0 )
-					Item.f();
+					Item.InitiateActions();
 				
 				Item.Click();
 				
-				HasItemsParam = Item.a( false );
-				HasItemsParam = Item.b( false ) | HasItemsParam;
+				HasItemsParam = Item.InternalRethinkHotkeys( false );
+				HasItemsParam = Item.InternalRethinkLines( false ) | HasItemsParam;
 				
 				if ( HasItemsParam )
-					Item.a();
+					Item.RebuildHandle();
 				
 				AppMainForm = Elrevia.Vcl.Forms.Unit.Application.MainForm;
 				
 				if ( AppMainForm != null )
 				{
-					if ( ( AppMainForm.FormStyle == Elrevia.Vcl.Forms.TFormStyle.fsMDIForm ) && object.Equals( AppMainForm.WindowMenu, Item ) && ( Unit.a( AppMainForm.ClientHandle, 564, 0, 0 ) != 0 ) )
+					if ( ( AppMainForm.FormStyle == Elrevia.Vcl.Forms.TFormStyle.fsMDIForm ) && object.Equals( AppMainForm.WindowMenu, Item ) && ( Unit.SendMessage( AppMainForm.ClientHandle, 564, 0, 0 ) != 0 ) )
 					{
 						Elrevia.Vcl.Windows.Unit.DrawMenuBar( AppMainForm.Handle );
 					}
@@ -509,7 +509,7 @@ namespace Elrevia.Vcl.Menus
 			}
 			else 
 				if ( ( ( Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState( this ) & Elrevia.Vcl.Classes.TComponentState.csDesigning ) == 0 ) && ( this is Elrevia.Vcl.Menus.TPopupMenu ) )
-					Items.f();
+					Items.InitiateActions();
 			
 			return result;
 		}
@@ -522,7 +522,7 @@ namespace Elrevia.Vcl.Menus
 			MenuFinder.Value = Value;
 			MenuFinder.Kind = Kind;
 			
-			Unit.a( new TIterator( MenuFinder.Find ), Items.ads, Items );
+			Unit.IterateMenus( new TIterator( MenuFinder.Find ), Items.ads, Items );
 			
 			return MenuFinder.FoundItem;
 		}
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			int result;
 			
-			if ( !Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast || BiDiMode == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
+			if ( !Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast || get_BiDiMode() == Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight )
 				result = 0;
 			else
 				result = 1;
@@ -682,7 +682,7 @@ namespace Elrevia.Vcl.Menus
 				Control = Elrevia.Vcl.Controls.Unit.FindControl( WindowHandle );
 				if ( Control != null )
 				{
-					BiDiMode = Control.BiDiMode;
+					set_BiDiMode( Control.BiDiMode );
 					anv = true;
 				}
 			}
@@ -692,7 +692,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			if ( anv )
 			{
-				BiDiMode = ((Elrevia.Vcl.Controls.TControl)AControl).BiDiMode;
+				set_BiDiMode( ((Elrevia.Vcl.Controls.TControl)AControl).BiDiMode );
 				anv = true;
 			}
 		}
@@ -1355,7 +1355,7 @@ namespace Elrevia.Vcl.Menus
 				try
 				{
 					if ( ( Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState( Menu ) & Elrevia.Vcl.Classes.TComponentState.csDesigning ) == 0 )
-						Item.f();
+						Item.InitiateActions();
 					
 					Item.Click();
 					

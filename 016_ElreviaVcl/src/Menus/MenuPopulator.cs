@@ -3,14 +3,10 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Delegates;
-using Elrevia.Delphi.RtlConsts;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.ActnList;
-using Elrevia.Vcl.Clipbrd;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.Imaging.Jpeg;
 using Elrevia.Vcl.WinUtils;
 
 namespace Elrevia.Vcl.Menus
@@ -28,7 +24,7 @@ namespace Elrevia.Vcl.Menus
 		/// </summary>
 		public bool AddIn(TMenuItem MenuItem)
 		{
-			MenuItem.a(FHandle, MenuRightToLeft);
+			MenuItem.AppendTo(FHandle, MenuRightToLeft);
 			return false;
 		}
 		/// <summary>

@@ -10,6 +10,7 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Menus
 {

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Menus {
             }
             public @hu() : base() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Menus.TPopupMenu).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Menus.TMenu.hs.@MenuClass;
+                this.FClassParent = Elrevia.Vcl.Menus.TMenu.hs.cms;
             }
             /// <summary>
             /// The record creates instances through this factory, so each class record must return
@@ -54,14 +54,14 @@ namespace Elrevia.Vcl.Menus {
         /// flag is set back to true because assigning BiDiMode may clear it.
         /// </summary>
         internal void SetBiDiModeFromPopupControl() {
-            if (Elrevia.Vcl.Units.SysUtils.@SysLocale.MiddleEast && this.@FParentBiDiMode) {
-                Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindPopupControl(this.@FPopupPoint);
+            if (Elrevia.Vcl.Units.SysUtils.@SysLocale.MiddleEast && this.anv) {
+                Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindControl(this.@FPopupPoint);
                 if (@control != null) {
-                    this.@BiDiMode = @control.@BiDiMode;
-                    this.@FParentBiDiMode = true;
+                    this.set_BiDiMode(@control.@BiDiMode);
+                    this.anv = true;
                 } else {
-                    this.@BiDiMode = Elrevia.Vcl.Forms.Unit.@Application.@BiDiMode;
-                    this.@FParentBiDiMode = true;
+                    this.set_BiDiMode(Elrevia.Vcl.Forms.Unit.@Application.@BiDiMode);
+                    this.anv = true;
                 }
             }
         }
@@ -73,15 +73,15 @@ namespace Elrevia.Vcl.Menus {
         protected internal Boolean UseRightToLeftAlignment() {
             Boolean @result = false;
             if (Elrevia.Vcl.Units.SysUtils.@SysLocale.MiddleEast) {
-                if (this.@FParentBiDiMode) {
-                    Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindPopupControl(this.@FPopupPoint);
+                if (this.anv) {
+                    Elrevia.Vcl.Controls.TControl @control = Elrevia.Vcl.Menus.Unit.FindControl(this.@FPopupPoint);
                     if (@control != null) {
                         @result = @control.UseRightToLeftAlignment();
                     } else {
                         @result = Elrevia.Vcl.Forms.Unit.@Application.UseRightToLeftAlignment();
                     }
                 } else {
-                    @result = (this.@FBiDiMode == Elrevia.Vcl.Classes.TBiDiMode.@bdRightToLeft);
+                    @result = (this.anq == Elrevia.Vcl.Classes.TBiDiMode.@bdRightToLeft);
                 }
             }
             return @result;
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.Menus {
             this.@FPopupPoint.@X = -1;
             this.@FPopupPoint.@Y = -1;
             this.@Items.set_OnClick(new Elrevia.Vcl.Classes.TNotifyEvent(this.DoPopup));
-            this.@FWindowHandle = Elrevia.Vcl.Forms.Unit.@Application.@Handle;
+            this.ans = Elrevia.Vcl.Forms.Unit.@Application.@Handle;
             this.@FAutoPopup = true;
             Elrevia.Vcl.Menus.Unit.@PopupList.Add(this);
         }
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Menus {
             // when right-to-left) and Alignment, a track-button entry, and the animation value
             // shifted into the bits from 1024 up. For example, animation value 2 adds 2048 to the
             // alignment and button bits.
-            Int32 @flags = Elrevia.Vcl.Menus.Unit.@Alignments[this.UseRightToLeftAlignment() ? 1 : 0, (Int32)((Byte)(this.@FAlignment))] | Elrevia.Vcl.Menus.Unit.@TrackButtons[(Int32)((Byte)(this.@FTrackButton))] | (Int32)((Byte)(this.@FMenuAnimation)) * (Int32)(1024);
+            Int32 @flags = Elrevia.Vcl.Menus.Unit.PopupAlignFlags[this.UseRightToLeftAlignment() ? 1 : 0, (Int32)((Byte)(this.@FAlignment))] | Elrevia.Vcl.Menus.Unit.TrackButtonFlags[(Int32)((Byte)(this.@FTrackButton))] | (Int32)((Byte)(this.@FMenuAnimation)) * (Int32)(1024);
             // The popup menu's notifications go to the shared popup list window rather than to the
             // form, so command dispatch for every popup depends on that list. The call uses the
             // handle rebuilt just above.
@@ -206,11 +206,11 @@ namespace Elrevia.Vcl.Menus {
         }
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode() {
-            return base.@BiDiMode;
+            return base.get_BiDiMode();
         }
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value) {
-            base.@BiDiMode = Value;
+            base.set_BiDiMode(Value);
         }
         public Boolean stored_BiDiMode() {
             bool stored_BiDiMode = default(bool);
@@ -333,7 +333,7 @@ namespace Elrevia.Vcl.Menus {
             }
             public @hy() : base() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Menus.TMainMenu).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Menus.TMenu.hs.@MenuClass;
+                this.FClassParent = Elrevia.Vcl.Menus.TMenu.hs.cms;
             }
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
                 return new TMainMenu(AOwner);
@@ -345,8 +345,8 @@ namespace Elrevia.Vcl.Menus {
         /// </summary>
         internal void ItemChanged() {
             this.MenuChanged(null, null, false);
-            if (this.@FWindowHandle != 0) {
-                Elrevia.Vcl.Menus.Unit.SendMessage(this.@FWindowHandle, 45077, 0, 0);
+            if (this.ans != 0) {
+                Elrevia.Vcl.Menus.Unit.SendMessage(this.ans, 45077, 0, 0);
             }
         }
         /// <summary>
@@ -356,8 +356,8 @@ namespace Elrevia.Vcl.Menus {
         internal void SetAutoMerge(Boolean e) {
             if (this.@FAutoMerge != e) {
                 this.@FAutoMerge = e;
-                if (this.@FWindowHandle != 0) {
-                    Elrevia.Vcl.Menus.Unit.SendMessage(this.@FWindowHandle, 45077, 0, 0);
+                if (this.ans != 0) {
+                    Elrevia.Vcl.Menus.Unit.SendMessage(this.ans, 45077, 0, 0);
                 }
             }
         }
@@ -367,13 +367,13 @@ namespace Elrevia.Vcl.Menus {
         /// reports that the image changed.
         /// </summary>
         protected internal override void MenuChanged(Object Sender, Elrevia.Vcl.Menus.TMenuItem Source, Boolean Rebuild) {
-            if (this.@FWindowHandle != 0) {
+            if (this.ans != 0) {
                 Boolean @needUpdate = this.UpdateImage();
                 if (Source == null) {
-                    Elrevia.Vcl.Menus.Unit.SendMessage(this.@FWindowHandle, 45077, 0, 0);
+                    Elrevia.Vcl.Menus.Unit.SendMessage(this.ans, 45077, 0, 0);
                 }
                 if (@needUpdate) {
-                    Elrevia.Vcl.Windows.Unit.@DrawMenuBar(this.@FWindowHandle);
+                    Elrevia.Vcl.Windows.Unit.@DrawMenuBar(this.ans);
                 }
             }
             base.MenuChanged(Sender, Source, Rebuild);
@@ -392,9 +392,9 @@ namespace Elrevia.Vcl.Menus {
         /// </summary>
         public void Merge(Elrevia.Vcl.Menus.TMainMenu Menu) {
             if (Menu != null) {
-                this.@Items.Merge(Menu.@Items);
+                this.@Items.SetMerged(Menu.@Items);
             } else {
-                this.@Items.Merge(null);
+                this.@Items.SetMerged(null);
             }
         }
         /// <summary>
@@ -402,8 +402,8 @@ namespace Elrevia.Vcl.Menus {
         /// menu leaves the current merge in place.
         /// </summary>
         public void Unmerge(Elrevia.Vcl.Menus.TMainMenu Menu) {
-            if (Menu != null && Object.Equals(this.@Items.@Merged, Menu.@Items)) {
-                this.@Items.Merge(null);
+            if (Menu != null && Object.Equals(this.@Items.ads, Menu.@Items)) {
+                this.@Items.SetMerged(null);
             }
         }
         /// <summary>
@@ -430,7 +430,7 @@ namespace Elrevia.Vcl.Menus {
             // The populator needs the reading direction so the shared menu items are placed in
             // matching order.
             @populator.@MenuRightToLeft = this.IsRightToLeft();
-            Elrevia.Vcl.Menus.Unit.@Iterate(new Elrevia.Vcl.Menus.TIterator(@populator.AddOle2), this.@Items.@Merged, @Items);
+            Elrevia.Vcl.Menus.Unit.IterateMenus(new Elrevia.Vcl.Menus.TIterator(@populator.AddOle2), this.@Items.ads, @Items);
             Widths = @populator.@Widths;
         }
         /// <summary>
@@ -487,11 +487,11 @@ namespace Elrevia.Vcl.Menus {
         }
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode() {
-            return base.@BiDiMode;
+            return base.get_BiDiMode();
         }
         [System.Runtime.CompilerServices.SpecialNameAttribute()]
         public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value) {
-            base.@BiDiMode = Value;
+            base.set_BiDiMode(Value);
         }
         public Boolean stored_BiDiMode() {
             bool stored_BiDiMode = default(bool);

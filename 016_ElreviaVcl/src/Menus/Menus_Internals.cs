@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Menus
 {
@@ -21,7 +22,7 @@ namespace Elrevia.Vcl.Menus
             int I;
             bool Result = false;
             // ShortCut is compared as its 16-bit value.
-            if ((Kind == TFindItemKind.fkCommand && Value == Item.Command) || (Kind == TFindItemKind.fkHandle && Item.FHandle != null && Value == (int)Item.FHandle.Value) || (Kind == TFindItemKind.fkShortCut && Value == (ushort)Item.ShortCut))
+            if ((Kind == TFindItemKind.fkCommand && Value == Item.Command) || (Kind == TFindItemKind.fkHandle && Item.acy != null && Value == (int)Item.acy.Value) || (Kind == TFindItemKind.fkShortCut && Value == (ushort)Item.ShortCut))
             {
                 FoundItem = Item;
                 Result = true;
@@ -123,7 +124,7 @@ namespace Elrevia.Vcl.Menus
                 if ((Item.GroupIndex == Groups[I]))
                 {
                     Widths[(int)Item.GroupIndex]++;
-                    Item.InsertItem(SharedMenu, MenuRightToLeft);
+                    Item.AppendTo(SharedMenu, MenuRightToLeft);
                 }
             return false;
         }
@@ -231,14 +232,14 @@ namespace Elrevia.Vcl.Menus
             this.NumAccels = 0;
             // AccelIndex -1 marks the counting pass; 0 starts the filling pass.
             this.AccelIndex = -1;
-            Unit.Iterate(new TIterator(this.ProcessAccelItems), Items.FMerged, Items);
+            Unit.IterateMenus(new TIterator(this.ProcessAccelItems), Items.ads, Items);
             this.AccelHandle = 0;
             if ((this.NumAccels!=0))
-            { Array.Resize(ref this.AccelList, Math.Max(this.NumAccels, 0));
+            { Array.Resize(ref this.AccelList, System.Math.Max(this.NumAccels, 0));
                 this.AccelIndex = 0;
                 // Both passes must walk the same merged items in the same order, or the count and
                 // the filled entries would differ.
-                Unit.Iterate(new TIterator(this.ProcessAccelItems), Items.FMerged, Items);
+                Unit.IterateMenus(new TIterator(this.ProcessAccelItems), Items.ads, Items);
                 this.AccelHandle = Windows.Unit.CreateAcceleratorTable(this.AccelList, this.NumAccels);
             }
             return;

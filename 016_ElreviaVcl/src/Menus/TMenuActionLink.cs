@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Menus
       // Linked when neither side has a handler, or both have handlers that DelegatesEqual matches.
       // A handler on only one side means not linked.
       if (base.IsOnExecuteLinked())
-        result = FClient.get_OnClick() == null && Action.OnExecute == null || FClient.get_OnClick() != null && Elrevia.Vcl.Classes.Unit.DelegatesEqual(FClient.get_OnClick() as Delegate, Action.OnExecute as Delegate);
+        result = FClient.get_OnClick() == null && Action.get_OnExecute() == null || FClient.get_OnClick() != null && Elrevia.Vcl.Classes.Unit.DelegatesEqual(FClient.get_OnClick() as Delegate, Action.get_OnExecute() as Delegate);
       else
         result = false;
       return result;

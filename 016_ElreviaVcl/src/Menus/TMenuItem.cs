@@ -6,9 +6,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Clipbrd;
 using Elrevia.Vcl.Consts;
-using Elrevia.Vcl.EditConst;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.ImgList;
@@ -53,8 +51,8 @@ namespace Elrevia.Vcl.Menus
 					// The item is owner-drawn when its menu is owner-drawn or has an image list,
 					// or when it carries a non-empty bitmap.
 					ownerDraw = menu != null && (menu.OwnerDraw || GetImageList() != null) || adl != null && !adl.Empty;
-					info.fType = Unit.i[adf ? 1 : 0] | Unit.e[(int) ((byte) adk)] | Unit.j[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0] | Unit.k[rightToLeft ? 1 : 0] | Unit.l[ownerDraw ? 1 : 0];
-					info.fState = Unit.f[acz ? 1 : 0] | Unit.h[ada ? 1 : 0] | Unit.g[adb ? 1 : 0];
+					info.fType = Unit.RadioItemFlags[adf ? 1 : 0] | Unit.TypeBreakFlags[(int) ((byte) adk)] | Unit.TypeSeparatorFlags[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0] | Unit.RightToLeftFlags[rightToLeft ? 1 : 0] | Unit.OwnerDrawFlags[ownerDraw ? 1 : 0];
+					info.fState = Unit.StateCheckedFlags[acz ? 1 : 0] | Unit.StateEnabledFlags[ada ? 1 : 0] | Unit.StateDefaultFlags[adb ? 1 : 0];
 					info.wID = Command;
 					info.hSubMenu = 0u;
 					info.hbmpChecked = 0u;
@@ -78,7 +76,7 @@ namespace Elrevia.Vcl.Menus
 				}
 				else
 				{
-					flags = (int)(Unit.c[(int) ((byte) adk)] | Unit.dgf[acz ? 1 : 0] | Unit.dgg[ada ? 1 : 0] | Unit.d[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
+					flags = (int)(Unit.BreakFlags[(int) ((byte) adk)] | Unit.CheckedFlags[acz ? 1 : 0] | Unit.EnabledFlags[ada ? 1 : 0] | Unit.SeparatorFlags[Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(acx, "-") == 0 ? 1 : 0]) | Elrevia.Vcl.Windows.Unit.MF_BYPOSITION;
 					if (GetCount() > 0)
 						Elrevia.Vcl.Windows.Unit.InsertMenu(menuHandle, uint.MaxValue, (uint)(16 | flags), GetHandle(), acx);
 					else
@@ -186,7 +184,7 @@ namespace Elrevia.Vcl.Menus
 			TMenuPopulator populator = new TMenuPopulator();
 			populator.FHandle = Handle;
 			populator.MenuRightToLeft = adu != null && adu.IsRightToLeft();
-			Unit.a(new TIterator(populator.AddIn), ads, this);
+			Unit.IterateMenus(new TIterator(populator.AddIn), ads, this);
 		}
 
 		/// <summary>
@@ -203,7 +201,7 @@ namespace Elrevia.Vcl.Menus
 			if (Parent != null)
 				Parent.SubItemChanged(this, source, false);
 			else if (TComponentHelper.get_Owner(this) is TMainMenu)
-				((TMainMenu) TComponentHelper.get_Owner(this)).a();
+				((TMainMenu) TComponentHelper.get_Owner(this)).ItemChanged();
 		}
 
 		/// <summary>
@@ -251,7 +249,7 @@ namespace Elrevia.Vcl.Menus
 					if (index < position)
 					{
 						if (this[index].GroupIndex > value)
-							Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
+							Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
 					}
 					else if (this[index].GroupIndex < value)
 						this[index].adh = value;
@@ -293,7 +291,7 @@ namespace Elrevia.Vcl.Menus
 				if (adj == null)
 					adj = GetActionLinkClass().__n44d8890f883820620ec58307(this) as TMenuActionLink;
 				adj.Action = value;
-				adj.OnChange = new TNotifyEvent(this.DoActionChange);
+				adj.set_OnChange(new TNotifyEvent(this.DoActionChange));
 				ActionChange(value, ((int)TComponentHelper.get_ComponentState(value) & 1) != 0);
 				value.FreeNotification(this);
 			}
@@ -379,7 +377,7 @@ namespace Elrevia.Vcl.Menus
 
 		internal bool IsOnClickStored()
 		{
-			return !(ActionLink != null && adj.IsOnExecuteLinked());
+			return !(ActionLink != null && adj.OnExecuteLinked());
 		}
 
 		internal bool IsShortCutStored()
@@ -705,7 +703,7 @@ namespace Elrevia.Vcl.Menus
 				if (!CheckDefaults || Visible == defaultValue)
 					Visible = action.Visible;
 				if (!CheckDefaults || get_OnClick() == null)
-					set_OnClick(action.OnExecute);
+					set_OnClick(action.get_OnExecute());
 			}
 		}
 
@@ -759,7 +757,7 @@ namespace Elrevia.Vcl.Menus
 				action.ImageIndex = ImageIndex;
 				action.Caption = Caption;
 				action.Visible = Visible;
-				action.OnExecute = get_OnClick();
+				action.set_OnExecute(get_OnClick());
 			}
 			else
 				TPersistentHelper.AssignTo(this, Dest);
@@ -871,7 +869,7 @@ namespace Elrevia.Vcl.Menus
 				else
 					acy.Value = Elrevia.Vcl.Windows.Unit.CreateMenu();
 				if (acy.Value == 0u)
-					Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
+					Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutOfResources"));
 				this.PopulateMenu();
 			}
 
@@ -892,8 +890,8 @@ namespace Elrevia.Vcl.Menus
 		protected internal TMenuItem GetItem(int Index)
 		{
 			if (adp == null)
-				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
-			return adp.get_Items(Index) as TMenuItem;
+				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+			return adp[Index] as TMenuItem;
 		}
 
 		protected internal int GetMenuIndex()
@@ -912,16 +910,16 @@ namespace Elrevia.Vcl.Menus
 		{
 			TMenuItemAutoFlag flag = adc;
 			if (flag == TMenuItemAutoFlag.maParent && Parent != null)
-				flag = Unit.dgb[Parent.GetAutoHotkeys() ? 1 : 0];
-			return Unit.dgc[(int) ((byte)flag)];
+				flag = Unit.InvertedItemAutoFlags[Parent.GetAutoHotkeys() ? 1 : 0];
+			return Unit.AutoFlagStates[(int) ((byte)flag)];
 		}
 
 		protected internal bool GetAutoLineReduction()
 		{
 			TMenuItemAutoFlag flag = ade;
 			if (flag == TMenuItemAutoFlag.maParent && Parent != null)
-				flag = Unit.dgb[Parent.GetAutoLineReduction() ? 1 : 0];
-			return Unit.dgc[(int) ((byte)flag)];
+				flag = Unit.InvertedItemAutoFlags[Parent.GetAutoLineReduction() ? 1 : 0];
+			return Unit.AutoFlagStates[(int) ((byte)flag)];
 		}
 
 		/// <summary>
@@ -932,7 +930,7 @@ namespace Elrevia.Vcl.Menus
 		protected internal int InsertNewLine(bool ABefore, TMenuItem AItem)
 		{
 			if (!Equals(AItem.Parent, this))
-				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			int result;
 			if (ABefore)
 				if (AItem.MenuIndex > 0 && this[AItem.MenuIndex - 1].IsLine())
@@ -1025,7 +1023,7 @@ namespace Elrevia.Vcl.Menus
 				text = Caption + Unit.ShortCutToText(ShortCut);
 			else
 				text = Caption;
-			flags = Unit.dgh[(int) ((byte)alignment)] | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_NOCLIP | Elrevia.Vcl.Windows.Unit.DT_CALCRECT;
+			flags = Unit.AlignmentOrder[(int) ((byte)alignment)] | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_NOCLIP | Elrevia.Vcl.Windows.Unit.DT_CALCRECT;
 			DoDrawText(ACanvas, text, ref bounds, false, flags);
 			Width = Width + (bounds.Right - bounds.Left + 7);
 			if (aec != null)
@@ -1112,7 +1110,7 @@ namespace Elrevia.Vcl.Menus
 				// The native check mark is updated directly unless the state bit tested here is
 				// set. Radio items then clear their group.
 				if (adr != null && ((int)TComponentHelper.get_ComponentState(this) & 2) == 0)
-					Elrevia.Vcl.Windows.Unit.CheckMenuItem(adr.Handle, adm, Elrevia.Vcl.Windows.Unit.MF_BYCOMMAND | Unit.dgf[Value ? 1 : 0]);
+					Elrevia.Vcl.Windows.Unit.CheckMenuItem(adr.Handle, adm, Elrevia.Vcl.Windows.Unit.MF_BYCOMMAND | Unit.CheckedFlags[Value ? 1 : 0]);
 				if (Value && adf)
 					TurnSiblingsOff();
 			}
@@ -1169,7 +1167,7 @@ namespace Elrevia.Vcl.Menus
 				else
 				{
 					if (adr != null && ((int)TComponentHelper.get_ComponentState(this) & 2) == 0)
-						Elrevia.Vcl.Windows.Unit.EnableMenuItem(adr.Handle, adm, Elrevia.Vcl.Windows.Unit.MF_BYCOMMAND | Unit.dgg[Value ? 1 : 0]);
+						Elrevia.Vcl.Windows.Unit.EnableMenuItem(adr.Handle, adm, Elrevia.Vcl.Windows.Unit.MF_BYCOMMAND | Unit.EnabledFlags[Value ? 1 : 0]);
 					MenuChanged(false);
 				}
 
@@ -1252,7 +1250,7 @@ namespace Elrevia.Vcl.Menus
 
 		protected internal void UpdateItems()
 		{
-			Unit.a(new TIterator(Unit.a), ads, this);
+			Unit.IterateMenus(new TIterator(Unit.UpdateItem), ads, this);
 		}
 
 		protected internal TMenuActionLink ActionLink
@@ -1274,7 +1272,7 @@ namespace Elrevia.Vcl.Menus
 			ada = true;
 			adc = TMenuItemAutoFlag.maParent;
 			ade = TMenuItemAutoFlag.maParent;
-			adm = Unit.a();
+			adm = Unit.UniqueCommand();
 			adi = -1;
 			ado = "";
 			adw = new Elrevia.Vcl.ImgList.TChangeLink();
@@ -1314,7 +1312,7 @@ namespace Elrevia.Vcl.Menus
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref changeLink);
 				adw = changeLink as Elrevia.Vcl.ImgList.TChangeLink;
 				if (adm != 0)
-					Unit.dge.set_Bits((int) adm, false);
+					Unit.CommandPool[(int) adm] = false;
 				if (adl != null)
 					adl.Free();
 				base.Dispose();
@@ -1333,13 +1331,13 @@ namespace Elrevia.Vcl.Menus
 			// An item can belong to only one parent. Detach it with Remove before inserting it
 			// elsewhere.
 			if (Item.adr != null)
-				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuReinserted"));
 			if (adp == null)
 				adp = new TList();
 			// A new item takes at least the GroupIndex of the item before it, so the ordering
 			// checked by VerifyGroupIndex holds.
-			if (Index - 1 >= 0 && Index - 1 < adp.Count && Item.GroupIndex < (adp.get_Items(Index - 1) as TMenuItem).GroupIndex)
-				Item.GroupIndex = (adp.get_Items(Index - 1) as TMenuItem).GroupIndex;
+			if (Index - 1 >= 0 && Index - 1 < adp.Count && Item.GroupIndex < (adp[Index - 1] as TMenuItem).GroupIndex)
+				Item.GroupIndex = (adp[Index - 1] as TMenuItem).GroupIndex;
 			this.VerifyGroupIndex(Index, Item.GroupIndex);
 			adp.Insert(Index, Item);
 			Item.adr = this;
@@ -1356,8 +1354,8 @@ namespace Elrevia.Vcl.Menus
 			// Valid indexes are 0 to Count-1. Any other index, or an item with no children, raises
 			// SMenuIndexError.
 			if (Index < 0 || adp == null || Index >= GetCount())
-				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
-			TMenuItem item = adp.get_Items(Index) as TMenuItem;
+				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuIndexError"));
+			TMenuItem item = adp[Index] as TMenuItem;
 			adp.Delete(Index);
 			item.adr = null;
 			item.ady = null;
@@ -1394,7 +1392,7 @@ namespace Elrevia.Vcl.Menus
 			{
 				if (ActionLink == null && AutoCheck || ActionLink != null && !ActionLink.IsAutoCheckLinked() && AutoCheck)
 					Checked = !Checked;
-				if (adz != null && Action != null && !((object)adz).Equals(Action.OnExecute))
+				if (adz != null && Action != null && !((object)adz).Equals(Action.get_OnExecute()))
 					adz(this);
 				else if (((int)TComponentHelper.get_ComponentState(this) & 16) == 0 && ActionLink != null)
 					adj.Execute(this);
@@ -1568,7 +1566,7 @@ namespace Elrevia.Vcl.Menus
 		{
 			int index = IndexOf(Item);
 			if (index == -1)
-				Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
+				Unit.MenuError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMenuNotFound"));
 			Delete(index);
 		}
 
@@ -2050,6 +2048,11 @@ namespace Elrevia.Vcl.Menus
 			this.SetName(NewName);
 		}
 
+		void IVclComponent.set_Name(string NewName)
+		{
+			this.SetName(NewName);
+		}
+
 		public bool stored_Name()
 		{
 			return TComponentHelper.stored_Name(this);
@@ -2513,7 +2516,7 @@ namespace Elrevia.Vcl.Menus
 			info.GlyphRect.Bottom = info.GlyphRect.Bottom + 2;
 			if (item.Checked || info.Selected && info.DrawGlyph)
 				if (!info.WinXP)
-					Elrevia.Vcl.Windows.Unit.DrawEdge(info.ACanvas.Handle, ref info.GlyphRect, (uint)Unit.dgi[item.Checked ? 1 : 0], 15u);
+					Elrevia.Vcl.Windows.Unit.DrawEdge(info.ACanvas.Handle, ref info.GlyphRect, (uint)Unit.ImageOffsets[item.Checked ? 1 : 0], 15u);
 			if (info.Selected)
 			{
 				if (info.DrawGlyph)
@@ -2537,7 +2540,7 @@ namespace Elrevia.Vcl.Menus
 				info.ARect.Left = info.GlyphRect.Right + 1;
 			info.ARect.Left = info.ARect.Left + 2;
 			info.ARect.Right = info.ARect.Right - 1;
-			info.DrawStyle = Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Unit.dgh[(int) ((byte)info.Alignment)];
+			info.DrawStyle = Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Unit.AlignmentOrder[(int) ((byte)info.Alignment)];
 			if (info.Win2K && ((int)info.State & Elrevia.Vcl.Windows.Unit.ODS_NOACCEL) != 0)
 				info.DrawStyle = info.DrawStyle | Elrevia.Vcl.Windows.Unit.DT_HIDEPREFIX;
 			info.SaveRect = info.ARect;
@@ -2696,7 +2699,7 @@ namespace Elrevia.Vcl.Menus
 			info.GlyphRect.Right = info.GlyphRect.Right + 2;
 			info.GlyphRect.Bottom = info.GlyphRect.Bottom + 2;
 			if (item.Checked || info.Selected && info.DrawGlyph && !info.WinXP)
-				Elrevia.Vcl.Windows.Unit.DrawEdge(info.ACanvas.Handle, ref info.GlyphRect, (uint)Unit.dgi[item.Checked ? 1 : 0], 15u);
+				Elrevia.Vcl.Windows.Unit.DrawEdge(info.ACanvas.Handle, ref info.GlyphRect, (uint)Unit.ImageOffsets[item.Checked ? 1 : 0], 15u);
 			if (info.Selected)
 			{
 				if (info.DrawGlyph)
@@ -2720,7 +2723,7 @@ namespace Elrevia.Vcl.Menus
 				info.ARect.Right = info.GlyphRect.Left - 1;
 			info.ARect.Left = info.ARect.Left + 2;
 			info.ARect.Right = info.ARect.Right - 1;
-			info.DrawStyle = Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Unit.dgh[(int) ((byte)info.Alignment)];
+			info.DrawStyle = Elrevia.Vcl.Windows.Unit.DT_EXPANDTABS | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Unit.AlignmentOrder[(int) ((byte)info.Alignment)];
 			if (info.Win2K && ((int)info.State & Elrevia.Vcl.Windows.Unit.ODS_NOACCEL) != 0)
 				info.DrawStyle = info.DrawStyle | Elrevia.Vcl.Windows.Unit.DT_HIDEPREFIX;
 			info.SaveRect = info.ARect;

@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Menus
     {
       for (int I = 0; I < List.Count; I++)
       {
-        TMenuItemHolder item = List.get_Items(I) as TMenuItemHolder;
+        TMenuItemHolder item = List[I] as TMenuItemHolder;
         // Every holder that matches AItem is cleared, not only the first one found.
         if (Object.Equals(item.Value, AItem))
           item.Value = null;

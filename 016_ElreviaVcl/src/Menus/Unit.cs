@@ -254,7 +254,7 @@ namespace Elrevia.Vcl.Menus
 			// Takes the lowest free bit of the pool and marks it used, so each call returns a
 			// command number not already taken.
 			UInt16 command = (UInt16)(CommandPool.OpenBit());
-			CommandPool.set_Bits(command, true);
+			CommandPool[command] = true;
 			return command;
 		}
 		#endregion
@@ -333,7 +333,7 @@ namespace Elrevia.Vcl.Menus
 		{ 
 			Boolean result = false;
 			IterateMenus(new TIterator(UpdateItem), menuItem.ads, menuItem);
-			menuItem.a((object)menuItem, menuItem, true);
+			menuItem.SubItemChanged((object)menuItem, menuItem, true);
 			return result;
 		}
 
@@ -379,7 +379,7 @@ namespace Elrevia.Vcl.Menus
 		public static TMainMenu NewMenu(Component Owner, String AName, params TMenuItem[] Items)
 		{ 
 			TMainMenu m = new TMainMenu(Owner);
-			m.Name = AName;
+			m.set_Name(AName);
 			InitMenuItems(m, Items);
 			return m;
 		}
@@ -387,7 +387,7 @@ namespace Elrevia.Vcl.Menus
 		public static TPopupMenu NewPopupMenu(Component Owner, String AName, TPopupAlignment Alignment, Boolean AutoPopup, params TMenuItem[] Items)
 		{ 
 			TPopupMenu m = new TPopupMenu(Owner);
-			m.Name = AName;
+			m.set_Name(AName);
 			m.AutoPopup = AutoPopup;
 			m.Alignment = Alignment;
 			InitMenuItems(m, Items);
@@ -539,9 +539,9 @@ namespace Elrevia.Vcl.Menus
 			// the same class registration group as TControl.
 			Elrevia.Vcl.Classes.Unit.StartClassGroup(TControl.gb.clb);
 			Elrevia.Vcl.Classes.Unit.ActivateClassGroup(TControl.gb.clb);
-			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TMenuItem.ge.cle, TControl.gb.clb);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TMenuItem.MetaTMenuItem.cle, TControl.gb.clb);
 			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TMenu.hs.cms, TControl.gb.clb);
-			Elrevia.Vcl.Classes.Unit.RegisterClass(TMenuItem.ge.cle);
+			Elrevia.Vcl.Classes.Unit.RegisterClass(TMenuItem.MetaTMenuItem.cle);
 			CommandPool = new TBits();
 			PopupList = new TPopupList();
 			ShortCutItems = new TMenuItemStack();

@@ -138,6 +138,21 @@ namespace Elrevia.Vcl.Classes {
 			return -1;
 		}
 
+		/// <summary>Takes the string and its object out at CurIndex and puts them in at NewIndex.</summary>
+		public virtual void Move(int CurIndex, int NewIndex) {
+			if (CurIndex != NewIndex) {
+				BeginUpdate();
+				try {
+					string S = Get(CurIndex);
+					object O = GetObject(CurIndex);
+					Delete(CurIndex);
+					InsertObject(NewIndex, S, O);
+				} finally {
+					EndUpdate();
+				}
+			}
+		}
+
 		public virtual void Exchange(int Index1, int Index2) {
 			BeginUpdate();
 			try {

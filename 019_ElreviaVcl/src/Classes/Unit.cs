@@ -121,6 +121,31 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
+		/// <summary>Starts a registration group headed by AClass (none when it heads one already).</summary>
+		public static void StartClassGroup(Elrevia.Delphi.ClassReference AClass) {
+			ahy.Lock();
+			try {
+				ahy.StartGroup(AClass);
+			} finally {
+				ahy.Unlock();
+			}
+		}
+
+		/// <summary>Makes the groups that hold AClass the ones class look-ups search.</summary>
+		public static void ActivateClassGroup(Elrevia.Delphi.ClassReference AClass) {
+			ahy.Lock();
+			try {
+				ahy.Activate(AClass);
+			} finally {
+				ahy.Unlock();
+			}
+		}
+
+		/// <summary>True when both are null or both call the same methods on the same targets.</summary>
+		public static bool DelegatesEqual(System.Delegate A, System.Delegate B) {
+			return object.Equals(A, B);
+		}
+
 		// The modules (forms, data modules) that components may refer to across roots.
 		public static readonly System.Collections.Generic.List<TFindGlobalComponent> FindGlobalComponentProcs = new System.Collections.Generic.List<TFindGlobalComponent>();
 

@@ -570,6 +570,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "InflateRect", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool InflateRect(ref TRect lprc, int dx, int dy);
 
+        [DllImport("user32.dll", EntryPoint = "TrackPopupMenu", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool TrackPopupMenu([HMENU] uint hMenu, uint uFlags, int x, int y, int nReserved, [HWND] uint hWnd, IntPtr prcRect);
+
         [DllImport("user32.dll", EntryPoint = "InsertMenu", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern LongBool InsertMenu([HMENU] uint hMenu, uint uPosition, uint uFlags, uint uIDNewItem, string lpNewItem);
 
