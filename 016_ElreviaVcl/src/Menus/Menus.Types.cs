@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Menus
 	public delegate bool TIterator(TMenuItem MenuItem);
 
 	/// <summary>The owner-draw item's measuring, as a menu asks it of an item.</summary>
-	public interface IMenuItem
+	internal interface IMenuItem
 	{
 		void MeasureItem(TCanvas ACanvas, ref int Width, ref int Height);
 	}
