@@ -12,7 +12,7 @@ using Elrevia.Delphi.System;
 
 using Elrevia.Vcl;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Forms
 {
 	/// <summary>
 	/// Specifies on which monitor a form is placed when the form is shown.
@@ -95,7 +95,7 @@ namespace Elrevia.Vcl
 	/// The handler writes the handle back through the reference parameter.
 	/// </summary>
 	[TUnitNameAttribute("Elrevia.Vcl.Forms")]
-	public delegate void TGetHandleEvent([THandle] ref IntPtr Handle);
+	public delegate void TGetHandleEvent([Elrevia.Vcl.Windows.THandle] ref IntPtr Handle);
 
 	/// <summary>
 	/// CallHelp tells whether the help system should still be called after the handler.

@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using Elrevia.Delphi;
 
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Forms
 {
 	/// <summary>
 	/// Summary description for TBorderIcon.

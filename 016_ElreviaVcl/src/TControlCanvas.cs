@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
+using Elrevia.Vcl.Graphics;
 using Console = System.Console;
 using Exception = System.Exception;
 
@@ -74,7 +75,7 @@ public partial class TControlCanvas : TCanvas
 
     static TControlCanvas()
     {
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
     }
 
     public TControlCanvas()
@@ -83,13 +84,13 @@ public partial class TControlCanvas : TCanvas
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ControlCanvasClass : TCanvas.kz
+    public partial class ControlCanvasClass : TCanvas.eq
     {
         public ControlCanvasClass() : 
                 base()
         {
             FInstanceTypeHandle = typeof(TControlCanvas).TypeHandle;
-            FClassParent = TCanvas.kz.asd;
+            FClassParent = TCanvas.eq.cjq;
         }
 
         static ControlCanvasClass()

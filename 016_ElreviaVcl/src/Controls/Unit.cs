@@ -312,8 +312,6 @@ namespace Elrevia.Vcl.Controls
         
         public static readonly TFNWndProc WindowProcDelegate;
         
-        internal static System.Collections.Hashtable WindowControls;
-        
         /// <summary>
         /// Window procedure installed for the first message of a window being created; binds the
         /// new handle to CreationControl, which must be set before the window is created.
@@ -345,22 +343,6 @@ namespace Elrevia.Vcl.Controls
             // The first message is passed on, not dropped, so creation messages such as
             // WM_NCCREATE still reach the control.
             return CreationControl.FHandle.FObjInstance.Invoke(HWindow, Msg, WParam, LParam);
-        }
-        
-        /// <summary>
-        /// Returns null for a handle that was never registered, and also when no window has been
-        /// created yet.
-        /// </summary>
-        public static TWinControl FindControl([Elrevia.Vcl.Windows.HWND()] uint Handle)
-        {
-            if (WindowControls != null)
-            {
-                return WindowControls[((object)(Handle))] as TWinControl;
-            }
-            else
-            {
-                return null;
-            }
         }
         
         /// <summary>
@@ -475,20 +457,6 @@ namespace Elrevia.Vcl.Controls
                 return Hint;
             }
             return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
-        }
-        
-        /// <summary>
-        /// The text after the first "|" is the long hint. With no "|", the whole text is returned.
-        /// Later "|" characters stay in the result.
-        /// </summary>
-        public static string GetLongHint([In()] string Hint)
-        {
-            int Pos = Elrevia.Delphi.Units.System.Pos("|", Hint);
-            if (Pos == 0)
-            {
-                return Hint;
-            }
-            return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, Pos + 1, int.MaxValue);
         }
         
         /// <summary>
@@ -1271,29 +1239,6 @@ namespace Elrevia.Vcl.Controls
         [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="CallWindowProc")]
         [SuppressUnmanagedCodeSecurity()]
         internal static extern int CallWindowProc(IntPtr p0, [Elrevia.Vcl.Windows.HWND()] uint p1, uint p2, int p3, int p4);
-        
-        /// <summary>
-        /// Returns the nearest registered control at or above the window under the point, or null.
-        /// </summary>
-        public static TWinControl FindVCLWindow([In()] TPoint Pos)
-        {
-            uint Window = Elrevia.Vcl.Windows.Unit.WindowFromPoint(Pos);
-            TWinControl Result = null;
-            if (Window != 0)
-            {
-                do
-                {
-                    Result = FindControl(Window);
-                    if (Result != null)
-                    {
-                        break;
-                    }
-                    Window = Elrevia.Vcl.Windows.Unit.GetParent(Window);
-                }
-                while(Window != 0);
-            }
-            return Result;
-        }
         
         /// <summary>
         /// Prefers a child control (including non-windowed ones) at the point over its owning

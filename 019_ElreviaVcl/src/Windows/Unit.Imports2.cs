@@ -653,6 +653,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "MessageBeep", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool MessageBeep(uint uType);
 
+        [DllImport("user32.dll", EntryPoint = "MessageBox", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int MessageBox([HWND] uint hWnd, string lpText, string lpCaption, uint uType);
+
         [DllImport("gdi32.dll", EntryPoint = "MoveToEx", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool MoveToEx([HDC] uint DC, int p2, int p3, IntPtr p4);
 
