@@ -1,0 +1,31 @@
+// Stands in for the native IDE core: the component library's short-cut job (016). Each text is
+// read as the menu designer reads a short-cut typed into an item (TextToShortCut) and written
+// back as a menu shows it (ShortCutToText). No resource table ships for the Consts unit, so the
+// key captions are their resource names (SmkcCtrl, SmkcTab ...).
+using System;
+using Menus = Elrevia.Vcl.Menus;
+
+namespace IdeHost
+{
+    public static class Jobs016Menus
+    {
+        /// <summary>text ...: each text's short-cut value and the text written back from it.</summary>
+        public static int ShortCut(string[] args)
+        {
+            if (args.Length == 0) { Console.Error.WriteLine("usage: shortcut text ..."); return 2; }
+            foreach (string Text in args)
+            {
+                try
+                {
+                    ushort Value = (ushort)Menus.Unit.TextToShortCut(Text);
+                    Console.WriteLine("{0}: 0x{1:X4} -> \"{2}\"", Text, Value, Menus.Unit.ShortCutToText((Elrevia.Vcl.Classes.TShortCut)Value));
+                }
+                catch (EntryPointNotFoundException E)
+                {
+                    Console.WriteLine("{0}: not Backspace or Tab: naming the keys after Tab stops at MapVirtualKey (Win32: {1})", Text, E.Message);
+                }
+            }
+            return 0;
+        }
+    }
+}
