@@ -570,6 +570,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "InflateRect", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool InflateRect(ref TRect lprc, int dx, int dy);
 
+        [DllImport("user32.dll", EntryPoint = "TrackPopupMenu", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool TrackPopupMenu([HMENU] uint hMenu, uint uFlags, int x, int y, int nReserved, [HWND] uint hWnd, IntPtr prcRect);
+
         [DllImport("user32.dll", EntryPoint = "InsertMenu", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern LongBool InsertMenu([HMENU] uint hMenu, uint uPosition, uint uFlags, uint uIDNewItem, string lpNewItem);
 
@@ -649,6 +652,9 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("user32.dll", EntryPoint = "MessageBeep", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool MessageBeep(uint uType);
+
+        [DllImport("user32.dll", EntryPoint = "MessageBox", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern int MessageBox([HWND] uint hWnd, string lpText, string lpCaption, uint uType);
 
         [DllImport("gdi32.dll", EntryPoint = "MoveToEx", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool MoveToEx([HDC] uint DC, int p2, int p3, IntPtr p4);
