@@ -10,6 +10,7 @@ namespace Elrevia.SCI
 		Created = 1,
 		Changed = 2,
 		TotalUpdateNeeded = 3,
-		Renamed = 4
+		Renamed = 4,
+		PROJECT_COMPLETELY = TotalUpdateNeeded // 077's automation model names it so
 	}
 }

@@ -11,7 +11,9 @@ namespace Elrevia.SCI
 		Namespaces = 1,
 		Classes = 2,
 		Members = 3,
-		Inheritances = 4
+		Inheritances = 4,
+		// 077's automation model names them so
+		ALL = Any, NAMESPACES = Namespaces, CLASSES = Classes, MEMBERS = Members, INHERITANCES = Inheritances
 	}
 
 	/// <summary>

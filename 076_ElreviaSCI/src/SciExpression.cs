@@ -12,6 +12,7 @@ namespace Elrevia.SCI
 	{
 		Other = 0,
 		NA = 0,
+		Unknown = 0, // 077's text expression names it so
 		Assign = 1,
 		AssignPlus = 2,
 		AssignMinus = 3,

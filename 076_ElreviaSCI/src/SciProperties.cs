@@ -101,7 +101,13 @@ namespace Elrevia.SCI
     /// Names of another version of the API that 079's source elements use.
     /// </summary>
     SciPropertyHasExplicitConstructor = 54, SCI_PROPERTY_PACKAGE_LOCAL = 55,
-    SCI_PROPERTY_INITIALLY_VISIBLE = 56, TRACKING_REFERENCES = 57, MacroFunctionLike = 58
+    SCI_PROPERTY_INITIALLY_VISIBLE = 56, TRACKING_REFERENCES = 57, MacroFunctionLike = 58,
+    // the names the automation model's editors (077) use for these, from another version
+    PUBLIC = 0, PRIVATE = 1, PROTECTED = 2, INTERNAL = 3, STATIC = 7, SEALED = 8, ABSTRACT = 9, VIRTUAL = 10,
+    CONST = 11, OVERRIDE = 12, NEW = 13, READONLY = 14, VOLATILE = 17, UNSAFE = 18, EXTERN = 22,
+    AccessModifierPublic = 0, AccessModifierPrivate = 1, AccessModifierProtected = 2, AccessModifierInternal = 3,
+    ProtectedInternal = 4, PackageLocal = 55,
+    OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45
 
 	};
 	

@@ -155,6 +155,13 @@ internal class
 		}
 	}
 
+	/// <summary>
+	/// The accessor's implicit value parameter is not kept in the model's store.
+	/// </summary>
+	bool Elrevia.SCI.SciElement.IsPersistent
+	{
+		get { return false; }
+	}
 	bool Elrevia.SCI.SciElement.Deleted
 	{
 		get

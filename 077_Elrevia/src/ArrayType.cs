@@ -107,11 +107,11 @@ internal class ArrayType
 
    private Elrevia . SCI . SciObject AsObject( ) => this;
 
-    string Elrevia.SCI.SciObject.Language { get { return scopeObject.Language ; } }
+    string Elrevia.SCI.SciObject.Language { get { return ((Elrevia.SCI.SciObject)scopeObject).Language ; } }
 
-   Elrevia . SCI . SciProject Elrevia . SCI . SciObject . Project { get { return scopeObject . Project ; } }
+   Elrevia . SCI . SciProject Elrevia . SCI . SciObject . Project { get { return ((Elrevia.SCI.SciObject)scopeObject) . Project ; } }
 
-   Elrevia . SCI . SciFile Elrevia . SCI . SciObject . ContainingFile { get { return scopeObject . ContainingFile ; } }
+   Elrevia . SCI . SciFile Elrevia . SCI . SciObject . ContainingFile { get { return ((Elrevia.SCI.SciObject)scopeObject) . ContainingFile ; } }
 
    Elrevia . SCI . SciScope Elrevia . SCI . SciObject . ContainingScope { get { return scopeObject ; } }
 
@@ -168,6 +168,23 @@ internal class ArrayType
     /// dimensions. For example, a base type with canonical text "a.B" and dimensions "[][]" gives
     /// "a.B[][]". Null strings concatenate as empty, so with both strings null the result is "".
     /// </summary>
+    string Elrevia.SCI.SciType.CanonicalText => AsType() . GetCanonicalText () ;
+    Elrevia.SCI.SciTypeKind Elrevia.SCI.SciType.Kind => Elrevia.SCI.SciTypeKind.Array ;
+    Elrevia.SCI.SciType Elrevia.SCI.SciType.BaseType => ( arrayType != null ) ? arrayType . BaseType : baseType ;
+    /// <summary>
+    /// The rank of the first dimension group: "[,][]" has rank 2.
+    /// </summary>
+    int Elrevia.SCI.SciType.ArrayRank
+    {
+        get
+        {
+            if (arrayType != null) return arrayType . ArrayRank ;
+            if (dimensionText == null) return 1 ;
+            int end = dimensionText . IndexOf ( ']' ) ;
+            string group = end < 0 ? dimensionText : dimensionText . Substring ( 0, end ) ;
+            return group . Split ( ',' ) . Length ;
+        }
+    }
     string Elrevia.SCI.SciType.GetCanonicalText ( )
     {
         if (arrayType != null)

@@ -68,6 +68,11 @@ internal class ParameterElement : SciObjectBase, Elrevia.SCI.SciParameter, Elrev
             return null;
         }
     }
+    bool Elrevia.SCI.SciElement.IsPersistent {
+        get {
+            return true;
+        }
+    }
     bool Elrevia.SCI.SciElement.Deleted {
         get {
             return false;

@@ -96,11 +96,11 @@ internal class ReferencedType
 
     private Elrevia.SCI.SciObject AsObject( ) => this;
 
-   string Elrevia . SCI . SciObject . Language { get { return scopeObject . Language ; } }
+   string Elrevia . SCI . SciObject . Language { get { return ((Elrevia.SCI.SciObject)scopeObject) . Language ; } }
 
-   Elrevia . SCI . SciProject Elrevia . SCI . SciObject . Project { get { return scopeObject . Project ; } }
+   Elrevia . SCI . SciProject Elrevia . SCI . SciObject . Project { get { return ((Elrevia.SCI.SciObject)scopeObject) . Project ; } }
 
-   Elrevia . SCI . SciFile Elrevia . SCI . SciObject . ContainingFile { get { return scopeObject . ContainingFile ; } }
+   Elrevia . SCI . SciFile Elrevia . SCI . SciObject . ContainingFile { get { return ((Elrevia.SCI.SciObject)scopeObject) . ContainingFile ; } }
 
    Elrevia . SCI . SciScope Elrevia . SCI . SciObject . ContainingScope { get { return scopeObject ; } }
 
@@ -157,6 +157,12 @@ internal class ReferencedType
    /// Order matters: the null type is checked before wrappedType. An unresolved element yields ""
    /// rather than null. For example, an element whose QualifiedName is "a.B" yields "a.B".
    /// </summary>
+   string Elrevia . SCI . SciType . CanonicalText => AsType() . GetCanonicalText () ;
+   Elrevia . SCI . SciTypeKind Elrevia . SCI . SciType . Kind
+      => isNullType ? Elrevia.SCI.SciTypeKind.Null : ( wrappedType != null ? wrappedType . Kind : Elrevia.SCI.SciTypeKind.Normal ) ;
+   Elrevia . SCI . SciType Elrevia . SCI . SciType . BaseType => ( wrappedType != null ) ? wrappedType . BaseType : null ;
+   int Elrevia . SCI . SciType . ArrayRank => ( wrappedType != null ) ? wrappedType . ArrayRank : 0 ;
+
    string Elrevia . SCI . SciType . GetCanonicalText ()
    {
      if (isNullType)

@@ -146,6 +146,13 @@ internal abstract class SciElementBase : SciObjectBase, SciElement, IDeletableQu
         }
     }
 
+    bool SciElement.IsPersistent
+    {
+        get
+        {
+            return true;
+        }
+    }
     /// <summary>
     /// Is this element deleted? 
     /// </summary>

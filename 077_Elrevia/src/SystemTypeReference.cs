@@ -34,6 +34,22 @@ internal class SystemTypeReference :
         // from "Outer+Inner".
         return a.FullName.Replace("+", ".");
     }
+    string SciType.CanonicalText => AsSciType().GetCanonicalText();
+    SciTypeKind SciType.Kind {
+        get {
+            if (this.referencedType.IsArray) return SciTypeKind.Array;
+            if (this.referencedType.IsPointer) return SciTypeKind.Pointer;
+            if (AsSciType().isVoid()) return SciTypeKind.Void;
+            return this.referencedType.IsPrimitive ? SciTypeKind.Primitive : SciTypeKind.Normal;
+        }
+    }
+    SciType SciType.BaseType {
+        get {
+            Type element = this.referencedType.HasElementType ? this.referencedType.GetElementType() : null;
+            return element == null ? null : new SystemTypeReference(base.GetSite(), null, element);
+        }
+    }
+    int SciType.ArrayRank => this.referencedType.IsArray ? this.referencedType.GetArrayRank() : 0;
     string SciType.GetCanonicalText() {
         return ToDottedName(this.referencedType);
     }

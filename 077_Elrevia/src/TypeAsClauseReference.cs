@@ -90,6 +90,18 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 	bool Elrevia.SCI.SciType.isNull()
 	{ 	return false; 	}
 
+	string Elrevia.SCI.SciType.CanonicalText
+	{ 	get { return AsSciType().GetCanonicalText(); } 	}
+
+	Elrevia.SCI.SciTypeKind Elrevia.SCI.SciType.Kind
+	{ 	get { return Elrevia.SCI.SciTypeKind.Unknown; } 	}
+
+	Elrevia.SCI.SciType Elrevia.SCI.SciType.BaseType
+	{ 	get { return null; } 	}
+
+	int Elrevia.SCI.SciType.ArrayRank
+	{ 	get { return 0; } 	}
+
 	string Elrevia.SCI.SciType.GetCanonicalText()
 	{ 	return null; 	}
 

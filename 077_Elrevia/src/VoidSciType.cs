@@ -28,18 +28,18 @@ internal class VoidSciType : SciType, SciReference, SciObject, com.tormera.opena
         get {
             // Falls back to "csharp" when no scope is given, but Project and ContainingFile
             // dereference the scope without a check and throw when it is null.
-            if (containingScope != null) return containingScope.Language;
+            if (containingScope != null) return ((SciObject)containingScope).Language;
             return "csharp";
         }
     }
     SciProject SciObject.Project {
         get {
-            return containingScope.Project;
+            return ((SciObject)containingScope).Project;
         }
     }
     SciFile SciObject.ContainingFile {
         get {
-            return containingScope.ContainingFile;
+            return ((SciObject)containingScope).ContainingFile;
         }
     }
     SciScope SciObject.ContainingScope {
@@ -97,6 +97,10 @@ internal class VoidSciType : SciType, SciReference, SciObject, com.tormera.opena
     bool SciObject.CanReplace(SciObject newObj) {
         return false;
     }
+    string SciType.CanonicalText => this.AsType().GetCanonicalText();
+    SciTypeKind SciType.Kind => SciTypeKind.Void;
+    SciType SciType.BaseType => null;
+    int SciType.ArrayRank => 0;
     string SciType.GetCanonicalText() {
         return this.AsReference().ReferenceText;
     }

@@ -456,6 +456,10 @@ class InheritanceLink : SciInheritance, SciElement, SciReference, SciObject, com
 		}
 	}
 
+	bool SciElement.IsPersistent
+	{
+		get { return true; }
+	}
 	bool SciElement.Deleted
 	{
 		get

@@ -105,6 +105,47 @@ internal class XmlTag: SciTag, SciObject, openapi.sci.SciTag, openapi.sci.SciObj
         return true;
     }
     
+    /// <summary>
+    /// The whole tag as it stands in the comment, e.g. <c>&lt;see cref="A"/&gt;</c>. Setting it
+    /// puts the element that the text holds in the tag's place.
+    /// </summary>
+    string SciTag.FullText
+    {
+        get
+        {
+            PreparedCheck();
+            return node.OuterXml;
+        }
+        set
+        {
+            PreparedCheck();
+            var fragment = parent.GetDocument().CreateDocumentFragment();
+            fragment.InnerXml = value;
+            var newNode = fragment.FirstChild;
+            node.ParentNode.ReplaceChild(newNode, node);
+            node = newNode;
+            parent.SaveDocument();
+            parent.NotifyElementChanged();
+        }
+    }
+
+    /// <summary>
+    /// The text must be one well-formed element.
+    /// </summary>
+    bool SciTag.CanSetFullText(string value)
+    {
+        try
+        {
+            var fragment = parent.GetDocument().CreateDocumentFragment();
+            fragment.InnerXml = value;
+            return fragment.ChildNodes.Count == 1 && fragment.FirstChild is XmlElement;
+        }
+        catch (XmlException)
+        {
+            return false;
+        }
+    }
+
     SciReference SciTag.ValueAsReference
     {
         get { return null; }
@@ -325,6 +366,17 @@ internal class StubTag: SciTag, SciObject, openapi.sci.SciTag, openapi.sci.SciOb
         return false;
     }
     
+    string SciTag.FullText
+    {
+        get { return ""; }
+        set { throw new NotSupportedException("SciTag should be pasted");}
+    }
+
+    bool SciTag.CanSetFullText(string value)
+    {
+        return false;
+    }
+
     SciReference SciTag.ValueAsReference
     {
         get { throw new NotSupportedException("SciTag should be pasted");} 
