@@ -315,6 +315,24 @@ namespace Elrevia.Vcl.Units
             return LCode == 0;
         }
 
+        public static bool TryStrToUInt64(string S, out ulong Value)
+        {
+            return ulong.TryParse((S ?? "").Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out Value);
+        }
+
+        public static bool TryStrToLongWord(string S, out uint Value)
+        {
+            return uint.TryParse((S ?? "").Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out Value);
+        }
+
+        public static bool TryStrToCurr(string S, out Elrevia.Delphi.System.Currency Value)
+        {
+            decimal LValue;
+            bool Result = decimal.TryParse((S ?? "").Trim(), NumberStyles.Number, CultureInfo.CurrentCulture, out LValue);
+            Value = (Elrevia.Delphi.System.Currency)LValue;
+            return Result;
+        }
+
         public static bool TryStrToFloat(string S, out double Value)
         {
             return double.TryParse((S ?? "").Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out Value);
@@ -359,9 +377,9 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
-        /// "True"/"False" in any case, or a number (zero is false).
+        /// "True"/"False" in any case, or, with UseNumbers, a number (zero is false).
         /// </summary>
-        public static bool TryStrToBool(string S, out bool Value)
+        public static bool TryStrToBool(string S, out bool Value, bool UseNumbers = true)
         {
             Value = false;
             if (string.Equals(S, "True", StringComparison.OrdinalIgnoreCase) || string.Equals(S, "False", StringComparison.OrdinalIgnoreCase))
@@ -370,16 +388,16 @@ namespace Elrevia.Vcl.Units
                 return true;
             }
             double LNumber;
-            if (!TryStrToFloat(S, out LNumber))
+            if (!UseNumbers || !TryStrToFloat(S, out LNumber))
                 return false;
             Value = LNumber != 0;
             return true;
         }
 
-        public static bool StrToBool(string S)
+        public static bool StrToBool(string S, bool UseNumbers = true)
         {
             bool Result;
-            if (!TryStrToBool(S, out Result))
+            if (!TryStrToBool(S, out Result, UseNumbers))
                 throw ConvertError(SysConst.SInvalidBoolean, S);
             return Result;
         }

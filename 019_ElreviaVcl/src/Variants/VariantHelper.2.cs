@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 
 
-public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
+public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
 {
     
     /// <summary>
@@ -21,7 +21,7 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         object result;
         if (value is double)
         {
-            result = Elrevia.Vcl.Variants.@VariantHelper.b(value, targetType);
+            result = Elrevia.Vcl.Variants.@VariantHelper.a(value, targetType);
         }
         else
         {
@@ -41,11 +41,11 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
                 error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
                 // The caught error stays in this shared Unit field only while the fallback runs,
                 // and is set back to null once the fallback returns.
-                Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
                 // The original value is passed on here, so b sees the input exactly as the caller
                 // gave it.
-                result = Elrevia.Vcl.Variants.@VariantHelper.b(value, targetType);
-                Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+                result = Elrevia.Vcl.Variants.@VariantHelper.a(value, targetType);
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
         }
         return result;
@@ -68,23 +68,23 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             try
             {
-                result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) checked(-Elrevia.Vcl.Variants.@VariantHelper.a(Elrevia.Vcl.Variants.@VariantHelper.i(value))));
+                result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit((byte) checked(-Elrevia.Vcl.Variants.@VariantHelper.BoolToInt(Elrevia.Vcl.Variants.@VariantHelper.i(value))));
             }
             catch (Exception innerEx)
             {
-                Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = innerEx;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = innerEx;
                 System.Exception innerError;
                 innerError = innerEx;
                 // Only the inner exception is passed on to be reported. The first failure is
                 // dropped once the second attempt has also thrown.
                 Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(innerError, "Negative", value);
                 result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-                Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -129,10 +129,10 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Add", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -151,7 +151,7 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
             System.Exception error;
             error = ex;
             bool isString;
@@ -177,7 +177,7 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
                 Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Add", left, right);
                 result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
             }
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -198,9 +198,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -221,9 +221,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -244,9 +244,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -267,9 +267,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -290,9 +290,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.AddUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -313,10 +313,10 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Subtract", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -336,9 +336,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -358,9 +358,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -381,9 +381,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -400,9 +400,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -423,9 +423,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.SubtractUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -446,10 +446,10 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Multiply", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -469,9 +469,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -492,9 +492,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -511,9 +511,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -533,9 +533,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -552,9 +552,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.MultiplyUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -582,12 +582,12 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
             System.Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "Divide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -608,9 +608,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -631,9 +631,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -650,9 +650,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -674,9 +674,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -697,9 +697,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.DivideUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -720,16 +720,16 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
             {
                 Elrevia.Vcl.Variants.@VariantHelper.@VarDivideByZeroError();
             }
-            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.System.@Unit.@__nc995c433d07adee8dfab3c3e(Elrevia.Vcl.Variants.@VariantHelper.f(left) / divisor));
+            result = Elrevia.Vcl.Variants.@VariantHelper.op_Implicit(Elrevia.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(Elrevia.Vcl.Variants.@VariantHelper.f(left) / divisor));
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
             Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "IntDivide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -750,9 +750,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -773,9 +773,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -792,9 +792,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -815,9 +815,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -838,9 +838,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.IntDivideUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -867,12 +867,12 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         }
         catch (Exception ex)
         {
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = ex;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = ex;
             Exception error;
             error = ex;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "IntDivide", left, right);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -893,9 +893,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDouble(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -912,9 +912,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -931,9 +931,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusDecimal(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -954,9 +954,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -976,9 +976,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.ModulusUInt64(left, right);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -998,10 +998,10 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             Exception error;
             error = ex;
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             Elrevia.Vcl.Variants.@VariantHelper.@UnhandledOperationException(error, "LogicalNot", value);
             result = Elrevia.Vcl.Variants.@VariantHelper.@Unassigned();
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -1022,9 +1022,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.LogicalNot(value);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }
@@ -1072,9 +1072,9 @@ public partial class VariantHelper : Elrevia.Delphi.System.@TClassHelperBase
         {
             object error;
             error = ((ex is RuntimeWrappedException) ? ((RuntimeWrappedException) ex).WrappedException : ex);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = error;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
             result = Elrevia.Vcl.Variants.@VariantHelper.BitwiseNotInt64(value);
-            Elrevia.Delphi.System.@Unit.@__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
         }
         return result;
     }

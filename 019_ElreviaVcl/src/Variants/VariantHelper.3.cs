@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Variants {
         
         /// <summary>
         /// This complements the value as a whole and is the last bitwise stage of the Not chain.
-        /// Any exception from the conversion or the complement sends the value to alb instead of
+        /// Any exception from the conversion or the complement sends the value to LogicalNot instead of
         /// propagating.
         /// </summary>
         [return: Variant]
@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Variants {
                 // The caught object is placed in the shared unit field while the fallback runs,
                 // and the field is reset to null after the fallback returns.
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = errorValue1;
-                result = alb(value);
+                result = LogicalNot(value);
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             return result;

@@ -9,21 +9,21 @@ namespace Elrevia.Vcl.Variants {
   public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     /// <summary>
     /// Last step of every less-or-equal chain, reached only after each numeric reading has thrown.
-    /// It compares the two variant types instead of the values; if that comparison throws too, the
+    /// It compares the two values as text, as the equal and less-than chains end; if that comparison throws too, the
     /// failure is reported as "LessThanOrEqual" with both operands, and the result is false if that
     /// call returns.
     /// </summary>
     private static bool CompareLessEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Unit.__n5c13c701d68c16d38d30a747(GetVarType(L), GetVarType(R)) <= 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) <= 0;
       } catch (System.Exception E) {
         // The caught exception is held in this unit field only while the handler runs and is
         // cleared afterwards. Every fallback in this file follows the same set-then-clear pattern.
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "LessThanOrEqual", L, R);
         __Result = default(bool);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -31,23 +31,23 @@ namespace Elrevia.Vcl.Variants {
 
     /// <summary>
     /// Less-or-equal chains try one numeric reading per step and move to the next step when a read
-    /// throws. The order is Numeric → Decimal → Int64 → Double → type comparison, and Currency →
-    /// UInt64 → Int64 → Double → type comparison. A step is reached only when the step before it
+    /// throws. The order is Int32 → Decimal → Int64 → Double → text comparison, and Currency →
+    /// UInt64 → Int64 → Double → text comparison. A step is reached only when the step before it
     /// could not read both operands.
     /// </summary>
     private static bool _CmpLessEq1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDouble(L) <= GetDouble(R);
+        __Result = f(L) <= f(R);
       } catch (System.Exception W) {
         // The raised object may not derive from Exception; in that case the runtime wraps it. This
         // unwraps it, so the stored object is the one actually raised.
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         // Double is the last numeric reading tried, so falling back here ends the numeric
         // attempts.
         __Result = CompareLessEq(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -56,12 +56,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetInt64(L) <= GetInt64(R);
+        __Result = o(L) <= o(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpLessEq1(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -70,12 +70,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetUInt64(L) <= GetUInt64(R);
+        __Result = p(L) <= p(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpLessEq2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -84,14 +84,14 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDecimal(L) <= GetDecimal(R);
+        __Result = j(L) <= j(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         // The Decimal step falls back to Int64, so UInt64 is tried only by chains that start with
         // Currency.
         __Result = _CmpLessEq2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -100,14 +100,14 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetCurrency(L) <= GetCurrency(R);
+        __Result = r(L) <= r(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         // If a Currency read fails, the next reading tried is UInt64. If that fails too, Int64 and
         // then Double follow.
         __Result = _CmpLessEq3(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -116,13 +116,13 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpLessEq6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetNumeric(L) <= GetNumeric(R);
+        __Result = d(L) <= d(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
-        // If a Numeric read fails, the next reading tried is Decimal.
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+        // If an Int32 read fails, the next reading tried is Decimal.
         __Result = _CmpLessEq4(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -135,12 +135,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreater([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Unit.__n5c13c701d68c16d38d30a747(GetVarType(L), GetVarType(R)) > 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) > 0;
       } catch (System.Exception E) {
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThan", L, R);
         __Result = default(bool);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -152,12 +152,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDouble(L) > GetDouble(R);
+        __Result = f(L) > f(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = CompareGreater(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -166,12 +166,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetInt64(L) > GetInt64(R);
+        __Result = o(L) > o(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreater1(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -180,12 +180,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetUInt64(L) > GetUInt64(R);
+        __Result = p(L) > p(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreater2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -194,12 +194,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDecimal(L) > GetDecimal(R);
+        __Result = j(L) > j(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreater2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -208,12 +208,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetCurrency(L) > GetCurrency(R);
+        __Result = r(L) > r(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreater3(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -222,12 +222,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreater6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetNumeric(L) > GetNumeric(R);
+        __Result = d(L) > d(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreater4(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -240,12 +240,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool CompareGreaterEq([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = Unit.__n5c13c701d68c16d38d30a747(GetVarType(L), GetVarType(R)) >= 0;
+        __Result = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(h(L), h(R)) >= 0;
       } catch (System.Exception E) {
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         UnhandledOperationException(E, "GreaterThanOrEqual", L, R);
         __Result = default(bool);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -257,12 +257,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq1([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDouble(L) >= GetDouble(R);
+        __Result = f(L) >= f(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = CompareGreaterEq(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -271,12 +271,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq2([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetInt64(L) >= GetInt64(R);
+        __Result = o(L) >= o(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreaterEq1(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -285,12 +285,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq3([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetUInt64(L) >= GetUInt64(R);
+        __Result = p(L) >= p(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreaterEq2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -299,12 +299,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq4([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetDecimal(L) >= GetDecimal(R);
+        __Result = j(L) >= j(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreaterEq2(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -313,12 +313,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq5([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetCurrency(L) >= GetCurrency(R);
+        __Result = r(L) >= r(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreaterEq3(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -327,12 +327,12 @@ namespace Elrevia.Vcl.Variants {
     private static bool _CmpGreaterEq6([In, Variant] object L, [In, Variant] object R) {
       bool __Result;
       try {
-        __Result = GetNumeric(L) >= GetNumeric(R);
+        __Result = d(L) >= d(R);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         __Result = _CmpGreaterEq4(L, R);
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -354,11 +354,11 @@ namespace Elrevia.Vcl.Variants {
             __Result = (double) TDateTime.Parse(S);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             // The boolean is mapped through BoolToInt, so the result is whatever number that gives
             // for true or false.
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -399,7 +399,7 @@ namespace Elrevia.Vcl.Variants {
         __Result = Decimal.Parse(S);
       } catch (System.Exception W) {
         object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-        Unit.__n27183e02080b4dd4d85181a9 = E;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
         double F;
         if (Elrevia.Vcl.Units.SysUtils.TryStrToFloat(S, out F)) {
           // new decimal(double) throws OverflowException for values beyond the decimal range, for
@@ -416,9 +416,9 @@ namespace Elrevia.Vcl.Variants {
               __Result = new decimal((double) TDateTime.Parse(S));
             } catch (System.Exception W1) {
               object E1 = (W1 is RuntimeWrappedException) ? ((RuntimeWrappedException) W1).WrappedException : W1;
-              Unit.__n27183e02080b4dd4d85181a9 = E1;
+              Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E1;
               __Result = ((decimal) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-              Unit.__n27183e02080b4dd4d85181a9 = null;
+              Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
 
           }
@@ -427,7 +427,7 @@ namespace Elrevia.Vcl.Variants {
 
         // Cleared again here because the nested handler above has already reset the field to null
         // before this point.
-        Unit.__n27183e02080b4dd4d85181a9 = null;
+        Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
       }
       return __Result;
       ;
@@ -449,20 +449,20 @@ namespace Elrevia.Vcl.Variants {
           // becomes 0 and 2147483647 becomes 4294967295, but 2147483648 becomes 4294967296 and is
           // rejected. A value below the range, such as -2147483649, wraps to a huge unsigned
           // number and is also rejected.
-          if (((ulong) (I + 2147483648)) > 0xffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+          if (((ulong) (I + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
           __Result = ((int) I);
         }
         else {
           try {
             // The date is rounded to a whole count by TDateTime.op_Round.
             long J = TDateTime.op_Round(TDateTime.Parse(S));
-            if (((ulong) (J + 2147483648)) > 0xffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+            if (((ulong) (J + 2147483648)) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
             __Result = ((int) J);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -485,22 +485,22 @@ namespace Elrevia.Vcl.Variants {
           // The unsigned cast makes negatives huge, so one comparison rejects both sides of the
           // range. For example, -1 becomes 0xFFFFFFFFFFFFFFFF and is rejected, while 4294967295
           // passes.
-          if (((ulong) I) > 0xffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+          if (((ulong) I) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
           __Result = ((uint) I);
         }
         else {
           try {
             long J = TDateTime.op_Round(TDateTime.Parse(S));
-            if (((ulong) J) > 0xffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+            if (((ulong) J) > 0xffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
             __Result = ((uint) J);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             // Math.Abs keeps a negative BoolToInt result from becoming a negative unsigned value.
             int K = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            if (K < 0) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+            if (K < 0) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
             __Result = ((uint) K);
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -525,9 +525,9 @@ namespace Elrevia.Vcl.Variants {
             __Result = TDateTime.op_Round(TDateTime.Parse(S));
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -562,11 +562,11 @@ namespace Elrevia.Vcl.Variants {
             __Result = Round((double) TDateTime.Parse(S));
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             long I = System.Math.Abs(BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            if (((ulong) I) > 0x7fffffffffffffff) throw (System.Exception) Unit.__na1153d6ed83f190856326b55();
+            if (((ulong) I) > 0x7fffffffffffffff) throw (System.Exception) Elrevia.Delphi.Units.System.__na1153d6ed83f190856326b55();
             __Result = ((ulong) I);
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -586,16 +586,16 @@ namespace Elrevia.Vcl.Variants {
       if (!Elrevia.Vcl.Units.SysUtils.TryStrToCurr(S, out __Result)) {
         long I;
         if (Elrevia.Vcl.Units.SysUtils.TryStrToInt64(S, out I)) {
-          __Result = ((Currency) I);
+          __Result = ((Currency) (decimal) I);
         }
         else {
           try {
             __Result = ((Currency) TDateTime.Parse(S).ToOADate());
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
-            __Result = ((Currency) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+            __Result = ((Currency) (decimal) BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true)));
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }
@@ -621,9 +621,9 @@ namespace Elrevia.Vcl.Variants {
             __Result = (double) TDateTime.Parse(S);
           } catch (System.Exception W) {
             object E = (W is RuntimeWrappedException) ? ((RuntimeWrappedException) W).WrappedException : W;
-            Unit.__n27183e02080b4dd4d85181a9 = E;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
             __Result = BoolToInt(Elrevia.Vcl.Units.SysUtils.StrToBool(S, true));
-            Unit.__n27183e02080b4dd4d85181a9 = null;
+            Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
           }
 
         }

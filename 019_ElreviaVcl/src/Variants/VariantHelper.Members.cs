@@ -154,6 +154,11 @@ namespace Elrevia.Vcl.Variants
             return AValue;
         }
 
+        /// <summary>
+        /// A boolean as a variant number: true is -1, false 0.
+        /// </summary>
+        private static int BoolToInt(bool AValue) { return AValue ? -1 : 0; }
+
         // A variant as each simple type.
         private static bool i(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : Convert.ToBoolean(Numeric(AValue)); }
         private static char q(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : Convert.ToChar(Numeric(AValue)); }
@@ -206,11 +211,36 @@ namespace Elrevia.Vcl.Variants
             return Equals(ALeft, ARight) ? 0 : -2;
         }
 
-        public static bool op_Equality([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == 0; }
-        public static bool op_LessThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == -1; }
-        public static bool op_GreaterThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) == 1; }
-        public static bool op_LessThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { int C = Compare(ALeft, ARight); return C == -1 || C == 0; }
-        public static bool op_GreaterThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { return Compare(ALeft, ARight) >= 0; }
+        private delegate bool Relation(object ALeft, object ARight);
+
+        /// <summary>
+        /// A comparison starts at the step of its chain for the simple type both operands convert
+        /// to (booleans as Int32, dates as Double, text as text); each step falls back to the next
+        /// when an operand can't be read so. Empty, null and other objects go through Compare.
+        /// </summary>
+        private static bool Relate(object ALeft, object ARight, Relation AInt32, Relation AUInt32, Relation AInt64,
+            Relation AUInt64, Relation ADecimal, Relation ADouble, Relation AText, Func<int, bool> AOther)
+        {
+            int LType, RType;
+            switch (Unit.SimpleTypeConversions[(int)a(ALeft, out LType), (int)a(ARight, out RType)])
+            {
+                case TSimpleType.stBoo: case TSimpleType.stI32: return AInt32(ALeft, ARight);
+                case TSimpleType.stU32: return AUInt32(ALeft, ARight);
+                case TSimpleType.stI64: return AInt64(ALeft, ARight);
+                case TSimpleType.stU64: return AUInt64(ALeft, ARight);
+                case TSimpleType.stDec: return ADecimal(ALeft, ARight);
+                case TSimpleType.stDtm: case TSimpleType.stDbl: return ADouble(ALeft, ARight);
+                case TSimpleType.stStr: return AText(ALeft, ARight);
+                default: return AOther(Compare(ALeft, ARight));
+            }
+        }
+
+        public static bool op_Equality([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, EqualInt32, EqualUInt32, EqualInt64, EqualUInt64, EqualDecimal, EqualDouble, EqualVariant, C => C == 0); }
+        public static bool op_Inequality([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, NotEqualInt32, NotEqualUInt32, NotEqualInt64, NotEqualUInt64, NotEqualDecimal, NotEqualDouble, NotEqualVariant, C => C != 0); }
+        public static bool op_LessThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, LessThanInt32, LessThanUInt32, LessThanInt64, LessThanUInt64, LessThanDecimal, LessThanDouble, LessThanVariant, C => C == -1); }
+        public static bool op_GreaterThan([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, _CmpGreater6, _CmpGreater3, _CmpGreater2, _CmpGreater3, _CmpGreater4, _CmpGreater1, CompareGreater, C => C == 1); }
+        public static bool op_LessThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, _CmpLessEq6, _CmpLessEq3, _CmpLessEq2, _CmpLessEq3, _CmpLessEq4, _CmpLessEq1, CompareLessEq, C => C == -1 || C == 0); }
+        public static bool op_GreaterThanOrEqual([In, Variant] object ALeft, [In, Variant] object ARight) { return Relate(ALeft, ARight, _CmpGreaterEq6, _CmpGreaterEq3, _CmpGreaterEq2, _CmpGreaterEq3, _CmpGreaterEq4, _CmpGreaterEq1, CompareGreaterEq, C => C >= 0); }
 
         public static void ArrayPutElement([In, Variant] object AValue, [In, Variant] object AData, [In] params int[] AIndices)
         {
