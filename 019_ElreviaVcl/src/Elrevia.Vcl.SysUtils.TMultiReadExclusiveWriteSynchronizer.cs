@@ -8,8 +8,9 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Variant = Elrevia.Vcl.Variant;
 using TObject = System.Object;
+using MetaClass = Elrevia.Vcl.SysUtils.TMultiReadExclusiveWriteSynchronizer.MetaTMultiReadExclusiveWriteSynchronizer;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.SysUtils
 {
 	[TUnitName("Elrevia.Vcl.SysUtils")]
 	public partial class TMultiReadExclusiveWriteSynchronizer : IReadWriteSync
@@ -76,7 +77,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[return: TAliasType(typeof(TClass))]
-		public TClass ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -95,9 +96,9 @@ namespace Elrevia.Vcl
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(MetaClass Self)
+		public static ClassReference ClassParent(MetaClass Self)
 		{
-			TClass result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		
@@ -108,7 +109,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaClass Self, TClass AClass)
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.SysUtils
         {
             // The number is stored as decimal text, so 1234 becomes "1234" and overwrites any link
             // already in HelpLink.
-            Self.HelpLink = Convert.ToString(AHelpContext);
+            Self.HelpLink = System.Convert.ToString(AHelpContext);
         }
 
         [SpecialName]
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.SysUtils
             if (p != null)
             {
                 o = p.GetValue( Self, null);
-                Result = Convert.ToInt32(o);
+                Result = System.Convert.ToInt32(o);
             }
             return Result;
         }
@@ -229,7 +229,7 @@ namespace Elrevia.Vcl.SysUtils
 
 }
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.SysUtils
 {
     [TUnitName("Elrevia.Vcl.SysUtils")]
     public partial class EOSError : Exception
@@ -493,7 +493,9 @@ namespace Elrevia.Vcl
         {
         }
     }
-
+}
+namespace Elrevia.Vcl
+{
     /// <summary>
     /// Instances stand for a byte array whose bits are AnsiChar set members.
     /// </summary>

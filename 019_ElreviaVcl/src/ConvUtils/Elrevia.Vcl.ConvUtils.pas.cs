@@ -20,7 +20,7 @@ public class Unit
 
 	public static void RaiseConversionError([In] string AText, [In] params object [] AArgs)
 	{
-		throw EConversionError.CreateFmt(EConversionError.mp.aez, AText, AArgs);
+		throw EConversionError.CreateFmt(EConversionError.MetaClass.Instance, AText, AArgs);
 	} // RaiseConversionError
 
 	public static void RaiseConversionRegError([TConvFamily] ushort AFamily, [In] string ADescription)
@@ -349,7 +349,7 @@ public class Unit
 					System.Array.Resize(ref ConvTypeList, LastConvType + 16);
 				} // if
 				AType = LastConvType;
-				AConvTypeInfo.ve = AType;
+				AConvTypeInfo.ConvType_ = AType;
 				ConvTypeList[AType] = AConvTypeInfo;
 			} // if
 		}
@@ -471,7 +471,7 @@ public class Unit
 						// Every type belonging to the family is freed before the family slot is
 						// cleared. This way no registered type is left pointing at a missing
 						// family.
-						if (ConvTypeList[i] != null && ConvTypeList[i].vd == AFamily)
+						if (ConvTypeList[i] != null && ConvTypeList[i].ConvFamily_ == AFamily)
 						{
 							FreeConvType((ushort) i);
 						} // if

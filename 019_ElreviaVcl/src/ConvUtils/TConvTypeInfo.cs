@@ -29,10 +29,10 @@ namespace Elrevia.Vcl.ConvUtils
         public TConvTypeInfo([In, TConvFamily] ushort AConvFamily, [In] string ADescription)
         {
             TConvFamilyInfo Info;
-            // The family must already be found by FindConvFamily. Otherwise RaiseConversionError
+            // The family must already be found by GetConvFamilyInfo. Otherwise RaiseConversionError
             // is called before any field is set, with the family number shown in hex in the
             // message.
-            if (!Unit.FindConvFamily(AConvFamily, out Info))
+            if (!Unit.GetConvFamilyInfo(AConvFamily, out Info))
                 Unit.RaiseConversionError(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownFamily"), new object[] { Format(__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SConvUnknownDescriptionWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AConvFamily }) });
             this.ConvFamily_ = AConvFamily;
             this.Description_ = ADescription;

@@ -21,6 +21,7 @@ namespace Elrevia.Vcl.Units
         public static string HexDisplayPrefix = "$";
         public static string CurrencyString;
         public static char DateSeparator;
+        public static char DecimalSeparator;
         public static char TimeSeparator;
         public static string ShortDateFormat;
         public static string LongTimeFormat;
@@ -38,6 +39,7 @@ namespace Elrevia.Vcl.Units
         {
             DateTimeFormatInfo LInfo = CultureInfo.CurrentCulture.DateTimeFormat;
             CurrencyString = CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
+            DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             DateSeparator = LInfo.DateSeparator.Length > 0 ? LInfo.DateSeparator[0] : '/';
             TimeSeparator = LInfo.TimeSeparator.Length > 0 ? LInfo.TimeSeparator[0] : ':';
             // The culture's patterns in the unit's own letters: m is the month, n the minute.
@@ -505,6 +507,54 @@ namespace Elrevia.Vcl.Units
 
         public static TDateTime Now() => TDateTime.Now();
 
+        public static TDateTime Date() => (TDateTime)DateTime.Today;
+
+        /// <summary>
+        /// The days of each month, in a common year and in a leap year.
+        /// </summary>
+        public static readonly ushort[][] MonthDays = {
+            new ushort[] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 },
+            new ushort[] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 } };
+
+        public static bool IsLeapYear(ushort Year) => Year % 4 == 0 && (Year % 100 != 0 || Year % 400 == 0);
+
+        public static bool TryEncodeDate(ushort Year, ushort Month, ushort Day, out TDateTime Date)
+        {
+            return TDateTime.TryEncodeDateTime(Year, Month, Day, 0, 0, 0, 0, out Date);
+        }
+
+        /// <summary>
+        /// The date moved by NumberOfMonths, its day cut to the new month's last day; the time stays.
+        /// </summary>
+        public static TDateTime IncMonth(TDateTime ADate, int NumberOfMonths)
+        {
+            DateTime D = (DateTime)ADate;
+            return (TDateTime)D.AddMonths(NumberOfMonths);
+        }
+
+        /// <summary>
+        /// Day of week 1 (Sunday) to 7 (Saturday); true in a leap year.
+        /// </summary>
+        public static bool DecodeDateFully(TDateTime ADate, ref ushort Year, ref ushort Month, ref ushort Day, ref ushort DOW)
+        {
+            DecodeDate(ADate, ref Year, ref Month, ref Day);
+            DOW = (ushort)((int)((DateTime)ADate).DayOfWeek + 1);
+            return IsLeapYear(Year);
+        }
+
+        /// <summary>
+        /// Date counts days from 1 January of year 1, which is day 1; Time the milliseconds since
+        /// midnight.
+        /// </summary>
+        public static Elrevia.Vcl.SysUtils.TTimeStamp DateTimeToTimeStamp(TDateTime ADateTime)
+        {
+            long LTicks = ((DateTime)ADateTime).Ticks;
+            Elrevia.Vcl.SysUtils.TTimeStamp Result;
+            Result.Date = (int)(LTicks / TimeSpan.TicksPerDay) + 1;
+            Result.Time = (int)(LTicks % TimeSpan.TicksPerDay / TimeSpan.TicksPerMillisecond);
+            return Result;
+        }
+
         public static TDateTime EncodeDate(ushort Year, ushort Month, ushort Day)
         {
             TDateTime Result;
@@ -520,7 +570,7 @@ namespace Elrevia.Vcl.Units
             return (Hour * 3600000.0 + Min * 60000.0 + Sec * 1000.0 + MSec) / 86400000.0;
         }
 
-        public static void DecodeDate(TDateTime ADate, out ushort Year, out ushort Month, out ushort Day)
+        public static void DecodeDate(TDateTime ADate, ref ushort Year, ref ushort Month, ref ushort Day)
         {
             DateTime D = (DateTime)ADate;
             Year = (ushort)D.Year;
@@ -528,7 +578,7 @@ namespace Elrevia.Vcl.Units
             Day = (ushort)D.Day;
         }
 
-        public static void DecodeTime(TDateTime ATime, out ushort Hour, out ushort Min, out ushort Sec, out ushort MSec)
+        public static void DecodeTime(TDateTime ATime, ref ushort Hour, ref ushort Min, ref ushort Sec, ref ushort MSec)
         {
             DateTime D = (DateTime)ATime;
             Hour = (ushort)D.Hour;
