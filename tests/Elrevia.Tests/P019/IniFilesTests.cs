@@ -36,5 +36,21 @@ namespace Elrevia.Tests.P019
             Assert.False(Reread.ValueExists("Other", "A"));
             File.Delete(FileName);
         }
+
+        [Fact]
+        public void NumbersRoundTripAndBadTextGivesTheDefault()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-values.ini");
+            File.WriteAllText(FileName, "[S]\r\nHex=0x1F\r\nBad=twelve\r\nUrl=a=b\r\n");
+            TMemIniFile Ini = new TMemIniFile(FileName);
+            Assert.Equal(31, Ini.ReadInteger("S", "Hex", 0));
+            Assert.Equal(5, Ini.ReadInteger("S", "Bad", 5));
+            Assert.True(Ini.ReadBool("S", "Bad", true));
+            Assert.Equal("a=b", Ini.ReadString("S", "Url", ""));
+            Ini.WriteInteger("S", "Count", -42);
+            Ini.UpdateFile();
+            Assert.Equal(-42, new TMemIniFile(FileName).ReadInteger("S", "Count", 0));
+            File.Delete(FileName);
+        }
     }
 }

@@ -30,6 +30,23 @@ namespace Elrevia.Tests.P019
         }
 
         [Fact]
+        public void ComparisonsGoByTheOperandsCommonType()
+        {
+            // Two texts compare as text, a number with a text as numbers.
+            Assert.True(VariantHelper.op_LessThan("10", "9"));
+            Assert.True(VariantHelper.op_GreaterThan(10, "9"));
+            Assert.False(VariantHelper.op_LessThanOrEqual("b", "a"));
+            Assert.True(VariantHelper.op_GreaterThanOrEqual("b", "a"));
+            // A text that reads as no number ends the numeric steps; the two compare as text.
+            Assert.True(VariantHelper.op_LessThan(5, "abc"));
+            Assert.False(VariantHelper.op_Equality(5, "abc"));
+            Assert.True(VariantHelper.op_Equality(3, 3.0));
+            Assert.True(VariantHelper.op_Inequality(3, 3.5));
+            Assert.True(VariantHelper.op_LessThan(uint.MaxValue, ulong.MaxValue));
+            Assert.True(VariantHelper.op_GreaterThanOrEqual(2.5m, 2));
+        }
+
+        [Fact]
         public void ConversionAndTypeErrorsRaiseVariantErrors()
         {
             Assert.Throws<EVariantTypeCastError>(() => V.VarAsType("abc", V.varInteger));
