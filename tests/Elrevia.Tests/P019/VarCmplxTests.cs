@@ -20,6 +20,9 @@ namespace Elrevia.Tests.P019
             Assert.Equal("4 + 1i", ((TComplex)a + (TComplex)b).ToString());
             Assert.Equal("5 + 5i", ((TComplex)a * (TComplex)b).ToString());
             Assert.Equal("-3 + 4i", VarCmplx.VarComplexSqr(a).ToString());
+            // A custom type: variant comparisons take it as itself, not through the number chains.
+            Assert.True(Elrevia.Vcl.Variants.VariantHelper.op_Equality(a, VarCmplx.VarComplexCreate("1 + 2i")));
+            Assert.True(Elrevia.Vcl.Variants.VariantHelper.op_Inequality(a, b));
             Assert.Equal(5.0, VarCmplx.VarComplexAbs(VarCmplx.VarComplexCreate(3, 4)), 12);
             // A real result collapses to a plain number; numbers and text convert to complex.
             Assert.Equal(2.0, VarCmplx.VarComplexSimplify(VarCmplx.VarComplexCreate(2, 0)));
