@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.IniFiles
 		  // ReadInteger
 		  public virtual void WriteInteger([In] string Section, [In] string Ident, int Value)
 		  {
-		    WriteString(Section, Ident, Convert.ToString(Value));
+		    WriteString(Section, Ident, global::System.Convert.ToString(Value));
 		  }
 
 		  // WriteInteger

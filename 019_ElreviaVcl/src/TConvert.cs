@@ -2,14 +2,18 @@ using Elrevia.Delphi;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using ConvUtils = Elrevia.Vcl.Units.ConvUtils;
-using StdConvs = Elrevia.Vcl.Units.StdConvs;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
-using RTLConsts = Elrevia.Vcl.Units.RTLConsts;
+using Elrevia.Delphi.System;
 using DelphiSystem = Elrevia.Delphi.Units.System;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.Convert
 {
+  using Elrevia.Vcl.ConvUtils;
+  using ConvUtils = Elrevia.Vcl.ConvUtils.Unit;
+  using StdConvs = Elrevia.Vcl.StdConvs.Unit;
+  using SysUtils = Elrevia.Vcl.Units.SysUtils;
+  using RTLConsts = Elrevia.Vcl.Units.RTLConsts;
+  using Math = System.Math;
+
   [StructLayout(LayoutKind.Sequential, Pack = 1)]
   [TUnitName("Elrevia.Vcl.Convert")]
   public struct TConvert : IComparable, IConvertible
@@ -262,7 +266,7 @@ namespace Elrevia.Vcl
     }
 
     public string ToString(IFormatProvider AProvider) =>
-      SysUtils.Format("%s %s", new object[] { Convert.ToString(Value, AProvider),
+      SysUtils.Format("%s %s", new object[] { global::System.Convert.ToString(Value, AProvider),
         TypeName() });
 
     public ushort ToUInt16(IFormatProvider AProvider)
@@ -299,7 +303,7 @@ namespace Elrevia.Vcl
     {
       ulong result;
 
-      result = Convert.ToUInt64(Value);
+      result = global::System.Convert.ToUInt64(Value);
 
       return result;
     }
@@ -413,7 +417,7 @@ namespace Elrevia.Vcl
       else
       {
         // Any other object is turned into text and parsed as a number followed by a unit.
-        result = From(VariantHelper.op_Implicit(AObject));
+        result = From(Elrevia.Vcl.Variants.VariantHelper.ToStr(AObject, ""));
       }
 
       return result;

@@ -766,7 +766,7 @@ namespace Elrevia.Vcl.Classes {
     }
     protected internal int ReadSet(System.Type SetType)
     {
-      return Convert.ToInt32(TypInfo.Unit.GetSetValue(SetType, ReadSetAsText(SetType)));
+      return global::System.Convert.ToInt32(TypInfo.Unit.GetSetValue(SetType, ReadSetAsText(SetType)));
     }
     /// <summary>
     /// A set body is a list of names that ends with an empty string. Each name gets a leading

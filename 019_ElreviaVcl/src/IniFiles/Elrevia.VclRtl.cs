@@ -181,7 +181,7 @@ namespace Elrevia.Vcl.Registry
 		/// </summary>
 		static internal void RaiseInvalidRegType([System.Runtime.InteropServices.In] string typeName)
 		{
-			ERegistryException.na ena = ERegistryException.na.afj;
+			ERegistryException.na ena = ERegistryException.na.Instance;
 			string str = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidRegType");
 			object[] arr = new object[] { typeName };
 			throw ERegistryException.CreateFmt(ena, str, arr);
@@ -309,7 +309,7 @@ namespace Elrevia.Vcl.VarConv
 		{
 			// A value that is already a TConvert is returned unchanged, and AType is ignored in
 			// that case. Otherwise the value is turned into a double and wrapped with AType.
-			return Elrevia.Vcl.VarConv.Unit.VarIsConvert(AValue) ? AValue : Elrevia.Vcl.VarConv.Unit.VarConvertCreate(Elrevia.Vcl.Variants.VariantHelper.op_Implicit(AValue), AType);
+			return Elrevia.Vcl.VarConv.Unit.VarIsConvert(AValue) ? AValue : Elrevia.Vcl.VarConv.Unit.VarConvertCreate((double)Elrevia.Vcl.Variants.VariantHelper.CopyAsSystemType(AValue, typeof(double), true), AType);
 		}
 		public static void ajq()
 		{

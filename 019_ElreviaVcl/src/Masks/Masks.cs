@@ -129,7 +129,7 @@ namespace Elrevia.Vcl.Masks
 			// IgnoreCase agrees with the case-insensitive SameText check in Matches. If the
 			// pattern built from MaskValue is invalid, the Regex constructor throws
 			// ArgumentException here, so no TMask is created.
-			this.regex = new System.Text.RegularExpressions.Regex(global::Elrevia.Vcl.Masks.Unit.b(MaskValue), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+			this.regex = new System.Text.RegularExpressions.Regex(global::Elrevia.Vcl.Masks.Unit.MaskToRegex(MaskValue), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 		}
 
 		public virtual void Dispose()

@@ -178,8 +178,8 @@ namespace Elrevia.Vcl.Registry
 					this.SetCurrentKey(key);
 					try
 					{
-						// Stores the text at index 1 of Unit.ajm for true and index 0 for false.
-						this.WriteString(Ident, Unit.ajm[Value ? 1 : 0]);
+						// Stores the text at index 1 of Unit.BoolValues for true and index 0 for false.
+						this.WriteString(Ident, Unit.BoolValues[Value ? 1 : 0]);
 					}
 					finally
 					{

@@ -8,16 +8,6 @@ using Win = Elrevia.Vcl.Windows.Unit;
 
 namespace Elrevia.Vcl.Registry
 {
-	/// <summary>
-	/// The Registry unit's routines and tables.
-	/// </summary>
-	[TUnitName("Elrevia.Vcl.Registry")]
-	public class Unit
-	{
-		// The text TRegIniFile.WriteBool stores for false and for true.
-		internal static readonly string[] ajm = { "0", "1" };
-	}
-
 	public partial class ERegistryException
 	{
 		[ComVisible(false)]

@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.TypInfo
 				if (T.IsEnum) Value = Enum.ToObject(T, System.Convert.ToInt64(Value));
 				else if (T == typeof(char)) Value = (char) System.Convert.ToInt32(Value);
 				else if (T == typeof(TDateTime)) Value = new TDateTime(System.Convert.ToDouble(Value));
-				else if (Value is IConvertible && typeof(IConvertible).IsAssignableFrom(T)) Value = Convert.ChangeType(Value, T);
+				else if (Value is IConvertible && typeof(IConvertible).IsAssignableFrom(T)) Value = global::System.Convert.ChangeType(Value, T);
 			}
 			P.SetValue(Instance, Value, null);
 		}

@@ -192,43 +192,43 @@ namespace Elrevia.Vcl.Units
                     switch (LType)
                     {
                         case 'd':
-                            S = Convert.ToInt64(LValue).ToString(CultureInfo.InvariantCulture);
+                            S = global::System.Convert.ToInt64(LValue).ToString(CultureInfo.InvariantCulture);
                             if (LPrecision > 0)
                                 S = S.StartsWith("-") ? "-" + S.Substring(1).PadLeft(LPrecision, '0') : S.PadLeft(LPrecision, '0');
                             break;
                         case 'u':
-                            S = unchecked((ulong)Convert.ToInt64(LValue) & (LValue is int || LValue is uint ? 0xFFFFFFFFUL : ulong.MaxValue)).ToString(CultureInfo.InvariantCulture);
+                            S = unchecked((ulong)global::System.Convert.ToInt64(LValue) & (LValue is int || LValue is uint ? 0xFFFFFFFFUL : ulong.MaxValue)).ToString(CultureInfo.InvariantCulture);
                             if (LPrecision > 0)
                                 S = S.PadLeft(LPrecision, '0');
                             break;
                         case 'x':
-                            S = (LValue is int ? ((int)LValue).ToString("X") : Convert.ToInt64(LValue).ToString("X"));
+                            S = (LValue is int ? ((int)LValue).ToString("X") : global::System.Convert.ToInt64(LValue).ToString("X"));
                             if (LPrecision > 0)
                                 S = S.PadLeft(LPrecision, '0');
                             break;
                         case 'e':
-                            S = Convert.ToDouble(LValue).ToString("E" + (LPrecision < 0 ? 14 : Math.Max(LPrecision - 1, 0)), LNumbers).Replace("E+", "E+").Replace("E-", "E-");
+                            S = global::System.Convert.ToDouble(LValue).ToString("E" + (LPrecision < 0 ? 14 : Math.Max(LPrecision - 1, 0)), LNumbers).Replace("E+", "E+").Replace("E-", "E-");
                             S = TrimExponent(S);
                             break;
                         case 'f':
-                            S = Convert.ToDouble(LValue).ToString("F" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("F" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
                             break;
                         case 'g':
-                            S = Convert.ToDouble(LValue).ToString("G" + (LPrecision < 0 ? 15 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("G" + (LPrecision < 0 ? 15 : LPrecision), LNumbers);
                             break;
                         case 'n':
-                            S = Convert.ToDouble(LValue).ToString("N" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("N" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
                             break;
                         case 'm':
-                            S = Convert.ToDouble(LValue).ToString("C" + (LPrecision < 0 ? LNumbers.CurrencyDecimalDigits : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("C" + (LPrecision < 0 ? LNumbers.CurrencyDecimalDigits : LPrecision), LNumbers);
                             break;
                         case 's':
-                            S = LValue is char[] ? new string((char[])LValue) : Convert.ToString(LValue, CultureInfo.CurrentCulture);
+                            S = LValue is char[] ? new string((char[])LValue) : global::System.Convert.ToString(LValue, CultureInfo.CurrentCulture);
                             if (LPrecision >= 0 && S.Length > LPrecision)
                                 S = S.Substring(0, LPrecision);
                             break;
                         case 'p':
-                            S = (LValue is IntPtr ? ((IntPtr)LValue).ToInt64() : Convert.ToInt64(LValue)).ToString("X8");
+                            S = (LValue is IntPtr ? ((IntPtr)LValue).ToInt64() : global::System.Convert.ToInt64(LValue)).ToString("X8");
                             break;
                         default:
                             throw ConvertError(SysConst.SInvalidFormat, AFormat.Substring(LStart, I - LStart));
@@ -250,7 +250,7 @@ namespace Elrevia.Vcl.Units
             if (I < AFormat.Length && AFormat[I] == '*')
             {
                 I++;
-                return Convert.ToInt32(Args[LArg++]);
+                return global::System.Convert.ToInt32(Args[LArg++]);
             }
             int LStart = I;
             while (I < AFormat.Length && char.IsDigit(AFormat[I]))

@@ -80,10 +80,10 @@ namespace Elrevia.Vcl.Units
 			return (TComplex)(AValue);
 			}else if (Variants.VarIsNumeric(AValue))
 			{ 
-			return TComplex.From(Convert.ToDouble(AValue));
+			return TComplex.From(global::System.Convert.ToDouble(AValue));
 			}else
 			{
-			return TComplex.Parse(Convert.ToString(AValue));
+			return TComplex.Parse(global::System.Convert.ToString(AValue));
 			}
 		}
 

@@ -539,11 +539,11 @@ namespace Elrevia.Vcl.Variants {
     }
 
     /// <summary>
-    /// Convert.ToUInt64 throws OverflowException for negative or too-large inputs. For example,
+    /// global::System.Convert.ToUInt64 throws OverflowException for negative or too-large inputs. For example,
     /// -0.4 rounds to 0 and passes, but -0.6 rounds to -1 and throws.
     /// </summary>
     private static ulong Round([In] double D) {
-      return Convert.ToUInt64(System.Math.Round(D));
+      return global::System.Convert.ToUInt64(System.Math.Round(D));
     }
 
     /// <summary>

@@ -160,21 +160,21 @@ namespace Elrevia.Vcl.Variants
         private static int BoolToInt(bool AValue) { return AValue ? -1 : 0; }
 
         // A variant as each simple type.
-        private static bool i(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : Convert.ToBoolean(Numeric(AValue)); }
-        private static char q(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : Convert.ToChar(Numeric(AValue)); }
-        private static sbyte k(object AValue) { return Convert.ToSByte(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static byte l(object AValue) { return Convert.ToByte(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static short c(object AValue) { return Convert.ToInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static ushort m(object AValue) { return Convert.ToUInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static int d(object AValue) { return Convert.ToInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static uint n(object AValue) { return Convert.ToUInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static long o(object AValue) { return Convert.ToInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static ulong p(object AValue) { return Convert.ToUInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static float e(object AValue) { return Convert.ToSingle(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static double f(object AValue) { return Convert.ToDouble(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static decimal j(object AValue) { return Convert.ToDecimal(Numeric(AValue), CultureInfo.CurrentCulture); }
-        private static DateTime g(object AValue) { return AValue is TDateTime ? (DateTime)(TDateTime)AValue : Convert.ToDateTime(AValue, CultureInfo.CurrentCulture); }
-        private static string h(object AValue) { return Convert.ToString(AValue, CultureInfo.CurrentCulture); }
+        private static bool i(object AValue) { return AValue is string ? Elrevia.Vcl.Units.SysUtils.StrToBool((string)AValue) : global::System.Convert.ToBoolean(Numeric(AValue)); }
+        private static char q(object AValue) { return AValue is string && ((string)AValue).Length == 1 ? ((string)AValue)[0] : global::System.Convert.ToChar(Numeric(AValue)); }
+        private static sbyte k(object AValue) { return global::System.Convert.ToSByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static byte l(object AValue) { return global::System.Convert.ToByte(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static short c(object AValue) { return global::System.Convert.ToInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ushort m(object AValue) { return global::System.Convert.ToUInt16(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static int d(object AValue) { return global::System.Convert.ToInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static uint n(object AValue) { return global::System.Convert.ToUInt32(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static long o(object AValue) { return global::System.Convert.ToInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static ulong p(object AValue) { return global::System.Convert.ToUInt64(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static float e(object AValue) { return global::System.Convert.ToSingle(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static double f(object AValue) { return global::System.Convert.ToDouble(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static decimal j(object AValue) { return global::System.Convert.ToDecimal(Numeric(AValue), CultureInfo.CurrentCulture); }
+        private static DateTime g(object AValue) { return AValue is TDateTime ? (DateTime)(TDateTime)AValue : global::System.Convert.ToDateTime(AValue, CultureInfo.CurrentCulture); }
+        private static string h(object AValue) { return global::System.Convert.ToString(AValue, CultureInfo.CurrentCulture); }
         private static Currency r(object AValue) { return (Currency)j(AValue); }
         private static TDateTime s(object AValue) { return AValue is string ? TDateTime.Parse((string)AValue) : AValue is DateTime ? (TDateTime)(DateTime)AValue : (TDateTime)f(AValue); }
 
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Variants
         /// </summary>
         private static object a(object AValue, Type ASystemType)
         {
-            return Convert.ChangeType(AValue, ASystemType, CultureInfo.CurrentCulture);
+            return global::System.Convert.ChangeType(AValue, ASystemType, CultureInfo.CurrentCulture);
         }
 
         /// <summary>

@@ -804,6 +804,9 @@ public static partial class System
     }
 
     public static object __na1153d6ed83f190856326b55() => CreateRangeError();
+    public static long Trunc(double X) => checked((long)Math.Truncate(X));
+    public static Exception CastingOverflowError() => new OverflowException();
+    public static void InvalidCastError(string AMessage) => throw new InvalidCastException(AMessage);
 
     /// <summary>
     /// The exception of a failed "as" cast of AObject to AType, for the caller to raise.
