@@ -120,7 +120,7 @@ namespace Elrevia.Vcl.SysUtils
         {
             // The number is stored as decimal text, so 1234 becomes "1234" and overwrites any link
             // already in HelpLink.
-            Self.HelpLink = Convert.ToString(AHelpContext);
+            Self.HelpLink = global::System.Convert.ToString(AHelpContext);
         }
 
         [SpecialName]
@@ -197,7 +197,7 @@ namespace Elrevia.Vcl.SysUtils
             if (p != null)
             {
                 o = p.GetValue( Self, null);
-                Result = Convert.ToInt32(o);
+                Result = global::System.Convert.ToInt32(o);
             }
             return Result;
         }
