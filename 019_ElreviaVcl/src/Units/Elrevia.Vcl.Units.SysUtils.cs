@@ -21,6 +21,7 @@ namespace Elrevia.Vcl.Units
         public static string HexDisplayPrefix = "$";
         public static string CurrencyString;
         public static char DateSeparator;
+        public static char DecimalSeparator;
         public static char TimeSeparator;
         public static string ShortDateFormat;
         public static string LongTimeFormat;
@@ -38,6 +39,7 @@ namespace Elrevia.Vcl.Units
         {
             DateTimeFormatInfo LInfo = CultureInfo.CurrentCulture.DateTimeFormat;
             CurrencyString = CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol;
+            DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             DateSeparator = LInfo.DateSeparator.Length > 0 ? LInfo.DateSeparator[0] : '/';
             TimeSeparator = LInfo.TimeSeparator.Length > 0 ? LInfo.TimeSeparator[0] : ':';
             // The culture's patterns in the unit's own letters: m is the month, n the minute.
@@ -190,43 +192,43 @@ namespace Elrevia.Vcl.Units
                     switch (LType)
                     {
                         case 'd':
-                            S = Convert.ToInt64(LValue).ToString(CultureInfo.InvariantCulture);
+                            S = global::System.Convert.ToInt64(LValue).ToString(CultureInfo.InvariantCulture);
                             if (LPrecision > 0)
                                 S = S.StartsWith("-") ? "-" + S.Substring(1).PadLeft(LPrecision, '0') : S.PadLeft(LPrecision, '0');
                             break;
                         case 'u':
-                            S = unchecked((ulong)Convert.ToInt64(LValue) & (LValue is int || LValue is uint ? 0xFFFFFFFFUL : ulong.MaxValue)).ToString(CultureInfo.InvariantCulture);
+                            S = unchecked((ulong)global::System.Convert.ToInt64(LValue) & (LValue is int || LValue is uint ? 0xFFFFFFFFUL : ulong.MaxValue)).ToString(CultureInfo.InvariantCulture);
                             if (LPrecision > 0)
                                 S = S.PadLeft(LPrecision, '0');
                             break;
                         case 'x':
-                            S = (LValue is int ? ((int)LValue).ToString("X") : Convert.ToInt64(LValue).ToString("X"));
+                            S = (LValue is int ? ((int)LValue).ToString("X") : global::System.Convert.ToInt64(LValue).ToString("X"));
                             if (LPrecision > 0)
                                 S = S.PadLeft(LPrecision, '0');
                             break;
                         case 'e':
-                            S = Convert.ToDouble(LValue).ToString("E" + (LPrecision < 0 ? 14 : Math.Max(LPrecision - 1, 0)), LNumbers).Replace("E+", "E+").Replace("E-", "E-");
+                            S = global::System.Convert.ToDouble(LValue).ToString("E" + (LPrecision < 0 ? 14 : Math.Max(LPrecision - 1, 0)), LNumbers).Replace("E+", "E+").Replace("E-", "E-");
                             S = TrimExponent(S);
                             break;
                         case 'f':
-                            S = Convert.ToDouble(LValue).ToString("F" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("F" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
                             break;
                         case 'g':
-                            S = Convert.ToDouble(LValue).ToString("G" + (LPrecision < 0 ? 15 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("G" + (LPrecision < 0 ? 15 : LPrecision), LNumbers);
                             break;
                         case 'n':
-                            S = Convert.ToDouble(LValue).ToString("N" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("N" + (LPrecision < 0 ? 2 : LPrecision), LNumbers);
                             break;
                         case 'm':
-                            S = Convert.ToDouble(LValue).ToString("C" + (LPrecision < 0 ? LNumbers.CurrencyDecimalDigits : LPrecision), LNumbers);
+                            S = global::System.Convert.ToDouble(LValue).ToString("C" + (LPrecision < 0 ? LNumbers.CurrencyDecimalDigits : LPrecision), LNumbers);
                             break;
                         case 's':
-                            S = LValue is char[] ? new string((char[])LValue) : Convert.ToString(LValue, CultureInfo.CurrentCulture);
+                            S = LValue is char[] ? new string((char[])LValue) : global::System.Convert.ToString(LValue, CultureInfo.CurrentCulture);
                             if (LPrecision >= 0 && S.Length > LPrecision)
                                 S = S.Substring(0, LPrecision);
                             break;
                         case 'p':
-                            S = (LValue is IntPtr ? ((IntPtr)LValue).ToInt64() : Convert.ToInt64(LValue)).ToString("X8");
+                            S = (LValue is IntPtr ? ((IntPtr)LValue).ToInt64() : global::System.Convert.ToInt64(LValue)).ToString("X8");
                             break;
                         default:
                             throw ConvertError(SysConst.SInvalidFormat, AFormat.Substring(LStart, I - LStart));
@@ -248,7 +250,7 @@ namespace Elrevia.Vcl.Units
             if (I < AFormat.Length && AFormat[I] == '*')
             {
                 I++;
-                return Convert.ToInt32(Args[LArg++]);
+                return global::System.Convert.ToInt32(Args[LArg++]);
             }
             int LStart = I;
             while (I < AFormat.Length && char.IsDigit(AFormat[I]))
@@ -315,6 +317,24 @@ namespace Elrevia.Vcl.Units
             return LCode == 0;
         }
 
+        public static bool TryStrToUInt64(string S, out ulong Value)
+        {
+            return ulong.TryParse((S ?? "").Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out Value);
+        }
+
+        public static bool TryStrToLongWord(string S, out uint Value)
+        {
+            return uint.TryParse((S ?? "").Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out Value);
+        }
+
+        public static bool TryStrToCurr(string S, out Elrevia.Delphi.System.Currency Value)
+        {
+            decimal LValue;
+            bool Result = decimal.TryParse((S ?? "").Trim(), NumberStyles.Number, CultureInfo.CurrentCulture, out LValue);
+            Value = (Elrevia.Delphi.System.Currency)LValue;
+            return Result;
+        }
+
         public static bool TryStrToFloat(string S, out double Value)
         {
             return double.TryParse((S ?? "").Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out Value);
@@ -359,9 +379,9 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
-        /// "True"/"False" in any case, or a number (zero is false).
+        /// "True"/"False" in any case, or, with UseNumbers, a number (zero is false).
         /// </summary>
-        public static bool TryStrToBool(string S, out bool Value)
+        public static bool TryStrToBool(string S, out bool Value, bool UseNumbers = true)
         {
             Value = false;
             if (string.Equals(S, "True", StringComparison.OrdinalIgnoreCase) || string.Equals(S, "False", StringComparison.OrdinalIgnoreCase))
@@ -370,16 +390,16 @@ namespace Elrevia.Vcl.Units
                 return true;
             }
             double LNumber;
-            if (!TryStrToFloat(S, out LNumber))
+            if (!UseNumbers || !TryStrToFloat(S, out LNumber))
                 return false;
             Value = LNumber != 0;
             return true;
         }
 
-        public static bool StrToBool(string S)
+        public static bool StrToBool(string S, bool UseNumbers = true)
         {
             bool Result;
-            if (!TryStrToBool(S, out Result))
+            if (!TryStrToBool(S, out Result, UseNumbers))
                 throw ConvertError(SysConst.SInvalidBoolean, S);
             return Result;
         }
@@ -487,6 +507,54 @@ namespace Elrevia.Vcl.Units
 
         public static TDateTime Now() => TDateTime.Now();
 
+        public static TDateTime Date() => (TDateTime)DateTime.Today;
+
+        /// <summary>
+        /// The days of each month, in a common year and in a leap year.
+        /// </summary>
+        public static readonly ushort[][] MonthDays = {
+            new ushort[] { 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 },
+            new ushort[] { 31, 29, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 } };
+
+        public static bool IsLeapYear(ushort Year) => Year % 4 == 0 && (Year % 100 != 0 || Year % 400 == 0);
+
+        public static bool TryEncodeDate(ushort Year, ushort Month, ushort Day, out TDateTime Date)
+        {
+            return TDateTime.TryEncodeDateTime(Year, Month, Day, 0, 0, 0, 0, out Date);
+        }
+
+        /// <summary>
+        /// The date moved by NumberOfMonths, its day cut to the new month's last day; the time stays.
+        /// </summary>
+        public static TDateTime IncMonth(TDateTime ADate, int NumberOfMonths)
+        {
+            DateTime D = (DateTime)ADate;
+            return (TDateTime)D.AddMonths(NumberOfMonths);
+        }
+
+        /// <summary>
+        /// Day of week 1 (Sunday) to 7 (Saturday); true in a leap year.
+        /// </summary>
+        public static bool DecodeDateFully(TDateTime ADate, ref ushort Year, ref ushort Month, ref ushort Day, ref ushort DOW)
+        {
+            DecodeDate(ADate, ref Year, ref Month, ref Day);
+            DOW = (ushort)((int)((DateTime)ADate).DayOfWeek + 1);
+            return IsLeapYear(Year);
+        }
+
+        /// <summary>
+        /// Date counts days from 1 January of year 1, which is day 1; Time the milliseconds since
+        /// midnight.
+        /// </summary>
+        public static Elrevia.Vcl.SysUtils.TTimeStamp DateTimeToTimeStamp(TDateTime ADateTime)
+        {
+            long LTicks = ((DateTime)ADateTime).Ticks;
+            Elrevia.Vcl.SysUtils.TTimeStamp Result;
+            Result.Date = (int)(LTicks / TimeSpan.TicksPerDay) + 1;
+            Result.Time = (int)(LTicks % TimeSpan.TicksPerDay / TimeSpan.TicksPerMillisecond);
+            return Result;
+        }
+
         public static TDateTime EncodeDate(ushort Year, ushort Month, ushort Day)
         {
             TDateTime Result;
@@ -502,7 +570,7 @@ namespace Elrevia.Vcl.Units
             return (Hour * 3600000.0 + Min * 60000.0 + Sec * 1000.0 + MSec) / 86400000.0;
         }
 
-        public static void DecodeDate(TDateTime ADate, out ushort Year, out ushort Month, out ushort Day)
+        public static void DecodeDate(TDateTime ADate, ref ushort Year, ref ushort Month, ref ushort Day)
         {
             DateTime D = (DateTime)ADate;
             Year = (ushort)D.Year;
@@ -510,7 +578,7 @@ namespace Elrevia.Vcl.Units
             Day = (ushort)D.Day;
         }
 
-        public static void DecodeTime(TDateTime ATime, out ushort Hour, out ushort Min, out ushort Sec, out ushort MSec)
+        public static void DecodeTime(TDateTime ATime, ref ushort Hour, ref ushort Min, ref ushort Sec, ref ushort MSec)
         {
             DateTime D = (DateTime)ATime;
             Hour = (ushort)D.Hour;
