@@ -3,11 +3,8 @@ using System.IO;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.Core;
 
-using Elrevia.Together.OpenAPI3.Boot;
-using Elrevia.Together.OpenAPI3.Exceptions;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.InternalAPI.MessageService;
 
 namespace Elrevia.Studio.Together
 {

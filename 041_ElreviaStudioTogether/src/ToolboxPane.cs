@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.ModelSet;
 using Elrevia.Together.OpenAPI3.Actions.ToolBox;
 using Elrevia.Studio.Interop;
 using Elrevia.Together.OpenAPI3.Diagram;

@@ -54,7 +54,7 @@ namespace Elrevia.Together.Actions
 			{
 				case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 					if ((EXTENSION_PROVIDER_EVENTS) Args.Message 
-						== EXTENSION_PROVIDER_EVENTS.EXTENSION_PROVIDER_LOADED)
+						== EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded)
 					{
 						IEnumerator extensions =
 							ExtensionManagerAccess.Manager.GetLoadedExtensions("Module.ExtType.Action");
@@ -70,8 +70,7 @@ namespace Elrevia.Together.Actions
 				case EVENT_CATEGORY.EVTCTG_Plugin:
 					switch ((PLUGIN_EVENTS) Args.Message)
 					{
-						case PLUGIN_EVENTS.LOAD_COMPLETE:
-						case PLUGIN_EVENTS.UNLOAD_COMPLETE:
+						case PLUGIN_EVENTS.PLUGIN_PluginsLoaded:
 							// Runs in the same order as the constructor, so groups exist before
 							// the actions that reference them and actions exist before their
 							// infos.

@@ -62,6 +62,7 @@ namespace IdeHost
         {
             StartCore();
             Console.WriteLine("services: " + ServiceProvider.Instance.GetType().FullName);
+            Console.WriteLine("project manager: " + Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance.GetType().FullName);
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,

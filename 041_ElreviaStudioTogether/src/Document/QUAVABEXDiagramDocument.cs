@@ -8,13 +8,10 @@ using Elrevia.Studio.Together.Impl;
 
 using Elrevia.Together.InternalAPI.Diagram;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.QA;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.Core;
 using Elrevia.Together.InternalAPI.IDEInterop;
 
-using Elrevia.Together.InternalAPI.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Basic;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;

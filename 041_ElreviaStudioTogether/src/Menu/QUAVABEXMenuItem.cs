@@ -5,7 +5,6 @@ using Elrevia.Studio.ToolsAPI;
 
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.MainWindow.Menu;
 
 namespace Elrevia.Studio.Together.Menu
 {

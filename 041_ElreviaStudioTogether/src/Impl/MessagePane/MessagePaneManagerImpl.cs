@@ -5,7 +5,7 @@ using System.Collections;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.IDECore.MessagePane;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Studio.Together.Impl.MessagePane
 {

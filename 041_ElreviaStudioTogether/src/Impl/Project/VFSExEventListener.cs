@@ -7,7 +7,7 @@ using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
+using static Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
 
 namespace Elrevia.Studio.Together.Impl.Project
 {

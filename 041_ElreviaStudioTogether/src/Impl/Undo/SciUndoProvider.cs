@@ -8,7 +8,6 @@ using Elrevia.Together.InternalAPI.Undo;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
-using Elrevia.Together.OpenAPI3.Util;
 
 using VFS;
 
