@@ -80,7 +80,7 @@ namespace Elrevia.Studio.Together
 		  TogetherCore.Start();
 
 		  QUAVABEXEventListener.Instance.Init();		  
-		  SciGate.gd();		     
+		  SciGate.Initialize();		     
  
 			Application.AddMessageFilter(new MessageFilter());
 			

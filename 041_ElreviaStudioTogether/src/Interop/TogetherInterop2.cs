@@ -233,7 +233,7 @@ namespace Elrevia.Studio.Together.Interop {
         public bool IsSynchronizeModelViewVisible() {
             try {
                 IAction action = ActionsAccess.ActionRegistry.GetAction("$synchronize_model_view");
-                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
 
                 // The action must exist and be both applicable and runnable in the main-menu
                 // context. Any exception reports the item as hidden.
@@ -261,7 +261,7 @@ namespace Elrevia.Studio.Together.Interop {
                 return false;
             }
 
-            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
             return action.IsApplicable(context);
         }
 
@@ -271,7 +271,7 @@ namespace Elrevia.Studio.Together.Interop {
                 return false;
             }
 
-            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
             return action.IsApplicable(context)  && action.CanApply(context);
         }
 
@@ -281,7 +281,7 @@ namespace Elrevia.Studio.Together.Interop {
                 return;
             }
 
-            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
             action.Apply(context);
             // PostApply runs right after Apply on the same context. An unknown action name does
             // nothing.

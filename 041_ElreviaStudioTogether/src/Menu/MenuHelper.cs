@@ -192,12 +192,12 @@ namespace Elrevia.Studio.Together.Menu
 			// reference at AddMenuItem.
 			IOTAMainMenuService quavabexMenuService = ElreviaIDE.GetService(typeof(IOTAMainMenuService)) as IOTAMainMenuService;
 
-			IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.UA_UserInterface);
+			IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
 			// Throws a null reference if the registry has no "$save_as_image" action; no fallback
 			// lookup is made.
 			IAction action = ActionsAccess.ActionRegistry.GetAction("$save_as_image");
-			string resource = action.GetUIDescriptor(actionContext).GetUIResourceText(ActionUIResource.UR_Title);
-			Bitmap bitmap = action.GetUIDescriptor(actionContext).GetUIResourceImage(ActionUIResource.UR_SmallIcon) as Bitmap;
+			string resource = action.GetUIDescriptor(actionContext).GetUIResourceText(ActionUIResource.MenuCaption);
+			Bitmap bitmap = action.GetUIDescriptor(actionContext).GetUIResourceImage(ActionUIResource.SmallImage) as Bitmap;
 
 			// Placed before FileCloseAllItem with a fixed name that item_Updated uses to find the
 			// item again.

@@ -43,10 +43,10 @@ namespace Elrevia.Studio.Together.Menu
         public string Text
         {
             get {
-                IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+                IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
                 // The action is looked up by name every time this is read. An unregistered name
                 // leads to a null action and throws here.
-                return Action.GetUIDescriptor(actionContext).GetUIResourceText(ActionUIResource.EActionUIResource_Caption);
+                return Action.GetUIDescriptor(actionContext).GetUIResourceText(ActionUIResource.MenuCaption);
             }
         }
 
@@ -59,9 +59,9 @@ namespace Elrevia.Studio.Together.Menu
         {
             get
             {
-                IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.EActionUseArea_MainMenu);
+                IActionContext actionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
                 return Action.GetUIDescriptor(actionContext).
-                    GetUIResourceImage(ActionUIResource.EActionUIResource_MenuAssociatedImage) as Bitmap;
+                    GetUIResourceImage(ActionUIResource.MenuImage) as Bitmap;
             }
         }
 
@@ -76,7 +76,7 @@ namespace Elrevia.Studio.Together.Menu
 
         public QUAVABEXMenuItem(string name, string actionID, string reference) :
             this(name, actionID, reference,
-            OTAMenuItemLocation.luBelow)
+            OTAMenuItemLocation.otamlAfter)
         {}
 
         public QUAVABEXMenuItem(string name, string actionID, string reference, OTAMenuItemLocation location)

@@ -90,7 +90,7 @@ namespace Elrevia.Studio.Together.Menu
         if (caption == null)
         {
           // Cached after the first read; later changes to the action's title are not picked up.
-          caption = Action.GetUIDescriptor(Context).GetUIResourceText(ActionUIResource.UR_Title);
+          caption = Action.GetUIDescriptor(Context).GetUIResourceText(ActionUIResource.MenuCaption);
         }
         return caption;
       }
@@ -116,7 +116,18 @@ namespace Elrevia.Studio.Together.Menu
       {
         // A fresh context on every access, so Enabled compares both checks against one context it
         // captured itself.
-        return ActionsAccess.ContextCreator.CreateContext(ActionUseArea.UA_UserInterface);
+        return ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
+      }
+    }
+
+    /// <summary>
+    /// The modeling refactorings have no help topic of their own.
+    /// </summary>
+    public int HelpContextId
+    {
+      get
+      {
+        return 0;
       }
     }
 

@@ -15,42 +15,41 @@ namespace Elrevia.Studio.Together.Impl.Config {
         public string getDirectory(PluginConfigDirectory enKind) {
             string strRes = null;
             switch (enKind) {
-                case PluginConfigDirectory.CONFIG:
+                case PluginConfigDirectory.Config:
                     // The suffix is appended to whatever the installation call returns, so a null
                     // result still yields the bare "\Config".
-                    strRes = getDirectory(PluginConfigDirectory.APPLICATION_INSTALLATION) + @"\Config";
+                    strRes = getDirectory(PluginConfigDirectory.Install) + @"\Config";
                     break;
 
-                case PluginConfigDirectory.APPLICATION_INSTALLATION:
+                case PluginConfigDirectory.Install:
                     strRes = GetInstallationDirectory();
                     break;
 
-                case PluginConfigDirectory.MODEL:
-                    // MODEL depends on APPLICATION_USER, which has no case of its own here, so
-                    // this lookup gives null and MODEL also gives null.
-                    string strApplicationUserDirectory = getDirectory(PluginConfigDirectory.APPLICATION_USER);
+                case PluginConfigDirectory.Model:
+                    // The model folder lies in the user's data directory.
+                    string strApplicationUserDirectory = getDirectory(PluginConfigDirectory.ApplicationUser);
                     if (strApplicationUserDirectory != null) {
                         strRes = strApplicationUserDirectory + @"\TgModel";
                     }
                     break;
 
-                case PluginConfigDirectory.MODULES:
-                    strRes = getDirectory(PluginConfigDirectory.APPLICATION_INSTALLATION) + @"\Modules";
+                case PluginConfigDirectory.Modules:
+                    strRes = getDirectory(PluginConfigDirectory.Install) + @"\Modules";
                     break;
 
-                case PluginConfigDirectory.VELOCITY_GEN_DOCS:
+                case PluginConfigDirectory.GenDoc:
                     strRes = getTemplateDirectory() + @"\GenDoc";
                     break;
 
-                case PluginConfigDirectory.VELOCITY_P_PATTERNS:
+                case PluginConfigDirectory.Patterns:
                     strRes = getTemplateDirectory() + @"\Patterns";
                     break;
 
-                case PluginConfigDirectory.VELOCITY_BELISE_METRICS:
+                case PluginConfigDirectory.QA:
                     strRes = getTemplateDirectory() + @"\QA";
                     break;
 
-                case PluginConfigDirectory.USER_DATA:
+                case PluginConfigDirectory.ApplicationUser:
                     strRes = getUserDataDirectory();
                     break;
                     // otherwise do not handle it

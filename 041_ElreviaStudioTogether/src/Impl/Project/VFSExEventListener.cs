@@ -187,7 +187,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		public void OnAddProjectSupport(IIdeProject project)
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
-			SciGate.Instance.Add( tProject );
+			SciGate.instance.Add( tProject );
 			tProject.EnableProject();
 
 			ModelSupportHelper.Instance.RemoveSupportRequire(tProject);
@@ -219,7 +219,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
 			tProject.DisableProject();
-			SciGate.Instance.Remove( tProject );
+			SciGate.instance.Remove( tProject );
 
 			//some kind of hack - the support is removed when user closed the main project window without removing project support
 			//something goes wrong so this marks the project as removed so when the solution reopens the user has to manually add support

@@ -17,7 +17,7 @@ using Elrevia.Together.OpenAPI3.Diagram;
 namespace Elrevia.Studio.Together.Impl.Toolbox
 {
     [Serializable()]
-    public class QUAVABEXToolboxItem : ToolboxItem, IElreviaToolItem {
+    public class QUAVABEXToolboxItem : System.Drawing.Design.ToolboxItem, IElreviaToolItem {
         
         private bool enabled = true;
         private string helpName;
@@ -163,7 +163,7 @@ namespace Elrevia.Studio.Together.Impl.Toolbox
         public bool Visible
         {
             get {
-                IOTAPaletteServices palette = InteropHostApplication.HostApplication.OTAPaletteServices as IOTAPaletteServices;
+                IOTAPaletteServices palette = ((IInteropHostApplication)InteropHostApplication.HostApplication).OTAPaletteServices as IOTAPaletteServices;
                 IToolboxManager manager = ActionsAccess.ToolboxManager;
                 // The item is visible only while the diagram designer palette state is active and
                 // its own pane is the selected one.
