@@ -1,6 +1,7 @@
 // Stands in for the native IDE core: the jobs of the modeling feature's core (081), API (023) and
-// toolkit (038). The core is started as 041's Register.IDERegister()/go() start it, with the host's
-// plug-in config pointing at this program's folder and its Config/Plugins.config.
+// toolkit (038). The core is started as 041's Register.IDERegister()/go() start it, with the
+// services of 041 that IDERegister adds and that build (041's plug-in config points at the IDE's
+// bin folder, this program's, and its Config/Plugins.config).
 using System;
 using System.Collections;
 using Elrevia.Together.Core;
@@ -23,14 +24,6 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 namespace IdeHost
 {
-    /// <summary>The host's plug-in config: the installation directory is this program's folder.</summary>
-    class HostPluginConfig : IPluginConfig
-    {
-        public string getDirectory(PluginConfigDirectory enKind) { return AppDomain.CurrentDomain.BaseDirectory; }
-        public string GetInstallationDirectory() { return AppDomain.CurrentDomain.BaseDirectory; }
-        public string GetApplicationUserDirectory() { return AppDomain.CurrentDomain.BaseDirectory; }
-    }
-
     class PrintingListener : INotificationListener
     {
         public string Id { get { return "IdeHost"; } }
@@ -49,8 +42,12 @@ namespace IdeHost
             started = true;
             GlobalLog.Setup(Log.Level.ExceptionInfo);
             IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
-            manager.AddService(typeof(IPluginConfig), new HostPluginConfig());
+            // IDERegister's services, those of them that build (041's entry itself does not yet).
+            manager.AddService(typeof(Elrevia.Together.OpenAPI3.Config.ITogetherConfigManager), new Elrevia.Studio.Together.Impl.Config.QUAVABEXTogetherConfigManager());
+            manager.AddService(typeof(IPluginConfig), new Elrevia.Studio.Together.Impl.Config.QUAVABEXPluginConfig());
+            manager.AddService(typeof(Elrevia.Together.OpenAPI3.IDECore.SourceCodeEditor.IIdeSourceCodeEditor), new Elrevia.Studio.Together.Impl.QUAVABEXIdeSourceCodeEditor());
             manager.Startup();
+            new Elrevia.Together.Actions.ActionManager();
             if (preload.Length > 0)
                 ExtensionManagerAccess.Manager.Load(preload);
             TogetherCore.Start();
