@@ -8,6 +8,7 @@ using Elrevia.Studio.Together.Impl;
 
 using Elrevia.Together.InternalAPI.Diagram;
 using Elrevia.Together.InternalAPI.Diagnostics;
+using Elrevia.Together.InternalAPI.QA;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.Core;
 using Elrevia.Together.InternalAPI.IDEInterop;

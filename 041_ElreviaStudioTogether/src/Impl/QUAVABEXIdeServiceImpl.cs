@@ -221,15 +221,15 @@ namespace Elrevia.Studio.Together.Impl {
         /// Always allows saving unchanged; no files are queried.
         /// </summary>
         public QuerySaveResult QEQS_QuerySaveFile(string cachedGroupFileName, bool NoSaveAs) {
-            return QuerySaveResult.qsrEditingUnchanged;
+            return QuerySaveResult.SaveOK;
         }
         
         public QueryEditResult QEQS_QueryEditFile(string cachedGroupFileName,
                                                              QueryEditFlags Flags,
                                                              bool NoSaveAs,
                                                              out QueryEditResultFlags ResultFlags) {
-            ResultFlags = QueryEditResultFlags.qerfIsValid;
-            return QueryEditResult.qerOK;
+            ResultFlags = 0;
+            return QueryEditResult.EditOk;
         }
 
         /// <summary>
@@ -432,16 +432,15 @@ namespace Elrevia.Studio.Together.Impl {
             if (module == null) {
                 return;
             }
-            // saveAll and saveNow differ only in the second Save argument. saveNone closes without
-            // saving.
+            // Yes and Prompt differ only in the second Save argument. No closes without saving.
             switch (SaveFlag) {
-                case SaveChanges.saveAll:
+                case SaveChanges.SaveChangesYes:
                     module.Save(false, true);
                     break;
-                case SaveChanges.saveNow:
+                case SaveChanges.SaveChangesPrompt:
                     module.Save(false, false);
                     break;
-                case SaveChanges.saveNone:
+                case SaveChanges.SaveChangesNo:
                     break;
             }
             // Closing happens after any save, so the requested changes are written first.
@@ -458,7 +457,7 @@ namespace Elrevia.Studio.Together.Impl {
         #region IIdeService Memberns
 
         public void ShowErrorMessageBox(string Caption, string Text) {
-            MessageBox.Show(Text, Caption);
+            System.Windows.Forms.MessageBox.Show(Text, Caption);
         }
 
         public void ToolBox_ActionCompleted() {
@@ -562,6 +561,15 @@ namespace Elrevia.Studio.Together.Impl {
             }
         }
 
+        /// <summary>
+        /// The IDE's side of the modeling interop, which opens the diagrams.
+        /// </summary>
+        ITogetherHost2 Host {
+            get {
+                return TogetherInterop2.Instance.Host;
+            }
+        }
+
         public IntPtr GetFocus() {
             return UserImport.GetFocus();
         }
@@ -582,7 +590,7 @@ namespace Elrevia.Studio.Together.Impl {
         #region Implementation of IIdeService
 
         public QuerySaveResult QEQS_QuerySaveFiles(string[] FileNames, bool[] NoSaveAs) {
-            return QuerySaveResult.qsrEditingUnchanged;
+            return QuerySaveResult.SaveOK;
         }
 
         public void ToolBox_ForceSelectCurrentTab() {
@@ -590,8 +598,8 @@ namespace Elrevia.Studio.Together.Impl {
 
 
         public QueryEditResult QEQS_QueryEditFiles(string[] FileNames, QueryEditFlags Flags, bool[] NoSaveAs, out QueryEditResultFlags ResultFlags) {
-            ResultFlags = QueryEditResultFlags.qerfIsValid;
-            return QueryEditResult.qerOK;
+            ResultFlags = 0;
+            return QueryEditResult.EditOk;
         }
 
         #endregion

@@ -28,7 +28,7 @@ namespace Elrevia.Studio.Together.Property {
 		}
 
 		public static bool IsPropertyReadOnly(IProperty property) {
-			return (property.Attributes & PropertyDescriptorAttributes.READ_ONLY) != 0;		
+			return (property.Attributes & PropertyAttributes.ReadOnly) != 0;		
 		}
 	}
 }
