@@ -63,7 +63,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 
 		private void OnFileNotification( Object Sender, FileNotificationEventArgs Args)
 		{
-			if( Args.NotifyCode != OTAFileNotification.OTAFN_FILE_OPENING && Args.NotifyCode != OTAFileNotification.OTAFN_FILE_OPENED && Args.NotifyCode != OTAFileNotification.OTAFN_FILE_CLOSING)
+			if( Args.NotifyCode != OTAFileNotification.ofnFileOpening && Args.NotifyCode != OTAFileNotification.ofnFileOpened && Args.NotifyCode != OTAFileNotification.ofnFileClosing)
 				return;
 
 			IOTAModuleServices ms = ElreviaIDE.ModuleServices;
@@ -78,25 +78,25 @@ namespace Elrevia.Studio.Together.Impl.Project
 			{
 				if( module is IOTAProjectGroup )
 				{
-					if ( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_OPENED)
+					if ( Args.NotifyCode == OTAFileNotification.ofnFileOpened)
 						SolutionOpened( (IOTAProjectGroup)module );
-					else if( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_CLOSING)
+					else if( Args.NotifyCode == OTAFileNotification.ofnFileClosing)
 						SolutionClosed( (IOTAProjectGroup)module );
 				}
 				else if( module is IOTAProject )
 				{
-					if ( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_OPENED)
+					if ( Args.NotifyCode == OTAFileNotification.ofnFileOpened)
 						ProjectAdded( module as IOTAProject );
-					else if( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_CLOSING)
+					else if( Args.NotifyCode == OTAFileNotification.ofnFileClosing)
 						ProjectRemoved( module as IOTAProject );
 				}
 				else
 				{
-					if ( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_OPENING )
+					if ( Args.NotifyCode == OTAFileNotification.ofnFileOpening )
 						AddFile( module );
-					else if( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_OPENED )
+					else if( Args.NotifyCode == OTAFileNotification.ofnFileOpened )
 						OpenFile( module );
-					else if( Args.NotifyCode == OTAFileNotification.OTAFN_FILE_CLOSING )
+					else if( Args.NotifyCode == OTAFileNotification.ofnFileClosing )
 						CloseFile( Args.FileName );
 				}
 
@@ -187,7 +187,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		public void OnAddProjectSupport(IIdeProject project)
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
-			SciGate.instance.Add( tProject );
+			SciGate.instance.AddProject( tProject );
 			tProject.EnableProject();
 
 			ModelSupportHelper.Instance.RemoveSupportRequire(tProject);
@@ -219,7 +219,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
 			tProject.DisableProject();
-			SciGate.instance.Remove( tProject );
+			SciGate.instance.RemoveProject( tProject );
 
 			//some kind of hack - the support is removed when user closed the main project window without removing project support
 			//something goes wrong so this marks the project as removed so when the solution reopens the user has to manually add support

@@ -181,7 +181,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         public void EntityAdded(PlatformEntity entity) {
             // The "as" cast yields null for a file-kind entity that is not a PlatformFile, and
             // reading IsSource would then throw.
-            if (_isRegistering && (entity.Kind == EntityKind.EEK_FILE) && !IsPackage(entity.FullName)) {
+            if (_isRegistering && (entity.Kind == EntityKind.File) && !IsPackage(entity.FullName)) {
                 PlatformFile file = entity as PlatformFile;
                 if (file.IsSource) {
                     _changes.AddToNew(file);
@@ -190,7 +190,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         }
 
         public void EntityRemoved(PlatformEntity entity, string oldContent) {
-            if (_isRegistering && (entity.Kind == EntityKind.EEK_FILE) && !IsPackage(entity.FullName)) {
+            if (_isRegistering && (entity.Kind == EntityKind.File) && !IsPackage(entity.FullName)) {
                 PlatformFile file = entity as PlatformFile;
                 if (file.IsSource) {
                     _changes.AddToDeleted(file, oldContent);
@@ -199,7 +199,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         }
 
         public void EntityChanged(PlatformEntity entity, string oldContent) {
-            if (_isRegistering && (entity.Kind == EntityKind.EEK_FILE)) {
+            if (_isRegistering && (entity.Kind == EntityKind.File)) {
                 PlatformFile file = entity as PlatformFile;
                 if (file.IsSource) {
                     _changes.AddToChanged(file, oldContent);
@@ -208,7 +208,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
         }
 
         public void EntityRenamed(PlatformEntity entity, string oldName) {
-            if (_isRegistering && (entity.Kind == EntityKind.EEK_FILE) && !IsPackage(entity.FullName)) {
+            if (_isRegistering && (entity.Kind == EntityKind.File) && !IsPackage(entity.FullName)) {
                 PlatformFile file = entity as PlatformFile;
                 if (file.IsSource) {
                     _changes.AddToRenamed(file, oldName);
@@ -220,7 +220,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
             if (HistoryIsEnabled) {
                 // Unlike the IDE handlers, this one also requires a change set, because external
                 // events can arrive before StartSavingChanges has ever run.
-                if ((entity.Kind == EntityKind.EEK_FILE) && (_changes != null) && !IsPackage(entity.FullName)) {
+                if ((entity.Kind == EntityKind.File) && (_changes != null) && !IsPackage(entity.FullName)) {
                     PlatformFile file = entity as PlatformFile;
                     if (file.IsSource) {
                         _changes.AddToNew((PlatformFile)entity);
@@ -231,7 +231,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
 
         public void EntityRemovedExternaly(PlatformEntity entity, string oldContent) {
             if (HistoryIsEnabled) {
-                if ((entity.Kind == EntityKind.EEK_FILE) && (_changes != null) && !IsPackage(entity.FullName)) {
+                if ((entity.Kind == EntityKind.File) && (_changes != null) && !IsPackage(entity.FullName)) {
                     PlatformFile file = entity as PlatformFile;
                     if (file.IsSource) {
                         _changes.AddToDeleted(file, oldContent);
@@ -242,7 +242,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
 
         public void EntityChangedExternaly(PlatformEntity entity, string oldContent) {
             if (HistoryIsEnabled) {
-                if ((entity.Kind == EntityKind.EEK_FILE) && (_changes != null)) {
+                if ((entity.Kind == EntityKind.File) && (_changes != null)) {
                     PlatformFile file = entity as PlatformFile;
                     if (file.IsSource) {
                         _changes.AddToChanged(file, oldContent);
@@ -253,7 +253,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
 
         public void EntityRenamedExternaly(PlatformEntity entity, string oldName) {
             if (HistoryIsEnabled) {
-                if ((entity.Kind == EntityKind.EEK_FILE) && (_changes != null) && !IsPackage(entity.FullName)) {
+                if ((entity.Kind == EntityKind.File) && (_changes != null) && !IsPackage(entity.FullName)) {
                     PlatformFile file = entity as PlatformFile;
                     if (file.IsSource) {
                         _changes.AddToRenamed(file, oldName);
