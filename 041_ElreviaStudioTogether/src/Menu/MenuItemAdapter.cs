@@ -35,7 +35,7 @@ namespace Elrevia.Studio.Together.Menu
 					return;
 				}
 				// A new UI context is created on each call; nothing is cached between executions.
-				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.UA_UserInterface);
+				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
 				// Apply the fuction directly
 				action.Apply(context);	
 				// Support not done in the Actions themselves
@@ -63,7 +63,7 @@ namespace Elrevia.Studio.Together.Menu
       
 				// Looking for the action
 				IAction action = QUAVABEXMenuItem.GetActionByName(item.Name);
-				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.UA_UserInterface);
+				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
 				if (action == null)
 				{
 					return;

@@ -2,7 +2,7 @@ using System;
 using System.Text.RegularExpressions;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.OpenAPI3.IDECore.Output;
-using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using Elrevia.Together.OpenAPI3.Resources;
 
 namespace Elrevia.Studio.Together.Impl.Output
 {
