@@ -3,16 +3,12 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Elrevia.Together.OpenAPI3;
-using Elrevia.Together.OpenAPI3.IDECore.Common;
 using Elrevia.Together.Core;
 using Elrevia.Together.Actions;
 using Elrevia.Together.OpenAPI3.Inspector;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Inspector.Utils;
-using Elrevia.Together.OpenAPI3.Inspector.Views;
-using Elrevia.Together.OpenAPI3.View;
 using Elrevia.Together.OpenAPI3.Selection;
-using Elrevia.Together.OpenAPI3.Apphooks;
 using Elrevia.Together.InternalAPI;
 using Elrevia.Together.InternalAPI.Inspector;
 using Elrevia.Together.InternalAPI.IDEInterop;
@@ -27,7 +23,6 @@ using Elrevia.Studio.Together.Impl.Project;
 using Elrevia.Studio.Together.Impl.MessagePane;
 using Elrevia.Studio.Together.Impl.Undo;
 using Elrevia.Studio.Together.Impl.Toolbox;
-using Elrevia.Studio.Together.Codehandling;
 using Elrevia.Studio.Together.Menu;
 using Elrevia.Studio.Together.Property;
 using Elrevia.Studio.Together.Selection;
@@ -85,7 +80,7 @@ namespace Elrevia.Studio.Together
 		  TogetherCore.Start();
 
 		  QUAVABEXEventListener.Instance.Init();		  
-		  SciGate.gd();		     
+		  SciGate.Initialize();		     
  
 			Application.AddMessageFilter(new MessageFilter());
 			

@@ -13,8 +13,6 @@ using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.Core;
 using Elrevia.Together.InternalAPI.IDEInterop;
 
-using Elrevia.Together.InternalAPI.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Basic;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
