@@ -252,7 +252,19 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// An automatic synchronization of the model with the sources ended.
         /// </summary>
-        AutoSynchronizationFinished = 11
+        AutoSynchronizationFinished = 11,
+        /// <summary>
+        /// The outermost model transaction began.
+        /// </summary>
+        BEGIN_TRANSACTION = 12,
+        /// <summary>
+        /// The outermost model transaction ended.
+        /// </summary>
+        END_TRANSACTION = 13,
+        /// <summary>
+        /// A transaction's changes were processed; the model trees refresh.
+        /// </summary>
+        REFRESH_MODELTREE_VIEWS = 14
     }
 
     /// <summary>
@@ -348,7 +360,11 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// A new model was created.
         /// </summary>
-        ModelCreatedEvent = 11
+        ModelCreatedEvent = 11,
+        /// <summary>
+        /// The IDE finished starting; model events are handled from here on.
+        /// </summary>
+        STARTUP_COMPLETE = 12
     }
 
     /// <summary>

@@ -49,7 +49,7 @@ namespace Elrevia.Together.Model3.Elements
 					}
 					break;
 				case "$registrationClass":
-					value = element.getRawPropertyValue(propName);
+					value = element._getCachedPropertyValue(propName);
 					// Resolution order is the raw stored value, then the overridden default class,
 					// then the metaclass of the unique name.
 					if (value == null)
@@ -70,7 +70,7 @@ namespace Elrevia.Together.Model3.Elements
 					// but we have to be sure that we don't cache it
 					// if property has not been set yet
 					element.ClearPropertyCache(propName);
-					value = element.getRawPropertyValue(propName);
+					value = element._getCachedPropertyValue(propName);
 					break;
 			}
 

@@ -269,6 +269,17 @@ namespace Elrevia.Together.Model3.Elements
 			return m_objModel;
 		}
 
+		/// <summary>
+		/// The element's kind as a ModelElementType code.
+		/// </summary>
+		internal int getElementType()
+		{
+			if (this is ModelImpl) return ModelElementType.MODEL;
+			if (this is ReferenceCollectionImpl) return ModelElementType.REFCOLLECTION;
+			if (this is ReferenceImpl) return ModelElementType.REFERENCE;
+			return ModelElementType.ENTITY;
+		}
+
 		public void delete() 
 		{
 			m_blnDeleted = DoDelete();
@@ -344,7 +355,7 @@ namespace Elrevia.Together.Model3.Elements
 			// removed whenever the property is set or added.
 			if (!contains) 
 			{
-				val = ((IModelEx)m_objModel).Launcher.getInitialPropertyValue((Element)this, propertyName);
+				val = ((IModelEx)m_objModel).Launcher.GetPropertyValue((Element)this, propertyName);
 
 				// Avoid creating too many objects by caching the properties here
 				PropertyValueCache.SetValue(propertyName, val);
@@ -352,6 +363,14 @@ namespace Elrevia.Together.Model3.Elements
 			}
 			return val;
 
+		}
+
+		/// <summary>
+		/// Stores a value in the property cache, so it is read without the launcher.
+		/// </summary>
+		internal void setRawPropertyValue(string propertyName, string val)
+		{
+			PropertyValueCache.SetValue(propertyName, val);
 		}
 
 		public Property getProperty(string propertyName)
@@ -367,7 +386,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		public virtual PropertyEnumeration properties(string propertyName)
 		{
-			return ModelRef.Launcher.getEnabledProperties(this, propertyName);
+			return ModelRef.Launcher.GetProperties(this, propertyName);
 		}
 
 		public virtual ICollection propertyNames()
@@ -1010,13 +1029,13 @@ namespace Elrevia.Together.Model3.Elements
 						
 						EntityImpl etemp = (EntityImpl)entities.next();
 
-						ElementImpl topAss = etemp.topAssociationRole() as ElementImpl;
+						ElementImpl topAss = etemp.Source as ElementImpl;
 						if(topAss!=null && (object)topAss==entity)
 						{
                             etemp.ResetDependentElement();
 						}
 						
-						ElementImpl bottomAss = etemp.bottomAssociationRole() as ElementImpl;
+						ElementImpl bottomAss = etemp.Destination as ElementImpl;
 						if(bottomAss!=null && (object)bottomAss==entity)
 						{
                             etemp.ResetDependentElement();

@@ -37,6 +37,11 @@ namespace Elrevia.Together.Model3.Elements
 
         TransactionHelper TransactionHelper { get; }
 
+        /// <summary>
+        /// Books a model event on an element into the open transaction.
+        /// </summary>
+        void Notify(ModelEventType eventType, ElementImpl element);
+
     }
 
     /// <summary>

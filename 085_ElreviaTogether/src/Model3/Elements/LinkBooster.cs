@@ -22,12 +22,12 @@ namespace Elrevia.Together.Model3.Elements
 
 		public void RemoveSource(Entity source) {
 			if (source != null) {
-				source.ClearPropertyCache(null, true);
+				((EntityImpl)source).ClearPropertyCache(null, true);
 
 				// => entity cache of destination must be cleared if destination is an entity
 				foreach (Entity link in GetOutgoingLinks(source)) {
-					if(((EntityImpl)link).b()!=null) {
-						((EntityImpl)link).b().ClearPropertyCache(null, true);
+					if(((EntityImpl)link).Destination!=null) {
+						((EntityImpl) ((EntityImpl)link).Destination).ClearPropertyCache(null, true);
 					}
 				}
 
@@ -39,12 +39,12 @@ namespace Elrevia.Together.Model3.Elements
 
 		public void RemoveDestination(Entity destination) {
 			if (destination != null) {
-				destination.ClearPropertyCache(null, true);
+				((EntityImpl)destination).ClearPropertyCache(null, true);
 
 				// => entity cache of source must be cleared if source is an entity
 				foreach (Entity link in GetIncomingLinks(destination)) {
-					if(((EntityImpl)link).a()!=null) {
-						((EntityImpl)link).a().ClearPropertyCache(null, true);
+					if(((EntityImpl)link).Source!=null) {
+						((EntityImpl) ((EntityImpl)link).Source).ClearPropertyCache(null, true);
 					}
 				}
 
@@ -103,11 +103,11 @@ namespace Elrevia.Together.Model3.Elements
 			incomingMap.removeValues( ((Element)link).getUniqueName().getID() );
 
 			// link references are (can be) cached:
-			if(((EntityImpl)link).a()!=null) {
-				((EntityImpl)link).a().ClearPropertyCache(null, false);
+			if(((EntityImpl)link).Source!=null) {
+				((EntityImpl) ((EntityImpl)link).Source).ClearPropertyCache(null, false);
 			}
-			if(((EntityImpl)link).b()!=null) {
-				((EntityImpl)link).b().ClearPropertyCache(null, false);
+			if(((EntityImpl)link).Destination!=null) {
+				((EntityImpl) ((EntityImpl)link).Destination).ClearPropertyCache(null, false);
 			}
 		}
 

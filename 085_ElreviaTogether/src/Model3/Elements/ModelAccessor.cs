@@ -65,7 +65,7 @@ namespace Elrevia.Together.Model3.Elements
 				case EVENT_CATEGORY.EVTCTG_ExtensionProvider:
 					EXTENSION_PROVIDER_EVENTS ExtProviderEvent = (EXTENSION_PROVIDER_EVENTS)Args.Message;
 					switch (ExtProviderEvent) {
-						case EXTENSION_PROVIDER_EVENTS.LEVELX_EXT_PROV_LOADED:
+						case EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded:
 							// The model is created before the extension providers are loaded, so
 							// the new model already holds the registry when they load.
 							createModel();
@@ -78,7 +78,7 @@ namespace Elrevia.Together.Model3.Elements
 					PLUGIN_EVENTS PluginEvent = (PLUGIN_EVENTS)Args.Message;
 
 					switch (PluginEvent) {
-						case PLUGIN_EVENTS.PLUGINS_LOAD_END:
+						case PLUGIN_EVENTS.PLUGIN_PluginsLoaded:
 							registry.pluginsLoadingFinished();
 
 							break;
@@ -86,11 +86,11 @@ namespace Elrevia.Together.Model3.Elements
 					break;
 				case EVENT_CATEGORY.EVTCTG_Model:
 					switch((MODEL_EVENTS)Args.Message) {
-						case MODEL_EVENTS.MODEL_REQUEST :
-							model.a();
+						case MODEL_EVENTS.RequestTotalUpdate :
+							model.TotalUpdate();
 							break;
 						
-						case MODEL_EVENTS.MODEL_CREATED:
+						case MODEL_EVENTS.InitializePersistence:
 							// A fresh model is created for each created event, replacing the one
 							// made at extension-provider load.
 							createModel();
@@ -101,8 +101,8 @@ namespace Elrevia.Together.Model3.Elements
 							ModelTracer.SetPerformerMiner(new PerformerMiningDeviceImpl());
 							break;
 						
-						case MODEL_EVENTS.MODEL_PRE_UNLOADED:
-							model.b();
+						case MODEL_EVENTS.DisposePersistence:
+							model.ClearAllProvidersAfterClear();
 							// The listener is removed from model events before the model is
 							// replaced, so events are not handled until the next startup
 							// subscription. It is removed by Id, which is ToString().
@@ -119,7 +119,7 @@ namespace Elrevia.Together.Model3.Elements
 		private void createModel()
 		{
 			model = new ModelImpl();
-			model.a(registry);
+			model.setModelRegistry(registry);
 		}
 		
 		public string Id {

@@ -470,7 +470,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// EndTransaction may close only one nesting level; END_TRANSACTION is sent only once
 			// the state is back to None, so nested commits stay silent toward listeners.
-			_transaction.EndTransaction(sendNotification);
+			_transaction.endTransaction(sendNotification);
 						
 			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready) 
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
@@ -480,10 +480,38 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// Rollback ends the transaction with notification on, so post-transaction processing
 			// still runs on whatever changes were recorded; it does not undo them.
-			_transaction.EndTransaction(true);
+			_transaction.endTransaction(true);
 
 			if(_transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
+		}
+
+		/// <summary>
+		/// Added and deleted elements are booked as such into the transaction; any other event as a
+		/// change.
+		/// </summary>
+		public void Notify(ModelEventType eventType, ElementImpl element)
+		{
+			switch (eventType)
+			{
+				case ModelEventType.SynchroAdded:
+				case ModelEventType.EntityAdded:
+				case ModelEventType.ParticipantAdded:
+				case ModelEventType.RefCollectionAdded:
+				case ModelEventType.ReferenceAdded:
+					_transaction.registerElementAdd(element);
+					break;
+				case ModelEventType.SynchroDeleted:
+				case ModelEventType.EntityDeleted:
+				case ModelEventType.ParticipantDeleted:
+				case ModelEventType.RefCollectionDeleted:
+				case ModelEventType.ReferenceDeleted:
+					_transaction.registerElementDelete(element);
+					break;
+				default:
+					_transaction.registerElementChange(element);
+					break;
+			}
 		}
 
 		public ModelTransactionState TransactionState

@@ -35,9 +35,9 @@ namespace Elrevia.Together.Model3.Elements
 			// The node updater table compares three descriptor positions, all by meta and
 			// category. The link updater table compares four positions by meta field, and the
 			// collection updater table compares one.
-			myNodeReferenceUpdaterRegistrator = new OrderedPriorityRegistrator (metaAndCategoryComparator, metaAndCategoryComparator, metaAndCategoryComparator);
-			myLinkReferenceUpdaterRegistrator = new OrderedPriorityRegistrator (metaFieldComparator, metaFieldComparator, metaFieldComparator, metaFieldComparator);
-			myReferenceCollectionUpdaterRegistrator = new OrderedPriorityRegistrator (metaFieldComparator);
+			myNodeReferenceUpdaterRegistrator = new OrderedPriorityRegistrator (new IValueComparator[] { metaAndCategoryComparator, metaAndCategoryComparator, metaAndCategoryComparator });
+			myLinkReferenceUpdaterRegistrator = new OrderedPriorityRegistrator (new IValueComparator[] { metaFieldComparator, metaFieldComparator, metaFieldComparator, metaFieldComparator });
+			myReferenceCollectionUpdaterRegistrator = new OrderedPriorityRegistrator (new IValueComparator[] { metaFieldComparator });
 
 			// Delta providers are kept in registration order, with no duplicate check.
 			myDeltaProviders = new ArrayList ();
@@ -416,7 +416,7 @@ namespace Elrevia.Together.Model3.Elements
 							// registration here.
 							if (!descr.IsCachable)
 							{
-								CorePropertySupport.nonCachableProperty (descr.PropertyName);
+								CorePropertySupport.RegisterCoreProperty (descr.PropertyName);
 							}
 						}
 					}

@@ -256,7 +256,7 @@ namespace Elrevia.Together.Model3.Elements
 							IPropertyDescriptor descr = pds[i];
 							if (!descr.IsCachable)
 							{
-								CorePropertySupport.nonCachableProperty (descr.PropertyName);
+								CorePropertySupport.RegisterCoreProperty (descr.PropertyName);
 							}
 						}
 					}

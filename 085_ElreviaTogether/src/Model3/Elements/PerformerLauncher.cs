@@ -245,6 +245,35 @@ namespace Elrevia.Together.Model3.Elements {
             return propertyNames;
         }
 
+		internal bool canSetPropertyValue(Element element, string propertyName, string value, Element template)
+		{
+			IPerformer performer = this.FindPropertyPerformer(element, propertyName);
+			return performer != null && (bool)performer.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE,
+				new object[] { element, propertyName, value, template });
+		}
+
+		internal Property setProperty(Element element, string propertyName, string value, Element template)
+		{
+			Property result = null;
+			IPerformer performer = this.FindPropertyPerformer(element, propertyName);
+			if (performer != null && canSetPropertyValue(element, propertyName, value, template))
+			{
+				result = performer.Perform(PerformerAction.SET_PROPERTY,
+					new object[] { element, propertyName, value, template }) as Property;
+			}
+			return result;
+		}
+
+		internal bool hasProperty(Element element, string propertyName)
+		{
+			foreach (string name in GetPropertyNames(element))
+			{
+				if (name == propertyName)
+					return true;
+			}
+			return false;
+		}
+
 		internal bool CanAddProperty(Element element, string propertyName, string value, Element target)
 		{
 			IPerformer performer = null;

@@ -65,11 +65,11 @@ namespace Elrevia.Together.Model3.Elements
 			prop.setValue(newValue);
 			// Listeners are notified before the undo detail is recorded, so the two happen in that
 			// order. If the write throws, neither happens.
-			model.Launcher.a(owner, name, newValue, oldValue);
+			model.Launcher.NotifyPostProperty(owner, name, oldValue, newValue);
 			
 			Elrevia.Together.Model3.Elements.Transaction.PropertyChangedDetailImpl detail
 				= new Transaction.PropertyChangedDetailImpl(name, oldValue, newValue);
-			model.TransactionHelper.a(owner, detail);
+			model.TransactionHelper.modifyProperty(owner, detail);
             model.LinkBooster.UpdateDependant(owner);
 		}
 

@@ -37,7 +37,7 @@ namespace Elrevia.Together.Model3.Elements
 			get
 			{
 				ReferenceCollectionImpl objRefColl = null;
-				if ( _objOwner.getElementType() == ElementTypes.REFERENCECOLLECTION )
+				if ( _objOwner.getElementType() == ModelElementType.REFCOLLECTION )
 				{
 					objRefColl = this._objOwner as ReferenceCollectionImpl;
 				}
@@ -46,7 +46,7 @@ namespace Elrevia.Together.Model3.Elements
                     for(ElementImpl objParent=_objOwner.ParentElement; objParent!=null; objParent = objParent.ParentElement)
                     {
 
-                        if(objParent.getElementType() == ElementTypes.REFERENCECOLLECTION)
+                        if(objParent.getElementType() == ModelElementType.REFCOLLECTION)
                         {
                             objRefColl = objParent as ReferenceCollectionImpl;
                             break;
@@ -66,7 +66,7 @@ namespace Elrevia.Together.Model3.Elements
 			get
 			{
 				ReferenceContainerImpl objParent = null;
-				if ( this._objOwner.getElementType() == ElementTypes.REFERENCE )
+				if ( this._objOwner.getElementType() == ModelElementType.REFERENCE )
 				{
                     ElementImpl objRefColl = this._objOwner.ParentElement;
                     if (objRefColl!=null)
@@ -168,8 +168,8 @@ namespace Elrevia.Together.Model3.Elements
 			int iCount = _objOwner.RegistryItem.ChildItemCount;
 			for (int i = 0; i < iCount; i++)
 			{
-				Element childElement = _objOwner.RegistryItem.getChildItem(i).getModelElement();
-				if (childElement != null && childElement.getElementType() == ElementTypes.REFERENCE)
+				ElementImpl childElement = _objOwner.RegistryItem.getChildItem(i).getModelElement() as ElementImpl;
+				if (childElement != null && childElement.getElementType() == ModelElementType.REFERENCE)
 				{
 					lstRefs.Add(childElement);
 				}

@@ -162,7 +162,7 @@ namespace Elrevia.Together.Model3.scihelper
 		{			
 
 			// Changed element
-			IEnumerator sciElementEnumerator = sciDelta.Changed(SciDeltaObjectKind.Element).GetEnumerator();
+			IEnumerator sciElementEnumerator = sciDelta.Changed(SciDeltaObjectKind.Any).GetEnumerator();
 			
 			while (sciElementEnumerator.MoveNext())
 			{
@@ -181,7 +181,7 @@ namespace Elrevia.Together.Model3.scihelper
 				// Returns parent class for updating purposes
 				if (changedSciElement is SciMember)
 				{
-					updatedModelElement = SciHelperAccess.SciHelper.FindModelElement(( (SciMember) changedSciElement).ContainingClass);
+					updatedModelElement = SciHelperAccess.SciHelper.FindModelNode(( (SciMember) changedSciElement).ContainingClass);
 				}
 				else if (changedSciElement is SciClass)
 				{
@@ -194,7 +194,7 @@ namespace Elrevia.Together.Model3.scihelper
 						{
 							changedSciElementParent = ((SciClass) changedSciElement).ContainingNamespace;
 						}
-						updatedModelElement = SciHelperAccess.SciHelper.FindModelElement(changedSciElementParent);
+						updatedModelElement = SciHelperAccess.SciHelper.FindModelNode(changedSciElementParent);
 						if (updatedModelElement == null)
 						{
 							updatedModelElement = ModelAccess.getInstance().findElement(SciHelperAccess.SciHelper.getUin(changedSciElementParent));
@@ -202,18 +202,18 @@ namespace Elrevia.Together.Model3.scihelper
 					}
 					else
 					{
-						updatedModelElement = SciHelperAccess.SciHelper.FindModelElement(changedSciElement);
+						updatedModelElement = SciHelperAccess.SciHelper.FindModelNode(changedSciElement);
 					}
 				}
 				else
 				{
-					updatedModelElement = SciHelperAccess.SciHelper.FindModelElement(changedSciElement);
+					updatedModelElement = SciHelperAccess.SciHelper.FindModelNode(changedSciElement);
 				}
 
 				deltaSource.Changed(updatedModelElement);
 			}
 			
-			sciElementEnumerator = sciDelta.Added(SciDeltaObjectKind.Element).GetEnumerator();
+			sciElementEnumerator = sciDelta.Added(SciDeltaObjectKind.Any).GetEnumerator();
 			
 			while (sciElementEnumerator.MoveNext())
 			{
@@ -224,7 +224,7 @@ namespace Elrevia.Together.Model3.scihelper
 					continue;
 				}
 
-				Element addedModelElement = SciHelperAccess.SciHelper.FindModelElement(addedSciElement);
+				Element addedModelElement = SciHelperAccess.SciHelper.FindModelNode(addedSciElement);
 
 				// New added element
 				if (addedModelElement == null)
@@ -232,7 +232,7 @@ namespace Elrevia.Together.Model3.scihelper
 					// Namespace
 					if (addedSciElement is SciNamespace)
 					{
-						Element parentModelElement = SciHelperAccess.SciHelper.FindModelElement(((SciNamespace) addedSciElement).ParentNamespace());
+						Element parentModelElement = SciHelperAccess.SciHelper.FindModelNode(((SciNamespace) addedSciElement).ParentNamespace());
 						deltaSource.Changed(parentModelElement);
 					}
 						//Classes, Interfaces, Enumerations, Annotations
@@ -241,14 +241,14 @@ namespace Elrevia.Together.Model3.scihelper
 					{
 						if (((SciClass) addedSciElement).ContainingClass != null)
 						{
-							Element parentModelElement = SciHelperAccess.SciHelper.FindModelElement(((SciClass) addedSciElement).ContainingClass);
+							Element parentModelElement = SciHelperAccess.SciHelper.FindModelNode(((SciClass) addedSciElement).ContainingClass);
 
 							deltaSource.Changed(parentModelElement);
 
 						}
 						else
 						{							
-							Element parentModelElement = SciHelperAccess.SciHelper.FindModelElement(((SciClass) addedSciElement).ContainingNamespace);
+							Element parentModelElement = SciHelperAccess.SciHelper.FindModelNode(((SciClass) addedSciElement).ContainingNamespace);
 
 							deltaSource.Changed(parentModelElement);
 						}
@@ -258,7 +258,7 @@ namespace Elrevia.Together.Model3.scihelper
 					{
 						SciObject containingClass = ((SciMember) addedSciElement).ContainingClass;
 
-						Element parentModelElement = SciHelperAccess.SciHelper.FindModelElement(containingClass);
+						Element parentModelElement = SciHelperAccess.SciHelper.FindModelNode(containingClass);
 						deltaSource.Changed(parentModelElement);
 
 					}
@@ -266,7 +266,7 @@ namespace Elrevia.Together.Model3.scihelper
 					else if (addedSciElement is SciInheritance)
 					{
 						SciClass inheritor = ((SciInheritance) addedSciElement).Inheritor;
-						Element  parentModelElement = SciHelperAccess.SciHelper.FindModelElement(inheritor);
+						Element  parentModelElement = SciHelperAccess.SciHelper.FindModelNode(inheritor);
 						deltaSource.Changed(parentModelElement);
 					}
 				}
@@ -277,13 +277,13 @@ namespace Elrevia.Together.Model3.scihelper
 				
 			}
 			
-			sciElementEnumerator = sciDelta.Deleted(SciDeltaObjectKind.Element).GetEnumerator();
+			sciElementEnumerator = sciDelta.Deleted(SciDeltaObjectKind.Any).GetEnumerator();
 
 			while (sciElementEnumerator.MoveNext())
 			{
 				SciElement deletedSciElement = (SciElement) sciElementEnumerator.Current;
 
-				Element deletedModelElement = SciHelperAccess.SciHelper.FindModelElement(deletedSciElement);
+				Element deletedModelElement = SciHelperAccess.SciHelper.FindModelNode(deletedSciElement);
 
 				if (deletedModelElement == null)
 				{

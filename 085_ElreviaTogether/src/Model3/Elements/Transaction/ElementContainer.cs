@@ -50,6 +50,26 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 		}
 
 
+		/// <summary>
+		/// Splits the elements into nodes, links, reference collections and references.
+		/// </summary>
+		internal ElementContainerContent MakeContent()
+		{
+			ElementContainerContent content = new ElementContainerContent();
+			foreach (Element element in _elements.Values)
+			{
+				if (element is ReferenceCollection)
+					content.m_arrRefCollections.Add(element);
+				else if (element is Reference)
+					content.m_arrReferences.Add(element);
+				else if (Elrevia.Together.OpenAPI3.Model.Utils.LinkHelper.IsLink(element))
+					content.m_arrLinks.Add(element);
+				else
+					content.m_arrNodes.Add(element);
+			}
+			return content;
+		}
+
 		public IElementEnumerator GetElementEnumerator()
 		{
 			return new ElementEnumerator(new ArrayList(_elements.Values));

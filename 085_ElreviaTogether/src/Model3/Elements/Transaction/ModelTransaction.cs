@@ -1031,8 +1031,8 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         public Elrevia.Together.OpenAPI3.Model.Enums.IIdEnumerator getChangedElements()
         {
             Hashset l = new Hashset();
-            l.AddRange(changedElements.getIds());
-            l.AddRange(indirectlyChangedElements.getIds());
+            l.AddRange(changedElements.getElementIdsCollection());
+            l.AddRange(indirectlyChangedElements.getElementIdsCollection());
             return new Elrevia.Together.OpenAPI3.Model.Enums.IdEnumerator(l);
         }
 

@@ -133,14 +133,14 @@ namespace Elrevia.Together.Model3.Elements.Transaction
                     if (parent.IsEqual(diagram.Restriction))
                         listOut.Add(diagram);
                     else
-                        refEnum = diagram.FindReferencesForOrigin(parent);
+                        refEnum = diagram.FindReferencesForOrigin(parent, null);
                 }
                 else
                 {
                     if (parent.IsEqual(diagram.getParent() as EntityImpl))
                         listOut.Add(diagram);
                     else
-                        refEnum = diagram.FindReferencesForOrigin(parent);
+                        refEnum = diagram.FindReferencesForOrigin(parent, null);
                 }
             }
 
@@ -190,7 +190,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
             for (int i = 0; i < listRCs.Count; i++)
             {
                 ReferenceCollectionImpl collection = (listRCs[i] as ReferenceCollectionImpl);
-                ReferenceEnumeration refEnum = collection.FindReferencesForOrigin(objOrigin);
+                ReferenceEnumeration refEnum = collection.FindReferencesForOrigin(objOrigin, null);
                 while (refEnum.hasMoreElements())
                     listOut.Add(refEnum.next());
             }
@@ -263,7 +263,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
             if (objDraftParentReference != null)
             {
                 ReferenceCollectionImpl objDiagram = null;
-                int nelementType = objDraftParentReference.getElementType();
+                int nelementType = ((ElementImpl)objDraftParentReference).getElementType();
                 ReferenceImpl objParentReference;
                 switch (nelementType)
                 {

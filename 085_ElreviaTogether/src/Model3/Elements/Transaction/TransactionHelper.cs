@@ -306,10 +306,10 @@ transaction.registerElementAdd(myNewEntity);
 			{
 				// Both ends of a deleted link drop their property caches, so neither end still
 				// lists the link.
-				if (entity.a() != null)
-					((TOpenAPI3.Model.Extension.Cache.PropertyCache)entity.a()).ClearPropertyCache(null, true);
-				if (entity.b() != null)
-					((TOpenAPI3.Model.Extension.Cache.PropertyCache)entity.b()).ClearPropertyCache(null, true);
+				if (entity.Source != null)
+					((TOpenAPI3.Model.Extension.Cache.PropertyCache)entity.Source).ClearPropertyCache(null, true);
+				if (entity.Destination != null)
+					((TOpenAPI3.Model.Extension.Cache.PropertyCache)entity.Destination).ClearPropertyCache(null, true);
 				_model.LinkBooster.RemoveLink(entity);
 			}
 			else
@@ -320,12 +320,12 @@ transaction.registerElementAdd(myNewEntity);
 					// Only links whose destination is this entity are deleted. Links that merely
 					// start from it are left alone and lose it as a source below.
 					link.ClearParticipantsCache(true);
-					if (entity.Equals(link.b()))
+					if (entity.Equals(link.Destination))
 					{
 						// With clearCaches the link's destination is cleared before deletion, and
 						// its source stays set.
 						if (clearCaches)
-							link.setParticipants(link.a(), null);
+							link.setParticipants(link.Source as TOpenAPI3.Model.Elements.Entity, null);
 						link.MarkAsDeleted();
 						// delete the link
 						deleteEntity(link, clearCaches);
@@ -429,7 +429,7 @@ transaction.registerElementAdd(myNewEntity);
 		{
 			if (reference == null)
 				return;
-			TOpenAPI3.Model.Enums.ReferenceEnumeration enumr1 = reference.a(true);
+			TOpenAPI3.Model.Enums.ReferenceEnumeration enumr1 = reference.ChildReferences(true);
 			while (enumr1.hasMoreElements())
 			{
 				ReferenceImpl ref1 = (ReferenceImpl)enumr1.next();
@@ -555,7 +555,7 @@ transaction.registerElementAdd(myNewEntity);
 				// Launcher notification with the removed entity's uin happens only when caches are
 				// being cleared.
 				if (clearCaches)
-					_model.Launcher.a((TOpenAPI3.Model.Elements.Reference)r, entity.getUniqueName().getUin());
+					_model.Launcher.NotifyUniqueNameChanged((TOpenAPI3.Model.Elements.Reference)r, entity.getUniqueName().getUin());
 			}
 		}
 
@@ -703,7 +703,7 @@ transaction.registerElementAdd(myNewEntity);
 					int id = idEnumerator.CurrentId;
 					ReferenceCollectionDelta refCollectionDelta = transaction.getReferenceCollectionDelta(id) as ReferenceCollectionDelta;
 					// nothing old and nothing new to write 
-					if (refCollectionDelta.a() == 0)
+					if (refCollectionDelta.getCachedChangeCount() == 0)
 						continue;
 					ReferenceCollectionImpl referenceCol = refCollectionDelta.getReferenceCollection() as ReferenceCollectionImpl;
 					// skip delete entries
@@ -712,7 +712,7 @@ transaction.registerElementAdd(myNewEntity);
 						// if ref collection is loaded or it is a part of positively structured file 
 						// it is OK to write a reference collection. 
 						// if not, it will be loaded without a local data section (read-only)
-						if (referenceCol.IsLoaded || refCollectionDelta.b() > 0)
+						if (referenceCol.IsLoaded || refCollectionDelta.getAddedDelta() > 0)
 							_model.Launcher.markElementReferences(referenceCol, refCollectionDelta);
 						// set ref collection as positively structured
 						if (!referenceCol.IsLoaded)
