@@ -50,7 +50,7 @@ namespace Elrevia.Together.Model3.Elements
             // clears it.
             if (myMetaInfo == null)
             {
-                myMetaInfo = ModelRef.ModelRegistry.GetByClassName(
+                myMetaInfo = ModelRef.ModelRegistry.getMetaInfo(
                     getPropertyValue("$registrationClass"));
             }
             return myMetaInfo;
@@ -425,7 +425,7 @@ namespace Elrevia.Together.Model3.Elements
                 Elrevia.Together.OpenAPI3.Model.Elements.Element soelement = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)this.ModelRef).findElement(this.m_sourceId);
                 if (soelement == null)
                 {
-                    string text1 = this.ModelRef.Launcher.onGetAssociationSource(this);
+                    string text1 = this.ModelRef.Launcher.getLinkSourceUin(this);
                     if (text1 != null)
                     {
                         soelement = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)this.ModelRef).findElement(text1);
@@ -448,7 +448,7 @@ namespace Elrevia.Together.Model3.Elements
                 Elrevia.Together.OpenAPI3.Model.Elements.Element deelement = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)this.ModelRef).findElement(this.m_destinationId);
                 if (deelement == null)
                 {
-                    string text1 = this.ModelRef.Launcher.onGetAssociationDestination(this);
+                    string text1 = this.ModelRef.Launcher.getLinkDestinationUin(this);
                     if (text1 != null)
                     {
                         deelement = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)this.ModelRef).findElement(text1);

@@ -85,8 +85,8 @@ namespace Elrevia.Together.Model3.Elements
 		/// never appears in incomingMap.
 		/// </summary>
 		public void AddLink(Entity link) {
-			Element source = ((EntityImpl)link).c();
-			Element destination = ((EntityImpl)link).d();
+			Element source = ((EntityImpl)link).Source;
+			Element destination = ((EntityImpl)link).Destination;
 
 			if (source != null) {
 				outgoingMap.addValue( source.getUniqueName().getID(), ((Element)link).getUniqueName().getID() );

@@ -597,7 +597,7 @@ namespace Elrevia.Together.Model3.Elements
 
 				try 
 				{
-					DescriptorPerformerPair[] perfs = this._performerLauncher.getDescriptorPerformerPairs(elementUin);
+					DescriptorPerformerPair[] perfs = this._performerLauncher.FindContainer(elementUin);
 					ret = findElement(perfs, elementUin, createReferences);
 				}
 				finally
@@ -614,7 +614,7 @@ namespace Elrevia.Together.Model3.Elements
 		public Element findElement(string fqn, params Element[] scopes)
 		{
 			Element ret = null;
-			DescriptorPerformerPair[] dppairs = _performerLauncher.getDescriptorPerformerPairsFqn(fqn, scopes);
+			DescriptorPerformerPair[] dppairs = _performerLauncher.FindElement(fqn, scopes);
 			if(dppairs != null && dppairs.Length > 0)
 				ret = findElement(dppairs, dppairs[0].Descriptor.getUin(), false);
 			return ret;
@@ -667,10 +667,10 @@ namespace Elrevia.Together.Model3.Elements
 					switch (dppairs[0].Descriptor.getElementKind())
 					{
 						case "entity":
-							ret = parent.AddEntity(dppairs, null, createReferences);
+							ret = parent.createChildEntity(dppairs, null, createReferences);
 							break;
 						case "refcol":
-							ret = parent.AddReferenceCollection(dppairs, null, createReferences);
+							ret = parent.createChildReferenceCollection(dppairs, null, createReferences);
 							break;
 					}
 				}

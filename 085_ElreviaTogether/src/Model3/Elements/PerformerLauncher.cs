@@ -1041,6 +1041,22 @@ namespace Elrevia.Together.Model3.Elements {
             });
         }
 
+        /// <summary>
+        /// The uin of a link's source or destination, as its link performer gives it; null
+        /// without one.
+        /// </summary>
+        internal string getLinkSourceUin(Element link)
+        {
+            IPerformer performer = this.FindLinkPerformer(link);
+            return performer == null ? null : performer.Perform(PerformerAction.GET_LINK_SOURCE, new object[] { link }) as string;
+        }
+
+        internal string getLinkDestinationUin(Element link)
+        {
+            IPerformer performer = this.FindLinkPerformer(link);
+            return performer == null ? null : performer.Perform(PerformerAction.GET_LINK_DESTINATION, new object[] { link }) as string;
+        }
+
         private IPerformer FindLinkPerformer(Element element)
         {
             MetaInfo metaInfo = null;
@@ -1483,6 +1499,22 @@ namespace Elrevia.Together.Model3.Elements {
                 result = (bool)performer.Perform(PerformerAction.CAN_PASTE_TO_REPOSITORY, arguments);
             }
             return result;
+        }
+
+        internal bool CanCopy(Element element) { return PerformCopyCut(PerformerAction.CanCopy, element); }
+        internal bool AcceptCopy(Element element) { return PerformCopyCut(PerformerAction.Copy, element); }
+        internal bool CanCut(Element element) { return PerformCopyCut(PerformerAction.CanCut, element); }
+        internal bool AcceptCut(Element element) { return PerformCopyCut(PerformerAction.Cut, element); }
+
+        /// <summary>
+        /// Copy and cut ask the performer found as for the clipboard paste (the element's meta info
+        /// and language).
+        /// </summary>
+        private bool PerformCopyCut(PerformerAction action, Element element)
+        {
+            Entity entity = ModelSearchHelper.GetEntity(element);
+            IPerformer performer = this.FindPerformer("PASTE_TO_CLIPBOARD", new object[] { entity.getMetaInfo(), this.GetLanguage(entity) });
+            return performer != null && (bool)performer.Perform(action, new object[] { element });
         }
 
         internal bool CanPasteToClipboard(Element element)

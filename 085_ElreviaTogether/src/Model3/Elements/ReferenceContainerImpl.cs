@@ -112,7 +112,7 @@ namespace Elrevia.Together.Model3.Elements
 			// rolls it back or commits it.
 			if (CanAddReference(objOrigin, template) && _objOwner.ModelRef.BeginTransaction())
 			{
-				UniqueNameDescriptor objUniDesc = new UniqueNameDescriptorAdapter(objOrigin.RegistryItem.getDescriptor());
+				UniqueNameDescriptor objUniDesc = new UniqueNameDescriptorAdapter(objOrigin.RegistryItem.getDescriptors()[0]);
 				IUINRegistryItem objNewRegItem = _objOwner.ModelRef.Registry.Create(_objOwner.RegistryItem, new UniqueNameDescriptor[] { objUniDesc }, null, null, false);
 				if (objNewRegItem == null)
 				{

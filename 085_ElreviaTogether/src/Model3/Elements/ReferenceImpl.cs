@@ -180,7 +180,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		internal void RemoveFromParentCollection()
 		{
-			getParentReferenceCollection().RemoveChildReference(this);
+			getParentReferenceCollection().UnRegisterChildReference(this);
 		}
 		#endregion
 
@@ -268,13 +268,13 @@ namespace Elrevia.Together.Model3.Elements
 
 		public Reference addReference(Entity element, Reference template)
 		{
-			return getParentReferenceCollection().AddReference(element, this, template);
+			return getParentReferenceCollection().InternalAddReference(element, this, template);
 		}
 
 		public ReferenceEnumeration references()
 		{
 			this.EnsureInitialized();
-			return getParentReferenceCollection().FindReferencesForOrigin(this, true, getParentReferenceCollection().AcceptEntityReferences);
+			return getParentReferenceCollection().GetChildEntityReferences(this, true, getParentReferenceCollection().AcceptEntityReferences);
 		}
 
 		/// <summary>
@@ -317,17 +317,17 @@ namespace Elrevia.Together.Model3.Elements
 		public ReferenceEnumeration propertyReferences()
 		{
 			this.EnsureInitialized();
-			return getParentReferenceCollection().FindReferencesForOrigin(this, true, getParentReferenceCollection().AcceptPropertyReferences);
+			return getParentReferenceCollection().GetChildEntityReferences(this, true, getParentReferenceCollection().AcceptPropertyReferences);
 		}
 
 		internal ReferenceEnumeration ChildReferences()
 		{
-			return getParentReferenceCollection().FindReferencesForOrigin(this, true, null);
+			return getParentReferenceCollection().GetChildEntityReferences(this, true, null);
 		}
 
 		internal ReferenceEnumeration ChildReferences(Boolean blnVisible)
 		{
-			return getParentReferenceCollection().FindReferencesForOrigin(this, blnVisible, null);
+			return getParentReferenceCollection().GetChildEntityReferences(this, blnVisible, null);
 		}
 
 		public int OriginId
@@ -428,7 +428,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		protected override void DoUpdate()
 		{
-			getParentReferenceCollection().AddReferenceInListMapping(this);
+			getParentReferenceCollection().RegisterChildReference(this);
 
 			getParentReferenceCollection().addReferencesToMap(this);
 		}

@@ -24,7 +24,7 @@ namespace Elrevia.Together.Model3.PerformerMine
 
             // a() appears to be a name-to-group dictionary; below, the same dictionary is indexed
             // with a category name and the result is read as a single category.
-            foreach (CategoryGroupManifest gm in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.a().Values)
+            foreach (CategoryGroupManifest gm in ((IModelEx)ModelAccess.getInstance()).ModelRegistry.CategoryGroup_Manifests.Values)
             {
                 RegistrationData top = new RegistrationData();
                 top.PerformerCategory = gm.Name;
@@ -63,7 +63,7 @@ namespace Elrevia.Together.Model3.PerformerMine
         {
             string cat = rd.PerformerCategory;
             List<RegistrationData.Parameters> parms = new List<RegistrationData.Parameters>();
-            IDictionary<string, CategoryGroupManifest> all = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.a();
+            IDictionary<string, CategoryGroupManifest> all = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.CategoryGroup_Manifests;
 
             if (!all.ContainsKey(cat))
             {
@@ -166,12 +166,12 @@ namespace Elrevia.Together.Model3.PerformerMine
 
             if (regData.categories != null)
             {
-                CategoryGroupManifest gm = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.a()[regData.PerformerCategory];
+                CategoryGroupManifest gm = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.CategoryGroup_Manifests[regData.PerformerCategory];
                 pcma.AddRange(gm.Categories);
             }
             else
             {
-                PerformerCategoryManifest pcm = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.a()[regData.PerformerCategory];
+                PerformerCategoryManifest pcm = ((IModelEx)ModelAccess.getInstance()).ModelRegistry.PerformerCategory_Manifests[regData.PerformerCategory];
                 pcma.Add(pcm);
             }
 

@@ -68,7 +68,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
             bool result = false;
             if (elements != null && container != null && !container.IsCut())
             {
-                return model.Launcher._canMoveTo
+                return model.Launcher.CanPaste
                 (
                     elements,
                     container,
@@ -168,7 +168,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                     movingElements = true;
                     // The return value of BeginTransaction is ignored here, unlike in _moveTo.
                     model.BeginTransaction();
-                    rc = model.Launcher._moveTo
+                    rc = model.Launcher.Paste
                     (
                         elements,
                         container,
@@ -224,7 +224,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
             bool result = false;
             if (element != null && container != null)
             {
-                result = model.Launcher._canCopyTo
+                result = model.Launcher.CanPasteElement
                 (
                     element, 
                     container,
@@ -245,7 +245,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
             bool result = false;
             if (elements != null && container != null)
             {
-                result = model.Launcher._canCopyTo
+                result = model.Launcher.CanPaste
                 (
                     elements,
                     container,
@@ -273,7 +273,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
             Element result = null;
             if (container != null && element != null)
             {
-                result = model.Launcher._copyTo
+                result = model.Launcher.PasteElement
                 (
                     element,
                     container,
@@ -298,7 +298,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                 {
                     model.BeginTransaction();
 
-                    rc = model.Launcher._copyTo
+                    rc = model.Launcher.Paste
                     (
                         elements,
                         container, 
@@ -361,7 +361,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
             bool rc = false;
             if (elems != null && container != null)
             {
-                rc = model.Launcher._canCopyTo
+                rc = model.Launcher.CanPasteShortcuts
                 (
                     elems,
                     container, 
@@ -386,7 +386,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                 try
                 {
                     model.BeginTransaction();
-                    rc = model.Launcher._copyTo
+                    rc = model.Launcher.PasteShortcuts
                     (
                         elements,
                         container,
@@ -471,7 +471,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                     }
                     tmpParent = (Entity)tmpParent.getParent();
                 }
-                rc = rc && src.ModelRef.Launcher._canMoveTo(src, dstContainer, template);    
+                rc = rc && src.ModelRef.Launcher.CanPasteElement(src, dstContainer, template);    
             }
             return rc;
         }
@@ -516,16 +516,16 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                     string oldUin = src.getUniqueName().getUin();
                     UINRegistryItem thisRegistryItem = (UINRegistryItem)src.RegistryItem;
                     EntityImpl theParent = (EntityImpl)src.getParent();
-                    object parentOldUIN = ((UINRegistryItem)theParent.RegistryItem).getUniqueName();
+                    object parentOldUIN = ((UINRegistryItem)theParent.RegistryItem).CreateMemento();
                     // The item is detached from its old parent's registry first, so the new
                     // descriptors are built without a clash against itself.
                     theParent.RegistryItem.RemoveChildItem(thisRegistryItem);
-                    DescriptorPerformerPair[] p = m.Launcher._createUniqueNameDescriptor(src, ref dstToFind, template);
+                    DescriptorPerformerPair[] p = m.Launcher.PasteElement(src, ref dstToFind, template);
                     // No descriptor means the move is impossible. The parent's saved unique name
                     // is restored before rolling back.
                     if (p == null || p.Length == 0)
                     {
-                        ((UINRegistryItem)theParent.RegistryItem).setUniqueName(
+                        ((UINRegistryItem)theParent.RegistryItem).RestoreMemento(
                             parentOldUIN);
                         m.RollbackTransaction();
                         return null;
@@ -538,7 +538,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                     {
                         // if we want to move class-link into a packages, let's look for right assoc-class 
                         // and move "new" link into it.
-                        Entity linkClazz = ((ModelImpl)m).FindEntityImpl(p[0].Descriptor.getUin(), true) as Entity;
+                        Entity linkClazz = ((ModelImpl)m).findElement(p[0].Descriptor.getUin(), true) as Entity;
                         if (linkClazz != null)
                         {
                             if (src.isDeleted())
@@ -569,11 +569,11 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
                     {
                         result = src;
                     }
-                    m.TransactionHelper.__markForModified(src, theParent);
+                    m.TransactionHelper.renameEntity(src, theParent);
                     Reference parentRef = template == null ? null : template.getObjectPropertyValue("ParentReference") as Reference;
                     // The old uin and the old parent are passed so the URI move can update
                     // references that still point at the old location.
-                    m.Launcher.__moveURITo(src, oldUin, theParent, parentRef);
+                    m.Launcher.NotifyEntityMoved(src, oldUin, theParent, parentRef);
                     if (LinkHelper.IsLink(src))
                     {
                         m.LinkBooster.AddLink(src);

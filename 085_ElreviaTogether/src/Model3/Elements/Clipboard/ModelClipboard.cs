@@ -293,7 +293,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
 			{
 				CopyHelper helper = m_model.getCopyHelper() as CopyHelper;
 
-				canPaste = helper.CheckShortcutTo(GetContent(), container, copy, template);
+				canPaste = helper.CanPasteShortcut(GetContent(), container, template);
 			}
 			
 			return canPaste;
@@ -310,7 +310,7 @@ namespace Elrevia.Together.Model3.Elements.Clipboard
 			{
 				CopyHelper helper = m_model.getCopyHelper() as CopyHelper;
 
-				shortcut = helper.PasteShortcut(GetContent(), container, copy, template);
+				shortcut = helper.PasteShortcut(GetContent(), container, template);
 			}
 
 			// clear if elments are cut

@@ -884,7 +884,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
                             }
                             else
                             {
-                                ModelRef.TransactionHelper.deleteEntity(e as Entity);
+                                ModelRef.TransactionHelper.deleteEntity(e as Entity, true);
                             }
                         }
                     }
@@ -902,7 +902,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
                             // missing recorded parent (null) also counts as different.
                             if (uin != ownuin)
                             {
-                                ModelRef.TransactionHelper.moveAndReturnChanged(ownee as Entity);
+                                ModelRef.TransactionHelper.rebindEntity(ownee as Entity);
                             }
                             else
                             {

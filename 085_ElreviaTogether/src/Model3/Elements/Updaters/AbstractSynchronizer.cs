@@ -157,7 +157,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
             for (int i = 0; i < m_listLoadedChildren.Count; i++)
             {
                 ElementImpl objChild = m_listLoadedChildren[i] as ElementImpl;
-                retval.Add(objChild.RegistryItem.getDescriptor());
+                retval.Add(objChild.RegistryItem.getDescriptors()[0]);
             }
             return retval;
         }
@@ -171,7 +171,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
             for (int i = 0; i < m_listLoadedChildren.Count; i++)
             {
                 ElementImpl objChild = m_listLoadedChildren[i] as ElementImpl;
-                if (descriptor.IsEqual(objChild.RegistryItem.getDescriptor()))
+                if (descriptor.Equals(objChild.RegistryItem.getDescriptors()[0]))
                 {
                     retval = objChild;
                     break;

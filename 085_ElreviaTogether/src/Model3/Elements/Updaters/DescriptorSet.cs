@@ -74,7 +74,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
             for (int i = 0; i < nSize; i++)
             {
                 Elrevia.Together.OpenAPI3.Model.Elements.UniqueNameDescriptor descriptor = (Elrevia.Together.OpenAPI3.Model.Elements.UniqueNameDescriptor)m_listDescriptors[i];
-                if (descriptor.IsEqual(objTarget))
+                if (descriptor.Equals(objTarget))
                 {
                     retval = true;
                     break;

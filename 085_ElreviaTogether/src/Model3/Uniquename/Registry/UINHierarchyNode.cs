@@ -193,7 +193,7 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 			m_arChildNodes.Add( objChildNode );
 			// Adding a second child with the same descriptor replaces the table entry, but both
 			// stay in the list.
-			m_htChildNodes[childRegistryItem.Descriptor] = objChildNode;
+			m_htChildNodes[childRegistryItem.getDescriptors()[0]] = objChildNode;
 			return objChildNode;
 		}
 		
@@ -204,7 +204,7 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 		public void RemoveChildNode( UINHierarchyNode deadNode )
 		{
 		    m_arChildNodes.Remove( deadNode );
-		    UniqueNameDescriptor descriptor = deadNode.RegistryItem.Descriptor;
+		    UniqueNameDescriptor descriptor = deadNode.RegistryItem.getDescriptors()[0];
 		    // A null descriptor cannot be a table key, so only the list entry is removed.
 		    if (descriptor != null)
 		        m_htChildNodes.Remove( descriptor );

@@ -146,7 +146,7 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 			// if this element has a parent notify it of the change
 
 			if (regitem.getParent() != null)
-				((UINRegistryItem)regitem.getParent()).a(regitem);
+				((UINRegistryItem)regitem.getParent()).RebuildDescriptorIndex(regitem);
 
 			// recusive call for children
 			if (recursive)

@@ -121,7 +121,7 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 			}
 			if( registry != null ) 
 			{
-				registry.Unregister( id );
+				registry.RemoveById( id );
 				registry = null;
 			}
 			modelElement = null;
