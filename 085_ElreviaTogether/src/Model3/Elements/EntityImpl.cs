@@ -279,7 +279,7 @@ namespace Elrevia.Together.Model3.Elements
                 IPerformer pf = null;
 
                 // create descriptor for the refcol child created
-                UniqueNameDescriptor dr = ModelRef.Launcher.getDescriptorFor(
+                UniqueNameDescriptor dr = ModelRef.Launcher.CreateReferenceCollection(
                     this, shapeType, template, ref pf);
 
                 if (dr == null)
@@ -1016,7 +1016,7 @@ namespace Elrevia.Together.Model3.Elements
                   "fetch_3() child nodes list (see detail)",
                   Desribe(uintable1));
 
-                UinDescriptorTable uintable2 = ModelRef.Launcher.fetchSharedChildren(this, false);
+                UinDescriptorTable uintable2 = ModelRef.Launcher.GetChildEntityDescriptors(this, false);
                 listOfSortedUins.AddRange(uintable2.getUinCollection());
                 this.DecorateChildren(uintable2, childrenHt, entityDescriptorTable, bUpdateProperties);
 
@@ -1024,7 +1024,7 @@ namespace Elrevia.Together.Model3.Elements
                 // Create umbrella
                 UinDescriptorTable uintable3 = new UinDescriptorTable(umbrella);
                 // create and reconstruct global references collection descriptor table
-                UinDescriptorTable uintable4 = ModelRef.Launcher.fetchReferences(this, false);
+                UinDescriptorTable uintable4 = ModelRef.Launcher.GetChildReferenceCollectionDescriptors(this, false);
                 // Collects reference collections confirmed by the fetched references;
                 // RemoveUnusedReferenceCollections never deletes these even if their descriptor
                 // entry is left.
@@ -1116,7 +1116,7 @@ namespace Elrevia.Together.Model3.Elements
 
                     // A re-described child is treated as moved: its moved-performers run so shape
                     // children can follow the new values.
-                    ICollection performers = ModelRef.Launcher.getPerformersForOnChildEntityHasMoved(
+                    ICollection performers = ModelRef.Launcher.FindCreatePerformers(
                         this,
                         child.getPropertyValue("$registrationClass"),
                         null);
@@ -1388,12 +1388,12 @@ namespace Elrevia.Together.Model3.Elements
             {
                 // Reference collections get a single moved-performer; entities get a collection of
                 // them.
-                IPerformer performer = ModelRef.Launcher.getPerformersForOnChildReferenceCollectionHasMoved(getParent(), getPropertyValue("$registrationClass"), null);
+                IPerformer performer = ModelRef.Launcher.GetReferenceCollectionPerformer(getParent(), getPropertyValue("$registrationClass"), null);
                 performer.Perform(PerformerAction.OnAfterPropertiesSet, this, true);
             }
             else
             {
-                ICollection performers = ModelRef.Launcher.getPerformersForOnChildEntityHasMoved(getParent(), getPropertyValue("$registrationClass"), null);
+                ICollection performers = ModelRef.Launcher.FindCreatePerformers(getParent(), getPropertyValue("$registrationClass"), null);
                 foreach (IPerformer performer in performers)
                 {
                     performer.Perform(PerformerAction.OnAfterPropertiesSet, this, true);

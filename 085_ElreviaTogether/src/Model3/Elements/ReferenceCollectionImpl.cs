@@ -47,7 +47,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		public bool canAddReference(Entity entity, Reference template)
 		{
-			return ModelRef.Launcher.CanPerformParentAction(entity, this, this, template);
+			return ModelRef.Launcher.CanCreateReference(entity, this, this, template);
 		}
 
 		public Reference addReference(Entity entity, Reference template)
@@ -73,10 +73,10 @@ namespace Elrevia.Together.Model3.Elements
 				_initialized = value;
 				if (value)
 				{
-					((ModelImpl)ModelRef).AddInitializedReferenceCollection(this);
+					((ModelImpl)ModelRef).AddCachedReferenceCollection(this);
 					return;
 				}
-				((ModelImpl)ModelRef).RemoveInitializedReferenceCollection(this);
+				((ModelImpl)ModelRef).RemoveCachedReferenceCollection(this);
 			}
 		}
 
@@ -321,7 +321,7 @@ namespace Elrevia.Together.Model3.Elements
                 if (!ModelRef.BeginTransaction()) return null;
 
                 IPerformer perf = null;
-                UniqueNameDescriptor uin = ModelRef.Launcher.CreateTempChildReferenceUin(entity, parentRef, this, template, out perf);
+                UniqueNameDescriptor uin = ModelRef.Launcher.CreateReference(entity, parentRef, this, template, ref perf);
                 if (null != uin)
                 {
                     reference = CreateReference(uin, perf, (ElementImpl)parentRef, template);
@@ -458,7 +458,7 @@ namespace Elrevia.Together.Model3.Elements
 				return list;
 			}
 
-		    linkUpdater.resolveParticipantReferenceEntities(link, this, out sourceEntity, out destinationEntity);
+		    linkUpdater.resolveParticipantReferenceEntities(link, this, ref sourceEntity, ref destinationEntity);
 			// Participants are recorded before references are searched, so a later reference to
 			// either participant can trigger UpdateParticipantMapping for this link.
 			SaveLinkParticipants(link, sourceEntity, destinationEntity);
@@ -479,10 +479,9 @@ namespace Elrevia.Together.Model3.Elements
 					{
 					    continue;
 					}
-                    // The template is passed as the starting value but is always overwritten by
-                    // the out parameter.
+                    // The template is passed as the starting value; the updater may replace it.
                     Reference resolvedParentReference = template;
-                    bool valid = linkUpdater.isValidParticipantAndParentReferences(link, this, sourceReference, destinationReference, out resolvedParentReference);
+                    bool valid = linkUpdater.isValidParticipantAndParentReferences(link, this, sourceReference, destinationReference, ref resolvedParentReference);
 					if (!valid || resolvedParentReference == null)
 					{
 						continue;
@@ -579,7 +578,7 @@ namespace Elrevia.Together.Model3.Elements
 			ILinkReferenceUpdater linkUpdater = GetLinkReferencePerformer(linkEntity);
 			if (linkUpdater != null)
 			{
-                linkUpdater.resolveParticipantReferenceEntities(linkEntity, this, out sourceEntity, out destinationEntity);
+                linkUpdater.resolveParticipantReferenceEntities(linkEntity, this, ref sourceEntity, ref destinationEntity);
 				SaveLinkParticipants(linkEntity, sourceEntity, destinationEntity);
 				ReferenceEnumeration sourceRefs = FindReferencesForOrigin(sourceEntity, AcceptEntityReferences);
 				// Stops as soon as the reference itself gets deleted, for example by
@@ -610,7 +609,7 @@ namespace Elrevia.Together.Model3.Elements
 							Reference resolvedParentRef = null;
                             bool isValid = linkUpdater.isValidParticipantAndParentReferences(linkEntity, this, currentSourceReference, 
                                                                                              currentDestinationReference, 
-                                                                                             out resolvedParentRef);
+                                                                                             ref resolvedParentRef);
 
 							if (isValid)
 							{
@@ -854,10 +853,10 @@ namespace Elrevia.Together.Model3.Elements
 					{
 						ReferenceImpl reference = refs.next() as ReferenceImpl;
 						reference.MarkAsDeleted();
-						ModelRef.TransactionHelper.AddReference(reference, this);
+						ModelRef.TransactionHelper.deleteReference(reference, this);
 					}
 					IsInitialized = false;
-					ModelRef.Launcher.ReloadEntity(this);
+					ModelRef.Launcher.ReloadElement(this);
 					ModelRef.TransactionHelper.Reload(this);
 					ModelRef.CommitTransaction();
 					references();
@@ -885,7 +884,7 @@ namespace Elrevia.Together.Model3.Elements
 					{
 						ReferenceImpl reference = refs.next() as ReferenceImpl;
 						reference.MarkAsDeleted();
-						ModelRef.TransactionHelper.AddReference(reference, this);
+						ModelRef.TransactionHelper.deleteReference(reference, this);
 					}
 					IsInitialized = false;
 					ModelRef.Launcher.UnloadEntity(this);
@@ -1049,9 +1048,9 @@ namespace Elrevia.Together.Model3.Elements
 		/// </summary>
 		internal void FindAndCreateReferencesToDescriptor(ElementImpl descriptor)
 		{
-            UinDescriptorTable uinReferences = ModelRef.Launcher.GetUinDescriptorErrorTableForParent(descriptor, this);
+            UinDescriptorTable uinReferences = ModelRef.Launcher.GetChildReferenceDescriptors((Reference)descriptor, this);
 			
-			string[] uinList = uinReferences.getUinCollection();
+			ICollection uinList = uinReferences.getUinCollection();
 
 			foreach (string uin in uinList)
 			{
@@ -1073,9 +1072,9 @@ namespace Elrevia.Together.Model3.Elements
 
 		internal void FindAndCreateReferencesToReference(ElementImpl reference)
 		{
-            UinDescriptorTable uinReferences = ModelRef.Launcher.GetUinDescriptorErrorTableForReference(reference, this);
+            UinDescriptorTable uinReferences = ModelRef.Launcher.GetChildReferenceDescriptors((Reference)reference, this);
 			
-			string[] uinList = uinReferences.getUinCollection();
+			ICollection uinList = uinReferences.getUinCollection();
 
 			foreach (string uin in uinList)
 			{

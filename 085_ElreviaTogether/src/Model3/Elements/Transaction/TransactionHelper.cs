@@ -210,7 +210,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 			// ---------------------
 
 			// send notification
-			transaction.renameElement(entity, oldParent);
+			transaction.registerElementMove(entity, oldParent);
 		}
 
 		/// <summary>
@@ -487,7 +487,7 @@ transaction.registerElementAdd(myNewEntity);
 			if (entity == null)
 				return;
 			foreach (ReferenceCollectionImpl refCol in ((TOpenAPI3.Model.Elements.Model)_model).GetCachedReferenceCollections())
-				refCol.gi(entity);
+				refCol.FindAndUpdateReferences(entity);
 		}
 
 		/// <summary>
@@ -511,7 +511,7 @@ transaction.registerElementAdd(myNewEntity);
 				// as other collections are initialized on 
 				// first get, which includes entity in it
 				if (refCol.IsInitialized)
-					refCol.ReferenceCollectionUpdated(entity);
+					refCol.FindAndUpdateReferences(entity);
 			}
 		}
 
