@@ -392,7 +392,7 @@ namespace Elrevia.Together.Model3.Elements
 					// after the whole subtree is gone.
 					DeleteChildren();
 					MarkAsDeleted();
-					ModelRef.TransactionHelper.ReferenceDeleted(this, getParentReferenceCollection());
+					ModelRef.TransactionHelper.deleteReference(this, getParentReferenceCollection());
 				}
 				ModelRef.CommitTransaction();
 			}

@@ -37,7 +37,7 @@ namespace Elrevia.Together.Model3.Elements.Templates
 						property=enumeration.next();
 						basicProperties[property.getName()]=property.getValue();
 					}
-					IDictionaryEnumerator enumerator=((ElementImpl)element).PropertyCache.GetEnumerator();
+					IDictionaryEnumerator enumerator=((ElementImpl)element).GetObjectPropertyValues().GetEnumerator();
 					while(enumerator.MoveNext())
 					{
 						setObjectPropertyValue(enumerator.Key as string, enumerator.Value);
