@@ -970,7 +970,7 @@ namespace Elrevia.Together.Model3.Elements
 				{
 					this.ModelRef.BeginTransaction();
 
-					this.ModelRef.TransactionHelper.EntityCutStatusChanged(this as Entity);
+					this.ModelRef.TransactionHelper.modifyEntity(this as Entity, true, true);
 
 					this.ModelRef.CommitTransaction();
 				}

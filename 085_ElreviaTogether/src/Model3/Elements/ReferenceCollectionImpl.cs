@@ -1413,7 +1413,7 @@ namespace Elrevia.Together.Model3.Elements
                     // which collection the reference reports.
                     ReferenceCollectionImpl oldReferenceCollection = reference.getParentReferenceCollection();
 
-                    moved = reference.ModelRef.Launcher.PerformMoveReferenceAction(reference, parentRef);
+                    moved = reference.ModelRef.Launcher.MoveReference(reference, parentRef);
                     if (!moved)
                     {
                         reference.ModelRef.RollbackTransaction();
@@ -1432,7 +1432,7 @@ namespace Elrevia.Together.Model3.Elements
                     // Both the moved item and the old collection are refreshed, since the item may
                     // now appear under a different collection.
                     reference.ModelRef.TransactionHelper.RefreshTreeItem(reference, oldReferenceCollection);
-                    reference.ModelRef.TransactionHelper.RefreshTreeItem(oldReferenceCollection);
+                    reference.ModelRef.TransactionHelper.modifyReferenceCollection(oldReferenceCollection);
                     reference.ModelRef.CommitTransaction();
                 }
                 catch (Exception exc)
@@ -1550,7 +1550,7 @@ namespace Elrevia.Together.Model3.Elements
                             _rc.UpdateLinkReference(link);
                             if (!link.isDeleted())
                             {
-                                _rc.ModelRef.TransactionHelper.RefreshTreeItem(link);
+                                _rc.ModelRef.TransactionHelper.modifyReferences(link);
                             }
                         }
                     }

@@ -906,7 +906,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
                             }
                             else
                             {
-                                ModelRef.TransactionHelper.conditionalReturnChanged(ownee as Entity);
+                                ModelRef.TransactionHelper.modifyEntity(ownee as Entity, true, false);
                             }
                         }
                     }
@@ -923,20 +923,20 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 
                             if (!(e is Entity))
                             {
-                                ModelRef.TransactionHelper.setChanged(e, null);
+                                ModelRef.TransactionHelper.modifyProperty(e, null);
                             }
                             else
                             {
                                 // since we can't notify the parent of a property change, we need to
                                 // notify all users of this element this change.
-                                ModelRef.TransactionHelper.returnChanged((Entity)e);
+                                ModelRef.TransactionHelper.modifyEntity((Entity)e, true, true);
                                 // Entities that are not flagged as source code also propagate the
                                 // change to the sources of their incoming links.
                                 if (bool.TrueString != e.getPropertyValue("$isSourceCode"))
                                 {
                                     foreach (EntityImpl entity in e.ModelRef.LinkBooster.GetIncomingLinks((ElementImpl)e))
                                         if (entity.Source != null)
-                                            ModelRef.TransactionHelper.returnChanged((Entity)entity.Source);
+                                            ModelRef.TransactionHelper.modifyEntity((Entity)entity.Source, true, true);
                                 }
                             }
 
