@@ -718,7 +718,7 @@ namespace Elrevia.Together.Model3.Elements
 			}
 		}
 
-		private void SaveLinkReferenceMapping(Reference reference)
+		internal void SaveLinkReferenceMapping(Reference reference)
 		{
 			int referenceId = reference.getUniqueName().getID();
 			if (reference.Source != null)
@@ -1603,7 +1603,7 @@ namespace Elrevia.Together.Model3.Elements
                     // On a cross-collection move, the old collection drops its mappings for the
                     // subtree and the new one registers them, so each collection only tracks its
                     // own references.
-                    reference.UpdateReferenceCollection(reference.getParentReferenceCollection());
+                    reference.PropagateReferenceCollection(reference.getParentReferenceCollection());
                     oldReferenceCollection.ReferenceMoveSupport.FixUpLinkReferenceMapping(reference);
                     reference.getParentReferenceCollection().ReferenceMoveSupport.RegisterReferences(reference);
                     return;

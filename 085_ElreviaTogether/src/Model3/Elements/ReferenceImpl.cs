@@ -363,7 +363,7 @@ namespace Elrevia.Together.Model3.Elements
 				currRef = (Reference) refEnum.next();
 				((ReferenceImpl)currRef).MarkAsDeleted();
 			}
-			getParentReferenceCollection().RemoveReference(this);
+			getParentReferenceCollection().UnRegisterChildReference(this);
 		}
 
 		/// <summary>
@@ -430,7 +430,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			getParentReferenceCollection().RegisterChildReference(this);
 
-			getParentReferenceCollection().addReferencesToMap(this);
+			getParentReferenceCollection().SaveLinkReferenceMapping(this);
 		}
 
 		internal override bool DoIsCut()
