@@ -107,7 +107,7 @@ namespace Elrevia.Together.Model3.Elements
 				categoryGroup_Manifests [groupName_] = group;
 			}
 
-			group.AddCategory (manifest);
+			group.addCategory (manifest);
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace Elrevia.Together.Model3.Elements
 					myMetainfos[metaData.TheRegistrationClass] = result;
 				}
 				else
-					result.registerAlias (metaData);
+					result.merge (metaData);
 			}
 
 			return result;
