@@ -470,7 +470,7 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// EndTransaction may close only one nesting level; END_TRANSACTION is sent only once
 			// the state is back to None, so nested commits stay silent toward listeners.
-			_transaction.EndTransaction(sendNotification);
+			_transaction.endTransaction(sendNotification);
 						
 			if(sendNotification && _transaction.CurrentState == ModelTransactionState.Ready) 
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
@@ -480,10 +480,38 @@ namespace Elrevia.Together.Model3.Elements
 		{
 			// Rollback ends the transaction with notification on, so post-transaction processing
 			// still runs on whatever changes were recorded; it does not undo them.
-			_transaction.EndTransaction(true);
+			_transaction.endTransaction(true);
 
 			if(_transaction.CurrentState == ModelTransactionState.Ready)
 				SendModelEventNotification(MODEL_EVENTS.END_TRANSACTION);
+		}
+
+		/// <summary>
+		/// Added and deleted elements are booked as such into the transaction; any other event as a
+		/// change.
+		/// </summary>
+		public void Notify(ModelEventType eventType, ElementImpl element)
+		{
+			switch (eventType)
+			{
+				case ModelEventType.SynchroAdded:
+				case ModelEventType.EntityAdded:
+				case ModelEventType.ParticipantAdded:
+				case ModelEventType.RefCollectionAdded:
+				case ModelEventType.ReferenceAdded:
+					_transaction.registerElementAdd(element);
+					break;
+				case ModelEventType.SynchroDeleted:
+				case ModelEventType.EntityDeleted:
+				case ModelEventType.ParticipantDeleted:
+				case ModelEventType.RefCollectionDeleted:
+				case ModelEventType.ReferenceDeleted:
+					_transaction.registerElementDelete(element);
+					break;
+				default:
+					_transaction.registerElementChange(element);
+					break;
+			}
 		}
 
 		public ModelTransactionState TransactionState
@@ -569,7 +597,7 @@ namespace Elrevia.Together.Model3.Elements
 
 				try 
 				{
-					DescriptorPerformerPair[] perfs = this._performerLauncher.getDescriptorPerformerPairs(elementUin);
+					DescriptorPerformerPair[] perfs = this._performerLauncher.FindContainer(elementUin);
 					ret = findElement(perfs, elementUin, createReferences);
 				}
 				finally
@@ -586,7 +614,7 @@ namespace Elrevia.Together.Model3.Elements
 		public Element findElement(string fqn, params Element[] scopes)
 		{
 			Element ret = null;
-			DescriptorPerformerPair[] dppairs = _performerLauncher.getDescriptorPerformerPairsFqn(fqn, scopes);
+			DescriptorPerformerPair[] dppairs = _performerLauncher.FindElement(fqn, scopes);
 			if(dppairs != null && dppairs.Length > 0)
 				ret = findElement(dppairs, dppairs[0].Descriptor.getUin(), false);
 			return ret;
@@ -639,10 +667,10 @@ namespace Elrevia.Together.Model3.Elements
 					switch (dppairs[0].Descriptor.getElementKind())
 					{
 						case "entity":
-							ret = parent.AddEntity(dppairs, null, createReferences);
+							ret = parent.createChildEntity(dppairs, null, createReferences);
 							break;
 						case "refcol":
-							ret = parent.AddReferenceCollection(dppairs, null, createReferences);
+							ret = parent.createChildReferenceCollection(dppairs, null, createReferences);
 							break;
 					}
 				}
