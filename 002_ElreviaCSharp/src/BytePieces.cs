@@ -12,13 +12,29 @@ namespace Elrevia.CSharp {
 			internal bool isLast;
 		}
 
+		/// <summary>A piece of the bytes read; the scanner gets it decoded (UTF-8) as chars.</summary>
+		struct BytePiece {
+			internal byte[] text;
+			internal int offset;
+			internal int length;
+		}
+
 		ReadBuffer current;
-		SourcePiece gap;
+		BytePiece gap;
+
+		static SourcePiece Decode(BytePiece b) {
+			SourcePiece piece = new SourcePiece();
+			if (b.text != null) {
+				piece.text = Encoding.UTF8.GetChars(b.text, b.offset, b.length);
+				piece.length = piece.text.Length;
+			}
+			return piece;
+		}
 
 		internal abstract ReadBuffer GetNextBuffer();
 
 		SourcePiece ISourcePieces.GetNext() {
-			SourcePiece piece = new SourcePiece();
+			BytePiece piece = new BytePiece();
 			ReadBuffer r = current;
 			if (r.text == null) {
 				r = GetNextBuffer();
@@ -41,7 +57,7 @@ namespace Elrevia.CSharp {
 							piece.offset = 0;
 							piece.length = gap.length + i;
 							gap.text = null;
-							return piece;
+							return Decode(piece);
 						}
 					}
 					// A buffer with no LF at all cannot be split on a line boundary, so the line
@@ -71,7 +87,7 @@ namespace Elrevia.CSharp {
 							gap.offset = i;
 							gap.length = r.length - i;
 							current.text = null;
-							return piece;
+							return Decode(piece);
 						}
 					}
 					throw new ParseError(GlobalResources.GetString ("strLineTooLong"));
@@ -89,12 +105,11 @@ namespace Elrevia.CSharp {
 						piece.text = b;
 					}
 					current.text = null;
-					return piece;
+					return Decode(piece);
 				}
 			} else {
 				// An empty piece with null text marks the end of input.
-				piece = new SourcePiece();
-				return piece;
+				return new SourcePiece();
 			}
 		}	
 	}

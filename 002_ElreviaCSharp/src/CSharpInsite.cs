@@ -813,7 +813,7 @@ namespace Elrevia.CSharp
 						return;
 					}
 					Type currentType = (Type) project.IntToObject(sourceContext);
-					Scope isInsite = scope.typeContext;
+					Type isInsite = scope.typeContext;
 					SymbolCollector collecter = new SymbolCollector(scope, currentType, flags, filter);
 					// The best match is remembered as an object, not an index, because sorting the
 					// whole list moves it. Its new position is looked up again after the sort.
@@ -1274,7 +1274,7 @@ namespace Elrevia.CSharp
 				{
 					Symbol symbol = project.IntToSymbol(sym);
 					if (symbol != null)
-						return symbol.access;
+						return (SymbolAccessFlags)symbol.access;
 				}
 			}
 			catch(Exception exc)

@@ -674,6 +674,18 @@ namespace Elrevia.CSharp
 			}
 		}
 
+		IRefactoringItem IRefactorable.GetRefactoringByIndex(int index)
+		{
+			EnsureRefactorings();
+			return (IRefactoringItem)refactorings[index];
+		}
+
+		int IRefactorable.GetRefactoringCount()
+		{
+			EnsureRefactorings();
+			return refactorings.Count;
+		}
+
 		IRefactoringItem IRefactorable.GetRefactoring(string refactoringKind)
 		{
 			// create lazily since it is optional

@@ -10,6 +10,9 @@ namespace Elrevia.CSharp
 	using Elrevia.Studio;
 	using Elrevia.SCI;
 
+	/// <summary>A reference found in source, with its node and the scope it was found in (rename uses both).</summary>
+	internal delegate void SourceReferenceFoundEvent(Node reference, Scope scope, string lineText, string filename, int line, int col, int boldStart, int boldEnd);
+
 	//
 	// A collection of methods that do sym finding inside
     // a pre-selected file
@@ -660,7 +663,7 @@ namespace Elrevia.CSharp
 				}
 				finally {
 					if (reader != null) {
-						reader.Dispose();
+						((IDisposable)reader).Dispose();
 						reader = null;
 					}
 				}

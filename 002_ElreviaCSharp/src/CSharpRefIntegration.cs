@@ -102,6 +102,16 @@ namespace Elrevia.CSharp
         }
         protected abstract void Invoke();
 
+        int IRefactoringItem.HelpContextId
+        {
+            get { return 0; }
+        }
+
+        string IRefactoringItem.Shortcut
+        {
+            get { return null; }
+        }
+
         string IRefactoringItem.Kind
         {
             get

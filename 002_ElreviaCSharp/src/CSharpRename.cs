@@ -330,6 +330,7 @@ namespace Elrevia.CSharp
 						out string newName,
 						out string symbolKind,
 						out string typeName, 
+						out string parentClass,
 						out string paramSig, 
 						out string returnSig, 
 						out string project, 
@@ -362,6 +363,7 @@ namespace Elrevia.CSharp
 				typeName = GlobalResources.GetString("strUnknownType");
 			}
 
+			parentClass = symToRename.container != null && symToRename.container.kind == Symbol.Kind.Type ? symToRename.container.fullName : "";
 			paramSig = null;
 			returnSig = null;
 			

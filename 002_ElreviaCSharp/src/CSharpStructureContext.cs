@@ -60,7 +60,7 @@ namespace Elrevia.CSharp
           IOTAModuleServices moduleServices = (IOTAModuleServices)ElreviaIDE.GetService (typeof (IOTAModuleServices));
           IOTAModule module = moduleServices.CurrentModule;
           if (module != null) {
-            using (module as IInteropModule) {
+            using (module as IDisposable) {
               IFileSymbols fileSymbols = (IFileSymbols)module.GetService(typeof(IFileSymbols));
               if (fileSymbols != null) {
                 IOTAStructureContext ctx = fileSymbols.GetStructureContext();

@@ -14,12 +14,12 @@ namespace Elrevia.CSharp
       IOTAModuleServices moduleServices = (IOTAModuleServices) ElreviaIDE.GetService(typeof(IOTAModuleServices));
       IOTAModule module = moduleServices.FindModule(fileName);
       if (module != null) {
-        using (module as IInteropModule) {
+        using (module as System.IDisposable) {
           IOTASourceEditor srcEd = module.CurrentEditor as IOTASourceEditor;
           if (srcEd != null) {
             IOTAEditView edView = srcEd.GetEditView(0);
             if (edView != null) {
-              using (edView as IInteropEditView) {
+              using (edView as System.IDisposable) {
                 OTACharPos asLocation;
                 OTAEditPos edPos;
                 edPos.Col = (short)0; edPos.Line = 0;
@@ -29,7 +29,7 @@ namespace Elrevia.CSharp
                 // view is repainted either way.
                 if (edPos.Col > 0 && edPos.Line > 0) {
                   IOTAEditPosition pos = edView.Position;
-                  using (pos as IInteropEditPosition)
+                  using (pos as System.IDisposable)
                     pos.Move(edPos.Line, edPos.Col);
                 }
                 edView.Paint();

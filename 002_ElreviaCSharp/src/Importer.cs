@@ -124,7 +124,7 @@ namespace Elrevia.CSharp
         /// </summary>
         internal static void ImportAssembly(Assembly assembly)
         {
-            Type[] types;
+            System.Type[] types;
             Scope scope;
             NamespaceSymbol nsSym;
             Symbol sym;
@@ -141,7 +141,7 @@ namespace Elrevia.CSharp
                     // Marked before recursion so that a reference cycle, such as A referencing B
                     // and B referencing A, ends at the second visit.
                     importedAssemblies[assembly] = assembly;
-                    foreach (Type type in types)
+                    foreach (System.Type type in types)
                     {
                         if (type.IsPublic)
                         {
@@ -203,7 +203,7 @@ namespace Elrevia.CSharp
         /// lazily by the Imported*TypeScope when the scope is first accessed. Base types and
         /// interfaces are resolved through Resolvers, which may defer the work.
         /// </summary>
-        internal static Symbol GetTypeSymbol(Type t, Assembly importedFrom)
+        internal static Symbol GetTypeSymbol(System.Type t, Assembly importedFrom)
         {
             Symbol sym;
             Type type = null;
@@ -255,7 +255,7 @@ namespace Elrevia.CSharp
                 }
                 // The list is pruned first so that an inherited interface is not recorded twice.
                 // Pruned entries come back as null, which is why the null check is needed.
-                foreach (Type result in UniqueInterfaces(t.GetInterfaces()))
+                foreach (System.Type result in UniqueInterfaces(t.GetInterfaces()))
                 {
                     if (result != null && result.IsPublic)
                     {
@@ -271,7 +271,7 @@ namespace Elrevia.CSharp
         //
         // Return a pruned list of interfaces such that nothing in the list is inherited by anything else.
         //
-        internal static Type[] UniqueInterfaces(Type[] interfaces)
+        internal static System.Type[] UniqueInterfaces(System.Type[] interfaces)
         {
             int count;
 
@@ -280,10 +280,10 @@ namespace Elrevia.CSharp
             if ((count = interfaces.Length) > 1)
             {
                 Hashtable pruned = new Hashtable();
-                foreach (Type result in interfaces)
+                foreach (System.Type result in interfaces)
                 {
-                    Type[] inheritedResults = result.GetInterfaces();
-                    foreach (Type inheritedResult in inheritedResults)
+                    System.Type[] inheritedResults = result.GetInterfaces();
+                    foreach (System.Type inheritedResult in inheritedResults)
                     {
                         // The Hashtable is used as a set; only the presence of a key matters.
                         pruned[inheritedResult] = inheritedResult;
@@ -366,7 +366,7 @@ namespace Elrevia.CSharp
         /// than through an instance. Top-level types, where IsNested* are all false, end up as
         /// Static plus Private.
         /// </summary>
-        internal static Symbol.Access InfoToAccess(Type type)
+        internal static Symbol.Access InfoToAccess(System.Type type)
         {
             Symbol.Access access = Symbol.Access.Static;
             if (type != null && !type.IsNestedAssembly) // Assembly is Internal - we don't want that
@@ -398,7 +398,7 @@ namespace Elrevia.CSharp
             FormalParam tail = null;
 
             ParamModifier modifier;
-            Type t;
+            System.Type t;
             FormalParam parm;
 
             foreach (ParameterInfo info in infos)
@@ -457,7 +457,7 @@ namespace Elrevia.CSharp
         /// entry so that only the outermost call flushes deferred type resolutions, and nested
         /// imports started during resolution do not resolve early.
         /// </summary>
-        internal static void ImportMembers(Scope scope, Type type, Assembly importedFrom)
+        internal static void ImportMembers(Scope scope, System.Type type, Assembly importedFrom)
         {
             int count = Resolvers.Count;
             MemberInfo[] members = null;
@@ -521,9 +521,9 @@ namespace Elrevia.CSharp
                         }
 
                         // Nested types
-                        else if (member is Type)
+                        else if (member is System.Type)
                         {
-                            symbol = GetTypeSymbol((Type)member, importedFrom);
+                            symbol = GetTypeSymbol((System.Type)member, importedFrom);
                         }
 
                         // Events

@@ -2,7 +2,6 @@ namespace Elrevia.CSharp
 {
   using Elrevia.Globalization;
   using Elrevia.Studio.Interop;
-  using Elrevia.Studio.Interop.Coresse.TextParser;
   using Elrevia.Studio.ToolsAPI;
   using Elrevia.Studio.Refactoring;
 

@@ -83,7 +83,7 @@ static private bool PossibleCast(Node node) {
 static private bool IsArgList(Node node) {
 	if (node != null && node.kind == Node.Kind.Arg) {
 		Arg arg = (Arg)node;
-		if (arg.next != null || arg.argKind != Arg.Kind.Plain) {
+		if (arg.next != null || arg.argKind != Arg.ArgKind.Normal) {
 			return true;
 		}
 	}

@@ -8,8 +8,8 @@ namespace Elrevia.CSharp
 		private static Statement block_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			// The numbers passed to expect and skip_tokens select the error message and the resync
 			// token set; block-level calls share 63 as the follow set.
 			if (! expect('{', 120, 63))
@@ -126,14 +126,14 @@ namespace Elrevia.CSharp
 			}
 			// The span runs from the offset saved on entry to the last consumed token, so error
 			// nodes are also placed in the source.
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Statement method_body_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			// A ';' gives an Empty body, as for abstract or extern members. Anything other than
 			// ';' or '{' reports a missing '{'.
 			switch (token())
@@ -175,14 +175,14 @@ namespace Elrevia.CSharp
 				result = new ErrorStatement();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static FormalParamList formal_index_parameter_list_(ref bool _error)
 		{
 			FormalParamList result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (! expect('[', 125, 59))
 			{
 				_error = true;
@@ -234,7 +234,7 @@ namespace Elrevia.CSharp
 						}
 						// The list's span is updated on every pass, so even an unfinished list
 						// covers the parameters parsed so far.
-						SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+						SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 					}
 					if (recovered && ! expect(']', 126, 59))
 					{
@@ -248,14 +248,14 @@ namespace Elrevia.CSharp
 				result = new ErrorFormalParamList();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Statement accessor_body_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			switch (token())
 			{
 				case ';':
@@ -293,14 +293,14 @@ namespace Elrevia.CSharp
 				result = new ErrorStatement();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Accessor get_accessor_declaration_(ref bool _error)
 		{
 			Accessor result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (! expect_string("get", 129, 57))
 			{
 				_error = true;
@@ -329,14 +329,14 @@ namespace Elrevia.CSharp
 				result = new ErrorAccessor();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Accessor set_accessor_declaration_(ref bool _error)
 		{
 			Accessor result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (! expect_string("set", 129, 57))
 			{
 				_error = true;
@@ -365,14 +365,14 @@ namespace Elrevia.CSharp
 				result = new ErrorAccessor();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Accessors accessor_declarations_(ref bool _error)
 		{
 			Accessors result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (sh6 == null)
 			{
 				// The cache is filled on first use and then reused; it holds the "get" and "set"
@@ -565,14 +565,14 @@ namespace Elrevia.CSharp
 				result = new ErrorAccessors();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static CtorInitializer constructor_initializer_(ref bool _error)
 		{
 			CtorInitializer result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			// The initializer must begin with ':' and then a "base" or "this" keyword token. The
 			// two branches differ only in the InitKind they record.
 			if (token() == ':')
@@ -779,14 +779,14 @@ namespace Elrevia.CSharp
 				result = new ErrorInitializer();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Statement constructor_body_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			switch (token())
 			{
 				case ';':
@@ -824,7 +824,7 @@ namespace Elrevia.CSharp
 				result = new ErrorStatement();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static char overloadable_operator_(ref bool _error)
@@ -878,8 +878,8 @@ namespace Elrevia.CSharp
 		private static FormalParamNode operator_param_(ref bool _error)
 		{
 			FormalParamNode result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			bool temp_error = false;
 			// 1000 is passed as given to type_ and sets the type-parsing mode used for operator
 			// parameters.
@@ -917,7 +917,7 @@ namespace Elrevia.CSharp
 				result = new ErrorFormalParam();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		/// <summary>
@@ -927,8 +927,8 @@ namespace Elrevia.CSharp
 		private static FormalParamList operator_param_list_(ref bool _error)
 		{
 			FormalParamList result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (! expect('(', 30, 59))
 			{
 				_error = true;
@@ -984,14 +984,14 @@ namespace Elrevia.CSharp
 				result = new ErrorFormalParamList();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Statement operator_body_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			switch (token())
 			{
 				case ';':
@@ -1029,7 +1029,7 @@ namespace Elrevia.CSharp
 				result = new ErrorStatement();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		/// <summary>
@@ -1039,8 +1039,8 @@ namespace Elrevia.CSharp
 		private static FormalParamList empty_formal_params_(ref bool _error)
 		{
 			FormalParamList result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			if (! expect('(', 139, 59))
 			{
 				_error = true;
@@ -1061,14 +1061,14 @@ namespace Elrevia.CSharp
 				result = new ErrorFormalParamList();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 		private static Statement destructor_body_(ref bool _error)
 		{
 			Statement result = null;
-			int xtoken_offset = Elrevia.Studio.Refactoring.Nodes.Sources.TokenOffset;
-			int xlast_mark = Elrevia.Studio.Refactoring.Nodes.Sources.LastMark;
+			int xtoken_offset = Sources.TokenOffset;
+			int xlast_mark = Sources.LastMark;
 			switch (token())
 			{
 				case ';':
@@ -1106,7 +1106,7 @@ namespace Elrevia.CSharp
 				result = new ErrorStatement();
 				RecordFreeNodes(result);
 			}
-			SetLocation(result, xlast_mark, xtoken_offset, Elrevia.Studio.Refactoring.Nodes.Sources.LastOffset);
+			SetLocation(result, xlast_mark, xtoken_offset, Sources.LastOffset);
 			return result;
 		}
 	}

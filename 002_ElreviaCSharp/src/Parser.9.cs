@@ -1,5 +1,6 @@
 /******************************************************************************/
 /****                     --- Recursive Descent ---                        ****/
+using static Elrevia.CSharp.Tokens;
 namespace Elrevia.CSharp
 {
     internal partial class Parser

@@ -250,16 +250,6 @@ internal partial class Parser {
 	//-------- Helper functions for optimized set operations
 	//-----------------------------------------------------------------------------
 
-	private class StrHash {
-		internal string str;
-		internal int hash;
-
-		internal StrHash(string s) {
-			str = s;
-			hash = hcp.GetHashCode(s);
-		}
-	}
-
 	/// <summary>
 	/// Turns an identifier into a contextual keyword token when its text is in strs. The result is
 	/// CONTEXTUALIZED_KEYWORD plus the index of the match, so the order of each StrHash array must

@@ -45,12 +45,12 @@ internal class ParserUtils {
         return new TypeRef(sym.type);
     }
 
-    internal static Elrevia.Compiler.Front.Node MakeArrayType(Elrevia.Compiler.Front.Node type,Elrevia.Compiler.Front.Node rank) {
-        if (type.kind == Elrevia.Compiler.Front.Node.Kind.Index) {
+    internal static Node MakeArrayType(Node type,Node rank) {
+        if (type.kind == Node.Kind.Index) {
             BinaryOp divide = (BinaryOp)type;
-            return new BinaryOp(Elrevia.Compiler.Front.Node.Kind.Index,MakeArrayType(divide.left,rank),divide.right);
+            return new BinaryOp(Node.Kind.Index,MakeArrayType(divide.left,rank),divide.right);
         }
-        return new BinaryOp(Elrevia.Compiler.Front.Node.Kind.Index,type,rank);
+        return new BinaryOp(Node.Kind.Index,type,rank);
     }
 
     internal static Node GetLiteral() {

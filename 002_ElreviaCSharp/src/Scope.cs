@@ -385,11 +385,11 @@ namespace Elrevia.CSharp
     /// </summary>
     internal class ImportedTypeScope : ConcreteAggregateTypeScope
     {
-        internal Type stype;
+        internal System.Type stype;
         bool imported = false;
         System.Reflection.Assembly importedFrom = null;
 
-        internal ImportedTypeScope(Type stype, ConcreteAggregateType type, Symbol container, System.Reflection.Assembly importedFrom)
+        internal ImportedTypeScope(System.Type stype, ConcreteAggregateType type, Symbol container, System.Reflection.Assembly importedFrom)
             : base(type, container)
         {
             this.stype = stype;
@@ -468,11 +468,11 @@ namespace Elrevia.CSharp
 
     internal class ImportedInterfaceTypeScope : InterfaceTypeScope
     {
-        internal Type stype;
+        internal System.Type stype;
         bool imported = false;
         System.Reflection.Assembly importedFrom = null;
 
-        internal ImportedInterfaceTypeScope(Type stype, InterfaceType type, Symbol container, System.Reflection.Assembly importedFrom)
+        internal ImportedInterfaceTypeScope(System.Type stype, InterfaceType type, Symbol container, System.Reflection.Assembly importedFrom)
             : base(type, container)
         {
             this.importedFrom = importedFrom;

@@ -113,13 +113,13 @@ namespace Elrevia.CSharp
             if (fieldSymbol != null)
             {
                 if (fieldSymbol.fieldKind == FieldSymbol.FieldKind.Const)
-                    return SymbolKind.Enumerant;
+                    return SymbolKind.Const;
                 if (fieldSymbol.fieldKind == FieldSymbol.FieldKind.Parameter)
-                    return SymbolKind.Parameter;
+                    return SymbolKind.Param;
                 if (fieldSymbol.fieldKind == FieldSymbol.FieldKind.Local)
-                    return SymbolKind.Block;
+                    return SymbolKind.Local;
             }
-            return symbol.kind;
+            return (SymbolKind)symbol.kind;
         }
 
         private void FillSymbolInfo(ref SymbolInfo si, IntPtr sym)
@@ -193,6 +193,12 @@ namespace Elrevia.CSharp
         int ISymbolsInfo.GetCount()
         {
             return count;
+        }
+
+        /// <summary>C# code insight tells no completion context apart.</summary>
+        TCodeCompletionContext ISymbolsInfo.GetCompletionContext()
+        {
+            return TCodeCompletionContext.ccNone;
         }
 
         int ISymbolsInfo.GetBestMatchIndex()

@@ -101,7 +101,11 @@ namespace Elrevia.SCI
     /// Names of another version of the API that 079's source elements use.
     /// </summary>
     SciPropertyHasExplicitConstructor = 54, SCI_PROPERTY_PACKAGE_LOCAL = 55,
-    SCI_PROPERTY_INITIALLY_VISIBLE = 56, TRACKING_REFERENCES = 57, MacroFunctionLike = 58
+    SCI_PROPERTY_INITIALLY_VISIBLE = 56, TRACKING_REFERENCES = 57, MacroFunctionLike = 58,
+    /// <summary>
+    /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).
+    /// </summary>
+    VarLabel = 59, Value = 60
 
 	};
 	

@@ -59,7 +59,7 @@ namespace Elrevia.CSharp.CodeDom
 			}
 		}
 
-		bool IOTACodeDomFile.WriteDom(CodeObject dom, IOTACodeDomGeneratorOptions generatorOptions)
+		void IOTACodeDomFile.WriteDom(CodeCompileUnit dom, IOTACodeDomGeneratorOptions generatorOptions)
 		{
 			try
 			{
@@ -107,7 +107,7 @@ namespace Elrevia.CSharp.CodeDom
 					// Edits are collected first and applied only by Commit, so a failure before
 					// this point leaves the file as it was.
 					updater.Commit();
-					return true;
+					return;
 				}
 			}
 			catch (Exception e)

@@ -16,7 +16,7 @@ using Return = Elrevia.CSharp.Return;
 using Foreach = Elrevia.CSharp.Foreach;
 using Modifiers = Elrevia.CSharp.Modifiers;
 using Modifier = Elrevia.CSharp.Modifier;
-using SourceColumnInfo = Elrevia.CSharp.SourceColumnInfo;
+using SourceColumnInfo = Elrevia.CSharp.CodeDom.SourceColumnInfo;
 using GlobalResources = Elrevia.CSharp.GlobalResources;
 using BinaryOp = Elrevia.CSharp.BinaryOp;
 using Literal = Elrevia.CSharp.Literal;
@@ -1143,7 +1143,7 @@ namespace Elrevia.CSharp.CodeDom
                                 // .next, so an empty block under a label needs statements to be
                                 // non-null.
                                 statement.Statement = NodeConverter.DomStatementFromNode(scope, blockStatement.statements);
-                                for (Node nd = blockStatement.statements.next; nd != null; nd = nd.next)
+                                for (Statement nd = blockStatement.statements.next; nd != null; nd = nd.next)
                                     AddStatement(scope, statements, nd);
                             }
                             else

@@ -47,7 +47,7 @@ namespace Elrevia.CSharp.CodeDom
 
 	internal class SourceColumnInfoConverter : TypeConverter
 	{
-		public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
+		public override bool CanConvertTo(ITypeDescriptorContext context, System.Type destinationType)
 		{
 			return destinationType == typeof(Point);
 		}
@@ -56,7 +56,7 @@ namespace Elrevia.CSharp.CodeDom
 		/// Gives the editor point (column, line) of the method's first statement, or of where a
 		/// statement would go in an empty body.
 		/// </summary>
-		public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo info, object value, Type destinationType)
+		public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo info, object value, System.Type destinationType)
 		{
 			SourceColumnInfo columnInfo = (SourceColumnInfo) value;
 			int line = columnInfo.NodeLocation.line;
@@ -64,7 +64,7 @@ namespace Elrevia.CSharp.CodeDom
 			Node body = columnInfo.Node.body;
 			Sources.Source source = columnInfo.Source;
 			bool hasStatement = false;
-			System.Collections.IEnumerator iterator = body.GetEnumerator();
+			System.Collections.IEnumerator iterator = ((System.Collections.IEnumerable)body).GetEnumerator();
 			
 			while (iterator.MoveNext())
 			{

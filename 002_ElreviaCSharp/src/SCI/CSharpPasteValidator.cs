@@ -17,67 +17,66 @@ namespace Elrevia.CSharp.SCI
         {
 			switch (containerKind)
             {
-                case (SciElementKind.skNamespace):
+                case (SciElementKind.Namespace):
                     {
                         switch (memberKind)
                         {
-                            case (SciElementKind.skClass):
-                            case (SciElementKind.skInterface):
-                            case (SciElementKind.skStruct):
-                            case (SciElementKind.skEnum):
-                            case (SciElementKind.skDelegate):
-                            case (SciElementKind.skNamespace):
+                            case (SciElementKind.Class):
+                            case (SciElementKind.Interface):
+                            case (SciElementKind.Struct):
+                            case (SciElementKind.Enum):
+                            case (SciElementKind.Delegate):
+                            case (SciElementKind.Namespace):
                                 return true;
                         }
                     }
                     break;
                 // Classes and interfaces share one list, so an interface accepts fields,
                 // constructors and nested types just as a class does.
-                case (SciElementKind.skClass):
-                case (SciElementKind.skInterface):
+                case (SciElementKind.Class):
+                case (SciElementKind.Interface):
                     switch (memberKind)
                     {
-                        case (SciElementKind.skMethod):
-                        case (SciElementKind.skField):
-                        case (SciElementKind.skProperty):
-                        case (SciElementKind.skIndexer):
-                        case (SciElementKind.skEvent):
-                        case (SciElementKind.skClass):
-                        case (SciElementKind.skStruct):
-                        case (SciElementKind.skEnum):
-                        case (SciElementKind.skConstructor):
-                        case (SciElementKind.skConstant):
-                        case (SciElementKind.skInterface):
-                        case (SciElementKind.skDelegate):
+                        case (SciElementKind.Method):
+                        case (SciElementKind.Field):
+                        case (SciElementKind.Property):
+                        case (SciElementKind.Indexer):
+                        case (SciElementKind.Event):
+                        case (SciElementKind.Class):
+                        case (SciElementKind.Struct):
+                        case (SciElementKind.Enum):
+                        case (SciElementKind.Constructor):
+                        case (SciElementKind.Interface):
+                        case (SciElementKind.Delegate):
                             {
                                 return true;
                             }
                     }
                     break;
-                case (SciElementKind.skStruct):
+                case (SciElementKind.Struct):
                     {
                         switch (memberKind)
                         {
-                            case (SciElementKind.skMethod):
-                            case (SciElementKind.skField):
-                            case (SciElementKind.skProperty):
-                            case (SciElementKind.skIndexer):
+                            case (SciElementKind.Method):
+                            case (SciElementKind.Field):
+                            case (SciElementKind.Property):
+                            case (SciElementKind.Indexer):
                                 return true;
                         }
                     }
                     break;
-                case (SciElementKind.skEnum):
+                case (SciElementKind.Enum):
                     {
                         switch (memberKind)
                         {
-                            case (SciElementKind.skConstant):
+                            case (SciElementKind.Field):
                                 return true;
                         }
                     }
                     break;
                 // A delegate never accepts members, and any container kind not named here also
                 // falls through to false.
-                case (SciElementKind.skDelegate):
+                case (SciElementKind.Delegate):
                     {
                         return false;
                     }

@@ -423,7 +423,7 @@ namespace Elrevia.CSharp.SCI
 
 			string changedOldQualifiedName = changedElement.OldUniqueName; 
 
-			updates.Add(new SourceElementChange(SciChangeKind.Change, changedElement, changedOldQualifiedName));
+			updates.Add(new SourceElementChange(SciChangeKind.Changed, changedElement, changedOldQualifiedName));
 
 			changedElement.ChangeTimeStamp(); 
 		}
@@ -435,7 +435,7 @@ namespace Elrevia.CSharp.SCI
 
 			string deletedOldQualifiedName = deletedElement.OldUniqueName;
 
-			updates.Add(new SourceElementChange(SciChangeKind.Delete, deletedElement, deletedOldQualifiedName));
+			updates.Add(new SourceElementChange(SciChangeKind.Deleted, deletedElement, deletedOldQualifiedName));
 
 			deletedElement.ChangeTimeStamp(); 
 		}
@@ -449,7 +449,7 @@ namespace Elrevia.CSharp.SCI
 			// old name.
 			string createdOldQualifiedName = createdElement.UniqueName; 
 
-			updates.Add(new SourceElementChange(SciChangeKind.Add, createdElement, createdOldQualifiedName));
+			updates.Add(new SourceElementChange(SciChangeKind.Created, createdElement, createdOldQualifiedName));
 
 			createdElement.ChangeTimeStamp(); 
 		}
@@ -464,7 +464,7 @@ namespace Elrevia.CSharp.SCI
 			get { return project; }
 		}
 
-		SciProject SciObject.SciProject
+		internal SciProject SciProject
 		{
 			get { return project; }
 		}
@@ -482,11 +482,6 @@ namespace Elrevia.CSharp.SCI
 		string SciObject.GetText()
 		{
 			return Text;
-		}
-
-		string SciObject.Text
-		{
-			get { return ((SciObject)this).GetText(); }
 		}
 
 		public bool ReadOnly

@@ -5,10 +5,13 @@ using System.IO;
 using Elrevia.SCI;
 using Elrevia.Studio.ToolsAPI;
 
-using GlobalAssemblyCache=Elrevia.Studio.ToolsAPI.GlobalAssemblyCache;
 
 namespace Elrevia.CSharp.SCI{
 	internal class SourceClass:SourceElementContainer, SciClass{
+		/// <summary>A C# class here is declared in one part.</summary>
+		bool SciClass.IsSingleParted { get { return true; } }
+		System.Collections.Generic.List<SciClassPart> SciClass.Parts { get { throw new System.NotSupportedException("Class is single parted"); } }
+
 		private IEnumerable members;
 		private SourceInheritanceList extends;
 		private SourceInheritanceList implements;
@@ -109,11 +112,11 @@ namespace Elrevia.CSharp.SCI{
 					case Node.Kind.Class:
 						return SciElementKind.Class;
 					case Node.Kind.Struct:
-						return SciElementKind.Structure;
+						return SciElementKind.Struct;
 					case Node.Kind.Interface:
 						return SciElementKind.Interface;
 					case Node.Kind.Enum:
-						return SciElementKind.Enumerator;
+						return SciElementKind.Enum;
 					case Node.Kind.Delegate:
 						return SciElementKind.Delegate;
 					default:
@@ -406,9 +409,9 @@ namespace Elrevia.CSharp.SCI{
 			TextElement textObj=(TextElement)obj;
 			switch (textObj.Kind){
 				case SciElementKind.Class:
-				case SciElementKind.Structure:
+				case SciElementKind.Struct:
 				case SciElementKind.Interface:
-				case SciElementKind.Enumerator:
+				case SciElementKind.Enum:
 				case SciElementKind.Delegate:
 				case SciElementKind.Property:
 				case SciElementKind.Event:

@@ -3,6 +3,10 @@ using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI{
 	internal class SourceDelegate:SourceElement,SciDelegate{
+		/// <summary>A C# class here is declared in one part.</summary>
+		bool SciClass.IsSingleParted { get { return true; } }
+		System.Collections.Generic.List<SciClassPart> SciClass.Parts { get { throw new System.NotSupportedException("Class is single parted"); } }
+
 		private SourceParameterList parameterList;
 		internal SourceDelegate(SourceProject project,SciScope scope,DelegateNode node):base(project,scope,node){
 		}
@@ -34,7 +38,15 @@ namespace Elrevia.CSharp.SCI{
 			}
 		}
 
+		public bool CanSetReturnType(SciType type) {
+			return type != null && !ReadOnly && Parser.parseType(type.GetText()) != null;
+		}
+
 		public SciType ReturnType {
+			set {
+				if (CanSetReturnType(value))
+					((SciType)ReturnType).SetText(value.GetText());
+			}
 			get {
 				// Builds a new SourceType on every call, so two reads do not return the same
 				// object.

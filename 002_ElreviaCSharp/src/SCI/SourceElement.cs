@@ -16,6 +16,9 @@ namespace Elrevia.CSharp.SCI
     /// </summary>
     abstract class SourceElement : SourceObject, SciElement
     {
+		/// <summary>An element made from a source file is kept in it.</summary>
+		public bool IsPersistent { get { return true; } }
+
         internal const int ERROR_OFFSET = -1;
         internal const string QN_SEPARATOR = ".";
 

@@ -45,7 +45,7 @@ namespace Elrevia.CSharp.SCI
 				foreach(SourceElementChange change in updates)
 				{
 					// If several elements are added, only the first one is kept.
-					if (createdElement == null && change.kind == SciChangeKind.SciChange50Kind_Added)
+					if (createdElement == null && change.kind == SciChangeKind.Created)
 						createdElement = change.element as SciElement;
 				}
 				disableGettingCreatedElement();

@@ -27,6 +27,7 @@ namespace Elrevia.CSharp.SCI {
 		public IEnumerable NewMembers(string text, SciClass context) { return null; }
 		public SciParameter NewParameter(string text) { return null; }
 		public SciClass NewClass(string text) { return null; }
+		public SciType NewType(string text) { return null; }
 		public SciAccessor NewAccessor(string text) { return null; }
 		public SciComment NewComment(string text) { return null; }
 	}

@@ -167,13 +167,13 @@ namespace Elrevia.CSharp.SCI
 						"public class ", 
 						DEFAULT_CLASS, 
 						" {\n}");
-				case SciElementKind.Structure:		
+				case SciElementKind.Struct:		
 					return new TextClass("csharp", kind,				
 						"public struct ", DEFAULT_STRUCT, " {\n}");
 				case SciElementKind.Interface:		
 					return new TextClass("csharp", kind,				
 						"public interface ", DEFAULT_INTERFACE, " {\n}");
-				case SciElementKind.Enumeration:	
+				case SciElementKind.Enum:	
 					return new TextClass("csharp", kind,				
 						"public enum ", DEFAULT_ENUM, " {\n}");
 				case SciElementKind.Delegate:	
@@ -189,6 +189,21 @@ namespace Elrevia.CSharp.SCI
 		}
 
 		public SciDirective NewDirective(SciDirectiveKind kind)
+		{
+			return null;
+		}
+
+		public SciTransferable NewTransferable()
+		{
+			return null;
+		}
+
+		public SciType NewType(SciElement referencedElement)
+		{
+			return null;
+		}
+
+		public SciInterfaceMemberSpecifier NewInterfaceMemberSpecifier(SciMember member)
 		{
 			return null;
 		}

@@ -81,7 +81,7 @@ namespace Elrevia.CSharp.SCI
 		
 		/************** SciDeclatrataion implemenation **************/		
 		internal override SciElementKind Kind {
-			get { return SciElementKind.InheritanceRelationship; }
+			get { return SciElementKind.Inheritance; }
 		}
 
 		internal override string UniqueName {

@@ -77,13 +77,13 @@ namespace Elrevia.CSharp.SCI
 					if (p.accessors.get != null)
 						children.Add(new SourceAccessor(project, scope, p.accessors.get, this,
 														Node.kind == CSharpNode.Kind.Event
-														? SciElementKind.AddAccessor
-														: SciElementKind.PropertyGetter));
+														? SciElementKind.Event_Add
+														: SciElementKind.Property_Get));
 					if (p.accessors.set != null)
 						children.Add(new SourceAccessor(project, scope, p.accessors.set, this,
 														Node.kind == CSharpNode.Kind.Event
-														? SciElementKind.RemoveAccessor
-														: SciElementKind.PropertySetter));
+														? SciElementKind.Event_Remove
+														: SciElementKind.Property_Set));
 				}
 			}
 
@@ -168,7 +168,7 @@ namespace Elrevia.CSharp.SCI
 		internal override SciElementKind Kind
 		{get
 		{
-			return SciElementKind.Variable;
+			return SciElementKind.LocalVariable;
 		}}
 
 		public SciType Type
@@ -231,6 +231,46 @@ namespace Elrevia.CSharp.SCI
 			if (!CanSetText(text)) return;
 			// change the node
 			ReplaceNode(Node, text);
+		}
+
+		/// <summary>What the type's node is: an array (the parser's Index node), a pointer, void, a predefined type or a name.</summary>
+		SciTypeKind SciType.Kind
+		{
+			get
+			{
+				CSharpNode n = Node;
+				if (n == null) return SciTypeKind.Unknown;
+				if (n.kind == CSharpNode.Kind.Index) return SciTypeKind.Array;
+				if (n.kind == CSharpNode.Kind.Deref) return SciTypeKind.Pointer;
+				string text = Text;
+				if (text == "void") return SciTypeKind.Void;
+				if (SourceProject.LanguageHelper.IsPrimitiveType(text)) return SciTypeKind.Primitive;
+				return SciTypeKind.Normal;
+			}
+		}
+
+		/// <summary>An array's or pointer's element type.</summary>
+		SciType SciType.BaseType
+		{
+			get
+			{
+				CSharpNode n = Node;
+				if (n != null && (n.kind == CSharpNode.Kind.Index || n.kind == CSharpNode.Kind.Deref) && n is BinaryOp)
+					return new SourceType(project, scope, ((BinaryOp)n).left, this);
+				return null;
+			}
+		}
+
+		/// <summary>An array's rank, counted in its last brackets; 0 for another type.</summary>
+		int SciType.ArrayRank
+		{
+			get
+			{
+				if (((SciType)this).Kind != SciTypeKind.Array) return 0;
+				string text = Text;
+				int open = text.LastIndexOf('[');
+				return open < 0 ? 1 : text.Substring(open).Split(',').Length;
+			}
 		}
 
 		String SciType.CanonicalText
@@ -379,7 +419,7 @@ namespace Elrevia.CSharp.SCI
 				case CSharpNode.Kind.Type:
 					return CSharpTypes.GetTypeName(((TypeRef) node).type);
 			}
-			System.Type type = CSharpResolver.FindTypeNoErrors(GlobalList.Current.scope, node);
+			Type type = CSharpResolver.FindTypeNoErrors(GlobalList.Current.scope, node);
 			if (type != null)
 			{
 				return CSharpTypes.GetTypeName(type);

@@ -49,7 +49,7 @@ namespace Elrevia.CSharp.SCI
 					OldUniqueName = this.UniqueName;
 				base.Name = value;
 				if(this.Kind == SciElementKind.Destructor)
-					newName = DESTRUCTOR_NAME_PREFIX + Identifiers.RemoveVerbatimSign(value);
+					newName = DESTRUCTOR_NAME_PREFIX + CSharp.Identifiers.RemoveVerbatimSign(value);
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace Elrevia.CSharp.SCI
 		private string getSignaturePostfix()
 		{
 			string postfix = "";
-			if(Kind == SciElementKind.Constructor && SciProperties[SciProperty.IsStatic]) {
+			if(Kind == SciElementKind.Constructor && ((SciElement)this).SciProperties[SciProperty.Static]) {
 				//static constructor gets a postfix added to the
 				//signature to avoid duplicate hashkeys
 				postfix = "static"; 

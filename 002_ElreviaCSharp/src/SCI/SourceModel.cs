@@ -111,10 +111,10 @@ namespace Elrevia.CSharp.SCI {
         ArrayList deltas = new ArrayList();
         foreach (SourceElementChange change in changes) {
           switch (change.kind) {
-          case SciChangeKind.Added:
+          case SciChangeKind.Created:
             changedProj[change.element] = change.element;
             break;
-          case SciChangeKind.Removed:
+          case SciChangeKind.Deleted:
           case SciChangeKind.Changed:
             break;
           default:
@@ -240,7 +240,7 @@ namespace Elrevia.CSharp.SCI {
    *  SCI model for a compiler model namespace node
    */
 
-  class SourceNamespace : SourceElementContainer, SciNamespace {
+  class SourceNamespace : SourceElementContainer, SciNamespace, SciScope {
 
     internal IEnumerable children;
     private Space space;
@@ -336,7 +336,7 @@ namespace Elrevia.CSharp.SCI {
     // SourceElement overrides
 
     internal override string UniqueName { get { return space == null ? null : space.name; } }
-    internal override SciElementKind Kind { get { return (SciElementKind) Elrevia.Studio.Languages.Refactoring.RenameKind.RK_NAMESPACE; } }
+    internal override SciElementKind Kind { get { return SciElementKind.Namespace; } }
 
     protected virtual string PreprocessTextForPaste(string text) {
       // The pasted text is wrapped in a namespace declaration using the qualified name, for
@@ -491,7 +491,7 @@ namespace Elrevia.CSharp.SCI {
         SourceNamespace newChild = AddArrivalNamespace(element.Name);
         return newChild;
       }
-      string text = PreprocessTextForPaste(element.Text);
+      string text = PreprocessTextForPaste(((SciObject)element).GetText());
       // Capture of the created element must be enabled before the text is inserted, so the element
       // produced by the paste or new file can be returned afterwards.
       enableGettingCreatedElement();

@@ -281,7 +281,7 @@ namespace Elrevia.CSharp.SCI {
 					// and an unresolved left type gives null.
 					if (refNode.startLoc > op.left.endLoc) {
 						CSharpResolver.Resolve(op.left, scope, null/*expected type*/);
-						if (op.left.type != null && op.left.type.kind != Type.Kind.Unresolved) {
+						if (op.left.type != null && op.left.type.kind != Type.Kind.Error) {
 							scope = op.left.type.scope;
 							res = ReferencedSymbol(refNode, op.right, scope);
 						}
@@ -511,13 +511,25 @@ namespace Elrevia.CSharp.SCI {
 		#region SCI interface
 		
         string SciProject.Name { get { return Name; } }
-		SciProjectKind SciProject.Kind { get { return SciProjectKind.CSharpProject; } }
+		SciProjectKind SciProject.Kind { get { return SciProjectKind.Project; } }
 		
 		public SciClass FindClass(string qualifiedName) {
 			if (qualifiedName == null) {
 				return null;
 			}
 			return Find(qualifiedName) as SciClass;
+		}
+
+		SciClass SciProject.FindClass(string qualifiedName, bool findInDependencies) {
+			return FindClass(qualifiedName);
+		}
+
+		SciElement SciProject.FindElement(string qualifiedName) {
+			return qualifiedName == null ? null : Find(qualifiedName) as SciElement;
+		}
+
+		/// <summary>The model's policy is not used by the C# model.</summary>
+		void SciProject.SetSciPolicy(SciPolicy policy) {
 		}
 
 		SciMember SciProject.FindMember(string qualifiedName) {

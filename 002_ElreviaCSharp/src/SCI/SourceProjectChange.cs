@@ -72,17 +72,17 @@ namespace Elrevia.CSharp.SCI
 
 		IEnumerable SciDelta.Added(SciDeltaObjectKind kind)
 		{
-			return new ChangeFilterEnumerable(delta, SciChangeKind.Add, kind);
+			return new ChangeFilterEnumerable(delta, SciChangeKind.Created, kind);
 		}
 
 		IEnumerable SciDelta.Deleted(SciDeltaObjectKind kind)
 		{
-			return new ChangeFilterEnumerable(delta, SciChangeKind.Delete, kind);
+			return new ChangeFilterEnumerable(delta, SciChangeKind.Deleted, kind);
 		}
 
 		IEnumerable SciDelta.Changed(SciDeltaObjectKind kind)
 		{
-			return new ChangeFilterEnumerable(delta, SciChangeKind.Change, kind);
+			return new ChangeFilterEnumerable(delta, SciChangeKind.Changed, kind);
 		}
 
 		string SciDelta.GetOldQualifiedName(SciElement element)
@@ -125,9 +125,9 @@ namespace Elrevia.CSharp.SCI
 				{
 					switch (objectKind)
 					{
-					case SciDeltaObjectKind.AllObjects:
+					case SciDeltaObjectKind.Any:
 						return true;
-					case SciDeltaObjectKind.Types:
+					case SciDeltaObjectKind.Classes:
 						// Types matches only SourceClass instances, so a type modelled by another
 						// class is not reported here.
 						return change.element is SourceClass;
@@ -135,7 +135,7 @@ namespace Elrevia.CSharp.SCI
 						return change.element is SourceNamespace;
 					case SciDeltaObjectKind.Members:
 						return change.element is SciMember;
-					case SciDeltaObjectKind.InheritanceLists:
+					case SciDeltaObjectKind.Inheritances:
 						return change.element is SciInheritanceList;
 					}
 				}

@@ -72,7 +72,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.New:      return hasModifier(Modifiers.New);
 				case SciProperty.Public:   return hasVisibility(Modifiers.Public);
 				case SciProperty.Protected: return hasVisibility(Modifiers.Protected);
-				case SciProperty.ProtectedInternal: return hasVisibility(
+				case SciProperty.Protected_Internal: return hasVisibility(
 											Modifiers.Protected | Modifiers.Internal);
 				case SciProperty.Internal: return hasVisibility(Modifiers.Internal);
 				case SciProperty.Private:  return hasVisibility(Modifiers.Private);
@@ -82,7 +82,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.Virtual:  return hasModifier(Modifiers.Virtual);
 				case SciProperty.Override: return hasModifier(Modifiers.Override);
 				case SciProperty.Extern:   return hasModifier(Modifiers.Extern);
-				case SciProperty.Readonly: return hasModifier(Modifiers.Readonly);
+				case SciProperty.ReadOnly: return hasModifier(Modifiers.Readonly);
 				case SciProperty.Volatile: return hasModifier(Modifiers.Volatile);
 				case SciProperty.Const:    return isConstant();
 				case SciProperty.Operator: return isOperator();
@@ -117,7 +117,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.Protected:
 					update(Modifiers.Public | Modifiers.Internal | Modifiers.Private, Modifiers.Protected);
 					break;
-				case SciProperty.ProtectedInternal:
+				case SciProperty.Protected_Internal:
 					// Protected internal keeps both flags, so only public and private are removed.
 					update(Modifiers.Public | Modifiers.Private, Modifiers.Protected | Modifiers.Internal);
 					break;
@@ -142,7 +142,7 @@ namespace Elrevia.CSharp.SCI
 			switch (property) {
 			case SciProperty.Public:
 			case SciProperty.Protected: 
-			case SciProperty.ProtectedInternal:
+			case SciProperty.Protected_Internal:
 			case SciProperty.Internal: 
 			case SciProperty.Private:
 				// A visibility can only be switched on; it is cleared by choosing another one, so
@@ -196,7 +196,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.Virtual:  add(Modifiers.Virtual);  break;
 				case SciProperty.Override: add(Modifiers.Override); break;
 				case SciProperty.Extern:   add(Modifiers.Extern);   break;
-				case SciProperty.Readonly: add(Modifiers.Readonly); break;
+				case SciProperty.ReadOnly: add(Modifiers.Readonly); break;
 				case SciProperty.Volatile: add(Modifiers.Volatile); break;
 				case SciProperty.Const:    break;
 				default: break;
@@ -212,7 +212,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.Virtual:  remove(Modifiers.Virtual);  break;
 				case SciProperty.Override: remove(Modifiers.Override); break;
 				case SciProperty.Extern:   remove(Modifiers.Extern);   break;
-				case SciProperty.Readonly: remove(Modifiers.Readonly); break;
+				case SciProperty.ReadOnly: remove(Modifiers.Readonly); break;
 				case SciProperty.Volatile: remove(Modifiers.Volatile); break;
 				case SciProperty.Const:    break;
 				default: break;
@@ -464,7 +464,7 @@ namespace Elrevia.CSharp.SCI
 			switch (property) {
 			case SciProperty.Private:
 			case SciProperty.Protected:
-			case SciProperty.ProtectedInternal:
+			case SciProperty.Protected_Internal:
 				// Private, protected and protected internal are offered only for elements inside a
 				// class.
 				return getContainingClass() == null; // only in class
@@ -517,7 +517,7 @@ namespace Elrevia.CSharp.SCI
 				switch (property) {
 				case SciProperty.Public:
 				case SciProperty.Protected:
-				case SciProperty.ProtectedInternal:
+				case SciProperty.Protected_Internal:
 				case SciProperty.Internal: 
 				case SciProperty.Private: 
 				case SciProperty.New: 
@@ -553,13 +553,13 @@ namespace Elrevia.CSharp.SCI
 				switch (property) {
 				case SciProperty.Public:
 				case SciProperty.Protected:
-				case SciProperty.ProtectedInternal:
+				case SciProperty.Protected_Internal:
 				case SciProperty.Internal: 
 				case SciProperty.Private: 
 				case SciProperty.New: 
 					return true;
 				case SciProperty.Static: 
-				case SciProperty.Readonly: 
+				case SciProperty.ReadOnly: 
 				case SciProperty.Volatile: 
 				case SciProperty.Unsafe: 
 					return isField();
@@ -595,7 +595,7 @@ namespace Elrevia.CSharp.SCI
 				case SciProperty.Static: 
 					return isMethod() || isOperator();
 				case SciProperty.Protected:
-				case SciProperty.ProtectedInternal:
+				case SciProperty.Protected_Internal:
 				case SciProperty.Internal: 
 				case SciProperty.Private: 
 					// Access changes other than public are allowed only on methods and
@@ -656,7 +656,7 @@ namespace Elrevia.CSharp.SCI
 				switch (property) {
 				case SciProperty.Public:
 				case SciProperty.Protected:
-				case SciProperty.ProtectedInternal:
+				case SciProperty.Protected_Internal:
 				case SciProperty.Internal: 
 				case SciProperty.Private: 
 				case SciProperty.New: 

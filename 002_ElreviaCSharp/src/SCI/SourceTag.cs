@@ -160,7 +160,7 @@ namespace Elrevia.CSharp.SCI
 			return this.file.Text.Substring(sci.StartOffset, sci.EndOffset - sci.StartOffset);
 		}
 
-		string SciObject.Text
+		internal string Text
 		{
 			get
 			{
@@ -177,7 +177,7 @@ namespace Elrevia.CSharp.SCI
 		
 		SciProject SciObject.Project { get { return this.file.Project; } }
 		
-		SciProject SciObject.SciProject { get { return this.file.Project; } }
+		internal SciProject SciProject { get { return this.file.Project; } }
 
 		bool SciObject.ReadOnly { get { return false; } }
 
@@ -195,6 +195,15 @@ namespace Elrevia.CSharp.SCI
 		////////////////////////////////////////////////////
 		////// SciTag implementation
 		
+		/// <summary>A tag's whole text; it changes through its name and value.</summary>
+		string SciTag.FullText
+		{
+			get { return ((SciObject) this).GetText(); }
+			set { throw new NotSupportedException("set the tag's name and value"); }
+		}
+
+		bool SciTag.CanSetFullText(string value) { return false; }
+
 		string SciTag.Name
 		{
 			get

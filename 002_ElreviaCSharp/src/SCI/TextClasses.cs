@@ -98,7 +98,7 @@ namespace Elrevia.CSharp.SCI
 				{
 					return null;
 				}
-				return container.ContainingFile;
+				return ((SciObject)container).ContainingFile;
 			}
 		}
 
@@ -193,6 +193,9 @@ namespace Elrevia.CSharp.SCI
 	 */
 	internal class TextElement : TextObject, SciElement
 	{
+		/// <summary>An element made from text alone is in no file until it is pasted.</summary>
+		public bool IsPersistent { get { return false; } }
+
 
 		// instance variables - these store the data
 		private SciElementKind kind;
@@ -395,6 +398,10 @@ namespace Elrevia.CSharp.SCI
 	 */
 	internal class TextClass : TextElement, SciClass
 	{
+		/// <summary>A C# class here is declared in one part.</summary>
+		bool SciClass.IsSingleParted { get { return true; } }
+		System.Collections.Generic.List<SciClassPart> SciClass.Parts { get { throw new System.NotSupportedException("Class is single parted"); } }
+
 	
 		// TextClass:
 		
@@ -482,7 +489,7 @@ namespace Elrevia.CSharp.SCI
 			{
 				// ContainingScope is null for text objects, so these searches find nothing and
 				// return null.
-				for (SciScope current = ContainingScope; current != null; current = current.ContainingScope)
+				for (SciScope current = ContainingScope; current != null; current = ((SciObject)current).ContainingScope)
 				{
 					if (current is SciNamespace)
 					{
@@ -497,7 +504,7 @@ namespace Elrevia.CSharp.SCI
 		{
 			get
 			{
-				for (SciScope current = ContainingScope; current != null; current = current.ContainingScope)
+				for (SciScope current = ContainingScope; current != null; current = ((SciObject)current).ContainingScope)
 				{
 					if (current is SciClass)
 					{

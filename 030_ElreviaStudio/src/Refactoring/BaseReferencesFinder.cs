@@ -6,6 +6,9 @@ using Elrevia.Studio;
 
 namespace Elrevia.Studio.Refactoring
 {
+	/// <summary>A reference a finder found: its line's text, file, line and column, and the part to show bold.</summary>
+	public delegate void ReferenceFoundEvent(string lineText, string filename, int line, int col, int boldStart, int boldEnd);
+
 	/// <summary>
 	/// Collects the references found for one symbol and shows them grouped by file under one root
 	/// node. The search runs on a worker thread, and every UI call goes through the invoker control

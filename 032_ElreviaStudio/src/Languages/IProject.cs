@@ -24,5 +24,6 @@ namespace Elrevia.Studio.Languages
     IOTACodeDomFile GetDomFile(string filename);
     IOTACodeDomFile GetDomFile(IOTAModule module);
     IComments GetFileComments();
+    Elrevia.SCI.SciProject GetSciProject();
   }
 }

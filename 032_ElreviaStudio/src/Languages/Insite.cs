@@ -103,7 +103,10 @@ namespace Elrevia.Studio.Languages
     /// Sort selects no layer and only orders the result, so Sort alone searches as All does.
     /// </summary>
     Sort = 0x10,
-    Assembly = 0x80
+    Assembly = 0x80,
+    /// <summary>Names the C# language service (002) uses for the same flags; BestMatch asks for the best match only.</summary>
+    None = All, TypesOnly = Types, NamespacesOnly = Namespaces, AttributeDescendants = Attributes,
+    OrderByName = Sort, BestMatch = 0x20
   }
 
   /// <summary>

@@ -1,0 +1,63 @@
+using System;
+using System.ComponentModel.Design;
+using System.Reflection;
+using System.Windows.Forms;
+using Elrevia.Studio.ToolsAPI;
+
+namespace Elrevia.Studio.Refactoring
+{
+	/// <summary>
+	/// The import refactoring of a .NET language: lists the public types of the project's
+	/// assemblies in the import dialog, the name under the cursor preselected, and hands the type
+	/// chosen and its namespace to the language, which adds what uses it.
+	/// </summary>
+	public abstract class DotNetImportRefactoring
+	{
+		protected abstract string[] GetAssemblies();
+		protected abstract ITypeResolutionService GetTypeResService();
+		protected abstract void DoImport(string typeName, string fullName);
+
+		public virtual string Caption
+		{
+			get { return "Import Namespace"; }
+		}
+
+		public virtual string GetKind()
+		{
+			return RefactoringKinds.ImportNamespaceKind;
+		}
+
+		protected virtual string DoGetDefaultTypeName()
+		{
+			return "";
+		}
+
+		/// <summary>Opens the import dialog and imports the type chosen.</summary>
+		public virtual void Invoke()
+		{
+			using (ImportForm form = new ImportForm(DoGetDefaultTypeName()))
+			{
+				form.SetCaption(Caption);
+				form.BeginUpdate();
+				foreach (string path in GetAssemblies())
+				{
+					try
+					{
+						foreach (Type t in Assembly.LoadFrom(path).GetExportedTypes())
+							form.AddItem(new BaseImportStruct(t.Name, t.Namespace));
+					}
+					catch (Exception)
+					{
+						// an assembly that can't be read adds no types
+					}
+				}
+				form.EndUpdate();
+				if (form.ShowDialog() == DialogResult.OK && form.get_ImportInfo() != null)
+				{
+					BaseImportStruct chosen = form.get_ImportInfo();
+					DoImport(chosen.TypeName, chosen.UnitName == null ? chosen.TypeName : chosen.UnitName + "." + chosen.TypeName);
+				}
+			}
+		}
+	}
+}
