@@ -121,8 +121,9 @@ namespace Elrevia.CSharp
 							else
 							{
 								// Editors that are not C# are released at once so the COM
-								// reference is not held for the module's lifetime.
-								Marshal.ReleaseComObject(editor);
+								// reference is not held for the module's lifetime (a managed
+								// editor has none).
+								if (Marshal.IsComObject(editor)) Marshal.ReleaseComObject(editor);
 							}
 						}
 					}

@@ -10,11 +10,12 @@ internal partial class Parser {
 
     /// <summary>
     /// The follow and anchor sets the generated productions name by number were tables of the
-    /// parser generator, which are not in the tree: no token is known to be in one, so a syntax
-    /// error skips to the end of the text and the nodes parsed before it are kept.
+    /// parser generator, which are not in the tree: only the end of the text, which ends every
+    /// construct, is known to be in each, so a syntax error skips to the end of the text and the
+    /// nodes parsed before it are kept.
     /// </summary>
     private static bool token_in_set(int set, char tok) {
-        return false;
+        return tok == Tokens.EOF;
     }
 
     // if ( expression ) embedded-statement [else embedded-statement]

@@ -37,10 +37,11 @@ internal static void ResolveType(Scope scope, Node node, ITypeResolvable target,
 }
 
 /// <summary>
-/// A null System.Type is ignored, so the target never receives a type.
+/// A null System.Type is ignored, so the target never receives a type; so is a generic
+/// instantiation or parameter, which has no full name (the model is of C# without generics).
 /// </summary>
 internal static void ResolveType(System.Type type, ITypeResolvable target, Constraint constraint) {
-    if (type != null)
+    if (type != null && type.FullName != null)
 	    ResolveType(GlobalList.Current.scope, Node.NodesOf(type.FullName), target, constraint);
 }
 

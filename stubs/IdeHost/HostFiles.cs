@@ -16,7 +16,24 @@ namespace IdeHost
     /// </summary>
     public class VirtualFiles : IOTAVirtualFileService
     {
-        public IOTAVirtualFile OpenFile(string filename) { throw new NotSupportedException(); }
+        public IOTAVirtualFile OpenFile(string filename) { return File.Exists(filename) ? new VirtualFile(this, filename) : null; }
+
+        /// <summary>A file on disk opened through the service: read and written as the service does.</summary>
+        class VirtualFile : IOTAVirtualFile
+        {
+            private VirtualFiles files;
+            private string filename;
+
+            public VirtualFile(VirtualFiles files, string filename)
+            {
+                this.files = files;
+                this.filename = filename;
+            }
+
+            public IOTAFileReader GetReader(int offset) { return files.GetReader(filename, offset); }
+            public IOTAFileWriter GetWriter() { return files.GetWriter(filename); }
+            public void Close() { }
+        }
 
         public IOTAFileReader GetReader(string filename, int offset)
         {
@@ -115,8 +132,10 @@ namespace IdeHost
         public bool ModifiedState { get { return false; } set { } }
         public IOTAProjectOptionsConfigurations Configurations { get { return null; } }
         public void EditOptions() { throw new NotSupportedException(); }
-        public object GetOptionValue(string ValueName) { throw new NotSupportedException(); }
-        public void SetOptionValue(string ValueName, object Value) { throw new NotSupportedException(); }
+        /// <summary>The project's options (e.g. C#'s "Defines"), none set until a caller sets one.</summary>
+        private Hashtable options = new Hashtable();
+        public object GetOptionValue(string ValueName) { return options[ValueName]; }
+        public void SetOptionValue(string ValueName, object Value) { options[ValueName] = Value; }
         public IOTAOptionNames OptionNames { get { throw new NotSupportedException(); } }
         public IOTAProjectBuilder ProjectBuilder { get { throw new NotSupportedException(); } }
         public Guid ProjectGUID { get { throw new NotSupportedException(); } }

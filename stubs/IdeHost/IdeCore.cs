@@ -64,6 +64,7 @@ namespace IdeHost
         /// </summary>
         public static readonly Action[] PackageEntries = new Action[] {
             Elrevia.Vcl.Design.Units.Refactoring.IDERegister,
+            Elrevia.CSharp.Intialize.IDERegister,
             Elrevia.SCI.Initializer.IDERegister,
             Elrevia.Studio.CPP.Intialize.IDERegister,
         };

@@ -43,7 +43,9 @@ namespace IdeHost
         {
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
             IOTAProject project = (IOTAProject)modules.CreateModule(new HostProject(folder, personality));
-            new FolderRefactoringManager(project);
+            // a C# project's refactoring manager is its language project's (002's CSharpProject)
+            if (personality != OTAIDEPersonalities.sCSharpPersonality)
+                new FolderRefactoringManager(project);
             FileProjectGroup group = new FileProjectGroup(Path.GetFullPath(folder) + ".groupproj");
             group.Add(project);
             new ProjectGroupRefactoringManager(group);

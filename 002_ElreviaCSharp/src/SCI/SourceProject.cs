@@ -6,7 +6,7 @@ namespace Elrevia.CSharp.SCI {
 	using Elrevia.SCI;
 	using Elrevia.CSharp.SCI.RefsUpdaters;
 
-	internal class SourceProject : SourceObject, SciProject {
+	internal class SourceProject : SourceObject, SciProject, Elrevia.SCI.Impl.SciProjectExt {
 		/// <summary>
 		/// One helper instance is shared by every project.
 		/// </summary>
@@ -19,6 +19,21 @@ namespace Elrevia.CSharp.SCI {
 		SourceNamespace root;
 		
 		IRefUpdater refsUpdater = null;
+
+		/// <summary>The platform project the model core made this project for (none when the IDE's model made it).</summary>
+		public VFS.PlatformProject PlatformProject { get; internal set; }
+
+		/// <summary>Changes reach the model core's listeners through SourceModel's Changed event, so none is gathered here.</summary>
+		SciProjectChange Elrevia.SCI.Impl.SciProjectExt.RealeseProjectChange() {
+			return null;
+		}
+
+		void Elrevia.SCI.Impl.SciProjectExt.SynchronizeSource() {
+			Synchronize();
+		}
+
+		void Elrevia.SCI.Impl.SciProjectExt.OnDelete() {
+		}
 
 		internal SourceProject(CSharpProject project) : base(null, null, null) {
 			langProject = project;
@@ -502,6 +517,7 @@ namespace Elrevia.CSharp.SCI {
 		/// An empty name means the root namespace. qualifiedName must be non-null here.
 		/// </summary>
 		internal SciElement Find(string qualifiedName) {
+			EnsureNamespaces();
 			if (qualifiedName.Length == 0) {
 				return root;
 			}

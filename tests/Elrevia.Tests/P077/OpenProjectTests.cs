@@ -11,6 +11,7 @@ namespace Elrevia.Tests.P077
     // As the sci-list job: the core announces an opened project, 035's VFS makes its platform
     // project of the source files and hands it to the model;
     // an assembly's library project is listed through SciModelAccess.
+    [Collection("SciModel")]
     public class OpenProjectTests : VFS.VFSProjectsListener
     {
         readonly List<VFS.PlatformProject> added = new List<VFS.PlatformProject>();

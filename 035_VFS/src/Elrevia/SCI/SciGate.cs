@@ -34,7 +34,7 @@ namespace Elrevia.SCI
 
 			// Register the C# project type.
 #if CSHARP_PLUGIN_002
-			CSharp.Init();
+			Elrevia.SCI.Impl.CSharp.CSharp.Init();
 #endif
 
 			// Register the Delphi and MSIL project types.

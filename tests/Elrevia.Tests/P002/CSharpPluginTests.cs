@@ -1,0 +1,67 @@
+using System.IO;
+using System.Linq;
+using Elrevia.SCI;
+using Elrevia.Studio.ToolsAPI;
+using Xunit;
+
+namespace Elrevia.Tests.P002
+{
+    // As the sci-list job: a folder of C# files opened as a project reaches the model core, whose
+    // C# plug-in (SciGate's CSharp.Init) gives it the C# language service's project; its
+    // classes and members are listed through SciModelAccess.
+    [Collection("SciModel")]
+    public class CSharpPluginTests
+    {
+        static SciProject Open(string name, string source)
+        {
+            IdeHost.IdeCore.Start();
+            Elrevia.SCI.Initializer.IDERegister();
+            string folder = Path.Combine(Path.GetTempPath(), name);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), source);
+            IOTAProject project = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(project.FileName, OTAFileNotification.ofnFileOpened);
+            return SciModelAccess.Model.Projects().Cast<SciProject>().Last(p => p.Name == name);
+        }
+
+        [Fact]
+        public void AFolderOfCSharpFilesListsItsClassesAndMembers()
+        {
+            SciProject project = Open("P002Shapes",
+                "namespace Demo { public abstract class Shape { public abstract double Area(); }\n" +
+                "  public class Circle : Shape, System.IComparable {\n" +
+                "    double radius; public Circle(double r) { radius = r; }\n" +
+                "    public override double Area() { for (int i = 0; i < 1; i++) { } return 3.14 * radius * radius; }\n" +
+                "    public int CompareTo(object o) { switch (1) { case 0: default: break; } return 0; }\n" +
+                "    public string Name { get { return \"circle\"; } } } }");
+            Assert.Equal(SciLanguage.CSharp, project.Language);
+            SciClass circle = project.FindClass("Demo.Circle");
+            Assert.Equal(SciElementKind.Class, circle.Kind);
+            Assert.Equal(new[] { "Shape", "System.IComparable" }, circle.Inheritances.Cast<SciInheritance>().Select(i => i.ReferenceText));
+            Assert.Equal(new[] { "radius", "Circle(double)", "Area()", "CompareTo(object)", "Name" },
+                circle.Members.Cast<SciMember>().Select(m => m.Signature));
+            Assert.Equal("double", ((SciFunction)circle.Members.Cast<SciMember>().ElementAt(2)).ReturnType.ReferenceText);
+        }
+
+        [Fact]
+        public void TheScannerKeepsOnlyTheActivePreprocessorSection()
+        {
+            SciProject project = Open("P002Defines",
+                "#define FAST\nnamespace P {\n#if FAST && !SLOW\n class Quick { int @class; }\n#else\n class Slow { }\n#endif\n" +
+                "/* class Commented { } */ // class Line { }\n}");
+            Assert.NotNull(project.FindClass("P.Quick"));
+            Assert.Null(project.FindClass("P.Slow"));
+            Assert.Null(project.FindClass("P.Commented"));
+            Assert.Equal("class", project.FindClass("P.Quick").Members.Cast<SciMember>().Single().Name);
+        }
+
+        [Fact]
+        public void ASyntaxErrorKeepsWhatWasParsedBeforeIt()
+        {
+            SciProject project = Open("P002Broken", "namespace P { class Good { void Run() { } }\n class Broken { void M( { } }\n class After { } }");
+            Assert.NotNull(project.FindClass("P.Good"));
+            Assert.NotNull(project.FindClass("P.Broken"));
+            Assert.Null(project.FindClass("P.After"));
+        }
+    }
+}
