@@ -44,6 +44,17 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void RenamingAClassRewritesItsDeclarationAndConstructor()
+        {
+            SciProject project = Open("P002Rename", "namespace Demo { public class Circle { public Circle() { } } }");
+            SciElement circle = project.FindClass("Demo.Circle");
+            Assert.True(circle.CanSetName("Ring"));
+            circle.Name = "Ring";
+            Assert.Equal("namespace Demo { public class Ring { public Ring() { } } }",
+                File.ReadAllText(Path.Combine(Path.GetTempPath(), "P002Rename", "Code.cs")));
+        }
+
+        [Fact]
         public void TheScannerKeepsOnlyTheActivePreprocessorSection()
         {
             SciProject project = Open("P002Defines",
