@@ -107,7 +107,11 @@ namespace Elrevia.SCI
     CONST = 11, OVERRIDE = 12, NEW = 13, READONLY = 14, VOLATILE = 17, UNSAFE = 18, EXTERN = 22,
     AccessModifierPublic = 0, AccessModifierPrivate = 1, AccessModifierProtected = 2, AccessModifierInternal = 3,
     ProtectedInternal = 4, PackageLocal = 55,
-    OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45
+    OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45,
+    /// <summary>
+    /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).
+    /// </summary>
+    VarLabel = 59, Value = 60
 
 	};
 	

@@ -6,7 +6,7 @@ namespace Elrevia.CSharp.SCI {
 	using Elrevia.SCI;
 	using Elrevia.CSharp.SCI.RefsUpdaters;
 
-	internal class SourceProject : SourceObject, SciProject {
+	internal class SourceProject : SourceObject, SciProject, Elrevia.SCI.Impl.SciProjectExt {
 		/// <summary>
 		/// One helper instance is shared by every project.
 		/// </summary>
@@ -19,6 +19,21 @@ namespace Elrevia.CSharp.SCI {
 		SourceNamespace root;
 		
 		IRefUpdater refsUpdater = null;
+
+		/// <summary>The platform project the model core made this project for (none when the IDE's model made it).</summary>
+		public VFS.PlatformProject PlatformProject { get; internal set; }
+
+		/// <summary>Changes reach the model core's listeners through SourceModel's Changed event, so none is gathered here.</summary>
+		SciProjectChange Elrevia.SCI.Impl.SciProjectExt.RealeseProjectChange() {
+			return null;
+		}
+
+		void Elrevia.SCI.Impl.SciProjectExt.SynchronizeSource() {
+			Synchronize();
+		}
+
+		void Elrevia.SCI.Impl.SciProjectExt.OnDelete() {
+		}
 
 		internal SourceProject(CSharpProject project) : base(null, null, null) {
 			langProject = project;
@@ -281,7 +296,7 @@ namespace Elrevia.CSharp.SCI {
 					// and an unresolved left type gives null.
 					if (refNode.startLoc > op.left.endLoc) {
 						CSharpResolver.Resolve(op.left, scope, null/*expected type*/);
-						if (op.left.type != null && op.left.type.kind != Type.Kind.Unresolved) {
+						if (op.left.type != null && op.left.type.kind != Type.Kind.Error) {
 							scope = op.left.type.scope;
 							res = ReferencedSymbol(refNode, op.right, scope);
 						}
@@ -502,6 +517,7 @@ namespace Elrevia.CSharp.SCI {
 		/// An empty name means the root namespace. qualifiedName must be non-null here.
 		/// </summary>
 		internal SciElement Find(string qualifiedName) {
+			EnsureNamespaces();
 			if (qualifiedName.Length == 0) {
 				return root;
 			}
@@ -511,13 +527,25 @@ namespace Elrevia.CSharp.SCI {
 		#region SCI interface
 		
         string SciProject.Name { get { return Name; } }
-		SciProjectKind SciProject.Kind { get { return SciProjectKind.CSharpProject; } }
+		SciProjectKind SciProject.Kind { get { return SciProjectKind.Project; } }
 		
 		public SciClass FindClass(string qualifiedName) {
 			if (qualifiedName == null) {
 				return null;
 			}
 			return Find(qualifiedName) as SciClass;
+		}
+
+		SciClass SciProject.FindClass(string qualifiedName, bool findInDependencies) {
+			return FindClass(qualifiedName);
+		}
+
+		SciElement SciProject.FindElement(string qualifiedName) {
+			return qualifiedName == null ? null : Find(qualifiedName) as SciElement;
+		}
+
+		/// <summary>The model's policy is not used by the C# model.</summary>
+		void SciProject.SetSciPolicy(SciPolicy policy) {
 		}
 
 		SciMember SciProject.FindMember(string qualifiedName) {
