@@ -52,5 +52,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 		bool IsCut();
 
 		MetaInfo getMetaInfo();
+
+		/// <summary>
+		/// The element's kind, one of the ModelElementType values (ENTITY, REFCOLLECTION, REFERENCE ...).
+		/// </summary>
+		int getElementType();
    }
 }

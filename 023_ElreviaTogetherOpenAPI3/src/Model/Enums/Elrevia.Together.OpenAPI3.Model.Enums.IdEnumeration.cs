@@ -6,5 +6,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Enums
     public interface IdEnumeration : Enumeration
     {
         int next();
+        /// <summary>Whether the enumeration holds this id, wherever its cursor stands.</summary>
+        bool hasElement(int id);
     }
 }

@@ -6,5 +6,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Enums
     public interface StringEnumeration : Enumeration
     {
         string next();
+        /// <summary>Whether the enumeration holds this string, wherever its cursor stands.</summary>
+        bool hasElement(string element);
     }
 }

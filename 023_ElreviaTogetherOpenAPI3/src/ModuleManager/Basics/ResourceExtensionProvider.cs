@@ -56,6 +56,11 @@ namespace Elrevia.Together.OpenAPI3.ModuleManager.Basics
 		/// list of ImageResource objects
 		/// </summary>
 		private ArrayList images = new ArrayList();
+
+		/// <summary>
+		/// list of ResourceInfo objects registered by key (BaseModule.registerResource)
+		/// </summary>
+		private ArrayList resources = new ArrayList();
 		#endregion
 
 		#region constructors
@@ -215,6 +220,14 @@ namespace Elrevia.Together.OpenAPI3.ModuleManager.Basics
 			{
 				strings.Add(new RegistryItemDescriptor(descr));
 			}
+		}
+
+		/// <summary>
+		/// Adds a resource found by its key (metaclass, size, stereotype ...) to this provider.
+		/// </summary>
+		public void addResource(Elrevia.Together.OpenAPI3.Resources.ResourceInfo info)
+		{
+			resources.Add(info);
 		}
 		#endregion
 	}

@@ -12,5 +12,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
         public string next() {
             return null;
         }
+
+        public bool hasElement(string element) {
+            return false;
+        }
     }
 }

@@ -274,6 +274,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
             public int next() {
                 return (int) nextElement();
             }
+
+            public bool hasElement(int id) {
+                return ((IList) Collection).Contains(id);
+            }
         }
 
         private class StringEnumerationImpl : EnumerationAdapter, StringEnumeration {
@@ -283,6 +287,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
 
             public string next() {
                 return (string) nextElement();
+            }
+
+            public bool hasElement(string element) {
+                return ((IList) Collection).Contains(element);
             }
 
         }
