@@ -20,5 +20,7 @@ namespace Elrevia.Together.DrawingSurface
         public const int NO_EMPTY_COMPARTMENT = 1024;
         public const int NO_SHADOWS = 2048;
         public const int SOLID_STYLE = 4096;
+        public const int RENDERING_HIGH = 16384;
+        public const int RENDERING_QUALITY_HIGH = 32768;
     }
 }

@@ -51,7 +51,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 		protected override void OnKeyDown(KeyEventArgs evt) {
 			// The null check avoids creating the overview just to pass on a key.
 			if(overview != null) {
-				overview.xOnKeyDown(evt);
+				overview.keyDown(evt);
 			}
 			base.OnKeyDown(evt);
 		}

@@ -7,7 +7,7 @@ namespace Elrevia.Together.DrawingSurface.Drawing {
 	/// <summary>
 	/// Summary description for DrawingView.
 	/// </summary>
-	public class DrawingView:Control, IDrawingView {
+	public class DrawingView:Control, IDrawingView, Elrevia.Together.DrawingSurface.IDrawingView {
 		/// <summary>
 		/// Raw drawing bounds, unscaled, cached so content changes can tell whether the scroll bars
 		/// need recomputing.
