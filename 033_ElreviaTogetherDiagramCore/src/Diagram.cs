@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using Elrevia.Together.Diagram;
 using Elrevia.Together.Diagram.Basics;
 using Elrevia.Together.Diagram.Basics.Diagram;
-using Elrevia.Together.Diagram.Basics.Symbols.Common;
 using Elrevia.Together.Diagram.Basics.Util;
 using Elrevia.Together.Diagram.Core.Update;
 using Elrevia.Together.DrawingSurface;
@@ -23,6 +22,7 @@ using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Util;
+using IDiagramLayout = Elrevia.Together.Diagram.Basics.Diagram.IDiagramLayout;
 
 namespace Elrevia.Together.Diagram.Core
 {

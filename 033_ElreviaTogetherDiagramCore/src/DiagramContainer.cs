@@ -153,7 +153,7 @@ namespace Elrevia.Together.Diagram.Core {
         /// map.
         /// </summary>
         public bool removeDiagramElement(IDiagramElement shape) {
-            updateDamage(shape.getVisibleRect(RenderVisibilityType.FULL));
+            updateDamage(shape.getVisibleRect(VisibleRequest.Paint));
             shapes.Remove(shape);
             notificationMap.removeKey(shape);
             notificationMap.removeValues(shape);
@@ -197,11 +197,11 @@ namespace Elrevia.Together.Diagram.Core {
                 // Bounds changes only grow the damage; they are reported later, with the next
                 // object or visibility event or the next flush.
                 case ShapeEventType.BOUNDS:
-                    updateDamage(where.getVisibleRect(RenderVisibilityType.FULL));
+                    updateDamage(where.getVisibleRect(VisibleRequest.Paint));
                     break;
                 case ShapeEventType.OBJECT:
                 case ShapeEventType.VISIBILITY:
-                    updateDamage(where.getVisibleRect(RenderVisibilityType.FULL));
+                    updateDamage(where.getVisibleRect(VisibleRequest.Paint));
                     fireDamageChanged(false);
                     break;
                 default:

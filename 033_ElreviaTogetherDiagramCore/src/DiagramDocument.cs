@@ -14,16 +14,11 @@ namespace Elrevia.Together.Diagram.Core
     using Elrevia.Together.Diagram.Basics.Diagram;
     using Elrevia.Together.Diagram.Basics.Diagram.Util;
     using Elrevia.Together.Diagram.Basics.Diagram.Find;
-    using Elrevia.Together.Diagram.Basics.Diagram.Nodes;
-    using Elrevia.Together.Diagram.Basics.Diagram.Links;
-    using Elrevia.Together.Diagram.Basics.Export;
-    using Elrevia.Together.Diagram.Basics.Printing;
     using Elrevia.Together.InternalAPI.Undo;
     using Elrevia.Together.InternalAPI.Util;
     using Elrevia.Together.InternalAPI.Util.Undo;
     using Elrevia.Together.InternalAPI.Diagnostics;
     using Elrevia.Together.InternalAPI.Diagram;
-    using Elrevia.Together.InternalAPI.Error;
     using Elrevia.Together.Diagram.Basics.Util;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.Model.Enums;

@@ -17,6 +17,8 @@ using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Diagram;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
+using IDiagramFacilities = Elrevia.Together.Diagram.Basics.Diagram.IDiagramFacilities;
+using IDiagramView = Elrevia.Together.Diagram.Basics.Diagram.IDiagramView;
 
 namespace Elrevia.Together.Diagram.Core {
 

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.Model.Element;
 using Elrevia.Together.InternalAPI.Registrator;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.ModuleManager;

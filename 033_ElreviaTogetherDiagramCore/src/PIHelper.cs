@@ -1,4 +1,4 @@
-using Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
+using static Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
 using Elrevia.Together.OpenAPI3.IDECore.Progress;
 
 namespace Elrevia.Together.Diagram.Core {
@@ -25,7 +25,7 @@ namespace Elrevia.Together.Diagram.Core {
         /// through ProgressIndicator.
         /// </summary>
         public IIdeProgress InitializeProgressIndicator(int total, string pattern, bool animated) {
-            this.progress_ = IdeProgressIndicator.Start(false, total, pattern, ThreadPriority.Normal, animated);
+            this.progress_ = IdeProgressIndicator.Start(false, total, pattern, (int) System.Threading.ThreadPriority.Normal, animated);
             return this.progress_;
         }
         public IIdeProgress ProgressIndicator {

@@ -17,7 +17,6 @@ using Elrevia.Together.OpenAPI3.Actions.Utils;
 
 using Elrevia.Together.OpenAPI3.Commands;
 
-using Elrevia.Together.Diagram.Basics.Commands;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.DesignModel;
 

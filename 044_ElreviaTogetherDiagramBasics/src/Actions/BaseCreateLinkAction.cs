@@ -1,14 +1,12 @@
 using System;
 
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Treeview;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Services.Selection.SubjectAware;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Util;
 using Elrevia.Together.InternalAPI.Diagram;

@@ -2,11 +2,9 @@ using System;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Drawing;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils; 
-using Elrevia.Together.OpenAPI3.Actions.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram;
 

@@ -3,7 +3,6 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Config;
-using Elrevia.Together.OpenAPI3.GUI.Actions;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.Together.OpenAPI3.Model.Utils;

@@ -4,7 +4,6 @@ using System;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Actions.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Model.Utils;

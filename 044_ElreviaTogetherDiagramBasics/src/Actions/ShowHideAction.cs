@@ -5,10 +5,8 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.Diagram.Basics.Diagram;
-using Elrevia.Together.Diagram.Basics.Diagram.Forms;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 using Elrevia.Together.Diagram.Basics.Util;
-using Elrevia.Together.OpenAPI3.Compatibility;
 using Elrevia.Together.DrawingSurface;
 
 namespace Elrevia.Together.Diagram.Basics.Actions

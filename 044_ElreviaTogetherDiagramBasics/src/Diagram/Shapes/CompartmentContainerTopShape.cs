@@ -5,7 +5,6 @@ using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Model.Views;
 
 using Elrevia.Together.Diagram.Basics.Diagram.Comparers;
 using Elrevia.Together.Diagram.Basics.Util;

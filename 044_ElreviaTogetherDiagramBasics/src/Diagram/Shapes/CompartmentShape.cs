@@ -1,6 +1,5 @@
 using System;
 
-using Elrevia.Together.OpenAPI3.Model.Views;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Undo;

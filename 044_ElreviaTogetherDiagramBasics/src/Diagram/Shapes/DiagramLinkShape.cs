@@ -8,18 +8,13 @@ using System.Windows.Forms;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Diagram;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
-using Elrevia.Together.OpenAPI3.Model.Project;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.DrawingSurface.Routes;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
-using Elrevia.Together.DrawingSurface.Shapes.Geometry;
 using Elrevia.Together.DrawingSurface.Handles;
-using Elrevia.Together.OpenAPI3.Model.Transactions;
 using Elrevia.Together.OpenAPI3.Inspector;
 using OAPI = Elrevia.Together.OpenAPI3;
 

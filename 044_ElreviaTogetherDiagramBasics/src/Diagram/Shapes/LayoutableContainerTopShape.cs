@@ -4,7 +4,6 @@ using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
-using Elrevia.Together.DrawingSurface.Layouter;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes 
 {

@@ -6,8 +6,7 @@ using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyEditor.InplaceEditor;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess;
+using static Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes

@@ -1,25 +1,20 @@
 using System;
 using System.Drawing;
 
-using Elrevia.Together.InternalAPI.BusinessBrickManager.Service;
-using Elrevia.Together.OpenAPI3.Structurelib.EvolvedSegment;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyEditor;
 using Elrevia.Together.OpenAPI3.Utils;
-using Elrevia.Together.InternalAPI.Plugins;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.DrawingSurface.Handles;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
-using Elrevia.Together.DrawingSurface.Shapes.Shape;
+using static Elrevia.Together.DrawingSurface.Shapes.Shape;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.InternalAPI.Util.UI;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 {

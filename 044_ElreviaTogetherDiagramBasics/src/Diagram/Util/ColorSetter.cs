@@ -7,7 +7,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal ColorSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Forwards the colour under the option's own name.
 			diagram.setOption(optionName, (System.Drawing.Color) optionValue);

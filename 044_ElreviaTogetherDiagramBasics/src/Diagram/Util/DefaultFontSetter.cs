@@ -7,7 +7,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal DefaultFontSetter()
 		{}
 
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 		    // The style takes font properties one by one, so the Font object itself is not stored.
 		    System.Drawing.Font font = (System.Drawing.Font) optionValue;

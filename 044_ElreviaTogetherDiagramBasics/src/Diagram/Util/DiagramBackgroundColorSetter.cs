@@ -10,7 +10,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal DiagramBackgroundColorSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// The value must be a boxed Color, or the cast throws.
 			diagram.CustomBackgroundColor = (System.Drawing.Color)optionValue;

@@ -36,7 +36,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		/// Option-change entry point; it is treated as an opening, so only the stored zoom is
 		/// applied, and nothing happens if the diagram has no view.
 		/// </summary>
-		public void handle(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram)
+		public void handle(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram)
 		{
 			Elrevia.Together.DrawingSurface.IDiagramView diagramView = DiagramDrawingManagerAccess.Manager.getDiagramView(diagram.DiagramReference);
 			if(diagramView != null)

@@ -20,7 +20,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			}
 		}
 		
-		public virtual void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public virtual void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Unboxing demands an exact float; a boxed double or int throws.
 			diagram.setOption(optionName, (float)optionValue);

@@ -7,7 +7,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal GridHeightSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Only the height changes; the current width is kept.
 			diagram.GridSize = new System.Drawing.Size(diagram.GridSize.Width, (int) optionValue);

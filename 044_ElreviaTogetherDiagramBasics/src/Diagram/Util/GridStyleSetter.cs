@@ -9,7 +9,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal GridStyleSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Only 1 (lines) and 2 (cross) are handled; any other value leaves the grid style
 			// unchanged.

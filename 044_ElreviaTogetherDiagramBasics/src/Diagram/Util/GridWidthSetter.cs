@@ -7,7 +7,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal GridWidthSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Only the width changes; the current height is kept.
 			diagram.GridSize = new System.Drawing.Size((int) optionValue, diagram.GridSize.Height);

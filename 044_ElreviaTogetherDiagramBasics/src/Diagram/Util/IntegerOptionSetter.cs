@@ -21,7 +21,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			}
 		}
 		
-		public virtual void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public virtual void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// The value must be a boxed int; any other type throws InvalidCastException when
 			// unboxed.

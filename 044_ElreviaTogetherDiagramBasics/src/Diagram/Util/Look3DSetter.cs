@@ -7,7 +7,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal Look3DSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			//there is currently no difference between Plain and 3D look
 			diagram.Style.NeedDropShadow = ((bool) optionValue);

@@ -5,7 +5,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal SnapToGridSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// The value must be a boxed bool, or the cast throws.
 			diagram.SnapToGrid = (bool) optionValue;

@@ -20,7 +20,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			}
 		}
 		
-		public virtual void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public virtual void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// A null value passes the cast; any non-string value throws.
 			diagram.setOption(optionName, (string)optionValue);

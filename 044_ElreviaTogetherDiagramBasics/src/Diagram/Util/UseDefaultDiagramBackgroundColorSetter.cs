@@ -8,7 +8,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		internal UseDefaultDiagramBackgroundColorSetter()
 		{}
 		
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// A true value uses the default background instead of the custom colour.
 			diagram.UseDefaultBackgroundColor = (bool)optionValue;

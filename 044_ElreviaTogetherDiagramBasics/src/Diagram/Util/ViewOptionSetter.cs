@@ -18,7 +18,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 			}
 		}
 
-		public void setOption(Elrevia.Together.DrawingSurface.IDiagramDrawing diagram, string optionName, object optionValue)
+		public void setOption(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram, string optionName, object optionValue)
 		{
 			// Passing the negation means "show" = true turns the filter off.
 			diagram.DiagramVisibility.enableFilter(optionName, !(bool) optionValue);

@@ -3,7 +3,6 @@ using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Util;
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.OpenAPI3.Diagram;
-using Elrevia.Together.OpenAPI3.Diagram.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 
