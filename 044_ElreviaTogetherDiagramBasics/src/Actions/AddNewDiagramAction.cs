@@ -63,7 +63,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
     /// </summary>
     protected virtual bool NeedSetLocation(IActionContext context)
     {
-      return context.UseArea == ActionUseArea.Diagram;
+      return context.UseArea == ActionUseArea.InDiagramContextMenu;
     }
   }
 }

@@ -60,7 +60,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       IdeService.Instance.InitLocale();
       InitializeComponent();
       // Project browser context, so the registry offers the creation actions for the package.
-      TheActionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.ProjectBrowser);
+      TheActionContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
       ActionsAccess.ContextCreator.AddContextParameter(TheActionContext, "$subjects", new ElementCollection(new Element[]{m_Subject}));
 
       if (parent is ReferenceCollection)
@@ -260,12 +260,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
         {
           IActionUIDescriptor objAUI = objAct.GetUIDescriptor(TheActionContext);
           // udpate diagram list
-          ListViewItem objListItem = new ListViewItem(objAUI.GetUIResourceText(ActionUIResource.Name));
+          ListViewItem objListItem = new ListViewItem(objAUI.GetUIResourceText(ActionUIResource.Label));
           objListItem.Tag = objAct;
 
           // update image list
-          Bitmap objBmpSmall = objAUI.GetUIResourceImage(ActionUIResource.SmallIcon) as Bitmap;
-          Bitmap objBmpLarge = objAUI.GetUIResourceImage(ActionUIResource.LargeIcon) as Bitmap;
+          Bitmap objBmpSmall = objAUI.GetUIResourceImage(ActionUIResource.SmallImage) as Bitmap;
+          Bitmap objBmpLarge = objAUI.GetUIResourceImage(ActionUIResource.LargeImage) as Bitmap;
           // Actions missing either icon are still listed, just without an image.
           if ((objBmpSmall != null) && (objBmpLarge != null))
           {

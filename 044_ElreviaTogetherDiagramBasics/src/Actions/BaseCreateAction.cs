@@ -111,30 +111,30 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
                 {
                     // SetUiResourceText writes only into empty slots, so text that is already set
                     // on the descriptor is kept.
-                    SetUiResourceText(descriptor, ActionUIResource.BRIEF, metaclassName);
-                    SetUiResourceText(descriptor, ActionUIResource.MENU, metaclassName);
-                    SetUiResourceText(descriptor, ActionUIResource.ITEM, metaclassName);
-                    SetUiResourceText(descriptor, ActionUIResource.NAME, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.ButtonText, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.MenuCaption, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.Label, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.Label, metaclassName);
 
                     //set the description too ("Create a new x")
                     String description = ResourcesAccess.ResManager.CoreResourceProvider().GetString("ActionDescription.Prefix") 
                         + " " + metaclassName.ToLower();
                     // The description is the core prefix, a space and the lower-cased metaclass
                     // name; "Use Case" becomes prefix + " use case".
-                    SetUiResourceText(descriptor, ActionUIResource.DESCRIPTION, description);
+                    SetUiResourceText(descriptor, ActionUIResource.Description, description);
                 }
                 // The small icon fills both the menu and the brief slots, while the large one
                 // fills only the item slot.
                 Image icon = ResourcesAccess.ResManager.GetImageResource("GreenSmall", ElementRegistrationClass);
                 if (icon != null)
                 {
-                    SetUiResourceImage(descriptor, ActionUIResource.MENU_ICON, icon);
-                    SetUiResourceImage(descriptor, ActionUIResource.BRIEF_ICON, icon);
+                    SetUiResourceImage(descriptor, ActionUIResource.MenuImage, icon);
+                    SetUiResourceImage(descriptor, ActionUIResource.SmallImage, icon);
                 }
                 Image iconLarge = ResourcesAccess.ResManager.GetImageResource("TransparentLarge", ElementRegistrationClass);
                 if (iconLarge != null)
                 {
-                    SetUiResourceImage(descriptor, ActionUIResource.ITEM_ICON, iconLarge);
+                    SetUiResourceImage(descriptor, ActionUIResource.LargeImage, iconLarge);
                 }
             }
         }

@@ -146,8 +146,8 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 // so the tree editor is not opened as well.
                 if (myInvokeInplace)
                 {
-                    if ((context.UseArea == ActionUseArea.WORKING_AREA) || 
-                        (context.UseArea == ActionUseArea.TOOLBAR))                    
+                    if ((context.UseArea == ActionUseArea.InDiagramContextMenu) || 
+                        (context.UseArea == ActionUseArea.InDiagramToolBar))                    
                     {
                         if (CreatedReference != null && diagram != null &&
                             CreatedReference.getReferenceCollection() == diagram)
@@ -165,7 +165,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 
                 // In the model tree, the diagram reference is edited when the tree shows diagram
                 // content and a reference exists; otherwise the entity is edited.
-                if (context.UseArea == ActionUseArea.MODEL)
+                if (context.UseArea == ActionUseArea.InModelViewContextMenu)
                 {
                     int nodeToEdit = ((IModelElementTree)ModelViewAccess.GetInstance().ModelViewTree).ShowDiagramContent && CreatedReference != null ? CreatedReference.getUniqueName().getID() : CreatedEntity.getUniqueName().getID();
                     ModelViewAccess.GetInstance().ModelViewTree.EditNode(nodeToEdit, getEditNodeHandler()); 

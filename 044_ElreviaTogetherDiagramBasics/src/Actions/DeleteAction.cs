@@ -59,7 +59,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       {
         isApplicable = true;
         // The diagram check does not apply to the Browser UseArea.
-        if (context.UseArea != ActionUseArea.Browser)
+        if (context.UseArea != ActionUseArea.InModelViewContextMenu)
         {
           // Subjects outside the browser are checked against their meta info, so a diagram's
           // reference collection cannot be deleted from a diagram.
@@ -267,13 +267,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
       ReferenceCollection diagram = context.Diagram;
       if (linkedElement != null)
       {
-        if (context.UseArea == ActionUseArea.Diagram)
+        if (context.UseArea == ActionUseArea.InDiagramContextMenu)
         {
           IDiagramDrawing diagramDrawing = DiagramDrawingManagerAccess.Manager.getDiagram(diagram);
 
           diagramDrawing.DiagramSelection.setSelection(linkedElement.getUniqueName().getID());
         }
-        else if (context.UseArea == ActionUseArea.Browser)
+        else if (context.UseArea == ActionUseArea.InModelViewContextMenu)
         {
           ModelViewAccess.GetInstance().ModelViewTree.Selection.SetSelection(linkedElement.getUniqueName().getID());
         }

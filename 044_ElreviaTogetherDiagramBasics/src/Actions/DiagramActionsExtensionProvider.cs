@@ -180,12 +180,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 50, (int)Keys.F2);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_rename", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_rename_description", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_rename", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_rename_description", ResProvider);
 			// This initializer overload takes no ActionKind, unlike most actions in this class.
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$rename_element", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             
 			return new RenameAction(initializer);
 		}
@@ -198,11 +198,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 50, (int)Keys.F2);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_rename", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_rename_description", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_rename", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_rename_description", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$rename_diagram", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
             
 			return new RenameDiagramAction(initializer);
 		}
@@ -215,14 +215,14 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 10);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_full_layout", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_full_layout", ResProvider);
 			// The initializer receives displayDescr before its description and icon are set. Those
 			// later calls change the same descriptor object the initializer was given.
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_full_layout", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_full_layout", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_layout", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_full_layout", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_full_layout", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_layout", ResProvider);
 
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			return new FullLayoutAction(initializer);
 		}
@@ -231,12 +231,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 11);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_full_layout_for_printing", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_full_layout_for_printing", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_full_layout_for_printing", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_layout", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_full_layout_for_printing", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_full_layout_for_printing", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_full_layout_for_printing", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_layout", ResProvider);
 
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			return new FullLayoutForPrintingAction(initializer);
 		}
@@ -249,12 +249,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 14);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_arrange_links", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$arrange_links", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_partial_layout", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_layout", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_arrange_links", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$arrange_links", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_partial_layout", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_layout", ResProvider);
 
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			return new ArrangeLinksAction(initializer);			
 		}
@@ -263,12 +263,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 12);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_partial_layout", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_partial_layout", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_partial_layout", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_layout", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_partial_layout", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_partial_layout", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_partial_layout", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_layout", ResProvider);
 
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			return new PartialLayoutAction(initializer);
 		}
@@ -277,12 +277,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 13);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_layout_inner_substructure", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$layout_inner_substructure", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_layout_inner_substructure", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_layout", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_layout_inner_substructure", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$layout_inner_substructure", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_layout_inner_substructure", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_layout", ResProvider);
 
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			return new LayoutInnerSubstructureAction(initializer);
 		}
@@ -291,12 +291,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 30);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_optimize_selected_size", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_optimize_selected_size", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_optimize_selected_size", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_optimize_selected_size", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$optimize_selected_size",
-				ActionKind.NORMAL, displayDescr);
+				ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new OptimizeSelectedSizeAction(initializer);
@@ -311,11 +311,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 20);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_route_all_links", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_route_all_links", ActionKind.NORMAL, displayDescr);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_route_all_links", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_route_all_links", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_route_all_links", ActionKind.Universal, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_route_all_links", ResProvider);
             
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new RouteAllLinksAction(initializer);
@@ -325,13 +325,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.view", 21);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_route_sel_links", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_route_sel_links", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_route_sel_links", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_route_sel_links", ResProvider);
             
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_route_sel_links",
-				ActionKind.NORMAL, displayDescr);
+				ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new RouteSelLinksAction(initializer);
@@ -345,13 +345,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.view", 22);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_do_route_link", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_do_route_link", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_do_route_link", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_do_route_link", ResProvider);
             
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$do_route_link",
-				ActionKind.NORMAL, displayDescr);
+				ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new RouteSelLinksAction(initializer);
@@ -361,11 +361,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.layout", 30);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_optimize_all_size", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_optimize_all_size", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$optimize_all_size", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_optimize_all_size", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_optimize_all_size", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$optimize_all_size", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new OptimizeAllSizeAction(initializer);
@@ -376,11 +376,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.view", 40);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_hide", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_hide", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$hide", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_hide", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_hide", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$hide", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new HideAction(initializer);
@@ -391,11 +391,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.view", 50);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_show_hide", ResProvider);
-            displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_show_hide", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$show_hide", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_show_hide", ResProvider);
+            displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_show_hide", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$show_hide", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new ShowHideAction(initializer);
@@ -411,11 +411,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.zoom", 10, (int)Keys.Add);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_zoom_in", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_zoom_in", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$zoom_in", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_zoom_in", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_zoom_in", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$zoom_in", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new ZoomInAction(initializer);
@@ -425,11 +425,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.zoom", 20, (int)Keys.Subtract);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_zoom_out", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_zoom_out", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$zoom_out", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_zoom_out", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_zoom_out", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$zoom_out", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new ZoomOutAction(initializer);
@@ -439,13 +439,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.zoom", 30, (int)Keys.Divide);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_to_actual_size", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_to_actual_size", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_to_actual_size", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_to_actual_size", ResProvider);
             
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$to_actual_size",
-				ActionKind.NORMAL, displayDescr);
+				ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new SetActualSizeAction(initializer);
@@ -455,11 +455,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.zoom", 40, (int)Keys.Multiply);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_fit_in_window", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_fit_in_window", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$fit_in_window", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_fit_in_window", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_fit_in_window", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$fit_in_window", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new FitInWindowAction(initializer);
@@ -474,11 +474,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$diagram.basic.update", 10, (int)Keys.F5);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_update_diagram", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_update_diagram", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$update_diagram", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_update_diagram", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_update_diagram", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$update_diagram", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new UpdateDiagramAction(initializer);
@@ -493,12 +493,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 45, (int)Keys.Delete);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_delete_from_view", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_delete_from_view", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete_from_view", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_delete_from_view", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_delete_from_view", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete_from_view", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			
 
 			return new DeleteFromViewAction(initializer);
@@ -512,11 +512,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 47, (int)Keys.Delete);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_delete_link_point", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_delete_link_point", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete_link_point", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_delete_link_point", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_delete_link_point", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete_link_point", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new DeleteLinkPointAction(initializer);
@@ -530,12 +530,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 35);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_paste_shortcut", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_paste_shortcut", ResProvider);
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$paste_shortcut", ActionKind.NORMAL, displayDescr);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_paste_shortcut", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_paste_shortcut", ResProvider);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$paste_shortcut", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			
 
 			return new PasteShortcutAction(initializer);
@@ -545,15 +545,15 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$source_navigation", 4);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_select_in_model_view", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "menu_synchronize_model_view",
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_select_in_model_view", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "menu_synchronize_model_view",
 				ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_select_in_model_view", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_select_in_model_view", ResProvider);
 
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(
-				"$select_element_in_model_view", ActionKind.NORMAL, displayDescr);
+				"$select_element_in_model_view", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new SelectInModelViewAction(initializer);
@@ -567,12 +567,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$source_navigation", 5);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_navigate_to_element", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_navigate_to_element", ResProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$navigate_to_element",
-				ActionKind.NORMAL, displayDescr);
+				ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			
 
 			return new NavigateToElementAction(initializer);
@@ -586,12 +586,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 50, (int)(Keys.Control | Keys.A));
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_select_all", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_select_all", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_select_all", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_select_all", ResProvider);
            
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$select_all", ActionKind.NORMAL, displayDescr);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$select_all", ActionKind.Universal, displayDescr);
 			
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 			
 
 			return new SelectAllAction(initializer);
@@ -608,13 +608,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAddNewDiagramAction()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.create_other_diagram",60,(int)(Keys.Control | Keys.Shift | Keys.D));
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_add_new_diagram", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "tp_project16", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_text_add_new_diagram",ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_add_new_diagram", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "tp_project16", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_add_new_diagram",ResProvider);
 			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$add_new_diagram",ActionKind.MENU,displayDescr);
 
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			init.UseAreas.Add(ActionUseArea.InMainMenu);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 			init.Subjects.Add("Project");
 			init.Subjects.Add("rc:Namespace");
@@ -632,10 +632,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignLeft()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 40);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_left", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_left",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_left",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_left", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_left",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_left",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 				
 			return  new AlignLeftAction(init);
@@ -644,10 +644,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignRight()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 30);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_right", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_right",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_right",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_right", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_right",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_right",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 				
 			return  new AlignRightAction(init);
@@ -656,10 +656,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignTop()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 10);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_top", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_top",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_top",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_top", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_top",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_top",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 				
 			return  new AlignTopAction(init);
@@ -668,10 +668,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignBottom()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 20);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_bottom", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_bottom",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_bottom",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_bottom", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_bottom",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_bottom",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 
 				
 			return  new AlignBottomAction(init);
@@ -680,10 +680,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignMiddleX()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 50);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_centerx", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_centerx",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_center_x",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_centerx", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_centerx",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_center_x",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 				
 			return  new AlignCenterXAction(init);
 		}
@@ -691,10 +691,10 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		private IAction CreateAlignMiddleY()
 		{
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$diagram.basic.alignment", 60);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_align_centery", ResProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "action_description_align_centery",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_center_y",ActionKind.NORMAL,displayDescr);
-			init.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_align_centery", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_align_centery",ResProvider);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$align_center_y",ActionKind.Universal,displayDescr);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
 				
 			return  new AlignCenterYAction(init);
 		}		
@@ -708,7 +708,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 			ActionUIDescriptor displayDescr = new ActionUIDescriptor("$edit", 1000);
 			AbstractAction.ActionInitializer init =
 				new AbstractAction.ActionInitializer("$find", displayDescr);
-			init.UseAreas.Add(ActionUseArea.MAIN_MENU);
+			init.UseAreas.Add(ActionUseArea.InMainMenu);
 			return new FindAction(init);
 		}	
 		#endregion
@@ -723,12 +723,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 10, (int)(Keys.Control | Keys.X));
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_cut", CoreResourceProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_cut", CoreResourceProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_cut", CoreResourceProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_cut", CoreResourceProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$cut", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			
 
 			return new CutAction(initializer);
@@ -738,12 +738,12 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 20, (int)(Keys.Control | Keys.C));
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_copy", CoreResourceProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_copy", CoreResourceProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_copy", CoreResourceProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_copy", CoreResourceProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$copy", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			
 
 			return new CopyAction(initializer);
@@ -753,13 +753,13 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 30, (int)(Keys.Control | Keys.V));
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_paste", CoreResourceProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "Paste.Description", ResProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_paste", CoreResourceProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_paste", CoreResourceProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "Paste.Description", ResProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_paste", CoreResourceProvider);
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$paste", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			return new PasteAction(initializer);
 		}
@@ -768,14 +768,14 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 		{
 			ActionUIDescriptor displayDescr =
 				new ActionUIDescriptor("$edit", 40, (int)Keys.Delete);
-			displayDescr.SetUIResourceText(ActionUIResource.DISPLAY_NAME, "menu_text_delete", CoreResourceProvider);
-			displayDescr.SetUIResourceImage(ActionUIResource.ICON, "mn_delete", CoreResourceProvider);
-			displayDescr.SetUIResourceText(ActionUIResource.SHORT_DESCRIPTION, "Delete.Description", ResProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_delete", CoreResourceProvider);
+			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mn_delete", CoreResourceProvider);
+			displayDescr.SetUIResourceText(ActionUIResource.Description, "Delete.Description", ResProvider);
 
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete", displayDescr);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_MAIN_MENU);
-			initializer.UseAreas.Add(ActionUseArea.DIAGRAM_CONTEXT_MENU);
-			initializer.UseAreas.Add(ActionUseArea.MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 
 			return new DeleteAction(initializer);

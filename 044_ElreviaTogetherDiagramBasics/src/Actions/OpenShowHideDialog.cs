@@ -109,7 +109,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
 
 			// The id is the prefix plus the priority, e.g. a prefix followed by 3, so ids stay
 			// distinct only while priorities differ.
-			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(getDynamicActionsIdPrefix() + priority, ActionKind.Configure, desc);
+			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(getDynamicActionsIdPrefix() + priority, ActionKind.Universal, desc);
 			foreach (ActionUseArea area in getDynamicActionsUseAreas()) {
 				initializer.UseAreas.Add(area);
 			}

@@ -46,11 +46,11 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 				Entity entity = GetEntity(context.Subject);
 				if (entity is ReferenceCollection)
 				{
-                    if (context.UseArea == ActionUseArea.MODEL)
+                    if (context.UseArea == ActionUseArea.InModelViewContextMenu)
 					{
 						isApplicable = true;
 					}
-					else if (context.UseArea == ActionUseArea.WORKING_AREA)
+					else if (context.UseArea == ActionUseArea.InDiagramContextMenu)
 					{
 						// On a diagram, a diagram reference shown as a shape can be renamed, but
 						// the open diagram itself cannot.
@@ -98,7 +98,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 			Element subject = context.Subject;
 			if (subject != null)
 			{
-				if (context.UseArea == ActionUseArea.MODEL)
+				if (context.UseArea == ActionUseArea.InModelViewContextMenu)
 				{
 					IModelView objModelViewManager = ModelViewAccess.GetInstance();
 					if (objModelViewManager != null)
@@ -106,7 +106,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                         objModelViewManager.ModelViewTree.EditNode(subject.getUniqueName().getID(), getEditNodeHandler(subject));						
 					}
 				}
-				else if (context.UseArea == ActionUseArea.WORKING_AREA)
+				else if (context.UseArea == ActionUseArea.InDiagramContextMenu)
 				{
                     // This cast gives null when the subject is not a reference.
                     DiagramDrawingManagerAccess.Manager.InplaceEditorManager.ShowInplaceEditor(subject as Reference, getShapeInplaceAdapter(subject));					

@@ -85,7 +85,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 		protected void OnContainerChanged(ContainerEventType type, IShapeContainer container, IShape shape) {
 			switch (type) {
-				case ContainerEventType.ADD:
+				case ContainerEventType.SHAPE_ADDED:
 					{
 						this.mChildAdded = true;
 						if (shape is IDiagramElement) {
@@ -93,7 +93,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 						}
 						break;
 					}
-				case ContainerEventType.REMOVE:
+				case ContainerEventType.SHAPE_REMOVED:
 					{
 						this.mChildRemoved = true;
 						break;

@@ -1046,11 +1046,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
                 IActionContext actionContext = ActionsAccess.ContextCreator.CreateDiagramContextForToolbox(
                     this.Diagram.DiagramReference);
 
-                if (createElementAction.Kind == ActionKind.CreateNode)
+                if (createElementAction.Kind == ActionKind.NodeOriented)
                 {
                     tool = createTool("Create_Node", createElementAction.ElementRegistrationClass);
                 }
-                else if (createElementAction.Kind == ActionKind.CreateLink)
+                else if (createElementAction.Kind == ActionKind.LinkOriented)
                 {
                     tool = createTool("Create_Link", createElementAction.ElementRegistrationClass);
                 }
@@ -1110,11 +1110,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
             // Actions are looked up by the raw key data, modifiers included. Only the first action
             // that is applicable, can be applied and has a matching shortcut is run, as an
             // undoable action.
-            IAction[] actions = ActionsAccess.ActionRegistry.GetActions(shortcutKeyData, ActionUseArea.Diagram);
+            IAction[] actions = ActionsAccess.ActionRegistry.GetActions(shortcutKeyData, ActionUseArea.InDiagramContextMenu);
 
             if (actions.Length > 0)
             {
-                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.Diagram);
+                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu);
 
                 // add some useful context parameters
                 Point curMousePos = base.DrawingView.LastClick;
