@@ -43,11 +43,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         {
             // The name label is tested first, so where the name and stereotype labels overlap, the
             // name editor wins.
-            if (this.NameLabelShape.containsPoint(p.X, p.Y, (int)ContainmentMode.FINAL))
+            if (this.NameLabelShape.containsPoint(p.X, p.Y, VisibleRequest.MousePointer))
             {
                 return this.NameInplace;
             }
-            if (this.StereotypeShape.containsPoint(p.X, p.Y, (int)ContainmentMode.FINAL))
+            if (this.StereotypeShape.containsPoint(p.X, p.Y, VisibleRequest.MousePointer))
             {
                 return StereotypeInplace;
             }

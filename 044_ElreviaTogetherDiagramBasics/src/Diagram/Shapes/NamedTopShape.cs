@@ -62,7 +62,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         }
         public override IShapeInplace getShapeInplace(Point p)
         {
-            if (this.NameLabelShape.containsPoint(p.X, p.Y, (int)ContainmentMode.FINAL))
+            if (this.NameLabelShape.containsPoint(p.X, p.Y, VisibleRequest.MousePointer))
             {
                 return this.NameInplace;
             }

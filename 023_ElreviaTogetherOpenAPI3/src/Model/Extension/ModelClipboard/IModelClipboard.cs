@@ -14,5 +14,10 @@ namespace Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard
         bool Cut(Element[] elements);
         bool Paste(Entity container, Entity template);
         bool PasteShortcut(Entity container, Entity template);
+        bool CanPaste(Entity container, Entity template);
+        bool CanPasteShortcut(Entity container, Entity template);
+        bool IsEmpty { get; }
+        bool IsCopied { get; }
+        void Clear();
     }
 }
