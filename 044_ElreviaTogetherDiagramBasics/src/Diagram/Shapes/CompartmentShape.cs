@@ -118,7 +118,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			if (visibility != this.mStateChanged) {
 				this.mStateChanged = visibility;
 
-				CommandProcessor cp = CommandProcessorAccess.CommandProcessor;
+				ICommandProcessor cp = CommandProcessorAccess.CommandProcessor;
 
 				try {
 					cp.ExecuteUndoableCommand(new CompartmentStateSaveCommand(mElement.ElementReference, mProperty, visibility.ToString()));
