@@ -2,11 +2,9 @@ using System;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Drawing;
 using Elrevia.Together.OpenAPI3.ModelView;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils; 
-using Elrevia.Together.OpenAPI3.Actions.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram;
 
@@ -148,8 +146,8 @@ namespace Elrevia.Together.Diagram.Basics.Actions
                 // so the tree editor is not opened as well.
                 if (myInvokeInplace)
                 {
-                    if ((context.UseArea == ActionUseArea.WORKING_AREA) || 
-                        (context.UseArea == ActionUseArea.TOOLBAR))                    
+                    if ((context.UseArea == ActionUseArea.InDiagramContextMenu) || 
+                        (context.UseArea == ActionUseArea.InDiagramToolBar))                    
                     {
                         if (CreatedReference != null && diagram != null &&
                             CreatedReference.getReferenceCollection() == diagram)
@@ -167,7 +165,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 
                 // In the model tree, the diagram reference is edited when the tree shows diagram
                 // content and a reference exists; otherwise the entity is edited.
-                if (context.UseArea == ActionUseArea.MODEL)
+                if (context.UseArea == ActionUseArea.InModelViewContextMenu)
                 {
                     int nodeToEdit = ((IModelElementTree)ModelViewAccess.GetInstance().ModelViewTree).ShowDiagramContent && CreatedReference != null ? CreatedReference.getUniqueName().getID() : CreatedEntity.getUniqueName().getID();
                     ModelViewAccess.GetInstance().ModelViewTree.EditNode(nodeToEdit, getEditNodeHandler()); 

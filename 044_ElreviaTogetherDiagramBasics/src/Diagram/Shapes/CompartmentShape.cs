@@ -1,6 +1,5 @@
 using System;
 
-using Elrevia.Together.OpenAPI3.Model.Views;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Undo;
@@ -86,7 +85,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 
 		protected void OnContainerChanged(ContainerEventType type, IShapeContainer container, IShape shape) {
 			switch (type) {
-				case ContainerEventType.ADD:
+				case ContainerEventType.SHAPE_ADDED:
 					{
 						this.mChildAdded = true;
 						if (shape is IDiagramElement) {
@@ -94,7 +93,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 						}
 						break;
 					}
-				case ContainerEventType.REMOVE:
+				case ContainerEventType.SHAPE_REMOVED:
 					{
 						this.mChildRemoved = true;
 						break;
@@ -119,7 +118,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
 			if (visibility != this.mStateChanged) {
 				this.mStateChanged = visibility;
 
-				CommandProcessor cp = CommandProcessorAccess.CommandProcessor;
+				ICommandProcessor cp = CommandProcessorAccess.CommandProcessor;
 
 				try {
 					cp.ExecuteUndoableCommand(new CompartmentStateSaveCommand(mElement.ElementReference, mProperty, visibility.ToString()));

@@ -6,8 +6,7 @@ using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Inspector;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyEditor.InplaceEditor;
-using Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess;
+using static Elrevia.Together.OpenAPI3.Inspector.PropertyManagerAccess;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 
 namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
@@ -44,11 +43,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Shapes
         {
             // The name label is tested first, so where the name and stereotype labels overlap, the
             // name editor wins.
-            if (this.NameLabelShape.containsPoint(p.X, p.Y, (int)ContainmentMode.FINAL))
+            if (this.NameLabelShape.containsPoint(p.X, p.Y, VisibleRequest.MousePointer))
             {
                 return this.NameInplace;
             }
-            if (this.StereotypeShape.containsPoint(p.X, p.Y, (int)ContainmentMode.FINAL))
+            if (this.StereotypeShape.containsPoint(p.X, p.Y, VisibleRequest.MousePointer))
             {
                 return StereotypeInplace;
             }

@@ -15,10 +15,8 @@ using Elrevia.Together.InternalAPI.Util.Undo;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.ToolBox;
 using Elrevia.Together.OpenAPI3.Commands;
-using Elrevia.Together.OpenAPI3.Model.Dependency;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension;
-using Elrevia.Together.OpenAPI3.Model.Packages;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.Undo;
 
@@ -1048,11 +1046,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
                 IActionContext actionContext = ActionsAccess.ContextCreator.CreateDiagramContextForToolbox(
                     this.Diagram.DiagramReference);
 
-                if (createElementAction.Kind == ActionKind.CreateNode)
+                if (createElementAction.Kind == ActionKind.NodeOriented)
                 {
                     tool = createTool("Create_Node", createElementAction.ElementRegistrationClass);
                 }
-                else if (createElementAction.Kind == ActionKind.CreateLink)
+                else if (createElementAction.Kind == ActionKind.LinkOriented)
                 {
                     tool = createTool("Create_Link", createElementAction.ElementRegistrationClass);
                 }
@@ -1112,11 +1110,11 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
             // Actions are looked up by the raw key data, modifiers included. Only the first action
             // that is applicable, can be applied and has a matching shortcut is run, as an
             // undoable action.
-            IAction[] actions = ActionsAccess.ActionRegistry.GetActions(shortcutKeyData, ActionUseArea.Diagram);
+            IAction[] actions = ActionsAccess.ActionRegistry.GetActions(shortcutKeyData, ActionUseArea.InDiagramContextMenu);
 
             if (actions.Length > 0)
             {
-                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.Diagram);
+                IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu);
 
                 // add some useful context parameters
                 Point curMousePos = base.DrawingView.LastClick;
