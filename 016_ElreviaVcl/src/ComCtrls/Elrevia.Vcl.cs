@@ -428,7 +428,7 @@ namespace Elrevia.Vcl.Controls {
 		ref bool Handled);
 	
 	[Serializable]
-	[TSetElementType(typeof(TControlStateItem))]
+	[TSetElementType(typeof(TControlStateElement))]
 	[Flags]
 	public enum TControlState : ushort {
 		csLButtonDown = 1,
@@ -445,7 +445,7 @@ namespace Elrevia.Vcl.Controls {
 	}
 	
 	[Serializable]
-	[TSetElementType(typeof(TControlStyleItem))]
+	[TSetElementType(typeof(TControlStyleElement))]
 	[Flags]
 	public enum TControlStyle : uint {
 		csAcceptsControls = 1,
@@ -602,7 +602,7 @@ namespace Elrevia.Vcl.Controls {
 		ref bool Handled);
 	
 	[Serializable]
-	[TSetElementType(typeof(TScalingFlag))]
+	[TSetElementType(typeof(TScalingFlagElement))]
 	[Flags]
 	public enum TScalingFlags : byte {
 		sfLeft = 1,
@@ -1275,7 +1275,7 @@ namespace Elrevia.Vcl.Forms {
 	}
 	
 	[Serializable]
-	[TSetElementType(typeof(TFormStateItem))]
+	[TSetElementType(typeof(TFormStateElement))]
 	[Flags]
 	public enum TFormState : byte {
 		fsCreating = 1,

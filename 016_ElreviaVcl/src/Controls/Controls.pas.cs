@@ -81,7 +81,7 @@ namespace Elrevia.Vcl.ComCtrls {
         /// The client must be a TToolButton, since the explicit cast throws for any other type. A
         /// null client leaves FClient null.
         /// </summary>
-        protected internal override void AssignClient(object AClient) {
+        protected override void AssignClient(object AClient) {
             base.AssignClient(AClient);
             FClient = (TToolButton)AClient;
         }

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Controls
                 return (object)( new Elrevia.Vcl.Controls.TDragImageList(AOwner));
             }
 
-            public override object __nac2c6e581de7d46666fbfc87(int AWidth, int AHeight, Elrevia.Vcl.ImgList.uu ADraw = default(Elrevia.Vcl.ImgList.uu))
+            public override object __nac2c6e581de7d46666fbfc87(int AWidth, int AHeight, Elrevia.Vcl.ImgList.TImageType ADraw = default(Elrevia.Vcl.ImgList.TImageType))
             {
                 return (object)( new Elrevia.Vcl.Controls.TDragImageList(AWidth, AHeight, ADraw));
             }
@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Controls
         {
         }
 
-        public TDragImageList(int AWidth, int AHeight, Elrevia.Vcl.ImgList.uu ADraw = default(Elrevia.Vcl.ImgList.uu)) : 
+        public TDragImageList(int AWidth, int AHeight, Elrevia.Vcl.ImgList.TImageType ADraw = default(Elrevia.Vcl.ImgList.TImageType)) : 
                 base(AWidth, AHeight, ADraw)
         {
         }
@@ -95,7 +95,7 @@ namespace Elrevia.Vcl.Controls
             		// locked.
             		DragUnlock();
             		arx = Window;
-            		TPoint P = Elrevia.Vcl.Controls.Unit.a(arx, XPos, YPos);
+            		TPoint P = Elrevia.Vcl.Controls.Unit.ClientToWindowPoint(arx, XPos, YPos);
             		result = (int)Elrevia.Vcl.CommCtrl.Unit.ImageList_DragEnter(arx, P.X, P.Y) != 0;
             	}
             }
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl.Controls
         public bool DragMove(int X, int Y)
         {
             if (HandleAllocated()) {
-            	TPoint P = Elrevia.Vcl.Controls.Unit.a(arx, X, Y);
+            	TPoint P = Elrevia.Vcl.Controls.Unit.ClientToWindowPoint(arx, X, Y);
             	return (int)Elrevia.Vcl.CommCtrl.Unit.ImageList_DragMove(P.X, P.Y) != 0;
             } else
             	return false;

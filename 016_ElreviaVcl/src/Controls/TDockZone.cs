@@ -329,7 +329,7 @@ namespace Elrevia.Vcl.Controls
 		{
 			// A hidden zone reports its start as its limit, so it takes up zero size and
 			// neighbours close over it.
-			if (!this.Visible && Unit.b(this))
+			if (!this.Visible && Unit.ZoneHasOrientation(this))
 			{
 				return this.GetLimitBegin();
 			}
@@ -399,12 +399,12 @@ namespace Elrevia.Vcl.Controls
 
 		public TDockZone FirstVisibleChild()
 		{
-			return Elrevia.Vcl.Controls.Unit.a(this.FChildZones);
+			return Elrevia.Vcl.Controls.Unit.FirstVisibleZone(this.FChildZones);
 		}
 
 		public TDockZone NextVisible()
 		{
-			return Elrevia.Vcl.Controls.Unit.a(this.FNextSibling);
+			return Elrevia.Vcl.Controls.Unit.FirstVisibleZone(this.FNextSibling);
 		}
 
 		public TDockZone PrevVisible()

@@ -6,15 +6,16 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Commctrl;
+using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Consts;
-using WMMessages = Elrevia.Vcl.Messages.WMMessages;
+using WMMessages = Elrevia.Vcl.Messages.Unit;
 using Elrevia.Vcl.CommDlg;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Forms;
 using RTLConsts = Elrevia.Vcl.RTLConsts;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Dialogs {
 /// <summary>
