@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.Units;
 using Debug = System.Diagnostics.Debug;
 

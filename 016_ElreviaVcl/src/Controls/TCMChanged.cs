@@ -3,10 +3,8 @@ using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.SysInit;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
 

@@ -2,10 +2,8 @@ using System.Runtime.CompilerServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.SysConst;
-using Elrevia.Vcl.SysInit;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
 
@@ -16,9 +14,9 @@ namespace Elrevia.Vcl.Controls
     /// TWinControlActionLink class inherits TControlActionLink and is used to link windows
     /// to TAction
     /// </summary>
-    public class TWinControlActionLink : TControlActionLink
+    public partial class TWinControlActionLink : TControlActionLink
     {
-		protected internal override void AssignClient(object AClient)
+		protected override void AssignClient(object AClient)
 		{
 			base.AssignClient( AClient);
             // The client must be a TWinControl, or this cast throws after the base class has

@@ -7,7 +7,6 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Printers;
-using Elrevia.Vcl.SysInit;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Types;

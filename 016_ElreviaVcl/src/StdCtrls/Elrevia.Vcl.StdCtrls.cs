@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using System.Security.Permissions;
-using WMMessages = Elrevia.Vcl.Messages.WMMessages;
+using WMMessages = Elrevia.Vcl.Messages.Unit;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Controls;
