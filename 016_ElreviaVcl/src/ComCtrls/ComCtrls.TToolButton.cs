@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.ComCtrls
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.Buttons;
     using Elrevia.Vcl.Classes;
-    using Elrevia.Vcl.Comobj;
+    using Elrevia.Vcl.ComObj;
     using Elrevia.Vcl.CommCtrl;
     using Elrevia.Vcl.Consts;
     using Elrevia.Vcl.Controls;
