@@ -10,6 +10,13 @@ namespace Elrevia.Vcl.Controls
 	{
 		internal TDockOrientation FDockOrientation;
 
+		/// <summary>The component name a saved dock layout keeps for the control.</summary>
+		public string Name
+		{
+			get { return TComponentHelper.get_Name(this); }
+			set { TComponentHelper.set_Name(this, value); }
+		}
+
 		/// <summary>How the zone that holds the control is split: set by the zone as it lays it out.</summary>
 		public TDockOrientation DockOrientation
 		{
