@@ -2,7 +2,6 @@ namespace Elrevia.Vcl.Controls {
     using Elrevia.Delphi;
     using System.Runtime.InteropServices;
     using System.ComponentModel;
-    using Elrevia.Vcl.Mask;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Messages;
     

@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.RtlConsts;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;

@@ -1,7 +1,6 @@
 using System;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.RtlConsts;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;

@@ -90,6 +90,8 @@ namespace Elrevia.Vcl.Messages
         protected internal void SetLParamLo(ushort Value) { OriginalMessage.LParamLo = Value; }
         protected internal ushort GetLParamHi() { return OriginalMessage.LParamHi; }
         protected internal void SetLParamHi(ushort Value) { OriginalMessage.LParamHi = Value; }
+        protected internal short GetWParamHiSmall() { return (short)OriginalMessage.WParamHi; }
+        protected internal void SetWParamHiSmall(short Value) { OriginalMessage.WParamHi = (ushort)Value; }
         protected internal short GetLParamLoSmall() { return (short)OriginalMessage.LParamLo; }
         protected internal void SetLParamLoSmall(short Value) { OriginalMessage.LParamLo = (ushort)Value; }
         protected internal short GetLParamHiSmall() { return (short)OriginalMessage.LParamHi; }
