@@ -13,8 +13,8 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		private static class BrowseInfoAliases
 		{
-			private static Elrevia.Vcl._browseinfo TBrowseInfo;
-			private static Elrevia.Vcl._browseinfo BROWSEINFO;
+			private static Elrevia.Vcl.ShlObj._browseinfo TBrowseInfo;
+			private static Elrevia.Vcl.ShlObj._browseinfo BROWSEINFO;
 		}
 
 		/// <summary>
@@ -22,15 +22,15 @@ namespace Elrevia.Vcl.Units
 		/// SHGetMalloc. IntPtr.Zero means the dialog was cancelled.
 		/// </summary>
 		[DllImport("shell32.dll", EntryPoint="SHBrowseForFolder", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static IntPtr SHBrowseForFolder(ref Elrevia.Vcl._browseinfo lpbi);
+		internal extern static IntPtr SHBrowseForFolder(ref Elrevia.Vcl.ShlObj._browseinfo lpbi);
 
 		[DllImport("shell32.dll", EntryPoint="SHGetDesktopFolder", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		[return: HRESULT()]
-		internal extern static int SHGetDesktopFolder(ref Elrevia.Vcl.IShellFolder ppshf);
+		[return: Elrevia.Vcl.Windows.HRESULT()]
+		internal extern static int SHGetDesktopFolder(ref Elrevia.Vcl.ShlObj.IShellFolder ppshf);
 
 		[DllImport("shell32.dll", EntryPoint="SHGetMalloc", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		[return: HRESULT()]
-		internal extern static int SHGetMalloc(ref Elrevia.Vcl.IMalloc ppMalloc);
+		[return: Elrevia.Vcl.Windows.HRESULT()]
+		internal extern static int SHGetMalloc(ref Elrevia.Vcl.ActiveX.IMalloc ppMalloc);
 
 		/// <summary>
 		/// pszPath must point to a buffer of at least MAX_PATH characters. The call fails for items
@@ -45,14 +45,14 @@ namespace Elrevia.Vcl.Units
 			// includes WinInet and UrlMon, which themselves depend on Windows.
 			RuntimeHelpers.RunClassConstructor(typeof(ShlObj).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(ActiveX).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(CommCtrl).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(ShellAPI).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(WinInet).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(UrlMon).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActiveX.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.CommCtrl.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ShellAPI.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinInet.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.UrlMon.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			Elrevia.Vcl.Units.ShlObj.InitializeShlObj();
 		}
 
