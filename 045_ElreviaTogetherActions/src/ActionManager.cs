@@ -11,14 +11,15 @@ namespace Elrevia.Together.Actions
 {
 	/// <summary>
 	/// Collects action extension providers as they load and pushes their groups, actions and action
-	/// infos into the shared action registry once plug-in loading or unloading completes.
+	/// infos into the shared action registry once plug-in loading completes (023's plug-in events
+	/// have no unload event).
 	/// </summary>
 	public class ActionManager : INotificationListener, IDisposable
 	{
 		#region Member variables
 
 		/// <summary>
-		/// Holds providers only until the next plug-in load or unload completes; the set is cleared
+		/// Holds providers only until the next plug-in load completes; the set is cleared
 		/// after each push.
 		/// </summary>
 		private Hashset __actionGroups = new Hashset();

@@ -21,10 +21,10 @@ partial class ElementKindMap {
 	/// </summary>
 	static ElementKindMap() {
 		Register((SciElementKind)1,	SyntaxNode.NodeKind.N_define_class);
-		Register((SciElementKind)24,	SyntaxNode.NodeKind.N_define_constructor);
-		Register((SciElementKind)24,	SyntaxNode.NodeKind.N_this_constructor_initializer);
+		Register(SciElementKind.Constructor,	SyntaxNode.NodeKind.N_define_constructor);
+		Register(SciElementKind.Constructor,	SyntaxNode.NodeKind.N_this_constructor_initializer);
 		Register((SciElementKind)5,	SyntaxNode.NodeKind.N_define_delegate);
-		Register((SciElementKind)25,	SyntaxNode.NodeKind.N_define_destructor);
+		Register(SciElementKind.Destructor,	SyntaxNode.NodeKind.N_define_destructor);
 		Register((SciElementKind)4,	SyntaxNode.NodeKind.N_define_enum);
 		Register((SciElementKind)6,	SyntaxNode.NodeKind.N_define_event);
 		Register((SciElementKind)17,	SyntaxNode.NodeKind.N_accessor_body);
@@ -36,7 +36,7 @@ partial class ElementKindMap {
 		Register((SciElementKind)11,	SyntaxNode.NodeKind.N_accessor_body);
 		Register((SciElementKind)12,	SyntaxNode.NodeKind.N_accessor_body);
 		Register((SciElementKind)3,	SyntaxNode.NodeKind.N_define_interface);
-		Register((SciElementKind)27,	SyntaxNode.NodeKind.N_local_variable_declaration);
+		Register(SciElementKind.LocalVariable,	SyntaxNode.NodeKind.N_local_variable_declaration);
 		Register((SciElementKind)20,	SyntaxNode.NodeKind.N_define_method);
 		Register((SciElementKind)21,	SyntaxNode.NodeKind.N_define_namespace);
 		Register((SciElementKind)23,	SyntaxNode.NodeKind.N_formal_parameter);

@@ -12,8 +12,8 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
     
     /// <summary>
     /// Converts a loosely typed value to targetType by way of double. Values that are already
-    /// double go straight to b. Anything else is first copied to double and then to the target
-    /// type. If either copy throws, b is given the original value, not the half-converted one.
+    /// double go straight to a. Anything else is first copied to double and then to the target
+    /// type. If either copy throws, a is given the original value, not the half-converted one.
     /// </summary>
     [return: Variant]
     private static object ConvertViaDouble([In, Variant] object value, [In] global::System.@Type targetType)
@@ -42,7 +42,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase
                 // The caught error stays in this shared Unit field only while the fallback runs,
                 // and is set back to null once the fallback returns.
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = error;
-                // The original value is passed on here, so b sees the input exactly as the caller
+                // The original value is passed on here, so a sees the input exactly as the caller
                 // gave it.
                 result = Elrevia.Vcl.Variants.@VariantHelper.a(value, targetType);
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;

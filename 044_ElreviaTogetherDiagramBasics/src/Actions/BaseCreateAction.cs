@@ -111,9 +111,9 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
                 {
                     // SetUiResourceText writes only into empty slots, so text that is already set
                     // on the descriptor is kept.
-                    SetUiResourceText(descriptor, ActionUIResource.ButtonText, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.Hint, metaclassName);
                     SetUiResourceText(descriptor, ActionUIResource.MenuCaption, metaclassName);
-                    SetUiResourceText(descriptor, ActionUIResource.Label, metaclassName);
+                    SetUiResourceText(descriptor, ActionUIResource.ButtonText, metaclassName);
                     SetUiResourceText(descriptor, ActionUIResource.Label, metaclassName);
 
                     //set the description too ("Create a new x")

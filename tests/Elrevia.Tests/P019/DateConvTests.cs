@@ -17,6 +17,8 @@ namespace Elrevia.Tests.P019
             Assert.Equal(212.0, Conv.Convert(100, Std.tuCelsius, Std.tuFahrenheit), 9);
             Assert.Equal(0.0, Conv.Convert(273.15, Std.tuKelvin, Std.tuCelsius), 9);
             Assert.Equal(36.0, Conv.Convert(1.5, Std.tuDays, Std.tuHours), 9);
+            Assert.Equal(453.59237, Conv.Convert(1, Std.muPounds, Std.muGrams), 9);
+            Assert.Equal(3.785411784, Conv.Convert(1, Std.vuFluidGallons, Std.vuLiters), 9);
             Assert.True(Conv.CompatibleConversionTypes(Std.duFeet, Std.duMeters));
             Assert.False(Conv.CompatibleConversionTypes(Std.duFeet, Std.tuHours));
             // Types of different families don't convert into each other.

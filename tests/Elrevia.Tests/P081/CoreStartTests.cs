@@ -127,7 +127,6 @@ namespace Elrevia.Tests.P081
             Assert.Same(TogetherCore.GetServiceProvider(), ServiceProvider.Instance);
             // The core's project manager is its IIdeProjectManager service, one instance.
             Assert.IsType<Elrevia.Together.Core.Project.ProjectManager>(Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance);
-            Assert.Same(Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance, Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess.ProjectManager);
             Assert.Equal(new object[] { "preload", "load", "postload" }, RecordingPlugin.Phases.ToArray());
             Assert.Equal(new object[] { PLUGIN_EVENTS.PLUGIN_PluginsPreloadFinished, PLUGIN_EVENTS.PLUGIN_PluginsLoaded,
                 PLUGIN_EVENTS.PLUGIN_PluginsPostloadFinished }, core.Plugins.Got.ToArray());

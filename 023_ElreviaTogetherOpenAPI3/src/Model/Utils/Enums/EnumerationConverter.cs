@@ -276,7 +276,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
             }
 
             public bool hasElement(int id) {
-                return ((IList) Collection).Contains(id);
+                foreach (object item in Collection)
+                    if (Equals(item, id)) return true;
+                return false;
             }
         }
 
@@ -290,7 +292,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.Enums {
             }
 
             public bool hasElement(string element) {
-                return ((IList) Collection).Contains(element);
+                foreach (object item in Collection)
+                    if (Equals(item, element)) return true;
+                return false;
             }
 
         }
