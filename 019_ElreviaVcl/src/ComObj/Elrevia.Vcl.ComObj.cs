@@ -138,6 +138,14 @@ public class EOleSysError : Elrevia.Vcl.ComObj.EOleError
 
 	internal int FErrorCode;
 
+	// An empty message takes the system's text for the error code.
+	public EOleSysError(string Message, [HRESULT] int ErrorCode, int HelpContext)
+		: base(string.IsNullOrEmpty(Message) ? Elrevia.Vcl.Units.SysUtils.SysErrorMessage(ErrorCode) : Message)
+	{
+		FErrorCode = ErrorCode;
+		Elrevia.Vcl.SysUtils.ExceptionHelper.SetHelpContext(this, HelpContext);
+	}
+
 	static EOleSysError()
 	{
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);

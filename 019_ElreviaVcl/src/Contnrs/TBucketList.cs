@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Contnrs
         protected internal override int BucketFor(object AItem) => AItem.GetHashCode() & this.FMask;
         public TBucketList([DefaultParameterValue(TBucketListSizes.bl16)] TBucketListSizes ABuckets)
         {
-            this.FMask = Unit.FBucketMasks[(int)ABuckets];
+            this.FMask = Unit.lowBitMasks[(int)ABuckets];
             this.BucketCount = this.FMask + 1;
         }
         static TBucketList()

@@ -39,14 +39,14 @@ namespace Elrevia.Vcl.Contnrs
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)AItem });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
             return this.Buckets![ABucket].Items![AIndex].Data;
         }
         internal void SetData(object AItem, [In] object? AData)
         {
             int ABucket, AIndex;
             if (!this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, (int)AItem });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SItemNotFoundWithPrefix"), new object[] { Elrevia.Vcl.Units.SysUtils.HexDisplayPrefix, AItem.GetHashCode() });
             this.Buckets![ABucket].Items![AIndex].Data = AData;
         }
         /// <summary>
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Contnrs
             // A duplicate is rejected with EListError; on a miss FindItem has already chosen the
             // bucket.
             if (this.FindItem(AItem, out ABucket, out AIndex))
-                throw EListError.CreateFmt(EListError.MetaClass.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), new object[] { (int)AItem });
+                throw EListError.CreateFmt(EListError.MetaEListError.Instance, __n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), new object[] { AItem.GetHashCode() });
             return this.AddItem(ABucket, AItem, AData);
         }
         /// <summary>
@@ -214,7 +214,27 @@ namespace Elrevia.Vcl.Contnrs
         {
             // This list is emptied first, then each item of AList is copied in through ForEach.
             this.Clear();
-            AList!.ForEach(new TBucketProc(Unit.AssignItem), this);
+            AList!.ForEach(new TBucketProc(Unit.AddToBucketList), this);
+        }
+        /// <summary>
+        /// Calls AProc for each item, bucket by bucket, until it clears AContinue; returns false
+        /// when it stopped early. The list is locked meanwhile.
+        /// </summary>
+        public bool ForEach(TBucketProc AProc, object? AInfo = null)
+        {
+            bool Result = true;
+            this.Lock_ = true;
+            try
+            {
+                for (int I = 0; I < this.BucketCount_ && Result; I++)
+                    for (int J = 0; J < this.Buckets_![I].Count && Result; J++)
+                        AProc(AInfo!, this.Buckets_[I].Items![J].Item, this.Buckets_[I].Items![J].Data!, out Result);
+            }
+            finally
+            {
+                this.Lock_ = false;
+            }
+            return Result;
         }
         public bool Exists(object AItem)
         {

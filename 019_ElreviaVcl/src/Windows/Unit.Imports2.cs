@@ -933,5 +933,17 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "WindowFromPoint", CharSet = CharSet.Ansi, SetLastError = true)]
         [return: HWND]
         public static extern uint WindowFromPoint(TPoint Point);
+
+        [DllImport("kernel32.dll", EntryPoint = "GetComputerNameA", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetComputerName(System.Text.StringBuilder lpBuffer, ref uint nSize);
+
+        [DllImport("user32.dll", EntryPoint = "MsgWaitForMultipleObjectsEx", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern uint MsgWaitForMultipleObjectsEx(uint nCount, [THandle] int[] pHandles, uint dwMilliseconds, uint dwWakeMask, uint dwFlags);
+
+        [DllImport("user32.dll", EntryPoint = "TranslateMessage", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool TranslateMessage(ref tagMSG lpMsg);
+
+        [DllImport("kernel32.dll", EntryPoint = "WaitForMultipleObjectsEx", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern uint WaitForMultipleObjectsEx(uint nCount, [THandle] int[] lpHandles, LongBool bWaitAll, uint dwMilliseconds, LongBool bAlertable);
     }
 }

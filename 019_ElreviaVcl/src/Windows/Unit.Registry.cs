@@ -120,6 +120,74 @@ namespace Elrevia.Vcl.Windows
             return Fits ? ERROR_SUCCESS : ERROR_MORE_DATA;
         }
 
+        public static int RegOpenKey([HKEY] uint hKey, string lpSubKey, [HKEY] out uint phkResult)
+        {
+            return RegOpenKeyEx(hKey, lpSubKey, 0, KeyWriteBits, out phkResult);
+        }
+
+        // The text form of a REG_SZ value; lpcbData is the buffer's size in characters.
+        public static int RegQueryValueEx([HKEY] uint hKey, string lpValueName, IntPtr lpReserved, IntPtr lpType, System.Text.StringBuilder lpData, ref int lpcbData)
+        {
+            RegistryKey Key = RegKey(hKey);
+            if (Key == null) return ERROR_INVALID_HANDLE;
+            string Value = Key.GetValue(lpValueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames) as string;
+            if (Value == null) return ERROR_FILE_NOT_FOUND;
+            bool Fits = Value.Length < lpcbData;
+            if (Fits) lpData.Append(Value);
+            lpcbData = Value.Length + 1;
+            return Fits ? ERROR_SUCCESS : ERROR_MORE_DATA;
+        }
+
+        // lpData holds cbData bytes; a REG_SZ value ends at its first zero byte.
+        public static int RegSetValueEx([HKEY] uint hKey, string lpValueName, uint Reserved, uint dwType, byte[] lpData, uint cbData)
+        {
+            RegistryKey Key = RegKey(hKey);
+            if (Key == null) return ERROR_INVALID_HANDLE;
+            int Length = System.Math.Min((int)cbData, lpData.Length);
+            try
+            {
+                if (dwType == REG_SZ)
+                {
+                    string Text = System.Text.Encoding.Default.GetString(lpData, 0, Length);
+                    int Zero = Text.IndexOf('\0');
+                    Key.SetValue(lpValueName ?? "", Zero < 0 ? Text : Text.Substring(0, Zero), RegistryValueKind.String);
+                }
+                else if (dwType == REG_DWORD)
+                    Key.SetValue(lpValueName ?? "", BitConverter.ToInt32(lpData, 0), RegistryValueKind.DWord);
+                else
+                {
+                    byte[] Bytes = new byte[Length];
+                    Array.Copy(lpData, Bytes, Length);
+                    Key.SetValue(lpValueName ?? "", Bytes, RegistryValueKind.Binary);
+                }
+                return ERROR_SUCCESS;
+            }
+            catch (Exception E) when (E is System.Security.SecurityException || E is UnauthorizedAccessException)
+            {
+                return ERROR_ACCESS_DENIED;
+            }
+        }
+
+        // Deletes a key that has no subkeys.
+        public static int RegDeleteKey([HKEY] uint hKey, string lpSubKey)
+        {
+            RegistryKey Parent = RegKey(hKey);
+            if (Parent == null) return ERROR_INVALID_HANDLE;
+            try
+            {
+                Parent.DeleteSubKey(lpSubKey, true);
+                return ERROR_SUCCESS;
+            }
+            catch (ArgumentException)
+            {
+                return ERROR_FILE_NOT_FOUND;
+            }
+            catch (Exception E) when (E is System.Security.SecurityException || E is UnauthorizedAccessException || E is InvalidOperationException)
+            {
+                return ERROR_ACCESS_DENIED;
+            }
+        }
+
         public static int RegCloseKey([HKEY] uint hKey)
         {
             RegistryKey Key;

@@ -64,5 +64,20 @@ namespace Elrevia.Tests.P019
             Assert.Equal(2, Stack.Count());
             Assert.Equal(2, Queue.Count());
         }
+
+        [Fact]
+        public void BucketListMapsItemsRejectsDuplicatesAndAssignCopies()
+        {
+            TBucketList List = new TBucketList(TBucketListSizes.bl4);
+            List.Add("a", 1);
+            List.Add("b", 2);
+            Assert.Throws<EListError>(() => List.Add("a", 3));
+            TBucketList Copy = new TBucketList(TBucketListSizes.bl16);
+            Copy.Assign(List);
+            Assert.Equal(2, Copy["b"]);
+            Assert.Equal(1, Copy.Remove("a"));
+            Assert.False(Copy.Exists("a"));
+            Assert.True(List.Exists("a"));
+        }
     }
 }
