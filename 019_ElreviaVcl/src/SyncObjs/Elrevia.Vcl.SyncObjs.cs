@@ -21,7 +21,7 @@ public class TMutex : THandleObject
 		// InitialOwner is passed as -1 or 0, so true reaches the API as all bits set rather than
 		// 1.
 		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
-		if (FHandle == IntPtr.Zero)
+		if (FHandle == 0)
 		{
 			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
@@ -30,7 +30,7 @@ public class TMutex : THandleObject
 	public TMutex(IntPtr MutexAttributes, bool InitialOwner, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
 		FHandle = Elrevia.Vcl.Windows.Unit.CreateMutex(MutexAttributes, (Elrevia.Delphi.LongBool)(-(InitialOwner ? 1 : 0)), Name);
-		if (FHandle == IntPtr.Zero)
+		if (FHandle == 0)
 		{
 			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}
@@ -43,7 +43,7 @@ public class TMutex : THandleObject
 	public TMutex(uint DesiredAccess, bool InheritHandle, [System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool UseCOMWait) : base(UseCOMWait)
 	{
 		FHandle = Elrevia.Vcl.Windows.Unit.OpenMutex(DesiredAccess, (Elrevia.Delphi.LongBool)(-(InheritHandle ? 1 : 0)), Name);
-		if (FHandle == IntPtr.Zero)
+		if (FHandle == 0)
 		{
 			Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
 		}

@@ -24,15 +24,15 @@ namespace Elrevia.Vcl.SyncObjs
 		// Support routines for the VCL object system
 		public void Free() { TObjectHelper.Free(this); }
 		[return: TAliasType(typeof(TClass))]
-		public TClass ClassType() { return TObjectHelper.ClassType(this); }
-		public static string ClassName(lp Self) { return TObjectHelper.ClassName(Self); }
-		public static bool ClassNameIs(lp Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+		public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
+		public static string ClassName(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassName(Self); }
+		public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [In] string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(lp Self) { return TObjectHelper.ClassParent(Self); }
-		public static Type ClassInfo(lp Self) { return TObjectHelper.ClassInfo(Self); }
-		public static bool InheritsFrom(lp Self, TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-		public static MemberInfo MethodAddress(lp Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
-		public static string MethodName(lp Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+		public static ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassParent(Self); }
+		public static Type ClassInfo(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassInfo(Self); }
+		public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+		public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [In] string AName) { return TObjectHelper.MethodAddress(Self, AName); }
+		public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 		public object FieldAddress([In] string AName) { return TObjectHelper.FieldAddress(this, AName); }
 		public void Dispatch(ref object Message) { TObjectHelper.Dispatch(this, ref Message); }
 	}
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.SyncObjs
 			if (FUseCOMWait)
 			{
 				// This path waits on a single handle, passed as a one-element array, with flag 1.
-				int Result = Unit.c(0, Timeout, 1, new int[] { FHandle }, ref mustBeCast);
+				int Result = Unit.WaitForMultipleHandles(0, Timeout, 1, new int[] { FHandle }, ref mustBeCast);
 				// Both HRESULTs count as timeouts, so a COM wait that is still pending when it
 				// returns is reported as wrTimeout, not as an error.
 				if ((Result == unchecked((int)0x8001011F /*RPC_E_TIMEOUT*/)) || (Result == unchecked((int)0x80010115 /*RPC_S_CALLPENDING*/)))

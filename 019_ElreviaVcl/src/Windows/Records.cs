@@ -19,6 +19,17 @@ namespace Elrevia.Vcl.Windows
         public int bInheritHandle;
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _RTL_CRITICAL_SECTION
+    {
+        public IntPtr DebugInfo;
+        public int LockCount;
+        public int RecursionCount;
+        public IntPtr OwningThread;
+        public IntPtr LockSemaphore;
+        public UIntPtr SpinCount;
+    }
+
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct _OVERLAPPED
     {

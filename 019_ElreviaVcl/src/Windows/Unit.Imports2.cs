@@ -945,5 +945,38 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("kernel32.dll", EntryPoint = "WaitForMultipleObjectsEx", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint WaitForMultipleObjectsEx(uint nCount, [THandle] int[] lpHandles, LongBool bWaitAll, uint dwMilliseconds, LongBool bAlertable);
+
+        [DllImport("kernel32.dll", EntryPoint = "CreateEventA", CharSet = CharSet.Ansi, SetLastError = true)]
+        [return: THandle]
+        public static extern int CreateEvent(ref _SECURITY_ATTRIBUTES lpEventAttributes, LongBool bManualReset, LongBool bInitialState, string lpName);
+
+        [DllImport("kernel32.dll", EntryPoint = "CreateEventA", CharSet = CharSet.Ansi, SetLastError = true)]
+        [return: THandle]
+        public static extern int CreateEvent(IntPtr lpEventAttributes, LongBool bManualReset, LongBool bInitialState, string lpName);
+
+        [DllImport("kernel32.dll", EntryPoint = "ResetEvent", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool ResetEvent([THandle] int hEvent);
+
+        [DllImport("kernel32.dll", EntryPoint = "OpenMutexA", CharSet = CharSet.Ansi, SetLastError = true)]
+        [return: THandle]
+        public static extern int OpenMutex(uint dwDesiredAccess, LongBool bInheritHandle, string lpName);
+
+        [DllImport("kernel32.dll", EntryPoint = "ReleaseMutex", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool ReleaseMutex([THandle] int hMutex);
+
+        [DllImport("kernel32.dll", EntryPoint = "InitializeCriticalSection", SetLastError = true)]
+        public static extern void InitializeCriticalSection(out _RTL_CRITICAL_SECTION lpCriticalSection);
+
+        [DllImport("kernel32.dll", EntryPoint = "EnterCriticalSection", SetLastError = true)]
+        public static extern void EnterCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
+
+        [DllImport("kernel32.dll", EntryPoint = "LeaveCriticalSection", SetLastError = true)]
+        public static extern void LeaveCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
+
+        [DllImport("kernel32.dll", EntryPoint = "TryEnterCriticalSection", SetLastError = true)]
+        public static extern LongBool TryEnterCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
+
+        [DllImport("kernel32.dll", EntryPoint = "DeleteCriticalSection", SetLastError = true)]
+        public static extern void DeleteCriticalSection(ref _RTL_CRITICAL_SECTION lpCriticalSection);
     }
 }
