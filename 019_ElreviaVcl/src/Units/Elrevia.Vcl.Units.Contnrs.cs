@@ -1,5 +1,6 @@
 using System;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Contnrs;
 
 namespace Elrevia.Vcl.Units
 {
