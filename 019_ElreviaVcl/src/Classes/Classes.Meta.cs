@@ -163,3 +163,54 @@ namespace Elrevia.Vcl.Classes
 		}
 	}
 }
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class EFileStreamError
+	{
+		public partial class MetaEFileStreamError
+		{
+			internal static MetaEFileStreamError acx;
+		}
+	}
+
+	public partial class EFCreateError
+	{
+		public partial class MetaEFCreateError
+		{
+			internal static MetaEFCreateError acy;
+		}
+	}
+
+	public partial class EClassNotFound
+	{
+		public partial class MetaEClassNotFound
+		{
+			internal static MetaEClassNotFound acu;
+		}
+	}
+
+	public partial class EInvalidImage
+	{
+		public partial class MetaEInvalidImage
+		{
+			internal static MetaEInvalidImage acv;
+		}
+	}
+
+	internal partial class TPropFixup
+	{
+		protected internal partial class MetaTPropFixup
+		{
+			internal static MetaTPropFixup acs;
+		}
+	}
+
+	internal partial class TPropIntfFixup
+	{
+		protected internal partial class MetaTPropIntfFixup
+		{
+			internal static MetaTPropIntfFixup act;
+		}
+	}
+}

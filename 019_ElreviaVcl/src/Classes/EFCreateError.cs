@@ -8,7 +8,7 @@ using Elrevia.Vcl.SysUtils;
 /// Raised when a file stream cannot create its file; it derives from EFileStreamError, so handlers
 /// for that type catch it too.
 /// </summary>
-public class EFCreateError : EFileStreamError {
+public partial class EFCreateError : EFileStreamError {
   static EFCreateError() {
     RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Classes.Unit).TypeHandle);
   }

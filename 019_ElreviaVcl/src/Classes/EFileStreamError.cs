@@ -7,7 +7,7 @@ using Elrevia.Vcl.SysUtils;
 /// <summary>
 /// Base for errors from file-backed streams, so handlers catching EStreamError also catch these.
 /// </summary>
-public class EFileStreamError : EStreamError {
+public partial class EFileStreamError : EStreamError {
   static EFileStreamError() {
     RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Classes.Unit).TypeHandle);
   }

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 /// <summary>
 /// Raised as a filer error when a component image cannot be read.
 /// </summary>
-public class EInvalidImage : EFilerError {
+public partial class EInvalidImage : EFilerError {
   static EInvalidImage() {
     RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Classes.Unit).TypeHandle);
   }

@@ -12,7 +12,7 @@ using Elrevia.Vcl.TypInfo;
 /// Fixup for a property whose value is an interface; it is recorded while a component loads and
 /// resolved once the referenced component is found.
 /// </summary>
-internal class TPropIntfFixup : TPropFixup {
+internal partial class TPropIntfFixup : TPropFixup {
   public override void ResolveReference(object Reference) {
     // The trailing true asks SetObjectProp to assign the reference through the property's
     // interface type.
