@@ -26,6 +26,19 @@ namespace Elrevia.Vcl.Classes
 		}
 	}
 
+	public abstract partial class TStream
+	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public partial class MetaTStream : Elrevia.Delphi.ClassReference
+		{
+			internal static MetaTStream acd = new MetaTStream();
+			public MetaTStream() { FInstanceTypeHandle = typeof(TStream).TypeHandle; }
+			// TStream is abstract: creating it fails; the stream class references override this.
+			public virtual object __Create() { return System.Activator.CreateInstance(typeof(TStream)); }
+		}
+	}
+
 	internal partial class TListComparer
 	{
 		internal partial class MetaTListComparer : Elrevia.Delphi.ClassReference
@@ -211,6 +224,49 @@ namespace Elrevia.Vcl.Classes
 		protected internal partial class MetaTPropIntfFixup
 		{
 			internal static MetaTPropIntfFixup act;
+		}
+	}
+}
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class TCLRStreamWrapper
+	{
+		public partial class MetaTCLRStreamWrapper
+		{
+			internal static MetaTCLRStreamWrapper acr;
+		}
+	}
+
+	public partial class TFileStream
+	{
+		public partial class MetaTFileStream
+		{
+			internal static MetaTFileStream acq;
+		}
+	}
+
+	public abstract partial class TCustomMemoryStream
+	{
+		public partial class MetaTCustomMemoryStream
+		{
+			internal static MetaTCustomMemoryStream acp;
+		}
+	}
+
+	public partial class TMemoryStream
+	{
+		public partial class MetaTMemoryStream
+		{
+			internal static MetaTMemoryStream aco;
+		}
+	}
+
+	internal partial class TIntConst
+	{
+		protected internal partial class MetaTIntConst
+		{
+			internal static MetaTIntConst acl;
 		}
 	}
 }

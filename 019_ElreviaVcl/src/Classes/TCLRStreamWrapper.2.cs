@@ -10,7 +10,7 @@ public partial class TCLRStreamWrapper : TStream, System.IDisposable
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTCLRStreamWrapper : TStream.jp
+    public partial class MetaTCLRStreamWrapper : TStream.MetaTStream
     {
         /// <summary>
         /// The parent reference is the base stream metaclass, placing the wrapper directly under
@@ -19,7 +19,7 @@ public partial class TCLRStreamWrapper : TStream, System.IDisposable
         public MetaTCLRStreamWrapper()
         {
             FInstanceTypeHandle = typeof(TCLRStreamWrapper).TypeHandle;
-            FClassParent = TStream.jp.acd;
+            FClassParent = TStream.MetaTStream.acd;
         }
         static MetaTCLRStreamWrapper()
         {

@@ -10,7 +10,7 @@ public abstract partial class TCustomMemoryStream : TStream
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MetaTCustomMemoryStream : TStream.jp
+    public partial class MetaTCustomMemoryStream : TStream.MetaTStream
     {
         /// <summary>
         /// The parent reference is the shared base stream metaclass, linking this class into the
@@ -19,7 +19,7 @@ public abstract partial class TCustomMemoryStream : TStream
         public MetaTCustomMemoryStream()
         {
             FInstanceTypeHandle = typeof(TCustomMemoryStream).TypeHandle;
-            FClassParent = TStream.jp.acd;
+            FClassParent = TStream.MetaTStream.acd;
         }
         static MetaTCustomMemoryStream()
         {

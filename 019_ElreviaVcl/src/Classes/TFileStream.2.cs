@@ -32,14 +32,14 @@ public partial class TFileStream : TCLRStreamWrapper
         /// Mode is passed through as given; how its bits open or share the file is up to the
         /// constructor.
         /// </summary>
-        public override object __Create([System.Runtime.InteropServices.In] string FileName, UInt16 Mode)
+        public virtual object __Create([System.Runtime.InteropServices.In] string FileName, UInt16 Mode)
         {
             return new TFileStream(FileName, Mode);
         }
         /// <summary>
         /// This overload adds access rights; the other two arguments pass through unchanged.
         /// </summary>
-        public override object __Create([System.Runtime.InteropServices.In] string FileName, UInt16 Mode, UInt32 Rights)
+        public virtual object __Create([System.Runtime.InteropServices.In] string FileName, UInt16 Mode, UInt32 Rights)
         {
             return new TFileStream(FileName, Mode, Rights);
         }

@@ -39,14 +39,14 @@ public void Updating() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelpe
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
-public static System.String ClassName(TFilerAccess.lh Self) { return TObjectHelper.ClassName(Self); }
-public static System.Boolean ClassNameIs(TFilerAccess.lh Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+public static System.String ClassName(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassName(Self); }
+public static System.Boolean ClassNameIs(Elrevia.Delphi.ClassReference Self,  System.String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.ClassReference ClassParent(TFilerAccess.lh Self) { return TObjectHelper.ClassParent(Self); }
-public static System.Type ClassInfo(TFilerAccess.lh Self) { return TObjectHelper.ClassInfo(Self); }
-public static System.Boolean InheritsFrom(TFilerAccess.lh Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
-public static System.Reflection.MemberInfo MethodAddress(TFilerAccess.lh Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
-public static System.String MethodName(TFilerAccess.lh Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassParent(Self); }
+public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self) { return TObjectHelper.ClassInfo(Self); }
+public static System.Boolean InheritsFrom(Elrevia.Delphi.ClassReference Self,  Elrevia.Delphi.ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+public static System.Reflection.MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self,  System.String AName) { return TObjectHelper.MethodAddress(Self, AName); }
+public static System.String MethodName(Elrevia.Delphi.ClassReference Self,  System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
 public System.Object FieldAddress(System.String AName) { return TObjectHelper.FieldAddress(this, AName); }
 public void Dispatch(ref System.Object Message) { TObjectHelper.Dispatch(this, ref Message); }
 

@@ -35,32 +35,32 @@ namespace Elrevia.Vcl.Classes
 		/// These class-level queries take the object as Self and forward it unchanged to
 		/// TObjectHelper.
 		/// </summary>
-		public static System.String ClassName(jx Self)
+		public static System.String ClassName(Elrevia.Delphi.ClassReference Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
-		public static System.Boolean ClassNameIs(jx Self, [In] System.String Name)
+		public static System.Boolean ClassNameIs(Elrevia.Delphi.ClassReference Self, [In] System.String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[return: TAliasType(typeof(TClass))]
-		public static ClassReference ClassParent(jx Self)
+		public static ClassReference ClassParent(Elrevia.Delphi.ClassReference Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
-		public static Type ClassInfo(jx Self)
+		public static Type ClassInfo(Elrevia.Delphi.ClassReference Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
-		public static System.Boolean InheritsFrom(jx Self, ClassReference AClass)
+		public static System.Boolean InheritsFrom(Elrevia.Delphi.ClassReference Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		public static MemberInfo MethodAddress(jx Self, [In] System.String AName)
+		public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [In] System.String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
-		public static System.String MethodName(jx Self, MemberInfo ACode)
+		public static System.String MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Classes {
 	/// Write, Seek and SetSize; the typed overloads, the Buffer calls that raise on a short read or
 	/// write, Position, Size and CopyFrom are built on them here.
 	/// </summary>
-	public abstract class TStream : System.MarshalByRefObject {
+	public abstract partial class TStream : System.MarshalByRefObject {
 		public abstract int Read(ref byte[] Buffer, int Offset, int Count);
 		public abstract int Write(byte[] Buffer, int Offset, int Count);
 		public abstract long Seek(long Offset, TSeekOrigin Origin);
