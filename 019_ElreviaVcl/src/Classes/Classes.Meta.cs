@@ -26,6 +26,19 @@ namespace Elrevia.Vcl.Classes
 		}
 	}
 
+	public abstract partial class TStream
+	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public partial class MetaTStream : Elrevia.Delphi.ClassReference
+		{
+			internal static MetaTStream acd = new MetaTStream();
+			public MetaTStream() { FInstanceTypeHandle = typeof(TStream).TypeHandle; }
+			// TStream is abstract: creating it fails; the stream class references override this.
+			public virtual object __Create() { return System.Activator.CreateInstance(typeof(TStream)); }
+		}
+	}
+
 	internal partial class TListComparer
 	{
 		internal partial class MetaTListComparer : Elrevia.Delphi.ClassReference
@@ -160,6 +173,100 @@ namespace Elrevia.Vcl.Classes
 		public partial class MetaTRecall
 		{
 			public static MetaTRecall adm;
+		}
+	}
+}
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class EFileStreamError
+	{
+		public partial class MetaEFileStreamError
+		{
+			internal static MetaEFileStreamError acx;
+		}
+	}
+
+	public partial class EFCreateError
+	{
+		public partial class MetaEFCreateError
+		{
+			internal static MetaEFCreateError acy;
+		}
+	}
+
+	public partial class EClassNotFound
+	{
+		public partial class MetaEClassNotFound
+		{
+			internal static MetaEClassNotFound acu;
+		}
+	}
+
+	public partial class EInvalidImage
+	{
+		public partial class MetaEInvalidImage
+		{
+			internal static MetaEInvalidImage acv;
+		}
+	}
+
+	internal partial class TPropFixup
+	{
+		protected internal partial class MetaTPropFixup
+		{
+			internal static MetaTPropFixup acs;
+		}
+	}
+
+	internal partial class TPropIntfFixup
+	{
+		protected internal partial class MetaTPropIntfFixup
+		{
+			internal static MetaTPropIntfFixup act;
+		}
+	}
+}
+
+namespace Elrevia.Vcl.Classes
+{
+	public partial class TCLRStreamWrapper
+	{
+		public partial class MetaTCLRStreamWrapper
+		{
+			internal static MetaTCLRStreamWrapper acr;
+		}
+	}
+
+	public partial class TFileStream
+	{
+		public partial class MetaTFileStream
+		{
+			internal static MetaTFileStream acq;
+		}
+	}
+
+	public abstract partial class TCustomMemoryStream
+	{
+		public partial class MetaTCustomMemoryStream
+		{
+			internal static MetaTCustomMemoryStream acp;
+		}
+	}
+
+	public partial class TMemoryStream
+	{
+		public partial class MetaTMemoryStream
+		{
+			internal static MetaTMemoryStream aco;
+		}
+	}
+
+	internal partial class TIntConst
+	{
+		protected internal partial class MetaTIntConst
+		{
+			internal static MetaTIntConst acl;
 		}
 	}
 }
