@@ -9,9 +9,10 @@ namespace Elrevia.Vcl.Controls
 {
     /// <summary>
     /// The base of every visual control: its parent, its bounds in the parent's client area, its
-    /// alignment and visibility. Only the members that callers use are written.
+    /// alignment and visibility. Only the members that callers use are written. IDisposable is
+    /// named again so that Free and an owner's DestroyComponents reach the Dispose chain below.
     /// </summary>
-    public partial class TControl : Component
+    public partial class TControl : Component, IDisposable
     {
         internal TWinControl FParent;
         internal int FLeft;

@@ -69,9 +69,11 @@ namespace Elrevia.Vcl.Forms
             }
         }
 
+        /// <summary>Handles one message, or waits for the next when none is queued.</summary>
         public void HandleMessage()
         {
-            ProcessMessage();
+            if (!ProcessMessage())
+                Elrevia.Vcl.Windows.Unit.WaitMessage();
         }
 
         public void ProcessMessages()
@@ -88,7 +90,10 @@ namespace Elrevia.Vcl.Forms
             if (Msg.message == 18)
                 FTerminate = true;
             else
+            {
+                Elrevia.Vcl.Windows.Unit.TranslateMessage(ref Msg);
                 Elrevia.Vcl.Windows.Unit.DispatchMessage(ref Msg);
+            }
             return true;
         }
 

@@ -940,6 +940,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "MsgWaitForMultipleObjectsEx", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint MsgWaitForMultipleObjectsEx(uint nCount, [THandle] int[] pHandles, uint dwMilliseconds, uint dwWakeMask, uint dwFlags);
 
+        [DllImport("user32.dll", EntryPoint = "WaitMessage", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool WaitMessage();
+
         [DllImport("user32.dll", EntryPoint = "TranslateMessage", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool TranslateMessage(ref tagMSG lpMsg);
 

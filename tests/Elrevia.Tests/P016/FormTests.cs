@@ -6,6 +6,7 @@ using Forms = Elrevia.Vcl.Forms;
 
 namespace Elrevia.Tests.P016
 {
+    [Collection("VclGlobals")] // they set the Forms unit's Application and Screen
     public class FormTests
     {
         static TControl Child(TWinControl Parent, TAlign Align, int Width, int Height)
@@ -47,7 +48,7 @@ namespace Elrevia.Tests.P016
             Form.Close();
             Assert.False(Form.Visible);
             Assert.False(Form.HandleAllocated());
-            Form.Dispose();
+            Elrevia.Delphi.TObjectHelper.Free(Form);              // as the program frees a form
             Assert.Equal(0, Forms.Unit.Screen.FormCount);
         }
 

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Elrevia.Tests.P016
 {
+    [Collection("VclGlobals")] // they set the Forms unit's Application and Screen
     public class MenuShortCutTests
     {
         static string Cap(string Name)
