@@ -101,8 +101,8 @@ namespace Elrevia.Vcl.Controls {
                 // button against the old value, so reversing this order would break the linked
                 // test. Clients that are not TControlActionLink are skipped.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetDropdownMenu(Value);
                         }
@@ -123,8 +123,8 @@ namespace Elrevia.Vcl.Controls {
                 // As with the menus, links are updated while FEnableDropdown still holds the old
                 // value.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetEnableDropdown(Value);
                         }
@@ -143,8 +143,8 @@ namespace Elrevia.Vcl.Controls {
                 // Same order as SetDropdownMenu: drop the old notification, update the links,
                 // store the value, register with the new menu, then call Change.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetPopupMenu(Value);
                         }
@@ -393,12 +393,12 @@ namespace Elrevia.Vcl.Controls {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.Classes.TNotifyEvent get_OnExecute() {
-            return base.OnExecute;
+            return base.get_OnExecute();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnExecute(Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnExecute = Value;
+            base.set_OnExecute(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -424,12 +424,12 @@ namespace Elrevia.Vcl.Controls {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() {
-            return base.OnUpdate;
+            return base.get_OnUpdate();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnUpdate = Value;
+            base.set_OnUpdate(Value);
         }
         public TControlAction(System.ComponentModel.Component AOwner) : 
                 base(AOwner) {

@@ -234,8 +234,8 @@ namespace Elrevia.Vcl.Controls
                     case 512:
                         {
                             TPoint P = Elrevia.Vcl.Windows.Unit.SmallPointToPoint(((TWMPosition)new TWMMouse(Msg)).Pos);
-                            Elrevia.Vcl.Windows.Unit.ClientToScreen(Unit.dez, ref P);
-                            Unit.b(P);
+                            Elrevia.Vcl.Windows.Unit.ClientToScreen(Unit.DragCapture, ref P);
+                            Unit.DragTo(P);
                         }
                         break;
                     // Losing capture ends the drag without a drop.
@@ -258,13 +258,13 @@ namespace Elrevia.Vcl.Controls
                         // Wparam 17 re-runs the move at the current drag position so the feedback
                         // refreshes.
                         if (Msg.WParam == 17)
-                            Unit.b(Unit.dex.DragPos);
+                            Unit.DragTo(Unit.DragObject.DragPos);
                         break;
                     case 48384:
                         switch ( Msg.WParam )
                         {
                             case 17:
-                                 Unit.b(Unit.dex.DragPos);
+                                 Unit.DragTo(Unit.DragObject.DragPos);
                                  break;
                             case 27:
                                  // Result 1 marks this key as handled before the drag is
