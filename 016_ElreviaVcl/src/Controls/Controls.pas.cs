@@ -66,118 +66,6 @@ namespace Elrevia.Vcl.Controls {
 
     }
 }
-namespace Elrevia.Vcl.ComCtrls {
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Classes;
-    using Elrevia.Vcl.Controls;
-    using Elrevia.Vcl.Menus;
-    using Elrevia.Vcl.SysUtils;
-    
-    
-    public partial class TToolButtonActionLink : TControlActionLink {
-        
-        /// <summary>
-        /// The client must be a TToolButton, since the explicit cast throws for any other type. A
-        /// null client leaves FClient null.
-        /// </summary>
-        protected override void AssignClient(object AClient) {
-            base.AssignClient(AClient);
-            FClient = (TToolButton)AClient;
-        }
-        
-        /// <summary>
-        /// The button counts as linked only while Down still equals the action's Checked. Once Down
-        /// is set on the button directly, it stops following the action.
-        /// </summary>
-        protected internal override bool IsCheckedLinked() {
-            bool Result;
-            if ((base.IsCheckedLinked() && (FClient.Down == ((TCustomAction)(object)Action).Checked))) {
-                Result = true;
-            }
-            else {
-                Result = false;
-            }
-            return Result;
-        }
-        
-        protected internal override bool IsDropdownMenuLinked() {
-            bool Result;
-            // Once the base check passes, this assumes Action is a TCustomControlAction, because
-            // the cast throws otherwise. The && skips the cast when the base check fails.
-            if ((base.IsDropdownMenuLinked() && object.Equals(FClient.DropdownMenu, ((TCustomControlAction)(object)Action).DropdownMenu))) {
-                Result = true;
-            }
-            else {
-                Result = false;
-            }
-            return Result;
-        }
-        
-        /// <summary>
-        /// Same rule as for the dropdown menu: the link holds only while the button's value matches
-        /// the action's current one.
-        /// </summary>
-        protected internal override bool IsEnableDropdownLinked() {
-            bool Result;
-            if ((base.IsEnableDropdownLinked() && (FClient.EnableDropdown == ((TCustomControlAction)(object)Action).EnableDropdown))) {
-                Result = true;
-            }
-            else {
-                Result = false;
-            }
-            return Result;
-        }
-        
-        protected internal override bool IsImageIndexLinked() {
-            bool Result;
-            // If the button's ImageIndex has been changed away from the action's, later image
-            // changes are no longer pushed to it.
-            if ((base.IsImageIndexLinked() && (FClient.ImageIndex == ((TCustomAction)(object)Action).ImageIndex))) {
-                Result = true;
-            }
-            else {
-                Result = false;
-            }
-            return Result;
-        }
-        
-        /// <summary>
-        /// Each setter asks the Is*Linked check first. That check compares against the action's old
-        /// value, so the action must call these setters before it stores its new value.
-        /// </summary>
-        protected internal override void SetChecked(bool Value) {
-            if (this.IsCheckedLinked()) {
-                FClient.Down = Value;
-            }
-        }
-        
-        protected internal override void SetDropdownMenu(TPopupMenu Value) {
-            if (this.IsDropdownMenuLinked()) {
-                FClient.DropdownMenu = Value;
-            }
-        }
-        
-        protected internal override void SetEnableDropdown(bool Value) {
-            if (this.IsEnableDropdownLinked()) {
-                FClient.EnableDropdown = Value;
-            }
-        }
-        
-        protected internal override void SetImageIndex(int Value) {
-            if (this.IsImageIndexLinked()) {
-                FClient.ImageIndex = Value;
-            }
-        }
-        public TToolButtonActionLink(object AClient) : 
-                base(AClient) {
-        }
-        static TToolButtonActionLink() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        }
-
-    }
-}
 namespace Elrevia.Vcl.Controls {
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnList;
@@ -213,8 +101,8 @@ namespace Elrevia.Vcl.Controls {
                 // button against the old value, so reversing this order would break the linked
                 // test. Clients that are not TControlActionLink are skipped.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetDropdownMenu(Value);
                         }
@@ -235,8 +123,8 @@ namespace Elrevia.Vcl.Controls {
                 // As with the menus, links are updated while FEnableDropdown still holds the old
                 // value.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetEnableDropdown(Value);
                         }
@@ -255,8 +143,8 @@ namespace Elrevia.Vcl.Controls {
                 // Same order as SetDropdownMenu: drop the old notification, update the links,
                 // store the value, register with the new menu, then call Change.
                 for (int i = 0; i <= (FClients.Count - 1); i++) {
-                    if (FClients.get_Items(i) is TControlActionLink) {
-                        TControlActionLink Link = FClients.get_Items(i) as TControlActionLink;
+                    if (FClients[i] is TControlActionLink) {
+                        TControlActionLink Link = FClients[i] as TControlActionLink;
                         if ((object)Link != null) {
                             Link.SetPopupMenu(Value);
                         }
@@ -505,12 +393,12 @@ namespace Elrevia.Vcl.Controls {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.Classes.TNotifyEvent get_OnExecute() {
-            return base.OnExecute;
+            return base.get_OnExecute();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnExecute(Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnExecute = Value;
+            base.set_OnExecute(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -536,54 +424,17 @@ namespace Elrevia.Vcl.Controls {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() {
-            return base.OnUpdate;
+            return base.get_OnUpdate();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnUpdate = Value;
+            base.set_OnUpdate(Value);
         }
         public TControlAction(System.ComponentModel.Component AOwner) : 
                 base(AOwner) {
         }
         static TControlAction() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        }
-
-    }
-}
-namespace Elrevia.Vcl.ActnList {
-    using Elrevia.Vcl;
-    using Elrevia.Vcl.Classes;
-    using Elrevia.Vcl.Controls;
-    using Elrevia.Vcl.Menus;
-    using Elrevia.Vcl.SysUtils;
-    
-    
-    public partial class TShortCutList : TStringList {
-        
-        /// <summary>
-        /// The parsed shortcut goes into the Objects slot at the index that Add returned, not at
-        /// Count - 1. So the text and its shortcut stay together even if the base list puts the
-        /// string elsewhere.
-        /// </summary>
-        public override int Add(string S) {
-            int Result = base.Add(S);
-            base.set_Objects(Result, Elrevia.Vcl.Menus.Unit.TextToShortCut(S));
-            return Result;
-        }
-        
-        [System.Runtime.CompilerServices.IndexerName("ShortCuts")]
-        [System.ComponentModel.BrowsableAttribute(false)]
-        public TShortCut this[int Index] {
-            // Reads the shortcut that was stored in Add rather than parsing the text again.
-            get {
-                return this.GetShortCut(Index);
-            }
-        }
-        public TShortCutList() {
-        }
-        static TShortCutList() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
 
