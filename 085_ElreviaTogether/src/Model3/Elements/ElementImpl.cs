@@ -272,12 +272,25 @@ namespace Elrevia.Together.Model3.Elements
 		/// <summary>
 		/// The element's kind as a ModelElementType code.
 		/// </summary>
-		internal int getElementType()
+		public int getElementType()
 		{
 			if (this is ModelImpl) return ModelElementType.MODEL;
 			if (this is ReferenceCollectionImpl) return ModelElementType.REFCOLLECTION;
 			if (this is ReferenceImpl) return ModelElementType.REFERENCE;
 			return ModelElementType.ENTITY;
+		}
+
+		private ReferenceContainerImpl _objRefContainer;
+
+		/// <summary>
+		/// The container of the automatic references this reference or reference collection holds,
+		/// made on first use (its collection is resolved then).
+		/// </summary>
+		internal ReferenceContainerImpl getColMetaClient()
+		{
+			if (_objRefContainer == null)
+				_objRefContainer = new ReferenceContainerImpl(this);
+			return _objRefContainer;
 		}
 
 		public void delete() 

@@ -35,6 +35,11 @@ namespace Elrevia.Together.Model3.Elements
 			return this;
 		}
 
+		internal bool hasEntity()
+		{
+			return getEntity() != null;
+		}
+
 		public Reference getParentReference()
 		{
 			return null;
@@ -857,7 +862,7 @@ namespace Elrevia.Together.Model3.Elements
 					}
 					IsInitialized = false;
 					ModelRef.Launcher.ReloadElement(this);
-					ModelRef.TransactionHelper.Reload(this);
+					ModelRef.TransactionHelper.modifyReferenceCollection(this);
 					ModelRef.CommitTransaction();
 					references();
 				}
@@ -888,7 +893,7 @@ namespace Elrevia.Together.Model3.Elements
 					}
 					IsInitialized = false;
 					ModelRef.Launcher.UnloadEntity(this);
-					ModelRef.TransactionHelper.Unload(this);
+					ModelRef.TransactionHelper.modifyReferenceCollection(this);
 					ModelRef.CommitTransaction();
 				}
 			}

@@ -73,11 +73,11 @@ namespace Elrevia.Together.Model3.Elements
                     {
                         if(objRefColl is ReferenceCollectionImpl)
                         {
-                            objParent = (objRefColl as ReferenceCollectionImpl).AggregationCollection;
+                            objParent = (objRefColl as ReferenceCollectionImpl).getColMetaClient();
                         }
                         else
                         {
-                            objParent = (objRefColl as ReferenceImpl).AggregationCollection;
+                            objParent = (objRefColl as ReferenceImpl).getColMetaClient();
                         }
                     }
                 }
@@ -188,7 +188,7 @@ namespace Elrevia.Together.Model3.Elements
 				int destinationKey = objEntity.getUniqueName().getID();
 				int referenceKey = objReference.Id;
 				_refList.Set(destinationKey, referenceKey);
-				_objRefColl.RegisterReference(objReference);
+				_objRefColl.RegisterChildReference(objReference);
 			}
 		}
 		
@@ -199,7 +199,7 @@ namespace Elrevia.Together.Model3.Elements
 			{
 				int destinationId = objEntity.getUniqueName().getID();
 				_refList.Remove(destinationId);
-				_objRefColl.UnregisterReference(objReference);
+				_objRefColl.UnRegisterChildReference(objReference);
 			}
 		}
 

@@ -29,6 +29,8 @@ namespace Elrevia.Together.Model3.Uniquename
 		object getSourceCodeObject();
 		IUINRegistryItem getParent();
 		IUINRegistryItem getChildItem( UniqueNameDescriptor descriptor );
+		IUINRegistryItem getChildItem( int nIndex );
+		int ChildItemCount { get; }
 		System.Collections.IEnumerator ChildrenEnumerator { get; }
         /// <summary>
         /// Takes an enumerator of uin strings that gives the new order of this item's children.

@@ -51,6 +51,13 @@ namespace Elrevia.Together.Model3.Elements.Templates
 			return false;
 		}
 
+		public int getElementType()
+		{
+			if (this is ReferenceCollection) return ModelElementType.REFCOLLECTION;
+			if (this is Reference) return ModelElementType.REFERENCE;
+			return ModelElementType.ENTITY;
+		}
+
 		public Entity getParent()
 		{
 			return null;

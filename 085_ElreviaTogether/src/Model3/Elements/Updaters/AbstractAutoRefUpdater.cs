@@ -87,11 +87,11 @@ namespace Elrevia.Together.Model3.Elements.Updaters
         {
             // Any origin in the container map that is no longer required has its reference queued
             // for deletion; ids that no longer resolve to a ReferenceImpl are skipped.
-            System.Collections.IEnumerator kes = m_objRefContainer.ORIGINS_TO_REFERENCES.Keys;
+            System.Collections.IEnumerator kes = m_objRefContainer.GetReferenceList().Keys;
             while (kes.MoveNext()) {
                 int nKey = (int) kes.Current;
                 if (objToPass.Get(nKey) == null) {
-                    object val = m_objRefContainer.ORIGINS_TO_REFERENCES.Get(nKey);
+                    object val = m_objRefContainer.GetReferenceList().Get(nKey);
                     if (val != null) {
                         int nRefId = (int) val;
                         ReferenceImpl refDelete = m_model.findElement(nRefId) as ReferenceImpl;

@@ -63,7 +63,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 				
 				// Only cached children with at least one participant count as links here; those
 				// with zero participants are handled by the node synchronizer.
-				if (((Link)link).getParticipantCount() > 0) {
+				if ((((Link)link).Source != null || ((Link)link).Destination != null)) {
 					ElementImpl obsoleteLink = link as ElementImpl;
 					if (obsoleteLink != null)   {						
 						arrRet.Add(obsoleteLink);

@@ -72,7 +72,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 				
 				// Children without participants are nodes; the complement of the link
 				// synchronizer's filter, so every cached child lands in exactly one of the two.
-				if (((Link)link).getParticipantCount() == 0) {
+				if ((((Link)link).Source == null && ((Link)link).Destination == null)) {
 					ElementImpl obsoleteLink = link as ElementImpl;
 					if (obsoleteLink != null)   {						
 						arrRet.Add(obsoleteLink);
