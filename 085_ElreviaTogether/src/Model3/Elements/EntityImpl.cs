@@ -355,7 +355,7 @@ namespace Elrevia.Together.Model3.Elements
                 EntityImpl be = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)ModelRef).findElement(autoSource) as EntityImpl;
                 if (be != null)
                 {
-                    result.putSourceObject(be);
+                    result.addReference(be, null);
                 }
             }
 
@@ -1216,7 +1216,7 @@ namespace Elrevia.Together.Model3.Elements
                         EntityImpl be = ((Elrevia.Together.OpenAPI3.Model.Elements.Model)ModelRef).findElement(index) as EntityImpl;
                         if (be != null)
                         {
-                            result.putSourceObject(be);
+                            result.addReference(be, null);
                         }
                     }
                 }
@@ -1371,7 +1371,7 @@ namespace Elrevia.Together.Model3.Elements
             // The old id is kept so every cached reference collection can rewrite origins from it
             // to the new id.
             int oldId = Id;
-            ((UINRegistryItem)this.RegistryItem).resetIdAndUpdateDescriptorIds(aNewId);
+            ((UINRegistryItem)this.RegistryItem).SetId(aNewId);
 
             // update the origin ID's on all refCols, since the ID of the refCol descriptor has changed as well.
             foreach (ReferenceCollectionImpl refCol in ((Elrevia.Together.OpenAPI3.Model.Elements.Model)this.ModelRef).GetCachedReferenceCollections())

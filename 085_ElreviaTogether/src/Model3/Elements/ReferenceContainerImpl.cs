@@ -100,7 +100,7 @@ namespace Elrevia.Together.Model3.Elements
 			bool blnCanAdd = false;
 			if (objOrigin != null && _refList.Get(objOrigin.Id)==null)
 			{
-				blnCanAdd = _objOwner.ModelRef.Launcher.CanCreateReference(objOrigin, _objRefColl, template);
+				blnCanAdd = _objOwner.ModelRef.Launcher.CanCreateReference(objOrigin, (Reference)_objOwner, _objRefColl, template);
 			}
 			return blnCanAdd;
 		}
@@ -121,7 +121,7 @@ namespace Elrevia.Together.Model3.Elements
 				}
 				else
 				{
-					ReferenceImpl objAddedReference = new ReferenceImpl(objNewRegItem, _objOwner.ModelRef, objOrigin.Id);
+					ReferenceImpl objAddedReference = new ReferenceImpl(objNewRegItem, _objOwner.ModelRef, objOrigin.Id, _objRefColl);
 					Performer objActionPerformer = null;
 					_objOwner.ModelRef.Launcher.CreateAutoReference(objAddedReference, _objRefColl, template, out objActionPerformer);
 					if (objActionPerformer != null)

@@ -78,17 +78,16 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 					// Eigenschaften setzen
 					ReferenceCollectionImpl refColl = new ReferenceCollectionImpl(registryItem, m_objClient.ModelRef);
                     // Referenz auf die Quelle setzen TT-30590
-					Object additional = objDescriptor.getAdditionalData();
+					int sourceRefId = objDescriptor.getAutoSourceId();
 
-                    if (additional != null)
+                    if (sourceRefId != -1)
                     {
-						int sourceRefId = (int)additional;
                         // An id that no longer resolves to an EntityImpl is skipped, leaving the
                         // collection without a source reference.
                         EntityImpl refSource = m_objClient.ModelRef.findElement(sourceRefId) as EntityImpl;
                         if (refSource != null)
                         {
-						   refColl.addReference(refSource);
+						   refColl.addReference(refSource, null);
                         }
                     }
 

@@ -72,6 +72,18 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 		{
 			return parent;
 		}
+		/// <summary>
+		/// This item's place in the hierarchy: a node whose parent nodes follow the item's parents;
+		/// the item without a parent is the root.
+		/// </summary>
+		internal UINHierarchyNode Node
+		{
+			get
+			{
+				UINRegistryItem parentItem = parent as UINRegistryItem;
+				return new UINHierarchyNode(this, parentItem == null ? null : parentItem.Node);
+			}
+		}
 		public IEnumerator ChildrenEnumerator
 		{
 			get 
