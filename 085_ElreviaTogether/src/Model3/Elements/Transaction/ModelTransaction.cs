@@ -959,7 +959,9 @@ namespace Elrevia.Together.Model3.Elements.Transaction
         {
             if (oldKey != null)
             {
-                ModelRef.deleteElement(oldKey, true);
+                Entity deleted = ModelRef.findElement(oldKey) as Entity;
+                if (deleted != null)
+                    ModelRef.TransactionHelper.deleteEntity(deleted, true);
             }
         }
 
