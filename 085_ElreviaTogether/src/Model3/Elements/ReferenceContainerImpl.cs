@@ -73,11 +73,11 @@ namespace Elrevia.Together.Model3.Elements
                     {
                         if(objRefColl is ReferenceCollectionImpl)
                         {
-                            objParent = (objRefColl as ReferenceCollectionImpl).AggregationCollection;
+                            objParent = (objRefColl as ReferenceCollectionImpl).getColMetaClient();
                         }
                         else
                         {
-                            objParent = (objRefColl as ReferenceImpl).AggregationCollection;
+                            objParent = (objRefColl as ReferenceImpl).getColMetaClient();
                         }
                     }
                 }
@@ -100,7 +100,7 @@ namespace Elrevia.Together.Model3.Elements
 			bool blnCanAdd = false;
 			if (objOrigin != null && _refList.Get(objOrigin.Id)==null)
 			{
-				blnCanAdd = _objOwner.ModelRef.Launcher.CanCreateReference(objOrigin, _objRefColl, template);
+				blnCanAdd = _objOwner.ModelRef.Launcher.CanCreateReference(objOrigin, (Reference)_objOwner, _objRefColl, template);
 			}
 			return blnCanAdd;
 		}
@@ -121,7 +121,7 @@ namespace Elrevia.Together.Model3.Elements
 				}
 				else
 				{
-					ReferenceImpl objAddedReference = new ReferenceImpl(objNewRegItem, _objOwner.ModelRef, objOrigin.Id);
+					ReferenceImpl objAddedReference = new ReferenceImpl(objNewRegItem, _objOwner.ModelRef, objOrigin.Id, _objRefColl);
 					Performer objActionPerformer = null;
 					_objOwner.ModelRef.Launcher.CreateAutoReference(objAddedReference, _objRefColl, template, out objActionPerformer);
 					if (objActionPerformer != null)
@@ -188,7 +188,7 @@ namespace Elrevia.Together.Model3.Elements
 				int destinationKey = objEntity.getUniqueName().getID();
 				int referenceKey = objReference.Id;
 				_refList.Set(destinationKey, referenceKey);
-				_objRefColl.RegisterReference(objReference);
+				_objRefColl.RegisterChildReference(objReference);
 			}
 		}
 		
@@ -199,7 +199,7 @@ namespace Elrevia.Together.Model3.Elements
 			{
 				int destinationId = objEntity.getUniqueName().getID();
 				_refList.Remove(destinationId);
-				_objRefColl.UnregisterReference(objReference);
+				_objRefColl.UnRegisterChildReference(objReference);
 			}
 		}
 
