@@ -1274,7 +1274,7 @@ namespace Elrevia.CSharp
 				{
 					Symbol symbol = project.IntToSymbol(sym);
 					if (symbol != null)
-						return (SymbolAccessFlags)symbol.access;
+						return (SymbolAccessFlags)(symbol.access & (Symbol.Access.ScopeMask | Symbol.Access.Internal | Symbol.Access.Static));
 				}
 			}
 			catch(Exception exc)

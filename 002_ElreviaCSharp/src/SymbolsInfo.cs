@@ -107,8 +107,8 @@ namespace Elrevia.CSharp
 
         public static SymbolKind SymbolDotKindToSymbolKind(Symbol symbol)
         {
-            // Const fields map to Enumerant, parameters to Parameter and locals to Block; every
-            // other symbol keeps its own kind.
+            // Const fields map to Const, parameters to Param and locals to Local; every other
+            // symbol keeps its own kind where 032's SymbolKind has it (both run alike up to Label).
             FieldSymbol fieldSymbol = symbol as FieldSymbol;
             if (fieldSymbol != null)
             {
@@ -119,7 +119,7 @@ namespace Elrevia.CSharp
                 if (fieldSymbol.fieldKind == FieldSymbol.FieldKind.Local)
                     return SymbolKind.Local;
             }
-            return (SymbolKind)symbol.kind;
+            return symbol.kind <= Symbol.Kind.Label ? (SymbolKind)symbol.kind : SymbolKind.Unknown;
         }
 
         private void FillSymbolInfo(ref SymbolInfo si, IntPtr sym)

@@ -111,7 +111,7 @@ namespace Elrevia.SCI
     /// <summary>
     /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).
     /// </summary>
-    VarLabel = 59, Value = 60
+    VarLabel = Parameter_ByRef, Value = Parameter_ByValue
 
 	};
 	

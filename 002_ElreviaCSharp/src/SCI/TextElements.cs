@@ -101,8 +101,14 @@ namespace Elrevia.CSharp.SCI
 				case SciElementKind.Interface:
 					if (kind == SciElementKind.Field || kind == SciElementKind.Constructor || kind == SciElementKind.Destructor)
 						return null;
-					foreach (string m in modifiers)
-						text = text.Replace(m, "");
+					// Only the declaration's leading modifiers go; the same words later on (a body's
+					// "new ", a name ending in them) stay.
+					for (bool strip = true; strip; )
+					{
+						strip = false;
+						foreach (string m in modifiers)
+							if (text.StartsWith(m)) { text = text.Substring(m.Length).TrimStart(); strip = true; }
+					}
 					int body = text.IndexOf('{');
 					if (kind == SciElementKind.Method && body >= 0)
 						text = text.Substring(0, body).TrimEnd() + ";";
