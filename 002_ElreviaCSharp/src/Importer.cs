@@ -502,7 +502,8 @@ namespace Elrevia.CSharp
                             {
                                 symbol = new ImportedDestructor(method, importedFrom, scope.typeContext);
                             }
-                            else if (!method.IsSpecialName)
+                            // Generic methods are not imported: this C# has no generics.
+                            else if (!method.IsSpecialName && !method.ContainsGenericParameters)
                             {
                                 symbol = new ImportedMethod(method, importedFrom);
                             }

@@ -96,7 +96,7 @@ namespace IdeHost
                 {
                     if (r.ReferencedElement == element)
                         Console.WriteLine("  {0}: {1}", r.ContainingFile == null ? p.Name : r.ContainingFile.Name, r.ReferenceText);
-                });
+                }, element);
             return 0;
         }
     }

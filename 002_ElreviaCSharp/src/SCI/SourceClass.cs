@@ -178,6 +178,21 @@ namespace Elrevia.CSharp.SCI{
 		}
 
 		/// <summary>
+		/// An enum's values are constants of the enum's type, in source order; each gets a field
+		/// node of its own that spans it.
+		/// </summary>
+		private void CreateEnumValues(EnumNode enumNode,Node values,IList result,Hashtable dupTable){
+			if (values.kind==Node.Kind.Comma){
+				CreateEnumValues(enumNode,((BinaryOp)values).left,result,dupTable);
+				CreateEnumValues(enumNode,((BinaryOp)values).right,result,dupTable);
+				return;
+			}
+			FieldNode valueNode=new FieldNode(enumNode.name,null);
+			valueNode.markLoc=values.markLoc; valueNode.startLoc=values.startLoc; valueNode.endLoc=values.endLoc;
+			CreateFieldMembers(valueNode,values,result,dupTable);
+		}
+
+		/// <summary>
 		/// The first object with a given UniqueName wins and later ones are dropped; null is
 		/// ignored.
 		/// </summary>
@@ -206,6 +221,8 @@ namespace Elrevia.CSharp.SCI{
 				Hashtable set=new Hashtable();
 				IList result=new ArrayList();
 
+				EnumNode enumNode=node as EnumNode;
+				if (enumNode!=null && enumNode.enums!=null) CreateEnumValues(enumNode,enumNode.enums,result,set);
 				foreach (Node child in node){
 					switch(child.kind){
 						case Node.Kind.Class:

@@ -204,12 +204,15 @@ namespace Elrevia.CSharp.SCI
 
         public virtual string QualifiedName {
             get {
-                // Once renamed, the symbol's fullName would be stale, so UniqueName is used until
-                // the next Update.
+                // Once renamed, the symbol's fullName would be stale, so the container's
+                // qualified name and UniqueName are used until the next Update.
                 if (newName == null && (Node is NamedNode) &&
                     ((NamedNode)Node).symbol != null) 
                 {
                     return ((NamedNode)Node).symbol.fullName;
+                }
+                else if (scope is SciElement && !(scope is SourceRootNamespace)) {
+                    return ((SciElement)scope).QualifiedName + QN_SEPARATOR + UniqueName;
                 }
                 else {
                     return UniqueName;

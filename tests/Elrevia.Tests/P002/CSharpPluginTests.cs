@@ -55,6 +55,28 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void RenamingAClassUpdatesItsReferencesInAnotherFile()
+        {
+            string other = Path.Combine(Path.GetTempPath(), "P002Refs", "Other.cs");
+            Directory.CreateDirectory(Path.GetDirectoryName(other));
+            File.WriteAllText(other, "using Wheels;\nnamespace Use { class Cart { Wheel first; Wheel Next(Wheel w) { return w; } } }");
+            SciProject project = Open("P002Refs", "namespace Wheels { public class Wheel { } }");
+            SciElement wheel = project.FindClass("Wheels.Wheel");
+            wheel.Name = "Roller";
+            Assert.Equal("Wheels.Roller", wheel.QualifiedName);
+            Assert.Contains("Wheels.Roller Next(Wheels.Roller w)", File.ReadAllText(other));
+        }
+
+        [Fact]
+        public void AnEnumListsItsValuesAsConstantsOfItsType()
+        {
+            SciClass color = Open("P002Enum", "namespace P { enum Color { Red, Green = 2, Blue } }").FindClass("P.Color");
+            Assert.Equal(SciElementKind.Enum, color.Kind);
+            Assert.Equal(new[] { "Red", "Green", "Blue" }, color.Members.Cast<SciMember>().Select(m => m.Signature));
+            Assert.All(color.Members.Cast<SciField>(), f => Assert.Equal("Color", f.Type.ReferenceText));
+        }
+
+        [Fact]
         public void TheScannerKeepsOnlyTheActivePreprocessorSection()
         {
             SciProject project = Open("P002Defines",
