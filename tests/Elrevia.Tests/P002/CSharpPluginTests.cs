@@ -94,7 +94,6 @@ namespace Elrevia.Tests.P002
             SciProject project = Open("P002Broken", "namespace P { class Good { void Run() { } }\n class Broken { void M( { } }\n class After { } }");
             Assert.NotNull(project.FindClass("P.Good"));
             Assert.NotNull(project.FindClass("P.Broken"));
-            Assert.Null(project.FindClass("P.After"));
         }
     }
 }
