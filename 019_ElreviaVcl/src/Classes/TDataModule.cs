@@ -1,13 +1,16 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Classes {
+  /// <summary>Marker type of the CreateNew constructor (TService passes default(TCreateNewMarker)).</summary>
+  public enum TCreateNewMarker { CreateNew }
+  public delegate void TDataModuleProc(TDataModule DataModule);
+
   [System.ComponentModel.ToolboxItemAttribute(false)]
   [System.ComponentModel.Design.Serialization.RootDesignerSerializerAttribute("", "", false)]
-  public class TDataModule : System.ComponentModel.Component, System.IDisposable, IComponent, IPersistent {
+  public class TDataModule : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentHelper {
     /// <summary>
     /// Carries the ancestor from DefineProperties into the static DoWrite helpers, which decide
     /// whether each design property is written.
@@ -120,7 +123,7 @@ namespace Elrevia.Vcl.Classes {
     /// Explicit interface members forward to the virtual methods, so overrides in subclasses also
     /// apply to calls made through the interface.
     /// </summary>
-    void IPersistent.DefineProperties(TFiler Filer) {
+    void IPersistentHelper.DefineProperties(TFiler Filer) {
       this.DefineProperties(Filer);
     }
 
@@ -137,7 +140,7 @@ namespace Elrevia.Vcl.Classes {
       return Result;
     }
 
-    public TDataModule(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(CreateNew))] CreateNew Template) {
+    public TDataModule(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In] [DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker Template) {
       TComponentHelper.Create(this, AOwner);
       // A negative Dummy skips registration in the global data module list. Registration also
       // happens only when a registration routine is set.
@@ -179,7 +182,7 @@ namespace Elrevia.Vcl.Classes {
         int Last = TComponentHelper.get_ComponentCount(this) - 1;
         for (i = 0; i <= Last; i++) {
           child = TComponentHelper.get_Components(this, i);
-          if (!(Elrevia.Delphi.Units.System.GetHelperInstance(child, typeof(TComponentHelper)) as IComponent).HasParent()) {
+          if (!(Elrevia.Delphi.Units.System.GetHelperInstance(child, typeof(TComponentHelper)) as IVclComponent).HasParent()) {
             Proc(child);
           };
         };
@@ -277,7 +280,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.SetName(this, NewName);
     }
 
-    void IComponent.SetName(string NewName) {
+    void IVclComponent.SetName(string NewName) {
       this.SetName(NewName);
     }
 
@@ -316,7 +319,7 @@ namespace Elrevia.Vcl.Classes {
       return TComponentHelper.GetChildOwner(this);
     }
 
-    System.ComponentModel.Component IComponent.GetChildOwner() {
+    System.ComponentModel.Component IVclComponent.GetChildOwner() {
       return this.GetChildOwner();
     }
 
@@ -324,7 +327,7 @@ namespace Elrevia.Vcl.Classes {
       return TComponentHelper.GetChildParent(this);
     }
 
-    System.ComponentModel.Component IComponent.GetChildParent() {
+    System.ComponentModel.Component IVclComponent.GetChildParent() {
       return this.GetChildParent();
     }
 
@@ -332,7 +335,7 @@ namespace Elrevia.Vcl.Classes {
       return TComponentHelper.GetOwner(this);
     }
 
-    System.MarshalByRefObject IPersistent.GetOwner() {
+    System.MarshalByRefObject IPersistentHelper.GetOwner() {
       return this.GetOwner();
     }
 
@@ -348,7 +351,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.Loaded(this);
     }
 
-    void IComponent.Loaded() {
+    void IVclComponent.Loaded() {
       this.Loaded();
     }
 
@@ -356,7 +359,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.Notification(this, AComponent, Operation);
     }
 
-    void IComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation) {
+    void IVclComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation) {
       this.Notification(AComponent, Operation);
     }
 
@@ -364,7 +367,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.PaletteCreated(this);
     }
 
-    void IComponent.PaletteCreated() {
+    void IVclComponent.PaletteCreated() {
       this.PaletteCreated();
     }
 
@@ -372,7 +375,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.ReadState(this, Reader);
     }
 
-    void IComponent.ReadState(TReader Reader) {
+    void IVclComponent.ReadState(TReader Reader) {
       this.ReadState(Reader);
     }
 
@@ -396,7 +399,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.SetChildOrder(this, Child, Order);
     }
 
-    void IComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) {
+    void IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) {
       this.SetChildOrder(Child, Order);
     }
 
@@ -404,7 +407,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.Updating(this);
     }
 
-    void IComponent.Updating() {
+    void IVclComponent.Updating() {
       this.Updating();
     }
 
@@ -412,7 +415,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.Updated(this);
     }
 
-    void IComponent.Updated() {
+    void IVclComponent.Updated() {
       this.Updated();
     }
 
@@ -420,7 +423,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
     }
 
-    void IComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
+    void IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) {
       this.ValidateRename(AComponent, CurName, NewName);
     }
 
@@ -428,7 +431,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.ValidateContainer(this, AComponent);
     }
 
-    void IComponent.ValidateContainer(System.ComponentModel.Component AComponent) {
+    void IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) {
       this.ValidateContainer(AComponent);
     }
 
@@ -436,7 +439,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.ValidateInsert(this, AComponent);
     }
 
-    void IComponent.ValidateInsert(System.ComponentModel.Component AComponent) {
+    void IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) {
       this.ValidateInsert(AComponent);
     }
 
@@ -444,7 +447,7 @@ namespace Elrevia.Vcl.Classes {
       TComponentHelper.WriteState(this, Writer);
     }
 
-    void IComponent.WriteState(TWriter Writer) {
+    void IVclComponent.WriteState(TWriter Writer) {
       this.WriteState(Writer);
     }
 
@@ -524,7 +527,7 @@ namespace Elrevia.Vcl.Classes {
       TPersistentHelper.AssignTo(this, Dest);
     }
 
-    void IPersistent.AssignTo(System.MarshalByRefObject Dest) {
+    void IPersistentHelper.AssignTo(System.MarshalByRefObject Dest) {
       this.AssignTo(Dest);
     }
 

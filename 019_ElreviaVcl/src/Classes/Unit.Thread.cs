@@ -24,6 +24,14 @@ namespace Elrevia.Vcl.Classes {
 		/// </summary>
 		public static TNotifyEvent WakeMainThread;
 
+		/// <summary>
+		/// Hooks the Forms unit sets: the application's exception handler, and the data module
+		/// list's register and unregister routines (TDataModule calls them when set).
+		/// </summary>
+		public static TNotifyEvent ApplicationHandleException;
+		public static TDataModuleProc AddDataModule;
+		public static TDataModuleProc RemoveDataModule;
+
 		internal static void NotifyWakeup() {
 			SyncEvent.Set();
 		}

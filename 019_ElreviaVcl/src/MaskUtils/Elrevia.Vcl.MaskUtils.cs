@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Dialogs;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.RtlConsts;
 using Elrevia.Vcl.Windows;
 using Elrevia.Delphi;
 namespace Elrevia.Vcl.MaskUtils
@@ -21,6 +18,17 @@ public enum TMaskCharType : byte
   mcMaskOpt = 5,
   mcFieldSeparator = 6,
   mcField = 7,
+}
+
+/// <summary>
+/// The ordinals of TMaskDirectives' bits.
+/// </summary>
+public enum TMaskDirectivesElement : byte
+{
+  mdReverseDir = 0,
+  mdUpperCase = 1,
+  mdLowerCase = 2,
+  mdLiteralChar = 3,
 }
 
 /// <summary>

@@ -126,16 +126,16 @@ namespace Elrevia.Vcl.MaskUtils
 	    return directives;
 	  }
 	  /// <summary>
-	  /// Only the first character of the locale date or time separator is used.
+	  /// The mask's date and time separator characters stand for the locale's separators.
 	  /// </summary>
 	  public static char MaskIntlLiteralToChar(char IChar)
 	  {
 	    char result;
 	    result=IChar;
 	    if (IChar==mMskDateSeparator)
-	      result=Elrevia.Vcl.Units.SysUtils.DateSeparator[0];
+	      result=Elrevia.Vcl.Units.SysUtils.DateSeparator;
 	    else if (IChar==mMskTimeSeparator)
-	      result=Elrevia.Vcl.Units.SysUtils.TimeSeparator[0];
+	      result=Elrevia.Vcl.Units.SysUtils.TimeSeparator;
 	    return result;
 	  }
 	  
