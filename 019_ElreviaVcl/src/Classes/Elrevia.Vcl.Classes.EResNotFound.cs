@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using Elrevia.Vcl;
 using Elrevia.Vcl.SysUtils;
+using TClass = Elrevia.Delphi.ClassReference;
     
 namespace Elrevia.Vcl.Classes {
 
@@ -14,11 +15,11 @@ namespace Elrevia.Vcl.Classes {
     /// This is static because it takes the class reference as Self instead of an instance. Args is
     /// params, so values can be listed inline.
     /// </summary>
-    public static /*'static'*/ Exception CreateFmt(EResNotFoundClass Self, [In] String Msg, [In] params Object[] Args) {
+    public static /*'static'*/ Exception CreateFmt(EResNotFound.MetaEResNotFound Self, [In] String Msg, [In] params Object[] Args) {
       return ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
 
-    public static /*'static'*/ Exception CreateHelp(EResNotFoundClass Self, [In] String Msg, int AHelpContext) {
+    public static /*'static'*/ Exception CreateHelp(EResNotFound.MetaEResNotFound Self, [In] String Msg, int AHelpContext) {
       return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
     }
 
@@ -26,7 +27,7 @@ namespace Elrevia.Vcl.Classes {
     /// Args is a plain array here because params must be the last parameter and AHelpContext
     /// follows it.
     /// </summary>
-    public static /*'static'*/ Exception CreateFmtHelp(EResNotFoundClass Self, [In] String Msg, [In] Object[] Args, int AHelpContext) {
+    public static /*'static'*/ Exception CreateFmtHelp(EResNotFound.MetaEResNotFound Self, [In] String Msg, [In] Object[] Args, int AHelpContext) {
       return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
     }
 
@@ -49,32 +50,32 @@ namespace Elrevia.Vcl.Classes {
     /// <summary>
     /// Self is cast to TClass because that is the type the shared helpers are called with.
     /// </summary>
-    public static /*'static'*/ String ClassName(EResNotFoundClass Self) {
+    public static /*'static'*/ String ClassName(EResNotFound.MetaEResNotFound Self) {
       return TObjectHelper.ClassName((TClass)Self);
     }
 
-    public static /*'static'*/ bool ClassNameIs(EResNotFoundClass Self, [In] String Name) {
+    public static /*'static'*/ bool ClassNameIs(EResNotFound.MetaEResNotFound Self, [In] String Name) {
       return TObjectHelper.ClassNameIs((TClass)Self, Name);
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static /*'static'*/ TClass ClassParent(EResNotFoundClass Self) {
+    public static /*'static'*/ TClass ClassParent(EResNotFound.MetaEResNotFound Self) {
       return TObjectHelper.ClassParent((TClass)Self);
     }
 
-    public static /*'static'*/ Type ClassInfo(EResNotFoundClass Self) {
+    public static /*'static'*/ Type ClassInfo(EResNotFound.MetaEResNotFound Self) {
       return TObjectHelper.ClassInfo((TClass)Self);
     }
 
-    public static /*'static'*/ bool InheritsFrom(EResNotFoundClass Self, TClass AClass) {
+    public static /*'static'*/ bool InheritsFrom(EResNotFound.MetaEResNotFound Self, TClass AClass) {
       return TObjectHelper.InheritsFrom((TClass)Self, AClass);
     }
 
-    public static /*'static'*/ MemberInfo MethodAddress(EResNotFoundClass Self, [In] String AName) {
+    public static /*'static'*/ MemberInfo MethodAddress(EResNotFound.MetaEResNotFound Self, [In] String AName) {
       return TObjectHelper.MethodAddress((TClass)Self, AName);
     }
 
-    public static /*'static'*/ String MethodName(EResNotFoundClass Self, MemberInfo ACode) {
+    public static /*'static'*/ String MethodName(EResNotFound.MetaEResNotFound Self, MemberInfo ACode) {
       return TObjectHelper.MethodName((TClass)Self, ACode);
     }
 
@@ -101,6 +102,14 @@ namespace Elrevia.Vcl.Classes {
     /// <summary>
     /// Forces Unit's type initializer to run, at most once, before this class is first used.
     /// </summary>
+    /// <summary>Class reference of EResNotFound, which the class methods take as Self.</summary>
+    [System.Runtime.InteropServices.ComVisible(false)]
+    [System.CLSCompliant(false)]
+    public partial class MetaEResNotFound : Elrevia.Delphi.ClassReference {
+      public static readonly MetaEResNotFound Instance = new MetaEResNotFound();
+      public MetaEResNotFound() { FInstanceTypeHandle = typeof(EResNotFound).TypeHandle; }
+    }
+
     static EResNotFound() {
       global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     }
