@@ -101,6 +101,9 @@ namespace Elrevia.CSharp
 			s.AddLine(s.start);
 			state.sources.Add(s);
 			state.current = s;
+			// The parser reads the offsets before its first token is scanned: they start at the file,
+			// not where the last file parsed (maybe another project's) ended.
+			tokenOffset = lastOffset = lastMark = currentOffset = s.start;
 		}
 
 		internal static void EndSource()

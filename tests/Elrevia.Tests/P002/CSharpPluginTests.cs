@@ -64,7 +64,7 @@ namespace Elrevia.Tests.P002
             SciElement wheel = project.FindClass("Wheels.Wheel");
             wheel.Name = "Roller";
             Assert.Equal("Wheels.Roller", wheel.QualifiedName);
-            Assert.Contains("Wheels.Roller Next(Wheels.Roller w)", File.ReadAllText(other));
+            Assert.Contains("Wheels.Roller first; Wheels.Roller Next(Wheels.Roller w)", File.ReadAllText(other));
         }
 
         [Fact]
