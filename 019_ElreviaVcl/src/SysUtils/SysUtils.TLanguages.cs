@@ -146,38 +146,38 @@ public Elrevia.Delphi.ClassReference ClassType()
   return Elrevia.Delphi.TObjectHelper.ClassType(this);
 }
 
-public static System.String ClassName(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
+public static System.String ClassName(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self)
 {
   return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 }
 
-public static System.Boolean ClassNameIs(Elrevia.Vcl.SysUtils.TLanguages.dg Self, [System.Runtime.InteropServices.InAttribute()] System.String Name)
+public static System.Boolean ClassNameIs(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self, [System.Runtime.InteropServices.InAttribute()] System.String Name)
 {
   return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 }
 
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
-public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
+public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self)
 {
   return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 }
 
-public static System.Type ClassInfo(Elrevia.Vcl.SysUtils.TLanguages.dg Self)
+public static System.Type ClassInfo(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self)
 {
   return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 }
 
-public static System.Boolean InheritsFrom(Elrevia.Vcl.SysUtils.TLanguages.dg Self, Elrevia.Delphi.ClassReference AClass)
+public static System.Boolean InheritsFrom(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self, Elrevia.Delphi.ClassReference AClass)
 {
   return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 }
 
-public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.SysUtils.TLanguages.dg Self, [System.Runtime.InteropServices.InAttribute()] System.String AName)
+public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self, [System.Runtime.InteropServices.InAttribute()] System.String AName)
 {
   return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 }
 
-public static System.String MethodName(Elrevia.Vcl.SysUtils.TLanguages.dg Self, System.Reflection.MemberInfo ACode)
+public static System.String MethodName(Elrevia.Vcl.SysUtils.TLanguages.MetaTLanguages Self, System.Reflection.MemberInfo ACode)
 {
   return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
 }

@@ -309,6 +309,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "EnumClipboardFormats", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint EnumClipboardFormats(uint format);
 
+        [DllImport("kernel32.dll", EntryPoint = "EnumSystemLocales", CharSet = CharSet.Auto, SetLastError = true)]
+        public static extern LongBool EnumSystemLocales(TFNLocaleEnumProc lpLocaleEnumProc, uint dwFlags);
+
         [DllImport("user32.dll", EntryPoint = "EnumWindows", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool EnumWindows(TFNWndEnumProc lpEnumFunc, int lParam);
 
