@@ -18,13 +18,13 @@ namespace Elrevia.Vcl
         static TLeadBytes()
         {
             // SysLocale is read below, so the SysUtils type initializer has to run first.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-            byte i_, l_; int n_; _cpinfo p_ = new _cpinfo(); p_.__Initialize__();
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.SysUtils).TypeHandle);
+            byte i_, l_; int n_; Windows._cpinfo p_ = new Windows._cpinfo(); p_.__Initialize__();
             // Ranges are loaded only for a Far East default locale. Otherwise this constructor
             // leaves FLeadBytes unset.
-            if (SysUtils.SysLocale.FarEast)
+            if (Units.SysUtils.SysLocale.FarEast)
             {
-                Windows.GetCPInfo((uint)SysUtils.LCIDToCodePage((uint)SysUtils.SysLocale.DefaultLCID), out p_);
+                Windows.Unit.GetCPInfo((uint)Units.SysUtils.LCIDToCodePage((uint)Units.SysUtils.SysLocale.DefaultLCID), out p_);
                 // LeadByte holds at most six start/end pairs. A pair whose two bytes are both zero
                 // ends the list early.
                 for (n_ = 0; n_ < 12 && p_.LeadByte[n_] + p_.LeadByte[n_ + 1] != 0; n_ += 2)
@@ -114,7 +114,7 @@ namespace Elrevia.Vcl
             int v_;
             // Characters at or above 256 can never be members and are rejected before the set is
             // consulted.
-            if (Left >= 256) v_ = 0; else if ((Elrevia.Delphi.Units.System.__n46ad78fe9814556cf167f535(Elrevia.Delphi.Units.System.__ndd0bc984e99de013e47bfd4b(FLeadBytes, 32, 0, 32, 0), Left, 32))) v_ = 1; else v_ = 0;
+            if (Left >= 256) v_ = 0; else if ((Elrevia.Delphi.Units.System.__n46ad78fe9814556cf167f535(Elrevia.Delphi.Units.System.__ndd0bc984e99de013e47bfd4b(FLeadBytes, 32, 0, 32, 0), (byte)Left, 32))) v_ = 1; else v_ = 0;
             return v_ != 0;
         }
         /// <summary>

@@ -799,6 +799,15 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static int AnsiCompareFileName(string S1, string S2) => AnsiCompareText(S1, S2);
         public static bool SameFileName(string S1, string S2) => AnsiCompareFileName(S1, S2) == 0;
+
+        /// <summary>
+        /// The ANSI code page of a locale, or the system's when the ID names none.
+        /// </summary>
+        public static int LCIDToCodePage(uint ALcid)
+        {
+            try { return CultureInfo.GetCultureInfo((int)ALcid).TextInfo.ANSICodePage; }
+            catch (ArgumentException) { return CultureInfo.CurrentCulture.TextInfo.ANSICodePage; }
+        }
     }
 
     /// <summary>

@@ -115,6 +115,17 @@ namespace Elrevia.Vcl.Windows
         public byte bXHeight;
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _cpinfo
+    {
+        public uint MaxCharSize;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+        public byte[] DefaultChar;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+        public byte[] LeadByte;
+        public void __Initialize__() { DefaultChar = new byte[2]; LeadByte = new byte[12]; }
+    }
+
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct tagFONTSIGNATURE
     {

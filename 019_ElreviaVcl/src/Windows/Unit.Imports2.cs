@@ -367,6 +367,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "GetClipboardData", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern int GetClipboardData(uint uFormat);
 
+        [DllImport("kernel32.dll", EntryPoint = "GetCPInfo", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern LongBool GetCPInfo(uint CodePage, out _cpinfo lpCPInfo);
+
         [DllImport("gdi32.dll", EntryPoint = "GetCurrentPositionEx", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool GetCurrentPositionEx([HDC] uint DC, out TPoint Point);
 
