@@ -15,6 +15,16 @@ namespace Elrevia.Vcl.Classes
 		}
 	}
 
+	public partial class TInterfaceList
+	{
+		[System.Runtime.InteropServices.ComVisible(false)]
+		[System.CLSCompliant(false)]
+		public partial class MetaTInterfaceList : Elrevia.Delphi.ClassReference
+		{
+			public MetaTInterfaceList() { FInstanceTypeHandle = typeof(TInterfaceList).TypeHandle; }
+		}
+	}
+
 	public partial class EListError
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]

@@ -18,45 +18,45 @@ namespace Elrevia.Vcl.Classes
     }
 
     [return: TAliasType( typeof( TClass ) )]
-    public TObjectHelper.TMetaclass ClassType()
+    public ClassReference ClassType()
     {
       return TObjectHelper.ClassType( this );
     }
 
-    public static string ClassName( ku Self )
+    public static string ClassName( MetaTInterfaceList Self )
     {
-      return TObjectHelper.ClassName( (TObjectHelper.TMetaclass)Self );
+      return TObjectHelper.ClassName( (ClassReference)Self );
     }
 
-    public static bool ClassNameIs( ku Self, [In] string Name )
+    public static bool ClassNameIs( MetaTInterfaceList Self, [In] string Name )
     {
-      return TObjectHelper.ClassNameIs( (TObjectHelper.TMetaclass)Self, Name );
+      return TObjectHelper.ClassNameIs( (ClassReference)Self, Name );
     }
 
     [return: TAliasType( typeof( TClass ) )]
-    public static TObjectHelper.TMetaclass ClassParent( ku Self )
+    public static ClassReference ClassParent( MetaTInterfaceList Self )
     {
-      return TObjectHelper.ClassParent( (TObjectHelper.TMetaclass)Self );
+      return TObjectHelper.ClassParent( (ClassReference)Self );
     }
 
-    public static Type ClassInfo( ku Self )
+    public static Type ClassInfo( MetaTInterfaceList Self )
     {
-      return TObjectHelper.ClassInfo( (TObjectHelper.TMetaclass)Self );
+      return TObjectHelper.ClassInfo( (ClassReference)Self );
     }
 
-    public static bool InheritsFrom( ku Self, TObjectHelper.TMetaclass AClass )
+    public static bool InheritsFrom( MetaTInterfaceList Self, ClassReference AClass )
     {
-      return TObjectHelper.InheritsFrom( (TObjectHelper.TMetaclass)Self, AClass );
+      return TObjectHelper.InheritsFrom( (ClassReference)Self, AClass );
     }
 
-    public static MemberInfo MethodAddress( ku Self, [In] string AName )
+    public static MemberInfo MethodAddress( MetaTInterfaceList Self, [In] string AName )
     {
-      return TObjectHelper.MethodAddress( (TObjectHelper.TMetaclass)Self, AName );
+      return TObjectHelper.MethodAddress( (ClassReference)Self, AName );
     }
 
-    public static string MethodName( ku Self, MemberInfo ACode )
+    public static string MethodName( MetaTInterfaceList Self, MemberInfo ACode )
     {
-      return TObjectHelper.MethodName( (TObjectHelper.TMetaclass)Self, ACode );
+      return TObjectHelper.MethodName( (ClassReference)Self, ACode );
     }
 
     public object FieldAddress( [In] string AName )
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Classes
         // Valid indexes run from 0 to Count - 1. Any other Index raises SListIndexError with that
         // index.
         if ( ( Index < 0 ) || ( Index >= LList.Count ) )
-          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
+          TList.Error( TObjectHelper.ClassType( LList ) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
         return LList.List[Index] as object;
       }
       finally
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Classes
       try
       {
         if ( ( Index < 0 ) || ( Index >= LList.Count ) )
-          TList.Error( TObjectHelper.ClassType( LList ) as TList.jf, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
+          TList.Error( TObjectHelper.ClassType( LList ) as TList.MetaTList, Elrevia.Delphi.Units.System.LoadResString( typeof( Elrevia.Vcl.RTLConsts.Unit ), "Elrevia.Vcl.RTLConsts:SListIndexError" ), Index );
         LList.List[Index] = (object)Item;
       }
       finally

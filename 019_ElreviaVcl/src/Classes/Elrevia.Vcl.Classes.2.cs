@@ -52,6 +52,14 @@ namespace Elrevia.Vcl.Classes
 		object Last();
 		int Remove([System.Runtime.InteropServices.In] object Item);
 
+		// The accessors of Items, Capacity and Count.
+		object Get(int Index);
+		int GetCapacity();
+		int GetCount();
+		void Put(int Index, object Item);
+		void SetCapacity(int NewCapacity);
+		void SetCount(int NewCount);
+
 		/// <summary>
 		/// Every Lock must be paired with Unlock.
 		/// </summary>
