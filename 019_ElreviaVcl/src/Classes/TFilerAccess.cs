@@ -20,22 +20,22 @@ public TFilerAccess(System.MarshalByRefObject APersistent) : base() { FPersisten
 /// Goes through the TPersistentHelper class helper, so it needs only the persistent form, not a
 /// Component.
 /// </summary>
-public void DefineProperties(Elrevia.Vcl.Classes.TFiler AFiler) { ((Elrevia.Vcl.Classes.TPersistentHelper.ITPersistentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) FPersistent).ClassCast(typeof(Elrevia.Vcl.Classes.TPersistentHelper))).DefineProperties(AFiler); }
+public void DefineProperties(Elrevia.Vcl.Classes.TFiler AFiler) { ((Elrevia.Vcl.Classes.IPersistentHelper) Elrevia.Delphi.Units.System.GetHelperInterface(FPersistent, typeof(Elrevia.Vcl.Classes.TPersistentHelper))).DefineProperties(AFiler); }
 /// <summary>
 /// This and the following members cast to Component first and then reach the helper's members, so
 /// they throw for a non-component target.
 /// </summary>
-public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
-public System.ComponentModel.Component GetChildOwner() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildOwner(); }
-public System.ComponentModel.Component GetChildParent() { return ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildParent(); }
+public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
+public System.ComponentModel.Component GetChildOwner() { return ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildOwner(); }
+public System.ComponentModel.Component GetChildParent() { return ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildParent(); }
 /// <summary>
 /// Uses "as", so a non-component target reaches the helper as null instead of failing the cast
 /// here.
 /// </summary>
 public void SetAncestor(bool Value) { TComponentHelper.SetAncestor(FPersistent as System.ComponentModel.Component, Value); }
-public void SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).SetChildOrder(Child, Order); }
-public void Updated() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updated(); }
-public void Updating() { ((Elrevia.Vcl.Classes.TComponentHelper.ITComponentHelper) ((Elrevia.Delphi.TObjectHelper.ITObjectHelper) ((System.ComponentModel.Component) FPersistent)).ClassCast(typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updating(); }
+public void SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order) { ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).SetChildOrder(Child, Order); }
+public void Updated() { ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updated(); }
+public void Updating() { ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).Updating(); }
 public void Free() { TObjectHelper.Free(this); }
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))]
 public Elrevia.Delphi.ClassReference ClassType() { return TObjectHelper.ClassType(this); }
