@@ -126,5 +126,22 @@ namespace Elrevia.Tests.P019
             Assert.True(Loaded.Visible);
             Assert.Equal(TSeekOrigin.soEnd, Loaded.Origin);
         }
+
+        [Fact]
+        public void InterfaceListChecksIndexesAndDeletesUnderItsLock()
+        {
+            TInterfaceList List = new TInterfaceList();
+            object A = new object(), B = new object();
+            List.Add(A);
+            List.Add(B);
+            Assert.Equal(1, List.IndexOf(B));
+            Assert.Throws<EListError>(() => List[2]);
+            Assert.Throws<EListError>(() => List[-1] = A);
+            List.Delete(0);
+            Assert.Same(B, List.First());
+            Assert.Equal(1, List.Count);
+            List.Clear();
+            Assert.Equal(0, List.Count);
+        }
     }
 }
