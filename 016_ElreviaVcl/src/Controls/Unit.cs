@@ -1431,6 +1431,34 @@ namespace Elrevia.Vcl.Controls
             return Result;
         }
         
+        /// <summary>
+        /// Follows the asd chain until it reaches a visible zone. Returns null when none is
+        /// visible.
+        /// </summary>
+        internal static TDockZone FirstVisibleZone(TDockZone Zone)
+        {
+            TDockZone Result = Zone;
+            while ((Result != null) && (Result.Visible == false))
+            {
+                Result = Result.asd;
+            }
+            return Result;
+        }
+        
+        internal static bool ZoneHasOrientation(TDockZone Zone)
+        {
+            int Result;
+            if ((Zone.asf == null || (((byte)(Zone.asf.ase)) == 0)) && (!object.Equals(Zone.ash.yu, Zone) || (((byte)(Zone.ase)) == 0)))
+            {
+                Result = 0;
+            }
+            else
+            {
+                Result = 1;
+            }
+            return (Result) != 0;
+        }
+        
         internal static bool Imm32Loaded = false;
         
         internal static bool Imm32Checked = false;
