@@ -7,13 +7,13 @@ using Elrevia.Vcl;
 using Variant = Elrevia.Vcl.Variant;
 using TObject = System.Object;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.SysUtils
 {
 	/// <summary>
 	/// Error type for external faults; it adds no state beyond its EExternal base.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.SysUtils")]
-	public class EExternalException : EExternal
+	public partial class EExternalException : EExternal
 	{
 		/// <summary>
 		/// Makes sure SysUtils unit initialisation has run before this exception is built.

@@ -3,8 +3,10 @@ using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using System;
+using bz = Elrevia.Vcl.SysUtils.EExternal.MetaEExternal;
+using cd = Elrevia.Delphi.ClassReference;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.SysUtils
 {
     [TUnitName("Elrevia.Vcl.SysUtils")]
     public partial class EExternal : Exception
@@ -125,7 +127,7 @@ namespace Elrevia.Vcl
         /// </summary>
         static EExternal()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.SysUtils).TypeHandle);
         }
     }
     [TUnitName("Elrevia.Vcl.SysUtils")]
@@ -224,9 +226,12 @@ namespace Elrevia.Vcl
         /// </summary>
         static EProgrammerNotFound()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.SysUtils).TypeHandle);
         }
     }
+    // A second declaration of the Variants unit's EVariantError, which src/Variants/Variants.cs
+    // declares in Elrevia.Vcl.Variants with its subclasses; that one is built.
+#if false
     [TUnitName("Elrevia.Vcl.Variants")]
     public partial class EVariantError : Exception
     {
@@ -327,4 +332,5 @@ namespace Elrevia.Vcl
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);
         }
     }
+#endif
 }

@@ -5,8 +5,12 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
 	using Vcl.Units;
+	using Elrevia.Vcl.Classes;
 	using TClass = Elrevia.Delphi.ClassReference;
 
+	// A second translation of the Classes unit's TFileStream, which src/Classes/TFileStream.cs
+	// declares in Elrevia.Vcl.Classes on the TCLRStreamWrapper there; that one is built.
+#if false
 	[TUnitName("Elrevia.Vcl.Classes")]
 	public class TFileStream : TCLRStreamWrapper
 	{
@@ -96,6 +100,7 @@ namespace Elrevia.Vcl
 
 		private String FFileName;
 	}
+#endif
 
 	[TUnitName("Elrevia.Vcl.Classes")]
 	public partial class TComponentEnumerator
@@ -210,7 +215,7 @@ namespace Elrevia.Vcl
 
 		static TComponentEnumerator()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Vcl.Units.Classes).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Classes.Unit).TypeHandle);
 		}
 
 		internal int FIndex;

@@ -718,6 +718,11 @@ namespace Elrevia.Vcl.Classes
 			(Elrevia.Delphi.Units.System.GetHelperInterface(Instance, typeof(TComponentHelper)) as IVclComponent).SetParentComponent(Parent);
 		}
 		
+		public static TComponentEnumerator GetEnumerator(Component Self)
+		{
+			return new TComponentEnumerator(Self);
+		}
+		
 		[SpecialName]
 		public static Component get_Components(Component Self, int Index)
 		{
