@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Classes {
 					break;
 				}
 
-				case 0x40: {
+				case 0x10: {
 					share = FileShare.None;
 					break;
 				}

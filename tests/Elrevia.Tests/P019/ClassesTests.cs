@@ -96,6 +96,33 @@ namespace Elrevia.Tests.P019
             System.IO.File.Delete(FileName);
         }
 
+        [Fact]
+        public void FileStreamSharingFollowsTheModeBits()
+        {
+            string FileName = Path.Combine(Path.GetTempPath(), "p019-share.bin");
+            System.IO.File.WriteAllBytes(FileName, new byte[] { 1 });
+            TFileStream Open = new TFileStream(FileName, 0x40);       // read, deny none
+            new TFileStream(FileName, 0x42).Free();                    // a second writer may open it
+            Open.Free();
+            Open = new TFileStream(FileName, 0x10);                    // read, exclusive
+            Assert.Throws<IOException>(() => new TFileStream(FileName, 0x40));
+            Open.Free();
+            System.IO.File.Delete(FileName);
+        }
+
+        [Fact]
+        public void ComponentEnumeratorWalksTheOwnedComponentsInOrder()
+        {
+            Component Owner = new Component(), First = new Component(), Second = new Component();
+            TComponentHelper.InsertComponent(Owner, First);
+            TComponentHelper.InsertComponent(Owner, Second);
+            Elrevia.Vcl.TComponentEnumerator Walk = TComponentHelper.GetEnumerator(Owner);
+            var Seen = new System.Collections.Generic.List<Component>();
+            while (Walk.MoveNext()) Seen.Add(Walk.Current);
+            Assert.Equal(new[] { First, Second }, Seen);
+            Assert.False(TComponentHelper.GetEnumerator(First).MoveNext());
+        }
+
         public class TGauge : Component
         {
             public string Caption { get; set; }

@@ -49,6 +49,16 @@ namespace Elrevia.Tests.P019
         }
 
         [Fact]
+        public void ExternalExceptionIsBuiltThroughItsClassReference()
+        {
+            var Meta = Elrevia.Vcl.SysUtils.EExternalException.MetaEExternalException.Instance;
+            System.Exception E = Elrevia.Vcl.SysUtils.EExternal.CreateFmt(Meta, "fault at %x", 255);
+            Assert.IsType<Elrevia.Vcl.SysUtils.EExternalException>(E);
+            Assert.Equal("fault at FF", E.Message);
+            Assert.True(Elrevia.Vcl.SysUtils.EExternal.InheritsFrom(Meta, Elrevia.Vcl.SysUtils.EExternal.MetaEExternal.Instance));
+        }
+
+        [Fact]
         public void SplitsFileNames()
         {
             Assert.Equal(".pas", SysUtils.ExtractFileExt(@"C:\src\Unit1.pas"));
