@@ -3,12 +3,10 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.RTL.Internal.Sds;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Types;
-using Elrevia.Delphi.Classes;
 
 
 namespace Elrevia.Vcl.Controls
@@ -109,7 +107,7 @@ namespace Elrevia.Vcl.Controls
 		/// </summary>
 		private static int SmallerMagnitude(int A, int B)
 		{
-			return (Math.Abs(A) >= Math.Abs(B)) ? B : A;
+			return (System.Math.Abs(A) >= System.Math.Abs(B)) ? B : A;
 		}
 
 		[Browsable(false)]

@@ -9,7 +9,7 @@ using HWND = Elrevia.Vcl.Windows.HWNDAttribute;
 
 namespace Elrevia.Vcl.Controls 
 {
-    public class TDragObject
+    public partial class TDragObject
     {
         #region Accessors
 
