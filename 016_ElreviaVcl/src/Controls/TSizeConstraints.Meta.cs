@@ -1,0 +1,11 @@
+namespace Elrevia.Vcl.Controls
+{
+    public partial class TSizeConstraints
+    {
+        public partial class gt
+        {
+            /// <summary>The class reference's one instance, set by its static constructor.</summary>
+            public static gt clt;
+        }
+    }
+}
