@@ -1,0 +1,68 @@
+using Elrevia.Vcl.Controls;
+using Xunit;
+
+namespace Elrevia.Tests.P016
+{
+    public class DragDockTests
+    {
+        /// <summary>Reaches the drag object's ending and cursor as the drag functions call them.</summary>
+        class Probe : TDragControlObject
+        {
+            public Probe(TControl AControl) : base(AControl) { }
+            public void End(object Target, bool Accepted) { Finished(Target, 3, 4, Accepted); }
+            public TCursor Cursor(bool Accepted) { return GetDragCursor(Accepted, 0, 0); }
+        }
+
+        [Fact]
+        public void ADragEndsWithItsTargetOnlyWhenTheDropIsAccepted()
+        {
+            TControl Source = new TControl(null);
+            object Ended = "none";
+            Source.set_OnEndDrag((Sender, Target, X, Y) => Ended = Target);
+            TControl Target = new TControl(null);
+            Probe Drag = new Probe(Source);
+
+            Drag.End(Target, true);
+            Assert.Same(Target, Ended);
+            Drag.End(Target, false);                         // a rejected drop reports no target
+            Assert.Null(Ended);
+
+            Source.DragCursor = TCursor.crHSplit;            // the control's cursor over a target that accepts
+            Assert.Equal(TCursor.crHSplit, Drag.Cursor(true));
+            Assert.Equal(TCursor.crNoDrop, Drag.Cursor(false));
+            Assert.True(Elrevia.Vcl.Controls.Unit.IsDragObject(Drag));            // by the class names up its ancestors
+            Assert.False(Elrevia.Vcl.Controls.Unit.IsDragObject(Target));
+        }
+
+        [Fact]
+        public void AControlDocksInOneSiteAtATime()
+        {
+            TWinControl A = new TWinControl(null), B = new TWinControl(null);
+            TControl C = new TControl(null);
+
+            Assert.True(C.ManualDock(A, null, TAlign.alNone));
+            Assert.Same(A, C.HostDockSite);
+            Assert.Same(A, C.Parent);
+            Assert.Same(C, A.get_DockClients(0));
+            Assert.False(C.Floating);
+
+            Assert.True(C.ManualDock(B, null, TAlign.alNone));  // leaves A for B
+            Assert.Equal(0, A.DockClientCount);
+            Assert.Equal(1, B.DockClientCount);
+            C.Visible = false;
+            Assert.Equal(0, B.VisibleDockClientCount);
+            Assert.False(C.ManualDock(null, null, TAlign.alNone));
+            Assert.Same(B, C.HostDockSite);
+        }
+
+        [Fact]
+        public void ADropSideIsTheClientEdgeNearestTheMouse()
+        {
+            TControl Site = new TControl(null) { Width = 100, Height = 100 };
+            Assert.Equal(TAlign.alLeft, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(5, 50)));
+            Assert.Equal(TAlign.alTop, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(50, 3)));
+            Assert.Equal(TAlign.alRight, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(97, 50)));
+            Assert.Equal(TAlign.alBottom, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(50, 96)));
+        }
+    }
+}
