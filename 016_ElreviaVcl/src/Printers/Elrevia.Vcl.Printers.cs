@@ -8,6 +8,7 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Printers;
 using RTLConsts = Elrevia.Vcl.RTLConsts;
 using System.IO;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Printers
 {
@@ -125,17 +126,17 @@ internal class TPrinterWriter : TextWriter
 	/// </summary>
 	public TPrinterWriter()
 	{
-		Elrevia.Vcl.Printers.Unit.PrinterInstance.BeginDoc();
+		Elrevia.Vcl.Printers.Unit.printerInstance.BeginDoc();
 		Rec.Cur.X = 0;
 		Rec.Cur.Y = 0;
-		Rec.Finish.X = Elrevia.Vcl.Printers.Unit.PrinterInstance.PageWidth;
-		Rec.Finish.Y = Elrevia.Vcl.Printers.Unit.PrinterInstance.PageHeight;
+		Rec.Finish.X = Elrevia.Vcl.Printers.Unit.printerInstance.PageWidth;
+		Rec.Finish.Y = Elrevia.Vcl.Printers.Unit.printerInstance.PageHeight;
 		Rec.Height = 0;
 	}
 
 	public override void Close()
 	{
-		Elrevia.Vcl.Printers.Unit.PrinterInstance.EndDoc();
+		Elrevia.Vcl.Printers.Unit.printerInstance.EndDoc();
 	}
 
 	public override System.Text.Encoding Encoding
@@ -146,7 +147,7 @@ internal class TPrinterWriter : TextWriter
 	
 	public override void Write(char Value) 
 	{
-		Printers.Unit.PrintText(ref Rec, Value.ToString(), 1);
+		Printers.Unit.PrnString(ref Rec, Value.ToString(), 1);
 	}
 	
 	/// <summary>
@@ -155,7 +156,7 @@ internal class TPrinterWriter : TextWriter
 	public override void Write(params char[] buffer) 
 	{
 		string s = new string(buffer);
-		Printers.Unit.PrintText(ref Rec, s, s?.Length ?? 0);
+		Printers.Unit.PrnString(ref Rec, s, s?.Length ?? 0);
 	}
 
 	/// <summary>
@@ -164,17 +165,17 @@ internal class TPrinterWriter : TextWriter
 	public override void Write(char[] buffer, int index, int count) 
 	{
 		string s = new string(buffer, index, count);
-		Printers.Unit.PrintText(ref Rec, s, count);
+		Printers.Unit.PrnString(ref Rec, s, count);
 	}
 
 	public override void Write(string Value) 
 	{
-		Printers.Unit.PrintText(ref Rec, Value, Value?.Length ?? 0);
+		Printers.Unit.PrnString(ref Rec, Value, Value?.Length ?? 0);
 	}
 		
 	public override void WriteLine() 
 	{
-		Unit.PrintNewLine(ref Rec);
+		Unit.NewLine(ref Rec);
 	}
 }
 }

@@ -1,5 +1,6 @@
 using System;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Printers
 {

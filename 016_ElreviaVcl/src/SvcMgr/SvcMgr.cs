@@ -6,7 +6,6 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
-using Elrevia.Vcl.ComponentServices;
 using static Elrevia.Vcl.Forms.Unit;
 using Elrevia.Vcl.StdCtrls;
 using static Elrevia.Vcl.SvcMgr.Unit;
@@ -128,14 +127,14 @@ namespace Elrevia.Vcl.SvcMgr
         /// Posting WM_QUIT after the base handling ends the application's message loop once the
         /// dispatcher thread finishes, whether or not the dispatcher started.
         /// </summary>
-        protected internal override void DoTerminate()
+        protected override void DoTerminate()
         {
             base.DoTerminate();
             // WM_QUIT
             Elrevia.Vcl.Windows.Unit.PostMessage(Elrevia.Vcl.Forms.Unit.Application.Handle, 18u, 0, 0);
         }
 
-        protected internal override void Execute()
+        protected override void Execute()
         {
             // Only the first entry of Services is passed on. The array handed to the dispatcher
             // must therefore carry whatever terminating entry the call requires; a single copied

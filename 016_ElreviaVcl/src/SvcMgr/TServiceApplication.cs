@@ -12,13 +12,12 @@ using global::Elrevia.Vcl.Types;
 using global::Elrevia.Vcl.SvcMgr;
 using global::Elrevia.Vcl.Messages;
 using global::Elrevia.Vcl.Consts;
-using global::Elrevia.Vcl.EventLog;
 using global::Elrevia.Vcl.WinSvc;
 using global::Elrevia.Vcl.Forms;
 using global::Elrevia.Vcl.Dialogs;
 namespace Elrevia.Vcl.SvcMgr
 {
-	public partial class TServiceApplication : global::System.ComponentModel.Component, global::System.IDisposable, global::Elrevia.Vcl.Classes.IComponentExtension, global::Elrevia.Vcl.Classes.IPersistentExtension
+	public partial class TServiceApplication : global::System.ComponentModel.Component, global::System.IDisposable, global::Elrevia.Vcl.Classes.IVclComponent, global::Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		internal void HandleApplicationException(object/*TObject*/ Sender, global::System.Exception/*Exception*/ E)
 		{
@@ -388,7 +387,11 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.SetName(this, NewName);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.SetName(string NewName)
+		void global::Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName)
+		{
+			SetName(NewName);
+		}
+		void global::Elrevia.Vcl.Classes.IVclComponent.set_Name(string NewName)
 		{
 			SetName(NewName);
 		}
@@ -428,7 +431,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
 		}
-		void global::Elrevia.Vcl.Classes.IPersistentExtension.DefineProperties(global::Elrevia.Vcl.Classes.TFiler Filer)
+		void global::Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(global::Elrevia.Vcl.Classes.TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -436,7 +439,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.GetChildren(global::Elrevia.Vcl.Classes.TGetChildProc Proc, global::System.ComponentModel.Component Root)
+		void global::Elrevia.Vcl.Classes.IVclComponent.GetChildren(global::Elrevia.Vcl.Classes.TGetChildProc Proc, global::System.ComponentModel.Component Root)
 		{
 			GetChildren(Proc, Root);
 		}
@@ -444,7 +447,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			return global::Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
 		}
-		global::System.ComponentModel.Component global::Elrevia.Vcl.Classes.IComponentExtension.GetChildOwner()
+		global::System.ComponentModel.Component global::Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
 		{
 			return GetChildOwner();
 		}
@@ -452,7 +455,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			return global::Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
 		}
-		global::System.ComponentModel.Component global::Elrevia.Vcl.Classes.IComponentExtension.GetChildParent()
+		global::System.ComponentModel.Component global::Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
 		{
 			return GetChildParent();
 		}
@@ -460,7 +463,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			return global::Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
 		}
-		global::System.MarshalByRefObject global::Elrevia.Vcl.Classes.IPersistentExtension.GetOwner()
+		global::System.MarshalByRefObject global::Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 		{
 			return GetOwner();
 		}
@@ -476,7 +479,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.Loaded()
+		void global::Elrevia.Vcl.Classes.IVclComponent.Loaded()
 		{
 			Loaded();
 		}
@@ -484,7 +487,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Notification(this, AComponent, Operation);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.Notification(global::System.ComponentModel.Component AComponent, global::Elrevia.Vcl.Classes.TOperation Operation)
+		void global::Elrevia.Vcl.Classes.IVclComponent.Notification(global::System.ComponentModel.Component AComponent, global::Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			Notification(AComponent, Operation);
 		}
@@ -492,7 +495,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.PaletteCreated()
+		void global::Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
 		{
 			PaletteCreated();
 		}
@@ -500,7 +503,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.ReadState(global::Elrevia.Vcl.Classes.TReader Reader)
+		void global::Elrevia.Vcl.Classes.IVclComponent.ReadState(global::Elrevia.Vcl.Classes.TReader Reader)
 		{
 			ReadState(Reader);
 		}
@@ -524,7 +527,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.SetChildOrder(global::System.ComponentModel.Component Child, int Order)
+		void global::Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(global::System.ComponentModel.Component Child, int Order)
 		{
 			SetChildOrder(Child, Order);
 		}
@@ -532,7 +535,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.Updating()
+		void global::Elrevia.Vcl.Classes.IVclComponent.Updating()
 		{
 			Updating();
 		}
@@ -540,7 +543,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.Updated()
+		void global::Elrevia.Vcl.Classes.IVclComponent.Updated()
 		{
 			Updated();
 		}
@@ -548,7 +551,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.ValidateRename(global::System.ComponentModel.Component AComponent, string CurName, string NewName)
+		void global::Elrevia.Vcl.Classes.IVclComponent.ValidateRename(global::System.ComponentModel.Component AComponent, string CurName, string NewName)
 		{
 			ValidateRename(AComponent, CurName, NewName);
 		}
@@ -556,7 +559,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.ValidateContainer(global::System.ComponentModel.Component AComponent)
+		void global::Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(global::System.ComponentModel.Component AComponent)
 		{
 			ValidateContainer(AComponent);
 		}
@@ -564,7 +567,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.ValidateInsert(global::System.ComponentModel.Component AComponent)
+		void global::Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(global::System.ComponentModel.Component AComponent)
 		{
 			ValidateInsert(AComponent);
 		}
@@ -572,7 +575,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
 		}
-		void global::Elrevia.Vcl.Classes.IComponentExtension.WriteState(global::Elrevia.Vcl.Classes.TWriter Writer)
+		void global::Elrevia.Vcl.Classes.IVclComponent.WriteState(global::Elrevia.Vcl.Classes.TWriter Writer)
 		{
 			WriteState(Writer);
 		}
@@ -652,7 +655,7 @@ namespace Elrevia.Vcl.SvcMgr
 		{
 			global::Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
 		}
-		void global::Elrevia.Vcl.Classes.IPersistentExtension.AssignTo(global::System.MarshalByRefObject Dest)
+		void global::Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(global::System.MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}

@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.SvcMgr
 		/// <summary>
 		/// Defaults: stop and pause allowed, automatic start, Win32 type, and a 5000 ms wait hint.
 		/// </summary>
-		public TService(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TServiceCreateNewMarker))] TServiceCreateNewMarker UnusedParam) : base(AOwner, Dummy, default(TCreateNewMarker))
+		public TService(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In][DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker UnusedParam) : base(AOwner, Dummy, default(TCreateNewMarker))
 		{
 			FWaitHint = 5000;
 			FInteractive = false;
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.SvcMgr
 			FAllowPause = true;
 		}
 		
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_) {
 				object Dependencies_ = FDependencies;
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.SvcMgr
 				object EventLogger = FEventLogger;
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref EventLogger);
 				FEventLogger = EventLogger as TEventLogger;
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.SvcMgr
 		/// Runs the service on the worker thread: raises OnStart, then OnExecute or the default
 		/// message loop, then drains any control messages left.
 		/// </summary>
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			tagMSG Msg;
 			// The peek with no removal creates this thread's message queue before any status is
