@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Dialogs
 			}
 			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
-				return new TCommonDialog(AOwner);
+				return System.Activator.CreateInstance(System.Type.GetTypeFromHandle(FInstanceTypeHandle), AOwner);
 			}
 			protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
 			{
@@ -310,6 +310,8 @@ namespace Elrevia.Vcl.Dialogs
 			}
 			return Execute(hWindow);
 		}
+		/// <summary>Shows the dialog owned by window ParentWnd; true when the user accepts it.</summary>
+		public abstract bool Execute([Elrevia.Vcl.Windows.HWND] uint ParentWnd);
 		/// <summary>
 		/// Sends messages on to the dialog's original window procedure. When Handle is 0, that is
 		/// before the hook has run or after the dialog has closed, the message is dropped and

@@ -1,6 +1,5 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.Buttons;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommDlg;
 using Elrevia.Vcl.Controls;
@@ -45,10 +44,10 @@ namespace Elrevia.Vcl.Dialogs {
 		internal string GetFileName() {
 			string Result = default;
 			int P = default;
-			if (Elrevia.Vcl.Controls.Unit.NewStyleControls && (arh != 0U)) {
+			if (Elrevia.Vcl.Controls.Unit.NewStyleControls && (FHandle != 0U)) {
 				// While the dialog is open, the current path is read back from the dialog itself
 				// with CDM_GETFILEPATH, limited to 260 characters, and cut at the first null.
-				Elrevia.Vcl.Messages.Unit.SendGetTextMessage(Elrevia.Vcl.Windows.Unit.GetParent(arh), Elrevia.Vcl.CommDlg.Unit.CDM_GETFILEPATH, 260, ref Result, 260, false);
+				Elrevia.Vcl.Messages.Unit.SendGetTextMessage(Elrevia.Vcl.Windows.Unit.GetParent(FHandle), Elrevia.Vcl.CommDlg.Unit.CDM_GETFILEPATH, 260, ref Result, 260, false);
 				P = Elrevia.Delphi.Units.System.Pos("\0", Result);
 				if (P > 0) {
 					return Elrevia.Delphi.Units.System.Copy(Result, 1, P - 1);
@@ -64,7 +63,7 @@ namespace Elrevia.Vcl.Dialogs {
 		/// the stored setting.
 		/// </summary>
 		internal int GetFilterIndex() {
-			if (arh != 0U) {
+			if (FHandle != 0U) {
 				return asx;
 			} else {
 				return FFilterIndex;
@@ -162,12 +161,12 @@ namespace Elrevia.Vcl.Dialogs {
 			Elrevia.Vcl.Types.TRect Result;
 			// The old-style dialog has no stc32 placeholder, so the whole client area is used; the
 			// new style maps the placeholder's screen rectangle into client coordinates.
-			if (arh != 0U) {
+			if (FHandle != 0U) {
 				if ((Options & TOpenOptions.ofOldStyleDialog) == 0) {
-					Elrevia.Vcl.Windows.Unit.GetWindowRect(Elrevia.Vcl.Windows.Unit.GetDlgItem(arh, Elrevia.Vcl.Dlgs.Unit.stc32), out Result);
-					Elrevia.Vcl.Windows.Unit.MapWindowPoints(0U, arh, ref Result, 2U);
+					Elrevia.Vcl.Windows.Unit.GetWindowRect(Elrevia.Vcl.Windows.Unit.GetDlgItem(FHandle, Elrevia.Vcl.Units.Dlgs.stc32), out Result);
+					Elrevia.Vcl.Windows.Unit.MapWindowPoints(0U, FHandle, ref Result, 2U);
 				} else {
-					Elrevia.Vcl.Windows.Unit.GetClientRect(arh, out Result);
+					Elrevia.Vcl.Windows.Unit.GetClientRect(FHandle, out Result);
 				}
 			} else {
 				Result = Elrevia.Vcl.Types.Unit.EmptyRect;
@@ -273,15 +272,15 @@ namespace Elrevia.Vcl.Dialogs {
 			uint Result;
 			Result = 0;
 			if (Msg == Elrevia.Vcl.Windows.Unit.WM_INITDIALOG) {
-				arh = Wnd;
+				FHandle = Wnd;
 				// Subclasses the dialog window with this component's window procedure, keeps the
-				// previous procedure in arf, and forwards WM_INITDIALOG to the new one.
-				arf = Elrevia.Vcl.Windows.Unit.SetWindowLong(Wnd, Elrevia.Vcl.Windows.Unit.GWL_WNDPROC, arj);
-				Elrevia.Vcl.Windows.Unit.CallWindowProc(arj, Wnd, Msg, WParam, LParam);
+				// previous procedure in FPrevWndProc, and forwards WM_INITDIALOG to the new one.
+				FPrevWndProc = Elrevia.Vcl.Windows.Unit.SetWindowLong(Wnd, Elrevia.Vcl.Windows.Unit.GWL_WNDPROC, Unit_WndProcPtr);
+				Elrevia.Vcl.Windows.Unit.CallWindowProc(Unit_WndProcPtr, Wnd, Msg, WParam, LParam);
 			} else if (Msg == Elrevia.Vcl.Windows.Unit.WM_NOTIFY) {
 				var header = (Elrevia.Vcl.Windows.tagNMHDR)Marshal.PtrToStructure((IntPtr)LParam, typeof(Elrevia.Vcl.Windows.tagNMHDR));
 				if (header.code == Elrevia.Vcl.CommDlg.Unit.CDN_INITDONE) {
-					Unit.a((uint)Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, Elrevia.Vcl.Windows.Unit.GWL_HWNDPARENT));
+					Unit.CenterWindow((uint)Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, Elrevia.Vcl.Windows.Unit.GWL_HWNDPARENT));
 				}
 			}
 			return Result;
@@ -497,7 +496,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class ka : Elrevia.Vcl.Dialogs.TCommonDialog.iw {
+		public partial class ka : Elrevia.Vcl.Dialogs.TCommonDialog.iw {
 			public ka()
 			: base() {
 				FInstanceTypeHandle = typeof(TOpenDialog).TypeHandle;
@@ -515,7 +514,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 	}
 
 	/// <summary>The save dialog box allows the user to select drive, directory, and file name to use when saving a file.</summary>
-	public class TSaveDialog : TOpenDialog {
+	public partial class TSaveDialog : TOpenDialog {
 		protected internal override Elrevia.Delphi.LongBool LaunchDialog(nint DialogData) => Elrevia.Vcl.CommDlg.Unit.GetSaveFileName(DialogData);
 
 		static TSaveDialog() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
@@ -527,7 +526,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class kb : TOpenDialog.ka {
+		public partial class kb : TOpenDialog.ka {
 			public kb()
 			: base() {
 				FInstanceTypeHandle = typeof(TSaveDialog).TypeHandle;
@@ -545,7 +544,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 	}
 
 	/// <summary>The color dialog box allows the user to select colors.</summary>
-	public class TColorDialog : TCommonDialog {
+	public partial class TColorDialog : TCommonDialog {
 		private Elrevia.Vcl.Graphics.TColor FColor ;
 		private TColorDialogOptions FOptions ;
 		private Elrevia.Vcl.Classes.TStringList FCustomColors ;
@@ -586,26 +585,26 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 				// matching flag from the table Unit.c.
 				for (Count = TColorDialogOption.cdFullOpen; Count <= TColorDialogOption.cdAnyColor; Count++) {
 					if ((((byte)FOptions) & (1 << (int)Count)) != 0) {
-						ColorDlg.Flags |= Unit.c[(int)Count];
+						ColorDlg.Flags |= Unit.ColorOptionFlags[(int)Count];
 					}
 				}
 				ColorDlg.lpTemplateName = Template;
 				// A template name only takes effect with CC_ENABLETEMPLATE, and its resource
-				// module replaces HInstance when arl is set.
+				// module replaces HInstance when FTemplateModule is set.
 				if ((Template?.Length ?? 0) > 0) {
 					ColorDlg.Flags |= Elrevia.Vcl.CommDlg.Unit.CC_ENABLETEMPLATE;
-					if (arl != 0) {
-						ColorDlg.hInstance = (uint)arl;
+					if (FTemplateModule != 0) {
+						ColorDlg.hInstance = (uint)FTemplateModule;
 					}
 				}
-				ColorDlg.lpfnHook = this.arn;
+				ColorDlg.lpfnHook = Unit_CommDlgHookProc;
 				// The dialog is owned by a redirector window that keeps the real parent, so the
 				// dialog's messages reach this component.
-				ari = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
-				ColorWnd = ari as TRedirectorWindow;
+				Unit_DefaultParent = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
+				ColorWnd = Unit_DefaultParent as TRedirectorWindow;
 				ColorWnd.a = this;
 				ColorWnd.arp = (int)ParentWnd;
-				ColorDlg.hWndOwner = ari.Handle;
+				ColorDlg.hWndOwner = Unit_DefaultParent.Handle;
 				ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagCHOOSECOLOR)));
 				try {
 					Marshal.StructureToPtr(ColorDlg, ptr, false);
@@ -697,7 +696,7 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class kc : Elrevia.Vcl.Dialogs.TCommonDialog.iw {
+		public partial class kc : Elrevia.Vcl.Dialogs.TCommonDialog.iw {
 			public kc()
 			: base() {
 				FInstanceTypeHandle = typeof(TColorDialog).TypeHandle;

@@ -5,7 +5,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommDlg;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Dlgs;
+using Dlgs = Elrevia.Vcl.Units.Dlgs;
 using Elrevia.Vcl.ExtCtrls;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
@@ -24,12 +24,12 @@ namespace Elrevia.Vcl.Dialogs
 	public class Unit
 	{
 		public const byte MaxCustomColors = 16;
-		public const vc mbYesNo = vc.mbYes | vc.mbNo;
-		public const vd mbYesNoCancel = vd.mbYes | vd.mbNo | vd.mbCancel;
-		public const ve mbYesAllNoAllCancel = ve.mbYes | ve.mbNo | ve.mbCancel | ve.mbNoToAll | ve.mbYesToAll;
-		public const vf mbOKCancel = vf.mbOK | vf.mbCancel;
-		public const vg mbAbortRetryIgnore = vg.mbAbort | vg.mbRetry | vg.mbIgnore;
-		public const vh mbAbortIgnore = vh.mbAbort | vh.mbIgnore;
+		public const TMsgDlgButtons mbYesNo = TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo;
+		public const TMsgDlgButtons mbYesNoCancel = TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo | TMsgDlgButtons.mbCancel;
+		public const TMsgDlgButtons mbYesAllNoAllCancel = TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo | TMsgDlgButtons.mbCancel | TMsgDlgButtons.mbNoToAll | TMsgDlgButtons.mbYesToAll;
+		public const TMsgDlgButtons mbOKCancel = TMsgDlgButtons.mbOK | TMsgDlgButtons.mbCancel;
+		public const TMsgDlgButtons mbAbortRetryIgnore = TMsgDlgButtons.mbAbort | TMsgDlgButtons.mbRetry | TMsgDlgButtons.mbIgnore;
+		public const TMsgDlgButtons mbAbortIgnore = TMsgDlgButtons.mbAbort | TMsgDlgButtons.mbIgnore;
 		public static bool ForceCurrentDirectory = false;
 		
 		internal static uint FindMsg;
@@ -774,7 +774,7 @@ namespace Elrevia.Vcl.Dialogs
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StdCtrls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Variants.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dlgs.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dlgs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Math.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ExtCtrls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StrUtils.Unit).TypeHandle);

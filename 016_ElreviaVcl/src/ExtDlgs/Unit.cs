@@ -13,7 +13,7 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Buttons;
 using Elrevia.Vcl.CommDlg;
 using Elrevia.Vcl.Math;
-using Elrevia.Vcl.Dlgs;
+using Dlgs = Elrevia.Vcl.Units.Dlgs;
 using Elrevia.Vcl.Graphics;
 
 namespace Elrevia.Vcl.ExtDlgs

@@ -500,6 +500,7 @@ namespace Elrevia.Vcl.Units
         }
 
         public static bool IsDelimiter(string Delimiters, string S, int Index) => Index >= 1 && Index <= (S ?? "").Length && (Delimiters ?? "").IndexOf(S[Index - 1]) >= 0;
+        public static bool IsPathDelimiter(string S, int Index) => IsDelimiter("\\", S, Index);
 
         public static int LastDelimiter(string Delimiters, string S) => (S ?? "").LastIndexOfAny((Delimiters ?? "").ToCharArray()) + 1;
 
