@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.SvcMgr
             Tmp[0] = Services[0];
             // ReturnValue is 0 on success, otherwise the Win32 error code from GetLastError, read
             // straight after the failing call so no other call can overwrite it.
-            if (Elrevia.Vcl.WinSvc.Unit.StartServiceCtrlDispatcher(Tmp))
+            if (Elrevia.Vcl.WinSvc.Unit.StartServiceCtrlDispatcher(Tmp) != 0)
                 ReturnValue = 0;
             else
                 ReturnValue = (int)Elrevia.Vcl.Windows.Unit.GetLastError();

@@ -15,6 +15,7 @@ using global::Elrevia.Vcl.Consts;
 using global::Elrevia.Vcl.WinSvc;
 using global::Elrevia.Vcl.Forms;
 using global::Elrevia.Vcl.Dialogs;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace Elrevia.Vcl.SvcMgr
 {
 	public partial class TServiceApplication : global::System.ComponentModel.Component, global::System.IDisposable, global::Elrevia.Vcl.Classes.IVclComponent, global::Elrevia.Vcl.Classes.IPersistentHelper
@@ -340,7 +341,7 @@ namespace Elrevia.Vcl.SvcMgr
 						global::Elrevia.Vcl.Forms.Unit.Application.HandleMessage();
 					global::Elrevia.Vcl.Forms.Unit.Application.Terminate();
 					// Services are finalized only after the message loop has ended.
-					global::Elrevia.Vcl.SvcMgr.Unit.FinalizeServices();
+					global::Elrevia.Vcl.SvcMgr.Unit.DoneServiceApplication();
 					// A nonzero ReturnValue from the start thread is taken as an OS error code. It
 					// is logged as that code's system message text.
 					if (StartThread.ReturnValue!=0)
@@ -737,12 +738,12 @@ namespace Elrevia.Vcl.SvcMgr
 			// tag pointer, and an empty ServiceStartName passes no account name. With TagID 5 and
 			// no start name, the second branch runs.
 			if (Service.TagID!=0 && !string.IsNullOrEmpty(Service.ServiceStartName))
-				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.Name, Service.DisplayName, (uint)983551, (uint)Service.GetServiceTypeValue(), (uint)Service.GetStartTypeValue(), (uint)Service.GetErrorSeverityValue(), ModuleName, Service.LoadGroup, ref Tag, Service.GetDependencyList(), Service.ServiceStartName, Service.Password);
+				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.get_Name(), Service.DisplayName, (uint)983551, (uint)Service.GetServiceType(), (uint)Service.GetStartType(), (uint)Service.GetErrorControl(), ModuleName, Service.LoadGroup, out Tag, Service.ConstructDependencies(), Service.ServiceStartName, Service.Password);
 			else if (Service.TagID!=0)
-				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.Name, Service.DisplayName, (uint)983551, (uint)Service.GetServiceTypeValue(), (uint)Service.GetStartTypeValue(), (uint)Service.GetErrorSeverityValue(), ModuleName, Service.LoadGroup, ref Tag, Service.GetDependencyList(), global::System.IntPtr.Zero, Service.Password);
+				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.get_Name(), Service.DisplayName, (uint)983551, (uint)Service.GetServiceType(), (uint)Service.GetStartType(), (uint)Service.GetErrorControl(), ModuleName, Service.LoadGroup, out Tag, Service.ConstructDependencies(), global::System.IntPtr.Zero, Service.Password);
 			else if (!string.IsNullOrEmpty(Service.ServiceStartName))
-				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.Name, Service.DisplayName, (uint)983551, (uint)Service.GetServiceTypeValue(), (uint)Service.GetStartTypeValue(), (uint)Service.GetErrorSeverityValue(), ModuleName, Service.LoadGroup, global::System.IntPtr.Zero, Service.GetDependencyList(), Service.ServiceStartName, Service.Password);
-			else Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.Name, Service.DisplayName, (uint)983551, (uint)Service.GetServiceTypeValue(), (uint)Service.GetStartTypeValue(), (uint)Service.GetErrorSeverityValue(), ModuleName, Service.LoadGroup, global::System.IntPtr.Zero, Service.GetDependencyList(), global::System.IntPtr.Zero, Service.Password);
+				Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.get_Name(), Service.DisplayName, (uint)983551, (uint)Service.GetServiceType(), (uint)Service.GetStartType(), (uint)Service.GetErrorControl(), ModuleName, Service.LoadGroup, global::System.IntPtr.Zero, Service.ConstructDependencies(), Service.ServiceStartName, Service.Password);
+			else Svc = global::Elrevia.Vcl.WinSvc.Unit.CreateService(ManagerHandle, Service.get_Name(), Service.DisplayName, (uint)983551, (uint)Service.GetServiceType(), (uint)Service.GetStartType(), (uint)Service.GetErrorControl(), ModuleName, Service.LoadGroup, global::System.IntPtr.Zero, Service.ConstructDependencies(), global::System.IntPtr.Zero, Service.Password);
 			if (Svc==0)
 			{
 				global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();
@@ -784,7 +785,7 @@ namespace Elrevia.Vcl.SvcMgr
 			int Svc = default(int);
 			if (Service.get_BeforeUninstall() != null)
 				Service.get_BeforeUninstall().Invoke(Service);
-			Svc = global::Elrevia.Vcl.WinSvc.Unit.OpenService(ManagerHandle, Service.Name, (uint)983551);
+			Svc = global::Elrevia.Vcl.WinSvc.Unit.OpenService(ManagerHandle, Service.get_Name(), (uint)983551);
 			if (Svc==0)
 			{
 				global::Elrevia.Vcl.Units.SysUtils.RaiseLastOSError();

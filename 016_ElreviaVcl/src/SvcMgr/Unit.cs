@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.SvcMgr
 			CurrentStatus = TCurrentStatus.csStartPending;
 			StatusTransitions = new int[] { 1, 2, 3, 4, 5, 6, 7 };
 			PendingStatuses = vp.csStartPending | vp.csStopPending | vp.csContinuePending | vp.csPausePending;
-			ServiceMainProc = new LPSERVICE_MAIN_FUNCTION(ServiceMain);
+			ServiceMainProc = new Elrevia.Vcl.WinSvc.LPSERVICE_MAIN_FUNCTION(ServiceMain);
 			// Forces the class constructors of the units this one depends on to run first, so
 			// their globals exist before Initialization uses them.
 			RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.SvcMgr
 			// The owned-popup call is only made when the forms application has a window handle; a
 			// zero handle skips it.
 			if (Elrevia.Vcl.Forms.Unit.Application.Handle != 0)
-				ShowOwnedPopups(Elrevia.Vcl.Forms.Unit.Application.Handle, false);
+				ShowOwnedPopups(Elrevia.Vcl.Forms.Unit.Application.Handle, (LongBool)0);
 			Elrevia.Vcl.Forms.Unit.Application.ShowHint = false;
 			// The forms application is torn down before the service application, each marking
 			// itself as destroying before its components are freed.

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.SvcMgr
 	/// <summary>
 	/// SvcMgr
 	/// </summary>
-	public class TDependencies : TCollection
+	public partial class TDependencies : TCollection
 	{
 		/// <summary>
 		/// Returned by GetOwner, so the collection reports this object as its owner.

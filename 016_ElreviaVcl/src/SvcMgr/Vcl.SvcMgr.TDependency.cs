@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.SvcMgr
 	/// <summary>
 	/// SvcMgr
 	/// </summary>
-	public class TDependency : TCollectionItem
+	public partial class TDependency : TCollectionItem
 	{
 		private string FName;
 		private bool FIsGroup;

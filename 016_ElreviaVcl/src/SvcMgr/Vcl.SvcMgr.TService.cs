@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.SvcMgr
 	/// <summary>
 	/// SvcMgr
 	/// </summary>
-	public abstract class TService : TDataModule
+	public abstract partial class TService : TDataModule
 	{
 		private bool FAllowStop;
 		private bool FAllowPause;
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.SvcMgr
 		internal string GetDisplayName()
 		{
 			if (!string.IsNullOrEmpty(FDisplayName_)) return FDisplayName_;
-			else						return Name;
+			else						return get_Name();
 		}
 		
 		internal int GetParamCount()
@@ -128,7 +128,7 @@ namespace Elrevia.Vcl.SvcMgr
 						ALen = (Keep!=null?Keep.Length:0) + 1;
 						if (Keep == null) Keep = string.Empty;
 						if (ALen > Keep.Length) 
-							Keep = Keep.PadRight(ALen);
+							Keep = Keep.PadRight(ALen, (char) 0);
 						else
 							Keep = Keep.Substring(0, ALen);
 						MAXDEP = ALen;
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.SvcMgr
 		
 		internal int GetServiceType()
 		{
-			int Result = Unit.ServiceTypeCodes[(byte) FServiceType];
+			int Result = Unit.AcceptedControls[(byte) FServiceType];
 			// 256 marks a Win32 service that may interact with the desktop.
 			if (FServiceType == TServiceType.stWin32 && Interactive) Result |= 256;
 			// With more than one service in the process, the code clears 16 and sets 32, switching
@@ -161,7 +161,7 @@ namespace Elrevia.Vcl.SvcMgr
 		
 		internal int GetStartType()
 		{
-			int Result = Unit.StartTypeCodes[(byte) FStartType];
+			int Result = Unit.StatusValues[(byte) FStartType];
 			TStartType V1 = FStartType;
 			// The first two start types are only honoured for device drivers; any other service
 			// type falls back to code 2.
@@ -258,18 +258,18 @@ namespace Elrevia.Vcl.SvcMgr
 		protected internal void Main(uint Argc, IntPtr Argv)
 		{
 			int ArgNum;
-			LPHANDLER_FUNCTION CtrlHandler;
+			WinSvc.LPHANDLER_FUNCTION CtrlHandler;
 			for (ArgNum = 0; ArgNum <= (int) Argc - 1; ArgNum++)
 				FParamsList.Add(Marshal.PtrToStringAuto(Marshal.ReadIntPtr(Argv, ArgNum * IntPtr.Size)));
 			CtrlHandler = GetServiceController();
-			FStatusHandle = (int) WinSvc.Unit.RegisterServiceCtrlHandler(Name, CtrlHandler);
+			FStatusHandle = (int) WinSvc.Unit.RegisterServiceCtrlHandler(get_Name(), CtrlHandler);
 			// Without a status handle no status can be reported, so the failure goes to the event
 			// log and the service never starts.
 			if (FStatusHandle == 0) LogMessage(Elrevia.Vcl.Units.SysUtils.SysErrorMessage((int) Windows.Unit.GetLastError()), 1U, 0, 0);
 			else DoStart();
 		}
 		
-		public abstract LPHANDLER_FUNCTION GetServiceController();
+		public abstract WinSvc.LPHANDLER_FUNCTION GetServiceController();
 		
 		/// <summary>
 		/// Runs on the service manager's thread. It only queues the code as message 1025 to the
@@ -406,10 +406,10 @@ namespace Elrevia.Vcl.SvcMgr
 			else ServiceStatus.dwControlsAccepted = (uint) GetAcceptedCmdsFlags();
 			// The check point goes up only while the same pending status is reported again; any
 			// other status resets it to 0.
-			if (((byte) FStatus < 8 ? (byte) Unit.PendingStatuses & (1 << (byte) FStatus) : 0) != 0 && FStatus == Unit.LastStatus) 
+			if (((byte) FStatus < 8 ? (byte) Unit.PendingStatuses & (1 << (byte) FStatus) : 0) != 0 && FStatus == Unit.CurrentStatus) 
 				ServiceStatus.dwCheckPoint++;
 			else ServiceStatus.dwCheckPoint = 0;
-			ServiceStatus.dwCurrentState = (uint) Unit.CurrentStatusCodes[(byte) FStatus];
+			ServiceStatus.dwCurrentState = (uint) Unit.StatusTransitions[(byte) FStatus];
 			ServiceStatus.dwWin32ExitCode = FWin32ErrCode;
 			ServiceStatus.dwServiceSpecificExitCode = FErrCode;
 			// A service-specific code overrides the Win32 exit code with 1066, which tells the
@@ -421,7 +421,7 @@ namespace Elrevia.Vcl.SvcMgr
 		public void LogMessage(string Message, [DefaultParameterValue(1U)] uint EventType, [DefaultParameterValue(0)] int Category, [DefaultParameterValue(0)] int ID)
 		{
 			// The logger is created on first use under the service name.
-			if (FEventLogger == null) FEventLogger = new TEventLogger(Name);
+			if (FEventLogger == null) FEventLogger = new TEventLogger(get_Name());
 			FEventLogger.LogMessage(Message, EventType, (ushort) Category, (uint) ID);
 		}
 		
@@ -694,7 +694,7 @@ namespace Elrevia.Vcl.SvcMgr
 		}
 		#endregion
 		
-		public TService(System.ComponentModel.Component AOwner) : base(AOwner)
+		public TService(System.ComponentModel.Component AOwner) : this(AOwner, 0, default(TCreateNewMarker))
 		{
 		}
 	}

@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.SvcMgr
 								case 4: 
 								case 5: 
 									// Codes 1 to 5 index the name table from 0.
-									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Unit.DefaultControlCodeNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
+									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Unit.ControlNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
 									break;
 								default: 
 									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SCustomError, new object[]{(object) Message.wParam, E.Message}), 1U, 0, 0);
