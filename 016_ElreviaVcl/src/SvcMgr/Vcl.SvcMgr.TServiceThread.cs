@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.SvcMgr
 		/// Runs the service on the worker thread: raises OnStart, then OnExecute or the default
 		/// message loop, then drains any control messages left.
 		/// </summary>
-		protected internal override void Execute()
+		protected override void Execute()
 		{
 			tagMSG Msg;
 			// The peek with no removal creates this thread's message queue before any status is
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.SvcMgr
 								case 4: 
 								case 5: 
 									// Codes 1 to 5 index the name table from 0.
-									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Unit.DefaultControlCodeNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
+									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SServiceFailed, new object[]{Unit.ControlNames[Message.wParam - 1], E.Message}), 1U, 0, 0);
 									break;
 								default: 
 									FService.LogMessage(Elrevia.Vcl.Units.SysUtils.Format(Consts.Unit.SCustomError, new object[]{(object) Message.wParam, E.Message}), 1U, 0, 0);
