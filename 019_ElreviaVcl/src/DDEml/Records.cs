@@ -40,4 +40,5 @@ namespace Elrevia.Vcl.DDEml
 		[HWND] public uint hwnd;
 		[HWND] public uint hwndPartner;
 	}
+	[StructLayout(LayoutKind.Sequential)] public struct tagHSZPAIR { public int hszSvc; public int hszTopic; }
 }

@@ -6,7 +6,7 @@ namespace Elrevia.Vcl.Units {
   internal sealed class ActiveX {
     [DllImport("ole32.dll", EntryPoint = "CoInitializeEx", CharSet = CharSet.Unicode)]
     [SuppressUnmanagedCodeSecurity]
-    [return: Elrevia.Vcl.HRESULT]
+    [return: Elrevia.Vcl.Windows.HRESULT]
     internal static extern int CoInitializeEx(IntPtr pvReserved, int coInit);
 
     [DllImport("ole32.dll", EntryPoint = "CoUninitialize", CharSet = CharSet.Unicode)]
@@ -19,9 +19,9 @@ namespace Elrevia.Vcl.Units {
     static ActiveX() {
       RuntimeHelpers.RunClassConstructor(typeof(ActiveX).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
       InitializeOle();
     }
     internal static void InitializeOle() {

@@ -22,16 +22,16 @@ namespace Elrevia.Vcl.Units
 			RuntimeHelpers.RunClassConstructor(typeof(CheckLst).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Graphics).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(StdCtrls).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Menus).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Themes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(RTLConsts).TypeHandle);
 			InitializeCheckLst();
 		}

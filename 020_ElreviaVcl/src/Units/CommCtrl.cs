@@ -8,11 +8,11 @@ namespace Elrevia.Vcl.Units {
     static CommCtrl() {
       RuntimeHelpers.RunClassConstructor(typeof(CommCtrl).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ActiveX).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
       InitializeCommon();
     }
     internal static void InitializeCommon() {

@@ -3,6 +3,9 @@ namespace Elrevia.Vcl.Units
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.Units;
 	using Elrevia.Vcl;
+	using tagCONVINFO = Elrevia.Vcl.DDEml.tagCONVINFO;
+	using tagHSZPAIR = Elrevia.Vcl.DDEml.tagHSZPAIR;
+	using Elrevia.Vcl.Windows;
 	using System.Resources;
 	using System;
 	using System.Text;

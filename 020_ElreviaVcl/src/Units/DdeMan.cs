@@ -105,11 +105,11 @@ namespace Elrevia.Vcl.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DdeMan).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DDEml).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Dialogs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);

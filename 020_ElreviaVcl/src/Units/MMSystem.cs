@@ -3,6 +3,8 @@ namespace Elrevia.Vcl.Units
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.Units;
 	using Elrevia.Vcl;
+	using Elrevia.Vcl.MMSystem;
+	using Elrevia.Vcl.Windows;
 	using System.Resources;
 	using System;
 	using System.Text;
@@ -76,7 +78,7 @@ namespace Elrevia.Vcl.Units
 			RuntimeHelpers.RunClassConstructor(typeof(MMSystem).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			InitializeMMSystem();
 		}
 

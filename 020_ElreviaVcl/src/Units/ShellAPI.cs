@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Units
 			RuntimeHelpers.RunClassConstructor(typeof(ShellAPI).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			Elrevia.Vcl.Units.ShellAPI.InitializeShellApi();
 		}
 

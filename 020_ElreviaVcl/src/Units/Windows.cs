@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.Units
 {
@@ -25,17 +26,17 @@ namespace Elrevia.Vcl.Units
 			private static IntPtr FARPROC;
 			private static IntPtr TFarProc;
 			private static IntPtr PROC_22;
-			private static Elrevia.Vcl.TRect TRect;
+			private static Elrevia.Vcl.Types.TRect TRect;
 			private static IntPtr ENUMRESTYPEPROC;
 			private static IntPtr ENUMRESNAMEPROC;
 			private static IntPtr ENUMRESLANGPROC;
 			private static IntPtr TWinTrustSubject;
-			private static Elrevia.Vcl.tagTEXTMETRIC TTextMetric;
-			private static Elrevia.Vcl.tagTEXTMETRIC TEXTMETRIC;
-			private static Elrevia.Vcl.tagPALETTEENTRY TPaletteEntry;
-			private static Elrevia.Vcl.tagPALETTEENTRY PALETTEENTRY;
-			private static Elrevia.Vcl.tagDRAWITEMSTRUCT TDrawItemStruct;
-			private static Elrevia.Vcl.tagDRAWITEMSTRUCT DRAWITEMSTRUCT;
+			private static Elrevia.Vcl.Windows.tagTEXTMETRIC TTextMetric;
+			private static Elrevia.Vcl.Windows.tagTEXTMETRIC TEXTMETRIC;
+			private static Elrevia.Vcl.Windows.tagPALETTEENTRY TPaletteEntry;
+			private static Elrevia.Vcl.Windows.tagPALETTEENTRY PALETTEENTRY;
+			private static Elrevia.Vcl.Windows.tagDRAWITEMSTRUCT TDrawItemStruct;
+			private static Elrevia.Vcl.Windows.tagDRAWITEMSTRUCT DRAWITEMSTRUCT;
 			private static IntPtr HDEVNOTIFY;
 		}
 
@@ -131,7 +132,7 @@ namespace Elrevia.Vcl.Units
 		internal extern static IntPtr GetStockObject(int Index);
 
 		[DllImport("gdi32.dll", EntryPoint="GetTextMetrics", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool GetTextMetrics([THandle()] IntPtr DC, out Elrevia.Vcl.tagTEXTMETRIC TM);
+		internal extern static LongBool GetTextMetrics([THandle()] IntPtr DC, out Elrevia.Vcl.Windows.tagTEXTMETRIC TM);
 
 		[DllImport("gdi32.dll", EntryPoint="SelectClipRgn", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		internal extern static int SelectClipRgn([THandle()] IntPtr DC, [THandle()] IntPtr Region);
@@ -151,17 +152,17 @@ namespace Elrevia.Vcl.Units
 		internal extern static LongBool CloseClipboard();
 
 		[DllImport("user32.dll", EntryPoint="DrawFocusRect", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool DrawFocusRect([THandle()] IntPtr hDC, [In] ref Elrevia.Vcl.TRect lprc);
+		internal extern static LongBool DrawFocusRect([THandle()] IntPtr hDC, [In] ref Elrevia.Vcl.Types.TRect lprc);
 
 		[DllImport("user32.dll", EntryPoint="DrawFrameControl", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool DrawFrameControl([THandle()] IntPtr DC, [In] ref Elrevia.Vcl.TRect Rect, uint uType, uint uState);
+		internal extern static LongBool DrawFrameControl([THandle()] IntPtr DC, [In] ref Elrevia.Vcl.Types.TRect Rect, uint uType, uint uState);
 
 		/// <summary>
 		/// Passing -1 for nCount makes DrawText measure the string up to its terminator. lpRect is
 		/// ref because DT_CALCRECT writes the measured bounds back into it.
 		/// </summary>
 		[DllImport("user32.dll", EntryPoint="DrawText", CharSet=CharSet.Auto, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static int DrawText([THandle()] IntPtr hDC, string lpString, int nCount, ref Elrevia.Vcl.TRect lpRect, uint uFormat);
+		internal extern static int DrawText([THandle()] IntPtr hDC, string lpString, int nCount, ref Elrevia.Vcl.Types.TRect lpRect, uint uFormat);
 
 		[DllImport("user32.dll", EntryPoint="GetClipboardData", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
 		[return: THandle()]
@@ -187,13 +188,13 @@ namespace Elrevia.Vcl.Units
 		internal extern static IntPtr GetWindowLong([THandle()] IntPtr hWnd, int nIndex);
 
 		[DllImport("user32.dll", EntryPoint="GetWindowRect", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool GetWindowRect([THandle()] IntPtr hWnd, out Elrevia.Vcl.TRect lpRect);
+		internal extern static LongBool GetWindowRect([THandle()] IntPtr hWnd, out Elrevia.Vcl.Types.TRect lpRect);
 
 		[DllImport("user32.dll", EntryPoint="InflateRect", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool InflateRect(ref Elrevia.Vcl.TRect lprc, int dx, int dy);
+		internal extern static LongBool InflateRect(ref Elrevia.Vcl.Types.TRect lprc, int dx, int dy);
 
 		[DllImport("user32.dll", EntryPoint="InvalidateRect", CharSet=CharSet.Ansi, SetLastError=true), SuppressUnmanagedCodeSecurity()]
-		internal extern static LongBool InvalidateRect([THandle()] IntPtr hWnd, [In] ref Elrevia.Vcl.TRect lpRect, LongBool bErase);
+		internal extern static LongBool InvalidateRect([THandle()] IntPtr hWnd, [In] ref Elrevia.Vcl.Types.TRect lpRect, LongBool bErase);
 
 		/// <summary>
 		/// Two overloads bind to the same entry point. The string form takes a resource name, and
@@ -252,7 +253,7 @@ namespace Elrevia.Vcl.Units
 			// InitializeWindows.
 			RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 			Elrevia.Vcl.Units.Windows.InitializeWindows();
 		}
 
