@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Collections;
 using Elrevia.Delphi;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Classes;

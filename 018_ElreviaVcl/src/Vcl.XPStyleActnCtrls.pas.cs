@@ -3,7 +3,6 @@ using Elrevia.Vcl.Themes;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Collections;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.StdCtrls;

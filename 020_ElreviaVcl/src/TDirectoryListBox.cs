@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl
 {
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
     using Elrevia.Vcl.Classes;
     using System;
     using System.ComponentModel;

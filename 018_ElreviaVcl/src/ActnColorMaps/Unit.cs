@@ -10,7 +10,6 @@ using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.GraphUtil;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.Types;
 
 namespace Elrevia.Vcl.ActnColorMaps
 {

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnList;
@@ -24,7 +22,6 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.XPStyleActnCtrls;
-using Elrevia.Delphi.Types;
 using Action = Elrevia.Vcl.ActnList.TContainedAction;
 
 namespace Elrevia.Vcl.ActnMan

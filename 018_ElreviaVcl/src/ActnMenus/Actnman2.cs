@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnMan;
@@ -14,7 +12,6 @@ using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.Types;
 
 namespace Elrevia.Vcl.ActnMenus
 {

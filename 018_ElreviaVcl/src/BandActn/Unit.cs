@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnList;
@@ -14,7 +12,6 @@ using Elrevia.Vcl.CustomizeDlg;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Consts;
-using Elrevia.Delphi.Types;
 
 namespace Elrevia.Vcl.BandActn
 {

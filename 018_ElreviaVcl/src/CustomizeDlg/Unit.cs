@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnList;
@@ -25,7 +23,6 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.ExtCtrls;
-using Elrevia.Delphi.Types;
 
 
 namespace Elrevia.Vcl.CustomizeDlg

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
-using Elrevia.Delphi.SysInit;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnColorMaps;
@@ -26,7 +23,6 @@ using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.XPStyleActnCtrls;
-using Elrevia.Delphi.Types;
 using Action = Elrevia.Vcl.ActnList.TContainedAction;
 using Object = System.Object;
 

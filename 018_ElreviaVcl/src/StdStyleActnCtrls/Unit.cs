@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnColorMaps;
@@ -22,7 +20,6 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.XPStyleActnCtrls;
 using Elrevia.Vcl.StdActnMenus;
-using Elrevia.Delphi.Types;
 
 namespace Elrevia.Vcl.StdStyleActnCtrls
 {

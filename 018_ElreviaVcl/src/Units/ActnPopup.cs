@@ -70,20 +70,20 @@ namespace Elrevia.Vcl.Units
         {
             RuntimeHelpers.RunClassConstructor(typeof(ActnPopup).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Variants).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Menus).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ActnList).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(XPActnCtrls).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(XPStyleActnCtrls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
             InitActnPopup();
         }
     }

@@ -18,13 +18,13 @@ namespace Elrevia.Vcl.Units
         {
             RuntimeHelpers.RunClassConstructor(typeof(BandActn).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Graphics).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ActnList).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(CustomizeDlg).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);

@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.Units
             RuntimeHelpers.RunClassConstructor(typeof(ActnMan).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnMenus).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ActnList).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ActnColorMaps).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(StdActnMenus).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnColorMaps;
@@ -23,7 +21,6 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Delphi.Types;
 
 namespace Elrevia.Vcl.XPActnCtrls
 {

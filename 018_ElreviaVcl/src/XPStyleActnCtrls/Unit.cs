@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.GRunTime;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnColorMaps;
