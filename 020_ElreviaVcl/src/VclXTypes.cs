@@ -1,6 +1,8 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Windows;
 
 
 namespace Elrevia.Vcl {
@@ -276,12 +278,43 @@ public enum TSelectDirOpts : byte {
   sdPrompt = 4,
 }
 
-[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.FileCtrl")]
+/// <summary>
+/// How the directory names are cased: lower case, upper case, or left as they are.
+/// </summary>
+[TUnitName("Elrevia.Vcl.DirOutln")]
 public enum TTextCase : byte {
-  tcLowerCase = 0,
-  tcUpperCase = 1,
+	tcLowerCase,
+	tcUpperCase,
+	tcAsIs
 }
 
 internal delegate int TWNetConnectDialog([THandle]System.IntPtr WndParent, int IType);
 
+}
+
+namespace Elrevia.Vcl
+{
+    [TUnitName("Elrevia.Vcl.FileCtrl")]
+    public enum TDriveType : byte
+    {
+        dtUnknown = 0,
+        dtNoDrive = 1,
+        dtFloppy = 2,
+        dtFixed = 3,
+        dtNetwork = 4,
+        dtCDROM = 5,
+        dtRAM = 6,
+    }
+
+    [TUnitName("Elrevia.Vcl.FileCtrl")]
+    public enum TFileAttr : byte
+    {
+        ftReadOnly = 0,
+        ftHidden = 1,
+        ftSystem = 2,
+        ftVolumeID = 3,
+        ftDirectory = 4,
+        ftArchive = 5,
+        ftNormal = 6,
+    }
 }

@@ -5,6 +5,9 @@ using System.Text;
 using System.Threading;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Elrevia.Vcl.SysUtils;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Controls;
 
 namespace Elrevia.Vcl.Units
 {
@@ -471,32 +474,5 @@ namespace Elrevia.Vcl.Units
         public static void InitializeUnit()
         {
         }
-    }
-}
-
-namespace Elrevia.Vcl
-{
-    [TUnitName("Elrevia.Vcl.FileCtrl")]
-    public enum TDriveType : byte
-    {
-        dtUnknown = 0,
-        dtNoDrive = 1,
-        dtFloppy = 2,
-        dtFixed = 3,
-        dtNetwork = 4,
-        dtCDROM = 5,
-        dtRAM = 6,
-    }
-
-    [TUnitName("Elrevia.Vcl.FileCtrl")]
-    public enum TFileAttr : byte
-    {
-        ftReadOnly = 0,
-        ftHidden = 1,
-        ftSystem = 2,
-        ftVolumeID = 3,
-        ftDirectory = 4,
-        ftArchive = 5,
-        ftNormal = 6,
     }
 }
