@@ -15,9 +15,19 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 		public static Model getInstance()
 		{
 			IModelAccessor modelAccessor = ServiceProvider.ServiceProvider.Instance.GetService(typeof(IModelAccessor)) as IModelAccessor;
-			// This fails with an exception if no IModelAccessor is registered, because the result
-			// is used without a null check.
-			return modelAccessor.Instance;
+			// A model set with setInstance stands where no IModelAccessor is registered; with
+			// neither this fails with an exception.
+			return modelAccessor == null && instance != null ? instance : modelAccessor.Instance;
+		}
+
+		private static Model instance;
+
+		/// <summary>
+		/// Sets the model that getInstance returns where no IModelAccessor is registered.
+		/// </summary>
+		public static void setInstance(Model model)
+		{
+			instance = model;
 		}
 		
 		/// <summary>

@@ -7,6 +7,7 @@ namespace Elrevia.Together.Model3.Elements
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.Model.Enums;
 	using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
+	using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 	using Elrevia.Together.InternalAPI.Diagnostics;
 	using Elrevia.Together.InternalAPI.Util.Persistence;
 	using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
@@ -795,6 +796,52 @@ namespace Elrevia.Together.Model3.Elements
 		public void ClearPropertyCache(string propertyName) 
 		{
 			this.ClearPropertyCache (propertyName, false);
+		}
+
+		/// <summary>
+		/// The registration class that the "GetRegistrationClass" performer of the element's
+		/// metaclass gives it; null where none does.
+		/// </summary>
+		internal string getOverridenDefaultClassValue()
+		{
+			IPerformer performer = ModelRef.Launcher.FindPerformer("GetRegistrationClass", getUniqueName().getMetaclass());
+			return performer == null ? null : performer.Perform(PerformerAction.GetRegistrationClassForElement, this) as string;
+		}
+
+		/// <summary>
+		/// The element's stored values differ from the cached ones: the cache is dropped and the
+		/// element booked as changed.
+		/// </summary>
+		internal void MarkAsChanged()
+		{
+			ClearPropertyCache(null, false);
+			m_objModel.TransactionHelper.modifyProperty(this, null);
+		}
+
+		/// <summary>
+		/// The properties whose values stand in the cache.
+		/// </summary>
+		internal PropertyEnumeration loadedProperties()
+		{
+			ArrayList l = new ArrayList();
+			foreach (string name in propertyNames())
+			{
+				bool contains = false;
+				string val = PropertyValueCache.GetValue(name, ref contains);
+				if (contains)
+					l.Add(new propertyAdapter(name, val, null));
+			}
+			return EnumerationConverter.CreatePropertyEnumeration(l);
+		}
+
+		/// <summary>
+		/// The uin the registry holds this element under changed outside: its descriptors compute
+		/// their uin again, the registry keeps its key.
+		/// </summary>
+		internal void setUin_NoRegistry(string uin)
+		{
+			foreach (UniqueNameDescriptor descriptor in RegistryItem.getDescriptors())
+				descriptor.ClearUinCache();
 		}
 
 		/// <summary>

@@ -793,7 +793,7 @@ namespace Elrevia.Together.Model3.Elements
             // the merge and lookups would use old keys.
             this.ModelRef.Registry.Rehash(this.RegistryItem);
             this.fetch_3(false);
-            this.ev();
+            this.ResetDependentElement();
             // childReferenceCollections fetches again, but the flag set by the fetch above makes
             // that a no-op.
             ReferenceCollectionEnumeration refCols = this.childReferenceCollections();
@@ -852,7 +852,7 @@ namespace Elrevia.Together.Model3.Elements
                 this.m_childrenLoaded = false;
                 this.ModelRef.Registry.Rehash(this.RegistryItem);
                 this.fetch_3(false);
-                this.ev();
+                this.ResetDependentElement();
                 this.ClearParticipantsCache();
                 // Only children that had loaded their own children are reloaded; unloaded ones
                 // will fetch lazily anyway.
@@ -868,6 +868,16 @@ namespace Elrevia.Together.Model3.Elements
             {
                 GlobalLog.Instance.TraceException("Model", this, e);
             }
+        }
+
+        /// <summary>
+        /// Drops what was loaded for this entity, its children and cached values, so both are
+        /// fetched again.
+        /// </summary>
+        internal void UnloadDependences()
+        {
+            this.m_childrenLoaded = false;
+            this.ResetDependentElement();
         }
 
         internal virtual void ReloadOnly()
@@ -906,7 +916,7 @@ namespace Elrevia.Together.Model3.Elements
                 this.m_childrenLoaded = false;
                 this.ModelRef.Registry.Rehash(this.RegistryItem);
                 this.fetch_3(false);
-                this.ev();
+                this.ResetDependentElement();
                 this.ClearParticipantsCache();
             }
             catch (Exception e)
@@ -1112,7 +1122,7 @@ namespace Elrevia.Together.Model3.Elements
                         UniqueNameDescriptor descriptor = versions[m].Descriptor;
                         child.setObjectPropertyValue((string)descriptor.getIdentityObjectKey(), descriptor.getIdentityObject());
                     }
-                    child.ev();
+                    child.ResetDependentElement();
 
                     // A re-described child is treated as moved: its moved-performers run so shape
                     // children can follow the new values.

@@ -73,7 +73,7 @@ namespace Elrevia.Together.Model3.Elements
 				if (participant is EntityImpl) {
 					// Recurses into each item returned by ey() so that their links are cleared as
 					// well.
-					foreach (EntityImpl attr in ((EntityImpl)participant).ey()) {
+					foreach (EntityImpl attr in ((EntityImpl)participant).GetChildren()) {
 						UpdateDependant(attr);
 					}
 				}

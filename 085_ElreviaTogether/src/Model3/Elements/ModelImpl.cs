@@ -276,7 +276,7 @@ namespace Elrevia.Together.Model3.Elements
 							entImpl.ClearPropertyCache(null, true);
 						}
 
-						TransactionHelper.CheckLinkReference(ent);
+						TransactionHelper.notifyReferenceCollections(ent);
 					}
 				}
 			}

@@ -592,6 +592,72 @@ namespace Elrevia.Together.Model3.Elements {
 			return uinDescriptorTable;
 		}
 
+		/// <summary>
+		/// The descriptors of an entity's child nodes, links or reference collections as the
+		/// first high-priority performer of their category that answers gives them; that
+		/// performer is handed back to bind what is made of them.
+		/// </summary>
+		internal UniqueNameDescriptorEnumeration GetChildNodes(Entity entity, out IPerformer performer)
+		{
+			return GetChildDescriptors("ChildEntities", PerformerAction.GetChildNodes, entity, out performer);
+		}
+
+		internal UniqueNameDescriptorEnumeration GetChildLinks(Entity entity, out IPerformer performer)
+		{
+			return GetChildDescriptors("ChildEntities", PerformerAction.GetChildLinks, entity, out performer);
+		}
+
+		internal UniqueNameDescriptorEnumeration GetChildReferenceCollections(Entity entity, out IPerformer performer)
+		{
+			return GetChildDescriptors("ChildRefCollections", PerformerAction.GETCHILDREFERENCECOLLECTIONS, entity, out performer);
+		}
+
+		private UniqueNameDescriptorEnumeration GetChildDescriptors(string performerClass, PerformerAction action, Entity entity, out IPerformer performer)
+		{
+			performer = null;
+			ArrayList descriptors = new ArrayList();
+			ICollection performers = this.FindHighPriorityPerformers(performerClass, new object[] { entity.getMetaInfo(), this.GetLanguage(entity) });
+			if (performers != null)
+			{
+				foreach (IPerformer candidate in performers)
+				{
+					IUniqueNameDescriptorEnumerator enumerator = candidate.Perform(action, new object[] { entity, false }) as IUniqueNameDescriptorEnumerator;
+					if (enumerator == null)
+						continue;
+					performer = candidate;
+					while (enumerator.MoveNext())
+						descriptors.Add(enumerator.CurrentDescriptor);
+					break;
+				}
+			}
+			return EnumerationConverter.CreateUniqueNameDescriptorEnumeration(descriptors);
+		}
+
+		/// <summary>
+		/// After an entity's uin changed, the references that show it drop their cached values,
+		/// which still hold the old one.
+		/// </summary>
+		internal void FixDependentReferences(EntityImpl entity, string uin, string otherUin)
+		{
+			foreach (ReferenceCollectionImpl refCol in ((Elrevia.Together.OpenAPI3.Model.Elements.Model)model).GetCachedReferenceCollections())
+			{
+				ReferenceEnumeration refs = refCol.FindReferencesForOrigin(entity, refCol.AcceptEntityReferences);
+				while (refs.hasMoreElements())
+					((ReferenceImpl)refs.next()).ResetDependentElement();
+			}
+		}
+
+		/// <summary>
+		/// The "CreateReference" performer that fills a reference the model made for an origin by
+		/// itself; null where none accepts it.
+		/// </summary>
+		internal void CreateAutoReference(ReferenceImpl reference, ReferenceCollection collection, Reference template, out IPerformer performer)
+		{
+			performer = null;
+			if (!this.CanCreateReference(reference.getEntity(), reference.getParentReference(), collection, template, ref performer))
+				performer = null;
+		}
+
 		internal bool CanCreateEntity(Entity parent, string metaclass, Entity template)
 		{
             ICollection collection = null;

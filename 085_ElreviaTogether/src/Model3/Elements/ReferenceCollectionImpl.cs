@@ -20,6 +20,7 @@ namespace Elrevia.Together.Model3.Elements
 		private EntityImpl _owner;
 		private bool _initialized = false;
 		private bool _addingReferencesToThisOne = false;
+		private bool _loaded = false;
 		private MultivalueHashtable _childReferences = new MultivalueHashtable();
 		private MultivalueHashtable _linkReferences = new MultivalueHashtable();
 		private MoveSupport _moveSupport;
@@ -372,8 +373,8 @@ namespace Elrevia.Together.Model3.Elements
 			// ever find populated references.
 			p.Perform(PerformerAction.CREATE_REFERENCE, new object[] { reference, template });
 			RegisterChildReference(reference);
-			ModelRef.Launcher.UpdateAutoreferences(parent as Reference, reference, this);
-			ModelRef.TransactionHelper.AddReference(reference);
+			ModelRef.Launcher.NotifyReferenceCreated(reference, parent as Reference, this);
+			ModelRef.TransactionHelper.addReference(reference, this);
 			// Imported references created inside a cut collection inherit the cut state.
 			if (reference != null && reference.getPropertyValue("$imported") == bool.TrueString && IsCut())
 			{
@@ -626,7 +627,7 @@ namespace Elrevia.Together.Model3.Elements
 								{
 									MoveSupport.SetParent(reference as ReferenceImpl, resolvedParentRef, false);
 								}
-								ModelRef.Launcher.UpdateAutoreferences(reference, currentSourceReference, currentDestinationReference);
+								ModelRef.Launcher.MoveLinkReference(reference, currentSourceReference, currentDestinationReference);
 								SaveLinkReferenceMapping(reference);
 								// Despite the name, a true value marks that the reference was
 								// kept; only a false value leads to deletion below.
@@ -892,7 +893,7 @@ namespace Elrevia.Together.Model3.Elements
 						ModelRef.TransactionHelper.deleteReference(reference, this);
 					}
 					IsInitialized = false;
-					ModelRef.Launcher.UnloadEntity(this);
+					ModelRef.Launcher.CheckReadOnly(this, null, PerformerAction.PA_UNLOAD_POST);
 					ModelRef.TransactionHelper.modifyReferenceCollection(this);
 					ModelRef.CommitTransaction();
 				}
@@ -937,7 +938,7 @@ namespace Elrevia.Together.Model3.Elements
 							}
 							UpdateReadOnlyState(reference);
 						}
-						ModelRef.Launcher.FinishedResolvingReferences(this);
+						ModelRef.Launcher.CheckReadOnly(this, null, PerformerAction.PA_UPDATE_INIT);
 						ModelRef.CommitTransaction();
 					}
 				}
@@ -1138,6 +1139,36 @@ namespace Elrevia.Together.Model3.Elements
 				_childReferences.removeValues(reference.getUniqueName().getID());
 			}
 			FixUpLinkReferenceMapping(reference);
+		}
+
+		/// <summary>
+		/// Drops a link's entries from the participant table.
+		/// </summary>
+		internal void RemoveReferenceEx(Entity link)
+		{
+			_entityReferences.removeValues(link.getUniqueName().getID());
+		}
+
+		/// <summary>
+		/// A visible or hidden reference is shown anew: it is booked as changed.
+		/// </summary>
+		internal void UpdateVisibility(ReferenceImpl reference)
+		{
+			ModelRef.TransactionHelper.modifyReferences(reference);
+		}
+
+		/// <summary>
+		/// Whether the collection's content stands in full (positively structured); one that does
+		/// not is written only with what it gained.
+		/// </summary>
+		internal bool IsLoaded
+		{
+			get { return _loaded; }
+		}
+
+		internal void setPositiveStructure(bool loaded)
+		{
+			_loaded = loaded;
 		}
 
 		internal bool HasReferencesForOrigin(Entity origin)

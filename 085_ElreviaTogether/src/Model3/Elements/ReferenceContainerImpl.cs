@@ -122,13 +122,13 @@ namespace Elrevia.Together.Model3.Elements
 				else
 				{
 					ReferenceImpl objAddedReference = new ReferenceImpl(objNewRegItem, _objOwner.ModelRef, objOrigin.Id, _objRefColl);
-					Performer objActionPerformer = null;
+					IPerformer objActionPerformer = null;
 					_objOwner.ModelRef.Launcher.CreateAutoReference(objAddedReference, _objRefColl, template, out objActionPerformer);
 					if (objActionPerformer != null)
 					{
 						// Runs after the launcher step, using the new registry id, and before the
 						// reference is registered and announced.
-						objActionPerformer.AfterPerform(objAddedReference.getUniqueName(), objNewRegItem.getID());
+						objActionPerformer.Perform(PerformerAction.CREATE_REFERENCE, objAddedReference, template);
 					}
 					
 					// Registering before Notify lets listeners see the reference in both maps.

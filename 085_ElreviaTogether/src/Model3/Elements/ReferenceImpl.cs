@@ -186,7 +186,7 @@ namespace Elrevia.Together.Model3.Elements
 
 		internal bool CanAcceptReference(Reference objRef, Reference template)
 		{
-			return ModelRef.Launcher.canAcceptReference(this, objRef, template);
+			return ModelRef.Launcher.CanCreateReference(objRef.getEntity(), this, getParentReferenceCollection(), template);
 		}
 
 		/// <summary>
@@ -300,6 +300,14 @@ namespace Elrevia.Together.Model3.Elements
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// The entity this reference shows was removed: the reference stays, read-only.
+		/// </summary>
+		internal void setReadOnlyReferencedTarget()
+		{
+			setObjectPropertyValue("$ReadOnly", bool.TrueString);
 		}
 
 		#region UNVisible extensions for grouping

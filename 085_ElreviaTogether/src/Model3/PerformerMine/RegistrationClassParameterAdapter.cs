@@ -7,7 +7,7 @@ namespace Elrevia.Together.Model3.PerformerMine
 
 	/// <summary>
 	/// Describes a category or family parameter whose allowed values are the public static fields
-	/// of RegistrationClass, each resolved to a MetaInfo through the model.
+	/// of Metaclass (a registration class defaults to its metaclass), each resolved to a MetaInfo through the model.
 	/// </summary>
 	class RegistrationClassParameterAdapter : RegistrationData.Parameters
 	{
@@ -21,7 +21,7 @@ namespace Elrevia.Together.Model3.PerformerMine
 			str = name;
 			cap = new List<MetaInfoCapsule>();
 
-			foreach (System.Reflection.FieldInfo info in typeof(global::Elrevia.Together.OpenAPI3.Model.Elements.RegistrationClass).GetFields(
+			foreach (System.Reflection.FieldInfo info in typeof(global::Elrevia.Together.OpenAPI3.Model.Elements.Metaclass).GetFields(
 				System.Reflection.BindingFlags.DeclaredOnly |
 				System.Reflection.BindingFlags.Public |
 				System.Reflection.BindingFlags.Static))

@@ -92,7 +92,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 		internal void changeEntityUin(TOpenAPI3.Model.Elements.Entity entity)
 		{
 			EntityImpl e = entity as EntityImpl;
-			e.setUin(e.getUniqueName().getID());
+			e.resetIdAndUpdateReferences(e.getUniqueName().getID());
 			e.Update();
 			Transaction.registerElementAdd(e);
 		}
@@ -155,6 +155,68 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 			modifyReferences(Transaction, reference);
 		}
 
+		/// <summary>
+		/// Includes an entity in this transaction's update: the reference collections look at it
+		/// again; with report it is booked too, as deleted when it is marked deleted, else as
+		/// added; with markParent its parent is booked as changed, its children having changed.
+		/// </summary>
+		internal void SetIncludeUpdate(TOpenAPI3.Model.Elements.Entity entity)
+		{
+			SetIncludeUpdate(entity, false, false);
+		}
+
+		internal void SetIncludeUpdate(TOpenAPI3.Model.Elements.Entity entity, bool report)
+		{
+			SetIncludeUpdate(entity, report, false);
+		}
+
+		internal void SetIncludeUpdate(TOpenAPI3.Model.Elements.Entity entity, bool report, bool markParent)
+		{
+			EntityImpl e = entity as EntityImpl;
+			if (e == null)
+				return;
+			if (report && e.isDeleted())
+				removeEntity(Transaction, e, true);
+			else if (report)
+				Transaction.registerElementAdd(e);
+			if (!e.isDeleted())
+				markEntityUpdated(Transaction, e);
+			if (markParent)
+				modifyEntity(Transaction, e.getParent() as EntityImpl, true, false);
+		}
+
+		/// <summary>
+		/// Books an entity as changed, or as deleted when it is marked so, without the reference
+		/// collections looking at it again.
+		/// </summary>
+		internal void SetExcludeUpdate(TOpenAPI3.Model.Elements.Entity entity)
+		{
+			if (entity == null)
+				return;
+			if (entity.isDeleted())
+				Transaction.registerElementDelete(entity);
+			else
+				Transaction.registerElementChange(entity);
+		}
+
+		/// <summary>
+		/// Books a child dropped from its parent's list of children: the child as deleted, the
+		/// parent as changed.
+		/// </summary>
+		internal void SetUpdateChildrenList(TOpenAPI3.Model.Elements.Entity child)
+		{
+			SetExcludeUpdate(child);
+			modifyEntity(Transaction, child.getParent() as EntityImpl, true, false);
+		}
+
+		/// <summary>
+		/// Books a reference moved out of oldCollection, against both its collections.
+		/// </summary>
+		internal void RefreshTreeItem(TOpenAPI3.Model.Elements.Reference reference, TOpenAPI3.Model.Elements.ReferenceCollection oldCollection)
+		{
+			Transaction.registerElementMove(reference, oldCollection);
+		}
+
 		#endregion Public methods for primary actions
 
 
@@ -193,7 +255,7 @@ namespace Elrevia.Together.Model3.Elements.Transaction
 			entity.Update();
 
 			// operate all children of the entity to be renamed
-			foreach (EntityImpl child in entity.getAllContainingEntities())
+			foreach (EntityImpl child in entity.GetAllCachedChildEntities())
 				markEntityUpdated(transaction, child);
 
 			// delete all links coming into this entity
@@ -264,10 +326,10 @@ if (myNewEntity == null)
 }
 
 // copy properties
-((ElementImpl)myNewEntity).copyEntityProperties((ElementImpl)entity);
+((ElementImpl)myNewEntity).CopyObjectPropertyValuesFrom((ElementImpl)entity);
 
 // set new uin id 
-myNewEntity.setUin(oldid);
+myNewEntity.resetIdAndUpdateReferences(oldid);
 
 // add new element
 
@@ -360,7 +422,7 @@ transaction.registerElementAdd(myNewEntity);
 				deleteReferenceCollection(transaction, refCols.next() as ReferenceCollectionImpl);
 
 			// Call files extension points to remove homeless elements
-			_model.Launcher.fu((TOpenAPI3.Model.Elements.Entity)entity);
+			_model.Launcher.NotifyEntityDeleted((TOpenAPI3.Model.Elements.Entity)entity);
 			// The extension call may already have deleted the entity, so it is deleted here only
 			// if it is still alive.
 			if (!entity.isDeleted())
@@ -387,10 +449,10 @@ transaction.registerElementAdd(myNewEntity);
 				while (enumr.hasMoreElements())
 				{
 					modified = true;
-					(enumr.next() as ReferenceImpl).gs();
+					(enumr.next() as ReferenceImpl).delete();
 				}
 
-				if (!modified && refCol.localExists(entity))
+				if (!modified && refCol.HasReferencesForOrigin(entity))
 					refCol.RemoveReferenceEx(entity);
 			}
 		}
@@ -417,7 +479,7 @@ transaction.registerElementAdd(myNewEntity);
 			// A reference that already has a registry parent is first handed back to its owner
 			// before it is added to the new collection.
 			if (reference.RegistryItem.getParent() != null)
-				reference.a().a(reference, true);
+				reference.getParentReferenceCollection().RegisterChildReference(reference);
 			transaction.registerElementAdd(reference);
 		}
 
@@ -482,7 +544,7 @@ transaction.registerElementAdd(myNewEntity);
 			}
 		}
 
-		private void notifyReferenceCollections(TOpenAPI3.Model.Elements.Entity entity)
+		internal void notifyReferenceCollections(TOpenAPI3.Model.Elements.Entity entity)
 		{
 			if (entity == null)
 				return;
@@ -676,7 +738,7 @@ transaction.registerElementAdd(myNewEntity);
 		        // when writing fails.
 		        throw e;
 		    }
-			transaction.c(true);
+			transaction.LazyDeletedReferenceCollections = true;
 		}
 
 		public void Finish(ModelTransaction transaction, IUINRegistry objRegistry)
@@ -713,7 +775,7 @@ transaction.registerElementAdd(myNewEntity);
 						// it is OK to write a reference collection. 
 						// if not, it will be loaded without a local data section (read-only)
 						if (referenceCol.IsLoaded || refCollectionDelta.getAddedDelta() > 0)
-							_model.Launcher.markElementReferences(referenceCol, refCollectionDelta);
+							_model.Launcher.CheckReadOnly(referenceCol, refCollectionDelta, TOpenAPI3.Model.Extension.Performers.PerformerAction.PA_MODIFY);
 						// set ref collection as positively structured
 						if (!referenceCol.IsLoaded)
 							referenceCol.setPositiveStructure(true);

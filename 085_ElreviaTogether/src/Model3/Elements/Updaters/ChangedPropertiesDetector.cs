@@ -26,7 +26,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
                 // The hashtable names are crossed: loaded values go into m_htbPersistProperties
                 // and persistent ones into m_htbLoadedProperties.
                 FillProperties(m_objClient.loadedProperties(), m_htbPersistProperties);
-                FillProperties(m_objClient.getPersistentProperties(), m_htbLoadedProperties);
+                FillProperties(m_objClient.getCollectedProperties(), m_htbLoadedProperties);
                 retval = Detect();
             }
             return retval;

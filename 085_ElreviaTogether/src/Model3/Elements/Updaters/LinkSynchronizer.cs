@@ -20,7 +20,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 		/// Set as an out value by the launcher call in GetPersistentDescriptors and used in Create,
 		/// so Create relies on GetPersistentDescriptors having run first on this instance.
 		/// </summary>
-		private Performer performer = null;
+		private IPerformer performer = null;
 			
 		/// <summary>
 		/// Kosntruktor
@@ -84,7 +84,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 					EntityImpl entity = new EntityImpl(registryItem, m_objClient.ModelRef);
 
 					// Aktualisieren
-					performer.AfterPerform(entity.getUniqueName(), registryItem.getID());
+					performer.Perform(PerformerAction.BeforeCommit, entity);
 													
 					useRet = entity;
 				}			

@@ -21,7 +21,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 		/// Set as an out value by GetChildNodes; Create uses it and so must run after
 		/// GetPersistentDescriptors.
 		/// </summary>
-		private Performer performer = null;
+		private IPerformer performer = null;
 			
 		/// <summary>
 		/// Kosntruktor
@@ -91,7 +91,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 					EntityImpl entity = new EntityImpl(registryItem, m_objClient.ModelRef);
 
 					// Aktualisieren
-					performer.AfterPerform(entity.getUniqueName(), registryItem.getID());
+					performer.Perform(PerformerAction.BeforeCommit, entity);
 													
 					useRet = entity;
 				}			

@@ -21,7 +21,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
 		/// Filled by GetChildReferenceCollections in GetPersistentDescriptors and needed by Create
 		/// afterwards.
 		/// </summary>
-		private Performer performer = null;
+		private IPerformer performer = null;
 			
 		/// <summary>
 		/// Kosntruktor
@@ -92,7 +92,7 @@ namespace Elrevia.Together.Model3.Elements.Updaters
                     }
 
 					// Aktualisieren
-					performer.AfterPerform(refColl.getUniqueName(), registryItem.getID());
+					performer.Perform(PerformerAction.BeforeCommit, refColl);
 													
 					useRet = refColl;
 				}			

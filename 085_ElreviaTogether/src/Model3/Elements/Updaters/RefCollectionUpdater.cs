@@ -84,10 +84,10 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
             ArrayList shortcuts = new ArrayList();
             // Ids that do not resolve to an Entity are dropped, so the result can be shorter than
             // the id list.
-            IdEnumeration refIds = m_RefCol.ModelRef.Launcher.GetChildReferences(null, m_RefCol);
+            IEnumerator refIds = m_RefCol.ModelRef.Launcher.GetChildReferences(null, m_RefCol).getUinEnumerator();
             if (refIds != null) {
-                while (refIds.hasMoreElements()) {
-                    int refId = refIds.next();
+                while (refIds.MoveNext()) {
+                    string refId = (string)refIds.Current;
                
                     Entity shortcut = m_RefCol.ModelRef.findElement(refId) as Entity;
                     if (shortcut != null) {

@@ -66,10 +66,10 @@ namespace Elrevia.Together.Model3.Elements.Updaters {
 		/// </summary>
 		protected override EntityEnumeration GetShortcuts() {
 			ArrayList shortcuts = new ArrayList();
-			IdEnumeration refIds = m_RefCol.ModelRef.Launcher.GetChildReferences(null, m_RefCol);
+			IEnumerator refIds = m_RefCol.ModelRef.Launcher.GetChildReferences(null, m_RefCol).getUinEnumerator();
 			if (refIds != null) {
-				while (refIds.hasMoreElements()) {
-					int refId = refIds.next();
+				while (refIds.MoveNext()) {
+					string refId = (string)refIds.Current;
                
 					Entity shortcut = m_RefCol.ModelRef.findElement(refId) as Entity;
 					if (shortcut != null) {

@@ -19,13 +19,30 @@ namespace Elrevia.Together.Model3.Uniquename.Registry
 	/// Hands out ids counting from 1 and keeps the item tree with its id and uin lookups in a
 	/// TriHash.
 	/// </summary>
-	internal class UINRegistry : IUINRegistry
+	internal class UINRegistry : IUINRegistry, OAPI.Model.Extension.NameProcessorAccess
 	{
 		private TriHash _triHash;
 
 		private IUINRegistryItem _anchor;
 		private int _idGenerator;
 		private Elrevia.Together.Model3.Elements.IModelEx _model;
+
+		private Hashtable _nameProcessors = new Hashtable();
+
+		/// <summary>
+		/// The name processor registered for a metaclass (NameProcessorAccess); the personal data
+		/// of a descriptor of that metaclass comes from it.
+		/// </summary>
+		public bool Register(string sShapeType, OAPI.Model.Extension.Nameprocess.NameProcessor processor)
+		{
+			_nameProcessors[sShapeType] = processor;
+			return true;
+		}
+
+		internal OAPI.Model.Extension.Nameprocess.NameProcessor getNameProcessor(OAPI.Model.Elements.UniqueNameDescriptor descriptor)
+		{
+			return _nameProcessors[descriptor.getMetaclass()] as OAPI.Model.Extension.Nameprocess.NameProcessor;
+		}
 
 		public UINRegistry(IModelEx model)
 		{
