@@ -61,6 +61,10 @@ namespace IdeHost
             Console.WriteLine("services: " + ServiceProvider.Instance.GetType().FullName);
             object messenger = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Core.ModelMessenger.IModelMessenger));
             Console.WriteLine("service model messenger: " + (messenger == null ? "none" : messenger.GetType().FullName));
+            object accessor = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.OpenAPI3.Model.Elements.IModelAccessor));
+            Console.WriteLine("service model accessor: " + (accessor == null ? "none" : accessor.GetType().FullName));
+            Elrevia.Together.OpenAPI3.Model.Elements.Model model = accessor == null ? null : Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance();
+            Console.WriteLine("model: " + (model == null ? "none" : model.GetType().FullName + " " + model.getUniqueName().getUin()));
             Console.WriteLine("project manager: " + Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance.GetType().FullName);
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
@@ -126,6 +130,75 @@ namespace IdeHost
             view.FireSelectionChanged(view.Ids);
             foreach (int id in selection.Selection.SelectedElementIds)
                 Console.WriteLine("selected: " + id);
+            return 0;
+        }
+
+        /// <summary>A plug-in's model extension: the meta data of a package and the performer that
+        /// creates one under the model, as a language module adds them.</summary>
+        class HostModelProvider : Elrevia.Together.OpenAPI3.ModuleManager.Basics.ModelExtensionProvider
+        {
+            public HostModelProvider() : base("Module.IdeHost")
+            {
+                addMetaData(new NodeMeta("Model"));
+                addMetaData(new NodeMeta("Package"));
+                addPerformer("Create", "Package", "Model", null, null, null, new CreatePackage());
+                addPerformer("ChildEntities", "Model", null, new CreatePackage());
+            }
+        }
+
+        class NodeMeta : Elrevia.Together.OpenAPI3.ModuleManager.Basics.NodeMetaData
+        {
+            public NodeMeta(string metaclass) : base(metaclass) { }
+        }
+
+        /// <summary>The plug-in's store of packages: allows a creation (LINK), names the new package
+        /// (FIND_UIN_ENTRY) and lists the packages as the model's children.</summary>
+        class CreatePackage : Elrevia.Together.OpenAPI3.Model.Extension.Performers.IPerformer
+        {
+            public static string Name = "package";
+            static ArrayList packages = new ArrayList();
+            public object Perform(Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction action, params object[] data)
+            {
+                if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.LINK)
+                    return true;
+                if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.FIND_UIN_ENTRY)
+                {
+                    packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
+                    return packages[packages.Count - 1];
+                }
+                if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_CHILDREN_PROPERTY)
+                    return new UniqueNameDescriptorEnumerator(packages);
+                return null;
+            }
+        }
+
+        /// <summary>A command that adds a package to the model.</summary>
+        class AddPackage : Elrevia.Together.OpenAPI3.Commands.IUndoableCommand
+        {
+            public Elrevia.Together.OpenAPI3.Model.Elements.Entity Added;
+            public string Description { get { return "add package"; } }
+            public Elrevia.Together.OpenAPI3.Undo.IUndoContext[] GetUndoContexts() { return new Elrevia.Together.OpenAPI3.Undo.IUndoContext[0]; }
+            public void Execute()
+            {
+                Console.WriteLine("command runs");
+                Added = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().createChildEntity("Package", null);
+            }
+        }
+
+        /// <summary>name: runs a command that adds a package of this name to the model through the
+        /// core's undo service, inside a model transaction; prints the model's transaction
+        /// notifications and the package the model then holds.</summary>
+        public static int Command(string[] args)
+        {
+            CreatePackage.Name = args.Length > 0 ? args[0] : "package";
+            StartCore(new HostModelProvider());
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
+            var undo = (Elrevia.Together.InternalAPI.Undo.IUndoService)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Undo.IUndoService));
+            var command = new AddPackage();
+            undo.ExecuteUndoableCommand(command);
+            Console.WriteLine("added: " + (command.Added == null ? "none" : command.Added.getUniqueName().getMetaclass() + " " + command.Added.getUniqueName().getName()));
+            for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+                Console.WriteLine("model child: " + children.next().getUniqueName().getName());
             return 0;
         }
 
