@@ -148,11 +148,12 @@ namespace Elrevia.Tests.P081
             IExtensionProviderManager manager = ExtensionManagerAccess.Manager;
             Listener listener = new Listener("ext");
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, listener);
-            Provider model = new Provider(ExtensionProviderType.MODEL, "Module.Other");
+            // DIAGRAM: P085's plug-in loads a model provider with the plug-ins.
+            Provider model = new Provider(ExtensionProviderType.DIAGRAM, "Module.Other");
             Provider resource = new Provider(ExtensionProviderType.RESOURCE, "Module.Other");
             manager.Load(model, resource);
 
-            IEnumerator e = manager.GetLoadedExtensions(ExtensionProviderType.MODEL);
+            IEnumerator e = manager.GetLoadedExtensions(ExtensionProviderType.DIAGRAM);
             Assert.True(e.MoveNext());
             Assert.Same(model, e.Current);
             Assert.False(e.MoveNext());

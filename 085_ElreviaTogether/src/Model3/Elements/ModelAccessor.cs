@@ -80,6 +80,9 @@ namespace Elrevia.Together.Model3.Elements
 					switch (PluginEvent) {
 						case PLUGIN_EVENTS.PLUGIN_PluginsLoaded:
 							registry.pluginsLoadingFinished();
+							// The registry takes model extensions while the plug-ins load only:
+							// providers loaded later neither go into it nor make a new model.
+							NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, this.Id);
 
 							break;
 					}
