@@ -37,7 +37,8 @@ namespace Elrevia.Tests.P085
         {
             public ArrayList Packages = new ArrayList();
             public string Name;
-            public PackageStore() : base("Module.P085")
+            public PackageStore() : this("Module.P085") { }
+            public PackageStore(string group) : base(group)
             {
                 addMetaData(new Meta("Model"));
                 addMetaData(new Meta("Package"));
@@ -126,6 +127,15 @@ namespace Elrevia.Tests.P085
                 MODEL_EVENTS.END_TRANSACTION }, events.ToArray());
             Assert.Equal(new object[] { command.Added.getUniqueName().getID() }, added.ToArray());
             Assert.Contains("Shapes", Names(ModelAccess.getInstance().childEntities()));
+        }
+
+        [Fact]
+        public void AModelExtensionLoadedAfterThePluginsLeavesTheModelAndItsRegistryAsTheyAre()
+        {
+            Model model = ModelAccess.getInstance();
+            ExtensionManagerAccess.Manager.Load(new PackageStore("Module.P085.Late"));
+            ExtensionManagerAccess.Manager.Unload("Module.P085.Late");
+            Assert.Same(model, ModelAccess.getInstance());
         }
 
         [Fact]
