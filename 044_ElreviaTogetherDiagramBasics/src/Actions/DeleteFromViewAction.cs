@@ -134,7 +134,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
      
       // All removals run as one model batch, with the subject enumerator passed as the first
       // argument.
-      ModelBatch modelBatch = new ModelBatch(new ModelBatchCallback(this.batchProcess));
+      ModelBatch modelBatch = new ModelBatch(this.batchProcess);
       modelTransactionHelper.ExecuteBatchProcess(modelBatch, new object[] { context.GetSubjects() });
       
       return true;

@@ -611,7 +611,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 			displayDescr.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_add_new_diagram", ResProvider);
 			displayDescr.SetUIResourceImage(ActionUIResource.SmallImage, "tp_project16", ResProvider);
 			displayDescr.SetUIResourceText(ActionUIResource.Description, "action_description_text_add_new_diagram",ResProvider);
-			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$add_new_diagram",ActionKind.MENU,displayDescr);
+			AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$add_new_diagram",ActionKind.Universal,displayDescr);
 
 			init.UseAreas.Add(ActionUseArea.InMainMenu);
 			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);

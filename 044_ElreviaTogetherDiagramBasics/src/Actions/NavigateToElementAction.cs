@@ -40,8 +40,8 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 
             // Summary views and diagram subjects always enable navigation; otherwise only the
             // class, interface, association class and package metaclasses listed below qualify.
-            if (modelViewType == ModelViewType.SummaryView
-              || modelViewType == ModelViewType.SummaryViewByPackage
+            if (modelViewType == ModelViewType.ModelCentric
+              || modelViewType == ModelViewType.ModelCentricSimplified
               || metaInfo.TheMetaCategory == "Category_Diagram")
             {
                 isEnabled = true;

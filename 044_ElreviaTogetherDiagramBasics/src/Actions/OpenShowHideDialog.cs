@@ -12,6 +12,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
 	using Elrevia.Together.DesignModel;
 
 	using Elrevia.Together.Diagram.Basics.Diagram;
+	using IDiagramView = Elrevia.Together.Diagram.Basics.Diagram.IDiagramView;
 
 	/// <summary>
 	/// Offers one "show on diagram" action per diagram that refers to the subject's entity, capped
@@ -43,7 +44,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions {
 		protected virtual ReferenceCollection[] findExistingRCThatContainsEntityReference(Entity entity) {
 			ArrayList result = new ArrayList();
 			if (entity != null) {
-				string[] uins = DSModel.DesignModelAccess.Model.FindDiagramsReferringToEntity(entity.getUniqueName().getUin(), null);
+				IEnumerable uins = Elrevia.Together.DesignModel.DSModel.DesignModelAccess.Model.FindDiagramsReferringToEntity(entity.getUniqueName().getUin(), null);
 				foreach (string uin in uins) {
 					ReferenceCollection col = ModelAccess.getInstance().findElement(uin) as ReferenceCollection;
 					if (col != null) {

@@ -369,7 +369,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Tools
             {
                 if (siblings.Contains(link.Source) && siblings.Contains(link.Destination))
                 {
-                    IDiagramLink diaLink = this.Diagram.getDiagramElement(link.getUniqueName().getID()) as IDiagramLink;
+                    IDiagramLink diaLink = this.Diagram.getDiagramElement(((Element)link).getUniqueName().getID()) as IDiagramLink;
                     if (diaLink != null)
                     {
                         this.relocateLink(diaLink, delta);

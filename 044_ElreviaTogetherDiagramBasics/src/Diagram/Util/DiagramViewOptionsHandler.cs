@@ -11,7 +11,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 	/// The diagram view options handler needs to distinguish between two possible states.
 	/// The state open.
 	/// </summary>
-	public class DiagramViewOptionsHandler : IDiagramViewHandler, Elrevia.Together.OpenAPI3.Model.Utils.IDiagramOptionHandler
+	public class DiagramViewOptionsHandler : IDiagramViewHandler, Elrevia.Together.Diagram.Basics.Diagram.IDiagramOptionHandler
 	{
 		/// <summary>
 		/// Config item key under which a diagram's zoom factor is stored.
@@ -19,7 +19,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		public const string ZOOM_FACTOR_OPTION = "DiagramView.ZoomFactor";
 
 		static DiagramViewOptionsHandler pinstance = null;
-		public static Elrevia.Together.OpenAPI3.Model.Utils.IDiagramOptionHandler Instance
+		public static Elrevia.Together.Diagram.Basics.Diagram.IDiagramOptionHandler Instance
 		{
 			get
 			{
@@ -38,7 +38,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		/// </summary>
 		public void handle(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing diagram)
 		{
-			Elrevia.Together.DrawingSurface.IDiagramView diagramView = DiagramDrawingManagerAccess.Manager.getDiagramView(diagram.DiagramReference);
+			Elrevia.Together.Diagram.Basics.Diagram.IDiagramView diagramView = DiagramDrawingManagerAccess.Manager.getDiagramView(diagram.DiagramReference);
 			if(diagramView != null)
 			{
 				this.handle(diagramView, DiagramState.Open);
@@ -49,7 +49,7 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 		/// On Open the stored zoom is applied to the view; on Close the current zoom is written to
 		/// the diagram config. Any exception is logged, not thrown.
 		/// </summary>
-		public void handle(Elrevia.Together.DrawingSurface.IDiagramView diagramView, DiagramState state)
+		public void handle(Elrevia.Together.Diagram.Basics.Diagram.IDiagramView diagramView, DiagramState state)
 		{
 			try
 			{

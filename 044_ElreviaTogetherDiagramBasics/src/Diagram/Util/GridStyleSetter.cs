@@ -19,7 +19,8 @@ namespace Elrevia.Together.Diagram.Basics.Diagram.Util
 					diagram.GridStyle = GridStyle.Lines;
 					break;
 				case 2:
-					diagram.GridStyle = GridStyle.Cross;
+					// The cross grid: the drawing surface marks the grid's crossings (its Dots).
+					diagram.GridStyle = GridStyle.Dots;
 					break;
 			}
 		}
