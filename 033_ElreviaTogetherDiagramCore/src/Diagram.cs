@@ -81,7 +81,7 @@ namespace Elrevia.Together.Diagram.Core
             {
                 if (elements != null)
                 {
-                    elements.finalize();
+                    elements.clear();
                 }
                 // The flag is raised only while elements are disposed, so the shapeChanged calls
                 // they trigger are dropped, and it is cleared again afterwards.
@@ -130,7 +130,7 @@ namespace Elrevia.Together.Diagram.Core
             
             shapeChangeHandler = new ShapeChangeHandler(shapeChanged);
        
-            layouter = getRegistry().predictLayoutService(this);
+            layouter = getRegistry().getDiagramLayout(this);
 
             // createActEvent reads the root node's Id, so the root node must exist before this
             // call.
@@ -198,7 +198,7 @@ namespace Elrevia.Together.Diagram.Core
             { 
                 // Runs even if the batch fails, so that the updater's cached referenced elements
                 // are always released.
-                DiagramUpdater.getInstance().deleteReferencedElements(); //clean up
+                DiagramUpdater.Instance.finishUpdate(); //clean up
             }       
         }
 
@@ -213,7 +213,7 @@ namespace Elrevia.Together.Diagram.Core
         {            
             try
             {         
-                DiagramUpdater.getInstance().updateDiagram(this, true, false);
+                DiagramUpdater.Instance.updateDiagram(this, true);
             }
             catch (Exception e)
             {
@@ -258,7 +258,7 @@ namespace Elrevia.Together.Diagram.Core
             finally
             {
                 //release caches
-                DiagramUpdater.getInstance().deleteReferencedElements();
+                DiagramUpdater.Instance.finishUpdate();
                 opening = false;
                 if (progress != null)
                 {
@@ -365,7 +365,7 @@ namespace Elrevia.Together.Diagram.Core
             bool isDelta = (bool)parameters[0];
             try
             {
-                DiagramUpdateDelta delta = DiagramUpdater.getInstance().updateDiagram(this, !isDelta);
+                DiagramUpdateDelta delta = DiagramUpdater.Instance.updateDiagram(this, !isDelta);
 
                 fireOnUpdate(delta);
             }
@@ -1074,7 +1074,7 @@ namespace Elrevia.Together.Diagram.Core
 
         private DiagramRegistry getRegistry()
         {
-            return ((DiagramManager)DiagramDrawingManagerAccess.Manager).getRegistry();
+            return ((DiagramManager)DiagramDrawingManagerAccess.Manager)._getRegistry();
         }
 
         internal void registerDiagramElement(IDiagramElement diagel, int creationFlag)
@@ -1334,7 +1334,7 @@ namespace Elrevia.Together.Diagram.Core
             shapeModificationMode = flag;
             // The mode is passed on to the container too, so shapes in it accumulate or pass
             // through the same way as the diagram.
-            elements.setShapeModificationMode(flag);
+            elements.internalClassifierDiagramEventMode(flag);
             
         }
 
@@ -1393,7 +1393,7 @@ namespace Elrevia.Together.Diagram.Core
             // teardown are ignored and not queued.
             if (disposed)
                 return;
-            if (shapeEventType == ShapeEventType.SHAPE_CHANGED)
+            if (shapeEventType == ShapeEventType.CHANGED)
             {   
                 IDiagramElement elem = iShape as IDiagramElement;
 
@@ -1428,7 +1428,7 @@ namespace Elrevia.Together.Diagram.Core
 
         private void modelize(IDiagramElement diagel, int eventMask)
         {            
-            actEvent.modelize(diagel, eventMask);
+            actEvent.add(diagel, eventMask);
         }
 
         /// <summary>
@@ -1455,16 +1455,16 @@ namespace Elrevia.Together.Diagram.Core
                 DiagramEvent copyOfActEvent = actEvent;
                 createActEvent();
 
-                // Bit 1 of notifyMode sends the event to the registry. Accumulation stays on
+                // Bit 1 of notifyMode sends the event to the diagram's layout. Accumulation stays on
                 // during that call so that shape changes it causes are collected and not fired
                 // again.
                 if (contains(notifyMode, 1))
                 {
-                    if (getRegistry() != null)
+                    if (layouter != null)
                     {
                         int actMode = getShapeModificationMode();
                         setShapeModificationMode(DiagramEventMode.ACCOMULATE);
-                        getRegistry().elementsChanged(copyOfActEvent);
+                        layouter.elementsChanged(copyOfActEvent);
                         setShapeModificationMode(actMode);
                     }
                 }
@@ -1472,7 +1472,7 @@ namespace Elrevia.Together.Diagram.Core
                 // Whatever the registry step queued is copied into the delivered event, so the
                 // diagram listeners see both the first changes and those caused by the registry
                 // step.
-                copyOfActEvent.copyEvent(this.actEvent);
+                copyOfActEvent.addAll(this.actEvent);
                 createActEvent();
 
                 // A mask of 6 covers bits 2 and 4, so a notifyMode of 2, 3, 4 or 7 reaches the
@@ -1638,7 +1638,7 @@ namespace Elrevia.Together.Diagram.Core
             Hashtable typeHiddenFilter = getHashTable(typeHiddenFilters, diagel.getRegistrationClass(), false);
             if (typeHiddenFilter == null)
             {
-                ICollection filters = ((DiagramManager)DiagramDrawingManagerAccess.Manager).getRegistry().getFilter(diagel);
+                ICollection filters = ((DiagramManager)DiagramDrawingManagerAccess.Manager)._getRegistry().getFilters(diagel);
                 typeHiddenFilter = getHashTable(typeHiddenFilters, diagel.getRegistrationClass(), true);
                 foreach (IDiagramFilter f in filters)
                 {
@@ -1967,7 +1967,7 @@ namespace Elrevia.Together.Diagram.Core
             #region IDiagramModel
             public void reset()
             {
-                elements.reset();
+                elements.clear2();
             }
             #endregion
 

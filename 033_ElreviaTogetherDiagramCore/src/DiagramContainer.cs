@@ -194,13 +194,13 @@ namespace Elrevia.Together.Diagram.Core {
         //----------------------------------------
         private void signalDamageChange(ShapeEventType type, IShape where, int cause) {
             switch (type) {
-                // Bounds changes only grow the damage; they are reported later, with the next
-                // object or visibility event or the next flush.
-                case ShapeEventType.BOUNDS:
+                // The area before a change only grows the damage; it is reported with the area
+                // after the change or the next flush.
+                case ShapeEventType.WILL_CHANGE:
                     updateDamage(where.getVisibleRect(VisibleRequest.Paint));
                     break;
-                case ShapeEventType.OBJECT:
-                case ShapeEventType.VISIBILITY:
+                case ShapeEventType.CHANGED:
+                case ShapeEventType.SUB_CHANGED:
                     updateDamage(where.getVisibleRect(VisibleRequest.Paint));
                     fireDamageChanged(false);
                     break;

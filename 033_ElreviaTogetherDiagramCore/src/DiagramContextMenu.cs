@@ -33,7 +33,7 @@ namespace Elrevia.Together.Diagram.Core {
                 contextMenu.MenuItems.Clear();
                 
                 // create a new DiagramViewContext
-                IActionContext actContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.DIAGRAM_ELEMENT);
+                IActionContext actContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu);
                 System.Drawing.Point clickPoint = diagramView.LastClick;
                 Hashtable contextParameters = new Hashtable();
                 contextParameters["$diagram"] = diagramView.Diagram.DiagramReference;

@@ -157,7 +157,7 @@ namespace Elrevia.Together.Diagram.Core
                 String val = diagramReference.getPropertyValue("$file");
                 if (val == null)
                 {
-                    diagramReference.ClearPropertyCache("$file", false);
+                    ((Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache)diagramReference).ClearPropertyCache("$file", false);
                     val = diagramReference.getPropertyValue("$file");
                 }
                 return val;
@@ -221,7 +221,7 @@ namespace Elrevia.Together.Diagram.Core
                                                Boolean.TrueString;
                 if (!isDefaultDiagram)
                 {
-                    DesignModelAccess.Model.RevertDiagram(MyDrawingSurface);
+                    DesignModelAccess.Model.RevertDiagram(MyDrawingSurface.DiagramId);
                 }
                 // The undo manager is disposed only on this dirty path. In both cases the field is
                 // then set to null at the end of Close.
@@ -231,7 +231,7 @@ namespace Elrevia.Together.Diagram.Core
             {
                 // Detaches the view's handler before the view reference is dropped, so the surface
                 // no longer calls into the closed view.
-                MyDrawingSurface.EditManager.ContentChanged -= DiagramView.ContentChanged;
+                MyDrawingSurface.Container.ContentChanged -= DiagramView.ContentChanged;
             }
             diagramView = null;
 
@@ -271,9 +271,9 @@ namespace Elrevia.Together.Diagram.Core
             diagramSelectionContext = new DiagramSelectionContext(MyDrawingSurface);
             SelectionManagerAccess.Manager.registerContext(diagramSelectionContext);
 
-            MyDrawingSurface.AddDiagramHandler(new DiagramEventHandler(handleDiagramChange));
-            MyDrawingSurface.AddSelectionHandler(new SelectionEventHandler(selectionChanged));
-            MyDrawingSurface.AddDiagramUpdateHandler(new DiagramUpdateHandler(handleDiagramUpdate));
+            MyDrawingSurface.DiagramEvent += new DiagramEventHandler(executeFixLayoutExecory);
+            MyDrawingSurface.DiagramSelectionEvent += new SelectionEventHandler(FireDiagramSelectionChanged);
+            MyDrawingSurface.DiagramUpdateEvent += new DiagramUpdateHandler(selectionChanged);
             findState.setDiagram(diagram);
         }
 
@@ -281,9 +281,9 @@ namespace Elrevia.Together.Diagram.Core
         {
             // Removal uses new delegate instances. This matches only if the surface compares
             // delegates by target and method, as multicast delegate removal does.
-            MyDrawingSurface.RemoveDiagramHandler(new DiagramEventHandler(handleDiagramChange));
-            MyDrawingSurface.RemoveSelectionHandler(new SelectionEventHandler(selectionChanged));
-            MyDrawingSurface.RemoveDiagramUpdateHandler(new DiagramUpdateHandler(handleDiagramUpdate));
+            MyDrawingSurface.DiagramEvent -= new DiagramEventHandler(executeFixLayoutExecory);
+            MyDrawingSurface.DiagramSelectionEvent -= new SelectionEventHandler(FireDiagramSelectionChanged);
+            MyDrawingSurface.DiagramUpdateEvent -= new DiagramUpdateHandler(selectionChanged);
             SelectionManagerAccess.Manager.unregisterContext(diagramSelectionContext);
             diagramSelectionContext = null;
             findState.setDiagram(null);
@@ -294,7 +294,7 @@ namespace Elrevia.Together.Diagram.Core
         /// </summary>
         public void Save()
         {
-            DesignModelAccess.Model.SaveStorageFile(MyDrawingSurface);
+            DesignModelAccess.Model.SaveStorageFile(MyDrawingSurface.DiagramId);
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace Elrevia.Together.Diagram.Core
         /// </summary>
         public void Reload()
         {
-            DesignModelAccess.Model.RevertDiagram(MyDrawingSurface);
+            DesignModelAccess.Model.RevertDiagram(MyDrawingSurface.DiagramId);
             try
             {
                 DesignModelAccess.Model.disableNotificationListener();
@@ -476,7 +476,7 @@ namespace Elrevia.Together.Diagram.Core
         /// </summary>
         public int Find(String textToFind,int options)
         {
-            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.MAIN_MENU);
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
             Hashtable ctxParams = new Hashtable();
             ctxParams[@"$findstate"] = findState;
             ctxParams[@"$findoptions"] = Convert.ToInt32(options);
@@ -574,7 +574,7 @@ namespace Elrevia.Together.Diagram.Core
 
         private IEditMenuAction getEditMenuAction()
         {
-            return (DiagramDrawingManagerAccess.Manager.InplaceEditorManager.GetInplaceEditor(MyDrawingSurface).EditMenuAction);
+            return (DiagramDrawingManagerAccess.Manager.InplaceEditorManager.GetInplaceEditor(MyDrawingSurface.DiagramId).EditMenuAction);
         }
 
         public bool IsReadOnly()
@@ -589,7 +589,7 @@ namespace Elrevia.Together.Diagram.Core
                           ((int)System.IO.FileAttributes.ReadOnly)) == (int)System.IO.FileAttributes.ReadOnly;
                 if (!result)
                     result = DesignModelAccess.Model.IsDiagramInReadonlyMode(
-                             DesignModelAccess.Model.FindById(MyDrawingSurface) as IDSStorage);
+                             DesignModelAccess.Model.FindById(MyDrawingSurface.DiagramId) as IDSStorage);
             }
             catch
             {
@@ -600,7 +600,7 @@ namespace Elrevia.Together.Diagram.Core
 
         public bool IsDirty()
         {
-            bool result = DesignModelAccess.Model.IsDirty(MyDrawingSurface);
+            bool result = DesignModelAccess.Model.IsDirty(MyDrawingSurface.DiagramId);
             return result;
         }
 
@@ -626,13 +626,13 @@ namespace Elrevia.Together.Diagram.Core
         /// </summary>
         internal void CreateAskDiagram(int diagramType)
         {
-            if ((MyDrawingSurface != null) && (MyDrawingSurface.IsInitialized()))
+            if ((MyDrawingSurface != null) && (MyDrawingSurface.isOpen()))
                 return;
             if (MyDrawingSurface == null)
                 diagram = new Diagram(diagramReference);
-            MyDrawingSurface.canSerialize(true);
+            MyDrawingSurface.setOpen(true);
             AddDiagramHandlers();
-            MyDrawingSurface.initialize(diagram, diagramType);
+            MyDiagramManager.setDiagramState(diagram, diagramType);
         }
 
         /// <summary>
@@ -645,16 +645,16 @@ namespace Elrevia.Together.Diagram.Core
             Point oldGraphOffset = Point.Empty;
             if (DiagramView != null)
             {
-                diagram.EditManager.ContentChanged -= DiagramView.ContentChanged;
+                diagram.Container.ContentChanged -= DiagramView.ContentChanged;
                 oldGraphOffset = DiagramView.DrawingOffset;
             }
-            diagram.NotifyContentChanged();
+            diagram.Container.fireDamageChanged(true);
             if (DiagramView != null)
             {
                 DiagramView.Invalidate();
-                diagram.EditManager.ContentChanged += DiagramView.ContentChanged;
+                diagram.Container.ContentChanged += DiagramView.ContentChanged;
             }
-            MyDrawingSurface.initialize(diagram, diagramType);
+            MyDiagramManager.setDiagramState(diagram, diagramType);
             if (DiagramView != null)
             {
                 DiagramView.DrawingOffset = oldGraphOffset;
@@ -701,7 +701,7 @@ namespace Elrevia.Together.Diagram.Core
 
         private DiagramRegistry MyDiagramManagerRegistry
         {
-            get { return MyDiagramManager.DiagramManagerRegistry; }
+            get { return MyDiagramManager._getRegistry(); }
         }
 
         private void repaintDiagrams()
@@ -722,7 +722,7 @@ namespace Elrevia.Together.Diagram.Core
             {
                 return;
             }
-            foreach (IDiagramViewHandler diagramViewHandler in MyDiagramManager.ViewHandlers)
+            foreach (IDiagramViewHandler diagramViewHandler in MyDiagramManager._getRegistry().getDiagramViewHandlers())
             {
                 try
                 {
@@ -774,7 +774,7 @@ namespace Elrevia.Together.Diagram.Core
 
         private IActionContext CreateBaseActionContext()
         {
-            IActionContext result = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.MAIN_MENU);
+            IActionContext result = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu);
             return result;
         }
 
@@ -864,7 +864,7 @@ namespace Elrevia.Together.Diagram.Core
         {
             NotificationDispatcher.Instance.SendNotification(
                 new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Diagram,
-                DIAGRAM_EVENTS.VIEW_DESTROYED, new DiagramEventInfo(MyDrawingSurface.ToString())));
+                DIAGRAM_EVENTS.DIAGRAM_DiagramClosed, new DiagramEventInfo(MyDrawingSurface.ToString())));
         }
 
         #endregion IDiagramDocument implementation

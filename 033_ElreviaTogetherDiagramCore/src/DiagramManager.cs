@@ -49,7 +49,7 @@ namespace Elrevia.Together.Diagram.Core {
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Support, this);
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Config, this);
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_License, this);
-            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.CODE, this);
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_TextEditor, this);
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Window, this);
             registry = new DiagramRegistry();
             _inplaceEditorManager = new InplaceEditorManager(this);
@@ -62,7 +62,7 @@ namespace Elrevia.Together.Diagram.Core {
         /// </summary>
         public IDiagramDrawing createDiagram(ReferenceCollection refColl) {
             Diagram diag = new Diagram(refColl);
-            diag.addElementsOfModel(true);
+            diag.setOpen(true);
             setDiagramState(diag, 1);
             return diag;
         }
@@ -73,7 +73,7 @@ namespace Elrevia.Together.Diagram.Core {
 		/// </summary>
 		internal void setDiagramState(Diagram diagram, int state) {
             setDiagramOptionsAndNotifyHandlers(diagram, null);
-            silentDiagramState(diagram, DiagramState.OPENED);
+            silentDiagramState(diagram, DiagramState.Open);
             diagram.update(false, state);
         }
 
@@ -138,13 +138,32 @@ namespace Elrevia.Together.Diagram.Core {
             }
             else
             {
-                IDSPackage dspckg = DSUtils.PathConversion.getPackageByDataFile(fileName);
+                IDSPackage dspckg = DesignModelAccess.Model == null ? null : findPackageByDataFile(DesignModelAccess.Model.GetRoots(), fileName);
                 if (dspckg != null)
                 {
                     retArgument = getDocument(dspckg, create);
                 }
             }
             return retArgument;
+        }
+
+        /// <summary>
+        /// The package of the design storage, under the given elements, whose data file is fileName.
+        /// </summary>
+        private static IDSPackage findPackageByDataFile(System.Collections.IEnumerable elements, string fileName)
+        {
+            foreach (object element in elements)
+            {
+                IDSPackage package = element as IDSPackage;
+                if (package == null)
+                    continue;
+                if (string.Equals(package.GetDataFile(), fileName, StringComparison.OrdinalIgnoreCase))
+                    return package;
+                IDSPackage found = findPackageByDataFile(package.GetChildElements(), fileName);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         private bool checkAllowToOpen(string diagramFileName)
@@ -199,7 +218,7 @@ namespace Elrevia.Together.Diagram.Core {
 
         public void closeDiagram(ReferenceCollection refColl)
         {
-            closeDiagram(getDocument(refColl, false), SaveChanges.No);
+            closeDiagram(getDocument(refColl, false), SaveChanges.SaveChangesNo);
         }
 
         public void closeDiagram(ReferenceCollection refColl, SaveChanges option)
@@ -216,7 +235,7 @@ namespace Elrevia.Together.Diagram.Core {
          public void rebuildDiagram(IDiagramDrawing diagram) {
              DiagramDocument doc = getDocument(diagram.DiagramReference, false);
              if (doc != null)
-                doc.rebuildDiagram(REBUILD_STATE);
+                doc.updateDiagram(REBUILD_STATE);
         }
          public void rebuildDiagram(IDiagram diagram) {
              rebuildDiagram(diagram as IDiagramDrawing);
@@ -238,8 +257,8 @@ namespace Elrevia.Together.Diagram.Core {
             IDiagramDrawing retVal = null;
             DiagramDocument doc = getDocument(refColl,false);
             if (doc != null) {
-                doc.setOpenedState(OPENED_STATE);
-                retVal = doc.Diagram;
+                doc.CreateAskDiagram(OPENED_STATE);
+                retVal = doc.MyDrawingSurface;
             }
             return retVal;
         }
@@ -275,8 +294,8 @@ namespace Elrevia.Together.Diagram.Core {
             try {
                 // Diagram handlers are told twice that the diagram closed; each handler sees two
                 // CLOSED calls in a row, so handlers must tolerate repeat notification.
-                silentDiagramState(sender.Diagram, DiagramState.CLOSED);
-                silentDiagramState(sender.Diagram, DiagramState.CLOSED);
+                silentDiagramState(sender.MyDrawingSurface, DiagramState.Close);
+                silentDiagramState(sender.MyDrawingSurface, DiagramState.Close);
             } catch (Exception e) {
                 DebugMonitor.TraceException(this, e);
             }
@@ -286,16 +305,16 @@ namespace Elrevia.Together.Diagram.Core {
             sender.Closed -= new InternalDiagramDocumentEventHandler(docClosedHandler);
             // Clear the active id only when the closing document is the active one, so that
             // ActiveDiagram afterwards returns null instead of a closed diagram.
-            if(sender.RefCollId == _activeDiagRefCollId) {
+            if(sender.ModelReferenceId == _activeDiagRefCollId) {
                 _activeDiagRefCollId = BADREFCOLID;
             }
             // The document is removed from the table last, after handlers ran, so handlers can
             // still look it up by id while being notified.
-            _refCollDocuments.Remove(sender.RefCollId);
+            _refCollDocuments.Remove(sender.ModelReferenceId);
         }
 
         private void  diagramActivatedHandler(DiagramDocument sender) {
-            _activeDiagRefCollId = sender.RefCollId;
+            _activeDiagRefCollId = sender.ModelReferenceId;
         }
         
          private void  diagramDeactivatedHandler(DiagramDocument sender) {
@@ -330,7 +349,7 @@ namespace Elrevia.Together.Diagram.Core {
             ArrayList array = new ArrayList(_refCollDocuments.Values);
             foreach (DiagramDocument doc in array) {
                 try {
-                    closeDiagram(doc, SaveChanges.No);
+                    closeDiagram(doc, SaveChanges.SaveChangesNo);
                 } catch (Exception e) {
                     DebugMonitor.TraceException(this, e);
                 }
@@ -370,7 +389,7 @@ namespace Elrevia.Together.Diagram.Core {
         private IDiagramDrawing _getActivatedDiagram(int refCollid) {
             DiagramDocument doc = getActivatedDiagramDocument(refCollid);
             if (doc != null) {
-                return doc.Diagram;
+                return doc.MyDrawingSurface;
             }
             return null;
         }
@@ -383,7 +402,7 @@ namespace Elrevia.Together.Diagram.Core {
             IDiagramView retVal = null;
             DiagramDocument doc = _getDocument(refCollId);
             if (doc != null) {
-                retVal = doc.View;
+                retVal = doc.DiagramView;
             }
             return retVal;
         }
@@ -404,7 +423,7 @@ namespace Elrevia.Together.Diagram.Core {
                 case 2:
                     foreach (DiagramDocument doc in _refCollDocuments.Values) {
                         if (doc.Activated) {
-                            list.Add(doc.Diagram);
+                            list.Add(doc.MyDrawingSurface);
                         }
                     }
                     break;
@@ -445,7 +464,7 @@ namespace Elrevia.Together.Diagram.Core {
                 ArrayList list = new System.Collections.ArrayList();
                 foreach (DiagramDocument doc in _refCollDocuments.Values) {
                     if (doc.Activated) {
-                        list.Add(doc.Diagram);
+                        list.Add(doc.MyDrawingSurface);
                     }
                 }
                 return list;
@@ -480,7 +499,7 @@ namespace Elrevia.Together.Diagram.Core {
             Control retVal = null;
             DiagramDocument doc = _refCollDocuments[refColId] as DiagramDocument;
             if (doc != null) {
-                retVal = doc.ViewControl;
+                retVal = doc.GetControl();
             }
             return retVal;
         }
@@ -509,7 +528,7 @@ namespace Elrevia.Together.Diagram.Core {
                 // only activated documents of modified collections are refreshed.
                 if (delta.isTotalUpdateRequired()) {
                     foreach (DiagramDocument doc in _refCollDocuments.Values) {
-                        doc.Diagram.update(true, REBUILD_STATE);
+                        doc.MyDrawingSurface.update(true, REBUILD_STATE);
                     }
                 }
                 else {
@@ -522,17 +541,17 @@ namespace Elrevia.Together.Diagram.Core {
                             // A "$rebuild_shape" mark on the diagram reference asks for a full
                             // rebuild instead of an update. The mark is cleared first so the
                             // rebuild does not trigger again on the next delta.
-                            if (doc.Diagram.DiagramReference.getObjectPropertyValue("$rebuild_shape")!=null )
+                            if (doc.MyDrawingSurface.DiagramReference.getObjectPropertyValue("$rebuild_shape")!=null )
                             {
-                                doc.Diagram.DiagramReference.setObjectPropertyValue("$rebuild_shape",null);
-                                doc.rebuildDiagram(REBUILD_STATE); 
+                                doc.MyDrawingSurface.DiagramReference.setObjectPropertyValue("$rebuild_shape",null);
+                                doc.updateDiagram(REBUILD_STATE); 
                                 breakNotifyProc = true;
                                 // After one rebuild, the remaining modified collections in this
                                 // delta are skipped; their diagrams are not updated by this call.
                                 break;
 
                             }
-                            doc.Diagram.update(true, REBUILD_STATE);
+                            doc.MyDrawingSurface.update(true, REBUILD_STATE);
                         }
                     }
                     if (breakNotifyProc) return;
@@ -554,7 +573,7 @@ namespace Elrevia.Together.Diagram.Core {
                 {
                     res = new PackageDocument(pckg);
                     _packageDocuments[res.Uin] = res;
-                    res.Closed += new InternalPackageDocumentEventHandler(closedHandler);
+                    res.AttachClosingEvent(new InternalPackageDocumentEventHandler(closedHandler));
                 }
             }
             return res;
@@ -571,7 +590,7 @@ namespace Elrevia.Together.Diagram.Core {
         }
 
         private void registerDocument(DiagramDocument doc) {
-            int refCollId = doc.RefCollId;
+            int refCollId = doc.ModelReferenceId;
             // A second registration for the same id is ignored, so the first document stays in the
             // table.
             if (!isRegistered(refCollId)) {
@@ -590,7 +609,7 @@ namespace Elrevia.Together.Diagram.Core {
                 case EVENT_CATEGORY.EVTCTG_Model:// refreshing with model updates
                     MODEL_EVENTS eoModelEvents = (Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS)Args.Message;
                     switch (eoModelEvents) {
-                        case MODEL_EVENTS.DELTA:
+                        case MODEL_EVENTS.MODEL_ModelChanged:
                             dispatchModelDeltaEvents();
                             break;
                     }
@@ -600,23 +619,23 @@ namespace Elrevia.Together.Diagram.Core {
                     CONFIG_EVENTS cfgModelEvents = (CONFIG_EVENTS)Args.Message;
                     switch (cfgModelEvents)
                     {
-                        case CONFIG_EVENTS.ITEMS_CHANGED:
+                        case CONFIG_EVENTS.CONFIG_PropertiesChanged:
                             ConfigEventInfo cfgEvent = Args.Info as ConfigEventInfo;
                             if (cfgEvent == null || cfgEvent.Names == null)
                                 break;
 
                             foreach (DiagramDocument doc in _refCollDocuments.Values)
                             {
-                                showDescriptor(doc.Diagram, cfgEvent.Names);
-                                ((DrawingView)doc.View).repaintAll();
+                                showDescriptor(doc.MyDrawingSurface, cfgEvent.Names);
+                                ((DrawingView)doc.DiagramView).repaintAll();
                             }
                             break;
-                        case CONFIG_EVENTS.CREATED:
+                        case CONFIG_EVENTS.CONFIG_AllPropertiesChanged:
                             foreach (DiagramDocument doc in _refCollDocuments.Values)
                             {
-                                applyLayout(doc.Diagram);
-                                if (doc.View != null)
-                                    ((DrawingView)doc.View).repaintAll();
+                                applyLayout(doc.MyDrawingSurface);
+                                if (doc.DiagramView != null)
+                                    ((DrawingView)doc.DiagramView).repaintAll();
                             }
                             break;
                     }
@@ -626,14 +645,14 @@ namespace Elrevia.Together.Diagram.Core {
                 case EVENT_CATEGORY.EVTCTG_Support:
                     switch ((Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS)Args.Message)
                     {
-                        case SUPPORT_EVENTS.PROJECT_OPENED:
+                        case SUPPORT_EVENTS.AfterProjectAdded:
                             // Opening a project drops all entries without raising Closed or
                             // notifying handlers; old documents keep their event subscriptions.
                             _refCollDocuments.Clear();
                             break;
 
 
-                        case SUPPORT_EVENTS.SUPPORT_BROKEN:
+                        case SUPPORT_EVENTS.AfterRemoved:
                             SupportEventInfo info = Args.Info as SupportEventInfo;
                             IIdeProject project = info.Project;
                             // Documents are closed with saving only when support is gone and the
@@ -648,7 +667,7 @@ namespace Elrevia.Together.Diagram.Core {
                     LICENSE_EVENTS lo_ev = (LICENSE_EVENTS)Args.Message;
                     switch (lo_ev)
                     {
-                        case LICENSE_EVENTS.INVALID:
+                        case LICENSE_EVENTS.LicenseExpired:
                             closeAllDiagrams();
                             break;
                     }
@@ -669,17 +688,17 @@ namespace Elrevia.Together.Diagram.Core {
 
                     switch ((WINDOW_EVENTS)Args.Message)
                     {
-                        case WINDOW_EVENTS.ACTIVATED:
+                        case WINDOW_EVENTS.WINDOW_GotFocus:
                             // The document's own state is switched before the active id is
                             // recorded, so ActiveDiagram then finds an activated document.
-                            wndDoc.activate();
+                            wndDoc.OnActivate();
                             diagramActivatedHandler(wndDoc);
-                            ActionsUtil.SelectToolboxPanel(wndDoc.ViewControl);
+                            ActionsUtil.SelectToolboxPanel(wndDoc.ModelReferenceId);
                             
                             break;
 
-                        case WINDOW_EVENTS.DEACTIVATED:
-                            wndDoc.deactivate();
+                        case WINDOW_EVENTS.WINDOW_LostFocus:
+                            wndDoc.OnDeactivate();
                             diagramDeactivatedHandler(wndDoc);
                             break;
                     }
@@ -705,7 +724,7 @@ namespace Elrevia.Together.Diagram.Core {
                     // document.
                     if (doc.FileName.ToLower().StartsWith(folderPath.ToLower()))
                     {
-                        closeDiagram(doc, SaveChanges.Yes);
+                        closeDiagram(doc, SaveChanges.SaveChangesYes);
                     }
                 }
                 catch (Exception e)
@@ -719,7 +738,7 @@ namespace Elrevia.Together.Diagram.Core {
             {
                     try {
                         if (doc.FileName.ToLower().StartsWith(folderPath.ToLower())) {
-                            closeDiagram(doc, SaveChanges.Yes);
+                            closeDiagram(doc, SaveChanges.SaveChangesYes);
                         }
                     } catch (Exception e) {
                         DebugMonitor.TraceException(this, e);
@@ -940,14 +959,14 @@ namespace Elrevia.Together.Diagram.Core {
             {
                 if (item != null) 
                 {
-                    IDiagramOptionSetter setter = registry._getDiagramOptionSetter(item.Name);
+                    IDiagramOptionSetter setter = registry.getOptionSetter(item.Name);
                     if (setter != null)
                         setter.setOption(diagram, item.Name, item.Value);
                     // Handlers are gathered in a set, so each handler runs once per batch even
                     // when several of its options changed.
                     if (diagramHandlers != null) 
                     {
-                        IDiagramOptionHandler handler = registry._getDiagramOptionHandler(item.Name);
+                        IDiagramOptionHandler handler = registry.getOptionHandler(item.Name);
                         // A null handler can be added when none is registered; _handleDiagram then
                         // throws on it, and the error is traced.
                         diagramHandlers.Add(handler);
@@ -1000,7 +1019,7 @@ namespace Elrevia.Together.Diagram.Core {
             {
                 return;
             }
-            foreach (IDiagramHandler handler in registry._getDiagramHandlers())
+            foreach (IDiagramHandler handler in registry.getDiagramHandlers())
             {
                 try
                 {
@@ -1019,7 +1038,7 @@ namespace Elrevia.Together.Diagram.Core {
             {
                 return;
             }
-            foreach (IDiagramViewHandler handler in registry._getViewHandlers())
+            foreach (IDiagramViewHandler handler in registry.getDiagramViewHandlers())
             {
                 try
                 {

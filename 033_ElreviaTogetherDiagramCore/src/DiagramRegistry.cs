@@ -59,16 +59,16 @@ namespace Elrevia.Together.Diagram.Core
             IValueComparator metaFieldComparator = ValueComparatorAccess.getMetaFieldComparator2();
             IValueComparator stringComparator = ValueComparatorAccess.getStringComparator();
 			
-			_viewmapRegistrator = new ComposedSingleOrderedRegistrator(metaAndCategoryComparator, stringComparator);
+			_viewmapRegistrator = new ComposedSingleOrderedRegistrator(new IValueComparator[] { metaAndCategoryComparator, stringComparator });
 			// Satellite viewmaps are matched on three keys: the property category, then the
 			// reference and collection meta infos, then the language string.
-			_satelliteRegistrator = new ComposedSingleOrderedRegistrator(metaAndCategoryComparator, metaAndCategoryComparator, stringComparator);
-			_toolFactoryRegistrator = new ComposedSingleOrderedRegistrator(metaAndCategoryComparator, metaFieldComparator);
+			_satelliteRegistrator = new ComposedSingleOrderedRegistrator(new IValueComparator[] { metaAndCategoryComparator, metaAndCategoryComparator, stringComparator });
+			_toolFactoryRegistrator = new ComposedSingleOrderedRegistrator(new IValueComparator[] { metaAndCategoryComparator, metaFieldComparator });
 
-			_diagramLayoutRegistrator = new OrderedPriorityRegistrator(metaFieldComparator);
-			_filterRegistrator = new OrderedPriorityRegistrator(metaAndCategoryComparator);
+			_diagramLayoutRegistrator = new OrderedPriorityRegistrator(new IValueComparator[] { metaFieldComparator });
+			_filterRegistrator = new OrderedPriorityRegistrator(new IValueComparator[] { metaAndCategoryComparator });
 
-            _decoratorRegistrator = new ComposedOneKeyRegistrator(metaAndCategoryComparator, metaFieldComparator, stringComparator);
+            _decoratorRegistrator = new ComposedOneKeyRegistrator(new IValueComparator[] { metaAndCategoryComparator, metaFieldComparator, stringComparator });
 			
 			_inplaceEditors = new System.Collections.Hashtable();
 			_diagramOptionSetter = new System.Collections.Hashtable();
@@ -288,7 +288,7 @@ namespace Elrevia.Together.Diagram.Core
                     {
                         default:
                             return;
-                        case EXTENSION_PROVIDER_EVENTS.EP_ALLEXTENSIONPROVIDERSLOADED:
+                        case EXTENSION_PROVIDER_EVENTS.ExtensionProvidersLoaded:
                             buildRegistry();
                             break;
                     }

@@ -159,7 +159,7 @@ namespace Elrevia.Together.Diagram.Core
 			
 			if(inplace != null)
 			{
-				IInplaceEditor editor = _diagramManager.DiagramRegistry.getInplaceEditor(inplace.Type);
+				IInplaceEditor editor = _diagramManager._getRegistry().getInplaceEditor(inplace.Type);
 				
 				if(editor != null)
 				{
@@ -213,7 +213,7 @@ namespace Elrevia.Together.Diagram.Core
 						showInplace = shapeInplaceAdapter;
 					}
 
-					IInplaceEditor editor = _diagramManager.DiagramRegistry.getInplaceEditor(showInplace.Type);
+					IInplaceEditor editor = _diagramManager._getRegistry().getInplaceEditor(showInplace.Type);
 				
 					if (editor != null)
 					{

@@ -62,7 +62,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				{
 					deletedDiagramElement.dispose();
 				}
-				delta.ea();
+				delta.clear();
 				delta = null;
 			}
 			pendingLinks.Clear();
@@ -70,12 +70,12 @@ namespace Elrevia.Together.Diagram.Core.Update
 
 		protected override bool addElementToContainer(IDiagramElement diagel, Diagram diagram, IViewmap parentViewmap)
 		{
-			return diagram.a().addDiagramElement(diagel);
+			return diagram.Container.addDiagramElement(diagel);
 		}
 
 		protected override bool removeElementFromContainer(IDiagramElement diagel, Diagram diagram)
 		{
-			return diagram.a().removeDiagramElement(diagel);
+			return diagram.Container.removeDiagramElement(diagel);
 		}
 
 		internal DiagramUpdateDelta updateDiagramViewmap(Diagram d, bool recursive, bool initial)
@@ -163,7 +163,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			// new instance.
 			if (movedDiagramElements.Count > 0)
 			{
-				foreach (IDiagramElement allDiagramElement in d.a())
+				foreach (IDiagramElement allDiagramElement in d.getDiagramElements())
 				{
 					if (allDiagramElement is IDiagramLink)
 					{
@@ -216,7 +216,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 
 		private IDiagramElement removeElementById(int entityID)
 		{
-			Diagram diagram = Delta.a();
+			Diagram diagram = Delta.internalGetDiagram();
 			IDiagramElement diagramElement = null;
 			try
 			{
@@ -264,7 +264,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 
 		private IDiagramElement addElementById(int entityID)
 		{
-			Diagram diagram = Delta.a();
+			Diagram diagram = Delta.internalGetDiagram();
 			IDiagramElement diagramElement = null;
 			try
 			{
@@ -301,7 +301,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 
 		private IDiagramElement updateChangedElementById(int entityID)
 		{
-			Diagram diagram = Delta.a();
+			Diagram diagram = Delta.internalGetDiagram();
 			IDiagramElement diagramElement = null;
 			try
 			{
@@ -371,7 +371,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			{
 				return;
 			}
-			Diagram diagram = Delta.a();
+			Diagram diagram = Delta.internalGetDiagram();
 			int passes = 0;
 			// Each pass retries every queued link, since one link can be the end of another. It
 			// gives up after 49 passes and clears the queue, so any links left are dropped.
@@ -403,7 +403,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 							}
 							continue;
 						}
-						LinkUpdater.a().updateElement(diagramElement);
+						LinkUpdater.getInstance().updateElement(diagramElement);
 						pendingLinks.Remove(reference);
 					}
 					catch (Exception e)

@@ -26,7 +26,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 		/// </summary>
 		public static IDiagramElement addNewElement(Elrevia.Together.OpenAPI3.Model.Elements.Reference reference)
 		{
-			Diagram diagram = DiagramUpdater.Instance.Delta.a();
+			Diagram diagram = DiagramUpdater.Instance.Delta.internalGetDiagram();
 			IDiagramElement diagramElement = null;
 			try
 			{
@@ -74,7 +74,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 					// Registration must come before filling in sub-references, since those look up
 					// their parent on the diagram by id.
 					UpdaterAccess.Instance.getUpdater(diagramElement.Parent).addToContainerAndRegister(diagramElement, diagram, parentViewmap);
-					DiagramUpdater.Instance.Delta.b(diagramElement);
+					DiagramUpdater.Instance.Delta.addAddedDiagramElement(diagramElement);
 					ElementUpdater elementUpdater = UpdaterAccess.Instance.getUpdater(diagramElement);
 					elementUpdater.updatePropertyReferences(diagramElement, updateProgressIndicator: false);
 					elementUpdater.updateReferences(diagramElement, updateProgressIndicator: false);
@@ -153,14 +153,14 @@ namespace Elrevia.Together.Diagram.Core.Update
 			finally
 			{
 				removeFromContainerAndUnregister(diagel, diagram);
-				DiagramUpdater.Instance.Delta.c(diagel);
+				DiagramUpdater.Instance.Delta.addDeletedDiagramElement(diagel);
 			}
 		}
 
 		private void removeReferencedElement(Elrevia.Together.OpenAPI3.Model.Elements.Reference reference)
 		{
 			int id = ((Element)reference).getUniqueName().getID();
-			IDiagramElement diagramElement = DiagramUpdater.Instance.Delta.a().getDiagramElement(id);
+			IDiagramElement diagramElement = DiagramUpdater.Instance.Delta.internalGetDiagram().getDiagramElement(id);
 			if (diagramElement != null)
 			{
 				UpdaterAccess.Instance.getUpdater(diagramElement.Parent).removeElement(diagramElement);
@@ -191,13 +191,13 @@ namespace Elrevia.Together.Diagram.Core.Update
 			Diagram diagram = diagel.Diagram as Diagram;
 			IIdeProgress ideProgress = null;
 			double progressStep = 0.0;
-			double progress = diagram.a();
+			double progress = diagram.getStartPercentage();
 			if (updateProgressIndicator)
 			{
-				ideProgress = PIHelper.a().ProgressIndicator;
+				ideProgress = PIHelper.getInstance().ProgressIndicator;
 				// Spreads the progress range over the references, e.g. a range of 20 to 80 over 30
 				// references gives steps of 2.
-				progressStep = (double)(diagram.b() - diagram.a()) / (double)refEnum.getCount();
+				progressStep = (double)(diagram.getEndPercentage() - diagram.getStartPercentage()) / (double)refEnum.getCount();
 			}
 			// Elements whose entity is deleted are collected and removed after the loop, so the
 			// enumeration is not changed while it runs.
@@ -294,7 +294,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				{
 					DebugMonitor.TraceException(this, e);
 				}
-				diagram.a(diagel, layoutFlags);
+				diagram.registerDiagramElement(diagel, layoutFlags);
 			}
 			return added;
 		}
@@ -341,7 +341,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				loadBounds(diagel);
 			}
 			diagel.updateView();
-			ICollection decs = initial ? Registry.a(diagel) : diagel.getDecorators();
+			ICollection decs = initial ? Registry.getDecorators(diagel) : diagel.getDecorators();
 			updateDecorators(diagel, decs);
 			diagel.EventsLocked = false;
 			processVisibility(diagel);
@@ -356,12 +356,12 @@ namespace Elrevia.Together.Diagram.Core.Update
 			}
 			diagel.EventsLocked = eventsLocked;
 			diagel.changed();
-			DiagramUpdater.Instance.Delta.a(diagel);
+			DiagramUpdater.Instance.Delta.addChangedDiagramElement(diagel);
 		}
 
 		protected static IViewmap getViewmap(Elrevia.Together.OpenAPI3.Model.Elements.Reference reference)
 		{
-			return Registry.a(reference);
+			return Registry.getViewmap(reference);
 		}
 
 		protected static IDiagramElement findElement(Element participant, IDiagramDrawing diagram)
@@ -386,11 +386,11 @@ namespace Elrevia.Together.Diagram.Core.Update
 			foreach (IDiagramElementDecorator dec in decs)
 			{
 				DecoratorApplicability decoratorApplicability = dec.isApplicable(diagel);
-				if (DecoratorApplicability.APPLICABLE == decoratorApplicability)
+				if (DecoratorApplicability.Yes == decoratorApplicability)
 				{
 					diagel.enableDecorator(dec, true);
 				}
-				else if (DecoratorApplicability.NOT_APPLICABLE == decoratorApplicability)
+				else if (DecoratorApplicability.No == decoratorApplicability)
 				{
 					diagel.enableDecorator(dec, false);
 				}
@@ -404,6 +404,6 @@ namespace Elrevia.Together.Diagram.Core.Update
 			((Diagram)diagel.Diagram).updateVisibility(diagel);
 		}
 
-		public static DiagramRegistry Registry => ((DiagramManager)DiagramDrawingManagerAccess.Manager).a();
+		public static DiagramRegistry Registry => ((DiagramManager)DiagramDrawingManagerAccess.Manager)._getRegistry();
 	}
 }

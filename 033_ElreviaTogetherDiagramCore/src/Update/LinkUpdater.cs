@@ -79,7 +79,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			// connector is deleted without being recreated.
 			if (otherProblem == true)
 			{
-				UpdaterAccess.getInstance().parentUpdaterFor(dl.Parent).deleteElement(dl);
+				UpdaterAccess.Instance.getUpdater(dl.Parent).removeElement(dl);
 				return;
 			}
 
@@ -87,7 +87,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 			// added for the same model link, so no duplicate is left.
 			if (srcOrDestProblem == true)
 			{
-				UpdaterAccess.getInstance().parentUpdaterFor(dl.Parent).deleteElement(dl);
+				UpdaterAccess.Instance.getUpdater(dl.Parent).removeElement(dl);
 				addNewElement(lel);
 				return;
 			}

@@ -38,7 +38,7 @@ namespace Elrevia.Together.Diagram.Core.Update
 				}
 				else
 				{
-					elementUpdater = LinkUpdater.a();
+					elementUpdater = LinkUpdater.getInstance();
 				}
 			}
 			else if (diagel is IDiagramNode)
