@@ -94,6 +94,10 @@ namespace Elrevia.CSharp
 		/// <summary>Starts the file's range at the next free offset; its first line starts there.</summary>
 		internal static void StartSource(string filename, int index)
 		{
+			// A file parsed again gets a new range in place of its old one.
+			for (int i = state.sources.Count - 1; i >= 0; i--)
+				if (((Source)state.sources[i]).name == filename)
+					state.sources.RemoveAt(i);
 			Source s = new Source();
 			s.name = filename;
 			s.fileIndex = index;

@@ -1,6 +1,6 @@
 // Stands in for the native IDE core: the writer of an edit buffer. The buffer is the file's text;
 // the writer copies, skips and inserts text as it moves forward through it, and Close writes
-// the result back to the file.
+// the result back to the file and tells the file's module, if it has one, that it changed.
 using System;
 using System.IO;
 using System.Text;
@@ -14,10 +14,12 @@ namespace IdeHost
         private string original;
         private int position;
         private StringBuilder result = new StringBuilder();
+        private FileModule module;
 
-        public EditWriter(string fileName)
+        public EditWriter(string fileName, FileModule module = null)
         {
             this.fileName = fileName;
+            this.module = module;
             original = File.ReadAllText(fileName);
         }
 
@@ -52,6 +54,8 @@ namespace IdeHost
             result.Append(original, position, original.Length - position);
             File.WriteAllText(fileName, result.ToString());
             result = null;
+            if (module != null)
+                module.OnModified();
         }
     }
 }

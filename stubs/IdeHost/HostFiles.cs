@@ -40,9 +40,16 @@ namespace IdeHost
             return File.Exists(filename) ? new FileReader(File.ReadAllBytes(filename), offset) : null;
         }
 
+        /// <summary>
+        /// The core writes a file through its buffer: the file is opened as a module, whose
+        /// handlers (a language's) hear when the writer has changed it.
+        /// </summary>
         public IOTAFileWriter GetWriter(string filename)
         {
-            return File.Exists(filename) ? new EditWriter(filename) : null;
+            if (!File.Exists(filename))
+                return null;
+            FileModule module = ElreviaIDE.ModuleServices.OpenModule(filename) as FileModule;
+            return module != null ? module.CreateWriter() : new EditWriter(filename);
         }
     }
 

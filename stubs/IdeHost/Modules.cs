@@ -121,7 +121,9 @@ namespace IdeHost
         public bool IsModified { get { return false; } }
         public IOTAModule Module { get { return this; } }
         public IOTAFileReader CreateReader() { reader = new MemoryStream(File.ReadAllBytes(fileName)); return this; }
-        public IOTAFileWriter CreateWriter() { return new EditWriter(fileName); }
+        public IOTAFileWriter CreateWriter() { return new EditWriter(fileName, this); }
+        /// <summary>Tells the module's followers that its text changed, as a buffer's edit does.</summary>
+        public void OnModified() { if (Modified != null) Modified(this, EventArgs.Empty); }
         public int EditViewCount { get { return 1; } }
         public IOTAEditView GetEditView(int index) { return view; }
         public int LinesInBuffer { get { return File.ReadAllLines(fileName).Length; } }

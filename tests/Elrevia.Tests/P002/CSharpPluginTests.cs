@@ -65,6 +65,10 @@ namespace Elrevia.Tests.P002
             wheel.Name = "Roller";
             Assert.Equal("Wheels.Roller", wheel.QualifiedName);
             Assert.Contains("Wheels.Roller first; Wheels.Roller Next(Wheels.Roller w)", File.ReadAllText(other));
+            // the files written are parsed again: the model finds the references as they now stand
+            var found = new System.Collections.Generic.List<string>();
+            project.RootNamespace.VisitReferences(r => found.Add(r.ReferenceText), wheel);
+            Assert.Equal(new[] { "Wheels.Roller", "Wheels.Roller", "Wheels.Roller" }, found);
         }
 
         [Fact]
