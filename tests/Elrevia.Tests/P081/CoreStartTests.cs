@@ -100,6 +100,7 @@ namespace Elrevia.Tests.P081
             File.WriteAllText(Path.Combine(dir, "Config", "Plugins.config"),
                 "<Plugins><Service FullPath=\"" + Path.Combine(bin, "081_ElreviaTogetherCore.dll") + "\"/>" +
                 "<Service FullPath=\"" + Path.Combine(bin, "085_ElreviaTogether.dll") + "\"/>" +
+                "<Service FullPath=\"" + Path.Combine(bin, "033_ElreviaTogetherDiagramCore.dll") + "\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
 
