@@ -62,6 +62,8 @@ namespace IdeHost
             object messenger = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Core.ModelMessenger.IModelMessenger));
             Console.WriteLine("service model messenger: " + (messenger == null ? "none" : messenger.GetType().FullName));
             Console.WriteLine("project manager: " + Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance.GetType().FullName);
+            object diagrams = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
+            Console.WriteLine("diagram manager: " + (diagrams == null ? "none" : diagrams.GetType().FullName));
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,
