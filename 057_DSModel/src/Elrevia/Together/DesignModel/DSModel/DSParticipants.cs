@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Xml.Serialization;
 
-using Elrevia.Together.OpenAPI;
 
 namespace Elrevia.Together.DesignModel.DSModel {
 	/// <summary> A interface that represents a single participant. </summary>

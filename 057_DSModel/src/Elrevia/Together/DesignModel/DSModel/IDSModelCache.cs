@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI;
 
 namespace Elrevia.Together.DesignModel.DSModel {
 	/// <summary> The internal storage container that keeps all elements loaded in a project's context. </summary>

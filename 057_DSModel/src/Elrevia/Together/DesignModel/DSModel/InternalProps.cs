@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI;
 
 namespace Elrevia.Together.DesignModel.DSModel {	
 	/// <summary> Intenral properties' interface </summary>
