@@ -66,6 +66,8 @@ namespace IdeHost
             Elrevia.Together.OpenAPI3.Model.Elements.Model model = accessor == null ? null : Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance();
             Console.WriteLine("model: " + (model == null ? "none" : model.GetType().FullName + " " + model.getUniqueName().getUin()));
             Console.WriteLine("project manager: " + Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance.GetType().FullName);
+            object diagrams = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
+            Console.WriteLine("diagram manager: " + (diagrams == null ? "none" : diagrams.GetType().FullName));
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,
