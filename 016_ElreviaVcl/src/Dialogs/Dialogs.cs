@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.Dialogs
                 chooseFont.hDC = Elrevia.Vcl.Printers.Unit.Printer().Handle;
             }
             // CF_INITTOLOGFONTSTRUCT | CF_ENABLEHOOK
-            chooseFont.Flags = ((uint)(Elrevia.Vcl.Dialogs.Unit.e[(int)this.atn] | 72u));
+            chooseFont.Flags = ((uint)(Elrevia.Vcl.Dialogs.Unit.FontDeviceFlags[(int)this.atn] | 72u));
             option = TFontDialogOption.fdAnsiOnly;
             // Each option bit set in Options (positions 0 to 15) adds the matching native flag
             // from table d; the loop stops once the ordinal reaches 16.
@@ -282,7 +282,7 @@ namespace Elrevia.Vcl.Dialogs
             {
                 if ((((int)option < 16)) && ((((int)(this.ato)) & System.Convert.ToInt32(1 << (int)(option))) != 0))
                 {
-                    chooseFont.Flags |= Elrevia.Vcl.Dialogs.Unit.d[(int)option];
+                    chooseFont.Flags |= Elrevia.Vcl.Dialogs.Unit.FontOptionFlags[(int)option];
                 }
                 option = ((TFontDialogOption)((System.Byte)(((byte)(option)) + 1)));
             } while (!(option == ((TFontDialogOption)16)));
@@ -298,9 +298,9 @@ namespace Elrevia.Vcl.Dialogs
                 // CF_ENABLETEMPLATE
                 chooseFont.Flags |= 16u;
                 chooseFont.lpTemplateName = this.Template;
-                if (((this.arl != 0)))
+                if (((this.FTemplateModule != 0)))
                 {
-                    chooseFont.hInstance = this.arl;
+                    chooseFont.hInstance = (uint)this.FTemplateModule;
                 }
             }
             else
@@ -324,11 +324,11 @@ namespace Elrevia.Vcl.Dialogs
             }
             // The dialog's owner is a redirector window that forwards to ParentWnd; a fresh one is
             // made on every Execute.
-            this.ari = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
-            redirector = (this.ari as TRedirectorWindow);
-            redirector.a = this;
-            redirector.arp = ((int)(ParentWnd));
-            chooseFont.hWndOwner = this.ari.Handle;
+            Unit_DefaultParent = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
+            redirector = (Unit_DefaultParent as TRedirectorWindow);
+            redirector.FCommonDialog = this;
+            redirector.FParentWnd = ((int)(ParentWnd));
+            chooseFont.hWndOwner = Unit_DefaultParent.Handle;
             this.ats = false;
             this.atr = false;
             System.IntPtr logFontPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.Windows.tagLOGFONT)));
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Dialogs
         }
     }
 
-    public class TPrinterSetupDialog : TCommonDialog
+    public partial class TPrinterSetupDialog : TCommonDialog
     {
         protected internal override Elrevia.Delphi.LongBool LaunchDialog(System.IntPtr DialogData)
         {
@@ -426,20 +426,22 @@ namespace Elrevia.Vcl.Dialogs
             Elrevia.Vcl.CommDlg.tagPD printDlg = new Elrevia.Vcl.CommDlg.tagPD();
             printDlg.lStructSize = ((uint)(System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagPD)))
                         );
-            printDlg.hInstance = Elrevia.Vcl.WinUtils.Unit.HInstance();
+            printDlg.hInstance = (uint)Elrevia.Vcl.WinUtils.Unit.HInstance();
             int deviceMode = 0;
             // The current printer's device mode and device names are loaded to set the dialog's
             // starting printer.
-            Elrevia.Vcl.Dialogs.Unit.a(ref deviceMode, ref printDlg.hDevNames);
-            printDlg.hDevMode = Elrevia.Vcl.Dialogs.Unit.a(deviceMode);
+            int deviceNames = 0;
+            Elrevia.Vcl.Dialogs.Unit.GetPrinterHandles(ref deviceMode, ref deviceNames);
+            printDlg.hDevNames = (uint)deviceNames;
+            printDlg.hDevMode = (uint)Elrevia.Vcl.Dialogs.Unit.CopyDevMode(deviceMode);
             // PD_ENABLESETUPHOOK | PD_PRINTSETUP
             printDlg.Flags = 8256u;
-            printDlg.lpfnSetupHook = this.arn;
-            this.ari = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
-            redirector = (this.ari as TRedirectorWindow);
-            redirector.a = this;
-            redirector.arp = ((int)(ParentWnd));
-            printDlg.hWndOwner = this.ari.Handle;
+            printDlg.lpfnSetupHook = Unit_CommDlgHookProc;
+            Unit_DefaultParent = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
+            redirector = (Unit_DefaultParent as TRedirectorWindow);
+            redirector.FCommonDialog = this;
+            redirector.FParentWnd = ((int)(ParentWnd));
+            printDlg.hWndOwner = Unit_DefaultParent.Handle;
             System.IntPtr printDlgPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagPD)));
             try
             {
@@ -456,7 +458,7 @@ namespace Elrevia.Vcl.Dialogs
             {
                 // On OK the returned DEVMODE and DEVNAMES handles go back to the printer setup; on
                 // cancel any handles the dialog returns are freed here and not used.
-                Elrevia.Vcl.Dialogs.Unit.a(((uint)(printDlg.hDevMode)), ((uint)(printDlg.hDevNames)));
+                Elrevia.Vcl.Dialogs.Unit.SetPrinterHandles((int)printDlg.hDevMode, (int)printDlg.hDevNames);
             }
             else
             {
@@ -529,10 +531,12 @@ namespace Elrevia.Vcl.Dialogs
         {
             Elrevia.Vcl.CommDlg.tagPD printDlg = new Elrevia.Vcl.CommDlg.tagPD();
             printDlg.lStructSize = ((uint)(System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagPD))));
-            printDlg.hInstance = Elrevia.Vcl.WinUtils.Unit.HInstance();
+            printDlg.hInstance = (uint)Elrevia.Vcl.WinUtils.Unit.HInstance();
             int deviceMode = 0;
-            Elrevia.Vcl.Dialogs.Unit.a(ref deviceMode, ref printDlg.hDevNames);
-            printDlg.hDevMode = Elrevia.Vcl.Dialogs.Unit.a(deviceMode);
+            int deviceNames = 0;
+            Elrevia.Vcl.Dialogs.Unit.GetPrinterHandles(ref deviceMode, ref deviceNames);
+            printDlg.hDevNames = (uint)deviceNames;
+            printDlg.hDevMode = (uint)Elrevia.Vcl.Dialogs.Unit.CopyDevMode(deviceMode);
             // PD_ENABLEPRINTHOOK | PD_ENABLESETUPHOOK
             printDlg.Flags = ((uint)(ce.a[(int)this.aty] | 12288));
             if (((this.atv)))
@@ -580,9 +584,9 @@ namespace Elrevia.Vcl.Dialogs
                 // PD_ENABLEPRINTTEMPLATE
                 printDlg.Flags |= 16384u;
                 printDlg.lpPrintTemplateName = this.Template;
-                if (((this.arl != 0)))
+                if (((this.FTemplateModule != 0)))
                 {
-                    printDlg.hInstance = this.arl;
+                    printDlg.hInstance = (uint)this.FTemplateModule;
                 }
             }
             // Page numbers are cut to 16 bits for the native structure; values outside 0 to 65535
@@ -592,13 +596,13 @@ namespace Elrevia.Vcl.Dialogs
             printDlg.nMinPage = ((ushort)(this.c));
             printDlg.nMaxPage = ((ushort)(this.d));
             // One hook serves both the print dialog and the setup dialog opened from it.
-            printDlg.lpfnPrintHook = this.arn;
-            printDlg.lpfnSetupHook = this.arn;
-            this.ari = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
-            Elrevia.Vcl.Dialogs.TRedirectorWindow redirector = (this.ari as TRedirectorWindow);
-            redirector.a = this;
-            redirector.arp = ((int)(ParentWnd));
-            printDlg.hWndOwner = this.ari.Handle;
+            printDlg.lpfnPrintHook = Unit_CommDlgHookProc;
+            printDlg.lpfnSetupHook = Unit_CommDlgHookProc;
+            Unit_DefaultParent = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
+            Elrevia.Vcl.Dialogs.TRedirectorWindow redirector = (Unit_DefaultParent as TRedirectorWindow);
+            redirector.FCommonDialog = this;
+            redirector.FParentWnd = ((int)(ParentWnd));
+            printDlg.hWndOwner = Unit_DefaultParent.Handle;
             System.IntPtr printDlgPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(System.Runtime.InteropServices.Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagPD)));
             bool accepted;
             try
@@ -616,7 +620,7 @@ namespace Elrevia.Vcl.Dialogs
             {
                 // The printer is updated first, so the Printer().Copies read below reflects the
                 // chosen device.
-                Elrevia.Vcl.Dialogs.Unit.a(((uint)(printDlg.hDevMode)), ((uint)(printDlg.hDevNames)));
+                Elrevia.Vcl.Dialogs.Unit.SetPrinterHandles((int)printDlg.hDevMode, (int)printDlg.hDevNames);
                 // PD_COLLATE
                 this.atv = ((printDlg.Flags & 16u) != 0);
                 // PD_PRINTTOFILE

@@ -38,8 +38,10 @@ public partial class TFindDlgResources
 /// they are kept together for its lifetime.
 /// </summary>
 internal UInt32 MessageId;
-internal IntPtr Handle;
+internal UInt32 Handle;
 internal Windows.TFNWndProc WndProc;
+/// <summary>The FINDREPLACE record handed to the dialog, in unmanaged memory while it is open.</summary>
+internal IntPtr FindReplace;
 
 	public void Free()
 	{

@@ -76,10 +76,10 @@ namespace Elrevia.Vcl.Dialogs
 
 			result = aun;
 
-			if (auq != null && auq.a != 0) {
+			if (auq != null && auq.Handle != 0) {
 				TRect r;
 
-				UnitWindows.GetWindowRect(auq.a, out r);
+				UnitWindows.GetWindowRect(auq.Handle, out r);
 
 				result = r.TopLeft;
 			}
@@ -112,8 +112,8 @@ namespace Elrevia.Vcl.Dialogs
 
 			aun = Value;
 
-			if (auq != null && auq.a != 0)
-				UnitWindows.SetWindowPos(auq.a, 0, Value.X, Value.Y, 0, 0, UnitWindows.SWP_NOSIZE | UnitWindows.SWP_NOACTIVATE | UnitWindows.SWP_NOZORDER);
+			if (auq != null && auq.Handle != 0)
+				UnitWindows.SetWindowPos(auq.Handle, 0, Value.X, Value.Y, 0, 0, UnitWindows.SWP_NOSIZE | UnitWindows.SWP_NOACTIVATE | UnitWindows.SWP_NOZORDER);
 		}
 
 		internal void SetReplaceText([In()] string Value) {
@@ -149,16 +149,16 @@ namespace Elrevia.Vcl.Dialogs
 		}
 
 		/// <summary>
-		/// True is the value -1 (all bits set), not 1; the window handle is kept in auq.a for later
+		/// True is the value -1 (all bits set), not 1; the window handle is kept in auq.Handle for later
 		/// closing and position queries.
 		/// </summary>
 		protected internal override LongBool LaunchDialog(IntPtr DialogData) {
 			LongBool result;
 
 			if (auq != null) {
-				auq.a = UnitCommDlg.FindText(DialogData);
+				auq.Handle = UnitCommDlg.FindText(DialogData);
 
-				result = (LongBool)(-(auq.a != 0 ? 1 : 0));
+				result = (LongBool)(-(auq.Handle != 0 ? 1 : 0));
 			}
 			else
 				result = (LongBool)0;
@@ -204,19 +204,19 @@ namespace Elrevia.Vcl.Dialogs
 			// below are freed. The extra null check is needed because WM_NCDESTROY handling may
 			// already have freed auq.
 			if (auq != null) {
-				if (auq.a != 0) {
-					UnitWindows.SendMessage(auq.a, UnitWindows.WM_CLOSE, 0, 0);
+				if (auq.Handle != 0) {
+					UnitWindows.SendMessage(auq.Handle, UnitWindows.WM_CLOSE, 0, 0);
 
 					if (auq != null)
-						auq.a = 0;
+						auq.Handle = 0;
 				}
 			}
 
 			// Frees the string buffers before the structure, since their pointers are read from
 			// it. Order matters.
 			if (auq != null) {
-				if (auq.auk != IntPtr.Zero) {
-					tagFINDREPLACE fr = (tagFINDREPLACE)Marshal.PtrToStructure(auq.auk, typeof(tagFINDREPLACE));
+				if (auq.FindReplace != IntPtr.Zero) {
+					tagFINDREPLACE fr = (tagFINDREPLACE)Marshal.PtrToStructure(auq.FindReplace, typeof(tagFINDREPLACE));
 
 					if (fr.lpstrFindWhat != IntPtr.Zero)
 						Marshal.FreeHGlobal(fr.lpstrFindWhat);
@@ -224,16 +224,16 @@ namespace Elrevia.Vcl.Dialogs
 					if (fr.lpstrReplaceWith != IntPtr.Zero)
 						Marshal.FreeHGlobal(fr.lpstrReplaceWith);
 
-					Marshal.FreeHGlobal(auq.auk);
+					Marshal.FreeHGlobal(auq.FindReplace);
 
-					auq.auk = IntPtr.Zero;
+					auq.FindReplace = IntPtr.Zero;
 				}
 
-				if (auq.aul != null) {
-					UnitWinUtils.FreeObjectInstance(auq.aul);
+				if (auq.WndProc != null) {
+					UnitWinUtils.FreeObjectInstance(auq.WndProc);
 
-					auq.aul = null;
-					arj = null;
+					auq.WndProc = null;
+					Unit_WndProcPtr = null;
 				}
 
 				GC.SuppressFinalize(auq);
@@ -289,18 +289,18 @@ namespace Elrevia.Vcl.Dialogs
 			case UnitWindows.WM_NCDESTROY:
 				result = UnitWindows.CallWindowProc(aur, Wnd, Msg, WParam, LParam);
 
-				auq.a = 0;
-				aur = (IntPtr)0;
+				auq.Handle = 0;
+				aur = 0;
 
-				if (auq.aul != null) {
-					UnitWinUtils.FreeObjectInstance(auq.aul);
+				if (auq.WndProc != null) {
+					UnitWinUtils.FreeObjectInstance(auq.WndProc);
 
-					auq.aul = null;
-					arj = null;
+					auq.WndProc = null;
+					Unit_WndProcPtr = null;
 				}
 
-				if (auq.auk != IntPtr.Zero) {
-					tagFINDREPLACE fr = (tagFINDREPLACE)Marshal.PtrToStructure(auq.auk, typeof(tagFINDREPLACE));
+				if (auq.FindReplace != IntPtr.Zero) {
+					tagFINDREPLACE fr = (tagFINDREPLACE)Marshal.PtrToStructure(auq.FindReplace, typeof(tagFINDREPLACE));
 
 					if (fr.lpstrFindWhat != IntPtr.Zero) {
 						FindText = Marshal.PtrToStringAuto(fr.lpstrFindWhat);
@@ -312,9 +312,9 @@ namespace Elrevia.Vcl.Dialogs
 						Marshal.FreeHGlobal(fr.lpstrReplaceWith);
 					}
 
-					Marshal.FreeHGlobal(auq.auk);
+					Marshal.FreeHGlobal(auq.FindReplace);
 
-					auq.auk = IntPtr.Zero;
+					auq.FindReplace = IntPtr.Zero;
 				}
 
 				GC.SuppressFinalize(auq);
@@ -331,8 +331,8 @@ namespace Elrevia.Vcl.Dialogs
 		}
 
 		public void CloseDialog() {
-			if (auq != null && auq.a != 0)
-				UnitWindows.PostMessage(auq.a, UnitWindows.WM_CLOSE, 0, 0);
+			if (auq != null && auq.Handle != 0)
+				UnitWindows.PostMessage(auq.Handle, UnitWindows.WM_CLOSE, 0, 0);
 		}
 
 		/// <summary>
@@ -342,14 +342,14 @@ namespace Elrevia.Vcl.Dialogs
 		public override bool Execute([HWND()] UInt32 ParentWnd) {
 			if (auq == null) auq = new TFindDlgResources();
 
-			if (auq.a != 0) {
-				UnitWindows.BringWindowToTop(auq.a);
+			if (auq.Handle != 0) {
+				UnitWindows.BringWindowToTop(auq.Handle);
 				return true;
 			}
 
-			if (auq.aul == null) {
-				auq.aul = UnitWinUtils.MakeObjectInstance(new TWndMethod(a));
-				arj = auq.aul;
+			if (auq.WndProc == null) {
+				auq.WndProc = UnitWinUtils.MakeObjectInstance(new TWndMethod(SafeWndProc));
+				Unit_WndProcPtr = auq.WndProc;
 			}
 
 			tagFINDREPLACE fr = new tagFINDREPLACE();
@@ -360,25 +360,25 @@ namespace Elrevia.Vcl.Dialogs
 			fr.lpfnHook = auu;
 
 			// A hidden redirector window is the owner, and thread windows are enumerated through a
-			// shared 4-byte cell so window.arp gets a value the callback writes.
-			ari = new TRedirectorWindow(null);
+			// shared 4-byte cell so window.FParentWnd gets a value the callback writes.
+			Unit_DefaultParent = new TRedirectorWindow(null);
 
-			TRedirectorWindow window = (TRedirectorWindow)ari;
-			window.a = this;
+			TRedirectorWindow window = (TRedirectorWindow)Unit_DefaultParent;
+			window.FCommonDialog = this;
 
-			TFNWndEnumProc EnumWndProc = new TFNWndEnumProc(UnitDialogs.a);
+			TFNWndEnumProc EnumWndProc = new TFNWndEnumProc(UnitDialogs.FindFormWindow);
 
 			IntPtr pTemp = Marshal.AllocHGlobal(4);
 			try {
-				Marshal.WriteInt32(pTemp, window.arp);
+				Marshal.WriteInt32(pTemp, window.FParentWnd);
 				UnitWindows.EnumThreadWindows(UnitWindows.GetCurrentThreadId(), EnumWndProc, (int)pTemp);
-				window.arp = Marshal.ReadInt32(pTemp);
+				window.FParentWnd = Marshal.ReadInt32(pTemp);
 			}
 			finally {
 				Marshal.FreeHGlobal(pTemp);
 			}
 
-			fr.hWndOwner = ari.Handle;
+			fr.hWndOwner = Unit_DefaultParent.Handle;
 			fr.Flags = UnitCommDlg.FR_ENABLEHOOK;
 
 			// Each set option bit up to frShowHelp maps to a native flag through the table f; bits
@@ -391,8 +391,8 @@ namespace Elrevia.Vcl.Dialogs
 				fr.Flags |= UnitCommDlg.FR_ENABLETEMPLATE;
 				fr.lpTemplateName = Template;
 
-				if (arl != 0)
-					fr.hInstance = arl;
+				if (FTemplateModule != 0)
+					fr.hInstance = FTemplateModule;
 			}
 
 			// Both buffers are 512 bytes, so longer text is cut to fit; the same length is used
@@ -404,11 +404,11 @@ namespace Elrevia.Vcl.Dialogs
 			// nothing leaks.
 			fr.lpstrFindWhat = Marshal.AllocHGlobal((int)fr.wFindWhatLen);
 			try {
-				UnitDialogs.a(fr.lpstrFindWhat, aus);
+				UnitDialogs.WriteString(fr.lpstrFindWhat, aus);
 
 				fr.lpstrReplaceWith = Marshal.AllocHGlobal((int)fr.wReplaceWithLen);
 				try {
-					UnitDialogs.a(fr.lpstrReplaceWith, aut);
+					UnitDialogs.WriteString(fr.lpstrReplaceWith, aut);
 				}
 				catch {
 					Marshal.FreeHGlobal(fr.lpstrReplaceWith);
@@ -422,24 +422,24 @@ namespace Elrevia.Vcl.Dialogs
 				throw;
 			}
 
-			// The structure must stay allocated in auq.auk for as long as the window exists; it is
+			// The structure must stay allocated in auq.FindReplace for as long as the window exists; it is
 			// freed in WM_NCDESTROY or Dispose, and here only on failure.
-			auq.auk = Marshal.AllocHGlobal((int)fr.lStructSize);
+			auq.FindReplace = Marshal.AllocHGlobal((int)fr.lStructSize);
 			try {
-				Marshal.StructureToPtr(fr, auq.auk, false);
-				return (int)LaunchDialog(auq.auk) != 0;
+				Marshal.StructureToPtr(fr, auq.FindReplace, false);
+				return (int)LaunchDialog(auq.FindReplace) != 0;
 			}
 			catch {
-				if (auq.auk != IntPtr.Zero) {
+				if (auq.FindReplace != IntPtr.Zero) {
 					if (fr.lpstrFindWhat != IntPtr.Zero)
 						Marshal.FreeHGlobal(fr.lpstrFindWhat);
 
 					if (fr.lpstrReplaceWith != IntPtr.Zero)
 						Marshal.FreeHGlobal(fr.lpstrReplaceWith);
 
-					Marshal.FreeHGlobal(auq.auk);
+					Marshal.FreeHGlobal(auq.FindReplace);
 
-					auq.auk = IntPtr.Zero;
+					auq.FindReplace = IntPtr.Zero;
 				}
 				throw;
 			}

@@ -5,13 +5,14 @@ namespace Elrevia.Vcl.Dialogs
 {
 	/// <summary>
 	/// The window a common dialog is given as its owner (the unit's default parent): a hidden
-	/// popup owned by the real parent window (arp), standing for the dialog (a) while it runs.
+	/// popup owned by the real parent window (FParentWnd), standing for the dialog (FCommonDialog)
+	/// while it runs.
 	/// Written from the dialogs' calls.
 	/// </summary>
 	public class TRedirectorWindow : TWinControl
 	{
-		internal TCommonDialog a;
-		internal int arp;
+		internal TCommonDialog FCommonDialog;
+		internal int FParentWnd;
 
 		public TRedirectorWindow(Component AOwner) : base(AOwner)
 		{
@@ -33,7 +34,7 @@ namespace Elrevia.Vcl.Dialogs
 		{
 			base.CreateParams(ref Params);
 			Params.Style = 0x80000000u;
-			Params.WndParent = (uint)arp;
+			Params.WndParent = (uint)FParentWnd;
 		}
 	}
 }

@@ -52,9 +52,9 @@ namespace Elrevia.Vcl.Dialogs
 			LongBool result;
 
 			if (auq != null) {
-				auq.a = UnitCommDlg.ReplaceText(DialogData);
+				auq.Handle = UnitCommDlg.ReplaceText(DialogData);
 
-				result = (LongBool)(-(auq.a != 0 ? 1 : 0));
+				result = (LongBool)(-(auq.Handle != 0 ? 1 : 0));
 			}
 			else
 				result = (LongBool)0;

@@ -602,8 +602,8 @@ add => set_OnIncludeItem(value); [MethodImpl(MethodImplOptions.Synchronized)]
 				// dialog's messages reach this component.
 				Unit_DefaultParent = new Elrevia.Vcl.Dialogs.TRedirectorWindow(null);
 				ColorWnd = Unit_DefaultParent as TRedirectorWindow;
-				ColorWnd.a = this;
-				ColorWnd.arp = (int)ParentWnd;
+				ColorWnd.FCommonDialog = this;
+				ColorWnd.FParentWnd = (int)ParentWnd;
 				ColorDlg.hWndOwner = Unit_DefaultParent.Handle;
 				ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(Elrevia.Vcl.CommDlg.tagCHOOSECOLOR)));
 				try {

@@ -21,7 +21,7 @@ using Elrevia.Vcl.WinUtils;
 
 namespace Elrevia.Vcl.Dialogs
 {
-	public class Unit
+	public partial class Unit
 	{
 		public const byte MaxCustomColors = 16;
 		public const TMsgDlgButtons mbYesNo = TMsgDlgButtons.mbYes | TMsgDlgButtons.mbNo;
