@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.StdActns
 		/// Runs the unit's class constructor before this type is used, so unit-level setup is
 		/// always done first.
 		/// </summary>
-		static TFilePrintSetup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		static TFilePrintSetup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public TFilePrintSetup(Component AOwner) : base(AOwner)
 		{
 		}
@@ -209,10 +209,10 @@ namespace Elrevia.Vcl.StdActns
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnUpdate() => base.OnUpdate;
+		public new TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new void set_OnUpdate(TNotifyEvent Value) => base.OnUpdate = Value;
+		public new void set_OnUpdate(TNotifyEvent Value) => base.set_OnUpdate(Value);
 	}
 	/// <summary>
 	/// Page setup command; its dialog type comes from GetDialogClass the same way as for printer
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.StdActns
 		internal TPageSetupDialog GetDialog() => (FDialog as TPageSetupDialog);
 		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
 		protected internal override TCommonDialog.iw GetDialogClass() => TPageSetupDialog.kg.cpd;
-		static TFilePageSetup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		static TFilePageSetup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public TFilePageSetup(Component AOwner) : base(AOwner)
 		{
 		}
@@ -396,10 +396,10 @@ namespace Elrevia.Vcl.StdActns
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnUpdate() => base.OnUpdate;
+		public new TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new void set_OnUpdate(TNotifyEvent Value) => base.OnUpdate = Value;
+		public new void set_OnUpdate(TNotifyEvent Value) => base.set_OnUpdate(Value);
 	}
 	/// <summary>
 	/// Quit command: executing it closes the application's main form.
@@ -424,7 +424,7 @@ namespace Elrevia.Vcl.StdActns
 				Elrevia.Vcl.Forms.Unit.Application.MainForm.Close();
 			}
 		}
-		static TFileExit() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		static TFileExit() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public TFileExit(Component AOwner) : base(AOwner)
 		{
 		}
@@ -531,10 +531,10 @@ namespace Elrevia.Vcl.StdActns
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnUpdate() => base.OnUpdate;
+		public new TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new void set_OnUpdate(TNotifyEvent Value) => base.OnUpdate = Value;
+		public new void set_OnUpdate(TNotifyEvent Value) => base.set_OnUpdate(Value);
 	}
 	/// <summary>
 	/// Base for search commands that work on the focused edit box: it captures the edit when
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl.StdActns
 	/// </summary>
 	public class TSearchAction : TCommonDialogAction
 	{
-		protected internal override void Notification(Component AComponent, TOperation Operation)
+		protected override void Notification(Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
 			// Clears the captured edit once it is removed, so a later find or Destroy never
@@ -559,7 +559,7 @@ namespace Elrevia.Vcl.StdActns
 			// nothing shown here sets it to true.
 			FFindFirst = false;
 		}
-		static TSearchAction() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		static TSearchAction() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public override void Destroy()
 		{
 			// Guards against a second Destroy, which would otherwise unregister and release the
@@ -638,7 +638,7 @@ namespace Elrevia.Vcl.StdActns
 		internal TFindDialog GetDialog() => (FDialog as TFindDialog);
 		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
 		protected internal override TCommonDialog.iw GetDialogClass() => TFindDialog.ki.cpf;
-		static TSearchFind() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+		static TSearchFind() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public TSearchFind(Component AOwner) : base(AOwner)
 		{
 		}
@@ -815,9 +815,9 @@ namespace Elrevia.Vcl.StdActns
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnUpdate() => base.OnUpdate;
+		public new TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public new void set_OnUpdate(TNotifyEvent Value) => base.OnUpdate = Value;
+		public new void set_OnUpdate(TNotifyEvent Value) => base.set_OnUpdate(Value);
 	}
 }

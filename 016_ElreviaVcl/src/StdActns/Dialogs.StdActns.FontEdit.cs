@@ -261,19 +261,19 @@ namespace Elrevia.Vcl.StdActns
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() {
-            return base.OnUpdate;
+            return base.get_OnUpdate();
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnUpdate=((Elrevia.Vcl.Classes.TNotifyEvent)(Value));
+            base.set_OnUpdate(((Elrevia.Vcl.Classes.TNotifyEvent)(Value)));
         }
         
         /// <summary>
         /// Forces the Unit class constructor to run before this class is used.
         /// </summary>
         static TFontEdit() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(Unit)).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(Elrevia.Vcl.StdActns.Unit)).TypeHandle);
         }
         
         /// <summary>

@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.StdActns
         /// Forces the Unit class constructor to run before this class is used.
         /// </summary>
         static TSearchFindFirst() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(Unit)).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor((typeof(Elrevia.Vcl.StdActns.Unit)).TypeHandle);
         }
     }
 }

@@ -157,18 +157,6 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class TCommonDialogClass : Elrevia.Delphi.TAliasTypeBase
-	{
-		public TCommonDialogClass() :
-			base()
-		{
-		}
-		public System.Type GetOriginalType()
-		{
-			return typeof(Elrevia.Vcl.Dialogs.TCommonDialog.MetaClass);
-		}
-	}
-
 	public class TFileAction : Elrevia.Vcl.StdActns.TCommonDialogAction
 	{
 		protected internal string FileName

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.StdActns {
     using System.Runtime.InteropServices;
     using Elrevia.Vcl;
     using System.ComponentModel;
-    using Elrevia.Vcl.Mask;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.ActnList;
     using static Elrevia.Vcl.Dialogs.Unit;
@@ -54,7 +53,7 @@ namespace Elrevia.Vcl.StdActns {
         /// Returns no dialog class because this action drives the shell dialog itself in
         /// ExecuteTarget.
         /// </summary>
-        [return: TAliasTypeAttribute(typeof(Elrevia.Vcl.Dialogs.TCommonDialogClass))]
+        [return: TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
         protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass() {
             return null;
         }

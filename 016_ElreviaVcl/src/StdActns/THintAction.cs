@@ -2,12 +2,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Math;
-using Elrevia.Delphi.Strutils;
-using Elrevia.Delphi.Delegates;
-using Elrevia.Delphi.RtlConsts;
 using Elrevia.Delphi.System;
-using static Elrevia.Delphi.TDelegates;
 using Elrevia.Vcl.ActnList;
 
 namespace Elrevia.Vcl.StdActns

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.StdActns {
     using System.Runtime.InteropServices;
     using Elrevia.Vcl;
     using System.ComponentModel;
-    using Elrevia.Vcl.Mask;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.Dialogs;
@@ -27,7 +26,7 @@ namespace Elrevia.Vcl.StdActns {
         /// The alias attribute marks the returned class reference as a TCommonDialogClass for
         /// callers that read it.
         /// </summary>
-        [return: TAliasTypeAttribute(typeof(Elrevia.Vcl.Dialogs.TCommonDialogClass))]
+        [return: TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
         protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass() {
             // The base action uses this class reference to decide which dialog type to create for
             // this action.
@@ -348,7 +347,7 @@ namespace Elrevia.Vcl.StdActns {
         public new Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() {
             // OnUpdate reads and writes the base property directly rather than through accessor
             // methods.
-            return base.OnUpdate;
+            return base.get_OnUpdate();
         }
         
         /// <summary>
@@ -356,7 +355,7 @@ namespace Elrevia.Vcl.StdActns {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public new void set_OnUpdate([In] Elrevia.Vcl.Classes.TNotifyEvent Value) {
-            base.OnUpdate = Value;
+            base.set_OnUpdate(Value);
         }
     }
 }
