@@ -105,15 +105,6 @@ namespace Elrevia.Vcl
         }
     }
 
-    [TClassRef(typeof(TListControlItem))]
-    public class TListControlItemClass : TAliasTypeBase
-    {
-        public Type GetOriginalType()
-        {
-            return typeof(TListControlItem.OriginalType);
-        }
-    }
-
     [TClassRef(typeof(TActionLink))]
     public class TActionLinkClass : TAliasTypeBase
     {

@@ -12,7 +12,7 @@ public partial class TListControlItem : Elrevia.Vcl.Classes.TCollectionItem {
     protected internal void Changed() {
         if ((object)a != null) a.Update((Elrevia.Vcl.Classes.TCollectionItem)this);
     }
-    protected internal override string GetDisplayName() {
+    protected override string GetDisplayName() {
         // An empty or null caption falls back to the inherited display name.
         string caption = Caption; if ((caption?.Length ?? 0) > 0) return Caption; else return base.GetDisplayName();
     }
@@ -135,7 +135,7 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
         int count = -1; if ((object)FOnGetItemCount != null) FOnGetItemCount((object)this, ref count); return count;
     }
     protected internal virtual string GetString(int Index) => "";
-    protected internal override void Loaded() {
+    protected override void Loaded() {
         // Applies any activation and image list that were deferred while the component was
         // loading.
         base.Loaded(); if (FPendingActive) InternalSetActive(FPendingActive); if ((object)bbf != null) InternalSetImages(bbf);
@@ -257,7 +257,7 @@ public class TListActionLink : Elrevia.Vcl.Controls.TWinControlActionLink {
         // Images count as linked only when the action is a list action with an image list set.
         int linked; if (!((object)base.Action is TCustomListAction) || (object)((object)base.Action as TCustomListAction).bbe == null) linked = 0; else linked = 1; return linked != 0;
     }
-    protected internal override void SetAction(Elrevia.Vcl.Classes.TBasicAction Value) {
+    protected override void SetAction(Elrevia.Vcl.Classes.TBasicAction Value) {
         // A new list action that is already active fills the client at once.
         base.SetAction(Value); if ((object)FClient is Elrevia.Vcl.Controls.TCustomListControl && (object)FAction is TCustomListAction && ((object)FAction as TCustomListAction).Active) RefreshControl();
     }

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.ListActns
 		/// <summary>Notify event handler for collection items</summary>
 		/// <param name="Item">Associate collection item</param>
 		/// <param name="Action">Collection notification action</param>
-		protected internal override void Notify(Elrevia.Vcl.Classes.TCollectionItem Item, Elrevia.Vcl.Classes.TCollectionNotification Action)
+		protected override void Notify(Elrevia.Vcl.Classes.TCollectionItem Item, Elrevia.Vcl.Classes.TCollectionNotification Action)
 		{
 			// Mirrors collection changes into every combo box and list view linked to the action,
 			// and only while the action exists and is active. Entries are matched by position, so
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.ListActns
 
 		/// <summary>Update event handler for collection items</summary>
 		/// <param name="Item">Associate collection item</param>
-		protected internal override void Update(Elrevia.Vcl.Classes.TCollectionItem Item)
+		protected override void Update(Elrevia.Vcl.Classes.TCollectionItem Item)
 		{
 			int I = 0;
 			TWinControlActionLinkType Link = null;
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.ListActns
         /// <summary>Constructor</summary>
         /// <param name="AOwner">Owner</param>
         /// <param name="ItemClass">Collection item class</param>
-        public TStaticListItems(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass)
+        public TStaticListItems(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass)
         {
         }
 
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ListActns
             /// <summary>Constructor</summary>
             /// <param name="AOwner">Owner</param>
             /// <param name="ItemClass">Collection item class</param>
-            public override object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+            public override object Create(System.MarshalByRefObject AOwner, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass)
             {
                 return new TStaticListItems(AOwner, ItemClass);
             }

@@ -38,12 +38,12 @@ namespace Elrevia.Vcl.ListActns
       return ret;
     }
 
-    protected internal override void Update(TCollectionItem Item)
+    protected override void Update(TCollectionItem Item)
     {
       base.Update(Item);
     }
 
-    public TListControlItems(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass)
+    public TListControlItems(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass)
     {
       bba = false;
       bbb = global::Elrevia.Vcl.ListActns.TListItemsSortType.stNone;
@@ -103,16 +103,16 @@ namespace Elrevia.Vcl.ListActns
 
     static TListControlItems() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     [ComVisible(false), CLSCompliant(false)]
-    public partial class mf : __n8a68af197ef94bce945cea73
+    public partial class mf : TOwnedCollection.MetaTOwnedCollection
     {
-      public override Object __n44d8890f883820620ec58307(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+      public override Object Create(System.MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass)
       {
         return new TListControlItems(AOwner, ItemClass);
       }
       public mf()
       {
         FInstanceTypeHandle = typeof(TListControlItems).TypeHandle;
-        FClassParent = __n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TOwnedCollection.MetaTOwnedCollection.Instance;
       }
       static mf()
       {
