@@ -123,7 +123,8 @@ namespace IdeHost
         public int ModuleFileCount { get { return 0; } }
         public IOTAEditor ModuleFileEditor(int index) { throw new NotSupportedException(); }
         public IOTAEditor CurrentEditor { get { return null; } }
-        public void MarkModified() { throw new NotSupportedException(); }
+        /// <summary>Marks the project changed: its notifiers are told.</summary>
+        public void MarkModified() { foreach (IInteropModuleNotifier notifier in notifiers) if (notifier != null) notifier.Modified(); }
         public int OwnerModuleCount { get { return 0; } }
         public IInteropModule GetOwnerModule(int index) { throw new NotSupportedException(); }
         public void Show() { throw new NotSupportedException(); }

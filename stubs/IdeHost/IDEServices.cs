@@ -25,6 +25,7 @@ namespace IdeHost
             services[typeof(IOTAModuleHandlerGauntletService)] = services[typeof(IOTAModuleServices)];
             services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();
             services[typeof(Elrevia.Studio.Interop.IInteropPopupMenuService)] = new PopupMenu();
+            services[typeof(IModuleExplorerServices)] = new Jobs002.StructureOptions();
         }
 
         public int AddOTAExtension(object extension)

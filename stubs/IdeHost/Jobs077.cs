@@ -51,7 +51,7 @@ namespace IdeHost
         /// Delphi) as the core announced it: 035's VFS makes its platform project and hands it to
         /// the model, which asks the language's plug-in for it. An assembly becomes a library.
         /// </summary>
-        static void Open(string[] args, int first)
+        internal static void Open(string[] args, int first)
         {
             for (int i = first; i < args.Length; i++)
             {

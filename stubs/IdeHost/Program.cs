@@ -27,6 +27,7 @@ namespace IdeHost
             new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
             new object[] { "sci-list", "path ...: open folders as projects of source files and assemblies as libraries, list the model's projects, packages, classes and members (077, 035)", (Job)Jobs077.SciList },
             new object[] { "sci-rename", "qualified-name new-name path ...: rename a class or member of the opened projects and list the references to it (077, 079)", (Job)Jobs077.SciRename },
+            new object[] { "cs-rename", "file.cs name new-name: rename a class or member of a C# file as the structure view does; the compiler finds and renames its references (002)", (Job)Jobs002.CsRename },
             new object[] { "sci-move", "qualified-name namespace path ...: move a class of the opened projects into a namespace and list the references to it (077, 079)", (Job)Jobs077.SciMove },
             new object[] { "cpp-parse", "file [-DNAME=VALUE]: parse a C++ file and list its declarations by scope (013)", (Job)JobsCode.CppParse },
             new object[] { "pp-eval", "\"condition\" [NAME=VALUE ...]: evaluate a preprocessor condition (013)", (Job)JobsCode.PPEvaluate },

@@ -72,6 +72,20 @@ namespace Elrevia.Tests.P002
         }
 
         [Fact]
+        public void TheStructureViewsRenameRenamesReferencesInMethodBodies()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P002CsRename");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Wheel.cs"), "namespace Wheels { public class Wheel { } }");
+            File.WriteAllText(Path.Combine(folder, "Cart.cs"), "using Wheels;\nnamespace Use { class Cart { Wheel Next() { Wheel w = new Wheel(); return w; } } }");
+            IdeHost.IdeCore.Start();
+            Assert.Equal(0, IdeHost.Jobs002.CsRename(new[] { Path.Combine(folder, "Wheel.cs"), "Wheel", "Roller" }));
+            Assert.Equal("using Wheels;\nnamespace Use { class Cart { Roller Next() { Roller w = new Roller(); return w; } } }",
+                File.ReadAllText(Path.Combine(folder, "Cart.cs")));
+            Assert.Equal(1, IdeHost.Jobs002.CsRename(new[] { Path.Combine(folder, "Wheel.cs"), "Wheel", "Other" }));
+        }
+
+        [Fact]
         public void AnEnumListsItsValuesAsConstantsOfItsType()
         {
             SciClass color = Open("P002Enum", "namespace P { enum Color { Red, Green = 2, Blue } }").FindClass("P.Color");
