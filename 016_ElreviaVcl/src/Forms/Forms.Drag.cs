@@ -7,6 +7,14 @@ namespace Elrevia.Vcl.Forms
     public partial class TCustomForm
     {
         internal TWinControl FActiveControl;
+        internal TModalResult FModalResult;
+
+        /// <summary>What the form shown modally ends with; a button's click sets its own.</summary>
+        public TModalResult ModalResult
+        {
+            get { return FModalResult; }
+            set { FModalResult = value; }
+        }
 
         /// <summary>The control of the form that has (or gets, when the form is activated) the focus.</summary>
         public TWinControl ActiveControl

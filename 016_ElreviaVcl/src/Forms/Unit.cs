@@ -323,15 +323,6 @@ namespace Elrevia.Vcl.Forms {
 			if (Elrevia.Vcl.Windows.Unit.GetKeyState(18) < 0) __result = __result | TShiftState.ssAlt;
 			return __result;
 		}
-		public static TShiftState KeyDataToShiftState(int KeyData) {
-			TShiftState __result = default(TShiftState);
-			if (Elrevia.Vcl.Windows.Unit.GetKeyState(16) < 0) __result = __result | TShiftState.ssShift;
-			if (Elrevia.Vcl.Windows.Unit.GetKeyState(17) < 0) __result = __result | TShiftState.ssCtrl;
-			// Bit 29 of the key-message lParam is the context code, which is set when Alt is held.
-			// Shift (16) and Ctrl (17) are read live.
-			if ((KeyData & 536870912) != 0) __result = __result | TShiftState.ssAlt;
-			return __result;
-		}
 		/// <summary>
 		/// Expects a 256-byte GetKeyboardState array indexed by virtual key. The high bit (0x80)
 		/// marks a key as down. A shorter array throws.

@@ -628,7 +628,7 @@ namespace Elrevia.Vcl.StdCtrls {
             if (this.HandleAllocated()) {
                 TCustomForm parentForm = Elrevia.Vcl.Forms.Unit.GetParentForm(this, true);
                 if (parentForm != null) {
-                    ((IWinControl)parentForm).FocusChanged(parentForm.ActiveControl);
+                    parentForm.FocusChanged(parentForm.ActiveControl);
                 }
             }
         }
@@ -657,7 +657,7 @@ namespace Elrevia.Vcl.StdCtrls {
             this.CreateSubClass(ref Params, "BUTTON");
             // Element 1 of the table is used when FDefault is true and element 0 when it is false,
             // and the chosen bits are ORed into the window style.
-            Params.Style = (Params.Style | Unit.l[this.FDefault ? 1 : 0]);
+            Params.Style = (Params.Style | Unit.ButtonStyles[this.FDefault ? 1 : 0]);
         }
 
         protected internal override void CreateWnd() {
@@ -683,7 +683,7 @@ namespace Elrevia.Vcl.StdCtrls {
                 // they differ, so repeated focus changes do not resend it.
                 if ((Elrevia.Vcl.Windows.Unit.GetWindowLong(this.Handle, -16) & 15) != num) {
                     // The last argument of 1 asks for the button to be redrawn in its new style.
-                    Unit.a(this.Handle, 244u, (int)num, 1);
+                    Unit.SendMessage(this.Handle, 244u, (int)num, 1);
                 }
             }
         }

@@ -5,7 +5,7 @@ using Elrevia.Vcl.Controls;
 
 namespace Elrevia.Vcl.StdCtrls
 {
-	public class Unit
+	public partial class Unit
 	{
 		#region Global Variables
 

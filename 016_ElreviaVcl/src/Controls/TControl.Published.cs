@@ -1,0 +1,225 @@
+using System;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Menus;
+
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>
+    /// The members of TControl that the controls re-publish (TButton ...): its events, with their
+    /// get_/set_ accessors, its action and the properties a form file stores. Only the members
+    /// that callers use are written.
+    /// </summary>
+    public partial class TControl
+    {
+        internal TNotifyEvent FOnClick;
+        public event TNotifyEvent OnClick { add { FOnClick += value; } remove { FOnClick -= value; } }
+        public TNotifyEvent get_OnClick() { return FOnClick; }
+        public void set_OnClick(TNotifyEvent Value) { FOnClick = Value; }
+
+        internal TContextPopupEvent FOnContextPopup;
+        public event TContextPopupEvent OnContextPopup { add { FOnContextPopup += value; } remove { FOnContextPopup -= value; } }
+        public TContextPopupEvent get_OnContextPopup() { return FOnContextPopup; }
+        public void set_OnContextPopup(TContextPopupEvent Value) { FOnContextPopup = Value; }
+
+        internal TDragDropEvent FOnDragDrop;
+        public event TDragDropEvent OnDragDrop { add { FOnDragDrop += value; } remove { FOnDragDrop -= value; } }
+        public TDragDropEvent get_OnDragDrop() { return FOnDragDrop; }
+        public void set_OnDragDrop(TDragDropEvent Value) { FOnDragDrop = Value; }
+
+        internal TDragOverEvent FOnDragOver;
+        public event TDragOverEvent OnDragOver { add { FOnDragOver += value; } remove { FOnDragOver -= value; } }
+        public TDragOverEvent get_OnDragOver() { return FOnDragOver; }
+        public void set_OnDragOver(TDragOverEvent Value) { FOnDragOver = Value; }
+
+        internal TNotifyEvent FOnEnter;
+        public event TNotifyEvent OnEnter { add { FOnEnter += value; } remove { FOnEnter -= value; } }
+        public TNotifyEvent get_OnEnter() { return FOnEnter; }
+        public void set_OnEnter(TNotifyEvent Value) { FOnEnter = Value; }
+
+        internal TNotifyEvent FOnExit;
+        public event TNotifyEvent OnExit { add { FOnExit += value; } remove { FOnExit -= value; } }
+        public TNotifyEvent get_OnExit() { return FOnExit; }
+        public void set_OnExit(TNotifyEvent Value) { FOnExit = Value; }
+
+        internal TKeyEvent FOnKeyDown;
+        public event TKeyEvent OnKeyDown { add { FOnKeyDown += value; } remove { FOnKeyDown -= value; } }
+        public TKeyEvent get_OnKeyDown() { return FOnKeyDown; }
+        public void set_OnKeyDown(TKeyEvent Value) { FOnKeyDown = Value; }
+
+        internal TKeyPressEvent FOnKeyPress;
+        public event TKeyPressEvent OnKeyPress { add { FOnKeyPress += value; } remove { FOnKeyPress -= value; } }
+        public TKeyPressEvent get_OnKeyPress() { return FOnKeyPress; }
+        public void set_OnKeyPress(TKeyPressEvent Value) { FOnKeyPress = Value; }
+
+        internal TKeyEvent FOnKeyUp;
+        public event TKeyEvent OnKeyUp { add { FOnKeyUp += value; } remove { FOnKeyUp -= value; } }
+        public TKeyEvent get_OnKeyUp() { return FOnKeyUp; }
+        public void set_OnKeyUp(TKeyEvent Value) { FOnKeyUp = Value; }
+
+        internal TMouseEvent FOnMouseDown;
+        public event TMouseEvent OnMouseDown { add { FOnMouseDown += value; } remove { FOnMouseDown -= value; } }
+        public TMouseEvent get_OnMouseDown() { return FOnMouseDown; }
+        public void set_OnMouseDown(TMouseEvent Value) { FOnMouseDown = Value; }
+
+        internal TMouseMoveEvent FOnMouseMove;
+        public event TMouseMoveEvent OnMouseMove { add { FOnMouseMove += value; } remove { FOnMouseMove -= value; } }
+        public TMouseMoveEvent get_OnMouseMove() { return FOnMouseMove; }
+        public void set_OnMouseMove(TMouseMoveEvent Value) { FOnMouseMove = Value; }
+
+        internal TMouseEvent FOnMouseUp;
+        public event TMouseEvent OnMouseUp { add { FOnMouseUp += value; } remove { FOnMouseUp -= value; } }
+        public TMouseEvent get_OnMouseUp() { return FOnMouseUp; }
+        public void set_OnMouseUp(TMouseEvent Value) { FOnMouseUp = Value; }
+
+        public event TEndDragEvent OnEndDock { add { FOnEndDock += value; } remove { FOnEndDock -= value; } }
+
+        public event TEndDragEvent OnEndDrag { add { FOnEndDrag += value; } remove { FOnEndDrag -= value; } }
+
+        public event TStartDockEvent OnStartDock { add { FOnStartDock += value; } remove { FOnStartDock -= value; } }
+
+        public event TStartDragEvent OnStartDrag { add { FOnStartDrag += value; } remove { FOnStartDrag -= value; } }
+
+        internal TControlActionLink FActionLink;
+        internal TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
+        internal TSizeConstraints FConstraints;
+        internal TDragMode FDragMode;
+        internal TFont FFont;
+        internal bool FParentBiDiMode = true;
+        internal bool FParentFont = true;
+        internal bool FParentShowHint = true;
+        internal bool FShowHint;
+        internal TPopupMenu FPopupMenu;
+
+        /// <summary>The link to the action the control follows; null without one.</summary>
+        public TControlActionLink ActionLink { get { return FActionLink; } }
+
+        /// <summary>
+        /// The action the control follows: setting one links it (the link class is the
+        /// control's) and takes the action's values; null drops the link.
+        /// </summary>
+        public TBasicAction Action
+        {
+            get { return FActionLink == null ? null : FActionLink.Action; }
+            set
+            {
+                if (value == null)
+                {
+                    FActionLink = null;
+                    return;
+                }
+                if (FActionLink == null)
+                    FActionLink = (TControlActionLink)Activator.CreateInstance(GetActionLinkClass().InstanceType(), this);
+                FActionLink.Action = value;
+                ActionChange(value, (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0);
+            }
+        }
+
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TControlActionLinkClass))]
+        protected internal virtual TControlActionLink.gc GetActionLinkClass()
+        {
+            return TControlActionLink.gc.cgc;
+        }
+
+        /// <summary>
+        /// Takes the action's caption, enabled state, visibility and OnExecute; with
+        /// CheckDefaults only where the control still has its default.
+        /// </summary>
+        protected internal virtual void ActionChange(object Sender, bool CheckDefaults)
+        {
+            TCustomAction Action = Sender as TCustomAction;
+            if (Action == null)
+                return;
+            if (!CheckDefaults || Caption == "")
+                Caption = Action.Caption;
+            if (!CheckDefaults || Enabled)
+                Enabled = Action.Enabled;
+            if (!CheckDefaults || Visible)
+                Visible = Action.Visible;
+            if (!CheckDefaults || FOnClick == null)
+                FOnClick = Action.get_OnExecute();
+        }
+
+        private bool IsOnClickLinked()
+        {
+            return FActionLink != null && FActionLink.Action != null && object.Equals(FOnClick, FActionLink.Action.get_OnExecute());
+        }
+
+        /// <summary>
+        /// OnClick, unless it is the action's own OnExecute: then the action executes, so its list
+        /// and the application are offered it first.
+        /// </summary>
+        public virtual void Click()
+        {
+            if (FOnClick != null && !IsOnClickLinked())
+                FOnClick(this);
+            else if (FActionLink != null)
+                FActionLink.Execute(this);
+            else if (FOnClick != null)
+                FOnClick(this);
+        }
+
+        public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
+
+        public TSizeConstraints Constraints
+        {
+            get { return FConstraints; }
+            set { FConstraints.Assign(value); }
+        }
+
+        public TDragMode DragMode { get { return FDragMode; } set { FDragMode = value; } }
+
+        public TFont Font
+        {
+            get { return FFont; }
+            set { FFont.Assign(value); }
+        }
+
+        public bool ParentBiDiMode { get { return FParentBiDiMode; } set { FParentBiDiMode = value; } }
+        public bool ParentFont { get { return FParentFont; } set { FParentFont = value; } }
+        public bool ParentShowHint { get { return FParentShowHint; } set { FParentShowHint = value; } }
+
+        /// <summary>Whether the control shows its hint: its parent's setting while it follows it.</summary>
+        public bool ShowHint
+        {
+            get { return FParentShowHint && FParent != null ? FParent.ShowHint : FShowHint; }
+            set { FShowHint = value; FParentShowHint = false; }
+        }
+
+        public TPopupMenu PopupMenu { get { return FPopupMenu; } set { FPopupMenu = value; } }
+
+        // A form file stores a property the action doesn't give and that differs from the
+        // parent's where the control follows its parent.
+        public bool stored_Anchors() { return FAnchors != (TAnchors.akLeft | TAnchors.akTop); }
+        public bool stored_BiDiMode() { return !FParentBiDiMode; }
+        public bool stored_Caption() { return FActionLink == null || !FActionLink.IsCaptionLinked(); }
+        public bool stored_Enabled() { return FActionLink == null || !FActionLink.IsEnabledLinked(); }
+        public bool stored_Font() { return !FParentFont; }
+        public bool stored_OnClick() { return !IsOnClickLinked(); }
+        public bool stored_ShowHint() { return !FParentShowHint; }
+        public bool stored_Visible() { return FActionLink == null || !FActionLink.IsVisibleLinked(); }
+    }
+
+    public partial class TWinControl
+    {
+        /// <summary>
+        /// Focus moved to NewFocusControl on the control's form: each child hears of it (buttons
+        /// track which one is the default).
+        /// </summary>
+        protected internal virtual void FocusChanged(TWinControl NewFocusControl)
+        {
+            for (int I = 0; I < ControlCount; I++)
+                if (get_Controls(I) is TWinControl)
+                    ((TWinControl)get_Controls(I)).FocusChanged(NewFocusControl);
+        }
+
+        /// <summary>A message to the control goes to its message method (MessageMethod), else DefaultHandler.</summary>
+        protected internal virtual void WndProc(ref Elrevia.Vcl.Messages.TMessage Message)
+        {
+            object Msg = Message;
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Msg);
+            Message = (Elrevia.Vcl.Messages.TMessage)Msg;
+        }
+    }
+}
