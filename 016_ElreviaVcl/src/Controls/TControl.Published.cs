@@ -162,18 +162,30 @@ namespace Elrevia.Vcl.Controls
 
         public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
 
+        /// <summary>The control's size limits, made when first asked for.</summary>
         public TSizeConstraints Constraints
         {
-            get { return FConstraints; }
-            set { FConstraints.Assign(value); }
+            get
+            {
+                if (FConstraints == null)
+                    FConstraints = new TSizeConstraints(this);
+                return FConstraints;
+            }
+            set { Constraints.Assign(value); }
         }
 
         public TDragMode DragMode { get { return FDragMode; } set { FDragMode = value; } }
 
+        /// <summary>The control's font, made when first asked for (a font needs the Graphics unit's start).</summary>
         public TFont Font
         {
-            get { return FFont; }
-            set { FFont.Assign(value); }
+            get
+            {
+                if (FFont == null)
+                    FFont = new TFont();
+                return FFont;
+            }
+            set { Font.Assign(value); }
         }
 
         public bool ParentBiDiMode { get { return FParentBiDiMode; } set { FParentBiDiMode = value; } }
