@@ -160,6 +160,12 @@ namespace Elrevia.Vcl.Controls
                 FOnClick(this);
         }
 
+        /// <summary>How the control's content is aligned: left-justified unless a control says otherwise.</summary>
+        public virtual Elrevia.Vcl.Classes.TAlignment GetControlsAlignment()
+        {
+            return Elrevia.Vcl.Classes.TAlignment.taLeftJustify;
+        }
+
         public TAnchors Anchors { get { return FAnchors; } set { FAnchors = value; } }
 
         /// <summary>The control's size limits, made when first asked for.</summary>

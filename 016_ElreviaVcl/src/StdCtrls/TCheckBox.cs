@@ -72,9 +72,9 @@ namespace Elrevia.Vcl.StdCtrls
 		/// <summary>
 		/// Reads true only for cbChecked. Writing goes through State, so a real change fires Click.
 		/// </summary>
-		public new bool get_Checked() => base.Checked;
+		public new bool get_Checked() => base.get_Checked();
 		
-		public new void set_Checked(bool Value) => base.Checked = Value;
+		public new void set_Checked(bool Value) => base.set_Checked(Value);
 		
 		public new bool stored_Checked() => base.stored_Checked();
 		

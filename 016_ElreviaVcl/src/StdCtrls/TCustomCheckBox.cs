@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.StdCtrls
 					// Without a handle the state is only stored, and CreateWnd pushes it to the
 					// control later.
 					if (HandleAllocated())
-						Unit.a(Handle, 241U, (int) bst, 0);
+						Unit.SendMessage(Handle, 241U, (int) bst, 0);
 					if (!ClicksDisabled)
 					{
 						Click();
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.StdCtrls
 			}
 		}
 		
-		protected internal override void Click()
+		public override void Click()
 		{
 			Changed();
 			base.Click();
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.StdCtrls
 			CreateSubClass(ref Params, "BUTTON");
 			// Style bits come from a table indexed by right-to-left use and alignment, so either
 			// one only takes effect when the window is created.
-			Params.Style = Params.Style | 5U | Unit.dei[(UseRightToLeftAlignment() ? 1 : 0), (int) bsr];
+			Params.Style = Params.Style | 5U | Unit.AlignmentStyles[(UseRightToLeftAlignment() ? 1 : 0), (int) bsr];
 			{
 				ref Elrevia.Vcl.Windows.TWndClassInfo WindowClass = ref Params.WindowClass;
 				{
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl.StdCtrls
 			base.CreateWnd();
 			// A freshly created or recreated control starts without the stored state, so the state
 			// is sent again each time the window is made.
-			Unit.a(Handle, 241U, (int) bst, 0);
+			Unit.SendMessage(Handle, 241U, (int) bst, 0);
 		}
 		
 		/// <summary>
