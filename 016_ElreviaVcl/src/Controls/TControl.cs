@@ -113,6 +113,7 @@ namespace Elrevia.Vcl.Controls
             {
                 FVisible = Value;
                 VisibleChanging();
+                Perform(45067, Value ? 1 : 0, 0);
                 RequestAlign();
             }
         }
@@ -125,7 +126,7 @@ namespace Elrevia.Vcl.Controls
         public bool Enabled
         {
             get { return FEnabled; }
-            set { FEnabled = value; }
+            set { if (FEnabled != value) { FEnabled = value; Perform(45068, 0, 0); } }
         }
 
         public string Caption

@@ -19,6 +19,7 @@ namespace Elrevia.Vcl.NetControl
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class h : Elrevia.Vcl.NetControlContainer.TNetControlContainer.g
 		{
+			public static TNetControl.h ab;
 			// Constructor
 			public h()
 			{

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.NetControlContainer
 	/// visibility and text are kept in step both ways. Each direction is guarded by an FUpdating
 	/// flag, so a change made on one side does not echo back from the other.
 	/// </summary>
-	public class TNetControlContainer : TWinControl
+	public partial class TNetControlContainer : TWinControl
 	{
 		/// <summary>
 		/// The hosted control. Null when nothing is hosted; every member that touches it checks for
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.NetControlContainer
 			int start;
 			int num3;
 			TWndProcHook hook = new TWndProcHook();
-			hook.OnMessage = new TMessageEvent(this.MessageHandler);
+			hook.set_OnMessage(new TMessageEvent(this.MessageHandler));
 			// Reading Handle here forces the window to be created if it does not exist yet.
 			hook.Hook(((uint) (Int64) AControl.Handle));
 			int length = (this.FHooks != null) ? this.FHooks.Length : 0;
@@ -232,7 +232,7 @@ namespace Elrevia.Vcl.NetControlContainer
 		/// Pushes this control's new size to the hosted control, always at the origin, unless the
 		/// size change came from the hosted control itself.
 		/// </summary>
-		protected internal override void Resize()
+		protected override void Resize()
 		{
 			base.Resize();
 			if ((object) this.FControl != null && FUpdatingBounds == false)
@@ -254,7 +254,7 @@ namespace Elrevia.Vcl.NetControlContainer
 		/// Equal M and D mean no scaling, so the call is skipped. Example: M = 120 and D = 96 scale
 		/// by 1.25.
 		/// </summary>
-		protected internal override void ChangeScale(int M, int D)
+		protected override void ChangeScale(int M, int D)
 		{
 			double num;
 			float f;
@@ -278,7 +278,7 @@ namespace Elrevia.Vcl.NetControlContainer
 		/// A recreated window needs the hosted control reparented again, because its old parent
 		/// window is gone.
 		/// </summary>
-		protected internal override void CreateWnd()
+		protected override void CreateWnd()
 		{
 			base.CreateWnd();
 			if ((object) this.FControl != null) this.AttachControl();
@@ -405,12 +405,12 @@ namespace Elrevia.Vcl.NetControlContainer
 		/// Clearing Control first unhooks all events and hooks while this control is still alive.
 		/// The Disposed_ check makes a second call do nothing.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
 				Control = null;
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -826,25 +826,25 @@ namespace Elrevia.Vcl.NetControlContainer
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDock()
 		{
-			return base.OnEndDock;
+			return base.get_OnEndDock();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnEndDock(TEndDragEvent Value)
 		{
-			base.OnEndDock = Value;
+			base.set_OnEndDock(Value);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDrag()
 		{
-			return base.OnEndDrag;
+			return base.get_OnEndDrag();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnEndDrag(TEndDragEvent Value)
 		{
-			base.OnEndDrag = Value;
+			base.set_OnEndDrag(Value);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -934,25 +934,25 @@ namespace Elrevia.Vcl.NetControlContainer
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TStartDockEvent get_OnStartDock()
 		{
-			return base.OnStartDock;
+			return base.get_OnStartDock();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnStartDock(TStartDockEvent Value)
 		{
-			base.OnStartDock = Value;
+			base.set_OnStartDock(Value);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TStartDragEvent get_OnStartDrag()
 		{
-			return base.OnStartDrag;
+			return base.get_OnStartDrag();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnStartDrag(TStartDragEvent Value)
 		{
-			base.OnStartDrag = Value;
+			base.set_OnStartDrag(Value);
 		}
 		
 		[Browsable(true)]
@@ -1062,12 +1062,11 @@ namespace Elrevia.Vcl.NetControl
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.Graphics;
 	using Elrevia.Vcl.Menus;
-	using Elrevia.Vcl.NetActivator;
 	using Elrevia.Vcl.NetControlContainer;
 	using Elrevia.Vcl.Windows;
 	using System.ComponentModel;
 
-	public class TNetControl : TNetControlContainer
+	public partial class TNetControl : TNetControlContainer
 	{
 		internal TNetControlActivator FActivator;
 		
@@ -1086,7 +1085,7 @@ namespace Elrevia.Vcl.NetControl
 		protected internal override void Init()
 		{
 			FActivator = new TNetControlActivator(this);
-			FActivator.OnActivate = new TNotifyEvent(this.DoAfterLoaded);
+			FActivator.set_OnActivate(new TNotifyEvent(this.DoAfterLoaded));
 		}
 		
 		public TNetControl(System.ComponentModel.Component AOwner) 

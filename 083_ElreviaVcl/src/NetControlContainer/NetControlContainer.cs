@@ -18,6 +18,7 @@ namespace Elrevia.Vcl.NetControlContainer
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class f : Elrevia.Delphi.ClassReference
 		{
+			public static TWndProcHook.f z;
 			// Constructor
 			public f()
 			{
@@ -51,15 +52,16 @@ namespace Elrevia.Vcl.NetControlContainer
 
 		// Class
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public partial class g : Elrevia.Vcl.Controls.TWinControl.__n5ba6374a88a2a02f3be7817a
+		public partial class g : Elrevia.Vcl.Controls.TWinControl.ga
 		{
+			public static TNetControlContainer.g aa;
 			// Constructor
 			public g()
 			{
 				FInstanceTypeHandle = typeof(TNetControlContainer).TypeHandle;
 				// The parent link points at the base control descriptor, which makes
 				// class-inheritance queries walk up to TWinControl.
-				FClassParent = Elrevia.Vcl.Controls.TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c;
+				FClassParent = Elrevia.Vcl.Controls.TWinControl.ga.cla;
 			}
 
 			static g()
@@ -77,7 +79,7 @@ namespace Elrevia.Vcl.NetControlContainer
 				return new TNetControlContainer(AOwner);
 			}
 
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, Elrevia.Vcl.Controls.TWinControl AParent)
+			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, Elrevia.Vcl.Controls.TWinControl AParent)
 			{
 				return new TNetControlContainer(AOwner, AParent);
 			}
@@ -85,7 +87,7 @@ namespace Elrevia.Vcl.NetControlContainer
 			/// <summary>
 			/// One argument acts as both owner and parent.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(Elrevia.Vcl.Controls.TWinControl AOwnerAndParent)
+			public virtual object __n44d8890f883820620ec58307(Elrevia.Vcl.Controls.TWinControl AOwnerAndParent)
 			{
 				return new TNetControlContainer(AOwnerAndParent);
 			}
