@@ -50,7 +50,7 @@ namespace IdeHost
             new object[] { "actions", "name:list|app|self|off ...: execute and update actions of one action list; who takes each (016)", (Job)Jobs016.Actions },
             new object[] { "form", "name:align:size ...: a form with aligned panels, laid out; then the application's main form, which stops at its Win32 window (016)", (Job)Jobs016.Form },
             new object[] { "shortcut", "text ...: read each text as a menu short-cut and write it back (016)", (Job)Jobs016Menus.ShortCut },
-            new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does (083)", (Job)Jobs083.NetControl },
+            new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
         };
 
