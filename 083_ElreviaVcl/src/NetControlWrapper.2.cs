@@ -21,52 +21,52 @@ namespace Elrevia.Vcl
         }
 
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static String ClassName(TNetControlData.Meta Self)
+        public static String ClassName(TNetControlData.MetaTNetControlData Self)
         {
-            return TObjectHelper.ClassName(((TClass)(Self)));
+            return TObjectHelper.ClassName(Self);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static Boolean ClassNameIs(TNetControlData.Meta Self, [In] String Name)
+        public static Boolean ClassNameIs(TNetControlData.MetaTNetControlData Self, [In] String Name)
         {
-            return TObjectHelper.ClassNameIs(((TClass)(Self)), Name);
+            return TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [Elrevia.Delphi.TMethod(4)]
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(TNetControlData.Meta Self)
+        public static ClassReference ClassParent(TNetControlData.MetaTNetControlData Self)
         {
-            return TObjectHelper.ClassParent(((TClass)(Self)));
+            return TObjectHelper.ClassParent(Self);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static System.Type ClassInfo(TNetControlData.Meta Self)
+        public static System.Type ClassInfo(TNetControlData.MetaTNetControlData Self)
         {
-            return TObjectHelper.ClassInfo(((TClass)(Self)));
+            return TObjectHelper.ClassInfo(Self);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static Boolean InheritsFrom(TNetControlData.Meta Self, TClass AClass)
+        public static Boolean InheritsFrom(TNetControlData.MetaTNetControlData Self, ClassReference AClass)
         {
-            return TObjectHelper.InheritsFrom(((TClass)(Self)), AClass);
+            return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static System.Reflection.MemberInfo MethodAddress(TNetControlData.Meta Self, [In] String AName)
+        public static System.Reflection.MemberInfo MethodAddress(TNetControlData.MetaTNetControlData Self, [In] String AName)
         {
-            return TObjectHelper.MethodAddress(((TClass)(Self)), AName);
+            return TObjectHelper.MethodAddress(Self, AName);
         }
 
         [Elrevia.Delphi.TMethod(4)]
-        public static String MethodName(TNetControlData.Meta Self, System.Reflection.MemberInfo ACode)
+        public static String MethodName(TNetControlData.MetaTNetControlData Self, System.Reflection.MemberInfo ACode)
         {
-            return TObjectHelper.MethodName(((TClass)(Self)), ACode);
+            return TObjectHelper.MethodName(Self, ACode);
         }
 
         public Object FieldAddress([In] String AName)
@@ -87,7 +87,7 @@ namespace Elrevia.Vcl
     /// window exists.
     /// </summary>
     [TUnitName("Elrevia.Vcl.NetControlWrapper")]
-    public abstract class TNetControlWrapper : Elrevia.Vcl.TNetControl
+    public abstract partial class TNetControlWrapper : Elrevia.Vcl.NetControl.TNetControl
     {
         /// <summary>
         /// Implementations set FControlData's AssemblyName and ControlName, which ActivateControl
@@ -107,22 +107,22 @@ namespace Elrevia.Vcl
             : base(AOwner)
         {
         }
-        public TNetControlWrapper(System.ComponentModel.Component AOwner, Elrevia.Vcl.TWinControl AParent)
+        public TNetControlWrapper(System.ComponentModel.Component AOwner, Elrevia.Vcl.Controls.TWinControl AParent)
             : base(AOwner, AParent)
         {
         }
-        public TNetControlWrapper(Elrevia.Vcl.TWinControl AOwnerAndParent)
+        public TNetControlWrapper(Elrevia.Vcl.Controls.TWinControl AOwnerAndParent)
             : base(AOwnerAndParent)
         {
         }
-        protected internal override void CreateHandle()
+        protected override void CreateHandle()
         {
             base.CreateHandle();
             // Activation is posted rather than run here so it happens after handle creation
             // finishes; the message is handled in WndProc once the queue reaches it.
             Elrevia.Vcl.Units.Windows.PostMessage(this.Handle, ((uint)(this.WM_ACTIVATE_CONTROL)), 0, 0);
         }
-        protected internal override void WndProc(ref Elrevia.Vcl.TMessage Message)
+        protected override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message)
         {
             // Only the registered activation message is consumed here; every other message goes to
             // the base handler, so this one never reaches it.

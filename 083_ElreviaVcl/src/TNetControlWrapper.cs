@@ -3,6 +3,8 @@ using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.NetControl;
 
 namespace Elrevia.Vcl
 {
@@ -11,14 +13,15 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class MetaTNetControlWrapper : TNetControl.MetaTNetControl
+        public class MetaTNetControlWrapper : TNetControl.h
         {
+            public static MetaTNetControlWrapper n;
             public MetaTNetControlWrapper()
             {
                 this.FInstanceTypeHandle = typeof(TNetControlWrapper).TypeHandle;
                 // The parent link points at the TNetControl metaclass, in step with the class
                 // inheritance.
-                this.FClassParent = TNetControl.MetaTNetControl.o;
+                this.FClassParent = TNetControl.h.ab;
             }
 
             static MetaTNetControlWrapper()
@@ -33,19 +36,19 @@ namespace Elrevia.Vcl
             /// </summary>
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
             {
-                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner });
+                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner });
                 return tNetControlWrapper;
             }
 
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner, TWinControl AParent)
             {
-                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner, AParent });
+                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwner, AParent });
                 return tNetControlWrapper;
             }
 
             public override object __n44d8890f883820620ec58307(TWinControl AOwnerAndParent)
             {
-                object tNetControlWrapper = Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwnerAndParent });
+                object tNetControlWrapper = System.Activator.CreateInstance(typeof(TNetControlWrapper), new object[] { AOwnerAndParent });
                 return tNetControlWrapper;
             }
         }

@@ -13,12 +13,13 @@ namespace Elrevia.Vcl
     /// instances.
     /// </summary>
     [TUnitNameAttribute("Elrevia.Vcl.NetControlWrapper")]
-    public class TNetControlData
+    public partial class TNetControlData
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
         public class MetaTNetControlData : ClassReference
         {
+            public static MetaTNetControlData m;
             public MetaTNetControlData()
             {
                 this.FInstanceTypeHandle = typeof(TNetControlData).TypeHandle;

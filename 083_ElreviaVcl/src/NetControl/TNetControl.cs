@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.NetControl
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.NetControlContainer;
-	using Elrevia.Vcl.NetControlWrapper;
 	using System;
 	using System.Windows.Forms;
 

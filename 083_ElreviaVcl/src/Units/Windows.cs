@@ -14,33 +14,33 @@ namespace Elrevia.Vcl.Units
         /// The signatures use 32-bit int and uint for handles and pointers.
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "CallWindowProc", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern int CallWindowProc(IntPtr lpPrevWndFunc, [Elrevia.Vcl.HWND]uint hWnd, uint Msg, int wParam, int lParam);
+        internal static extern int CallWindowProc(IntPtr lpPrevWndFunc, [Elrevia.Vcl.Windows.HWND]uint hWnd, uint Msg, int wParam, int lParam);
 
         [DllImport("user32.dll", EntryPoint = "GetWindowLong", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern int GetWindowLong([Elrevia.Vcl.HWND]uint hWnd, int nIndex);
+        internal static extern int GetWindowLong([Elrevia.Vcl.Windows.HWND]uint hWnd, int nIndex);
 
         [DllImport("user32.dll", EntryPoint = "PostMessage", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern LongBool PostMessage([Elrevia.Vcl.HWND]uint hWnd, uint Msg, int wParam, int lParam);
+        internal static extern LongBool PostMessage([Elrevia.Vcl.Windows.HWND]uint hWnd, uint Msg, int wParam, int lParam);
 
         [DllImport("user32.dll", EntryPoint = "RegisterWindowMessage", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
         internal static extern uint RegisterWindowMessage(string lpString);
 
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern int SendMessage([Elrevia.Vcl.HWND]uint hWnd, uint Msg, int wParam, int lParam);
+        internal static extern int SendMessage([Elrevia.Vcl.Windows.HWND]uint hWnd, uint Msg, int wParam, int lParam);
 
         [DllImport("user32.dll", EntryPoint = "SetParent", CharSet = CharSet.Ansi, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        [return: Elrevia.Vcl.HWND]
-        internal static extern uint SetParent([Elrevia.Vcl.HWND]uint hWndChild, [Elrevia.Vcl.HWND]uint hWndNewParent);
+        [return: Elrevia.Vcl.Windows.HWND]
+        internal static extern uint SetParent([Elrevia.Vcl.Windows.HWND]uint hWndChild, [Elrevia.Vcl.Windows.HWND]uint hWndNewParent);
 
         /// <summary>
         /// Two overloads share one entry point: the int one restores a saved pointer, and the
         /// delegate one installs a managed procedure through marshalling.
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern int SetWindowLong([Elrevia.Vcl.HWND]uint hWnd, int nIndex, int dwNewLong);
+        internal static extern int SetWindowLong([Elrevia.Vcl.Windows.HWND]uint hWnd, int nIndex, int dwNewLong);
 
         [DllImport("user32.dll", EntryPoint = "SetWindowLong", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
-        internal static extern IntPtr SetWindowLong([Elrevia.Vcl.HWND]uint hWnd, int nIndex, TFNWndProc dwNewLong);
+        internal static extern IntPtr SetWindowLong([Elrevia.Vcl.Windows.HWND]uint hWnd, int nIndex, Elrevia.Vcl.Windows.TFNWndProc dwNewLong);
 
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Units
         static Windows()
         {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
 
             Windows.Initialize();
         }
