@@ -1049,7 +1049,7 @@ namespace Elrevia.Vcl.NetControlContainer
 		/// </summary>
 		static TNetControlContainer()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.NetControlContainer.Unit).TypeHandle
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.NetControlContainer).TypeHandle
 				);
 		}
 	}
@@ -1115,7 +1115,7 @@ namespace Elrevia.Vcl.NetControl
 		/// </summary>
 		static TNetControl()
 		{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.NetControl.Unit).TypeHandle
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.NetControl).TypeHandle
 				);
 		}
 	}

@@ -2,6 +2,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using System.Runtime.CompilerServices;
+using Elrevia.Vcl.NetControl;
 
 namespace Elrevia.Vcl.Units
 {
@@ -24,8 +25,8 @@ namespace Elrevia.Vcl.Units
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(NetActivator).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(NetControlContainer).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 
             NetControl.Initialize();
         }

@@ -2,6 +2,7 @@ using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Delphi.Units;
 using System.Runtime.CompilerServices;
+using Elrevia.Vcl.NetControlContainer;
 
 namespace Elrevia.Vcl.Units
 {
@@ -29,13 +30,13 @@ namespace Elrevia.Vcl.Units
         {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Messages).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Menus).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Forms).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 
             NetControlContainer.Initialize();
         }

@@ -23,8 +23,8 @@ namespace Elrevia.Vcl.Units
             // Runs the static setup of each unit this one depends on before Initialize.
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.NetControl.Unit).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.NetControlContainer.Unit).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(NetControl).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(NetControlContainer).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(NetActivator).TypeHandle);
