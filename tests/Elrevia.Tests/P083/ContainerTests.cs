@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.NetControl;
 using Elrevia.Vcl.NetControlContainer;
 using Xunit;
@@ -19,6 +21,13 @@ namespace Elrevia.Tests.P083
             public Container() : base((System.ComponentModel.Component)null) { }
             public void ControlMoved() { WFCResize(null, EventArgs.Empty); }
             public void Scale(int M, int D) { ChangeScale(M, D); }
+            public bool Hooked(uint Msg)
+            {
+                TMessage Message = new TMessage(Msg, 0, 0);
+                bool Handled = false;
+                MessageHandler(ref Message, ref Handled);
+                return Handled;
+            }
         }
 
         [Fact]
@@ -75,6 +84,17 @@ namespace Elrevia.Tests.P083
             Assert.Equal(new Size(160, 40), Button.Size);
             Assert.Equal(80, Net.Width);
             Assert.Throws<OverflowException>(() => Net.Scale(1, 0));
+        }
+
+        [Fact]
+        public void AtDesignTimeTheHostedControlsMouseAndKeyMessagesAreMarkedHandled()
+        {
+            Container Net = new Container();
+            Assert.False(Net.Hooked(513)); // WM_LBUTTONDOWN
+            TComponentHelper.SetDesigning(Net, true, true);
+            Assert.True(Net.Hooked(513));
+            Assert.True(Net.Hooked(256)); // WM_KEYDOWN
+            Assert.False(Net.Hooked(7)); // WM_SETFOCUS
         }
     }
 }
