@@ -1,11 +1,23 @@
 using System;
+using Elrevia.Delphi;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Controls
 {
+    // The Controls unit's event types that a control publishes and no file declares (083's
+    // TNetControlContainer re-publishes them).
+    public delegate bool TAlignInsertBeforeEvent(TWinControl Sender, TControl C1, TControl C2);
+    public delegate void TAlignPositionEvent(TWinControl Sender, TControl Control, ref int NewLeft, ref int NewTop,
+        ref int NewWidth, ref int NewHeight, ref TRect AlignRect, TAlignInfo AlignInfo);
+    public delegate void TDockDropEvent(object Sender, TDragDockObject Source, int X, int Y);
+    public delegate void TDockOverEvent(object Sender, TDragDockObject Source, int X, int Y, TDragState State, ref bool Accept);
+    public delegate void TGetSiteInfoEvent(object Sender, TControl DockClient, ref TRect InfluenceRect, TPoint MousePos, ref bool CanDock);
+    public delegate void TUnDockEvent(object Sender, TControl Client, TWinControl NewTarget, ref bool Allow);
     /// <summary>
     /// The members of TControl that the controls re-publish (TButton ...): its events, with their
     /// get_/set_ accessors, its action and the properties a form file stores. Only the members
@@ -13,6 +25,44 @@ namespace Elrevia.Vcl.Controls
     /// </summary>
     public partial class TControl
     {
+        /// <summary>Sends a message to the control itself and answers its result.</summary>
+        public int Perform(uint Msg, int WParam, int LParam)
+        {
+            TMessage Message = new TMessage(Msg, WParam, LParam);
+            WndProc(ref Message);
+            return Message.Result;
+        }
+
+        /// <summary>A message to the control goes to its message method (MessageMethod), else DefaultHandler.</summary>
+        protected internal virtual void WndProc(ref TMessage Message)
+        {
+            object Msg = Message;
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Msg);
+            Message = (TMessage)Msg;
+        }
+
+        /// <summary>The control's size changed: tells OnResize.</summary>
+        protected internal virtual void Resize()
+        {
+            if (OnResize != null)
+                OnResize(this);
+        }
+
+        /// <summary>Scales position and size by M/D (M = 120, D = 96: by 1.25).</summary>
+        protected internal virtual void ChangeScale(int M, int D)
+        {
+            if (M != D)
+                SetBounds(FLeft * M / D, FTop * M / D, FWidth * M / D, FHeight * M / D);
+        }
+
+        public TNotifyEvent OnDblClick { get; set; }
+        public TNotifyEvent OnResize { get; set; }
+        public TCanResizeEvent OnCanResize { get; set; }
+        public TConstrainedResizeEvent OnConstrainedResize { get; set; }
+        public TMouseWheelEvent OnMouseWheel { get; set; }
+        public TMouseWheelUpDownEvent OnMouseWheelDown { get; set; }
+        public TMouseWheelUpDownEvent OnMouseWheelUp { get; set; }
+
         internal TNotifyEvent FOnClick;
         public event TNotifyEvent OnClick { add { FOnClick += value; } remove { FOnClick -= value; } }
         public TNotifyEvent get_OnClick() { return FOnClick; }
@@ -232,12 +282,39 @@ namespace Elrevia.Vcl.Controls
                     ((TWinControl)get_Controls(I)).FocusChanged(NewFocusControl);
         }
 
-        /// <summary>A message to the control goes to its message method (MessageMethod), else DefaultHandler.</summary>
-        protected internal virtual void WndProc(ref Elrevia.Vcl.Messages.TMessage Message)
+        /// <summary>CM_ENABLEDCHANGED: the window takes the new state.</summary>
+        [MessageMethod(45068)]
+        public virtual void CMEnabledChanged(ref TMessage Message)
         {
-            object Msg = Message;
-            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Msg);
-            Message = (Elrevia.Vcl.Messages.TMessage)Msg;
+            if (HandleAllocated())
+                Elrevia.Vcl.Windows.Unit.EnableWindow(FHandle, FEnabled ? unchecked((LongBool)(-1)) : (LongBool)0);
         }
+
+        /// <summary>CM_VISIBLECHANGED: the window was already shown or hidden by VisibleChanging.</summary>
+        [MessageMethod(45067)]
+        public virtual void CMVisibleChanged(ref TMessage Message)
+        {
+        }
+
+        /// <summary>WM_PAINT: the window's default procedure paints it.</summary>
+        [MessageMethod(0xF)]
+        public virtual void WMPaint(ref TWMPaint Message)
+        {
+            Message.Result = Elrevia.Vcl.Windows.Unit.DefWindowProc(FHandle, 0xF, (int)Message.DC, 0);
+        }
+
+        public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
+        public TBevelCut BevelInner { get; set; } = TBevelCut.bvRaised;
+        public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;
+        public TBevelKind BevelKind { get; set; }
+        public TBevelWidth BevelWidth { get; set; } = (TBevelWidth)1;
+        public TBorderWidth BorderWidth { get; set; }
+
+        public TAlignInsertBeforeEvent OnAlignInsertBefore { get; set; }
+        public TAlignPositionEvent OnAlignPosition { get; set; }
+        public TDockDropEvent OnDockDrop { get; set; }
+        public TDockOverEvent OnDockOver { get; set; }
+        public TGetSiteInfoEvent OnGetSiteInfo { get; set; }
+        public TUnDockEvent OnUnDock { get; set; }
     }
 }

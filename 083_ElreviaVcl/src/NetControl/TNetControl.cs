@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.NetControl
 	using Elrevia.Vcl;
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.NetControlContainer;
-	using Elrevia.Vcl.NetControlWrapper;
 	using System;
 	using System.Windows.Forms;
 
@@ -19,6 +18,7 @@ namespace Elrevia.Vcl.NetControl
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class h : Elrevia.Vcl.NetControlContainer.TNetControlContainer.g
 		{
+			public static TNetControl.h ab;
 			// Constructor
 			public h()
 			{
