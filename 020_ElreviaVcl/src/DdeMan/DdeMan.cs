@@ -4,7 +4,6 @@ using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.SysInit;
 using WinTypes = System.Int32;
 using WinBool = System.Boolean;
 using WinDouble = System.Double;
@@ -17,7 +16,7 @@ using PointerInt = System.Int32;
 
 namespace Elrevia.Vcl.DdeMan
 {
-	public class TDdeResources : IDisposable
+	public partial class TDdeResources : IDisposable
 	{
 		internal int FDdeInstId;
 		internal int FServiceHsz;
@@ -126,13 +125,13 @@ namespace Elrevia.Vcl.DdeMan
 			this.FItems = new TList();
 		}
 	}
-	internal class TCliItemInfo
+	internal partial class TCliItemInfo
 	{
 		public int FConv;
 		public uint FFormat;
 		public int FName;
 	}
-	internal class EDdeError : System.Exception
+	internal partial class EDdeError : System.Exception
 	{
 		public EDdeError() : base()
 		{

@@ -11,6 +11,7 @@ internal partial class EDdeError : System.Exception
 /// <summary>
 /// Metaclass for EDdeError. The three Create overloads match the usual exception constructors.
 /// </summary>
+private static MetaEDdeError MetaInstance;
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 protected internal class MetaEDdeError : Elrevia.Delphi.ClassReference

@@ -1,7 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Windows;
-using Elrevia.Vcl.ClipBrd;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Messages;
@@ -15,6 +13,7 @@ internal partial class TCliItemInfo
 /// <summary>
 /// Metaclass for TCliItemInfo. Create makes a new instance with no arguments.
 /// </summary>
+private static MetaTCliItemInfo MetaInstance;
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 protected internal class MetaTCliItemInfo : Elrevia.Delphi.ClassReference

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Windows;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Classes;
@@ -15,6 +14,7 @@ public partial class TDdeResources : System.IDisposable
 /// Metaclass for TDdeResources. Create builds a new instance through the class reference without
 /// arguments.
 /// </summary>
+private static MetaTDdeResources MetaInstance;
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 public class MetaTDdeResources : Elrevia.Delphi.ClassReference

@@ -6,6 +6,7 @@ namespace Elrevia.Vcl.MPlayer
 public partial class EMCIDeviceError : System.Exception
 {
 #region Exception Members
+private static MetaEMCIDeviceError MetaInstance;
 
 /// <summary>
 /// Metaclass for EMCIDeviceError. It has Create overloads for no arguments, a message, and a

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.SysInit;
 using WinTypes = System.Int32;
 using WinBool = System.Boolean;
 using WinDouble = System.Double;
@@ -44,7 +43,7 @@ namespace Elrevia.Vcl.MPlayer
 			Bitmaps = (Elrevia.Vcl.Graphics.TBitmap[])Bitmaps.Clone();
 		}
 	}
-	public class EMCIDeviceError : System.Exception
+	public partial class EMCIDeviceError : System.Exception
 	{
 		public EMCIDeviceError() : base()
 		{
