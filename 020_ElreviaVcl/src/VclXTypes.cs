@@ -278,43 +278,12 @@ public enum TSelectDirOpts : byte {
   sdPrompt = 4,
 }
 
-/// <summary>
-/// How the directory names are cased: lower case, upper case, or left as they are.
-/// </summary>
-[TUnitName("Elrevia.Vcl.DirOutln")]
+[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.FileCtrl")]
 public enum TTextCase : byte {
-	tcLowerCase,
-	tcUpperCase,
-	tcAsIs
+  tcLowerCase = 0,
+  tcUpperCase = 1,
 }
 
 internal delegate int TWNetConnectDialog([THandle]System.IntPtr WndParent, int IType);
 
-}
-
-namespace Elrevia.Vcl
-{
-    [TUnitName("Elrevia.Vcl.FileCtrl")]
-    public enum TDriveType : byte
-    {
-        dtUnknown = 0,
-        dtNoDrive = 1,
-        dtFloppy = 2,
-        dtFixed = 3,
-        dtNetwork = 4,
-        dtCDROM = 5,
-        dtRAM = 6,
-    }
-
-    [TUnitName("Elrevia.Vcl.FileCtrl")]
-    public enum TFileAttr : byte
-    {
-        ftReadOnly = 0,
-        ftHidden = 1,
-        ftSystem = 2,
-        ftVolumeID = 3,
-        ftDirectory = 4,
-        ftArchive = 5,
-        ftNormal = 6,
-    }
 }

@@ -62,4 +62,13 @@ namespace Elrevia.Vcl {
 	[TUnitName("Elrevia.Vcl.DirOutln")]
 	public delegate string TCaseFunction(string AString);
 
+	/// <summary>
+	/// How the directory names are cased: lower case, upper case, or left as they are.
+	/// </summary>
+	[TUnitName("Elrevia.Vcl.DirOutln")]
+	public enum TTextCase : byte {
+		tcLowerCase,
+		tcUpperCase,
+		tcAsIs
+	}
 }

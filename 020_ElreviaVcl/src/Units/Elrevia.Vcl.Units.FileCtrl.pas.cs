@@ -476,3 +476,30 @@ namespace Elrevia.Vcl.Units
         }
     }
 }
+
+namespace Elrevia.Vcl
+{
+    [TUnitName("Elrevia.Vcl.FileCtrl")]
+    public enum TDriveType : byte
+    {
+        dtUnknown = 0,
+        dtNoDrive = 1,
+        dtFloppy = 2,
+        dtFixed = 3,
+        dtNetwork = 4,
+        dtCDROM = 5,
+        dtRAM = 6,
+    }
+
+    [TUnitName("Elrevia.Vcl.FileCtrl")]
+    public enum TFileAttr : byte
+    {
+        ftReadOnly = 0,
+        ftHidden = 1,
+        ftSystem = 2,
+        ftVolumeID = 3,
+        ftDirectory = 4,
+        ftArchive = 5,
+        ftNormal = 6,
+    }
+}
