@@ -12,7 +12,7 @@ namespace Elrevia.Vcl
     using Elrevia.Delphi.Units;
 
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.FileCtrl"), SecurityPermission(SecurityAction.Demand, Unrestricted = true)]
-    public class TDirectoryListBox : TCustomListBox
+    public partial class TDirectoryListBox : TCustomListBox
     {
         protected internal string FDirectory;
         internal bool FCaseSensitive;

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
 {
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.FileCtrl")]
     [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, Unrestricted = true)]
-    public class TDriveComboBox : TCustomComboBox
+    public partial class TDriveComboBox : TCustomComboBox
     {
         internal TDirectoryListBox FDirList;
         internal System.Char FDrive;

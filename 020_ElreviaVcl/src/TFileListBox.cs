@@ -11,7 +11,7 @@ namespace Elrevia.Vcl
 {
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.FileCtrl")]
 	[System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, Unrestricted=true)]
-	public class TFileListBox : TCustomListBox
+	public partial class TFileListBox : TCustomListBox
 	{
 		protected internal string FDirectory;
 		protected internal string FMask;

@@ -18,7 +18,7 @@ using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.FileCtrl
 {
-public class TDriveComboBox : TCustomComboBox
+public partial class TDriveComboBox : TCustomComboBox
 {
 	internal TDirectoryListBox FDirList;
 	internal char FDrive;

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.FileCtrl
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.Menus;
 
-	public class TFileListBox : TCustomListBox
+	public partial class TFileListBox : TCustomListBox
 	{
 		private const uint LB_FINDSTRINGEXACT = 0x01A2;
 
