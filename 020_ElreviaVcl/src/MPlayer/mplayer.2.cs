@@ -36,10 +36,6 @@ namespace Elrevia.Vcl.MPlayer
     tfTMSF
   }
 
-  public enum TMPDevCaps : byte {
-    mpCanStep, mpCanEject, mpCanPlay, mpCanRecord, mpUsesWindow
-  }
-
   public enum TMPGlyph : byte {
 
     /// <summary>
