@@ -515,7 +515,7 @@ namespace Elrevia.Vcl
 	}
 
 	[TUnitNameAttribute("Elrevia.Vcl.ActnMenus")]
-	public class TCustomMenuExpandBtn : TCustomUtilityButton
+	public partial class TCustomMenuExpandBtn : TCustomUtilityButton
 	{
 		internal TCustomActionMenuBar GetMenu()
 		{

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
     /// and glyph layout set here are passed on to the bar and its controls.
     /// </summary>
     [TUnitName("Elrevia.Vcl.ActnMan")]
-    public class TActionBarItem : TActionClient
+    public partial class TActionBarItem : TActionClient
     {
         internal bool FAutoSize;
         internal TButtonLayout FGlyphLayout;
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl
     /// accessor only forwards to the base class.
     /// </summary>
     [TUnitName("Elrevia.Vcl.ActnMan")]
-    public class TActionManager : TCustomActionManager
+    public partial class TActionManager : TCustomActionManager
     {
         [TFileName, System.ComponentModel.Browsable(true)]
         public string FileName
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl
     /// manager also offers.
     /// </summary>
     [TUnitName("Elrevia.Vcl.ActnMan")]
-    public class TActionListItem : TCollectionItem
+    public partial class TActionListItem : TCollectionItem
     {
         internal TCustomActionList FActionList;
         internal string FCaption;
@@ -709,7 +709,7 @@ namespace Elrevia.Vcl
     /// Base for visual styles an action bar can take; each style is known by the name it returns.
     /// </summary>
     [TUnitName("Elrevia.Vcl.ActnMan")]
-    public abstract class TActionBarStyle
+    public abstract partial class TActionBarStyle
     {
         static TActionBarStyle()
         {
@@ -766,7 +766,7 @@ namespace Elrevia.Vcl
     /// while the item still matches the action for that property.
     /// </summary>
     [TUnitName("Elrevia.Vcl.ActnMan")]
-    public class TActionClientLink : TActionLink
+    public partial class TActionClientLink : TActionLink
     {
         protected internal TActionClientItem FClient;
 

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
 	/// Action-bar popup menu built from a TMenuItem tree; submenus are filled only when they open.
 	/// </summary>
 	[TUnitNameAttribute("Elrevia.Vcl.ActnPopup")]
-	public class TCustomActionPopupMenuEx : TXPStylePopupMenu
+	public partial class TCustomActionPopupMenuEx : TXPStylePopupMenu
 	{
 		internal TPopupActionBar FPopupActionBar;
 
@@ -270,7 +270,7 @@ namespace Elrevia.Vcl
 	/// Action that stands in for a menu item with no action of its own; Execute calls the item's
 	/// OnClick and always returns true.
 	/// </summary>
-	internal class TMenuItemAction : TCustomAction
+	internal partial class TMenuItemAction : TCustomAction
 	{
 		internal TMenuItem FMenuItem;
 

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl
   /// Drag object for items dragged out of the customisation form. After any drag it throws away the
   /// form's scratch bar.
   /// </summary>
-  internal class TCustomizeDragObject : TActionItemDragObject
+  internal partial class TCustomizeDragObject : TActionItemDragObject
   {
     internal TCustomizeFrm FCustomizeFrm;
 
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl
 
 
   [Elrevia.Delphi.TUnitName("Elrevia.Vcl.StdStyleActnCtrls")]
-  public class TStandardStyleActionBars : TActionBarStyleEx
+  public partial class TStandardStyleActionBars : TActionBarStyleEx
   {
     public override TCustomActionBarColorMap.MetaClass GetColorMapClass(TCustomActionBar ActionBar)
     {

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl {
   /// Elrevia.Vcl.ActnColorMaps
   /// </summary>
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ActnColorMaps")]
-  public class TXPColorMap : TCustomActionBarColorMap
+  public partial class TXPColorMap : TCustomActionBarColorMap
   {
     public TXPColorMap(Component AOwner) : base(AOwner)
     {
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl {
   /// Elrevia.Vcl.ActnColorMaps
   /// </summary>
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ActnColorMaps")]
-  public class TTwilightColorMap : TCustomActionBarColorMap
+  public partial class TTwilightColorMap : TCustomActionBarColorMap
   {
     public TTwilightColorMap(Component AOwner) : base(AOwner)
     {

@@ -516,7 +516,7 @@ namespace Elrevia.Vcl {
     }
     
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.StdActnMenus")]
-    public class TStandardAddRemoveItem : TCustomAddRemoveItem {
+    public partial class TStandardAddRemoveItem : TCustomAddRemoveItem {
         private const int csDesigningFlag = 16;
         
         protected internal override void DrawBackground(ref TRect PaintRect) {
@@ -627,7 +627,7 @@ namespace Elrevia.Vcl {
     }
     
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.StdActnMenus")]
-    public class TStandardCustomizePopup : TCustomizeActionToolBar {
+    public partial class TStandardCustomizePopup : TCustomizeActionToolBar {
         protected internal override bool CanAutoSize(ref int NewWidth, ref int NewHeight) {
             bool Result = base.CanAutoSize(ref NewWidth, ref NewHeight);
             return Result;
@@ -678,7 +678,7 @@ namespace Elrevia.Vcl {
     }
     
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.StdActnMenus")]
-    public class TStandardButtonControl : TCustomButtonControl {
+    public partial class TStandardButtonControl : TCustomButtonControl {
         private const int csDesigningFlag = 16;
         
         protected internal override void DrawText(ref TRect ARect, ref uint Flags, string Text) {

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl {
     /// accepts only action controls and speed buttons.
     /// </summary>
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ActnCtrls")]
-    public class TCustomActionDockBar : TCustomActionBar {
+    public partial class TCustomActionDockBar : TCustomActionBar {
         
         internal TDragDockObject FDragObject;
         

@@ -8,7 +8,7 @@ using Elrevia.Vcl.Types;
 namespace Elrevia.Vcl
 {
 	[TUnitName("Elrevia.Vcl.ActnMenus")]
-	public class TCustomActionMainMenuBar : TCustomActionMenuBar
+	public partial class TCustomActionMainMenuBar : TCustomActionMenuBar
 	{
 		private const int CM_APPKEYDOWN = 45056;
 		private const int CM_APPSYSCOMMAND = 45057;

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl
 	/// Delphi class TCustomizeFrm
 	/// </summary>
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.CustomizeDlg")]
-	public class TCustomizeFrm : TForm
+	public partial class TCustomizeFrm : TForm
 	{
 		private const uint DT_RIGHT = 0x2;
 		private const uint DT_VCENTER = 0x4;

@@ -7,7 +7,7 @@ using Elrevia.Vcl.Units;
 using Elrevia.Delphi.Units;
 using Graphics;
 
-public class TStandardDropDownButton : TCustomDropDownButton
+public partial class TStandardDropDownButton : TCustomDropDownButton
 {
     protected internal override void DrawFrame (TRect ARect, Boolean Down)
     {

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
 	/// to fill the bill.  The new controls are responsible for implementing XP-Style rendering.
 	/// </summary>
 	[TUnitNameAttribute("Elrevia.Vcl.XPStyleActnCtrls")]
-	public class TXPStyleActionBars : TActionBarStyleEx
+	public partial class TXPStyleActionBars : TActionBarStyleEx
 	{
 		public override TCustomActionBarColorMap.s GetColorMapClass(TCustomActionBar ActionBar)
 		{

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl {
     /// Floating tool window returned by GetFloatingDockSiteClass for floating action dock bars.
     /// </summary>
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ActnMan")]
-    public class TXToolDockForm : TToolDockForm {
+    public partial class TXToolDockForm : TToolDockForm {
         static TXToolDockForm() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnMan).TypeHandle);
         }

@@ -6,7 +6,7 @@ namespace Elrevia.Vcl
 	using System.Runtime.CompilerServices;
 	#region Delphi Classes as C# Classes
 	[TUnitNameAttribute("Elrevia.Vcl.XPActnCtrls")]
-	public class TXPStyleAddRemoveItem : TCustomAddRemoveItem
+	public partial class TXPStyleAddRemoveItem : TCustomAddRemoveItem
 	{
 		protected internal override void DrawBackground(ref TRect PaintRect)
 		{
@@ -229,7 +229,7 @@ namespace Elrevia.Vcl
 	/// under the mouse.
 	/// </summary>
 	[TUnitNameAttribute("Elrevia.Vcl.XPActnCtrls")]
-	public class TXPStyleToolScrollBtn : TCustomToolScrollBtn
+	public partial class TXPStyleToolScrollBtn : TCustomToolScrollBtn
 	{
 		protected internal override void DrawBackground(ref TRect PaintRect)
 		{

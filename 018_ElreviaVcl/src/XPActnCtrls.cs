@@ -7,7 +7,7 @@ using Elrevia.Vcl.Units;
 using Elrevia.Delphi.Units;
 using Graphics;
 
-public class TXPStyleMenuItem : TCustomMenuItem
+public partial class TXPStyleMenuItem : TCustomMenuItem
 {
     protected internal override void DrawBackground (ref TRect PaintRect)
     {
@@ -279,7 +279,7 @@ public class TXPStyleMenuItem : TCustomMenuItem
     }
 }
 
-public class TXPStyleMenuButton : TCustomMenuButton
+public partial class TXPStyleMenuButton : TCustomMenuButton
 {
     protected internal override void DrawBackground (ref TRect PaintRect)
     {
@@ -353,7 +353,7 @@ public class TXPStyleMenuButton : TCustomMenuButton
     }
 }
 
-public class TXPStylePopupMenu : TCustomActionPopupMenu
+public partial class TXPStylePopupMenu : TCustomActionPopupMenu
 {
     internal TShadowWindow FBtnShadow;
 
@@ -510,7 +510,7 @@ public class TXPStylePopupMenu : TCustomActionPopupMenu
     }
 }
 
-public class TXPStyleExpandBtn : TCustomMenuExpandBtn
+public partial class TXPStyleExpandBtn : TCustomMenuExpandBtn
 {
     protected internal override void DrawBackground (ref TRect PaintRect)
     {
@@ -550,7 +550,7 @@ public class TXPStyleExpandBtn : TCustomMenuExpandBtn
     }
 }
 
-public class TXPStyleButton : TCustomButtonControl
+public partial class TXPStyleButton : TCustomButtonControl
 {
     protected internal override void DrawBackground (ref TRect PaintRect)
     {
@@ -649,7 +649,7 @@ public class TXPStyleButton : TCustomButtonControl
     }
 }
 
-public class TXPStyleDropDownBtn : TCustomDropDownButton
+public partial class TXPStyleDropDownBtn : TCustomDropDownButton
 {
     protected internal override void DrawFrame (TRect ARect, Boolean Down)
     {
@@ -741,7 +741,7 @@ public class TXPStyleDropDownBtn : TCustomDropDownButton
     }
 }
 
-public class TXPStyleCustomizePopup : TCustomizeActionToolBar
+public partial class TXPStyleCustomizePopup : TCustomizeActionToolBar
 {
     protected internal override void NCPaint ([THandle] IntPtr DC)
     {

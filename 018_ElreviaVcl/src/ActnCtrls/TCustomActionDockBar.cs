@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.ActnCtrls
 
   using Elrevia.Vcl.ToolWin;
 
-  public class TCustomActionDockBar : TCustomActionBar
+  public partial class TCustomActionDockBar : TCustomActionBar
   {
     internal TDragDockObject Fd;
 

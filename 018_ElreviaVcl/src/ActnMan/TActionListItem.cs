@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.ActnMan
 	/// <summary>
 	/// Collection item linking an action list into a manager, with an optional caption.
 	/// </summary>
-	public class TActionListItem : TCollectionItem
+	public partial class TActionListItem : TCollectionItem
 	{
 		internal TCustomActionList FActionList;
 		internal string FCaption;

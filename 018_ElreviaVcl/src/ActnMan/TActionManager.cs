@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.ActnMan
 	/// forwards to the base unchanged, so all behaviour lives there and this class only controls
 	/// what is visible and streamed.
 	/// </summary>
-	public class TActionManager : TCustomActionManager
+	public partial class TActionManager : TCustomActionManager
 	{
 		[Browsable(true)]
 		[TFileName]
