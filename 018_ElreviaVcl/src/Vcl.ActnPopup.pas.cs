@@ -21,10 +21,8 @@ using Elrevia.Vcl.ActnCtrls;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Themes;
 using Elrevia.Vcl.CustomizeDlg;
-using Elrevia.Vcl.CustomizeForm;
 using Elrevia.Vcl.ActnColorMaps;
 using Elrevia.Vcl.XPActnCtrls;
-using Elrevia.Vcl.XPAPI;
 using Elrevia.Vcl.XPStyleActnCtrls;
 namespace Elrevia.Vcl
 {

@@ -21,13 +21,9 @@ using Elrevia.Vcl.ActnCtrls;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Themes;
 using Elrevia.Vcl.CustomizeDlg;
-using Elrevia.Vcl.CustomizeForm;
 using Elrevia.Vcl.ActnColorMaps;
 using Elrevia.Vcl.XPActnCtrls;
-using Elrevia.Vcl.XPAPI;
 using Elrevia.Vcl.XPStyleActnCtrls;
-using Elrevia.Vcl.WideStrings;
-using Elrevia.Vcl.AxCtrls;
 using Elrevia.Vcl.ActiveX;
 namespace Elrevia.Vcl
 {

@@ -21,9 +21,7 @@ using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Themes;
 using Elrevia.Vcl.CustomizeDlg;
 using Elrevia.Vcl.ActnColorMaps;
-using Elrevia.Vcl.Designintf;
 using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.XPAPI;
 using Elrevia.Vcl.XPActnCtrls;
 namespace Elrevia.Vcl
 {

@@ -21,7 +21,6 @@ using Elrevia.Vcl.ActnCtrls;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Themes;
 using Elrevia.Vcl.CustomizeDlg;
-using Elrevia.Vcl.CustomizeForm;
 using Elrevia.Vcl.ActnColorMaps;
 namespace Elrevia.Vcl
 {

@@ -20,10 +20,8 @@ using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.ActnCtrls;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.CustomizeDlg;
-using Elrevia.Vcl.CustomizeForm;
 using Elrevia.Vcl.ActnColorMaps;
 using Elrevia.Vcl.XPActnCtrls;
-using Elrevia.Vcl.XPAPI;
 namespace Elrevia.Vcl
 {
 	[TUnitName("Elrevia.Vcl.XPStyleActnCtrls")]

@@ -3,7 +3,6 @@ namespace Elrevia.Vcl {
 	using System.IO;
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Variants;
 	using Elrevia.Vcl.Units;
 	using System.Drawing;
 	using System.Resources;

@@ -7,7 +7,6 @@ using System.Text;
 using System.Reflection;
 using System.Security.Permissions;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.Interop;
 using System.Globalization;
 using System.ComponentModel;
 namespace Elrevia.Vcl

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.SysInit;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Windows;

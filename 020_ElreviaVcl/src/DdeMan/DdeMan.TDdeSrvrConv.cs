@@ -13,7 +13,6 @@ namespace Elrevia.Vcl.DdeMan
 	using Elrevia.Vcl.DDEml;
 	using Elrevia.Vcl.Forms;
 	using Elrevia.Vcl.Messages;
-	using Elrevia.Vcl.UITypes;
 	using Elrevia.Vcl.Variants;
 
 	internal partial class TDdeSrvrConv : Component, IDisposable, TComponent, TPersistent

@@ -11,34 +11,26 @@ namespace Elrevia.Vcl.DdeMan {
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Clipbrd;
     using Elrevia.Vcl.CommCtrl;
-    using Elrevia.Vcl.Comctrls;
+    using Elrevia.Vcl.ComCtrls;
     using Elrevia.Vcl.Controls;
-    using Elrevia.Vcl.DBCommon;
     using Elrevia.Vcl.DDEml;
-    using Elrevia.Vcl.Db;
     using Elrevia.Vcl.Dialogs;
     using Elrevia.Vcl.ExtCtrls;
-    using Elrevia.Vcl.Filectrl;
+    using Elrevia.Vcl.FileCtrl;
     using Elrevia.Vcl.Forms;
-    using Elrevia.Vcl.GraphicEx;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.Grids;
-    using Elrevia.Vcl.HtmlHelpViewer;
-    using Elrevia.Vcl.IEConst;
     using Elrevia.Vcl.Imm;
     using Elrevia.Vcl.ImgList;
     using Elrevia.Vcl.Mask;
     using Elrevia.Vcl.Menus;
-    using Elrevia.Vcl.Mplayer;
+    using Elrevia.Vcl.MPlayer;
     using Elrevia.Vcl.ShlObj;
-    using Elrevia.Vcl.SHDocVw_EWB;
-    using Elrevia.Vcl.ShLwApi;
-    using Elrevia.Vcl.ShellApi;
+    using Elrevia.Vcl.ShellAPI;
     using Elrevia.Vcl.StdCtrls;
-    using Elrevia.Vcl.Tabnotbk;
+    using Elrevia.Vcl.TabNotBk;
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Variants;
-    using Elrevia.Vcl.WebConst;
 
     internal partial class TDdeSrvrItem : System.ComponentModel.Component {
 

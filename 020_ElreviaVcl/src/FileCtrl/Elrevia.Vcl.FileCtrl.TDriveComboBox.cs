@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Windows;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Controls;

@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.MPlayer
 		}
 		
 	}
-	public class TMediaDevice
+	public partial class TMediaDevice
 	{
 		internal ushort FDeviceId;
 	}
