@@ -40,7 +40,7 @@ namespace Elrevia.Studio.Together
 		}
 	}
 	
-	public class Register
+	public partial class Register
 	{			
 		public const string TEST_EXECUTABLE_SUFFIX = "Tests.exe";
 		

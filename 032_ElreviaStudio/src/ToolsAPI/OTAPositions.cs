@@ -34,6 +34,7 @@ namespace Elrevia.Studio.ToolsAPI
 
 	public interface IOTAEnvironmentOptions
 	{
+		object GetOptionValue(string ValueName);
 	}
 
 	public interface IOTAHelpTrait

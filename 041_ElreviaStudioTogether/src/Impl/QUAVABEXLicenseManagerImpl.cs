@@ -1,16 +1,19 @@
 using System;
 using Elrevia.Together.InternalAPI.License;
 using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Studio.Interop;
+using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Studio.Together.Impl
 {
 	public class QUAVABEXLicenseManagerImpl : ILicenseManager
 	{
         /// <summary>
-        /// Every feature is reported as allowed.
+        /// A feature is allowed when the IDE's licence service grants it.
         /// </summary>
         public bool IsFeatureAllowed(string feature) {
-			return true;
+			ILicenseService service = ElreviaIDE.GetService(typeof(ILicenseService)) as ILicenseService;
+			return service != null && service.CheckFeature(feature);
         }
         
 		/// <summary>
@@ -24,8 +27,10 @@ namespace Elrevia.Studio.Together.Impl
 		/// <seealso cref="Elrevia.Together.OpenAPI3.Model.DiagramModel.GetDiagramTypes()"/>
 		public bool IsDiagramAllowed(string metaclass)
 		{
+			if (!IsValid())
+				return false;
 			// check the required action
-			ActionsAccess.ContextCreator.CreateContext(ActionUseArea.ACTION_ON_METAMODEL_DIAGRAMS);
+			ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InNewDiagramDialog);
 			// Creating the metamodel-diagram context first is presumably needed for the registry
 			// lookup below. If the sequence action is registered, every diagram type is allowed.
 			IAction action = ActionsAccess.ActionRegistry.GetAction("$create_sequence_diagram");
@@ -65,7 +70,7 @@ namespace Elrevia.Studio.Together.Impl
 		public void ReleaseLicense() {  // not applicable
 		}
 		public bool IsValid() {
-			return true;
+			return IsFeatureAllowed(Feature.DEVELOPER_SKU) || IsFeatureAllowed(Feature.DESIGNER_SKU);
 		}
 
 		public void CaptureLicense(string license_type) {}

@@ -87,7 +87,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 			// the form RefactoringPaneGuid is written in.
 			if( PaneType.Guid.ToString().Equals( RefactoringPaneGuid ) )
 			{
-				QUAVABEXRefactoringPane.AddPane( Pane );				
+				QUAVABEXRefactoringPane.ApplyQUAVABEXRefactoringPane( Pane );				
 				return;
 			}
 
@@ -143,7 +143,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 		{
 			if ( PaneType.Guid.ToString().Equals( RefactoringPaneGuid ) )
 			{
-				QUAVABEXRefactoringPane.RemovePane( Pane );
+				QUAVABEXRefactoringPane.RemoveQUAVABEXRefactoringPane( Pane );
 				return;
 			}
 
@@ -176,7 +176,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 			// On solution close the panes are emptied but the containers stay in tblPanes for
 			// reuse.
 			if( Args.Category == EVENT_CATEGORY.EVTCTG_Solution && 
-				(SOLUTION_EVENTS)Args.Message == SOLUTION_EVENTS.SOLUTION_CLOSED )
+				(SOLUTION_EVENTS)Args.Message == SOLUTION_EVENTS.AfterClosing )
 			{
 				IDictionaryEnumerator ienum = tblPanes.GetEnumerator();
 				while ( ienum.MoveNext() )

@@ -30,7 +30,7 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 			private IntPtr data;
 
 			internal TVSRefactoringNode(string title, string tooltip)
-				: this(title, tooltip, RefactoringIcon.IconApplication)
+				: this(title, tooltip, RefactoringIcon.RefactoringRoot)
 			{
 			}
 
@@ -321,6 +321,18 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
         }
 
         /// <summary>
+        /// A pane is activated: its refactoring node is opened in the refactoring view.
+        /// </summary>
+        internal static void Activate(IMessagePane pane)
+        {
+            IRefactoringUserInterface refPane = ElreviaIDE.GetService(typeof(IRefactoringUserInterface))
+                as IRefactoringUserInterface;
+            IRefactoringNode node = (IRefactoringNode)messageToRefactoring[pane];
+            if (refPane != null && node != null)
+                refPane.ExpandNode(node);
+        }
+
+        /// <summary>
         /// A Pane is closed, we have to remove a refactoring node if it was present
         /// </summary>
         /// <param name="pane"></param>
@@ -381,17 +393,17 @@ namespace Elrevia.Studio.Together.Impl.MessagePane
 			// Unknown image indexes fall back to the application icon.
 			switch (treeNode.ImageIndex)
 			{
-				case 3: icon = RefactoringIcon.IconApplication;
+				case 3: icon = RefactoringIcon.RefactoringRoot;
 					break;
-				case 1: icon = RefactoringIcon.IconChanged;
+				case 1: icon = RefactoringIcon.FileLineItem;
 					break;
-				case 2: icon = RefactoringIcon.IconName;
+				case 2: icon = RefactoringIcon.Rename;
 					break;
-				case 4: icon = RefactoringIcon.IconFile;
+				case 4: icon = RefactoringIcon.RefactoringFile;
 					break;
-				case 5: icon = RefactoringIcon.IconProject;
+				case 5: icon = RefactoringIcon.Folder;
 					break;
-				default: icon = RefactoringIcon.IconApplication;
+				default: icon = RefactoringIcon.RefactoringRoot;
 					break;
 			}
 			// now, check if we can have info to navigate to (that we are lucky!)

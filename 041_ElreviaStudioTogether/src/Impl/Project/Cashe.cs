@@ -89,6 +89,15 @@ namespace Elrevia.Studio.Together.Impl.Project
             projects.Remove(fileName);
         }
 
+        /// <summary>
+        /// The solution closed: every project and file is dropped.
+        /// </summary>
+        internal static void Clear() {
+            projects.Clear();
+            msilProjects.Clear();
+            files.Clear();
+        }
+
         internal static void ClearMSILProjects() {
             msilProjects.Clear();
         }

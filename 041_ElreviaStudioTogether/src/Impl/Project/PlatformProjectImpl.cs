@@ -1,7 +1,7 @@
-using PlatformEntity = Elrevia.Studio.Together.VFS.PlatformEntity;
-using PlatformFile = Elrevia.Studio.Together.VFS.PlatformFile;
-using PlatformProject = Elrevia.Studio.Together.VFS.PlatformProject;
-using PlatformReference = Elrevia.Studio.Together.VFS.PlatformReference;
+using PlatformEntity = VFS.PlatformEntity;
+using PlatformFile = VFS.PlatformFile;
+using PlatformProject = VFS.PlatformProject;
+using PlatformReference = VFS.PlatformReference;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,7 +104,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 				if (!m_IsFolderInitialized)
 				{
 					m_IsFolderInitialized = true;
-					ICollection<IOTAModuleInfo> moduleList = Util.GetModuleInfos(this);
+					ICollection<IOTAModuleInfo> moduleList = Util.GetUnusedModules(this);
 					foreach(IOTAModuleInfo module in moduleList)
 					{
 						FindExternaFile(module.FileName);
@@ -298,7 +298,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		
 		internal CodePage GetCodePage()
 		{
-			CodePage codePage = CodePage.CP_EXTERNAL;
+			CodePage codePage = CodePage.DEFAULT;
 			IDesignerConfig config = TogetherConfigManagerAccess.Instance.GetConfigForProject(this.Name);
 			if (config != null)
 			{
@@ -678,7 +678,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		{
 			// The extension for the project language is appended to the given path, so pass the
 			// path without an extension.
-			fullPath += Util.GetSourceFileExtension (this.Language);
+			fullPath += Util.GetFileExtension (this.Language);
 			return CreateFile (fullPath, string.Empty);
 		}
 
@@ -1018,7 +1018,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 			try
 			{
 				string oldName = args.OldFileName;
-				Cashe.ProjectRenamed(this, oldName);
+				Cashe.Rename(this, oldName);
 				OnChangeRenameProject (oldName);
 				IdeClientService.Instance.ProjectRenamed (this, oldName);
 			}
@@ -1046,7 +1046,8 @@ namespace Elrevia.Studio.Together.Impl.Project
 			{
 				fileImpl = new PlatformFileImpl(fullName);
 				m_allFiles[fullName] = fileImpl;
-				Cashe.AddFile(fullName);
+				// The project's own file takes the place of one cached outside the projects.
+				Cashe.RemovePlatformFile(fullName);
 			}
 			return fileImpl;
 		}
@@ -1188,7 +1189,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		
 		public VFS.PlatformFile GetExternalFile (string path)
 		{
-			return Cashe.GetFile (path);
+			return Cashe.GetPlatformFile (path);
 		}
 		
 		public String[] DefaultImports

@@ -193,7 +193,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 
         public EntityKind Kind
         {
-            get { return EntityKind.PROJECT; }
+            get { return EntityKind.Project; }
         }
 
         public string FullName
@@ -262,7 +262,7 @@ namespace Elrevia.Studio.Together.Impl.Project
             }
 
             public EntityKind Kind {
-                get { return EntityKind.FILE;}
+                get { return EntityKind.File;}
             }
 
             public string FullName {

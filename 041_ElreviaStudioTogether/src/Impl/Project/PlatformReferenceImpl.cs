@@ -33,7 +33,7 @@ namespace Elrevia.Studio.Together.Impl.Project
             // it falls back to a cached MSIL project keyed by the reference path. The cast assumes
             // every cached project is a PlatformProjectImpl.
             foreach (PlatformProjectImpl platformProject in Cashe.Projects) {
-                if (platformProject.a().ProjectGUID.Equals(guid)) {
+                if (platformProject.IProject.ProjectGUID.Equals(guid)) {
                     return platformProject;
                 }
             }

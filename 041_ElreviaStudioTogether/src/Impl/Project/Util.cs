@@ -58,7 +58,7 @@ namespace Elrevia.Studio.Together.Impl.Project
         /// </summary>
         internal static ICollection<IOTAModuleInfo> GetUnusedModules(PlatformProjectImpl platformProject) {
             List<IOTAModuleInfo> list = new List<IOTAModuleInfo>();
-            IOTAProject project = platformProject.a();
+            IOTAProject project = platformProject.IProject;
             // Module indexes run from ModuleCount-1 down to 0, so the list comes out in reverse
             // order. Modules with a null file name are skipped.
             int i = project.ModuleCount;
@@ -95,6 +95,14 @@ namespace Elrevia.Studio.Together.Impl.Project
             }
             return p;
         }
+        /// <summary>
+        /// The project of a file the IDE has open, else the project whose entries name it.
+        /// </summary>
+        internal static IOTAProject GetOwnerProject(string fileName) {
+            IOTAModule m = FindModule(fileName);
+            return m != null ? GetOwnerProject(m) : ElreviaIDE.ModuleServices.FindProjectFromFileNameEntry(fileName);
+        }
+
         /// <summary>
         /// Seek for an IOTAModuleInfo instance with respect to the <code>mName</code>. 
         /// </summary>
@@ -184,10 +192,30 @@ namespace Elrevia.Studio.Together.Impl.Project
         internal static bool IsInSingleProject(string fileName) {
             int count = 0;
             foreach (PlatformProjectImpl p in Cashe.Projects) {
-                count += p.fs(fileName) ? 1 : 0;
+                count += p.Contains(fileName) ? 1 : 0;
             }
             // A file found in no project also counts as being in a single project.
             return count <= 1;
+        }
+
+        /// <summary>
+        /// True when the file lies in the folder or below it.
+        /// </summary>
+        internal static bool isChild(string folder, string fileName) {
+            string dir = System.IO.Path.GetFullPath(folder).TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+            return System.IO.Path.GetFullPath(fileName).StartsWith(dir, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// A reference left the project: the model's XML files kept for the library go.
+        /// </summary>
+        internal static void RemoveRepositryXmlForReference(string name) {
+            string folder = ProjectManagerAccess.Instance.GetLibrarySupportFolderPath(name);
+            if (folder != null && System.IO.Directory.Exists(folder)) {
+                foreach (string file in System.IO.Directory.GetFiles(folder, "*.xml")) {
+                    System.IO.File.Delete(file);
+                }
+            }
         }
 
         internal static void CloseDiagramDocuments(string name) {

@@ -131,9 +131,9 @@ namespace Elrevia.Studio.Together.Impl.Project
 				PlatformProjectImpl project = null;
 				if( IsAddedAndSupported( item ) )
 				{
-					project = Cashe.GetCashe( item );
+					project = Cashe.GetPlatformProject( item );
 					// should be called here since this calls back to the integration and the project won't be there yet
-					project.SetSupportAdded();
+					project.attachEvents();
 					IdeClientService.Instance.ProjectAdded( project );
 				}
 
@@ -188,16 +188,16 @@ namespace Elrevia.Studio.Together.Impl.Project
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
 			SciGate.instance.AddProject( tProject );
-			tProject.EnableProject();
+			tProject.navigateInit();
 
 			ModelSupportHelper.Instance.RemoveSupportRequire(tProject);
 		}
 
 		private void ProjectRemoved( IOTAProject item )
 		{
-			if( Cashe.IsCashed( item ) )
+			if( Cashe.Contains( item ) )
 			{
-				PlatformProjectImpl project = Cashe.GetCashe( item );
+				PlatformProjectImpl project = Cashe.GetPlatformProject( item );
 				try
 				{
 					ProjectManagerAccess.Instance.RemoveProjectSupport( project, false );
@@ -206,8 +206,8 @@ namespace Elrevia.Studio.Together.Impl.Project
 				}
 				finally
 				{
-					Cashe.RemoveCashe( item );
-					project.SetSupportRemoved();
+					Cashe.Remove( item );
+					project.detachEvents();
 				}
 				//if there are no supported projects the license should be released
 				if (ProjectManagerAccess.Instance.SupportedGroup.ProjectCount == 0)
@@ -218,7 +218,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		public void OnRemoveProjectSupport(IIdeProject project, bool markAsRemoved)
 		{
 			PlatformProjectImpl tProject = project as PlatformProjectImpl;
-			tProject.DisableProject();
+			tProject.navigateCleanup();
 			SciGate.instance.RemoveProject( tProject );
 
 			//some kind of hack - the support is removed when user closed the main project window without removing project support
@@ -242,14 +242,14 @@ namespace Elrevia.Studio.Together.Impl.Project
 			IOTAProject project = Util.GetOwnerProject( module );
 			if( project!= null )
 			{
-				PlatformProjectImpl prj = Cashe.GetCashe( project );
+				PlatformProjectImpl prj = Cashe.GetPlatformProject( project );
 				// Throws if the owner project is not in Cashe; the caller swallows the exception.
 				if ( ProjectManagerAccess.Instance.IsSupported( prj.Name ) )
 				{
 					//if file has not got any side open don't create side of it, this is fix for refactoring browser since the file could be opened but not added to the project
-					PlatformFileImpl file = prj.FindOpenedFile( module.FileName );
+					PlatformFileImpl file = prj.FindInnerFile( module.FileName );
 					if( file == null )
-						file = prj.FindFile ( module.FileName );
+						file = prj.FindExternaFile ( module.FileName );
 					// Throws when the file is neither opened nor in the project; the exception is
 					// swallowed upstream.
 					file.SetOpen( module );
@@ -282,14 +282,14 @@ namespace Elrevia.Studio.Together.Impl.Project
 			IOTAProject project = Util.GetOwnerProject( fileName );
 			if( project != null )
 			{
-				if ( Cashe.IsCashed(project) )
+				if ( Cashe.Contains(project) )
 				{
-					PlatformProjectImpl prj = Cashe.GetCashe( project );
+					PlatformProjectImpl prj = Cashe.GetPlatformProject( project );
 					// Only in the supported case, when no opened file matches, does this method
 					// end without clearing anything.
 					if ( ProjectManagerAccess.Instance.IsSupported( prj.Name ) )
 					{
-						PlatformFileImpl file = prj.FindOpenedFile( fileName );
+						PlatformFileImpl file = prj.FindInnerFile( fileName );
 						if( file!= null )
 						{
 							file.DeleteSide();
@@ -317,7 +317,7 @@ namespace Elrevia.Studio.Together.Impl.Project
 		
 		private void CreateAndOpenNoTogetherFile( IOTAModule module )
 		{
-			PlatformFileImpl file = Cashe.GetNoTogetherFileCashe( module.FileName );
+			PlatformFileImpl file = Cashe.GetPlatformFile( module.FileName );
 			file.SetOpen(module);
 		}
 
@@ -326,11 +326,11 @@ namespace Elrevia.Studio.Together.Impl.Project
 			//clear here since binding is different when several files with same name where opened in IDE (binds get replaced)
 			//to clear NoTogetherFileCashe was bad because object of the not together files lives along all opened files in one same time
 			//so clear only when no togheter file is closed
-			PlatformFileImpl file = Cashe.FindNoTogetherFileCashe( fileName );
+			PlatformFileImpl file = Cashe.FindPlatformFile( fileName );
 			if( file != null )
 			{
 				file.DeleteSide();
-				Cashe.ClearNoTogetherFileCashe( fileName );
+				Cashe.RemovePlatformFile( fileName );
 			}
 		}
 
@@ -380,10 +380,10 @@ namespace Elrevia.Studio.Together.Impl.Project
 				if( !(project is IOTAProject ) )
 					return;
 
-				if( !Cashe.IsCashed( (IOTAProject)project ) )
+				if( !Cashe.Contains( (IOTAProject)project ) )
 					return;
 
-				PlatformProjectImpl item = Cashe.GetCashe( (IOTAProject)project );
+				PlatformProjectImpl item = Cashe.GetPlatformProject( (IOTAProject)project );
 
 				key = item.FullName;
 				// Marks the save as in progress so CanBeSupportAdded does not start a second save;

@@ -39,18 +39,18 @@ namespace Elrevia.Studio.Together.Impl.Undo
         public void Create() {
             // Undo recording is switched off around each file change so that replaying undo does
             // not record new undo steps. The finally block always switches it back on.
-            undoProvider.a(false);
+            undoProvider.HistoryIsEnabled = false;
             try {
                 // Null content creates the file without content on disk.
                 this.project.CreateFile(this.fileName, null);
             } finally {
-                undoProvider.a(true);
+                undoProvider.HistoryIsEnabled = true;
             }
             
         }
 
         public void SetContent(string content) {
-            undoProvider.a(false);
+            undoProvider.HistoryIsEnabled = false;
             try {
                 PlatformFile file = this.GetPlatformFile();
                 if (file == null) {
@@ -60,7 +60,7 @@ namespace Elrevia.Studio.Together.Impl.Undo
                     file.Text = content;
                 }
             } finally {
-                this.undoProvider.a(true);
+                this.undoProvider.HistoryIsEnabled = true;
             }
 
         }
@@ -71,7 +71,7 @@ namespace Elrevia.Studio.Together.Impl.Undo
         }
 
         public void Delete() {
-            this.undoProvider.a(false);
+            this.undoProvider.HistoryIsEnabled = false;
             try {
                 PlatformFile f = this.GetPlatformFile();
                 // Deleting a file that is already gone does nothing.
@@ -79,7 +79,7 @@ namespace Elrevia.Studio.Together.Impl.Undo
                     f.Remove();
                 }
             } finally {
-                this.undoProvider.a(true);
+                this.undoProvider.HistoryIsEnabled = true;
             }
         }
 

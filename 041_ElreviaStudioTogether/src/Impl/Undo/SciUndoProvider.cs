@@ -108,7 +108,7 @@ namespace Elrevia.Studio.Together.Impl.Undo {
             PlatformProject project = null;
 
             switch ((SUPPORT_EVENTS)Args.Message) {
-                case SUPPORT_EVENTS.EPROJECT_OPENED:
+                case SUPPORT_EVENTS.AfterProjectAdded:
                     project = info.Project;
                     // Listeners are attached only to C#, VB.NET and Delphi projects. The closing
                     // branch applies the same test, so attach and detach stay paired.
@@ -117,20 +117,16 @@ namespace Elrevia.Studio.Together.Impl.Undo {
                     }
                     project.AddEntityListener(this);
                     break;
-                case SUPPORT_EVENTS.EPROJECT_CLOSING:
+                case SUPPORT_EVENTS.BeforeProjectRemoved:
                     project = info.Project;
                     if (!IsSupportedProject(project)) {
                         return;
                     }
                     project.RemoveEntityListener(this);
                     break;
-                case SUPPORT_EVENTS.ESUPPORT_ENABLED:
+                case SUPPORT_EVENTS.BeforeAdded:
                     break;
-                case SUPPORT_EVENTS.ESUPPORT_DISABLED:
-                    return;
-                case SUPPORT_EVENTS.ESOLUTION_OPENED:
-                    break;
-                case SUPPORT_EVENTS.ESOLUTION_CLOSING:
+                case SUPPORT_EVENTS.AfterRemoved:
                     // Clears both the saved contents and the change set, so nothing recorded in
                     // one solution can be undone in the next.
                     _oldContents.Clear();
