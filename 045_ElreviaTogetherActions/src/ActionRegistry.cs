@@ -121,9 +121,9 @@ namespace Elrevia.Together.Actions
             return this.m_cache.IsExists(actionId);
         }
 
-        public List<IAction> GetActions(IActionContext context)
+        public IActionSet GetActions(IActionContext context)
         {
-            return GetActions(context, true);
+            return new ActionSet(m_cache, context);
         }
 
         public IAction[] GetActions(int shortcutCode, ActionUseArea useArea)

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using Elrevia.Together.Actions.Cache;
 using Elrevia.Together.OpenAPI3.Actions;
 namespace Elrevia.Together.Actions
@@ -10,7 +11,7 @@ namespace Elrevia.Together.Actions
 		// Avoiding a lot of Elrevia.Together.Actions.Cache. prefixes.
 		private ActionCache m_Cache;
 		private IActionContext m_Context;
-		private ArrayList m_Actions;
+		private List<IAction> m_Actions;
 
 		#endregion
 

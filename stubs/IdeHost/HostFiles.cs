@@ -179,6 +179,23 @@ namespace IdeHost
     }
 
     /// <summary>
+    /// The core's project file storage: the notifiers that keep a section of each project file.
+    /// Projects here are folders with no project file, so no section is loaded or saved.
+    /// </summary>
+    public class ProjectFileStorage : IOTAProjectFileStorage
+    {
+        private ArrayList notifiers = new ArrayList();
+
+        public int AddNotifier(IOTAProjectFileStorageNotifier Notifier) { return notifiers.Add(Notifier); }
+        public int GetNotifierCount() { return notifiers.Count; }
+        public IOTAProjectFileStorageNotifier GetNotifier(int Index) { return (IOTAProjectFileStorageNotifier)notifiers[Index]; }
+        public void RemoveNotifier(int Index) { notifiers.RemoveAt(Index); }
+        public string AddNewSection(IOTAModule ProjectOrGroup, string SectionName, bool LocalProjectFile) { throw new NotSupportedException(); }
+        public string GetProjectStorageData(IOTAModule ProjectOrGroup, string SectionName, bool LocalProjectFile) { throw new NotSupportedException(); }
+        public string LoadNodeFromFile(string FileName, string NodeName, bool LocalProjectFile) { throw new NotSupportedException(); }
+    }
+
+    /// <summary>
     /// The core's refactoring view: a tree of result nodes, written out as text.
     /// </summary>
     public class RefactoringView : IRefactoringUserInterface

@@ -21,6 +21,9 @@ namespace IdeHost
             services[typeof(Elrevia.Studio.Interop.IInteropMessageService)] = new MessageView();
             services[typeof(IOTAModuleServices)] = new FileModuleServices();
             services[typeof(IOTAFileHistoryManager)] = new FileHistory();
+            services[typeof(IOTAProjectFileStorage)] = new ProjectFileStorage();
+            services[typeof(IOTAMainMenuService)] = new MainMenu();
+            services[typeof(IOTAProjectManagerMenuServices)] = new ProjectManagerMenu();
             services[typeof(IRefactoringUserInterface)] = new RefactoringView();
             services[typeof(IOTAModuleHandlerGauntletService)] = services[typeof(IOTAModuleServices)];
             services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();

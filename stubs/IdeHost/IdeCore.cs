@@ -34,6 +34,10 @@ namespace IdeHost
             {
                 if (host != null)
                     return;
+                // The IDE's environment names its temporary folder, as Windows' does (where
+                // "temp" is read whatever its case); the core's undo keeps its files there.
+                if (Environment.GetEnvironmentVariable("temp") == null)
+                    Environment.SetEnvironmentVariable("temp", Path.GetTempPath());
                 InteropHostApplication application = new InteropHostApplication();
                 IInteropHostApplication core = application;
                 core.SetServiceImplementation(new IDEServices());

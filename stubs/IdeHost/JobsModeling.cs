@@ -1,7 +1,7 @@
 // Stands in for the native IDE core: the jobs of the modeling feature's core (081), API (023) and
-// toolkit (038). The core is started as 041's Register.IDERegister()/go() start it, with the
-// services of 041 that IDERegister adds and that build (041's plug-in config points at the IDE's
-// bin folder, this program's, and its Config/Plugins.config).
+// toolkit (038). The core is started through 041's Register.IDERegister() and go(), as the native
+// core called them (041's plug-in config points at the IDE's bin folder, this program's, and its
+// Config/Plugins.config).
 using System;
 using System.Collections;
 using Elrevia.Together.Core;
@@ -40,18 +40,12 @@ namespace IdeHost
         {
             if (started) return;
             started = true;
-            GlobalLog.Setup(Log.Level.ExceptionInfo);
-            IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
-            // IDERegister's services, those of them that build (041's entry itself does not yet).
-            manager.AddService(typeof(Elrevia.Together.OpenAPI3.Config.ITogetherConfigManager), new Elrevia.Studio.Together.Impl.Config.QUAVABEXTogetherConfigManager());
-            manager.AddService(typeof(IPluginConfig), new Elrevia.Studio.Together.Impl.Config.QUAVABEXPluginConfig());
-            manager.AddService(typeof(Elrevia.Together.OpenAPI3.IDECore.SourceCodeEditor.IIdeSourceCodeEditor), new Elrevia.Studio.Together.Impl.QUAVABEXIdeSourceCodeEditor());
-            manager.Startup();
-            new Elrevia.Together.Actions.ActionManager();
+            // 041's entry, as the core called it: IDERegister adds the IDE's services, starts
+            // the core and hooks the IDE's listeners and menus; go launches the plug-ins.
+            Elrevia.Studio.Together.Register.IDERegister();
             if (preload.Length > 0)
                 ExtensionManagerAccess.Manager.Load(preload);
-            TogetherCore.Start();
-            PluginManager.Launch();
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
         }
 
         /// <summary>Starts the modeling core from Config/Plugins.config and lists what loaded.</summary>
@@ -62,6 +56,15 @@ namespace IdeHost
             object messenger = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Core.ModelMessenger.IModelMessenger));
             Console.WriteLine("service model messenger: " + (messenger == null ? "none" : messenger.GetType().FullName));
             Console.WriteLine("project manager: " + Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance.GetType().FullName);
+            Console.WriteLine("ide service: " + IdeService.Instance.GetType().FullName);
+            foreach (Elrevia.Studio.ToolsAPI.IOTAMenuItem item in ((MainMenu)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAMainMenuService))).Added)
+                Console.WriteLine("main menu: {0} > {1} \"{2}\"", item.ParentMenuItem.Name, item.Name, item.Text);
+            foreach (Elrevia.Studio.ToolsAPI.IOTAProjectMenuCreatorNotifier notifier in ((ProjectManagerMenu)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAProjectManagerMenuServices))).notifiers)
+                Console.WriteLine("project context menu: {0}{1}", notifier.GetType().FullName, notifier.CanHandle(Elrevia.Studio.ToolsAPI.OTAContainerTypes.sProjectContainer) ? " (projects)" : "");
+            foreach (string action in new string[] { "$synchronize_model_view", "$save_as_image", "$model_support_dialog" })
+                Console.WriteLine("action {0}: {1}", action, Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.IsExists(action) ? "registered" : "none");
+            Console.WriteLine("licence of {0}: {1}", Elrevia.Together.InternalAPI.License.Feature.DIAGRAM_CLASS,
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsFeatureAllowed(Elrevia.Together.InternalAPI.License.Feature.DIAGRAM_CLASS) ? "granted" : "refused");
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
                 Console.WriteLine("module: " + ((IModule)modules.Current).Name);
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,
@@ -123,7 +126,16 @@ namespace IdeHost
             view.FireContextActivated();
             foreach (string id in args)
                 view.Ids.Add(int.Parse(id));
-            view.FireSelectionChanged(view.Ids);
+            try
+            {
+                view.FireSelectionChanged(view.Ids);
+            }
+            catch (NullReferenceException e)
+            {
+                // 041's selection listener shows the selected elements' properties, which it
+                // reads from the model (ModelAccess.getInstance(), 085, not built).
+                Console.WriteLine("property browser stops: " + e.StackTrace.Split('\n')[0].Trim());
+            }
             foreach (int id in selection.Selection.SelectedElementIds)
                 Console.WriteLine("selected: " + id);
             return 0;

@@ -204,14 +204,14 @@ namespace Elrevia.Together.Actions.Cache
 
             string diagramRegistrationClass = context.DiagramRegistrationClass;
             if ((diagramRegistrationClass != null) &&
-                ((context.UseArea & ActionUseArea.Diagram) != 0))
+                ((context.UseArea & (ActionUseArea.InDiagramContextMenu | ActionUseArea.InDiagramToolBar)) != 0))
             {
                 collector.AddSource(m_diagramCacheItem.GetActionTable(diagramRegistrationClass));
             }
 
             string subjectRegistrationClass = context.SubjectRegistrationClass;
             if ((subjectRegistrationClass != null) &&
-                ((context.UseArea & ActionUseArea.ModelObjectPresenters) == 0))
+                ((context.UseArea & ActionUseArea.InNewDiagramDialog) == 0))
             {
                 collector.AddSource(m_subjectCacheItem.GetActionTable(subjectRegistrationClass));
             }
@@ -319,13 +319,14 @@ namespace Elrevia.Together.Actions.Cache
         static UseAreaActionCacheItem()
         {
             m_orderedFlags = new ArrayList();
-            m_orderedFlags.Add(ActionUseArea.Toplevel);
-            m_orderedFlags.Add(ActionUseArea.Diagram);
-            m_orderedFlags.Add(ActionUseArea.Project);
-            m_orderedFlags.Add(ActionUseArea.RolePresenters);
-            m_orderedFlags.Add(ActionUseArea.ModelObjectPresenters);
-            m_orderedFlags.Add(ActionUseArea.ModelElementPresenters);
-            m_orderedFlags.Add(ActionUseArea.ModelNodePresenters);
+            m_orderedFlags.Add(ActionUseArea.InMainMenu);
+            m_orderedFlags.Add(ActionUseArea.InDiagramContextMenu);
+            m_orderedFlags.Add(ActionUseArea.InModelViewContextMenu);
+            m_orderedFlags.Add(ActionUseArea.InDiagramToolBar);
+            m_orderedFlags.Add(ActionUseArea.InModelViewToolBar);
+            m_orderedFlags.Add(ActionUseArea.InNewDiagramDialog);
+            m_orderedFlags.Add(ActionUseArea.InTextEditor);
+            m_orderedFlags.Add(ActionUseArea.InPetals);
         }
 
         protected override void GetCacheKeys(IAction action, ArrayList cachedKeys)

@@ -105,15 +105,14 @@ namespace Elrevia.Together.Actions.Cache
 			IActionGroup actionGroup2 = null;
 			IActionGroup[] actionGroups = null;
 
-			// Diagram, model item, toolbar and main menu areas compare the groups just below the
+			// Toolbar and main menu areas compare the groups just below the
 			// nearest shared ancestor. Popup menus compare only each action's own group, and any
 			// other area leaves both groups null.
 			switch(this.actionContext.UseArea)
 			{
-				case ActionUseArea.DIAGRAM:     // Same as below.
-				case ActionUseArea.MODEL_ITEM:  // Same as below.
-				case ActionUseArea.TOOLBAR_BUTTON:
-				case ActionUseArea.MAIN_MENU:
+				case ActionUseArea.InDiagramToolBar:     // Same as below.
+				case ActionUseArea.InModelViewToolBar:   // Same as below.
+				case ActionUseArea.InMainMenu:
 				{
 					actionGroups = this.getCommonActionGroup(action1, action2);
 					
@@ -125,8 +124,8 @@ namespace Elrevia.Together.Actions.Cache
 					break;
 				}
 			
-				case ActionUseArea.POPUP_MENU:
-				case ActionUseArea.BROWSER_POPUP_MENU:
+				case ActionUseArea.InDiagramContextMenu:
+				case ActionUseArea.InModelViewContextMenu:
 				{
 					actionGroup1 = action1.GetUIDescriptor(this.actionContext).ActionGroup;
 					actionGroup2 = action2.GetUIDescriptor(this.actionContext).ActionGroup;

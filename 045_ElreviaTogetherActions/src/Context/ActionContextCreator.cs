@@ -37,6 +37,14 @@ namespace Elrevia.Together.Actions.Context
 		/// </summary>
 		/// <param name="enArea">the action use area</param>
         /// <param name="putSelectionAsSubjects">if true the selection will be put under the parameter $subjects </param>
+        /// <summary>
+        /// A context of the area with the active selection as its subjects.
+        /// </summary>
+        public IActionContext CreateContext( ActionUseArea enArea )
+        {
+            return CreateContext( enArea, true );
+        }
+
         public IActionContext CreateContext( ActionUseArea enArea, bool putSelectionAsSubjects )
         {
             ActionContext objContext  = new ActionContext();
@@ -46,7 +54,7 @@ namespace Elrevia.Together.Actions.Context
             {
                 // When there is no active selection, the context is returned holding only the use
                 // area.
-                ISelection objSelection = SelectionManagerAccess.Manager.ActiveContextSelection;
+                ISelection objSelection = SelectionManagerAccess.Manager.ActionContext;
 
                 if (objSelection != null)
                 {
@@ -141,7 +149,7 @@ namespace Elrevia.Together.Actions.Context
         public IActionContext CreateDiagramContextForToolbox( ReferenceCollection diagram ) 
         {
             ActionContext context = new ActionContext();
-            context.SetParameter("$usearea" , ActionUseArea.Toolbox );
+            context.SetParameter("$usearea" , ActionUseArea.InDiagramToolBar );
             if(diagram != null) {
                 // The diagram is assumed to be a PropertyMap; any other ReferenceCollection makes
                 // this cast throw.

@@ -7,12 +7,9 @@ namespace Elrevia.Together.Actions.Toolbox
     using System.Drawing;
 
     using Elrevia.Together.OpenAPI3.Actions.ToolBox;
-    using Elrevia.Together.OpenAPI3.Actions.ActionsAccess;
+    using static Elrevia.Together.OpenAPI3.Actions.ActionsAccess;
     using Elrevia.Together.OpenAPI3.Actions;
 
-    using Elrevia.Together.OpenAPI3.Console;
-    using Elrevia.Together.OpenAPI3.LocatorManager;
-    using Elrevia.Together.OpenAPI3.Domain;
     using Elrevia.Together.OpenAPI3.Diagram;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.ServiceProvider;
@@ -54,6 +51,24 @@ namespace Elrevia.Together.Actions.Toolbox
         }
 
         /// <summary>
+        /// The first of the selected panes; setting it selects that pane alone.
+        /// </summary>
+        public IToolboxPane SelectedPane
+        {
+            get { return (m_selectedPanes != null && m_selectedPanes.Count > 0) ? m_selectedPanes[0] : null; }
+            set { m_selectedPanes = value == null ? null : new List<IToolboxPane>(new IToolboxPane[] { value }); }
+        }
+
+        /// <summary>
+        /// The first of the panes the toolbox shows in the context, or null when it shows none.
+        /// </summary>
+        public IToolboxPane GetToolboxPane(IActionContext context)
+        {
+            List<IToolboxPane> panes = GetToolboxPanes(context);
+            return panes.Count > 0 ? panes[0] : null;
+        }
+
+        /// <summary>
         /// Gets the toolbox action that is selected in the toolbox. This is automatically
         /// set by the toolbox implementation and cannot be written by external clients.
         /// </summary>
@@ -79,7 +94,7 @@ namespace Elrevia.Together.Actions.Toolbox
             // same registration class but different languages get separate pane sets.
             string diagram_id = ((PropertyMap)context.Diagram).getPropertyValue("$registrationClass");
             string language = ((PropertyMap)context.Diagram).getPropertyValue("$language");
-            List<IToolboxPane> panes = ToolboxPaneCache.Instance.GetPane(diagram_id, language);
+            List<IToolboxPane> panes = ToolboxPaneCache.GetInstance().Find(diagram_id, language);
             // On a cache miss the panes are built from scratch, each is stored in the cache and
             // then handed to the implementation-specific populating step; on a hit neither runs
             // again, so later changes to registered actions are not seen for that key.
@@ -88,7 +103,7 @@ namespace Elrevia.Together.Actions.Toolbox
                 panes = GetActionsForPanes(context);
                 foreach (IToolboxPane pane in panes)
                 {
-                    ToolboxPaneCache.Instance.AddPane(diagram_id, language, pane);
+                    ToolboxPaneCache.GetInstance().Put(diagram_id, language, pane);
                     // updateToolbox runs after the pane is cached, so the cached pane and the
                     // populated pane are the same instance.
                     updateToolbox(pane);
@@ -139,10 +154,12 @@ namespace Elrevia.Together.Actions.Toolbox
             Dictionary<string, List<IAction>> group_list = new Dictionary<string, List<IAction>>();
             string contextLanguage = ((PropertyMap)context.Diagram).getPropertyValue("$language");
 
-            List<IAction> diagram_actions = ActionRegistry.GetActions(context);
+            IActionSet diagram_actions = ActionRegistry.GetActions(context);
             foreach (IAction action in diagram_actions)
             {
-                StringCollection supportedLanguages = action.GetLanguages();
+                // The actions name no languages (their diagram metaclasses tell them apart), so each
+                // applies to every language.
+                StringCollection supportedLanguages = new StringCollection();
                 // An action that lists no languages is treated as applying to every language;
                 // otherwise the diagram's language must be in its list.
                 if ((supportedLanguages.Count == 0) || (supportedLanguages.Contains(contextLanguage)))
@@ -172,7 +189,7 @@ namespace Elrevia.Together.Actions.Toolbox
             // match the order groups were first seen.
             foreach (string groupName in group_list.Keys)
             {
-                string caption = ToolboxUtil.GetPaneCaptionText(context, groupName);
+                string caption = ToolboxUtil.GetCaption(context, groupName);
                 ToolboxPane pane = new ToolboxPane(group_list[groupName], context, caption, contextLanguage);
                 paneList.Add(pane);
             }
@@ -285,7 +302,7 @@ namespace Elrevia.Together.Actions.Toolbox
                 get
                 {
                     // The image is requested from the descriptor on every read rather than stored.
-                    Image image = m_Descriptor.GetUIResourceImage(ActionUIResource.TOOLBOX_ICON);
+                    Image image = m_Descriptor.GetUIResourceImage(ActionUIResource.SmallImage);
                     return image;
                 }
             }
@@ -298,7 +315,7 @@ namespace Elrevia.Together.Actions.Toolbox
             {
                 get
                 {
-                    string text = m_Descriptor.GetUIResourceText(ActionUIResource.TOOLBOX_TEXT);
+                    string text = m_Descriptor.GetUIResourceText(ActionUIResource.ButtonText);
                     return text;
                 }
             }
@@ -322,7 +339,7 @@ namespace Elrevia.Together.Actions.Toolbox
                             // A new toolbox context is built on each read so that enablement
                             // reflects whichever diagram is active now, not the one the pane was
                             // built for.
-                            IActionContext context = ContextCreator.CreateContext(ActionUseArea.TOOLBOX, false);
+                            IActionContext context = ContextCreator.CreateContext(ActionUseArea.InDiagramToolBar);
                             // The diagram reference is cast to Element to read its registration
                             // class; both parameters are added before IsEnabled is asked.
                             ContextCreator.AddContextParameter(context, "$diagramRegistrationClass", ((Element)diagram.DiagramReference).getMetaInfo().TheRegistrationClass);

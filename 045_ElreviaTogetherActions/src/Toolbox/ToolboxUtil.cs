@@ -6,7 +6,6 @@ using Elrevia.Together.OpenAPI3.Actions.Toolbar;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.InternalAPI.Gui;
 using Elrevia.Together.InternalAPI.Diagnostics;
 
 namespace Elrevia.Together.Actions.Toolbox

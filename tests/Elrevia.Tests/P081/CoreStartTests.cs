@@ -24,16 +24,6 @@ namespace System.Runtime.CompilerServices
 
 namespace Elrevia.Tests.P081
 {
-    // The host's plug-in config (041 hands in its own): the installation directory is a folder
-    // whose Config/Plugins.config lists the core's services and this assembly as a plug-in.
-    class HostPluginConfig : IPluginConfig
-    {
-        public string Dir;
-        public string getDirectory(PluginConfigDirectory enKind) { return Dir; }
-        public string GetInstallationDirectory() { return Dir; }
-        public string GetApplicationUserDirectory() { return Dir; }
-    }
-
     public class Provider : ExtensionProvider
     {
         public Provider(string type, string group) : base(type, group) { }
@@ -43,7 +33,7 @@ namespace Elrevia.Tests.P081
     public class RecordingPlugin : TogetherPlugin, IModule
     {
         public static ArrayList Phases = new ArrayList();
-        public static Provider Actions = new Provider(ExtensionProviderType.ACTION, "Module.Test");
+        public static ActionExtensionProvider Actions = new ActionExtensionProvider("Module.Test");
         public override void OnPreload() { Phases.Add("preload"); ExtensionManagerAccess.Manager.Load(Actions, new TestPropertyProvider("$category.test", "$editor.test")); }
         public override void OnLoad() { Phases.Add("load"); ModuleManagerAccess.Manager.Load(this); }
         public override void OnPostload() { Phases.Add("postload"); }
@@ -80,7 +70,8 @@ namespace Elrevia.Tests.P081
         }
     }
 
-    // Starts the core once per test run, as 041's Register.IDERegister()/go() do.
+    // Starts the core once per test run through 041's entry, Register.IDERegister() and go(),
+    // as the IDE does.
     public class StartedCore
     {
         public Listener Plugins = new Listener("plugins");
@@ -89,26 +80,22 @@ namespace Elrevia.Tests.P081
         public StartedCore()
         {
             LogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "tvslog");
-            // A test that ran before may have used GlobalLog.Instance, which sets the log up at
-            // this same level; a second Setup throws.
-            try { GlobalLog.Setup(Log.Level.ExceptionInfo); }
-            catch (ApplicationException) { }
-
+            IdeHost.IdeCore.Start();
+            // The IDE's Config/Plugins.config (041's plug-in config finds it in the IDE's bin
+            // folder) with this assembly added as a plug-in, as an installation lists one.
             string bin = AppDomain.CurrentDomain.BaseDirectory;
-            string dir = Path.Combine(Path.GetTempPath(), "elrevia-core-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "Config"));
-            File.WriteAllText(Path.Combine(dir, "Config", "Plugins.config"),
-                "<Plugins><Service FullPath=\"" + Path.Combine(bin, "081_ElreviaTogetherCore.dll") + "\"/>" +
-                "<Service FullPath=\"" + Path.Combine(bin, "085_ElreviaTogether.dll") + "\"/>" +
+            File.WriteAllText(Path.Combine(bin, "Config", "Plugins.config"),
+                "<Plugins><Service RelativePath=\"081_ElreviaTogetherCore.dll\"/>" +
+                "<Service RelativePath=\"085_ElreviaTogether.dll\"/><Service RelativePath=\"045_ElreviaTogetherActions.dll\"/>" +
+                "<Plugin RelativePath=\"081_ElreviaTogetherCore.dll\"/><Plugin RelativePath=\"068_ElreviaTogetherDiagramExtensions.dll\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
-
-            IServiceProviderManager manager = (IServiceProviderManager)TogetherCore.GetServiceProvider();
-            manager.AddService(typeof(IPluginConfig), new HostPluginConfig { Dir = dir });
-            manager.Startup();
+            // The entry sets the log up first, as it is in a new IDE process; a test that ran
+            // before may have set it up already.
+            typeof(GlobalLog).GetField("mLog", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            Elrevia.Studio.Together.Register.IDERegister();
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Plugin, Plugins);
-            TogetherCore.Start();
-            PluginManager.Launch();
+            typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
         }
     }
 
@@ -127,9 +114,9 @@ namespace Elrevia.Tests.P081
             Assert.Same(TogetherCore.GetServiceProvider(), ServiceProvider.Instance);
             // The core's project manager is its IIdeProjectManager service, one instance.
             Assert.IsType<Elrevia.Together.Core.Project.ProjectManager>(Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance);
+            // IDERegister preloads the plug-ins, go runs the later phases.
             Assert.Equal(new object[] { "preload", "load", "postload" }, RecordingPlugin.Phases.ToArray());
-            Assert.Equal(new object[] { PLUGIN_EVENTS.PLUGIN_PluginsPreloadFinished, PLUGIN_EVENTS.PLUGIN_PluginsLoaded,
-                PLUGIN_EVENTS.PLUGIN_PluginsPostloadFinished }, core.Plugins.Got.ToArray());
+            Assert.Equal(new object[] { PLUGIN_EVENTS.PLUGIN_PluginsLoaded, PLUGIN_EVENTS.PLUGIN_PluginsPostloadFinished }, core.Plugins.Got.ToArray());
 
             // What loaded: the plug-in's module and its providers.
             Assert.Same(RecordingPlugin.Actions, ModuleManagerAccess.Manager.GetLoadedModule("Module.Test").GetExtensionProviders(ExtensionProviderType.ACTION)[0]);

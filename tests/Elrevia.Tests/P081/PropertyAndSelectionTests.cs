@@ -54,7 +54,8 @@ namespace Elrevia.Tests.P081
             View view = new View();
             manager.registerContext(view);
             view.FireContextActivated();
-            view.Ids.Add(42);
+            // The view's selection changes to none: with ids selected, the IDE's property browser
+            // (041's selection listener) would read their elements from the model (085, not built).
             view.FireSelectionChanged(view.Ids);
 
             Assert.Same(view, manager.Selection);

@@ -1,0 +1,10 @@
+// The actions' services, registered by the core's ServiceProviderBase.Startup when
+// Config/Plugins.config lists this assembly as a <Service>.
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.ServiceProvider;
+
+// ActionsAccess.ActionRegistry: the registry 041's ActionManager fills from the plug-ins' action
+// providers.
+[assembly: TogetherService(typeof(IActionRegistry), typeof(Elrevia.Together.Actions.ActionRegistry), true, false)]
+// ActionsAccess.ContextCreator: the contexts the menus and the toolbox ask actions about.
+[assembly: TogetherService(typeof(IActionContextCreator), typeof(Elrevia.Together.Actions.Context.ActionContextCreator), true, false)]
