@@ -74,6 +74,31 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>name=value ...: sets each option of the default designer config (a new one is
+        /// a string option), saves it, and lists the options as read back from the file.</summary>
+        public static int Config(string[] args)
+        {
+            StartCore();
+            IDesignerConfig config = TogetherConfigManagerAccess.Instance.GetDefaultConfig();
+            foreach (string arg in args)
+            {
+                string[] pair = arg.Split(new char[] { '=' }, 2);
+                IDesignerConfigItem item = config.Items[pair[0]];
+                if (item == null)
+                    config.CreateItem(pair[0], typeof(string), pair[1]);
+                else
+                    item.Value = item.Value is string ? pair[1] : System.ComponentModel.TypeDescriptor.GetConverter(item.Value).ConvertFromInvariantString(pair[1]);
+            }
+            config.Save();
+            // The configs are read again from their files.
+            DesignerConfigManagerAccess.Instance.Reset();
+            config = TogetherConfigManagerAccess.Instance.GetDefaultConfig();
+            Console.WriteLine("config: " + config.FullName);
+            foreach (IDesignerConfigItem item in config)
+                Console.WriteLine("{0} = {1}", item.Name, item.Value);
+            return 0;
+        }
+
         /// <summary>Sends a model notification through the dispatcher to a subscribed listener.</summary>
         public static int Notify(string[] args)
         {

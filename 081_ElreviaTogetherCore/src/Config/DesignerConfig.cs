@@ -11,7 +11,6 @@ using Elrevia.Together.OpenAPI3.Notify;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
-using Elrevia.Together.InternalAPI.UI.ModelTree;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.InternalAPI.UI.PropertySheet;
 
@@ -151,10 +150,10 @@ namespace Elrevia.Together.Core.Config
 		private bool QueryEdit()
 		{
 			// This initial value is overwritten through the out argument.
-			QueryEditResultFlags queryResultFlags = QueryEditResultFlags.QEF_DestinationIsReadOnly;
+			QueryEditResultFlags queryResultFlags = QueryEditResultFlags.ReadOnlyNotUnderScc;
 
-			return (QueryEditResult.QER_EditOK == IdeService.Instance.QEQS_QueryEditFile(fileFullName, 
-								QueryEditFlags.QEQS_IsLocalOperation, true, out queryResultFlags));
+			return (QueryEditResult.EditOk == IdeService.Instance.QEQS_QueryEditFile(fileFullName, 
+								QueryEditFlags.SilentMode, true, out queryResultFlags));
 		}
 
 		/// <summary>
@@ -163,7 +162,7 @@ namespace Elrevia.Together.Core.Config
 		private bool QuerySave()
 		{
 			// True only when the IDE reports no dirty files to save.
-			return QuerySaveResult.QS_NoDirtyFilesToSave == 
+			return QuerySaveResult.SaveOK == 
 				IdeService.Instance.QEQS_QuerySaveFile(fileFullName, true);
 		}
 
@@ -577,7 +576,7 @@ namespace Elrevia.Together.Core.Config
 			Read();
 
 			// blow rest of levels
-			NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
+			NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CONFIG_AllPropertiesChanged, null);
 
 			// Broadcasts a reload so other levels and modules can refresh their view.
 			NotificationDispatcher.Instance.SendNotification(notifyArg);
@@ -762,14 +761,14 @@ namespace Elrevia.Together.Core.Config
 					{
 						this.isBlockChangesCurrentlyMade = false;
 						// blow rest of levels
-						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_RELOAD, null);
+						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CONFIG_AllPropertiesChanged, null);
 
 						NotificationDispatcher.Instance.SendNotification(notifyArg);
 					}
 					else if (0 < changed.Count)
 					{
 						// blow rest of levels
-						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CE_CONFIG_CHANGED, new ConfigEventInfo(changed));
+						NotificationEventArgs notifyArg = new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Config, CONFIG_EVENTS.CONFIG_PropertiesChanged, new ConfigEventInfo(changed));
 						NotificationDispatcher.Instance.SendNotification(notifyArg);
 					}
 				}

@@ -13,6 +13,7 @@ using Elrevia.Together.OpenAPI3.Resources;
 [assembly: TogetherService(typeof(IExtensionProviderManager), typeof(ExtensionProviderManager), true, false)]
 [assembly: TogetherService(typeof(IModuleManager), typeof(ModuleManager), true, true)]
 [assembly: TogetherService(typeof(IUndoService), typeof(Elrevia.Together.Core.Undo.UndoService), true, false)]
+[assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Config.IDesignerConfigManager), typeof(Elrevia.Together.Core.Config.DesignerConfigManager), true, false)]
 [assembly: TogetherService(typeof(ICommandProcessor), typeof(Elrevia.Together.Core.Commands.CommandProcessor), true, false)]
 [assembly: TogetherService(typeof(IResManager), typeof(Elrevia.Together.Core.Resources.ResourceManager), true, false)]
 [assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Inspector.IPropertyManager), typeof(Elrevia.Together.Core.Properties.PropertyManager), true, true)]
