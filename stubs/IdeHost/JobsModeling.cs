@@ -99,6 +99,42 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>folder ...: the core opens each folder as a project (C# when it holds .cs files,
+        /// else Delphi) and announces it; 041's event listener hands the projects of the languages
+        /// the modeling feature supports to its project manager, which lists them.</summary>
+        public static int Projects(string[] args)
+        {
+            StartCore();
+            foreach (string folder in args)
+            {
+                if (folder == "--support")
+                    continue;
+                bool csharp = System.IO.Directory.GetFiles(folder, "*.cs").Length > 0;
+                Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(folder, csharp ? Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality : Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sDelphiPersonality);
+                ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            }
+            Elrevia.Together.OpenAPI3.IDECore.Project.IIdeProjectManager manager = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            // --support: the user adds model support to each project (the project's context menu).
+            if (Array.IndexOf(args, "--support") >= 0)
+                for (var projects = manager.IdeGroup.ProjectEnumerator; projects.MoveNext(); )
+                    try
+                    {
+                        manager.AddProjectSupport(projects.CurrentProject);
+                    }
+                    catch (NullReferenceException e)
+                    {
+                        // The project's model is synchronized last, in the model (085, not built).
+                        Console.WriteLine("model support stops: " + e.StackTrace.Split('\n')[0].Trim());
+                    }
+            for (var projects = manager.IdeGroup.ProjectEnumerator; projects.MoveNext(); )
+            {
+                var project = (VFS.PlatformProject)projects.CurrentProject;
+                Console.WriteLine("project {0}: {1}, {2}, {3}", project.Name, project.Language, project.Folder,
+                    manager.IsSupported(project.Name) ? "model support" : "no model support");
+            }
+            return 0;
+        }
+
         /// <summary>Sends a model notification through the dispatcher to a subscribed listener.</summary>
         public static int Notify(string[] args)
         {

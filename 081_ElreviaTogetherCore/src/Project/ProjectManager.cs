@@ -34,6 +34,9 @@ namespace Elrevia.Together.Core.Project {
             // Only MODEL events are acted on in Notify; ERROR_HANDLING messages arrive but are
             // ignored.
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.ERROR_HANDLING, this);
+            // The manager is also the IDE's client service (IdeClientService.Instance), through
+            // which the IDE's integration hands it the projects it opens and closes.
+            ((IServiceProviderManager)ServiceProvider.Instance).AddService(typeof(IIdeClientService), this);
         }
 
         /// <summary>

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Tests.P081;
+using Elrevia.Together.OpenAPI3.IDECore.Project;
+using Xunit;
+
+namespace Elrevia.Tests.P041
+{
+    // The IDE's projects reach the modeling feature through 041's event listener (the entry's
+    // QUAVABEXEventListener), which hands them to the core's project manager.
+    [Collection("TogetherCore")]
+    public class ProjectTests
+    {
+        public ProjectTests(StartedCore core) { }
+
+        [Fact]
+        public void AnOpenedProjectIsListedAndGetsModelSupportOnlyOnceItsFileIsSaved()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "elrevia-p041-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "class A { }");
+            string name = Path.GetFileName(folder);
+            IOTAProject native = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(native.FileName, OTAFileNotification.ofnFileOpened);
+
+            IIdeProjectManager manager = ProjectManagerAccess.Instance;
+            IIdeProject project = manager.IdeGroup.GetProject(name);
+            Assert.Equal("csharp", project.Language);
+
+            // The project's file is not on disk: support waits for its save.
+            manager.AddProjectSupport(project);
+            Assert.False(manager.IsSupported(name));
+
+            File.WriteAllText(native.FileName, "");
+            try
+            {
+                manager.AddProjectSupport(project);
+            }
+            catch (NullReferenceException)
+            {
+                // The model's synchronization comes last; the model (085) is not built.
+            }
+            Assert.True(manager.IsSupported(name));
+            Assert.True(Directory.Exists(Path.Combine(folder, "ModelSupport_" + name)));
+        }
+    }
+}
