@@ -31,6 +31,13 @@ namespace Elrevia.Tests.P041
             // The project's file is not on disk: support waits for its save.
             manager.AddProjectSupport(project);
             Assert.False(manager.IsSupported(name));
+            // The IDE asks the listener what the project's file stores for model support: the
+            // support asked for before the save is stored as required.
+            IOTAProjectFileStorage storage = (IOTAProjectFileStorage)ElreviaIDE.GetService(typeof(IOTAProjectFileStorage));
+            IOTAProjectFileStorageNotifier listener = storage.GetNotifier(storage.GetNotifierCount() - 1);
+            string data = "";
+            listener.ProjectSaving(native, ref data);
+            Assert.Equal("Required", data);
 
             File.WriteAllText(native.FileName, "");
             try
@@ -43,6 +50,9 @@ namespace Elrevia.Tests.P041
             }
             Assert.True(manager.IsSupported(name));
             Assert.True(Directory.Exists(Path.Combine(folder, "ModelSupport_" + name)));
+            data = "";
+            listener.ProjectSaving(native, ref data);
+            Assert.Equal("Supported", data);
         }
     }
 }
