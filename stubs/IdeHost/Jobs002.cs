@@ -37,9 +37,10 @@ namespace IdeHost
                 return 1;
             }
             RefactoringView view = (RefactoringView)ElreviaIDE.GetService(typeof(Elrevia.Studio.Refactoring.IRefactoringUserInterface));
+            int errors = view.Errors;
             editable.SetValue(args[2]);
             Console.Write(view);
-            return view.Errors == 0 ? 0 : 1;
+            return view.Errors == errors ? 0 : 1;
         }
 
         static IOTAStructureNode Find(IOTAStructureNode node, string name)
