@@ -13,6 +13,18 @@ namespace Elrevia.Vcl.Controls
     /// </summary>
     public partial class TControl
     {
+        internal TNotifyEvent FOnDblClick;
+        public event TNotifyEvent OnDblClick { add { FOnDblClick += value; } remove { FOnDblClick -= value; } }
+        public TNotifyEvent get_OnDblClick() { return FOnDblClick; }
+        public void set_OnDblClick(TNotifyEvent Value) { FOnDblClick = Value; }
+
+        /// <summary>A double click on the control: OnDblClick.</summary>
+        protected internal virtual void DblClick()
+        {
+            if (FOnDblClick != null)
+                FOnDblClick(this);
+        }
+
         internal TNotifyEvent FOnClick;
         public event TNotifyEvent OnClick { add { FOnClick += value; } remove { FOnClick -= value; } }
         public TNotifyEvent get_OnClick() { return FOnClick; }

@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.StdCtrls
                 // Without a handle the state lives only in FChecked, and CreateWnd pushes it to
                 // the window once the handle exists.
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 241, Checked ? 1 : 0, 0);
+                    Unit.SendMessage(Handle, 241, get_Checked() ? 1 : 0, 0);
                 if (Value) {
                     // Siblings are cleared before Changed and Click run, so handlers already see
                     // exactly one checked button. The siblings are unchecked with the value false,
@@ -150,14 +150,14 @@ namespace Elrevia.Vcl.StdCtrls
         /// Left-to-right always gives right justification. Under right-to-left reading the default
         /// taRightJustify flips to left, and any other alignment gives right.
         /// </summary>
-        public override TAlignment GetControlsAlignment()
+        public override Elrevia.Vcl.Classes.TAlignment GetControlsAlignment()
         {
             if (!UseRightToLeftAlignment())
-                return TAlignment.taRightJustify;
+                return Elrevia.Vcl.Classes.TAlignment.taRightJustify;
             else if (FAlignment == TLeftRight.taRightJustify)
-                return TAlignment.taLeftJustify;
+                return Elrevia.Vcl.Classes.TAlignment.taLeftJustify;
             else
-                return TAlignment.taRightJustify;
+                return Elrevia.Vcl.Classes.TAlignment.taRightJustify;
         }
 
         [Browsable(true)]
@@ -202,12 +202,12 @@ namespace Elrevia.Vcl.StdCtrls
             return base.stored_Anchors();
         }
 
-        public TBiDiMode get_BiDiMode()
+        public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
         {
             return base.BiDiMode;
         }
 
-        public void set_BiDiMode(TBiDiMode Value)
+        public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
         {
             base.BiDiMode = Value;
         }
@@ -235,12 +235,12 @@ namespace Elrevia.Vcl.StdCtrls
 
         public bool get_Checked()
         {
-            return base.Checked;
+            return base.get_Checked();
         }
 
         public void set_Checked(bool Value)
         {
-            base.Checked = Value;
+            base.set_Checked(Value);
         }
 
         public bool stored_Checked()
@@ -1025,12 +1025,12 @@ namespace Elrevia.Vcl.StdCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class TRadioButtonMeta : TButtonControl.TButtonControlMeta
+        public partial class TRadioButtonMeta : TButtonControl.ko
         {
             public TRadioButtonMeta()
             {
                 FInstanceTypeHandle = typeof(TRadioButton).TypeHandle;
-                FClassParent = TButtonControl.TButtonControlMeta.Instance;
+                FClassParent = TButtonControl.ko.cpl;
             }
 
             /// <summary>
@@ -1042,7 +1042,7 @@ namespace Elrevia.Vcl.StdCtrls
                 RuntimeHelpers.RunClassConstructor(typeof(TRadioButton).TypeHandle);
             }
 
-            public override object CreateInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TRadioButton(AOwner);
             }
