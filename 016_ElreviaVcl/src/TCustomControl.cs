@@ -10,11 +10,13 @@ using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
 using Console = System.Console;
 using Exception = System.Exception;
 
 [global::Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.Controls")]
-public partial class TCustomControl : Elrevia.Vcl.TWinControl
+public partial class TCustomControl : TWinControl
 {
     private const ushort CustomPaintState = 256;
 
@@ -36,7 +38,7 @@ public partial class TCustomControl : Elrevia.Vcl.TWinControl
     {
     }
 
-    protected internal override void PaintWindow(IntPtr DC)
+    protected internal override void PaintWindow([Elrevia.Vcl.Windows.HDC] uint DC)
     {
         // The canvas stays locked for the whole paint. The inner finally clears the borrowed
         // handle even if Paint throws, so the canvas never keeps the device context. The outer
@@ -48,7 +50,7 @@ public partial class TCustomControl : Elrevia.Vcl.TWinControl
                 ((TControlCanvas)(FCanvas)).UpdateTextFlags();
                 Paint();
             } finally {
-                FCanvas.Handle = IntPtr.Zero;
+                FCanvas.Handle = 0;
             }
         } finally {
             FCanvas.Unlock();
@@ -108,18 +110,18 @@ public partial class TCustomControl : Elrevia.Vcl.TWinControl
 
     static TCustomControl()
     {
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     }
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class CustomControlClass : TWinControl.WinControlClassRef
+    public class CustomControlClass : TWinControl.ga
     {
         public CustomControlClass() : 
                 base()
         {
             FInstanceTypeHandle = typeof(TCustomControl).TypeHandle;
-            FClassParent = TWinControl.WinControlClassRef.atk;
+            FClassParent = TWinControl.ga.cla;
         }
 
         static CustomControlClass()
@@ -128,7 +130,7 @@ public partial class TCustomControl : Elrevia.Vcl.TWinControl
             RuntimeHelpers.RunClassConstructor(typeof(TCustomControl).TypeHandle);
         }
 
-        public override object CreateInstance(Component AOwner)
+        public override object __n44d8890f883820620ec58307(Component AOwner)
         {
             return new TCustomControl(AOwner);
         }

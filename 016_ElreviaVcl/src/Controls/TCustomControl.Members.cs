@@ -1,0 +1,54 @@
+using System.Runtime.InteropServices;
+using System.Security;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
+
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>The custom control's canvas and its class reference's instance, under the names its members use.</summary>
+    public partial class TCustomControl
+    {
+        internal TCanvas FCanvas;
+        internal static CustomControlClass atp;
+    }
+
+    /// <summary>How a windowed control paints: WM_PAINT hands PaintWindow the device context to draw on.</summary>
+    public partial class TWinControl
+    {
+        /// <summary>
+        /// Paints into the message's device context, or, with none, into the one BeginPaint gives
+        /// for the window's invalid area.
+        /// </summary>
+        public virtual void WMPaint(ref TWMPaint Message)
+        {
+            if (Message.DC != 0)
+            {
+                PaintWindow(Message.DC);
+                return;
+            }
+            Elrevia.Vcl.Windows.tagPAINTSTRUCT PS = new Elrevia.Vcl.Windows.tagPAINTSTRUCT();
+            uint DC = BeginPaint(Handle, ref PS);
+            try
+            {
+                PaintWindow(DC);
+            }
+            finally
+            {
+                EndPaint(Handle, ref PS);
+            }
+        }
+
+        /// <summary>Draws the control on DC; a windowed control leaves it to its window's default painting.</summary>
+        protected internal virtual void PaintWindow([Elrevia.Vcl.Windows.HDC] uint DC)
+        {
+        }
+
+        [DllImport("user32.dll", EntryPoint = "BeginPaint")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern uint BeginPaint([Elrevia.Vcl.Windows.HWND] uint hWnd, ref Elrevia.Vcl.Windows.tagPAINTSTRUCT lpPaint);
+
+        [DllImport("user32.dll", EntryPoint = "EndPaint")]
+        [SuppressUnmanagedCodeSecurity()]
+        internal static extern bool EndPaint([Elrevia.Vcl.Windows.HWND] uint hWnd, ref Elrevia.Vcl.Windows.tagPAINTSTRUCT lpPaint);
+    }
+}
