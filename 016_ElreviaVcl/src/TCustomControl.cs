@@ -115,18 +115,18 @@ public partial class TCustomControl : TWinControl
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class CustomControlClass : TWinControl.ga
+    public partial class hd : TWinControl.ga
     {
-        public CustomControlClass() : 
+        public hd() : 
                 base()
         {
             FInstanceTypeHandle = typeof(TCustomControl).TypeHandle;
             FClassParent = TWinControl.ga.cla;
         }
 
-        static CustomControlClass()
+        static hd()
         {
-            atp = new TCustomControl.CustomControlClass();
+            cme = new TCustomControl.hd();
             RuntimeHelpers.RunClassConstructor(typeof(TCustomControl).TypeHandle);
         }
 

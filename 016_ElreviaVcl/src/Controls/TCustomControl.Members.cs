@@ -9,7 +9,11 @@ namespace Elrevia.Vcl.Controls
     public partial class TCustomControl
     {
         internal TCanvas FCanvas;
-        internal static CustomControlClass atp;
+
+        public partial class hd
+        {
+            public static hd cme;
+        }
     }
 
     /// <summary>How a windowed control paints: WM_PAINT hands PaintWindow the device context to draw on.</summary>
