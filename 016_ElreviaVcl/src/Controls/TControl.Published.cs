@@ -55,13 +55,24 @@ namespace Elrevia.Vcl.Controls
                 SetBounds(FLeft * M / D, FTop * M / D, FWidth * M / D, FHeight * M / D);
         }
 
-        public TNotifyEvent OnDblClick { get; set; }
         public TNotifyEvent OnResize { get; set; }
         public TCanResizeEvent OnCanResize { get; set; }
         public TConstrainedResizeEvent OnConstrainedResize { get; set; }
         public TMouseWheelEvent OnMouseWheel { get; set; }
         public TMouseWheelUpDownEvent OnMouseWheelDown { get; set; }
         public TMouseWheelUpDownEvent OnMouseWheelUp { get; set; }
+
+        internal TNotifyEvent FOnDblClick;
+        public event TNotifyEvent OnDblClick { add { FOnDblClick += value; } remove { FOnDblClick -= value; } }
+        public TNotifyEvent get_OnDblClick() { return FOnDblClick; }
+        public void set_OnDblClick(TNotifyEvent Value) { FOnDblClick = Value; }
+
+        /// <summary>A double click on the control: OnDblClick.</summary>
+        protected internal virtual void DblClick()
+        {
+            if (FOnDblClick != null)
+                FOnDblClick(this);
+        }
 
         internal TNotifyEvent FOnClick;
         public event TNotifyEvent OnClick { add { FOnClick += value; } remove { FOnClick -= value; } }

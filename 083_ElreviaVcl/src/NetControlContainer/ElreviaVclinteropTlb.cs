@@ -790,13 +790,13 @@ namespace Elrevia.Vcl.NetControlContainer
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick()
 		{
-			return base.OnDblClick;
+			return base.get_OnDblClick();
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnDblClick(TNotifyEvent Value)
 		{
-			base.OnDblClick = Value;
+			base.set_OnDblClick(Value);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
