@@ -36,7 +36,7 @@ namespace IdeHost
 
         /// <summary>Starts the core; the given providers are loaded where the plug-ins' OnPreload
         /// loads theirs, before the plug-in phases.</summary>
-        static void StartCore(params IExtensionProvider[] preload)
+        internal static void StartCore(params IExtensionProvider[] preload)
         {
             if (started) return;
             started = true;

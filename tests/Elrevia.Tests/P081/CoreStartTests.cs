@@ -149,15 +149,15 @@ namespace Elrevia.Tests.P081
             IExtensionProviderManager manager = ExtensionManagerAccess.Manager;
             Listener listener = new Listener("ext");
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_ExtensionProvider, listener);
-            // DIAGRAM: P085's plug-in loads a model provider with the plug-ins.
+            // DIAGRAM: P068's plug-in loads one with the plug-ins, listed before this one.
             Provider model = new Provider(ExtensionProviderType.DIAGRAM, "Module.Other");
             Provider resource = new Provider(ExtensionProviderType.RESOURCE, "Module.Other");
             manager.Load(model, resource);
 
-            IEnumerator e = manager.GetLoadedExtensions(ExtensionProviderType.DIAGRAM);
-            Assert.True(e.MoveNext());
-            Assert.Same(model, e.Current);
-            Assert.False(e.MoveNext());
+            var diagrams = new System.Collections.ArrayList();
+            for (IEnumerator e = manager.GetLoadedExtensions(ExtensionProviderType.DIAGRAM); e.MoveNext(); )
+                diagrams.Add(e.Current);
+            Assert.Same(model, diagrams[diagrams.Count - 1]);
 
             manager.Unload("Module.Other");
             Assert.False(manager.GetLoadedExtensions(ExtensionProviderType.RESOURCE).MoveNext());

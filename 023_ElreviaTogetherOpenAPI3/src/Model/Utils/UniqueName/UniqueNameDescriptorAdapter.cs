@@ -254,7 +254,7 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils.UniqueName {
 
 		public virtual string getOriginUin() {
 
-			return null;
+			return (mOrigin == null ? null : mOrigin.getUin());
 
 		}
 
