@@ -20,30 +20,61 @@ namespace IdeHost
     {
         class Node : NodeMetaData { public Node(string metaclass) : base(metaclass) { } }
         class DiagramMeta : DiagramMetaData { public DiagramMeta(string metaclass) : base(metaclass) { } }
+        class LinkMeta : LinkMetaData { public LinkMeta(string metaclass) : base(metaclass) { } }
+        class DependencyViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.LinkViewmap { }
 
-        /// <summary>The plug-in's store: the packages made under the model and one diagram; each
-        /// package is drawn on the diagram.</summary>
-        class Store : IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater
+        /// <summary>The plug-in's store: the packages and the dependencies between them made under
+        /// the model, and one diagram; each package and dependency is drawn on the diagram.</summary>
+        class Store : IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
         {
             public static Queue Names = new Queue();
-            public static ArrayList Packages = new ArrayList();
+            public static ArrayList Elements = new ArrayList();
+            static Hashtable ends = new Hashtable();
             public object Perform(PerformerAction action, params object[] data)
             {
-                if (action == PerformerAction.LINK)
-                    return true;
-                if (action == PerformerAction.FIND_UIN_ENTRY && data.Length == 3)
-                    return new UniqueNameDescriptorAdapter("Diagram", "main");
-                if (action == PerformerAction.FIND_UIN_ENTRY && data.Length == 4)
-                    foreach (UniqueNameDescriptor package in Packages)
-                        if (package.getUin() == ((Entity)data[0]).getUniqueName().getUin())
-                            return new UniqueNameDescriptorAdapter(package);
-                if (action == PerformerAction.FIND_UIN_ENTRY)
+                switch (action)
                 {
-                    Packages.Add(new UniqueNameDescriptorAdapter("Package", (string)Names.Dequeue()));
-                    return Packages[Packages.Count - 1];
+                    case PerformerAction.LINK:
+                    case PerformerAction.VERIFY_MOVE_ENTITY:
+                        return true;
+                    case PerformerAction.MOVE_ENTITY:
+                        ends[((Entity)data[0]).getUniqueName().getUin()] = new string[] { ((Entity)data[1]).getUniqueName().getUin(), ((Entity)data[2]).getUniqueName().getUin() };
+                        return true;
+                    case PerformerAction.GET_LINK_SOURCE:
+                    case PerformerAction.GET_LINK_DESTINATION:
+                        return End((Element)data[0], action == PerformerAction.GET_LINK_SOURCE ? 0 : 1);
+                    case PerformerAction.GET_CHILDREN_PROPERTY:
+                        return new UniqueNameDescriptorEnumerator(Elements);
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        if (data.Length == 3)
+                            return new UniqueNameDescriptorAdapter("Diagram", "main");
+                        if (data.Length == 4)
+                        {
+                            foreach (UniqueNameDescriptor element in Elements)
+                                if (element.getUin() == ((Entity)data[0]).getUniqueName().getUin())
+                                    return new UniqueNameDescriptorAdapter(element);
+                            return null;
+                        }
+                        Elements.Add(new UniqueNameDescriptorAdapter((string)data[1], (string)Names.Dequeue()));
+                        return Elements[Elements.Count - 1];
                 }
-                if (action == PerformerAction.GET_CHILDREN_PROPERTY)
-                    return new UniqueNameDescriptorEnumerator(Packages);
+                return null;
+            }
+
+            /// <summary>A dependency's end (0 source, 1 destination); a reference's end is the
+            /// reference of the end in the same diagram.</summary>
+            static string End(Element link, int index)
+            {
+                ModelReference reference = link as ModelReference;
+                string[] uins = (string[])ends[(reference == null ? link : reference.getEntity()).getUniqueName().getUin()];
+                if (uins == null || reference == null)
+                    return uins == null ? null : uins[index];
+                for (ReferenceEnumeration refs = reference.getReferenceCollection().references(); refs.hasMoreElements(); )
+                {
+                    ModelReference end = refs.next();
+                    if (end.getEntity().getUniqueName().getUin() == uins[index])
+                        return end.getUniqueName().getUin();
+                }
                 return null;
             }
             public void resolveParentReference(Entity origin, ReferenceCollection refColl, ref ModelReference draftParent, ModelReference template) { }
@@ -51,6 +82,9 @@ namespace IdeHost
             public EntityEnumeration getChildReferenceEntities(ModelReference reference, ReferenceCollection refColl) { return null; }
             public Entity getParentReferenceEntity(Entity origin, ReferenceCollection refColl) { return refColl; }
             public EntityEnumeration getChildReferenceEntities(ReferenceCollection refColl) { return refColl.getModel().childEntities(); }
+            public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref ModelReference draftParent, ModelReference template) { }
+            public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination) { source = (Entity)origin.Source; destination = (Entity)origin.Destination; }
+            public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, ModelReference sourceRef, ModelReference destRef, ref ModelReference parentRef) { return true; }
         }
 
         class ModelProvider : ModelExtensionProvider
@@ -61,6 +95,12 @@ namespace IdeHost
                 addMetaData(new Node("Model"));
                 addMetaData(new Node("Package"));
                 addMetaData(new DiagramMeta("Diagram"));
+                addMetaData(new LinkMeta("Dependency"));
+                addPerformer("Create", "Dependency", "Model", null, null, null, store);
+                addPerformer("Link", "Dependency", "Model", null, store);
+                addPerformer("LinkReference", "Dependency", "Model", null, store);
+                addPerformer("CreateReference", "Dependency", "Diagram", "Diagram", null, store);
+                addLinkReferenceUpdater("Dependency", "Package", "Package", "Diagram", store);
                 addPerformer("Create", "Package", "Model", null, null, null, store);
                 addPerformer("ChildEntities", "Model", null, store);
                 addPerformer("CreateReferenceCollection", "Diagram", "Model", null, store);
@@ -85,10 +125,10 @@ namespace IdeHost
             public PackageShape(ModelReference reference, IDiagramElement parent) : base(reference, parent) { }
         }
 
-        /// <summary>names ...: a diagram of packages with these names, made by the diagram manager
-        /// from its reference collection and refreshed (068's DiagramLayoutManager places the new
-        /// nodes), then laid out fully and the first two partially; prints the elements' places
-        /// after each. The layout converter finds its diagram through the manager's open documents,
+        /// <summary>names ...: a diagram of packages with these names, the first depending on each
+        /// other, made by the diagram manager from its reference collection and refreshed (068's
+        /// DiagramLayoutManager places the new nodes and routes the new links), then laid out fully
+        /// and two nodes partially; prints the nodes' places and the links' points after each. The layout converter finds its diagram through the manager's open documents,
         /// which a diagram made this way is not among (README, "The diagram framework").</summary>
         public static int Layout(string[] args)
         {
@@ -96,15 +136,22 @@ namespace IdeHost
                 Store.Names.Enqueue(name);
             var diagrams = new DiagramExtensionProvider("Module.IdeHost");
             diagrams.addViewmap("Package", "Diagram", null, new PackageViewmap());
+            diagrams.addViewmap("Dependency", "Diagram", null, new DependencyViewmap());
             diagrams.addLayoutFactory(new Elrevia.Together.DiagramExtensions.Layout.DiagramLayoutFactory());
             JobsModeling.StartCore(new ModelProvider(), diagrams);
             // The layout engine's services, as the layout jobs (053) start them.
             if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
                 com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
             Model model = ModelAccess.getInstance();
-            int count = Store.Names.Count;
-            for (int i = 0; i < count; i++)
-                model.createChildEntity("Package", null);
+            var packages = new ArrayList();
+            for (int count = Store.Names.Count; packages.Count < count; )
+                packages.Add(model.createChildEntity("Package", null));
+            // The first package depends on each other one.
+            for (int i = 1; i < packages.Count; i++)
+            {
+                Store.Names.Enqueue("uses");
+                model.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
+            }
             ReferenceCollection refColl = model.createChildReferenceCollection("Diagram", null);
             Console.WriteLine("diagram: " + (refColl == null ? "none" : refColl.getUniqueName().getUin()));
             var manager = (IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(IDiagramDrawingManager));
@@ -118,7 +165,7 @@ namespace IdeHost
             Print("full layout", diagram);
             var some = new ArrayList();
             foreach (IDiagramElement element in diagram.Elements)
-                if (some.Count < 2) some.Add(element);
+                if (element is IDiagramNode && some.Count < 2) some.Add(element);
             diagram.partialLayout(some);
             Print("partial layout", diagram);
             return 0;
@@ -128,7 +175,14 @@ namespace IdeHost
         {
             Console.WriteLine(title + ":");
             foreach (IDiagramElement element in diagram.Elements)
-                Console.WriteLine("  {0} {1}", element.ElementReference.getEntity().getUniqueName().getName(), element.DisplayBox);
+            {
+                Entity entity = element.ElementReference.getEntity();
+                if (element is IDiagramLink)
+                    Console.WriteLine("  {0} {1} -> {2}: {3}", entity.getUniqueName().getName(), ((Entity)entity.Source).getUniqueName().getName(),
+                        ((Entity)entity.Destination).getUniqueName().getName(), string.Join(" ", Array.ConvertAll(((Elrevia.Together.DrawingSurface.Shapes.Link.LinkShape)element).getPointArray(), p => p.X + "," + p.Y)));
+                else
+                    Console.WriteLine("  {0} {1}", entity.getUniqueName().getName(), element.DisplayBox);
+            }
         }
     }
 }

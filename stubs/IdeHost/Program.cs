@@ -36,7 +36,7 @@ namespace IdeHost
             new object[] { "cpp-options", "toolset tool [\"command line\"]: open the tool's settings pages under Xvfb with the command line set, list what they show and the command line (014)", (Job)Jobs014.SettingsPages },
             new object[] { "together-start", "start the modeling core from Config/Plugins.config and list what loaded (081)", (Job)JobsModeling.Start },
             new object[] { "together-command", "name: a command adds a package to the model inside a model transaction through the undo service (081, 085)", (Job)JobsModeling.Command },
-            new object[] { "diagram-layout", "[name ...]: a diagram of packages made by the diagram manager, its nodes placed, laid out fully and partially through DiagramLayoutManager (033, 044, 068, 053)", (Job)JobsDiagram.Layout },
+            new object[] { "diagram-layout", "[name ...]: a diagram of packages and dependencies made by the diagram manager, placed as added, laid out fully and partially through DiagramLayoutManager (033, 044, 068, 053)", (Job)JobsDiagram.Layout },
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
             new object[] { "together-properties", "category editor: the core's property manager collects a property provider's category and editor (081)", (Job)JobsModeling.Properties },
             new object[] { "together-selection", "id ...: a view's selection through the core's selection manager (081)", (Job)JobsModeling.Selection },
