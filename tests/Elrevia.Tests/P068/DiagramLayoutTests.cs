@@ -24,26 +24,67 @@ namespace Elrevia.Tests.P068
     {
         class Meta : DiagramMetaData { public Meta() : base("Diagram") { } }
 
-        class Store : ModelExtensionProvider, IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater
+        class Link : LinkMetaData { public Link() : base("Dependency") { } }
+
+        /// <summary>The diagram, its references, and dependencies between the store's packages
+        /// (listed with them as the model's children).</summary>
+        class Store : ModelExtensionProvider, IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
         {
+            readonly Hashtable ends = new Hashtable();
             public Store() : base("Module.P068")
             {
                 addMetaData(new Meta());
+                addMetaData(new Link());
+                addPerformer("Create", "Dependency", "Model", null, null, null, this);
+                addPerformer("Link", "Dependency", "Model", null, this);
+                addPerformer("LinkReference", "Dependency", "Model", null, this);
                 addPerformer("CreateReferenceCollection", "Diagram", "Model", null, this);
                 addPerformer("CreateReference", "Package", "Diagram", "Diagram", null, this);
+                addPerformer("CreateReference", "Dependency", "Diagram", "Diagram", null, this);
                 addNodeReferenceUpdater("Package", "Diagram", this);
+                addLinkReferenceUpdater("Dependency", "Package", "Package", "Diagram", this);
                 addReferenceCollectionUpdater("Diagram", this);
             }
             public object Perform(PerformerAction action, params object[] data)
             {
-                if (action == PerformerAction.LINK)
-                    return true;
-                if (action == PerformerAction.FIND_UIN_ENTRY && data.Length == 3)
-                    return new UniqueNameDescriptorAdapter("Diagram", "packages");
-                if (action == PerformerAction.FIND_UIN_ENTRY)
-                    foreach (UniqueNameDescriptor package in PackagePlugin.Store.Packages)
-                        if (package.getUin() == ((Entity)data[0]).getUniqueName().getUin())
-                            return new UniqueNameDescriptorAdapter(package);
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                    case PerformerAction.VERIFY_MOVE_ENTITY:
+                        return true;
+                    case PerformerAction.MOVE_ENTITY:
+                        ends[((Entity)data[0]).getUniqueName().getUin()] = new Entity[] { (Entity)data[1], (Entity)data[2] };
+                        return true;
+                    case PerformerAction.GET_LINK_SOURCE:
+                    case PerformerAction.GET_LINK_DESTINATION:
+                        return End((Element)data[0], action == PerformerAction.GET_LINK_SOURCE ? 0 : 1);
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        if (data.Length == 3)
+                            return new UniqueNameDescriptorAdapter("Diagram", "packages");
+                        if (data.Length == 5)
+                        {
+                            PackagePlugin.Store.Packages.Add(new UniqueNameDescriptorAdapter("Dependency", "uses"));
+                            return PackagePlugin.Store.Packages[PackagePlugin.Store.Packages.Count - 1];
+                        }
+                        foreach (UniqueNameDescriptor element in PackagePlugin.Store.Packages)
+                            if (element.getUin() == ((Entity)data[0]).getUniqueName().getUin())
+                                return new UniqueNameDescriptorAdapter(element);
+                        return null;
+                }
+                return null;
+            }
+            string End(Element link, int index)
+            {
+                Reference reference = link as Reference;
+                Entity[] both = (Entity[])ends[(reference == null ? link : reference.getEntity()).getUniqueName().getUin()];
+                if (both == null || reference == null)
+                    return both == null ? null : both[index].getUniqueName().getUin();
+                for (ReferenceEnumeration refs = reference.getReferenceCollection().references(); refs.hasMoreElements(); )
+                {
+                    Reference end = refs.next();
+                    if (end.getEntity() == both[index])
+                        return end.getUniqueName().getUin();
+                }
                 return null;
             }
             public void resolveParentReference(Entity origin, ReferenceCollection refColl, ref Reference draftParent, Reference template) { }
@@ -51,12 +92,17 @@ namespace Elrevia.Tests.P068
             public EntityEnumeration getChildReferenceEntities(Reference reference, ReferenceCollection refColl) { return null; }
             public Entity getParentReferenceEntity(Entity origin, ReferenceCollection refColl) { return refColl; }
             public EntityEnumeration getChildReferenceEntities(ReferenceCollection refColl) { return refColl.getModel().childEntities(); }
+            public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref Reference draftParent, Reference template) { }
+            public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination) { source = (Entity)origin.Source; destination = (Entity)origin.Destination; }
+            public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, Reference sourceRef, Reference destRef, ref Reference parentRef) { return true; }
         }
 
         class PackageShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.TopShape
         {
             public PackageShape(Reference reference, IDiagramElement parent) : base(reference, parent) { }
         }
+
+        class DependencyViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.LinkViewmap { }
 
         class PackageViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.BaseViewmap
         {
@@ -70,6 +116,7 @@ namespace Elrevia.Tests.P068
         {
             var diagrams = new DiagramExtensionProvider("Module.P068.Diagram");
             diagrams.addViewmap("Package", "Diagram", null, new PackageViewmap());
+            diagrams.addViewmap("Dependency", "Diagram", null, new DependencyViewmap());
             diagrams.addLayoutFactory(new Elrevia.Together.DiagramExtensions.Layout.DiagramLayoutFactory());
             ExtensionManagerAccess.Manager.Load(new Store(), diagrams);
         }
@@ -88,32 +135,47 @@ namespace Elrevia.Tests.P068
         }
 
         [Fact]
-        public void ADiagramOfThePackagesIsMadeAndTheLayoutManagerPlacesItsNodesApart()
+        public void ADiagramOfThePackagesIsMadeAndTheLayoutManagerPlacesItsNodesApartAndRoutesItsLinks()
         {
             Model model = ModelAccess.getInstance();
+            var packages = new System.Collections.Generic.List<Entity>();
             foreach (string name in new[] { "Circle", "Square", "Shape" })
             {
                 PackagePlugin.Store.Name = name;
-                model.createChildEntity("Package", null);
+                packages.Add(model.createChildEntity("Package", null));
             }
+            Assert.True(model.createChildEntity("Dependency", null).setParticipants(packages[2], packages[0]));
             ReferenceCollection diagramReference = model.createChildReferenceCollection("Diagram", null);
             IDiagramDrawing diagram = DiagramDrawingManagerAccess.Manager.createDiagram(diagramReference);
             diagram.refresh();
 
             var names = new System.Collections.Generic.List<string>();
-            var places = new ArrayList();
+            var places = new System.Collections.Generic.Dictionary<Entity, Rectangle>();
+            Point[] link = null;
             foreach (IDiagramElement element in diagram.Elements)
             {
+                if (element is IDiagramLink)
+                {
+                    Assert.Same(packages[2], element.ElementReference.getEntity().Source);
+                    link = ((Elrevia.Together.DrawingSurface.Shapes.Link.LinkShape)element).getPointArray();
+                    continue;
+                }
                 names.Add(element.ElementReference.getEntity().getUniqueName().getName());
                 Rectangle box = element.DisplayBox;
                 Assert.False(box.IsEmpty);
-                foreach (Rectangle other in places)
+                foreach (Rectangle other in places.Values)
                     Assert.False(other.IntersectsWith(box));
-                places.Add(box);
+                places[element.ElementReference.getEntity()] = box;
             }
             Assert.Contains("Circle", names);
             Assert.Contains("Square", names);
             Assert.Contains("Shape", names);
+            // the link runs from the edge of its source's box to the edge of its destination's
+            Rectangle from = places[packages[2]], to = places[packages[0]];
+            Assert.NotNull(link);
+            from.Inflate(1, 1); to.Inflate(1, 1);
+            Assert.True(from.Contains(link[0]));
+            Assert.True(to.Contains(link[link.Length - 1]));
         }
     }
 }
