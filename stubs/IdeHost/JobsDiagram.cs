@@ -1,7 +1,8 @@
 // Stands in for the native IDE core: the diagram jobs (033, 044, 068 on 053). A plug-in's model
-// extension (packages and a diagram of them) and diagram extension (a viewmap over 044's named
-// shape, 068's layout factory as its DiagramModule adds it) are loaded where the plug-ins' OnPreload
-// loads theirs; the diagram is made by 033's DiagramManager from the diagram's reference collection.
+// extension (packages, dependencies between them and a diagram of them) and diagram extension
+// (viewmaps over 044's top shape and link viewmap, 068's layout factory as its DiagramModule adds
+// it) are loaded where the plug-ins' OnPreload loads theirs; the diagram is made by 033's
+// DiagramManager from the diagram's reference collection.
 using System;
 using System.Collections;
 using Elrevia.Together.Diagram.Basics.Diagram;
