@@ -38,6 +38,7 @@ namespace IdeHost
             new object[] { "together-command", "name: a command adds a package to the model inside a model transaction through the undo service (081, 085)", (Job)JobsModeling.Command },
             new object[] { "together-projects", "folder ...: open folders as projects; list the projects the modeling feature's project manager got from the IDE (041, 081)", (Job)JobsModeling.Projects },
             new object[] { "together-config", "[name=value ...]: set options of the default designer config, save, and list it as read back from its file (041, 081)", (Job)JobsModeling.Config },
+            new object[] { "diagram-layout", "[name ...]: a diagram of packages and dependencies made by the diagram manager, placed as added, laid out fully and partially through DiagramLayoutManager (033, 044, 068, 053)", (Job)JobsDiagram.Layout },
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
             new object[] { "together-properties", "category editor: the core's property manager collects a property provider's category and editor (081)", (Job)JobsModeling.Properties },
             new object[] { "together-selection", "id ...: a view's selection through the core's selection manager (081)", (Job)JobsModeling.Selection },

@@ -307,13 +307,6 @@ namespace Elrevia.Vcl.Controls
         {
         }
 
-        /// <summary>WM_PAINT: the window's default procedure paints it.</summary>
-        [MessageMethod(0xF)]
-        public virtual void WMPaint(ref TWMPaint Message)
-        {
-            Message.Result = Elrevia.Vcl.Windows.Unit.DefWindowProc(FHandle, 0xF, (int)Message.DC, 0);
-        }
-
         public TBevelEdges BevelEdges { get; set; } = TBevelEdges.beLeft | TBevelEdges.beTop | TBevelEdges.beRight | TBevelEdges.beBottom;
         public TBevelCut BevelInner { get; set; } = TBevelCut.bvRaised;
         public TBevelCut BevelOuter { get; set; } = TBevelCut.bvLowered;

@@ -23,6 +23,7 @@ namespace Elrevia.Vcl.Controls
         /// Paints into the message's device context, or, with none, into the one BeginPaint gives
         /// for the window's invalid area.
         /// </summary>
+        [Elrevia.Delphi.MessageMethod(0xF)]
         public virtual void WMPaint(ref TWMPaint Message)
         {
             if (Message.DC != 0)
