@@ -955,8 +955,6 @@ namespace Elrevia.Vcl.Controls
             dfj = new TControl(null);
         }
         
-        public static bool NewStyleControls = false;
-        
         /// <summary>
         /// Order matters: the lookup tables and delegates must be filled before dft runs
         /// InitControls, which registers CursorMap.

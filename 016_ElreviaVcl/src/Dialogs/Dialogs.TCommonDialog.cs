@@ -256,7 +256,7 @@ namespace Elrevia.Vcl.Dialogs
 			uint Result = 0u;
 			if (Msg == 272)
 			{
-				Unit.DialogBoxCaption(Wnd);
+				Unit.CenterWindow(Wnd);
 				// FHandle has to be set before the procedure is swapped, because DefaultHandler
 				// forwards to FPrevWndProc only while Handle is nonzero.
 				FHandle = Wnd;

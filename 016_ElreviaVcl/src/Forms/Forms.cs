@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Forms
         }
 
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Forms
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(TTaskWindow.MetaClass Self)
+        public static ClassReference ClassParent(TTaskWindow.MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Forms
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TTaskWindow.MetaClass Self, TClass AClass)
+        public static bool InheritsFrom(TTaskWindow.MetaClass Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -87,6 +87,11 @@ namespace Elrevia.Vcl.Forms
 
         public TTaskWindow()
         {
+        }
+
+        public class MetaClass : Elrevia.Delphi.ClassReference
+        {
+            public MetaClass() { FInstanceTypeHandle = typeof(TTaskWindow).TypeHandle; }
         }
     }
 }

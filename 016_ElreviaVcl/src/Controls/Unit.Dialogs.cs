@@ -1,0 +1,8 @@
+namespace Elrevia.Vcl.Controls
+{
+    public partial class Unit
+    {
+        
+        public static bool NewStyleControls = false;
+    }
+}
