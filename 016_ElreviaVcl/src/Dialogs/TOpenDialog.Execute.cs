@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Dialogs
 				OpenFileName.lStructSize = (uint)Marshal.SizeOf(typeof(tagOFN));
 				OpenFileName.hWndOwner = ParentWnd;
 				OpenFileName.hInstance = (int)Elrevia.Vcl.WinUtils.Unit.HInstance();
-				OpenFileName.lpstrFilter = DialogFilter(Filter);
+				OpenFileName.lpstrFilter = FilterToNullSeparated(Filter);
 				OpenFileName.nFilterIndex = (uint)FFilterIndex;
 				OpenFileName.lpstrFile = Buffer;
 				OpenFileName.nMaxFile = (uint)MaxFile;
@@ -60,15 +60,6 @@ namespace Elrevia.Vcl.Dialogs
 				Marshal.FreeHGlobal(Buffer);
 			}
 			return Result;
-		}
-
-		/// <summary>
-		/// The dialog's filter list for a Filter of "|"-separated description and pattern pairs:
-		/// each "|" becomes a null, and the list ends with an empty entry.
-		/// </summary>
-		internal static string DialogFilter(string Filter)
-		{
-			return (Filter ?? "").Replace('|', '\0') + "\0";
 		}
 
 		/// <summary>
