@@ -120,18 +120,12 @@ namespace IdeHost
                 ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
             }
             Elrevia.Together.OpenAPI3.IDECore.Project.IIdeProjectManager manager = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            // --support: the user adds model support to each project (the project's context menu).
+            // --support: the user adds model support to each project (the project's context menu);
+            // the model is synchronized last.
+            NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
             if (Array.IndexOf(args, "--support") >= 0)
                 for (var projects = manager.IdeGroup.ProjectEnumerator; projects.MoveNext(); )
-                    try
-                    {
-                        manager.AddProjectSupport(projects.CurrentProject);
-                    }
-                    catch (NullReferenceException e)
-                    {
-                        // The project's model is synchronized last, in the model (085, not built).
-                        Console.WriteLine("model support stops: " + e.StackTrace.Split('\n')[0].Trim());
-                    }
+                    manager.AddProjectSupport(projects.CurrentProject);
             for (var projects = manager.IdeGroup.ProjectEnumerator; projects.MoveNext(); )
             {
                 var project = (VFS.PlatformProject)projects.CurrentProject;
@@ -185,26 +179,30 @@ namespace IdeHost
         /// manager's selection are printed.</summary>
         public static int Selection(string[] args)
         {
-            StartCore();
+            StartCore(new HostModelProvider());
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Selection, new PrintingListener());
             var view = new HostSelection();
             ISelectionManager selection = SelectionManagerAccess.Manager;
             selection.registerContext(view);
             view.FireContextActivated();
             foreach (string id in args)
-                view.Ids.Add(int.Parse(id));
-            try
             {
-                view.FireSelectionChanged(view.Ids);
+                int number;
+                if (int.TryParse(id, out number))
+                    view.Ids.Add(number);
+                else
+                {
+                    // A name: a package of that name is added to the model and selected.
+                    CreatePackage.Name = id;
+                    view.Ids.Add(Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().createChildEntity("Package", null).getUniqueName().getID());
+                }
             }
-            catch (NullReferenceException e)
-            {
-                // 041's selection listener shows the selected elements' properties, which it
-                // reads from the model (ModelAccess.getInstance(), 085, not built).
-                Console.WriteLine("property browser stops: " + e.StackTrace.Split('\n')[0].Trim());
-            }
+            // 041's selection listener shows the elements the model finds in the IDE's property
+            // browser, through the property manager.
+            view.FireSelectionChanged(view.Ids);
             foreach (int id in selection.Selection.SelectedElementIds)
                 Console.WriteLine("selected: " + id);
+            Console.WriteLine("property browser: {0} objects", Elrevia.Studio.Together.Property.ObjectInspectorHelper.Instance.SelectedObjects.Length);
             return 0;
         }
 
@@ -268,12 +266,19 @@ namespace IdeHost
             CreatePackage.Name = args.Length > 0 ? args[0] : "package";
             StartCore(new HostModelProvider());
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
-            var undo = (Elrevia.Together.InternalAPI.Undo.IUndoService)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Undo.IUndoService));
             var command = new AddPackage();
-            undo.ExecuteUndoableCommand(command);
+            // As the views run theirs: the core's command processor hands it to the undo service.
+            Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(command);
             Console.WriteLine("added: " + (command.Added == null ? "none" : command.Added.getUniqueName().getMetaclass() + " " + command.Added.getUniqueName().getName()));
             for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
                 Console.WriteLine("model child: " + children.next().getUniqueName().getName());
+            // The model view's Undo: the undo service keeps a unit only for the files a command
+            // changed (through its undo providers, 041's SciUndoProvider); this one changed none.
+            var undo = (Elrevia.Together.InternalAPI.Undo.IUndoService)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Undo.IUndoService));
+            Elrevia.Together.InternalAPI.Undo.IUndoManager manager = undo.GetUndoManager(Elrevia.Together.InternalAPI.Util.Undo.UndoContext.ModelViewContext);
+            Console.WriteLine("undo: " + (manager.CanUndo() ? manager.GetUndoUnits()[0].Description : "nothing to undo"));
+            if (manager.CanUndo())
+                manager.Undo();
             return 0;
         }
 

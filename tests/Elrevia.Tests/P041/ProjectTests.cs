@@ -40,14 +40,7 @@ namespace Elrevia.Tests.P041
             Assert.Equal("Required", data);
 
             File.WriteAllText(native.FileName, "");
-            try
-            {
-                manager.AddProjectSupport(project);
-            }
-            catch (NullReferenceException)
-            {
-                // The model's synchronization comes last; the model (085) is not built.
-            }
+            manager.AddProjectSupport(project);
             Assert.True(manager.IsSupported(name));
             Assert.True(Directory.Exists(Path.Combine(folder, "ModelSupport_" + name)));
             data = "";

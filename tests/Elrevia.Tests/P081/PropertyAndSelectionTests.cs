@@ -54,8 +54,7 @@ namespace Elrevia.Tests.P081
             View view = new View();
             manager.registerContext(view);
             view.FireContextActivated();
-            // The view's selection changes to none: with ids selected, the IDE's property browser
-            // (041's selection listener) would read their elements from the model (085, not built).
+            // The view's selection changes to none.
             view.FireSelectionChanged(view.Ids);
 
             Assert.Same(view, manager.Selection);

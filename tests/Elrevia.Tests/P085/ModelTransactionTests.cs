@@ -120,13 +120,16 @@ namespace Elrevia.Tests.P085
         {
             store.Name = "Shapes";
             var command = new AddPackage { Log = events };
-            var undo = (IUndoService)ServiceProvider.Instance.GetService(typeof(IUndoService));
-            undo.ExecuteUndoableCommand(command);
+            var undo = ((IUndoService)ServiceProvider.Instance.GetService(typeof(IUndoService))).GetUndoManager(Elrevia.Together.InternalAPI.Util.Undo.UndoContext.ModelViewContext);
+            int units = undo.GetUndoUnits().Length;
+            CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(command);
 
             Assert.Equal(new object[] { MODEL_EVENTS.BEGIN_TRANSACTION, "execute", MODEL_EVENTS.REFRESH_MODELTREE_VIEWS,
                 MODEL_EVENTS.END_TRANSACTION }, events.ToArray());
             Assert.Equal(new object[] { command.Added.getUniqueName().getID() }, added.ToArray());
             Assert.Contains("Shapes", Names(ModelAccess.getInstance().childEntities()));
+            // The undo service keeps units of the files a command changed; this one changed none.
+            Assert.Equal(units, undo.GetUndoUnits().Length);
         }
 
         [Fact]
