@@ -12,18 +12,6 @@ using uk.ac.kent.cs.ocl20.semantics.model.contexts;
 
 namespace IdeHost
 {
-    /// <summary>
-    /// The model service as the host has it when no project model is open: the modeling core's
-    /// model (085) is not built here, so the processor resolves its contexts against the standard
-    /// types alone.
-    /// </summary>
-    class NoModelServices : Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider, IModelAccessor
-    {
-        public Model Instance { get { return null; } }
-        public IMetaInfoProvider MetaInfoProvider { get { return null; } }
-        public override object GetService(Type serviceType) { return serviceType == typeof(IModelAccessor) ? this : null; }
-    }
-
     public static class Jobs064
     {
         /// <summary>
@@ -32,9 +20,9 @@ namespace IdeHost
         /// </summary>
         public static int OclCheck(string[] args)
         {
-            IServiceProvider services = Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance;
-            if (services == null || services.GetService(typeof(IModelAccessor)) == null)
-                new NoModelServices();
+            // The processor takes its model from the modeling core (085's model accessor).
+            if (Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance == null)
+                JobsModeling.StartCore();
             OclExpressionCS expression = new OclExpressionCSImpl(null, args[0]);
             ElreviaOCLProcessor processor = new ElreviaOCLProcessor();
             IList declarations = processor.analyse(expression);

@@ -4,8 +4,12 @@ using Xunit;
 
 namespace Elrevia.Tests.P064
 {
+    // The processor reads the modeling core's model (085), started as the IDE starts it.
+    [Collection("TogetherCore")]
     public class OclCheckTests
     {
+        public OclCheckTests(Elrevia.Tests.P081.StartedCore core) { }
+
         static string Run(out int result, params string[] args)
         {
             TextWriter console = Console.Out;
