@@ -747,6 +747,13 @@ namespace Elrevia.Together.Diagram.Core {
         }
         public ReferenceCollection findReferenceCollection(string fileName) {
             ReferenceCollection res = null;
+            if (DesignModelAccess.Model == null) {
+                // No design storage: the diagram whose "$file" is this file.
+                foreach (ReferenceCollection refColl in getAllModelReferences())
+                    if (string.Equals(refColl.getPropertyValue("$file"), fileName, StringComparison.OrdinalIgnoreCase))
+                        return refColl;
+                return null;
+            }
             string refCollUin = DesignModelAccess.Model.GetDiagramUin(fileName);
             if (refCollUin != null) { 
                 res = ModelAccess.getInstance().findElement(refCollUin) as ReferenceCollection;

@@ -30,6 +30,7 @@ namespace IdeHost
         {
             public static Queue Names = new Queue();
             public static ArrayList Elements = new ArrayList();
+            public static readonly string Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ModelSupport_IdeHost");
             static Hashtable ends = new Hashtable();
             public object Perform(PerformerAction action, params object[] data)
             {
@@ -46,6 +47,11 @@ namespace IdeHost
                         return End((Element)data[0], action == PerformerAction.GET_LINK_SOURCE ? 0 : 1);
                     case PerformerAction.GET_CHILDREN_PROPERTY:
                         return new UniqueNameDescriptorEnumerator(Elements);
+                    case PerformerAction.GET_PROPERTY:
+                        // A project's name; the diagram's file, as the design storage names it in the project's model support folder.
+                        if ((string)data[1] == "$name")
+                            return ((Entity)data[0]).getUniqueName().getName();
+                        return System.IO.Path.Combine(Folder, "main." + Elrevia.Together.InternalAPI.Util.Persistence.DiagramFileExtension.PACKAGE_DIAGRAM);
                     case PerformerAction.FIND_UIN_ENTRY:
                         if (data.Length == 3)
                             return new UniqueNameDescriptorAdapter("Diagram", "main");
@@ -82,7 +88,17 @@ namespace IdeHost
             public bool isValidParentReference(Entity origin, ReferenceCollection refColl, ModelReference parentRef, ModelReference template) { return true; }
             public EntityEnumeration getChildReferenceEntities(ModelReference reference, ReferenceCollection refColl) { return null; }
             public Entity getParentReferenceEntity(Entity origin, ReferenceCollection refColl) { return refColl; }
-            public EntityEnumeration getChildReferenceEntities(ReferenceCollection refColl) { return refColl.getModel().childEntities(); }
+            public EntityEnumeration getChildReferenceEntities(ReferenceCollection refColl)
+            {
+                // The model's packages and dependencies; the project, which holds the diagram, is not drawn.
+                var drawn = new ArrayList();
+                for (EntityEnumeration entities = ModelAccess.getInstance().childEntities(); entities.hasMoreElements(); )
+                {
+                    Entity entity = entities.next();
+                    if (entity.getUniqueName().getMetaclass() != "Project") drawn.Add(entity);
+                }
+                return Elrevia.Together.OpenAPI3.Model.Utils.Enums.EnumerationConverter.CreateEntityEnumeration(drawn);
+            }
             public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref ModelReference draftParent, ModelReference template) { }
             public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination) { source = (Entity)origin.Source; destination = (Entity)origin.Destination; }
             public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, ModelReference sourceRef, ModelReference destRef, ref ModelReference parentRef) { return true; }
@@ -95,6 +111,7 @@ namespace IdeHost
                 var store = new Store();
                 addMetaData(new Node("Model"));
                 addMetaData(new Node("Package"));
+                addMetaData(new Node("Project"));
                 addMetaData(new DiagramMeta("Diagram"));
                 addMetaData(new LinkMeta("Dependency"));
                 addPerformer("Create", "Dependency", "Model", null, null, null, store);
@@ -104,7 +121,10 @@ namespace IdeHost
                 addLinkReferenceUpdater("Dependency", "Package", "Package", "Diagram", store);
                 addPerformer("Create", "Package", "Model", null, null, null, store);
                 addPerformer("ChildEntities", "Model", null, store);
-                addPerformer("CreateReferenceCollection", "Diagram", "Model", null, store);
+                addPerformer("Create", "Project", "Model", null, null, null, store);
+                addPerformer("CreateReferenceCollection", "Diagram", "Project", null, store);
+                addPerformer("CProperty", "$file", "Diagram", store);
+                addPerformer("CProperty", "$name", "Project", store);
                 addPerformer("CreateReference", "Package", "Diagram", "Diagram", null, store);
                 addNodeReferenceUpdater("Package", "Diagram", store);
                 addReferenceCollectionUpdater("Diagram", store);
@@ -127,10 +147,10 @@ namespace IdeHost
         }
 
         /// <summary>names ...: a diagram of packages with these names, the first depending on each
-        /// other, made by the diagram manager from its reference collection and refreshed (068's
-        /// DiagramLayoutManager places the new nodes and routes the new links), then laid out fully
-        /// and two nodes partially; prints the nodes' places and the links' points after each. The layout converter finds its diagram through the manager's open documents,
-        /// which a diagram made this way is not among (README, "The diagram framework").</summary>
+        /// other, in a project's diagram that the diagram manager opens by its file through the IDE
+        /// service (068's DiagramLayoutManager places the new nodes and routes the new links), then
+        /// laid out fully and two nodes partially; prints the nodes' places and the links' points
+        /// after each.</summary>
         public static int Layout(string[] args)
         {
             foreach (string name in args.Length > 0 ? args : new[] { "Shapes", "Circle", "Square", "Shape" })
@@ -153,15 +173,31 @@ namespace IdeHost
                 Store.Names.Enqueue("uses");
                 model.createChildEntity("Dependency", null).setParticipants((Entity)packages[0], (Entity)packages[i]);
             }
-            ReferenceCollection refColl = model.createChildReferenceCollection("Diagram", null);
+            // The diagram belongs to a project, whose designer config its own config inherits.
+            Store.Names.Enqueue("IdeHost");
+            System.IO.Directory.CreateDirectory(Store.Folder);
+            // The IDE's project group, whose folder holds the solution's designer config.
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(Store.Folder, "IdeHost.groupproj"));
+            ReferenceCollection refColl = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
             Console.WriteLine("diagram: " + (refColl == null ? "none" : refColl.getUniqueName().getUin()));
             var manager = (IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(IDiagramDrawingManager));
-            IDiagramDrawing diagram = manager.createDiagram(refColl);
+            // The diagram's references are resolved as the model loads it; resolved first while the
+            // diagram opens, they stay empty (see README).
+            refColl.references();
+            // Opened as the IDE opens it: by its file, through the IDE service, which makes its document.
+            IDiagramDrawing diagram = manager.openDiagram(refColl);
+            Console.WriteLine("file: " + refColl.getPropertyValue("$file"));
+            if (diagram == null)
+            {
+                Console.WriteLine("no document: the diagram is made without one, and the layouts find no diagram");
+                diagram = manager.createDiagram(refColl);
+            }
             Console.WriteLine("drawing: " + diagram.GetType().FullName + ", " + diagram.Elements.Count + " elements");
-            // The opening update stops at its progress text (the resources ask the IDE service for
-            // the culture); the refresh, as 044's RefreshDiagramHandler runs it, fills the diagram.
-            diagram.refresh();
-            Print("refreshed, placed by the layout manager as they were added", diagram);
+            Print("opened, placed by the layout manager as they were added", diagram);
+            // The layout algorithm, as the diagram's layout options choose it: the engine's default.
+            var config = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigForDiagram(refColl.getUniqueName().getUin());
+            if (config.Items["Layout.CurrentAlgorithm"] == null)
+                config.CreateItem("Layout.CurrentAlgorithm", typeof(Elrevia.Together.OpenAPI3.Config.LayoutAlgorithmType), Elrevia.Together.OpenAPI3.Config.LayoutAlgorithmType.Together);
             diagram.layout(false);
             Print("full layout", diagram);
             var some = new ArrayList();
@@ -169,6 +205,23 @@ namespace IdeHost
                 if (element is IDiagramNode && some.Count < 2) some.Add(element);
             diagram.partialLayout(some);
             Print("partial layout", diagram);
+            // Save as image and print (068), as the diagram's context menu and toolbar ask them on a
+            // shape of the diagram: each asks the licence manager first, which refuses.
+            string[] features = { "license.export.asimagediagram", "license.print.diagram" };
+            for (int i = 0; i < features.Length; i++)
+            {
+                string id = i == 0 ? "$save_as_image" : "$print";
+                var action = Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.GetAction(id);
+                if (action == null)
+                {
+                    Console.WriteLine(id + ": not registered");
+                    continue;
+                }
+                var context = Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ContextCreator.CreateContext(
+                    Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InDiagramToolBar, ((IDiagramElement)some[0]).ElementReference);
+                Console.WriteLine("{0}: can apply {1}; licence feature {2} allowed {3}", id, action.CanApply(context), features[i],
+                    Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsFeatureAllowed(features[i]));
+            }
             return 0;
         }
 
