@@ -189,5 +189,55 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			}
 			return uin2file;
 		}
+
+		internal static CacheManager Instance
+		{
+			get { return getInstance(); }
+		}
+
+		internal System.Collections.IEnumerable GetDiagrams() { return getDsModelCache().GetDiagrams(); }
+
+		internal System.Collections.IEnumerable GetPackages() { return getDsModelCache().GetPackages(); }
+
+		internal IDSElement FindByUid(string uid) { return getDsModelCache().FindByUid(uid); }
+
+		internal IDSElement FindById(int nId) { return getDsModelCache().FindById(nId); }
+
+		internal DSDiagram CreateDiagram(IDSPackage parent, string uid, string fileName, string metaclass)
+		{
+			return getDsModelCache().CreateDiagram(parent, uid, fileName, metaclass);
+		}
+
+		internal DSPackage CreatePackage(IDSPackage parent, string name, string uin, string projectName, bool isLibrary)
+		{
+			return getDsModelCache().CreatePackage(parent, name, uin, projectName, isLibrary);
+		}
+
+		internal void registerLoader(string puin, UnifiedDiagramDataLoader loader) { getLoaderCache().registerLoader(puin, loader); }
+
+		internal UnifiedDiagramDataLoader getLoader(string puin) { return getLoaderCache().getLoader(puin); }
+
+		internal UnifiedDiagramDataLoader getLoaderByPath(string path) { return getLoaderCache().getLoaderByPath(path); }
+
+		internal void unregisterLoader(IDSStorage diagram) { getLoaderCache().unregisterLoader(diagram); }
+
+		internal System.Collections.IEnumerable getByOrigin(string originUid) { return getReferenceCache().getByOrigin(originUid); }
+
+		internal System.Collections.ICollection allReferences() { return getReferenceCache().allReferences(); }
+
+		internal void remove(string originUid, string referenceUid) { getReferenceCache().remove(originUid, referenceUid); }
+
+		internal void remove(string uid) { getDoubleCache().remove(uid); }
+
+		internal void rehash(string uid) { getDoubleCache().rehash(uid); }
+
+		internal void rehash(int id) { getDoubleCache().rehash(id); }
+
+		/// <summary> the data file that holds the element with this uin </summary>
+		internal string getDiagramFile(string uin) { return getUin2fileCache().get(uin); }
+
+		internal void unregisterUin(string uin) { getUin2fileCache().remove(uin); }
+
+		internal void removeProject(string projectName) { getUin2fileCache().clear(projectName); }
 	}
 }

@@ -628,3 +628,11 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		}
 	}
 }
+
+namespace Elrevia.Together.DesignModel.DSModel.Impl {
+	/// <summary> Called when an element is deleted; registerFile tells whether its file is registered as changed. </summary>
+	internal delegate void OnDeletedHandler(DSBaseElement objSender, bool registerFile);
+
+	/// <summary> Called when a new Id of an element is set. </summary>
+	internal delegate void OnSetIdHandler(DSBaseElement objSender);
+}

@@ -17,7 +17,6 @@ using Elrevia.Together.OpenAPI3.IDECore;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
-using Elrevia.Together.VFS;
 
 namespace Elrevia.Together.DesignModel.DSModel.Impl
 {
@@ -77,9 +76,20 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			new NotificationListener(this);
 		}
 
+		/// <summary> the model that the constructor published as DesignModelAccess.Model </summary>
+		internal static DSModelImpl Instance
+		{
+			get { return DesignModelAccess.Model as DSModelImpl; }
+		}
+
+		internal static DSModelImpl getInstance()
+		{
+			return Instance;
+		}
+
 		public void TotalReset()
 		{
-			CacheManager.a().fx();
+			CacheManager.Instance.clearCaches();
 			FileRegistry.Instance.totalReset();
 			FileRegistry.Instance.a(new FileContentChanged(this.OnFileContentChanged));
 		}
@@ -212,7 +222,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			}
 			// A root package needs a project of that name unless it is a library. Otherwise null
 			// is returned before anything is created.
-			DSPackage package = CacheManager.a().CreatePackage((DSPackage)parent, name, uin, projectName, isLibrary);
+			DSPackage package = CacheManager.Instance.CreatePackage((DSPackage)parent, name, uin, projectName, isLibrary);
 			package.setProperty("$metaclass", (parent == null ? "Project" : "Package"));
 
 			if (parent != null)
@@ -265,7 +275,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			BeginDelta();
 			try
 			{
-				diagram = CacheManager.a().CreateDiagram(parent as DSPackage, uid, fileName, metaclass);
+				diagram = CacheManager.Instance.CreateDiagram(parent as DSPackage, uid, fileName, metaclass);
 				((DSPackage)parent).AddChild(diagram, null, false);
 			}
 			finally
@@ -304,7 +314,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 				// The loader is registered under the diagram's UIN so later lookups by UIN or path
 				// reuse it instead of parsing the file again.
-				CacheManager.a().registerLoader(DSUtils.UinHelper.getUin(diagram), loader);
+				CacheManager.Instance.registerLoader(DSUtils.UinHelper.getUin(diagram), loader);
 			}
 
 			registerCreated(diagram);
@@ -314,13 +324,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 		public IEnumerable GetAllDiagrams()
 		{
-			return CacheManager.a().GetDiagrams();
+			return CacheManager.Instance.GetDiagrams();
 		}
 
 		public IEnumerable GetRoots()
 		{
 			ArrayList roots = new ArrayList();
-			foreach (IDSPackage package in CacheManager.a().GetPackages())
+			foreach (IDSPackage package in CacheManager.Instance.GetPackages())
 			{
 				if (package.Parent == null)
 				{
@@ -342,7 +352,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		//     null is returned.
 		public IDSElement FindByUid(String uid)
 		{
-			return CacheManager.a().FindByUid(uid);
+			return CacheManager.Instance.FindByUid(uid);
 		}
 
 		// Summary:
@@ -357,7 +367,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		//     null is returned.
 		public IDSElement FindById(Int32 nId)
 		{
-			return CacheManager.a().FindById(nId);
+			return CacheManager.Instance.FindById(nId);
 		}
 
 		// Summary:
@@ -368,12 +378,12 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		//     The origin uid to search
 		public IEnumerable FindReferencesByOrigin(String originUid)
 		{
-			return CacheManager.a().getByOrigin(originUid);
+			return CacheManager.Instance.getByOrigin(originUid);
 		}
 
 		public String GetDiagramUin(String fileName)
 		{
-			UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(fileName);
+			UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(fileName);
 			String uin = null;
 			if (loader == null)
 			{
@@ -382,7 +392,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				if (uid != null)
 				{
 					uin = DSUtils.UinHelper.getUin(uid, "view");
-					CacheManager.a().registerLoader(uin, loader);
+					CacheManager.Instance.registerLoader(uin, loader);
 				}
 			}
 			else
@@ -528,7 +538,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				String fileName = null;
 				Boolean packageLoaded = false;
 
-				UnifiedDiagramDataLoader loader = CacheManager.a().getLoader(puin); // Check if loadered as such before
+				UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoader(puin); // Check if loadered as such before
 				if (loader != null)
 				{
 					fileName = loader.FileName;
@@ -643,7 +653,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				{
 					String dataFile = storage is DSDiagram ? ((DSDiagram)storage).a() : storage.GetDataFile();
 					FileProxy proxy = FileRegistry.Instance.getFileProxy(dataFile);
-					if (proxy != null && proxy.ht())
+					if (proxy != null && proxy.save())
 					{
 						((FileStorage)storage).setDirty(false, false);
 					}
@@ -695,7 +705,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			}
 
 			FileProxy proxy = FileRegistry.Instance.getFileProxy(dataFile);
-			dirty = (proxy != null ? proxy.hr() : false);
+			dirty = (proxy != null ? proxy.isContentToBeSaved() : false);
 
 			// A default diagram is also dirty when its parent package file is dirty.
 			if (dsStorage is IDSDiagram && !dirty && dsStorage.getProperty("$defaultDiagram") != null)
@@ -706,7 +716,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					FileProxy parentProxy = FileRegistry.Instance.getFileProxy(parent.GetDataFile());
 					if (parentProxy != null)
 					{
-						dirty |= parentProxy.hr();
+						dirty |= parentProxy.isContentToBeSaved();
 					}
 				}
 			}
@@ -749,7 +759,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				{
 					// The cached loader is dropped before the file text is rewritten, so the next
 					// lookup parses the new content rather than stale cached data.
-					CacheManager.a().unregisterLoader(diagram);
+					CacheManager.Instance.unregisterLoader(diagram);
 				}
 				TextReplacer.replacePersistentReferencesInFile(fileName, oldProjectName, newProjectName);
 				// diagram may be null for files that are not loaded. registerChanged ignores null.
@@ -768,7 +778,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		//     recreate references
 		public void ReloadDiagram(IDSDiagram dsDiagram, Boolean recreateReferences)
 		{
-			UnifiedDiagramDataLoader loader = CacheManager.a().getLoader(DSUtils.UinHelper.getUin(dsDiagram.Uid, "view"));
+			UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoader(DSUtils.UinHelper.getUin(dsDiagram.Uid, "view"));
 			if (loader != null)
 			{
 				String fileName = loader.FileName;
@@ -1013,7 +1023,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					{
 					}
 
-					UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(path);
+					UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 
 					if ((loader == null) || !IsDiagramInReadonlyMode(loader.DSStorage))
 					{
@@ -1049,7 +1059,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			String fileName = null;
 
 			String uin = DSUtils.UinHelper.getUin(uid, "view");
-			UnifiedDiagramDataLoader loader = CacheManager.a().getLoader(uin);
+			UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoader(uin);
 			if (loader != null)
 			{
 				fileName = loader.FileName;
@@ -1084,7 +1094,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 						// Every scanned file's loader is registered, even when it does not match,
 						// so later lookups hit the cache instead of searching the folders again.
-						loader = CacheManager.a().getLoaderByPath(file);
+						loader = CacheManager.Instance.getLoaderByPath(file);
 						if (loader == null)
 						{
 							loader = PersistenceFactory.a(file);
@@ -1094,7 +1104,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 						if (fileUid != null)
 						{
-							CacheManager.a().registerLoader(DSUtils.UinHelper.getUin(fileUid, "view"), loader);
+							CacheManager.Instance.registerLoader(DSUtils.UinHelper.getUin(fileUid, "view"), loader);
 						}
 
 						if (uid == fileUid)
@@ -1160,7 +1170,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					else
 					{
 						// search loaded diagrams for file that has been deleted
-						UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(filePath);
+						UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(filePath);
 						if (loader != null)
 						{	
 							String uid = loader.getUid();
@@ -1191,7 +1201,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					}
 					else
 					{
-						UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(filePath);
+						UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(filePath);
 						if (loader == null)
 						{
 							loader = PersistenceFactory.a(filePath);
@@ -1204,7 +1214,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 						if (loader.getUid() != null)
 						{
 							String uin = DSUtils.UinHelper.getUin(loader.getUid(), "view");
-							CacheManager.a().registerLoader(uin, loader);
+							CacheManager.Instance.registerLoader(uin, loader);
 
 							// Registering the loader before LoadDiagramBranch lets the branch load
 							// find the file by UIN without searching the folders.
@@ -1213,7 +1223,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 							if (diagram != null)
 							{
 								registerCreated(diagram);
-								((DSDiagram)diagram).setDirty(proxy.hr(), false);
+								((DSDiagram)diagram).setDirty(proxy.isContentToBeSaved(), false);
 								moveTracker.recordAddedDiagram(diagram.Uid, filePath);
 							}
 						}
@@ -1228,7 +1238,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 						return;
 					}
 
-					UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(filePath);
+					UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(filePath);
 
 					IDSStorage storage = null;
 
@@ -1299,7 +1309,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 								if (reloaded != null)
 								{
 									this.registerChanged(reloaded, false);
-									((DSDiagram)reloaded).setDirty(proxy.hr(), false);
+									((DSDiagram)reloaded).setDirty(proxy.isContentToBeSaved(), false);
 								}
 							}
 						}
@@ -1579,7 +1589,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 		private String GetDiagramFileByUid(String uid)
 		{
-			return CacheManager.a().fu(uid);
+			return CacheManager.Instance.getDiagramFile(uid);
 		}
 
 		/// <summary>
@@ -1742,7 +1752,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			if (!forceReload)
 			{
 				// will be used if corresponding file already exists. If supplied, the existing one will be used.
-				cachedLoader = CacheManager.a().getLoaderByPath(path);
+				cachedLoader = CacheManager.Instance.getLoaderByPath(path);
 				if (cachedLoader != null)
 				{
 					storage = FindByUid(cachedLoader.getUid()) as FileStorage;
@@ -1787,11 +1797,11 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					UnifiedDiagramDataLoader packageLoader = PersistenceFactory.a((IDSStorage)storage, path, true); // have to create diagram packages as well.
 					packageLoader.Load();
 					storage.setDirty(false, false); // if file was actually loaded.
-					CacheManager.a().registerLoader(storage.Uid, packageLoader); // register cache entry no whether it has been loaded as "X TXD file" or "X in TXVPJE"
+					CacheManager.Instance.registerLoader(storage.Uid, packageLoader); // register cache entry no whether it has been loaded as "X TXD file" or "X in TXVPJE"
 				}
 				else
 				{
-					UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(path);
+					UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 
 					if (loader == null)
 					{
@@ -1803,8 +1813,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					if (uid != null)
 					{
 						String uin = DSUtils.UinHelper.getUin(uid, "view");
-						CacheManager.a().registerLoader(uin, loader); // register as loaded that which is going to be loaded just now
-						storage = CacheManager.a().FindByUid(uid) as FileStorage;
+						CacheManager.Instance.registerLoader(uin, loader); // register as loaded that which is going to be loaded just now
+						storage = CacheManager.Instance.FindByUid(uid) as FileStorage;
 						// A diagram not yet in the cache is created, filled from the loader and
 						// kept only if loader.b() accepts it. Otherwise it is unlinked and null is
 						// returned, so a partly created diagram never stays in the model.
@@ -1927,7 +1937,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				// if this is not done, CachedLoader.Load() might replace the current changes
 				if (storage is IDSDiagram)
 				{
-					UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(saver.FileName);
+					UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(saver.FileName);
 					if (loader != null)
 					{
 						loader.reset(storage.Uid);
@@ -1950,7 +1960,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				FileProxy proxy = FileRegistry.Instance.getFileProxy(path);
 				if (proxy != null)
 				{
-					proxy.ht();
+					proxy.save();
 				}
 			}
 		}
@@ -1969,7 +1979,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			try
 			{
-				UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(path);
+				UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 				if (loader == null)
 				{
 					loader = PersistenceFactory.a(path);
@@ -1978,7 +1988,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				String uid = loader.getUid();
 				if (uid != null)
 				{
-					FileStorage storage = CacheManager.a().FindByUid(uid) as FileStorage;
+					FileStorage storage = CacheManager.Instance.FindByUid(uid) as FileStorage;
 					if (storage != null)
 					{
 						storage.Unlink();
@@ -2018,7 +2028,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			try
 			{
-				UnifiedDiagramDataLoader loader = CacheManager.a().getLoaderByPath(path);
+				UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 				if (loader == null)
 				{
 					loader = PersistenceFactory.a(path);
@@ -2027,7 +2037,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				String uid = loader.getUid();
 				if (uid != null)
 				{
-					DSDiagram diagram = CacheManager.a().FindByUid(uid) as DSDiagram;
+					DSDiagram diagram = CacheManager.Instance.FindByUid(uid) as DSDiagram;
 					if (diagram != null)
 					{
 						SaveStorage(diagram);

@@ -7,7 +7,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 	using Elrevia.Together.OpenAPI3.IDECore;
 	using Elrevia.Together.OpenAPI3.IDECore.Project;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
-	using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+	using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 	using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 	using Elrevia.Together.InternalAPI.Diagnostics;

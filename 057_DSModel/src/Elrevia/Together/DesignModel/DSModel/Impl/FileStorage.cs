@@ -157,7 +157,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             FileProxy fileProxy = FileRegistry.Instance.getFileProxy(GetDataFile());
             if (fileProxy != null)
             {
-                setDirty(fileProxy.isDirty(), false);
+                setDirty(fileProxy.isContentToBeSaved(), false);
             }
         }
 

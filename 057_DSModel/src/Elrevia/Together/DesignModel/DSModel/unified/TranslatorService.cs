@@ -10,3 +10,16 @@ namespace Elrevia.Together.DesignModel.DSModel.unified {
     }
 
 }
+
+namespace Elrevia.Together.DesignModel.DSModel.unified {
+
+    /// <summary>
+    /// A translation that also depends on the element that holds the property.
+    /// </summary>
+    public interface TranslatorServiceEx : TranslatorService {
+
+        string[] translate(string inName, string inValue, IDSElement dsElement);
+
+    }
+
+}

@@ -88,7 +88,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.caches
 		{
 			if (!diagramElt.IsReference)
 			{
-				CacheManager.getUin2fileCache().hardRemove(diagramElt.Uid);
+				CacheManager.getUin2fileCache().remove(diagramElt.Uid);
 			}
 			
 			CacheManager.getDoubleCache().rehash(diagramElt.Uid);

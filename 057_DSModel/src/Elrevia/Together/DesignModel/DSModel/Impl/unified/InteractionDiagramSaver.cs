@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Collections;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.DesignModel;
-using Elrevia.Together.InternalAPI.DesignModel.UMLReader;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 
 

@@ -1,6 +1,5 @@
 using System;
 
-using Elrevia.Together.InternalAPI.DesignModel.UMLReader;
 
 #pragma warning disable 0414
 #pragma warning disable 0162

@@ -1,8 +1,5 @@
-using Elrevia.Together.InternalAPI.DesignModel.UMLReader;
-using Elrevia.Together.InternalAPI.DesignModel.UMLReader.UnifiedImpl;
 
 
-using Elrevia.Together.InternalAPI.DesignModel;
 
 
 namespace Elrevia.Together.DesignModel.DSModel.Impl.unified

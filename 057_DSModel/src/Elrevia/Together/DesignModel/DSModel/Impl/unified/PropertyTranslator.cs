@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Specialized;
 
 using Elrevia.Together.InternalAPI.Util;
+using Elrevia.Together.DesignModel.DSModel.unified;
 
 using Elrevia.Together.OpenAPI3.IDECore;
 

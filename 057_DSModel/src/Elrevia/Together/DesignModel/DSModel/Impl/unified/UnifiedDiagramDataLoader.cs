@@ -8,7 +8,6 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 	using Elrevia.Together.InternalAPI;
 	using Elrevia.Together.InternalAPI.Diagnostics;
 	using Elrevia.Together.InternalAPI.Util;
-	using Elrevia.Together.InternalAPI.Util.Files;
 	using Elrevia.Together.InternalAPI.Util.Persistence;
 	using Elrevia.Together.OpenAPI3.Model.Elements;
 	using Elrevia.Together.OpenAPI3.Model;

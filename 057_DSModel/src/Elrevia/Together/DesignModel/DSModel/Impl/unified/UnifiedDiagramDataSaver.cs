@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.DesignModel.UMLReader;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Persistence;

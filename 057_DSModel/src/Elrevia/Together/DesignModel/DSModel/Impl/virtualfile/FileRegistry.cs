@@ -377,3 +377,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 		}
 	}
 }
+
+namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
+	/// <summary>
+	/// Called when a registered file is added, changed or deleted.
+	/// </summary>
+	public delegate void FileContentChanged(FileProxy proxy, FileChangeKind kind);
+}
