@@ -86,6 +86,20 @@ namespace IdeHost
     /// </summary>
     public class HostProject : IInteropProject, IOTAProjectOptions
     {
+        /// <summary>A project entry: its file.</summary>
+        class ModuleInfo : IOTAModuleInfo
+        {
+            public ModuleInfo(string fileName) { FileName = fileName; }
+            public string FileName { get; private set; }
+            public string Name { get { return Path.GetFileNameWithoutExtension(FileName); } }
+            public string ModuleType { get { return ""; } }
+            public IOTAModule OpenModule() { throw new NotSupportedException(); }
+            public string ClassName { get { return ""; } }
+            public string DesignClassName { get { return ""; } }
+            public int AdditionalFilesCount { get { return 0; } }
+            public string AdditionalFiles(int index) { throw new ArgumentOutOfRangeException("index"); }
+        }
+
         private string fileName;
         private ArrayList files = new ArrayList();
         private ArrayList notifiers = new ArrayList();
@@ -129,11 +143,11 @@ namespace IdeHost
         public IInteropModule GetOwnerModule(int index) { throw new NotSupportedException(); }
         public void Show() { throw new NotSupportedException(); }
         public void ShowFileName(string fileName) { throw new NotSupportedException(); }
-        public IOTAModuleInfo GetModuleInfo(int index) { throw new NotSupportedException(); }
-        public void AddFile(string fileName) { throw new NotSupportedException(); }
+        public IOTAModuleInfo GetModuleInfo(int index) { return new ModuleInfo((string)files[index]); }
+        public void AddFile(string fileName) { if (!files.Contains(fileName)) { files.Add(fileName); files.Sort(); } }
         public void AddFile(string fileName, string parentFile) { throw new NotSupportedException(); }
         public void AddFile(string fileName, bool isUnit) { throw new NotSupportedException(); }
-        public void RemoveFile(string fileName) { throw new NotSupportedException(); }
+        public void RemoveFile(string fileName) { files.Remove(fileName); }
         public void Activate() { throw new NotSupportedException(); }
         public IOTAProjectOptions ProjectOptions { get { return this; } }
         public string TargetName { get { return Path.ChangeExtension(fileName, ".exe"); } }

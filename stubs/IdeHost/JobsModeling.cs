@@ -229,6 +229,7 @@ namespace IdeHost
         class CreatePackage : Elrevia.Together.OpenAPI3.Model.Extension.Performers.IPerformer
         {
             public static string Name = "package";
+            public static VFS.PlatformProject Project;
             static ArrayList packages = new ArrayList();
             public object Perform(Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction action, params object[] data)
             {
@@ -236,6 +237,10 @@ namespace IdeHost
                     return true;
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.FIND_UIN_ENTRY)
                 {
+                    // In a project with model support the package stands in a source file, as a
+                    // language's model keeps its elements in the project's source.
+                    if (Project != null)
+                        Project.CreateFile(System.IO.Path.Combine(Project.Folder, Name + ".cs"), "namespace " + Name + " { }\n");
                     packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
                     return packages[packages.Count - 1];
                 }
@@ -258,13 +263,24 @@ namespace IdeHost
             }
         }
 
-        /// <summary>name: runs a command that adds a package of this name to the model through the
-        /// core's undo service, inside a model transaction; prints the model's transaction
-        /// notifications and the package the model then holds.</summary>
+        /// <summary>name [folder]: runs a command that adds a package of this name to the model
+        /// through the core's command processor, inside a model transaction; prints the model's
+        /// transaction notifications and the package the model then holds, then undoes it. With a
+        /// folder, opened as a project with model support, the package stands in a source file
+        /// there, which the undo removes.</summary>
         public static int Command(string[] args)
         {
             CreatePackage.Name = args.Length > 0 ? args[0] : "package";
             StartCore(new HostModelProvider());
+            if (args.Length > 1)
+            {
+                // folder: opened as a C# project with model support, as together-projects does.
+                Elrevia.Studio.ToolsAPI.IOTAProject project = Jobs030.OpenProject(args[1], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+                ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(project.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+                var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+                projects.AddProjectSupport(projects.IdeGroup.GetProject(System.IO.Path.GetFileNameWithoutExtension(project.FileName)));
+                CreatePackage.Project = (VFS.PlatformProject)projects.IdeGroup.GetProject(System.IO.Path.GetFileNameWithoutExtension(project.FileName));
+            }
             NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
             var command = new AddPackage();
             // As the views run theirs: the core's command processor hands it to the undo service.
@@ -272,13 +288,20 @@ namespace IdeHost
             Console.WriteLine("added: " + (command.Added == null ? "none" : command.Added.getUniqueName().getMetaclass() + " " + command.Added.getUniqueName().getName()));
             for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
                 Console.WriteLine("model child: " + children.next().getUniqueName().getName());
-            // The model view's Undo: the undo service keeps a unit only for the files a command
-            // changed (through its undo providers, 041's SciUndoProvider); this one changed none.
+            // The model view's Undo: the undo service keeps a unit only of the files a command
+            // changed (its undo provider, 041's SciUndoProvider, follows the supported projects'
+            // files) and undoes by restoring them; without a project the package is in no file.
             var undo = (Elrevia.Together.InternalAPI.Undo.IUndoService)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Undo.IUndoService));
             Elrevia.Together.InternalAPI.Undo.IUndoManager manager = undo.GetUndoManager(Elrevia.Together.InternalAPI.Util.Undo.UndoContext.ModelViewContext);
             Console.WriteLine("undo: " + (manager.CanUndo() ? manager.GetUndoUnits()[0].Description : "nothing to undo"));
             if (manager.CanUndo())
+            {
                 manager.Undo();
+                if (CreatePackage.Project != null)
+                    Console.WriteLine("after undo: {0}.cs {1}", CreatePackage.Name, System.IO.File.Exists(System.IO.Path.Combine(CreatePackage.Project.Folder, CreatePackage.Name + ".cs")) ? "stays" : "removed");
+                for (EntityEnumeration children = Elrevia.Together.OpenAPI3.Model.Elements.ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+                    Console.WriteLine("model child after undo: " + children.next().getUniqueName().getName());
+            }
             return 0;
         }
 
