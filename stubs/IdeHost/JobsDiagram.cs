@@ -48,7 +48,7 @@ namespace IdeHost
                     case PerformerAction.GET_CHILDREN_PROPERTY:
                         return new UniqueNameDescriptorEnumerator(Elements);
                     case PerformerAction.GET_PROPERTY:
-                        // A project's name; the diagram's file, as the design storage names it in the project's model support folder.
+                        // A project's or package's name; the diagram's file, as the design storage names it in the project's model support folder.
                         if ((string)data[1] == "$name")
                             return ((Entity)data[0]).getUniqueName().getName();
                         return System.IO.Path.Combine(Folder, "main." + Elrevia.Together.InternalAPI.Util.Persistence.DiagramFileExtension.PACKAGE_DIAGRAM);
@@ -125,6 +125,7 @@ namespace IdeHost
                 addPerformer("CreateReferenceCollection", "Diagram", "Project", null, store);
                 addPerformer("CProperty", "$file", "Diagram", store);
                 addPerformer("CProperty", "$name", "Project", store);
+                addPerformer("CProperty", "$name", "Package", store);
                 addPerformer("CreateReference", "Package", "Diagram", "Diagram", null, store);
                 addNodeReferenceUpdater("Package", "Diagram", store);
                 addReferenceCollectionUpdater("Diagram", store);
@@ -139,9 +140,9 @@ namespace IdeHost
             }
         }
 
-        /// <summary>The plug-in's package shape on 044's top shape (044's named shapes read their
-        /// label's in-place editing through the core's resources, which ask the IDE service).</summary>
-        class PackageShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.TopShape
+        /// <summary>The plug-in's package shape on 044's named top shape: a label with the
+        /// package's name, edited in place.</summary>
+        class PackageShape : Elrevia.Together.Diagram.Basics.Diagram.Shapes.NamedTopShape
         {
             public PackageShape(ModelReference reference, IDiagramElement parent) : base(reference, parent) { }
         }
@@ -235,7 +236,8 @@ namespace IdeHost
                     Console.WriteLine("  {0} {1} -> {2}: {3}", entity.getUniqueName().getName(), ((Entity)entity.Source).getUniqueName().getName(),
                         ((Entity)entity.Destination).getUniqueName().getName(), string.Join(" ", Array.ConvertAll(((Elrevia.Together.DrawingSurface.Shapes.Link.LinkShape)element).getPointArray(), p => p.X + "," + p.Y)));
                 else
-                    Console.WriteLine("  {0} {1}", entity.getUniqueName().getName(), element.DisplayBox);
+                    Console.WriteLine("  {0} {1}{2}", entity.getUniqueName().getName(), element.DisplayBox,
+                        element is Elrevia.Together.Diagram.Basics.Diagram.Shapes.NamedTopShape ? " label " + string.Join(",", System.Linq.Enumerable.Cast<string>(((Elrevia.Together.Diagram.Basics.Diagram.Shapes.NamedTopShape)element).getLabelCollection())) : "");
             }
         }
     }
