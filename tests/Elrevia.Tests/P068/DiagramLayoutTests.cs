@@ -28,9 +28,10 @@ namespace Elrevia.Tests.P068
 
         /// <summary>The diagram, its references, and dependencies between the store's packages
         /// (listed with them as the model's children).</summary>
-        class Store : ModelExtensionProvider, IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
+        internal class Store : ModelExtensionProvider, IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
         {
             readonly Hashtable ends = new Hashtable();
+            int diagrams;
             public Store() : base("Module.P068")
             {
                 addMetaData(new Meta());
@@ -44,6 +45,12 @@ namespace Elrevia.Tests.P068
                 addNodeReferenceUpdater("Package", "Diagram", this);
                 addLinkReferenceUpdater("Dependency", "Package", "Package", "Diagram", this);
                 addReferenceCollectionUpdater("Diagram", this);
+                addPerformer("CProperty", "$file", "Diagram", this);
+            }
+            /// <summary>A diagram's file, named by its uin.</summary>
+            public static string File(Element diagram)
+            {
+                return System.IO.Path.Combine(System.IO.Path.GetTempPath(), diagram.getUniqueName().getUin() + ".txvpck");
             }
             public object Perform(PerformerAction action, params object[] data)
             {
@@ -52,6 +59,8 @@ namespace Elrevia.Tests.P068
                     case PerformerAction.LINK:
                     case PerformerAction.VERIFY_MOVE_ENTITY:
                         return true;
+                    case PerformerAction.GET_PROPERTY:
+                        return File((Element)data[0]);
                     case PerformerAction.MOVE_ENTITY:
                         ends[((Entity)data[0]).getUniqueName().getUin()] = new Entity[] { (Entity)data[1], (Entity)data[2] };
                         return true;
@@ -60,7 +69,7 @@ namespace Elrevia.Tests.P068
                         return End((Element)data[0], action == PerformerAction.GET_LINK_SOURCE ? 0 : 1);
                     case PerformerAction.FIND_UIN_ENTRY:
                         if (data.Length == 3)
-                            return new UniqueNameDescriptorAdapter("Diagram", "packages");
+                            return new UniqueNameDescriptorAdapter("Diagram", "packages" + ++diagrams);
                         if (data.Length == 5)
                         {
                             PackagePlugin.Store.Packages.Add(new UniqueNameDescriptorAdapter("Dependency", "uses"));
@@ -176,6 +185,22 @@ namespace Elrevia.Tests.P068
             from.Inflate(1, 1); to.Inflate(1, 1);
             Assert.True(from.Contains(link[0]));
             Assert.True(to.Contains(link[link.Length - 1]));
+        }
+    
+        /// <summary>The IDE opens a diagram by its file: the document manager finds the diagram
+        /// whose file it is among the model's (no design storage here) and makes its document,
+        /// through which the manager, and so the layout converter, gives the diagram.</summary>
+        [Fact]
+        public void TheDocumentManagerFindsADiagramByItsFileAndMakesTheDocumentThroughWhichTheManagerGivesIt()
+        {
+            ReferenceCollection diagramReference = ModelAccess.getInstance().createChildReferenceCollection("Diagram", null);
+            var documents = (Elrevia.Together.InternalAPI.Diagram.IDiagramDocumentManager)Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Diagram.IDiagramDocumentManager));
+            Assert.Null(DiagramDrawingManagerAccess.Manager.getDiagram(diagramReference));
+            Assert.Null(documents.getDocument(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "none.txvpck"), true));
+            Assert.NotNull(documents.getDocument(DiagramPlugin.Store.File(diagramReference), true));
+            IDiagramDrawing diagram = DiagramDrawingManagerAccess.Manager.getDiagram(diagramReference);
+            Assert.NotNull(diagram);
+            Assert.Same(diagramReference, diagram.DiagramReference);
         }
     }
 }
