@@ -33,17 +33,18 @@ namespace Elrevia.Tests.P033
             Assert.IsType<DiagramManager>(manager);
             Assert.Same(manager, DiagramManagerAccess.Manager);
 
+            // Tool types of its own: 044's DiagramBasicsModule, a plug-in of the start, serves the real ones.
             DiagramExtensionProvider provider = new DiagramExtensionProvider("Module.Test.Diagram");
-            provider.addToolFactory(new object[] { "Select_Area", new SelectAreaTools() });
-            Assert.Null(manager.Facilities.getTool("Select_Area", null, null));
+            provider.addToolFactory(new object[] { "Test.Select_Area", new SelectAreaTools() });
+            Assert.Null(manager.Facilities.getTool("Test.Select_Area", null, null));
             ExtensionManagerAccess.Manager.Load(provider);
             try
             {
-                ITool tool = manager.Facilities.getTool("Select_Area", null, null);
+                ITool tool = manager.Facilities.getTool("Test.Select_Area", null, null);
                 Assert.IsType<BaseSelectAreaTool>(tool);
                 // a new tool on each request; none for a type no factory serves
-                Assert.NotSame(tool, manager.Facilities.getTool("Select_Area", null, null));
-                Assert.Null(manager.Facilities.getTool("Resize_Element", null, null));
+                Assert.NotSame(tool, manager.Facilities.getTool("Test.Select_Area", null, null));
+                Assert.Null(manager.Facilities.getTool("Test.Resize_Element", null, null));
             }
             finally
             {

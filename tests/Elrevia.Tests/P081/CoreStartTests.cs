@@ -89,6 +89,7 @@ namespace Elrevia.Tests.P081
                 "<Service RelativePath=\"085_ElreviaTogether.dll\"/><Service RelativePath=\"045_ElreviaTogetherActions.dll\"/>" +
                 "<Service RelativePath=\"033_ElreviaTogetherDiagramCore.dll\"/>" +
                 "<Plugin RelativePath=\"081_ElreviaTogetherCore.dll\"/><Plugin RelativePath=\"068_ElreviaTogetherDiagramExtensions.dll\"/>" +
+                "<Plugin RelativePath=\"044_ElreviaTogetherDiagramBasics.dll\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
             // The entry sets the log up first, as it is in a new IDE process; a test that ran
@@ -124,6 +125,10 @@ namespace Elrevia.Tests.P081
             IEnumerator loaded = ModuleManagerAccess.Manager.GetLoadedProviders(ExtensionProviderType.ACTION);
             Assert.True(loaded.MoveNext());
             Assert.Same(RecordingPlugin.Actions, loaded.Current);
+            // 044's DiagramBasicsModule loads its diagram provider (its in-place text editor reads
+            // 054's TextAreaControl resources).
+            Assert.Contains(Loaded(ExtensionManagerAccess.Manager, ExtensionProviderType.DIAGRAM),
+                p => p.GetType().FullName == "Elrevia.Together.Diagram.Basics.Diagram.BasicDiagramExtensionProvider");
 
             // Launch runs the later phases once only.
             PluginManager.Launch();
