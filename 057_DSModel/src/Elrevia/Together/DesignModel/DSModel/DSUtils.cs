@@ -632,7 +632,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 				// directory
 				FileRegistry fileRegistry = FileRegistry.Instance;
-				FileChanges fileChanges = fileRegistry.a();
+				FileChanges fileChanges = fileRegistry.getFileChanges();
 				fileChanges.registerDeletedFile(fileRegistry.getDirectoryProxy(dir));
 
 				// package element
@@ -714,7 +714,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 					dirProxy = fileRegistry.createDirectoryProxy(dir);
 				}
 
-				fileRegistry.a().registerNewFile(dirProxy);
+				fileRegistry.getFileChanges().registerNewFile(dirProxy);
 
 				bool isLibrary;
 				string dirProjectName = null;
@@ -746,7 +746,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 					//preserving UID, SEQ_ID and contained stuff
 					fileProxy.GetContent();
 
-					FileRegistry.Instance.a().registerNewFile(fileProxy);
+					FileRegistry.Instance.getFileChanges().registerNewFile(fileProxy);
 				}
 
 				if (ModelSupportFiles.Instance.isModelDiagramFile(diagramFile))
@@ -756,7 +756,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 					if (loader == null)
 					{
-						loader = PersistenceFactory.a(diagramFile);
+						loader = PersistenceFactory.getDiagramLoader(diagramFile);
 						string data = loader.getUid();
 
 						// A loader created here for a diagram without a uid ends processing.
@@ -1631,13 +1631,13 @@ namespace Elrevia.Together.DesignModel.DSModel
 					FileRegistry fileRegistry = FileRegistry.Instance;
 					FileProxy fileProxy = fileRegistry.createFileProxy(diagramFileName);
 					fileProxy.hv(); // surrogate clean
-					fileProxy.a(diagramContents);
-					fileProxy.ht();
+					fileProxy.SetContent(diagramContents);
+					fileProxy.save();
 
 
 					fileProxy.b(true);
 
-					((DSDiagram)diagram).a((string)null);
+					((DSDiagram)diagram).FileNameCache = null;
 
 					oldPathName = fileProxy.FilePath;
 					NotificationListener.a().b(oldPathName);
@@ -1812,8 +1812,8 @@ namespace Elrevia.Together.DesignModel.DSModel
 					FileRegistry fileRegistry = FileRegistry.Instance;
 					// The package data file's path change is recorded as a delete of the old path
 					// and a create at the new one.
-					fileRegistry.a().registerDeletedFile(fileRegistry.getFileProxy(oldPackageUIN));
-					fileRegistry.a().registerNewFile(fileRegistry.getFileProxy(childPackage.GetDataFile()));
+					fileRegistry.getFileChanges().registerDeletedFile(fileRegistry.getFileProxy(oldPackageUIN));
+					fileRegistry.getFileChanges().registerNewFile(fileRegistry.getFileProxy(childPackage.GetDataFile()));
 				}
 
 				return ret;
@@ -1822,7 +1822,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 			internal static void registerDeletedFiles(IList deletedFiles)
 			{
-				FileChanges fileChanges = FileRegistry.Instance.a();
+				FileChanges fileChanges = FileRegistry.Instance.getFileChanges();
 				foreach (FileProxy fileProxy in deletedFiles)
 				{
 					fileChanges.registerDeletedFile(fileProxy);

@@ -53,6 +53,27 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             blockFileRegister = false;
         }
 
+        private int openCount = 0;
+
+        /// <summary>
+        /// opens the delta; begin/end pairs nest, and the delta is active until the outermost end.
+        /// </summary>
+        internal void begin()
+        {
+            openCount++;
+        }
+
+        internal void end()
+        {
+            if (openCount > 0)
+                openCount--;
+        }
+
+        internal bool isActive()
+        {
+            return openCount > 0;
+        }
+
         internal void suspendDSElementRegister()
         {
             blockDSElementRegister = true;

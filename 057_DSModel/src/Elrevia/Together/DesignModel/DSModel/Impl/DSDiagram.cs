@@ -278,7 +278,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
                     newfp.setContent(contents);
 
                     IIdeService iIdeService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
-                    QueryEditFlags qef = QueryEditFlags.QEF_NoUI | QueryEditFlags.QEF_ReportOnly;
+                    QueryEditFlags qef = QueryEditFlags.SilentMode | QueryEditFlags.ReportOnly;
                     QueryEditResultFlags qrf;
                     iIdeService.QEQS_QueryEditFile(newDiagramDataFile, qef, true, out qrf);
 

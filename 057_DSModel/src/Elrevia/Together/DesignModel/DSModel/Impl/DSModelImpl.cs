@@ -91,7 +91,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			CacheManager.Instance.clearCaches();
 			FileRegistry.Instance.totalReset();
-			FileRegistry.Instance.a(new FileContentChanged(this.OnFileContentChanged));
+			FileRegistry.Instance.addFileContentChangedHandler(new FileContentChanged(this.OnFileContentChanged));
 		}
 
 		// Summary:
@@ -122,14 +122,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			if (RevertEnabled)
 			{
-				// The proxy is reverted before the storage's a() call, so the storage works from
-				// restored file contents. A file without a proxy is left unchanged.
+				// The proxy is reverted before the storage's dirty state is refreshed from it. A file without a proxy is left unchanged.
 				String dataFile = DSUtils.FilesAndDiagrams.GetDiagramDataFile(dsDiagram.Uid);
 				FileProxy proxy = FileRegistry.Instance.getFileProxy(dataFile);
 				if (proxy != null)
 				{
 					proxy.revert();
-					((FileStorage)(DSDiagram)dsDiagram).a();
+					((FileStorage)(DSDiagram)dsDiagram).refreshDirtyState();
 				}
 			}
 		}
@@ -149,7 +148,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				if (proxy != null)
 				{
 					proxy.revert();
-					((FileStorage)(DSPackage)dsPackage).a();
+					((FileStorage)(DSPackage)dsPackage).refreshDirtyState();
 				}
 			}
 		}
@@ -161,7 +160,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			DSPackage package = FindById(id) as DSPackage;
 			if (package != null)
 			{
-				package.b();
+				package.save();
 			}
 		}
 
@@ -239,14 +238,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 			registerCreated(package);
 
-			Boolean includeInProject = package.a();
+			Boolean includeInProject = package.startup();
 
 			if (includeInProject)
 			{
 				DSUtils.FilesAndDiagrams.IncludeDiagramFileInProject(package, true);
 			}
 
-			((FileStorage)package).a();
+			((FileStorage)package).refreshDirtyState();
 
 			return package;
 		}
@@ -293,7 +292,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				// must be done outside of nested change handling, because 
 				// there is no DSDiagram.getPath()
 				String dataFile = DSUtils.FilesAndDiagrams.GetDiagramDataFile((IDSDiagram)diagram);
-				diagram.a(dataFile);
+				diagram.FileNameCache = dataFile;
 
 				if (GetFileProxy(diagram) == null)
 				{
@@ -306,7 +305,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					}
 				}
 
-				UnifiedDiagramDataLoader loader = PersistenceFactory.a(diagram, dataFile, true);
+				UnifiedDiagramDataLoader loader = PersistenceFactory.getDiagramLoader(diagram, dataFile, true);
 
 				// since we know that the diagram will not be loaded from any other file,
 				// we register it to CacheManager
@@ -387,7 +386,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			String uin = null;
 			if (loader == null)
 			{
-				loader = PersistenceFactory.a(fileName);
+				loader = PersistenceFactory.getDiagramLoader(fileName);
 				String uid = loader.getUid();
 				if (uid != null)
 				{
@@ -651,7 +650,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 				if (IsDirty(storage))
 				{
-					String dataFile = storage is DSDiagram ? ((DSDiagram)storage).a() : storage.GetDataFile();
+					String dataFile = storage is DSDiagram ? ((DSDiagram)storage).FileNameCache : storage.GetDataFile();
 					FileProxy proxy = FileRegistry.Instance.getFileProxy(dataFile);
 					if (proxy != null && proxy.save())
 					{
@@ -842,10 +841,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					EndDelta();
 				}
 			}
-			// Cleared before gf() so the diagram is not reported as having unsaved changes while
+			// Cleared before Unload() so the diagram is not reported as having unsaved changes while
 			// it is being unloaded.
 			dsDiagram.setDirty(false, false);
-			((DSDiagram)dsDiagram).gf();
+			((DSDiagram)dsDiagram).Unload();
 		}
 
 		// Summary:
@@ -853,15 +852,15 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		public void FireChangeEvent()
 		{
 			// The delta is opened, finalized and handed to the Changed subscribers, then reset
-			// with a(), so every notification carries only changes since the last fire.
-			FileRegistry.Instance.c();
-			delta.b();
-			delta.f();
+			// with init(), so every notification carries only changes since the last fire.
+			FileRegistry.Instance.startFileListener();
+			delta.begin();
+			delta.stripIDSModelReferences();
 			if (Changed != null)
 			{
 				Changed(delta);
 			}
-			delta.a();
+			delta.init();
 		}
 
 		// Summary:
@@ -964,7 +963,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		internal void CheckOutStorages(ICollection storages)
 		{
 			IIdeService ideService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
-			QueryEditFlags flags = QueryEditFlags.CHECK_IN_LIST_ONLY | QueryEditFlags.SAVE_FIRST;
+			QueryEditFlags flags = QueryEditFlags.AllowInMemoryEdits;
 			QueryEditResultFlags resultFlags;
 			ArrayList files = new ArrayList();
 			foreach (IDSStorage storage in storages)
@@ -1003,9 +1002,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		internal Boolean CanEditFiles(ICollection paths)
 		{
 			IIdeService ideService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
-			QueryEditFlags flags = QueryEditFlags.QUERY_EDIT_SILENT;
+			QueryEditFlags flags = QueryEditFlags.SilentMode;
 			QueryEditResultFlags resultFlags;
-			QueryEditResult result = QueryEditResult.OK;
+			QueryEditResult result = QueryEditResult.EditOk;
 			ArrayList files = new ArrayList();
 			foreach (String path in paths)
 			{
@@ -1041,7 +1040,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				result = ideService.QEQS_QueryEditFiles(fileArray, flags, fileFlags, out resultFlags);
 			}
 
-			return result == QueryEditResult.OK;
+			return result == QueryEditResult.EditOk;
 		}
 
 		/// <summary>
@@ -1097,7 +1096,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 						loader = CacheManager.Instance.getLoaderByPath(file);
 						if (loader == null)
 						{
-							loader = PersistenceFactory.a(file);
+							loader = PersistenceFactory.getDiagramLoader(file);
 						}
 
 						String fileUid = loader.getUid();
@@ -1204,7 +1203,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 						UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(filePath);
 						if (loader == null)
 						{
-							loader = PersistenceFactory.a(filePath);
+							loader = PersistenceFactory.getDiagramLoader(filePath);
 						}
 						else
 						{
@@ -1244,7 +1243,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					if (loader == null)
 					{
-						loader = PersistenceFactory.a(filePath);
+						loader = PersistenceFactory.getDiagramLoader(filePath);
 					}
 					else
 					{
@@ -1339,14 +1338,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			}
 			else if (element is IDSDiagram)
 			{
-				proxy = FileRegistry.Instance.getFileProxy(((DSDiagram)element).a());
+				proxy = FileRegistry.Instance.getFileProxy(((DSDiagram)element).FileNameCache);
 			}
 			else if (element.IsReference)
 			{
 				DSDiagram diagram = (DSDiagram)DSUtils.getDiagram(element);
 				if (diagram != null)
 				{
-					String dataFile = diagram.a();
+					String dataFile = diagram.FileNameCache;
 					proxy = FileRegistry.Instance.getFileProxy(dataFile);
 				}
 			}
@@ -1364,17 +1363,17 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 		internal void BeginDelta()
 		{
-			delta.b();
+			delta.begin();
 		}
 
 		internal void EndDelta()
 		{
-			delta.c();
+			delta.end();
 		}
 
 		internal Boolean IsDeltaActive()
 		{
-			return delta.fv();
+			return delta.isActive();
 		}
 
 		internal Boolean LoadingFlag
@@ -1529,7 +1528,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				// Files without a uid are still added to fileNames but not to the uid list, so the
 				// two returned collections can differ in length.
 				String file = candidates[index] as String;
-				UnifiedDiagramDataLoader loader = PersistenceFactory.a(file);
+				UnifiedDiagramDataLoader loader = PersistenceFactory.getDiagramLoader(file);
 				String uid = loader.getUid();
 				if (uid != null)
 				{
@@ -1625,7 +1624,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				}
 				else
 				{
-					String parentName = DSModelUtil.a(qualifiedName);
+					String parentName = DSModelUtil.PackageName(qualifiedName);
 
 					String parentUin = null;
 					if (parentName == "") // no parents other than project
@@ -1711,7 +1710,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				return FindByUid(packageUin) as IDSPackage;
 			}
 
-			String parentName = DSModelUtil.a(qualifiedName); // will return emtpy string for project
+			String parentName = DSModelUtil.PackageName(qualifiedName); // will return emtpy string for project
 
 			// get UIN for parent package
 			String parentUin = null;
@@ -1733,7 +1732,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 			if (parent != null)
 			{
-				package = (DSPackage)this.CreatePackageForFolder(parent, folderProxy.a(), packageUin, projectName, isLibrary);
+				package = (DSPackage)this.CreatePackageForFolder(parent, folderProxy.getLocalName(), packageUin, projectName, isLibrary);
 			}
 
 			return package;
@@ -1794,7 +1793,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				}
 				if (isExistingPackage && reloadPackage != false)
 				{
-					UnifiedDiagramDataLoader packageLoader = PersistenceFactory.a((IDSStorage)storage, path, true); // have to create diagram packages as well.
+					UnifiedDiagramDataLoader packageLoader = PersistenceFactory.getDiagramLoader((IDSStorage)storage, path, true); // have to create diagram packages as well.
 					packageLoader.Load();
 					storage.setDirty(false, false); // if file was actually loaded.
 					CacheManager.Instance.registerLoader(storage.Uid, packageLoader); // register cache entry no whether it has been loaded as "X TXD file" or "X in TXVPJE"
@@ -1805,7 +1804,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					if (loader == null)
 					{
-						loader = PersistenceFactory.a(path);
+						loader = PersistenceFactory.getDiagramLoader(path);
 					}
 
 					String uid = loader.getUid();
@@ -1816,7 +1815,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 						CacheManager.Instance.registerLoader(uin, loader); // register as loaded that which is going to be loaded just now
 						storage = CacheManager.Instance.FindByUid(uid) as FileStorage;
 						// A diagram not yet in the cache is created, filled from the loader and
-						// kept only if loader.b() accepts it. Otherwise it is unlinked and null is
+						// kept only if the loader found its view. Otherwise it is unlinked and null is
 						// returned, so a partly created diagram never stays in the model.
 						if (storage == null)
 						{
@@ -1824,10 +1823,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 							loader.DSStorage = storage;
 							loader.Load();
 
-							if (loader.b())
+							if (loader.isLoading())
 							{
-								((DSDiagram)storage).a(path);
-								storage.setDirty(((XmlStorage)loader).a().hr(), false);
+								((DSDiagram)storage).FileNameCache = path;
+								storage.setDirty(((unified.XmlStorage)loader).FileProxy.isContentToBeSaved(), false);
 							}
 							else
 							{
@@ -1845,7 +1844,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 							loader.Load();
 
 							// do this here to prevent disk i/o
-							((DSDiagram)storage).a(path);
+							((DSDiagram)storage).FileNameCache = path;
 						}
 					}
 				}
@@ -1879,18 +1878,18 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			if (!savingDisabled && storage != null)
 			{
-				// Clean storages are skipped, as are diagrams for which gg() returns false.
+				// Clean storages are skipped, as are diagrams that are not loaded.
 				if (!((FileStorage)storage).isDirty())
 				{
 					return;
 				}
 
-				if (storage is DSDiagram && !((DSDiagram)storage).gg())
+				if (storage is DSDiagram && !((DSDiagram)storage).IsLoaded())
 				{
 					return;
 				}
 
-				String dataFile = storage is DSDiagram ? ((DSDiagram)storage).a() : storage.GetDataFile(); // path to file where to save the storage
+				String dataFile = storage is DSDiagram ? ((DSDiagram)storage).FileNameCache : storage.GetDataFile(); // path to file where to save the storage
 				// A storage that was never saved has no data file yet, so its default path is
 				// derived from the uid.
 				if (dataFile == null)
@@ -1907,9 +1906,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					}
 				}
 
-				if (storage is DSDiagram && ((DSDiagram)storage).a() == null)
+				if (storage is DSDiagram && ((DSDiagram)storage).FileNameCache == null)
 				{
-					((DSDiagram)storage).a(dataFile);
+					((DSDiagram)storage).FileNameCache = dataFile;
 				}
 
 				Element element = ModelAccess.getInstance().findElement(storage.Id);
@@ -1930,7 +1929,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					}
 				}
 
-				UnifiedDiagramDataSaver saver = PersistenceFactory.a(storage.getProperty("$metaclass"), storage, dataFile);
+				UnifiedDiagramDataSaver saver = PersistenceFactory.getDiagramSaver(storage.getProperty("$metaclass"), storage, dataFile);
 				saver.SaveDiagram();
 
 				// added these two lines so that a force save refreshes the loader's data.
@@ -1982,7 +1981,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 				if (loader == null)
 				{
-					loader = PersistenceFactory.a(path);
+					loader = PersistenceFactory.getDiagramLoader(path);
 				}
 
 				String uid = loader.getUid();
@@ -2031,7 +2030,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				UnifiedDiagramDataLoader loader = CacheManager.Instance.getLoaderByPath(path);
 				if (loader == null)
 				{
-					loader = PersistenceFactory.a(path);
+					loader = PersistenceFactory.getDiagramLoader(path);
 				}
 
 				String uid = loader.getUid();
@@ -2065,7 +2064,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			if (cached == null)
 			{
 				String projectName = DSUtils.getPackage(dsStorage).Project;
-				isReadonly = DSUtils.a(projectName, "General.ReadonlyDiagrams", false);
+				isReadonly = DSUtils.readBoolean(projectName, "General.ReadonlyDiagrams", false);
 
 				this.ReadonlyStateCache[projectName] = isReadonly;
 			}

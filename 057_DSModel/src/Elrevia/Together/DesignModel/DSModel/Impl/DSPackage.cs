@@ -59,7 +59,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 				string dataFile = GetDataFile();
 				virtualfile.FileProxy fp = virtualfile.FileRegistry.Instance.createFileProxy(dataFile);
 				bool fileExists = File.Exists(dataFile);
-				unified.UnifiedDiagramDataLoader store = unified.PersistenceFactory.CreateDataStore(this, dataFile, fileExists);
+				unified.UnifiedDiagramDataLoader store = unified.PersistenceFactory.getDiagramLoader(this, dataFile, fileExists);
 				// The loader is registered before loading so that lookups by Uid during Load
 				// already find this store.
 				CacheManager.Instance.registerLoader(Uid, store);
@@ -487,7 +487,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 					if (!result) {
 						rollBackRename();
 					}
-					unified.UnifiedDiagramDataLoader storeLoader = unified.PersistenceFactory.CreateDataStore(this, GetDataFile(), false);
+					unified.UnifiedDiagramDataLoader storeLoader = unified.PersistenceFactory.getDiagramLoader(this, GetDataFile(), false);
 					CacheManager.Instance.registerLoader(Uid, storeLoader);
 					// The project package has no folder change to report.
 					if (!IsProject) {
@@ -560,7 +560,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 							// resolved by uid; errors are ignored and the flag is set regardless.
 							unified.UnifiedDiagramDataLoader d = CacheManager.Instance.getLoaderByPath(file);
 							if (d == null) {
-								d = unified.PersistenceFactory.CreateDataStore(file);
+								d = unified.PersistenceFactory.getDiagramLoader(file);
 								string uid = d.getUid();
 								if (uid != null) {
 									CacheManager.Instance.registerLoader(DSUtils.UinHelper.getUin(uid, "view"), d);

@@ -476,7 +476,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				// checked against the diagrams already loaded.
 				if (loader == null) //not found, must load it from file
 				{
-					loader = PersistenceFactory.createUnifiedDiagramDataLoader(fileName);
+					loader = PersistenceFactory.getDiagramLoader(fileName);
 
 					//search the new diagram uid in the design model
 					DSDiagram storage = DesignModelAccess.Model.FindByUid(loader.getUid()) as DSDiagram;
@@ -497,7 +497,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 									proxy.forget();
 
 								//reload the diagram
-								loader = PersistenceFactory.createUnifiedDiagramDataLoader(fileName);
+								loader = PersistenceFactory.getDiagramLoader(fileName);
 							}
 							else
 							{
