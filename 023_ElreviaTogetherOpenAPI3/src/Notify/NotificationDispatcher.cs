@@ -364,7 +364,11 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// The IDE finished starting; model events are handled from here on.
         /// </summary>
-        STARTUP_COMPLETE = 12
+        STARTUP_COMPLETE = 12,
+        /// <summary>
+        /// A package's folder moved; the info is the old path (the design storage saves and unloads what was there).
+        /// </summary>
+        PackagePathChanged = 13
     }
 
     /// <summary>

@@ -249,7 +249,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 		 */
 		public static EntityEnumeration findLinksWithParticipant(String participantUin)
 		{
-			LinksearchVisitorImpl linksearcher = new LinksearchVisitorImpl(UinHelper.getUid(participantUin));
+			LinksearchVisitorImpl linksearcher = new LinksearchVisitorImpl(UinHelper.getUid(participantUin), false);
 			DesignModelAccess.Model.accept(linksearcher);
 			return EnumerationConverter.CreateEntityEnumeration((ArrayList)linksearcher.getResult());
 		}
@@ -590,7 +590,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 					FileRegistry fileRegistry = FileRegistry.Instance;
 					FileProxy fileProxy = fileRegistry.getFileProxy(unloadFile);
-					fileProxy.e();
+					fileRegistry.forgetProxy(fileProxy);
 
 					// Push unloading loader to Core
 					CacheManager.Instance.unregisterLoader(storage);
@@ -770,7 +770,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 						if (storedDiagram != null)
 						{
-							string path = storedDiagram.a();
+							string path = storedDiagram.FileNameCache;
 
 							// The diagram is already bound to a different file name, so this file
 							// is not its data file and is skipped.
@@ -785,13 +785,13 @@ namespace Elrevia.Together.DesignModel.DSModel
 					string uid = loader.getUid();
 					UinHelper.getUin(uid, ENTITY_TYPE_VIEW);
 
-					DSModelImpl.Instance.a(diagramFile, after);
+					DSModelImpl.Instance.LoadDiagram(diagramFile, after);
 
 					IDSDiagram diagram =
 						DesignModelAccess.Model.FindByUid(uid) as IDSDiagram;
 					if (diagram != null)
 					{
-						((DSDiagram)diagram).a(GetDiagramDataFile(diagram));
+						((DSDiagram)diagram).FileNameCache = GetDiagramDataFile(diagram);
 						DSModelImpl.Instance.registerCreated(diagram);
 					}
 				}
@@ -1022,12 +1022,12 @@ namespace Elrevia.Together.DesignModel.DSModel
 								{
 									// The file is marked for the listener around the include and
 									// always unmarked in finally.
-									NotificationListener.a().b(diagramFile);
+									NotificationListener.Instance.addProtected(diagramFile);
 									project.IncludeFile(diagramFile);
 								}
 								finally
 								{
-									NotificationListener.a().a(diagramFile);
+									NotificationListener.Instance.removeProtected(diagramFile);
 								}									
 							}
 						}
@@ -1093,6 +1093,78 @@ namespace Elrevia.Together.DesignModel.DSModel
 			/// Excludes the diagram file from its project <c>IdeProject</c>.
 			/// </summary>
 			/// <param name="diagram"></param>
+			/// <summary>
+			/// Collects the uins of the diagrams in the package with this uid and in its sub
+			/// packages; the sub packages themselves go to packages. oldPath is where the package's
+			/// files were before the move.
+			/// </summary>
+			public static IList getFilesToMove(string packageUid, string oldPath, IList packages)
+			{
+				ArrayList diagramUins = new ArrayList();
+				IDSPackage package = DesignModelAccess.Model.FindByUid(packageUid) as IDSPackage;
+				if (package != null)
+				{
+					collectFilesToMove(package, diagramUins, packages);
+				}
+				return diagramUins;
+			}
+
+			private static void collectFilesToMove(IDSElement package, IList diagramUins, IList packages)
+			{
+				foreach (IDSElement child in package.GetChildElements())
+				{
+					if (child is IDSDiagram)
+					{
+						diagramUins.Add(child.Uid);
+					}
+					else if (child is IDSPackage)
+					{
+						packages.Add(child);
+						collectFilesToMove(child, diagramUins, packages);
+					}
+				}
+			}
+
+			/// <summary>
+			/// Includes the data files of these diagrams (uids) in their projects, or excludes them.
+			/// </summary>
+			public static void renderFileInclusion(ICollection diagramUids, bool include)
+			{
+				foreach (string uid in diagramUids)
+				{
+					IDSDiagram diagram = DesignModelAccess.Model.FindByUid(uid) as IDSDiagram;
+					if (diagram == null)
+					{
+						continue;
+					}
+					if (include)
+					{
+						IncludeDiagramFileInProject(diagram, true);
+					}
+					else
+					{
+						ExcludeDiagramFileFromProject(diagram);
+					}
+				}
+			}
+
+			/// <summary>
+			/// Includes or excludes the data files of the loaded diagrams under this folder.
+			/// </summary>
+			public static void renderFileInclusion(string folder, bool include)
+			{
+				ArrayList uids = new ArrayList();
+				foreach (IDSDiagram diagram in DesignModelAccess.Model.GetAllDiagrams())
+				{
+					string dataFile = diagram.GetDataFile();
+					if (dataFile != null && dataFile.StartsWith(folder, StringComparison.OrdinalIgnoreCase))
+					{
+						uids.Add(diagram.Uid);
+					}
+				}
+				renderFileInclusion(uids, include);
+			}
+
 			public static void ExcludeDiagramFileFromProject(IDSDiagram diagram)
 			{
 				if(diagram == null) {
@@ -1137,14 +1209,14 @@ namespace Elrevia.Together.DesignModel.DSModel
 					try
 					{
 						// Prevent forcing packages reload
-						NotificationListener.a().b(diagramFile);
+						NotificationListener.Instance.addProtected(diagramFile);
 						DesignModelAccess.Model.disableNotificationListener();
 						project.ExcludeFile(diagramFile);
 					}
 					finally
 					{
 						DesignModelAccess.Model.enableNotificationListener();
-						NotificationListener.a().a(diagramFile);
+						NotificationListener.Instance.removeProtected(diagramFile);
 					}
 				}
 			}
@@ -1355,7 +1427,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 			public static string diagramPathToNamespace(IDSDiagram diagram, ref string projectName)
 			{
-				string diagramFolderPath = (diagram as DSDiagram).a();
+				string diagramFolderPath = (diagram as DSDiagram).FileNameCache;
 
 
 				string projectPath = null;
@@ -1485,6 +1557,20 @@ namespace Elrevia.Together.DesignModel.DSModel
 		/// </summary>
 		public sealed class Move
 		{
+			/// <summary>
+			/// The moved packages compute their paths again.
+			/// </summary>
+			public static void updateFilesLocalization(IList packages)
+			{
+				foreach (IDSElement package in packages)
+				{
+					if (package is DSPackage)
+					{
+						((DSPackage)package).updateRelativePaths();
+					}
+				}
+			}
+
 			public static bool MoveElement(IDSElement element,
 				IDSElement parent,
 				string referencedUin)
@@ -1600,15 +1686,15 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 					string diagramUid = UinHelper.getUin(diagram);
 
-					FileProxy oldFileProxy = DSModelImpl.Instance.a(diagram);					
+					FileProxy oldFileProxy = DSModelImpl.Instance.GetFileProxy(diagram);					
 					// The content is read before the old proxy is deleted; it is written to the
 					// new file below.
 					string diagramContents = oldFileProxy.GetContent();
 
 					oldPathName = oldFileProxy.FilePath;
-					NotificationListener.a().b(oldPathName);
+					NotificationListener.Instance.addProtected(oldPathName);
 					FilesAndDiagrams.ExcludeDiagramFileFromProject(diagram); 
-					NotificationListener.a().a(oldPathName);
+					NotificationListener.Instance.removeProtected(oldPathName);
 
 					oldFileProxy.DeleteInternal();
 					DSModelImpl.Instance.registerDeleted(diagram, false);
@@ -1616,7 +1702,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 					((DSPackage)diagram.Parent).RemoveChild((DSDiagram)diagram);
 					newPackage.AddChild((DSDiagram)diagram, null, false);
 
-					((DSDiagram)diagram).a(newPackage);
+					((DSDiagram)diagram).setParent(newPackage);
 
 					string diagramFileName = DSUtils.FilesAndDiagrams.GetDiagramDataFile(diagram);
 
@@ -1630,19 +1716,19 @@ namespace Elrevia.Together.DesignModel.DSModel
 					//  that the given file has changed
 					FileRegistry fileRegistry = FileRegistry.Instance;
 					FileProxy fileProxy = fileRegistry.createFileProxy(diagramFileName);
-					fileProxy.hv(); // surrogate clean
+					fileProxy.setChanged(false); // surrogate clean
 					fileProxy.SetContent(diagramContents);
 					fileProxy.save();
 
 
-					fileProxy.b(true);
+					fileProxy.setChanged(true);
 
 					((DSDiagram)diagram).FileNameCache = null;
 
 					oldPathName = fileProxy.FilePath;
-					NotificationListener.a().b(oldPathName);
+					NotificationListener.Instance.addProtected(oldPathName);
 					DSUtils.FilesAndDiagrams.IncludeDiagramFileInProject(diagram, false);					
-					NotificationListener.a().a(oldPathName);
+					NotificationListener.Instance.removeProtected(oldPathName);
 
 					// ReBind DSDiagram to the FileProxy
 					CacheManager.Instance.rehash(diagram.Id);
@@ -1657,7 +1743,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 				{
 					// Always unmarks the last marked path, even when an exception occurred before
 					// it was marked again. oldPathName may be null here.
-					NotificationListener.a().a(oldPathName);
+					NotificationListener.Instance.removeProtected(oldPathName);
 				}
 			}
 
@@ -1669,7 +1755,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 				// Fails when a folder of that name already exists in the target, or when the check
 				// itself fails.
 				string logicalDirectoryPath = Path.Combine(container.Path, 
-					((DSPackage)package).c());
+					((DSPackage)package).getName());
 							
 				try
 				{
@@ -1702,7 +1788,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 				string oldPackageUIN = childPackage.GetDataFile();
 
 				string newPackagePath = Path.Combine(parentPackage.Path, 
-					((DSPackage)childPackage).c());
+					((DSPackage)childPackage).getName());
 			
 				// check whether this already exist
 				try 
@@ -1750,10 +1836,10 @@ namespace Elrevia.Together.DesignModel.DSModel
 					    // and include the new folder in the ideProject
 						ideProject.IncludeFolder(newPackagePath);
 
-						CacheManager.Instance.b(parentPackage.Project, parentPackage.Path);
+						CacheManager.Instance.unregisterLoaders(parentPackage.Path);
 
 						((DSPackage) childPackage).setParent((DSPackage) parentPackage);
-						((DSPackage)childPackage).gu();
+						((DSPackage)childPackage).updateRelativePaths();
 
 						CacheManager.Instance.rehash(childPackage.Id);
 
@@ -1768,7 +1854,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 						// so, some thing got to be wrong, so will put back the folder
 						// into the model again
 						ideProject.IncludeFolder(oldPackagePath);
-						CacheManager.Instance.b(parentPackage.Project, oldPackagePath);
+						CacheManager.Instance.unregisterLoaders(oldPackagePath);
 
                         // added to remove the manually added files from the cache
 					    FilesAndDiagrams.registerCreatedDirectory(oldPackagePath, true);
@@ -1797,7 +1883,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 						((DSPackage) parentPackage).AddChild((DSBaseElement)childPackage, null, false);
 					}
 
-					((DSPackage) parentPackage).gu();
+					((DSPackage) parentPackage).updateRelativePaths();
 
 					//ok, the model files/direcotry has finally been moved
 					// take it from the deleting transaction

@@ -46,9 +46,8 @@ namespace Elrevia.Together.DesignModel.DSModel
 		/// <returns></returns>
 		public virtual Object visitDiagramElement(IDSDiagramElement element)
 		{
-			for ( int i = element.ChildElementsCount - 1; i >= 0; i-- )
+			foreach (IDSElement curElem in element.GetChildElements())
 			{
-				IDSDiagramElement curElem = element.getChildElementAt(i);
 				curElem.accept(this);
 			}
 
@@ -61,18 +60,23 @@ namespace Elrevia.Together.DesignModel.DSModel
 		/// </summary>
 		/// <param name="storage">visited storage</param>
 		/// <returns></returns>
-		public Object visitDiagramStorage(IDSDiagramStorage storage)
+		public Object visitDiagramStorage(IDSModel storage)
 		{	
-            for ( int i = storage.DiagramsCount - 1; i >= 0; i-- )
+			foreach (IDSDiagram currDiagram in storage.GetAllDiagrams())
 			{
-                // Assumes every index below DiagramsCount returns a diagram; a null entry here
-                // would throw.
-                IDSDiagram currDiagram = storage.DSModelCache.getDiagramAt(i);
 				currDiagram.accept(this);
 			}
 
 			return null;
 		} // end visitDiagramStorage
+
+		/// <summary>
+		/// The storage walk reaches every diagram itself, so a package adds nothing.
+		/// </summary>
+		public Object visitPackage(IDSPackage package)
+		{
+			return null;
+		} // end visitPackage
 
 		/// <summary>
 		/// Standard implementation of this method iterates through children
@@ -82,9 +86,8 @@ namespace Elrevia.Together.DesignModel.DSModel
 		/// <returns></returns>
 		public Object visitDiagram(IDSDiagram diagram)
 		{
-			for ( int i = diagram.RootElementsCount - 1; i >= 0; i-- )
+			foreach (IDSElement element in diagram.GetChildElements())
 			{
-				IDSDiagramElement element = diagram.getRootElementAt(i);
 				element.accept(this);
 			}
 
@@ -108,7 +111,7 @@ namespace Elrevia.Together.DesignModel.DSModel
 		{
 			// Collects references whose entity has the wanted id, then goes on into nested
 			// elements.
-			if (element.IsReference && element.IsResolved) 
+			if (element.IsReference) 
 			{
 				Reference reference = ModelAccess.getInstance().findElement(element.Id) as Reference;
 				if (reference != null) 
@@ -151,25 +154,20 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 		public override Object visitDiagramElement(IDSDiagramElement element)
 		{
-			if (element.IsResolved) 
+			if (element.IsLink) 
 			{
-				IList participants = element.getParticipants().getParticipants();
-				for (int i = participants.Count - 1; i >= 0; i--) 
+				String[] participants = new String[] { element.getSource(), element.getDestination() };
+				for (int i = participants.Length - 1; i >= 0; i--) 
 				{
-					// Always true inside this loop; the loop bound already guarantees a non-empty
-					// list.
-					if (participants.Count > 0) 
 					{
-						IDSParticipant part = participants[i] as IDSParticipant;
-						// These uid comparisons use == on strings, which compares values because
-						// the parameters are string-typed. With skipOutgoing set, participants
-						// equal to the element's own uid are ignored.
-						if (skipOutgoing && part.getUid() == element.getUid())
+						String part = participants[i];
+						// With skipOutgoing set, participants equal to the element's own uid are ignored.
+						if (skipOutgoing && part == element.Uid)
 						{
 							continue;
 						}
 
-						if (part.getUid() == wantedUid) 
+						if (part == wantedUid) 
 						{
 							Entity entity = ModelAccess.getInstance().findElement(element.Id) as Entity;
 							// Adds the element's model entity, which can be null if it is not an
@@ -187,4 +185,39 @@ namespace Elrevia.Together.DesignModel.DSModel
 
 		} // end visitDiagramElement
 	} // end LinksearchVisitorImpl
+
+	/// <summary>
+	/// Collects the design storage's links that have a participant with the given uid, or, with
+	/// partialName, a uid that contains it.
+	/// </summary>
+	class LinksearchDSVisitorImpl : SearchVisitorBase
+	{
+		private String participant;
+		private Boolean partialName;
+
+		public LinksearchDSVisitorImpl(String participant, Boolean partialName)
+			: base(-1)
+		{
+			this.participant = participant;
+			this.partialName = partialName;
+		} // end LinksearchDSVisitorImpl
+
+		public override Object visitDiagramElement(IDSDiagramElement element)
+		{
+			if (element.IsLink)
+			{
+				foreach (String uid in new String[] { element.getSource(), element.getDestination() })
+				{
+					if (uid != null && (partialName ? uid.IndexOf(participant) >= 0 : uid == participant))
+					{
+						addResult(element);
+					}
+				}
+			}
+
+			base.visitDiagramElement(element);
+
+			return null;
+		} // end visitDiagramElement
+	} // end LinksearchDSVisitorImpl
 } // end namespace

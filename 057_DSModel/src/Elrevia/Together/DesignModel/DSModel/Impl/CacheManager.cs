@@ -221,6 +221,10 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 		internal void unregisterLoader(IDSStorage diagram) { getLoaderCache().unregisterLoader(diagram); }
 
+		internal void unregisterLoader(string puin) { getLoaderCache().unregisterLoader(puin); }
+
+		internal void unregisterLoaders(string folder) { getLoaderCache().unregisterLoaders(folder); }
+
 		internal System.Collections.IEnumerable getByOrigin(string originUid) { return getReferenceCache().getByOrigin(originUid); }
 
 		internal System.Collections.ICollection allReferences() { return getReferenceCache().allReferences(); }

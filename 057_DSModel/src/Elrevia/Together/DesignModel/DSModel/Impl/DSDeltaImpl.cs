@@ -134,27 +134,27 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             }
 
             // File registration below runs even while element registration is blocked.
-            FileProxy fp = DSModelImpl.getInstance().getFileProxyFor(dsElement);
+            FileProxy fp = DSModelImpl.getInstance().GetFileProxy(dsElement);
             if (dsElement is IDSStorage)
             {
-                FileRegistry.Instance.getTrackedFile().registerNewFile(fp);
+                FileRegistry.Instance.getFileChanges().registerNewFile(fp);
                 if (dsElement is DSDiagram)
                 {
                     // A diagram also has a config file that must be marked new together with the
                     // diagram file.
-                    String pn = ((DSDiagram)dsElement).getDiagramProxyName();
+                    String pn = ((DSDiagram)dsElement).FileNameCache;
                     if (pn != null)
                     {
                         String p = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigFileForDiagramFile(pn);
                         FileProxy fpc = FileRegistry.Instance.getFileProxy(p);
 
-                        FileRegistry.Instance.getTrackedFile().registerNewFile(fpc);
+                        FileRegistry.Instance.getFileChanges().registerNewFile(fpc);
                     }
                 }
             }
             else
             {
-                FileRegistry.Instance.getTrackedFile().registerModifiedFile(fp);
+                FileRegistry.Instance.getFileChanges().registerModifiedFile(fp);
             }
 
             FileStorage storage = (FileStorage)DSUtils.getStorage(dsElement);
@@ -174,9 +174,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             {
                 String uin = getBlindUin(dsElement);
 
-                // While loading files is being tracked, a link with no parent is recorded as both
+                // While files are being loaded, a link with no parent is recorded as both
                 // created and deleted instead of changed.
-                if (dsElement.IsLink && ((IDSDiagramElement)dsElement).Parent == null && FileRegistry.Instance.isTrackLoadingFiles())
+                if (dsElement.IsLink && ((IDSDiagramElement)dsElement).Parent == null && DSModelImpl.Instance.LoadingFlag)
                 {
                     created.Add(dsElement);
                     deleted.Add(dsElement);
@@ -194,14 +194,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             FileProxy fp;
             if (!isFileRegisterBlocked())
             {
-                fp = DSModelImpl.getInstance().getFileProxyFor(dsElement);
+                fp = DSModelImpl.getInstance().GetFileProxy(dsElement);
                 if (dsElement is IDSDiagram)
                 {
-                    FileRegistry.Instance.getTrackedFile().registerModifiedFile(fp);
+                    FileRegistry.Instance.getFileChanges().registerModifiedFile(fp);
                 }
                 else
                 {
-                    FileRegistry.Instance.getTrackedFile().registerModifiedFile(fp);
+                    FileRegistry.Instance.getFileChanges().registerModifiedFile(fp);
                 }
             }
 
@@ -238,29 +238,29 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
             if (ignoreFile == false)
             {
-                FileProxy fp = DSModelImpl.getInstance().getFileProxyFor(dsElement);
+                FileProxy fp = DSModelImpl.getInstance().GetFileProxy(dsElement);
                 if (dsElement is IDSDiagram)
                 {
                     // Deleting a diagram deletes both its file and its config file; deleting any
                     // other element only modifies the file that held it.
-                    FileRegistry.Instance.getTrackedFile().registerDeletedFile(fp);
+                    FileRegistry.Instance.getFileChanges().registerDeletedFile(fp);
 
                     if (dsElement is IDSDiagram)
                     {
-                        String pn = ((DSDiagram)dsElement).getDiagramProxyName();
+                        String pn = ((DSDiagram)dsElement).FileNameCache;
                         if (pn != null)
                         {
                             String p = Elrevia.Together.OpenAPI3.Config.TogetherConfigManagerAccess.Instance.GetConfigFileForDiagramFile(pn);
                             FileProxy fpc = FileRegistry.Instance.getFileProxy(p);
 
-                            FileRegistry.Instance.getTrackedFile().registerDeletedFile(fpc);
+                            FileRegistry.Instance.getFileChanges().registerDeletedFile(fpc);
                         }
                     }
 
                 }
                 else
                 {
-                    FileRegistry.Instance.getTrackedFile().registerModifiedFile(fp);
+                    FileRegistry.Instance.getFileChanges().registerModifiedFile(fp);
                 }
 
             }

@@ -94,7 +94,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			bool result = false;
 			// Deletion is refused while the model is loading, and false is returned so the caller
 			// knows nothing was removed.
-			if (!DSModelImpl.Instance.isLoading())
+			if (!DSModelImpl.Instance.LoadingFlag)
 			{
 				// Children are deleted before the file goes, so their own cleanup runs while the
 				// diagram still exists.
@@ -109,8 +109,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 					// The dirty flag is cleared between the internal delete and the real delete,
 					// so the removed diagram is not saved again.
 					setDirty(false, false);
-					fp.delete();
-					FileRegistry.Instance.FileManager.registerDeletedFile(fp);
+					fp.Delete();
+					FileRegistry.Instance.getFileChanges().registerDeletedFile(fp);
 					CacheManager.Instance.unregisterLoader(this);
 					DSUtils.FilesAndDiagrams.ExcludeDiagramFileFromProject(this);
 				}
@@ -225,7 +225,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
             FileName = name;
             
             String newDiagramDataFile = DSUtils.FilesAndDiagrams.GetDiagramDataFile(this);
-            String newDiagramDataFileName = Path.GetFileName(newDiagramDataFile); // only the file name is needed so we request not-loaded DSFiles
+            String newDiagramDataFileName = System.IO.Path.GetFileName(newDiagramDataFile); // only the file name is needed so we request not-loaded DSFiles
             // An existing target file marks the rename as failed, yet the project and registry
             // steps below still run.
             if (File.Exists(newDiagramDataFile))
@@ -272,7 +272,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
                     {
                         // A stale proxy marked deleted at the new path is dropped from the cache
                         // first, so a new one can be created.
-                        FileRegistry.Instance.DeleteFromCache(newfp);
+                        FileRegistry.Instance.removeProxy(newfp);
                     }
                     newfp = FileRegistry.Instance.createFileProxy(newDiagramDataFile);
                     newfp.setContent(contents);
@@ -286,8 +286,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
                     CacheManager.Instance.registerLoader(DSUtils.UinHelper.getUin(this), uddl);
 
                     FileNameCache = newDiagramDataFile;
-                    FileRegistry.Instance.FileManager.registerDeletedFile(oldfp);
-                    FileRegistry.Instance.FileManager.registerNewFile(newfp);
+                    FileRegistry.Instance.getFileChanges().registerDeletedFile(oldfp);
+                    FileRegistry.Instance.getFileChanges().registerNewFile(newfp);
                 }
             }
             catch (Exception exc)
@@ -320,7 +320,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				{
 					// Checks only apply when the old file exists; a diagram never saved can always
 					// be renamed.
-					if (!DSModelImpl.Instance.CanPrepareForStructuralModification(this))
+					if (!DSModelImpl.Instance.CanEditStorage(this))
 					{
 						result = false;
 					}

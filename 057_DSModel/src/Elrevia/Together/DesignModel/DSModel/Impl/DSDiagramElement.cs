@@ -72,6 +72,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			_source = uid;
 		}
 
+		private String _destinationDiagram;
+
+		/// <summary> the diagram that holds the link's destination end </summary>
+		internal void setDestinationDiagram(String diagramId)
+		{
+			_destinationDiagram = diagramId;
+		}
+
 		public String getDestination()
 		{
 			return this._destination;
@@ -144,7 +152,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			bool result = false;
 			// References may be deleted even while loading; other elements may not.
-			if (IsReference || !DSModelImpl.Instance.isLoading())
+			if (IsReference || !DSModelImpl.Instance.LoadingFlag)
 			{
 				if (Parent != null)
 				{

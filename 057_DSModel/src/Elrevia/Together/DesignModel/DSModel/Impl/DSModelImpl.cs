@@ -1400,6 +1400,172 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			}
 		}
 
+		#region State that the storages, the loader and the listener set and read
+
+		private int eventSuspendCount;
+
+		private int modelLockCount;
+
+		private bool changeTracking = true;
+
+		private bool moveInProgress;
+
+		private bool waitOnModelNotification;
+
+		private bool folderWatchersDisabled;
+
+		private String folderInCleanup;
+
+		private int deleteProcessingCount;
+
+		private Hashtable linkRoots = new Hashtable();
+
+		/// <summary> the loader suspends the change and element listeners while it reads a diagram's links; calls nest </summary>
+		internal void eventSuspendEnter()
+		{
+			eventSuspendCount++;
+		}
+
+		internal void eventSuspendLeave()
+		{
+			if (eventSuspendCount > 0)
+				eventSuspendCount--;
+		}
+
+		internal Boolean skipEvents()
+		{
+			return eventSuspendCount > 0;
+		}
+
+		/// <summary> the model is locked while a package's storage starts up; unlock releases it </summary>
+		internal void incrementLock()
+		{
+			modelLockCount++;
+		}
+
+		internal void unlock()
+		{
+			modelLockCount = 0;
+		}
+
+		internal Boolean isModelLocked()
+		{
+			return modelLockCount > 0;
+		}
+
+		internal void setChangeTracking(Boolean enabled)
+		{
+			changeTracking = enabled;
+		}
+
+		internal void setMoveInProgress(Boolean inProgress)
+		{
+			moveInProgress = inProgress;
+		}
+
+		internal void setWaitOnModelNotification(Boolean wait)
+		{
+			waitOnModelNotification = wait;
+		}
+
+		/// <summary> true while a model change waits for its notification, so storages are not deleted under it </summary>
+		internal Boolean isModelPreChanged()
+		{
+			return waitOnModelNotification;
+		}
+
+		internal Boolean InTraceRelatedModelChange;
+
+		/// <summary> the link roots, keyed by project name </summary>
+		internal Hashtable LinkRoots()
+		{
+			return linkRoots;
+		}
+
+		internal void disableFolderWatchers(Boolean disable)
+		{
+			folderWatchersDisabled = disable;
+		}
+
+		/// <summary> the folder being removed (null when none); its file events are not reloaded </summary>
+		internal void cleanupFolder(String folder)
+		{
+			folderInCleanup = folder;
+		}
+
+		internal void notifyDeleteProcessingStarted()
+		{
+			deleteProcessingCount++;
+		}
+
+		internal void notifyDeleteProcessingFinished()
+		{
+			if (deleteProcessingCount > 0)
+				deleteProcessingCount--;
+		}
+
+		/// <summary> saves the diagram files under the folder </summary>
+		internal void SaveFolderStorages(String folder, Boolean flush)
+		{
+			ArrayList files = new ArrayList();
+			this.CollectDiagramFiles(null, files, folder, true);
+			foreach (String file in files)
+			{
+				if (flush)
+				{
+					this.SaveAndFlushDiagramFile(file);
+				}
+				else
+				{
+					this.SaveDiagramFile(file);
+				}
+			}
+		}
+
+		/// <summary> orders the storages so that packages are saved before the diagrams in them </summary>
+		internal IDSStorage[] ResortFiles(ICollection storages)
+		{
+			IDSStorage[] sorted = (IDSStorage[])new ArrayList(storages).ToArray(typeof(IDSStorage));
+			Array.Sort(sorted, delegate(IDSStorage x, IDSStorage y)
+			{
+				return String.Compare(x.FullPath, y.FullPath, StringComparison.OrdinalIgnoreCase);
+			});
+			return sorted;
+		}
+
+		/// <summary> asks whether the listed files may be overwritten </summary>
+		internal Boolean displayOverwriteConfirmDialog(ICollection files)
+		{
+			String text = String.Join("\n", (String[])new ArrayList(files).ToArray(typeof(String)));
+			return System.Windows.Forms.MessageBox.Show(text, "Confirm", System.Windows.Forms.MessageBoxButtons.YesNo)
+				== System.Windows.Forms.DialogResult.Yes;
+		}
+
+		/// <summary> elements whose change is registered once the model's notification has been handled </summary>
+		internal class PendingElements
+		{
+			private ArrayList elements = new ArrayList();
+
+			internal void add(IDSElement element)
+			{
+				elements.Add(element);
+			}
+
+			internal void apply()
+			{
+				ArrayList pending = elements;
+				elements = new ArrayList();
+				foreach (IDSElement element in pending)
+				{
+					DSModelImpl.Instance.registerChanged(element, false);
+				}
+			}
+		}
+
+		internal readonly PendingElements UpdatePendingElements = new PendingElements();
+
+		#endregion
+
 		internal void FireFolderChanged(String path, FileChangeKind kind, FileChangeInfo info)
 		{
 			if (OnFolderChanged != null)

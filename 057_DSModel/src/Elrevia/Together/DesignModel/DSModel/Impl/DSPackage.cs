@@ -131,8 +131,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 
 			virtualfile.FileRegistry reg = virtualfile.FileRegistry.Instance;
 			if (dataFile != GetDataFile()) {
-				reg.getStrongCache().registerDeletedFile(reg.getFileProxy(dataFile));
-				reg.getStrongCache().registerNewFile(reg.createFileProxy(GetDataFile()));
+				reg.getFileChanges().registerDeletedFile(reg.getFileProxy(dataFile));
+				reg.getFileChanges().registerNewFile(reg.createFileProxy(GetDataFile()));
 			}
 
 			foreach (DSBaseElement cdb in Children) {
@@ -141,14 +141,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 				}
 
 				if (cdb is DSDiagram) {
-					String oldDataPath = ((DSDiagram)cdb).getStorageElementFilePath();
+					String oldDataPath = ((DSDiagram)cdb).FileNameCache;
 					String newDataPath = DSUtils.FilesAndDiagrams.GetDiagramDataFile((DSDiagram)cdb);
 					// A null path on either side is treated as a change, so a diagram without a
 					// stored path is always re-registered and marked changed.
 					if (oldDataPath != newDataPath || oldDataPath == null || newDataPath == null) {
-						reg.getStrongCache().registerDeletedFile(reg.getFileProxy(oldDataPath));
-						((DSDiagram)cdb).setStorageElementFilePath(null);
-						reg.getStrongCache().registerNewFile(reg.createFileProxy(newDataPath));
+						reg.getFileChanges().registerDeletedFile(reg.getFileProxy(oldDataPath));
+						((DSDiagram)cdb).FileNameCache = null;
+						reg.getFileChanges().registerNewFile(reg.createFileProxy(newDataPath));
 						DSModelImpl.Instance.registerChanged(cdb, false);
 					}
 				}
@@ -256,13 +256,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 				try {
 					virtualfile.FileProxy sdf = virtualfile.FileRegistry.Instance.getFileProxy(GetDataFile());
 					if (sdf != null) {
-						virtualfile.FileRegistry.Instance.getStrongCache().registerDeletedFile(sdf);
+						virtualfile.FileRegistry.Instance.getFileChanges().registerDeletedFile(sdf);
 					}
 					virtualfile.FileProxy sdm = virtualfile.FileRegistry.Instance.getDirectoryProxy(Path);
 					if (sdm != null) {
 						sdm.Delete();
 						sdm.markAsTransient(false);
-						virtualfile.FileRegistry.Instance.getStrongCache().registerDeletedFile(sdm);
+						virtualfile.FileRegistry.Instance.getFileChanges().registerDeletedFile(sdm);
 					}
 					IIdeProject prx = ProjectManagerAccess.Instance.IdeGroup.GetProject(Project);
 					if (prx != null) {
@@ -275,8 +275,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 						Directory.Delete(Path, true);
 					}
 
-					FileChangeInfo fci = new FileChangeInfoImpl("delm", this);
-					DSModelImpl.Instance.FileChange(Path, FileChangeKind.Deleted, fci);
+					FileChangeInfo fci = new FileChangeInfoImpl(new object[] {"delm", this});
+					DSModelImpl.Instance.FireFolderChanged(Path, FileChangeKind.Deleted, fci);
 					result = true;
 				} catch (IOException ioe) {
 					GlobalLog.Instance.Trace(80, "Host error", "DSModel", this, "DSPackage.Delete failed to delete folder",
@@ -491,9 +491,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 					CacheManager.Instance.registerLoader(Uid, storeLoader);
 					// The project package has no folder change to report.
 					if (!IsProject) {
-						FileChangeInfo fci = new FileChangeInfoImpl("delm", this);
-						DSModelImpl.Instance.FileChange(oldPath, FileChangeKind.Deleted, fci);
-						DSModelImpl.Instance.FileChange(Path, FileChangeKind.Added, fci);
+						FileChangeInfo fci = new FileChangeInfoImpl(new object[] {"delm", this});
+						DSModelImpl.Instance.FireFolderChanged(oldPath, FileChangeKind.Deleted, fci);
+						DSModelImpl.Instance.FireFolderChanged(Path, FileChangeKind.Added, fci);
 					}
 				}
 			} else {
@@ -597,7 +597,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 						string s = ds[i].TrimEnd(System.IO.Path.DirectorySeparatorChar);
 						// Extracts the last path segment: "C:\p\a\b\" gives "b".
 						string shortname = s.Substring(s.LastIndexOf(System.IO.Path.DirectorySeparatorChar)).Trim(System.IO.Path.DirectorySeparatorChar);
-						string nsname = DSUtils.PathConversion.physicalToLogicalPath(s, Project, IsLibrary);
+						string nsname = DSUtils.PathConversion.pathToQualifiedName(s, Project, IsLibrary);
 						string loc = (IsLibrary) ? "lib" : "src";
 						string uin = UniqueNameUtil.buildPackagePUIN(Project, nsname, loc);
 						// Existing packages with the same uin are not created twice.
@@ -612,7 +612,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 
 				for (int i = 0; i < fs.Length; i++) {
 					string file = fs[i];
-					FileStorage fsgr = (FileStorage) DSModelImpl.Instance.LoadFile(file, this, false, false);
+					FileStorage fsgr = (FileStorage) DSModelImpl.Instance.LoadStorage(file, this, false, false);
 					if (fsgr is IDSDiagram) {
 						if (fsgr.getProperty("$defaultDiagram") != null) {
 							DSUtils.FilesAndDiagrams.IncludeDiagramFileInProject(fsgr, true);
@@ -654,8 +654,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 			virtualfile.FileRegistry reg = virtualfile.FileRegistry.Instance;
 			// The old directory is dropped from the virtual registry before the files to move are
 			// gathered.
-			reg.getDirectoryProxy(oldPath).deleteDirectoryRecursive();
-			reg.getStrongCache().registerDeletedFile(reg.getDirectoryProxy(oldPath));
+			reg.getDirectoryProxy(oldPath).Delete();
+			reg.getFileChanges().registerDeletedFile(reg.getDirectoryProxy(oldPath));
 
 			try {
 				DSModelImpl.Instance.setMoveInProgress(true);
@@ -740,7 +740,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 		}
 
 		private void cascadeUpProject(string path) {
-			CacheManager.Instance.updateLoaderPaths(Project, path);
+			CacheManager.Instance.unregisterLoaders(path);
 
 			DSUtils.FilesAndDiagrams.renderFileInclusion(path, true);
 
@@ -776,9 +776,9 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 					renamingInProgress = false;
 
 					virtualfile.FileRegistry reg = virtualfile.FileRegistry.Instance;
-					reg.getStrongCache().registerDeletedFile(reg.getDirectoryProxy(oldPath));
+					reg.getFileChanges().registerDeletedFile(reg.getDirectoryProxy(oldPath));
 					reg.createDirectoryProxy(Path);
-					reg.getStrongCache().registerNewFile(reg.getDirectoryProxy(Path));
+					reg.getFileChanges().registerNewFile(reg.getDirectoryProxy(Path));
 
 					string dataFile = GetDataFile();
 					ProjectManagerAccess.Instance.IdeGroup.GetProject(Project);
@@ -798,14 +798,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 					// A transient proxy at the new location would shadow the real file, so it is
 					// purged before creating a fresh one.
 					if ((newFileProxy != null) && (newFileProxy.isTransient())) {
-						virtualfile.FileRegistry.Instance.purgeFile(newFileProxy);
+						virtualfile.FileRegistry.Instance.removeProxy(newFileProxy);
 					}
 					newFileProxy = reg.createFileProxy(dataFile);
 					newFileProxy.setContent(oldDatafileContent);
 
 					IIdeService ss = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
-					QueryEditFlags eq = QueryEditFlags.QEFLAGS_CHECKOUT | QueryEditFlags.QEFLAGS_ADD |
-							QueryEditFlags.QEFLAGS_BATCH;
+					QueryEditFlags eq = QueryEditFlags.ForceEdit_NoPrompting;
 					QueryEditResultFlags rf;
 					// Asks the IDE to check out or add the new data file so source control sees
 					// it.
@@ -813,8 +812,8 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 
 					//relocate children and all files and folders below
 					updateRelativePaths();
-					reg.getStrongCache().registerDeletedFile(reg.getFileProxy(oldDataFilePath));
-					reg.getStrongCache().registerNewFile(reg.getFileProxy(dataFile));
+					reg.getFileChanges().registerDeletedFile(reg.getFileProxy(oldDataFilePath));
+					reg.getFileChanges().registerNewFile(reg.getFileProxy(dataFile));
 
 					result = true;
 
@@ -884,7 +883,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 				GlobalLog.Instance.Trace(70, "Logic error", "DSModel",
 					this, "DSPackage.HandleDeletedElements", "objSender has non-null uid: {0}, removing it from cache", objSender.Uid);
 				CacheManager.Instance.remove(objSender.Uid);
-				CacheManager.Instance.unLoadCachedElement(objSender.Uid);
+				CacheManager.Instance.unregisterLoader(objSender.Uid);
 			}
 
 			DSModelImpl.Instance.registerDeleted(objSender, !registerFile);
@@ -901,7 +900,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl {
 
 		protected override void HandleSetIdElements(DSBaseElement objSender) {
 			CacheManager.Instance.rehash(objSender.Uid);
-			CacheManager.Instance.unLoadCachedElement(objSender.Uid);
+			CacheManager.Instance.unregisterLoader(objSender.Uid);
 		}
 
 		public override string GetDataFile() {

@@ -304,7 +304,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model:
 					switch ((Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS)Args.Message)
 					{
-						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.ModelChanged:
+						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.MODEL_ModelChanged:
 							//DO NOT SYNCHRONIZE! Otherwise we can have a deadlock
 							//this must be fixed in OpenAPI model persistence
 							DSModelImpl.Instance.setWaitOnModelNotification(false);
@@ -315,14 +315,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.OpenModel:
+						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.PersistenceInitialized:
 							// Caches are reset before file events are enabled, so no event arrives
 							// into stale state.
 							m_impl.TotalReset();
 							EnableModelChangesNotifications();
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.CloseModel:
+						case Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.PersistenceDisposed:
 							DSModelImpl.Instance.setWaitOnModelNotification(false);
 							// File events stop before the reset, so none of them can refill the
 							// caches while they are being cleared.
@@ -338,26 +338,26 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					switch ((Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS)Args.Message)
 					{
-						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.Load:
+						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.ModelCreatedEvent:
 							// nothing to check here
 							m_impl.LinkRoots().Clear();
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.ProjectOpened:
+						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.AfterProjectAdded:
 							projectOpened(supportInfo.Project);
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.ProjectClosed:
+						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.BeforeProjectRemoved:
 							projectClosed(supportInfo.Project);
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.ProjectRemoved:
+						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.AfterProjectRemoved:
 							projectRemoved(supportInfo.Project);
 							// Entries in LinkRoots are keyed by project name.
 							m_impl.LinkRoots().Remove(supportInfo.Project.Name);
 							break;
 							//after the source folder was renamed altogether with the project
-						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.SupportFilesRenamed:
+						case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.ProjectRenamed:
 							OpenAPI3.Notify.ProjectEventInfo projData = Args.Info as OpenAPI3.Notify.ProjectEventInfo;
 							// ItemOldName is the project's name before the rename. It is used to
 							// find the root package under its old uid.
@@ -381,21 +381,21 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 					switch ((Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS)Args.Message)
 					{
-						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ProjectItemAdded:
+						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ItemAdded:
 							if(!isProtected(info.File))
 							{
 								ProjectItemAdded(info.File, info.ProjectName);
 							}
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ProjectItemRemoved:
+						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ItemRemoved:
 							if(!isProtected(info.File))
 							{
 								ProjectItemRemoved(info.File, info.ProjectName);
 							}
 							break;
 
-						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ProjectItemRenamed:
+						case Elrevia.Together.OpenAPI3.Notify.PROJECT_EVENTS.ItemRenamed:
 							if(!isProtected(info.File))
 							{
 								ProjectItemRenamed(info.File, info.ItemOldName);
@@ -412,7 +412,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 				case Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Config:
 					switch ((Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS)Args.Message)
 					{
-						case Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS.Changed:
+						case Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS.CONFIG_PropertiesChanged:
 							Elrevia.Together.OpenAPI3.Notify.ConfigEventInfo configInfo = Args.Info as
 								Elrevia.Together.OpenAPI3.Notify.ConfigEventInfo;
 							if (configInfo != null && configInfo.Names != null)
@@ -425,7 +425,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 								}
 							}
 							break;
-						case Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS.Save:
+						case Elrevia.Together.OpenAPI3.Notify.CONFIG_EVENTS.CONFIG_AllPropertiesChanged:
 							// we get notification on save from any reason, doesn't matter if config was changed
 							// in the preferences
 							ReadonlyPropertyChanged();
@@ -607,16 +607,16 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 			// Notifications are off while the root package is created, so the listener does not
 			// react to its own change.
-			DSModelImpl.Instance.disableNotifications();
+			DSModelImpl.Instance.disableNotificationListener();
 			IDSPackage model = DesignModelAccess.Model.CreatePackage(null, modelPackageName,
 				packageUid, projectName, false);
-			DSModelImpl.Instance.enableNotifications();
+			DSModelImpl.Instance.enableNotificationListener();
 			if (model != null)
 			{
 				DSModelImpl.Instance.registerCreated(model);
 			}
 
-			CacheManager.Instance.putProjectPath(prj.Name, prj.Folder);
+			CacheManager.getUin2fileCache().create(prj.Name, prj.Folder);
 		}
 
 
@@ -631,19 +631,19 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			FileRegistry.Instance.removeFilesystemWatcher(prj.Folder);
 			string supportFolder = Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess.ProjectManager.GetSupportFolderPath(prj.Name);
-			m_impl.UnloadFolderStorages(supportFolder);
+			m_impl.UnlinkDiagramsInFolder(supportFolder);
 
 			string projectName = prj.Name;
 			string packageUid =
 				Elrevia.Together.InternalAPI.Util.Persistence.UniqueNameUtil.buildProjectPUIN(projectName, false);
 
-			DSModelImpl.Instance.disableNotifications();
+			DSModelImpl.Instance.disableNotificationListener();
 			IDSPackage model = DesignModelAccess.Model.FindByUid(packageUid) as IDSPackage;
 			if (model != null)
 			{
 				model.Unlink();
 			}
-			DSModelImpl.Instance.enableNotifications();
+			DSModelImpl.Instance.enableNotificationListener();
 		}
 
 
@@ -674,7 +674,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 
 			//preserve existing projects
 			CacheManager.Instance.removeProject(oldProjectName);
-			CacheManager.Instance.putProjectPath(prj.Name, prj.Folder);
+			CacheManager.getUin2fileCache().create(prj.Name, prj.Folder);
 		}
 
 
@@ -684,7 +684,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 			// Storages under the old path are saved before they are unloaded, so no pending
 			// changes are lost.
 			m_impl.SaveFolderStorages(oldpath, true);
-			m_impl.UnloadFolderStorages(oldpath);
+			m_impl.UnlinkDiagramsInFolder(oldpath);
 		}
 
 		/// <summary>
@@ -694,15 +694,15 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl
 		{
 			// The keys are copied first, because assigning values to the live map while
 			// enumerating its keys would throw.
-			System.Collections.ArrayList arr = new System.Collections.ArrayList(m_impl.GetReadonlyStateByDsStorage().Keys);
+			System.Collections.ArrayList arr = new System.Collections.ArrayList(m_impl.ReadonlyStateCache.Keys);
 			foreach(string dsStorageId in arr)
 			{
-				bool isReadOnly = DSUtils.getPrefBoolean(
+				bool isReadOnly = DSUtils.readBoolean(
 					dsStorageId,
 					"General.ReadonlyDiagrams",
 					false);
 
-					m_impl.GetReadonlyStateByDsStorage()[dsStorageId] = isReadOnly;
+					m_impl.ReadonlyStateCache[dsStorageId] = isReadOnly;
 			}
 		}
 

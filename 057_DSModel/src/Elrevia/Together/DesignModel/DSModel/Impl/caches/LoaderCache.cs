@@ -70,6 +70,31 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.caches
 		}
 		
 		
+		/// <summary> unregister the loader registered under this puin </summary>
+		public virtual void  unregisterLoader(System.String puin)
+		{
+			UnifiedDiagramDataLoader ddloader = uin2loader[puin] as UnifiedDiagramDataLoader;
+			if (ddloader != null)
+			{
+				path2loader.Remove(ddloader.FileName);
+				uin2loader.Remove(puin);
+			}
+		}
+
+		/// <summary> unregister the loaders of the files under the folder (their paths change when it moves) </summary>
+		public virtual void  unregisterLoaders(System.String folder)
+		{
+			foreach (System.String puin in new System.Collections.ArrayList(uin2loader.Keys))
+			{
+				UnifiedDiagramDataLoader ddloader = (UnifiedDiagramDataLoader)uin2loader[puin];
+				if (ddloader.FileName != null && ddloader.FileName.StartsWith(folder, System.StringComparison.OrdinalIgnoreCase))
+				{
+					path2loader.Remove(ddloader.FileName);
+					uin2loader.Remove(puin);
+				}
+			}
+		}
+		
 		/// <summary>cache for data loader </summary>
 		private System.Collections.Hashtable uin2loader;
 		private System.Collections.Hashtable path2loader;

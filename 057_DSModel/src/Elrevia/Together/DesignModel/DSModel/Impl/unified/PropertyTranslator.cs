@@ -50,7 +50,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     /// </summary>
     private class Uml20Internalizer: DefaultInternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (!dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (!dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 inName = "@" + inName;
             }
             return translate(inName, inValue);
@@ -58,7 +58,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class AddMonkeyExternalizer15: DefaultInternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (!dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML14) {
+            if (!dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML15) {
                 inName = "@" + inName;
             }
             return translate(inName, inValue);
@@ -96,7 +96,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class Uml20Externalizer: DefaultExternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (!dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (!dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 // This strips the first character on the assumption that the name carries an "@"
                 // prefix. An empty name would throw here.
                 inName = inName.Substring(1);
@@ -106,7 +106,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class TextOnlyExternalizer: DefaultExternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (!dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (!dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 inName = "textOnly";
             }
             return translate(inName, inValue);
@@ -114,7 +114,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class TextOnlyInternalizer: DefaultInternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (!dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (!dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 inName = "text_only";
             }
             return translate(inName, inValue);
@@ -298,7 +298,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
         // finishes before any translator can run, so sorting here covers every lookup. A new DSP
         // entry needs no particular place in the literal above.
         Array.Sort(DSP);
-        String[] prop = Elrevia.Together.InternalAPI.Util.PropertyUtils.GetReservedProperties();
+        String[] prop = (String[])new ArrayList(Elrevia.Together.InternalAPI.Util.PropertyUtils.GetReservedProperties()).ToArray(typeof(String));
         String key;
         // Each reserved "@name" gets an INT entry from the bare name and an EXT entry from the "@"
         // form. Hashtable.Add throws on a duplicate key, so names already mapped above are skipped
@@ -444,7 +444,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class ViewAsClassInternalizer: DefaultInternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 // For UML 2.0 references the flag is inverted and renamed, so "true" becomes
                 // $circleView "false". All other elements get the default handling.
                 String[] translation = new String[2] {"$circleView", ConversionUtil.getBooleanString(!ConversionUtil.getBoolean(inValue))};
@@ -455,12 +455,12 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified {
     }
     private class ViewAsClassExternalizer: DefaultExternalizer, TranslatorServiceEx {
         public String[] translate(String inName, String inValue, IDSElement dsElement){
-            if (dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML20) {
+            if (dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML20) {
                 // This is the inverse of ViewAsClassInternalizer for UML 2.0 references. UML 1.4
                 // references keep the value's sense and only normalize it to lowercase.
                 String[] translation = new String[2] {"view_as_class", ConversionUtil.getBooleanString(!ConversionUtil.getBoolean(inValue))};
                 return translation;
-            } else if (dsElement.IsReference && DSUtils.getUmlVersion(dsElement) == Project.UMLVersion.UML14) {
+            } else if (dsElement.IsReference && DSUtils.getUmlVersionProject(dsElement) == Elrevia.Together.OpenAPI3.IDECore.Project.UMLVersion.UML15) {
                 String[] translation = new String[2] {"showCircle", ConversionUtil.getBooleanString(inValue)};
                 return translation;
             }

@@ -112,7 +112,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 		private string postFilterUid()
 		{
 			string retVale = null;
-			string content = getDataFile().GetContent();
+			string content = FileProxy.GetContent();
 			if (content == null)
 			{
 				return null;
@@ -131,7 +131,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 			// Fast check using brute force and knowledge of pattern-- 
 			if (m_diagramProperties == null)
 			{
-				string content = getDataFile().GetContent();
+				string content = FileProxy.GetContent();
 				if (content == null || content.Length == 0)
 				{
 					m_diagramProperties = Boolean.FalseString;
@@ -449,7 +449,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 				{
 					// The diagram is not in the model yet, so its file location decides whether it
 					// is a default diagram.
-					string dataFile = DSModelImpl.getInstance().getDataFilePath(uid);
+					string dataFile = DSModelImpl.getInstance().FindDiagramFile(uid);
 					if (dataFile == null)
 					{ //not found - just return the uin given
 						return uid;
@@ -585,7 +585,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 						{
 							case "1.0":
 							case "1.1":
-								((FileStorage) DSStorage).setFirstFileVersion(attr.Value);
+								((FileStorage) DSStorage).setLoadedVersion(attr.Value);
 								break;
 							default:
 								break;
@@ -595,7 +595,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 				}
 				if (!versionFound)
 				{
-					((FileStorage) DSStorage).setFirstFileVersion("1.0");
+					((FileStorage) DSStorage).setLoadedVersion("1.0");
 				}
 				
 				XmlNodeList list = node.ChildNodes;

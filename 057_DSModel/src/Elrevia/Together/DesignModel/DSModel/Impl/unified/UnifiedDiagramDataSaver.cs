@@ -78,7 +78,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
 
                 // Runs after every element has been written, so it happens only when building the
                 // document did not throw.
-                Watchdog.ResetAutomaticChanges(DSStorage);
+                Watchdog.register(DSStorage);
 
                 Save();
 
@@ -92,7 +92,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
             {
                 // In finally so that automatic changes are allowed again even when writing or
                 // saving failed.
-                Watchdog.AllowAutomaticChanges(DSStorage);
+                Watchdog.unregister(DSStorage);
             }
         }
 
@@ -133,7 +133,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
         {
             // Only children that are references are written; regular children are written by
             // createDiagramElements instead.
-            foreach (IDSDiagramElement child in ((DSBaseElement)diagramElement).getChildElements())
+            foreach (IDSDiagramElement child in ((DSBaseElement)diagramElement).GetChildElements())
             {
                 if (child.IsReference)
                 {
@@ -150,7 +150,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
             IDSDiagramElement child;
             // Each child is guarded on its own, so one broken reference is logged and skipped
             // while the rest are still written.
-            foreach (IDSElement elem in ((DSBaseElement)diagramElement).getChildElements())
+            foreach (IDSElement elem in ((DSBaseElement)diagramElement).GetChildElements())
             {
                 try
                 {
@@ -166,7 +166,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
                 catch (Exception e)
                 {
                     GlobalLog.Instance.TraceException("DSModel/DiagramSaver", this, e);
-                    GlobalLog.Instance.Trace((int)Log.Severity.ERROR, "Logic error", "DSModel/DiagramSaver", this,
+                    GlobalLog.Instance.Trace(90, "Logic error", "DSModel/DiagramSaver", this,
                         "Possibly a broken reference in model", "This is a bad situation. Reference is not saved, its originUid={0}", elem.OriginUid);
                     // don't create, because we won't know how to read it back
                 }                
@@ -500,7 +500,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.unified
         private void log(string info)
         {
             // Traces under the "DSModel/DiagramLoader" category even though this class saves.
-            GlobalLog.Instance.Trace((int)Log.Severity.TRACE, "Info", "DSModel/DiagramLoader",
+            GlobalLog.Instance.Trace(5, "Info", "DSModel/DiagramLoader",
                 this, info);
         }
         #endregion Log

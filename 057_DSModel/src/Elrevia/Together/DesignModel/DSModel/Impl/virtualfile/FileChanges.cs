@@ -113,6 +113,23 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile
 			}
 		}
 
+		/// <summary> drops the file from every set of this change set </summary>
+		internal void unregisterFile(FileProxy proxy)
+		{
+			m_aNewDataFiles.Remove(proxy);
+			m_aNewFromFsDataFiles.Remove(proxy);
+			m_aDeletedDataFiles.Remove(proxy);
+			m_aModifiedDataFiles.Remove(proxy);
+			m_refreshDataFile.Remove(proxy);
+		}
+
+		/// <summary> the change set was saved by the host: the files marked for refresh are refreshed </summary>
+		internal void markAsFinished()
+		{
+			refreshMarkedFiles();
+			m_refreshDataFile.Clear();
+		}
+
 		internal void registerRefreshFile(FileProxy f)
 		{
 			m_refreshDataFile.Add(f);

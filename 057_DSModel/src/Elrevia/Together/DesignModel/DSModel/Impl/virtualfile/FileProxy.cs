@@ -171,13 +171,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			// included in its IDE project; later edits skip that.
 			try {
 				if (!isModelChangedNotification()) {
-					NotificationListener.Instance.disable(FilePath);
+					NotificationListener.Instance.addProtected(FilePath);
 					trackFileEdit();
 					setModelChangedNotification(true);
 				}	
 			}
 			finally {
-				NotificationListener.Instance.enable(FilePath);
+				NotificationListener.Instance.removeProtected(FilePath);
 			}
 		}
 		/// <summary>
@@ -230,7 +230,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			// in progress.
 			if (FileRegistry.Instance.deletedCommandProcessing(FilePath))
 				return;//File was delete when this commands are processed.
-			NotificationListener.Instance.disable(FilePath); // (preventing update flags in code -> other project changed)
+			NotificationListener.Instance.addProtected(FilePath); // (preventing update flags in code -> other project changed)
 			try {
 				// Clears the delete flag but marks the proxy dirty, so the next save writes the
 				// current content.
@@ -245,14 +245,14 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 				FileRegistry.Instance.notifyChange(this, FileChangeKind.Added);	
 			}
 			finally {
-                NotificationListener.Instance.enable(FilePath);
+                NotificationListener.Instance.removeProtected(FilePath);
 			}
 		}
 
 		public void Delete() {
 			DeleteInternal();
 			if (IsDirectory) {
-    			DSModelImpl.Instance.notifyChange(FilePath, FileChangeKind.Deleted, FileChangeInfoImpl.EMPTY_INFO);
+    			DSModelImpl.Instance.FireFolderChanged(FilePath, FileChangeKind.Deleted, FileChangeInfoImpl.EMPTY_INFO);
 			}
 			FileRegistry.Instance.notifyChange(this, FileChangeKind.Deleted);
 			// During undo the proxy is reset to a fresh state after the deletion has been
@@ -387,6 +387,55 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			}
 		}
 
+		private bool forgotten = false;
+
+		private bool transient = false;
+
+		/// <summary>
+		/// Marks the cached content as stale (the file changed outside); the next storage that
+		/// opens the file drops this proxy and reads the file again.
+		/// </summary>
+		internal void forget() {
+			forgotten = true;
+		}
+
+		internal bool isForgotten() {
+			return forgotten;
+		}
+
+		/// <summary>
+		/// A transient proxy stands for a data file that has not been written yet.
+		/// </summary>
+		internal void markAsTransient(bool flag) {
+			transient = flag;
+		}
+
+		internal bool isTransient() {
+			return transient;
+		}
+
+		internal void createEmpty() {
+			setContent("");
+		}
+
+		internal void setChanged(bool changed) {
+			setDirtyContent(changed);
+		}
+
+		/// <summary>
+		/// True once the file was deleted (flagged for deletion) and not restored.
+		/// </summary>
+		internal bool isDeleted() {
+			return isOriginalContentRestored();
+		}
+
+		/// <summary>
+		/// Takes the file's time on disk again.
+		/// </summary>
+		internal void refreshStatus() {
+			timeStamp = File.Exists(filePath) ? File.GetLastWriteTime(filePath).Ticks : -1;
+		}
+
 		internal void unregisterOriginalContentChangeAware() {
 			originalContent.releaseContent();
 		}
@@ -473,17 +522,17 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			writeBuffer = null;
 			// Notifications are re-enabled afterwards only if they were already disabled when this
 			// method started.
-			bool notificationListenerIsDisable = NotificationListener.Instance.isDisable(FilePath);
+			bool notificationListenerIsDisable = NotificationListener.Instance.isProtected(FilePath);
 			try {
 				if (!isModelChangedNotification()) {
-					NotificationListener.Instance.disable(FilePath);
+					NotificationListener.Instance.addProtected(FilePath);
 					trackFileEdit();
 					setModelChangedNotification(true);
 				}
 			}
 			finally {
                 if (notificationListenerIsDisable) {
-					NotificationListener.Instance.enable(FilePath);
+					NotificationListener.Instance.removeProtected(FilePath);
 				}
 			}
 		}
@@ -543,13 +592,13 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 						IIdeService ideService = ServiceProvider.Instance.GetService(typeof(IIdeService)) as IIdeService;
 						QuerySaveResult res = ideService.QEQS_QuerySaveFile(FilePath, true);
 						switch (res) {
-							case QuerySaveResult.qsrCheckoutOK:
-							case QuerySaveResult.qsrCheckoutCancelled:
+							case QuerySaveResult.SaveOK:
+							case QuerySaveResult.NoSave_Continue:
 								break;
-							case  QuerySaveResult.qsrFailed :
+							case  QuerySaveResult.ForceSaveAs :
 								return false;
-							case QuerySaveResult.qsrNoCheckout:
-							case QuerySaveResult.qsrCancel:
+							case QuerySaveResult.NoSave_NoisyPromptRequired:
+							case QuerySaveResult.NoSave_Cancel:
 								// When the user refuses the checkout or cancels, an exception is
 								// thrown to the caller instead of false being returned.
 								throw new System.Exception("User cancelled out of checkout dialog");
@@ -726,7 +775,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 			foreach ( string item in files ) {
 				try
 				{
-					IdeService.Instance.CloseDiagram(item, SaveChanges.No);
+					IdeService.Instance.CloseDiagram(item, SaveChanges.SaveChangesNo);
 				}
 				catch {}
 			}

@@ -282,7 +282,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 				Hashset files = new Hashset(modifiedFilesWhenDeletingUndoing);
 				Hashset notified = new Hashset(addedFilesWhenDeletingRedoing);
 
-				DSModelImpl.Instance.disableNotificationListener(false);
+				DSModelImpl.Instance.enableNotificationListener();
 				foreach (FileProxy proxy in deleted) {
 					// Throws a NullReferenceException if no handler is registered.
 					fileContentChanged(proxy, FileChangeKind.Deleted);
@@ -299,7 +299,7 @@ namespace Elrevia.Together.DesignModel.DSModel.Impl.virtualfile {
 				foreach (FileProxy proxy in notified) {
 					fileContentChanged(proxy, FileChangeKind.Changed);
 				}
-				DSModelImpl.Instance.disableNotificationListener(true);
+				DSModelImpl.Instance.disableNotificationListener();
 				DSModelImpl.Instance.notifyDeleteProcessingFinished();
 
 			} finally {
