@@ -63,6 +63,7 @@ namespace IdeHost
             object diagrams = ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
             Console.WriteLine("diagram manager: " + (diagrams == null ? "none" : diagrams.GetType().FullName));
             Console.WriteLine("ide service: " + IdeService.Instance.GetType().FullName);
+            Console.WriteLine("design storage: " + (Elrevia.Together.DesignModel.DSModel.DesignModelAccess.Model == null ? "none" : Elrevia.Together.DesignModel.DSModel.DesignModelAccess.Model.GetType().FullName));
             foreach (Elrevia.Studio.ToolsAPI.IOTAMenuItem item in ((MainMenu)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAMainMenuService))).Added)
                 Console.WriteLine("main menu: {0} > {1} \"{2}\"", item.ParentMenuItem.Name, item.Name, item.Text);
             foreach (Elrevia.Studio.ToolsAPI.IOTAProjectMenuCreatorNotifier notifier in ((ProjectManagerMenu)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.ToolsAPI.IOTAProjectManagerMenuServices))).notifiers)

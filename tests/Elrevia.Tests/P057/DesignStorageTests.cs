@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Tests.P081;
+using Elrevia.Together.DesignModel.DSModel;
+using Elrevia.Together.DesignModel.DSModel.Impl;
+using Xunit;
+
+namespace Elrevia.Tests.P057
+{
+    /// <summary>
+    /// The design storage on the started core: the model publishes itself, and a package writes an
+    /// element's properties to its data file.
+    /// </summary>
+    [Collection("TogetherCore")]
+    public class DesignStorageTests
+    {
+        public DesignStorageTests(StartedCore core)
+        {
+            // the services that Config/Plugins.config starts with 057 (the test core's config
+            // does not list it)
+            if (!(DesignModelAccess.Model is DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+        }
+
+        [Fact]
+        public void APackageWritesItsElementsPropertiesToItsDataFile()
+        {
+            IDSModel model = DesignModelAccess.Model;
+            Assert.IsType<DSModelImpl>(model);
+
+            // a library package's files live in the solution's LibrarySupport folder
+            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
+            IdeHost.FileProjectGroup group = modules.ProjectGroup;
+            string folder = Path.Combine(Path.GetTempPath(), "p057-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            modules.ProjectGroup = new IdeHost.FileProjectGroup(Path.Combine(folder, "Storage.groupproj"));
+            try
+            {
+                IDSPackage package = model.CreatePackage(null, "P057Lib", "P057Lib", "P057Lib", true);
+                Assert.Same(package, model.FindByUid(package.Uid));
+                IDSDiagramElement node = package.CreateNode("Class", package);
+                node.setProperty("stereotype", "storage-test");
+                model.SaveStorageFile(package);
+
+                string dataFile = package.GetDataFile();
+                Assert.StartsWith(folder, dataFile);
+                Assert.True(File.Exists(dataFile), dataFile);
+                string text = File.ReadAllText(dataFile);
+                Assert.Contains("<node uin=\"" + node.Uid + "\">", text);
+                Assert.Contains("<property name=\"stereotype\" value=\"storage-test\" />", text);
+                Assert.False(package.isDirty());
+            }
+            finally
+            {
+                modules.ProjectGroup = group;
+            }
+        }
+    }
+}
