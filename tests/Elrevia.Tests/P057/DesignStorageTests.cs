@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.IO;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Tests.P081;
@@ -26,18 +27,31 @@ namespace Elrevia.Tests.P057
             }
         }
 
+        IdeHost.FileProjectGroup group;
+
+        // a library package's files live in the solution's LibrarySupport folder
+        string OpenSolution()
+        {
+            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
+            group = modules.ProjectGroup;
+            string folder = Path.Combine(Path.GetTempPath(), "p057-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            modules.ProjectGroup = new IdeHost.FileProjectGroup(Path.Combine(folder, "Storage.groupproj"));
+            return folder;
+        }
+
+        void CloseSolution()
+        {
+            ((IdeHost.FileModuleServices)ElreviaIDE.ModuleServices).ProjectGroup = group;
+        }
+
         [Fact]
         public void APackageWritesItsElementsPropertiesToItsDataFile()
         {
             IDSModel model = DesignModelAccess.Model;
             Assert.IsType<DSModelImpl>(model);
 
-            // a library package's files live in the solution's LibrarySupport folder
-            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
-            IdeHost.FileProjectGroup group = modules.ProjectGroup;
-            string folder = Path.Combine(Path.GetTempPath(), "p057-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            modules.ProjectGroup = new IdeHost.FileProjectGroup(Path.Combine(folder, "Storage.groupproj"));
+            string folder = OpenSolution();
             try
             {
                 IDSPackage package = model.CreatePackage(null, "P057Lib", "P057Lib", "P057Lib", true);
@@ -56,7 +70,37 @@ namespace Elrevia.Tests.P057
             }
             finally
             {
-                modules.ProjectGroup = group;
+                CloseSolution();
+            }
+        }
+
+        [Fact]
+        public void AChangeEventCarriesWhatWasCreatedSinceTheLastOne()
+        {
+            IDSModel model = DesignModelAccess.Model;
+            model.FireChangeEvent();
+            ArrayList created = new ArrayList();
+            DSChangeHandler handler = delegate(IDSDelta delta)
+            {
+                foreach (object uin in delta.getCreatedElements())
+                    created.Add(uin);
+            };
+            model.Changed += handler;
+            OpenSolution();
+            try
+            {
+                IDSPackage package = model.CreatePackage(null, "P057Events", "P057Events", "P057Events", true);
+                model.FireChangeEvent();
+                Assert.NotEmpty(created);
+                // the delta starts again after each event
+                created.Clear();
+                model.FireChangeEvent();
+                Assert.Empty(created);
+            }
+            finally
+            {
+                model.Changed -= handler;
+                CloseSolution();
             }
         }
     }
