@@ -363,5 +363,38 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>[name ...]: adds a package of each name to the model through the command
+        /// processor, as together-command does, then opens the element chooser (038) non-modally
+        /// under Xvfb on the model, prints its tree's nodes and closes it.</summary>
+        public static int Chooser(string[] args)
+        {
+            StartCore(new HostModelProvider());
+            foreach (string name in args)
+            {
+                CreatePackage.Name = name;
+                Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
+            }
+            using (var chooser = new Elrevia.Together.InternalAPI.UI.Choosers.ElementChooser())
+            {
+                chooser.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Console.WriteLine("chooser open: {0} \"{1}\"", chooser.IsHandleCreated, chooser.Text);
+                foreach (System.Windows.Forms.Control control in chooser.Controls)
+                    if (control is System.Windows.Forms.TreeView)
+                        PrintNodes(((System.Windows.Forms.TreeView)control).Nodes, "  ");
+                chooser.Close();
+            }
+            return 0;
+        }
+
+        static void PrintNodes(System.Windows.Forms.TreeNodeCollection nodes, string indent)
+        {
+            foreach (System.Windows.Forms.TreeNode node in nodes)
+            {
+                Console.WriteLine("{0}node: {1}", indent, node.Text);
+                PrintNodes(node.Nodes, indent + "  ");
+            }
+        }
     }
 }
