@@ -216,6 +216,7 @@ namespace IdeHost
                 addMetaData(new NodeMeta("Package"));
                 addPerformer("Create", "Package", "Model", null, null, null, new CreatePackage());
                 addPerformer("ChildEntities", "Model", null, new CreatePackage());
+                addPerformer("CProperty", "$name", "Package", new CreatePackage());
             }
         }
 
@@ -225,7 +226,7 @@ namespace IdeHost
         }
 
         /// <summary>The plug-in's store of packages: allows a creation (LINK), names the new package
-        /// (FIND_UIN_ENTRY) and lists the packages as the model's children.</summary>
+        /// (FIND_UIN_ENTRY), gives a package's $name and lists the packages as the model's children.</summary>
         class CreatePackage : Elrevia.Together.OpenAPI3.Model.Extension.Performers.IPerformer
         {
             public static string Name = "package";
@@ -244,6 +245,8 @@ namespace IdeHost
                     packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
                     return packages[packages.Count - 1];
                 }
+                if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_PROPERTY)
+                    return ((Elrevia.Together.OpenAPI3.Model.Elements.Entity)data[0]).getUniqueName().getName();
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_CHILDREN_PROPERTY)
                     return new UniqueNameDescriptorEnumerator(packages);
                 return null;

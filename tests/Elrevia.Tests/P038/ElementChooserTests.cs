@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+using Elrevia.Tests.P081;
+using Elrevia.Together.InternalAPI.UI.Choosers;
+using Elrevia.Together.OpenAPI3.Commands;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Xunit;
+
+namespace Elrevia.Tests.P038
+{
+    /// <summary>The element chooser opens on the started core's model: its layout comes from the
+    /// resources 038 ships, and its tree lists the model's packages.</summary>
+    [Collection("TogetherCore")]
+    public class ElementChooserTests
+    {
+        public ElementChooserTests(StartedCore core) { }
+
+        class AddPackage : IUndoableCommand
+        {
+            public string Description { get { return "add package"; } }
+            public Elrevia.Together.OpenAPI3.Undo.IUndoContext[] GetUndoContexts() { return new Elrevia.Together.OpenAPI3.Undo.IUndoContext[0]; }
+            public void Execute() { ModelAccess.getInstance().createChildEntity("Package", null); }
+        }
+
+        [Fact]
+        public void TheChooserOpensWithATreeNodeForEachPackageOfTheModel()
+        {
+            P085.PackagePlugin.Store.Name = "Chosen";
+            CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
+            int packages = 0;
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); children.next())
+                packages++;
+
+            using (var chooser = new ElementChooser())
+            {
+                chooser.Show();
+                Application.DoEvents();
+                Assert.True(chooser.IsHandleCreated);
+                Assert.Equal("Choose Element", chooser.Text);
+                Assert.Null(chooser.SelectedElement);
+                TreeView tree = null;
+                foreach (Control control in chooser.Controls)
+                    if (control is TreeView)
+                        tree = (TreeView)control;
+                Assert.True(packages > 0);
+                Assert.Equal(packages, tree.Nodes.Count);
+                chooser.Close();
+            }
+        }
+    }
+}
