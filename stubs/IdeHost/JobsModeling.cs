@@ -368,8 +368,8 @@ namespace IdeHost
         }
 
         /// <summary>[name ...]: adds a package of each name to the model through the command
-        /// processor, as together-command does, then opens the element chooser (038) non-modally
-        /// under Xvfb on the model, prints its tree's nodes and closes it.</summary>
+        /// processor, as together-command does, then opens the element chooser and the advanced
+        /// chooser (038) non-modally under Xvfb on the model, prints their trees' nodes and closes them.</summary>
         public static int Chooser(string[] args)
         {
             StartCore(new HostModelProvider());
@@ -378,17 +378,30 @@ namespace IdeHost
                 CreatePackage.Name = name;
                 Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
             }
-            using (var chooser = new Elrevia.Together.InternalAPI.UI.Choosers.ElementChooser())
+            Open(new Elrevia.Together.InternalAPI.UI.Choosers.ElementChooser());
+            Open(new Elrevia.Together.InternalAPI.UI.Choosers.AdvancedElementChooser("Choose Elements", null, null));
+            return 0;
+        }
+
+        static void Open(System.Windows.Forms.Form chooser)
+        {
+            using (chooser)
             {
                 chooser.Show();
                 System.Windows.Forms.Application.DoEvents();
-                Console.WriteLine("chooser open: {0} \"{1}\"", chooser.IsHandleCreated, chooser.Text);
-                foreach (System.Windows.Forms.Control control in chooser.Controls)
-                    if (control is System.Windows.Forms.TreeView)
-                        PrintNodes(((System.Windows.Forms.TreeView)control).Nodes, "  ");
+                Console.WriteLine("{0} open: {1} \"{2}\"", chooser.GetType().Name, chooser.IsHandleCreated, chooser.Text);
+                PrintTrees(chooser.Controls);
                 chooser.Close();
             }
-            return 0;
+        }
+
+        static void PrintTrees(System.Windows.Forms.Control.ControlCollection controls)
+        {
+            foreach (System.Windows.Forms.Control control in controls)
+                if (control is System.Windows.Forms.TreeView)
+                    PrintNodes(((System.Windows.Forms.TreeView)control).Nodes, "  ");
+                else
+                    PrintTrees(control.Controls);
         }
 
         static void PrintNodes(System.Windows.Forms.TreeNodeCollection nodes, string indent)

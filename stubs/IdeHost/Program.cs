@@ -35,7 +35,7 @@ namespace IdeHost
             new object[] { "cpp-optionset", "project.cbx [optionset category property value]: set a property of a project's option set and save; list the project and its option sets from their files (014)", (Job)Jobs014.OptionSets },
             new object[] { "cpp-options", "toolset tool [\"command line\"]: open the tool's settings pages under Xvfb with the command line set, list what they show and the command line (014)", (Job)Jobs014.SettingsPages },
             new object[] { "together-start", "start the modeling feature through 041's entry and list what it registered and loaded (041, 081)", (Job)JobsModeling.Start },
-            new object[] { "together-chooser", "[name ...]: packages added as together-command adds them; the element chooser opens on the model under Xvfb and lists its tree's nodes (038)", (Job)JobsModeling.Chooser },
+            new object[] { "together-chooser", "[name ...]: packages added as together-command adds them; the element chooser and the advanced chooser open on the model under Xvfb and list their trees' nodes (038)", (Job)JobsModeling.Chooser },
             new object[] { "together-command", "name: a command adds a package to the model through the command processor, inside a model transaction; the model view's undo (081, 085)", (Job)JobsModeling.Command },
             new object[] { "together-projects", "folder ...: open folders as projects; list the projects the modeling feature's project manager got from the IDE (041, 081)", (Job)JobsModeling.Projects },
             new object[] { "together-config", "[name=value ...]: set options of the default designer config, save, and list it as read back from its file (041, 081)", (Job)JobsModeling.Config },
