@@ -47,5 +47,41 @@ namespace Elrevia.Tests.P038
                 chooser.Close();
             }
         }
+
+        static T Find<T>(Control.ControlCollection controls) where T : Control
+        {
+            foreach (Control control in controls)
+            {
+                T found = control as T ?? Find<T>(control.Controls);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheAdvancedChooserOpensWithThePreselectedElementListedAndOkOff()
+        {
+            P085.PackagePlugin.Store.Name = "Preselected";
+            CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
+            Element package = null;
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getName() == "Preselected")
+                    package = child;
+            }
+            var selected = new ElementCollection(new Element[] { package });
+
+            using (var chooser = new AdvancedElementChooser("Choose", selected, null))
+            {
+                chooser.Show();
+                Application.DoEvents();
+                Assert.True(Find<TreeView>(chooser.Controls).Nodes.Count > 0);
+                Assert.Equal(1, Find<ListBox>(chooser.Controls).Items.Count);
+                Assert.False(((Button)chooser.AcceptButton).Enabled);
+                chooser.Close();
+            }
+        }
     }
 }
