@@ -22,30 +22,28 @@ namespace Elrevia.Tests.P038
             public void Execute() { ModelAccess.getInstance().createChildEntity("Package", null); }
         }
 
-        [Fact]
-        public void TheChooserOpensWithATreeNodeForEachPackageOfTheModel()
+        static int Nodes(ElementChooser chooser)
         {
-            P085.PackagePlugin.Store.Name = "Chosen";
-            CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
-            int packages = 0;
-            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); children.next())
-                packages++;
-
-            using (var chooser = new ElementChooser())
+            using (chooser)
             {
                 chooser.Show();
                 Application.DoEvents();
                 Assert.True(chooser.IsHandleCreated);
                 Assert.Equal("Choose Element", chooser.Text);
                 Assert.Null(chooser.SelectedElement);
-                TreeView tree = null;
-                foreach (Control control in chooser.Controls)
-                    if (control is TreeView)
-                        tree = (TreeView)control;
-                Assert.True(packages > 0);
-                Assert.Equal(packages, tree.Nodes.Count);
+                int nodes = Find<TreeView>(chooser.Controls).Nodes.Count;
                 chooser.Close();
+                return nodes;
             }
+        }
+
+        [Fact]
+        public void TheChooserOpensWithANodeForAPackageAddedToTheModel()
+        {
+            int before = Nodes(new ElementChooser());
+            P085.PackagePlugin.Store.Name = "Chosen";
+            CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
+            Assert.Equal(before + 1, Nodes(new ElementChooser()));
         }
 
         static T Find<T>(Control.ControlCollection controls) where T : Control
