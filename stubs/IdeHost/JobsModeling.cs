@@ -217,6 +217,7 @@ namespace IdeHost
                 addMetaData(new NodeMeta("Package"));
                 addPerformer("Create", "Package", "Model", null, null, null, new CreatePackage());
                 addPerformer("ChildEntities", "Model", null, new CreatePackage());
+                addPerformer("CProperty", "$name", "Package", new CreatePackage());
             }
         }
 
@@ -226,7 +227,7 @@ namespace IdeHost
         }
 
         /// <summary>The plug-in's store of packages: allows a creation (LINK), names the new package
-        /// (FIND_UIN_ENTRY) and lists the packages as the model's children.</summary>
+        /// (FIND_UIN_ENTRY), gives a package's $name and lists the packages as the model's children.</summary>
         class CreatePackage : Elrevia.Together.OpenAPI3.Model.Extension.Performers.IPerformer
         {
             public static string Name = "package";
@@ -245,6 +246,8 @@ namespace IdeHost
                     packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
                     return packages[packages.Count - 1];
                 }
+                if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_PROPERTY)
+                    return ((Elrevia.Together.OpenAPI3.Model.Elements.Entity)data[0]).getUniqueName().getName();
                 if (action == Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerAction.GET_CHILDREN_PROPERTY)
                     return new UniqueNameDescriptorEnumerator(packages);
                 return null;
@@ -363,6 +366,52 @@ namespace IdeHost
                     Console.WriteLine("  {0} = {1}", items[i].DisplayName, items[i].Value);
             }
             return 0;
+        }
+
+        /// <summary>[name ...]: adds a package of each name to the model through the command
+        /// processor, as together-command does, then opens the element chooser and the advanced
+        /// chooser (038) non-modally under Xvfb on the model, prints their trees' nodes and closes them.</summary>
+        public static int Chooser(string[] args)
+        {
+            StartCore(new HostModelProvider());
+            foreach (string name in args)
+            {
+                CreatePackage.Name = name;
+                Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(new AddPackage());
+            }
+            Open(new Elrevia.Together.InternalAPI.UI.Choosers.ElementChooser());
+            Open(new Elrevia.Together.InternalAPI.UI.Choosers.AdvancedElementChooser("Choose Elements", null, null));
+            return 0;
+        }
+
+        static void Open(System.Windows.Forms.Form chooser)
+        {
+            using (chooser)
+            {
+                chooser.Show();
+                System.Windows.Forms.Application.DoEvents();
+                Console.WriteLine("{0} open: {1} \"{2}\"", chooser.GetType().Name, chooser.IsHandleCreated, chooser.Text);
+                PrintTrees(chooser.Controls);
+                chooser.Close();
+            }
+        }
+
+        static void PrintTrees(System.Windows.Forms.Control.ControlCollection controls)
+        {
+            foreach (System.Windows.Forms.Control control in controls)
+                if (control is System.Windows.Forms.TreeView)
+                    PrintNodes(((System.Windows.Forms.TreeView)control).Nodes, "  ");
+                else
+                    PrintTrees(control.Controls);
+        }
+
+        static void PrintNodes(System.Windows.Forms.TreeNodeCollection nodes, string indent)
+        {
+            foreach (System.Windows.Forms.TreeNode node in nodes)
+            {
+                Console.WriteLine("{0}node: {1}", indent, node.Text);
+                PrintNodes(node.Nodes, indent + "  ");
+            }
         }
     }
 }
