@@ -5,6 +5,7 @@
 // DiagramManager from the diagram's reference collection.
 using System;
 using System.Collections;
+using System.Linq;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
@@ -223,7 +224,86 @@ namespace IdeHost
                 Console.WriteLine("{0}: can apply {1}; licence feature {2} allowed {3}", id, action.CanApply(context), features[i],
                     Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsFeatureAllowed(features[i]));
             }
+            foreach (string file in imageFiles)
+                SaveImage(refColl, file);
+            if (imageFiles.Length > 0)
+                PrintPreview();
             return 0;
+        }
+
+        static string[] imageFiles = new string[0];
+
+        /// <summary>file.png|file.bmp ... [name ...]: the diagram-layout job, then what the refused
+        /// actions run behind their licence check: each file written by 068's save as image, then
+        /// 068's print preview.</summary>
+        public static int Image(string[] args)
+        {
+            int files = 0;
+            while (files < args.Length && System.IO.Path.HasExtension(args[files])) files++;
+            imageFiles = args.Take(files).ToArray();
+            return Layout(args.Skip(files).ToArray());
+        }
+
+        /// <summary>What SaveAsImageAction.PostApply runs behind its licence check, without its two
+        /// modal dialogs: 068's SaveToImageDialog made for the diagram renders it into its buffer
+        /// (refreshImage, scale 1), and its save routine's write (SaveAsDialog: the buffer saved in
+        /// getFormat's format of the file dialog's filter index), the index picked by the file's
+        /// extension in getFilterString's order. The routine itself shows the file dialog first.</summary>
+        static void SaveImage(ReferenceCollection refColl, string file)
+        {
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var type = typeof(Elrevia.Together.DiagramExtensions.Export.File.SaveToImageDialog);
+            try
+            {
+            using (var dialog = new Elrevia.Together.DiagramExtensions.Export.File.SaveToImageDialog(refColl))
+            {
+                int index = Array.IndexOf(new[] { ".bmp", ".emf", ".gif", ".jpg", ".png", ".tif", ".wmf" }, System.IO.Path.GetExtension(file).ToLowerInvariant()) + 1;
+                var format = (System.Drawing.Imaging.ImageFormat)type.GetMethod("getFormat", flags).Invoke(dialog, new object[] { index });
+                var buffer = (System.Drawing.Image)type.GetField("imageBuffer", flags).GetValue(dialog);
+                try
+                {
+                    buffer.Save(file, format);
+                    using (var written = System.Drawing.Image.FromFile(file))
+                        Console.WriteLine("saved as image: {0}, {1}, {2}x{3} (diagram {4})", file, format, written.Width, written.Height,
+                            DiagramDrawingManagerAccess.Manager.getDiagram(refColl).getSize());
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("saved as image: {0}, {1} not written: {2}", file, format, e.Message);
+                }
+            }
+            }
+            catch (Exception e)
+            {
+                // The dialog's InitializeComponent reads its layout and its button's image list from
+                // SaveToImageDialog.resources, which no part ships (see README).
+                Console.WriteLine("save as image: {0} not written: {1}: {2}", file, e.GetType().Name, e.Message);
+            }
+        }
+
+        /// <summary>What PrintAction.PostApply runs behind its licence check: with a printer
+        /// installed, 068's print preview dialog (shown here without waiting, then closed); else the
+        /// message the action shows.</summary>
+        static void PrintPreview()
+        {
+            int printers = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count;
+            Console.WriteLine("printers installed: " + printers);
+            if (printers == 0)
+                Console.WriteLine("print: " + Elrevia.Together.OpenAPI3.Resources.ResourcesAccess.ResManager.CallerResourceProvider().GetString("PrintDialog.NoPrintersInstalled.Caption"));
+            try
+            {
+                using (var preview = new Elrevia.Together.DiagramExtensions.Export.Printer.TgPrintPreviewDialog())
+                {
+                    preview.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    Console.WriteLine("print preview: {0} shown, {1}", preview.Text, preview.Size);
+                    preview.Close();
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("print preview: " + e.GetType().Name + ": " + e.Message);
+            }
         }
 
         static void Print(string title, IDiagramDrawing diagram)

@@ -39,6 +39,7 @@ namespace IdeHost
             new object[] { "together-projects", "folder ...: open folders as projects; list the projects the modeling feature's project manager got from the IDE (041, 081)", (Job)JobsModeling.Projects },
             new object[] { "together-config", "[name=value ...]: set options of the default designer config, save, and list it as read back from its file (041, 081)", (Job)JobsModeling.Config },
             new object[] { "diagram-layout", "[name ...]: a diagram of packages and dependencies made by the diagram manager, placed as added, laid out fully and partially through DiagramLayoutManager (033, 044, 068, 053)", (Job)JobsDiagram.Layout },
+            new object[] { "diagram-image", "file.png|file.bmp ... [name ...]: diagram-layout, then behind the refused licence check 068's save as image writes each file and its print preview opens (068)", (Job)JobsDiagram.Image },
             new object[] { "together-notify", "send a model notification through the dispatcher (023, 081)", (Job)JobsModeling.Notify },
             new object[] { "together-properties", "category editor: the core's property manager collects a property provider's category and editor (081)", (Job)JobsModeling.Properties },
             new object[] { "together-selection", "id|name ...: a view's selection through the core's selection manager, shown in the property browser (081, 041, 085)", (Job)JobsModeling.Selection },
