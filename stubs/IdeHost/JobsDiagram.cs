@@ -302,7 +302,7 @@ namespace IdeHost
             }
             catch (Exception e)
             {
-                Console.WriteLine("print preview: " + e.GetType().Name + ": " + e.Message);
+                Console.WriteLine("print preview: " + e.GetType().Name + ": " + e.Message + " (in " + e.TargetSite + ")");
             }
         }
 
