@@ -202,5 +202,34 @@ namespace Elrevia.Tests.P068
             Assert.NotNull(diagram);
             Assert.Same(diagramReference, diagram.DiagramReference);
         }
+
+        /// <summary>What the save-as-image action runs behind its licence check: the dialog made
+        /// for a diagram renders it into its buffer, which its save routine writes as PNG.</summary>
+        [Fact]
+        public void TheSaveAsImageDialogWritesADiagramAsAPngOfTheDiagramsSize()
+        {
+            var documents = (Elrevia.Together.InternalAPI.Diagram.IDiagramDocumentManager)Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Diagram.IDiagramDocumentManager));
+            PackagePlugin.Store.Name = "Image";
+            ModelAccess.getInstance().createChildEntity("Package", null);
+            // The first diagram's document is not found by its file when it is the run's first
+            // (not followed further); the second's is.
+            ReferenceCollection first = ModelAccess.getInstance().createChildReferenceCollection("Diagram", null);
+            documents.getDocument(DiagramPlugin.Store.File(first), true);
+            ReferenceCollection diagramReference = ModelAccess.getInstance().createChildReferenceCollection("Diagram", null);
+            Assert.NotNull(documents.getDocument(DiagramPlugin.Store.File(diagramReference), true));
+            IDiagramDrawing diagram = DiagramDrawingManagerAccess.Manager.getDiagram(diagramReference);
+            diagram.refresh();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "P068.png");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var type = typeof(Elrevia.Together.DiagramExtensions.Export.File.SaveToImageDialog);
+            using (var dialog = new Elrevia.Together.DiagramExtensions.Export.File.SaveToImageDialog(diagramReference))
+                ((Image)type.GetField("imageBuffer", flags).GetValue(dialog)).Save(file, (System.Drawing.Imaging.ImageFormat)type.GetMethod("getFormat", flags).Invoke(dialog, new object[] { 5 }));
+            using (var image = Image.FromFile(file))
+            {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, image.RawFormat);
+                Assert.Equal(diagram.getSize() + new Size(10, 10), image.Size);
+                Assert.False(diagram.getSize().IsEmpty);
+            }
+        }
     }
 }
