@@ -275,8 +275,7 @@ namespace IdeHost
             }
             catch (Exception e)
             {
-                // The dialog's InitializeComponent reads its layout and its button's image list from
-                // SaveToImageDialog.resources, which no part ships (see README).
+                // The dialog's InitializeComponent reads its button's image list from SaveToImageDialog.resources (068).
                 Console.WriteLine("save as image: {0} not written: {1}: {2}", file, e.GetType().Name, e.Message);
             }
         }
