@@ -357,13 +357,15 @@ namespace uk.ac.kent.cs.ocl20.standard.types
 {
     using uk.ac.kent.cs.ocl20.semantics.bridge;
 
-    /// <summary>OclAny, the type every other conforms to; model types derive from it.</summary>
+    /// <summary>OclAny, the type every other conforms to; model types derive from it and fill the
+    /// name themselves when they first give it.</summary>
     public class OclAnyTypeImpl : DataTypeImpl
     {
         public OclAnyTypeImpl(OclProcessor processor) : base(processor)
         {
-            name = "OclAny";
         }
+
+        public override string getName() { return name ?? "OclAny"; }
     }
 
     public class TypeFactoryImpl : uk.ac.kent.cs.ocl20.semantics.model.types.TypeFactoryImplBase

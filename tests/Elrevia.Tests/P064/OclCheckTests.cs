@@ -2,8 +2,18 @@ using System;
 using System.IO;
 using Xunit;
 
+[assembly: Elrevia.Together.OpenAPI3.ServiceProvider.TogetherPlugin(typeof(Elrevia.Tests.P064.OclPlugin))]
+
 namespace Elrevia.Tests.P064
 {
+    /// <summary>The job's UML plug-in model extension (classes, constraints), loaded as a plug-in's
+    /// OnPreload loads its providers.</summary>
+    public class OclPlugin : Elrevia.Together.OpenAPI3.Extensibility.TogetherPlugin
+    {
+        public override void OnPreload() { Elrevia.Together.OpenAPI3.ModuleManager.ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs064.OclStore()); }
+        public override void OnLoad() { }
+    }
+
     // The processor reads the modeling core's model (085), started as the IDE starts it.
     [Collection("TogetherCore")]
     public class OclCheckTests
@@ -44,6 +54,16 @@ namespace Elrevia.Tests.P064
             Assert.Equal(1, result);
             Assert.Equal("error 1:9: Unknown classifier Person", Run(out result, "context Person inv: self.age >= 0").Trim());
             Assert.StartsWith("error 1:", Run(out result, "context Integer inv: (self").Trim());
+        }
+
+        [Fact]
+        public void StoresAConstraintOnItsModelClassAndReadsItBackWithItsLinks()
+        {
+            int result;
+            string output = Run(out result, "context Person inv: self.age >= 18", "--class", "Person", "age:Integer");
+            Assert.Equal(new[] { "inv : undefined", "link age at 25", "stored: inv: self.age >= 18", "read back: context Person",
+                "read back: inv : undefined", "read back: link age at 10 of the stored text" }, output.Trim().Replace("\r", "").Split('\n'));
+            Assert.Equal("error 1:26: Unknown property height of Person", Run(out result, "context Person inv: self.height > 0", "--class", "Person", "age:Integer").Trim());
         }
     }
 }

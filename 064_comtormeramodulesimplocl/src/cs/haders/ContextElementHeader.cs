@@ -14,14 +14,14 @@ namespace com.tormera.modules.impl.ocl.cs.haders
 		private bool valid;
 
 		/// <summary>
-		/// The context element's qualified name, in OCL form, heads the expression: "context a::B ".
-		/// Without an element, or one without a name, the header is invalid.
+		/// The context element's qualified name, in OCL form, heads the expression on a line of its
+		/// own: "context a::B \n". Without an element, or one without a name, the header is invalid.
 		/// </summary>
 		public ContextElementHeader(Entity context)
 		{
 			System.String name = context == null ? null : (((PropertyMap)context).getPropertyValue("$qualified_name") ?? ((PropertyMap)context).getPropertyValue("$name"));
 			valid = name != null;
-			header = valid ? "context " + getQualifiedName(name, null) + " " : "";
+			header = valid ? "context " + getQualifiedName(name, null) + " " + Util.LINE_SEPARATOR : "";
 		}
 
 		public virtual System.String getText()

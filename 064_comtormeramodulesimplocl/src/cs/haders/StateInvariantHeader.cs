@@ -4,12 +4,30 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 namespace com.tormera.modules.impl.ocl.cs.haders
 {
 	/// <summary>
-	/// Header for state invariants; it has no constructor here that sets myContext, so it stays
-	/// null and the header invalid.
+	/// Header for state invariants: the context is the type of the life line that owns the
+	/// invariant, the element its "SD20_Lifeline_LinkToConnectableElement" child links to.
 	/// </summary>
 	public class StateInvariantHeader : ElementWithContextHeader
 	{		
 		private ContextElementHeader myContext;
+		
+		/// <summary>
+		/// The owner, or one of its parents, is the life line. Without a life line or a type
+		/// myContext stays null and the header is invalid.
+		/// </summary>
+		public StateInvariantHeader(Entity owner)
+		{
+			Entity lifeline = owner;
+			while (lifeline != null && !System.String.Equals("SD20_Lifeline", ((Element) lifeline).getUniqueName().getMetaclass()))
+			{
+				lifeline = ((Element) lifeline).getParent();
+			}
+			Entity context = lifeline == null ? null : ElementWithContextHeader.getLinkedContext(lifeline, "SD20_Lifeline_LinkToConnectableElement");
+			if (context != null)
+			{
+				this.myContext = new ContextElementHeader(context);
+			}
+		}
 		
 		public override ContextElementHeader getContextElementHeader()
 		{
