@@ -227,7 +227,12 @@ namespace IdeHost
             foreach (string file in imageFiles)
                 SaveImage(refColl, file);
             if (imageFiles.Length > 0)
+            {
+                // The diagram's window gets the focus, as 041's interop reports it for the IDE's
+                // window: the diagram manager makes it the active diagram, which the preview prints.
+                Elrevia.Together.InternalAPI.IDEInterop.IdeClientService.Instance.WindowFocusGot(refColl.getPropertyValue("$file"));
                 PrintPreview();
+            }
             return 0;
         }
 
@@ -281,8 +286,8 @@ namespace IdeHost
         }
 
         /// <summary>What PrintAction.PostApply runs behind its licence check: with a printer
-        /// installed, 068's print preview dialog (shown here without waiting, then closed); else the
-        /// message the action shows.</summary>
+        /// installed, 068's print preview dialog (shown here without waiting, its pages printed into
+        /// memory as its preview box does, then closed); else the message the action shows.</summary>
         static void PrintPreview()
         {
             int printers = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count;
@@ -296,6 +301,16 @@ namespace IdeHost
                     preview.Show();
                     System.Windows.Forms.Application.DoEvents();
                     Console.WriteLine("print preview: {0} shown, {1}", preview.Text, preview.Size);
+                    // The preview's document printed as its preview box prints it, into pages in
+                    // memory: the page breaker's pages of the active diagram.
+                    var box = (System.Windows.Forms.PrintPreviewControl)preview.GetType().GetField("previewBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview);
+                    var pages = new System.Drawing.Printing.PreviewPrintController();
+                    box.Document.PrintController = pages;
+                    box.Document.Print();
+                    var info = pages.GetPreviewPageInfo();
+                    Console.WriteLine("print preview: {0} page(s) of {1} on printer {2}, the first {3}", info.Length,
+                        DiagramDrawingManagerAccess.Manager.ActiveDiagram == null ? "no active diagram" : "the active diagram",
+                        box.Document.PrinterSettings.PrinterName, info.Length == 0 ? "none" : info[0].Image.Size.ToString());
                     preview.Close();
                 }
             }

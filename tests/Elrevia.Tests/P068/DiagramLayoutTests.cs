@@ -231,5 +231,23 @@ namespace Elrevia.Tests.P068
                 Assert.False(diagram.getSize().IsEmpty);
             }
         }
+
+        /// <summary>What the print action runs behind its licence check, with a printer installed
+        /// (CI adds a PDF printer): the preview dialog is made on it and prints into a page in
+        /// memory, as its preview box does (with no active diagram, as here, an empty one; the
+        /// diagram-image job previews its diagram, which belongs to a project).</summary>
+        [Fact]
+        public void ThePrintPreviewIsMadeOnTheInstalledPrinterAndPrintsIntoAPage()
+        {
+            Assert.NotEmpty(System.Drawing.Printing.PrinterSettings.InstalledPrinters);
+            using (var preview = new Elrevia.Together.DiagramExtensions.Export.Printer.TgPrintPreviewDialog())
+            {
+                var box = (System.Windows.Forms.PrintPreviewControl)preview.GetType().GetField("previewBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(preview);
+                var pages = new System.Drawing.Printing.PreviewPrintController();
+                box.Document.PrintController = pages;
+                box.Document.Print();
+                Assert.Single(pages.GetPreviewPageInfo());
+            }
+        }
     }
 }
