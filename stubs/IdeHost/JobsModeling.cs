@@ -73,7 +73,7 @@ namespace IdeHost
             Console.WriteLine("licence of {0}: {1}", Elrevia.Together.InternalAPI.License.Feature.DIAGRAM_CLASS,
                 Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsFeatureAllowed(Elrevia.Together.InternalAPI.License.Feature.DIAGRAM_CLASS) ? "granted" : "refused");
             for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                Console.WriteLine("module: " + ((IModule)modules.Current).Name);
+                Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
             foreach (string type in new string[] { ExtensionProviderType.DIAGRAM, ExtensionProviderType.MODEL,
                 ExtensionProviderType.ACTION, ExtensionProviderType.RESOURCE, ExtensionProviderType.PROPERTY })
                 for (IEnumerator providers = ExtensionManagerAccess.Manager.GetLoadedExtensions(type); providers.MoveNext(); )

@@ -122,9 +122,21 @@ namespace Elrevia.Tests.P081
 
             // What loaded: the plug-in's module and its providers.
             Assert.Same(RecordingPlugin.Actions, ModuleManagerAccess.Manager.GetLoadedModule("Module.Test").GetExtensionProviders(ExtensionProviderType.ACTION)[0]);
-            IEnumerator loaded = ModuleManagerAccess.Manager.GetLoadedProviders(ExtensionProviderType.ACTION);
-            Assert.True(loaded.MoveNext());
-            Assert.Same(RecordingPlugin.Actions, loaded.Current);
+            var loaded = new System.Collections.Generic.List<object>();
+            for (IEnumerator e = ModuleManagerAccess.Manager.GetLoadedProviders(ExtensionProviderType.ACTION); e.MoveNext(); )
+                loaded.Add(e.Current);
+            Assert.Contains((object)RecordingPlugin.Actions, loaded);
+            Assert.Contains(loaded, p => p.GetType().FullName == "Elrevia.Together.Core.Actions.CoreActionExtentionProvider");
+            // The loaded modules: each plug-in's provider group, and the plug-in that loaded
+            // itself as a module in place of its group.
+            var modules = new System.Collections.Generic.List<string>();
+            for (IEnumerator e = ModuleManagerAccess.Manager.GetLoadedModules(null); e.MoveNext(); )
+                modules.Add(((IModule)e.Current).Name);
+            Assert.Subset(new System.Collections.Generic.HashSet<string>(modules),
+                new System.Collections.Generic.HashSet<string> { "Module.Core", "Module.Diagram.Basics", "Module.Diagram.Extension", "Module.Test" });
+            Assert.IsType<RecordingPlugin>(ModuleManagerAccess.Manager.GetLoadedModule("Module.Test"));
+            Assert.Equal("Elrevia.Together.Diagram.Basics.Diagram.BasicDiagramExtensionProvider",
+                ModuleManagerAccess.Manager.GetLoadedModule("Module.Diagram.Basics").GetExtensionProviders(ExtensionProviderType.DIAGRAM)[0].GetType().FullName);
             // 044's DiagramBasicsModule loads its diagram provider (its in-place text editor reads
             // 054's TextAreaControl resources).
             Assert.Contains(Loaded(ExtensionManagerAccess.Manager, ExtensionProviderType.DIAGRAM),
@@ -148,8 +160,10 @@ namespace Elrevia.Tests.P081
 
             Assert.Contains((object)model, Loaded(manager, ExtensionProviderType.DIAGRAM));
             Assert.DoesNotContain((object)resource, Loaded(manager, ExtensionProviderType.DIAGRAM));
+            Assert.Same(resource, ModuleManagerAccess.Manager.GetLoadedModule("Module.Other").GetExtensionProviders(ExtensionProviderType.RESOURCE)[0]);
 
             manager.Unload("Module.Other");
+            Assert.Null(ModuleManagerAccess.Manager.GetModule("Module.Other"));
             Assert.DoesNotContain((object)resource, Loaded(manager, ExtensionProviderType.RESOURCE));
             Assert.DoesNotContain((object)model, Loaded(manager, ExtensionProviderType.DIAGRAM));
             Assert.True(manager.GetLoadedExtensions(ExtensionProviderType.ACTION).MoveNext());
