@@ -1,19 +1,17 @@
-using Elrevia.Together.OpenAPI3.Enterprise;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Resources.Basics;
 using Elrevia.Together.OpenAPI3.Extensibility;
 
-using Elrevia.Together.InternalAPI.Actions;
 using Elrevia.Studio.Together.Impl.Project;
 
 namespace Elrevia.Studio.Together
 {
   /// <summary>
-  /// Registers the model support action when the plugin is preloaded.
+  /// Registers the model support action when the plugin is preloaded (a plug-in of
+  /// Config/Plugins.config, src/Plugin.cs).
   /// </summary>
   public class IdeModule : TogetherPlugin
   {
@@ -56,14 +54,14 @@ namespace Elrevia.Studio.Together
         ActionUIDescriptor descriptor;
         // Places the action at position 10 inside the global group created above.
         descriptor = new ActionUIDescriptor("$ide_global_group2", 10);
-        descriptor.SetUIResourceText(ActionUIResource.Text, "menu_text_model_support_dialog", ResProvider);
+        descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "menu_text_model_support_dialog", ResProvider);
         descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tvs_support", ResProvider);
 
         AbstractAction.ActionInitializer initializer;
         initializer = new AbstractAction.ActionInitializer("$model_support_dialog", descriptor);
         // Shown in the main menu and the project view, and only for project subjects.
-        initializer.UseAreas.Add(ActionUseArea.MainMenu);
-        initializer.UseAreas.Add(ActionUseArea.ProjectView);
+        // (023 has no project view area: the project manager's context menu takes the action by id.)
+        initializer.UseAreas.Add(ActionUseArea.InMainMenu);
         initializer.Subjects.Add("Project");
         return new ModelSupportDialogAction(initializer);
       }

@@ -25,6 +25,9 @@ namespace Elrevia.Tests.P041
             IOTAMenuItem item = ((IOTAMainMenuService)ElreviaIDE.GetService(typeof(IOTAMainMenuService))).GetMenuItem("mnuTgSaveAsImage");
             Assert.Equal("FileCloseAllItem", item.NextMenuItem.Name);
             Assert.True(ActionsAccess.ActionRegistry.IsExists("$save_as_image"));
+            // 041's IdeModule, a plug-in, registers the model support dialog's action, which the
+            // project manager's context menu runs.
+            Assert.True(ActionsAccess.ActionRegistry.IsExists("$model_support_dialog"));
             // The licence manager asks the host's licence service, which refuses.
             Assert.False(LicenseManagerAccess.LicenseManager.IsFeatureAllowed(Feature.DIAGRAM_CLASS));
             Assert.False(LicenseManagerAccess.LicenseManager.IsValid());

@@ -89,7 +89,7 @@ namespace Elrevia.Tests.P081
                 "<Service RelativePath=\"085_ElreviaTogether.dll\"/><Service RelativePath=\"045_ElreviaTogetherActions.dll\"/>" +
                 "<Service RelativePath=\"033_ElreviaTogetherDiagramCore.dll\"/>" +
                 "<Plugin RelativePath=\"081_ElreviaTogetherCore.dll\"/><Plugin RelativePath=\"068_ElreviaTogetherDiagramExtensions.dll\"/>" +
-                "<Plugin RelativePath=\"044_ElreviaTogetherDiagramBasics.dll\"/>" +
+                "<Plugin RelativePath=\"044_ElreviaTogetherDiagramBasics.dll\"/><Plugin RelativePath=\"041_ElreviaStudioTogether.dll\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
             // The entry sets the log up first, as it is in a new IDE process; a test that ran
@@ -133,7 +133,7 @@ namespace Elrevia.Tests.P081
             for (IEnumerator e = ModuleManagerAccess.Manager.GetLoadedModules(null); e.MoveNext(); )
                 modules.Add(((IModule)e.Current).Name);
             Assert.Subset(new System.Collections.Generic.HashSet<string>(modules),
-                new System.Collections.Generic.HashSet<string> { "Module.Core", "Module.Diagram.Basics", "Module.Diagram.Extension", "Module.Test" });
+                new System.Collections.Generic.HashSet<string> { "Module.Core", "Module.Diagram.Basics", "Module.Diagram.Extension", "Module.IdeCore", "Module.Test" });
             Assert.IsType<RecordingPlugin>(ModuleManagerAccess.Manager.GetLoadedModule("Module.Test"));
             Assert.Equal("Elrevia.Together.Diagram.Basics.Diagram.BasicDiagramExtensionProvider",
                 ModuleManagerAccess.Manager.GetLoadedModule("Module.Diagram.Basics").GetExtensionProviders(ExtensionProviderType.DIAGRAM)[0].GetType().FullName);
