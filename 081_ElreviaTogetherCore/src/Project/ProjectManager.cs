@@ -295,7 +295,8 @@ namespace Elrevia.Together.Core.Project {
             if (SupportedGroup.ProjectCount == 0) {
                 DisposeModelSupport();
                 rfcCmd = null;
-                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.AfterRemoved, null));
+                // The last project's info: the diagram manager closes its diagrams when its support is gone.
+                NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.AfterRemoved, info));
                 IdeService.Instance.SolutionSpecific.OnRemoveSupport();
             }
         }
