@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Buttons
 {
 	public partial class TSpeedButtonActionLink: Elrevia.Vcl.Controls.TControlActionLink
 	{
-		protected internal override void AssignClient(object AClient)
+		protected override void AssignClient(object AClient)
 		{
 			base.AssignClient(AClient);
 			this.FClient = (TSpeedButton)AClient;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Actions;
 using Elrevia.Vcl.AppEvnts;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;

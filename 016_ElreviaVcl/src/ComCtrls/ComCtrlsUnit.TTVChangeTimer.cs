@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.ComCtrls {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Types;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ExtCtrls;
     using Elrevia.Vcl.ImgList;

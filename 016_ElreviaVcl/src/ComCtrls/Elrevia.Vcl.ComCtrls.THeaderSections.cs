@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ComCtrls {
     /// Returning the header control as owner lets designer and streaming code find the collection's
     /// path through the control.
     /// </summary>
-    protected internal override MarshalByRefObject GetOwner() {
+    protected override MarshalByRefObject GetOwner() {
       return this.FHeaderControl;
     }
 
@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.ComCtrls {
     /// Following the TCollection convention, a null item means the whole collection changed.
     /// Otherwise only the section at that item's index is reported.
     /// </summary>
-    protected internal override void Update(TCollectionItem Item) {
+    protected override void Update(TCollectionItem Item) {
       if (Item != null)
         this.FHeaderControl.a(Item.Index);
       else

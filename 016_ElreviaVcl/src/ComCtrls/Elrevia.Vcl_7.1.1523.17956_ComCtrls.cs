@@ -210,9 +210,9 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
 
-        protected internal override MarshalByRefObject GetOwner() => FOwner;
+        protected override MarshalByRefObject GetOwner() => FOwner;
 
-        protected internal override void Update(TCollectionItem Item)
+        protected override void Update(TCollectionItem Item)
         {
             // A non-null item refreshes only its own column, found by its Index. A null item means
             // the whole collection changed, so every column is refreshed.
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         protected internal void Changed() => Update(null);
 
-        protected internal override void Update(TCollectionItem Item)
+        protected override void Update(TCollectionItem Item)
         {
             // This reads the owner's Handle, so the owner has to be a TCustomListView. A null
             // owner, or an owner of another type, fails here.

@@ -17,7 +17,6 @@ namespace Elrevia.Vcl.ComCtrls
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Variants;
     using Elrevia.Vcl.Windows;
-    using Elrevia.Vcl.VarHlpr;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.ComponentModel;
@@ -671,12 +670,13 @@ namespace Elrevia.Vcl.ComCtrls
         
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public new partial class ClassInfoClass : TWinControl.ClassInfoClass
+        public new partial class ClassInfoClass : TWinControl.ga
         {
+            public static ClassInfoClass CustomUpDownClassInfo;
             public ClassInfoClass() : base()
             {
                 FInstanceTypeHandle = typeof(TCustomUpDown).TypeHandle;
-                FClassParent = TWinControl.ClassInfoClass.WinControlClassInfo;
+                FClassParent = TWinControl.ga.cla;
             } // ClassInfoClass
             
             static ClassInfoClass()
@@ -686,7 +686,7 @@ namespace Elrevia.Vcl.ComCtrls
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomUpDown).TypeHandle);
             }
             
-            public override object CreateInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TCustomUpDown(AOwner);
             }

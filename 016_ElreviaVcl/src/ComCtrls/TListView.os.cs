@@ -5,9 +5,7 @@ namespace Elrevia.Vcl.ComCtrls
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Classes;
     using Elrevia.Delphi.System;
-    using Elrevia.Delphi.SysUtils;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;

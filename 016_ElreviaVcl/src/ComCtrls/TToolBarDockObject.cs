@@ -9,14 +9,14 @@ namespace Elrevia.Vcl.ComCtrls
     public class TToolBarDockObject : TDragDockObject 
     {
         [System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-        public class TToolBarDockObjectMetaclass : TDragDockObject.ip
+        public class TToolBarDockObjectMetaclass : TDragDockObject.TDragDockObjectClass
         {
             public static TToolBarDockObjectMetaclass Instance;
 
             public TToolBarDockObjectMetaclass()
             {
                 FInstanceTypeHandle = typeof(TToolBarDockObject).TypeHandle;
-                FClassParent = TDragDockObject.ip.cnn;
+                FClassParent = TDragDockObject.TDragDockObjectClass.ClassInstance;
             }
 
             static TToolBarDockObjectMetaclass()

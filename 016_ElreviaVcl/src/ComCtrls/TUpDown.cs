@@ -17,7 +17,6 @@ namespace Elrevia.Vcl.ComCtrls
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Variants;
     using Elrevia.Vcl.Windows;
-    using Elrevia.Vcl.VarHlpr;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.ComponentModel;
@@ -556,6 +555,7 @@ namespace Elrevia.Vcl.ComCtrls
         [System.Runtime.InteropServices.ComVisible(false)]
         public new partial class ClassInfoClass : TCustomUpDown.ClassInfoClass
         {
+            public static ClassInfoClass UpDownClassInfo;
             public ClassInfoClass() : base()
             {
                 FInstanceTypeHandle = typeof(TUpDown).TypeHandle;
@@ -571,7 +571,7 @@ namespace Elrevia.Vcl.ComCtrls
                 RuntimeHelpers.RunClassConstructor(typeof(TUpDown).TypeHandle);
             }
             
-            public override object CreateInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TUpDown(AOwner);
             }

@@ -147,7 +147,7 @@ namespace Elrevia.Vcl.ComCtrls
             e.WriteListEnd();
         }
 
-        protected internal override void DefineProperties(TFiler Filer)
+        protected override void DefineProperties(TFiler Filer)
         {
             base.DefineProperties(Filer);
             // The width is streamed separately only when it is negative.
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         #region Protected methods.
 
-        protected internal override String GetDisplayName()
+        protected override String GetDisplayName()
         {
             String Result = Caption;
             // Falls back to the default name when the caption is empty.
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.ComCtrls
             return (Result);
         }
 
-        protected internal override void SetIndex(Int32 Value)
+        protected override void SetIndex(Int32 Value)
         {
             base.SetIndex(Value);
             // After reindexing, sends every column's creation-order tag to the control as the

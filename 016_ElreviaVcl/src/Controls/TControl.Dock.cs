@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Controls
 				return false;
 			if (FHostDockSite != null && !object.Equals(FHostDockSite, NewDockSite) && !FHostDockSite.DoUnDock(NewDockSite, this))
 				return false;
-			Parent = NewDockSite;
+			NewDockSite.DoAddDockClient(this, BoundsRect);
 			FHostDockSite = NewDockSite;
 			if (NewDockSite.FDockClients == null)
 				NewDockSite.FDockClients = new TList();
@@ -207,10 +207,19 @@ namespace Elrevia.Vcl.Controls
 		}
 
 		/// <summary>
-		/// The client leaves the site (for NewTarget, or to float when it is null): it is taken
-		/// off the site's dock clients. True when it may go.
+		/// The client leaves the site (for NewTarget, or to float when it is null): the site lets
+		/// it go (UndockClient), then is told it has gone. True when it may go.
 		/// </summary>
 		protected internal virtual bool DoUnDock(TWinControl NewTarget, TControl Client)
+		{
+			bool Result = UndockClient(NewTarget, Client);
+			if (Result)
+				DoRemoveDockClient(Client);
+			return Result;
+		}
+
+		/// <summary>The client is taken off the site's dock clients. True when it may go.</summary>
+		protected internal virtual bool UndockClient(TControl NewTarget, TControl Client)
 		{
 			if (FDockClients != null)
 				FDockClients.Remove(Client);

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Controls
         /// <summary>
         /// Returns the type this alias stands for
         /// </summary>
-		public override Type GetOriginalType()
+		public Type GetOriginalType()
 		{
             // Code that resolves this alias receives the type returned here, so changing it
             // changes every use of TDockTreeClass.

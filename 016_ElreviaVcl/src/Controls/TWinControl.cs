@@ -34,19 +34,23 @@ namespace Elrevia.Vcl.Controls
         /// <summary>Takes AControl into this control's children and aligns it.</summary>
         public virtual void InsertControl(TControl AControl)
         {
+            ControlListChange(true, AControl);
             FControls.Add(AControl);
             AControl.FParent = this;
             AlignControl(AControl);
+            ControlChange(true, AControl);
         }
 
         /// <summary>Takes AControl out of this control's children and realigns the rest.</summary>
         public virtual void RemoveControl(TControl AControl)
         {
-            if (FControls.Remove(AControl))
-            {
-                AControl.FParent = null;
-                Realign();
-            }
+            if (!FControls.Contains(AControl))
+                return;
+            ControlChange(false, AControl);
+            FControls.Remove(AControl);
+            AControl.FParent = null;
+            Realign();
+            ControlListChange(false, AControl);
         }
 
         public bool Showing { get { return FShowing; } }

@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.ExtActns
                     FParentControl.FreeNotification(this);
             }
         }
-        protected internal override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+        protected override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
         {
             base.Notification(AComponent, Operation);
             if ((Operation == TOperation.opRemove) && object.ReferenceEquals(AComponent, FParentControl))

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Interop;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Messages;
@@ -14,7 +13,6 @@ using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Menus;
-using Elrevia.Vcl.Sysvari;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.StdCtrls;
 

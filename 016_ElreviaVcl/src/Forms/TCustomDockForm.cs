@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Forms
                 Release();
         }
 
-        protected internal override void GetSiteInfo(
+        public override void GetSiteInfo(
             TControl Client, ref TRect InfluenceRect, 
             TPoint MousePos, ref Boolean CanDock)
         {

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.Forms
     using System.Runtime.CompilerServices;
     using Elrevia.Delphi;
     using Elrevia.Delphi.System;
-    using Elrevia.Delphi.Types;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;

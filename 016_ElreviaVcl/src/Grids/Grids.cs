@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.Grids
 			return 0;
 		}
 
-		protected override string Get(int Index)
+		public override string Get(int Index)
 		{
 			int b = 0;
 			int c = 0;
@@ -92,7 +92,8 @@ namespace Elrevia.Vcl.Grids
 			return b < 0 ? "" : bvq[b, c];
 		}
 
-		protected override int GetCount()
+		public override int Count { get { return GetCount(); } }
+		protected internal int GetCount()
 		{
 			// With no line bound the list is empty. A row lists one entry per column and a column
 			// lists one entry per row.
@@ -108,7 +109,7 @@ namespace Elrevia.Vcl.Grids
 			}
 		}
 
-		protected override object GetObject(int Index)
+		public override object GetObject(int Index)
 		{
 			int b = 0;
 			int c = 0;
@@ -116,7 +117,7 @@ namespace Elrevia.Vcl.Grids
 			return b < 0 ? null : bvq.get_Objects(b, c);
 		}
 
-		protected override void Put(int Index, string S)
+		public override void Put(int Index, string S)
 		{
 			int b = 0;
 			int c = 0;
@@ -124,7 +125,7 @@ namespace Elrevia.Vcl.Grids
 			bvq[b, c] = S;
 		}
 
-		protected override void PutObject(int Index, object AObject)
+		public override void PutObject(int Index, object AObject)
 		{
 			int b = 0;
 			int c = 0;
@@ -533,24 +534,25 @@ namespace Elrevia.Vcl.Grids
 			return 0;
 		}
 
-		protected override string Get(int Index)
+		public override string Get(int Index)
 		{
 			TStrItem b = FList[Index] as TStrItem;
 			return b == null ? "" : b.FString;
 		}
 
-		protected override int GetCount()
+		public override int Count { get { return GetCount(); } }
+		protected internal int GetCount()
 		{
 			return FList.Count;
 		}
 
-		protected override object GetObject(int Index)
+		public override object GetObject(int Index)
 		{
 			TStrItem b = FList[Index] as TStrItem;
 			return b == null ? null : b.FObject;
 		}
 
-		protected override void Put(int Index, string S)
+		public override void Put(int Index, string S)
 		{
 			object obj;
 			TStrItem item = FList[Index] as TStrItem;
@@ -569,7 +571,7 @@ namespace Elrevia.Vcl.Grids
 			Changed();
 		}
 
-		protected override void PutObject(int Index, object AObject)
+		public override void PutObject(int Index, object AObject)
 		{
 			TStrItem b = FList[Index] as TStrItem;
 			if (b != null)

@@ -92,7 +92,8 @@ public abstract partial class TCustomComboBoxStrings : TStrings, IDisposable
 	internal Hashtable FObjectHandles;
 	protected internal bool Disposed_;
 
-	protected internal override int GetCount()
+	public override int Count { get { return GetCount(); } }
+	protected internal int GetCount()
 	{
 		return StdCtrls.Unit.SendComboMessage(ComboBox.Handle, 326, 0, 0);
 	}
@@ -101,7 +102,7 @@ public abstract partial class TCustomComboBoxStrings : TStrings, IDisposable
 	/// Message 329 returns the item's text length; when it is -1 or 0, the text is not fetched and
 	/// the result is an empty string.
 	/// </summary>
-	protected internal override string Get(int Index)
+	public override string Get(int Index)
 	{
 		int LText = StdCtrls.Unit.SendComboMessage(ComboBox.Handle, 329, Index, 0);
 		string Result = default;
@@ -125,7 +126,7 @@ public abstract partial class TCustomComboBoxStrings : TStrings, IDisposable
 	/// Item data of -1 raises a list index error, and item data of 0 means no object is attached.
 	/// Any other value is a key in FObjectHandles for the GCHandle that keeps the object.
 	/// </summary>
-	protected internal override object GetObject(int Index)
+	public override object GetObject(int Index)
 	{
 		int LResult = SendComboMessage(ComboBox.Handle, /*CB_GETITEMDATA*/336, Index, 0);
 		if (LResult == -1)
@@ -140,7 +141,7 @@ public abstract partial class TCustomComboBoxStrings : TStrings, IDisposable
 	/// each item keeps at most one live handle. The handle's hash code is both the table key and
 	/// the item data.
 	/// </summary>
-	protected internal override void PutObject(int Index, object AObject)
+	public override void PutObject(int Index, object AObject)
 	{
 		int oldPtr = SendComboMessage(ComboBox.Handle, /*CB_GETITEMDATA*/336, Index, 0);
 		if (oldPtr != 0)
@@ -159,7 +160,7 @@ public abstract partial class TCustomComboBoxStrings : TStrings, IDisposable
 	/// WM_SETREDRAW is sent with 0 while updating and 1 afterwards; Refresh repaints once redraw is
 	/// back on.
 	/// </summary>
-	protected internal override void SetUpdateState(bool Updating)
+	protected override void SetUpdateState(bool Updating)
 	{
 		Unit.SendComboMessage(ComboBox.Handle, /*WM_SETREDRAW*/11, (int)(sbyte) (!Updating ? 1 : 0), 0);
 		if (!Updating)

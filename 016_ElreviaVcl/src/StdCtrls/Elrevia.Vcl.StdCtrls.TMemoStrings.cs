@@ -9,13 +9,14 @@ using Elrevia.Vcl.Consts;
 
 namespace Elrevia.Vcl.StdCtrls {
     internal partial class TMemoStrings : TStrings {
-        protected internal override String Get(int Index) {
+        public override String Get(int Index) {
             String Result = null;
             // Message 196 reads one line, using a buffer of up to 8192 characters.
             Elrevia.Vcl.Messages.Unit.SendGetTextMessage(a.Handle, 196, Index, ref Result, 8192, true);
             return Result;
         }
-        protected internal override int GetCount() {
+        public override int Count { get { return GetCount(); } }
+        protected internal int GetCount() {
             int LBuffer;
             int Result = 0;
             // Without a window handle, a count is only taken when the window text is not empty;
@@ -30,10 +31,11 @@ namespace Elrevia.Vcl.StdCtrls {
             Result = 0;
             return Result;
         }
-        protected internal override String GetTextStr() {
+        public override String GetText() { return GetTextStr(); }
+        protected internal String GetTextStr() {
             return a.Text;
         }
-        protected internal override void Put(int Index, String S) {
+        public override void Put(int Index, String S) {
             int LStart;
             // Message 187 gives the character offset where a line starts, or a negative value when
             // the index is past the end; such indexes are ignored.
@@ -45,7 +47,8 @@ namespace Elrevia.Vcl.StdCtrls {
                 Elrevia.Vcl.Messages.Unit.SendTextMessage(a.Handle, 194, 0, S);
             }
         }
-        protected internal override void SetTextStr(String Value) {
+        public override void SetText(String Value) { SetTextStr(Value); }
+        protected internal void SetTextStr(String Value) {
             // Line breaks are made CRLF first, and the text is only sent when length or content
             // really differ, so an unchanged text triggers no update.
             string Value_0 = Elrevia.Vcl.Units.SysUtils.AdjustLineBreaks(Value, TTextLineBreakStyle.tlbsCRLF);
@@ -56,7 +59,7 @@ namespace Elrevia.Vcl.StdCtrls {
                 a.Perform(45074, 0, 0);
             }
         }
-        protected internal override void SetUpdateState(bool Updating) {
+        protected override void SetUpdateState(bool Updating) {
             // Does nothing until the window handle exists, so updates can start before the control
             // is created.
             if (a.HandleAllocated()) {

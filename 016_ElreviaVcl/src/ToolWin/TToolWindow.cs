@@ -191,12 +191,13 @@ namespace Elrevia.Vcl.ToolWin
 		}
 		#region Streaming support
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public new class ToolWindow: Elrevia.Vcl.Controls.TWinControl.WinControl
+		public new class ToolWindow: Elrevia.Vcl.Controls.TWinControl.ga
 		{
+			public static ToolWindow FInstance;
 			public ToolWindow()
 			{
 				FInstanceTypeHandle = typeof(TToolWindow).TypeHandle;
-				FClassParent = Elrevia.Vcl.Controls.TWinControl.WinControl.Class;
+				FClassParent = Elrevia.Vcl.Controls.TWinControl.ga.cla;
 			}
 			static ToolWindow()
 			{
@@ -206,7 +207,7 @@ namespace Elrevia.Vcl.ToolWin
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TToolWindow).TypeHandle);
 				}
 			}
-			public override object __AddComponentHandle(System.ComponentModel.Component AOwner)
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
 				return new TToolWindow(AOwner);
 			}

@@ -52,11 +52,11 @@ namespace Elrevia.Vcl.ToolWin {
         }
 
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class jz : Elrevia.Vcl.Controls.TDragDockObject.ip {
+        public class jz : Elrevia.Vcl.Controls.TDragDockObject.TDragDockObjectClass {
 
             public jz() {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.ToolWin.TToolDockObject).TypeHandle;
-				FClassParent = Elrevia.Vcl.Controls.TDragDockObject.ip.cnn;
+				FClassParent = Elrevia.Vcl.Controls.TDragDockObject.TDragDockObjectClass.ClassInstance;
             }
 
             static jz() {

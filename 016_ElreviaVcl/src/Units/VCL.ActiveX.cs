@@ -6,7 +6,6 @@ using System.Security;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl;
 namespace Elrevia.Vcl.Units
 {
@@ -26,7 +25,6 @@ namespace Elrevia.Vcl.Units
   
   using Elrevia.Delphi;
   
-  using Elrevia.Delphi.Classes;
   
   using Elrevia.Vcl;
   

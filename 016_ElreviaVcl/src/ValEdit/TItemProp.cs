@@ -7,7 +7,6 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.MaskUtils;
-using Elrevia.Vcl.Actions;
 using Elrevia.Vcl.AppEvnts;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
