@@ -200,7 +200,7 @@ namespace Elrevia.Vcl.ComCtrls
                 BorCLX.CommCtrl.Unit.ListView_InsertColumn(((TListColumns) Collection).Owner().Handle, Index, col);
         }
 
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.ComCtrls
                 TListColumns cols = (TListColumns) Collection;
                 if (((TListColumns) Collection).Owner().HandleAllocated())
                     BorCLX.CommCtrl.Unit.ListView_DeleteColumn(((TListColumns) Collection).Owner().Handle, Index);
-                base.Destroy();
+                base.Dispose();
                 cols.a();
                 Disposed_ = true;
             }

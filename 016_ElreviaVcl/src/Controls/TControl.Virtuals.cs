@@ -31,7 +31,7 @@ namespace Elrevia.Vcl.Controls
             TComponentHelper.ReadState(this, Reader);
         }
 
-        protected internal virtual void GetChildren(TGetChildProc Proc, Component Root)
+        public virtual void GetChildren(TGetChildProc Proc, Component Root)
         {
             TComponentHelper.GetChildren(this, Proc, Root);
         }

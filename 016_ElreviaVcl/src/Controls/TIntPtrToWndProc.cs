@@ -19,10 +19,10 @@ namespace Elrevia.Vcl.Controls
 		/// </summary>
 		public IntPtr FWndProc;
 		/// <summary>
-		/// Passes the stored pointer and all four arguments unchanged to Unit.a and returns its
+		/// Passes the stored pointer and all four arguments unchanged to CallWindowProc and returns its
 		/// result.
 		/// </summary>
-		public int WndProc([HWND] uint p1, uint p2, int p3, int p4) => Unit.a(FWndProc, p1, p2, p3, p4);
+		public int WndProc([HWND] uint p1, uint p2, int p3, int p4) => Unit.CallWindowProc(FWndProc, p1, p2, p3, p4);
 
 		/// <summary>
 		/// The pointer is stored as given, IntPtr.Zero included.

@@ -288,6 +288,7 @@ namespace Elrevia.Vcl.Forms
         [CLSCompliant(false)]
         public partial class gu : TCustomForm.go
         {
+            public static gu clu;
             public gu(){
               FInstanceTypeHandle = typeof(TCustomDockForm).TypeHandle;
               FClassParent = TCustomForm.go.clo;

@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Forms
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public class go : TWinControl.ga
+        public partial class go : TWinControl.ga
         {
             public static readonly go clo = new go();
             public go()
