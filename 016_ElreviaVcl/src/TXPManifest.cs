@@ -1,8 +1,9 @@
 namespace Elrevia.Vcl.XPMan
 {
+	using Elrevia.Vcl.Classes;
 	[System.ComponentModel.Design.Serialization.RootDesignerSerializer("", "", false)]
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.XPMan")]
-	unsafe public partial class TXPManifest : System.ComponentModel.Component, Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1, Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a
+	unsafe public partial class TXPManifest : System.ComponentModel.Component, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public partial class ady : Elrevia.Delphi.ClassReference
@@ -11,13 +12,13 @@ namespace Elrevia.Vcl.XPMan
 			: 
 			base()
 			{
-				this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TXPManifest).TypeHandle;
+				this.FInstanceTypeHandle = typeof(Elrevia.Vcl.XPMan.TXPManifest).TypeHandle;
 			}
 			
 			static ady()
 			{
-				Elrevia.Vcl.TXPManifest.ady.bks = new Elrevia.Vcl.TXPManifest.ady();
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TXPManifest).TypeHandle);
+				Elrevia.Vcl.XPMan.TXPManifest.ady.bks = new Elrevia.Vcl.XPMan.TXPManifest.ady();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.XPMan.TXPManifest).TypeHandle);
 			}
 			
 			/// <summary>
@@ -25,7 +26,7 @@ namespace Elrevia.Vcl.XPMan
 			/// </summary>
 			protected internal virtual void UpdateRegistry(bool Register, [System.Runtime.InteropServices.In] string ClassID, [System.Runtime.InteropServices.In] string ProgID)
 			{
-				Elrevia.Vcl.TComponentHelper.UpdateRegistry(this, Register, ((string)(ClassID)), ((string)(ProgID)));
+				Elrevia.Vcl.Classes.TComponentHelper.UpdateRegistry(this, Register, ((string)(ClassID)), ((string)(ProgID)));
 			}
 			
 			public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
@@ -43,14 +44,14 @@ namespace Elrevia.Vcl.XPMan
 			}
 		}
 		
-		[return: TComponentName]
+		[return: Elrevia.Vcl.Classes.TComponentName]
 		protected internal string GetName()
 		{
 			return TComponentHelper.GetName(((System.ComponentModel.Component)(this)));
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		[return: TComponentName]
+		[return: Elrevia.Vcl.Classes.TComponentName]
 		public string get_Name()
 		{
 			string __result;
@@ -58,22 +59,22 @@ namespace Elrevia.Vcl.XPMan
 			return __result;
 		}
 		
-		protected internal virtual void SetName([System.Runtime.InteropServices.In] [TComponentName] string NewName)
+		protected internal virtual void SetName([System.Runtime.InteropServices.In] [Elrevia.Vcl.Classes.TComponentName] string NewName)
 		{
-			Elrevia.Vcl.TComponentHelper.SetName(((System.ComponentModel.Component)(this)), ((string)(NewName)));
+			Elrevia.Vcl.Classes.TComponentHelper.SetName(((System.ComponentModel.Component)(this)), ((string)(NewName)));
 		}
 		
 		/// <summary>
 		/// Explicit interface members below forward to the protected virtual versions, so overrides
 		/// in descendants also apply when the object is called through the interface.
 		/// </summary>
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.SetName(string NewName)
+		void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public void set_Name([System.Runtime.InteropServices.In] [TComponentName] string NewName)
+		public void set_Name([System.Runtime.InteropServices.In] [Elrevia.Vcl.Classes.TComponentName] string NewName)
 		{
 			this.SetName(((string)(NewName)));
 		}
@@ -112,30 +113,30 @@ namespace Elrevia.Vcl.XPMan
 		
 		protected internal void SetTag([Variant] object Value)
 		{
-			Elrevia.Vcl.TComponentHelper.SetTag(((System.ComponentModel.Component)(this)), ((object)(Value)));
+			Elrevia.Vcl.Classes.TComponentHelper.SetTag(((System.ComponentModel.Component)(this)), ((object)(Value)));
 		}
 		
-		protected internal void ChangeName([System.Runtime.InteropServices.In] [TComponentName] string NewName)
+		protected internal void ChangeName([System.Runtime.InteropServices.In] [Elrevia.Vcl.Classes.TComponentName] string NewName)
 		{
-			Elrevia.Vcl.TComponentHelper.ChangeName(((System.ComponentModel.Component)(this)), ((string)(NewName)));
+			Elrevia.Vcl.Classes.TComponentHelper.ChangeName(((System.ComponentModel.Component)(this)), ((string)(NewName)));
 		}
 		
-		protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+		protected internal virtual void DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
 		{
-			TComponentHelper.DefineProperties(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.TFiler)(Filer)));
+			TComponentHelper.DefineProperties(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.Classes.TFiler)(Filer)));
 		}
 		
-		void Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a.DefineProperties(Elrevia.Vcl.TFiler Filer)
+		void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
 		
-		protected internal virtual void GetChildren(Elrevia.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
+		protected internal virtual void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
-			Elrevia.Vcl.TComponentHelper.GetChildren(((System.ComponentModel.Component)(this)), Proc, ((System.ComponentModel.Component)(Root)));
+			Elrevia.Vcl.Classes.TComponentHelper.GetChildren(((System.ComponentModel.Component)(this)), Proc, ((System.ComponentModel.Component)(Root)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.GetChildren(Elrevia.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
+		void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
 			this.GetChildren(Proc, ((System.ComponentModel.Component)(Root)));
 		}
@@ -145,7 +146,7 @@ namespace Elrevia.Vcl.XPMan
 			return TComponentHelper.GetChildOwner(((System.ComponentModel.Component)(this)));
 		}
 		
-		System.ComponentModel.Component Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.GetChildOwner()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -155,7 +156,7 @@ namespace Elrevia.Vcl.XPMan
 			return TComponentHelper.GetChildParent(((System.ComponentModel.Component)(this)));
 		}
 		
-		System.ComponentModel.Component Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.GetChildParent()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -165,12 +166,12 @@ namespace Elrevia.Vcl.XPMan
 			return TComponentHelper.GetOwner(((System.ComponentModel.Component)(this)));
 		}
 		
-		System.MarshalByRefObject Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a.GetOwner()
+		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
 		
-		protected internal Elrevia.Vcl.TComponentSite GetSiteObject()
+		protected internal Elrevia.Vcl.Classes.TComponentSite GetSiteObject()
 		{
 			return TComponentHelper.GetSiteObject(((System.ComponentModel.Component)(this)));
 		}
@@ -185,17 +186,17 @@ namespace Elrevia.Vcl.XPMan
 			TComponentHelper.Loaded(((System.ComponentModel.Component)(this)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.Loaded()
+		void Elrevia.Vcl.Classes.IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
 		
-		protected internal virtual void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.TOperation Operation)
+		protected internal virtual void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			TComponentHelper.Notification(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)), Operation);
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.TOperation Operation)
+		void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			this.Notification(((System.ComponentModel.Component)(AComponent)), Operation);
 		}
@@ -205,24 +206,24 @@ namespace Elrevia.Vcl.XPMan
 			TComponentHelper.PaletteCreated(((System.ComponentModel.Component)(this)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.PaletteCreated()
+		void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
 		
-		protected internal virtual void ReadState(Elrevia.Vcl.TReader Reader)
+		protected internal virtual void ReadState(Elrevia.Vcl.Classes.TReader Reader)
 		{
-			Elrevia.Vcl.TComponentHelper.ReadState(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.TReader)(Reader)));
+			Elrevia.Vcl.Classes.TComponentHelper.ReadState(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.Classes.TReader)(Reader)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.ReadState(Elrevia.Vcl.TReader Reader)
+		void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
 		
 		protected internal void SetAncestor(bool Value)
 		{
-			Elrevia.Vcl.TComponentHelper.SetAncestor(((System.ComponentModel.Component)(this)), Value);
+			Elrevia.Vcl.Classes.TComponentHelper.SetAncestor(((System.ComponentModel.Component)(this)), Value);
 		}
 		
 		/// <summary>
@@ -231,85 +232,85 @@ namespace Elrevia.Vcl.XPMan
 		/// </summary>
 		protected internal void SetDesigning(bool Value, [System.Runtime.InteropServices.DefaultParameterValue(true)] bool SetChildren)
 		{
-			Elrevia.Vcl.TComponentHelper.SetDesigning(((System.ComponentModel.Component)(this)), Value, SetChildren);
+			Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(((System.ComponentModel.Component)(this)), Value, SetChildren);
 		}
 		
 		protected internal void SetInline(bool Value)
 		{
-			Elrevia.Vcl.TComponentHelper.SetInline(((System.ComponentModel.Component)(this)), Value);
+			Elrevia.Vcl.Classes.TComponentHelper.SetInline(((System.ComponentModel.Component)(this)), Value);
 		}
 		
 		protected internal void SetDesignInstance(bool Value)
 		{
-			Elrevia.Vcl.TComponentHelper.SetDesignInstance(((System.ComponentModel.Component)(this)), Value);
+			Elrevia.Vcl.Classes.TComponentHelper.SetDesignInstance(((System.ComponentModel.Component)(this)), Value);
 		}
 		
 		protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order)
 		{
-			Elrevia.Vcl.TComponentHelper.SetChildOrder(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(Child)), Order);
+			Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(Child)), Order);
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order)
+		void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order)
 		{
 			this.SetChildOrder(((System.ComponentModel.Component)(Child)), Order);
 		}
 		
 		protected internal virtual void Updating()
 		{
-			Elrevia.Vcl.TComponentHelper.Updating(((System.ComponentModel.Component)(this)));
+			Elrevia.Vcl.Classes.TComponentHelper.Updating(((System.ComponentModel.Component)(this)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.Updating()
+		void Elrevia.Vcl.Classes.IVclComponent.Updating()
 		{
 			this.Updating();
 		}
 		
 		protected internal virtual void Updated()
 		{
-			Elrevia.Vcl.TComponentHelper.Updated(((System.ComponentModel.Component)(this)));
+			Elrevia.Vcl.Classes.TComponentHelper.Updated(((System.ComponentModel.Component)(this)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.Updated()
+		void Elrevia.Vcl.Classes.IVclComponent.Updated()
 		{
 			this.Updated();
 		}
 		
 		protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In] string CurName, [System.Runtime.InteropServices.In] string NewName)
 		{
-			Elrevia.Vcl.TComponentHelper.ValidateRename(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)), ((string)(CurName)), ((string)(NewName)));
+			Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)), ((string)(CurName)), ((string)(NewName)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In] string CurName, [System.Runtime.InteropServices.In] string NewName)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In] string CurName, [System.Runtime.InteropServices.In] string NewName)
 		{
 			this.ValidateRename(((System.ComponentModel.Component)(AComponent)), ((string)(CurName)), ((string)(NewName)));
 		}
 		
 		protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent)
 		{
-			Elrevia.Vcl.TComponentHelper.ValidateContainer(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)));
+			Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.ValidateContainer(System.ComponentModel.Component AComponent)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateContainer(((System.ComponentModel.Component)(AComponent)));
 		}
 		
 		protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent)
 		{
-			Elrevia.Vcl.TComponentHelper.ValidateInsert(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)));
+			Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(((System.ComponentModel.Component)(this)), ((System.ComponentModel.Component)(AComponent)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.ValidateInsert(System.ComponentModel.Component AComponent)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateInsert(((System.ComponentModel.Component)(AComponent)));
 		}
 		
-		protected internal virtual void WriteState(Elrevia.Vcl.TWriter Writer)
+		protected internal virtual void WriteState(Elrevia.Vcl.Classes.TWriter Writer)
 		{
-			Elrevia.Vcl.TComponentHelper.WriteState(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.TWriter)(Writer)));
+			Elrevia.Vcl.Classes.TComponentHelper.WriteState(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.Classes.TWriter)(Writer)));
 		}
 		
-		void Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1.WriteState(Elrevia.Vcl.TWriter Writer)
+		void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -333,9 +334,9 @@ namespace Elrevia.Vcl.XPMan
 			TComponentHelper.Destroying(((System.ComponentModel.Component)(this)));
 		}
 		
-		public virtual bool ExecuteAction(Elrevia.Vcl.TBasicAction Action)
+		public virtual bool ExecuteAction(Elrevia.Vcl.Classes.TBasicAction Action)
 		{
-			return TComponentHelper.ExecuteAction(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.TBasicAction)(Action)));
+			return TComponentHelper.ExecuteAction(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.Classes.TBasicAction)(Action)));
 		}
 		
 		public System.ComponentModel.Component FindComponent([System.Runtime.InteropServices.In] string AName)
@@ -390,27 +391,27 @@ namespace Elrevia.Vcl.XPMan
 		
 		public void SetSubComponent(bool IsSubComponent)
 		{
-			Elrevia.Vcl.TComponentHelper.SetSubComponent(((System.ComponentModel.Component)(this)), IsSubComponent);
+			Elrevia.Vcl.Classes.TComponentHelper.SetSubComponent(((System.ComponentModel.Component)(this)), IsSubComponent);
 		}
 		
-		public virtual bool UpdateAction(Elrevia.Vcl.TBasicAction Action)
+		public virtual bool UpdateAction(Elrevia.Vcl.Classes.TBasicAction Action)
 		{
-			return TComponentHelper.UpdateAction(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.TBasicAction)(Action)));
+			return TComponentHelper.UpdateAction(((System.ComponentModel.Component)(this)), ((Elrevia.Vcl.Classes.TBasicAction)(Action)));
 		}
 		
-		public bool IsImplementorOf([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface] object I)
+		public bool IsImplementorOf([System.Runtime.InteropServices.In] object I)
 		{
-			return Elrevia.Vcl.TComponentHelper.IsImplementorOf(((System.ComponentModel.Component)(this)), ((object)(I)));
+			return Elrevia.Vcl.Classes.TComponentHelper.IsImplementorOf(((System.ComponentModel.Component)(this)), ((object)(I)));
 		}
 		
-		public bool ReferenceInterface([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface] object I, Elrevia.Vcl.TOperation Operation)
+		public bool ReferenceInterface([System.Runtime.InteropServices.In] object I, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			return TComponentHelper.ReferenceInterface(((System.ComponentModel.Component)(this)), ((object)(I)), Operation);
 		}
 		
 		public static void ChangeComponentName(System.ComponentModel.Component Instance, [System.Runtime.InteropServices.In] string NewName)
 		{
-			Elrevia.Vcl.TComponentHelper.ChangeComponentName(((System.ComponentModel.Component)(Instance)), ((string)(NewName)));
+			Elrevia.Vcl.Classes.TComponentHelper.ChangeComponentName(((System.ComponentModel.Component)(Instance)), ((string)(NewName)));
 		}
 		
 		public static void SetComponentParent(System.ComponentModel.Component Instance, System.ComponentModel.Component Parent)
@@ -423,19 +424,19 @@ namespace Elrevia.Vcl.XPMan
 			TPersistentHelper.AssignTo(((System.MarshalByRefObject)(this)), ((System.MarshalByRefObject)(Dest)));
 		}
 		
-		void Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a.AssignTo(System.MarshalByRefObject Dest)
+		void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(((System.MarshalByRefObject)(Dest)));
 		}
 		
 		public virtual void Assign(System.MarshalByRefObject Source)
 		{
-			Elrevia.Vcl.TPersistentHelper.Assign(((System.MarshalByRefObject)(this)), ((System.MarshalByRefObject)(Source)));
+			Elrevia.Vcl.Classes.TPersistentHelper.Assign(((System.MarshalByRefObject)(this)), ((System.MarshalByRefObject)(Source)));
 		}
 		
-		public virtual Elrevia.Vcl.IDesignerNotify GetRootDesigner()
+		public virtual Elrevia.Vcl.Classes.IDesignerNotify GetRootDesigner()
 		{
-			return Elrevia.Vcl.TPersistentHelper.GetRootDesigner(((System.MarshalByRefObject)(this)));
+			return Elrevia.Vcl.Classes.TPersistentHelper.GetRootDesigner(((System.MarshalByRefObject)(this)));
 		}
 		
 		/// <summary>
@@ -457,44 +458,44 @@ namespace Elrevia.Vcl.XPMan
 		/// These class methods take the metaclass instance as Self instead of an object instance.
 		/// </summary>
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static string ClassName(Elrevia.Vcl.TXPManifest.ady Self)
+		public static string ClassName(Elrevia.Vcl.XPMan.TXPManifest.ady Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassName(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static bool ClassNameIs(Elrevia.Vcl.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string Name)
+		public static bool ClassNameIs(Elrevia.Vcl.XPMan.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string Name)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassNameIs(((Elrevia.Delphi.ClassReference)(Self)), ((string)(Name)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
 		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
-		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.TXPManifest.ady Self)
+		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.XPMan.TXPManifest.ady Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static System.Type ClassInfo(Elrevia.Vcl.TXPManifest.ady Self)
+		public static System.Type ClassInfo(Elrevia.Vcl.XPMan.TXPManifest.ady Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassInfo(((Elrevia.Delphi.ClassReference)(Self)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static bool InheritsFrom(Elrevia.Vcl.TXPManifest.ady Self, Elrevia.Delphi.ClassReference AClass)
+		public static bool InheritsFrom(Elrevia.Vcl.XPMan.TXPManifest.ady Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(((Elrevia.Delphi.ClassReference)(Self)), ((Elrevia.Delphi.ClassReference)(AClass)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.XPMan.TXPManifest.ady Self, [System.Runtime.InteropServices.In] string AName)
 		{
 			return Elrevia.Delphi.TObjectHelper.MethodAddress(((Elrevia.Delphi.ClassReference)(Self)), ((string)(AName)));
 		}
 		
 		[Elrevia.Delphi.TMethod(((System.Byte)4))]
-		public static string MethodName(Elrevia.Vcl.TXPManifest.ady Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(Elrevia.Vcl.XPMan.TXPManifest.ady Self, System.Reflection.MemberInfo ACode)
 		{
 			return Elrevia.Delphi.TObjectHelper.MethodName(((Elrevia.Delphi.ClassReference)(Self)), ((System.Reflection.MemberInfo)(ACode)));
 		}
