@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.Forms
             if ((Message.HitTest == HTCAPTION) & 
                 ((DragKind != TDragKind.dkDock) &
                 ((((int)TComponentHelper.get_ComponentState(this)) & csDesigning) == 0) &
-                (Elrevia.Vcl.Windows.Unit.IsIconic(this.Handle) == false) &
+                (Elrevia.Vcl.Windows.Unit.IsIconic(this.Handle) == 0) &
                 (this.DockClientCount > 0)))
             {
                 // Flags 0x0001, 0x0002 and 0x0004 keep size, position and Z order, so the call
