@@ -164,8 +164,8 @@ namespace Elrevia.Vcl.Controls
 
         internal bool GetIsDragging()
         {
-            // Dragging is inferred from a module-level value being nonzero.
-            return Unit.dfd != 0;
+            // Dragging is inferred from the unit's drag operation being set.
+            return Unit.ActiveDrag != TDragOperation.dopNone;
         }
 
         public TMouse()
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Controls
                         if (FNativeWheelSupport)
                             Elrevia.Vcl.Windows.Unit.SystemParametersInfo(Elrevia.Vcl.Windows.Unit.SPI_GETWHEELSCROLLLINES, 0, ref FScrollLines, 0);
                         else
-                            FScrollLines = Unit.a(FWheelHwnd, FScrollLinesMessage, 0, 0);
+                            FScrollLines = Elrevia.Vcl.Windows.Unit.SendMessage(FWheelHwnd, FScrollLinesMessage, 0, 0);
                     }
                     break;
             }
