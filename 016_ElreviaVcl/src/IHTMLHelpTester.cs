@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Classes;
 
 
 namespace Elrevia.Vcl.HTMLHelpViewer

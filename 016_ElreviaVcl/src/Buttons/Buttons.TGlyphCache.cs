@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Buttons
 				if (AWidth == list.Width && AHeight == list.Height)
 					return list;
 			}
-			list = new TGlyphList(AWidth, AHeight, default(vn));
+			list = new TGlyphList(AWidth, AHeight, default(Elrevia.Vcl.ImgList.TImageType));
 			this.FGlyphLists.Add((object)list);
 			return list;
 		}

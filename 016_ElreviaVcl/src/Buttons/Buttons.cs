@@ -3,7 +3,6 @@ namespace Elrevia.Vcl.Buttons {
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Controls;
-    using Elrevia.Vcl.Actions;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.Messages;
     using Elrevia.Vcl.Graphics;

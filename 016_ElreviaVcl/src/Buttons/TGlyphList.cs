@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.AppEvnts;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Variants;
@@ -50,29 +49,29 @@ namespace Elrevia.Vcl.Buttons
 			get { return FCount; }
 		}
 		
-		public TGlyphList(int AWidth, int AHeight, [In][DefaultParameterValue((vn) 0)]vn i)
-			: base(AWidth, AHeight, uu.itImage)
+		public TGlyphList(int AWidth, int AHeight, [In][DefaultParameterValue((TImageType) 0)]TImageType i)
+			: base(AWidth, AHeight, TImageType.itImage)
 		{
 			FUsed = new TBits();
 		}
 		
 		[ComVisible(false)]
         [CLSCompliantAttribute(false)]
-		protected internal class MetaClass : Elrevia.Vcl.Controls.TImageList.re
+		protected internal class MetaClass : Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469
 		{
 			public static MetaClass Instance;
 			
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TGlyphList).TypeHandle;
-				FClassParent = Elrevia.Vcl.Controls.TImageList.re.cvw;
+				FClassParent = Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c;
 			}
 			static MetaClass()
 			{
 			    Instance = new MetaClass();
 			    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGlyphList).TypeHandle);
 			}
-			public override object __nac2c6e581de7d46666fbfc87( int AWidth, int AHeight,  [In][DefaultParameterValue((vn) 0)] vn i)
+			public override object __nac2c6e581de7d46666fbfc87( int AWidth, int AHeight,  [In][DefaultParameterValue((TImageType) 0)] TImageType i)
 			{
 				return new TGlyphList(AWidth, AHeight, i);
 			}

@@ -59,6 +59,13 @@ namespace Elrevia.Vcl.Controls
             Action.set_OnExecute(FOnClick);
         }
 
+        /// <summary>The palette the control draws with; none (0) unless a control has one.</summary>
+        [return: Elrevia.Vcl.Windows.HPALETTE]
+        protected internal virtual uint GetPalette()
+        {
+            return 0;
+        }
+
         public bool AutoSize
         {
             get { return FAutoSize; }
