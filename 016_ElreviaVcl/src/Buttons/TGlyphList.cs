@@ -49,8 +49,8 @@ namespace Elrevia.Vcl.Buttons
 			get { return FCount; }
 		}
 		
-		public TGlyphList(int AWidth, int AHeight, [In][DefaultParameterValue((TImageType) 0)]TImageType i)
-			: base(AWidth, AHeight, TImageType.itImage)
+		public TGlyphList(int AWidth, int AHeight, [In][DefaultParameterValue((Elrevia.Vcl.ImgList.TImageType) 0)]Elrevia.Vcl.ImgList.TImageType i)
+			: base(AWidth, AHeight, Elrevia.Vcl.ImgList.TImageType.itImage)
 		{
 			FUsed = new TBits();
 		}
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Buttons
 			    Instance = new MetaClass();
 			    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TGlyphList).TypeHandle);
 			}
-			public override object __nac2c6e581de7d46666fbfc87( int AWidth, int AHeight,  [In][DefaultParameterValue((TImageType) 0)] TImageType i)
+			public override object __nac2c6e581de7d46666fbfc87( int AWidth, int AHeight,  [In][DefaultParameterValue((Elrevia.Vcl.ImgList.TImageType) 0)] Elrevia.Vcl.ImgList.TImageType i)
 			{
 				return new TGlyphList(AWidth, AHeight, i);
 			}
