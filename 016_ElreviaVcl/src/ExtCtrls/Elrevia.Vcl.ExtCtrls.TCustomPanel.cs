@@ -116,14 +116,14 @@ namespace Elrevia.Vcl.ExtCtrls
                         r.Top = 0;
                         r.Left = ((r.Right - i) 
                                     - 1);
-                        Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r, true);
+                        Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r, (Elrevia.Delphi.LongBool)1);
                     }
                     if ((Message.WindowPos.cy != r.Bottom))
                     {
                         r.Left = 0;
                         r.Top = ((r.Bottom - i) 
                                     - 1);
-                        Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r, true);
+                        Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r, (Elrevia.Delphi.LongBool)1);
                     }
                 }
             }
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl.ExtCtrls
         /// </summary>
         [ComVisibleAttribute(false)]
         [CLSCompliantAttribute(false)]
-        public class TCustomPanelClass : Elrevia.Vcl.Controls.TCustomControl.hd
+        public partial class TCustomPanelClass : Elrevia.Vcl.Controls.TCustomControl.hd
         {
 
             static TCustomPanelClass()
