@@ -285,7 +285,7 @@ namespace Elrevia.Vcl.Grids
 			const uint WM_QUIT = 0x12u;
 			tagMSG msg = default(tagMSG);
 			msg.message = 0;
-			if (Windows.Unit.PeekMessage(out msg, wnd, (uint)msgId, (uint)msgId, PM_REMOVE) && msg.message == WM_QUIT)
+			if (Windows.Unit.PeekMessage(out msg, wnd, (uint)msgId, (uint)msgId, PM_REMOVE) != 0 && msg.message == WM_QUIT)
 			{
 				Windows.Unit.PostQuitMessage(msg.wParam);
 			}
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.Grids
 
 		internal static void DisposeStrItem(ref TStrItem item)
 		{
-			item.Free();
+			TObjectHelper.Free(item);
 			item = null;
 		}
 
@@ -335,6 +335,13 @@ namespace Elrevia.Vcl.Grids
 
 		public static void dho()
 		{
+		}
+
+		/// <summary>The two rectangles XorRects combines, as Includes and BuildRect read them.</summary>
+		internal struct di
+		{
+			public TRect R1;
+			public TRect R2;
 		}
 	}
 }
