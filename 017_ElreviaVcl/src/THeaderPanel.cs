@@ -2,10 +2,14 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using System.ComponentModel;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.ExtCtrls;
+using DelphiClassRef = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl {
 	[TUnitName("Elrevia.Vcl.CollPanel")]
-	public partial class THeaderPanel : System.ComponentModel.Component, IComponentHooks, IPersistentHooks {
+	public partial class THeaderPanel : System.ComponentModel.Component, IVclComponent, IPersistentHelper {
 		/// <summary>
 		/// The stored caption always begins with one padding space, so reading it copies from
 		/// position 2 onward. This assumes the copy helper counts positions from 1. For example, "
@@ -48,7 +52,7 @@ namespace Elrevia.Vcl {
 		#region Nested class: HeaderPanelClass
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class HeaderPanelClass : Elrevia.Delphi.DelphiClassRef {
+		public partial class HeaderPanelClass : DelphiClassRef {
 			public HeaderPanelClass()
 			{
 				FInstanceTypeHandle = typeof (THeaderPanel).TypeHandle;
@@ -81,8 +85,8 @@ namespace Elrevia.Vcl {
 			TPanel panel = FPanel;
 			panel.Height = 17;
 			panel.Align = TAlign.alTop;
-			panel.Alignment = TAlignment.taLeftJustify;
-			panel.Font.Color = global::Elrevia.Vcl.TColor.clWhite;
+			panel.Alignment = Elrevia.Vcl.Classes.TAlignment.taLeftJustify;
+			panel.Font.Color = Elrevia.Vcl.Graphics.TColor.clWhite;
 			panel.BevelInner = TBevelCut.bvNone;
 			panel.BevelOuter = TBevelCut.bvLowered;
 			panel.Caption = " Header";
@@ -153,7 +157,7 @@ namespace Elrevia.Vcl {
 		protected internal virtual void SetName([System.Runtime.InteropServices.In] [TComponentName]string NewName) { 
 			TComponentHelper.SetName(this, NewName);
 		}
-		void IComponentHooks.SetName(string NewName) { 
+		void IVclComponent.SetName(string NewName) { 
 			this.SetName(NewName);
 		}
 		[System.Runtime.CompilerServices.SpecialName]
@@ -198,34 +202,34 @@ namespace Elrevia.Vcl {
 		protected internal virtual void DefineProperties(TFiler Filer) { 
 			TComponentHelper.DefineProperties(this, Filer);
 		}
-		void IPersistentHooks.DefineProperties(TFiler Filer) { 
+		void IPersistentHelper.DefineProperties(TFiler Filer) { 
 			this.DefineProperties(Filer);
 		}
 		protected internal virtual void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) { 
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
-		void IComponentHooks.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) { 
+		void IVclComponent.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) { 
 			this.GetChildren(Proc, Root);
 		}
 		protected internal virtual System.ComponentModel.Component GetChildOwner() { 
             System.ComponentModel.Component result = TComponentHelper.GetChildOwner(this);
 			return result;
 		}
-		System.ComponentModel.Component IComponentHooks.GetChildOwner() { 
+		System.ComponentModel.Component IVclComponent.GetChildOwner() { 
 			return this.GetChildOwner();
 		}
 		protected internal virtual System.ComponentModel.Component GetChildParent() { 
             System.ComponentModel.Component result = TComponentHelper.GetChildParent(this);
 			return result;
 		}
-		System.ComponentModel.Component IComponentHooks.GetChildParent() { 
+		System.ComponentModel.Component IVclComponent.GetChildParent() { 
 			return this.GetChildParent();
 		}
 		protected internal virtual System.MarshalByRefObject GetOwner() { 
             System.MarshalByRefObject result = TComponentHelper.GetOwner(this);
 			return result;
 		}
-		System.MarshalByRefObject IPersistentHooks.GetOwner() { 
+		System.MarshalByRefObject IPersistentHelper.GetOwner() { 
 			return this.GetOwner();
 		}
 		protected internal TComponentSite GetSiteObject() { 
@@ -238,25 +242,25 @@ namespace Elrevia.Vcl {
 		protected internal virtual void Loaded() { 
 			TComponentHelper.Loaded(this);
 		}
-		void IComponentHooks.Loaded() { 
+		void IVclComponent.Loaded() { 
 			this.Loaded();
 		}
 		protected internal virtual void Notification(System.ComponentModel.Component AComponent, TOperation Operation) { 
 			TComponentHelper.Notification(this, AComponent, Operation);
 		}
-		void IComponentHooks.Notification(System.ComponentModel.Component AComponent, TOperation Operation) { 
+		void IVclComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation) { 
 			this.Notification(AComponent, Operation);
 		}
 		protected internal virtual void PaletteCreated() { 
 			TComponentHelper.PaletteCreated(this);
 		}
-		void IComponentHooks.PaletteCreated() { 
+		void IVclComponent.PaletteCreated() { 
 			this.PaletteCreated();
 		}
 		protected internal virtual void ReadState(TReader Reader) { 
 			TComponentHelper.ReadState(this, Reader);
 		}
-		void IComponentHooks.ReadState(TReader Reader) { 
+		void IVclComponent.ReadState(TReader Reader) { 
 			this.ReadState(Reader);
 		}
 		protected internal void SetAncestor(bool Value) { 
@@ -278,43 +282,43 @@ namespace Elrevia.Vcl {
 		protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, int Order) { 
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
-		void IComponentHooks.SetChildOrder(System.ComponentModel.Component Child, int Order) { 
+		void IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) { 
 			this.SetChildOrder(Child, Order);
 		}
 		protected internal virtual void Updating() { 
 			TComponentHelper.Updating(this);
 		}
-		void IComponentHooks.Updating() { 
+		void IVclComponent.Updating() { 
 			this.Updating();
 		}
 		protected internal virtual void Updated() { 
 			TComponentHelper.Updated(this);
 		}
-		void IComponentHooks.Updated() { 
+		void IVclComponent.Updated() { 
 			this.Updated();
 		}
 		protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [System.Runtime.InteropServices.In]string CurName, [System.Runtime.InteropServices.In]string NewName) { 
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
-		void IComponentHooks.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) { 
+		void IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) { 
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
 		protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent) { 
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
-		void IComponentHooks.ValidateContainer(System.ComponentModel.Component AComponent) { 
+		void IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) { 
 			this.ValidateContainer(AComponent);
 		}
 		protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent) { 
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
-		void IComponentHooks.ValidateInsert(System.ComponentModel.Component AComponent) { 
+		void IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) { 
 			this.ValidateInsert(AComponent);
 		}
 		protected internal virtual void WriteState(TWriter Writer) { 
 			TComponentHelper.WriteState(this, Writer);
 		}
-		void IComponentHooks.WriteState(TWriter Writer) { 
+		void IVclComponent.WriteState(TWriter Writer) { 
 			this.WriteState(Writer);
 		}
 		public void DestroyComponents() { 
@@ -369,11 +373,11 @@ namespace Elrevia.Vcl {
             bool result = TComponentHelper.UpdateAction(this, Action);
 			return result;
 		}
-		public bool IsImplementorOf([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface]Object I) { 
+		public bool IsImplementorOf([System.Runtime.InteropServices.In] Object I) { 
             bool result = TComponentHelper.IsImplementorOf(this, I);
 			return result;
 		}
-		public bool ReferenceInterface([System.Runtime.InteropServices.In] [Elrevia.Delphi.IInterface]Object I, TOperation Operation) { 
+		public bool ReferenceInterface([System.Runtime.InteropServices.In] Object I, TOperation Operation) { 
             bool result = TComponentHelper.ReferenceInterface(this, I, Operation);
 			return result;
 		}
@@ -386,7 +390,7 @@ namespace Elrevia.Vcl {
 		protected internal virtual void AssignTo(MarshalByRefObject Dest) { 
 			TPersistentHelper.AssignTo(this, Dest);
 		}
-		void IPersistentHooks.AssignTo(MarshalByRefObject Dest) { 
+		void IPersistentHelper.AssignTo(MarshalByRefObject Dest) { 
 			this.AssignTo(Dest);
 		}
 		public virtual void Assign(MarshalByRefObject Source) { 
@@ -399,7 +403,7 @@ namespace Elrevia.Vcl {
 		public void Free() { 
 			TObjectHelper.Free(this);
 		}
-		[return:TAliasType(typeof(Elrevia.Delphi.DelphiClassRef))]
+		[return:TAliasType(typeof(DelphiClassRef))]
 		public DelphiClassRef ClassType() { 
             DelphiClassRef result = TObjectHelper.ClassType(this);
 			return result;
@@ -418,7 +422,7 @@ namespace Elrevia.Vcl {
 			return result;
 		}
 		[TMethod(4)]
-		[return:TAliasType(typeof(Elrevia.Delphi.DelphiClassRef))]
+		[return:TAliasType(typeof(DelphiClassRef))]
 		public static DelphiClassRef ClassParent(HeaderPanelClass Self) { 
             DelphiClassRef result = TObjectHelper.ClassParent(Self);
 			return result;
@@ -429,7 +433,7 @@ namespace Elrevia.Vcl {
 			return result;
 		}
 		[TMethod(4)]
-		public static bool InheritsFrom(HeaderPanelClass Self, Elrevia.Delphi.DelphiClassRef AClass) { 
+		public static bool InheritsFrom(HeaderPanelClass Self, DelphiClassRef AClass) { 
             bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
