@@ -407,42 +407,6 @@ namespace Elrevia.Vcl.Controls
             Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X, SaveOrg.Y, System.IntPtr.Zero);
         }
         
-        public static TControl GetCaptureControl()
-        {
-            TControl Result = FindControl(Elrevia.Vcl.Windows.Unit.GetCapture());
-            // When capture belongs to a window that only stands in for a non-windowed child (dev),
-            // that child is reported instead of its parent.
-            if ((Result != null) && (dev != null) && object.Equals(dev.Parent, Result))
-            {
-                Result = dev;
-            }
-            return Result;
-        }
-        
-        /// <summary>
-        /// Capture always goes to a window handle. A control without its own window gets capture
-        /// through its Parent, and dev records the real target. A parentless, non-windowed control
-        /// releases capture and gets nothing.
-        /// </summary>
-        public static void SetCaptureControl(TControl Control)
-        {
-            Elrevia.Vcl.Windows.Unit.ReleaseCapture();
-            dev = null;
-            if (Control != null)
-            {
-                if (!(Control is TWinControl))
-                {
-                    if (Control.Parent == null)
-                    {
-                        return;
-                    }
-                    dev = Control;
-                    Control = Control.Parent;
-                }
-                Elrevia.Vcl.Windows.Unit.SetCapture((Control as TWinControl).Handle);
-            }
-        }
-        
         [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc")]
         [SuppressUnmanagedCodeSecurity()]
         internal static extern int DefaultWindowProc([Elrevia.Vcl.Windows.HWND()] uint p0, uint p1, int p2, int p3);
