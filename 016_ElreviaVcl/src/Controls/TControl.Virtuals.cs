@@ -14,8 +14,6 @@ namespace Elrevia.Vcl.Controls
     /// </summary>
     public partial class TControl
     {
-        internal bool FAutoSize;
-
         protected internal virtual void Notification(Component AComponent, TOperation Operation)
         {
             TComponentHelper.Notification(this, AComponent, Operation);
@@ -64,22 +62,6 @@ namespace Elrevia.Vcl.Controls
         protected internal virtual uint GetPalette()
         {
             return 0;
-        }
-
-        public bool AutoSize
-        {
-            get { return FAutoSize; }
-            set { SetAutoSize(value); }
-        }
-
-        /// <summary>Turning AutoSize on sizes the control at once (not while it loads).</summary>
-        protected internal virtual void SetAutoSize(bool Value)
-        {
-            if (FAutoSize == Value)
-                return;
-            FAutoSize = Value;
-            if (Value && (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
-                SetBounds(FLeft, FTop, FWidth, FHeight);
         }
 
         protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)

@@ -1,16 +1,14 @@
 namespace Elrevia.Vcl.Controls
 {
-    
-    
+    /// <summary>
+    /// The mouse capture of the Controls unit, which a graphic control gives up when it is freed:
+    /// GetCaptureControl and SetCaptureControl moved unchanged out of the left-out Unit.cs; dev
+    /// (the non-windowed control that holds the capture through its parent) written from them.
+    /// </summary>
     public partial class Unit
     {
-        
-        /// <summary>
-        /// The non-windowed control that has the mouse captured through its parent's window
-        /// (null when the capture is a window's own). Written from its users below.
-        /// </summary>
         internal static TControl dev;
-        
+
         public static TControl GetCaptureControl()
         {
             TControl Result = FindControl(Elrevia.Vcl.Windows.Unit.GetCapture());
