@@ -4,21 +4,30 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Units;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Windows;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Forms;
 
 namespace Elrevia.Vcl.StdCtrls
 {
+    using Windows = Elrevia.Vcl.Windows.Unit;
+    using SysUtils = Elrevia.Vcl.Units.SysUtils;
+    using StdCtrls = Unit;
+    using TAlignment = Elrevia.Vcl.Classes.TAlignment;
     [TUnitName("Elrevia.Vcl.StdCtrls")]
     public partial class TCustomEdit : TWinControl
     {
         internal void AdjustHeight()
         {
             int HeightOffset;
-            IntPtr DC;
-            IntPtr SaveFont;
+            uint DC;
+            uint SaveFont;
             tagTEXTMETRIC I;
             tagTEXTMETRIC SaveI;
-            DC = Windows.GetDC(IntPtr.Zero);
+            DC = Windows.GetDC(0);
             try
             {
                 Windows.GetTextMetrics(DC, out I);
@@ -32,11 +41,11 @@ namespace Elrevia.Vcl.StdCtrls
             finally
             {
                 // Released in finally so a failed metrics call cannot leak the screen DC.
-                Windows.ReleaseDC(IntPtr.Zero, DC);
+                Windows.ReleaseDC(0, DC);
             }
             // New-style controls ignore the font heights for the offset and use a fixed multiple
             // of system metric 6: 8 with Ctl3D, 6 without.
-            if (Elrevia.Vcl.Units.Controls.NewStyleControls)
+            if (Controls.Unit.NewStyleControls)
             {
                 if (Ctl3D)
                     HeightOffset = 8;
@@ -103,7 +112,7 @@ namespace Elrevia.Vcl.StdCtrls
             // While a handle exists the flag lives in the window and FModified is left stale.
             // DestroyWnd copies it back.
             if (HandleAllocated())
-                Windows.SendMessage(Handle, 185, new IntPtr(Value ? 1 : 0), IntPtr.Zero);
+                Windows.SendMessage(Handle, 185, Value ? 1 : 0, 0);
             else
                 FModified = Value;
         }
@@ -137,7 +146,7 @@ namespace Elrevia.Vcl.StdCtrls
                 // Unlike the other styles, read-only is switched on the live window by a message,
                 // without recreating it.
                 if (HandleAllocated())
-                    Windows.SendMessage(Handle, 207, new IntPtr(Value ? 1 : 0), IntPtr.Zero);
+                    Windows.SendMessage(Handle, 207, Value ? 1 : 0, 0);
             }
         }
 
@@ -165,12 +174,12 @@ namespace Elrevia.Vcl.StdCtrls
             else ControlStyle = ControlStyle & ~TControlStyle.csFixedHeight;
         }
 
-        [MessageMethod((int)Messages.CM_CTL3DCHANGED)]
+        [MessageMethod(45072 /*CM_CTL3DCHANGED*/)]
         public virtual void CMCtl3DChanged(ref TMessage Message)
         {
             // Ctl3D changes both the height offset and the border styles, but only under these
             // conditions.
-            if (Elrevia.Vcl.Units.Controls.NewStyleControls && FBorderStyle == TBorderStyle.bsSingle)
+            if (Controls.Unit.NewStyleControls && FBorderStyle == TBorderStyle.bsSingle)
             {
                 UpdateHeight();
                 RecreateWnd();
@@ -178,7 +187,7 @@ namespace Elrevia.Vcl.StdCtrls
             base.CMCtl3DChanged(ref Message);
         }
 
-        [MessageMethod((int)Messages.CM_FONTCHANGED)]
+        [MessageMethod(45070 /*CM_FONTCHANGED*/)]
         public virtual void CMFontChanged(ref TMessage Message)
         {
             base.CMFontChanged(ref Message);
@@ -187,7 +196,7 @@ namespace Elrevia.Vcl.StdCtrls
                 AdjustHeight();
         }
 
-        [MessageMethod((int)Elrevia.Vcl.Units.Messages.CN_COMMAND)]
+        [MessageMethod(48401 /*CN_COMMAND*/)]
         public virtual void CNCommand(ref TWMCommand Message)
         {
             // Ignores change notifications raised during CreateWnd, such as those from setting the
@@ -196,7 +205,7 @@ namespace Elrevia.Vcl.StdCtrls
                 Change();
         }
 
-         [MessageMethod((int)Elrevia.Vcl.Units.Messages.WM_CONTEXTMENU)]
+         [MessageMethod(123 /*WM_CONTEXTMENU*/)]
          public virtual void WMContextMenu(ref TWMContextMenu Message)
          {
             TMessage M;
@@ -209,15 +218,14 @@ namespace Elrevia.Vcl.StdCtrls
             {
                 bool Handled = false;
                 TPoint Pos;
-                Pos.X = Message.Pos.X;
-                Pos.Y = Message.Pos.Y;
+                Pos.X = Message.XPos;
+                Pos.Y = Message.YPos;
                 DoContextPopup(Pos, ref Handled);
-                Message.Result = new IntPtr(Handled ? 1 : 0);
+                Message.Result = Handled ? 1 : 0;
                 if (!Handled)
                 {
-                    M = Messages.UnwrapMessage(Message);
-                    M.Result = Windows.CallWindowProc(
-                        DefWndProc, WindowHandle, (uint)M.Msg, M.WParam, M.LParam);
+                    object Msg = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
+                    DefaultHandler(ref Msg);
                 }
             }
             else base.WMContextMenu(ref Message);
@@ -241,20 +249,20 @@ namespace Elrevia.Vcl.StdCtrls
             // follows the reading order. Any property read here only takes effect when the window
             // is recreated.
             Params.Style = Params.Style | 192 /*ES_AUTOHSCROLL or ES_AUTOVSCROLL*/ |
-                EditStyleTables.Alignments[Convert.ToByte(UseRightToLeftAlignment()), Convert.ToByte(FAlignment)] |
-                StdCtrls.BorderStyles[Convert.ToByte(FBorderStyle)] |
-                EditStyleTables.Passwords[Convert.ToByte(FPasswordChar != 0)] |
-                EditStyleTables.NumbersOnlyStyle[Convert.ToByte(FNumbersOnly)] |
-                EditStyleTables.ReadOnlys[Convert.ToByte(FReadOnly)] |
-                EditStyleTables.CharCases[Convert.ToByte(FCharCase)] |
-                EditStyleTables.HideSelections[Convert.ToByte(FHideSelection)] |
-                EditStyleTables.OEMConverts[Convert.ToByte(FOEMConvert)];
+                StdCtrls.BiDiAlignments[System.Convert.ToByte(UseRightToLeftAlignment()), System.Convert.ToByte(FAlignment)] |
+                StdCtrls.BorderStyles[System.Convert.ToByte(FBorderStyle)] |
+                StdCtrls.Passwords[System.Convert.ToByte(FPasswordChar != 0)] |
+                StdCtrls.NumbersOnlyStyle[System.Convert.ToByte(FNumbersOnly)] |
+                StdCtrls.ReadOnlys[System.Convert.ToByte(FReadOnly)] |
+                StdCtrls.CharCases[System.Convert.ToByte(FCharCase)] |
+                StdCtrls.HideSelections[System.Convert.ToByte(FHideSelection)] |
+                StdCtrls.OEMConverts[System.Convert.ToByte(FOEMConvert)];
             // Uses the same condition that gives AdjustHeight its offset of 8: the flat border is
             // swapped for a sunken client edge.
-            if (Elrevia.Vcl.Units.Controls.NewStyleControls && Ctl3D && FBorderStyle == TBorderStyle.bsSingle)
+            if (Controls.Unit.NewStyleControls && Ctl3D && FBorderStyle == TBorderStyle.bsSingle)
             {
-                Params.Style = Params.Style & ~(uint)Windows.WS_BORDER;
-                Params.ExStyle = Params.ExStyle | Windows.WS_EX_CLIENTEDGE;
+                Params.Style = Params.Style & ~0x00800000U /*WS_BORDER*/;
+                Params.ExStyle = Params.ExStyle | 0x200U /*WS_EX_CLIENTEDGE*/;
             }
         }
 
@@ -281,8 +289,8 @@ namespace Elrevia.Vcl.StdCtrls
             {
                 // With themes enabled and '*' as the mask, no character is sent, so the password
                 // style from CreateParams masks with the control's own default character.
-                if (!Themes.ThemeServices().ThemesEnabled || FPasswordChar != '*')
-                    Windows.SendMessage(Handle, 204, new IntPtr((ushort)(FPasswordChar)), IntPtr.Zero);
+                if (!Themes.Unit.ThemeServices().ThemesEnabled || FPasswordChar != '*')
+                    Windows.SendMessage(Handle, 204, (ushort)(FPasswordChar), 0);
             }
             // -1 means nothing was saved. SelStart is restored before SelLength because
             // SetSelLength measures from the current start.
@@ -313,15 +321,15 @@ namespace Elrevia.Vcl.StdCtrls
 
         protected internal virtual void DoSetMaxLength(int Value)
         {
-            Windows.SendMessage(Handle, 197, new IntPtr(Value), IntPtr.Zero);
+            Windows.SendMessage(Handle, 197, Value, 0);
         }
 
         protected internal virtual void DoSetTextHint([In] string Value)
         {
             // The hint reaches the window only on Windows 5.1 or later with themes enabled and a
             // handle. Otherwise it waits in FTextHint.
-            if (SysUtils.CheckWin32Version(5, 1) && Themes.ThemeServices().ThemesEnabled && HandleAllocated())
-                Messages.SendTextMessage(Handle,  CommCtrl.EM_SETCUEBANNER, new IntPtr(0), Value);
+            if (SysUtils.CheckWin32Version(5, 1) && Themes.Unit.ThemeServices().ThemesEnabled && HandleAllocated())
+                Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, 0x1501 /*EM_SETCUEBANNER*/, 0, Value);
         }
 
         protected internal virtual int GetSelLength()
@@ -382,19 +390,19 @@ namespace Elrevia.Vcl.StdCtrls
             // The length is measured from the current start, so a negative Value puts the end
             // before the start.
             Selection.EndPos = Selection.StartPos + Value;
-            Windows.SendMessage(Handle, 177, new IntPtr(Selection.StartPos), new IntPtr(Selection.EndPos));
-            Windows.SendMessage(Handle, 183, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 177, Selection.StartPos, Selection.EndPos);
+            Windows.SendMessage(Handle, 183, 0, 0);
         }
 
         protected internal virtual void SetSelStart(int Value)
         {
             // Both ends are set to Value, so any selection collapses to a caret.
-            Windows.SendMessage(Handle, 177, new IntPtr(Value), new IntPtr(Value));
+            Windows.SendMessage(Handle, 177, Value, Value);
         }
 
         protected internal void SendGetSel(ref int SelStart, ref int SelEnd)
         {
-            Messages.SendGetIntMessage(Handle, 176, ref SelStart, ref SelEnd);
+            StdCtrls.SendMessage(Handle, 176, ref SelStart, ref SelEnd);
             // On a far-east locale with single-byte system characters, the window reports byte
             // offsets into the ANSI text. Decoding each byte prefix turns them into character
             // counts: if the first character takes two bytes, offset 2 becomes 1. Offsets are
@@ -601,14 +609,14 @@ namespace Elrevia.Vcl.StdCtrls
         public TCustomEdit(System.ComponentModel.Component AOwner)
              : base(AOwner)
         {
-            if (Elrevia.Vcl.Units.Controls.NewStyleControls)
+            if (Controls.Unit.NewStyleControls)
             {
-                ControlStyle = TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csFixedHeight | TControlStyle.csPannable;
+                ControlStyle = TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csFixedHeight;
             }
             else
             {
                 // Old-style controls also get csFramed.
-                ControlStyle = TControlStyle.csClickEvents | TControlStyle.csFramed | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csFixedHeight | TControlStyle.csPannable;
+                ControlStyle = TControlStyle.csClickEvents | TControlStyle.csFramed | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks | TControlStyle.csFixedHeight;
             }
             Width = 121;
             Height = 25;
@@ -638,55 +646,39 @@ namespace Elrevia.Vcl.StdCtrls
         public void ClearSelection()
         {
 
-            Windows.SendMessage(Handle, 771, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 771, 0, 0);
         }
 
         public void CopyToClipboard()
         {
 
-            Windows.SendMessage(Handle, 769, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 769, 0, 0);
         }
 
         public void CutToClipboard()
         {
 
-            Windows.SendMessage(Handle, 768, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 768, 0, 0);
         }
 
         public override void DefaultHandler(ref object Message)
         {
-            const int PM_BUFFEREDIT_PRINTCLIENT = 45133;
             TMessage M;
 
-            M = Messages.UnwrapMessage(Message);
+            M = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
             switch (M.Msg)
             {
-                case (int)Messages.WM_SETFOCUS: /* Workaround for Windows bug */
-                    if (SysUtils.Win32Platform == SysUtils.VER_PLATFORM_WIN32_WINDOWS)
+                case 7 /*WM_SETFOCUS*/: /* Workaround for Windows bug */
+                    if (SysUtils.Win32Platform == 1 /*VER_PLATFORM_WIN32_WINDOWS*/)
                     {
                         TWMSetFocus WMSetFocus;
                         WMSetFocus = new TWMSetFocus(M);
-                        if (!Windows.IsWindow(WMSetFocus.FocusedWnd))
-                            WMSetFocus.FocusedWnd = IntPtr.Zero;
+                        if ((int)Windows.IsWindow(WMSetFocus.FocusedWnd) == 0)
+                            WMSetFocus.FocusedWnd = 0;
                     }
                     break;
-                // While glass painting, only one private repaint message is posted at a time. The
-                // flag blocks more until PM_BUFFEREDIT_PRINTCLIENT arrives and does the buffered
-                // paint. Every message still reaches base.DefaultHandler.
-                case (int)Messages.CN_CTLCOLOREDIT:
-                    if (((ControlState & TControlState.csGlassPaint) != 0) && !FInBufferedPrintClient)
-                    {
-                        FInBufferedPrintClient = true;
-                        Windows.PostMessage(Handle, PM_BUFFEREDIT_PRINTCLIENT, IntPtr.Zero, IntPtr.Zero);
-                    }
-                    break;
-                case PM_BUFFEREDIT_PRINTCLIENT:
-                    if (FInBufferedPrintClient)
-                    {
-                        Elrevia.Vcl.Units.Controls.PerformBufferedPrintClient(Handle, ClientRect);
-                        FInBufferedPrintClient = false;
-                    }
-                    break;
+                // Glass painting (CN_CTLCOLOREDIT posting one buffered repaint at a time) needs
+                // csGlassPaint, which this version's control state does not have: no case here.
             }
             base.DefaultHandler(ref Message);
         }
@@ -703,34 +695,34 @@ namespace Elrevia.Vcl.StdCtrls
         public void PasteFromClipboard()
         {
 
-            Windows.SendMessage(Handle, 770, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 770, 0, 0);
         }
 
         public void Undo()
         {
 
-            Windows.SendMessage(Handle, 772, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 772, 0, 0);
         }
 
         public void ClearUndo()
         {
 
-            Windows.SendMessage(Handle, 205, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, 205, 0, 0);
         }
 
         public void SetSelText([In] string Value)
         {
             // A null value is sent as an empty string.
             if (Value == null)
-                Messages.SendTextMessage(Handle, 194, IntPtr.Zero, "");
+                Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, 194, 0, "");
             else
-                Messages.SendTextMessage(Handle, 194, IntPtr.Zero, Value);
+                Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, 194, 0, Value);
         }
 
         public void SelectAll()
         {
 
-            Windows.SendMessage(Handle, 177, IntPtr.Zero, new IntPtr(-1));
+            Windows.SendMessage(Handle, 177, 0, -1);
         }
         #endregion Description
         [Browsable(false)]
@@ -918,21 +910,21 @@ namespace Elrevia.Vcl.StdCtrls
         /// </summary>
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class EditFactory : TWinControl.WinControlClassRef
+        public partial class ks : TWinControl.ga
         {
-            public EditFactory()
+            public ks()
             {
                 FInstanceTypeHandle = typeof(TCustomEdit).TypeHandle;
-                FClassParent = TWinControl.WinControlClassRef.atk;
+                FClassParent = TWinControl.ga.cla;
             }
 
-            static EditFactory()
+            static ks()
             {
-                axq = new EditFactory();
+                cpp = new ks();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomEdit).TypeHandle);
             }
 
-            public override object CreateInstance(System.ComponentModel.Component AOwner)
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
             {
                 object Result = default;
 

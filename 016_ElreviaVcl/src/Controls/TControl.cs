@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Controls
 
         public string Text
         {
-            get { return FText; }
+            get { return GetText(); }
             set { SetText(value); }
         }
 

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Controls
   /// Base for list controls that allow several items to be selected; MultiSelect and SelCount are
   /// kept out of the designer.
   /// </summary>
-  public abstract class TCustomMultiSelectListControl : TCustomListControl
+  public abstract partial class TCustomMultiSelectListControl : TCustomListControl
   {
     [Browsable(false)]
     public bool MultiSelect
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Controls
     {
       public override Object __n44d8890f883820620ec58307(Component AOwner)
       {
-        return new TCustomMultiSelectListControl(AOwner);
+        return Activator.CreateInstance(typeof(TCustomMultiSelectListControl), new object[] { AOwner });
       }
       public mb()
       {

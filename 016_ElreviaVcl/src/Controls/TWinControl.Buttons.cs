@@ -78,8 +78,7 @@ namespace Elrevia.Vcl.Controls
         {
             if (HandleAllocated())
             {
-                Elrevia.Vcl.Windows.Unit.DestroyWindow(FHandle);
-                FHandle = 0;
+                DestroyWnd();
                 HandleNeeded();
             }
         }

@@ -236,8 +236,7 @@ namespace Elrevia.Vcl.Controls
             CreateParams(ref Params);
             if (Params.WndParent == 0 && (Params.Style & 0x40000000u) != 0)
                 throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), TComponentHelper.get_Name(this));
-            FHandle = Elrevia.Vcl.Windows.Unit.CreateWindowEx(Params.ExStyle, Params.WinClassName, Params.Caption, Params.Style,
-                Params.X, Params.Y, Params.Width, Params.Height, Params.WndParent, 0, 0, IntPtr.Zero);
+            CreateWindowHandle(Params);
         }
 
         /// <summary>A child window of the parent's window, clipped by its siblings, at the control's bounds.</summary>

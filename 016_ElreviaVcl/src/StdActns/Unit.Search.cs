@@ -6,6 +6,8 @@ using Elrevia.Vcl.StrUtils;
 
 namespace Elrevia.Vcl.StdActns
 {
+	using TStringSearchOptions = Elrevia.Vcl.StrUtils.TStringSearchOptions;
+
 	public partial class Unit
 	{
 		/// <summary>

@@ -46,16 +46,6 @@ public class TCustomComboBoxStringsClass : Elrevia.Delphi.TAliasTypeBase {
     public System.Type GetOriginalType() => typeof(TCustomComboBoxStrings.lv);
 }
 /// <summary>
-/// Auto layout: this struct is not meant to be passed to native code by field order.
-/// </summary>
-[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-internal struct TSelection {
-    public int StartPos;
-
-    public int EndPos;
-    static TSelection() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-}
-/// <summary>
 /// Combo box item list that adds and inserts text through window messages to the combo box handle.
 /// </summary>
 internal class TComboBoxStrings : TCustomComboBoxStrings {

@@ -17,6 +17,8 @@ using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl.StdCtrls
 {
+	using TAlignment = Elrevia.Vcl.Classes.TAlignment;
+
 	public partial class TCustomMemo : TCustomEdit
 	{
 		[Elrevia.Delphi.MessageMethod(135)]

@@ -1,0 +1,130 @@
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Types;
+
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>What the StdCtrls unit's edits and memos ask of TControl, written from their calls.</summary>
+    public partial class TControl
+    {
+        internal bool FAutoSize;
+
+        /// <summary>AutoSize: a descendant sizes itself to its content (an edit to its font's height).</summary>
+        protected internal virtual void SetAutoSize(bool Value)
+        {
+            FAutoSize = Value;
+        }
+
+        /// <summary>A character typed on the control goes to OnKeyPress, which may change or clear it.</summary>
+        protected internal virtual void KeyPress(ref char Key)
+        {
+            if (FOnKeyPress != null)
+                FOnKeyPress(this, ref Key);
+        }
+
+        /// <summary>The control's text; a window's is the window's own (what was typed into an edit).</summary>
+        protected internal virtual string GetText()
+        {
+            return FText;
+        }
+
+        public int GetTextLen()
+        {
+            return Text.Length;
+        }
+
+        /// <summary>After a form file is read: the control's own properties need nothing more.</summary>
+        protected internal virtual void Loaded()
+        {
+        }
+
+        /// <summary>
+        /// A context menu asked for at MousePos goes to OnContextPopup, which may handle it.
+        /// </summary>
+        protected internal virtual void DoContextPopup(TPoint MousePos, ref bool Handled)
+        {
+            if (FOnContextPopup != null)
+                FOnContextPopup(this, MousePos, ref Handled);
+        }
+
+        /// <summary>
+        /// WM_CONTEXTMENU: OnContextPopup first; what it leaves goes to the window's default
+        /// procedure. Result is 1 only when handled.
+        /// </summary>
+        [Elrevia.Delphi.MessageMethod(123 /*WM_CONTEXTMENU*/)]
+        public void WMContextMenu(ref TWMContextMenu Message)
+        {
+            bool Handled = false;
+            TPoint Pos;
+            Pos.X = Message.XPos;
+            Pos.Y = Message.YPos;
+            DoContextPopup(Pos, ref Handled);
+            Message.Result = Handled ? 1 : 0;
+            if (!Handled && this is TWinControl)
+            {
+                object Msg = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
+                ((TWinControl)this).DefaultHandler(ref Msg);
+            }
+        }
+    }
+
+    public partial class TWinControl
+    {
+        /// <summary>After a form file is read the children are laid out once, with every bound known.</summary>
+        protected internal override void Loaded()
+        {
+            base.Loaded();
+            Realign();
+        }
+
+        /// <summary>Makes the window CreateWnd asks for, from its CreateParams.</summary>
+        protected internal virtual void CreateWindowHandle(TCreateParams Params)
+        {
+            FHandle = Elrevia.Vcl.Windows.Unit.CreateWindowEx(Params.ExStyle, Params.WinClassName, Params.Caption, Params.Style,
+                Params.X, Params.Y, Params.Width, Params.Height, Params.WndParent, 0, 0, System.IntPtr.Zero);
+        }
+
+        /// <summary>The window's handle as it is: 0 while there is none (no window is made for it).</summary>
+        protected internal uint WindowHandle
+        {
+            get { return FHandle; }
+        }
+
+        /// <summary>CM_CTL3DCHANGED: the 3D look is drawn by the window, so it is painted again.</summary>
+        [Elrevia.Delphi.MessageMethod(45072 /*CM_CTL3DCHANGED*/)]
+        public void CMCtl3DChanged(ref TMessage Message)
+        {
+            Invalidate();
+        }
+
+        /// <summary>CM_FONTCHANGED: a window takes the new font (WM_SETFONT) and is painted again.</summary>
+        [Elrevia.Delphi.MessageMethod(45070 /*CM_FONTCHANGED*/)]
+        public void CMFontChanged(ref TMessage Message)
+        {
+            if (HandleAllocated())
+                Elrevia.Vcl.Windows.Unit.SendMessage(FHandle, 0x30 /*WM_SETFONT*/, (int)Font.Handle, 0);
+            Invalidate();
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        private static extern int SendTextMessage(uint hWnd, uint Msg, int wParam, System.Text.StringBuilder lParam);
+
+        /// <summary>While there is a window its text is read from it (WM_GETTEXTLENGTH, WM_GETTEXT).</summary>
+        protected internal override string GetText()
+        {
+            if (!HandleAllocated())
+                return FText;
+            int Len = Elrevia.Vcl.Windows.Unit.SendMessage(FHandle, 0x0E /*WM_GETTEXTLENGTH*/, 0, 0);
+            System.Text.StringBuilder Buffer = new System.Text.StringBuilder(Len + 1);
+            SendTextMessage(FHandle, 0x0D /*WM_GETTEXT*/, Len + 1, Buffer);
+            return Buffer.ToString();
+        }
+
+        /// <summary>The window goes; what only the window held is copied out first by the descendants.</summary>
+        protected internal virtual void DestroyWnd()
+        {
+            Elrevia.Vcl.Windows.Unit.DestroyWindow(FHandle);
+            FHandle = 0;
+        }
+    }
+}
