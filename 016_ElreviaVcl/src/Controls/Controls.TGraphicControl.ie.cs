@@ -13,6 +13,8 @@ namespace Elrevia.Vcl.Controls
         [CLSCompliant(false)]
         public class ie : gb
         {
+            public static ie cne;
+
             static ie()
             {
                 // Builds the single class-reference instance once, before anything reads cne.

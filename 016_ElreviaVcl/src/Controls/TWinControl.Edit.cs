@@ -39,6 +39,66 @@ namespace Elrevia.Vcl.Controls
         }
 
         /// <summary>
+        /// A component this one refers to is inserted or removed (opRemove: it goes); the base
+        /// drops the two-way free-notify link and tells the components this one owns.
+        /// </summary>
+        protected internal virtual void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+        {
+            TComponentHelper.Notification(this, AComponent, Operation);
+        }
+
+        /// <summary>Registers AComponent to be told (Notification, opRemove) when this one goes, and back.</summary>
+        public void FreeNotification(System.ComponentModel.Component AComponent)
+        {
+            TComponentHelper.FreeNotification(this, AComponent);
+        }
+
+        /// <summary>DrawText's DT_RTLREADING (0x20000) where the control reads right to left.</summary>
+        public int DrawTextBiDiModeFlagsReadingOnly()
+        {
+            return UseRightToLeftReading() ? 0x20000 : 0;
+        }
+
+        /// <summary>
+        /// DrawText flags for the control's reading order: right-to-left alignment turns DT_RIGHT
+        /// (2) into left and left into right, centred (DT_CENTER, 1) stays.
+        /// </summary>
+        public int DrawTextBiDiModeFlags(int Flags)
+        {
+            int Result = Flags;
+            if (UseRightToLeftAlignment())
+            {
+                if ((Flags & 2) == 2)
+                    Result = Result & ~2;
+                else if ((Flags & 1) != 1)
+                    Result = Result | 2;
+            }
+            return Result | DrawTextBiDiModeFlagsReadingOnly();
+        }
+
+        /// <summary>CM_MOUSEENTER: the mouse came over the control; its parent is told too.</summary>
+        [Elrevia.Delphi.MessageMethod(45075 /*CM_MOUSEENTER*/)]
+        public virtual void CMMouseEnter(ref TMessage Message)
+        {
+            if (FParent != null)
+                FParent.Perform(Message.Msg, 0, 0);
+        }
+
+        /// <summary>CM_MOUSELEAVE: the mouse left the control; its parent is told too.</summary>
+        [Elrevia.Delphi.MessageMethod(45076 /*CM_MOUSELEAVE*/)]
+        public virtual void CMMouseLeave(ref TMessage Message)
+        {
+            if (FParent != null)
+                FParent.Perform(Message.Msg, 0, 0);
+        }
+
+        /// <summary>CM_FONTCHANGED: the control is painted again in its new font.</summary>
+        public virtual void CMFontChanged(ref TMessage Message)
+        {
+            Invalidate();
+        }
+
+        /// <summary>
         /// A context menu asked for at MousePos goes to OnContextPopup, which may handle it.
         /// </summary>
         protected internal virtual void DoContextPopup(TPoint MousePos, ref bool Handled)
@@ -97,13 +157,13 @@ namespace Elrevia.Vcl.Controls
             Invalidate();
         }
 
-        /// <summary>CM_FONTCHANGED: a window takes the new font (WM_SETFONT) and is painted again.</summary>
+        /// <summary>CM_FONTCHANGED: a window takes the new font (WM_SETFONT) first.</summary>
         [Elrevia.Delphi.MessageMethod(45070 /*CM_FONTCHANGED*/)]
-        public void CMFontChanged(ref TMessage Message)
+        public override void CMFontChanged(ref TMessage Message)
         {
             if (HandleAllocated())
                 Elrevia.Vcl.Windows.Unit.SendMessage(FHandle, 0x30 /*WM_SETFONT*/, (int)Font.Handle, 0);
-            Invalidate();
+            base.CMFontChanged(ref Message);
         }
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = System.Runtime.InteropServices.CharSet.Auto)]

@@ -244,23 +244,6 @@ namespace Elrevia.Vcl.Controls
         
         public static TAnchors[] AnchorAlign;
         
-        public static void ChangeBiDiModeAlignment(ref TAlignment Alignment)
-        {
-            switch (Alignment)
-            {
-                case TAlignment.taLeftJustify:
-                    {
-                        Alignment = TAlignment.taRightJustify;
-                        break;
-                    }
-                
-                case TAlignment.taRightJustify:
-                    {
-                        Alignment = TAlignment.taLeftJustify;
-                        break;
-                    }
-            }
-        }
         
         public static readonly TFNWndProc InitProcDelegate;
         
@@ -405,42 +388,6 @@ namespace Elrevia.Vcl.Controls
             Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X + Control.Left, SaveOrg.Y + Control.Top, System.IntPtr.Zero);
             Control.Parent.Perform(20, ((int)(DC)), ((int)(DC)));
             Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X, SaveOrg.Y, System.IntPtr.Zero);
-        }
-        
-        public static TControl GetCaptureControl()
-        {
-            TControl Result = FindControl(Elrevia.Vcl.Windows.Unit.GetCapture());
-            // When capture belongs to a window that only stands in for a non-windowed child (dev),
-            // that child is reported instead of its parent.
-            if ((Result != null) && (dev != null) && object.Equals(dev.Parent, Result))
-            {
-                Result = dev;
-            }
-            return Result;
-        }
-        
-        /// <summary>
-        /// Capture always goes to a window handle. A control without its own window gets capture
-        /// through its Parent, and dev records the real target. A parentless, non-windowed control
-        /// releases capture and gets nothing.
-        /// </summary>
-        public static void SetCaptureControl(TControl Control)
-        {
-            Elrevia.Vcl.Windows.Unit.ReleaseCapture();
-            dev = null;
-            if (Control != null)
-            {
-                if (!(Control is TWinControl))
-                {
-                    if (Control.Parent == null)
-                    {
-                        return;
-                    }
-                    dev = Control;
-                    Control = Control.Parent;
-                }
-                Elrevia.Vcl.Windows.Unit.SetCapture((Control as TWinControl).Handle);
-            }
         }
         
         [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc")]

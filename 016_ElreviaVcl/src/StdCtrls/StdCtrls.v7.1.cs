@@ -22,7 +22,6 @@ namespace Elrevia.Vcl.StdCtrls
 	{
 		private TWinControl FFocusControl;
 		private TAlignment FAlignment;
-		private bool FAutoSize;
 		private TTextLayout FLayout;
 		private bool FWordWrap;
 		private bool FShowAccelChar;
@@ -174,7 +173,7 @@ namespace Elrevia.Vcl.StdCtrls
 					Canvas.Handle = DC;
 					// Measures into TextRect and does not draw; only its Right and Bottom are used
 					// as the new Width and Height.
-					DoDrawText(ref TextRect, 1088 |  Unit.b[FWordWrap ? 1 : 0]);
+					DoDrawText(ref TextRect, 1088 |  Unit.WordWraps[FWordWrap ? 1 : 0]);
 					Canvas.Handle = 0;
 					Elrevia.Vcl.Windows.Unit.ReleaseDC(0, DC);
 					X = Left;
@@ -211,7 +210,7 @@ namespace Elrevia.Vcl.StdCtrls
 			if (FEllipsisPosition !=  TEllipsisPosition.epNone && !FAutoSize)
 			{
 				Flags &= ~1088;
-				Flags |= Unit.dea[(int) FEllipsisPosition];
+				Flags |= Unit.EllipsisStyles[(int) FEllipsisPosition];
 				if (FWordWrap)
 				{
 					TRect NewRect;
@@ -297,7 +296,7 @@ namespace Elrevia.Vcl.StdCtrls
 			ACanvas.Brush.Style =  TBrushStyle.bsClear;
 			int DrawFlags;
 			TRect DrawRect = ClientRect;
-			DrawFlags =  64 |  Unit.b[FWordWrap ? 1 : 0] |  Unit.deb[(int) FAlignment];
+			DrawFlags =  64 |  Unit.WordWraps[FWordWrap ? 1 : 0] |  Unit.Alignments[(int) FAlignment];
 			// For centre or bottom layout, the text is measured first on a copy of the rectangle,
 			// and the drawing rectangle is then shifted down. For example, with Height 17 and a
 			// measured bottom of 13, centre layout moves it down 2 and bottom layout moves it down
@@ -527,6 +526,8 @@ namespace Elrevia.Vcl.StdCtrls
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
 		public class km : TGraphicControl.ie
 		{
+			public static km cpj;
+
 			public km()
 			{
 				FInstanceTypeHandle = typeof (Elrevia.Vcl.StdCtrls.TCustomLabel).TypeHandle;
