@@ -183,7 +183,21 @@ namespace Elrevia.Vcl.Controls
         /// <summary>The window goes; what only the window held is copied out first by the descendants.</summary>
         protected internal virtual void DestroyWnd()
         {
-            Elrevia.Vcl.Windows.Unit.DestroyWindow(FHandle);
+            DestroyWindowHandle();
+        }
+
+        /// <summary>Destroys the window itself; a combo first forgets its edit and list windows.</summary>
+        protected internal virtual void DestroyWindowHandle()
+        {
+            FControlState |= TControlState.csDestroyingHandle;
+            try
+            {
+                Elrevia.Vcl.Windows.Unit.DestroyWindow(FHandle);
+            }
+            finally
+            {
+                FControlState &= ~TControlState.csDestroyingHandle;
+            }
             FHandle = 0;
         }
     }
