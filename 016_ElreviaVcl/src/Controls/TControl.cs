@@ -141,9 +141,13 @@ namespace Elrevia.Vcl.Controls
             set { SetText(value); }
         }
 
+        /// <summary>A new caption is told to the control (CM_TEXTCHANGED): a label or static text sizes to it.</summary>
         protected internal virtual void SetText(string Value)
         {
+            if (FText == (Value ?? ""))
+                return;
             FText = Value ?? "";
+            Perform(45074 /*CM_TEXTCHANGED*/, 0, 0);
         }
 
         public TControlState ControlState

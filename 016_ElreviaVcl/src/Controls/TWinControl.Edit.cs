@@ -144,6 +144,13 @@ namespace Elrevia.Vcl.Controls
                 Params.X, Params.Y, Params.Width, Params.Height, Params.WndParent, 0, 0, System.IntPtr.Zero);
         }
 
+        /// <summary>CM_TEXTCHANGED has no handling of its own here: it goes to the default handler.</summary>
+        public void CMTextChanged(ref TMessage Message)
+        {
+            object Msg = Message;
+            DefaultHandler(ref Msg);
+        }
+
         /// <summary>The window's handle as it is: 0 while there is none (no window is made for it).</summary>
         protected internal uint WindowHandle
         {

@@ -171,7 +171,7 @@ public partial class TCustomStaticText : Elrevia.Vcl.Controls.TWinControl {
     // bits and the border bits, and the alignment table is indexed first by right-to-left use. The
     // 128 flag is added only when accelerator characters are hidden. Any change to these
     // properties has to recreate the window, because the style is read only here.
-    Params.Style = (((Params.Style | 256) | Unit.dek[(UseRightToLeftAlignment() ? 1 : 0), (int)((byte)(FAlignment))]) | Unit.w[(int)((byte)(FBorderStyle))]) | (FShowAccelChar ? 0u : 128u);
+    Params.Style = (((Params.Style | 256) | Unit.TextAlignments[(UseRightToLeftAlignment() ? 1 : 0), (int)((byte)(FAlignment))]) | Unit.MemoStyles[(int)((byte)(FBorderStyle))]) | (FShowAccelChar ? 0u : 128u);
     // The lowest class-style bit is cleared before the window class is registered.
     Params.WindowClass.style = Params.WindowClass.style & ~(1u);
   }
