@@ -1,5 +1,4 @@
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Types;
 using Xunit;
 
@@ -7,8 +6,9 @@ namespace Elrevia.Tests.P016
 {
     public class ContextPopupTests
     {
-        // WM_CONTEXTMENU, as an edit's window passes it on: OnContextPopup gets the point and
-        // answers whether it handled it; the message's result is 1 only then.
+        // WM_CONTEXTMENU, as an edit's window passes it on, reaches the control's handler through
+        // its typed view (TWMContextMenu): OnContextPopup gets the point and answers whether it
+        // handled it; the message's result is 1 only then.
         [Fact]
         public void AContextMenuGoesToOnContextPopupAtItsPoint()
         {
@@ -17,15 +17,11 @@ namespace Elrevia.Tests.P016
             bool Handle = true;
             Control.OnContextPopup += (object Sender, TPoint MousePos, ref bool Handled) => { Seen = MousePos; Handled = Handle; };
 
-            TWMContextMenu Message = new TWMContextMenu(new TMessage(123, 0, (20 << 16) | 10));
-            Control.WMContextMenu(ref Message);
-            Assert.Equal(1, Message.Result);
+            Assert.Equal(1, Control.Perform(123, 0, (20 << 16) | 10));
             Assert.Equal(10, Seen.X);
             Assert.Equal(20, Seen.Y);
             Handle = false;                                   // left to the window (none here)
-            Message = new TWMContextMenu(new TMessage(123, 0, (5 << 16) | 7));
-            Control.WMContextMenu(ref Message);
-            Assert.Equal(0, Message.Result);
+            Assert.Equal(0, Control.Perform(123, 0, (5 << 16) | 7));
             Assert.Equal(7, Seen.X);
         }
     }
