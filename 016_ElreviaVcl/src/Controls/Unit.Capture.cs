@@ -1,12 +1,33 @@
+using Elrevia.Vcl.Types;
+
 namespace Elrevia.Vcl.Controls
 {
     /// <summary>
-    /// The mouse capture of the Controls unit, which a graphic control gives up when it is freed:
-    /// GetCaptureControl and SetCaptureControl moved unchanged out of the left-out Unit.cs; dev
-    /// (the non-windowed control that holds the capture through its parent) written from them.
+    /// The mouse capture and ChangeBiDiModeAlignment of the Controls unit, moved unchanged out of the left-out Unit.cs (dev,
+    /// the non-windowed control that holds the capture through its parent, is written).
     /// </summary>
     public partial class Unit
     {
+        /// <summary>Right-to-left use swaps left and right justification; centred stays.</summary>
+        public static void ChangeBiDiModeAlignment(ref TAlignment Alignment)
+        {
+            switch (Alignment)
+            {
+                case TAlignment.taLeftJustify:
+                    {
+                        Alignment = TAlignment.taRightJustify;
+                        break;
+                    }
+                
+                case TAlignment.taRightJustify:
+                    {
+                        Alignment = TAlignment.taLeftJustify;
+                        break;
+                    }
+            }
+        }
+
+        /// <summary>The control without a window of its own that has the capture, else null.</summary>
         internal static TControl dev;
 
         public static TControl GetCaptureControl()

@@ -244,23 +244,6 @@ namespace Elrevia.Vcl.Controls
         
         public static TAnchors[] AnchorAlign;
         
-        public static void ChangeBiDiModeAlignment(ref TAlignment Alignment)
-        {
-            switch (Alignment)
-            {
-                case TAlignment.taLeftJustify:
-                    {
-                        Alignment = TAlignment.taRightJustify;
-                        break;
-                    }
-                
-                case TAlignment.taRightJustify:
-                    {
-                        Alignment = TAlignment.taLeftJustify;
-                        break;
-                    }
-            }
-        }
         
         public static readonly TFNWndProc InitProcDelegate;
         

@@ -18,12 +18,6 @@ namespace Elrevia.Vcl.Controls
     /// <summary>What the dock forms ask of a control and a windowed control, written from their calls.</summary>
     public partial class TControl
     {
-        /// <summary>The control's text, as a dock form reads its client's for its caption.</summary>
-        public string GetText()
-        {
-            return Text;
-        }
-
         /// <summary>
         /// Starts dragging (or dock-dragging) the control unless a drag is already under way: at
         /// once when Immediate, else once the mouse has moved Threshold pixels (a negative
