@@ -240,6 +240,63 @@ internal class CodeTypeRefHolder : SciType, SciReference, SciObject, JavaSci.Sci
         return false;
     }
 
+    string SciType.CanonicalText
+    {
+        get { return AsType().GetCanonicalText(); }
+    }
+
+    SciTypeKind SciType.Kind
+    {
+        get
+        {
+            CodeTypeRef typeRef = GetCodeTypeRef();
+            if( typeRef == null )
+                return SciTypeKind.Unknown;
+            if( typeRef.TypeKind == vsCMTypeRef.vsCMTypeRefArray )
+                return SciTypeKind.Array;
+            if( typeRef.TypeKind == vsCMTypeRef.vsCMTypeRefPointer )
+                return SciTypeKind.Pointer;
+            if( AsType().isVoid() )
+                return SciTypeKind.Void;
+            switch( typeRef.TypeKind )
+            {
+                case vsCMTypeRef.vsCMTypeRefByte:
+                case vsCMTypeRef.vsCMTypeRefChar:
+                case vsCMTypeRef.vsCMTypeRefShort:
+                case vsCMTypeRef.vsCMTypeRefInt:
+                case vsCMTypeRef.vsCMTypeRefLong:
+                case vsCMTypeRef.vsCMTypeRefFloat:
+                case vsCMTypeRef.vsCMTypeRefDouble:
+                case vsCMTypeRef.vsCMTypeRefBool:
+                    return SciTypeKind.Primitive;
+            }
+            return SciTypeKind.Normal;
+        }
+    }
+
+    /// <summary>
+    /// An array's element type, read-only; null for a type that is no array.
+    /// </summary>
+    SciType SciType.BaseType
+    {
+        get
+        {
+            CodeTypeRef typeRef = GetCodeTypeRef();
+            if( typeRef == null || typeRef.TypeKind != vsCMTypeRef.vsCMTypeRefArray )
+                return null;
+            return new CodeTypeRefHolder( GetElementSite(), typeRef.ElementType, owner, null, null, getCodeSciTypeText );
+        }
+    }
+
+    int SciType.ArrayRank
+    {
+        get
+        {
+            CodeTypeRef typeRef = GetCodeTypeRef();
+            return typeRef != null && typeRef.TypeKind == vsCMTypeRef.vsCMTypeRefArray ? typeRef.Rank : 0;
+        }
+    }
+
     /// <summary>
     /// Returns the array suffix with spaces removed, for example "[,]". It returns null for
     /// non-array types. The suffix is kept when a new element type is assigned.

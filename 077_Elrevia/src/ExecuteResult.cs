@@ -1,4 +1,3 @@
-using Elrevia.JSCI;
 
 /// <summary>
 /// Every FreeNodeTracking class sets Kind to 118, so walkers that switch on Kind treat all of them

@@ -53,6 +53,14 @@ internal abstract class LibraryProjectBase : IDependencyProject, Elrevia.SCI.Sci
         SciClassElement classElement = (SciClassElement)found;
         return classElement.FindMemberByName(qualifiedName);
     }
+    Elrevia.SCI.SciClass Elrevia.SCI.SciProject.FindClass(string qualifiedName, bool findInDependencies) {
+        return AsSciProject().FindClass(qualifiedName);
+    }
+    Elrevia.SCI.SciElement Elrevia.SCI.SciProject.FindElement(string qualifiedName) {
+        return FindElementByName(qualifiedName);
+    }
+    void Elrevia.SCI.SciProject.SetSciPolicy(Elrevia.SCI.SciPolicy policy) {
+    }
     Elrevia.SCI.SciNamespace Elrevia.SCI.SciProject.FindNamespace(string qualifiedName) {
         return AsLookup().FindLibNamespace(qualifiedName);
     }

@@ -572,6 +572,19 @@ internal class SciClassElement: SciElementBase,SciClass,SciScope,SciContainer,Sc
         }
     }
 
+    bool SciClass.IsSingleParted
+    {
+        get { return true; }
+    }
+
+    /// <summary>
+    /// A reflected class is single parted: callers check IsSingleParted first.
+    /// </summary>
+    System.Collections.Generic.List<SciClassPart> SciClass.Parts
+    {
+        get { throw new System.Exception("Class is single parted"); }
+    }
+
     /// <summary>
     /// Enumeration of elements declared in certain containers. Not supported.
     /// </summary>

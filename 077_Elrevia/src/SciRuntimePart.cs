@@ -690,6 +690,12 @@ using Elrevia.SCI;
 		SciType SciDelegate.ReturnType
 		{
 			get {return new SystemTypeReference(base.GetSite(), this, invoke.ReturnType);}
+			set { }
+		}
+
+		bool SciDelegate.CanSetReturnType(SciType type)
+		{
+			return false;
 		}
 		#endregion
 

@@ -938,6 +938,120 @@ class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciLanguag
 		return SciParameterPassingMode.IN;
 	}
 
+	SciType SciLanguageHelper.MakeArrayType(SciType type, int rank)
+	{
+		return null;
+	}
+
+	SciType SciLanguageHelper.GetDefaultType(SciProject project)
+	{
+		return null;
+	}
+
+	SciComment SciLanguageHelper.GetLineComment(SciObject obj)
+	{
+		return null;
+	}
+
+	System.Collections.IEnumerable SciLanguageHelper.GetAllComent(SciFile file)
+	{
+		return null;
+	}
+
+	SciTextPositions SciLanguageHelper.GetAllAttributeSectionsPositions(SciObject element)
+	{
+		return null;
+	}
+
+	void SciLanguageHelper.SetAllAttributeSectionsText(SciObject element, string newText)
+	{
+	}
+
+	SciMethod SciLanguageHelper.GetImplicitConstructor(SciClass clazz)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.GetNamespaceDeclPostfix(SciNamespaceDeclaration nsd)
+	{
+		return null;
+	}
+
+	System.Collections.IEnumerable SciLanguageHelper.GetParametrizedReferenceParamets(SciReference type)
+	{
+		return null;
+	}
+
+	SciReference SciLanguageHelper.GetParametrizedReferenceName(SciReference reference)
+	{
+		return null;
+	}
+
+	SciReference SciLanguageHelper.GetReferenceLeftPartOfMemeberAccess(SciReference sciReference)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.GetReferenceNamespaceAliaseQualifier(SciReference sciReference)
+	{
+		return null;
+	}
+
+	System.Collections.IEnumerable SciLanguageHelper.GetInheritances(SciClassPart cp)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.GetQNByAlias(string alias)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.GetAliasByQN(string qn)
+	{
+		return null;
+	}
+
+	SciInterfaceMemberList SciLanguageHelper.GetInterfaceMemberList(SciMember method)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.ConvertToLanguageForm(SciType type, SciScope scope)
+	{
+		return null;
+	}
+
+	string SciLanguageHelper.ConvertToLanguageForm(SciElement element, SciScope scope)
+	{
+		return null;
+	}
+
+	SciMember SciLanguageHelper.PasteNewMember(SciElementKind kind, SciClass dest, System.Collections.Hashtable options)
+	{
+		return null;
+	}
+
+	SciClass SciLanguageHelper.PasteNewClass(SciElementKind kind, SciContainer dest, System.Collections.Hashtable options)
+	{
+		return null;
+	}
+
+	System.Collections.IEnumerable SciLanguageHelper.EnumerateRealObjects(SciElement virtualElement)
+	{
+		return null;
+	}
+
+	System.Collections.IEnumerable SciLanguageHelper.GetClassPartConstraints(SciClassPart classPart)
+	{
+		return null;
+	}
+
+	bool SciLanguageHelper.hasClassParts
+	{
+		get { return false; }
+	}
+
 	#region COM impl
 	bool com.tormera.openapi.sci.SciLanguageHelper.isValidIdentifier(string name)
 	{
