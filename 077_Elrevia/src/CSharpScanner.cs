@@ -93,6 +93,14 @@
     }
 
 
+    /// <summary>
+    /// A C# event's type stands before its name as a method's return type does.
+    /// </summary>
+    public void SciMethodSetReturnTypeTextEvent(CodeFunction codeFunction, string value)
+    {
+      SciMethodSetReturnTypeText(codeFunction, value);
+    }
+
     public string SciMethodBodyGetText(ClsMethod method) {
        
       //method body

@@ -11,7 +11,7 @@ class FreeNodeTrackingNode : SyntaxNode, IFreeNodeRecorder
 	/// The kind is passed through the base constructor here. Classes whose base takes no kind
 	/// assign Kind after construction instead.
 	/// </summary>
-	internal FreeNodeTrackingNode() : base(118)
+	internal FreeNodeTrackingNode() : base((NodeKind)118)
 	{
 		// An empty resolved type keeps these holder nodes from adding a type of their own to
 		// whatever contains them.
@@ -45,7 +45,7 @@ class FreeNodeTrackingScope : Statement, IFreeNodeRecorder
 {
 	System.Collections.IEnumerable recordedFreeNodes;
 
-	internal FreeNodeTrackingScope() : base(118)
+	internal FreeNodeTrackingScope() : base((NodeKind)118)
 	{
 		ResolvedType = TypeName.Empty();
 	}
@@ -83,7 +83,7 @@ class FreeNodeTrackingBlock : ModifierList, IFreeNodeRecorder
 	{
 		ResolvedType = TypeName.Empty();
 
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -115,7 +115,7 @@ class FreeNodeTrackingSlot : ParameterDeclaration, IFreeNodeRecorder
 	{
 		ResolvedType = TypeName.Empty();
 
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -143,7 +143,7 @@ class FreeNodeTrackingList : ArgumentNode, IFreeNodeRecorder
 	{
 		ResolvedType = TypeName.Empty();
 
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -167,7 +167,7 @@ class FreeNodeTrackingCell : MemberDeclaration, IFreeNodeRecorder
 {
 	System.Collections.IEnumerable recordedFreeNodes;
 
-	internal FreeNodeTrackingCell() : base(118, null)
+	internal FreeNodeTrackingCell() : base((NodeKind)118, null)
 	{
 		ResolvedType = TypeName.Empty();
 	}
@@ -199,7 +199,7 @@ class FreeNodeTrackingSequence : SwitchSection, IFreeNodeRecorder
 	/// </summary>
 	internal FreeNodeTrackingSequence() : base(null, null)
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -224,7 +224,7 @@ class FreeNodeTrackingGroup : ConstructorInitializer, IFreeNodeRecorder
 
 	internal FreeNodeTrackingGroup() : base(0, null)
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -250,7 +250,7 @@ class FreeNodeTrackingPair : AccessorList, IFreeNodeRecorder
 
 	internal FreeNodeTrackingPair() : base(null, null)
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -280,7 +280,7 @@ class FreeNodeTrackingEntry : NodeList, IFreeNodeRecorder
 
 	internal FreeNodeTrackingEntry() : base()
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -306,7 +306,7 @@ class FreeNodeTrackingUnit : ParameterList2, IFreeNodeRecorder
 
 	internal FreeNodeTrackingUnit() : base()
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)
@@ -332,7 +332,7 @@ class FreeNodeTrackingItem : AccessorDeclaration, IFreeNodeRecorder
 
 	internal FreeNodeTrackingItem() : base(null, null)
 	{
-		Kind = 118;
+		Kind = (NodeKind)118;
 	}
 
 	void IFreeNodeRecorder.RecordFreeNodes(System.Collections.IList freeNodes)

@@ -1,5 +1,4 @@
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
 internal partial class ExpressionListStatement : StatementBase, SciExpressionListStatement, SciStatement, SciObject,
     com.tormera.openapi.sci.SciExpressionListStatement, com.tormera.openapi.sci.SciStatement,
     com.tormera.openapi.sci.SciObject {

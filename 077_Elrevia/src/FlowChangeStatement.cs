@@ -195,6 +195,19 @@ internal class FlowChangeStatement : StatementBase, SciFlowChangeStatement, glob
         }
     }
 
+    /// <summary>
+    /// The label a goto names; break, continue, goto case and goto default have none (null).
+    /// </summary>
+    string SciFlowChangeStatement.GetLabelText()
+    {
+        GotoStatement gotoNode = this.node as GotoStatement;
+        if(gotoNode == null || gotoNode.Label == null)
+        {
+            return null;
+        }
+        return (gotoNode.Label as IdentifierNode).Text;
+    }
+
     SciFlowChangeStatement AsFlowChangeStatement()
     {
         return this;

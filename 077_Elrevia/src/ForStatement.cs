@@ -1,6 +1,5 @@
 using System.Collections;
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
 internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatement, SciScope, SciContainer, SciObject,
     com.tormera.openapi.sci.SciLoopStatement, com.tormera.openapi.sci.SciStatement,
     com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer,

@@ -143,6 +143,13 @@ internal class NamespaceCodeEditor : ICodeNamespaceEditor {
         }
     }
 
+    /// <summary>
+    /// A module is a VB type (CodeNamespaceEditor writes it); C# has none.
+    /// </summary>
+    public CodeElement AddModule(CodeNamespace cn, string name) {
+        throw new NotSupportedException("module not supported in csharp");
+    }
+
     public CodeElement AddStruct(CodeNamespace cn, string name) {
         EditSuppression.BeginEdit(cn.ProjectItem);
         try {

@@ -18,7 +18,7 @@ class PropertyModifierEditor2 : IPropertyEditor
     private static readonly Hashtable m_properties = new Hashtable();
     static PropertyModifierEditor2()
     {
-        m_properties.Add(SciProperty.Shadowed , "shadows");
+        m_properties.Add(SciProperty.Shadows , "shadows");
         m_properties.Add(SciProperty.Shared , "shared");
         m_properties.Add(SciProperty.Virtual , "overridable");
         m_properties.Add(SciProperty.Sealed  , "notoverridable");
@@ -165,7 +165,7 @@ class PropertyModifierEditor2 : IPropertyEditor
         {
             return false;
         }
-        return VbCodeText.HasModifier(codeFunction, (string)m_properties[property], m_modifiers);
+        return VbCodeText.HasModifier((EnvDTE.CodeElement) codeFunction, (string)m_properties[property], m_modifiers);
     }
 
     public void SetProperty(EnvDTE.CodeProperty codeFunction, SciProperty property)
@@ -189,7 +189,7 @@ class PropertyModifierEditor2 : IPropertyEditor
                 MakeMustOverride(codeFunction);
                 break;
             default:
-                VbCodeText.AddModifier(codeFunction, (string)m_properties[property], m_modifiers);
+                VbCodeText.AddModifier((EnvDTE.CodeElement) codeFunction, (string)m_properties[property], m_modifiers);
                 break;
         }
     }
@@ -207,7 +207,7 @@ class PropertyModifierEditor2 : IPropertyEditor
             eventSkipper = new TextRangeEditor(a.Setter.StartPoint, a.Setter.EndPoint);
         }
         catch{}
-        VbCodeText.AddModifier(a, (string)m_properties[SciProperty.ReadOnly], m_modifiers);
+        VbCodeText.AddModifier((EnvDTE.CodeElement) a, (string)m_properties[SciProperty.ReadOnly], m_modifiers);
 
         if(eventSkipper != null)
             eventSkipper.DeleteRange();
@@ -224,7 +224,7 @@ class PropertyModifierEditor2 : IPropertyEditor
             eventSkipper = new TextRangeEditor(a.Getter.StartPoint, a.Getter.EndPoint);
         }
         catch{}
-        VbCodeText.AddModifier(a, (string)m_properties[SciProperty.WriteOnly], m_modifiers);
+        VbCodeText.AddModifier((EnvDTE.CodeElement) a, (string)m_properties[SciProperty.WriteOnly], m_modifiers);
 
         if(eventSkipper != null)
             eventSkipper.DeleteRange();
@@ -248,7 +248,7 @@ class PropertyModifierEditor2 : IPropertyEditor
             // the inserted text and still marks the end of the header line.
             if(i1 >= 0)
                 editPoint.CharRight(i1);
-            VbCodeText.AddModifier(a, (string)m_properties[SciProperty.MustOverride], m_modifiers);
+            VbCodeText.AddModifier((EnvDTE.CodeElement) a, (string)m_properties[SciProperty.MustOverride], m_modifiers);
             if(i1 >= 0)
                 editPoint.ReplaceText(a1, String.Empty, 0);
         }
@@ -292,7 +292,7 @@ class PropertyModifierEditor2 : IPropertyEditor
         EnvDTE.ProjectItem projectItem = codeFunction.ProjectItem;
         // RemoveModifier opens and closes its own edit scope, which is why it runs before
         // BeginEdit here and not inside it.
-        VbCodeText.RemoveModifier( codeFunction, (string)m_properties[property], m_modifiers);
+        VbCodeText.RemoveModifier( (EnvDTE.CodeElement) codeFunction, (string)m_properties[property], m_modifiers);
         EditSuppression.BeginEdit(projectItem);
         try
         {
@@ -343,7 +343,7 @@ class PropertyModifierEditor2 : IPropertyEditor
 
     public void SetAccessModifier(EnvDTE.CodeProperty codeFunction, SciProperty access)
     {
-        VbCodeText.SetAccess(codeFunction, codeFunction.Access, access, m_modifiers);
+        VbCodeText.SetAccess((EnvDTE.CodeElement) codeFunction, codeFunction.Access, access, m_modifiers);
     }
 
     /// <summary>
@@ -401,6 +401,15 @@ class PropertyModifierEditor2 : IPropertyEditor
 
     internal class ParameterListEditor : IPropertyParameterEditor
     {
+        /// <summary>
+        /// A VB property with parameters is named as any property: after its modifiers and the
+        /// Property keyword.
+        /// </summary>
+        public void SetName(EnvDTE.CodeProperty codeProperty, string name)
+        {
+            new PropertyModifierEditor2().SetName(codeProperty, name);
+        }
+
         #region IImplSciConstructor Members
 
         /// <summary>

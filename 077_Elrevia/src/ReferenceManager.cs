@@ -86,7 +86,7 @@ internal class ReferenceManager
 			if ( null != vsproj )
 				return vsproj;
 
-			project = new ClsProject( r.SourceProject, SciProjectKind.DFT_LIB_PROJECT, id1 );
+			project = new ClsProject( r.SourceProject, SciProjectKind.Library, id1 );
 			((ClsProject)project).CreateRootNamespaces() ;
 		}
 		else
@@ -101,7 +101,7 @@ internal class ReferenceManager
 			// Keyed by LibIdentity, while the lookup above uses the reference identifier; if they
 			// differ, a later call misses the cache and Hashtable.Add throws on the duplicate key.
 			m_modules.Add( project.LibIdentity, project ) ;
-			m_model.RecordProjectChange( project, SciChangeKind.DFT_CHANGED ) ;
+			m_model.RecordProjectChange( project, SciChangeKind.Changed ) ;
 		}
 		return project;
 	}
@@ -256,11 +256,11 @@ internal class ReferenceManager
 			if ( p.IsTheSameAs( project ) )
 			{
 				detached = p;
-				m_model.RecordProjectChange( p, SciChangeKind.DFT_REMOVED );
+				m_model.RecordProjectChange( p, SciChangeKind.Deleted );
 				// Removing inside the foreach is only tolerated because the loop breaks right
 				// away; going on to the next entry would throw.
 				m_modules.Remove( entry.Key );
-				detached.ChangeKind( SciProjectKind.DFT_PROJECT );
+				detached.ChangeKind( SciProjectKind.Project );
 				break;
 			}
 		}
@@ -368,7 +368,7 @@ internal class ReferenceManager
 		if ( count < 1 ) // nobody refer to this project
 		{
 			m_modules.Remove( r.Identity );
-			m_model.RecordProjectChange( (IDependencyProject)lib, SciChangeKind.DFT_REMOVED );
+			m_model.RecordProjectChange( (IDependencyProject)lib, SciChangeKind.Deleted );
 		}
 		return count < 1 ;
 	}
@@ -381,14 +381,14 @@ internal class ReferenceManager
 		{
 			// Only LIB projects are released; plain projects and assembly references stay even
 			// with no referrers left.
-			if ( SciProjectKind.DFT_LIB_PROJECT == p.Kind )
+			if ( SciProjectKind.Library == p.Kind )
 			{
 				IEnumerable referers = GetReferencingProjects( p );
 				int count = CountItems( referers );
 				if ( count < 1 ) // nobody refer to this project
 				{
 					m_modules.Remove( ((IDependencyProject)p).LibIdentity );
-					m_model.RecordProjectChange( (IDependencyProject)p, SciChangeKind.DFT_REMOVED );
+					m_model.RecordProjectChange( (IDependencyProject)p, SciChangeKind.Deleted );
 				}
 			}
 		}
@@ -413,11 +413,11 @@ internal class ReferenceManager
 			IDependencyProject		lib = (IDependencyProject)project;
 			
 			// quietly change kind
-			lib.ChangeKind( SciProjectKind.DFT_LIB_PROJECT  );
+			lib.ChangeKind( SciProjectKind.Library  );
 			// include it in the list
 			m_modules.Add( lib.LibIdentity, project );
 			
-			m_model.RecordProjectChange( lib, SciChangeKind.DFT_CHANGED );
+			m_model.RecordProjectChange( lib, SciChangeKind.Changed );
 			
 			// Returns false when the project was turned into a library and true when nothing
 			// changed.

@@ -255,7 +255,7 @@ using Elrevia.SCI;
 			{
 				mi = propi.GetGetMethod(true);				
 				if (null != mi)
-					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.INDEXEDPROPERTY_READER:SciElementKind.PROPERTY_READER, mi));
+					accessors.Add(new AccessorMember(((SciObjectBase)this).GetSite(), this, isIndexer?SciElementKind.Indexer_Get:SciElementKind.Property_Get, mi));
 			}
 			catch (Exception e)
 			{}
@@ -264,7 +264,7 @@ using Elrevia.SCI;
 			{
 				mi = propi.GetSetMethod(true);
 				if (null != mi)
-					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.INDEXEDPROPERTY_WRITER:SciElementKind.PROPERTY_WRITER, mi));
+					accessors.Add(new AccessorMember(((SciObjectBase)this).GetSite(), this, isIndexer?SciElementKind.Indexer_Set:SciElementKind.Property_Set, mi));
 			}
 			catch (Exception e)
 			{}
@@ -296,7 +296,7 @@ using Elrevia.SCI;
 		{ 
 			get 
 			{ 
-				return new SystemTypeReference(this.GetSite(), this, propi.PropertyType);
+				return new SystemTypeReference(((SciObjectBase)this).GetSite(), this, propi.PropertyType);
 			}
 			set
 			{
@@ -327,7 +327,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.PROPERTY;}
+			get { return SciElementKind.Property;}
 		}
 
 		SciProperties SciElement.SciProperties 
@@ -358,7 +358,7 @@ using Elrevia.SCI;
 
         PropertyParameterList MakeParameterList()
         {
-			return new PropertyParameterList(this.GetSite(), this);
+			return new PropertyParameterList(((SciObjectBase)this).GetSite(), this);
         }
 
 		#region SciElement Members
@@ -376,7 +376,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.INDEXER;}
+			get { return SciElementKind.Indexer;}
 		}
         public override string QualifiedName
         {
@@ -455,10 +455,10 @@ using Elrevia.SCI;
 			// list can hold fewer than two entries.
 			mi = eventinfo.GetAddMethod(true);
 			if (null != mi)
-				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.EVENT_ADDER, mi));
+				accessors.Add(new AccessorMember(((SciObjectBase)this).GetSite(), this, SciElementKind.Event_Add, mi));
 			mi = eventinfo.GetRemoveMethod(true);
 			if (null != mi)
-				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.EVENT_REMOVER, mi));
+				accessors.Add(new AccessorMember(((SciObjectBase)this).GetSite(), this, SciElementKind.Event_Remove, mi));
 			return accessors;
 		}
 
@@ -488,7 +488,7 @@ using Elrevia.SCI;
 		{ 
 			get 
 			{ 
-				return new SystemTypeReference(this.GetSite(), this, this.eventinfo.EventHandlerType);
+				return new SystemTypeReference(((SciObjectBase)this).GetSite(), this, this.eventinfo.EventHandlerType);
 			}
 			set
 			{
@@ -511,7 +511,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.EVENT;}
+			get { return SciElementKind.Event;}
 		}
 
 		SciProperties SciElement.SciProperties 
@@ -684,12 +684,12 @@ using Elrevia.SCI;
 
 		SciParameterList SciDelegate.ParameterList
 		{
-			get { return new InvokeParameterList(base.GetSite(), this, invoke);} 
+			get { return new InvokeParameterList(((SciObjectBase)this).GetSite(), this, invoke);} 
 		}
 
 		SciType SciDelegate.ReturnType
 		{
-			get {return new SystemTypeReference(base.GetSite(), this, invoke.ReturnType);}
+			get {return new SystemTypeReference(((SciObjectBase)this).GetSite(), this, invoke.ReturnType);}
 			set { }
 		}
 
@@ -798,7 +798,7 @@ using Elrevia.SCI;
 		{
 			get 
 			{ 
-				return new SystemTypeReference(base.GetSite(), this, fi.FieldType);
+				return new SystemTypeReference(((SciObjectBase)this).GetSite(), this, fi.FieldType);
 			}
 			set
 			{
@@ -822,7 +822,7 @@ using Elrevia.SCI;
 					// A static field that holds null also gives null, not an expression.
 					if(null != val)
 					{
-						if (SciElementKind.ENUM == this.SciMember_Elem.ContainingClass.Kind)
+						if (SciElementKind.Enum == this.SciMember_Elem.ContainingClass.Kind)
 						{
 							// Unboxing an enum value as its underlying integral type, then boxing
 							// it again, turns the value into a plain number. For an enum over int,
@@ -852,7 +852,7 @@ using Elrevia.SCI;
 									break;	
 							}
 						}
-						return new FieldValueExpression(base.GetSite(), this, val);
+						return new FieldValueExpression(((SciObjectBase)this).GetSite(), this, val);
 					}
 				}
 				return null;
@@ -881,7 +881,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.FIELD;}
+			get { return SciElementKind.Field;}
 		}
 
 		SciProperties SciElement.SciProperties 
@@ -1021,7 +1021,7 @@ using Elrevia.SCI;
 
             SciExpressionKind SciExpression.Kind
             {
-                get { return SciExpressionKind.EXPR_CONSTANT; }
+                get { return SciExpressionKind.Constant; }
             }
 
 			public SciType Type

@@ -687,6 +687,14 @@ internal abstract class SciElementAdapter
 		}
 	}
 
+	/// <summary>
+	/// A detached element is kept in no store of the model.
+	/// </summary>
+	bool SciElement.IsPersistent
+	{
+		get { return false; }
+	}
+
 	String SciElement.DeclarationText
 	{
 		get

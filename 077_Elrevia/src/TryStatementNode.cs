@@ -44,6 +44,35 @@ internal partial class TryStatementNode : StatementBase, com.tormera.openapi.sci
 	}
 
 	/// <summary>
+	/// The catch clauses of the statement's chain in their order, each as a new CatchBlock.
+	/// </summary>
+	System.Collections.IEnumerable Elrevia.SCI.SciTryStatement.CatchBlocks
+	{
+		get
+		{
+			System.Collections.ArrayList blocks = new System.Collections.ArrayList();
+			for (CatchClause clause = (node as TryStatement).Clauses; clause != null; clause = clause.NextClause)
+				if (clause.ClauseKind == CatchClauseKind.Catch)
+					blocks.Add(new CatchBlock(sciFile, clause, this, BodyBlock()));
+			return blocks;
+		}
+	}
+
+	/// <summary>
+	/// The block of the chain's finally clause; null when the statement has none.
+	/// </summary>
+	Elrevia.SCI.SciStatement Elrevia.SCI.SciTryStatement.FinallyBlock
+	{
+		get
+		{
+			for (CatchClause clause = (node as TryStatement).Clauses; clause != null; clause = clause.NextClause)
+				if (clause.ClauseKind == CatchClauseKind.Finally)
+					return new StatementBase2(sciFile, clause.Block, this, BodyBlock());
+			return null;
+		}
+	}
+
+	/// <summary>
 	/// Each try and catch block is passed to the visitor before its own statements are walked. The
 	/// result is always null.
 	/// </summary>

@@ -6,10 +6,10 @@ using Elrevia.SCI.VS;
 
 
 /// <summary>
-/// This implementation of SciInterfaceMemeberList represents the "implements" relation 
+/// This implementation of SciInterfaceMemberList represents the "implements" relation 
 /// in VB.NET elements.
 /// </summary>
-internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
+internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 {
 	private ClsElement _owner;
 
@@ -18,7 +18,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 		_owner = clsElement;
 	}
 
-	private SciInterfaceMemeberList List {
+	private SciInterfaceMemberList List {
 		get {
 			return this;
 		}
@@ -221,9 +221,9 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 		}
 	}
 
-	# region Implement interface SciInterfaceMemeberList
+	# region Implement interface SciInterfaceMemberList
 
-	IEnumerable SciInterfaceMemeberList.InterfaceMemeberSpecifiers {
+	IEnumerable SciInterfaceMemberList.InterfaceMemeberSpecifiers {
 		get {
 			return null;
 		}
@@ -233,7 +233,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	/// ElementLocator is created before the edit and completed after it, and only then is the
 	/// element site told of the change, so the element can be found again once its text moves.
 	/// </summary>
-	void SciInterfaceMemeberList.SetText(string value) 
+	void SciInterfaceMemberList.SetText(string value) 
 	{
 		ClsElement.ElementLocator prOrder = new ClsElement.ElementLocator(_owner);
 		SetText(value);
@@ -246,7 +246,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	/// clause is missing. It repeats the scan done in SetImplementsCore, so both must keep the same
 	/// rules.
 	/// </summary>
-	string SciInterfaceMemeberList.GetText() 
+	string SciInterfaceMemberList.GetText() 
 	{
 		TextPoint ptlStart = _owner.GetCodeElement().StartPoint;
 		TextPoint ptlEnd = _owner.GetCodeElement().EndPoint;
@@ -261,7 +261,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 		return nkText.Substring(kImplPos, (kLinePos - kImplPos));
 	}
 
-	bool SciInterfaceMemeberList.CanSetText(string text) 
+	bool SciInterfaceMemberList.CanSetText(string text) 
 	{
 		return true;
 	}

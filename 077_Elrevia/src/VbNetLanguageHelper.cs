@@ -13,7 +13,7 @@ internal class VbNetLanguageHelper : ClsLanguageHelper, SciVBNetHelper, SciLangu
 
 	#region Implement interface SciVBNetHelper
 
-	public SciInterfaceMemeberList GetInterfaceMemberList(SciMember method) {
+	public SciInterfaceMemberList GetInterfaceMemberList(SciMember method) {
 		return new VbImplementsList((ClsElement) (object) method);
 	}
 

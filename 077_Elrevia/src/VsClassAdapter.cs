@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using Elrevia.SCI.VS;
-using Elrevia.SCI.CSharp;
 using com.tormera.openapi.sci.visitor;
 
 using EnvDTE;
@@ -77,6 +76,22 @@ internal class VsClassAdapter : SciElementAdapter,
 	}
 
   String Elrevia.SCI.SciClass.Namespace
+	{
+		get
+		{
+			return null;
+		}
+	}
+
+  bool Elrevia.SCI.SciClass.IsSingleParted
+	{
+		get
+		{
+			return true;
+		}
+	}
+
+  System.Collections.Generic.List<Elrevia.SCI.SciClassPart> Elrevia.SCI.SciClass.Parts
 	{
 		get
 		{

@@ -935,7 +935,7 @@ class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciLanguag
 	SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument)
 	{
 		// Every argument is reported as IN, whatever its declaration.
-		return SciParameterPassingMode.IN;
+		return SciParameterPassingMode.ByValue;
 	}
 
 	SciType SciLanguageHelper.MakeArrayType(SciType type, int rank)
@@ -960,7 +960,7 @@ class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciLanguag
 
 	SciTextPositions SciLanguageHelper.GetAllAttributeSectionsPositions(SciObject element)
 	{
-		return null;
+		return default(SciTextPositions);
 	}
 
 	void SciLanguageHelper.SetAllAttributeSectionsText(SciObject element, string newText)

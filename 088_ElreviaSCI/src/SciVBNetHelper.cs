@@ -9,7 +9,7 @@ namespace Elrevia.SCI
 
     // Methods
     SciEventList         GetEventList (SciMethod method);
-    SciInterfaceMemeberList  GetInterfaceMemberList (SciMember method);
+    SciInterfaceMemberList  GetInterfaceMemberList (SciMember method);
 
   }
 

@@ -94,6 +94,13 @@ namespace Elrevia.SCI.Impl
             }
         }
 
+        /// <summary>
+        /// A module is a VB type (VbElementAdder writes it); C# has none.
+        /// </summary>
+        public CodeClass AddModule(FileCodeModel fcm, string name) {
+            throw new System.NotSupportedException("module not supported in csharp");
+        }
+
         public CodeEnum AddEnum(FileCodeModel fcm, string name) {
             EditSuppression.BeginEdit(fcm.Parent); //lock
             try

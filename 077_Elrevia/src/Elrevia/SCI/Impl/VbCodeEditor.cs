@@ -291,6 +291,70 @@ namespace Elrevia.SCI.Impl
 			}
 		}
 
+		/// <summary>
+		/// The types of the Inherits clauses and then those of the Implements clauses, joined by
+		/// ", " as a C# base list reads ("B, IA, IB"), so callers split bases from interfaces by
+		/// counting commas.
+		/// </summary>
+		public string GetInheritancesText(CodeType codeType) {
+			String str = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(codeType.StartPoint.CreateEditPoint().GetText(codeType.EndPoint)));
+			System.Collections.ArrayList bases = new System.Collections.ArrayList();
+			System.Collections.ArrayList interfaces = new System.Collections.ArrayList();
+			foreach(object data in VbCodeText.ParseInheritsClauses(str)) {
+				VbCodeText.InheritsClause clause = data as VbCodeText.InheritsClause;
+				if(clause == null)
+					continue;
+				foreach(VbCodeText.TextSpan item in clause.GetItems()) {
+					String name = str.Substring(item.GetStart(), item.GetEnd() - item.GetStart()).Trim();
+					if(clause.GetKind() == VbCodeText.InheritsClause.InheritanceKind.declaration)
+						bases.Add(name);
+					else
+						interfaces.Add(name);
+				}
+			}
+			bases.AddRange(interfaces);
+			return String.Join(", ", (String[])bases.ToArray(typeof(String)));
+		}
+
+		/// <summary>
+		/// Position 0 writes a base class: an Inherits line right after the declaration's header.
+		/// Any other position adds an interface: to the end of the first Implements clause, or as an
+		/// Implements line after the Inherits clauses (after the header when there is none).
+		/// </summary>
+		public void SciInheritanceListPasteInheritanse(CodeType codeClass, String value, int position) {
+			EditSuppression.BeginEdit(codeClass.ProjectItem);
+			try {
+				TextPoint sp = codeClass.StartPoint;
+				String str = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(sp.CreateEditPoint().GetText(codeClass.EndPoint)));
+				int afterHeader = str.IndexOf('\n') + 1;
+				int afterInherits = afterHeader;
+				VbCodeText.InheritsClause implementsClause = null;
+				foreach(object data in VbCodeText.ParseInheritsClauses(str)) {
+					VbCodeText.InheritsClause clause = data as VbCodeText.InheritsClause;
+					if(clause == null)
+						continue;
+					if(clause.GetKind() == VbCodeText.InheritsClause.InheritanceKind.declaration)
+						afterInherits = clause.GetEnd();
+					else if(implementsClause == null)
+						implementsClause = clause;
+				}
+				EditPoint ep = sp.CreateEditPoint();
+				if(position == 0) {
+					ep.CharRight(afterHeader);
+					ep.Insert("Inherits " + value + "\r\n");
+				} else if(implementsClause != null && implementsClause.GetItems().Count > 0) {
+					VbCodeText.TextSpan last = (VbCodeText.TextSpan)implementsClause.GetItems()[implementsClause.GetItems().Count - 1];
+					ep.CharRight(last.GetStart() + str.Substring(last.GetStart(), last.GetEnd() - last.GetStart()).TrimEnd().Length);
+					ep.Insert(", " + value);
+				} else {
+					ep.CharRight(afterInherits);
+					ep.Insert("Implements " + value + "\r\n");
+				}
+			} finally {
+				EditSuppression.Resume();
+			}
+		}
+
 		public bool HasProperty(CodeType codeFunction, Elrevia.SCI.SciProperty property) {
 			if(!sciPropertyValues.Contains(property)) {
 				return false;

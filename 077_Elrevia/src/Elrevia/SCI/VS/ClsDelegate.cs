@@ -1,10 +1,9 @@
 using System;
 using EnvDTE;
-using Elrevia.SciVt;
 using com.elrevia.sciex;
 using com.elrevia.sciex.csharplang;
-using SciClsDelegate = Elrevia.SciVt.SciDelegate;
-using SciClass = Elrevia.SciVt.SciClass;
+using SciClsDelegate = Elrevia.SCI.SciDelegate;
+using SciClass = Elrevia.SCI.SciClass;
 
 using com.elrevia.sciex.generic;
 

@@ -2,7 +2,6 @@ namespace Elrevia.SCI.VS
 {
 	using System;
 	using EnvDTE;
-	using Elrevia.SCI.Csharp;
 	using Elrevia.Jxe;
 	using Elrevia.SCI;
 	using Elrevia.SCI.Ext;

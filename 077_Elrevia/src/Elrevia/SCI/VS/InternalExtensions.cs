@@ -63,6 +63,14 @@ namespace Elrevia.SCI.VS
 			return false;
 		}
 
+		SciObject SciClrAttribute.Owner
+		{
+			get
+			{
+				return xo;
+			}
+		}
+
 		SciReference SciClrAttribute.AttributeClassRef
 		{
 			get
@@ -359,6 +367,14 @@ namespace Elrevia.SCI.VS
 		bool SciClrAttribute.CanSetTargetSpecifier(string value)
 		{
 			return false;
+		}
+
+		SciObject SciClrAttribute.Owner
+		{
+			get
+			{
+				return xr;
+			}
 		}
 
 		SciReference SciClrAttribute.AttributeClassRef

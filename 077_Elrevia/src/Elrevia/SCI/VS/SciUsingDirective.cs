@@ -161,6 +161,26 @@ internal class AliasDirective : ClsDirective, SciAliasDirective, SciReference, J
         return true;
     }
 
+    /// <summary>
+    /// The aliased namespace or type is the text the directive refers to.
+    /// </summary>
+    public string NamespaceOrTypeName {
+        get {
+            return _aliasType;
+        }
+        set {
+            _aliasType = value;
+        }
+    }
+
+    public bool CanSetNamespaceOrTypeName( string newNamespaceOrTypeName ) {
+        return true;
+    }
+
+    public SciReference GetReference() {
+        return this;
+    }
+
     SciObject SciReference.Owner {
         get {
             return null;
