@@ -45,10 +45,6 @@ namespace Elrevia.SCI
 		ANNOTATION_TYPE = 31, ANNOTATION_FIELD = 32, TEST_SUITE = 33, TEMPLATE_CLASS = 34, TEMPLATE_INTERFACE = 35,
 		TEMPLATE_STRUCTURE = 36, TEMPLATE_ENUM = 37, TEMPLATE_INSTANTIATION = 38, OPERATOR_METHOD = 39,
 		InlineDelegate = 40, InlineRecord = 41, ACCESSOR_PARAMETER = 42, Macro = 43,
-		// the names the automation model's text transformer (077) uses for these, from another version
-		KIND_UNDEFINED = Other, KIND_CLASS = Class, KIND_STRUCT = Struct, KIND_INTERFACE = Interface,
-		KIND_ENUM = Enum, KIND_EVENT = Event, KIND_PROPERTY = Property, KIND_INDEXER = Indexer,
-		KIND_FIELD = Field, KIND_METHOD = Method, KIND_CONSTRUCTOR = Constructor, KIND_DESTRUCTOR = Destructor,
 
 			Indexer_Get = Property_Get,
 			Indexer_Set = Property_Set

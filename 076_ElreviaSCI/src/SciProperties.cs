@@ -107,16 +107,10 @@ namespace Elrevia.SCI
     CONST = 11, OVERRIDE = 12, NEW = 13, READONLY = 14, VOLATILE = 17, UNSAFE = 18, EXTERN = 22,
     AccessModifierPublic = 0, AccessModifierPrivate = 1, AccessModifierProtected = 2, AccessModifierInternal = 3,
     ProtectedInternal = 4, PackageLocal = 55,
-    MODIFIER_PUBLIC = 0, MODIFIER_PRIVATE = 1, MODIFIER_PROTECTED = 2, MODIFIER_INTERNAL = 3, MODIFIER_STATIC = 7,
-    MODIFIER_SEALED = 8, MODIFIER_ABSTRACT = 9, MODIFIER_VIRTUAL = 10, MODIFIER_OVERRIDE = 12,
-    Overriden = 12, Overload = 23, ProtectedFriend = 4, None = 48,
-    // the names 077's reflected library members answer (their SciProperties over System.Reflection);
-    // family-and-assembly access, transient, exception and throws flags and the parameter count have
-    // no other name
-    Visibility_Public = 0, Visibility_Private = 1, Visibility_Protected = 2, Visibility_Package = 3,
-    Attribute_Static = 7, Attribute_Final = 8, Attribute_Abstract = 9, Attribute_Virtual = 10,
-    Attribute_Const = 11, Attribute_ReadOnly = 14, Attribute_Volatile = 17, Is_Out = 40, Attribute_Output = 42,
-    Attribute_Params = 45, IsConstructor = 52, Visibility_Friendly = 59, Attribute_Transient = 60,
+    // what 077's reflected library members (their SciProperties over System.Reflection) answer and
+    // no other name holds: family-and-assembly access, transient, exception and throws flags, the
+    // parameter count
+    Visibility_Friendly = 59, Attribute_Transient = 60,
     CanHandleException = 61, FormalParametersCount = 62, Throws = 63, ThrowsInheritance = 64, InheritsThrows = 65,
     OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45,
     /// <summary>

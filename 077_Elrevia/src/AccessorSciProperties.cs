@@ -18,25 +18,25 @@ internal class AccessorSciProperties : SciProperties {
             switch (property) {
                 case SciProperty.CanHandleException:
                     return false;
-                case SciProperty.Visibility_Public:
+                case SciProperty.Public:
                     return methodInfo.IsPublic;
-                case SciProperty.Visibility_Protected:
+                case SciProperty.Protected:
                     return methodInfo.IsFamily;
-                case SciProperty.Visibility_Package:
+                case SciProperty.Internal:
                     return methodInfo.IsAssembly;
-                case SciProperty.Visibility_Private:
+                case SciProperty.Private:
                     return methodInfo.IsPrivate;
                 case SciProperty.Visibility_Friendly:
                     return methodInfo.IsFamilyAndAssembly;
-                case SciProperty.Attribute_Static:
+                case SciProperty.Static:
                     return methodInfo.IsStatic;
-                case SciProperty.Attribute_Virtual:
+                case SciProperty.Virtual:
                     return methodInfo.IsVirtual;
-                case SciProperty.Attribute_Final:
+                case SciProperty.Sealed:
                     return methodInfo.IsFinal;
                 case SciProperty.Attribute_Transient:
                     return false;
-                case SciProperty.Attribute_Abstract:
+                case SciProperty.Abstract:
                     return methodInfo.IsAbstract;
                 case SciProperty.Throws:
                     return false;
@@ -56,15 +56,15 @@ internal class AccessorSciProperties : SciProperties {
     /// </summary>
     bool SciProperties.Readable(SciProperty property) {
         switch (property) {
-            case SciProperty.Visibility_Public:
-            case SciProperty.Visibility_Protected:
-            case SciProperty.Visibility_Package:
-            case SciProperty.Visibility_Private:
+            case SciProperty.Public:
+            case SciProperty.Protected:
+            case SciProperty.Internal:
+            case SciProperty.Private:
             case SciProperty.Visibility_Friendly:
-            case SciProperty.Attribute_Static:
-            case SciProperty.Attribute_Virtual:
-            case SciProperty.Attribute_Final:
-            case SciProperty.Attribute_Abstract:
+            case SciProperty.Static:
+            case SciProperty.Virtual:
+            case SciProperty.Sealed:
+            case SciProperty.Abstract:
             case SciProperty.Attribute_Transient:
                 {
                     return true;

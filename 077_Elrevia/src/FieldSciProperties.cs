@@ -15,23 +15,23 @@ internal class FieldSciProperties : SciProperties {
             switch (property) {
                 case SciProperty.CanHandleException:
                     return false;
-                case SciProperty.Visibility_Public:
+                case SciProperty.Public:
                     return this.field.GetFieldInfo().IsPublic;
-                case SciProperty.Visibility_Protected:
+                case SciProperty.Protected:
                     return this.field.GetFieldInfo().IsFamily;
-                case SciProperty.Visibility_Package:
+                case SciProperty.Internal:
                     return this.field.GetFieldInfo().IsAssembly;
-                case SciProperty.Visibility_Private:
+                case SciProperty.Private:
                     return this.field.GetFieldInfo().IsPrivate;
                 case SciProperty.Visibility_Friendly:
                     return this.field.GetFieldInfo().IsFamilyAndAssembly;
-                case SciProperty.Attribute_Static:
+                case SciProperty.Static:
                     return this.field.GetFieldInfo().IsStatic;
-                case SciProperty.Attribute_ReadOnly:
+                case SciProperty.ReadOnly:
                     return this.field.GetFieldInfo().IsInitOnly;
-                case SciProperty.Attribute_Const:
+                case SciProperty.Const:
                     return this.field.GetFieldInfo().IsLiteral;
-                case SciProperty.Attribute_Volatile: {
+                case SciProperty.Volatile: {
                         // Volatile is not a FieldInfo flag; it appears as a required custom
                         // modifier on the field signature, so it is looked up there.
                         System.Type[] vtop = this.field.GetFieldInfo().GetRequiredCustomModifiers();
@@ -52,15 +52,15 @@ internal class FieldSciProperties : SciProperties {
     }
     bool SciProperties.Readable(SciProperty property) {
         switch (property) {
-            case SciProperty.Visibility_Public:
-            case SciProperty.Visibility_Protected:
-            case SciProperty.Visibility_Package:
-            case SciProperty.Visibility_Private:
+            case SciProperty.Public:
+            case SciProperty.Protected:
+            case SciProperty.Internal:
+            case SciProperty.Private:
             case SciProperty.Visibility_Friendly:
-            case SciProperty.Attribute_Static:
-            case SciProperty.Attribute_ReadOnly:
-            case SciProperty.Attribute_Const:
-            case SciProperty.Attribute_Volatile: {
+            case SciProperty.Static:
+            case SciProperty.ReadOnly:
+            case SciProperty.Const:
+            case SciProperty.Volatile: {
                     return true;
                 }
             default: {

@@ -16,7 +16,7 @@ internal class MemberSciProperties : SciProperties {
     public bool this[SciProperty property] {
         get {
             switch (property) {
-                case SciProperty.IsConstructor:
+                case SciProperty.Constructor:
                     // Distinguishes constructors from ordinary methods through the MemberTypes of
                     // the underlying MethodBase.
                     return this.method.GetMethodBase().MemberType == MemberTypes.Constructor;
@@ -25,27 +25,27 @@ internal class MemberSciProperties : SciProperties {
                 // FormalParametersCount is not a flag, so it always reads as false here.
                 case SciProperty.FormalParametersCount:
                     return false;
-                case SciProperty.Visibility_Public:
+                case SciProperty.Public:
                     return this.method.GetMethodBase().IsPublic;
-                case SciProperty.Visibility_Protected:
+                case SciProperty.Protected:
                     return this.method.GetMethodBase().IsFamily;
-                case SciProperty.Visibility_Package:
+                case SciProperty.Internal:
                     return this.method.GetMethodBase().IsAssembly;
-                case SciProperty.Visibility_Private:
+                case SciProperty.Private:
                     return this.method.GetMethodBase().IsPrivate;
                 // Friendly maps to family-and-assembly access, meaning protected and internal
                 // together, unlike Package, which is assembly only.
                 case SciProperty.Visibility_Friendly:
                     return this.method.GetMethodBase().IsFamilyAndAssembly;
-                case SciProperty.Attribute_Static:
+                case SciProperty.Static:
                     return this.method.GetMethodBase().IsStatic;
-                case SciProperty.Attribute_Virtual:
+                case SciProperty.Virtual:
                     return this.method.GetMethodBase().IsVirtual;
-                case SciProperty.Attribute_Final:
+                case SciProperty.Sealed:
                     return this.method.GetMethodBase().IsFinal;
                 case SciProperty.Attribute_Transient:
                     return false;
-                case SciProperty.Attribute_Abstract:
+                case SciProperty.Abstract:
                     return this.method.GetMethodBase().IsAbstract;
                 // Throws-related flags have no reflection counterpart and always read false.
                 case SciProperty.Throws:
@@ -72,15 +72,15 @@ internal class MemberSciProperties : SciProperties {
     /// </summary>
     bool SciProperties.Readable(SciProperty property) {
         switch (property) {
-            case SciProperty.Visibility_Public:
-            case SciProperty.Visibility_Protected:
-            case SciProperty.Visibility_Package:
-            case SciProperty.Visibility_Private:
+            case SciProperty.Public:
+            case SciProperty.Protected:
+            case SciProperty.Internal:
+            case SciProperty.Private:
             case SciProperty.Visibility_Friendly:
-            case SciProperty.Attribute_Static:
-            case SciProperty.Attribute_Final:
-            case SciProperty.Attribute_Abstract:
-            case SciProperty.Attribute_Virtual:
+            case SciProperty.Static:
+            case SciProperty.Sealed:
+            case SciProperty.Abstract:
+            case SciProperty.Virtual:
             case SciProperty.Attribute_Transient:
             case SciProperty.ThrowsInheritance:
             case SciProperty.InheritsThrows:

@@ -18,13 +18,13 @@ internal class ParameterSciProperties : SciProperties {
             try {
                 info = this.parameter.GetSite();
                 switch (property) {
-                    case SciProperty.Attribute_Output:
+                    case SciProperty.Parameter_ByRef:
                         // By-reference parameter types cover both ref and out; Is_Out narrows this
                         // to out only.
                         return info.ParameterType.IsByRef;
-                    case SciProperty.Is_Out:
+                    case SciProperty.Parameter_Out:
                         return info.IsOut;
-                    case SciProperty.Attribute_Params:
+                    case SciProperty.Parameter_Params:
                         // A params array is recognised by ParamArrayAttribute on the parameter.
                         return Attribute.IsDefined(info, typeof(ParamArrayAttribute));
                     default:
@@ -43,9 +43,9 @@ internal class ParameterSciProperties : SciProperties {
     }
     bool SciProperties.Readable(SciProperty property) {
         switch (property) {
-            case SciProperty.Attribute_Output:
-            case SciProperty.Is_Out:
-            case SciProperty.Attribute_Params: {
+            case SciProperty.Parameter_ByRef:
+            case SciProperty.Parameter_Out:
+            case SciProperty.Parameter_Params: {
                     return true;
                 }
             default: {

@@ -22,11 +22,11 @@ class PropertyModifierEditor2 : IPropertyEditor
         m_properties.Add(SciProperty.Shared , "shared");
         m_properties.Add(SciProperty.Virtual , "overridable");
         m_properties.Add(SciProperty.Sealed  , "notoverridable");
-        m_properties.Add(SciProperty.Overriden , "overrides");
+        m_properties.Add(SciProperty.Override , "overrides");
         m_properties.Add(SciProperty.MustOverride , "mustoverride");
         m_properties.Add(SciProperty.ReadOnly , "readonly");
         m_properties.Add(SciProperty.WriteOnly , "writeonly");
-        m_properties.Add(SciProperty.Overload , "default");
+        m_properties.Add(SciProperty.Overloads , "default");
     }
 	
     #region IImplSciCompoundMember Members
@@ -948,7 +948,7 @@ internal class VbCodeText
             case SciProperty.Friend:
                 AddModifier(method, "friend", valid);
                 break;
-            case SciProperty.ProtectedFriend:
+            case SciProperty.Protected_Internal:
                 AddModifier(method, "protected", valid);
                 AddModifier(method, "friend", valid);
                 break;
@@ -957,7 +957,7 @@ internal class VbCodeText
                 break;
             default:
                 throw new NotSupportedException(item + " is not access modifier");
-            case SciProperty.None:
+            case SciProperty.ImplisitVisibility:
                 break;
         }
     }

@@ -40,7 +40,7 @@ internal class MemberTextTransformer
 	{
 		// Elements of undefined kind are passed through unchanged without checking the target
 		// container.
-		if (member.Kind == SciElementKind.KIND_UNDEFINED)
+		if (member.Kind == SciElementKind.Other)
 		{
 			return member.Text;
 		}
@@ -49,16 +49,16 @@ internal class MemberTextTransformer
 
 		switch (((SciElement)dstContainer).Kind)
 		{
-			case SciElementKind.KIND_CLASS:
+			case SciElementKind.Class:
 				return t.transformMemberForClass(dstContainer);
 				
-			case SciElementKind.KIND_ENUM:
+			case SciElementKind.Enum:
 				return t.transformMemberForEnum(dstContainer);
                 
-			case SciElementKind.KIND_INTERFACE:
+			case SciElementKind.Interface:
 				return t.transformMemberForInterface(dstContainer);
                 
-			case SciElementKind.KIND_STRUCT:
+			case SciElementKind.Struct:
 				return t.transformMemberForStruct(dstContainer);
 
 			// Only class, enum, interface and struct targets are supported. Any other container
@@ -79,21 +79,21 @@ internal class MemberTextTransformer
 		
 		switch (transformableMember.Kind)
 		{
-			case SciElementKind.KIND_EVENT :
-			case SciElementKind.KIND_PROPERTY :
-			case SciElementKind.KIND_INDEXER :
-			case SciElementKind.KIND_METHOD :
+			case SciElementKind.Event :
+			case SciElementKind.Property :
+			case SciElementKind.Indexer :
+			case SciElementKind.Method :
 				// The virtual and override modifiers are removed because the member would no
 				// longer match a base declaration once it sits in another class.
-				signature = removeModifier(signature, SciProperty.MODIFIER_VIRTUAL);
-				signature = removeModifier(signature, SciProperty.MODIFIER_OVERRIDE);
+				signature = removeModifier(signature, SciProperty.Virtual);
+				signature = removeModifier(signature, SciProperty.Override);
 
 				// When the target class is abstract, members keep their existing shape. The
 				// exception is a member taken from an interface, which has no body and must get
 				// one.
-				if(((SciElement)container).SciProperties[SciProperty.MODIFIER_ABSTRACT])
+				if(((SciElement)container).SciProperties[SciProperty.Abstract])
 				{
-					if (SciElementKind.KIND_INTERFACE == transformableMember.ContainerKind)
+					if (SciElementKind.Interface == transformableMember.ContainerKind)
 					{
 						signature = appendMemberBody(
 							signature, transformableMember.GetDefaultReturnStatementText());
@@ -108,13 +108,13 @@ internal class MemberTextTransformer
 				}
 				break;
 
-			case SciElementKind.KIND_FIELD :
+			case SciElementKind.Field :
 				break;
 
 			// Constructors and destructors are bound to the class they came from, so they are
 			// rejected rather than rewritten.
-			case SciElementKind.KIND_CONSTRUCTOR :
-			case SciElementKind.KIND_DESTRUCTOR :
+			case SciElementKind.Constructor :
+			case SciElementKind.Destructor :
 				throw new Exception("Member with Kind : " + transformableMember.Kind
 					+ " can not transformed for another Class");
 
@@ -131,22 +131,22 @@ internal class MemberTextTransformer
 
 		// Structs cannot be inherited from, so protected, sealed and virtual are not allowed on
 		// their members.
-		signature = removeModifier(signature, SciProperty.MODIFIER_PROTECTED);
-		signature = removeModifier(signature, SciProperty.MODIFIER_SEALED);
-		signature = removeModifier(signature, SciProperty.MODIFIER_VIRTUAL);
+		signature = removeModifier(signature, SciProperty.Protected);
+		signature = removeModifier(signature, SciProperty.Sealed);
+		signature = removeModifier(signature, SciProperty.Virtual);
 
 		switch (transformableMember.Kind)
 		{
-			case SciElementKind.KIND_EVENT :
-			case SciElementKind.KIND_PROPERTY :
-			case SciElementKind.KIND_INDEXER :
-			case SciElementKind.KIND_METHOD :
+			case SciElementKind.Event :
+			case SciElementKind.Property :
+			case SciElementKind.Indexer :
+			case SciElementKind.Method :
 
 				// Override is kept only on the Equals, GetHashCode and ToString overrides. These
 				// are the only base methods a struct can override here.
 				if(!isOverrideObjectMethod())
 				{
-					signature = removeModifier(signature, SciProperty.MODIFIER_OVERRIDE);
+					signature = removeModifier(signature, SciProperty.Override);
 				}
 
 				// A struct member always gets a body, whatever container it came from.
@@ -155,11 +155,11 @@ internal class MemberTextTransformer
 
 				break;
 
-			case SciElementKind.KIND_FIELD :
+			case SciElementKind.Field :
 				break;
 
-			case SciElementKind.KIND_CONSTRUCTOR :
-			case SciElementKind.KIND_DESTRUCTOR :
+			case SciElementKind.Constructor :
+			case SciElementKind.Destructor :
 				throw new Exception("Member with Kind : " + transformableMember.Kind
 					+ " can not transformed for another Class");
 
@@ -178,7 +178,7 @@ internal class MemberTextTransformer
 		// Comparison is an exact string match against the normalized Signature, for example
 		// "Equals(System.Object)". Any difference in spelling makes the method count as a
 		// non-override.
-		if (SciElementKind.KIND_METHOD == transformableMember.Kind)
+		if (SciElementKind.Method == transformableMember.Kind)
 		{
 			String signature = transformableMember.Signature;
 			foreach (string sign in objectMethodSignatures)
@@ -196,11 +196,11 @@ internal class MemberTextTransformer
 	{
 		// Only enum constants taken from another enum are accepted, and their text is copied
 		// verbatim. Every other combination throws.
-		if (SciElementKind.KIND_ENUM == transformableMember.ContainerKind)
+		if (SciElementKind.Enum == transformableMember.ContainerKind)
 		{
 			switch (transformableMember.Kind)
 			{
-				case SciElementKind.KIND_FIELD :
+				case SciElementKind.Field :
 					return (transformableMember.Text);	
 			}
 		}
@@ -217,16 +217,16 @@ internal class MemberTextTransformer
 		
 		switch (transformableMember.Kind)
 		{
-			case SciElementKind.KIND_METHOD :
+			case SciElementKind.Method :
 				signature = removeOnlyModifiers(signature);
 				break;
 
-			case SciElementKind.KIND_PROPERTY :
-			case SciElementKind.KIND_INDEXER :
+			case SciElementKind.Property :
+			case SciElementKind.Indexer :
 				signature = transformInterfacePropertyAsMethod(signature);
 				break;
 
-			case SciElementKind.KIND_EVENT :
+			case SciElementKind.Event :
 				signature = transformInterfaceFieldAsMethod(signature);
 				break;
 
@@ -243,15 +243,15 @@ internal class MemberTextTransformer
 	{
 		String resSignature = signature;
 		
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_ABSTRACT);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_PUBLIC);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_PROTECTED);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_INTERNAL);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_PRIVATE);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_SEALED);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_OVERRIDE);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_STATIC);
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_VIRTUAL);
+		resSignature = removeModifier(resSignature, SciProperty.Abstract);
+		resSignature = removeModifier(resSignature, SciProperty.Public);
+		resSignature = removeModifier(resSignature, SciProperty.Protected);
+		resSignature = removeModifier(resSignature, SciProperty.Internal);
+		resSignature = removeModifier(resSignature, SciProperty.Private);
+		resSignature = removeModifier(resSignature, SciProperty.Sealed);
+		resSignature = removeModifier(resSignature, SciProperty.Override);
+		resSignature = removeModifier(resSignature, SciProperty.Static);
+		resSignature = removeModifier(resSignature, SciProperty.Virtual);
 
 		return resSignature;
 	}
@@ -332,16 +332,16 @@ internal class MemberTextTransformer
 	{
 		switch (transformableMember.Kind)
 		{
-			case SciElementKind.KIND_PROPERTY :
-			case SciElementKind.KIND_INDEXER :
+			case SciElementKind.Property :
+			case SciElementKind.Indexer :
 				return appendInnerBodyToProperty(signature, innerBody);
 
 			// An event is only stripped of abstract and gets no body. The innerBody argument is
 			// ignored for events.
-			case SciElementKind.KIND_EVENT :
+			case SciElementKind.Event :
 				return appendInnerBodyToEvent(signature, innerBody);
 
-			case SciElementKind.KIND_METHOD :
+			case SciElementKind.Method :
 				return appendInnerBodyToMethod(signature, innerBody);
 
 			// Fields, constructors and other kinds cannot be given a body.
@@ -355,7 +355,7 @@ internal class MemberTextTransformer
 	{
 		String resSignature = signature;
 
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_ABSTRACT);
+		resSignature = removeModifier(resSignature, SciProperty.Abstract);
 		resSignature = appendInnerBody(resSignature, innerBody);
 
 		return resSignature;
@@ -365,7 +365,7 @@ internal class MemberTextTransformer
 	{
 		String resSignature = signature;
 
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_ABSTRACT);
+		resSignature = removeModifier(resSignature, SciProperty.Abstract);
 		resSignature = insertMethodBody(resSignature, innerBody);
 
 		return resSignature;
@@ -375,7 +375,7 @@ internal class MemberTextTransformer
 	{
 		String resSignature = signature;
 
-		resSignature = removeModifier(resSignature, SciProperty.MODIFIER_ABSTRACT);
+		resSignature = removeModifier(resSignature, SciProperty.Abstract);
 
 		return resSignature;
 	}
@@ -417,17 +417,17 @@ internal class MemberTextTransformer
 		// kind not listed.
 		switch (transformableMember.Kind)
 		{
-			case SciElementKind.KIND_FIELD :
+			case SciElementKind.Field :
 				return CSharpNameFormatter.RemoveModifier(signature, prop);
 
-			case SciElementKind.KIND_METHOD :
+			case SciElementKind.Method :
 				return CSharpScanner.RemoveModifier(signature, prop);
 
-			case SciElementKind.KIND_PROPERTY :
-			case SciElementKind.KIND_INDEXER : 
+			case SciElementKind.Property :
+			case SciElementKind.Indexer : 
 				return PropertyModifierEditor.RemoveModifier(signature, prop);
 
-			case SciElementKind.KIND_EVENT :
+			case SciElementKind.Event :
 				return ModifierRemover.RemoveModifierKeyword(signature, prop);
 
 			default:
