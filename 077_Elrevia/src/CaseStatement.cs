@@ -1,10 +1,5 @@
 using System;
-using com.elrevia.dx.text;
 using Elrevia.SCI;
-using Elrevia.JSCI;
-using com.tormera.openapi.rwi;
-using com.tormera.openapi.rwi.query;
-using com.tormera.openapi.rwi.impl.query;
 
 /// <summary>
 /// A case label exposed as a statement. The base gets no syntax node, and the label is held in its

@@ -1,9 +1,4 @@
-using com.elrevia.dx.text;
 using Elrevia.SCI;
-using Elrevia.JSCI;
-using com.tormera.openapi.rwi;
-using com.tormera.openapi.rwi.query;
-using com.tormera.openapi.rwi.impl.query;
 
 /// <summary>
 /// Switch statement in the code model. The selector is its only own expression, and it is offered
