@@ -107,6 +107,11 @@ namespace Elrevia.SCI
     CONST = 11, OVERRIDE = 12, NEW = 13, READONLY = 14, VOLATILE = 17, UNSAFE = 18, EXTERN = 22,
     AccessModifierPublic = 0, AccessModifierPrivate = 1, AccessModifierProtected = 2, AccessModifierInternal = 3,
     ProtectedInternal = 4, PackageLocal = 55,
+    // what 077's reflected library members (their SciProperties over System.Reflection) answer and
+    // no other name holds: family-and-assembly access, transient, exception and throws flags, the
+    // parameter count
+    Visibility_Friendly = 59, Attribute_Transient = 60,
+    CanHandleException = 61, FormalParametersCount = 62, Throws = 63, ThrowsInheritance = 64, InheritsThrows = 65,
     OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45,
     /// <summary>
     /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).

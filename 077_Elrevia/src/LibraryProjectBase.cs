@@ -53,6 +53,14 @@ internal abstract class LibraryProjectBase : IDependencyProject, Elrevia.SCI.Sci
         SciClassElement classElement = (SciClassElement)found;
         return classElement.FindMemberByName(qualifiedName);
     }
+    Elrevia.SCI.SciClass Elrevia.SCI.SciProject.FindClass(string qualifiedName, bool findInDependencies) {
+        return AsSciProject().FindClass(qualifiedName);
+    }
+    Elrevia.SCI.SciElement Elrevia.SCI.SciProject.FindElement(string qualifiedName) {
+        return FindElementByName(qualifiedName);
+    }
+    void Elrevia.SCI.SciProject.SetSciPolicy(Elrevia.SCI.SciPolicy policy) {
+    }
     Elrevia.SCI.SciNamespace Elrevia.SCI.SciProject.FindNamespace(string qualifiedName) {
         return AsLookup().FindLibNamespace(qualifiedName);
     }
@@ -190,14 +198,14 @@ internal abstract class LibraryProjectBase : IDependencyProject, Elrevia.SCI.Sci
             // the parent prefix. For example, the parent "A" keeps "A.B" but not "A.B.C".
             if (namespaceQualifiedName.Length > 0) {
                 if (name.StartsWith(namespaceQualifiedName)) {
-                    if (walkKind == Elrevia.SCI.VS.LIB.WalkKind.Direct) {
+                    if (walkKind == Elrevia.SCI.VS.LIB.WalkKind.NoRecursively) {
                         if (name.LastIndexOf(".") != namespaceQualifiedName.Length) {
                             continue;
                         }
                     }
                     names.Add(name);
                 }
-            } else if (walkKind != Elrevia.SCI.VS.LIB.WalkKind.Direct || name.LastIndexOf(".") == -1 && name != "") {
+            } else if (walkKind != Elrevia.SCI.VS.LIB.WalkKind.NoRecursively || name.LastIndexOf(".") == -1 && name != "") {
                 names.Add(name);
             }
         }
