@@ -10,7 +10,7 @@ using JavaSci = com.tormera.openapi.sci;
 /// the Java SCI type, reference and object interfaces. Reads go to the held CodeTypeRef. Writes go
 /// through the delegates supplied by the owner, so the owner decides how source text is changed.
 /// </summary>
-internal class CodeTypeRefHolder : SciType, SciReference, SciObject, JavaSci.SciType, JavaSci.SciReference, JavaSci.SciObject
+internal partial class CodeTypeRefHolder : SciType, SciReference, SciObject, JavaSci.SciType, JavaSci.SciReference, JavaSci.SciObject
 {
     protected ClsObject owner;
     private CodeTypeRef codeTypeRef;

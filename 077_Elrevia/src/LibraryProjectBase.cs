@@ -2,7 +2,7 @@
 /// Shared base for library projects backed by a reflected assembly. Namespaces are discovered
 /// lazily from the exported types, and type elements are cached by qualified name.
 /// </summary>
-internal abstract class LibraryProjectBase : IDependencyProject, Elrevia.SCI.SciProject, ILibraryLookup, com.tormera.openapi.sci.SciProject {
+internal abstract partial class LibraryProjectBase : IDependencyProject, Elrevia.SCI.SciProject, ILibraryLookup, com.tormera.openapi.sci.SciProject {
     public abstract string Identity { get; }
     public abstract string Name { get; }
     protected abstract System.Reflection.Assembly ReferencedAssembly { get; }

@@ -10,7 +10,7 @@ using System;
 /// <summary>
 /// base implementation class for SciClass
 /// </summary>
-internal class SciClassElement: SciElementBase,SciClass,SciScope,SciContainer,SciElement,SciObject,com.tormera.openapi.sci.SciClass,com.tormera.openapi.sci.SciScope,com.tormera.openapi.sci.SciContainer,com.tormera.openapi.sci.SciElement,com.tormera.openapi.sci.SciObject
+internal partial class SciClassElement: SciElementBase,SciClass,SciScope,SciContainer,SciElement,SciObject,com.tormera.openapi.sci.SciClass,com.tormera.openapi.sci.SciScope,com.tormera.openapi.sci.SciContainer,com.tormera.openapi.sci.SciElement,com.tormera.openapi.sci.SciObject
 {
 	/// <summary>
     /// MSIL type

@@ -690,6 +690,13 @@ using Elrevia.SCI;
 		SciType SciDelegate.ReturnType
 		{
 			get {return new SystemTypeReference(base.GetSite(), this, invoke.ReturnType);}
+			set { throw new NotSupportedException(); }
+		}
+
+		// a reflected delegate is read-only
+		bool SciDelegate.CanSetReturnType(SciType type)
+		{
+			return false;
 		}
 		#endregion
 

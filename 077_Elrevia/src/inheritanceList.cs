@@ -787,7 +787,7 @@ class InheritanceLink : SciInheritance, SciElement, SciReference, SciObject, com
 /// A language helper that answers every query with null, false or a neutral value. Only
 /// GetShortClassName does real work.
 /// </summary>
-class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciLanguageHelper
+partial class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciLanguageHelper
 {
 	SciLanguageHelper toCom_SciLanguageHelper_internal
 	{

@@ -147,6 +147,10 @@ namespace Elrevia.SCI.VS
 
 		SciCodeBlock SciRoutine.Body
 		{
+			get
+			{
+				return this.body != null ? this.body : new MethodBodyBlock(this);
+			}
 			set
 			{
 				// The old body is released before the new one is committed so it no longer points

@@ -5,7 +5,7 @@ namespace Elrevia.SCI.VS
 	using System;
 	using System.Collections;
 
-	public class ClsClass : ClsElement, SciClass, SciScope, SciContainer, SciElement, SciObject, com.tormera.openapi.sci.SciClass, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
+	public partial class ClsClass : ClsElement, SciClass, SciScope, SciContainer, SciElement, SciObject, com.tormera.openapi.sci.SciClass, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
 	{
 		protected SciElementKind arrivalKind;
 
@@ -1662,7 +1662,7 @@ namespace Elrevia.SCI.VS
 			}
 		}
 
-		private class ImplicitConstructor : SciMethod, SciMember, SciFunction, SciRoutine, SciElement, SciObject, com.tormera.openapi.sci.SciOperation, com.tormera.openapi.sci.SciMember, com.tormera.openapi.sci.SciFunction, com.tormera.openapi.sci.SciRoutine, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
+		private partial class ImplicitConstructor : SciMethod, SciMember, SciFunction, SciRoutine, SciElement, SciObject, com.tormera.openapi.sci.SciOperation, com.tormera.openapi.sci.SciMember, com.tormera.openapi.sci.SciFunction, com.tormera.openapi.sci.SciRoutine, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
 		{
 			private SciClass owner;
 

@@ -1,12 +1,8 @@
 using System;
 using EnvDTE;
-using Elrevia.SciVt;
-using com.elrevia.sciex;
-using com.elrevia.sciex.csharplang;
-using SciClsDelegate = Elrevia.SciVt.SciDelegate;
-using SciClass = Elrevia.SciVt.SciClass;
+using SciClsDelegate = Elrevia.SCI.SciDelegate;
+using SciClass = Elrevia.SCI.SciClass;
 
-using com.elrevia.sciex.generic;
 
 namespace Elrevia.SCI.VS
 {
@@ -153,6 +149,12 @@ public partial class ClsDelegate: ClsClass,
             }
             return new global::CodeTypeRefHolder(((ClsObject)this).GetElementSite(), codeRef, this, GetTypeRefSetter(), GetTypeTextFactory(), GetCanonicalTextGetter());
         }
+        set { }     // as for a method, the type is set through the CodeTypeRefHolder it returns
+    }
+
+    bool SciDelegate.CanSetReturnType(SciType type)
+    {
+        return false;
     }
 
     //package

@@ -8,7 +8,7 @@ using VSLangProj;
 
 namespace Elrevia.SCI.VS
 {
-	public abstract class ClsElement : ClsObject, SciElement, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
+	public abstract partial class ClsElement : ClsObject, SciElement, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
 	{
 	    #region Implementation
 

@@ -9,7 +9,7 @@ namespace Elrevia.SCI.VS
 
 	/// <summary> Exposes a factory for the creation of SCI objects.
 		/// </summary>
-	public class ClsFactory : SciFactory,
+	public partial class ClsFactory : SciFactory,
 		com.tormera.openapi.sci.SciFactory
 	{
 		private ClsModel model;

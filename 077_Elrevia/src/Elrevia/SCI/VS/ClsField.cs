@@ -2,12 +2,8 @@ namespace Elrevia.SCI.VS
 {
 	using System;
 	using EnvDTE;
-	using Elrevia.SCI.Csharp;
-	using Elrevia.Jxe;
 	using Elrevia.SCI;
 	using Elrevia.SCI.Ext;
-	using Elrevia.JSCI;
-	using Elrevia.JSCI.Utilities;
 
 	/// <summary>
 	/// Summary description for ClsField.

@@ -5,12 +5,11 @@ namespace Elrevia.SCI.VS
 
 	using com.tormera.openapi.sci.@enum;
 	using EnvDTE;
-    using Elrevia.JSCI;
 
 	/// <summary>
 	/// Summary description for ClsFieldEvent.
 	/// </summary>
-	public class ClsFieldEvent : ClsField, SciCompoundMember, SciContainer
+	public partial class ClsFieldEvent : ClsField, SciCompoundMember, SciContainer
 	{
 		/// <summary>
 		/// Wraps an event that is declared through a variable-like element, exposing it as a

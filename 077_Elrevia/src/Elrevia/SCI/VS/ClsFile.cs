@@ -3,7 +3,7 @@ using System.Collections;
 using Elrevia.SCI.Ext;
 using EnvDTE;
 namespace Elrevia.SCI.VS {
-	public class ClsFile : SciFile, SciScope, SciContainer, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciFile, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciObject {
+	public partial class ClsFile : SciFile, SciScope, SciContainer, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciFile, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciObject {
 		public const string EXT_SEPARATOR = ".";
 		private ClsProject project;
 		private EnvDTE.ProjectItem m_projectItem;

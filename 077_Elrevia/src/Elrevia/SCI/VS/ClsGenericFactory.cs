@@ -1,6 +1,5 @@
 using System;
 using com.tormera.openapi.sci;
-using Elrevia.JSCI;
 
 
 namespace Elrevia.SCI.VS {
@@ -10,7 +9,7 @@ namespace Elrevia.SCI.VS {
     /// upper-case ones and cast the results back, so an object handed out must implement both
     /// interfaces or the cast fails.
     /// </summary>
-    public class ClsGenericFactory : SciGenericFactory, com.tormera.openapi.sci.SciGenericFactory {
+    public partial class ClsGenericFactory : SciGenericFactory, com.tormera.openapi.sci.SciGenericFactory {
 
         /// <summary>
         /// Language key passed to every snippet this factory builds, so all of them are parsed and

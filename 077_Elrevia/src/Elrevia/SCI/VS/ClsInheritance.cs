@@ -9,7 +9,7 @@ namespace Elrevia.SCI.VS
 	/// exposes the same behaviour through both the .NET SCI interfaces and the
 	/// com.tormera.openapi.sci interfaces.
 	/// </summary>
-	public class ClsInheritance : SciInheritance, SciElement, SciReference, SciObject, com.tormera.openapi.sci.SciInheritance, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciReference, com.tormera.openapi.sci.SciObject
+	public partial class ClsInheritance : SciInheritance, SciElement, SciReference, SciObject, com.tormera.openapi.sci.SciInheritance, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciReference, com.tormera.openapi.sci.SciObject
 	{
 		private ClsInheritanceList
 

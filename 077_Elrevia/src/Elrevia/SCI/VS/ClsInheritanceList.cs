@@ -1,10 +1,6 @@
 using System;
 using System.Collections;
 using EnvDTE;
-using Elrevia.SciVt;
-using com.elrevia.sciex;
-using com.elrevia.sciex.csharplang;
-using com.elrevia.sciex.generic;
 
 namespace Elrevia.SCI.VS
 {

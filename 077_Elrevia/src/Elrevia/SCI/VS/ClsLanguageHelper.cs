@@ -1,13 +1,8 @@
 using System;
 using com.tormera.openapi.sci;
-using com.tormera.openapi.sci.attributes.spi;
-using Translator.ListUtil;
 
-using Elrevia.JSCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
-using Elrevia.SCI.VB.Impl;
 
 namespace Elrevia.SCI.VS {
     /// <summary>
@@ -15,7 +10,7 @@ namespace Elrevia.SCI.VS {
     /// members forward to the explicit SciLanguageHelper members through AsLanguageHelper and cast
     /// their results.
     /// </summary>
-    public class ClsLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciCSharpHelper, com.tormera.openapi.sci.SciNetHelper, com.tormera.openapi.sci.SciLanguageHelper {
+    public partial class ClsLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciCSharpHelper, com.tormera.openapi.sci.SciNetHelper, com.tormera.openapi.sci.SciLanguageHelper {
         ClsModel _clsModel;
 
         /// <summary>

@@ -448,6 +448,10 @@ namespace Elrevia.SCI.VS
 
 		SciCodeBlock SciRoutine.Body
 		{
+			get
+			{
+				return new MethodBodyBlock(this);
+			}
 			set
 			{
 				if (value is MethodBodyBlock)

@@ -7,7 +7,7 @@ namespace Elrevia.SCI.VS
 	///<summary>
 	///VS implementation of the SciNamespace copy object
 	///</summary>
-	public class ClsNamespaceCopy : SciNamespace, SciElement, SciObject, SciContainer,
+	public partial class ClsNamespaceCopy : SciNamespace, SciElement, SciObject, SciContainer,
 		com.tormera.openapi.sci.SciNamespace, com.tormera.openapi.sci.SciContainer,
 		com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
 	{

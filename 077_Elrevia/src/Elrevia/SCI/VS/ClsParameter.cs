@@ -4,7 +4,6 @@ using EnvDTE;
 using com.tormera.openapi.sci;
 using com.tormera.openapi.util;
 using com.tormera.openapi.sci.visitor;
-using Elrevia.SCI.CSharp;
 
 namespace Elrevia.SCI.VS
 {

@@ -2,7 +2,6 @@ using System;
 using com.tormera.openapi.sci;
 using com.tormera.openapi.sci.delta;
 using com.tormera.openapi.util;
-using com.tormera.openapi.repository;
 
 namespace Elrevia.SCI.VS{
 /// <summary>

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.VS
 	/// Read-only wrapper over a parsed attribute name; text and positions come from the syntax node
 	/// and the owner's file text, and editing operations are refused.
 	/// </summary>
-	public class SourceAttribute : SciClrAttribute, SciObject, com.tormera.openapi.sci.SciNetAttribute, com.tormera.openapi.sci.SciObject
+	public partial class SourceAttribute : SciClrAttribute, SciObject, com.tormera.openapi.sci.SciNetAttribute, com.tormera.openapi.sci.SciObject
 	{
 		private SciObject xo;
 		private ParameterizedName xp;
@@ -326,7 +326,7 @@ namespace Elrevia.SCI.VS
 	/// Read-only wrapper over an EnvDTE CodeAttribute; it exposes only the attribute class
 	/// reference, and has no text or positions.
 	/// </summary>
-	public class ClsNetAttribute : SciClrAttribute, SciObject, com.tormera.openapi.sci.SciNetAttribute, com.tormera.openapi.sci.SciObject
+	public partial class ClsNetAttribute : SciClrAttribute, SciObject, com.tormera.openapi.sci.SciNetAttribute, com.tormera.openapi.sci.SciObject
 	{
 		private SciObject xr;
 		private CodeAttribute xs;

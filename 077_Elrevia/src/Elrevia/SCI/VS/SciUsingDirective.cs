@@ -128,7 +128,7 @@ namespace Elrevia.SCI.VS
 /// "using Name = Type;", leaving out a part that is null. For example, Name "L" with type
 /// "System.Collections.ArrayList" gives "using L = System.Collections.ArrayList;".
 /// </summary>
-internal class AliasDirective : ClsDirective, SciAliasDirective, SciReference, JavaSci.SciAliasDirective, JavaSci.SciDirective, JavaSci.SciReference, JavaSci.SciObject {
+internal partial class AliasDirective : ClsDirective, SciAliasDirective, SciReference, JavaSci.SciAliasDirective, JavaSci.SciDirective, JavaSci.SciReference, JavaSci.SciObject {
     public override SciDirectiveKind Kind {
         get {
             return SciDirectiveKind.Alias;

@@ -1,0 +1,160 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Elrevia.SCI.VS
+{
+	// The members of 076's SciElement, SciClass, SciProject, SciContainer, SciFactory and
+	// SciClrAttribute that the automation-model classes, written against another version of the
+	// API, did not hold.
+
+	public abstract partial class ClsElement
+	{
+		/// <summary>
+		/// Every element of the automation model stands in a source file.
+		/// </summary>
+		bool SciElement.IsPersistent
+		{
+			get { return true; }
+		}
+	}
+
+	// The field and the event declared as a field implement the J# interfaces too, as their
+	// explicit members show.
+	public partial class ClsField : com.tormera.openapi.sci.SciMember, com.tormera.openapi.sci.SciVariable
+	{
+	}
+
+	public partial class ClsFieldEvent : com.tormera.openapi.sci.SciCompoundMember
+	{
+	}
+
+	public partial class ClsParameter
+	{
+		bool SciElement.IsPersistent
+		{
+			get { return true; }
+		}
+	}
+
+	public partial class ClsInheritance
+	{
+		bool SciElement.IsPersistent
+		{
+			get { return true; }
+		}
+	}
+
+	public partial class ClsNamespaceCopy
+	{
+		/// <summary>
+		/// A copy is held apart from the files until it is pasted.
+		/// </summary>
+		bool SciElement.IsPersistent
+		{
+			get { return false; }
+		}
+	}
+
+	public partial class ClsClass
+	{
+		/// <summary>
+		/// The code model gives a class as one element, so a class has one part.
+		/// </summary>
+		bool SciClass.IsSingleParted
+		{
+			get { return true; }
+		}
+
+		List<SciClassPart> SciClass.Parts
+		{
+			get { throw new NotSupportedException("Class is single parted"); }
+		}
+
+		private partial class ImplicitConstructor
+		{
+			/// <summary>
+			/// The constructor the compiler supplies is in no file.
+			/// </summary>
+			bool SciElement.IsPersistent
+			{
+				get { return false; }
+			}
+		}
+	}
+
+	public partial class ClsFile
+	{
+		/// <summary>
+		/// The objects of a file are its elements, namespaces and classes as the code model gives
+		/// them.
+		/// </summary>
+		IEnumerable SciContainer.Objects
+		{
+			get { return myElements.ResolveAllElements(); }
+		}
+	}
+
+	public partial class ClsProject
+	{
+		private SciPolicy sciPolicy;
+
+		SciClass SciProject.FindClass(string qualifiedName, bool findInDependencies)
+		{
+			SciProject project = this;
+			return findInDependencies ? project.FindKnownClass(qualifiedName) : project.FindClass(qualifiedName);
+		}
+
+		SciElement SciProject.FindElement(string qualifiedName)
+		{
+			return FindElement(qualifiedName);
+		}
+
+		void SciProject.SetSciPolicy(SciPolicy policy)
+		{
+			sciPolicy = policy;
+		}
+	}
+
+	public partial class ClsFactory
+	{
+		SciTransferable SciFactory.NewTransferable()
+		{
+			return null;
+		}
+
+		SciType SciFactory.NewType(SciElement referencedElement)
+		{
+			return null;
+		}
+
+		SciInterfaceMemberSpecifier SciFactory.NewInterfaceMemberSpecifier(SciMember member)
+		{
+			return null;
+		}
+	}
+
+	public partial class ClsGenericFactory
+	{
+		SciType SciGenericFactory.NewType(string text)
+		{
+			return null;
+		}
+	}
+
+	public partial class SourceAttribute
+	{
+		SciObject SciClrAttribute.Owner
+		{
+			get { return xo; }
+		}
+	}
+
+	public partial class ClsNetAttribute
+	{
+		SciObject SciClrAttribute.Owner
+		{
+			get { return xr; }
+		}
+	}
+}
