@@ -11,6 +11,8 @@ namespace Elrevia.SCI
 		Changed = 2,
 		TotalUpdateNeeded = 3,
 		Renamed = 4,
-		PROJECT_COMPLETELY = TotalUpdateNeeded // 077's automation model names it so
+		PROJECT_COMPLETELY = TotalUpdateNeeded, // 077's automation model names it so, and these
+		CHANGE_KIND_ADDED = Created, CHANGE_KIND_REMOVED = Deleted, CHANGED_PROJECT = Changed, DFT_CHANGED = Changed,
+		DFT_REMOVED = Deleted, PROJECT_CONTENTS = Changed, TOTAL_UPDATE = TotalUpdateNeeded
 	}
 }

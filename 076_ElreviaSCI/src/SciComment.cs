@@ -35,5 +35,6 @@ namespace Elrevia.SCI
 		/// shapes.
 		/// </summary>
 		Doc = 2,
+		DOCUMENTATION = Doc, // the automation model (077) names it so
 	};
 }

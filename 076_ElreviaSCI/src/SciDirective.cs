@@ -10,7 +10,9 @@ namespace Elrevia.SCI
 		Alias = 2,
 		Uses = 3,
 		ExternAlias = 4,
-		Include = 5
+		Include = 5,
+		// the names the automation model (077) uses: a VB import is its alias directive
+		USING = Using, IMPORT = Alias
 	}
 	
 	/// <summary>

@@ -27,7 +27,7 @@ namespace Elrevia.SCI
 		AssignBitXor = 12,
 		AssignPower = 13,
 		FunctionCall = 14,
-		Constant = 15,
+		Constant = 15, EXPR_CONSTANT = Constant, // the automation model (077) names it so
 		TypeCast = 16,
 		Reference = 17,
 		Indirection = 18,

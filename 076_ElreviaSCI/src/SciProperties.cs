@@ -111,7 +111,34 @@ namespace Elrevia.SCI
     /// <summary>
     /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).
     /// </summary>
-    VarLabel = Parameter_ByRef, Value = Parameter_ByValue
+    VarLabel = Parameter_ByRef, Value = Parameter_ByValue,
+    // the names the automation model (077, src/Elrevia/SCI/VS) uses, from other versions
+    Attribute_Abstract = Abstract, Attribute_Final = Final, Attribute_Static = Static,
+    Attribute_Virtual = Virtual, EXTERNAL = Extern, FRIENDLY = Friend,
+    HasConstructor = SciPropertyHasExplicitConstructor, IsAbstract = Abstract,
+    IsAssembly = Internal, IsConst = Const, IsDefault = Property_Default,
+    IsDefaultAccess = ImplisitVisibility, IsExtern = Extern, IsFamily = Protected,
+    IsFamilyOrAssembly = Protected_Internal, IsNew = New, IsOut = Parameter_Out,
+    IsOverloads = Overloads, IsOverride = Override, IsParamArray = Parameter_Params,
+    IsPrivate = Private, IsPublic = Public, IsReadOnly = ReadOnly, IsRef = Parameter_ByRef,
+    IsSealed = Sealed, IsShadows = Shadows, IsShared = Shared, IsUnsafe = Unsafe,
+    IsVirtual = Virtual, IsVolatile = Volatile, IsWithEvents = WithEvents, Overload = MethOverload,
+    Overriden = Override, PROPERTY_FRIEND = Friend, PROPERTY_INTERNAL = Internal,
+    PROPERTY_PRIVATE = Private, PROPERTY_PROTECTED = Protected,
+    PROPERTY_PROTECTED_FRIEND = Protected_Internal,
+    PROPERTY_PROTECTED_INTERNAL = Protected_Internal, PROPERTY_PUBLIC = Public,
+    PropertyIsAbstract = Abstract, PropertyIsConst = Const, PropertyIsConstructor = Constructor,
+    PropertyIsDefault = Property_Default, PropertyIsDestructor = Destructor,
+    PropertyIsExtern = Extern, PropertyIsInternal = Internal, PropertyIsNew = New,
+    PropertyIsOperator = Operator, PropertyIsOverload = MethOverload,
+    PropertyIsOverloadsKeyword = Overloads, PropertyIsOverride = Override,
+    PropertyIsPrivate = Private, PropertyIsProtected = Protected,
+    PropertyIsProtectedInternal = Protected_Internal, PropertyIsPublic = Public,
+    PropertyIsReadonly = ReadOnly, PropertyIsSealed = Sealed, PropertyIsStatic = Static,
+    PropertyIsSub = Procedure, PropertyIsUnsafe = Unsafe, PropertyIsVirtual = Virtual,
+    PropertyIsVolatile = Volatile, PropertyShared = Shared, SciPropertyIsReadOnly = ReadOnly,
+    Visibility_Friendly = Friend, Visibility_Package = SCI_PROPERTY_PACKAGE_LOCAL,
+    Visibility_Private = Private, Visibility_Protected = Protected, Visibility_Public = Public
 
 	};
 	

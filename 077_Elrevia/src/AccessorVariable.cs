@@ -110,7 +110,7 @@ internal class
 	{
 		get
 		{
-			return SciElementKind.PARAMETER;
+			return SciElementKind.Parameter;
 		}
 	}
 

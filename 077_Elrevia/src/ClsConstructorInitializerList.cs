@@ -61,7 +61,7 @@ internal class ClsConstructorInitializerList : Elrevia.SCI.SciExpressionList, El
             // method again after the rewrite moves its code.
             ClsElement.ElementLocator modTracker = new ClsElement.ElementLocator((ClsElement)m_method);
             LanguageFactory.CreateScanner(((ClsObject)m_method).AsObject().Language).SetConstructorInitializerListText(m_method.GetElementSite(), value); 
-            modTracker.AdjustAfterTextSet();
+            modTracker.doSetLastCodeElement();
         }
     }
 

@@ -166,9 +166,9 @@ internal class ReflectedMethod : SciElementBase, SciMethod, com.tormera.openapi.
 			switch (m_mi.MemberType)
 			{
 				case MemberTypes.Constructor:
-					return SciElementKind.DFT_CONSTRUCTOR_MEMBER;
+					return SciElementKind.Constructor;
 				default:
-					return SciElementKind.DFT_FUNCTION_MEMBER;
+					return SciElementKind.Method;
 			}
 		}
 	}
@@ -189,7 +189,7 @@ internal class ReflectedMethod : SciElementBase, SciMethod, com.tormera.openapi.
 			string fqname = m_class.QualifiedName + '.' + This().Name + '(' + signature + ')' ;
 			// "static" is appended with no separator to keep a type initializer apart from the
 			// instance constructor with the same empty list, e.g. "N.C.C()static".
-			if ( (SciElementKind.DFT_CONSTRUCTOR_MEMBER == This().Kind) && m_mi.IsStatic )
+			if ( (SciElementKind.Constructor == This().Kind) && m_mi.IsStatic )
 				fqname += "static";
 			return fqname ;
 		}
@@ -350,7 +350,7 @@ internal class NamespaceElement : SciElementBase, SciNamespace, SciContainer, ID
 	{
 		get
 		{
-			return SciElementKind.DFT_NAMESPACE;
+			return SciElementKind.Namespace;
 		}
 	}
 

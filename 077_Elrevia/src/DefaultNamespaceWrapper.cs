@@ -53,7 +53,7 @@ class DefaultNamespaceWrapper: ClsNamespace
 
 	public override SciElementKind Kind
 	{
-		get { return SciElementKind.ROOT_NAMESPACE; }
+		get { return SciElementKind.Namespace; }
 	}
 
 	internal override SciObject ParentSciObject

@@ -36,7 +36,7 @@ internal class MemberSnippet :
   {
     // A snippet built from raw text is treated as coming from a class, so it keeps its visibility
     // and body unless pasted into an interface.
-    ownerClassKind = SciElementKind.CLASS;
+    ownerClassKind = SciElementKind.Class;
     isDefaultVisibility = true;
   }
 
@@ -56,7 +56,7 @@ internal class MemberSnippet :
     // Members of an interface carry no visibility modifiers or bodies, so a member taken from an
     // interface starts with isDefaultVisibility false; the Adapt methods compare this flag with
     // the target kind to decide whether text must change.
-    isDefaultVisibility = !(ownerClassKind == SciElementKind.INTERFACE);
+    isDefaultVisibility = !(ownerClassKind == SciElementKind.Interface);
 
     // Runs after the base constructor so a syntax error can replace the declaration through
     // declarationOverride.
@@ -76,8 +76,8 @@ internal class MemberSnippet :
       ClsCompoundMember ccm = se as ClsCompoundMember;
       if (ccm != null) {
         switch (se.Kind) {
-          case SciElementKind.PROPERTY :
-          case SciElementKind.INDEXER :
+          case SciElementKind.Property :
+          case SciElementKind.Indexer :
             E.CodeProperty fun = ccm.getCodeCompoundElement();
             // A C# property or indexer without any accessor cannot be pasted, so the declaration
             // is replaced with an error message.
@@ -96,23 +96,23 @@ internal class MemberSnippet :
     string result = null;
     int start, end;
     switch (((SciElement) thiz__).Kind) {
-      case SciElementKind.CONSTRUCTOR :
-      case SciElementKind.DESTRUCTOR :
+      case SciElementKind.Constructor :
+      case SciElementKind.Destructor :
         // Constructor and destructor names must equal the class name, so the source text is kept
         // unchanged.
         result = source;
         break;
-      case SciElementKind.OPERATION :
+      case SciElementKind.Method :
         VbMethodEditor.FindNameRange(source, out start, out end);
         result = source.Substring(0, start) + newName + source.Substring(end);
         break;
-      case SciElementKind.EVENT :
+      case SciElementKind.Event :
       case SciElementKind.ATTRIBUTE :
         VbFieldEditor.FindNameRange(source, out start, out end);
         result = source.Substring(0, start) + newName + source.Substring(end);
         break;
-      case SciElementKind.PROPERTY :
-      case SciElementKind.INDEXER :
+      case SciElementKind.Property :
+      case SciElementKind.Indexer :
         PropertyModifierEditor2.FindNameSpan(source, out start, out end);
         result = source.Substring(0, start) + newName + source.Substring(end);
         break;
@@ -177,7 +177,7 @@ internal class MemberSnippet :
           ArrayList signatures = null;
           // Signatures are collected before pasting; once the indexer is in the class, its own
           // signature would be in the list and would always look like a duplicate.
-          if (((SciElement) thiz__).Kind == SciElementKind.INDEXER) {
+          if (((SciElement) thiz__).Kind == SciElementKind.Indexer) {
             signatures = CollectMemberSignatures((SciClass) targetClass);
           }
           string text = null;
@@ -190,7 +190,7 @@ internal class MemberSnippet :
             .SciClassPasteSciMember(targetClass.CodeType(), text);
           ClsUtil.SetDocComment(element, this.DocComment(), this.LanguageName());
           if (IsIndexer(element)) {
-            if (((SciElement) thiz__).Kind == SciElementKind.INDEXER) {
+            if (((SciElement) thiz__).Kind == SciElementKind.Indexer) {
               // C# indexers are all named this, so a clash is resolved by adding a leading
               // parameter until the signature is unique. Each pass adds one parameter; every
               // failed lookup leaves the loop so it cannot spin forever.
@@ -264,7 +264,7 @@ internal class MemberSnippet :
     // hasBody starts as true for members from a class and false for members from an interface.
     bool hasBody = isDefaultVisibility;
     switch (targetKind) {
-      case SciElementKind.STRUCT :
+      case SciElementKind.Struct :
         // Structures and modules allow no MustOverride, Overridable or Shadows, so these are
         // stripped; a MustOverride member had no body and still needs one.
         if (text.ToLower().IndexOf("mustoverride ") >= 0) {
@@ -275,7 +275,7 @@ internal class MemberSnippet :
           " ", RegexOptions.IgnoreCase);
         code = VbCodeText.StripComments(text);
         break;
-      case SciElementKind.MODULE :
+      case SciElementKind.Module :
         if (text.ToLower().IndexOf("mustoverride ") >= 0) {
           hasBody = false;
         }
@@ -288,7 +288,7 @@ internal class MemberSnippet :
     }
     // No more change is needed when the member's body state already matches the target: bodies
     // outside an interface, none inside one.
-    if ((targetKind != SciElementKind.INTERFACE) == hasBody) {
+    if ((targetKind != SciElementKind.Interface) == hasBody) {
       return text;
     }
     if (hasBody) {
@@ -305,8 +305,8 @@ internal class MemberSnippet :
     }
     SciElementKind memberKind = ((SciElement) thiz__).Kind;
     switch (memberKind) {
-      case SciElementKind.PROPERTY :
-      case SciElementKind.INDEXER :
+      case SciElementKind.Property :
+      case SciElementKind.Indexer :
       {
         int lineEnd = code.IndexOf('\n');
         bool writeOnly = Regex.IsMatch(code, "(\\s|^)writeonly\\s", RegexOptions.IgnoreCase);
@@ -326,10 +326,10 @@ internal class MemberSnippet :
           + (readOnly ? "" : "set\nend set\n")
           + "end property";
       }
-      case SciElementKind.EVENT :
+      case SciElementKind.Event :
         return text;
     }
-    if (memberKind == SciElementKind.OPERATION) {
+    if (memberKind == SciElementKind.Method) {
       if (hasBody) {
         int lineEnd = code.IndexOf('\n');
         return lineEnd < 0 ? text : text.Substring(0, lineEnd + 1);
@@ -350,7 +350,7 @@ internal class MemberSnippet :
     SciElementKind targetKind = ((SciElement) targetClass).Kind;
     // Same rule as the VB version: text is returned as it is when the body state already fits the
     // target kind.
-    if ((targetKind != SciElementKind.INTERFACE) == isDefaultVisibility) {
+    if ((targetKind != SciElementKind.Interface) == isDefaultVisibility) {
       return text;
     }
     string code = SourceCodeHelper.StripComments(text);
@@ -363,8 +363,8 @@ internal class MemberSnippet :
     string body = content != null ? content : string.Empty;
     SciElementKind memberKind = ((SciElement) thiz__).Kind;
     switch (memberKind) {
-      case SciElementKind.PROPERTY :
-      case SciElementKind.INDEXER :
+      case SciElementKind.Property :
+      case SciElementKind.Indexer :
       {
         int brace = code.IndexOf('{');
         bool hasGet = Regex.IsMatch(code, "\\sget(\\s|;|\\{)");
@@ -387,7 +387,7 @@ internal class MemberSnippet :
           + (hasSet ? "\tset{}\n" : "")
           + "}";
       }
-      case SciElementKind.EVENT :
+      case SciElementKind.Event :
       {
         int brace = code.IndexOf('{');
         if (isDefaultVisibility) {
@@ -396,7 +396,7 @@ internal class MemberSnippet :
         return text;
       }
     }
-    if (memberKind == SciElementKind.OPERATION) {
+    if (memberKind == SciElementKind.Method) {
       if (isDefaultVisibility) {
         int brace = code.IndexOf('{');
         // "void M() { ... }" becomes "void M();" for an interface.

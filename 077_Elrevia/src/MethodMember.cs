@@ -35,9 +35,9 @@ internal class MethodMember : ClsCompoundMember, Elrevia.SCI.SciFunction, Elrevi
 		get
 		{
 			if (((ClsObject)this).AsObject ().Language.Equals ("vbnet"))
-				return SciElementKind.SciElementKindSubroutine;
+				return SciElementKind.Procedure;
 			else
-				return SciElementKind.SciElementKindFunction;
+				return SciElementKind.Method;
 		}
 	}
 
@@ -58,7 +58,7 @@ internal class MethodMember : ClsCompoundMember, Elrevia.SCI.SciFunction, Elrevi
 	{
 		// A null parameter-list text means the copier could not parse the list, so deleting is
 		// refused with a reason.
-		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SciParameterListGetText(base.AsObject ());
+		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SciParameterListGetText(base.AsObject);
 
 		if (param == null)
 		{
@@ -92,7 +92,7 @@ internal class MethodMember : ClsCompoundMember, Elrevia.SCI.SciFunction, Elrevi
 			return null;
 		if ("csharp".Equals (((ClsObject)this).AsObject ().Language))
 		{
-			String param = LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SciParameterListGetText(base.AsObject ());
+			String param = LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SciParameterListGetText(base.AsObject);
 
 			if (param == null)
 			{
@@ -142,9 +142,9 @@ internal class MethodMember : ClsCompoundMember, Elrevia.SCI.SciFunction, Elrevi
 		{			
 			ClsElement.ElementLocator sentry = new ClsElement.ElementLocator (this);
 
-			LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SetName (base.AsObject (), value);
+			LanguageFactory.CreateMemberCopier (((ClsObject)this).AsObject ().Language).SetName (base.AsObject, value);
 
-			sentry.Fire ();
+			sentry.doSetLastCodeElement();
 		}
 		else
 		{			

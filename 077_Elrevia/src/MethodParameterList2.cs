@@ -44,7 +44,7 @@ internal class MethodParameterList2 : ClsParameterList
 
 	protected internal override bool customCanSetText (String text)
 	{
-		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListGetText(((ClsCompoundMember)this.Procedure).AsObject ());
+		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListGetText(((ClsCompoundMember)this.Procedure).AsObject);
 
 		if (param == null)
 			return false;
@@ -62,7 +62,7 @@ internal class MethodParameterList2 : ClsParameterList
 
 	protected internal override String GetText ()
 	{
-		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListGetText(((ClsCompoundMember)this.Procedure).AsObject ());
+		String param = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListGetText(((ClsCompoundMember)this.Procedure).AsObject);
 
 		if (param == null)
 			return String.Empty;
@@ -77,7 +77,7 @@ internal class MethodParameterList2 : ClsParameterList
 		String elementQualifiedName = ((ClsElement)this.Procedure).SavePreviousQualifiedName ().QualifiedName;
 		ProjectItem projectItem = ((ClsObject)this.Owner ()).GetCodeElement ().ProjectItem;
 
-		TextPoint partOfParametersEditPoint = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListSetText(((ClsCompoundMember)this.Procedure).AsObject (), value);
+		TextPoint partOfParametersEditPoint = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).SciParameterListSetText(((ClsCompoundMember)this.Procedure).AsObject, value);
 
 		// Editor notifications are held while the changed property is found again and always
 		// resumed, even if that lookup throws.
@@ -129,7 +129,7 @@ internal class MethodParameterList2 : ClsParameterList
 				
 		// The new parameter gets a generated name that does not clash with existing ones, then the
 		// pasted object is bound to it.
-		CodeParameter parm = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).AddParameter (((ClsCompoundMember)this.Procedure).AsObject (), initialValue, position);
+		CodeParameter parm = LanguageFactory.CreateMemberCopier (((ClsObject)this.Procedure).AsObject ().Language).AddParameter (((ClsCompoundMember)this.Procedure).AsObject, initialValue, position);
 
 		pastedParameter.AssociateWithOwner (this.Owner (), parm);
 		this.Procedure.RefreshQualifiedName ();

@@ -86,7 +86,7 @@ internal class ReferenceManager
 			if ( null != vsproj )
 				return vsproj;
 
-			project = new ClsProject( r.SourceProject, SciProjectKind.DFT_LIB_PROJECT, id1 );
+			project = new ClsProject( r.SourceProject, SciProjectKind.Library, id1 );
 			((ClsProject)project).CreateRootNamespaces() ;
 		}
 		else
@@ -260,7 +260,7 @@ internal class ReferenceManager
 				// Removing inside the foreach is only tolerated because the loop breaks right
 				// away; going on to the next entry would throw.
 				m_modules.Remove( entry.Key );
-				detached.ChangeKind( SciProjectKind.DFT_PROJECT );
+				detached.ChangeKind( SciProjectKind.Project );
 				break;
 			}
 		}
@@ -381,7 +381,7 @@ internal class ReferenceManager
 		{
 			// Only LIB projects are released; plain projects and assembly references stay even
 			// with no referrers left.
-			if ( SciProjectKind.DFT_LIB_PROJECT == p.Kind )
+			if ( SciProjectKind.Library == p.Kind )
 			{
 				IEnumerable referers = GetReferencingProjects( p );
 				int count = CountItems( referers );
@@ -413,7 +413,7 @@ internal class ReferenceManager
 			IDependencyProject		lib = (IDependencyProject)project;
 			
 			// quietly change kind
-			lib.ChangeKind( SciProjectKind.DFT_LIB_PROJECT  );
+			lib.ChangeKind( SciProjectKind.Library  );
 			// include it in the list
 			m_modules.Add( lib.LibIdentity, project );
 			

@@ -251,31 +251,31 @@ internal partial class SciClassElement: SciElementBase,SciClass,SciScope,SciCont
     protected static SciElementKind ToElementKind(TypeKind kind)
     {
         // TypeKind values not covered below fall back to class.
-        SciElementKind lKind = SciElementKind.skClass;
+        SciElementKind lKind = SciElementKind.Class;
         TypeKind jd_temp = kind; 
         if (jd_temp == TypeKind.Interface)
         {
-            lKind = SciElementKind.skInterface;
+            lKind = SciElementKind.Interface;
         }
         else
         if (jd_temp == TypeKind.Enum)
         {
-            lKind = SciElementKind.skEnum;
+            lKind = SciElementKind.Enum;
         }
         else
         if (jd_temp == TypeKind.Struct)
         {
-            lKind = SciElementKind.skStruct;
+            lKind = SciElementKind.Struct;
         }
         else
         if (jd_temp == TypeKind.Class)
         {
-            lKind = SciElementKind.skClass;
+            lKind = SciElementKind.Class;
         }
         else
         if (jd_temp == TypeKind.Delegate)
         {
-            lKind = SciElementKind.skDelegate;
+            lKind = SciElementKind.Delegate;
         }
 
         return lKind;

@@ -255,7 +255,7 @@ using Elrevia.SCI;
 			{
 				mi = propi.GetGetMethod(true);				
 				if (null != mi)
-					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.INDEXEDPROPERTY_READER:SciElementKind.PROPERTY_READER, mi));
+					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.Indexer_Get:SciElementKind.Property_Get, mi));
 			}
 			catch (Exception e)
 			{}
@@ -264,7 +264,7 @@ using Elrevia.SCI;
 			{
 				mi = propi.GetSetMethod(true);
 				if (null != mi)
-					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.INDEXEDPROPERTY_WRITER:SciElementKind.PROPERTY_WRITER, mi));
+					accessors.Add(new AccessorMember(this.GetSite(), this, isIndexer?SciElementKind.Indexer_Set:SciElementKind.Property_Set, mi));
 			}
 			catch (Exception e)
 			{}
@@ -327,7 +327,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.PROPERTY;}
+			get { return SciElementKind.Property;}
 		}
 
 		SciProperties SciElement.SciProperties 
@@ -376,7 +376,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.INDEXER;}
+			get { return SciElementKind.Indexer;}
 		}
         public override string QualifiedName
         {
@@ -455,10 +455,10 @@ using Elrevia.SCI;
 			// list can hold fewer than two entries.
 			mi = eventinfo.GetAddMethod(true);
 			if (null != mi)
-				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.EVENT_ADDER, mi));
+				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.Event_Add, mi));
 			mi = eventinfo.GetRemoveMethod(true);
 			if (null != mi)
-				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.EVENT_REMOVER, mi));
+				accessors.Add(new AccessorMember(this.GetSite(), this, SciElementKind.Event_Remove, mi));
 			return accessors;
 		}
 
@@ -511,7 +511,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.EVENT;}
+			get { return SciElementKind.Event;}
 		}
 
 		SciProperties SciElement.SciProperties 
@@ -823,7 +823,7 @@ using Elrevia.SCI;
 					// A static field that holds null also gives null, not an expression.
 					if(null != val)
 					{
-						if (SciElementKind.ENUM == this.SciMember_Elem.ContainingClass.Kind)
+						if (SciElementKind.Enum == this.SciMember_Elem.ContainingClass.Kind)
 						{
 							// Unboxing an enum value as its underlying integral type, then boxing
 							// it again, turns the value into a plain number. For an enum over int,
@@ -882,7 +882,7 @@ using Elrevia.SCI;
 
 		public override SciElementKind Kind 
 		{ 
-			get { return SciElementKind.FIELD;}
+			get { return SciElementKind.Field;}
 		}
 
 		SciProperties SciElement.SciProperties 

@@ -237,7 +237,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	{
 		ClsElement.ElementLocator prOrder = new ClsElement.ElementLocator(_owner);
 		SetText(value);
-		prOrder.Done();
+		prOrder.doSetLastCodeElement();
 		_owner.GetElementSite().FixElementChange(_owner);
 	}
 
@@ -546,7 +546,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 
 			memberName = value;
 
-			string language = _cnList._owner.AsObject().Language;
+			string language = ((ClsObject)_cnList._owner).AsObject().Language;
 			string newMember = ClsUtil.QualifiedNameToVerbatimForm(referencedInterface + '.' + memberName, language);
 			_cnList.SetText(newMember);
 		}
@@ -582,7 +582,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 				return;
 				
 			refInterface = ClsUtil.GetScopedName((SciClass) value, (SciScope) ((SciMember) _cnList._owner).ContainingClass);
-			string language = _cnList._owner.AsObject().Language;
+			string language = ((ClsObject)_cnList._owner).AsObject().Language;
 			newInterface = ClsUtil.QualifiedNameToVerbatimForm(refInterface + '.' + memberName, language);
 			_cnList.List.SetText(newInterface);
 		}
@@ -609,7 +609,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 		internal static ImplementsFileUpdater Create(SciMember renamedElement, string newName) 
 		{
 			ImplementsFileUpdater returnValue = new ImplementsFileUpdater();
-			if (renamedElement.ContainingClass.Kind == SciElementKind.InterfaceClass && renamedElement.Language.Equals("vbnet")) 
+			if (renamedElement.ContainingClass.Kind == SciElementKind.Interface && renamedElement.Language.Equals("vbnet")) 
 			{
 				returnValue._foundone = true;
 				SciVBNetHelper helper = (SciVBNetHelper) renamedElement.Project.GetLanguageHelper();

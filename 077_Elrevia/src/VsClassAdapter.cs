@@ -3,14 +3,13 @@
 using System;
 using System.Collections;
 using Elrevia.SCI.VS;
-using Elrevia.SCI.CSharp;
 using com.tormera.openapi.sci.visitor;
 
 using EnvDTE;
 
 #endregion
 
-internal class VsClassAdapter : SciElementAdapter,
+internal partial class VsClassAdapter : SciElementAdapter,
 	                            Elrevia.SCI.SciClass,
 	                            Elrevia.SCI.SciScope,
 	                            Elrevia.SCI.SciContainer,
@@ -27,7 +26,7 @@ internal class VsClassAdapter : SciElementAdapter,
 	#endregion
 	#region constructor
 	internal VsClassAdapter(String language, String text, String docComment)
-		: base(language, text, docComment, Elrevia.SCI.SciElementKind.CLASS)
+		: base(language, text, docComment, Elrevia.SCI.SciElementKind.Class)
 	{
 	}
 	
@@ -201,17 +200,16 @@ internal class VsClassAdapter : SciElementAdapter,
 	{
 		switch (kind)
 		{
-			case Elrevia.SCI.SciElementKind.CONSTRUCTOR:
+			case Elrevia.SCI.SciElementKind.Constructor:
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
         text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_STATIC);
         text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_NAME);
 				break;
-			case Elrevia.SCI.SciElementKind.OPERATION:
-			case Elrevia.SCI.SciElementKind.FUNCTION:
+			case Elrevia.SCI.SciElementKind.Method:
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_STATIC);
 				break;
-			case Elrevia.SCI.SciElementKind.INTERFACE:
+			case Elrevia.SCI.SciElementKind.Interface:
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_INITEXP);
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_TYPE);
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
@@ -229,10 +227,10 @@ internal class VsClassAdapter : SciElementAdapter,
 	{
 	  switch(kind)
 	  {
-	    case Elrevia.SCI.SciElementKind.OPERATION:
+	    case Elrevia.SCI.SciElementKind.Method:
 		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
 		    break;
-		  case Elrevia.SCI.SciElementKind.CONSTRUCTOR:
+		  case Elrevia.SCI.SciElementKind.Constructor:
 		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
 		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_NAME);
 		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_STATIC);
@@ -248,7 +246,7 @@ internal class VsClassAdapter : SciElementAdapter,
 	  
     // With a name set, the declared name in the text is replaced by beforename before pasting.
     if (this.name != null)
-      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.DELEGATE);
+      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
 	  else
       modifiedText = this.SourceText();
 
@@ -268,9 +266,9 @@ internal class VsClassAdapter : SciElementAdapter,
     String modifiedText;
     EnvDTE.CodeElement fileElement = null;
     // The target namespace is added to the file's code model and the class pasted into it.
-    EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(anchor.AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
+    EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(((ClsObject)anchor).AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
     if (this.name != null)
-      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.DELEGATE);
+      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
     else
       modifiedText = this.SourceText();
     modifiedText = this.getModifiedText(modifiedText, anchor.Kind);
@@ -294,7 +292,7 @@ internal class VsClassAdapter : SciElementAdapter,
 
     String modifiedText;
     EnvDTE.CodeElement fileElement = null;
-    EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(anchor.AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
+    EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(((ClsObject)anchor).AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
     modifiedText = this.getModifiedNETText(this.SourceText(), anchor.Kind);
     fileElement = LanguageFactory.CreateClassWriter(this.LanguageName()).SciNamespasePasteSciClass(codeNamespace, modifiedText);
     if (!(fileElement == null))
@@ -362,7 +360,7 @@ internal class VsClassAdapter : SciElementAdapter,
       }
       // Unlike CreateNamespaceClass, this checks the anchor's language and does not compare names
       // first; renameChildren returns early when the name is unchanged.
-      if (anchor.AsObject().Language.Equals("csharp"))
+      if (((ClsObject)anchor).AsObject().Language.Equals("csharp"))
       {
         this.renameChildren((EnvDTE.CodeType)fileElement, classname);
       }
@@ -456,7 +454,7 @@ internal class VsClassAdapter : SciElementAdapter,
       // The member name is made safe against the target class and, for VB.NET, against the member
       // names collected in the constructor.
       safeName = ClsUtil.GetSafeMemberName(this.name, _class, this.vbKeyword);
-      modifiedText = this.getModifiedText(this.SourceText(), safeName, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.DELEGATE);
+      modifiedText = this.getModifiedText(this.SourceText(), safeName, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
     }
     else
       modifiedText = this.SourceText();
@@ -471,7 +469,7 @@ internal class VsClassAdapter : SciElementAdapter,
     }
 
     // Members pasted into an interface are set to public.
-    if (_class.Kind == Elrevia.SCI.SciElementKind.INTERFACE)
+    if (_class.Kind == Elrevia.SCI.SciElementKind.Interface)
     {
       // Adjust the access modifier (the new operation get the same access modifier as its interface)
       LanguageFactory.CreateTypeResolver(this.LanguageName()).SetAccessModifier((EnvDTE.CodeType)ce, Elrevia.SCI.SciProperty.PROP_PUBLIC);

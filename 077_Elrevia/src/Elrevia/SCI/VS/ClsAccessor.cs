@@ -17,11 +17,11 @@ namespace Elrevia.SCI.VS
 			// throws here.
 			switch (kind)
 			{
-					case SciElementKind.SciElementKindPropertyGet:
-					case SciElementKind.SciElementKindPropertySet:
-					case SciElementKind.SciElementKindPropertyLet:
-					case SciElementKind.SciElementKindEventAdder:
-					case SciElementKind.SciElementKindEventRemover:
+					case SciElementKind.Property_Get:
+					case SciElementKind.Property_Set:
+					case SciElementKind.Property_Let:
+					case SciElementKind.Event_Add:
+					case SciElementKind.Event_Remove:
 					break;
 				default:
 					throw new NotSupportedException ("ClsAccessor with SciElementKind: " + kind);
@@ -36,11 +36,11 @@ namespace Elrevia.SCI.VS
 			// and deleting the getter sets HasGetAccessor on the parent.
 			if ("vbnet".Equals (((ClsObject)this).AsObject ().Language))
 			{
-				if (Kind == SciElementKind.SciElementKindPropertySet)
+				if (Kind == SciElementKind.Property_Set)
 				{
 					((SciElement)this.ParentSciObject).SciProperties[SciProperty.SciPropertyHasSetAccessor] = true;
 				}
-				else if (Kind == SciElementKind.SciElementKindPropertyGet)
+				else if (Kind == SciElementKind.Property_Get)
 				{
 					((SciElement)this.ParentSciObject).SciProperties[SciProperty.SciPropertyHasGetAccessor] = true;
 				}
@@ -71,15 +71,15 @@ namespace Elrevia.SCI.VS
 		{
 			switch (kind)
 			{
-				case SciElementKind.SciElementKindEventAdder:
+				case SciElementKind.Event_Add:
 					return "add_";
-				case SciElementKind.SciElementKindEventRemover:
+				case SciElementKind.Event_Remove:
 					return "remove_";
-				case SciElementKind.SciElementKindPropertyGet: 
+				case SciElementKind.Property_Get: 
 					return "get_";
-				case SciElementKind.SciElementKindPropertySet: 		
+				case SciElementKind.Property_Set: 		
 					return "set_";
-				case SciElementKind.SciElementKindPropertyLet: 		
+				case SciElementKind.Property_Let: 		
 					return "let_";
 				default:
 					throw new NotSupportedException ("SciElementKind: " + kind);
@@ -97,7 +97,7 @@ namespace Elrevia.SCI.VS
 			{
 				// Only set accessors have a value parameter, created on first request and reused
 				// after that; all other kinds return null.
-				if (this.Kind == SciElementKind.SciElementKindPropertySet)
+				if (this.Kind == SciElementKind.Property_Set)
 				{
 					if (this.parameter == null)
 						this.parameter = new AccessorVariable (this);
@@ -163,11 +163,11 @@ namespace Elrevia.SCI.VS
 				ClsElement.ElementLocator sentry = new ClsElement.ElementLocator (cmp);
 				this.body.CommitBody ((ClsObject)this);
 
-				sentry.Fire ();
+				sentry.doSetLastCodeElement();
 
 				// After the commit the accessor is re-bound to the new getter or setter; lookup
 				// failures are ignored so the old binding stays.
-				if (Kind == SciElementKind.SciElementKindPropertyGet)
+				if (Kind == SciElementKind.Property_Get)
 				{
 					try
 					{

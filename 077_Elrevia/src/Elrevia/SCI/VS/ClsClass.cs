@@ -33,7 +33,7 @@ namespace Elrevia.SCI.VS
 			ArrivalKind = kind;
 		}
 
-		protected ClsClass () : this (SciElementKind.SCI_CLASS)
+		protected ClsClass () : this (SciElementKind.Class)
 		{
 		}
 
@@ -78,7 +78,7 @@ namespace Elrevia.SCI.VS
 			ClsUtil.SetDocComment (removableElement, "<doc/>", "vbnet");
 
 			try {
-				if (base.SavePreviousQualifiedName ().Kind == SciElementKind.SCI_ENUM)
+				if (base.SavePreviousQualifiedName ().Kind == SciElementKind.Enum)
 				{
 					TextPoint start              = removableElement.GetStartPoint (vsCMPart.vsCMPartWhole);
 					TextPoint end                = removableElement.GetEndPoint (vsCMPart.vsCMPartWhole);
@@ -106,7 +106,7 @@ namespace Elrevia.SCI.VS
 			// The text edit can shift positions, so for VB.NET the locator created before the edit
 			// re-finds this class afterwards.
 			if (((ClsObject)this).AsObject ().Language.Equals ("vbnet"))
-				locator.Locate ();
+				locator.doSetLastCodeElementAndResetQualifiedName();
 		}
 
 		/// <summary>
@@ -192,7 +192,7 @@ namespace Elrevia.SCI.VS
 				// element.
 				LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).SetName (CodeType (), value);
 
-				locator.Locate ();
+				locator.doSetLastCodeElementAndResetQualifiedName();
 
 				if (areFieldsCreated)
 				{
@@ -293,13 +293,13 @@ namespace Elrevia.SCI.VS
 			set {
 				switch (value)
 				{
-					case SciElementKind.SCI_CLASS    :
-					case SciElementKind.SCI_STRUCT   :
-					case SciElementKind.SCI_INTERFACE:
-					case SciElementKind.SCI_ENUM     :
-					case SciElementKind.SCI_DELEGATE :
-					case SciElementKind.SCI_NAMESPACE:
-					case SciElementKind.SCI_MODULE   :
+					case SciElementKind.Class    :
+					case SciElementKind.Struct   :
+					case SciElementKind.Interface:
+					case SciElementKind.Enum     :
+					case SciElementKind.Delegate :
+					case SciElementKind.Namespace:
+					case SciElementKind.Module   :
 						arrivalKind = value;
 
 						break;
@@ -469,7 +469,7 @@ namespace Elrevia.SCI.VS
 			{
 				// Constructors and destructors carry the class name, so each one is reported as
 				// changed after a rename.
-				if ((((SciElement)method).Kind == SciElementKind.SCI_CTOR) || (((SciElement)method).Kind == SciElementKind.SCI_DTOR))
+				if ((((SciElement)method).Kind == SciElementKind.Constructor) || (((SciElement)method).Kind == SciElementKind.Destructor))
 					((ClsObject)this).GetElementSite ().FixElementChange (method);
 			}
 
@@ -630,7 +630,7 @@ namespace Elrevia.SCI.VS
 
 				// Extends entries are always listed. Implements entries are added only for classes
 				// and structs, followed after the extends entries.
-				if ((Kind == SciElementKind.SCI_CLASS) || (Kind == SciElementKind.SCI_STRUCT))
+				if ((Kind == SciElementKind.Class) || (Kind == SciElementKind.Struct))
 				{
 					foreach (SciInheritance inh in  GetElementSite ().ImplementsList.Inheritences)
 						decl.Add (inh);
@@ -648,8 +648,8 @@ namespace Elrevia.SCI.VS
 				{
 					switch (((SciElement)GetElementSite ()).Kind)
 					{
-						case SciElementKind.SCI_CLASS    :
-						case SciElementKind.SCI_STRUCT   :
+						case SciElementKind.Class    :
+						case SciElementKind.Struct   :
 							implementsList = new ClsInheritanceList (this, true);
 
 							return implementsList;
@@ -925,7 +925,7 @@ namespace Elrevia.SCI.VS
 						return true;
 
 					// A field pasted into an interface must be an event.
-					if (obj is ClsField && ((ClsElement)obj).Kind == SciElementKind.SCI_EVENT)
+					if (obj is ClsField && ((ClsElement)obj).Kind == SciElementKind.Event)
 						return true;
 
 					whyLastCanReturnsFalse = "Try to paste SciObject (not ClsMethod or ClsCompoundMember) as Interface member";
@@ -937,17 +937,17 @@ namespace Elrevia.SCI.VS
 			// Structs may not get a destructor. Other types may have at most one.
 			if (CodeKind () == vsCMElement.vsCMElementStruct)
 			{
-				if (obj is ClsMethod && ((SciElement)obj).Kind == SciElementKind.SCI_DTOR)
+				if (obj is ClsMethod && ((SciElement)obj).Kind == SciElementKind.Destructor)
 				{
 					whyLastCanReturnsFalse = "Imposible have a destructor in the struct";
 					return false;
 				}
 			}
-			else if (obj is ClsMethod && ((ClsMethod)obj).Kind == SciElementKind.SCI_DTOR)
+			else if (obj is ClsMethod && ((ClsMethod)obj).Kind == SciElementKind.Destructor)
 			{
 				foreach (SciMethod method in GetElementSite ().Methods)
 				{
-					if (((SciElement)method).Kind == SciElementKind.SCI_DTOR)
+					if (((SciElement)method).Kind == SciElementKind.Destructor)
 					{
 						whyLastCanReturnsFalse = "Imposible have two destructors";
 						return false;
@@ -1079,24 +1079,24 @@ namespace Elrevia.SCI.VS
 			// Kinds without an entry here return null, so nothing is pasted.
 			switch (clsClass.ArrivalKind)
 			{
-				case SciElementKind.SCI_CLASS    :
+				case SciElementKind.Class    :
 					name        = getSafeMemberName (clsClass.DefaultName);
 					codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddClass (CodeType (), name);
 					break;
-				case SciElementKind.SCI_DELEGATE :
+				case SciElementKind.Delegate :
 					ClsDelegate clsDelegate = (ClsDelegate)clsClass;
 					name        = getSafeMemberName (clsDelegate.AsObject ());
 					codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddDelegate (CodeType (), name, clsDelegate.GetPreviousQualifiedName ());
 					break;
-				case SciElementKind.SCI_ENUM     :
+				case SciElementKind.Enum     :
 					name        = getSafeMemberName (clsClass.DefaultName);
 					codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddEnum (CodeType (), name);
 					break;
-				case SciElementKind.SCI_INTERFACE:
+				case SciElementKind.Interface:
 					name        = getSafeMemberName (clsClass.DefaultName);
 					codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddInterface (CodeType (), name);
 					break;
-				case SciElementKind.SCI_STRUCT   :
+				case SciElementKind.Struct   :
 					name        = getSafeMemberName (clsClass.DefaultName);
 					codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddStruct (CodeType (), name);
 					break;
@@ -1131,7 +1131,7 @@ namespace Elrevia.SCI.VS
 
 			// Events may be added only to classes, interfaces and structs. Other fields become
 			// variables.
-			if (((ClsElement)clsField).SavePreviousQualifiedName ().Kind == SciElementKind.SCI_EVENT)
+			if (((ClsElement)clsField).SavePreviousQualifiedName ().Kind == SciElementKind.Event)
 			{
 				string eventName = getSafeMemberName (clsField.GetElementSite ());
 
@@ -1170,7 +1170,7 @@ namespace Elrevia.SCI.VS
 
 			// Indexers and properties are created through interface-specific calls when the target
 			// is an interface. Events use one call for every kind.
-			if (((ClsElement)clsCompoundMember).SavePreviousQualifiedName ().Kind == SciElementKind.SCI_INDEXER)
+			if (((ClsElement)clsCompoundMember).SavePreviousQualifiedName ().Kind == SciElementKind.Indexer)
 			{
 				switch (CodeKind ())
 				{
@@ -1185,7 +1185,7 @@ namespace Elrevia.SCI.VS
 						throw new Exception ("Incorrect the code kind for SciClass :" + CodeKind ().ToString ());
 				}
 			}
-			else if (((ClsElement)clsCompoundMember).SavePreviousQualifiedName ().Kind == SciElementKind.SCI_EVENT)
+			else if (((ClsElement)clsCompoundMember).SavePreviousQualifiedName ().Kind == SciElementKind.Event)
 			{
 				codeElement = LanguageFactory.CreateTypeResolver (((ClsObject)this).AsObject ().Language).AddEventAsProperty (CodeType (), name);
 			}
@@ -1218,14 +1218,14 @@ namespace Elrevia.SCI.VS
 			// it is set, and "Event1" or "Property1" otherwise. Other kinds throw.
 			switch (((ClsElement)member).SavePreviousQualifiedName ().Kind)
 			{
-				case SciElementKind.SCI_INDEXER :
+				case SciElementKind.Indexer :
 					return "this";
-				case SciElementKind.SCI_EVENT   :
+				case SciElementKind.Event   :
 					if (Elrevia.SCI.Ext.NameCash.ExpectedEventName != null)
 						return Elrevia.SCI.Ext.NameCash.ExpectedEventName;
 
 					return "Event1";
-				case SciElementKind.SCI_PROPERTY:
+				case SciElementKind.Property:
 					if (Elrevia.SCI.Ext.NameCash.ExpectedPropertyName != null)
 						return Elrevia.SCI.Ext.NameCash.ExpectedPropertyName;
 
@@ -1366,15 +1366,15 @@ namespace Elrevia.SCI.VS
 		{
 			switch (((SciElement)GetElementSite ()).Kind)
 			{
-				case SciElementKind.SCI_CLASS    :
+				case SciElementKind.Class    :
 					return LanguageFactory.CreateClassWriter (ClsUtil.getLanguage (cn.Language)).AddClass (cn, name);
-				case SciElementKind.SCI_ENUM     :
+				case SciElementKind.Enum     :
 					return LanguageFactory.CreateClassWriter (ClsUtil.getLanguage (cn.Language)).AddEnum (cn, name);
-				case SciElementKind.SCI_INTERFACE:
+				case SciElementKind.Interface:
 					return LanguageFactory.CreateClassWriter (ClsUtil.getLanguage (cn.Language)).AddInterface (cn, name);
-				case SciElementKind.SCI_STRUCT   :
+				case SciElementKind.Struct   :
 					return LanguageFactory.CreateClassWriter (ClsUtil.getLanguage (cn.Language)).AddStruct (cn, name);
-				case SciElementKind.SCI_MODULE   :
+				case SciElementKind.Module   :
 					return LanguageFactory.CreateClassWriter (ClsUtil.getLanguage (cn.Language)).AddModule (cn, name);
 				default                          :
 					throw new Exception ("Incorrect the code kind for SciClass :" + CodeKind ().ToString ());
@@ -1447,17 +1447,17 @@ namespace Elrevia.SCI.VS
 			switch (kind)
 			{
 				case vsCMElement.vsCMElementClass     :
-					return SciElementKind.SCI_CLASS;
+					return SciElementKind.Class;
 				case vsCMElement.vsCMElementDelegate  :
-					return SciElementKind.SCI_DELEGATE;
+					return SciElementKind.Delegate;
 				case vsCMElement.vsCMElementEnum      :
-					return SciElementKind.SCI_ENUM;
+					return SciElementKind.Enum;
 				case vsCMElement.vsCMElementInterface :
-					return SciElementKind.SCI_INTERFACE;
+					return SciElementKind.Interface;
 				case vsCMElement.vsCMElementStruct    :
-					return SciElementKind.SCI_STRUCT;
+					return SciElementKind.Struct;
 				case vsCMElement.vsCMElementModule    :
-					return SciElementKind.SCI_MODULE;
+					return SciElementKind.Module;
 				default                               :
 					throw new Exception ("Incorrect the code kind for SciClass :" + kind.ToString ());
 			}
@@ -1490,15 +1490,15 @@ namespace Elrevia.SCI.VS
 
 				switch (((SciElement)GetElementSite ()).Kind)
 				{
-					case SciElementKind.SCI_CLASS    :
+					case SciElementKind.Class    :
 						return "Class1";
-					case SciElementKind.SCI_ENUM     :
+					case SciElementKind.Enum     :
 						return "Enum1";
-					case SciElementKind.SCI_INTERFACE:
+					case SciElementKind.Interface:
 						return "Interface1";
-					case SciElementKind.SCI_STRUCT   :
+					case SciElementKind.Struct   :
 						return "Struct1";
-					case SciElementKind.SCI_MODULE   :
+					case SciElementKind.Module   :
 						return "Module1";
 					default                          :
 						throw new Exception ("Incorrect kind for SciClass :" + ((SciElement)GetElementSite ()).Kind);
@@ -1792,7 +1792,7 @@ namespace Elrevia.SCI.VS
 			SciElementKind SciElement.Kind
 			{
 				get {
-					return SciElementKind.SCI_CTOR;
+					return SciElementKind.Constructor;
 				}
 			}
 

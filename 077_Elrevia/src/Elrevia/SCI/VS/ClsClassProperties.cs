@@ -118,7 +118,7 @@ namespace Elrevia.SCI.VS {
 
                 // Only VB relocates the element after the edit.
                 if (((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language.Equals("vbnet"))
-                    locator.Relocate();
+                    locator.doSetLastCodeElement();
                 
                 ((ClsObject) this.clsClass).GetElementSite().FixElementChange(this.clsClass);
             }
@@ -157,7 +157,7 @@ namespace Elrevia.SCI.VS {
                         property == Elrevia.SCI.SciProperty.Private ||
                         property == Elrevia.SCI.SciProperty.Protected ||
                         property == Elrevia.SCI.SciProperty.Friend)
-                    if (((ClsElement) this.clsClass.ParentSciObject).Kind == SciElementKind.NAMESPACE)
+                    if (((ClsElement) this.clsClass.ParentSciObject).Kind == SciElementKind.Namespace)
                         return false;
             }
 

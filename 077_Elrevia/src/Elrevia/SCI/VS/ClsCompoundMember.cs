@@ -49,9 +49,9 @@ namespace Elrevia.SCI.VS
 		protected override void doSetName(string value)
 		{
 			ClsElement.ElementLocator nameContainer = new ClsElement.ElementLocator(this);
-			LanguageFactory.CreateMemberBuilder(((ClsObject)this).AsObject.Language).SetName(AsObject, value);
-			if ("vbnet".Equals(((ClsObject)this).AsObject.Language))
-				nameContainer.UpdateName();
+			LanguageFactory.CreateMemberBuilder(((ClsObject)this).AsObject().Language).SetName(AsObject, value);
+			if ("vbnet".Equals(((ClsObject)this).AsObject().Language))
+				nameContainer.doSetLastCodeElementAndResetQualifiedName();
 		}
 
 		/// <summary>
@@ -73,9 +73,9 @@ namespace Elrevia.SCI.VS
 
 		internal new CodeElement GetPreviousQualifiedName()
 		{
-			if ("csharp".Equals(((ClsObject)this).AsObject.Language))
+			if ("csharp".Equals(((ClsObject)this).AsObject().Language))
 				return (CodeElement)((ClsObject)this).GetCodeElement().Collection.Parent;
-			else if ("vbnet".Equals(((ClsObject)this).AsObject.Language))
+			else if ("vbnet".Equals(((ClsObject)this).AsObject().Language))
 				return (CodeElement)AsObject.Parent;
 			return null;
 		}
@@ -87,7 +87,7 @@ namespace Elrevia.SCI.VS
 				// For VB.NET the container is derived from the qualified name. It takes the text
 				// before the last dot that precedes any '['. For example, "N.C.Item[Integer]"
 				// gives "N.C", and "N.C.P" searches from its last character and gives "N.C".
-				if ("vbnet".Equals(((ClsObject)this).AsObject.Language))
+				if ("vbnet".Equals(((ClsObject)this).AsObject().Language))
 				{
 					string name = base.SavePreviousQualifiedName().QualifiedName;
 					int openBracket = name.IndexOf('[');
@@ -178,8 +178,8 @@ namespace Elrevia.SCI.VS
 		private CodeTypeRef TypeDeclarationText(string text)
 		{
 			ClsElement.ElementLocator nameContainer = new ClsElement.ElementLocator(this);
-			LanguageFactory.CreateMemberBuilder(((ClsObject)this).AsObject.Language).SciCompoundMemberSetTypeText(AsObject, text);
-			nameContainer.UpdateName();
+			LanguageFactory.CreateMemberBuilder(((ClsObject)this).AsObject().Language).SciCompoundMemberSetTypeText(AsObject, text);
+			nameContainer.doSetLastCodeElementAndResetQualifiedName();
 			((ClsObject)this).GetElementSite().FixElementChange(this);
 			return AsObject.Type;
 		}
@@ -210,9 +210,9 @@ namespace Elrevia.SCI.VS
 				return ;
 			foreach (ClsAccessor accessor in accessors)
 			{
-				if (SciElementKind.GET_ACCESSOR == accessor.Kind)
+				if (SciElementKind.Property_Get == accessor.Kind)
 					getter = accessor;
-				if (SciElementKind.SET_ACCESSOR == accessor.Kind)
+				if (SciElementKind.Property_Set == accessor.Kind)
 					setter = accessor;
 			}
 		}
@@ -475,11 +475,11 @@ namespace Elrevia.SCI.VS
 			visitor(this.GetElementSite().Type);
 			// VB.NET setters declare their value parameter explicitly, so that parameter's type
 			// counts as a separate reference.
-			if (((ClsObject)this).AsObject.Language.Equals("vbnet"))
+			if (((ClsObject)this).AsObject().Language.Equals("vbnet"))
 			{
                 foreach (SciAccessor accessor in GetElementSite().Accessors)
                 {
-                    if (accessor.Kind == SciElementKind.SET_ACCESSOR)
+                    if (accessor.Kind == SciElementKind.Property_Set)
                     {
                         visitor(accessor.Parameter.Type);
                     }
@@ -487,7 +487,7 @@ namespace Elrevia.SCI.VS
             }
 
 			// visit implementation references 
-			if (((ClsObject)this).AsObject.Language.Equals("vbnet"))
+			if (((ClsObject)this).AsObject().Language.Equals("vbnet"))
 				{
 					SciVBNetHelper vbHelper = (SciVBNetHelper)((ClsObject)this).GetElementSite().GetLanguageHelper();
 					VbImplementsList list = vbHelper.GetInterfaceMemberList(Member) as VbImplementsList;
@@ -514,7 +514,7 @@ namespace Elrevia.SCI.VS
 			// valid in each of its parts.
 			for (SciClass parent = this.GetElementSite().ContainingClass; parent != null; parent = parent.ContainingClass)
 				foreach (SciElement aSibling in parent.Objects)
-					if (ClsUtil.IsEqualsNames(aSibling.Name, name, ((ClsObject)this).AsObject.Language))
+					if (ClsUtil.IsEqualsNames(aSibling.Name, name, ((ClsObject)this).AsObject().Language))
 						return false;
 			if (ClsUtil.HasQualifier(name))
 			{

@@ -32,10 +32,10 @@ namespace Elrevia.SCI.VS
 			switch (codeElement.Kind)
 			{
 				case vsCMElement.vsCMElementProperty:
-					this.kind = SciElementKind.SciElementKindSubroutine;
+					this.kind = SciElementKind.Procedure;
 					break;
 				case vsCMElement.vsCMElementEvent:
-					this.kind = SciElementKind.SciElementKindEvent;
+					this.kind = SciElementKind.Event;
 					break;
 				default:
 					// The message reads the previously associated code element, not the one passed

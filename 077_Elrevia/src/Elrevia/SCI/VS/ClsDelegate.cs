@@ -89,7 +89,7 @@ public partial class ClsDelegate: ClsClass,
         {
             ClsElement.ElementLocator locator = new ClsElement.ElementLocator(this);
             global::LanguageFactory.CreateSignatureWriter(((ClsObject)this).AsObject().Language).SciMethodSetReturnTypeText(GetElementSite(), text);
-            locator._1();
+            locator.doSetLastCodeElementAndResetQualifiedName();
             return GetElementSite().Type;
         }
 

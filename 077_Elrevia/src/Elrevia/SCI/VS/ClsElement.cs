@@ -659,12 +659,12 @@ namespace Elrevia.SCI.VS
                     }
                     else switch (clsElement.Kind)
                     {
-                        case SciElementKind.VAR:
-                        case SciElementKind.METHOD:
-                        case SciElementKind.EVENT:
-                        case SciElementKind.PARAMETER:
-                        case SciElementKind.PROPERTY:
-                        case SciElementKind.ENUM_CONSTANT:
+                        case SciElementKind.LocalVariable:
+                        case SciElementKind.Method:
+                        case SciElementKind.Event:
+                        case SciElementKind.Parameter:
+                        case SciElementKind.Property:
+                        case SciElementKind.Field:
                             EditSuppression.Suppress();
                             try
                             {

@@ -209,7 +209,7 @@ namespace Elrevia.SCI.VS
 				// Unlike properties, only the position is repaired for VB.NET and the file's
 				// elements are not reloaded.
 				if (((ClsObject) m_field).AsObject().Language.Equals("vbnet"))
-					cacheHelper.FixModelMemberPosition();
+					cacheHelper.doSetLastCodeElement();
 				((ClsObject) m_field).GetElementSite().FixElementChange(m_field);
 			}
 		}

@@ -44,22 +44,22 @@ namespace Elrevia.SCI.VS
 		{
 			switch(kind)
 			{
-				case SciElementKind.CLASS:
-				case SciElementKind.INTERFACE:
-				case SciElementKind.STRUCT:
-				case SciElementKind.ENUM:
+				case SciElementKind.Class:
+				case SciElementKind.Interface:
+				case SciElementKind.Struct:
+				case SciElementKind.Enum:
 				{
 					return new ClsClass(kind);
 				}
 
 				// A delegate asked for through NewClass is always created as a function delegate
 				// (isProcedure false); use NewDelegate to create a procedure.
-				case SciElementKind.DELEGATE:
+				case SciElementKind.Delegate:
 				{
 					return new ClsDelegate(false);
 				}
 
-				case SciElementKind.ENUM_ITEM:
+				case SciElementKind.Field:
 				{
 					return new ClsClass(kind);
 				}
@@ -79,19 +79,19 @@ namespace Elrevia.SCI.VS
 
 		SciField SciFactory.NewField()
 		{
-			SciField result = new ClsField(SciElementKind.FIELD);
+			SciField result = new ClsField(SciElementKind.Field);
 			return result;
 		}
 
 		SciMethod SciFactory.NewMethod()
 		{
-			SciMethod result = new ClsMethod(SciElementKind.METHOD, false);
+			SciMethod result = new ClsMethod(SciElementKind.Method, false);
 			return result;
 		}
 
 		SciMethod SciFactory.NewMethod(bool isProcedure)
 		{
-			SciMethod result = new ClsMethod(SciElementKind.METHOD, isProcedure);
+			SciMethod result = new ClsMethod(SciElementKind.Method, isProcedure);
 			return result;
 		}
 
@@ -113,13 +113,13 @@ namespace Elrevia.SCI.VS
 			{
 				// Indexers become a MethodMember; events and properties become a
 				// ClsCompoundMemberProperty carrying the requested kind.
-				case SciElementKind.INDEXER:
+				case SciElementKind.Indexer:
 				{
 					return new MethodMember();
 				}
 
-				case SciElementKind.EVENT:
-				case SciElementKind.PROPERTY:
+				case SciElementKind.Event:
+				case SciElementKind.Property:
 				{
 					return new ClsCompoundMemberProperty(kind);
 				}
@@ -160,21 +160,21 @@ namespace Elrevia.SCI.VS
 		{
 			switch(kind)
 			{
-				case SciElementKind.PROCEDURE:
-				case SciElementKind.METHOD:
-				case SciElementKind.CONSTRUCTOR:
-				case SciElementKind.DESTRUCTOR:
+				case SciElementKind.Procedure:
+				case SciElementKind.Method:
+				case SciElementKind.Constructor:
+				case SciElementKind.Destructor:
 				{
 					SciMethod result = new ClsMethod(kind, false);
 					return result;
 				}
 
-				case SciElementKind.FIELD:
+				case SciElementKind.Field:
 				{
-					return new ClsField(SciElementKind.FIELD);
+					return new ClsField(SciElementKind.Field);
 				}
 
-				case SciElementKind.EVENT:
+				case SciElementKind.Event:
 				{
 					// "vbnet" and C# events use different member classes; the comparison tolerates
 					// a null language.
@@ -187,11 +187,11 @@ namespace Elrevia.SCI.VS
 						return new ClsFieldEvent();
 					}
 				}
-				case SciElementKind.INDEXER: 
+				case SciElementKind.Indexer: 
 				{
 					return new MethodMember();
 				}
-				case SciElementKind.PROPERTY:
+				case SciElementKind.Property:
 				{
 					// Unlike the event case, this throws NullReferenceException when the factory
 					// was built with a null language.

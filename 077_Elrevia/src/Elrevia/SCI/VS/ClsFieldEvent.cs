@@ -21,7 +21,7 @@ namespace Elrevia.SCI.VS
 		}
 
         internal ClsFieldEvent()
-            : base(SciElementKind.EVENT)
+            : base(SciElementKind.Event)
 		{
 		}
 

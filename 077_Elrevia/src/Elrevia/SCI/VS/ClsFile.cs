@@ -361,34 +361,34 @@ namespace Elrevia.SCI.VS {
 								// For a special indexer, "vbnet" projects expect a PROPERTY
 								// element and other languages expect an INDEXER element.
 								if (this.AsSciObject().Language.Equals("vbnet")) {
-									return (element.Kind == SciElementKind.PROPERTY);
+									return (element.Kind == SciElementKind.Property);
 								}
 								else {
-									return (element.Kind == SciElementKind.INDEXER);
+									return (element.Kind == SciElementKind.Indexer);
 								}
 
 							}
 							else {
-								return (element.Kind == SciElementKind.PROPERTY);
+								return (element.Kind == SciElementKind.Property);
 							}
 						}
 					case EnvDTE.vsCMElement.vsCMElementVariable: {
-							return (element.Kind == SciElementKind.FIELD);
+							return (element.Kind == SciElementKind.Field);
 						}
 					case EnvDTE.vsCMElement.vsCMElementClass: {
-							return (element.Kind == SciElementKind.CLASS);
+							return (element.Kind == SciElementKind.Class);
 						}
 					case EnvDTE.vsCMElement.vsCMElementEnum: {
-							return (element.Kind == SciElementKind.ENUMERATION);
+							return (element.Kind == SciElementKind.Enum);
 						}
 					case EnvDTE.vsCMElement.vsCMElementInterface: {
-							return (element.Kind == SciElementKind.INTERFACE);
+							return (element.Kind == SciElementKind.Interface);
 						}
 					case EnvDTE.vsCMElement.vsCMElementStruct: {
-							return (element.Kind == SciElementKind.STRUCT);
+							return (element.Kind == SciElementKind.Struct);
 						}
 					case EnvDTE.vsCMElement.vsCMElementNamespace: {
-							return (element.Kind == SciElementKind.NAMESPACE);
+							return (element.Kind == SciElementKind.Namespace);
 						}
 					default: {
 							return true;

@@ -38,7 +38,7 @@ namespace Elrevia.SCI.VS {
         /// out from the text.
         /// </summary>
         SciMember SciGenericFactory.NewMember(string text, SciClass context) {
-            return new MemberSnippet(_lang, text, null, SciElementKind.UNKNOWN);
+            return new MemberSnippet(_lang, text, null, SciElementKind.Other);
         }
 
         SciParameter SciGenericFactory.NewParameter(string text) {

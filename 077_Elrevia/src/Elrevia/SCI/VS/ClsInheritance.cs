@@ -75,7 +75,7 @@ namespace Elrevia.SCI.VS
 		{
 			get
 			{
-				return ((ClsObject) this.InheritanceList.Inheritor).GetElementSite();
+				return ((ClsObject) this.InheritanceList.Inheritor()).GetElementSite();
 			}
 
 		}
@@ -122,7 +122,7 @@ namespace Elrevia.SCI.VS
 		{
 			get
 			{
-				return SciElementKind.INHERITANCE;
+				return SciElementKind.Inheritance;
 			}
 
 		}
@@ -134,7 +134,7 @@ namespace Elrevia.SCI.VS
 
 		private ClsClass FindClass(CodeElement codeElement)
 		{
-			return (ClsClass) ((ClsObject) this.InheritanceList.Inheritor).GetElementSite().FindSciElement(codeElement, true);
+			return (ClsClass) ((ClsObject) this.InheritanceList.Inheritor()).GetElementSite().FindSciElement(codeElement, true);
 		}
 
 		internal ClsInheritanceList InheritanceList
@@ -151,7 +151,7 @@ namespace Elrevia.SCI.VS
 			get
 			{
 				if (this.InheritanceList != null)
-					return this.InheritanceList.Inheritor;
+					return this.InheritanceList.Inheritor();
 				else
 					return null;
 			}
@@ -187,10 +187,10 @@ namespace Elrevia.SCI.VS
 			if (this.OwnerClass != null)
 				switch (referenceReplacement.Kind)
 				{
-					case SciElementKind.CLASS:
-						return (this.OwnerClass.CodeKind == vsCMElement.vsCMElementInterface || this.InheritanceList.IsImplementation);
-					case SciElementKind.INTERFACE:
-						return !this.InheritanceList.IsImplementation;
+					case SciElementKind.Class:
+						return (this.OwnerClass.CodeKind() == vsCMElement.vsCMElementInterface || this.InheritanceList.IsImplementation());
+					case SciElementKind.Interface:
+						return !this.InheritanceList.IsImplementation();
 					default:
 						return false;
 				}
@@ -223,7 +223,7 @@ namespace Elrevia.SCI.VS
 		{
 			get
 			{
-				return this.InheritanceList.IsImplementation;
+				return this.InheritanceList.IsImplementation();
 			}
 
 		}
@@ -261,9 +261,9 @@ namespace Elrevia.SCI.VS
 					{
                         // Remove existing references
 						if (referencedElement is ClsClass)
-							LanguageFactory.CreateTypeResolver(((ClsObject) OwnerClass).AsObject.Language).RemoveInheritance(OwnerClass.CodeType, ((ClsObject) (ClsClass) referencedElement).GetPreviousQualifiedName());
+							LanguageFactory.CreateTypeResolver(((ClsObject) OwnerClass).AsObject().Language).RemoveInheritance(OwnerClass.CodeType(), ((ClsObject) (ClsClass) referencedElement).GetPreviousQualifiedName());
 						else
-							LanguageFactory.CreateTypeResolver(((ClsObject) OwnerClass).AsObject.Language).RemoveInheritance(OwnerClass.CodeType, ((SciElement) referencedElement).QualifiedName);
+							LanguageFactory.CreateTypeResolver(((ClsObject) OwnerClass).AsObject().Language).RemoveInheritance(OwnerClass.CodeType(), ((SciElement) referencedElement).QualifiedName);
 
 						// The old base is removed before the new one is pasted, so the declaration
 						// never lists both. A ClsClass target is removed by its previous qualified
@@ -272,7 +272,7 @@ namespace Elrevia.SCI.VS
                                                                                       AsSciInheritance.Language);
 						// The last argument is -1 for an implementation and 0 otherwise, and it
 						// selects where in the inheritance clause the new name is inserted.
-						LanguageFactory.CreateTypeResolver(this.AsSciObject.Language).SciInheritanceListPasteInheritanse(this.OwnerClass.CodeType, verbatimForm,
+						LanguageFactory.CreateTypeResolver(this.AsSciObject.Language).SciInheritanceListPasteInheritanse(this.OwnerClass.CodeType(), verbatimForm,
                                                                                       AsSciInheritance.Implementation ? -1:0);
 					}
 						break;
@@ -281,7 +281,7 @@ namespace Elrevia.SCI.VS
 				// The field is updated only after the text has been rewritten, so the removal
 				// above still sees the old target.
 				referencedElement = referenceReplacement;
-				((ClsObject) this.InheritanceList.Inheritor).GetElementSite().FixElementChange(this);
+				((ClsObject) this.InheritanceList.Inheritor()).GetElementSite().FixElementChange(this);
 			}
 
 		}
@@ -290,7 +290,7 @@ namespace Elrevia.SCI.VS
 		{
 			// The read-only and accessibility checks need an owner class, so a temporary copy
 			// accepts any SciClass.
-			if (!IsTemporary_ && this.OwnerClass != null && ((ClsObject) this.OwnerClass).AsObject.ReadOnly)
+			if (!IsTemporary_ && this.OwnerClass != null && ((ClsObject) this.OwnerClass).AsObject().ReadOnly)
                 {
 				return false;
 			}
@@ -298,7 +298,7 @@ namespace Elrevia.SCI.VS
 			SciClass referenceReplacement = element as SciClass;
 			if (referenceReplacement == null)
 				return false;
-			if (!IsTemporary_ && !ClsUtil.CanBeAccessedBy(this.InheritanceList.Inheritor, element))
+			if (!IsTemporary_ && !ClsUtil.CanBeAccessedBy(this.InheritanceList.Inheritor(), element))
                 {
 				return false;
 			}
@@ -445,7 +445,7 @@ namespace Elrevia.SCI.VS
 			if (!AsSciObject.CanDelete())
 				return ;
 
-			LanguageFactory.CreateTypeResolver(AsSciObject.Language).RemoveInheritance(OwnerClass.CodeType, Reference.ReferencedElement.QualifiedName);
+			LanguageFactory.CreateTypeResolver(AsSciObject.Language).RemoveInheritance(OwnerClass.CodeType(), Reference.ReferencedElement.QualifiedName);
 
 			inheritanceList.RemoveInheritance(this);
 			MarkDeleted();

@@ -293,7 +293,7 @@ public class ClsInheritanceList:
         GetInsertPosition(an, before);
 
 		string theNameToAdd = ClsUtil.QualifiedNameToVerbatimForm(
-            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance().ReferencedElement, (SciScope)Inheritor()), Inheritor().AsObject().Language);
+            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance.ReferencedElement, (SciScope)Inheritor()), Inheritor().AsObject().Language);
 
         CodeElement whatWeGotAfter;
         if(isImplementation)   // interface
@@ -358,7 +358,7 @@ public class ClsInheritanceList:
             // The code element is found by qualified name before the base is written into the
             // source at position 0.
             whatWeGotAfter = ((ClsProject)((ClsObject)Inheritor()).GetElementSite()).FindCodeElement(
-                pasting.AsSciInheritance().ReferencedElement.QualifiedName);
+                pasting.AsSciInheritance.ReferencedElement.QualifiedName);
             
             global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse(
                 Inheritor().CodeType(), theNameToAdd, 0);
@@ -386,7 +386,7 @@ public class ClsInheritanceList:
             return false;
         }
 
-        SciClass pst = (SciClass) (pasting.AsSciInheritance().ReferencedElement as SciClass);
+        SciClass pst = (SciClass) (pasting.AsSciInheritance.ReferencedElement as SciClass);
         if(pst == null)
         {
             return false;
@@ -398,7 +398,7 @@ public class ClsInheritanceList:
             return false;
         }
 
-        if(!ClsUtil.CanBeAccessedBy(Inheritor(), pasting.AsSciInheritance().ReferencedElement))
+        if(!ClsUtil.CanBeAccessedBy(Inheritor(), pasting.AsSciInheritance.ReferencedElement))
         {
             return false;
         }

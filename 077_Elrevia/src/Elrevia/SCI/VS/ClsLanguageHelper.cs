@@ -126,7 +126,7 @@ namespace Elrevia.SCI.VS {
             if (!before) return null;
             ClsElement element = obj as ClsElement;
             // Asks for the kind through SavePreviousQualifiedName() rather than reading obj.Kind.
-            if (element != null && element.SavePreviousQualifiedName().Kind == SciElementKind.ENUM_CONSTANT) return null;
+            if (element != null && element.SavePreviousQualifiedName().Kind == SciElementKind.Field) return null;
             if (element != null) return new ClsDocComment(element);
             return null;
         }
@@ -196,7 +196,7 @@ namespace Elrevia.SCI.VS {
         /// </summary>
         SciExpressionList SciLanguageHelper.GetConstructorInitializerList(SciMethod constructor) {
             if ("csharp".Equals(_language)) {
-                if (constructor.Kind == SciElementKind.CONSTRUCTOR && constructor is ClsMethod) {
+                if (constructor.Kind == SciElementKind.Constructor && constructor is ClsMethod) {
                     return new ClsConstructorInitializerList((ClsMethod)constructor);
                 }
             }

@@ -92,7 +92,7 @@ namespace Elrevia.SCI.VS
 
 			// Only VB.NET re-checks the element state through the snapshot after the rename.
 			if ("vbnet".Equals(((ClsObject)this).AsObject().Language))
-				snapshot.AssureCorrectState();
+				snapshot.doSetLastCodeElementAndResetQualifiedName();
 
 			// The implements files are rewritten last, after the rename has been applied.
 			updater.UpdateFiles();
@@ -108,11 +108,11 @@ namespace Elrevia.SCI.VS
 			{
 				switch (kind)
 				{
-					case SciElementKind.CONSTRUCTOR:
+					case SciElementKind.Constructor:
 						return vsCMFunction.vsCMFunctionConstructor;
-					case SciElementKind.DESTRUCTOR:
+					case SciElementKind.Destructor:
 						return vsCMFunction.vsCMFunctionDestructor;
-					case SciElementKind.METHOD:
+					case SciElementKind.Method:
 						if (isProcedure)
 							return vsCMFunction.vsCMFunctionSub;
 						else
@@ -281,8 +281,8 @@ namespace Elrevia.SCI.VS
 		/// </summary>
 		public override bool CanSetName(String name)
 		{
-			if (base.SavePreviousQualifiedName().Kind == SciElementKind.CONSTRUCTOR ||
-				base.SavePreviousQualifiedName().Kind == SciElementKind.DESTRUCTOR)
+			if (base.SavePreviousQualifiedName().Kind == SciElementKind.Constructor ||
+				base.SavePreviousQualifiedName().Kind == SciElementKind.Destructor)
 				return false;
 
 			// The new signature is the name plus the current parameter text, for example "Foo(int
@@ -292,9 +292,9 @@ namespace Elrevia.SCI.VS
 			{
 				switch (el.Kind)
 				{
-					case SciElementKind.METHOD:
-					case SciElementKind.CONSTRUCTOR:
-					case SciElementKind.DESTRUCTOR:
+					case SciElementKind.Method:
+					case SciElementKind.Constructor:
+					case SciElementKind.Destructor:
 						SciMethod meth = (SciMethod) el;
 						// VB.NET signatures are compared case-insensitively; other languages
 						// compare them exactly.
@@ -360,7 +360,7 @@ namespace Elrevia.SCI.VS
 				VbImplementsList iml = vbhelp.GetInterfaceMemberList(getSciMember()) as VbImplementsList;
 				if (iml != null)
 				{
-					SciReference imlref = iml.MemberReference();
+					SciReference imlref = iml.MemberReference;
 					visitor(imlref);
 				}
 			}
@@ -369,7 +369,7 @@ namespace Elrevia.SCI.VS
 			// visiting goes beyond declarations.
 			if (inDeclarationsOnly == false)
 			{
-				if (SciElementKind.CONSTRUCTOR == base.SavePreviousQualifiedName().Kind)
+				if (SciElementKind.Constructor == base.SavePreviousQualifiedName().Kind)
 				{
 					SciLanguageHelper slh = SciModelAccess.Model.GetLanguageHelper(((SciObject)base.SavePreviousQualifiedName()).Language);
 					if (slh != null)
@@ -420,7 +420,7 @@ namespace Elrevia.SCI.VS
 		{
 			get
 			{
-				if (base.SavePreviousQualifiedName().Kind == SciElementKind.DESTRUCTOR)
+				if (base.SavePreviousQualifiedName().Kind == SciElementKind.Destructor)
 					return null;
 
 				CodeTypeRef typeRef = null;
@@ -537,7 +537,7 @@ namespace Elrevia.SCI.VS
 			getCashedQualifiedName();
             LanguageFactory.CreateScanner(((ClsObject)this).AsObject().Language).SciMethodSetReturnTypeText(GetElementSite(), value);
 
-			snapshot.AssureCorrectState();
+			snapshot.doSetLastCodeElementAndResetQualifiedName();
 			((ClsObject)this).GetElementSite().FixElementChange(this);
 			return GetElementSite().Type;
 		}

@@ -66,7 +66,7 @@ namespace Elrevia.SCI.VS
 			// changed code.
 			getClsMethod().DeleteParameters();
 
-			snapshot.RestoreLocation();
+			snapshot.doSetLastCodeElement();
 
 			((ClsObject)getClsMethod()).GetElementSite().FixElementChange(getClsMethod());
 		}
@@ -74,7 +74,7 @@ namespace Elrevia.SCI.VS
 		protected internal override bool customCanPaste(SciObject obj, SciObject anchor, bool before)
 		{
 			// Pasting is refused into a constructor that has the MODEL_BASE_CALL property.
-			if ((getClsMethod().Kind == SciElementKind.CONSTRUCTOR) && (getClsMethod().SciProperties[SciProperty.MODEL_BASE_CALL]))
+			if ((getClsMethod().Kind == SciElementKind.Constructor) && (getClsMethod().SciProperties[SciProperty.MODEL_BASE_CALL]))
 				return false;
 			return true;
 		}

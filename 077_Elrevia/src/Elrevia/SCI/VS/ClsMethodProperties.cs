@@ -135,7 +135,7 @@ namespace Elrevia.SCI.VS
                                     // the access-modifier path; CanSet has already required that a
                                     // static constructor have no parameters and be the only one in
                                     // its class.
-                                    if (this.m.Kind == SciElementKind.ElementKindConstructor)
+                                    if (this.m.Kind == SciElementKind.Constructor)
                                     {
                                         this[SciProperty.PropertyShared] = true;
                                     }
@@ -144,7 +144,7 @@ namespace Elrevia.SCI.VS
                                     // restored right after the edit.
                                     ClsElement.ElementLocator o2 = new ClsElement.ElementLocator((ClsElement) this.m);
                                     LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
-                                    o2.Restore();
+                                    o2.doSetLastCodeElement();
                                 }
                                 break;
 
@@ -229,7 +229,7 @@ namespace Elrevia.SCI.VS
                                     // brackets the edit in the same way as when static is added.
                                     ClsElement.ElementLocator o3 = new ClsElement.ElementLocator((ClsElement) this.m);
                                     LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
-                                    o3.Restore();
+                                    o3.doSetLastCodeElement();
                                 }
                                 break;
 
@@ -299,7 +299,7 @@ namespace Elrevia.SCI.VS
                     // the edit.
                     if (((ClsObject) this.m).AsObject().Language.Equals("vbnet"))
                     {
-                        o.Relocate();
+                        o.doSetLastCodeElement();
                         ClsFile o4 = ((SciObject) ((ClsElement) this.m).SavePreviousQualifiedName()).ContainingFile as ClsFile;
                         o4.ReloadElements(false);
                     }
@@ -317,7 +317,7 @@ namespace Elrevia.SCI.VS
             switch (property)
             {
                 case SciProperty.PropertyIsNew:
-                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+                    return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
                 case SciProperty.PropertyIsPublic:
                 case SciProperty.PropertyIsProtected:
@@ -332,17 +332,17 @@ namespace Elrevia.SCI.VS
                 case SciProperty.PropertyIsAbstract:
                 case SciProperty.PropertyIsOverride:
                 case SciProperty.PropertyIsSealed:
-                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+                    return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
                 case SciProperty.PropertyIsUnsafe:
                 case SciProperty.PropertyIsOverload:
                     return true;
 
                 case SciProperty.PropertyIsOperator:
-                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+                    return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
                 case SciProperty.PropertyIsDefault:
-                    return (this.m.Kind == SciElementKind.ElementKindConstructor);
+                    return (this.m.Kind == SciElementKind.Constructor);
 
                 case SciProperty.PropertyIsOverloadsKeyword:
                     return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
@@ -379,7 +379,7 @@ namespace Elrevia.SCI.VS
                     {
                         return false;
                     }
-                    if (this.m.Kind == SciElementKind.ElementKindStructure)
+                    if (this.m.Kind == SciElementKind.Struct)
                     {
                         return false;
                     }
@@ -388,27 +388,27 @@ namespace Elrevia.SCI.VS
             // Public cannot be set on a member whose containing class is a structure.
             if (property == SciProperty.PropertyIsPublic)
             {
-                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.ElementKindStructure)
+                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.Struct)
                 {
                     return false;
                 }
             }
             // A static constructor, or a constructor inside an interface, accepts no
             // access-modifier change.
-            if (SciPropertyRules.IsAccessModifier(property) && (SciElementKind.ElementKindConstructor == this.m.Kind))
+            if (SciPropertyRules.IsAccessModifier(property) && (SciElementKind.Constructor == this.m.Kind))
             {
                 if (this[SciProperty.PropertyIsStatic])
                 {
                     return false;
                 }
-                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.ElementKindInterface)
+                if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.Interface)
                 {
                     return false;
                 }
             }
             // A constructor may become static only if it has no parameters and no other
             // constructor in the class is already static.
-            if (((SciElementKind.ElementKindConstructor == this.m.Kind) && (property == SciProperty.PropertyIsStatic)) && value)
+            if (((SciElementKind.Constructor == this.m.Kind) && (property == SciProperty.PropertyIsStatic)) && value)
             {
                 if (this.m.GetCodeElement().GetMethod().Parameters.GetEnumerator().MoveNext())
                 {
@@ -416,7 +416,7 @@ namespace Elrevia.SCI.VS
                 }
                 foreach (SciElement element in ((SciMember) this.m).ContainingClass.Methods)
                 {
-                    if ((element.Kind == SciElementKind.ElementKindConstructor) && element.SciProperties[SciProperty.PropertyIsStatic])
+                    if ((element.Kind == SciElementKind.Constructor) && element.SciProperties[SciProperty.PropertyIsStatic])
                     {
                         return false;
                     }
@@ -452,7 +452,7 @@ namespace Elrevia.SCI.VS
             switch (property)
             {
                 case SciProperty.PropertyIsNew:
-                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+                    return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
                 case SciProperty.PropertyIsPublic:
                 case SciProperty.PropertyIsProtected:
@@ -467,7 +467,7 @@ namespace Elrevia.SCI.VS
                 case SciProperty.PropertyIsAbstract:
                 case SciProperty.PropertyIsOverride:
                 case SciProperty.PropertyIsSealed:
-                    return ((this.m.Kind != SciElementKind.ElementKindConstructor) && (this.m.Kind != SciElementKind.ElementKindDestructor));
+                    return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
                 case SciProperty.PropertyIsUnsafe:
                 case SciProperty.PropertyIsOverload:

@@ -387,7 +387,7 @@ namespace Elrevia.SCI.VS
       return true;
     }
 
-    public override SciElementKind Kind { get {return SciElementKind.skNamespace;} }
+    public override SciElementKind Kind { get {return SciElementKind.Namespace;} }
 
     protected override string GetName() 
     {
@@ -798,7 +798,7 @@ namespace Elrevia.SCI.VS
           whyLastCanReturnsFalse="CanPaste: The anchor ClsClass from another Namespace";
           return false;
         }
-        if(((ClsClass)anchor).Kind==SciElementKind.skModule && !((ClsObject)this).AsObject().Language.Equals("vbnet")) 
+        if(((ClsClass)anchor).Kind==SciElementKind.Module && !((ClsObject)this).AsObject().Language.Equals("vbnet")) 
         {  
           whyLastCanReturnsFalse="CanPaste: Module supported in VBNet only";
           return false;
@@ -840,7 +840,7 @@ namespace Elrevia.SCI.VS
           SciNamespace namespaceWalk=this;
           do
           {
-            if(namespaceWalk==((ClsNamespaceCopy)obj).ReferencedNamespace()) return false;
+            if(namespaceWalk==((ClsNamespaceCopy)obj).ReferencedNamespace) return false;
             namespaceWalk=namespaceWalk.ParentNamespace();
           }
           while(namespaceWalk!=null);
@@ -873,7 +873,7 @@ namespace Elrevia.SCI.VS
 
         if(clsElement==null) return null;
 
-        if(clsElement.Kind==SciElementKind.skNamespace)
+        if(clsElement.Kind==SciElementKind.Namespace)
         {
           ((ClsProject)((ClsObject)this).GetElementSite()).AddNamespace((ClsNamespace)clsElement);
         }
@@ -1335,11 +1335,11 @@ namespace Elrevia.SCI.VS
     }
     com.tormera.openapi.sci.SciObject com.tormera.openapi.sci.SciContainer.paste(com.tormera.openapi.sci.SciObject @object,com.tormera.openapi.sci.SciObject anchor,bool before)
     {
-        return (com.tormera.openapi.sci.SciObject)AsContainer().Paste((Elrevia.SCI.VS.SciObject)@object,(Elrevia.SCI.VS.SciObject)anchor,before);
+        return (com.tormera.openapi.sci.SciObject)AsContainer().Paste((Elrevia.SCI.SciObject)@object,(Elrevia.SCI.SciObject)anchor,before);
     }
     bool com.tormera.openapi.sci.SciContainer.canPaste(com.tormera.openapi.sci.SciObject @object,com.tormera.openapi.sci.SciObject anchor,bool before)
     {
-        return AsContainer().CanPaste((Elrevia.SCI.VS.SciObject)@object,(Elrevia.SCI.VS.SciObject)anchor,before);
+        return AsContainer().CanPaste((Elrevia.SCI.SciObject)@object,(Elrevia.SCI.SciObject)anchor,before);
     }
     com.tormera.openapi.sci.@enum.SciObjectEnumeration com.tormera.openapi.sci.SciContainer.objects()
     {

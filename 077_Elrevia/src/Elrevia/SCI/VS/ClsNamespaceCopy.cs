@@ -552,7 +552,7 @@ namespace Elrevia.SCI.VS
 		#region SciElement Members
 		SciElementKind SciElement.Kind
 		{
-			get{return SciElementKind.NAMESPACE;}
+			get{return SciElementKind.Namespace;}
 		}
 
 		SciTagList SciElement.TagList

@@ -150,7 +150,7 @@ namespace Elrevia.SCI.VS
                 // A VB.NET property parameter gets its own type holder. Every other parameter gets
                 // a CodeTypeRefHolder. Both are given the same setter, text factory and
                 // canonical-text callbacks.
-                if (base.AsObject().Language.Equals("vbnet") && GetOwner().Kind == SciElementKind.PROPERTY) 
+                if (base.AsObject().Language.Equals("vbnet") && GetOwner().Kind == SciElementKind.Property) 
                 {
                     return new ParameterTypeRef(base.GetElementSite(), dteTypeRef, this, GetConfiguration(), GetTypeRefToTypeText(), GetTypeConvertion());
                 } 
@@ -204,7 +204,7 @@ namespace Elrevia.SCI.VS
         {
             get
             {
-                return SciElementKind.PARAMETER; 
+                return SciElementKind.Parameter; 
             }
         }
 

@@ -20,7 +20,7 @@ public partial class ClsProject : IDependencyProject, SciProject,
 	private Hashtable htDependencies = new Hashtable();
 	private EnvDTE.Project prProject;
 	private ClsProjectChange changes;
-	private SciProjectKind kind = SciProjectKind.PROJECT;
+	private SciProjectKind kind = SciProjectKind.Project;
 	/// <summary>
 	/// Library identity given at construction; when null, LibIdentity falls back to the project
 	/// name.

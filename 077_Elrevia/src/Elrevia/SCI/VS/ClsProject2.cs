@@ -313,9 +313,9 @@ public partial class ClsProject
 				{
 						// property accessors
 					case SciElementKind.ACCESSOR_MEMBER:
-					case SciElementKind.ACCESSOR_SETTING:
-					case SciElementKind.EVENT_ADDER:
-					case SciElementKind.EVENT_REMOVER:
+					case SciElementKind.Property_Set:
+					case SciElementKind.Event_Add:
+					case SciElementKind.Event_Remove:
 						result = new ClsAccessor(project, func, kind);
 						break;
 					default:
@@ -437,7 +437,7 @@ public partial class ClsProject
 				case vsCMElement.vsCMElementProperty:
 					return SciElementKind.ACCESSOR_MEMBER;
 				case vsCMElement.vsCMElementEvent:
-					return SciElementKind.EVENT_REMOVER;
+					return SciElementKind.Event_Remove;
 				default:
 					throw new NotSupportedException("The CodeFunction parent kind " + ce.Kind.ToString());
 			}
@@ -448,9 +448,9 @@ public partial class ClsProject
 			CodeElement ce = (CodeElement)(cfunc.Parent);
 			switch( ce.Kind ){
 				case vsCMElement.vsCMElementProperty:
-					return SciElementKind.ACCESSOR_SETTING;
+					return SciElementKind.Property_Set;
 				case vsCMElement.vsCMElementEvent:
-					return SciElementKind.EVENT_ADDER;
+					return SciElementKind.Event_Add;
 				default:
 					throw new NotSupportedException("The CodeFunction parent kind " + ce.Kind.ToString());
 			}
@@ -458,13 +458,13 @@ public partial class ClsProject
 		switch( functionKind )
 		{
 			case vsCMFunction.vsCMFunctionPropertyLet:
-				return SciElementKind.ACCESSOR_LETTING;
+				return SciElementKind.Property_Let;
 			case vsCMFunction.vsCMFunctionConstructor:
-				return SciElementKind.CONSTRUCTOR;
+				return SciElementKind.Constructor;
 			case vsCMFunction.vsCMFunctionDestructor:
-				return SciElementKind.DESTRUCTOR;
+				return SciElementKind.Destructor;
 			default:
-				return SciElementKind.METHOD;
+				return SciElementKind.Method;
 		}
 	}
 
@@ -506,7 +506,7 @@ public partial class ClsProject
 		SciElementKind kind = GetFunctionKind(func);
 		switch(kind)
 		{
-			case SciElementKind.CONSTRUCTOR:
+			case SciElementKind.Constructor:
 				// A shared constructor gets a "static" suffix so that it does not collide with an
 				// instance constructor of the same parameters. For example, "C()static" and "C()"
 				// stay distinct.
@@ -516,16 +516,15 @@ public partial class ClsProject
 					return func.Name + "(" + staticParameters + ")" + "static";
 				}
 				return func.Name + "(" + ClsParameterList.JoinParameterText(func.Parameters) + ")";
-			case SciElementKind.FUNCTION:
-			case SciElementKind.METHOD:
-			case SciElementKind.DESTRUCTOR:
+			case SciElementKind.Method:
+			case SciElementKind.Destructor:
 				string parameters = ClsParameterList.JoinParameterText(func.Parameters);
 				return func.Name + "(" + parameters + ")";
 			case SciElementKind.ACCESSOR_MEMBER:
-			case SciElementKind.ACCESSOR_SETTING:
-			case SciElementKind.ACCESSOR_LETTING:
-			case SciElementKind.EVENT_ADDER:
-			case SciElementKind.EVENT_REMOVER:
+			case SciElementKind.Property_Set:
+			case SciElementKind.Property_Let:
+			case SciElementKind.Event_Add:
+			case SciElementKind.Event_Remove:
 				return ClsAccessor.AccessorDisplayName(func, kind);
 			default:
 				throw new Exception("Unexpected kind " + kind);
@@ -562,9 +561,9 @@ public partial class ClsProject
 					switch(kind)
 					{
 						case SciElementKind.ACCESSOR_MEMBER:
-						case SciElementKind.ACCESSOR_SETTING:
-						case SciElementKind.EVENT_ADDER:
-						case SciElementKind.EVENT_REMOVER:
+						case SciElementKind.Property_Set:
+						case SciElementKind.Event_Add:
+						case SciElementKind.Event_Remove:
 							return ClsAccessor.getQualifiedName(func, kind);
 						default:
 							return ClsMethod.BuildSignature(func);
@@ -623,9 +622,9 @@ public partial class ClsProject
 	{
 		switch(AsSciProject().Kind)
 		{
-			case SciProjectKind.PROJECT:
+			case SciProjectKind.Project:
 				return com.tormera.openapi.sci.SciProjectType.PROJECT;
-			case SciProjectKind.LIBRARY:
+			case SciProjectKind.Library:
 				return com.tormera.openapi.sci.SciProjectType.LIBRARY;
 			default:
 				throw new InvalidOperationException();

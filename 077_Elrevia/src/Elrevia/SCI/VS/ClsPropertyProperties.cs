@@ -27,7 +27,7 @@ namespace Elrevia.SCI.VS
 				{
 					case SciProperty.IsNew:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsNew);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsNew);
 					case SciProperty.IsPublic:
 						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessPublic;
 					case SciProperty.IsFamily:
@@ -40,37 +40,37 @@ namespace Elrevia.SCI.VS
 						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
 					case SciProperty.IsShared:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsShared);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsShared);
 					case SciProperty.IsVirtual:
 						// A member reported as abstract never reads as virtual, even if the
 						// builder also finds the virtual flag.
 						return !this[SciProperty.IsAbstract] &&
 						       LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-						       	.HasProperty(m_compoundMember.AsObject(), SciProperty.IsVirtual);
+						       	.HasProperty(m_compoundMember.AsObject, SciProperty.IsVirtual);
 					case SciProperty.IsSealed:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsSealed);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsSealed);
 					case SciProperty.IsOverride:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsOverride);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsOverride);
 					case SciProperty.IsAbstract:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsAbstract);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsAbstract);
 					case SciProperty.IsExtern:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsExtern);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsExtern);
 					case SciProperty.IsOverloads:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsOverloads);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsOverloads);
 					case SciProperty.IsShadows:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsShadows);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsShadows);
 					case SciProperty.IsDefault:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsDefault);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsDefault);
 					case SciProperty.IsUnsafe:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsUnsafe);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.IsUnsafe);
 					default:
 						return false;
 				}
@@ -96,7 +96,7 @@ namespace Elrevia.SCI.VS
 							if (this[SciProperty.IsNew])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetProperty(m_compoundMember.AsObject(), SciProperty.IsNew);
+								.SetProperty(m_compoundMember.AsObject, SciProperty.IsNew);
 							break;
 						case SciProperty.IsPublic:
 						case SciProperty.IsPrivate:
@@ -107,7 +107,7 @@ namespace Elrevia.SCI.VS
 						// is why that value is accepted here but refused when cleared.
 						case SciProperty.IsDefaultAccess:
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetAccessModifier(m_compoundMember.AsObject(), property);
+								.SetAccessModifier(m_compoundMember.AsObject, property);
 							break;
 						case SciProperty.IsShared:
 						case SciProperty.IsSealed:
@@ -120,7 +120,7 @@ namespace Elrevia.SCI.VS
 							if (this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetProperty(m_compoundMember.AsObject(), property);
+								.SetProperty(m_compoundMember.AsObject, property);
 							break;
 						case SciProperty.IsAbstract:
 							if (this[property])
@@ -129,7 +129,7 @@ namespace Elrevia.SCI.VS
 							// member may be marked deleted.
 							ClsFile containingSourceFile = ((ClsObject) m_compoundMember).AsObject().ContainingFile as ClsFile;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetProperty(m_compoundMember.AsObject(), property);
+								.SetProperty(m_compoundMember.AsObject, property);
 							// For a C# member of kind Special, making it abstract leaves the
 							// current model object marked deleted and its file dirty, so it is
 							// rebuilt from the edited text.
@@ -169,7 +169,7 @@ namespace Elrevia.SCI.VS
 							if (!this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetAccessModifier(m_compoundMember.AsObject(), SciProperty.IsDefaultAccess);
+								.SetAccessModifier(m_compoundMember.AsObject, SciProperty.IsDefaultAccess);
 							break;
 						case SciProperty.IsShared:
 						case SciProperty.IsSealed:
@@ -184,7 +184,7 @@ namespace Elrevia.SCI.VS
 							if (!this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.ClearProperty(m_compoundMember.AsObject(), property,
+								.ClearProperty(m_compoundMember.AsObject, property,
 								               ((SciElement) ((SciMember) m_compoundMember.GetElementSite()).ContainingClass).Kind ==
 								               SciElementKind.Interface);
 							break;
@@ -202,7 +202,7 @@ namespace Elrevia.SCI.VS
 				// reloaded before the change is reported.
 				if (((ClsObject) m_compoundMember).AsObject().Language.Equals("vbnet"))
 				{
-					cacheHelper.FixModelMemberPosition();
+					cacheHelper.doSetLastCodeElement();
 					ClsFile parentSciObject = (ClsFile) ((ClsObject) m_compoundMember).AsObject().ContainingFile;
 					parentSciObject.ReloadElements(false);
 				}

@@ -801,7 +801,7 @@ namespace Elrevia.SCI.VS
 			// Names supplied by the caller are checked first. These may include members not yet
 			// present in the container.
 			if( typeMemberNameList != null ) 
-				if( ContainsName( memberName, typeMemberNameList, container.Language ) )
+				if( ContainsName( memberName, typeMemberNameList, ((SciObject)container).Language ) )
 					return false;
 
 			if( memberName == null || memberName == null )
@@ -809,10 +809,10 @@ namespace Elrevia.SCI.VS
 
 			// A member may not share the name of its enclosing class.
 			if( container is SciClass )
-				if( IsEqualsNames( ((SciClass)container).Name, memberName, container.Language ) )
+				if( IsEqualsNames( ((SciClass)container).Name, memberName, ((SciObject)container).Language ) )
 					return false;
 
-			if( ContainsName( memberName, container.Objects, container.Language ) )
+			if( ContainsName( memberName, container.Objects, ((SciObject)container).Language ) )
 				return false;
 
 			return true ;
@@ -831,14 +831,14 @@ namespace Elrevia.SCI.VS
 				return false;
 
 			if( container is SciClass )
-				if( IsEqualsNames( ((SciClass)container).Name, typeName, container.Language ) )
+				if( IsEqualsNames( ((SciClass)container).Name, typeName, ((SciObject)container).Language ) )
 					return false;
 
-			if( ContainsName( typeName, container.Objects, container.Language ) )
+			if( ContainsName( typeName, container.Objects, ((SciObject)container).Language ) )
 				return false;
 
 			if ( typeMemberNameList != null)
-				if ( ContainsName( typeName, typeMemberNameList, container.Language ) )
+				if ( ContainsName( typeName, typeMemberNameList, ((SciObject)container).Language ) )
 					return false;
 
 			return true;
@@ -1601,7 +1601,7 @@ namespace Elrevia.SCI.VS
 				if ( klass == null || iface == null )
 					return false;
 
-				if ( iface.Kind != SciElementKind.KIND_INTERFACE )
+				if ( iface.Kind != SciElementKind.Interface )
 					return false;
 
 				// Walks up the base chain, because an interface implemented by a base class is

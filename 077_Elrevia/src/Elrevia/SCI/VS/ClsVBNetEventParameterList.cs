@@ -55,7 +55,7 @@ namespace Elrevia.SCI.VS
 			// After the text is replaced the old parameter wrappers no longer match the source, so
 			// they are discarded.
 			OwnerEvent().GetPreviousQualifiedName();
-			ainfo._2();
+			ainfo.doSetLastCodeElement();
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace Elrevia.SCI.VS{
 		override protected void RemoveClass(ClsClass cls) {
 			//  For VB the class text is removed from its file, and the file is
 			//  deleted if nothing else remains in it.
-			if(this.AsObject().Language.Equals("vbnet")) {
+			if(((ClsObject)this).AsObject().Language.Equals("vbnet")) {
 				EnvDTE.CodeElement codeElement = cls.GetCodeElement();
 				EnvDTE.ProjectItem projectItem = codeElement.ProjectItem;
 				// Change notifications are suppressed while the doc comment is rewritten. Resume
@@ -86,9 +86,9 @@ namespace Elrevia.SCI.VS{
 			// SCHEMA throws, but kinds not listed return null. In both cases nothing has been
 			// created yet.
 			switch(kind){
-				case (SciElementKind.CLASS):{
+				case (SciElementKind.Class):{
 					string className = ClsUtil.GetSafeTypeName("Class1", this , this.Project);
-					EnvDTE.CodeClass codeClass = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddClass(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(className, this.Project)).GetFileCodeModel(), className);
+					EnvDTE.CodeClass codeClass = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddClass(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(className, this.Project)).GetFileCodeModel(), className);
 					codeElement = (EnvDTE.CodeElement) codeClass;
 				}
 					break;
@@ -96,27 +96,27 @@ namespace Elrevia.SCI.VS{
 					//  Not supported
 					throw new System.NotSupportedException();
 				}
-				case (SciElementKind.ENUM):{
+				case (SciElementKind.Enum):{
 					string enumName = ClsUtil.GetSafeTypeName("Enum1", this , this.Project);
-					EnvDTE.CodeEnum codeEnum = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddEnum(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(enumName, this.Project)).GetFileCodeModel(), enumName);
+					EnvDTE.CodeEnum codeEnum = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddEnum(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(enumName, this.Project)).GetFileCodeModel(), enumName);
 					codeElement = (EnvDTE.CodeElement) codeEnum;
 				}
 					break;
-				case(SciElementKind.INTERFACE):{
+				case(SciElementKind.Interface):{
 					string interfaceName = ClsUtil.GetSafeTypeName("Interface1", this , this.Project);
-					EnvDTE.CodeInterface codeInterface = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddInterface(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(interfaceName, this.Project)).GetFileCodeModel(), interfaceName); 
+					EnvDTE.CodeInterface codeInterface = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddInterface(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(interfaceName, this.Project)).GetFileCodeModel(), interfaceName); 
 					codeElement = (EnvDTE.CodeElement) codeInterface;
 				}
 					break;
-				case (SciElementKind.STRUCT):{
+				case (SciElementKind.Struct):{
 					string structName = ClsUtil.GetSafeTypeName("Struct1", this , this.Project);
-					EnvDTE.CodeStruct codeStruct = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddStructure(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(structName, this.Project)).GetFileCodeModel(), structName);
+					EnvDTE.CodeStruct codeStruct = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddStructure(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(structName, this.Project)).GetFileCodeModel(), structName);
 					codeElement = (EnvDTE.CodeElement) codeStruct;
 				}
 					break;
-				case (SciElementKind.MODULE):{
+				case (SciElementKind.Module):{
 					string moduleName = ClsUtil.GetSafeTypeName("Module1", this , this.Project);
-					EnvDTE.CodeClass codeClass = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddModule(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(moduleName, this.Project)).GetFileCodeModel(), moduleName); 
+					EnvDTE.CodeClass codeClass = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddModule(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(moduleName, this.Project)).GetFileCodeModel(), moduleName); 
 					codeElement = (EnvDTE.CodeElement) codeClass;
 				}
 					break;
@@ -143,7 +143,7 @@ namespace Elrevia.SCI.VS{
 			// project.
 			if(null == fileCodeModel)
 				return null;
-			EnvDTE.CodeDelegate  codeDelegate = LanguageFactory.CreateEventWriter(this.AsObject().Language).AddDelegate(fileCodeModel, delegateName, clsDelegate.GetPreviousQualifiedName());  
+			EnvDTE.CodeDelegate  codeDelegate = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddDelegate(fileCodeModel, delegateName, clsDelegate.GetPreviousQualifiedName());  
 			
 			clsDelegate.AssociateWith(this.GetElementSite(), (EnvDTE.CodeElement) codeDelegate);
 			GetElementSite().FixElementAdd(clsDelegate);

@@ -26,3 +26,15 @@ internal partial class SciClassElement
         get { throw new System.NotSupportedException("Class is single parted"); }
     }
 }
+
+internal partial class VsClassAdapter
+{
+    // a copied class is held as one text
+    bool Elrevia.SCI.SciClass.IsSingleParted {
+        get { return true; }
+    }
+
+    System.Collections.Generic.List<Elrevia.SCI.SciClassPart> Elrevia.SCI.SciClass.Parts {
+        get { throw new System.NotSupportedException("Class is single parted"); }
+    }
+}
