@@ -51,7 +51,7 @@ internal class NamespaceCache {
         }
         try {
             EnvDTE.CodeElement codeElement = (EnvDTE.CodeElement)(object)Elrevia.SCI.VS.ClsNamespace.FindCodeNamespaceInProject(name, project);
-            Elrevia.SCI.VS.ClsNamespace created = (Elrevia.SCI.VS.ClsNamespace)(object)Elrevia.SCI.VS.ClsProject.CreateElement((IDependencyProject) project, codeElement);
+            Elrevia.SCI.VS.ClsNamespace created = (Elrevia.SCI.VS.ClsNamespace)(object)Elrevia.SCI.VS.ClsProject.createElement_PROJECT((IDependencyProject) project, codeElement);
             namespaces[(object)name] = (object)created;
             return created;
         } catch (System.Exception) {

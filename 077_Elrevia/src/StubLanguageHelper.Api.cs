@@ -28,7 +28,7 @@ partial class StubLanguageHelper
 
 	SciTextPositions SciLanguageHelper.GetAllAttributeSectionsPositions(SciObject element)
 	{
-		return null;
+		return new SciTextPositions();
 	}
 
 	void SciLanguageHelper.SetAllAttributeSectionsText(SciObject element, string newText)
@@ -91,7 +91,7 @@ partial class StubLanguageHelper
 
 	string SciLanguageHelper.ConvertToLanguageForm(SciType type, SciScope scope)
 	{
-		return type == null ? null : ((SciObject)type).Text;
+		return type == null ? null : ((SciObject)type).GetText();
 	}
 
 	string SciLanguageHelper.ConvertToLanguageForm(SciElement element, SciScope scope)

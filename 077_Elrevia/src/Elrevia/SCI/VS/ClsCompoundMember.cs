@@ -219,7 +219,7 @@ namespace Elrevia.SCI.VS
 
 		private ClsAccessor FindAccessor(CodeElement codeElement)
 		{
-			SciElement sciObject = ClsProject.SciElement(((ClsObject)this).GetElementSite(), codeElement);
+			SciElement sciObject = ClsProject.createElement_PROJECT(((ClsObject)this).GetElementSite(), codeElement);
 			if (sciObject == null)
 				return null;
 			if (!(sciObject is ClsAccessor))
@@ -302,7 +302,7 @@ namespace Elrevia.SCI.VS
 					TextPoint startPoint = getterCodeElement.StartPoint;
 					if (startPoint != null)
 					{
-						SciObject sciObject = ClsProject.SciElement(((ClsObject)this).GetElementSite(), (CodeElement)GetterFunction);
+						SciObject sciObject = ClsProject.createElement_PROJECT(((ClsObject)this).GetElementSite(), (CodeElement)GetterFunction);
 						if (sciObject is SciAccessor)
 							accessorsList.Add(sciObject);
 					}
@@ -318,7 +318,7 @@ namespace Elrevia.SCI.VS
 					TextPoint startPoint = setterCodeElement.StartPoint;
 					if (startPoint != null)
 					{
-						SciObject sciObject = ClsProject.SciElement(((ClsObject)this).GetElementSite(), (CodeElement)SetterFunction);
+						SciObject sciObject = ClsProject.createElement_PROJECT(((ClsObject)this).GetElementSite(), (CodeElement)SetterFunction);
 						if (sciObject is SciAccessor)
 							accessorsList.Add(sciObject);
 					}

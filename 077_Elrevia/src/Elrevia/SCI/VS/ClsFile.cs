@@ -911,8 +911,8 @@ namespace Elrevia.SCI.VS {
       descended = false;
       foreach(SciObject b in cont.Objects) {
             if(ContainsOffset(b,offset)){
-              if (level==SciObjectAtPositionLevel.STATEMENT && !(b is SciElement) && !(b is SciNamespaceDeclaration)) {
-                   return cont;
+              if (level==SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT && !(b is SciElement) && !(b is SciNamespaceDeclaration)) {
+                   return (SciObject)cont;
                }
                
                if (b is SciContainer){
@@ -920,7 +920,7 @@ namespace Elrevia.SCI.VS {
                    descended = true;
                    break;
                }
-               if (level==SciObjectAtPositionLevel.STATEMENT){
+               if (level==SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT){
                   return b;
                }
                // For fields, methods and accessors, the search continues into the initializer or
@@ -951,7 +951,7 @@ namespace Elrevia.SCI.VS {
          }
       }
    }
-    return cont;
+    return (SciObject)cont;
    }
    
 		
@@ -1427,7 +1427,7 @@ namespace Elrevia.SCI.VS {
 								return null;	
 							}
 							
-							ClsElement element = ClsProject.CreateElement(theFiel.OwningProject(), codeElement);
+							ClsElement element = ClsProject.createElement_PROJECT(theFiel.OwningProject(), codeElement);
 							myElements[qualifiedName] = element;
 							return element;
 						}

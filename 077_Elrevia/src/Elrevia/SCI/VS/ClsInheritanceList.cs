@@ -223,7 +223,7 @@ public class ClsInheritanceList:
     {
         get
         {
-            string text = global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).GetInheritancesText(Inheritor().CodeType());
+            string text = global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).GetInheritancesText(Inheritor().CodeType());
             
             if(Inheritor().Kind == SciElementKind.Interface)
             {
@@ -293,7 +293,7 @@ public class ClsInheritanceList:
         GetInsertPosition(an, before);
 
 		string theNameToAdd = ClsUtil.QualifiedNameToVerbatimForm(
-            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance.ReferencedElement, (SciScope)Inheritor()), Inheritor().AsObject().Language);
+            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance.ReferencedElement, (SciScope)Inheritor()), ((ClsObject)Inheritor()).AsObject().Language);
 
         CodeElement whatWeGotAfter;
         if(isImplementation)   // interface
@@ -305,7 +305,7 @@ public class ClsInheritanceList:
                     // Position -1 is passed for interfaces. The last element of
                     // ImplementedInterfaces is taken as the new one, so this assumes the paste
                     // appends; it stays null if the list is empty.
-                    global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pS, theNameToAdd, -1);
+                    global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pS, theNameToAdd, -1);
                     whatWeGotAfter = null;
                     foreach(CodeElement what in pS.ImplementedInterfaces)
                     {
@@ -315,7 +315,7 @@ public class ClsInheritanceList:
 
                 case SciElementKind.Class:
                     CodeClass pC = Inheritor().CodeType() as CodeClass;
-                    global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pC, theNameToAdd, -1);
+                    global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pC, theNameToAdd, -1);
                     whatWeGotAfter = null;
                     foreach(CodeElement what in pC.ImplementedInterfaces)
                     {
@@ -360,7 +360,7 @@ public class ClsInheritanceList:
             whatWeGotAfter = ((ClsProject)((ClsObject)Inheritor()).GetElementSite()).FindCodeElement(
                 pasting.AsSciInheritance.ReferencedElement.QualifiedName);
             
-            global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse(
+            global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse(
                 Inheritor().CodeType(), theNameToAdd, 0);
         }
 
@@ -375,7 +375,7 @@ public class ClsInheritanceList:
 
     bool SciContainer.CanPaste(SciObject obj, SciObject anchor, bool before)
     {
-        if(Inheritor().AsObject().ReadOnly)
+        if(((ClsObject)Inheritor()).AsObject().ReadOnly)
         {
             return false;
         }
@@ -429,11 +429,11 @@ public class ClsInheritanceList:
         {
             return false;
         }
-        if(egr.IsDeleted())
+        if(egr.IsDeleted)
         {
             return false;
         }
-        if(egr.OwnerClass() != Inheritor())
+        if(egr.OwnerClass != Inheritor())
         {
             return false;
         }

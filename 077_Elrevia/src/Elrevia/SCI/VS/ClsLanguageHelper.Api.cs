@@ -30,7 +30,7 @@ namespace Elrevia.SCI.VS
 
 		SciTextPositions SciLanguageHelper.GetAllAttributeSectionsPositions(SciObject element)
 		{
-			return null;
+			return new SciTextPositions();
 		}
 
 		void SciLanguageHelper.SetAllAttributeSectionsText(SciObject element, string newText)
@@ -93,7 +93,7 @@ namespace Elrevia.SCI.VS
 
 		string SciLanguageHelper.ConvertToLanguageForm(SciType type, SciScope scope)
 		{
-			return type == null ? null : ((SciObject)type).Text;
+			return type == null ? null : ((SciObject)type).GetText();
 		}
 
 		string SciLanguageHelper.ConvertToLanguageForm(SciElement element, SciScope scope)

@@ -452,10 +452,10 @@ namespace Elrevia.SCI.VS
 			if ( container == null )
 				return classToName.QualifiedName;
 
-			if ( classToName.Project != container.Project )
+			if ( classToName.Project != ((SciObject)container).Project )
 				return classToName.QualifiedName;
 
-			String originLanguage = container.Language;
+			String originLanguage = ((SciObject)container).Language;
 
 			// A class named from inside its own containing scope, or from inside itself, needs no
 			// qualification.
@@ -476,7 +476,7 @@ namespace Elrevia.SCI.VS
 				if ( classToName.ContainingClass == null && containingNamespace != null && classToName.Namespace.Equals( containingNamespace.QualifiedName ) )
 					return classToName.Name;
 			}
-			if ( originLanguage.Equals( "vbnet" ) && classToName.Project == container.Project )
+			if ( originLanguage.Equals( "vbnet" ) && classToName.Project == ((SciObject)container).Project )
 			{
 				//if it has the same root namespace,remove it from implicit namespace name(=project's root name)'''''
 				string prjRootNS = ProjectDefaultNamespace.ReadDefaultNamespace( ( ( ClsProject ) classToName.Project ).GetProject() );
@@ -957,7 +957,7 @@ namespace Elrevia.SCI.VS
 
 				if ( parentPackage != null )
 				{
-					if ( ContainsName( name, ( ( SciContainer ) ( SciNamespace ) parentPackage ).Objects, container.Language ) )
+					if ( ContainsName( name, ( ( SciContainer ) ( SciNamespace ) parentPackage ).Objects, ((SciObject)container).Language ) )
 						return false;
 				
 					parent = parentPackage.ParentSciObject;
