@@ -190,14 +190,14 @@ internal abstract partial class LibraryProjectBase : IDependencyProject, Elrevia
             // the parent prefix. For example, the parent "A" keeps "A.B" but not "A.B.C".
             if (namespaceQualifiedName.Length > 0) {
                 if (name.StartsWith(namespaceQualifiedName)) {
-                    if (walkKind == Elrevia.SCI.VS.LIB.WalkKind.Direct) {
+                    if (walkKind == Elrevia.SCI.VS.LIB.WalkKind.NoRecursively) {
                         if (name.LastIndexOf(".") != namespaceQualifiedName.Length) {
                             continue;
                         }
                     }
                     names.Add(name);
                 }
-            } else if (walkKind != Elrevia.SCI.VS.LIB.WalkKind.Direct || name.LastIndexOf(".") == -1 && name != "") {
+            } else if (walkKind != Elrevia.SCI.VS.LIB.WalkKind.NoRecursively || name.LastIndexOf(".") == -1 && name != "") {
                 names.Add(name);
             }
         }

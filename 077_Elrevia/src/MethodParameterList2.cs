@@ -30,12 +30,12 @@ internal class MethodParameterList2 : ClsParameterList
 		{
 			try
 			{
-				return this.Procedure.GetterFunction ().Parameters;
+				return this.Procedure.GetterFunction.Parameters;
 			}
 			catch {}
 			try
 			{
-				return this.Procedure.SetterFunction ().Parameters;
+				return this.Procedure.SetterFunction.Parameters;
 			}
 			catch {}
 			return null;

@@ -935,7 +935,7 @@ partial class StubLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.Sc
 	SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument)
 	{
 		// Every argument is reported as IN, whatever its declaration.
-		return SciParameterPassingMode.IN;
+		return SciParameterPassingMode.ByValue;
 	}
 
 	#region COM impl

@@ -225,7 +225,7 @@ namespace Elrevia.SCI.VS {
             if (argument is ExpressionBase) {
                 return UtilityHolder.GetParameterPassingMode((ExpressionBase)argument);
             }
-            return SciParameterPassingMode.UNKNOWN;
+            return SciParameterPassingMode.Other;
         }
         #endregion
 
