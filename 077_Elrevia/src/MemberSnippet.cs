@@ -43,12 +43,12 @@ internal class MemberSnippet :
   internal MemberSnippet(
     ClsElement member,
     string defaultReturnStatementText)
-    : base(member.getSciElement(),
+    : base(member.SavePreviousQualifiedName(),
            LanguageFactory.CreateFieldWriter(((ClsObject) member).AsObject().Language)
              .GetDocComent(((ClsObject) member).GetCodeElement()))
   {
-    memberName = member.getSciElement().Name;
-    kind = member.getSciElement().Kind;
+    memberName = member.SavePreviousQualifiedName().Name;
+    kind = member.SavePreviousQualifiedName().Kind;
     content = defaultReturnStatementText;
     fullSignature = ((SciMember) member).Signature;
 
@@ -78,7 +78,7 @@ internal class MemberSnippet :
         switch (se.Kind) {
           case SciElementKind.Property :
           case SciElementKind.Indexer :
-            E.CodeProperty fun = ccm.getCodeCompoundElement();
+            E.CodeProperty fun = ccm.AsObject;
             // A C# property or indexer without any accessor cannot be pasted, so the declaration
             // is replaced with an error message.
             if (ClsCompoundMember.GetAccessorFunction(fun) == null) {

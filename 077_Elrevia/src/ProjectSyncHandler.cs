@@ -109,15 +109,15 @@ partial class ProjectSyncHandler {
     }
 
     internal void OnReferenceAdded(Project project, Reference reference) {
-        GetModel().GetProjectGraph()._1(project, reference);
+        GetModel().GetProjectGraph().AddReference(project, reference);
     }
 
     internal void OnReferenceRemoved(Project project, Reference reference) {
-        GetModel().GetProjectGraph()._2(project, reference);
+        GetModel().GetProjectGraph().ClearReference(project, reference);
     }
 
     internal bool ValidateReference(Project project, Reference reference) {
-        return GetModel().GetProjectGraph()._3(project, reference);
+        return GetModel().GetProjectGraph().RemoveReference(project, reference);
     }
 
     internal void ClearProjectElements(Project project, string oldName) {
@@ -246,7 +246,7 @@ partial class ProjectSyncHandler {
         // Check if we already have model associated with this file
         foreach (ClsFile clsExistingFile in clsContainingProject.GetFiles()) {
             // Check is this project item has the same text
-            if (((SciObject) clsExistingFile._27()).GetText().Equals(fileName)) {
+            if (((SciObject) clsExistingFile.AsSciObject()).GetText().Equals(fileName)) {
                 // Create the file object for the item
                 ClsFile clsNestedFile = clsContainingProject.AddNestedFile(
                         projectItem, clsExistingFile);

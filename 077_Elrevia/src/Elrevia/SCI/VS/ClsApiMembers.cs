@@ -23,6 +23,27 @@ namespace Elrevia.SCI.VS
 	// explicit members show.
 	public partial class ClsField : com.tormera.openapi.sci.SciMember, com.tormera.openapi.sci.SciVariable
 	{
+		// the canonical text of the type (System.Int32[,]) that the field's type holder reads
+		private string GetCanonicalText()
+		{
+			return global::CodeTypeRefHolder.GetTypeText(GetPreviousQualifiedName().Type, ((ClsObject)this).AsObject().Language);
+		}
+	}
+
+	public abstract partial class ClsCompoundMember
+	{
+		private string GetCanonicalTypeText()
+		{
+			return global::CodeTypeRefHolder.GetTypeText(AsObject.Type, ((ClsObject)this).AsObject().Language);
+		}
+	}
+
+	public partial class ClsDelegate
+	{
+		private string GetCanonicalReturnTypeText()
+		{
+			return global::CodeTypeRefHolder.GetTypeText(GetElementSite().Type, ((ClsObject)this).AsObject().Language);
+		}
 	}
 
 	public partial class ClsFieldEvent : com.tormera.openapi.sci.SciCompoundMember

@@ -410,7 +410,7 @@ namespace Elrevia.SCI.VS
             // constructor in the class is already static.
             if (((SciElementKind.Constructor == this.m.Kind) && (property == SciProperty.PropertyIsStatic)) && value)
             {
-                if (this.m.GetCodeElement().GetMethod().Parameters.GetEnumerator().MoveNext())
+                if (this.m.GetElementSite().Parameters.GetEnumerator().MoveNext())
                 {
                     return false;
                 }
