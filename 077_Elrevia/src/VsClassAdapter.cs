@@ -31,7 +31,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 	}
 	
 	internal VsClassAdapter(Elrevia.SCI.VS.ClsClass class_)
-		: base(class_.SavePreviousQualifiedName(), Elrevia.SCI.VS.ClsUtil.GetDocComment(class_.GetCodeElement(), class_.AsObject().Language))
+		: base(((Elrevia.SCI.VS.ClsElement)class_).SavePreviousQualifiedName(), Elrevia.SCI.VS.ClsUtil.GetDocComment(((Elrevia.SCI.VS.ClsObject)class_).GetCodeElement(), ((Elrevia.SCI.VS.ClsObject)class_).AsObject().Language))
 	{
     // Only VB.NET collects the class's member names, used later to keep pasted member names
     // unique.

@@ -171,7 +171,7 @@ namespace Elrevia.SCI.VS
 				{
 					try
 					{
-						this.adjustFor ((CodeElement)cmp.AsObject ().Getter);
+						this.adjustFor ((CodeElement)cmp.AsObject.Getter);
 					}
 					catch {}
 				}
@@ -179,7 +179,7 @@ namespace Elrevia.SCI.VS
 				{
 					try
 					{
-						this.adjustFor ((CodeElement)cmp.AsObject ().Setter);
+						this.adjustFor ((CodeElement)cmp.AsObject.Setter);
 					}
 					catch {}
 				}

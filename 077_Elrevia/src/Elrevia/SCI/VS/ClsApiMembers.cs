@@ -30,6 +30,15 @@ namespace Elrevia.SCI.VS
 		}
 	}
 
+	public partial class ClsNamespace
+	{
+		// whether an arrival child is one of those AddArrivalChildren collects
+		private static bool MatchesPredicate(SciElement element, ElementPredicate predicate)
+		{
+			return predicate == ElementPredicate.Any || element.Kind == SciElementKind.Namespace;
+		}
+	}
+
 	public abstract partial class ClsCompoundMember
 	{
 		private string GetCanonicalTypeText()

@@ -77,7 +77,7 @@ namespace Elrevia.SCI.VS
 					{
 						if (inOtherVersion.IsInRange(offset))
 						{
-							if (ElementKindMap.MatchesKind(Kind, inOtherVersion.ElementKind))
+							if (ElementKindMap.MatchesKind(Kind, inOtherVersion.Kind))
 							{
 								return inOtherVersion;
 							}

@@ -218,7 +218,7 @@ namespace Elrevia.SCI.VS
 			// code element.
 			ClsElement.ElementLocator x= new ElementLocator(this); 
 
-			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName(this.GetCodeElement(), value);
+			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName(((ClsObject)this).GetCodeElement(), value);
 
 			if("vbnet".Equals(((ClsObject)this).AsObject().Language))
 				x.doSetLastCodeElement();
@@ -398,7 +398,7 @@ namespace Elrevia.SCI.VS
         {
             get
             {
-                return ClsProject.GetElementName(GetCodeElement());
+                return ClsProject.GetElementName(((ClsObject)this).GetCodeElement());
             }
         }
 

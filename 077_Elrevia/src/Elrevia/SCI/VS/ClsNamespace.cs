@@ -60,7 +60,7 @@ namespace Elrevia.SCI.VS
         // name is built from the parent's context.
         base.SetElementSite(((ClsObject)parentNamespace).GetElementSite());
 		UpdateQualifiedName();
-        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().addStubChildren(this);
+        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().Add(this);
         return this;
       }
       else
@@ -76,7 +76,7 @@ namespace Elrevia.SCI.VS
         
         setParentArrivalNamespace(parentNamespace);
         setArrivalName(arrivalName);
-        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().addStubChildren(this);
+        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().Add(this);
         return this;
       }
     }
@@ -132,7 +132,7 @@ namespace Elrevia.SCI.VS
       // so it is detached before it is bound.
       if(IsArrival)
       {
-        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().removeArrivalChild(this);
+        ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().Remove(this);
       }
       base.BindCodeElement((EnvDTE.CodeElement)_codeNamespace);
     }
@@ -143,7 +143,7 @@ namespace Elrevia.SCI.VS
       {
         if(((ClsNamespace)clsElement).IsArrival)
         {
-          base.GetPreviousQualifiedName().removeArrivalChild(clsElement);
+          base.GetPreviousQualifiedName().Remove(clsElement);
         }
         else RemoveNamespace((ClsNamespace)clsElement);
       }
@@ -266,9 +266,9 @@ namespace Elrevia.SCI.VS
         if(file is ClsFile && ((ClsFile)file).retrieveIfMainClass()) 
           ((SciObject)file).Delete();
       }
-      if(IsArrival && base.GetPreviousQualifiedName().isArrivalChild(cls))
+      if(IsArrival && base.GetPreviousQualifiedName().Contains(cls))
       {
-          base.GetPreviousQualifiedName().removeArrivalChild(cls);          
+          base.GetPreviousQualifiedName().Remove(cls);          
       }
 
     }
@@ -727,7 +727,7 @@ namespace Elrevia.SCI.VS
         // in the code model are added to the result.
         foreach(SciElement e in base.GetPreviousQualifiedName())
         {
-          if(classes.Contains(e)) base.GetPreviousQualifiedName().removeArrivalChild(e);
+          if(classes.Contains(e)) base.GetPreviousQualifiedName().Remove(e);
           else if(e is SciClass) classes.Add(e);
         }
 
@@ -1112,7 +1112,7 @@ namespace Elrevia.SCI.VS
         return;
       }
 
-      ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().removeArrivalChild(this);
+      ((ClsElement)getParentArrivalNamespace()).GetPreviousQualifiedName().Remove(this);
       
       // synchronize
       adjustFor((EnvDTE.CodeElement)_codeNamespace);
@@ -1143,14 +1143,14 @@ namespace Elrevia.SCI.VS
         // because those children will be found through the real code namespace.
         foreach(SciElement clsElement in base.GetPreviousQualifiedName())
         {
-          if(!isArrivalNamespace(clsElement)) base.GetPreviousQualifiedName().removeArrivalChild(clsElement);
+          if(!isArrivalNamespace(clsElement)) base.GetPreviousQualifiedName().Remove(clsElement);
         }
         BindToCodeNamespace(codeNamespace);
       }
       catch
       {
         //namespaceQualifiedNAme does not exist 
-        base.GetPreviousQualifiedName().addStubChildren(clsChild);
+        base.GetPreviousQualifiedName().Add(clsChild);
       }
     }
 

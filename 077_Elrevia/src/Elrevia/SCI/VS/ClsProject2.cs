@@ -312,7 +312,7 @@ public partial class ClsProject
 				switch(kind)
 				{
 						// property accessors
-					case SciElementKind.ACCESSOR_MEMBER:
+					case SciElementKind.Property_Get:
 					case SciElementKind.Property_Set:
 					case SciElementKind.Event_Add:
 					case SciElementKind.Event_Remove:
@@ -435,7 +435,7 @@ public partial class ClsProject
 			CodeElement ce = (CodeElement)(cfunc.Parent);
 			switch( ce.Kind ){
 				case vsCMElement.vsCMElementProperty:
-					return SciElementKind.ACCESSOR_MEMBER;
+					return SciElementKind.Property_Get;
 				case vsCMElement.vsCMElementEvent:
 					return SciElementKind.Event_Remove;
 				default:
@@ -520,7 +520,7 @@ public partial class ClsProject
 			case SciElementKind.Destructor:
 				string parameters = ClsParameterList.JoinParameterText(func.Parameters);
 				return func.Name + "(" + parameters + ")";
-			case SciElementKind.ACCESSOR_MEMBER:
+			case SciElementKind.Property_Get:
 			case SciElementKind.Property_Set:
 			case SciElementKind.Property_Let:
 			case SciElementKind.Event_Add:
@@ -560,7 +560,7 @@ public partial class ClsProject
 					SciElementKind kind = GetFunctionKind(func);
 					switch(kind)
 					{
-						case SciElementKind.ACCESSOR_MEMBER:
+						case SciElementKind.Property_Get:
 						case SciElementKind.Property_Set:
 						case SciElementKind.Event_Add:
 						case SciElementKind.Event_Remove:

@@ -29,15 +29,15 @@ namespace Elrevia.SCI.VS
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 							.HasProperty(m_compoundMember.AsObject, SciProperty.IsNew);
 					case SciProperty.IsPublic:
-						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessPublic;
+						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessPublic;
 					case SciProperty.IsFamily:
-						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessProtected;
+						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProtected;
 					case SciProperty.IsAssembly:
-						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessProject;
+						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProject;
 					case SciProperty.IsPrivate:
-						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessPrivate;
+						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessPrivate;
 					case SciProperty.IsFamilyOrAssembly:
-						return m_compoundMember.AsObject().Access == EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
+						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
 					case SciProperty.IsShared:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 							.HasProperty(m_compoundMember.AsObject, SciProperty.IsShared);
@@ -307,7 +307,7 @@ namespace Elrevia.SCI.VS
 		{
 			// Members not defined in the project's own source, such as ones from referenced
 			// assemblies, are never writable.
-			if (m_compoundMember.AsObject().InfoLocation != EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject)
+			if (m_compoundMember.AsObject.InfoLocation != EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject)
 				return false;
 			switch (property)
 			{

@@ -17,7 +17,7 @@ namespace Elrevia.SCI.VS{
 		//  This namespace can't be deleted, and it doesn't need a EnvDTE.CodeModel
 		
 		override protected System.Collections.IEnumerable CodeMembers{
-			get { return this.GetElementSite().CodeMembers;}
+			get { return ((ClsObject)this).GetElementSite().CodeMembers;}
 		}
 		/// <summary>
 		/// Whatever name is passed in, the qualified name stays empty.
@@ -39,7 +39,7 @@ namespace Elrevia.SCI.VS{
 			//  For VB the class text is removed from its file, and the file is
 			//  deleted if nothing else remains in it.
 			if(((ClsObject)this).AsObject().Language.Equals("vbnet")) {
-				EnvDTE.CodeElement codeElement = cls.GetCodeElement();
+				EnvDTE.CodeElement codeElement = ((ClsObject)cls).GetCodeElement();
 				EnvDTE.ProjectItem projectItem = codeElement.ProjectItem;
 				// Change notifications are suppressed while the doc comment is rewritten. Resume
 				// runs in finally, so suppression ends even when SetDocComment throws.
@@ -126,9 +126,9 @@ namespace Elrevia.SCI.VS{
 			}
 			// The element is bound to its code element before FixElementAdd, so the site receives
 			// an element that is already associated.
-			clsClass.AssociateWith(this.GetElementSite(), codeElement);
+			clsClass.AssociateWith(((ClsObject)this).GetElementSite(), codeElement);
 
-			GetElementSite().FixElementAdd(clsClass);
+			((ClsObject)this).GetElementSite().FixElementAdd(clsClass);
 			return clsClass;
 		}
 		override protected ClsElement add(ClsDelegate clsDelegate) {
@@ -145,8 +145,8 @@ namespace Elrevia.SCI.VS{
 				return null;
 			EnvDTE.CodeDelegate  codeDelegate = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddDelegate(fileCodeModel, delegateName, clsDelegate.GetPreviousQualifiedName());  
 			
-			clsDelegate.AssociateWith(this.GetElementSite(), (EnvDTE.CodeElement) codeDelegate);
-			GetElementSite().FixElementAdd(clsDelegate);
+			clsDelegate.AssociateWith(((ClsObject)this).GetElementSite(), (EnvDTE.CodeElement) codeDelegate);
+			((ClsObject)this).GetElementSite().FixElementAdd(clsDelegate);
 			return clsDelegate;
 		}
 			
@@ -174,10 +174,10 @@ namespace Elrevia.SCI.VS{
 				// created.
 				sciFile.SyncCodeModel( true); //  reparse to pick up new class
 				ClsElement retElement = sciFile.FindElement(ClsProject.GetQualifiedName(theCodeElement));
-				GetElementSite().FixElementAdd(retElement);
+				((ClsObject)this).GetElementSite().FixElementAdd(retElement);
 				// Nested types created with the class are also registered with the site.
 				foreach (ClsElement nestedElement in retElement.GetNestedElements()) {
-					GetElementSite().FixElementAdd(nestedElement);
+					((ClsObject)this).GetElementSite().FixElementAdd(nestedElement);
 				}
 				return retElement;
 			}
