@@ -107,7 +107,7 @@ internal class MemberSnippet :
         result = source.Substring(0, start) + newName + source.Substring(end);
         break;
       case SciElementKind.Event :
-      case SciElementKind.ATTRIBUTE :
+      case SciElementKind.Field :
         VbFieldEditor.FindNameRange(source, out start, out end);
         result = source.Substring(0, start) + newName + source.Substring(end);
         break;

@@ -158,7 +158,7 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 			// the whole file is marked dirty instead.
 			try
 			{
-				 string z = compoundMember.AsObject().FullName;
+				 string z = compoundMember.AsObject.FullName;
 			} 
 			catch
 			{
@@ -168,7 +168,7 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 			}
 
 			// Re-binds the accessor to the setter the code model produced after the edit.
-			accessor.adjustFor( (EnvDTE.CodeElement)compoundMember.AsObject().Setter );
+			accessor.adjustFor( (EnvDTE.CodeElement)compoundMember.AsObject.Setter );
 
 			((ClsObject)compoundMember).GetElementSite().FixElementChange( compoundMember );
 		}

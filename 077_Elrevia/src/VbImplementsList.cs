@@ -163,7 +163,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	/// </summary>
 	void SetText(string text) 
 	{
-		EditSuppression.BeginEdit(_owner.GetCodeElement().ProjectItem);
+		EditSuppression.BeginEdit(((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().ProjectItem);
 			
 		try 
 		{
@@ -182,8 +182,8 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	/// </summary>
 	void SetImplementsCore(string value) 
 	{
-		TextPoint ptlStart = _owner.GetCodeElement().StartPoint;
-		TextPoint ptlEnd = _owner.GetCodeElement().EndPoint;
+		TextPoint ptlStart = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().StartPoint;
+		TextPoint ptlEnd = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().EndPoint;
 		EditPoint epl = ptlStart.CreateEditPoint();
 		string text = epl.GetText(ptlEnd);
 		string nkText = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(text));
@@ -238,7 +238,7 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 		ClsElement.ElementLocator prOrder = new ClsElement.ElementLocator(_owner);
 		SetText(value);
 		prOrder.doSetLastCodeElement();
-		_owner.GetElementSite().FixElementChange(_owner);
+		((Elrevia.SCI.VS.ClsObject)_owner).GetElementSite().FixElementChange(_owner);
 	}
 
 	/// <summary>
@@ -248,8 +248,8 @@ internal class VbImplementsList : SciInterfaceMemeberList, SciContainer
 	/// </summary>
 	string SciInterfaceMemeberList.GetText() 
 	{
-		TextPoint ptlStart = _owner.GetCodeElement().StartPoint;
-		TextPoint ptlEnd = _owner.GetCodeElement().EndPoint;
+		TextPoint ptlStart = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().StartPoint;
+		TextPoint ptlEnd = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().EndPoint;
 		EditPoint eplCopy = ptlStart.CreateEditPoint();
 		string text = eplCopy.GetText(ptlEnd);
 		string nkText = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(text));

@@ -30,6 +30,22 @@ namespace Elrevia.SCI.VS
 		}
 	}
 
+	public partial class ClsMethod
+	{
+		private string getCommitType()
+		{
+			return global::CodeTypeRefHolder.GetTypeText(GetElementSite().Type, ((ClsObject)this).AsObject().Language);
+		}
+	}
+
+	public partial class ClsParameter
+	{
+		private string TypeData()
+		{
+			return global::CodeTypeRefHolder.GetTypeText(AsObject().Type, ((ClsObject)this).AsObject().Language);
+		}
+	}
+
 	public partial class ClsNamespace
 	{
 		// whether an arrival child is one of those AddArrivalChildren collects

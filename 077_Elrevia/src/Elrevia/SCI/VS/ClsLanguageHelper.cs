@@ -210,7 +210,7 @@ namespace Elrevia.SCI.VS {
         /// </summary>
         System.Collections.IEnumerable SciLanguageHelper.GetDirectiveList(SciScope scope) {
             if (scope is ClsFile) {
-                return ((ClsFile)scope).getDirectives();
+                return ((ClsFile)scope).CollectEdits().GetEntries();
             } else if (scope is ClsDirectiveScope) {
                 return ((ClsDirectiveScope)scope).getDirectives();
             } else {
