@@ -295,7 +295,7 @@ namespace Elrevia.SCI.VS
         {
             try
             {
-                VisitTypeReferences(ReferenceVisitorFactory.makeFilteredVisitor(visitor, referencedElement), false); 
+                VisitTypeReferences(ReferenceVisitorFactory.Create(visitor, referencedElement), false); 
             }
             catch
             {
