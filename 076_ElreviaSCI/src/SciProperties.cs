@@ -138,7 +138,10 @@ namespace Elrevia.SCI
     PropertyIsSub = Procedure, PropertyIsUnsafe = Unsafe, PropertyIsVirtual = Virtual,
     PropertyIsVolatile = Volatile, PropertyShared = Shared, SciPropertyIsReadOnly = ReadOnly,
     Visibility_Friendly = Friend, Visibility_Package = SCI_PROPERTY_PACKAGE_LOCAL,
-    Visibility_Private = Private, Visibility_Protected = Protected, Visibility_Public = Public
+    Visibility_Private = Private, Visibility_Protected = Protected, Visibility_Public = Public,
+    Attribute_ReadOnly = ReadOnly, Attribute_Const = Const, Attribute_Volatile = Volatile,
+    IsConstructor = Constructor, Attribute_Output = Parameter_ByRef, Is_Out = Parameter_Out,
+    Attribute_Params = Parameter_Params
 
 	};
 	
