@@ -152,13 +152,13 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 			finally
 			{ EditSuppression.Resume(); }
 
-			ainfo._1();
+			ainfo.doSetLastCodeElementAndResetQualifiedName();
 
 			// If the full name can't be read after the edit, the member can't be re-resolved, so
 			// the whole file is marked dirty instead.
 			try
 			{
-				 string z = compoundMember.AsObject().FullName;
+				 string z = compoundMember.AsObject.FullName;
 			} 
 			catch
 			{
@@ -168,7 +168,7 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 			}
 
 			// Re-binds the accessor to the setter the code model produced after the edit.
-			accessor.adjustFor( (EnvDTE.CodeElement)compoundMember.AsObject().Setter );
+			accessor.adjustFor( (EnvDTE.CodeElement)compoundMember.AsObject.Setter );
 
 			((ClsObject)compoundMember).GetElementSite().FixElementChange( compoundMember );
 		}

@@ -163,7 +163,7 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 	/// </summary>
 	void SetText(string text) 
 	{
-		EditSuppression.BeginEdit(_owner.GetCodeElement().ProjectItem);
+		EditSuppression.BeginEdit(((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().ProjectItem);
 			
 		try 
 		{
@@ -182,8 +182,8 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 	/// </summary>
 	void SetImplementsCore(string value) 
 	{
-		TextPoint ptlStart = _owner.GetCodeElement().StartPoint;
-		TextPoint ptlEnd = _owner.GetCodeElement().EndPoint;
+		TextPoint ptlStart = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().StartPoint;
+		TextPoint ptlEnd = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().EndPoint;
 		EditPoint epl = ptlStart.CreateEditPoint();
 		string text = epl.GetText(ptlEnd);
 		string nkText = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(text));
@@ -237,8 +237,8 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 	{
 		ClsElement.ElementLocator prOrder = new ClsElement.ElementLocator(_owner);
 		SetText(value);
-		prOrder.Done();
-		_owner.GetElementSite().FixElementChange(_owner);
+		prOrder.doSetLastCodeElement();
+		((Elrevia.SCI.VS.ClsObject)_owner).GetElementSite().FixElementChange(_owner);
 	}
 
 	/// <summary>
@@ -248,8 +248,8 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 	/// </summary>
 	string SciInterfaceMemberList.GetText() 
 	{
-		TextPoint ptlStart = _owner.GetCodeElement().StartPoint;
-		TextPoint ptlEnd = _owner.GetCodeElement().EndPoint;
+		TextPoint ptlStart = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().StartPoint;
+		TextPoint ptlEnd = ((Elrevia.SCI.VS.ClsObject)_owner).GetCodeElement().EndPoint;
 		EditPoint eplCopy = ptlStart.CreateEditPoint();
 		string text = eplCopy.GetText(ptlEnd);
 		string nkText = VbCodeText.StripComments(SourceCodeHelper.NormalizeNewlines(text));
@@ -546,7 +546,7 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 
 			memberName = value;
 
-			string language = _cnList._owner.AsObject().Language;
+			string language = ((ClsObject)_cnList._owner).AsObject().Language;
 			string newMember = ClsUtil.QualifiedNameToVerbatimForm(referencedInterface + '.' + memberName, language);
 			_cnList.SetText(newMember);
 		}
@@ -582,7 +582,7 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 				return;
 				
 			refInterface = ClsUtil.GetScopedName((SciClass) value, (SciScope) ((SciMember) _cnList._owner).ContainingClass);
-			string language = _cnList._owner.AsObject().Language;
+			string language = ((ClsObject)_cnList._owner).AsObject().Language;
 			newInterface = ClsUtil.QualifiedNameToVerbatimForm(refInterface + '.' + memberName, language);
 			_cnList.List.SetText(newInterface);
 		}
@@ -609,7 +609,7 @@ internal class VbImplementsList : SciInterfaceMemberList, SciContainer
 		internal static ImplementsFileUpdater Create(SciMember renamedElement, string newName) 
 		{
 			ImplementsFileUpdater returnValue = new ImplementsFileUpdater();
-			if (renamedElement.ContainingClass.Kind == SciElementKind.InterfaceClass && renamedElement.Language.Equals("vbnet")) 
+			if (renamedElement.ContainingClass.Kind == SciElementKind.Interface && renamedElement.Language.Equals("vbnet")) 
 			{
 				returnValue._foundone = true;
 				SciVBNetHelper helper = (SciVBNetHelper) renamedElement.Project.GetLanguageHelper();

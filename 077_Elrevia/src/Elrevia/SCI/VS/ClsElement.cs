@@ -8,7 +8,7 @@ using VSLangProj;
 
 namespace Elrevia.SCI.VS
 {
-	public abstract class ClsElement : ClsObject, SciElement, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
+	public abstract partial class ClsElement : ClsObject, SciElement, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciElement, com.tormera.openapi.sci.SciObject
 	{
 	    #region Implementation
 
@@ -77,7 +77,7 @@ namespace Elrevia.SCI.VS
 					{
 						if (inOtherVersion.IsInRange(offset))
 						{
-							if (ElementKindMap.MatchesKind(Kind, inOtherVersion.ElementKind))
+							if (ElementKindMap.MatchesKind(Kind, inOtherVersion.Kind))
 							{
 								return inOtherVersion;
 							}
@@ -659,12 +659,12 @@ namespace Elrevia.SCI.VS
                     }
                     else switch (clsElement.Kind)
                     {
-                        case SciElementKind.VAR:
-                        case SciElementKind.METHOD:
-                        case SciElementKind.EVENT:
-                        case SciElementKind.PARAMETER:
-                        case SciElementKind.PROPERTY:
-                        case SciElementKind.ENUM_CONSTANT:
+                        case SciElementKind.LocalVariable:
+                        case SciElementKind.Method:
+                        case SciElementKind.Event:
+                        case SciElementKind.Parameter:
+                        case SciElementKind.Property:
+                        case SciElementKind.Field:
                             EditSuppression.Suppress();
                             try
                             {

@@ -3,7 +3,7 @@ using System.Collections;
 using Elrevia.SCI.Ext;
 using EnvDTE;
 namespace Elrevia.SCI.VS {
-	public class ClsFile : SciFile, SciScope, SciContainer, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciFile, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciObject {
+	public partial class ClsFile : SciFile, SciScope, SciContainer, SciObject, IDeletableQualified, com.tormera.openapi.sci.SciFile, com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer, com.tormera.openapi.sci.SciObject {
 		public const string EXT_SEPARATOR = ".";
 		private ClsProject project;
 		private EnvDTE.ProjectItem m_projectItem;
@@ -361,34 +361,34 @@ namespace Elrevia.SCI.VS {
 								// For a special indexer, "vbnet" projects expect a PROPERTY
 								// element and other languages expect an INDEXER element.
 								if (this.AsSciObject().Language.Equals("vbnet")) {
-									return (element.Kind == SciElementKind.PROPERTY);
+									return (element.Kind == SciElementKind.Property);
 								}
 								else {
-									return (element.Kind == SciElementKind.INDEXER);
+									return (element.Kind == SciElementKind.Indexer);
 								}
 
 							}
 							else {
-								return (element.Kind == SciElementKind.PROPERTY);
+								return (element.Kind == SciElementKind.Property);
 							}
 						}
 					case EnvDTE.vsCMElement.vsCMElementVariable: {
-							return (element.Kind == SciElementKind.FIELD);
+							return (element.Kind == SciElementKind.Field);
 						}
 					case EnvDTE.vsCMElement.vsCMElementClass: {
-							return (element.Kind == SciElementKind.CLASS);
+							return (element.Kind == SciElementKind.Class);
 						}
 					case EnvDTE.vsCMElement.vsCMElementEnum: {
-							return (element.Kind == SciElementKind.ENUMERATION);
+							return (element.Kind == SciElementKind.Enum);
 						}
 					case EnvDTE.vsCMElement.vsCMElementInterface: {
-							return (element.Kind == SciElementKind.INTERFACE);
+							return (element.Kind == SciElementKind.Interface);
 						}
 					case EnvDTE.vsCMElement.vsCMElementStruct: {
-							return (element.Kind == SciElementKind.STRUCT);
+							return (element.Kind == SciElementKind.Struct);
 						}
 					case EnvDTE.vsCMElement.vsCMElementNamespace: {
-							return (element.Kind == SciElementKind.NAMESPACE);
+							return (element.Kind == SciElementKind.Namespace);
 						}
 					default: {
 							return true;
@@ -911,8 +911,8 @@ namespace Elrevia.SCI.VS {
       descended = false;
       foreach(SciObject b in cont.Objects) {
             if(ContainsOffset(b,offset)){
-              if (level==SciObjectAtPositionLevel.STATEMENT && !(b is SciElement) && !(b is SciNamespaceDeclaration)) {
-                   return cont;
+              if (level==SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT && !(b is SciElement) && !(b is SciNamespaceDeclaration)) {
+                   return (SciObject)cont;
                }
                
                if (b is SciContainer){
@@ -920,7 +920,7 @@ namespace Elrevia.SCI.VS {
                    descended = true;
                    break;
                }
-               if (level==SciObjectAtPositionLevel.STATEMENT){
+               if (level==SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT){
                   return b;
                }
                // For fields, methods and accessors, the search continues into the initializer or
@@ -951,7 +951,7 @@ namespace Elrevia.SCI.VS {
          }
       }
    }
-    return cont;
+    return (SciObject)cont;
    }
    
 		
@@ -1427,7 +1427,7 @@ namespace Elrevia.SCI.VS {
 								return null;	
 							}
 							
-							ClsElement element = ClsProject.CreateElement(theFiel.OwningProject(), codeElement);
+							ClsElement element = ClsProject.createElement_PROJECT(theFiel.OwningProject(), codeElement);
 							myElements[qualifiedName] = element;
 							return element;
 						}

@@ -1,13 +1,8 @@
 using System;
 using com.tormera.openapi.sci;
-using com.tormera.openapi.sci.attributes.spi;
-using Translator.ListUtil;
 
-using Elrevia.JSCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
-using Elrevia.SCI.VB.Impl;
 
 namespace Elrevia.SCI.VS {
     /// <summary>
@@ -15,7 +10,7 @@ namespace Elrevia.SCI.VS {
     /// members forward to the explicit SciLanguageHelper members through AsLanguageHelper and cast
     /// their results.
     /// </summary>
-    public class ClsLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciCSharpHelper, com.tormera.openapi.sci.SciNetHelper, com.tormera.openapi.sci.SciLanguageHelper {
+    public partial class ClsLanguageHelper : SciLanguageHelper, com.tormera.openapi.sci.SciCSharpHelper, com.tormera.openapi.sci.SciNetHelper, com.tormera.openapi.sci.SciLanguageHelper {
         ClsModel _clsModel;
 
         /// <summary>
@@ -131,7 +126,7 @@ namespace Elrevia.SCI.VS {
             if (!before) return null;
             ClsElement element = obj as ClsElement;
             // Asks for the kind through SavePreviousQualifiedName() rather than reading obj.Kind.
-            if (element != null && element.SavePreviousQualifiedName().Kind == SciElementKind.ENUM_CONSTANT) return null;
+            if (element != null && element.SavePreviousQualifiedName().Kind == SciElementKind.Field) return null;
             if (element != null) return new ClsDocComment(element);
             return null;
         }
@@ -201,7 +196,7 @@ namespace Elrevia.SCI.VS {
         /// </summary>
         SciExpressionList SciLanguageHelper.GetConstructorInitializerList(SciMethod constructor) {
             if ("csharp".Equals(_language)) {
-                if (constructor.Kind == SciElementKind.CONSTRUCTOR && constructor is ClsMethod) {
+                if (constructor.Kind == SciElementKind.Constructor && constructor is ClsMethod) {
                     return new ClsConstructorInitializerList((ClsMethod)constructor);
                 }
             }
@@ -215,7 +210,7 @@ namespace Elrevia.SCI.VS {
         /// </summary>
         System.Collections.IEnumerable SciLanguageHelper.GetDirectiveList(SciScope scope) {
             if (scope is ClsFile) {
-                return ((ClsFile)scope).getDirectives();
+                return ((ClsFile)scope).CollectEdits().GetEntries();
             } else if (scope is ClsDirectiveScope) {
                 return ((ClsDirectiveScope)scope).getDirectives();
             } else {
@@ -230,7 +225,7 @@ namespace Elrevia.SCI.VS {
             if (argument is ExpressionBase) {
                 return UtilityHolder.GetParameterPassingMode((ExpressionBase)argument);
             }
-            return SciParameterPassingMode.UNKNOWN;
+            return SciParameterPassingMode.Other;
         }
         #endregion
 

@@ -452,10 +452,10 @@ namespace Elrevia.SCI.VS
 			if ( container == null )
 				return classToName.QualifiedName;
 
-			if ( classToName.Project != container.Project )
+			if ( classToName.Project != ((SciObject)container).Project )
 				return classToName.QualifiedName;
 
-			String originLanguage = container.Language;
+			String originLanguage = ((SciObject)container).Language;
 
 			// A class named from inside its own containing scope, or from inside itself, needs no
 			// qualification.
@@ -476,7 +476,7 @@ namespace Elrevia.SCI.VS
 				if ( classToName.ContainingClass == null && containingNamespace != null && classToName.Namespace.Equals( containingNamespace.QualifiedName ) )
 					return classToName.Name;
 			}
-			if ( originLanguage.Equals( "vbnet" ) && classToName.Project == container.Project )
+			if ( originLanguage.Equals( "vbnet" ) && classToName.Project == ((SciObject)container).Project )
 			{
 				//if it has the same root namespace,remove it from implicit namespace name(=project's root name)'''''
 				string prjRootNS = ProjectDefaultNamespace.ReadDefaultNamespace( ( ( ClsProject ) classToName.Project ).GetProject() );
@@ -801,7 +801,7 @@ namespace Elrevia.SCI.VS
 			// Names supplied by the caller are checked first. These may include members not yet
 			// present in the container.
 			if( typeMemberNameList != null ) 
-				if( ContainsName( memberName, typeMemberNameList, container.Language ) )
+				if( ContainsName( memberName, typeMemberNameList, ((SciObject)container).Language ) )
 					return false;
 
 			if( memberName == null || memberName == null )
@@ -809,10 +809,10 @@ namespace Elrevia.SCI.VS
 
 			// A member may not share the name of its enclosing class.
 			if( container is SciClass )
-				if( IsEqualsNames( ((SciClass)container).Name, memberName, container.Language ) )
+				if( IsEqualsNames( ((SciClass)container).Name, memberName, ((SciObject)container).Language ) )
 					return false;
 
-			if( ContainsName( memberName, container.Objects, container.Language ) )
+			if( ContainsName( memberName, container.Objects, ((SciObject)container).Language ) )
 				return false;
 
 			return true ;
@@ -831,14 +831,14 @@ namespace Elrevia.SCI.VS
 				return false;
 
 			if( container is SciClass )
-				if( IsEqualsNames( ((SciClass)container).Name, typeName, container.Language ) )
+				if( IsEqualsNames( ((SciClass)container).Name, typeName, ((SciObject)container).Language ) )
 					return false;
 
-			if( ContainsName( typeName, container.Objects, container.Language ) )
+			if( ContainsName( typeName, container.Objects, ((SciObject)container).Language ) )
 				return false;
 
 			if ( typeMemberNameList != null)
-				if ( ContainsName( typeName, typeMemberNameList, container.Language ) )
+				if ( ContainsName( typeName, typeMemberNameList, ((SciObject)container).Language ) )
 					return false;
 
 			return true;
@@ -957,7 +957,7 @@ namespace Elrevia.SCI.VS
 
 				if ( parentPackage != null )
 				{
-					if ( ContainsName( name, ( ( SciContainer ) ( SciNamespace ) parentPackage ).Objects, container.Language ) )
+					if ( ContainsName( name, ( ( SciContainer ) ( SciNamespace ) parentPackage ).Objects, ((SciObject)container).Language ) )
 						return false;
 				
 					parent = parentPackage.ParentSciObject;
@@ -1601,7 +1601,7 @@ namespace Elrevia.SCI.VS
 				if ( klass == null || iface == null )
 					return false;
 
-				if ( iface.Kind != SciElementKind.KIND_INTERFACE )
+				if ( iface.Kind != SciElementKind.Interface )
 					return false;
 
 				// Walks up the base chain, because an interface implemented by a base class is
