@@ -77,8 +77,8 @@ namespace IdeHost
         /// Stores the constraint as a UML plug-in keeps a constraint on its context class: a
         /// Constraint element beside the class, with a ConstraintLink to it and a ValueSpecification holding
         /// the text after the context (MetaInfo). Then reads it back as 047's
-        /// performer does: the header made from the constraint link (the header factory of a
-        /// constraint with a link), the text from the value specification, parsed,
+        /// performer does: the header that HeaderRegistry makes from the constraint link (the
+        /// factory of a constraint in a project), the text from the value specification, parsed,
         /// analysed and its links collected again; their places are in the stored text.
         /// </summary>
         static void ReadBack(Entity context, string text, object self)
@@ -92,7 +92,12 @@ namespace IdeHost
             string name = context.getPropertyValue("$name");
             MetaInfo.setConstraintText(constraint, text.Substring(text.IndexOf(name) + name.Length).Trim());
 
-            Header header = new ConstraintEntityHeaderFactory().createHeader(constraint);
+            Header header = HeaderRegistry.getInstance().getValidHeader(constraint);
+            if (header == null)
+            {
+                Console.WriteLine("read back: no header for a constraint in a {0}", ((Element)constraint).getParent().getUniqueName().getMetaclass());
+                return;
+            }
             string body = MetaInfo.getConstraintText(constraint);
             Console.WriteLine("stored: {0}", body);
             Console.WriteLine("read back: {0}", header.isValid() ? header.getText().Trim() : header.getNoContextMessage());

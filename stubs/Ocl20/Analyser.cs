@@ -150,7 +150,7 @@ namespace uk.ac.kent.cs.ocl20.semantics.analyser
                             return new PropertyCallExp(self, p);
                         Classifier t = LookupClassifier(new List<string>(a.Name.Split(new[] { "::" }, System.StringSplitOptions.None)));
                         if (t != null)
-                            return new TypeExp(t, Types.buildClassifier());
+                            return new TypeExp(t);
                         Fail("Unknown name " + a.Name, a.Location);
                         return null;
                     }

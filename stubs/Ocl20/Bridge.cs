@@ -308,11 +308,12 @@ namespace uk.ac.kent.cs.ocl20.semantics.model.types
                 case "Integer": return buildIntegerType();
                 case "Real": return buildRealType();
                 case "String": return buildStringType();
+                case "Classifier": return buildClassifier();
                 default: return buildOclAnyType();
             }
         }
 
-        static readonly string[] AnyOps = { "=:Boolean:OclAny", "<>:Boolean:OclAny", "oclIsUndefined:Boolean:", "oclIsKindOf:Boolean:OclAny", "oclIsTypeOf:Boolean:OclAny" };
+        static readonly string[] AnyOps = { "=:Boolean:OclAny", "<>:Boolean:OclAny", "oclIsUndefined:Boolean:", "oclIsKindOf:Boolean:Classifier", "oclIsTypeOf:Boolean:Classifier" };
         static readonly string[] NumberOps = { "+:{0}:{0}", "-:{0}:{0}", "*:{0}:{0}", "/:Real:{0}", "<:Boolean:{0}", ">:Boolean:{0}", "<=:Boolean:{0}", ">=:Boolean:{0}", "=:Boolean:{0}", "<>:Boolean:{0}", "-:{0}:", "abs:{0}:", "max:{0}:{0}", "min:{0}:{0}" };
 
         static string[] number(string t, params string[] more)

@@ -185,8 +185,8 @@ namespace uk.ac.kent.cs.ocl20.synthesis
                 case "oclIsUndefined": return source == null;
                 case "=": return adapter != null && source != null ? adapter.OclModelElement_equalTo(source, args.get(0)) : Equals(source, args.get(0));
                 case "<>": return !(adapter != null && source != null ? adapter.OclModelElement_equalTo(source, args.get(0)) : Equals(source, args.get(0)));
-                case "oclIsKindOf":
-                case "oclIsTypeOf": return source != null && args.get(0) is Classifier && sourceType != null && sourceType.conformsTo((Classifier)args.get(0)).booleanValue();
+                case "oclIsKindOf": return source != null && args.get(0) is Classifier && sourceType != null && sourceType.conformsTo((Classifier)args.get(0)).booleanValue();
+                case "oclIsTypeOf": return source != null && args.get(0) is Classifier && sourceType != null && sourceType.getName() == ((Classifier)args.get(0)).getName();
             }
             return null;
         }
@@ -211,6 +211,8 @@ namespace uk.ac.kent.cs.ocl20.synthesis
             object arg = args.size() > 0 ? args.get(0) : null;
             if (operName == "oclIsUndefined")
                 return source == null;
+            if (operName == "oclIsKindOf" || operName == "oclIsTypeOf")
+                return invokeOclAnyOperation(sourceType, source, operName, oclTypes, args);
             if (sourceType is CollectionType)
                 return Collection(source, operName, arg);
             if (sourceType.getName() == "Boolean")

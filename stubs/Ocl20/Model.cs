@@ -155,11 +155,11 @@ namespace uk.ac.kent.cs.ocl20.semantics.model.expressions
         public override object accept(SemanticsVisitor v, object obj) { return v.visit(this, obj); }
     }
 
-    /// <summary>A type named in an expression, as in oclIsKindOf(Person).</summary>
+    /// <summary>A type named in an expression, as in oclIsKindOf(Person): typed by the type it names.</summary>
     public class TypeExp : OclExpression
     {
         private Classifier referredType;
-        public TypeExp(Classifier referredType, Classifier classifierType) { this.referredType = referredType; setType(classifierType); }
+        public TypeExp(Classifier referredType) { this.referredType = referredType; setType(referredType); }
         public virtual Classifier getReferredType() { return referredType; }
         public virtual Classifier getLiteralType() { return referredType; }
         public virtual TypeExp getSubTypeExp() { return null; }

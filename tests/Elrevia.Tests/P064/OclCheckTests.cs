@@ -1,5 +1,11 @@
 using System;
 using System.IO;
+using com.tormera.modules.impl.ocl;
+using com.tormera.modules.impl.ocl.cs;
+using com.tormera.modules.impl.ocl.cs.haders;
+using com.tormera.modules.impl.ocl.model;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using uk.ac.kent.cs.ocl20.semantics.model.contexts;
 using Xunit;
 
 [assembly: Elrevia.Together.OpenAPI3.ServiceProvider.TogetherPlugin(typeof(Elrevia.Tests.P064.OclPlugin))]
@@ -52,7 +58,7 @@ namespace Elrevia.Tests.P064
             int result;
             Assert.Equal("error 1:54: Unknown operation foo of Integer", Run(out result, "context Integer inv: let d = self * 2 in d > 1 and d.foo()", "1").Trim());
             Assert.Equal(1, result);
-            Assert.Equal("error 1:9: Unknown classifier Person", Run(out result, "context Person inv: self.age >= 0").Trim());
+            Assert.Equal("error 1:9: Unknown classifier Robot", Run(out result, "context Robot inv: self.age >= 0").Trim());
             Assert.StartsWith("error 1:", Run(out result, "context Integer inv: (self").Trim());
         }
 
@@ -64,6 +70,34 @@ namespace Elrevia.Tests.P064
             Assert.Equal(new[] { "inv : undefined", "link age at 25", "stored: inv: self.age >= 18", "read back: context Person",
                 "read back: inv : undefined", "read back: link age at 10 of the stored text" }, output.Trim().Replace("\r", "").Split('\n'));
             Assert.Equal("error 1:26: Unknown property height of Person", Run(out result, "context Person inv: self.height > 0", "--class", "Person", "age:Integer").Trim());
+        }
+
+        [Fact]
+        public void LinksATypeNamedInTheTextToItsModelClass()
+        {
+            int result;
+            string output = Run(out result, "context Person inv: self.oclIsKindOf(Person)", "--class", "Person", "age:Integer");
+            Assert.Equal(new[] { "inv : False", "link Person at 37", "stored: inv: self.oclIsKindOf(Person)", "read back: context Person",
+                "read back: inv : False", "read back: link Person at 22 of the stored text" }, output.Trim().Replace("\r", "").Split('\n'));
+        }
+
+        [Fact]
+        public void HeaderRegistryChoosesTheFactoryByTheConstraintsParent()
+        {
+            int result;
+            Run(out result, "context Person inv: true", "--class", "Person", "age:Integer");
+            OclExpressionCS expression = new OclExpressionCSImpl(null, "context Person inv: true");
+            var type = (ModelEntityHolder)((ClassifierContextDecl)new ElreviaOCLProcessor().analyse(expression)[0]).getReferredClassifier();
+            Entity project = ((Element)type.getOwnedElement()).getParent();
+            IdeHost.Jobs064.OclStore.Names.Enqueue("inProject");
+            Entity constraint = project.createChildEntity("Constraint", null);
+            IdeHost.Jobs064.OclStore.Names.Enqueue("link");
+            constraint.createChildEntity("ConstraintLink", null).setParticipants(constraint, type.getOwnedElement());
+            Header header = HeaderRegistry.getInstance().getValidHeader(constraint);
+            Assert.IsType<ConstraintEntityHeader>(header);
+            Assert.Equal("context Person", header.getText().Trim());
+            IdeHost.Jobs064.OclStore.Names.Enqueue("spec");
+            Assert.Null(HeaderRegistry.getInstance().getValidHeader(constraint.createChildEntity("ValueSpecification", null)));
         }
     }
 }

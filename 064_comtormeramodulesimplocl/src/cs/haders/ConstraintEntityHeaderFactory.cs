@@ -11,7 +11,7 @@ namespace com.tormera.modules.impl.ocl.cs.haders
 	/// </summary>
 	public class ConstraintEntityHeaderFactory : HeaderFactory 
     {
-		private static readonly System.String[] theirAllowedMetaclasses;
+		private static readonly System.String[] theirAllowedMetaclasses = { Metaclass.PACKAGE, Metaclass.PROJECT };
 
 		/// <summary>
 		/// A null constraint is never applicable; otherwise the parent's metaclass must equal one

@@ -6,7 +6,7 @@ namespace com.tormera.modules.impl.ocl.cs.haders
 {
 	public class InteractionConstraintHeaderFactory : ConstraintEntityHeaderFactory 
     {
-		private static readonly System.String[] theirAllowedMetaclasses;
+		private static readonly System.String[] theirAllowedMetaclasses = { Metaclass.INTERACTION_CONSTRAINT };
 		
 		public override System.String[] getAllowedParentMetaclasses()
 		{

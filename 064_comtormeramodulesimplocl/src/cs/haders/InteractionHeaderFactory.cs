@@ -6,7 +6,7 @@ namespace com.tormera.modules.impl.ocl.cs.haders
 {
 	public class InteractionHeaderFactory : ConstraintEntityHeaderFactory, HeaderFactory
 	{
-		private static readonly System.String[] theirAllowedMetaclasses;
+		private static readonly System.String[] theirAllowedMetaclasses = { Metaclass.INTERACTION };
 		
 		public override System.String[] getAllowedParentMetaclasses()
 		{

@@ -6,7 +6,7 @@ namespace com.tormera.modules.impl.ocl.cs.haders
 {
 	public class StateInvariantHeaderFactory : ConstraintEntityHeaderFactory 
     {
-		private static readonly System.String[] theirAllowedMetaclasses;
+		private static readonly System.String[] theirAllowedMetaclasses = { Metaclass.STATE_INVARIANT };
 		
 		public override System.String[] getAllowedParentMetaclasses()
 		{
