@@ -13,11 +13,12 @@ using System.ComponentModel;
 
 namespace Elrevia.Vcl.ExtCtrls 
 {
+  using TBiDiMode = Elrevia.Vcl.Classes.TBiDiMode;
   /// <summary>
   /// Exposes inherited TCustomColorListBox members to the designer. Every member here only forwards
   /// to base, so any change in behaviour belongs in the base class.
   /// </summary>
-  public class TColorListBox : TCustomColorListBox
+  public partial class TColorListBox : TCustomColorListBox
   {
     public TColorListBox(Component AOwner) : base(AOwner) {}
 
@@ -648,7 +649,7 @@ namespace Elrevia.Vcl.ExtCtrls
     /// </summary>
     static TColorListBox() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     [ComVisible(false), CLSCompliant(false)]
-    public partial class md : lz
+    public partial class md : TCustomColorListBoxMeta
     {
       public override Object __n44d8890f883820620ec58307(Component AOwner)
       {
@@ -658,8 +659,8 @@ namespace Elrevia.Vcl.ExtCtrls
       public md()
       {
         FInstanceTypeHandle = typeof(TColorListBox).TypeHandle;
-        // FClassParent points at lz.cqw, and the type handle ties md to TColorListBox.
-        FClassParent = lz.cqw;
+        // FClassParent points at cqw, and the type handle ties md to TColorListBox.
+        FClassParent = cqw;
       }
       static md()
       {

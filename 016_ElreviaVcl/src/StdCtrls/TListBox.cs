@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.StdCtrls
     /// show and edit them. Every member forwards straight to the base class, so behaviour,
     /// validation and storage all stay there and this class holds no state of its own.
     /// </summary>
-    public class TListBox : TCustomListBox
+    public partial class TListBox : TCustomListBox
     {
         /// <summary>
         /// DefaultValue gives the value the designer treats as unchanged. It must match the base
@@ -989,7 +989,7 @@ namespace Elrevia.Vcl.StdCtrls
         /// COM clients should not depend on it.
         /// </summary>
         [ComVisible(false), CLSCompliant(false)]
-        public class pm : TCustomListBox.ma
+        public partial class pm : TCustomListBox.ma
         {
             /// <summary>
             /// Order matters here. The shared factory instance is stored first, and only then is

@@ -34,6 +34,11 @@ namespace Elrevia.Vcl.Classes {
 
 		protected internal virtual void SetUpdateState(bool Updating) { }
 
+		/// <summary>Raises EStringListError with Msg formatted with Data (a list's index error ...).</summary>
+		protected internal void Error(string Msg, int Data) {
+			throw new EStringListError(Elrevia.Vcl.Units.SysUtils.Format(Msg, new object[] { Data }));
+		}
+
 		public string this[int Index] { get { return Get(Index); } set { Put(Index, value); } }
 		public string get_Strings(int Index) { return Get(Index); }
 		public void set_Strings(int Index, string Value) { Put(Index, Value); }

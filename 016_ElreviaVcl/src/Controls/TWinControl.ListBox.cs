@@ -1,0 +1,41 @@
+using System;
+using Elrevia.Vcl.Classes;
+
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>The name of an input method editor (a string property the designer offers a list for).</summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class TImeNameAttribute : Attribute
+    {
+    }
+
+    /// <summary>What the list boxes ask of a windowed control: its key-down step and the input method's name.</summary>
+    public partial class TWinControl
+    {
+        internal string FImeName = "";
+
+        public string ImeName { get { return FImeName; } set { FImeName = value; } }
+
+        /// <summary>A key pressed in the control: OnKeyDown may change or clear it.</summary>
+        protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
+        {
+            if (get_OnKeyDown() != null)
+                get_OnKeyDown()(this, ref Key, Shift);
+        }
+    }
+}
+
+namespace Elrevia.Vcl.Controls
+{
+    public partial class TControl
+    {
+        /// <summary>Repaints the control at once: invalidated, then a windowed control's window updated.</summary>
+        public void Refresh()
+        {
+            Invalidate();
+            TWinControl W = this as TWinControl;
+            if (W != null && W.HandleAllocated())
+                Elrevia.Vcl.Windows.Unit.UpdateWindow(W.Handle);
+        }
+    }
+}
