@@ -110,6 +110,7 @@ namespace Elrevia.Vcl.Controls
         protected internal uint WindowHandle
         {
             get { return FHandle; }
+            set { FHandle = value; }
         }
 
         /// <summary>CM_FONTCHANGED: a window takes the new font (WM_SETFONT) first.</summary>

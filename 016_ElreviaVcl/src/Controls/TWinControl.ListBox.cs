@@ -16,6 +16,14 @@ namespace Elrevia.Vcl.Controls
 
         public string ImeName { get { return FImeName; } set { FImeName = value; } }
 
+        /// <summary>WM_NCDESTROY: the window is gone, so the control holds no handle.</summary>
+        public void WMNCDestroy(ref Elrevia.Vcl.Messages.TWMNoParams Message)
+        {
+            object Msg = Message;
+            DefaultHandler(ref Msg);
+            FHandle = 0;
+        }
+
         /// <summary>A key pressed in the control: OnKeyDown may change or clear it.</summary>
         protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
         {
@@ -29,6 +37,9 @@ namespace Elrevia.Vcl.Controls
 {
     public partial class TControl
     {
+        /// <summary>The text the control holds while it has no window (a memo's lines, a combo's text).</summary>
+        protected internal string WindowText { get { return FText; } set { FText = value; } }
+
         /// <summary>Repaints the control at once: invalidated, then a windowed control's window updated.</summary>
         public void Refresh()
         {

@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.StdCtrls
 			// Word wrap removes the style from table h, and 4 is added for multi-line. Alignment
 			// comes from a table indexed by right-to-left reading order and alignment, and the
 			// scroll bars from table g.
-			Params.Style = Params.Style & ~Unit.h[Math.Sign(this.bnz ? 1 : 0)] | 4U | Unit.ded[Math.Sign(this.UseRightToLeftAlignment() ? 1 : 0), (int)(byte)this.bnx] | Unit.g[(int)(byte)this.bny];
+			Params.Style = Params.Style & ~Unit.h[System.Math.Sign(this.bnz ? 1 : 0)] | 4U | Unit.ded[System.Math.Sign(this.UseRightToLeftAlignment() ? 1 : 0), (int)(byte)this.bnx] | Unit.g[(int)(byte)this.bny];
 		}
 		protected internal override void CreateWindowHandle([In] TCreateParams Params)
 		{
