@@ -79,8 +79,8 @@ namespace Elrevia.Vcl.Controls
 
         /// <summary>The client area in the control's own coordinates.</summary>
         public TRect ClientRect { get { return GetClientRect(); } }
-        public int ClientWidth { get { return ClientRect.Right; } }
-        public int ClientHeight { get { return ClientRect.Bottom; } }
+        public int ClientWidth { get { return ClientRect.Right; } set { Width = Width - ClientWidth + value; } }
+        public int ClientHeight { get { return ClientRect.Bottom; } set { Height = Height - ClientHeight + value; } }
 
         protected internal virtual TRect GetClientRect()
         {

@@ -458,9 +458,9 @@ namespace Elrevia.Vcl.Dialogs
 		public static void dbe()
 		{
 			InitGlobals();
-			Classes.Unit.StartClassGroup(typeof(TControl));
-			Classes.Unit.ActivateClassGroup(typeof(TControl));
-			Classes.Unit.GroupDescendentsWith(typeof(TCommonDialog), typeof(TControl));
+			Classes.Unit.StartClassGroup(TControl.gb.clb);
+			Classes.Unit.ActivateClassGroup(TControl.gb.clb);
+			Classes.Unit.GroupDescendentsWith(TCommonDialog.iw.cnt, TControl.gb.clb);
 		}
 		/// <summary>
 		/// The units this one uses are initialized first, so the captions loaded above and the
@@ -482,7 +482,7 @@ namespace Elrevia.Vcl.Dialogs
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StdCtrls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Variants.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dlgs).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Dlgs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Math.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ExtCtrls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(StrUtils.Unit).TypeHandle);
