@@ -1,0 +1,47 @@
+using System;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Windows;
+
+namespace Elrevia.Vcl.StdCtrls
+{
+    /// <summary>The combo's fields and abstract members, under the names its members use (written from them).</summary>
+    public abstract partial class TCustomCombo
+    {
+        internal TComboChildren FChildInstances;
+        internal IntPtr FDefEditProc, FDefListProc;
+        internal uint FEditHandle, FListHandle, FDropHandle;
+        internal TStrings FItems;
+        internal TCanvas FCanvas;
+        internal int FItemIndex, FMaxLength, FDropDownCount, FItemHeight, FSaveIndex;
+        internal bool FDroppingDown, FFocusChanged, FIsFocused;
+        internal TNotifyEvent FOnChange, FOnSelect, FOnDropDown, FOnCloseUp;
+
+        /// <summary>The number of items (the list's, or a virtual count).</summary>
+        protected internal abstract int GetItemCount();
+
+        /// <summary>The height of an item.</summary>
+        protected internal abstract int GetItemHt();
+    }
+
+    public partial class TComboChildren
+    {
+        /// <summary>The window procedures the edit and list children are subclassed with.</summary>
+        public TFNWndProc EditInstance { get { return EditWndProc; } set { EditWndProc = value; } }
+        public TFNWndProc ListInstance { get { return ListWndProc; } set { ListWndProc = value; } }
+    }
+
+    public abstract partial class TCustomComboBoxStrings
+    {
+        internal TCustomCombo FComboBox;
+    }
+
+    public partial class Unit
+    {
+        /// <summary>SendMessage to the combo box window, as its item list sends its messages.</summary>
+        internal static int SendComboMessage([HWND] uint Handle, uint Msg, int WParam, int LParam)
+        {
+            return Elrevia.Vcl.Windows.Unit.SendMessage(Handle, Msg, WParam, LParam);
+        }
+    }
+}
