@@ -1,3 +1,4 @@
+using TClass = Elrevia.Delphi.ClassReference;
 using System;
 using System.Collections;
 using System.Reflection;

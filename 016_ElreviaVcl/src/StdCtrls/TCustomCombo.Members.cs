@@ -43,5 +43,14 @@ namespace Elrevia.Vcl.StdCtrls
         {
             return Elrevia.Vcl.Windows.Unit.SendMessage(Handle, Msg, WParam, LParam);
         }
+
+        /// <summary>Whether the control or one of its parents has a popup menu.</summary>
+        internal static bool HasPopup(Elrevia.Vcl.Controls.TControl Control)
+        {
+            for (; Control != null; Control = Control.Parent)
+                if (Control.PopupMenu != null)
+                    return true;
+            return false;
+        }
     }
 }
