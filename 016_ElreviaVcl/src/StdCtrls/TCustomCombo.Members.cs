@@ -34,6 +34,13 @@ namespace Elrevia.Vcl.StdCtrls
     public abstract partial class TCustomComboBoxStrings
     {
         internal TCustomCombo FComboBox;
+
+        /// <summary>The class reference of the combo box strings (TCustomComboBoxStringsClass names it).</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class lv : Elrevia.Delphi.ClassReference
+        {
+            public lv() { FInstanceTypeHandle = typeof(TCustomComboBoxStrings).TypeHandle; }
+        }
     }
 
     public partial class Unit
