@@ -71,6 +71,7 @@ namespace Elrevia.Vcl.Controls
         protected internal void CreateSubClass(ref TCreateParams Params, string ControlClassName)
         {
             Params.WinClassName = ControlClassName;
+            FWinClassName = ControlClassName;
         }
 
         /// <summary>A style that only CreateParams sets is taken by making the window again.</summary>
