@@ -33,6 +33,10 @@ namespace Elrevia.Tests.P053
             File.WriteAllLines(file, new[] { "node A 80 40", "node B 60 30", "node C 60 30", "node D 50 20", "edge B A", "edge C A", "edge D C" });
             java.util.Map names = new java.util.HashMap();
             LayoutManager manager = IdeHost.Jobs053.LoadGraph(file, names);
+            // The spring embedder starts from random points and its springs part no two nodes
+            // that share no neighbour (B and D), so the random start is seeded: the same layout on
+            // every run.
+            typeof(java.lang.Math).GetField("random_", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, new System.Random(1));
             InfoStore laidOut = manager.doLayout(LayoutAccess.getLayoutFactoryManager().getEventFactory().createLayoutRequest(algorithm));
             java.util.Map byId = new java.util.HashMap();
             for (java.util.Iterator i = laidOut.vertexInfos(); i.hasNext(); ) { var v = (Vertex.Info)i.next(); byId.put(v.getId(), v); }
