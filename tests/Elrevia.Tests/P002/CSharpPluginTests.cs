@@ -12,11 +12,15 @@ namespace Elrevia.Tests.P002
     [Collection("SciModel")]
     public class CSharpPluginTests
     {
+        // The files are rewritten by the renames: each run has its own folder, which no other
+        // run (another worktree's, at the same time) writes while this one has them parsed.
+        static readonly string Temp = Path.Combine(Path.GetTempPath(), "P002-" + System.Guid.NewGuid().ToString("N"));
+
         static SciProject Open(string name, string source)
         {
             IdeHost.IdeCore.Start();
             Elrevia.SCI.Initializer.IDERegister();
-            string folder = Path.Combine(Path.GetTempPath(), name);
+            string folder = Path.Combine(Temp, name);
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Code.cs"), source);
             IOTAProject project = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
@@ -51,13 +55,13 @@ namespace Elrevia.Tests.P002
             Assert.True(circle.CanSetName("Ring"));
             circle.Name = "Ring";
             Assert.Equal("namespace Demo { public class Ring { public Ring() { } } }",
-                File.ReadAllText(Path.Combine(Path.GetTempPath(), "P002Rename", "Code.cs")));
+                File.ReadAllText(Path.Combine(Temp, "P002Rename", "Code.cs")));
         }
 
         [Fact]
         public void RenamingAClassUpdatesItsReferencesInAnotherFile()
         {
-            string other = Path.Combine(Path.GetTempPath(), "P002Refs", "Other.cs");
+            string other = Path.Combine(Temp, "P002Refs", "Other.cs");
             Directory.CreateDirectory(Path.GetDirectoryName(other));
             File.WriteAllText(other, "using Wheels;\nnamespace Use { class Cart { Wheel first; Wheel Next(Wheel w) { return w; } } }");
             SciProject project = Open("P002Refs", "namespace Wheels { public class Wheel { } }");
@@ -74,7 +78,7 @@ namespace Elrevia.Tests.P002
         [Fact]
         public void TheStructureViewsRenameRenamesReferencesInMethodBodies()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "P002CsRename");
+            string folder = Path.Combine(Temp, "P002CsRename");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Wheel.cs"), "namespace Wheels { public class Wheel { } }");
             File.WriteAllText(Path.Combine(folder, "Cart.cs"), "using Wheels;\nnamespace Use { class Cart { Wheel Next() { Wheel w = new Wheel(); return w; } } }");
