@@ -41,7 +41,7 @@ namespace Elrevia.Vcl.Buttons
 			TGlyphList list;
 			for (int i = this.FGlyphLists.Count - 1; i >= 0; i--)
 			{
-				list = this.FGlyphLists.get_Items(i) as TGlyphList;
+				list = this.FGlyphLists[i] as TGlyphList;
 				if (AWidth == list.Width && AHeight == list.Height)
 					return list;
 			}

@@ -1,11 +1,9 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.Consts;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Controls;
-using Elrevia.Vcl.CustomAttributes;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.Messages;
@@ -18,7 +16,6 @@ using System.ComponentModel;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Vcl.Clx;
 
 namespace Elrevia.Vcl.Buttons
 {
@@ -587,14 +584,12 @@ namespace Elrevia.Vcl.Buttons
             return _IsCustom();
         }
 
-        [return: Elrevia.Vcl.Controls.TCaptionAttribute()]
-        public string get_Caption()
+                public string get_Caption()
         {
             return base.Caption;
         }
 
         public void set_Caption([In]
-[Elrevia.Vcl.Controls.TCaptionAttribute()]
  string Value)
         {
             base.Caption = Value;
@@ -935,16 +930,16 @@ namespace Elrevia.Vcl.Buttons
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class TBitBtnClass : TButton.TButtonClass
+        public partial class TBitBtnClass : TButton.kn
         {
-            override public object CreateInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
             {
                 return new TBitBtn(AOwner);
             }
 
             static TBitBtnClass()
             {
-                Instance = new TBitBtnClass();
+                cpk = new TBitBtnClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TBitBtn).TypeHandle);
                 
             }
@@ -952,7 +947,7 @@ namespace Elrevia.Vcl.Buttons
             public TBitBtnClass()
             {
                 FInstanceTypeHandle = typeof(TBitBtn).TypeHandle;
-                FClassParent = TButton.TButtonClass.Instance;
+                FClassParent = TButton.kn.cpk;
             }
         }
 	}

@@ -34,8 +34,8 @@ namespace Elrevia.Vcl.Buttons
       {
         FIndexes[(int)bySetTemp1] = -1;
       }
-      if (Elrevia.Vcl.Buttons.Unit.dht == null)
-        Elrevia.Vcl.Buttons.Unit.dht = new TGlyphCache();
+      if (Elrevia.Vcl.Buttons.Unit.GlyphCache == null)
+        Elrevia.Vcl.Buttons.Unit.GlyphCache = new TGlyphCache();
     }
 
     public virtual void Dispose()
@@ -46,10 +46,10 @@ namespace Elrevia.Vcl.Buttons
         Invalidate();
         // The shared cache is freed only once no list is in use. The constructor and
         // CreateButtonGlyph recreate it on demand.
-        if (Elrevia.Vcl.Buttons.Unit.dht != null && Elrevia.Vcl.Buttons.Unit.dht.Empty())
+        if (Elrevia.Vcl.Buttons.Unit.GlyphCache != null && Elrevia.Vcl.Buttons.Unit.GlyphCache.Empty())
         {
-          Elrevia.Vcl.Buttons.Unit.dht.Free();
-          Elrevia.Vcl.Buttons.Unit.dht = null;
+          Elrevia.Vcl.Buttons.Unit.GlyphCache.Free();
+          Elrevia.Vcl.Buttons.Unit.GlyphCache = null;
         }
         Disposed_ = true;
       }
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.Buttons
       }
       // The list goes back to the shared cache and the reference is cleared. CreateButtonGlyph
       // fetches a fresh list the next time it draws.
-      Elrevia.Vcl.Buttons.Unit.dht.ReturnList(byf);
+      Elrevia.Vcl.Buttons.Unit.GlyphCache.ReturnList(byf);
       byf = null;
     }
 
@@ -139,9 +139,9 @@ namespace Elrevia.Vcl.Buttons
         // Dispose can free it while other instances still live.
         if (byf == null)
         {
-          if (Elrevia.Vcl.Buttons.Unit.dht == null)
-            Elrevia.Vcl.Buttons.Unit.dht = new TGlyphCache();
-          byf = Elrevia.Vcl.Buttons.Unit.dht.GetList(width, height);
+          if (Elrevia.Vcl.Buttons.Unit.GlyphCache == null)
+            Elrevia.Vcl.Buttons.Unit.GlyphCache = new TGlyphCache();
+          byf = Elrevia.Vcl.Buttons.Unit.GlyphCache.GetList(width, height);
         }
         TBitmap tBitmap = new TBitmap();
         try

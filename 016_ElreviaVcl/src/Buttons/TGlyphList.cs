@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Buttons
 				result = Add(null, null);
 				FUsed.Size = result + 1;
 			}
-			FUsed.set_Bits(result, true);
+			FUsed[result] = true;
 			return result;
 		}
 		
@@ -118,10 +118,10 @@ namespace Elrevia.Vcl.Buttons
 		/// </summary>
 		public void Delete(int Index)
 		{
-			if (FUsed.get_Bits(Index))
+			if (FUsed[Index])
 			{
 				FCount--;
-				FUsed.set_Bits(Index, false);
+				FUsed[Index] = false;
 			}
 		}
 		

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Buttons
     /// frame and edge drawing otherwise. A nonzero GroupIndex makes it a toggle: among siblings
     /// with the same index only one stays down. With AllowAllUp, the down one can also be released.
     /// </summary>
-    public class TSpeedButton : TGraphicControl
+    public partial class TSpeedButton : TGraphicControl
     {
         private int FGroupIndex;
         private object FButtonGlyph;
@@ -273,7 +273,7 @@ namespace Elrevia.Vcl.Buttons
         [Elrevia.Delphi.MessageMethod(45068)]
         public virtual void CMEnabledChanged(ref TMessage Message)
         {
-            (FButtonGlyph as TButtonGlyph).a(dt.a[Enabled ? 1 : 0]);
+            (FButtonGlyph as TButtonGlyph).CreateButtonGlyph(Enabled ? TButtonState.bsUp : TButtonState.bsDisabled);
             UpdateTracking();
             Repaint();
         }
@@ -314,8 +314,8 @@ namespace Elrevia.Vcl.Buttons
         public virtual void CMSysColorChange(ref TMessage Message)
         {
             TButtonGlyph tButtonGlyph = FButtonGlyph as TButtonGlyph;
-            tButtonGlyph.a();
-            tButtonGlyph.a(FState);
+            tButtonGlyph.Invalidate();
+            tButtonGlyph.CreateButtonGlyph(FState);
         }
 
         [Elrevia.Delphi.MessageMethod(45075)]
@@ -399,7 +399,7 @@ namespace Elrevia.Vcl.Buttons
                 tButtonState = TButtonState.bsUp;
             else
                 tButtonState = TButtonState.bsDisabled;
-            (FButtonGlyph as TButtonGlyph).a(tButtonState);
+            (FButtonGlyph as TButtonGlyph).CreateButtonGlyph(tButtonState);
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace Elrevia.Vcl.Buttons
                     // one component state. Otherwise it fills with Color, unless it is
                     // transparent.
                     if ((c >= TButtonState.bsDown && c <= TButtonState.bsExclusive) || (FMouseInControl && FState != TButtonState.bsDisabled || (((int)TComponentHelper.get_ComponentState(this) & 16) != 0)))
-                        Windows.Unit.DrawEdge(Canvas.Handle, ref tRect, (uint)Unit.dhv[(c >= TButtonState.bsDown && c <= TButtonState.bsExclusive) ? 1 : 0], (uint)(Unit.b[Transparent ? 1 : 0] | 15));
+                        Windows.Unit.DrawEdge(Canvas.Handle, ref tRect, (uint)Unit.EdgeStyles[(c >= TButtonState.bsDown && c <= TButtonState.bsExclusive) ? 1 : 0], (uint)(Unit.EdgeFlags[Transparent ? 1 : 0] | 15));
                     else if (!Transparent)
                     {
                         Canvas.Brush.Color = Color;
@@ -650,7 +650,7 @@ namespace Elrevia.Vcl.Buttons
             FLayout = TButtonLayout.blGlyphLeft;
             FTransparent = true;
             // A shared instance counter is raised here. Dispose lowers it exactly once.
-            Unit.dhu++;
+            Unit.ButtonCount++;
         }
 
         public override void Dispose()
@@ -659,7 +659,7 @@ namespace Elrevia.Vcl.Buttons
             // the glyph is not freed twice.
             if (!FDisposed)
             {
-                Unit.dhu--;
+                Unit.ButtonCount--;
                 base.Dispose();
                 (FButtonGlyph as TButtonGlyph).Free();
                 FDisposed = true;
@@ -715,7 +715,7 @@ namespace Elrevia.Vcl.Buttons
             return base.stored_Anchors();
         }
 
-        public TBiDiMode BiDiMode
+        public Elrevia.Vcl.Classes.TBiDiMode BiDiMode
         {
             get
             {
@@ -1157,7 +1157,7 @@ namespace Elrevia.Vcl.Buttons
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class sf : TGraphicControl.ie
+        public partial class sf : TGraphicControl.ie
         {
             public sf()
             {

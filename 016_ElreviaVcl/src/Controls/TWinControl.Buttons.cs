@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Controls
         }
 
         /// <summary>A message no method of the control handles goes to its window's default procedure.</summary>
-        public virtual void DefaultHandler(ref object Message)
+        public override void DefaultHandler(ref object Message)
         {
             TMessage Msg = Message is TMessageCracker ? ((TMessageCracker)Message).OriginalMessage : Message as TMessage;
             if (Msg != null && HandleAllocated())

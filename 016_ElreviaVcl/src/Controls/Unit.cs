@@ -376,20 +376,6 @@ namespace Elrevia.Vcl.Controls
             return Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(Hint, 1, Pos - 1);
         }
         
-        /// <summary>
-        /// Shifts the window origin by the control's Left/Top so that the parent, asked to erase
-        /// with WM_ERASEBKGND (20), paints its background aligned under this control. The origin is
-        /// then restored. Control.Parent must not be null.
-        /// </summary>
-        public static void PerformEraseBackground(TControl Control, [Elrevia.Vcl.Windows.HDC()] uint DC)
-        {
-            TPoint SaveOrg;
-            Elrevia.Vcl.Windows.Unit.GetWindowOrgEx(DC, out  SaveOrg);
-            Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X + Control.Left, SaveOrg.Y + Control.Top, System.IntPtr.Zero);
-            Control.Parent.Perform(20, ((int)(DC)), ((int)(DC)));
-            Elrevia.Vcl.Windows.Unit.SetWindowOrgEx(DC, SaveOrg.X, SaveOrg.Y, System.IntPtr.Zero);
-        }
-        
         [DllImport("user32.dll", CharSet=CharSet.Auto, EntryPoint="DefWindowProc")]
         [SuppressUnmanagedCodeSecurity()]
         internal static extern int DefaultWindowProc([Elrevia.Vcl.Windows.HWND()] uint p0, uint p1, int p2, int p3);

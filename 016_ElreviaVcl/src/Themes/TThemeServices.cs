@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Themes
     /// members the controls call. The theme library is looked up when the service is made: where
     /// it is missing, themes are off.
     /// </summary>
-    public class TThemeServices
+    public partial class TThemeServices
     {
         internal bool FThemesAvailable;
 

@@ -1,0 +1,61 @@
+using System;
+using System.Reflection;
+using Elrevia.Vcl.Themes;
+using Xunit;
+
+namespace Elrevia.Tests.P016
+{
+    /// <summary>
+    /// The Buttons unit's rules that run without a canvas: the glyph list's slots (internal to the
+    /// unit), and the themed part and state a speed button or glyph is drawn with.
+    /// </summary>
+    public class ButtonsTests
+    {
+        static readonly Type GlyphList = typeof(Elrevia.Vcl.Buttons.TSpeedButton).Assembly.GetType("Elrevia.Vcl.Buttons.TGlyphList");
+
+        static object Get(object O, string Name)
+        {
+            return O.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(O);
+        }
+
+        static object Call(object O, string Name, params object[] Args)
+        {
+            try { return GlyphList.GetMethod(Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(O, Args); }
+            catch (TargetInvocationException E) { throw E.InnerException; }
+        }
+
+        [Fact]
+        public void AGlyphListReusesTheLowestFreedSlotAndCountsOnlyTheSlotsInUse()
+        {
+            object List = Activator.CreateInstance(GlyphList, 16, 16, Elrevia.Vcl.ImgList.TImageType.itImage);
+            Elrevia.Vcl.Classes.TBits Used = (Elrevia.Vcl.Classes.TBits)Get(List, "FUsed");
+            Used.Size = 4;                                               // four glyphs added
+            for (int I = 0; I < 4; I++)
+                Used[I] = true;
+            GlyphList.GetField("FCount", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(List, 4);
+
+            Call(List, "Delete", 2);
+            Call(List, "Delete", 1);
+            Call(List, "Delete", 1);                                     // a second delete of a free slot counts nothing
+            Assert.Equal(2, (int)Get(List, "FCount"));
+            Assert.Equal(1, (int)Call(List, "AllocateIndex"));           // the lowest free slot, no new image
+            Assert.Equal(2, (int)Call(List, "AllocateIndex"));
+            Assert.Equal(4, Used.Size);
+        }
+
+        [Fact]
+        public void AThemedButtonOrToolBarButtonIsDrawnWithThePartAndStateOfItsGroup()
+        {
+            TThemeServices Services = new TThemeServices();
+            TThemedElementDetails D = Services.GetElementDetails(TThemedButton.tbPushButtonPressed);
+            Assert.Equal(new[] { 1, 3 }, new[] { D.Part, D.State });
+            D = Services.GetElementDetails(TThemedButton.tbCheckBoxMixedHot);
+            Assert.Equal(new[] { 3, 10 }, new[] { D.Part, D.State });
+            D = Services.GetElementDetails(TThemedToolBar.ttbButtonHot);  // a flat speed button under the mouse
+            Assert.Equal(new[] { 1, 2 }, new[] { D.Part, D.State });
+            D = Services.GetElementDetails(TThemedToolBar.ttbSplitButtonDisabled);
+            Assert.Equal(new[] { 3, 4 }, new[] { D.Part, D.State });
+            Assert.Equal(TThemedElement.teToolBar, D.Element);
+        }
+    }
+}
