@@ -61,3 +61,26 @@ namespace Elrevia.Vcl.Buttons
 		}
 	}
 }
+
+namespace Elrevia.Vcl.Buttons
+{
+	public partial class TBitBtn
+	{
+		internal object FGlyph;
+		internal Elrevia.Vcl.Graphics.TCanvas FCanvas;
+		internal TButtonStyle FStyle;
+		internal TBitBtnKind FKind;
+		internal TButtonLayout FLayout;
+		internal int FSpacing;
+		internal int FMargin;
+
+		/// <summary>Whether the button is drawn as the default one (CMFocusChanged sets it).</summary>
+		internal bool fIsDefault;
+
+		/// <summary>Whether the glyph was set by hand after a kind gave it its preset one.</summary>
+		internal bool FGlyphWasChanged;
+
+		/// <summary>Whether the mouse is over the button (drawn hot under themes).</summary>
+		internal bool mouseOver;
+	}
+}

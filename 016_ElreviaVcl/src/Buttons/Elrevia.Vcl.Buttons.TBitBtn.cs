@@ -242,8 +242,8 @@ namespace Elrevia.Vcl.Buttons
 					if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) != 0 && this.Caption == "" || (TComponentHelper.get_ComponentState(this) & TComponentState.csLoading)==0)
 						if (Value != TBitBtnKind.bkCustom)
 							this.Caption = this._GetKindCaption(Value);
-					this.ModalResult = Unit.ModalResults[(int)Value];
-					(this.FGlyph as Buttons.TButtonGlyph).Glyph = Buttons.Unit._GetDefaultGlyph(Value);
+					this.ModalResult = Unit.BitBtnModalResults[(int)Value];
+					(this.FGlyph as Buttons.TButtonGlyph).Glyph = Buttons.Unit.GetBitBtnGlyph(Value);
 					// Preset pictures are always treated as two images, and FGlyphWasChanged is
 					// cleared after the picture is set, so the kind still counts as unmodified.
 					this.set_NumGlyphs((Buttons.TNumGlyphs)(2));
@@ -261,7 +261,7 @@ namespace Elrevia.Vcl.Buttons
 		internal TBitBtnKind _GetBitBtnKind()
 		{
 			if (FKind != TBitBtnKind.bkCustom)
-				if (!((FKind==TBitBtnKind.bkOK || FKind==TBitBtnKind.bkYes) == Default && (FKind==TBitBtnKind.bkCancel || FKind==TBitBtnKind.bkNo) == Cancel && ModalResult == Unit.ModalResults[(int)FKind] && !FGlyphWasChanged))
+				if (!((FKind==TBitBtnKind.bkOK || FKind==TBitBtnKind.bkYes) == Default && (FKind==TBitBtnKind.bkCancel || FKind==TBitBtnKind.bkNo) == Cancel && ModalResult == Unit.BitBtnModalResults[(int)FKind] && !FGlyphWasChanged))
 					FKind = TBitBtnKind.bkCustom;
 			return FKind;
 		}
@@ -387,7 +387,7 @@ namespace Elrevia.Vcl.Buttons
 		public virtual void WMLButtonDblClk(ref TWMMouse Message)
 		{
 			// The position is packed as low word X and high word Y, each cut to 16 bits.
-			Perform(513, (uint)Message.Keys, (uint)(ushort)((TWMPosition)Message).XPos | ((uint)(ushort)((TWMPosition)Message).YPos)<<(int)(16));
+			Perform(513, (int)(uint)Message.Keys, (int)((uint)(ushort)((TWMPosition)Message).XPos | ((uint)(ushort)((TWMPosition)Message).YPos)<<(int)(16)));
 		}
 		
 		protected internal override void ActionChange(object Sender, bool CheckDefaults)
@@ -447,7 +447,7 @@ namespace Elrevia.Vcl.Buttons
 			: base(AOwner)
 		{
 			FGlyph = new Buttons.TButtonGlyph();
-			((FGlyph as global::Elrevia.Vcl.Buttons.TButtonGlyph)).OnChange = new global::Elrevia.Vcl.Classes.TNotifyEvent(this._GlyphChanged);
+			((FGlyph as global::Elrevia.Vcl.Buttons.TButtonGlyph)).set_OnChange(new global::Elrevia.Vcl.Classes.TNotifyEvent(this._GlyphChanged));
 			FCanvas = new global::Elrevia.Vcl.Graphics.TCanvas();
 			FStyle = TButtonStyle.bsAutoDetect;
 			FKind = TBitBtnKind.bkCustom;
@@ -550,12 +550,12 @@ namespace Elrevia.Vcl.Buttons
             return base.stored_Anchors();
         }
 
-        public TBiDiMode get_BiDiMode()
+        public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
         {
             return base.BiDiMode;
         }
 
-        public void set_BiDiMode(TBiDiMode Value)
+        public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
         {
             base.BiDiMode = Value;
         }

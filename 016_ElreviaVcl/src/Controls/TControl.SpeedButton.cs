@@ -32,3 +32,27 @@ namespace Elrevia.Vcl.Controls
         }
     }
 }
+
+namespace Elrevia.Vcl.Controls
+{
+    public partial class TControl
+    {
+        /// <summary>The same as Repaint.</summary>
+        public void Refresh()
+        {
+            Repaint();
+        }
+    }
+
+    public partial class TWinControl
+    {
+        internal bool FDoubleBuffered;
+
+        /// <summary>Whether the control is painted in memory first (a bit button is).</summary>
+        public bool DoubleBuffered
+        {
+            get { return FDoubleBuffered; }
+            set { FDoubleBuffered = value; }
+        }
+    }
+}

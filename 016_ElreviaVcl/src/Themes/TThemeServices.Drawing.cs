@@ -79,6 +79,17 @@ namespace Elrevia.Vcl.Themes
                 DrawThemeIcon(Theme(Details.Element), DC, Details.Part, Details.State, ref R, (IntPtr)himl, Index);
         }
 
+        /// <summary>Paints the parent's background under a window where the element lets it show through.</summary>
+        public bool DrawParentBackground([Elrevia.Vcl.Windows.HWND] uint Window, [Elrevia.Vcl.Windows.HDC] uint Target, TThemedElementDetails Details, bool OnlyIfTransparent)
+        {
+            if (!ThemesEnabled || (OnlyIfTransparent && !IsThemeBackgroundPartiallyTransparent(Theme(Details.Element), Details.Part, Details.State)))
+                return false;
+            return DrawParentBackground(Window, Target, IntPtr.Zero, OnlyIfTransparent);
+        }
+
+        [DllImport("uxtheme.dll")]
+        private static extern bool IsThemeBackgroundPartiallyTransparent(IntPtr hTheme, int iPartId, int iStateId);
+
         [DllImport("uxtheme.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr OpenThemeData(IntPtr hwnd, string pszClassList);
 
