@@ -56,3 +56,18 @@ namespace Elrevia.Vcl.Controls
         }
     }
 }
+
+namespace Elrevia.Vcl.Controls
+{
+    public partial class TControl
+    {
+        /// <summary>Whether the control takes a new size; OnCanResize may change it or refuse.</summary>
+        protected internal virtual bool CanResize(ref int NewWidth, ref int NewHeight)
+        {
+            bool Result = true;
+            if (OnCanResize != null)
+                OnCanResize(this, ref NewWidth, ref NewHeight, ref Result);
+            return Result;
+        }
+    }
+}

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.ToolWin
 	/// at a time, so a drag on a side edge changes only width and a drag on the top or bottom
 	/// changes only height.
 	/// </summary>
-	public class TToolDockForm: Elrevia.Vcl.Forms.TCustomDockForm
+	public partial class TToolDockForm: Elrevia.Vcl.Forms.TCustomDockForm
 	{
 		private const uint WS_POPUP = 0x80000000;
 		private const int SM_CXFRAME = 32;
@@ -54,11 +54,11 @@ namespace Elrevia.Vcl.ToolWin
 		{
 			unchecked
 			{
-				BorderWidth = 1;
+				BorderWidth = (Elrevia.Vcl.Controls.TBorderWidth)1;
 				Position = Elrevia.Vcl.Forms.TPosition.poDesigned;
 			}
 		}
-		public TToolDockForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.TFormBorderStyle)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.TFormBorderStyle ABorderStyle): base(AOwner, Dummy, ABorderStyle)
+		public TToolDockForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.va AParams): base(AOwner, Dummy, AParams)
 		{
 		}
 		protected internal override bool CanResize(ref int NewWidth, ref int NewHeight)
@@ -294,28 +294,28 @@ namespace Elrevia.Vcl.ToolWin
 			}
 		}
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public new class ToolDockForm: Elrevia.Vcl.Forms.TCustomDockForm.CustomDockForm
+		public new partial class __n5b9ad1005382f98885b67eff: Elrevia.Vcl.Forms.TCustomDockForm.gu
 		{
-			public ToolDockForm()
+			public __n5b9ad1005382f98885b67eff()
 			{
 				FInstanceTypeHandle = typeof(TToolDockForm).TypeHandle;
-				FClassParent = Elrevia.Vcl.Forms.TCustomDockForm.CustomDockForm.Class;
+				FClassParent = Elrevia.Vcl.Forms.TCustomDockForm.gu.clu;
 			}
-			static ToolDockForm()
+			static __n5b9ad1005382f98885b67eff()
 			{
 				unchecked
 				{
-					FInstance = new TToolDockForm.ToolDockForm();
+					__nb235c1e93c71e7796b98d39c = new TToolDockForm.__n5b9ad1005382f98885b67eff();
 					System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
 				}
 			}
-			public override object __AddComponentHandle(System.ComponentModel.Component AOwner)
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
 				return new TToolDockForm(AOwner);
 			}
-			public override object __AddComponentHandle(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.TFormBorderStyle)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.TFormBorderStyle ABorderStyle)
+			public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue((System.Int32)(0))] System.Int32 Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)(0)), System.Runtime.InteropServices.InAttribute] Elrevia.Vcl.Forms.va AParams)
 			{
-				return new TToolDockForm(AOwner, Dummy, ABorderStyle);
+				return new TToolDockForm(AOwner, Dummy, AParams);
 			}
 		}
 		#endregion Streaming support

@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.ToolWin {
 
-    public class TToolDockObject : Elrevia.Vcl.Controls.TDragDockObject {
+    public partial class TToolDockObject : Elrevia.Vcl.Controls.TDragDockObject {
 
         protected internal override void AdjustDockRect(Elrevia.Vcl.Types.TRect ARect) {
         }
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.ToolWin {
         }
 
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class jz : Elrevia.Vcl.Controls.TDragDockObject.TDragDockObjectClass {
+        public partial class jz : Elrevia.Vcl.Controls.TDragDockObject.TDragDockObjectClass {
 
             public jz() {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.ToolWin.TToolDockObject).TypeHandle;
