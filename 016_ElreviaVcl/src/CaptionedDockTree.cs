@@ -2,17 +2,7 @@ using System;
 
 namespace Elrevia.Vcl
 {
-    // TDockCaptionDrawer
-
-    public class TDockCaptionDrawer
-    {
-        /// <summary>
-        /// The orientation argument is accepted but not kept by this drawer.
-        /// </summary>
-        public TDockCaptionDrawer(TDockCaptionOrientation DockCaptionOrientation)
-        {
-        }
-    }
+    // TDockCaptionDrawer: moved to CaptionedDockTree/TDockCaptionDrawer.cs (the per-unit class).
 
     // TCaptionedDockTree
 

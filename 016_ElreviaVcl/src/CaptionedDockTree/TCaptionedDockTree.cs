@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Graph;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Classes;
@@ -20,7 +19,7 @@ namespace Elrevia.Vcl.CaptionedDockTree
 	/// Dock tree that reserves a caption strip on each docked pane and draws it with a close
 	/// button.
 	/// </summary>
-	public class TCaptionedDockTree : TDockTree
+	public partial class TCaptionedDockTree : TDockTree
 	{
 		/// <summary>
 		/// The drawer is made before the orientation overload sets its field, so it always gets the
@@ -109,7 +108,7 @@ namespace Elrevia.Vcl.CaptionedDockTree
 		internal TRect GetCaptionRect(TRect ARect) {
       TRect Result;
       Result = ARect;
-      if (FDockCaptionOrientation == TDockCaptionOrientation.dcoTop)
+      if (FDockCaptionOrientation == TDockCaptionOrientation.dcoHorizontal)
       {
          Result.Bottom = (Result.Top + FGrabberSize) - 1;
          Result.Top = Result.Top + 1;
@@ -127,8 +126,8 @@ namespace Elrevia.Vcl.CaptionedDockTree
 		/// Must reserve the same FGrabberSize that GetCaptionRect uses, or the caption would
 		/// overlap the pane's contents.
 		/// </summary>
-		protected internal override void AdjustDockRect(TControl Control, ref TRect ARect) {
-      if (FDockCaptionOrientation == TDockCaptionOrientation.dcoTop)
+		public override void AdjustDockRect(TControl Control, ref TRect ARect) {
+      if (FDockCaptionOrientation == TDockCaptionOrientation.dcoHorizontal)
          ARect.Top = ARect.Top + FGrabberSize;
       else
          ARect.Left = ARect.Left + FGrabberSize;

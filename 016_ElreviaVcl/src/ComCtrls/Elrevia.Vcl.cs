@@ -283,6 +283,7 @@ namespace Elrevia.Vcl.Controls {
 		// Methods
 		void BeginUpdate();
 		void EndUpdate();
+		void GetControlBounds(TControl Control, out TRect CtlBounds);
 		void LoadFromStream(TStream Stream);
 		void PaintSite([HDC] uint DC);
 		void ResetBounds(bool Force);
