@@ -69,14 +69,5 @@ namespace Elrevia.Vcl.Controls
             return Elrevia.Vcl.Units.SysUtils.SysLocale.MiddleEast && FBiDiMode != Elrevia.Vcl.Classes.TBiDiMode.bdLeftToRight
                 && FBiDiMode != Elrevia.Vcl.Classes.TBiDiMode.bdRightToLeftNoAlign;
         }
-
-        /// <summary>Repaints the control at once: invalidated, then a windowed control's window updated.</summary>
-        public void Refresh()
-        {
-            Invalidate();
-            TWinControl W = this as TWinControl;
-            if (W != null && W.HandleAllocated())
-                Elrevia.Vcl.Windows.Unit.UpdateWindow(W.Handle);
-        }
     }
 }
