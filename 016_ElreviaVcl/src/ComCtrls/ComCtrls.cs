@@ -232,7 +232,7 @@ namespace Elrevia.Vcl.ComCtrls {
     /// </summary>
     [Serializable()]
     [Flags()]
-    [TSetElementType(typeof(ux))]
+    [TSetElementType(typeof(TCustomDrawState))]
     public enum TCustomDrawState : ushort {
         
         cdsSelected = 1,
@@ -551,10 +551,6 @@ namespace Elrevia.Vcl.ComCtrls {
         
         isActivating = 32,
     }
-    
-    public delegate void TLVColumnClickEvent(object Sender, TListColumn Column);
-    
-    public delegate void TLVColumnRClickEvent(object Sender, TListColumn Column, TPoint Point);
     
     /// <summary>
     /// The handler sets Index to the found item; StartIndex, Direction and Wrap bound the search.

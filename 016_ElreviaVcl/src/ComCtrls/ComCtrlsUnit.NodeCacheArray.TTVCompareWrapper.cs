@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.ComCtrls {
     
     
     [StructLayoutAttribute(LayoutKind.Auto)]
-    internal struct TTVCompareWrapper {
+    internal partial struct TTVCompareWrapper {
         
         /// <summary>
         /// Forces the unit's class constructor to run before this struct is used, so unit-level

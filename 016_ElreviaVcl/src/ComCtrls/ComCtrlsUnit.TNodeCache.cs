@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.ComCtrls {
     
     
     [StructLayoutAttribute(LayoutKind.Auto)]
-    public struct TNodeCache {
+    public partial struct TNodeCache {
         
         /// <summary>
         /// Forces the unit's class constructor to run first, so unit-level initialisation is done

@@ -40,6 +40,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
         [CLSCompliantAttribute(false), ComVisible(false)]
         protected internal class TTVChangeTimerMeta : TTimer.iy {
+            internal static TTVChangeTimerMeta csv;
             public TTVChangeTimerMeta() {
                 this.FInstanceTypeHandle = typeof(TTVChangeTimer).TypeHandle;
                 this.FClassParent = TTimer.iy.cnv;

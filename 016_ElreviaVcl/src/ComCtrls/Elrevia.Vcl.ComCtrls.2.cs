@@ -20,7 +20,7 @@ using Elrevia.Vcl.StdCtrls;
 
 namespace Elrevia.Vcl.ComCtrls
 {
-    public partial class TTreeNodes : MarshalByRefObject, IDisposable, IPersistent
+    public partial class TTreeNodes : MarshalByRefObject, IDisposable, IPersistentHelper
     {
         /// <summary>
         /// Message sent to the control's window to switch its redrawing off (wParam 0) or back on
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.ComCtrls
                                                    , Filer));
         }
 
-        void IPersistent.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.ComCtrls
                         (Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit)
                                                                   , "Elrevia.Vcl.ComStrs:sInsertError"));
                 }
-                result.FItemId = insertAtItem;
+                result.FNodeId = insertAtItem;
                 // The hash table maps item handle to node. GetNode relies on it, because AddItem
                 // stores that same handle in lParam.
                 FNodeHashTable.Add(insertAtItem, result);
@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.ComCtrls
                 // the newly filled control paints.
                 if ((FUpdateCount == 0) && (result.IsFirstNode()))
                 {
-                    Unit.SendMessage(Handle
+                    Elrevia.Vcl.Windows.Unit.SendMessage(Handle
                                      , WM_SETREDRAW
                                      , 1
                                      , 0);
@@ -692,7 +692,7 @@ namespace Elrevia.Vcl.ComCtrls
                         do
                         {
                             Node = Add(null , "");
-                            Node.ReadNodeData(F , NodeInfo);
+                            Node.ReadDataWide(F , NodeInfo);
                             Owner.Added(Node);
                             u--;
                         }
@@ -753,7 +753,7 @@ namespace Elrevia.Vcl.ComCtrls
             TNodeInfo NodeInfo = default(TNodeInfo);
             while (Node != null)
             {
-                Node.WriteNodeData(F , NodeInfo);
+                Node.WriteData(F , NodeInfo);
                 Node = Node.getNextSibling();
             }
         }
@@ -822,7 +822,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// </summary>
         protected internal void SetUpdateState(bool Updating)
         {
-            Unit.SendMessage(Handle
+            Elrevia.Vcl.Windows.Unit.SendMessage(Handle
                              , WM_SETREDRAW
                              , ((sbyte)(Updating ?  0 : 1))
                              , 0);
@@ -869,7 +869,7 @@ namespace Elrevia.Vcl.ComCtrls
             TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void IPersistent.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -879,7 +879,7 @@ namespace Elrevia.Vcl.ComCtrls
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject IPersistent.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }

@@ -13,11 +13,11 @@ namespace Elrevia.Vcl.ComCtrls {
         /// Prefixes the node text with one tab per level, so a root node (level 0) has none and a
         /// level 2 node gets two tabs.
         /// </summary>
-        protected internal override String Get(int Index) {
+        public override String Get(int Index) {
             int       LNext, LCount;
             StringBuilder LSpaces = new StringBuilder(1024);
             int       LBuffer;
-            TTreeNode LNode         = Owner.a(Index);
+            TTreeNode LNode         = Owner[Index];
             int       LLevel        = LNode.Level;
             LCount  = 0;
             for  (LNext = LLevel - 1, LBuffer = LCount, LNext++, LCount = LNext - 1; LNext != 0; LNext--) {
@@ -40,16 +40,17 @@ namespace Elrevia.Vcl.ComCtrls {
             }
             return Buffer.Substring(P - 1, (Buffer == null? 0: Buffer.Length) - P + 1);
         }
-        protected internal override int GetCount() {
+        public override int Count { get { return GetCount(); } }
+        protected internal int GetCount() {
             return Owner.Count;
         }
-        protected internal override Object GetObject(int Index) {
-            return Owner.a(Index).Data;
+        public override Object GetObject(int Index) {
+            return Owner[Index].Data;
         }
-        protected internal override void PutObject(int Index, Object AObject) {
-            Owner.a(Index).Data = AObject;
+        public override void PutObject(int Index, Object AObject) {
+            Owner[Index].Data = AObject;
         }
-        protected internal override void SetUpdateState(bool Updating) {
+        protected override void SetUpdateState(bool Updating) {
             // Message 11 turns redraw off while updating and back on afterwards, with a refresh
             // once the update ends.
             Unit.a(Owner.Handle, 11, Updating? 0: 1, 0);
@@ -72,7 +73,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 LLevel  = 0;
                 LS      = GetBufStart(S, ref Level);
                 if (Result > 0) {
-                    LParent = Owner.a(Result - 1);
+                    LParent = Owner[Result - 1];
                     LLevel  = LParent.Level;
                 }
                 // A new line may go at most one level deeper than the last node; a deeper jump
@@ -96,11 +97,11 @@ namespace Elrevia.Vcl.ComCtrls {
             Owner.Clear();
         }
         public override void Delete(int Index) {
-            Owner.a(Index).Delete();
+            Owner[Index].Delete();
         }
         public override void Insert(int Index, String S) {
             TTreeNodes TempOwner = Owner;
-            TempOwner.Insert(TempOwner.a(Index), S);
+            TempOwner.Insert(TempOwner[Index], S);
         }
         public void LoadTreeFromStream(TStream Stream) {
             TStringList LStrings;

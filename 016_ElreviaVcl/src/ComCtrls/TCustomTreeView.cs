@@ -196,8 +196,8 @@ namespace Elrevia.Vcl.ComCtrls
 					node = this.GetNodeFromItem(treeView.itemOld);
 					if (node != null)
 					{
-						this.treeNodes.FNodeHashTable.Remove(node.bjv);
-						node.bjv = IntPtr.Zero;
+						this.treeNodes.FNodeHashTable.Remove(node.FNodeId);
+						node.FNodeId = IntPtr.Zero;
 						// A pending delayed change could point at the node being removed, so the
 						// timer is stopped.
 						this.FChangeTimer.Enabled = false;
@@ -237,7 +237,7 @@ namespace Elrevia.Vcl.ComCtrls
 							String text = node.Text ?? String.Empty;
 							// Math.Max guards against a zero or negative cchTextMax, which would
 							// otherwise give a negative substring length.
-							Int32 count = Math.Max(0, Math.Min(dispInfo.item.cchTextMax - 1, text.Length));
+							Int32 count = System.Math.Max(0, System.Math.Min(dispInfo.item.cchTextMax - 1, text.Length));
 							Byte[] bytes = Elrevia.Delphi.Units.System.PlatformBytesOf(text.Substring(0, count) + "\0");
 							Marshal.Copy(bytes, 0, dispInfo.item.pszText, bytes != null ? bytes.Length : 0);
 						}
@@ -711,7 +711,7 @@ namespace Elrevia.Vcl.ComCtrls
 						}
 						else if (this.selections.IndexOf(Node) != -1)
 						{
-							if (!object.Equals(this.selections.get_Items(0), Node))
+							if (!object.Equals(this.selections[0], Node))
 							{
 								this.selections.Remove(Node);
 								this.AddSelection(Node, 0);
@@ -819,7 +819,7 @@ namespace Elrevia.Vcl.ComCtrls
 						{
 							for (i = this.selections.Count - 1; i >= 0; i--)
 							{
-								if (toDeselect.IndexOf(this.selections.get_Items(i)) != -1)
+								if (toDeselect.IndexOf(this.selections[i]) != -1)
 								{
 									this.RemoveSelectionAt(i);
 								}
@@ -830,7 +830,7 @@ namespace Elrevia.Vcl.ComCtrls
 					range.Assign(this.selections, TListAssignOp.laSrcUnique, null);
 					for (i = 0; i < range.Count; i++)
 					{
-						this.AddSelection(range.get_Items(i) as TTreeNode, 0);
+						this.AddSelection(range[i] as TTreeNode, 0);
 					}
 					i = this.selections.IndexOf(Node);
 					if (i > 0)
@@ -957,7 +957,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		internal TTreeNode GetSelectionItem(Int32 Index)
 		{
-			return this.selections.get_Items(Index) as TTreeNode;
+			return this.selections[Index] as TTreeNode;
 		}
 
 		internal TTreeNode GetTopItem()
@@ -1457,14 +1457,14 @@ namespace Elrevia.Vcl.ComCtrls
 				this.Items.BeginUpdate();
 				try
 				{
-					this.Items.b(this.memStream);
-					this.Items.e(this.memStream);
+					this.Items.ReadNodeData(this.memStream);
+					this.Items.ReadExpandedState(this.memStream);
 					object stream = this.memStream;
 					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref stream);
 					this.memStream = stream as TMemoryStream;
 					// Saved positions are absolute indexes, not node references, because the nodes
 					// were cleared and rebuilt from the stream. Both indexes reset to 0 after use.
-					this.SetTopItem(this.Items.a(this.saveTopIndex));
+					this.SetTopItem(this.Items[this.saveTopIndex]);
 					this.saveTopIndex = 0;
 					// A multi-selection is restored as a list of indexes. It is validated before
 					// the primary is made current, and this[0] is the first saved node.
@@ -1472,7 +1472,7 @@ namespace Elrevia.Vcl.ComCtrls
 					{
 						for (Int32 i = 0; i < this.saveIndexes.Count; i++)
 						{
-							this.selections.Add(this.Items.a((Int32)this.saveIndexes.get_Items(i)));
+							this.selections.Add(this.Items[(Int32)this.saveIndexes[i]]);
 						}
 						object indexes = this.saveIndexes;
 						Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref indexes);
@@ -1482,7 +1482,7 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 					else
 					{
-						this.SetSelected(this.Items.a(this.saveIndex));
+						this.SetSelected(this.Items[this.saveIndex]);
 					}
 					this.saveIndex = 0;
 				}
@@ -1575,8 +1575,8 @@ namespace Elrevia.Vcl.ComCtrls
 				this.memStream = new TMemoryStream();
 				// Two writers fill one stream in order. CreateWnd reads it back with the matching
 				// pair in the same order, so these calls must stay paired.
-				this.Items.c(this.memStream);
-				this.Items.d(this.memStream);
+				this.Items.WriteNodeData(this.memStream);
+				this.Items.WriteExpandedState(this.memStream);
 				this.memStream.Position = 0L;
 				this.saveTopIndex = 0;
 				this.saveIndex = 0;
@@ -1597,7 +1597,7 @@ namespace Elrevia.Vcl.ComCtrls
 						this.saveIndexes = new TList();
 						for (Int32 i = 0; i < this.selections.Count; i++)
 						{
-							this.saveIndexes.Add((this.selections.get_Items(i) as TTreeNode).AbsoluteIndex);
+							this.saveIndexes.Add((this.selections[i] as TTreeNode).AbsoluteIndex);
 						}
 						this.selections.Clear();
 					}
@@ -2707,7 +2707,7 @@ namespace Elrevia.Vcl.ComCtrls
 			this.showRoot = true;
 			this.showLines = true;
 			this.hideSelection = true;
-			this.dragImage = new TDragImageList(32, 32, TImageListColorFormat.icDefault);
+			this.dragImage = new TDragImageList(32, 32);
 			this.saveIndent = -1;
 			this.selections = new TList();
 			this.multiSelect = false;
@@ -2736,7 +2736,7 @@ namespace Elrevia.Vcl.ComCtrls
 				this.selections.Free();
 				this.FChangeTimer.Free();
 				this.saveItems.Free();
-				this.dragImage.Free();
+				this.dragImage.Dispose();
 				this.memStream.Free();
 				if (this.editInstance != null)
 				{
@@ -2784,7 +2784,7 @@ namespace Elrevia.Vcl.ComCtrls
 				{
 					tTVCompareWrapper.SortProc = SortProc;
 				}
-				tagtvsortcb.lpfnCompare = new PFNTVCOMPARE(this.SortCallBack);
+				tagtvsortcb.lpfnCompare = new CommCtrl.PFNTVCOMPARE(this.SortCallBack);
 				tTVCompareWrapper.Data = Data;
 				// The handle value passed as hParent selects the root.
 				tagtvsortcb.hParent = (IntPtr)(-65536);
@@ -2813,7 +2813,7 @@ namespace Elrevia.Vcl.ComCtrls
 					}
 				}
 				// Called on Items after sorting.
-				this.Items.b();
+				this.Items.ClearCache();
 			}
 			return result;
 		}
@@ -3100,21 +3100,21 @@ namespace Elrevia.Vcl.ComCtrls
 				{
 					for (i = Nodes.Count - 1; i >= 0; i--)
 					{
-						if ((Nodes.get_Items(i) as TTreeNode).Deleting)
+						if ((Nodes[i] as TTreeNode).Deleting)
 						{
 							Nodes.Delete(i);
 						}
 					}
-					if (Nodes.Count > 0 && !object.Equals(this.Selected, Nodes.get_Items(0) as TTreeNode))
+					if (Nodes.Count > 0 && !object.Equals(this.Selected, Nodes[0] as TTreeNode))
 					{
-						this.Selected = Nodes.get_Items(0) as TTreeNode;
+						this.Selected = Nodes[0] as TTreeNode;
 					}
 					toDeselect.Assign(this.selections, TListAssignOp.laSrcUnique, Nodes);
 					if (toDeselect.Count > 0)
 					{
 						for (i = this.selections.Count - 1; i >= 0; i--)
 						{
-							if (toDeselect.IndexOf(this.selections.get_Items(i)) != -1)
+							if (toDeselect.IndexOf(this.selections[i]) != -1)
 							{
 								this.RemoveSelectionAt(i);
 							}
@@ -3123,7 +3123,7 @@ namespace Elrevia.Vcl.ComCtrls
 					toSelect.Assign(Nodes, TListAssignOp.laSrcUnique, this.selections);
 					for (i = 0; i < toSelect.Count; i++)
 					{
-						this.AddSelection(toSelect.get_Items(i) as TTreeNode, 0);
+						this.AddSelection(toSelect[i] as TTreeNode, 0);
 					}
 					// The final order copies Nodes, so the primary is Nodes[0] no matter what
 					// order the insertions above produced.

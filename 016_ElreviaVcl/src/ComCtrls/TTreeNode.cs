@@ -174,7 +174,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class nv : ClassReference
+        public partial class nv : ClassReference
         {
             public nv()
             {
@@ -291,7 +291,7 @@ namespace Elrevia.Vcl.ComCtrls
                 }
                 // The native callback is always the tree view's own sort routine; the chosen
                 // compare procedure reaches it through the wrapper handed over in lParam.
-                sortInfo.lpfnCompare = new PFNTVCOMPARE(Owner.Owner.DefaultTreeViewSort);
+                sortInfo.lpfnCompare = new Elrevia.Vcl.CommCtrl.PFNTVCOMPARE(Owner.Owner.SortCallBack);
                 wrapper.Data = Data;
                 sortInfo.hParent = ItemId;
                 // The GCHandle keeps the wrapper reachable while native code holds its address,
@@ -687,7 +687,7 @@ namespace Elrevia.Vcl.ComCtrls
             FDeleting = true;
             if (Owner.Owner != null)
             {
-                Owner.Owner.FSelections.Remove(this);
+                Owner.Owner.selections.Remove(this);
             }
             // Owner.Owner is used here without a null check, although the step above checks it.
             if (object.Equals(Owner.Owner.FSelected, this))
@@ -802,7 +802,7 @@ namespace Elrevia.Vcl.ComCtrls
                 {
                     // FManualNotify marks the expand as started by code during the call and is
                     // reset in finally.
-                    TreeView.FManualNotify = true;
+                    TreeView.manualNotify = true;
                     try
                     {
                         var action = 0;
@@ -827,7 +827,7 @@ namespace Elrevia.Vcl.ComCtrls
                         }
                     } finally
                     {
-                        TreeView.FManualNotify = false;
+                        TreeView.manualNotify = false;
                     }
                 }
             }
@@ -1417,7 +1417,7 @@ namespace Elrevia.Vcl.ComCtrls
                     }
                 } else
                 {
-                    if (TreeView.MultiSelect && TreeView.FSelections.Count > 1)
+                    if (TreeView.MultiSelect && TreeView.selections.Count > 1)
                     {
                         TreeView.Select(this, default(TShiftState));
                     }

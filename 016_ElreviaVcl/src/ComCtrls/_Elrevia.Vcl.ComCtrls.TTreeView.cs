@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.ComCtrls
 	/// make a member visible in the form designer and set the default the designer compares
 	/// against.
 	/// </summary>
-	public class TTreeView : TCustomTreeView
+	public partial class TTreeView : TCustomTreeView
 	{
 		/// <summary>
 		/// The designer writes a property to the form only when its value differs from
@@ -780,7 +780,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// are not promised access to it. It exists only to create TTreeView instances by type.
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), System.CLSCompliant(false)]
-		public class oc : TCustomTreeView.nx
+		public partial class oc : TCustomTreeView.nx
 		{
 			/// <summary>
 			/// Each oc instance records TTreeView as the type it produces, and records cst as its

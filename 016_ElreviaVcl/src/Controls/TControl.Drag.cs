@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.Controls
         }
 
         /// <summary>The images a drag of the control shows; a plain control has none.</summary>
-        protected internal virtual TDragImageList GetDragImages()
+        public virtual TDragImageList GetDragImages()
         {
             return null;
         }

@@ -241,7 +241,8 @@ namespace Elrevia.Vcl.Controls
             set { Constraints.Assign(value); }
         }
 
-        public TDragMode DragMode { get { return FDragMode; } set { FDragMode = value; } }
+        public TDragMode DragMode { get { return FDragMode; } set { SetDragMode(value); } }
+        protected internal virtual void SetDragMode(TDragMode Value) { FDragMode = Value; }
 
         /// <summary>The control's font, made when first asked for (a font needs the Graphics unit's start).</summary>
         public TFont Font

@@ -20,5 +20,38 @@ namespace Elrevia.Vcl.Forms {
 			if ((KeyData & 536870912) != 0) __result = __result | TShiftState.ssAlt;
 			return __result;
 		}
+		/// <summary>
+		/// Keys uses the mouse-message key flags: 1 left, 2 right, 4 shift, 8 ctrl, 16 middle. Alt
+		/// is not in those flags, so it is read live from VK 18.
+		/// </summary>
+		public static TShiftState KeysToShiftState(ushort Keys) {
+			TShiftState __result = default(TShiftState);
+			if ((Keys & 4) != 0) __result = __result | TShiftState.ssShift;
+			if ((Keys & 8) != 0) __result = __result | TShiftState.ssCtrl;
+			if ((Keys & 1) != 0) __result = __result | TShiftState.ssLeft;
+			if ((Keys & 2) != 0) __result = __result | TShiftState.ssRight;
+			if ((Keys & 16) != 0) __result = __result | TShiftState.ssMiddle;
+			if (Elrevia.Vcl.Windows.Unit.GetKeyState(18) < 0) __result = __result | TShiftState.ssAlt;
+			return __result;
+		}
+		/// <summary>
+		/// Expects a 256-byte GetKeyboardState array indexed by virtual key. The high bit (0x80)
+		/// marks a key as down. A shorter array throws.
+		/// </summary>
+		public static TShiftState KeyboardStateToShiftState([In()]byte[] KeyboardState) {
+			TShiftState __result = default(TShiftState);
+			if ((KeyboardState[16] & 0x80) != 0) __result = __result | TShiftState.ssShift;
+			if ((KeyboardState[17] & 0x80) != 0) __result = __result | TShiftState.ssCtrl;
+			if ((KeyboardState[18] & 0x80) != 0) __result = __result | TShiftState.ssAlt;
+			if ((KeyboardState[1] & 0x80) != 0) __result = __result | TShiftState.ssLeft;
+			if ((KeyboardState[2] & 0x80) != 0) __result = __result | TShiftState.ssRight;
+			if ((KeyboardState[4] & 0x80) != 0) __result = __result | TShiftState.ssMiddle;
+			return __result;
+		}
+		public static TShiftState KeyboardStateToShiftState() {
+			byte[] keyboardState = new byte[256];
+			Elrevia.Vcl.Windows.Unit.GetKeyboardState(keyboardState);
+			return KeyboardStateToShiftState(keyboardState);
+		}
 	}
 }

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.ImgList
 
         public int Width { get { return FWidth; } }
         public int Height { get { return FHeight; } }
-        public int Handle { get { return FHandle; } }
+        public int Handle { get { return FHandle; } set { FHandle = value; Change(); } }
 
         /// <summary>The images in the native list; none while there is no list.</summary>
         public int Count

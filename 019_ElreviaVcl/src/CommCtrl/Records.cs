@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.CommCtrl
     public struct tagTVITEM
     {
         public uint mask;
-        public uint hItem;
+        public IntPtr hItem;
         public uint state;
         public uint stateMask;
         public IntPtr pszText;
