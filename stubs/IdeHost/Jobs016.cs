@@ -1,4 +1,4 @@
-// Stands in for the native IDE core: the component library's action job (016). The actions are
+// Stands in for the native IDE core: the component library's action and form jobs (016). The actions are
 // made in an action list as a form's designer makes them; the application object is made as the
 // Controls unit's start makes it (that start is Win32 and not built here).
 using System;
@@ -48,6 +48,33 @@ namespace IdeHost
         }
 
         /// <summary>
+        /// A tree view on the form (name:align:size:tree) with a root node and two children, as a
+        /// form's designer makes one; where it stops here is printed.
+        /// </summary>
+        static void TreeView(Forms.TForm Form, string[] Parts)
+        {
+            try
+            {
+                var Tree = new Elrevia.Vcl.ComCtrls.TTreeView(Form);
+                TComponentHelper.set_Name(Tree, Parts[0]);
+                Tree.Caption = Parts[0];
+                int Size = int.Parse(Parts[2]);
+                Tree.SetBounds(0, 0, Size, Size);
+                Tree.Align = (TAlign)Enum.Parse(typeof(TAlign), "al" + Parts[1], true);
+                Tree.Parent = Form;
+                var Root = Tree.Items.Add(null, Parts[0]);
+                Tree.Items.AddChild(Root, "one");
+                Tree.Items.AddChild(Root, "two");
+                Console.WriteLine("{0}: tree view with {1} node(s), the root's children {2}", Parts[0], Tree.Items.Count, Root.Count);
+            }
+            catch (Exception E)
+            {
+                while (E.InnerException != null) E = E.InnerException;
+                Console.WriteLine("{0}: the tree view stops ({1}: {2})", Parts[0], E.GetType().Name, E.Message);
+            }
+        }
+
+        /// <summary>
         /// name:align:size ...: a form owned by the application with one panel per argument
         /// (align top, bottom, left, right, client or none; size its height or width), laid out in
         /// the form's client area; then the application makes its main form, which needs a Win32
@@ -63,6 +90,11 @@ namespace IdeHost
             foreach (string Arg in args)
             {
                 string[] Parts = Arg.Split(':');
+                if (Parts.Length > 3 && Parts[3] == "tree")
+                {
+                    TreeView(Form, Parts);
+                    continue;
+                }
                 TWinControl Panel = new TWinControl(Form) { Caption = Parts[0] };
                 TComponentHelper.set_Name(Panel, Parts[0]);
                 int Size = Parts.Length > 2 ? int.Parse(Parts[2]) : 50;
