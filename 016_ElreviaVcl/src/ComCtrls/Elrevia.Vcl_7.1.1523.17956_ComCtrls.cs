@@ -253,12 +253,12 @@ namespace Elrevia.Vcl.ComCtrls
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class my : __n9b6f30f05d18bef4c68d63d9
+        public partial class my : TCollection.MetaTCollection
         {
             public my()
             {
                 FInstanceTypeHandle = typeof(TListColumns).TypeHandle;
-                FClassParent = __n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TCollection.MetaTCollection.acm;
             }
 
             static my()
@@ -267,7 +267,7 @@ namespace Elrevia.Vcl.ComCtrls
                 RuntimeHelpers.RunClassConstructor(typeof(TListColumns).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(TCustomListView AOwner) => new TListColumns(AOwner);
+            public virtual object __n44d8890f883820620ec58307(TCustomListView AOwner) => new TListColumns(AOwner);
         }
     }
 
@@ -326,19 +326,19 @@ namespace Elrevia.Vcl.ComCtrls
             RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
 
-        public TWorkAreas(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass)
+        public TWorkAreas(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass)
             : base(AOwner, ItemClass)
         {
         }
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public partial class nb : __n8a68af197ef94bce945cea73
+        public partial class nb : TOwnedCollection.MetaTOwnedCollection
         {
             public nb()
             {
                 FInstanceTypeHandle = typeof(TWorkAreas).TypeHandle;
-                FClassParent = __n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOwnedCollection.MetaTOwnedCollection.Instance;
             }
 
             static nb()
@@ -347,7 +347,7 @@ namespace Elrevia.Vcl.ComCtrls
                 RuntimeHelpers.RunClassConstructor(typeof(TWorkAreas).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) => new TWorkAreas(AOwner, ItemClass);
+            public virtual object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasType(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) => new TWorkAreas(AOwner, ItemClass);
         }
     }
 

@@ -189,7 +189,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// BiDiMode, Color, Ctl3D, Enabled, Font, Items, ShowHint and Visible carry no DefaultValue.
     /// Each is paired with a stored_ method that defers to the base class.
     /// </summary>
-    new public TBiDiMode BiDiMode
+    new public Elrevia.Vcl.Classes.TBiDiMode BiDiMode
     {
         get
         {

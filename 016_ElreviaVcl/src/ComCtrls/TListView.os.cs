@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// </summary>
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class os: TCustomListView.mw 
+		public partial class os: TCustomListView.mw 
 		{
 			/// <summary>
 			/// Each instance records which type it creates and links to its parent's metadata.

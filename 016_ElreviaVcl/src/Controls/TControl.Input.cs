@@ -13,6 +13,18 @@ namespace Elrevia.Vcl.Controls
 	/// </summary>
 	public partial class TControl
 	{
+		protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
+		{
+			if (FOnKeyDown != null)
+				FOnKeyDown(this, ref Key, Shift);
+		}
+
+		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift)
+		{
+			if (FOnKeyUp != null)
+				FOnKeyUp(this, ref Key, Shift);
+		}
+
 		public void Dispatch(ref object Message)
 		{
 			TObjectHelper.Dispatch(this, ref Message);
@@ -132,18 +144,6 @@ namespace Elrevia.Vcl.Controls
 			int lParam = (ushort)(Message.XPos - control.Left) | ((Message.YPos - control.Top) << 16);
 			Message.Result = control.Perform((uint)Message.Msg, Message.Keys, lParam);
 			return true;
-		}
-
-		protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
-		{
-			if (FOnKeyDown != null)
-				FOnKeyDown(this, ref Key, Shift);
-		}
-
-		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift)
-		{
-			if (FOnKeyUp != null)
-				FOnKeyUp(this, ref Key, Shift);
 		}
 
 		/// <summary>

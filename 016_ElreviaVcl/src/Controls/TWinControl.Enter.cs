@@ -20,13 +20,13 @@ namespace Elrevia.Vcl.Controls
 		}
 
 		[MessageMethod(45082)]
-		public virtual void CMEnter(ref TMessage Message)
+		public virtual void CMEnter(ref TWMNoParams Message)
 		{
 			DoEnter();
 		}
 
 		[MessageMethod(45083)]
-		public virtual void CMExit(ref TMessage Message)
+		public virtual void CMExit(ref TWMNoParams Message)
 		{
 			DoExit();
 		}
