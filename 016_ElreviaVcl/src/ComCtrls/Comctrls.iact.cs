@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.ComCtrls {
         }
         /* in-interface TCustomHeaderControl */
         [CLSCompliant(false), ComVisible(false)]
-        new public class nt : Elrevia.Vcl.Controls.TWinControl.ga {
+        new public partial class nt : Elrevia.Vcl.Controls.TWinControl.ga {
 
             public nt() {
                 FInstanceTypeHandle = typeof(TCustomHeaderControl).TypeHandle;
@@ -203,19 +203,19 @@ namespace Elrevia.Vcl.ComCtrls {
             tagNMHEADER Hdr;
             Hdr = Message.HDNotify;
 
-            switch(Hdr.Hdr.code) {
+            switch(Hdr.hdr.code) {
                 case HDN_ITEMCLICKA:
                 case HDN_ITEMCLICKW:
-                    SectionClick(Sections[Hdr.Item]);
+                    SectionClick(Sections[Hdr.iItem]);
                     break;
                 case HDN_ITEMCHANGEDA:
                 case HDN_ITEMCHANGEDW: {
                         // Only a width change is acted on. FWidth is written directly so the
                         // setter does not send the width back to the control. SectionResize fires
                         // only when the value really differs.
-                        Item = (_HD_ITEM)Marshal.PtrToStructure(Hdr.PItem, typeof(_HD_ITEM));
+                        Item = (_HD_ITEM)Marshal.PtrToStructure(Hdr.pitem, typeof(_HD_ITEM));
                         if((Item.Mask & HDI_WIDTH) != 0) {
-                            S = Sections[Hdr.Item];
+                            S = Sections[Hdr.iItem];
                             if(S.FWidth != Item.cxy) {
                                 S.FWidth = Item.cxy;
                                 SectionResize(S);
@@ -229,8 +229,8 @@ namespace Elrevia.Vcl.ComCtrls {
                 case HDN_TRACKW:
                 case HDN_ENDTRACKA:
                 case HDN_ENDTRACKW:
-                    S = Sections[Hdr.Item];
-                    switch(Hdr.Hdr.code) {
+                    S = Sections[Hdr.iItem];
+                    switch(Hdr.hdr.code) {
                         case HDN_BEGINTRACKA:
                         case HDN_BEGINTRACKW:
                             State = TSectionTrackState.tsTrackBegin;
@@ -256,14 +256,14 @@ namespace Elrevia.Vcl.ComCtrls {
                             FDragPos.Y = (int)((uint)wpos >> 16);
                             Windows.Unit.ScreenToClient(Handle, ref FDragPos);
                         }
-                        Item = (_HD_ITEM)Marshal.PtrToStructure(Hdr.PItem, typeof(_HD_ITEM));
+                        Item = (_HD_ITEM)Marshal.PtrToStructure(Hdr.pitem, typeof(_HD_ITEM));
                         // The requested width is clamped to the section's MinWidth..MaxWidth
                         // range. The clamped value is written back into the native item, so the
                         // control applies the limit itself.
                         if(Item.cxy < S.MinWidth)   Item.cxy = S.MinWidth;
                         if(Item.cxy > S.MaxWidth)   Item.cxy = S.MaxWidth;
                         SectionTrack(S, Item.cxy, State);
-                        Marshal.WriteInt32(Hdr.PItem, Marshal.OffsetOf(typeof(_HD_ITEM), "cxy").ToInt32(), Item.cxy);
+                        Marshal.WriteInt32(Hdr.pitem, Marshal.OffsetOf(typeof(_HD_ITEM), "cxy").ToInt32(), Item.cxy);
                     } finally {
                         // The drag section is cleared only when tracking ends, and it is cleared
                         // even if a handler throws.
@@ -295,7 +295,7 @@ namespace Elrevia.Vcl.ComCtrls {
                     }
                     // Item still carries the HDI_ORDER mask, so only the display order of the
                     // dragged item is read.
-                    CommCtrl.Unit.Header_GetItem(Handle, Hdr.Item, ref Item);
+                    CommCtrl.Unit.Header_GetItem(Handle, Hdr.iItem, ref Item);
                     FHotItem = Item.iOrder;
                     // FSectionDragged records whether the handler allowed the drop. It decides
                     // whether DoSectionEndDrag runs when capture is released.
@@ -350,7 +350,7 @@ namespace Elrevia.Vcl.ComCtrls {
                                 D = Amount % Count;
                                 Width = Amount / Count;
                                 for(int i = Count - 1; i >= 0; i--) {
-                                    S = (THeaderSection)L.get_Items(i);
+                                    S = (THeaderSection)L[i];
                                     if(i == 0) Width += D;
                                     S.Width = Width;
                                 }
@@ -360,7 +360,7 @@ namespace Elrevia.Vcl.ComCtrls {
                                 // actual width is taken from Amount, and the loop runs again over
                                 // the rest. It stops when no section drops out or none remain.
                                 for(int i = Count - 1; i >= 0; i--) {
-                                    S = (THeaderSection)L.get_Items(i);
+                                    S = (THeaderSection)L[i];
                                     if(i == 0) Width += D;
                                     if(S.Width != Width) {
                                         L.Delete(i);
@@ -389,7 +389,7 @@ namespace Elrevia.Vcl.ComCtrls {
             THeaderSection.nr HeaderSectionClass = THeaderSection.nr.csn;
             if(FOnCreateSectionClass != null) FOnCreateSectionClass(this, ref HeaderSectionClass);
 
-            return HeaderSectionClass.__n44d8890f883820620ec58307(Sections) as THeaderSection;
+            return HeaderSectionClass.__Create(Sections) as THeaderSection;
         }
 
         protected internal virtual THeaderSections CreateSections() {

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ComCtrls {
   /// and track it keeps its own single-handler slots, so those callbacks receive a THeaderControl
   /// sender.
   /// </summary>
-  public class THeaderControl : TCustomHeaderControl {
+  public partial class THeaderControl : TCustomHeaderControl {
 
     private TDrawSectionEvent FOnDrawSection;
     private TSectionNotifyEvent FOnSectionClick;
@@ -168,9 +168,9 @@ namespace Elrevia.Vcl.ComCtrls {
 
 
     [SpecialName]
-    public TBiDiMode get_BiDiMode () { return base.BiDiMode; }
+    public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode () { return base.BiDiMode; }
     [SpecialName]
-    public void set_BiDiMode (TBiDiMode Value) { base.BiDiMode = Value; }
+    public void set_BiDiMode (Elrevia.Vcl.Classes.TBiDiMode Value) { base.BiDiMode = Value; }
     public bool stored_BiDiMode () { return base.stored_BiDiMode (); }
 
 
@@ -429,9 +429,9 @@ namespace Elrevia.Vcl.ComCtrls {
 
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public TNotifyEvent get_OnResize () { return base.get_OnResize (); }
+    public TNotifyEvent get_OnResize () { return base.OnResize; }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnResize (TNotifyEvent Value) { base.set_OnResize (Value); }
+    public void set_OnResize (TNotifyEvent Value) { base.OnResize = Value; }
     public event TNotifyEvent OnResize {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add { base.OnResize += value;}
@@ -548,7 +548,7 @@ namespace Elrevia.Vcl.ComCtrls {
     /// reference, and creates new controls through the override below.
     /// </summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class nu : TCustomHeaderControl.nt {
+    public partial class nu : TCustomHeaderControl.nt {
       public nu() {
         FInstanceTypeHandle = typeof(Elrevia.Vcl.ComCtrls.THeaderControl).TypeHandle;
         FClassParent = csp;

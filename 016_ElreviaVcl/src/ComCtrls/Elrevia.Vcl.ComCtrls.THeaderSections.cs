@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ComCtrls {
   /// Collection of header sections. It reports changes to its header control, which must not be
   /// null, because Update and Add dereference it.
   /// </summary>
-  public class THeaderSections : TCollection {
+  public partial class THeaderSections : TCollection {
     private TCustomHeaderControl FHeaderControl;
 
     /// <summary>
@@ -28,9 +28,9 @@ namespace Elrevia.Vcl.ComCtrls {
     /// </summary>
     protected override void Update(TCollectionItem Item) {
       if (Item != null)
-        this.FHeaderControl.a(Item.Index);
+        this.FHeaderControl.UpdateSection(Item.Index);
       else
-        this.FHeaderControl.b();
+        this.FHeaderControl.UpdateSections();
     }
 
     internal THeaderSection GetSection(int b) {
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.ComCtrls {
         THeaderSection = Item;
         if (Item != null) {
           THeaderSection.Collection = this;
-          if (Index < Count)
+          if (Index < 0)
             Index = Count - 1;
           THeaderSection.Index = Index;
         }
@@ -82,15 +82,15 @@ namespace Elrevia.Vcl.ComCtrls {
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ns : TCollection.__n9b6f30f05d18bef4c68d63d9 {
+    public partial class ns : TCollection.MetaTCollection {
 			
-      public override object __n44d8890f883820620ec58307(TCustomHeaderControl HeaderControl) {
+      public virtual object __n44d8890f883820620ec58307(TCustomHeaderControl HeaderControl) {
         return (object)new THeaderSections(HeaderControl);
       }
 			
       public ns() {
         FInstanceTypeHandle = typeof(THeaderSections).TypeHandle;
-        FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+        FClassParent = TCollection.MetaTCollection.acm;
       }
 
       /// <summary>
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
     // Static constructor
     static THeaderSections() {
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     }
 
   }  // ComCtrls.THeaderSections

@@ -12,6 +12,12 @@ namespace Elrevia.Vcl.ComCtrls
 	/// </summary>
 	public partial class Unit
 	{
+		/// <summary>The header's window style by THeaderStyle (hsButtons: HDS_BUTTONS, hsFlat: none).</summary>
+		internal static readonly uint[] HeaderStyles = { 0x2, 0 };
+		/// <summary>The header item messages in the system's character width (ANSI or Unicode), as the flat unit sets them.</summary>
+		internal static readonly int HDM_INSERTITEM = Marshal.SystemDefaultCharSize == 1 ? 4609 : 4618;
+		internal static readonly int HDM_SETITEM = Marshal.SystemDefaultCharSize == 1 ? 4612 : 4620;
+
 		/// <summary>The add mode of each attach mode (naAdd, naAddFirst, naAddChild, naAddChildFirst, naInsert).</summary>
 		internal static readonly TAddMode[] AddModes = { TAddMode.taAdd, TAddMode.taAddFirst, TAddMode.taAdd, TAddMode.taAddFirst, TAddMode.taInsert };
 

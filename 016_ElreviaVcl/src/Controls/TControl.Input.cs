@@ -51,6 +51,20 @@ namespace Elrevia.Vcl.Controls
 			Invalidate();
 		}
 
+		/// <summary>A change of the reading order repaints the control.</summary>
+		[MessageMethod(45116)]
+		public virtual void CMBiDiModeChanged(ref TMessage Message)
+		{
+			Invalidate();
+		}
+
+		/// <summary>Whether the control has the mouse capture; setting it takes or releases it.</summary>
+		public bool MouseCapture
+		{
+			get { return object.Equals(Unit.GetCaptureControl(), this); }
+			set { if (value) Unit.SetCaptureControl(this); else if (MouseCapture) Unit.SetCaptureControl(null); }
+		}
+
 		/// <summary>
 		/// A press of the left button: the control takes the mouse capture when its style asks for
 		/// it, notes the press for its click, and tells MouseDown.

@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCollection
 		{
-			internal static MetaTCollection acm;
+			public static MetaTCollection acm;
 		}
 	}
 

@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Classes {
 	/// Writes values in the binary form format: a TValueType byte, then the value's bytes
 	/// (little-endian); integers take the smallest of Int8, Int16, Int32, Int64 that holds them.
 	/// </summary>
-	public class TWriter : TFiler {
+	public partial class TWriter : TFiler {
 		public TWriter(TStream Stream, int BufSize) : base(Stream, BufSize) {
 		}
 
