@@ -14,30 +14,6 @@ namespace Elrevia.Vcl.Controls
     /// </summary>
     public partial class TWinControl
     {
-        internal TBrush FBrush;
-
-        /// <summary>The brush of the window's background, in the control's colour (made when first asked for).</summary>
-        public TBrush Brush
-        {
-            get
-            {
-                if (FBrush == null)
-                    FBrush = new TBrush();
-                FBrush.Color = Color;
-                return FBrush;
-            }
-        }
-
-        /// <summary>The shift state of a key message: Alt from its key data, Shift and Ctrl from the keyboard.</summary>
-        internal static TShiftState KeyDataToShiftState(int KeyData)
-        {
-            TShiftState Result = 0;
-            if (Elrevia.Vcl.Windows.Unit.GetKeyState(0x10 /*VK_SHIFT*/) < 0) Result |= TShiftState.ssShift;
-            if (Elrevia.Vcl.Windows.Unit.GetKeyState(0x11 /*VK_CONTROL*/) < 0) Result |= TShiftState.ssCtrl;
-            if ((KeyData & 0x20000000) != 0) Result |= TShiftState.ssAlt;
-            return Result;
-        }
-
         /// <summary>The form that previews keys (KeyPreview), if it is not this control.</summary>
         internal TWinControl KeyPreviewForm()
         {
@@ -52,7 +28,7 @@ namespace Elrevia.Vcl.Controls
             if (Form != null && Form.DoKeyDown(ref Message))
                 return true;
             ushort Key = Message.CharCode;
-            KeyDown(ref Key, KeyDataToShiftState(Message.KeyData));
+            KeyDown(ref Key, Elrevia.Vcl.Forms.Unit.KeyDataToShiftState(Message.KeyData));
             Message.CharCode = Key;
             return Key == 0;
         }
@@ -76,15 +52,9 @@ namespace Elrevia.Vcl.Controls
             if (Form != null && Form.DoKeyUp(ref Message))
                 return true;
             ushort Key = Message.CharCode;
-            KeyUp(ref Key, KeyDataToShiftState(Message.KeyData));
+            KeyUp(ref Key, Elrevia.Vcl.Forms.Unit.KeyDataToShiftState(Message.KeyData));
             Message.CharCode = Key;
             return Key == 0;
-        }
-
-        protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift)
-        {
-            if (get_OnKeyUp() != null)
-                get_OnKeyUp()(this, ref Key, Shift);
         }
 
         /// <summary>
@@ -134,12 +104,6 @@ namespace Elrevia.Vcl.Controls
 
     public partial class TControl
     {
-        /// <summary>Whether this control is being dragged.</summary>
-        public bool Dragging()
-        {
-            return Unit.dew == this;
-        }
-
         /// <summary>Sets the control's text (its caption).</summary>
         public void SetTextBuf(string Buffer)
         {
@@ -156,10 +120,5 @@ namespace Elrevia.Vcl.Controls
                 Parent.Update();
         }
 
-        /// <summary>Hands a message to the control's message method for it (else its default handler).</summary>
-        public void Dispatch(ref object Message)
-        {
-            TObjectHelper.Dispatch(this, ref Message);
-        }
     }
 }

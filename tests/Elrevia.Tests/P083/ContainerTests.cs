@@ -90,9 +90,10 @@ namespace Elrevia.Tests.P083
         public void AtDesignTimeTheHostedControlsMouseAndKeyMessagesAreMarkedHandled()
         {
             Container Net = new Container();
-            Assert.False(Net.Hooked(513)); // WM_LBUTTONDOWN
+            // WM_LBUTTONUP: the control's WM_LBUTTONDOWN handler reads the key state (Win32).
+            Assert.False(Net.Hooked(514));
             TComponentHelper.SetDesigning(Net, true, true);
-            Assert.True(Net.Hooked(513));
+            Assert.True(Net.Hooked(514));
             Assert.True(Net.Hooked(256)); // WM_KEYDOWN
             Assert.False(Net.Hooked(7)); // WM_SETFOCUS
         }
