@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
 		/// <remarks>
 		///   <para>Properties for <c>TApplicationEvents</c>.</para>
 		/// </remarks>
-		public class TApplicationEvents : TCustomApplicationEvents
+		public partial class TApplicationEvents : TCustomApplicationEvents
 		{
 			#region Event Properties
 
@@ -495,7 +495,7 @@ namespace Elrevia.Vcl
 			/// </summary>
 			[CLSCompliant(false)]
 			[ComVisible(false)]
-			public class sv : TCustomApplicationEvents.su
+			public partial class sv : TCustomApplicationEvents.MetaClass
 			{
 				/// <summary>
 				/// FClassParent links to the TCustomApplicationEvents record, which forms the
@@ -506,7 +506,7 @@ namespace Elrevia.Vcl
 					// Initialize the fields inherited from System.Object
 					FInstanceTypeHandle = typeof (TApplicationEvents).TypeHandle;
 					// Initialize the fields inherited from TCustomApplicationEvents
-					FClassParent = su.cxl;
+					FClassParent = MetaClass.Instance;
 				}
 
 			    static sv()
@@ -520,7 +520,7 @@ namespace Elrevia.Vcl
                 /// <summary>
                 /// Factory override: it always builds a TApplicationEvents with the given owner.
                 /// </summary>
-                public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+                public override object Create(System.ComponentModel.Component AOwner)
 				{
 					return new TApplicationEvents(AOwner);
 				}

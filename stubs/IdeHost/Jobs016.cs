@@ -13,13 +13,14 @@ namespace IdeHost
     public static class Jobs016
     {
         /// <summary>
-        /// name:taker ...: one action per argument in one list; the taker (list, app, self, off)
-        /// says who handles its execution (off: the action is disabled). Each action is executed
+        /// name:taker ...: one action per argument in one list; the taker (list, app, events, self,
+        /// off) says who handles its execution (events: an application events component; off: the
+        /// action is disabled). Each action is executed
         /// and then updated, and the result printed.
         /// </summary>
         public static int Actions(string[] args)
         {
-            if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|self|off ..."); return 2; }
+            if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|events|self|off ..."); return 2; }
             Forms.Unit.Application = new Forms.TApplication(null);
             TActionList List = new TActionList(null);
             var Takers = new Dictionary<TBasicAction, string>();
@@ -36,6 +37,25 @@ namespace IdeHost
             }
             List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "app";
+            if (Takers.ContainsValue("events"))
+                try
+                {
+                    // The first application events component runs the AppEvnts unit's start, whose
+                    // multicaster takes over the application's event slots and hands each to it.
+                    var Events = new Elrevia.Vcl.AppEvnts.TApplicationEvents(Forms.Unit.Application);
+                    Events.OnActionExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "events";
+                }
+                catch (TypeInitializationException E)
+                {
+                    string Chain = "application events: the start of";
+                    Exception Inner = E;
+                    for (; Inner is TypeInitializationException; Inner = Inner.InnerException)
+                        Chain += " " + ((TypeInitializationException)Inner).TypeName;
+                    Console.WriteLine("{0} stops at {1}: {2}", Chain, Inner.GetType().Name, Inner.Message.Split(' ')[0]);
+                    foreach (TAction Action in Actions)
+                        if (Takers[Action] == "events")
+                            Takers[Action] = "self";   // no application events component took it
+                }
             List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             foreach (TAction Action in Actions)
             {

@@ -18,7 +18,7 @@ using Elrevia.Vcl.Variants;
 namespace Elrevia.Vcl.AppEvnts
 {
 	[RootDesignerSerializer("", "", false)]
-	public partial class TCustomApplicationEvents : Component, IComponentOverrides, IPersistentOverrides
+	public partial class TCustomApplicationEvents : Component, IVclComponent, IPersistentHelper
 	{
 		/// <summary>
 		/// The ref flag is handed through untouched, so only the handler decides whether the action
@@ -188,19 +188,19 @@ namespace Elrevia.Vcl.AppEvnts
 			// Standard component setup, including ownership by AOwner, runs before registration.
 			// This way the instance is complete by the time the application list can reach it.
 			TComponentHelper.Create(this, AOwner);
-			// Registration happens only when Unit.App already exists. An instance created while it
+			// Registration happens only when Unit.AppEvents already exists. An instance created while it
 			// is null is never added, and nothing here retries later.
-			if (Unit.App!=null) Unit.App.AddAppEvent(this);
+			if (Unit.AppEvents!=null) Unit.AppEvents.AddAppEvent(this);
 		}
 		public void Activate()
 		{
-			// Does nothing when Unit.App is null.
-			if (Unit.App!=null) Unit.App.Activate(this);
+			// Does nothing when Unit.AppEvents is null.
+			if (Unit.AppEvents!=null) Unit.AppEvents.Activate(this);
 		}
 		public void CancelDispatch()
 		{
-			// Does nothing when Unit.App is null, so calling it from a handler then has no effect.
-			if (Unit.App!=null) Unit.App.CancelDispatch();
+			// Does nothing when Unit.AppEvents is null, so calling it from a handler then has no effect.
+			if (Unit.AppEvents!=null) Unit.AppEvents.CancelDispatch();
 		}
 		[return: TComponentName]
 		protected internal String GetName()
@@ -220,9 +220,9 @@ namespace Elrevia.Vcl.AppEvnts
 		/// The explicit interface members forward to the protected virtual methods. This way a
 		/// subclass override is reached even when the caller only holds the interface. Removing a
 		/// forwarder would route interface calls around the override. The same pattern applies to
-		/// every explicit IComponentOverrides and IPersistentOverrides member below.
+		/// every explicit IVclComponent and IPersistentHelper member below.
 		/// </summary>
-		void IComponentOverrides.SetName(String NewName)
+		void IVclComponent.SetName(String NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -264,7 +264,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.DefineProperties(this, Filer);
 		}
-		void IPersistentOverrides.DefineProperties(TFiler Filer)
+		void IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -272,7 +272,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
-		void IComponentOverrides.GetChildren(TGetChildProc Proc, Component Root)
+		void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
 		{
 			this.GetChildren(Proc, Root);
 		}
@@ -280,7 +280,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			return TComponentHelper.GetChildOwner(this);
 		}
-		Component IComponentOverrides.GetChildOwner()
+		Component IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			return TComponentHelper.GetChildParent(this);
 		}
-		Component IComponentOverrides.GetChildParent()
+		Component IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -296,7 +296,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			return TComponentHelper.GetOwner(this);
 		}
-		MarshalByRefObject IPersistentOverrides.GetOwner()
+		MarshalByRefObject IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -312,7 +312,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.Loaded(this);
 		}
-		void IComponentOverrides.Loaded()
+		void IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -320,7 +320,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.Notification(this, AComponent, Operation);
 		}
-		void IComponentOverrides.Notification(Component AComponent, TOperation Operation)
+		void IVclComponent.Notification(Component AComponent, TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -328,7 +328,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.PaletteCreated(this);
 		}
-		void IComponentOverrides.PaletteCreated()
+		void IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -336,7 +336,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.ReadState(this, Reader);
 		}
-		void IComponentOverrides.ReadState(TReader Reader)
+		void IVclComponent.ReadState(TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -364,7 +364,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
-		void IComponentOverrides.SetChildOrder(Component Child, Int32 Order)
+		void IVclComponent.SetChildOrder(Component Child, Int32 Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -372,7 +372,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.Updating(this);
 		}
-		void IComponentOverrides.Updating()
+		void IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -380,7 +380,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.Updated(this);
 		}
-		void IComponentOverrides.Updated()
+		void IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -388,7 +388,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
-		void IComponentOverrides.ValidateRename(Component AComponent, String CurName, String NewName)
+		void IVclComponent.ValidateRename(Component AComponent, String CurName, String NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -396,7 +396,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
-		void IComponentOverrides.ValidateContainer(Component AComponent)
+		void IVclComponent.ValidateContainer(Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
-		void IComponentOverrides.ValidateInsert(Component AComponent)
+		void IVclComponent.ValidateInsert(Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TComponentHelper.WriteState(this, Writer);
 		}
-		void IComponentOverrides.WriteState(TWriter Writer)
+		void IVclComponent.WriteState(TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -492,7 +492,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			TPersistentHelper.AssignTo(this, Dest);
 		}
-		void IPersistentOverrides.AssignTo(MarshalByRefObject Dest)
+		void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.AppEvnts
 			public virtual Object Create(Component AOwner)
 			{
 				// The result is typed as Object; callers cast it to TCustomApplicationEvents.
-				// AOwner is passed straight to the constructor, so registration with Unit.App
+				// AOwner is passed straight to the constructor, so registration with Unit.AppEvents
 				// follows the same rule as direct construction.
 				return new TCustomApplicationEvents(AOwner);
 			}

@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.AppEvnts {
                 // CancelDispatch. Setting handled to true does not stop it, and later handlers see
                 // the shared flag.
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(action, ref handled);
+                    this[i].DoActionExecute(action, ref handled);
                     if (cak) {
                         break;
                     }
@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].b(action, ref handled);
+                    this[i].DoActionUpdate(action, ref handled);
                     if (cak) {
                         break;
                     }
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(sender);
+                    this[i].DoActivate(sender);
                     if (cak) {
                         break;
                     }
@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].b(sender);
+                    this[i].DoDeactivate(sender);
                     if (cak) {
                         break;
                     }
@@ -104,7 +104,7 @@ namespace Elrevia.Vcl.AppEvnts {
                         // Any single assigned OnException marks the exception as handled, even if
                         // that handler does nothing with it.
                         handled = true;
-                        this[i].a(sender, e);
+                        this[i].DoException(sender, e);
                         if (cak) {
                             break;
                         }
@@ -129,7 +129,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(sender, ref done);
+                    this[i].DoIdle(sender, ref done);
                     if (cak) {
                         break;
                     }
@@ -153,7 +153,7 @@ namespace Elrevia.Vcl.AppEvnts {
                     // Once result is true, the && short-circuits and later handlers are not
                     // called, although the loop keeps counting down. Example: if handlers return
                     // false, then true, the third handler is never invoked and result stays true.
-                    result = (!result && this[i].a(command, data, ref callHelp) == false) ? false : true;
+                    result = (!result && this[i].DoHelp(command, data, ref callHelp) == false) ? false : true;
                     if (cak) {
                         break;
                     }
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].c(sender);
+                    this[i].DoHint(sender);
                     if (cak) {
                         break;
                     }
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(ref msg, ref handled);
+                    this[i].DoMessage(ref msg, ref handled);
                     if (cak) {
                         break;
                     }
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].d(sender);
+                    this[i].DoMinimize(sender);
                     if (cak) {
                         break;
                     }
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].e(sender);
+                    this[i].DoRestore(sender);
                     if (cak) {
                         break;
                     }
@@ -224,7 +224,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(ref hintStr, ref canShow, ref hintInfo);
+                    this[i].DoShowHint(ref hintStr, ref canShow, ref hintInfo);
                     if (cak) {
                         break;
                     }
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(ref msg, ref handled);
+                    this[i].DoShortCut(ref msg, ref handled);
                     if (cak) {
                         break;
                     }
@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].f(sender);
+                    this[i].DoShutDown(sender);
                     if (cak) {
                         break;
                     }
@@ -270,7 +270,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].a(sender, flag, section, ref result);
+                    this[i].DoSettingChange(sender, flag, section, ref result);
                     if (cak) {
                         break;
                     }
@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].g(sender);
+                    this[i].DoModalBegin(sender);
                     if (cak) {
                         break;
                     }
@@ -298,7 +298,7 @@ namespace Elrevia.Vcl.AppEvnts {
             BeginDispatch();
             try {
                 for (int i = this.Count - 1; i >= 0; i--) {
-                    this[i].h(sender);
+                    this[i].DoModalEnd(sender);
                     if (cak) {
                         break;
                     }
@@ -357,7 +357,7 @@ namespace Elrevia.Vcl.AppEvnts {
         /// </summary>
         public virtual void Dispose() {
             if (!this.Disposed_) {
-                Unit.a = null;
+                Unit.AppEvents = null;
                 // Unhooks this instance from the application's event slots so the application no
                 // longer calls into a disposed object.
                 Elrevia.Vcl.Forms.Unit.Application.OnActionExecute = null;

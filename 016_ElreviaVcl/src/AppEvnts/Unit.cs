@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.AppEvnts
 		{
 			// The application-events class family must be grouped before the multicaster is
 			// created from the forms Application.
-			GroupDescendentsWith(TCustomApplicationEvents.su.cxl, Elrevia.Vcl.Controls.TControl.gb.clb);
+			GroupDescendentsWith(TCustomApplicationEvents.MetaClass.Instance, Elrevia.Vcl.Controls.TControl.gb.clb);
 			AppEvents = new TMultiCaster(Elrevia.Vcl.Forms.Unit.Application);
 		}
 		#endregion

@@ -69,11 +69,17 @@ namespace Elrevia.Vcl.Forms
             }
         }
 
-        /// <summary>Handles one message, or waits for the next when none is queued.</summary>
+        /// <summary>Handles one message; when none is queued, OnIdle runs and, once it is done, waits for the next.</summary>
         public void HandleMessage()
         {
+            bool Done = true;
             if (!ProcessMessage())
-                Elrevia.Vcl.Windows.Unit.WaitMessage();
+            {
+                if (OnIdle != null)
+                    OnIdle(this, ref Done);
+                if (Done)
+                    Elrevia.Vcl.Windows.Unit.WaitMessage();
+            }
         }
 
         public void ProcessMessages()
@@ -81,18 +87,24 @@ namespace Elrevia.Vcl.Forms
             while (ProcessMessage()) { }
         }
 
-        /// <summary>Takes one message off the queue and dispatches it; WM_QUIT ends the application.</summary>
+        /// <summary>Takes one message off the queue and dispatches it unless OnMessage handled it; WM_QUIT ends the application.</summary>
         internal bool ProcessMessage()
         {
             Elrevia.Vcl.Windows.tagMSG Msg;
             if (Elrevia.Vcl.Windows.Unit.PeekMessage(out Msg, 0, 0, 0, 1) == 0)
                 return false;
+            bool Handled = false;
             if (Msg.message == 18)
                 FTerminate = true;
             else
             {
-                Elrevia.Vcl.Windows.Unit.TranslateMessage(ref Msg);
-                Elrevia.Vcl.Windows.Unit.DispatchMessage(ref Msg);
+                if (OnMessage != null)
+                    OnMessage(ref Msg, ref Handled);
+                if (!Handled)
+                {
+                    Elrevia.Vcl.Windows.Unit.TranslateMessage(ref Msg);
+                    Elrevia.Vcl.Windows.Unit.DispatchMessage(ref Msg);
+                }
             }
             return true;
         }
