@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Grids {
 		public override void Dispose()
 		{
 			if (!Disposed_) {
-				FInplaceEdit.Free();
+				Elrevia.Delphi.TObjectHelper.Free(FInplaceEdit);
 				base.Dispose();
 				Disposed_ = true;
 			}
@@ -414,7 +414,7 @@ namespace Elrevia.Vcl.Grids {
 			if (HandleAllocated())
 			{
 				GridRectToScreenRect(ARect, ref InvalidRect, true);
-				Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref InvalidRect, false);
+				Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref InvalidRect, (Elrevia.Delphi.LongBool)0);
 			}
 		}
 		
@@ -606,7 +606,7 @@ namespace Elrevia.Vcl.Grids {
 				GridRectToScreenRect(OldSel, ref OldRect, true);
 				GridRectToScreenRect(Selection, ref NewRect, true);
 				Unit.XorRects(OldRect, NewRect, ref AXorRects);
-				for (I = 0; I < 4; I++) Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref AXorRects[I], false);
+				for (I = 0; I < 4; I++) Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref AXorRects[I], (Elrevia.Delphi.LongBool)0);
 			}
 		}
 		
@@ -801,7 +801,7 @@ namespace Elrevia.Vcl.Grids {
 			else
 			{
 				FocusHandle = Elrevia.Vcl.Windows.Unit.GetFocus();
-				while (Elrevia.Vcl.Windows.Unit.IsWindow(FocusHandle) && !Result)
+				while (Elrevia.Vcl.Windows.Unit.IsWindow(FocusHandle) != 0 && !Result)
 				{
 					if (FocusHandle == WindowHandle) Result = true; else FocusHandle = Elrevia.Vcl.Windows.Unit.GetParent(FocusHandle);
 				}
@@ -3085,7 +3085,7 @@ namespace Elrevia.Vcl.Grids {
 			TRect Rect = Grid.CellRect(MinCell & ~Trick, MinCell & Trick);
 			Rect.Bottom = Grid.Height;
 			Rect.Right = Grid.Width;
-			Elrevia.Vcl.Windows.Unit.InvalidateRect(Grid.Handle, ref Rect, false);
+			Elrevia.Vcl.Windows.Unit.InvalidateRect(Grid.Handle, ref Rect, (Elrevia.Delphi.LongBool)0);
 		}
 		
 		/// <summary>

@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Grids {
         
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class rn : Elrevia.Vcl.Mask.TCustomMaskEdit.rk {
+        public partial class rn : Elrevia.Vcl.Mask.TCustomMaskEdit.rk {
             
             public rn() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Grids.TInplaceEdit).TypeHandle;
@@ -88,7 +88,7 @@ namespace Elrevia.Vcl.Grids {
         }
         
         private static void ParentEvent([In()] ref dr State, [In()] ref ushort Key, [In()] Elrevia.Vcl.Grids.TInplaceEdit Edit) {
-            Elrevia.Vcl.Controls.TKeyEvent Handler = Edit.Grid.OnKeyDown;
+            Elrevia.Vcl.Controls.TKeyEvent Handler = Edit.Grid.get_OnKeyDown();
             if ((Handler != null)) {
                 Handler(Edit.Grid, ref Key, State.Shift);
             }

@@ -15,7 +15,7 @@ public partial class TCustomMaskEdit : TCustomEdit
 {
 	[ComVisible(false)]
 	[CLSCompliant(false)]
-	public new class rk : TCustomEdit.ks
+	public new partial class rk : TCustomEdit.ks
 	{
 		static rk()
 		{
