@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.Grids
 
 		protected override void SetUpdateState(bool Updating)
 		{
-			bvq.a(Updating);
+			bvq.SetUpdateState(Updating);
 		}
 
 		/// <summary>
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Grids
 			return -1;
 		}
 
-		public override void Assign(MarshalByRefObject Source)
+		public override void Assign(TStrings Source)
 		{
 			if ((object)Source is TStrings)
 			{
@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Grids
 			{
 				// A row's cells live in one sparse list, so only its non-null items are visited
 				// and blanked. A column spans many row lists, so every index is written instead.
-				TStringSparseList list = (bvq.bvs as TSparseList)[FIndex - 1] as TStringSparseList;
+				TStringSparseList list = (bvq.FData as TSparseList)[FIndex - 1] as TStringSparseList;
 				if (list != null)
 					list.List.ForAll(new TSPAApply(BlankStrings));
 			}
@@ -177,12 +177,12 @@ namespace Elrevia.Vcl.Grids
 
 		public override void Delete(int Index)
 		{
-			Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 
 		public override void Insert(int Index, string S)
 		{
-			Unit.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
+			Unit.InvalidOp(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SInvalidStringGridOp"));
 		}
 	}
 
@@ -239,9 +239,9 @@ namespace Elrevia.Vcl.Grids
 			if (string.IsNullOrEmpty(S) && obj == null)
 				FList[Index] = null;
 			else
-				FList[Index] = Unit.a(S, obj);
+				FList[Index] = Unit.NewStrItem(S, obj);
 			if (item != null)
-				Unit.a(ref item);
+				Unit.DisposeStrItem(ref item);
 			Changed();
 		}
 
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.Grids
 			if (b != null)
 				b.FObject = AObject;
 			else if (AObject != null)
-				FList[Index] = Unit.a("", AObject);
+				FList[Index] = Unit.NewStrItem("", AObject);
 			Changed();
 		}
 
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.Grids
 			FList.ForAll(new TSPAApply(StoreItem));
 		}
 
-		public override void DefineProperties(TFiler Filer)
+		public virtual void DefineProperties(TFiler Filer)
 		{
 			Filer.DefineProperty("List", new TReaderProc(ReadData), new TWriterProc(WriteData), true);
 		}
@@ -313,7 +313,7 @@ namespace Elrevia.Vcl.Grids
 		{
 			TStrItem item = FList[Index] as TStrItem;
 			if (item != null)
-				Unit.a(ref item);
+				Unit.DisposeStrItem(ref item);
 			FList.Delete(Index);
 			Changed();
 		}
@@ -325,13 +325,13 @@ namespace Elrevia.Vcl.Grids
 
 		public override void Insert(int Index, string S)
 		{
-			FList.Insert(Index, Unit.a(S, null));
+			FList.Insert(Index, Unit.NewStrItem(S, null));
 			Changed();
 		}
 
 		public override void Clear()
 		{
-			FList.ForAll(new TSPAApply(Unit.a));
+			FList.ForAll(new TSPAApply(Unit.FreeCellObject));
 			FList.Clear();
 			Changed();
 		}

@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Grids
             return base.stored_Anchors();
         }
         
-        public new TBiDiMode BiDiMode
+        public new Elrevia.Vcl.Classes.TBiDiMode BiDiMode
         {
             get
             {
@@ -1083,13 +1083,13 @@ namespace Elrevia.Vcl.Grids
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TMouseWheelUpDownEvent get_OnMouseWheelDown()
         {
-            return base.get_OnMouseWheelDown();
+            return base.OnMouseWheelDown;
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
         {
-            base.set_OnMouseWheelDown(Value);
+            base.OnMouseWheelDown = Value;
         }
         
         public new event TMouseWheelUpDownEvent OnMouseWheelDown
@@ -1109,13 +1109,13 @@ namespace Elrevia.Vcl.Grids
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TMouseWheelUpDownEvent get_OnMouseWheelUp()
         {
-            return base.get_OnMouseWheelUp();
+            return base.OnMouseWheelUp;
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
         {
-            base.set_OnMouseWheelUp(Value);
+            base.OnMouseWheelUp = Value;
         }
         
         public new event TMouseWheelUpDownEvent OnMouseWheelUp
