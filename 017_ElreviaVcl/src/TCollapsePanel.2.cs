@@ -1,4 +1,12 @@
 using System.ComponentModel;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Classes;
 using Elrevia.Delphi;
 
 namespace Elrevia.Vcl
@@ -10,7 +18,7 @@ namespace Elrevia.Vcl
 
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public partial class CollapsePanelClass : CustomPanelClassRef
+		public partial class CollapsePanelClass : TCustomPanel.TCustomPanelClass
 		{
 			/// <summary>
 			/// Class reference for the collapse panel; the registration code lists it as the
@@ -19,7 +27,7 @@ namespace Elrevia.Vcl
 			public CollapsePanelClass()
 			{
 				FInstanceTypeHandle = typeof(TCollapsePanel).TypeHandle;
-				FClassParent = CustomPanelClassRef.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCustomPanel.TCustomPanelClass.cpt;
 			}
 			/// <summary>
 			/// The shared Instance2 is created before TCollapsePanel's own static setup runs, so it
@@ -30,7 +38,7 @@ namespace Elrevia.Vcl
 				CollapsePanelClass.Instance2 = new CollapsePanelClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (TCollapsePanel).TypeHandle);
 			}
-			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
 				object result = new TCollapsePanel(AOwner);
 				return result;

@@ -1,4 +1,12 @@
 using System;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl
 {
@@ -7,10 +15,10 @@ namespace Elrevia.Vcl
     using System.Runtime.InteropServices;
     
     [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.CollPanel")]
-    public partial class TCollapsePanel : Elrevia.Vcl.TCustomPanel
+    public partial class TCollapsePanel : TCustomPanel
     {
         
-        internal Elrevia.Vcl.TLabel FCollapseButton;
+        internal TLabel FCollapseButton;
         
         internal int FExpandedHeight;
         
@@ -20,9 +28,9 @@ namespace Elrevia.Vcl
         
         internal bool FExpanding;
         
-        internal Elrevia.Vcl.TColor FActiveHeaderColor;
+        internal TColor FActiveHeaderColor;
         
-        internal Elrevia.Vcl.TColor FInactiveHeaderColor;
+        internal TColor FInactiveHeaderColor;
         
         /// <summary>
         /// Returns the smallest height the panel may have. The result is the header font's text
@@ -34,28 +42,28 @@ namespace Elrevia.Vcl
         {
             int Result = 0;
             int margin = 0;
-            tagTEXTMETRIC lFontMetric;
-            tagTEXTMETRIC HeaderCaptionMetric;
-            System.IntPtr Foldbtm = System.IntPtr.Zero;
+            Elrevia.Vcl.Windows.tagTEXTMETRIC lFontMetric;
+            Elrevia.Vcl.Windows.tagTEXTMETRIC HeaderCaptionMetric;
+            uint Foldbtm = 0;
             // A screen device context is used because the measurement must not depend on this
             // control's window existing yet.
-            System.IntPtr DC = Elrevia.Vcl.Units.Windows.GetDC(((System.IntPtr)(0)));
+            uint DC = Elrevia.Vcl.Windows.Unit.GetDC(0);
             try
             {
                 // The first measurement is taken with the font that is selected by default, before
                 // the panel's font is chosen into the context.
-                Elrevia.Vcl.Units.Windows.GetTextMetrics(DC, out lFontMetric);
+                Elrevia.Vcl.Windows.Unit.GetTextMetrics(DC, out lFontMetric);
                 // The previous font handle is kept so the finally block can select it back before
                 // the context is released.
-                Foldbtm = Elrevia.Vcl.Units.Windows.SelectObject(DC, this.Font.Handle);
-                Elrevia.Vcl.Units.Windows.GetTextMetrics(DC, out HeaderCaptionMetric);
+                Foldbtm = Elrevia.Vcl.Windows.Unit.SelectObject(DC, this.Font.Handle);
+                Elrevia.Vcl.Windows.Unit.GetTextMetrics(DC, out HeaderCaptionMetric);
             }
             finally
             {
                 // Restoring the old font and releasing the context happen in finally, so a failing
                 // measurement does not leave the screen context holding this panel's font.
-                Elrevia.Vcl.Units.Windows.SelectObject(DC, Foldbtm);
-                Elrevia.Vcl.Units.Windows.ReleaseDC(((System.IntPtr)(0)), DC);
+                Elrevia.Vcl.Windows.Unit.SelectObject(DC, Foldbtm);
+                Elrevia.Vcl.Windows.Unit.ReleaseDC(0, DC);
             }
             Result = lFontMetric.tmHeight;
             // Result becomes the smaller of the two text heights. Only a quarter of it is added
@@ -64,7 +72,7 @@ namespace Elrevia.Vcl
             {
                 Result = HeaderCaptionMetric.tmHeight;
             }
-            margin = Elrevia.Vcl.Units.Windows.GetSystemMetrics(6);
+            margin = Elrevia.Vcl.Windows.Unit.GetSystemMetrics(6);
             Result = ((HeaderCaptionMetric.tmHeight + (Result / 4)) 
                         + (margin * 4));
             // The header strip must always stay fully visible, so its height is the lower bound.
@@ -76,7 +84,7 @@ namespace Elrevia.Vcl
         }
         
         [Elrevia.Delphi.MessageMethodAttribute(5)]
-        public virtual void WMSize(ref Elrevia.Vcl.TWMSize Message)
+        public virtual void WMSize(ref TWMSize Message)
         {
             // The minimum height is computed before any branch because both the expanded clamp and
             // the collapsed size depend on it.
@@ -84,8 +92,8 @@ namespace Elrevia.Vcl
             // The current height is remembered as the expanded height on every resize, except
             // while an animation is running outside design time. Otherwise the animation's
             // intermediate heights would replace the height that expanding returns to.
-            if (((Elrevia.Vcl.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentStateEnum.csDesigning) 
-                        != ((Elrevia.Vcl.TComponentState)(0))) 
+            if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) 
+                        != ((TComponentState)(0))) 
                         || !this.FExpanding)
             {
                 this.FExpandedHeight = this.Height;
@@ -115,7 +123,7 @@ namespace Elrevia.Vcl
         /// expanded. A collapsed header keeps the gray colour set by the collapse branch.
         /// </summary>
         [Elrevia.Delphi.MessageMethodAttribute(45082)]
-        public virtual void CMEnter(ref Elrevia.Vcl.TWMNoParams Message)
+        public virtual void CMEnter(ref TWMNoParams Message)
         {
             if (this.FExpanded)
             {
@@ -129,7 +137,7 @@ namespace Elrevia.Vcl
         /// expanded.
         /// </summary>
         [Elrevia.Delphi.MessageMethodAttribute(45083)]
-        public virtual void CMExit(ref Elrevia.Vcl.TWMNoParams Message)
+        public virtual void CMExit(ref TWMNoParams Message)
         {
             if (this.FExpanded)
             {
@@ -158,22 +166,22 @@ namespace Elrevia.Vcl
             }
         }
         
-        internal Elrevia.Vcl.TColor GetActiveHeaderColor()
+        internal TColor GetActiveHeaderColor()
         {
-            Elrevia.Vcl.TColor Result = new Elrevia.Vcl.TColor();
+            TColor Result = new TColor();
             Result = this.FActiveHeaderColor;
             return Result;
         }
         
-        internal Elrevia.Vcl.TColor GetInactiveHeaderColor()
+        internal TColor GetInactiveHeaderColor()
         {
-            Elrevia.Vcl.TColor Result = new Elrevia.Vcl.TColor();
+            TColor Result = new TColor();
             Result = this.FInactiveHeaderColor;
             return Result;
         }
         
         internal void SetActiveHeaderColor([System.Runtime.InteropServices.In()] 
-                    Elrevia.Vcl.TColor Value)
+                    TColor Value)
         {
             if ((this.FActiveHeaderColor != Value))
             {
@@ -182,8 +190,8 @@ namespace Elrevia.Vcl
                 // use, which means the panel has focus or is being designed. Otherwise it is only
                 // stored and applied on the next focus change.
                 if ((this.Focused() 
-                            || ((Elrevia.Vcl.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentStateEnum.csDesigning) 
-                            != ((Elrevia.Vcl.TComponentState)(0)))))
+                            || ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) 
+                            != ((TComponentState)(0)))))
                 {
                     this.FHeader.FPanel.Color = this.FActiveHeaderColor;
                     this.FHeader.FPanel.Invalidate();
@@ -192,7 +200,7 @@ namespace Elrevia.Vcl
         }
         
         internal void SetInactiveHeaderColor([System.Runtime.InteropServices.In()] 
-                    Elrevia.Vcl.TColor Value)
+                    TColor Value)
         {
             if ((this.FInactiveHeaderColor != Value))
             {
@@ -200,8 +208,8 @@ namespace Elrevia.Vcl
                 // This is the inverse of the active-colour rule: the inactive colour is painted at
                 // once only when the panel is unfocused and not being designed.
                 if ((!this.Focused() 
-                            && ((Elrevia.Vcl.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentStateEnum.csDesigning) 
-                            == ((Elrevia.Vcl.TComponentState)(0)))))
+                            && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) 
+                            == ((TComponentState)(0)))))
                 {
                     this.FHeader.FPanel.Color = this.FInactiveHeaderColor;
                     this.FHeader.FPanel.Invalidate();
@@ -226,7 +234,7 @@ namespace Elrevia.Vcl
                         == 0))
             {
                 this.FCollapseButton.Caption = " >> ";
-                this.FHeader.FPanel.Color = Elrevia.Vcl.Units.Graphics._TColor_Enum._clMedGray;
+                this.FHeader.FPanel.Color = Elrevia.Vcl.Graphics.Unit.clMedGray;
                 // FExpanding is set before any Height change so that WMSize, which runs on each
                 // resize, does not overwrite FExpandedHeight with an intermediate height. It has
                 // to be cleared again after the loop, or later user resizes would stop being
@@ -286,7 +294,7 @@ namespace Elrevia.Vcl
                 this.FExpanding = false;
             }
             // Only a client-aligned panel notifies its child controls after the resize.
-            if ((this.Align == Elrevia.Vcl.TAlign.alClient))
+            if ((this.Align == TAlign.alClient))
             {
                 this.NotifyControls(5);
             }
@@ -303,8 +311,8 @@ namespace Elrevia.Vcl
             {
                 this.FHeader.FPanel.Color = this.FActiveHeaderColor;
             }
-            if (((Elrevia.Vcl.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentStateEnum.csDesigning) 
-                        == ((Elrevia.Vcl.TComponentState)(0)))
+            if (((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) 
+                        == ((TComponentState)(0)))
                         && this.CanFocus())
             {
                 this.SetFocus();
@@ -317,12 +325,12 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal void SetHeaderPanel()
         {
-            this.FHeader = new Elrevia.Vcl.THeaderPanel(this);
+            this.FHeader = new THeaderPanel(this);
             this.FHeader.SetSubComponent(true);
-            Elrevia.Vcl.TPanel Panel = this.FHeader.FPanel;
+            TPanel Panel = this.FHeader.FPanel;
             Panel.Parent = this;
             Panel.Color = this.FActiveHeaderColor;
-            Panel.OnClick = new Elrevia.Vcl.TNotifyEvent(this.PanelClick);
+            Panel.set_OnClick(new TNotifyEvent(this.PanelClick));
         }
         /// <summary>
         /// The header is built first because later steps parent the collapse label to it and attach
@@ -333,40 +341,40 @@ namespace Elrevia.Vcl
             : base(AOwner)
         {
             SetHeaderPanel();
-            this.FCollapseButton = new Elrevia.Vcl.TLabel((System.ComponentModel.Component)(this));
+            this.FCollapseButton = new TLabel((System.ComponentModel.Component)(this));
             this.Width = 150;
             this.Height = 270;
-            this.Color = Elrevia.Vcl.Units.Graphics._TColor_Enum._clWhite;
-            this.BevelInner = Elrevia.Vcl.TBevelCut.bvRaised;
-            this.BevelOuter = Elrevia.Vcl.TBevelCut.bvLowered;
+            this.Color = Elrevia.Vcl.Graphics.Unit.clWhite;
+            this.BevelInner = TBevelCut.bvRaised;
+            this.BevelOuter = TBevelCut.bvLowered;
             this.FExpandedHeight = this.Height;
             // The default step of 8 pixels gives about 31 repaint passes for the default 270 pixel
             // height.
             this.FStep = 8;
             this.FExpanded = true;
             this.FExpanding = false;
-            this.FActiveHeaderColor = Elrevia.Vcl.Units.Graphics._TColor_Enum._clBlue;
-            this.FInactiveHeaderColor = Elrevia.Vcl.Units.Graphics._TColor_Enum._clSkyBlue;
+            this.FActiveHeaderColor = Elrevia.Vcl.Graphics.Unit.clBlue;
+            this.FInactiveHeaderColor = Elrevia.Vcl.Graphics.Unit.clSkyBlue;
             // TabStop is set so the panel can receive focus. The header colour switching in
             // CMEnter and CMExit depends on the panel getting focus.
             this.ParentBackground = false;
             this.TabStop = true;
-            Elrevia.Vcl.TLabel Label = this.FCollapseButton;
-            Label.Parent = ((Elrevia.Vcl.TWinControl)(this.FHeader.FPanel));
-            Label.Align = Elrevia.Vcl.TAlign.alRight;
-            Label.Alignment = Elrevia.Vcl.TAlignment.taRightJustify;
+            TLabel Label = this.FCollapseButton;
+            Label.Parent = ((TWinControl)(this.FHeader.FPanel));
+            Label.Align = TAlign.alRight;
+            Label.Alignment = TAlignment.taRightJustify;
             Label.Caption = " << ";
-            Label.Font.Color = Elrevia.Vcl.Units.Graphics._TColor_Enum._clWhite;
-            Label.Cursor = Elrevia.Vcl.Units.Controls._TCursor_Enum._crHandPoint;
-            Label.OnClick = new Elrevia.Vcl.TNotifyEvent(this.CollapseButtonClick);
+            Label.Font.Color = Elrevia.Vcl.Graphics.Unit.clWhite;
+            Label.Cursor = Elrevia.Vcl.Controls.Unit.crHandPoint;
+            Label.set_OnClick(new TNotifyEvent(this.CollapseButtonClick));
             // A double-click anywhere on the header toggles the panel the same way a click on the
             // label does.
-            this.FHeader.FPanel.OnDblClick = new Elrevia.Vcl.TNotifyEvent(this.CollapseButtonClick);
+            this.FHeader.FPanel.set_OnDblClick(new TNotifyEvent(this.CollapseButtonClick));
             // At run time, a panel that is not first in the tab order starts with the inactive
             // header colour, because it will not be the first to receive focus.
-            if (((this.TabOrder != ((Elrevia.Vcl.TTabOrder)(0))) 
-                        && ((Elrevia.Vcl.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.TComponentStateEnum.csDesigning) 
-                        == ((Elrevia.Vcl.TComponentState)(0)))))
+            if (((this.TabOrder != ((TTabOrder)(0))) 
+                        && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) 
+                        == ((TComponentState)(0)))))
             {
                 this.FHeader.FPanel.Color = this.FInactiveHeaderColor;
             }
@@ -418,11 +426,11 @@ namespace Elrevia.Vcl
         }
         
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TColor ActiveHeaderColor
+        public TColor ActiveHeaderColor
         {
             get
             {
-                Elrevia.Vcl.TColor Result = new Elrevia.Vcl.TColor();
+                TColor Result = new TColor();
                 Result = this.GetActiveHeaderColor();
                 return Result;
             }
@@ -434,11 +442,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue(((short)(0)))]
-        public Elrevia.Vcl.TAlign Align
+        public TAlign Align
         {
             get
             {
-                Elrevia.Vcl.TAlign Result = ((Elrevia.Vcl.TAlign)(0));
+                TAlign Result = ((TAlign)(0));
                 Result = base.Align;
                 return Result;
             }
@@ -449,15 +457,15 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new Elrevia.Vcl.TAnchors get_Anchors()
+        public new TAnchors get_Anchors()
         {
-            Elrevia.Vcl.TAnchors Result = new Elrevia.Vcl.TAnchors();
+            TAnchors Result = new TAnchors();
             Result = base.Anchors;
             return Result;
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new void set_Anchors(Elrevia.Vcl.TAnchors Value)
+        public new void set_Anchors(TAnchors Value)
         {
             base.Anchors = Value;
         }
@@ -486,15 +494,15 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new Elrevia.Vcl.TBiDiMode get_BiDiMode()
+        public new Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
         {
-            Elrevia.Vcl.TBiDiMode Result = ((Elrevia.Vcl.TBiDiMode)(0));
+            Elrevia.Vcl.Classes.TBiDiMode Result = ((Elrevia.Vcl.Classes.TBiDiMode)(0));
             Result = base.BiDiMode;
             return Result;
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new void set_BiDiMode(Elrevia.Vcl.TBiDiMode Value)
+        public new void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
         {
             base.BiDiMode = Value;
         }
@@ -508,11 +516,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.DefaultValue(0)]
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TBorderWidth BorderWidth
+        public TBorderWidth BorderWidth
         {
             get
             {
-                Elrevia.Vcl.TBorderWidth Result = 0;
+                TBorderWidth Result = 0;
                 Result = base.BorderWidth;
                 return Result;
             }
@@ -524,11 +532,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.DefaultValue(((short)(0)))]
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TBorderStyle BorderStyle
+        public TBorderStyle BorderStyle
         {
             get
             {
-                Elrevia.Vcl.TBorderStyle Result = ((Elrevia.Vcl.TBorderStyle)(0));
+                TBorderStyle Result = ((TBorderStyle)(0));
                 Result = base.BorderStyle;
                 return Result;
             }
@@ -561,15 +569,15 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new Elrevia.Vcl.TColor get_Color()
+        public new TColor get_Color()
         {
-            Elrevia.Vcl.TColor Result = new Elrevia.Vcl.TColor();
+            TColor Result = new TColor();
             Result = base.Color;
             return Result;
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new void set_Color(Elrevia.Vcl.TColor Value)
+        public new void set_Color(TColor Value)
         {
             base.Color = Value;
         }
@@ -582,11 +590,11 @@ namespace Elrevia.Vcl
         }
         
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TSizeConstraints Constraints
+        public TSizeConstraints Constraints
         {
             get
             {
-                Elrevia.Vcl.TSizeConstraints Result = null;
+                TSizeConstraints Result = null;
                 Result = base.Constraints;
                 return Result;
             }
@@ -651,11 +659,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.DefaultValue(((short)(-12)))]
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TCursor DragCursor
+        public TCursor DragCursor
         {
             get
             {
-                Elrevia.Vcl.TCursor Result = ((Elrevia.Vcl.TCursor)(0));
+                TCursor Result = ((TCursor)(0));
                 Result = base.DragCursor;
                 return Result;
             }
@@ -667,11 +675,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue(((short)(0)))]
-        public Elrevia.Vcl.TDragKind DragKind
+        public TDragKind DragKind
         {
             get
             {
-                Elrevia.Vcl.TDragKind Result = ((Elrevia.Vcl.TDragKind)(0));
+                TDragKind Result = ((TDragKind)(0));
                 Result = base.DragKind;
                 return Result;
             }
@@ -683,11 +691,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.DefaultValue(((short)(0)))]
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TDragMode DragMode
+        public TDragMode DragMode
         {
             get
             {
-                Elrevia.Vcl.TDragMode Result = ((Elrevia.Vcl.TDragMode)(0));
+                TDragMode Result = ((TDragMode)(0));
                 Result = base.DragMode;
                 return Result;
             }
@@ -735,15 +743,15 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new Elrevia.Vcl.TFont get_Font()
+        public new TFont get_Font()
         {
-            Elrevia.Vcl.TFont Result = null;
+            TFont Result = null;
             Result = base.Font;
             return Result;
         }
         
         [System.Runtime.CompilerServices.SpecialName()]
-        public new void set_Font(Elrevia.Vcl.TFont Value)
+        public new void set_Font(TFont Value)
         {
             base.Font = Value;
         }
@@ -786,11 +794,11 @@ namespace Elrevia.Vcl
         }
         
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TColor InactiveHeaderColor
+        public TColor InactiveHeaderColor
         {
             get
             {
-                Elrevia.Vcl.TColor Result = new Elrevia.Vcl.TColor();
+                TColor Result = new TColor();
                 Result = this.GetInactiveHeaderColor();
                 return Result;
             }
@@ -897,11 +905,11 @@ namespace Elrevia.Vcl
         }
         
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TPopupMenu PopupMenu
+        public TPopupMenu PopupMenu
         {
             get
             {
-                Elrevia.Vcl.TPopupMenu Result = null;
+                TPopupMenu Result = null;
                 Result = base.PopupMenu;
                 return Result;
             }
@@ -912,59 +920,59 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TAlignInsertBeforeEvent get_OnAlignInsertBefore()
+        public new TAlignInsertBeforeEvent get_OnAlignInsertBefore()
         {
-            Elrevia.Vcl.TAlignInsertBeforeEvent Result = null;
+            TAlignInsertBeforeEvent Result = null;
             Result = base.OnAlignInsertBefore;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnAlignInsertBefore(Elrevia.Vcl.TAlignInsertBeforeEvent Value)
+        public new void set_OnAlignInsertBefore(TAlignInsertBeforeEvent Value)
         {
             base.OnAlignInsertBefore = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TAlignPositionEvent get_OnAlignPosition()
+        public new TAlignPositionEvent get_OnAlignPosition()
         {
-            Elrevia.Vcl.TAlignPositionEvent Result = null;
+            TAlignPositionEvent Result = null;
             Result = base.OnAlignPosition;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnAlignPosition(Elrevia.Vcl.TAlignPositionEvent Value)
+        public new void set_OnAlignPosition(TAlignPositionEvent Value)
         {
             base.OnAlignPosition = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TCanResizeEvent get_OnCanResize()
+        public new Elrevia.Vcl.Controls.TCanResizeEvent get_OnCanResize()
         {
-            Elrevia.Vcl.TCanResizeEvent Result = null;
+            Elrevia.Vcl.Controls.TCanResizeEvent Result = null;
             Result = base.OnCanResize;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnCanResize(Elrevia.Vcl.TCanResizeEvent Value)
+        public new void set_OnCanResize(Elrevia.Vcl.Controls.TCanResizeEvent Value)
         {
             base.OnCanResize = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TNotifyEvent get_OnClick()
+        public new TNotifyEvent get_OnClick()
         {
-            Elrevia.Vcl.TNotifyEvent Result = null;
-            Result = base.OnClick;
+            TNotifyEvent Result = null;
+            Result = base.get_OnClick();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnClick(Elrevia.Vcl.TNotifyEvent Value)
+        public new void set_OnClick(TNotifyEvent Value)
         {
-            base.OnClick = Value;
+            base.set_OnClick(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -976,267 +984,267 @@ namespace Elrevia.Vcl
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TConstrainedResizeEvent get_OnConstrainedResize()
+        public new TConstrainedResizeEvent get_OnConstrainedResize()
         {
-            Elrevia.Vcl.TConstrainedResizeEvent Result = null;
+            TConstrainedResizeEvent Result = null;
             Result = base.OnConstrainedResize;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnConstrainedResize(Elrevia.Vcl.TConstrainedResizeEvent Value)
+        public new void set_OnConstrainedResize(TConstrainedResizeEvent Value)
         {
             base.OnConstrainedResize = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TContextPopupEvent get_OnContextPopup()
+        public new TContextPopupEvent get_OnContextPopup()
         {
-            Elrevia.Vcl.TContextPopupEvent Result = null;
-            Result = base.OnContextPopup;
+            TContextPopupEvent Result = null;
+            Result = base.get_OnContextPopup();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnContextPopup(Elrevia.Vcl.TContextPopupEvent Value)
+        public new void set_OnContextPopup(TContextPopupEvent Value)
         {
-            base.OnContextPopup = Value;
+            base.set_OnContextPopup(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TNotifyEvent get_OnDblClick()
+        public new TNotifyEvent get_OnDblClick()
         {
-            Elrevia.Vcl.TNotifyEvent Result = null;
-            Result = base.OnDblClick;
+            TNotifyEvent Result = null;
+            Result = base.get_OnDblClick();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnDblClick(Elrevia.Vcl.TNotifyEvent Value)
+        public new void set_OnDblClick(TNotifyEvent Value)
         {
-            base.OnDblClick = Value;
+            base.set_OnDblClick(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TDockDropEvent get_OnDockDrop()
+        public new TDockDropEvent get_OnDockDrop()
         {
-            Elrevia.Vcl.TDockDropEvent Result = null;
+            TDockDropEvent Result = null;
             Result = base.OnDockDrop;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnDockDrop(Elrevia.Vcl.TDockDropEvent Value)
+        public new void set_OnDockDrop(TDockDropEvent Value)
         {
             base.OnDockDrop = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TDockOverEvent get_OnDockOver()
+        public new TDockOverEvent get_OnDockOver()
         {
-            Elrevia.Vcl.TDockOverEvent Result = null;
+            TDockOverEvent Result = null;
             Result = base.OnDockOver;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnDockOver(Elrevia.Vcl.TDockOverEvent Value)
+        public new void set_OnDockOver(TDockOverEvent Value)
         {
             base.OnDockOver = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TDragDropEvent get_OnDragDrop()
+        public new TDragDropEvent get_OnDragDrop()
         {
-            Elrevia.Vcl.TDragDropEvent Result = null;
-            Result = base.OnDragDrop;
+            TDragDropEvent Result = null;
+            Result = base.get_OnDragDrop();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnDragDrop(Elrevia.Vcl.TDragDropEvent Value)
+        public new void set_OnDragDrop(TDragDropEvent Value)
         {
-            base.OnDragDrop = Value;
+            base.set_OnDragDrop(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TDragOverEvent get_OnDragOver()
+        public new TDragOverEvent get_OnDragOver()
         {
-            Elrevia.Vcl.TDragOverEvent Result = null;
-            Result = base.OnDragOver;
+            TDragOverEvent Result = null;
+            Result = base.get_OnDragOver();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnDragOver(Elrevia.Vcl.TDragOverEvent Value)
+        public new void set_OnDragOver(TDragOverEvent Value)
         {
-            base.OnDragOver = Value;
+            base.set_OnDragOver(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TEndDragEvent get_OnEndDock()
+        public new TEndDragEvent get_OnEndDock()
         {
-            Elrevia.Vcl.TEndDragEvent Result = null;
-            Result = base.OnEndDock;
+            TEndDragEvent Result = null;
+            Result = base.get_OnEndDock();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnEndDock(Elrevia.Vcl.TEndDragEvent Value)
+        public new void set_OnEndDock(TEndDragEvent Value)
         {
-            base.OnEndDock = Value;
+            base.set_OnEndDock(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TEndDragEvent get_OnEndDrag()
+        public new TEndDragEvent get_OnEndDrag()
         {
-            Elrevia.Vcl.TEndDragEvent Result = null;
-            Result = base.OnEndDrag;
+            TEndDragEvent Result = null;
+            Result = base.get_OnEndDrag();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnEndDrag(Elrevia.Vcl.TEndDragEvent Value)
+        public new void set_OnEndDrag(TEndDragEvent Value)
         {
-            base.OnEndDrag = Value;
+            base.set_OnEndDrag(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TNotifyEvent get_OnEnter()
+        public new TNotifyEvent get_OnEnter()
         {
-            Elrevia.Vcl.TNotifyEvent Result = null;
-            Result = base.OnEnter;
+            TNotifyEvent Result = null;
+            Result = base.get_OnEnter();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnEnter(Elrevia.Vcl.TNotifyEvent Value)
+        public new void set_OnEnter(TNotifyEvent Value)
         {
-            base.OnEnter = Value;
+            base.set_OnEnter(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TNotifyEvent get_OnExit()
+        public new TNotifyEvent get_OnExit()
         {
-            Elrevia.Vcl.TNotifyEvent Result = null;
-            Result = base.OnExit;
+            TNotifyEvent Result = null;
+            Result = base.get_OnExit();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnExit(Elrevia.Vcl.TNotifyEvent Value)
+        public new void set_OnExit(TNotifyEvent Value)
         {
-            base.OnExit = Value;
+            base.set_OnExit(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TGetSiteInfoEvent get_OnGetSiteInfo()
+        public new TGetSiteInfoEvent get_OnGetSiteInfo()
         {
-            Elrevia.Vcl.TGetSiteInfoEvent Result = null;
+            TGetSiteInfoEvent Result = null;
             Result = base.OnGetSiteInfo;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnGetSiteInfo(Elrevia.Vcl.TGetSiteInfoEvent Value)
+        public new void set_OnGetSiteInfo(TGetSiteInfoEvent Value)
         {
             base.OnGetSiteInfo = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TMouseEvent get_OnMouseDown()
+        public new TMouseEvent get_OnMouseDown()
         {
-            Elrevia.Vcl.TMouseEvent Result = null;
-            Result = base.OnMouseDown;
+            TMouseEvent Result = null;
+            Result = base.get_OnMouseDown();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnMouseDown(Elrevia.Vcl.TMouseEvent Value)
+        public new void set_OnMouseDown(TMouseEvent Value)
         {
-            base.OnMouseDown = Value;
+            base.set_OnMouseDown(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TMouseMoveEvent get_OnMouseMove()
+        public new TMouseMoveEvent get_OnMouseMove()
         {
-            Elrevia.Vcl.TMouseMoveEvent Result = null;
-            Result = base.OnMouseMove;
+            TMouseMoveEvent Result = null;
+            Result = base.get_OnMouseMove();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnMouseMove(Elrevia.Vcl.TMouseMoveEvent Value)
+        public new void set_OnMouseMove(TMouseMoveEvent Value)
         {
-            base.OnMouseMove = Value;
+            base.set_OnMouseMove(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TMouseEvent get_OnMouseUp()
+        public new TMouseEvent get_OnMouseUp()
         {
-            Elrevia.Vcl.TMouseEvent Result = null;
-            Result = base.OnMouseUp;
+            TMouseEvent Result = null;
+            Result = base.get_OnMouseUp();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnMouseUp(Elrevia.Vcl.TMouseEvent Value)
+        public new void set_OnMouseUp(TMouseEvent Value)
         {
-            base.OnMouseUp = Value;
+            base.set_OnMouseUp(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TNotifyEvent get_OnResize()
+        public new TNotifyEvent get_OnResize()
         {
-            Elrevia.Vcl.TNotifyEvent Result = null;
+            TNotifyEvent Result = null;
             Result = base.OnResize;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnResize(Elrevia.Vcl.TNotifyEvent Value)
+        public new void set_OnResize(TNotifyEvent Value)
         {
             base.OnResize = Value;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TStartDockEvent get_OnStartDock()
+        public new TStartDockEvent get_OnStartDock()
         {
-            Elrevia.Vcl.TStartDockEvent Result = null;
-            Result = base.OnStartDock;
+            TStartDockEvent Result = null;
+            Result = base.get_OnStartDock();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnStartDock(Elrevia.Vcl.TStartDockEvent Value)
+        public new void set_OnStartDock(TStartDockEvent Value)
         {
-            base.OnStartDock = Value;
+            base.set_OnStartDock(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TStartDragEvent get_OnStartDrag()
+        public new TStartDragEvent get_OnStartDrag()
         {
-            Elrevia.Vcl.TStartDragEvent Result = null;
-            Result = base.OnStartDrag;
+            TStartDragEvent Result = null;
+            Result = base.get_OnStartDrag();
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnStartDrag(Elrevia.Vcl.TStartDragEvent Value)
+        public new void set_OnStartDrag(TStartDragEvent Value)
         {
-            base.OnStartDrag = Value;
+            base.set_OnStartDrag(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.TUnDockEvent get_OnUnDock()
+        public new TUnDockEvent get_OnUnDock()
         {
-            Elrevia.Vcl.TUnDockEvent Result = null;
+            TUnDockEvent Result = null;
             Result = base.OnUnDock;
             return Result;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public new void set_OnUnDock(Elrevia.Vcl.TUnDockEvent Value)
+        public new void set_OnUnDock(TUnDockEvent Value)
         {
             base.OnUnDock = Value;
         }
@@ -1282,11 +1290,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.DefaultValue(((short)(-1)))]
         [System.ComponentModel.Browsable(true)]
-        public Elrevia.Vcl.TTabOrder TabOrder
+        public TTabOrder TabOrder
         {
             get
             {
-                Elrevia.Vcl.TTabOrder Result = ((Elrevia.Vcl.TTabOrder)(0));
+                TTabOrder Result = ((TTabOrder)(0));
                 Result = base.TabOrder;
                 return Result;
             }
@@ -1314,11 +1322,11 @@ namespace Elrevia.Vcl
         
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.DefaultValue(((short)(2)))]
-        public Elrevia.Vcl.TVerticalAlignment VerticalAlignment
+        public Elrevia.Vcl.Classes.TVerticalAlignment VerticalAlignment
         {
             get
             {
-                Elrevia.Vcl.TVerticalAlignment Result = ((Elrevia.Vcl.TVerticalAlignment)(0));
+                Elrevia.Vcl.Classes.TVerticalAlignment Result = ((Elrevia.Vcl.Classes.TVerticalAlignment)(0));
                 Result = base.VerticalAlignment;
                 return Result;
             }

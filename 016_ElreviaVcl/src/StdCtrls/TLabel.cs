@@ -30,5 +30,12 @@ namespace Elrevia.Vcl.StdCtrls
             get { return base.WordWrap; }
             set { base.WordWrap = value; }
         }
+
+        /// <summary>Where the caption sits across the label (the collapse panel's button is right-aligned).</summary>
+        public new Elrevia.Vcl.TAlignment Alignment
+        {
+            get { return base.Alignment; }
+            set { base.Alignment = value; }
+        }
     }
 }
