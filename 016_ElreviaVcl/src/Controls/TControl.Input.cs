@@ -67,6 +67,7 @@ namespace Elrevia.Vcl.Controls
 				Unit.SetCaptureControl(this);
 			if ((ControlStyle & TControlStyle.csClickEvents) != 0)
 				FControlState |= TControlState.csClicked;
+			FControlState |= TControlState.csLButtonDown;
 			MouseDown(TMouseButton.mbLeft, Forms.Unit.KeysToShiftState((ushort)Message.Keys) | TShiftState.ssLeft, Message.XPos, Message.YPos);
 		}
 

@@ -46,13 +46,6 @@ namespace Elrevia.Vcl.Controls
             DefaultHandler(ref Msg);
             FHandle = 0;
         }
-
-        /// <summary>A key pressed in the control: OnKeyDown may change or clear it.</summary>
-        protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift)
-        {
-            if (get_OnKeyDown() != null)
-                get_OnKeyDown()(this, ref Key, Shift);
-        }
     }
 }
 

@@ -6,18 +6,6 @@ namespace Elrevia.Vcl.Forms
     /// <summary>What the combo box asks of its form and the application (written from its calls).</summary>
     public partial class TCustomForm
     {
-        /// <summary>
-        /// A control of the form takes the focus: it becomes the form's active control. A form
-        /// being destroyed refuses (false), and the control's window then keeps no focus.
-        /// </summary>
-        public virtual bool SetFocusedControl(TWinControl Control)
-        {
-            if ((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.Classes.TComponentState.csDestroying) != 0)
-                return false;
-            FActiveControl = Control;
-            return true;
-        }
-
         /// <summary>Whether the form takes a key message meant for a child first; a plain form does not.</summary>
         public virtual bool WantChildKey(TControl Child, ref TMessage Message)
         {

@@ -90,10 +90,10 @@ namespace Elrevia.Tests.P083
         public void AtDesignTimeTheHostedControlsMouseAndKeyMessagesAreMarkedHandled()
         {
             Container Net = new Container();
-            // WM_LBUTTONUP: the control's WM_LBUTTONDOWN handler reads the key state (Win32).
-            Assert.False(Net.Hooked(514));
+            // WM_RBUTTONUP: the left button's handlers take the mouse capture (Win32).
+            Assert.False(Net.Hooked(517));
             TComponentHelper.SetDesigning(Net, true, true);
-            Assert.True(Net.Hooked(514));
+            Assert.True(Net.Hooked(517));
             Assert.True(Net.Hooked(256)); // WM_KEYDOWN
             Assert.False(Net.Hooked(7)); // WM_SETFOCUS
         }
