@@ -112,6 +112,11 @@ namespace Elrevia.SCI
     // parameter count
     Visibility_Friendly = 59, Attribute_Transient = 60,
     CanHandleException = 61, FormalParametersCount = 62, Throws = 63, ThrowsInheritance = 64, InheritsThrows = 65,
+  // what 077's automation model (ClsModel) names and no other value holds: a VB module's Sub
+  // Main, a class's security, a constructor's call of the base, a VB property's accessors, and
+  // the parts of a pasted member's text that are stripped (access, name, type, initializer)
+  SubFunctional = 66, Security = 67, ModelBaseCall = 68, HasGetAccessor = 69, HasSetAccessor = 70,
+  PrivateProtected = 71, PropAccess = 72, PropName = 73, PropType = 74, PropInitExp = 75,
     OUT = 40, REF = 42, SCI_REF = 42, BY_REF = 42, NONE = 43, BY_VALUE = 43, OPTIONAL = 44, PARAMS = 45, SCI_PARAMS = 45,
     /// <summary>
     /// A parameter's passing: by reference (a var label) or by value; names of the C# model (002).

@@ -1,3 +1,4 @@
+using Elrevia.SCI.Impl;
 using System;
 
 

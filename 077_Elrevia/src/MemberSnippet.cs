@@ -92,7 +92,7 @@ internal class MemberSnippet :
 
   ///<summary>Returns the source text with the member name replaced by <paramref name="newName"/>.</summary>
   private string ReplaceName(string newName) {
-    string source = this.SourceText();
+    string source = this.SourceText;
     string result = null;
     int start, end;
     switch (((SciElement) thiz__).Kind) {
@@ -131,14 +131,14 @@ internal class MemberSnippet :
       string safeName = ClsUtil.GetSafeMemberName(name, (SciContainer) targetClass);
       text = ReplaceName(safeName);
     } else {
-      text = this.SourceText();
+      text = this.SourceText;
     }
     // Adapting runs after renaming because the rename ranges are found in the unadapted source
     // text.
     text = AdaptVbTextToContainer(text, targetClass.Kind);
-    E.CodeElement element = LanguageFactory.CreateTypeResolver(this.LanguageName())
+    E.CodeElement element = LanguageFactory.CreateTypeResolver(this.LanguageName)
       .SciClassPasteSciMember(targetClass.CodeType(), text);
-    ClsUtil.SetDocComment(element, this.DocComment(), this.LanguageName());
+    ClsUtil.SetDocComment(element, this.DocComment, this.LanguageName);
     return element;
   }
 
@@ -164,10 +164,10 @@ internal class MemberSnippet :
 
   ///<summary>Pastes this member into the code of <paramref name="targetClass"/>.</summary>
   internal E.CodeElement CreateMember(ClsClass targetClass) {
-    if ("vbnet".Equals(this.LanguageName())) {
+    if ("vbnet".Equals(this.LanguageName)) {
       return CreateVbMember(targetClass);
     }
-    if ("csharp".Equals(this.LanguageName())) {
+    if ("csharp".Equals(this.LanguageName)) {
       switch (targetClass.CodeKind()) {
         case E.vsCMElement.vsCMElementClass :
         case E.vsCMElement.vsCMElementInterface :
@@ -184,11 +184,11 @@ internal class MemberSnippet :
           try {
             text = MemberTextTransformer.GetTransformedText((ISciElementInfo) this, (SciClass) targetClass);
           } catch (Exception) {
-            text = this.SourceText();
+            text = this.SourceText;
           }
-          E.CodeElement element = LanguageFactory.CreateTypeResolver(this.LanguageName())
+          E.CodeElement element = LanguageFactory.CreateTypeResolver(this.LanguageName)
             .SciClassPasteSciMember(targetClass.CodeType(), text);
-          ClsUtil.SetDocComment(element, this.DocComment(), this.LanguageName());
+          ClsUtil.SetDocComment(element, this.DocComment, this.LanguageName);
           if (IsIndexer(element)) {
             if (((SciElement) thiz__).Kind == SciElementKind.Indexer) {
               // C# indexers are all named this, so a clash is resolved by adding a leading
@@ -204,7 +204,7 @@ internal class MemberSnippet :
                   break;
                 }
                 string parameterName = ClsUtil.GenerateParameterName(accessor.Parameters);
-                E.CodeParameter parameter = LanguageFactory.CreateMemberCopier(this.LanguageName())
+                E.CodeParameter parameter = LanguageFactory.CreateMemberCopier(this.LanguageName)
                   .AddParameter(property, parameterName, 0);
                 if (parameter == null) {
                   break;
@@ -228,9 +228,9 @@ internal class MemberSnippet :
                 // Fields are renamed by the name formatter; properties and events go through the
                 // member builder so their accessors follow the rename.
                 if (element is E.CodeVariable) {
-                  LanguageFactory.CreateNameFormatter(this.LanguageName()).SetName(element, uniqueName);
+                  LanguageFactory.CreateNameFormatter(this.LanguageName).SetName(element, uniqueName);
                 } else {
-                  LanguageFactory.CreateMemberBuilder(this.LanguageName()).SetName((E.CodeProperty) element, uniqueName);
+                  LanguageFactory.CreateMemberBuilder(this.LanguageName).SetName((E.CodeProperty) element, uniqueName);
                 }
                 break;
               default:
@@ -466,7 +466,7 @@ internal class MemberSnippet :
 
   string ISciElementInfo.Text
   {
-    get { return this.SourceText(); }
+    get { return this.SourceText; }
   }
 
   SciElementKind ISciElementInfo.Kind

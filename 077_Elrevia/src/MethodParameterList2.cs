@@ -50,7 +50,7 @@ internal class MethodParameterList2 : ClsParameterList
 			return false;
 
 		if (((ClsObject)this.Owner ()).AsObject ().Language.Equals ("csharp") ||
-			(((ClsObject)this.Owner ()).AsObject ().Language.Equals ("vbnet") && this.Owner ().SciProperties[SciProperty.SciPropertyIsFunction])) // is vb function
+			(((ClsObject)this.Owner ()).AsObject ().Language.Equals ("vbnet") && !this.Owner ().SciProperties[SciProperty.Procedure])) // is vb function
 		{
 			// C# lists and VB function lists may not be set to empty or whitespace-only text.
 			if (text.Trim ().Length == 0)

@@ -83,7 +83,7 @@ partial class ProjectSyncHandler {
     internal void ReloadFile(ProjectItem projectItem, String oldName) {
         // While edits are suppressed, reloads are ignored so the model does not react to changes
         // it is making itself.
-        if (EditSuppression.IsSuppressed()) {
+        if (EditSuppression.IsSuppressed) {
             return;
         }
 
@@ -134,7 +134,7 @@ partial class ProjectSyncHandler {
         }
         // One PROJECT_CONTENTS change is recorded for the whole project rather than one per
         // element.
-        GetModel().RecordProjectChange((IDependencyProject) clsProject, SciChangeKind.PROJECT_CONTENTS);
+        GetModel().RecordProjectChange((IDependencyProject) clsProject, SciChangeKind.Changed);
     }
 
     private void RemoveItem(ProjectItem projectItem) {

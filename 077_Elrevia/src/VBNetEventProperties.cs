@@ -39,10 +39,10 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 				case Elrevia.SCI.SciProperty.PRIVATE :
 					return eventElement.GetElementSite().Access == EnvDTE.vsCMAccess.vsCMAccessPrivate;
 
-				case Elrevia.SCI.SciProperty.FRIENDLY :
+				case Elrevia.SCI.SciProperty.Friend :
 					return eventElement.GetElementSite().Access == EnvDTE.vsCMAccess.vsCMAccessProject;
 							
-				case Elrevia.SCI.SciProperty.PROTECTED_PACKAGE :
+				case Elrevia.SCI.SciProperty.Protected_Internal :
 					// Protected Friend is the two access bits combined, so it only matches when
 					// both are set together.
 					return eventElement.GetElementSite().Access == (EnvDTE.vsCMAccess.vsCMAccessProtected | EnvDTE.vsCMAccess.vsCMAccessProject);
@@ -75,10 +75,10 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 					{
 						case Elrevia.SCI.SciProperty.PUBLIC :
 						case Elrevia.SCI.SciProperty.PRIVATE :
-						case Elrevia.SCI.SciProperty.FRIENDLY :
+						case Elrevia.SCI.SciProperty.Friend :
 						case Elrevia.SCI.SciProperty.PROTECTED :
-						case Elrevia.SCI.SciProperty.PROTECTED_PACKAGE :
-						case Elrevia.SCI.SciProperty.PRIVATE_PROTECTED :
+						case Elrevia.SCI.SciProperty.Protected_Internal :
+						case Elrevia.SCI.SciProperty.PrivateProtected :
 							// Setting any access flag replaces the whole access modifier; the
 							// other access flags then read false.
 							LanguageFactory.CreateScanner(((Elrevia.SCI.VS.ClsObject)eventElement).AsObject().Language).SetAccessModifier(eventElement.GetElementSite(), property);
@@ -103,9 +103,9 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 					{
 						case Elrevia.SCI.SciProperty.PUBLIC :
 						case Elrevia.SCI.SciProperty.PRIVATE :
-						case Elrevia.SCI.SciProperty.FRIENDLY :
+						case Elrevia.SCI.SciProperty.Friend :
 						case Elrevia.SCI.SciProperty.PROTECTED :
-						case Elrevia.SCI.SciProperty.PROTECTED_PACKAGE :
+						case Elrevia.SCI.SciProperty.Protected_Internal :
 							// Clearing an access flag only resets to default access when that flag
 							// is the one in effect.
 							if (AsProperties()[property] == true)
@@ -145,8 +145,8 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 			case Elrevia.SCI.SciProperty.PUBLIC :
 			case Elrevia.SCI.SciProperty.PROTECTED :
 			case Elrevia.SCI.SciProperty.PRIVATE :
-			case Elrevia.SCI.SciProperty.FRIENDLY :
-			case Elrevia.SCI.SciProperty.PROTECTED_PACKAGE :
+			case Elrevia.SCI.SciProperty.Friend :
+			case Elrevia.SCI.SciProperty.Protected_Internal :
 			case Elrevia.SCI.SciProperty.STATIC :
 			case Elrevia.SCI.SciProperty.OVERRIDE :
 				return true;
@@ -164,9 +164,9 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 			case Elrevia.SCI.SciProperty.PUBLIC :
 			case Elrevia.SCI.SciProperty.PROTECTED :
 			case Elrevia.SCI.SciProperty.PRIVATE :
-			case Elrevia.SCI.SciProperty.FRIENDLY :
-			case Elrevia.SCI.SciProperty.PROTECTED_PACKAGE :
-			case Elrevia.SCI.SciProperty.PRIVATE_PROTECTED :
+			case Elrevia.SCI.SciProperty.Friend :
+			case Elrevia.SCI.SciProperty.Protected_Internal :
+			case Elrevia.SCI.SciProperty.PrivateProtected :
 			case Elrevia.SCI.SciProperty.STATIC :
 			case Elrevia.SCI.SciProperty.OVERRIDE :
 				return true;

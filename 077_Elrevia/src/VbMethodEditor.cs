@@ -618,9 +618,9 @@ class VbMethodEditor : IMethodEditor
 		// ClearProperty. Any property not listed is ignored by all three.
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Virtual, "overrides");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Extern, "declare");
-		VbMethodEditor.PropertyKeywords.Add(SciProperty.Overriden, "overridable");
+		VbMethodEditor.PropertyKeywords.Add(SciProperty.Override, "overridable");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Shared, "shared");
 		VbMethodEditor.PropertyKeywords.Add(SciProperty.Abstract, "mustoverride");
-		VbMethodEditor.PropertyKeywords.Add(SciProperty.Overload, "overloads");
+		VbMethodEditor.PropertyKeywords.Add(SciProperty.Overloads, "overloads");
 	}
 }

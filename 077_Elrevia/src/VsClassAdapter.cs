@@ -1,3 +1,4 @@
+using VbCodeEditor = Elrevia.SCI.Impl.VbCodeEditor;
 #region
 
 using System;
@@ -35,7 +36,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 	{
     // Only VB.NET collects the class's member names, used later to keep pasted member names
     // unique.
-    if (this.LanguageName().Equals("vbnet"))
+    if (this.LanguageName.Equals("vbnet"))
     {
       this.vbKeyword = Elrevia.SCI.VS.ClsUtil.GetMemberNameList(class_.CodeType());
     }
@@ -217,19 +218,19 @@ internal partial class VsClassAdapter : SciElementAdapter,
 		switch (kind)
 		{
 			case Elrevia.SCI.SciElementKind.Constructor:
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
-        text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_STATIC);
-        text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_NAME);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropAccess);
+        text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.Static);
+        text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropName);
 				break;
 			case Elrevia.SCI.SciElementKind.Method:
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_STATIC);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropAccess);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.Static);
 				break;
 			case Elrevia.SCI.SciElementKind.Interface:
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_INITEXP);
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_TYPE);
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
-				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PROP_NAME);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropInitExp);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropType);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropAccess);
+				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropName);
 				break;
 		}
 		return text;
@@ -244,12 +245,12 @@ internal partial class VsClassAdapter : SciElementAdapter,
 	  switch(kind)
 	  {
 	    case Elrevia.SCI.SciElementKind.Method:
-		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
+		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PropAccess);
 		    break;
 		  case Elrevia.SCI.SciElementKind.Constructor:
-		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_ACCESS);
-		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_NAME);
-		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PROP_STATIC);
+		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PropAccess);
+		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.PropName);
+		    text = ClassCodeEditor.StripModifier(text, Elrevia.SCI.SciProperty.Static);
 		    break;
 	  }
 	  return text;
@@ -262,9 +263,9 @@ internal partial class VsClassAdapter : SciElementAdapter,
 	  
     // With a name set, the declared name in the text is replaced by beforename before pasting.
     if (this.name != null)
-      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
+      modifiedText = this.getModifiedText(this.SourceText, beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
 	  else
-      modifiedText = this.SourceText();
+      modifiedText = this.SourceText;
 
     // Stripping uses the anchor's kind, not this element's own kind.
     modifiedText = this.getModifiedText(modifiedText, anchor.Kind);
@@ -272,7 +273,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 	  // Doc comments are applied only when the code model returned the new element.
 	  if (!(fileElement == null))
 	  {
-      ClsUtil.SetDocComment(fileElement, this.DocComment(), this.LanguageName());
+      ClsUtil.SetDocComment(fileElement, this.DocComment, this.LanguageName);
 	  }
 	  return fileElement;
 	}
@@ -284,17 +285,17 @@ internal partial class VsClassAdapter : SciElementAdapter,
     // The target namespace is added to the file's code model and the class pasted into it.
     EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(((ClsObject)anchor).AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
     if (this.name != null)
-      modifiedText = this.getModifiedText(this.SourceText(), beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
+      modifiedText = this.getModifiedText(this.SourceText, beforename, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
     else
-      modifiedText = this.SourceText();
+      modifiedText = this.SourceText;
     modifiedText = this.getModifiedText(modifiedText, anchor.Kind);
-    fileElement = LanguageFactory.CreateClassWriter(this.LanguageName()).SciNamespasePasteSciClass(codeNamespace, modifiedText);
+    fileElement = LanguageFactory.CreateClassWriter(this.LanguageName).SciNamespasePasteSciClass(codeNamespace, modifiedText);
     if (!(fileElement == null))
     {
       // The name given by the code model right after pasting; it is compared with the name after
       // setName to decide whether members need renaming.
       String classname = fileElement.Name;
-      ClsUtil.SetDocComment(fileElement, this.DocComment(), this.LanguageName());
+      ClsUtil.SetDocComment(fileElement, this.DocComment, this.LanguageName);
     }
     return fileElement;
   }
@@ -303,18 +304,18 @@ internal partial class VsClassAdapter : SciElementAdapter,
   internal EnvDTE.CodeElement CreateNamespaceClass(ClsFile file, ClsNamespace anchor, String beforename)
   {
     // VB.NET takes the text-rewriting path and gets no rename afterwards.
-    if (this.LanguageName().Equals("vbnet"))
+    if (this.LanguageName.Equals("vbnet"))
       return this.PasteNamespaceClass(file, anchor, beforename);
 
     String modifiedText;
     EnvDTE.CodeElement fileElement = null;
     EnvDTE.CodeNamespace codeNamespace = LanguageFactory.CreateEventWriter(((ClsObject)anchor).AsObject().Language).AddNamespace(file.GetFileCodeModel(), ((Elrevia.SCI.SciElement)anchor.SavePreviousQualifiedName()).QualifiedName);
-    modifiedText = this.getModifiedNETText(this.SourceText(), anchor.Kind);
-    fileElement = LanguageFactory.CreateClassWriter(this.LanguageName()).SciNamespasePasteSciClass(codeNamespace, modifiedText);
+    modifiedText = this.getModifiedNETText(this.SourceText, anchor.Kind);
+    fileElement = LanguageFactory.CreateClassWriter(this.LanguageName).SciNamespasePasteSciClass(codeNamespace, modifiedText);
     if (!(fileElement == null))
     {
       String classname = fileElement.Name;
-      ClsUtil.SetDocComment(fileElement, this.DocComment(), this.LanguageName());
+      ClsUtil.SetDocComment(fileElement, this.DocComment, this.LanguageName);
       
       // Start point, code model and kind are saved before the rename because they are what locates
       // the class again afterwards.
@@ -330,7 +331,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
       fileElement = fcm.CodeElementFromPoint(tp, tempElementKind);
       // Only C# gets constructor and destructor renaming here, and only when setName actually
       // changed the class name.
-      if ("csharp".Equals(this.LanguageName()) && !(classname.Equals(fileElement.Name)))
+      if ("csharp".Equals(this.LanguageName) && !(classname.Equals(fileElement.Name)))
       {
         this.renameChildren((EnvDTE.CodeType)fileElement, classname);
       }
@@ -344,18 +345,18 @@ internal partial class VsClassAdapter : SciElementAdapter,
   internal EnvDTE.CodeElement CreateClassElement(ClsFile file, ClsNamespace anchor, String beforename)
   {
     // VB.NET pastes through text rewriting without the rename and member fix-up below.
-    if (this.LanguageName().Equals("vbnet"))
+    if (this.LanguageName.Equals("vbnet"))
       return this.CreateNestedElement(file, anchor, beforename);
 
     String modifiedText;
     EnvDTE.CodeElement fileElement;
     
-    modifiedText = this.getModifiedNETText(this.SourceText(), anchor.Kind);
+    modifiedText = this.getModifiedNETText(this.SourceText, anchor.Kind);
     fileElement = VbElementAdder.AddCodeAndGetLast(file.GetProjectItem(), modifiedText);
     if (!(fileElement == null))
     {
       String classname = fileElement.Name;
-      ClsUtil.SetDocComment(fileElement, this.DocComment(), this.LanguageName());
+      ClsUtil.SetDocComment(fileElement, this.DocComment, this.LanguageName);
 
       EnvDTE.TextPoint tp = fileElement.StartPoint;
       EnvDTE.FileCodeModel fcm = fileElement.ProjectItem.FileCodeModel;
@@ -439,7 +440,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 
     try
     {
-      LanguageFactory.CreateTypeResolver(this.LanguageName()).SetName(ce, name);
+      LanguageFactory.CreateTypeResolver(this.LanguageName).SetName(ce, name);
     }
     catch
     { }
@@ -470,25 +471,25 @@ internal partial class VsClassAdapter : SciElementAdapter,
       // The member name is made safe against the target class and, for VB.NET, against the member
       // names collected in the constructor.
       safeName = ClsUtil.GetSafeMemberName(this.name, _class, this.vbKeyword);
-      modifiedText = this.getModifiedText(this.SourceText(), safeName, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
+      modifiedText = this.getModifiedText(this.SourceText, safeName, ((Elrevia.SCI.SciElement)this.SciClass_Elrevia_SCI_Impl).Kind == Elrevia.SCI.SciElementKind.Delegate);
     }
     else
-      modifiedText = this.SourceText();
+      modifiedText = this.SourceText;
 
     modifiedText = this.getModifiedText(modifiedText, _class.Kind);
 
-    EnvDTE.CodeElement ce = LanguageFactory.CreateTypeResolver(this.LanguageName()).SciClassPasteSciMember(_class.CodeType(), modifiedText);
+    EnvDTE.CodeElement ce = LanguageFactory.CreateTypeResolver(this.LanguageName).SciClassPasteSciMember(_class.CodeType(), modifiedText);
 	  if (ce != null)
 	  {
 	    String memberName = ce.Name;
-      ClsUtil.SetDocComment(ce, this.DocComment(), this.LanguageName());
+      ClsUtil.SetDocComment(ce, this.DocComment, this.LanguageName);
     }
 
     // Members pasted into an interface are set to public.
     if (_class.Kind == Elrevia.SCI.SciElementKind.Interface)
     {
       // Adjust the access modifier (the new operation get the same access modifier as its interface)
-      LanguageFactory.CreateTypeResolver(this.LanguageName()).SetAccessModifier((EnvDTE.CodeType)ce, Elrevia.SCI.SciProperty.PROP_PUBLIC);
+      LanguageFactory.CreateTypeResolver(this.LanguageName).SetAccessModifier((EnvDTE.CodeType)ce, Elrevia.SCI.SciProperty.Public);
     }
 
     return ce;
@@ -496,7 +497,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 
   internal EnvDTE.CodeElement CreateMemberByKind(ClsClass _class)
   {
-    if ("vbnet".Equals(this.LanguageName()))
+    if ("vbnet".Equals(this.LanguageName))
       return this.CreateMemberElement(_class);
 
     String modifiedText;
@@ -513,11 +514,11 @@ internal partial class VsClassAdapter : SciElementAdapter,
       case EnvDTE.vsCMElement.vsCMElementInterface:
       case EnvDTE.vsCMElement.vsCMElementStruct:
       case EnvDTE.vsCMElement.vsCMElementModule: 
- 	      modifiedText = this.getModifiedNETText(this.SourceText(), _class.Kind); 
-		    ce = LanguageFactory.CreateTypeResolver(this.LanguageName()).SciClassPasteSciMember(_class.CodeType(), modifiedText);
+ 	      modifiedText = this.getModifiedNETText(this.SourceText, _class.Kind); 
+		    ce = LanguageFactory.CreateTypeResolver(this.LanguageName).SciClassPasteSciMember(_class.CodeType(), modifiedText);
 		    // Doc comments are set only when the pasted element is a type.
 		    if (ce is EnvDTE.CodeType)
-		      ClsUtil.SetDocComment(ce, this.DocComment(), this.LanguageName());
+		      ClsUtil.SetDocComment(ce, this.DocComment, this.LanguageName);
 		      
 		    // When the pasted member clashes with an existing name in the class, it gets a
 		    // generated unique name.
@@ -530,7 +531,7 @@ internal partial class VsClassAdapter : SciElementAdapter,
 
           // Renaming invalidates ce, so it is fetched again from its saved project item, start
           // point and kind.
-          LanguageFactory.CreateTypeResolver(this.LanguageName()).SetName((EnvDTE.CodeType)ce, tempName);
+          LanguageFactory.CreateTypeResolver(this.LanguageName).SetName((EnvDTE.CodeType)ce, tempName);
           // the element has changed, so get it again
           ce = pi.FileCodeModel.CodeElementFromPoint(tp, tempElementKind);
         }

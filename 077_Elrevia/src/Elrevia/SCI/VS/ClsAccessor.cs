@@ -38,11 +38,11 @@ namespace Elrevia.SCI.VS
 			{
 				if (Kind == SciElementKind.Property_Set)
 				{
-					((SciElement)this.ParentSciObject).SciProperties[SciProperty.SciPropertyHasSetAccessor] = true;
+					((SciElement)this.ParentSciObject).SciProperties[SciProperty.HasSetAccessor] = true;
 				}
 				else if (Kind == SciElementKind.Property_Get)
 				{
-					((SciElement)this.ParentSciObject).SciProperties[SciProperty.SciPropertyHasGetAccessor] = true;
+					((SciElement)this.ParentSciObject).SciProperties[SciProperty.HasGetAccessor] = true;
 				}
 			}
 			else

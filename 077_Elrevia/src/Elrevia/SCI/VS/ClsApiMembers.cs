@@ -132,6 +132,19 @@ namespace Elrevia.SCI.VS
 	public partial class ClsFile
 	{
 		/// <summary>
+		/// Whether the file's main class, the top-level class named as the file, is gone: a C#
+		/// file is deleted with the class it is named after.
+		/// </summary>
+		internal bool retrieveIfMainClass()
+		{
+			string main = System.IO.Path.GetFileNameWithoutExtension(GetProjectItem().Name);
+			foreach (SciElement c in getClasses())
+				if (main.Equals(c.Name))
+					return false;
+			return true;
+		}
+
+		/// <summary>
 		/// The objects of a file are its elements, namespaces and classes as the code model gives
 		/// them.
 		/// </summary>
@@ -188,19 +201,4 @@ namespace Elrevia.SCI.VS
 		}
 	}
 
-	public partial class SourceAttribute
-	{
-		SciObject SciClrAttribute.Owner
-		{
-			get { return xo; }
-		}
-	}
-
-	public partial class ClsNetAttribute
-	{
-		SciObject SciClrAttribute.Owner
-		{
-			get { return xr; }
-		}
-	}
 }

@@ -885,7 +885,7 @@ namespace Elrevia.SCI.VS
 
 				SciElementAdapter adapter = (SciElementAdapter)obj;
 
-				if (!adapter.IsDeclarationOverrideMissing ())
+				if (!adapter.IsDeclarationOverrideMissing)
 				{
 					whyLastCanReturnsFalse = adapter.GetDeclarationOverride ();
 					return false;

@@ -37,11 +37,11 @@ namespace Elrevia.SCI.VS {
                     case Elrevia.SCI.SciProperty.SubFunctional:
                         // Outside SCHEMA kinds, VB types always read false. Otherwise the type's
                         // text is searched for "sub" or "Sub" with whitespace on both sides.
-                        if (this.clsClass.Kind != Elrevia.SCI.SciElementKind.SCHEMA && ((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language.Equals("vbnet"))
+                        if (this.clsClass.Kind != Elrevia.SCI.SciElementKind.Module && ((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language.Equals("vbnet"))
                             return false;
                         return System.Text.RegularExpressions.Regex.Match(((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().GetText(), ".*\\s(s|S)ub\\s.*").Success;
-                    case Elrevia.SCI.SciProperty.HasConstructor:
-                        return LanguageFactory.CreateTypeResolver(((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language).HasProperty(this.clsClass.CodeType(), Elrevia.SCI.SciProperty.HasConstructor);
+                    case Elrevia.SCI.SciProperty.SciPropertyHasExplicitConstructor:
+                        return LanguageFactory.CreateTypeResolver(((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language).HasProperty(this.clsClass.CodeType(), Elrevia.SCI.SciProperty.SciPropertyHasExplicitConstructor);
                     default:
                         return false;
                 }
@@ -175,11 +175,11 @@ namespace Elrevia.SCI.VS {
                 case Elrevia.SCI.SciProperty.Public:
                 case Elrevia.SCI.SciProperty.Abstract:
                 case Elrevia.SCI.SciProperty.Static:
-                case Elrevia.SCI.SciProperty.HasConstructor:
+                case Elrevia.SCI.SciProperty.SciPropertyHasExplicitConstructor:
                     return true;
                 case Elrevia.SCI.SciProperty.SubFunctional:
                     // SubFunctional is readable only for SCHEMA kinds.
-                    return this.clsClass.Kind == Elrevia.SCI.SciElementKind.SCHEMA;
+                    return this.clsClass.Kind == Elrevia.SCI.SciElementKind.Module;
                 default:
                     return false;
             }

@@ -1,11 +1,8 @@
 using System;
 using EnvDTE;
-using com.elrevia.sciex;
-using com.elrevia.sciex.csharplang;
 using SciClsDelegate = Elrevia.SCI.SciDelegate;
 using SciClass = Elrevia.SCI.SciClass;
 
-using com.elrevia.sciex.generic;
 
 namespace Elrevia.SCI.VS
 {
@@ -92,7 +89,7 @@ public partial class ClsDelegate: ClsClass,
         {
             ClsElement.ElementLocator locator = new ClsElement.ElementLocator(this);
             global::LanguageFactory.CreateSignatureWriter(((ClsObject)this).AsObject().Language).SciMethodSetReturnTypeText(GetElementSite(), text);
-            locator._1();
+            locator.doSetLastCodeElement();
             return GetElementSite().Type;
         }
 
@@ -152,6 +149,13 @@ public partial class ClsDelegate: ClsClass,
             }
             return new global::CodeTypeRefHolder(((ClsObject)this).GetElementSite(), codeRef, this, GetTypeRefSetter(), GetTypeTextFactory(), GetCanonicalTextGetter());
         }
+        // as ClsMethod's: changes go through the setter delegates handed to CodeTypeRefHolder
+        set { }
+    }
+
+    bool SciDelegate.CanSetReturnType(SciType value)
+    {
+        return false;
     }
 
     //package

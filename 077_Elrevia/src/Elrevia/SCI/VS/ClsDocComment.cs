@@ -39,7 +39,7 @@ namespace Elrevia.SCI.VS
 		{
 			get
 			{
-				return SciCommentKind.DOCUMENTATION;
+				return SciCommentKind.Doc;
 			}
 		}
 		

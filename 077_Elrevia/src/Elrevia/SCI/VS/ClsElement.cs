@@ -1,3 +1,4 @@
+using Elrevia.SCI.Impl;
 using System;
 using System.Runtime.InteropServices;
 using System.IO;
@@ -676,7 +677,7 @@ namespace Elrevia.SCI.VS
                                 EditSuppression.Resume();
                             }
                             break;
-                        case SciElementKind.TYPE:
+                        case SciElementKind.Class:
                             try
                             {
                                 ce = VbCodeEditor.FindElementAt(fileCodeModel.CodeElements, tp);

@@ -21,41 +21,41 @@ namespace Elrevia.SCI.VS
 			{
 				switch (property)
 				{
-					case SciProperty.IsNew:
+					case SciProperty.New:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsNew);
-					case SciProperty.IsPublic:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.New);
+					case SciProperty.Public:
 						return m_field.GetPreviousQualifiedName().Access == EnvDTE.vsCMAccess.vsCMAccessPublic;
-					case SciProperty.IsFamily:
+					case SciProperty.Protected:
 						return m_field.GetPreviousQualifiedName().Access == EnvDTE.vsCMAccess.vsCMAccessProtected;
-					case SciProperty.IsAssembly:
+					case SciProperty.Internal:
 						return m_field.GetPreviousQualifiedName().Access == EnvDTE.vsCMAccess.vsCMAccessProject;
-					case SciProperty.IsPrivate:
+					case SciProperty.Private:
 						return m_field.GetPreviousQualifiedName().Access == EnvDTE.vsCMAccess.vsCMAccessPrivate;
-					case SciProperty.IsFamilyOrAssembly:
+					case SciProperty.Protected_Internal:
 						return m_field.GetPreviousQualifiedName().Access == EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
-					case SciProperty.IsShared:
+					case SciProperty.Shared:
 						// Shared is read and written directly on the code element, while most
 						// other flags go through the language's name formatter.
 						return m_field.GetPreviousQualifiedName().IsShared;
-					case SciProperty.IsVirtual:
+					case SciProperty.Virtual:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsVirtual);
-					case SciProperty.IsSealed:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Virtual);
+					case SciProperty.Sealed:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsSealed);
-					case SciProperty.IsOverride:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Sealed);
+					case SciProperty.Override:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsOverride);
-					case SciProperty.IsAbstract:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Override);
+					case SciProperty.Abstract:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsAbstract);
-					case SciProperty.IsExtern:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Abstract);
+					case SciProperty.Extern:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsExtern);
-					case SciProperty.IsUnsafe:
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Extern);
+					case SciProperty.Unsafe:
 						return LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsUnsafe);
+							.HasProperty(m_field.GetPreviousQualifiedName(), SciProperty.Unsafe);
 					default:
 						return false;
 				}
@@ -73,68 +73,68 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsNew:
-							if (this[SciProperty.IsNew])
+						case SciProperty.New:
+							if (this[SciProperty.New])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsNew);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.New);
 							break;
-						case SciProperty.IsPublic:
+						case SciProperty.Public:
 							// Access modifiers are assigned directly on the code element,
 							// replacing any previous access level.
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessPublic;
 							break;
-						case SciProperty.IsFamily:
+						case SciProperty.Protected:
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessProtected;
 							break;
-						case SciProperty.IsAssembly:
+						case SciProperty.Internal:
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessProject;
 							break;
-						case SciProperty.IsPrivate:
+						case SciProperty.Private:
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessPrivate;
 							break;
-						case SciProperty.IsFamilyOrAssembly:
+						case SciProperty.Protected_Internal:
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
 							break;
-						case SciProperty.IsDefaultAccess:
+						case SciProperty.ImplisitVisibility:
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessDefault;
 							break;
-						case SciProperty.IsShared:
+						case SciProperty.Shared:
 							m_field.GetPreviousQualifiedName().IsShared = true;
 							break;
-						case SciProperty.IsVirtual:
-							if (this[SciProperty.IsVirtual])
+						case SciProperty.Virtual:
+							if (this[SciProperty.Virtual])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsVirtual);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.Virtual);
 							break;
-						case SciProperty.IsSealed:
-							if (this[SciProperty.IsSealed])
+						case SciProperty.Sealed:
+							if (this[SciProperty.Sealed])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsSealed);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.Sealed);
 							break;
-						case SciProperty.IsOverride:
-							if (this[SciProperty.IsOverride])
+						case SciProperty.Override:
+							if (this[SciProperty.Override])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsOverride);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.Override);
 							break;
-						case SciProperty.IsAbstract:
-							if (this[SciProperty.IsAbstract])
+						case SciProperty.Abstract:
+							if (this[SciProperty.Abstract])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsAbstract);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.Abstract);
 							break;
-						case SciProperty.IsExtern:
-							if (this[SciProperty.IsExtern])
+						case SciProperty.Extern:
+							if (this[SciProperty.Extern])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsExtern);
+								.SetProperty(m_field.GetPreviousQualifiedName(), SciProperty.Extern);
 							break;
-						case SciProperty.IsConst:
-						case SciProperty.IsReadOnly:
-						case SciProperty.IsVolatile:
+						case SciProperty.Const:
+						case SciProperty.ReadOnly:
+						case SciProperty.Volatile:
 							// These flags do not apply to events; returning skips the change
 							// notification.
 							return;
@@ -146,59 +146,59 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsNew:
-							if (!this[SciProperty.IsNew])
+						case SciProperty.New:
+							if (!this[SciProperty.New])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsNew);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.New);
 							break;
-						case SciProperty.IsPublic:
-						case SciProperty.IsPrivate:
-						case SciProperty.IsFamily:
-						case SciProperty.IsAssembly:
-						case SciProperty.IsFamilyOrAssembly:
+						case SciProperty.Public:
+						case SciProperty.Private:
+						case SciProperty.Protected:
+						case SciProperty.Internal:
+						case SciProperty.Protected_Internal:
 							if (!this[property])
 								break;
 							// Clearing any access flag falls back to the default access level.
 							m_field.GetPreviousQualifiedName().Access = EnvDTE.vsCMAccess.vsCMAccessDefault;
 							break;
-						case SciProperty.IsShared:
+						case SciProperty.Shared:
 							m_field.GetPreviousQualifiedName().IsShared = false;
 							break;
-						case SciProperty.IsVirtual:
-							if (!this[SciProperty.IsVirtual])
+						case SciProperty.Virtual:
+							if (!this[SciProperty.Virtual])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsVirtual);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.Virtual);
 							break;
-						case SciProperty.IsSealed:
-							if (!this[SciProperty.IsSealed])
+						case SciProperty.Sealed:
+							if (!this[SciProperty.Sealed])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsSealed);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.Sealed);
 							break;
-						case SciProperty.IsOverride:
-							if (!this[SciProperty.IsOverride])
+						case SciProperty.Override:
+							if (!this[SciProperty.Override])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsOverride);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.Override);
 							break;
-						case SciProperty.IsAbstract:
-							if (!this[SciProperty.IsAbstract])
+						case SciProperty.Abstract:
+							if (!this[SciProperty.Abstract])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsAbstract);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.Abstract);
 							break;
-						case SciProperty.IsExtern:
-							if (!this[SciProperty.IsExtern])
+						case SciProperty.Extern:
+							if (!this[SciProperty.Extern])
 								break;
 							LanguageFactory.CreateNameFormatter(((ClsObject) m_field).AsObject().Language)
-								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.IsExtern);
+								.ClearProperty(m_field.GetPreviousQualifiedName(), SciProperty.Extern);
 							break;
-						case SciProperty.IsDefaultAccess:
-						case SciProperty.IsConst:
-						case SciProperty.IsReadOnly:
-						case SciProperty.IsVolatile:
+						case SciProperty.ImplisitVisibility:
+						case SciProperty.Const:
+						case SciProperty.ReadOnly:
+						case SciProperty.Volatile:
 							// Default access cannot be cleared, and the other flags here are not
 							// supported for events.
 							return;
@@ -218,26 +218,26 @@ namespace Elrevia.SCI.VS
 		{
 			if (!Writable(property))
 				return false;
-			if (property == SciProperty.IsSealed)
+			if (property == SciProperty.Sealed)
 			{
 				// Sealed needs override, and override cannot be cleared while sealed is set.
-				if (value && !((SciProperties) this)[SciProperty.IsOverride])
+				if (value && !((SciProperties) this)[SciProperty.Override])
 					return false;
 			}
-			if (property == SciProperty.IsOverride && !value && ((SciProperties) this)[SciProperty.IsSealed])
+			if (property == SciProperty.Override && !value && ((SciProperties) this)[SciProperty.Sealed])
 				return false;
-			if (m_field != null && m_field.ParentSciObject != null && property == SciProperty.IsAbstract)
+			if (m_field != null && m_field.ParentSciObject != null && property == SciProperty.Abstract)
 			{
 				if (value)
 				{
 					// Abstract is only permitted in an abstract class that is not an interface.
-					if (!((SciClass) m_field.ParentSciObject).SciProperties[SciProperty.IsAbstract])
+					if (!((SciClass) m_field.ParentSciObject).SciProperties[SciProperty.Abstract])
 						return false;
 					if (((SciClass) m_field.ParentSciObject).Kind == SciElementKind.Interface)
 						return false;
 				}
 			}
-			if (!value && property == SciProperty.IsDefaultAccess)
+			if (!value && property == SciProperty.ImplisitVisibility)
 				return false;
 			if (value && !SciPropertyRules.IsCompatible(property, this))
 				return false;
@@ -248,19 +248,19 @@ namespace Elrevia.SCI.VS
 		{
 			switch (property)
 			{
-				case SciProperty.IsPublic:
-				case SciProperty.IsPrivate:
-				case SciProperty.IsFamily:
-				case SciProperty.IsAssembly:
-				case SciProperty.IsFamilyOrAssembly:
-				case SciProperty.IsShared:
-				case SciProperty.IsSealed:
-				case SciProperty.IsAbstract:
-				case SciProperty.IsVirtual:
-				case SciProperty.IsOverride:
-				case SciProperty.IsNew:
-				case SciProperty.IsUnsafe:
-				case SciProperty.IsExtern:
+				case SciProperty.Public:
+				case SciProperty.Private:
+				case SciProperty.Protected:
+				case SciProperty.Internal:
+				case SciProperty.Protected_Internal:
+				case SciProperty.Shared:
+				case SciProperty.Sealed:
+				case SciProperty.Abstract:
+				case SciProperty.Virtual:
+				case SciProperty.Override:
+				case SciProperty.New:
+				case SciProperty.Unsafe:
+				case SciProperty.Extern:
 					return true;
 				default:
 					return false;
@@ -274,19 +274,19 @@ namespace Elrevia.SCI.VS
 				return false;
 			switch (property)
 			{
-				case SciProperty.IsPublic:
-				case SciProperty.IsPrivate:
-				case SciProperty.IsFamily:
-				case SciProperty.IsAssembly:
-				case SciProperty.IsFamilyOrAssembly:
-				case SciProperty.IsDefaultAccess:
-				case SciProperty.IsShared:
-				case SciProperty.IsSealed:
-				case SciProperty.IsAbstract:
-				case SciProperty.IsVirtual:
-				case SciProperty.IsOverride:
-				case SciProperty.IsNew:
-				case SciProperty.IsExtern:
+				case SciProperty.Public:
+				case SciProperty.Private:
+				case SciProperty.Protected:
+				case SciProperty.Internal:
+				case SciProperty.Protected_Internal:
+				case SciProperty.ImplisitVisibility:
+				case SciProperty.Shared:
+				case SciProperty.Sealed:
+				case SciProperty.Abstract:
+				case SciProperty.Virtual:
+				case SciProperty.Override:
+				case SciProperty.New:
+				case SciProperty.Extern:
 					return true;
 				default:
 					return false;

@@ -218,12 +218,12 @@ namespace Elrevia.SCI.VS
 			{
 				// USING directives become ClsUsingDirective and IMPORT directives become
 				// AliasDirective; other kinds return null.
-				case SciDirectiveKind.USING:
+				case SciDirectiveKind.Using:
 				{
 					return new ClsUsingDirective();
 				}
 
-				case SciDirectiveKind.IMPORT:
+				case SciDirectiveKind.Alias:
 				{
 					return new AliasDirective();
 				}

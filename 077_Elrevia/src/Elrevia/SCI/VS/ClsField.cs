@@ -2,11 +2,8 @@ namespace Elrevia.SCI.VS
 {
 	using System;
 	using EnvDTE;
-	using Elrevia.Jxe;
 	using Elrevia.SCI;
 	using Elrevia.SCI.Ext;
-	using Elrevia.JSCI;
-	using Elrevia.JSCI.Utilities;
 
 	/// <summary>
 	/// Summary description for ClsField.
@@ -84,12 +81,12 @@ namespace Elrevia.SCI.VS
 		{
 			switch (Kind) 
 			{
-				case SciElementKind.FIELD:
+				case SciElementKind.Field:
                     if (NameCash.ExpectedFieldName != null)
                         return NameCash.ExpectedFieldName;
                     else
                         return "Field1";
-				case SciElementKind.EVENT:
+				case SciElementKind.Event:
                     if (NameCash.ExpectedEventName != null)
                         return NameCash.ExpectedEventName;
                     else
@@ -113,17 +110,17 @@ namespace Elrevia.SCI.VS
 			switch (codeElement.Kind)
 			{
 				case vsCMElement.vsCMElementVariable:
-					this.kind = SciElementKind.FIELD;
+					this.kind = SciElementKind.Field;
 					break;
 				case vsCMElement.vsCMElementEvent:
-					this.kind = SciElementKind.EVENT;
+					this.kind = SciElementKind.Event;
 					break;
 				// An events declaration reaches here as a variable in some projects; only that
 				// shape is accepted as an event, any other shape is rejected like an unknown kind.
 				case vsCMElement.vsCMElementEventsDeclaration:  // for event deligate
 					if (codeElement is CodeVariable)
 					{
-						this.kind = SciElementKind.EVENT;
+						this.kind = SciElementKind.Event;
 						break;
 					}
 					else
@@ -145,7 +142,7 @@ namespace Elrevia.SCI.VS
 			if (((ClsObject)this).AsObject().Language.Equals("vbnet")) 
 			{
 				SciClass parent = this.AsMember().ContainingClass;
-				if (parent.Kind == SciElementKind.DELEGATE) 
+				if (parent.Kind == SciElementKind.Delegate) 
 				{
 					TextPoint startPoint = GetPreviousQualifiedName().GetStartPoint(vsCMPart.vsCMPartWhole);
 					TextPoint endPoint = GetPreviousQualifiedName().GetEndPoint(vsCMPart.vsCMPartWhole);
@@ -189,7 +186,7 @@ namespace Elrevia.SCI.VS
                 if (((ClsObject)this).AsObject().Language.Equals("vbnet"))
                 {
                     SciClass containingClass = AsMember().ContainingClass;
-                    if (containingClass.Kind == SciElementKind.DELEGATE)
+                    if (containingClass.Kind == SciElementKind.Delegate)
                     {
                         String fullName = GetPreviousQualifiedName().FullName;
                         fullName = fullName.Substring(0, fullName.LastIndexOf('.'));
@@ -221,10 +218,10 @@ namespace Elrevia.SCI.VS
 			// code element.
 			ClsElement.ElementLocator x= new ElementLocator(this); 
 
-			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName(this.GetCodeElement(), value);
+			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName(((ClsObject)this).GetCodeElement(), value);
 
 			if("vbnet".Equals(((ClsObject)this).AsObject().Language))
-				x.Relocate();
+				x.doSetLastCodeElementAndResetQualifiedName();
 		}
 
 		private CodeTypeRefHolder.CanonicalTextGetter GetCanonicalTextGetter()
@@ -243,7 +240,7 @@ namespace Elrevia.SCI.VS
 			// change is reported and the new type is read back.
 			ClsElement.ElementLocator a = new ElementLocator(this);
 			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SciFieldSetTypeText(this.GetPreviousQualifiedName(), value);
-            a.Relocate();
+            a.doSetLastCodeElement();
 			((ClsObject)this).GetElementSite().FixElementChange(this);
 			return GetPreviousQualifiedName().Type;
 		}
@@ -401,7 +398,7 @@ namespace Elrevia.SCI.VS
         {
             get
             {
-                return ClsProject.GetElementName(GetCodeElement());
+                return ClsProject.GetElementName(((ClsObject)this).GetCodeElement());
             }
         }
 
@@ -422,7 +419,7 @@ namespace Elrevia.SCI.VS
         {
             get
             {
-                if (Kind == SciElementKind.EVENT)
+                if (Kind == SciElementKind.Event)
                     return new ClsEventProperties(this);
                 else
                     return new ClsFieldProperties(this);
@@ -474,8 +471,8 @@ namespace Elrevia.SCI.VS
                 // return the raw initializer text as a text expression.
                 if ("csharp".Equals(((ClsObject)this).AsObject().Language))
                 {
-                    SyntaxNode varAnonymous = GetSyntaxNode();
-                    return Resolver.getExpression(((ClsObject)this).AsObject().ContainingFile, ((ClsObject)this).AsObject().ContainingScope, varAnonymous, this, null, null);
+                    // the C# parser and resolver (SourceLoader, com.elrevia.sci.csharp.Resolver) are in no part
+                    throw new NotSupportedException("C# expression resolver (com.elrevia.sci.csharp.Resolver)");
                 }
                 else
                 {

@@ -22,41 +22,41 @@ namespace Elrevia.SCI.VS
             {
                 switch (property)
                 {
-                    case SciProperty.PropertyIsNew:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsNew);
+                    case SciProperty.New:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.New);
 
-                    case SciProperty.PropertyIsPublic:
+                    case SciProperty.Public:
                         return (this.m.GetPreviousQualifiedName().Access == vsCMAccess.vsCMAccessPublic);
 
-                    case SciProperty.PropertyIsProtected:
+                    case SciProperty.Protected:
                         return (this.m.GetPreviousQualifiedName().Access == vsCMAccess.vsCMAccessProtected);
 
-                    case SciProperty.PropertyIsPrivate:
+                    case SciProperty.Private:
                         return (this.m.GetPreviousQualifiedName().Access == vsCMAccess.vsCMAccessPrivate);
 
-                    case SciProperty.PropertyIsInternal:
+                    case SciProperty.Internal:
                         return (this.m.GetPreviousQualifiedName().Access == vsCMAccess.vsCMAccessProject);
 
-                    case SciProperty.PropertyIsProtectedInternal:
+                    case SciProperty.Protected_Internal:
                         return (this.m.GetPreviousQualifiedName().Access == vsCMAccess.vsCMAccessProjectOrProtected);
 
-                    case SciProperty.PropertyIsStatic:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsStatic);
+                    case SciProperty.Static:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.Static);
 
-                    case SciProperty.PropertyIsConst:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsConst);
+                    case SciProperty.Const:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.Const);
 
-                    case SciProperty.PropertyIsReadonly:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsReadonly);
+                    case SciProperty.ReadOnly:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.ReadOnly);
 
-                    case SciProperty.PropertyIsUnsafe:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsUnsafe);
+                    case SciProperty.Unsafe:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.Unsafe);
 
-                    case SciProperty.PropertyIsExtern:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsExtern);
+                    case SciProperty.Extern:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.Extern);
 
-                    case SciProperty.PropertyIsVolatile:
-                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.PropertyIsVolatile);
+                    case SciProperty.Volatile:
+                        return LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetPreviousQualifiedName(), SciProperty.Volatile);
                 }
                 return false;
             }
@@ -73,21 +73,21 @@ namespace Elrevia.SCI.VS
                     {
                         switch (property)
                         {
-                            case SciProperty.PropertyIsPublic:
-                            case SciProperty.PropertyIsProtected:
-                            case SciProperty.PropertyIsPrivate:
-                            case SciProperty.PropertyIsInternal:
-                            case SciProperty.PropertyIsProtectedInternal:
-                            case SciProperty.PropertyShared:
+                            case SciProperty.Public:
+                            case SciProperty.Protected:
+                            case SciProperty.Private:
+                            case SciProperty.Internal:
+                            case SciProperty.Protected_Internal:
+                            case SciProperty.Shared:
                                 LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).SetAccessModifier(this.m.GetPreviousQualifiedName(), property);
                                 break;
 
-                            case SciProperty.PropertyIsNew:
-                            case SciProperty.PropertyIsStatic:
-                            case SciProperty.PropertyIsReadonly:
-                            case SciProperty.PropertyIsConst:
-                            case SciProperty.PropertyIsVolatile:
-                            case SciProperty.PropertyIsExtern:
+                            case SciProperty.New:
+                            case SciProperty.Static:
+                            case SciProperty.ReadOnly:
+                            case SciProperty.Const:
+                            case SciProperty.Volatile:
+                            case SciProperty.Extern:
                                 if (!this[property])
                                 {
                                     LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetPreviousQualifiedName(), property);
@@ -104,26 +104,26 @@ namespace Elrevia.SCI.VS
                     {
                         switch (property)
                         {
-                            case SciProperty.PropertyIsPublic:
-                            case SciProperty.PropertyIsProtected:
-                            case SciProperty.PropertyIsPrivate:
-                            case SciProperty.PropertyIsInternal:
-                            case SciProperty.PropertyIsProtectedInternal:
+                            case SciProperty.Public:
+                            case SciProperty.Protected:
+                            case SciProperty.Private:
+                            case SciProperty.Internal:
+                            case SciProperty.Protected_Internal:
                                 if (this[property])
                                 {
                                     // Clearing an access flag that is currently set applies
                                     // PropertyShared through the access-modifier path instead of
                                     // removing the keyword.
-                                    LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).SetAccessModifier(this.m.GetPreviousQualifiedName(), SciProperty.PropertyShared);
+                                    LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).SetAccessModifier(this.m.GetPreviousQualifiedName(), SciProperty.Shared);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsNew:
-                            case SciProperty.PropertyIsStatic:
-                            case SciProperty.PropertyIsReadonly:
-                            case SciProperty.PropertyIsConst:
-                            case SciProperty.PropertyIsVolatile:
-                            case SciProperty.PropertyIsExtern:
+                            case SciProperty.New:
+                            case SciProperty.Static:
+                            case SciProperty.ReadOnly:
+                            case SciProperty.Const:
+                            case SciProperty.Volatile:
+                            case SciProperty.Extern:
                                 if (this[property])
                                 {
                                     LanguageFactory.CreateNameFormatter(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetPreviousQualifiedName(), property);
@@ -151,13 +151,13 @@ namespace Elrevia.SCI.VS
             {
                 return false;
             }
-            if (!value && (property == SciProperty.PropertyShared))
+            if (!value && (property == SciProperty.Shared))
             {
                 return false;
             }
             // Const requires an initial value; a field whose InitialValue is null cannot become
             // const.
-            if ((value && (property == SciProperty.PropertyIsConst)) && (null == (object) ((SciVariable) this.m.AsObject()).InitialValue))
+            if ((value && (property == SciProperty.Const)) && (null == (object) ((SciVariable) this.m.AsObject()).InitialValue))
             {
                 return false;
             }
@@ -174,23 +174,23 @@ namespace Elrevia.SCI.VS
         {
             switch (property)
             {
-                case SciProperty.PropertyIsPublic:
-                case SciProperty.PropertyIsProtected:
-                case SciProperty.PropertyIsPrivate:
-                case SciProperty.PropertyIsInternal:
-                case SciProperty.PropertyIsProtectedInternal:
-                case SciProperty.PropertyIsStatic:
-                case SciProperty.PropertyIsReadonly:
-                case SciProperty.PropertyIsConst:
-                case SciProperty.PropertyIsNew:
+                case SciProperty.Public:
+                case SciProperty.Protected:
+                case SciProperty.Private:
+                case SciProperty.Internal:
+                case SciProperty.Protected_Internal:
+                case SciProperty.Static:
+                case SciProperty.ReadOnly:
+                case SciProperty.Const:
+                case SciProperty.New:
                     return true;
 
                 // Unsafe and volatile are read only for C#, and extern only for VB.NET.
-                case SciProperty.PropertyIsUnsafe:
-                case SciProperty.PropertyIsVolatile:
+                case SciProperty.Unsafe:
+                case SciProperty.Volatile:
                     return ((ClsObject) this.m).AsObject().Language.Equals("csharp");
 
-                case SciProperty.PropertyIsExtern:
+                case SciProperty.Extern:
                     return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
             }
             return false;
@@ -205,22 +205,22 @@ namespace Elrevia.SCI.VS
             }
             switch (property)
             {
-                case SciProperty.PropertyIsPublic:
-                case SciProperty.PropertyIsProtected:
-                case SciProperty.PropertyIsPrivate:
-                case SciProperty.PropertyIsInternal:
-                case SciProperty.PropertyIsProtectedInternal:
-                case SciProperty.PropertyShared:
-                case SciProperty.PropertyIsStatic:
-                case SciProperty.PropertyIsReadonly:
-                case SciProperty.PropertyIsConst:
-                case SciProperty.PropertyIsNew:
+                case SciProperty.Public:
+                case SciProperty.Protected:
+                case SciProperty.Private:
+                case SciProperty.Internal:
+                case SciProperty.Protected_Internal:
+                case SciProperty.Shared:
+                case SciProperty.Static:
+                case SciProperty.ReadOnly:
+                case SciProperty.Const:
+                case SciProperty.New:
                     return true;
 
-                case SciProperty.PropertyIsVolatile:
+                case SciProperty.Volatile:
                     return ((ClsObject) this.m).AsObject().Language.Equals("csharp");
 
-                case SciProperty.PropertyIsExtern:
+                case SciProperty.Extern:
                     return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
             }
             return false;

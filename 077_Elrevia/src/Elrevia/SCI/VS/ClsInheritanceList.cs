@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
 using EnvDTE;
-using com.elrevia.sciex;
-using com.elrevia.sciex.csharplang;
-using com.elrevia.sciex.generic;
 
 namespace Elrevia.SCI.VS
 {
@@ -226,7 +223,7 @@ public class ClsInheritanceList:
     {
         get
         {
-            string text = global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).GetInheritancesText(Inheritor().CodeType());
+            string text = global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).GetInheritancesText(Inheritor().CodeType());
             
             if(Inheritor().Kind == SciElementKind.Interface)
             {
@@ -296,7 +293,7 @@ public class ClsInheritanceList:
         GetInsertPosition(an, before);
 
 		string theNameToAdd = ClsUtil.QualifiedNameToVerbatimForm(
-            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance().ReferencedElement, (SciScope)Inheritor()), Inheritor().AsObject().Language);
+            ClsUtil.GetScopedName((SciClass)pasting.AsSciInheritance.ReferencedElement, (SciScope)Inheritor()), ((ClsObject)Inheritor()).AsObject().Language);
 
         CodeElement whatWeGotAfter;
         if(isImplementation)   // interface
@@ -308,7 +305,7 @@ public class ClsInheritanceList:
                     // Position -1 is passed for interfaces. The last element of
                     // ImplementedInterfaces is taken as the new one, so this assumes the paste
                     // appends; it stays null if the list is empty.
-                    global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pS, theNameToAdd, -1);
+                    global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pS, theNameToAdd, -1);
                     whatWeGotAfter = null;
                     foreach(CodeElement what in pS.ImplementedInterfaces)
                     {
@@ -318,7 +315,7 @@ public class ClsInheritanceList:
 
                 case SciElementKind.Class:
                     CodeClass pC = Inheritor().CodeType() as CodeClass;
-                    global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pC, theNameToAdd, -1);
+                    global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse((CodeType)pC, theNameToAdd, -1);
                     whatWeGotAfter = null;
                     foreach(CodeElement what in pC.ImplementedInterfaces)
                     {
@@ -361,9 +358,9 @@ public class ClsInheritanceList:
             // The code element is found by qualified name before the base is written into the
             // source at position 0.
             whatWeGotAfter = ((ClsProject)((ClsObject)Inheritor()).GetElementSite()).FindCodeElement(
-                pasting.AsSciInheritance().ReferencedElement.QualifiedName);
+                pasting.AsSciInheritance.ReferencedElement.QualifiedName);
             
-            global::LanguageFactory.CreateTypeResolver(Inheritor().AsObject().Language).SciInheritanceListPasteInheritanse(
+            global::LanguageFactory.CreateTypeResolver(((ClsObject)Inheritor()).AsObject().Language).SciInheritanceListPasteInheritanse(
                 Inheritor().CodeType(), theNameToAdd, 0);
         }
 
@@ -378,7 +375,7 @@ public class ClsInheritanceList:
 
     bool SciContainer.CanPaste(SciObject obj, SciObject anchor, bool before)
     {
-        if(Inheritor().AsObject().ReadOnly)
+        if(((ClsObject)Inheritor()).AsObject().ReadOnly)
         {
             return false;
         }
@@ -389,7 +386,7 @@ public class ClsInheritanceList:
             return false;
         }
 
-        SciClass pst = (SciClass) (pasting.AsSciInheritance().ReferencedElement as SciClass);
+        SciClass pst = (SciClass) (pasting.AsSciInheritance.ReferencedElement as SciClass);
         if(pst == null)
         {
             return false;
@@ -401,7 +398,7 @@ public class ClsInheritanceList:
             return false;
         }
 
-        if(!ClsUtil.CanBeAccessedBy(Inheritor(), pasting.AsSciInheritance().ReferencedElement))
+        if(!ClsUtil.CanBeAccessedBy(Inheritor(), pasting.AsSciInheritance.ReferencedElement))
         {
             return false;
         }
@@ -432,11 +429,11 @@ public class ClsInheritanceList:
         {
             return false;
         }
-        if(egr.IsDeleted())
+        if(egr.IsDeleted)
         {
             return false;
         }
-        if(egr.OwnerClass() != Inheritor())
+        if(egr.OwnerClass != Inheritor())
         {
             return false;
         }

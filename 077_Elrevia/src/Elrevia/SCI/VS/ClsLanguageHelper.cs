@@ -209,10 +209,9 @@ namespace Elrevia.SCI.VS {
         /// these two.
         /// </summary>
         System.Collections.IEnumerable SciLanguageHelper.GetDirectiveList(SciScope scope) {
+            // a namespace's directives (ClsDirectiveScope) wait for the syntax tree's NamedElementBase
             if (scope is ClsFile) {
                 return ((ClsFile)scope).CollectEdits().GetEntries();
-            } else if (scope is ClsDirectiveScope) {
-                return ((ClsDirectiveScope)scope).getDirectives();
             } else {
                 throw new NotImplementedException();
             }
@@ -222,9 +221,7 @@ namespace Elrevia.SCI.VS {
         /// Arguments that are not ExpressionBase cannot be inspected and report UNKNOWN.
         /// </summary>
         SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument) {
-            if (argument is ExpressionBase) {
-                return UtilityHolder.GetParameterPassingMode((ExpressionBase)argument);
-            }
+            // an argument of the statement tree (ExpressionBase, in no part) is never handed in
             return SciParameterPassingMode.Other;
         }
         #endregion

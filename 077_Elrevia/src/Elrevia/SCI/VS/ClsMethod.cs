@@ -240,7 +240,7 @@ namespace Elrevia.SCI.VS
 			if ("vbnet".Equals(((ClsObject)this).AsObject().Language))
 			{
 				// VB.NET members carrying the EXTERNAL property are refused.
-				if (base.SavePreviousQualifiedName().SciProperties[SciProperty.EXTERNAL])
+				if (base.SavePreviousQualifiedName().SciProperties[SciProperty.Extern])
 					return "Paste for a Declaration of references to external procedures " +
 								"in a dynamic-link library (DLL) is not supported.";
 			}

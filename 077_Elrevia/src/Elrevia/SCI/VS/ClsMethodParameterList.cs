@@ -74,7 +74,7 @@ namespace Elrevia.SCI.VS
 		protected internal override bool customCanPaste(SciObject obj, SciObject anchor, bool before)
 		{
 			// Pasting is refused into a constructor that has the MODEL_BASE_CALL property.
-			if ((getClsMethod().Kind == SciElementKind.Constructor) && (getClsMethod().SciProperties[SciProperty.MODEL_BASE_CALL]))
+			if ((getClsMethod().Kind == SciElementKind.Constructor) && (getClsMethod().SciProperties[SciProperty.ModelBaseCall]))
 				return false;
 			return true;
 		}

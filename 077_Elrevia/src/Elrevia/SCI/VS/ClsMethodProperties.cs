@@ -30,51 +30,48 @@ namespace Elrevia.SCI.VS
             {
                 switch (property)
                 {
-                    case SciProperty.PropertyIsPublic:
+                    case SciProperty.Public:
                         return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessPublic);
 
-                    case SciProperty.PropertyIsProtected:
+                    case SciProperty.Protected:
                         return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProtected);
 
-                    case SciProperty.PropertyIsPrivate:
+                    case SciProperty.Private:
                         return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessPrivate);
 
-                    case SciProperty.PropertyIsInternal:
+                    case SciProperty.Internal:
                         return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProject);
 
-                    case SciProperty.PropertyIsProtectedInternal:
+                    case SciProperty.Protected_Internal:
                         return (this.m.GetElementSite().Access == vsCMAccess.vsCMAccessProjectOrProtected);
 
-                    case SciProperty.PropertyIsStatic:
+                    case SciProperty.Static:
                         return this.m.GetElementSite().IsShared;
 
-                    case SciProperty.PropertyIsVirtual:
+                    case SciProperty.Virtual:
                         // Modifiers the code model does not expose directly are detected by the
                         // scanner for the element's language.
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Virtual);
 
-                    case SciProperty.PropertyIsAbstract:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+                    case SciProperty.Abstract:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Abstract);
 
-                    case SciProperty.PropertyIsOverride:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+                    case SciProperty.Override:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Override);
 
-                    case SciProperty.PropertyIsSealed:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+                    case SciProperty.Sealed:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Sealed);
 
-                    case SciProperty.PropertyIsNew:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+                    case SciProperty.New:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.New);
 
-                    case SciProperty.PropertyIsOverload:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+                    case SciProperty.Overloads:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Overloads);
 
-                    case SciProperty.PropertyIsUnsafe:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
+                    case SciProperty.Unsafe:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Unsafe);
 
-                    case SciProperty.PropertyIsOverloadsKeyword:
-                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
-
-                    case SciProperty.PropertyIsOperator:
+                    case SciProperty.Operator:
                         // Any exception from reading FunctionKind is treated as "not an operator".
                         try
                         {
@@ -85,13 +82,13 @@ namespace Elrevia.SCI.VS
                             return false;
                         }
 
-                    case SciProperty.PropertyIsConstructor:
+                    case SciProperty.Constructor:
                         return (this.m.GetElementSite().FunctionKind == vsCMFunction.vsCMFunctionConstructor);
 
-                    case SciProperty.PropertyIsDestructor:
+                    case SciProperty.Destructor:
                         return (this.m.GetElementSite().FunctionKind == vsCMFunction.vsCMFunctionDestructor);
 
-                    case SciProperty.PropertyIsSub:
+                    case SciProperty.Procedure:
                         // Sub is tested as a bit flag, so a FunctionKind that combines Sub with
                         // other bits still counts.
                         return ((this.m.GetElementSite().FunctionKind & vsCMFunction.vsCMFunctionSub) != 0);
@@ -112,24 +109,24 @@ namespace Elrevia.SCI.VS
                     {
                         switch (property)
                         {
-                            case SciProperty.PropertyIsPublic:
-                            case SciProperty.PropertyIsProtected:
-                            case SciProperty.PropertyIsPrivate:
-                            case SciProperty.PropertyIsInternal:
-                            case SciProperty.PropertyIsProtectedInternal:
-                            case SciProperty.PropertyShared:
+                            case SciProperty.Public:
+                            case SciProperty.Protected:
+                            case SciProperty.Private:
+                            case SciProperty.Internal:
+                            case SciProperty.Protected_Internal:
+                            case SciProperty.Shared:
                                 LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetAccessModifier(this.m.GetElementSite(), property);
                                 break;
 
-                            case SciProperty.PropertyIsVirtual:
-                                if (!this[SciProperty.PropertyIsVirtual])
+                            case SciProperty.Virtual:
+                                if (!this[SciProperty.Virtual])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Virtual);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsStatic:
-                                if (!this[SciProperty.PropertyIsStatic])
+                            case SciProperty.Static:
+                                if (!this[SciProperty.Static])
                                 {
                                     // For a constructor, PropertyShared is applied first through
                                     // the access-modifier path; CanSet has already required that a
@@ -137,63 +134,56 @@ namespace Elrevia.SCI.VS
                                     // its class.
                                     if (this.m.Kind == SciElementKind.Constructor)
                                     {
-                                        this[SciProperty.PropertyShared] = true;
+                                        this[SciProperty.Shared] = true;
                                     }
                                     // Adding static can rewrite the declaration, so a second
                                     // locator is taken after any constructor access change and
                                     // restored right after the edit.
                                     ClsElement.ElementLocator o2 = new ClsElement.ElementLocator((ClsElement) this.m);
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Static);
                                     o2.doSetLastCodeElement();
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsAbstract:
-                                if (!this[SciProperty.PropertyIsAbstract])
+                            case SciProperty.Abstract:
+                                if (!this[SciProperty.Abstract])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Abstract);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsOverride:
-                                if (!this[SciProperty.PropertyIsOverride])
+                            case SciProperty.Override:
+                                if (!this[SciProperty.Override])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Override);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsSealed:
-                                if (!this[SciProperty.PropertyIsSealed])
+                            case SciProperty.Sealed:
+                                if (!this[SciProperty.Sealed])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Sealed);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsNew:
-                                if (!this[SciProperty.PropertyIsNew])
+                            case SciProperty.New:
+                                if (!this[SciProperty.New])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.New);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsOverload:
-                                if (!this[SciProperty.PropertyIsOverload])
+                            case SciProperty.Overloads:
+                                if (!this[SciProperty.Overloads])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Overloads);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsUnsafe:
-                                if (!this[SciProperty.PropertyIsUnsafe])
+                            case SciProperty.Unsafe:
+                                if (!this[SciProperty.Unsafe])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
-                                }
-                                break;
-
-                            case SciProperty.PropertyIsOverloadsKeyword:
-                                if (!this[SciProperty.PropertyIsOverloadsKeyword])
-                                {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Unsafe);
                                 }
                                 break;
 
@@ -208,11 +198,11 @@ namespace Elrevia.SCI.VS
                     {
                         switch (property)
                         {
-                            case SciProperty.PropertyIsPublic:
-                            case SciProperty.PropertyIsProtected:
-                            case SciProperty.PropertyIsPrivate:
-                            case SciProperty.PropertyIsInternal:
-                            case SciProperty.PropertyIsProtectedInternal:
+                            case SciProperty.Public:
+                            case SciProperty.Protected:
+                            case SciProperty.Private:
+                            case SciProperty.Internal:
+                            case SciProperty.Protected_Internal:
                                 if (this[property])
                                 {
                                     // Clearing any access flag that is currently set resets the
@@ -222,70 +212,63 @@ namespace Elrevia.SCI.VS
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsStatic:
-                                if (this[SciProperty.PropertyIsStatic])
+                            case SciProperty.Static:
+                                if (this[SciProperty.Static])
                                 {
                                     // Removing static also rewrites the declaration, so a locator
                                     // brackets the edit in the same way as when static is added.
                                     ClsElement.ElementLocator o3 = new ClsElement.ElementLocator((ClsElement) this.m);
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsStatic);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Static);
                                     o3.doSetLastCodeElement();
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsVirtual:
-                                if (this[SciProperty.PropertyIsVirtual])
+                            case SciProperty.Virtual:
+                                if (this[SciProperty.Virtual])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsVirtual);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Virtual);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsAbstract:
-                                if (this[SciProperty.PropertyIsAbstract])
+                            case SciProperty.Abstract:
+                                if (this[SciProperty.Abstract])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsAbstract);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Abstract);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsOverride:
-                                if (this[SciProperty.PropertyIsOverride])
+                            case SciProperty.Override:
+                                if (this[SciProperty.Override])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverride);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Override);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsSealed:
-                                if (this[SciProperty.PropertyIsSealed])
+                            case SciProperty.Sealed:
+                                if (this[SciProperty.Sealed])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsSealed);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Sealed);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsNew:
-                                if (this[SciProperty.PropertyIsNew])
+                            case SciProperty.New:
+                                if (this[SciProperty.New])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsNew);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.New);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsOverload:
-                                if (this[SciProperty.PropertyIsOverload])
+                            case SciProperty.Overloads:
+                                if (this[SciProperty.Overloads])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverload);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Overloads);
                                 }
                                 break;
 
-                            case SciProperty.PropertyIsUnsafe:
-                                if (this[SciProperty.PropertyIsUnsafe])
+                            case SciProperty.Unsafe:
+                                if (this[SciProperty.Unsafe])
                                 {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsUnsafe);
-                                }
-                                break;
-
-                            case SciProperty.PropertyIsOverloadsKeyword:
-                                if (this[SciProperty.PropertyIsOverloadsKeyword])
-                                {
-                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Unsafe);
                                 }
                                 break;
 
@@ -316,35 +299,33 @@ namespace Elrevia.SCI.VS
         {
             switch (property)
             {
-                case SciProperty.PropertyIsNew:
+                case SciProperty.New:
                     return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
-                case SciProperty.PropertyIsPublic:
-                case SciProperty.PropertyIsProtected:
-                case SciProperty.PropertyIsPrivate:
-                case SciProperty.PropertyIsInternal:
-                case SciProperty.PropertyIsProtectedInternal:
-                case SciProperty.PropertyIsStatic:
-                case SciProperty.PropertyIsSub:
+                case SciProperty.Public:
+                case SciProperty.Protected:
+                case SciProperty.Private:
+                case SciProperty.Internal:
+                case SciProperty.Protected_Internal:
+                case SciProperty.Static:
+                case SciProperty.Procedure:
                     return true;
 
-                case SciProperty.PropertyIsVirtual:
-                case SciProperty.PropertyIsAbstract:
-                case SciProperty.PropertyIsOverride:
-                case SciProperty.PropertyIsSealed:
+                case SciProperty.Virtual:
+                case SciProperty.Abstract:
+                case SciProperty.Override:
+                case SciProperty.Sealed:
                     return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
-                case SciProperty.PropertyIsUnsafe:
-                case SciProperty.PropertyIsOverload:
+                case SciProperty.Unsafe:
+                case SciProperty.Overloads:
                     return true;
 
-                case SciProperty.PropertyIsOperator:
+                case SciProperty.Operator:
                     return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
-                case SciProperty.PropertyIsDefault:
+                case SciProperty.Property_Default:
                     return (this.m.Kind == SciElementKind.Constructor);
-
-                case SciProperty.PropertyIsOverloadsKeyword:
                     return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
             }
             return false;
@@ -361,7 +342,7 @@ namespace Elrevia.SCI.VS
             {
                 return false;
             }
-            if (!value && (property == SciProperty.PropertyShared))
+            if (!value && (property == SciProperty.Shared))
             {
                 return false;
             }
@@ -371,11 +352,11 @@ namespace Elrevia.SCI.VS
             }
             // A member may become abstract only when its parent class is abstract and the member
             // is not a structure.
-            if (((this.m != null) && (this.m.ParentSciObject != null)) && (property == SciProperty.PropertyIsAbstract))
+            if (((this.m != null) && (this.m.ParentSciObject != null)) && (property == SciProperty.Abstract))
             {
                 if (value)
                 {
-                    if (!((SciElement) ((SciClass) this.m.ParentSciObject)).SciProperties[SciProperty.PropertyIsAbstract])
+                    if (!((SciElement) ((SciClass) this.m.ParentSciObject)).SciProperties[SciProperty.Abstract])
                     {
                         return false;
                     }
@@ -386,7 +367,7 @@ namespace Elrevia.SCI.VS
                 }
             }
             // Public cannot be set on a member whose containing class is a structure.
-            if (property == SciProperty.PropertyIsPublic)
+            if (property == SciProperty.Public)
             {
                 if (((SciElement) ((SciMember) this.m).ContainingClass).Kind == SciElementKind.Struct)
                 {
@@ -397,7 +378,7 @@ namespace Elrevia.SCI.VS
             // access-modifier change.
             if (SciPropertyRules.IsAccessModifier(property) && (SciElementKind.Constructor == this.m.Kind))
             {
-                if (this[SciProperty.PropertyIsStatic])
+                if (this[SciProperty.Static])
                 {
                     return false;
                 }
@@ -408,7 +389,7 @@ namespace Elrevia.SCI.VS
             }
             // A constructor may become static only if it has no parameters and no other
             // constructor in the class is already static.
-            if (((SciElementKind.Constructor == this.m.Kind) && (property == SciProperty.PropertyIsStatic)) && value)
+            if (((SciElementKind.Constructor == this.m.Kind) && (property == SciProperty.Static)) && value)
             {
                 if (this.m.GetElementSite().Parameters.GetEnumerator().MoveNext())
                 {
@@ -416,23 +397,23 @@ namespace Elrevia.SCI.VS
                 }
                 foreach (SciElement element in ((SciMember) this.m).ContainingClass.Methods)
                 {
-                    if ((element.Kind == SciElementKind.Constructor) && element.SciProperties[SciProperty.PropertyIsStatic])
+                    if ((element.Kind == SciElementKind.Constructor) && element.SciProperties[SciProperty.Static])
                     {
                         return false;
                     }
                 }
             }
-            if ("vbnet".Equals(((ClsObject) this.m).AsObject().Language) && (SciProperty.PropertyIsOverloadsKeyword == property))
+            if ("vbnet".Equals(((ClsObject) this.m).AsObject().Language) && (SciProperty.Overloads == property))
             {
                 return false;
             }
             // Sealed can be added only to an override, and override cannot be removed while sealed
             // is set, so sealed never remains without override.
-            if ((property == SciProperty.PropertyIsSealed) && value && !this[SciProperty.PropertyIsOverride])
+            if ((property == SciProperty.Sealed) && value && !this[SciProperty.Override])
             {
                 return false;
             }
-            if ((property == SciProperty.PropertyIsOverride) && !value && this[SciProperty.PropertyIsSealed])
+            if ((property == SciProperty.Override) && !value && this[SciProperty.Sealed])
             {
                 return false;
             }
@@ -451,30 +432,28 @@ namespace Elrevia.SCI.VS
             }
             switch (property)
             {
-                case SciProperty.PropertyIsNew:
+                case SciProperty.New:
                     return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
-                case SciProperty.PropertyIsPublic:
-                case SciProperty.PropertyIsProtected:
-                case SciProperty.PropertyIsPrivate:
-                case SciProperty.PropertyIsInternal:
-                case SciProperty.PropertyIsProtectedInternal:
-                case SciProperty.PropertyShared:
-                case SciProperty.PropertyIsStatic:
+                case SciProperty.Public:
+                case SciProperty.Protected:
+                case SciProperty.Private:
+                case SciProperty.Internal:
+                case SciProperty.Protected_Internal:
+                case SciProperty.Shared:
+                case SciProperty.Static:
                     return true;
 
-                case SciProperty.PropertyIsVirtual:
-                case SciProperty.PropertyIsAbstract:
-                case SciProperty.PropertyIsOverride:
-                case SciProperty.PropertyIsSealed:
+                case SciProperty.Virtual:
+                case SciProperty.Abstract:
+                case SciProperty.Override:
+                case SciProperty.Sealed:
                     return ((this.m.Kind != SciElementKind.Constructor) && (this.m.Kind != SciElementKind.Destructor));
 
-                case SciProperty.PropertyIsUnsafe:
-                case SciProperty.PropertyIsOverload:
+                case SciProperty.Unsafe:
+                case SciProperty.Overloads:
                     return true;
 
-                case SciProperty.PropertyIsOverloadsKeyword:
-                    return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
             }
             return false;
         }
@@ -491,9 +470,9 @@ namespace Elrevia.SCI.VS
                 {
                     switch (property)
                     {
-                        case SciProperty.PropertyIsPublic:
-                        case SciProperty.PropertyIsDefault:
-                        case SciProperty.PropertyIsConstructor:
+                        case SciProperty.Public:
+                        case SciProperty.Property_Default:
+                        case SciProperty.Constructor:
                             return true;
                     }
                     return false;
@@ -507,16 +486,16 @@ namespace Elrevia.SCI.VS
             {
                 switch (property)
                 {
-                    case SciProperty.PropertyIsPublic:
-                    case SciProperty.PropertyIsProtected:
-                    case SciProperty.PropertyIsPrivate:
-                    case SciProperty.PropertyIsInternal:
-                    case SciProperty.PropertyIsProtectedInternal:
-                    case SciProperty.PropertyIsStatic:
-                    case SciProperty.PropertyIsDefault:
-                    case SciProperty.PropertyIsUnsafe:
-                    case SciProperty.PropertyIsOverload:
-                    case SciProperty.PropertyIsSub:
+                    case SciProperty.Public:
+                    case SciProperty.Protected:
+                    case SciProperty.Private:
+                    case SciProperty.Internal:
+                    case SciProperty.Protected_Internal:
+                    case SciProperty.Static:
+                    case SciProperty.Property_Default:
+                    case SciProperty.Unsafe:
+                    case SciProperty.Overloads:
+                    case SciProperty.Procedure:
                         return true;
                 }
                 return false;

@@ -83,7 +83,7 @@ namespace Elrevia.SCI.VS
             }
             m_projects.Add(project, clsProject);
             m_projectHelper.BuildDependencies(clsProject);
-            RecordProjectChange(clsProject, SciChangeKind.CHANGE_KIND_ADDED);
+            RecordProjectChange(clsProject, SciChangeKind.Created);
             return clsProject;
         }
         
@@ -99,7 +99,7 @@ namespace Elrevia.SCI.VS
                 if( removed ) {
                     clsProject.Delete();
                 }
-                RecordProjectChange(clsProject, SciChangeKind.CHANGE_KIND_REMOVED);
+                RecordProjectChange(clsProject, SciChangeKind.Deleted);
             }
         }
         
@@ -142,7 +142,7 @@ namespace Elrevia.SCI.VS
         }
 
         public void TextEditorEvents_LineChanged(TextPoint startPoint, TextPoint endPoint, int hint) {
-            if (EditSuppression.IsSuppressed()) {
+            if (EditSuppression.IsSuppressed) {
                 return;
             }
             m_projectItemHelper.OnTextPointChanged(startPoint, endPoint, hint);
@@ -151,7 +151,7 @@ namespace Elrevia.SCI.VS
         public void ProjectItemsEvents_ItemAdded(ProjectItem projectItem) 
         {
             try {
-                if (EditSuppression.IsSuppressed()) {
+                if (EditSuppression.IsSuppressed) {
                     return;
                 }
                 m_projectItemHelper.OnItemAdded(projectItem);
@@ -162,7 +162,7 @@ namespace Elrevia.SCI.VS
         public void ProjectItemsEvents_ItemRemoved(ProjectItem projectItem) 
         {
             try {
-                if (EditSuppression.IsSuppressed()) {
+                if (EditSuppression.IsSuppressed) {
                     return;
                 }
                 m_projectItemHelper.OnItemRemoved(projectItem);

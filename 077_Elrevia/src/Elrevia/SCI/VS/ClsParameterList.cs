@@ -140,7 +140,7 @@ namespace Elrevia.SCI.VS
 				return false;
 
 			// Read-only properties never accept parameter-list text.
-			if (this.Owner ().Kind == SciElementKind.Property && this.Owner ().SciProperties[SciProperty.SciPropertyIsReadOnly])
+			if (this.Owner ().Kind == SciElementKind.Property && this.Owner ().SciProperties[SciProperty.ReadOnly])
 				return false;
 
 			return true;

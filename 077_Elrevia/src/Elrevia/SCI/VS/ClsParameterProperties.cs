@@ -19,15 +19,15 @@ namespace Elrevia.SCI.VS
 			{
 				switch (property)
 				{
-					case SciProperty.IsOut:
+					case SciProperty.Parameter_Out:
 						return LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-							.HasProperty(m_parameter.AsObject(), SciProperty.IsOut);
-					case SciProperty.IsRef:
+							.HasProperty(m_parameter.AsObject(), SciProperty.Parameter_Out);
+					case SciProperty.Parameter_ByRef:
 						return LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-							.HasProperty(m_parameter.AsObject(), SciProperty.IsRef);
-					case SciProperty.IsParamArray:
+							.HasProperty(m_parameter.AsObject(), SciProperty.Parameter_ByRef);
+					case SciProperty.Parameter_Params:
 						return LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-							.HasProperty(m_parameter.AsObject(), SciProperty.IsParamArray);
+							.HasProperty(m_parameter.AsObject(), SciProperty.Parameter_Params);
 					default:
 						return false;
 				}
@@ -41,23 +41,23 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsOut:
-							if (this[SciProperty.IsOut])
+						case SciProperty.Parameter_Out:
+							if (this[SciProperty.Parameter_Out])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.SetProperty(m_parameter.AsObject(), SciProperty.IsOut);
+								.SetProperty(m_parameter.AsObject(), SciProperty.Parameter_Out);
 							break;
-						case SciProperty.IsRef:
-							if (this[SciProperty.IsRef])
+						case SciProperty.Parameter_ByRef:
+							if (this[SciProperty.Parameter_ByRef])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.SetProperty(m_parameter.AsObject(), SciProperty.IsRef);
+								.SetProperty(m_parameter.AsObject(), SciProperty.Parameter_ByRef);
 							break;
-						case SciProperty.IsParamArray:
-							if (this[SciProperty.IsParamArray])
+						case SciProperty.Parameter_Params:
+							if (this[SciProperty.Parameter_Params])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.SetProperty(m_parameter.AsObject(), SciProperty.IsParamArray);
+								.SetProperty(m_parameter.AsObject(), SciProperty.Parameter_Params);
 							break;
 						default:
 							// Unsupported flags return before the notification, so only real edits
@@ -69,23 +69,23 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsOut:
-							if (!this[SciProperty.IsOut])
+						case SciProperty.Parameter_Out:
+							if (!this[SciProperty.Parameter_Out])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.ClearProperty(m_parameter.AsObject(), SciProperty.IsOut);
+								.ClearProperty(m_parameter.AsObject(), SciProperty.Parameter_Out);
 							break;
-						case SciProperty.IsRef:
-							if (!this[SciProperty.IsRef])
+						case SciProperty.Parameter_ByRef:
+							if (!this[SciProperty.Parameter_ByRef])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.ClearProperty(m_parameter.AsObject(), SciProperty.IsRef);
+								.ClearProperty(m_parameter.AsObject(), SciProperty.Parameter_ByRef);
 							break;
-						case SciProperty.IsParamArray:
-							if (!this[SciProperty.IsParamArray])
+						case SciProperty.Parameter_Params:
+							if (!this[SciProperty.Parameter_Params])
 								break;
 							LanguageFactory.CreateTextEditor(((ClsObject) m_parameter).AsObject().Language)
-								.ClearProperty(m_parameter.AsObject(), SciProperty.IsParamArray);
+								.ClearProperty(m_parameter.AsObject(), SciProperty.Parameter_Params);
 							break;
 						default:
 							return;
@@ -110,9 +110,9 @@ namespace Elrevia.SCI.VS
 		{
 			switch (property)
 			{
-				case SciProperty.IsRef:
-				case SciProperty.IsOut:
-				case SciProperty.IsParamArray:
+				case SciProperty.Parameter_ByRef:
+				case SciProperty.Parameter_Out:
+				case SciProperty.Parameter_Params:
 					return true;
 				default:
 					return false;
@@ -126,9 +126,9 @@ namespace Elrevia.SCI.VS
 				return false;
 			switch (property)
 			{
-				case SciProperty.IsRef:
-				case SciProperty.IsOut:
-				case SciProperty.IsParamArray:
+				case SciProperty.Parameter_ByRef:
+				case SciProperty.Parameter_Out:
+				case SciProperty.Parameter_Params:
 					return true;
 				default:
 					return false;

@@ -63,7 +63,7 @@ public partial class ClsProject : IDependencyProject, SciProject,
 		if (changes == null)
 		{
 			changes = GetModel().RecordProjectChange(this,
-									SciChangeKind.CHANGED_PROJECT
+									SciChangeKind.Changed
 				);
 		}
 		return changes;
@@ -102,7 +102,7 @@ public partial class ClsProject : IDependencyProject, SciProject,
 	/// </summary>
 	void IDependencyProject.TotalUpdateNeeded(bool elementsWasDeleted)
 	{
-		getChanges().SetKind(SciChangeKind.TOTAL_UPDATE);
+		getChanges().SetKind(SciChangeKind.TotalUpdateNeeded);
 		if(elementsWasDeleted)
 		{
 			fixForDeletion();

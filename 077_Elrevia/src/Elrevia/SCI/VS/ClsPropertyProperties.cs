@@ -25,52 +25,49 @@ namespace Elrevia.SCI.VS
 					return false;
 				switch (property)
 				{
-					case SciProperty.IsNew:
+					case SciProperty.New:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsNew);
-					case SciProperty.IsPublic:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.New);
+					case SciProperty.Public:
 						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessPublic;
-					case SciProperty.IsFamily:
+					case SciProperty.Protected:
 						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProtected;
-					case SciProperty.IsAssembly:
+					case SciProperty.Internal:
 						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProject;
-					case SciProperty.IsPrivate:
+					case SciProperty.Private:
 						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessPrivate;
-					case SciProperty.IsFamilyOrAssembly:
+					case SciProperty.Protected_Internal:
 						return m_compoundMember.AsObject.Access == EnvDTE.vsCMAccess.vsCMAccessProjectOrProtected;
-					case SciProperty.IsShared:
+					case SciProperty.Shared:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsShared);
-					case SciProperty.IsVirtual:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Shared);
+					case SciProperty.Virtual:
 						// A member reported as abstract never reads as virtual, even if the
 						// builder also finds the virtual flag.
-						return !this[SciProperty.IsAbstract] &&
+						return !this[SciProperty.Abstract] &&
 						       LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-						       	.HasProperty(m_compoundMember.AsObject, SciProperty.IsVirtual);
-					case SciProperty.IsSealed:
+						       	.HasProperty(m_compoundMember.AsObject, SciProperty.Virtual);
+					case SciProperty.Sealed:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsSealed);
-					case SciProperty.IsOverride:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Sealed);
+					case SciProperty.Override:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsOverride);
-					case SciProperty.IsAbstract:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Override);
+					case SciProperty.Abstract:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsAbstract);
-					case SciProperty.IsExtern:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Abstract);
+					case SciProperty.Extern:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsExtern);
-					case SciProperty.IsOverloads:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Extern);
+					case SciProperty.Overloads:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsOverloads);
-					case SciProperty.IsShadows:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Overloads);
+					case SciProperty.Property_Default:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsShadows);
-					case SciProperty.IsDefault:
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Property_Default);
+					case SciProperty.Unsafe:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsDefault);
-					case SciProperty.IsUnsafe:
-						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-							.HasProperty(m_compoundMember.AsObject, SciProperty.IsUnsafe);
+							.HasProperty(m_compoundMember.AsObject, SciProperty.Unsafe);
 					default:
 						return false;
 				}
@@ -92,37 +89,36 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsNew:
-							if (this[SciProperty.IsNew])
+						case SciProperty.New:
+							if (this[SciProperty.New])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetProperty(m_compoundMember.AsObject, SciProperty.IsNew);
+								.SetProperty(m_compoundMember.AsObject, SciProperty.New);
 							break;
-						case SciProperty.IsPublic:
-						case SciProperty.IsPrivate:
-						case SciProperty.IsFamily:
-						case SciProperty.IsAssembly:
-						case SciProperty.IsFamilyOrAssembly:
+						case SciProperty.Public:
+						case SciProperty.Private:
+						case SciProperty.Protected:
+						case SciProperty.Internal:
+						case SciProperty.Protected_Internal:
 						// Clearing an access flag is expressed as setting IsDefaultAccess, which
 						// is why that value is accepted here but refused when cleared.
-						case SciProperty.IsDefaultAccess:
+						case SciProperty.ImplisitVisibility:
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 								.SetAccessModifier(m_compoundMember.AsObject, property);
 							break;
-						case SciProperty.IsShared:
-						case SciProperty.IsSealed:
-						case SciProperty.IsVirtual:
-						case SciProperty.IsOverride:
-						case SciProperty.IsOverloads:
-						case SciProperty.IsExtern:
-						case SciProperty.IsShadows:
-						case SciProperty.IsDefault:
+						case SciProperty.Shared:
+						case SciProperty.Sealed:
+						case SciProperty.Virtual:
+						case SciProperty.Override:
+						case SciProperty.Overloads:
+						case SciProperty.Extern:
+						case SciProperty.Property_Default:
 							if (this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 								.SetProperty(m_compoundMember.AsObject, property);
 							break;
-						case SciProperty.IsAbstract:
+						case SciProperty.Abstract:
 							if (this[property])
 								break;
 							// The containing file is read before the edit, because afterwards the
@@ -133,7 +129,7 @@ namespace Elrevia.SCI.VS
 							// For a C# member of kind Special, making it abstract leaves the
 							// current model object marked deleted and its file dirty, so it is
 							// rebuilt from the edited text.
-							if (m_compoundMember.Kind == SciElementKind.Special &&
+							if (m_compoundMember.Kind == SciElementKind.Indexer &&
 							    "csharp".Equals(((ClsObject) m_compoundMember).AsObject().Language))
 							{
 								m_compoundMember.MarkDeleted();
@@ -146,10 +142,10 @@ namespace Elrevia.SCI.VS
 							}
 							else
 								break;
-						case SciProperty.IsConst:
-						case SciProperty.IsReadOnly:
-						case SciProperty.IsVolatile:
-						case SciProperty.IsWithEvents:
+						case SciProperty.Const:
+						case SciProperty.ReadOnly:
+						case SciProperty.Volatile:
+						case SciProperty.WithEvents:
 							// These flags do not apply to this member kind; returning skips the
 							// change notification below.
 							return;
@@ -161,26 +157,25 @@ namespace Elrevia.SCI.VS
 				{
 					switch (property)
 					{
-						case SciProperty.IsPublic:
-						case SciProperty.IsPrivate:
-						case SciProperty.IsFamily:
-						case SciProperty.IsAssembly:
-						case SciProperty.IsFamilyOrAssembly:
+						case SciProperty.Public:
+						case SciProperty.Private:
+						case SciProperty.Protected:
+						case SciProperty.Internal:
+						case SciProperty.Protected_Internal:
 							if (!this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
-								.SetAccessModifier(m_compoundMember.AsObject, SciProperty.IsDefaultAccess);
+								.SetAccessModifier(m_compoundMember.AsObject, SciProperty.ImplisitVisibility);
 							break;
-						case SciProperty.IsShared:
-						case SciProperty.IsSealed:
-						case SciProperty.IsAbstract:
-						case SciProperty.IsVirtual:
-						case SciProperty.IsOverride:
-						case SciProperty.IsNew:
-						case SciProperty.IsOverloads:
-						case SciProperty.IsExtern:
-						case SciProperty.IsShadows:
-						case SciProperty.IsDefault:
+						case SciProperty.Shared:
+						case SciProperty.Sealed:
+						case SciProperty.Abstract:
+						case SciProperty.Virtual:
+						case SciProperty.Override:
+						case SciProperty.New:
+						case SciProperty.Overloads:
+						case SciProperty.Extern:
+						case SciProperty.Property_Default:
 							if (!this[property])
 								break;
 							LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
@@ -188,11 +183,11 @@ namespace Elrevia.SCI.VS
 								               ((SciElement) ((SciMember) m_compoundMember.GetElementSite()).ContainingClass).Kind ==
 								               SciElementKind.Interface);
 							break;
-						case SciProperty.IsDefaultAccess:
-						case SciProperty.IsConst:
-						case SciProperty.IsReadOnly:
-						case SciProperty.IsVolatile:
-						case SciProperty.IsWithEvents:
+						case SciProperty.ImplisitVisibility:
+						case SciProperty.Const:
+						case SciProperty.ReadOnly:
+						case SciProperty.Volatile:
+						case SciProperty.WithEvents:
 							return;
 						default:
 							return;
@@ -218,26 +213,26 @@ namespace Elrevia.SCI.VS
 		{
 			if (!Writable(property))
 				return false;
-			if (!value && property == SciProperty.IsDefaultAccess)
+			if (!value && property == SciProperty.ImplisitVisibility)
 				return false;
 			if (value && !SciPropertyRules.IsCompatible(property, this))
 				return false;
 			if (m_compoundMember != null && m_compoundMember.ParentSciObject != null &&
-			    property == SciProperty.IsAbstract)
+			    property == SciProperty.Abstract)
 			{
 				if (value)
 				{
 					// An abstract member is only allowed inside a class that is itself abstract
 					// and is not an interface.
-					if (!((SciClass) m_compoundMember.ParentSciObject).SciProperties[SciProperty.IsAbstract])
+					if (!((SciClass) m_compoundMember.ParentSciObject).SciProperties[SciProperty.Abstract])
 						return false;
 					if (((SciClass) m_compoundMember.ParentSciObject).Kind == SciElementKind.Interface)
 						return false;
 				}
 			}
-			if (m_compoundMember.Kind == SciElementKind.Special)
+			if (m_compoundMember.Kind == SciElementKind.Indexer)
 			{
-				if (SciProperty.IsAbstract == property || SciProperty.IsExtern == property)
+				if (SciProperty.Abstract == property || SciProperty.Extern == property)
 				{
 					if (value && m_compoundMember != null)
 					{
@@ -249,7 +244,7 @@ namespace Elrevia.SCI.VS
 					}
 				}
 			}
-			if (value && property == SciProperty.IsDefault)
+			if (value && property == SciProperty.Property_Default)
 			{
 				if (m_compoundMember is SciFunction)
 				{
@@ -261,14 +256,14 @@ namespace Elrevia.SCI.VS
 				else
 					return false;
 			}
-			if (property == SciProperty.IsSealed)
+			if (property == SciProperty.Sealed)
 			{
 				// Sealed may only be set on an override, and override cannot be cleared while
 				// sealed is set, so the two stay consistent.
-				if (value && !((SciProperties) this)[SciProperty.IsOverride])
+				if (value && !((SciProperties) this)[SciProperty.Override])
 					return false;
 			}
-			if (property == SciProperty.IsOverride && !value && ((SciProperties) this)[SciProperty.IsSealed])
+			if (property == SciProperty.Override && !value && ((SciProperties) this)[SciProperty.Sealed])
 				return false;
 			return true;
 		}
@@ -277,23 +272,22 @@ namespace Elrevia.SCI.VS
 		{
 			switch (property)
 			{
-				case SciProperty.IsPublic:
-				case SciProperty.IsPrivate:
-				case SciProperty.IsFamily:
-				case SciProperty.IsAssembly:
-				case SciProperty.IsFamilyOrAssembly:
-				case SciProperty.IsShared:
-				case SciProperty.IsSealed:
-				case SciProperty.IsAbstract:
-				case SciProperty.IsVirtual:
-				case SciProperty.IsOverride:
-				case SciProperty.IsNew:
-				case SciProperty.IsUnsafe:
-				case SciProperty.IsExtern:
+				case SciProperty.Public:
+				case SciProperty.Private:
+				case SciProperty.Protected:
+				case SciProperty.Internal:
+				case SciProperty.Protected_Internal:
+				case SciProperty.Shared:
+				case SciProperty.Sealed:
+				case SciProperty.Abstract:
+				case SciProperty.Virtual:
+				case SciProperty.Override:
+				case SciProperty.New:
+				case SciProperty.Unsafe:
+				case SciProperty.Extern:
 					return true;
-				case SciProperty.IsOverloads:
-				case SciProperty.IsShadows:
-				case SciProperty.IsDefault:
+				case SciProperty.Overloads:
+				case SciProperty.Property_Default:
 					// Overloads, Shadows and Default exist only for VB.NET members.
 					if (((ClsObject) m_compoundMember).AsObject().Language.Equals("vbnet"))
 						return true;
@@ -311,23 +305,22 @@ namespace Elrevia.SCI.VS
 				return false;
 			switch (property)
 			{
-				case SciProperty.IsPublic:
-				case SciProperty.IsPrivate:
-				case SciProperty.IsFamily:
-				case SciProperty.IsAssembly:
-				case SciProperty.IsFamilyOrAssembly:
-				case SciProperty.IsDefaultAccess:
-				case SciProperty.IsShared:
-				case SciProperty.IsSealed:
-				case SciProperty.IsAbstract:
-				case SciProperty.IsVirtual:
-				case SciProperty.IsOverride:
-				case SciProperty.IsNew:
-				case SciProperty.IsExtern:
+				case SciProperty.Public:
+				case SciProperty.Private:
+				case SciProperty.Protected:
+				case SciProperty.Internal:
+				case SciProperty.Protected_Internal:
+				case SciProperty.ImplisitVisibility:
+				case SciProperty.Shared:
+				case SciProperty.Sealed:
+				case SciProperty.Abstract:
+				case SciProperty.Virtual:
+				case SciProperty.Override:
+				case SciProperty.New:
+				case SciProperty.Extern:
 					return true;
-				case SciProperty.IsOverloads:
-				case SciProperty.IsShadows:
-				case SciProperty.IsDefault:
+				case SciProperty.Overloads:
+				case SciProperty.Property_Default:
 					return ((ClsObject) m_compoundMember).AsObject().Language.Equals("vbnet");
 				default:
 					return false;

@@ -28,13 +28,13 @@ namespace Elrevia.SCI.VS
 		/// </summary>
 		private static SciProperty[] VisibilityOrder = new SciProperty[]
 			{
-				SciProperty.PROPERTY_PRIVATE,
-				SciProperty.PROPERTY_PROTECTED,
-				SciProperty.PROPERTY_PROTECTED_INTERNAL,
-				SciProperty.PROPERTY_PROTECTED_FRIEND,
-				SciProperty.PROPERTY_INTERNAL,
-				SciProperty.PROPERTY_FRIEND,
-				SciProperty.PROPERTY_PUBLIC
+				SciProperty.Private,
+				SciProperty.Protected,
+				SciProperty.Protected_Internal,
+				SciProperty.Protected_Internal,
+				SciProperty.Internal,
+				SciProperty.Friend,
+				SciProperty.Public
 			};
 
 		#region internal methods
@@ -83,15 +83,15 @@ namespace Elrevia.SCI.VS
 			{
 				if ( properties[ property ] )
 				{
-					if ( SciProperty.PROPERTY_PROTECTED_FRIEND == property )
-						return SciProperty.PROPERTY_PROTECTED_INTERNAL;
-					else if ( SciProperty.PROPERTY_FRIEND == property )
-						return SciProperty.PROPERTY_INTERNAL;
+					if ( SciProperty.Protected_Internal == property )
+						return SciProperty.Protected_Internal;
+					else if ( SciProperty.Friend == property )
+						return SciProperty.Internal;
 					else
 						return property;
 				}
 			}
-			return SciProperty.PROPERTY_PRIVATE;
+			return SciProperty.Private;
 		}
 
 		///<summary>Check the <code>visibility</code> of elements by variable or field.</summary>
@@ -140,20 +140,20 @@ namespace Elrevia.SCI.VS
 			// Internal and protected internal are accepted only when the caller is also internal
 			// or protected internal. Public is always accepted, and any other combination, such as
 			// plain protected, ends in the exception below.
-			if ( reference.SciProperties[ SciProperty.PROPERTY_PRIVATE ] )
+			if ( reference.SciProperties[ SciProperty.Private ] )
 				return false;
 
-			if ( reference.SciProperties[ SciProperty.PROPERTY_INTERNAL ] ||
-				reference.SciProperties[ SciProperty.PROPERTY_PROTECTED_INTERNAL ] )
+			if ( reference.SciProperties[ SciProperty.Internal ] ||
+				reference.SciProperties[ SciProperty.Protected_Internal ] )
 			{
-				if ( call.SciProperties[ SciProperty.PROPERTY_INTERNAL ] ||
-					call.SciProperties[ SciProperty.PROPERTY_PROTECTED_INTERNAL ] )
+				if ( call.SciProperties[ SciProperty.Internal ] ||
+					call.SciProperties[ SciProperty.Protected_Internal ] )
 					return true;
 				else
 					return false;
 			}
 
-			if ( reference.SciProperties[ SciProperty.PROPERTY_PUBLIC ] )
+			if ( reference.SciProperties[ SciProperty.Public ] )
 				return true;
 
 			throw new Exception();
@@ -1373,39 +1373,39 @@ namespace Elrevia.SCI.VS
 
 				// VB friend forms are folded into their C# equivalents so that the branches below
 				// and the merge table only see one spelling of each visibility.
-				if ( memberVisibility == SciProperty.PROPERTY_PROTECTED_FRIEND )
-					memberVisibility = SciProperty.PROPERTY_PROTECTED_INTERNAL;
-				else if ( memberVisibility == SciProperty.PROPERTY_FRIEND )
-					memberVisibility = SciProperty.PROPERTY_INTERNAL;
+				if ( memberVisibility == SciProperty.Protected_Internal )
+					memberVisibility = SciProperty.Protected_Internal;
+				else if ( memberVisibility == SciProperty.Friend )
+					memberVisibility = SciProperty.Internal;
 
 				// the stricter of the type's and the member's visibility applies
 				SciProperty sp = memberVisibility;
-				if ( sp == SciProperty.PROPERTY_PUBLIC )
+				if ( sp == SciProperty.Public )
 				{
 					return rule;
 				}
-				else if ( ( sp == SciProperty.PROPERTY_PROTECTED_INTERNAL ) ||
-					( sp == SciProperty.PROPERTY_PROTECTED_FRIEND ) )
+				else if ( ( sp == SciProperty.Protected_Internal ) ||
+					( sp == SciProperty.Protected_Internal ) )
 				{
-					rule.MergeWith( new AccessRule( declaration, SciProperty.PROPERTY_PROTECTED_INTERNAL ) );
+					rule.MergeWith( new AccessRule( declaration, SciProperty.Protected_Internal ) );
 					return rule;
 				}
-				else if ( sp == SciProperty.PROPERTY_PROTECTED )
+				else if ( sp == SciProperty.Protected )
 				{
-					rule.MergeWith( new AccessRule( declaration, SciProperty.PROPERTY_PROTECTED ) );
+					rule.MergeWith( new AccessRule( declaration, SciProperty.Protected ) );
 					return rule;
 				}
-				else if ( ( sp == SciProperty.PROPERTY_INTERNAL ) ||
-					( sp == SciProperty.PROPERTY_FRIEND ) )
+				else if ( ( sp == SciProperty.Internal ) ||
+					( sp == SciProperty.Friend ) )
 				{
 					// Internal carries no type, because it is bounded by the assembly and not by a
 					// declaration, so the merged rule keeps whatever type the outer rule had.
-					rule.MergeWith( new AccessRule( SciProperty.PROPERTY_INTERNAL ) );
+					rule.MergeWith( new AccessRule( SciProperty.Internal ) );
 					return rule;
 				}
-				else if ( sp == SciProperty.PROPERTY_PRIVATE )
+				else if ( sp == SciProperty.Private )
 				{
-					return new AccessRule( declaration, SciProperty.PROPERTY_PRIVATE );
+					return new AccessRule( declaration, SciProperty.Private );
 				}
 				else
 				{
@@ -1431,12 +1431,12 @@ namespace Elrevia.SCI.VS
 				if ( containingClass == null )
 				{
 					SciProperty p = sp;
-					if ( p == SciProperty.PROPERTY_PUBLIC )
-						return new AccessRule( SciProperty.PROPERTY_PUBLIC );
+					if ( p == SciProperty.Public )
+						return new AccessRule( SciProperty.Public );
 					else if (
-						( p == SciProperty.PROPERTY_INTERNAL ) ||
-						( p == SciProperty.PROPERTY_FRIEND ) )
-						return new AccessRule( SciProperty.PROPERTY_INTERNAL );
+						( p == SciProperty.Internal ) ||
+						( p == SciProperty.Friend ) )
+						return new AccessRule( SciProperty.Internal );
 					else
 						return null;
 				}
@@ -1469,7 +1469,7 @@ namespace Elrevia.SCI.VS
 				this.visibility = visibility;
 			}
 
-			private SciProperty visibility = SciProperty.PROPERTY_PUBLIC;
+			private SciProperty visibility = SciProperty.Public;
 			private SciElement typeDeclaration = null;
 			#region static init private
 
@@ -1481,44 +1481,44 @@ namespace Elrevia.SCI.VS
 				// them to the internal forms before merging.
 				mergeTable = new Hashtable();
 				Hashtable h = new Hashtable();
-				h.Add( SciProperty.PROPERTY_PUBLIC, SciProperty.PROPERTY_PUBLIC );
-				h.Add( SciProperty.PROPERTY_INTERNAL, SciProperty.PROPERTY_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, SciProperty.PROPERTY_PROTECTED_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PRIVATE, SciProperty.PROPERTY_PRIVATE );
-				mergeTable.Add( SciProperty.PROPERTY_PUBLIC, h );
+				h.Add( SciProperty.Public, SciProperty.Public );
+				h.Add( SciProperty.Internal, SciProperty.Internal );
+				h.Add( SciProperty.Protected_Internal, SciProperty.Protected_Internal );
+				h.Add( SciProperty.Protected, SciProperty.Protected );
+				h.Add( SciProperty.Private, SciProperty.Private );
+				mergeTable.Add( SciProperty.Public, h );
 
 				h = new Hashtable();
-				h.Add( SciProperty.PROPERTY_PUBLIC, SciProperty.PROPERTY_INTERNAL );
-				h.Add( SciProperty.PROPERTY_INTERNAL, SciProperty.PROPERTY_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, SciProperty.PROPERTY_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PRIVATE, SciProperty.PROPERTY_PRIVATE );
-				mergeTable.Add( SciProperty.PROPERTY_INTERNAL, h );
+				h.Add( SciProperty.Public, SciProperty.Internal );
+				h.Add( SciProperty.Internal, SciProperty.Internal );
+				h.Add( SciProperty.Protected_Internal, SciProperty.Internal );
+				h.Add( SciProperty.Protected, SciProperty.Protected );
+				h.Add( SciProperty.Private, SciProperty.Private );
+				mergeTable.Add( SciProperty.Internal, h );
 
 				h = new Hashtable();
-				h.Add( SciProperty.PROPERTY_PUBLIC, SciProperty.PROPERTY_PROTECTED_INTERNAL );
-				h.Add( SciProperty.PROPERTY_INTERNAL, SciProperty.PROPERTY_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, SciProperty.PROPERTY_PROTECTED_INTERNAL );
-				h.Add( SciProperty.PROPERTY_PROTECTED, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PRIVATE, SciProperty.PROPERTY_PRIVATE );
-				mergeTable.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, h );
+				h.Add( SciProperty.Public, SciProperty.Protected_Internal );
+				h.Add( SciProperty.Internal, SciProperty.Internal );
+				h.Add( SciProperty.Protected_Internal, SciProperty.Protected_Internal );
+				h.Add( SciProperty.Protected, SciProperty.Protected );
+				h.Add( SciProperty.Private, SciProperty.Private );
+				mergeTable.Add( SciProperty.Protected_Internal, h );
 
 				h = new Hashtable();
-				h.Add( SciProperty.PROPERTY_PUBLIC, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_INTERNAL, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PROTECTED, SciProperty.PROPERTY_PROTECTED );
-				h.Add( SciProperty.PROPERTY_PRIVATE, SciProperty.PROPERTY_PRIVATE );
-				mergeTable.Add( SciProperty.PROPERTY_PROTECTED, h );
+				h.Add( SciProperty.Public, SciProperty.Protected );
+				h.Add( SciProperty.Internal, SciProperty.Protected );
+				h.Add( SciProperty.Protected_Internal, SciProperty.Protected );
+				h.Add( SciProperty.Protected, SciProperty.Protected );
+				h.Add( SciProperty.Private, SciProperty.Private );
+				mergeTable.Add( SciProperty.Protected, h );
 					
 				h = new Hashtable();
-				h.Add( SciProperty.PROPERTY_PUBLIC, SciProperty.PROPERTY_PRIVATE );
-				h.Add( SciProperty.PROPERTY_INTERNAL, SciProperty.PROPERTY_PRIVATE );
-				h.Add( SciProperty.PROPERTY_PROTECTED_INTERNAL, SciProperty.PROPERTY_PRIVATE );
-				h.Add( SciProperty.PROPERTY_PROTECTED, SciProperty.PROPERTY_PRIVATE );
-				h.Add( SciProperty.PROPERTY_PRIVATE, SciProperty.PROPERTY_PRIVATE );
-				mergeTable.Add( SciProperty.PROPERTY_PRIVATE, h );
+				h.Add( SciProperty.Public, SciProperty.Private );
+				h.Add( SciProperty.Internal, SciProperty.Private );
+				h.Add( SciProperty.Protected_Internal, SciProperty.Private );
+				h.Add( SciProperty.Protected, SciProperty.Private );
+				h.Add( SciProperty.Private, SciProperty.Private );
+				mergeTable.Add( SciProperty.Private, h );
 			}
 			#endregion
 
@@ -1680,24 +1680,24 @@ namespace Elrevia.SCI.VS
 			{
 				switch ( visibility )
 				{
-					case SciProperty.PROPERTY_PUBLIC:
+					case SciProperty.Public:
 						return true;
-					case SciProperty.PROPERTY_INTERNAL:
+					case SciProperty.Internal:
 						SciProperty prop1 = other.visibility;
-						if ( ( prop1 == SciProperty.PROPERTY_PRIVATE ) ||
-							( prop1 == SciProperty.PROPERTY_INTERNAL ) )
+						if ( ( prop1 == SciProperty.Private ) ||
+							( prop1 == SciProperty.Internal ) )
 							return true;
 						else
 							return false;
 					// For a protected internal type, a public declaration is too wide and an
 					// internal one is covered by the assembly part. Anything narrower must sit in
 					// the same type as the declaration or in a type that derives from it.
-					case ( SciProperty.PROPERTY_PROTECTED_INTERNAL ):
+					case ( SciProperty.Protected_Internal ):
 						{
 							prop1 = other.visibility;
-							if ( prop1 == SciProperty.PROPERTY_PUBLIC )
+							if ( prop1 == SciProperty.Public )
 								return false;
-							else if ( prop1 == SciProperty.PROPERTY_INTERNAL )
+							else if ( prop1 == SciProperty.Internal )
 								return true;
 							else
 								return IsSameOrBaseOf( typeDeclaration, other.typeDeclaration );
@@ -1705,22 +1705,22 @@ namespace Elrevia.SCI.VS
 					// A protected type can only be exposed by protected or private declarations
 					// inside the declaring type or a type derived from it. Every wider visibility
 					// reaches code outside that hierarchy.
-					case ( SciProperty.PROPERTY_PROTECTED ):
+					case ( SciProperty.Protected ):
 						{
 							prop1 = other.visibility;
-							if ( ( prop1 == SciProperty.PROPERTY_PUBLIC ) ||
-								( prop1 == SciProperty.PROPERTY_INTERNAL ) ||
-								( prop1 == SciProperty.PROPERTY_PROTECTED_INTERNAL ) )
+							if ( ( prop1 == SciProperty.Public ) ||
+								( prop1 == SciProperty.Internal ) ||
+								( prop1 == SciProperty.Protected_Internal ) )
 								return false;
 							else
 								return IsSameOrBaseOf( typeDeclaration, other.typeDeclaration );
 						}
 					// A private type is usable only by private declarations within its own
 					// declaring type or a type nested inside it.
-					case SciProperty.PROPERTY_PRIVATE:
+					case SciProperty.Private:
 						{
 							prop1 = other.visibility;
-							if ( ( SciProperty.PROPERTY_PRIVATE != prop1 ) )
+							if ( ( SciProperty.Private != prop1 ) )
 								return false;
 							else
 								return IsSameOrEnclosing( typeDeclaration, other.typeDeclaration );

@@ -83,8 +83,8 @@ namespace Elrevia.SCI.VS{
 			SciElementKind kind = clsClass.ArrivalKind;
 			EnvDTE.CodeElement codeElement; 
 			
-			// SCHEMA throws, but kinds not listed return null. In both cases nothing has been
-			// created yet.
+			// Kinds not listed (that version's SCHEMA, which 076 has no kind for, among them)
+			// return null; nothing has been created yet.
 			switch(kind){
 				case (SciElementKind.Class):{
 					string className = ClsUtil.GetSafeTypeName("Class1", this , this.Project);
@@ -92,10 +92,6 @@ namespace Elrevia.SCI.VS{
 					codeElement = (EnvDTE.CodeElement) codeClass;
 				}
 					break;
-				case (SciElementKind.SCHEMA):{
-					//  Not supported
-					throw new System.NotSupportedException();
-				}
 				case (SciElementKind.Enum):{
 					string enumName = ClsUtil.GetSafeTypeName("Enum1", this , this.Project);
 					EnvDTE.CodeEnum codeEnum = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddEnum(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(enumName, this.Project)).GetFileCodeModel(), enumName);
@@ -155,7 +151,7 @@ namespace Elrevia.SCI.VS{
 			if(null == project )
 				return null;
 
-			string className = class_.Name;
+			string className = ((SciElement)class_).Name;
 			
 			// A null name skips keyword escaping and the uniqueness check and goes straight to
 			// CreateProjectItem.
@@ -176,7 +172,7 @@ namespace Elrevia.SCI.VS{
 				ClsElement retElement = sciFile.FindElement(ClsProject.GetQualifiedName(theCodeElement));
 				((ClsObject)this).GetElementSite().FixElementAdd(retElement);
 				// Nested types created with the class are also registered with the site.
-				foreach (ClsElement nestedElement in retElement.GetNestedElements()) {
+				foreach (ClsElement nestedElement in retElement.GetCodeElement()) {
 					((ClsObject)this).GetElementSite().FixElementAdd(nestedElement);
 				}
 				return retElement;
