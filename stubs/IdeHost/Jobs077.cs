@@ -22,6 +22,32 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>folder: opens the folder's .cs files as one project of the automation model (ClsModel over a
+        /// stand-in DTE) and lists the project's files and namespaces.</summary>
+        public static int ClsList(string[] args)
+        {
+            Elrevia.Automation.FolderProject folder = new Elrevia.Automation.FolderProject(args[0]);
+            Elrevia.SCI.VS.ClsModel.Init(new Elrevia.Automation.FolderDte());
+            SciProject p = Elrevia.SCI.VS.ClsModel.Instance.AddProject(folder);
+            Console.WriteLine("project {0} ({1})", p.Name, p.Language);
+            foreach (EnvDTE.ProjectItem item in ((EnvDTE.Project)folder).ProjectItems)
+            {
+                SciFile file = p.FindFile(item.get_FileNames(1));
+                Console.WriteLine("  file {0}", file == null ? "? " + item.Name : file.Name);
+            }
+            PrintNamespaces(p.RootNamespace, "  ");
+            return 0;
+        }
+
+        private static void PrintNamespaces(SciNamespace parent, string indent)
+        {
+            foreach (SciNamespace ns in parent.Namespaces)
+            {
+                Console.WriteLine("{0}namespace {1}", indent, ns.QualifiedName);
+                PrintNamespaces(ns, indent + "  ");
+            }
+        }
+
         /// <summary>qualified-name new-name path ...: renames a class or member and lists the references to it.</summary>
         public static int SciRename(string[] args)
         {

@@ -1,0 +1,496 @@
+// Stands in for the development environment's automation object model (EnvDTE, VSLangProj) that
+// hosts the automation-model variant of the code model (077's ClsModel): one C# project made of a
+// folder's .cs files, whose code model gives the files' namespace declarations. Interfaces from
+// the served packages envdte and VSLangProj; the members the model does not call throw.
+using System;
+
+namespace Elrevia.Automation
+{
+public class FolderDte : global::EnvDTE.DTE
+{
+	// The model keeps the DTE and reaches the project through its own calls; no member of the
+	// environment is asked for on the listing path.
+
+	global::System.String global::EnvDTE.DTE.Name { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.FileName { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.Version { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.DTE.CommandBars { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Windows global::EnvDTE.DTE.Windows { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Events global::EnvDTE.DTE.Events { get { throw new NotImplementedException(); } }
+	global::EnvDTE.AddIns global::EnvDTE.DTE.AddIns { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Window global::EnvDTE.DTE.MainWindow { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Window global::EnvDTE.DTE.ActiveWindow { get { throw new NotImplementedException(); } }
+	global::EnvDTE.vsDisplay global::EnvDTE.DTE.DisplayMode { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.Solution global::EnvDTE.DTE.Solution { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Commands global::EnvDTE.DTE.Commands { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Properties global::EnvDTE.DTE.get_Properties(global::System.String @Category, global::System.String @Page) { throw new NotImplementedException(); }
+	global::EnvDTE.SelectedItems global::EnvDTE.DTE.SelectedItems { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.CommandLineArguments { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.DTE.get_IsOpenFile(global::System.String @ViewKind, global::System.String @FileName) { throw new NotImplementedException(); }
+	global::EnvDTE.DTE global::EnvDTE.DTE.DTE { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.DTE.LocaleID { get { throw new NotImplementedException(); } }
+	global::EnvDTE.WindowConfigurations global::EnvDTE.DTE.WindowConfigurations { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Documents global::EnvDTE.DTE.Documents { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Document global::EnvDTE.DTE.ActiveDocument { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Globals global::EnvDTE.DTE.Globals { get { throw new NotImplementedException(); } }
+	global::EnvDTE.StatusBar global::EnvDTE.DTE.StatusBar { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.FullName { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.DTE.UserControl { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.ObjectExtenders global::EnvDTE.DTE.ObjectExtenders { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Find global::EnvDTE.DTE.Find { get { throw new NotImplementedException(); } }
+	global::EnvDTE.vsIDEMode global::EnvDTE.DTE.Mode { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ItemOperations global::EnvDTE.DTE.ItemOperations { get { throw new NotImplementedException(); } }
+	global::EnvDTE.UndoContext global::EnvDTE.DTE.UndoContext { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Macros global::EnvDTE.DTE.Macros { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.DTE.ActiveSolutionProjects { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.DTE.MacrosIDE { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.RegistryRoot { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.DTE.Application { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ContextAttributes global::EnvDTE.DTE.ContextAttributes { get { throw new NotImplementedException(); } }
+	global::EnvDTE.SourceControl global::EnvDTE.DTE.SourceControl { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.DTE.SuppressUI { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.Debugger global::EnvDTE.DTE.Debugger { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.DTE.Edition { get { throw new NotImplementedException(); } }
+	void global::EnvDTE.DTE.Quit() { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.DTE.GetObject(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.Window global::EnvDTE.DTE.OpenFile(global::System.String @ViewKind, global::System.String @FileName) { throw new NotImplementedException(); }
+	void global::EnvDTE.DTE.ExecuteCommand(global::System.String @CommandName, global::System.String @CommandArgs) { throw new NotImplementedException(); }
+	global::EnvDTE.wizardResult global::EnvDTE.DTE.LaunchWizard(global::System.String @VSZFile, ref global::System.Object[] @ContextParams) { throw new NotImplementedException(); }
+	global::System.String global::EnvDTE.DTE.SatelliteDllPath(global::System.String @Path, global::System.String @Name) { throw new NotImplementedException(); }
+}
+
+public class FolderProject : global::EnvDTE.Project
+{
+	private readonly string folder;
+	private readonly string name;
+	internal readonly FolderItems Items;
+	private readonly global::EnvDTE.ProjectItems items;
+	private readonly FolderCodeModel codeModel;
+	private readonly FolderVsProject vsProject;
+
+	/// <summary>A C# project of the .cs files under folder (subfolders included).</summary>
+	public FolderProject(string folder)
+	{
+		this.folder = global::System.IO.Path.GetFullPath(folder);
+		name = global::System.IO.Path.GetFileName(this.folder.TrimEnd('/', '\\'));
+		Items = new FolderItems(this);
+		foreach (string f in global::System.IO.Directory.GetFiles(this.folder, "*.cs", global::System.IO.SearchOption.AllDirectories))
+			Items.Add(new FolderItem(this, f));
+		items = Items;
+		codeModel = new FolderCodeModel(this);
+		vsProject = new FolderVsProject(this);
+	}
+
+	// the namespaces of all files as the project's code model lists them: one namespace of a
+	// name, holding what every file declares in it
+	internal global::EnvDTE.CodeElements AllNamespaces()
+	{
+		SourceElements all = new SourceElements(codeModel);
+		foreach (global::EnvDTE.ProjectItem item in Items.List)
+			foreach (SourceNamespace ns in item.FileCodeModel.CodeElements)
+				SourceNamespace.Merge(all, ns);
+		return all;
+	}
+
+	global::System.String global::EnvDTE.Project.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Project.FileName { get { return folder; } }
+	global::System.Boolean global::EnvDTE.Project.IsDirty { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.Projects global::EnvDTE.Project.Collection { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.Project.DTE { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Project.Kind { get { return "{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}"; } }
+	global::EnvDTE.ProjectItems global::EnvDTE.Project.ProjectItems { get { return items; } }
+	global::EnvDTE.Properties global::EnvDTE.Project.Properties { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Project.UniqueName { get { return name; } }
+	global::System.Object global::EnvDTE.Project.Object { get { return vsProject; } }
+	global::System.Object global::EnvDTE.Project.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.Project.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Project.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Project.FullName { get { return folder; } }
+	global::System.Boolean global::EnvDTE.Project.Saved { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.ConfigurationManager global::EnvDTE.Project.ConfigurationManager { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Globals global::EnvDTE.Project.Globals { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ProjectItem global::EnvDTE.Project.ParentProjectItem { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeModel global::EnvDTE.Project.CodeModel { get { return codeModel; } }
+	void global::EnvDTE.Project.SaveAs(global::System.String @NewFileName) { throw new NotImplementedException(); }
+	void global::EnvDTE.Project.Save(global::System.String @FileName) { throw new NotImplementedException(); }
+	void global::EnvDTE.Project.Delete() { throw new NotImplementedException(); }
+}
+
+public class FolderVsProject : global::VSLangProj.VSProject
+{
+	private readonly FolderProject project;
+	private readonly FolderReferences references;
+	internal FolderVsProject(FolderProject project) { this.project = project; references = new FolderReferences(project); }
+
+	global::VSLangProj.References global::VSLangProj.VSProject.References { get { return references; } }
+	global::VSLangProj.BuildManager global::VSLangProj.VSProject.BuildManager { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::VSLangProj.VSProject.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Project global::VSLangProj.VSProject.Project { get { return project; } }
+	global::EnvDTE.ProjectItem global::VSLangProj.VSProject.WebReferencesFolder { get { throw new NotImplementedException(); } }
+	global::System.String global::VSLangProj.VSProject.TemplatePath { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::VSLangProj.VSProject.WorkOffline { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::VSLangProj.Imports global::VSLangProj.VSProject.Imports { get { throw new NotImplementedException(); } }
+	global::VSLangProj.VSProjectEvents global::VSLangProj.VSProject.Events { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ProjectItem global::VSLangProj.VSProject.CreateWebReferencesFolder() { throw new NotImplementedException(); }
+	global::EnvDTE.ProjectItem global::VSLangProj.VSProject.AddWebReference(global::System.String @bstrUrl) { throw new NotImplementedException(); }
+	void global::VSLangProj.VSProject.Refresh() { throw new NotImplementedException(); }
+	void global::VSLangProj.VSProject.CopyProject(global::System.String @bstrDestFolder, global::System.String @bstrDestUNCPath, global::VSLangProj.prjCopyProjectOption @copyProjectOption, global::System.String @bstrUsername, global::System.String @bstrPassword) { throw new NotImplementedException(); }
+	void global::VSLangProj.VSProject.Exec(global::VSLangProj.prjExecCommand @command, global::System.Int32 @bSuppressUI, global::System.Object @varIn, out global::System.Object @pVarOut) { throw new NotImplementedException(); }
+	void global::VSLangProj.VSProject.GenerateKeyPairFiles(global::System.String @strPublicPrivateFile, global::System.String @strPublicOnlyFile) { throw new NotImplementedException(); }
+	global::System.String global::VSLangProj.VSProject.GetUniqueFilename(global::System.Object @pDispatch, global::System.String @bstrRoot, global::System.String @bstrDesiredExt) { throw new NotImplementedException(); }
+}
+
+public class FolderReferences : global::VSLangProj.References
+{
+	// a folder names no assembly references: the model adds the core library itself
+	private readonly FolderProject project;
+	internal FolderReferences(FolderProject project) { this.project = project; }
+
+	global::EnvDTE.DTE global::VSLangProj.References.DTE { get { throw new NotImplementedException(); } }
+	global::System.Object global::VSLangProj.References.Parent { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Project global::VSLangProj.References.ContainingProject { get { return project; } }
+	global::System.Int32 global::VSLangProj.References.Count { get { return 0; } }
+	global::VSLangProj.Reference global::VSLangProj.References.Item(global::System.Object @index) { throw new NotImplementedException(); }
+	global::System.Collections.IEnumerator global::VSLangProj.References.GetEnumerator() { return new global::System.Collections.ArrayList().GetEnumerator(); }
+	global::VSLangProj.Reference global::VSLangProj.References.Find(global::System.String @bstrIdentity) { throw new NotImplementedException(); }
+	global::VSLangProj.Reference global::VSLangProj.References.Add(global::System.String @bstrPath) { throw new NotImplementedException(); }
+	global::VSLangProj.Reference global::VSLangProj.References.AddActiveX(global::System.String @bstrTypeLibGuid, global::System.Int32 @lMajorVer, global::System.Int32 @lMinorVer, global::System.Int32 @lLocaleId, global::System.String @bstrWrapperTool) { throw new NotImplementedException(); }
+	global::VSLangProj.Reference global::VSLangProj.References.AddProject(global::EnvDTE.Project @pProject) { throw new NotImplementedException(); }
+	global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return new global::System.Collections.ArrayList().GetEnumerator(); }
+}
+
+public class FolderItems : global::EnvDTE.ProjectItems
+{
+	private readonly FolderProject project;
+	private readonly global::System.Collections.ArrayList list = new global::System.Collections.ArrayList();
+	internal FolderItems(FolderProject project) { this.project = project; }
+	internal global::System.Collections.ArrayList List { get { return list; } }
+	internal void Add(FolderItem item) { list.Add(item); }
+	private global::EnvDTE.ProjectItem Find(string name)
+	{
+		foreach (global::EnvDTE.ProjectItem i in list)
+			if (i.Name == name) return i;
+		throw new global::System.ArgumentException(name);
+	}
+
+	global::System.Object global::EnvDTE.ProjectItems.Parent { get { return project; } }
+	global::System.Int32 global::EnvDTE.ProjectItems.Count { get { return list.Count; } }
+	global::EnvDTE.DTE global::EnvDTE.ProjectItems.DTE { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.ProjectItems.Kind { get { return "{6BB5F8EF-4483-11D3-8BCF-00C04F8EC28C}"; } }
+	global::EnvDTE.Project global::EnvDTE.ProjectItems.ContainingProject { get { return project; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.Item(global::System.Object @index) { return index is string ? Find((string)index) : (global::EnvDTE.ProjectItem)list[global::System.Convert.ToInt32(index) - 1]; }
+	global::System.Collections.IEnumerator global::EnvDTE.ProjectItems.GetEnumerator() { return list.GetEnumerator(); }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromFile(global::System.String @FileName) { throw new NotImplementedException(); }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromTemplate(global::System.String @FileName, global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromDirectory(global::System.String @Directory) { throw new NotImplementedException(); }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFolder(global::System.String @Name, global::System.String @Kind) { throw new NotImplementedException(); }
+	global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromFileCopy(global::System.String @FilePath) { throw new NotImplementedException(); }
+	global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+}
+
+public class FolderItem : global::EnvDTE.ProjectItem
+{
+	private readonly FolderProject project;
+	private readonly string path;
+	private SourceFileModel fileModel;
+	internal FolderItem(FolderProject project, string path) { this.project = project; this.path = path; }
+	internal string Path { get { return path; } }
+
+	global::System.Boolean global::EnvDTE.ProjectItem.IsDirty { get { return false; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.ProjectItem.get_FileNames(global::System.Int16 @index) { return path; }
+	global::System.Int16 global::EnvDTE.ProjectItem.FileCount { get { return 1; } }
+	global::System.String global::EnvDTE.ProjectItem.Name { get { return global::System.IO.Path.GetFileName(path); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.ProjectItems global::EnvDTE.ProjectItem.Collection { get { return (global::EnvDTE.ProjectItems)project.Items; } }
+	global::EnvDTE.Properties global::EnvDTE.ProjectItem.Properties { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.ProjectItem.DTE { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.ProjectItem.Kind { get { return "{6BB5F8EE-4483-11D3-8BCF-00C04F8EC28C}"; } }
+	global::EnvDTE.ProjectItems global::EnvDTE.ProjectItem.ProjectItems { get { return new FolderItems(project); } }
+	global::System.Boolean global::EnvDTE.ProjectItem.get_IsOpen(global::System.String @ViewKind) { return false; }
+	global::System.Object global::EnvDTE.ProjectItem.Object { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.ProjectItem.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.ProjectItem.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.ProjectItem.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.ProjectItem.Saved { get { return true; } set { throw new NotImplementedException(); } }
+	global::EnvDTE.ConfigurationManager global::EnvDTE.ProjectItem.ConfigurationManager { get { throw new NotImplementedException(); } }
+	global::EnvDTE.FileCodeModel global::EnvDTE.ProjectItem.FileCodeModel { get { return fileModel ?? (fileModel = new SourceFileModel(this)); } }
+	global::EnvDTE.Document global::EnvDTE.ProjectItem.Document { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Project global::EnvDTE.ProjectItem.SubProject { get { return null; } }
+	global::EnvDTE.Project global::EnvDTE.ProjectItem.ContainingProject { get { return project; } }
+	global::System.Boolean global::EnvDTE.ProjectItem.SaveAs(global::System.String @NewFileName) { throw new NotImplementedException(); }
+	global::EnvDTE.Window global::EnvDTE.ProjectItem.Open(global::System.String @ViewKind) { throw new NotImplementedException(); }
+	void global::EnvDTE.ProjectItem.Remove() { throw new NotImplementedException(); }
+	void global::EnvDTE.ProjectItem.ExpandView() { throw new NotImplementedException(); }
+	void global::EnvDTE.ProjectItem.Save(global::System.String @FileName) { throw new NotImplementedException(); }
+	void global::EnvDTE.ProjectItem.Delete() { throw new NotImplementedException(); }
+}
+
+public class FolderCodeModel : global::EnvDTE.CodeModel
+{
+	private readonly FolderProject project;
+	internal FolderCodeModel(FolderProject project) { this.project = project; }
+
+	global::EnvDTE.DTE global::EnvDTE.CodeModel.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Project global::EnvDTE.CodeModel.Parent { get { return project; } }
+	global::System.String global::EnvDTE.CodeModel.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeModel.CodeElements { get { return project.AllNamespaces(); } }
+	global::System.Boolean global::EnvDTE.CodeModel.IsCaseSensitive { get { return true; } }
+	global::EnvDTE.CodeType global::EnvDTE.CodeModel.CodeTypeFromFullName(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeNamespace global::EnvDTE.CodeModel.AddNamespace(global::System.String @Name, global::System.Object @Location, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeClass global::EnvDTE.CodeModel.AddClass(global::System.String @Name, global::System.Object @Location, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeInterface global::EnvDTE.CodeModel.AddInterface(global::System.String @Name, global::System.Object @Location, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeFunction global::EnvDTE.CodeModel.AddFunction(global::System.String @Name, global::System.Object @Location, global::EnvDTE.vsCMFunction @Kind, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeVariable global::EnvDTE.CodeModel.AddVariable(global::System.String @Name, global::System.Object @Location, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeStruct global::EnvDTE.CodeModel.AddStruct(global::System.String @Name, global::System.Object @Location, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeEnum global::EnvDTE.CodeModel.AddEnum(global::System.String @Name, global::System.Object @Location, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeDelegate global::EnvDTE.CodeModel.AddDelegate(global::System.String @Name, global::System.Object @Location, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeAttribute global::EnvDTE.CodeModel.AddAttribute(global::System.String @Name, global::System.Object @Location, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeModel.Remove(global::System.Object @Element) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.CodeModel.IsValidID(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeTypeRef global::EnvDTE.CodeModel.CreateCodeTypeRef(global::System.Object @Type) { throw new NotImplementedException(); }
+}
+
+public class SourceFileModel : global::EnvDTE.FileCodeModel
+{
+	private readonly FolderItem item;
+	private global::EnvDTE.CodeElements elements;
+	internal SourceFileModel(FolderItem item) { this.item = item; }
+
+	global::EnvDTE.DTE global::EnvDTE.FileCodeModel.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ProjectItem global::EnvDTE.FileCodeModel.Parent { get { return item; } }
+	global::System.String global::EnvDTE.FileCodeModel.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.CodeElements global::EnvDTE.FileCodeModel.CodeElements { get { return elements ?? (elements = SourceNamespace.Scan(item)); } }
+	global::EnvDTE.CodeElement global::EnvDTE.FileCodeModel.CodeElementFromPoint(global::EnvDTE.TextPoint @Point, global::EnvDTE.vsCMElement @Scope) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeNamespace global::EnvDTE.FileCodeModel.AddNamespace(global::System.String @Name, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeClass global::EnvDTE.FileCodeModel.AddClass(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeInterface global::EnvDTE.FileCodeModel.AddInterface(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeFunction global::EnvDTE.FileCodeModel.AddFunction(global::System.String @Name, global::EnvDTE.vsCMFunction @Kind, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeVariable global::EnvDTE.FileCodeModel.AddVariable(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeAttribute global::EnvDTE.FileCodeModel.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeStruct global::EnvDTE.FileCodeModel.AddStruct(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeEnum global::EnvDTE.FileCodeModel.AddEnum(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeDelegate global::EnvDTE.FileCodeModel.AddDelegate(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	void global::EnvDTE.FileCodeModel.Remove(global::System.Object @Element) { throw new NotImplementedException(); }
+}
+
+public class SourceElements : global::EnvDTE.CodeElements
+{
+	private readonly object parent;
+	private readonly global::System.Collections.ArrayList list = new global::System.Collections.ArrayList();
+	internal SourceElements(object parent) { this.parent = parent; }
+	internal global::System.Collections.ArrayList List { get { return list; } }
+
+	global::EnvDTE.DTE global::EnvDTE.CodeElements.DTE { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeElements.Parent { get { return parent; } }
+	global::System.Int32 global::EnvDTE.CodeElements.Count { get { return list.Count; } }
+	global::System.Collections.IEnumerator global::EnvDTE.CodeElements.GetEnumerator() { return list.GetEnumerator(); }
+	global::EnvDTE.CodeElement global::EnvDTE.CodeElements.Item(global::System.Object @index) { if (index is string) { foreach (global::EnvDTE.CodeElement e in list) if (e.Name == (string)index) return e; return null; } return (global::EnvDTE.CodeElement)list[global::System.Convert.ToInt32(index) - 1]; }
+	void global::EnvDTE.CodeElements.Reserved1(global::System.Object @Element) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.CodeElements.CreateUniqueID(global::System.String @Prefix, ref global::System.String @NewName) { throw new NotImplementedException(); }
+	global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
+}
+
+public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNamespace
+{
+	internal const string CSharp = "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}";
+	private readonly string name, fullName;
+	private readonly FolderItem item;
+	private readonly SourceElements collection;
+	private readonly SourceElements members;
+	private readonly SourcePoint start;
+	private SourcePoint end;
+
+	private SourceNamespace(string fullName, FolderItem item, SourceElements collection, SourcePoint start, SourcePoint end)
+	{
+		this.fullName = fullName; name = fullName.Substring(fullName.LastIndexOf('.') + 1); this.item = item; this.collection = collection; this.start = start; this.end = end;
+		members = new SourceElements(this);
+	}
+
+	/// <summary>
+	/// The namespace declarations of a C# file, nested as the file nests them: each `namespace
+	/// Name {` up to its closing brace, braces in comments, strings and characters skipped. A
+	/// dotted name (`namespace A.B`) is a namespace A holding B, and a nested namespace's name is
+	/// qualified by its outer one's.
+	/// </summary>
+	internal static global::EnvDTE.CodeElements Scan(FolderItem item)
+	{
+		string text = global::System.IO.File.ReadAllText(item.Path);
+		SourceElements top = new SourceElements(item);
+		global::System.Collections.Stack open = new global::System.Collections.Stack(); // of object[] { declared namespaces or null, elements }
+		SourceElements current = top;
+		string pending = null; int pendingStart = 0;
+		for (int i = 0; i < text.Length; i++)
+		{
+			char c = text[i];
+			if (c == '/' && i + 1 < text.Length && text[i + 1] == '/') { while (i < text.Length && text[i] != '\n') i++; continue; }
+			if (c == '/' && i + 1 < text.Length && text[i + 1] == '*') { int e = text.IndexOf("*/", i + 2); i = e < 0 ? text.Length : e + 1; continue; }
+			if (c == '"' || c == '\'')
+			{
+				bool verbatim = c == '"' && i > 0 && text[i - 1] == '@';
+				for (i++; i < text.Length && text[i] != c; i++)
+					if (text[i] == '\\' && !verbatim) i++;
+				continue;
+			}
+			if (char.IsLetter(c) && (i == 0 || !char.IsLetterOrDigit(text[i - 1])) && string.CompareOrdinal(text, i, "namespace", 0, 9) == 0
+				&& i + 9 < text.Length && char.IsWhiteSpace(text[i + 9]))
+			{
+				int s = i + 9;
+				while (s < text.Length && char.IsWhiteSpace(text[s])) s++;
+				int e = s;
+				while (e < text.Length && (char.IsLetterOrDigit(text[e]) || text[e] == '_' || text[e] == '.')) e++;
+				pending = text.Substring(s, e - s); pendingStart = i; i = e - 1;
+				continue;
+			}
+			if (c == '{')
+			{
+				global::System.Collections.ArrayList declared = null;
+				SourceElements outerElements = current;
+				if (pending != null)
+				{
+					declared = new global::System.Collections.ArrayList();
+					SourceNamespace outerNs = FindOpen(open);
+					string qn = outerNs == null ? "" : outerNs.fullName + ".";
+					foreach (string part in pending.Split('.'))
+					{
+						qn += part;
+						SourceNamespace ns = new SourceNamespace(qn, item, current, Point(text, pendingStart), null);
+						current.List.Add(ns);
+						declared.Add(ns);
+						current = ns.members;
+						qn += ".";
+					}
+					pending = null;
+				}
+				open.Push(new object[] { declared, outerElements });
+			}
+			else if (c == '}' && open.Count > 0)
+			{
+				object[] closed = (object[])open.Pop();
+				current = (SourceElements)closed[1];
+				if (closed[0] != null)
+					foreach (SourceNamespace ns in (global::System.Collections.ArrayList)closed[0])
+						ns.SetEnd(Point(text, i + 1));
+			}
+			else if (c == ';' && pending != null) // a file-scoped namespace runs to the end
+			{
+				string qn = "";
+				foreach (string part in pending.Split('.'))
+				{
+					qn += part;
+					SourceNamespace ns = new SourceNamespace(qn, item, current, Point(text, pendingStart), Point(text, text.Length));
+					current.List.Add(ns);
+					current = ns.members;
+					qn += ".";
+				}
+				pending = null;
+			}
+		}
+		return top;
+	}
+
+	private void SetEnd(SourcePoint p) { end = p; }
+
+	internal static void Merge(SourceElements into, SourceNamespace ns)
+	{
+		SourceNamespace merged = null;
+		foreach (SourceNamespace m in into.List)
+			if (m.fullName == ns.fullName) merged = m;
+		if (merged == null)
+		{
+			merged = new SourceNamespace(ns.fullName, ns.item, into, ns.start, ns.end);
+			into.List.Add(merged);
+		}
+		foreach (SourceNamespace child in ns.members.List)
+			Merge(merged.members, child);
+	}
+
+	private static SourceNamespace FindOpen(global::System.Collections.Stack open)
+	{
+		foreach (object[] o in open)
+			if (o[0] != null)
+			{
+				global::System.Collections.ArrayList declared = (global::System.Collections.ArrayList)o[0];
+				return (SourceNamespace)declared[declared.Count - 1];
+			}
+		return null;
+	}
+
+	private static SourcePoint Point(string text, int offset)
+	{
+		int line = 1, column = 1;
+		for (int i = 0; i < offset; i++)
+			if (text[i] == '\n') { line++; column = 1; } else column++;
+		return new SourcePoint(line, column, offset);
+	}
+
+	global::EnvDTE.DTE global::EnvDTE.CodeElement.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeElement.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeElement.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeElement.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeElement.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementNamespace; } }
+	global::System.Boolean global::EnvDTE.CodeElement.IsCodeType { get { return false; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeElement.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Children { get { return members; } }
+	global::System.String global::EnvDTE.CodeElement.Language { get { return CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeElement.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeElement.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::System.String global::EnvDTE.CodeElement.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+	global::EnvDTE.DTE global::EnvDTE.CodeNamespace.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeNamespace.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeNamespace.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeNamespace.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeNamespace.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeNamespace.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementNamespace; } }
+	global::System.Boolean global::EnvDTE.CodeNamespace.IsCodeType { get { return false; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeNamespace.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeNamespace.Children { get { return members; } }
+	global::System.String global::EnvDTE.CodeNamespace.Language { get { return CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeNamespace.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeNamespace.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeNamespace.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeNamespace.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::System.String global::EnvDTE.CodeNamespace.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeNamespace.Parent { get { return ((global::EnvDTE.CodeElements)collection).Parent; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeNamespace.Members { get { return members; } }
+	global::System.String global::EnvDTE.CodeNamespace.DocComment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeNamespace.Comment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeNamespace.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeNamespace.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+	global::EnvDTE.CodeNamespace global::EnvDTE.CodeNamespace.AddNamespace(global::System.String @Name, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeClass global::EnvDTE.CodeNamespace.AddClass(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeInterface global::EnvDTE.CodeNamespace.AddInterface(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeStruct global::EnvDTE.CodeNamespace.AddStruct(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeEnum global::EnvDTE.CodeNamespace.AddEnum(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeDelegate global::EnvDTE.CodeNamespace.AddDelegate(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeNamespace.Remove(global::System.Object @Element) { throw new NotImplementedException(); }
+}
+
+public class SourcePoint : global::EnvDTE.TextPoint
+{
+	private readonly int line, column, offset;
+	internal SourcePoint(int line, int column, int offset) { this.line = line; this.column = column; this.offset = offset; }
+
+	global::EnvDTE.DTE global::EnvDTE.TextPoint.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.TextDocument global::EnvDTE.TextPoint.Parent { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.TextPoint.Line { get { return line; } }
+	global::System.Int32 global::EnvDTE.TextPoint.LineCharOffset { get { return column; } }
+	global::System.Int32 global::EnvDTE.TextPoint.AbsoluteCharOffset { get { return offset + 1; } }
+	global::System.Int32 global::EnvDTE.TextPoint.DisplayColumn { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.TextPoint.AtEndOfDocument { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.TextPoint.AtStartOfDocument { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.TextPoint.AtEndOfLine { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.TextPoint.AtStartOfLine { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.TextPoint.LineLength { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElement global::EnvDTE.TextPoint.get_CodeElement(global::EnvDTE.vsCMElement @Scope) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextPoint.EqualTo(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextPoint.LessThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextPoint.GreaterThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextPoint.TryToShow(global::EnvDTE.vsPaneShowHow @How, global::System.Object @PointOrCount) { throw new NotImplementedException(); }
+	global::EnvDTE.EditPoint global::EnvDTE.TextPoint.CreateEditPoint() { throw new NotImplementedException(); }
+}
+
+}

@@ -1,0 +1,42 @@
+using System.IO;
+using System.Linq;
+using Elrevia.SCI;
+using Elrevia.SCI.VS;
+using Xunit;
+
+namespace Elrevia.Tests.P077
+{
+    // As the cls-list job: the automation model over a folder's project lists its files and
+    // namespaces (a dotted namespace is nested, one namespace holds what every file declares in it).
+    [Collection("SciModel")]
+    public class ClsModelTests
+    {
+        // ClsModel.Init installs the model for the whole process; the model the other tests share is put back
+        class Restore : SciModelAccess { internal static void Put(SciModel m) { SetModel(m); } }
+
+        [Fact]
+        public void AFoldersProjectListsItsFilesAndNamespaces()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Cls");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { } }");
+            File.WriteAllText(Path.Combine(folder, "B.cs"), "namespace Demo { namespace Drawing { } }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+
+                Assert.Equal("A.cs", p.FindFile(Path.Combine(folder, "A.cs")).Name);
+                SciNamespace demo = p.RootNamespace.Namespaces.Cast<SciNamespace>().Single();
+                Assert.Equal("Demo", demo.QualifiedName);
+                Assert.Equal(new[] { "Demo.Drawing", "Demo.Shapes" },
+                    demo.Namespaces.Cast<SciNamespace>().Select(n => n.QualifiedName).OrderBy(n => n));
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
+    }
+}
