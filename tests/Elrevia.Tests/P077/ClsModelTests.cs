@@ -8,10 +8,14 @@ namespace Elrevia.Tests.P077
 {
     // As the cls-list job: the automation model over a folder's project lists its files and
     // namespaces (a dotted namespace is nested, one namespace holds what every file declares in it).
-    [Collection("SciModel")]
+    // ClsModel.Init installs the model for the whole process, so no other test runs beside this one
+    [CollectionDefinition("ClsModel", DisableParallelization = true)]
+    public class ClsModelCollection { }
+
+    [Collection("ClsModel")]
     public class ClsModelTests
     {
-        // ClsModel.Init installs the model for the whole process; the model the other tests share is put back
+        // the model the other tests share is put back
         class Restore : SciModelAccess { internal static void Put(SciModel m) { SetModel(m); } }
 
         [Fact]
