@@ -1,8 +1,10 @@
 // Stands in for the development environment's automation object model (EnvDTE, VSLangProj) that
 // hosts the automation-model variant of the code model (077's ClsModel): one C# project made of a
-// folder's .cs files, whose code model gives the files' namespace declarations. Interfaces from
-// the served packages envdte and VSLangProj; the members the model does not call throw.
+// folder's .cs files, whose code model gives the files' namespace and class declarations as the
+// served C# parser (Roslyn) reads them. Interfaces from the served packages envdte and VSLangProj;
+// the members the model does not call throw.
 using System;
+using System.Linq;
 
 namespace Elrevia.Automation
 {
@@ -306,85 +308,49 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 	}
 
 	/// <summary>
-	/// The namespace declarations of a C# file, nested as the file nests them: each `namespace
-	/// Name {` up to its closing brace, braces in comments, strings and characters skipped. A
-	/// dotted name (`namespace A.B`) is a namespace A holding B, and a nested namespace's name is
-	/// qualified by its outer one's.
+	/// The namespace and class declarations of a C# file, nested as the file nests them, as the
+	/// served C# parser (Roslyn) reads them. A dotted name (`namespace A.B`) is a namespace A holding
+	/// B, and a nested declaration's name is qualified by its outer one's.
 	/// </summary>
 	internal static global::EnvDTE.CodeElements Scan(FolderItem item)
 	{
 		string text = global::System.IO.File.ReadAllText(item.Path);
 		SourceElements top = new SourceElements(item);
-		global::System.Collections.Stack open = new global::System.Collections.Stack(); // of object[] { declared namespaces or null, elements }
-		SourceElements current = top;
-		string pending = null; int pendingStart = 0;
-		for (int i = 0; i < text.Length; i++)
+		Add(item, text, global::Microsoft.CodeAnalysis.CSharp.CSharpSyntaxTree.ParseText(text).GetRoot(), top, "");
+		return top;
+	}
+
+	private static void Add(FolderItem item, string text, global::Microsoft.CodeAnalysis.SyntaxNode node, SourceElements current, string outer)
+	{
+		foreach (global::Microsoft.CodeAnalysis.SyntaxNode child in node.ChildNodes())
 		{
-			char c = text[i];
-			if (c == '/' && i + 1 < text.Length && text[i + 1] == '/') { while (i < text.Length && text[i] != '\n') i++; continue; }
-			if (c == '/' && i + 1 < text.Length && text[i + 1] == '*') { int e = text.IndexOf("*/", i + 2); i = e < 0 ? text.Length : e + 1; continue; }
-			if (c == '"' || c == '\'')
+			global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseNamespaceDeclarationSyntax n = child as global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseNamespaceDeclarationSyntax;
+			global::Microsoft.CodeAnalysis.CSharp.Syntax.ClassDeclarationSyntax c = child as global::Microsoft.CodeAnalysis.CSharp.Syntax.ClassDeclarationSyntax;
+			if (n != null)
 			{
-				bool verbatim = c == '"' && i > 0 && text[i - 1] == '@';
-				for (i++; i < text.Length && text[i] != c; i++)
-					if (text[i] == '\\' && !verbatim) i++;
-				continue;
-			}
-			if (char.IsLetter(c) && (i == 0 || !char.IsLetterOrDigit(text[i - 1])) && string.CompareOrdinal(text, i, "namespace", 0, 9) == 0
-				&& i + 9 < text.Length && char.IsWhiteSpace(text[i + 9]))
-			{
-				int s = i + 9;
-				while (s < text.Length && char.IsWhiteSpace(text[s])) s++;
-				int e = s;
-				while (e < text.Length && (char.IsLetterOrDigit(text[e]) || text[e] == '_' || text[e] == '.')) e++;
-				pending = text.Substring(s, e - s); pendingStart = i; i = e - 1;
-				continue;
-			}
-			if (c == '{')
-			{
-				global::System.Collections.ArrayList declared = null;
-				SourceElements outerElements = current;
-				if (pending != null)
-				{
-					declared = new global::System.Collections.ArrayList();
-					SourceNamespace outerNs = FindOpen(open);
-					string qn = outerNs == null ? "" : outerNs.fullName + ".";
-					foreach (string part in pending.Split('.'))
-					{
-						qn += part;
-						SourceNamespace ns = new SourceNamespace(qn, item, current, Point(text, pendingStart), null);
-						current.List.Add(ns);
-						declared.Add(ns);
-						current = ns.members;
-						qn += ".";
-					}
-					pending = null;
-				}
-				open.Push(new object[] { declared, outerElements });
-			}
-			else if (c == '}' && open.Count > 0)
-			{
-				object[] closed = (object[])open.Pop();
-				current = (SourceElements)closed[1];
-				if (closed[0] != null)
-					foreach (SourceNamespace ns in (global::System.Collections.ArrayList)closed[0])
-						ns.SetEnd(Point(text, i + 1));
-			}
-			else if (c == ';' && pending != null) // a file-scoped namespace runs to the end
-			{
-				string qn = "";
-				foreach (string part in pending.Split('.'))
+				SourceElements inner = current;
+				string qn = outer;
+				foreach (string part in n.Name.ToString().Replace(" ", "").Split('.'))
 				{
 					qn += part;
-					SourceNamespace ns = new SourceNamespace(qn, item, current, Point(text, pendingStart), Point(text, text.Length));
-					current.List.Add(ns);
-					current = ns.members;
+					SourceNamespace ns = new SourceNamespace(qn, item, inner, Point(text, n.SpanStart), Point(text, n.Span.End));
+					inner.List.Add(ns);
+					inner = ns.members;
 					qn += ".";
 				}
-				pending = null;
+				Add(item, text, n, inner, qn);
+			}
+			else if (c != null)
+			{
+				global::System.Collections.ArrayList usings = new global::System.Collections.ArrayList();
+				foreach (global::Microsoft.CodeAnalysis.CSharp.Syntax.UsingDirectiveSyntax u in c.SyntaxTree.GetRoot().DescendantNodes().OfType<global::Microsoft.CodeAnalysis.CSharp.Syntax.UsingDirectiveSyntax>())
+					if (u.Alias == null) usings.Add(u.Name.ToString() + ".");
+				SourceClass cls = new SourceClass(outer + c.Identifier.Text, item, current, Point(text, c.SpanStart), Point(text, c.Span.End),
+					c.BaseList == null ? null : c.BaseList.Types[0].Type.ToString(), (string[])usings.ToArray(typeof(string)));
+				current.List.Add(cls);
+				Add(item, text, c, cls.Members, outer + c.Identifier.Text + ".");
 			}
 		}
-		return top;
 	}
 
 	private void SetEnd(SourcePoint p) { end = p; }
@@ -399,8 +365,9 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 			merged = new SourceNamespace(ns.fullName, ns.item, into, ns.start, ns.end);
 			into.List.Add(merged);
 		}
-		foreach (SourceNamespace child in ns.members.List)
-			Merge(merged.members, child);
+		foreach (object child in ns.members.List)
+			if (child is SourceNamespace) Merge(merged.members, (SourceNamespace)child);
+			else merged.members.List.Add(child);
 	}
 
 	private static SourceNamespace FindOpen(global::System.Collections.Stack open)
@@ -414,7 +381,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 		return null;
 	}
 
-	private static SourcePoint Point(string text, int offset)
+	internal static SourcePoint Point(string text, int offset)
 	{
 		int line = 1, column = 1;
 		for (int i = 0; i < offset; i++)
@@ -467,6 +434,149 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 	global::EnvDTE.CodeEnum global::EnvDTE.CodeNamespace.AddEnum(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
 	global::EnvDTE.CodeDelegate global::EnvDTE.CodeNamespace.AddDelegate(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
 	void global::EnvDTE.CodeNamespace.Remove(global::System.Object @Element) { throw new NotImplementedException(); }
+}
+
+public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass, global::EnvDTE.CodeType
+{
+	private readonly string name, fullName;
+	private readonly FolderItem item;
+	private readonly SourceElements collection;
+	internal readonly SourceElements Members;
+	private readonly SourcePoint start, end;
+
+	private readonly string baseName; // the first name of the base list, if any
+	private readonly string[] usings; // the file's namespaces in use, each with its dot
+
+	internal SourceClass(string fullName, FolderItem item, SourceElements collection, SourcePoint start, SourcePoint end, string baseName, string[] usings)
+	{
+		this.fullName = fullName; name = fullName.Substring(fullName.LastIndexOf('.') + 1); this.item = item; this.collection = collection; this.start = start; this.end = end;
+		this.baseName = baseName; this.usings = usings;
+		Members = new SourceElements(this);
+	}
+
+	// The base class: the class of the project that the base list's first name names, looked up
+	// in the enclosing scopes and then in the namespaces in use; none if it names an interface or
+	// a library class (the project holds no library classes).
+	private global::EnvDTE.CodeElements Bases()
+	{
+		SourceElements bases = new SourceElements(this);
+		if (baseName == null) return bases;
+		global::System.Collections.ArrayList scopes = new global::System.Collections.ArrayList();
+		for (int dot = fullName.LastIndexOf('.'); dot > 0; dot = fullName.LastIndexOf('.', dot - 1))
+			scopes.Add(fullName.Substring(0, dot + 1));
+		scopes.Add("");
+		scopes.AddRange(usings);
+		foreach (string scope in scopes)
+			foreach (FolderItem file in ((FolderProject)((global::EnvDTE.ProjectItem)item).ContainingProject).Items.List)
+			{
+				SourceClass found = Find(((global::EnvDTE.ProjectItem)file).FileCodeModel.CodeElements, scope + baseName);
+				if (found != null) { bases.List.Add(found); return bases; }
+			}
+		return bases;
+	}
+
+	private static SourceClass Find(global::EnvDTE.CodeElements elements, string qualifiedName)
+	{
+		foreach (global::EnvDTE.CodeElement e in elements)
+		{
+			if (e is SourceClass && e.FullName == qualifiedName) return (SourceClass)e;
+			SourceClass found = Find(e.Children, qualifiedName);
+			if (found != null) return found;
+		}
+		return null;
+	}
+
+	global::EnvDTE.DTE global::EnvDTE.CodeElement.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeElement.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeElement.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeElement.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeElement.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::System.Boolean global::EnvDTE.CodeElement.IsCodeType { get { return true; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeElement.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Children { get { return Members; } }
+	global::System.String global::EnvDTE.CodeElement.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeElement.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeElement.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeElement.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+
+	global::EnvDTE.DTE global::EnvDTE.CodeClass.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeClass.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeClass.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeClass.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeClass.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::System.Boolean global::EnvDTE.CodeClass.IsCodeType { get { return true; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeClass.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Children { get { return Members; } }
+	global::System.String global::EnvDTE.CodeClass.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeClass.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeClass.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeClass.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeClass.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeClass.Parent { get { return ((global::EnvDTE.CodeElements)collection).Parent; } }
+	global::EnvDTE.CodeNamespace global::EnvDTE.CodeClass.Namespace { get { return ((global::EnvDTE.CodeElements)collection).Parent as global::EnvDTE.CodeNamespace; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Bases { get { return Bases(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Members { get { return Members; } }
+	global::EnvDTE.vsCMAccess global::EnvDTE.CodeClass.Access { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Attributes { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeClass.DocComment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeClass.Comment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.DerivedTypes { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.ImplementedInterfaces { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.CodeClass.IsAbstract { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeClass.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeClass.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeClass.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+	global::EnvDTE.CodeElement global::EnvDTE.CodeClass.AddBase(global::System.Object @Base, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeAttribute global::EnvDTE.CodeClass.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeClass.RemoveBase(global::System.Object @Element) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeClass.RemoveMember(global::System.Object @Element) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.CodeClass.get_IsDerivedFrom(global::System.String @FullName) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeInterface global::EnvDTE.CodeClass.AddImplementedInterface(global::System.Object @Base, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeFunction global::EnvDTE.CodeClass.AddFunction(global::System.String @Name, global::EnvDTE.vsCMFunction @Kind, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access, global::System.Object @Location) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeVariable global::EnvDTE.CodeClass.AddVariable(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access, global::System.Object @Location) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeProperty global::EnvDTE.CodeClass.AddProperty(global::System.String @GetterName, global::System.String @PutterName, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access, global::System.Object @Location) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeClass global::EnvDTE.CodeClass.AddClass(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeStruct global::EnvDTE.CodeClass.AddStruct(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::System.Object @ImplementedInterfaces, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeEnum global::EnvDTE.CodeClass.AddEnum(global::System.String @Name, global::System.Object @Position, global::System.Object @Bases, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeDelegate global::EnvDTE.CodeClass.AddDelegate(global::System.String @Name, global::System.Object @Type, global::System.Object @Position, global::EnvDTE.vsCMAccess @Access) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeClass.RemoveInterface(global::System.Object @Element) { throw new NotImplementedException(); }
+	global::EnvDTE.DTE global::EnvDTE.CodeType.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeType.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeType.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeType.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeType.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::System.Boolean global::EnvDTE.CodeType.IsCodeType { get { return true; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeType.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Children { get { return Members; } }
+	global::System.String global::EnvDTE.CodeType.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeType.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeType.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeType.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeType.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeType.Parent { get { return ((global::EnvDTE.CodeElements)collection).Parent; } }
+	global::EnvDTE.CodeNamespace global::EnvDTE.CodeType.Namespace { get { return ((global::EnvDTE.CodeElements)collection).Parent as global::EnvDTE.CodeNamespace; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Bases { get { return Bases(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Members { get { return Members; } }
+	global::EnvDTE.vsCMAccess global::EnvDTE.CodeType.Access { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Attributes { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeType.DocComment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeType.Comment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeType.DerivedTypes { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeType.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeType.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeType.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+	global::EnvDTE.CodeElement global::EnvDTE.CodeType.AddBase(global::System.Object @Base, global::System.Object @Position) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeAttribute global::EnvDTE.CodeType.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeType.RemoveBase(global::System.Object @Element) { throw new NotImplementedException(); }
+	void global::EnvDTE.CodeType.RemoveMember(global::System.Object @Element) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.CodeType.get_IsDerivedFrom(global::System.String @FullName) { throw new NotImplementedException(); }
 }
 
 public class SourcePoint : global::EnvDTE.TextPoint

@@ -44,6 +44,8 @@ namespace IdeHost
             foreach (SciNamespace ns in parent.Namespaces)
             {
                 Console.WriteLine("{0}namespace {1}", indent, ns.QualifiedName);
+                foreach (SciClass cls in ns.Classes)
+                    Console.WriteLine("{0}  class {1}", indent, cls.QualifiedName);
                 PrintNamespaces(ns, indent + "  ");
             }
         }

@@ -6,8 +6,9 @@ using Xunit;
 
 namespace Elrevia.Tests.P077
 {
-    // As the cls-list job: the automation model over a folder's project lists its files and
-    // namespaces (a dotted namespace is nested, one namespace holds what every file declares in it).
+    // As the cls-list job: the automation model over a folder's project lists its files,
+    // namespaces and classes (a dotted namespace is nested, one namespace holds what every file
+    // declares in it).
     // ClsModel.Init installs the model for the whole process, so no other test runs beside this one
     [CollectionDefinition("ClsModel", DisableParallelization = true)]
     public class ClsModelCollection { }
@@ -19,7 +20,7 @@ namespace Elrevia.Tests.P077
         class Restore : SciModelAccess { internal static void Put(SciModel m) { SetModel(m); } }
 
         [Fact]
-        public void AFoldersProjectListsItsFilesAndNamespaces()
+        public void AFoldersProjectListsItsFilesNamespacesAndClasses()
         {
             string folder = Path.Combine(Path.GetTempPath(), "P077Cls");
             Directory.CreateDirectory(folder);
@@ -36,6 +37,8 @@ namespace Elrevia.Tests.P077
                 Assert.Equal("Demo", demo.QualifiedName);
                 Assert.Equal(new[] { "Demo.Drawing", "Demo.Shapes" },
                     demo.Namespaces.Cast<SciNamespace>().Select(n => n.QualifiedName).OrderBy(n => n));
+                SciNamespace shapes = demo.Namespaces.Cast<SciNamespace>().Single(n => n.Name == "Shapes");
+                Assert.Equal("Demo.Shapes.Circle", shapes.Classes.Cast<SciClass>().Single().QualifiedName);
             }
             finally
             {
