@@ -1,8 +1,8 @@
 // Stands in for the development environment's automation object model (EnvDTE, VSLangProj) that
 // hosts the automation-model variant of the code model (077's ClsModel): one C# project made of a
-// folder's .cs files, whose code model gives the files' namespace and class declarations as the
-// served C# parser (Roslyn) reads them. Interfaces from the served packages envdte and VSLangProj;
-// the members the model does not call throw.
+// folder's .cs files, whose code model gives the files' namespace, class and field declarations
+// as the served C# parser (Roslyn) reads them. Interfaces from the served packages envdte and
+// VSLangProj; the members the model does not call throw.
 using System;
 using System.Linq;
 
@@ -308,7 +308,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 	}
 
 	/// <summary>
-	/// The namespace and class declarations of a C# file, nested as the file nests them, as the
+	/// The namespace, class and field declarations of a C# file, nested as the file nests them, as the
 	/// served C# parser (Roslyn) reads them. A dotted name (`namespace A.B`) is a namespace A holding
 	/// B, and a nested declaration's name is qualified by its outer one's.
 	/// </summary>
@@ -350,6 +350,9 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 				current.List.Add(cls);
 				Add(item, text, c, cls.Members, outer + c.Identifier.Text + ".");
 			}
+			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.FieldDeclarationSyntax)
+				foreach (global::Microsoft.CodeAnalysis.CSharp.Syntax.VariableDeclaratorSyntax v in ((global::Microsoft.CodeAnalysis.CSharp.Syntax.FieldDeclarationSyntax)child).Declaration.Variables)
+					current.List.Add(new SourceVariable(outer + v.Identifier.Text, item, current, Point(text, child.SpanStart), Point(text, child.Span.End)));
 		}
 	}
 
@@ -577,6 +580,66 @@ public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass,
 	void global::EnvDTE.CodeType.RemoveBase(global::System.Object @Element) { throw new NotImplementedException(); }
 	void global::EnvDTE.CodeType.RemoveMember(global::System.Object @Element) { throw new NotImplementedException(); }
 	global::System.Boolean global::EnvDTE.CodeType.get_IsDerivedFrom(global::System.String @FullName) { throw new NotImplementedException(); }
+}
+
+public class SourceVariable : global::EnvDTE.CodeElement, global::EnvDTE.CodeVariable
+{
+	private readonly string name, fullName;
+	private readonly FolderItem item;
+	private readonly SourceElements collection;
+	private readonly SourcePoint start, end;
+
+	internal SourceVariable(string fullName, FolderItem item, SourceElements collection, SourcePoint start, SourcePoint end)
+	{
+		this.fullName = fullName; name = fullName.Substring(fullName.LastIndexOf('.') + 1); this.item = item; this.collection = collection; this.start = start; this.end = end;
+	}
+
+	global::EnvDTE.DTE global::EnvDTE.CodeElement.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeElement.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeElement.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeElement.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeElement.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementVariable; } }
+	global::System.Boolean global::EnvDTE.CodeElement.IsCodeType { get { return false; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeElement.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Children { get { return new SourceElements(this); } }
+	global::System.String global::EnvDTE.CodeElement.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeElement.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeElement.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeElement.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeElement.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+
+	global::EnvDTE.DTE global::EnvDTE.CodeVariable.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeVariable.Collection { get { return collection; } }
+	global::System.String global::EnvDTE.CodeVariable.Name { get { return name; } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeVariable.FullName { get { return fullName; } }
+	global::EnvDTE.ProjectItem global::EnvDTE.CodeVariable.ProjectItem { get { return item; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeVariable.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementVariable; } }
+	global::System.Boolean global::EnvDTE.CodeVariable.IsCodeType { get { return false; } }
+	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeVariable.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeVariable.Children { get { return new SourceElements(this); } }
+	global::System.String global::EnvDTE.CodeVariable.Language { get { return SourceNamespace.CSharp; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeVariable.StartPoint { get { return start; } }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeVariable.EndPoint { get { return end; } }
+	global::System.Object global::EnvDTE.CodeVariable.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeVariable.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeVariable.Parent { get { return ((global::EnvDTE.CodeElements)collection).Parent; } }
+	global::System.Object global::EnvDTE.CodeVariable.InitExpression { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeTypeRef global::EnvDTE.CodeVariable.Type { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.vsCMAccess global::EnvDTE.CodeVariable.Access { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.CodeVariable.IsConstant { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.CodeElements global::EnvDTE.CodeVariable.Attributes { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeVariable.DocComment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.CodeVariable.Comment { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.CodeVariable.IsShared { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.CodeVariable.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeVariable.GetStartPoint(global::EnvDTE.vsCMPart @Part) { return start; }
+	global::EnvDTE.TextPoint global::EnvDTE.CodeVariable.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
+	global::System.String global::EnvDTE.CodeVariable.get_Prototype(global::System.Int32 @Flags) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeAttribute global::EnvDTE.CodeVariable.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
 }
 
 public class SourcePoint : global::EnvDTE.TextPoint

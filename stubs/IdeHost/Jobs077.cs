@@ -45,7 +45,11 @@ namespace IdeHost
             {
                 Console.WriteLine("{0}namespace {1}", indent, ns.QualifiedName);
                 foreach (SciClass cls in ns.Classes)
+                {
                     Console.WriteLine("{0}  class {1}", indent, cls.QualifiedName);
+                    foreach (SciField field in cls.Fields)
+                        Console.WriteLine("{0}    field {1}", indent, field.QualifiedName);
+                }
                 PrintNamespaces(ns, indent + "  ");
             }
         }

@@ -7,8 +7,8 @@ using Xunit;
 namespace Elrevia.Tests.P077
 {
     // As the cls-list job: the automation model over a folder's project lists its files,
-    // namespaces and classes (a dotted namespace is nested, one namespace holds what every file
-    // declares in it).
+    // namespaces, classes and fields (a dotted namespace is nested, one namespace holds what every
+    // file declares in it).
     // ClsModel.Init installs the model for the whole process, so no other test runs beside this one
     [CollectionDefinition("ClsModel", DisableParallelization = true)]
     public class ClsModelCollection { }
@@ -24,7 +24,7 @@ namespace Elrevia.Tests.P077
         {
             string folder = Path.Combine(Path.GetTempPath(), "P077Cls");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { } }");
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { double radius; } }");
             File.WriteAllText(Path.Combine(folder, "B.cs"), "namespace Demo { namespace Drawing { } }");
             SciModel before = SciModelAccess.Model;
             try
@@ -38,7 +38,9 @@ namespace Elrevia.Tests.P077
                 Assert.Equal(new[] { "Demo.Drawing", "Demo.Shapes" },
                     demo.Namespaces.Cast<SciNamespace>().Select(n => n.QualifiedName).OrderBy(n => n));
                 SciNamespace shapes = demo.Namespaces.Cast<SciNamespace>().Single(n => n.Name == "Shapes");
-                Assert.Equal("Demo.Shapes.Circle", shapes.Classes.Cast<SciClass>().Single().QualifiedName);
+                SciClass circle = shapes.Classes.Cast<SciClass>().Single();
+                Assert.Equal("Demo.Shapes.Circle", circle.QualifiedName);
+                Assert.Equal("Demo.Shapes.Circle.radius", circle.Fields.Cast<SciField>().Single().QualifiedName);
             }
             finally
             {
