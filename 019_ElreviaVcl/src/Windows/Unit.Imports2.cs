@@ -53,6 +53,7 @@ namespace Elrevia.Vcl.Windows
         public const int CS_SAVEBITS = 0x0800;
         public const int CS_VREDRAW = 0x0001;
         public const int DEFAULT_CHARSET = 1;
+        public const int DEFAULT_PALETTE = 15;
         public const int DIB_RGB_COLORS = 0;
         public const int DLGC_WANTARROWS = 0x0001;
         public const int DT_CALCRECT = 0x0400;

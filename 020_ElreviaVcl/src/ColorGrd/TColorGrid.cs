@@ -84,6 +84,26 @@ namespace Elrevia.Vcl.ColorGrd
 			Elrevia.Vcl.Windows.Unit.SetBkMode(base.Canvas.Handle, oldBkMode);
 		}
 		/// <summary>
+		/// Fills square Which with its palette colour (the same index-to-slot map as DrawFgBg) in a
+		/// pen-coloured frame; the selected, focused square gets a focus rectangle inside it.
+		/// </summary>
+		internal void DrawSquare(int Which, bool ShowSelector)
+		{
+			Elrevia.Vcl.Windows.tagPALETTEENTRY entry = paletteEntries[Which < 8 ? Which : Which + 4];
+			Elrevia.Vcl.Types.TRect rect = default;
+			rect.Left = Which % numXSquares * cellXSize;
+			rect.Right = rect.Left + cellXSize;
+			rect.Top = Which / numXSquares * cellYSize;
+			rect.Bottom = rect.Top + cellYSize;
+			base.Canvas.Brush.Color = (Elrevia.Vcl.Graphics.TColor)(int)Elrevia.Vcl.Windows.Unit.RGB(entry.peRed, entry.peGreen, entry.peBlue);
+			base.Canvas.Rectangle(rect);
+			if (ShowSelector)
+			{
+				Elrevia.Vcl.Windows.Unit.InflateRect(ref rect, -2, -2);
+				base.Canvas.DrawFocusRect(rect);
+			}
+		}
+		/// <summary>
 		/// Shrinks the control to a whole multiple of the cell count so every cell has the same
 		/// integer size, e.g. width 103 with 4 columns becomes 100 with 25 px cells.
 		/// </summary>
@@ -299,7 +319,7 @@ namespace Elrevia.Vcl.ColorGrd
 		/// Keys are standard virtual key codes: F/f and B/b pick the selected square, Home, End,
 		/// the arrows and Space move the selection.
 		/// </summary>
-		protected internal override void KeyDown(ref ushort Key, Elrevia.Vcl.Classes.TShiftState Shift)
+		protected override void KeyDown(ref ushort Key, Elrevia.Vcl.Classes.TShiftState Shift)
 		{
 			base.KeyDown(ref Key, Shift);
 			int newSelection = selection;
@@ -408,7 +428,7 @@ namespace Elrevia.Vcl.ColorGrd
 			if (selection != newSelection)
 				SetSelection(newSelection);
 		}
-		protected internal override void MouseDown(Elrevia.Vcl.Controls.TMouseButton Button, Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
+		protected override void MouseDown(Elrevia.Vcl.Controls.TMouseButton Button, Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
 		{
 			// The button is remembered so MouseMove keeps updating the same colour while dragging.
 			base.MouseDown(Button, Shift, X, Y);
@@ -460,7 +480,7 @@ namespace Elrevia.Vcl.ColorGrd
 			if (TabStop)
 				SetFocus();
 		}
-		protected internal override void MouseMove(Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
+		protected override void MouseMove(Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
 		{
 			base.MouseMove(Shift, X, Y);
 			if (selecting)
@@ -473,7 +493,7 @@ namespace Elrevia.Vcl.ColorGrd
 				SetSelection(square);
 			}
 		}
-		protected internal override void MouseUp(Elrevia.Vcl.Controls.TMouseButton Button, Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
+		protected override void MouseUp(Elrevia.Vcl.Controls.TMouseButton Button, Elrevia.Vcl.Classes.TShiftState Shift, int X, int Y)
 		{
 			base.MouseUp(Button, Shift, X, Y);
 			selecting = false;
@@ -485,17 +505,17 @@ namespace Elrevia.Vcl.ColorGrd
 				Click();
 			}
 		}
-		protected internal override void CreateWnd()
+		protected override void CreateWnd()
 		{
 			base.CreateWnd();
 			Elrevia.Vcl.Windows.Unit.SetWindowLong(base.Handle, -16, Elrevia.Vcl.Windows.Unit.GetWindowLong(base.Handle, -16) | 67108864);
 		}
-		protected internal override void Paint()
+		protected override void Paint()
 		{
 			base.Canvas.Font = Font;
-			for (int row = 0; row <= numYSquares; row++)
+			for (int row = 0; row < numYSquares; row++)
 			{
-				for (int col = 0; col <= numXSquares; col++)
+				for (int col = 0; col < numXSquares; col++)
 					DrawSquare(row * numXSquares + col, false);
 			}
 
@@ -740,71 +760,71 @@ namespace Elrevia.Vcl.ColorGrd
 		public void set_OnChange(Elrevia.Vcl.Classes.TNotifyEvent Value) => onChange = Value;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Classes.TNotifyEvent get_OnClick() => base.OnClick;
+		public Elrevia.Vcl.Classes.TNotifyEvent get_OnClick() => base.get_OnClick();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnClick(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnClick = Value;
+		public void set_OnClick(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnClick(Value);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public bool stored_OnClick() => base.stored_OnClick();
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TDragDropEvent get_OnDragDrop() => base.OnDragDrop;
+		public Elrevia.Vcl.Controls.TDragDropEvent get_OnDragDrop() => base.get_OnDragDrop();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnDragDrop(Elrevia.Vcl.Controls.TDragDropEvent Value) => base.OnDragDrop = Value;
+		public void set_OnDragDrop(Elrevia.Vcl.Controls.TDragDropEvent Value) => base.set_OnDragDrop(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TDragOverEvent get_OnDragOver() => base.OnDragOver;
+		public Elrevia.Vcl.Controls.TDragOverEvent get_OnDragOver() => base.get_OnDragOver();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnDragOver(Elrevia.Vcl.Controls.TDragOverEvent Value) => base.OnDragOver = Value;
+		public void set_OnDragOver(Elrevia.Vcl.Controls.TDragOverEvent Value) => base.set_OnDragOver(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TEndDragEvent get_OnEndDrag() => base.OnEndDrag;
+		public Elrevia.Vcl.Controls.TEndDragEvent get_OnEndDrag() => base.get_OnEndDrag();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnEndDrag(Elrevia.Vcl.Controls.TEndDragEvent Value) => base.OnEndDrag = Value;
+		public void set_OnEndDrag(Elrevia.Vcl.Controls.TEndDragEvent Value) => base.set_OnEndDrag(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Classes.TNotifyEvent get_OnEnter() => base.OnEnter;
+		public Elrevia.Vcl.Classes.TNotifyEvent get_OnEnter() => base.get_OnEnter();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnEnter(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnEnter = Value;
+		public void set_OnEnter(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnEnter(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Classes.TNotifyEvent get_OnExit() => base.OnExit;
+		public Elrevia.Vcl.Classes.TNotifyEvent get_OnExit() => base.get_OnExit();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnExit(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnExit = Value;
+		public void set_OnExit(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnExit(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyDown() => base.OnKeyDown;
+		public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyDown() => base.get_OnKeyDown();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnKeyDown(Elrevia.Vcl.Controls.TKeyEvent Value) => base.OnKeyDown = Value;
+		public void set_OnKeyDown(Elrevia.Vcl.Controls.TKeyEvent Value) => base.set_OnKeyDown(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TKeyPressEvent get_OnKeyPress() => base.OnKeyPress;
+		public Elrevia.Vcl.Controls.TKeyPressEvent get_OnKeyPress() => base.get_OnKeyPress();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnKeyPress(Elrevia.Vcl.Controls.TKeyPressEvent Value) => base.OnKeyPress = Value;
+		public void set_OnKeyPress(Elrevia.Vcl.Controls.TKeyPressEvent Value) => base.set_OnKeyPress(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyUp() => base.OnKeyUp;
+		public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyUp() => base.get_OnKeyUp();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnKeyUp(Elrevia.Vcl.Controls.TKeyEvent Value) => base.OnKeyUp = Value;
+		public void set_OnKeyUp(Elrevia.Vcl.Controls.TKeyEvent Value) => base.set_OnKeyUp(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TMouseEvent get_OnMouseDown() => base.OnMouseDown;
+		public Elrevia.Vcl.Controls.TMouseEvent get_OnMouseDown() => base.get_OnMouseDown();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnMouseDown(Elrevia.Vcl.Controls.TMouseEvent Value) => base.OnMouseDown = Value;
+		public void set_OnMouseDown(Elrevia.Vcl.Controls.TMouseEvent Value) => base.set_OnMouseDown(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TMouseMoveEvent get_OnMouseMove() => base.OnMouseMove;
+		public Elrevia.Vcl.Controls.TMouseMoveEvent get_OnMouseMove() => base.get_OnMouseMove();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnMouseMove(Elrevia.Vcl.Controls.TMouseMoveEvent Value) => base.OnMouseMove = Value;
+		public void set_OnMouseMove(Elrevia.Vcl.Controls.TMouseMoveEvent Value) => base.set_OnMouseMove(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TMouseEvent get_OnMouseUp() => base.OnMouseUp;
+		public Elrevia.Vcl.Controls.TMouseEvent get_OnMouseUp() => base.get_OnMouseUp();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnMouseUp(Elrevia.Vcl.Controls.TMouseEvent Value) => base.OnMouseUp = Value;
+		public void set_OnMouseUp(Elrevia.Vcl.Controls.TMouseEvent Value) => base.set_OnMouseUp(Value);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public Elrevia.Vcl.Controls.TStartDragEvent get_OnStartDrag() => base.OnStartDrag;
+		public Elrevia.Vcl.Controls.TStartDragEvent get_OnStartDrag() => base.get_OnStartDrag();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-		public void set_OnStartDrag(Elrevia.Vcl.Controls.TStartDragEvent Value) => base.OnStartDrag = Value;
+		public void set_OnStartDrag(Elrevia.Vcl.Controls.TStartDragEvent Value) => base.set_OnStartDrag(Value);
 
 		static private int IfThen(bool condition, int trueValue, int falseValue)
 		{

@@ -697,7 +697,7 @@ namespace Elrevia.Vcl.Outline
         #endregion 
         #region Protected
 
-        protected internal override void Loaded()
+        protected override void Loaded()
         {
             base.Loaded();
             TOutlineBitmap bitmap;
@@ -727,14 +727,14 @@ namespace Elrevia.Vcl.Outline
             this.UpdateDisplayWidth();
         }
         
-        protected internal override void Click()
+        public override void Click()
         {
             if (this.gn.List.Count > 0)
                 this.SelectedItem = this.gn.GetVisibleNode(this.Row + 1).Index;
             base.Click();
         }
 
-        protected internal override void KeyDown(ref ushort Key, TShiftState Shift)
+        protected override void KeyDown(ref ushort Key, TShiftState Shift)
         {
             TOutlineNode node;
             TOutlineNode parent;
@@ -848,7 +848,7 @@ namespace Elrevia.Vcl.Outline
             }
         }
 
-        protected internal override void KeyPress(ref char Key)
+        protected override void KeyPress(ref char Key)
         {
             TOutlineNode node;
             base.KeyPress(ref Key);
@@ -898,7 +898,7 @@ namespace Elrevia.Vcl.Outline
             return result;
         }
 
-        protected internal override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState)
+        protected override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState)
         {
             w info = default;
             info.ARect = ARect;
@@ -988,7 +988,7 @@ namespace Elrevia.Vcl.Outline
             }
         }
 
-        protected internal override void DblClick()
+        protected override void DblClick()
         {
             TOutlineNode node;
             base.DblClick();
@@ -1055,7 +1055,7 @@ namespace Elrevia.Vcl.Outline
                 this.onCollapse(this, Index);
         }
 
-        protected internal override void DefineProperties(TFiler Filer)
+        protected override void DefineProperties(TFiler Filer)
         {
             x filerInfo;
             filerInfo.Filer = Filer;
@@ -1069,7 +1069,7 @@ namespace Elrevia.Vcl.Outline
             base.InvalidateCell(ACol, ARow);
         }
 
-        protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+        protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
         {
             base.MouseDown(Button, Shift, X, Y);
             // Clears the selection so it is re-read from the row the click selected.
