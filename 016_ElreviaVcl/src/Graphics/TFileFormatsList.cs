@@ -31,6 +31,39 @@ namespace Elrevia.Vcl.Graphics
 			Add(new TFileFormat { Extension = Ext.ToLowerInvariant(), Description = Desc, GraphicClass = AClass });
 		}
 
+		/// <summary>An empty Desc takes the resource string DescResID.</summary>
+		public void Add(string Ext, string Desc, string DescResID, TGraphic.MetaTGraphic AClass)
+		{
+			Add(Ext, Desc != "" ? Desc : Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), DescResID), AClass);
+		}
+
+		/// <summary>The class of the last registered format with extension Ext (no dot), or null.</summary>
+		public TGraphic.MetaTGraphic FindExt(string Ext)
+		{
+			Ext = Ext.ToLowerInvariant();
+			for (int I = Count - 1; I >= 0; I--)
+				if (((TFileFormat)this[I]).Extension == Ext)
+					return ((TFileFormat)this[I]).GraphicClass;
+			return null;
+		}
+
+		/// <summary>The class of the format whose class is named ClassName, or null.</summary>
+		public TGraphic.MetaTGraphic FindClassName(string ClassName)
+		{
+			for (int I = Count - 1; I >= 0; I--)
+				if (TGraphic.ClassName(((TFileFormat)this[I]).GraphicClass) == ClassName)
+					return ((TFileFormat)this[I]).GraphicClass;
+			return null;
+		}
+
+		/// <summary>Drops every format whose class is AClass or descends from it.</summary>
+		public void Remove(TGraphic.MetaTGraphic AClass)
+		{
+			for (int I = Count - 1; I >= 0; I--)
+				if (TGraphic.InheritsFrom(((TFileFormat)this[I]).GraphicClass, AClass))
+					Delete(I);
+		}
+
 		/// <summary>
 		/// Descriptions gets the dialog filter ("Bitmaps (*.bmp)|*.bmp|..."), Filters the masks
 		/// ("*.bmp;*.wmf") of the formats whose class is GraphicClass or descends from it. With more

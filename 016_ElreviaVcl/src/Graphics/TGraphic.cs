@@ -33,6 +33,8 @@ namespace Elrevia.Vcl.Graphics
         public abstract void SaveToStream(TStream Stream);
         protected internal abstract void Draw(TCanvas ACanvas, Elrevia.Vcl.Types.TRect Rect);
         public abstract void SaveToClipboardFormat(ref ushort AFormat, ref int AData, [Elrevia.Vcl.Windows.HPALETTE] ref uint APalette);
+        /// <summary>A graphic class that reads no clipboard format refuses every one.</summary>
+        public virtual void LoadFromClipboardFormat(ushort AFormat, int AData, [Elrevia.Vcl.Windows.HPALETTE] uint APalette) { Elrevia.Vcl.Graphics.Unit.GraphicError(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts.Unit), Consts.Unit.SUnknownClipboardFormat)); }
 
         public partial class MetaTGraphic
         {

@@ -22,11 +22,11 @@ namespace Elrevia.Vcl.Graphics
     /// <remarks>
     /// Original type: TPicture
     /// </remarks>
-    public partial class TPicture : MarshalByRefObject, IStreamPersist, IDisposable, IPersistent
+    public partial class TPicture : MarshalByRefObject, IStreamPersist, IDisposable, IPersistentHelper
     {
         #region Protected methods
 
-        internal void ForceType([TAliasType(typeof(TGraphicClass))] TGraphic.ep NewClass)
+        internal void ForceType([TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic NewClass)
         {
             // Nothing happens when the current graphic is already of NewClass or a descendant.
             // Otherwise the current graphic is discarded, not converted, and an empty instance
@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Graphics
             {
                 xn.Free();
                 xn = null;
-                xn = (NewClass.__n44d8890f883820620ec58307() as TGraphic);
+                xn = (NewClass.Create() as TGraphic);
                 xn.set_OnChange(new TNotifyEvent(Changed));
                 xn.set_OnProgress(new TProgressEvent(Progress));
                 Changed(this);
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Graphics
         /// </summary>
         internal TBitmap GetBitmap()
         {
-            ForceType(TBitmap.fb.ckb);
+            ForceType(TBitmap.MetaClass.Instance);
             return Graphic as TBitmap;
         }
 
@@ -63,13 +63,13 @@ namespace Elrevia.Vcl.Graphics
 
         internal TIcon GetIcon()
         {
-            ForceType(TIcon.fm.ckm);
+            ForceType(TIcon.MetaClass.Instance);
             return Graphic as TIcon;
         }
 
         internal TMetafile GetMetafile()
         {
-            ForceType(TMetafile.eo.cjo);
+            ForceType(TMetafile.MetaClass.Instance);
             return Graphic as TMetafile;
         }
 
@@ -85,7 +85,7 @@ namespace Elrevia.Vcl.Graphics
         internal void ReadData(TStream Stream)
         {
             TGraphic LGraphic;
-            TGraphic.ep GraphicClass;
+            TGraphic.MetaTGraphic GraphicClass;
             string ClassName;
             byte[] Buffer = default(byte[]);
             byte len = default(byte);
@@ -95,13 +95,13 @@ namespace Elrevia.Vcl.Graphics
             Buffer = new byte[len];
             Stream.Read(ref Buffer, (int)len);
             ClassName = Elrevia.Delphi.Units.System.StringOf((Buffer));
-            GraphicClass = Unit.daj.FindClassName(ClassName);
+            GraphicClass = Unit.FileFormats.FindClassName(ClassName);
             LGraphic = null;
             // An unknown or empty class name leaves LGraphic null. The current graphic is still
             // freed, so the picture becomes empty.
             if (GraphicClass != null)
             {
-                LGraphic = (GraphicClass.__n44d8890f883820620ec58307() as TGraphic);
+                LGraphic = (GraphicClass.Create() as TGraphic);
                 try
                 {
                     LGraphic.ReadData(Stream);
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.Graphics
             // the caller's object. A null Value clears the picture.
             if (Value != null)
             {
-                NewGraphic = (Value.ClassType() as TGraphic.ep).__n44d8890f883820620ec58307() as TGraphic;
+                NewGraphic = (Value.ClassType() as TGraphic.MetaTGraphic).Create() as TGraphic;
                 NewGraphic.Assign(Value);
                 NewGraphic.set_OnChange(new TNotifyEvent(Changed));
                 NewGraphic.set_OnProgress(new TProgressEvent(Progress));
@@ -172,7 +172,7 @@ namespace Elrevia.Vcl.Graphics
             // The name is written with its length in a single byte, so a class name of over 255
             // bytes would not read back whole. ReadData expects this same layout.
             if (Graphic != null)
-                buf = TGraphic.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Graphic) as TGraphic.ep);
+                buf = TGraphic.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Graphic) as TGraphic.MetaTGraphic);
             else
                 buf = "";
             byte[] bytes = Elrevia.Delphi.Units.System.BytesOf((buf));
@@ -193,12 +193,12 @@ namespace Elrevia.Vcl.Graphics
             // When Dest is the same class as the graphic or a base class of it, the graphic is
             // assigned straight into Dest. Any other Dest goes to the general persistent fallback.
             if (Elrevia.Delphi.TObjectHelper.ClassType((Dest)).InstanceType().IsInstanceOfType(this.Graphic))
-                (((Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8((Dest), typeof(TPersistentHelper)) as IPersistent))).Assign((Graphic));
+                (((Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8((Dest), typeof(TPersistentHelper)) as IPersistentHelper))).Assign((Graphic));
             else
                 TPersistentHelper.AssignTo((this), Dest);
         }
 
-        void IPersistent.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Graphics
             Filer.DefineBinaryProperty("Data", new TStreamProc(ReadData), new TStreamProc(WriteData), DoWrite(this, ref data));
         }
 
-        void IPersistent.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -265,8 +265,8 @@ namespace Elrevia.Vcl.Graphics
         public TPicture()
         {
             TPersistentHelper.Create(this);
-            Unit.h();
-            Unit.i();
+            Unit.GetFileFormats();
+            Unit.GetClipboardFormats();
         }
 
         /// <summary>
@@ -287,15 +287,15 @@ namespace Elrevia.Vcl.Graphics
         {
             TPicture self_ = this;
             TGraphic GraphicObj;
-            TGraphic.ep GraphicClass;
+            TGraphic.MetaTGraphic GraphicClass;
             // The leading dot is removed from the extension before the lookup. For example, ".bmp"
             // becomes "bmp".
             string Ext = Elrevia.Vcl.Units.SysUtils.ExtractFileExt((Filename));
             Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref Ext, (int)1, (int)1);
-            GraphicClass = Unit.daj.FindExt(Ext);
+            GraphicClass = Unit.FileFormats.FindExt(Ext);
             if (GraphicClass == null)
                 throw EInvalidGraphic.CreateFmt(EInvalidGraphic.fh.ckh, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownExtension"), new Object[]{(Ext)});
-            GraphicObj = (GraphicClass.__n44d8890f883820620ec58307() as TGraphic);
+            GraphicObj = (GraphicClass.Create() as TGraphic);
             // The new graphic is loaded before the current one is freed, so a failed load leaves
             // the picture unchanged. Only OnChange is hooked again after the swap; OnProgress was
             // set before loading.
@@ -328,12 +328,12 @@ namespace Elrevia.Vcl.Graphics
         {
             TPicture self_ = this;
             TGraphic GraphicObj;
-            TGraphic.ep GraphicClass;
-            GraphicClass = Unit.dai.FindFormat(AFormat);
+            TGraphic.MetaTGraphic GraphicClass;
+            GraphicClass = Unit.ClipboardFormats.FindFormat(AFormat);
             // Unit.b reports the unknown format before any graphic is made.
             if (GraphicClass == null)
-                Unit.b((Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
-            GraphicObj = (GraphicClass.__n44d8890f883820620ec58307() as TGraphic);
+                Unit.GraphicError((Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SUnknownClipboardFormat")));
+            GraphicObj = (GraphicClass.Create() as TGraphic);
             // As with files, a failed clipboard load frees only the new object, and the current
             // graphic is kept.
             try
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.Graphics
 
         public static bool SupportsClipboardFormat(TPicture.ft Self, ushort AFormat)
         {
-            return (Unit.i().FindFormat(AFormat) != null);
+            return (Unit.GetClipboardFormats().FindFormat(AFormat) != null);
         }
         #endregion
         #region Public and Published methods
@@ -386,32 +386,32 @@ namespace Elrevia.Vcl.Graphics
                                             TPersistentHelper.Assign((this), (Source));
         }
 
-        public static void RegisterFileFormat(TPicture.ft Self, [In] string AExtension, [In] string ADescription, [TAliasType(typeof(TGraphicClass))] TGraphic.ep AGraphicClass)
+        public static void RegisterFileFormat(TPicture.ft Self, [In] string AExtension, [In] string ADescription, [TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic AGraphicClass)
         {
             // An empty resource ID is passed when a literal description is given.
             // RegisterFileFormatRes does the reverse.
-            Unit.h().Add((AExtension), (ADescription), "", AGraphicClass);
+            Unit.GetFileFormats().Add((AExtension), (ADescription), "", AGraphicClass);
         }
 
-        public static void RegisterFileFormatRes(TPicture.ft Self, [In] string AExtension, string ADescriptionResID, [TAliasType(typeof(TGraphicClass))] TGraphic.ep AGraphicClass)
+        public static void RegisterFileFormatRes(TPicture.ft Self, [In] string AExtension, string ADescriptionResID, [TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic AGraphicClass)
         {
-            Unit.h().Add((AExtension), "", (ADescriptionResID), AGraphicClass);
+            Unit.GetFileFormats().Add((AExtension), "", (ADescriptionResID), AGraphicClass);
         }
 
-        public static void RegisterClipboardFormat(TPicture.ft Self, ushort AFormat, [TAliasType(typeof(TGraphicClass))] TGraphic.ep AGraphicClass)
+        public static void RegisterClipboardFormat(TPicture.ft Self, ushort AFormat, [TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic AGraphicClass)
         {
-            Unit.i().Add(AFormat, AGraphicClass);
+            Unit.GetClipboardFormats().Add(AFormat, AGraphicClass);
         }
 
         /// <summary>
         /// Either list may not exist yet, so each is checked before any removal.
         /// </summary>
-        public static void UnregisterGraphicClass(TPicture.ft Self, [TAliasType(typeof(TGraphicClass))] TGraphic.ep AClass)
+        public static void UnregisterGraphicClass(TPicture.ft Self, [TAliasType(typeof(TGraphicClass))] TGraphic.MetaTGraphic AClass)
         {
-            if (Unit.daj != null)
-                Unit.daj.Remove(AClass);
-            if (Unit.dai != null)
-                Unit.dai.Remove(AClass);
+            if (Unit.FileFormats != null)
+                Unit.FileFormats.Remove(AClass);
+            if (Unit.ClipboardFormats != null)
+                Unit.ClipboardFormats.Remove(AClass);
         }
         #endregion
 
@@ -594,7 +594,7 @@ namespace Elrevia.Vcl.Graphics
             return TPersistentHelper.GetOwner(this);
         }
 
-        MarshalByRefObject IPersistent.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }
@@ -619,7 +619,7 @@ namespace Elrevia.Vcl.Graphics
         //TPicture.ClassType: TClass;
         //</summary>
         [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public Elrevia.Delphi.TClass ClassType()
+        public ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
@@ -646,7 +646,7 @@ namespace Elrevia.Vcl.Graphics
         //class function TPicture.ClassParent: TClass;
         //</summary>
         [return: TAliasType(typeof(Elrevia.Delphi.TClass))]
-        public static Elrevia.Delphi.TClass ClassParent(TPicture.ft Self)
+        public static ClassReference ClassParent(TPicture.ft Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.Graphics
         //<summary>
         //class function TPicture.InheritsFrom(AClass: TClass) : boolean;
         //</summary>
-        public static bool InheritsFrom(TPicture.ft Self, TClass AClass)
+        public static bool InheritsFrom(TPicture.ft Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -703,7 +703,7 @@ namespace Elrevia.Vcl.Graphics
 
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class ft : TClass
+        public partial class ft : ClassReference
         {
             #region Constructor / destructor
 
@@ -750,144 +750,6 @@ namespace Elrevia.Vcl.Graphics
             }
             return TempResult;
         }
-        #endregion
-    }
-    #endregion
-    #region TMetafileCanvas
-    /// <summary>
-    /// TMetafileCanvas class.
-    /// 
-    /// </summary>
-    /// <remarks>
-    /// Original type: TMetafileCanvas
-    /// </remarks>
-    public partial class TMetafileCanvas : TCanvas
-    {
-        private const int HORZSIZE = 4;
-        private const int VERTSIZE = 6;
-        private const int HORZRES = 8;
-        private const int VERTRES = 10;
-
-        #region Constructor / destructor
-
-        static TMetafileCanvas()
-        {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-        }
-
-        public TMetafileCanvas(TMetafile AMetafile, [HDC] uint ReferenceDevice) : this(AMetafile, ReferenceDevice, AMetafile.CreatedBy, AMetafile.Description, default(ur))
-        {
-        }
-
-        public TMetafileCanvas(TMetafile AMetafile, [HDC] uint ReferenceDevice, [In] string CreatedBy, [In] string Description, [In] [DefaultParameterValue(default(ur))] ur Enhanced)
-        {
-            a = AMetafile;
-            uint RefDC = ReferenceDevice;
-            // Without a reference device the screen DC is borrowed for the measurements and for
-            // CreateEnhMetaFile. The finally block releases it only in this case, so a caller's DC
-            // is never released here.
-            if (ReferenceDevice == 0)
-                RefDC = Elrevia.Vcl.Windows.Unit.GetDC((uint)0);
-            try
-            {
-                if (a.MMWidth == 0)
-                {
-                    if (a.Width == 0)
-                        a.MMWidth = Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, HORZSIZE) * (int)100;
-                    else
-                        a.MMWidth = Elrevia.Vcl.Windows.Unit.MulDiv((int)a.Width, Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, HORZSIZE) * (int)100, Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, HORZRES));
-                }
-                if (a.MMHeight == 0)
-                {
-                    if (a.Height == 0)
-                        a.MMHeight = Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, VERTSIZE) * 100;
-                    else
-                        a.MMHeight = Elrevia.Vcl.Windows.Unit.MulDiv(a.Height, Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, VERTSIZE) * 100, Elrevia.Vcl.Windows.Unit.GetDeviceCaps(RefDC, VERTRES));
-                }
-                StringBuilder sb;
-                // The frame rectangle is in hundredths of a millimetre, so it uses MMWidth and
-                // MMHeight, not pixel sizes.
-                TRect Rect = Elrevia.Vcl.Types.Unit.Rect((int)0, (int)0, (int)a.MMWidth, (int)a.MMHeight);
-                // Both strings go in one buffer: CreatedBy, a null, Description, then two nulls.
-                // With both empty, null is passed so the metafile stores no description.
-                if ( ( CreatedBy != null ? CreatedBy.Length : 0 ) > 0 || ( Description != null ? Description.Length : 0 ) > 0 )
-                {
-                    sb = new StringBuilder( 1024 );
-                    sb.Append( CreatedBy );
-                    sb.Append( '\0' );
-                    sb.Append( Description );
-                    sb.Append( "\0\0" );
-                }
-                else
-                    sb = null;
-                xr = new TMetafileDC();
-                xr.Handle = (int)Elrevia.Vcl.Windows.Unit.CreateEnhMetaFile(RefDC, System.IntPtr.Zero, ref Rect, sb);
-                // A zero handle means the metafile could not be created, and Unit.g is called
-                // before the canvas takes the handle.
-                if (xr.Handle == 0)
-                    Unit.g();
-                Handle = (uint)xr.Handle;
-            }
-            finally
-            {
-                if (ReferenceDevice == 0)
-                    Elrevia.Vcl.Windows.Unit.ReleaseDC((uint)0, RefDC);
-            }
-        }
-
-        public override void Dispose() // From TObject
-        {
-            if ( Disposed_ == true ) 
-                return;
-            // The canvas handle is cleared before the recording DC is closed. Closing turns the
-            // recording into the metafile handle that the TMetafile then owns.
-            if (xr.Handle != 0)
-            {
-                Handle = 0;
-                a.Handle = (int)Elrevia.Vcl.Windows.Unit.CloseEnhMetaFile((uint)xr.Handle);
-                xr.Handle = 0;
-            }
-            System.GC.SuppressFinalize((xr));
-            base.Dispose();
-            Disposed_ = true;
-        }
-        #endregion
-
-        #region Helpers
-        [CLSCompliant(false)]
-        [ComVisible(false)]
-        public new partial class fv : TCanvas.eq
-        {
-            #region Constructor / destructor
-
-            public fv()
-            {
-                FInstanceTypeHandle = typeof(TMetafileCanvas).TypeHandle;
-                FClassParent = TCanvas.eq.cjq;
-            }
-
-            static fv() 
-            {
-                ckv = new TMetafileCanvas.fv();
-
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMetafileCanvas).TypeHandle);
-            }
-            #endregion
-
-            #region Factory methods
-
-            public override object __n44d8890f883820620ec58307(TMetafile AMetafile, [HDC] uint ReferenceDevice)
-            {
-                return new TMetafileCanvas(AMetafile, ReferenceDevice);
-            }
-
-            public virtual object __n55df70c3abead7746d2c2cff(TMetafile AMetafile, [HDC] uint ReferenceDevice, [In] string CreatedBy, [In] string Description, [In] [DefaultParameterValue(default(ur))] ur Enhanced)
-            {
-                return new TMetafileCanvas(AMetafile, ReferenceDevice, CreatedBy, Description, Enhanced);
-            }
-            #endregion
-        }
-
         #endregion
     }
     #endregion
