@@ -35,9 +35,23 @@ internal class ClsConstructorInitializerList : Elrevia.SCI.SciExpressionList, El
             {
                 return StubEmptyEnumerable.GetInstance; 
             }
+#if SCI_STATEMENT_TREE
+            SciExpression convertedCit = BaseClassConstructorCallTreeConverter.ConvertConstructorInitializerExpression((SciMethod)m_method, cit);
+            ArrayList resultArr = new ArrayList();
+            if (convertedCit != null) 
+            {
+                ((SciObject)convertedCit).UserData["IS_IN_CONSTRUCTOR_INITIALIZER_LIST"] = new
+                       object();
+            }
+            // A null result from the converter is still added, so callers can get a list holding
+            // one null item.
+            resultArr.Add(convertedCit); 
+            return resultArr;
+#else
             // the initializer would be converted into the statement tree
             // (BaseClassConstructorCallTreeConverter, CodeBlock), which is in no part
             throw new System.NotSupportedException("constructor initializer converter (BaseClassConstructorCallTreeConverter)");
+#endif
         }
     }
 

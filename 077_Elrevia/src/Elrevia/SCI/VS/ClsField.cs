@@ -471,8 +471,13 @@ namespace Elrevia.SCI.VS
                 // return the raw initializer text as a text expression.
                 if ("csharp".Equals(((ClsObject)this).AsObject().Language))
                 {
+#if SCI_STATEMENT_TREE
+                    SyntaxNode varAnonymous = GetSyntaxNode();
+                    return Resolver.getExpression(((ClsObject)this).AsObject().ContainingFile, ((ClsObject)this).AsObject().ContainingScope, varAnonymous, this, null, null);
+#else
                     // the C# parser and resolver (SourceLoader, com.elrevia.sci.csharp.Resolver) are in no part
                     throw new NotSupportedException("C# expression resolver (com.elrevia.sci.csharp.Resolver)");
+#endif
                 }
                 else
                 {

@@ -180,8 +180,19 @@ namespace Elrevia.SCI.VS {
 		internal SyntaxNode GetParseTree() {
 			if (compilationUnit == null) {
 				try {
+#if SCI_STATEMENT_TREE
+					string[] defineSymbols = project.GetDefineSymbols();
+					SourceLoader.SetSymbols(defineSymbols);
+					string text = getText();
+					if  (!"".Equals(text)) {							
+						SingleTextSourcePieces unit = new SingleTextSourcePieces(text);
+						SourceLoader.AddSource(unit);
+						this.compilationUnit = TreeBuilder.Build();
+					}				
+#else
 					// the C# parser that builds the tree (SourceLoader, TreeBuilder) is in no part
 					throw new NotSupportedException("C# parser (SourceLoader, TreeBuilder)");
+#endif
 				} catch {};
 			}
 			return compilationUnit;
@@ -194,9 +205,16 @@ namespace Elrevia.SCI.VS {
 		/// </summary>
 		internal DirectiveList CollectEdits() {
 			DirectiveList result = new DirectiveList();
+#if SCI_STATEMENT_TREE
+			ParseRecorder.directives = result;
+#else
 			// The parser would fill the list through ParseRecorder.directives while it parses;
 			// the parser (SourceLoader) and so ParseRecorder are in no part: the list stays empty.
+#endif
 				this.GetParseTree();
+#if SCI_STATEMENT_TREE
+			ParseRecorder.directives = null;
+#endif
 			return result;
 		}
 
@@ -917,9 +935,35 @@ namespace Elrevia.SCI.VS {
                if (level==SciObjectAtPositionLevel.SCI_OBJECT_AT_POS_LEVEL_STATEMENT){
                   return b;
                }
+#if SCI_STATEMENT_TREE
+               // For fields, methods and accessors, the search continues into the initializer or
+               // body only when it spans the offset. Otherwise the member itself is returned.
+               if (b is SciField){
+                   ExpressionBase exp = ((SciVariable)(SciField)b).InitialValue as ExpressionBase; 
+                   if (exp != null && ContainsOffset(exp,offset))
+                       return exp.ObjectAtPosition(offset);
+                   return b;    
+               }
+               if (b is SciMethod){
+                    CodeBlock stat = ((SciRoutine)(SciMethod)b).Body as CodeBlock; 
+                   if (stat != null && ContainsOffset(stat,offset))
+                       return stat.ObjectAtOffset(offset);
+                   return b;
+               }
+               if (b is SciAccessor){
+                    CodeBlock stat = ((SciRoutine)(SciAccessor)b).Body as CodeBlock; 
+                   if (stat != null && ContainsOffset(stat,offset))
+                       return stat.ObjectAtOffset(offset);
+                   return b;
+               }
+               if (b is StatementBase){
+                   return ((StatementBase)b).ObjectAtPosition(offset);
+               }
+#else
                // A field's initializer and a method's or accessor's body would be searched on, but
                // their statement tree (ExpressionBase, CodeBlock, StatementBase) is in no part: the
                // member itself is returned.
+#endif
                return b;
                
          }

@@ -211,7 +211,13 @@ namespace Elrevia.SCI.VS {
         System.Collections.IEnumerable SciLanguageHelper.GetDirectiveList(SciScope scope) {
             // a namespace's directives (ClsDirectiveScope) wait for the syntax tree's NamedElementBase
             if (scope is ClsFile) {
+#if SCI_STATEMENT_TREE
+                return ((ClsFile)scope).getDirectives();
+            } else if (scope is ClsDirectiveScope) {
+                return ((ClsDirectiveScope)scope).getDirectives();
+#else
                 return ((ClsFile)scope).CollectEdits().GetEntries();
+#endif
             } else {
                 throw new NotImplementedException();
             }
@@ -221,8 +227,15 @@ namespace Elrevia.SCI.VS {
         /// Arguments that are not ExpressionBase cannot be inspected and report UNKNOWN.
         /// </summary>
         SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument) {
+#if SCI_STATEMENT_TREE
+            if (argument is ExpressionBase) {
+                return UtilityHolder.GetParameterPassingMode((ExpressionBase)argument);
+            }
+            return SciParameterPassingMode.UNKNOWN;
+#else
             // an argument of the statement tree (ExpressionBase, in no part) is never handed in
             return SciParameterPassingMode.Other;
+#endif
         }
         #endregion
 
