@@ -1,5 +1,15 @@
 using System;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using com.elrevia.dx.text;
+#endif
 using Elrevia.SCI;
+#if SCI_OTHER_VERSION_NAMES
+using Elrevia.JSCI;
+using com.tormera.openapi.rwi;
+using com.tormera.openapi.rwi.query;
+using com.tormera.openapi.rwi.impl.query;
+#endif
 
 /// <summary>
 /// A case label exposed as a statement. The base gets no syntax node, and the label is held in its

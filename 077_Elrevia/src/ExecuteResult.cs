@@ -1,3 +1,7 @@
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.JSCI;
+#endif
 
 /// <summary>
 /// Every FreeNodeTracking class sets Kind to 118, so walkers that switch on Kind treat all of them

@@ -1,4 +1,8 @@
 using Elrevia.SCI;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SCI.CSharp;
+#endif
 internal partial class ExpressionListStatement : StatementBase, SciExpressionListStatement, SciStatement, SciObject,
     com.tormera.openapi.sci.SciExpressionListStatement, com.tormera.openapi.sci.SciStatement,
     com.tormera.openapi.sci.SciObject {

@@ -1,5 +1,9 @@
 using System.Collections;
 using Elrevia.SCI;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SCI.CSharp;
+#endif
 internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatement, SciScope, SciContainer, SciObject,
     com.tormera.openapi.sci.SciLoopStatement, com.tormera.openapi.sci.SciStatement,
     com.tormera.openapi.sci.SciScope, com.tormera.openapi.sci.SciContainer,

@@ -1,4 +1,14 @@
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using com.elrevia.dx.text;
+#endif
 using Elrevia.SCI;
+#if SCI_OTHER_VERSION_NAMES
+using Elrevia.JSCI;
+using com.tormera.openapi.rwi;
+using com.tormera.openapi.rwi.query;
+using com.tormera.openapi.rwi.impl.query;
+#endif
 
 /// <summary>
 /// Switch statement in the code model. The selector is its only own expression, and it is offered

@@ -4,6 +4,10 @@ using VbCodeEditor = Elrevia.SCI.Impl.VbCodeEditor;
 using System;
 using System.Collections;
 using Elrevia.SCI.VS;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SCI.CSharp;
+#endif
 using com.tormera.openapi.sci.visitor;
 
 using EnvDTE;
@@ -223,6 +227,10 @@ internal partial class VsClassAdapter : SciElementAdapter,
         text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropName);
 				break;
 			case Elrevia.SCI.SciElementKind.Method:
+#if SCI_OTHER_VERSION_NAMES
+			// that version's FUNCTION: the same value as OPERATION (Method) above in 076
+			case Elrevia.SCI.SciElementKind.FUNCTION:
+#endif
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.PropAccess);
 				text = VbCodeEditor.StripProperty(text, Elrevia.SCI.SciProperty.Static);
 				break;

@@ -1,8 +1,17 @@
 using System;
 using EnvDTE;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SciVt;
+using com.elrevia.sciex;
+using com.elrevia.sciex.csharplang;
+#endif
 using SciClsDelegate = Elrevia.SCI.SciDelegate;
 using SciClass = Elrevia.SCI.SciClass;
 
+#if SCI_OTHER_VERSION_NAMES
+using com.elrevia.sciex.generic;
+#endif
 
 namespace Elrevia.SCI.VS
 {

@@ -677,7 +677,8 @@ namespace Elrevia.SCI.VS
                                 EditSuppression.Resume();
                             }
                             break;
-                        case SciElementKind.Class:
+                        // that version's TYPE: VbCodeEditor.FindElementAt finds only an enum
+                        case SciElementKind.Enum:
                             try
                             {
                                 ce = VbCodeEditor.FindElementAt(fileCodeModel.CodeElements, tp);

@@ -2,8 +2,17 @@ namespace Elrevia.SCI.VS
 {
 	using System;
 	using EnvDTE;
+#if SCI_OTHER_VERSION_NAMES
+	// that version's namespaces, which no part holds
+	using Elrevia.SCI.Csharp;
+	using Elrevia.Jxe;
+#endif
 	using Elrevia.SCI;
 	using Elrevia.SCI.Ext;
+#if SCI_OTHER_VERSION_NAMES
+	using Elrevia.JSCI;
+	using Elrevia.JSCI.Utilities;
+#endif
 
 	/// <summary>
 	/// Summary description for ClsField.

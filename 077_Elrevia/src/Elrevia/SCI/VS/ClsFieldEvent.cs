@@ -5,6 +5,10 @@ namespace Elrevia.SCI.VS
 
 	using com.tormera.openapi.sci.@enum;
 	using EnvDTE;
+#if SCI_OTHER_VERSION_NAMES
+    // that version's namespaces, which no part holds
+    using Elrevia.JSCI;
+#endif
 
 	/// <summary>
 	/// Summary description for ClsFieldEvent.

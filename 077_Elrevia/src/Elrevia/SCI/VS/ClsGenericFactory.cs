@@ -1,5 +1,9 @@
 using System;
 using com.tormera.openapi.sci;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.JSCI;
+#endif
 
 
 namespace Elrevia.SCI.VS {

@@ -1,6 +1,13 @@
 using System;
 using System.Collections;
 using EnvDTE;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SciVt;
+using com.elrevia.sciex;
+using com.elrevia.sciex.csharplang;
+using com.elrevia.sciex.generic;
+#endif
 
 namespace Elrevia.SCI.VS
 {

@@ -1,8 +1,20 @@
 using System;
 using com.tormera.openapi.sci;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using com.tormera.openapi.sci.attributes.spi;
+using Translator.ListUtil;
+#endif
 
+#if SCI_OTHER_VERSION_NAMES
+using Elrevia.JSCI;
+#endif
 using Elrevia.SCI.Impl;
 using Elrevia.SCI;
+#if SCI_OTHER_VERSION_NAMES
+using Elrevia.SCI.CSharp;
+using Elrevia.SCI.VB.Impl;
+#endif
 
 namespace Elrevia.SCI.VS {
     /// <summary>

@@ -71,6 +71,12 @@ namespace Elrevia.SCI.VS
                     case SciProperty.Unsafe:
                         return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.Unsafe);
 
+#if SCI_OTHER_VERSION_NAMES
+                    // that version's Overloads keyword: the same value as Overloads above in 076
+                    case SciProperty.PropertyIsOverloadsKeyword:
+                        return LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).HasProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+
+#endif
                     case SciProperty.Operator:
                         // Any exception from reading FunctionKind is treated as "not an operator".
                         try
@@ -187,6 +193,16 @@ namespace Elrevia.SCI.VS
                                 }
                                 break;
 
+#if SCI_OTHER_VERSION_NAMES
+                            // that version's Overloads keyword: the same value as Overloads above in 076
+                            case SciProperty.PropertyIsOverloadsKeyword:
+                                if (!this[SciProperty.PropertyIsOverloadsKeyword])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                }
+                                break;
+
+#endif
                             default:
                                 // Properties not listed here, such as the function-kind flags,
                                 // cannot be set; returning here skips the VB.NET reload and
@@ -272,6 +288,16 @@ namespace Elrevia.SCI.VS
                                 }
                                 break;
 
+#if SCI_OTHER_VERSION_NAMES
+                            // that version's Overloads keyword: the same value as Overloads above in 076
+                            case SciProperty.PropertyIsOverloadsKeyword:
+                                if (this[SciProperty.PropertyIsOverloadsKeyword])
+                                {
+                                    LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.PropertyIsOverloadsKeyword);
+                                }
+                                break;
+
+#endif
                             default:
                                 return;
                         }
@@ -326,7 +352,12 @@ namespace Elrevia.SCI.VS
 
                 case SciProperty.Property_Default:
                     return (this.m.Kind == SciElementKind.Constructor);
+
+#if SCI_OTHER_VERSION_NAMES
+                // that version's Overloads keyword: the same value as Overloads above in 076
+                case SciProperty.PropertyIsOverloadsKeyword:
                     return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
+#endif
             }
             return false;
         }
@@ -454,6 +485,11 @@ namespace Elrevia.SCI.VS
                 case SciProperty.Overloads:
                     return true;
 
+#if SCI_OTHER_VERSION_NAMES
+                // that version's Overloads keyword: the same value as Overloads above in 076
+                case SciProperty.PropertyIsOverloadsKeyword:
+                    return ((ClsObject) this.m).AsObject().Language.Equals("vbnet");
+#endif
             }
             return false;
         }

@@ -4,6 +4,10 @@ using EnvDTE;
 using com.tormera.openapi.sci;
 using com.tormera.openapi.util;
 using com.tormera.openapi.sci.visitor;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using Elrevia.SCI.CSharp;
+#endif
 
 namespace Elrevia.SCI.VS
 {

@@ -516,6 +516,10 @@ public partial class ClsProject
 					return func.Name + "(" + staticParameters + ")" + "static";
 				}
 				return func.Name + "(" + ClsParameterList.JoinParameterText(func.Parameters) + ")";
+#if SCI_OTHER_VERSION_NAMES
+			// that version's FUNCTION: the same value as Method below in 076
+			case SciElementKind.FUNCTION:
+#endif
 			case SciElementKind.Method:
 			case SciElementKind.Destructor:
 				string parameters = ClsParameterList.JoinParameterText(func.Parameters);

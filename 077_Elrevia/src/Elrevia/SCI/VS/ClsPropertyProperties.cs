@@ -62,6 +62,12 @@ namespace Elrevia.SCI.VS
 					case SciProperty.Overloads:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 							.HasProperty(m_compoundMember.AsObject, SciProperty.Overloads);
+#if SCI_OTHER_VERSION_NAMES
+					// that version's Shadows: the same value as New in 076
+					case SciProperty.IsShadows:
+						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
+							.HasProperty(m_compoundMember.AsObject(), SciProperty.IsShadows);
+#endif
 					case SciProperty.Property_Default:
 						return LanguageFactory.CreateMemberBuilder(((ClsObject) m_compoundMember).AsObject().Language)
 							.HasProperty(m_compoundMember.AsObject, SciProperty.Property_Default);
@@ -112,6 +118,10 @@ namespace Elrevia.SCI.VS
 						case SciProperty.Override:
 						case SciProperty.Overloads:
 						case SciProperty.Extern:
+#if SCI_OTHER_VERSION_NAMES
+						// that version's Shadows: the same value as New in 076
+						case SciProperty.IsShadows:
+#endif
 						case SciProperty.Property_Default:
 							if (this[property])
 								break;
@@ -128,8 +138,9 @@ namespace Elrevia.SCI.VS
 								.SetProperty(m_compoundMember.AsObject, property);
 							// For a C# member of kind Special, making it abstract leaves the
 							// current model object marked deleted and its file dirty, so it is
-							// rebuilt from the edited text.
-							if (m_compoundMember.Kind == SciElementKind.Indexer &&
+							// rebuilt from the edited text. (That version's Special is the indexer,
+							// a MethodMember, whose kind in C# is Method.)
+							if (m_compoundMember.Kind == SciElementKind.Method &&
 							    "csharp".Equals(((ClsObject) m_compoundMember).AsObject().Language))
 							{
 								m_compoundMember.MarkDeleted();
@@ -175,6 +186,10 @@ namespace Elrevia.SCI.VS
 						case SciProperty.New:
 						case SciProperty.Overloads:
 						case SciProperty.Extern:
+#if SCI_OTHER_VERSION_NAMES
+						// that version's Shadows: the same value as New in 076
+						case SciProperty.IsShadows:
+#endif
 						case SciProperty.Property_Default:
 							if (!this[property])
 								break;
@@ -230,7 +245,7 @@ namespace Elrevia.SCI.VS
 						return false;
 				}
 			}
-			if (m_compoundMember.Kind == SciElementKind.Indexer)
+			if (m_compoundMember.Kind == SciElementKind.Method)
 			{
 				if (SciProperty.Abstract == property || SciProperty.Extern == property)
 				{
@@ -287,6 +302,10 @@ namespace Elrevia.SCI.VS
 				case SciProperty.Extern:
 					return true;
 				case SciProperty.Overloads:
+#if SCI_OTHER_VERSION_NAMES
+				// that version's Shadows: the same value as New in 076
+				case SciProperty.IsShadows:
+#endif
 				case SciProperty.Property_Default:
 					// Overloads, Shadows and Default exist only for VB.NET members.
 					if (((ClsObject) m_compoundMember).AsObject().Language.Equals("vbnet"))
@@ -320,6 +339,10 @@ namespace Elrevia.SCI.VS
 				case SciProperty.Extern:
 					return true;
 				case SciProperty.Overloads:
+#if SCI_OTHER_VERSION_NAMES
+				// that version's Shadows: the same value as New in 076
+				case SciProperty.IsShadows:
+#endif
 				case SciProperty.Property_Default:
 					return ((ClsObject) m_compoundMember).AsObject().Language.Equals("vbnet");
 				default:

@@ -2,6 +2,10 @@ using System;
 using com.tormera.openapi.sci;
 using com.tormera.openapi.sci.delta;
 using com.tormera.openapi.util;
+#if SCI_OTHER_VERSION_NAMES
+// that version's namespaces, which no part holds
+using com.tormera.openapi.repository;
+#endif
 
 namespace Elrevia.SCI.VS{
 /// <summary>

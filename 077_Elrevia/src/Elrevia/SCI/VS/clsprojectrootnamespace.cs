@@ -83,8 +83,8 @@ namespace Elrevia.SCI.VS{
 			SciElementKind kind = clsClass.ArrivalKind;
 			EnvDTE.CodeElement codeElement; 
 			
-			// Kinds not listed (that version's SCHEMA, which 076 has no kind for, among them)
-			// return null; nothing has been created yet.
+			// SCHEMA throws, but kinds not listed return null. In both cases nothing has been
+			// created yet.
 			switch(kind){
 				case (SciElementKind.Class):{
 					string className = ClsUtil.GetSafeTypeName("Class1", this , this.Project);
@@ -92,6 +92,13 @@ namespace Elrevia.SCI.VS{
 					codeElement = (EnvDTE.CodeElement) codeClass;
 				}
 					break;
+#if SCI_OTHER_VERSION_NAMES
+				// that version's SCHEMA: the same value as Module below in 076, which makes a module
+				case (SciElementKind.SCHEMA):{
+					//  Not supported
+					throw new System.NotSupportedException();
+				}
+#endif
 				case (SciElementKind.Enum):{
 					string enumName = ClsUtil.GetSafeTypeName("Enum1", this , this.Project);
 					EnvDTE.CodeEnum codeEnum = LanguageFactory.CreateEventWriter(((ClsObject)this).AsObject().Language).AddEnum(ClsUtil.CreateProjectItem(project , this.GetSafeFileBaseName(enumName, this.Project)).GetFileCodeModel(), enumName);

@@ -155,8 +155,16 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 				switch (source.Kind)
 				{
 					case SciElementKind.Class:
+#if SCI_OTHER_VERSION_NAMES
+					// that version's MIXIN, which 076 has no kind for
+					case SciElementKind.MIXIN:
+#endif
 					case SciElementKind.Struct:
 					case SciElementKind.Template:
+#if SCI_OTHER_VERSION_NAMES
+					// that version's GENERIC: the same value as Template above in 076
+					case SciElementKind.GENERIC:
+#endif
 					case SciElementKind.Interface:
 						return new InstantiationChildClass(owner, (SciClass)source);
 					case SciElementKind.Enum:
@@ -173,9 +181,16 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
 							return new InstantiationChildProperty(owner, (SciCompoundMember)source);
 					case SciElementKind.Field:
 						return new InstantiationChildField(owner, (SciField)source);
+#if SCI_OTHER_VERSION_NAMES
+					// that version's NATIVE_METHOD and INTERFACE_METHOD: the same value as Method in 076
+					case SciElementKind.NATIVE_METHOD:
+#endif
 					case SciElementKind.Constructor:
 					case SciElementKind.Method:
 					case SciElementKind.Destructor:
+#if SCI_OTHER_VERSION_NAMES
+					case SciElementKind.INTERFACE_METHOD:
+#endif
 						return new InstantiationChildMethod(owner, (SciMethod)source);
 					default:
 						return null;

@@ -118,6 +118,10 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
                                 case SciElementKind.Class:
                                 case SciElementKind.Struct:
                                 case SciElementKind.Interface:
+#if SCI_OTHER_VERSION_NAMES
+                                // that version's ABSTRACT_CLASS: the same value as Class above in 076
+                                case SciElementKind.ABSTRACT_CLASS:
+#endif
                                 case SciElementKind.Enum:
                                     child = new InstantiationChildClass(this, (SciClass)realChild);
                                     break;
@@ -131,8 +135,26 @@ namespace Elrevia.SCI.Impl.Common.Instantiations
                                     break;
                                 // These kinds deliberately produce no wrapper. The null is still
                                 // cached below, and the null check keeps them out of the result.
+#if SCI_OTHER_VERSION_NAMES
+                                // that version's kinds: an enum member is a Field above in 076,
+                                // the others have no 076 kind
+                                case SciElementKind.ENUM_MEMBER:
+                                    break;
+#endif
                                 case SciElementKind.GenericParameter:
                                     break;
+#if SCI_OTHER_VERSION_NAMES
+                                case SciElementKind.CHILD_INSTANTIATION:
+                                    break;
+                                case SciElementKind.INSTANTIATION_CHILD_FIELD:
+                                    break;
+                                case SciElementKind.INSTANTIATION_CHILD_METHOD:
+                                    break;
+                                case SciElementKind.OUT_OF_DATE:
+                                    break;
+                                case SciElementKind.OPTION_VALUE:
+                                    break;
+#endif
                             }
                             // Stores the result even when it is null, marking the element as
                             // already handled.
