@@ -1,7 +1,8 @@
 // Stands in for the development environment's automation object model (EnvDTE, VSLangProj) that
 // hosts the automation-model variant of the code model (077's ClsModel): one C# project made of a
-// folder's .cs files, whose code model gives the files' namespace, class and field declarations
-// as the served C# parser (Roslyn) reads them. Interfaces from the served packages envdte and
+// folder's .cs files, whose code model gives the files' namespace, class, struct, interface, enum
+// and field declarations and (SourceMembers.cs) the classes' methods and properties as the served
+// C# parser (Roslyn) reads them. Interfaces from the served packages envdte and
 // VSLangProj; the members the model does not call throw.
 using System;
 using System.Linq;
@@ -89,8 +90,9 @@ public class FolderProject : global::EnvDTE.Project
 	{
 		SourceElements all = new SourceElements(codeModel);
 		foreach (global::EnvDTE.ProjectItem item in Items.List)
-			foreach (SourceNamespace ns in item.FileCodeModel.CodeElements)
-				SourceNamespace.Merge(all, ns);
+			foreach (object e in item.FileCodeModel.CodeElements)
+				if (e is SourceNamespace) SourceNamespace.Merge(all, (SourceNamespace)e);
+				else all.List.Add(e);
 		return all;
 	}
 
@@ -308,7 +310,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 	}
 
 	/// <summary>
-	/// The namespace, class and field declarations of a C# file, nested as the file nests them, as the
+	/// The namespace, type and member declarations of a C# file, nested as the file nests them, as the
 	/// served C# parser (Roslyn) reads them. A dotted name (`namespace A.B`) is a namespace A holding
 	/// B, and a nested declaration's name is qualified by its outer one's.
 	/// </summary>
@@ -325,7 +327,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 		foreach (global::Microsoft.CodeAnalysis.SyntaxNode child in node.ChildNodes())
 		{
 			global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseNamespaceDeclarationSyntax n = child as global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseNamespaceDeclarationSyntax;
-			global::Microsoft.CodeAnalysis.CSharp.Syntax.ClassDeclarationSyntax c = child as global::Microsoft.CodeAnalysis.CSharp.Syntax.ClassDeclarationSyntax;
+			global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseTypeDeclarationSyntax c = child as global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseTypeDeclarationSyntax;
 			if (n != null)
 			{
 				SourceElements inner = current;
@@ -345,7 +347,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 				global::System.Collections.ArrayList usings = new global::System.Collections.ArrayList();
 				foreach (global::Microsoft.CodeAnalysis.CSharp.Syntax.UsingDirectiveSyntax u in c.SyntaxTree.GetRoot().DescendantNodes().OfType<global::Microsoft.CodeAnalysis.CSharp.Syntax.UsingDirectiveSyntax>())
 					if (u.Alias == null) usings.Add(u.Name.ToString() + ".");
-				SourceClass cls = new SourceClass(outer + c.Identifier.Text, item, current, Point(text, c.SpanStart), Point(text, c.Span.End),
+				SourceClass cls = new SourceClass(outer + c.Identifier.Text, TypeKind(c), item, current, Point(text, c.SpanStart), Point(text, c.Span.End),
 					c.BaseList == null ? null : c.BaseList.Types[0].Type.ToString(), (string[])usings.ToArray(typeof(string)));
 				current.List.Add(cls);
 				Add(item, text, c, cls.Members, outer + c.Identifier.Text + ".");
@@ -353,7 +355,26 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.FieldDeclarationSyntax)
 				foreach (global::Microsoft.CodeAnalysis.CSharp.Syntax.VariableDeclaratorSyntax v in ((global::Microsoft.CodeAnalysis.CSharp.Syntax.FieldDeclarationSyntax)child).Declaration.Variables)
 					current.List.Add(new SourceVariable(outer + v.Identifier.Text, item, current, Point(text, child.SpanStart), Point(text, child.Span.End)));
+			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.EnumMemberDeclarationSyntax)
+				current.List.Add(new SourceVariable(outer + ((global::Microsoft.CodeAnalysis.CSharp.Syntax.EnumMemberDeclarationSyntax)child).Identifier.Text, item, current, Point(text, child.SpanStart), Point(text, child.Span.End)));
+			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseMethodDeclarationSyntax)
+			{
+				SourceFunction f = SourceFunction.Of((global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseMethodDeclarationSyntax)child, outer, item, current, text);
+				if (f != null) current.List.Add(f);
+			}
+			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.DelegateDeclarationSyntax)
+				current.List.Add(new SourceDelegate((global::Microsoft.CodeAnalysis.CSharp.Syntax.DelegateDeclarationSyntax)child, outer, item, current, text));
+			else if (child is global::Microsoft.CodeAnalysis.CSharp.Syntax.PropertyDeclarationSyntax)
+				current.List.Add(new SourceProperty((global::Microsoft.CodeAnalysis.CSharp.Syntax.PropertyDeclarationSyntax)child, outer, item, current, text));
 		}
+	}
+
+	private static global::EnvDTE.vsCMElement TypeKind(global::Microsoft.CodeAnalysis.CSharp.Syntax.BaseTypeDeclarationSyntax c)
+	{
+		if (c is global::Microsoft.CodeAnalysis.CSharp.Syntax.StructDeclarationSyntax) return global::EnvDTE.vsCMElement.vsCMElementStruct;
+		if (c is global::Microsoft.CodeAnalysis.CSharp.Syntax.InterfaceDeclarationSyntax) return global::EnvDTE.vsCMElement.vsCMElementInterface;
+		if (c is global::Microsoft.CodeAnalysis.CSharp.Syntax.EnumDeclarationSyntax) return global::EnvDTE.vsCMElement.vsCMElementEnum;
+		return global::EnvDTE.vsCMElement.vsCMElementClass;
 	}
 
 	private void SetEnd(SourcePoint p) { end = p; }
@@ -361,8 +382,8 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 	internal static void Merge(SourceElements into, SourceNamespace ns)
 	{
 		SourceNamespace merged = null;
-		foreach (SourceNamespace m in into.List)
-			if (m.fullName == ns.fullName) merged = m;
+		foreach (object m in into.List)
+			if (m is SourceNamespace && ((SourceNamespace)m).fullName == ns.fullName) merged = (SourceNamespace)m;
 		if (merged == null)
 		{
 			merged = new SourceNamespace(ns.fullName, ns.item, into, ns.start, ns.end);
@@ -389,7 +410,7 @@ public class SourceNamespace : global::EnvDTE.CodeElement, global::EnvDTE.CodeNa
 		int line = 1, column = 1;
 		for (int i = 0; i < offset; i++)
 			if (text[i] == '\n') { line++; column = 1; } else column++;
-		return new SourcePoint(line, column, offset);
+		return new SourcePoint(line, column, offset, text);
 	}
 
 	global::EnvDTE.DTE global::EnvDTE.CodeElement.DTE { get { throw new NotImplementedException(); } }
@@ -447,11 +468,13 @@ public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass,
 	internal readonly SourceElements Members;
 	private readonly SourcePoint start, end;
 
+	private readonly global::EnvDTE.vsCMElement kind; // class, struct, interface or enum
 	private readonly string baseName; // the first name of the base list, if any
 	private readonly string[] usings; // the file's namespaces in use, each with its dot
 
-	internal SourceClass(string fullName, FolderItem item, SourceElements collection, SourcePoint start, SourcePoint end, string baseName, string[] usings)
+	internal SourceClass(string fullName, global::EnvDTE.vsCMElement kind, FolderItem item, SourceElements collection, SourcePoint start, SourcePoint end, string baseName, string[] usings)
 	{
+		this.kind = kind;
 		this.fullName = fullName; name = fullName.Substring(fullName.LastIndexOf('.') + 1); this.item = item; this.collection = collection; this.start = start; this.end = end;
 		this.baseName = baseName; this.usings = usings;
 		Members = new SourceElements(this);
@@ -494,7 +517,7 @@ public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass,
 	global::System.String global::EnvDTE.CodeElement.Name { get { return name; } set { throw new NotImplementedException(); } }
 	global::System.String global::EnvDTE.CodeElement.FullName { get { return fullName; } }
 	global::EnvDTE.ProjectItem global::EnvDTE.CodeElement.ProjectItem { get { return item; } }
-	global::EnvDTE.vsCMElement global::EnvDTE.CodeElement.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeElement.Kind { get { return kind; } }
 	global::System.Boolean global::EnvDTE.CodeElement.IsCodeType { get { return true; } }
 	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeElement.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
 	global::EnvDTE.CodeElements global::EnvDTE.CodeElement.Children { get { return Members; } }
@@ -512,7 +535,7 @@ public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass,
 	global::System.String global::EnvDTE.CodeClass.Name { get { return name; } set { throw new NotImplementedException(); } }
 	global::System.String global::EnvDTE.CodeClass.FullName { get { return fullName; } }
 	global::EnvDTE.ProjectItem global::EnvDTE.CodeClass.ProjectItem { get { return item; } }
-	global::EnvDTE.vsCMElement global::EnvDTE.CodeClass.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeClass.Kind { get { return kind; } }
 	global::System.Boolean global::EnvDTE.CodeClass.IsCodeType { get { return true; } }
 	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeClass.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
 	global::EnvDTE.CodeElements global::EnvDTE.CodeClass.Children { get { return Members; } }
@@ -554,7 +577,7 @@ public class SourceClass : global::EnvDTE.CodeElement, global::EnvDTE.CodeClass,
 	global::System.String global::EnvDTE.CodeType.Name { get { return name; } set { throw new NotImplementedException(); } }
 	global::System.String global::EnvDTE.CodeType.FullName { get { return fullName; } }
 	global::EnvDTE.ProjectItem global::EnvDTE.CodeType.ProjectItem { get { return item; } }
-	global::EnvDTE.vsCMElement global::EnvDTE.CodeType.Kind { get { return global::EnvDTE.vsCMElement.vsCMElementClass; } }
+	global::EnvDTE.vsCMElement global::EnvDTE.CodeType.Kind { get { return kind; } }
 	global::System.Boolean global::EnvDTE.CodeType.IsCodeType { get { return true; } }
 	global::EnvDTE.vsCMInfoLocation global::EnvDTE.CodeType.InfoLocation { get { return global::EnvDTE.vsCMInfoLocation.vsCMInfoLocationProject; } }
 	global::EnvDTE.CodeElements global::EnvDTE.CodeType.Children { get { return Members; } }
@@ -642,10 +665,18 @@ public class SourceVariable : global::EnvDTE.CodeElement, global::EnvDTE.CodeVar
 	global::EnvDTE.CodeAttribute global::EnvDTE.CodeVariable.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
 }
 
-public class SourcePoint : global::EnvDTE.TextPoint
+public class SourcePoint : global::EnvDTE.EditPoint
 {
 	private readonly int line, column, offset;
-	internal SourcePoint(int line, int column, int offset) { this.line = line; this.column = column; this.offset = offset; }
+	private readonly string text; // the file's text
+	internal SourcePoint(int line, int column, int offset, string text) { this.line = line; this.column = column; this.offset = offset; this.text = text; }
+
+	// the text from here to a point, or of a count of characters
+	private string Text(object pointOrCount)
+	{
+		int to = pointOrCount is SourcePoint ? ((SourcePoint)pointOrCount).offset : offset + global::System.Convert.ToInt32(pointOrCount);
+		return to < offset ? text.Substring(to, offset - to) : text.Substring(offset, to - offset);
+	}
 
 	global::EnvDTE.DTE global::EnvDTE.TextPoint.DTE { get { throw new NotImplementedException(); } }
 	global::EnvDTE.TextDocument global::EnvDTE.TextPoint.Parent { get { throw new NotImplementedException(); } }
@@ -663,7 +694,61 @@ public class SourcePoint : global::EnvDTE.TextPoint
 	global::System.Boolean global::EnvDTE.TextPoint.LessThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
 	global::System.Boolean global::EnvDTE.TextPoint.GreaterThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
 	global::System.Boolean global::EnvDTE.TextPoint.TryToShow(global::EnvDTE.vsPaneShowHow @How, global::System.Object @PointOrCount) { throw new NotImplementedException(); }
-	global::EnvDTE.EditPoint global::EnvDTE.TextPoint.CreateEditPoint() { throw new NotImplementedException(); }
+	global::EnvDTE.EditPoint global::EnvDTE.TextPoint.CreateEditPoint() { return new SourcePoint(line, column, offset, text); }
+
+	global::EnvDTE.DTE global::EnvDTE.EditPoint.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.TextDocument global::EnvDTE.EditPoint.Parent { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.EditPoint.Line { get { return line; } }
+	global::System.Int32 global::EnvDTE.EditPoint.LineCharOffset { get { return column; } }
+	global::System.Int32 global::EnvDTE.EditPoint.AbsoluteCharOffset { get { return offset + 1; } }
+	global::System.Int32 global::EnvDTE.EditPoint.DisplayColumn { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.EditPoint.AtEndOfDocument { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.EditPoint.AtStartOfDocument { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.EditPoint.AtEndOfLine { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.EditPoint.AtStartOfLine { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.EditPoint.LineLength { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.EditPoint.EqualTo(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.LessThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.GreaterThan(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.TryToShow(global::EnvDTE.vsPaneShowHow @How, global::System.Object @PointOrCount) { throw new NotImplementedException(); }
+	global::EnvDTE.CodeElement global::EnvDTE.EditPoint.get_CodeElement(global::EnvDTE.vsCMElement @Scope) { throw new NotImplementedException(); }
+	global::EnvDTE.EditPoint global::EnvDTE.EditPoint.CreateEditPoint() { return new SourcePoint(line, column, offset, text); }
+	void global::EnvDTE.EditPoint.CharLeft(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.CharRight(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.EndOfLine() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.StartOfLine() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.EndOfDocument() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.StartOfDocument() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.WordLeft(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.WordRight(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.LineUp(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.LineDown(global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.MoveToPoint(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.MoveToLineAndOffset(global::System.Int32 @Line, global::System.Int32 @Offset) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.MoveToAbsoluteOffset(global::System.Int32 @Offset) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.SetBookmark() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.ClearBookmark() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.NextBookmark() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.PreviousBookmark() { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.PadToColumn(global::System.Int32 @Column) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Insert(global::System.String @Text) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.InsertFromFile(global::System.String @File) { throw new NotImplementedException(); }
+	global::System.String global::EnvDTE.EditPoint.GetText(global::System.Object @PointOrCount) { return Text(@PointOrCount); }
+	global::System.String global::EnvDTE.EditPoint.GetLines(global::System.Int32 @Start, global::System.Int32 @ExclusiveEnd) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Copy(global::System.Object @PointOrCount, global::System.Boolean @Append) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Cut(global::System.Object @PointOrCount, global::System.Boolean @Append) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Delete(global::System.Object @PointOrCount) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Paste() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.ReadOnly(global::System.Object @PointOrCount) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.FindPattern(global::System.String @Pattern, global::System.Int32 @vsFindOptionsValue, ref global::EnvDTE.EditPoint @EndPoint, ref global::EnvDTE.TextRanges @Tags) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.EditPoint.ReplacePattern(global::EnvDTE.TextPoint @Point, global::System.String @Pattern, global::System.String @Replace, global::System.Int32 @vsFindOptionsValue, ref global::EnvDTE.TextRanges @Tags) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Indent(global::EnvDTE.TextPoint @Point, global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.Unindent(global::EnvDTE.TextPoint @Point, global::System.Int32 @Count) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.SmartFormat(global::EnvDTE.TextPoint @Point) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.OutlineSection(global::System.Object @PointOrCount) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.ReplaceText(global::System.Object @PointOrCount, global::System.String @Text, global::System.Int32 @Flags) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.ChangeCase(global::System.Object @PointOrCount, global::EnvDTE.vsCaseOptions @How) { throw new NotImplementedException(); }
+	void global::EnvDTE.EditPoint.DeleteWhitespace(global::EnvDTE.vsWhitespaceOptions @Direction) { throw new NotImplementedException(); }
 }
 
 }

@@ -23,7 +23,7 @@ namespace IdeHost
         }
 
         /// <summary>folder: opens the folder's .cs files as one project of the automation model (ClsModel over a
-        /// stand-in DTE) and lists the project's files and namespaces.</summary>
+        /// stand-in DTE) and lists the project's files, namespaces, and the classes with their fields, methods and properties.</summary>
         public static int ClsList(string[] args)
         {
             Elrevia.Automation.FolderProject folder = new Elrevia.Automation.FolderProject(args[0]);
@@ -46,9 +46,17 @@ namespace IdeHost
                 Console.WriteLine("{0}namespace {1}", indent, ns.QualifiedName);
                 foreach (SciClass cls in ns.Classes)
                 {
-                    Console.WriteLine("{0}  class {1}", indent, cls.QualifiedName);
+                    Console.WriteLine("{0}  {1} {2}", indent, ((SciElement)cls).Kind.ToString().ToLower(), cls.QualifiedName);
+                    if (cls is SciDelegate)
+                        foreach (SciParameter parameter in ((SciDelegate)cls).ParameterList.Parameters)
+                            Console.WriteLine("{0}    parameter {1}", indent, parameter.Name);
                     foreach (SciField field in cls.Fields)
                         Console.WriteLine("{0}    field {1}", indent, field.QualifiedName);
+                    foreach (SciMethod method in cls.Methods)
+                        Console.WriteLine("{0}    method {1}", indent, method.QualifiedName);
+                    foreach (SciMember member in cls.Members)
+                        if (member is SciCompoundMember)
+                            Console.WriteLine("{0}    property {1}", indent, member.QualifiedName);
                 }
                 PrintNamespaces(ns, indent + "  ");
             }

@@ -7,8 +7,8 @@ using Xunit;
 namespace Elrevia.Tests.P077
 {
     // As the cls-list job: the automation model over a folder's project lists its files,
-    // namespaces, classes and fields (a dotted namespace is nested, one namespace holds what every
-    // file declares in it).
+    // namespaces, classes and their fields, methods and properties (a dotted namespace is nested,
+    // one namespace holds what every file declares in it).
     // ClsModel.Init installs the model for the whole process, so no other test runs beside this one
     [CollectionDefinition("ClsModel", DisableParallelization = true)]
     public class ClsModelCollection { }
@@ -24,7 +24,7 @@ namespace Elrevia.Tests.P077
         {
             string folder = Path.Combine(Path.GetTempPath(), "P077Cls");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { double radius; } }");
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo.Shapes { class Circle { double radius; double Scale(ref int n, double[] f) { return 0; } double R { get { return radius; } } } }");
             File.WriteAllText(Path.Combine(folder, "B.cs"), "namespace Demo { namespace Drawing { } }");
             SciModel before = SciModelAccess.Model;
             try
@@ -41,6 +41,8 @@ namespace Elrevia.Tests.P077
                 SciClass circle = shapes.Classes.Cast<SciClass>().Single();
                 Assert.Equal("Demo.Shapes.Circle", circle.QualifiedName);
                 Assert.Equal("Demo.Shapes.Circle.radius", circle.Fields.Cast<SciField>().Single().QualifiedName);
+                Assert.Equal("Demo.Shapes.Circle.Scale(ref@int,double[])", circle.Methods.Cast<SciMethod>().Single().QualifiedName);
+                Assert.Equal("Demo.Shapes.Circle.R", circle.Members.OfType<SciCompoundMember>().Single().QualifiedName);
             }
             finally
             {
