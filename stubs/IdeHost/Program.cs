@@ -26,7 +26,7 @@ namespace IdeHost
             new object[] { "sci-start", "list the languages of the code model the start registered (077, 035, 071)", (Job)JobsCode.SciStart },
             new object[] { "msil-list", "assembly.dll: list the namespaces, types and members of a compiled assembly (071)", (Job)Jobs071.MsilList },
             new object[] { "sci-list", "path ...: open folders as projects of source files and assemblies as libraries, list the model's projects, packages, classes and members (077, 035)", (Job)Jobs077.SciList },
-            new object[] { "cls-list", "folder: open a folder's .cs files as a project of the automation model (ClsModel over a stand-in DTE) and list its files, namespaces and classes (077)", (Job)Jobs077.ClsList },
+            new object[] { "cls-list", "folder: open a folder's .cs files as a project of the automation model (ClsModel over a stand-in DTE) and list its files, namespaces, types and their fields, methods and properties (077)", (Job)Jobs077.ClsList },
             new object[] { "sci-rename", "qualified-name new-name path ...: rename a class or member of the opened projects and list the references to it (077, 079)", (Job)Jobs077.SciRename },
             new object[] { "cs-rename", "file.cs name new-name: rename a class or member of a C# file as the structure view does; the compiler finds and renames its references (002)", (Job)Jobs002.CsRename },
             new object[] { "sci-move", "qualified-name namespace path ...: move a class of the opened projects into a namespace and list the references to it (077, 079)", (Job)Jobs077.SciMove },
