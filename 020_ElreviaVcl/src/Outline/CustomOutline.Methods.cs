@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.Outline
 
 		int GetItemCount()
 		{
-			return this.gn.f();
+			return this.gn.GetLastIndex();
 		}
 
 		int AttachNode(int index, string text, object data, TAttachMode attachMode)
@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.Outline
 			node.Text = text;
 			node.Data = data;
 			// A fresh node has no cached index yet; -1 marks it as unset.
-			node.gi =  - 1;
+			node.FIndex =  - 1;
 			try
 			{
 				// The cached current node is reused when index matches it, saving a tree search.
@@ -67,8 +67,8 @@ namespace Elrevia.Vcl.Outline
 				if (attachMode == TAttachMode.oaAddChild)
 				{
 					// Nesting is limited; a node at a level deeper than 255 cannot take children.
-					if (target.g() > 255)
-						target.a(ResourceString("Elrevia.Vcl.Consts:SOutlineMaxLevels"));
+					if (target.GetLevel() > 255)
+						target.Error(ResourceString("Elrevia.Vcl.Consts:SOutlineMaxLevels"));
 					result = target.AddNode(node);
 				}
 				else if (attachMode == TAttachMode.oaInsert)
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Outline
 			if ( ! object.Equals(this.he, this.gn))
 			{
 				if ( ! this.he.IsVisible)
-					this.he = this.he.j();
+					this.he = this.he.GetVisibleParent();
 			}
 			else if (this.gn.List.Count > 0)
 				this.he = this.gn.GetVisibleNode(this.Row + 1);
@@ -152,7 +152,7 @@ namespace Elrevia.Vcl.Outline
 					// A hidden node cannot be shown as a row, so the nearest visible node is
 					// selected instead.
 					if ( ! node.IsVisible)
-						node = node.j();
+						node = node.GetVisibleParent();
 					this.he = node;
 					this.SelectNodeRow(node);
 				}
@@ -174,8 +174,8 @@ namespace Elrevia.Vcl.Outline
 			{
 				TOutlineNode ancestor1 = node1;
 				TOutlineNode ancestor2 = node2;
-				int level1 = (int)node1.g();
-				int level2 = (int)node2.g();
+				int level1 = (int)node1.GetLevel();
+				int level2 = (int)node2.GetLevel();
 				if (level1 > level2)
 					ancestor1 = GetAncestor(node1, level1 - level2);
 				else if (level2 > level1)
@@ -207,12 +207,12 @@ namespace Elrevia.Vcl.Outline
 			}
 		}
 
-		void RaiseError(string message)
+		internal void RaiseError(string message)
 		{
 			throw new EOutlineError(message);
 		}
 
-		bool UpdateRowCount()
+		internal bool UpdateRowCount()
 		{
 			bool changed = false;
 			if ( ! this.updating)
@@ -246,7 +246,7 @@ namespace Elrevia.Vcl.Outline
 			if (this.gn == null)
                 this.gn = new TOutlineNode(this);
 			// Marks the new node as the root.
-			this.gn.gj = true;
+			this.gn.FExpanded = true;
 			this.ResetSelectedItem();
 			// Both caches point to the root, meaning nothing is cached.
 			this.go = this.gn;
@@ -293,11 +293,11 @@ namespace Elrevia.Vcl.Outline
 				// is silently skipped.
 				if ( ! destinationNode.HasAsParent(sourceNode))
 				{
-					if (destinationNode.g() > 255)
+					if (destinationNode.GetLevel() > 255)
 						this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineMaxLevels"));
 					// Index caches are refreshed before the move so positions stay right.
 					if (object.Equals(this.go, this.gn) && this.gn.List.Count != 0)
-						this.gn[0].n();
+						this.gn[0].SetGoodIndex();
 					int oldIndex;
 					TOutlineNode oldParent = sourceNode.Parent;
 					oldIndex =  - 1;
@@ -336,7 +336,7 @@ namespace Elrevia.Vcl.Outline
 					if ( ! destinationNode.Expanded)
 						sourceNode.Expanded = false;
 					if (object.Equals(this.go, this.gn) && this.gn.List.Count != 0)
-						this.gn[0].n();
+						this.gn[0].SetGoodIndex();
 					this.UpdateRowCount();
 					this.Invalidate();
 				}
@@ -423,7 +423,7 @@ namespace Elrevia.Vcl.Outline
 				this.pictures[index] = new TBitmap();
 				// Default pictures are loaded from resources in the executing assembly, in the
 				// order of the picture kinds.
-				this.pictures[index].LoadFromResourceName(Unit.jl[index], "Elrevia.Vcl.Outline", System.Reflection.Assembly.GetExecutingAssembly(), (System.Globalization.CultureInfo)null);
+				this.pictures[index].LoadFromResourceName(Unit.BitmapNames[index], "Elrevia.Vcl.Outline", System.Reflection.Assembly.GetExecutingAssembly(), (System.Globalization.CultureInfo)null);
 				index++;
 			}
 			while (index != 5);
@@ -530,7 +530,7 @@ namespace Elrevia.Vcl.Outline
 			ushort halfRow = (ushort)(this.DefaultRowHeight / 2);
 			ushort bottom = (ushort)rect.Bottom;
 			TPen savedPen;
-			int level = (int)node.g();
+			int level = (int)node.GetLevel();
 			// Column of the nearest ancestor's vertical line; one more when the root is drawn.
 			column = level - 3;
 			if ((this.Options & TOutlineOptions.ooDrawTreeRoot) != 0)
@@ -637,7 +637,7 @@ namespace Elrevia.Vcl.Outline
 			this.storedBitmaps = (TOutlineBitmaps)(byte)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)buffer[0], 1, 0, 1, 0);
 		}
 
-		void UpdateDisplayWidth()
+		internal void UpdateDisplayWidth()
 		{
 			TScrollStyle scrollBars = this.ScrollBars;
             // The column is sized to the widest node only with a horizontal scroll bar, outside an
@@ -646,16 +646,16 @@ namespace Elrevia.Vcl.Outline
             {
                 // Owner-drawn outlines with a draw handler manage their own width.
                 if (this.Style != TOutlineType.otOwnerDraw || this.onDrawItem == null)
-                    this.SetDisplayWidth((int)this.gn.a(0));
+                    this.SetDisplayWidth((int)this.gn.GetMaxDisplayWidth(0));
             }
         }
 
-		void ResetSelectedItem()
+		internal void ResetSelectedItem()
 		{
 			this.he = this.gn;
 		}
 
-		void SelectNodeRow(TOutlineNode node)
+		internal void SelectNodeRow(TOutlineNode node)
 		{
 			if ( ! object.Equals(node, this.gn))
 			{
@@ -704,14 +704,14 @@ namespace Elrevia.Vcl.Outline
             TOutlineNode root;
             root = this.gn;
             // Caches the top-level count after loading.
-            root.gl = root.List.Count;
+            root.FExpandCount = root.List.Count;
             this.Row = 0;
             this.ResetSelectedItem();
             if (this.UpdateRowCount())
                 this.Invalidate();
             if (root.List.Count > 0)
             {
-                (root.List[0] as TOutlineNode).n();
+                (root.List[0] as TOutlineNode).SetGoodIndex();
                 this.he = root.List[0] as TOutlineNode;
             }
             if (((int)TComponentHelper.get_ComponentState(this) & ComponentStateDesigning) != 0)
@@ -945,7 +945,7 @@ namespace Elrevia.Vcl.Outline
                 }
                 info.Expanded = info.Node.Expanded;
                 info.HasChildren = info.Node.HasItems;
-                info.IndentLevel = (ushort)info.Node.g();
+                info.IndentLevel = (ushort)info.Node.GetLevel();
                 switch (this.OutlineStyle)
                 {
                     case TOutlineStyle.osText:
@@ -1007,7 +1007,7 @@ namespace Elrevia.Vcl.Outline
                 if (difference > 0)
                     PromoteNode(Node, (uint)difference);
                 else
-                    DemoteNode(this, Node, (uint)Math.Abs(difference));
+                    DemoteNode(this, Node, (uint)System.Math.Abs(difference));
             else
                 this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineBadLevel"));
         }
@@ -1024,7 +1024,7 @@ namespace Elrevia.Vcl.Outline
         {
             // Cached indexes are refreshed before the current node is looked up again.
             if (object.Equals(this.go, this.gn) && this.gn.List.Count != 0)
-                this.gn[0].n();
+                this.gn[0].SetGoodIndex();
             try
             {
                 this.gq = this.gn.GetNodeAtIndex(CurIndex);
@@ -1233,7 +1233,7 @@ namespace Elrevia.Vcl.Outline
         [System.Runtime.CompilerServices.SpecialName]
         protected internal TBitmap get_PicturePlus()
         {
-            TBitmap result = this.e(0);
+            TBitmap result = this.pictures[0];
             return result;
         }
 
@@ -1252,7 +1252,7 @@ namespace Elrevia.Vcl.Outline
         [System.Runtime.CompilerServices.SpecialName]
         protected internal TBitmap get_PictureMinus()
         {
-            TBitmap result = this.e(1);
+            TBitmap result = this.pictures[1];
             return result;
         }
 
@@ -1271,7 +1271,7 @@ namespace Elrevia.Vcl.Outline
         [System.Runtime.CompilerServices.SpecialName]
         protected internal TBitmap get_PictureOpen()
         {
-            TBitmap result = this.e(2);
+            TBitmap result = this.pictures[2];
             return result;
         }
 
@@ -1290,7 +1290,7 @@ namespace Elrevia.Vcl.Outline
         [System.Runtime.CompilerServices.SpecialName]
         protected internal TBitmap get_PictureClosed()
         {
-            TBitmap result = this.e(3);
+            TBitmap result = this.pictures[3];
             return result;
         }
 
@@ -1309,7 +1309,7 @@ namespace Elrevia.Vcl.Outline
         [System.Runtime.CompilerServices.SpecialName]
         protected internal TBitmap get_PictureLeaf()
         {
-            TBitmap result = this.e(4);
+            TBitmap result = this.pictures[4];
             return result;
         }
 

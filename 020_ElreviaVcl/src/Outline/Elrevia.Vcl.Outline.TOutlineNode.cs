@@ -8,7 +8,7 @@ using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Controls;
 namespace Elrevia.Vcl.Outline
 {
-public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistent
+public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper
 {
     /// <summary>
     /// FExpandCount is the number of visible descendant rows. A collapsed node keeps its count
@@ -284,7 +284,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
     internal void InvalidateOutline()
     {
         if (this.Outline != null
-            && this.Outline.CanRepaint()
+            && this.Outline.UpdateRowCount()
             )
             this.Outline.Invalidate();
     }
@@ -354,7 +354,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
                 // InternalCollapse has already cleared FExpanded, so this second subtraction does
                 // not propagate.
                 if (List.Count > 0) this.ChangeExpandedCount(-List.Count);
-                if (this.Outline.CanRepaint()) this.Outline.Invalidate();
+                if (this.Outline.UpdateRowCount()) this.Outline.Invalidate();
                 this.Outline.Collapse(Index);
                 FExpanded = false;
             }
@@ -371,13 +371,13 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
         TOutlineNode GoodNode = this.Outline.SetGoodIndex(this);
         TOutlineNode ParentNode = GoodNode.Parent;
         if (ParentNode != null) ParentNode.ReIndex(GoodNode, this, GoodNode.FIndex, true);
-        else if (!object.Equals(this, this.Outline.FRootNode)) FIndex = GoodNode.FIndex + 1;
-        this.Outline.FGoodNode = this;
+        else if (!object.Equals(this, this.Outline.gn)) FIndex = GoodNode.FIndex + 1;
+        this.Outline.go = this;
     }
     internal void UpdateScrollBar()
     {
         if (Parent != null && Parent.Expanded)
-            this.Outline.SetHorzScrollBar();
+            this.Outline.UpdateDisplayWidth();
     }
     internal void SetLevel(uint Value)
     {
@@ -398,7 +398,7 @@ public partial class TOutlineNode : System.MarshalByRefObject, System.IDisposabl
             {
                 TCustomOutline Owner;
                 int Row = 0; Owner = this.Outline;
-                Owner.FRootNode.GetRowOfNode(this, ref Row);
+                Owner.gn.GetRowOfNode(this, ref Row);
                 Owner.InvalidateCell(0, Row - 2);
             }
             UpdateScrollBar();
@@ -490,7 +490,7 @@ protected internal int AddNode(TOutlineNode Value)
     Value.FParent = this;
     this.ChangeExpandedCount(Value.ExpandCount + 1);
     // While FBlockInsert is set, reindexing is postponed, so the returned FIndex may be stale.
-    if (!this.Outline.FBlockInsert) Value.SetGoodIndex();
+    if (!this.Outline.updating) Value.SetGoodIndex();
     int Result = Value.FIndex;
     Value.UpdateScrollBar();
     return Result;
@@ -524,7 +524,7 @@ protected internal int InsertNode(int Index, TOutlineNode Value)
     }
     
     this.ChangeExpandedCount(Value.ExpandCount + 1);
-    if (!this.Outline.FBlockInsert) Value.SetGoodIndex();
+    if (!this.Outline.updating) Value.SetGoodIndex();
     int Result = Value.FIndex;
     Value.UpdateScrollBar();
     return Result;
@@ -736,7 +736,7 @@ protected internal void WriteNode(byte[] Buffer, Elrevia.Vcl.Classes.TStream Str
                 ++Length;
             }
             while (Tabs > 1);
-        Length = Unit.AppendText(Buffer, Length, Text);
+        Length = Unit.WriteLine(Buffer, Length, Text);
         Stream.WriteBuffer(Buffer, Length);
     }
     
@@ -787,33 +787,33 @@ public virtual void Dispose()
     if (!Disposed_)
     {
         TCustomOutline Owner = this.Outline;
-        if (object.Equals(Owner.FRootNode, this)) Owner.FDestroyingRoot = true;
+        if (object.Equals(Owner.gn, this)) Owner.suppressDisplayWidth = true;
         TCustomOutline OutlineRef;
         try
         {
             int CurIndex = 0;
             // CurIndex is read before the children are destroyed, because destroying them changes
             // the indexes.
-            if (Parent != null) CurIndex = this.Outline.FCurItem.Index;
+            if (Parent != null) CurIndex = this.Outline.gq.Index;
             if (FList != null) DestroyList();
-            if (object.Equals(this.Outline.FSelectedItem, this)) this.Outline.ResetSelectedItem();
+            if (object.Equals(this.Outline.he, this)) this.Outline.ResetSelectedItem();
             if (Parent != null)
             {
                 // WasLast is taken before Remove, so the outline can move its last-child marker to
                 // the new last sibling.
                 bool WasLast = object.Equals(Parent.List.Last(), this);
                 Parent.Remove(this);
-                if (Parent.List.Count == 0) this.Outline.UpdateLastChild(Parent);
+                if (Parent.List.Count == 0) this.Outline.SelectNodeRow(Parent);
                 else
                     if (WasLast) this.Outline
-                        .UpdateLastChild(Parent.List.Last() as TOutlineNode);
+                        .SelectNodeRow(Parent.List.Last() as TOutlineNode);
                 this.Outline.DeleteNode(this, CurIndex);
             }
         }
         finally
         {
             OutlineRef = this.Outline;
-            if (object.Equals(OutlineRef.FRootNode, this)) OutlineRef.FDestroyingRoot = false;
+            if (object.Equals(OutlineRef.gn, this)) OutlineRef.suppressDisplayWidth = false;
         }
         
         Disposed_ = true;
@@ -1011,7 +1011,7 @@ protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
     TPersistentHelper.AssignTo(this, Dest);
 }
 
-void Elrevia.Vcl.Classes.IPersistent.AssignTo(System.MarshalByRefObject Dest
+void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest
                                             )
 {
     this.AssignTo(Dest);
@@ -1022,7 +1022,7 @@ protected internal virtual void DefineProperties(TFiler Filer)
     TPersistentHelper.DefineProperties(this, Filer);
 }
 
-void Elrevia.Vcl.Classes.IPersistent.DefineProperties(TFiler Filer)
+void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(TFiler Filer)
 {
     this.DefineProperties(Filer);
 }
@@ -1032,7 +1032,7 @@ protected internal virtual System.MarshalByRefObject GetOwner()
     return TPersistentHelper.GetOwner(this);
 }
 
-System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistent.GetOwner()
+System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 {
     return this.GetOwner();
 }
@@ -1130,6 +1130,7 @@ static TOutlineNode()
 [System.CLSCompliantAttribute(false)]
 public class MetaTOutlineNode : Elrevia.Delphi.ClassReference
 {
+	public static MetaTOutlineNode MetaInstance;
 	public MetaTOutlineNode()
 	{
 		this.FInstanceTypeHandle = typeof(TOutlineNode

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Outline
 
         #region ClassType
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         #endregion
 
         #region ClassName
@@ -45,7 +45,7 @@ namespace Elrevia.Vcl.Outline
 
         #region ClassParent
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(az Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(az Self) => TObjectHelper.ClassParent(Self);
         #endregion
 
         #region ClassInfo
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Outline
         #endregion
 
         #region InheritsFrom
-        public static bool InheritsFrom(az Self, TClass AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(az Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         #endregion
 
         #region MethodAddress
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl.Outline
 
         #region ClassType
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType() => TObjectHelper.ClassType(this);
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
         #endregion
 
         #region ClassName
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Outline
 
         #region ClassParent
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(ba Self) => TObjectHelper.ClassParent(Self);
+        public static ClassReference ClassParent(ba Self) => TObjectHelper.ClassParent(Self);
         #endregion
 
         #region ClassInfo
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Outline
         #endregion
 
         #region InheritsFrom
-        public static bool InheritsFrom(ba Self, TClass AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(ba Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
         #endregion
 
         #region MethodAddress

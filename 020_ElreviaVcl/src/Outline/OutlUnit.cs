@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Outline
                     // enough to require writing.
                     for (int index = 1; index <= strings.FOutline.ItemCount - 1; index++)
                     {
-                        result = !strings.FOutline[index].a(ancestor.FOutline[index]);
+                        result = !strings.FOutline[index].IsEqual(ancestor.FOutline[index]);
                         if (result)
                         {
                             break;
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Outline
         /// Permits derived classes to define additional properties that are
         /// saved to or loaded from the DFM file.
         /// </summary>
-        protected internal override void DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+        protected internal virtual void DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
         {
             // The last argument says whether the filer stores the property. It is computed against
             // the ancestor so that inherited forms do not repeat unchanged nodes.
@@ -158,7 +158,7 @@ namespace Elrevia.Vcl.Outline
         }
         
         /// <summary>Returns the string stored at a specified position</summary>
-        protected internal override string Get(int Index)
+        public override string Get(int Index)
         {
             // Outline items are numbered from 1 while TStrings indexes start at 0. Index 0
             // therefore maps to item 1, and every accessor here adds 1.
@@ -173,7 +173,9 @@ namespace Elrevia.Vcl.Outline
             return result;
         }
         
-        protected internal override int GetCount()
+        public override int Count { get { return GetCount(); } }
+
+        protected internal int GetCount()
         {
             // The count matches ItemCount because list index i and item i + 1 refer to the same
             // node.
@@ -187,7 +189,7 @@ namespace Elrevia.Vcl.Outline
             uint nodeLevel, newLevel = default;
             // newLevel receives the level taken from S, and text receives what is passed on as the
             // node text.
-            string text = Unit.a(S, ref newLevel);
+            string text = Unit.StripLeadingBlanks(S, ref newLevel);
             int itemCount = this.FOutline.ItemCount;
             // With no items yet, gn is used as the starting node in place of the last item.
             if (itemCount > 0)
@@ -207,7 +209,7 @@ namespace Elrevia.Vcl.Outline
                 // message.
                 if (newLevel - nodeLevel > 1)
                 {
-                    this.FOutline.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                    this.FOutline.RaiseError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                 }
             }
             else
@@ -222,7 +224,7 @@ namespace Elrevia.Vcl.Outline
                     // called with the SOutlineFileLoad message.
                     if (node == null)
                     {
-                        this.FOutline.a(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
+                        this.FOutline.RaiseError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SOutlineFileLoad"));
                     }
                 }
             }
@@ -622,13 +624,13 @@ namespace Elrevia.Vcl.Outline
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new Elrevia.Vcl.Classes.TNotifyEvent get_OnClick()
         {
-            return base.OnClick;
+            return base.get_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnClick(Elrevia.Vcl.Classes.TNotifyEvent Value)
         {
-            base.OnClick = Value;
+            base.set_OnClick(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -685,181 +687,181 @@ namespace Elrevia.Vcl.Outline
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TDragDropEvent get_OnDragDrop()
         {
-            return base.OnDragDrop;
+            return base.get_OnDragDrop();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnDragDrop(TDragDropEvent Value)
         {
-            base.OnDragDrop = Value;
+            base.set_OnDragDrop(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TDragOverEvent get_OnDragOver()
         {
-            return base.OnDragOver;
+            return base.get_OnDragOver();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnDragOver(TDragOverEvent Value)
         {
-            base.OnDragOver = Value;
+            base.set_OnDragOver(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDock()
         {
-            return base.OnEndDock;
+            return base.get_OnEndDock();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnEndDock(TEndDragEvent Value)
         {
-            base.OnEndDock = Value;
+            base.set_OnEndDock(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TEndDragEvent get_OnEndDrag()
         {
-            return base.OnEndDrag;
+            return base.get_OnEndDrag();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnEndDrag(TEndDragEvent Value)
         {
-            base.OnEndDrag = Value;
+            base.set_OnEndDrag(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TStartDockEvent get_OnStartDock()
         {
-            return base.OnStartDock;
+            return base.get_OnStartDock();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnStartDock(TStartDockEvent Value)
         {
-            base.OnStartDock = Value;
+            base.set_OnStartDock(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TStartDragEvent get_OnStartDrag()
         {
-            return base.OnStartDrag;
+            return base.get_OnStartDrag();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnStartDrag(TStartDragEvent Value)
         {
-            base.OnStartDrag = Value;
+            base.set_OnStartDrag(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new Elrevia.Vcl.Classes.TNotifyEvent get_OnEnter()
         {
-            return base.OnEnter;
+            return base.get_OnEnter();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnEnter(Elrevia.Vcl.Classes.TNotifyEvent Value)
         {
-            base.OnEnter = Value;
+            base.set_OnEnter(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new Elrevia.Vcl.Classes.TNotifyEvent get_OnExit()
         {
-            return base.OnExit;
+            return base.get_OnExit();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnExit(Elrevia.Vcl.Classes.TNotifyEvent Value)
         {
-            base.OnExit = Value;
+            base.set_OnExit(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseDown()
         {
-            return base.OnMouseDown;
+            return base.get_OnMouseDown();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnMouseDown(TMouseEvent Value)
         {
-            base.OnMouseDown = Value;
+            base.set_OnMouseDown(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TMouseMoveEvent get_OnMouseMove()
         {
-            return base.OnMouseMove;
+            return base.get_OnMouseMove();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnMouseMove(TMouseMoveEvent Value)
         {
-            base.OnMouseMove = Value;
+            base.set_OnMouseMove(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TMouseEvent get_OnMouseUp()
         {
-            return base.OnMouseUp;
+            return base.get_OnMouseUp();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnMouseUp(TMouseEvent Value)
         {
-            base.OnMouseUp = Value;
+            base.set_OnMouseUp(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new Elrevia.Vcl.Classes.TNotifyEvent get_OnDblClick()
         {
-            return base.OnDblClick;
+            return base.get_OnDblClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnDblClick(Elrevia.Vcl.Classes.TNotifyEvent Value)
         {
-            base.OnDblClick = Value;
+            base.set_OnDblClick(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyDown()
         {
-            return base.OnKeyDown;
+            return base.get_OnKeyDown();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnKeyDown(TKeyEvent Value)
         {
-            base.OnKeyDown = Value;
+            base.set_OnKeyDown(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TKeyPressEvent get_OnKeyPress()
         {
-            return base.OnKeyPress;
+            return base.get_OnKeyPress();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnKeyPress(TKeyPressEvent Value)
         {
-            base.OnKeyPress = Value;
+            base.set_OnKeyPress(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TKeyEvent get_OnKeyUp()
         {
-            return base.OnKeyUp;
+            return base.get_OnKeyUp();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnKeyUp(TKeyEvent Value)
         {
-            base.OnKeyUp = Value;
+            base.set_OnKeyUp(Value);
         }
         
         /// <summary>Creates a C++ style border around a control</summary>
@@ -898,13 +900,13 @@ namespace Elrevia.Vcl.Outline
         [SpecialName]
         public new TBitmap get_PicturePlus()
         {
-            return base.PicturePlus;
+            return base.get_PicturePlus();
         }
 
         [SpecialName]
         public new void set_PicturePlus(TBitmap Value)
         {
-            base.PicturePlus = Value;
+            base.set_PicturePlus(Value);
         }
 
         public new bool stored_PicturePlus()
@@ -915,13 +917,13 @@ namespace Elrevia.Vcl.Outline
         [SpecialName]
         public new TBitmap get_PictureMinus()
         {
-            return base.PictureMinus;
+            return base.get_PictureMinus();
         }
 
         [SpecialName]
         public new void set_PictureMinus(TBitmap Value)
         {
-            base.PictureMinus = Value;
+            base.set_PictureMinus(Value);
         }
 
         public new bool stored_PictureMinus()
@@ -932,13 +934,13 @@ namespace Elrevia.Vcl.Outline
         [SpecialName]
         public new TBitmap get_PictureOpen()
         {
-            return base.PictureOpen;
+            return base.get_PictureOpen();
         }
 
         [SpecialName]
         public new void set_PictureOpen(TBitmap Value)
         {
-            base.PictureOpen = Value;
+            base.set_PictureOpen(Value);
         }
 
         public new bool stored_PictureOpen()
@@ -949,13 +951,13 @@ namespace Elrevia.Vcl.Outline
         [SpecialName]
         public new TBitmap get_PictureClosed()
         {
-            return base.PictureClosed;
+            return base.get_PictureClosed();
         }
 
         [SpecialName]
         public new void set_PictureClosed(TBitmap Value)
         {
-            base.PictureClosed = Value;
+            base.set_PictureClosed(Value);
         }
 
         public new bool stored_PictureClosed()
@@ -966,13 +968,13 @@ namespace Elrevia.Vcl.Outline
         [SpecialName]
         public new TBitmap get_PictureLeaf()
         {
-            return base.PictureLeaf;
+            return base.get_PictureLeaf();
         }
 
         [SpecialName]
         public new void set_PictureLeaf(TBitmap Value)
         {
-            base.PictureLeaf = Value;
+            base.set_PictureLeaf(Value);
         }
 
         public new bool stored_PictureLeaf()
@@ -1068,13 +1070,13 @@ namespace Elrevia.Vcl.Outline
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new TContextPopupEvent get_OnContextPopup()
         {
-            return base.OnContextPopup;
+            return base.get_OnContextPopup();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public new void set_OnContextPopup(TContextPopupEvent Value)
         {
-            base.OnContextPopup = Value;
+            base.set_OnContextPopup(Value);
         }
         
         #region Constructors

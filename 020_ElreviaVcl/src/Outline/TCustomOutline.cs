@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.Outline
 			// may touch the tree.
 			this.InitRootNode();
 			this.lines = new TOutlineStrings();
-			((TOutlineStrings)this.lines).hi = this;
+			((TOutlineStrings)this.lines).FOutline = this;
 			// Clears the inherited grid options before setting the outline's own options, which
 			// shadow them under the same name.
 			base.Options = 0;
@@ -116,7 +116,7 @@ namespace Elrevia.Vcl.Outline
 		/// <summary>
 		/// Destructor for component
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
             if (!Disposed_)
             {
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.Outline
                     index++;
                 }
                 while (index != 5);
-                base.Destroy();
+                base.Dispose();
                 // Marks the object so a second Destroy call does nothing.
                 this.Disposed_ = true;
             }
@@ -466,15 +466,15 @@ namespace Elrevia.Vcl.Outline
 					{
 						// With a full buffer, dataEnd is cut back to the end of the last complete
 						// line.
-						dataEnd = Unit.a(buffer, dataEnd);
+						dataEnd = Unit.PreviousLineStart(buffer, dataEnd);
 						if (dataEnd == 0)
 							this.RaiseError(ResourceString("Elrevia.Vcl.Consts:SOutlineLongLine"));
 					}
 					position = 0;
 					while (position < dataEnd && buffer[position] != 26)
 					{
-						position = Unit.a(buffer, position, ref level);
-						position = Unit.a(buffer, position, ref text);
+						position = Unit.SkipBlanks(buffer, position, ref level);
+						position = Unit.ReadLine(buffer, position, ref text);
 						node = new TOutlineNode(this);
 						try
 						{
@@ -501,7 +501,7 @@ namespace Elrevia.Vcl.Outline
 							// The node is linked to its parent before becoming the new parent for
 							// the next line.
 							parent.List.Add(node);
-							node.gh = parent;
+							node.FParent = parent;
 							parent = node;
 							lastLevel = level;
 						}
@@ -596,9 +596,9 @@ namespace Elrevia.Vcl.Outline
 					if (this.UpdateRowCount())
 						this.Invalidate();
 					if (this.gn.List.Count > 0)
-						((TOutlineNode)this.gn.List.First()).n();
+						((TOutlineNode)this.gn.List.First()).SetGoodIndex();
 					else
-						this.gn.n();
+						this.gn.SetGoodIndex();
 					this.UpdateDisplayWidth();
 				}
 			}
