@@ -366,7 +366,7 @@ public class TCheckListBox : TCustomListBox
     /// Rect here is the narrowed text area from CNDrawItem, so the box rectangle is rebuilt just
     /// outside it. With left-to-right alignment and Rect.Left = 15, the box spans 0..15.
     /// </summary>
-    protected internal override void DrawItem(int Index, Elrevia.Vcl.Types.TRect Rect, Elrevia.Vcl.Windows.TOwnerDrawState State)
+    protected override void DrawItem(int Index, Elrevia.Vcl.Types.TRect Rect, Elrevia.Vcl.Windows.TOwnerDrawState State)
     {
         int checkWidth = GetCheckWidth();
         if (Index < Items.Count)
@@ -465,7 +465,7 @@ public class TCheckListBox : TCustomListBox
     /// <summary>
     /// Space toggles the selected item's box first, and the key is then handed to the base.
     /// </summary>
-    protected internal override void KeyPress(ref char Key)
+    protected override void KeyPress(ref char Key)
     {
         if (Key == ' ')
         {
@@ -478,7 +478,7 @@ public class TCheckListBox : TCustomListBox
     /// Only left clicks inside an enabled item's check strip toggle the box. The base handles the
     /// click first, so selection changes before the toggle.
     /// </summary>
-    protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+    protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
     {
         base.MouseDown(Button, Shift, X, Y);
         if (Button != TMouseButton.mbLeft)
@@ -552,7 +552,7 @@ public class TCheckListBox : TCustomListBox
     /// If the style sets neither of the two owner-draw bits, the 16 bit is added, so the box is
     /// always owner-drawn and DrawItem can paint the checks.
     /// </summary>
-    protected internal override void CreateParams(ref Elrevia.Vcl.Controls.TCreateParams Params)
+    protected override void CreateParams(ref Elrevia.Vcl.Controls.TCreateParams Params)
     {
         base.CreateParams(ref Params);
         if ((Params.Style & 0x30) == 0)
@@ -565,7 +565,7 @@ public class TCheckListBox : TCustomListBox
     /// The window is recreated first, so items exist again before their saved states are copied
     /// back into new wrappers.
     /// </summary>
-    protected internal override void CreateWnd()
+    protected override void CreateWnd()
     {
         base.CreateWnd();
         if (saveStates != null)
@@ -602,7 +602,7 @@ public class TCheckListBox : TCustomListBox
     /// and disabled flag are saved first. The list is built only when there are items. An empty box
     /// leaves saveStates as it was.
     /// </summary>
-    protected internal override void DestroyWnd()
+    protected override void DestroyWnd()
     {
         if (Items.Count > 0)
         {
@@ -646,12 +646,12 @@ public class TCheckListBox : TCustomListBox
     /// <summary>
     /// saveStates is null unless a window was destroyed and not recreated.
     /// </summary>
-    public override void Destroy()
+    public override void Dispose()
     {
         if (!Disposed_)
         {
             saveStates.Free();
-            base.Destroy();
+            base.Dispose();
             Disposed_ = true;
         }
     }

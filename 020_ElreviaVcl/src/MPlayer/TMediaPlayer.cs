@@ -894,7 +894,7 @@ namespace Elrevia.Vcl.MPlayer
             }
         }
 
-        protected internal override void KeyDown(ref ushort Key, bcl::TShiftState Shift)
+        protected override void KeyDown(ref ushort Key, bcl::TShiftState Shift)
         {
             TMPBtnType newbtn = default;
             switch (Key)
@@ -958,7 +958,7 @@ namespace Elrevia.Vcl.MPlayer
         /// AutoOpen opens the device only at run time and only after loading, once every stored
         /// property is in place.
         /// </summary>
-        protected internal override void Loaded()
+        protected override void Loaded()
         {
             base.Loaded();
             if ((bcl::TComponentHelper.get_ComponentState(this) & bcl::TComponentState.csDesigning) == 0)
@@ -970,7 +970,7 @@ namespace Elrevia.Vcl.MPlayer
             }
         }
         
-        protected internal override void Notification(System.ComponentModel.Component AComponent, bcl::TOperation Operation)
+        protected override void Notification(System.ComponentModel.Component AComponent, bcl::TOperation Operation)
         {
             base.Notification(AComponent, Operation);
             // When the display control goes away, the device is first told to stop drawing into
@@ -985,7 +985,7 @@ namespace Elrevia.Vcl.MPlayer
             }
         }
         
-        protected internal override void Paint()
+        protected override void Paint()
         {
             int xstart = 0;
             TMPBtnType i = default;
@@ -1035,9 +1035,9 @@ namespace Elrevia.Vcl.MPlayer
         /// <summary>
         /// This completes the deferred sizing skipped while csUpdating was set.
         /// </summary>
-        protected internal override void Updated()
+        protected internal virtual void Updated()
         {
-            base.Updated();
+            Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
             this.AdjustWidth();
         }
 
@@ -1092,7 +1092,7 @@ namespace Elrevia.Vcl.MPlayer
             }
         }
         
-        public override void Destroy()
+        public override void Dispose()
         {
             bmm::tagMCI_GENERIC_PARMS dwParam = default;
             // Disposed_ makes a repeated Destroy a no-op.
@@ -1115,7 +1115,7 @@ namespace Elrevia.Vcl.MPlayer
                 }
                 // The bitmaps loaded in the constructor are freed here.
                 this.FreeBitmaps();
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.TabNotBk
 		/// The page joins its parent notebook's list before its own state is read, so the notebook
 		/// sees pages in stream order.
 		/// </summary>
-		protected internal override void ReadState(Elrevia.Vcl.Classes.TReader Reader)
+		protected override void ReadState(Elrevia.Vcl.Classes.TReader Reader)
 		{
 			if (Reader.Parent is TTabbedNotebook)
 				((TTabbedNotebook)Reader.Parent).fx.Add(this);
