@@ -8,6 +8,13 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Elrevia.Vcl.Outline;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl {
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.DirOutln")]
@@ -31,7 +38,7 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		public TDirectoryOutline(System.ComponentModel.Component AOwner) : base(AOwner)
 		{
-			PictureLeaf = PictureClosed;
+			set_PictureLeaf(get_PictureClosed());
 			Options = (TOutlineOptions)(1 << (int)TOutlineOption.ooDrawFocusRect);
 			TextCase = TTextCase.tcLowerCase;
 			AssignCaseProc();
@@ -106,7 +113,7 @@ namespace Elrevia.Vcl {
 				}
 				else
 				{
-					Temp = ForceCase(SysUtils.ExpandFileName(NewDirectory));
+					Temp = ForceCase(Elrevia.Vcl.Units.SysUtils.ExpandFileName(NewDirectory));
 				}
 
 				// Lengths of three or less are drive roots like "c:\"; their backslash must stay.
@@ -121,7 +128,7 @@ namespace Elrevia.Vcl {
 
 				// Uses file name comparison, so a change only in letter case is not treated as a
 				// new folder.
-				if (SysUtils.AnsiCompareFileName(Temp, FDirectory) != 0)
+				if (Elrevia.Vcl.Units.SysUtils.AnsiCompareFileName(Temp, FDirectory) != 0)
 				{
 					FDirectory = Temp;
 					Elrevia.Delphi.Units.System.ChDir(FDirectory);
@@ -176,11 +183,11 @@ namespace Elrevia.Vcl {
 		protected internal void AssignCaseProc() {
 			switch (TextCase) {
 				case TTextCase.tcLowerCase:
-					FCaseFunction = SysUtils.AnsiLowerCaseFileName;
+					FCaseFunction = Elrevia.Vcl.Units.SysUtils.AnsiLowerCaseFileName;
 					break;
 				
 				case TTextCase.tcUpperCase:
-					FCaseFunction = SysUtils.AnsiUpperCaseFileName;
+					FCaseFunction = Elrevia.Vcl.Units.SysUtils.AnsiUpperCaseFileName;
 					break;
 				
 				default:
@@ -207,7 +214,7 @@ namespace Elrevia.Vcl {
 			//
 			// Build up a full pathname to search on.
 			//
-			LevelInfo.RootName = this.get_Items(RootItem).FullPath;
+			LevelInfo.RootName = this[RootItem].FullPath;
 
 			int N;
 
@@ -235,8 +242,8 @@ namespace Elrevia.Vcl {
 			//
 			// Look for the first directory (of any name).
 			//
-			LevelInfo.DosError = SysUtils.FindFirst(LevelInfo.RootName,
-				SysUtils.faDirectory,
+			LevelInfo.DosError = Elrevia.Vcl.Units.SysUtils.FindFirst(LevelInfo.RootName,
+				Elrevia.Vcl.Units.SysUtils.faDirectory,
 				ref LevelInfo.SearchRec
 				);
 			try {
@@ -249,8 +256,8 @@ namespace Elrevia.Vcl {
 					// Skip the entry for the current Directory
 					// (".") of any names beginning with a period.
 					//
-					if ((LevelInfo.SearchRec.Attr & SysUtils.faDirectory) ==
-						SysUtils.faDirectory &&
+					if ((LevelInfo.SearchRec.Attr & Elrevia.Vcl.Units.SysUtils.faDirectory) ==
+						Elrevia.Vcl.Units.SysUtils.faDirectory &&
 						LevelInfo.SearchRec.Name[0] != '.'
 						) {
 						//
@@ -258,7 +265,7 @@ namespace Elrevia.Vcl {
 						// directory entry to the outline's list of items.
 						//
 						LevelInfo.SearchRec.Name = ForceCase(LevelInfo.SearchRec.Name);
-						LevelInfo.RootNode = this.get_Items(RootItem);
+						LevelInfo.RootNode = this[RootItem];
 						// Children go before the first existing child that sorts after them, or
 						// are appended when FindIndex gives -1, so the level stays in ordinal
 						// order for later binary searches.
@@ -285,18 +292,18 @@ namespace Elrevia.Vcl {
 					//
 					// Next directory entry, please.
 					//
-					LevelInfo.DosError = SysUtils.FindNext(ref LevelInfo.SearchRec);
+					LevelInfo.DosError = Elrevia.Vcl.Units.SysUtils.FindNext(ref LevelInfo.SearchRec);
 				}
 			}
 			finally {
 				//
 				// Clean up the working structure to avoid memory leaks.
 				//
-				SysUtils.FindClose(ref LevelInfo.SearchRec);
+				Elrevia.Vcl.Units.SysUtils.FindClose(ref LevelInfo.SearchRec);
 			}
 			// Any non-null Data marks the node as scanned; the marker object carries no other
 			// meaning here.
-			this.get_Items(RootItem).Data = LevelMarker;
+			this[RootItem].Data = LevelMarker;
 		}
 		#endregion
 
@@ -327,7 +334,7 @@ namespace Elrevia.Vcl {
 		/// </summary>
 		protected internal virtual void BuildSubTree(int RootItem) {
 			BuildOneLevel(RootItem);
-			TOutlineNode Server_1 = this.get_Items(RootItem);
+			TOutlineNode Server_1 = this[RootItem];
 			int I = Server_1.getFirstChild();
 			if (I != -1) {
 				do {
@@ -351,10 +358,10 @@ namespace Elrevia.Vcl {
 		/// Turns the selected node into a path and assigns it to Directory, which makes it current
 		/// and raises Change when it differs.
 		/// </summary>
-		protected internal override void Click() {
+		public override void Click() {
 			base.Click();
 			int N;
-			string localDir = this.get_Items(this.SelectedItem).FullPath;
+			string localDir = this[this.SelectedItem].FullPath;
 			// Same double-backslash repair as in BuildOneLevel: "c:\\dir" becomes "c:\dir".
 			N = Elrevia.Delphi.Units.System.Pos(@":\\", localDir);
 			if (N != 0) {
@@ -369,7 +376,7 @@ namespace Elrevia.Vcl {
 		/// Fills the drive and folder from the current folder if none has been set yet. The tree is
 		/// built here only at design time and not while loading; at run time Loaded builds it.
 		/// </summary>
-		protected internal override void CreateWnd() {
+		protected override void CreateWnd() {
 			base.CreateWnd();
 			string dir = null;
 			if (FDrive == '\0') {
@@ -389,8 +396,8 @@ namespace Elrevia.Vcl {
 		/// Builds a node's children the first time it is opened; Data is null only for nodes not
 		/// yet scanned.
 		/// </summary>
-		protected internal override void Expand(int Index) {
-			if (this.get_Items(Index).Data == null) {
+		protected override void Expand(int Index) {
+			if (this[Index].Data == null) {
 				BuildOneLevel(Index);
 			}
 			base.Expand(Index);
@@ -414,12 +421,12 @@ namespace Elrevia.Vcl {
 
 			Left = RootNode.getFirstChild();
 			// Also returns -1 when RootNode has no children.
-			if ((Left == -1) || (string.CompareOrdinal(SearchName, this.get_Items(Left).Text) <= 0)) {
+			if ((Left == -1) || (string.CompareOrdinal(SearchName, this[Left].Text) <= 0)) {
 				return Left;
 			}
 
 			Count = RootNode.GetLastChild();
-			if (string.CompareOrdinal(SearchName, this.get_Items(Count).Text) >= 0) {
+			if (string.CompareOrdinal(SearchName, this[Count].Text) >= 0) {
 				return -1;
 			}
 
@@ -437,7 +444,7 @@ namespace Elrevia.Vcl {
 					Temp++;
 				}
 
-				if (string.CompareOrdinal(SearchName, this.get_Items(Temp).Text) > 0) {
+				if (string.CompareOrdinal(SearchName, this[Temp].Text) > 0) {
 					Left = Temp;
 				}
 				else {
@@ -454,7 +461,7 @@ namespace Elrevia.Vcl {
 		/// After loading, the case function is set again from the streamed TextCase and the tree is
 		/// built once, since the setters skip building while loading.
 		/// </summary>
-		protected internal override void Loaded() {
+		protected override void Loaded() {
 			base.Loaded();
 			AssignCaseProc();
 			BuildTree();
@@ -592,9 +599,9 @@ namespace Elrevia.Vcl {
 		#endregion
 
 		#region Property BorderStyle
-		[DefaultValue((short)TBorderStyle.bsSingle)]
+		[DefaultValue((short)Elrevia.Vcl.Forms.TBorderStyle.bsSingle)]
 		[Browsable(true)]
-		public TBorderStyle BorderStyle {
+		public Elrevia.Vcl.Forms.TBorderStyle BorderStyle {
 			get { return base.BorderStyle; }
 			set { base.BorderStyle = value; }
 		}
@@ -784,14 +791,14 @@ namespace Elrevia.Vcl {
 		#region Property PictureClosed
 		#region Get Accessor: get_PictureClosed
 		public TBitmap get_PictureClosed() {
-			TBitmap Result = base.PictureClosed;
+			TBitmap Result = base.get_PictureClosed();
 			return Result;
 		}
 		#endregion
 				
 		#region Set Accessor: set_PictureClosed
 		public void set_PictureClosed(TBitmap Value) {
-			base.PictureClosed = Value;
+			base.set_PictureClosed(Value);
 		}
 		#endregion
 				
@@ -807,14 +814,14 @@ namespace Elrevia.Vcl {
 		#region Property PictureLeaf
 		#region Get Accessor: get_PictureLeaf
 		public TBitmap get_PictureLeaf() {
-			TBitmap Result = base.PictureLeaf;
+			TBitmap Result = base.get_PictureLeaf();
 			return Result;
 		}
 		#endregion
 				
 		#region Set Accessor: set_PictureLeaf
 		public void set_PictureLeaf(TBitmap Value) {
-			base.PictureLeaf = Value;
+			base.set_PictureLeaf(Value);
 		}
 		#endregion
 				
@@ -830,14 +837,14 @@ namespace Elrevia.Vcl {
 		#region Property PictureOpen
 		#region Get Accessor: get_PictureOpen
 		public TBitmap get_PictureOpen() {
-			TBitmap Result = base.PictureOpen;
+			TBitmap Result = base.get_PictureOpen();
 			return Result;
 		}
 		#endregion
 				
 		#region Set Accessor: set_PictureOpen
 		public void set_PictureOpen(TBitmap Value) {
-			base.PictureOpen = Value;
+			base.set_PictureOpen(Value);
 		}
 		#endregion
 				
@@ -868,7 +875,7 @@ namespace Elrevia.Vcl {
 		#endregion
 
 		#region Property Style
-		[DefaultValue((short)TOutlineType.otText)]
+		[DefaultValue((short)TOutlineType.otStandard)]
 		[Browsable(true)]
 		public TOutlineType Style {
 			get { return base.Style; }
@@ -969,6 +976,8 @@ namespace Elrevia.Vcl {
 		public event TNotifyEvent OnChange {
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add { set_OnChange(value); }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { if (get_OnChange() == value) set_OnChange(null); }
 		}
 		#endregion
 
@@ -979,12 +988,12 @@ namespace Elrevia.Vcl {
 		#region Event OnClick
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick() {
-			TNotifyEvent Result = base.OnClick;
+			TNotifyEvent Result = base.get_OnClick();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnClick(TNotifyEvent Value) {
-			base.OnClick = Value;
+			base.set_OnClick(Value);
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool stored_OnClick() {
@@ -995,217 +1004,217 @@ namespace Elrevia.Vcl {
 
 		#region Event OnCollapse
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public EOutlineChange get_OnCollapse() {
-			EOutlineChange Result = base.OnCollapse;
+		public Elrevia.Vcl.Outline.EOutlineChange get_OnCollapse() {
+			Elrevia.Vcl.Outline.EOutlineChange Result = base.get_OnCollapse();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void set_OnCollapse(EOutlineChange Value) {
-			base.OnCollapse = Value;
+		public void set_OnCollapse(Elrevia.Vcl.Outline.EOutlineChange Value) {
+			base.set_OnCollapse(Value);
 		}
 		#endregion
 
 		#region Event OnDblClick
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDblClick() {
-			TNotifyEvent Result = base.OnDblClick;
+			TNotifyEvent Result = base.get_OnDblClick();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDblClick(TNotifyEvent Value) {
-			base.OnDblClick = Value;
+			base.set_OnDblClick(Value);
 		}
 		#endregion
 
 		#region Event OnDragDrop
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragDropEvent get_OnDragDrop() {
-			TDragDropEvent Result = base.OnDragDrop;
+			TDragDropEvent Result = base.get_OnDragDrop();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragDrop(TDragDropEvent Value) {
-			base.OnDragDrop = Value;
+			base.set_OnDragDrop(Value);
 		}
 		#endregion
 
 		#region Event OnDragOver
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragOverEvent get_OnDragOver() {
-			TDragOverEvent Result = base.OnDragOver;
+			TDragOverEvent Result = base.get_OnDragOver();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDragOver(TDragOverEvent Value) {
-			base.OnDragOver = Value;
+			base.set_OnDragOver(Value);
 		}
 		#endregion
 
 		#region Event OnDrawItem
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDrawItemEvent get_OnDrawItem() {
-			TDrawItemEvent Result = base.OnDrawItem;
+			TDrawItemEvent Result = base.get_OnDrawItem();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnDrawItem(TDrawItemEvent Value) {
-			base.OnDrawItem = Value;
+			base.set_OnDrawItem(Value);
 		}
 		#endregion
 
 		#region Event OnEndDock
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDock() {
-			TEndDragEvent Result = base.OnEndDock;
+			TEndDragEvent Result = base.get_OnEndDock();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEndDock(TEndDragEvent Value) {
-			base.OnEndDock = Value;
+			base.set_OnEndDock(Value);
 		}
 		#endregion
 
 		#region Event OnEndDrag
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDrag() {
-			TEndDragEvent Result = base.OnEndDrag;
+			TEndDragEvent Result = base.get_OnEndDrag();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEndDrag(TEndDragEvent Value) {
-			base.OnEndDrag = Value;
+			base.set_OnEndDrag(Value);
 		}
 		#endregion
 
 		#region Event OnEnter
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnEnter() {
-			TNotifyEvent Result = base.OnEnter;
+			TNotifyEvent Result = base.get_OnEnter();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnEnter(TNotifyEvent Value) {
-			base.OnEnter = Value;
+			base.set_OnEnter(Value);
 		}
 		#endregion
 
 		#region Event OnExit
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnExit() {
-			TNotifyEvent Result = base.OnExit;
+			TNotifyEvent Result = base.get_OnExit();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnExit(TNotifyEvent Value) {
-			base.OnExit = Value;
+			base.set_OnExit(Value);
 		}
 		#endregion
 
 		#region Event OnExpand
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public EOutlineChange get_OnExpand() {
-			EOutlineChange Result = base.OnExpand;
+		public Elrevia.Vcl.Outline.EOutlineChange get_OnExpand() {
+			Elrevia.Vcl.Outline.EOutlineChange Result = base.get_OnExpand();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void set_OnExpand(EOutlineChange Value) {
-			base.OnExpand = Value;
+		public void set_OnExpand(Elrevia.Vcl.Outline.EOutlineChange Value) {
+			base.set_OnExpand(Value);
 		}
 		#endregion
 
 		#region Event OnKeyDown
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyDown() {
-			TKeyEvent Result = base.OnKeyDown;
+			TKeyEvent Result = base.get_OnKeyDown();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyDown(TKeyEvent Value) {
-			base.OnKeyDown = Value;
+			base.set_OnKeyDown(Value);
 		}
 		#endregion
 
 		#region Event OnKeyPress
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyPressEvent get_OnKeyPress() {
-			TKeyPressEvent Result = base.OnKeyPress;
+			TKeyPressEvent Result = base.get_OnKeyPress();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyPress(TKeyPressEvent Value) {
-			base.OnKeyPress = Value;
+			base.set_OnKeyPress(Value);
 		}
 		#endregion
 
 		#region Event OnKeyUp
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyUp() {
-			TKeyEvent Result = base.OnKeyUp;
+			TKeyEvent Result = base.get_OnKeyUp();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnKeyUp(TKeyEvent Value) {
-			base.OnKeyUp = Value;
+			base.set_OnKeyUp(Value);
 		}
 		#endregion
 
 		#region Event OnMouseDown
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown() {
-			TMouseEvent Result = base.OnMouseDown;
+			TMouseEvent Result = base.get_OnMouseDown();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseDown(TMouseEvent Value) {
-			base.OnMouseDown = Value;
+			base.set_OnMouseDown(Value);
 		}
 		#endregion
 
 		#region Event OnMouseMove
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove() {
-			TMouseMoveEvent Result = base.OnMouseMove;
+			TMouseMoveEvent Result = base.get_OnMouseMove();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseMove(TMouseMoveEvent Value) {
-			base.OnMouseMove = Value;
+			base.set_OnMouseMove(Value);
 		}
 		#endregion
 
 		#region Event OnMouseUp
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp() {
-			TMouseEvent Result = base.OnMouseUp;
+			TMouseEvent Result = base.get_OnMouseUp();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnMouseUp(TMouseEvent Value) {
-			base.OnMouseUp = Value;
+			base.set_OnMouseUp(Value);
 		}
 		#endregion
 
 		#region Event OnStartDock
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDockEvent get_OnStartDock() {
-			TStartDockEvent Result = base.OnStartDock;
+			TStartDockEvent Result = base.get_OnStartDock();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnStartDock(TStartDockEvent Value) {
-			base.OnStartDock = Value;
+			base.set_OnStartDock(Value);
 		}
 		#endregion
 
 		#region Event OnStartDrag
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDragEvent get_OnStartDrag() {
-			TStartDragEvent Result = base.OnStartDrag;
+			TStartDragEvent Result = base.get_OnStartDrag();
 			return Result;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnStartDrag(TStartDragEvent Value) {
-			base.OnStartDrag = Value;
+			base.set_OnStartDrag(Value);
 		}
 		#endregion
 
@@ -1228,14 +1237,14 @@ namespace Elrevia.Vcl {
 		private static int FindChildByText([In] ref ItemBuffer WalkTreeInfo, [In] TDirectoryOutline Self, [In] string Name) {
 			// Setting Expanded goes through Expand, which calls BuildOneLevel for a node not yet
 			// scanned, so the children searched below exist.
-			Self.get_Items(WalkTreeInfo.TempItem).Expanded = true;
-			int Result = Self.get_Items(WalkTreeInfo.TempItem).getFirstChild();
+			Self[WalkTreeInfo.TempItem].Expanded = true;
+			int Result = Self[WalkTreeInfo.TempItem].getFirstChild();
 			if (Result != -1) {
 				do {
-					if (string.CompareOrdinal(Self.get_Items(Result).Text, Name) == 0) {
+					if (string.CompareOrdinal(Self[Result].Text, Name) == 0) {
 						break;
 					}
-					Result = Self.get_Items(WalkTreeInfo.TempItem).GetNextChild(Result);
+					Result = Self[WalkTreeInfo.TempItem].GetNextChild(Result);
 				} while (!(Result == -1));
 			}
 			return Result;

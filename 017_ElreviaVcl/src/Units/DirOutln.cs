@@ -23,11 +23,11 @@ namespace Elrevia.Vcl.Units {
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Outline).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (SysUtils).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Outline.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Grids).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (StdCtrls).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Grids.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
 			InitializeUnit();
 		}
@@ -52,6 +52,24 @@ namespace Elrevia.Vcl {
 	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
 	internal struct ItemBuffer {
 		public int TempItem;
+	}
+
+	/// <summary>
+	/// What TDirectoryOutline.BuildOneLevel works with while it scans one folder.
+	/// </summary>
+	internal struct DirectoryScanState {
+		public string RootName;
+		public int DosError;
+		public Elrevia.Vcl.SysUtils.TSearchRec SearchRec;
+		public Elrevia.Vcl.Outline.TOutlineNode RootNode;
+		public int TempChild;
+		public int NewChild;
+	}
+
+	/// <summary>
+	/// The object BuildOneLevel puts in a scanned node's Data, so Expand does not scan it again.
+	/// </summary>
+	internal class PlaceholderClass {
 	}
 
 	[TUnitName("Elrevia.Vcl.DirOutln")]
