@@ -1,7 +1,7 @@
 using Elrevia.Vcl.Buttons;
 
 namespace Elrevia.Vcl.Units {
-	// The Spin unit's list of its types, moved unchanged out of Spin.cs: it waits for TSpinEdit.
+	// The Spin unit's list of its types, moved unchanged out of Spin.cs.
 	public sealed partial class Spin {
 		#region Nested class: SpinTypes
 		private class SpinTypes {

@@ -18,7 +18,7 @@ using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl {
 	[Elrevia.Delphi.TUnitName("Elrevia.Vcl.DirOutln")]
-	public class TDirectoryOutline : TCustomOutline, IDirectoryOutline {
+	public partial class TDirectoryOutline : TCustomOutline, IDirectoryOutline {
 
 		#region Fields from Elrevia.Vcl.DirOutln
 		internal char FDrive;

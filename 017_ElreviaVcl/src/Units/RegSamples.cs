@@ -1,4 +1,5 @@
 using Elrevia.Delphi;
+using DelphiClassRef = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Units {
 	public sealed class RegSamples {
@@ -14,9 +15,9 @@ namespace Elrevia.Vcl.Units {
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (RegSamples).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Delphi.Units.System).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Spin).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Calendar).TypeHandle);
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (ColorGrd).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Spin).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Calendar).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ColorGrd.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Gauges).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (DirOutln).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (CollPanel).TypeHandle);
@@ -37,11 +38,11 @@ namespace Elrevia.Vcl.Units {
 			DelphiClassRef[] componentClasses = {  Elrevia.Vcl.TSpinButton.SpinButtonFactory.ae,
 												Elrevia.Vcl.TSpinEdit.SpinEditFactory.ag,
 												Elrevia.Vcl.TCalendar.CalendarFactory.ah,
-												Elrevia.Vcl.TColorGrid.ColorGridClassRef.__nb235c1e93c71e7796b98d39c,
+												Elrevia.Vcl.ColorGrd.TColorGrid.ColorGridClassRef.__nb235c1e93c71e7796b98d39c,
 												Elrevia.Vcl.TGauge.GaugeFactory.ac,
 												Elrevia.Vcl.TDirectoryOutline.DirectoryOutlineFactory.aa,
 												Elrevia.Vcl.TCollapsePanel.CollapsePanelClass.Instance2 };
-			Classes.RegisterComponents(pageName, componentClasses);
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(pageName, componentClasses);
 		}
 	}
 }

@@ -1,0 +1,27 @@
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Classes {
+
+	/// <summary>
+	/// What the design environment hands the Classes unit to put registered components on its
+	/// palette.
+	/// </summary>
+	public delegate void TRegisterComponentsProc(string Page, ClassReference[] ComponentClasses);
+
+	public partial class Unit {
+		/// <summary>
+		/// Set by the design environment; while it is unset no component can be registered.
+		/// </summary>
+		public static TRegisterComponentsProc RegisterComponentsProc;
+
+		/// <summary>
+		/// Puts the component classes on the palette page Page through RegisterComponentsProc;
+		/// without one it raises EComponentError (SRegisterError).
+		/// </summary>
+		public static void RegisterComponents(string Page, params ClassReference[] ComponentClasses) {
+			if (RegisterComponentsProc == null)
+				throw new EComponentError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SRegisterError"));
+			RegisterComponentsProc(Page, ComponentClasses);
+		}
+	}
+}
