@@ -60,6 +60,8 @@ namespace IdeHost
             new object[] { "shortcut", "text ...: read each text as a menu short-cut and write it back (016)", (Job)Jobs016Menus.ShortCut },
             new object[] { "printer", "device,driver,port ...: select printers as the print setup dialog does, list them, start a document on the last (016)", (Job)Jobs016Printers.Printer },
             new object[] { "service", "name[:display[:dependency,+group ...[:start]]] ...: a service application makes its services; their install settings, then the install, which stops at the Win32 service manager (016)", (Job)Jobs016Services.Service },
+            new object[] { "samples", "register the samples package: its palette page and the seven sample classes (017, 020)", (Job)Jobs017.Samples },
+            new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
         };

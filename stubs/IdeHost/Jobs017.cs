@@ -1,0 +1,74 @@
+// Stands in for the native IDE core: the jobs of the sample components (017) on the extra
+// controls (020). The core loads the samples package and calls its Register, which puts the seven
+// sample classes on their palette page through the Classes unit's RegisterComponents; the design
+// part's component registry that takes them in the IDE (036's ComponentReg) is not built, so the
+// job hands the Classes unit a registration procedure that lists what arrives. The directory
+// outline is made as a form designer drops one and pointed at a folder; making a control runs the
+// Graphics unit's start and the grid's window, so the job prints where that stops.
+using System;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Outline;
+
+namespace IdeHost
+{
+    public static class Jobs017
+    {
+        /// <summary>Register the samples package: its palette page and classes.</summary>
+        public static int Samples(string[] args)
+        {
+            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = (Page, Classes) =>
+            {
+                Console.WriteLine("page {0}:", Page);
+                foreach (var Class in Classes)
+                    Console.WriteLine("  {0} ({1})", Class.InstanceType().Name, Class.InstanceType().BaseType.Name);
+            };
+            try
+            {
+                Elrevia.Vcl.Units.RegSamples.Register();
+                return 0;
+            }
+            catch (Exception E)
+            {
+                return Stops(E);
+            }
+            finally
+            {
+                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = null;
+            }
+        }
+
+        /// <summary>folder: a directory outline on the folder; its nodes, one level open each.</summary>
+        public static int DirOutline(string[] args)
+        {
+            if (args.Length != 1) { Console.Error.WriteLine("usage: diroutline folder"); return 2; }
+            try
+            {
+                TDirectoryOutline Outline = new TDirectoryOutline(null);
+                Outline.Directory = args[0];
+                Console.WriteLine("drive {0}, directory {1}", Outline.Drive, Outline.Directory);
+                for (int I = 1; I <= Outline.ItemCount; I++)
+                    Console.WriteLine("{0}{1}", new string(' ', 2 * (int)Outline[I].Level), Outline[I].Text);
+                return 0;
+            }
+            catch (Exception E)
+            {
+                return Stops(E);
+            }
+        }
+
+        static int Stops(Exception E)
+        {
+            while (E is TypeInitializationException && E.InnerException != null)
+                E = E.InnerException;
+            var Where = new System.Collections.Generic.List<string>();
+            foreach (var Frame in new System.Diagnostics.StackTrace(E).GetFrames() ?? new System.Diagnostics.StackFrame[0])
+            {
+                var Method = Frame.GetMethod();
+                if (Method != null && Where.Count < 6)
+                    Where.Add(Method.DeclaringType.Name + "." + Method.Name);
+            }
+            Console.WriteLine("stops: {0}: {1} <- {2}", E.GetType().Name, E.Message, string.Join(" <- ", Where));
+            return 1;
+        }
+    }
+}
