@@ -58,14 +58,20 @@ namespace IdeHost
 
         static int Stops(Exception E)
         {
+            var Starts = new System.Collections.Generic.List<string>();
             while (E is TypeInitializationException && E.InnerException != null)
+            {
+                Starts.Add(((TypeInitializationException)E).TypeName);
                 E = E.InnerException;
+            }
+            if (Starts.Count > 0)
+                Console.WriteLine("in the starts of {0}", string.Join(" > ", Starts));
             var Where = new System.Collections.Generic.List<string>();
             foreach (var Frame in new System.Diagnostics.StackTrace(E).GetFrames() ?? new System.Diagnostics.StackFrame[0])
             {
                 var Method = Frame.GetMethod();
                 if (Method != null && Where.Count < 6)
-                    Where.Add(Method.DeclaringType.Name + "." + Method.Name);
+                    Where.Add(Method.DeclaringType.FullName + "." + Method.Name);
             }
             Console.WriteLine("stops: {0}: {1} <- {2}", E.GetType().Name, E.Message, string.Join(" <- ", Where));
             return 1;
