@@ -1,6 +1,8 @@
 // Stands in for the native IDE core: the component library's action and form jobs (016). The actions are
-// made in an action list as a form's designer makes them; the application object is made as the
-// Controls unit's start makes it (that start is Win32 and not built here).
+// made in an action list as a form's designer makes them (the list's class runs the ActnList unit's
+// start, which runs the Graphics unit's: GetDC, Win32; where it stops, the actions have no list);
+// the application object is made as the Controls unit's start makes it (that start is Win32 and
+// not built here).
 using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.ActnList;
@@ -12,6 +14,14 @@ namespace IdeHost
 {
     public static class Jobs016
     {
+        /// <summary>Where a unit's start stops: the units whose starts ran, then the Win32 call.</summary>
+        public static string Stop(string Chain, Exception E)
+        {
+            for (; E is TypeInitializationException; E = E.InnerException)
+                Chain += " " + ((TypeInitializationException)E).TypeName;
+            return string.Format("{0} stops at {1}: {2}", Chain, E.GetType().Name, E.Message.Split(' ')[0]);
+        }
+
         /// <summary>
         /// name:taker ...: one action per argument in one list; the taker (list, app, events, self,
         /// off) says who handles its execution (events: an application events component; off: the
@@ -22,7 +32,15 @@ namespace IdeHost
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|events|self|off ..."); return 2; }
             Forms.Unit.Application = new Forms.TApplication(null);
-            TActionList List = new TActionList(null);
+            TActionList List = null;
+            try
+            {
+                List = new TActionList(null);   // its class runs the ActnList unit's start first
+            }
+            catch (TypeInitializationException E)
+            {
+                Console.WriteLine("{0}; the actions have no list", Stop("the action list: the start of", E));
+            }
             var Takers = new Dictionary<TBasicAction, string>();
             var Actions = new List<TAction>();
             foreach (string Arg in args)
@@ -35,7 +53,7 @@ namespace IdeHost
                 Action.OnExecute += Sender => Console.WriteLine("  {0}: its own OnExecute ran", ((TAction)Sender).Caption);
                 Actions.Add(Action);
             }
-            List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
+            if (List != null) List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "app";
             if (Takers.ContainsValue("events"))
                 try
@@ -47,16 +65,13 @@ namespace IdeHost
                 }
                 catch (TypeInitializationException E)
                 {
-                    string Chain = "application events: the start of";
-                    Exception Inner = E;
-                    for (; Inner is TypeInitializationException; Inner = Inner.InnerException)
-                        Chain += " " + ((TypeInitializationException)Inner).TypeName;
-                    Console.WriteLine("{0} stops at {1}: {2}", Chain, Inner.GetType().Name, Inner.Message.Split(' ')[0]);
+                    Console.WriteLine(Stop("application events: the start of", E));
                     foreach (TAction Action in Actions)
                         if (Takers[Action] == "events")
                             Takers[Action] = "self";   // no application events component took it
                 }
-            List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
+            if (List != null) List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
+            else foreach (TAction Action in Actions) if (Takers[Action] == "list") Takers[Action] = "self";   // no list took it
             foreach (TAction Action in Actions)
             {
                 bool Executed = Action.Execute();

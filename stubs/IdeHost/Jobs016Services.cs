@@ -1,15 +1,13 @@
 // Stands in for the native IDE core: the component library's service application job (016,
 // SvcMgr). It runs what a service application project runs (Application.Initialize, one
-// Application.CreateForm per service module), with one service class standing for the modules
-// the project's wizard writes. Each service's install settings are printed as the installer
-// hands them to the service manager (CreateService), then the install is tried as
-// RegisterServices does it: it stops at OpenSCManager (advapi32, Win32). Then the first service
-// is started as the service manager's dispatcher starts it (the unit's service entry, with its
-// name and arguments), which stops at registering its control handler (advapi32). The service
-// application's Run and RegisterServices are not built (they wait for the Dialogs unit's
-// MessageDlg), so the job takes their first call itself.
+// Application.CreateForm per service module, Application.Run), with one service class standing
+// for the modules the project's wizard writes. Its first line reads the SvcMgr unit's
+// Application, so the unit's start runs first, and with it the starts of the units it uses (the
+// Dialogs unit's, which runs the Printers and Graphics units' starts: GetDC, Win32). Where that
+// stops, the job says so. Past it, Run installs the services with /install (RegisterServices:
+// the service manager, advapi32) or hands them to the service manager's dispatcher.
 using System;
-using System.Reflection;
+using System.Collections.Generic;
 using Elrevia.Vcl.SvcMgr;
 using Forms = Elrevia.Vcl.Forms;
 
@@ -34,23 +32,30 @@ namespace IdeHost
             }
         }
 
-        static object Internal(object Target, string Method)
-        {
-            return Target.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Target, null);
-        }
-
         /// <summary>
-        /// name[:display[:dependency,+group ...[:start]]] ...: one service per argument, made by the
-        /// service application; start is boot, system, auto, manual or disabled.
+        /// name[:display[:dependency,+group ...[:start]]] ... [/install|/uninstall [/silent]]: one
+        /// service per argument, made by the service application; start is boot, system, auto,
+        /// manual or disabled; the switches are Run's.
         /// </summary>
         public static int Service(string[] args)
         {
-            if (args.Length == 0) { Console.Error.WriteLine("usage: service name[:display[:dependency,+group ...[:boot|system|auto|manual|disabled]]] ..."); return 2; }
+            if (args.Length == 0) { Console.Error.WriteLine("usage: service name[:display[:dependency,+group ...[:boot|system|auto|manual|disabled]]] ... [/install|/uninstall [/silent]]"); return 2; }
             Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
-            TServiceApplication App = Elrevia.Vcl.SvcMgr.Unit.Application;
+            TServiceApplication App;
+            try
+            {
+                App = Elrevia.Vcl.SvcMgr.Unit.Application;
+            }
+            catch (TypeInitializationException E)
+            {
+                Console.WriteLine(Jobs016.Stop("the service application: the start of", E));
+                return 0;
+            }
             App.Initialize();
+            var Services = new List<TService>();
             foreach (string Arg in args)
             {
+                if (Arg.StartsWith("/")) continue;   // Run's switches
                 string[] Parts = Arg.Split(':');
                 object Reference = null;
                 App.CreateForm(JobService.Meta.Instance, ref Reference);
@@ -66,40 +71,19 @@ namespace IdeHost
                     }
                 if (Parts.Length > 3)
                     Service.StartType = (TStartType)Enum.Parse(typeof(TStartType), "st" + Parts[3], true);
+                Services.Add(Service);
             }
             Console.WriteLine("{0} services", App.ServiceCount);
-            for (int i = 0; i < Elrevia.Vcl.Classes.TComponentHelper.get_ComponentCount(App); i++)
-            {
-                TService Service = Elrevia.Vcl.Classes.TComponentHelper.get_Components(App, i) as TService;
-                if (Service == null) continue;
-                string Dependencies = (string)Internal(Service, "ConstructDependencies");
-                Console.WriteLine("{0} \"{1}\": type 0x{2:x}, start {3}, error control {4}, controls 0x{5:x}, dependencies \"{6}\"",
-                    Service.get_Name(), Service.DisplayName, Internal(Service, "GetServiceType"), Internal(Service, "GetStartType"),
-                    Internal(Service, "GetErrorControl"), Internal(Service, "GetAcceptedCmdsFlags"), Dependencies.Replace("\0", "\\0"));
-            }
+            foreach (TService Service in Services)
+                Console.WriteLine("{0} \"{1}\": {2}, {3}, {4} dependencies", Service.get_Name(), Service.DisplayName,
+                    Service.ServiceType, Service.StartType, Service.Dependencies.Count);
             try
             {
-                int Manager = Elrevia.Vcl.WinSvc.Unit.OpenSCManager("", IntPtr.Zero, 983103);
-                Console.WriteLine("service manager {0}", Manager);
-                Elrevia.Vcl.WinSvc.Unit.CloseServiceHandle(Manager);
+                App.Run();
             }
             catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
             {
-                Console.WriteLine("install: the service manager is Win32 (advapi32 OpenSCManager: {0})", E.GetType().Name);
-            }
-            // The dispatcher starts the first service: its entry gets the service's name and arguments.
-            TService First = (TService)App.FindComponent(args[0].Split(':')[0]);
-            IntPtr[] Strings = { System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(First.get_Name()), System.Runtime.InteropServices.Marshal.StringToHGlobalAuto("/debug") };
-            IntPtr Argv = System.Runtime.InteropServices.Marshal.AllocHGlobal(IntPtr.Size * 2);
-            System.Runtime.InteropServices.Marshal.Copy(Strings, 0, Argv, 2);
-            try
-            {
-                var MainProc = (Elrevia.Vcl.WinSvc.LPSERVICE_MAIN_FUNCTION)typeof(Elrevia.Vcl.SvcMgr.Unit).GetField("ServiceMainProc", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-                MainProc(2, Argv);
-            }
-            catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
-            {
-                Console.WriteLine("start {0}: {1} arguments; its control handler is Win32 (advapi32 RegisterServiceCtrlHandler: {2})", First.get_Name(), First.ParamCount, E.GetType().Name);
+                Console.WriteLine("run: the service manager and the message loop are Win32 ({0}: {1})", E.GetType().Name, E.Message);
             }
             return 0;
         }

@@ -55,11 +55,11 @@ namespace IdeHost
             new object[] { "layout-graph", "file [algorithm ...]: lay a graph out with each algorithm, print positions and edge points (053)", (Job)Jobs053.Layout },
             new object[] { "layout-partial", "file name name ...: lay a graph out, then only the named nodes again (053)", (Job)Jobs053.LayoutPartial },
             new object[] { "together-puin", "project package child: persistent unique names of a project and its packages (038)", (Job)JobsModeling.Puin },
-            new object[] { "actions", "name:list|app|events|self|off ...: execute and update actions of one action list; who takes each (016)", (Job)Jobs016.Actions },
+            new object[] { "actions", "name:list|app|events|self|off ...: execute and update actions of one action list (its start stops at GetDC, Win32: then no list); who takes each (016)", (Job)Jobs016.Actions },
             new object[] { "form", "name:align:size[:tree] ...: a form with aligned panels (tree: a tree view with nodes), laid out; then the application's main form, which stops at its Win32 window (016)", (Job)Jobs016.Form },
             new object[] { "shortcut", "text ...: read each text as a menu short-cut and write it back (016)", (Job)Jobs016Menus.ShortCut },
             new object[] { "printer", "device,driver,port ...: select printers as the print setup dialog does, list them, start a document on the last (016)", (Job)Jobs016Printers.Printer },
-            new object[] { "service", "name[:display[:dependency,+group ...[:start]]] ...: a service application makes its services; their install settings, then the install, which stops at the Win32 service manager (016)", (Job)Jobs016Services.Service },
+            new object[] { "service", "name[:display[:dependency,+group ...[:start]]] ... [/install|/uninstall [/silent]]: a service application makes its services and runs them (installs them with /install); it stops at the SvcMgr unit's start, the Graphics unit's GetDC (Win32) (016)", (Job)Jobs016Services.Service },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
         };

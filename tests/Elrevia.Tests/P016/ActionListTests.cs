@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
@@ -16,11 +17,38 @@ namespace Elrevia.Tests.P016
             protected override void SetCaption(string Value) { Captions.Add(Value); }
         }
 
+        // TActionList's class runs the ActnList unit's start (GetDC, Win32); the list's rules are
+        // TCustomActionList's, which a list class of its own derives from as the action manager does.
+        class Actions : TCustomActionList
+        {
+            public Actions() : base(null) { }
+        }
+
+        [Fact]
+        public void WithoutItsListAnActionGoesToTheApplicationThenRunsItself()
+        {
+            Exception E = Assert.Throws<TypeInitializationException>(() => new TActionList(null));
+            for (; E is TypeInitializationException; E = E.InnerException) { }
+            Assert.Contains("GetDC", E.Message);
+
+            Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
+            TAction Open = new TAction(null);
+            TAction Close = new TAction(null);
+            var Log = new List<string>();
+            Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => { Log.Add("app"); Handled = A == Open; };
+            Close.OnExecute += Sender => Log.Add("close");
+            Assert.True(Open.Execute());
+            Assert.True(Close.Execute());
+            Assert.Equal(new[] { "app", "app", "close" }, Log);
+            Close.Enabled = false;
+            Assert.False(Close.Execute());
+        }
+
         [Fact]
         public void ListThenApplicationThenTheActionItselfTakeExecuteAndUpdate()
         {
             Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
-            TActionList List = new TActionList(null);
+            Actions List = new Actions();
             TAction Save = new TAction(null) { ActionList = List };
             TAction Open = new TAction(null) { ActionList = List };
             TAction Close = new TAction(null) { ActionList = List };
@@ -33,8 +61,6 @@ namespace Elrevia.Tests.P016
             Assert.True(Open.Execute());
             Assert.True(Close.Execute());
             Assert.Equal(new[] { "list", "list", "app", "list", "app", "close" }, Log);
-            Close.Enabled = false;
-            Assert.False(Close.Execute());
             Assert.Equal(2, Close.Index);
 
             List.OnUpdate += (TBasicAction A, ref bool Handled) => { ((TCustomAction)A).Enabled = A != Open; Handled = true; };
@@ -48,7 +74,7 @@ namespace Elrevia.Tests.P016
         [Fact]
         public void CheckingAGroupedActionUnchecksTheOthersAndLinksFollowTheCaption()
         {
-            TActionList List = new TActionList(null);
+            Actions List = new Actions();
             TAction Left = new TAction(null) { ActionList = List, GroupIndex = 1, AutoCheck = true };
             TAction Right = new TAction(null) { ActionList = List, GroupIndex = 1 };
             TAction Bold = new TAction(null) { ActionList = List, Checked = true };
