@@ -97,7 +97,7 @@ public partial class TPageSetupDialog : TCommonDialog
             TheRedirectorWindow.FCommonDialog = this;
             TheRedirectorWindow.FParentWnd = (int)ParentWnd;
             LPSD->hwndOwner = FRedirectorWindow.Handle;
-            LPSD->hInstance = Elrevia.Vcl.WinUtils.Unit.HInstance();
+            LPSD->hInstance = (uint)Elrevia.Vcl.WinUtils.Unit.HInstance();
             LPSD->hDevNames = 0;
             LPSD->hDevMode = 0;
             // 1024 is PSD_RETURNDEFAULT. The first call shows no UI and only fills in the default
@@ -160,7 +160,7 @@ public partial class TPageSetupDialog : TCommonDialog
             try
             {
                 System.Runtime.InteropServices.Marshal.StructureToPtr(FPageSetupDlgRec, PTagPSD, false);
-                Result = (((System.Boolean)(this.TaskModalDialog(PTagPSD)))) != false;
+                Result = ((int)(this.TaskModalDialog(PTagPSD))) != 0;
                 FPageSetupDlgRec = (tagPSD)(System.Runtime.InteropServices.Marshal.PtrToStructure(PTagPSD, typeof(tagPSD)));
             }
             finally
@@ -182,8 +182,8 @@ public partial class TPageSetupDialog : TCommonDialog
                     FMarginRight = LPSD->rtMargin.Right;
                     FMarginBottom = LPSD->rtMargin.Bottom;
                     // On success the printer handles chosen in the dialog are passed on to
-                    // SetPrinterMode.
-                    Elrevia.Vcl.Dialogs.Unit.SetPrinterMode(LPSD->hDevMode, LPSD->hDevNames);
+                    // SetPrinterHandles.
+                    Elrevia.Vcl.Dialogs.Unit.SetPrinterHandles((int)LPSD->hDevMode, (int)LPSD->hDevNames);
                 }
             }
             else
@@ -233,7 +233,7 @@ public partial class TPageSetupDialog : TCommonDialog
             tagPSD PageSetupDlgTemp = new tagPSD();
             PageSetupDlgTemp.lStructSize = (uint)(System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagPSD)));
             PageSetupDlgTemp.hwndOwner = (uint)(Elrevia.Vcl.Forms.Unit.Application.Handle);
-            PageSetupDlgTemp.hInstance = Elrevia.Vcl.WinUtils.Unit.HInstance();
+            PageSetupDlgTemp.hInstance = (uint)Elrevia.Vcl.WinUtils.Unit.HInstance();
             switch (Units)
             {
 	            case Elrevia.Vcl.Dialogs.TPageMeasureUnits.pmMillimeters:
@@ -267,7 +267,7 @@ public partial class TPageSetupDialog : TCommonDialog
             // owns.
             PageSetupDlgTemp.hDevNames = 0;
             PageSetupDlgTemp.hDevMode = 0;
-            _Result = (((System.Boolean)(Elrevia.Vcl.CommDlg.Unit.PageSetupDlg(ref (PageSetupDlgTemp))))) != false;
+            _Result = ((int)(Elrevia.Vcl.CommDlg.Unit.PageSetupDlg(ref (PageSetupDlgTemp)))) != 0;
             if (((System.Boolean)(_Result)) != false)
             {
                 FPageWidth = PageSetupDlgTemp.ptPaperSize.X;

@@ -541,7 +541,7 @@ namespace Elrevia.Vcl.StdActns
 	/// executed, follows its lifetime through free notification, and reports text that is not
 	/// found.
 	/// </summary>
-	public class TSearchAction : TCommonDialogAction
+	public partial class TSearchAction : TCommonDialogAction
 	{
 		protected override void Notification(Component AComponent, TOperation Operation)
 		{
@@ -598,7 +598,7 @@ namespace Elrevia.Vcl.StdActns
 			// Only reports "not found" when a target edit was captured at execute time; with no
 			// captured control the find event does nothing, so searching after the edit was freed
 			// never shows a message.
-			if ((FControl != null) && !Unit.a(FControl, (FDialog as TFindDialog).FindText, (FDialog as TFindDialog).Options, FFindFirst))
+			if ((FControl != null) && !Unit.SearchFind(FControl, (FDialog as TFindDialog).FindText, (FDialog as TFindDialog).Options, FFindFirst))
 				Elrevia.Vcl.Dialogs.Unit.ShowMessage(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:STextNotFound"), new object[] { (FDialog as TFindDialog).FindText }));
 		}
 		/// <summary>
@@ -637,7 +637,7 @@ namespace Elrevia.Vcl.StdActns
 	{
 		internal TFindDialog GetDialog() => (FDialog as TFindDialog);
 		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
-		protected internal override TCommonDialog.iw GetDialogClass() => TFindDialog.ki.cpf;
+		protected internal override TCommonDialog.iw GetDialogClass() => TFindDialog.FindDialogMeta.cpf;
 		static TSearchFind() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdActns.Unit).TypeHandle);
 		public TSearchFind(Component AOwner) : base(AOwner)
 		{

@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.StdActns
                  && string.CompareOrdinal(FControl.SelText, replaceDialog.FindText)==0)) {FControl.SelText=replaceDialog.ReplaceText;
                     // Moves the selection to the next match after the replacement; its result is
                     // ignored here, and the loop below searches again.
-                    Unit.a(FControl, Dialog.FindText, Dialog.Options, FFindFirst);
+                    Unit.SearchFind(FControl, Dialog.FindText, Dialog.Options, FFindFirst);
                     // A single replace stops after this one replacement and shows no message, even
                     // if no further match exists.
                     if ((Dialog.Options & Elrevia.Vcl.Dialogs.TFindOptions.frReplaceAll)==0) {
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.StdActns
                 // loop runs until a search fails, so a replace text that contains the find text
                 // could be matched again on a later pass.
                 do {
-                    found=Unit.a(FControl, Dialog.FindText, Dialog.Options, FFindFirst);
+                    found=Unit.SearchFind(FControl, Dialog.FindText, Dialog.Options, FFindFirst);
                     if (found) {FControl.SelText=replaceDialog.ReplaceText;
                         // Counts only replacements made in the loop, not the one made on the
                         // initial selection.
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.StdActns
         
         [return: TAliasType(typeof(TCommonDialogClass))]
         protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass() {
-            return Elrevia.Vcl.Dialogs.TReplaceDialog.kj.cpg;
+            return Elrevia.Vcl.Dialogs.TReplaceDialog.ReplaceDialogMeta.cpg;
         }
         
         /// <summary>
