@@ -123,9 +123,9 @@ namespace Elrevia.Vcl.StdActns {
             char[] TempPath = new char[261];
             IntPtr ItemIDList;
             // The base flag starts false and ends true only when a folder was chosen.
-            base.a = false;
-            if ((base.c != null))
-                base.c(this);
+            FExecuteResult = false;
+            if ((FBeforeExecute != null))
+                FBeforeExecute(this);
             Elrevia.Vcl.ActiveX.IMalloc Malloc = default(Elrevia.Vcl.ActiveX.IMalloc);
             Elrevia.Vcl.ShlObj.IShellFolder Root = default(Elrevia.Vcl.ShlObj.IShellFolder);
             // Nothing happens, and neither accept nor cancel fires, unless the shell allocator is
@@ -196,8 +196,8 @@ namespace Elrevia.Vcl.StdActns {
                             Elrevia.Vcl.ActiveX.Unit.CoUninitialize();
                     }
                     // A zero item list means the user cancelled.
-                    base.a = (IDList != IntPtr.Zero);
-                    if (base.a) {
+                    FExecuteResult = (IDList != IntPtr.Zero);
+                    if (FExecuteResult) {
                         // The item list is converted to a path in the buffer, then freed through
                         // the shell allocator that owns it.
                         Elrevia.Vcl.ShlObj.Unit.SHGetPathFromIDList(IDList, pDisplayName);
