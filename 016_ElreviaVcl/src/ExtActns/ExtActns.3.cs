@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ExtActns
     {
       if (FText == null)
         FText = new TStringList();
-      FText.Assign((MarshalByRefObject) (object) Value);
+      FText.Assign(Value);
     }
 
     /// <summary>
@@ -260,13 +260,13 @@ namespace Elrevia.Vcl.ExtActns
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      return base.OnUpdate;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnUpdate(TNotifyEvent Value)
     {
-      base.OnUpdate = Value;
+      base.set_OnUpdate(Value);
     }
 
     public TSendMail(Component AOwner) : base(AOwner)
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.ExtActns
     /// Clears the stored list control when it is being removed, so the action never keeps a
     /// reference to a freed control.
     /// </summary>
-    protected internal override void Notification(Component AComponent, TOperation Operation)
+    protected override void Notification(Component AComponent, TOperation Operation)
     {
       base.Notification(AComponent, Operation);
       if (Operation == TOperation.opRemove && object.Equals((object) AComponent, (object) cbw))
@@ -605,13 +605,13 @@ namespace Elrevia.Vcl.ExtActns
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      return base.OnUpdate;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnUpdate(TNotifyEvent Value)
     {
-      base.OnUpdate = Value;
+      base.set_OnUpdate(Value);
     }
     static TListControlSelectAll()
     {
@@ -842,13 +842,13 @@ namespace Elrevia.Vcl.ExtActns
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      return base.OnUpdate;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnUpdate(TNotifyEvent Value)
     {
-      base.OnUpdate = Value;
+      base.set_OnUpdate(Value);
     }
     static TListControlClearSelection()
     {
@@ -1072,13 +1072,13 @@ namespace Elrevia.Vcl.ExtActns
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      return base.OnUpdate;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnUpdate(TNotifyEvent Value)
     {
-      base.OnUpdate = Value;
+      base.set_OnUpdate(Value);
     }
     static TListControlDeleteSelection()
     {
@@ -1327,13 +1327,13 @@ namespace Elrevia.Vcl.ExtActns
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      return base.OnUpdate;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnUpdate(TNotifyEvent Value)
     {
-      base.OnUpdate = Value;
+      base.set_OnUpdate(Value);
     }
     static TListControlCopySelection()
     {
