@@ -27,6 +27,7 @@ namespace Elrevia.Vcl.Units
             RuntimeHelpers.RunClassConstructor(typeof(NetControlContainer).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Windows).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Dialogs.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(NetActivator).TypeHandle);
 
             NetControlWrapper.Initialize();
