@@ -189,7 +189,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			if (HandleAllocated()) {
 				SetTextColor(Font.Color);
 				if (HeaderAllocated()) {
-					Windows.Unit.InvalidateRect(bdr, System.IntPtr.Zero, true);
+					Windows.Unit.InvalidateRect(bdr, System.IntPtr.Zero, (Elrevia.Delphi.LongBool)1);
 				}
 			}
 		}
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.ComCtrls {
 							// Widths are assigned from last to first so that index 0, which takes
 							// the remainder, is set last.
 							for (int I = LCount - 1; I >= 0; I--) {
-								LColumn = LList.get_Items(I) as TListColumn;
+								LColumn = LList[I] as TListColumn;
 								if (I == 0) {
 									LSize += LMod;
 								}
@@ -284,7 +284,7 @@ namespace Elrevia.Vcl.ComCtrls {
 							// check pass must compare against the same per-column share.
 							LSize = LWidth / LCount;
 							for (int I = LCount - 1; I >= 0; I--) {
-								LColumn = LList.get_Items(I) as TListColumn;
+								LColumn = LList[I] as TListColumn;
 								if (I == 0) {
 									LSize += LMod;
 								}
@@ -891,7 +891,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				}
 				LStyle = LVS_EX_SUBITEMIMAGES | LVS_EX_INFOTIP;
 				if (bdw) {
-					LStyle = LVS_EX_CHECKBOXES;
+					LStyle |= LVS_EX_CHECKBOXES;
 				}
 				if (bdz) {
 					LStyle |= LVS_EX_GRIDLINES;
@@ -1000,9 +1000,9 @@ namespace Elrevia.Vcl.ComCtrls {
 					case HDN_ENDTRACKA:
 						{
 							LHeader = Message.HDNotify;
-							LItem = (Vcl.CommCtrl._HD_ITEM) System.Runtime.InteropServices.Marshal.PtrToStructure(LHeader.PItem, typeof(Vcl.CommCtrl._HD_ITEM));
+							LItem = (Vcl.CommCtrl._HD_ITEM) System.Runtime.InteropServices.Marshal.PtrToStructure(LHeader.pitem, typeof(Vcl.CommCtrl._HD_ITEM));
 							if ((LItem.Mask & HDI_WIDTH) != 0) {
-								Column = FindColumn(LHeader.Item);
+								Column = FindColumn(LHeader.iItem);
 								// The minimum check runs first, so when MinWidth is greater than
 								// MaxWidth, the minimum wins.
 								if ((int) Column.MinWidth >= LItem.cxy) {
@@ -1012,7 +1012,7 @@ namespace Elrevia.Vcl.ComCtrls {
 								}
 								Column.Width = (TWidth) LItem.cxy;
 							}
-							System.Runtime.InteropServices.Marshal.StructureToPtr(LItem, LHeader.PItem, false);
+							System.Runtime.InteropServices.Marshal.StructureToPtr(LItem, LHeader.pitem, false);
 							Message.HDNotify = LHeader;
 							break;
 						}
@@ -1025,8 +1025,8 @@ namespace Elrevia.Vcl.ComCtrls {
 					case HDN_DIVIDERDBLCLICKW:
 					case HDN_DIVIDERDBLCLICKA:
 						LHeader = Message.HDNotify;
-						Column = FindColumn(LHeader.Item);
-						Column.Width = (TWidth) CommCtrl.Unit.ListView_GetColumnWidth(Handle, LHeader.Item);
+						Column = FindColumn(LHeader.iItem);
+						Column.Width = (TWidth) CommCtrl.Unit.ListView_GetColumnWidth(Handle, LHeader.iItem);
 						if (!IsCustomDrawn(TCustomDrawTarget.dtControl, TCustomDrawStage.cdPrePaint)) {
 							break;
 						}
@@ -1087,7 +1087,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				I1 = Windows.Unit.GetScrollPos(Handle, SB_VERT);
 				base.WMVScroll(ref Message);
 				if (I1 != Windows.Unit.GetScrollPos(Handle, SB_VERT)) {
-					Windows.Unit.InvalidateRect(Handle, System.IntPtr.Zero, true);
+					Windows.Unit.InvalidateRect(Handle, System.IntPtr.Zero, (Elrevia.Delphi.LongBool)1);
 				}
 			} else {
 				base.WMVScroll(ref Message);
@@ -1359,7 +1359,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			}
 			// Image lists are attached only if their handles already exist. Otherwise
 			// ImageListChange attaches them when they change.
-			Columns.a();
+			Columns.RebuildColumns();
 			if (LargeImages != null && LargeImages.HandleAllocated()) {
 				SetImageList(LargeImages.Handle, LVSIL_NORMAL);
 			}
@@ -1690,7 +1690,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				// finally.
 				LItem.pszText = System.Runtime.InteropServices.Marshal.StringToHGlobalAuto(LColumn.Caption);
 				try {
-					LAlignment = LColumn.Alignment;
+					LAlignment = (Elrevia.Vcl.Classes.TAlignment) LColumn.Alignment;
 					if (LColumn.Index != 0) {
 						LItem.fmt = Unit.dcz[UseRightToLeftAlignment() ? 1 : 0, (byte) LAlignment];
 					} else {
@@ -2264,7 +2264,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			// A hover time of -1 means the system default. The value is stored until the handle
 			// exists and is then applied in CreateWnd.
 			bed = -1;
-			bcy = new Elrevia.Vcl.Controls.TDragImageList(32, 32, default(Elrevia.Vcl.ImgList.uu));
+			bcy = new Elrevia.Vcl.Controls.TDragImageList(32, 32, default(Elrevia.Vcl.ImgList.TImageType));
 			bdv = new TLVInstances();
 			// The thunks bridge native window procedures to the methods of this instance. Dispose
 			// frees them.
@@ -2283,7 +2283,7 @@ namespace Elrevia.Vcl.ComCtrls {
 				if (HandleAllocated()) {
 					DestroyWindowHandle();
 				}
-				bcy.Free();
+				bcy.Dispose();
 				bdi.Free();
 				bei.Free();
 				bdd.Free();
@@ -2542,7 +2542,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			string Result = @"";
 			string LSearch = default(string);
 			if (HandleAllocated()) {
-				if (CommCtrl.Unit.ListView_GetISearchString(Handle, ref LSearch) != false) {
+				if (CommCtrl.Unit.ListView_GetISearchString(Handle, ref LSearch) != 0) {
 					Result = LSearch;
 				}
 			}
@@ -2552,7 +2552,7 @@ namespace Elrevia.Vcl.ComCtrls {
 			uint hEdit;
 			int Result;
 			hEdit = CommCtrl.Unit.ListView_GetEditControl(Handle);
-			if (hEdit == 0 || Windows.Unit.IsWindowVisible(hEdit) == false) {
+			if (hEdit == 0 || Windows.Unit.IsWindowVisible(hEdit) == 0) {
 				Result = 0;
 			} else {
 				Result = 1;

@@ -292,7 +292,7 @@ namespace Elrevia.Vcl.ComCtrls
             TCustomListView tCustomListView = GetOwner() as TCustomListView;
             // Max with zero is a guard, because Count is never negative. An empty collection sends
             // a zero count and an empty array, so the native control is left with no work areas.
-            TRect[] rects = new TRect[Math.Max(Count, 0)];
+            TRect[] rects = new TRect[System.Math.Max(Count, 0)];
             for (int index = 0; index < Count; index++)
             {
                 rects[index] = this[index].Rect;
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [StructLayout(LayoutKind.Auto)]
-    internal struct TLVCompareWrapper
+    internal partial struct TLVCompareWrapper
     {
         static TLVCompareWrapper()
         {

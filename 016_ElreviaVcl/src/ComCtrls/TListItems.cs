@@ -251,7 +251,7 @@ namespace Elrevia.Vcl.ComCtrls
 					lvItem.mask = (uint)0;
 					lvItem.iItem = Index;
 					lvItem.iSubItem = 0;
-					item = this.Owner.a(lvItem);
+					item = this.Owner.GetItem(lvItem);
 				}
 				else
 				{
@@ -296,13 +296,13 @@ namespace Elrevia.Vcl.ComCtrls
 					{
 						column.bfy = column.WidthType;
 						column.d = column.Width;
-						column.a();
+						column.DoChange();
 					}
 				}
 				// Message 11 with a zero argument stops redrawing of the list, and of its header
 				// too when the columns are showing; passing 1 when updating ends starts it again.
 				Unit.a(Handle, (uint)11, 0, 0);
-				if (this.Owner.ColumnsShowing() && this.Owner.o())
+				if (this.Owner.ColumnsShowing() && this.Owner.HeaderAllocated())
 				{
 					Unit.a(this.Owner.bdr, (uint)11, 0, 0);
 				}
@@ -338,7 +338,7 @@ namespace Elrevia.Vcl.ComCtrls
 					{
 						this.bcq = false;
 					}
-					if (this.Owner.ColumnsShowing() && this.Owner.o())
+					if (this.Owner.ColumnsShowing() && this.Owner.HeaderAllocated())
 					{
 						Unit.a(this.Owner.bdr, (uint)11, 1, 0);
 					}
@@ -583,7 +583,7 @@ namespace Elrevia.Vcl.ComCtrls
 					{
 						// Stops at the first item that differs from the ancestor's item at the
 						// same index.
-						changed = !Items[index].a(ancestor[index]);
+						changed = !Items[index].IsEqual(ancestor[index]);
 						if (changed)
 						{
 							break;

@@ -1605,9 +1605,9 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    new public TNotifyEvent get_OnResize() { return base.get_OnResize(); }
+    new public TNotifyEvent get_OnResize() { return base.OnResize; }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    new public void set_OnResize(TNotifyEvent Value) { base.set_OnResize(Value); }
+    new public void set_OnResize(TNotifyEvent Value) { base.OnResize = Value; }
     new public event TNotifyEvent OnResize
     {
         [MethodImpl(MethodImplOptions.Synchronized)]

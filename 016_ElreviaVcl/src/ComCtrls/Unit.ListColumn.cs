@@ -16,7 +16,7 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.ComCtrls
 {
-    public class TListColumn : TCollectionItem
+    public partial class TListColumn : TCollectionItem
     {
         internal TAlignment FAlignment;
         internal Boolean FAutoSize;
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if (((TListColumns) Collection).Owner().HandleAllocated())
                     BorCLX.CommCtrl.Unit.ListView_DeleteColumn(((TListColumns) Collection).Owner().Handle, Index);
                 base.Dispose();
-                cols.a();
+                cols.RebuildColumns();
                 Disposed_ = true;
             }
             return;

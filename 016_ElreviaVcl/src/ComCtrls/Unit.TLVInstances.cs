@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// Holds the edit and header window procedures behind synchronized accessors, each also exposed
     /// as an event.
     /// </summary>
-    public class TLVInstances
+    public partial class TLVInstances
     {
         internal Elrevia.Vcl.Windows.TFNWndProc FEditInstance, FHeaderInstance;
 

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// Work area item holding a rectangle, a colour and a display name; each change notifies the
     /// whole collection.
     /// </summary>
-    public class TWorkArea : TCollectionItem
+    public partial class TWorkArea : TCollectionItem
     {
         internal TRect FRect;
         internal String FDisplayName;

@@ -234,7 +234,7 @@ public partial class TListItem : System.MarshalByRefObject, System.IDisposable, 
     internal void SetSubItems(Elrevia.Vcl.Classes.TStrings Value) {
         // Assigning null is ignored, and the existing sub-items are kept.
         if ( Value != null )
-            this.SubItems.Assign( (MarshalByRefObject) Value );
+            this.SubItems.Assign( Value );
     }
     internal void SetTop(int Value) => this.SetPosition( Elrevia.Vcl.Types.Unit.Point( this.Left, Value ) );
     internal int GetSubItemImages(int SubIndex) => (this.FSubItems as TSubItems)[SubIndex];

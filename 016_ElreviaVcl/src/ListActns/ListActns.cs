@@ -10,7 +10,7 @@ public partial class TListControlItem : Elrevia.Vcl.Classes.TCollectionItem {
     /// nothing.
     /// </summary>
     protected internal void Changed() {
-        if ((object)a != null) a.Update((Elrevia.Vcl.Classes.TCollectionItem)this);
+        if ((object)a != null) a.UpdateItem((Elrevia.Vcl.Classes.TCollectionItem)this);
     }
     protected override string GetDisplayName() {
         // An empty or null caption falls back to the inherited display name.
@@ -92,15 +92,15 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
             // a user change; FLoading is reset even if a link throws.
             FActive = Value; int start = 0; var i = start; int stop = FClients.Count - 1; if (stop >= i) {
                 stop++; do {
-                    if ((object)(FClients.get_Items(i) as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) {
+                    if ((object)(FClients[i] as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) {
                         FLoading = true; try {
-                            (FClients.get_Items(i) as TListActionLink).SetActive(Value);
+                            (FClients[i] as TListActionLink).SetActive(Value);
                         } finally {
                             FLoading = false;
                         }
                     } i++;
                 } while (i != stop);
-            } ((Elrevia.Vcl.ActnList.TContainedAction)this).Change(); if (FItemIndex != -1) InternalSetItemIndex(FItemIndex);
+            } Change(); if (FItemIndex != -1) InternalSetItemIndex(FItemIndex);
         }
     }
     internal void InternalSetImages([System.Runtime.InteropServices.In] Elrevia.Vcl.ImgList.TCustomImageList Value) {
@@ -110,7 +110,7 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
         else if (!object.Equals((object)bbe, (object)Value)) {
             bbe = Value; int start = 0; var i = start; int stop = FClients.Count - 1; if (stop >= i) {
                 stop++; do {
-                    if ((object)(FClients.get_Items(i) as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) (FClients.get_Items(i) as TListActionLink).SetImages(Value); i++;
+                    if ((object)(FClients[i] as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) (FClients[i] as TListActionLink).SetImages(Value); i++;
                 } while (i != stop);
             }
         }
@@ -122,7 +122,7 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
         if (Active) {
             int start = 0; var i = start; int stop = FClients.Count - 1; if (stop >= i) {
                 stop++; do {
-                    if ((object)(FClients.get_Items(i) as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) (FClients.get_Items(i) as TListActionLink).SetItemIndex(Value); i++;
+                    if ((object)(FClients[i] as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink) (FClients[i] as TListActionLink).SetItemIndex(Value); i++;
                 } while (i != stop);
             }
             // The index is stored after all clients are updated.
@@ -132,7 +132,7 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
     protected internal virtual int GetCount() {
         // Returns -1 when no OnGetItemCount handler is set; a handler may change the count through
         // its ref argument.
-        int count = -1; if ((object)FOnGetItemCount != null) FOnGetItemCount((object)this, ref count); return count;
+        int count = -1; if ((object)FOnGetItemCount != null) FOnGetItemCount(this, ref count); return count;
     }
     protected internal virtual string GetString(int Index) => "";
     protected override void Loaded() {
@@ -196,8 +196,8 @@ public partial class TCustomListAction : Elrevia.Vcl.ActnList.TCustomAction {
                     // every other list client; the source control itself is skipped.
                     FItemIndex = (Target as Elrevia.Vcl.Controls.TCustomListControl).ItemIndex; int start = 0; var i = start; int stop = FClients.Count - 1; if (stop >= i) {
                         stop++; do {
-                            if ((object)(FClients.get_Items(i) as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink && !object.Equals((object)(FClients.get_Items(i) as TListActionLink).FClient, Target)) {
-                                Elrevia.Vcl.Controls.TCustomListControl listControl = (Elrevia.Vcl.Controls.TCustomListControl)Target; (FClients.get_Items(i) as TListActionLink).SetItemIndex(listControl.ItemIndex);
+                            if ((object)(FClients[i] as Elrevia.Vcl.Classes.TBasicActionLink) is TListActionLink && !object.Equals((object)(FClients[i] as TListActionLink).FClient, Target)) {
+                                Elrevia.Vcl.Controls.TCustomListControl listControl = (Elrevia.Vcl.Controls.TCustomListControl)Target; (FClients[i] as TListActionLink).SetItemIndex(listControl.ItemIndex);
                             } i++;
                         } while (i != stop);
                     }
@@ -424,9 +424,9 @@ public class TStaticListAction : TCustomStaticListAction {
         }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() => base.OnUpdate;
+    public Elrevia.Vcl.Classes.TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnUpdate = Value;
+    public void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnUpdate(Value);
     static TStaticListAction() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     public TStaticListAction(System.ComponentModel.Component AOwner) : base(AOwner) {
     }
@@ -447,7 +447,7 @@ public partial class TCustomStaticListAction : TCustomListAction {
     /// </summary>
     protected internal bool GetItem([System.Runtime.InteropServices.In] int Index, TListControlItem AnItem) {
         int inRange; if (Index < 0 || Index >= ((Elrevia.Vcl.Classes.TCollection)bbj).Count) inRange = 0; else inRange = 1; bool result = inRange != 0; if (result) {
-            AnItem.Assign((System.MarshalByRefObject)bbj[Index]); if ((object)FOnGetItem != null) FOnGetItem((object)this, Index, ref AnItem);
+            AnItem.Assign((System.MarshalByRefObject)bbj[Index]); if ((object)FOnGetItem != null) FOnGetItem(this, Index, ref AnItem);
         } return result;
     }
     protected internal override string GetString(int Index) => Items[Index].Caption;

@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.ListActns
 
     public void Sort()
     {
-      CustomSort(new global::Elrevia.Vcl.ListActns.TListItemsCompare(Unit.a));
+      CustomSort(new global::Elrevia.Vcl.ListActns.TListItemsCompare(Unit.CompareListItems));
     }
 
     public void CustomSort(TListItemsCompare Compare)
@@ -177,7 +177,7 @@ namespace Elrevia.Vcl.ListActns
         bbb = Value;
         // bbb is set first because CustomSort skips sorting while SortType is stNone. Switching to
         // stNone keeps the current order.
-        if (Value != TListItemsSortType.stNone) CustomSort(new TListItemsCompare(Unit.a));
+        if (Value != TListItemsSortType.stNone) CustomSort(new TListItemsCompare(Unit.CompareListItems));
       }
     }
   } // TListControlItems

@@ -15,17 +15,8 @@ namespace Elrevia.Vcl.ListActns
 	using Elrevia.Vcl.RTLConsts;
 	using Elrevia.Vcl.StdCtrls;
 
-	public class Unit
+	public partial class Unit
 	{
-		/// <summary>
-		/// Compares two items by position: both indexes are resolved through the indexer and the
-		/// items' own CompareItems decides the order. The sign of the result follows CompareItems.
-		/// </summary>
-		internal static int CompareListItems(TListControlItems items, int index1, int index2)
-		{
-			return items.CompareItems(items[index1] , items[index2]);
-		}
-
 		/// <summary>
 		/// Runs every dependency unit's static constructor in a fixed order before this unit
 		/// finishes initializing. Adding a using that needs setup means adding its line here.
