@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.ListActns
 			// and only while the action exists and is active. Entries are matched by position, so
 			// each client list must hold the same entries in the same order as this collection.
 			int I = 0;
-			TWinControlActionLinkType Link = null;
+			Elrevia.Vcl.Controls.TWinControlActionLink Link = null;
 			switch (Action)
 			{
 				case Elrevia.Vcl.Classes.TCollectionNotification.cnAdded:
@@ -31,9 +31,9 @@ namespace Elrevia.Vcl.ListActns
 					{
 						for (I = 0; I < this.FAction.Clients.Count; I++)
 						{
-							Link = this.FAction.Clients.get_Items(I) as TWinControlActionLinkType;
-							// Assumes every client link is a TWinControlActionLinkType. Any other
-							// link type makes Link null, and reading FClient then throws.
+							Link = this.FAction.Clients[I] as Elrevia.Vcl.Controls.TWinControlActionLink;
+							// Every client of a list action is a windowed control linked through a
+							// TListActionLink (a TWinControlActionLink).
 							if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)
 							{
 								Elrevia.Vcl.ComCtrls.TCustomComboBoxEx Combo = (Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)Link.FClient;
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.ListActns
 							}
 							else if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomListView)
 							{
-								Elrevia.Vcl.ComCtrls.TListItem NewItem = ((TCustomListViewClass)Link.FClient).Items.Add();
+								Elrevia.Vcl.ComCtrls.TListItem NewItem = ((Elrevia.Vcl.ComCtrls.TCustomListView)Link.FClient).Items.Add();
 								NewItem.Caption = ((TListControlItem)Item).Caption;
 								NewItem.ImageIndex = ((TListControlItem)Item).ImageIndex;
 								NewItem.Data = ((TListControlItem)Item).Data;
@@ -63,11 +63,11 @@ namespace Elrevia.Vcl.ListActns
 					{
 						for (I = 0; I < this.FAction.Clients.Count; I++)
 						{
-							Link = this.FAction.Clients.get_Items(I) as TWinControlActionLinkType;
+							Link = this.FAction.Clients[I] as Elrevia.Vcl.Controls.TWinControlActionLink;
 							if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)
 								((Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)Link.FClient).Items.Delete(Item.Index);
 							else if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomListView)
-								((TCustomListViewClass)Link.FClient).Items.Delete(Item.Index);
+								((Elrevia.Vcl.ComCtrls.TCustomListView)Link.FClient).Items.Delete(Item.Index);
 						}
 					}
 					break;
@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.ListActns
 		protected override void Update(Elrevia.Vcl.Classes.TCollectionItem Item)
 		{
 			int I = 0;
-			TWinControlActionLinkType Link = null;
+			Elrevia.Vcl.Controls.TWinControlActionLink Link = null;
 
 			base.Update(Item);
 			// Changes made while the action is loading are not pushed to clients. A null Item is
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.ListActns
 			{
 				for (I = 0; I < this.FAction.Clients.Count; I++)
 				{
-					Link = this.FAction.Clients.get_Items(I) as TWinControlActionLinkType;
+					Link = this.FAction.Clients[I] as Elrevia.Vcl.Controls.TWinControlActionLink;
 					if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)
 					{
 						Elrevia.Vcl.ComCtrls.TCustomComboBoxEx Combo = (Elrevia.Vcl.ComCtrls.TCustomComboBoxEx)Link.FClient;
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.ListActns
 					}
 					else if (Link.FClient is Elrevia.Vcl.ComCtrls.TCustomListView)
 					{
-						Elrevia.Vcl.ComCtrls.TListItem NewItem = ((TCustomListViewClass)Link.FClient).Items[Item.Index];
+						Elrevia.Vcl.ComCtrls.TListItem NewItem = ((Elrevia.Vcl.ComCtrls.TCustomListView)Link.FClient).Items[Item.Index];
 						NewItem.Caption = ((TListControlItem)Item).Caption;
 						NewItem.ImageIndex = ((TListControlItem)Item).ImageIndex;
 						NewItem.Data = ((TListControlItem)Item).Data;
