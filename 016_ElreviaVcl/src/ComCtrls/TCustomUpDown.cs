@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.ComCtrls
             int left = Control.Left;
             // This is the attach message carrying the control's handle. The difference values
             // below are measured across this call, so nothing may reorder it.
-            Unit.SendMessage(Handle, 1129, (int)Control.Handle, (int)0);
+            Windows.Unit.SendMessage(Handle, 1129, (int)Control.Handle, (int)0);
             int diff;
             int diff2;
             diff = width - Control.Width;
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.ComCtrls
         
         internal void SetAssociate(TWinControl Value)
         {
-            TClass e;
+            ClassReference e;
             if (Value != null)
             {
                 int i;
@@ -72,21 +72,21 @@ namespace Elrevia.Vcl.ComCtrls
             if (FAssociate != null)
             {
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, 0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, 0, (int)0);
                 FAssociate = null;
             }
             // The associate must be a sibling under the same parent and must not be one of the
             // excluded kinds. The two data-aware kinds are matched by class name through the class
             // chain, so their descendants are excluded as well.
             if (Value != null)
-                if (object.Equals((object)Value.Parent, (object)Parent) && !(Value is TCustomUpDown) && !(Value is TCustomTreeView) && !(Value is TCustomListView) && !ClassNameIsAscendant(Value.ClassType(), "TDBEdit") && !ClassNameIsAscendant(Value.ClassType(), "TDBMemo"))
+                if (object.Equals((object)Value.Parent, (object)Parent) && !(Value is TCustomUpDown) && !(Value is TCustomTreeView) && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TCustomListView") && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBEdit") && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBMemo"))
                 {
                     // With no window yet, only the field is set. CreateWnd performs the attach and
                     // the position update later.
                     if (HandleAllocated())
                     {
                         UpdateControlPos(Value);
-                        Unit.SendMessage(Handle, 1129, (int)Value.Handle, (int)0);
+                        Windows.Unit.SendMessage(Handle, 1129, (int)Value.Handle, (int)0);
                     }
                     FAssociate = Value;
                     // The text is written with plain IntToStr, so it never shows digit grouping,
@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 // The window is the source of truth once it exists. Its reply is truncated to 16
                 // bits and cached so the field stays current after the window is destroyed.
-                result = unchecked((short)Unit.SendMessage(Handle, 1128, (int)0, (int)0));
+                result = unchecked((short)Windows.Unit.SendMessage(Handle, 1128, (int)0, (int)0));
                 FPosition = result;
             }
             else
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FMin = Value;
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+                    Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
             }
         }
         
@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FMax = Value;
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+                    Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
             }
         }
         
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.ComCtrls
                         if (FAssociate is TCustomEdit)
                             ((TCustomEdit)FAssociate).Text = Elrevia.Vcl.Units.SysUtils.IntToStr((int)FPosition);
                     if (HandleAllocated())
-                        Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
+                        Windows.Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
                 }
         }
         
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.ComCtrls
                 // recreated, and the associate is detached first, because CreateWnd attaches it
                 // again.
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                 RecreateWnd();
             }
         }
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if ((TComponentHelper.get_ComponentState(this) & (TComponentState.csLoading | TComponentState.csUpdating)) == 0)
                     SetBounds(Left, Top, Height, Width);
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                 RecreateWnd();
             }
         }
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FArrowKeys = Value;
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                 RecreateWnd();
             }
         }
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FThousands = Value;
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                 RecreateWnd();
             }
         }
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 FWrap = Value;
                 if (HandleAllocated())
-                    Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                    Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                 RecreateWnd();
             }
         }
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl.ComCtrls
             rect = ClientRect;
             // The whole client area is repainted after each resize, without erasing the
             // background.
-            Windows.Unit.InvalidateRect(Handle, ref rect, false);
+            Windows.Unit.InvalidateRect(Handle, ref rect, (LongBool)0);
         } // WMSize
         
         [MessageMethod(48405)]
@@ -379,13 +379,13 @@ namespace Elrevia.Vcl.ComCtrls
             if (FAssociate != null)
             {
                 UpdateControlPos(FAssociate);
-                Unit.SendMessage(Handle, 1129, (int)FAssociate.Handle, (int)0);
+                Windows.Unit.SendMessage(Handle, 1129, (int)FAssociate.Handle, (int)0);
             }
             Width = w;
             // Range, position and increment are pushed after every window creation. Between
             // windows, the fields hold the only copy of these values.
-            Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
-            Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
+            Windows.Unit.SendMessage(Handle, 1125, (int)((byte)0), (int)Windows.Unit.MakeLong((ushort)FMax, (ushort)FMin));
+            Windows.Unit.SendMessage(Handle, 1127, (int)0, (int)Windows.Unit.MakeLong((ushort)FPosition, (ushort)0));
             object tmpacc0 = acc[0];
             res = Messages.Unit.SendGetStructMessage(Handle, 1132, (int)1, ref tmpacc0, false);
             acc[0] = (_UDACCEL)tmpacc0;
@@ -402,7 +402,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if (object.Equals((object)AComponent, (object)FAssociate))
                 {
                     if (HandleAllocated())
-                        Unit.SendMessage(Handle, 1129, (int)0, (int)0);
+                        Windows.Unit.SendMessage(Handle, 1129, (int)0, (int)0);
                     FAssociate = null;
                 }
         }
@@ -657,7 +657,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// Classes are matched by name through the parent chain, so this needs no reference to
         /// those types. A null class returns false.
         /// </summary>
-        private static bool ClassNameIsAscendant(TClass AClass, string AClassName)
+        private static bool ClassNameIsAscendant(ClassReference AClass, string AClassName)
         {
             while (AClass != null)
             {

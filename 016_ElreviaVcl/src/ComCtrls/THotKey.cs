@@ -13,7 +13,6 @@ namespace Elrevia.Vcl.ComCtrls
 	using System.ComponentModel;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
-	using Elrevia.Vcl;
 
 
 	/// <summary>

@@ -48,13 +48,13 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
             // Along the scrolling axis, the size reported is the child's far edge plus a border on
             // both sides. Example: with FControlExtent 400 and BorderWidth 2, iWidth is 404.
             // Across the axis, the child's own size is used.
-            e.iWidth = FControlExtent + 2 * BorderWidth;
-            e.iHeight = Control.Height + 2 * BorderWidth;
+            e.iWidth = FControlExtent + 2 * (int)BorderWidth;
+            e.iHeight = Control.Height + 2 * (int)BorderWidth;
           }
           else
           {
-            e.iWidth = Control.Width + 2 * BorderWidth;
-            e.iHeight = FControlExtent + 2 * BorderWidth;
+            e.iWidth = Control.Width + 2 * (int)BorderWidth;
+            e.iHeight = FControlExtent + 2 * (int)BorderWidth;
           }
           Message.NMPGCalcSize = e;
         }
@@ -113,11 +113,11 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
           FControl.Parent = this;
           // A null child sends 0 in the same message, which detaches the pager from any earlier
           // child.
-          Unit.SendMessage(Handle, 5121, 0, (int)FControl.Handle);
+          Windows.Unit.SendMessage(Handle, 5121, 0, (int)FControl.Handle);
         }
-        else Unit.SendMessage(Handle, 5121, 0, 0);
+        else Windows.Unit.SendMessage(Handle, 5121, 0, 0);
         // This is sent after the child is set or cleared, so the pager picks up the change.
-        Unit.SendMessage(Handle, 5122, 0, 0);
+        Windows.Unit.SendMessage(Handle, 5122, 0, 0);
       }
     }
     internal void SetAutoScroll(bool Value)
@@ -137,7 +137,7 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
         FButtonSize = Value;
         // The field is set first, then read back from the window. FButtonSize ends up holding
         // whatever the pager accepted, which may differ from Value.
-        Unit.SendMessage(Handle, 5130, 0, Value);
+        Windows.Unit.SendMessage(Handle, 5130, 0, Value);
         FButtonSize = Perform(5131, 0, 0);
       }
     }
@@ -170,7 +170,7 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
       {
         // As with SetButtonSize, the window's answer replaces the requested margin.
         FMargin = Value;
-        Unit.SendMessage(Handle, 5126, 0, Value);
+        Windows.Unit.SendMessage(Handle, 5126, 0, Value);
         FMargin = Perform(5127, 0, 0);
       }
     }
@@ -191,7 +191,7 @@ public virtual void CNNotify(ref TWMNotifyPS Message)
         FPosition = Value;
         // The new position is sent, the pager is asked to recalculate, and the position is then
         // read back. FPosition therefore holds the position the pager actually settled on.
-        Unit.SendMessage(Handle, 5128, 0, Value);
+        Windows.Unit.SendMessage(Handle, 5128, 0, Value);
         Perform(5122, 0, 0);
         FPosition = Perform(5129, 0, 0);
       }
@@ -219,7 +219,7 @@ public virtual void CMColorChanged(ref TMessage Message)
 {
     // The color is only pushed when a handle exists. When there is no handle, CreateWnd sends this
     // same message again after the window is created.
-    if (HandleAllocated()) Unit.SendMessage(Handle, 5124, 0, Elrevia.Vcl.Graphics.Unit.ColorToRGB(Color));
+    if (HandleAllocated()) Windows.Unit.SendMessage(Handle, 5124, 0, Elrevia.Vcl.Graphics.Unit.ColorToRGB(Color));
     base.CMColorChanged(ref Message);
 }
     protected internal override void ControlChange(bool Inserting,TControl  Child)
@@ -307,7 +307,7 @@ public virtual void CMColorChanged(ref TMessage Message)
     {
       // Only the listed return values map to a state. Any other value reports bsInvisible, so zero
       // counts as hidden.
-      switch (Unit.SendMessage(Handle, 5132, 0, Unit.ButtonNames[(byte)Button]))
+      switch (Windows.Unit.SendMessage(Handle, 5132, 0, Unit.ButtonNames[(byte)Button]))
       {
         case 1:
           return TPageScrollerButtonState.bsNormal;
@@ -966,12 +966,12 @@ public new void set_OnKeyUp(TKeyEvent Value)
     [MethodImpl(MethodImplOptions.Synchronized)]
 public new TMouseWheelEvent get_OnMouseWheel()
     {
-      return base.get_OnMouseWheel();
+      return base.OnMouseWheel;
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
 public new void set_OnMouseWheel(TMouseWheelEvent Value)
     {
-      base.set_OnMouseWheel(Value);
+      base.OnMouseWheel = Value;
     }
     public new event TMouseWheelEvent OnMouseWheel
     {
@@ -989,12 +989,12 @@ public new void set_OnMouseWheel(TMouseWheelEvent Value)
     [MethodImpl(MethodImplOptions.Synchronized)]
 public new TNotifyEvent get_OnResize()
     {
-      return base.get_OnResize();
+      return base.OnResize;
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
 public new void set_OnResize(TNotifyEvent Value)
     {
-      base.set_OnResize(Value);
+      base.OnResize = Value;
     }
     public new event TNotifyEvent OnResize
     {
@@ -1098,6 +1098,7 @@ public new void set_OnStartDrag(TStartDragEvent Value)
     #pragma warning disable 1591
     public new class pf : TWinControl.ga
     {
+      public static pf ctz;
       public pf()
       {
         FInstanceTypeHandle = typeof(TPageScroller).TypeHandle;

@@ -1285,6 +1285,8 @@ namespace Elrevia.Vcl.ComCtrls
 		[ComVisible(false)]
 		public class od : TWinControl.ga
 		{
+			public static od csz;
+
 			public od()
 			{
 				FInstanceTypeHandle = typeof (TTrackBar).TypeHandle;

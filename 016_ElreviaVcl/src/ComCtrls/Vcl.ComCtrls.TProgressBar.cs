@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.VclRtl;
 
 namespace Elrevia.Vcl.ComCtrls
 {
@@ -759,6 +758,7 @@ namespace Elrevia.Vcl.ComCtrls
 		[ComVisible(false), CLSCompliant(false)]
 		public class TProgressBarMeta : Elrevia.Vcl.Controls.TWinControl.ga
 		{
+			public static TProgressBarMeta cta;
 			
 			public TProgressBarMeta()
 			{
