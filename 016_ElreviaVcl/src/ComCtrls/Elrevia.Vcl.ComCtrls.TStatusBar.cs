@@ -59,11 +59,11 @@ namespace Elrevia.Vcl.ComCtrls {
       return base.stored_Anchors();
     }
 
-    public TBiDiMode get_BiDiMode() {
+    public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode() {
       return base.BiDiMode;
     }
 
-    public void set_BiDiMode(TBiDiMode Value) {
+    public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value) {
       base.BiDiMode = Value;
     }
 
@@ -515,12 +515,12 @@ namespace Elrevia.Vcl.ComCtrls {
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnResize() {
-      return base.get_OnResize();
+      return base.OnResize;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnResize(TNotifyEvent Value) {
-      base.set_OnResize(Value);
+      base.OnResize = Value;
     }
 
     public new event TNotifyEvent OnResize {
@@ -571,6 +571,8 @@ namespace Elrevia.Vcl.ComCtrls {
     [CLSCompliant(false)]
     [ComVisible(false)]
     public class nq : TCustomStatusBar.np {
+      public static nq csm;
+
       public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
         return (object)new TStatusBar(AOwner);
       }
@@ -605,7 +607,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
     // Static constructor
     static TStatusBar() {
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Unit).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComCtrls.Unit).TypeHandle);
     }
 
   }  // ComCtrls.TStatusBar

@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.ComCtrls
 		UpdatePanel(i, Apply);
 	}
 
-	[Message(45116)]
+	[MessageMethod(45116)]
 	public virtual void CMBiDiModeChanged(ref TMessage Message)
 	{
 		Int32 first;
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.ComCtrls
 		UpdateSimpleText();
 	}
 
-	[Message(45069)]
+	[MessageMethod(45069)]
 	public virtual void CMColorChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 	{
 		base.CMColorChanged(ref Message);
@@ -226,7 +226,7 @@ namespace Elrevia.Vcl.ComCtrls
 		RecreateWnd();
 	}
 
-	[Message(45320)]
+	[MessageMethod(45320)]
 	public virtual void CMParentFontChanged(ref TCMParentFontChanged Message)
 	{
 		base.CMParentFontChanged(ref Message);
@@ -235,14 +235,14 @@ namespace Elrevia.Vcl.ComCtrls
 		bic = false;
 	}
 
-	[Message(45092)]
+	[MessageMethod(45092)]
 	public virtual void CMSysColorChange(ref Elrevia.Vcl.Messages.TMessage Message)
 	{
 		base.CMSysColorChange(ref Message);
 		RecreateWnd();
 	}
 
-	[Message(45093)]
+	[MessageMethod(45093)]
 	public virtual void CMWinIniChange(ref Elrevia.Vcl.Messages.TWMWinIniChange Message)
 	{
 		base.CMWinIniChange(ref Message);
@@ -251,14 +251,14 @@ namespace Elrevia.Vcl.ComCtrls
 		SyncToSystemFont();
 	}
 
-	[Message(45109)]
+	[MessageMethod(45109)]
 	public virtual void CMSysFontChanged(ref Elrevia.Vcl.Messages.TMessage Message)
 	{
 		base.CMSysFontChanged(ref Message);
 		SyncToSystemFont();
 	}
 
-	[Message(48171)]
+	[MessageMethod(48171)]
 	public virtual void CNDrawItem(ref TWMDrawItem Message)
 	{
 		Int32 savedDC;
@@ -288,7 +288,7 @@ namespace Elrevia.Vcl.ComCtrls
 		Message.Result = 1;
 	}
 
-	[Message(0x0014)]
+	[MessageMethod(0x0014)]
 	public virtual void WMEraseBkGnd(ref TWMEraseBkgnd Message)
 	{
 		TThemedElementDetails details;
@@ -303,14 +303,14 @@ namespace Elrevia.Vcl.ComCtrls
 		base.WMEraseBkgnd(ref Message);
 	}
 
-	[Message(0x000E)]
+	[MessageMethod(0x000E)]
 	public virtual void WMGetTextLength(ref TWMNoParams Message)
 	{
 		// Length of the simple text, or 0 when it is null; panel text is not counted.
 		Message.Result = bhy?.Length ?? 0;
 	}
 
-	[Message(0x000F)]
+	[MessageMethod(0x000F)]
 	public virtual void WMPaint(ref TWMPaint Message)
 	{
 		// Panels flagged by earlier updates get their text sent just before the paint.
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.ComCtrls
 		base.WMPaint(ref Message);
 	}
 
-	[Message(0x0005)]
+	[MessageMethod(0x0005)]
 	public virtual void WMSize(ref TWMSize Message)
 	{
 		// Resize is skipped while the form is loading, but the control is still repainted.
@@ -677,6 +677,8 @@ namespace Elrevia.Vcl.ComCtrls
 	[ComVisible(false)]
 	public class np : TWinControl.ga
 	{
+		public static np csl;
+
 		public np()
 		{
 			FInstanceTypeHandle = typeof(TCustomStatusBar).TypeHandle;

@@ -13,7 +13,6 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.CommCtrl;
-using Elrevia.Vcl.Types.Collections;
 
 
 using Elrevia.Delphi;
@@ -32,7 +31,7 @@ namespace Elrevia.Vcl.ComCtrls
 		SetItem(Index, Value);
 	}
 
-	protected internal override MarshalByRefObject GetOwner()
+	protected override MarshalByRefObject GetOwner()
 	{
 		return bhv;
 	}
@@ -41,7 +40,7 @@ namespace Elrevia.Vcl.ComCtrls
 	/// A non-null item refreshes only that panel; a null item means the whole collection changed,
 	/// so part edges are resent and every panel is marked for redraw.
 	/// </summary>
-	protected internal override void Update(TCollectionItem Item)
+	protected override void Update(TCollectionItem Item)
 	{
 		if (Item != null)
 		bhv.UpdatePanel(Item.Index, false);
@@ -106,17 +105,19 @@ namespace Elrevia.Vcl.ComCtrls
 
 	[CLSCompliant(false)]
 	[ComVisible(false)]
-	public class no : __n9b6f30f05d18bef4c68d63d9
+	public class no : TCollection.MetaTCollection
 	{
+		public static no csk;
+
 		public no()
 		{
 			FInstanceTypeHandle = typeof(TStatusPanels).TypeHandle;
-			FClassParent = __nb235c1e93c71e7796b98d39c;
+			FClassParent = TCollection.MetaTCollection.acm;
 		}
 		
 		static no() { csk = new no(); RuntimeHelpers.RunClassConstructor(typeof(TStatusPanels).TypeHandle); }
 		
-		public override Object __n44d8890f883820620ec58307(TCustomStatusBar StatusBar)
+		public virtual Object __n44d8890f883820620ec58307(TCustomStatusBar StatusBar)
 		{
 			return new TStatusPanels(StatusBar);
 		}
