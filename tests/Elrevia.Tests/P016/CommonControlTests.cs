@@ -1,0 +1,56 @@
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.ComCtrls;
+using Xunit;
+
+namespace Elrevia.Tests.P016
+{
+    public class CommonControlTests
+    {
+        [Fact]
+        public void ATrackBarKeepsItsPositionWithinItsRange()
+        {
+            TTrackBar Bar = new TTrackBar(null);
+            int Changes = 0;
+            Bar.set_OnChange(delegate(object Sender) { Changes++; });
+
+            Bar.Position = 15;                          // default range 0..10
+            Assert.Equal(10, Bar.Position);
+            Assert.Equal(1, Changes);
+            Bar.Max = 4;                                // a narrower range moves the position with it
+            Assert.Equal(4, Bar.Position);
+            Assert.Equal(2, Changes);
+            Bar.Min = 8;                                // a minimum above the maximum is ignored
+            Assert.Equal(0, Bar.Min);
+            Bar.Max = 20;                               // a range change alone is no change
+            Assert.Equal(2, Changes);
+            Bar.Position = -3;
+            Assert.Equal(0, Bar.Position);
+        }
+
+        [Fact]
+        public void AStatusPanelCopiesAnotherAndLeavesItsBarsReadingOrder()
+        {
+            // Panels made through their class reference, as a status bar's panels collection makes them.
+            TCollection Panels = new TCollection(TStatusPanel.nn.csj);
+            TStatusPanel First = (TStatusPanel)Panels.Add();
+            TStatusPanel Second = (TStatusPanel)Panels.Add();
+            Assert.Equal(TStatusPanelBevel.pbLowered, First.Bevel);
+            Assert.Equal(50, First.Width);
+
+            First.Text = "Ready";
+            First.Width = 120;
+            First.Alignment = Elrevia.Vcl.TAlignment.taCenter;
+            First.Bevel = TStatusPanelBevel.pbRaised;
+            First.BiDiMode = TBiDiMode.bdRightToLeft;   // its own reading order, no longer the bar's
+            Assert.False(First.ParentBiDiMode);
+
+            Second.Assign(First);                       // as a status bar flips its panels
+            Assert.Equal("Ready", Second.Text);
+            Assert.Equal(120, Second.Width);
+            Assert.Equal(Elrevia.Vcl.TAlignment.taCenter, Second.Alignment);
+            Assert.Equal(TStatusPanelBevel.pbRaised, Second.Bevel);
+            Assert.Equal(TBiDiMode.bdRightToLeft, Second.BiDiMode);
+            Assert.False(Second.ParentBiDiMode);
+        }
+    }
+}
