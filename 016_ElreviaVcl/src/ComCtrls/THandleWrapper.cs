@@ -3,12 +3,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Math;
-using Elrevia.Delphi.Strutils;
-using Elrevia.Delphi.Delegates;
-using Elrevia.Delphi.RtlConsts;
 using Elrevia.Delphi.System;
-using static Elrevia.Delphi.TDelegates;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommCtrl;

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Units
     /// when the unit initializes; conversion failures raise EConvertError.
     /// </summary>
     [TUnitName("Elrevia.Vcl.SysUtils")]
-    public sealed class SysUtils
+    public sealed partial class SysUtils
     {
         public const string EmptyStr = "";
         public const string PathDelim = "\\";
