@@ -345,7 +345,7 @@ namespace Elrevia.Vcl.ComCtrls
 			: base(AOwner)
 		{
 			// Errors raised by the shared calendar code use this exception class.
-			FCalExceptionClass = EMonthCalError.MetaEMonthCalError.Instance;
+			CalExceptionClass = EMonthCalError.MetaEMonthCalError.Instance;
 			// This is the default size until the window exists and AutoSize or the constraints can
 			// ask the control how much room it needs.
 			Width = 191;
@@ -398,17 +398,17 @@ namespace Elrevia.Vcl.ComCtrls
 					// date does not reset the current date.
 					if (!Unit.SystemTimeIsNull(LParam_0))
 					{
-						FDate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
+						brk = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
 					}
 
 					// The range end is read only in multi-select mode. In single-select mode
 					// FEndDate keeps whatever value it had.
-					if (FMultiSelect)
+					if (brr)
 					{
 						LParam_0 = selChange.stSelEnd;
 						if (!Unit.SystemTimeIsNull(LParam_0))
 						{
-							FEndDate = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
+							brl = Elrevia.Vcl.Units.SysUtils.SystemTimeToDateTime(LParam_0);
 						}
 					}
 					break;
@@ -420,7 +420,7 @@ namespace Elrevia.Vcl.ComCtrls
 					// count of zero gives an empty array, and the loop below then does no work.
 					cellstyles = new uint[System.Math.Max(0, dayState.cDayState)];
 
-					if ((FOnGetMonthInfo != null))
+					if ((brv != null))
 					{
 						// The native buffer is read only when a handler is assigned. Without one,
 						// the zero-filled array is still written back on the next step, so no day
@@ -440,7 +440,7 @@ namespace Elrevia.Vcl.ComCtrls
 							// Each handler call gets a ref to one element, so the handler writes
 							// the bold-day bits for that month straight into the array that is
 							// copied back below.
-							FOnGetMonthInfo(this, (uint)j, ref cellstyles[i]);
+							brv(this, (uint)j, ref cellstyles[i]);
 						}
 					}
 					// This write-back runs whether or not a handler exists, and the updated day
@@ -561,7 +561,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// control.
 			if (HandleAllocated())
 			{
-				Result = (Elrevia.Vcl.CommCtrl.Unit.MonthCal_SetCurSel(Handle, Value) != false);
+				Result = (Elrevia.Vcl.CommCtrl.Unit.MonthCal_SetCurSel(Handle, Value) != (LongBool)0);
 			}
 			return Result;
 		}
@@ -576,7 +576,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// success.
 			if ((HandleAllocated() && (Flags != 0)))
 			{
-				Result = (Elrevia.Vcl.CommCtrl.Unit.Monthcal_SetRange(Handle, (uint)Flags, SysTime) != false);
+				Result = (Elrevia.Vcl.CommCtrl.Unit.Monthcal_SetRange(Handle, (uint)Flags, SysTime) != (LongBool)0);
 			}
 			return Result;
 		}
@@ -709,10 +709,10 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]
-			get { return base.EndDate; }
+			get { return base.get_EndDate(); }
 			[System.Runtime.CompilerServices.SpecialName]
 			[param: Elrevia.Vcl.Controls.TDate]
-			set { base.EndDate = value; }
+			set { base.set_EndDate(value); }
 		}
 
 		public bool stored_EndDate()
@@ -763,10 +763,10 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]
-			get { return base.MaxDate; }
+			get { return base.get_MaxDate(); }
 			[System.Runtime.CompilerServices.SpecialName]
 			[param: Elrevia.Vcl.Controls.TDate]
-			set { base.MaxDate = value; }
+			set { base.set_MaxDate(value); }
 		}
 
 		public bool stored_MaxDate()
@@ -786,10 +786,10 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			[System.Runtime.CompilerServices.SpecialName]
 			[return: Elrevia.Vcl.Controls.TDate]
-			get { return base.MinDate; }
+			get { return base.get_MinDate(); }
 			[System.Runtime.CompilerServices.SpecialName]
 			[param: Elrevia.Vcl.Controls.TDate]
-			set { base.MinDate = value; }
+			set { base.set_MinDate(value); }
 		}
 
 		public bool stored_MinDate()
