@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.ComCtrls {
             if (Value) LOptions = Unit.a(LMask.Handle, 1083, 0, 0) | 1; else LOptions = Unit.a(LMask.Handle, 1083, 0, 0) & -2;
             Unit.a(LMask.Handle, 1093, 0, LOptions);
         }
-        protected internal override String Get(int Index) {
+        public override String Get(int Index) {
             int   LLen;
             String Result = null;
             LLen = Elrevia.Vcl.Messages.Unit.SendGetTextMessage(bob.Handle, 196, Index, ref Result, 8192, true);
@@ -39,13 +39,13 @@ namespace Elrevia.Vcl.ComCtrls {
             }
             return Result;
         }
-        protected internal override int GetCount() {
+        protected internal int GetCount() {
             int Result = Unit.a(bob.Handle, 186, 0, 0);
             // As with the memo, an empty final line is not counted.
             if (Unit.a(bob.Handle, 193, Unit.a(bob.Handle, 187, Result - 1, 0), 0) == 0) Result--;
             return Result;
         }
-        protected internal override void Put(int Index, String S) {
+        public override void Put(int Index, String S) {
             int         LStart;
             _charrange  LRange = new _charrange();
             if (Index >= 0) {
@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 }
             }
         }
-        protected internal override void SetUpdateState(bool Updating) {
+        protected override void SetUpdateState(bool Updating) {
             // Redraw is only switched off while the control is showing, but a refresh always
             // follows the end of an update.
             if (bob.Showing) Unit.a(bob.Handle, 11, Updating? 0: 1, 0);
@@ -69,12 +69,12 @@ namespace Elrevia.Vcl.ComCtrls {
                 bob.Perform(45074, 0, 0);
             }
         }
-        protected internal override void SetTextStr(String Value) {
+        public override void SetText(String Value) {
             // Change notification is off while the text is replaced and is turned back on even if
             // setting it fails.
             EnableChange(false);
             try {
-                base.SetTextStr(Value);
+                base.SetText(Value);
             } finally {
                 EnableChange(true);
             }
@@ -159,8 +159,8 @@ namespace Elrevia.Vcl.ComCtrls {
             // Falls back to the default format when no registered format has this extension.
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
-                    LConversionFormat = ((TConversionFormat)(object)Unit.dbn.get_Items(LNext));
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
+                    LConversionFormat = ((TConversionFormat)(object)Unit.dbn[LNext]);
                     break;
                 }
             }
@@ -253,8 +253,8 @@ namespace Elrevia.Vcl.ComCtrls {
             Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref LExt, 1, 1);
             TConversionFormat LConversionFormat = Unit.dbm;
             for (LMax = Unit.dbn.Count - 1, LNext = 0; LNext <= LMax; LNext++) {
-                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn.get_Items(LNext)).Extension, LExt) == 0) {
-                    LConversionFormat = ((TConversionFormat)(object)Unit.dbn.get_Items(LNext));
+                if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((TConversionFormat)(object)Unit.dbn[LNext]).Extension, LExt) == 0) {
+                    LConversionFormat = ((TConversionFormat)(object)Unit.dbn[LNext]);
                     break;
                 }
             }

@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				TRect r2 = this.ClientRect;
 				TRect r1 = Elrevia.Vcl.Types.Unit.Rect(r2.Right - 3, r2.Top, r2.Right, r2.Bottom);
-				if (Elrevia.Vcl.Types.Unit.IntersectRect(out updateRect, updateRect, r1)) Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r1, true);
+				if (Elrevia.Vcl.Types.Unit.IntersectRect(out updateRect, updateRect, r1)) Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Handle, ref r1, (LongBool)1);
 			}
 			// The static flag blocks a nested paint; a paint that arrives while one is in progress
 			// is queued again through Invalidate instead of being drawn.

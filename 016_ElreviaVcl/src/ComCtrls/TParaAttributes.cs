@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.ComCtrls
   using System.Runtime.InteropServices;
   using Elrevia.Delphi;
   using Elrevia.Delphi.System;
-  using Elrevia.Vcl;
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Messages;
   using Elrevia.Vcl.RichEdit;
@@ -436,6 +435,8 @@ namespace Elrevia.Vcl.ComCtrls
       [System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
       public class MetaTParaAttributes : ClassReference
       {
+         public static MetaTParaAttributes ctf;
+
          public MetaTParaAttributes() : base()
          {
             // Ties this metaclass to TParaAttributes so class queries report that type.

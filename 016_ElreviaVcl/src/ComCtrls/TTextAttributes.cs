@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.ComCtrls
 	
 	
 	
-	public partial class TTextAttributes : MarshalByRefObject, IPersistentProtected
+	public partial class TTextAttributes : MarshalByRefObject, IPersistentHelper
 	{
 		/// <summary>
 		/// Fills Format from the control. wParam 1 asks for the selection's format and 0 for the
@@ -98,7 +98,7 @@ namespace Elrevia.Vcl.ComCtrls
 		{
 			// Converts points to pixels at the screen's logical DPI, with MulDiv rounding the
 			// result. For example, a 12-point size at 96 pixels per inch gives a height of 16.
-			return Elrevia.Vcl.Windows.Unit.MulDiv(Size, FRichEdit.FScreenLogPixels, 72);
+			return Elrevia.Vcl.Windows.Unit.MulDiv(Size, FRichEdit.bnm, 72);
 		}
 		
 		[return: Elrevia.Vcl.Graphics.TFontName]
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// Inverse of GetHeight, from pixels to points. For example, 16 pixels at 96 DPI gives
 			// 12 points. Because GetSize truncates, a height read back may differ slightly from
 			// the one set.
-			Size = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 72, FRichEdit.FScreenLogPixels);
+			Size = Elrevia.Vcl.Windows.Unit.MulDiv(Value, 72, FRichEdit.bnm);
 		}
 		
 		internal void  SetName([Elrevia.Vcl.Graphics.TFontName] string Value)
@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.ComCtrls
 			}
 		}
 		
-		void  IPersistentProtected.AssignTo(MarshalByRefObject Dest)
+		void  IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -488,7 +488,7 @@ namespace Elrevia.Vcl.ComCtrls
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
 		
-		void  IPersistentProtected.DefineProperties(TFiler Filer)
+		void  IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -498,7 +498,7 @@ namespace Elrevia.Vcl.ComCtrls
 			return TPersistentHelper.GetOwner(this);
 		}
 		
-		MarshalByRefObject IPersistentProtected.GetOwner()
+		MarshalByRefObject IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}

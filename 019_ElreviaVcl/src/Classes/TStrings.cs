@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.Classes {
 			PutObject(Index, AObject);
 		}
 
-		public void AddStrings(TStrings Strings) {
+		public virtual void AddStrings(TStrings Strings) {
 			BeginUpdate();
 			try {
 				for (int I = 0; I < Strings.Count; ++I) AddObject(Strings.Get(I), Strings.GetObject(I));
@@ -268,26 +268,36 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
-		public virtual void LoadFromStream(TStream Stream) {
+		public virtual void LoadFromStream(TStream Stream) { LoadFromStream(Stream, null); }
+
+		/// <summary>The text in Encoding; with none, ANSI unless the bytes start with a byte order mark.</summary>
+		public virtual void LoadFromStream(TStream Stream, Encoding Encoding) {
 			byte[] Bytes = new byte[Stream.Size - Stream.Position];
 			Stream.ReadBuffer(Bytes, Bytes.Length);
-			SetText(new StreamReader(new MemoryStream(Bytes), Elrevia.Delphi.Units.System.AnsiEncoding, true).ReadToEnd());
+			SetText(new StreamReader(new MemoryStream(Bytes), Encoding ?? Elrevia.Delphi.Units.System.AnsiEncoding, true).ReadToEnd());
 		}
 
-		public virtual void SaveToStream(TStream Stream) {
-			byte[] Bytes = Elrevia.Delphi.Units.System.AnsiEncoding.GetBytes(GetText());
+		public virtual void SaveToStream(TStream Stream) { SaveToStream(Stream, null); }
+
+		/// <summary>The text in Encoding (ANSI with none).</summary>
+		public virtual void SaveToStream(TStream Stream, Encoding Encoding) {
+			byte[] Bytes = (Encoding ?? Elrevia.Delphi.Units.System.AnsiEncoding).GetBytes(GetText());
 			Stream.WriteBuffer(Bytes, Bytes.Length);
 		}
 
-		public virtual void LoadFromFile(string FileName) {
+		public virtual void LoadFromFile(string FileName) { LoadFromFile(FileName, null); }
+
+		public virtual void LoadFromFile(string FileName, Encoding Encoding) {
 			TStream Stream = new TFileStream(FileName, 0x20);
-			try { LoadFromStream(Stream); }
+			try { LoadFromStream(Stream, Encoding); }
 			finally { Stream.Free(); }
 		}
 
-		public virtual void SaveToFile(string FileName) {
+		public virtual void SaveToFile(string FileName) { SaveToFile(FileName, null); }
+
+		public virtual void SaveToFile(string FileName, Encoding Encoding) {
 			TStream Stream = new TFileStream(FileName, 0xFFFF);
-			try { SaveToStream(Stream); }
+			try { SaveToStream(Stream, Encoding); }
 			finally { Stream.Free(); }
 		}
 
