@@ -44,8 +44,6 @@ namespace Elrevia.Vcl.Controls
 
     public partial class TControl
     {
-        /// <summary>Which of the control's bounds and font a form's scaling changes (ChangeScale): all of them unless the control says otherwise.</summary>
-        protected internal TScalingFlags ScalingFlags = TScalingFlags.sfLeft | TScalingFlags.sfTop | TScalingFlags.sfWidth | TScalingFlags.sfHeight | TScalingFlags.sfFont;
 
         /// <summary>CM_HINTSHOW: the hint shows as it is (Result 0).</summary>
         [Elrevia.Delphi.MessageMethod(45360 /*CM_HINTSHOW*/)]
