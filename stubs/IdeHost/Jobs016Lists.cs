@@ -1,6 +1,7 @@
 // Stands in for the native IDE core: the component library's list action job (016). A static list
 // action is made as a form's designer makes it, its items given, sorted and picked (a linked list
-// view or combo box, which would show them, is a Win32 window, not made here).
+// view or combo box, which would show them, is a Win32 window, not made here). Here it stops at
+// the ListActns unit's start, which runs the Graphics unit's GetDC (Win32).
 using System;
 using Elrevia.Vcl.ListActns;
 
@@ -18,7 +19,13 @@ namespace IdeHost
             bool CaseSensitive = args.Length > 0 && args[0] == "case";
             int First = CaseSensitive ? 1 : 0;
             if (args.Length <= First) { Console.Error.WriteLine("usage: listaction [case] caption[:image] ..."); return 2; }
-            TStaticListAction Action = new TStaticListAction(null);
+            TStaticListAction Action;
+            try { Action = new TStaticListAction(null); }
+            catch (TypeInitializationException E)
+            {
+                Console.WriteLine(Jobs016.Stop("the list action: the start of", E));
+                return 1;
+            }
             for (int I = First; I < args.Length; I++)
             {
                 string[] Parts = args[I].Split(':');
