@@ -40,12 +40,12 @@ namespace Elrevia.Vcl.ComCtrls
 		/// <summary>
 		/// The guard makes repeated calls do nothing, so the hash table is freed only once.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
 				Delphi.TObjectHelper.Free(FCoolBandHashTable);
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -87,7 +87,7 @@ namespace Elrevia.Vcl.ComCtrls
 		}
 
 
-		protected internal override MarshalByRefObject GetOwner()
+		protected override MarshalByRefObject GetOwner()
 		{
 			return brd;
 		}
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// While the suppress flag is set, no changes reach the bar. A null item means the whole
 		/// collection changed, so the bar is refreshed as a whole instead of one band.
 		/// </summary>
-		protected internal override void Update(TCollectionItem Item)
+		protected override void Update(TCollectionItem Item)
 		{
 			if (!bre)
 			{
@@ -127,12 +127,12 @@ namespace Elrevia.Vcl.ComCtrls
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public new partial class ox  : TCollection.__n9b6f30f05d18bef4c68d63d9
+		public new partial class ox  : TCollection.MetaTCollection
 		{
 			public ox()
 			{
 				FInstanceTypeHandle = typeof(TCoolBands).TypeHandle;
-				FClassParent = TCollection.__n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+				FClassParent = TCollection.MetaTCollection.acm;
 			}
 
 
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ComCtrls
 			}
 
 
-			public override object __n44d8890f883820620ec58307(TCoolBar CoolBar)
+			public virtual object __n44d8890f883820620ec58307(TCoolBar CoolBar)
 			{
 				object Result;
 				Result = new TCoolBands(CoolBar);

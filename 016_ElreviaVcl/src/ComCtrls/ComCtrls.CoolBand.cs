@@ -266,7 +266,7 @@ public partial class TCoolBand : TCollectionItem
 				{ base.Changed(false); };
 			}
 		}
-		protected internal override string GetDisplayName()
+		protected override string GetDisplayName()
 		{
 			string displayName;
 			displayName = this.FText;
@@ -326,7 +326,7 @@ public partial class TCoolBand : TCollectionItem
 		/// before base.Destroy. The old control is touched only afterwards, and only if a
 		/// component-state bit is clear and it still has a window handle.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			TWinControl oldControl;
 			if (!this.Disposed_)
@@ -338,7 +338,7 @@ public partial class TCoolBand : TCollectionItem
 				{
 					(this.Collection as TCoolBands).FCoolBandHashTable.Remove((this.GetHashCode()));
 				};
-				{ base.Destroy(); };
+				{ base.Dispose(); };
 				if (oldControl != null && (((int)TComponentHelper.get_ComponentState(oldControl) & 8) == 0) && oldControl.HandleAllocated())
 				{
 					{ oldControl.BringToFront(); };
@@ -1096,7 +1096,7 @@ public partial class TWindowAction
 	/// Clears Form when that form is removed, pairing with the FreeNotification registered in
 	/// SetForm.
 	/// </summary>
-	protected internal override void Notification(Component AComponent, TOperation Operation)
+	protected override void Notification(Component AComponent, TOperation Operation)
 	{
 		base.Notification(AComponent, Operation);
 		if (Operation == TOperation.opRemove && (Equals(AComponent, this.Form)))
@@ -1278,7 +1278,7 @@ public partial class TEditAction
 		result = (TCustomEdit)(Target);
 	return result;
 	}
-	protected internal override void Notification(Component AComponent, TOperation Operation)
+	protected override void Notification(Component AComponent, TOperation Operation)
 	{
 		base.Notification(AComponent, Operation);
 		if (Operation == TOperation.opRemove && (Equals(AComponent, this.Control)))

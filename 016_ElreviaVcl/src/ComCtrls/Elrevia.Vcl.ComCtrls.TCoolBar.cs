@@ -1,4 +1,3 @@
-using Elrevia.Delphi.Platform;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.CommCtrl;
@@ -26,12 +25,12 @@ namespace Elrevia.Vcl.ComCtrls
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class ow : ToolWin.TToolWindow.ih
+		public class ow : ToolWin.TToolWindow.ToolWindow
 		{
 			public ow()
 			{
 				FInstanceTypeHandle = typeof(TCoolBar).TypeHandle;
-				FClassParent = ToolWin.TToolWindow.ih.cng;
+				FClassParent = ToolWin.TToolWindow.ToolWindow.FInstance;
 			}
 			static ow()
 			{

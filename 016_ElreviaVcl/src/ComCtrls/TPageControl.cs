@@ -509,7 +509,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// A client already docked here is refused as a new dock target. The base call may still change
     /// that answer.
     /// </summary>
-    protected internal override void GetSiteInfo(Elrevia.Vcl.Controls.TControl Client, ref Elrevia.Vcl.Types.TRect InfluenceRect, Elrevia.Vcl.Types.TPoint MousePos, ref bool CanDock)
+    public override void GetSiteInfo(Elrevia.Vcl.Controls.TControl Client, ref Elrevia.Vcl.Types.TRect InfluenceRect, Elrevia.Vcl.Types.TPoint MousePos, ref bool CanDock)
     {
       CanDock = (object.Equals(this.GetPageFromDockClient(Client), null));
       base.GetSiteInfo(Client, ref InfluenceRect, MousePos, ref CanDock);

@@ -13,7 +13,6 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.ImgList;
-using Elrevia.Vcl.TabNotBk;
 using Elrevia.Vcl.ComStrs;
 using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Themes;

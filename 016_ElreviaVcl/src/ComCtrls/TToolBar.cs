@@ -1344,7 +1344,7 @@ namespace Elrevia.Vcl.ComCtrls
             return Result;
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WINDOWPOSCHANGING)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_WINDOWPOSCHANGING)]
         public virtual void WMWindowPosChanging(ref Elrevia.Vcl.Messages.TWMWindowPosMsg Message)
         {
             if (this.Transparent)
@@ -1362,7 +1362,7 @@ namespace Elrevia.Vcl.ComCtrls
             base.WMWindowPosChanging(ref Message);
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_SYSCHAR)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_SYSCHAR)]
         public virtual void WMSysChar(ref Elrevia.Vcl.Messages.TWMKey Message)
         {
             // Alt+key presses are handed to the parent form so form-level accelerators still work
@@ -1383,7 +1383,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WINDOWPOSCHANGED)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_WINDOWPOSCHANGED)]
         public virtual void WMWindowPosChanged(ref Elrevia.Vcl.Messages.TWMWindowPosMsg Message)
         {
             // For a flat toolbar, the area whose exposure changed between the old and new size is
@@ -1503,7 +1503,7 @@ namespace Elrevia.Vcl.ComCtrls
             this.RecreateWnd();
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_CAPTURECHANGED)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_CAPTURECHANGED)]
         public virtual void WMCaptureChanged(ref Elrevia.Vcl.Messages.TMessage Message)
         {
             object Compatibility_TempWithHandle0 = Message as object;
@@ -1517,7 +1517,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_ERASEBKGND)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_ERASEBKGND)]
         public virtual void WMEraseBkgnd(ref Elrevia.Vcl.Messages.TWMEraseBkgnd Message)
         {
             // When transparent, the default window procedure erases the background instead of the
@@ -1534,7 +1534,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_GETDLGCODE)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_GETDLGCODE)]
         public virtual void WMGetDlgCode(ref Elrevia.Vcl.Messages.TWMNoParams Message)
         {
             if (this.FInMenuLoop)
@@ -1545,7 +1545,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_GETTEXT)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_GETTEXT)]
         public virtual void WMGetText(ref Elrevia.Vcl.Messages.TWMGetText Message)
         {
             string S = this.FCaption;
@@ -1571,7 +1571,7 @@ namespace Elrevia.Vcl.ComCtrls
             Message.Result = S?.Length ?? 0;
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_GETTEXTLENGTH)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_GETTEXTLENGTH)]
         public virtual void WMGetTextLength(ref Elrevia.Vcl.Messages.TWMNoParams Message)
         {
             Elrevia.Vcl.Messages.TWMNoParams TempWithHandle6 = Message;
@@ -1580,7 +1580,7 @@ namespace Elrevia.Vcl.ComCtrls
             TempWithHandle6.Result = TempWithHandle7?.Length ?? 0;
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_KEYDOWN)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_KEYDOWN)]
         public virtual void WMKeyDown(ref Elrevia.Vcl.Messages.TWMKey Message)
         {
             if (this.FInMenuLoop)
@@ -1617,7 +1617,7 @@ namespace Elrevia.Vcl.ComCtrls
             base.WMKeyDown(ref Message);
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_NOTIFYFORMAT)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_NOTIFYFORMAT)]
         public virtual void WMNotifyFormat(ref Elrevia.Vcl.Messages.TWMNotifyFormat Message)
         {
             // The notification format is answered by the default window procedure, which decides
@@ -1625,7 +1625,7 @@ namespace Elrevia.Vcl.ComCtrls
             Message.Result = Unit.DefWindowProc(this.Handle, Message.Msg, (int)Message.From, Message.Command);
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_SETTEXT)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_SETTEXT)]
         public virtual void WMSetText(ref Elrevia.Vcl.Messages.TWMSetText Message)
         {
             // The caption is only stored. It is never passed to the native window, and WM_GETTEXT
@@ -1633,7 +1633,7 @@ namespace Elrevia.Vcl.ComCtrls
             this.FCaption = Message.Text;
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_SIZE)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_SIZE)]
         public virtual void WMSize(ref Elrevia.Vcl.Messages.TWMSize Message)
         {
             base.WMSize(ref Message);
@@ -1647,7 +1647,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
         }
         
-        [MessageMethod(Elrevia.Vcl.Messages.Unit.WM_SYSCOMMAND)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_SYSCOMMAND)]
         public virtual void WMSysCommand(ref Elrevia.Vcl.Messages.TWMSysCommand Message)
         {
             // Alt-menu handling applies only to a toolbar acting as a menu bar: captions shown and

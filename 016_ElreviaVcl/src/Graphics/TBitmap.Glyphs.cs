@@ -80,7 +80,7 @@ namespace Elrevia.Vcl.Graphics
         /// Takes the bitmap named ResName from the resources BaseName of the assembly. A name with
         /// no such resource raises.
         /// </summary>
-        public void LoadFromResourceName(string ResName, string BaseName, System.Reflection.Assembly Instance, System.Globalization.CultureInfo Culture)
+        public void LoadFromResourceName(string ResName, string BaseName, System.Reflection.Assembly Instance, System.Globalization.CultureInfo Culture = null)
         {
             System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)new System.Resources.ResourceManager(BaseName, Instance).GetObject(ResName, Culture);
             Handle = (uint)bitmap.GetHbitmap().ToInt32();

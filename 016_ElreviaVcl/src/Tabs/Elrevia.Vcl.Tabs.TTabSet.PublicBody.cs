@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.Tabs
 						X1 = FTabOverlap / 2;
 					for (I = 0; I <= FPositions.Count - 1; I++)
 					{
-						CurRec = (TTabPos)FPositions.get_Items(I);
+						CurRec = (TTabPos)FPositions[I];
 						X = CurRec.StartPos - X1;
 						X2 = CurRec.StartPos + CurRec.Size + X1;
 						if (Pos.X >= X && Pos.X <= X2)
@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Tabs
 				Item -= FFirstIndex;
 			if (FPositions.Count > 0 && Item >= 0 && Item < FPositions.Count)
 			{
-				TempTab = ((TTabPos)FPositions.get_Items(Item));
+				TempTab = ((TTabPos)FPositions[Item]);
 				Elrevia.Vcl.ComCtrls.TTabPosition TabPosition = FTabPosition;
 				if (TabPosition == Elrevia.Vcl.ComCtrls.TTabPosition.tpBottom || TabPosition == Elrevia.Vcl.ComCtrls.TTabPosition.tpRight)
 					YOffset = 0;
@@ -718,13 +718,13 @@ namespace Elrevia.Vcl.Tabs
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new Elrevia.Vcl.Controls.TAlignInsertBeforeEvent get_OnAlignInsertBefore()
 		{
-			return base.get_OnAlignInsertBefore();
+			return base.OnAlignInsertBefore;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new void set_OnAlignInsertBefore(Elrevia.Vcl.Controls.TAlignInsertBeforeEvent Value)
 		{
-			base.set_OnAlignInsertBefore(Value);
+			base.OnAlignInsertBefore = Value;
 		}
 		
 		public new event Elrevia.Vcl.Controls.TAlignInsertBeforeEvent OnAlignInsertBefore
@@ -745,13 +745,13 @@ namespace Elrevia.Vcl.Tabs
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new Elrevia.Vcl.Controls.TAlignPositionEvent get_OnAlignPosition()
 		{
-			return base.get_OnAlignPosition();
+			return base.OnAlignPosition;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new void set_OnAlignPosition(Elrevia.Vcl.Controls.TAlignPositionEvent Value)
 		{
-			base.set_OnAlignPosition(Value);
+			base.OnAlignPosition = Value;
 		}
 		
 		public new event Elrevia.Vcl.Controls.TAlignPositionEvent OnAlignPosition
@@ -1219,6 +1219,7 @@ namespace Elrevia.Vcl.Tabs
 		[System.CLSCompliantAttribute(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class ul : Elrevia.Vcl.Controls.TCustomControl.hd
 		{
+			public static ul czd;
 			public ul() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TTabSet).TypeHandle;

@@ -94,8 +94,8 @@ namespace Elrevia.Vcl.Tabs
 		{
 			if (FScrollOrientation != u)
 			{
-				FScrollerWidth = Unit.djf[(int)(u)];
-				FScrollerHeight = Unit.djg[(int)(u)]; FScrollOrientation = u;
+				FScrollerWidth = Unit.ScrollerWidths[(int)(u)];
+				FScrollerHeight = Unit.ScrollerHeights[(int)(u)]; FScrollOrientation = u;
 				Resize(); Invalidate();
 			}
 		}
@@ -125,14 +125,14 @@ namespace Elrevia.Vcl.Tabs
 			// Each arrow uses a greyed picture at its limit, a pressed picture while held, and a
 			// normal picture otherwise. The picture set is chosen by orientation.
 			if (CanScrollLeft())
-				if (FDown && (FCurrent == TScrollBtn.sbLeft)) FBitmap.LoadFromResourceName(Unit.b[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
-				else FBitmap.LoadFromResourceName(Unit.dje[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
-			else FBitmap.LoadFromResourceName(Unit.c[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+				if (FDown && (FCurrent == TScrollBtn.sbLeft)) FBitmap.LoadFromResourceName(Unit.PrevButtonDownNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+				else FBitmap.LoadFromResourceName(Unit.PrevButtonNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+			else FBitmap.LoadFromResourceName(Unit.PrevButtonDisabledNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
 			v.Draw(0, 0, FBitmap);
 			if (CanScrollRight())
-				if (FDown && (FCurrent == TScrollBtn.sbRight)) FBitmap.LoadFromResourceName(Unit.e[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
-				else FBitmap.LoadFromResourceName(Unit.d[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
-			else FBitmap.LoadFromResourceName(Unit.f[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+				if (FDown && (FCurrent == TScrollBtn.sbRight)) FBitmap.LoadFromResourceName(Unit.NextButtonDownNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+				else FBitmap.LoadFromResourceName(Unit.NextButtonNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
+			else FBitmap.LoadFromResourceName(Unit.NextButtonDisabledNames[(int)(FScrollOrientation)], "Elrevia.Vcl.Tabs", u);
 			// The second arrow starts one pixel before the half-way point, so the two pictures
 			// share one column; WMSize likewise makes the control one pixel narrower than
 			// FScrollerWidth.
@@ -251,6 +251,7 @@ namespace Elrevia.Vcl.Tabs
 		[CLSCompliantAttribute(false), ComVisibleAttribute(false)]
 		public class uj : TCustomControl.hd
 		{
+			public static uj czb;
 			public uj()
 			{
 				FInstanceTypeHandle = typeof(TScroller).TypeHandle;

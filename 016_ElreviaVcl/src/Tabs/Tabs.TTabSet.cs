@@ -300,7 +300,7 @@ namespace Elrevia.Vcl.Tabs
 				TotalWidth = XOffset - EndX;
 				// CompareTabRecs is expected to sort widest first, so item 0 and the equal-sized
 				// run after it are the ones shrunk in each round.
-				FTabRecs.Sort(new Elrevia.Vcl.Classes.TListSortCompare(Unit.CompareTabRecs));
+				FTabRecs.Sort(new Elrevia.Vcl.Classes.TListSortCompare(Unit.CompareTabSizes));
 				int J;
 				// Each round finds the J widest tabs of equal size. They are cut by the gap to the
 				// next size, limited to the remaining overflow and divided among the J tabs with
@@ -308,12 +308,12 @@ namespace Elrevia.Vcl.Tabs
 				// is 20, so each tab loses 10 and 1 pixel of overflow is left for the next round.
 				while ((TotalWidth > 0) && (FTabRecs.Count > 0))
 				{
-					TempTab = (TTabPos)FTabRecs.get_Items(0);
+					TempTab = (TTabPos)FTabRecs[0];
 					ShrinkWidth = TotalWidth;
 					J = 1;
 					for (K = 1; K <= FTabRecs.Count - 1; K++)
 					{
-						TTabPos Temp = (TTabPos)FTabRecs.get_Items(K);
+						TTabPos Temp = (TTabPos)FTabRecs[K];
 						if (TempTab.Size != Temp.Size)
 						{
 							ShrinkWidth = Elrevia.Vcl.Math.Unit.Min((TempTab.Size - Temp.Size), TotalWidth);
@@ -326,9 +326,9 @@ namespace Elrevia.Vcl.Tabs
 					ShrinkWidth = Elrevia.Vcl.Math.Unit.Max(1, ShrinkWidth / J);
 					for (K = 0; K <= J - 1; K++)
 					{
-						TempTab = (TTabPos)FTabRecs.get_Items(K);
+						TempTab = (TTabPos)FTabRecs[K];
 						TempTab.Size = (ushort)(TempTab.Size - ShrinkWidth);
-						FTabRecs.set_Items(K, TempTab);
+						FTabRecs[K] = TempTab;
 						TotalWidth -= ShrinkWidth;
 						if (TotalWidth <= 0)
 							break;
@@ -339,7 +339,7 @@ namespace Elrevia.Vcl.Tabs
 				// than the cap get narrower.
 				if (FTabRecs.Count > 0)
 				{
-					ShrinkWidth = ((TTabPos)FTabRecs.get_Items(0)).Size;
+					ShrinkWidth = ((TTabPos)FTabRecs[0]).Size;
 					FPositions.Clear();
 					XOffset = StartX;
 					I = IFirstIndex;
@@ -391,7 +391,7 @@ namespace Elrevia.Vcl.Tabs
 		{
 			FTabsBitmap.Free();
 			FTabsBitmapAlt.Free();
-			FTabsBitmapMask.Free();
+			Elrevia.Delphi.TObjectHelper.Free(FTabsBitmapMask);
 		}
 		
 		/// <summary>
@@ -435,14 +435,14 @@ namespace Elrevia.Vcl.Tabs
 				}
 				// Only the steps that can fail run inside try, so a failure restores FTabHeight
 				// and leaves the old mask in place.
-				TempImageList = new Elrevia.Vcl.Controls.TImageList(W, H, default(Elrevia.Vcl.ImgList.uu));
+				TempImageList = new Elrevia.Vcl.Controls.TImageList(W, H);
 			}
 			catch
 			{
 				FTabHeight = OldTabHeight;
 				throw;
 			}
-			FTabsBitmapMask.Free();
+			Elrevia.Delphi.TObjectHelper.Free(FTabsBitmapMask);
 			FTabsBitmapMask = TempImageList;
 			// Modern styles draw their edges directly and never use the mask, so the list is left
 			// empty for them.
@@ -729,7 +729,7 @@ namespace Elrevia.Vcl.Tabs
 			MinTextSize = TabCanvas.TextWidth("X...");
 			for (Index = 0; Index <= FPositions.Count - 1; Index++)
 			{
-				CurRec = (TTabPos)FPositions.get_Items(Index);
+				CurRec = (TTabPos)FPositions[Index];
 				First = Index == 0;
 				// Last is measured against FVisibleTabs, not FPositions.Count. The two are equal
 				// after _CalcTabRecs.
@@ -905,7 +905,7 @@ namespace Elrevia.Vcl.Tabs
 			EdgeWidth = FTabOverlap / 2;
 			for (Index = 0; Index <= FPositions.Count - 1; Index++)
 			{
-				TempTab = (TTabPos)FPositions.get_Items(Index);
+				TempTab = (TTabPos)FPositions[Index];
 				Selected = (Index + FFirstIndex) == FTabIndex;
 				SelectedNext = (Index + FFirstIndex + 1) == FTabIndex;
 				if (Selected)
@@ -1041,7 +1041,7 @@ namespace Elrevia.Vcl.Tabs
 			FTabsBitmap.Canvas.Pen.Width = 1;
 			for (Index = 0; Index <= FPositions.Count - 1; Index++)
 			{
-				TempTab = (TTabPos)FPositions.get_Items(Index);
+				TempTab = (TTabPos)FPositions[Index];
 				Selected = (Index + FFirstIndex) == FTabIndex;
 				if (FTabPosition < Elrevia.Vcl.ComCtrls.TTabPosition.tpLeft)
 					TabRect = Elrevia.Vcl.Types.Unit.Rect(TempTab.StartPos - EdgeWidth, YStart, TempTab.StartPos + TempTab.Size + 2 + EdgeWidth, YStart + FTabHeight);

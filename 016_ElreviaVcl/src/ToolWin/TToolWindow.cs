@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.ToolWin
 				Elrevia.Vcl.Windows.Unit.OffsetRect(ref WindowRect, -WindowRect.Left, -WindowRect.Top);
 				// BF_ADJUST shrinks WindowRect by the drawn edge, so the fill below covers only
 				// what is left inside the edges.
-				Elrevia.Vcl.Windows.Unit.DrawEdge(DC, ref WindowRect, (uint)(Elrevia.Vcl.ToolWin.Unit.InnerEdgeStyles[(int)(byte)FEdgeInner] | Elrevia.Vcl.ToolWin.Unit.OuterEdgeStyles[(int)(byte)FEdgeOuter]), (uint)((byte)FEdgeBorders | Elrevia.Vcl.ToolWin.Unit.Ctl3DEdgeFlags[Ctl3D ? 1 : 0] | BF_ADJUST));
+				Elrevia.Vcl.Windows.Unit.DrawEdge(DC, ref WindowRect, (uint)(Elrevia.Vcl.ToolWin.Unit.innerEdgeStyles[(int)(byte)FEdgeInner] | Elrevia.Vcl.ToolWin.Unit.outerEdgeStyles[(int)(byte)FEdgeOuter]), (uint)((byte)FEdgeBorders | Elrevia.Vcl.ToolWin.Unit.monoFlags[Ctl3D ? 1 : 0] | BF_ADJUST));
 				Elrevia.Vcl.Windows.Unit.IntersectClipRect(DC, WindowRect.Left, WindowRect.Top, WindowRect.Right, WindowRect.Bottom);
 				// Fills the remaining frame area with the control's brush, for example around any
 				// border width.
