@@ -1,6 +1,5 @@
-// The ComCtrls unit's tool bar and tab control event types, which no file held: written from
-// their callers (TToolBar raises them with itself as sender; TCustomTabControl hands OnDrawTab
-// itself, the tab's index, its rectangle and whether it is the active tab).
+// The ComCtrls unit's tool bar event types, which no file held: written from their callers
+// (TToolBar raises them with itself as sender).
 namespace Elrevia.Vcl.ComCtrls
 {
 	using Elrevia.Vcl.Types;
@@ -12,7 +11,6 @@ namespace Elrevia.Vcl.ComCtrls
 	public delegate void TTBCustomizeQueryEvent(TToolBar Sender, int Index, ref bool Allow);
 	public delegate void TTBNewButtonEvent(TToolBar Sender, int Index, ref TToolButton Button);
 	public delegate void TTBButtonEvent(TToolBar Sender, TToolButton Button);
-	public delegate void TDrawTabEvent(TCustomTabControl Control, int TabIndex, TRect Rect, bool Active);
 
 	public partial class TToolBar
 	{

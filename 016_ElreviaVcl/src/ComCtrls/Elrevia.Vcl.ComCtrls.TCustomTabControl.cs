@@ -142,7 +142,7 @@ namespace Elrevia.Vcl.ComCtrls {
         /// </summary>
         internal void SetTabHeight(short u) {
             if (bgu.Y != u) {
-                if (u < 0) throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { Controls.TControl.ClassName((object)DelphiUnit.__nef0726f7190bd53527b35cfc((object)this) as ni) });
+                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)this)) });
                 bgu.Y = u;
                 UpdateTabSize();
             }
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.ComCtrls {
         internal void SetTabWidth(short u) {
             if (bgu.X != u) {
                 short v;
-                if (u < 0) throw EInvalidOperation.CreateFmt(EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { Controls.TControl.ClassName((object)DelphiUnit.__nef0726f7190bd53527b35cfc((object)this) as ni) });
+                if (u < 0) throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SPropertyOutOfRange"), new object[] { TObjectHelper.ClassName(DelphiUnit.__nef0726f7190bd53527b35cfc((object)this)) });
                 v = bgu.X;
                 bgu.X = u;
                 // A fixed width is a window style (bit 1024 in CreateParams), so moving between
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.ComCtrls {
                 Message = u as TTCMAdjustRect;
                 // For non-top tabs the last good display rectangle is remembered, and it is
                 // returned if the default handling throws.
-                if (TabPosition != TTabPosition.tpTop && Message.Larger == false) bgw = Message.Prc;
+                if (TabPosition != TTabPosition.tpTop && Message.Larger == 0) bgw = Message.Prc;
             } catch {
                 Message.Prc = bgw;
             }
@@ -299,7 +299,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
         [MessageMethod(85)]
         public virtual void WMNotifyFormat(ref TWMNotifyFormat Message) {
-            Message.Result = Unit.b(Handle, Message.Msg, (int)Message.From, Message.Command);
+            Message.Result = win.Unit.DefWindowProc(Handle, (uint)Message.Msg, (int)Message.From, Message.Command);
         }
 
         [MessageMethod(5)]
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.ComCtrls {
 
         protected internal void UpdateTabImages() {
             int u, v;
-            tagTCITEM w = new tagTCITEM();
+            tagTCITEMA w = new tagTCITEMA();
             // Mask 2 (TCIF_IMAGE) updates only the image of each item and leaves the caption
             // alone.
             w.mask = 2u;

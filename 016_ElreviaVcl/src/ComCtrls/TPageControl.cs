@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.ComCtrls
     internal int GetActivePageIndex()
     {
       if (this.ActivePage != null)
-        return this.ActivePage.a();
+        return this.ActivePage.GetPageIndex_();
       else
         return -1;
     }
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ComCtrls
 
     internal Elrevia.Vcl.ComCtrls.TTabSheet GetPage(int index)
     {
-      return this.bhj.get_Items(index) as Elrevia.Vcl.ComCtrls.TTabSheet;
+      return this.bhj[index] as Elrevia.Vcl.ComCtrls.TTabSheet;
     }
 
     internal int GetPageCount()
@@ -158,8 +158,8 @@ namespace Elrevia.Vcl.ComCtrls
     internal void InsertPage(Elrevia.Vcl.ComCtrls.TTabSheet page)
     {
       this.bhj.Add((System.Object) page);
-      page.bhd = this;
-      page.c();
+      page.FPageControl = this;
+      page.UpdateTabVisible();
     }
 
     internal void InsertTab(Elrevia.Vcl.ComCtrls.TTabSheet page)
@@ -183,8 +183,8 @@ namespace Elrevia.Vcl.ComCtrls
       // A page that is its own only neighbour leaves no page to activate.
       if (object.Equals((object) nextPage, (object) page))
         nextPage = (Elrevia.Vcl.ComCtrls.TTabSheet) null;
-      page.b(false);
-      page.bhd = (Elrevia.Vcl.ComCtrls.TPageControl) null;
+      page.SetTabVisible_(false);
+      page.FPageControl = (Elrevia.Vcl.ComCtrls.TPageControl) null;
       this.bhj.Remove((System.Object) page);
       this.SetActivePage(nextPage);
     }
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl.ComCtrls
     {
       for (int i = 0; i <= this.PageCount - 1; i++)
       {
-        this[i].a(this[i].bhg);
+        if (this[i].FTabVisible) this.UpdateTab(this[i]);
       }
     }
 
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.ComCtrls
     public virtual void CMDialogKey(ref TWMKey Message)
     {
       // Virtual key 9 is Tab and 17 is Ctrl. A negative key state means the key is down.
-      if (this.Focused() || Elrevia.Vcl.Windows.Unit.IsChild(this.Handle, Elrevia.Vcl.Windows.Unit.GetFocus()) != (Elrevia.Delphi.LongBool) 0)
+      if (this.Focused() || Elrevia.Vcl.Windows.Unit.IsChild(this.Handle, Elrevia.Vcl.Windows.Unit.GetFocus()))
         if (Message.CharCode == 9 && Elrevia.Vcl.Windows.Unit.GetKeyState(17) < 0)
         {
           // Virtual key 16 is Shift. The direction is forward unless Shift is held.
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl.ComCtrls
       {
         if (object.Equals((object) client.Parent, (object) this[i]))
         {
-          this[i].PageIndex = this.PageCount - 1;
+          this[i].set_PageIndex(this.PageCount - 1);
           return 0;
         }
       }
@@ -367,7 +367,7 @@ namespace Elrevia.Vcl.ComCtrls
         catch (System.Exception)
         {
           // If docking fails, the half-built page is freed and the error is passed on.
-          this.bhl.Free();
+          Elrevia.Delphi.TObjectHelper.Free(this.bhl);
           throw;
         }
         bool isVisible = client.Visible;
@@ -406,7 +406,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// </summary>
     protected internal override bool CanShowTab(int TabIndex)
     {
-      return (this.bhj.get_Items(TabIndex) as Elrevia.Vcl.ComCtrls.TTabSheet).Enabled;
+      return (this.bhj[TabIndex] as Elrevia.Vcl.ComCtrls.TTabSheet).Enabled;
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ namespace Elrevia.Vcl.ComCtrls
       if (this.bhm != null && ((int) Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState((System.ComponentModel.Component) this) & 8) == 0)
       {
         this.SelectNextPage(true, true);
-        this.bhm.Free();
+        Elrevia.Delphi.TObjectHelper.Free(this.bhm);
         this.bhm = (Elrevia.Vcl.ComCtrls.TTabSheet) null;
       }
     }
@@ -551,7 +551,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// </summary>
     protected internal override void SetChildOrder(System.ComponentModel.Component Child, int Order)
     {
-      (Child as TTabSheet).PageIndex = Order;
+      (Child as TTabSheet).set_PageIndex(Order);
     }
 
     /// <summary>
@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.ComCtrls
       {
         for (int i = 0; i <= this.bhj.Count - 1; i++)
         {
-          (this.bhj.get_Items(i) as Elrevia.Vcl.ComCtrls.TTabSheet).bhd = (Elrevia.Vcl.ComCtrls.TPageControl) null;
+          (this.bhj[i] as Elrevia.Vcl.ComCtrls.TTabSheet).FPageControl = (Elrevia.Vcl.ComCtrls.TPageControl) null;
         }
         this.bhj.Free();
         base.Dispose();
@@ -644,7 +644,7 @@ namespace Elrevia.Vcl.ComCtrls
               i = this.bhj.Count;
             i--;
           }
-          Elrevia.Vcl.ComCtrls.TTabSheet page = this.bhj.get_Items(i) as TTabSheet;
+          Elrevia.Vcl.ComCtrls.TTabSheet page = this.bhj[i] as TTabSheet;
           if (!CheckTabVisible || page.TabVisible)
           {
             return page;
@@ -661,7 +661,7 @@ namespace Elrevia.Vcl.ComCtrls
     {
       for (int i = 0; i <= this.bhj.Count - 1; i++)
       {
-        Proc.Invoke(this.bhj.get_Items(i) as System.ComponentModel.Component);
+        Proc.Invoke(this.bhj[i] as System.ComponentModel.Component);
       }
     }
 
@@ -983,10 +983,10 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Controls.TDockDropEvent get_OnDockDrop() => base.get_OnDockDrop();
+    public Elrevia.Vcl.Controls.TDockDropEvent get_OnDockDrop() => base.OnDockDrop;
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnDockDrop(Elrevia.Vcl.Controls.TDockDropEvent Value) => base.set_OnDockDrop(Value);
+    public void set_OnDockDrop(Elrevia.Vcl.Controls.TDockDropEvent Value) => base.OnDockDrop = Value;
 
     public event Elrevia.Vcl.Controls.TDockDropEvent OnDockDrop
     {
@@ -997,10 +997,10 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Controls.TDockOverEvent get_OnDockOver() => base.get_OnDockOver();
+    public Elrevia.Vcl.Controls.TDockOverEvent get_OnDockOver() => base.OnDockOver;
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnDockOver(Elrevia.Vcl.Controls.TDockOverEvent Value) => base.set_OnDockOver(Value);
+    public void set_OnDockOver(Elrevia.Vcl.Controls.TDockOverEvent Value) => base.OnDockOver = Value;
 
     public event Elrevia.Vcl.Controls.TDockOverEvent OnDockOver
     {
@@ -1123,10 +1123,10 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Controls.TGetSiteInfoEvent get_OnGetSiteInfo() => base.get_OnGetSiteInfo();
+    public Elrevia.Vcl.Controls.TGetSiteInfoEvent get_OnGetSiteInfo() => base.OnGetSiteInfo;
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnGetSiteInfo(Elrevia.Vcl.Controls.TGetSiteInfoEvent Value) => base.set_OnGetSiteInfo(Value);
+    public void set_OnGetSiteInfo(Elrevia.Vcl.Controls.TGetSiteInfoEvent Value) => base.OnGetSiteInfo = Value;
 
     public event Elrevia.Vcl.Controls.TGetSiteInfoEvent OnGetSiteInfo
     {
@@ -1179,10 +1179,10 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() => base.get_OnResize();
+    public Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() => base.OnResize;
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnResize(Value);
+    public void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnResize = Value;
 
     public event Elrevia.Vcl.Classes.TNotifyEvent OnResize
     {
@@ -1221,10 +1221,10 @@ namespace Elrevia.Vcl.ComCtrls
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.Controls.TUnDockEvent get_OnUnDock() => base.get_OnUnDock();
+    public Elrevia.Vcl.Controls.TUnDockEvent get_OnUnDock() => base.OnUnDock;
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnUnDock(Elrevia.Vcl.Controls.TUnDockEvent Value) => base.set_OnUnDock(Value);
+    public void set_OnUnDock(Elrevia.Vcl.Controls.TUnDockEvent Value) => base.OnUnDock = Value;
 
     public event Elrevia.Vcl.Controls.TUnDockEvent OnUnDock
     {

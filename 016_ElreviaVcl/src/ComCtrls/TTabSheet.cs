@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.ComCtrls
 		internal int GetPageIndex_()
 		{
             if( FPageControl != null )
-			    return FPageControl.Pages.IndexOf(this);
+			    return FPageControl.bhj.IndexOf(this);
 			else
 			    return -1;
 		}
@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.ComCtrls
 				// and the loop does not run, giving 0.
 				Last = get_PageIndex() - 1;
 				for( I = 0; I <=Last; I ++ )
-				if( ((TTabSheet)(FPageControl.Pages[I])).FTabVisible )
+				if( ((TTabSheet)(FPageControl.bhj[I])).FTabVisible )
 					Result += 1;
 			}
 			return Result;
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl.ComCtrls
 			// The highlight message is sent only outside design time, yet the stored flag below is
 			// always updated, so the value still persists and applies when loaded at run time. The
 			// message needs a tab index, which is -1 for a hidden tab.
-			if( ((int)TComponentHelper.get_ComponentState(this) & DesigningState) == 0) Unit.SendMessage(PageControl.Handle,Elrevia.Vcl.CommCtrl.Unit.TCM_HIGHLIGHTITEM,TabIndex,Elrevia.Vcl.Windows.Unit.MakeLong(ushort.Parse(Value?"1":"0"),0));
+			if( ((int)TComponentHelper.get_ComponentState(this) & DesigningState) == 0) Elrevia.Vcl.Windows.Unit.SendMessage(PageControl.Handle,Elrevia.Vcl.CommCtrl.Unit.TCM_HIGHLIGHTITEM,TabIndex,Elrevia.Vcl.Windows.Unit.MakeLong(ushort.Parse(Value?"1":"0"),0));
 			Highlight_ = Value;
 		}
 
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.ComCtrls
 			{
 				ImageIndex_ = Value;
 				if( FTabVisible )
-                    FPageControl.UpdateTabSheet(this);
+                    FPageControl.UpdateTab(this);
 			}
 		}
 
@@ -159,14 +159,14 @@ namespace Elrevia.Vcl.ComCtrls
             {
 			  // Only the upper bound is checked; the error message reports the highest valid
 			  // index, Count - 1. Without an owner the call is ignored.
-			  if( Value >= FPageControl.Pages.Count )
-				  throw EListError.CreateFmt(EListError.__nca9622a05f91a14096c68638.__nb235c1e93c71e7796b98d39c,Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.Pages.Count - 1)});
+			  if( Value >= FPageControl.bhj.Count )
+				  throw EListError.CreateFmt(EListError.MetaEListError.Instance,Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sPageIndexError"),new object[]{(int)(Value),(int)(FPageControl.bhj.Count - 1)});
               // The tab index is read before the move because moving the page changes how many
               // visible tabs come before it. The owner is told about the change only when the page
               // had a visible tab, as Old is -1 otherwise.
               Old = TabIndex;
-			  FPageControl.Pages.Move(get_PageIndex(),Value);
-			  if( Old >= 0) FPageControl.TabIndexChanged(Old,TabIndex);
+			  FPageControl.bhj.Move(get_PageIndex(),Value);
+			  if( Old >= 0) FPageControl.MoveTab(Old,TabIndex);
             }
 		}
 
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.ComCtrls
 			if( Value )
 			{
 				FTabVisible = true;
-				FPageControl.NewPageAdded(this);
+				FPageControl.InsertTab(this);
 			}
 			else
 			{
@@ -189,7 +189,7 @@ namespace Elrevia.Vcl.ComCtrls
 				int OldIndex;
 				OldIndex = TabIndex;
 				FTabVisible = false;
-				FPageControl.PageRemoved(this,OldIndex);
+				FPageControl.DeleteTab(this,OldIndex);
 			}
 		}
 
@@ -275,7 +275,7 @@ namespace Elrevia.Vcl.ComCtrls
 		public virtual void CMTextChanged(ref TMessage Message)
 		{
 			// Only a visible tab has a caption on screen to update.
-			if( FTabVisible ) FPageControl.UpdateTabSheet(this);
+			if( FTabVisible ) FPageControl.UpdateTab(this);
 		}
 		/// <summary>
 		/// Called when the tab sheet is shown or hidden.
@@ -369,8 +369,8 @@ namespace Elrevia.Vcl.ComCtrls
             {
                 if (FPageControl != null)
                 {
-                    if (object.Equals(FPageControl.ActivePage_, this))
-                        FPageControl.ActivePage_ = null;
+                    if (object.Equals(FPageControl.bhk, this))
+                        FPageControl.bhk = null;
                     FPageControl.RemovePage(this);
                 }
                 base.Dispose();
@@ -768,10 +768,10 @@ namespace Elrevia.Vcl.ComCtrls
             [MethodImpl(MethodImplOptions.Synchronized)] remove { base.OnMouseUp -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() { return base.get_OnResize(); }
+        public Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() { return base.OnResize; }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) { base.set_OnResize(Value); }
+        public void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) { base.OnResize = Value; }
 
         /// <summary>
         /// OnResize
