@@ -1161,6 +1161,7 @@ namespace Elrevia.Vcl.ComCtrls
         [ComVisibleAttribute(false), CLSCompliant(false)]
         public class id : TGraphicControl.ie
         {
+            public static id cnd;
             
             public id()
             {

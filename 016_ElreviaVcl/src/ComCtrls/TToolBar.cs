@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.ComCtrls
                 Temp_APP__.Canvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clBtnFace;
                 Temp_APP__.Canvas.FillRect(Elrevia.Vcl.Types.Unit.Rect(0, 0, 1, 1));
             }
-            this.FloatingDockSiteClass = Elrevia.Vcl.ToolWin.TToolDockForm.MetaTToolDockForm.Instance;
+            this.FloatingDockSiteClass = Elrevia.Vcl.ToolWin.TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c;
             // Transparency defaults to the theme state; stored_Transparent keeps this default from
             // being streamed.
             this.FTransparent = Elrevia.Vcl.Themes.Unit.ThemeServices().ThemesEnabled;
@@ -65,9 +65,9 @@ namespace Elrevia.Vcl.ComCtrls
         
         
         #region Fields
-        private int FButtonWidth;
+        internal int FButtonWidth;
         
-        private int FButtonHeight;
+        internal int FButtonHeight;
         
         internal Elrevia.Vcl.Classes.TList FButtons;
         
@@ -203,7 +203,7 @@ namespace Elrevia.Vcl.ComCtrls
                     {
                         if (Result != OldIndex)
                         {
-                            Control = this.FButtons.get_Items(Result) as Elrevia.Vcl.Controls.TControl;
+                            Control = this.FButtons[Result] as Elrevia.Vcl.Controls.TControl;
                             if (((Control is TToolButton) && (Control as TToolButton).Wrap) || (Result == this.FButtons.Count - 1))
                             {
                                 if (System.Math.Abs(Y - Control.Top) < Nearest)
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl.ComCtrls
                     // left edge, Result ends at LastIndex + 1.
                     for (Result = FirstIndex; Result <= LastIndex; Result++)
                     {
-                        if ((Result != OldIndex) && (X <= (this.FButtons.get_Items(Result) as Elrevia.Vcl.Controls.TControl).Left))
+                        if ((Result != OldIndex) && (X <= (this.FButtons[Result] as Elrevia.Vcl.Controls.TControl).Left))
                             break;
                     }
                     // Dropping a control just right of its own slot would give OldIndex + 1. That
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.ComCtrls
             }
             else
             {
-                Control = this.FButtons.get_Items(NMToolbar.iItem) as Elrevia.Vcl.Controls.TControl;
+                Control = this.FButtons[NMToolbar.iItem] as Elrevia.Vcl.Controls.TControl;
                 Result = Control is TToolButton;
             }
             if (Result)
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl.ComCtrls
         
         internal TToolButton GetButton(int Index)
         {
-            return this.FButtons.get_Items(Index) as TToolButton;
+            return this.FButtons[Index] as TToolButton;
         }
         
         internal int GetButtonCount()
@@ -713,7 +713,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             for (int I = 0; I < this.FButtons.Count; I++)
             {
-                if (this.FButtons.get_Items(I) is TToolButton)
+                if (this.FButtons[I] is TToolButton)
                     this.UpdateButtonState(I);
             }
         }
@@ -724,7 +724,7 @@ namespace Elrevia.Vcl.ComCtrls
         /// </summary>
         internal bool UpdateItem(int Message, int FromIndex, int ToIndex)
         {
-            Elrevia.Vcl.Controls.TControl Control = this.FButtons.get_Items(FromIndex) as Elrevia.Vcl.Controls.TControl;
+            Elrevia.Vcl.Controls.TControl Control = this.FButtons[FromIndex] as Elrevia.Vcl.Controls.TControl;
             TToolButton Button;
             Elrevia.Vcl.CommCtrl._TBBUTTON ButtonData = default(Elrevia.Vcl.CommCtrl._TBBUTTON);
             string Caption;
@@ -802,7 +802,7 @@ namespace Elrevia.Vcl.ComCtrls
             IntPtr TextPtr = IntPtr.Zero;
             try
             {
-                Control = this.FButtons.get_Items(FromIndex) as Elrevia.Vcl.Controls.TControl;
+                Control = this.FButtons[FromIndex] as Elrevia.Vcl.Controls.TControl;
                 // cbSize must be set before sending. The native control uses it to tell which
                 // structure layout it was given.
                 ButtonInfo.cbSize = (uint)Marshal.SizeOf(ButtonInfo);
@@ -1125,7 +1125,7 @@ namespace Elrevia.Vcl.ComCtrls
                     // Free removes the button from FButtons through ControlChange and shifts later
                     // indexes.
                     for (I = this.ButtonCount - 1; I >= 0; I--)
-                        this[I].Free();
+                        Elrevia.Delphi.TObjectHelper.Free(this[I]);
                 }
                 if (this.FMenu != null)
                     this.FMenu.RemoveFreeNotification(this);
@@ -1148,7 +1148,7 @@ namespace Elrevia.Vcl.ComCtrls
                         }
                         catch
                         {
-                            Button.Free();
+                            Elrevia.Delphi.TObjectHelper.Free(Button);
                             throw;
                         }
                     }
@@ -1233,7 +1233,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             TToolButton Button;
             Elrevia.Vcl.CommCtrl._TBBUTTON ButtonData = default(Elrevia.Vcl.CommCtrl._TBBUTTON);
-            int Count = Unit.SendMessage(this.Handle, Elrevia.Vcl.CommCtrl.Unit.TB_BUTTONCOUNT, 0, 0);
+            int Count = Elrevia.Vcl.Windows.Unit.SendMessage(this.Handle, Elrevia.Vcl.CommCtrl.Unit.TB_BUTTONCOUNT, 0, 0);
             this.FButtons.Clear();
             for (int I = 0; I < Count; I++)
             {
@@ -1253,7 +1253,7 @@ namespace Elrevia.Vcl.ComCtrls
                         this.FButtonHashTable.Add(Button.GetHashCode(), Button);
                     ButtonData.dwData = Button.GetHashCode();
                     Button.FToolBar = this;
-                    Unit.SendMessage(this.Handle, Elrevia.Vcl.CommCtrl.Unit.TB_DELETEBUTTON, I, 0);
+                    Elrevia.Vcl.Windows.Unit.SendMessage(this.Handle, Elrevia.Vcl.CommCtrl.Unit.TB_DELETEBUTTON, I, 0);
                     Elrevia.Vcl.Messages.Unit.SendStructMessage(this.Handle, (uint)Unit.TB_INSERTBUTTON, I, ButtonData);
                 }
                 else
@@ -1324,7 +1324,7 @@ namespace Elrevia.Vcl.ComCtrls
                 // computed 5 lands at 4.
                 if (OldIndex < Result)
                     Result--;
-                Elrevia.Vcl.Controls.TControl Control = this.FButtons.get_Items(OldIndex) as Elrevia.Vcl.Controls.TControl;
+                Elrevia.Vcl.Controls.TControl Control = this.FButtons[OldIndex] as Elrevia.Vcl.Controls.TControl;
                 this.FButtons.Delete(OldIndex);
                 this.FButtons.Insert(Result, Control);
                 this.BeginUpdate();
@@ -1356,7 +1356,7 @@ namespace Elrevia.Vcl.ComCtrls
                 if (((Message.WindowPos.flags & (Elrevia.Vcl.Windows.Unit.SWP_NOSIZE | Elrevia.Vcl.Windows.Unit.SWP_NOMOVE)) != (Elrevia.Vcl.Windows.Unit.SWP_NOSIZE | Elrevia.Vcl.Windows.Unit.SWP_NOMOVE)) && (this.Parent != null) && this.Parent.HandleAllocated())
                 {
                     Rect = this.BoundsRect;
-                    Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Parent.Handle, ref Rect, true);
+                    Elrevia.Vcl.Windows.Unit.InvalidateRect(this.Parent.Handle, ref Rect, (Elrevia.Delphi.LongBool)1);
                 }
             }
             base.WMWindowPosChanging(ref Message);
@@ -1596,7 +1596,7 @@ namespace Elrevia.Vcl.ComCtrls
                         // Enter or Down opens the hot button's menu.
                         if ((I > (-1)) && (I < this.FButtons.Count))
                         {
-                            TToolButton B = this.FButtons.get_Items(I) as TToolButton;
+                            TToolButton B = this.FButtons[I] as TToolButton;
                             Elrevia.Vcl.Types.TPoint P = B.ClientToScreen(Elrevia.Vcl.Types.Unit.Point(1, 1));
                             this.ClickButton(B);
                         }
@@ -1622,7 +1622,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             // The notification format is answered by the default window procedure, which decides
             // whether the control sends ANSI or Unicode notifications.
-            Message.Result = Unit.DefWindowProc(this.Handle, Message.Msg, (int)Message.From, Message.Command);
+            Message.Result = Elrevia.Vcl.Windows.Unit.DefWindowProc(this.Handle, (uint)Message.Msg, (int)Message.From, Message.Command);
         }
         
         [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_SETTEXT)]
@@ -1818,15 +1818,15 @@ namespace Elrevia.Vcl.ComCtrls
                                         // skipped.
                                         bool Temp1 = this.CustomDrawButton(Btn, (TCustomDrawState)(ushort)tagCD.nmcd.uItemState, TCustomDrawStage.cdPrePaint, ref Flags);
                                         if ((Flags & TTBCustomDrawFlags.tbNoEdges) != 0)
-                                            Message.Result |= Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOEDGES;
+                                            Message.Result |= (int)Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOEDGES;
                                         if ((Flags & TTBCustomDrawFlags.tbHiliteHotTrack) != 0)
-                                            Message.Result |= Elrevia.Vcl.CommCtrl.Unit.TBCDRF_HILITEHOTTRACK;
+                                            Message.Result |= (int)Elrevia.Vcl.CommCtrl.Unit.TBCDRF_HILITEHOTTRACK;
                                         if ((Flags & TTBCustomDrawFlags.tbNoOffset) != 0)
-                                            Message.Result |= Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOOFFSET;
+                                            Message.Result |= (int)Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOOFFSET;
                                         if ((Flags & TTBCustomDrawFlags.tbNoMark) != 0)
-                                            Message.Result |= Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOMARK;
+                                            Message.Result |= (int)Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOMARK;
                                         if ((Flags & TTBCustomDrawFlags.tbNoEtchedEffect) != 0)
-                                            Message.Result |= Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOETCHEDEFFECT;
+                                            Message.Result |= (int)Elrevia.Vcl.CommCtrl.Unit.TBCDRF_NOETCHEDEFFECT;
                                         tagCD.clrText = (uint)Elrevia.Vcl.Graphics.Unit.ColorToRGB(this.FCanvas.Font.Color);
                                         tagCD.clrBtnFace = (uint)Elrevia.Vcl.Graphics.Unit.ColorToRGB(this.FCanvas.Brush.Color);
                                         if (!Temp1)
@@ -1946,7 +1946,7 @@ namespace Elrevia.Vcl.ComCtrls
                     {
                         return;
                     }
-                    Btn = this.FButtons.get_Items(Message.NMToolBar.iItem) as TToolButton;
+                    Btn = this.FButtons[Message.NMToolBar.iItem] as TToolButton;
                     this.FOnCustomizeDelete(this, Btn);
                     break;
                 case Elrevia.Vcl.CommCtrl.Unit.TBN_BEGINADJUST:
@@ -2153,7 +2153,7 @@ namespace Elrevia.Vcl.ComCtrls
                         Elrevia.Vcl.Menus.TMenu OP = Button.MenuItem.GetParentMenu();
                         
                         if (OP != null)
-                            this.FTempMenu.BiDiMode = OP.BiDiMode;
+                            this.FTempMenu.set_BiDiMode(OP.get_BiDiMode());
                         this.FTempMenu.HelpContext = Button.MenuItem.HelpContext;
                         this.FTempMenu.TrackButton = Elrevia.Vcl.Menus.TTrackButton.tbLeftButton;
                         Elrevia.Vcl.Menus.TMenu ParentMenu = Button.MenuItem.GetParentMenu();
@@ -2262,8 +2262,8 @@ namespace Elrevia.Vcl.ComCtrls
                 // to a destroyed toolbar.
                 for (int I = 0; I < this.FButtons.Count; I++)
                 {
-                    if (this.FButtons.get_Items(I) is TToolButton)
-                        (this.FButtons.get_Items(I) as TToolButton).FToolBar = null;
+                    if (this.FButtons[I] is TToolButton)
+                        (this.FButtons[I] as TToolButton).FToolBar = null;
                 }
                 this.FButtons.Free();
                 this.FCanvas.Free();
@@ -2291,7 +2291,7 @@ namespace Elrevia.Vcl.ComCtrls
                 {
                     // Buttons are streamed in FButtons order so the layout order survives a
                     // reload. Other owned controls follow, skipping any already streamed.
-                    Proc(this.FButtons.get_Items(I) as System.ComponentModel.Component);
+                    Proc(this.FButtons[I] as System.ComponentModel.Component);
                 }
                 for (I = 0; I < this.ControlCount; I++)
                 {
@@ -2446,9 +2446,9 @@ namespace Elrevia.Vcl.ComCtrls
         {
             for (int i = 0; i < this.FButtons.Count; i++)
             {
-                if (this.FButtons.get_Items(i) is TToolButton)
+                if (this.FButtons[i] is TToolButton)
                 {
-                    TToolButton TempWithCmd = this.FButtons.get_Items(i) as TToolButton;
+                    TToolButton TempWithCmd = this.FButtons[i] as TToolButton;
                     if (TempWithCmd.Visible && TempWithCmd.Enabled && Elrevia.Vcl.Forms.Unit.IsAccel(Accel, TempWithCmd.Caption))
                     {
                         return TempWithCmd;
@@ -2627,7 +2627,7 @@ namespace Elrevia.Vcl.ComCtrls
             // Mouse routing applies only at run time; the designer handles mouse input itself.
             if ((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(this) & Elrevia.Vcl.Classes.TComponentState.csDesigning) == 0)
             {
-                int TempInt0 = Message.Msg;
+                uint TempInt0 = Message.Msg;
                 
                 if (TempInt0 == Elrevia.Vcl.Messages.Unit.WM_MOUSEMOVE)
                 {
@@ -2716,7 +2716,7 @@ namespace Elrevia.Vcl.ComCtrls
                             // Clicks left queued while the menu was open are removed so they do
                             // not reopen it. A quit message found there is posted again so
                             // shutdown still happens.
-                            if (Elrevia.Vcl.Windows.Unit.PeekMessage(out peekMsg, this.Handle, Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN, Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN, Elrevia.Vcl.Windows.Unit.PM_REMOVE) && (peekMsg.message == Elrevia.Vcl.Messages.Unit.WM_QUIT))
+                            if (Elrevia.Vcl.Windows.Unit.PeekMessage(out peekMsg, this.Handle, Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN, Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN, Elrevia.Vcl.Windows.Unit.PM_REMOVE) != 0 && (peekMsg.message == Elrevia.Vcl.Messages.Unit.WM_QUIT))
                             {
                                 Elrevia.Vcl.Windows.Unit.PostQuitMessage(peekMsg.wParam);
                             }
@@ -2793,8 +2793,8 @@ namespace Elrevia.Vcl.ComCtrls
                             {
                                 for (I = 0; I < _f1_TestWrapButtonsRec.WrapStates.Size; I++)
                                 {
-                                    if (this.FButtons.get_Items(I) is TToolButton)
-                                        (this.FButtons.get_Items(I) as TToolButton).Wrap = _f1_TestWrapButtonsRec.WrapStates.get_Bits(I);
+                                    if (this.FButtons[I] is TToolButton)
+                                        (this.FButtons[I] as TToolButton).Wrap = _f1_TestWrapButtonsRec.WrapStates[I];
                                 }
                                 this.RepositionButtons(0);
                             }
@@ -2865,14 +2865,14 @@ namespace Elrevia.Vcl.ComCtrls
             int Y = 0;
             for (int I = 0; I < ToolBar.FButtons.Count; I++)
             {
-                Control = ToolBar.FButtons.get_Items(I) as Elrevia.Vcl.Controls.TControl;
+                Control = ToolBar.FButtons[I] as Elrevia.Vcl.Controls.TControl;
                 if (((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(ToolBar) & Elrevia.Vcl.Classes.TComponentState.csDesigning) != 0) || Control.Visible)
                 {
                     // The last entry never wraps, since no row follows it.
                     if ((Control is TToolButton) && (I < ToolBar.FButtons.Count - 1))
                     {
                         if (WrapRec.WrapStates != null)
-                            Wrap = WrapRec.WrapStates.get_Bits(I);
+                            Wrap = WrapRec.WrapStates[I];
                         else
                             Wrap = (Control as TToolButton).Wrap;
                     }
@@ -2941,9 +2941,9 @@ namespace Elrevia.Vcl.ComCtrls
             int X = ToolBar.Indent;
             for (int I = 0; I < ToolBar.FButtons.Count; I++)
             {
-                Control = ToolBar.FButtons.get_Items(I) as Elrevia.Vcl.Controls.TControl;
+                Control = ToolBar.FButtons[I] as Elrevia.Vcl.Controls.TControl;
                 if (Control is TToolButton)
-                    WrapRec.WrapStates.set_Bits(I, false);
+                    WrapRec.WrapStates[I] = false;
                 if (((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(ToolBar) & Elrevia.Vcl.Classes.TComponentState.csDesigning) != 0) || Control.Visible)
                 {
                     // Separators never trigger a break themselves, so a row never starts with one.
@@ -2952,19 +2952,19 @@ namespace Elrevia.Vcl.ComCtrls
                         Found = false;
                         for (J = I; J >= 0; J--)
                         {
-                            if (ToolBar.FButtons.get_Items(J) is TToolButton)
+                            if (ToolBar.FButtons[J] is TToolButton)
                             {
-                                Button = ToolBar.FButtons.get_Items(J) as TToolButton;
+                                Button = ToolBar.FButtons[J] as TToolButton;
                                 if ((((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(Button) & Elrevia.Vcl.Classes.TComponentState.csDesigning) != 0) || Button.Visible) && ((Button.Style == TToolButtonStyle.tbsSeparator) || (Button.Style == TToolButtonStyle.tbsDivider)))
                                 {
                                     // A separator that already wraps has been tried, so the search
                                     // stops there instead of reusing it.
-                                    if (!WrapRec.WrapStates.get_Bits(J))
+                                    if (!WrapRec.WrapStates[J])
                                     {
                                         Found = true;
                                         I = J;
                                         X = ToolBar.Indent;
-                                        WrapRec.WrapStates.set_Bits(J, true);
+                                        WrapRec.WrapStates[J] = true;
                                         Rows++;
                                     }
                                     break;
@@ -2975,17 +2975,17 @@ namespace Elrevia.Vcl.ComCtrls
                             continue;
                         for (J = I - 1; J >= 0; J--)
                         {
-                            if (ToolBar.FButtons.get_Items(J) is TToolButton)
+                            if (ToolBar.FButtons[J] is TToolButton)
                             {
-                                Button = ToolBar.FButtons.get_Items(J) as TToolButton;
+                                Button = ToolBar.FButtons[J] as TToolButton;
                                 if (((Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(Button) & Elrevia.Vcl.Classes.TComponentState.csDesigning) != 0) || Button.Visible)
                                 {
-                                    if (!WrapRec.WrapStates.get_Bits(J))
+                                    if (!WrapRec.WrapStates[J])
                                     {
                                         Found = true;
                                         I = J;
                                         X = ToolBar.Indent;
-                                        WrapRec.WrapStates.set_Bits(J, true);
+                                        WrapRec.WrapStates[J] = true;
                                         Rows++;
                                     }
                                     break;
@@ -3112,7 +3112,7 @@ namespace Elrevia.Vcl.ComCtrls
             bool Result = false;
             for (int I = 0; I < ToolBar.FButtons.Count; I++)
             {
-                if ((ToolBar.FButtons.get_Items(I) is TToolButton) && ((ToolBar.FButtons.get_Items(I) as TToolButton).MenuItem != null))
+                if ((ToolBar.FButtons[I] is TToolButton) && ((ToolBar.FButtons[I] as TToolButton).MenuItem != null))
                 {
                     Result = true;
                     break;
@@ -3634,9 +3634,9 @@ namespace Elrevia.Vcl.ComCtrls
             remove { base.OnDblClick -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.Controls.TDockDropEvent get_OnDockDrop() { return base.get_OnDockDrop(); }
+        public new Elrevia.Vcl.Controls.TDockDropEvent get_OnDockDrop() { return base.OnDockDrop; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new void set_OnDockDrop(Elrevia.Vcl.Controls.TDockDropEvent Value) { base.set_OnDockDrop(Value); }
+        public new void set_OnDockDrop(Elrevia.Vcl.Controls.TDockDropEvent Value) { base.OnDockDrop = Value; }
         new public event Elrevia.Vcl.Controls.TDockDropEvent OnDockDrop
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3645,9 +3645,9 @@ namespace Elrevia.Vcl.ComCtrls
             remove { base.OnDockDrop -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.Controls.TDockOverEvent get_OnDockOver() { return base.get_OnDockOver(); }
+        public new Elrevia.Vcl.Controls.TDockOverEvent get_OnDockOver() { return base.OnDockOver; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new void set_OnDockOver(Elrevia.Vcl.Controls.TDockOverEvent Value) { base.set_OnDockOver(Value); }
+        public new void set_OnDockOver(Elrevia.Vcl.Controls.TDockOverEvent Value) { base.OnDockOver = Value; }
         new public event Elrevia.Vcl.Controls.TDockOverEvent OnDockOver
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3722,9 +3722,9 @@ namespace Elrevia.Vcl.ComCtrls
             remove { base.OnExit -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.Controls.TGetSiteInfoEvent get_OnGetSiteInfo() { return base.get_OnGetSiteInfo(); }
+        public new Elrevia.Vcl.Controls.TGetSiteInfoEvent get_OnGetSiteInfo() { return base.OnGetSiteInfo; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new void set_OnGetSiteInfo(Elrevia.Vcl.Controls.TGetSiteInfoEvent Value) { base.set_OnGetSiteInfo(Value); }
+        public new void set_OnGetSiteInfo(Elrevia.Vcl.Controls.TGetSiteInfoEvent Value) { base.OnGetSiteInfo = Value; }
         new public event Elrevia.Vcl.Controls.TGetSiteInfoEvent OnGetSiteInfo
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3766,9 +3766,9 @@ namespace Elrevia.Vcl.ComCtrls
             remove { base.OnMouseUp -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() { return base.get_OnResize(); }
+        public new Elrevia.Vcl.Classes.TNotifyEvent get_OnResize() { return base.OnResize; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) { base.set_OnResize(Value); }
+        public new void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value) { base.OnResize = Value; }
         new public event Elrevia.Vcl.Classes.TNotifyEvent OnResize
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -3799,9 +3799,9 @@ namespace Elrevia.Vcl.ComCtrls
             remove { base.OnStartDrag -= value; }
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new Elrevia.Vcl.Controls.TUnDockEvent get_OnUnDock() { return base.get_OnUnDock(); }
+        public new Elrevia.Vcl.Controls.TUnDockEvent get_OnUnDock() { return base.OnUnDock; }
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public new void set_OnUnDock(Elrevia.Vcl.Controls.TUnDockEvent Value) { base.set_OnUnDock(Value); }
+        public new void set_OnUnDock(Elrevia.Vcl.Controls.TUnDockEvent Value) { base.OnUnDock = Value; }
         new public event Elrevia.Vcl.Controls.TUnDockEvent OnUnDock
         {
             [MethodImpl(MethodImplOptions.Synchronized)]

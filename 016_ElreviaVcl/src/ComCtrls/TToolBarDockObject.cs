@@ -123,7 +123,7 @@ namespace Elrevia.Vcl.ComCtrls
                 TPoint position;
                 int dropIndex;
                 position = toolBar.ScreenToClient(this.DockRect.TopLeft);
-                dropIndex = toolBar.a(dragIndex, position.X, position.Y);
+                dropIndex = toolBar.FindButtonPos(dragIndex, position.X, position.Y);
                 dockRect = this.DockRect;
                 // A drop index equal to ButtonCount means after the last button, so the outline is
                 // placed at that button's right edge.
