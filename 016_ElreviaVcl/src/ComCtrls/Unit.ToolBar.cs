@@ -39,23 +39,6 @@ namespace Elrevia.Vcl.ComCtrls
         internal static readonly uint[] CustomizeStyles = { 0, 0x20 };      // CCS_ADJUSTABLE
         internal static readonly uint[] ThemedStyles = { 0, 0x800 };        // a themed bar draws flat
 
-        static int ComCtlVersion;
-
-        /// <summary>comctl32's version, major in the high word (5.80 is 0x00050050); 0 where it is not found, asked again then.</summary>
-        public static int GetComCtlVersion()
-        {
-            if (ComCtlVersion == 0)
-            {
-                string Path = System.IO.Path.Combine(Environment.SystemDirectory, "comctl32.dll");
-                if (System.IO.File.Exists(Path))
-                {
-                    System.Diagnostics.FileVersionInfo Info = System.Diagnostics.FileVersionInfo.GetVersionInfo(Path);
-                    ComCtlVersion = Info.FileMajorPart << 16 | Info.FileMinorPart;
-                }
-            }
-            return ComCtlVersion;
-        }
-
         internal static TToolBar MenuToolBar;
         internal static TToolBar HookedToolBar;
         internal static int MenuButtonIndex;

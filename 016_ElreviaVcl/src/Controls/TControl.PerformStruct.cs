@@ -24,5 +24,19 @@ namespace Elrevia.Vcl.Controls
                 Marshal.FreeHGlobal(Buffer);
             }
         }
+
+        /// <summary>Sends the control a message whose LParam points at a text (a file or resource name), in the system's character width.</summary>
+        public int Perform(uint Msg, int WParam, string LParam)
+        {
+            IntPtr Text = Marshal.StringToHGlobalAuto(LParam);
+            try
+            {
+                return Perform(Msg, WParam, (int)Text);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(Text);
+            }
+        }
     }
 }

@@ -3,8 +3,8 @@ using Elrevia.Vcl.Messages;
 namespace Elrevia.Vcl.Controls
 {
     /// <summary>
-    /// What the tab and page controls ask of their bases, written from them: the window's frame,
-    /// print and destroy messages go to the window's default procedure, and BringToFront puts a
+    /// What the tab and page controls ask of their bases, written from them: the window's print and
+    /// destroy messages go to the window's default procedure, and BringToFront puts a
     /// control last among its parent's children (drawn over the others) and its window on top.
     /// </summary>
     public partial class TControl
@@ -23,12 +23,6 @@ namespace Elrevia.Vcl.Controls
 
     public partial class TWinControl
     {
-        public virtual void WMNCPaint(ref TWMNCPaint Message)
-        {
-            object Msg = Message;
-            DefaultHandler(ref Msg);
-        }
-
         public virtual void WMPrintClient(ref TWMPrint Message)
         {
             object Msg = Message;
