@@ -27,6 +27,7 @@ namespace Elrevia.Vcl.ComCtrls
 		[CLSCompliant(false)]
 		public class ow : ToolWin.TToolWindow.ToolWindow
 		{
+			public static ow ctq;
 			public ow()
 			{
 				FInstanceTypeHandle = typeof(TCoolBar).TypeHandle;
@@ -175,7 +176,7 @@ namespace Elrevia.Vcl.ComCtrls
 					tControlCanvas.Control = this;
 					tControlCanvas.Font = bqr;
 					Elrevia.Vcl.Windows.tagTEXTMETRIC lptm;
-					if (Elrevia.Vcl.Windows.Unit.GetTextMetrics(tControlCanvas.Handle, out lptm) != 0)
+					if (Elrevia.Vcl.Windows.Unit.GetTextMetrics(tControlCanvas.Handle, out lptm))
 					{
 						result = lptm.tmHeight;
 					}
@@ -479,7 +480,7 @@ namespace Elrevia.Vcl.ComCtrls
 				}
 				if (flag)
 				{
-					Bands.Update(lp.Band);
+					Bands.UpdateItem(lp.Band);
 					ReadBands();
 				}
 			}
@@ -1061,7 +1062,7 @@ namespace Elrevia.Vcl.ComCtrls
 		[MessageMethod(85)]
 		public virtual void WMNotifyFormat(ref TWMNotifyFormat Message)
 		{
-			Message.Result = Unit.b(Handle, Message.Msg, (int)Message.From, Message.Command);
+			Message.Result = Elrevia.Vcl.Windows.Unit.DefWindowProc(Handle, (uint)Message.Msg, (int)Message.From, Message.Command);
 		}
 
 		/// <summary>
@@ -2053,13 +2054,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDockDropEvent get_OnDockDrop()
 		{
-			return base.get_OnDockDrop();
+			return base.OnDockDrop;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDockDrop(TDockDropEvent Value)
 		{
-			base.set_OnDockDrop(Value);
+			base.OnDockDrop = Value;
 		}
 
 		public new event TDockDropEvent OnDockDrop
@@ -2079,13 +2080,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDockOverEvent get_OnDockOver()
 		{
-			return base.get_OnDockOver();
+			return base.OnDockOver;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDockOver(TDockOverEvent Value)
 		{
-			base.set_OnDockOver(Value);
+			base.OnDockOver = Value;
 		}
 
 		public new event TDockOverEvent OnDockOver
@@ -2209,13 +2210,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TGetSiteInfoEvent get_OnGetSiteInfo()
 		{
-			return base.get_OnGetSiteInfo();
+			return base.OnGetSiteInfo;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnGetSiteInfo(TGetSiteInfoEvent Value)
 		{
-			base.set_OnGetSiteInfo(Value);
+			base.OnGetSiteInfo = Value;
 		}
 
 		public new event TGetSiteInfoEvent OnGetSiteInfo
@@ -2313,13 +2314,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnResize()
 		{
-			return base.get_OnResize();
+			return base.OnResize;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnResize(TNotifyEvent Value)
 		{
-			base.set_OnResize(Value);
+			base.OnResize = Value;
 		}
 
 		public new event TNotifyEvent OnResize
@@ -2391,13 +2392,13 @@ namespace Elrevia.Vcl.ComCtrls
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TUnDockEvent get_OnUnDock()
 		{
-			return base.get_OnUnDock();
+			return base.OnUnDock;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnUnDock(TUnDockEvent Value)
 		{
-			base.set_OnUnDock(Value);
+			base.OnUnDock = Value;
 		}
 
 		public new event TUnDockEvent OnUnDock

@@ -1,5 +1,18 @@
+using System.Collections;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.ImgList;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Forms;
+
 namespace Elrevia.Vcl.ComCtrls
 {
+    /// <summary>
+    /// The cool bar's, its band's and its bands collection's fields under the hashed names their
+    /// members use, their class references, and the hashed members they call one another by,
+    /// written from them (each field is read and set by the property or handler beside its name).
+    /// </summary>
     public partial class TCoolBar
     {
         /// <summary>The band that ResizeBand and IsBandCurrent work on.</summary>
@@ -7,5 +20,84 @@ namespace Elrevia.Vcl.ComCtrls
         {
             public TCoolBand Band;
         }
+
+        internal TCoolBands bqn;              // Bands
+        internal TBorderStyle bqo;            // BandBorderStyle
+        internal TCoolBandMaximize bqp;       // BandMaximize
+        internal TBitmap bqq;                 // Bitmap
+        internal TFont bqr;                   // the caption font (the system's)
+        internal int bqs;                     // the caption font's height
+        internal TBitmap bqt;                 // the bitmap handed to the native bar
+        internal bool bqu;                    // FixedSize
+        internal bool bqv;                    // FixedOrder
+        internal TCustomImageList bqw;        // Images
+        internal TChangeLink bqx;             // the image list's change link
+        internal bool bqy;                    // ShowText
+        internal bool bqz;                    // Vertical
+        internal TSmallPoint bra;             // where the left button went down
+        internal int brb;                     // BeginUpdate depth
+        internal TNotifyEvent brc;            // OnChange
+
+        /// <summary>A band's height: the height of the row it is in.</summary>
+        internal int a(int index) { return GetRowHeight(index); }
+        /// <summary>A band changed: it is sent to the native bar again.</summary>
+        internal void c(int index) { UpdateBand(index); }
+        /// <summary>The bands as a whole changed: all are sent again.</summary>
+        internal void i() { RefreshBands(); }
+    }
+
+    public partial class TCoolBand
+    {
+        internal TWinControl bqf;             // Control
+        internal TBitmap bqi;                 // Bitmap
+        internal TBitmap bql;                 // the bitmap handed to the native band
+        internal int bqm;                     // the native band's position (high bit: it wrapped)
+
+        internal void a(TWinControl Value) { SetControl(Value); }
+
+        /// <summary>TCoolBand's class reference: the bands collection makes its bands through it.</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class ov : TCollectionItem.MetaTCollectionItem
+        {
+            public static readonly ov ctp = new ov();
+            public ov() { FInstanceTypeHandle = typeof(TCoolBand).TypeHandle; }
+            public override object __Create(TCollection Collection) { return new TCoolBand(Collection); }
+        }
+    }
+
+    public partial class TCoolBands
+    {
+        internal TCoolBar brd;                // CoolBar
+        internal Hashtable FCoolBandHashTable;
+        internal bool bre;                    // changes are not told to the bar
+        internal uint brf;                    // the native bar's band count, read after a rebuild
+
+        /// <summary>Update for the band and the bar (Update itself is protected, as 019's TCollection declares it).</summary>
+        internal void UpdateItem(TCollectionItem Item) { Update(Item); }
+
+        public partial class ox
+        {
+            public static ox ctr;
+        }
+    }
+
+    public partial class Unit
+    {
+        // Rebar band styles: RBBS_CHILDEDGE by border style, RBBS_BREAK, RBBS_FIXEDBMP,
+        // RBBS_FIXEDSIZE, RBBS_NOGRIPPER; bar styles: RBS_BANDBORDERS, RBS_FIXEDORDER,
+        // RBS_VARHEIGHT unless FixedSize, CCS_VERT.
+        internal static readonly uint[] M = { 0, 0x4 };
+        internal static readonly uint[] N = { 0, 0x1 };
+        internal static readonly uint[] O = { 0, 0x20 };
+        internal static readonly uint[] P = { 0, 0x2 };
+        internal static readonly uint[] Q = { 0, 0x100 };
+        internal static readonly uint[] R = { 0, 0x400 };
+        internal static readonly uint[] S = { 0, 0x800 };
+        internal static readonly uint[] T = { 0x200, 0 };
+        internal static readonly uint[] U = { 0, 0x80 };
+        // RB_INSERTBAND, RB_SETBANDINFO, RB_GETBANDINFO (Unicode forms).
+        internal const int p = 1034;
+        internal const int q = 1035;
+        internal const int r = 1052;
     }
 }

@@ -11,6 +11,13 @@ namespace Elrevia.Vcl.Controls
     /// </summary>
     public partial class TControl
     {
+        /// <summary>The designer asks whether a mouse message at a point is the control's own: not unless it answers.</summary>
+        [MessageMethod(45084)]
+        public virtual void CMDesignHitTest(ref TWMMouse Message)
+        {
+            Message.Result = 0;
+        }
+
         [MessageMethod(45065)]
         public virtual void CMParentColorChanged(ref TMessage Message)
         {
