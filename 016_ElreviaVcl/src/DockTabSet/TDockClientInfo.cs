@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.DockTabSet
 	/// Holds one docked window's tab index, image index, list position and hosting panel in the
 	/// owning tab set. -1 in the tab or image index means none.
 	/// </summary>
-	public class TDockClientInfo : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IComponentVirtuals, Elrevia.Vcl.Classes.IPersistentVirtuals
+	public class TDockClientInfo : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		protected internal TDockTabSet FOwnerDockTabSet;
 		protected internal Elrevia.Vcl.Controls.TWinControl FDockClient;
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.DockTabSet
 				if ((Operation == Elrevia.Vcl.Classes.TOperation.opRemove) && object.Equals(AComponent, FParentPanel))
 				FParentPanel = null;
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+		void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.SetName(this,NewName);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.SetName(string NewName)
+		void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -385,7 +385,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this,Filer);
 		}
-		void Elrevia.Vcl.Classes.IPersistentVirtuals.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+		void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -393,7 +393,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this,Proc,Root);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
+		void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
 			this.GetChildren(Proc, Root);
 		}
@@ -401,7 +401,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
 		}
-		System.ComponentModel.Component Elrevia.Vcl.Classes.IComponentVirtuals.GetChildOwner()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -409,7 +409,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
 		}
-		System.ComponentModel.Component Elrevia.Vcl.Classes.IComponentVirtuals.GetChildParent()
+		System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
 		}
-		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentVirtuals.GetOwner()
+		System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -433,7 +433,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.Loaded()
+		void Elrevia.Vcl.Classes.IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -441,7 +441,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.PaletteCreated()
+		void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -449,7 +449,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.ReadState(this,Reader);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.ReadState(Elrevia.Vcl.Classes.TReader Reader)
+		void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -473,7 +473,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this,Child,Order);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.SetChildOrder(System.ComponentModel.Component Child, int Order)
+		void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -481,7 +481,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.Updating()
+		void Elrevia.Vcl.Classes.IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
 		}		
-		void Elrevia.Vcl.Classes.IComponentVirtuals.Updated()
+		void Elrevia.Vcl.Classes.IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this,AComponent,CurName,NewName);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -505,7 +505,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this,AComponent);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.ValidateContainer(System.ComponentModel.Component AComponent)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -513,7 +513,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this,AComponent);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.ValidateInsert(System.ComponentModel.Component AComponent)
+		void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -521,7 +521,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TComponentHelper.WriteState(this,Writer);
 		}
-		void Elrevia.Vcl.Classes.IComponentVirtuals.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
+		void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -603,7 +603,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this,Dest);
 		}
-		void Elrevia.Vcl.Classes.IPersistentVirtuals.AssignTo(System.MarshalByRefObject Dest)
+		void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
