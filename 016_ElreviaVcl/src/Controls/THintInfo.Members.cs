@@ -6,6 +6,8 @@ namespace Elrevia.Vcl.Controls
 	// which no file held.
 	public partial struct THintInfo
 	{
+		/// <summary>The control the hint is for.</summary>
+		public TControl HintControl;
 		/// <summary>The mouse in the control's client area, and the rectangle the hint stays for.</summary>
 		public TPoint CursorPos;
 		public TRect CursorRect;
