@@ -117,21 +117,29 @@ namespace Elrevia.Vcl.Controls
             DisableAlign();
             try
             {
-                int W = ClientWidth;
-                foreach (TControl Child in FControls.ToArray())
-                {
-                    if (Child.Align == TAlign.alLeft)
-                        Child.Align = TAlign.alRight;
-                    else if (Child.Align == TAlign.alRight)
-                        Child.Align = TAlign.alLeft;
-                    Child.Left = W - Child.Left - Child.Width;
-                    if (AllLevels && Child is TWinControl)
-                        ((TWinControl)Child).FlipChildren(true);
-                }
+                DoFlipChildren();
+                if (AllLevels)
+                    foreach (TControl Child in FControls.ToArray())
+                        if (Child is TWinControl)
+                            ((TWinControl)Child).FlipChildren(true);
             }
             finally
             {
                 EnableAlign();
+            }
+        }
+
+        /// <summary>The mirroring itself; a scrolling control mirrors over its scroll range.</summary>
+        protected internal virtual void DoFlipChildren()
+        {
+            int W = ClientWidth;
+            foreach (TControl Child in FControls.ToArray())
+            {
+                if (Child.Align == TAlign.alLeft)
+                    Child.Align = TAlign.alRight;
+                else if (Child.Align == TAlign.alRight)
+                    Child.Align = TAlign.alLeft;
+                Child.Left = W - Child.Left - Child.Width;
             }
         }
     }

@@ -537,23 +537,6 @@ namespace Elrevia.Vcl.Controls
             return r;
         }
         
-        internal static bool DoControlMsg([Elrevia.Vcl.Windows.HWND()] uint ControlHandle, ref object Message)
-        {
-            TMessage AMessage;
-            TWinControl LControl;
-            bool Result = false;
-            LControl = FindControl(ControlHandle);
-            if (LControl != null)
-            {
-                AMessage = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
-                // Reflects the message back to the control as a CN_ notification (base 48128). For
-                // example, WM_COMMAND 0x111 becomes CN_COMMAND 48401.
-                AMessage.Result = LControl.Perform((uint)(AMessage.Msg + 48128), AMessage.WParam, AMessage.LParam);
-                Result = true;
-            }
-            return Result;
-        }
-        
         internal static bool Imm32Loaded = false;
         
         internal static bool Imm32Checked = false;

@@ -14,8 +14,9 @@ namespace Elrevia.Vcl.Forms {
     using Elrevia.Vcl.MultiMon;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Windows;
+    using TMetaClass = Elrevia.Delphi.ClassReference;
 
-    public class TControlScrollBar : MarshalByRefObject, IPersistentClass {
+    public class TControlScrollBar : MarshalByRefObject, IPersistentHelper {
         
         private const Int32 GWL_STYLE = -16;
         private const Int32 WS_BORDER = 0x800000;
@@ -54,6 +55,7 @@ namespace Elrevia.Vcl.Forms {
         internal TScrollBarStyle FStyle;
         internal Int32 FThumbSize;
         internal Boolean FNeedsSizing;
+        internal Boolean FScaled;
         
         internal TControlScrollBar(TScrollingWinControl AControl, TScrollBarKind AKind) {
             TPersistentHelper.Create(this);
@@ -78,7 +80,7 @@ namespace Elrevia.Vcl.Forms {
         /// the visible children. When auto-scrolling is disabled, the range drops to 0.
         /// </summary>
         internal void UpdateScrollBar() {
-            if (FControl.FAutoScroll)
+            if (FControl.aib)
             {
                 if (FControl.AutoScrollEnabled())
                 {
@@ -479,7 +481,7 @@ namespace Elrevia.Vcl.Forms {
         internal void SetBiDiPos(Int32 Value) {
             // Setting Range by hand turns off the owner's auto scroll, so UpdateScrollBar will not
             // overwrite it.
-            FControl.FAutoScroll = false;
+            FControl.aib = false;
             FBiDiMode = true;
             SetRange(Value);
         }
@@ -721,7 +723,7 @@ namespace Elrevia.Vcl.Forms {
             TPersistentHelper.AssignTo(this, Dest);
         }
         
-        void IPersistentClass.AssignTo(MarshalByRefObject Dest) {
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest) {
             this.AssignTo(Dest);
         }
         
@@ -733,7 +735,7 @@ namespace Elrevia.Vcl.Forms {
             TPersistentHelper.DefineProperties(this, Filer);
         }
         
-        void IPersistentClass.DefineProperties(TFiler Filer) {
+        void IPersistentHelper.DefineProperties(TFiler Filer) {
             this.DefineProperties(Filer);
         }
         
@@ -745,7 +747,7 @@ namespace Elrevia.Vcl.Forms {
             return TPersistentHelper.GetOwner(this);
         }
         
-        MarshalByRefObject IPersistentClass.GetOwner() {
+        MarshalByRefObject IPersistentHelper.GetOwner() {
             return this.GetOwner();
         }
 

@@ -83,17 +83,16 @@ namespace Elrevia.Vcl.Forms
     /// </summary>
     public partial class TCustomForm
     {
-        internal bool FAutoScroll = true;
         internal TFormBorderStyle FBorderStyle = TFormBorderStyle.bsSizeable;
         internal int FPixelsPerInch = 96;
 
-        public bool AutoScroll
+        public new bool AutoScroll
         {
-            get { return FAutoScroll; }
-            set { FAutoScroll = value; }
+            get { return base.AutoScroll; }
+            set { base.AutoScroll = value; }
         }
 
-        public bool stored_AutoScroll() { return !FAutoScroll; }
+        public bool stored_AutoScroll() { return !aib; }
 
         /// <summary>A change of border makes the form's window again.</summary>
         public TFormBorderStyle BorderStyle

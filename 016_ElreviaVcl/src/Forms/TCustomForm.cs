@@ -9,11 +9,10 @@ namespace Elrevia.Vcl.Forms
 {
     /// <summary>
     /// A top-level window that holds controls. A form is hidden until it is shown; while it
-    /// exists it is in Screen's list of forms. It derives from TWinControl here:
-    /// TScrollingWinControl, its own base, does not build yet. Only the members that callers use
-    /// are written.
+    /// exists it is in Screen's list of forms; it scrolls its contents (TScrollingWinControl).
+    /// Only the members that callers use are written.
     /// </summary>
-    public partial class TCustomForm : TWinControl
+    public partial class TCustomForm : TScrollingWinControl
     {
         public TCustomForm(Component AOwner) : base(AOwner)
         {

@@ -29,8 +29,8 @@ namespace Elrevia.Vcl.Forms
             // it drops back to 0.
             if (aic <= 0)
             {
-                HorzScrollBar.a();
-                VertScrollBar.a();
+                HorzScrollBar.UpdateScrollBar();
+                VertScrollBar.UpdateScrollBar();
             }
         }
 
@@ -40,8 +40,8 @@ namespace Elrevia.Vcl.Forms
             {
                 if ((TComponentHelper.get_ComponentState(this) & TComponentState.csLoading) == 0)
                 {
-                    HorzScrollBar.aio = true;
-                    VertScrollBar.aio = true;
+                    HorzScrollBar.FScaled = true;
+                    VertScrollBar.FScaled = true;
                 }
                 // Positions go back to 0 before any range changes, so scaled content starts from
                 // the origin.
@@ -52,18 +52,18 @@ namespace Elrevia.Vcl.Forms
                 if (!aib)
                 {
                     TControlScrollBar w = HorzScrollBar;
-                    if (w.aio)
+                    if (w.FScaled)
                         w.Range = Elrevia.Vcl.Windows.Unit.MulDiv(w.Range, u, v);
                     TControlScrollBar x = VertScrollBar;
-                    if (x.aio)
+                    if (x.FScaled)
                         x.Range = Elrevia.Vcl.Windows.Unit.MulDiv(x.Range, u, v);
                 }
             }
             
             // Both flags are cleared on every call, including when u equals v, so they never carry
             // over into a later scale.
-            HorzScrollBar.aio = false;
-            VertScrollBar.aio = false;
+            HorzScrollBar.FScaled = false;
+            VertScrollBar.FScaled = false;
         }
 
         internal void SetAutoScroll(bool u)
@@ -104,22 +104,22 @@ namespace Elrevia.Vcl.Forms
                         aid = true;
                         // The order of the two updates depends on which bar reports true, so the
                         // second bar is updated last.
-                        if (aia.c())
+                        if (aia.CanScroll())
                         {
-                            ahz.b(false, true);
-                            aia.b(true, false);
+                            ahz.UpdateScrollBarPos(false, true);
+                            aia.UpdateScrollBarPos(true, false);
                         }
                         else
                         {
-                            if (ahz.c())
+                            if (ahz.CanScroll())
                             {
-                                aia.b(false, true);
-                                ahz.b(true, false);
+                                aia.UpdateScrollBarPos(false, true);
+                                ahz.UpdateScrollBarPos(true, false);
                             }
                             else
                             {
-                                aia.b(false, false);
-                                ahz.b(true, false);
+                                aia.UpdateScrollBarPos(false, false);
+                                ahz.UpdateScrollBarPos(true, false);
                             }
                         }
                     }
@@ -183,7 +183,7 @@ namespace Elrevia.Vcl.Forms
             // A ScrollBar of 0 means the message came from the control's own window bar. Messages
             // from child scroll bar controls go to the base handler.
             if ((Message.ScrollBar == 0u) && (ahz.Visible))
-                ahz.a(ref Message);
+                ahz.ScrollMessage(ref Message);
             else
                 base.WMHScroll(ref Message);
 
@@ -193,7 +193,7 @@ namespace Elrevia.Vcl.Forms
         public virtual void WMVScroll(ref TWMScroll Message)
         {
             if ((Message.ScrollBar == 0u) && (aia.Visible))
-                aia.a(ref Message);
+                aia.ScrollMessage(ref Message);
             else
                 base.WMVScroll(ref Message);
 
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.Forms
 			    // the final layout.
 			    for (i = 0; i <= List.Count-1;i++ )
 			    {
-				    (List.get_Items(i) as TControl).Perform(CM_ALLCHILDRENFLIPPED, 0, 0);
+				    (List[i] as TControl).Perform(CM_ALLCHILDRENFLIPPED, 0, 0);
 			    }
                 // Moves the bar to where the current BiDi mode expects it, since Position was
                 // reset to 0 above.
@@ -423,7 +423,7 @@ namespace Elrevia.Vcl.Forms
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class gp : TWinControl.ga
+        public partial class gp : TWinControl.ga
         {
             public gp()
             {
@@ -451,13 +451,13 @@ namespace Elrevia.Vcl.Forms
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TAlignInsertBeforeEvent get_OnAlignInsertBefore()
         {
-            return base.get_OnAlignInsertBefore();
+            return base.OnAlignInsertBefore;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnAlignInsertBefore(TAlignInsertBeforeEvent Value)
         {
-            base.set_OnAlignInsertBefore(Value);
+            base.OnAlignInsertBefore = Value;
         }
 
         public event TAlignInsertBeforeEvent OnAlignInsertBefore
@@ -477,13 +477,13 @@ namespace Elrevia.Vcl.Forms
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TAlignPositionEvent get_OnAlignPosition()
         {
-            return base.get_OnAlignPosition();
+            return base.OnAlignPosition;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnAlignPosition(TAlignPositionEvent Value)
         {
-            base.set_OnAlignPosition(Value);
+            base.OnAlignPosition = Value;
         }
 
         public event TAlignPositionEvent OnAlignPosition
