@@ -33,13 +33,13 @@ namespace Elrevia.Vcl
 
 			#region Virtual methods
 
-			protected internal override MarshalByRefObject GetOwner()
+			protected override MarshalByRefObject GetOwner()
 			{
 				// The owner is the button group, which may be null when the collection has none.
 				return ccd;
 			}
 
-			protected internal override void Update(TCollectionItem Item)
+			protected override void Update(TCollectionItem Item)
 			{
 				// Does nothing while inside BeginUpdate/EndUpdate or while the group's ccn flag is
 				// set, so a batch of changes ends in one refresh.
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl
 
 			[CLSCompliant(false)]
 			[ComVisible(false)]
-			public class ty : TCollection.__n9b6f30f05d18bef4c68d63d9
+			public partial class ty : TCollection.MetaTCollection
 			{
 				public ty()
 				{
@@ -229,7 +229,7 @@ namespace Elrevia.Vcl
 					FInstanceTypeHandle = typeof (TGrpButtonItems).TypeHandle;
 
 					// Initialize the fields inherited from Elrevia.Vcl.Classes.TCollection
-					FClassParent = __n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+					FClassParent = TCollection.MetaTCollection.acm;
 				}
 
 			    /// <summary>
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
                 /// <summary>
                 /// Builds the collection bound to the given button group.
                 /// </summary>
-                public override object __n44d8890f883820620ec58307([In] TButtonGroup ButtonGroup)
+                public virtual object __n44d8890f883820620ec58307([In] TButtonGroup ButtonGroup)
 				{
 					return new TGrpButtonItems(ButtonGroup);
 				}

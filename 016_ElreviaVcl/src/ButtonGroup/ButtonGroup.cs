@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.ButtonGroup
 	/// An item of a TGrpButtonItems collection; changes to Caption and ImageIndex notify the
 	/// collection so the owning button group can repaint.
 	/// </summary>
-	public class TGrpButtonItem : TCollectionItem
+	public partial class TGrpButtonItem : TCollectionItem
 	{
 		/// <summary>
 		/// ImageIndex starts at -1, meaning no image, so a new item draws without a picture until
@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.ButtonGroup
 		/// An empty caption falls back to the base display name, so designers never list a blank
 		/// entry.
 		/// </summary>
-		protected internal override System.String GetDisplayName() {
+		protected override System.String GetDisplayName() {
       String c;
       c = Caption;
       if (String.IsNullOrEmpty(c)) c = base.GetDisplayName();

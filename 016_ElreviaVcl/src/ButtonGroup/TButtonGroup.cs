@@ -459,7 +459,7 @@ namespace Elrevia.Vcl.ButtonGroup
 
     protected internal virtual TGrpButtonItem CreateButton()
     {
-      return GetButtonClass().Create(FButtonItems) as TGrpButtonItem;
+      return GetButtonClass().__n44d8890f883820620ec58307(FButtonItems) as TGrpButtonItem;
     }
 
     /// <summary>
@@ -765,15 +765,15 @@ namespace Elrevia.Vcl.ButtonGroup
     }
 
     [return: TAliasType(typeof(TGrpButtonItemClass))]
-    protected internal virtual TGrpButtonItem.MetaClass GetButtonClass()
+    protected internal virtual TGrpButtonItem.tx GetButtonClass()
     {
-      return TGrpButtonItem.MetaClass.Instance;
+      return TGrpButtonItem.tx.Instance;
     }
 
     [return: TAliasType(typeof(TGrpButtonItemsClass))]
-    protected internal virtual TGrpButtonItems.MetaClass GetButtonsClass()
+    protected internal virtual TGrpButtonItems.ty GetButtonsClass()
     {
-      return TGrpButtonItems.MetaClass.Instance;
+      return TGrpButtonItems.ty.cyq;
     }
 
     protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
@@ -1027,7 +1027,7 @@ namespace Elrevia.Vcl.ButtonGroup
       Width = 100;
       Height = 100;
       ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csDoubleClicks | TControlStyle.csDisplayDragImage;
-      FButtonItems = GetButtonsClass().Create(this) as TGrpButtonItems;
+      FButtonItems = GetButtonsClass().__n44d8890f883820620ec58307(this) as TGrpButtonItems;
       FButtonOptions = TGrpButtonOptions.gboShowCaptions;
       FBorderStyle = Forms.TBorderStyle.bsSingle;
       FButtonWidth = 24;
@@ -1996,14 +1996,14 @@ namespace Elrevia.Vcl.ButtonGroup
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class MetaClass : TCustomControl.MetaClass
+    public partial class MetaClass : TCustomControl.hd
     {
       public static new MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TButtonGroup).TypeHandle;
-        FClassParent = TCustomControl.MetaClass.Instance;
+        FClassParent = TCustomControl.hd.cme;
       }
 
       static MetaClass()
@@ -2012,7 +2012,7 @@ namespace Elrevia.Vcl.ButtonGroup
         RuntimeHelpers.RunClassConstructor(typeof(TButtonGroup).TypeHandle);
       }
 
-      public override object Create(Component AOwner)
+      public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         return new TButtonGroup(AOwner);
       }

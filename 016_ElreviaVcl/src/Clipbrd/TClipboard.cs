@@ -714,7 +714,7 @@ namespace Elrevia.Vcl.Clipbrd
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class ri : ClassReference
+        public partial class ri : ClassReference
         {
             static ri()
             {

@@ -89,13 +89,11 @@ namespace Elrevia.Vcl.Controls
 				case TDragMessage.dmDragLeave:
 				case TDragMessage.dmDragMove:
 					bool accept = FOnDragOver != null;
-					if (accept)
-						FOnDragOver(this, source, p.X, p.Y, (TDragState)Message.DragMessage, ref accept);
+					DragOver(source, p.X, p.Y, (TDragState)Message.DragMessage, ref accept);
 					Message.Result = accept ? 1 : 0;
 					break;
 				case TDragMessage.dmDragDrop:
-					if (FOnDragDrop != null)
-						FOnDragDrop(this, source, p.X, p.Y);
+					DragDrop(source, p.X, p.Y);
 					break;
 				case TDragMessage.dmFindTarget:
 					rec.Target = this;

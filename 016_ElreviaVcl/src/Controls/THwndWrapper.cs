@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.Controls
            {
                int last = FNotifyList.Count - 1;
                for (int i = 0; i <= last; i++)
-                   ((TFinalizeHWNDNotify)FNotifyList.get_Items(i))(Handle);
+                   ((TFinalizeHWNDNotify)FNotifyList[i])(Handle);
                object list = FNotifyList;
                Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref list);
                FNotifyList = list as TList;

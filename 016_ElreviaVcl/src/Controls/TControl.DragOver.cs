@@ -1,0 +1,26 @@
+using System;
+using Elrevia.Vcl.Classes;
+
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>
+    /// The steps of a drag at its target (CMDrag), which the controls reordering their own items
+    /// (the button group) override.
+    /// </summary>
+    public partial class TControl
+    {
+        /// <summary>Asks OnDragOver whether a drop of Source at X, Y is accepted.</summary>
+        protected internal virtual void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
+        {
+            if (FOnDragOver != null)
+                FOnDragOver(this, Source, X, Y, State, ref Accept);
+        }
+
+        /// <summary>Tells OnDragDrop that Source was dropped at X, Y.</summary>
+        public virtual void DragDrop(object Source, int X, int Y)
+        {
+            if (FOnDragDrop != null)
+                FOnDragDrop(this, Source, X, Y);
+        }
+    }
+}
