@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 		{
 			TWinHelpFinder finder;
 			bool result = true;
-			finder = Unit.a();
+			finder = Unit.FindHelpWinAPI();
 			if (finder.FFoundMainWindow && commandType == this.FLastCommandType)
 			{
 				if (commandType != TWHCommandType.twhContext)
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.WinHelpViewer
 		{
 			TWinHelpFinder finder;
 			bool result = false;
-			finder = Unit.a();
+			finder = Unit.FindHelpWinAPI();
 			if (finder.FFoundMainWindow)
 			{
 				// Looks for a dialog box among the help window's thread windows; finding none is
@@ -98,14 +98,14 @@ namespace Elrevia.Vcl.WinHelpViewer
 
 		public TWinHelpViewer()
 		{
-			Unit.dep = (this as ICustomHelpViewer);
+			Unit.WinHelpViewerInt = (this as ICustomHelpViewer);
 		}
 
 		public virtual void Dispose()
 		{
 			if (!this.Disposed_)
 			{
-				Unit.deo = null;
+				Unit.WinHelpViewer = null;
 				this.Disposed_ = true;
 			}
 		}
