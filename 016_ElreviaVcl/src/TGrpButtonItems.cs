@@ -43,7 +43,7 @@ namespace Elrevia.Vcl
 			{
 				// Does nothing while inside BeginUpdate/EndUpdate or while the group's ccn flag is
 				// set, so a batch of changes ends in one refresh.
-				if (UpdateCount == 0 && !ccd.ccn)
+				if (UpdateCount == 0 && !ccd.FIgnoreUpdate)
 				{
 					// A single changed item repaints only its own button; a null Item means the
 					// whole collection changed.
@@ -65,11 +65,11 @@ namespace Elrevia.Vcl
 						// cleared to -1.
 						if (oldItem == null)
 						{
-							ccd.n = -1;
-							ccd.m = -1;
+							ccd.FItemIndex = -1;
+							ccd.FFocusIndex = -1;
 						}
 						else if ((ccd.ButtonOptions & TGrpButtonOptions.gboGroupStyle) != 0)
-							ccd.n = oldItem.Index;
+							ccd.FItemIndex = oldItem.Index;
 						
 						// Resize runs before the repaint so that buttons are drawn with the new
 						// layout.

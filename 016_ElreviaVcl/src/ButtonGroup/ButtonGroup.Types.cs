@@ -56,6 +56,17 @@ namespace Elrevia.Vcl.ButtonGroup
 
     public partial class TGrpButtonItems
     {
+        /// <summary>The button group the items belong to.</summary>
+        internal TButtonGroup ccd;
+        /// <summary>The ID of the item selected when the outermost BeginUpdate ran; -1 for none.</summary>
+        internal int cce = -1;
+
+        /// <summary>The items of ButtonGroup, of the item class the group names.</summary>
+        public TGrpButtonItems(TButtonGroup ButtonGroup) : base(ButtonGroup.GetButtonClass())
+        {
+            ccd = ButtonGroup;
+        }
+
         public partial class ty
         {
             /// <summary>The class reference's one instance, set by its static constructor.</summary>

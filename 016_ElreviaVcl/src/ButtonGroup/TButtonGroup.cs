@@ -39,15 +39,15 @@ namespace Elrevia.Vcl.ButtonGroup
     private int FPageSize;
     private int FButtonWidth;
     private int FButtonHeight;
-    private int FFocusIndex;
-    private int FItemIndex;
+    internal int FFocusIndex;
+    internal int FItemIndex;
     private int FDownIndex;
     private int FDragIndex;
     private TPoint FDragStartPos;
     private bool FDragStarted;
     private TDragImageList FDragImageList;
     private int FHotIndex;
-    private bool FIgnoreUpdate;
+    internal bool FIgnoreUpdate;
     private TGrpButtonItems FButtonItems;
     private TGrpButtonOptions FButtonOptions;
     private Forms.TBorderStyle FBorderStyle;
@@ -1505,13 +1505,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDockDropEvent get_OnDockDrop()
     {
-      return base.get_OnDockDrop();
+      return base.OnDockDrop;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDockDrop(TDockDropEvent Value)
     {
-      base.set_OnDockDrop(Value);
+      base.OnDockDrop = Value;
     }
 
     public new event TDockDropEvent OnDockDrop
@@ -1525,13 +1525,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDockOverEvent get_OnDockOver()
     {
-      return base.get_OnDockOver();
+      return base.OnDockOver;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDockOver(TDockOverEvent Value)
     {
-      base.set_OnDockOver(Value);
+      base.OnDockOver = Value;
     }
 
     public new event TDockOverEvent OnDockOver
@@ -1825,13 +1825,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelEvent get_OnMouseWheel()
     {
-      return base.get_OnMouseWheel();
+      return base.OnMouseWheel;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheel(TMouseWheelEvent Value)
     {
-      base.set_OnMouseWheel(Value);
+      base.OnMouseWheel = Value;
     }
 
     public new event TMouseWheelEvent OnMouseWheel
@@ -1845,13 +1845,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelDown()
     {
-      return base.get_OnMouseWheelDown();
+      return base.OnMouseWheelDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
     {
-      base.set_OnMouseWheelDown(Value);
+      base.OnMouseWheelDown = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelDown
@@ -1865,13 +1865,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelUp()
     {
-      return base.get_OnMouseWheelUp();
+      return base.OnMouseWheelUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
     {
-      base.set_OnMouseWheelUp(Value);
+      base.OnMouseWheelUp = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelUp

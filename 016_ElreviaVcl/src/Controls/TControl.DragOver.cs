@@ -22,5 +22,11 @@ namespace Elrevia.Vcl.Controls
             if (FOnDragDrop != null)
                 FOnDragDrop(this, Source, X, Y);
         }
+
+        /// <summary>Copies Source's settings into the control (the button group copies its items and layout).</summary>
+        public virtual void Assign(MarshalByRefObject Source)
+        {
+            TPersistentHelper.Assign(this, Source);
+        }
     }
 }

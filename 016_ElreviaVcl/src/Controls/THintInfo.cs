@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Controls
     using Elrevia.Vcl.Menus;
     
     [StructLayout(LayoutKind.Auto)]
-    public struct THintInfo
+    public partial struct THintInfo
     {
         static THintInfo()
         {

@@ -238,7 +238,6 @@ namespace Elrevia.Vcl.Controls
         
         public const ushort CTL3D_ALL = 65535;
         
-        public static TMouse Mouse;
         
         public static bool SupportsAnimateWindow = false;
         

@@ -14,8 +14,8 @@ namespace Elrevia.Vcl.ImgList
         internal int FHandle;
         internal readonly List<TChangeLink> FClients = new List<TChangeLink>();
 
-        public int Width { get { return FWidth; } }
-        public int Height { get { return FHeight; } }
+        public int Width { get { return FWidth; } set { SetSize(value, FHeight); } }
+        public int Height { get { return FHeight; } set { SetSize(FWidth, value); } }
         public int Handle { get { return FHandle; } set { FHandle = value; Change(); } }
 
         /// <summary>The images in the native list; none while there is no list.</summary>
