@@ -1,6 +1,6 @@
 using System;
 using RTL = Elrevia.Delphi;
-using U = Elrevia.Vcl.Selectionctrl.UnitX;
+using U = Elrevia.Vcl.SelectionCtrl.Unit;
 
 namespace Elrevia.Vcl.SelectionCtrl {
 	/// <summary>

@@ -225,12 +225,12 @@ namespace Elrevia.Vcl.SelectionCtrl
     // ------------------    
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class MetaTSelectionPage : Elrevia.Vcl.Controls.TWinControl.MetaTWinControl
+    public class MetaTSelectionPage : Elrevia.Vcl.Controls.TWinControl.ga
     {
       public MetaTSelectionPage()
       {
         FInstanceTypeHandle = typeof(TSelectionPage).TypeHandle;
-        FClassParent = Elrevia.Vcl.Controls.TWinControl.MetaTWinControl.Instance;
+        FClassParent = Elrevia.Vcl.Controls.TWinControl.ga.cla;
       }
 
       public new static MetaTSelectionPage Instance = new MetaTSelectionPage();
@@ -241,7 +241,7 @@ namespace Elrevia.Vcl.SelectionCtrl
 
       #region Create
 
-      public override object Create(System.ComponentModel.Component AOwner)
+      public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
       {
         return new TSelectionPage(AOwner);
       }

@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.SelectionCtrl {
     using Elrevia.Vcl.GraphUtil;
     
     
-    public class Unit {
+    public partial class Unit {
         /// <summary>
         /// Dependencies are started before this unit's empty Initialize.
         /// </summary>
