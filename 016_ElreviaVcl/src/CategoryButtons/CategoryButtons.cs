@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.CategoryButtons
 	/// <summary>
 	/// A button inside a category; InterfaceData is copied by Assign along with Data.
 	/// </summary>
-	public class TButtonItem : TCollectionItem
+	public partial class TButtonItem : TCollectionItem
 	{
 		public TButtonItem(TCollection Collection) : base(Collection) {FImageIndex = -1;}
 		
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		get {
 			return GetCategory();}}
 		
-		protected internal override System.String GetDisplayName() {
+		protected override System.String GetDisplayName() {
       String c;
       c = Caption;
       if (String.IsNullOrEmpty(c)) c = base.GetDisplayName();
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl.CategoryButtons
 	/// A collapsible group of buttons with its own colors; each new category takes the next default
 	/// color from a table of ten.
 	/// </summary>
-	public class TButtonCategory : TCollectionItem
+	public partial class TButtonCategory : TCollectionItem
 	{
 		public TButtonCategory(TCollection Collection) : base(Collection)
 		{
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.CategoryButtons
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		}
 		
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		/// The category must already be in a collection tied to a control, because the item class
 		/// comes from that control.
 		/// </summary>
-		public TButtonCollection(TButtonCategory ACategory) : base((TCollectionItem.__n60825413b35711fca7359582) ACategory.Categories.ButtonGroup.GetButtonItemClass()) {FCategory = ACategory;}
+		public TButtonCollection(TButtonCategory ACategory) : base((TCollectionItem.MetaTCollectionItem) ACategory.Categories.ButtonGroup.GetButtonItemClass()) {FCategory = ACategory;}
 		
 		static TButtonCollection()
 		{
@@ -421,7 +421,7 @@ namespace Elrevia.Vcl.CategoryButtons
       base.SetItem(Index, Value);
    }
 		
-		protected internal override System.MarshalByRefObject GetOwner() {
+		protected override System.MarshalByRefObject GetOwner() {
       return FCategory;
    }
 		
@@ -429,7 +429,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		/// Repaints only when neither this collection nor the categories are inside an update; a
 		/// null item means a full resize and redraw.
 		/// </summary>
-		protected internal override void Update(TCollectionItem Item)
+		protected override void Update(TCollectionItem Item)
 		{
 			base.Update(Item);
 			if ((UpdateCount == 0) && (FCategory.Categories.UpdateCount == 0))
@@ -450,7 +450,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		/// On any change other than an add, clears the control's references that point at this item
 		/// so none of them outlive it.
 		/// </summary>
-		protected internal override void Notify(TCollectionItem Item, TCollectionNotification Action)
+		protected override void Notify(TCollectionItem Item, TCollectionNotification Action)
 		{
 			if ((Action != TCollectionNotification.cnAdded) && (FCategory != null))
 			{

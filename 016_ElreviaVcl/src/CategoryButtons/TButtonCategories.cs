@@ -33,12 +33,12 @@ namespace Elrevia.Vcl.CategoryButtons
       SetItem(Index, Value);
     }
 
-    protected internal override MarshalByRefObject GetOwner()
+    protected override MarshalByRefObject GetOwner()
     {
       return fButtonGroup;
     }
 
-    protected internal override void Update(Elrevia.Vcl.Classes.TCollectionItem Item)
+    protected override void Update(Elrevia.Vcl.Classes.TCollectionItem Item)
     {
       base.Update(Item);
       // Layout and button refresh run only once the outermost update has ended and the control is
@@ -184,10 +184,10 @@ namespace Elrevia.Vcl.CategoryButtons
       public MetaTButtonCategories()
       {
         FInstanceTypeHandle = typeof(TButtonCategories).TypeHandle;
-        FClassParent = Elrevia.Vcl.Classes.TCollection.MetaTCollection.Instance;
+        FClassParent = Elrevia.Vcl.Classes.TCollection.MetaTCollection.acm;
       }
 
-      public new static MetaTButtonCategories Instance = new MetaTButtonCategories();
+      public static MetaTButtonCategories Instance = new MetaTButtonCategories();
       static MetaTButtonCategories()
       {
         RuntimeHelpers.RunClassConstructor(typeof(TButtonCategories).TypeHandle);
@@ -196,7 +196,7 @@ namespace Elrevia.Vcl.CategoryButtons
       #region Methods TButtonCategories.MetaTButtonCategories(TMetaClassImpl)
       #region Create
 
-      public override object Create([In] TCategoryButtons ButtonGroup)
+      public virtual object Create([In] TCategoryButtons ButtonGroup)
       {
         return new TButtonCategories(ButtonGroup);
       }

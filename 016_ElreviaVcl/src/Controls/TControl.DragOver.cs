@@ -23,6 +23,13 @@ namespace Elrevia.Vcl.Controls
                 FOnDragDrop(this, Source, X, Y);
         }
 
+        /// <summary>A press on a control whose DragMode is dmAutomatic starts its drag, once the
+        /// mouse has moved the unit's threshold.</summary>
+        protected internal virtual void BeginAutoDrag()
+        {
+            BeginDrag(false, -1);
+        }
+
         /// <summary>Copies Source's settings into the control (the button group copies its items and layout).</summary>
         public virtual void Assign(MarshalByRefObject Source)
         {

@@ -68,6 +68,8 @@ namespace Elrevia.Vcl.Controls
 			if ((ControlStyle & TControlStyle.csClickEvents) != 0)
 				FControlState |= TControlState.csClicked;
 			FControlState |= TControlState.csLButtonDown;
+			if (FDragMode == TDragMode.dmAutomatic && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
+				BeginAutoDrag();
 			MouseDown(TMouseButton.mbLeft, Forms.Unit.KeysToShiftState((ushort)Message.Keys) | TShiftState.ssLeft, Message.XPos, Message.YPos);
 		}
 

@@ -2,13 +2,16 @@ using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Controls
 {
-    /// <summary>What a control is asked about its hint (CM_HINTSHOW): the control, where the
-    /// cursor is, the text and the rectangle the hint stays for.</summary>
-    public partial struct THintInfo
-    {
-        public TControl HintControl;
-        public TPoint CursorPos;
-        public TRect CursorRect;
-        public string HintStr;
-    }
+	// The hint's fields that a control's CMHintShow reads and sets (the list view's info tips),
+	// which no file held.
+	public partial struct THintInfo
+	{
+		/// <summary>The mouse in the control's client area, and the rectangle the hint stays for.</summary>
+		public TPoint CursorPos;
+		public TRect CursorRect;
+		/// <summary>The text, where it shows (screen) and how wide it may be.</summary>
+		public string HintStr;
+		public TPoint HintPos;
+		public int HintMaxWidth;
+	}
 }
