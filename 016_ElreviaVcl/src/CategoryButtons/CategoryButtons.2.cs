@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.CategoryButtons {
     using Elrevia.Vcl.WinUtils;
     
     
-    public class Unit {
+    public partial class Unit {
         
         /// <summary>
         /// Custom cursor index; a negative value keeps it apart from any non-negative index an
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.CategoryButtons {
         /// under crDragCopy. The drag cursor can then be chosen by that index.
         /// </summary>
         public static void Initialize() {
-            Elrevia.Vcl.Forms.Unit.Screen.set_Cursors(crDragCopy, Elrevia.Vcl.Windows.Unit.LoadCursor(Elrevia.Vcl.WinUtils.Unit.HInstance(), "CAT_DRAG_COPY"));
+            Elrevia.Vcl.Forms.Unit.Screen.set_Cursors((int)crDragCopy, Elrevia.Vcl.Windows.Unit.LoadCursor(Elrevia.Vcl.WinUtils.Unit.HInstance(), "CAT_DRAG_COPY"));
         }
     }
     

@@ -199,7 +199,7 @@ namespace Elrevia.Vcl.CategoryButtons
 				if ((this.Categories != null) && (this.Categories.ButtonGroup != null) && (this.Categories.ButtonGroup.SelectedItem != null) && object.Equals(this.Categories.ButtonGroup.SelectedItem.Category, this)) this.Categories.ButtonGroup.SelectedItem = null;
 				// The button collection is owned by the category and freed with it.
 				FItems.Free();
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -398,7 +398,7 @@ namespace Elrevia.Vcl.CategoryButtons
 		set {
 			SetTextColor(value);}}}
 
-	public class TButtonCollection : TCollection
+	public partial class TButtonCollection : TCollection
 	{
 		/// <summary>
 		/// The category must already be in a collection tied to a control, because the item class

@@ -3100,22 +3100,22 @@ namespace Elrevia.Vcl.CategoryButtons
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDockDrop(TDockDropEvent Value)
 		{
-			base.set_OnDockDrop(Value);
+			base.OnDockDrop = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDockDropEvent get_OnDockDrop()
 		{
-			return base.get_OnDockDrop();
+			return base.OnDockDrop;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDockOver(TDockOverEvent Value)
 		{
-			base.set_OnDockOver(Value);
+			base.OnDockOver = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDockOverEvent get_OnDockOver()
 		{
-			return base.get_OnDockOver();
+			return base.OnDockOver;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDragDrop(TDragDropEvent Value)
@@ -3260,32 +3260,32 @@ namespace Elrevia.Vcl.CategoryButtons
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseWheel(TMouseWheelEvent Value)
 		{
-			base.set_OnMouseWheel(Value);
+			base.OnMouseWheel = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseWheelEvent get_OnMouseWheel()
 		{
-			return base.get_OnMouseWheel();
+			return base.OnMouseWheel;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
 		{
-			base.set_OnMouseWheelDown(Value);
+			base.OnMouseWheelDown = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseWheelUpDownEvent get_OnMouseWheelDown()
 		{
-			return base.get_OnMouseWheelDown();
+			return base.OnMouseWheelDown;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
 		{
-			base.set_OnMouseWheelUp(Value);
+			base.OnMouseWheelUp = Value;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseWheelUpDownEvent get_OnMouseWheelUp()
 		{
-			return base.get_OnMouseWheelUp();
+			return base.OnMouseWheelUp;
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnSelectedItemChange(TCatButtonEvent Value)
