@@ -35,7 +35,7 @@ public partial class TSelectionControl : TCustomControl
     private const int ComponentStateDesigning = 16;
 
     private TSelectionPage FActivePage;
-    private TList FPages;
+    internal TList FPages;
     private int FTransitionIndex;
     private bool FAllowReorder;
     private int FDownIndex;
@@ -110,7 +110,7 @@ public partial class TSelectionControl : TCustomControl
                     index--;
                 }
 
-                var page = FPages.get_Items(index) as TSelectionPage;
+                var page = FPages[index] as TSelectionPage;
                 if (!CheckVisible || page.PageVisible)
                 {
                     return page;
@@ -136,7 +136,7 @@ public partial class TSelectionControl : TCustomControl
 
     internal TSelectionPage GetPage(int Index)
     {
-        return FPages.get_Items(Index) as TSelectionPage;
+        return FPages[Index] as TSelectionPage;
     }
 
     internal void ImageListChange(object Sender)
@@ -190,7 +190,7 @@ public partial class TSelectionControl : TCustomControl
     internal void InsertPage(TSelectionPage Page)
     {
         Page.cfv = FPages.Add(Page);
-        Page.cft = this;
+        Page.fSelectionControl = this;
         if (Page.PageIndex == 0)
             SetActivePage(Page);
         else
@@ -207,7 +207,7 @@ public partial class TSelectionControl : TCustomControl
         if (Index != -1)
         {
             var rect = GetButtonRect(Index);
-            Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref rect, false);
+            Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref rect, (LongBool)0);
         }
     }
 
@@ -220,7 +220,7 @@ public partial class TSelectionControl : TCustomControl
         // If the removed page is the only candidate, no page stays active.
         if (object.Equals(nextPage, Page))
             nextPage = null;
-        Page.cft = null;
+        Page.fSelectionControl = null;
         FPages.Remove(Page);
         // SetActivePage ignores a page not owned by this control, so nextPage must still belong
         // here. Passing null hides the removed page, if it was active, and clears the selection.
@@ -1515,13 +1515,13 @@ public partial class TSelectionControl : TCustomControl
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TDockDropEvent get_OnDockDrop()
     {
-        return base.get_OnDockDrop();
+        return base.OnDockDrop;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnDockDrop(TDockDropEvent Value)
     {
-        base.set_OnDockDrop(Value);
+        base.OnDockDrop = Value;
     }
 
     public new event TDockDropEvent OnDockDrop
@@ -1543,13 +1543,13 @@ public partial class TSelectionControl : TCustomControl
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TDockOverEvent get_OnDockOver()
     {
-        return base.get_OnDockOver();
+        return base.OnDockOver;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnDockOver(TDockOverEvent Value)
     {
-        base.set_OnDockOver(Value);
+        base.OnDockOver = Value;
     }
 
     public new event TDockOverEvent OnDockOver
@@ -1856,13 +1856,13 @@ public partial class TSelectionControl : TCustomControl
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseWheelEvent get_OnMouseWheel()
     {
-        return base.get_OnMouseWheel();
+        return base.OnMouseWheel;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseWheel(TMouseWheelEvent Value)
     {
-        base.set_OnMouseWheel(Value);
+        base.OnMouseWheel = Value;
     }
 
     public new event TMouseWheelEvent OnMouseWheel
@@ -1884,13 +1884,13 @@ public partial class TSelectionControl : TCustomControl
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseWheelUpDownEvent get_OnMouseWheelDown()
     {
-        return base.get_OnMouseWheelDown();
+        return base.OnMouseWheelDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
     {
-        base.set_OnMouseWheelDown(Value);
+        base.OnMouseWheelDown = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelDown
@@ -1912,13 +1912,13 @@ public partial class TSelectionControl : TCustomControl
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new TMouseWheelUpDownEvent get_OnMouseWheelUp()
     {
-        return base.get_OnMouseWheelUp();
+        return base.OnMouseWheelUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
     {
-        base.set_OnMouseWheelUp(Value);
+        base.OnMouseWheelUp = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelUp

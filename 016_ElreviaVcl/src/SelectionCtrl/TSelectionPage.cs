@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.SelectionCtrl
     {
       // A page not attached to any control reports -1.
       if (fSelectionControl != null)
-        return fSelectionControl.Fpages.IndexOf(this);
+        return fSelectionControl.FPages.IndexOf(this);
       else
         return -1;
     }
@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.SelectionCtrl
     {
       if (fSelectionControl != null)
       {
-        int MaxIndex = fSelectionControl.Fpages.Count - 1;
+        int MaxIndex = fSelectionControl.FPages.Count - 1;
         // Only the upper bound is checked here; for example with 3 pages, 3 is rejected and 2 is
         // the largest allowed.
         if (Value > MaxIndex)
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.SelectionCtrl
             new Object[2]{(Value), (MaxIndex)});
         // The page moves from its current position to Value; PageIndex is read before the move,
         // since afterwards it reports the new slot.
-        fSelectionControl.Fpages.Move(PageIndex, Value);
+        fSelectionControl.FPages.Move(PageIndex, Value);
         fSelectionControl.Invalidate();
       }
     }
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.SelectionCtrl
         // A hidden page has no button to refresh, so only a visible one asks its control to redraw
         // its button.
         if (PageVisible && fSelectionControl != null)
-          fSelectionControl.UpdateSelectionButton(PageIndex);
+          fSelectionControl.InvalidateButton(PageIndex);
       }
     }
 
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.SelectionCtrl
         // The page leaves its old control's list before being parented and inserted into the new
         // one, so it is never listed by two controls.
         if (fSelectionControl != null)
-          fSelectionControl.RemoveSelectionPage(this);
+          fSelectionControl.RemovePage(this);
         Parent = Value;
         if (Value != null)
           Value.InsertPage(this);
