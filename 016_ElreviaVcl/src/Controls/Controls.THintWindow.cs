@@ -1,6 +1,6 @@
 namespace Elrevia.Vcl.Controls {
 
-    public class THintWindow : TCustomControl {
+    public partial class THintWindow : TCustomControl {
 
 		private bool Updating;
 		private uint LastTime;
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Controls {
 							// away from the pointer, depending on whether the cursor is below the
 							// hint's top.
 							if (almostForm != (Elrevia.Delphi.LongBool)0) style = TAnimationStyle.atBlend;
-							else if (Unit.Mouse.CursorPos().Y > Rect.Top) style = TAnimationStyle.atSlideNeg;
+							else if (Unit.Mouse.CursorPos.Y > Rect.Top) style = TAnimationStyle.atSlideNeg;
 							else style = TAnimationStyle.atSlidePos;
 							Elrevia.Vcl.Windows.Unit.AnimateWindow(Handle, 100, (uint)(Unit.dfp[(int)(style)] | Elrevia.Vcl.Windows.Unit.AW_SLIDE));
 						}
@@ -236,7 +236,7 @@ namespace Elrevia.Vcl.Controls {
 		}
 
 		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class jt : Elrevia.Vcl.Controls.TCustomControl.hd {
+        public partial class jt : Elrevia.Vcl.Controls.TCustomControl.hd {
 
             public jt() {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.Controls.THintWindow).TypeHandle;

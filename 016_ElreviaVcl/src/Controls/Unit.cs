@@ -34,9 +34,7 @@ namespace Elrevia.Vcl.Controls
         
         public const ushort CM_CLROFFSET = 256;
         
-        public const ushort CM_ACTIVATE = 45056;
         
-        public const ushort CM_DEACTIVATE = 45057;
         
         public const ushort CM_GOTFOCUS = 45058;
         
@@ -76,9 +74,7 @@ namespace Elrevia.Vcl.Controls
         
         public const ushort CM_MENUCHANGED = 45077;
         
-        public const ushort CM_APPKEYDOWN = 45078;
         
-        public const ushort CM_APPSYSCOMMAND = 45079;
         
         public const ushort CM_BUTTONPRESSED = 45080;
         
@@ -239,7 +235,6 @@ namespace Elrevia.Vcl.Controls
         public const ushort CTL3D_ALL = 65535;
         
         
-        public static bool SupportsAnimateWindow = false;
         
         public static TAnchors[] AnchorAlign;
         

@@ -1,0 +1,17 @@
+namespace Elrevia.Vcl.Controls
+{
+    /// <summary>What the hint window reads of the Controls unit: the application messages it
+    /// hides on and whether AnimateWindow is there (moved unchanged out of the left-out Unit.cs,
+    /// whose start sets it), and the AnimateWindow direction of each animation style.</summary>
+    public partial class Unit
+    {
+        public const ushort CM_ACTIVATE = 45056;
+        public const ushort CM_DEACTIVATE = 45057;
+        public const ushort CM_APPKEYDOWN = 45078;
+        public const ushort CM_APPSYSCOMMAND = 45079;
+        public static bool SupportsAnimateWindow = false;
+
+        /// <summary>AW_VER_NEGATIVE, AW_VER_POSITIVE, AW_BLEND by TAnimationStyle.</summary>
+        internal static readonly int[] dfp = new int[] { 0x00000008, 0x00000004, 0x00080000 };
+    }
+}
