@@ -58,6 +58,17 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
+        public void ScrollByMovesTheChildren()
+        {
+            TScrollBox Box = new TScrollBox(null);
+            TControl C = Child(Box, 20, 30, 100, 50);
+            Box.Realign();
+            Box.ScrollBy(-15, -10);
+            Assert.Equal(5, C.Left);
+            Assert.Equal(20, C.Top);
+        }
+
+        [Fact]
         public void AutoRangeWaitsWhileDisabled()
         {
             TScrollBox Box = new TScrollBox(null);
