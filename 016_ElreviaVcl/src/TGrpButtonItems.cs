@@ -33,17 +33,17 @@ namespace Elrevia.Vcl
 
 			#region Virtual methods
 
-			protected internal override MarshalByRefObject GetOwner()
+			protected override MarshalByRefObject GetOwner()
 			{
 				// The owner is the button group, which may be null when the collection has none.
 				return ccd;
 			}
 
-			protected internal override void Update(TCollectionItem Item)
+			protected override void Update(TCollectionItem Item)
 			{
 				// Does nothing while inside BeginUpdate/EndUpdate or while the group's ccn flag is
 				// set, so a batch of changes ends in one refresh.
-				if (UpdateCount == 0 && !ccd.ccn)
+				if (UpdateCount == 0 && !ccd.FIgnoreUpdate)
 				{
 					// A single changed item repaints only its own button; a null Item means the
 					// whole collection changed.
@@ -65,11 +65,11 @@ namespace Elrevia.Vcl
 						// cleared to -1.
 						if (oldItem == null)
 						{
-							ccd.n = -1;
-							ccd.m = -1;
+							ccd.FItemIndex = -1;
+							ccd.FFocusIndex = -1;
 						}
 						else if ((ccd.ButtonOptions & TGrpButtonOptions.gboGroupStyle) != 0)
-							ccd.n = oldItem.Index;
+							ccd.FItemIndex = oldItem.Index;
 						
 						// Resize runs before the repaint so that buttons are drawn with the new
 						// layout.
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl
 
 			[CLSCompliant(false)]
 			[ComVisible(false)]
-			public class ty : TCollection.__n9b6f30f05d18bef4c68d63d9
+			public partial class ty : TCollection.MetaTCollection
 			{
 				public ty()
 				{
@@ -229,7 +229,7 @@ namespace Elrevia.Vcl
 					FInstanceTypeHandle = typeof (TGrpButtonItems).TypeHandle;
 
 					// Initialize the fields inherited from Elrevia.Vcl.Classes.TCollection
-					FClassParent = __n9b6f30f05d18bef4c68d63d9.__nb235c1e93c71e7796b98d39c;
+					FClassParent = TCollection.MetaTCollection.acm;
 				}
 
 			    /// <summary>
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
                 /// <summary>
                 /// Builds the collection bound to the given button group.
                 /// </summary>
-                public override object __n44d8890f883820620ec58307([In] TButtonGroup ButtonGroup)
+                public virtual object __n44d8890f883820620ec58307([In] TButtonGroup ButtonGroup)
 				{
 					return new TGrpButtonItems(ButtonGroup);
 				}

@@ -39,15 +39,15 @@ namespace Elrevia.Vcl.ButtonGroup
     private int FPageSize;
     private int FButtonWidth;
     private int FButtonHeight;
-    private int FFocusIndex;
-    private int FItemIndex;
+    internal int FFocusIndex;
+    internal int FItemIndex;
     private int FDownIndex;
     private int FDragIndex;
     private TPoint FDragStartPos;
     private bool FDragStarted;
     private TDragImageList FDragImageList;
     private int FHotIndex;
-    private bool FIgnoreUpdate;
+    internal bool FIgnoreUpdate;
     private TGrpButtonItems FButtonItems;
     private TGrpButtonOptions FButtonOptions;
     private Forms.TBorderStyle FBorderStyle;
@@ -459,7 +459,7 @@ namespace Elrevia.Vcl.ButtonGroup
 
     protected internal virtual TGrpButtonItem CreateButton()
     {
-      return GetButtonClass().Create(FButtonItems) as TGrpButtonItem;
+      return GetButtonClass().__n44d8890f883820620ec58307(FButtonItems) as TGrpButtonItem;
     }
 
     /// <summary>
@@ -765,15 +765,15 @@ namespace Elrevia.Vcl.ButtonGroup
     }
 
     [return: TAliasType(typeof(TGrpButtonItemClass))]
-    protected internal virtual TGrpButtonItem.MetaClass GetButtonClass()
+    protected internal virtual TGrpButtonItem.tx GetButtonClass()
     {
-      return TGrpButtonItem.MetaClass.Instance;
+      return TGrpButtonItem.tx.Instance;
     }
 
     [return: TAliasType(typeof(TGrpButtonItemsClass))]
-    protected internal virtual TGrpButtonItems.MetaClass GetButtonsClass()
+    protected internal virtual TGrpButtonItems.ty GetButtonsClass()
     {
-      return TGrpButtonItems.MetaClass.Instance;
+      return TGrpButtonItems.ty.cyq;
     }
 
     protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
@@ -1027,7 +1027,7 @@ namespace Elrevia.Vcl.ButtonGroup
       Width = 100;
       Height = 100;
       ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csDoubleClicks | TControlStyle.csDisplayDragImage;
-      FButtonItems = GetButtonsClass().Create(this) as TGrpButtonItems;
+      FButtonItems = GetButtonsClass().__n44d8890f883820620ec58307(this) as TGrpButtonItems;
       FButtonOptions = TGrpButtonOptions.gboShowCaptions;
       FBorderStyle = Forms.TBorderStyle.bsSingle;
       FButtonWidth = 24;
@@ -1505,13 +1505,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDockDropEvent get_OnDockDrop()
     {
-      return base.get_OnDockDrop();
+      return base.OnDockDrop;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDockDrop(TDockDropEvent Value)
     {
-      base.set_OnDockDrop(Value);
+      base.OnDockDrop = Value;
     }
 
     public new event TDockDropEvent OnDockDrop
@@ -1525,13 +1525,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDockOverEvent get_OnDockOver()
     {
-      return base.get_OnDockOver();
+      return base.OnDockOver;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDockOver(TDockOverEvent Value)
     {
-      base.set_OnDockOver(Value);
+      base.OnDockOver = Value;
     }
 
     public new event TDockOverEvent OnDockOver
@@ -1825,13 +1825,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelEvent get_OnMouseWheel()
     {
-      return base.get_OnMouseWheel();
+      return base.OnMouseWheel;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheel(TMouseWheelEvent Value)
     {
-      base.set_OnMouseWheel(Value);
+      base.OnMouseWheel = Value;
     }
 
     public new event TMouseWheelEvent OnMouseWheel
@@ -1845,13 +1845,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelDown()
     {
-      return base.get_OnMouseWheelDown();
+      return base.OnMouseWheelDown;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
     {
-      base.set_OnMouseWheelDown(Value);
+      base.OnMouseWheelDown = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelDown
@@ -1865,13 +1865,13 @@ namespace Elrevia.Vcl.ButtonGroup
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseWheelUpDownEvent get_OnMouseWheelUp()
     {
-      return base.get_OnMouseWheelUp();
+      return base.OnMouseWheelUp;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
     {
-      base.set_OnMouseWheelUp(Value);
+      base.OnMouseWheelUp = Value;
     }
 
     public new event TMouseWheelUpDownEvent OnMouseWheelUp
@@ -1996,14 +1996,14 @@ namespace Elrevia.Vcl.ButtonGroup
 
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class MetaClass : TCustomControl.MetaClass
+    public partial class MetaClass : TCustomControl.hd
     {
       public static new MetaClass Instance;
 
       public MetaClass()
       {
         FInstanceTypeHandle = typeof(TButtonGroup).TypeHandle;
-        FClassParent = TCustomControl.MetaClass.Instance;
+        FClassParent = TCustomControl.hd.cme;
       }
 
       static MetaClass()
@@ -2012,7 +2012,7 @@ namespace Elrevia.Vcl.ButtonGroup
         RuntimeHelpers.RunClassConstructor(typeof(TButtonGroup).TypeHandle);
       }
 
-      public override object Create(Component AOwner)
+      public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         return new TButtonGroup(AOwner);
       }

@@ -21,19 +21,6 @@ namespace Elrevia.Vcl.Controls
             }
         }
 
-        [Elrevia.Delphi.MessageMethod(277 /*WM_VSCROLL*/)]
-        public virtual void WMVScroll(ref TWMScroll Message)
-        {
-            TWinControl LControl = Message.ScrollBar != 0 ? Unit.FindControl(Message.ScrollBar) : null;
-            if (LControl != null)
-                Message.Result = LControl.Perform(48128 + 277 /*CN_VSCROLL*/, Message.WParam, Message.LParam);
-            else
-            {
-                object Msg = Elrevia.Vcl.Messages.Unit.UnwrapMessage(Message);
-                DefaultHandler(ref Msg);
-            }
-        }
-
         [Elrevia.Delphi.MessageMethod(528 /*WM_PARENTNOTIFY*/)]
         public virtual void WMParentNotify(ref TWMParentNotify Message)
         {

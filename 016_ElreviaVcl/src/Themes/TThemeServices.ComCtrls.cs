@@ -46,16 +46,5 @@ namespace Elrevia.Vcl.Themes
                 Result.Part = (int)Detail - (int)TThemedStatus.tsPane + 1;
             return Result;
         }
-
-        /// <summary>Paints the parent's background under Bounds of a window (no element given: Details is zero).</summary>
-        public bool DrawParentBackground([Elrevia.Vcl.Windows.HWND] uint Window, [Elrevia.Vcl.Windows.HDC] uint Target, IntPtr Details, bool OnlyIfTransparent, TRect Bounds)
-        {
-            if (!ThemesEnabled)
-                return false;
-            return DrawThemeParentBackground(Window, Target, ref Bounds) == 0;
-        }
-
-        [DllImport("uxtheme.dll")]
-        private static extern int DrawThemeParentBackground(uint hwnd, uint hdc, ref TRect prc);
     }
 }
