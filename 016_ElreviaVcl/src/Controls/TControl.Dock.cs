@@ -129,7 +129,7 @@ namespace Elrevia.Vcl.Controls
 		public string Name
 		{
 			get { return TComponentHelper.get_Name(this); }
-			set { TComponentHelper.set_Name(this, value); }
+			set { SetName(value); }
 		}
 
 		/// <summary>How the zone that holds the control is split: set by the zone as it lays it out.</summary>

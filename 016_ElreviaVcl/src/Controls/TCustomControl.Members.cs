@@ -26,6 +26,12 @@ namespace Elrevia.Vcl.Controls
         [Elrevia.Delphi.MessageMethod(0xF)]
         public virtual void WMPaint(ref TWMPaint Message)
         {
+            PaintHandler(ref Message);
+        }
+
+        /// <summary>WM_PAINT's work, for controls that take the message themselves.</summary>
+        protected internal void PaintHandler(ref TWMPaint Message)
+        {
             if (Message.DC != 0)
             {
                 PaintWindow(Message.DC);

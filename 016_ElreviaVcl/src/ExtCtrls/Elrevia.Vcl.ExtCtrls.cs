@@ -17,104 +17,6 @@ using RTLConsts = Elrevia.Vcl.RTLConsts;
 
 namespace Elrevia.Vcl.ExtCtrls
 {
- /* TPageAccess */ 
-internal partial class TPageAccess : TStrings
-{
-	internal TList FPages;
-	
-	protected internal override int GetCount()
-	{
-		return FPages.Count;
-	}
-	
-	protected internal override string Get(int Index)
-	{
-		return (FPages[Index] as TPage).Caption;
-	}
-	protected internal override void Put(int Index, string S)
-	{
-		(FPages[Index] as TPage).Caption = S;
-	}
-	
-	protected internal override object GetObject(int Index)
-	{
-		return FPages[Index];
-	}	
-
-	protected internal override void SetUpdateState(bool Updating)
-	{
-	}
-
-	public TPageAccess(TList APageList, TNotebook ANotebook)
-	{
-		FPages = APageList;
-		FNotebook = ANotebook;
-	}
-
-	/// <summary>
-	/// Each page is freed before the list is cleared, because the list only holds references to the
-	/// pages.
-	/// </summary>
-	public override void Clear()
-	{
-		int LIndex;
-		int stop = (FPages.Count - 1);
-		if (stop >= 0)
-		    for (LIndex = 0; LIndex <= stop; LIndex++)
-				(FPages[LIndex] as TPage).Free();
-		FPages.Clear();
-	}
-	
-	/// <summary>
-	/// After a delete, the notebook always goes back to page 0, and a designer form is marked
-	/// modified.
-	/// </summary>
-	public override void Delete(int Index)
-	{
-		(FPages[Index] as TPage).Free();
-		FPages.Delete(Index);
-        FNotebook.PageIndex = (0);
-        if ((TComponentHelper.get_ComponentState(FNotebook) & TComponentState.csDesigning) != 0)
-		{
-			Forms.TCustomForm Form = Forms.Unit.GetParentForm(FNotebook, true);
-			if (Form != null && Form.Designer != null)
-				Form.Designer.Modified();
-		}
-	}
-
-	public override void Insert(int Index, string S)
-	{
-		TPage Page = new TPage(FNotebook);
-        Page.Parent = FNotebook;
-		Page.Caption = S;
-		FPages.Insert(Index, Page);
-        FNotebook.PageIndex = (Index);
-		if ((TComponentHelper.get_ComponentState(FNotebook) & TComponentState.csDesigning) != 0)
-		{
-			Forms.TCustomForm Form = Forms.Unit.GetParentForm(FNotebook, true);
-			if (Form != null && Form.Designer != null)
-				Form.Designer.Modified();
-		}
-	}
-
-	/// <summary>
-	/// Move swaps the two pages instead of shifting the pages between them; for example, moving 0
-	/// to 2 in A,B,C gives C,B,A.
-	/// </summary>
-	public override void Move(int CurIndex, int NewIndex)
-	{
-		if (CurIndex != NewIndex)
-		{
-			Object TempPage = FPages[CurIndex];
-			FPages[CurIndex] = FPages[NewIndex];
-			FPages[NewIndex] = TempPage;
-		}
-	}
-}
-}
-
-namespace Elrevia.Vcl.ExtCtrls
-{
  
 internal partial class THeaderStrings : TStrings, IDisposable
 {
@@ -146,7 +48,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 				n = Elrevia.Vcl.Units.SysUtils.StrToIntDef(Delphi.Units.System.Copy(s, 2, i - 2), 75);
 				Delphi.Units.System.Delete(ref s, 1, i);
 			}
-			FSections.Expand().Insert(FSections.Count, Unit.CreateHeaderSection(s, n, null));
+			FSections.Expand().Insert(FSections.Count, Unit.CreateSection(s, n, null));
 		}
 		Reader.ReadListEnd();
 	}
@@ -157,7 +59,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	internal void WriteSections(TWriter Writer)
 	{
 		Writer.WriteListBegin();
-		int stop = base.Count - 1;
+		int stop = Count - 1;
 		for (int i = 0; i <= stop; i++)
 		{
 			THeaderSection hs = FSections[i] as THeaderSection;
@@ -166,25 +68,23 @@ internal partial class THeaderStrings : TStrings, IDisposable
 		Writer.WriteListEnd();
 	}
 	
-	protected internal override void DefineProperties(TFiler Filer)
+	protected internal virtual void DefineProperties(TFiler Filer)
 	{
-		if (Filer as TReader != null)
-			base.DefineProperties(Filer);
 		// The Sections property is stored only when there is at least one section.
-		Filer.DefineProperty("Sections", ReadSections, WriteSections, base.Count > 0);
+		Filer.DefineProperty("Sections", ReadSections, WriteSections, Count > 0);
 	}
 	
-	protected internal override string Get(int Index)
+	public override string Get(int Index)
 	{
 		return (FSections[Index] as THeaderSection).Title;
 	}
 	
-	protected internal override int GetCount()
+	public override int Count
 	{
-		return FSections.Count;
+		get { return FSections.Count; }
 	}
 	
-	protected internal override object GetObject(int Index)
+	public override object GetObject(int Index)
 	{
 		return (FSections[Index] as THeaderSection).FObject;
 	}
@@ -193,7 +93,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	/// A new caption gets a new section sized to its text width plus 8, or 75 if there is no
 	/// header; the old section's object is carried over and the old section is freed.
 	/// </summary>
-	protected internal override void Put(int Index, string S)
+	public override void Put(int Index, string S)
 	{
 		THeaderSection hs = FSections[Index] as THeaderSection;
 		int width;
@@ -201,20 +101,20 @@ internal partial class THeaderStrings : TStrings, IDisposable
 			width = FHeader.Canvas.TextWidth(S) + 8;
 		else
 			width = 75;
-		FSections[Index] = Unit.CreateHeaderSection(S, width, hs.FObject);
-		Unit.FreeHeaderSection(hs);
+		FSections[Index] = Unit.CreateSection(S, width, hs.FObject);
+		Unit.FreeSection(hs);
 		if (FHeader != null)
 			FHeader.Invalidate();
 	}
 	
-	protected internal override void PutObject(int Index, object AObject)
+	public override void PutObject(int Index, object AObject)
 	{
 		(FSections[Index] as THeaderSection).FObject = AObject;
 		if (FHeader != null)
 			FHeader.Invalidate();
 	}
 
-	protected internal override void SetUpdateState(bool Updating)
+	protected override void SetUpdateState(bool Updating)
 	{
 		if (FHeader != null)
         {
@@ -250,7 +150,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	/// first, and if an error occurs the partly built list is freed before the exception is
 	/// rethrown.
 	/// </summary>
-	public override void Assign(MarshalByRefObject Source)
+	public override void Assign(TStrings Source)
 	{
 		if (Source as TStrings != null)
 		{
@@ -283,11 +183,11 @@ internal partial class THeaderStrings : TStrings, IDisposable
 					{
 						if (I < FSections.Count && Elrevia.Vcl.Units.SysUtils.CompareStr(s[i], Get(I)) == 0)
 						{
-							hs = Unit.CreateHeaderSection(Get(I), (FSections[I] as THeaderSection).Width, GetObject(I));
+							hs = Unit.CreateSection(Get(I), (FSections[I] as THeaderSection).Width, GetObject(I));
 							I++;
 						}
 						else
-							hs = Unit.CreateHeaderSection(s[i], FHeader.Canvas.TextWidth(s[i]) + 8, s.GetObject(i));
+							hs = Unit.CreateSection(s[i], FHeader.Canvas.TextWidth(s[i]) + 8, s.GetObject(i));
 						LList.Add(hs);
 					}
 					Clear();
@@ -299,7 +199,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 				{
 					int stop = LList.Count - 1;
 					for (int i = 0; i <= stop; i++)
-						Unit.FreeHeaderSection(LList[i] as THeaderSection);
+						Unit.FreeSection(LList[i] as THeaderSection);
 					LList.Free();
 					throw;
 				}
@@ -315,7 +215,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	
 	public override void Delete(int Index)
 	{
-		Unit.FreeHeaderSection(FSections[Index] as THeaderSection);
+		Unit.FreeSection(FSections[Index] as THeaderSection);
 		FSections.Delete(Index);
 		if (FHeader != null)
 			FHeader.Invalidate();
@@ -331,7 +231,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 			width = FHeader.Canvas.TextWidth(S) + 8;
 		else
 			width = 75;
-		FSections.Expand().Insert(Index, Unit.CreateHeaderSection(S, width, null));
+		FSections.Expand().Insert(Index, Unit.CreateSection(S, width, null));
 		if (FHeader != null)
 			FHeader.Invalidate();
 	}
@@ -342,7 +242,7 @@ internal partial class THeaderStrings : TStrings, IDisposable
 		int stop = (FSections.Count - 1);
 		if (stop >= 0)
 		    for (LIndex = 0; LIndex <= stop; LIndex++)
-				Unit.FreeHeaderSection(FSections[LIndex] as THeaderSection);
+				Unit.FreeSection(FSections[LIndex] as THeaderSection);
 		FSections.Clear();
 	}
 }
@@ -359,45 +259,45 @@ internal partial class THeaderSection
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public TClass ClassType()
+	public ClassReference ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
 
 	public static string ClassName(MetaClass Self)
 	{
-		return TObjectHelper.ClassName((TClass) Self);
+		return TObjectHelper.ClassName(Self);
 	}
 
 	public static bool ClassNameIs(MetaClass Self, [In]string Name)
 	{
-		return TObjectHelper.ClassNameIs((TClass) Self, Name);
+		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(MetaClass Self)
+	public static ClassReference ClassParent(MetaClass Self)
 	{
-		return TObjectHelper.ClassParent((TClass) Self);
+		return TObjectHelper.ClassParent(Self);
 	}
 
 	public static Type ClassInfo(MetaClass Self)
 	{
-		return TObjectHelper.ClassInfo((TClass) Self);
+		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(MetaClass Self, TClass AClass)
+	public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 	{
-		return TObjectHelper.InheritsFrom((TClass) Self, AClass);
+		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
 	public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In]string AName)
 	{
-		return TObjectHelper.MethodAddress((TClass) Self, AName);
+		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
 	public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 	{
-		return TObjectHelper.MethodName((TClass) Self, ACode);
+		return TObjectHelper.MethodName(Self, ACode);
 	}
 
 	public Object FieldAddress([In] string AName)
@@ -438,45 +338,45 @@ public partial class TDockPos
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public TClass ClassType()
+	public ClassReference ClassType()
 	{
 		return TObjectHelper.ClassType(this);
 	}
 
 	public static string ClassName(MetaClass Self)
 	{
-		return TObjectHelper.ClassName((TClass) Self);
+		return TObjectHelper.ClassName(Self);
 	}
 
 	public static bool ClassNameIs(MetaClass Self, [In]string Name)
 	{
-		return TObjectHelper.ClassNameIs((TClass) Self, Name);
+		return TObjectHelper.ClassNameIs(Self, Name);
 	}
 
 	[return: TAliasType(typeof(TClass))]
-	public static TClass ClassParent(MetaClass Self)
+	public static ClassReference ClassParent(MetaClass Self)
 	{
-		return TObjectHelper.ClassParent((TClass) Self);
+		return TObjectHelper.ClassParent(Self);
 	}
 
 	public static Type ClassInfo(MetaClass Self)
 	{
-		return TObjectHelper.ClassInfo((TClass) Self);
+		return TObjectHelper.ClassInfo(Self);
 	}
 
-	public static bool InheritsFrom(MetaClass Self, TClass AClass)
+	public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 	{
-		return TObjectHelper.InheritsFrom((TClass) Self, AClass);
+		return TObjectHelper.InheritsFrom(Self, AClass);
 	}
 
 	public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In]string AName)
 	{
-		return TObjectHelper.MethodAddress((TClass) Self, AName);
+		return TObjectHelper.MethodAddress(Self, AName);
 	}
 
 	public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 	{
-		return TObjectHelper.MethodName((TClass) Self, ACode);
+		return TObjectHelper.MethodName(Self, ACode);
 	}
 
 	public Object FieldAddress([In] string AName)

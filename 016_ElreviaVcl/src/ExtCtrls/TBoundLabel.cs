@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.ExtCtrls
 		/// </summary>
 		[
 		Browsable(true)]
-		public new TBiDiMode BiDiMode
+		public new Elrevia.Vcl.Classes.TBiDiMode BiDiMode
 		{
 			get
 			{
@@ -716,7 +716,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			: base(AOwner)
 		{
 			Name = "SubLabel";
-			SetSubComponent(true);
+			TComponentHelper.SetSubComponent(this, true);
 			// With no owner the caption stays empty; otherwise it starts out as the owner's name,
 			// for example an edit named LabeledEdit1 shows "LabeledEdit1".
 			if (AOwner != null)

@@ -115,8 +115,8 @@ namespace Elrevia.Vcl.ExtCtrls
         }
         internal void SetButtonCount(int count)
         {
-            while (axb.Count < count) new TGroupButton((TCustomRadioGroup)this, (vj)(byte)0);
-            while (axb.Count > count) (axb.Last() as TGroupButton).Free();
+            while (axb.Count < count) new TGroupButton((TCustomRadioGroup)this, (TGroupButtonCreateKind)(byte)0);
+            while (axb.Count > count) TObjectHelper.Free(axb.Last() as TGroupButton);
         }
         /// <summary>
         /// Columns are held to the range 1 to 16, which also keeps the divisions in ArrangeButtons
@@ -145,9 +145,9 @@ namespace Elrevia.Vcl.ExtCtrls
                 if (value >= axb.Count) value = axb.Count - 1;
                 if (axd != value)
                 {
-                    if (axd >= 0) ((axb[axd] as TGroupButton) as TGroupButton).Checked = false;
+                    if (axd >= 0) ((axb[axd] as TGroupButton) as TGroupButton).set_Checked(false);
                     axd = value;
-                    if (axd >= 0) ((axb[axd] as TGroupButton) as TGroupButton).Checked = true;
+                    if (axd >= 0) ((axb[axd] as TGroupButton) as TGroupButton).set_Checked(true);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace Elrevia.Vcl.ExtCtrls
             if (axd >= 0)
             {
                 axg = true;
-                (axb[axd] as TGroupButton).Checked = true;
+                (axb[axd] as TGroupButton).set_Checked(true);
                 axg = false;
             }
             ArrangeButtons();
@@ -325,7 +325,7 @@ namespace Elrevia.Vcl.ExtCtrls
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TCustomRadioGroup).TypeHandle;
-                FClassParent = (TClass)TCustomGroupBox.MetaClass.Instance;
+                FClassParent = TCustomGroupBox.MetaClass.Instance;
             }
             static MetaClass()
             {

@@ -129,7 +129,7 @@ namespace Elrevia.Vcl.ExtCtrls
                 return new TGroupButton(RadioGroup, Kind);
             }
 
-            public override object CreateInstance(Component AOwner)
+            public override object __n44d8890f883820620ec58307(Component AOwner)
             {
                 return new TGroupButton(AOwner);
             }

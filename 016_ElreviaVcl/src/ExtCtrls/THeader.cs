@@ -611,7 +611,7 @@ namespace Elrevia.Vcl.ExtCtrls
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(THeader).TypeHandle;
-                FClassParent = (TClass)TCustomControl.hd.cme;
+                FClassParent = TCustomControl.hd.cme;
             }
             static MetaClass()
             {

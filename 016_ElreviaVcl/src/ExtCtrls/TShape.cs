@@ -12,7 +12,7 @@ using Elrevia.Vcl.Forms;
 
 namespace Elrevia.Vcl.ExtCtrls
 {
-	public class TShape : Elrevia.Vcl.Controls.TGraphicControl
+	public partial class TShape : Elrevia.Vcl.Controls.TGraphicControl
 	{
 		private TPen FPen;
 		private TBrush FBrush;
@@ -628,7 +628,7 @@ namespace Elrevia.Vcl.ExtCtrls
 		}
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false), System.CLSCompliantAttribute(false)]
-		public class kt : TGraphicControl.ie
+		public partial class kt : TGraphicControl.ie
 		{
 			/// <summary>
 			/// This records TShape as the instance type and TGraphicControl.ie.cne as the parent

@@ -308,24 +308,6 @@ public partial class Unit
 		}
 	}
 
-	/// <summary>
-	/// Accepts null and then does nothing.
-	/// </summary>
-	internal static void FreeSection(THeaderSection section)
-	{
-		if (section != null)
-			section.Free();
-	}
-
-	internal static THeaderSection CreateSection([In] string title, int width, object data)
-	{
-		THeaderSection Result = new();
-		Result.Title = title;
-		Result.Width = width;
-		Result.FObject = data;
-		return Result;
-	}
-
 	internal static TDockPos CreateDockPos(Elrevia.Vcl.Controls.TControl control, bool isBreak, bool visible, [In] TPoint pos, int width, int height, TDockPos parent, [In] TRect insets, int rowCount)
 	{
 		TDockPos Result = new();

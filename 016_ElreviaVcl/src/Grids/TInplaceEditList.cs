@@ -19,7 +19,6 @@ using Elrevia.Vcl.Dialogs;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.FileCtrl;
 using Elrevia.Vcl.Themes;
 namespace Elrevia.Vcl.Grids
 {
@@ -201,7 +200,7 @@ namespace Elrevia.Vcl.Grids
 					{
 						if (String.CompareOrdinal(Elrevia.Vcl.Variants.Unit.VarToStr(V) ?? "", Text ?? "") != 0)
 						{
-							Perform(TPreDefinedMessages.WM_SETTEXT, 0, Elrevia.Vcl.Variants.Unit.VarToStr(V));
+							Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, (uint)TPreDefinedMessages.WM_SETTEXT, 0, Elrevia.Vcl.Variants.Unit.VarToStr(V));
 							Modified = true;
 							TCustomGrid TempGrid = Grid;
 							TempGrid.SetEditText(TempGrid.Col, TempGrid.Row, Elrevia.Vcl.Variants.Unit.VarToStr(V));
@@ -231,7 +230,7 @@ namespace Elrevia.Vcl.Grids
 					
 					PickList.ItemIndex = I;
 					String Value = PickList.Items.get_Strings(PickList.ItemIndex);
-					Perform(TPreDefinedMessages.WM_SETTEXT, 0, Value);
+					Elrevia.Vcl.Messages.Unit.SendTextMessage(Handle, (uint)TPreDefinedMessages.WM_SETTEXT, 0, Value);
 					Modified = true;
 					TCustomGrid TempGrid = Grid;
 					TempGrid.SetEditText(TempGrid.Col, TempGrid.Row, Value);
@@ -541,7 +540,7 @@ namespace Elrevia.Vcl.Grids
 			if (Pressed != NewState)
 			{
 				FPressed = NewState;
-				Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref R, false);
+				Elrevia.Vcl.Windows.Unit.InvalidateRect(Handle, ref R, (Elrevia.Delphi.LongBool)0);
 			}
 		}
 		
@@ -743,12 +742,12 @@ namespace Elrevia.Vcl.Grids
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliant(false)]
-		public partial class ClassInfo : TInplaceEdit.ClassInfo
+		public partial class ClassInfo : TInplaceEdit.rn
 		{
 			public ClassInfo()
 			{
 				FInstanceTypeHandle = typeof(TInplaceEditList).TypeHandle;
-				FClassParent = TInplaceEdit.ClassInfo.Instance;
+				FClassParent = TInplaceEdit.rn.cwf;
 			}
 			
 			static ClassInfo()
@@ -757,7 +756,7 @@ namespace Elrevia.Vcl.Grids
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TInplaceEditList).TypeHandle);
 			}
 			
-			public override Object NewInstance(Component Owner)
+			public override Object __n44d8890f883820620ec58307(Component Owner)
 			{
 				return new TInplaceEditList(Owner);
 			}

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.StdCtrls
     {
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class pn : TWinControl.ga
+        public partial class pn : TWinControl.ga
         {
             public override Object __n44d8890f883820620ec58307(Component AOwner)
             {
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.StdCtrls
         {
             base.CreateParams(ref Params);
             CreateSubClass(ref Params, "SCROLLBAR");
-            Params.Style = Params.Style | Unit.v[(int)bsu];
+            Params.Style = Params.Style | Unit.ScrollBarKinds[(int)bsu];
             // Vertical bars are aligned to the side that matches the reading direction.
             if (bsu == TScrollBarKind.sbVertical)
                 if (!UseRightToLeftAlignment())
@@ -358,12 +358,12 @@ namespace Elrevia.Vcl.StdCtrls
             return base.stored_Anchors();
         }
 
-        public new TBiDiMode get_BiDiMode()
+        public new Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
         {
             return base.BiDiMode;
         }
 
-        public new void set_BiDiMode(TBiDiMode Value)
+        public new void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
         {
             base.BiDiMode = Value;
         }

@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.StdCtrls
             public MetaClass()
             {
                 FInstanceTypeHandle = typeof(TCustomGroupBox).TypeHandle;
-                FClassParent = (TClass)TCustomControl.hd.cme;
+                FClassParent = TCustomControl.hd.cme;
             }
             static MetaClass()
             {

@@ -17,11 +17,11 @@ using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.ValEdit
 {
-	public class TValueListEditor : Elrevia.Vcl.Grids.TCustomDrawGrid
+	public partial class TValueListEditor : Elrevia.Vcl.Grids.TCustomDrawGrid
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TValueListEditorMeta : Elrevia.Vcl.Grids.TCustomDrawGrid.rp
+		public partial class TValueListEditorMeta : Elrevia.Vcl.Grids.TCustomDrawGrid.rp
 		{
 			public TValueListEditorMeta()
 			{
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.ValEdit
 		}
 		internal TItemProp GetItemProp(object KeyOrIndex)
 		{
-			return FStrings.a(KeyOrIndex);
+			return FStrings.GetItemProp(KeyOrIndex);
 		}
 		internal string GetKey(int Index)
 		{
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.ValEdit
 		}
 		internal void SetItemProp(object KeyOrIndex, TItemProp Value)
 		{
-			FStrings.a(KeyOrIndex, Value);
+			FStrings.SetItemProp(KeyOrIndex, Value);
 		}
 		internal void SetDisplayOptions(TDisplayOptions Value)
 		{
@@ -669,9 +669,9 @@ namespace Elrevia.Vcl.ValEdit
 			string s;
 			Index = ARow - FixedRows;
 			if (ACol == 0)
-				s = Unit.a(Value, this[1, ARow]);
+				s = Unit.FormatLine(Value, this[1, ARow]);
 			else
-				s = Unit.a(this[0, ARow], Value);
+				s = Unit.FormatLine(this[0, ARow], Value);
 			if (Index >= Strings.Count)
 				Strings.Add(s);
 			else
@@ -789,7 +789,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// FDeleting guards against re-entry. Strings.Delete can move the selection, which calls
 		/// SelectCell, which could call DeleteRow again for the same empty row.
 		/// </summary>
-		public override void DeleteRow(int ARow)
+		protected internal override void DeleteRow(int ARow)
 		{
 			if (!FDeleting)
 			{
@@ -843,9 +843,9 @@ namespace Elrevia.Vcl.ValEdit
 					// inserting, the new entry takes the current row's index, so the initial
 					// result of Row is already correct.
 					if (Append)
-						result = Strings.Add(Unit.a(KeyName, Value)) + FixedRows;
+						result = Strings.Add(Unit.FormatLine(KeyName, Value)) + FixedRows;
 					else
-						Strings.Insert(Row - FixedRows, Unit.a(KeyName, Value));
+						Strings.Insert(Row - FixedRows, Unit.FormatLine(KeyName, Value));
 				}
 				finally
 				{
@@ -941,10 +941,10 @@ namespace Elrevia.Vcl.ValEdit
 		{return base.stored_Anchors();}
 
 		[SpecialName]
-		public new TBiDiMode get_BiDiMode()
+		public new Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
 		{return base.BiDiMode;}
 		[SpecialName]
-		public new void set_BiDiMode(TBiDiMode Value)
+		public new void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
 		{base.BiDiMode = Value;}
 		public new bool stored_BiDiMode()
 		{return base.stored_BiDiMode();}
@@ -1368,10 +1368,10 @@ namespace Elrevia.Vcl.ValEdit
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseWheelUpDownEvent get_OnMouseWheelDown()
-		{return base.get_OnMouseWheelDown();}
+		{return base.OnMouseWheelDown;}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseWheelDown(TMouseWheelUpDownEvent Value)
-		{base.set_OnMouseWheelDown(Value);}
+		{base.OnMouseWheelDown = Value;}
 		public new event TMouseWheelUpDownEvent OnMouseWheelDown
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)] add { base.OnMouseWheelDown += value; }
@@ -1380,10 +1380,10 @@ namespace Elrevia.Vcl.ValEdit
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseWheelUpDownEvent get_OnMouseWheelUp()
-		{return base.get_OnMouseWheelUp();}
+		{return base.OnMouseWheelUp;}
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseWheelUp(TMouseWheelUpDownEvent Value)
-		{base.set_OnMouseWheelUp(Value);}
+		{base.OnMouseWheelUp = Value;}
 		public new event TMouseWheelUpDownEvent OnMouseWheelUp
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)] add { base.OnMouseWheelUp += value; }

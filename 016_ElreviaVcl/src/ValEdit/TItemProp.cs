@@ -172,7 +172,7 @@ public partial class TItemProp : MarshalByRefObject, IDisposable, Elrevia.Vcl.Cl
 	/// </summary>
 	protected internal void UpdateEdit()
 	{
-		if ((FEditor != null) && FEditor.EditorMode && (FEditor.Grid.UpdateCount == 0))
+		if ((FEditor != null) && FEditor.EditorMode && (FEditor.FUpdateCount == 0))
 			FEditor.InvalidateEditor();
 	}
 	

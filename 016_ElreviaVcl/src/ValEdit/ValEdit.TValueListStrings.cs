@@ -25,7 +25,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// </summary>
 		internal void SetItemProp([In][Elrevia.Vcl.Variant] object KeyOrIndex, [In] TItemProp Value) => this.FindItemProp(KeyOrIndex, true).Assign(Value);
 		
-		protected internal override void Changed()
+		protected override void Changed()
 		{
 			base.Changed();
 			// Only the outermost change refreshes the editor; inside BeginUpdate/EndUpdate the
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.ValEdit
 			if (this.UpdateCount == 0 && this.bxl != null) this.bxl.Refresh();
 		}
 
-		protected internal override void Changing()
+		protected override void Changing()
 		{
 			base.Changing();
 			// The editor is only told about a change when nothing is batching updates and its own
@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.ValEdit
 			{
 				int index;
 				if (Elrevia.Vcl.Variants.Unit.VarIsOrdinal(KeyOrIndex)) {
-					index = Elrevia.Vcl.Variants.VariantHelper.op_Implicit(KeyOrIndex);
+					index = global::System.Convert.ToInt32(KeyOrIndex);
 				} else {
 					index = this.IndexOfName(Elrevia.Vcl.Variants.Unit.VarToStr(KeyOrIndex));
 					// Without Create, a missing key leaves index at -1 and the array read below
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.ValEdit
 			return prop;
 		}
 
-		protected internal override void InsertItem(int Index, [In] string S, object AObject)
+		protected override void InsertItem(int Index, [In] string S, object AObject)
 		{
 			// The key is validated before Changing so a rejected row leaves the list and editor
 			// untouched.
@@ -115,25 +115,16 @@ namespace Elrevia.Vcl.ValEdit
 			// moves slots 1..2 to 2..3.
 			if (Index < oldCount)
 			{
-				int first = Index;
-				stop = oldCount - 1;
-				i = first;
-				if (stop >= i)
-				{
-					stop++;
-					do
-					{
-						this.bxk[i + 1] = this.bxk[i];
-						i++;
-					} while (i != stop);
-				}
+				// From the last slot down, so each slot is copied before it is overwritten.
+				for (i = oldCount - 1; i >= Index; i--)
+					this.bxk[i + 1] = this.bxk[i];
 			}
 			// The new row starts without settings; FindItemProp creates them when asked.
 			this.bxk[Index] = null;
 			this.Changed();
 		}
 
-		protected internal override void Put(int Index, [In] string S)
+		public override void Put(int Index, [In] string S)
 		{
 			string key = this.ExtractName(S);
 			// A row that keeps its own key is not counted as a duplicate of itself, so errors are
@@ -156,7 +147,7 @@ namespace Elrevia.Vcl.ValEdit
 		/// Rows come from the base copy first; the settings are copied per index afterwards, so
 		/// both lists must line up by index.
 		/// </summary>
-		public override void Assign(System.MarshalByRefObject Source)
+		public override void Assign(Elrevia.Vcl.Classes.TStrings Source)
 		{
 			base.Assign(Source);
 			int i;
@@ -272,7 +263,7 @@ namespace Elrevia.Vcl.ValEdit
 				{
 					stop++;
 					do {
-						order.set_Items(i, (object)this.Get(i));
+						order[i] = (object)this.Get(i);
 						i++;
 					} while (i != stop);
 				}

@@ -85,6 +85,9 @@ namespace Elrevia.Vcl.Classes {
 			return Result;
 		}
 
+		/// <summary>Adds S at the end, as Add does, without answering its index.</summary>
+		public void Append(string S) { Add(S); }
+
 		public virtual int AddObject(string S, object AObject) {
 			int Result = Add(S);
 			PutObject(Result, AObject);
@@ -128,6 +131,15 @@ namespace Elrevia.Vcl.Classes {
 			for (int I = 0; I < Count; ++I) if (CompareStrings(Get(I), S) == 0) return I;
 			return -1;
 		}
+
+		/// <summary>The name of a name=value line: what stands before the separator, else empty.</summary>
+		public string ExtractName(string S) {
+			int P = S.IndexOf(NameValueSeparator);
+			return P >= 0 ? S.Substring(0, P) : "";
+		}
+
+		/// <summary>How deep BeginUpdate calls are nested.</summary>
+		protected int UpdateCount { get { return FUpdateCount; } }
 
 		public int IndexOfName(string Name) {
 			for (int I = 0; I < Count; ++I) {
@@ -323,8 +335,8 @@ namespace Elrevia.Vcl.Classes {
 			FOwnsObjects = OwnsObjects;
 		}
 
-		public event TNotifyEvent OnChange;
-		public event TNotifyEvent OnChanging;
+		public TNotifyEvent OnChange;
+		public TNotifyEvent OnChanging;
 
 		public override int Count { get { return FStrings.Count; } }
 		public override string Get(int Index) { CheckIndex(Index); return FStrings[Index]; }
@@ -386,7 +398,7 @@ namespace Elrevia.Vcl.Classes {
 			InsertItem(Index, S, null);
 		}
 
-		internal void InsertItem(int Index, string S, object AObject) {
+		protected internal virtual void InsertItem(int Index, string S, object AObject) {
 			Changing();
 			FStrings.Insert(Index, S);
 			FObjects.Insert(Index, AObject);

@@ -1,0 +1,111 @@
+using System;
+using System.Reflection;
+using System.Runtime.Serialization;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.ValEdit;
+using Xunit;
+
+namespace Elrevia.Tests.P016
+{
+    /// <summary>
+    /// The value list editor's rows (key=value lines with their settings) and a radio group's
+    /// item index. The editor, the group and its buttons are made without their constructors:
+    /// making a control runs the Graphics unit's start (GetDC, Win32), and so does checking a
+    /// button (the StdCtrls unit's start).
+    /// </summary>
+    public class ValueListTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static TValueListStrings Strings(TKeyOptions Options)
+        {
+            TValueListEditor Editor = (TValueListEditor)FormatterServices.GetUninitializedObject(typeof(TValueListEditor));
+            typeof(TValueListEditor).GetField("FKeyOptions", Any).SetValue(Editor, Options);
+            TValueListStrings S = new TValueListStrings(Editor);
+            S.BeginUpdate();        // the editor's window is not told of the changes
+            return S;
+        }
+
+        [Fact]
+        public void ARowsSettingsFollowItThroughInsertsAndExchanges()
+        {
+            TValueListStrings S = Strings((TKeyOptions)0);
+            S.Add("Left=1");
+            S.Add("Top=2");
+            S[(object)"Top"].KeyDesc = "the top edge";
+            S.Insert(0, "Width=3");
+            Assert.Equal("Top=2", S.Get(2));
+            Assert.Equal("the top edge", S[(object)2].KeyDesc);
+            S.Exchange(0, 2);
+            Assert.Equal("the top edge", S[(object)0].KeyDesc);
+            Assert.Equal("", S[(object)2].KeyDesc);
+        }
+
+        [Fact]
+        public void AKeyWithAnEqualsSignIsRefusedAndAUniqueKeyOnlyOnce()
+        {
+            TValueListStrings S = Strings(TKeyOptions.keyUnique);
+            Assert.ThrowsAny<Exception>(() => S.KeyIsValid("A=B", false));   // even when not asked to raise
+            S.Add("Name=one");
+            S.Add("=empty keys may repeat");
+            S.Add("=empty keys may repeat");
+            Assert.ThrowsAny<Exception>(() => S.Add("Name=two"));
+            S.Put(0, "Name=changed");                   // its own key again is no conflict
+            Assert.Equal("Name=changed", S.Get(0));
+            Assert.ThrowsAny<Exception>(() => S.Put(1, "Name=three"));
+            Assert.Equal(3, S.Count);
+        }
+
+        [Fact]
+        public void WithoutUniqueKeysTheSameKeyStandsTwice()
+        {
+            TValueListStrings S = Strings((TKeyOptions)0);
+            S.Add("Name=one");
+            S.Add("Name=two");
+            Assert.Equal(2, S.Count);
+            Assert.True(S.KeyIsValid("Name", false));
+        }
+
+        static TCustomRadioGroup Group(int Buttons)
+        {
+            TCustomRadioGroup G = (TCustomRadioGroup)FormatterServices.GetUninitializedObject(typeof(TCustomRadioGroup));
+            Elrevia.Vcl.Classes.TList List = new Elrevia.Vcl.Classes.TList();
+            Type ButtonType = typeof(TCustomRadioGroup).Assembly.GetType("Elrevia.Vcl.ExtCtrls.TGroupButton");
+            for (int I = 0; I < Buttons; I++)
+                List.Add(FormatterServices.GetUninitializedObject(ButtonType));
+            typeof(TCustomRadioGroup).GetField("axb", Any).SetValue(G, List);
+            typeof(TCustomRadioGroup).GetField("axd", Any).SetValue(G, -1);
+            return G;
+        }
+
+        static int ItemIndex(TCustomRadioGroup G, int? Value = null)
+        {
+            PropertyInfo P = typeof(TCustomRadioGroup).GetProperty("ItemIndex", Any);
+            if (Value != null) P.SetValue(G, Value.Value);
+            return (int)P.GetValue(G);
+        }
+
+        [Fact]
+        public void AClickedButtonBecomesTheItemUnlessTheGroupChecksItItself()
+        {
+            TCustomRadioGroup G = Group(3);
+            Elrevia.Vcl.Classes.TList List = (Elrevia.Vcl.Classes.TList)typeof(TCustomRadioGroup).GetField("axb", Any).GetValue(G);
+            MethodInfo ButtonClick = typeof(TCustomRadioGroup).GetMethod("ButtonClick", Any);
+            int Clicks = 0;
+            G.OnClick += delegate { Clicks++; };
+            ButtonClick.Invoke(G, new object[] { List[1] });
+            Assert.Equal((1, 1), (ItemIndex(G), Clicks));
+            typeof(TCustomRadioGroup).GetField("axg", Any).SetValue(G, true);   // UpdateButtons checking a button
+            ButtonClick.Invoke(G, new object[] { List[2] });
+            Assert.Equal((1, 1), (ItemIndex(G), Clicks));
+        }
+
+        [Fact]
+        public void WhileARadioGroupIsReadItsItemIndexIsKeptAsWritten()
+        {
+            TCustomRadioGroup G = Group(1);
+            typeof(TCustomRadioGroup).GetField("axf", Any).SetValue(G, true);
+            Assert.Equal(5, ItemIndex(G, 5));
+        }
+    }
+}
