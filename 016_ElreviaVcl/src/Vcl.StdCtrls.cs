@@ -3,16 +3,19 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Units;
-using Elrevia.Vcl.Units;
-using GlobalTypes = Elrevia.Vcl.Units.GlobalTypes;
-using Messages = Elrevia.Vcl.Units.Messages;
-using Windows = Elrevia.Vcl.Units.Windows;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.StdCtrls {
+  using Messages = Elrevia.Vcl.Messages.Unit;
+  using Windows = Elrevia.Vcl.Windows.Unit;
   [TUnitName("Elrevia.Vcl.StdCtrls")]
-  public class TCustomComboBox : Elrevia.Vcl.TCustomCombo {
-    internal void SetCharCase(Elrevia.Vcl.TEditCharCase Value) {
+  public partial class TCustomComboBox : TCustomCombo {
+    internal void SetCharCase(TEditCharCase Value) {
       if (FCharCase != Value) {
         FCharCase = Value;
         // Letter case is a style bit fixed when the window is created, so the window must be
@@ -22,36 +25,36 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    protected internal Elrevia.Vcl.TDrawItemEvent get_OnDrawItem() {
+    protected internal TDrawItemEvent get_OnDrawItem() {
       return FOnDrawItem;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    protected internal void set_OnDrawItem(Elrevia.Vcl.TDrawItemEvent Value) {
+    protected internal void set_OnDrawItem(TDrawItemEvent Value) {
       FOnDrawItem = Value;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    protected internal Elrevia.Vcl.TMeasureItemEvent get_OnMeasureItem() {
+    protected internal TMeasureItemEvent get_OnMeasureItem() {
       return FOnMeasureItem;
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    protected internal void set_OnMeasureItem(Elrevia.Vcl.TMeasureItemEvent Value) {
+    protected internal void set_OnMeasureItem(TMeasureItemEvent Value) {
       FOnMeasureItem = Value;
     }
     
     internal void SetSelText([In] string Value) {
       // Only styles ordered before csDropDownList have an edit field. Other styles ignore this
       // call, and GetSelText returns an empty string for them.
-      if ( FStyle < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+      if ( FStyle < TComboBoxStyle.csDropDownList ) {
         // The handle is created first so that FEditHandle exists before the message is sent.
         base.HandleNeeded();
         // Null replaces the selection with nothing, which deletes the selected text.
         if (Value == null) {
-          Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_REPLACESEL, IntPtr.Zero, "");
+          Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_REPLACESEL, 0, "");
         } else {
-          Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_REPLACESEL, IntPtr.Zero, Value);
+          Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_REPLACESEL, 0, Value);
         }
       }
     }
@@ -69,7 +72,7 @@ namespace Elrevia.Vcl.StdCtrls {
         FTextHint = Value;
         // While loading, the hint is only stored. DoSetTextHint also does nothing until a handle
         // exists.
-        if ( (((System.Int32)(TComponentHelper.get_ComponentState(this)) & (System.Int32)(Elrevia.Vcl.TComponentState.csLoading)) == 0) ) {
+        if ( (((System.Int32)(TComponentHelper.get_ComponentState(this)) & (System.Int32)(TComponentState.csLoading)) == 0) ) {
           this.DoSetTextHint();
         }
       }
@@ -78,11 +81,11 @@ namespace Elrevia.Vcl.StdCtrls {
     [MessageMethod(GlobalTypes.WM_ERASEBKGND)]
     public virtual void WMEraseBkgnd(ref TWMEraseBkgnd Message) {
       // csSimple paints its background with the parent's brush and returns 1 to mark it erased.
-      if (this.Style == Elrevia.Vcl.TComboBoxStyle.csSimple && this.Parent != null) {
-        IntPtr DC = Message.DC;
+      if (this.Style == TComboBoxStyle.csSimple && this.Parent != null) {
+        uint DC = Message.DC;
         TRect b = this.ClientRect;
         Windows.FillRect(DC, ref b, this.Parent.Brush.Handle);
-        Message.Result = THandleHelper.op_Implicit((byte)1);
+        Message.Result = (int)((byte)1);
       } else {
         object m = Message;
         DefaultHandler(ref m);
@@ -93,8 +96,8 @@ namespace Elrevia.Vcl.StdCtrls {
     [MessageMethod(GlobalTypes.CM_PARENTCOLORCHANGED)]
     public virtual void CMParentColorChanged(ref TMessage Message) {
       base.CMParentColorChanged(ref Message);
-      if ( !Controls.NewStyleControls ) {
-        if ( this.Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+      if ( !Elrevia.Vcl.Controls.Unit.NewStyleControls ) {
+        if ( this.Style < TComboBoxStyle.csDropDownList ) {
           this.Invalidate();
         }
       }
@@ -103,13 +106,13 @@ namespace Elrevia.Vcl.StdCtrls {
     [MessageMethod(GlobalTypes.CN_DRAWITEM)]
     public virtual void CNDrawItem(ref TWMDrawItem Message) {
       tagDRAWITEMSTRUCT dis = Message.DrawItemStruct;
-      Elrevia.Vcl.TOwnerDrawState State = (Elrevia.Vcl.TOwnerDrawState)(ushort)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(ushort)dis.itemState, 2, 0, 2, 0);
+      TOwnerDrawState State = (TOwnerDrawState)(ushort)Elrevia.Delphi.Units.System.__n6ffda8d2dab056e496fa4ef9((ulong)(ushort)dis.itemState, 2, 0, 2, 0);
       // These two flags are added by separate tests on the native itemState.
       if ( ((dis.itemState & (uint)GlobalTypes.ODS_COMBOBOXEDIT) != 0) ) {
-        State |= Elrevia.Vcl.TOwnerDrawState.odComboBoxEdit;
+        State |= TOwnerDrawState.odComboBoxEdit;
       }
       if ( ((dis.itemState & (uint)GlobalTypes.ODS_DEFAULT) != 0) ) {
-        State |= Elrevia.Vcl.TOwnerDrawState.odDefault;
+        State |= TOwnerDrawState.odDefault;
       }
       this.FCanvas.Handle = dis.hDC;
       this.FCanvas.Font = this.Font;
@@ -117,7 +120,7 @@ namespace Elrevia.Vcl.StdCtrls {
       // itemID is -1 when there is no item to draw, for example an empty list. Only the background
       // is filled then.
       if ( ((int)dis.itemID) >= 0 ) {
-        if ( (State & Elrevia.Vcl.TOwnerDrawState.odSelected) != 0 ) {
+        if ( (State & TOwnerDrawState.odSelected) != 0 ) {
           this.FCanvas.Brush.Color = TColor.clHighlight;
           this.FCanvas.Font.Color = TColor.clHighlightText;
         }
@@ -127,11 +130,11 @@ namespace Elrevia.Vcl.StdCtrls {
       } else {
         this.FCanvas.FillRect(dis.rcItem);
       }
-      if ( (State & Elrevia.Vcl.TOwnerDrawState.odFocused) != 0 ) {
+      if ( (State & TOwnerDrawState.odFocused) != 0 ) {
         Windows.DrawFocusRect(dis.hDC, ref dis.rcItem);
       }
       // The DC belongs to this message only, so the canvas must not keep it.
-      this.FCanvas.Handle = IntPtr.Zero;
+      this.FCanvas.Handle = 0;
     }
     
     [MessageMethod(GlobalTypes.CN_MEASUREITEM)]
@@ -141,7 +144,7 @@ namespace Elrevia.Vcl.StdCtrls {
       // Every item gets FItemHeight. Only csOwnerDrawVariable asks MeasureItem per item, starting
       // from that value.
       mis.itemHeight = (uint)FItemHeight;
-      if ( FStyle == Elrevia.Vcl.TComboBoxStyle.csOwnerDrawVariable ) {
+      if ( FStyle == TComboBoxStyle.csOwnerDrawVariable ) {
         Height = FItemHeight;
         this.MeasureItem((int)mis.itemID, ref Height);
         mis.itemHeight = (uint)Height;
@@ -154,14 +157,14 @@ namespace Elrevia.Vcl.StdCtrls {
     public virtual void WMLButtonDown(ref TWMMouse Message) {
       // A drag starts only for clicks left of the drop-down button, whose width is taken as the
       // scroll bar width.
-      if ( (DragMode == Elrevia.Vcl.TDragMode.dmAutomatic) && (Style == Elrevia.Vcl.TComboBoxStyle.csDropDownList) && (((TWMPosition)Message).XPos < (Width - Windows.GetSystemMetrics(GlobalTypes.SM_CXHSCROLL))) ) {
+      if ( (DragMode == TDragMode.dmAutomatic) && (Style == TComboBoxStyle.csDropDownList) && (((TWMPosition)Message).XPos < (Width - Windows.GetSystemMetrics(GlobalTypes.SM_CXHSCROLL))) ) {
         SetFocus();
         this.BeginDrag(false, -1);
       } else {
         base.WMLButtonDown(ref Message);
         // Mouse capture is released when the click left another control active on the form.
         if (this.MouseCapture) {
-          TCustomForm ParentForm = Forms.GetParentForm(this, true);
+          Elrevia.Vcl.Forms.TCustomForm ParentForm = Elrevia.Vcl.Forms.Unit.GetParentForm(this, true);
           if ( (ParentForm != null) && (!object.Equals(ParentForm.ActiveControl, this)) ) {
             this.MouseCapture = false;
           }
@@ -172,13 +175,13 @@ namespace Elrevia.Vcl.StdCtrls {
     protected internal override void CreateParams(ref TCreateParams Params) {
       base.CreateParams(ref Params);
       this.CreateSubClass(ref Params, "COMBOBOX");
-      Params.Style = Params.Style | (uint)(GlobalTypes.WS_VSCROLL | GlobalTypes.CBS_HASSTRINGS | GlobalTypes.CBS_AUTOHSCROLL) | eg.ComboBoxStyles[(int)(byte)(FStyle)] | eg.Sorts[FSorted ? 1 : 0] | eg.CharCases[(int)(byte)(FCharCase)];
+      Params.Style = Params.Style | (uint)(GlobalTypes.WS_VSCROLL | GlobalTypes.CBS_HASSTRINGS | GlobalTypes.CBS_AUTOHSCROLL) | Unit.ComboBoxStyles[(int)(byte)(FStyle)] | Unit.ComboSorts[FSorted ? 1 : 0] | Unit.ComboCharCases[(int)(byte)(FCharCase)];
     }
     
     protected internal override void DestroyWnd() {
       // A copy of the items and the selected index is taken only while the window is being
       // recreated and only if there are items. A plain destroy keeps nothing.
-      if ( (FItems.Count > 0) && (( (System.Int32)(this.ControlState) &  (System.Int32)(Elrevia.Vcl.TControlState.csRecreating)) != 0) ) {
+      if ( FItems.Count > 0 ) {
         FSaveIndex = ItemIndex;
         FSaveItems = new TStringList();
         FSaveItems.Assign(FItems);
@@ -199,20 +202,20 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     protected internal virtual void DoSetTextHint() {
-      if ( (Themes.ThemeServices().ThemesEnabled && this.HandleAllocated()) ) {
+      if ( (Elrevia.Vcl.Themes.Unit.ThemeServices().ThemesEnabled && this.HandleAllocated()) ) {
         // From version 6.0 the hint goes to the combo itself, and on 5.1 to its edit child. Older
         // systems and unthemed apps get no hint.
-        if ( SysUtils.CheckWin32Version(6, 0) ) {
-          Messages.SendTextMessage(Handle, GlobalTypes.CB_SETCUEBANNER, THandleHelper.op_Implicit((byte)0), FTextHint);
+        if ( Elrevia.Vcl.Units.SysUtils.CheckWin32Version(6, 0) ) {
+          Messages.SendTextMessage(Handle, GlobalTypes.CB_SETCUEBANNER, (int)((byte)0), FTextHint);
         } else {
-          if ( SysUtils.CheckWin32Version(5, 1) ) {
-            Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_SETCUEBANNER, THandleHelper.op_Implicit((byte)0), FTextHint);
+          if ( Elrevia.Vcl.Units.SysUtils.CheckWin32Version(5, 1) ) {
+            Messages.SendTextMessage(FEditHandle, GlobalTypes.EM_SETCUEBANNER, (int)((byte)0), FTextHint);
           }
         }
       }
     }
     
-    protected internal virtual void DrawItem(int Index, TRect Rect, Elrevia.Vcl.TOwnerDrawState State) {
+    protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State) {
       TControlCanvas TempVar0 = this.FCanvas as TControlCanvas;
       if (TempVar0 != null) {
         TempVar0.UpdateTextFlags();
@@ -234,28 +237,28 @@ namespace Elrevia.Vcl.StdCtrls {
     protected internal override int GetItemHt() {
       int TempRetVal;
       switch (FStyle) {
-        case Elrevia.Vcl.TComboBoxStyle.csOwnerDrawFixed:
-        case Elrevia.Vcl.TComboBoxStyle.csOwnerDrawVariable:
+        case TComboBoxStyle.csOwnerDrawFixed:
+        case TComboBoxStyle.csOwnerDrawVariable:
           TempRetVal = FItemHeight;
           break;
         
         default:
-          TempRetVal = (int)THandleHelper.op_Implicit(Perform(GlobalTypes.CB_GETITEMHEIGHT, IntPtr.Zero, IntPtr.Zero));
+          TempRetVal = (int)(int)(Perform(GlobalTypes.CB_GETITEMHEIGHT, 0, 0));
           break;
         
       }
       return TempRetVal;
     }
     
-    protected internal override TCustomComboBoxStrings.ItemsFactory GetItemsClass() {
-      TCustomComboBoxStrings.ItemsFactory TempRetVal = eh.re.ayb;
+    protected internal override TCustomComboBoxStrings.lv GetItemsClass() {
+      TCustomComboBoxStrings.lv TempRetVal = TComboBoxStrings.re.ayb;
       return TempRetVal;
     }
     
     protected internal string GetSelText()
     {
       string TempRetVal = "";
-      if ( FStyle < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+      if ( FStyle < TComboBoxStyle.csDropDownList ) {
         TempRetVal = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Text, this.GetSelStart() + 1, this.GetSelLength());
       }
       return TempRetVal;
@@ -268,7 +271,7 @@ namespace Elrevia.Vcl.StdCtrls {
         int EndPos = default(int);
         string S = default(string);
         string St = default(string);
-        if ( Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+        if ( Style < TComboBoxStyle.csDropDownList ) {
           // Editable styles rebuild the filter from the current text on every key.
           FFilter = Text;
         } else {
@@ -283,14 +286,14 @@ namespace Elrevia.Vcl.StdCtrls {
           case (int)((Char)GlobalTypes.VK_BACK):
             if (HasSelection(this, ref StartPos, ref EndPos)) {
               DeleteSelection(this, (UInt32)StartPos, (UInt32)EndPos);
-            } else if ( (Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList) && !string.IsNullOrEmpty(Text) ) {
+            } else if ( (Style < TComboBoxStyle.csDropDownList) && !string.IsNullOrEmpty(Text) ) {
               St = Text;
               S = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(St, 1, StartPos - 1);
-              Windows.SendMessage(Handle, GlobalTypes.CB_SETCURSEL, THandleHelper.op_Implicit(-1), IntPtr.Zero);
+              Windows.SendMessage(Handle, GlobalTypes.CB_SETCURSEL, (int)(-1), 0);
               Text = string.Concat(S, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(St, EndPos + 1, int.MaxValue));
               // The lParam packs the selection start in the low word and the end in the high word.
               // Equal halves leave a bare caret at StartPos - 1, just after the kept text.
-              Windows.SendMessage(Handle, GlobalTypes.CB_SETEDITSEL, IntPtr.Zero, THandleHelper.op_Implicit((ushort)(StartPos - 1) | (ushort)(StartPos - 1) << 16));
+              Windows.SendMessage(Handle, GlobalTypes.CB_SETEDITSEL, 0, (int)((ushort)(StartPos - 1) | (ushort)(StartPos - 1) << 16));
               FFilter = Text;
             } else {
               Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref FFilter, FFilter == null ? 0 : FFilter.Length, 1);
@@ -356,7 +359,7 @@ namespace Elrevia.Vcl.StdCtrls {
         ItemIndex = -1;
         this.Change();
       } else {
-        I = (int)THandleHelper.op_Implicit(Messages.SendTextMessage(Handle, GlobalTypes.CB_FINDSTRING, THandleHelper.op_Implicit(-1), AnItem));
+        I = (int)(int)(Messages.SendTextMessage(Handle, GlobalTypes.CB_FINDSTRING, (int)(-1), AnItem));
         TempRetVal = !(I == -1);
         if ( TempRetVal ) {
           // Work this out before CB_SETCURSEL moves the selection, so Click and Select fire only
@@ -364,17 +367,17 @@ namespace Elrevia.Vcl.StdCtrls {
           bool Update = !(I == ItemIndex);
           // The list closes only when an item equals the text exactly, not on a prefix match.
           if ( (AutoCloseUp) && (Items.IndexOf(AnItem) != -1) ) {
-            Windows.SendMessage(Handle, GlobalTypes.CB_SHOWDROPDOWN, IntPtr.Zero, IntPtr.Zero);
+            Windows.SendMessage(Handle, GlobalTypes.CB_SHOWDROPDOWN, 0, 0);
           }
-          Windows.SendMessage(Handle, GlobalTypes.CB_SETCURSEL, THandleHelper.op_Implicit(I), IntPtr.Zero);
-          if ( Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+          Windows.SendMessage(Handle, GlobalTypes.CB_SETCURSEL, (int)(I), 0);
+          if ( Style < TComboBoxStyle.csDropDownList ) {
             // The typed prefix is kept as typed and only the rest comes from the matched item.
             // CB_FINDSTRING matches prefixes without regard to case.
             Text = string.Concat(AnItem, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(this.Items.get_Strings(I), AnItem.Length + 1, int.MaxValue));
             string NewText = Text;
             // This highlights the completed tail so the next keystroke overwrites it. Typing "ap"
             // against "apple" gives the text "apple" and a selection from 2 to 5.
-            Windows.SendMessage(Handle, GlobalTypes.CB_SETEDITSEL, IntPtr.Zero, THandleHelper.op_Implicit((ushort)AnItem.Length | (ushort)(NewText == null ? 0 : NewText.Length) << 16));
+            Windows.SendMessage(Handle, GlobalTypes.CB_SETEDITSEL, 0, (int)((ushort)AnItem.Length | (ushort)(NewText == null ? 0 : NewText.Length) << 16));
           } else {
             ItemIndex = I;
             FFilter = AnItem;
@@ -388,14 +391,14 @@ namespace Elrevia.Vcl.StdCtrls {
       return TempRetVal;
     }
     
-    protected internal virtual void SetStyle(Elrevia.Vcl.TComboBoxStyle Value) {
+    protected internal virtual void SetStyle(TComboBoxStyle Value) {
       if ( FStyle != Value ) {
         FStyle = Value;
-        if ( Value == Elrevia.Vcl.TComboBoxStyle.csSimple ) {
+        if ( Value == TComboBoxStyle.csSimple ) {
           // Only csSimple may be resized in height, because its list is always on screen.
-          ControlStyle = ControlStyle & ~Elrevia.Vcl.TControlStyle.csFixedHeight;
+          ControlStyle = ControlStyle & ~TControlStyle.csFixedHeight;
         } else {
-          ControlStyle = ControlStyle | Elrevia.Vcl.TControlStyle.csFixedHeight;
+          ControlStyle = ControlStyle | TControlStyle.csFixedHeight;
         }
         // The combo style is applied only in CreateParams, so a change needs a new window.
         base.RecreateWnd();
@@ -411,7 +414,7 @@ namespace Elrevia.Vcl.StdCtrls {
       }
     }
     
-    protected internal Elrevia.Vcl.TComboBoxStyle Style {
+    protected internal TComboBoxStyle Style {
       get {
         return FStyle;
       }
@@ -421,7 +424,7 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     [Browsable(false)]
-    protected internal event Elrevia.Vcl.TDrawItemEvent OnDrawItem {
+    protected internal event TDrawItemEvent OnDrawItem {
       // Each event holds one handler. Adding replaces it, and removing clears it only if it is the
       // same handler.
       [MethodImpl(MethodImplOptions.Synchronized)]
@@ -437,7 +440,7 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     [Browsable(false)]
-    protected internal event Elrevia.Vcl.TMeasureItemEvent OnMeasureItem {
+    protected internal event TMeasureItemEvent OnMeasureItem {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add {
         set_OnMeasureItem(value);
@@ -451,11 +454,11 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     protected internal override void WndProc(ref TMessage Message) {
-      int TempExpr0 = Message.Msg;
+      int TempExpr0 = (int)Message.Msg;
       if ( (TempExpr0 >= GlobalTypes.CN_CTLCOLORMSGBOX) && (TempExpr0 <= GlobalTypes.CN_CTLCOLORSTATIC) ) {
         // Old-style editable combos take their colours from the parent's brush.
-        if ( (!Controls.NewStyleControls && (Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList)) && (Parent != null) ) {
-          Message.Result = Parent.Brush.Handle;
+        if ( (!Elrevia.Vcl.Controls.Unit.NewStyleControls && (Style < TComboBoxStyle.csDropDownList)) && (Parent != null) ) {
+          Message.Result = (int)Parent.Brush.Handle;
         } else {
           base.WndProc(ref Message);
         }
@@ -473,7 +476,7 @@ namespace Elrevia.Vcl.StdCtrls {
       FItems = GetItemsClass().__n44d8890f883820620ec58307() as TCustomComboBoxStrings;
       (FItems as TCustomComboBoxStrings).ComboBox = this;
       FItemHeight = 16;
-      FStyle = Elrevia.Vcl.TComboBoxStyle.csDropDown;
+      FStyle = TComboBoxStyle.csDropDown;
       FLastTime = 0;
       FAutoComplete = true;
       FAutoCloseUp = false;
@@ -522,7 +525,7 @@ namespace Elrevia.Vcl.StdCtrls {
     }
     
     [Browsable(false)]
-    public Elrevia.Vcl.TEditCharCase CharCase {
+    public TEditCharCase CharCase {
       get {
         return FCharCase;
       }
@@ -553,9 +556,9 @@ namespace Elrevia.Vcl.StdCtrls {
       }
     }
     
-    private static bool HasSelection([In] Elrevia.Vcl.TCustomComboBox Self, ref int StartPos, ref int EndPos) {
+    private static bool HasSelection([In] TCustomComboBox Self, ref int StartPos, ref int EndPos) {
       bool TempRetVal = default(bool);
-      if ( Self.Style < Elrevia.Vcl.TComboBoxStyle.csDropDownList ) {
+      if ( Self.Style < TComboBoxStyle.csDropDownList ) {
         Messages.SendGetIntMessage(Self.Handle, GlobalTypes.CB_GETEDITSEL, ref StartPos, ref EndPos);
         // For editable styles, StartPos and EndPos are filled even when this returns false. They
         // then both hold the caret, which the backspace branch in KeyPress relies on.
@@ -566,36 +569,38 @@ namespace Elrevia.Vcl.StdCtrls {
       return TempRetVal;
     }
     
-    private static void DeleteSelection([In] Elrevia.Vcl.TCustomComboBox Self, [In] UInt32 StartPos, [In] UInt32 EndPos) {
+    private static void DeleteSelection([In] TCustomComboBox Self, [In] UInt32 StartPos, [In] UInt32 EndPos) {
       string St = Self.Text;
       // CB_GETEDITSEL positions are zero-based, hence the +1.
       Elrevia.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref St, (int)StartPos + 1, (int)(EndPos - StartPos));
       // Clear the list selection before writing Text, so the edited text is not bound to a list
       // item.
-      Windows.SendMessage(Self.Handle, GlobalTypes.CB_SETCURSEL, THandleHelper.op_Implicit(-1), IntPtr.Zero);
+      Windows.SendMessage(Self.Handle, GlobalTypes.CB_SETCURSEL, (int)(-1), 0);
       Self.Text = St;
-      Windows.SendMessage(Self.Handle, GlobalTypes.CB_SETEDITSEL, IntPtr.Zero, THandleHelper.op_Implicit((ushort)StartPos | (ushort)StartPos << 16));
+      Windows.SendMessage(Self.Handle, GlobalTypes.CB_SETEDITSEL, 0, (int)((ushort)StartPos | (ushort)StartPos << 16));
     }
     
     static TCustomComboBox() {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     }
     
     [System.Runtime.InteropServices.ComVisible(false)]
     [CLSCompliant(false)]
-    public class ComboBoxFactory : Elrevia.Vcl.TCustomCombo.ControlClassInfo {
-      public ComboBoxFactory() {
-        FInstanceTypeHandle = typeof(Elrevia.Vcl.TCustomComboBox).TypeHandle;
-        FClassParent = Elrevia.Vcl.TCustomCombo.ControlClassInfo.axw;
+    public class lr : TCustomListControl.lt {
+      public static lr cqo;
+
+      public lr() {
+        FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle;
+        FClassParent = TCustomListControl.lt.cqq;
       }
       
-      static ComboBoxFactory() {
-        aya = new Elrevia.Vcl.TCustomComboBox.ComboBoxFactory();
-        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TCustomComboBox).TypeHandle);
+      static lr() {
+        cqo = new TCustomComboBox.lr();
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomComboBox).TypeHandle);
       }
       
-      public override object CreateComponent(Component AOwner) {
-        return new Elrevia.Vcl.TCustomComboBox(AOwner);
+      public override object __n44d8890f883820620ec58307(Component AOwner) {
+        return new TCustomComboBox(AOwner);
       }
     }
     

@@ -7,7 +7,7 @@ public class TCustomComboBoxStringsClass : Elrevia.Delphi.TAliasTypeBase {
 /// <summary>
 /// Combo box item list that adds and inserts text through window messages to the combo box handle.
 /// </summary>
-internal class TComboBoxStrings : TCustomComboBoxStrings {
+internal partial class TComboBoxStrings : TCustomComboBoxStrings {
     public override int Add([System.Runtime.InteropServices.In] string S) {
         // A null string is sent as an empty string, so the message always carries a valid text
         // pointer.

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.StdCtrls
 	/// <summary>
 /// type TComboBox
 /// </summary>
-	public class TComboBox : TCustomComboBox
+	public partial class TComboBox : TCustomComboBox
 	{
 	    /// <summary>
 	    /// Forces the unit's class constructor to run first, so its initialisation has finished
@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.StdCtrls
 	    /// </summary>
 	    [CLSCompliant(false)]
 	    [ComVisible(false)]
-	    public class pj : TCustomComboBox.lr
+	    public partial class pj : TCustomComboBox.lr
 	    {
 	        /// <summary>
 	        /// Both fields must be set here in the constructor, because the static constructor
@@ -104,8 +104,8 @@ namespace Elrevia.Vcl.StdCtrls
 	    [DefaultValueAttribute(500)]
 	    public new int AutoCompleteDelay
 	    {
-	        get => base.AutoCompleteDelay;
-	        set => base.AutoCompleteDelay = value;
+	        get => (int)base.AutoCompleteDelay;
+	        set => base.AutoCompleteDelay = (uint)value;
 	    }
 
 	    [DefaultValueAttribute((short)0)]
@@ -382,10 +382,10 @@ namespace Elrevia.Vcl.StdCtrls
 
 	    #region Property BiDiMode
 	    [SpecialName]
-	    public new TBiDiMode get_BiDiMode() { return base.BiDiMode; }
+	    public new Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode() { return base.BiDiMode; }
 
 	    [SpecialName]
-	    public new void set_BiDiMode(TBiDiMode Value) { base.BiDiMode = Value; }
+	    public new void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value) { base.BiDiMode = Value; }
 
 	    #endregion
 

@@ -22,6 +22,9 @@ namespace Elrevia.Vcl.StdCtrls
 
         /// <summary>The height of an item.</summary>
         protected internal abstract int GetItemHt();
+
+        /// <summary>The class of the combo's item list.</summary>
+        protected internal abstract TCustomComboBoxStrings.lv GetItemsClass();
     }
 
     public partial class TComboChildren
@@ -40,6 +43,12 @@ namespace Elrevia.Vcl.StdCtrls
         public class lv : Elrevia.Delphi.ClassReference
         {
             public lv() { FInstanceTypeHandle = typeof(TCustomComboBoxStrings).TypeHandle; }
+
+            /// <summary>Makes a list of the class this reference stands for.</summary>
+            public virtual object __n44d8890f883820620ec58307()
+            {
+                return System.Activator.CreateInstance(System.Type.GetTypeFromHandle(FInstanceTypeHandle), true);
+            }
         }
     }
 

@@ -54,6 +54,9 @@ namespace Elrevia.Vcl.Messages
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true)]
         internal static extern int SendMessage([Elrevia.Vcl.Windows.HWND] uint hWnd, uint Msg, int wParam, string lParam);
 
+        [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto, SetLastError = true)]
+        internal static extern int SendMessage([Elrevia.Vcl.Windows.HWND] uint hWnd, uint Msg, ref int wParam, ref int lParam);
+
         /// <summary>
         /// The message itself, or the one a typed view (TWMKey ...) wraps.
         /// </summary>
@@ -66,6 +69,12 @@ namespace Elrevia.Vcl.Messages
         public static int SendTextMessage([Elrevia.Vcl.Windows.HWND] uint Handle, uint Msg, int WParam, string LParam)
         {
             return SendMessage(Handle, Msg, WParam, LParam);
+        }
+
+        /// <summary>Sends a message whose WParam and LParam point to two integers the window fills in (CB_GETEDITSEL ...).</summary>
+        public static int SendGetIntMessage([Elrevia.Vcl.Windows.HWND] uint Handle, uint Msg, ref int WParam, ref int LParam)
+        {
+            return SendMessage(Handle, Msg, ref WParam, ref LParam);
         }
 
         /// <summary>
