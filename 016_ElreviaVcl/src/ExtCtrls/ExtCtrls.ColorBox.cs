@@ -154,7 +154,7 @@ namespace Elrevia.Vcl.ExtCtrls
 			string name = null;
 			if ((Style & TColorBoxStyle.cbPrettyNames) != 0)
 			{
-				if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)color, ref name, Unit.dbh))
+				if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)color, ref name, Unit.ColorNameMap))
 				{
 					if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(colorName, 1, 2), "cl") == 0)
 						start = 3;
@@ -244,7 +244,7 @@ namespace Elrevia.Vcl.ExtCtrls
 				canvas.Brush.Color = NoneColorColor;
 			canvas.FillRect(swatch);
 			// The frame colour comes from the fill's RGB value and the item state.
-			canvas.Brush.Color = Unit.a((TColor)Elrevia.Vcl.Graphics.Unit.ColorToRGB(canvas.Brush.Color), State);
+			canvas.Brush.Color = Unit.ContrastTextColor((TColor)Elrevia.Vcl.Graphics.Unit.ColorToRGB(canvas.Brush.Color), State);
 			canvas.FrameRect(swatch);
 			// Restores the brush so the row fill stays as it was before the swatch was painted.
 			canvas.Brush.Color = oldColor;

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.ExtCtrls
 	/// This class adds no behaviour of its own. Every member only republishes a member of
 	/// TCustomColorBox as browsable, so changing behaviour means changing the base class.
 	/// </summary>
-	public class TColorBox
+	public partial class TColorBox
 		: Elrevia.Vcl.ExtCtrls.TCustomColorBox
 	{
 		/// <summary>
@@ -1211,7 +1211,7 @@ namespace Elrevia.Vcl.ExtCtrls
 
 		[CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]
-		public class ly
+		public partial class ly
 			: Elrevia.Vcl.ExtCtrls.TCustomColorBox.lq
 		{
 			[DebuggerStepThrough()]

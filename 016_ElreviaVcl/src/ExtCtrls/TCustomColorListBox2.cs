@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             _canvas.FillRect(R);
             // The frame colour comes from the swatch's RGB value and the draw state, so the border
             // matches both the colour and the selection state.
-            _canvas.Brush.Color = Unit.a((Elrevia.Vcl.Graphics.TColor)Elrevia.Vcl.Graphics.Unit.ColorToRGB(_canvas.Brush.Color), State);
+            _canvas.Brush.Color = Unit.ContrastTextColor((Elrevia.Vcl.Graphics.TColor)Elrevia.Vcl.Graphics.Unit.ColorToRGB(_canvas.Brush.Color), State);
             _canvas.FrameRect(R);
             // The saved brush is put back before drawing the text, so the label background uses
             // the row's brush and not the swatch colour.
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             if ((Style & TColorBoxStyle.cbPrettyNames) != 0) {
                 // A colour with a known identifier keeps that name. Otherwise a name is built from
                 // the string.
-                if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)COLOR, ref N, Unit.dbh)) {
+                if (!Elrevia.Vcl.Classes.Unit.IntToIdent((int)COLOR, ref N, Unit.ColorNameMap)) {
                     int start = (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(value, 1, 2), "cl") == 0) ? 3 : 1;
                     System.Text.StringBuilder NEWNAME = new System.Text.StringBuilder((value != null) ? value.Length : 0);
                     int length = (value != null) ? value.Length : 0;

@@ -662,7 +662,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         /// <summary>
         /// Docking is refused whenever e is set, whatever the base allows.
         /// </summary>
-        protected internal override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref bool CanDock) {
+        public override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref bool CanDock) {
             base.GetSiteInfo(Client, ref InfluenceRect, MousePos, ref CanDock);
             CanDock = CanDock && !this.e ? true : false;
         }
