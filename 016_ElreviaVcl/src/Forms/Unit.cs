@@ -223,16 +223,6 @@ namespace Elrevia.Vcl.Forms {
 			return null;
 		}
 		/// <summary>
-		/// Same as GetParentForm, but throws EInvalidOperation naming the control when no form
-		/// exists.
-		/// </summary>
-		public static Vcl.Forms.TCustomForm ValidParentForm(TControl Control, [DefaultParameterValue(true)]bool TopForm) {
-			Vcl.Forms.TCustomForm __result = default(Vcl.Forms.TCustomForm);
-			__result = GetParentForm(Control, TopForm);
-			if (__result == null) throw Elrevia.Vcl.Classes.EInvalidOperation.CreateFmt(Elrevia.Vcl.Classes.EInvalidOperation.__n2638342b4b50bc1af2eb73ee.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), new object[]{Control.Name});
-			return __result;
-		}
-		/// <summary>
 		/// Sends the message to the form containing the control, unless that form is the given one.
 		/// A control with no form ancestor receives it itself.
 		/// </summary>
