@@ -8,31 +8,35 @@ namespace Elrevia.Vcl.ExtCtrls
   using System.Drawing;
   using System.Runtime.InteropServices;
   using System.Runtime.CompilerServices;
+  using Elrevia.Vcl.Classes;
+  using Elrevia.Vcl.Controls;
+  using Elrevia.Vcl.Graphics;
+  using Elrevia.Vcl.Messages;
   
   
   [ Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ExtCtrls") ]
-  public class TPage : Elrevia.Vcl.TCustomControl
+  public class TPage : TCustomControl
   {
     
     // Generated from field 'TPage.AlignInsertBefore'
     // Generated from property 'TPage.OnAlignInsertBefore'
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.TAlignInsertBeforeEvent get_OnAlignInsertBefore() { return base.get_OnAlignInsertBefore(); }
+    public TAlignInsertBeforeEvent get_OnAlignInsertBefore() { return base.OnAlignInsertBefore; }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnAlignInsertBefore(Elrevia.Vcl.TAlignInsertBeforeEvent Value) { base.set_OnAlignInsertBefore(Value); }
-    public event Elrevia.Vcl.TAlignInsertBeforeEvent OnAlignInsertBefore { [MethodImpl(MethodImplOptions.Synchronized)] add { base.OnAlignInsertBefore += value ; }  [MethodImpl(MethodImplOptions.Synchronized)] remove { base.OnAlignInsertBefore -= value ; } }
+    public void set_OnAlignInsertBefore(TAlignInsertBeforeEvent Value) { base.OnAlignInsertBefore = Value; }
+    public event TAlignInsertBeforeEvent OnAlignInsertBefore { [MethodImpl(MethodImplOptions.Synchronized)] add { base.OnAlignInsertBefore += value ; }  [MethodImpl(MethodImplOptions.Synchronized)] remove { base.OnAlignInsertBefore -= value ; } }
     
     // Generated from field 'TPage.AlignPosition'
     // Generated from property 'TPage.OnAlignPosition'
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.TAlignPositionEvent get_OnAlignPosition() { return base.get_OnAlignPosition(); }
+    public TAlignPositionEvent get_OnAlignPosition() { return base.OnAlignPosition; }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnAlignPosition(Elrevia.Vcl.TAlignPositionEvent Value) { base.set_OnAlignPosition(Value); }
-    public event Elrevia.Vcl.TAlignPositionEvent OnAlignPosition { [MethodImpl(MethodImplOptions.Synchronized)] add { base.OnAlignPosition += value ; }  [MethodImpl(MethodImplOptions.Synchronized)] remove { base.OnAlignPosition -= value ; } }
+    public void set_OnAlignPosition(TAlignPositionEvent Value) { base.OnAlignPosition = Value; }
+    public event TAlignPositionEvent OnAlignPosition { [MethodImpl(MethodImplOptions.Synchronized)] add { base.OnAlignPosition += value ; }  [MethodImpl(MethodImplOptions.Synchronized)] remove { base.OnAlignPosition -= value ; } }
     
     // Generated from property 'TPage.Caption'
     
@@ -55,9 +59,9 @@ namespace Elrevia.Vcl.ExtCtrls
     public bool stored_Height() { bool result = false; result = false; return result; }
     // Generated from property 'TPage.TabOrder'
     
-    public new Elrevia.Vcl.TTabOrder get_TabOrder() { return base.TabOrder; }
+    public new TTabOrder get_TabOrder() { return base.TabOrder; }
     
-    public new void set_TabOrder(Elrevia.Vcl.TTabOrder Value) { base.TabOrder = Value; }
+    public new void set_TabOrder(TTabOrder Value) { base.TabOrder = Value; }
     
     public bool stored_TabOrder() { bool result = false; result = false; return result; }
     // Generated from property 'TPage.Visible'
@@ -83,9 +87,9 @@ namespace Elrevia.Vcl.ExtCtrls
       // Outside the designer the hit-test result is forced to -1, which Windows treats as
       // transparent, so mouse input passes to whatever lies beneath the page; at design time the
       // base handler runs so the page can be selected.
-      if (( (( 1 << (int) TComponentState.csDesigning ) & (int) ComponentState ) == 0 )) 
+      if (( (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0 )) 
       {
-        Message.Result = (IntPtr) (-1);
+        Message.Result = -1;
       }
       else
       {
@@ -94,7 +98,7 @@ namespace Elrevia.Vcl.ExtCtrls
     }
     
     // Generated from method 'TPage.ReadState'
-    protected internal override void ReadState( Elrevia.Vcl.TReader Reader )
+    protected internal override void ReadState( TReader Reader )
     {
       // Registration happens before base.ReadState so the notebook's page list follows the order
       // pages are read from the form file; a page whose reader parent is not a TNotebook is never
@@ -113,13 +117,13 @@ namespace Elrevia.Vcl.ExtCtrls
       base.Paint();
       // The dashed outline is drawn only in the designer, where otherwise an empty client-aligned
       // page would have no visible edge.
-      if (( (( 1 << (int) TComponentState.csDesigning ) & (int) ComponentState ) != 0 )) 
+      if (( (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 )) 
       {
-        Elrevia.Vcl.TCanvas TempCanvas = Canvas;
-        TempCanvas.Pen.Style = Elrevia.Vcl.TPenStyle.psDash;
+        TCanvas TempCanvas = Canvas;
+        TempCanvas.Pen.Style = TPenStyle.psDash;
         // A clear brush keeps Rectangle from filling over the background already painted by
         // base.Paint.
-        TempCanvas.Brush.Style = Elrevia.Vcl.TBrushStyle.bsClear;
+        TempCanvas.Brush.Style = TBrushStyle.bsClear;
         TempCanvas.Rectangle(0, 0, Width, Height);
       }
 
@@ -132,14 +136,14 @@ namespace Elrevia.Vcl.ExtCtrls
       Visible = false;
       // csAcceptsControls lets the page hold child controls, and csNoDesignVisible keeps hidden
       // pages from showing in the designer.
-      ControlStyle = ControlStyle.OrdinalSetAdd((int) TControlStyle.csAcceptsControls, (int) TControlStyle.csNoDesignVisible, (int) TControlStyle.csParentBackground);
+      ControlStyle = ControlStyle | TControlStyle.csAcceptsControls | TControlStyle.csNoDesignVisible | TControlStyle.csParentBackground;
       // Client alignment makes every page fill its parent, so all pages share the same bounds.
       Align = TAlign.alClient;
     }
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class MetaClass : TCustomControl.ml 
+    public class MetaClass : TCustomControl.hd 
     {
       internal static MetaClass Instance;
       
@@ -156,7 +160,7 @@ namespace Elrevia.Vcl.ExtCtrls
       public MetaClass(  ) : base(  ) 
       {
         this.FInstanceTypeHandle = typeof (TPage).TypeHandle;
-        this.FClassParent = TCustomControl.ml.atp;
+        this.FClassParent = TCustomControl.hd.cme;
       }
       
       /// <summary>
@@ -173,7 +177,7 @@ namespace Elrevia.Vcl.ExtCtrls
     
     static TPage(  ) 
     {
-      RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Vcl.Units.ExtCtrls).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof (Unit).TypeHandle);
     }
   }
 }

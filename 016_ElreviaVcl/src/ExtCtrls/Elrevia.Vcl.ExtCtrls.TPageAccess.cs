@@ -22,26 +22,26 @@ internal partial class TPageAccess : TStrings
 {
 	internal TList FPages;
 	
-	protected internal override int GetCount()
+	public override int Count
 	{
-		return FPages.Count;
+		get { return FPages.Count; }
 	}
 	
-	protected internal override string Get(int Index)
+	public override string Get(int Index)
 	{
 		return (FPages[Index] as TPage).Caption;
 	}
-	protected internal override void Put(int Index, string S)
+	public override void Put(int Index, string S)
 	{
 		(FPages[Index] as TPage).Caption = S;
 	}
 	
-	protected internal override object GetObject(int Index)
+	public override object GetObject(int Index)
 	{
 		return FPages[Index];
 	}	
 
-	protected internal override void SetUpdateState(bool Updating)
+	protected override void SetUpdateState(bool Updating)
 	{
 	}
 
@@ -61,7 +61,7 @@ internal partial class TPageAccess : TStrings
 		int stop = (FPages.Count - 1);
 		if (stop >= 0)
 		    for (LIndex = 0; LIndex <= stop; LIndex++)
-				(FPages[LIndex] as TPage).Free();
+				TObjectHelper.Free(FPages[LIndex] as TPage);
 		FPages.Clear();
 	}
 	
@@ -71,7 +71,7 @@ internal partial class TPageAccess : TStrings
 	/// </summary>
 	public override void Delete(int Index)
 	{
-		(FPages[Index] as TPage).Free();
+		TObjectHelper.Free(FPages[Index] as TPage);
 		FPages.Delete(Index);
         FNotebook.PageIndex = (0);
         if ((TComponentHelper.get_ComponentState(FNotebook) & TComponentState.csDesigning) != 0)
