@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.ExtCtrls
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.Menus;
 
-    public class TControlBar : TCustomControlBar
+    public partial class TControlBar : TCustomControlBar
     {
         static TControlBar()
         {
@@ -547,7 +547,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TAlignInsertBeforeEvent get_OnAlignInsertBefore()
         {
-            return base.get_OnAlignInsertBefore();
+            return base.OnAlignInsertBefore;
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnAlignInsertBefore(TAlignInsertBeforeEvent Value)
         {
-            base.set_OnAlignInsertBefore(Value);
+            base.OnAlignInsertBefore = Value;
         }
 
         /// <summary>
@@ -585,13 +585,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TAlignPositionEvent get_OnAlignPosition()
         {
-            return base.get_OnAlignPosition();
+            return base.OnAlignPosition;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnAlignPosition(TAlignPositionEvent Value)
         {
-            base.set_OnAlignPosition(Value);
+            base.OnAlignPosition = Value;
         }
 
         public event TAlignPositionEvent OnAlignPosition
@@ -773,18 +773,18 @@ namespace Elrevia.Vcl.ExtCtrls
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public TCanResizeEvent get_OnCanResize()
+        public Elrevia.Vcl.Controls.TCanResizeEvent get_OnCanResize()
         {
-            return base.get_OnCanResize();
+            return base.OnCanResize;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public void set_OnCanResize(TCanResizeEvent Value)
+        public void set_OnCanResize(Elrevia.Vcl.Controls.TCanResizeEvent Value)
         {
-            base.set_OnCanResize(Value);
+            base.OnCanResize = Value;
         }
 
-        public event TCanResizeEvent OnCanResize
+        public event Elrevia.Vcl.Controls.TCanResizeEvent OnCanResize
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
@@ -841,13 +841,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TConstrainedResizeEvent get_OnConstrainedResize()
         {
-            return base.get_OnConstrainedResize();
+            return base.OnConstrainedResize;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnConstrainedResize(TConstrainedResizeEvent Value)
         {
-            base.set_OnConstrainedResize(Value);
+            base.OnConstrainedResize = Value;
         }
 
         public event TConstrainedResizeEvent OnConstrainedResize
@@ -893,13 +893,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDockDropEvent get_OnDockDrop()
         {
-            return base.get_OnDockDrop();
+            return base.OnDockDrop;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDockDrop(TDockDropEvent Value)
         {
-            base.set_OnDockDrop(Value);
+            base.OnDockDrop = Value;
         }
 
         public event TDockDropEvent OnDockDrop
@@ -919,13 +919,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDockOverEvent get_OnDockOver()
         {
-            return base.get_OnDockOver();
+            return base.OnDockOver;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDockOver(TDockOverEvent Value)
         {
-            base.set_OnDockOver(Value);
+            base.OnDockOver = Value;
         }
 
         public event TDockOverEvent OnDockOver
@@ -1131,13 +1131,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TGetSiteInfoEvent get_OnGetSiteInfo()
         {
-            return base.get_OnGetSiteInfo();
+            return base.OnGetSiteInfo;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnGetSiteInfo(TGetSiteInfoEvent Value)
         {
-            base.set_OnGetSiteInfo(Value);
+            base.OnGetSiteInfo = Value;
         }
 
         public event TGetSiteInfoEvent OnGetSiteInfo
@@ -1269,13 +1269,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnResize()
         {
-            return base.get_OnResize();
+            return base.OnResize;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnResize(TNotifyEvent Value)
         {
-            base.set_OnResize(Value);
+            base.OnResize = Value;
         }
 
         public event TNotifyEvent OnResize
@@ -1355,13 +1355,13 @@ namespace Elrevia.Vcl.ExtCtrls
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TUnDockEvent get_OnUnDock()
         {
-            return base.get_OnUnDock();
+            return base.OnUnDock;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnUnDock(TUnDockEvent Value)
         {
-            base.set_OnUnDock(Value);
+            base.OnUnDock = Value;
         }
 
         public event TUnDockEvent OnUnDock
@@ -1379,7 +1379,7 @@ namespace Elrevia.Vcl.ExtCtrls
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class lm : TCustomControlBar.ll
+        public partial class lm : TCustomControlBar.ll
         {
             static lm()
             {

@@ -47,6 +47,26 @@ namespace Elrevia.Vcl.ExtCtrls
         internal Elrevia.Vcl.Classes.TNotifyEvent ays;
         /// <summary>Set while the bar lays out its bands, when no control may dock.</summary>
         internal bool e;
+        /// <summary>RowSnap.</summary>
+        internal bool f;
+
+        /// <summary>The dock position (a band's row) under the point, null for none.</summary>
+        internal object a(int X, int Y)
+        {
+            for (int I = 0; I < ayj.Count; I++)
+            {
+                TDockPos Pos = (TDockPos)ayj[I];
+                if (Pos.Visible && X >= Pos.Pos.X && X < Pos.Pos.X + Pos.Width && Y >= Pos.Pos.Y && Y < Pos.Pos.Y + Pos.Height)
+                    return Pos;
+            }
+            return null;
+        }
+
+        public partial class ll
+        {
+            /// <summary>The class reference's one instance, made by its static constructor.</summary>
+            public static ll cqi;
+        }
 
         /// <summary>What InsertDockPos works out for one band before it is placed.</summary>
         internal struct cn
@@ -76,6 +96,24 @@ namespace Elrevia.Vcl.ExtCtrls
         {
             public TCanvas Canvas;
             public TRect R;
+        }
+    }
+}
+
+namespace Elrevia.Vcl.ExtCtrls
+{
+    /// <summary>The band a control bar's dock position stands for (no file declared it).</summary>
+    public partial class TDockPos
+    {
+        public TControl Control;
+    }
+
+    public partial class TControlBar
+    {
+        public partial class lm
+        {
+            /// <summary>The class reference's one instance, made by its static constructor.</summary>
+            public static lm cqj;
         }
     }
 }

@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 if (last >= index) {
                     last++;
                     do {
-                        if (ayj.get_Items(index) != null) ((TDockPos)ayj.get_Items(index)).Free();
+                        if (ayj[index] != null) ((TDockPos)ayj[index]).Free();
                         index++;
                     } while (last != index);
                 }
@@ -70,8 +70,8 @@ namespace Elrevia.Vcl.ExtCtrls {
             if (last >= index) {
                 last++;
                 do {
-                    if (ayj.get_Items(index) != null) {
-                        pos = (TDockPos)ayj.get_Items(index);
+                    if (ayj[index] != null) {
+                        pos = (TDockPos)ayj[index];
                         if (pos.Parent != null) pos.Pos = Types.Unit.Point(pos.Parent.Pos.X, pos.Parent.Pos.Y + pos.Parent.Height);
                         else {
                             pos.Pos = pos.Control.BoundsRect.TopLeft;
@@ -116,8 +116,8 @@ namespace Elrevia.Vcl.ExtCtrls {
             if (last >= index) {
                 last++;
                 do {
-                    pos = (TDockPos)ayj.get_Items(index);
-                    if (pos.Parent == null && object.Equals(pos.Control, control)) return (TDockPos)ayj.get_Items(index);
+                    pos = (TDockPos)ayj[index];
+                    if (pos.Parent == null && object.Equals(pos.Control, control)) return (TDockPos)ayj[index];
                     index++;
                 } while (index != last);
             }
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             // Calls for the extra rows of a tall band pass a positive count and skip this block.
             if (info.RowCount < 0) {
                 info.PreferredSize = rect.Right - rect.Left;
-                info.Insets = Unit.dbg;
+                info.Insets = Unit.DefaultInsets;
                 if (insetHeight < 0) insetHeight = info.Insets.Top + info.Insets.Bottom;
                 totalHeight = insetHeight + info.NewControlRect.Bottom - info.NewControlRect.Top;
                 if (RowSnap) {
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                 if (info.RowCount == 0) info.RowCount = 1;
                 if (RowSnap && roundUp && totalHeight > (int)RowSize * info.RowCount) info.RowCount = totalHeight / (int)RowSize + 1;
                 info.NewControlRect.Right = info.NewControlRect.Left + info.PreferredSize;
-                Unit.a(ref info.NewControlRect, info.Insets);
+                Unit.InflateByInsets(ref info.NewControlRect, info.Insets);
                 // With RowSnap on, the rectangle covers whole rows, so its height is RowSize times
                 // the row count.
                 if (RowSnap) info.NewControlRect.Bottom = info.NewControlRect.Top + (int)RowSize * info.RowCount;
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             if (last >= index) {
                 last++;
                 do {
-                    pos = (TDockPos)ayj.get_Items(index);
+                    pos = (TDockPos)ayj[index];
                     posRect = Types.Unit.Rect(pos.Pos.X, pos.Pos.Y, pos.Pos.X + pos.Width, pos.Pos.Y + pos.Height);
                     if (posRect.Bottom - posRect.Top > maxHeight) maxHeight = posRect.Bottom - posRect.Top;
                     if (posRect.Bottom > rowBottom) rowBottom = posRect.Bottom;
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                     }
                     // Row end: the last band, the band just before the slot this control left when
                     // that slot began a row, or a band whose next band starts a row.
-                    if (index == ayj.Count - 1 || index + 1 == info.PrevIndex && wasBreak != false || ((TDockPos)ayj.get_Items(index + 1)).Break) {
+                    if (index == ayj.Count - 1 || index + 1 == info.PrevIndex && wasBreak != false || ((TDockPos)ayj[index + 1]).Break) {
                         // The reference point falls inside the rows seen so far, so the band goes
                         // in here. It only starts a new line when nothing was found before it and
                         // the point lies above this band.
@@ -276,10 +276,10 @@ namespace Elrevia.Vcl.ExtCtrls {
             if (last >= index) {
                 last++;
                 do {
-                    pos = (TDockPos)ayj.get_Items(index);
+                    pos = (TDockPos)ayj[index];
                     if (object.Equals(pos.Control, control)) {
-                        if (pos.Break && index < ayj.Count - 1) ((TDockPos)ayj.get_Items(index + 1)).Break = true;
-                        Unit.a(ayj, pos);
+                        if (pos.Break && index < ayj.Count - 1) ((TDockPos)ayj[index + 1]).Break = true;
+                        Unit.FreeDockPos(ayj, pos);
                         break;
                     }
                     index++;
@@ -322,9 +322,9 @@ namespace Elrevia.Vcl.ExtCtrls {
                         if ((lastPos = ayj.Count - 1) >= posIndex) {
                             lastPos++;
                             do {
-                                if (((TDockPos)ayj.get_Items(posIndex)).Parent == null && object.Equals(((TDockPos)ayj.get_Items(posIndex)).Control, child)) {
-                                    visibilityChanged = visibilityChanged || ((TDockPos)ayj.get_Items(posIndex)).Visible != visible;
-                                    ((TDockPos)ayj.get_Items(posIndex)).Visible = visible;
+                                if (((TDockPos)ayj[posIndex]).Parent == null && object.Equals(((TDockPos)ayj[posIndex]).Control, child)) {
+                                    visibilityChanged = visibilityChanged || ((TDockPos)ayj[posIndex]).Visible != visible;
+                                    ((TDockPos)ayj[posIndex]).Visible = visible;
                                     found = true;
                                     break;
                                 }
@@ -335,11 +335,11 @@ namespace Elrevia.Vcl.ExtCtrls {
                         // so that all children are placed again from their current bounds.
                         if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 && found && control == null) {
                             found = false;
-                            Unit.a(ayj, (TDockPos)ayj.get_Items(posIndex));
+                            Unit.FreeDockPos(ayj, (TDockPos)ayj[posIndex]);
                         }
                         if (found && object.Equals(child, control)) {
                             movedIndex = posIndex;
-                            movedPos = (TDockPos)ayj.get_Items(posIndex);
+                            movedPos = (TDockPos)ayj[posIndex];
                             AppendInt(ref insetHeights, movedPos.Insets.Top + movedPos.Insets.Bottom);
                             // While a band is dragged, its rectangle comes from the stored drag
                             // position without the insets, not from the control bounds, which have
@@ -351,7 +351,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                             // stays put. TempBreak is also set so StickControls keeps the break,
                             // and later inserts are told a prior break changed.
                             if (hadBreak && posIndex + 1 < ayj.Count) {
-                                nextPos = (TDockPos)ayj.get_Items(posIndex + 1);
+                                nextPos = (TDockPos)ayj[posIndex + 1];
                                 if (!nextPos.Break) {
                                     nextPos.Break = true;
                                     nextPos.TempBreak = true;
@@ -370,12 +370,12 @@ namespace Elrevia.Vcl.ExtCtrls {
                                 AppendInt(ref prevIndexes, subIndex);
                                 AppendInt(ref insetHeights, nextPos.Insets.Top + nextPos.Insets.Bottom);
                                 if (nextPos.Break && subIndex + 1 < ayj.Count) {
-                                    followPos = (TDockPos)ayj.get_Items(subIndex + 1);
+                                    followPos = (TDockPos)ayj[subIndex + 1];
                                     if (!followPos.Break) followPos.Break = true;
                                 }
                                 nextPos = nextPos.SubItem;
                             } while (nextPos != null); 
-                            Unit.a(ayj, movedPos);
+                            Unit.FreeDockPos(ayj, movedPos);
                         } else if (!found) {
                             if (object.Equals(child, control)) result = true;
                             // New controls are placed before the moved one, in top-then-left
@@ -389,14 +389,14 @@ namespace Elrevia.Vcl.ExtCtrls {
                 i = 0;
                 if (newControls.Count - 1 >= i) {
                     do {
-                        bounds = ((TControl)newControls.get_Items(i)).BoundsRect;
-                        this.InsertDockPos((TControl)newControls.get_Items(i), bounds, ref breaks, ref prevIndexes, ref insetHeights, null, changedPriorBreak, Unit.dbg, -1, -1, false);
+                        bounds = ((TControl)newControls[i]).BoundsRect;
+                        this.InsertDockPos((TControl)newControls[i], bounds, ref breaks, ref prevIndexes, ref insetHeights, null, changedPriorBreak, Unit.DefaultInsets, -1, -1, false);
                         i++;
                     } while (i != newControls.Count);
                 }
                 // The moved band is inserted last, with roundUp, so a partly covered row counts as
                 // a whole row.
-                if (movedIndex >= 0) this.InsertDockPos(control, movedRect, ref breaks, ref prevIndexes, ref insetHeights, null, changedPriorBreak, Unit.dbg, -1, -1, true);
+                if (movedIndex >= 0) this.InsertDockPos(control, movedRect, ref breaks, ref prevIndexes, ref insetHeights, null, changedPriorBreak, Unit.DefaultInsets, -1, -1, true);
                 if (visibilityChanged) Invalidate();
             } finally {
                 newControls.Free();
@@ -543,7 +543,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                         if (last >= index) {
                             last++;
                             do {
-                                pos = (TDockPos)ayj.get_Items(index);
+                                pos = (TDockPos)ayj[index];
                                 if (pos.Parent == null) if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || pos.Control.Visible) if (pos.TempPos.X + pos.Control.Width + pos.Insets.Left + pos.Insets.Right > NewWidth) NewWidth = pos.TempPos.X + pos.Control.Width + pos.Insets.Left + pos.Insets.Right;
                                 index++;
                             } while (index != last);
@@ -557,7 +557,7 @@ namespace Elrevia.Vcl.ExtCtrls {
                         if (last >= index) {
                             last++;
                             do {
-                                pos = (TDockPos)ayj.get_Items(index);
+                                pos = (TDockPos)ayj[index];
                                 if (pos.Parent == null) if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0 || pos.Control.Visible) if (pos.TempPos.Y + pos.Control.Height + pos.Insets.Top + pos.Insets.Bottom > NewHeight) NewHeight = pos.TempPos.Y + pos.Control.Height + pos.Insets.Top + pos.Insets.Bottom;
                                 index++;
                             } while (index != last);
@@ -963,7 +963,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             if (last >= index) {
                 last++;
                 do {
-                    item = (TControl)list.get_Items(index);
+                    item = (TControl)list[index];
                     if (control.Top < item.Top || control.Top == item.Top && control.Left < item.Left) {
                         list.Insert(index, control);
                         return;
@@ -1004,7 +1004,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             // line above leaves that break alone.
             if (info.PrevIndex != info.InsPos || info.ChangedPriorBreak)
                 if (info.DockBreak && info.InsPos < bar.ayj.Count) {
-                    pos = (TDockPos)bar.ayj.get_Items(info.InsPos);
+                    pos = (TDockPos)bar.ayj[info.InsPos];
                     if (!info.NewLine && pos.Break) {
                         pos.Break = false;
                         pos.TempBreak = false;
@@ -1014,7 +1014,7 @@ namespace Elrevia.Vcl.ExtCtrls {
             // With RowSnap on, each entry is exactly one row high, whatever the control's height.
             if (bar.RowSnap) height = (int)bar.RowSize;
             else height = info.NewControlRect.Bottom - info.NewControlRect.Top;
-            pos = Unit.a(info.AControl, info.DockBreak, info.IsVisible, info.NewControlRect.TopLeft, info.NewControlRect.Right - info.NewControlRect.Left, height, info.Parent, info.Insets, info.RowCount);
+            pos = Unit.CreateDockPos(info.AControl, info.DockBreak, info.IsVisible, info.NewControlRect.TopLeft, info.NewControlRect.Right - info.NewControlRect.Left, height, info.Parent, info.Insets, info.RowCount);
             if (info.Parent != null) info.Parent.SubItem = pos;
             bar.ayj.Insert(info.InsPos, pos);
             // A band that spans several rows gets one entry per row. Each extra entry sits one
@@ -1049,7 +1049,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         private static void ResetItems([In] TCustomControlBar bar) {
             int index = bar.ayj.Count - 1;
             if (index >= 0) do {
-                    ((TDockPos)bar.ayj.get_Items(index)).Free();
+                    ((TDockPos)bar.ayj[index]).Free();
                     index--;
                 } while (index != -1);
             bar.ayj.Clear();
@@ -1059,7 +1059,7 @@ namespace Elrevia.Vcl.ExtCtrls {
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class ll : hd {
+        public partial class ll : hd {
             public ll() {
                 FInstanceTypeHandle = typeof(TCustomControlBar).TypeHandle;
                 FClassParent = cme;
