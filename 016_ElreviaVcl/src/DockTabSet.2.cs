@@ -1,6 +1,8 @@
 using System;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.CaptionedDockTree;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DockTabSet
 {
     // TCaptionedTabDockTree
 
@@ -22,18 +24,9 @@ namespace Elrevia.Vcl
         }
     }
 
-    // TTabList
-
-    public class TTabList : TStringList
-    {
-        public TTabList()
-        {
-        }
-    }
-
     // ETabDockException
 
-    public class ETabDockException : Exception
+    public partial class ETabDockException : Exception
     {
         /// <summary>
         /// The three constructors mirror the standard Exception constructors so callers can add a

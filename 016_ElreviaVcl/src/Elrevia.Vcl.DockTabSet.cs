@@ -3,6 +3,20 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using Elrevia.Vcl.SysUtils;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.CaptionedDockTree;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.Tabs;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Windows;
+using Elrevia.Vcl.ImgList;
+using Elrevia.Vcl.ExtCtrls;
+using Elrevia.Vcl.ComCtrls;
+using Elrevia.Vcl.Contnrs;
 namespace Elrevia.Vcl.DockTabSet
 {
 	/// <summary>
@@ -20,7 +34,7 @@ namespace Elrevia.Vcl.DockTabSet
 				FDockClients.Add(TmpDockInfo);
 			}
 			else
-				throw new ETabDockException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.DockTabSet), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
+				throw new ETabDockException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.DockTabSet:sOnlyWinControls"));
 		}
 		internal void AutoPopTimerExec(System.Object Sender)
 		{
@@ -29,7 +43,7 @@ namespace Elrevia.Vcl.DockTabSet
 			FAutoPopTimer.Enabled = false;
 			// The cursor is read at the moment the timer fires, not when it was armed. If the
 			// pointer has left the tabs by then, ItemAtPos gives -1 and nothing opens.
-			int TmpItemIndex = ItemAtPos(ScreenToClient(Elrevia.Vcl.Units.Controls.Mouse.CursorPos), false);
+			int TmpItemIndex = ItemAtPos(ScreenToClient(Elrevia.Vcl.Controls.Unit.Mouse.CursorPos), false);
 			if (TmpItemIndex != TabIndex && TmpItemIndex != -1)
 			{
 				if (TabIndex != -1)
@@ -57,7 +71,7 @@ namespace Elrevia.Vcl.DockTabSet
 		internal TRect CalcDockSize([In] TControl Client)
 		{
 					TRect _fresult = new TRect();
-			_fresult = Elrevia.Vcl.Units.Types.Rect(0,0,Width,Height);
+			_fresult = Elrevia.Vcl.Types.Unit.Rect(0,0,Width,Height);
 			switch(Align)
 			{
 			case TAlign.alLeft:
@@ -172,7 +186,7 @@ namespace Elrevia.Vcl.DockTabSet
 				{
 					for (int I = 0; I <= FDockClients.Count-1; I++)
 					{
-						(FDockClients.get_Items(I) as TDockClientInfo).ParentPanel.UpdateDockCaptionPin();
+						(FDockClients[I] as TDockClientInfo).ParentPanel.UpdateDockCaptionPin();
 					}
 					if (FDestDockSite != null)
 					{
@@ -203,7 +217,7 @@ namespace Elrevia.Vcl.DockTabSet
 			// Check if the control is already docked
 			for (int I = 0; I <= FDockClients.Count-1; I++)
 			{
-				TmpDockInfo = (FDockClients.get_Items(I) as TDockClientInfo);
+				TmpDockInfo = (FDockClients[I] as TDockClientInfo);
 				if (System.Object.Equals(TmpDockInfo.DockClient, TmpClient))
 				{
 					if (!System.Object.Equals(TmpClient.Parent, TmpDockInfo.ParentPanel))
@@ -284,7 +298,7 @@ namespace Elrevia.Vcl.DockTabSet
 				}
 				// Passing 0 as the target window converts the two corner points from client to
 				// screen coordinates, the form the drag rectangle uses.
-				Elrevia.Vcl.Units.Windows.MapWindowPoints(Handle, 0, ref TmpDockRect, 2);
+				Elrevia.Vcl.Windows.Unit.MapWindowPoints(Handle, 0, ref TmpDockRect, 2);
 				Source.DockRect = TmpDockRect;
 			}
 		}
@@ -292,7 +306,7 @@ namespace Elrevia.Vcl.DockTabSet
 		/// The replacement takes over the outgoing client's tab position. Returns false and does
 		/// nothing for a client that has no entry here.
 		/// </summary>
-		protected internal override bool DockReplaceDockClient(TControl Client, TWinControl NewDockSite, TControl DropControl, TAlign ControlSide, TControl ReplacementClient)
+		protected internal virtual bool DockReplaceDockClient(TControl Client, TWinControl NewDockSite, TControl DropControl, TAlign ControlSide, TControl ReplacementClient)
 		{
 					bool _fresult = new bool();
 			TDockClientInfo TmpDockInfo = FindDockClientInfo(Client);
@@ -317,7 +331,7 @@ namespace Elrevia.Vcl.DockTabSet
 
 				for (int I = 0; I <= FDockClients.Count-1; I++)
 				{
-					TmpDockInfo = (FDockClients.get_Items(I) as TDockClientInfo);
+					TmpDockInfo = (FDockClients[I] as TDockClientInfo);
 					if (System.Object.Equals(TmpDockInfo.DockClient, Client))
 					{
 						// The auto-hide timer is stopped before the entry is deleted, so it does
@@ -333,9 +347,9 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			for (int I = 0; I <= FDockClients.Count-1; I++)
 			{
-				if (System.Object.Equals((FDockClients.get_Items(I) as TDockClientInfo).DockClient, Client))
+				if (System.Object.Equals((FDockClients[I] as TDockClientInfo).DockClient, Client))
 				{
-					return (FDockClients.get_Items(I) as TDockClientInfo);
+					return (FDockClients[I] as TDockClientInfo);
 				}
 			}
 			return null;
@@ -361,9 +375,9 @@ namespace Elrevia.Vcl.DockTabSet
 			{
 				for (int I = 0; I <= FDockClients.Count-1; I++)
 				{
-					if ((FDockClients.get_Items(I) as TDockClientInfo).TabIndex == Value)
+					if ((FDockClients[I] as TDockClientInfo).TabIndex == Value)
 					{
-						ShowDockClientInfo(FDockClients.get_Items(I) as TDockClientInfo);
+						ShowDockClientInfo(FDockClients[I] as TDockClientInfo);
 						break;
 					}
 				}
@@ -429,7 +443,7 @@ namespace Elrevia.Vcl.DockTabSet
 					FCurrentClient.ParentPanel.BringToFront();
 					// Maps from strip coordinates to the parent's coordinates, because the panel
 					// is a child of the parent.
-					Elrevia.Vcl.Units.Windows.MapWindowPoints(Handle, Parent.Handle, ref TmpDockRect, 2);
+					Elrevia.Vcl.Windows.Unit.MapWindowPoints(Handle, Parent.Handle, ref TmpDockRect, 2);
 					FCurrentClient.ParentPanel.BoundsRect = TmpDockRect;
 					FCurrentClient.ParentPanel.Visible = true;
 					if (FShouldFocus)
@@ -441,7 +455,7 @@ namespace Elrevia.Vcl.DockTabSet
 				if (FCurrentClient != null && FShouldFocus)
 				{
 					// If window state has not changed then make sure it gets focus
-					if (!FCurrentClient.ParentPanel.ContainsControl(Elrevia.Vcl.Units.Forms.Screen.ActiveControl))
+					if (!FCurrentClient.ParentPanel.ContainsControl(Elrevia.Vcl.Forms.Unit.Screen.ActiveControl))
 						FCurrentClient.DockClient.SetFocus();
 				}
 			}
@@ -456,7 +470,7 @@ namespace Elrevia.Vcl.DockTabSet
 			_fresult = -1;
 			for (int I = 0; I <= FDockClients.Count-1; I++)
 			{
-				TmpDockInfo = (FDockClients.get_Items(I) as TDockClientInfo);
+				TmpDockInfo = (FDockClients[I] as TDockClientInfo);
 				if (TmpDockInfo.TabIndex == TabIndex)
 				{
 					_fresult = TmpDockInfo.ImageIndex;
@@ -480,7 +494,7 @@ namespace Elrevia.Vcl.DockTabSet
 			base.MouseMove(Shift,X,Y);
 			if (AutoSelect)
 			{
-				int TmpItemIndex = ItemAtPos(Elrevia.Vcl.Units.Types.Point(X, Y), false);
+				int TmpItemIndex = ItemAtPos(Elrevia.Vcl.Types.Unit.Point(X, Y), false);
 				if (TmpItemIndex != -1 && TmpItemIndex != TabIndex)
 				{
 					// When a panel is already open, hovering another tab switches at once without
@@ -710,40 +724,40 @@ namespace Elrevia.Vcl.DockTabSet
 		public TDockDropEvent get_OnDockDrop()
 		{
 					TDockDropEvent _fresult;
-				    _fresult = base.get_OnDockDrop();
+				    _fresult = base.OnDockDrop;
 			return _fresult;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnDockDrop(TDockDropEvent Value)
 		{
 			
-			base.set_OnDockDrop(Value);
+			base.OnDockDrop = Value;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TDockOverEvent get_OnDockOver()
 		{
 					TDockOverEvent _fresult;
-				    _fresult = base.get_OnDockOver();
+				    _fresult = base.OnDockOver;
 			return _fresult;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnDockOver(TDockOverEvent Value)
 		{
 			
-			base.set_OnDockOver(Value);
+			base.OnDockOver = Value;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TGetSiteInfoEvent get_OnGetSiteInfo()
 		{
 					TGetSiteInfoEvent _fresult;
-				    _fresult = base.get_OnGetSiteInfo();
+				    _fresult = base.OnGetSiteInfo;
 			return _fresult;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnGetSiteInfo(TGetSiteInfoEvent Value)
 		{
 			
-			base.set_OnGetSiteInfo(Value);
+			base.OnGetSiteInfo = Value;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TStartDockEvent get_OnStartDock()
@@ -762,14 +776,14 @@ namespace Elrevia.Vcl.DockTabSet
 		public TUnDockEvent get_OnUnDock()
 		{
 					TUnDockEvent _fresult;
-				    _fresult = base.get_OnUnDock();
+				    _fresult = base.OnUnDock;
 			return _fresult;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnUnDock(TUnDockEvent Value)
 		{
 			
-			base.set_OnUnDock(Value);
+			base.OnUnDock = Value;
 		}
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnTabAdded()
@@ -799,7 +813,7 @@ namespace Elrevia.Vcl.DockTabSet
 		}
 		static TDockTabSet()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.DockTabSet).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		}
 		public TDockTabSet(System.ComponentModel.Component AOwner)
 			: base(AOwner)
@@ -829,9 +843,9 @@ namespace Elrevia.Vcl.DockTabSet
 				// Images is detached before the internal list is freed, so the base class never
 				// holds a freed list.
 				Images = null;
-				FInternalImages.Free();
-				if (System.Object.Equals(Elrevia.Vcl.Units.DockTabSet.LastDockTabSet, this))
-					Elrevia.Vcl.Units.DockTabSet.LastDockTabSet = null;
+				TObjectHelper.Free(FInternalImages);
+				if (System.Object.Equals(Unit.LastDockTabSet, this))
+					Unit.LastDockTabSet = null;
 				FAutoPopTimer.Free();
 				
 				base.Dispose();
@@ -849,7 +863,7 @@ namespace Elrevia.Vcl.DockTabSet
 				// Check if the control is already docked
 				for (int I = 0; I <= FDockClients.Count-1; I++)
 				{
-					TDockClientInfo TmpDockInfo = (FDockClients.get_Items(I) as TDockClientInfo);
+					TDockClientInfo TmpDockInfo = (FDockClients[I] as TDockClientInfo);
 					if (System.Object.Equals(TmpDockInfo.DockClient, Client))
 					{
 						if (TmpDockInfo.TabIndex == -1)
@@ -872,7 +886,7 @@ namespace Elrevia.Vcl.DockTabSet
 		{
 			for (int I = 0; I <= FDockClients.Count-1; I++)
 			{
-				TDockClientInfo TmpDockInfo = (FDockClients.get_Items(I) as TDockClientInfo);
+				TDockClientInfo TmpDockInfo = (FDockClients[I] as TDockClientInfo);
 				if (System.Object.Equals(TmpDockInfo.DockClient, Client))
 				{
 					return I;
@@ -907,7 +921,7 @@ namespace Elrevia.Vcl.DockTabSet
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class MetaClass : TTabSet.aba
+		public partial class MetaClass : TTabSet.ul
 		{
 			static MetaClass()
 			{
@@ -918,7 +932,7 @@ namespace Elrevia.Vcl.DockTabSet
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TDockTabSet).TypeHandle;
-				FClassParent = TTabSet.aba.bel;
+				FClassParent = TTabSet.ul.czd;
 			}
 
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.Controls
 {

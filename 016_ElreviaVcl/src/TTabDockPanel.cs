@@ -2,24 +2,36 @@ namespace Elrevia.Vcl.DockTabSet
 {
     using Elrevia.Delphi;
     using Elrevia.Vcl.Units;
+    using Elrevia.Vcl.SysUtils;
+    using Elrevia.Vcl.Types;
+    using Elrevia.Vcl.Classes;
+    using Elrevia.Vcl.Graphics;
+    using Elrevia.Vcl.Controls;
+    using Elrevia.Vcl.CaptionedDockTree;
+    using Elrevia.Vcl.Forms;
+    using Elrevia.Vcl.Tabs;
+    using Elrevia.Vcl.Messages;
+    using Elrevia.Vcl.Windows;
+    using Elrevia.Vcl.ImgList;
+    using Elrevia.Vcl.ExtCtrls;
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
 
     [TUnitName("Elrevia.Vcl.DockTabSet")]
-    public class TTabDockPanel : TPanel
+    public partial class TTabDockPanel : TPanel
     {
         static TTabDockPanel()
         {
             // Runs DockTabSet's class constructor before any panel is used, so its static state is
             // set up first.
-            RuntimeHelpers.RunClassConstructor(typeof(DockTabSet).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
 
         public TTabDockPanel(Component AOwner, TDockClientInfo DockClientInfo) : base(AOwner)
         {
             this.Visible = false;
-            this.FGrabberSize = Windows.GetSystemMetrics(0x37);
+            this.FGrabberSize = Windows.Unit.GetSystemMetrics(0x37);
             this.FSplitterWidth = 3;
             this.FAnimateSpeed = 200;
             this.FBitmapPrintChache = new TBitmap();
@@ -54,7 +66,7 @@ namespace Elrevia.Vcl.DockTabSet
             this.FIsNotXP = !SysUtils.CheckWin32Version(5, 1);
             // The caption drawer comes from the default dock tree class, which must be a captioned
             // dock tree for this cast to succeed. The drawer is released in Dispose.
-            this.FDockCaptionDrawer = ((TCaptionedDockTree.MetaClass) Controls.DefaultDockTreeClass).GetDockCaptionDrawer().Create(TDockCaptionOrientation.dcoHorizontal) as TDockCaptionDrawer;
+            this.FDockCaptionDrawer = ((TCaptionedDockTree.uh) Controls.Unit.DefaultDockTreeClass).GetDockCaptionDrawer().__n44d8890f883820620ec58307(TDockCaptionOrientation.dcoHorizontal) as TDockCaptionDrawer;
             this.UpdateDockCaptionPin();
         }
 
@@ -102,7 +114,7 @@ namespace Elrevia.Vcl.DockTabSet
         [MessageMethod(0xb019)]
         public virtual void CMShowingChanged(ref TMessage Message)
         {
-            if ((this.FDockClientInfo != null) && (Controls.AnimateWindowProc != null))
+            if ((this.FDockClientInfo != null) && (Controls.Unit.AnimateWindowProc != null))
             {
                 int dwFlags;
                 if (this.Showing)
@@ -111,16 +123,16 @@ namespace Elrevia.Vcl.DockTabSet
                     // Only one slide-out panel stays open across tab sets. Showing this one hides
                     // the panel of the previously active tab set, with a duration of 100, before
                     // this tab set becomes the last one.
-                    if ((DockTabSet.LastDockTabSet != null) && !object.Equals(this.FDockClientInfo.DockTabSet, DockTabSet.LastDockTabSet))
+                    if ((Unit.LastDockTabSet != null) && !object.Equals(this.FDockClientInfo.DockTabSet, Unit.LastDockTabSet))
                     {
-                        DockTabSet.LastDockTabSet.HideCurrentDockClient(100);
+                        Unit.LastDockTabSet.HideCurrentDockClient(100);
                     }
-                    DockTabSet.LastDockTabSet = this.FDockClientInfo.DockTabSet;
+                    Unit.LastDockTabSet = this.FDockClientInfo.DockTabSet;
                     // The direction bit added below follows the tab strip's alignment, so the
                     // panel slides out away from the tab strip. Any other alignment adds no
                     // direction bit.
                     dwFlags = 0x60000;
-                    TAlign align = this.FDockClientInfo.FDockTabSet.Align;
+                    TAlign align = this.FDockClientInfo.FOwnerDockTabSet.Align;
                     switch (align)
                     {
                         case TAlign.alLeft:
@@ -145,7 +157,7 @@ namespace Elrevia.Vcl.DockTabSet
                     // The hide flags use the opposite direction bit to the show flags for each
                     // alignment, so the panel slides back toward its tab strip.
                     dwFlags = 0x50000;
-                    switch (this.FDockClientInfo.FDockTabSet.Align)
+                    switch (this.FDockClientInfo.FOwnerDockTabSet.Align)
                     {
                         case TAlign.alLeft:
                             dwFlags |= 2;
@@ -185,7 +197,7 @@ namespace Elrevia.Vcl.DockTabSet
                     this.BeginAnimation();
                     try
                     {
-                        Controls.AnimateWindowProc(this.Handle, (uint) this.FAnimateSpeed, (uint) dwFlags);
+                        Controls.Unit.AnimateWindowProc((IntPtr) this.Handle, (uint) this.FAnimateSpeed, (uint) dwFlags);
                     }
                     finally
                     {
@@ -223,7 +235,7 @@ namespace Elrevia.Vcl.DockTabSet
                 base.WMEraseBkgnd(ref Message);
                 this.FFirstErase = false;
             }
-            else if (this.FFirstErase || !Themes.ThemeServices().ThemesEnabled)
+            else if (this.FFirstErase || !Themes.Unit.ThemeServices().ThemesEnabled)
             {
                 base.WMEraseBkgnd(ref Message);
                 this.FFirstErase = false;
@@ -246,7 +258,7 @@ namespace Elrevia.Vcl.DockTabSet
         {
             if (!this.FIsNotXP && this.FInAnimation)
             {
-                Windows.BitBlt(Message.DC, 0, 0, this.FBitmapPrintChache.Width, this.FBitmapPrintChache.Height, this.FBitmapPrintChache.Canvas.Handle, 0, 0, 0xcc0020);
+                Windows.Unit.BitBlt(Message.DC, 0, 0, this.FBitmapPrintChache.Width, this.FBitmapPrintChache.Height, this.FBitmapPrintChache.Canvas.Handle, 0, 0, 0xcc0020);
             }
             else
             {
@@ -259,7 +271,7 @@ namespace Elrevia.Vcl.DockTabSet
         {
             if (!this.FIsNotXP && this.FInAnimation)
             {
-                Windows.BitBlt(Message.DC, 0, 0, this.FBitmapPrintChache.Width, this.FBitmapPrintChache.Height, this.FBitmapPrintChache.Canvas.Handle, 0, 0, 0xcc0020);
+                Windows.Unit.BitBlt(Message.DC, 0, 0, this.FBitmapPrintChache.Width, this.FBitmapPrintChache.Height, this.FBitmapPrintChache.Canvas.Handle, 0, 0, 0xcc0020);
             }
             else
             {
@@ -281,7 +293,7 @@ namespace Elrevia.Vcl.DockTabSet
             // The panel hides only when focus is outside it and the client is not being dragged.
             // If the panel is already invisible or holds focus, the timer stops, and it does not
             // restart until the panel is shown again.
-            if (this.Visible && !Windows.IsChild(this.Handle, Windows.GetFocus()))
+            if (this.Visible && !Windows.Unit.IsChild(this.Handle, Windows.Unit.GetFocus()))
             {
                 if (!this.FDockClientInfo.DockClient.Dragging() && this.ShouldAutoHide())
                 {
@@ -322,7 +334,7 @@ namespace Elrevia.Vcl.DockTabSet
 
         internal void PaintDockCaption(object Sender)
         {
-            TParentFormState parentFormState = ((TCaptionedDockTree.MetaClass) Controls.DefaultDockTreeClass).GetParentFormState(this.FDockClientInfo.DockClient);
+            TParentFormState parentFormState = ((TCaptionedDockTree.uh) Controls.Unit.DefaultDockTreeClass).GetParentFormState(this.FDockClientInfo.DockClient);
             this.FDockCaptionDrawer.DrawDockCaption(this.FDockCaption.Canvas, this.GetCaptionRect(), parentFormState);
         }
 
@@ -342,11 +354,11 @@ namespace Elrevia.Vcl.DockTabSet
         {
             if (Button == TMouseButton.mbLeft)
             {
-                uint tickCount = Windows.GetTickCount();
+                uint tickCount = Windows.Unit.GetTickCount();
                 // The tick values are unsigned, so the subtraction still gives the right interval
                 // when the tick count wraps. A second press within the double-click time floats
                 // the dock client. That press does not update the stored time or position.
-                if ((tickCount - this.FMouseDownTime) <= Windows.GetDoubleClickTime())
+                if ((tickCount - this.FMouseDownTime) <= Windows.Unit.GetDoubleClickTime())
                 {
                     this.FDockClientInfo.FDockClient.ManualDock(null, null, TAlign.alNone);
                 }
@@ -361,8 +373,8 @@ namespace Elrevia.Vcl.DockTabSet
 
         internal void DockCaptionMouseMove(object Sender, TShiftState Shift, int X, int Y)
         {
-            int dragThreshold = Controls.Mouse.DragThreshold;
-            if ((this.FDockCaption.ControlState & TControlState.csLButtonDown) != TControlState.csNone)
+            int dragThreshold = Controls.Unit.Mouse.DragThreshold;
+            if ((this.FDockCaption.ControlState & TControlState.csLButtonDown) != (TControlState)0)
             {
                 if ((Math.Abs(this.FDownPos.X - X) >= dragThreshold) || (Math.Abs(this.FDownPos.Y - Y) >= dragThreshold))
                 {
@@ -379,7 +391,7 @@ namespace Elrevia.Vcl.DockTabSet
         {
             // Hit-test code 2 closes the client and code 3 pins it back to the tab set's
             // destination dock site. Any other code does nothing.
-            uint num = this.FDockCaptionDrawer.DockCaptionHitTest(this.GetCaptionRect(), new TPoint(X, Y));
+            uint num = (uint)this.FDockCaptionDrawer.DockCaptionHitTest(this.GetCaptionRect(), Types.Unit.Point(X, Y));
             if (num == 2)
             {
                 int fAnimateSpeed = this.FAnimateSpeed;
@@ -401,7 +413,7 @@ namespace Elrevia.Vcl.DockTabSet
             {
                 TDockClientInfo fDockClientInfo = this.FDockClientInfo;
                 TControl fDockClient = fDockClientInfo.DockClient;
-                fDockClient.ManualDock(fDockClientInfo.FDockTabSet.FDestDockSite, null, TAlign.alNone);
+                fDockClient.ManualDock(fDockClientInfo.FOwnerDockTabSet.FDestDockSite, null, TAlign.alNone);
                 fDockClient.Visible = true;
                 // After pinning, focus goes to the client itself if it is a windowed control,
                 // otherwise to its parent.
@@ -421,26 +433,26 @@ namespace Elrevia.Vcl.DockTabSet
             TDockClientInfo fDockClientInfo = this.FDockClientInfo;
             // The panel hides only while the application is active, the cursor is over neither
             // this panel nor the tab strip, and the tab set agrees.
-            return (((Forms.Application.Active && !Types.PtInRect(new TRect(0, 0, this.Width, this.Height), this.ScreenToClient(Controls.Mouse.CursorPos))) && (!Types.PtInRect(new TRect(0, 0, fDockClientInfo.DockTabSet.Width, fDockClientInfo.DockTabSet.Height), fDockClientInfo.DockTabSet.ScreenToClient(Controls.Mouse.CursorPos)) && fDockClientInfo.FDockTabSet.ShouldAutoHide(fDockClientInfo.FDockClient))));
+            return (((Forms.Unit.Application.Active && !Types.Unit.PtInRect(Types.Unit.Rect(0, 0, this.Width, this.Height), this.ScreenToClient(Controls.Unit.Mouse.CursorPos))) && (!Types.Unit.PtInRect(Types.Unit.Rect(0, 0, fDockClientInfo.DockTabSet.Width, fDockClientInfo.DockTabSet.Height), fDockClientInfo.DockTabSet.ScreenToClient(Controls.Unit.Mouse.CursorPos)) && fDockClientInfo.FOwnerDockTabSet.ShouldAutoHide(fDockClientInfo.FDockClient))));
         }
 
         internal void SplitterMouseDown(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y)
         {
             // The press position is kept in screen coordinates because the splitter moves as the
             // panel is resized; client coordinates would drift during the drag.
-            this.FDownPos = this.FSplitterPanel.ClientToScreen(Types.Point(X, Y));
+            this.FDownPos = this.FSplitterPanel.ClientToScreen(Types.Unit.Point(X, Y));
             this.FStartingBounds = this.BoundsRect;
         }
 
         internal void SplitterMouseMove(object Sender, TShiftState Shift, int X, int Y)
         {
-            if ((this.FSplitterPanel.ControlState & TControlState.csLButtonDown) != TControlState.csNone)
+            if ((this.FSplitterPanel.ControlState & TControlState.csLButtonDown) != (TControlState)0)
             {
-                TPoint point = this.FSplitterPanel.ClientToScreen(Types.Point(X, Y));
+                TPoint point = this.FSplitterPanel.ClientToScreen(Types.Unit.Point(X, Y));
                 // Each move is applied to the bounds captured at mouse down, not the current ones,
                 // so movement does not build up across events.
                 TRect fStartingBounds = this.FStartingBounds;
-                TDockTabSet fDockTabSet = this.FDockClientInfo.FDockTabSet;
+                TDockTabSet fDockTabSet = this.FDockClientInfo.FOwnerDockTabSet;
                 switch (fDockTabSet.Align)
                 {
                     case TAlign.alLeft:

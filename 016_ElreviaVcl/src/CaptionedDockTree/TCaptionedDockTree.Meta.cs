@@ -25,6 +25,18 @@ namespace Elrevia.Vcl.CaptionedDockTree
 			{
 				return new TCaptionedDockTree(DockSite);
 			}
+
+			/// <summary>The caption state of a docked control, as this tree class paints it.</summary>
+			public virtual TParentFormState GetParentFormState(TControl Control)
+			{
+				return TCaptionedDockTree.GetParentFormState(this, Control);
+			}
+
+			/// <summary>The class of drawer that paints this tree class's captions.</summary>
+			public virtual TDockCaptionDrawer.MetaTDockCaptionDrawer GetDockCaptionDrawer()
+			{
+				return TDockCaptionDrawer.MetaTDockCaptionDrawer.bei;
+			}
 		}
 	}
 }

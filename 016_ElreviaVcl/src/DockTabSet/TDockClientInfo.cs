@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.DockTabSet
 	/// Holds one docked window's tab index, image index, list position and hosting panel in the
 	/// owning tab set. -1 in the tab or image index means none.
 	/// </summary>
-	public class TDockClientInfo : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
+	public partial class TDockClientInfo : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
 	{
 		protected internal TDockTabSet FOwnerDockTabSet;
 		protected internal Elrevia.Vcl.Controls.TWinControl FDockClient;
@@ -70,7 +70,7 @@ namespace Elrevia.Vcl.DockTabSet
 						// run before Delete.
 						for (stop = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients).Count-1, i = 0; i <= stop; i++)
 						{
-							TDockClientInfo Info = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients).get_Items(i) as TDockClientInfo;
+							TDockClientInfo Info = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients)[i] as TDockClientInfo;
 							if (Info.FTabIndex > FTabIndex)
 								Info.FTabIndex--;
 						}
@@ -108,8 +108,8 @@ namespace Elrevia.Vcl.DockTabSet
 				try
 				{
 					MaskBitmap = new TBitmap();
-					Bitmap.Width = FOwnerDockTabSet.FImages.Width;
-					Bitmap.Height = FOwnerDockTabSet.FImages.Height;
+					Bitmap.Width = FOwnerDockTabSet.FInternalImages.Width;
+					Bitmap.Height = FOwnerDockTabSet.FInternalImages.Height;
 					// Fills the background with fuchsia so uncovered pixels share one colour. The
 					// bottom-left pixel is later passed to AddMasked as the transparent colour.
 					Bitmap.Canvas.Brush.Color = Elrevia.Vcl.Graphics.TColor.clFuchsia;
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.DockTabSet
 					// Uses the bottom-left pixel as the mask colour, so whatever colour sits there
 					// becomes transparent. The new image is appended, and its index is recorded
 					// for this client.
-					ImageIndex = FOwnerDockTabSet.FImages.AddMasked(Bitmap, Bitmap.Canvas[0, Bitmap.Height-1]);
+					ImageIndex = FOwnerDockTabSet.FInternalImages.AddMasked(Bitmap, Bitmap.Canvas[0, Bitmap.Height-1]);
 				}
 				finally
 				{
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.DockTabSet
 					FParentPanel.SplitterPanel.Visible = false;
 					break;
                 }
-			FParentPanel.FClientPanel.Align = Elrevia.Vcl.Controls.TAlign.alTop;
+			FParentPanel.FDockCaptionPanel.Align = Elrevia.Vcl.Controls.TAlign.alTop;
 			
 			// The client is hidden and detached until its panel is shown. alClient makes it fill
 			// the panel once it is parented.
@@ -248,7 +248,7 @@ namespace Elrevia.Vcl.DockTabSet
 				{
 					// Hides the panel first if this client is the one currently shown, so the tab
 					// set does not keep showing a panel that is about to be freed.
-					if (object.Equals(FOwnerDockTabSet.FCurrentDockClient, this))
+					if (object.Equals(FOwnerDockTabSet.FCurrentClient, this))
 						FOwnerDockTabSet.HideCurrentDockClient(100);
 					// Goes through Set_TabIndex to delete the tab, shift the other clients' tab
 					// indices and fire OnTabRemoved.
@@ -262,11 +262,11 @@ namespace Elrevia.Vcl.DockTabSet
 						// Delete.
 						for (stop = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients).Count-1, i = 0; i <= stop; i++)
 						{
-							TDockClientInfo ClientInfo = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients).get_Items(i) as TDockClientInfo;
+							TDockClientInfo ClientInfo = ((Elrevia.Vcl.Classes.TList)FOwnerDockTabSet.FDockClients)[i] as TDockClientInfo;
 							if (ClientInfo.FImageIndex > FImageIndex)
 								ClientInfo.FImageIndex--;
 						}
-						FOwnerDockTabSet.FImages.Delete(FImageIndex);
+						FOwnerDockTabSet.FInternalImages.Delete(FImageIndex);
 					}
 				}
 				
@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.DockTabSet
 				// there is nothing to unregister.
 				if (FDockClient != null)
 					FDockClient.RemoveFreeNotification(this);
-				FParentPanel.Free();
+				TObjectHelper.Free(FParentPanel);
 				
 				base.Dispose();
 				// Set only after the base dispose, so a repeated Dispose call does nothing.
@@ -680,7 +680,7 @@ namespace Elrevia.Vcl.DockTabSet
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class uo : Elrevia.Delphi.ClassReference
+		public partial class uo : Elrevia.Delphi.ClassReference
 		{
 			static uo()
 			{

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.DockTabSet {
     /// The Tabs and CaptionedDockTree dependencies start before Initialize, so this unit's
     /// assignment runs after theirs.
     /// </summary>
-    public class Unit {
+    public partial class Unit {
         
         /// <summary>
         /// Key to a localised resource string, not the message text itself.

@@ -9,7 +9,7 @@ using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Units
 {
-	internal sealed class DwmApi
+	public sealed partial class DwmApi
 	{
 		static DwmApi()
 		{

@@ -1,0 +1,13 @@
+using System;
+
+namespace Elrevia.Vcl
+{
+    // TTabList
+
+    public class TTabList : TStringList
+    {
+        public TTabList()
+        {
+        }
+    }
+}
