@@ -57,6 +57,7 @@ namespace IdeHost
             new object[] { "together-puin", "project package child: persistent unique names of a project and its packages (038)", (Job)JobsModeling.Puin },
             new object[] { "actions", "name:list|app|events|self|off ...: execute and update actions of one action list (its start stops at GetDC, Win32: then no list); who takes each (016)", (Job)Jobs016.Actions },
             new object[] { "listaction", "[case] caption[:image] ...: a static list action's items, sorted by caption; the first picked (its start stops at GetDC, Win32) (016)", (Job)Jobs016Lists.ListAction },
+            new object[] { "docktabset", "left|right|top|bottom name ...: a dock tab set on that side with one docked panel a name, its tabs, the first shown (its start stops at GetDC, Win32) (016)", (Job)Jobs016Dock.DockTabSet },
             new object[] { "form", "name:align:size[:tree] ...: a form with aligned panels (tree: a tree view with nodes), laid out; then the application's main form, which stops at its Win32 window (016)", (Job)Jobs016.Form },
             new object[] { "shortcut", "text ...: read each text as a menu short-cut and write it back (016)", (Job)Jobs016Menus.ShortCut },
             new object[] { "printer", "device,driver,port ...: select printers as the print setup dialog does, list them, start a document on the last (016)", (Job)Jobs016Printers.Printer },
