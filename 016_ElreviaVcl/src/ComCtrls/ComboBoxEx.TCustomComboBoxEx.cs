@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.ComCtrls
 				// Each set bit of StyleEx, taken at its enum ordinal, is mapped to its native
 				// flag. All flags are combined and sent in a single CBEM_SETEXTENDEDSTYLE message.
 				// With no handle, CreateWnd applies the stored value later.
-				for (E = TComboBoxExStyleEx.csExCaseSensitive; E <= TComboBoxExStyleEx.csExPathWordBreakProc; ++E)
+				for (E = TComboBoxExStyleEx.csExCaseSensitive; E <= TComboBoxExStyleEx.csExPathWordBreak; ++E)
 				{
 					if (((int)this.bbv & (1 << (int)E)) != 0)
 					{
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.ComCtrls
 		        }
 		        else
 		        {
-			        this.bbl.Enable((this.bbm & TAutoCompleteOptions.acoAutoSuggest) != 0);
+			        this.bbl.Enable((LongBool)((this.bbm & TAutoCompleteOptions.acoAutoSuggest) != 0 ? -1 : 0));
 		        }
 	        }
         }
@@ -366,11 +366,11 @@ namespace Elrevia.Vcl.ComCtrls
 				// the outer window.
 				if (this.bbn != 0)
 				{
-					Elrevia.Vcl.Windows.Unit.InvalidateRect(this.bbn, ref R, false);
+					Elrevia.Vcl.Windows.Unit.InvalidateRect(this.bbn, ref R, (LongBool)0);
 				}
 				if (this.FEditHandle != 0)
 				{
-					Elrevia.Vcl.Windows.Unit.InvalidateRect(this.FEditHandle, ref R, false);
+					Elrevia.Vcl.Windows.Unit.InvalidateRect(this.FEditHandle, ref R, (LongBool)0);
 				}
 			}
 		}
@@ -566,7 +566,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         /// <summary>Method GetItemsClass</summary>
         [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.StdCtrls.TCustomComboBoxStringsClass))]
-        protected internal override TCustomComboBoxStrings.lv GetItemsClass() => TComboBoxExStrings.mt.crp;
+        protected internal virtual TCustomComboBoxStrings.lv GetItemsClass() => TComboBoxExStrings.mt.crp;
 
         /// <summary>Method GetItemCount</summary>
         protected internal override int GetItemCount() => this.Items.Count;
@@ -601,7 +601,7 @@ namespace Elrevia.Vcl.ComCtrls
 	        }
         }
 
-		[MessageMethod(Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN)]
+		[MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN)]
 		public virtual void WMLButtonDown(ref Elrevia.Vcl.Messages.TWMMouse Message)
 		{
 			// In drop-down-list style with automatic dragging, a click left of the drop button

@@ -11,6 +11,7 @@ using Elrevia.Vcl.Menus;
 
 namespace Elrevia.Vcl.ComCtrls
 {
+using TBiDiMode = Elrevia.Vcl.Classes.TBiDiMode;
 /// <summary>
 /// Published form of TCustomComboBoxEx: every member below redeclares an inherited one with "new"
 /// and forwards to base, adding only designer attributes, so behaviour stays entirely in the base
@@ -1053,6 +1054,8 @@ public class TComboBoxEx : TCustomComboBoxEx
 	[CLSCompliant(false)]
 	public class MetaTComboBoxEx : TCustomComboBoxEx.mn
 	{
+		public static MetaTComboBoxEx cua;
+
 		public MetaTComboBoxEx()
 		{
 			// The instance type handle ties this metaclass to TComboBoxEx, so creation through the

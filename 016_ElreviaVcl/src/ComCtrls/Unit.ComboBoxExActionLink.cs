@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// <summary>
     /// Action link whose client is an extended combo box and which adds list items to it.
     /// </summary>
-    public class TComboBoxExActionLink : TListActionLink
+    public partial class TComboBoxExActionLink : TListActionLink
     {
         #region Protected methods.
 

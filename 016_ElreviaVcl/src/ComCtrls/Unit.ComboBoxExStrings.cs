@@ -49,12 +49,12 @@ namespace Elrevia.Vcl.ComCtrls
         /// <summary>
         /// Put inserts at Index rather than replacing, so the count grows by one.
         /// </summary>
-        protected internal override void Put(Int32 Index, [In] String S)
+        public override void Put(Int32 Index, [In] String S)
         {
             Insert(Index, S);
         }
 
-        protected internal override void PutObject(Int32 Index, Object AObject)
+        public override void PutObject(Int32 Index, Object AObject)
         {
             // PutObject also inserts a new item carrying only the data rather than changing the
             // existing item.
@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.ComCtrls
             cbb.Data = AObject;
         }
 
-        protected internal override void SetUpdateState(Boolean Updating)
+        protected override void SetUpdateState(Boolean Updating)
         {
             if (ComboBox.HandleAllocated())
             {
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.ComCtrls
         {
             // Builds the items collection through the overridable class getters, so subclasses can
             // supply their own collection and item types.
-            bcb = GetItemsClass().__n44d8890f883820620ec58307(Owner, (TCollectionItem.__n60825413b35711fca7359582) GetItemClass()) as TComboExItems;
+            bcb = GetItemsClass().Create(Owner, GetItemClass()) as TComboExItems;
         }
 
         #endregion
@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.ComCtrls
                 // FreeAndNil needs a ref Object, so the field goes through a temporary and is left
                 // null.
                 Object Temp = bcb as Object;
-                BorCLX.SysUtils.Unit.FreeAndNil(ref Temp);
+                BorCLX.Units.SysUtils.FreeAndNil(ref Temp);
                 bcb = Temp as TComboExItems;
                 
                 base.Dispose();
@@ -174,12 +174,12 @@ namespace Elrevia.Vcl.ComCtrls
         /// <summary>
         /// Capacity is reported as the current count.
         /// </summary>
-        public override Int32 GetCapacity()
+        public Int32 GetCapacity()
         {
             return (((TCollection) bcb).Count);
         }
 
-        public override Int32 GetCount()
+        public new Int32 GetCount()
         {
             return (((TCollection) bcb).Count);
         }
@@ -194,7 +194,7 @@ namespace Elrevia.Vcl.ComCtrls
             for (Int32 I = 0; I <= ((TCollection) bcb).Count - 1; I ++)
             {
                 // Case-insensitive match, and the first hit wins; -1 means no match.
-                if (BorCLX.SysUtils.Unit.WideCompareText(bcb[I].Caption, S) == 0)
+                if (BorCLX.Units.SysUtils.WideCompareText(bcb[I].Caption, S) == 0)
                 {
                     return (I);
                 }
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.ComCtrls
             return (-1);
         }
 
-        public override Int32 IndexOfName([In] String Name)
+        public new Int32 IndexOfName([In] String Name)
         {
             // Items have no name/value pairs, so names are looked up as captions.
             return (IndexOf(Name));

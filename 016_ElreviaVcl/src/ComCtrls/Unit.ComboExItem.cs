@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.ComCtrls
     /// Combo box item that adds selected and overlay images and an indent, and pushes every visual
     /// change to its owning collection.
     /// </summary>
-    public class TComboExItem : TListControlItem
+    public partial class TComboExItem : TListControlItem
     {
         internal Int32 FSelectedImageIndex, FOverlayImageIndex;
         internal Int32 FIndent;
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.ComCtrls
                 ((TComboExItems) Collection).Sort();
         }
 
-        protected internal override void SetDisplayName([In] String Value)
+        protected override void SetDisplayName([In] String Value)
         {
             base.SetDisplayName(Value);
             ((TComboExItems) Collection).SetItem(Index);
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl.ComCtrls
             ((TComboExItems) Collection).SetItem(Index);
         }
 
-        protected internal override void SetIndex(Int32 Value)
+        protected override void SetIndex(Int32 Value)
         {
             base.SetIndex(Value);
             ((TComboExItems) Collection).SetItem(Value);

@@ -6,7 +6,6 @@ using Elrevia.Vcl.CommCtrl;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.ExtCtrls;
-using Elrevia.Vcl.GraphicHelper;
 using Elrevia.Vcl.GraphUtil;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.ListActns;
@@ -30,7 +29,7 @@ public partial class TComboExItems : Elrevia.Vcl.ListActns.TListControlItems {
     /// When an item is added, its image, overlay, selected image and indent all start at -1 and its
     /// caption starts empty. Only then can SetItem send a consistent item.
     /// </summary>
-    protected internal override void Notify(TCollectionItem Item, TCollectionNotification Action) {
+    protected override void Notify(TCollectionItem Item, TCollectionNotification Action) {
         switch (Action) {
             case TCollectionNotification.cnAdded :
                 TComboExItem LItem;
@@ -136,7 +135,7 @@ public partial class TComboExItems : Elrevia.Vcl.ListActns.TListControlItems {
     static TComboExItems() {
         RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
     }
-    public TComboExItems(MarshalByRefObject AOwner, [TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) { }
+    public TComboExItems(MarshalByRefObject AOwner, [TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) { }
     [ComVisible(false)]
     [CLSCompliant(false)]
     public partial class mp : Elrevia.Vcl.ListActns.TListControlItems.mf {
@@ -148,7 +147,7 @@ public partial class TComboExItems : Elrevia.Vcl.ListActns.TListControlItems {
             crl = new Elrevia.Vcl.ComCtrls.TComboExItems.mp();
             RuntimeHelpers.RunClassConstructor(typeof(TComboExItems).TypeHandle);
         }
-        public override System.Object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582 ItemClass) {
+        public override System.Object Create(MarshalByRefObject AOwner, [TAliasType(typeof(Elrevia.Vcl.Classes.TCollectionItemClass))] Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem ItemClass) {
             return new Elrevia.Vcl.ComCtrls.TComboExItems(AOwner, ItemClass);
         }
     }
