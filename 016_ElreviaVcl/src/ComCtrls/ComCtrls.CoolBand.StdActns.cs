@@ -213,7 +213,7 @@ public class TWindowTileHorizontal
 {
 	public override void ExecuteTarget(Object Target)
 	{
-		Unit.a(this.GetForm(Target), TTileMode.tbHorizontal);
+		Unit.ArrangeMDIChildWindows(this.GetForm(Target), TTileMode.tbHorizontal);
 	}
 	static TWindowTileHorizontal()
 	{
@@ -230,7 +230,7 @@ public class TWindowTileVertical
 {
 	public override void ExecuteTarget(Object Target)
 	{
-		Unit.a(this.GetForm(Target), TTileMode.tbVertical);
+		Unit.ArrangeMDIChildWindows(this.GetForm(Target), TTileMode.tbVertical);
 	}
 	static TWindowTileVertical()
 	{
@@ -399,7 +399,7 @@ public class TEditPaste
 	{
 		// Depends only on the clipboard, not on the target. Enabled when either of the two formats
 		// is available.
-		Enabled = Elrevia.Vcl.Windows.Unit.IsClipboardFormatAvailable(1) != (LongBool)0 || Elrevia.Vcl.Windows.Unit.IsClipboardFormatAvailable(13) != (LongBool)0;
+		Enabled = Elrevia.Vcl.Windows.Unit.IsClipboardFormatAvailable(1) || Elrevia.Vcl.Windows.Unit.IsClipboardFormatAvailable(13);
 	}
 	public override void ExecuteTarget(Object Target)
 	{
