@@ -68,6 +68,8 @@ namespace Elrevia.Vcl.Controls
 			if ((ControlStyle & TControlStyle.csClickEvents) != 0)
 				FControlState |= TControlState.csClicked;
 			FControlState |= TControlState.csLButtonDown;
+			if (FDragMode == TDragMode.dmAutomatic && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
+				BeginAutoDrag();
 			MouseDown(TMouseButton.mbLeft, Forms.Unit.KeysToShiftState((ushort)Message.Keys) | TShiftState.ssLeft, Message.XPos, Message.YPos);
 		}
 
@@ -89,13 +91,11 @@ namespace Elrevia.Vcl.Controls
 				case TDragMessage.dmDragLeave:
 				case TDragMessage.dmDragMove:
 					bool accept = FOnDragOver != null;
-					if (accept)
-						FOnDragOver(this, source, p.X, p.Y, (TDragState)Message.DragMessage, ref accept);
+					DragOver(source, p.X, p.Y, (TDragState)Message.DragMessage, ref accept);
 					Message.Result = accept ? 1 : 0;
 					break;
 				case TDragMessage.dmDragDrop:
-					if (FOnDragDrop != null)
-						FOnDragDrop(this, source, p.X, p.Y);
+					DragDrop(source, p.X, p.Y);
 					break;
 				case TDragMessage.dmFindTarget:
 					rec.Target = this;
