@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.ExtActns
 
 		internal TValidateTabEvent FOnValidateTab;
 
-		protected internal override void Notification(Component AComponent, TOperation Operation)
+		protected override void Notification(Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
 			// The reference to the tab control is dropped when that control is removed. Otherwise
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.ExtActns
 			}
 			else if (FTabControl != null)
 			{
-				TTabControlClass tabControl = FTabControl as TTabControlClass;
+				TCustomTabControl tabControl = FTabControl;
 				// The same wrap rule applies to a plain tab control, using TabIndex and
 				// Tabs.Count. SkipHiddenTabs plays no part on this path.
 				if (Wrap && GoForward && tabControl.TabIndex == tabControl.Tabs.Count - 1)
@@ -438,13 +438,13 @@ namespace Elrevia.Vcl.ExtActns
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			return base.OnUpdate;
+			return base.get_OnUpdate();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnUpdate(TNotifyEvent Value)
 		{
-			base.OnUpdate = Value;
+			base.set_OnUpdate(Value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -770,13 +770,13 @@ namespace Elrevia.Vcl.ExtActns
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			return base.OnUpdate;
+			return base.get_OnUpdate();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnUpdate(TNotifyEvent Value)
 		{
-			base.OnUpdate = Value;
+			base.set_OnUpdate(Value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -821,7 +821,7 @@ namespace Elrevia.Vcl.ExtActns
 			}
 			else
 			{
-				TTabControlClass tabControl = action.FTabControl as TTabControlClass;
+				TCustomTabControl tabControl = action.FTabControl;
 				return tabControl.TabIndex < tabControl.Tabs.Count - 1;
 			}
 		}
@@ -840,7 +840,7 @@ namespace Elrevia.Vcl.ExtActns
 			}
 			else
 			{
-				TTabControlClass tabControl = action.FTabControl as TTabControlClass;
+				TCustomTabControl tabControl = action.FTabControl;
 				return tabControl.TabIndex == tabControl.Tabs.Count - 1;
 			}
 		}
@@ -1000,13 +1000,13 @@ namespace Elrevia.Vcl.ExtActns
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnUpdate()
 		{
-			return base.OnUpdate;
+			return base.get_OnUpdate();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public void set_OnUpdate(TNotifyEvent Value)
 		{
-			base.OnUpdate = Value;
+			base.set_OnUpdate(Value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.ExtActns
                     Handle = (int)FParentControl.Handle;
                 else
                     Handle = 0;
-            else if (Elrevia.Vcl.Windows.Unit.IsWindow((uint)FParentHandle))
+            else if (Elrevia.Vcl.Windows.Unit.IsWindow((uint)FParentHandle) != 0)
                 Handle = FParentHandle;
             else Handle = 0;
             // In browse mode the chosen file replaces FileName for this run only. Cancelling the
@@ -131,11 +131,11 @@ namespace Elrevia.Vcl.ExtActns
         public void SetupBrowseDialog()
         {
             FBrowseDlg = new Elrevia.Vcl.Dialogs.TOpenDialog(this);
-            string DialogClassName = TCommonDialog.ClassName(Elrevia.Vcl.Dialogs.TOpenDialog.Meta.Instance);
-            FBrowseDlg.Name = DialogClassName.Substring(1);
+            string DialogClassName = TCommonDialog.ClassName(Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox);
+            Elrevia.Vcl.Classes.TComponentHelper.set_Name(FBrowseDlg, DialogClassName.Substring(1));
             FBrowseDlg.SetSubComponent(true);
             FBrowseDlg.Title = Elrevia.Vcl.Consts.Unit.SFileRunDialogTitle;
-            FBrowseDlg.Name = "FileRunBrowseDlg";
+            Elrevia.Vcl.Classes.TComponentHelper.set_Name(FBrowseDlg, "FileRunBrowseDlg");
         }
 
 
@@ -358,9 +358,9 @@ namespace Elrevia.Vcl.ExtActns
             set => base.Visible = value;
         }
 
-        public new TNotifyEvent get_OnUpdate() => base.OnUpdate;
+        public new TNotifyEvent get_OnUpdate() => base.get_OnUpdate();
 
-        public new void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.OnUpdate = Value;
+        public new void set_OnUpdate(Elrevia.Vcl.Classes.TNotifyEvent Value) => base.set_OnUpdate(Value);
 
         public new THintEvent get_OnHint() => base.get_OnHint();
 

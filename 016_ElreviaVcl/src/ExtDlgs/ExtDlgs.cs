@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.ExtDlgs
 	/// Open dialog with a side panel that previews the selected picture and shows its size. The
 	/// panel is fitted beside the file list in DoShow and refreshed on each selection change.
 	/// </summary>
-	public class TOpenPictureDialog : TOpenDialog
+	public partial class TOpenPictureDialog : TOpenDialog
 	{
 		private TPanel picturePanel;
 		private TLabel pictureLabel;
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			
 			// The Filter is persisted only when it differs from the default graphic filter set in
 			// the constructor.
-			return (!(Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.ep.cjp)) == 0));
+			return (!(Delphi.Units.System.__n5c13c701d68c16d38d30a747(this.Filter,Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.MetaTGraphic.cjp)) == 0));
 		}
 		
 		internal void PreviewKeyPress(object sender, ref char key)
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.ExtDlgs
 		{
 			// The default filter is assigned first so that IsFilterStored reports an unchanged
 			// filter as not stored.
-			Filter = Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.ep.cjp);
+			Filter = Vcl.Graphics.Unit.GraphicFilter(Vcl.Graphics.TGraphic.MetaTGraphic.cjp);
 			picturePanel = new TPanel(this);
 			TSpeedButton button;
 			TPanel panel;
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			
 			// This only checks that the file attributes can be read. Whether the content really
 			// decodes is found out later by LoadFromFile.
-			return (!(Vcl.SysUtils.Unit.FileGetAttr(fileName) == -1));
+			return (!(Elrevia.Vcl.Units.SysUtils.FileGetAttr(fileName) == -1));
 		}
 		
 		protected internal virtual void PreviewClick(object Sender)
@@ -221,7 +221,7 @@ namespace Elrevia.Vcl.ExtDlgs
 			if (Delphi.Units.System.__n5c13c701d68c16d38d30a747(s,savedFilename) != 0)
 			{
 				savedFilename = s;
-				valid = Vcl.SysUtils.Unit.FileExists(s) && ValidPicture(s);
+				valid = Elrevia.Vcl.Units.SysUtils.FileExists(s) && ValidPicture(s);
 				if (valid)
 				{
 					try
@@ -319,7 +319,7 @@ namespace Elrevia.Vcl.ExtDlgs
 		}
 	}
 	
-	public class TSavePictureDialog : TOpenPictureDialog
+	public partial class TSavePictureDialog : TOpenPictureDialog
 	{
 		/// <summary>
 		/// Only the launched common dialog changes. All preview behaviour is inherited.
