@@ -25,7 +25,7 @@ namespace Elrevia.Tests.P016
         }
 
         /// <summary>A page control with pages whose tabs are shown as given, page i's image 10 + i.</summary>
-        static TPageControl Pages(params bool[] TabShown)
+        internal static TPageControl Pages(params bool[] TabShown)
         {
             TPageControl Control = (TPageControl)FormatterServices.GetUninitializedObject(typeof(TPageControl));
             Elrevia.Vcl.Classes.TList List = new Elrevia.Vcl.Classes.TList();

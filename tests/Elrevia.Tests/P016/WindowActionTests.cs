@@ -2,6 +2,8 @@ using System;
 using System.Reflection;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.StdActns;
+using Elrevia.Vcl.ComCtrls;
+using Elrevia.Vcl.ExtActns;
 using Xunit;
 using Forms = Elrevia.Vcl.Forms;
 
@@ -10,15 +12,38 @@ namespace Elrevia.Tests.P016
     [Collection("VclGlobals")] // they set the Forms unit's Screen
     public class WindowActionTests
     {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
         [Fact]
-        public void AnEditOrWindowActionStopsAtItsUnitsStartOnThisMachine()
+        public void AnEditWindowTabFileOrPictureActionStopsAtItsUnitsStartOnThisMachine()
         {
-            foreach (Func<object> Make in new Func<object>[] { () => new TEditCopy(null), () => new TWindowCascade(null) })
+            foreach (Func<object> Make in new Func<object>[] { () => new TEditCopy(null), () => new TWindowCascade(null),
+                () => new TFileRun(null),
+                () => new TSavePicture(null), () => new TRichEditBold(null) })
             {
                 Exception E = Assert.Throws<TypeInitializationException>(Make);
                 for (; E is TypeInitializationException; E = E.InnerException) { }
                 Assert.Contains("GetDC", E.Message);
             }
+        }
+
+        [Fact]
+        public void TheNextTabActionOnTheLastPageShowsItsFinishCaptionAndAVetoedTabDisablesIt()
+        {
+            TPageControl Pages = PageControlTests.Pages(true, true, true);
+            typeof(Elrevia.Vcl.Controls.TControl).GetField("FEnabled", Any).SetValue(Pages, true);
+            typeof(TPageControl).GetField("bhk", Any).SetValue(Pages, Pages[2]);  // the last page is active
+            TNextTab Next = new TNextTab(null) { TabControl = Pages, LastTabCaption = "Finish", Caption = "Next" };
+
+            Next.UpdateTarget(null);
+            Assert.True(Next.Enabled);                        // on the last tab it finishes
+            Assert.Equal("Finish", Next.Caption);
+            typeof(TPageControl).GetField("bhk", Any).SetValue(Pages, Pages[0]);
+            Next.UpdateTarget(null);
+            Assert.Equal("Next", Next.Caption);               // leaving it restores the caption
+            Next.OnValidateTab += (object Sender, TCustomTabControl Control, ref bool Valid) => Valid = false;
+            Next.UpdateTarget(null);
+            Assert.False(Next.Enabled);
         }
 
         [Fact]
