@@ -15,7 +15,7 @@ namespace Elrevia.Tests.P016
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         [Fact]
-        public void AnEditWindowTabFileOrPictureActionStopsAtItsUnitsStartOnThisMachine()
+        public void AnEditWindowFileOrPictureActionStopsAtItsUnitsStartOnThisMachine()
         {
             foreach (Func<object> Make in new Func<object>[] { () => new TEditCopy(null), () => new TWindowCascade(null),
                 () => new TFileRun(null),
