@@ -993,6 +993,8 @@ namespace Elrevia.Vcl.Forms
         [CLSCompliantAttribute(false), ComVisibleAttribute(false)]
         public class rg : TCustomForm.go
         {
+            public static TCustomActiveForm.rg cvy;
+
             /// <summary>
             /// Initializes a new instance of the rg class.
             /// </summary>

@@ -57,6 +57,8 @@ namespace Elrevia.Vcl.Forms
 
         public override void Dispose()
         {
+            if (!Disposed_)
+                DoDestroy();
             if (!Disposed_ && Unit.Screen != null)
                 Unit.Screen.RemoveForm(this);
             base.Dispose();
