@@ -4,9 +4,10 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
 
 namespace Elrevia.Vcl.Forms {
-    using Elrevia.Vcl.Units;
 
     [TUnitNameAttribute("Elrevia.Vcl.Forms")]
     public partial class TCustomFrame : TScrollingWinControl {
@@ -16,7 +17,7 @@ namespace Elrevia.Vcl.Forms {
         protected internal override void CreateParams(ref TCreateParams Params) {
             base.CreateParams(ref Params);
             if (Parent == null) {
-                Params.WndParent = Elrevia.Vcl.Units.Forms.Application.Handle;
+                Params.WndParent = Unit.Application.Handle;
             }
         }
         /// <summary>
@@ -24,13 +25,13 @@ namespace Elrevia.Vcl.Forms {
         /// paint the designer grid, and only when themes are off or the parent background is not
         /// used.
         /// </summary>
-        protected internal override void PaintWindow([THandle] IntPtr DC) {
+        protected internal override void PaintWindow([Elrevia.Vcl.Windows.HDC] uint DC) {
             if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0) {
                 if (Parent is TForm) {
                     TForm Form = Parent as TForm;
                     if (Form.Designer != null) {
-                        if (TControlHelper.Equals(Form.Designer.GetRoot(), this)) {
-                            if (!Themes.ThemeServices().ThemesEnabled || !ParentBackground)
+                        if (object.Equals(Form.Designer.GetRoot(), this)) {
+                            if (!Elrevia.Vcl.Themes.Unit.ThemeServices().ThemesEnabled || !ParentBackground)
                                 Form.Designer.PaintGrid();
                         }
                     }
@@ -63,9 +64,9 @@ namespace Elrevia.Vcl.Forms {
                 TControlStyle.csParentBackground | TControlStyle.csPannable;
             // A derived frame that is not a design instance must load its inherited layout; if
             // that fails, a resource-not-found error naming the class is raised.
-            if (!object.Equals(ClassType(), TFrame.aac.bgx) && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0) {
-                if (!Classes.InitInheritedComponent(this, TFrame.aac.bgx)) {
-                    throw EResNotFound.CreateFmt(EResNotFound.__n8c34aa541e8e1879d2a5c195.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[] {TControl.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(this) as TCustomFrame.MetaClass)});
+            if (TObjectHelper.ClassType(this).InstanceType() != typeof(TFrame) && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0) {
+                if (!Elrevia.Vcl.Classes.Unit.InitInheritedComponent(this, TFrame.__nfdc455896f880c51fe8dffc6.__nb235c1e93c71e7796b98d39c)) {
+                    throw EResNotFound.CreateFmt(EResNotFound.MetaEResNotFound.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[] {TObjectHelper.ClassName(TObjectHelper.ClassType(this))});
                 }
             }
             else {
@@ -88,8 +89,9 @@ namespace Elrevia.Vcl.Forms {
                     if (last >= i)
                         do {
                             Component Child = TComponentHelper.get_Components(this, i);
-                            Elrevia.Vcl.__nc6e49cd5b8698dbf26b883c1 vCtl = Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(Child, typeof(TComponentHelper)) as __nc6e49cd5b8698dbf26b883c1;
-                            if (!vCtl.HasParent()) {
+                            // A control has a parent to stream it (TControl.HasParent); any other
+                            // component asks the component helper.
+                            if (!(Child is TControl) && !TComponentHelper.HasParent(Child)) {
                                 Proc.Invoke(Child);
                             }
                             i++;
@@ -99,17 +101,18 @@ namespace Elrevia.Vcl.Forms {
             }
         }
         static TCustomFrame() {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public partial class MetaClass : TScrollingWinControl.mz {
-            public MetaClass() {
+        public partial class __nff18e4c0f1c56ea513fc06a7 : TScrollingWinControl.gp {
+            public static __nff18e4c0f1c56ea513fc06a7 __nb235c1e93c71e7796b98d39c;
+            public __nff18e4c0f1c56ea513fc06a7() {
                 FInstanceTypeHandle = typeof(TCustomFrame).TypeHandle;
-                FClassParent = TScrollingWinControl.mz.auc;
+                FClassParent = TScrollingWinControl.gp.clp;
             }
-            static MetaClass() {
-                bgw = new TCustomFrame.MetaClass();
+            static __nff18e4c0f1c56ea513fc06a7() {
+                __nb235c1e93c71e7796b98d39c = new TCustomFrame.__nff18e4c0f1c56ea513fc06a7();
                 RuntimeHelpers.RunClassConstructor(typeof(TCustomFrame).TypeHandle);
             }
             public override object __n44d8890f883820620ec58307(Component AOwner) {

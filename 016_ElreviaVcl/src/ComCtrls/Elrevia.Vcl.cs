@@ -442,7 +442,8 @@ namespace Elrevia.Vcl.Controls {
 		csPaintCopy = 128,
 		csCustomPaint = 256,
 		csDestroyingHandle = 512,
-		csDocking = 1024
+		csDocking = 1024,
+		csRecreating = 8192
 	}
 	
 	[Serializable]
@@ -467,7 +468,8 @@ namespace Elrevia.Vcl.Controls {
 		csActionClient = 32768,
 		csMenuEvents = 65536,
 		csNeedsBorderPaint = 131072,
-		csParentBackground = 262144
+		csParentBackground = 262144,
+		csPannable = 524288
 	}
 	
 	public enum TDockOrientation : byte {
