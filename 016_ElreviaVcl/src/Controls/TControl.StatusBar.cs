@@ -31,8 +31,8 @@ namespace Elrevia.Vcl.Controls
             }
         }
 
-        /// <summary>What a coming ChangeScale scales (a status bar with the system font moves only its top).</summary>
-        protected internal TScalingFlags ScalingFlags { get; set; }
+        /// <summary>What a coming ChangeScale scales: every bound and the font unless the control says otherwise (a status bar with the system font moves only its top).</summary>
+        protected internal TScalingFlags ScalingFlags { get; set; } = TScalingFlags.sfLeft | TScalingFlags.sfTop | TScalingFlags.sfWidth | TScalingFlags.sfHeight | TScalingFlags.sfFont;
 
         /// <summary>Whether the control's font follows the desktop's.</summary>
         public bool DesktopFont { get; set; }
