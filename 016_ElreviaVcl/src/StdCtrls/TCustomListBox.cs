@@ -286,17 +286,17 @@ namespace Elrevia.Vcl.StdCtrls
         // What TListBoxStrings asks of its list box
 
         /// <summary>The item's object: its GC handle's target, the handle's value being the item's data.</summary>
-        protected internal object GetItemData(int Index)
+        protected internal virtual object GetItemData(int Index)
         {
             return InternalGetItemData(Index);
         }
 
-        protected internal void SetItemData(int Index, object AData)
+        protected internal virtual void SetItemData(int Index, object AData)
         {
             InternalSetItemData(Index, AData);
         }
 
-        internal object InternalGetItemData(int Index)
+        protected internal virtual object InternalGetItemData(int Index)
         {
             int Data = Unit.a(Handle, 409 /*LB_GETITEMDATA*/, Index, 0);
             if (Data == 0 || Data == -1 || !FItemData.ContainsKey(Data)) return null;
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.StdCtrls
         }
 
         /// <summary>Frees the item's old handle and gives it one for the new object (0 for none).</summary>
-        internal void InternalSetItemData(int Index, object AData)
+        protected internal virtual void InternalSetItemData(int Index, object AData)
         {
             int Old = Unit.a(Handle, 409, Index, 0);
             if (Old != 0 && Old != -1 && FItemData.ContainsKey(Old))
@@ -322,14 +322,14 @@ namespace Elrevia.Vcl.StdCtrls
             Unit.a(Handle, 410 /*LB_SETITEMDATA*/, Index, Data);
         }
 
-        internal void ResetContent()
+        protected internal virtual void ResetContent()
         {
             if (IsVirtual()) return;
             Unit.a(Handle, 388 /*LB_RESETCONTENT*/, 0, 0);
             FItemData.Clear();
         }
 
-        internal void DeleteString(int Index)
+        protected internal virtual void DeleteString(int Index)
         {
             if (IsVirtual()) return;
             InternalSetItemData(Index, null);

@@ -43,16 +43,16 @@ public class TCheckListBox : TCustomListBox
     }
 
     /// <summary>
-    /// The box is centred in rect. For example, a 15-wide strip with Unit.jn = 13 puts the box one
+    /// The box is centred in rect. For example, a 15-wide strip with Unit.CheckWidth = 13 puts the box one
     /// pixel in from the strip's left edge.
     /// </summary>
     internal void DrawCheck(Elrevia.Vcl.Types.TRect rect, TCheckBoxState state, bool enabled)
     {
         Elrevia.Vcl.Types.TRect lpRect = default(Elrevia.Vcl.Types.TRect);
-        lpRect.Left = rect.Left + (rect.Right - rect.Left - Unit.jn) / 2;
-        lpRect.Top = rect.Top + (rect.Bottom - rect.Top - Unit.jo) / 2;
-        lpRect.Right = lpRect.Left + Unit.jn;
-        lpRect.Bottom = lpRect.Top + Unit.jo;
+        lpRect.Left = rect.Left + (rect.Right - rect.Left - Unit.CheckWidth) / 2;
+        lpRect.Top = rect.Top + (rect.Bottom - rect.Top - Unit.CheckHeight) / 2;
+        lpRect.Right = lpRect.Left + Unit.CheckWidth;
+        lpRect.Bottom = lpRect.Top + Unit.CheckHeight;
         Elrevia.Vcl.Graphics.TCanvas canvas = base.Canvas;
         uint hRgn = 0u;
         // For a flat box, the current clip region is saved and clipping is narrowed to two pixels
@@ -61,7 +61,7 @@ public class TCheckListBox : TCustomListBox
         if (Flat)
         {
             hRgn = Elrevia.Vcl.Windows.Unit.CreateRectRgn(0, 0, 0, 0);
-            Elrevia.Vcl.Windows.Unit.GetClipRgn(canvas.Handle, hRgn);
+            Elrevia.Vcl.Units.Windows.GetClipRgn((System.IntPtr)(long)canvas.Handle, (System.IntPtr)(long)hRgn);
             uint num = Elrevia.Vcl.Windows.Unit.CreateRectRgn(lpRect.Left + 2, lpRect.Top + 2, lpRect.Right - 2, lpRect.Bottom - 2);
             Elrevia.Vcl.Windows.Unit.SelectClipRgn(canvas.Handle, num);
             // The region can be deleted right away, because SelectClipRgn copies it into the
@@ -112,7 +112,7 @@ public class TCheckListBox : TCustomListBox
     {
         if (value != this[index])
         {
-            ((TCheckListBoxDataWrapper)GetWrapper(index)).a(value);
+            ((TCheckListBoxDataWrapper)GetWrapper(index)).SetChecked(value);
             InvalidateCheck(index);
         }
     }
@@ -125,7 +125,7 @@ public class TCheckListBox : TCustomListBox
     {
         if (HaveWrapper(index))
         {
-            return ((TCheckListBoxDataWrapper)GetWrapper(index)).a();
+            return ((TCheckListBoxDataWrapper)GetWrapper(index)).GetChecked();
         }
         return false;
     }
@@ -425,12 +425,12 @@ public class TCheckListBox : TCustomListBox
     /// <summary>
     /// These two bypass the wrapper and read or write the raw slot, so they see the wrapper itself.
     /// </summary>
-    protected internal override object InternalGetItemData(int Index)
+    protected override object InternalGetItemData(int Index)
     {
         return base.GetItemData(Index);
     }
 
-    protected internal override void InternalSetItemData(int Index, object AData)
+    protected override void InternalSetItemData(int Index, object AData)
     {
         base.SetItemData(Index, AData);
     }
@@ -440,24 +440,24 @@ public class TCheckListBox : TCustomListBox
     /// Setting null on an item without a wrapper creates none, so clearing data costs no
     /// allocation.
     /// </summary>
-    protected internal override void SetItemData(int Index, object AData)
+    protected override void SetItemData(int Index, object AData)
     {
         if (HaveWrapper(Index) || AData != null)
         {
             TCheckListBoxDataWrapper tCheckListBoxDataWrapper = GetWrapper(Index) as TCheckListBoxDataWrapper;
-            tCheckListBoxDataWrapper.hq = AData;
+            tCheckListBoxDataWrapper.FData = AData;
         }
     }
 
     /// <summary>
     /// Items without a wrapper have no caller data, so this returns null.
     /// </summary>
-    protected internal override object GetItemData(int Index)
+    protected override object GetItemData(int Index)
     {
         object result = null;
         if (HaveWrapper(Index))
         {
-            result = ((TCheckListBoxDataWrapper)GetWrapper(Index)).hq;
+            result = ((TCheckListBoxDataWrapper)GetWrapper(Index)).FData;
         }
         return result;
     }
@@ -512,7 +512,7 @@ public class TCheckListBox : TCustomListBox
     /// Every wrapper is freed before the base clears the items. After that the item data can no
     /// longer be reached.
     /// </summary>
-    protected internal override void ResetContent()
+    protected override void ResetContent()
     {
         int num = Items.Count - 1;
         if (num >= 0)
@@ -534,7 +534,7 @@ public class TCheckListBox : TCustomListBox
     /// <summary>
     /// The wrapper is freed before the item is removed, while its index still refers to it.
     /// </summary>
-    protected internal override void DeleteString(int Index)
+    protected override void DeleteString(int Index)
     {
         if (HaveWrapper(Index))
         {
@@ -581,8 +581,8 @@ public class TCheckListBox : TCustomListBox
                 {
                     TCheckListBoxDataWrapper tCheckListBoxDataWrapper = GetWrapper(num2) as TCheckListBoxDataWrapper;
                     object obj = saveStates[num2];
-                    tCheckListBoxDataWrapper.hr = Unit.a(obj);
-                    tCheckListBoxDataWrapper.hs = Unit.b(obj);
+                    tCheckListBoxDataWrapper.FState = Unit.GetSaveState(obj);
+                    tCheckListBoxDataWrapper.FDisabled = Unit.GetSaveDisabled(obj);
                     num2++;
                 }
                 while (num2 <= num);
@@ -615,7 +615,7 @@ public class TCheckListBox : TCustomListBox
                 {
                     // Each entry holds the state and the inverse of the enabled flag. CreateWnd
                     // reads them back in the same order.
-                    saveStates.Add(Unit.a(get_State(num2), !get_ItemEnabled(num2)));
+                    saveStates.Add(Unit.MakeSaveState(get_State(num2), !get_ItemEnabled(num2)));
                     num2++;
                 }
                 while (num2 <= num);
@@ -625,11 +625,11 @@ public class TCheckListBox : TCustomListBox
     }
 
     /// <summary>
-    /// The width is two pixels more than Unit.jn, so the strip has a margin around the box.
+    /// The width is two pixels more than Unit.CheckWidth, so the strip has a margin around the box.
     /// </summary>
     protected internal int GetCheckWidth()
     {
-        return Unit.jn + 2;
+        return Unit.CheckWidth + 2;
     }
 
     /// <summary>
@@ -874,13 +874,13 @@ public class TCheckListBox : TCustomListBox
     }
 
     [SpecialName]
-    public TBiDiMode get_BiDiMode()
+    public Elrevia.Vcl.Classes.TBiDiMode get_BiDiMode()
     {
         return base.BiDiMode;
     }
 
     [SpecialName]
-    public void set_BiDiMode(TBiDiMode Value)
+    public void set_BiDiMode(Elrevia.Vcl.Classes.TBiDiMode Value)
     {
         base.BiDiMode = Value;
     }
@@ -1346,13 +1346,13 @@ public class TCheckListBox : TCustomListBox
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnClick()
     {
-        return base.OnClick;
+        return base.get_OnClick();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnClick(TNotifyEvent Value)
     {
-        base.OnClick = Value;
+        base.set_OnClick(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1364,253 +1364,253 @@ public class TCheckListBox : TCustomListBox
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TContextPopupEvent get_OnContextPopup()
     {
-        return base.OnContextPopup;
+        return base.get_OnContextPopup();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnContextPopup(TContextPopupEvent Value)
     {
-        base.OnContextPopup = Value;
+        base.set_OnContextPopup(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TLBGetDataEvent get_OnData()
     {
-        return base.OnData;
+        return base.get_OnData();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnData(TLBGetDataEvent Value)
     {
-        base.OnData = Value;
+        base.set_OnData(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TLBFindDataEvent get_OnDataFind()
     {
-        return base.OnDataFind;
+        return base.get_OnDataFind();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDataFind(TLBFindDataEvent Value)
     {
-        base.OnDataFind = Value;
+        base.set_OnDataFind(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TLBGetDataObjectEvent get_OnDataObject()
     {
-        return base.OnDataObject;
+        return base.get_OnDataObject();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDataObject(TLBGetDataObjectEvent Value)
     {
-        base.OnDataObject = Value;
+        base.set_OnDataObject(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnDblClick()
     {
-        return base.OnDblClick;
+        return base.get_OnDblClick();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDblClick(TNotifyEvent Value)
     {
-        base.OnDblClick = Value;
+        base.set_OnDblClick(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragDropEvent get_OnDragDrop()
     {
-        return base.OnDragDrop;
+        return base.get_OnDragDrop();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDragDrop(TDragDropEvent Value)
     {
-        base.OnDragDrop = Value;
+        base.set_OnDragDrop(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDragOverEvent get_OnDragOver()
     {
-        return base.OnDragOver;
+        return base.get_OnDragOver();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDragOver(TDragOverEvent Value)
     {
-        base.OnDragOver = Value;
+        base.set_OnDragOver(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TDrawItemEvent get_OnDrawItem()
     {
-        return base.OnDrawItem;
+        return base.get_OnDrawItem();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnDrawItem(TDrawItemEvent Value)
     {
-        base.OnDrawItem = Value;
+        base.set_OnDrawItem(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDock()
     {
-        return base.OnEndDock;
+        return base.get_OnEndDock();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnEndDock(TEndDragEvent Value)
     {
-        base.OnEndDock = Value;
+        base.set_OnEndDock(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TEndDragEvent get_OnEndDrag()
     {
-        return base.OnEndDrag;
+        return base.get_OnEndDrag();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnEndDrag(TEndDragEvent Value)
     {
-        base.OnEndDrag = Value;
+        base.set_OnEndDrag(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnEnter()
     {
-        return base.OnEnter;
+        return base.get_OnEnter();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnEnter(TNotifyEvent Value)
     {
-        base.OnEnter = Value;
+        base.set_OnEnter(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnExit()
     {
-        return base.OnExit;
+        return base.get_OnExit();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnExit(TNotifyEvent Value)
     {
-        base.OnExit = Value;
+        base.set_OnExit(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyDown()
     {
-        return base.OnKeyDown;
+        return base.get_OnKeyDown();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyDown(TKeyEvent Value)
     {
-        base.OnKeyDown = Value;
+        base.set_OnKeyDown(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyPressEvent get_OnKeyPress()
     {
-        return base.OnKeyPress;
+        return base.get_OnKeyPress();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyPress(TKeyPressEvent Value)
     {
-        base.OnKeyPress = Value;
+        base.set_OnKeyPress(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TKeyEvent get_OnKeyUp()
     {
-        return base.OnKeyUp;
+        return base.get_OnKeyUp();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnKeyUp(TKeyEvent Value)
     {
-        base.OnKeyUp = Value;
+        base.set_OnKeyUp(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMeasureItemEvent get_OnMeasureItem()
     {
-        return base.OnMeasureItem;
+        return base.get_OnMeasureItem();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMeasureItem(TMeasureItemEvent Value)
     {
-        base.OnMeasureItem = Value;
+        base.set_OnMeasureItem(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseDown()
     {
-        return base.OnMouseDown;
+        return base.get_OnMouseDown();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseDown(TMouseEvent Value)
     {
-        base.OnMouseDown = Value;
+        base.set_OnMouseDown(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseMoveEvent get_OnMouseMove()
     {
-        return base.OnMouseMove;
+        return base.get_OnMouseMove();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseMove(TMouseMoveEvent Value)
     {
-        base.OnMouseMove = Value;
+        base.set_OnMouseMove(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TMouseEvent get_OnMouseUp()
     {
-        return base.OnMouseUp;
+        return base.get_OnMouseUp();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnMouseUp(TMouseEvent Value)
     {
-        base.OnMouseUp = Value;
+        base.set_OnMouseUp(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TStartDockEvent get_OnStartDock()
     {
-        return base.OnStartDock;
+        return base.get_OnStartDock();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnStartDock(TStartDockEvent Value)
     {
-        base.OnStartDock = Value;
+        base.set_OnStartDock(Value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public TStartDragEvent get_OnStartDrag()
     {
-        return base.OnStartDrag;
+        return base.get_OnStartDrag();
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
     public void set_OnStartDrag(TStartDragEvent Value)
     {
-        base.OnStartDrag = Value;
+        base.set_OnStartDrag(Value);
     }
 
     static TCheckListBox()

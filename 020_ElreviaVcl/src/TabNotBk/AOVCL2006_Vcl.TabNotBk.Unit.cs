@@ -14,6 +14,8 @@ namespace Elrevia.Vcl.TabNotBk
 		/// </summary>
 		public const ushort CM_TABFONTCHANGED = 45156;
         internal static bool Initialized;
+        /// <summary>Set once TTabPage is registered, by the first notebook made.</summary>
+        internal static bool Registered;
 	/// <summary>
 	/// Dependent units' static constructors run here; Initialized starts false.
 	/// </summary>

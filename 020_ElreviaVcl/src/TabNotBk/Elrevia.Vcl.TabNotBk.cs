@@ -104,17 +104,17 @@ namespace Elrevia.Vcl.TabNotBk
         #endregion
 
         #region WMGetDlgCode
-        [MessageMethod(WinMessages.WM_GETDLGCODE)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_GETDLGCODE)]
         public virtual void WMGetDlgCode(ref TWMNoParams Message)
         {
             // Asks the dialog manager to pass arrow keys to this control, so KeyDown can cycle
             // pages instead of moving focus.
-            Message.Result = DialogCodes.DLGC_WANTARROWS;
+            Message.Result = Elrevia.Vcl.Windows.Unit.DLGC_WANTARROWS;
         }
         #endregion
 
         #region CMDialogChar
-        [MessageMethod(WinMessages.CM_DIALOGCHAR)]
+        [MessageMethod(Elrevia.Vcl.Controls.Unit.CM_DIALOGCHAR)]
         public virtual void CMDialogChar(ref TWMKey Message)
         {
             if (FPages != null)
@@ -154,12 +154,12 @@ namespace Elrevia.Vcl.TabNotBk
         #endregion
 
         #region WMPaint
-        [MessageMethod(WinMessages.WM_PAINT)]
+        [MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_PAINT)]
         public virtual void WMPaint(ref TWMPaint Message)
         {
             // Reapplies the tab font before every paint, so the tabs are drawn in TabFont rather
             // than the control's Font.
-            Elrevia.Vcl.Windows.Unit.SendMessage(Handle, WinMessages.WM_SETFONT, (int)TabFont.Handle, 0);
+            Elrevia.Vcl.Windows.Unit.SendMessage(Handle, Elrevia.Vcl.Messages.Unit.WM_SETFONT, (int)TabFont.Handle, 0);
             base.WMPaint(ref Message);
         }
         #endregion
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.TabNotBk
                 TabIndex = FPageIndex;
         }
 
-        protected override void Click()
+        public override void Click()
         {
             if (FOnClick != null)
                 FOnClick(this);
@@ -214,7 +214,7 @@ namespace Elrevia.Vcl.TabNotBk
         /// <summary>
         /// Makes the notebook, not the form, the owner of pages that are streamed in.
         /// </summary>
-        protected override System.ComponentModel.Component GetChildOwner() => this;
+        protected internal virtual System.ComponentModel.Component GetChildOwner() => this;
 
         protected override void Loaded()
         {
@@ -356,7 +356,7 @@ namespace Elrevia.Vcl.TabNotBk
             set => base.Tabs = value;
         }
 
-        [MessageMethod(WinMessages.CM_TABFONTCHANGED)]
+        [MessageMethod(Unit.CM_TABFONTCHANGED)]
         public virtual void CMTabFontChanged(ref TMessage Message) => Invalidate();
         #endregion
 
@@ -373,28 +373,28 @@ namespace Elrevia.Vcl.TabNotBk
             TabStop = true;
             FPages = new TList();
             FTabFont = new TFont();
-            FTabFont.Color = Colors.clBtnText;
-            FTabFont.OnChange = TabFontChanged;
+            FTabFont.Color = Elrevia.Vcl.Graphics.Unit.clBtnText;
+            FTabFont.set_OnChange(TabFontChanged);
             FTabsPerRow = 3;
             // FAccess needs FPages and this notebook, so FPages must be created before it.
             FAccess = new TTabPageAccess(FPages, this);
             // Set to -1 before the first page is added, so that SetPageIndex(0) sees a real change
             // and shows the page.
             FPageIndex = -1;
-            FAccess.Add(SConsts.SDefault);
+            FAccess.Add(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Units.Consts.SDefault));
             PageIndex = 0;
             // TTabPage is registered once per unit, so pages can be created by class name when a
             // form is read.
             if (!Unit.Registered)
             {
-                Elrevia.Vcl.Classes.Unit.RegisterClasses(new System.Type[]{typeof(TTabPage)});
+                Elrevia.Vcl.Classes.Unit.RegisterClass(TTabPage.TabPageClassRef.Instance);
                 Unit.Registered = true;
             }
         }
         #endregion
 
         #region Destructor(Destroy)
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
@@ -402,7 +402,7 @@ namespace Elrevia.Vcl.TabNotBk
                 FAccess.Free();
                 FPages.Free();
                 FTabFont.Free();
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }
@@ -473,7 +473,7 @@ namespace Elrevia.Vcl.TabNotBk
         /// <summary>
         /// Handles the OnChange events for the TabFont subcomponent.
         /// </summary>
-        public void TabFontChanged(object Sender) => Perform(WinMessages.CM_TABFONTCHANGED, 0, 0);
+        public void TabFontChanged(object Sender) => Perform(Unit.CM_TABFONTCHANGED, 0, 0);
         #endregion
 
         #region Accessors
@@ -729,9 +729,10 @@ namespace Elrevia.Vcl.TabNotBk
         }
 
         #region Methods
-        protected override int GetCount() => FPages.Count;
-        protected override string Get(int Index) => (FPages[Index] as TTabPage).Caption;
-        protected override void Put(int Index, string S)
+        public override int Count => GetCount();
+        protected int GetCount() => FPages.Count;
+        public override string Get(int Index) => (FPages[Index] as TTabPage).Caption;
+        public override void Put(int Index, string S)
         {
             (FPages[Index] as TTabPage).Caption = S;
             // Tabs exist only after a handle is created, so captions are mirrored into them only
@@ -739,7 +740,7 @@ namespace Elrevia.Vcl.TabNotBk
             if (NextPage.HandleAllocated())
                 NextPage.Tabs[Index] = S;
         }
-        protected override object GetObject(int Index) => FPages[Index];
+        public override object GetObject(int Index) => FPages[Index];
         /// <summary>
         /// Left empty on purpose, since each change already updates the pages and tabs right away.
         /// </summary>
@@ -767,7 +768,7 @@ namespace Elrevia.Vcl.TabNotBk
                 stop++;
                 do
                 {
-                    ((TTabPage)FPages[I]).Free();
+                    Elrevia.Delphi.TObjectHelper.Free(FPages[I]);
                     I++;
                 } while (I != stop);
             }
@@ -781,7 +782,7 @@ namespace Elrevia.Vcl.TabNotBk
 
         public override void Delete(int Index)
         {
-            ((TTabPage)FPages[Index]).Free();
+            Elrevia.Delphi.TObjectHelper.Free(FPages[Index]);
             FPages.Delete(Index);
             if (NextPage.HandleAllocated())
                 NextPage.Tabs.Delete(Index);

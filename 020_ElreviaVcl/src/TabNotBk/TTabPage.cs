@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Elrevia.Vcl.TabNotBk
 {
-	public class TTabPage : Elrevia.Vcl.Controls.TWinControl
+	public partial class TTabPage : Elrevia.Vcl.Controls.TWinControl
 	{
 		/// <summary>
 		/// The page joins its parent notebook's list before its own state is read, so the notebook
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.TabNotBk
 		protected override void ReadState(Elrevia.Vcl.Classes.TReader Reader)
 		{
 			if (Reader.Parent is TTabbedNotebook)
-				((TTabbedNotebook)Reader.Parent).fx.Add(this);
+				((TTabbedNotebook)Reader.Parent).FPages.Add(this);
 			base.ReadState(Reader);
 			// TabStop is reset after reading because streamed state could have turned it on.
 			base.TabStop = false;
