@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.NoteBReg;
 /// <summary>
 /// Offers the notebook's page captions as a pick list for a page-name property.
 /// </summary>
-public class TPageNameProperty : TPropertyEditor {
+public partial class TPageNameProperty : TPropertyEditor {
   public override TPropertyAttributes GetAttributes() => (TPropertyAttributes)1;
   public override void GetValues(TGetStrProc Proc) {
     // Only the first selected component supplies the list.
@@ -32,7 +32,7 @@ public class TPageNameProperty : TPropertyEditor {
 /// Shows the list as its type name in brackets, e.g. "(TStrings)", and opens the page dialog to
 /// edit it.
 /// </summary>
-public class TPageListProperty : TPropertyEditor {
+public partial class TPageListProperty : TPropertyEditor {
   public override TPropertyAttributes GetAttributes() => (TPropertyAttributes)4;
   public override string GetValue() {
     string l = "(%s)";
@@ -63,7 +63,7 @@ public class TPageListProperty : TPropertyEditor {
 /// <summary>
 /// Verb 0 steps to the next page and verb 1 to the previous one, wrapping at both ends.
 /// </summary>
-public class TNotebookEditor : TDefaultEditor {
+public partial class TNotebookEditor : TDefaultEditor {
   public override void ExecuteVerb(int Index) {
     int I;
     var NoteBook = (object)Component as TNotebook;

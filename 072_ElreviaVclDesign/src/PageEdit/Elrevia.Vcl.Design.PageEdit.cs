@@ -14,7 +14,7 @@ using static Elrevia.Vcl.Windows.Unit;
 
 namespace Elrevia.Vcl.Design.PageEdit;
 
-public class TNotebookEditDlg : TForm {
+public partial class TNotebookEditDlg : TForm {
   public THeader Header1;
   public TDrawGrid Grid;
   public TButton EditButton, AddButton, DeleteButton, CloseButton, DownButton, UpButton, HelpBtn;

@@ -19,10 +19,10 @@ using Elrevia.Vcl.Menus;
 namespace Elrevia.Vcl.Design.PageEdit {
     public partial class TNotebookEditDlg : TForm {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class d : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+        public class d : Elrevia.Vcl.Forms.TForm.gn {
             public d() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.PageEdit.TNotebookEditDlg).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;
             }
             /// <summary>
             /// Stores the single instance in l, then runs the dialog's own static constructor, so l
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.PageEdit {
             /// Overload with the extra Dummy and form arguments; both are forwarded unchanged to
             /// the matching dialog constructor.
             /// </summary>
-            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)), In()] Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d b) {
+            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va b) {
                 return new Elrevia.Vcl.Design.PageEdit.TNotebookEditDlg(AOwner, Dummy, b);
             }
         }

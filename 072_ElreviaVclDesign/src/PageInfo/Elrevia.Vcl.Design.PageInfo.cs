@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.PageInfo;
 /// Dialog that edits one page's name and help context; callers read PageName and PageContext only
 /// after ShowModal returns 1.
 /// </summary>
-public class TPageInfoDlg : TForm {
+public partial class TPageInfoDlg : TForm {
   public TEdit edPageName, edPageContext;
   public TLabel Label1, Label2;
   public TButton BitBtn1, BitBtn2, BitBtn3;

@@ -15,10 +15,10 @@ using Elrevia.Vcl.Messages;
 namespace Elrevia.Vcl.Design.PageInfo {
     public partial class TPageInfoDlg : TForm {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public class c : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+        public class c : Elrevia.Vcl.Forms.TForm.gn {
             public c() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.PageInfo.TPageInfoDlg).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;
             }
             static c() {
                 Elrevia.Vcl.Design.PageInfo.TPageInfoDlg.c.k = new c();
@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.PageInfo {
             /// unchanged. Dummy defaults to zero and only gives this overload a different signature
             /// from the owner-only one.
             /// </summary>
-            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)), In()] Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d x) {
+            public override Object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] Int32 Dummy, [DefaultParameterValue(default(Elrevia.Vcl.Forms.va)), In()] Elrevia.Vcl.Forms.va x) {
                 return new Elrevia.Vcl.Design.PageInfo.TPageInfoDlg(AOwner, Dummy, x);
             }
         }

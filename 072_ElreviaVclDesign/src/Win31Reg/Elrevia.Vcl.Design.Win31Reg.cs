@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.Win31Reg;
 /// <summary>
 /// Same pick list as for the plain notebook, taken from the tabbed notebook's page captions.
 /// </summary>
-public class TTabPageNameProperty : TPropertyEditor {
+public partial class TTabPageNameProperty : TPropertyEditor {
   public override TPropertyAttributes GetAttributes() => (TPropertyAttributes)1;
   public override void GetValues(TGetStrProc Proc) {
     var NoteBook = (TTabbedNotebook)(object)GetComponent(0);
@@ -31,7 +31,7 @@ public class TTabPageNameProperty : TPropertyEditor {
 /// <summary>
 /// Reuses the notebook page dialog; the page list is edited in place.
 /// </summary>
-public class TTabPageListProperty : TPropertyEditor {
+public partial class TTabPageListProperty : TPropertyEditor {
   public override TPropertyAttributes GetAttributes() => (TPropertyAttributes)4;
   public override string GetValue() {
     string l = "(%s)";
@@ -61,7 +61,7 @@ public class TTabPageListProperty : TPropertyEditor {
 /// <summary>
 /// Next and previous page verbs for the tabbed notebook, wrapping at both ends.
 /// </summary>
-public class TTabbedNotebookEditor : TDefaultEditor {
+public partial class TTabbedNotebookEditor : TDefaultEditor {
   public override void ExecuteVerb(int Index) {
     int I;
     var NoteBook = (object)Component as TTabbedNotebook;
