@@ -60,8 +60,10 @@ namespace Elrevia.Studio.Together
         AbstractAction.ActionInitializer initializer;
         initializer = new AbstractAction.ActionInitializer("$model_support_dialog", descriptor);
         // Shown in the main menu and the project view, and only for project subjects.
-        // (023 has no project view area: the project manager's context menu takes the action by id.)
         initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+#if TOGETHER_PROJECT_VIEW_AREA // 023's ActionUseArea has no project view area: the project manager's context menu takes the action by id
+        initializer.UseAreas.Add(ActionUseArea.ProjectView);
+#endif
         initializer.Subjects.Add("Project");
         return new ModelSupportDialogAction(initializer);
       }
