@@ -11,8 +11,8 @@ namespace Elrevia.Vcl.ButtonGroup
     /// <summary>One flag of TButtonDrawState (its set element type).</summary>
     public enum vr
     {
-        bdsSelected, bdsHot, bdsDown, bdsFocused, bdsDragged,
-        bdsInsertLeft, bdsInsertTop, bdsInsertRight, bdsInsertBottom
+        quavabexSelected, quavabexHot, quavabexDown, quavabexFocused, quavabexDragged,
+        quavabexInsertLeft, quavabexInsertTop, quavabexInsertRight, quavabexInsertBottom
     }
 
     /// <summary>One flag of TGrpButtonOptions (its set element type).</summary>

@@ -13,8 +13,8 @@ namespace Elrevia.Vcl.CategoryButtons
     /// <summary>One flag of TButtonDrawState (its set element type).</summary>
     public enum vt
     {
-        bdsSelected, bdsHot, bdsFocused, bdsDown, bdsDragged,
-        bdsInsertLeft, bdsInsertTop, bdsInsertRight, bdsInsertBottom
+        quavabexSelected, quavabexHot, quavabexFocused, quavabexDown, quavabexDragged,
+        quavabexInsertLeft, quavabexInsertTop, quavabexInsertRight, quavabexInsertBottom
     }
 
     /// <summary>One flag of TCatButtonOptions (its set element type).</summary>
