@@ -44,7 +44,7 @@ namespace Elrevia.Vcl.Dialogs
         {
             if ((Shift & TShiftState.ssCtrl) != 0 && Key == 'C')
             {
-                System.Windows.Forms.Clipboard.SetText(GetFormText());
+                Elrevia.Vcl.Clipbrd.Unit.Clipboard().AsText = GetFormText();
                 Key = 0;
             }
         }
