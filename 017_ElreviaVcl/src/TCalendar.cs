@@ -45,7 +45,6 @@ namespace Elrevia.Vcl
 
         internal DateTime FDate = DateTime.Today;
         internal TDayOfWeek FStartOfWeek;
-        internal bool FUseCurrentDate = true;
 
         public TCalendar(Component AOwner) : base(AOwner)
         {
@@ -64,8 +63,6 @@ namespace Elrevia.Vcl
         public int Day { get { return FDate.Day; } set { SetDate(new DateTime(FDate.Year, FDate.Month, value)); } }
         public int Month { get { return FDate.Month; } set { SetDate(new DateTime(FDate.Year, value, System.Math.Min(FDate.Day, DateTime.DaysInMonth(FDate.Year, value)))); } }
         public int Year { get { return FDate.Year; } set { SetDate(new DateTime(value, FDate.Month, System.Math.Min(FDate.Day, DateTime.DaysInMonth(value, FDate.Month)))); } }
-        /// <summary>Whether the calendar shows today's date until one is set.</summary>
-        public bool UseCurrentDate { get { return FUseCurrentDate; } set { FUseCurrentDate = value; if (value) SetDate(DateTime.Today); } }
         public TDayOfWeek StartOfWeek { get { return FStartOfWeek; } set { FStartOfWeek = (TDayOfWeek)((int)value % 7); UpdateCalendar(); } }
         public int DaysThisMonth { get { return DateTime.DaysInMonth(FDate.Year, FDate.Month); } }
 
@@ -93,11 +90,6 @@ namespace Elrevia.Vcl
             int D = CellDay(ACol, ARow);
             return D == 0 ? "" : D.ToString();
         }
-
-        public void NextMonth() { SetDate(FDate.AddMonths(1)); }
-        public void PrevMonth() { SetDate(FDate.AddMonths(-1)); }
-        public void NextYear() { SetDate(FDate.AddYears(1)); }
-        public void PrevYear() { SetDate(FDate.AddYears(-1)); }
 
         internal void SetDate(DateTime Value)
         {

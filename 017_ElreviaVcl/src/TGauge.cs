@@ -80,11 +80,6 @@ namespace Elrevia.Vcl
             get { return Elrevia.Vcl.Units.Gauges.SolveForY(FCurValue - FMinValue, FMaxValue - FMinValue); }
         }
 
-        public void AddProgress(int Value)
-        {
-            Progress = FCurValue + Value;
-        }
-
         /// <summary>
         /// Paints the background, the progress of its kind in ForeColor, the percentage as text
         /// (centred, unless the gauge is text only and ShowText is off), and a single border.
