@@ -7,8 +7,9 @@ namespace Elrevia.Vcl.ComCtrls
 {
 	/// <summary>
 	/// The ComCtrls unit's rich edit pieces: its style tables, the paint guard, and the stream
-	/// callbacks the rich edit window calls while it loads or saves (the converter reads or writes
-	/// the stream; plain text goes between the stream's encoding and the window's UTF-16).
+	/// callbacks the rich edit window calls while it loads or saves, with the line-break and
+	/// preamble helpers they use (taken from the flat ComCtrls unit Units/ComCtrls.cs, which stays
+	/// out, under the names the per-unit callers use).
 	/// </summary>
 	public partial class Unit
 	{
@@ -19,99 +20,257 @@ namespace Elrevia.Vcl.ComCtrls
 		/// <summary>HideSelection: ES_NOHIDESEL unless hidden.</summary>
 		internal static readonly uint[] t = { 0x100, 0 };
 
-		/// <summary>Whether the stream goes on with Preamble: if so it is skipped, else the stream is left where it was.</summary>
-		internal static bool a(TStream Stream, byte[] Preamble)
-		{
-			if (Preamble == null || Preamble.Length == 0)
-				return false;
-			long Start = Stream.Position;
-			byte[] Bytes = new byte[Preamble.Length];
-			int Count = Stream.Read(ref Bytes, 0, Bytes.Length);
-			bool Result = Count == Preamble.Length;
-			for (int I = 0; Result && I < Count; I++)
-				Result = Bytes[I] == Preamble[I];
-			if (!Result)
-				Stream.Position = Start;
-			return Result;
-		}
+        /// <summary>
+        /// Converts UTF-16LE text into Dest, two bytes per character, so that every line break
+        /// becomes CR LF. A lone LF becomes CR LF, a lone CR gets an LF added, and a CR LF pair
+        /// stays one pair. Reading starts at Start, and Len is the source byte count. The return
+        /// value is the number of bytes written. Dest can receive up to twice as many bytes as are
+        /// read, so the caller must leave room for that. For example, 41 00 0A 00 gives 41 00 0D 00
+        /// 0A 00, which returns 6.
+        /// </summary>
+        internal static int AdjustLineBreaks(System.IntPtr Dest, byte[] Source, int Start, int Len)
+        {
+            int result;
+            int i = Start;
+            int j = 0;
+            while (i < (Len - 1))
+            {
+                // For a bare LF, a CR is written first and the LF goes into the following slot.
+                if (Source[i] == 10 && Source[i + 1] == 0)
+                {
+                    Marshal.WriteByte(Dest, j, (byte) 13);
+                    Marshal.WriteByte(Dest, j + 1, (byte) 0);
+                    j = j + 2;
+                    Marshal.WriteByte(Dest, j, (byte) 10);
+                    Marshal.WriteByte(Dest, j + 1, (byte) 0);
+                }
+                else
+                {
+                    Marshal.WriteByte(Dest, j, Source[i]);
+                    Marshal.WriteByte(Dest, j + 1, Source[i + 1]);
+                    if (Source[i] == 13 && Source[i + 1] == 0)
+                    {
+                        j = j + 2;
+                        Marshal.WriteByte(Dest, j, (byte) 10);
+                        Marshal.WriteByte(Dest, j + 1, (byte) 0);
+                        // If the CR is already followed by an LF, that LF is skipped so the pair
+                        // is not doubled.
+                        if (Source[i + 2] == 10 && Source[i + 3] == 0)
+                        {
+                            i = i + 2;
+                        }
+                    }
+                }
 
-		// The decoder or encoder of the stream being loaded or saved (its cookie), which keeps a
-		// character split between two calls.
-		[ThreadStatic] private static IntPtr FCodingCookie;
-		[ThreadStatic] private static Decoder FDecoder;
-		[ThreadStatic] private static Encoder FEncoder;
+                i = i + 2;
+                j = j + 2;
+            }
 
-		private static TRichEditStreamInfo StreamInfo(IntPtr dwCookie)
-		{
-			return (TRichEditStreamInfo)GCHandle.FromIntPtr(dwCookie).Target;
-		}
+            // When the count is odd, the last single byte is copied as it is.
+            if (i == (Len - 1))
+            {
+                Marshal.WriteByte(Dest, j, Source[i]);
+                j = j + 1;
+            }
 
-		/// <summary>StreamLoad: fills the window's buffer from the stream; 0 when it went well.</summary>
-		internal static int b(IntPtr dwCookie, IntPtr pbBuff, int cb, ref int pcb)
-		{
-			try
-			{
-				TRichEditStreamInfo Info = StreamInfo(dwCookie);
-				byte[] Buffer;
-				if (Info.PlainText && Info.Encoding != null)
-				{
-					if (FDecoder == null || FCodingCookie != dwCookie)
-					{
-						FDecoder = Info.Encoding.GetDecoder();
-						FCodingCookie = dwCookie;
-					}
-					// Half the room is read: no encoding makes more than two bytes of UTF-16 of one byte.
-					byte[] Read = new byte[cb / 2];
-					int Count = Info.Converter.ConvertReadStream(Info.Stream, Read, Read.Length);
-					char[] Chars = new char[FDecoder.GetCharCount(Read, 0, Count)];
-					FDecoder.GetChars(Read, 0, Count, Chars, 0);
-					Buffer = Encoding.Unicode.GetBytes(Chars);
-				}
-				else
-				{
-					Buffer = new byte[cb];
-					int Count = Info.Converter.ConvertReadStream(Info.Stream, Buffer, cb);
-					Array.Resize(ref Buffer, Count);
-				}
-				Marshal.Copy(Buffer, 0, pbBuff, Buffer.Length);
-				pcb = Buffer.Length;
-				return 0;
-			}
-			catch (Exception)
-			{
-				return 1;
-			}
-		}
+            result = j;
+            return result;
+        }
 
-		/// <summary>StreamSave: writes the window's buffer to the stream; 0 when it went well.</summary>
-		internal static int a(IntPtr dwCookie, IntPtr pbBuff, int cb, ref int pcb)
-		{
-			try
-			{
-				TRichEditStreamInfo Info = StreamInfo(dwCookie);
-				byte[] Buffer = new byte[cb];
-				Marshal.Copy(pbBuff, Buffer, 0, cb);
-				if (Info.PlainText)
-				{
-					if (FEncoder == null || FCodingCookie != dwCookie)
-					{
-						FEncoder = (Info.Encoding ?? Encoding.Default).GetEncoder();
-						FCodingCookie = dwCookie;
-					}
-					char[] Chars = Encoding.Unicode.GetChars(Buffer);
-					byte[] Encoded = new byte[FEncoder.GetByteCount(Chars, 0, Chars.Length, false)];
-					FEncoder.GetBytes(Chars, 0, Chars.Length, Encoded, 0, false);
-					Info.Converter.ConvertWriteStream(Info.Stream, Encoded, Encoded.Length);
-				}
-				else
-					Info.Converter.ConvertWriteStream(Info.Stream, Buffer, cb);
-				pcb = cb;
-				return 0;
-			}
-			catch (Exception)
-			{
-				return 1;
-			}
-		}
+        /// <summary>
+        /// Rich edit stream-out callback, which uses the same cookie and return convention as
+        /// StreamLoad. The control hands over UTF-16 text, and plain text is re-encoded before it
+        /// is written.
+        /// </summary>
+        internal static int a([Elrevia.Vcl.Windows.THandle] System.IntPtr dwCookie, System.IntPtr pbBuff, int cb, ref int pcb)
+        {
+            int result = 0;
+            TRichEditStreamInfo StreamInfo = (TRichEditStreamInfo) ((GCHandle)dwCookie).Target;
+            byte[] ABytes = default(byte[]);
+            try
+            {
+                pcb = 0;
+                if (StreamInfo.Converter != null)
+                {
+                    ABytes = new byte[(cb < 0) ? 0 : cb];
+                    Marshal.Copy(pbBuff, ABytes, 0, cb);
+                    if (StreamInfo.PlainText)
+                    {
+                        if (StreamInfo.Encoding == null)
+                        {
+                            // With no encoding set, plain text is saved in the system default ANSI
+                            // code page. UTF-16 is written unchanged.
+                            ABytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, System.Text.Encoding.Default, ABytes);
+                        }
+                        else if (!System.Text.Encoding.Unicode.Equals(StreamInfo.Encoding))
+                        {
+                            ABytes = System.Text.Encoding.Convert(System.Text.Encoding.Unicode, StreamInfo.Encoding, ABytes);
+                        }
+                    }
+
+                    pcb = StreamInfo.Converter.ConvertWriteStream(StreamInfo.Stream, ABytes, ABytes != null ? ABytes.Length : 0);
+                    // Re-encoding changes the byte count. If the converter wrote every converted
+                    // byte, the full cb is reported as consumed so the control does not resend
+                    // data. For example, 200 UTF-16 bytes become 100 ANSI bytes, 100 are written,
+                    // and 200 is reported.
+                    if (pcb != cb)
+                    {
+                        if (pcb == (ABytes != null ? ABytes.Length : 0))
+                        {
+                            pcb = cb;
+                        }
+                    }
+                }
+            }
+            catch (System.Exception error)
+            {
+                object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                // Error code 2 signals a failed save to the control.
+                result = 2;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Rich edit stream-in callback. dwCookie is a GCHandle to the TRichEditStreamInfo. A
+        /// return of 0 means success, and a nonzero return makes the control stop streaming. pcb
+        /// receives the number of bytes placed in pbBuff.
+        /// </summary>
+        internal static int b([Elrevia.Vcl.Windows.THandle] System.IntPtr dwCookie, System.IntPtr pbBuff, int cb, ref int pcb)
+        {
+            int result = 0;
+            int Offset;
+            byte[] ABytes = default(byte[]);
+            byte[] Preamble;
+            TRichEditStreamInfo StreamInfo = (TRichEditStreamInfo) ((GCHandle)dwCookie).Target;
+
+            // One extra byte is allocated so that ABytes[pcb] can be set to 0 further down without
+            // going past the end.
+            ABytes = new byte[((cb + 1) < 0) ? 0 : (cb + 1)];
+            // Only half of the buffer is read, rounded down to an even count. This leaves room in
+            // pbBuff for text that grows when ANSI is widened to UTF-16 and when line breaks are
+            // expanded. For example, cb 4098 gives 2049, which is rounded down to 2048.
+            cb = cb / 2;
+            if ((cb % 2) > 0)
+            {
+                cb = cb - 1;
+            }
+
+            Offset = 0;
+            pcb = 0;
+
+            try {
+                if (StreamInfo.Converter != null)
+                {
+                    pcb = StreamInfo.Converter.ConvertReadStream(StreamInfo.Stream, ABytes, cb);
+                }
+                
+                if (pcb > 0)
+                {
+                    ABytes[pcb] = 0;
+                    // A CR that is the last byte read is cleared.
+                    if (ABytes[pcb - 1] == 13)
+                    {
+                        ABytes[pcb - 1] = 0;
+                    }
+
+                    if (StreamInfo.PlainText)
+                    {
+                        // With no encoding set, plain text is read as the system default ANSI code
+                        // page and widened to UTF-16.
+                        if (StreamInfo.Encoding == null)
+                        {
+                            ABytes = System.Text.Encoding.Convert(System.Text.Encoding.Default, System.Text.Encoding.Unicode, ABytes, 0, pcb);
+                            pcb = ABytes != null ? ABytes.Length : 0;
+                        }
+                        else
+                        {
+                            if (!System.Text.Encoding.Unicode.Equals(StreamInfo.Encoding))
+                            {
+                                ABytes = System.Text.Encoding.Convert(StreamInfo.Encoding, System.Text.Encoding.Unicode, ABytes, 0, pcb);
+                                pcb = ABytes != null ? ABytes.Length : 0;
+                            }
+
+                            // A UTF-16LE byte order mark at the start is skipped by starting the
+                            // line-break pass at offset 2.
+                            Preamble = System.Text.Encoding.Unicode.GetPreamble();
+                            if (pcb >= 2 && ABytes[0] == Preamble[0] && ABytes[1] == Preamble[1])
+                            {
+                                Offset = 2;
+                            }
+                        }
+                    }
+
+                    pcb = AdjustLineBreaks(pbBuff, ABytes, Offset, pcb);
+                }
+            }
+            catch (System.Exception error)
+            {
+                object obj = error is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)error).WrappedException : error;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = obj;
+                // Error code 1 tells the control that loading failed. The exception is stored and
+                // then cleared, and it never propagates into native code.
+                result = 1;
+                Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Checks whether the stream continues with Signature at its current position. The position
+        /// is always restored, even if the read throws. A stream shorter than the signature gives
+        /// false, and an empty or null signature gives true.
+        /// </summary>
+        internal static bool a(TStream Stream, byte[] Signature)
+        {
+            int I;
+            int J;
+            int Size;
+            bool result = true;
+            Size = (Signature != null ? Signature.Length : 0);
+            byte[] Buffer = default(byte[]);
+            int start = (int) Stream.Position;
+            try
+            {
+                Buffer = new byte[(Size < 0) ? 0 : Size];
+                Size = Stream.Read(ref Buffer, Size);
+            }
+            finally
+            {
+                Stream.Position = start;
+            }
+
+            if (Size == (Signature != null ? Signature.Length : 0))
+            {
+                int First = 1;
+                J = Signature != null ? Signature.Length : 0;
+                I = First;
+                if (J >= I)
+                {
+                    J = J + 1;
+                    do
+                    {
+                        if (Buffer[I - 1] != Signature[I - 1])
+                        {
+                            result = false;
+                            break;
+                        }
+
+                        I = I + 1;
+                    }
+                    while (I != J);
+                }
+            }
+            else
+            {
+                result = false;
+            }
+
+            return result;
+        }
 	}
 }
