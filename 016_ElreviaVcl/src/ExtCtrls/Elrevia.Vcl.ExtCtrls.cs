@@ -70,6 +70,8 @@ internal partial class THeaderStrings : TStrings, IDisposable
 	
 	protected internal virtual void DefineProperties(TFiler Filer)
 	{
+		if (Filer as TReader != null)
+			TPersistentHelper.DefineProperties(this, Filer);
 		// The Sections property is stored only when there is at least one section.
 		Filer.DefineProperty("Sections", ReadSections, WriteSections, Count > 0);
 	}
