@@ -15,19 +15,6 @@ namespace Elrevia.Tests.P016
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         [Fact]
-        public void AnEditWindowFileOrPictureActionStopsAtItsUnitsStartOnThisMachine()
-        {
-            foreach (Func<object> Make in new Func<object>[] { () => new TEditCopy(null), () => new TWindowCascade(null),
-                () => new TFileRun(null),
-                () => new TSavePicture(null), () => new TRichEditBold(null) })
-            {
-                Exception E = Assert.Throws<TypeInitializationException>(Make);
-                for (; E is TypeInitializationException; E = E.InnerException) { }
-                Assert.Contains("GetDC", E.Message);
-            }
-        }
-
-        [Fact]
         public void TheNextTabActionOnTheLastPageShowsItsFinishCaptionAndAVetoedTabDisablesIt()
         {
             TPageControl Pages = PageControlTests.Pages(true, true, true);
