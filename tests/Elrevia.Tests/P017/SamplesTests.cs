@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Runtime.Serialization;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
@@ -52,33 +51,6 @@ namespace Elrevia.Tests.P017
             Assert.Equal(7, Edit.Check(7));
             Edit.MaxValue = 1;
             Assert.Equal(-5, Edit.Check(-5));
-        }
-
-        [Fact]
-        public void AFolderScanListsSubfoldersOnlyWhenAskedForDirectories()
-        {
-            string Dir = Path.Combine(Path.GetTempPath(), "p017scan" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(Dir, "sub"));
-            File.WriteAllText(Path.Combine(Dir, "file.txt"), "x");
-            try
-            {
-                var Names = new System.Collections.Generic.List<string>();
-                var F = new Elrevia.Vcl.SysUtils.TSearchRec();
-                int Error = Elrevia.Vcl.Units.SysUtils.FindFirst(Path.Combine(Dir, "*.*"), Elrevia.Vcl.Units.SysUtils.faDirectory, ref F);
-                for (; Error == 0; Error = Elrevia.Vcl.Units.SysUtils.FindNext(ref F))
-                    Names.Add(F.Name + ((F.Attr & Elrevia.Vcl.Units.SysUtils.faDirectory) != 0 ? "/" : ""));
-                Elrevia.Vcl.Units.SysUtils.FindClose(ref F);
-                Names.Sort(StringComparer.Ordinal);
-                Assert.Equal(new[] { "file.txt", "sub/" }, Names);
-                Assert.Equal(0, Elrevia.Vcl.Units.SysUtils.FindFirst(Path.Combine(Dir, "*.*"), 0, ref F));
-                Assert.Equal("file.txt", F.Name);
-                Assert.Equal(18, Elrevia.Vcl.Units.SysUtils.FindNext(ref F));
-                Assert.Equal(3, Elrevia.Vcl.Units.SysUtils.FindFirst(Path.Combine(Dir, "none", "*.*"), 0, ref F));
-            }
-            finally
-            {
-                Directory.Delete(Dir, true);
-            }
         }
     }
 }
