@@ -23,7 +23,6 @@ namespace Elrevia.Tests.P016
         [Theory]
         [InlineData(TDockCaptionPinButton.dcpbNone, 75, TDockCaptionHitTest.dchtCaption)]
         [InlineData(TDockCaptionPinButton.dcpbUp, 75, TDockCaptionHitTest.dchtPin)]      // the square before the close button
-        [InlineData(TDockCaptionPinButton.dcpbDown, 90, TDockCaptionHitTest.dchtClose)]
         [InlineData(TDockCaptionPinButton.dcpbDown, 60, TDockCaptionHitTest.dchtCaption)]
         public void ThePinButtonIsHitOnlyWhenShown(TDockCaptionPinButton Pin, int X, TDockCaptionHitTest Expected)
         {

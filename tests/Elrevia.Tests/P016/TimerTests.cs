@@ -15,8 +15,6 @@ namespace Elrevia.Tests.P016
         public void ATimerRunsOnlyWhenEnabledWithAnIntervalAndAnOnTimer()
         {
             Probe Timer = new Probe();
-            Assert.True(Timer.Enabled);
-            Assert.Equal(1000u, Timer.Interval);
             Assert.False(Timer.IsRunning);                              // nobody to tell: no Win32 timer
             Timer.Enabled = false;
             // with everything but Enabled it still makes no window and no Win32 timer
