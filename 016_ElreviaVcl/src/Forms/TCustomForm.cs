@@ -65,13 +65,13 @@ namespace Elrevia.Vcl.Forms
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class go : TWinControl.ga
+        public partial class go : TScrollingWinControl.gp
         {
             public static readonly go clo = new go();
             public go()
             {
                 FInstanceTypeHandle = typeof(TCustomForm).TypeHandle;
-                FClassParent = TWinControl.ga.cla;
+                FClassParent = TScrollingWinControl.gp.clp;
             }
             public override object __n44d8890f883820620ec58307(Component AOwner)
             {
