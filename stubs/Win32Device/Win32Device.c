@@ -1,0 +1,150 @@
+/* Stands in for the Win32 screen device, its GDI objects and the keyboard (user32, gdi32 and
+   kernel32 entries that the component library's unit starts, canvases and short-cut names call).
+   This machine has no Win32 display: the screen is a 96 dpi true-colour device that draws
+   nothing; GDI objects are handles from a counter; the keyboard is a US layout. Windows are not
+   stood in for: CreateWindowEx and the message loop stay missing, and the code stops there.
+   019_ElreviaVcl.dll.config maps these entries, and only these, to this library. */
+#include <stdint.h>
+#include <string.h>
+
+typedef int32_t BOOL;
+typedef uint32_t HANDLE;
+
+static HANDLE next_handle = 0x10000;
+static HANDLE new_handle(void) { return next_handle += 4; }
+
+/* The screen device and memory devices. */
+HANDLE GetDC(HANDLE window) { return new_handle(); }
+int32_t ReleaseDC(HANDLE window, HANDLE dc) { return 1; }
+HANDLE CreateCompatibleDC(HANDLE dc) { return new_handle(); }
+BOOL DeleteDC(HANDLE dc) { return 1; }
+
+int32_t GetDeviceCaps(HANDLE dc, int32_t index)
+{
+  switch (index) {
+    case 8: return 1024;          /* HORZRES */
+    case 10: return 768;          /* VERTRES */
+    case 12: return 32;           /* BITSPIXEL */
+    case 14: return 1;            /* PLANES */
+    case 24: return -1;           /* NUMCOLORS: more than a palette holds */
+    case 88: case 90: return 96;  /* LOGPIXELSX, LOGPIXELSY */
+    default: return 0;            /* SIZEPALETTE, RASTERCAPS ...: no palette device */
+  }
+}
+
+uint32_t GetSystemPaletteEntries(HANDLE dc, uint32_t start, uint32_t count, void *entries) { return 0; }
+
+/* GDI objects: each creation hands out a new handle; nothing is drawn. */
+HANDLE GetStockObject(int32_t index) { return 0x100 + index; }
+HANDLE CreatePalette(const void *palette) { return new_handle(); }
+HANDLE CreatePenIndirect(const void *pen) { return new_handle(); }
+HANDLE CreatePen(int32_t style, int32_t width, uint32_t color) { return new_handle(); }
+HANDLE CreateBrushIndirect(const void *brush) { return new_handle(); }
+HANDLE CreateSolidBrush(uint32_t color) { return new_handle(); }
+HANDLE CreateFontIndirect(const void *font) { return new_handle(); }
+HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_handle(); }
+HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_handle(); }
+BOOL DeleteObject(HANDLE object) { return 1; }
+HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
+HANDLE SelectPalette(HANDLE dc, HANDLE palette, BOOL background) { return 0x100 + 15; }
+uint32_t RealizePalette(HANDLE dc) { return 0; }
+HANDLE LoadIcon(int32_t instance, int32_t name) { return new_handle(); }
+HANDLE LoadCursor(int32_t instance, int32_t name) { return new_handle(); }
+
+/* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
+   TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
+#pragma pack(push, 1)
+typedef struct {
+  int32_t tmHeight, tmAscent, tmDescent, tmInternalLeading, tmExternalLeading, tmAveCharWidth,
+    tmMaxCharWidth, tmWeight, tmOverhang, tmDigitizedAspectX, tmDigitizedAspectY;
+  uint8_t tmFirstChar, tmLastChar, tmDefaultChar, tmBreakChar, tmItalic, tmUnderlined,
+    tmStruckOut, tmPitchAndFamily, tmCharSet;
+} TEXTMETRIC;
+#pragma pack(pop)
+
+BOOL GetTextMetrics(HANDLE dc, TEXTMETRIC *tm)
+{
+  memset(tm, 0, sizeof *tm);
+  tm->tmHeight = 13; tm->tmAscent = 11; tm->tmDescent = 2; tm->tmInternalLeading = 2;
+  tm->tmAveCharWidth = 6; tm->tmMaxCharWidth = 12; tm->tmWeight = 400;
+  tm->tmDigitizedAspectX = tm->tmDigitizedAspectY = 96;
+  tm->tmFirstChar = 32; tm->tmLastChar = 255; tm->tmDefaultChar = 31; tm->tmBreakChar = 32;
+  return 1;
+}
+
+/* The system colours, as 0x00BBGGRR. */
+uint32_t GetSysColor(int32_t index)
+{
+  switch (index) {
+    case 5: case 14: case 20: return 0xFFFFFF;  /* window, highlight text, button highlight */
+    case 13: return 0x6A240A;                    /* highlight */
+    case 15: return 0xC0C0C0;                    /* button face */
+    case 16: return 0x808080;                    /* button shadow */
+    case 17: return 0x808080;                    /* grey text */
+    case 24: return 0xE1FFFF;                    /* tooltip background */
+    default: return 0x000000;
+  }
+}
+
+int32_t MulDiv(int32_t number, int32_t numerator, int32_t denominator)
+{
+  int64_t product = (int64_t)number * numerator, half;
+  if (denominator == 0) return -1;
+  half = (denominator < 0 ? -(int64_t)denominator : denominator) / 2;
+  /* rounds half away from zero */
+  return (int32_t)(((product < 0) != (denominator < 0) ? product - half : product + half) / denominator);
+}
+
+/* Registered window messages: one number per name, from 0xC000 up. */
+static char messages[256][64];
+static int message_count;
+uint32_t RegisterWindowMessage(const char *name)
+{
+  int i;
+  for (i = 0; i < message_count; i++)
+    if (strcmp(messages[i], name) == 0) return 0xC000 + i;
+  if (message_count == 256) return 0;
+  strncpy(messages[message_count], name, 63);
+  return 0xC000 + message_count++;
+}
+
+/* The keyboard: a US layout, virtual keys to scan codes and scan codes to key names. */
+static const struct { uint8_t vk, scan; const char *name; } keys[] = {
+  {0x08, 0x0E, "Backspace"}, {0x09, 0x0F, "Tab"}, {0x0D, 0x1C, "Enter"}, {0x10, 0x2A, "Shift"},
+  {0x11, 0x1D, "Ctrl"}, {0x12, 0x38, "Alt"}, {0x14, 0x3A, "Caps Lock"}, {0x1B, 0x01, "Esc"},
+  {0x20, 0x39, "Space"}, {0x6A, 0x37, "Num *"}, {0x6B, 0x4E, "Num +"}, {0x6D, 0x4A, "Num -"},
+  {0x6E, 0x53, "Num Del"}, {0x90, 0x45, "Num Lock"}, {0x91, 0x46, "Scroll Lock"},
+  {0xBA, 0x27, ";"}, {0xBB, 0x0D, "="}, {0xBC, 0x33, ","}, {0xBD, 0x0C, "-"}, {0xBE, 0x34, "."},
+  {0xBF, 0x35, "/"}, {0xC0, 0x29, "`"}, {0xDB, 0x1A, "["}, {0xDC, 0x2B, "\\"}, {0xDD, 0x1B, "]"},
+  {0xDE, 0x28, "'"},
+};
+static const char letters[] = "QWERTYUIOP\0\0\0\0ASDFGHJKL\0\0\0\0\0ZXCVBNM"; /* scan 0x10 on */
+#define KEY_COUNT (sizeof keys / sizeof keys[0])
+
+uint32_t MapVirtualKey(uint32_t code, uint32_t type)
+{
+  unsigned i;
+  if (type != 0) return 0;
+  if (code >= '1' && code <= '9') return 0x02 + code - '1';
+  if (code == '0') return 0x0B;
+  if (code >= 0x70 && code <= 0x79) return 0x3B + code - 0x70;  /* F1 to F10 */
+  for (i = 0; i < sizeof letters - 1; i++)
+    if (letters[i] && letters[i] == (char)code) return 0x10 + i;
+  for (i = 0; i < KEY_COUNT; i++)
+    if (keys[i].vk == code) return keys[i].scan;
+  return 0;
+}
+
+int32_t GetKeyNameText(int32_t param, char *text, int32_t size)
+{
+  unsigned scan = (param >> 16) & 0xFF, i;
+  char name[16] = "";
+  if (size <= 0) return 0;
+  if (scan >= 0x02 && scan <= 0x0B) name[0] = scan == 0x0B ? '0' : (char)('1' + scan - 0x02);
+  else if (scan >= 0x3B && scan <= 0x44) { name[0] = 'F'; name[1] = (char)('1' + scan - 0x3B); if (scan == 0x44) strcpy(name, "F10"); }
+  else if (scan >= 0x10 && scan - 0x10 < sizeof letters - 1 && letters[scan - 0x10]) name[0] = letters[scan - 0x10];
+  else for (i = 0; i < KEY_COUNT; i++) if (keys[i].scan == scan) { strcpy(name, keys[i].name); break; }
+  strncpy(text, name, size - 1);
+  text[size - 1] = 0;
+  return (int32_t)strlen(text);
+}
