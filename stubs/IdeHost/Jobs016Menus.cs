@@ -1,7 +1,8 @@
 // Stands in for the native IDE core: the component library's short-cut job (016). Each text is
 // read as the menu designer reads a short-cut typed into an item (TextToShortCut) and written
 // back as a menu shows it (ShortCutToText). No resource table ships for the Consts unit, so the
-// key captions are their resource names (SmkcCtrl, SmkcTab ...).
+// key captions are their resource names (SmkcCtrl, SmkcTab ...); keys without a fixed name (';',
+// '[' ...) are named by the keyboard (MapVirtualKey, GetKeyNameText: the Win32 device stand-in).
 using System;
 using Menus = Elrevia.Vcl.Menus;
 
@@ -15,15 +16,8 @@ namespace IdeHost
             if (args.Length == 0) { Console.Error.WriteLine("usage: shortcut text ..."); return 2; }
             foreach (string Text in args)
             {
-                try
-                {
-                    ushort Value = (ushort)Menus.Unit.TextToShortCut(Text);
-                    Console.WriteLine("{0}: 0x{1:X4} -> \"{2}\"", Text, Value, Menus.Unit.ShortCutToText((Elrevia.Vcl.Classes.TShortCut)Value));
-                }
-                catch (EntryPointNotFoundException E)
-                {
-                    Console.WriteLine("{0}: not Backspace or Tab: naming the keys after Tab stops at MapVirtualKey (Win32: {1})", Text, E.Message);
-                }
+                ushort Value = (ushort)Menus.Unit.TextToShortCut(Text);
+                Console.WriteLine("{0}: 0x{1:X4} -> \"{2}\"", Text, Value, Menus.Unit.ShortCutToText((Elrevia.Vcl.Classes.TShortCut)Value));
             }
             return 0;
         }

@@ -2,7 +2,7 @@
 // is a printer as the print setup dialog hands it to the application's printer after the user
 // picked it (TPrinter.SetPrinter); the printer's list and the selected printer (GetPrinter) are
 // printed, then a document is started on the selected one, which stops at reading its device
-// mode (winspool) and making its device context (gdi32): Win32.
+// mode from the driver (OpenPrinter, winspool: Win32, not stood in for).
 using System;
 using Printers = Elrevia.Vcl.Printers;
 
@@ -14,7 +14,7 @@ namespace IdeHost
         public static int Printer(string[] args)
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: printer device,driver,port ..."); return 2; }
-            Printers.TPrinter P = new Printers.TPrinter();
+            Printers.TPrinter P = Printers.Unit.Printer();
             foreach (string Arg in args)
             {
                 string[] Parts = (Arg + ",,").Split(',');
@@ -32,9 +32,9 @@ namespace IdeHost
                 Console.WriteLine("printing page {0}", P.PageNumber);
                 P.EndDoc();
             }
-            catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException || E is TypeInitializationException)
+            catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
             {
-                Console.WriteLine("selected: {0}; its device mode and device context are Win32 (winspool, gdi32: {1})", P.Printers[P.PrinterIndex], E.GetType().Name);
+                Console.WriteLine("selected: {0}; its device mode is read from the driver (winspool, Win32: {1})", P.Printers[P.PrinterIndex], E.GetType().Name);
             }
             return 0;
         }

@@ -60,7 +60,7 @@ namespace IdeHost
             new object[] { "docktabset", "left|right|top|bottom name ...: a dock tab set on that side with one docked panel a name, its tabs, the first shown (its start stops at GetDC, Win32) (016)", (Job)Jobs016Dock.DockTabSet },
             new object[] { "form", "name:align:size[:tree] ...: a form with aligned panels (tree: a tree view with nodes), laid out; then the application's main form, which stops at its Win32 window (016)", (Job)Jobs016.Form },
             new object[] { "shortcut", "text ...: read each text as a menu short-cut and write it back (016)", (Job)Jobs016Menus.ShortCut },
-            new object[] { "printer", "device,driver,port ...: select printers as the print setup dialog does, list them, start a document on the last (016)", (Job)Jobs016Printers.Printer },
+            new object[] { "printer", "device,driver,port ...: select printers for the application's printer as the print setup dialog does, list them, start a document on the last (016)", (Job)Jobs016Printers.Printer },
             new object[] { "service", "name[:display[:dependency,+group ...[:start]]] ... [/install|/uninstall [/silent]]: a service application makes its services and runs them (installs them with /install); it stops at the SvcMgr unit's start, the Graphics unit's GetDC (Win32) (016)", (Job)Jobs016Services.Service },
             new object[] { "samples", "register the samples package: its palette page and the seven sample classes (017, 020)", (Job)Jobs017.Samples },
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },

@@ -37,6 +37,18 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
+        public void KeysWithoutAFixedNameAreNamedByTheKeyboardAndReadBack()
+        {
+            TShortCut CtrlSemicolon = Unit.ShortCut(0xBA, TShiftState.ssCtrl);
+            Assert.Equal(Cap("SmkcCtrl") + ";", Unit.ShortCutToText(CtrlSemicolon));
+            Assert.Equal(CtrlSemicolon, Unit.TextToShortCut(Cap("SmkcCtrl") + ";"));
+            Assert.Equal(0x2074, (int)Unit.TextToShortCut(Cap("SmkcShift") + "f5"));
+            // a key the keyboard has no scan code for has no name, so no text even with Ctrl
+            Assert.Equal("", Unit.ShortCutToText(Unit.ShortCut(0x07, TShiftState.ssCtrl)));
+            Assert.Equal((TShortCut)0, Unit.TextToShortCut(Cap("SmkcCtrl") + "Semicolon"));
+        }
+
+        [Fact]
         public void FindItemFindsAnItemOfAMenuByItsShortCut()
         {
             Forms.Unit.Application = new Forms.TApplication(null);
