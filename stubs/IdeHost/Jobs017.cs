@@ -3,8 +3,9 @@
 // sample classes on their palette page through the Classes unit's RegisterComponents; the design
 // part's component registry that takes them in the IDE (036's ComponentReg) is not built, so the
 // job hands the Classes unit a registration procedure that lists what arrives. The directory
-// outline is made as a form designer drops one and pointed at a folder; making a control runs the
-// Graphics unit's start and the grid's window, so the job prints where that stops.
+// outline is made as a form designer drops one on a form and pointed at a folder (a drive path,
+// c:\ ...); its nodes are measured on its canvas, which needs its window, so the job prints where
+// that stops, with the error the outline handed to the application when that is where it ended.
 using System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Outline;
@@ -44,6 +45,7 @@ namespace IdeHost
             try
             {
                 TDirectoryOutline Outline = new TDirectoryOutline(null);
+                Outline.Parent = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
                 Outline.Directory = args[0];
                 Console.WriteLine("drive {0}, directory {1}", Outline.Drive, Outline.Directory);
                 for (int I = 1; I <= Outline.ItemCount; I++)
@@ -56,7 +58,7 @@ namespace IdeHost
             }
         }
 
-        static int Stops(Exception E)
+        static int Stops(Exception E, string Label = "stops")
         {
             var Starts = new System.Collections.Generic.List<string>();
             while (E is TypeInitializationException && E.InnerException != null)
@@ -73,7 +75,10 @@ namespace IdeHost
                 if (Method != null && Where.Count < 6)
                     Where.Add(Method.DeclaringType.FullName + "." + Method.Name);
             }
-            Console.WriteLine("stops: {0}: {1} <- {2}", E.GetType().Name, E.Message, string.Join(" <- ", Where));
+            Console.WriteLine("{0}: {1}: {2} <- {3}", Label, E.GetType().Name, E.Message, string.Join(" <- ", Where));
+            var Handled = Elrevia.Delphi.Units.System.SharedException as Exception;
+            if (Handled != null && Handled != E)
+                Stops(Handled, "  handling");
             return 1;
         }
     }

@@ -6,6 +6,7 @@
    019_ElreviaVcl.dll.config maps these entries, and only these, to this library. */
 #include <stdint.h>
 #include <string.h>
+#include <stdlib.h>
 
 typedef int32_t BOOL;
 typedef uint32_t HANDLE;
@@ -42,14 +43,66 @@ HANDLE CreatePen(int32_t style, int32_t width, uint32_t color) { return new_hand
 HANDLE CreateBrushIndirect(const void *brush) { return new_handle(); }
 HANDLE CreateSolidBrush(uint32_t color) { return new_handle(); }
 HANDLE CreateFontIndirect(const void *font) { return new_handle(); }
-HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_handle(); }
-HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_handle(); }
+/* Bitmaps remember their size and format, which GetObject tells (below). */
+static HANDLE new_bitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits);
+HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_bitmap(width, height, 1, 32); }
+HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_bitmap(width, height, planes, bits); }
 BOOL DeleteObject(HANDLE object) { return 1; }
 HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
 HANDLE SelectPalette(HANDLE dc, HANDLE palette, BOOL background) { return 0x100 + 15; }
 uint32_t RealizePalette(HANDLE dc) { return 0; }
 HANDLE LoadIcon(int32_t instance, int32_t name) { return new_handle(); }
 HANDLE LoadCursor(int32_t instance, int32_t name) { return new_handle(); }
+
+/* GetObject of a bitmap made here: its BITMAP record (packed, as the import unit declares it);
+   any other handle, or too small a buffer, answers 0, as for an object the device does not hold. */
+#pragma pack(push, 1)
+typedef struct {
+  int32_t bmType, bmWidth, bmHeight, bmWidthBytes;
+  uint16_t bmPlanes, bmBitsPixel;
+  void *bmBits;
+} BITMAP;
+#pragma pack(pop)
+
+static struct { HANDLE handle; BITMAP bm; } *bitmaps;
+static size_t bitmap_count;
+
+static HANDLE new_bitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits)
+{
+  void *grown = realloc(bitmaps, (bitmap_count + 1) * sizeof *bitmaps);
+  if (!grown) return 0;
+  bitmaps = grown;
+  memset(&bitmaps[bitmap_count], 0, sizeof *bitmaps);
+  bitmaps[bitmap_count].handle = new_handle();
+  bitmaps[bitmap_count].bm.bmWidth = width;
+  bitmaps[bitmap_count].bm.bmHeight = height;
+  bitmaps[bitmap_count].bm.bmWidthBytes = (width * (int32_t)bits + 15) / 16 * 2;  /* whole words */
+  bitmaps[bitmap_count].bm.bmPlanes = (uint16_t)planes;
+  bitmaps[bitmap_count].bm.bmBitsPixel = (uint16_t)bits;
+  return bitmaps[bitmap_count++].handle;
+}
+
+int32_t GetObject(HANDLE object, int32_t size, void *buffer)
+{
+  size_t i;
+  for (i = 0; i < bitmap_count; i++)
+    if (bitmaps[i].handle == object) {
+      if (size < (int32_t)sizeof(BITMAP)) return 0;
+      memcpy(buffer, &bitmaps[i].bm, sizeof(BITMAP));
+      return sizeof(BITMAP);
+    }
+  return 0;
+}
+
+/* Drawing state and copies: nothing is drawn and no state is kept; each setter answers what a
+   new device context holds (white background, black text, opaque, copy pen). */
+BOOL UnrealizeObject(HANDLE object) { return 1; }
+uint32_t SetBkColor(HANDLE dc, uint32_t color) { return 0xFFFFFF; }
+int32_t SetBkMode(HANDLE dc, int32_t mode) { return 2; }
+uint32_t SetTextColor(HANDLE dc, uint32_t color) { return 0x000000; }
+int32_t SetROP2(HANDLE dc, int32_t mode) { return 13; }
+BOOL StretchBlt(HANDLE dest, int32_t x, int32_t y, int32_t width, int32_t height, HANDLE source,
+  int32_t source_x, int32_t source_y, int32_t source_width, int32_t source_height, uint32_t rop) { return 1; }
 
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
@@ -83,6 +136,27 @@ uint32_t GetSysColor(int32_t index)
     case 17: return 0x808080;                    /* grey text */
     case 24: return 0xE1FFFF;                    /* tooltip background */
     default: return 0x000000;
+  }
+}
+
+/* The system metrics of the 1024 x 768 screen: thin borders, 17 pixel scroll bars, 32 pixel
+   icons (16 small), a mouse, one monitor; what else is asked answers 0. */
+int32_t GetSystemMetrics(int32_t index)
+{
+  switch (index) {
+    case 0: case 16: case 78: return 1024;                 /* screen, full screen, virtual width */
+    case 1: case 79: return 768;                           /* screen, virtual height */
+    case 17: return 768 - 19;                              /* full screen height less the caption */
+    case 2: case 3: case 9: case 10: case 20: case 21: return 17;  /* scroll bars, thumbs, arrows */
+    case 4: case 15: return 19;                            /* caption, menu bar */
+    case 5: case 6: return 1;                              /* border */
+    case 7: case 8: return 3;                              /* dialog frame */
+    case 32: case 33: return 4;                            /* sizing frame */
+    case 11: case 12: case 13: case 14: return 32;         /* icon, cursor */
+    case 49: case 50: return 16;                           /* small icon */
+    case 36: case 37: case 68: case 69: return 4;          /* double click, drag rectangles */
+    case 19: case 80: return 1;                            /* mouse present, monitors */
+    default: return 0;
   }
 }
 

@@ -1,22 +1,17 @@
 using System;
-using System.Reflection;
-using System.Runtime.Serialization;
 using Elrevia.Vcl;
 using Xunit;
 
 namespace Elrevia.Tests.P017
 {
-    /// <summary>
-    /// The calendar's month layout. The calendar is made without its constructor: making a control
-    /// runs the Graphics unit's start (GetDC, Win32).
-    /// </summary>
+    /// <summary>The calendar's month layout, on a calendar made as a form's designer makes one.</summary>
     public class CalendarTests
     {
         static TCalendar Calendar(DateTime Date, int StartOfWeek)
         {
-            TCalendar C = (TCalendar)FormatterServices.GetUninitializedObject(typeof(TCalendar));
-            typeof(TCalendar).GetField("FDate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(C, Date);
-            typeof(TCalendar).GetField("FStartOfWeek", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(C, (TDayOfWeek)StartOfWeek);
+            TCalendar C = new TCalendar(null);
+            C.CalendarDate = Date;
+            C.StartOfWeek = (TDayOfWeek)StartOfWeek;
             return C;
         }
 

@@ -1,16 +1,11 @@
 using System;
-using System.Runtime.Serialization;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Xunit;
 
 namespace Elrevia.Tests.P017
 {
-    /// <summary>
-    /// The samples package's registration, the spin edit's value and the folder scan the directory
-    /// outline builds its levels from. The outline itself does not run here: its nodes start the
-    /// Outline unit, which starts the Graphics unit (GetDC, Win32).
-    /// </summary>
+    /// <summary>The samples package's registration and the spin edit's value.</summary>
     public class SamplesTests
     {
         [Fact]
@@ -33,17 +28,32 @@ namespace Elrevia.Tests.P017
             Assert.Same(Classes, Got);
         }
 
+        [Fact]
+        public void TheSamplesPackagePutsItsSevenComponentsOnOnePage()
+        {
+            var Got = new System.Collections.Generic.List<string>();
+            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = (P, C) => { foreach (var Class in C) Got.Add(Class.InstanceType().Name); };
+            try
+            {
+                Elrevia.Vcl.Units.RegSamples.Register();
+            }
+            finally
+            {
+                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = null;
+            }
+            Assert.Equal(new[] { "TSpinButton", "TSpinEdit", "TCalendar", "TColorGrid", "TGauge", "TDirectoryOutline", "TCollapsePanel" }, Got);
+        }
+
         class SpinProbe : TSpinEdit
         {
-            SpinProbe() : base(null) { }
+            public SpinProbe() : base(null) { }
             public int Check(int Value) { return CheckValue(Value); }
         }
 
         [Fact]
         public void TheSpinEditsValueIsHeldBetweenItsBoundsUnlessTheyAreEqual()
         {
-            // Made without its constructor: making an edit creates its spin button, a speed button.
-            SpinProbe Edit = (SpinProbe)FormatterServices.GetUninitializedObject(typeof(SpinProbe));
+            SpinProbe Edit = new SpinProbe();
             Edit.MinValue = 1;
             Edit.MaxValue = 10;
             Assert.Equal(1, Edit.Check(-5));
