@@ -51,6 +51,16 @@ uint32_t RealizePalette(HANDLE dc) { return 0; }
 HANDLE LoadIcon(int32_t instance, int32_t name) { return new_handle(); }
 HANDLE LoadCursor(int32_t instance, int32_t name) { return new_handle(); }
 
+/* The drawing state of a device context (graphics job): each setter answers the previous value
+   as the device's default; a brush is always realigned. */
+uint32_t SetBkColor(HANDLE dc, uint32_t color) { return 0xFFFFFF; }
+int32_t SetBkMode(HANDLE dc, int32_t mode) { return 2; }           /* OPAQUE */
+uint32_t SetTextColor(HANDLE dc, uint32_t color) { return 0; }
+int32_t SetROP2(HANDLE dc, int32_t mode) { return 13; }             /* R2_COPYPEN */
+BOOL UnrealizeObject(HANDLE object) { return 1; }
+/* Drawing succeeds and draws nothing. */
+int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
+
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
 #pragma pack(push, 1)

@@ -161,9 +161,8 @@ namespace Elrevia.Vcl.Graphics
 			if (Value is TFontData)
 			{
 				TFontData other = Value as TFontData;
-				// Name is compared through CompareStrings. Pitch is not part of this equality
-				// test.
-				return ! (Height != other.Height || Style != other.Style || Charset != other.Charset || Elrevia.Delphi.Units.System.CompareStrings(Name, other.Name) != 0 || Orientation != other.Orientation);
+				// Name is compared through CompareStrings.
+				return ! (Height != other.Height || Pitch != other.Pitch || Style != other.Style || Charset != other.Charset || Elrevia.Delphi.Units.System.CompareStrings(Name, other.Name) != 0 || Orientation != other.Orientation);
 			}
 			return false;
 		}

@@ -234,7 +234,9 @@ namespace Elrevia.Vcl.Graphics
             {
                 TPenData NewInfo = Unit.CreateDefaultPen();
                 NewInfo.PenHandle = Value;
-                SetData(NewInfo);
+                // Not through the pool: its equal entry would hand back its own handle, not Value.
+                wo = NewInfo;
+                Changed();
             }
         }
 
