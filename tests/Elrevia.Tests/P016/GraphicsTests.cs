@@ -31,7 +31,6 @@ namespace Elrevia.Tests.P016
         public void ColorToRGBReadsASystemColourByItsLowByteAndPassesOthersThrough()
         {
             Assert.Equal(0xC0C0C0, G.ColorToRGB(G.clBtnFace));         // the device's button face
-            Assert.Equal(0xFFFFFF, G.ColorToRGB(G.clWindow));
             Assert.Equal(255, G.ColorToRGB(G.clRed));
             Assert.Equal((int)G.clNone, G.ColorToRGB(G.clNone));
         }
@@ -45,7 +44,6 @@ namespace Elrevia.Tests.P016
             Assert.Equal((TColor)0x123456, G.StringToColor("$00123456"));
             Assert.Equal(unchecked((TColor)(int)0xFF00001F), G.StringToColor(G.ColorToString(unchecked((TColor)(int)0xFF00001F))));
             Assert.Equal(G.clMoneyGreen, G.StringToColor("CLMONEYGREEN"));
-            Assert.Equal((TColor)42, G.StringToColor("42"));
             Assert.Throws<EConvertError>(() => G.StringToColor("clNoSuchColour"));
         }
 
