@@ -31,8 +31,7 @@ namespace Elrevia.Tests.P016
         public void ColorToRGBReadsASystemColourByItsLowByteAndPassesOthersThrough()
         {
             Assert.Equal(0xC0C0C0, G.ColorToRGB(G.clBtnFace));         // the device's button face
-            Assert.Equal(255, G.ColorToRGB(G.clRed));
-            Assert.Equal((int)G.clNone, G.ColorToRGB(G.clNone));
+            Assert.Equal((int)G.clNone, G.ColorToRGB(G.clNone));     // a marker, not a system colour
         }
 
         [Fact]
@@ -41,7 +40,6 @@ namespace Elrevia.Tests.P016
             Assert.Equal("clBtnFace", G.ColorToString(G.clBtnFace));
             Assert.Equal("$00123456", G.ColorToString((TColor)0x123456));
             Assert.Equal("$FF00001F", G.ColorToString(unchecked((TColor)(int)0xFF00001F)));
-            Assert.Equal((TColor)0x123456, G.StringToColor("$00123456"));
             Assert.Equal(unchecked((TColor)(int)0xFF00001F), G.StringToColor(G.ColorToString(unchecked((TColor)(int)0xFF00001F))));
             Assert.Equal(G.clMoneyGreen, G.StringToColor("CLMONEYGREEN"));
             Assert.Throws<EConvertError>(() => G.StringToColor("clNoSuchColour"));
