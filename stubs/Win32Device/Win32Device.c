@@ -103,6 +103,17 @@ uint32_t SetTextColor(HANDLE dc, uint32_t color) { return 0x000000; }
 int32_t SetROP2(HANDLE dc, int32_t mode) { return 13; }
 BOOL StretchBlt(HANDLE dest, int32_t x, int32_t y, int32_t width, int32_t height, HANDLE source,
   int32_t source_x, int32_t source_y, int32_t source_width, int32_t source_height, uint32_t rop) { return 1; }
+/* Drawing on a device context: nothing is drawn. */
+int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
+uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
+/* Text is measured in the system font below: 6 pixels a character, 13 high. */
+BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t size[2])
+{
+  size[0] = 6 * count; size[1] = 13;
+  return 1;
+}
+BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
+BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
 
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
