@@ -48,8 +48,17 @@ BOOL DeleteObject(HANDLE object) { return 1; }
 HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
 HANDLE SelectPalette(HANDLE dc, HANDLE palette, BOOL background) { return 0x100 + 15; }
 uint32_t RealizePalette(HANDLE dc) { return 0; }
+BOOL UnrealizeObject(HANDLE object) { return 1; }
 HANDLE LoadIcon(int32_t instance, int32_t name) { return new_handle(); }
 HANDLE LoadCursor(int32_t instance, int32_t name) { return new_handle(); }
+
+/* Drawing on a device context: the state calls answer the previous value, the drawing calls succeed. */
+uint32_t SetBkColor(HANDLE dc, uint32_t color) { return 0xFFFFFF; }
+int32_t SetBkMode(HANDLE dc, int32_t mode) { return 2; }
+uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
+BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
+BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
+int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
 
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
@@ -69,6 +78,13 @@ BOOL GetTextMetrics(HANDLE dc, TEXTMETRIC *tm)
   tm->tmAveCharWidth = 6; tm->tmMaxCharWidth = 12; tm->tmWeight = 400;
   tm->tmDigitizedAspectX = tm->tmDigitizedAspectY = 96;
   tm->tmFirstChar = 32; tm->tmLastChar = 255; tm->tmDefaultChar = 31; tm->tmBreakChar = 32;
+  return 1;
+}
+
+/* A line of text in that font: 6 pixels a character, 13 high. */
+BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t *size)
+{
+  size[0] = 6 * count; size[1] = 13;
   return 1;
 }
 

@@ -8,9 +8,9 @@ namespace Elrevia.Tests.P016
 {
     /// <summary>
     /// The cool bar's row rule, which runs without its native rebar (comctl32): a band's row runs
-    /// from a band that breaks to the next, and is as high as its tallest shown band. The bar and
-    /// bands are ones whose constructors (a canvas and bitmaps: GetDC) have not run, the bands put
-    /// in the bar's collection as a band's Collection does.
+    /// from a band that breaks to the next, and is as high as its tallest shown band. The bar's
+    /// constructor stops at once at InitCommonControls (comctl32, not stood in for), so the bar
+    /// here is one whose constructor has not run; its bands are made by its band collection.
     /// </summary>
     public class CoolBarTests
     {
@@ -18,12 +18,7 @@ namespace Elrevia.Tests.P016
 
         static void Set(object O, string Name, object Value)
         {
-            for (Type T = O.GetType(); T != null; T = T.BaseType)
-            {
-                FieldInfo F = T.GetField(Name, Any | BindingFlags.DeclaredOnly);
-                if (F != null) { F.SetValue(O, Value); return; }
-            }
-            throw new MissingFieldException(Name);
+            O.GetType().GetField(Name, Any).SetValue(O, Value);
         }
 
         /// <summary>A bar of bands holding a control: each (min height, break, shown, horizontal only).</summary>
@@ -34,14 +29,13 @@ namespace Elrevia.Tests.P016
             Set(Bar, "bqn", List);
             foreach (object[] B in Bands)
             {
-                TCoolBand Band = (TCoolBand)FormatterServices.GetUninitializedObject(typeof(TCoolBand));
-                Set(Band, "FMinHeight", B[0]);
-                Set(Band, "FBreak", B[1]);
-                Set(Band, "FVisible", B[2]);
-                Set(Band, "FHorizontalOnly", B[3]);
-                Set(Band, "FBorderStyle", Elrevia.Vcl.Forms.TBorderStyle.bsSingle);
-                Set(Band, "bqf", FormatterServices.GetUninitializedObject(typeof(Elrevia.Vcl.Controls.TWinControl)));
-                typeof(Elrevia.Vcl.Classes.TCollectionItem).GetMethod("SetCollection", Any).Invoke(Band, new object[] { List });
+                TCoolBand Band = (TCoolBand)List.Add();
+                Band.MinHeight = (int)B[0];
+                Band.Break = (bool)B[1];
+                Band.Visible = (bool)B[2];
+                Band.HorizontalOnly = (bool)B[3];
+                Band.BorderStyle = Elrevia.Vcl.Forms.TBorderStyle.bsSingle;
+                Set(Band, "bqf", new Elrevia.Vcl.Controls.TWinControl(null));   // its control, without the bar's window
             }
             return Bar;
         }

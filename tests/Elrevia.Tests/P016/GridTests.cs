@@ -1,66 +1,48 @@
 using System;
 using System.Reflection;
-using System.Runtime.Serialization;
 using Elrevia.Vcl.Grids;
 using Xunit;
 
 namespace Elrevia.Tests.P016
 {
     /// <summary>
-    /// A grid's cell layout and a string grid's cell store. A grid is made without its constructor:
-    /// making a control runs the Graphics unit's start (GetDC, Win32); its size fields are set as
-    /// the constructor sets them.
+    /// A grid's cell layout (a grid made by its constructor: five by five, one fixed column and
+    /// row, 64 by 24 cells, lines 1 wide) and a string grid's cell store.
     /// </summary>
     public class GridTests
     {
-        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static object Call(object Self, string Name, params object[] Args)
+        static TDrawGrid Grid(int Width, int Height)
         {
-            MethodInfo M = Self.GetType().GetMethod(Name, Any);
-            try { return M.Invoke(Self, Args); }
-            catch (TargetInvocationException E) { throw E.InnerException; }
-        }
-
-        static TDrawGrid Grid(int Cols, int Rows)
-        {
-            TDrawGrid G = (TDrawGrid)FormatterServices.GetUninitializedObject(typeof(TDrawGrid));
-            Type T = typeof(TCustomGrid);
-            void Set(string F, object V) { T.GetField(F, Any).SetValue(G, V); }
-            Set("FColCount", Cols); Set("FRowCount", Rows); Set("FFixedCols", 1); Set("FFixedRows", 1);
-            Set("FDefaultColWidth", 64); Set("FDefaultRowHeight", 24); Set("FGridLineWidth", 1);
-            Set("FOptions", TGridOptions.goFixedVertLine | TGridOptions.goFixedHorzLine | TGridOptions.goVertLine | TGridOptions.goHorzLine);
-            Set("FTopLeft", new TGridCoord { X = 1, Y = 1 });
+            TDrawGrid G = new TDrawGrid(null);
+            G.Width = Width;
+            G.Height = Height;
             return G;
-        }
-
-        static TGridCoord CellAt(TDrawGrid G, int X, int Y, int Width, int Height)
-        {
-            object[] Args = { default(TGridDrawInfo), Width, Height };
-            Call(G, "CalcDrawInfoXY", Args);
-            return (TGridCoord)Call(G, "CalcCoordFromPoint", X, Y, Args[0]);
         }
 
         [Fact]
         public void APointFallsInTheCellUnderItCountingGridLinesAndMissesPastTheLastCell()
         {
-            TDrawGrid G = Grid(5, 5);
-            TGridCoord C = CellAt(G, 10, 10, 400, 200);                    // the fixed corner cell
+            TDrawGrid G = Grid(400, 200);
+            TGridCoord C = G.MouseCoord(10, 10);                          // the fixed corner cell
             Assert.Equal((0, 0), (C.X, C.Y));
-            C = CellAt(G, 64 + 1 + 64 + 1 + 5, 24 + 1 + 3, 400, 200);   // past one fixed and one scrolled column
+            C = G.MouseCoord(64 + 1 + 64 + 1 + 5, 24 + 1 + 3);            // past one fixed and one scrolled column
             Assert.Equal((2, 1), (C.X, C.Y));
-            C = CellAt(G, 5 * 65 + 10, 10, 400, 200);                  // right of the fifth column
-            Assert.Equal(-1, C.X);
+            C = G.MouseCoord(5 * 65 + 10, 10);                            // right of the fifth column
+            Assert.Equal((-1, -1), (C.X, C.Y));
         }
 
         [Fact]
         public void AColumnWiderThanTheDefaultMovesTheCellsRightOfIt()
         {
-            TDrawGrid G = Grid(5, 5);
-            int[] Widths = { 5, 64, 200, 64, 64, 64 };                  // column 1 is 200 wide
-            typeof(TCustomGrid).GetField("FColWidths", Any).SetValue(G, Widths);
-            Assert.Equal(1, CellAt(G, 65 + 150, 30, 600, 200).X);
-            Assert.Equal(2, CellAt(G, 65 + 201 + 10, 30, 600, 200).X);
+            TDrawGrid G = Grid(600, 200);
+            G[1] = 200;                                                   // ColWidths[1]
+            Assert.Equal(1, G.MouseCoord(65 + 150, 30).X);
+            Assert.Equal(2, G.MouseCoord(65 + 201 + 10, 30).X);
+        }
+
+        static object Call(object Self, string Name, params object[] Args)
+        {
+            return Self.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Self, Args);
         }
 
         [Fact]

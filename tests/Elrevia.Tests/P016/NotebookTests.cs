@@ -1,4 +1,3 @@
-using System.Runtime.Serialization;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.ExtCtrls;
 using Xunit;
@@ -7,49 +6,44 @@ namespace Elrevia.Tests.P016
 {
     /// <summary>
     /// A notebook shows one page at a time, and its page list's Move swaps two pages. The notebook
-    /// and its pages are made without their constructors (a control's runs the Graphics unit's
-    /// start, GetDC).
+    /// is made by its constructor, its pages by its page list (no property hands that list out).
     /// </summary>
     public class NotebookTests
     {
-        const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-
-        static TNotebook Notebook(int Pages)
+        static TList List(TNotebook N)
         {
-            TNotebook N = (TNotebook)FormatterServices.GetUninitializedObject(typeof(TNotebook));
-            TList List = new TList();
-            typeof(TNotebook).GetField("FPageList", Any).SetValue(N, List);
-            typeof(TNotebook).GetField("FPageIndex", Any).SetValue(N, -1);
-            for (int I = 0; I < Pages; I++)
-                List.Add(FormatterServices.GetUninitializedObject(typeof(TPage)));
-            return N;
+            return (TList)typeof(TNotebook).GetField("FPageList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(N);
         }
 
-        static TList List(TNotebook N) { return (TList)typeof(TNotebook).GetField("FPageList", Any).GetValue(N); }
+        static TStrings Pages(TNotebook N, params string[] Captions)
+        {
+            TStrings Pages = (TStrings)System.Activator.CreateInstance(typeof(TNotebook).Assembly.GetType("Elrevia.Vcl.ExtCtrls.TPageAccess"), List(N), N);
+            foreach (string S in Captions)
+                Pages.Add(S);
+            return Pages;
+        }
 
         static TPage Page(TNotebook N, int I) { return (TPage)List(N)[I]; }
 
         [Fact]
         public void OnlyTheChosenPageShowsAndAnIndexPastThePagesChangesNothing()
         {
-            TNotebook N = Notebook(3);
+            TNotebook N = new TNotebook(null);
+            Pages(N, "A", "B", "C");
+            Assert.Equal((2, false, true), (N.PageIndex, Page(N, 1).Visible, Page(N, 2).Visible));   // the page added last
             N.PageIndex = 1;
-            Assert.True(Page(N, 1).Visible);
-            N.PageIndex = 2;
-            Assert.Equal((false, true), (Page(N, 1).Visible, Page(N, 2).Visible));
+            Assert.Equal((true, false), (Page(N, 1).Visible, Page(N, 2).Visible));
             N.PageIndex = 5;
-            Assert.Equal(2, N.PageIndex);
+            Assert.Equal(1, N.PageIndex);
         }
 
         [Fact]
         public void MovingAPageSwapsItWithTheOneAtTheTarget()
         {
-            TNotebook N = Notebook(3);
-            object A = List(N)[0], C = List(N)[2];
-            TStrings Pages = (TStrings)System.Activator.CreateInstance(typeof(TNotebook).Assembly.GetType("Elrevia.Vcl.ExtCtrls.TPageAccess"), List(N), N);
-            Pages.Move(0, 2);
-            Assert.Same(C, List(N)[0]);
-            Assert.Same(A, List(N)[2]);
+            TNotebook N = new TNotebook(null);
+            TStrings P = Pages(N, "A", "B", "C");
+            P.Move(0, 2);
+            Assert.Equal("C,B,A", string.Join(",", P.Get(0), P.Get(1), P.Get(2)));
         }
     }
 }

@@ -7,36 +7,27 @@ namespace Elrevia.Tests.P016
 {
     /// <summary>
     /// The page control's page rules that run without its native tab control (comctl32, which
-    /// holds the tabs themselves): the pages here are put in its page list as InsertPage does,
-    /// on a control and pages whose constructors (a canvas: GetDC) have not run.
+    /// holds the tabs themselves). A page control's constructor sets its width, which realigns it
+    /// and asks the native tab control for its display rect: its window, which stops at
+    /// InitCommonControls (comctl32, not stood in for). So the control here is one whose
+    /// constructor has not run; its pages are made by theirs and put in its page list as
+    /// InsertPage does before it shows their tabs.
     /// </summary>
     public class PageControlTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-        static void Set(object O, string Name, object Value)
-        {
-            for (System.Type T = O.GetType(); T != null; T = T.BaseType)
-            {
-                FieldInfo F = T.GetField(Name, Any | BindingFlags.DeclaredOnly);
-                if (F != null) { F.SetValue(O, Value); return; }
-            }
-            throw new System.MissingFieldException(Name);
-        }
 
         /// <summary>A page control with pages whose tabs are shown as given, page i's image 10 + i.</summary>
         internal static TPageControl Pages(params bool[] TabShown)
         {
             TPageControl Control = (TPageControl)FormatterServices.GetUninitializedObject(typeof(TPageControl));
             Elrevia.Vcl.Classes.TList List = new Elrevia.Vcl.Classes.TList();
-            Set(Control, "bhj", List);
+            typeof(TPageControl).GetField("bhj", Any).SetValue(Control, List);
             for (int I = 0; I < TabShown.Length; I++)
             {
-                TTabSheet Page = (TTabSheet)FormatterServices.GetUninitializedObject(typeof(TTabSheet));
-                Set(Page, "FPageControl", Control);
-                Set(Page, "FTabVisible", TabShown[I]);
-                Set(Page, "FTabVisibleSet", TabShown[I]);
-                Set(Page, "ImageIndex_", 10 + I);
+                TTabSheet Page = new TTabSheet(null) { TabVisible = TabShown[I], ImageIndex = 10 + I };
+                typeof(TTabSheet).GetField("FPageControl", Any).SetValue(Page, Control);
+                typeof(TTabSheet).GetField("FTabVisible", Any).SetValue(Page, TabShown[I]);
                 List.Add(Page);
             }
             return Control;

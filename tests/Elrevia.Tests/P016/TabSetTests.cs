@@ -7,9 +7,10 @@ using Xunit;
 namespace Elrevia.Tests.P016
 {
     /// <summary>
-    /// The tab set's tab list and index rules. A tab set's constructor makes its canvas and edge
-    /// bitmaps (the Graphics unit's start, GetDC: Win32), so the tab set here is one whose
-    /// constructor has not run, holding the tab list it makes itself (CreateTabs).
+    /// The tab set's tab list and index rules. A tab set's constructor draws its edge bitmaps and
+    /// puts them in an image list, which stops at ImageList_Create (comctl32, not stood in for),
+    /// so the tab set here is one whose constructor has not run, holding the tab list it makes
+    /// itself (CreateTabs).
     /// </summary>
     public class TabSetTests
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Runtime.Serialization;
 using Elrevia.Vcl.ComCtrls;
 using Xunit;
 
@@ -8,42 +7,28 @@ namespace Elrevia.Tests.P016
 {
     /// <summary>
     /// The tool bar's button rules that run without its native window (ToolbarWindow32, comctl32):
-    /// where a button dropped on the bar goes, and which menu-bar button the keys switch to. The
-    /// bar and its buttons are ones whose constructors (a canvas: GetDC) have not run, their
-    /// buttons put in the bar's list as InsertButton does.
+    /// where a button dropped on the bar goes, and which menu-bar button the keys switch to. Bar
+    /// and buttons are made by their constructors; the buttons are put in the bar's list as
+    /// InsertButton does, which itself goes on to the bar's window (InitCommonControls, comctl32).
     /// </summary>
     public class ToolBarTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static void Set(object O, string Name, object Value)
-        {
-            for (Type T = O.GetType(); T != null; T = T.BaseType)
-            {
-                FieldInfo F = T.GetField(Name, Any | BindingFlags.DeclaredOnly);
-                if (F != null) { F.SetValue(O, Value); return; }
-            }
-            throw new MissingFieldException(Name);
-        }
-
-        /// <summary>A bar of buttons 22 high: each (left, top, wrap, grouped, enabled).</summary>
+        /// <summary>A bar of buttons 23 by 22: each (left, top, wrap, grouped, enabled).</summary>
         static TToolBar Bar(params object[][] Buttons)
         {
-            TToolBar Bar = (TToolBar)FormatterServices.GetUninitializedObject(typeof(TToolBar));
-            Elrevia.Vcl.Classes.TList List = new Elrevia.Vcl.Classes.TList();
-            Set(Bar, "FButtons", List);
+            TToolBar Bar = new TToolBar(null);
+            Elrevia.Vcl.Classes.TList List = (Elrevia.Vcl.Classes.TList)typeof(TToolBar).GetField("FButtons", Any).GetValue(Bar);
             foreach (object[] B in Buttons)
             {
-                TToolButton Button = (TToolButton)FormatterServices.GetUninitializedObject(typeof(TToolButton));
-                Set(Button, "FLeft", B[0]);
-                Set(Button, "FTop", B[1]);
-                Set(Button, "FWidth", 23);
-                Set(Button, "FHeight", 22);
-                Set(Button, "FWrap", B[2]);
-                Set(Button, "FGrouped", B.Length > 3 && (bool)B[3]);
-                Set(Button, "FEnabled", B.Length <= 4 || (bool)B[4]);
-                Set(Button, "FVisible", true);
-                Set(Button, "FToolBar", Bar);
+                TToolButton Button = new TToolButton(null);
+                Button.Left = (int)B[0];
+                Button.Top = (int)B[1];
+                Button.Wrap = (bool)B[2];
+                Button.Grouped = B.Length > 3 && (bool)B[3];
+                Button.Enabled = B.Length <= 4 || (bool)B[4];
+                typeof(TToolButton).GetField("FToolBar", Any).SetValue(Button, Bar);
                 List.Add(Button);
             }
             return Bar;

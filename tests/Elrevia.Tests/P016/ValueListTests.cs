@@ -8,10 +8,11 @@ using Xunit;
 namespace Elrevia.Tests.P016
 {
     /// <summary>
-    /// The value list editor's rows (key=value lines with their settings) and a radio group's
-    /// item index. The editor, the group and its buttons are made without their constructors:
-    /// making a control runs the Graphics unit's start (GetDC, Win32), and so does checking a
-    /// button (the StdCtrls unit's start).
+    /// The value list editor's rows (key=value lines with their settings), on an editor made by
+    /// its constructor, and a radio group's item index. The group and its buttons are made
+    /// without their constructors: a group's sets its width, which lays it out, and the layout
+    /// measures the caption on the group's canvas, which asks for its window (no parent:
+    /// SParentRequired; with one, CreateWindowEx, which is not stood in for).
     /// </summary>
     public class ValueListTests
     {
@@ -19,11 +20,9 @@ namespace Elrevia.Tests.P016
 
         static TValueListStrings Strings(TKeyOptions Options)
         {
-            TValueListEditor Editor = (TValueListEditor)FormatterServices.GetUninitializedObject(typeof(TValueListEditor));
-            typeof(TValueListEditor).GetField("FKeyOptions", Any).SetValue(Editor, Options);
-            TValueListStrings S = new TValueListStrings(Editor);
-            S.BeginUpdate();        // the editor's window is not told of the changes
-            return S;
+            TValueListEditor Editor = new TValueListEditor(null);
+            Editor.KeyOptions = Options;
+            return (TValueListStrings)Editor.Strings;
         }
 
         [Fact]
@@ -59,10 +58,11 @@ namespace Elrevia.Tests.P016
         [Fact]
         public void WithoutUniqueKeysTheSameKeyStandsTwice()
         {
-            TValueListStrings S = Strings((TKeyOptions)0);
+            TValueListEditor Editor = new TValueListEditor(null);
+            TValueListStrings S = (TValueListStrings)Editor.Strings;
             S.Add("Name=one");
             S.Add("Name=two");
-            Assert.Equal(2, S.Count);
+            Assert.Equal((2, 3), (S.Count, Editor.RowCount));        // the editor: a title row, then one a line
             Assert.True(S.KeyIsValid("Name", false));
         }
 
