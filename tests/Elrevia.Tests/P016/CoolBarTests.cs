@@ -1,4 +1,3 @@
-using System;
 using System.Reflection;
 using System.Runtime.Serialization;
 using Elrevia.Vcl.ComCtrls;
