@@ -106,12 +106,6 @@ BOOL StretchBlt(HANDLE dest, int32_t x, int32_t y, int32_t width, int32_t height
 /* Drawing on a device context: nothing is drawn. */
 int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
 uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
-/* Text is measured in the system font below: 6 pixels a character, 13 high. */
-BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t size[2])
-{
-  size[0] = 6 * count; size[1] = 13;
-  return 1;
-}
 BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
 BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
 
@@ -133,6 +127,13 @@ BOOL GetTextMetrics(HANDLE dc, TEXTMETRIC *tm)
   tm->tmAveCharWidth = 6; tm->tmMaxCharWidth = 12; tm->tmWeight = 400;
   tm->tmDigitizedAspectX = tm->tmDigitizedAspectY = 96;
   tm->tmFirstChar = 32; tm->tmLastChar = 255; tm->tmDefaultChar = 31; tm->tmBreakChar = 32;
+  return 1;
+}
+
+/* A line of text in that font: 6 pixels a character, 13 high. */
+BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t *size)
+{
+  size[0] = 6 * count; size[1] = 13;
   return 1;
 }
 
