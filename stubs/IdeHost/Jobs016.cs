@@ -1,7 +1,6 @@
 // Stands in for the native IDE core: the component library's action and form jobs (016). The actions are
 // made in an action list as a form's designer makes them (the list's class runs the ActnList unit's
-// start, which runs the Graphics unit's: GetDC, Win32; where it stops, the actions have no list);
-// the application object is made as the Controls unit's start makes it (that start is Win32 and
+// start, which runs the Graphics unit's on the Win32 device stand-in); the application object is made as the Controls unit's start makes it (that start is Win32 and
 // not built here).
 using System;
 using System.Collections.Generic;
@@ -14,12 +13,12 @@ namespace IdeHost
 {
     public static class Jobs016
     {
-        /// <summary>Where a unit's start stops: the units whose starts ran, then the Win32 call.</summary>
-        public static string Stop(string Chain, Exception E)
+        /// <summary>Where a call into Win32 stopped: the exception, the library or entry, the import called.</summary>
+        public static string Win32Stop(Exception E)
         {
-            for (; E is TypeInitializationException; E = E.InnerException)
-                Chain += " " + ((TypeInitializationException)E).TypeName;
-            return string.Format("{0} stops at {1}: {2}", Chain, E.GetType().Name, E.Message.Split(' ')[0]);
+            string Frame = E.StackTrace.Split('\n')[0];   // "at (wrapper managed-to-native) Namespace.Unit.Import(...)"
+            Frame = Frame.Substring(0, Frame.LastIndexOf('('));
+            return string.Format("{0}: {1}, {2}", E.GetType().Name, E.Message.Split(' ')[0], Frame.Substring(Frame.LastIndexOf('.') + 1));
         }
 
         /// <summary>
@@ -32,15 +31,7 @@ namespace IdeHost
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|events|self|off ..."); return 2; }
             Forms.Unit.Application = new Forms.TApplication(null);
-            TActionList List = null;
-            try
-            {
-                List = new TActionList(null);   // its class runs the ActnList unit's start first
-            }
-            catch (TypeInitializationException E)
-            {
-                Console.WriteLine("{0}; the actions have no list", Stop("the action list: the start of", E));
-            }
+            TActionList List = new TActionList(null);   // its class runs the ActnList unit's start first
             var Takers = new Dictionary<TBasicAction, string>();
             var Actions = new List<TAction>();
             foreach (string Arg in args)
@@ -53,25 +44,16 @@ namespace IdeHost
                 Action.OnExecute += Sender => Console.WriteLine("  {0}: its own OnExecute ran", ((TAction)Sender).Caption);
                 Actions.Add(Action);
             }
-            if (List != null) List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
+            List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "app";
             if (Takers.ContainsValue("events"))
-                try
-                {
-                    // The first application events component runs the AppEvnts unit's start, whose
-                    // multicaster takes over the application's event slots and hands each to it.
-                    var Events = new Elrevia.Vcl.AppEvnts.TApplicationEvents(Forms.Unit.Application);
-                    Events.OnActionExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "events";
-                }
-                catch (TypeInitializationException E)
-                {
-                    Console.WriteLine(Stop("application events: the start of", E));
-                    foreach (TAction Action in Actions)
-                        if (Takers[Action] == "events")
-                            Takers[Action] = "self";   // no application events component took it
-                }
-            if (List != null) List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
-            else foreach (TAction Action in Actions) if (Takers[Action] == "list") Takers[Action] = "self";   // no list took it
+            {
+                // The first application events component runs the AppEvnts unit's start, whose
+                // multicaster takes over the application's event slots and hands each to it.
+                var Events = new Elrevia.Vcl.AppEvnts.TApplicationEvents(Forms.Unit.Application);
+                Events.OnActionExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "events";
+            }
+            List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             foreach (TAction Action in Actions)
             {
                 bool Executed = Action.Execute();

@@ -1,7 +1,8 @@
 // Stands in for the native IDE core: the component library's dock tab set job (016). A dock tab
 // set is made on one side of a form, as an IDE window's auto-hide strip, and windows are docked
-// into it: each gets a tab and a slide-out panel. Here it stops at the DockTabSet unit's start,
-// which runs the Graphics unit's GetDC (Win32).
+// into it: each gets a tab and a slide-out panel. Here the DockTabSet unit's start runs (on the
+// Win32 device stand-in) and the tab set's constructor draws its tab images on bitmaps, then stops
+// at the image list that keeps them: its handle is a common control's (comctl32, Win32).
 using System;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.DockTabSet;
@@ -21,9 +22,9 @@ namespace IdeHost
             TAlign Side = (TAlign)Enum.Parse(typeof(TAlign), "al" + args[0], true);
             TDockTabSet TabSet;
             try { TabSet = new TDockTabSet(null); }
-            catch (TypeInitializationException E)
+            catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
             {
-                Console.WriteLine(Jobs016.Stop("the dock tab set: the start of", E));
+                Console.WriteLine("the dock tab set: its tab images' image list stops at {0} (Win32)", Jobs016.Win32Stop(E));
                 return 1;
             }
             TabSet.Align = Side;

@@ -1,7 +1,7 @@
 // Stands in for the native IDE core: the component library's list action job (016). A static list
 // action is made as a form's designer makes it, its items given, sorted and picked (a linked list
-// view or combo box, which would show them, is a Win32 window, not made here). Here it stops at
-// the ListActns unit's start, which runs the Graphics unit's GetDC (Win32).
+// view or combo box, which would show them, is a Win32 window, not made here). The ListActns
+// unit's start runs first (the Graphics unit's on the Win32 device stand-in).
 using System;
 using Elrevia.Vcl.ListActns;
 
@@ -19,13 +19,7 @@ namespace IdeHost
             bool CaseSensitive = args.Length > 0 && args[0] == "case";
             int First = CaseSensitive ? 1 : 0;
             if (args.Length <= First) { Console.Error.WriteLine("usage: listaction [case] caption[:image] ..."); return 2; }
-            TStaticListAction Action;
-            try { Action = new TStaticListAction(null); }
-            catch (TypeInitializationException E)
-            {
-                Console.WriteLine(Jobs016.Stop("the list action: the start of", E));
-                return 1;
-            }
+            TStaticListAction Action = new TStaticListAction(null);
             for (int I = First; I < args.Length; I++)
             {
                 string[] Parts = args[I].Split(':');

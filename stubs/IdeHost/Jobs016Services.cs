@@ -3,9 +3,12 @@
 // Application.CreateForm per service module, Application.Run), with one service class standing
 // for the modules the project's wizard writes. Its first line reads the SvcMgr unit's
 // Application, so the unit's start runs first, and with it the starts of the units it uses (the
-// Dialogs unit's, which runs the Printers and Graphics units' starts: GetDC, Win32). Where that
-// stops, the job says so. Past it, Run installs the services with /install (RegisterServices:
-// the service manager, advapi32) or hands them to the service manager's dispatcher.
+// Dialogs, Printers and Graphics units', which run on the Win32 device stand-in). With /install
+// or /uninstall, Run installs the services (RegisterServices), which stops at the service manager
+// (advapi32). Without them Run would hand the services to the service manager's dispatcher on a
+// thread whose end posts WM_QUIT to the application's window, and pump the window messages: the
+// service manager, windows and messages are Win32 and not stood in for, and the thread's end
+// would stop the process, so the job says so instead of running it.
 using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.SvcMgr;
@@ -41,16 +44,7 @@ namespace IdeHost
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: service name[:display[:dependency,+group ...[:boot|system|auto|manual|disabled]]] ... [/install|/uninstall [/silent]]"); return 2; }
             Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
-            TServiceApplication App;
-            try
-            {
-                App = Elrevia.Vcl.SvcMgr.Unit.Application;
-            }
-            catch (TypeInitializationException E)
-            {
-                Console.WriteLine(Jobs016.Stop("the service application: the start of", E));
-                return 0;
-            }
+            TServiceApplication App = Elrevia.Vcl.SvcMgr.Unit.Application;   // runs the unit's start
             App.Initialize();
             var Services = new List<TService>();
             foreach (string Arg in args)
@@ -77,14 +71,19 @@ namespace IdeHost
             foreach (TService Service in Services)
                 Console.WriteLine("{0} \"{1}\": {2}, {3}, {4} dependencies", Service.get_Name(), Service.DisplayName,
                     Service.ServiceType, Service.StartType, Service.Dependencies.Count);
-            try
-            {
-                App.Run();
-            }
-            catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
-            {
-                Console.WriteLine("run: the service manager and the message loop are Win32 ({0}: {1})", E.GetType().Name, E.Message);
-            }
+            if (Array.Exists(args, A => A.Equals("/install", StringComparison.OrdinalIgnoreCase) || A.Equals("/uninstall", StringComparison.OrdinalIgnoreCase)))
+                try
+                {
+                    App.Run();
+                }
+                catch (Exception E) when (E is DllNotFoundException || E is EntryPointNotFoundException)
+                {
+                    Console.WriteLine("run: the installer stops at the service manager ({0})", Jobs016.Win32Stop(E));
+                }
+            else
+                Console.WriteLine("run: not started here: it hands the services to the service manager's dispatcher " +
+                    "(StartServiceCtrlDispatcher, advapi32) on a thread whose end posts WM_QUIT to the application's window " +
+                    "(PostMessage), and pumps the window messages (PeekMessage): Win32, not stood in for");
             return 0;
         }
     }

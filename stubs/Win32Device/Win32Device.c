@@ -45,11 +45,28 @@ HANDLE CreateFontIndirect(const void *font) { return new_handle(); }
 HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_handle(); }
 HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_handle(); }
 BOOL DeleteObject(HANDLE object) { return 1; }
+BOOL UnrealizeObject(HANDLE object) { return 1; }
 HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
 HANDLE SelectPalette(HANDLE dc, HANDLE palette, BOOL background) { return 0x100 + 15; }
 uint32_t RealizePalette(HANDLE dc) { return 0; }
 HANDLE LoadIcon(int32_t instance, int32_t name) { return new_handle(); }
 HANDLE LoadCursor(int32_t instance, int32_t name) { return new_handle(); }
+
+/* Drawing on a device context: the settings are taken, nothing is drawn. */
+uint32_t SetBkColor(HANDLE dc, uint32_t color) { return 0xFFFFFF; }
+int32_t SetBkMode(HANDLE dc, int32_t mode) { return 2; }
+int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
+uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
+int32_t SetROP2(HANDLE dc, int32_t mode) { return 13; }
+uint32_t SetTextColor(HANDLE dc, uint32_t color) { return 0; }
+/* Text is measured in the system font below: 6 pixels a character, 13 high. */
+BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t size[2])
+{
+  size[0] = 6 * count; size[1] = 13;
+  return 1;
+}
+BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
+BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
 
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
