@@ -1,8 +1,7 @@
 namespace Elrevia.Vcl.ListActns
 {
 	// The ListActns unit's item compare (the lists' default sort), moved unchanged out of
-	// Unit.cs, which builds but stays out: its start runs the ImgList and Graphics units' starts
-	// (GetDC, Win32) and would stop the list actions here.
+	// Unit.cs.
 	public partial class Unit
 	{
 		/// <summary>

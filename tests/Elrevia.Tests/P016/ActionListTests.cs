@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
 using Forms = Elrevia.Vcl.Forms;
+using ActnList = Elrevia.Vcl.ActnList.Unit;
 using Xunit;
 
 namespace Elrevia.Tests.P016
@@ -17,20 +18,9 @@ namespace Elrevia.Tests.P016
             protected override void SetCaption(string Value) { Captions.Add(Value); }
         }
 
-        // TActionList's class runs the ActnList unit's start (GetDC, Win32); the list's rules are
-        // TCustomActionList's, which a list class of its own derives from as the action manager does.
-        class Actions : TCustomActionList
-        {
-            public Actions() : base(null) { }
-        }
-
         [Fact]
         public void WithoutItsListAnActionGoesToTheApplicationThenRunsItself()
         {
-            Exception E = Assert.Throws<TypeInitializationException>(() => new TActionList(null));
-            for (; E is TypeInitializationException; E = E.InnerException) { }
-            Assert.Contains("GetDC", E.Message);
-
             Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
             TAction Open = new TAction(null);
             TAction Close = new TAction(null);
@@ -48,7 +38,7 @@ namespace Elrevia.Tests.P016
         public void ListThenApplicationThenTheActionItselfTakeExecuteAndUpdate()
         {
             Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
-            Actions List = new Actions();
+            TActionList List = new TActionList(null);
             TAction Save = new TAction(null) { ActionList = List };
             TAction Open = new TAction(null) { ActionList = List };
             TAction Close = new TAction(null) { ActionList = List };
@@ -74,7 +64,7 @@ namespace Elrevia.Tests.P016
         [Fact]
         public void CheckingAGroupedActionUnchecksTheOthersAndLinksFollowTheCaption()
         {
-            Actions List = new Actions();
+            TActionList List = new TActionList(null);
             TAction Left = new TAction(null) { ActionList = List, GroupIndex = 1, AutoCheck = true };
             TAction Right = new TAction(null) { ActionList = List, GroupIndex = 1 };
             TAction Bold = new TAction(null) { ActionList = List, Checked = true };
@@ -96,6 +86,26 @@ namespace Elrevia.Tests.P016
             List.RemoveAction(Right);
             Assert.Null(Right.ActionList);
             Assert.Equal(2, List.ActionCount);
+        }
+
+        // The design package installs the registration handler (036's ComponentReg, not built);
+        // without it registering fails, with it the category, classes and resource reach it.
+        [Fact]
+        public void RegisteringActionsNeedsTheDesignPackagesHandler()
+        {
+            var Classes = new TBasicAction.MetaTBasicAction[] { TContainedAction.gi.cli };
+            Assert.Throws<Exception>(() => ActnList.RegisterActions("Edit", Classes, null));
+            string Registered = null;
+            ActnList.RegisterActionsProc = (Category, AClasses, Resource) => Registered = Category + ":" + AClasses.Length;
+            try
+            {
+                ActnList.RegisterActions("Edit", Classes, null);
+            }
+            finally
+            {
+                ActnList.RegisterActionsProc = null;
+            }
+            Assert.Equal("Edit:1", Registered);
         }
     }
 }

@@ -7,17 +7,26 @@ using Xunit;
 namespace Elrevia.Tests.P016
 {
     /// <summary>
-    /// The dock tab set: making one, or calling into it or its client infos, runs its unit's
-    /// start, which stops at the Graphics unit's GetDC (Win32); the caption's pin button.
+    /// The dock tab set: its unit's start makes the tabbed tree the default dock tree; a tab set
+    /// draws its tab images (on the device stand-in) and stops at the image list that keeps them
+    /// (comctl32, Win32). The caption's pin button.
     /// </summary>
     public class DockTabSetTests
     {
         [Fact]
-        public void ADockTabSetStopsAtItsUnitsStartOnThisMachine()
+        public void ADockTabSetsUnitMakesTheTabbedTreeTheDefaultAndItsImagesStopAtTheImageList()
         {
-            Exception E = Assert.Throws<TypeInitializationException>(() => new TDockTabSet(null));
-            for (; E is TypeInitializationException; E = E.InnerException) { }
-            Assert.Contains("GetDC", E.Message);
+            var Before = Elrevia.Vcl.Controls.Unit.DefaultDockTreeClass;
+            try
+            {
+                Exception E = Assert.Throws<DllNotFoundException>(() => new TDockTabSet(null));
+                Assert.Contains("ImageList_Create", E.StackTrace);
+                Assert.Same(TCaptionedTabDockTree.um.cze, Elrevia.Vcl.Controls.Unit.DefaultDockTreeClass);
+            }
+            finally
+            {
+                Elrevia.Vcl.Controls.Unit.DefaultDockTreeClass = Before;   // other tests' dock sites keep the plain tree
+            }
         }
 
         [Theory]

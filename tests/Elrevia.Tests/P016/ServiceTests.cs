@@ -10,6 +10,12 @@ namespace Elrevia.Tests.P016
     {
         public class Svc : TService
         {
+            public class Meta : TServiceClass
+            {
+                public static readonly new Meta Instance = new Meta();
+                public Meta() { FInstanceTypeHandle = typeof(Svc).TypeHandle; }
+            }
+
             public Svc(System.ComponentModel.Component AOwner) : base(AOwner) { }
             public override Elrevia.Vcl.WinSvc.LPHANDLER_FUNCTION GetServiceController() { return Controller; }
         }
@@ -19,17 +25,37 @@ namespace Elrevia.Tests.P016
             return Target.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Target, null);
         }
 
+        // The service application project's path: the SvcMgr unit's start makes the application
+        // (running the Dialogs, Printers and Graphics units' starts), which makes the services.
         [Fact]
-        public void TheServiceApplicationsStartRunsTheDialogsPrintersAndGraphicsStartsAndStopsAtGetDC()
+        public void TheServiceApplicationsServicesShareAProcessOnceThereAreTwo()
         {
             if (Elrevia.Vcl.Forms.Unit.Application == null)
                 Elrevia.Vcl.Forms.Unit.Application = new Elrevia.Vcl.Forms.TApplication(null);   // as the Controls unit's start makes it
-            Exception E = Assert.Throws<TypeInitializationException>(() => Elrevia.Vcl.SvcMgr.Unit.Application);
-            string Chain = "";
-            for (; E is TypeInitializationException; E = E.InnerException)
-                Chain += ((TypeInitializationException)E).TypeName + " ";
-            Assert.Equal("Elrevia.Vcl.SvcMgr.Unit Elrevia.Vcl.Dialogs.Unit Elrevia.Vcl.Printers.Unit Elrevia.Vcl.Graphics.Unit ", Chain);
-            Assert.Contains("GetDC", E.Message);
+            TServiceApplication App = Elrevia.Vcl.SvcMgr.Unit.Application;
+            object First = null, Second = null;
+            App.CreateForm(Svc.Meta.Instance, ref First);
+            TService S = (TService)First;
+            try
+            {
+                Assert.Equal(16, Call(S, "GetServiceType"));      // its own process
+                S.Interactive = true;
+                Assert.Equal(16 | 256, Call(S, "GetServiceType"));
+                App.CreateForm(Svc.Meta.Instance, ref Second);
+                Assert.Equal(2, App.ServiceCount);
+                Assert.Equal(32 | 256, Call(S, "GetServiceType"));   // a shared process
+                S.StartType = TStartType.stBoot;
+                Assert.Equal(2, Call(S, "GetStartType"));          // boot is a driver's: auto
+                S.ServiceType = TServiceType.stDevice;
+                Assert.Equal(1, Call(S, "GetServiceType"));
+                Assert.Equal(0, Call(S, "GetStartType"));
+            }
+            finally
+            {
+                Elrevia.Delphi.TObjectHelper.Free(S);
+                if (Second != null) Elrevia.Delphi.TObjectHelper.Free(Second);
+            }
+            Assert.Equal(0, App.ServiceCount);
         }
 
         // A service module as the designer makes it: no service application, no unit start.
