@@ -48,6 +48,7 @@ static HANDLE new_bitmap(int32_t width, int32_t height, uint32_t planes, uint32_
 HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_bitmap(width, height, 1, 32); }
 HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_bitmap(width, height, planes, bits); }
 BOOL DeleteObject(HANDLE object) { return 1; }
+BOOL UnrealizeObject(HANDLE object) { return 1; }
 HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
 HANDLE SelectPalette(HANDLE dc, HANDLE palette, BOOL background) { return 0x100 + 15; }
 uint32_t RealizePalette(HANDLE dc) { return 0; }
@@ -96,7 +97,6 @@ int32_t GetObject(HANDLE object, int32_t size, void *buffer)
 
 /* Drawing state and copies: nothing is drawn and no state is kept; each setter answers what a
    new device context holds (white background, black text, opaque, copy pen). */
-BOOL UnrealizeObject(HANDLE object) { return 1; }
 uint32_t SetBkColor(HANDLE dc, uint32_t color) { return 0xFFFFFF; }
 int32_t SetBkMode(HANDLE dc, int32_t mode) { return 2; }
 uint32_t SetTextColor(HANDLE dc, uint32_t color) { return 0x000000; }
@@ -106,6 +106,8 @@ BOOL StretchBlt(HANDLE dest, int32_t x, int32_t y, int32_t width, int32_t height
 /* Drawing on a device context: nothing is drawn. */
 int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
 uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
+/* Drawing on a device context: the settings are taken, nothing is drawn. */
+/* Text is measured in the system font below: 6 pixels a character, 13 high. */
 BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
 BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
 
