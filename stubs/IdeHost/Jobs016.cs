@@ -117,8 +117,7 @@ namespace IdeHost
         /// </summary>
         public static int Form(string[] args)
         {
-            Forms.Unit.Screen = new Forms.TScreen(null);
-            Forms.Unit.Application = new Forms.TApplication(null);
+            // The Forms unit's start (through the Controls unit's) makes the screen and the application.
             Forms.Unit.Application.Initialize();
             Forms.TForm Form = new Forms.TForm(Forms.Unit.Application) { Caption = "Form1" };
             Form.SetBounds(0, 0, 640, 480);

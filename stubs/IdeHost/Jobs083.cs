@@ -29,8 +29,7 @@ namespace IdeHost
             }
             Activator.Dispose();
 
-            Forms.Unit.Screen = new Forms.TScreen(null);
-            Forms.Unit.Application = new Forms.TApplication(null);
+            // The Forms unit's start (through the Controls unit's) makes the screen and the application.
             Forms.TForm Form = new Forms.TForm(Forms.Unit.Application) { Caption = "Form1" };
             Form.SetBounds(0, 0, 640, 480);
             for (int i = 0; i < args.Length; i += 2)

@@ -86,6 +86,40 @@ uint32_t GetSysColor(int32_t index)
   }
 }
 
+/* System metrics: a 1024 x 768 screen, one monitor, a mouse with a wheel, 32 pixel icons and
+   cursors, 16 pixel small icons, 17 pixel scroll bars, 19 pixel captions; others are 0. */
+int32_t GetSystemMetrics(int32_t index)
+{
+  switch (index) {
+    case 0: case 16: case 61: case 78: return 1024;  /* screen, full screen, maximized, virtual */
+    case 1: case 17: case 62: case 79: return 768;
+    case 2: case 3: case 20: case 21: return 17;  /* scroll bar arrows */
+    case 4: return 19;                            /* caption */
+    case 5: case 6: return 1;                     /* border */
+    case 7: case 8: return 3;                     /* dialog frame */
+    case 11: case 12: case 13: case 14: return 32; /* icon, cursor */
+    case 15: return 19;                           /* menu bar */
+    case 19: case 75: case 80: return 1;          /* mouse, wheel, monitors */
+    case 32: case 33: return 4;                   /* sizing frame */
+    case 43: return 3;                            /* mouse buttons */
+    case 45: case 46: return 2;                   /* 3-D edge */
+    case 49: case 50: return 16;                  /* small icon */
+    case 68: case 69: return 4;                   /* drag threshold */
+    default: return 0;
+  }
+}
+
+/* System settings: 3 wheel lines, the whole screen as work area; any other setting is not held
+   (the call fails). */
+BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t ini)
+{
+  switch (action) {
+    case 0x68: *(int32_t *)value = 3; return 1;
+    case 0x30: { int32_t *r = value; r[0] = 0; r[1] = 0; r[2] = 1024; r[3] = 768; return 1; }
+    default: return 0;
+  }
+}
+
 int32_t MulDiv(int32_t number, int32_t numerator, int32_t denominator)
 {
   int64_t product = (int64_t)number * numerator, half;
@@ -94,6 +128,15 @@ int32_t MulDiv(int32_t number, int32_t numerator, int32_t denominator)
   /* rounds half away from zero */
   return (int32_t)(((product < 0) != (denominator < 0) ? product - half : product + half) / denominator);
 }
+
+/* The system: Windows version 6.0 (low byte major, next byte minor); no Win32 module is loaded
+   here, so a module has no handle and no entry points. */
+uint32_t GetVersion(void) { return 6; }
+HANDLE GetModuleHandle(const char *name) { return 0; }
+void *GetProcAddress(HANDLE module, const char *name) { return 0; }
+
+/* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
+HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
 
 /* Registered window messages: one number per name, from 0xC000 up. */
 static char messages[256][64];

@@ -145,7 +145,7 @@ namespace Elrevia.Vcl.ComCtrls
 
 		public partial class nv
 		{
-			public static nv csr;
+			public static nv csr = new nv();
 		}
 	}
 

@@ -240,6 +240,7 @@ namespace Elrevia.Vcl.Controls
             CreateParams(ref Params);
             if (Params.WndParent == 0 && (Params.Style & 0x40000000u) != 0)
                 throw EInvalidOperation.CreateFmt(new EInvalidOperationClass(), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Consts.Unit), "Elrevia.Vcl.Consts:SParentRequired"), TComponentHelper.get_Name(this));
+            Unit.CreationControl = this;
             CreateWindowHandle(Params);
         }
 

@@ -74,7 +74,7 @@ namespace Elrevia.Vcl.Controls
             CreationControl.WindowHandle = HWindow;
             // GWL_WNDPROC (-4): from here on, messages go straight to the control's own procedure,
             // so InitWndProc runs only once per window.
-            Elrevia.Vcl.Windows.Unit.SetWindowLong(HWindow, -4, CreationControl.FHandle.FObjInstance);
+            Elrevia.Vcl.Windows.Unit.SetWindowLong(HWindow, -4, CreationControl.FObjInstance);
             // WS_CHILD (0x40000000) with a zero GWL_ID (-12): a child window without an id gets
             // its own handle as the id, so it still has a nonzero, unique id that WM_COMMAND-style
             // notifications can carry.
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Controls
             WindowControls[((object)(HWindow))] = CreationControl;
             // The first message is passed on, not dropped, so creation messages such as
             // WM_NCCREATE still reach the control.
-            return CreationControl.FHandle.FObjInstance.Invoke(HWindow, Msg, WParam, LParam);
+            return CreationControl.FObjInstance.Invoke(HWindow, Msg, WParam, LParam);
         }
         
         /// <summary>
@@ -249,7 +249,7 @@ namespace Elrevia.Vcl.Controls
                     imax++;
                     do
                     {
-                        LControlCanvas = LList.get_Items(i) as TControlCanvas;
+                        LControlCanvas = LList[i] as TControlCanvas;
                         if (LControlCanvas.TryLock())
                         {
                             try
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Controls
                 {
                     do
                     {
-                        LControlCanvas = LList.get_Items(i) as TControlCanvas;
+                        LControlCanvas = LList[i] as TControlCanvas;
                         if (LControlCanvas.TryLock())
                         {
                             try
@@ -780,7 +780,7 @@ namespace Elrevia.Vcl.Controls
             Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
             Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ImgList.TCustomImageList.gl.cll, Elrevia.Vcl.Controls.TControl.gb.clb);
             Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ActnList.TContainedAction.gi.cli, Elrevia.Vcl.Controls.TControl.gb.clb);
-            Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ActnList.TCustomActionList.gj.clj, Elrevia.Vcl.Controls.TControl.gb.clb);
+            Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(Elrevia.Vcl.ActnList.TCustomActionList.ni.aul, Elrevia.Vcl.Controls.TControl.gb.clb);
         }
     }
 }

@@ -79,7 +79,7 @@ public partial class Unit
 					{
 						// Each item is cast with "as", so a non-page item gives null and fails on
 						// the next call.
-						Page = Notebook.awm.get_Items(index) as TPage;
+						Page = Notebook.awm[index] as TPage;
 						// Alignment is held off while the handle is created; the finally block
 						// re-enables it even when HandleNeeded throws.
 						Page.DisableAlign();

@@ -22,6 +22,8 @@ namespace Elrevia.Vcl.Forms
         public TScreen(Component AOwner)
         {
             TComponentHelper.Create(this, AOwner);
+            Elrevia.Vcl.Classes.Unit.AddDataModule = AddDataModule;
+            Elrevia.Vcl.Classes.Unit.RemoveDataModule = RemoveDataModule;
         }
 
         public int CustomFormCount { get { return FCustomForms.Count; } }

@@ -157,6 +157,10 @@ namespace Elrevia.Vcl.Classes {
 			return null;
 		}
 
+		public static void RegisterFindGlobalComponentProc(TFindGlobalComponent AFindGlobalComponent) {
+			if (!FindGlobalComponentProcs.Contains(AFindGlobalComponent)) FindGlobalComponentProcs.Add(AFindGlobalComponent);
+		}
+
 		public static bool IsUniqueGlobalComponentName(string Name) {
 			return FindGlobalComponent(Name) == null;
 		}
