@@ -86,36 +86,23 @@ uint32_t GetSysColor(int32_t index)
   }
 }
 
-/* System metrics: a 1024 x 768 screen, one monitor, a mouse with a wheel, 32 pixel icons and
-   cursors, 16 pixel small icons, 17 pixel scroll bars, 19 pixel captions; others are 0. */
+/* The system metrics of the 1024 x 768 screen: thin borders, 17 pixel scroll bars, 32 pixel
+   icons (16 small), a mouse, one monitor; what else is asked answers 0. */
 int32_t GetSystemMetrics(int32_t index)
 {
   switch (index) {
-    case 0: case 16: case 61: case 78: return 1024;  /* screen, full screen, maximized, virtual */
-    case 1: case 17: case 62: case 79: return 768;
-    case 2: case 3: case 20: case 21: return 17;  /* scroll bar arrows */
-    case 4: return 19;                            /* caption */
-    case 5: case 6: return 1;                     /* border */
-    case 7: case 8: return 3;                     /* dialog frame */
-    case 11: case 12: case 13: case 14: return 32; /* icon, cursor */
-    case 15: return 19;                           /* menu bar */
-    case 19: case 75: case 80: return 1;          /* mouse, wheel, monitors */
-    case 32: case 33: return 4;                   /* sizing frame */
-    case 43: return 3;                            /* mouse buttons */
-    case 45: case 46: return 2;                   /* 3-D edge */
-    case 49: case 50: return 16;                  /* small icon */
-    case 68: case 69: return 4;                   /* drag threshold */
-    default: return 0;
-  }
-}
-
-/* System settings: 3 wheel lines, the whole screen as work area; any other setting is not held
-   (the call fails). */
-BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t ini)
-{
-  switch (action) {
-    case 0x68: *(int32_t *)value = 3; return 1;
-    case 0x30: { int32_t *r = value; r[0] = 0; r[1] = 0; r[2] = 1024; r[3] = 768; return 1; }
+    case 0: case 16: case 78: return 1024;                 /* screen, full screen, virtual width */
+    case 1: case 79: return 768;                           /* screen, virtual height */
+    case 17: return 768 - 19;                              /* full screen height less the caption */
+    case 2: case 3: case 9: case 10: case 20: case 21: return 17;  /* scroll bars, thumbs, arrows */
+    case 4: case 15: return 19;                            /* caption, menu bar */
+    case 5: case 6: return 1;                              /* border */
+    case 7: case 8: return 3;                              /* dialog frame */
+    case 32: case 33: return 4;                            /* sizing frame */
+    case 11: case 12: case 13: case 14: return 32;         /* icon, cursor */
+    case 49: case 50: return 16;                           /* small icon */
+    case 36: case 37: case 68: case 69: return 4;          /* double click, drag rectangles */
+    case 19: case 80: return 1;                            /* mouse present, monitors */
     default: return 0;
   }
 }
@@ -127,6 +114,17 @@ int32_t MulDiv(int32_t number, int32_t numerator, int32_t denominator)
   half = (denominator < 0 ? -(int64_t)denominator : denominator) / 2;
   /* rounds half away from zero */
   return (int32_t)(((product < 0) != (denominator < 0) ? product - half : product + half) / denominator);
+}
+
+/* System settings: 3 wheel lines, the whole screen as work area; any other setting is not held
+   (the call fails). */
+BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t ini)
+{
+  switch (action) {
+    case 0x68: *(int32_t *)value = 3; return 1;
+    case 0x30: { int32_t *r = value; r[0] = 0; r[1] = 0; r[2] = 1024; r[3] = 768; return 1; }
+    default: return 0;
+  }
 }
 
 /* The system: Windows version 6.0 (low byte major, next byte minor); no Win32 module is loaded

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Controls
     {
         /// <summary>
         /// The hidden site a client undocked from a dock form goes to; made by the unit's start
-        /// (dft, Win32), null until then.
+        /// (dft), null until then.
         /// </summary>
         public static TWinControl NullDockSite;
     }

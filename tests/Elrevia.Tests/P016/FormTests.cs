@@ -19,7 +19,7 @@ namespace Elrevia.Tests.P016
         [Fact]
         public void AFormOwnsAndAlignsItsControlsAndClosingHidesIt()
         {
-            Forms.Unit.Screen = new TScreen(null);          // as the Controls unit's start makes them
+            Forms.Unit.Screen = new TScreen(null);          // fresh ones in place of the Controls unit's start's
             Forms.Unit.Application = new TApplication(null);
             TForm Form = new TForm(Forms.Unit.Application);
             Form.SetBounds(0, 0, 400, 300);
