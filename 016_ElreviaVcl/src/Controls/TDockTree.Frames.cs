@@ -62,7 +62,7 @@ namespace Elrevia.Vcl.Controls
 	public partial class Unit
 	{
 		/// <summary>The class of the dock tree a new dock site gets (a unit may put its own in).</summary>
-		public static TDockTree.fz DefaultDockTreeClass = TDockTree.fz.ckz;
+		public static TDockTree.fz DefaultDockTreeClass;   // the unit's start sets TDockTree's
 	}
 }
 

@@ -3,7 +3,7 @@ using Elrevia.Vcl.Types;
 namespace Elrevia.Vcl.Controls
 {
     /// <summary>
-    /// The mouse capture and ChangeBiDiModeAlignment of the Controls unit, moved unchanged out of the left-out Unit.cs (dev,
+    /// The mouse capture and ChangeBiDiModeAlignment of the Controls unit, moved unchanged out of Unit.cs (dev,
     /// the non-windowed control that holds the capture through its parent, is written).
     /// </summary>
     public partial class Unit

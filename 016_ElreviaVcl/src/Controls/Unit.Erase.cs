@@ -2,7 +2,7 @@ using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Controls
 {
-    // Moved unchanged out of the left-out Controls/Unit.cs: the speed button paints its parent's
+    // Moved unchanged out of Controls/Unit.cs: the speed button paints its parent's
     // background under it with this.
     public partial class Unit
     {

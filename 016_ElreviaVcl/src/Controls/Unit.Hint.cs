@@ -1,7 +1,7 @@
 namespace Elrevia.Vcl.Controls
 {
     /// <summary>What the hint window reads of the Controls unit (its application messages are in Unit.Messages.cs):
-    /// whether AnimateWindow is there (moved unchanged out of the left-out Unit.cs,
+    /// whether AnimateWindow is there (moved unchanged out of Unit.cs,
     /// whose start sets it), and the AnimateWindow direction of each animation style.</summary>
     public partial class Unit
     {

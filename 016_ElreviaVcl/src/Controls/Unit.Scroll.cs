@@ -2,7 +2,7 @@ using Elrevia.Vcl.Messages;
 
 namespace Elrevia.Vcl.Controls
 {
-    /// <summary>DoControlMsg, moved unchanged out of the left-out Unit.cs: a parent hands a child
+    /// <summary>DoControlMsg, moved unchanged out of Unit.cs: a parent hands a child
     /// control's notification (scroll, command) back to that child.</summary>
     public partial class Unit
     {

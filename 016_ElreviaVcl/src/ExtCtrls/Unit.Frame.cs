@@ -22,8 +22,8 @@ using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Windows;
 
 /// <summary>
-/// The ExtCtrls unit's 3D frame drawing, which the panels call, moved unchanged out of the
-/// left-out Unit.cs; ck is the frame's canvas and colours, written from its callers.
+/// The ExtCtrls unit's 3D frame drawing, which the panels call, moved unchanged out of
+/// Unit.cs; ck is the frame's canvas and colours, written from its callers.
 /// </summary>
 public partial class Unit
 {
