@@ -183,6 +183,26 @@ int32_t MulDiv(int32_t number, int32_t numerator, int32_t denominator)
   return (int32_t)(((product < 0) != (denominator < 0) ? product - half : product + half) / denominator);
 }
 
+/* System settings: 3 wheel lines, the whole screen as work area; any other setting is not held
+   (the call fails). */
+BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t ini)
+{
+  switch (action) {
+    case 0x68: *(int32_t *)value = 3; return 1;
+    case 0x30: { int32_t *r = value; r[0] = 0; r[1] = 0; r[2] = 1024; r[3] = 768; return 1; }
+    default: return 0;
+  }
+}
+
+/* The system: Windows version 6.0 (low byte major, next byte minor); no Win32 module is loaded
+   here, so a module has no handle and no entry points. */
+uint32_t GetVersion(void) { return 6; }
+HANDLE GetModuleHandle(const char *name) { return 0; }
+void *GetProcAddress(HANDLE module, const char *name) { return 0; }
+
+/* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
+HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
+
 /* Registered window messages: one number per name, from 0xC000 up. */
 static char messages[256][64];
 static int message_count;
