@@ -26,16 +26,9 @@ namespace Elrevia.Vcl.Controls
             get
             {
                 if (FObjectInstance == null)
-                    FObjectInstance = MainWndProc;
+                    FObjectInstance = Elrevia.Vcl.WinUtils.Unit.MakeObjectInstance(WndProc);
                 return FObjectInstance;
             }
-        }
-
-        internal int MainWndProc(uint Window, uint Msg, int WParam, int LParam)
-        {
-            Elrevia.Vcl.Messages.TMessage Message = new Elrevia.Vcl.Messages.TMessage(Msg, WParam, LParam);
-            WndProc(ref Message);
-            return Message.Result;
         }
     }
 }
