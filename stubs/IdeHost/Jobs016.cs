@@ -1,7 +1,7 @@
 // Stands in for the native IDE core: the component library's action and form jobs (016). The actions are
 // made in an action list as a form's designer makes them (the list's class runs the ActnList unit's
-// start, which runs the Graphics unit's on the Win32 device stand-in); the application object is made as the Controls unit's start makes it (that start is Win32 and
-// not built here).
+// start, which runs the Graphics unit's on the Win32 device stand-in); the application object is
+// the one the Controls unit's start makes.
 using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.ActnList;
@@ -30,7 +30,6 @@ namespace IdeHost
         public static int Actions(string[] args)
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|events|self|off ..."); return 2; }
-            Forms.Unit.Application = new Forms.TApplication(null);
             TActionList List = new TActionList(null);   // its class runs the ActnList unit's start first
             var Takers = new Dictionary<TBasicAction, string>();
             var Actions = new List<TAction>();

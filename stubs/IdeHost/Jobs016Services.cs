@@ -43,7 +43,6 @@ namespace IdeHost
         public static int Service(string[] args)
         {
             if (args.Length == 0) { Console.Error.WriteLine("usage: service name[:display[:dependency,+group ...[:boot|system|auto|manual|disabled]]] ... [/install|/uninstall [/silent]]"); return 2; }
-            Forms.Unit.Application = new Forms.TApplication(null);   // as the Controls unit's start makes it
             TServiceApplication App = Elrevia.Vcl.SvcMgr.Unit.Application;   // runs the unit's start
             App.Initialize();
             var Services = new List<TService>();
