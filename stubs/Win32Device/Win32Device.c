@@ -106,8 +106,6 @@ BOOL StretchBlt(HANDLE dest, int32_t x, int32_t y, int32_t width, int32_t height
 /* Drawing on a device context: nothing is drawn. */
 int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
 uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
-/* Drawing on a device context: the settings are taken, nothing is drawn. */
-/* Text is measured in the system font below: 6 pixels a character, 13 high. */
 BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
 BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
 
