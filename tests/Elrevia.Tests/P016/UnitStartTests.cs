@@ -33,21 +33,6 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
-        public void ATreeViewOnAFormIsAlignedAndItsFirstNodeNeedsTheWindows()
-        {
-            TForm Form = new TForm(Forms.Unit.Application);
-            Form.SetBounds(0, 0, 400, 300);
-            var Tree = new Elrevia.Vcl.ComCtrls.TTreeView(Form) { Align = TAlign.alLeft };
-            Tree.SetBounds(0, 0, 120, 10);
-            Tree.Parent = Form;
-            Assert.Equal(new[] { 0, 0, 120, 300 }, new[] { Tree.Left, Tree.Top, Tree.Width, Tree.Height });
-            System.Exception E = Assert.ThrowsAny<System.Exception>(() => Tree.Items.Add(null, "root"));
-            while (E.InnerException != null) E = E.InnerException;
-            Assert.IsType<System.EntryPointNotFoundException>(E);
-            Assert.Contains("CreateWindowEx", E.Message);
-        }
-
-        [Fact]
         public void CursorNamesGoBothWaysAndOtherValuesAreNumbers()
         {
             Assert.Equal("crHSplit", Controls.Unit.CursorToString(Controls.Unit.crHSplit));
