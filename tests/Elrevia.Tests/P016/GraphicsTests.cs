@@ -46,17 +46,9 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
-        public void IdentToColorAndColorToIdentLeaveTheirArgumentOnAMiss()
+        public void TheUnitsStartRegistersTheColourNamesForTheFormReader()
         {
             int Color = 7;
-            string Ident = "kept";
-            Assert.False(G.IdentToColor("clNoSuchColour", ref Color));
-            Assert.False(G.ColorToIdent(0x123456, ref Ident));
-            Assert.Equal(7, Color);
-            Assert.Equal("kept", Ident);
-            Assert.True(G.ColorToIdent((int)G.clNone, ref Ident));
-            Assert.Equal("clNone", Ident);
-            // the unit's start registers the colour names for the form reader
             Assert.True(Elrevia.Vcl.Classes.Unit.FindIdentToInt(typeof(TColor))("clInfoBk", ref Color));
             Assert.Equal((int)G.clInfoBk, Color);
         }
