@@ -9,7 +9,7 @@ namespace Elrevia.Tests.P016
     [Collection("VclGlobals")] // they set the Forms unit's Application and Screen
     public class MenuShortCutTests
     {
-        static string Cap(string Name)
+        internal static string Cap(string Name)
         {
             return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:" + Name);
         }

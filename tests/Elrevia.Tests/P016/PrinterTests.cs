@@ -8,22 +8,17 @@ namespace Elrevia.Tests.P016
 {
     public class PrinterTests
     {
-        static string Cap(string Name)
-        {
-            return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:" + Name);
-        }
-
         [Fact]
         public void TheApplicationsPrinterIsMadeOnceAndRefusesPageCallsOutsideADocument()
         {
             TPrinter P = Elrevia.Vcl.Printers.Unit.Printer();
             Assert.Same(P, Elrevia.Vcl.Printers.Unit.Printer());
-            Assert.Equal(Cap("SNotPrinting"), Assert.Throws<EPrinter>(() => P.NewPage()).Message);
-            Assert.Equal(Cap("SNotPrinting"), Assert.Throws<EPrinter>(() => P.EndDoc()).Message);
+            Assert.Equal(MenuShortCutTests.Cap("SNotPrinting"), Assert.Throws<EPrinter>(() => P.NewPage()).Message);
+            Assert.Equal(MenuShortCutTests.Cap("SNotPrinting"), Assert.Throws<EPrinter>(() => P.EndDoc()).Message);
 
             TPrinter Own = new TPrinter();
             Own.SetPrinter("Laser", "winspool", "LPT1:", IntPtr.Zero);
-            Assert.Equal(Cap("SPrinterIndexError"), Assert.Throws<EPrinter>(() => Own.PrinterIndex = 1).Message);
+            Assert.Equal(MenuShortCutTests.Cap("SPrinterIndexError"), Assert.Throws<EPrinter>(() => Own.PrinterIndex = 1).Message);
             Assert.Equal(0, Own.PrinterIndex);
         }
 
