@@ -32,6 +32,7 @@ namespace IdeHost
             if (args.Length == 0) { Console.Error.WriteLine("usage: actions name:list|app|events|self|off ..."); return 2; }
             TActionList List = new TActionList(null);   // its class runs the ActnList unit's start first
             var Takers = new Dictionary<TBasicAction, string>();
+            string Taken = "none";
             var Actions = new List<TAction>();
             foreach (string Arg in args)
             {
@@ -40,25 +41,27 @@ namespace IdeHost
                 string Taker = Parts.Length > 1 ? Parts[1] : "self";
                 Takers[Action] = Taker;
                 Action.Enabled = Taker != "off";
-                Action.OnExecute += Sender => Console.WriteLine("  {0}: its own OnExecute ran", ((TAction)Sender).Caption);
+                Action.OnExecute += Sender => { Console.WriteLine("  {0}: its own OnExecute ran", ((TAction)Sender).Caption); Taken = "self"; };
                 Actions.Add(Action);
             }
-            List.OnExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
-            Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "app";
+            List.OnExecute += (TBasicAction A, ref bool Handled) => { if (Handled = Takers[A] == "list") Taken = "list"; };
+            // An application events component (below) takes this slot over: then no action reaches it.
+            Forms.Unit.Application.OnActionExecute = (TBasicAction A, ref bool Handled) => { if (Handled = Takers[A] == "app") Taken = "app"; };
             if (Takers.ContainsValue("events"))
             {
                 // The first application events component runs the AppEvnts unit's start, whose
                 // multicaster takes over the application's event slots and hands each to it.
                 var Events = new Elrevia.Vcl.AppEvnts.TApplicationEvents(Forms.Unit.Application);
-                Events.OnActionExecute += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "events";
+                Events.OnActionExecute += (TBasicAction A, ref bool Handled) => { if (Handled = Takers[A] == "events") Taken = "events"; };
             }
             List.OnUpdate += (TBasicAction A, ref bool Handled) => Handled = Takers[A] == "list";
             foreach (TAction Action in Actions)
             {
+                Taken = "none";
                 bool Executed = Action.Execute();
                 bool Updated = Action.Update();
                 Console.WriteLine("{0} (index {1}): executed {2}, taken by {3}; update handled {4}", Action.Caption, Action.Index,
-                    Executed, Executed ? Takers[Action] : "none", Updated);
+                    Executed, Taken, Updated);
             }
             return 0;
         }
