@@ -139,6 +139,31 @@ BOOL GetTextExtentPoint32(HANDLE dc, const void *text, int32_t count, int32_t *s
   return 1;
 }
 
+/* Text laid out in that font (DrawText): nothing is drawn; with DT_CALCRECT (0x400) the rectangle
+   is made as wide as the widest line and as deep as the lines. Lines end at line feeds; with
+   DT_WORDBREAK (0x10) a line also breaks at the last space that keeps it within the rectangle's
+   width; DT_SINGLELINE (0x20) makes the text one line. Answers the height of the text. */
+int32_t DrawText(HANDLE dc, const char *text, int32_t count, int32_t *rect, uint32_t format)
+{
+  int32_t length = count < 0 ? (int32_t)strlen(text) : count, limit = (rect[2] - rect[0]) / 6;
+  int32_t lines = 0, widest = 0, start = 0, i, end, space;
+  while (start < length || lines == 0) {
+    end = start; space = -1;
+    while (end < length && (text[end] != '\n' || (format & 0x20))) {
+      if (text[end] == ' ') space = end;
+      if ((format & 0x10) && !(format & 0x20) && end - start >= limit && space > start) { end = space; break; }
+      end++;
+    }
+    i = end - start;
+    if (i > 0 && text[end - 1] == '\r') i--;
+    if (i > widest) widest = i;
+    lines++;
+    start = end + 1;
+  }
+  if (format & 0x400) { rect[2] = rect[0] + 6 * widest; rect[3] = rect[1] + 13 * lines; }
+  return 13 * lines;
+}
+
 /* The system colours, as 0x00BBGGRR. */
 uint32_t GetSysColor(int32_t index)
 {
@@ -215,6 +240,10 @@ uint32_t RegisterWindowMessage(const char *name)
   strncpy(messages[message_count], name, 63);
   return 0xC000 + message_count++;
 }
+
+/* Registered clipboard formats share that table of names (a format and a message of one name
+   have one number). */
+uint32_t RegisterClipboardFormat(const char *name) { return RegisterWindowMessage(name); }
 
 /* The keyboard: a US layout, virtual keys to scan codes and scan codes to key names. */
 static const struct { uint8_t vk, scan; const char *name; } keys[] = {

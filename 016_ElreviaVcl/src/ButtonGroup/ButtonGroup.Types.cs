@@ -51,6 +51,9 @@ namespace Elrevia.Vcl.ButtonGroup
             {
                 return new TGrpButtonItem(Collection);
             }
+
+            /// <summary>A collection of this class (the group's items) makes its items here.</summary>
+            public override object __Create(TCollection Collection) { return __n44d8890f883820620ec58307(Collection); }
         }
     }
 

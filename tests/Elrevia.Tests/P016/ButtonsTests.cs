@@ -44,6 +44,24 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
+        public void OneSpeedButtonOfAGroupIsDownAndOnlyAllowAllUpReleasesIt()
+        {
+            Elrevia.Vcl.Controls.TWinControl Bar = new Elrevia.Vcl.Controls.TWinControl(null);
+            Elrevia.Vcl.Buttons.TSpeedButton A = new Elrevia.Vcl.Buttons.TSpeedButton(null) { GroupIndex = 1 }, B = new Elrevia.Vcl.Buttons.TSpeedButton(null) { GroupIndex = 1 },
+                Other = new Elrevia.Vcl.Buttons.TSpeedButton(null) { GroupIndex = 2 }, Loose = new Elrevia.Vcl.Buttons.TSpeedButton(null);
+            foreach (var S in new[] { A, B, Other, Loose }) S.Parent = Bar;
+            A.Down = true; Other.Down = true; Loose.Down = true;
+            B.Down = true;                                               // A goes up; the other group keeps its button
+            Assert.Equal(new[] { false, true, true, false }, new[] { A.Down, B.Down, Other.Down, Loose.Down });
+            B.Down = false;                                              // the down one stays without AllowAllUp
+            Assert.True(B.Down);
+            A.AllowAllUp = true;                                         // told to the whole group
+            Assert.True(B.AllowAllUp);
+            B.Down = false;
+            Assert.False(B.Down);
+        }
+
+        [Fact]
         public void AThemedButtonOrToolBarButtonIsDrawnWithThePartAndStateOfItsGroup()
         {
             TThemeServices Services = new TThemeServices();

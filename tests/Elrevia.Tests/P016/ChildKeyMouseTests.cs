@@ -7,7 +7,8 @@ using Xunit;
 namespace Elrevia.Tests.P016
 {
     // The steps the combo box's edit and list children take a key and a mouse message through
-    // (TWinControl.DoKeyPress, IsControlMouseMsg: internal, so called by reflection).
+    // (TWinControl.DoKeyPress, IsControlMouseMsg: internal, so called by reflection); the StdCtrls
+    // controls' rules that run without a window.
     public class ChildKeyMouseTests
     {
         static object Call(object Target, string Name, object Message)
@@ -65,6 +66,38 @@ namespace Elrevia.Tests.P016
             Assert.Equal("", Below.Got + Hidden.Got);
             Assert.Equal(7, Message.Result);
             Assert.False((bool)Call(Parent, "IsControlMouseMsg", new TWMMouse(new TMessage(0x201, 0, 5 | (5 << 16)))));
+        }
+
+        // Measured on the device stand-in (a 13 pixel font, 6 a character): an edit is as high as
+        // its font plus its borders; a label sizes to its caption, each line or, word-wrapped, each
+        // word that fits its width.
+        [Fact]
+        public void AnEditIsAsHighAsItsFontAndALabelSizesToItsCaption()
+        {
+            Assert.Equal(13 + 8, new Elrevia.Vcl.StdCtrls.TEdit(null).Height);
+            var Label = new Elrevia.Vcl.StdCtrls.TLabel(null) { Caption = "Hello" };
+            Assert.Equal(new[] { 30, 13 }, new[] { Label.Width, Label.Height });
+            Label.Caption = "a\nbcd";
+            Assert.Equal(new[] { 18, 26 }, new[] { Label.Width, Label.Height });
+            Label.WordWrap = true;
+            Label.Width = 40;
+            Label.Caption = "Hello there you";
+            Assert.Equal(new[] { 30, 39 }, new[] { Label.Width, Label.Height });
+        }
+
+        // A virtual list box holds no items: its count is set, each item's text comes from OnData,
+        // an added item is dropped and a search is OnDataFind's (none: not found).
+        [Fact]
+        public void AVirtualListBoxReadsItsItemsFromOnData()
+        {
+            var List = new Elrevia.Vcl.StdCtrls.TListBox(null) { Style = Elrevia.Vcl.StdCtrls.TListBoxStyle.lbVirtual, Count = 3 };
+            List.OnData += (TWinControl C, int I, ref string Data) => Data = "item" + I;
+            Assert.Equal("item1", List.Items.get_Strings(1));
+            Assert.Equal(-1, List.Items.Add("more"));
+            Assert.Equal(3, List.Count);
+            Assert.Equal(-1, List.Items.IndexOf("item1"));
+            List.OnDataFind += (C, S) => S.Length;
+            Assert.Equal(5, List.Items.IndexOf("item1"));
         }
     }
 }

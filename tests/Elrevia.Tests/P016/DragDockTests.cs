@@ -1,4 +1,5 @@
 using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Types;
 using Xunit;
 
 namespace Elrevia.Tests.P016
@@ -11,6 +12,14 @@ namespace Elrevia.Tests.P016
             public Probe(TControl AControl) : base(AControl) { }
             public void End(object Target, bool Accepted) { Finished(Target, 3, 4, Accepted); }
             public TCursor Cursor(bool Accepted) { return GetDragCursor(Accepted, 0, 0); }
+        }
+
+        class DockProbe : TDragDockObject
+        {
+            public DockProbe(TControl AControl) : base(AControl) { }
+            public void End(object Target, bool Accepted) { Finished(Target, 1, 2, Accepted); }
+            public TCursor Cursor(bool Accepted) { return GetDragCursor(Accepted, 0, 0); }
+            public void Adjust(TRect R) { AdjustDockRect(R); }
         }
 
         [Fact]
@@ -32,6 +41,27 @@ namespace Elrevia.Tests.P016
             Assert.Equal(TCursor.crNoDrop, Drag.Cursor(false));
             Assert.True(Elrevia.Vcl.Controls.Unit.IsDragObject(Drag));            // by the class names up its ancestors
             Assert.False(Elrevia.Vcl.Controls.Unit.IsDragObject(Target));
+        }
+
+        [Fact]
+        public void ADockDragEndsWithOnEndDockAndItsOutlineFollowsTheMouseBackToTheSite()
+        {
+            TControl Source = new TControl(null);
+            object Ended = "none";
+            Source.set_OnEndDock((Sender, Target, X, Y) => Ended = Target);
+            TWinControl Site = new TWinControl(null);
+            DockProbe Dock = new DockProbe(Source);                  // its outline brush on the device stand-in
+
+            Dock.End(Site, true);
+            Assert.Same(Site, Ended);
+            Dock.End(Site, false);                                   // a rejected dock ends with no target
+            Assert.Null(Ended);
+            Assert.Equal(TCursor.crDefault, Dock.Cursor(false));     // accepted or not
+
+            Dock.DockRect = TRect.Bounds(0, 0, 40, 20);
+            Dock.DragPos = Elrevia.Vcl.Types.Unit.Point(50, 10);
+            Dock.Adjust(TRect.Bounds(100, 0, 100, 100));             // shifted by the mouse's distance past the nearest edge
+            Assert.Equal(new[] { -50, 0, -10, 20 }, new[] { Dock.DockRect.Left, Dock.DockRect.Top, Dock.DockRect.Right, Dock.DockRect.Bottom });
         }
 
         [Fact]
