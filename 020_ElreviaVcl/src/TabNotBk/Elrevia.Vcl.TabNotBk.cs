@@ -167,8 +167,9 @@ namespace Elrevia.Vcl.TabNotBk
         #region Overrides
         protected override void AlignControls(TControl AControl, ref TRect Rect)
         {
-            // Lays out only the active page. With no valid page index, nothing is aligned.
-            if (FPageIndex >= 0 && FPageIndex < FPages.Count)
+            // Lays out only the active page. With no valid page index, or before the page list
+            // exists (the base constructor's sizing), nothing is aligned.
+            if (FPages != null && FPageIndex >= 0 && FPageIndex < FPages.Count)
                 base.AlignControls(FPages[FPageIndex] as TControl, ref Rect);
         }
 

@@ -52,5 +52,24 @@ namespace Elrevia.Tests.P016
             Assert.Equal(TBiDiMode.bdRightToLeft, Second.BiDiMode);
             Assert.False(Second.ParentBiDiMode);
         }
+        [Fact]
+        public void AnUpDownAsksBeforeItsPositionMovesAndTellsTheDirection()
+        {
+            TUpDown UpDown = new TUpDown(null) { Max = 10 };
+            var Asked = new System.Collections.Generic.List<string>();
+            bool Allow = true;
+            UpDown.set_OnChangingEx(delegate(object Sender, ref bool AllowChange, short NewValue, TUpDownDirection Direction)
+                { Asked.Add(NewValue + " " + Direction); AllowChange = Allow; });
+
+            UpDown.Position = 4;
+            UpDown.Position = 2;
+            UpDown.Position = 12;                       // past the maximum: no direction
+            Assert.Equal(new[] { "4 updUp", "2 updDown", "12 updNone" }, Asked);
+            Allow = false;
+            UpDown.Position = 5;                        // refused: the position stays
+            Assert.Equal(12, UpDown.Position);
+            UpDown.Position = 12;                       // no move, not asked
+            Assert.Equal(4, Asked.Count);
+        }
     }
 }

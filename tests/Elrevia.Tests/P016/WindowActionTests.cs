@@ -4,6 +4,7 @@ using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.StdActns;
 using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.ExtActns;
+using Elrevia.Vcl.StdCtrls;
 using Xunit;
 using Forms = Elrevia.Vcl.Forms;
 
@@ -50,6 +51,48 @@ namespace Elrevia.Tests.P016
             Assert.Same(Second, Frame[1]);
             Assert.Null(Frame[2]);
             Assert.Equal(0, First.MDIChildCount);             // a child is no frame
+        }
+        [Fact]
+        public void AWindowActionTakesOnlyAnMDIFrameAndMinimizeAllMinimizesEachChild()
+        {
+            Forms.Unit.Screen = new TScreen(null);
+            TForm Frame = new TForm(null) { FormStyle = TFormStyle.fsMDIForm };
+            TForm Other = new TForm(null) { FormStyle = TFormStyle.fsMDIForm };
+            TForm First = new TForm(null) { FormStyle = TFormStyle.fsMDIChild };
+            TForm Second = new TForm(null) { FormStyle = TFormStyle.fsMDIChild };
+            TWindowMinimizeAll Minimize = new TWindowMinimizeAll(null);
+
+            Assert.True(Minimize.HandlesTarget(Other));       // no form set: any MDI frame
+            Assert.False(Minimize.HandlesTarget(First));      // a child is no frame
+            Minimize.Form = Frame;
+            Assert.False(Minimize.HandlesTarget(Other));      // only the form set
+            Assert.True(Minimize.HandlesTarget(Frame));
+            Minimize.UpdateTarget(Frame);
+            Assert.False(Minimize.Enabled);                   // no client window, no children
+            typeof(TCustomForm).GetField("FClientHandle", Any).SetValue(Frame, 7u);
+            Minimize.UpdateTarget(Frame);
+            Assert.True(Minimize.Enabled);
+            Minimize.ExecuteTarget(Frame);
+            Assert.Equal(TWindowState.wsMinimized, First.WindowState);
+            Assert.Equal(TWindowState.wsMinimized, Second.WindowState);
+        }
+
+        [Fact]
+        public void AnEditActionTakesOnlyAFocusedEditAndSelectAllNeedsText()
+        {
+            TEdit Edit = new TEdit(null);
+            TEditSelectAll SelectAll = new TEditSelectAll(null);
+            SelectAll.UpdateTarget(Edit);
+            Assert.False(SelectAll.Enabled);                  // nothing to select
+            Edit.Text = "abc";
+            SelectAll.UpdateTarget(Edit);
+            Assert.True(SelectAll.Enabled);
+            Assert.False(SelectAll.HandlesTarget(Edit));      // not focused
+            SelectAll.Control = Edit;
+            Assert.False(SelectAll.HandlesTarget(Edit));      // its own edit too must have the focus
+            TEditUndo Undo = new TEditUndo(null);
+            Undo.UpdateTarget(Edit);
+            Assert.False(Undo.Enabled);                       // no window, nothing to undo
         }
     }
 }
