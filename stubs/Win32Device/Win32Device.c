@@ -47,6 +47,9 @@ HANDLE CreateFontIndirect(const void *font) { return new_handle(); }
 static HANDLE new_bitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits);
 HANDLE CreateCompatibleBitmap(HANDLE dc, int32_t width, int32_t height) { return new_bitmap(width, height, 1, 32); }
 HANDLE CreateBitmap(int32_t width, int32_t height, uint32_t planes, uint32_t bits, const void *data) { return new_bitmap(width, height, planes, bits); }
+/* The system's check box picture (OBM_CHECKBOXES): four columns by three rows of 13 pixel boxes,
+   as a list of check boxes measures it; no other system or module bitmap is held here. */
+HANDLE LoadBitmap(int32_t instance, int32_t name) { return instance == 0 && name == 0x7FF7 ? new_bitmap(4 * 13, 3 * 13, 1, 1) : 0; }
 BOOL DeleteObject(HANDLE object) { return 1; }
 BOOL UnrealizeObject(HANDLE object) { return 1; }
 HANDLE SelectObject(HANDLE dc, HANDLE object) { return 0x100; }
