@@ -48,6 +48,7 @@ namespace Elrevia.Tests.P017
         {
             public SpinProbe() : base(null) { }
             public int Check(int Value) { return CheckValue(Value); }
+            public void Key(ushort Key) { KeyDown(ref Key, 0); }
         }
 
         [Fact]
@@ -61,6 +62,39 @@ namespace Elrevia.Tests.P017
             Assert.Equal(7, Edit.Check(7));
             Edit.MaxValue = 1;
             Assert.Equal(-5, Edit.Check(-5));
+        }
+        [Fact]
+        public void TheSpinEditsArrowKeysStepItsValueByItsIncrementWithinItsBounds()
+        {
+            SpinProbe Edit = new SpinProbe { MinValue = 0, MaxValue = 10, Increment = 4 };
+            Edit.Text = "x";                            // no number: read as the minimum
+            Edit.Key(38);                               // up
+            Assert.Equal("4", Edit.Text);
+            Edit.Key(38);
+            Edit.Key(38);                               // 12 is held at the maximum
+            Assert.Equal(10, Edit.Value);
+            Edit.Key(40);                               // down
+            Assert.Equal("6", Edit.Text);
+            Edit.ReadOnly = true;
+            Edit.Key(40);                               // a read-only edit does not step
+            Assert.Equal(6, Edit.Value);
+        }
+
+        [Fact]
+        public void AGaugeHoldsItsProgressInItsRangeAndTellsThePercentDone()
+        {
+            TGauge Gauge = new TGauge(null);
+            Gauge.MinValue = 20;
+            Gauge.MaxValue = 70;
+            Gauge.Progress = 45;
+            Assert.Equal(50, Gauge.PercentDone);
+            Gauge.Progress = 90;                        // held at the maximum
+            Assert.Equal(70, Gauge.Progress);
+            Assert.Equal(100, Gauge.PercentDone);
+            Gauge.MaxValue = 10;                        // not below the minimum; the progress follows
+            Assert.Equal(20, Gauge.MaxValue);
+            Assert.Equal(20, Gauge.Progress);
+            Assert.Equal(0, Gauge.PercentDone);         // an empty range
         }
     }
 }
