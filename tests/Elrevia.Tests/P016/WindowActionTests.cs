@@ -78,15 +78,22 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
-        public void AnEditActionTakesOnlyAFocusedEditAndSelectAllNeedsText()
+        public void AnEditActionTakesOnlyAFocusedEditAndSelectAllAndFindNeedText()
         {
             TEdit Edit = new TEdit(null);
             TEditSelectAll SelectAll = new TEditSelectAll(null);
+            TSearchFind Find = new TSearchFind(null);
             SelectAll.UpdateTarget(Edit);
-            Assert.False(SelectAll.Enabled);                  // nothing to select
+            Find.UpdateTarget(Edit);
+            Assert.False(SelectAll.Enabled);                  // nothing to select or find in
+            Assert.False(Find.Enabled);
             Edit.Text = "abc";
             SelectAll.UpdateTarget(Edit);
+            Find.UpdateTarget(Edit);
             Assert.True(SelectAll.Enabled);
+            Assert.True(Find.Enabled);
+            Find.UpdateTarget(new TListBox(null));            // only an edit is searched
+            Assert.False(Find.Enabled);
             Assert.False(SelectAll.HandlesTarget(Edit));      // not focused
             SelectAll.Control = Edit;
             Assert.False(SelectAll.HandlesTarget(Edit));      // its own edit too must have the focus
