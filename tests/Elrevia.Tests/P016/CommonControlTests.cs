@@ -71,5 +71,24 @@ namespace Elrevia.Tests.P016
             UpDown.Position = 12;                       // no move, not asked
             Assert.Equal(4, Asked.Count);
         }
+        [Fact]
+        public void AStatusBarShowsAHintActionsHintInItsFirstPanelOrItsSimpleText()
+        {
+            TStatusBar Bar = new TStatusBar(null) { AutoHint = true };
+            Elrevia.Vcl.StdActns.THintAction Hint = new Elrevia.Vcl.StdActns.THintAction(null) { Hint = "Opens a file" };
+            Assert.True(Bar.ExecuteAction(Hint));
+            Assert.Equal("Opens a file", Bar.SimpleText);         // no panels
+            Bar.Panels.Add();
+            Hint.Hint = "Saves it";
+            Bar.ExecuteAction(Hint);
+            Assert.Equal("Saves it", Bar.Panels[0].Text);
+            Assert.Equal("Opens a file", Bar.SimpleText);
+            int Told = 0;
+            Bar.set_OnHint(delegate(object Sender) { Told++; });
+            Hint.Hint = "Quits";
+            Bar.ExecuteAction(Hint);                                // the handler takes its place
+            Assert.Equal(1, Told);
+            Assert.Equal("Saves it", Bar.Panels[0].Text);
+        }
     }
 }
