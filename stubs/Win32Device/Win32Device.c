@@ -1,8 +1,9 @@
 /* Stands in for the Win32 screen device, its GDI objects and the keyboard (user32, gdi32 and
    kernel32 entries that the component library's unit starts, canvases and short-cut names call).
    This machine has no Win32 display: the screen is a 96 dpi true-colour device that draws
-   nothing; GDI objects are handles from a counter; the keyboard is a US layout. Windows are not
-   stood in for: CreateWindowEx and the message loop stay missing, and the code stops there.
+   nothing; GDI objects are handles from a counter; rectangle arithmetic is done here; the
+   keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Windows are not stood in
+   for: CreateWindowEx and the message loop stay missing, and the code stops there.
    019_ElreviaVcl.dll.config maps these entries, and only these, to this library. */
 #include <stdint.h>
 #include <string.h>
@@ -165,6 +166,48 @@ int32_t DrawText(HANDLE dc, const char *text, int32_t count, int32_t *rect, uint
   return 13 * lines;
 }
 
+/* Rectangle arithmetic (left, top, right, bottom; right and bottom lie outside). */
+typedef struct { int32_t left, top, right, bottom; } RECT;
+
+BOOL SetRect(RECT *r, int32_t left, int32_t top, int32_t right, int32_t bottom)
+{
+  r->left = left; r->top = top; r->right = right; r->bottom = bottom;
+  return 1;
+}
+
+BOOL InflateRect(RECT *r, int32_t dx, int32_t dy)
+{
+  r->left -= dx; r->top -= dy; r->right += dx; r->bottom += dy;
+  return 1;
+}
+
+BOOL OffsetRect(RECT *r, int32_t dx, int32_t dy)
+{
+  r->left += dx; r->top += dy; r->right += dx; r->bottom += dy;
+  return 1;
+}
+
+/* The part both rectangles cover; where they do not overlap, an empty rectangle and 0. A null
+   second rectangle (the import unit's IntPtr form) covers nothing. */
+BOOL IntersectRect(RECT *dest, const RECT *a, const RECT *b)
+{
+  RECT r;
+  if (b) {
+    r.left = a->left > b->left ? a->left : b->left;
+    r.top = a->top > b->top ? a->top : b->top;
+    r.right = a->right < b->right ? a->right : b->right;
+    r.bottom = a->bottom < b->bottom ? a->bottom : b->bottom;
+  }
+  if (!b || r.left >= r.right || r.top >= r.bottom) { memset(dest, 0, sizeof *dest); return 0; }
+  *dest = r;
+  return 1;
+}
+
+/* The mouse: the pointer rests at 0,0 until it is moved. */
+static int32_t cursor_x, cursor_y;
+BOOL GetCursorPos(int32_t *point) { point[0] = cursor_x; point[1] = cursor_y; return 1; }
+BOOL SetCursorPos(int32_t x, int32_t y) { cursor_x = x; cursor_y = y; return 1; }
+
 /* The system colours, as 0x00BBGGRR. */
 uint32_t GetSysColor(int32_t index)
 {
@@ -228,6 +271,7 @@ void *GetProcAddress(HANDLE module, const char *name) { return 0; }
 
 /* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
 HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
+BOOL IsWindow(HANDLE window) { return 0; }
 
 /* Registered window messages: one number per name, from 0xC000 up. */
 static char messages[256][64];

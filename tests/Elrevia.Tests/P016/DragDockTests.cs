@@ -94,5 +94,17 @@ namespace Elrevia.Tests.P016
             Assert.Equal(TAlign.alRight, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(97, 50)));
             Assert.Equal(TAlign.alBottom, Site.GetDockEdge(Elrevia.Vcl.Types.Unit.Point(50, 96)));
         }
+
+        [Fact]
+        public void AParentlessControlsDockDragStartsItsOutlineAtTheMouse()
+        {
+            Elrevia.Vcl.Windows.Unit.SetCursorPos(30, 40);
+            TControl Control = new TControl(null) { Width = 50, Height = 20, DragKind = TDragKind.dkDock };
+            TDragDockObject Dock = null;
+            Control.set_OnStartDock((object Sender, ref TDragDockObject DragObject) => DragObject = Dock = new TDragDockObject(Control));
+            // the drag then stops at the mouse's cursor (GetCursor, user32: not stood in for)
+            Assert.ThrowsAny<System.Exception>(() => Control.BeginDrag(true, -1));
+            Assert.Equal(new[] { 30, 40, 80, 60 }, new[] { Dock.DockRect.Left, Dock.DockRect.Top, Dock.DockRect.Right, Dock.DockRect.Bottom });
+        }
     }
 }

@@ -108,5 +108,20 @@ namespace Elrevia.Tests.P016
             Assert.False(Panel.Showing);
             Assert.False(Panel.HandleAllocated());
         }
+
+        [Fact]
+        public void APanelLaysOutItsAlignedChildrenInsideItsBorderAndBevels()
+        {
+            Elrevia.Vcl.ExtCtrls.TPanel Panel = new Elrevia.Vcl.ExtCtrls.TPanel(null);
+            Panel.SetBounds(0, 0, 100, 50);
+            TControl Client = Child(Panel, TAlign.alClient, 1, 1);
+            Assert.Equal("1,1,98,48", Bounds(Client));       // its raised outer bevel, 1 wide
+            Panel.BorderWidth = (TBorderWidth)2;
+            Panel.BevelInner = TBevelCut.bvLowered;          // each change lays the children out again
+            Assert.Equal("4,4,92,42", Bounds(Client));
+            Panel.BevelOuter = TBevelCut.bvNone;
+            Panel.BevelInner = TBevelCut.bvNone;             // the border alone
+            Assert.Equal("2,2,96,46", Bounds(Client));
+        }
     }
 }

@@ -96,5 +96,24 @@ namespace Elrevia.Tests.P017
             Assert.Equal(20, Gauge.Progress);
             Assert.Equal(0, Gauge.PercentDone);         // an empty range
         }
+
+        class CollapseProbe : TCollapsePanel
+        {
+            public CollapseProbe() : base(null) { }
+            public void Toggle() { CollapseButtonClick(this); }
+        }
+
+        [Fact]
+        public void ACollapsePanelShrinksToItsHeaderAndExpandsBackToItsHeight()
+        {
+            CollapseProbe Panel = new CollapseProbe();      // its height is remembered as it is made (no window sizes it)
+            int Height = Panel.Height;
+            Panel.Toggle();
+            Assert.False(Panel.Expanded);
+            Assert.Equal(Panel.HeaderHeight, Panel.Height);
+            Panel.Toggle();
+            Assert.True(Panel.Expanded);
+            Assert.Equal(Height, Panel.Height);
+        }
     }
 }
