@@ -7,7 +7,8 @@ namespace Elrevia.Tests.P016
 {
     /// <summary>
     /// The Buttons unit's rules that run without a canvas: the glyph list's slots (internal to the
-    /// unit), and the themed part and state a speed button or glyph is drawn with.
+    /// unit), a bit button's kind, and the themed part and state a speed button or glyph is drawn
+    /// with.
     /// </summary>
     public class ButtonsTests
     {
@@ -59,6 +60,25 @@ namespace Elrevia.Tests.P016
             Assert.True(B.AllowAllUp);
             B.Down = false;
             Assert.False(B.Down);
+        }
+
+        [Fact]
+        public void ABitButtonKindSetsDefaultCancelModalResultAndATwoImageGlyphUntilOneOfThemChanges()
+        {
+            // the kind's glyph is read from Elrevia.Vcl.Buttons.resources (a blank placeholder)
+            Elrevia.Vcl.Buttons.TBitBtn Ok = new Elrevia.Vcl.Buttons.TBitBtn(null) { Kind = Elrevia.Vcl.Buttons.TBitBtnKind.bkOK };
+            Assert.Equal(new object[] { true, false, Elrevia.Vcl.Controls.TModalResult.mrOk, (Elrevia.Vcl.Buttons.TNumGlyphs)2 },
+                new object[] { Ok.Default, Ok.Cancel, Ok.ModalResult, Ok.get_NumGlyphs() });
+            Assert.Equal(Elrevia.Vcl.Buttons.TBitBtnKind.bkOK, Ok.Kind);
+            Ok.ModalResult = Elrevia.Vcl.Controls.TModalResult.mrNone;
+            Assert.Equal(Elrevia.Vcl.Buttons.TBitBtnKind.bkCustom, Ok.Kind);
+            Ok.ModalResult = Elrevia.Vcl.Controls.TModalResult.mrOk;      // for good: the kind is not found again
+            Assert.Equal(Elrevia.Vcl.Buttons.TBitBtnKind.bkCustom, Ok.Kind);
+
+            Elrevia.Vcl.Buttons.TBitBtn No = new Elrevia.Vcl.Buttons.TBitBtn(null) { Kind = Elrevia.Vcl.Buttons.TBitBtnKind.bkNo };
+            No.Kind = Elrevia.Vcl.Buttons.TBitBtnKind.bkCustom;             // keeps what the kind set
+            Assert.Equal(new object[] { false, true, Elrevia.Vcl.Controls.TModalResult.mrNo },
+                new object[] { No.Default, No.Cancel, No.ModalResult });
         }
 
         [Fact]
