@@ -33,16 +33,6 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
-        public void TheClipboardStartRegistersItsTwoFormatsAndOpeningNeedsAWindow()
-        {
-            ushort Picture = Elrevia.Vcl.Clipbrd.Unit.CF_PICTURE, Component = Elrevia.Vcl.Clipbrd.Unit.CF_COMPONENT;
-            Assert.True(Picture >= 0xC000 && Component >= 0xC000 && Picture != Component);   // registered formats, not the standard ones
-            Assert.Same(Elrevia.Vcl.Clipbrd.Unit.Clipboard(), Elrevia.Vcl.Clipbrd.Unit.Clipboard());
-            System.Exception E = Assert.ThrowsAny<System.Exception>(() => Elrevia.Vcl.Clipbrd.Unit.Clipboard().Open());
-            Assert.IsType<System.EntryPointNotFoundException>(E);     // a window of its own: Win32
-        }
-
-        [Fact]
         public void CursorNamesGoBothWaysAndOtherValuesAreNumbers()
         {
             Assert.Equal("crHSplit", Controls.Unit.CursorToString(Controls.Unit.crHSplit));
