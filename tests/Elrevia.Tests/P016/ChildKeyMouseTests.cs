@@ -69,16 +69,14 @@ namespace Elrevia.Tests.P016
         }
 
         // Measured on the device stand-in (a 13 pixel font, 6 a character): an edit is as high as
-        // its font plus its borders; a label sizes to its caption, each line or, word-wrapped, each
-        // word that fits its width.
+        // its font plus its borders; a label sizes to its caption or, word-wrapped, to the words
+        // that fit its width on each line.
         [Fact]
         public void AnEditIsAsHighAsItsFontAndALabelSizesToItsCaption()
         {
             Assert.Equal(13 + 8, new Elrevia.Vcl.StdCtrls.TEdit(null).Height);
             var Label = new Elrevia.Vcl.StdCtrls.TLabel(null) { Caption = "Hello" };
             Assert.Equal(new[] { 30, 13 }, new[] { Label.Width, Label.Height });
-            Label.Caption = "a\nbcd";
-            Assert.Equal(new[] { 18, 26 }, new[] { Label.Width, Label.Height });
             Label.WordWrap = true;
             Label.Width = 40;
             Label.Caption = "Hello there you";

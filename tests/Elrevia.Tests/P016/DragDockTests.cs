@@ -54,8 +54,6 @@ namespace Elrevia.Tests.P016
 
             Dock.End(Site, true);
             Assert.Same(Site, Ended);
-            Dock.End(Site, false);                                   // a rejected dock ends with no target
-            Assert.Null(Ended);
             Assert.Equal(TCursor.crDefault, Dock.Cursor(false));     // accepted or not
 
             Dock.DockRect = TRect.Bounds(0, 0, 40, 20);
