@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.CategoryButtons
                 RuntimeHelpers.RunClassConstructor(typeof(TButtonItem).TypeHandle);
             }
             public virtual object __n44d8890f883820620ec58307(TCollection Collection) { return new TButtonItem(Collection); }
-            public override object __Create(TCollection Collection) { return new TButtonItem(Collection); }   // as a category's items make them
+            public override object __Create(TCollection Collection) { return __n44d8890f883820620ec58307(Collection); }   // as a category's items make them
         }
     }
 
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.CategoryButtons
                 RuntimeHelpers.RunClassConstructor(typeof(TButtonCategory).TypeHandle);
             }
             public virtual object Create(TCollection Collection) { return new TButtonCategory(Collection); }
-            public override object __Create(TCollection Collection) { return new TButtonCategory(Collection); }   // as the category list makes them
+            public override object __Create(TCollection Collection) { return Create(Collection); }   // as the category list makes them
         }
     }
 
