@@ -8,7 +8,7 @@
 // (advapi32). Without them Run would hand the services to the service manager's dispatcher on a
 // thread whose end posts WM_QUIT to the application's window, and pump the window messages: the
 // service manager, windows and messages are Win32 and not stood in for, and the thread's end
-// would stop the process, so the job says so instead of running it.
+// would stop the process, so the job does not run it.
 using System;
 using System.Collections.Generic;
 using Elrevia.Vcl.SvcMgr;
@@ -79,10 +79,6 @@ namespace IdeHost
                 {
                     Console.WriteLine("run: the installer stops at the service manager ({0})", Jobs016.Win32Stop(E));
                 }
-            else
-                Console.WriteLine("run: not started here: it hands the services to the service manager's dispatcher " +
-                    "(StartServiceCtrlDispatcher, advapi32) on a thread whose end posts WM_QUIT to the application's window " +
-                    "(PostMessage), and pumps the window messages (PeekMessage): Win32, not stood in for");
             return 0;
         }
     }
