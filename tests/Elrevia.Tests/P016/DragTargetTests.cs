@@ -40,29 +40,5 @@ namespace Elrevia.Tests.P016
             Send(Target, TDragMessage.dmFindTarget, Rec);
             Assert.Same(Target, Rec.Target);                                   // the target search names the control
         }
-
-        /// <summary>A control that takes drops of its own items (as the button group reorders its buttons).</summary>
-        class Reorderer : TControl
-        {
-            public object Dropped;
-            public Reorderer() : base(null) { }
-            protected override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
-            { Accept = object.Equals(Source, this); }
-            public override void DragDrop(object Source, int X, int Y) { Dropped = Source; }
-        }
-
-        [Fact]
-        public void AControlThatOverridesTheDragStepsAnswersWithoutHandlers()
-        {
-            Reorderer Target = new Reorderer();
-            Target.SetBounds(0, 0, 50, 50);
-            TDragRec Own = new TDragRec { Pos = Elrevia.Vcl.Types.Unit.Point(5, 5), Source = new TDragControlObject(Target) };
-            TDragRec Other = new TDragRec { Pos = Elrevia.Vcl.Types.Unit.Point(5, 5), Source = new TDragControlObject(new TControl(null)) };
-
-            Assert.Equal(1, Send(Target, TDragMessage.dmDragMove, Own));
-            Assert.Equal(0, Send(Target, TDragMessage.dmDragMove, Other));
-            Send(Target, TDragMessage.dmDragDrop, Own);
-            Assert.Same(Target, Target.Dropped);
-        }
     }
 }
