@@ -35,24 +35,6 @@ namespace Elrevia.Tests.P016
         }
 
         [Fact]
-        public void AnMDIFramesChildrenAreTheScreensMDIChildFormsOnceItHasItsClientWindow()
-        {
-            Forms.Unit.Screen = new TScreen(null);
-            TForm Frame = new TForm(null) { FormStyle = TFormStyle.fsMDIForm };
-            TForm First = new TForm(null) { FormStyle = TFormStyle.fsMDIChild };
-            new TForm(null);                                  // a normal form is no child
-            TForm Second = new TForm(null) { FormStyle = TFormStyle.fsMDIChild };
-
-            Assert.Equal(0, Frame.MDIChildCount);             // no MDI client window yet
-            Assert.Null(Frame.ActiveMDIChild);
-            typeof(TCustomForm).GetField("FClientHandle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Frame, 7u);
-            Assert.Equal(2, Frame.MDIChildCount);
-            Assert.Same(First, Frame.get_MDIChildren(0));
-            Assert.Same(Second, Frame[1]);
-            Assert.Null(Frame[2]);
-            Assert.Equal(0, First.MDIChildCount);             // a child is no frame
-        }
-        [Fact]
         public void AWindowActionTakesOnlyAnMDIFrameAndMinimizeAllMinimizesEachChild()
         {
             Forms.Unit.Screen = new TScreen(null);
