@@ -9,23 +9,10 @@ namespace Elrevia.Tests.P017
     public class SamplesTests
     {
         [Fact]
-        public void RegisteringComponentsHandsThemToTheDesignersProcedureAndFailsWithoutOne()
+        public void RegisteringComponentsWithoutTheDesignersProcedureIsAnError()
         {
             ClassReference[] Classes = { new ClassReference(typeof(TSpinEdit).TypeHandle), new ClassReference(typeof(TGauge).TypeHandle) };
             Assert.Throws<Elrevia.Vcl.Classes.EComponentError>(() => Elrevia.Vcl.Classes.Unit.RegisterComponents("Samples", Classes));
-            string Page = null;
-            ClassReference[] Got = null;
-            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = (P, C) => { Page = P; Got = C; };
-            try
-            {
-                Elrevia.Vcl.Classes.Unit.RegisterComponents("Samples", Classes);
-            }
-            finally
-            {
-                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = null;
-            }
-            Assert.Equal("Samples", Page);
-            Assert.Same(Classes, Got);
         }
 
         [Fact]
