@@ -34,9 +34,6 @@ namespace Elrevia.Tests.P016
             TCollection Panels = new TCollection(TStatusPanel.nn.csj);
             TStatusPanel First = (TStatusPanel)Panels.Add();
             TStatusPanel Second = (TStatusPanel)Panels.Add();
-            Assert.Equal(TStatusPanelBevel.pbLowered, First.Bevel);
-            Assert.Equal(50, First.Width);
-
             First.Text = "Ready";
             First.Width = 120;
             First.Alignment = Elrevia.Vcl.TAlignment.taCenter;

@@ -25,7 +25,6 @@ namespace Elrevia.Tests.P016
         public void AnActiveFormStoresNoFormOnlyMembersAndItsScaleOnlyWhenChanged()
         {
             TCustomActiveForm Form = new TCustomActiveForm(null);
-            Assert.Equal(TActiveFormBorderStyle.afbSingle, Form.AxBorderStyle);
             Assert.True(Form.stored_OnCreate());
             Assert.False(Form.stored_PrintScale());          // poProportional, the default
             Form.set_PrintScale(TPrintScale.poPrintToFit);

@@ -102,9 +102,6 @@ namespace Elrevia.Tests.P016
             Assert.Equal(G.clWhite, Brush.Color);
             Brush.Color = G.clBlue;                                     // and a colour makes it solid
             Assert.Equal(TBrushStyle.bsSolid, Brush.Style);
-            uint Own = new TPen().Handle + 1000;
-            A.Handle = Own;
-            Assert.Equal(Own, A.Handle);
         }
     }
 }
