@@ -75,5 +75,17 @@ namespace Elrevia.Tests.P016
             Edit.Add(Save);
             Assert.Same(Edit, Save.Parent);
         }
+        [Fact]
+        public void AnActionsSecondaryShortCutsKeepTheParsedKeyBesideItsText()
+        {
+            Elrevia.Vcl.ActnList.TAction Save = new Elrevia.Vcl.ActnList.TAction(null);
+            Assert.False(Save.stored_SecondaryShortCuts());
+            Save.SecondaryShortCuts.Add(Cap("SmkcCtrl") + Cap("SmkcTab"));
+            Save.SecondaryShortCuts.Add(Cap("SmkcBkSp"));
+            Assert.True(Save.stored_SecondaryShortCuts());
+            Assert.Equal(Unit.ShortCut(9, TShiftState.ssCtrl), Save.SecondaryShortCuts[0]);
+            Assert.Equal((TShortCut)8, Save.SecondaryShortCuts.GetShortCut(1));
+            Assert.Equal(Cap("SmkcBkSp"), Save.SecondaryShortCuts.get_Strings(1));
+        }
     }
 }

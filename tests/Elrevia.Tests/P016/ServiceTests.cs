@@ -30,8 +30,6 @@ namespace Elrevia.Tests.P016
         [Fact]
         public void TheServiceApplicationsServicesShareAProcessOnceThereAreTwo()
         {
-            if (Elrevia.Vcl.Forms.Unit.Application == null)
-                Elrevia.Vcl.Forms.Unit.Application = new Elrevia.Vcl.Forms.TApplication(null);   // as the Controls unit's start makes it
             TServiceApplication App = Elrevia.Vcl.SvcMgr.Unit.Application;
             object First = null, Second = null;
             App.CreateForm(Svc.Meta.Instance, ref First);
@@ -84,6 +82,19 @@ namespace Elrevia.Tests.P016
             S.Password = "pw";
             Assert.False(S.Interactive);
             Assert.Equal("Drv", S.DisplayName);
+        }
+
+        [Fact]
+        public void AStopOrPauseHandlerAllowsItsControlsAgain()
+        {
+            TService S = new Svc(null);
+            S.AllowStop = false;
+            S.AllowPause = false;
+            Assert.Equal(4, Call(S, "GetAcceptedCmdsFlags"));          // shutdown only
+            S.OnPause += (TService Sender, ref bool Paused) => { };
+            Assert.Equal(6, Call(S, "GetAcceptedCmdsFlags"));
+            S.OnStop += (TService Sender, ref bool Stopped) => { };
+            Assert.Equal(7, Call(S, "GetAcceptedCmdsFlags"));
         }
     }
 }
