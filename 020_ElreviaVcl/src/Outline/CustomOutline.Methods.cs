@@ -655,7 +655,7 @@ namespace Elrevia.Vcl.Outline
 			this.he = this.gn;
 		}
 
-		internal void SelectNodeRow(TOutlineNode node)
+		void SelectNodeRow(TOutlineNode node)
 		{
 			if ( ! object.Equals(node, this.gn))
 			{
@@ -664,6 +664,17 @@ namespace Elrevia.Vcl.Outline
 				// Node rows counted from the root start at 2 where grid rows start at 0.
 				this.Row = row - 2;
 			}
+		}
+
+		/// <summary>
+		/// Draws again the row of a node whose last child changed: its connector, or its plus or
+		/// minus picture once it has no children left. Rows of hidden nodes are not drawn.
+		/// </summary>
+		internal void UpdateLastChild(TOutlineNode node)
+		{
+			int row = 0;
+			if ( ! object.Equals(node, this.gn) && this.gn.GetRowOfNode(node, ref row))
+				this.InvalidateCell(0, row - 2);
 		}
 
         #region Messages Handler

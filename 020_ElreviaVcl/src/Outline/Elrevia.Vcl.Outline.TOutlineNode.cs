@@ -803,10 +803,10 @@ public virtual void Dispose()
                 // the new last sibling.
                 bool WasLast = object.Equals(Parent.List.Last(), this);
                 Parent.Remove(this);
-                if (Parent.List.Count == 0) this.Outline.SelectNodeRow(Parent);
+                if (Parent.List.Count == 0) this.Outline.UpdateLastChild(Parent);
                 else
                     if (WasLast) this.Outline
-                        .SelectNodeRow(Parent.List.Last() as TOutlineNode);
+                        .UpdateLastChild(Parent.List.Last() as TOutlineNode);
                 this.Outline.DeleteNode(this, CurIndex);
             }
         }
