@@ -32,8 +32,6 @@ namespace Elrevia.Vcl
             Text = "0";
         }
 
-        public TSpinButton Button { get { return FButton; } }
-
         public int MinValue { get { return FMinValue; } set { FMinValue = value; } }
 
         public int MaxValue { get { return FMaxValue; } set { FMaxValue = value; } }
