@@ -181,7 +181,7 @@ namespace Elrevia.Vcl.StdCtrls {
     protected internal override void DestroyWnd() {
       // A copy of the items and the selected index is taken only while the window is being
       // recreated and only if there are items. A plain destroy keeps nothing.
-      if ( FItems.Count > 0 ) {
+      if ( (FItems.Count > 0) && (( (System.Int32)(this.ControlState) &  (System.Int32)(TControlState.csRecreating)) != 0) ) {
         FSaveIndex = ItemIndex;
         FSaveItems = new TStringList();
         FSaveItems.Assign(FItems);
