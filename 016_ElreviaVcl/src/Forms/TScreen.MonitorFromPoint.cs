@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Forms
         /// <summary>The monitor at a screen point; where none is, the one MonitorDefault names (none, the primary, the nearest).</summary>
         public TMonitor MonitorFromPoint(Elrevia.Vcl.Types.TPoint Point, TMonitorDefaultTo MonitorDefault)
         {
-            int Handle = Elrevia.Vcl.MultiMon.Unit.MonitorFromPoint(Point, new uint[] { 2, 0, 1 }[(int)MonitorDefault]); // MONITOR_DEFAULTTONEAREST, TONULL, TOPRIMARY
+            int Handle = Elrevia.Vcl.MultiMon.Unit.MonitorFromPoint(Point, MonitorDefaultFlags[(int)MonitorDefault]);
             return Handle == 0 ? null : new TMonitor(Handle);
         }
     }
