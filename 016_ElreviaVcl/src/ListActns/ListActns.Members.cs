@@ -46,7 +46,6 @@ namespace Elrevia.Vcl.ListActns
     public partial class TCustomStaticListAction
     {
         internal TStaticListItems bbj;
-        protected internal bool Disposed_;
     }
 
     /// <summary>A list action whose items are asked for one at a time: OnGetItemCount gives how
