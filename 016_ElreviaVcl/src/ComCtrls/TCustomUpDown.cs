@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.ComCtrls
             // excluded kinds. The two data-aware kinds are matched by class name through the class
             // chain, so their descendants are excluded as well.
             if (Value != null)
-                if (object.Equals((object)Value.Parent, (object)Parent) && !(Value is TCustomUpDown) && !(Value is TCustomTreeView) && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TCustomListView") && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBEdit") && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBMemo"))
+                if (object.Equals((object)Value.Parent, (object)Parent) && !(Value is TCustomUpDown) && !(Value is TCustomTreeView) && !(Value is TCustomListView) && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBEdit") && !ClassNameIsAscendant(TObjectHelper.ClassType(Value), "TDBMemo"))
                 {
                     // With no window yet, only the field is set. CreateWnd performs the attach and
                     // the position update later.
