@@ -23,10 +23,10 @@ namespace Elrevia.Vcl.ComCtrls
 				throw new Elrevia.Vcl.Classes.EComponentError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.ComStrs.Unit), "Elrevia.Vcl.ComStrs:sInvalidComCtl32"));
 		}
 
-		/// <summary>A system time the calendar left empty (all zero) names no date.</summary>
+		/// <summary>A system time the calendar left empty (all eight fields zero, as the flat Units/ComCtrls.cs IsBlankSysTime tests) names no date.</summary>
 		internal static bool SystemTimeIsNull(_SYSTEMTIME SystemTime)
 		{
-			return SystemTime.wYear == 0 && SystemTime.wMonth == 0 && SystemTime.wDay == 0 && SystemTime.wHour == 0
+			return SystemTime.wYear == 0 && SystemTime.wMonth == 0 && SystemTime.wDayOfWeek == 0 && SystemTime.wDay == 0 && SystemTime.wHour == 0
 				&& SystemTime.wMinute == 0 && SystemTime.wSecond == 0 && SystemTime.wMilliseconds == 0;
 		}
 	}
