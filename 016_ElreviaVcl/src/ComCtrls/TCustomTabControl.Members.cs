@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.ComCtrls
 
         static void Fail(string Res, params object[] Args)
         {
-            throw new EListError(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), Res), Args));   // TabControlError
+            Unit.a(Elrevia.Vcl.Units.SysUtils.Format(DelphiUnit.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.ComStrs.Unit), Res), Args));
         }
 
         public override int Count
@@ -181,5 +181,11 @@ namespace Elrevia.Vcl.ComCtrls
         internal static readonly uint[] dby = { 0, 0x100, 0x108 };
         internal static readonly uint[] dbz = { 0x200, 0 };
         internal const ushort dbu = Elrevia.Vcl.CommCtrl.Unit.TCM_SETITEM;
+
+        /// <summary>TabControlError (the flat Units/ComCtrls.cs's body): a tab control's refusal, as EListError.</summary>
+        internal static void a([System.Runtime.InteropServices.In] string S)
+        {
+            throw new EListError(S);
+        }
     }
 }
