@@ -176,10 +176,10 @@ namespace Elrevia.Vcl.ComCtrls
     {
         // The tab control's window styles: the tab position (TCS_BOTTOM 2, TCS_VERTICAL 0x80,
         // TCS_RIGHT 2) by reading order, left and right swapped right to left; the style
-        // (TCS_BUTTONS 0x100, TCS_FLATBUTTONS 8); TCS_RIGHTJUSTIFY 0x200 unless RaggedRight.
+        // (TCS_BUTTONS 0x100, TCS_FLATBUTTONS 8); TCS_RAGGEDRIGHT 0x800 for RaggedRight.
         internal static readonly uint[,] dbx = { { 0, 0x2, 0x80, 0x82 }, { 0, 0x2, 0x82, 0x80 } };
         internal static readonly uint[] dby = { 0, 0x100, 0x108 };
-        internal static readonly uint[] dbz = { 0x200, 0 };
+        internal static readonly uint[] dbz = { 0, 0x800 };
         internal const ushort dbu = Elrevia.Vcl.CommCtrl.Unit.TCM_SETITEM;
 
         /// <summary>TabControlError (the flat Units/ComCtrls.cs's body): a tab control's refusal, as EListError.</summary>
