@@ -13,15 +13,11 @@ namespace Elrevia.Vcl.DockTabSet
 	/// </summary>
 	public partial class TCaptionedTabDockTree
 	{
-		internal TWinControl FAlternateDockHost;
-
 		/// <summary>
-		/// Keeps the host; while there is one, the captions offer the pin button that sends a pane
-		/// there.
+		/// While there is a host, the captions offer the pin button that sends a pane there.
 		/// </summary>
 		public void SetAlternateDockHost(TWinControl AHost)
 		{
-			FAlternateDockHost = AHost;
 			DockCaptionDrawer.DockCaptionPinButton = AHost != null ? TDockCaptionPinButton.dcpbDown : TDockCaptionPinButton.dcpbNone;
 		}
 
