@@ -297,9 +297,10 @@ namespace java.io
         public override string ToString() { return Encoding.Default.GetString(stream.ToArray()); }
     }
 
-    /// <summary>Prints text to an output stream in the default encoding.</summary>
+    /// <summary>Prints text to an output stream in the default encoding, with no byte-order mark (Java's streams write none).</summary>
     public class PrintStream : OutputStream
     {
+        internal static readonly Encoding NoMark = Encoding.Default.GetPreamble().Length == 0 ? Encoding.Default : new UTF8Encoding(false);
         private readonly TextWriter writer;
         private readonly Stream stream;
 
@@ -308,7 +309,7 @@ namespace java.io
         internal PrintStream(Stream stream)
         {
             this.stream = stream;
-            writer = new StreamWriter(stream, Encoding.Default) { AutoFlush = true };
+            writer = new StreamWriter(stream, NoMark) { AutoFlush = true };
         }
 
         public override void write(int b) { writer.Flush(); stream.WriteByte((byte)b); }
@@ -451,7 +452,7 @@ namespace java.io
 
     public class OutputStreamWriter : Writer
     {
-        public OutputStreamWriter(OutputStream output) : base(new StreamWriter(output.asStream(), Encoding.Default)) { }
+        public OutputStreamWriter(OutputStream output) : base(new StreamWriter(output.asStream(), PrintStream.NoMark)) { }
         public OutputStreamWriter(OutputStream output, string charsetName) : base(new StreamWriter(output.asStream(), Encoding.GetEncoding(charsetName))) { }
     }
 
