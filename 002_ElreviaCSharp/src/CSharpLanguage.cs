@@ -723,7 +723,7 @@ namespace Elrevia.CSharp
 				}
 				finally									
 				{
-					Marshal.ReleaseComObject(editView);
+					if (Marshal.IsComObject(editView)) Marshal.ReleaseComObject(editView);
                     editView = null;
 				}
 			}
@@ -839,7 +839,7 @@ namespace Elrevia.CSharp
 				}
 				finally									
 				{
-					Marshal.ReleaseComObject(editView);
+					if (Marshal.IsComObject(editView)) Marshal.ReleaseComObject(editView);
                     editView = null;
 				}
 			}

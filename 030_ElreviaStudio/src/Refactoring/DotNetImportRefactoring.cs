@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel.Design;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,8 +8,8 @@ using Elrevia.Studio.ToolsAPI;
 namespace Elrevia.Studio.Refactoring
 {
 	/// <summary>
-	/// The import refactoring of a .NET language: lists the public types of the project's
-	/// assemblies in the import dialog, the name under the cursor preselected, and hands the type
+	/// The import refactoring of a .NET language: lists the public types of mscorlib and the
+	/// project's assemblies in the import dialog, the name under the cursor preselected, and hands the type
 	/// chosen and its namespace to the language, which adds what uses it.
 	/// </summary>
 	public abstract class DotNetImportRefactoring
@@ -39,7 +40,10 @@ namespace Elrevia.Studio.Refactoring
 			{
 				form.SetCaption(Caption);
 				form.BeginUpdate();
-				foreach (string path in GetAssemblies())
+				// mscorlib: every .NET project references it without naming it among its assemblies
+				ArrayList paths = new ArrayList(GetAssemblies());
+				paths.Insert(0, typeof(object).Assembly.Location);
+				foreach (string path in paths)
 				{
 					try
 					{
