@@ -78,12 +78,13 @@ namespace IdeHost
         private string fileName;
         private MemoryStream reader;
         private Hashtable services = new Hashtable();
-        private EditView view = new EditView();
+        private EditView view;
         public IOTAModule Owner;
 
         public FileModule(string fileName)
         {
             this.fileName = fileName;
+            view = new EditView(this);
         }
 
         public event EventHandler BeforeSave, AfterSave, Closed, Modified, Renamed;
@@ -223,17 +224,41 @@ namespace IdeHost
     }
 
     /// <summary>
-    /// An edit view: there is no screen, so it shows and moves nothing.
+    /// An edit view: there is no screen, so it shows and moves nothing. Its positions are in its
+    /// module's file, a column one character (tabs are not expanded).
     /// </summary>
     public class EditView : IOTAEditView
     {
+        private IOTAModule module;
+
+        public EditView(IOTAModule module)
+        {
+            this.module = module;
+        }
+
         public void Paint() { }
         public OTAEditPos CursorPos { get; set; }
         public OTAEditPos TopPos { get; set; }
         public OTASize ViewSize { get { throw new NotSupportedException(); } }
         public OTACharPos PosToCharPos(int pos) { throw new NotSupportedException(); }
-        public int CharPosToPos(OTACharPos charPos) { throw new NotSupportedException(); }
-        public void ConvertPos(bool EdPosToCharPos, ref OTAEditPos editPos, ref OTACharPos charPos) { throw new NotSupportedException(); }
+
+        /// <summary>The character's position from the start of the file.</summary>
+        public int CharPosToPos(OTACharPos charPos)
+        {
+            string text = File.ReadAllText(module.FileName);
+            int pos = 0;
+            for (int line = 1; line < charPos.Line && pos >= 0; line++)
+                pos = text.IndexOf('\n', pos) + 1;
+            return pos + charPos.CharIndex;
+        }
+
+        public void ConvertPos(bool EdPosToCharPos, ref OTAEditPos editPos, ref OTACharPos charPos)
+        {
+            if (EdPosToCharPos)
+                charPos = new OTACharPos((short)(editPos.Col - 1), editPos.Line);
+            else
+                editPos = new OTAEditPos((short)(charPos.CharIndex + 1), charPos.Line);
+        }
         public void GetAttributeAtPos(OTAEditPos edPos, bool includeMargin, out int element, out int lineFlag) { throw new NotSupportedException(); }
         public bool SameView(IOTAEditView editView) { return editView == this; }
         public bool BookmarkGoto(int bookmarkID) { return false; }

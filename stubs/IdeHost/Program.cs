@@ -66,6 +66,8 @@ namespace IdeHost
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
+            new object[] { "cs-insite", "file.cs line column: the code insight of a C# file at a position: the symbol's name, hint and declaration; after a '.', the completion list (002)", (Job)Jobs002.CsInsite },
+            new object[] { "cs-import", "file.cs line column: the refactoring menu's import on the name at a position of a C# file: enabled only on a name that resolves to nothing; the dialog's first match taken, the file gains the using of its namespace (002, 030)", (Job)Jobs002.CsImport },
         };
 
         [STAThread]
