@@ -66,6 +66,9 @@ namespace IdeHost
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
+            new object[] { "licence-get", "ask the licence file check for a licence; the licensing library's stand-in refuses (097)", (Job)Jobs097.GetLicense },
+            new object[] { "licence-activate", "code: activate a licence with an unlock code; refused (097)", (Job)Jobs097.Activate },
+            new object[] { "licence-computerid", "get this computer's ID from the licence file check; refused (097)", (Job)Jobs097.ComputerID },
         };
 
         [STAThread]
