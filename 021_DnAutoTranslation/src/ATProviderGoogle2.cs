@@ -4,8 +4,7 @@ using System.Globalization;
 using System.ServiceModel;
 using System.Windows.Forms;
 using DnAutoTranslation.MicrosoftTranslatorService;
-using Google.Apis.Authentication;
-using Google.Apis.Discovery;
+using Google.Apis.Services;
 using Google.Apis.Translate.v2;
 using Google.Apis.Translate.v2.Data;
 using Google.Apis.Util;
@@ -18,6 +17,9 @@ namespace DnAutoTranslation
 
         // api key
         internal String APIKey { get; set; }
+
+        // the service's address; empty: the client library's own
+        internal String BaseUri { get; set; }
 
         internal Boolean UseLimit { get; set; }
 
@@ -53,6 +55,7 @@ namespace DnAutoTranslation
         {
             _NoThirdPartyPrompt = (GetProfileString("NoThirdPartyPrompt") == "Yes");
             APIKey = GetProfileString("APIKey");
+            BaseUri = GetProfileString("BaseUri");
             UseLimit = (GetProfileString("UseLimit") == "Yes");
             LimitChars = GetProfileInt("LimitChars", 1000000);
         }
@@ -100,10 +103,10 @@ namespace DnAutoTranslation
                 if (!CheckLimit(task.SourceString.Length))
                     throw new Exception("Google Translate v2 monthly character limit has been reached.");
 
-                var service = new Google.Apis.Translate.v2.TranslateService();
-                service.Key = APIKey;
+                var service = new Google.Apis.Translate.v2.TranslateService(new BaseClientService.Initializer
+                    { ApiKey = APIKey, BaseUri = string.IsNullOrEmpty(BaseUri) ? null : BaseUri });
 
-                var langs = service.Languages.List().Fetch();
+                var langs = service.Languages.List().Execute();
                 foreach (var lang in langs.Languages)
                 {
                     lang.ToString();
@@ -113,7 +116,7 @@ namespace DnAutoTranslation
 
                 var request = service.Translations.List(new[] { task.SourceString }, lang2);
                 request.Source = lang1;
-                var resp = request.Fetch();
+                var resp = request.Execute();
                 foreach (var trans in resp.Translations)
                 {
                     SendTranslation(task, trans.TranslatedText);

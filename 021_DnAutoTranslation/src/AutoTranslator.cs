@@ -52,8 +52,11 @@ namespace DnAutoTranslation
 
         private void DownloadPermissionThreadFunction()
         {
-            // download
-            var url = "http://203.0.113.10/data/autotranslation.txt";
+            // download (the list's address is a setting; the fixed one when none is set)
+            var address = new System.Text.StringBuilder(200);
+            GetPrivateProfileString("AutoTranslation", "ProviderList", "http://203.0.113.10/data/autotranslation.txt", address, 200,
+                System.IO.Path.Combine(_AddIn.GetDataFolder(), "settings.ini"));
+            var url = address.ToString();
             var tempfile = System.IO.Path.GetTempFileName();
             try
             {

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Pass.AddIn.Core;
+using PassLib;
+using Xunit;
+
+namespace Elrevia.Tests.P022
+{
+    public class ExcelParserTests
+    {
+        // examples/Translation/strings.xlsx: sheets Menu and Messages, ids in A, English in B, German in C.
+        static readonly string Workbook = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P022", "strings.xlsx");
+
+        static AddInHost Load(int allowed)
+        {
+            return new AddInHost(Assembly.Load("022_DnExcelParser"), Path.GetTempPath(),
+                new Dictionary<ATProperties, object> { { ATProperties.AT_CUST1, allowed } });
+        }
+
+        static CPAIFileOptions Sheet(string name)
+        {
+            var options = new CPAIFileOptions();
+            options.SetProperty("SheetName", name);
+            options.SetProperty("StartAtRow", 2);
+            options.SetProperty("IdCol", "A");
+            options.SetProperty("SrcCol", "B");
+            options.SetProperty("TransCol", "C");
+            foreach (string column in new[] { "GroupCol", "CommentCol", "MaxLenCol", "MaxWidthCol", "MaxHeightCol", "FontAliasCol", "PropCol" })
+                options.SetProperty(column, "");
+            return options;
+        }
+
+        static string[] Tokens(CPAIResource resource)
+        {
+            return resource.Tokens.Select(t => t.GetProperty(enmTokenProperties.TK_ID, PropSelectionType.PST_WITHOUT_WORD_SEG) + "=" +
+                t.GetProperty(enmTokenProperties.TK_SOURCE, PropSelectionType.PST_WITHOUT_WORD_SEG)).ToArray();
+        }
+
+        [Fact]
+        public void TwoSheetsAreParsedIntoTheirStringsAndTheTargetPathRule()
+        {
+            AddInHost host = Load(1);
+            Assert.Equal(0, host.Result);
+            Assert.Equal(new[] { "Get translations from source file", "Excel rule: <SrcDir>||<SrcName>", @"<SrcDir>||\<SrcName>" }, host.TargetPathRules().Single());
+
+            long result;
+            List<CPAICustomFile> files = host.Parse(Workbook, new[] { Sheet("Menu"), Sheet("Messages") }, out result);
+            Assert.Equal(0, result);
+            CPAIResource menu = files[0].Resources.Single();
+            Assert.Equal("Menu", menu.Name);
+            Assert.Equal(new[] { "mnuOpen=Open file", "mnuSave=Save", "mnuExit=Exit" }, Tokens(menu));
+            CPAIResource messages = files[1].Resources.Single();
+            Assert.Equal(new[] { "100=File not found.", "101=Save changes?\r\nYour edits will be lost otherwise." }, Tokens(messages));
+        }
+
+        [Fact]
+        public void TheParserStopsWhereTheToolOrTheFileSaysNo()
+        {
+            Assert.Equal((int)AddInErrorCodes.PAI_E_USER_ABORT, Load(0).Result);
+
+            AddInHost host = Load(1);
+            long result;
+            Assert.Null(host.Parse(Path.ChangeExtension(Workbook, ".txt"), new[] { Sheet("Menu") }, out result));
+            Assert.Empty(host.Parse(Workbook, new[] { Sheet("Prices") }, out result).Single().Resources);
+            Assert.Equal((long)AddInErrorCodes.PAI_S_NOT_PROCESSED, result);
+            Assert.Contains("ERROR: Worksheet not found: 'Prices'!", host.ApplicationTools.Log);
+        }
+    }
+}
