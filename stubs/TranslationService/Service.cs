@@ -41,6 +41,20 @@ namespace TranslationService
             get { return "http://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port + "/"; }
         }
 
+        /// <summary>Whether a request for that path comes within the time given.</summary>
+        public bool Answered(string path, TimeSpan timeout)
+        {
+            DateTime end = DateTime.Now + timeout;
+            do
+            {
+                lock (Requests)
+                    if (Requests.Exists(r => r.Contains(path)))
+                        return true;
+                Thread.Sleep(20);
+            } while (DateTime.Now < end);
+            return false;
+        }
+
         public void Dispose()
         {
             _stopped = true;

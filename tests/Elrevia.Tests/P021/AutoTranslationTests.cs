@@ -42,6 +42,8 @@ namespace Elrevia.Tests.P021
                     Assert.Empty(host.Translate(new string[0], 1033, 1031));
                     Assert.Equal(asked, service.Requests.Count);
                     host.AddIn.Exit();
+                    // The provider list came from the address set (in the background).
+                    Assert.True(service.Answered("/data/autotranslation.txt", TimeSpan.FromSeconds(10)));
                 }
             }
             finally
