@@ -124,8 +124,8 @@ namespace PassLib
                         Console.WriteLine("  \"{0}\" ({1}%, {2})", t.Text, t.Match, t.Origin);
                 }
                 host.AddIn.Exit();
-                // the add-in reads the provider list in the background; the service stays until it has
-                if (!service.Answered("/data/autotranslation.txt", TimeSpan.FromSeconds(10)))
+                // once asked, the add-in reads the provider list in the background; the service stays until it has
+                if (strings.Count > 0 && !service.Answered("/data/autotranslation.txt", TimeSpan.FromSeconds(10)))
                     Console.WriteLine("the provider list was not asked for");
             }
             Directory.Delete(dataFolder, true);
