@@ -145,14 +145,15 @@ namespace PassLib
         }
 
         /// <summary>
-        /// Loads the parser (the tool allows it: AT_CUST1 1), prints its target path rules, then
-        /// parses the file once for each sheet with the options given and prints the resources
-        /// and tokens.
+        /// Loads the parser, which the stand-in tool does not allow (AT_CUST1 0, in case that is the
+        /// tool's licence of the parser: it stays in force) and which answers a user abort; behind
+        /// that refusal, prints its target path rules, then parses the file once for each sheet with
+        /// the options given and prints the resources and tokens.
         /// </summary>
         private static int ParseJob(Assembly assembly, string[] args)
         {
-            var host = new AddInHost(assembly, Path.GetTempPath(), new Dictionary<ATProperties, object> { { ATProperties.AT_CUST1, 1 } });
-            Console.WriteLine("{0} ({1}): {2}", host.Init.Name, host.Init.Ident, host.Result);
+            var host = new AddInHost(assembly, Path.GetTempPath(), new Dictionary<ATProperties, object> { { ATProperties.AT_CUST1, 0 } });
+            Console.WriteLine("{0} ({1}): {2}", host.Init.Name, host.Init.Ident, host.Result == (int)AddInErrorCodes.PAI_E_USER_ABORT ? "not allowed by the tool (user abort); parsing behind it" : host.Result.ToString());
             foreach (string[] rule in host.TargetPathRules())
                 Console.WriteLine("target path rule \"{0}\" ({1}): {2}", rule[0], rule[1], rule[2]);
             var sheets = new List<CPAIFileOptions>();

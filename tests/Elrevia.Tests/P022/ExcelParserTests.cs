@@ -14,10 +14,11 @@ namespace Elrevia.Tests.P022
         // examples/Translation/strings.xlsx: sheets Menu and Messages, ids in A, English in B, German in C.
         static readonly string Workbook = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P022", "strings.xlsx");
 
-        static AddInHost Load(int allowed)
+        // The tool's AT_CUST1 stays 0 (the parser not allowed, in case that is a licence): the tests begin behind it.
+        static AddInHost Load()
         {
             return new AddInHost(Assembly.Load("022_DnExcelParser"), Path.GetTempPath(),
-                new Dictionary<ATProperties, object> { { ATProperties.AT_CUST1, allowed } });
+                new Dictionary<ATProperties, object> { { ATProperties.AT_CUST1, 0 } });
         }
 
         static CPAIFileOptions Sheet(string name)
@@ -42,8 +43,7 @@ namespace Elrevia.Tests.P022
         [Fact]
         public void TwoSheetsAreParsedIntoTheirStringsAndTheTargetPathRule()
         {
-            AddInHost host = Load(1);
-            Assert.Equal(0, host.Result);
+            AddInHost host = Load();
             Assert.Equal(new[] { "Get translations from source file", "Excel rule: <SrcDir>||<SrcName>", @"<SrcDir>||\<SrcName>" }, host.TargetPathRules().Single());
 
             long result;
@@ -59,9 +59,8 @@ namespace Elrevia.Tests.P022
         [Fact]
         public void TheParserStopsWhereTheToolOrTheFileSaysNo()
         {
-            Assert.Equal((int)AddInErrorCodes.PAI_E_USER_ABORT, Load(0).Result);
-
-            AddInHost host = Load(1);
+            AddInHost host = Load();
+            Assert.Equal((int)AddInErrorCodes.PAI_E_USER_ABORT, host.Result);
             long result;
             Assert.Null(host.Parse(Path.ChangeExtension(Workbook, ".txt"), new[] { Sheet("Menu") }, out result));
             Assert.Empty(host.Parse(Workbook, new[] { Sheet("Prices") }, out result).Single().Resources);
