@@ -68,6 +68,9 @@ namespace IdeHost
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
             new object[] { "cs-insite", "file.cs line column: the code insight of a C# file at a position: the symbol's name, hint and declaration; after a '.', the completion list (002)", (Job)Jobs002.CsInsite },
             new object[] { "cs-import", "file.cs line column: the refactoring menu's import on the name at a position of a C# file: enabled only on a name that resolves to nothing; the dialog's first match taken, the file gains the using of its namespace (002, 030)", (Job)Jobs002.CsImport },
+            new object[] { "licence-get", "ask the licence file check for a licence; the licensing library's stand-in refuses (097)", (Job)Jobs097.GetLicense },
+            new object[] { "licence-activate", "code: activate a licence with an unlock code; refused (097)", (Job)Jobs097.Activate },
+            new object[] { "licence-computerid", "get this computer's ID from the licence file check; refused (097)", (Job)Jobs097.ComputerID },
         };
 
         [STAThread]
