@@ -91,7 +91,7 @@ namespace Elrevia.ITE
 			{
 				// Before any description has been pushed, the stack does not exist and the
 				// description is an empty string.
-				return transactionDesciptionStack != null ? transactionDesciptionStack.Top() : "";
+				return transactionDesciptionStack != null ? transactionDesciptionStack.TopDown() : "";
 			}
 		}
 

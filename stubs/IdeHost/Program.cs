@@ -66,6 +66,8 @@ namespace IdeHost
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
+            new object[] { "ite-resources", "folder [title]: write a form's resources as Form1.resx and Form1.resources, load each into the translation environment and list its entries (010)", (Job)Jobs010.Resources },
+            new object[] { "ite-form", "file.resx|file.resources [component.Property=value ...]: open the form in the translation environment's designer window, list its controls and set the translated values (010)", (Job)Jobs010.Form },
         };
 
         [STAThread]
