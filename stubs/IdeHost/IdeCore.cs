@@ -71,6 +71,7 @@ namespace IdeHost
             Elrevia.CSharp.Intialize.IDERegister,
             Elrevia.SCI.Initializer.IDERegister,
             Elrevia.Studio.CPP.Intialize.IDERegister,
+            Elrevia.Studio.TypeMappings.DataDesignerUtil.Register.IDERegister,
         };
     }
 }

@@ -68,6 +68,8 @@ namespace IdeHost
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
             new object[] { "ite-resources", "folder [title]: write a form's resources as Form1.resx and Form1.resources, load each into the translation environment and list its entries (010)", (Job)Jobs010.Resources },
             new object[] { "ite-form", "file.resx|file.resources [component.Property=value ...]: open the form in the translation environment's designer window, list its controls and set the translated values (010)", (Job)Jobs010.Form },
+            new object[] { "data-register", "the data designers' schema service, registered by their package entry (015)", (Job)Jobs015.Register },
+            new object[] { "dataset-edit", "a DataSet's tables, columns, primary key and relation edited through its collection editors and dialogs under Xvfb (015)", (Job)Jobs015.DataSetEdit },
         };
 
         [STAThread]

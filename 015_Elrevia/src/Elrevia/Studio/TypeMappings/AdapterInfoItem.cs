@@ -35,5 +35,13 @@ namespace Elrevia.Studio.TypeMappings
     {
     	get { return Table.TableName; }
     }
+
+    /// <summary>
+    /// The adapter's name in the designer, as its designer names it (its site's name).
+    /// </summary>
+    public string AdapterName
+    {
+      get { return ((IComponent)Adapter).Site.Name; }
+    }
 	}
 }

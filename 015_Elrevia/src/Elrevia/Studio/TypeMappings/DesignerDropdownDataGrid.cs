@@ -78,6 +78,15 @@ namespace Elrevia.Studio.TypeMappings {
 
             base.TableStyles.Add(tableStyle);
         }
+        /// <summary>
+        /// Shows rows the dialog has just put in the grid's table: the column widths are shared
+        /// out again on the next layout, which runs now.
+        /// </summary>
+        internal void UpdateGridView() {
+            PerformAdjustColumnWidths = true;
+            PerformLayout();
+        }
+
         internal void AdjustColumnWidths() {
             try {
                 SuspendLayout();

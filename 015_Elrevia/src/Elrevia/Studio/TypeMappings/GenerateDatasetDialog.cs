@@ -677,7 +677,7 @@ namespace Elrevia.Studio.TypeMappings
 						MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return false;
 				}
-				string defaultNamespace = DesignerUtil.GetProjectDefaultNamespace(ServiceProvider);
+				string defaultNamespace = DesignerUtil.GetProjectDefaultNamespace(ServiceProvider) as string;
 				// For example, "MyApp" and "DataSet1" give "MyApp.DataSet1".
 				if (DesignerUtil.NotEmpty(defaultNamespace))
 					name = defaultNamespace + "." + name;
@@ -740,14 +740,14 @@ namespace Elrevia.Studio.TypeMappings
 				return;
 			}
 			Cursor.Current = Cursors.WaitCursor;
-			string targetFrameworkVersion;
+			string schemaFileName;
 			try
 			{
-				targetFrameworkVersion = existingDatasetComboBox.GetTargetFrameworkVersion(datasetName);
-				SchemaUtil.Generate(
+				schemaFileName = SchemaUtil.GetSchemaFileName(datasetName, _project);
+				SchemaUtil.SaveDataSet(
 					schemas, 
 					datasetName, 
-					targetFrameworkVersion,
+					schemaFileName,
 					dataSet, 
 					_project,
 					ServiceProvider

@@ -84,7 +84,7 @@ namespace Microsoft.VSDesigner.Data.Design
 		{
 			IDesignerHost host = (IDesignerHost)((System.IServiceProvider)this.Context).GetService(typeof(IDesignerHost));
 			DataColumn dataColumn = (DataColumn)host.CreateComponent(typeof(DataColumn));
-			dataColumn.ColumnName = DataDesignerUtil.CreateUniqueColumnName(RM.GetString("CLCE_Column"), (System.Collections.ICollection)this.Columns);
+			dataColumn.ColumnName = DataDesignerUtil.CreateUniqueColumnName(RM.GetString("CLCE_Column"), this.Columns);
 			this.tableInstance.Columns.Add(dataColumn);
 			return dataColumn;
 		}

@@ -317,6 +317,11 @@ namespace Microsoft.VSDesigner.Data.VS
 		{
 		}
 
+		public bool CanExtend(object component)
+		{
+			return component == Component;
+		}
+
 		void OnDispose(object sender, System.EventArgs e)
 		{
 			nz();
