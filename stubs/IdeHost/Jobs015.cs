@@ -7,6 +7,8 @@ using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
+using System.Data.Common;
+using System.Data.Odbc;
 using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
@@ -265,6 +267,120 @@ namespace IdeHost
             for (int i = 0; i < columns.Length; i++)
                 names[i] = columns[i].ColumnName;
             return string.Join(", ", names);
+        }
+
+        /// <summary>
+        /// The connections the editors serve, with the editor .NET names for their
+        /// ConnectionString property.
+        /// </summary>
+        static readonly string[][] Connections = {
+            new[] { "odbc", "System.Data.Odbc.OdbcConnection, System.Data", "Microsoft.VSDesigner.Data.Odbc.Design.OdbcConnectionStringEditor" },
+            new[] { "sql", "System.Data.SqlClient.SqlConnection, System.Data", "Microsoft.VSDesigner.Data.SQL.Design.SqlConnectionStringEditor" },
+            new[] { "oledb", "System.Data.OleDb.OleDbConnection, System.Data", "Microsoft.VSDesigner.Data.ADO.Design.OleDbConnectionStringEditor" },
+            new[] { "oracle", "System.Data.OracleClient.OracleConnection, System.Data.OracleClient", "Microsoft.VSDesigner.Data.Oracle.Design.OracleConnectionStringEditor" },
+        };
+
+        /// <summary>
+        /// Edits a connection's ConnectionString through its editor: the editor hands the IDE's
+        /// prompt the string in OLE DB form, the user sets the given keywords there, and the
+        /// editor turns the result back into the provider's form.
+        /// </summary>
+        public static string EditConnectionString(Shell shell, IDesignerHost host, string provider, string initial, string[] edits)
+        {
+            foreach (string[] connection in Connections)
+                if (connection[0] == provider)
+                {
+                    IComponent component = host.CreateComponent(Type.GetType(connection[1], true), provider + "Connection1");
+                    TypeDescriptor.GetProperties(component)["ConnectionString"].SetValue(component, initial);
+                    shell.Script.Enqueue((Func<string, string>)delegate (string prompted)
+                    {
+                        // Through the ODBC bridge (MSDASQL) the prompt edits the ODBC string that
+                        // the extended properties hold.
+                        DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
+                        builder.ConnectionString = prompted;
+                        DbConnectionStringBuilder target = builder;
+                        if (builder.ContainsKey("extended properties"))
+                        {
+                            target = new DbConnectionStringBuilder();
+                            target.ConnectionString = (string)builder["extended properties"];
+                        }
+                        foreach (string edit in edits)
+                            target[edit.Substring(0, edit.IndexOf('='))] = edit.Substring(edit.IndexOf('=') + 1);
+                        if (target != builder)
+                            builder["extended properties"] = target.ConnectionString;
+                        return builder.ConnectionString;
+                    });
+                    return (string)Edit(component, "ConnectionString", connection[2]);
+                }
+            throw new ArgumentException("no connection " + provider);
+        }
+
+        /// <summary>
+        /// odbc|sql|oledb|oracle "connection string" [keyword=value ...]: the connection string
+        /// edited through its editor and the IDE's connection prompt.
+        /// </summary>
+        public static int ConnectionString(string[] args)
+        {
+            Shell shell = new Shell();
+            DesignSurface surface = NewDesigner(shell);
+            string[] edits = new string[args.Length - 2];
+            Array.Copy(args, 2, edits, 0, edits.Length);
+            Console.WriteLine("connection string: " + EditConnectionString(shell, (IDesignerHost)surface.GetService(typeof(IDesignerHost)), args[0], args[1], edits));
+            Release(surface);
+            return 0;
+        }
+
+        /// <summary>
+        /// An ODBC data adapter on the designer (with its connection and select command) as the
+        /// toolbox item puts it there; the designer the host gives it is 015's
+        /// OdbcDataAdapterDesigner, which .NET's System.Data names in the adapter's Designer
+        /// attribute (Mono's carries none, so the IDE side adds it as that name).
+        /// </summary>
+        public static OdbcDataAdapter NewOdbcAdapter(IDesignerHost host, string connectionString, string select)
+        {
+            TypeDescriptor.AddAttributes(typeof(OdbcDataAdapter), new DesignerAttribute("Microsoft.VSDesigner.Data.VS.OdbcDataAdapterDesigner, 015_Elrevia"));
+            OdbcConnection connection = (OdbcConnection)host.CreateComponent(typeof(OdbcConnection), "odbcConnection1");
+            connection.ConnectionString = connectionString;
+            OdbcCommand command = (OdbcCommand)host.CreateComponent(typeof(OdbcCommand), "odbcSelectCommand1");
+            command.CommandText = select;
+            command.Connection = connection;
+            OdbcDataAdapter adapter = (OdbcDataAdapter)host.CreateComponent(typeof(OdbcDataAdapter), "odbcDataAdapter1");
+            adapter.SelectCommand = command;
+            return adapter;
+        }
+
+        /// <summary>
+        /// The DataSet the Generate Dataset dialog makes of an adapter's tables: their schema as
+        /// the adapter fills it from its database, mapped (DataDesignerUtil.DataAdapterFillSchema),
+        /// saved as an .xsd (SchemaUtil.SaveSchemaFile).
+        /// </summary>
+        public static DataSet GenerateDataSet(OdbcDataAdapter adapter, string name, string schemaFile)
+        {
+            DataSet dataSet = new DataSet(name);
+            DataDesignerUtil.DataAdapterFillSchema(adapter, dataSet, SchemaType.Mapped, adapter.Site);
+            SchemaUtil.SaveSchemaFile(dataSet, schemaFile);
+            return dataSet;
+        }
+
+        /// <summary>
+        /// "connection string" "select ..." file.xsd: the ODBC adapter's schema filled from its
+        /// database (PostgreSQL through unixODBC here) and a DataSet generated from it.
+        /// </summary>
+        public static int OdbcSchema(string[] args)
+        {
+            Shell shell = new Shell();
+            DesignSurface surface = NewDesigner(shell);
+            IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            OdbcDataAdapter adapter = NewOdbcAdapter(host, args[0], args[1]);
+            ComponentDesigner designer = (ComponentDesigner)host.GetDesigner(adapter);
+            Console.WriteLine("{0}: {1}, verbs: {2}", adapter.Site.Name, designer.GetType().Name, designer.Verbs[0].Text);
+            DataSet dataSet = GenerateDataSet(adapter, "OrdersData", args[2]);
+            Console.WriteLine("schema {0}: {1}", args[2], new System.IO.FileInfo(args[2]).Length + " bytes");
+            DataSet read = new DataSet();
+            read.ReadXmlSchema(args[2]);
+            Print(read);
+            Release(surface);
+            return 0;
         }
 
         /// <summary>

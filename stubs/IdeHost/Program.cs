@@ -70,6 +70,8 @@ namespace IdeHost
             new object[] { "ite-form", "file.resx|file.resources [component.Property=value ...]: open the form in the translation environment's designer window, list its controls and set the translated values (010)", (Job)Jobs010.Form },
             new object[] { "data-register", "the data designers' schema service, registered by their package entry (015)", (Job)Jobs015.Register },
             new object[] { "dataset-edit", "a DataSet's tables, columns, primary key and relation edited through its collection editors and dialogs under Xvfb (015)", (Job)Jobs015.DataSetEdit },
+            new object[] { "connection-string", "odbc|sql|oledb|oracle \"string\" [keyword=value ...]: a connection string edited through its editor and the IDE's connection prompt (015)", (Job)Jobs015.ConnectionString },
+            new object[] { "odbc-schema", "\"connection string\" \"select ...\" file.xsd: an ODBC data adapter's schema filled from its database and a DataSet generated from it (015)", (Job)Jobs015.OdbcSchema },
         };
 
         [STAThread]

@@ -1,6 +1,9 @@
 using System;
 using System.ComponentModel.Design;
 using System.Data;
+using System.Data.Common;
+using System.Data.Odbc;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Elrevia.Studio.ToolsAPI;
@@ -37,6 +40,74 @@ namespace Elrevia.Tests.P015
             {
                 Jobs015.Release(surface);
             }
+        }
+
+        static string Edit(string provider, string initial, params string[] edits)
+        {
+            Jobs015.Shell shell = new Jobs015.Shell();
+            DesignSurface surface = Jobs015.NewDesigner(shell);
+            try
+            {
+                return Jobs015.EditConnectionString(shell, (IDesignerHost)surface.GetService(typeof(IDesignerHost)), provider, initial, edits);
+            }
+            finally
+            {
+                Jobs015.Release(surface);
+            }
+        }
+
+        [Fact]
+        public void AnOdbcConnectionStringIsEditedInsideTheOleDbBridgesString()
+        {
+            // The prompt gets "provider=MSDASQL;extended properties=..."; what is set there comes
+            // back as the ODBC string's own keywords.
+            DbConnectionStringBuilder result = new DbConnectionStringBuilder { ConnectionString = Edit("odbc", "DSN=elrevia;UID=elrevia", "Database=orders", "PWD=secret") };
+            Assert.Equal("elrevia", result["dsn"]);
+            Assert.Equal("orders", result["database"]);
+            Assert.Equal("secret", result["pwd"]);
+            Assert.False(result.ContainsKey("provider"));
+        }
+
+        [Fact]
+        public void ASqlConnectionStringLosesTheOleDbProvider()
+        {
+            DbConnectionStringBuilder result = new DbConnectionStringBuilder { ConnectionString = Edit("sql", "Data Source=localhost;Initial Catalog=orders", "User ID=sa") };
+            Assert.Equal("sa", result["user id"]);
+            Assert.Equal("orders", result["initial catalog"]);
+            Assert.False(result.ContainsKey("provider"));
+        }
+
+        [Fact]
+        public void TheOdbcAdaptersSchemaComesFromPostgreSqlAndIsSavedAsADataSet()
+        {
+            Jobs015.Shell shell = new Jobs015.Shell();
+            DesignSurface surface = Jobs015.NewDesigner(shell);
+            string file = Path.Combine(Path.GetTempPath(), "p015-" + Guid.NewGuid().ToString("N") + ".xsd");
+            try
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                OdbcDataAdapter adapter = Jobs015.NewOdbcAdapter(host, "DSN=elrevia;UID=elrevia;PWD=elrevia", "SELECT id, customer_id, total FROM orders");
+                Assert.Equal("OdbcDataAdapterDesigner", host.GetDesigner(adapter).GetType().Name);
+                Jobs015.GenerateDataSet(adapter, "OrdersData", file);
+
+                DataSet read = new DataSet();
+                read.ReadXmlSchema(file);
+                DataTable table = Assert.Single(read.Tables.Cast<DataTable>());
+                Assert.Equal(new[] { "id", "customer_id", "total" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+                Assert.Equal(typeof(decimal), table.Columns["total"].DataType);
+                Assert.Equal(table.Columns["id"], Assert.Single(table.PrimaryKey));
+            }
+            finally
+            {
+                Jobs015.Release(surface);
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AnAdapterWithoutASelectCommandHasNoSchema()
+        {
+            Assert.Throws<ArgumentNullException>(() => Elrevia.Studio.TypeMappings.DataDesignerUtil.DataAdapterFillSchema(new OdbcDataAdapter(), new DataSet(), SchemaType.Mapped, null));
         }
 
         [Fact]
