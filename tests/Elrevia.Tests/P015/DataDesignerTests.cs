@@ -6,6 +6,7 @@ using System.Data.Odbc;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Collections;
 using Elrevia.Studio.ToolsAPI;
 using IdeHost;
 using Xunit;
@@ -38,6 +39,48 @@ namespace Elrevia.Tests.P015
             }
             finally
             {
+                Jobs015.Release(surface);
+            }
+        }
+
+        [Fact]
+        public void TheRelationDialogRefusesColumnsOfDifferentTypes()
+        {
+            Jobs015.Shell shell = new Jobs015.Shell();
+            DesignSurface surface = Jobs015.NewDesigner(shell);
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            try
+            {
+                IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+                DataSet dataSet = (DataSet)host.CreateComponent(typeof(DataSet), "dataSet1");
+                dataSet.Tables.Add("Customers").Columns.Add("Id", typeof(int));
+                dataSet.Tables.Add("Orders").Columns.Add("CustomerId", typeof(string));
+                shell.Script.Enqueue((Action<Form>)delegate (Form form)
+                {
+                    Jobs015.Click(form, "addButton");
+                    Jobs015.Click(form, "closeButton");
+                });
+                shell.Script.Enqueue((Action<Form>)delegate (Form form)
+                {
+                    ((ComboBox)Jobs015.Find(form, "parentTableComboBox")).SelectedItem = dataSet.Tables["Customers"];
+                    ((ComboBox)Jobs015.Find(form, "childTableComboBox")).SelectedItem = dataSet.Tables["Orders"];
+                    DataTable keys = (DataTable)((DataGrid)Jobs015.Find(form, "columnsGrid")).DataSource;
+                    keys.Rows.Clear();
+                    keys.Rows.Add(dataSet.Tables["Customers"].Columns["Id"], dataSet.Tables["Orders"].Columns["CustomerId"]);
+                    Jobs015.Find(form, "relationNameTextBox").Text = "CustomersOrders";
+                    Jobs015.Click(form, "OKButton");
+                });
+                Console.SetOut(output);
+                Jobs015.Edit(dataSet, "Relations", "Microsoft.VSDesigner.Data.Design.DataRelationCollectionEditor");
+
+                Assert.Empty(dataSet.Relations);
+                Assert.Empty(dataSet.Tables["Orders"].Constraints);
+                Assert.Contains("message box: The column Id of table Customers and the column CustomerId of table Orders have different types.", output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
                 Jobs015.Release(surface);
             }
         }
