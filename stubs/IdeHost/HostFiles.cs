@@ -132,7 +132,8 @@ namespace IdeHost
         public object GetService(Type serviceType) { return null; }
 
         public bool Close(bool forceClosed) { throw new NotSupportedException(); }
-        public bool Save(bool changeName, bool forceSave) { throw new NotSupportedException(); }
+        /// <summary>Saved as it is: its files are the folder's, on disk.</summary>
+        public bool Save(bool changeName, bool forceSave) { return true; }
         public string FileSystem { get { return ""; } set { } }
         public int ModuleFileCount { get { return 0; } }
         public IOTAEditor ModuleFileEditor(int index) { throw new NotSupportedException(); }

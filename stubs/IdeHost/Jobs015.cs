@@ -13,6 +13,7 @@ using System.Drawing.Design;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+using Elrevia.Studio.Host;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.TypeMappings;
 using Elrevia.Studio.Vcl;
@@ -350,21 +351,49 @@ namespace IdeHost
         }
 
         /// <summary>
-        /// The DataSet the Generate Dataset dialog makes of an adapter's tables: their schema as
-        /// the adapter fills it from its database, mapped (DataDesignerUtil.DataAdapterFillSchema),
-        /// saved as an .xsd (SchemaUtil.SaveSchemaFile).
+        /// The IDE's identifier rules for the project's language (C# here), which the Generate
+        /// Dataset dialog checks a new DataSet's name with.
         /// </summary>
-        public static DataSet GenerateDataSet(OdbcDataAdapter adapter, string name, string schemaFile)
+        private class Identifiers : ICodeDomIdentifiers
         {
-            DataSet dataSet = new DataSet(name);
-            DataDesignerUtil.DataAdapterFillSchema(adapter, dataSet, SchemaType.Mapped, adapter.Site);
-            SchemaUtil.SaveSchemaFile(dataSet, schemaFile);
-            return dataSet;
+            private readonly Microsoft.CSharp.CSharpCodeProvider language = new Microsoft.CSharp.CSharpCodeProvider();
+            public string CreateValidIdentifier(string name) { return language.CreateValidIdentifier(name); }
+            public bool IsIdentifierUsed(string name) { return false; }
+            public bool IsValidIdentifier(string name) { return language.IsValidIdentifier(name); }
+            public void ValidateIdentifier(string name) { if (!IsValidIdentifier(name)) throw new ArgumentException(name); }
         }
 
         /// <summary>
-        /// "connection string" "select ..." file.xsd: the ODBC adapter's schema filled from its
-        /// database (PostgreSQL through unixODBC here) and a DataSet generated from it.
+        /// The adapter designer's "Generate Dataset..." verb as the IDE runs it: the designer is
+        /// the active one, in a project (the folder's, IdeHost's HostProject); in the dialog the
+        /// user picks a new DataSet of the given name, not added to the designer. The dialog fills
+        /// the adapters' schemas and saves the DataSet as name.xsd in the project's folder.
+        /// </summary>
+        public static void GenerateDataSet(Shell shell, DesignSurface surface, IComponent adapter, string folder, string name)
+        {
+            IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            IServiceContainer services = (IServiceContainer)surface.GetService(typeof(IServiceContainer));
+            services.AddService(typeof(IOTAProject), Jobs030.OpenProject(folder));
+            services.AddService(typeof(ICodeDomIdentifiers), new Identifiers());
+            ((DesignSurfaceManager)ElreviaIDE.GetService(typeof(DesignSurfaceManager))).ActiveDesignSurface = surface;
+            shell.Script.Enqueue((Action<Form>)delegate (Form form)
+            {
+                // The dialog reads the adapters' tables once its message loop runs.
+                CheckedListBox tables = (CheckedListBox)Find(form, "tableListBox");
+                for (DateTime end = DateTime.Now.AddSeconds(30); tables.Items.Count == 0 && DateTime.Now < end; )
+                    Application.DoEvents();
+                ((RadioButton)Find(form, "newRadioButton")).Checked = true;
+                Find(form, "newDatasetTextBox").Text = name;
+                ((CheckBox)Find(form, "addToDesignerCheckBox")).Checked = false;
+                Click(form, "okButton");
+            });
+            ((ComponentDesigner)host.GetDesigner(adapter)).Verbs[0].Invoke();
+        }
+
+        /// <summary>
+        /// "connection string" "select ..." folder: the ODBC adapter's schema filled from its
+        /// database (PostgreSQL through unixODBC here) and a DataSet generated from it in the
+        /// folder's project.
         /// </summary>
         public static int OdbcSchema(string[] args)
         {
@@ -374,10 +403,16 @@ namespace IdeHost
             OdbcDataAdapter adapter = NewOdbcAdapter(host, args[0], args[1]);
             ComponentDesigner designer = (ComponentDesigner)host.GetDesigner(adapter);
             Console.WriteLine("{0}: {1}, verbs: {2}", adapter.Site.Name, designer.GetType().Name, designer.Verbs[0].Text);
-            DataSet dataSet = GenerateDataSet(adapter, "OrdersData", args[2]);
-            Console.WriteLine("schema {0}: {1}", args[2], new System.IO.FileInfo(args[2]).Length + " bytes");
+            DataSet schema = new DataSet();
+            DataDesignerUtil.DataAdapterFillSchema(adapter, schema, SchemaType.Source, adapter.Site);
+            foreach (DataTable table in schema.Tables)
+                Console.WriteLine("adapter table {0}: {1} columns", table.TableName, table.Columns.Count);
+            GenerateDataSet(shell, surface, adapter, args[2], "OrdersData");
+            string file = System.IO.Path.Combine(System.IO.Path.GetFullPath(args[2]), "OrdersData.xsd");
+            Console.WriteLine("schema {0}: {1} bytes", file, new System.IO.FileInfo(file).Length);
             DataSet read = new DataSet();
-            read.ReadXmlSchema(args[2]);
+            read.ReadXmlSchema(file);
+            Console.WriteLine("dataset {0} ({1})", read.DataSetName, read.Namespace);
             Print(read);
             Release(surface);
             return 0;

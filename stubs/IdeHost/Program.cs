@@ -71,7 +71,7 @@ namespace IdeHost
             new object[] { "data-register", "the data designers' schema service, registered by their package entry (015)", (Job)Jobs015.Register },
             new object[] { "dataset-edit", "a DataSet's tables, columns, primary key and relation edited through its collection editors and dialogs under Xvfb (015)", (Job)Jobs015.DataSetEdit },
             new object[] { "connection-string", "odbc|sql|oledb|oracle \"string\" [keyword=value ...]: a connection string edited through its editor and the IDE's connection prompt (015)", (Job)Jobs015.ConnectionString },
-            new object[] { "odbc-schema", "\"connection string\" \"select ...\" file.xsd: an ODBC data adapter's schema filled from its database and a DataSet generated from it (015)", (Job)Jobs015.OdbcSchema },
+            new object[] { "odbc-schema", "\"connection string\" \"select ...\" folder: an ODBC data adapter's schema filled from its database and a DataSet generated from it by its Generate Dataset dialog in the folder's project (015)", (Job)Jobs015.OdbcSchema },
         };
 
         [STAThread]

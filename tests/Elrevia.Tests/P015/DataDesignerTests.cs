@@ -121,20 +121,24 @@ namespace Elrevia.Tests.P015
         }
 
         [Fact]
-        public void TheOdbcAdaptersSchemaComesFromPostgreSqlAndIsSavedAsADataSet()
+        public void TheOdbcAdaptersSchemaComesFromPostgreSqlAndIsGeneratedAsADataSet()
         {
+            IdeCore.Start();
             Jobs015.Shell shell = new Jobs015.Shell();
             DesignSurface surface = Jobs015.NewDesigner(shell);
-            string file = Path.Combine(Path.GetTempPath(), "p015-" + Guid.NewGuid().ToString("N") + ".xsd");
+            string folder = Path.Combine(Path.GetTempPath(), "p015-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             try
             {
                 IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
                 OdbcDataAdapter adapter = Jobs015.NewOdbcAdapter(host, "DSN=elrevia;UID=elrevia;PWD=elrevia", "SELECT id, customer_id, total FROM orders");
                 Assert.Equal("OdbcDataAdapterDesigner", host.GetDesigner(adapter).GetType().Name);
-                Jobs015.GenerateDataSet(adapter, "OrdersData", file);
+                Jobs015.GenerateDataSet(shell, surface, adapter, folder, "OrdersData");
 
+                Assert.Empty(shell.Script);
                 DataSet read = new DataSet();
-                read.ReadXmlSchema(file);
+                read.ReadXmlSchema(Path.Combine(folder, "OrdersData.xsd"));
+                Assert.Equal("OrdersData", read.DataSetName);
                 DataTable table = Assert.Single(read.Tables.Cast<DataTable>());
                 Assert.Equal(new[] { "id", "customer_id", "total" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
                 Assert.Equal(typeof(decimal), table.Columns["total"].DataType);
@@ -143,7 +147,7 @@ namespace Elrevia.Tests.P015
             finally
             {
                 Jobs015.Release(surface);
-                File.Delete(file);
+                Directory.Delete(folder, true);
             }
         }
 
