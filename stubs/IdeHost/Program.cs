@@ -71,6 +71,12 @@ namespace IdeHost
             new object[] { "licence-get", "ask the licence file check for a licence; the licensing library's stand-in refuses (097)", (Job)Jobs097.GetLicense },
             new object[] { "licence-activate", "code: activate a licence with an unlock code; refused (097)", (Job)Jobs097.Activate },
             new object[] { "licence-computerid", "get this computer's ID from the licence file check; refused (097)", (Job)Jobs097.ComputerID },
+            new object[] { "ite-resources", "folder [title]: write a form's resources as Form1.resx and Form1.resources, load each into the translation environment and list its entries (010)", (Job)Jobs010.Resources },
+            new object[] { "ite-form", "file.resx|file.resources [component.Property=value ...]: open the form in the translation environment's designer window, list its controls and set the translated values (010)", (Job)Jobs010.Form },
+            new object[] { "data-register", "the data designers' schema service, registered by their package entry (015)", (Job)Jobs015.Register },
+            new object[] { "dataset-edit", "a DataSet's tables, columns, primary key and relation edited through its collection editors and dialogs under Xvfb (015)", (Job)Jobs015.DataSetEdit },
+            new object[] { "connection-string", "odbc|sql|oledb|oracle \"string\" [keyword=value ...]: a connection string edited through its editor and the IDE's connection prompt (015)", (Job)Jobs015.ConnectionString },
+            new object[] { "odbc-schema", "\"connection string\" \"select ...\" folder: an ODBC data adapter's schema filled from its database and a DataSet generated from it by its Generate Dataset dialog in the folder's project (015)", (Job)Jobs015.OdbcSchema },
         };
 
         [STAThread]
