@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Bool return tells the browser whether cutting stays enabled.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate bool HTMLInputTextElementEvents2_onbeforecutEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Bool return decides whether focus may leave the element.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate bool HTMLInputTextElementEvents2_onbeforedeactivateEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Bool return tells the browser whether pasting stays enabled.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate bool HTMLInputTextElementEvents2_onbeforepasteEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Bool return decides whether the bound data update may go ahead.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate bool HTMLInputTextElementEvents2_onbeforeupdateEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Void return; only notifies of a bound cell change.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void HTMLInputTextElementEvents2_oncellchangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Void return; tells that the bound data set changed.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void HTMLInputTextElementEvents2_ondatasetchangedEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Bool return, raised when a bound data update fails.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate bool HTMLInputTextElementEvents2_onerrorupdateEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Void return; notifies that a visual filter changed state.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void HTMLInputTextElementEvents2_onfilterchangeEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Void return, so mouse-down cannot cancel by return value.
     /// </summary>
-    [TypeLibType((short) 0x10), ComVisible(false)]
+    [ComVisible(false)]
     public delegate void HTMLInputTextElementEvents2_onmousedownEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }

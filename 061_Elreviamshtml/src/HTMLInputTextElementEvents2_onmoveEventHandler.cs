@@ -5,6 +5,6 @@ namespace Elrevia.mshtml
     /// <summary>
     /// Void return; movement notification only.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 0x10)]
+    [ComVisible(false)]
     public delegate void HTMLInputTextElementEvents2_onmoveEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 }
