@@ -1,4 +1,3 @@
-using Elrevia.Studio.AspInprocServer;
 using Elrevia.Studio.Host;
 using System;
 using System.Drawing;

@@ -1,7 +1,6 @@
 using Elrevia.mshtml;
 using Elrevia.Studio.AspHost;
 using Elrevia.Studio.AspHost.Design;
-using Elrevia.Studio.AspInprocServer;
 using Elrevia.Studio.Host;
 using System;
 using System.ComponentModel;

@@ -11,4 +11,24 @@ namespace Elrevia.mshtml
     {
         bool cancelBubble { get; set; }
     }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLElement
+    {
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLControlRange
+    {
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLDocument
+    {
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLDocument2
+    {
+    }
 }

@@ -1,0 +1,12 @@
+// The web designer's naming container service (Elrevia.Studio.AspDesigner, missing from the
+// parts), with the member its caller in this part names.
+using System.ComponentModel;
+
+namespace Elrevia.Studio.AspDesigner
+{
+    /// <summary>The components of a page, those inside its naming containers too.</summary>
+    public interface IWebDesignerNamingContainerService
+    {
+        ComponentCollection NestedComponents { get; }
+    }
+}
