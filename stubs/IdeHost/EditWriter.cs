@@ -23,15 +23,17 @@ namespace IdeHost
             original = File.ReadAllText(fileName);
         }
 
+        /// <summary>An offset past the buffer's end is its end, as the core's writer takes it.</summary>
         public void CopyTo(long offset)
         {
-            result.Append(original, position, (int)offset - position);
-            position = (int)offset;
+            int end = (int)Math.Min(offset, original.Length);
+            result.Append(original, position, end - position);
+            position = end;
         }
 
         public void DeleteTo(long offset)
         {
-            position = (int)offset;
+            position = (int)Math.Min(offset, original.Length);
         }
 
         public void Insert(string text)

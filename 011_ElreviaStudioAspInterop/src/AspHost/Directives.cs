@@ -67,6 +67,7 @@ namespace Elrevia.Studio.AspHost
         private string directiveName;
         private int offset;
         private int length;
+        private int attributesEnd;
         private OrderedDictionary dictionary = new OrderedDictionary(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
@@ -78,14 +79,16 @@ namespace Elrevia.Studio.AspHost
             this.offset = offset;
             this.length = length;
             string body = text.Substring(offset + 3, length - 5);
-            Match name = Regex.Match(body, "^\\s*([\\w.]+)(?!\\s*=)");
+            Match name = Regex.Match(body, "^\\s*([\\w.]+)\\b(?!\\s*=)");
             directiveName = name.Success ? name.Groups[1].Value : string.Empty;
             int start = name.Success ? name.Index + name.Length : 0;
+            attributesEnd = offset + 3 + start;
             foreach (Match match in attributePattern.Matches(body, start))
             {
                 Group value = match.Groups[2].Success ? match.Groups[2] : match.Groups[3].Success ? match.Groups[3] : match.Groups[4];
                 if (!dictionary.Contains(match.Groups[1].Value))
                     dictionary.Add(match.Groups[1].Value, new DirectiveAttribute(match.Groups[1].Value, value.Value, offset + 3 + match.Index, match.Length));
+                attributesEnd = offset + 3 + match.Index + match.Length;
             }
         }
 
@@ -104,14 +107,14 @@ namespace Elrevia.Studio.AspHost
         }
 
         /// <summary>
-        /// Sets an attribute's value; one the directive lacks is added at its end, before "%&gt;".
+        /// Sets an attribute's value; one the directive lacks is added after its last attribute.
         /// </summary>
         public void SetAttribute(string name, string value)
         {
             DirectiveAttribute attribute = (DirectiveAttribute)dictionary[name];
             if (attribute == null)
             {
-                attribute = new DirectiveAttribute(name, null, offset + length - 2, 0);
+                attribute = new DirectiveAttribute(name, null, attributesEnd, 0);
                 dictionary.Add(name, attribute);
             }
             attribute.Value = value;
