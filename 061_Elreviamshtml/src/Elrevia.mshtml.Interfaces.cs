@@ -15,11 +15,15 @@ namespace Elrevia.mshtml
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IHTMLElement
     {
+        /// <summary>The prefix of the element's tag (uc of uc:Menu).</summary>
+        string scopeName { get; }
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IHTMLControlRange
     {
+        int length { get; }
+        IHTMLElement item(int index);
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -215,6 +215,8 @@ namespace Elrevia.Studio.AspHost
     {
         bool Visible { get; set; }
         void Activate();
+        /// <summary>Tells the designer's HTML editor of a tag prefix the page registers.</summary>
+        void AddNamespace(string tagPrefix);
         void ShowDesignerError(string error);
     }
 
