@@ -1,39 +1,40 @@
 using Elrevia.Delphi;
+using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Units;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Elrevia.Vcl.Design
+namespace Elrevia.Vcl.Design.DesignEditors
 {
 	/// <summary>
 	/// Editor for integer properties. Values stored as unsigned 32-bit are shown and accepted in
 	/// the unsigned range.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.Design.DesignEditors")]
-	public class TIntegerProperty : TOrdinalProperty
+	public partial class TIntegerProperty : TOrdinalProperty
 	{
 		public override string GetValue()
 		{
-			TTypeData data = TypInfo.GetTypeData(this.GetPropType());
+			Elrevia.Vcl.TypInfo.TTypeData data = Elrevia.Vcl.TypInfo.Unit.GetTypeData(this.GetPropType());
 			string str;
-			if (data.OrdType() == TOrdType.otULong)
+			if (data.OrdType() == Elrevia.Vcl.TypInfo.TOrdType.otULong)
 			{
 				// The stored int is read as unsigned before widening, so a stored -1 shows as
 				// 4294967295.
-				str = SysUtils.IntToStr((long)((ulong)((uint)this.GetOrdValue())));
+				str = Elrevia.Vcl.Units.SysUtils.IntToStr((long)((ulong)((uint)this.GetOrdValue())));
 			}
 			else
 			{
-				str = SysUtils.IntToStr(this.GetOrdValue());
+				str = Elrevia.Vcl.Units.SysUtils.IntToStr(this.GetOrdValue());
 			}
 			return str;
 		}
 
 		public override void SetValue([In] string Value)
 		{
-			long num = SysUtils.StrToInt64(Value);
-			TTypeData data = TypInfo.GetTypeData(this.GetPropType());
-			if (data.OrdType() == TOrdType.otULong)
+			long num = Elrevia.Vcl.Units.SysUtils.StrToInt64(Value);
+			Elrevia.Vcl.TypInfo.TTypeData data = Elrevia.Vcl.TypInfo.Unit.GetTypeData(this.GetPropType());
+			if (data.OrdType() == Elrevia.Vcl.TypInfo.TOrdType.otULong)
 			{
 				// The bounds are reinterpreted the same way, so text up to the unsigned maximum
 				// passes the check.
@@ -56,7 +57,7 @@ namespace Elrevia.Vcl.Design
 		/// </summary>
 		static TIntegerProperty()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.DesignEditors).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
 		}
 
 		public TIntegerProperty([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
@@ -65,7 +66,7 @@ namespace Elrevia.Vcl.Design
 
 		private static void RaiseOutOfRangeException([In] params object[] Args)
 		{
-			throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Units.DesignEditors), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), Args);
+			throw Elrevia.Vcl.TypInfo.EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.TypInfo.EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), Args);
 		}
 	}
 }

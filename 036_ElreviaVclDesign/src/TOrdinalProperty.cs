@@ -1,15 +1,16 @@
 using Elrevia.Delphi;
+using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Units;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Elrevia.Vcl.Design
+namespace Elrevia.Vcl.Design.DesignEditors
 {
 	/// <summary>
 	/// Base for editors whose value is a single ordinal read through GetOrdValue.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.Design.DesignEditors")]
-	public class TOrdinalProperty : TPropertyEditor
+	public partial class TOrdinalProperty : TPropertyEditor
 	{
 		/// <summary>
 		/// Compares every selected instance with the first and stops at the first mismatch. With
@@ -57,7 +58,7 @@ namespace Elrevia.Vcl.Design
 
 		static TOrdinalProperty()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.DesignEditors).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
 		}
 
 		public TOrdinalProperty([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

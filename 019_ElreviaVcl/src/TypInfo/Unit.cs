@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.TypInfo
 	/// enums are enumerations (or sets when [Flags]), delegates methods.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.TypInfo")]
-	public class Unit
+	public partial class Unit
 	{
 		public const string DotSep = ".";
 		internal static readonly Hashtable FTypeDataCache = new Hashtable();

@@ -7,6 +7,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   using System.Runtime.InteropServices;
 
   using Elrevia.Delphi;
+  using TClass = Elrevia.Delphi.ClassReference;
   using Elrevia.Delphi.System;
 
   using Elrevia.Vcl;
@@ -14,8 +15,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
   using Elrevia.Vcl.Design.DesignConst;
   using Elrevia.Vcl.Design.DesignIntf;
   using Elrevia.Vcl.Design.DesignMenus;
-  using Elrevia.Vcl.Design.DesignUtils;
-  using Elrevia.Vcl.Design.Proxies;
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Contnrs;
   using Elrevia.Vcl.Menus;
@@ -24,7 +23,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
   using Elrevia.Vcl.Variants;
   using Elrevia.Studio.ToolsAPI;
   using static Elrevia.Vcl.Units.SysUtils;
-  using static Elrevia.Vcl.Design.Proxies.Unit;
 
   //
   // Design Editors
@@ -85,7 +83,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     }
   }
 
-  public class TComponentEditor : TBaseComponentEditor, IComponentEditor
+  public partial class TComponentEditor : TBaseComponentEditor, IComponentEditor
   {
     internal System.ComponentModel.Component FComponent;
     internal IDesigner FDesigner;
@@ -179,7 +177,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   /// Double-clicking a component opens one event handler. A preferred named event wins, and
   /// otherwise the first method property found is used.
   /// </summary>
-  public class TDefaultEditor : TComponentEditor, IDefaultEditor, IComponentEditor
+  public partial class TDefaultEditor : TComponentEditor, IDefaultEditor, IComponentEditor
   {
     internal IProperty FFirstProp;
     internal IProperty FSecondProp;
@@ -322,7 +320,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
       }
   }
 
-  public class TSelectionEditor : TBaseSelectionEditor, ISelectionEditor
+  public partial class TSelectionEditor : TBaseSelectionEditor, ISelectionEditor
   {
     internal IDesigner FDesigner;
 
@@ -538,7 +536,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         int Last = Editor.FList.Count - 1;
         for (int c = 0; c <= Last; c++)
         {
-          if (SameText(Name, (Editor.FList[c] as TCustomAction).Name))
+          if (SameText(Name, TComponentHelper.get_Name(Editor.FList[c] as TCustomAction)))
             return Editor.FList[c] as TCustomAction;
         }
       }
@@ -644,7 +642,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     }
   }
 
-  public class TCustomModule : TBaseCustomModule, ICustomModule, System.IDisposable
+  public partial class TCustomModule : TBaseCustomModule, ICustomModule, System.IDisposable
   {
     internal System.ComponentModel.Component FRoot;
     internal IDesigner FDesigner;
@@ -703,13 +701,12 @@ namespace Elrevia.Vcl.Design.DesignEditors
     public virtual void ValidateComponent(System.ComponentModel.Component Component)
     {
       if (!ValidateComponentClass(TObjectHelper.ClassType(Component)))
-        throw ExceptionHelper.CreateFmt(typeof(System.Exception).TypeHandle, Unit.sClassNotApplicable, new object[]  { TObjectHelper.ClassName(TObjectHelper.ClassType(Component)) });
+        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(System.Exception).TypeHandle), Unit.sClassNotApplicable, new object[]  { TObjectHelper.ClassName(TObjectHelper.ClassType(Component)) });
     }
 
     /// <summary>
     /// The finder is built once, from the class of the root's owner when the root is owned, and
-    /// otherwise from the root itself. Proxy classes are replaced by their nearest non-proxy
-    /// ancestor. The class is accepted only if the finder resolves its name to that very class, so
+    /// otherwise from the root itself. The class is accepted only if the finder resolves its name to that very class, so
     /// an unrelated class with the same name is rejected.
     /// </summary>
     public virtual bool ValidateComponentClass(
@@ -722,8 +719,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
           Instance = TComponentHelper.get_Owner(Instance);
         FClassFinder = new TClassFinder(TObjectHelper.ClassType(Instance), false);
       }
-      while (IsProxyClass(ComponentClass))
-        ComponentClass = TObjectHelper.ClassParent(ComponentClass);
       return object.Equals(FClassFinder.GetClass(TObjectHelper.ClassName(ComponentClass)), ComponentClass);
     }
 

@@ -8,8 +8,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.Design;
 	using Elrevia.Vcl.Design.DesignIntf;
-	using Elrevia.Vcl.Design.DesignConsts;
-	using Elrevia.Vcl.Design.Proxies;
 	using Elrevia.Vcl.Menus;
 	using Elrevia.Vcl.SysUtils;
 	using Elrevia.Vcl.TypInfo;
@@ -100,9 +98,10 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         FDone = true;
                     else
                     {
-                        // A proxy-class child with no named match in the ancestor is looked up as
-                        // a root ancestor of its own.
-                        if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root) && Elrevia.Vcl.Design.Proxies.Unit.IsProxyClass(TObjectHelper.ClassType(Child)))
+                        // A child with no named match in the ancestor is looked up as a root
+                        // ancestor of its own (the Proxies unit, whose classes alone were asked
+                        // for here, is not built).
+                        if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root))
                         {
                             MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Child)));
                             if (RootAncestor != null)
@@ -438,7 +437,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         // An object-typed property counts as default only if every published
                         // property of the object is default when checked against the matching
                         // ancestor object.
-                        if (!Result_ && (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(propInfo)) == TTypeKind.tkClass))
+                        if (!Result_ && (TTypeInfoHelper.Kind(TPropInfoHelper.PropType(propInfo)) == Elrevia.Vcl.TypInfo.TTypeKind.tkClass))
                         {
                             object o = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(inst, propInfo);
                             MarshalByRefObject tempInstance = FAncestor;
@@ -475,9 +474,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
             return Result_;
         }
         
-        bool IProperty70.GetIsDefault()
+        bool IProperty70.IsDefault
         {
-            return GetIsDefault();
+            get { return GetIsDefault(); }
         }
         
         protected internal override void Initialize()
@@ -571,11 +570,21 @@ namespace Elrevia.Vcl.Design.DesignEditors
             return TPropInfoHelper.PropType(FPropList[0].PropInfo);
         }
         
-        public TTypeKind GetKind()
+        public Elrevia.Vcl.TypInfo.TTypeKind GetKind()
         {
             return TTypeInfoHelper.Kind(GetPropType());
         }
         
+        /// <summary>
+        /// Puts every selected instance's property back to its ancestor's value, through the
+        /// designer.
+        /// </summary>
+        public void Revert()
+        {
+            for (int I = 0; I < FPropCount; I++)
+                Designer.Revert(FPropList[I].Instance, FPropList[I].PropInfo);
+        }
+
         public virtual string GetValue()
         {
             return "(Unknown)";
@@ -657,7 +666,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             // Returns the first case-insensitive name match, or null when there is none.
             for (int _ = AEditor.FAncestorList.Count - 1, Loop = 0; Loop <= _; Loop ++)
             {
-                Component Result_ = AEditor.FAncestorList.get_Items(Loop) as Component;
+                Component Result_ = AEditor.FAncestorList[Loop] as Component;
                 if (Elrevia.Vcl.Units.SysUtils.SameText(TComponentHelper.get_Name(Result_), AName))
                     return Result_;
             }
@@ -696,7 +705,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         }
     }
     
-    internal class TStringListAddDelegator : TStringList
+    internal partial class TStringListAddDelegator : TStringList
     {
         public void Add([In] string Str)
         {

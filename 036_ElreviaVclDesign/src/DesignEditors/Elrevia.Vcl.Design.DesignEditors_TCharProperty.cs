@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Delphi.System;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.GraphicEdit;
     using Elrevia.Vcl.RTLConsts;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.TypInfo;
@@ -16,7 +15,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Printable ASCII from 33 to 127 is shown as the character itself; anything else is shown as
     /// #code, so 13 gives "#13" and 65 gives "A".
     /// </summary>
-    public class TCharProperty : TOrdinalProperty
+    public partial class TCharProperty : TOrdinalProperty
     {
         public override string GetValue()
         {
@@ -47,7 +46,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 throw new EPropertyError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SInvalidPropertyValue"));
             TTypeData typeData = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType());
             if ((n < typeData.MinValue()) || (n > typeData.MaxValue()))
-                throw EPropertyError.CreateFmt(EPropertyError.__n063de4274ec83fd204eb4737.__nb235c1e93c71e7796b98d39c, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
+                throw EPropertyError.CreateFmt(Elrevia.Delphi.Units.System.GetClassReference(typeof(EPropertyError).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(global::Elrevia.Vcl.Design.DesignEditors.Unit), "Elrevia.Vcl.Design.DesignEditors:SOutOfRange"), new object[] { (object)(typeData.MinValue()), (object)(typeData.MaxValue()) });
             SetOrdValue(n);
         }
 

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using System.Reflection;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.GraphicEdit;
     using Elrevia.Vcl.RTLConsts;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.TypInfo;
@@ -15,7 +14,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// <summary>
     /// Read-only enums lose the value list and revert so the inspector cannot change them.
     /// </summary>
-    public class TEnumProperty : TOrdinalProperty
+    public partial class TEnumProperty : TOrdinalProperty
     {
         public override TPropertyAttributes GetAttributes()
         {

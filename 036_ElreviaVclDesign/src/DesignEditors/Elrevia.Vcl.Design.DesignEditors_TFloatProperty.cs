@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl.Design.DesignEditors
 {
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.GraphicEdit;
     using Elrevia.Vcl.RTLConsts;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.TypInfo;
@@ -9,8 +8,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    public class TFloatProperty : TPropertyEditor
+    public partial class TFloatProperty : TPropertyEditor
     {
+        /// <summary>The significant digits of each float type: single, double, extended, comp, currency.</summary>
+        internal static readonly int[] Precisions = { 7, 15, 18, 18, 19 };
+
         /// <summary>
         /// Values are compared for exact floating-point equality against the first instance.
         /// </summary>
@@ -29,8 +31,8 @@ namespace Elrevia.Vcl.Design.DesignEditors
         
         public override string GetValue()
         {
-            // The precision of the float type is taken from table t, indexed by the float type.
-            return Elrevia.Vcl.Units.SysUtils.FloatToStrF(GetFloatValue(), TFloatFormat.ffGeneral, t.a[(int)(Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).FloatType())], 0);
+            // The precision of the float type is taken from table Precisions, indexed by the float type.
+            return Elrevia.Vcl.Units.SysUtils.FloatToStrF(GetFloatValue(), TFloatFormat.ffGeneral, Precisions[(int)(Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).FloatType())], 0);
         }
         
         public override void SetValue([In] string Value)

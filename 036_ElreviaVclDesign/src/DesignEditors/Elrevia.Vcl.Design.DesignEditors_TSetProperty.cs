@@ -6,7 +6,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Delphi.System;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.GraphicEdit;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Windows;
@@ -17,7 +16,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// A set is edited through one sub-property per element, so the value text itself is always
     /// read-only.
     /// </summary>
-    public class TSetProperty : TOrdinalProperty
+    public partial class TSetProperty : TOrdinalProperty
     {
         public override TPropertyAttributes GetAttributes()
         {

@@ -4,13 +4,12 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Delphi.System;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Design.DesignIntf;
-    using Elrevia.Vcl.Design.GraphicEdit;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Windows;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    public class TStringProperty : TPropertyEditor
+    public partial class TStringProperty : TPropertyEditor
     {
         public override bool AllEqual()
         {
@@ -30,7 +29,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         public override int GetEditLimit()
         {
             // Only short strings declare a maximum length; other string kinds use the base limit.
-            if (TTypeInfoHelper.Kind(GetPropType()) == TTypeKind.tkString)
+            if (TTypeInfoHelper.Kind(GetPropType()) == Elrevia.Vcl.TypInfo.TTypeKind.tkString)
                 return Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).MaxLength();
             else
                 return base.GetEditLimit();

@@ -9,13 +9,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Messages;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.Drawing;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Menus;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Actions;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.ComCtrls;
@@ -31,7 +29,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Editor for object-valued properties: read-only text showing the type name, with the object's
     /// own published properties expanded beneath it.
     /// </summary>
-    public class TClassProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor
+    public partial class TClassProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor
     {
         public override Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes GetAttributes()
         {

@@ -6,7 +6,7 @@ using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.TypInfo;
 
 namespace Elrevia.Vcl.Design.DesignEditors {
-  public class TComponentProperty : TPropertyEditor, IReferenceProperty, IShowReferenceProperty {
+  public partial class TComponentProperty : TPropertyEditor, IReferenceProperty, IShowReferenceProperty {
     protected internal bool FilterFunc(IProperty ATestEditor) {
       return (ATestEditor.GetAttributes() & TPropertyAttributes.paNotNestable) == 0;
     }
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       }
       // Equal references still give false unless their root has a designer, so sub-properties are
       // never offered for a null reference or one outside the designer.
-      return Vcl.SysUtils.Unit.Supports(Vcl.Classes.Unit.FindRootDesigner(Ref), typeof(IDesigner).TypeHandle);
+      return Vcl.Units.SysUtils.Supports(Vcl.Classes.TPersistentHelper.GetRootDesigner(Ref), typeof(IDesigner).TypeHandle);
     }
 
     public override void Edit() {
@@ -99,7 +99,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if(Selections != null) {
         // Sub-properties are read through the referenced component's own designer, falling back to
         // this editor's designer when it has none.
-        Supports = Vcl.SysUtils.Unit.Supports(Vcl.Classes.Unit.FindRootDesigner(Selections[0]), typeof(IDesigner).TypeHandle, out object LDesigner_tmp);
+        Supports = Vcl.Units.SysUtils.Supports(Vcl.Classes.TPersistentHelper.GetRootDesigner(Selections[0]), typeof(IDesigner).TypeHandle, out object LDesigner_tmp);
         LDesigner = LDesigner_tmp as IDesigner;
         if(!Supports) LDesigner = Designer;
         Unit.GetComponentProperties(Selections, Vcl.TypInfo.Unit.tkAny, LDesigner, Proc, this.FilterFunc);

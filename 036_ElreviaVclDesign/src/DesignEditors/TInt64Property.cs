@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Vcl.Design.DesignIntf;
 
 namespace Elrevia.Vcl.Design.DesignEditors {
-  public class TInt64Property : TPropertyEditor {
+  public partial class TInt64Property : TPropertyEditor {
     public override bool AllEqual() {
       int I;
       long V;
@@ -24,12 +24,12 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
 
     public override string GetValue() {
-        return Vcl.SysUtils.Unit.IntToStr(GetInt64Value());
+        return Vcl.Units.SysUtils.IntToStr(GetInt64Value());
     }
 
     public override void SetValue(string Value) {
       // Non-numeric or out-of-range text throws from StrToInt64, and the property stays unchanged.
-      SetInt64Value(Vcl.SysUtils.Unit.StrToInt64(Value));
+      SetInt64Value(Vcl.Units.SysUtils.StrToInt64(Value));
     }
 
     public TInt64Property([In] IDesigner ADesigner, int APropCount) :

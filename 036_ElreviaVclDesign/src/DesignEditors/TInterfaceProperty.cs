@@ -5,7 +5,7 @@ using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Design.DesignIntf;
 
 namespace Elrevia.Vcl.Design.DesignEditors {
-  public class TInterfaceProperty : TComponentProperty {
+  public partial class TInterfaceProperty : TComponentProperty {
     internal TGetStrProc FProc;
 
     /// <summary>
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
           }
         }
       }
-      return Vcl.SysUtils.Unit.Supports(Vcl.Classes.Unit.FindRootDesigner(GetComponent(V)), typeof(IDesigner).TypeHandle);
+      return Vcl.Units.SysUtils.Supports(Vcl.Classes.TPersistentHelper.GetRootDesigner(GetComponent(V)), typeof(IDesigner).TypeHandle);
     }
 
     public override void GetValues(TGetStrProc Proc) {

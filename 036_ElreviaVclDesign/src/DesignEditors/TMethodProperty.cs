@@ -11,13 +11,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Messages;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.Drawing;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Menus;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Actions;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.ComCtrls;
@@ -33,7 +31,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Property editor for event (method pointer) properties: shows the handler's method name,
     /// lists compatible methods, and creates, renames or chains handlers through the designer.
     /// </summary>
-    public class TMethodProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor, Elrevia.Vcl.Design.DesignIntf.IMethodProperty
+    public partial class TMethodProperty : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor, Elrevia.Vcl.Design.DesignIntf.IMethodProperty
     {
         /// <summary>
         /// A component counts as named only if its name path is non-empty; one unnamed component
@@ -64,7 +62,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
                 Elrevia.Delphi.TMethod FirstValue = this.GetMethodValue();
                 for (int I = 1; I < this.PropCount; I++)
                 {
-                    if (this.GetMethodValueAt(I) != FirstValue) 
+                    if (!object.Equals(this.GetMethodValueAt(I), FirstValue)) 
                     {
                         return false;
                     }

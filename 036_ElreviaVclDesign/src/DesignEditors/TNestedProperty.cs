@@ -8,13 +8,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Messages;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.Drawing;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Menus;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Actions;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.ComCtrls;
@@ -29,7 +27,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Base class for sub-property editors shown beneath a parent editor. It shares the parent's
     /// designer, property list and selection count, so it edits the same components.
     /// </summary>
-    public class TNestedProperty : TPropertyEditor
+    public partial class TNestedProperty : TPropertyEditor
     {
         public TNestedProperty(TPropertyEditor Parent) : 
                 base(Parent.Designer, Parent.PropCount)
@@ -37,7 +35,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             this.FDesigner = Parent.Designer;
             // The parent's list is shared, not copied, so the child reads and writes the same
             // component properties.
-            this.FPropertyList = Parent.FPropertyList;
+            this.FPropList = Parent.FPropList;
             this.FPropCount = Parent.PropCount;
         }
         

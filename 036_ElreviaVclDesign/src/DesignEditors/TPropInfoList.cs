@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Holds the filtered property list of a class together with a parallel list of editor classes.
     /// Both lists must keep the same length and order; Delete removes from both.
     /// </summary>
-    internal class TPropInfoList
+    internal partial class TPropInfoList
     {
         internal ArrayList FList;
         
@@ -96,13 +96,13 @@ namespace Elrevia.Vcl.Design.DesignEditors
         /// <summary>
         /// Looks up the editor class on first request for each index and caches it in FEditList.
         /// </summary>
-        public Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.TPropertyEditorClass GetEditorClass(int Index, MarshalByRefObject Obj)
+        public Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt GetEditorClass(int Index, MarshalByRefObject Obj)
         {
-            Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.TPropertyEditorClass Result = null;
-            Result = this.FEditList[Index] as Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.TPropertyEditorClass;
+            Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt Result = null;
+            Result = this.FEditList[Index] as Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt;
             if (Result == null) 
             {
-                Result = Unit.GetPropertyEditorClass(this[Index], Obj);
+                Result = Unit.GetEditorClass(this[Index], Obj);
                 this.FEditList[Index] = Result;
             }
             return Result;
@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
             {
                 if (this.FEditList[I] == null) 
                 {
-                    this.FEditList[I] = Unit.GetPropertyEditorClass(this[I], Obj);
+                    this.FEditList[I] = Unit.GetEditorClass(this[I], Obj);
                 }
             }
         }
@@ -158,56 +158,56 @@ namespace Elrevia.Vcl.Design.DesignEditors
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.TClass ClassType()
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            Elrevia.Delphi.TClass Result;
+            Elrevia.Delphi.ClassReference Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return Result;
         }
         
-        public static string ClassName(Elrevia.Delphi.TClass Self)
+        public static string ClassName(Elrevia.Delphi.ClassReference Self)
         {
             string Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return Result;
         }
         
-        public static bool ClassNameIs(Elrevia.Delphi.TClass Self, string Name)
+        public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, string Name)
         {
             bool Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return Result;
         }
         
-        public static Elrevia.Delphi.TClass ClassParent(Elrevia.Delphi.TClass Self)
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self)
         {
-            Elrevia.Delphi.TClass Result;
+            Elrevia.Delphi.ClassReference Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return Result;
         }
         
-        public static System.Type ClassInfo(Elrevia.Delphi.TClass Self)
+        public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self)
         {
             System.Type Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return Result;
         }
         
-        public static bool InheritsFrom(Elrevia.Delphi.TClass Self, Elrevia.Delphi.TClass AClass)
+        public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass)
         {
             bool Result;
             Result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return Result;
         }
         
-        public static MemberInfo MethodAddress(Elrevia.Delphi.TClass Self, string AName)
+        public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, string AName)
         {
             MemberInfo Result;
             Result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return Result;
         }
         
-        public static string MethodName(Elrevia.Delphi.TClass Self, MemberInfo ACode)
+        public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode)
         {
             string Result;
             Result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);

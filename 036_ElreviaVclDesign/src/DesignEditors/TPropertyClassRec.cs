@@ -5,7 +5,6 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using System.Runtime.CompilerServices;
     using System.Resources;
     using Elrevia.Delphi;
-    using Elrevia.Delphi.Exceptions;
     using Elrevia.Delphi.System;
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.TypInfo;
@@ -20,6 +19,12 @@ namespace Elrevia.Vcl.Design.DesignEditors
         public System.Type PropertyType;
         
         public string PropertyName;
+
+        public ClassReference ComponentClass;
+
+        public ClassReference ClassGroup;
+
+        public Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt EditorClass;
         
         /// <summary>
         /// The remaining members forward to TObjectHelper so this class exposes the same object
@@ -30,56 +35,56 @@ namespace Elrevia.Vcl.Design.DesignEditors
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
         
-        public Elrevia.Delphi.TClass ClassType()
+        public Elrevia.Delphi.ClassReference ClassType()
         {
-            Elrevia.Delphi.TClass Result;
+            Elrevia.Delphi.ClassReference Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassType(this);
             return Result;
         }
         
-        public static string ClassName(Elrevia.Delphi.TClass Self)
+        public static string ClassName(Elrevia.Delphi.ClassReference Self)
         {
             string Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return Result;
         }
         
-        public static bool ClassNameIs(Elrevia.Delphi.TClass Self, string Name)
+        public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, string Name)
         {
             bool Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return Result;
         }
         
-        public static Elrevia.Delphi.TClass ClassParent(Elrevia.Delphi.TClass Self)
+        public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self)
         {
-            Elrevia.Delphi.TClass Result;
+            Elrevia.Delphi.ClassReference Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return Result;
         }
         
-        public static System.Type ClassInfo(Elrevia.Delphi.TClass Self)
+        public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self)
         {
             System.Type Result;
             Result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return Result;
         }
         
-        public static bool InheritsFrom(Elrevia.Delphi.TClass Self, Elrevia.Delphi.TClass AClass)
+        public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass)
         {
             bool Result;
             Result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return Result;
         }
         
-        public static MemberInfo MethodAddress(Elrevia.Delphi.TClass Self, string AName)
+        public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, string AName)
         {
             MemberInfo Result;
             Result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return Result;
         }
         
-        public static string MethodName(Elrevia.Delphi.TClass Self, MemberInfo ACode)
+        public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode)
         {
             string Result;
             Result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -9,13 +9,11 @@ namespace Elrevia.Vcl.Design.DesignEditors
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Types;
     using Elrevia.Vcl.Messages;
-    using Elrevia.Vcl.Drawing;
     using Elrevia.Vcl.TypInfo;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Menus;
     using Elrevia.Vcl.Graphics;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.Actions;
     using Elrevia.Vcl.Controls;
     using Elrevia.Vcl.ComCtrls;
     using Elrevia.Vcl.ExtCtrls;
@@ -29,7 +27,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
     /// Nested editor for one member of a set property, shown as a Boolean value that sets or clears
     /// one bit of the parent's ordinal value.
     /// </summary>
-    public class TSetElementProperty : TNestedProperty
+    public partial class TSetElementProperty : TNestedProperty
     {
         internal int FElement;
         
@@ -87,7 +85,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
         {
             Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes Result = Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes.paValueList | Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes.paMultiSelect | Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes.paSortList;
             // Marked read-only only when the first property is a PropertyInfo without a setter.
-            if (this.FPropertyList[0].PropInfo is PropertyInfo && !Elrevia.Vcl.TypInfo.Unit.CanWrite(this.FPropertyList[0].PropInfo)) 
+            if (this.FPropList[0].PropInfo is PropertyInfo && !Elrevia.Vcl.TypInfo.Unit.CanWrite(this.FPropList[0].PropInfo)) 
             {
                 Result |= Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes.paReadOnly | Elrevia.Vcl.Design.DesignIntf.TPropertyAttributes.paDisplayReadOnly;
             }

@@ -29,6 +29,8 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     internal static TList GroupNotifyList;
     internal static TBits EditorGroupList;
     internal static string[] VarTypeNames;
+    /// <summary>The default editor of each type kind, by its ordinal.</summary>
+    internal static TBasePropertyEditor.bt[] ahw;
     [TResourceKeyString]
     public const string sEditSubmenu = "Elrevia.Vcl.Design.DesignEditors:sEditSubmenu";
     [TResourceKeyString]
@@ -261,7 +263,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     /// </summary>
     public static IComponentEditor GetComponentEditor(Component Component, [In] IDesigner Designer) {
       ClassReference BestClass = Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle);
-      TBaseComponentEditor.bu EditorClass = TDefaultEditor.dr.aax;
+      TBaseComponentEditor.bu EditorClass = TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
       if (EditorList != null) {
         int Count = EditorList.Count;
         for (int I = 0; I < Count; I++) {
@@ -379,7 +381,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if (SelectionEditorDefinitions != null)
         for (int I = SelectionEditorDefinitions.Count - 1; I >= 0; I--) {
           TSelectionEditorDefinition Definition = SelectionEditorDefinitions[I];
-          if (Definition.a == Group) SelectionEditorDefinitions.Delete(I);
+          if (Definition.Group == Group) SelectionEditorDefinitions.Delete(I);
         }
       if (GroupNotifyList != null)
         for (int I = GroupNotifyList.Count - 1; I >= 0; I--)
@@ -473,7 +475,6 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignConst.Unit).TypeHandle);
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.RTLConsts.Unit).TypeHandle);
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Proxies.Unit).TypeHandle);
       // Finalization runs at shutdown and unhooks the register procedures.
       Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
       Initialization();

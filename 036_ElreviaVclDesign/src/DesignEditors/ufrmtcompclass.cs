@@ -8,6 +8,8 @@ using Elrevia.Vcl.Controls;
 namespace Elrevia.Vcl.Design.DesignEditors {
   internal class TComponentClassRec {
     public int Group;
+    public Delphi.ClassReference ComponentClass;
+    public DesignIntf.TBaseComponentEditor.bu EditorClass;
   }
 
   internal class TSelectionEditorDefinitionList : Elrevia.Vcl.Contnrs.TObjectList {
@@ -51,6 +53,8 @@ namespace Elrevia.Vcl.Design.DesignEditors {
 
   internal partial class TSelectionEditorDefinition {
     internal int Group;
+    internal Delphi.ClassReference FClass;
+    internal DesignIntf.TBaseSelectionEditor.bv FEditor;
 
     public TSelectionEditorDefinition([Delphi.TAliasType(typeof(Delphi.TClass))] Delphi.ClassReference AClass, [Delphi.TAliasType(typeof(DesignIntf.TSelectionEditorClass))] DesignIntf.TBaseSelectionEditor.bv AEditor) {
       // Records the group active when the editor was registered, so FreeEditorGroup can later
@@ -116,7 +120,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       // A zero date value stands for no date and shows as blank; clearing the text stores zero
       // again.
       if(Value == 0) return "";
-      return Vcl.SysUtils.Unit.DateToStr(Value);
+      return Vcl.Units.SysUtils.DateToStr(Value);
     }
 
     public override void SetValue([In] string Value) {
@@ -124,7 +128,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if(string.IsNullOrEmpty(Value)) {
         V = 0;
       } else {
-        V = Vcl.SysUtils.Unit.StrToDate(Value);
+        V = Vcl.Units.SysUtils.StrToDate(Value);
       }
       SetFloatValue(V);
     }
@@ -146,7 +150,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       // Zero shows as blank, and clearing the text stores zero, so midnight with no date part also
       // shows as blank.
       if(Value == 0) return "";
-      return Vcl.SysUtils.Unit.TimeToStr(Value);
+      return Vcl.Units.SysUtils.TimeToStr(Value);
     }
 
     public override void SetValue([In] string Value) {
@@ -154,7 +158,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if(string.IsNullOrEmpty(Value)) {
         V = 0;
       } else {
-        V = Vcl.SysUtils.Unit.StrToTime(Value);
+        V = Vcl.Units.SysUtils.StrToTime(Value);
       }
       SetFloatValue(V);
     }

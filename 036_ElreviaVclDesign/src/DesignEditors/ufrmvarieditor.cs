@@ -4,6 +4,11 @@ using Elrevia.Vcl.Design.DesignIntf;
 using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.Design.DesignEditors {
+  /// <summary>A variant type name as the editor reads it (its text).</summary>
+  internal struct TVarTypeRec {
+    public string Value;
+  }
+
   public partial class TVariantProperty : TPropertyEditor {
     public override TPropertyAttributes GetAttributes() {
       return (TPropertyAttributes.paSubProperties | TPropertyAttributes.paMultiSelect);
@@ -21,7 +26,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       // A currency target is accepted only when the text already holds the currency symbol, so
       // plain numbers are not turned into currency.
       if (VarTypeB == Vcl.Variants.Unit.varCurrency) {
-        Result = Vcl.SysUtils.Unit.AnsiPos(Vcl.SysUtils.Unit.CurrencyString, Variants.Unit.VarToStr(VarA)) > 0;
+        Result = Vcl.Units.SysUtils.AnsiPos(Vcl.Units.SysUtils.CurrencyString, Variants.Unit.VarToStr(VarA)) > 0;
       }
       Tmp = null;
       if (Result) {
@@ -39,6 +44,11 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       }
       return Result;
     } 
+
+    /// <summary>The text of a variant: Null for a null, its string form otherwise.</summary>
+    private static string GetVariantStr(object Value) {
+      return Value is DBNull ? "Null" : Vcl.Variants.Unit.VarToStr(Value);
+    }
 
     public override string GetValue() {
         object Value;
@@ -60,7 +70,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       VTemp = Value;
       if(string.IsNullOrEmpty(Value)) {
         Vcl.Variants.Unit.VarClear(ref VTemp);
-      } else if(Vcl.SysUtils.Unit.SameText(Value, ((Vcl.Design.DesignConst.Unit.SNull)))) {
+      } else if(Vcl.Units.SysUtils.SameText(Value, ((Vcl.Design.DesignConst.Unit.SNull)))) {
         VTemp = Vcl.Variants.Unit.Null();
       } else if(!VarTypeCompare(ref VTemp, CurType)) {
         VTemp = Value;
@@ -114,14 +124,14 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       if (VarValue < 21) {
         if (VarValue == 8) return
       (Vcl.Design.DesignConst.Unit.SString);
-        else return Unit.VarTypeIdents[VarValue];
+        else return Unit.VarTypeNames[VarValue];
       } else return Vcl.Design.DesignConst.Unit.SUnknown;
     }
 
     public override void GetValues(TGetStrProc Proc) {
       // Type codes with no name are skipped, and the string name is added last because it has no
       // entry in the table.
-      for (int T = 0; T < 21; T++) if (!string.IsNullOrEmpty(Unit.VarTypeIdents[T])) Proc(Unit.VarTypeIdents[T]);
+      for (int T = 0; T < 21; T++) if (!string.IsNullOrEmpty(Unit.VarTypeNames[T])) Proc(Unit.VarTypeNames[T]);
       Proc(Vcl.Design.DesignConst.Unit.SString);
     }
 
@@ -133,7 +143,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
       int Kind;
       Kind = -1;
       for(int K = 0; K < 21; K++) {
-        if ((Unit.VarTypeIdents[K] ?? "") == (VTypeRec.Value ?? "")) {
+        if ((Unit.VarTypeNames[K] ?? "") == (VTypeRec.Value ?? "")) {
           Kind = K;
           break;
         }

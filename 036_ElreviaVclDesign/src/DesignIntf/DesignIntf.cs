@@ -1,4 +1,5 @@
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using System;
@@ -14,18 +15,18 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [return: TAliasType(typeof(TClass))]
         public _TClass ClassType() => TObjectHelper.ClassType(this);
 
-        public static string ClassName(Meta Self) => TObjectHelper.ClassName((_TClass)Self);
+        public static string ClassName(bv Self) => TObjectHelper.ClassName((_TClass)Self);
 
-        public static bool ClassNameIs(Meta Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
+        public static bool ClassNameIs(bv Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
 
         [return: TAliasType(typeof(TClass))]
-        public static _TClass ClassParent(Meta Self) => TObjectHelper.ClassParent((_TClass)Self);
+        public static _TClass ClassParent(bv Self) => TObjectHelper.ClassParent((_TClass)Self);
 
-        public static Type ClassInfo(Meta Self) => TObjectHelper.ClassInfo((_TClass)Self);
+        public static Type ClassInfo(bv Self) => TObjectHelper.ClassInfo((_TClass)Self);
 
-        public static bool InheritsFrom(Meta Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
-        public static MemberInfo MethodAddress(Meta Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
-        public static string MethodName(Meta Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
+        public static bool InheritsFrom(bv Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
+        public static MemberInfo MethodAddress(bv Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
+        public static string MethodName(bv Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
 
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
 
@@ -60,7 +61,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
     /// </summary>
     public class TSelectionEditorClass : TAliasTypeBase
     {
-        public Type GetOriginalType() => typeof(TBaseSelectionEditor.Meta);
+        public Type GetOriginalType() => typeof(TBaseSelectionEditor.bv);
     }
 
     public partial class TBaseCustomModule
@@ -68,18 +69,18 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [return: TAliasType(typeof(TClass))]
         public _TClass ClassType() => TObjectHelper.ClassType(this);
 
-        public static string ClassName(Meta Self) => TObjectHelper.ClassName((_TClass)Self);
+        public static string ClassName(bw Self) => TObjectHelper.ClassName((_TClass)Self);
 
-        public static bool ClassNameIs(Meta Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
+        public static bool ClassNameIs(bw Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
 
         [return: TAliasType(typeof(TClass))]
-        public static _TClass ClassParent(Meta Self) => TObjectHelper.ClassParent((_TClass)Self);
+        public static _TClass ClassParent(bw Self) => TObjectHelper.ClassParent((_TClass)Self);
 
-        public static Type ClassInfo(Meta Self) => TObjectHelper.ClassInfo((_TClass)Self);
+        public static Type ClassInfo(bw Self) => TObjectHelper.ClassInfo((_TClass)Self);
 
-        public static bool InheritsFrom(Meta Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
-        public static MemberInfo MethodAddress(Meta Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
-        public static string MethodName(Meta Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
+        public static bool InheritsFrom(bw Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
+        public static MemberInfo MethodAddress(bw Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
+        public static string MethodName(bw Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
 
         public object FieldAddress([In] string AName) => TObjectHelper.FieldAddress(this, AName);
 
@@ -109,7 +110,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
     /// </summary>
     public class TCustomModuleClass : TAliasTypeBase
     {
-        public Type GetOriginalType() => typeof(TBaseCustomModule.Meta);
+        public Type GetOriginalType() => typeof(TBaseCustomModule.bw);
     }
 
     public partial class TDesignerSelections : IDesignerSelections, IDisposable
@@ -249,9 +250,9 @@ namespace Elrevia.Vcl.Design.DesignIntf
             return Equals(List);
         }
 
-        MarshalByRefObject IDesignerSelections.Get(int Index)
+        MarshalByRefObject IDesignerSelections.this[int Index]
         {
-            return Get(Index);
+            get { return Get(Index); }
         }
 
         IDesignObject IDesignerSelections.GetDesignObject(int Index)
@@ -259,9 +260,9 @@ namespace Elrevia.Vcl.Design.DesignIntf
             return GetDesignObject(Index);
         }
 
-        int IDesignerSelections.GetCount()
+        int IDesignerSelections.Count
         {
-            return GetCount();
+            get { return GetCount(); }
         }
 
         /// <summary>
@@ -377,9 +378,9 @@ namespace Elrevia.Vcl.Design.DesignIntf
             TObjectHelper.Free(this);
         }
 
-        MarshalByRefObject IDesignPersistent.GetPersistent()
+        MarshalByRefObject IDesignPersistent.Persistent
         {
-            return GetPersistent();
+            get { return GetPersistent(); }
         }
 
         bool IDesignObject.Equals(object Obj)
@@ -392,34 +393,34 @@ namespace Elrevia.Vcl.Design.DesignIntf
             return Equals(ADesignObject);
         }
 
-        string IDesignObject.GetClassName()
+        string IDesignObject.ClassName
         {
-            return GetClassName();
+            get { return GetClassName(); }
         }
 
-        IClass IDesignObject.GetClassType()
+        IClass IDesignObject.ClassType
         {
-            return GetClassType();
+            get { return GetClassType(); }
         }
 
-        int IDesignObject.GetComponentIndex()
+        int IDesignObject.ComponentIndex
         {
-            return GetComponentIndex();
+            get { return GetComponentIndex(); }
         }
 
-        string IDesignObject.GetComponentName()
+        string IDesignObject.ComponentName
         {
-            return GetComponentName();
+            get { return GetComponentName(); }
         }
 
-        bool IDesignObject.GetIsComponent()
+        bool IDesignObject.IsComponent
         {
-            return GetIsComponent();
+            get { return GetIsComponent(); }
         }
 
-        string IDesignObject.GetNamePath()
+        string IDesignObject.NamePath
         {
-            return GetNamePath();
+            get { return GetNamePath(); }
         }
         internal MarshalByRefObject FPersistent;
     }
@@ -488,14 +489,14 @@ namespace Elrevia.Vcl.Design.DesignIntf
             return ClassNameIs(AClassName);
         }
 
-        string IClass.GetClassName()
+        string IClass.ClassName
         {
-            return GetClassName();
+            get { return GetClassName(); }
         }
 
-        IClass IClass.GetClassParent()
+        IClass IClass.ClassParent
         {
-            return GetClassParent();
+            get { return GetClassParent(); }
         }
 
         private _TClass FObjectClass;
@@ -517,18 +518,18 @@ namespace Elrevia.Vcl.Design.DesignIntf
         [return: TAliasType(typeof(TClass))]
         public _TClass ClassType() => TObjectHelper.ClassType(this);
 
-        public static string ClassName(Meta Self) => TObjectHelper.ClassName((_TClass)Self);
+        public static string ClassName(cc Self) => TObjectHelper.ClassName((_TClass)Self);
 
-        public static bool ClassNameIs(Meta Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
+        public static bool ClassNameIs(cc Self, [In] string Name) => TObjectHelper.ClassNameIs((_TClass)Self, Name);
 
         [return: TAliasType(typeof(TClass))]
-        public static _TClass ClassParent(Meta Self) => TObjectHelper.ClassParent((_TClass)Self);
+        public static _TClass ClassParent(cc Self) => TObjectHelper.ClassParent((_TClass)Self);
 
-        public static Type ClassInfo(Meta Self) => TObjectHelper.ClassInfo((_TClass)Self);
+        public static Type ClassInfo(cc Self) => TObjectHelper.ClassInfo((_TClass)Self);
 
-        public static bool InheritsFrom(Meta Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
-        public static MemberInfo MethodAddress(Meta Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
-        public static string MethodName(Meta Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
+        public static bool InheritsFrom(cc Self, _TClass AClass) => TObjectHelper.InheritsFrom((_TClass)Self, AClass);
+        public static MemberInfo MethodAddress(cc Self, [In] string AName) => TObjectHelper.MethodAddress((_TClass)Self, AName);
+        public static string MethodName(cc Self, MemberInfo ACode) => TObjectHelper.MethodName((_TClass)Self, ACode);
 
         /// <summary>
         /// Hidden from property browsers because it is runtime context, not a designable setting.
@@ -571,6 +572,6 @@ namespace Elrevia.Vcl.Design.DesignIntf
     /// </summary>
     public class TDragTargetClass : TAliasTypeBase
     {
-        public Type GetOriginalType() => typeof(TDragTarget.Meta);
+        public Type GetOriginalType() => typeof(TDragTarget.cc);
     }
 }

@@ -7,7 +7,6 @@ namespace Elrevia.Vcl.Design.DesignIntf
     using Elrevia.Vcl.SysUtils;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.Design.DesignWindows;
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignMenus;
     using Elrevia.Vcl.Design.DesignerTypes;
@@ -98,9 +97,9 @@ namespace Elrevia.Vcl.Design.DesignIntf
 					else if (Filters[i] is Type)
 						RegisterPropertyInCategoryProc(CategoryName, ((null)), (Filters[i] as Type), "");
                     else if (Filters[i] != null)
-						RegisterPropertyInCategoryProc(CategoryName, System.Delphi.ObjectHelpers.InternalWrapperUnwrapObject((Filters[i])), ((null)), "");
+						RegisterPropertyInCategoryProc(CategoryName, (Filters[i] as Elrevia.Delphi.ClassReference), ((null)), "");
 					else
-                        throw Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(System.Delphi.ObjectHelpers.InternalWrapperObject(typeof(System.Exception).TypeHandle), Resources.GetString(sInvalidFilter), new System.Object[]{i, Convert.ToString(Filters[i])});
+                        throw new Exception(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), sInvalidFilter), new System.Object[]{i, Convert.ToString(Filters[i])}));
 				}
 			}
 		}
@@ -176,7 +175,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 				UnregisterDesignNotificationProc(DesignNotification);
 		}
 		
-		public static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass, [TAliasType(typeof(TComponentEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseComponentEditor.bu ComponentEditor)
+		public static void RegisterComponentEditor([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass, [TAliasType(typeof(TComponentEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.bu ComponentEditor)
 		{
 			if (RegisterComponentEditorProc != null)
 				RegisterComponentEditorProc(ComponentClass, ComponentEditor);
@@ -187,7 +186,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			return (new TDesignerSelections() as IDesignerSelections);
 		}
 		
-		public static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] String PropertyName, [TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass)
+		public static void RegisterPropertyEditor(Type PropertyType, [TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference ComponentClass, [In] String PropertyName, [TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt EditorClass)
 		{
 			if (RegisterPropertyEditorProc != null)
 				RegisterPropertyEditorProc(PropertyType, ComponentClass, PropertyName, EditorClass);
@@ -201,7 +200,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		
 		public static TRegisterDesignNotification UnregisterDesignNotificationProc;
 		
-		public static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference GroupClass)
+		public static void SetPropertyEditorGroup([TAliasType(typeof(TPropertyEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt EditorClass, [TAliasType(typeof(TPersistentClass))] Elrevia.Delphi.ClassReference GroupClass)
 		{
 			if (SetPropertyEditorGroupProc != null)
 				SetPropertyEditorGroupProc(EditorClass, GroupClass);
@@ -218,7 +217,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 				RegisterPropertyEditor(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(Info), ComponentClass, PropertyName, ((null)));
 		}
 		
-		public static void RegisterSelectionEditor([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSelectionEditorClass))] Elrevia.Vcl.Design.DesignEditors.TBaseSelectionEditor.bv AEditor)
+		public static void RegisterSelectionEditor([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSelectionEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.bv AEditor)
 		{
 			if (RegisterSelectionEditorProc != null)
 				RegisterSelectionEditorProc(AClass, AEditor);
@@ -228,7 +227,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// The custom module is registered under the current class group, so the group that is
 		/// active when this is called matters.
 		/// </summary>
-		public static void RegisterCustomModule([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentBaseClass, [TAliasType(typeof(TCustomModuleClass))] Elrevia.Vcl.Design.DesignEditors.TBaseCustomModule.bw CustomModuleClass)
+		public static void RegisterCustomModule([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference ComponentBaseClass, [TAliasType(typeof(TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw CustomModuleClass)
 		{
 			if (RegisterCustomModuleProc != null)
 				RegisterCustomModuleProc(Elrevia.Vcl.Classes.Unit.CurrentGroup, ComponentBaseClass, CustomModuleClass);
@@ -258,13 +257,13 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		[TResourceKeyString]
 		public const string sInvalidFilter = "Elrevia.Vcl.Design.DesignIntf:sInvalidFilter";
 		
-		public static void RegisterDragTarget([In] String SourceName, [TAliasType(typeof(TDragTargetClass))] Elrevia.Vcl.Design.DesignWindows.TDragTarget.cc TargetClass)
+		public static void RegisterDragTarget([In] String SourceName, [TAliasType(typeof(TDragTargetClass))] Elrevia.Vcl.Design.DesignIntf.TDragTarget.cc TargetClass)
 		{
 			if (RegisterDragTargetProc != null)
 				RegisterDragTargetProc(SourceName, TargetClass);
 		}
 		
-		public static void RegisterDesignDragObject([TAliasType(typeof(Elrevia.Vcl.Controls.TDragObjectClass))] Elrevia.Vcl.Controls.TDragObject.__n63d46eb2952722c2460b1848 DragObjectClass)
+		public static void RegisterDesignDragObject([TAliasType(typeof(Elrevia.Vcl.Controls.TDragObjectClass))] Elrevia.Vcl.Controls.TDragObject.gw DragObjectClass)
 		{
 			if (RegisterDesignDragObjectProc != null)
 				RegisterDesignDragObjectProc(DragObjectClass);

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 	/// </summary>
 	public interface IEventInfo
 	{
-		TMethodKind GetMethodKind();
+		Elrevia.Vcl.TypInfo.TMethodKind GetMethodKind();
 		int GetParamCount();
 		/// <summary>
 		/// Index runs from zero to GetParamCount minus one; the same holds for GetParamType and
@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		/// </summary>
 		string GetParamName(int Index);
 		string GetParamType(int Index);
-		TParamFlags GetParamFlags(int Index);
+		Elrevia.Vcl.TypInfo.TParamFlags GetParamFlags(int Index);
 		string GetResultType();
 	}
 }

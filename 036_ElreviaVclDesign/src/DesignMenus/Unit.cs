@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.DesignMenus
 		/// <summary>
 		/// Mask that combines all four local menu kinds.
 		/// </summary>
-		public const km CAllLocalMenus = km.lmBase | km.lmModule | km.lmSelection | km.lmComponent;
+		public const TLocalMenuTypes CAllLocalMenus = TLocalMenuTypes.lmBase | TLocalMenuTypes.lmModule | TLocalMenuTypes.lmSelection | TLocalMenuTypes.lmComponent;
 		public static readonly TLocalMenuTypes[] CLocalMenusIf;
         public static void InitializeUnit()
         {

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.ComCtrls;
@@ -23,7 +22,6 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Variants;
-using Elrevia.Vcl.Design.EditorsStrConsts;
 using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.Design.Designer
@@ -50,7 +48,7 @@ namespace Elrevia.Vcl.Design.Designer
 		/// </summary>
 		protected internal string GetNamePath()
 		{
-			return (FItem as Elrevia.Vcl.Classes.TPersistentHelper).GetNamePath();
+			return Elrevia.Vcl.Classes.TPersistentHelper.GetNamePath(FItem);
 		}
 		string IPersistentItem.GetNamePath()
 		{
@@ -165,7 +163,7 @@ namespace Elrevia.Vcl.Design.Designer
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -183,7 +181,7 @@ namespace Elrevia.Vcl.Design.Designer
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TPersistentItem.bo Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -197,7 +195,7 @@ namespace Elrevia.Vcl.Design.Designer
 	
 		static public bool InheritsFrom(
 			TPersistentItem.bo Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -372,7 +370,7 @@ namespace Elrevia.Vcl.Design.Designer
 				num2++;
 				do
 				{
-					FRects[num] =  Unit.a(FRects[num], DX, DY);
+					FRects[num] =  Unit.MoveRect(FRects[num], DX, DY);
 					num++;
 				}
 				while (num != num2);
@@ -403,7 +401,7 @@ namespace Elrevia.Vcl.Design.Designer
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -421,7 +419,7 @@ namespace Elrevia.Vcl.Design.Designer
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TXorDragBoxes.bp Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -435,7 +433,7 @@ namespace Elrevia.Vcl.Design.Designer
 	
 		static public bool InheritsFrom(
 			TXorDragBoxes.bp Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -487,7 +485,7 @@ namespace Elrevia.Vcl.Design.Designer
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -505,7 +503,7 @@ namespace Elrevia.Vcl.Design.Designer
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TNullTools.bq Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -519,7 +517,7 @@ namespace Elrevia.Vcl.Design.Designer
 	
 		static public bool InheritsFrom(
 			TNullTools.bq Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -621,9 +619,9 @@ namespace Elrevia.Vcl.Design.Designer
 			}
 			return result;
 		}
-		int ISelections.GetCount()
+		int ISelections.Count
 		{
-			return GetCount();
+			get { return GetCount(); }
 		}
 	
 		/// <summary>
@@ -643,18 +641,18 @@ namespace Elrevia.Vcl.Design.Designer
 			}
 			return result;
 		}
-		IItem ISelections.GetItems(int Index)
+		IItem ISelections.this[int Index]
 		{
-			return GetItems(Index);
+			get { return GetItems(Index); }
 		}
 	
 		protected internal int GetSelectionLevel()
 		{
 			return FSelectionLevel;
 		}
-		int ISelections.GetSelectionLevel()
+		int ISelections.SelectionLevel
 		{
-			return GetSelectionLevel();
+			get { return GetSelectionLevel(); }
 		}
 	
 		/// <summary>
@@ -851,7 +849,7 @@ namespace Elrevia.Vcl.Design.Designer
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -869,7 +867,7 @@ namespace Elrevia.Vcl.Design.Designer
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TSimpleSelections.br Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -883,7 +881,7 @@ namespace Elrevia.Vcl.Design.Designer
 	
 		static public bool InheritsFrom(
 			TSimpleSelections.br Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -1015,7 +1013,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -1033,7 +1031,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TEventInfo.bs Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -1047,7 +1045,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 	
 		static public bool InheritsFrom(
 			TEventInfo.bs Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -1101,7 +1099,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -1119,7 +1117,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TBasePropertyEditor.bt Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -1133,7 +1131,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 	
 		static public bool InheritsFrom(
 			TBasePropertyEditor.bt Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -1194,7 +1192,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			TObjectHelper.Free(this);
 		}
 		
-		public System.Type ClassType()
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -1212,7 +1210,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 	
-		static public System.Type ClassParent(
+		static public Elrevia.Delphi.ClassReference ClassParent(
 			TBaseComponentEditor.bu Self)
 		{
 			return TObjectHelper.ClassParent(Self);
@@ -1226,7 +1224,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 	
 		static public bool InheritsFrom(
 			TBaseComponentEditor.bu Self, 
-			System.Type AClass)
+			Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

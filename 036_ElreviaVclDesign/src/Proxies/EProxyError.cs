@@ -1,4 +1,6 @@
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
+using Meta = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.SysUtils;
 using System;
 using System.Reflection;

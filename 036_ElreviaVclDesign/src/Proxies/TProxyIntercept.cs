@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Design.Proxies
         /// Looks up a method by name on AClass; ACode holds the result only when the call returns
         /// true.
         /// </summary>
-        bool IProxySystemSupport.GetMethodAddress(TClass AClass, [In] string AName, out MemberInfo ACode)
+        bool IProxySystemSupport.GetMethodAddress(ClassReference AClass, [In] string AName, out MemberInfo ACode)
         {
             return TProxyType.GetMethodAddress(TProxyType.ClassRef.Instance, AClass, AName, out ACode);
         }

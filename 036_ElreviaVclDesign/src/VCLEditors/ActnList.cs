@@ -1,4 +1,3 @@
-using Elrevia.Delphi.Unsafe;
 using System.Security.Permissions;
 using System.Runtime;
 using System.Runtime.CompilerServices;
@@ -28,13 +27,14 @@ using Elrevia.Vcl.ExtActns;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.ListActns;
 
-using Elrevia.Vcl.Design.WBDIntf;
 
 namespace Elrevia.Vcl.Design.VCLEditors
 {
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TActionClassesEntry
 	{
+		public string Category;
+		public TBasicActionRecord[] Actions;
 		/// <summary>
 		/// Runs the unit's class constructor before the record is first used, so unit-level state
 		/// exists whichever type is touched first.
@@ -48,6 +48,8 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	[StructLayout(LayoutKind.Auto)]
 	internal struct TBasicActionRecord
 	{
+		public Elrevia.Vcl.Classes.TBasicAction.MetaTBasicAction ActionClass;
+		public int Group;
 		static TBasicActionRecord()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);

@@ -12,7 +12,7 @@ using Elrevia.Vcl.Design.DesignEditors;
 /// Caption editor; paAutoUpdate applies the text as it is typed, and paMultiSelect lets several
 /// selected components share one edit.
 /// </summary>
-public class TCaptionProperty : TStringProperty {
+public partial class TCaptionProperty : TStringProperty {
 
   public override TPropertyAttributes GetAttributes() {
     return TPropertyAttributes.paMultiSelect | TPropertyAttributes.paAutoUpdate | TPropertyAttributes.paRevertable;

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 		{
 		}
 
-		protected internal override bool MessageHook(ref TMessage Msg)
+		protected override bool MessageHook(ref TMessage Msg)
 		{
 			bool Result = default;
 			Result = false;

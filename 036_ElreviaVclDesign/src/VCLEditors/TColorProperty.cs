@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TColorProperty provides a custom editor for the Color property.
 	/// </summary>
-	public class TColorProperty : TIntegerProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing, ICustomPropertyDrawing80
+	public partial class TColorProperty : TIntegerProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing, ICustomPropertyDrawing80
 	{
 
 		/// <summary>

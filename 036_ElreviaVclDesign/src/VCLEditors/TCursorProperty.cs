@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TCursorProperty provides a custom editor for the TCursor property.
 	/// </summary>
-	public class TCursorProperty : TIntegerProperty, ICustomPropertyListDrawing
+	public partial class TCursorProperty : TIntegerProperty, ICustomPropertyListDrawing
 	{
 
 		public TCursorProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TFontProperty provides a custom editor for the Font property.
 	/// </summary>
-	public class TFontProperty : TClassProperty
+	public partial class TFontProperty : TClassProperty
 	{
 
 		public TFontProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

@@ -24,7 +24,7 @@ public class TMPFilenameProperty : TStringProperty {
       Dialog.Filter = Unit.SMPOpenFilter;
       // This context is what TMPOpenDialog.MessageHook passes to the help system when Help is
       // pressed.
-      Dialog.HelpContext = 0x61BC;
+      Dialog.HelpContext = (Elrevia.Vcl.Classes.THelpContext)0x61BC;
       Dialog.Options = Dialog.Options | (Elrevia.Vcl.Dialogs.TOpenOptions.ofShowHelp |
         Elrevia.Vcl.Dialogs.TOpenOptions.ofPathMustExist | Elrevia.Vcl.Dialogs.TOpenOptions.ofFileMustExist);
       if (Dialog.Execute()) {
@@ -51,7 +51,7 @@ public class TMPFilenameProperty : TStringProperty {
 /// </summary>
 internal class TMPOpenDialog : TOpenDialog {
 
-  protected internal override bool MessageHook(ref TMessage Msg) {
+  protected override bool MessageHook(ref TMessage Msg) {
     bool Result = false;
 
     // The help message is handled only when a help context is set; otherwise false lets default

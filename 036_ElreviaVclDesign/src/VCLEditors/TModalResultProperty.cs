@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TModalResultProperty provides a custom editor for the ModalResult property.
 	/// </summary>
-	public class TModalResultProperty : TIntegerProperty
+	public partial class TModalResultProperty : TIntegerProperty
 	{
 
 		public TModalResultProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			// The unsigned cast maps negative values to large ones, so a single test keeps the
 			// index within 0..10.
 			if ((uint)ModalResult < 11u)
-				return Unit.ait[ModalResult];
+				return Unit.ModalResults[ModalResult];
 			else
 				return global::Elrevia.Vcl.Units.SysUtils.IntToStr(ModalResult);
 
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			int i = 0;
 			do
 			{
-				Proc.Invoke(Unit.ait[i]);
+				Proc.Invoke(Unit.ModalResults[i]);
 				i++;
 			} while (i != 11);
 		}
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 				do
 				{
 					// Names are matched case-insensitively, and the first match sets its index.
-					if (global::Elrevia.Vcl.Units.SysUtils.CompareText(Unit.ait[i], Value) == 0)
+					if (global::Elrevia.Vcl.Units.SysUtils.CompareText(Unit.ModalResults[i], Value) == 0)
 					{
 						SetOrdValue(i);
 						return;

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
+using TMetaClass = Elrevia.Delphi.ClassReference;
 
 internal partial class TSelectionMessageList : ISelectionMessageList {
 
@@ -52,25 +52,25 @@ internal partial class TSelectionMessageList : ISelectionMessageList {
   public TMetaClass ClassType() {
     return TObjectHelper.ClassType(this);
   }
-  public static string ClassName(TSelectionMessageList.MetaClass Self) {
+  public static string ClassName(TMetaClass Self) {
     return TObjectHelper.ClassName(Self);
   }
-  public static bool ClassNameIs(TSelectionMessageList.MetaClass Self, string Name) {
+  public static bool ClassNameIs(TMetaClass Self, string Name) {
     return TObjectHelper.ClassNameIs(Self, Name);
   }
-  public static TMetaClass ClassParent(TSelectionMessageList.MetaClass Self) {
+  public static TMetaClass ClassParent(TMetaClass Self) {
     return TObjectHelper.ClassParent(Self);
   }
-  public static Type ClassInfo(TSelectionMessageList.MetaClass Self) {
+  public static Type ClassInfo(TMetaClass Self) {
     return TObjectHelper.ClassInfo(Self);
   }
-  public static bool InheritsFrom(TSelectionMessageList.MetaClass Self, TMetaClass AClass) {
+  public static bool InheritsFrom(TMetaClass Self, TMetaClass AClass) {
     return TObjectHelper.InheritsFrom(Self, AClass);
   }
-  public static System.Reflection.MemberInfo MethodAddress(TSelectionMessageList.MetaClass Self, string AName) {
+  public static System.Reflection.MemberInfo MethodAddress(TMetaClass Self, string AName) {
     return TObjectHelper.MethodAddress(Self, AName);
   }
-  public static string MethodName(TSelectionMessageList.MetaClass Self, System.Reflection.MemberInfo ACode) {
+  public static string MethodName(TMetaClass Self, System.Reflection.MemberInfo ACode) {
     return TObjectHelper.MethodName(Self, ACode);
   }
   public object FieldAddress(string AName) {

@@ -10,7 +10,7 @@ using Elrevia.Vcl.Design.DesignEditors;
 /// <summary>
 /// Shortcut property editor.
 /// </summary>
-public class TShortCutProperty : TOrdinalProperty {
+public partial class TShortCutProperty : TOrdinalProperty {
 
   public override TPropertyAttributes GetAttributes() {
     return TPropertyAttributes.paValueList | TPropertyAttributes.paMultiSelect | TPropertyAttributes.paRevertable;

@@ -11,7 +11,7 @@ using Elrevia.Vcl.Design.DesignEditors;
 /// <summary>
 /// Tab order property editor.
 /// </summary>
-public class TTabOrderProperty : TIntegerProperty {
+public partial class TTabOrderProperty : TIntegerProperty {
 
   /// <summary>
   /// Returning no attributes keeps the tab order out of the property list.

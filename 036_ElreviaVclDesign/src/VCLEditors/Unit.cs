@@ -188,6 +188,20 @@ namespace Elrevia.Vcl.Design.VCLEditors
             Initialization();
         }
 
+        /// <summary>
+        /// Told when a design package's editor group is freed: the action classes registered in
+        /// that group are let go, so EnumActions no longer lists them.
+        /// </summary>
+        internal static void om_GroupChange(int AGroup)
+        {
+            if (ActionClasses != null)
+                for (int I = 0; I < ActionClasses.Length; I++)
+                    if (ActionClasses[I].Actions != null)
+                        for (int J = 0; J < ActionClasses[I].Actions.Length; J++)
+                            if (ActionClasses[I].Actions[J].Group == AGroup)
+                                ActionClasses[I].Actions[J].ActionClass = null;
+        }
+
         /* finalization section */
         public static void Finalization()
         {
@@ -362,7 +376,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                     {
                         // Reads one byte to check for the terminator, then steps back so
                         // ObjectBinaryToText sees the object from its first byte.
-                        S.Read(ref Marker);
+                        S.Read(ref Marker, 1);
                         S.Seek((long)(-1), TSeekOrigin.soCurrent);
                         // A vaNull marker ends the list of objects. Without it the loop would read
                         // past the end.
@@ -373,7 +387,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                     // Adds a trailing zero byte so the CF_TEXT block ends in a null, as text
                     // clipboard data is expected to.
                     Marker = 0;
-                    TempStream.Write(Marker);
+                    TempStream.Write(Marker, 1);
                     SetClipboardMem(CF_TEXT, TempStream);
                 }
                 finally
@@ -440,7 +454,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
                             // GlobalSize can be larger than the data that was put in, so the
                             // stream may carry trailing bytes. StreamCanRead stops conversion at
                             // the first bytes that do not look like an object.
-                            result.SetSize(Elrevia.Vcl.Windows.Unit.GlobalSize(ClipMem));
+                            result.Size = Elrevia.Vcl.Windows.Unit.GlobalSize(ClipMem);
                             System.Runtime.InteropServices.Marshal.Copy(Ptr, result.Memory, 0, (int)Elrevia.Vcl.Windows.Unit.GlobalSize(ClipMem));
                         }
                         finally

@@ -1,0 +1,334 @@
+// The class references (metaclasses) of the design-time base classes, under the names the
+// DesignEditors unit calls them by (see DesignIntf/ClassReferences.cs).
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl.Design.DesignIntf;
+
+namespace Elrevia.Vcl.Design.DesignEditors
+{
+    public partial class TPropertyEditor
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __n669fd21aba9707c2e809415d : TBasePropertyEditor.bt
+        {
+            public static new __n669fd21aba9707c2e809415d __nb235c1e93c71e7796b98d39c = new __n669fd21aba9707c2e809415d();
+            public __n669fd21aba9707c2e809415d()
+            {
+                FInstanceTypeHandle = typeof(TPropertyEditor).TypeHandle;
+                FClassParent = TBasePropertyEditor.bt.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TPropertyEditor(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TOrdinalProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ClassRef : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TOrdinalProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TOrdinalProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TIntegerProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ci : TOrdinalProperty.ClassRef
+        {
+            public static ci zr = new ci();
+            public ci()
+            {
+                FInstanceTypeHandle = typeof(TIntegerProperty).TypeHandle;
+                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TIntegerProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TCharProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class cm : TOrdinalProperty.ClassRef
+        {
+            public static cm zv = new cm();
+            public cm()
+            {
+                FInstanceTypeHandle = typeof(TCharProperty).TypeHandle;
+                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TCharProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TEnumProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class cn : TOrdinalProperty.ClassRef
+        {
+            public static cn zw = new cn();
+            public cn()
+            {
+                FInstanceTypeHandle = typeof(TEnumProperty).TypeHandle;
+                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TEnumProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TFloatProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class co : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static co zx = new co();
+            public co()
+            {
+                FInstanceTypeHandle = typeof(TFloatProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TFloatProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TStringProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class cp : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static cp zy = new cp();
+            public cp()
+            {
+                FInstanceTypeHandle = typeof(TStringProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TStringProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TSetProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class cq : TOrdinalProperty.ClassRef
+        {
+            public static cq zz = new cq();
+            public cq()
+            {
+                FInstanceTypeHandle = typeof(TSetProperty).TypeHandle;
+                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TSetProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TClassProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ct : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static ct aac = new ct();
+            public ct()
+            {
+                FInstanceTypeHandle = typeof(TClassProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TClassProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TMethodProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class db : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static db aai = new db();
+            public db()
+            {
+                FInstanceTypeHandle = typeof(TMethodProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TMethodProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TVariantProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class dc : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static dc aaj = new dc();
+            public dc()
+            {
+                FInstanceTypeHandle = typeof(TVariantProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TVariantProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TInterfaceProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class de : TComponentProperty.ClassRef
+        {
+            public static de aal = new de();
+            public de()
+            {
+                FInstanceTypeHandle = typeof(TInterfaceProperty).TypeHandle;
+                FClassParent = TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TInterfaceProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TComponentProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ClassRef : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TComponentProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TComponentProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TInt64Property
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class dg : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static dg aan = new dg();
+            public dg()
+            {
+                FInstanceTypeHandle = typeof(TInt64Property).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TInt64Property(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TComponentEditor
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ClassRef : TBaseComponentEditor.bu
+        {
+            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TComponentEditor).TypeHandle;
+                FClassParent = TBaseComponentEditor.bu.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
+            {
+                return new TComponentEditor(AComponent, ADesigner);
+            }
+        }
+    }
+
+    public partial class TDefaultEditor
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __nf1fa68e3a089feab30addd2b : TComponentEditor.ClassRef
+        {
+            public static new __nf1fa68e3a089feab30addd2b __nb235c1e93c71e7796b98d39c = new __nf1fa68e3a089feab30addd2b();
+            public __nf1fa68e3a089feab30addd2b()
+            {
+                FInstanceTypeHandle = typeof(TDefaultEditor).TypeHandle;
+                FClassParent = TComponentEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307(Component AComponent, IDesigner ADesigner)
+            {
+                return new TDefaultEditor(AComponent, ADesigner);
+            }
+        }
+    }
+
+    public partial class TSelectionEditor
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ClassRef : TBaseSelectionEditor.bv
+        {
+            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TSelectionEditor).TypeHandle;
+                FClassParent = TBaseSelectionEditor.bv.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
+            {
+                return new TSelectionEditor(ADesigner);
+            }
+        }
+    }
+
+    public partial class TCustomModule
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ClassRef : TBaseCustomModule.bw
+        {
+            public static new ClassRef __nb235c1e93c71e7796b98d39c = new ClassRef();
+            public ClassRef()
+            {
+                FInstanceTypeHandle = typeof(TCustomModule).TypeHandle;
+                FClassParent = TBaseCustomModule.bw.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307(Component ARoot, [In] IDesigner Designer)
+            {
+                return new TCustomModule(ARoot, Designer);
+            }
+        }
+    }
+}

@@ -1,0 +1,136 @@
+// The class references of the VCL property editors, under the names the form designer registers them by.
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.DesignEditors;
+
+namespace Elrevia.Vcl.Design.VCLEditors
+{
+    public partial class TColorProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fs : TIntegerProperty.ci
+        {
+            public static fs acy = new fs();
+            public fs()
+            {
+                FInstanceTypeHandle = typeof(TColorProperty).TypeHandle;
+                FClassParent = TIntegerProperty.ci.zr;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TColorProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TCursorProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fw : TIntegerProperty.ci
+        {
+            public static fw adc = new fw();
+            public fw()
+            {
+                FInstanceTypeHandle = typeof(TCursorProperty).TypeHandle;
+                FClassParent = TIntegerProperty.ci.zr;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TCursorProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TFontProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fx : TClassProperty.ct
+        {
+            public static fx ade = new fx();
+            public fx()
+            {
+                FInstanceTypeHandle = typeof(TFontProperty).TypeHandle;
+                FClassParent = TClassProperty.ct.aac;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TFontProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TModalResultProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fz : TIntegerProperty.ci
+        {
+            public static fz adg = new fz();
+            public fz()
+            {
+                FInstanceTypeHandle = typeof(TModalResultProperty).TypeHandle;
+                FClassParent = TIntegerProperty.ci.zr;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TModalResultProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TShortCutProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ga : TOrdinalProperty.ClassRef
+        {
+            public static ga adh = new ga();
+            public ga()
+            {
+                FInstanceTypeHandle = typeof(TShortCutProperty).TypeHandle;
+                FClassParent = TOrdinalProperty.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TShortCutProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TTabOrderProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class gd : TIntegerProperty.ci
+        {
+            public static gd adk = new gd();
+            public gd()
+            {
+                FInstanceTypeHandle = typeof(TTabOrderProperty).TypeHandle;
+                FClassParent = TIntegerProperty.ci.zr;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TTabOrderProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TCaptionProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class ge : TStringProperty.cp
+        {
+            public static ge adl = new ge();
+            public ge()
+            {
+                FInstanceTypeHandle = typeof(TCaptionProperty).TypeHandle;
+                FClassParent = TStringProperty.cp.zy;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TCaptionProperty(ADesigner, APropCount);
+            }
+        }
+    }
+}
