@@ -77,6 +77,7 @@ namespace IdeHost
             new object[] { "dataset-edit", "a DataSet's tables, columns, primary key and relation edited through its collection editors and dialogs under Xvfb (015)", (Job)Jobs015.DataSetEdit },
             new object[] { "connection-string", "odbc|sql|oledb|oracle \"string\" [keyword=value ...]: a connection string edited through its editor and the IDE's connection prompt (015)", (Job)Jobs015.ConnectionString },
             new object[] { "odbc-schema", "\"connection string\" \"select ...\" folder: an ODBC data adapter's schema filled from its database and a DataSet generated from it by its Generate Dataset dialog in the folder's project (015)", (Job)Jobs015.OdbcSchema },
+            new object[] { "property-editors", "[property=text ...]: a button's and a menu item's caption, colour, cursor, font, modal result, short-cut and tab order through their property editors, with their value lists; set some as text first (036)", (Job)Jobs036.PropertyEditors },
         };
 
         [STAThread]
