@@ -126,11 +126,7 @@ namespace Elrevia.Vcl.ActnList
             get { return FImages; }
             set
             {
-                if (FImages != value)
-                {
-                    FImages = value;
-                    Change();
-                }
+                SetImages(value);
             }
         }
 

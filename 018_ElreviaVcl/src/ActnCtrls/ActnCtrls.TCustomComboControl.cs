@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.ActnCtrls
         Click();
     }
 
-    protected internal override void SetParent( Controls.TWinControl AParent )
+    protected override void SetParent( Controls.TWinControl AParent )
     {
       // The list can be null here because Destroy sets x_ComboBox to null. The list is reparented
       // before this control so both end up on the same parent window.
@@ -57,19 +57,19 @@ namespace Elrevia.Vcl.ActnCtrls
           ComboBox.Action = (Classes.TBasicAction)Value.Action;
     }
 
-    protected internal override void SetDragMode( Controls.TDragMode Value )
+    protected override void SetDragMode( Controls.TDragMode Value )
     {
       base.SetDragMode( Value );
       // This assumes the list exists, so it must not run after Destroy has cleared x_ComboBox.
       ComboBox.DragMode = Value;
     }
 
-    protected internal override void VisibleChanging()
+    protected override void VisibleChanging()
     {
       base.VisibleChanging();
     }
 
-    protected internal override void Paint()
+    protected override void Paint()
     {
       base.Paint();
       // The list is repainted after the item so it stays drawn together with it. This is skipped

@@ -26,7 +26,7 @@ namespace Elrevia.Vcl.ActnCtrls
   {
     internal TDragDockObject Fd;
 
-    protected internal override void DoEndDock(Object Target, Int32 X, Int32 Y)
+    protected override void DoEndDock(Object Target, Int32 X, Int32 Y)
     {
       base.DoEndDock(Target, X, Y);
       // Fd is created in DoStartDock and set to null here, so one drag owns it from start to end.
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.ActnCtrls
       Fd = null;
     }
 
-    protected internal override void DoStartDock(ref TDragObject DragObject)
+    protected override void DoStartDock(ref TDragObject DragObject)
     {
       base.DoStartDock(ref DragObject);
       Fd = new TToolDockObject(this);
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.ActnCtrls
       return TXToolDockForm.az.kl;
     }
 
-    protected internal override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref Boolean CanDock
+    protected override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref Boolean CanDock
     )
     {
       base.GetSiteInfo(Client, ref InfluenceRect, MousePos, ref CanDock);
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.ActnCtrls
       CanDock &= Client is TCustomActionControl || Client is TSpeedButton;
     }
 
-    protected internal override void Loaded()
+    protected override void Loaded()
     {
       // Each child's HostDockSite is set to this bar before base.Loaded runs.
       for (Int32 I = 0; I < ControlCount; I++)

@@ -121,7 +121,7 @@ public class TCustomButtonControl : TCustomActionControl
         return false;
     }
 
-    protected internal override void Loaded()
+    protected override void Loaded()
     {
         base.Loaded();
         if (base.Action != null)
@@ -130,7 +130,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+    protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
     {
         base.MouseDown(Button, Shift, X, Y);
         if (Button == TMouseButton.mbLeft)
@@ -148,7 +148,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    protected internal override void MouseMove(TShiftState Shift, int X, int Y)
+    protected override void MouseMove(TShiftState Shift, int X, int Y)
     {
         base.MouseMove(Shift, X, Y);
         if (this.FDragging)
@@ -191,7 +191,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+    protected override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
     {
         base.MouseUp(Button, Shift, X, Y);
         if (FDragging)
@@ -244,7 +244,7 @@ public class TCustomButtonControl : TCustomActionControl
         }
     }
 
-    protected internal override void Paint()
+    protected override void Paint()
     {
         base.Paint();
         if (!this.Separator)
@@ -566,12 +566,12 @@ public class TCustomActionCombo(Component AOwner) : TCustomComboBoxEx(AOwner)
 {
     internal TCustomComboControl FComboControl;
 
-    protected internal override void BeginAutoDrag()
+    protected override void BeginAutoDrag()
     {
         ((TCustomActionControl) FComboControl).BeginAutoDrag();
     }
 
-    protected internal override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
+    protected override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
     {
         base.DragOver(Source, X, Y, State, ref Accept);
         // Dropping a plain action needs an existing action client on the combo control;
@@ -579,7 +579,7 @@ public class TCustomActionCombo(Component AOwner) : TCustomComboBoxEx(AOwner)
         Accept = (FComboControl.ActionClient != null && (Source is TActionDragObject)) || (Source is TActionItemDragObject) || (Source is TCategoryDragObject);
     }
 
-    protected internal override void ComboWndProc(ref TMessage Message, uint ComboWnd, IntPtr ComboProc)
+    protected override void ComboWndProc(ref TMessage Message, uint ComboWnd, IntPtr ComboProc)
     {
         // In automatic drag mode, keyboard messages (256 to 264) are swallowed so typing cannot
         // change the combo while it acts as a drag source.

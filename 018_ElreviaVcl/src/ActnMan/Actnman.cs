@@ -6,7 +6,6 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.ActnMenus;
-using Elrevia.Vcl.ActnPopup;
 using Elrevia.Vcl.Buttons;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
@@ -21,7 +20,6 @@ using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.XPStyleActnCtrls;
 using Action = Elrevia.Vcl.ActnList.TContainedAction;
 
 namespace Elrevia.Vcl.ActnMan

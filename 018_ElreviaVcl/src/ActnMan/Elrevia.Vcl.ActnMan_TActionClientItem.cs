@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.ActnMan
 	/// One entry of an action bar or menu: binds to an action through its link, owns the control
 	/// that displays it, and tracks usage so rarely used entries can be hidden.
 	/// </summary>
-	public class TActionClientItem : TActionClient
+	public partial class TActionClientItem : TActionClient
 	{
 		/// <summary>
 		/// Bit masks tested against the component state flags.
@@ -69,7 +69,7 @@ namespace Elrevia.Vcl.ActnMan
 					fActionLink = Activator.CreateInstance(GetActionLinkClass(), new object[]{this}) as TActionClientLink;
 				
 				ActionLink.Action = Value;
-				ActionLink.OnChange = ActionChanged;
+				ActionLink.set_OnChange(ActionChanged);
 				// Defaults are checked (so values already on the item survive) when the action
 				// itself is loading or the manager is loading.
 				ActionChange(Value, ((int)TComponentHelper.get_ComponentState(Value) & csLoading) != 0 || ActionClients.ActionManager.Loading);
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.ActnMan
 					if(fMergeIndex == LItem.fMergeIndex)
 						LItem.fMergeIndex = Value;
 					else
-						LItem.fMergeIndex = (TMergeRange)((int)Value + Math.Abs((int)fMergeIndex - (int)LItem.fMergeIndex));
+						LItem.fMergeIndex = (TMergeRange)((int)Value + System.Math.Abs((int)fMergeIndex - (int)LItem.fMergeIndex));
 				}
 						
 				fMergeIndex = Value;
@@ -195,9 +195,9 @@ namespace Elrevia.Vcl.ActnMan
 		
 		protected internal void SetCaption([In] string Value)
 		{
-			if((fCaption ?? "") != (Value ?? ""))
+			if((fo ?? "") != (Value ?? ""))
 			{
-				fCaption = Value;
+				fo = Value;
 				// A caption of "-" or "|" makes the item a separator, but only when no action is
 				// bound.
 				fSeparator = Action== null && ( Value == "-" || Value == "|" );
@@ -233,13 +233,13 @@ namespace Elrevia.Vcl.ActnMan
 		{
 			if(Unit.ActionBarDesigner != null )
 			{
-				string r = fCaption;
+				string r = fo;
 				// In the designer an unnamed item with no action gets a placeholder such as
 				// "ActionClientItem3" from its index.
 				if(( r!= null ? r.Length : 0 ) == 0 && Action== null )
 					return Elrevia.Vcl.Units.SysUtils.Format("ActionClientItem%d", new object[]{Index});
 			}
-			return fCaption;
+			return fo;
 		}
 		
 		protected internal TContainedAction GetAction()
@@ -312,8 +312,8 @@ namespace Elrevia.Vcl.ActnMan
 					if(!CheckDefaults || string.IsNullOrEmpty(fControl.Hint))
 						fControl.Hint = Action.Hint;
 					
-					if(!CheckDefaults || fControl.OnClick == null )
-						fControl.OnClick = Action.OnExecute;
+					if(!CheckDefaults || fControl.get_OnClick() == null )
+						fControl.set_OnClick(Action.get_OnExecute());
 				}
 				
 				if(!CheckDefaults || string.IsNullOrEmpty(Caption) )
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.ActnMan
 			return typeof(TActionClientLink);
 		}
 		
-		protected internal override string GetDisplayName()
+		protected override string GetDisplayName()
 		{
 			string Result = base.GetDisplayName();
 
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.ActnMan
 				ParentItem.fChangesAllowed = ChangesAllowed;
 		}
 		
-		protected internal override void SetCollection(TCollection Value)
+		protected override void SetCollection(TCollection Value)
 		{
 			// The control belongs to the old bar, so it is freed and that bar resized before the
 			// item moves.
@@ -388,12 +388,12 @@ namespace Elrevia.Vcl.ActnMan
 				fControl = tempRef_fControl as TCustomActionControl;
 				
 				if(ActionBar!= null )
-					ActionBar.Resize();
+					ActionBar.DoResize();
 			}
 			base.SetCollection(Value);
 		}
 
-		protected internal override void SetIndex(int Value)
+		protected override void SetIndex(int Value)
 		{
 			base.SetIndex(Value);
 			
@@ -414,19 +414,19 @@ namespace Elrevia.Vcl.ActnMan
 				if(fControl!= null && ( fControl.Visible != Value ) )
 					fControl.Visible = fVisible;
 					
-				if(fItem!= null )
+				if(fActionBar!= null )
 				{
-					if(fItem.Visible != Value)
+					if(fActionBar.Visible != Value)
 					{
 						// For an item hosted in a floating dock form, the form is hidden instead
 						// of the item.
-						if(fItem.Parent is TXToolDockForm)
-							fItem.Parent.Visible = false;
+						if(fActionBar.Parent is TXToolDockForm)
+							fActionBar.Parent.Visible = false;
 						else
-							fItem.Visible = fVisible;
+							fActionBar.Visible = fVisible;
 					}
 					
-					if(((int)TComponentHelper.get_ComponentState(fItem) & csDesigning) == 0)
+					if(((int)TComponentHelper.get_ComponentState(fActionBar) & csDesigning) == 0)
 						Refresh();
 				}
 			}
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl.ActnMan
 			fLastSession = 0;
 		}
 		
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if(!Disposed_)
 			{
@@ -503,7 +503,7 @@ namespace Elrevia.Vcl.ActnMan
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref tempRef_fControl);
 				fControl = tempRef_fControl as TCustomActionControl;
 				
-				base.Destroy();
+				base.Dispose();
 				
 				Disposed_ = true;
 			}
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.ActnMan
 					ShortCut = ( Source as TActionClientItem ).ShortCut;
 					UsageCount = ( Source as TActionClientItem ).UsageCount;
 					
-					if(( Source as TActionClientItem ).fItems != null )
+					if(( Source as TActionClientItem ).fr != null )
 						Items.Assign(( ( Source as TActionClientItem ).Items ));
 				} finally { 
 					

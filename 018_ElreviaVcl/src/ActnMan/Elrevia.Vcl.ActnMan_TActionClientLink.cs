@@ -15,12 +15,12 @@ namespace Elrevia.Vcl.ActnMan
 	{
 		protected internal TActionClientItem FClient;
 		
-		protected internal override void AssignClient(object AClient)
+		protected override void AssignClient(object AClient)
 		{
 			FClient = (TActionClientItem)AClient;
 		}
 		
-		protected internal override bool IsCaptionLinked()
+		protected override bool IsCaptionLinked()
 		{
 			bool Result = base.IsCaptionLinked() && (FClient.Caption ?? "") == (( Action as TCustomAction ).Caption ?? "");
 
@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ActnMan
 			return Result;
 		}	
 		
-		protected internal override bool IsEnabledLinked()
+		protected override bool IsEnabledLinked()
 		{
 			// Enabled, hint and OnExecute live on the control, so they are unlinked when no
 			// control exists.
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}	
 		
-		protected internal override bool IsHelpContextLinked() 
+		protected override bool IsHelpContextLinked() 
 		{
 			if(base.IsHelpContextLinked() && FClient.HelpContext == ( Action as TCustomAction ).HelpContext)
 				return true;
@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}
 
-		protected internal override bool IsHintLinked()
+		protected override bool IsHintLinked()
 		{
 			if(base.IsHintLinked() && FClient.fControl != null && (FClient.fControl.Hint ?? "") == (( Action as TCustomAction ).Hint ?? ""))
 				return true;
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}	
 		
-		protected internal override bool IsImageIndexLinked() 
+		protected override bool IsImageIndexLinked() 
 		{
 			if(base.IsImageIndexLinked() && FClient.ImageIndex == (( Action as TCustomAction )).ImageIndex)
 				return true;
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}			
 		
-		protected internal override bool IsOnExecuteLinked()
+		protected override bool IsOnExecuteLinked()
 		{
 			// Two empty handlers count as linked; otherwise the delegates must be equal.
 			if
@@ -74,8 +74,8 @@ namespace Elrevia.Vcl.ActnMan
 				base.IsOnExecuteLinked() && 
 				FClient.fControl != null && 
 				(
-					(FClient.fControl.OnClick == null && Action.OnExecute == null) || 
-					( FClient.fControl.OnClick != null && Elrevia.Vcl.Classes.Unit.DelegatesEqual( ( FClient.fControl.OnClick as Delegate ), ( Action.OnExecute as Delegate ) ) )
+					(FClient.fControl.get_OnClick() == null && Action.get_OnExecute() == null) || 
+					( FClient.fControl.get_OnClick() != null && Elrevia.Vcl.Classes.Unit.DelegatesEqual( ( FClient.fControl.get_OnClick() as Delegate ), ( Action.get_OnExecute() as Delegate ) ) )
 				)
 			)
 				return true;
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}	
 		
-		protected internal override bool IsShortCutLinked()
+		protected override bool IsShortCutLinked()
 		{
 			if(base.IsShortCutLinked() && FClient.ShortCut == ( Action as TCustomAction ).ShortCut)
 				return true;
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.ActnMan
 				return false;
 		}
 		
-		protected internal override bool IsVisibleLinked()
+		protected override bool IsVisibleLinked()
 		{
 			if(base.IsVisibleLinked() && FClient.Visible == ( Action as TCustomAction ).Visible)
 				return true;
@@ -115,13 +115,13 @@ namespace Elrevia.Vcl.ActnMan
 			return Result;
 		}
 		
-		protected internal override void SetCaption([In] string Value)
+		protected override void SetCaption([In] string Value)
 		{
 			if(IsCaptionLinked())
 				FClient.Caption = Value;
 		}
 		
-		protected internal override void SetChecked(bool Value)
+		protected override void SetChecked(bool Value)
 		{
 			base.SetChecked(Value);
 			
@@ -129,43 +129,43 @@ namespace Elrevia.Vcl.ActnMan
 				FClient.fControl.Invalidate();
 		}		
 		
-		protected internal override void SetEnabled(bool Value)
+		protected override void SetEnabled(bool Value)
 		{
 			if(IsEnabledLinked())
 				FClient.fControl.Enabled = Value;
 		}		
 
-		protected internal override void SetHint([In] string Value) 
+		protected override void SetHint([In] string Value) 
 		{
 			if(IsHintLinked())
 				FClient.fControl.Hint = Value;
 		}	
 		
-		protected internal override void SetHelpContext(THelpContext Value) 
+		protected override void SetHelpContext(THelpContext Value) 
 		{
 			if(IsHelpContextLinked())
 				FClient.HelpContext = Value;
 		}
 
-		protected internal override void SetImageIndex(int Value) 
+		protected override void SetImageIndex(int Value) 
 		{
 			if(IsImageIndexLinked())
 				FClient.ImageIndex = Value;
 		}	
 		
-		protected internal override void SetOnExecute(TNotifyEvent Value)
+		protected override void SetOnExecute(TNotifyEvent Value)
 		{
 			if(IsOnExecuteLinked())
-				FClient.fControl.OnClick = Value;
+				FClient.fControl.set_OnClick(Value);
 		}		
 		
-		protected internal override void SetShortCut(TShortCut Value)
+		protected override void SetShortCut(TShortCut Value)
 		{
 			if(IsShortCutLinked())
 				FClient.ShortCut = Value;
 		}
 		
-		protected internal override void SetVisible(bool Value)
+		protected override void SetVisible(bool Value)
 		{
 			if(IsVisibleLinked())
 				FClient.Visible = Value;

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.ActnMan
 	/// Collection item that binds one action bar to its manager and keeps its own auto-size and
 	/// glyph-layout settings.
 	/// </summary>
-	public class TActionBarItem : TActionClient
+	public partial class TActionBarItem : TActionClient
 	{
 		private const TColor ColorDefault = (TColor) 536870912;
 
@@ -32,9 +32,9 @@ namespace Elrevia.Vcl.ActnMan
 			if (this.FAutoSize != i)
 			{
 				this.FAutoSize = i;
-				if (this.fj != null)
+				if (this.fActionBar != null)
 				{
-					this.fj.AutoSizingChanged();
+					this.fActionBar.AutoSizingChanged();
 				}
 			}
 		}
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.ActnMan
 					finally
 					{
 						((TWinControl) this.ActionBar).EnableAlign();
-						this.ActionBar.Resize();
+						this.ActionBar.DoResize();
 					}
 				}
 				else
@@ -99,18 +99,18 @@ namespace Elrevia.Vcl.ActnMan
 
 		protected internal override void ColorChanged()
 		{
-			if (fj != null)
+			if (fActionBar != null)
 			{
 				// The default colour means inherit the parent's colour rather than paint an
 				// explicit one.
 				if (Color == ColorDefault)
-					this.fj.ParentColor = true;
+					this.fActionBar.ParentColor = true;
 				else
-					this.fj.Color = this.Color;
+					this.fActionBar.Color = this.Color;
 			}
 		}
 
-		protected internal override string GetDisplayName()
+		protected override string GetDisplayName()
 		{
 			if (this.ActionBar != null)
 			{
@@ -132,9 +132,9 @@ namespace Elrevia.Vcl.ActnMan
 		{
 			// The base runs first so Visible already holds the new value when it is copied.
 			base.SetVisible(Value);
-			if (fj != null)
+			if (fActionBar != null)
 			{
-				fj.Visible = Visible;
+				fActionBar.Visible = Visible;
 			}
 		}
 
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.ActnMan
 			// repeated realignment.
 			if (ActionBar != null && !Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(ActionBar).HasFlag(TComponentState.csLoading))
 			{
-				ActionBar.RequestAlign();
+				ActionBar.DoRequestAlign();
 			}
 		}
 

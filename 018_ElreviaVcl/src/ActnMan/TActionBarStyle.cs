@@ -20,18 +20,18 @@ namespace Elrevia.Vcl.ActnMan
 		public void Free() => TObjectHelper.Free(this);
 
 		[return: TAliasType(typeof(TClass))]
-		public TClass ClassType() => TObjectHelper.ClassType(this);
+		public ClassReference ClassType() => TObjectHelper.ClassType(this);
 
 		public static string ClassName(TActionBarStyle.av Self) => TObjectHelper.ClassName(Self);
 
 		public static bool ClassNameIs(TActionBarStyle.av Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
 
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(TActionBarStyle.av Self) => TObjectHelper.ClassParent(Self);
+		public static ClassReference ClassParent(TActionBarStyle.av Self) => TObjectHelper.ClassParent(Self);
 
 		public static Type ClassInfo(TActionBarStyle.av Self) => TObjectHelper.ClassInfo(Self);
 
-		public static bool InheritsFrom(TActionBarStyle.av Self, TClass AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+		public static bool InheritsFrom(TActionBarStyle.av Self, [TAliasType(typeof(TClass))] ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
 		public static MemberInfo MethodAddress(TActionBarStyle.av Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
 

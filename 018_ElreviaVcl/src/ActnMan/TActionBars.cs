@@ -13,7 +13,7 @@ using Elrevia.Vcl.Graphics;
 
 namespace Elrevia.Vcl.ActnMan {
     public partial class TActionBars : TActionClientsCollection {
-        internal TActionBarItem GetActionBar([In] int Index) => base.get_Items(Index) as TActionBarItem;
+        internal TActionBarItem GetActionBar([In] int Index) => base[Index] as TActionBarItem;
         /// <summary>
         /// A change copies ShowHint into the bar of every TActionBarItem that has one; setting the
         /// same value does nothing.
@@ -42,20 +42,20 @@ namespace Elrevia.Vcl.ActnMan {
                 item.ActionBar.ShowHint = gs;
             }
         }
-        protected internal override void Notify(TCollectionItem Item, TCollectionNotification Action) {
+        protected override void Notify(TCollectionItem Item, TCollectionNotification Action) {
             base.Notify(Item, Action);
             // On deletion the bar's link back to this item is cleared, so the bar does not keep
             // pointing at a freed item.
             if (Action == TCollectionNotification.cnDeleting && Item is TActionBarItem) {
                 TActionBarItem item = (TActionBarItem)Item;
-                if (item.fj != null) item.fj.eq = null;
+                if (item.fActionBar != null) item.fActionBar.FActionClient = null;
             }
         }
         /// <summary>
         /// Goes through the setters: hints on; the shortcut setting is written to Application at
         /// once.
         /// </summary>
-        public TActionBars(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) {
+        public TActionBars(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) {
             gr = 0;
             ShowHints = true;
             HintShortCuts = true;
@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.ActnMan {
                 kc = new TActionBars.ap();
                 RuntimeHelpers.RunClassConstructor(typeof(TActionBars).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) => new TActionBars(AOwner, ItemClass);
+            public override object Create(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) => new TActionBars(AOwner, ItemClass);
         }
     }
 }

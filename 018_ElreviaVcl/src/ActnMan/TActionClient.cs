@@ -176,27 +176,21 @@ namespace Elrevia.Vcl.ActnMan
                 // at once.
                 if (ActionBar != null)
                 {
-                    ActionBar.RequestAlign();
+                    ActionBar.DoRequestAlign();
                     ActionBar.Invalidate();
                 }
             }
         }
 
-        public TPicture get_Background() => GetBackground();
-
-        public void set_Background([In] TPicture Value) => SetBackground(Value);
+        public TPicture Background { get => GetBackground(); [param: In] set => SetBackground(value); }
 
         public bool stored_Background() => IsBackgroundStored();
 
-        public TActionClients get_ContextItems() => GetContextItems();
-
-        public void set_ContextItems([In] TActionClients Value) => SetContextItems(Value);
+        public TActionClients ContextItems { get => GetContextItems(); [param: In] set => SetContextItems(value); }
 
         public bool stored_ContextItems() => IsContextItemsStored();
 
-        public TActionClients get_Items() => GetItems();
-
-        public void set_Items([In] TActionClients Value) => SetItems(Value);
+        public TActionClients Items { get => GetItems(); [param: In] set => SetItems(value); }
 
         public bool stored_Items() => IsItemsStored();
 
@@ -321,7 +315,7 @@ namespace Elrevia.Vcl.ActnMan
             {
                 fVisible = Value;
                 // The designer is notified only on a real change.
-                Unit.NotifyDesigner(((TComponent)null));
+                Unit.NotifyDesigner(null);
             }
         }
 
@@ -342,7 +336,7 @@ namespace Elrevia.Vcl.ActnMan
             fChangesAllowed = (TChangesAllowedSet.caModify | TChangesAllowedSet.caMove | TChangesAllowedSet.caDelete);
         }
 
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
@@ -361,7 +355,7 @@ namespace Elrevia.Vcl.ActnMan
                     fBackground = i0 as TPicture;
                 }
                 FreeChildren();
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }
@@ -379,7 +373,7 @@ namespace Elrevia.Vcl.ActnMan
                     // Reading ContextItems or Items on this side creates the list, so lists are
                     // copied only when the source has one.
                     if (((TActionClient)Source).fn != null) ContextItems.Assign(((TActionClient)Source).fn);
-                    if (((TActionClient)Source).HasBackground()) get_Background().Assign(((TActionClient)Source).get_Background());
+                    if (((TActionClient)Source).HasBackground()) Background.Assign(((TActionClient)Source).Background);
                     BackgroundLayout = ((TActionClient)Source).BackgroundLayout;
                     Visible = ((TActionClient)Source).Visible;
                     if (((TActionClient)Source).fr != null) Items.Assign(((TActionClient)Source).fr);
@@ -430,7 +424,7 @@ namespace Elrevia.Vcl.ActnMan
                     TCustomActionManager i = OwningCollection.ActionManager;
                     // Without a manager, creating the fallback list reads ActionManager from the
                     // owning collection, which then must not be null.
-                    fr = i.GetActionClientsClass().__n44d8890f883820620ec58307(OwningCollection.ActionManager, ((TCollectionItem.__n60825413b35711fca7359582)(i.GetActionClientItemClass()))) as TActionClients;
+                    fr = i.GetActionClientsClass().Create(OwningCollection.ActionManager, ((TCollectionItem.MetaTCollectionItem)(i.GetActionClientItemClass()))) as TActionClients;
                 }
                 else fr = new TActionClients(OwningCollection.ActionManager, TActionClientItem.ax.kj);
                 // Links the nested list back to this item, which SetActionBar walks to find

@@ -16,7 +16,7 @@ using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.ActnMan {
     public partial class TActionClients : TActionClientsCollection {
-        internal TActionClientItem GetClientItem([In] int Index) => base.get_Items(Index) as TActionClientItem;
+        internal TActionClientItem GetClientItem([In] int Index) => base[Index] as TActionClientItem;
         internal void SetClientItem([In] int Index, [In] TActionClientItem Value) => SetItem(Index, Value);
         /// <summary>
         /// Setting the same value does nothing. A change recalculates the bounds of every nested
@@ -51,7 +51,7 @@ namespace Elrevia.Vcl.ActnMan {
                         // Pushes the flag into each control and each nested collection's
                         // SmallIcons, which in turn repeats this walk on its own subtree.
                         ToggleSmallIcons(this, Value);
-                        fz.ActionBar.RequestAlign();
+                        fz.ActionBar.DoRequestAlign();
                     } finally {
                         fz.ActionBar.EnableAlign();
                     }
@@ -69,14 +69,14 @@ namespace Elrevia.Vcl.ActnMan {
             }
         }
         /// <summary>
-        /// Marks each item with hi and hands the collection's hide-unused flag down to its
+        /// Marks each item to check its use and hands the collection's hide-unused flag down to its
         /// sub-collection, which recurses through SetHideUnused. Entries that are not
         /// TActionClientItem are skipped.
         /// </summary>
         protected internal void DoHideUnused(TActionClient AClient) {
             if (AClient is TActionClientItem) {
                 TActionClientItem item = (TActionClientItem)AClient;
-                item.hi = true;
+                item.fCheckUnused = true;
                 // Only items that already have fr get the flag, so no empty sub-collection is
                 // created here.
                 if (item.fr != null) item.Items.HideUnused = fx;
@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.ActnMan {
         /// The base notification runs first, so the item is already in or still in the list when
         /// the bar is updated.
         /// </summary>
-        protected internal override void Notify(TCollectionItem Item, TCollectionNotification Action) {
+        protected override void Notify(TCollectionItem Item, TCollectionNotification Action) {
             base.Notify(Item, Action);
             TActionClientItem extractingItem, deletingItem;
             switch (Action) {
@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.ActnMan {
                     break;
             }
         }
-        public TActionClients(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) {
+        public TActionClients(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) {
             // Defaults: selective captions, small icons, hide unused and automatic accelerators
             // on. These must match the DefaultValue attributes below, or the designer will store
             // or omit values wrongly.
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.ActnMan {
                 jz = new TActionClients.am();
                 RuntimeHelpers.RunClassConstructor(typeof(TActionClients).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) => new TActionClients(AOwner, ItemClass);
+            public override object Create(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) => new TActionClients(AOwner, ItemClass);
         }
     }
 }

@@ -15,7 +15,7 @@ using Elrevia.Vcl.Windows;
 
 namespace Elrevia.Vcl.ActnMan {
     public partial class TActionClientsCollection : TOwnedCollection {
-        internal TActionClient GetActionClient([In] int Index) => base.get_Items(Index) as TActionClient;
+        internal TActionClient GetActionClient([In] int Index) => base[Index] as TActionClient;
         internal void SetActionClient([In] int Index, [In] TActionClient Value) => SetItem(Index, Value);
         /// <summary>
         /// Turning the option on or off re-runs accelerator assignment; InternalRethinkHotkeys does
@@ -54,10 +54,10 @@ namespace Elrevia.Vcl.ActnMan {
                             // use a letter.
                             if (this[i].Visible && this[i].fo != "-" && !string.IsNullOrEmpty(this[i].fo)) {
                                 string hotkey = Elrevia.Vcl.Units.SysUtils.UpperCase(Menus.Unit.GetHotkey(this[i].fo));
-                                if (string.IsNullOrEmpty(hotkey)) pending.InsertObject(0, this[i].fo, base.get_Items(i));
+                                if (string.IsNullOrEmpty(hotkey)) pending.InsertObject(0, this[i].fo, base[i]);
                                 else if (Elrevia.Delphi.Units.System.Pos(hotkey, Menus.Unit.ValidMenuHotkeys) != 0 && !TakeHotkey(ref state, hotkey)) {
                                     this[i].fo = Menus.Unit.StripHotkey(this[i].fo);
-                                    pending.InsertObject(0, this[i].fo, base.get_Items(i));
+                                    pending.InsertObject(0, this[i].fo, base[i]);
                                 }
                             }
                         }
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.ActnMan {
             get => fz;
             set => fz = value;
         }
-        public TActionClientsCollection(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) => b = true;
+        public TActionClientsCollection(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) => b = true;
         /// <summary>
         /// Visits every entry depth-first: the proc runs on a parent before its children, and a
         /// null proc means Refresh. Each entry's sub-bar is resized after it is visited.
@@ -220,23 +220,23 @@ namespace Elrevia.Vcl.ActnMan {
             // Only entries with children have a sub-bar that might need resizing.
             if (client.Items.Count != 0) {
                 TActionClients clients = client.Items;
-                if (clients.ParentItem != null && clients.ParentItem.ActionBar != null) clients.ParentItem.ActionBar.Resize();
+                if (clients.ParentItem != null && clients.ParentItem.ActionBar != null) clients.ParentItem.ActionBar.DoResize();
             }
         }
         [CLSCompliant(false), ComVisible(false)]
-        public partial class an : TOwnedCollection.__n8a68af197ef94bce945cea73
+        public partial class an : TOwnedCollection.MetaTOwnedCollection
         {
             public an()
             {
                 FInstanceTypeHandle = typeof(TActionClientsCollection).TypeHandle;
-                FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOwnedCollection.MetaTOwnedCollection.Instance;
             }
             static an()
             {
                 ka = new TActionClientsCollection.an();
                 RuntimeHelpers.RunClassConstructor(typeof(TActionClientsCollection).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) => new TActionClientsCollection(AOwner, ItemClass);
+            public override object Create(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) => new TActionClientsCollection(AOwner, ItemClass);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.ActnMan {
         /// Returns null when the owner is not a TCustomActionManager.
         /// </summary>
         internal TCustomActionManager GetActionManager() => Owner() as TCustomActionManager;
-        internal TActionListItem GetListItem(int Index) => base.get_Items(Index) as TActionListItem;
+        internal TActionListItem GetListItem(int Index) => base[Index] as TActionListItem;
         /// <summary>
         /// Setting by index copies Value into the existing item through Assign rather than
         /// replacing the object, so the item at that index stays the same instance.
@@ -34,22 +34,22 @@ namespace Elrevia.Vcl.ActnMan {
         static TActionListCollection() {
             RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
-        public TActionListCollection(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) : base(AOwner, ItemClass) {
+        public TActionListCollection(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) : base(AOwner, ItemClass) {
         }
         [CLSCompliant(false), ComVisible(false)]
-        public partial class at : TOwnedCollection.__n8a68af197ef94bce945cea73
+        public partial class at : TOwnedCollection.MetaTOwnedCollection
         {
             public at()
             {
                 FInstanceTypeHandle = typeof(TActionListCollection).TypeHandle;
-                FClassParent = TOwnedCollection.__n8a68af197ef94bce945cea73.__nb235c1e93c71e7796b98d39c;
+                FClassParent = TOwnedCollection.MetaTOwnedCollection.Instance;
             }
             static at()
             {
                 kf = new TActionListCollection.at();
                 RuntimeHelpers.RunClassConstructor(typeof(TActionListCollection).TypeHandle);
             }
-            public override object __n44d8890f883820620ec58307(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.__n60825413b35711fca7359582 ItemClass) => new TActionListCollection(AOwner, ItemClass);
+            public override object Create(MarshalByRefObject AOwner, [TAliasTypeAttribute(typeof(TCollectionItemClass))] TCollectionItem.MetaTCollectionItem ItemClass) => new TActionListCollection(AOwner, ItemClass);
         }
     }
 }

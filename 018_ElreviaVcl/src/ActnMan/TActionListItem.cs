@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ActnMan
 				{
 					// Registers the manager for free notification so it learns when the linked
 					// list is destroyed.
-					FActionList.FreeNotification(this.Owner().ActionManager);
+					TComponentHelper.FreeNotification(FActionList, this.Owner().ActionManager);
 				}
 			}
 		}
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.ActnMan
 			{
 				if (FActionList != null)
 				{
-					b = this.FActionList.Name;
+					b = TComponentHelper.get_Name(this.FActionList);
 				}
 				else
 				{
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.ActnMan
 			return b;
 		}
 
-		protected internal override string GetDisplayName()
+		protected override string GetDisplayName()
 		{
 			if (this.FActionList != null)
 			{

@@ -91,16 +91,16 @@ namespace Elrevia.Vcl.ActnMan
 		/// and writes of a handler are serialized.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnChange() => base.OnChange;
+		public new TNotifyEvent get_OnChange() => base.get_OnChange();
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new void set_OnChange(TNotifyEvent Value) => base.OnChange = Value;
+		public new void set_OnChange(TNotifyEvent Value) => base.set_OnChange(Value);
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new TActionEvent get_OnExecute() => base.OnExecute;
+		public new TActionEvent get_OnExecute() => base.get_OnExecute();
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new void set_OnExecute(TActionEvent Value) => base.OnExecute = Value;
+		public new void set_OnExecute(TActionEvent Value) => base.set_OnExecute(Value);
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TGetBarItemClassEvent get_OnGetBarItemClass() => base.get_OnGetBarItemClass();
@@ -175,16 +175,16 @@ namespace Elrevia.Vcl.ActnMan
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new TActionEvent get_OnUpdate() => base.OnUpdate;
+		public new TActionEvent get_OnUpdate() => base.get_OnUpdate();
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new void set_OnUpdate(TActionEvent Value) => base.OnUpdate = Value;
+		public new void set_OnUpdate(TActionEvent Value) => base.set_OnUpdate(Value);
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new TNotifyEvent get_OnStateChange() => base.OnStateChange;
+		public new TNotifyEvent get_OnStateChange() => base.get_OnStateChange();
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public new void set_OnStateChange(TNotifyEvent Value) => base.OnStateChange = Value;
+		public new void set_OnStateChange(TNotifyEvent Value) => base.set_OnStateChange(Value);
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TStyleChanged get_OnStyleChanged() => base.get_OnStyleChanged();

@@ -219,13 +219,13 @@ namespace Elrevia.Vcl.ActnMan
         /// destroying a stale control does not detach a newer one. The Disposed_ flag makes
         /// repeated calls harmless.
         /// </summary>
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
                 if (FActionClient != null && Equals(FActionClient.Control, this))
                     FActionClient.FControl = null;
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }
@@ -1296,8 +1296,8 @@ namespace Elrevia.Vcl.ActnMan
         [Browsable(false)]
         public bool Transparent { get { return FTransparent; } [param: In] set { SetTransparent(value); } }
         
-        [MethodImpl(MethodImplOptions.Synchronized)] public TNotifyEvent get_OnClick() { return base.OnClick; }
-        [MethodImpl(MethodImplOptions.Synchronized)] public void set_OnClick(TNotifyEvent Value) { base.OnClick = Value; }
+        [MethodImpl(MethodImplOptions.Synchronized)] public TNotifyEvent get_OnClick() { return base.get_OnClick(); }
+        [MethodImpl(MethodImplOptions.Synchronized)] public void set_OnClick(TNotifyEvent Value) { base.set_OnClick(Value); }
         [MethodImpl(MethodImplOptions.Synchronized)] public bool stored_OnClick() { return base.stored_OnClick(); }
     }
 }

@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.ActnMan {
 			return Result;
 		} // FindActionBar
 
-		protected internal override void Change() {
+		protected override void Change() {
 			base.Change();
 			if (ActionBars != null) ActionBars.IterateClients(ActionBars, null);
 		} // Change
@@ -126,35 +126,35 @@ namespace Elrevia.Vcl.ActnMan {
 			return GetActionBarsClass().Create(this, GetActionBarItemClass()) as TActionBars;
 		} // CreateActionBars
 
-		protected internal virtual TActionBars.TActionBarsClass GetActionBarsClass() {
-			TActionBars.TActionBarsClass Result;
-			Result = TActionBars.TActionBarsClass.Instance;
+		protected internal virtual TActionBars.ap GetActionBarsClass() {
+			TActionBars.ap Result;
+			Result = TActionBars.ap.kc;
 			if (FOnGetBarsClass != null) FOnGetBarsClass(this, Result);
-			if (Result == null) Result = TActionBars.TActionBarsClass.Instance;
+			if (Result == null) Result = TActionBars.ap.kc;
 			return Result;
 		} // GetActionBarsClass
 
-		protected internal virtual TActionBarItem.TActionBarItemClass GetActionBarItemClass() {
-			TActionBarItem.TActionBarItemClass Result;
-			Result = TActionBarItem.TActionBarItemClass.Instance;
+		protected internal virtual TActionBarItem.aq GetActionBarItemClass() {
+			TActionBarItem.aq Result;
+			Result = TActionBarItem.aq.kd;
 			if (FOnGetBarItemClass != null) FOnGetBarItemClass(this, ref Result);
-			if (Result == null) Result = TActionBarItem.TActionBarItemClass.Instance;
+			if (Result == null) Result = TActionBarItem.aq.kd;
 			return Result;
 		} // GetActionBarItemClass
 
-		protected internal virtual TActionClients.TActionClientsClass GetActionClientsClass() {
-			TActionClients.TActionClientsClass Result;
-			Result = TActionClients.TActionClientsClass.Instance;
+		protected internal virtual TActionClients.am GetActionClientsClass() {
+			TActionClients.am Result;
+			Result = TActionClients.am.jz;
 			if (FOnGetClientsClass != null) FOnGetClientsClass(this, ref Result);
-			if (Result == null) Result = TActionClients.TActionClientsClass.Instance;
+			if (Result == null) Result = TActionClients.am.jz;
 			return Result;
 		} // GetActionClientsClass
 
-		public virtual TActionClientItem.TActionClientItemClass GetActionClientItemClass() {
-			TActionClientItem.TActionClientItemClass Result;
-			Result = TActionClientItem.TActionClientItemClass.Instance;
+		public virtual TActionClientItem.ax GetActionClientItemClass() {
+			TActionClientItem.ax Result;
+			Result = TActionClientItem.ax.kj;
 			if (FOnGetClientItemClass != null) FOnGetClientItemClass(this, ref Result);
-			if (Result == null) Result = TActionClientItem.TActionClientItemClass.Instance;
+			if (Result == null) Result = TActionClientItem.ax.kj;
 			return Result;
 		} // GetActionClientItemClass
 
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.ActnMan {
 			return FLinkedActionLists != null;
 		} // HasLinkedActionLists
 
-		protected internal override void Loaded() {
+		protected override void Loaded() {
 			int I;
 			// A file layout only loads at run time and when the file exists; otherwise the
 			// streamed bars are bound to their controls. LoadFromStream sets FLoading, so this
@@ -175,7 +175,7 @@ namespace Elrevia.Vcl.ActnMan {
 					SetupActionBars(FActionBars);
 				// Each run-time load counts as one session; GetUsage ages items by this count.
 				if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
-					ActionBars.FSessionCount++;
+					ActionBars.gr++;
 				// A bar still on its default color map is reset to null, so it keeps following the
 				// style instead of being saved with a fixed map.
 				for (I = 0; I <= ActionBars.Count - 1; I++)
@@ -195,13 +195,13 @@ namespace Elrevia.Vcl.ActnMan {
 					if (ActionBars[I].ActionBar != null) {
 						ActionBars.InternalRethinkHotkeys(true);
 						ActionBars[I].ActionBar.ActionClient = ActionBars[I];
-						ActionBars[I].ActionBar.Resize();
-						ActionBars[I].ActionBar.RequestAlign();
+						ActionBars[I].ActionBar.DoResize();
+						ActionBars[I].ActionBar.DoRequestAlign();
 						ActionBars[I].ActionBar.Visible = ActionBars[I].Visible;
 					} // if
 		} // SetupActionBars
 
-		protected internal override void SetImages(TCustomImageList Value) {
+		protected override void SetImages(TCustomImageList Value) {
 			int I, J;
 			// Compared before base.SetImages, since Images changes afterward; skipped while
 			// destroying because bar controls may be gone.
@@ -219,10 +219,10 @@ namespace Elrevia.Vcl.ActnMan {
 			TActionClientItem ACI;
 			for (I = 0; I <= AMenu.Count - 1; I++) {
 				ACI = Clients.Add();
-				ACI.Caption = AMenu.get_Items(I).Caption;
-				ACI.Action = AMenu.get_Items(I).Action as TContainedAction;
+				ACI.Caption = AMenu[I].Caption;
+				ACI.Action = AMenu[I].Action as TContainedAction;
 				if (ACI.Action != null) ACI.Action.ActionList = this;
-				if (AMenu.get_Items(I).Count > 0) LoadMenu(ACI.Items, AMenu.get_Items(I));
+				if (AMenu[I].Count > 0) LoadMenu(ACI.Items, AMenu[I]);
 			} // for I
 		} // LoadMenu
 
@@ -305,7 +305,7 @@ namespace Elrevia.Vcl.ActnMan {
 			}
 		} // SaveToFile
 
-		protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation Operation) {
+		protected override void Notification(System.ComponentModel.Component AComponent, TOperation Operation) {
 			base.Notification(AComponent, Operation);
 			// Once the application is terminating, the layout is saved to FileName on the first
 			// notification only; FSaveOnDestroy blocks repeat saves.
@@ -335,17 +335,17 @@ namespace Elrevia.Vcl.ActnMan {
 							} while (!(ACI == null));
 						} finally {
 							for (int I = 0; I <= Bars.Count - 1; I++)
-								if (Bars.get_Items(I) != null)
-									(Bars.get_Items(I) as TCustomActionBar).EnableAlign();
+								if (Bars[I] != null)
+									(Bars[I] as TCustomActionBar).EnableAlign();
 							Bars.Free();
 						}// try finally
 					} else if (AComponent is TCustomActionBar) {
 						// Clears the link in both the current and default bars so neither keeps a
 						// reference to the removed control.
 						TActionClient AC = FindActionBar(AComponent as TCustomActionBar, ActionBars);
-						if (AC != null) AC.FActionBar = null;
+						if (AC != null) AC.fActionBar = null;
 						AC = FindActionBar(AComponent as TCustomActionBar, DefaultActionBars);
-						if (AC != null) AC.FActionBar = null;
+						if (AC != null) AC.fActionBar = null;
 					} else if (AComponent is TCustomActionList) {
 						if (FLinkedActionLists != null) {
 							int I;
@@ -507,7 +507,7 @@ namespace Elrevia.Vcl.ActnMan {
 			else return AnActionManager.Style != null;
 		} // stored_StyleName
 
-		protected internal override void DefineProperties(TFiler Filer) {
+		protected override void DefineProperties(TFiler Filer) {
 			TAncestorHelper DesignerHook;
 			DesignerHook.Filer = Filer;
 			base.DefineProperties(DesignerHook.Filer);
@@ -571,7 +571,7 @@ namespace Elrevia.Vcl.ActnMan {
 				Unit.GetCategoryActions(ref Actions, this, ACategory);
 				for (I = 0; I <= LinkedActionLists.Count - 1; I++)
 					Unit.GetCategoryActions(ref Actions, LinkedActionLists[I].ActionList, ACategory);
-				Result = GetActionClientItemClass().Create(null) as TActionClientItem;
+				Result = GetActionClientItemClass().__Create(null) as TActionClientItem;
 				Result.Caption = ACategory;
 				Result.Collection = AClient.Collection;
 				Result.Index = AClient.Index + (After ? 1 : 0);
@@ -602,7 +602,7 @@ namespace Elrevia.Vcl.ActnMan {
 				TCustomActionManager Manager = Source as TCustomActionManager;
 				ActionBars.Assign(Manager.ActionBars);
 				FileName = Manager.FileName;
-				if (Images != null) Images.Assign(Manager.Images);
+				if (Images != null) TPersistentHelper.Assign(Images, Manager.Images);
 				PrioritySchedule.Assign(Manager.PrioritySchedule);
 				if (Manager.FLinkedActionLists != null) LinkedActionLists.Assign(Manager.LinkedActionLists);
 			} // if
@@ -700,7 +700,7 @@ namespace Elrevia.Vcl.ActnMan {
 		/// </summary>
 		internal void SetLinkedActionLists([In] TActionListCollection Value) {
 			if (FLinkedActionLists == null)
-				FLinkedActionLists = new TActionListCollection(this, TActionListItem.TActionListItemClass.Instance);
+				FLinkedActionLists = new TActionListCollection(this, TActionListItem.au.kg);
 			FLinkedActionLists.Assign(Value);
 		} // SetLinkedActionLists
 
@@ -710,7 +710,7 @@ namespace Elrevia.Vcl.ActnMan {
 
 		internal TActionListCollection GetLinkedActionLists() {
 			if (FLinkedActionLists == null)
-				FLinkedActionLists = new TActionListCollection(this, TActionListItem.TActionListItemClass.Instance);
+				FLinkedActionLists = new TActionListCollection(this, TActionListItem.au.kg);
 			return FLinkedActionLists;
 		} // GetLinkedActionLists
 

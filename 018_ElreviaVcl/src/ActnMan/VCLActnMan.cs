@@ -3,7 +3,6 @@ namespace Elrevia.Vcl.ActnMan
     using System;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using Elrevia.Vcl.ActnCtrls;
     using Elrevia.Vcl.ActnList;
     using Elrevia.Vcl.ActnMenus;
     using Elrevia.Vcl.Classes;
@@ -25,7 +24,7 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class ak : Elrevia.Vcl.ToolWin.TToolWindow.__n70d31665fb210b6bad352d65
+        public partial class ak : Elrevia.Vcl.ToolWin.TToolWindow.ToolWindow
         {
 
             public ak()
@@ -33,7 +32,7 @@ namespace Elrevia.Vcl.ActnMan
                 // The parent is the tool window's descriptor, which ends this chain inside the
                 // library.
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TCustomActionBar).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.ToolWin.TToolWindow.__n70d31665fb210b6bad352d65.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.ToolWin.TToolWindow.ToolWindow.FInstance;
             }
 
             static ak()
@@ -57,7 +56,7 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class al : Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582
+        public partial class al : Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem
         {
 
             /// <summary>
@@ -67,7 +66,7 @@ namespace Elrevia.Vcl.ActnMan
             public al()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TActionClient).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.acn;
             }
 
             static al()
@@ -80,7 +79,7 @@ namespace Elrevia.Vcl.ActnMan
             /// <summary>
             /// Creates the item inside Collection.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(Elrevia.Vcl.Classes.TCollection Collection)
+            public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
             {
                 return new TActionClient(Collection);
             }
@@ -94,14 +93,14 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class ao : Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74
+        public partial class ao : Elrevia.Vcl.ActnList.TCustomActionList.ni
         {
 
             public ao()
             {
                 // The action manager descriptor derives from the action list's descriptor.
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TCustomActionManager).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.ActnList.TCustomActionList.ni.aul;
             }
 
             static ao()
@@ -142,7 +141,7 @@ namespace Elrevia.Vcl.ActnMan
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.TActionBarItem).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Elrevia.Vcl.Classes.TCollection Collection)
+            public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
             {
                 return new TActionBarItem(Collection);
             }
@@ -186,14 +185,14 @@ namespace Elrevia.Vcl.ActnMan
     {
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         [System.CLSCompliantAttribute(false)]
-        public partial class au : Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582
+        public partial class au : Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem
         {
 
             public au()
             {
                 // Descends directly from the collection item descriptor, not from TActionClient's.
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ActnMan.TActionListItem).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem.acn;
             }
 
             static au()
@@ -202,7 +201,7 @@ namespace Elrevia.Vcl.ActnMan
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.TActionListItem).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Elrevia.Vcl.Classes.TCollection Collection)
+            public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
             {
                 return new TActionListItem(Collection);
             }
@@ -232,11 +231,12 @@ namespace Elrevia.Vcl.ActnMan
             }
 
             /// <summary>
-            /// Takes no owner or collection; construction is left entirely to the type itself.
+            /// Takes no owner or collection; construction is left entirely to the type itself. The
+            /// style class is abstract, so the instance is of the class this reference names.
             /// </summary>
             public virtual object __n44d8890f883820620ec58307()
             {
-                return new TActionBarStyle();
+                return System.Activator.CreateInstance(System.Type.GetTypeFromHandle(this.FInstanceTypeHandle));
             }
         }
     }

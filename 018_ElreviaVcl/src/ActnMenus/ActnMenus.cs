@@ -60,7 +60,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     base.Canvas.Brush.Color = base.ColorMap.MenuColor;
     base.Canvas.FillRect(base.ClientRect);
   }
-  protected internal override bool CanAutoSize(ref int NewWidth, ref int NewHeight) {
+  protected override bool CanAutoSize(ref int NewWidth, ref int NewHeight) {
     bool i = base.CanAutoSize(ref NewWidth, ref NewHeight);
     NewWidth += base.GetBannerWidth(ActnMan.TBarEdge.beRight);
     return i;
@@ -69,7 +69,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     base.CreateControls();
     if (!base.Expanded && this.c && base.FindFirstVisibleItem()!=null) this.SetupExpandBtn();
   }
-  protected internal override void CreateParams(ref Controls.TCreateParams Params) {
+  protected override void CreateParams(ref Controls.TCreateParams Params) {
     base.CreateParams(ref Params);
     // Not a child window: popup with clipped siblings and children.
     if (!(base.Parent is Forms.TCustomForm)) Params.Style = Params.Style & ~0x40000000u | 0x80000000u | 0x04000000u | 0x02000000u;
@@ -96,7 +96,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     while (!object.Equals(base.RootMenu.PopupStack.Peek(), this)) base.RootMenu.PopupStack.Pop();
     this.Expand(true);
   }
-  protected internal override Types.TRect GetClientRect() {
+  protected override Types.TRect GetClientRect() {
     Types.TRect i = base.GetClientRect();
     i.Left += base.GetBannerWidth(ActnMan.TBarEdge.beLeft);
     return i;
@@ -207,7 +207,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     // lays out horizontally.
     if (Value>=ActnMan.TBarOrientation.boTopToBottom && Value<=ActnMan.TBarOrientation.boBottomToTop) base.SetOrientation(Value);
   }
-  protected internal override void VisibleChanging() {
+  protected override void VisibleChanging() {
     base.VisibleChanging();
     // This runs while the menu is still hidden, just before it shows, so layout and position are
     // set before the first paint.
@@ -508,7 +508,7 @@ public partial class TCustomMenuExpandBtn : ActnCtrls.TCustomUtilityButton {
     Windows.Unit.InflateRect(ref ARect, -2, -4);
     base.DrawFrame(ARect, Down);
   }
-  protected internal override void DragOver(System.Object Source, int X, int Y, Controls.TDragState State, ref bool Accept) {
+  protected override void DragOver(System.Object Source, int X, int Y, Controls.TDragState State, ref bool Accept) {
     // Nothing can be dropped on the expand button.
     Accept = false;
   }

@@ -665,7 +665,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			return i;
 		}
 		
-		protected internal override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
+		protected override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation) {
 			base.Notification(AComponent, Operation);
 			// Stale pointers are cleared when a control is freed. FMouseControl is checked only if
 			// the removed control did not own the selected item.
@@ -878,7 +878,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			if (DesignMode != Value) CloseMenu();
 			base.SetDesignMode(Value);
 		}
-		protected internal override void SetParent(Elrevia.Vcl.Controls.TWinControl AParent) {
+		protected override void SetParent(Elrevia.Vcl.Controls.TWinControl AParent) {
 			base.SetParent(AParent);
 			FParentForm = Elrevia.Vcl.Forms.Unit.GetParentForm(this, true);
 		}
@@ -895,7 +895,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				}
 			}
 		}
-		protected internal override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message) {
+		protected override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message) {
 			int i = Message.Msg;
 			// Message 132 always answers 1, so the whole bar counts as client area for
 			// hit-testing.

@@ -160,7 +160,7 @@ namespace Elrevia.Vcl.ActnMenus
 			if ((this.FEdges & TMenuEdges.ebRight) != 0 && (Edges & TMenuEdges.ebTop) != 0)
 				e.Top = e.Top + 1;
 		}
-		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+		protected override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
 			 base.MouseUp(Button, Shift, X, Y);
 			if (ActionClient == null || ActionClient.ChildActionBar == null)
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.ActnMenus
 				}
 			}
 		}
-		protected internal override void Paint()
+		protected override void Paint()
 		{
 			base.Paint();
 			if (ActionClient.HasItems)
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.ActnMenus
 			if (Menu != null)
 				Menu.DoItemSelected(this);
 		}
-		protected internal override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
+		protected override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
 		{
 			 if (Source is TActionItemDragObject)
 			{

@@ -389,7 +389,7 @@ namespace Elrevia {
 				}
 				[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtnClass))]
 				protected internal override Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtn.bb GetExpandBtnClass() => TStandardMenuExpandBtn.cl.lw;
-				protected internal override void NCPaint([Elrevia.Vcl.Windows.HDC] uint DC) {
+				protected override void NCPaint([Elrevia.Vcl.Windows.HDC] uint DC) {
 					Elrevia.Vcl.Types.TRect WindowRect;
 					int SaveDC;
 					Elrevia.Vcl.Types.TRect ClientRect;

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Classes
 	{
 		public partial class MetaTCollectionItem
 		{
-			internal static MetaTCollectionItem acn;
+			public static MetaTCollectionItem acn;
 		}
 	}
 }

@@ -1,0 +1,213 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.ToolWin;
+
+namespace Elrevia.Vcl.ActnMan
+{
+    /// <summary>What a bar's OnGetControlClass handler may change: the control class of an item.</summary>
+    public delegate void TGetControlClassEvent(TCustomActionBar Sender, TActionClient AnItem, ref Type ControlClass);
+
+    /// <summary>
+    /// The action bar: a tool window that shows the items of its action client (a bar item of an
+    /// action manager) as action controls, one per visible item, laid out along its orientation
+    /// and coloured by its colour map. No file held its body (VCLActnMan.cs holds its class
+    /// reference); written from its callers in the ActnMan, ActnCtrls and ActnMenus units.
+    /// </summary>
+    public partial class TCustomActionBar : TToolWindow
+    {
+        internal TActionClient FActionClient;
+        internal TCustomActionBarColorMap FColorMap;
+        /// <summary>The map a bar falls back to while none is set; the manager drops it before saving.</summary>
+        internal TCustomActionBarColorMap FDefaultColorMap;
+        internal TBarOrientation FOrientation;
+        internal bool FDesignable;
+        internal TGetControlClassEvent FOnGetControlClass;
+
+        public TCustomActionBar(Component AOwner) : base(AOwner)
+        {
+            FOrientation = TBarOrientation.boLeftToRight;
+        }
+
+        /// <summary>
+        /// The client whose items the bar shows. Setting it links the client back to the bar and
+        /// makes the controls of its items anew.
+        /// </summary>
+        [Browsable(false)]
+        public TActionClient ActionClient
+        {
+            get { return FActionClient; }
+            set
+            {
+                if (FActionClient == value) return;
+                if (FActionClient != null) Clear();
+                FActionClient = value;
+                if (value != null)
+                {
+                    value.fActionBar = this;
+                    CreateControls();
+                }
+            }
+        }
+
+        /// <summary>The items of the client; null while the bar has none.</summary>
+        [Browsable(false)]
+        public TActionClients Items
+        {
+            get { return FActionClient == null ? null : FActionClient.Items; }
+        }
+
+        [Browsable(false)]
+        public bool HasItems
+        {
+            get { return FActionClient != null && FActionClient.HasItems; }
+        }
+
+        /// <summary>The manager whose bars this one's client belongs to.</summary>
+        [Browsable(false)]
+        public TCustomActionManager ActionManager
+        {
+            get
+            {
+                TActionClientsCollection Owning = FActionClient == null ? null : FActionClient.OwningCollection;
+                return Owning == null ? null : Owning.ActionManager;
+            }
+        }
+
+        /// <summary>The colour map; a bar whose map is set to null takes its default one.</summary>
+        public TCustomActionBarColorMap ColorMap
+        {
+            get { return FColorMap; }
+            set
+            {
+                if (FColorMap == value) return;
+                if (FColorMap != null) FColorMap.Remove(this);
+                FColorMap = value ?? FDefaultColorMap;
+                if (FColorMap != null) FColorMap.Add(this);
+                Invalidate();
+            }
+        }
+
+        public TBarOrientation Orientation
+        {
+            get { return FOrientation; }
+            set
+            {
+                if (FOrientation == value) return;
+                FOrientation = value;
+                Realign();
+            }
+        }
+
+        /// <summary>Whether the bar takes part in the designer (the manager's designer is told of it).</summary>
+        [Browsable(false)]
+        public bool Designable
+        {
+            get { return FDesignable; }
+            set { FDesignable = value; }
+        }
+
+        public TGetControlClassEvent get_OnGetControlClass() { return FOnGetControlClass; }
+        public void set_OnGetControlClass(TGetControlClassEvent Value) { FOnGetControlClass = Value; }
+        public event TGetControlClassEvent OnGetControlClass
+        {
+            add { set_OnGetControlClass(value); }
+            remove { if (get_OnGetControlClass() == value) set_OnGetControlClass(null); }
+        }
+
+        /// <summary>The control class of an item: an action control, unless the handler picks another.</summary>
+        protected internal virtual Type GetControlClass(TActionClient AnItem)
+        {
+            Type Result = typeof(TCustomActionControl);
+            if (FOnGetControlClass != null) FOnGetControlClass(this, AnItem, ref Result);
+            return Result;
+        }
+
+        /// <summary>Makes the control of one item, on this bar, and links the two.</summary>
+        public virtual TCustomActionControl CreateControl(TActionClientItem AnItem)
+        {
+            TCustomActionControl Result = (TCustomActionControl)Activator.CreateInstance(GetControlClass(AnItem), new object[] { this });
+            AnItem.fControl = Result;
+            Result.ActionClient = AnItem;
+            Result.Parent = this;
+            Result.Visible = AnItem.Visible;
+            return Result;
+        }
+
+        /// <summary>Makes the controls of all the client's items, in their order.</summary>
+        protected internal virtual void CreateControls()
+        {
+            if (!HasItems) return;
+            DisableAlign();
+            try
+            {
+                for (int I = 0; I < Items.Count; I++)
+                    if (Items[I].Control == null)
+                        CreateControl(Items[I]);
+            }
+            finally
+            {
+                EnableAlign();
+            }
+        }
+
+        /// <summary>Frees the controls of the client's items; the items stay.</summary>
+        public virtual void Clear()
+        {
+            if (!HasItems) return;
+            for (int I = Items.Count - 1; I >= 0; I--)
+            {
+                TCustomActionControl Control = Items[I].fControl;
+                Items[I].fControl = null;
+                if (Control != null) Control.Dispose();
+            }
+        }
+
+        /// <summary>Frees the controls and makes them again, as a new style asks.</summary>
+        public virtual void RecreateControls()
+        {
+            DisableAlign();
+            try
+            {
+                Clear();
+                CreateControls();
+            }
+            finally
+            {
+                EnableAlign();
+            }
+        }
+
+        /// <summary>A bar item's AutoSize changed: the bar is laid out again.</summary>
+        protected internal virtual void AutoSizingChanged()
+        {
+            Realign();
+        }
+
+        /// <summary>The next item after AClient that is shown, or null at the end.</summary>
+        public TActionClientItem FindNextVisibleItem(TActionClientItem AClient)
+        {
+            if (!HasItems) return null;
+            for (int I = AClient == null ? 0 : AClient.Index + 1; I < Items.Count; I++)
+                if (Items[I].Visible && Items[I].Control != null && Items[I].Control.Visible)
+                    return Items[I];
+            return null;
+        }
+
+        /// <summary>The item before AClient that is shown, or null at the start.</summary>
+        public TActionClientItem FindPreviousVisibleItem(TActionClientItem AClient)
+        {
+            if (!HasItems) return null;
+            for (int I = AClient == null ? Items.Count - 1 : AClient.Index - 1; I >= 0; I--)
+                if (Items[I].Visible && Items[I].Control != null && Items[I].Control.Visible)
+                    return Items[I];
+            return null;
+        }
+
+        /// <summary>TControl.Resize and RequestAlign for the manager's items, which are no controls.</summary>
+        internal void DoResize() { Resize(); }
+        internal void DoRequestAlign() { RequestAlign(); }
+    }
+}
