@@ -1,0 +1,42 @@
+// Stands in for the native IDE core: the jobs of the extra controls' FileCtrl unit (020). The
+// file controls and the select-directory dialog call the unit's functions as the IDE's dialogs
+// do: whether a folder is there, making a folder and those above it, and a long path shortened
+// to a width measured in a font (on the screen device's canvas, the device stand-in here), and
+// the unit's select-directory dialog, which stops at its window.
+using System;
+using Elrevia.Vcl.FileCtrl;
+
+namespace IdeHost
+{
+    public static class Jobs020
+    {
+        /// <summary>folder [width]: the FileCtrl functions on paths made under the folder.</summary>
+        public static int FileCtrl(string[] args)
+        {
+            if (args.Length < 1 || args.Length > 2) { Console.Error.WriteLine("usage: filectrl folder [width]"); return 2; }
+            int Width = args.Length == 2 ? int.Parse(args[1]) : 120;
+            string Deep = System.IO.Path.Combine(args[0], "one", "two", "three");
+            Console.WriteLine("DirectoryExists({0}) = {1}", Deep, Unit.DirectoryExists(Deep));
+            Console.WriteLine("ForceDirectories({0}) = {1}", Deep, Unit.ForceDirectories(Deep));
+            Console.WriteLine("DirectoryExists({0}) = {1}", Deep, Unit.DirectoryExists(Deep));
+            var Bitmap = new Elrevia.Vcl.Graphics.TBitmap();
+            var Canvas = Bitmap.Canvas;
+            string Long = @"c:\Program Files\Elrevia\Studio\Projects\Samples\Components\readme.txt";
+            Console.WriteLine("font {0} {1}pt: {2} is {3} wide", Canvas.Font.Name, Canvas.Font.Size, Long, Canvas.TextWidth(Long));
+            string Short = Unit.MinimizeName(Long, Canvas, Width);
+            Console.WriteLine("MinimizeName(.., {0}) = {1} ({2} wide)", Width, Short, Canvas.TextWidth(Short));
+            // The unit's own select-directory dialog, as a file control's browse button opens it:
+            // a modal form, whose window is Win32.
+            string Dir = Deep;
+            try
+            {
+                Console.WriteLine("SelectDirectory = {0}, {1}", Unit.SelectDirectory(ref Dir, TSelectDirOpts.sdAllowCreate | TSelectDirOpts.sdPrompt, 0), Dir);
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("SelectDirectory stops: {0}: {1}", E.GetType().Name, E.Message);
+            }
+            return 0;
+        }
+    }
+}
