@@ -7,6 +7,12 @@ using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.StdCtrls;
+using Elrevia.Vcl.FileCtrl;
 
 namespace Elrevia.Vcl
 {
@@ -24,7 +30,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		internal bool IsFilterStored()
 		{
-			bool Result = SysUtils.AnsiCompareStr(Consts.SDefaultFilter, FFilter) != 0;
+			bool Result = Elrevia.Vcl.Units.SysUtils.AnsiCompareStr(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SDefaultFilter), FFilter) != 0;
 			return Result;
 		}
 
@@ -56,7 +62,7 @@ namespace Elrevia.Vcl
 		{
 			// Compared with file-name rules, so a change that AnsiCompareFileName treats as equal
 			// is ignored and causes no rebuild or Change.
-			if (SysUtils.AnsiCompareFileName(NewFilter, FFilter) != 0)
+			if (Elrevia.Vcl.Units.SysUtils.AnsiCompareFileName(NewFilter, FFilter) != 0)
 			{
 				FFilter = NewFilter;
 				// Without a window handle the list is not rebuilt here. CreateWnd builds it from
@@ -92,7 +98,7 @@ namespace Elrevia.Vcl
 		/// The mask is passed to the file list before base.Change, so OnChange handlers already see
 		/// the filtered file list.
 		/// </summary>
-		protected internal override void Change()
+		protected override void Change()
 		{
 			if (FFileList != null)
 			{
@@ -105,7 +111,7 @@ namespace Elrevia.Vcl
 		/// The list is filled only after the handle exists, because items cannot be added to the
 		/// control before its window is created.
 		/// </summary>
-		protected internal override void CreateWnd()
+		protected override void CreateWnd()
 		{
 			base.CreateWnd();
 			BuildList();
@@ -114,7 +120,7 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// A click that picks an item also sends the new pattern to the file list through Change.
 		/// </summary>
-		protected internal override void Click()
+		public override void Click()
 		{
 			base.Click();
 			Change();
@@ -131,7 +137,7 @@ namespace Elrevia.Vcl
 			// (*.*)|*.*" gives the items "Text (*.txt)" and "All (*.*)" with the patterns "*.txt"
 			// and "*.*".
 			string S = Filter;
-			P = SysUtils.AnsiPos("|", S);
+			P = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", S);
 			// A filter with no bar adds nothing, so the list stays empty and GetMask falls back to
 			// "*.*".
 			if (P != 0)
@@ -140,7 +146,7 @@ namespace Elrevia.Vcl
 				{
 					string T = Elrevia.Delphi.Units.System.Copy(S, 1, P - 1);
 					Elrevia.Delphi.Units.System.Delete(ref S, 1, P);
-					P = SysUtils.AnsiPos("|", S);
+					P = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", S);
 					string M;
 					// With no bar after the name, the rest of the text is the pattern and S is
 					// emptied so the loop ends. "A|" yields the name "A" with an empty pattern.
@@ -158,7 +164,7 @@ namespace Elrevia.Vcl
                     MaskList.Add(M);
 					// A trailing name with no bar after it is dropped. For "A|*.a|B" only "A" is
 					// added.
-					P = SysUtils.AnsiPos("|", S);
+					P = Elrevia.Vcl.Units.SysUtils.AnsiPos("|", S);
 				} while (!(P == 0));
 			}
 			// Selects the first pair after each rebuild. On an empty list no item can be selected.
@@ -169,7 +175,7 @@ namespace Elrevia.Vcl
 		/// Drops the reference to a file list that is being freed, so Change never touches a
 		/// destroyed control.
 		/// </summary>
-		protected internal override void Notification(Component AComponent, TOperation Operation)
+		protected override void Notification(Component AComponent, TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
 			if (Operation == TOperation.opRemove && object.Equals(AComponent, FFileList))
@@ -185,19 +191,19 @@ namespace Elrevia.Vcl
 			// parsed names.
 			Style = TComboBoxStyle.csDropDownList;
 			// Starts from the default filter, which IsFilterStored treats as not worth saving.
-			FFilter = Consts.SDefaultFilter;
+			FFilter = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Consts.Unit), Elrevia.Vcl.Consts.Unit.SDefaultFilter);
 			MaskList = new TStringList();
 		}
 
 		/// <summary>
 		/// The Disposed_ flag makes a second call do nothing, so MaskList is freed only once.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
                 MaskList.Free();
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -353,11 +359,11 @@ namespace Elrevia.Vcl
 				base.BevelOuter = value;
 			}
 		}
-		public Elrevia.Vcl.TColor Color
+		public Elrevia.Vcl.Graphics.TColor Color
 		{
 			get
 			{
-				Elrevia.Vcl.TColor Result = base.Color;
+				Elrevia.Vcl.Graphics.TColor Result = base.Color;
 				return Result;
 			}
 			set
@@ -489,11 +495,11 @@ namespace Elrevia.Vcl
 			return Result;
 		}
 
-		public Elrevia.Vcl.TFont Font
+		public Elrevia.Vcl.Graphics.TFont Font
 		{
 			get
 			{
-				Elrevia.Vcl.TFont Result = base.Font;
+				Elrevia.Vcl.Graphics.TFont Result = base.Font;
 				return Result;
 			}
 			set
@@ -677,13 +683,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnChange;
+				TNotifyEvent Result = base.get_OnChange();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnChange = value;
+				base.set_OnChange(value);
 			}
 		}
 		public TNotifyEvent OnClick
@@ -691,13 +697,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnClick;
+				TNotifyEvent Result = base.get_OnClick();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnClick = value;
+				base.set_OnClick(value);
 			}
 		}
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -712,13 +718,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TContextPopupEvent Result = base.OnContextPopup;
+				TContextPopupEvent Result = base.get_OnContextPopup();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnContextPopup = value;
+				base.set_OnContextPopup(value);
 			}
 		}
 		public TNotifyEvent OnDblClick
@@ -726,13 +732,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnDblClick;
+				TNotifyEvent Result = base.get_OnDblClick();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnDblClick = value;
+				base.set_OnDblClick(value);
 			}
 		}
 		public TDragDropEvent OnDragDrop
@@ -740,13 +746,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragDropEvent Result = base.OnDragDrop;
+				TDragDropEvent Result = base.get_OnDragDrop();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnDragDrop = value;
+				base.set_OnDragDrop(value);
 			}
 		}
 		public TDragOverEvent OnDragOver
@@ -754,13 +760,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragOverEvent Result = base.OnDragOver;
+				TDragOverEvent Result = base.get_OnDragOver();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnDragOver = value;
+				base.set_OnDragOver(value);
 			}
 		}
 		public TNotifyEvent OnDropDown
@@ -768,13 +774,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnDropDown;
+				TNotifyEvent Result = base.get_OnDropDown();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnDropDown = value;
+				base.set_OnDropDown(value);
 			}
 		}
 		public TEndDragEvent OnEndDrag
@@ -782,13 +788,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TEndDragEvent Result = base.OnEndDrag;
+				TEndDragEvent Result = base.get_OnEndDrag();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnEndDrag = value;
+				base.set_OnEndDrag(value);
 			}
 		}
 		public TNotifyEvent OnEnter
@@ -796,13 +802,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnEnter;
+				TNotifyEvent Result = base.get_OnEnter();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnEnter = value;
+				base.set_OnEnter(value);
 			}
 		}
 		public TNotifyEvent OnExit
@@ -810,13 +816,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnExit;
+				TNotifyEvent Result = base.get_OnExit();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnExit = value;
+				base.set_OnExit(value);
 			}
 		}
 		public TKeyEvent OnKeyDown
@@ -824,13 +830,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyDown;
+				TKeyEvent Result = base.get_OnKeyDown();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnKeyDown = value;
+				base.set_OnKeyDown(value);
 			}
 		}
 		public TKeyPressEvent OnKeyPress
@@ -838,13 +844,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyPressEvent Result = base.OnKeyPress;
+				TKeyPressEvent Result = base.get_OnKeyPress();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnKeyPress = value;
+				base.set_OnKeyPress(value);
 			}
 		}
 		public TKeyEvent OnKeyUp
@@ -852,13 +858,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyUp;
+				TKeyEvent Result = base.get_OnKeyUp();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnKeyUp = value;
+				base.set_OnKeyUp(value);
 			}
 		}
 		public TNotifyEvent OnMouseEnter
@@ -866,13 +872,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnMouseEnter;
+				TNotifyEvent Result = base.get_OnMouseEnter();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnMouseEnter = value;
+				base.set_OnMouseEnter(value);
 			}
 		}
 		public TNotifyEvent OnMouseLeave
@@ -880,13 +886,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnMouseLeave;
+				TNotifyEvent Result = base.get_OnMouseLeave();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnMouseLeave = value;
+				base.set_OnMouseLeave(value);
 			}
 		}
 		public TStartDragEvent OnStartDrag
@@ -894,13 +900,13 @@ namespace Elrevia.Vcl
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TStartDragEvent Result = base.OnStartDrag;
+				TStartDragEvent Result = base.get_OnStartDrag();
 				return Result;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
-				base.OnStartDrag = value;
+				base.set_OnStartDrag(value);
 			}
 		}
 
@@ -910,7 +916,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		static TFilterComboBox()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(FileCtrl).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.FileCtrl.Unit).TypeHandle);
 		}
 	}
 }

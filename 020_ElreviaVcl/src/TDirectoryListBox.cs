@@ -1,4 +1,4 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.FileCtrl
 {
     using Elrevia.Delphi;
     using Elrevia.Vcl.Classes;
@@ -10,6 +10,13 @@ namespace Elrevia.Vcl
     using System.Security.Permissions;
     using Elrevia.Vcl.Units;
     using Elrevia.Delphi.Units;
+    using Elrevia.Vcl.Controls;
+    using Elrevia.Vcl.Graphics;
+    using Elrevia.Vcl.StdCtrls;
+    using Elrevia.Vcl.Controls;
+    using Elrevia.Vcl.Messages;
+    using Elrevia.Vcl.Types;
+    using Elrevia.Vcl.Menus;
 
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.FileCtrl"), SecurityPermission(SecurityAction.Demand, Unrestricted = true)]
     public partial class TDirectoryListBox : TCustomListBox
@@ -50,7 +57,7 @@ namespace Elrevia.Vcl
             char ADrive = '\0';
             if (!string.IsNullOrEmpty(NewDirectory) && this.FileCompareText(NewDirectory, this.Directory) != 0)
             {
-                FileCtrl.ProcessPath(NewDirectory, ref ADrive, ref APath, ref ADir);
+                Unit.ProcessPath(NewDirectory, ref ADrive, ref APath, ref ADir);
                 try
                 {
                     // A drive switch goes through the linked drive combo when there is one, so
@@ -126,7 +133,7 @@ namespace Elrevia.Vcl
         /// </summary>
         internal void SetDir([In] string NewDirectory)
         {
-            if (FileCtrl.DirectoryExists(this.FDirectory))
+            if (Unit.DirectoryExists(this.FDirectory))
             {
                 Elrevia.Delphi.Units.System.ChDir(this.FDirectory);
                 Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
@@ -180,7 +187,7 @@ namespace Elrevia.Vcl
                 int width = this.Width;
                 if (!this.FDirLabel.AutoSize)
                     width = this.FDirLabel.Width;
-                this.FDirLabel.Caption = FileCtrl.MinimizeName(this.Directory, this.FDirLabel.Canvas, width);
+                this.FDirLabel.Caption = Unit.MinimizeName(this.Directory, this.FDirLabel.Canvas, width);
             }
         }
 
@@ -190,7 +197,7 @@ namespace Elrevia.Vcl
         /// </summary>
         internal void ResetItemHeight()
         {
-            int itemHeight = FileCtrl.GetItemHeight(this.Font);
+            int itemHeight = Unit.GetItemHeight(this.Font);
             if (itemHeight < (this.OpenedBMP.Height + 1))
                 itemHeight = this.OpenedBMP.Height + 1;
             this.ItemHeight = itemHeight;
@@ -216,7 +223,7 @@ namespace Elrevia.Vcl
                 this.FOnChange(this);
         }
 
-        protected internal override void DblClick()
+        protected override void DblClick()
         {
             base.DblClick();
             this.OpenCurrent();
@@ -237,11 +244,11 @@ namespace Elrevia.Vcl
         /// The list is rebuilt whenever the window is recreated, and the row at the current
         /// folder's depth is selected.
         /// </summary>
-        protected internal override void CreateWnd()
+        protected override void CreateWnd()
         {
             base.CreateWnd();
             this.BuildList();
-            this.ItemIndex = FileCtrl.DirLevel(this.Directory);
+            this.ItemIndex = Unit.CountBackslashes(this.Directory);
         }
 
         /// <summary>
@@ -250,7 +257,7 @@ namespace Elrevia.Vcl
         /// picture reserve 16 pixels for it. The picture's bottom-left pixel is taken as its
         /// transparent colour, and the picture is centred vertically.
         /// </summary>
-        protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+        protected override void DrawItem(int Index, TRect Rect, Elrevia.Vcl.Windows.TOwnerDrawState State)
         {
             TBitmap item;
             TCanvas canvas = this.Canvas;
@@ -261,10 +268,10 @@ namespace Elrevia.Vcl
             if (item != null)
             {
                 if (object.Equals(item, this.ClosedBMP))
-                    indent = (FileCtrl.DirLevel(this.Directory) + 1 << 2) + 2;
+                    indent = (Unit.CountBackslashes(this.Directory) + 1 << 2) + 2;
                 x = item.Width;
-                canvas.BrushCopy(Elrevia.Vcl.Units.Types.Bounds(Rect.Left + indent, (Rect.Top + Rect.Bottom - item.Height) / 2, item.Width, item.Height),
-                    item, Elrevia.Vcl.Units.Types.Bounds(0, 0, item.Width, item.Height), item.Canvas.get_Pixels(0, item.Height - 1));
+                canvas.BrushCopy(Elrevia.Vcl.Types.Unit.Bounds(Rect.Left + indent, (Rect.Top + Rect.Bottom - item.Height) / 2, item.Width, item.Height),
+                    item, Elrevia.Vcl.Types.Unit.Bounds(0, 0, item.Width, item.Height), item.Canvas[0, item.Height - 1]);
             }
             canvas.TextOut(Rect.Left + x + indent + 4, Rect.Top, this.DisplayCase(this.Items.get_Strings(Index)));
         }
@@ -308,7 +315,7 @@ namespace Elrevia.Vcl
                 if (Index == 0)
                     str = SysUtils.ExtractFileDrive(dir) + @"\";
                 else if (object.Equals(bitmap, this.ClosedBMP))
-                    str = FileCtrl.SlashSep(dir, this.Items.get_Strings(Index));
+                    str = Unit.JoinPath(dir, this.Items.get_Strings(Index));
                 else if (object.Equals(bitmap, this.CurrentBMP))
                     str = dir;
                 else
@@ -349,8 +356,8 @@ namespace Elrevia.Vcl
         {
             int num;
             int num2 = 0;
-            TSearchRec F = new TSearchRec();
-            num = SysUtils.FindFirst(FileCtrl.SlashSep(ParentDirectory, "*.*"), 0x10, ref F);
+            Elrevia.Vcl.SysUtils.TSearchRec F = new Elrevia.Vcl.SysUtils.TSearchRec();
+            num = SysUtils.FindFirst(Unit.JoinPath(ParentDirectory, "*.*"), 0x10, ref F);
             try
             {
                 if (num == 0)
@@ -489,7 +496,7 @@ namespace Elrevia.Vcl
         /// <summary>
         /// Enter opens the selected entry, as a double click does.
         /// </summary>
-        protected internal override void KeyPress(ref char Key)
+        protected override void KeyPress(ref char Key)
         {
             base.KeyPress(ref Key);
             if (Key == '\r')
@@ -500,7 +507,7 @@ namespace Elrevia.Vcl
         /// Drops references to linked components that are being freed, so they are never used
         /// afterwards.
         /// </summary>
-        protected internal override void Notification(Component AComponent, TOperation Operation)
+        protected override void Notification(Component AComponent, TOperation Operation)
         {
             base.Notification(AComponent, Operation);
             if (Operation == TOperation.opRemove)
@@ -518,7 +525,7 @@ namespace Elrevia.Vcl
         /// Disposed_ makes repeated calls do nothing. The bitmaps are freed before the base
         /// teardown.
         /// </summary>
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!this.Disposed_)
             {
@@ -531,7 +538,7 @@ namespace Elrevia.Vcl
                 object obj4 = this.CurrentBMP;
                 SysUtils.FreeAndNil(ref obj4);
                 this.CurrentBMP = obj4 as TBitmap;
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }
@@ -1011,13 +1018,13 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnClick()
         {
-            return base.OnClick;
+            return base.get_OnClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnClick(TNotifyEvent Value)
         {
-            base.OnClick = Value;
+            base.set_OnClick(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -1029,205 +1036,205 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup()
         {
-            return base.OnContextPopup;
+            return base.get_OnContextPopup();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnContextPopup(TContextPopupEvent Value)
         {
-            base.OnContextPopup = Value;
+            base.set_OnContextPopup(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnDblClick()
         {
-            return base.OnDblClick;
+            return base.get_OnDblClick();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDblClick(TNotifyEvent Value)
         {
-            base.OnDblClick = Value;
+            base.set_OnDblClick(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragDropEvent get_OnDragDrop()
         {
-            return base.OnDragDrop;
+            return base.get_OnDragDrop();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDragDrop(TDragDropEvent Value)
         {
-            base.OnDragDrop = Value;
+            base.set_OnDragDrop(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TDragOverEvent get_OnDragOver()
         {
-            return base.OnDragOver;
+            return base.get_OnDragOver();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnDragOver(TDragOverEvent Value)
         {
-            base.OnDragOver = Value;
+            base.set_OnDragOver(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TEndDragEvent get_OnEndDrag()
         {
-            return base.OnEndDrag;
+            return base.get_OnEndDrag();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnEndDrag(TEndDragEvent Value)
         {
-            base.OnEndDrag = Value;
+            base.set_OnEndDrag(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnEnter()
         {
-            return base.OnEnter;
+            return base.get_OnEnter();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnEnter(TNotifyEvent Value)
         {
-            base.OnEnter = Value;
+            base.set_OnEnter(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnExit()
         {
-            return base.OnExit;
+            return base.get_OnExit();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnExit(TNotifyEvent Value)
         {
-            base.OnExit = Value;
+            base.set_OnExit(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyDown()
         {
-            return base.OnKeyDown;
+            return base.get_OnKeyDown();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnKeyDown(TKeyEvent Value)
         {
-            base.OnKeyDown = Value;
+            base.set_OnKeyDown(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyPressEvent get_OnKeyPress()
         {
-            return base.OnKeyPress;
+            return base.get_OnKeyPress();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnKeyPress(TKeyPressEvent Value)
         {
-            base.OnKeyPress = Value;
+            base.set_OnKeyPress(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TKeyEvent get_OnKeyUp()
         {
-            return base.OnKeyUp;
+            return base.get_OnKeyUp();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnKeyUp(TKeyEvent Value)
         {
-            base.OnKeyUp = Value;
+            base.set_OnKeyUp(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseActivateEvent get_OnMouseActivate()
         {
-            return base.OnMouseActivate;
+            return base.get_OnMouseActivate();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseActivate(TMouseActivateEvent Value)
         {
-            base.OnMouseActivate = Value;
+            base.set_OnMouseActivate(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseDown()
         {
-            return base.OnMouseDown;
+            return base.get_OnMouseDown();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseDown(TMouseEvent Value)
         {
-            base.OnMouseDown = Value;
+            base.set_OnMouseDown(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseEnter()
         {
-            return base.OnMouseEnter;
+            return base.get_OnMouseEnter();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseEnter(TNotifyEvent Value)
         {
-            base.OnMouseEnter = Value;
+            base.set_OnMouseEnter(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnMouseLeave()
         {
-            return base.OnMouseLeave;
+            return base.get_OnMouseLeave();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseLeave(TNotifyEvent Value)
         {
-            base.OnMouseLeave = Value;
+            base.set_OnMouseLeave(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseMoveEvent get_OnMouseMove()
         {
-            return base.OnMouseMove;
+            return base.get_OnMouseMove();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseMove(TMouseMoveEvent Value)
         {
-            base.OnMouseMove = Value;
+            base.set_OnMouseMove(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TMouseEvent get_OnMouseUp()
         {
-            return base.OnMouseUp;
+            return base.get_OnMouseUp();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnMouseUp(TMouseEvent Value)
         {
-            base.OnMouseUp = Value;
+            base.set_OnMouseUp(Value);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public TStartDragEvent get_OnStartDrag()
         {
-            return base.OnStartDrag;
+            return base.get_OnStartDrag();
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void set_OnStartDrag(TStartDragEvent Value)
         {
-            base.OnStartDrag = Value;
+            base.set_OnStartDrag(Value);
         }
 
         /// <summary>

@@ -25,6 +25,23 @@ namespace IdeHost
             Console.WriteLine("font {0} {1}pt: {2} is {3} wide", Canvas.Font.Name, Canvas.Font.Size, Long, Canvas.TextWidth(Long));
             string Short = Unit.MinimizeName(Long, Canvas, Width);
             Console.WriteLine("MinimizeName(.., {0}) = {1} ({2} wide)", Width, Short, Canvas.TextWidth(Short));
+            // The file controls as a form designer links them: a directory list box that shows
+            // its folder's tree and tells a file list box, whose items are its list window's.
+            try
+            {
+                var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+                var Files = new TFileListBox(Form);
+                Files.Parent = Form;
+                var Dirs = new TDirectoryListBox(Form);
+                Dirs.Parent = Form;
+                Dirs.FileList = Files;
+                Dirs.Directory = Deep;
+                Console.WriteLine("directory list box on {0}, file list box on {1}", Dirs.Directory, Files.Directory);
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("file controls stop: {0}: {1}", E.GetType().Name, E.Message);
+            }
             // The unit's own select-directory dialog, as a file control's browse button opens it:
             // a modal form, whose window is Win32.
             string Dir = Deep;

@@ -31,18 +31,20 @@ namespace Elrevia.Vcl.Controls
             TComponentHelper.FreeNotification(this, AComponent);
         }
 
-        /// <summary>CM_MOUSEENTER: the mouse came over the control; its parent is told too.</summary>
+        /// <summary>CM_MOUSEENTER: the mouse came over the control; OnMouseEnter runs and its parent is told too.</summary>
         [Elrevia.Delphi.MessageMethod(45075 /*CM_MOUSEENTER*/)]
         public virtual void CMMouseEnter(ref TMessage Message)
         {
+            if (FOnMouseEnter != null) FOnMouseEnter(this);
             if (FParent != null)
                 FParent.Perform(Message.Msg, 0, 0);
         }
 
-        /// <summary>CM_MOUSELEAVE: the mouse left the control; its parent is told too.</summary>
+        /// <summary>CM_MOUSELEAVE: the mouse left the control; OnMouseLeave runs and its parent is told too.</summary>
         [Elrevia.Delphi.MessageMethod(45076 /*CM_MOUSELEAVE*/)]
         public virtual void CMMouseLeave(ref TMessage Message)
         {
+            if (FOnMouseLeave != null) FOnMouseLeave(this);
             if (FParent != null)
                 FParent.Perform(Message.Msg, 0, 0);
         }

@@ -103,7 +103,7 @@ namespace Elrevia.Vcl.FileCtrl
 
 	internal delegate int TWNetConnectDialog([Elrevia.Vcl.Windows.HWND] uint WndParent, int IType);
 
-	public class Unit
+	public partial class Unit
     {
 		public const byte WNTYPE_DRIVE = 1;
         /// <summary>

@@ -19,13 +19,13 @@ public partial class TDirectoryListBox : Elrevia.Vcl.StdCtrls.TCustomListBox
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTDirectoryListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCustomListBox
+public class MetaTDirectoryListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.ma
 {
 	public MetaTDirectoryListBox()
 	{
 		this.FInstanceTypeHandle = typeof(
 			TDirectoryListBox).TypeHandle;
-		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCustomListBox.Instance;
+		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomListBox.ma.cqx;
 	}
 	static MetaTDirectoryListBox()
 	{
@@ -36,7 +36,7 @@ public class MetaTDirectoryListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCu
 	/// <summary>
 	/// This overrides the owner-based Create so that a class reference yields a TDirectoryListBox.
 	/// </summary>
-	public override object Create(System.ComponentModel.Component AOwner)
+	public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 	{
 		return new TDirectoryListBox(AOwner);
 	}

@@ -18,13 +18,13 @@ public partial class TDriveComboBox : Elrevia.Vcl.StdCtrls.TCustomComboBox
 /// </summary>
 [System.CLSCompliantAttribute(false)]
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-public class MetaTDriveComboBox : Elrevia.Vcl.StdCtrls.TCustomComboBox.MetaTCustomComboBox
+public class MetaTDriveComboBox : Elrevia.Vcl.StdCtrls.TCustomComboBox.lr
 {
 	public MetaTDriveComboBox()
 	{
 		this.FInstanceTypeHandle = typeof(TDriveComboBox
 			).TypeHandle;
-		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomComboBox.MetaTCustomComboBox.Instance;
+		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomComboBox.lr.cqo;
 	}
 	static MetaTDriveComboBox()
 	{
@@ -35,7 +35,7 @@ public class MetaTDriveComboBox : Elrevia.Vcl.StdCtrls.TCustomComboBox.MetaTCust
 	/// <summary>
 	/// This overrides the owner-based Create so that a class reference builds a TDriveComboBox.
 	/// </summary>
-	public override object Create(System.ComponentModel.Component AOwner)
+	public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 	{
 		return new TDriveComboBox(AOwner);
 	}

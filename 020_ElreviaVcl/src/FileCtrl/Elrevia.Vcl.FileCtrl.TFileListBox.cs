@@ -20,13 +20,13 @@ public partial class TFileListBox : Elrevia.Vcl.StdCtrls.TCustomListBox
 /// </summary>
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 [System.CLSCompliantAttribute(false)]
-public class MetaTFileListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCustomListBox
+public class MetaTFileListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.ma
 {
 	public MetaTFileListBox()
 	{
 		this.FInstanceTypeHandle = typeof(TFileListBox)
 			.TypeHandle;
-		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCustomListBox.Instance;
+		this.FClassParent = Elrevia.Vcl.StdCtrls.TCustomListBox.ma.cqx;
 	}
 	static MetaTFileListBox()
 	{
@@ -37,7 +37,7 @@ public class MetaTFileListBox : Elrevia.Vcl.StdCtrls.TCustomListBox.MetaTCustomL
 	/// <summary>
 	/// This overrides the inherited owner-based Create so the result is a TFileListBox.
 	/// </summary>
-	public override object Create(System.ComponentModel.Component AOwner)
+	public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 	{
 		return new TFileListBox(AOwner);
 	}

@@ -36,11 +36,11 @@ public partial class TDriveComboBox : TCustomComboBox
 	internal void SetDirListBox(TDirectoryListBox value)
 	{
 		if ( FDirList != null )
-			FDirList.ey = null;
+			FDirList.FDriveCombo = null;
 		FDirList = value;
 		if ( FDirList != null )
 		{
-			FDirList.ey = this;
+			FDirList.FDriveCombo = this;
 			FDirList.FreeNotification(this);
 		}
 	}
@@ -69,7 +69,7 @@ public partial class TDriveComboBox : TCustomComboBox
 				if ( TextCase == TTextCase.tcUpperCase )
 					FDrive = Elrevia.Delphi.Units.System.UpCase(value);
 				else
-					FDrive = Convert.ToChar(Elrevia.Delphi.Units.System.UpCase(value) + 32);
+					FDrive = System.Convert.ToChar(Elrevia.Delphi.Units.System.UpCase(value) + 32);
 				int last;
 				int index;
 				index = 0;
@@ -98,7 +98,7 @@ public partial class TDriveComboBox : TCustomComboBox
 			// The linked folder list is updated before Change, so OnChange handlers see the list
 			// already on the new drive.
 			if ( FDirList != null )
-				FDirList.b(Convert.ToChar(Drive));
+				FDirList.SetDrive(System.Convert.ToChar(Drive));
 			Change();
 		}
 	}
@@ -138,7 +138,7 @@ public partial class TDriveComboBox : TCustomComboBox
 	internal void ResetItemHeight()
 	{
 		int height;
-		height = Unit.a(Font);
+		height = Unit.GetItemHeight(Font);
 		if ( height < FloppyBMP.Height )
 			height = FloppyBMP.Height;
 		ItemHeight = height;
@@ -158,7 +158,7 @@ public partial class TDriveComboBox : TCustomComboBox
 	/// Items can only be added once the window exists. After building the list, the drive chosen
 	/// before the handle existed, from the constructor or the Drive property, is selected again.
 	/// </summary>
-	protected internal override void CreateWnd()
+	protected override void CreateWnd()
 	{
 		base.CreateWnd();
 		BuildList();
@@ -170,7 +170,7 @@ public partial class TDriveComboBox : TCustomComboBox
 	/// icon sits 2 px in and is centred vertically: with Top 0, Bottom 20 and a 16 px bitmap, y is
 	/// (0+20-16)/2 = 2.
 	/// </summary>
-	protected internal override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
+	protected override void DrawItem(int Index, TRect Rect, TOwnerDrawState State)
 	{
 		Elrevia.Vcl.Graphics.TCanvas canvas;
 		int bitmapWidth;
@@ -185,7 +185,7 @@ public partial class TDriveComboBox : TCustomComboBox
 		{
 			bitmapWidth = bitmap.Width;
 			// The bottom-left pixel is taken as the transparent colour of the bitmap.
-			canvas.BrushCopy(Elrevia.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - bitmap.Height) / 2, bitmap.Width, bitmap.Height), bitmap, Elrevia.Vcl.Types.Unit.Bounds(0, 0, bitmap.Width, bitmap.Height), bitmap.Canvas.get_Pixels(0, bitmap.Height - 1));
+			canvas.BrushCopy(Elrevia.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - bitmap.Height) / 2, bitmap.Width, bitmap.Height), bitmap, Elrevia.Vcl.Types.Unit.Bounds(0, 0, bitmap.Width, bitmap.Height), bitmap.Canvas[0, bitmap.Height - 1]);
 		}
 		// Text starts after the 2 px margin, the icon and a 4 px gap: with a 16 px icon, 22 px
 		// from the left edge.
@@ -193,7 +193,7 @@ public partial class TDriveComboBox : TCustomComboBox
 		Elrevia.Vcl.Windows.Unit.DrawText(Canvas.Handle, Items[Index], -1, ref Rect, 2084);
 	}
 
-	protected internal override void Click()
+	public override void Click()
 	{
 		base.Click();
 		// The first character of every item is its drive letter. Assigning Drive syncs the folder
@@ -223,7 +223,7 @@ public partial class TDriveComboBox : TCustomComboBox
 			if (  ( mask & drives ) != 0 )
 			{
 				mask <<= 1;
-				driveInfo.DriveChar = Convert.ToChar(driveNum + 97);
+				driveInfo.DriveChar = System.Convert.ToChar(driveNum + 97);
 				// The type is asked with the lowercase root path before any case change. Drive
 				// types not named in the switch give no item.
 				driveType = ( TDriveType ) Elrevia.Vcl.Windows.Unit.GetDriveType(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":\\");
@@ -237,16 +237,16 @@ public partial class TDriveComboBox : TCustomComboBox
 						Items.AddObject(Elrevia.Delphi.Units.System.__n52585a4b315c98648166f32b(driveInfo.DriveChar) + ":", FloppyBMP);
 						break;
 					case TDriveType.dtFixed:
-						AddItem(ref driveInfo, this, Unit.a(driveInfo.DriveChar), FixedBMP);
+						AddItem(ref driveInfo, this, Unit.VolumeID(driveInfo.DriveChar), FixedBMP);
 						break;
 					case TDriveType.dtNetwork:
-						AddItem(ref driveInfo, this, Unit.b(driveInfo.DriveChar), NetworkBMP);
+						AddItem(ref driveInfo, this, Unit.NetworkVolume(driveInfo.DriveChar), NetworkBMP);
 						break;
 					case TDriveType.dtCDROM:
-						AddItem(ref driveInfo, this, Unit.a(driveInfo.DriveChar), CDROMBMP);
+						AddItem(ref driveInfo, this, Unit.VolumeID(driveInfo.DriveChar), CDROMBMP);
 						break;
 					case TDriveType.dtRAM:
-						AddItem(ref driveInfo, this, Unit.a(driveInfo.DriveChar), RAMBMP);
+						AddItem(ref driveInfo, this, Unit.VolumeID(driveInfo.DriveChar), RAMBMP);
 						break;
 				}
 			}
@@ -265,7 +265,7 @@ public partial class TDriveComboBox : TCustomComboBox
 	/// Clears the reference once the linked list is being removed, so SetDrive never calls into a
 	/// freed list.
 	/// </summary>
-	protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+	protected override void Notification(System.ComponentModel.Component AComponent, TOperation Operation)
 	{
 		base.Notification(AComponent, Operation);
 		if ( Operation == Elrevia.Vcl.Classes.TOperation.opRemove && object.Equals(AComponent, FDirList) )
@@ -291,7 +291,7 @@ public partial class TDriveComboBox : TCustomComboBox
 		ResetItemHeight();
 	}
 
-	public override void Destroy()
+	public override void Dispose()
 	{
 		// Disposed_ guards against a second Destroy freeing the bitmaps twice.
 		if (  ! Disposed_ )
@@ -301,7 +301,7 @@ public partial class TDriveComboBox : TCustomComboBox
 			NetworkBMP.Free();
 			CDROMBMP.Free();
 			RAMBMP.Free();
-			base.Destroy();
+			base.Dispose();
 			Disposed_ = true;
 		}
 	}
@@ -328,11 +328,11 @@ public partial class TDriveComboBox : TCustomComboBox
 	{
 		get
 		{
-			return Convert.ToChar(FDrive);
+			return System.Convert.ToChar(FDrive);
 		}
 		set
 		{
-			SetDrive(Convert.ToChar(value));
+			SetDrive(System.Convert.ToChar(value));
 		}
 	}
 	public Elrevia.Vcl.Controls.TAnchors get_Anchors()
@@ -702,25 +702,25 @@ public partial class TDriveComboBox : TCustomComboBox
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnChange()
 	{
-		return OnChange;
+		return base.get_OnChange();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnChange(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnChange = Value;
+		base.set_OnChange(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnClick()
 	{
-		return OnClick;
+		return base.get_OnClick();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnClick(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnClick = Value;
+		base.set_OnClick(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -732,145 +732,145 @@ public partial class TDriveComboBox : TCustomComboBox
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TContextPopupEvent get_OnContextPopup()
 	{
-		return OnContextPopup;
+		return base.get_OnContextPopup();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnContextPopup(Elrevia.Vcl.Controls.TContextPopupEvent Value)
 	{
-		OnContextPopup = Value;
+		base.set_OnContextPopup(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnDblClick()
 	{
-		return OnDblClick;
+		return base.get_OnDblClick();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnDblClick(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnDblClick = Value;
+		base.set_OnDblClick(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TDragDropEvent get_OnDragDrop()
 	{
-		return OnDragDrop;
+		return base.get_OnDragDrop();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnDragDrop(Elrevia.Vcl.Controls.TDragDropEvent Value)
 	{
-		OnDragDrop = Value;
+		base.set_OnDragDrop(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TDragOverEvent get_OnDragOver()
 	{
-		return OnDragOver;
+		return base.get_OnDragOver();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnDragOver(Elrevia.Vcl.Controls.TDragOverEvent Value)
 	{
-		OnDragOver = Value;
+		base.set_OnDragOver(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnDropDown()
 	{
-		return OnDropDown;
+		return base.get_OnDropDown();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnDropDown(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnDropDown = Value;
+		base.set_OnDropDown(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TEndDragEvent get_OnEndDrag()
 	{
-		return OnEndDrag;
+		return base.get_OnEndDrag();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnEndDrag(Elrevia.Vcl.Controls.TEndDragEvent Value)
 	{
-		OnEndDrag = Value;
+		base.set_OnEndDrag(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnEnter()
 	{
-		return OnEnter;
+		return base.get_OnEnter();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnEnter(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnEnter = Value;
+		base.set_OnEnter(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnExit()
 	{
-		return OnExit;
+		return base.get_OnExit();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnExit(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		OnExit = Value;
+		base.set_OnExit(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyDown()
 	{
-		return OnKeyDown;
+		return base.get_OnKeyDown();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnKeyDown(Elrevia.Vcl.Controls.TKeyEvent Value)
 	{
-		OnKeyDown = Value;
+		base.set_OnKeyDown(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TKeyPressEvent get_OnKeyPress()
 	{
-		return OnKeyPress;
+		return base.get_OnKeyPress();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnKeyPress(Elrevia.Vcl.Controls.TKeyPressEvent Value)
 	{
-		OnKeyPress = Value;
+		base.set_OnKeyPress(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TKeyEvent get_OnKeyUp()
 	{
-		return OnKeyUp;
+		return base.get_OnKeyUp();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnKeyUp(Elrevia.Vcl.Controls.TKeyEvent Value)
 	{
-		OnKeyUp = Value;
+		base.set_OnKeyUp(Value);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TStartDragEvent get_OnStartDrag()
 	{
-		return OnStartDrag;
+		return base.get_OnStartDrag();
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 	public void set_OnStartDrag(Elrevia.Vcl.Controls.TStartDragEvent Value)
 	{
-		OnStartDrag = Value;
+		base.set_OnStartDrag(Value);
 	}
 
 	/// <summary>

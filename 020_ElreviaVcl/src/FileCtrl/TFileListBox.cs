@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.FileCtrl
 		internal void ResetItemHeight()
 		{
 			int height;
-			height = Unit.a(Font);
+			height = Unit.GetItemHeight(Font);
 			if (FShowGlyphs && height < ExeBMP.Height + 1)
 			{
 				height = ExeBMP.Height + 1;
@@ -195,7 +195,7 @@ namespace Elrevia.Vcl.FileCtrl
 			ResetItemHeight();
 		}
 
-		public override void Destroy()
+		public override void Dispose()
 		{
 			// Disposed_ makes a second call do nothing, so the bitmaps are freed only once.
 			if (!this.Disposed_)
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.FileCtrl
 				object unknownBitmap = UnknownBMP as object;
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref unknownBitmap);
 				UnknownBMP = unknownBitmap as TBitmap;
-				base.Destroy();
+				base.Dispose();
 				this.Disposed_ = true;
 			}
 		}
@@ -582,11 +582,11 @@ namespace Elrevia.Vcl.FileCtrl
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnClick()
-		{ return base.OnClick; }
+		{ return base.get_OnClick(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnClick(TNotifyEvent Value)
-		{ base.OnClick = Value; }
+		{ base.set_OnClick(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
@@ -594,115 +594,115 @@ namespace Elrevia.Vcl.FileCtrl
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TContextPopupEvent get_OnContextPopup()
-		{ return base.OnContextPopup; }
+		{ return base.get_OnContextPopup(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnContextPopup(TContextPopupEvent Value)
-		{ base.OnContextPopup = Value; }
+		{ base.set_OnContextPopup(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnDblClick()
-		{ return base.OnDblClick; }
+		{ return base.get_OnDblClick(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDblClick(TNotifyEvent Value)
-		{ base.OnDblClick = Value; }
+		{ base.set_OnDblClick(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDragDropEvent get_OnDragDrop()
-		{ return base.OnDragDrop; }
+		{ return base.get_OnDragDrop(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDragDrop(TDragDropEvent Value)
-		{ base.OnDragDrop = Value; }
+		{ base.set_OnDragDrop(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDragOverEvent get_OnDragOver()
-		{ return base.OnDragOver; }
+		{ return base.get_OnDragOver(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnDragOver(TDragOverEvent Value)
-		{ base.OnDragOver = Value; }
+		{ base.set_OnDragOver(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TEndDragEvent get_OnEndDrag()
-		{ return base.OnEndDrag; }
+		{ return base.get_OnEndDrag(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnEndDrag(TEndDragEvent Value)
-		{ base.OnEndDrag = Value; }
+		{ base.set_OnEndDrag(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnEnter()
-		{ return base.OnEnter; }
+		{ return base.get_OnEnter(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnEnter(TNotifyEvent Value)
-		{ base.OnEnter = Value; }
+		{ base.set_OnEnter(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnExit()
-		{ return base.OnExit; }
+		{ return base.get_OnExit(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnExit(TNotifyEvent Value)
-		{ base.OnExit = Value; }
+		{ base.set_OnExit(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyEvent get_OnKeyDown()
-		{ return base.OnKeyDown; }
+		{ return base.get_OnKeyDown(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyDown(TKeyEvent Value)
-		{ base.OnKeyDown = Value; }
+		{ base.set_OnKeyDown(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyPressEvent get_OnKeyPress()
-		{ return base.OnKeyPress; }
+		{ return base.get_OnKeyPress(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyPress(TKeyPressEvent Value)
-		{ base.OnKeyPress = Value; }
+		{ base.set_OnKeyPress(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyEvent get_OnKeyUp()
-		{ return base.OnKeyUp; }
+		{ return base.get_OnKeyUp(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnKeyUp(TKeyEvent Value)
-		{ base.OnKeyUp = Value; }
+		{ base.set_OnKeyUp(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseDown()
-		{ return base.OnMouseDown; }
+		{ return base.get_OnMouseDown(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseDown(TMouseEvent Value)
-		{ base.OnMouseDown = Value; }
+		{ base.set_OnMouseDown(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseMoveEvent get_OnMouseMove()
-		{ return base.OnMouseMove; }
+		{ return base.get_OnMouseMove(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseMove(TMouseMoveEvent Value)
-		{ base.OnMouseMove = Value; }
+		{ base.set_OnMouseMove(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseUp()
-		{ return base.OnMouseUp; }
+		{ return base.get_OnMouseUp(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnMouseUp(TMouseEvent Value)
-		{ base.OnMouseUp = Value; }
+		{ base.set_OnMouseUp(Value); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TStartDragEvent get_OnStartDrag()
-		{ return base.OnStartDrag; }
+		{ return base.get_OnStartDrag(); }
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new void set_OnStartDrag(TStartDragEvent Value)
-		{ base.OnStartDrag = Value; }
+		{ base.set_OnStartDrag(Value); }
 
 		[Elrevia.Delphi.MessageMethod(0x0000B00E)]
 		public virtual void CMFontChanged(ref TMessage Message)
@@ -711,7 +711,7 @@ namespace Elrevia.Vcl.FileCtrl
 			ResetItemHeight();
 		}
 
-		protected internal override void CreateWnd()
+		protected override void CreateWnd()
 		{
 			base.CreateWnd();
 			ReadFileNames();
@@ -727,7 +727,7 @@ namespace Elrevia.Vcl.FileCtrl
 			UnknownBMP.Handle = Elrevia.Vcl.Windows.Unit.LoadBitmap(Elrevia.Vcl.WinUtils.Unit.HInstance(), "UNKNOWNFILE");
 		}
 
-		protected internal override void Click()
+		public override void Click()
 		{
 			base.Click();
 			// Change fires only when the clicked row differs from the last reported one, so
@@ -785,7 +785,7 @@ namespace Elrevia.Vcl.FileCtrl
 					// are tested, so a flag at 8 or above never adds to the attribute mask.
 					if (((byte)attr < 8 ? (byte)FileType&(1 << (int)attr) : 0) != 0)
 					{
-						attrs = (ushort)(attrs | Unit.jh[(int)(byte)attr]);
+						attrs = (ushort)(attrs | Unit.FileAttributeValues[(int)(byte)attr]);
 					}
 					attr = (TFileAttr)((byte)attr+(byte)1);
 				} while (!(attr == TFileAttr.ftNormal));
@@ -897,7 +897,7 @@ namespace Elrevia.Vcl.FileCtrl
 			}
 		}
 
-		protected internal override void DrawItem(int Index, Elrevia.Vcl.Types.TRect Rect, Elrevia.Vcl.Windows.TOwnerDrawState State)
+		protected override void DrawItem(int Index, Elrevia.Vcl.Types.TRect Rect, Elrevia.Vcl.Windows.TOwnerDrawState State)
 		{
 			TBitmap bitmap;
 			TCanvas canvas;
@@ -913,7 +913,7 @@ namespace Elrevia.Vcl.FileCtrl
 					// The bottom-left pixel of the bitmap is used as the transparent colour. The
 					// glyph sits 2 pixels in and is centred vertically: a 16-pixel bitmap in a row
 					// from 0 to 18 is drawn at top (0+18-16)/2 = 1.
-					canvas.BrushCopy(Elrevia.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - bitmap.Height) / 2, bitmap.Width, bitmap.Height), bitmap, Elrevia.Vcl.Types.Unit.Bounds(0, 0, bitmap.Width, bitmap.Height), bitmap.Canvas.get_Pixels(0, bitmap.Height - 1));
+					canvas.BrushCopy(Elrevia.Vcl.Types.Unit.Bounds(Rect.Left + 2, (Rect.Top + Rect.Bottom - bitmap.Height) / 2, bitmap.Width, bitmap.Height), bitmap, Elrevia.Vcl.Types.Unit.Bounds(0, 0, bitmap.Width, bitmap.Height), bitmap.Canvas[0, bitmap.Height - 1]);
 					// The text starts 6 pixels past the glyph's width, or 2 pixels in when no
 					// glyph is drawn.
 					offset = bitmap.Width + 6;
@@ -922,7 +922,7 @@ namespace Elrevia.Vcl.FileCtrl
 			canvas.TextOut(Rect.Left + offset, Rect.Top, base.Items.get_Strings(Index));
 		}
 
-		protected internal override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+		protected override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			base.Notification(AComponent, Operation);
 			// Linked components are forgotten when removed, so later calls never touch a freed
@@ -960,7 +960,7 @@ namespace Elrevia.Vcl.FileCtrl
 			result = "";
 			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(GetSelectedFileName(), "") != 0)
 			{
-				result = Unit.a(FDirectory, GetSelectedFileName());
+				result = Unit.JoinPath(FDirectory, GetSelectedFileName());
 			}
 			return result;
 		}

@@ -47,13 +47,13 @@ public partial class TMediaPlayer : Elrevia.Vcl.Controls.TCustomControl
 /// </summary>
 [System.Runtime.InteropServices.ComVisibleAttribute(false)]
 [System.CLSCompliantAttribute(false)]
-public class MetaTMediaPlayer : Elrevia.Vcl.Controls.TCustomControl.MetaTCustomControl
+public class MetaTMediaPlayer : Elrevia.Vcl.Controls.TCustomControl.hd
 {
 	public MetaTMediaPlayer()
 	{
 		this.FInstanceTypeHandle = typeof(TMediaPlayer)
 			.TypeHandle;
-		this.FClassParent = Elrevia.Vcl.Controls.TCustomControl.MetaTCustomControl.Instance;
+		this.FClassParent = Elrevia.Vcl.Controls.TCustomControl.hd.cme;
 	}
 	/// <summary>
 	/// The singleton is set before the TMediaPlayer class constructor is forced to run.
@@ -67,7 +67,7 @@ public class MetaTMediaPlayer : Elrevia.Vcl.Controls.TCustomControl.MetaTCustomC
 	/// <summary>
 	/// This overrides the owner-taking Create so that a class reference builds a TMediaPlayer.
 	/// </summary>
-	public override object Create(System.ComponentModel.Component AOwner)
+	public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 	{
 		return new TMediaPlayer(AOwner);
 	}
