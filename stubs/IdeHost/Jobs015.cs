@@ -351,6 +351,20 @@ namespace IdeHost
         }
 
         /// <summary>
+        /// The adapter's TableMappings edited in its table-mappings dialog: the user names the
+        /// DataSet table its source table fills.
+        /// </summary>
+        public static void MapTable(Shell shell, IComponent adapter, string dataSetTable)
+        {
+            shell.Script.Enqueue((Action<Form>)delegate (Form form)
+            {
+                Find(form, "dataSetTableText").Text = dataSetTable;
+                Click(form, "okButton");
+            });
+            Edit(adapter, "TableMappings", "Microsoft.VSDesigner.Data.Design.DataTableMappingCollectionEditor");
+        }
+
+        /// <summary>
         /// The IDE's identifier rules for the project's language (C# here), which the Generate
         /// Dataset dialog checks a new DataSet's name with.
         /// </summary>
@@ -407,6 +421,8 @@ namespace IdeHost
             DataDesignerUtil.DataAdapterFillSchema(adapter, schema, SchemaType.Source, adapter.Site);
             foreach (DataTable table in schema.Tables)
                 Console.WriteLine("adapter table {0}: {1} columns", table.TableName, table.Columns.Count);
+            MapTable(shell, adapter, "Orders");
+            Console.WriteLine("table mapping: {0} -> {1}", adapter.TableMappings[0].SourceTable, adapter.TableMappings[0].DataSetTable);
             GenerateDataSet(shell, surface, adapter, args[2], "OrdersData");
             string file = System.IO.Path.Combine(System.IO.Path.GetFullPath(args[2]), "OrdersData.xsd");
             Console.WriteLine("schema {0}: {1} bytes", file, new System.IO.FileInfo(file).Length);

@@ -133,6 +133,8 @@ namespace Elrevia.Tests.P015
                 IDesignerHost host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
                 OdbcDataAdapter adapter = Jobs015.NewOdbcAdapter(host, "DSN=elrevia;UID=elrevia;PWD=elrevia", "SELECT id, customer_id, total FROM orders");
                 Assert.Equal("OdbcDataAdapterDesigner", host.GetDesigner(adapter).GetType().Name);
+                Jobs015.MapTable(shell, adapter, "Orders");
+                Assert.Equal("Orders", adapter.TableMappings["Table"].DataSetTable);
                 Jobs015.GenerateDataSet(shell, surface, adapter, folder, "OrdersData");
 
                 Assert.Empty(shell.Script);
@@ -140,6 +142,7 @@ namespace Elrevia.Tests.P015
                 read.ReadXmlSchema(Path.Combine(folder, "OrdersData.xsd"));
                 Assert.Equal("OrdersData", read.DataSetName);
                 DataTable table = Assert.Single(read.Tables.Cast<DataTable>());
+                Assert.Equal("Orders", table.TableName);
                 Assert.Equal(new[] { "id", "customer_id", "total" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
                 Assert.Equal(typeof(decimal), table.Columns["total"].DataType);
                 Assert.Equal(table.Columns["id"], Assert.Single(table.PrimaryKey));
