@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using com.ms.vjsharp.cor;
 using com.elrevia.tg.sci;
-using com.elrevia.tg.sci.builder;
 using com.elrevia.tg.sci.enums;
 using com.elrevia.refactoring.plugins.util.sci;
 using com.elrevia.refactoring.gate;

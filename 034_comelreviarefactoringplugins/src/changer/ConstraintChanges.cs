@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using com.elrevia.tg.sci;
-using com.elrevia.tg.sci.builder;
 using com.elrevia.tg.sci.enums;
 using com.elrevia.refactoring.plugins.diagnostic;
 using com.elrevia.refactoring.api;

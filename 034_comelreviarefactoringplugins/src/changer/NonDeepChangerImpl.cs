@@ -349,7 +349,7 @@ namespace com.elrevia.refactoring.plugins.changer {
                 // Members are looked up by signature at commit time rather than held by reference,
                 // so earlier edits that replace member objects do not break the lookup. A deleted
                 // or absent container is skipped.
-                if (container == null || container.isDeleted()) return;
+                if (container == null || ((SciElement)container).isDeleted()) return;
 
                 SciMember subjectMember = SciUtil.findMemberBySignature(container, subjectSignature);
                 SciMember anchorMember = SciUtil.findMemberBySignature(container, anchorSignature);
@@ -929,7 +929,7 @@ namespace com.elrevia.refactoring.plugins.changer {
                 return;
             }
             SciNamespace nsp = nspDecl.getProject().findNamespace(nspName);
-            String nspToPaste = SciTools.getNamespaceDeclarationToPaste(nsp);
+            SciNamespaceDeclaration nspToPaste = SciTools.getNamespaceDeclarationToPaste(nsp);
             String postfix = SciTools.getNamespaceDeclPostfix(nspToPaste, nspDecl.getProject());
             if (postfix.Length > 0) {
                 nspName = nspName + '.' + postfix;

@@ -14,15 +14,15 @@ namespace com.elrevia.refactoring.plugins.changesign
             switch(modifier)
             {
                 
-                    case com.elrevia.tg.sci.enums.ParameterModifiers.BY_REF: 
+                    case com.elrevia.tg.sci.SciProperty.PARAMETER_BYREF: 
                     modif = "ByRef"; 
                     break;
                 
-                    case com.elrevia.tg.sci.enums.ParameterModifiers.OPTIONAL: 
+                    case com.elrevia.tg.sci.SciProperty.PARAMETER_OPTIONAL: 
                     modif = "Optional"; 
                     break;
                 
-                    case com.elrevia.tg.sci.enums.ParameterModifiers.PARAM_ARRAY: 
+                    case com.elrevia.tg.sci.SciProperty.PARAMETER_PARAMS: 
                     modif = "ParamArray"; 
                     break;
                 
@@ -46,7 +46,7 @@ namespace com.elrevia.refactoring.plugins.changesign
         {
             // ByVal is not offered because it is what any other modifier value falls back to in
             // createMethodParameter.
-            return new int[]{com.elrevia.tg.sci.enums.ParameterModifiers.BY_REF, com.elrevia.tg.sci.enums.ParameterModifiers.OPTIONAL, com.elrevia.tg.sci.enums.ParameterModifiers.PARAM_ARRAY};
+            return new int[]{com.elrevia.tg.sci.SciProperty.PARAMETER_BYREF, com.elrevia.tg.sci.SciProperty.PARAMETER_OPTIONAL, com.elrevia.tg.sci.SciProperty.PARAMETER_PARAMS};
         }
         public override System.String getCanonicalType(SciType type)
         {

@@ -983,7 +983,7 @@ namespace com.elrevia.refactoring.plugins.changesign
 
 			// remembering the descendant class
 			//@Override
-			public override void  addOverrides(SciClass descendant, java.util.Collection overrides, OverridesChecker.Bunch bunch)
+			protected override void  addOverrides(SciClass descendant, java.util.Collection overrides, OverridesChecker.Bunch bunch)
 			{
 				base.addOverrides(descendant, overrides, bunch);
 				// Remembers every class holding an override, so getProblems can check those

@@ -89,10 +89,10 @@ namespace com.elrevia.refactoring.plugins.delete
 				switch (elements[i].getKind())
 				{
 					
-					case SciMemberKind.classKind: 
-					case SciMemberKind.interfaceKind: 
-					case SciMemberKind.structKind: 
-					case SciMemberKind.enumKind: 
+					case com.elrevia.tg.sci.SciElementKind.CLASS: 
+					case com.elrevia.tg.sci.SciElementKind.INTERFACE: 
+					case com.elrevia.tg.sci.SciElementKind.STRUCT: 
+					case com.elrevia.tg.sci.SciElementKind.ENUM: 
 						SciClass aClass = (SciClass) elements[i];
 						if (!aClass.isSingleParted())
 						{

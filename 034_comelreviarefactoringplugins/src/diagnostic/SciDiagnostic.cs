@@ -208,7 +208,7 @@ namespace com.elrevia.refactoring.plugins.diagnostic
                 }
             }
 			propNumbers = new java.util.LinkedHashMap();
-            foreach (System.Reflection.FieldInfo fi in typeof(SciProperties).GetFields())
+            foreach (System.Reflection.FieldInfo fi in typeof(com.elrevia.tg.sci.SciProperty).GetFields())
             {
                 if (fi.IsStatic)
                 {

@@ -6,7 +6,6 @@ using Visibility=com.elrevia.refactoring.plugins.util.sci.Visibility;
 using SciThrowList = com.elrevia.tg.sci.SciThrowList;
 using SelectedStatementsSearcher=com.elrevia.refactoring.plugins.searcher.selection.SelectedStatementsSearcher;
 using com.elrevia.refactoring.plugins.searcher.selection;
-using com.elrevia.refactoring.plugins.searcher.selection.range;
 using TextUtils=com.elrevia.refactoring.plugins.util.TextUtils;
 using System.Text;
 

@@ -71,7 +71,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
             {
                 return;
             }
-            if (stmt.getKind() == SciKind.LABELED_STATEMENT)
+            if (stmt.getKind() == com.elrevia.tg.sci.SciStatementKind.LABEL)
             {
                 string s = TextUtils.stripComments(stmt.getText(), true, stmt.getLanguage());
                 // The trailing colon is stripped so only the label name is stored. The set

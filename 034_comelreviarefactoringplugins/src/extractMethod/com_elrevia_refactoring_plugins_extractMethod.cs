@@ -43,7 +43,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
         public override bool checkParameters()
         {
             ExtractMethodWorker extractMethodWorker = this;
-            string name = ((RefactoringParameters)extractMethodWorker.getExtractParameters()).getName();
+            string name = extractMethodWorker.getExtractParameters().getName();
             if (!((RefactoringWorkerBase)extractMethodWorker).getProject().getLanguageHelper().isValidIdentifier(name))
             {
                 return false;
@@ -60,7 +60,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
             ExtractMethodWorker extractMethodWorker = this;
             SciVariableList sciVariableList = extractMethodWorker.investigationResult.parmPrototypes;
             bool[] array = extractMethodWorker.investigationResult.parmModifiers;
-            StringBuffer stringBuffer = new StringBuffer(((RefactoringParameters)extractMethodWorker.getExtractParameters()).getName());
+            StringBuffer stringBuffer = new StringBuffer(extractMethodWorker.getExtractParameters().getName());
             stringBuffer.append("(");
             for (int i = 0; i < sciVariableList.size(); i++)
             {
@@ -241,7 +241,7 @@ namespace com.elrevia.refactoring.plugins.extractMethod
         private string createCallText()
         {
             ExtractMethodWorker extractMethodWorker = this;
-            return extractMethodWorker.getExtractHelper().createCallText(extractMethodWorker.investigationResult.var2ret, extractMethodWorker.investigationResult.declareVar2ret, ((RefactoringParameters)extractMethodWorker.getExtractParameters()).getName(), extractMethodWorker.investigationResult.parmPrototypes, extractMethodWorker.investigationResult.parmModifiers);
+            return extractMethodWorker.getExtractHelper().createCallText(extractMethodWorker.investigationResult.var2ret, extractMethodWorker.investigationResult.declareVar2ret, extractMethodWorker.getExtractParameters().getName(), extractMethodWorker.investigationResult.parmPrototypes, extractMethodWorker.investigationResult.parmModifiers);
         }
 
         [JavaThrownExceptions("1;com/elrevia/refactoring/service/RefactoringException;")]

@@ -207,7 +207,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 				while (opers.hasMoreElements())
 				{
 					opr = (SciOperation) opers.nextElement();
-					if (opr.getKind() == SciElementKinds.OPERATION_CONSTRUCTOR)
+					if (opr.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR)
 						constructors.add(opr);
 				}
 				
@@ -344,7 +344,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 				SciElement referencedObject = reference.getReferencedElement();
 				// Unresolved references are skipped; only an element of kind local variable sets
 				// the flag.
-				if (referencedObject != null && referencedObject.getKind() == SciElementKinds.VARIABLE_LOCAL)
+				if (referencedObject != null && referencedObject.getKind() == com.elrevia.tg.sci.SciElementKind.LOCAL_VARIABLE)
 				{
 					// found a reference to a local variable
 					Enclosing_Instance.referencesLocalsField = new java.lang.Boolean(true);
@@ -427,11 +427,11 @@ namespace com.elrevia.refactoring.plugins.introduce
 				
 				if (declareFinal)
 				{
-					Enclosing_Instance.newAttribute.setProperty(SciElementProperties.FIELD_IS_FINAL, true);
+					Enclosing_Instance.newAttribute.setProperty(com.elrevia.tg.sci.SciProperty.FINAL, true);
 				}
 				if (declareStatic)
 				{
-					Enclosing_Instance.newAttribute.setProperty(SciElementProperties.GENERIC_STORAGE_STATIC, true);
+					Enclosing_Instance.newAttribute.setProperty(com.elrevia.tg.sci.SciProperty.STATIC, true);
 				}
 				// Visibility is always set, whereas final and static are only set when asked for.
 				Enclosing_Instance.newAttribute.setProperty(visibility.getSciProperty(), true);
@@ -506,7 +506,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 				
 				SciOperation constr = (SciOperation) ((SciContainer) cls).paste(newMember, null, false);
 				// Marks the constructor this plug-in added as compiler generated.
-				constr.setProperty(SciElementProperties.OPERATION_PROPERTY_COMPILER_GENERATED, true);
+				constr.setProperty((int)Elrevia.SCI.SciProperty.Default_Constructor, true);
 			}
 			public ChangeImpl2(IntroduceAttributeChangerBase enclosingInstance, LanguageHelper helper, SciClass cls, System.String initializer)
 			{

@@ -39,7 +39,7 @@ namespace com.elrevia.refactoring.plugins.introduce
 			SciMember member = SciTools.getContainingMember(expr);
 			// The static option is offered only when the member containing the expression is
 			// itself static.
-			this.hasStaticChoice = member != null && member.hasProperty(SciElementProperties.GENERIC_STORAGE_STATIC);
+			this.hasStaticChoice = member != null && member.hasProperty(com.elrevia.tg.sci.SciProperty.STATIC);
 			this.searcher = searcher;
 			// The first statement among the matching usages anchors initialisation when usages are
 			// replaced.

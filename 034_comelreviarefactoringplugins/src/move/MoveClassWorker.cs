@@ -178,7 +178,7 @@ namespace com.elrevia.refactoring.plugins.move
 			while (toperations.hasMoreElements())
 			{
 				com.elrevia.tg.sci.SciOperation toperation = toperations.nextSciOperation();
-				if (toperation.getKind() == NamedElementKind.CONSTRUCTOR)
+				if (toperation.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR)
 					collection.add(toperation); 
 			}
 		}
@@ -391,7 +391,7 @@ namespace com.elrevia.refactoring.plugins.move
 					if (scopeObj is SciDirective)
 					{
 						SciDirective dcObj = (SciDirective) scopeObj;
-						if (dcObj.getKind() == NamedElementKind.ALIAS)
+						if (dcObj.getKind() == com.elrevia.tg.sci.SciDirectiveKind.ALIAS)
 						{
 							// Aliases that do not resolve to one of the source namespaces are
 							// collected, so a left part naming such an alias forces a change.
@@ -464,9 +464,9 @@ namespace com.elrevia.refactoring.plugins.move
 					{
 						// Constructor targets are collapsed to their class on both sides, so a
 						// call that now binds to the same class's constructor counts as unchanged.
-						if (oldRefEl.getKind() == NamedElementKind.CONSTRUCTOR)
+						if (oldRefEl.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR)
 							oldRefEl = ((SciMember)oldRefEl).getContainingClass();
-						if (newRefEl.getKind() == NamedElementKind.CONSTRUCTOR)
+						if (newRefEl.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR)
 							newRefEl = ((SciMember)newRefEl).getContainingClass();
 							
 						int _idx;
@@ -596,7 +596,7 @@ namespace com.elrevia.refactoring.plugins.move
 			this.___moving = this.__MoveClassWorker_this.getMoveClassParameters().getClasses();
 			// Explicit implementations are searched for only when some selected element has the
 			// NAMESPACE kind.
-			if (SciTools.anyHasKind(__MoveClassWorker_this.getMoveClassParameters().getClasses(), NamedElementKind.NAMESPACE))
+			if (SciTools.anyHasKind(__MoveClassWorker_this.getMoveClassParameters().getClasses(), com.elrevia.tg.sci.SciElementKind.NAMESPACE))
 			{
 				this.classesAreMoving = true;
 			}
@@ -685,7 +685,7 @@ namespace com.elrevia.refactoring.plugins.move
 				SciNamespaceDeclaration decl;
 				if (scopeObj is SciDirective)
 				{
-					if ((( SciDirective) scopeObj).getKind() == NamedElementKind.ALIAS)
+					if ((( SciDirective) scopeObj).getKind() == com.elrevia.tg.sci.SciDirectiveKind.ALIAS)
 					{
 						dir = ( SciAliasDirective) scopeObj;
 						res = SciHelper.resolveAliasDirective(dir);

@@ -3,8 +3,6 @@ using com.ms.vjsharp.lang;
 using com.elrevia.refactoring.gate;
 using com.elrevia.refactoring.plugins.changes;
 using com.elrevia.refactoring.plugins.conflicts;
-using com.elrevia.refactoring.plugins.refactoringtypes.refactorers.movemembers;
-using com.elrevia.refactoring.plugins.transformations;
 using com.elrevia.refactoring.plugins.util;
 using com.elrevia.refactoring.plugins.util.preview;
 using com.elrevia.refactoring.plugins.util.sci;
@@ -53,15 +51,14 @@ namespace com.elrevia.refactoring.plugins.movemem {
 			}
 			switch (member.getKind()) {
 				
-				case SciElement.KIND_OPERATION: 
+				case com.elrevia.tg.sci.SciElementKind.FUNCTION: 
 				
-				case SciElement.KIND_METHOD: 
 				
-				case SciElement.KIND_PROCEDURE: 
+				case com.elrevia.tg.sci.SciElementKind.PROCEDURE: 
 				
-				case SciElement.KIND_CONSTRUCTOR: 
+				case com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR: 
 					{
-						if (member.hasProperty(SciElement.PROPERTY_final)) {
+						if (member.hasProperty(com.elrevia.tg.sci.SciProperty.FINAL)) {
 							return false;
 						}
 						// NOT_OPERATION is always true here, so the result depends only on the
@@ -70,7 +67,7 @@ namespace com.elrevia.refactoring.plugins.movemem {
 					}
 				
 				
-				case SciElement.KIND_ATTRIBUTE: 
+				case com.elrevia.tg.sci.SciElementKind.ATTRIBUTE: 
 					{
 						// A member of attribute kind that is not a SciAttribute cannot be checked
 						// by the language helper, so it is excluded.
@@ -100,7 +97,7 @@ namespace com.elrevia.refactoring.plugins.movemem {
 		}
 		
 		private bool isClassApplicable(SciClass _class) {
-			return _class.getKind() == SciElement.KIND_CLASS || _class.getKind() == SciElement.KIND_STRUCT;
+			return _class.getKind() == com.elrevia.tg.sci.SciElementKind.CLASS || _class.getKind() == com.elrevia.tg.sci.SciElementKind.STRUCT;
 		}
 		
 		/// <summary>

@@ -5,7 +5,6 @@ using com.elrevia.refactoring.gate;
 using com.elrevia.refactoring.plugins;
 using com.elrevia.refactoring.plugins.changes;
 using com.elrevia.refactoring.plugins.conflicts;
-using com.elrevia.refactoring.plugins.refactoringtypes.refactorers.movemembers;
 using com.elrevia.refactoring.plugins.util;
 using com.elrevia.refactoring.plugins.util.preview;
 using com.elrevia.refactoring.plugins.util.sci;
@@ -79,12 +78,12 @@ namespace com.elrevia.refactoring.plugins.movemem {
 		public override SciClass createDestinationClass() {
 			if (tryFindDstClass() != null)
 				return tryFindDstClass();
-			SciClass dstClass = getChanger().createClass(getProject(), getExtractParameters().getClassName(), getExtractParameters().getNamespaceName(), true, SciElement.PROPERTY_abstract, "");
+			SciClass dstClass = getChanger().createClass(getProject(), getExtractParameters().getClassName(), getExtractParameters().getNamespaceName(), true, com.elrevia.tg.sci.SciProperty.ABSTRACT, "");
 			int visibility = SciTools.getMinVisibility(getExtractParameters().getClasses(), com.elrevia.refactoring.plugins.util.sci.Visibility.PUBLIC).getSciProperty();
 			// When the minimum visibility of the sources is NONE, the public flag is cleared so
 			// the interface is no more visible than its implementers.
-			if (visibility == com.elrevia.refactoring.plugins.util.sci.Visibility.NONE.getSciProperty() && dstClass.canSetProperty(SciElement.PROPERTY_public, false))
-				dstClass.setProperty(SciElement.PROPERTY_public, false);
+			if (visibility == com.elrevia.refactoring.plugins.util.sci.Visibility.NONE.getSciProperty() && dstClass.canSetProperty(com.elrevia.tg.sci.SciProperty.PUBLIC, false))
+				dstClass.setProperty(com.elrevia.tg.sci.SciProperty.PUBLIC, false);
 			return dstClass;
 		}
 		
@@ -130,8 +129,8 @@ namespace com.elrevia.refactoring.plugins.movemem {
 				SciAccessorEnumeration accessors = ((SciCompoundMember) member).accessors();
 				while (accessors.hasMoreElements()) {
 					SciAccessor access = (SciAccessor) accessors.nextSciAccessor();
-					if (!access.hasProperty(SciElement.PROPERTY_public)) {
-						getChangesList().add(new AccessorVisibilityChange(access, SciElement.PROPERTY_public));
+					if (!access.hasProperty(com.elrevia.tg.sci.SciProperty.PUBLIC)) {
+						getChangesList().add(new AccessorVisibilityChange(access, com.elrevia.tg.sci.SciProperty.PUBLIC));
 					}
 				}
 			}

@@ -3,8 +3,6 @@ using com.ms.vjsharp.lang;
 using com.elrevia.refactoring.gate;
 using com.elrevia.refactoring.plugins.changes;
 using com.elrevia.refactoring.plugins.conflicts;
-using com.elrevia.refactoring.plugins.refactoringtypes.refactorers.movemembers;
-using com.elrevia.refactoring.plugins.transformations;
 using com.elrevia.refactoring.plugins.util;
 using com.elrevia.refactoring.plugins.util.preview;
 using com.elrevia.refactoring.plugins.util.sci;
@@ -31,16 +29,15 @@ namespace com.elrevia.refactoring.plugins.movemem {
 		public override bool filterMember(SciMember member, bool multipleClasses) {
 			switch (member.getKind()) {
 				
-				case SciElement.KIND_IMPORT: 
+				case com.elrevia.tg.sci.SciElementKind.N_A: 
 				
-				case SciElement.KIND_IMPORTS: 
 					return false;
 				
 				default: 
 		            // Members valid only in interfaces cannot go into a base class. With several
 		            // classes, a member must allow its abstract flag to change, because those
 		            // members are made abstract.
-		            if (member.hasProperty(SciElement.PROPERTY_interfaceonly))
+		            if (member.hasProperty(com.elrevia.tg.sci.SciProperty.INTERFACE))
 		                return false;
 					return !multipleClasses || new MSInfo(member, true).canChangeAbstract();
 					
@@ -70,7 +67,7 @@ namespace com.elrevia.refactoring.plugins.movemem {
 		}
 
 		private bool isClassApplicable(SciClass _class) {
-            return _class.getKind() == SciElement.KIND_CLASS || _class.getKind() == SciElement.KIND_INTERFACE;
+            return _class.getKind() == com.elrevia.tg.sci.SciElementKind.CLASS || _class.getKind() == com.elrevia.tg.sci.SciElementKind.INTERFACE;
 		}
 		
 		public override bool isApplicable(SciMember[] members) {

@@ -3,7 +3,6 @@ using com.ms.vjsharp.lang;
 using com.elrevia.refactoring.gate;
 using com.elrevia.refactoring.plugins;
 using com.elrevia.refactoring.plugins.conflicts;
-using com.elrevia.refactoring.plugins.refactoringtypes.refactorers.movemembers;
 using com.elrevia.refactoring.plugins.util;
 using com.elrevia.refactoring.plugins.util.preview;
 using com.elrevia.refactoring.plugins.util.sci;
@@ -81,14 +80,14 @@ namespace com.elrevia.refactoring.plugins.movemem {
 		
 		public override SciClass createDestinationClass() {
 			SciClass[] classes = getExtractParameters().getClasses();
-			int kind = SciElement.PROPERTY_abstract;
+			int kind = com.elrevia.tg.sci.SciProperty.ABSTRACT;
 			System.String refName = getLanguageHelper().getReferenceName(classes[0]);
 			// External or internal from the first class takes precedence over abstract as the
 			// creation property.
-			if (classes[0].hasProperty(SciElement.PROPERTY_external))
-				kind = SciElement.PROPERTY_external;
-			else if (classes[0].hasProperty(SciElement.PROPERTY_internal))
-				kind = SciElement.PROPERTY_internal;
+			if (classes[0].hasProperty(com.elrevia.tg.sci.SciProperty.EXTERN))
+				kind = com.elrevia.tg.sci.SciProperty.EXTERN;
+			else if (classes[0].hasProperty(com.elrevia.tg.sci.SciProperty.INTERNAL))
+				kind = com.elrevia.tg.sci.SciProperty.INTERNAL;
 			SciClass result = getChanger().createClass(getProject(), getExtractParameters().getClassName(), getExtractParameters().getNamespaceName(), SciTools.isInterface(classes[0]), kind, refName);
 			SciClassSet exts = new SciClassSet();
 			// The new type is given the widest visibility among the sources so that none of them
@@ -111,15 +110,15 @@ namespace com.elrevia.refactoring.plugins.movemem {
 				SciClass _class = enumeration.nextSciClass();
 				// If any inherited ancestor is abstract, the new type is made abstract too, where
 				// the language allows it.
-				toSetAbstract |= _class.hasProperty(SciElement.PROPERTY_abstract);
+				toSetAbstract |= _class.hasProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT);
 				((SciReference) inherit).setReferencedElement(_class);
 				// Inheritances the language rejects, such as a second base class, are skipped
 				// silently.
 				if (inheritance.canPaste(inherit, null, false))
 					inheritance.paste(inherit, null, false);
 			}
-			if (toSetAbstract && result.canSetProperty(SciElement.PROPERTY_abstract, true))
-				result.setProperty(SciElement.PROPERTY_abstract, true);
+			if (toSetAbstract && result.canSetProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, true))
+				result.setProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, true);
 			return result;
 		}
 		
@@ -127,7 +126,7 @@ namespace com.elrevia.refactoring.plugins.movemem {
 			base.processDescendantMember(member, info, ancestor, memberInAncestor);
 			// For interface sources the member now declared in the base interface is removed from
 			// the descendant.
-			if (getExtractParameters().getClasses()[0].getKind() == SciElement.KIND_INTERFACE && !member.isDeleted())
+			if (getExtractParameters().getClasses()[0].getKind() == com.elrevia.tg.sci.SciElementKind.INTERFACE && !member.isDeleted())
 				member.delete();
 		}
 		

@@ -137,7 +137,7 @@ namespace com.elrevia.refactoring.plugins.movemem
             if (classes.Length == 1)
             {
                 prepareMovingStatics(classes[0], parameters.getClassName(), parameters.getNamespaceName());
-                if (classes[0].getKind().Equals(SciElement.__CLASS) && "csharp".Equals(classes[0].getLanguage()))
+                if (classes[0].getKind().Equals(com.elrevia.tg.sci.SciElementKind.CLASS) && "csharp".Equals(classes[0].getLanguage()))
                 {
                     MoveMemWorkerBase.ExpImpChanger eic = new MoveMemWorkerBase.ExpImpChanger(this, classes[0], parameters.getClassName()
                         , parameters.getNamespaceName());
@@ -201,7 +201,7 @@ namespace com.elrevia.refactoring.plugins.movemem
                                 // isAbstract, so usages are collected as for a deleted member only
                                 // when the member is not kept as abstract.
                                 importManager.collectUsages(member, info.isAbstract() ^ order);
-                                if (!member.hasProperty(com.elrevia.tg.sci.SciMember.__CONSTRUCTOR))
+                                if (!member.hasProperty(com.elrevia.tg.sci.SciProperty.CONSTRUCTOR))
                                 {
                                     SciMember dstMember = null;
                                     if (classIndex == 0)
@@ -328,7 +328,7 @@ namespace com.elrevia.refactoring.plugins.movemem
         public virtual void processInheritance(SciClass sourceClass, SciClass ancestor)
         {
             // Classes gain an extra ancestor; any other kind has its ancestor replaced.
-            if (sourceClass.getKind().Equals(SciElement.__CLASS))
+            if (sourceClass.getKind().Equals(com.elrevia.tg.sci.SciElementKind.CLASS))
                 getChanger().addInheritance(sourceClass, ancestor);
             else
                 getChanger().changeAncestor(sourceClass, ancestor);

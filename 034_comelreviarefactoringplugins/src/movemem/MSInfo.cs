@@ -105,7 +105,7 @@ namespace com.elrevia.refactoring.plugins.movemem
             }
             // Throws when m_members is empty, because index 0 is read without a length check.
             SciMember mem = m_members[0];
-            if (mem.hasProperty(SciMember.PROP_STATIC))
+            if (mem.hasProperty(com.elrevia.tg.sci.SciProperty.STATIC))
             {
                 return false;
             }
@@ -113,11 +113,11 @@ namespace com.elrevia.refactoring.plugins.movemem
             switch (kind)
             {
 
-                case SciMember.KIND_FIELD:
+                case com.elrevia.tg.sci.SciElementKind.ATTRIBUTE:
                     return false;
-                case SciMember.KIND_PROPERTY:
+                case com.elrevia.tg.sci.SciElementKind.PROPERTY:
                     return (false);
-                case SciMember.KIND_INDEXER:
+                case com.elrevia.tg.sci.SciElementKind.INDEXER:
                     return (false);
             }
             LanguageHelper h = LanguageHelperAccess.getLanguageHelper(mem);

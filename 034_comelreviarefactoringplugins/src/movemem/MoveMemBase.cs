@@ -62,7 +62,7 @@ namespace com.elrevia.refactoring.plugins.movemem
         public virtual bool isApplicable(SciClass cls)
         {
             // Only classes and structs can be sources; subclasses may narrow this further.
-            return (cls.getKind().Equals(SciClass.__CLASS) || cls.getKind().Equals(SciClass.__STRUCT));
+            return (cls.getKind().Equals(com.elrevia.tg.sci.SciElementKind.CLASS) || cls.getKind().Equals(com.elrevia.tg.sci.SciElementKind.STRUCT));
         }
 
         public class MoveMemAction : AbstractRefactoring.ActionBase

@@ -57,7 +57,7 @@ namespace com.elrevia.refactoring.plugins.movemem
                     for (int i = 0; i < members.Length; i++)
                     {
                         member = members[i];
-                        if (member.getKind() == SciElement.__COMPOUNDMEMBER)
+                        if (member is SciCompoundMember)
                         {
                             SciAccessorEnumeration accessorsEnum = ((SciCompoundMember)member).accessors();
                             if (accessorsEnum != null)

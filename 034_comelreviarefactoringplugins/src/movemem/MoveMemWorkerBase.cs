@@ -84,7 +84,7 @@ namespace com.elrevia.refactoring.plugins.movemem
             for (int i = 0; i < param.getMembersCount(); i++)
             {
                 SciMember mem = param.getMemberInfo(i).getMember(sourceClass);
-                if (mem.hasProperty(SciMember.PROP_STATIC))
+                if (mem.hasProperty(com.elrevia.tg.sci.SciProperty.STATIC))
                 {
                     memList.add(mem);
                 }
@@ -118,9 +118,9 @@ namespace com.elrevia.refactoring.plugins.movemem
             if (info.isAbstract())
             {
                 SciClass containingClass = mem.getContainingClass();
-                if (!getLanguageHelper().isAbstract(containingClass) && containingClass.canSetProperty(SciClass.PROP_ABSTRACT, true))
+                if (!getLanguageHelper().isAbstract(containingClass) && containingClass.canSetProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, true))
                 {
-                    containingClass.setProperty(SciClass.PROP_ABSTRACT, true);
+                    containingClass.setProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, true);
                 }
                 if (!getLanguageHelper().isAbstract(mem))
                 {
@@ -296,14 +296,14 @@ namespace com.elrevia.refactoring.plugins.movemem
                 // search for explicit impl.
                 switch (cls.getKind())
                 {
-                    case SciMember.KIND_INTERFACE:
+                    case com.elrevia.tg.sci.SciElementKind.INTERFACE:
                         //if class is an interface which inherits the source class
                         if (SciUtil.isInheritor(cls, m_sourceClass, true))
                         {
                             searchExpImpl(cls);
                         }
                         break;
-                    case SciMember.KIND_CLASSTYPE:
+                    case com.elrevia.tg.sci.SciElementKind.CLASS:
                         // if class inherits the source class
                         if (SciUtil.isInheritor(cls, m_sourceClass, true))
                         {

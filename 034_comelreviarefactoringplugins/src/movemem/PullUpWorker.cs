@@ -144,7 +144,7 @@ namespace com.elrevia.refactoring.plugins.movemem
                 if (info.isSelected())
                 {
                     SciMember member = info.getMember(src);
-                    if (member.hasProperty(SciMember.PROP_PRIVATE))
+                    if (member.hasProperty(com.elrevia.tg.sci.SciProperty.PRIVATE))
                     {
                         // significantMem is reset for each member; the visitor records only the
                         // first outside referrer it finds.

@@ -33,7 +33,7 @@ namespace com.elrevia.refactoring.plugins.movemem
         public override bool isApplicable(SciMember member)
         {
             // Constructors cannot be pushed down, and neither can members carrying property 25.
-            return !((member.getKind() == SciMember.KIND_CTOR) || member.hasProperty(25));
+            return !((member.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR) || member.hasProperty(25));
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using com.ms.vjsharp.cor;
 using com.elrevia.refactoring.service;
-using com.elrevia.refactoring.service.@internal;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
 using java.util;

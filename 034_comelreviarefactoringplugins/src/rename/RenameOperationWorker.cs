@@ -144,9 +144,9 @@ namespace com.elrevia.refactoring.plugins.rename
 			}
 
 			// The renamed operation is made non-abstract whenever that property can be cleared.
-			if (elementToRename.hasProperty(ObjectProperty.ABSTRACT) && elementToRename.canSetProperty(ObjectProperty.ABSTRACT, false))
+			if (elementToRename.hasProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT) && elementToRename.canSetProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, false))
 			{
-				elementToRename.setProperty(ObjectProperty.ABSTRACT, false);
+				elementToRename.setProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT, false);
 			}
 		}
 		

@@ -1,7 +1,6 @@
 using java.lang;
 using java.util;
 
-using Elrevia.Together.Refactoring.API.resource;
 
 using com.elrevia.refactoring.plugins.searcher.references;
 using com.elrevia.refactoring.plugins.util;

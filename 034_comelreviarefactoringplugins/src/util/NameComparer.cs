@@ -36,13 +36,13 @@ namespace com.elrevia.refactoring.plugins.util
 
 		public static System.Boolean CompareReferenceText(SciReference sciRef, System.String refText, System.String etalon, System.Boolean strict)
 		{
-			SciLanguageHelper lh = LanguageHelperAccess.getLanguageHelper(sciRef);
+			LanguageHelper lh = LanguageHelperAccess.getLanguageHelper(sciRef);
 			return NameComparer.matches(refText, etalon, strict, lh.isCaseSensitive());
 		} //CompareReferenceText
 
 		public static System.Boolean CompareNamespaceName(SciNamespace sciNs, System.String etalon, System.Boolean strict)
 		{
-			SciLanguageHelper lh = LanguageHelperAccess.getLanguageHelper(sciNs);
+			LanguageHelper lh = LanguageHelperAccess.getLanguageHelper(sciNs);
 			return NameComparer.matches(sciNs.getName(), etalon, strict, lh.isCaseSensitive());
 		} //CompareNamespaceName
 	}

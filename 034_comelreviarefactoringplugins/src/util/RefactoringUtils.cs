@@ -2,8 +2,6 @@ using System;
 using com.elrevia.refactoring.plugins.util.sci;
 using com.elrevia.tg.sci;
 using com.elrevia.refactoring.api;
-using com.elrevia.refactoring.plugins.core.sci;
-using com.elrevia.tg.sci.api;
 namespace com.elrevia.refactoring.plugins.util 
 {
 	/// <summary>

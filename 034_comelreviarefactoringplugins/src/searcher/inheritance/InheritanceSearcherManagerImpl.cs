@@ -26,9 +26,9 @@ namespace com.elrevia.refactoring.plugins.searcher.inheritance
 
                 switch (cls.getKind())
                 {
-                    case SciElement.KIND_CLASS:
-                    case SciElement.KIND_STRUCTURE:
-                    case SciElement.KIND_INTERFACE:
+                    case com.elrevia.tg.sci.SciElementKind.CLASS:
+                    case com.elrevia.tg.sci.SciElementKind.STRUCT:
+                    case com.elrevia.tg.sci.SciElementKind.INTERFACE:
                         {
                             InheritanceSearcherImpl searcher = new InheritanceSearcherImpl(this, cls);
                             return searcher;

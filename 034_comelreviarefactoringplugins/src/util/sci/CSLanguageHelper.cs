@@ -4,7 +4,6 @@ using com.elrevia.sci.csharp.resolution;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
 using com.elrevia.tg.sci.name;
-using com.elrevia.tg.sci.reflect;
 
 namespace com.elrevia.refactoring.plugins.util.sci
 {

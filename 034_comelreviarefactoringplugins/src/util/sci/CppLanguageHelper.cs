@@ -2,7 +2,6 @@ using System;
 using com.elrevia.refactoring.plugins.util.sci.collections;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
-using com.elrevia.tg.sci.meta;
 
 namespace com.elrevia.refactoring.plugins.util.sci
 {
@@ -21,18 +20,18 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		public override bool canBeHiddenOrOverriden(SciMember member)
 		{
 			// Only functions qualify, and only when their class can be inherited at all.
-			return (((SciElement) member).getKind() == Kind.FUNCTION && canBeInherited(member.getContainingClass()));
+			return (((SciElement) member).getKind() == com.elrevia.tg.sci.SciElementKind.FUNCTION && canBeInherited(member.getContainingClass()));
 		}
 		
 		public override bool canBeOverriden(SciMember member)
 		{
-			return (((SciElement) member).getKind() == Kind.FUNCTION && canBeInherited(member.getContainingClass()));
+			return (((SciElement) member).getKind() == com.elrevia.tg.sci.SciElementKind.FUNCTION && canBeInherited(member.getContainingClass()));
 		}
 		
 		public override bool canOverride(SciMember member)
 		{
 			// Any function may override, whatever its class.
-			return (((SciElement) member).getKind() == Kind.FUNCTION?true:false);
+			return (((SciElement) member).getKind() == com.elrevia.tg.sci.SciElementKind.FUNCTION?true:false);
 		}
 		
 		public override bool canImplement(SciMember member)
@@ -59,7 +58,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		public override bool canBeInterfaceMember(SciAttribute attr)
 		{
 			// Only an attribute that is both public and constant may sit in an interface.
-			return attr.hasProperty(Property.PUBLIC_ONLY) && attr.hasProperty(Property.CONSTANT_ONLY);
+			return attr.hasProperty(com.elrevia.tg.sci.SciProperty.PUBLIC) && attr.hasProperty(com.elrevia.tg.sci.SciProperty.CONST);
 		}
 		
 		public override Visibility[] getVisibililties()

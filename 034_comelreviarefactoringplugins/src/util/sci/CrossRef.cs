@@ -2,7 +2,6 @@ using System;
 using com.elrevia.refactoring.plugins.util.sci.collections;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
-using com.elrevia.tg.sci.meta;
 using com.elrevia.tg.sci.visitor;
 
 namespace com.elrevia.refactoring.plugins.util.sci

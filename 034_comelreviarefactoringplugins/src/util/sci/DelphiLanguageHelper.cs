@@ -22,7 +22,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				return false;
 
 			// static classes can't be derived (but can be instantiated directly)
-			if (cls.hasProperty(SciElement.SCI_STATIC))
+			if (cls.hasProperty(com.elrevia.tg.sci.SciProperty.STATIC))
 				return false;
 			
 			if (hasOnlyPrivateConstructors(cls))
@@ -33,19 +33,19 @@ namespace com.elrevia.refactoring.plugins.util.sci
 			
 		public override bool canOverride(SciMember member)
 		{
-			return isOverrideableMember(member) && member.hasProperty(SciElement.SCI_OVERRIDE);
+			return isOverrideableMember(member) && member.hasProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE);
 		}
 
 		bool isOverrideableMember(SciMember member)
 		{
 			int kind = member.getKind();
-			return kind == SciElement.SCI_METHOD || kind == SciElement.SCI_PROPERTY || kind == SciElement.SCI_ACCESSOR;
+			return kind == com.elrevia.tg.sci.SciElementKind.FUNCTION || kind == com.elrevia.tg.sci.SciElementKind.PROPERTY || kind == com.elrevia.tg.sci.SciElementKind.PROPERTY_GET;
 		}
 
 		public override bool canMakeOverride(SciMember member)
 		{
 			int kind = member.getKind();
-			return kind == SciElement.SCI_METHOD || kind == SciElement.SCI_PROPERTY;
+			return kind == com.elrevia.tg.sci.SciElementKind.FUNCTION || kind == com.elrevia.tg.sci.SciElementKind.PROPERTY;
 		} 
 
 		public override bool canImplement(SciMember member)
@@ -64,12 +64,12 @@ namespace com.elrevia.refactoring.plugins.util.sci
             {
                 // Switching to override clears virtual and final first, since those cannot sit on
                 // the same member as override.
-                SciTools.resetProperties(member, new int[] { SciElement.SCI_VIRTUAL, SciElement.SCI_FINAL });
+                SciTools.resetProperties(member, new int[] { com.elrevia.tg.sci.SciProperty.VIRTUAL, com.elrevia.tg.sci.SciProperty.FINAL });
             }
 
-            if (member.canSetProperty(SciElement.SCI_OVERRIDE, @override))
+            if (member.canSetProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE, @override))
             {
-                member.setProperty(SciElement.SCI_OVERRIDE, @override);
+                member.setProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE, @override);
             }
         }
 
@@ -77,11 +77,11 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		{
             // Static and final are cleared before setting virtual because an abstract member must
             // also be virtual here.
-            SciTools.resetProperties(element, new int[] { SciElement.SCI_FINAL, SciElement.SCI_STATIC });
+            SciTools.resetProperties(element, new int[] { com.elrevia.tg.sci.SciProperty.FINAL, com.elrevia.tg.sci.SciProperty.STATIC });
 
-            if (element.canSetProperty(SciElement.SCI_VIRTUAL, true))
+            if (element.canSetProperty(com.elrevia.tg.sci.SciProperty.VIRTUAL, true))
             {
-                element.setProperty(SciElement.SCI_VIRTUAL, true);
+                element.setProperty(com.elrevia.tg.sci.SciProperty.VIRTUAL, true);
             }
 
 			base.makeAbstract(element, abstr);
@@ -100,11 +100,11 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		public override bool doesOverride(SciMember member)
 		{
 			int kind = member.getKind();
-			if ((kind == SciElement.SCI_METHOD) || (kind == SciElement.SCI_PROPERTY))
+			if ((kind == com.elrevia.tg.sci.SciElementKind.FUNCTION) || (kind == com.elrevia.tg.sci.SciElementKind.PROPERTY))
 			{
-				return member.hasProperty(SciElement.SCI_OVERRIDE);
+				return member.hasProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE);
 			}
-			else if (kind == SciElement.SCI_ACCESSOR)
+			else if (kind == com.elrevia.tg.sci.SciElementKind.PROPERTY_GET)
 			{
 				return base.doesOverride(member);
 			}
@@ -125,10 +125,10 @@ namespace com.elrevia.refactoring.plugins.util.sci
             // markers.
             return canBeHiddenOrOverriden(member) &&
                 (
-                    member.hasProperty(SciElement.SCI_ABSTRACT) ||
-                    member.hasProperty(SciElement.SCI_VIRTUAL) ||
-                    member.hasProperty(SciElement.SCI_OVERRIDE) ||
-                    member.getContainingClass().getKind() == SciElement.SCI_INTERFACE
+                    member.hasProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT) ||
+                    member.hasProperty(com.elrevia.tg.sci.SciProperty.VIRTUAL) ||
+                    member.hasProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE) ||
+                    member.getContainingClass().getKind() == com.elrevia.tg.sci.SciElementKind.INTERFACE
                 );
 		}	
 
@@ -139,7 +139,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 
 		public override bool isOverride(SciMember member)
 		{
-			return member.hasProperty(SciElement.SCI_OVERRIDE);
+			return member.hasProperty(com.elrevia.tg.sci.SciProperty.OVERRIDE);
 		}
 
 		public override Visibility[] getVisibililties()
@@ -229,7 +229,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 			// A class counts as abstract as soon as any one member is abstract, even without the
 			// class being marked.
 			int elementKind = element.getKind();
-			if (elementKind == SciElement.SCI_CLASS)
+			if (elementKind == com.elrevia.tg.sci.SciElementKind.CLASS)
 			{
 				SciClass cls = (SciClass) element;
 				SciMemberEnumeration enumeration = cls.members();
@@ -237,7 +237,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				{
 					while (enumeration.hasMoreElements())
 					{
-						if (enumeration.nextSciMember().hasProperty(SciElement.SCI_ABSTRACT))
+						if (enumeration.nextSciMember().hasProperty(com.elrevia.tg.sci.SciProperty.ABSTRACT))
 						{
 							return true;
 						}
@@ -575,9 +575,9 @@ namespace com.elrevia.refactoring.plugins.util.sci
 			SciUsesDirective usesDirective = null;
 			switch (mode)
 			{
-				case SciLanguageHelper.DIRECTIVE_IN_IMP:
+				case DirectivePastingMode.PASTE_IMPLEMENTATION:
 				{					
-					usesDirective = (SciUsesDirective) project.getFactory().newDirective(SciDirective.SCI_USES);
+					usesDirective = (SciUsesDirective) project.getFactory().newDirective(com.elrevia.tg.sci.SciDirectiveKind.USES);
 					if (usesDirective != null)
 					{
 						usesDirective.setText(namespaceName);
@@ -585,9 +585,9 @@ namespace com.elrevia.refactoring.plugins.util.sci
 					}
 					break;
 				}
-				case SciLanguageHelper.DIRECTIVE_IN_INT :
+				case DirectivePastingMode.PASTE_INTERFACE :
 				{					
-					usesDirective = (SciUsesDirective) project.getFactory().newDirective(SciDirective.SCI_USES);
+					usesDirective = (SciUsesDirective) project.getFactory().newDirective(com.elrevia.tg.sci.SciDirectiveKind.USES);
 					if (usesDirective != null)
 					{
 						usesDirective.setText(namespaceName);
@@ -700,7 +700,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		{
 			if (qualifiedName == null || qualifiedName.Length == 0 || containingScope == null)
 			{
-				return SciLanguageHelper.DIRECTIVE_NO;
+				return DirectivePastingMode.DONOTPASTE;
 			}			
 			if (containingScope is SciFile)
 			{
@@ -724,7 +724,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				SciProject proj = containingScope.getProject();
 				// A throwaway uses directive is created only to resolve which file the qualified
 				// name refers to.
-				SciUsesDirective dummy = (SciUsesDirective) proj.getFactory().newDirective(SciDirective.SCI_USES);
+				SciUsesDirective dummy = (SciUsesDirective) proj.getFactory().newDirective(com.elrevia.tg.sci.SciDirectiveKind.USES);
 				dummy.setText(qualifiedName);				
 				SciFile file = dummy.getReferencedFile();
 					
@@ -746,7 +746,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 								// reference, so it goes into the implementation section.
 								if (usesDir.getText().Equals(containingDeclNamespace) && usesDir.isFromInterface())
 								{									
-									return SciLanguageHelper.DIRECTIVE_IN_IMP;
+									return DirectivePastingMode.PASTE_IMPLEMENTATION;
 								}							
 							}
 						}						
@@ -754,13 +754,13 @@ namespace com.elrevia.refactoring.plugins.util.sci
 				} 
 				else
 				{
-					return SciLanguageHelper.DIRECTIVE_NO;
+					return DirectivePastingMode.DONOTPASTE;
 				}
 
 			}
 			// Default is the interface uses clause, including when the scope is not a namespace
 			// declaration.
-			return SciLanguageHelper.DIRECTIVE_IN_INT;
+			return DirectivePastingMode.PASTE_INTERFACE;
 		}
 
 		public override bool shouldAddBackwardDependency(SciMember ifMember)

@@ -158,7 +158,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 
 		public virtual int getKind()
 		{
-			return SciElement.SCI_NAMESPACE;
+			return com.elrevia.tg.sci.SciElementKind.NAMESPACE;
 		}
 
 		public virtual bool isPersistent()
@@ -170,7 +170,7 @@ namespace com.elrevia.refactoring.plugins.util.sci
 		{
 			// Reports C# even when created by the Delphi helper; callers should not rely on this
 			// for the language.
-			return SciLanguage.C_SHARP;
+			return com.elrevia.tg.sci.SciLanguage.CSHARP;
 		}
 
 		public virtual SciFile getContainingFile()

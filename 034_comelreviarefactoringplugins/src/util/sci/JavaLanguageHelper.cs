@@ -1,9 +1,6 @@
 using System;
-using Elrevia.Together.Project;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
-using com.elrevia.tg.utils.sci.checker.java;
-using com.elrevia.tg.utils.sci.module;
 using java.io;
 using java.text;
 using java.util;

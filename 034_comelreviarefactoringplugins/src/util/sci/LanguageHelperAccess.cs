@@ -20,10 +20,9 @@ namespace com.elrevia.refactoring.plugins.util.sci
 	    /// <summary>
 	    /// Helpers are cached per language name. Unknown languages are not cached and return null.
 	    /// </summary>
-	    private static Map helpers;
+	    private static Map helpers = new HashMap();
 		public static LanguageHelper getLanguageHelper(System.String language) 
 		{
-			// The map is never assigned in this class, so it must be set before the first call.
 			LanguageHelper helper = (LanguageHelper)(Object)helpers.get((Object)language);
 			if (helper == null) {
 				helper = createHelper(language);

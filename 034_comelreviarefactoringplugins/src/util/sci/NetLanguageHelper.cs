@@ -1,7 +1,5 @@
 using System;
-using Elrevia.Together.Project;
 using com.elrevia.tg.sci;
-using com.elrevia.tg.utils.sci.module;
 using java.util;
 
 namespace com.elrevia.refactoring.plugins.util.sci

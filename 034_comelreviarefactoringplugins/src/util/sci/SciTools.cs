@@ -16,6 +16,20 @@ namespace com.elrevia.refactoring.plugins.util.sci {
     /// </summary>
     public partial class SciTools
     {
+        /// <summary>
+        /// The object that holds obj (a reference's, expression's, statement's, code block's or
+        /// parameter's owner); null for an object of another kind.
+        /// </summary>
+        public static SciObject getOwner(SciObject obj)
+        {
+            if (obj is SciReference) return ((SciReference)obj).getOwner();
+            if (obj is SciExpression) return ((SciExpression)obj).getOwner();
+            if (obj is SciStatement) return ((SciStatement)obj).getOwner();
+            if (obj is SciCodeBlock) return ((SciCodeBlock)obj).getOwner();
+            if (obj is SciParameter) return ((SciParameter)obj).getOwner();
+            return null;
+        }
+
         public static SciClass	
 		getCodeBlockContainingClass ( SciCodeBlock	codeBlock)
 		{
@@ -156,7 +170,7 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 		/// <returns>True if cls is an interface.</returns>
 		public static bool
 		isInterface(SciClass cls) {
-			return cls.getKind() == SciElement.__Interface;
+			return cls.getKind() == com.elrevia.tg.sci.SciElementKind.INTERFACE;
 		}
 		
 		/// <summary>
@@ -166,7 +180,7 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 		/// <returns>True if cls is a helper class.</returns>
 		public static bool
 		isClassHelper(SciClass cls) {
-			return cls.hasProperty(SciElement.__ClassHelper);
+			return cls.hasProperty((int)Elrevia.SCI.SciProperty.ClassHelper);
 		}
 		
 		/// <summary>
@@ -176,7 +190,7 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 		/// <returns>True if cls is a reference class that is not ValueType.</returns>
 		public static bool
 		isClassReference(SciClass cls) {
-			return cls.hasProperty(SciElement.__ClassReference);
+			return cls.hasProperty((int)Elrevia.SCI.SciProperty.ClassOf);
 		}
 		
 		/// <summary>
@@ -258,10 +272,10 @@ namespace com.elrevia.refactoring.plugins.util.sci {
                 if (i > 0 && !next.getContainingClass().Equals(cls)) {
                     return false;
                 }
-                if (next.getKind() == SciElement.__Constructor || next.getKind() == SciElement.__EventHandler) {
+                if (next.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR || next.getKind() == com.elrevia.tg.sci.SciElementKind.EVENT) {
                     return false;
                 }
-                if (next.hasProperty(SciElement.__IsOperator)) {
+                if (next.hasProperty(com.elrevia.tg.sci.SciProperty.OPERATOR)) {
                     return false;
                 }
             }
@@ -485,7 +499,7 @@ namespace com.elrevia.refactoring.plugins.util.sci {
 				return null;
 			// Matches only the shape reference → parenthesised arguments → new expression.
 			// Anything else gives null.
-			if (expr.getKind() != SciExpression.__Paren)
+			if (expr.getKind() != com.elrevia.tg.sci.SciExpressionKind.PARENTHESES)
 				return null;
 			
 			expr = expr.getParent();
@@ -674,7 +688,7 @@ getPresentableSignature(SciMember member) {
 		isLocalVariable ( SciElement    element)
 		{
 			return element != null
-				&& element.getKind() == SciElement.__LocalVariable;
+				&& element.getKind() == com.elrevia.tg.sci.SciElementKind.LOCAL_VARIABLE;
 		}
         
         public static bool
@@ -869,7 +883,7 @@ getPresentableSignature(SciMember member) {
 		/// <returns>True if element is an operator.</returns>
 		public static bool
 		isOperator(SciElement element) {
-			return element.hasProperty(SciElement.__IsOperator);
+			return element.hasProperty(com.elrevia.tg.sci.SciProperty.OPERATOR);
 		}		
 
 		/// <summary>
@@ -887,7 +901,7 @@ getPresentableSignature(SciMember member) {
 			SciOperationEnumeration operations = cls.operations();
 			while (operations.hasMoreElements()) {
 				SciOperation operation = operations.nextSciOperation();
-				if (operation.getKind() == SciElement.__Constructor)
+				if (operation.getKind() == com.elrevia.tg.sci.SciElementKind.CONSTRUCTOR)
 					return false;
 			}
 			return true;
@@ -925,7 +939,7 @@ getPresentableSignature(SciMember member) {
 		public static bool
 		isCatchParameter ( SciElement	element)
 		{
-			if (element.getKind() == SciElement.__Parameter) {
+			if (element.getKind() == com.elrevia.tg.sci.SciElementKind.PARAMETER) {
 				SciScope scope = element.getContainingScope();
 				// A parameter whose scope is a code block rather than a routine is treated as a
 				// catch parameter.

@@ -1,0 +1,35 @@
+using com.elrevia.refactoring.service;
+using com.elrevia.tg.sci;
+
+namespace com.elrevia.refactoring.plugins.util.preview
+{
+    /// <summary>
+    /// A preview node for a declaration or a usage of an element: the element's qualified name,
+    /// or the usage's text with its line, opening at the object in its file.
+    /// </summary>
+    public class UsagePreviewNode : MutablePreviewNode
+    {
+        private SciObject obj;
+
+        public UsagePreviewNode(SciObject obj, bool declaration)
+            : base(getLabel(obj, declaration), PreviewInfoNode.NodeKind.TEXT)
+        {
+            this.obj = obj;
+            setOpenInfo(new SciObjOpenInfo(obj, true));
+        }
+
+        private static string getLabel(SciObject obj, bool declaration)
+        {
+            if (declaration && obj is SciElement)
+                return ((SciElement)obj).getQualifiedName();
+            string text = obj.getText();
+            SciTextPositions positions = obj.getPositions();
+            return positions == null ? text : text + " (line " + positions.getStartLine() + ")";
+        }
+
+        public virtual SciTextPositions getNamePositions()
+        {
+            return obj.getPositions();
+        }
+    }
+}
