@@ -16,6 +16,36 @@ namespace IdeHost
             return PluginRegistrator.getInstance().getRegisteredPlugins();
         }
 
+        /// <summary>
+        /// qualified-name new-name path ...: opens the paths as sci-list does and hands the class
+        /// or member to the rename refactoring as the selection's gate does: its action, then its
+        /// worker with the new name (checks, problems, the change applied). An element of a model
+        /// that is no element of the refactorings' code model (050) is refused there.
+        /// </summary>
+        public static int Rename(string[] args)
+        {
+            Register();
+            Jobs077.Open(args, 2);
+            Elrevia.SCI.SciElement element = null;
+            foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
+                element = element ?? (Elrevia.SCI.SciElement)p.FindClass(args[0]) ?? p.FindMember(args[0]);
+            if (element == null)
+            {
+                Console.WriteLine("{0}: no such class or member", args[0]);
+                return 1;
+            }
+            com.elrevia.tg.sci.SciObject selected = element as com.elrevia.tg.sci.SciObject;
+            if (selected == null)
+            {
+                Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
+                return 1;
+            }
+            RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
+            IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(context);
+            Console.WriteLine("action: {0}{1}", action.getText(), action.isEnabled() ? "" : " (disabled)");
+            return action.isEnabled() ? 0 : 1;
+        }
+
         public static int Plugins(string[] args)
         {
             foreach (IRefactoring refactoring in Register())

@@ -67,6 +67,7 @@ namespace IdeHost
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
             new object[] { "refactor-plugins", "register the refactoring plug-ins (034's Registrator with 074's PluginRegistrator) and list them in menu order", (Job)Jobs034.Plugins },
+            new object[] { "refactor-rename", "qualified-name new-name path ...: open the paths as sci-list does and hand the class or member to the rename refactoring (034); an element that is no element of its code model is refused", (Job)Jobs034.Rename },
         };
 
         [STAThread]

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.InternalAPI.IDEInterop;
-using Elrevia.Together.OpenAPI3.IDECore.Environment;
 
 namespace Elrevia.Together.Refactoring.Manager {
   /// <summary>
