@@ -1,5 +1,6 @@
-// Stands in for the native IDE core: the jobs of the refactoring plug-ins (034). The plug-ins
-// register themselves when their Registrator is constructed, as the refactoring module's start does.
+// Stands in for the native IDE core: the jobs of the refactoring plug-ins (034). The modeling
+// feature's plug-in start loads the refactoring module (029), whose preload constructs 034's
+// Registrator: the plug-ins register themselves with the platform's registrator (074).
 using System;
 using com.elrevia.refactoring.api;
 using Elrevia.Together.Refactoring.Platform;
@@ -11,8 +12,9 @@ namespace IdeHost
         /// <summary>The refactorings the platform's registrator holds, in their menu order.</summary>
         public static IRefactoring[] Register()
         {
+            // The modeling feature starts once (a started one has registered them already).
             if (PluginRegistrator.getInstance().getRegisteredPlugins().Length == 0)
-                new com.elrevia.refactoring.plugins.Registrator();
+                JobsModeling.StartCore();
             return PluginRegistrator.getInstance().getRegisteredPlugins();
         }
 
@@ -25,6 +27,9 @@ namespace IdeHost
         public static int Rename(string[] args)
         {
             Register();
+            // 041's start made the code model anew (its SciGate), without the languages that the
+            // code model's package entry registered: the entry runs again, as it does at the start.
+            Elrevia.SCI.Initializer.IDERegister();
             Jobs077.Open(args, 2);
             Elrevia.SCI.SciElement element = null;
             foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
@@ -43,13 +48,29 @@ namespace IdeHost
             RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
             IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(context);
             Console.WriteLine("action: {0}{1}", action.getText(), action.isEnabled() ? "" : " (disabled)");
-            return action.isEnabled() ? 0 : 1;
+            try
+            {
+                // As the menu runs it: an action the refactoring disabled reports why.
+                action.actionPerformed();
+            }
+            catch (com.elrevia.refactoring.service.RefactoringException e)
+            {
+                Console.WriteLine("refused: {0}", e.Message);
+                return 1;
+            }
+            return 0;
         }
 
         public static int Plugins(string[] args)
         {
             foreach (IRefactoring refactoring in Register())
-                Console.WriteLine(refactoring.getId() + ": " + refactoring.GetType().FullName + (refactoring.canProcessLanguage("csharp") ? " (csharp)" : ""));
+            {
+                string action = "$refactoring.tools." + refactoring.getId();
+                Console.WriteLine("{0}: {1}, action {2}: {3}", refactoring.getId(), refactoring.GetType().FullName, action,
+                    Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.IsExists(action) ? "registered" : "none");
+            }
+            foreach (string action in new[] { "$refactoring.dynamic", "$search_for_usages.id" })
+                Console.WriteLine("action {0}: {1}", action, Elrevia.Together.OpenAPI3.Actions.ActionsAccess.ActionRegistry.IsExists(action) ? "registered" : "none");
             return 0;
         }
     }

@@ -10,9 +10,9 @@ namespace com.elrevia.refactoring.plugins.util
 	public class RefactoringUtils
 	{
 		/// <summary>
-		/// Never assigned, so callers may get null both here and when the context is null.
+		/// The empty selection.
 		/// </summary>
-		private static readonly SciObject[] NULL_SCI;
+		private static readonly SciObject[] NULL_SCI = new SciObject[0];
 		/// <summary>
 		/// Returns the selected elements from a refactoring invocation context.
 		/// </summary>

@@ -16,9 +16,11 @@ namespace com.elrevia.refactoring.plugins.util
             Array.Copy(src, dst, dst.Length);
         }
 
-        /// <summary>True when every item is an instance of the class.</summary>
+        /// <summary>True when there are items and every one is an instance of the class.</summary>
         public static bool areAllOfClass(object[] objects, java.lang.Class cls)
         {
+            if (objects == null || objects.Length == 0)
+                return false;
             Type type = java.lang.Class.ToType(cls);
             foreach (object o in objects)
                 if (!type.IsInstanceOfType(o))

@@ -90,6 +90,7 @@ namespace Elrevia.Tests.P081
                 "<Service RelativePath=\"033_ElreviaTogetherDiagramCore.dll\"/>" +
                 "<Plugin RelativePath=\"081_ElreviaTogetherCore.dll\"/><Plugin RelativePath=\"068_ElreviaTogetherDiagramExtensions.dll\"/>" +
                 "<Plugin RelativePath=\"044_ElreviaTogetherDiagramBasics.dll\"/><Plugin RelativePath=\"041_ElreviaStudioTogether.dll\"/>" +
+                "<Plugin RelativePath=\"029_Manager.dll\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
             // The entry sets the log up first, as it is in a new IDE process; a test that ran

@@ -2,7 +2,6 @@ using com.elrevia.refactoring.api;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
 using System.Windows.Forms;
-using com.elrevia.refactoring.dialog;
 using com.elrevia.refactoring.service;
 using Elrevia.Together.Refactoring.Platform;
 

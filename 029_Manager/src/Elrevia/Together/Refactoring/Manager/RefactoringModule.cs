@@ -47,13 +47,16 @@ namespace Elrevia.Together.Refactoring.Manager
     /// </summary>
     public override void OnPreload()
     {
-      Elrevia.Together.Refactoring.Manager.Diagnostic.LoggerImpl.init();
+      Elrevia.Together.Refactoring.Manager.Diagnostic.LoggerImpl.Init();
       com.elrevia.refactoring.diagnostic.Diagnostic.setTracer(new TracerImpl());
-      I18nImpl.init();
+      I18nImpl.Init();
       SciGateImpl.init();
       RefactoringDialogFactoryImpl.init();
       com.elrevia.refactoring.service.ui.UiFactoryAccess.setFactory(new UiFactoryImpl());
       PlatformGateAccess.setGate(new PlatformGateImpl());
+      // The refactoring plug-ins (034) register themselves with the platform's registrator,
+      // whose list the actions provider reads.
+      new com.elrevia.refactoring.plugins.Registrator();
       ExtensionManagerAccess.Manager.Load(new Elrevia.Together.Refactoring.Manager.Actions.RefactoringActionsProvider("Module.Refactoring"));
     }
   }

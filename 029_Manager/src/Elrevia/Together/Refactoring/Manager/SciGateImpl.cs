@@ -3,7 +3,6 @@ using System.Text;
 using com.elrevia.refactoring.gate;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
-using Elrevia.Together.InternalAPI.Diagnostic;
 using System.Windows.Forms;
 using Elrevia.Together.OpenAPI3.IDECore.MessagePane;
 using com.elrevia.refactoring.service;

@@ -21,16 +21,16 @@ namespace Elrevia.Together.Refactoring.Manager.Actions {
 
 		private ActionInitializer initializeAction() {
 			ActionUIDescriptor uiDesc = new ActionUIDescriptor(RefactoringActionsIDs.HIERARCHY_GROUP, 0);
-			uiDesc.SetUIResourceText(ActionUIResource.UIRES_TEXT, I18n.getInstance().loadString("dcm_text_hierarchy"), null);
+			uiDesc.SetUIResourceText(ActionUIResource.MenuCaption, I18n.getInstance().loadString("dcm_text_hierarchy"), null);
 
 			ActionInitializer initializer = new ActionInitializer(RefactoringActionsIDs.HIERARCHY_GROUP, uiDesc);
 
 			initializer.Id = RefactoringActionsIDs.HIERARCHY_VIEW;
-			initializer.Kind = ActionKind.AK_MENU;
+			initializer.Kind = ActionKind.Universal;
 			initializer.UIDescriptor = uiDesc;
-			initializer.UseAreas.Add(ActionUseArea.AU_POPUP);
-			initializer.UseAreas.Add(ActionUseArea.AU_PROJECT_VIEW);
-			initializer.UseAreas.Add(ActionUseArea.AU_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_CLASS);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_INTERFACE);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_STRUCT);

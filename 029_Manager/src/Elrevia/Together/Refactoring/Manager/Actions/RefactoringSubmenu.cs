@@ -27,15 +27,15 @@ namespace Elrevia.Together.Refactoring.Manager.Actions {
 		private ActionInitializer initializeAction() {
 			ActionInitializer initializer = new ActionInitializer();
 			ActionUIDescriptor uidescriptor = new ActionUIDescriptor("$refactoring", 20);
-			uidescriptor.SetUIResourceText(ActionUIResource.UIRES_TEXT, "dcm_text_refactoring", ResProvider);
-			uidescriptor.SetUIResourceImage(ActionUIResource.UIRES_IMAGE, "refactoring", ResProvider);
+			uidescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "dcm_text_refactoring", ResProvider);
+			uidescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "refactoring", ResProvider);
 
 			initializer.Id = "$refactoring.dynamic";
-			initializer.Kind = ActionKind.AK_MENU;
+			initializer.Kind = ActionKind.Universal;
 			initializer.UIDescriptor = uidescriptor;
-			initializer.UseAreas.Add(ActionUseArea.AU_POPUP);
-			initializer.UseAreas.Add(ActionUseArea.AU_PROJECT_VIEW);
-			initializer.UseAreas.Add(ActionUseArea.AU_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_CLASS);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_ASSOC_CLASS);
 			initializer.Subjects.Add(RefactoringActionsIDs.SC_DELEGATE);
@@ -125,7 +125,7 @@ namespace Elrevia.Together.Refactoring.Manager.Actions {
 						// priorities numbered from 0 in list order.
 						if (sciAction.isEnabled()) {
 							ActionUIDescriptor uidescriptor = new ActionUIDescriptor(RefactoringActionsIDs.GROUP, priority++);
-							uidescriptor.SetUIResourceText(ActionUIResource.UIRES_TEXT, sciAction.getText(), null);
+							uidescriptor.SetUIResourceText(ActionUIResource.MenuCaption, sciAction.getText(), null);
 
 							// The id is unique per refactoring inside the dynamic submenu.
 							ActionInitializer init = new ActionInitializer("$refactoring.context." + refactoring.getId(), uidescriptor);

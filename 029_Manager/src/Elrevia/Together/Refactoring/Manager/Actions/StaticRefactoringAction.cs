@@ -6,7 +6,6 @@ using Elrevia.Together.InternalAPI.IDEInterop;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
-using Elrevia.Together.OpenAPI3.Project;
 using Elrevia.Together.Refactoring.Platform.Diagnostic;
 using IAction = com.elrevia.refactoring.api.IAction;
 
@@ -31,11 +30,11 @@ namespace Elrevia.Together.Refactoring.Manager.Actions {
 		private ActionInitializer initializeAction(int priority) {
 			IAction sciAction = refactoring.getAction(null);
 			ActionUIDescriptor uidescriptor = new ActionUIDescriptor("$refactoring", priority);
-			uidescriptor.SetUIResourceText(ActionUIResource.UIRES_TEXT, sciAction.getText(), null);
+			uidescriptor.SetUIResourceText(ActionUIResource.MenuCaption, sciAction.getText(), null);
 			
 			string id = RefactoringActionsIDs.TOOLS_GROUP + "." + refactoring.getId();
 			ActionInitializer initializer = new ActionInitializer(id, uidescriptor);
-			initializer.UseAreas.Add(ActionUseArea.AU_MAIN_MENU);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			return initializer;
 		}
 
@@ -45,7 +44,7 @@ namespace Elrevia.Together.Refactoring.Manager.Actions {
 		private bool isRestricted(string id, string language, ActionUseArea area) {
 			return (id.Equals("ChangeParameters") ||
 					id.Equals("ExtractMethod")) &&
-					(area == ActionUseArea.AU_MAIN_MENU) &&
+					(area == ActionUseArea.InMainMenu) &&
 					language.Equals("delphi");
 		}
 

@@ -38,7 +38,7 @@ namespace Elrevia.Together.Refactoring.Manager.Hierarchy {
       try {
         searcher= InheritanceSearcherManager.getInstance().getDescendantsSearcher(ctx);
         // Interfaces open in ancestor mode.
-        if (searcher.getTargetClass().getKind() == ETGMemberKind.KM_IFACE) {
+        if (searcher.getTargetClass().getKind() == com.elrevia.tg.sci.SciElementKind.INTERFACE) {
           currentMode= Mode.Ancestors;
         }
 

@@ -28,14 +28,13 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
 		{
 			ActionInitializer action = new ActionInitializer();
 			ActionUIDescriptor descriptor = new ActionUIDescriptor("$search_for_usages.grp", 20);
-			descriptor.SetUIResourceText(ActionUIResource.ViewText, "dcm_text_search_for_usages", ResProvider);
-			descriptor.SetUIResourceImage(ActionUIResource.Icon, "search_for_usages", ResProvider);
+			descriptor.SetUIResourceText(ActionUIResource.MenuCaption, "dcm_text_search_for_usages", ResProvider);
+			descriptor.SetUIResourceImage(ActionUIResource.SmallImage, "search_for_usages", ResProvider);
 			action.Id = "$search_for_usages.id";
-			action.Kind = ActionKind.InvokeOp;
+			action.Kind = ActionKind.Universal;
 			action.UIDescriptor = descriptor;
-			action.UseAreas.Add(ActionUseArea.Editor);
-			action.UseAreas.Add(ActionUseArea.Model);
-			action.UseAreas.Add(ActionUseArea.CppModel);
+			action.UseAreas.Add(ActionUseArea.InTextEditor);
+			action.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 			action.Subjects.Add("rc:Class");
 			action.Subjects.Add("rc:AssociationClass");
 			action.Subjects.Add("rc:Delegate");
@@ -68,7 +67,7 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
 		{
 			// Only the editor area needs the base check; in the model areas the action depends
 			// only on the project check below.
-			if (objContext.UseArea == ActionUseArea.Editor && !base.IsApplicable(objContext))
+			if (objContext.UseArea == ActionUseArea.InTextEditor && !base.IsApplicable(objContext))
 			{
 				return false;
 			}
@@ -108,7 +107,7 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
 
 		private void Find()
 		{
-			RefactoringInvocationContext ctx = ActionUtils.Configure();
+			RefactoringInvocationContext ctx = ActionUtils.getContextForEditor();
 			SciObject[] objects = RefactoringUtils.getSciObjectsFromContext(ctx);
 			if (objects != null && objects.Length > 0)
 			{
@@ -138,7 +137,7 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
 				}
 
 				SfuDialog dlg = new SfuDialog();
-				dlg.setParameters(parameters);
+				dlg.set(parameters);
 				DialogResult result = dlg.ShowDialog();
 				if (result == DialogResult.OK)
 				{
@@ -167,7 +166,7 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
 		private bool ShowCancelledMessage(SfuResultSet resultSet)
 		{
 			return resultSet.getReferenceSearchResults().hasNext()
-				&& (MessageBox.Show(null, I18n.getInstance().loadString("show.cancelled.message"), I18n.getInstance().loadString("show.cancelled.title"),
+				&& (System.Windows.Forms.MessageBox.Show(null, I18n.getInstance().loadString("show.cancelled.message"), I18n.getInstance().loadString("show.cancelled.title"),
 				MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK);
 		}
 	}

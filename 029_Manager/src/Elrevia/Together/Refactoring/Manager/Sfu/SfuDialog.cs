@@ -9,7 +9,6 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu{
 	using com.elrevia.tg.sci;
 	using com.elrevia.tg.sci.enums;
 	using Elrevia.Together.InternalAPI.IDEInterop;
-	using Elrevia.Together.Refactoring.PluginUI;
 	using Elrevia.Together.OpenAPI3.ServiceProvider;
 	using System.Text;
 

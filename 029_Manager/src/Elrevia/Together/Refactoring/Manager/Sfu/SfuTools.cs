@@ -1,6 +1,5 @@
 using System;
 using com.elrevia.refactoring.service;
-using com.elrevia.jscitools;
 using com.elrevia.tg.sci;
 using java.util;
 

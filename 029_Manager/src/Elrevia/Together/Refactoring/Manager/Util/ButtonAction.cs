@@ -74,7 +74,7 @@ namespace Elrevia.Together.Refactoring.Manager.Util
           {
             UiUtils.messageBox(
               exc.getLocalizedMessage(),
-              ActionUtils.TogetherText,
+              ActionUtils.getErrorTitle(),
               com.elrevia.refactoring.service.ui.MessageBox.Type.ERROR
             );
           }

@@ -46,9 +46,9 @@ namespace Elrevia.Together.Refactoring.Manager.Util {
         switch ((OpenAPI3.Notify.SUPPORT_EVENTS)Args.Message) {
           // Event 1 breaks out to the removal below the switch. Event 5 and all other events
           // return.
-          case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.kSUPPORT_EVENT_1:
+          case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.AfterRemoved:
             break;
-          case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.kSUPPORT_EVENT_5:
+          case Elrevia.Together.OpenAPI3.Notify.SUPPORT_EVENTS.AfterProjectRemoved:
             // If the project that is displayed is removed, remove the pane
             SupportEventInfo info= Args.Info as SupportEventInfo;
             // Projects are matched only when SciProject is a Elrevia.SCI.SciProject, and then by
