@@ -30,6 +30,8 @@ namespace com.elrevia.refactoring.plugins {
 			// The inheritance searcher manager is installed after the plugins are registered, so
 			// plugin constructors cannot reach it through InheritanceSearcherManager.
 			InheritanceSearcherManager.setInstance(new InheritanceSearcherManagerImpl());
+			// The find-usages engine is installed with them (nothing else called its init).
+			com.elrevia.refactoring.plugins.sfu.SfuEngineImpl.init();
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4227076)]
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
