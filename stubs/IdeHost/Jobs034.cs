@@ -26,25 +26,9 @@ namespace IdeHost
         /// </summary>
         public static int Rename(string[] args)
         {
-            Register();
-            // 041's start made the code model anew (its SciGate), without the languages that the
-            // code model's package entry registered: the entry runs again, as it does at the start.
-            Elrevia.SCI.Initializer.IDERegister();
-            Jobs077.Open(args, 2);
-            Elrevia.SCI.SciElement element = null;
-            foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
-                element = element ?? (Elrevia.SCI.SciElement)p.FindClass(args[0]) ?? p.FindMember(args[0]);
-            if (element == null)
-            {
-                Console.WriteLine("{0}: no such class or member", args[0]);
-                return 1;
-            }
-            com.elrevia.tg.sci.SciObject selected = element as com.elrevia.tg.sci.SciObject;
+            com.elrevia.tg.sci.SciObject selected = Select(args, 2);
             if (selected == null)
-            {
-                Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
                 return 1;
-            }
             RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
             IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(context);
             Console.WriteLine("action: {0}{1}", action.getText(), action.isEnabled() ? "" : " (disabled)");
@@ -59,6 +43,32 @@ namespace IdeHost
                 return 1;
             }
             return 0;
+        }
+
+        /// <summary>
+        /// Starts the modeling feature, opens the paths (from args[firstPath]) as sci-list does
+        /// and finds the class or member args[0] as the selection's gate hands it to the refactorings: null (and why)
+        /// when there is none or it is no element of their code model (050).
+        /// </summary>
+        static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
+        {
+            Register();
+            // 041's start made the code model anew (its SciGate), without the languages that the
+            // code model's package entry registered: the entry runs again, as it does at the start.
+            Elrevia.SCI.Initializer.IDERegister();
+            Jobs077.Open(args, firstPath);
+            Elrevia.SCI.SciElement element = null;
+            foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
+                element = element ?? (Elrevia.SCI.SciElement)p.FindClass(args[0]) ?? p.FindMember(args[0]);
+            if (element == null)
+            {
+                Console.WriteLine("{0}: no such class or member", args[0]);
+                return null;
+            }
+            com.elrevia.tg.sci.SciElement selected = element as com.elrevia.tg.sci.SciElement;
+            if (selected == null)
+                Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
+            return selected;
         }
 
         public static int Plugins(string[] args)
