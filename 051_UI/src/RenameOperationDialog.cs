@@ -6,7 +6,7 @@ internal class RenameOperationDialog : RefactoringBaseForm
 {
 	private RenameOperationParameters GetParameters()
 	{
-		return (RenameOperationParameters)((RefactoringDialog)this)._1().getParameters();
+		return (RenameOperationParameters)GetWorker().getParameters();
 	}
 	/// <summary>
 	/// Adds 32 pixels of height to the client area the base form computed.
