@@ -79,6 +79,8 @@ namespace IdeHost
             new object[] { "odbc-schema", "\"connection string\" \"select ...\" folder: an ODBC data adapter's schema filled from its database and a DataSet generated from it by its Generate Dataset dialog in the folder's project (015)", (Job)Jobs015.OdbcSchema },
             new object[] { "property-editors", "[property=text ...]: a button's and a menu item's caption, colour, cursor, font, modal result, short-cut and tab order through their property editors, with their value lists; set some as text first (036)", (Job)Jobs036.PropertyEditors },
             new object[] { "filectrl", "folder [width]: DirectoryExists and ForceDirectories on folders made under it, MinimizeName of a long path to a width in the device's font (020)", (Job)Jobs020.FileCtrl },
+            new object[] { "refactor-plugins", "register the refactoring plug-ins (034's Registrator with 074's PluginRegistrator) and list them in menu order", (Job)Jobs034.Plugins },
+            new object[] { "refactor-rename", "qualified-name new-name path ...: open the paths as sci-list does and hand the class or member to the rename refactoring (034); an element that is no element of its code model is refused", (Job)Jobs034.Rename },
         };
 
         [STAThread]
