@@ -43,7 +43,7 @@ namespace ZaldeTix
 		{
 			TClassRegistryItem item;
 			int index = 0;
-			if (FClasses.Find(ClassName, ref index)) {
+			if (FClasses.Find(ClassName, out index)) {
 				item = FClasses.get_Objects(index) as TClassRegistryItem;
 			}
 			else {
@@ -59,7 +59,7 @@ namespace ZaldeTix
 		{
 			TClassRegistryPackageItem packageItem;
 			int index = 0;
-			if (FPackages.Find(PackageName, ref index)) {
+			if (FPackages.Find(PackageName, out index)) {
 				packageItem = FPackages.get_Objects(index) as TClassRegistryPackageItem;
 			}
 			else {
@@ -319,7 +319,7 @@ namespace ZaldeTix
 			TClassRegistryItem item;
 			int index = 0;
 			try {
-				if (FClasses.Find(ClassName, ref index)) {
+				if (FClasses.Find(ClassName, out index)) {
 					item = (TClassRegistryItem)FClasses.get_Objects(index);
 					item.Free();
 					FClasses.Delete(index);
@@ -337,7 +337,7 @@ namespace ZaldeTix
 		public bool HasClass(string ClassName)
 		{
 			int index = 0;
-			return FClasses.Find(ClassName, ref index);
+			return FClasses.Find(ClassName, out index);
 		}
 
 		/// <summary>
@@ -433,7 +433,7 @@ namespace ZaldeTix
 		static TClassRegistry()
 		{
 			// Forces the unit's class constructor to run before this type is used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.ClassRegistry).TypeHandle);
 		}
 		// End Class constructor
 	}

@@ -100,7 +100,7 @@ namespace ZaldeTix
 		static TClassRegistryItem()
 		{
 			// Forces the unit's class constructor to run before any item is made.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.ClassRegistry).TypeHandle);
 		}
 		// End Class constructor
 	}

@@ -89,7 +89,7 @@ namespace ZaldeTix
 		static TClassRegistryObject()
 		{
 			// Forces the unit's class constructor to run before this type is first used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.ClassRegistry).TypeHandle);
 		}
 		// End Class constructor
 	}

@@ -115,7 +115,7 @@ namespace ZaldeTix
 		static TClassRegistryPackageItem()
 		{
 			// Forces the unit's class constructor to run before any package entry is made.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.ClassRegistry).TypeHandle);
 		}
 		// End Class constructor
 	}

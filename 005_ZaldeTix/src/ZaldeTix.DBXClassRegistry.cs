@@ -17,35 +17,35 @@ namespace ZaldeTix
     /// helper.
     /// </summary>
     [TMethod(4u)]
-    public static Exception CreateFmt(EClassRegistryError.DelphiObjectHandle Self, [In] string Msg, [In] params object[] Args)
+    public static Exception CreateFmt(DelphiClassReference Self, [In] string Msg, [In] params object[] Args)
     {
       // The helper returns the exception built from Msg and Args. Nothing here throws it, so the
       // caller must raise the result.
-      return Elrevia.Vcl.ExceptionHelper.CreateFmt(Self, Msg, Args);
+      return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt(Self, Msg, Args);
     }
 
     [TMethod(4u)]
-    public static Exception CreateHelp(EClassRegistryError.DelphiObjectHandle Self, [In] string Msg, int AHelpContext)
+    public static Exception CreateHelp(DelphiClassReference Self, [In] string Msg, int AHelpContext)
     {
-      return Elrevia.Vcl.ExceptionHelper.CreateHelp(Self, Msg, (int)AHelpContext);
+      return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp(Self, Msg, (int)AHelpContext);
     }
 
     [TMethod(4u)]
-    public static Exception CreateFmtHelp(EClassRegistryError.DelphiObjectHandle Self, [In] string Msg, [In] object[] Args, int AHelpContext)
+    public static Exception CreateFmtHelp(DelphiClassReference Self, [In] string Msg, [In] object[] Args, int AHelpContext)
     {
-      return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp(Self, Msg, (object[])Args, (int)AHelpContext);
+      return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp(Self, Msg, (object[])Args, (int)AHelpContext);
     }
 
     [TMethod(4u)]
-    public static Exception CreateRes(EClassRegistryError.DelphiObjectHandle Self, [In] string Msg)
+    public static Exception CreateRes(DelphiClassReference Self, [In] string Msg)
     {
-      return Elrevia.Vcl.ExceptionHelper.CreateRes(Self, Msg);
+      return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateRes(Self, Msg);
     }
 
     [TMethod(4u)]
-    public static Exception CreateResFmt(EClassRegistryError.DelphiObjectHandle Self, [In] string Msg, [In] params object[] Args)
+    public static Exception CreateResFmt(DelphiClassReference Self, [In] string Msg, [In] params object[] Args)
     {
-      return Elrevia.Vcl.ExceptionHelper.CreateResFmt(Self, Msg, Args);
+      return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateResFmt(Self, Msg, Args);
     }
 
     /// <summary>
@@ -63,44 +63,44 @@ namespace ZaldeTix
     }
 
     [TMethod(4u)]
-    public static string ClassName(EClassRegistryError.DelphiObjectHandle Self)
+    public static string ClassName(DelphiClassReference Self)
     {
       return TObjectHelper.ClassName(Self);
     }
 
     [TMethod(4u)]
-    public static bool ClassNameIs(EClassRegistryError.DelphiObjectHandle Self, [In] string Name)
+    public static bool ClassNameIs(DelphiClassReference Self, [In] string Name)
     {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [TMethod(4u)]
     [return: TAliasType(typeof(DelphiClassReference))]
-    public static DelphiClassReference ClassParent(EClassRegistryError.DelphiObjectHandle Self)
+    public static DelphiClassReference ClassParent(DelphiClassReference Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
 
     [TMethod(4u)]
-    public static Type ClassInfo(EClassRegistryError.DelphiObjectHandle Self)
+    public static Type ClassInfo(DelphiClassReference Self)
     {
       return TObjectHelper.ClassInfo(Self);
     }
 
     [TMethod(4u)]
-    public static bool InheritsFrom(EClassRegistryError.DelphiObjectHandle Self, DelphiClassReference AClass)
+    public static bool InheritsFrom(DelphiClassReference Self, DelphiClassReference AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [TMethod(4u)]
-    public static MemberInfo MethodAddress(EClassRegistryError.DelphiObjectHandle Self, [In] string AName)
+    public static MemberInfo MethodAddress(DelphiClassReference Self, [In] string AName)
     {
       return TObjectHelper.MethodAddress(Self, AName);
     }
 
     [TMethod(4u)]
-    public static string MethodName(EClassRegistryError.DelphiObjectHandle Self, MemberInfo ACode)
+    public static string MethodName(DelphiClassReference Self, MemberInfo ACode)
     {
       return TObjectHelper.MethodName(Self, ACode);
     }
@@ -121,7 +121,7 @@ namespace ZaldeTix
     /// </summary>
     static EClassRegistryError()
     {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXClassRegistry).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.ClassRegistry).TypeHandle);
     }
 
     /// <summary>
