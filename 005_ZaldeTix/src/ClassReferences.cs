@@ -6,9 +6,9 @@ using Elrevia.Delphi;
 namespace ZaldeTix
 {
     // ZaldeTix.TClassRegistry ad TClassRegistry.cs
-    public partial class TClassRegistry
+    partial class TClassRegistry
     {
-        public class ad : ClassReference
+        public partial class ad : ClassReference
         {
             public ad()
             {
@@ -18,9 +18,9 @@ namespace ZaldeTix
     }
 
     // ZaldeTix.TClassRegistryItem ae TClassRegistryItem.cs
-    public partial class TClassRegistryItem
+    partial class TClassRegistryItem
     {
-        public class ae : ClassReference
+        public partial class ae : ClassReference
         {
             public ae()
             {
@@ -30,9 +30,9 @@ namespace ZaldeTix
     }
 
     // ZaldeTix.TClassRegistryObject ah TClassRegistryObject.cs
-    public partial class TClassRegistryObject
+    partial class TClassRegistryObject
     {
-        public class ah : ClassReference
+        public partial class ah : ClassReference
         {
             public ah()
             {
@@ -42,13 +42,277 @@ namespace ZaldeTix
     }
 
     // ZaldeTix.TClassRegistryPackageItem af TClassRegistryPackageItem.cs
-    public partial class TClassRegistryPackageItem
+    partial class TClassRegistryPackageItem
     {
-        public class af : ClassReference
+        public partial class af : ClassReference
         {
             public af()
             {
                 FInstanceTypeHandle = typeof(TClassRegistryPackageItem).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXByteReader an ZaldeTix_DbxCommonDriver.cs
+    partial class TDBXByteReader
+    {
+        public partial class an : ClassReference
+        {
+            public an()
+            {
+                FInstanceTypeHandle = typeof(TDBXByteReader).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXCallback dk ZaldeTix.DBXJSON.2.cs
+    partial class TDBXCallback
+    {
+        public partial class dk : ClassReference
+        {
+            public dk()
+            {
+                FInstanceTypeHandle = typeof(TDBXCallback).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXCommand bs TDBXCommand.cs
+    partial class TDBXCommand
+    {
+        public partial class bs : ClassReference
+        {
+            public bs()
+            {
+                FInstanceTypeHandle = typeof(TDBXCommand).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXConnection bt DBXCommonConnection.cs
+    partial class TDBXConnection
+    {
+        public partial class bt : ClassReference
+        {
+            public bt()
+            {
+                FInstanceTypeHandle = typeof(TDBXConnection).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXConnectionBuilder bu DBXCommonConnection.cs
+    partial class TDBXConnectionBuilder
+    {
+        public partial class bu : ClassReference
+        {
+            public bu()
+            {
+                FInstanceTypeHandle = typeof(TDBXConnectionBuilder).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXContext al ZaldeTix_DbxCommonDriver.cs
+    partial class TDBXContext
+    {
+        public partial class al : ClassReference
+        {
+            public al()
+            {
+                FInstanceTypeHandle = typeof(TDBXContext).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXDatabaseMetaData cg TDBXDatabaseMetaData.cs
+    partial class TDBXDatabaseMetaData
+    {
+        public partial class cg : ClassReference
+        {
+            public cg()
+            {
+                FInstanceTypeHandle = typeof(TDBXDatabaseMetaData).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXDriver MetaClass TDBXDriverRegistry.cs
+    partial class TDBXDriver
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXDriver).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXDriverRegistry MetaClass TDBXDriverRegistry.cs
+    partial class TDBXDriverRegistry
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXDriverRegistry).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXEqualityComparer Meta ZaldeTix.DbxCommonDriver.cs
+    partial class TDBXEqualityComparer
+    {
+        public partial class Meta : ClassReference
+        {
+            public Meta()
+            {
+                FInstanceTypeHandle = typeof(TDBXEqualityComparer).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXErrorCodes dr ZaldeTix.DBXCommon3.cs
+    partial class TDBXErrorCodes
+    {
+        public partial class dr : ClassReference
+        {
+            public dr()
+            {
+                FInstanceTypeHandle = typeof(TDBXErrorCodes).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXParameterList ci TDBXParameterList.cs
+    partial class TDBXParameterList
+    {
+        public partial class ci : ClassReference
+        {
+            public ci()
+            {
+                FInstanceTypeHandle = typeof(TDBXParameterList).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXPlatform PlatformMetaclass DBXPlatform.cs
+    partial class TDBXPlatform
+    {
+        public partial class PlatformMetaclass : ClassReference
+        {
+            public PlatformMetaclass()
+            {
+                FInstanceTypeHandle = typeof(TDBXPlatform).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXPropertyNames dx TDBXPropertyNames.cs
+    partial class TDBXPropertyNames
+    {
+        public partial class dx : ClassReference
+        {
+            public dx()
+            {
+                FInstanceTypeHandle = typeof(TDBXPropertyNames).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXRow av TDBXRow.cs
+    partial class TDBXRow
+    {
+        public partial class av : ClassReference
+        {
+            public av()
+            {
+                FInstanceTypeHandle = typeof(TDBXRow).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXSemaphore SemaphoreMetaclass DBXPlatform.cs
+    partial class TDBXSemaphore
+    {
+        public partial class SemaphoreMetaclass : ClassReference
+        {
+            public SemaphoreMetaclass()
+            {
+                FInstanceTypeHandle = typeof(TDBXSemaphore).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXStreamReader ay TDBXStreamReader.cs
+    partial class TDBXStreamReader
+    {
+        public partial class ay : ClassReference
+        {
+            public ay()
+            {
+                FInstanceTypeHandle = typeof(TDBXStreamReader).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXSubDataTypes dp ZaldeTix.DBXCommon2.cs
+    partial class TDBXSubDataTypes
+    {
+        public partial class dp : ClassReference
+        {
+            public dp()
+            {
+                FInstanceTypeHandle = typeof(TDBXSubDataTypes).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXValueType au ZaldeTix.DbxCommonDriver.2.cs
+    partial class TDBXValueType
+    {
+        public partial class au : ClassReference
+        {
+            public au()
+            {
+                FInstanceTypeHandle = typeof(TDBXValueType).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TJSONByteReader cx TJSONByteReader.cs
+    partial class TJSONByteReader
+    {
+        public partial class cx : ClassReference
+        {
+            public cx()
+            {
+                FInstanceTypeHandle = typeof(TJSONByteReader).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TJSONException cy TJSONException.cs
+    partial class TJSONException
+    {
+        public partial class cy : ClassReference
+        {
+            public cy()
+            {
+                FInstanceTypeHandle = typeof(TJSONException).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TJSONPairEnumerator cz TJSONPairEnumerator.cs
+    partial class TJSONPairEnumerator
+    {
+        public partial class cz : ClassReference
+        {
+            public cz()
+            {
+                FInstanceTypeHandle = typeof(TJSONPairEnumerator).TypeHandle;
             }
         }
     }

@@ -3,7 +3,6 @@ namespace ZaldeTix
     using System;
     using Elrevia.Delphi;
     using Elrevia.Vcl;
-    using ZaldeTix.Common;
     using System.Diagnostics;
     
     
@@ -236,7 +235,7 @@ namespace ZaldeTix
         protected internal override Elrevia.Delphi.TDateTime GetAsDateTime()
         {
             Elrevia.Delphi.TDateTime result;
-            Elrevia.Vcl.TTimeStamp TempValue;
+            Elrevia.Vcl.SysUtils.TTimeStamp TempValue;
             // Time 0 makes the result midnight of the stored day, so a date read back as a
             // date-time has no time-of-day part.
             TempValue.Time = 0;
@@ -308,7 +307,7 @@ namespace ZaldeTix
             System.String result;
             // Text conversion is delegated to the shared default formatter, so the text form
             // depends on that formatter and not on this class.
-            result = TDBXWritableValue.GetDefaultDBXFormatter().DateToString(this);
+            result = TDBXDefaultFormatter.GetDefaultDBXFormatter().DateToString(this);
             return result;
         }
         
@@ -323,7 +322,7 @@ namespace ZaldeTix
         protected internal override Elrevia.Vcl.TSQLTimeStamp GetAsTimeStamp()
         {
             Elrevia.Vcl.TSQLTimeStamp result = new Elrevia.Vcl.TSQLTimeStamp();
-            Elrevia.Vcl.TTimeStamp TempValue;
+            Elrevia.Vcl.SysUtils.TTimeStamp TempValue;
             // As in GetAsDateTime, the time is forced to midnight before the value is turned into
             // an SQL timestamp.
             TempValue.Time = 0;
@@ -337,7 +336,7 @@ namespace ZaldeTix
         {
             // Parsing goes through the default formatter, which is expected to store the result
             // back into this value through its date setters.
-            TDBXWritableValue.GetDefaultDBXFormatter().StringToDate(Value, this);
+            TDBXDefaultFormatter.GetDefaultDBXFormatter().StringToDate(Value, this);
         }
         
         protected internal override void SetAsDate([

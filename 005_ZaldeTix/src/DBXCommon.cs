@@ -239,8 +239,8 @@ namespace ZaldeTix
 			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TAliasType))]
-		public Elrevia.Delphi.TAliasType ClassType()
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -248,44 +248,44 @@ namespace ZaldeTix
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(MetaClass Self, string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TAliasType)Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
 		}
 		
 		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TAliasType))]
-		public static Elrevia.Delphi.TAliasType ClassParent(MetaClass Self)
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.TAliasType AClass)
+		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TAliasType)Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
 		}
 		
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static MemberInfo MethodAddress(MetaClass Self, string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TAliasType)Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TAliasType)Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress(string AName)
@@ -1019,8 +1019,8 @@ namespace ZaldeTix
 			Elrevia.Delphi.TObjectHelper.Free(this);
 		}
 
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TAliasType))]
-		public Elrevia.Delphi.TAliasType ClassType()
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -1028,44 +1028,44 @@ namespace ZaldeTix
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static string ClassName(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static bool ClassNameIs(MetaClass Self, string Name)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TAliasType)Self, Name);
+			return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
 		}
 		
 		[Elrevia.Delphi.TMethodAttribute(4u)]
-		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TAliasType))]
-		public static Elrevia.Delphi.TAliasType ClassParent(MetaClass Self)
+		[return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static System.Type ClassInfo(MetaClass Self)
 		{
-			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TAliasType)Self);
+			return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
-		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.TAliasType AClass)
+		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
-			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TAliasType)Self, AClass);
+			return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
 		}
 		
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static MemberInfo MethodAddress(MetaClass Self, string AName)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TAliasType)Self, AName);
+			return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
 		}
 
 		[Elrevia.Delphi.TMethodAttribute(4u)]
 		public static string MethodName(MetaClass Self, MemberInfo ACode)
 		{
-			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TAliasType)Self, ACode);
+			return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
 		}
 
 		public object FieldAddress(string AName)

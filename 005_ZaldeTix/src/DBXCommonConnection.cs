@@ -259,7 +259,7 @@ namespace ZaldeTix
         /// </summary>
         internal object FMetaDataReader;
 
-        internal Elrevia.Vcl.TList FCommands;
+        internal Elrevia.Vcl.Classes.TList FCommands;
 
         /// <summary>
         /// Returns true if the <paramref name="Transaction"/> is part of the stack of transactions.
@@ -359,7 +359,7 @@ namespace ZaldeTix
             // in the list would keep this loop running.
             while (FCommands.Count > 0)
             {
-                (FCommands.get_Items(0) as TDBXCommand).ConnectionClosing();
+                (FCommands[0] as TDBXCommand).ConnectionClosing();
             }
         }
 
@@ -811,7 +811,7 @@ namespace ZaldeTix
             // Only the error handler, trace handler, trace flags and formatter are copied into a
             // fresh context. The connection never holds the builder's context object itself, so
             // the connection can free its own context without affecting the builder.
-            FCommands = new Elrevia.Vcl.TList();
+            FCommands = new Elrevia.Vcl.Classes.TList();
             FDriverDelegate = ConnectionBuilder.FDelegateDriver;
             FConnectionProperties = ConnectionBuilder.ConnectionProperties;
             FDBXContext = new TDBXContext();
@@ -857,7 +857,7 @@ namespace ZaldeTix
                 object LTemp3;
                 LTemp3 = FCommands;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LTemp3);
-                FCommands = LTemp3 as Elrevia.Vcl.TList;
+                FCommands = LTemp3 as Elrevia.Vcl.Classes.TList;
                 Disposed_ = true;
             }
         }
@@ -1057,18 +1057,18 @@ namespace ZaldeTix
         /// </para>
         /// </summary>
         /// <param name="List">
-        /// <para>A non-empty instance of <see cref="Elrevia.Vcl.TStrings"/>
+        /// <para>A non-empty instance of <see cref="Elrevia.Vcl.Classes.TStrings"/>
         /// to add the command types to.
         /// </para></param>
         /// <remarks>
         /// <para>
-        /// Populates the supplied instance of <see cref="Elrevia.Vcl.TStrings"/> with the
+        /// Populates the supplied instance of <see cref="Elrevia.Vcl.Classes.TStrings"/> with the
         /// command types supported by this driver.
         /// </para>
         /// </remarks>
-        /// <seealso cref="Elrevia.Vcl.TStrings"/>
+        /// <seealso cref="Elrevia.Vcl.Classes.TStrings"/>
         /// <seealso cref="TDBXConnection.GetCommands"/>
-        public void GetCommandTypes(Elrevia.Vcl.TStrings List)
+        public void GetCommandTypes(Elrevia.Vcl.Classes.TStrings List)
         {
             // The four built-in command types always come first. The driver's own types are added
             // after them by DerivedGetCommandTypes. The list is not cleared beforehand, so
@@ -1089,16 +1089,16 @@ namespace ZaldeTix
         /// 	<para>The command type to list the new commands for.
         /// </para></param>
         /// <param name="List">
-        /// 	<para>An instance of <see cref="Elrevia.Vcl.TStrings"/> to add the command types to.
+        /// 	<para>An instance of <see cref="Elrevia.Vcl.Classes.TStrings"/> to add the command types to.
         /// </para></param>
         /// <remarks>
         /// 	<para>
-        /// Populates the supplied instance of <see cref="Elrevia.Vcl.TStrings"/> with the commands supported 
+        /// Populates the supplied instance of <see cref="Elrevia.Vcl.Classes.TStrings"/> with the commands supported 
         /// by this driver for the supplied command type.
         /// </para></remarks>
         /// <seealso cref="TDBXConnection.GetCommands"/>
-        /// <seealso cref="Elrevia.Vcl.TStrings"/>
-        public void GetCommands([In] string CommandType, Elrevia.Vcl.TStrings List)
+        /// <seealso cref="Elrevia.Vcl.Classes.TStrings"/>
+        public void GetCommands([In] string CommandType, Elrevia.Vcl.Classes.TStrings List)
         {
             // The built-in metadata command names are listed only for "Dbx.MetaData". The driver
             // hook is called for every command type, including that one.
@@ -1290,13 +1290,13 @@ namespace ZaldeTix
         /// </para>
         /// </summary>
         /// <param name="List">
-        /// <para>The instance of <see cref="Elrevia.Vcl.TStrings"/> where the command types are added.
+        /// <para>The instance of <see cref="Elrevia.Vcl.Classes.TStrings"/> where the command types are added.
         /// </para></param>
         /// <remarks>
         /// 	<para>
         /// Supply the command types available for this connection.
         /// </para></remarks>
-        protected internal abstract void DerivedGetCommandTypes([In] Elrevia.Vcl.TStrings List);
+        protected internal abstract void DerivedGetCommandTypes([In] Elrevia.Vcl.Classes.TStrings List);
 
         /// <summary>
         /// <para>
@@ -1307,13 +1307,13 @@ namespace ZaldeTix
         /// <para>The command type to request commands for.
         /// </para></param>
         /// <param name="List">
-        /// <para>The instance of <see cref="Elrevia.Vcl.TStrings"/> where the commands are added.
+        /// <para>The instance of <see cref="Elrevia.Vcl.Classes.TStrings"/> where the commands are added.
         /// </para></param>
         /// <remarks>
         /// 	<para>
         /// Supply the commands available for this connection for the given command type.
         /// </para></remarks>
-        protected internal abstract void DerivedGetCommands([In] string CommandType, [In] Elrevia.Vcl.TStrings List);
+        protected internal abstract void DerivedGetCommands([In] string CommandType, [In] Elrevia.Vcl.Classes.TStrings List);
 
         /// <summary>
         /// <para>
@@ -1484,7 +1484,7 @@ namespace ZaldeTix
                 // connection. Only the builder's own copied context is released.
                 LConnectionBuilder.FDelegatePath = null;
                 LConnectionBuilder.FDelegateDriver = null;
-                LConnectionBuilder.Free();
+                Elrevia.Delphi.TObjectHelper.Free(LConnectionBuilder);
                 // Non-null only when the properties were cloned above, so properties belonging to
                 // the factory are never freed here.
                 if (LMorphDriverProps != null)

@@ -6,7 +6,6 @@ namespace ZaldeTix
   using System.ComponentModel;
   using System.Text;
   using System.Reflection;
-  using ZaldeTix.Common;
   using Elrevia.Delphi;
   using ZaldeTix.Units;
   using Elrevia.Vcl;

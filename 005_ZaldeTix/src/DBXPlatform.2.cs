@@ -160,13 +160,13 @@ namespace ZaldeTix
 	}
 
 	[TUnitName("ZaldeTix.DBXPlatform")]
-	public partial class TBaseTransportFilterItem :Elrevia.Vcl.TCollectionItem
+	public partial class TBaseTransportFilterItem :Elrevia.Vcl.Classes.TCollectionItem
 	{
 		#region Constructor
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TBaseTransportFilterItemMeta : Elrevia.Vcl.TCollectionItem.__n60825413b35711fca7359582
+    public partial class TBaseTransportFilterItemMeta : Elrevia.Vcl.Classes.TCollectionItem.MetaTCollectionItem
     {
       public TBaseTransportFilterItemMeta()
         : base()
@@ -174,7 +174,7 @@ namespace ZaldeTix
         FInstanceTypeHandle = typeof(TBaseTransportFilterItem).TypeHandle;
         // The parent is the class reference of TCollectionItem, not of this unit's base, so the
         // type checks follow the platform hierarchy.
-        FClassParent = Elrevia.Vcl.TCollectionItem.__n60825413b35711fca7359582.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.Classes.TCollectionItem).TypeHandle);
       }
 
       static TBaseTransportFilterItemMeta()
@@ -187,7 +187,7 @@ namespace ZaldeTix
       /// The owning collection is passed through, so an item made through its class reference joins
       /// that collection as a directly constructed one would.
       /// </summary>
-      public override object __n44d8890f883820620ec58307(TCollection Collection)
+      public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
       {
         object Result = new TBaseTransportFilterItem(Collection);
         return Result;
@@ -197,13 +197,13 @@ namespace ZaldeTix
 	}
 
   [TUnitName("ZaldeTix.DBXPlatform")]
-	public partial class TBaseFilterProperties :Elrevia.Vcl.TStringList
+	public partial class TBaseFilterProperties :Elrevia.Vcl.Classes.TStringList
 	{
 		#region "Constructor"
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TBaseFilterPropertiesMeta : Elrevia.Vcl.TStringList.__nc06299aa81f37dc9f40982cd
+    public partial class TBaseFilterPropertiesMeta : ClassReference
     {
       public TBaseFilterPropertiesMeta()
         : base()
@@ -211,7 +211,7 @@ namespace ZaldeTix
         FInstanceTypeHandle = typeof(TBaseFilterProperties).TypeHandle;
         // The parent is TStringList's class reference, matching the base class this type derives
         // from.
-        FClassParent = Elrevia.Vcl.TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.Classes.TStringList).TypeHandle);
       }
 
       static TBaseFilterPropertiesMeta()
@@ -269,7 +269,7 @@ namespace ZaldeTix
 		#endregion "Constructor"
 	}
 	
-	internal partial class TDBXStringComparer :System.Collections.IEqualityComparer
+	internal partial class TDBXStringComparer : TDBXEqualityComparer
 	{
 		#region Class Methods
 
@@ -303,19 +303,19 @@ namespace ZaldeTix
 	}
 
   [TUnitName("ZaldeTix.DBXPlatform")]
-	public partial class TDBXObjectStore :Elrevia.Vcl.TStringList
+	public partial class TDBXObjectStore :Elrevia.Vcl.Classes.TStringList
 	{
 		#region "Constructor"
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public partial class TDBXObjectStoreMeta : Elrevia.Vcl.TStringList.__nc06299aa81f37dc9f40982cd
+    public partial class TDBXObjectStoreMeta : ClassReference
     {
       public TDBXObjectStoreMeta()
         : base()
       {
         FInstanceTypeHandle = typeof(TDBXObjectStore).TypeHandle;
-        FClassParent = Elrevia.Vcl.TStringList.__nc06299aa81f37dc9f40982cd.__nb235c1e93c71e7796b98d39c;
+        FClassParent = Elrevia.Delphi.Units.System.GetClassReference(typeof(Elrevia.Vcl.Classes.TStringList).TypeHandle);
       }
 
       static TDBXObjectStoreMeta()

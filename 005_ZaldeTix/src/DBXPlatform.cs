@@ -125,7 +125,7 @@ namespace ZaldeTix
     public static AnsiString BytesToAnsiStr([In]byte[] Value)
     {
       AnsiString Result;
-      Result.Data = Delphi.Units.System.__n413eda134c4adac57401114c(Value);
+      Result.Data = Elrevia.Delphi.Units.System.__n413eda134c4adac57401114c(Value);
       return Result;
     }
 
@@ -146,13 +146,13 @@ namespace ZaldeTix
     public static AnsiString ToAnsiString([In]StringBuilder Value)
     {
       AnsiString Result;
-      Result.Data = Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
+      Result.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
       return Result;
     }
 
     public static void CopyStringBuilder([In]StringBuilder Value, ref AnsiString Dest)
     {
-      Dest.Data = Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
+      Dest.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(Value.ToString());
     }
 
     /// <summary>
@@ -173,7 +173,7 @@ namespace ZaldeTix
 
     public static void CopyStringToBuilder([In]AnsiString Source, int AnsiStringBuilderSize, ref StringBuilder Value)
     {
-      Value = new StringBuilder(Delphi.Units.System.__n295aa26e710f203661a48328(Source.Data));
+      Value = new StringBuilder(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Source.Data));
     }
 
     public static int GetWideStringBuilderLength([In]StringBuilder Value)
@@ -247,7 +247,7 @@ namespace ZaldeTix
     public static AnsiString CreateAnsiString([In]char[] Source, int Count)
     {
       AnsiString Result;
-      Result.Data = Delphi.Units.System.__nb13b4484d67b9c3774c37499(new string(Source, 0, Count));
+      Result.Data = Elrevia.Delphi.Units.System.__nb13b4484d67b9c3774c37499(new string(Source, 0, Count));
       return Result;
     }
 
@@ -258,7 +258,7 @@ namespace ZaldeTix
     public static void WriteAsciiBytes(TDBXPlatform.PlatformMetaclass Self, [In]string Message, byte[] ByteBuffer, int Offset, int Count)
     {
       TextOutput.Output.WriteWideString((Message + " offset: ") + SysUtils.IntToStr(Offset) + " count: " + SysUtils.IntToStr(Count), default(int)).Flush();
-      Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+      Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
       char C;
       int TempVar_10 = Count - 1;
       int I = Offset;
@@ -272,21 +272,21 @@ namespace ZaldeTix
           if (C < 32 || C > 126)
           {
             TextOutput.Output.WriteWideChar('#', default(int)).Flush();
-            Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
             TextOutput.Output.WriteWideString(SysUtils.IntToStr((int)C), default(int)).Flush();
-            Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
           }
           else
           {
             TextOutput.Output.WriteWideChar(C, default(int)).Flush();
-            Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+            Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
           }
           ++I;
         }
         while (I != TempVar_10);
       }
       TextOutput.Output.WriteLn();
-      Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
+      Elrevia.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
     }
 
     /// <summary>
@@ -512,7 +512,7 @@ namespace ZaldeTix
     public static string GetClassName(object ObjectValue)
     {
       string Result;
-      Result = TObjectHelper.ClassName(Delphi.Units.System.__nef0726f7190bd53527b35cfc(ObjectValue));
+      Result = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ObjectValue));
       return Result;
     }
 
@@ -605,12 +605,12 @@ namespace ZaldeTix
     /// </summary>
     internal static void UnexpectedStringOverflow([In]string Source, int WideStringBuilderSize)
     {
-      throw new Exception(SysUtils.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(WideStringBuilderSize)}));
+      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(WideStringBuilderSize)}));
     }
 
     internal static void UnexpectedStringOverflow([In]AnsiString Source, int AnsiStringBuilderSize)
     {
-      throw new Exception(SysUtils.Format(Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(AnsiStringBuilderSize)}));
+      throw new Exception(SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SUnexpectedStringOverflow"), new object[] {Source, SysUtils.IntToStr(AnsiStringBuilderSize)}));
     }
 
     public void Free()
@@ -738,7 +738,7 @@ namespace ZaldeTix
           else
           {
             Result = false;
-            Delphi.Units.System.__na9e2653a6652c9751c5e0669("Unexpected condition TDBXSemaphoreRequest.FCount < 1:  " + SysUtils.IntToStr(FCount), "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXPlatform.pas", 1533);
+            Elrevia.Delphi.Units.System.__na9e2653a6652c9751c5e0669("Unexpected condition TDBXSemaphoreRequest.FCount < 1:  " + SysUtils.IntToStr(FCount), "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXPlatform.pas", 1533);
           }
         }
         else

@@ -466,7 +466,7 @@ namespace ZaldeTix
 	[TUnitName("ZaldeTix.DBXPool")]
 	public class TDBXPoolRow : TDBXRow
 	{
-		internal Elrevia.Vcl.TList FPoolList;
+		internal Elrevia.Vcl.Classes.TList FPoolList;
 		internal int FRow;
 		
 		internal bool Next()
@@ -544,7 +544,7 @@ namespace ZaldeTix
 			}
 		}
 		
-		public TDBXPoolRow(Elrevia.Vcl.TList PoolList, TDBXContext DBXContext) : base(DBXContext)
+		public TDBXPoolRow(Elrevia.Vcl.Classes.TList PoolList, TDBXContext DBXContext) : base(DBXContext)
 		{
 			// Starts before the first pool, so the first Next moves to row 0.
 			FRow = -1;

@@ -5,7 +5,6 @@ namespace ZaldeTix
   using System.Runtime.CompilerServices;
   using System.ComponentModel;
   using System.Reflection;
-  using ZaldeTix.Common;
   using Elrevia.Delphi;
   using ZaldeTix.Units;
   using Elrevia.Vcl;

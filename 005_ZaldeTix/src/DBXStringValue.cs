@@ -15,7 +15,6 @@ namespace ZaldeTix
     using Elrevia.Vcl;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Delphi.Interfaces;
 
     using ZaldeTix.Units;
 
@@ -89,7 +88,7 @@ namespace ZaldeTix
       {
         // Only an exact match with "True" reads as true, and any other text, including an empty
         // string, reads as false.
-        bool result = Elrevia.Delphi.Units.System.@compare(GetWideString(), "True") == 0;
+        bool result = Elrevia.Delphi.Units.System.CompareStr(GetWideString(), "True") == 0;
         return result;
       }
 
@@ -156,7 +155,7 @@ namespace ZaldeTix
         // A temporary BCD holder with no value type receives the formatter's parse result. It is
         // freed once the BCD has been read out of it.
         TDBXBcdValue LValue = new TDBXBcdValue(null);
-        TDBXFormatterImpl.GetDefaultDBXFormatter().StringToBcd(GetWideString(), LValue);
+        TDBXDefaultFormatter.GetDefaultDBXFormatter().StringToBcd(GetWideString(), LValue);
         result = LValue.GetBcd();
         result.__InitializeWithFields__();
         object LTemp = LValue;
@@ -172,7 +171,7 @@ namespace ZaldeTix
         // The date parse follows the same pattern: a temporary holder takes the parsed date and is
         // freed after its integer date is read.
         var LValue = new TDBXDateValue(null);
-        TDBXFormatterImpl.GetDefaultDBXFormatter().StringToDate(GetWideString(), LValue);
+        TDBXDefaultFormatter.GetDefaultDBXFormatter().StringToDate(GetWideString(), LValue);
         result = LValue.GetDate();
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
@@ -185,7 +184,7 @@ namespace ZaldeTix
       {
         int result;
         var LValue = new TDBXTimeValue(null);
-        TDBXFormatterImpl.GetDefaultDBXFormatter().StringToTime(GetWideString(), LValue);
+        TDBXDefaultFormatter.GetDefaultDBXFormatter().StringToTime(GetWideString(), LValue);
         result = LValue.GetTime();
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
@@ -197,7 +196,7 @@ namespace ZaldeTix
       {
         TSQLTimeStamp result;
         var LValue = new TDBXTimeStampValue(null);
-        TDBXFormatterImpl.GetDefaultDBXFormatter().StringToTimestamp(GetWideString(), LValue);
+        TDBXDefaultFormatter.GetDefaultDBXFormatter().StringToTimestamp(GetWideString(), LValue);
         result = LValue.GetTimeStamp();
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
@@ -261,7 +260,7 @@ namespace ZaldeTix
       {
         TDBXBcdValue LValue = new TDBXBcdValue(null);
         LValue.SetBcd(Value);
-        SetWideString(TDBXFormatterImpl.GetDefaultDBXFormatter().BcdToString(LValue));
+        SetWideString(TDBXDefaultFormatter.GetDefaultDBXFormatter().BcdToString(LValue));
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
         LValue = LTemp as TDBXBcdValue;
@@ -271,7 +270,7 @@ namespace ZaldeTix
       {
         var LValue = new TDBXDateValue(null);
         LValue.SetDate(Value);
-        SetWideString(TDBXFormatterImpl.GetDefaultDBXFormatter().DateToString(LValue));
+        SetWideString(TDBXDefaultFormatter.GetDefaultDBXFormatter().DateToString(LValue));
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
         LValue = LTemp as TDBXDateValue;
@@ -281,7 +280,7 @@ namespace ZaldeTix
       {
         TDBXTimeValue LValue = new TDBXTimeValue(null);
         LValue.SetTime(Value);
-        SetWideString(TDBXFormatterImpl.GetDefaultDBXFormatter().TimeToString(LValue));
+        SetWideString(TDBXDefaultFormatter.GetDefaultDBXFormatter().TimeToString(LValue));
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
         LValue = LTemp as TDBXTimeValue;
@@ -291,7 +290,7 @@ namespace ZaldeTix
       {
         TDBXTimeStampValue LValue = new TDBXTimeStampValue(null);
         LValue.SetTimeStamp(Value);
-        SetWideString(TDBXFormatterImpl.GetDefaultDBXFormatter().TimestampToString(LValue));
+        SetWideString(TDBXDefaultFormatter.GetDefaultDBXFormatter().TimestampToString(LValue));
         object LTemp = LValue;
         SysUtils.FreeAndNil(ref LTemp);
         LValue = LTemp as TDBXTimeStampValue;
@@ -312,7 +311,7 @@ namespace ZaldeTix
 
       public override bool EqualsValue(TDBXValue Other)
       {
-        bool result = Elrevia.Delphi.Units.System.@compare(GetWideString(), Other.GetWideString()) == 0;
+        bool result = Elrevia.Delphi.Units.System.CompareStr(GetWideString(), Other.GetWideString()) == 0;
         return result;
       }
 
@@ -350,7 +349,6 @@ namespace ZaldeTix
     using Elrevia.Vcl;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Delphi.Interfaces;
 
     using ZaldeTix.Units;
 
@@ -481,7 +479,7 @@ namespace ZaldeTix
       {
         // This is the reverse of the string holder's rule: anything other than exactly "False"
         // sets the flag to true.
-        SetBoolean(Elrevia.Delphi.Units.System.@compare(Value, "False") != 0);
+        SetBoolean(Elrevia.Delphi.Units.System.CompareStr(Value, "False") != 0);
       }
 
       protected internal override void SetAsBoolean([In] bool Value)
@@ -582,7 +580,6 @@ namespace ZaldeTix
     using Elrevia.Vcl;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Delphi.Interfaces;
 
     using ZaldeTix.Units;
 
@@ -900,7 +897,6 @@ namespace ZaldeTix
     using Elrevia.Vcl;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-    using Elrevia.Delphi.Interfaces;
 
     using ZaldeTix.Units;
 

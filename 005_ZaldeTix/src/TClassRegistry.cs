@@ -189,10 +189,10 @@ namespace ZaldeTix
 			}
 			finally {
 				if (newPackage && packageItem != null) {
-					packageItem.Free();
+					Elrevia.Delphi.TObjectHelper.Free(packageItem);
 				}
 				if (newItem && item != null) {
-					item.Free();
+					Elrevia.Delphi.TObjectHelper.Free(item);
 				}
 				FLock.UnlockList();
 			}
@@ -249,7 +249,7 @@ namespace ZaldeTix
 					}
 					finally {
 						if (item != null) {
-							item.Free();
+							Elrevia.Delphi.TObjectHelper.Free(item);
 						}
 					}
 				}
@@ -300,7 +300,7 @@ namespace ZaldeTix
 					}
 					finally {
 						if (item != null) {
-							item.Free();
+							Elrevia.Delphi.TObjectHelper.Free(item);
 						}
 					}
 				}
@@ -321,7 +321,7 @@ namespace ZaldeTix
 			try {
 				if (FClasses.Find(ClassName, out index)) {
 					item = (TClassRegistryItem)FClasses.get_Objects(index);
-					item.Free();
+					Elrevia.Delphi.TObjectHelper.Free(item);
 					FClasses.Delete(index);
 				}
 			}

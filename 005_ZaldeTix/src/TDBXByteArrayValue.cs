@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using MathUnit = Elrevia.Delphi.Units.Math;
+using MathUnit = Elrevia.Delphi.Units.System;
 using SysUtils = Elrevia.Vcl.Units.SysUtils;
 
 namespace ZaldeTix
@@ -125,7 +125,7 @@ namespace ZaldeTix
     {
       FIsNull = (LongBool)0;
       FOffset = Offset;
-      MathUnit.Assert(false, "Need a copy method", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 13699);
+      MathUnit.Assert("Need a copy method", "C:\\Builds\\TP\\database\\external\\projects\\dbx\\driver\\dbxcommon\\managed\\DBXCommon.pas", 13699);
       FBufferOffset = BufferOffset;
       FByteLength = Length;
       FSetPending = true;

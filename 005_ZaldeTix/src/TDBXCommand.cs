@@ -83,7 +83,7 @@ namespace ZaldeTix
 		{
 			if (FParameters != null && FParameters.FParameterRow != null)
 			{
-				TDBXParameterRow FParameterRow_ = FParameters.FParameterRow;
+				TDBXRow FParameterRow_ = FParameters.FParameterRow;
 				// Bumping the generation marks parameter values from earlier runs as stale once
 				// execution has finished.
 				FParameterRow_.FGeneration++;
@@ -266,7 +266,7 @@ namespace ZaldeTix
 				Close();
 				object tmp_ = FFreeOnCloseList;
 				SysUtils.FreeAndNil(ref tmp_);
-				FFreeOnCloseList = (Elrevia.Vcl.TObjectList)tmp_;
+				FFreeOnCloseList = (Elrevia.Vcl.Contnrs.TObjectList)tmp_;
 				if (FConnection != null)
 				{
 					FConnection.RemoveCommand(this);

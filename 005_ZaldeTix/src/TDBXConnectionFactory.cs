@@ -1,3 +1,4 @@
+using Elrevia.Vcl.Registry;
 using ZaldeTix.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
@@ -72,7 +73,7 @@ namespace ZaldeTix {
     }
     finally
     {
-      DelegateItem.Free();
+      Elrevia.Delphi.TObjectHelper.Free(DelegateItem);
     }
     return Result;
    }
@@ -169,7 +170,7 @@ namespace ZaldeTix {
       }
       finally
       {
-       LNewItem.Free();
+       Elrevia.Delphi.TObjectHelper.Free(LNewItem);
       }
     }
     return LDelegateItem;
@@ -262,7 +263,7 @@ namespace ZaldeTix {
     }
     finally
     {
-      Conn.Free();
+      Elrevia.Delphi.TObjectHelper.Free(Conn);
       Builder.Free();
     }
     return Result;
@@ -302,7 +303,7 @@ namespace ZaldeTix {
     }
     finally
     {
-      Conn.Free();
+      Elrevia.Delphi.TObjectHelper.Free(Conn);
       Builder.Free();
     }
     return Result;
@@ -403,7 +404,7 @@ namespace ZaldeTix {
    }  
    public TDBXConnectionFactory()
    {
-    FDBXDefaultFormatter = new TDBXConnectionFactoryFormatter();
+    FDBXDefaultFormatter = new TDBXDefaultFormatter();
    }
    [TIdentifier("Destroy")]
    public virtual void Dispose()
@@ -568,12 +569,12 @@ namespace ZaldeTix {
      Result = false;
     return Result;
    }
-   static bool CheckRegistry([In, Out] ref LocalFileNames LFileNames, [In, THandle] nint RegRootKey)
+   static bool CheckRegistry([In, Out] ref LocalFileNames LFileNames, [In] nint RegRootKey)
    {
     TRegistry LRegistry = new TRegistry();
     try
     {
-      LRegistry.RootKey = RegRootKey;
+      LRegistry.RootKey = (uint)RegRootKey;
       if (LRegistry.OpenKeyReadOnly("\\Software\\Branetec\\QUAVABEX\\9.0\\dbExpress"))
       {
        LFileNames.DriverFileName = LRegistry.ReadString("Driver Registry File");
@@ -582,7 +583,7 @@ namespace ZaldeTix {
     }
     finally
     {
-      LRegistry.Destroy();
+      LRegistry.Free();
     }
     bool Result = CheckDirectory(ref LFileNames);
     return Result;
@@ -633,7 +634,7 @@ namespace ZaldeTix {
        // first place where the drivers file exists wins.
        if (CheckExeDirectory(ref LFileNames) || CheckDefaultFilesOnWeb(ref LFileNames) || CheckRegistry(ref LFileNames, (nint)unchecked((int)0x80000001)) || CheckRegistry(ref LFileNames, (nint)unchecked((int)0x80000002)))
        {
-        ConnectionFactorySingleton = OpenConnectionFactory(MetaClass.Instance, LFileNames.DriverFileName, LFileNames.ConnectionFileName);
+        ConnectionFactorySingleton = OpenConnectionFactory(null, LFileNames.DriverFileName, LFileNames.ConnectionFileName);
        }
        // If no settings files are found, or opening them fails, an in-memory factory is used
        // instead, so this method still returns a factory without any files.

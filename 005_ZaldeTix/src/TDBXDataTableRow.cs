@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Data;
-using ZaldeTix.Common;
 using Elrevia.Vcl;
 using ZaldeTix;
 using System.Runtime.InteropServices;
@@ -12,7 +11,6 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
-using ZaldeTix.Common;
 using Elrevia.Vcl;
 using ZaldeTix;
 using ZaldeTix.Design;

@@ -75,8 +75,8 @@ namespace ZaldeTix {
             } finally {
                 // The reader is freed before the command that produced it; both are always
                 // released here even when a column lookup throws.
-                DBXReader.Free();
-                Command.Free();
+                Elrevia.Delphi.TObjectHelper.Free(DBXReader);
+                Elrevia.Delphi.TObjectHelper.Free(Command);
             }
         }
 

@@ -9,7 +9,7 @@ namespace ZaldeTix {
 /// Base for registered driver loaders; FLoaderName holds the name this loader is known by.
 /// </summary>
 [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXCommon")]
-public abstract class TDBXDriverLoader : TClassRegistryObject {
+public abstract partial class TDBXDriverLoader : TClassRegistryObject {
 protected internal string FLoaderName;
 static TDBXDriverLoader()
 {

@@ -16,12 +16,12 @@ namespace ZaldeTix
 	public partial class TDBXDriverRegistry : System.IDisposable
 	{
 		internal static TDBXDriverRegistry DBXDriverRegistry; 
-		internal Elrevia.Vcl.TStringList FDriverLoaders;
-		internal Elrevia.Vcl.TStringList FDriverClasses;
+		internal Elrevia.Vcl.Classes.TStringList FDriverLoaders;
+		internal Elrevia.Vcl.Classes.TStringList FDriverClasses;
 		internal int FCounter;
-		internal Elrevia.Vcl.TThreadList FDrivers;
+		internal Elrevia.Vcl.Classes.TThreadList FDrivers;
 		protected internal bool Disposed_;
-		internal int FindDriver(Elrevia.Vcl.TList List, [System.Runtime.InteropServices.In] string DriverName)
+		internal int FindDriver(Elrevia.Vcl.Classes.TList List, [System.Runtime.InteropServices.In] string DriverName)
 		{
 			var Result = 0;
 			int Index = 0;
@@ -41,7 +41,7 @@ namespace ZaldeTix
 		internal void FreeAllDrivers(TDBXDriverLoader Loader)
 		{
 			var IThis = 0;
-			Elrevia.Vcl.TList Drivers = null;
+			Elrevia.Vcl.Classes.TList Drivers = null;
 			TDBXDriver Driver = null;
 			Drivers = FDrivers.LockList();
 			try
@@ -69,7 +69,7 @@ namespace ZaldeTix
 		}
 		internal void FreeAllLoaders()
 		{
-			Elrevia.Vcl.TList Drivers = null;
+			Elrevia.Vcl.Classes.TList Drivers = null;
 			Drivers = FDrivers.LockList();
 			try
 			{
@@ -78,8 +78,8 @@ namespace ZaldeTix
 					// Drivers must be freed before their loader, because each driver keeps a
 					// reference to it in FDriverLoader. Loaders are taken from the end of the list
 					// so that each Delete removes the last item and shifts nothing.
-					FreeAllDrivers(((TDBXDriverLoader) FDriverLoaders.Objects[FDriverLoaders.Count-1]));
-					TObjectHelper.Free(FDriverLoaders.Objects[FDriverLoaders.Count-1]);
+					FreeAllDrivers(((TDBXDriverLoader) FDriverLoaders.get_Objects(FDriverLoaders.Count-1)));
+					TObjectHelper.Free(FDriverLoaders.get_Objects(FDriverLoaders.Count-1));
 					FDriverLoaders.Delete(FDriverLoaders.Count-1);
 				}
 			}
@@ -120,7 +120,7 @@ namespace ZaldeTix
 			if (!string.IsNullOrEmpty(MetaDataCommandFactoryName))
 				Driver.LoadMetaDataCommandFactory(MetaDataCommandFactoryName, MetaDataCommandFactoryPackageName);
 		}
-		internal TDBXDriver LoadDriver(TDBXDriverDef DriverDef, Elrevia.Vcl.TList List)
+		internal TDBXDriver LoadDriver(TDBXDriverDef DriverDef, Elrevia.Vcl.Classes.TList List)
 		{
 			TDBXDriver Result = null;
 			TDBXDriverLoader DriverLoader = null;
@@ -131,7 +131,7 @@ namespace ZaldeTix
 			// modified.
 			while (IThis <= FDriverLoaders.Count - 1)
 			{
-				DriverLoader = ((TDBXDriverLoader)(FDriverLoaders.Objects[IThis]) );
+				DriverLoader = ((TDBXDriverLoader)(FDriverLoaders.get_Objects(IThis)) );
 				Result = DriverLoader.Load(DriverDef);
 				if (Result != null)
 				{
@@ -156,7 +156,7 @@ namespace ZaldeTix
 			var Index = 0;
 			string DriverClassName = default;
 			string PackageName = default;
-			Elrevia.Vcl.TList Drivers = null;
+			Elrevia.Vcl.Classes.TList Drivers = null;
 			Drivers = FDrivers.LockList();
 			try
 			{
@@ -171,7 +171,7 @@ namespace ZaldeTix
 					Index = FDriverClasses.IndexOf(DriverDef.FDriverName);
 					if (Index > -1)
 					{
-						var info = (TDBXDriver.MetaClass)((TDBXDriver.MetaClass)FDriverClasses.Objects[Index] );
+						var info = (TDBXDriver.MetaClass)((TDBXDriver.MetaClass)FDriverClasses.get_Objects(Index) );
 						var NewDriver = (TDBXDriver)(info.Create(DriverDef) );
 						NewDriver.DriverName = DriverDef.FDriverName;
 						Drivers.Add(NewDriver);
@@ -185,7 +185,7 @@ namespace ZaldeTix
 							Result = LoadDriver(DriverDef, Drivers);
 						if (Result == null)
 						{
-							var CR = TClassRegistry.GetClassRegistry(TClassRegistry.ClassKind.ElreviaClasses);
+							var CR = TClassRegistry.GetClassRegistry(null);
 							DriverClassName = DriverDef.FDriverName;
 							// When the driver name is not a registered class, the class name comes
 							// from the loader property in the driver properties. If that property
@@ -239,7 +239,7 @@ namespace ZaldeTix
 		internal void FreeDriver(TDBXDriver Driver)
 		{
 			var Index = 0;
-			Elrevia.Vcl.TList Drivers = null;
+			Elrevia.Vcl.Classes.TList Drivers = null;
 			Drivers = FDrivers.LockList();
 			try
 			{
@@ -262,7 +262,7 @@ namespace ZaldeTix
 		{
 			var IThis = 0;
 			TDBXDriver Driver = null;
-			Elrevia.Vcl.TList Drivers = null;
+			Elrevia.Vcl.Classes.TList Drivers = null;
 			Drivers = FDrivers.LockList();
 			try
 			{
@@ -286,12 +286,12 @@ namespace ZaldeTix
 				FDrivers.UnlockList();
 			}
 		}
-		internal void GetRegisteredDriverNames(Elrevia.Vcl.TStringList DriverNameList)
+		internal void GetRegisteredDriverNames(Elrevia.Vcl.Classes.TStringList DriverNameList)
 		{
 			GetRegisteredDriverLoaderNames(DriverNameList);
 			GetRegisteredDriverClassNames(DriverNameList);
 		}
-		internal void GetRegisteredDriverLoaderNames(Elrevia.Vcl.TStringList DriverLoaderNameList)
+		internal void GetRegisteredDriverLoaderNames(Elrevia.Vcl.Classes.TStringList DriverLoaderNameList)
 		{
 			var IThis = 0;
 			IThis = 0;
@@ -301,7 +301,7 @@ namespace ZaldeTix
 				IThis++;
 			}
 		}
-		internal void GetRegisteredDriverClassNames(Elrevia.Vcl.TStringList DriverClassNameList)
+		internal void GetRegisteredDriverClassNames(Elrevia.Vcl.Classes.TStringList DriverClassNameList)
 		{
 			var IThis = 0;
 			IThis = 0;
@@ -428,7 +428,7 @@ namespace ZaldeTix
 		internal bool FCachedUntilFinalization;
 		protected internal TDBXContext FDBXContext;
 		protected internal TDBXDriverLoader FDriverLoader;
-		protected internal Elrevia.Vcl.TStrings FCommandFactories;
+		protected internal Elrevia.Vcl.Classes.TStrings FCommandFactories;
 		protected internal bool Disposed_;
 		protected internal abstract TDBXConnection CreateConnection( TDBXConnectionBuilder ConnectionBuilder);
 		protected internal abstract void Close();
@@ -515,7 +515,7 @@ namespace ZaldeTix
 				Result = null;
 			else
 			{
-				var comfactory = (TDBXCommandFactoryItem) FCommandFactories.Objects[CommandFactoryIndex] ;
+				var comfactory = (TDBXCreateCommandItem) FCommandFactories.get_Objects(CommandFactoryIndex) ;
 				Result = comfactory.FOnCreateCommand(DbxContext, Connection, MorphicCommand);
 				// When the specific factory returns null, the empty-name fallback is tried once.
 				// If the first lookup already resolved to that fallback, it is called a second
@@ -525,7 +525,7 @@ namespace ZaldeTix
 					CommandFactoryIndex = FCommandFactories.IndexOf("");
 					if (CommandFactoryIndex >= 0)
 					{
-						comfactory = (TDBXCommandFactoryItem) FCommandFactories.Objects[CommandFactoryIndex];
+						comfactory = (TDBXCreateCommandItem) FCommandFactories.get_Objects(CommandFactoryIndex);
 						Result = comfactory.FOnCreateCommand(DbxContext, Connection, MorphicCommand);
 					}
 				}
@@ -534,7 +534,7 @@ namespace ZaldeTix
 		}
 		protected internal void LoadMetaDataCommandFactory([System.Runtime.InteropServices.In] string MetaDataCommandFactoryClassName, [System.Runtime.InteropServices.In] string MetaDataCommandFactoryPackageName)
 		{
-			var CR = TClassRegistry.GetClassRegistry(TClassRegistry.ClassKind.ElreviaClasses);
+			var CR = TClassRegistry.GetClassRegistry(null);
 			if (CR.HasClass(MetaDataCommandFactoryClassName))
 			{
 				// The factory created here is also registered under "Dbx.MetaData". Dispose frees
@@ -557,7 +557,7 @@ namespace ZaldeTix
 		}
 		protected internal void AddCommandFactory([System.Runtime.InteropServices.In] string Name, TDBXCreateCommandEvent OnCreateCommand)
 		{
-			var Item = new TDBXCommandFactoryItem() ;
+			var Item = new TDBXCreateCommandItem() ;
 			Item.FOnCreateCommand = OnCreateCommand;
 			FCommandFactories.AddObject(Name, Item);
 		}
@@ -573,7 +573,7 @@ namespace ZaldeTix
 		{
 			FCommandFactories = new TStringList();
 		}
-		public virtual void GetDriverPropertyNames(Elrevia.Vcl.TStrings List)
+		public virtual void GetDriverPropertyNames(Elrevia.Vcl.Classes.TStrings List)
 		{
 			List.Add(TDBXPropertyNames.DriverUnit);
 			List.Add(TDBXPropertyNames.GetDriverFunc);
@@ -602,8 +602,8 @@ namespace ZaldeTix
 				Close();
 				int IThis, DriverIndex;
 				TDBXDriverRegistry DBXDriverRegistry = TDBXDriverRegistry.DBXDriverRegistry;
-				Elrevia.Vcl.TList Drivers;
-				Elrevia.Vcl.TThreadList Source;
+				Elrevia.Vcl.Classes.TList Drivers;
+				Elrevia.Vcl.Classes.TThreadList Source;
 				if ((DBXDriverRegistry != null) && !string.IsNullOrEmpty(DriverName))
 				{
 					Source = DBXDriverRegistry.FDrivers;
@@ -622,7 +622,7 @@ namespace ZaldeTix
 				// Each factory item is owned by this driver and is freed before the list that
 				// holds it.
 				for (IThis = 0; IThis <= FCommandFactories.Count - 1 ; IThis++)
-					TObjectHelper.Free(FCommandFactories.Objects[IThis]);
+					TObjectHelper.Free(FCommandFactories.get_Objects(IThis));
 				object Factories = FCommandFactories;
 				SysUtils.FreeAndNil(ref Factories);
 				FCommandFactories = Factories as TStrings;

@@ -1,22 +1,13 @@
-using Elrevia.Delphi.Constants;
-using System.Diagnostics.CodeAnalysis;
+using global::System.Diagnostics.CodeAnalysis;
 namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
 {
-    using Elrevia.Vcl.Constants;
-    using Elrevia.Vcl.Design.Constants;
-    using Elrevia.Vcl.Design.Constants.VCLConsts;
-    using Elrevia.Vcl.Sdk.Constants;
-    using Elrevia.Vcl.Sys.Constants;
     using Elrevia.Delphi;
     using Elrevia.Delphi.Units;
-	using ZaldeTix.Constants;
     using ZaldeTix.Units;
-    using ZaldeTix.Units.PackageImports;
-    using ZaldeTix.Units.PackageImports.RTL;
     [Elrevia.Delphi.TUnitName("ZaldeTix.DBXCommon")]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification="Generated code")]
-    [System.Serializable]
-    public partial class TDBXError : System.Exception
+    [global::System.Serializable]
+    public partial class TDBXError : global::System.Exception
     {
         /// <summary>
         /// FErrorCode and FErrorMessage are set only by the serialization constructor or by code
@@ -29,7 +20,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
         /// Restores the state written by GetObjectData. The "ErrorCode" key read here must match
         /// the one written there, or deserialization throws.
         /// </summary>
-        protected internal TDBXError(System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Context) : base(Info, Context)
+        protected internal TDBXError(global::System.Runtime.Serialization.SerializationInfo Info, global::System.Runtime.Serialization.StreamingContext Context) : base(Info, Context)
         {
             {
                 FErrorCode = Info.GetInt32("ErrorCode");
@@ -39,7 +30,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
             }
         }
         /// <summary>Serializes members of the exception class</summary>
-        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo Info, System.Runtime.Serialization.StreamingContext Context)
+        public override void GetObjectData(global::System.Runtime.Serialization.SerializationInfo Info, global::System.Runtime.Serialization.StreamingContext Context)
         {
             {
                 // The base call must come first so the standard Exception fields (message, inner
@@ -50,12 +41,12 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
                 Info.AddValue("ErrorCode", FErrorCode);
             }
         }
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="4#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="3#", Justification="Generated code")]
-        public TDBXError(int ErrorCode, [System.Runtime.InteropServices.In] string ErrorMessage, [System.Runtime.InteropServices.In] System.Exception InnerException) : this(ErrorCode, ErrorMessage)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="4#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="3#", Justification="Generated code")]
+        public TDBXError(int ErrorCode, [global::System.Runtime.InteropServices.In] string ErrorMessage, [global::System.Runtime.InteropServices.In] global::System.Exception InnerException) : this(ErrorCode, ErrorMessage)
         {
         }
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="0#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="0#", Justification="Generated code")]
         public static string ErrorCodeToString(int ErrorCode)
         {
             string Result;
@@ -267,7 +258,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
         /// Hidden from design-time property grids. The value is read-only, and 0 is returned when
         /// nothing has set FErrorCode.
         /// </summary>
-        [System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.Browsable(false)]
         public int ErrorCode
         {
             get
@@ -277,7 +268,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
                 return Result;
             }
         }
-        [System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.Browsable(false)]
         public new string Message
         {
             get
@@ -293,42 +284,42 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
         /// unchanged.
         /// </summary>
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
-        public static System.Exception CreateFmt(ObjectInstance Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object[] Args)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
+        public static global::System.Exception CreateFmt(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
             // Args is forwarded as given, so the format placeholders in Msg must match its length.
-            return Elrevia.Vcl.ExceptionHelper.CreateFmt((DelphiClassReference)Self, Msg, Args);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmt((DelphiClassReference)Self, Msg, Args);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
-        public static System.Exception CreateHelp(ObjectInstance Self, [System.Runtime.InteropServices.In] string Msg, int AHelpContext)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
+        public static global::System.Exception CreateHelp(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Msg, int AHelpContext)
         {
             // AHelpContext is passed through without checks.
-            return Elrevia.Vcl.ExceptionHelper.CreateHelp((DelphiClassReference)Self, Msg, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateHelp((DelphiClassReference)Self, Msg, AHelpContext);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
-        public static System.Exception CreateFmtHelp(ObjectInstance Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] object[] Args, int AHelpContext)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
+        public static global::System.Exception CreateFmtHelp(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] object[] Args, int AHelpContext)
         {
-            return Elrevia.Vcl.ExceptionHelper.CreateFmtHelp((DelphiClassReference)Self, Msg, Args, AHelpContext);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateFmtHelp((DelphiClassReference)Self, Msg, Args, AHelpContext);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
-        public static System.Exception CreateRes(ObjectInstance Self, [System.Runtime.InteropServices.In] string Msg)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
+        public static global::System.Exception CreateRes(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Msg)
         {
             // Msg is forwarded to the runtime's resource-based creation exactly as received.
-            return Elrevia.Vcl.ExceptionHelper.CreateRes((DelphiClassReference)Self, Msg);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateRes((DelphiClassReference)Self, Msg);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
-        public static System.Exception CreateResFmt(ObjectInstance Self, [System.Runtime.InteropServices.In] string Msg, [System.Runtime.InteropServices.In] params object[] Args)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="2#", Justification="Generated code")]
+        public static global::System.Exception CreateResFmt(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Msg, [global::System.Runtime.InteropServices.In] params object[] Args)
         {
-            return Elrevia.Vcl.ExceptionHelper.CreateResFmt((DelphiClassReference)Self, Msg, Args);
+            return Elrevia.Vcl.SysUtils.ExceptionHelper.CreateResFmt((DelphiClassReference)Self, Msg, Args);
         }
         /// <summary>
         /// Release goes through the runtime object helper rather than the CLR, so callers written
@@ -351,8 +342,8 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
             return TObjectHelper.ClassName((DelphiClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        public static bool ClassNameIs(ObjectInstance Self, [System.Runtime.InteropServices.In] string Name)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        public static bool ClassNameIs(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string Name)
         {
             // Compares Name against the class name of Self as the runtime helper defines it.
             return TObjectHelper.ClassNameIs((DelphiClassReference)Self, Name);
@@ -364,7 +355,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
             return TObjectHelper.ClassParent((DelphiClassReference)Self);
         }
         [Elrevia.Delphi.TMethod(4)]
-        public static System.Type ClassInfo(ObjectInstance Self)
+        public static global::System.Type ClassInfo(ObjectInstance Self)
         {
             return TObjectHelper.ClassInfo((DelphiClassReference)Self);
         }
@@ -374,20 +365,20 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
             return TObjectHelper.InheritsFrom((DelphiClassReference)Self, AClass);
         }
         [Elrevia.Delphi.TMethod(4)]
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
-        public static System.Reflection.MemberInfo MethodAddress(ObjectInstance Self, [System.Runtime.InteropServices.In] string AName)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="1#", Justification="Generated code")]
+        public static global::System.Reflection.MemberInfo MethodAddress(ObjectInstance Self, [global::System.Runtime.InteropServices.In] string AName)
         {
             // Returns reflection metadata, not a raw address. The result comes straight from the
             // helper.
             return TObjectHelper.MethodAddress((DelphiClassReference)Self, AName);
         }
         [Elrevia.Delphi.TMethod(4)]
-        public static string MethodName(ObjectInstance Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(ObjectInstance Self, global::System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName((DelphiClassReference)Self, ACode);
         }
-        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="0#", Justification="Generated code")]
-        public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId="0#", Justification="Generated code")]
+        public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)
         {
             // The lookup by name is delegated. The type of the returned object is decided by the
             // helper.
@@ -407,7 +398,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
         static TDBXError()
         {
             {
-                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
+                global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
             }
         }
         /// <summary>
@@ -420,7 +411,7 @@ namespace ZaldeTix // from file: ZaldeTix.DBXCommon.pas
         public TDBXError(string message) : base(message)
         {
         }
-        public TDBXError(string message, System.Exception innerException) : base(message, innerException)
+        public TDBXError(string message, global::System.Exception innerException) : base(message, innerException)
         {
         }
     }

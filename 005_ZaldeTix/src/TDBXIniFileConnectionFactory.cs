@@ -64,10 +64,10 @@ internal TDBXProperties LoadSectionProperties(TMemIniFile IniFile, string Sectio
   }
   finally
   {
-    SectionValues.Free();
-    LocalProperties.Free();
+    Elrevia.Delphi.TObjectHelper.Free(SectionValues);
+    Elrevia.Delphi.TObjectHelper.Free(LocalProperties);
     // Properties is only non-null here if a step failed, so a half-built set is released.
-    Properties.Free();
+    Elrevia.Delphi.TObjectHelper.Free(Properties);
   }
   return __result0;
 }
@@ -108,8 +108,8 @@ protected internal override void LoadDrivers()
       }
     }
     finally {
-      DriversList.Free();
-      DriverIni.Free();
+      Elrevia.Delphi.TObjectHelper.Free(DriversList);
+      Elrevia.Delphi.TObjectHelper.Free(DriverIni);
     }
   }
   // The base loader runs after the file's drivers, even when no drivers file is set.
@@ -144,8 +144,8 @@ protected internal override void LoadConnections()
       }
     }
     finally {
-      Ini.Free();
-      List.Free();
+      Elrevia.Delphi.TObjectHelper.Free(Ini);
+      Elrevia.Delphi.TObjectHelper.Free(List);
     }
   }
 }

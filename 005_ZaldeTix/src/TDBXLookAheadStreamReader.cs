@@ -151,7 +151,7 @@ namespace ZaldeTix
 				TMemoryStream tMemoryStream = new TMemoryStream();
 				if (size >= 0)
 				{
-					tMemoryStream.SetSize(size);
+					tMemoryStream.Size = size;
 				}
 				int bytesRead;
 				if (FHasLookAheadByte)

@@ -12,7 +12,7 @@ namespace ZaldeTix
         /// Maps dialect name to a boxed writer class. It must be created before RegisterWriter is
         /// first called.
         /// </summary>
-        internal static Elrevia.Vcl.TStringList FProviderRegistry;
+        internal static Elrevia.Vcl.Classes.TStringList FProviderRegistry;
 
         /// <summary>
         /// Records the writer class under DialectName in the provider registry. It also registers

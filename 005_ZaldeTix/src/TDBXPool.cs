@@ -37,7 +37,7 @@ using ZaldeTix.Units;
 		internal TDBXPool FPool;
 		
 		protected internal override void 
-				DerivedGetCommandTypes([In] Elrevia.Vcl.TStrings List) {
+				DerivedGetCommandTypes([In] Elrevia.Vcl.Classes.TStrings List) {
 			// Checked first so repeated calls do not list "Dbx.Pool" twice.
 			if(List.IndexOf("Dbx.Pool") < 0) {
 				List.Add("Dbx.Pool");

@@ -30,7 +30,7 @@ namespace ZaldeTix
 				__DBX_CLASS__ = new TDBXPoolRow.Class();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TDBXPoolRow).TypeHandle);
 			}
-			public virtual object Create(Elrevia.Vcl.TList PoolList, TDBXContext DBXContext)
+			public virtual object Create(Elrevia.Vcl.Classes.TList PoolList, TDBXContext DBXContext)
 			{
 				// The row is built over the given pool list, whose entries supply its values.
 				object result = new TDBXPoolRow(PoolList, DBXContext);

@@ -11,7 +11,7 @@ namespace ZaldeTix
   //  A collection of name=value pairs with common handling of connection
   //  strings.  When retrieving values, a string is always returned.
   [TUnitName("ZaldeTix.DBXCommon")]
-  public partial class TDBXProperties : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a
+  public partial class TDBXProperties : System.MarshalByRefObject, System.IDisposable, Elrevia.Vcl.Classes.IPersistentHelper
   {
     private System.ComponentModel.Component FComponentOwner;
     private TDBXContext FDBXContext;
@@ -67,7 +67,7 @@ namespace ZaldeTix
       : base()
     {
       // Runs the persistent helper set-up first, before any field is touched.
-      Elrevia.Vcl.TPersistentHelper.Create(this);
+      Elrevia.Vcl.Classes.TPersistentHelper.Create(this);
       FDBXContext = DBXContext;
       FProperties = new TStringList();
       FOnChange = null;
@@ -83,7 +83,7 @@ namespace ZaldeTix
     {
       // FDBXContext stays null here, so GetRequiredValue throws TDBXError itself instead of
       // reporting through a context.
-      Elrevia.Vcl.TPersistentHelper.Create(this);
+      Elrevia.Vcl.Classes.TPersistentHelper.Create(this);
       FProperties = new TStringList();
       FOnChange = null;
       ((TStringList )(FProperties  as TStringList)).OnChange = DoOnChange;
@@ -233,7 +233,7 @@ namespace ZaldeTix
 
     // <param name="List"> A list of properties to add, in name=value form </param>
 
-    public void AddProperties(Elrevia.Vcl.TStrings List)
+    public void AddProperties(Elrevia.Vcl.Classes.TStrings List)
     {
       // BeginUpdate and EndUpdate batch the notifications from the adds. The finally block makes
       // sure EndUpdate still runs if an add throws.
@@ -268,7 +268,7 @@ namespace ZaldeTix
 
     // <param name="List"> the property with the default </param>
 
-    public void AddUniqueProperties(Elrevia.Vcl.TStrings List)
+    public void AddUniqueProperties(Elrevia.Vcl.Classes.TStrings List)
     {
       // This method does not call BeginUpdate, so each add raises its own change notification.
       int I = 0;
@@ -296,7 +296,7 @@ namespace ZaldeTix
 
     // <param name="List"> provides the subvalues </param>
 
-    public void MergeProperties(Elrevia.Vcl.TStrings List)
+    public void MergeProperties(Elrevia.Vcl.Classes.TStrings List)
     {
       FProperties.BeginUpdate();
       try
@@ -429,11 +429,11 @@ namespace ZaldeTix
     //   <p/></summary>
 
     [Browsable(false)]
-    public Elrevia.Vcl.TStrings Properties
+    public Elrevia.Vcl.Classes.TStrings Properties
     {
       get
       {
-        Elrevia.Vcl.TStrings Result = FProperties;
+        Elrevia.Vcl.Classes.TStrings Result = FProperties;
         return Result;
       }
     }
@@ -454,14 +454,14 @@ namespace ZaldeTix
     /// Only one handler is held. Adding a handler replaces the previous one instead of chaining it.
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public Elrevia.Vcl.TNotifyEvent get_OnChange()
+    public Elrevia.Vcl.Classes.TNotifyEvent get_OnChange()
     {
-      Elrevia.Vcl.TNotifyEvent Result = FOnChange;
+      Elrevia.Vcl.Classes.TNotifyEvent Result = FOnChange;
       return Result;
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void set_OnChange(Elrevia.Vcl.TNotifyEvent Value)
+    public void set_OnChange(Elrevia.Vcl.Classes.TNotifyEvent Value)
     {
       FOnChange = Value;
     }
@@ -469,7 +469,7 @@ namespace ZaldeTix
     // <param name="value"> <p> When the list is modified, this event is called
     //   <p/></p> </param>
     [Browsable(false)]
-    public event Elrevia.Vcl.TNotifyEvent OnChange
+    public event Elrevia.Vcl.Classes.TNotifyEvent OnChange
     {
       [MethodImpl(MethodImplOptions.Synchronized)]
       add
@@ -496,37 +496,37 @@ namespace ZaldeTix
 
     protected internal virtual void AssignTo(System.MarshalByRefObject Dest)
     {
-      Elrevia.Vcl.TPersistentHelper.AssignTo(this, Dest);
+      Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
     }
 
-    void Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a.AssignTo(System.MarshalByRefObject Dest)
+    void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
     {
       this.AssignTo(Dest);
     }
 
-    protected internal virtual void DefineProperties(Elrevia.Vcl.TFiler Filer)
+    protected internal virtual void DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
     {
-      Elrevia.Vcl.TPersistentHelper.DefineProperties(this, Filer);
+      Elrevia.Vcl.Classes.TPersistentHelper.DefineProperties(this, Filer);
     }
 
-    void Elrevia.Vcl.__neb70b04d85fa9a24b0641a1a.DefineProperties(Elrevia.Vcl.TFiler Filer)
+    void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
     {
       this.DefineProperties(Filer);
     }
 
     public virtual void Assign(System.MarshalByRefObject Source)
     {
-      Elrevia.Vcl.TPersistentHelper.Assign(this, Source);
+      Elrevia.Vcl.Classes.TPersistentHelper.Assign(this, Source);
     }
 
     public virtual string GetNamePath()
     {
-      return Elrevia.Vcl.TPersistentHelper.GetNamePath(this);
+      return Elrevia.Vcl.Classes.TPersistentHelper.GetNamePath(this);
     }
 
-    public virtual Elrevia.Vcl.IDesignerNotify GetRootDesigner()
+    public virtual Elrevia.Vcl.Classes.IDesignerNotify GetRootDesigner()
     {
-      return Elrevia.Vcl.TPersistentHelper.GetRootDesigner(this);
+      return Elrevia.Vcl.Classes.TPersistentHelper.GetRootDesigner(this);
     }
 
     #endregion iPersistent

@@ -5,6 +5,7 @@ using System.Text;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 namespace ZaldeTix {
+    using TClass = Elrevia.Delphi.ClassReference;
 
 
 [TUnitName("ZaldeTix.DBXCommon")]public partial class TDBXRow

@@ -7,15 +7,15 @@ namespace ZaldeTix
     //-----------------
 
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXCommon")]
-    public abstract class TDBXStream : Elrevia.Vcl.TStream
+    public abstract class TDBXStream : Elrevia.Vcl.Classes.TStream
     {
         public abstract int ReadBytes(/*In*/byte[] Buffer, int Offset, int Count);
 
-        public override long Seek(/*In*/long Offset, Elrevia.Vcl.TSeekOrigin Origin)
+        public override long Seek(/*In*/long Offset, Elrevia.Vcl.Classes.TSeekOrigin Origin)
         {
             // Only a zero offset, or any offset from the beginning, is accepted. Other requests
             // raise TDBXError code 5. The position reported is always 0.
-            if ((Offset != 0) && (Origin != Elrevia.Vcl.TSeekOrigin.soBeginning))
+            if ((Offset != 0) && (Origin != Elrevia.Vcl.Classes.TSeekOrigin.soBeginning))
             {
                 throw new TDBXError(5, "");
             }
@@ -75,7 +75,7 @@ namespace ZaldeTix
         /// <summary>
         /// This override skips the base check and always reports position 0 without moving.
         /// </summary>
-        public override long Seek(/*In*/long Offset, Elrevia.Vcl.TSeekOrigin Origin)
+        public override long Seek(/*In*/long Offset, Elrevia.Vcl.Classes.TSeekOrigin Origin)
         {
             long Result=0;
           return Result;
@@ -207,7 +207,7 @@ namespace ZaldeTix
         /// <summary>
         /// Seek never changes FOffset and always returns 0.
         /// </summary>
-        public override long Seek(/*In*/long Offset, Elrevia.Vcl.TSeekOrigin Origin)
+        public override long Seek(/*In*/long Offset, Elrevia.Vcl.Classes.TSeekOrigin Origin)
         {
             long Result=0;
           return Result;

@@ -230,7 +230,7 @@ namespace ZaldeTix {
             float Result, Tmp;
             // A double that does not fit in a float becomes infinity when cast. That case is
             // reported as an OverflowException rather than returned.
-            Result = float.IsFinite(Tmp = (float)(Elrevia.Vcl.Units.FMTBcd.BcdToDouble(GetBcd()))) ? Tmp : throw new OverflowException();
+            Result = !float.IsInfinity(Tmp = (float)(Elrevia.Vcl.Units.FMTBcd.BcdToDouble(GetBcd()))) ? Tmp : throw new OverflowException();
             return Result;
         }
         
@@ -386,7 +386,7 @@ namespace ZaldeTix {
         public override string DateToString(TDBXDateValue DBXDateValue) {
             string Result;
             Elrevia.Delphi.TDateTime LDate;
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             // A date value carries no time of day, so the time part is zero.
             LTimeStamp.Time = 0;
             LTimeStamp.Date = DBXDateValue.GetDate();
@@ -396,7 +396,7 @@ namespace ZaldeTix {
         }
         public override void StringToDate(string StringValue, TDBXDateValue DBXDateValue) {
             Elrevia.Delphi.TDateTime LDate;
-            Elrevia.Vcl.TTimeStamp LTimeStamp;
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp;
             LDate = Elrevia.Vcl.Units.SysUtils.StrToDate(StringValue, DateFormat);
             LTimeStamp = Elrevia.Vcl.Units.SysUtils.DateTimeToTimeStamp(LDate);
             // Only the date part of the parsed value is kept. Any time in the text is dropped.
@@ -405,7 +405,7 @@ namespace ZaldeTix {
         public override string TimeToString(TDBXTimeValue DBXTimeValue) {
             string Result;
             Elrevia.Delphi.TDateTime LTime;
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             LTimeStamp.Time = DBXTimeValue.GetTime();
             // A time value has no date of its own. This fixed day number is used as its date so
             // the value can go through TDateTime. The same number appears in TDBXTimeValue and
@@ -417,7 +417,7 @@ namespace ZaldeTix {
         }
         public override void StringToTime(string StringValue, TDBXTimeValue DBXTimeValue) {
             Elrevia.Delphi.TDateTime LTime;
-            Elrevia.Vcl.TTimeStamp LTimeStamp;
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp;
             LTime = Elrevia.Vcl.Units.SysUtils.StrToTime(StringValue, TimeFormat);
             LTimeStamp = Elrevia.Vcl.Units.SysUtils.DateTimeToTimeStamp(LTime);
             // Only the time-of-day part of the parsed value is stored.
@@ -540,7 +540,7 @@ namespace ZaldeTix {
         }
         protected internal override Elrevia.Vcl.TSQLTimeStamp GetAsTimeStamp() {
             Elrevia.Vcl.TSQLTimeStamp Result = default(TSQLTimeStamp);
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             LTimeStamp.Time = GetTime();
             // The time is placed on the same fixed day as in TimeToString before conversion. The
             // resulting timestamp therefore always carries that date.
@@ -550,7 +550,7 @@ namespace ZaldeTix {
         }
         protected internal override Elrevia.Delphi.TDateTime GetAsDateTime() {
             Elrevia.Delphi.TDateTime Result = default(TDateTime);
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             LTimeStamp.Time = GetTime();
             LTimeStamp.Date = 693594;
             Result = Elrevia.Vcl.Units.SysUtils.TimeStampToDateTime(LTimeStamp);
@@ -708,7 +708,7 @@ namespace ZaldeTix {
         }
         
         protected internal override void SetAsDate([In] [TDBXDate()] int Value) {
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             // Setting only a date produces a timestamp at midnight of that day.
             LTimeStamp.Time = 0;
             LTimeStamp.Date = Value;
@@ -716,7 +716,7 @@ namespace ZaldeTix {
         }
         
         protected internal override void SetAsTime([In] [TDBXTime()] int Value) {
-            Elrevia.Vcl.TTimeStamp LTimeStamp = default(TTimeStamp);
+            Elrevia.Vcl.SysUtils.TTimeStamp LTimeStamp = default(TTimeStamp);
             LTimeStamp.Time = Value;
             // Setting only a time uses the same fixed day number as TDBXTimeValue, so the date
             // part of the timestamp is that day.

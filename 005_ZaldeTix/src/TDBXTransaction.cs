@@ -39,6 +39,10 @@ public void Free()
 {
   Elrevia.Delphi.TObjectHelper.Free(this);
 }
+public void Dispose()
+{
+  Disposed_ = true;
+}
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
 public Elrevia.Delphi.ClassReference ClassType()
 {

@@ -8,6 +8,7 @@ using SysUtils = Elrevia.Vcl.Units.SysUtils;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
   [TUnitNameAttribute("ZaldeTix.DBXCommon")]
   public partial class TDBXValueList : IDisposable
   {

@@ -5,8 +5,6 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using ZaldeTix.Common;
-using ZaldeTix.Providers;
 using ZaldeTix.Units;
 
 namespace ZaldeTix

@@ -5,14 +5,12 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using ZaldeTix.Common;
-using ZaldeTix.Providers;
 using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXJSON")]
-	public class TJSONByteReader
+	public partial class TJSONByteReader
 	{
 		internal byte[] FData;
 		

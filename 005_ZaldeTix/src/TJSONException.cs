@@ -4,8 +4,7 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using ZaldeTix.Common;
-using ZaldeTix.Providers;
+using Elrevia.Vcl.SysUtils;
 using ZaldeTix.Units;
 
 namespace ZaldeTix
@@ -15,7 +14,7 @@ namespace ZaldeTix
 	/// offset and, for a bad continuation byte, the expected sequence length.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXJSON")]
-	public class TJSONException : global::System.Exception
+	public partial class TJSONException : global::System.Exception
 	{
 		internal const long FSerialVersionUID = 1964987864664789863L;
 		

@@ -6,8 +6,6 @@ using Elrevia.Delphi.Units;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
-using ZaldeTix.Common;
-using ZaldeTix.Providers;
 using ZaldeTix.Units;
 
 namespace ZaldeTix
@@ -17,7 +15,7 @@ namespace ZaldeTix
 	/// changes made during enumeration are seen.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXJSON")]
-	public class TJSONPairEnumerator
+	public partial class TJSONPairEnumerator
 	{
 		internal int FIndex;
 		

@@ -136,7 +136,7 @@ namespace ZaldeTix
 
     public override TStream GetStream(bool AInstanceOwner)
     {
-      Elrevia.Vcl.TStream Result = null;
+      Elrevia.Vcl.Classes.TStream Result = null;
       // FIsNull is passed by ref, so fetching the stream can change the null state.
       FDbxRow.GetStream((ZaldeTix.TDBXAnsiStringValue)(this), ref Result, ref FIsNull);
       return Result;

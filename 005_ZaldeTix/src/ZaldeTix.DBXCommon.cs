@@ -58,7 +58,7 @@ namespace ZaldeTix {
 		{
 			this.FValueType =  ValueType;
 			this.FGeneration =  -1;
-			this.FIsNull =  -1;
+			this.FIsNull =  (LongBool)(-1);
 		}
 		
 		protected internal ZaldeTix.TDBXContext GetDbxContext()
@@ -219,7 +219,7 @@ namespace ZaldeTix {
 			B.__Initialize__();
 			B = GetBcd();
 			B.__nc8d204cec111633a37a5c28c();
-			Result = (Currency)0;
+			Result = (Currency)0m;
 			FMTBcd.BCDToCurr( B, ref Result);
 			return Result;
 		}
@@ -667,17 +667,17 @@ namespace ZaldeTix {
 			return Result;
 		}
 		
-		public virtual Elrevia.Vcl.TStream GetStream(bool AInstanceOwner)
+		public virtual Elrevia.Vcl.Classes.TStream GetStream(bool AInstanceOwner)
 		{
-			Elrevia.Vcl.TStream Result;
+			Elrevia.Vcl.Classes.TStream Result;
 			TDBXValueType.InvalidTypeAccess(ValueType.DataType, 9);
 			Result = null;
 			return Result;
 		}
 		
-		public virtual Elrevia.Vcl.TStream GetStream()
+		public virtual Elrevia.Vcl.Classes.TStream GetStream()
 		{
-			Elrevia.Vcl.TStream Result;
+			Elrevia.Vcl.Classes.TStream Result;
 			TDBXValueType.InvalidTypeAccess(ValueType.DataType, 9);
 			Result = null;
 			return Result;

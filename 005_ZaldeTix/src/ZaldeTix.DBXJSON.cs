@@ -90,7 +90,7 @@ namespace ZaldeTix
 
         public static TJSONValue ParseJSONValue(AnsiString Data)
         {
-            TJSONValue Result = ParseJSONValue(Elrevia.Delphi.Units.System.BytesOf(Data), 0, true);
+            TJSONValue Result = ParseJSONValue(Data.Data, 0, true);
             return Result;
         }
 

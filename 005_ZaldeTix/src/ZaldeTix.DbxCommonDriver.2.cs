@@ -307,7 +307,7 @@ namespace ZaldeTix
             {
                 // Needs a context. An instance built with the parameterless constructor has no
                 // context here.
-                this.FDBXContext.Error(9, Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Data.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReadOnlyType"), new object[] { this.FName }));
+                this.FDBXContext.Error(9, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SReadOnlyType"), new object[] { this.FName }));
             }
         }
 
@@ -487,7 +487,7 @@ namespace ZaldeTix
                     result = "JSON";
                     break;
                 default:
-                    result = "UNKNOWN(" + Vcl.Units.SysUtils.IntToStr(DataType) + ")";
+                    result = "UNKNOWN(" + Elrevia.Vcl.Units.SysUtils.IntToStr(DataType) + ")";
                     break;
             }
             // Every result, including the UNKNOWN fallback, gets the same prefix.
@@ -501,7 +501,7 @@ namespace ZaldeTix
         /// </summary>
         public static void InvalidTypeAccess(int ExpectedDataType, int DataType)
         {
-            throw new TDBXError(7, Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Data.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTypeAccess"), new object[] { DataTypeName(ExpectedDataType), DataTypeName(DataType) }));
+            throw new TDBXError(7, Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.DBXCommonResStrs), "ZaldeTix.DBXCommonResStrs:SInvalidTypeAccess"), new object[] { DataTypeName(ExpectedDataType), DataTypeName(DataType) }));
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -857,7 +857,7 @@ namespace ZaldeTix
         /// </summary>
         static TDBXValueType()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXCommon).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
         }
     }
 }

@@ -9,6 +9,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Elrevia.Vcl.Classes;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXPlatform")]
@@ -138,44 +139,44 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static string ClassName(TDSInvocationMetadata.Meta Self)
+		public static string ClassName(TDSInvocationMetadata.TDSInvocationMetadataMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool ClassNameIs(TDSInvocationMetadata.Meta Self, [In] string Name)
+		public static bool ClassNameIs(TDSInvocationMetadata.TDSInvocationMetadataMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(0x4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TDSInvocationMetadata.Meta Self)
+		public static ClassReference ClassParent(TDSInvocationMetadata.TDSInvocationMetadataMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static Type ClassInfo(TDSInvocationMetadata.Meta Self)
+		public static Type ClassInfo(TDSInvocationMetadata.TDSInvocationMetadataMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDSInvocationMetadata.Meta Self, ClassReference AClass)
+		public static bool InheritsFrom(TDSInvocationMetadata.TDSInvocationMetadataMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(0x4)]
-		public static MemberInfo MethodAddress(TDSInvocationMetadata.Meta Self, [In] string AName)
+		public static MemberInfo MethodAddress(TDSInvocationMetadata.TDSInvocationMetadataMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(0x4)]
-		public static string MethodName(TDSInvocationMetadata.Meta Self, MemberInfo ACode)
+		public static string MethodName(TDSInvocationMetadata.TDSInvocationMetadataMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -244,44 +245,44 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static string ClassName(TDBXInt32Object.Meta Self)
+		public static string ClassName(TDBXInt32Object.TDBXInt32ObjectMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool ClassNameIs(TDBXInt32Object.Meta Self, [In] string Name)
+		public static bool ClassNameIs(TDBXInt32Object.TDBXInt32ObjectMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(0x4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TDBXInt32Object.Meta Self)
+		public static ClassReference ClassParent(TDBXInt32Object.TDBXInt32ObjectMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static Type ClassInfo(TDBXInt32Object.Meta Self)
+		public static Type ClassInfo(TDBXInt32Object.TDBXInt32ObjectMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDBXInt32Object.Meta Self, ClassReference AClass)
+		public static bool InheritsFrom(TDBXInt32Object.TDBXInt32ObjectMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(0x4)]
-		public static MemberInfo MethodAddress(TDBXInt32Object.Meta Self, [In] string AName)
+		public static MemberInfo MethodAddress(TDBXInt32Object.TDBXInt32ObjectMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(0x4)]
-		public static string MethodName(TDBXInt32Object.Meta Self, MemberInfo ACode)
+		public static string MethodName(TDBXInt32Object.TDBXInt32ObjectMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -400,44 +401,44 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static string ClassName(TDBXTokenizer.Meta Self)
+		public static string ClassName(TDBXTokenizer.TDBXTokenizerMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool ClassNameIs(TDBXTokenizer.Meta Self, [In] string Name)
+		public static bool ClassNameIs(TDBXTokenizer.TDBXTokenizerMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(0x4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TDBXTokenizer.Meta Self)
+		public static ClassReference ClassParent(TDBXTokenizer.TDBXTokenizerMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static Type ClassInfo(TDBXTokenizer.Meta Self)
+		public static Type ClassInfo(TDBXTokenizer.TDBXTokenizerMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TDBXTokenizer.Meta Self, ClassReference AClass)
+		public static bool InheritsFrom(TDBXTokenizer.TDBXTokenizerMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(0x4)]
-		public static MemberInfo MethodAddress(TDBXTokenizer.Meta Self, [In] string AName)
+		public static MemberInfo MethodAddress(TDBXTokenizer.TDBXTokenizerMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(0x4)]
-		public static string MethodName(TDBXTokenizer.Meta Self, MemberInfo ACode)
+		public static string MethodName(TDBXTokenizer.TDBXTokenizerMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -475,44 +476,44 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static string ClassName(TFactoryObject.Meta Self)
+		public static string ClassName(TFactoryObject.TFactoryObjectMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool ClassNameIs(TFactoryObject.Meta Self, [In] string Name)
+		public static bool ClassNameIs(TFactoryObject.TFactoryObjectMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(0x4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TFactoryObject.Meta Self)
+		public static ClassReference ClassParent(TFactoryObject.TFactoryObjectMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static Type ClassInfo(TFactoryObject.Meta Self)
+		public static Type ClassInfo(TFactoryObject.TFactoryObjectMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TFactoryObject.Meta Self, ClassReference AClass)
+		public static bool InheritsFrom(TFactoryObject.TFactoryObjectMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(0x4)]
-		public static MemberInfo MethodAddress(TFactoryObject.Meta Self, [In] string AName)
+		public static MemberInfo MethodAddress(TFactoryObject.TFactoryObjectMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(0x4)]
-		public static string MethodName(TFactoryObject.Meta Self, MemberInfo ACode)
+		public static string MethodName(TFactoryObject.TFactoryObjectMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -545,7 +546,7 @@ namespace ZaldeTix
 	public partial class TBaseTransportFactoryTools
 	{
 		[TMethod(0x4)]
-		public static string InvokeStringFunction(TBaseTransportFactoryTools.Meta Self, TFactoryObject.Meta objClass, string methodName)
+		public static string InvokeStringFunction(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, TFactoryObject.TFactoryObjectMeta objClass, string methodName)
 		{
 			string Result = default;
 			return Result;
@@ -563,44 +564,44 @@ namespace ZaldeTix
 		}
 		
 		[TMethod(0x4)]
-		public static string ClassName(TBaseTransportFactoryTools.Meta Self)
+		public static string ClassName(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool ClassNameIs(TBaseTransportFactoryTools.Meta Self, [In] string Name)
+		public static bool ClassNameIs(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
 		[TMethod(0x4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TBaseTransportFactoryTools.Meta Self)
+		public static ClassReference ClassParent(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static Type ClassInfo(TBaseTransportFactoryTools.Meta Self)
+		public static Type ClassInfo(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
 		[TMethod(0x4)]
-		public static bool InheritsFrom(TBaseTransportFactoryTools.Meta Self, ClassReference AClass)
+		public static bool InheritsFrom(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
 		[TMethod(0x4)]
-		public static MemberInfo MethodAddress(TBaseTransportFactoryTools.Meta Self, [In] string AName)
+		public static MemberInfo MethodAddress(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
 		[TMethod(0x4)]
-		public static string MethodName(TBaseTransportFactoryTools.Meta Self, MemberInfo ACode)
+		public static string MethodName(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}
@@ -630,7 +631,7 @@ namespace ZaldeTix
 	
 	
 	[TUnitName("ZaldeTix.DBXPlatform")]
-	public class TBaseTransportFilterItem : TCollectionItem
+	public partial class TBaseTransportFilterItem : TCollectionItem
 	{
 		internal TNotifyEvent FEvent;
 		
@@ -699,7 +700,7 @@ namespace ZaldeTix
 	
 	
 	[TUnitName("ZaldeTix.DBXPlatform")]
-	public class TBaseFilterProperties : TStringList
+	public partial class TBaseFilterProperties : TStringList
 	{
 		/// <summary>
 		/// Index is a position in the list, not a key. The name and value come from splitting that
@@ -746,7 +747,7 @@ namespace ZaldeTix
 	
 	
 	[TUnitName("ZaldeTix.DBXPlatform")]
-	public class TDBXStringStore : System.Collections.Hashtable
+	public partial class TDBXStringStore : System.Collections.Hashtable
 	{
 		/// <summary>
 		/// A missing name yields null from the Hashtable indexer, and the cast keeps it null.
@@ -800,7 +801,7 @@ namespace ZaldeTix
 	
 	
 	[TUnitName("ZaldeTix.DBXPlatform")]
-	public class TDBXObjectStore : TStringList
+	public partial class TDBXObjectStore : TStringList
 	{
 		/// <summary>
 		/// Returns null both for a missing name and for a name stored with a null object. Use
@@ -838,7 +839,7 @@ namespace ZaldeTix
 		}
 		
 		[TIdentifier("Destroy")]
-		public override void Destroy()
+		public virtual void Destroy()
 		{
 			if (!Disposed_)
 			{
@@ -847,7 +848,7 @@ namespace ZaldeTix
 					TObjectHelper.Free(GetObject(i));
 					PutObject(i, null);
 				}
-				base.Destroy();
+				Clear();
 				Disposed_ = true;
 			}
 		}

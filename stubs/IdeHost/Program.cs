@@ -66,6 +66,9 @@ namespace IdeHost
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
+            new object[] { "dbx-json-build", "name=value ...: build a JSON object (numbers, true/false/null, [a,b] arrays, strings), print it as text and bytes and parse it back (005)", (Job)Jobs005.JsonBuild },
+            new object[] { "dbx-json-parse", "text ...: parse JSON texts and print what they hold, or the byte where one goes wrong (005)", (Job)Jobs005.JsonParse },
+            new object[] { "dbx-connect", "folder connection [user password]: the connection factory over the folder's dbxdrivers.ini/dbxconnections.ini; list drivers, connections and the connection's settings, then open it by name through the driver registry, which stops at the native driver library (005)", (Job)Jobs005.Connect },
         };
 
         [STAThread]

@@ -57,6 +57,13 @@ namespace Elrevia.Vcl.Classes {
 			return P >= 0 ? S.Substring(P + 1) : "";
 		}
 
+		/// <summary>Sets the value of the name=value item at Index, keeping its name.</summary>
+		public void set_ValueFromIndex(int Index, string Value) {
+			string S = Get(Index);
+			int P = S.IndexOf(NameValueSeparator);
+			Put(Index, (P >= 0 ? S.Substring(0, P) : S) + NameValueSeparator + Value);
+		}
+
 		public string get_Values(string Name) {
 			int I = IndexOfName(Name);
 			return I >= 0 ? get_ValueFromIndex(I) : "";
@@ -77,6 +84,8 @@ namespace Elrevia.Vcl.Classes {
 
 		public char Delimiter { get { return FDelimiter; } set { FDelimiter = value; } }
 		public char QuoteChar { get { return FQuoteChar; } set { FQuoteChar = value; } }
+		/// <summary>With StrictDelimiter, DelimitedText splits at Delimiter only, not at spaces.</summary>
+		public bool StrictDelimiter { get; set; }
 		public char NameValueSeparator { get { return FNameValueSeparator; } set { FNameValueSeparator = value; } }
 
 		public virtual int Add(string S) {
@@ -251,7 +260,7 @@ namespace Elrevia.Vcl.Classes {
 								S.Append(value[P++]);
 							}
 						}
-						else while (P < value.Length && value[P] > ' ' && value[P] != Delimiter) S.Append(value[P++]);
+						else while (P < value.Length && (StrictDelimiter || value[P] > ' ') && value[P] != Delimiter) S.Append(value[P++]);
 						Add(S.ToString());
 						while (P < value.Length && value[P] > '\0' && value[P] <= ' ') ++P;
 						if (P < value.Length && value[P] == Delimiter) {

@@ -556,6 +556,12 @@ namespace Elrevia.Vcl.Units
             return Result;
         }
 
+        /// <summary>The reverse of DateTimeToTimeStamp.</summary>
+        public static TDateTime TimeStampToDateTime(Elrevia.Vcl.SysUtils.TTimeStamp ATimeStamp)
+        {
+            return (TDateTime)new DateTime((ATimeStamp.Date - 1L) * TimeSpan.TicksPerDay + ATimeStamp.Time * TimeSpan.TicksPerMillisecond);
+        }
+
         public static TDateTime EncodeDate(ushort Year, ushort Month, ushort Day)
         {
             TDateTime Result;

@@ -1,0 +1,29 @@
+using System;
+using Elrevia.Vcl;
+
+namespace ZaldeTix
+{
+    /// <summary>Called with each error a connection, command or reader raises, before it is thrown.</summary>
+    public delegate void TDBXErrorEvent(TDBXError DBXError);
+
+    /// <summary>Called with each trace message; its answer says whether the default handling goes on.</summary>
+    public delegate CBRType TDBXTraceEvent(TDBXTraceInfo TraceInfo);
+}
+
+namespace ZaldeTix
+{
+    /// <summary>Makes the command a driver gives for a command type (its factory's CreateCommand).</summary>
+    public delegate TDBXCommand TDBXCreateCommandEvent(TDBXContext DbxContext, TDBXConnection Connection, TDBXCommand MorphicCommand);
+
+    /// <summary>
+    /// What a driver is loaded by: its name, the properties of its dbxdrivers.ini section and the
+    /// context its errors and trace go to.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("ZaldeTix.DBXCommon")]
+    public class TDBXDriverDef
+    {
+        public TDBXContext FDBXContext;
+        public string FDriverName;
+        public TDBXProperties FDriverProperties;
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using Elrevia.Delphi;
+using ZaldeTix;
+
+namespace ZaldeTix.Units
+{
+    /// <summary>
+    /// The DBXCommon unit: its routines that the framework's classes call, and its start, which
+    /// each class of the unit runs first.
+    /// </summary>
+    public sealed class DBXCommon
+    {
+        /// <summary>The unit's start: the driver registry that drivers register their classes with.</summary>
+        static DBXCommon()
+        {
+            if (TDBXDriverRegistry.DBXDriverRegistry == null)
+                TDBXDriverRegistry.DBXDriverRegistry = new TDBXDriverRegistry();
+        }
+
+        public static TDBXFormatter GetDefaultDBXFormatter()
+        {
+            return TDBXDefaultFormatter.GetDefaultDBXFormatter();
+        }
+
+        /// <summary>
+        /// The loader class a driver's properties name under LoaderPropertyName (DefaultLoader
+        /// when they name none), registered by that name from the assembly they name under
+        /// PackagePropertyName (DefaultPackage when none) unless the registry already has it.
+        /// </summary>
+        public static string RegisterClassLoader(TDBXProperties Properties, string LoaderPropertyName, string DefaultLoader, string PackagePropertyName, string DefaultPackage, out string PackageName)
+        {
+            string LoaderName = Properties[LoaderPropertyName];
+            PackageName = string.IsNullOrEmpty(PackagePropertyName) ? null : Properties[PackagePropertyName];
+            if (string.IsNullOrEmpty(LoaderName))
+            {
+                LoaderName = DefaultLoader;
+                if (string.IsNullOrEmpty(PackageName)) PackageName = DefaultPackage;
+            }
+            TClassRegistry Registry = TClassRegistry.GetClassRegistry(null);
+            if (!string.IsNullOrEmpty(LoaderName) && !string.IsNullOrEmpty(PackageName) && !Registry.HasClass(LoaderName))
+                Registry.RegisterPackageClass(LoaderName, PackageName);
+            return LoaderName;
+        }
+
+        /// <summary>Whether Value was made for ValueType, so a value type can keep it.</summary>
+        public static bool CheckIsNewValueType(TDBXValue Value, TDBXValueType ValueType)
+        {
+            return object.Equals(Value.FValueType, ValueType);
+        }
+    }
+
+    /// <summary>The DBXJSON unit: its start, which each JSON class runs first.</summary>
+    public sealed class DBXJSON
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System.IO;
+using Elrevia.Vcl.Classes;
+using ZaldeTix;
+using Xunit;
+
+namespace Elrevia.Tests.P005
+{
+    public class ConnectionFactoryTests
+    {
+        private static TDBXIniFileConnectionFactory Open(string Drivers, string Connections)
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), "p005-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Dir);
+            File.WriteAllText(Path.Combine(Dir, "dbxdrivers.ini"), Drivers);
+            File.WriteAllText(Path.Combine(Dir, "dbxconnections.ini"), Connections);
+            TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Path.Combine(Dir, "dbxdrivers.ini");
+            Factory.ConnectionsFile = Path.Combine(Dir, "dbxconnections.ini");
+            Factory.Open();
+            return Factory;
+        }
+
+        [Fact]
+        public void IniFilesGiveDriversAndConnectionsByNameAndAnUnknownNameIsTheFrameworksError()
+        {
+            TDBXIniFileConnectionFactory Factory = Open(
+                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.NoSuchLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nVendorLib = libmysql.dll \n",
+                "[Test]\nDriverName=MySQL\nHostName=localhost\n");
+            TStringList Names = new TStringList();
+            Factory.GetDriverNames(Names);
+            Assert.Equal("MySQL", Names.CommaText);
+            Names.Clear();
+            Factory.GetConnectionItems(Names);
+            Assert.Equal("Test", Names.CommaText);
+            TDBXProperties Connection = Factory.GetConnectionProperties("Test");
+            Assert.Equal("localhost", Connection["HostName"]);
+            Assert.Equal("Test", Connection["ConnectionName"]);
+            Assert.Equal("libmysql.dll", Factory.GetDriverProperties("MySQL")["VendorLib"]);
+
+            TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Nowhere", "", ""));
+            Assert.Equal("SInvalidArgument", Error.Message);
+            Assert.Throws<EClassRegistryError>(() => Factory.GetConnection("Test", "", ""));
+        }
+
+        [Fact]
+        public void ADriversFileWithoutInstalledDriversIsRefused()
+        {
+            Assert.Throws<TDBXError>(() => Open("[MySQL]\nVendorLib=x\n", "[Test]\nDriverName=MySQL\n"));
+        }
+    }
+}
