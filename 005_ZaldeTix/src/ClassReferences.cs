@@ -89,6 +89,18 @@ namespace ZaldeTix
         }
     }
 
+    // ZaldeTix.TDBXCommandTypes dy TDBXCommandTypes.cs
+    partial class TDBXCommandTypes
+    {
+        public partial class dy : ClassReference
+        {
+            public dy()
+            {
+                FInstanceTypeHandle = typeof(TDBXCommandTypes).TypeHandle;
+            }
+        }
+    }
+
     // ZaldeTix.TDBXConnection bt DBXCommonConnection.cs
     partial class TDBXConnection
     {
@@ -185,6 +197,30 @@ namespace ZaldeTix
         }
     }
 
+    // ZaldeTix.TDBXIsolations ds TDBXIsolations.cs
+    partial class TDBXIsolations
+    {
+        public partial class ds : ClassReference
+        {
+            public ds()
+            {
+                FInstanceTypeHandle = typeof(TDBXIsolations).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXParameterDirections dt TDBXParameterDirections.cs
+    partial class TDBXParameterDirections
+    {
+        public partial class dt : ClassReference
+        {
+            public dt()
+            {
+                FInstanceTypeHandle = typeof(TDBXParameterDirections).TypeHandle;
+            }
+        }
+    }
+
     // ZaldeTix.TDBXParameterList ci TDBXParameterList.cs
     partial class TDBXParameterList
     {
@@ -269,6 +305,30 @@ namespace ZaldeTix
         }
     }
 
+    // ZaldeTix.TDBXTraceFlags dv TDBXTraceFlags.cs
+    partial class TDBXTraceFlags
+    {
+        public partial class dv : ClassReference
+        {
+            public dv()
+            {
+                FInstanceTypeHandle = typeof(TDBXTraceFlags).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXTraceLevels dw TDBXTraceLevels.cs
+    partial class TDBXTraceLevels
+    {
+        public partial class dw : ClassReference
+        {
+            public dw()
+            {
+                FInstanceTypeHandle = typeof(TDBXTraceLevels).TypeHandle;
+            }
+        }
+    }
+
     // ZaldeTix.TDBXValueType au ZaldeTix.DbxCommonDriver.2.cs
     partial class TDBXValueType
     {
@@ -277,6 +337,18 @@ namespace ZaldeTix
             public au()
             {
                 FInstanceTypeHandle = typeof(TDBXValueType).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXValueTypeFlags du TDBXValueTypeFlags.cs
+    partial class TDBXValueTypeFlags
+    {
+        public partial class du : ClassReference
+        {
+            public du()
+            {
+                FInstanceTypeHandle = typeof(TDBXValueTypeFlags).TypeHandle;
             }
         }
     }

@@ -64,13 +64,16 @@ namespace Elrevia.Vcl.Classes {
 		}
 
 		public long Size {
-			get {
-				long Pos = Seek(0, TSeekOrigin.soCurrent);
-				long Result = Seek(0, TSeekOrigin.soEnd);
-				Seek(Pos, TSeekOrigin.soBeginning);
-				return Result;
-			}
+			get { return GetSize(); }
 			set { SetSize(value); }
+		}
+
+		/// <summary>The stream's size: by default found by seeking to its end and back.</summary>
+		protected internal virtual long GetSize() {
+			long Pos = Seek(0, TSeekOrigin.soCurrent);
+			long Result = Seek(0, TSeekOrigin.soEnd);
+			Seek(Pos, TSeekOrigin.soBeginning);
+			return Result;
 		}
 
 		/// <summary>
