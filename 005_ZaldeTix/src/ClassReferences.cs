@@ -209,6 +209,66 @@ namespace ZaldeTix
         }
     }
 
+    // ZaldeTix.TDBXMetaDataCommands dz DBXCommonGenerated.cs
+    partial class TDBXMetaDataCommands
+    {
+        public partial class dz : ClassReference
+        {
+            public dz()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataCommands).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDataKeyword ea DBXCommonGenerated.cs
+    partial class TDBXMetaDataKeyword
+    {
+        public partial class ea : ClassReference
+        {
+            public ea()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataKeyword).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDataProcedureTypes ed DBXCommonGenerated.cs
+    partial class TDBXMetaDataProcedureTypes
+    {
+        public partial class ed : ClassReference
+        {
+            public ed()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataProcedureTypes).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDataTableTypes ec DBXCommonGenerated.cs
+    partial class TDBXMetaDataTableTypes
+    {
+        public partial class ec : ClassReference
+        {
+            public ec()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataTableTypes).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDatabaseColumnNames eb DBXCommonGenerated.cs
+    partial class TDBXMetaDatabaseColumnNames
+    {
+        public partial class eb : ClassReference
+        {
+            public eb()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDatabaseColumnNames).TypeHandle;
+            }
+        }
+    }
+
     // ZaldeTix.TDBXParameterDirections dt TDBXParameterDirections.cs
     partial class TDBXParameterDirections
     {
@@ -277,6 +337,30 @@ namespace ZaldeTix
             public SemaphoreMetaclass()
             {
                 FInstanceTypeHandle = typeof(TDBXSemaphore).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXStateItem ee DBXCommonGenerated.cs
+    partial class TDBXStateItem
+    {
+        public partial class ee : ClassReference
+        {
+            public ee()
+            {
+                FInstanceTypeHandle = typeof(TDBXStateItem).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXStateItemList ef DBXCommonGenerated.cs
+    partial class TDBXStateItemList
+    {
+        public partial class ef : ClassReference
+        {
+            public ef()
+            {
+                FInstanceTypeHandle = typeof(TDBXStateItemList).TypeHandle;
             }
         }
     }

@@ -48,44 +48,44 @@ namespace ZaldeTix
         /// Static class methods take the class reference as Self, matching Delphi class methods
         /// that carry no instance.
         /// </summary>
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static string ClassName(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static bool ClassNameIs(Delphi.ClassReference Self, [In] string Name)
         {
             return Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         [return: TAliasType(typeof(ClassReference))]
         public static Delphi.ClassReference ClassParent(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static Type ClassInfo(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static bool InheritsFrom(Delphi.ClassReference Self, Delphi.ClassReference AClass)
         {
             return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static MemberInfo MethodAddress(Delphi.ClassReference Self, [In] string AName)
         {
             return Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static string MethodName(Delphi.ClassReference Self, MemberInfo ACode)
         {
             return Delphi.TObjectHelper.MethodName(Self, ACode);
@@ -133,44 +133,44 @@ namespace ZaldeTix
             return Delphi.TObjectHelper.ClassType(this);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static string ClassName(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static bool ClassNameIs(Delphi.ClassReference Self, [In] string Name)
         {
             return Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         [return: TAliasType(typeof(ClassReference))]
         public static Delphi.ClassReference ClassParent(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static Type ClassInfo(Delphi.ClassReference Self)
         {
             return Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static bool InheritsFrom(Delphi.ClassReference Self, Delphi.ClassReference AClass)
         {
             return Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static MemberInfo MethodAddress(Delphi.ClassReference Self, [In] string AName)
         {
             return Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethod(TMethodAttributes.mkStatic)]
+        [TMethod(4)]
         public static string MethodName(Delphi.ClassReference Self, MemberInfo ACode)
         {
             return Delphi.TObjectHelper.MethodName(Self, ACode);

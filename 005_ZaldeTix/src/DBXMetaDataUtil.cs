@@ -145,44 +145,44 @@ namespace ZaldeTix
         return TObjectHelper.ClassType(this);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String ClassName(TDBXMetaDataUtil.MetaClass Self)
       {
         return TObjectHelper.ClassName((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean ClassNameIs(TDBXMetaDataUtil.MetaClass Self, [In] String Name)
       {
         return TObjectHelper.ClassNameIs((TClass) Self, Name);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     [return: TAliasType(typeof(TClass))]
     public static TClass ClassParent(TDBXMetaDataUtil.MetaClass Self)
       {
         return TObjectHelper.ClassParent((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Type ClassInfo(TDBXMetaDataUtil.MetaClass Self)
       {
         return TObjectHelper.ClassInfo((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean InheritsFrom(TDBXMetaDataUtil.MetaClass Self, TClass AClass)
       {
         return TObjectHelper.InheritsFrom((TClass) Self, AClass);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static MemberInfo MethodAddress(TDBXMetaDataUtil.MetaClass Self, [In] String AName)
       {
         return TObjectHelper.MethodAddress((TClass) Self, AName);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String MethodName(TDBXMetaDataUtil.MetaClass Self, MemberInfo ACode)
       {
         return TObjectHelper.MethodName((TClass) Self, ACode);
@@ -652,44 +652,44 @@ namespace ZaldeTix
         return TObjectHelper.ClassType(this);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String ClassName(TDBXSqlScanner.MetaClass Self)
       {
         return TObjectHelper.ClassName((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean ClassNameIs(TDBXSqlScanner.MetaClass Self, [In] String Name)
       {
         return TObjectHelper.ClassNameIs((TClass) Self, Name);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     [return: TAliasType(typeof(TClass))]
     public static TClass ClassParent(TDBXSqlScanner.MetaClass Self)
       {
         return TObjectHelper.ClassParent((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Type ClassInfo(TDBXSqlScanner.MetaClass Self)
       {
         return TObjectHelper.ClassInfo((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean InheritsFrom(TDBXSqlScanner.MetaClass Self, TClass AClass)
       {
         return TObjectHelper.InheritsFrom((TClass) Self, AClass);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static MemberInfo MethodAddress(TDBXSqlScanner.MetaClass Self, [In] String AName)
       {
         return TObjectHelper.MethodAddress((TClass) Self, AName);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String MethodName(TDBXSqlScanner.MetaClass Self, MemberInfo ACode)
       {
         return TObjectHelper.MethodName((TClass) Self, ACode);

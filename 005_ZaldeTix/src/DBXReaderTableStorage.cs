@@ -224,44 +224,44 @@ namespace ZaldeTix
         return TObjectHelper.ClassType(this);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String ClassName(TBcdObject.MetaClass Self)
       {
         return TObjectHelper.ClassName((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean ClassNameIs(TBcdObject.MetaClass Self, [In] String Name)
       {
         return TObjectHelper.ClassNameIs((TClass) Self, Name);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     [return: TAliasType(typeof(TClass))]
     public static TClass ClassParent(TBcdObject.MetaClass Self)
       {
         return TObjectHelper.ClassParent((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Type ClassInfo(TBcdObject.MetaClass Self)
       {
         return TObjectHelper.ClassInfo((TClass) Self);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static Boolean InheritsFrom(TBcdObject.MetaClass Self, TClass AClass)
       {
         return TObjectHelper.InheritsFrom((TClass) Self, AClass);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static MemberInfo MethodAddress(TBcdObject.MetaClass Self, [In] String AName)
       {
         return TObjectHelper.MethodAddress((TClass) Self, AName);
       }
 
-    [TMethod(MemberKind.Function)]
+    [TMethod(4)]
     public static String MethodName(TBcdObject.MetaClass Self, MemberInfo ACode)
       {
         return TObjectHelper.MethodName((TClass) Self, ACode);

@@ -181,43 +181,43 @@ namespace ZaldeTix
 			return TObjectHelper.ClassType(this);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static String ClassName(TClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static bool ClassNameIs(TClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static TClass ClassParent(TClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static Type ClassInfo(TClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static bool InheritsFrom(TClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static System.Reflection.MemberInfo MethodAddress(TClass Self, [In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static String MethodName(TClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
@@ -627,43 +627,43 @@ namespace ZaldeTix
 			return TObjectHelper.ClassType(this);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static String ClassName(TClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static bool ClassNameIs(TClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static TClass ClassParent(TClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static Type ClassInfo(TClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static bool InheritsFrom(TClass Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static System.Reflection.MemberInfo MethodAddress(TClass Self, [In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		[TMethod(TMethodKind.mkClassFunction)]
+		[TMethod(4)]
 		public static String MethodName(TClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
