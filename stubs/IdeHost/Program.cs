@@ -81,6 +81,9 @@ namespace IdeHost
             new object[] { "filectrl", "folder [width]: DirectoryExists and ForceDirectories on folders made under it, MinimizeName of a long path to a width in the device's font (020)", (Job)Jobs020.FileCtrl },
             new object[] { "refactor-plugins", "register the refactoring plug-ins (034's Registrator with 074's PluginRegistrator) and list them in menu order", (Job)Jobs034.Plugins },
             new object[] { "refactor-rename", "qualified-name new-name path ...: open the paths as sci-list does and hand the class or member to the rename refactoring (034); an element that is no element of its code model is refused", (Job)Jobs034.Rename },
+            new object[] { "dbx-json-build", "name=value ...: build a JSON object (numbers, true/false/null, [a,b] arrays, strings), print it as text and bytes and parse it back (005)", (Job)Jobs005.JsonBuild },
+            new object[] { "dbx-json-parse", "text ...: parse JSON texts and print what they hold, or the byte where one goes wrong (005)", (Job)Jobs005.JsonParse },
+            new object[] { "dbx-connect", "folder connection [user password]: the connection factory over the folder's dbxdrivers.ini/dbxconnections.ini; list drivers, connections and the connection's settings, then open it by name through the driver registry, which stops at the native driver library (005)", (Job)Jobs005.Connect },
         };
 
         [STAThread]
