@@ -25,7 +25,9 @@ using Property = Elrevia.Together.OpenAPI3.Model.Elements.Property;
 
 namespace Elrevia.Together.XMLExport
 {		
-	class ModelExporter
+	using Diagram = Elrevia.Together.XMLExport.Schema.Diagram;
+
+	public class ModelExporter
 	{	
 		// Parent project
 		private Entity modelProject;
@@ -163,7 +165,7 @@ namespace Elrevia.Together.XMLExport
 				if (file == null) 
 				{
 					IPluginConfig pluginConfig = PluginConfigAccess.getInstance();
-					file = pluginConfig.getDirectory(PluginConfigDirectory.CONFIG) + "\\" + modelProject.getPropertyValue(XMLPropertySet.NAME) + ".xml";
+					file = pluginConfig.getDirectory(PluginConfigDirectory.Config) + "\\" + modelProject.getPropertyValue(XMLPropertySet.NAME) + ".xml";
 				}
 
 				Tracer.info("Export completed in " + (DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond - start) + "ms.", this);
@@ -837,7 +839,7 @@ namespace Elrevia.Together.XMLExport
 			try 
 			{
 				// ReturnType
-				Schema.TypedElement returnType = ModelUtil.setType(delegat.getModel(), delegat, XMLPropertySet.RETURN_TYPE, null, "ReturnType", null);
+				Schema.TypedElement returnType = ModelUtil.getType(delegat.getModel(), delegat, XMLPropertySet.RETURN_TYPE, null, "ReturnType", null);
 				if (returnType != null) 
 				{
 					node.setReturnType(returnType);
@@ -862,7 +864,7 @@ namespace Elrevia.Together.XMLExport
 				// uses
 				addUse(node, delegat);
 				// parameters				
-				TypedElement[] paramList = ModelUtil.getParams(delegat);
+				TypedElement[] paramList = ModelUtil.getParameters(delegat);
 				for (int i = 0; i < paramList.Length; i++) 
 				{
 					node.addParameter(paramList[i]);
@@ -914,7 +916,7 @@ namespace Elrevia.Together.XMLExport
 			addXMLNodeProperty(field, modelAttribute);
 
 			// type
-			ModelUtil.setType(modelAttribute.getModel(), modelAttribute, XMLPropertySet.TYPE, field, null, null);
+			ModelUtil.getType(modelAttribute.getModel(), modelAttribute, XMLPropertySet.TYPE, field, null, null);
 
 			// Enum values take the localized metaclass name as their type instead of any declared
 			// type.
@@ -982,7 +984,7 @@ namespace Elrevia.Together.XMLExport
 						method.setIsSubroutine(new XSBoolean(true));
 					}
 
-					TypedElement returnType = ModelUtil.setType(modelOperation.getModel(), modelOperation, XMLPropertySet.RETURN_TYPE, null, "ReturnType", null);
+					TypedElement returnType = ModelUtil.getType(modelOperation.getModel(), modelOperation, XMLPropertySet.RETURN_TYPE, null, "ReturnType", null);
 					if (returnType != null) 
 					{
 						method.setReturnType(returnType);
@@ -1002,7 +1004,7 @@ namespace Elrevia.Together.XMLExport
 					addUse(method, modelOperation);
 				}
 				// parameters
-				TypedElement[] paramList = ModelUtil.getParams(modelOperation);
+				TypedElement[] paramList = ModelUtil.getParameters(modelOperation);
 				for (int i = 0; i < paramList.Length; i++) 
 				{
 					method.addParameter(paramList[i]);
@@ -1323,7 +1325,7 @@ namespace Elrevia.Together.XMLExport
             
 				// Properties marked to be hidden from the UI are dropped together with their whole
 				// child subtree.
-				if ((((IPropertyDescriptor)prop).Attributes & PropertyAttributes.HideUICategory) != 0)
+				if ((((IPropertyDescriptor)prop).Attributes & PropertyAttributes.Hidden) != 0)
 				{
 					continue;
 				}				

@@ -16,6 +16,7 @@ namespace Elrevia.Together.XMLExport
     using Schema;
 
     using Property = Elrevia.Together.OpenAPI3.Model.Elements.Property;
+    using Model = Elrevia.Together.OpenAPI3.Model.Elements.Model;
 
 
 

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.UI.Choosers;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.IDECore;

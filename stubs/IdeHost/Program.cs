@@ -66,6 +66,7 @@ namespace IdeHost
             new object[] { "diroutline", "folder: a directory outline on the folder, its nodes down to it (017, 020)", (Job)Jobs017.DirOutline },
             new object[] { "netcontrol", "assembly type ...: make a Windows Forms control by name as a component-library control's activator does, then host it in a TNetControl on a form, which stops at its Win32 window (083)", (Job)Jobs083.NetControl },
             new object[] { "together-propsheet", "name=value ...: open the property sheet with these properties under Xvfb (038)", (Job)JobsModeling.PropertySheet },
+            new object[] { "together-export", "folder [file]: the model of a C# project with model support exported to an XML file, read back and listed (055)", (Job)Jobs055.Export },
         };
 
         [STAThread]

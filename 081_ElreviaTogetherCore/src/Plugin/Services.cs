@@ -16,7 +16,7 @@ using Elrevia.Together.OpenAPI3.Resources;
 [assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Config.IDesignerConfigManager), typeof(Elrevia.Together.Core.Config.DesignerConfigManager), true, false)]
 [assembly: TogetherService(typeof(ICommandProcessor), typeof(Elrevia.Together.Core.Commands.CommandProcessor), true, false)]
 [assembly: TogetherService(typeof(IResManager), typeof(Elrevia.Together.Core.Resources.ResourceManager), true, false)]
-[assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Inspector.IPropertyManager), typeof(Elrevia.Together.Core.Properties.PropertyManager), true, true)]
+[assembly: TogetherService(typeof(Elrevia.Together.Core.Properties.PropertyManager), true, true, typeof(Elrevia.Together.OpenAPI3.Inspector.IPropertyManager), typeof(Elrevia.Together.OpenAPI3.Inspector.IPropertyCollector))]
 [assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.Selection.ISelectionManager), typeof(Elrevia.Together.Core.Selection.SelectionManager), true, false)]
 // Started with the services: it follows the model's automatic synchronization from the start.
 [assembly: TogetherService(typeof(Elrevia.Together.OpenAPI3.IDECore.Project.IIdeProjectManager), typeof(Elrevia.Together.Core.Project.ProjectManager), true, true)]

@@ -13,9 +13,12 @@ namespace Elrevia.Studio.Together.Impl.Project
 
         /// <summary>
         /// Creating the gate initializes the model, so Initialize must run before instance is used.
+        /// The IDE's own gate (035's SciGate) may have made the model already, with its language
+        /// plug-ins; that model is kept (a second Init replaced it with one that had none).
         /// </summary>
         private SciGate() {
-            SciModelImpl.Init();
+            if (SciModelAccess.Model == null)
+                SciModelImpl.Init();
         }
 
         internal static void Initialize() {
