@@ -86,7 +86,7 @@ namespace Elrevia.Together.HyperLinks {
 					if (uin != null) {
 						// The UIN is converted to a UID and back again, which gives the UIN in the
 						// form the model lookup uses.
-						return DSUtils.getUin(DSUtils.getUid(uin));
+						return DSUtils.UinHelper.getUin(DSUtils.UinHelper.getUid(uin));
 					}
 				}
 			} catch (Exception) {
