@@ -36,7 +36,7 @@ namespace IdeHost
                     addMetaData(new SourceMeta(MetaTypes[i], Metaclasses[i]));
                     addPerformer("GetRegistrationClass", Metaclasses[i], performer);
                     addPerformer("ChildEntities", Metaclasses[i], null, performer);
-                    foreach (string property in new string[] { "$name", "$language", "@visibility", "$type", "$ReturnTypeName", "@url", "@__req", "@stereotype", "$generic_parameters" })
+                    foreach (string property in new string[] { "*", "$name", "$language", "@visibility", "$type", "$ReturnTypeName", "@url", "@__req", "@stereotype", "$generic_parameters" })
                         addPerformer("CProperty", property, Metaclasses[i], performer);
                 }
             }
@@ -66,6 +66,16 @@ namespace IdeHost
                     return new UniqueNameDescriptorEnumerator(Children(metaclass, element));
                 if (action == PerformerAction.GET_PROPERTY)
                     return Property(element, (string)data[1]);
+                // The names of the properties an element has (hasProperty): those with a value.
+                if (action == PerformerAction.GET_ALL_PROPERTY_NAMES || action == PerformerAction.PROPERTY_REMOVED)
+                {
+                    ArrayList names = new ArrayList();
+                    if (action == PerformerAction.GET_ALL_PROPERTY_NAMES)
+                        foreach (string name in new string[] { "$name", "$language", "$type", "$ReturnTypeName" })
+                            if (Property(element, name) != null)
+                                names.Add(name);
+                    return names;
+                }
                 // The source model holds no multi-valued properties (links, requirements,
                 // stereotypes, generic parameters): their lists are empty.
                 if (action == PerformerAction.PROPERTY_GETALL)

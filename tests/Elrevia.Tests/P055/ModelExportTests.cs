@@ -48,7 +48,7 @@ namespace Elrevia.Tests.P055
             XmlElement circle = (XmlElement)read.SelectSingleNode("/Model/Package[@name='Demo']/Package[@name='Shapes']/Classifier[@name='Circle']");
             Assert.NotNull(circle);
             Assert.Equal("class", circle.GetAttribute("type"));
-            Assert.Equal(new[] { "radius" }, circle.SelectNodes("Field").Cast<XmlElement>().Select(f => f.GetAttribute("name")));
+            Assert.Equal(new[] { "radius:double" }, circle.SelectNodes("Field").Cast<XmlElement>().Select(f => f.GetAttribute("name") + ":" + f.GetAttribute("type")));
             Assert.Equal(new[] { "Area" }, circle.SelectNodes("Method").Cast<XmlElement>().Select(m => m.GetAttribute("name")));
             // Each element's id is the model's, and unique in the file.
             var ids = read.SelectNodes("//Package/@id|//Classifier/@id|//Field/@id|//Method/@id").Cast<XmlAttribute>().Select(a => a.Value).ToList();
