@@ -1,32 +1,18 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using Elrevia.Tests.P081;
-using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.ModuleManager;
-using Elrevia.Together.XMLExport;
 using Xunit;
-
-[assembly: Elrevia.Together.OpenAPI3.ServiceProvider.TogetherPlugin(typeof(Elrevia.Tests.P055.SourcePlugin))]
 
 namespace Elrevia.Tests.P055
 {
-    /// <summary>The language plug-in's start, as together-export's: the source model's extension
-    /// loads with the providers.</summary>
-    public class SourcePlugin : Elrevia.Together.OpenAPI3.Extensibility.TogetherPlugin
-    {
-        public override void OnPreload() { ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs055.SourceModelProvider()); }
-        public override void OnLoad() { }
-    }
-
-    // As together-export: a C# project given model support is exported by 055's ModelExporter,
-    // and the file read back holds the project's packages, classes and members.
-    [Collection("TogetherCore")]
+    // together-export, run as its own IdeHost process (its language stand-in is then the only
+    // provider of the model's projects; in this process the test plug-ins' stores also serve the
+    // model): a C# project given model support is exported by 055's ModelExporter, and the file
+    // read back holds the project's packages, classes and members.
     public class ModelExportTests
     {
-        public ModelExportTests(StartedCore core) { }
-
         [Fact]
         public void ASupportedProjectsModelIsExportedToXml()
         {
@@ -36,10 +22,14 @@ namespace Elrevia.Tests.P055
                 "namespace Demo.Shapes { public class Circle { double radius; public double Area() { return radius; } } }");
             string name = Path.GetFileName(folder);
             File.WriteAllText(Path.Combine(folder, name + ".dproj"), "");
-            Entity project = IdeHost.Jobs055.OpenSupported(folder);
-            Assert.NotNull(project);
             string file = Path.Combine(folder, name + ".xml");
-            new ModelExporter(project, new ModelExportOptions(project)).export(file);
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-export \"" + folder + "\" \"" + file + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
 
             XmlDocument read = new XmlDocument();
             read.Load(file);
