@@ -49,6 +49,13 @@ namespace Elrevia.Studio.AspInterop
             IOTAFileReader reader = Files.GetReader(fileName, 0);
             if (reader == null)
                 return false;
+            contents = ReadAll(reader);
+            return true;
+        }
+
+        /// <summary>A buffer's whole text, read and closed; a UTF-8 buffer's preamble is not part of it.</summary>
+        public static string ReadAll(IOTAFileReader reader)
+        {
             MemoryStream stream = new MemoryStream();
             try
             {
@@ -63,8 +70,7 @@ namespace Elrevia.Studio.AspInterop
             {
                 reader.Close();
             }
-            contents = new StreamReader(new MemoryStream(stream.ToArray()), Encoding.UTF8, true).ReadToEnd();
-            return true;
+            return new StreamReader(new MemoryStream(stream.ToArray()), Encoding.UTF8, true).ReadToEnd();
         }
 
         /// <summary>Replaces a file's text through its buffer; a new file is written to disk.</summary>

@@ -99,23 +99,7 @@ namespace Elrevia.Studio.AspHost
 
         private string ReadText()
         {
-            IOTAFileReader reader = editorFile.GetReader(0);
-            MemoryStream stream = new MemoryStream();
-            try
-            {
-                byte[] block;
-                do
-                {
-                    block = reader.Read(0x10000, 0);
-                    stream.Write(block, 0, block.Length);
-                } while (block.Length == 0x10000);
-            }
-            finally
-            {
-                reader.Close();
-            }
-            // A UTF-8 buffer's preamble is not part of its text.
-            return new StreamReader(new MemoryStream(stream.ToArray()), Encoding.UTF8, true).ReadToEnd();
+            return Elrevia.Studio.AspInterop.ProjectFileUtils.ReadAll(editorFile.GetReader(0));
         }
 
         private void Parse(string value)
