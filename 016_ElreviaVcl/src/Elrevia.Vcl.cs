@@ -414,23 +414,6 @@ public enum TMonitorDefaultTo : byte
 }
 
 [TUnitName("Elrevia.Vcl.Controls")]
-public enum TMouseActivate : byte
-{
-	maDefault,
-	maActivate,
-	maActivateAndEat,
-	maNoActivate,
-	maNoActivateAndEat
-}
-
-/// <summary>
-/// The handler chooses the activation outcome by assigning MouseActivate. HitTest is the raw
-/// hit-test code passed as an int.
-/// </summary>
-[TUnitName("Elrevia.Vcl.Controls")]
-public delegate void TMouseActivateEvent(System.Object Sender, TMouseButton Button, TShiftState Shift, int X, int Y, int HitTest, ref TMouseActivate MouseActivate);
-
-[TUnitName("Elrevia.Vcl.Controls")]
 public enum TMouseButton : byte
 {
 	mbLeft,

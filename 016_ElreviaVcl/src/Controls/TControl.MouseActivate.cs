@@ -1,8 +1,9 @@
+using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl.Controls
 {
-    /// <summary>What a click on an inactive window does: activate it or not, and pass the click on or eat it.</summary>
+    [TUnitName("Elrevia.Vcl.Controls")]
     public enum TMouseActivate : byte
     {
         maDefault,
@@ -12,7 +13,12 @@ namespace Elrevia.Vcl.Controls
         maNoActivateAndEat
     }
 
-    public delegate void TMouseActivateEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y, int HitTest, ref TMouseActivate MouseActivate);
+    /// <summary>
+    /// The handler chooses the activation outcome by assigning MouseActivate. HitTest is the raw
+    /// hit-test code passed as an int.
+    /// </summary>
+    [TUnitName("Elrevia.Vcl.Controls")]
+    public delegate void TMouseActivateEvent(System.Object Sender, TMouseButton Button, TShiftState Shift, int X, int Y, int HitTest, ref TMouseActivate MouseActivate);
 
     /// <summary>
     /// The control's OnMouseActivate, which 020's file controls publish again (the
