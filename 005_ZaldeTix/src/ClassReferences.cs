@@ -472,4 +472,28 @@ namespace ZaldeTix
             }
         }
     }
+
+    // ZaldeTix.TDBXMetaDataUtil MetaClass DBXMetaDataUtil.cs
+    partial class TDBXMetaDataUtil
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataUtil).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXSqlScanner MetaClass DBXMetaDataUtil.cs
+    partial class TDBXSqlScanner
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXSqlScanner).TypeHandle;
+            }
+        }
+    }
 }

@@ -7,6 +7,7 @@ namespace ZaldeTix
   using System.Text;
   using System.Reflection;
   using Elrevia.Delphi;
+  using TClass = Elrevia.Delphi.ClassReference;
   using ZaldeTix.Units;
   using Elrevia.Vcl;
   using Elrevia.Vcl.Units;

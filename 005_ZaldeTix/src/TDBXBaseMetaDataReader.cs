@@ -302,7 +302,7 @@ namespace ZaldeTix
          string[] ParameterValues = new string[] { Catalog, Schema, Table };
          var Cursor = FContext.ExecuteQuery(SqlForIndexes, ParameterNames, ParameterValues);
          TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreateIndexesColumns();
-         Columns[7].Hidden = DescendingIndexSupported;
+         Columns[7].Hidden = (LongBool)(DescendingIndexSupported ? -1 : 0);
          Result = new TDBXCustomMetaDataTable(FContext, "Indexes", Columns, Cursor);
          return Result;
       }
@@ -314,7 +314,7 @@ namespace ZaldeTix
          string[] ParameterValues = new string[] { Catalog, Schema, Table, Index };
          var Cursor = FContext.ExecuteQuery(SqlForIndexColumns, ParameterNames, ParameterValues);
          TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreateIndexColumnsColumns();
-         Columns[6].Hidden = DescendingIndexColumnsSupported;
+         Columns[6].Hidden = (LongBool)(DescendingIndexColumnsSupported ? -1 : 0);
          Result = new TDBXCustomMetaDataTable(FContext, "IndexColumns", Columns, Cursor);
          return Result;
       }
@@ -915,7 +915,7 @@ namespace ZaldeTix
          int Counter, i;
          // The scan for leading zeros is limited to both the string length and the end of the
          // section, so it cannot run into the next section.
-         int LeadingZeros = Math.Min(Version == null ? 0 : Version.Length, EndIndex);
+         int LeadingZeros = System.Math.Min(Version == null ? 0 : Version.Length, EndIndex);
          for (i = InStart; i < LeadingZeros && Version[(1 + i) - 1] == '0'; i++)
          {
          }

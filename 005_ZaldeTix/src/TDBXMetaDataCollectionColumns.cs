@@ -7,6 +7,7 @@ using System.Data.SqlTypes;
 using System.ComponentModel;
 using Elrevia;
 using Elrevia.Delphi;
+  using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl;
 using System.Data.Common;
 
