@@ -8,7 +8,13 @@ namespace Elrevia.Vcl.Classes {
 	/// </summary>
 	public delegate void TRegisterComponentsProc(string Page, ClassReference[] ComponentClasses);
 
+	/// <summary>What the design environment hands the Classes unit for components with no palette icon.</summary>
+	public delegate void TRegisterNoIconProc(ClassReference[] ComponentClasses);
+
 	public partial class Unit {
+		/// <summary>Set by the design environment (036's component registry profiles through it).</summary>
+		public static TRegisterNoIconProc RegisterNoIconProc;
+
 		/// <summary>
 		/// Set by the design environment; while it is unset no component can be registered.
 		/// </summary>

@@ -56,6 +56,12 @@ namespace Elrevia.Vcl.Classes {
 			finally { ahy.Unlock(); }
 		}
 
+		public static void UnRegisterClass(Elrevia.Delphi.ClassReference AClass) {
+			ahy.Lock();
+			try { ahy.UnregisterClass(AClass); }
+			finally { ahy.Unlock(); }
+		}
+
 		public static Elrevia.Delphi.ClassReference GetClass(string AClassName) {
 			ahy.Lock();
 			try { return ahy.GetClass(AClassName); }

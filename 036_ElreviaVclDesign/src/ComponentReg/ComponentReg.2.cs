@@ -22,7 +22,6 @@ using Elrevia.Vcl.Variants;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Windows;
 using Elrevia.Studio.ToolsAPI;
-using IDispatch = Elrevia.Studio.Interop.VSTools.IDispatch;
 using TVclDragObject = Elrevia.Vcl.Controls.TDragObject;
 
 namespace Elrevia.Vcl.Design.ComponentReg
@@ -51,11 +50,11 @@ internal partial class TNoIconComponentItem : IDisposable
     }
     else
     {
-      this.td = AComponentClass;
+      this.FComponentClass = AComponentClass;
       // The unit name is read from the class's own type data, so it follows the unit that actually
       // declares the class.
-      this.FUnitName = TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(this.td)).UnitName();
-      this.FClassName = TObjectHelper.ClassName(this.td);
+      this.FUnitName = TypInfo.Unit.GetTypeData(TObjectHelper.ClassInfo(this.FComponentClass)).UnitName();
+      this.FClassName = TObjectHelper.ClassName(this.FComponentClass);
     }
     this.FProfileData = AProfileData;
     this.FPackage = APackage;

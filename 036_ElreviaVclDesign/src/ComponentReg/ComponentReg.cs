@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       AddPackage(this, FDesignPackage, true);
     }
     
-    internal bool IsPackageClass(Elrevia.Delphi.TClass AClass)
+    internal bool IsPackageClass(Elrevia.Delphi.ClassReference AClass)
     {
       return this.IsPackageClass(Elrevia.Delphi.TObjectHelper.ClassInfo(AClass));
     }
@@ -40,14 +40,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       String fileName = new Uri(AType.Assembly.EscapedCodeBase).LocalPath;
       for (int i = 0; i < FPackages.Count; i++)
       {
-        if ((FPackages.get_Objects(i) as TInstalledPackage).PackageLocation == fileName)
+        if ((FPackages.get_Objects(i) as TInstalledPackage).get_PackageLocation() == fileName)
           return true;
       }
       
       return false;
     }
     
-    internal void RegisterComponents(String Page, params Elrevia.Delphi.TClass[] ComponentClasses)
+    internal void RegisterComponents(String Page, params Elrevia.Delphi.ClassReference[] ComponentClasses)
     {
       FHasRegistrations = true;
       bool inPackage = false;
@@ -75,15 +75,15 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FContents.Add(contents + "]");
     }
     
-    internal void RegisterNoIcon(params Elrevia.Delphi.TClass[] ComponentClasses)
+    internal void RegisterNoIcon(params Elrevia.Delphi.ClassReference[] ComponentClasses)
     {
-      if (tc != null)
-        tc.Invoke(ComponentClasses);
+      if (FSavedNoIconProc != null)
+        FSavedNoIconProc.Invoke(ComponentClasses);
       
       // No-icon classes go through the normal component path first, so they are included in the
       // demand-load check and the contents.
       RegisterComponents("", ComponentClasses);
-      Elrevia.Delphi.TClass componentClass = null;
+      Elrevia.Delphi.ClassReference componentClass = null;
       TNoIconComponentItem item = null;
       String unitName = "";
       int count = (ComponentClasses != null ? ComponentClasses.Length : 0);
@@ -101,15 +101,15 @@ namespace Elrevia.Vcl.Design.ComponentReg
           FNoIconComponents.Add(item);
         }
         else
-          item.td = componentClass;
+          item.FComponentClass = componentClass;
       }
     }
     
-    internal void RegisterPropertyEditor(System.Type PropertyType, Elrevia.Delphi.TClass ComponentClass, String PropertyName, Elrevia.Vcl.Design.DesignIntf.TPropertyEditorClass EditorClass)
+    internal void RegisterPropertyEditor(System.Type PropertyType, Elrevia.Delphi.ClassReference ComponentClass, String PropertyName, Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt EditorClass)
     {
       FHasRegistrations = true;
-      if (sx != null)
-        sx.Invoke(PropertyType, ComponentClass, PropertyName, EditorClass);
+      if (FSavedPropertyEditorProc != null)
+        FSavedPropertyEditorProc.Invoke(PropertyType, ComponentClass, PropertyName, EditorClass);
       
       bool inPackage = false;
       // The registration counts as in-package if either the property type or the component class
@@ -123,14 +123,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(PropertyType), PropertyName, Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentPropertyEditor"), new object[] { Unit.ClassNameOf(EditorClass), Unit.TypeNameOf(PropertyType), PropertyName, Unit.ClassNameOf(ComponentClass) }));
     }
     
-    internal void RegisterComponentEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass EditorClass)
+    internal void RegisterComponentEditor(Elrevia.Delphi.ClassReference ComponentClass, Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.bu EditorClass)
     {
       FHasRegistrations = true;
-      if (sz != null)
-        sz.Invoke(ComponentClass, EditorClass);
+      if (FSavedComponentEditorProc != null)
+        FSavedComponentEditorProc.Invoke(ComponentClass, EditorClass);
       
       bool inPackage = false;
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
@@ -140,14 +140,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentComponentEditor"), new object[] { Unit.ClassNameOf(EditorClass), Unit.ClassNameOf(ComponentClass) }));
     }
     
-    internal void RegisterSelectionEditor(Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass EditorClass)
+    internal void RegisterSelectionEditor(Elrevia.Delphi.ClassReference ComponentClass, Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.bv EditorClass)
     {
       FHasRegistrations = true;
-      if (ta != null)
-        ta.Invoke(ComponentClass, EditorClass);
+      if (FSavedSelectionEditorProc != null)
+        FSavedSelectionEditorProc.Invoke(ComponentClass, EditorClass);
       
       bool inPackage = false;
       inPackage = (ComponentClass != null && this.IsPackageClass(ComponentClass));
@@ -157,14 +157,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
       }
       
       FCanDemandLoad &= inPackage;
-      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.a((Elrevia.Delphi.TClass)EditorClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentSelectionEditor"), new object[] { Unit.ClassNameOf(EditorClass), Unit.ClassNameOf(ComponentClass) }));
     }
     
-    internal void RegisterCustomModule(int Group, Elrevia.Delphi.TClass ComponentClass, Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass ModuleClass)
+    internal void RegisterCustomModule(int Group, Elrevia.Delphi.ClassReference ComponentClass, Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw ModuleClass)
     {
       FHasRegistrations = true;
-      if (tb != null)
-        tb.Invoke(Group, ComponentClass, ModuleClass);
+      if (FSavedCustomModuleProc != null)
+        FSavedCustomModuleProc.Invoke(Group, ComponentClass, ModuleClass);
       
       bool inPackage = false;
       inPackage = this.IsPackageClass(ComponentClass);
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FCanDemandLoad &= inPackage;
       // An item is added on every call, so registering the same class twice gives two entries.
       FCustomModules.Add(new TCustomModuleItem(ComponentClass));
-      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.a((Elrevia.Delphi.TClass)ModuleClass), Unit.a(ComponentClass) }));
+      FContents.Add(Elrevia.Vcl.Units.SysUtils.Format(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sContentCustomModule"), new object[] { Unit.ClassNameOf(ModuleClass), Unit.ClassNameOf(ComponentClass) }));
     }
     
     internal void SetDemandLoadState(Elrevia.Vcl.Design.DesignIntf.TDemandLoadState State)
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FCustomModules = new Elrevia.Vcl.Classes.TList();
       // The constructor already loads the cached state. FCanDemandLoad reflects the settings store
       // until BeginProfile resets it.
-      LoadPackageCache(Unit.b());
+      LoadPackageCache(Unit.GetIniFile());
     }
     
     public virtual void Dispose()
@@ -243,22 +243,22 @@ namespace Elrevia.Vcl.Design.ComponentReg
       FReport.Clear();
       FContents.Clear();
       // This is set for the span of the profile and cleared first thing in EndProfile.
-      Unit.ajy = this;
+      Unit.profileData = this;
       this.InitPackages();
-      sx = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditorProc;
+      FSavedPropertyEditorProc = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditorProc;
       // Each registration hook is swapped for a profiling one. The previous value is kept first,
       // so EndProfile can put it back and the handlers can still pass each call on.
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditorProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterPropertyEditorProc(this.RegisterPropertyEditor);
-      sy = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterPropertyMapperProc(Unit.a);
-      sz = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterComponentEditorProc(Unit.a);
-      ta = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterSelectionEditorProc(Unit.a);
-      tb = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterCustomModuleProc(Unit.a);
-      tc = Elrevia.Vcl.Classes.Unit.RegisterNoIconProc;
-      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = Unit.a;
+      FSavedPropertyMapperProc = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterPropertyMapperProc(Unit.ProfilePropertyMapper);
+      FSavedComponentEditorProc = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterComponentEditorProc(Unit.ProfileComponentEditor);
+      FSavedSelectionEditorProc = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterSelectionEditorProc(Unit.ProfileSelectionEditor);
+      FSavedCustomModuleProc = Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterCustomModuleProc(Unit.ProfileCustomModule);
+      FSavedNoIconProc = Elrevia.Vcl.Classes.Unit.RegisterNoIconProc;
+      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = Unit.ProfileClasses;
       // The cached component list is dropped. From here on, the registrations seen during the
       // profile are what count.
       FComponentCache = null;
@@ -276,20 +276,20 @@ namespace Elrevia.Vcl.Design.ComponentReg
     {
       for (int i = 0; i < FNoIconComponents.Count; i++)
       {
-        (FNoIconComponents.get_Items(i) as TNoIconComponentItem).CheckValid(CustomModule);
+        (FNoIconComponents[i] as TNoIconComponentItem).CheckValid(CustomModule);
       }
       
     }
     
     public void EndProfile()
     {
-      Unit.ajy = null;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditorProc = sx;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc = sy;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc = sz;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc = ta;
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc = tb;
-      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = tc;
+      Unit.profileData = null;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditorProc = FSavedPropertyEditorProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyMapperProc = FSavedPropertyMapperProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditorProc = FSavedComponentEditorProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditorProc = FSavedSelectionEditorProc;
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc = FSavedCustomModuleProc;
+      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = FSavedNoIconProc;
       // A package that registers nothing is never demand-loaded by default. Any earlier true
       // result is turned off here and the reason is added to the report.
       if (FCanDemandLoad && !FHasRegistrations)
@@ -312,15 +312,15 @@ namespace Elrevia.Vcl.Design.ComponentReg
       bool result = false;
       for (int i = 0; i < FCustomModules.Count; i++)
       {
-        item = FCustomModules.get_Items(i) as TCustomModuleItem;
+        item = FCustomModules[i] as TCustomModuleItem;
         // The list is looked up by the designer's file extension. A module item with no entry for
         // that extension registers the package and the loop goes on to the next item. An item that
         // has the entry registers the package and stops the loop only when its class name matches
         // and its stored flag is non-null.
-        index = item.ti.IndexOf(Designer.GetExtension());
+        index = item.FItems.IndexOf(Designer.GetExtension());
         if (index > -1)
         {
-          if (Elrevia.Vcl.Units.SysUtils.SameText(item.a, AClassName) && item.ti.get_Objects(index) != null)
+          if (Elrevia.Vcl.Units.SysUtils.SameText(item.FClassName, AClassName) && item.FItems.get_Objects(index) != null)
           {
             FDesignPackage.RegisterPackage();
             result = true;
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       // Backslashes in the package path become '|' so the path doesn't split into nested settings
       // sections. For example, "C:\pkg\a.dll" gives "Package Cache\C:|pkg|a.dll". SavePackageCache
       // builds the same key and has to stay in step with this.
-      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.get_PackageLocation(), "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
       // The flag defaults to false when nothing is cached. In that case none of the cached
       // component, no-icon or module data is read.
       FCanDemandLoad = IniFile.ReadBool(packageSection, "Demand Load Package", false);
@@ -391,7 +391,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
               for (int j = 0; j < values.Count; j++)
               {
                 key = values.get_Strings(j);
-                noIconItem.tg.AddObject(key, IniFile.ReadBool(itemSection, key, false));
+                noIconItem.FItems.AddObject(key, IniFile.ReadBool(itemSection, key, false));
               }
             }
           }
@@ -420,7 +420,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
                 // True is stored as a non-null object and false as null. LoadCustomModuleClass and
                 // SavePackageCache both test for non-null, so this encoding must stay the same on
                 // both sides.
-                moduleItem.ti.AddObject(values.get_Strings(j), IniFile.ReadBool(itemSection, values.get_Strings(j), false) ? (object)true : null);
+                moduleItem.FItems.AddObject(values.get_Strings(j), IniFile.ReadBool(itemSection, values.get_Strings(j), false) ? (object)true : null);
               }
             }
           }
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
       TNoIconComponentItem noIconItem = null;
       TCustomModuleItem moduleItem = null;
       String packageSection = "";
-      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.PackageLocation, "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
+      packageSection = "Package Cache\\" + Elrevia.Vcl.Units.SysUtils.StringReplace(FDesignPackage.get_PackageLocation(), "\\", "|", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);
       IniFile.WriteBool(packageSection, "Demand Load Package", FCanDemandLoad);
       String section = "";
       String itemSection = "";
@@ -479,30 +479,30 @@ namespace Elrevia.Vcl.Design.ComponentReg
         section = packageSection + "\\NoIconComponents";
         for (int i = 0; i < FNoIconComponents.Count; i++)
         {
-          noIconItem = FNoIconComponents.get_Items(i) as TNoIconComponentItem;
+          noIconItem = FNoIconComponents[i] as TNoIconComponentItem;
           // This key is the "unit|class" pair that LoadPackageCache splits back apart with
           // NextField. It is used both as a value name under "\Names" and as that item's own
           // subsection.
-          key = Elrevia.Vcl.Units.SysUtils.Format("%s|%s", new object[] { noIconItem.a, noIconItem.b });
+          key = Elrevia.Vcl.Units.SysUtils.Format("%s|%s", new object[] { noIconItem.FUnitName, noIconItem.FClassName });
           itemSection = section + "\\" + key;
           IniFile.WriteBool(section + "\\Names", key, true);
-          for (int j = 0; j < noIconItem.tg.Count; j++)
+          for (int j = 0; j < noIconItem.FItems.Count; j++)
           {
-            key = noIconItem.tg.get_Strings(j);
-            IniFile.WriteBool(itemSection, key, (bool)noIconItem.tg.get_Objects(j));
+            key = noIconItem.FItems.get_Strings(j);
+            IniFile.WriteBool(itemSection, key, (bool)noIconItem.FItems.get_Objects(j));
           }
         }
         
         section = packageSection + "\\Custom Modules";
         for (int i = 0; i < FCustomModules.Count; i++)
         {
-          moduleItem = FCustomModules.get_Items(i) as TCustomModuleItem;
-          key = moduleItem.a;
+          moduleItem = FCustomModules[i] as TCustomModuleItem;
+          key = moduleItem.FClassName;
           itemSection = section + "\\" + key;
           IniFile.WriteBool(section + "\\Names", key, true);
-          for (int j = 0; j < moduleItem.ti.Count; j++)
+          for (int j = 0; j < moduleItem.FItems.Count; j++)
           {
-            IniFile.WriteBool(itemSection, moduleItem.ti.get_Strings(j), moduleItem.ti.get_Objects(j) != null);
+            IniFile.WriteBool(itemSection, moduleItem.FItems.get_Strings(j), moduleItem.FItems.get_Objects(j) != null);
           }
         }
         
@@ -571,44 +571,44 @@ namespace Elrevia.Vcl.Design.ComponentReg
       Elrevia.Delphi.TObjectHelper.Free(this);
     }
     
-    public Elrevia.Delphi.TClass ClassType()
+    public Elrevia.Delphi.ClassReference ClassType()
     {
       return Elrevia.Delphi.TObjectHelper.ClassType(this);
     }
     
     public static String ClassName(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassName((Elrevia.Delphi.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassName(Self);
     }
     
     public static bool ClassNameIs(TProfileData.gt Self, String Name)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassNameIs((Elrevia.Delphi.TClass)Self, Name);
+      return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
     
-    public static Elrevia.Delphi.TClass ClassParent(TProfileData.gt Self)
+    public static Elrevia.Delphi.ClassReference ClassParent(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassParent((Elrevia.Delphi.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
     }
     
     public static Type ClassInfo(TProfileData.gt Self)
     {
-      return Elrevia.Delphi.TObjectHelper.ClassInfo((Elrevia.Delphi.TClass)Self);
+      return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(TProfileData.gt Self, Elrevia.Delphi.TClass AClass)
+    public static bool InheritsFrom(TProfileData.gt Self, Elrevia.Delphi.ClassReference AClass)
     {
-      return Elrevia.Delphi.TObjectHelper.InheritsFrom((Elrevia.Delphi.TClass)Self, AClass);
+      return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
     
     public static System.Reflection.MemberInfo MethodAddress(TProfileData.gt Self, String AName)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodAddress((Elrevia.Delphi.TClass)Self, AName);
+      return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
     
     public static String MethodName(TProfileData.gt Self, System.Reflection.MemberInfo ACode)
     {
-      return Elrevia.Delphi.TObjectHelper.MethodName((Elrevia.Delphi.TClass)Self, ACode);
+      return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
     
     public System.Object FieldAddress(String AName)
@@ -629,8 +629,8 @@ namespace Elrevia.Vcl.Design.ComponentReg
     private static void AddPackage(TProfileData Profile, TInstalledPackage Package, bool Recursive)
     {
       // Packages are kept unique by location, so adding the same package again does nothing.
-      if (Profile.FPackages.IndexOf(Package.PackageLocation) < 0)
-        Profile.FPackages.AddObject(Package.PackageLocation, Package);
+      if (Profile.FPackages.IndexOf(Package.get_PackageLocation()) < 0)
+        Profile.FPackages.AddObject(Package.get_PackageLocation(), Package);
     }
     
     private static String NextField(ref av Entry)
@@ -660,9 +660,9 @@ namespace Elrevia.Vcl.Design.ComponentReg
       TNoIconComponentItem item = null;
       for (int i = 0; i < Profile.FNoIconComponents.Count; i++)
       {
-        item = Profile.FNoIconComponents.get_Items(i) as TNoIconComponentItem;
+        item = Profile.FNoIconComponents[i] as TNoIconComponentItem;
         // Both the unit name and the class name are compared without regard to case.
-        if (Elrevia.Vcl.Units.SysUtils.SameText(item.a, UnitName) && Elrevia.Vcl.Units.SysUtils.SameText(item.b, AClassName))
+        if (Elrevia.Vcl.Units.SysUtils.SameText(item.FUnitName, UnitName) && Elrevia.Vcl.Units.SysUtils.SameText(item.FClassName, AClassName))
           return item;
       }
       

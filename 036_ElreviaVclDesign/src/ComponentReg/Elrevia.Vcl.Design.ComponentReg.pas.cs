@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 	using Elrevia.Vcl.Design.IStreams;
 
 	/// <exclude />
-	public class EInstalledPackageError : System.Exception {
+	public partial class EInstalledPackageError : System.Exception {
 		/// <summary>
 		/// Running the unit's class constructor first ensures unit-level initialization has
 		/// happened before this exception type is used.

@@ -17,7 +17,7 @@ using System.Reflection;
 using System.Windows.Forms.Design;
 
 namespace Elrevia.Vcl.Design.ComponentReg {
-	public class TComponentManager : IOTAPackageInstallService, IOTAComponentList {
+	public partial class TComponentManager : IOTAPackageInstallService, IOTAComponentList {
 		private const int ExcludedPackageFlags = 4;
 
 		#region General Methods
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 
 		#region Access Methods
 
-		public void AddClass(TComponentClass AClassRef, [In] string APage) {
+		public void AddClass(ClassReference AClassRef, [In] string APage) {
 			// Components can only be added while a package is being registered. RegisteringPackage
 			// must be set by then, otherwise the class is dropped.
 			TInstalledPackage lpackage = tRegisteringPackage;
@@ -114,8 +114,8 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 		private TInstalledPackage DeserializePackage([In] string AData) {
 			TInstalledPackage result;
 
-			byte[] lbytes = Convert.FromBase64String(AData);
-			result = Unit.GetPackageFormatter().Deserialize(new MemoryStream(lbytes)) as TInstalledPackage;
+			byte[] lbytes = global::System.Convert.FromBase64String(AData);
+			result = Unit.GetBinaryFormatter().Deserialize(new MemoryStream(lbytes)) as TInstalledPackage;
 			result.FixupRegClassChildren();
 
 			return result;
@@ -160,14 +160,14 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 									try {
 										lpackage = DeserializePackage(lvalue);
 										lpackage.Manager = this;
-										tloaded[lpackage.PackageLocation] = lpackage;
+										tloaded[lpackage.get_PackageLocation()] = lpackage;
 									}
 									catch (Exception) {
 										// If deserialization itself failed, lpackage is still null
 										// and nothing is stored. A failure after deserializing
 										// leaves a null value under that location.
 										if (lpackage != null)
-											tloaded[lpackage.PackageLocation] = null;
+											tloaded[lpackage.get_PackageLocation()] = null;
 									}
 								}
 							}
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			TInstalledPackage lpackage = FindPackageByAssembly(AArgs.LoadedAssembly);
 			// Assemblies loaded later are registered only if they match a known package that is
 			// still enabled. Matching is on the simple assembly name, ignoring case.
-			if (lpackage?.Enabled == true)
+			if (lpackage?.get_Enabled() == true)
 				lpackage.RegisterPackage();
 		}
 
@@ -233,7 +233,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			// unmarked.
 			ClearTouched();
 
-			lkey = Registry.CurrentUser.OpenSubKey(lbase + "\\\\Known Assemblies");
+			lkey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(lbase + "\\\\Known Assemblies");
 			if (lkey != null) {
 				lnames = lkey.GetValueNames();
 				// An empty or null list of value names runs the loop zero times.
@@ -280,7 +280,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 								if (lform.RemoveEntry)
 									lpackage.Touched = false;
 								else
-									lpackage.Enabled = false;
+									lpackage.set_Enabled(false);
 						}
 					}
 				}
@@ -301,7 +301,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			TInstalledPackage lpackage;
 			string lbase = (ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService).BaseRegistryKey;
 
-			lknown = Registry.CurrentUser.OpenSubKey(lbase, true);
+			lknown = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(lbase, true);
 			if (lknown != null) {
 				lkey = lknown.OpenSubKey("Known Assemblies");
 				if (lkey != null) {
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 						lpackage = ai as TInstalledPackage;
 						// The value name is the package location and the data is the package name.
 						// LoadKnownAssemblies reads the names back and skips empty data.
-						lkey.SetValue(lpackage.PackageLocation, lpackage.PackageName);
+						lkey.SetValue(lpackage.get_PackageLocation(), lpackage.PackageName);
 					}
 					lkey.Close();
 				}
@@ -329,9 +329,10 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 		private void SavePersistedState() {
 			IOTAPersistenceManager lpersist = ElreviaIDE.GetService(typeof(IOTAPersistenceManager)) as IOTAPersistenceManager;
 
-			SaveState(lpersist.Document, "VCLFormsComponents");
+			System.Xml.XmlDocument ldocument = lpersist.GetDocument();
+			SaveState(ldocument, "VCLFormsComponents");
 
-			lpersist.SaveDocument();
+			lpersist.SaveDocument(ldocument);
 		}
 
 		private void ClearTouched() {
@@ -347,8 +348,8 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 			TInstalledPackage[] larr = new TInstalledPackage[tloaded.Values.Count];
 			tloaded.Values.CopyTo(larr, 0);
 			for (int y = 0; y < larr.Length; y++) {
-				if ((!larr[y].Touched) && (tloaded.Contains(larr[y].PackageLocation))) {
-					tloaded.Remove(larr[y].PackageLocation);
+				if ((!larr[y].Touched) && (tloaded.Contains(larr[y].get_PackageLocation()))) {
+					tloaded.Remove(larr[y].get_PackageLocation());
 					result = true;
 				}
 			}
@@ -366,7 +367,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 
 			// The path is normalized and environment variables are expanded first, so registry
 			// entries that use variables map to the same key as real paths.
-			AName = Environment.ExpandEnvironmentVariables(Unit.NormalizePackagePath(AName));
+			AName = Environment.ExpandEnvironmentVariables(Unit.ConvertEnvironmentVariables(AName));
 
 			result = null;
 			try {
@@ -578,7 +579,7 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 
 				lpersist = ElreviaIDE.GetService(typeof(IOTAPersistenceManager)) as IOTAPersistenceManager;
 				if (lpersist != null)
-					LoadState(lpersist.Document, "VCLFormsComponents");
+					LoadState(lpersist.GetDocument(), "VCLFormsComponents");
 			}
 			finally {
 				if (lpals != null)
@@ -685,14 +686,14 @@ namespace Elrevia.Vcl.Design.ComponentReg {
 		/// Only enabled packages are searched, in hash order, and the first class found is
 		/// returned.
 		/// </summary>
-		public TComponentClass FindComponent([In] string ClassName) {
+		public ClassReference FindComponent([In] string ClassName) {
 			TInstalledPackage lpackage;
-			TComponentClass result;
+			ClassReference result;
 
 			IEnumerator ai = tloaded.Values.GetEnumerator();
 			while (ai.MoveNext()) {
 				lpackage = ai.Current as TInstalledPackage;
-				if (lpackage.Enabled) {
+				if (lpackage.get_Enabled()) {
 					result = lpackage.FindComponent(ClassName);
 					if (result != null)
 						return result;

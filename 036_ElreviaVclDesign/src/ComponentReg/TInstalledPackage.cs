@@ -19,6 +19,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
@@ -165,7 +166,7 @@ using Elrevia.Vcl.Windows;
                     // to allow new package to be resolved. Use the event above for this.
                     FPackageReference = References[Index];
                     
-                    Unit.ImplicitLoad.LoadImplicitPackage(FPackageReference);
+                    Unit.ComponentManager.LoadImplicitPackage(FPackageReference);
                 }
             }
             finally
@@ -305,10 +306,10 @@ using Elrevia.Vcl.Windows;
             FRegisterCalled = true;
             // The previous registering package is saved and restored because a Register routine
             // can cause another package to register while this one is in progress.
-            TInstalledPackage Saved = Unit.ImplicitLoad.RegisteringPackage;
+            TInstalledPackage Saved = Unit.ComponentManager.RegisteringPackage;
             try
             {
-                Unit.ImplicitLoad.RegisteringPackage = this;
+                Unit.ComponentManager.RegisteringPackage = this;
                 try
                 {
                     Types = FAssembly.GetTypes();
@@ -351,7 +352,7 @@ using Elrevia.Vcl.Windows;
             }
             finally
             {
-                Unit.ImplicitLoad.RegisteringPackage = Saved;
+                Unit.ComponentManager.RegisteringPackage = Saved;
             }
         }
         
@@ -528,7 +529,7 @@ using Elrevia.Vcl.Windows;
         public string Serialize()
         {
             var stream = new MemoryStream();
-            Elrevia.Vcl.Design.ComponentReg.Unit.CreateFormatter().Serialize(stream, this);
+            Elrevia.Vcl.Design.ComponentReg.Unit.GetBinaryFormatter().Serialize(stream, this);
             return System.Convert.ToBase64String(stream.ToArray());
         }
         

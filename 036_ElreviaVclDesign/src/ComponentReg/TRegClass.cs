@@ -19,6 +19,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
@@ -98,7 +99,7 @@ using Elrevia.Vcl.Windows;
             {
                 // Prefers the name taken from the package file on disk, so the project references
                 // that file; it falls back to the loaded assembly when the file cannot be read.
-                ProjectName = AssemblyName.GetAssemblyName(FPackage.PackageLocation);
+                ProjectName = AssemblyName.GetAssemblyName(FPackage.get_PackageLocation());
             }
             catch (Exception)
             {
@@ -219,7 +220,7 @@ using Elrevia.Vcl.Windows;
                         IOTAComponentPaletteItem Item = PServices.BaseGroup.FindItemByName(TObjectHelper.ClassName(ClassRef), true) as IOTAComponentPaletteItem;
                         if ((Item != null) && !string.IsNullOrEmpty(Item.PackageName))
                         {
-                            throw EStreamError.CreateFmt(EFilerError.MetaClass.Instance, Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass"), new object[3] { (object)TObjectHelper.ClassName(ClassRef), (object)this.PackageName, (object)Item.PackageName });
+                            throw EStreamError.CreateFmt(new EFilerError.MetaEFilerError(), Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.ComponentReg:sDuplicateComponentClass"), new object[3] { (object)TObjectHelper.ClassName(ClassRef), (object)this.PackageName, (object)Item.PackageName });
                         }
                     }
                     throw;

@@ -163,14 +163,14 @@ namespace Elrevia.Vcl.Design.ComponentReg
                     last++;
                     do
                     {
-                        ajv.AddClass(classes[index], page);
+                        ComponentManager.AddClass(classes[index], page);
                         index++;
                     }
                     while (index != last);
                 }
                 // Profiling happens only after all classes were added. If AddClass throws, nothing
                 // is recorded, though the update batch is still closed.
-                if (profileData != null) profileData.a(page, classes);
+                if (profileData != null) profileData.RegisterComponents(page, classes);
             }
             finally
             {
@@ -182,32 +182,32 @@ namespace Elrevia.Vcl.Design.ComponentReg
 
         internal static void ProfileClasses([System.Runtime.InteropServices.In] params Elrevia.Delphi.ClassReference[] classes)
         {
-            if (profileData != null) profileData.a(classes);
+            if (profileData != null) profileData.RegisterNoIcon(classes);
         }
 
         internal static void ProfilePropertyMapper(Elrevia.Vcl.Design.DesignIntf.TPropertyMapperFunc mapper) {
-            if (profileData != null) profileData.a(mapper);
+            if (profileData != null) profileData.RegisterPropertyMapper(mapper);
         }
 
         internal static void ProfileComponentEditor([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TComponentEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseComponentEditor.bu editorClass) {
-            if (profileData != null) profileData.a(componentClass, editorClass);
+            if (profileData != null) profileData.RegisterComponentEditor(componentClass, editorClass);
         }
 
         internal static void ProfileSelectionEditor([Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TSelectionEditorClass))] Elrevia.Vcl.Design.DesignIntf.TBaseSelectionEditor.bv editorClass) {
-            if (profileData != null) profileData.a(componentClass, editorClass);
+            if (profileData != null) profileData.RegisterSelectionEditor(componentClass, editorClass);
         }
 
         internal static void ProfileCustomModule(int group, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference componentClass, [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw moduleClass) {
-            if (profileData != null) profileData.a(group, componentClass, moduleClass);
+            if (profileData != null) profileData.RegisterCustomModule(group, componentClass, moduleClass);
         }
 
-        public static Elrevia.Delphi.ClassReference FindComponent([System.Runtime.InteropServices.In] string ClassName) => ajv.FindComponent(ClassName);
-        public static Elrevia.Delphi.System.TPackageAttribute GetPackageAttribute(System.Reflection.Assembly AAssembly)
+        public static Elrevia.Delphi.ClassReference FindComponent([System.Runtime.InteropServices.In] string ClassName) => ComponentManager.FindComponent(ClassName);
+        public static Elrevia.Delphi.TPackageAttribute GetPackageAttribute(System.Reflection.Assembly AAssembly)
         {
-            object[] attributes = AAssembly.GetCustomAttributes(typeof(Elrevia.Delphi.System.TPackageAttribute), false);
+            object[] attributes = AAssembly.GetCustomAttributes(typeof(Elrevia.Delphi.TPackageAttribute), false);
             // Only the first matching attribute is used. Inherited attributes are not searched,
             // and an assembly without one yields null.
-            if ((attributes != null ? attributes.Length : 0) > 0) return attributes[0] as Elrevia.Delphi.System.TPackageAttribute; else return null;
+            if ((attributes != null ? attributes.Length : 0) > 0) return attributes[0] as Elrevia.Delphi.TPackageAttribute; else return null;
         }
 
         public static void Finalization()
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.Design.ComponentReg
         {
             // From here on, component registrations from packages go through RegisterComponents
             // above.
-            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = new Elrevia.Vcl.Classes.__n14af3278bd094616f5478b55(RegisterComponents);
+            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = new Elrevia.Vcl.Classes.TRegisterComponentsProc(RegisterComponents);
             Elrevia.Vcl.ActnList.Unit.RegisterActionsProc = new Elrevia.Vcl.ActnList.__n5282dcb73b7e25acd120ba7d(Elrevia.Vcl.Design.VCLEditors.Unit.RegActions);
             Elrevia.Vcl.ActnList.Unit.UnRegisterActionsProc = new Elrevia.Vcl.ActnList.__n61fe8b8c67aa6043a72eb7fa(Elrevia.Vcl.Design.VCLEditors.Unit.UnRegActions);
             Elrevia.Vcl.ActnList.Unit.EnumRegisteredActionsProc = new Elrevia.Vcl.ActnList.__n7beff57ffbf3c00215af96d5(Elrevia.Vcl.Design.VCLEditors.Unit.EnumActions);
