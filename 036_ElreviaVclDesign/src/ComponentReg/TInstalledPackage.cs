@@ -285,8 +285,8 @@ using Elrevia.Vcl.Windows;
         }
         
         /// <summary>
-        /// Calls every public static parameterless Register method on types named "Unit" in the
-        /// assembly; registrations made meanwhile are routed to this package through
+        /// Calls every public static parameterless Register method on types named "Unit" (or in a
+        /// namespace ending in ".Units") in the assembly; registrations made meanwhile are routed to this package through
         /// RegisteringPackage.
         /// </summary>
         protected void CallRegister()
@@ -318,8 +318,10 @@ using Elrevia.Vcl.Windows;
                     for (Index = 0; Index <= _to1; Index++)
                     {
                         // Matches on the simple type name, so a "Unit" type in any namespace of
-                        // the assembly is called.
-                        if (Types[Index].Name.CompareTo("Unit") == 0)
+                        // the assembly is called; a package of the other naming scheme keeps its
+                        // units as classes in a namespace ending in ".Units" (017's
+                        // Elrevia.Vcl.Units.RegSamples), which are called too.
+                        if (Types[Index].Name.CompareTo("Unit") == 0 || (Types[Index].Namespace ?? "").EndsWith(".Units"))
                         {
                             Members = Types[Index].GetMember("Register", BindingFlags.Public | BindingFlags.Static);
                             
