@@ -19,6 +19,7 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Delphi;
+using _TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
@@ -165,7 +166,7 @@ using Elrevia.Vcl.Windows;
                     // to allow new package to be resolved. Use the event above for this.
                     FPackageReference = References[Index];
                     
-                    Unit.ImplicitLoad.LoadImplicitPackage(FPackageReference);
+                    Unit.ComponentManager.LoadImplicitPackage(FPackageReference);
                 }
             }
             finally
@@ -284,8 +285,8 @@ using Elrevia.Vcl.Windows;
         }
         
         /// <summary>
-        /// Calls every public static parameterless Register method on types named "Unit" in the
-        /// assembly; registrations made meanwhile are routed to this package through
+        /// Calls every public static parameterless Register method on types named "Unit" (or in a
+        /// namespace ending in ".Units") in the assembly; registrations made meanwhile are routed to this package through
         /// RegisteringPackage.
         /// </summary>
         protected void CallRegister()
@@ -305,10 +306,10 @@ using Elrevia.Vcl.Windows;
             FRegisterCalled = true;
             // The previous registering package is saved and restored because a Register routine
             // can cause another package to register while this one is in progress.
-            TInstalledPackage Saved = Unit.ImplicitLoad.RegisteringPackage;
+            TInstalledPackage Saved = Unit.ComponentManager.RegisteringPackage;
             try
             {
-                Unit.ImplicitLoad.RegisteringPackage = this;
+                Unit.ComponentManager.RegisteringPackage = this;
                 try
                 {
                     Types = FAssembly.GetTypes();
@@ -317,8 +318,10 @@ using Elrevia.Vcl.Windows;
                     for (Index = 0; Index <= _to1; Index++)
                     {
                         // Matches on the simple type name, so a "Unit" type in any namespace of
-                        // the assembly is called.
-                        if (Types[Index].Name.CompareTo("Unit") == 0)
+                        // the assembly is called; a package of the other naming scheme keeps its
+                        // units as classes in a namespace ending in ".Units" (017's
+                        // Elrevia.Vcl.Units.RegSamples), which are called too.
+                        if (Types[Index].Name.CompareTo("Unit") == 0 || (Types[Index].Namespace ?? "").EndsWith(".Units"))
                         {
                             Members = Types[Index].GetMember("Register", BindingFlags.Public | BindingFlags.Static);
                             
@@ -351,7 +354,7 @@ using Elrevia.Vcl.Windows;
             }
             finally
             {
-                Unit.ImplicitLoad.RegisteringPackage = Saved;
+                Unit.ComponentManager.RegisteringPackage = Saved;
             }
         }
         
@@ -528,7 +531,7 @@ using Elrevia.Vcl.Windows;
         public string Serialize()
         {
             var stream = new MemoryStream();
-            Elrevia.Vcl.Design.ComponentReg.Unit.CreateFormatter().Serialize(stream, this);
+            Elrevia.Vcl.Design.ComponentReg.Unit.GetBinaryFormatter().Serialize(stream, this);
             return System.Convert.ToBase64String(stream.ToArray());
         }
         
