@@ -75,6 +75,38 @@ namespace Elrevia.Tests.P057
         }
 
         [Fact]
+        public void ADiagramSavedToItsFileIsLoadedBackFromIt()
+        {
+            IDSModel model = DesignModelAccess.Model;
+            string folder = OpenSolution();
+            try
+            {
+                IDSPackage package = model.CreatePackage(null, "P057Diagrams", "P057Diagrams", "P057Diagrams", true);
+                IDSDiagram diagram = model.CreateDiagram(package, Guid.NewGuid().ToString("N"), "Shapes.txvcls", "ClassDiagram");
+                IDSDiagramElement reference = diagram.CreateReference(diagram, Guid.NewGuid().ToString("N"), "Circle", "Class");
+                reference.setProperty("Left", "20");
+                model.SaveStorageFile(diagram);
+                Assert.False(diagram.isDirty());
+                Assert.StartsWith(folder, diagram.GetDataFile());
+                Assert.Contains("<reference referencedUin=\"design:Class:::Circle\">", File.ReadAllText(diagram.GetDataFile()));
+
+                model.UnloadDiagram(diagram);
+                Assert.Null(model.FindByUid(reference.Uid));
+                // asked for its children, the diagram reads them back from its file
+                IDSDiagramElement loaded = null;
+                foreach (IDSDiagramElement element in diagram.GetChildElements())
+                    if (element.IsReference) loaded = element;
+                Assert.NotNull(loaded);
+                Assert.Equal("Circle", loaded.OriginUid);
+                Assert.Equal("20", loaded.getProperty("Left"));
+            }
+            finally
+            {
+                CloseSolution();
+            }
+        }
+
+        [Fact]
         public void AChangeEventCarriesWhatWasCreatedSinceTheLastOne()
         {
             IDSModel model = DesignModelAccess.Model;
