@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;

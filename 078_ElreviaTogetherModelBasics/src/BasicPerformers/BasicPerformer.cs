@@ -6,7 +6,7 @@ using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Config;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.SCI;
 
 namespace Elrevia.Together.ModelBasics.BasicPerformers

@@ -1,6 +1,6 @@
 using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;

@@ -1,5 +1,5 @@
 using Elrevia.Together.DesignModel.DSModel;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.ModelBasics.DesignPerformers.Package
