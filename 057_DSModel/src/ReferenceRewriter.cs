@@ -224,7 +224,7 @@ internal abstract class ReferenceRewriter {
                 do {
                     newUin = Elrevia.Together.DesignModel.DSModel.DSUtils.UinHelper.createUid(puin);
                 }
-                while (DSDiagramStorageImpl._1().FindByUid(newUin) != null);
+                while (Elrevia.Together.DesignModel.DSModel.DesignModelAccess.Model.FindByUid(newUin) != null);
                 map.Add(puin, newUin);
             }
             targetPos = m.Index + m.Length;

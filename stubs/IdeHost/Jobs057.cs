@@ -1,9 +1,8 @@
 // Stands in for the native IDE core: the job of the design storage's diagram files (057). The
-// IDE's solution is a project group in a folder of the job's choosing, whose LibrarySupport folder
-// keeps a library package's files (no project is open, as in the tests of 057).
+// project is a folder opened as a C# project with model support, as together-command opens it.
 using System;
-using System.Collections;
 using System.IO;
+using System.Collections;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.DesignModel.DSModel;
 
@@ -11,23 +10,32 @@ namespace IdeHost
 {
     public static class Jobs057
     {
-        /// <summary>A diagram of a library package, its references and their view properties,
+        /// <summary>A diagram in the project's package, its references and their view properties,
         /// written to its data file by the storage's saver, unloaded, and read back from the file
-        /// by its loader as the diagram's children are asked for again.</summary>
+        /// by its loader as the diagram's children are asked for again; then an element renamed,
+        /// as the post-unique-name-change performer hands the rename to the storage.</summary>
         public static int DiagramFile(string[] args)
         {
             if (args.Length < 1)
             {
-                Console.WriteLine("usage: diagram-file folder [name ...]");
+                Console.WriteLine("usage: diagram-file project-folder [name ...]");
                 return 1;
             }
             JobsModeling.StartCore();
-            string folder = Path.GetFullPath(args[0]);
-            Directory.CreateDirectory(folder);
-            ((FileModuleServices)ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(Path.Combine(folder, "Storage.groupproj"));
+            IOTAProject project = Jobs030.OpenProject(args[0], OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)ElreviaIDE.OTAService).Notify(project.FileName, OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = Path.GetFileNameWithoutExtension(project.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
 
             IDSModel model = DesignModelAccess.Model;
-            IDSPackage package = model.CreatePackage(null, "DiagramFiles", "DiagramFiles", "DiagramFiles", true);
+            // the project's package keeps its diagrams in the project's model support folder
+            IDSPackage package = model.CreatePackage(null, name, name, name, false);
+            if (package == null)
+            {
+                Console.WriteLine("{0}: no model support (the folder needs a {0}.dproj)", name);
+                return 1;
+            }
             IDSDiagram diagram = model.CreateDiagram(package, Guid.NewGuid().ToString("N"), "Shapes.txvcls", "ClassDiagram");
             string[] names = args.Length > 1 ? args : new string[] { null, "Circle", "Square" };
             string first = null;
@@ -55,6 +63,15 @@ namespace IdeHost
                     element.getProperty("$name"), element.getProperty("Left"), element.getProperty("Top"));
             }
             Console.WriteLine("loaded: {0} references", count);
+
+            // a renamed element: the storage rewrites the references to it in the project's
+            // diagrams (the loaded ones in memory, the others in their files)
+            string renamed = names[1] + "Renamed";
+            DSUtils.ReplaceReferences(names[1], renamed);
+            model.SaveStorageFile(diagram);
+            foreach (string line in File.ReadAllLines(file))
+                if (line.Contains("referencedUin"))
+                    Console.WriteLine("after renaming {0} to {1}: {2}", names[1], renamed, line.Trim());
             return 0;
         }
     }

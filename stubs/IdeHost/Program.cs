@@ -85,7 +85,7 @@ namespace IdeHost
             new object[] { "dbx-json-parse", "text ...: parse JSON texts and print what they hold, or the byte where one goes wrong (005)", (Job)Jobs005.JsonParse },
             new object[] { "dbx-connect", "folder connection [user password]: the connection factory over the folder's dbxdrivers.ini/dbxconnections.ini; list drivers, connections and the connection's settings, then open it by name through the driver registry, which stops at the native driver library (005)", (Job)Jobs005.Connect },
             new object[] { "together-export", "folder [file]: the model of a C# project with model support exported to an XML file, read back and listed (055)", (Job)Jobs055.Export },
-            new object[] { "diagram-file", "folder [name ...]: a library package's diagram with a reference of each name saved to its data file, unloaded and loaded back from it (057)", (Job)Jobs057.DiagramFile },
+            new object[] { "diagram-file", "project-folder [name ...]: a diagram of the C# project (with model support) holding a reference of each name, saved to its data file, unloaded and loaded back from it; the first name renamed (057)", (Job)Jobs057.DiagramFile },
         };
 
         [STAThread]
