@@ -89,6 +89,7 @@ namespace Elrevia.Vcl.Graphics
 		public TColor TransparentColor
 		{
 			get { return FTransparentColor; }
+			set { FTransparentColor = value; }
 		}
 
 		/// <summary>The monochrome mask of the transparent colour, made on first use.</summary>

@@ -31,6 +31,15 @@ namespace Elrevia.Vcl.ImgList
                 Elrevia.Vcl.CommCtrl.Unit.ImageList_Draw(FHandle, Index, Canvas.Handle, X, Y, Enabled ? 0u : 4u);
         }
 
+        /// <summary>Draws image Index at X, Y in a drawing style (transparent, focus, selected) and as image or mask.</summary>
+        public void Draw(TCanvas Canvas, int X, int Y, int Index, TDrawingStyle ADrawingStyle, TImageType AImageType, bool Enabled)
+        {
+            uint[] styles = { 2u, 4u, 0u, 1u };
+            if (FHandle != 0)
+                Elrevia.Vcl.CommCtrl.Unit.ImageList_Draw(FHandle, Index, Canvas.Handle, X, Y,
+                    styles[(int)ADrawingStyle] | (AImageType == TImageType.itMask ? 0x10u : 0u) | (Enabled ? 0u : 4u));
+        }
+
         /// <summary>Value's handler is called, with this list, on each change of the list.</summary>
         public void RegisterChanges(TChangeLink Value)
         {

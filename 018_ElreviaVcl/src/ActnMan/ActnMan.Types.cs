@@ -120,3 +120,132 @@ namespace Elrevia.Vcl.ActnMan
 
     public partial class TActionListCollection { public partial class at { public static at kf; } }
 }
+
+namespace Elrevia.Vcl.ActnMan
+{
+    /// <summary>The item messages (CM_ITEMSELECTED ...): the control that sends them.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TCMItemMsg
+    {
+        public uint Msg;
+        public int Unused;
+        public TCustomActionControl Sender;
+        public int Result;
+    }
+
+    /// <summary>
+    /// The registered styles (Unit.ActionBarStyles): each name with its style object; its body stood
+    /// only in the flat set (ActnMan.cs), which stays out.
+    /// </summary>
+    public class TActionBarStyleList : TStringList
+    {
+        public TActionBarStyle this[int Index] => GetStyle(Index);
+
+        internal TActionBarStyle GetStyle(int Index)
+        {
+            if (Unit.ActionBarStyles == null) throw new Exception(Elrevia.Vcl.Consts.Unit.SActionBarStyleMissing);
+            return (TActionBarStyle)Unit.ActionBarStyles.get_Objects(Index);
+        }
+    }
+}
+
+namespace Elrevia.Vcl.ActnMan
+{
+    public partial class TCustomActionBarColorMap
+    {
+        internal Elrevia.Vcl.Classes.TList FActionBarList;
+        internal bool Disposed_;
+        internal TNotifyEvent FOnColorChange;
+        internal Elrevia.Vcl.Graphics.TColor FBtnFrameColor, FBtnSelectedColor, FBtnSelectedFont, FColor, FDesignFocus,
+            FDisabledColor, FDisabledFontColor, FDisabledFontShadow, FFontColor, FFrameBottomRightInner,
+            FFrameBottomRightOuter, FFrameTopLeftInner, FFrameTopLeftOuter, FHighlightColor, FHotColor, FHotFontColor,
+            FMenuColor, FSelectedColor, FSelectedFontColor, FShadowColor, FUnusedColor;
+
+        public partial class bd { public static bd kp; }
+    }
+
+    public partial class Unit
+    {
+        // The colour map's hashed calls: a is the bar's colour, b its font colour.
+        internal static void a(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap) => UpdateBarColor(actionBar, colorMap);
+        internal static void b(TCustomActionBar actionBar, TCustomActionBarColorMap colorMap) => UpdateBarFontColor(actionBar, colorMap);
+    }
+}
+
+namespace Elrevia.Vcl.ActnMan
+{
+    public partial class TCustomActionManager
+    {
+        /// <summary>
+        /// The bars' collection made through the class events, the default priority schedule
+        /// (sorted, each value cached as SetPrioritySchedule does).
+        /// </summary>
+        public TCustomActionManager(System.ComponentModel.Component AOwner) : base(AOwner)
+        {
+            FActionBars = CreateActionBars();
+            FPrioritySchedule = new TStringList();
+            TStringList schedule = new TStringList();
+            schedule.Text = Unit.cDefaultSchedule;
+            SetPrioritySchedule(schedule);
+        }
+
+        /// <summary>The style is streamed by its registered name.</summary>
+        internal void ReadStyleName(TReader Reader)
+        {
+            string name = Reader.ReadString();
+            if (Unit.ActionBarStyles != null) {
+                int index = Unit.ActionBarStyles.IndexOf(name);
+                if (index != -1) Style = Unit.ActionBarStyles[index];
+            }
+        }
+
+        internal void WriteStyleName(TWriter Writer)
+        {
+            Writer.WriteString(Style.GetStyleName());
+        }
+    }
+}
+
+namespace Elrevia.Vcl.ActnMan
+{
+    public partial class TActionClientLink
+    {
+        /// <summary>IsHelpContextLinked for the item's stored-test (the override is protected across assemblies).</summary>
+        internal bool HelpContextLinked() => IsHelpContextLinked();
+    }
+
+    public partial class TCustomActionBar
+    {
+        // What its action controls ask of their bar, whose members are protected in 016/019.
+        internal new bool DesignMode => base.DesignMode;
+        internal new void Resize() => base.Resize();
+    }
+}
+
+namespace Elrevia.Vcl.ActnMan
+{
+    public partial class TCustomActionControl
+    {
+        /// <summary>
+        /// A drop on the control (DragDrop, and a combo control passing its own on): a dragged item
+        /// moves to this control's place among its item's clients, dropped actions become new items
+        /// there; the designer is told.
+        /// </summary>
+        public void DoDragDrop(object Source, int X, int Y)
+        {
+            if (FActionClient == null) return;
+            int index = FActionClient.Index;
+            if (Source is TActionItemDragObject itemDrag) {
+                if (itemDrag.ClientItem != null && !Equals(itemDrag.ClientItem, FActionClient)) {
+                    itemDrag.ClientItem.Collection = FActionClient.ActionClients;
+                    itemDrag.ClientItem.Index = index;
+                }
+            } else if (Source is TActionDragObject actionDrag) {
+                for (int I = 0; I < actionDrag.ActionCount; I++)
+                    ((TActionClientItem)FActionClient.ActionClients.Insert(index + I)).Action = actionDrag[I];
+            }
+            DropPoint = false;
+            Unit.NotifyDesigner(ActionBar);
+        }
+    }
+}

@@ -5,7 +5,6 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ActnList;
-using Elrevia.Vcl.ActnMenus;
 using Elrevia.Vcl.Buttons;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
@@ -26,6 +25,7 @@ namespace Elrevia.Vcl.ActnMan
 {
     public interface IActionBarDesigner
     {
+        Action CreateAction(TContainedAction.gi AClass);
         void EditAction(Action Action);
         void Modified(TCustomActionBar ActionBar);
         void SetActiveMenu(TCustomActionBar Menu);

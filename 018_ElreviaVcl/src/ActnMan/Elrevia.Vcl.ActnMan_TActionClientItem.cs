@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.ActnMan
 		protected internal bool IsHelpContextStored() 
 		{
 			// The help context is stored only when the action does not supply it.
-			return ( ActionLink == null || !ActionLink.IsHelpContextLinked() );
+			return ( ActionLink == null || !ActionLink.HelpContextLinked() );
 		}
 
 		/// <summary>

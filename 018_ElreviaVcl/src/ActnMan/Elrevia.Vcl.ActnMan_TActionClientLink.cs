@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.ActnMan
 	/// Link between an item and its action; each property follows the action only while the item's
 	/// value still equals the action's.
 	/// </summary>
-	public class TActionClientLink : ActnList.TActionLink
+	public partial class TActionClientLink : ActnList.TActionLink
 	{
 		protected internal TActionClientItem FClient;
 		

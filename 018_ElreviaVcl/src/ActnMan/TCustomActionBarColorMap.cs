@@ -144,7 +144,7 @@ namespace Elrevia.Vcl.ActnMan {
             // The upper bound is captured once before the loop, so an update proc must not add
             // bars to or remove bars from the list.
             for (System.Int32 I = 0, _stop2 = this.FActionBarList.Count - 1; I <= _stop2; I++) {
-                UpdateProc(this.FActionBarList.get_Items(I) as TCustomActionBar, this);
+                UpdateProc(this.FActionBarList[I] as TCustomActionBar, this);
             }
         } /* UpdateActionBars */
         

@@ -224,7 +224,7 @@ namespace Elrevia.Vcl.ActnMan
             if (!Disposed_)
             {
                 if (FActionClient != null && Equals(FActionClient.Control, this))
-                    FActionClient.FControl = null;
+                    FActionClient.fControl = null;
                 base.Dispose();
                 Disposed_ = true;
             }
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.ActnMan
                 {
                     // These messages are claimed only when the item has context items, so the
                     // item's own popup can appear. Otherwise the designer keeps them.
-                    if (FActionClient != null && FActionClient.FContextItems != null)
+                    if (FActionClient != null && FActionClient.fn != null)
                         Result = 
                         true;
                     break;
@@ -809,7 +809,7 @@ namespace Elrevia.Vcl.ActnMan
             // so selection always paints a fill.
             if (base.Canvas.Brush.Bitmap == null)
                 base.Canvas.Brush.Style = 
-                    Unit.BrushStyles[
+                    Unit.cBrushStyles[
                     (FTransparent && !FSelected) ? 1 : 0];
             base.Canvas.FillRect(PaintRect);
         }
@@ -986,10 +986,10 @@ namespace Elrevia.Vcl.ActnMan
             // At design time selection does not change the brush style, so a selected transparent
             // control still shows the bar behind it and the focus frame is painted on top.
             if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) != 0)
-                base.Canvas.Brush.Style = Unit.BrushStyles[FTransparent ? 
+                base.Canvas.Brush.Style = Unit.cBrushStyles[FTransparent ? 
                     1 : 
                     0]; else
-                base.Canvas.Brush.Style = Unit.BrushStyles[
+                base.Canvas.Brush.Style = Unit.cBrushStyles[
                     (FTransparent && !FSelected) ? 1 : 0];
             // An explicit item color overrides the color map. The value clDefault defers to the
             // bar's color map.
@@ -1004,7 +1004,7 @@ namespace Elrevia.Vcl.ActnMan
             {
                 // Icons are drawn only when the bar has items, and the bar's SmallIcons setting
                 // chooses between the image list size and the 32-pixel stretched glyph.
-                if (ActionBar.HasItems())
+                if (ActionBar.HasItems)
                     if (ActionBar.Items.SmallIcons)
                         DrawGlyph(
                             FGlyphPos); 

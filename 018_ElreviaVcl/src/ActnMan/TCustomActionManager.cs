@@ -568,9 +568,9 @@ namespace Elrevia.Vcl.ActnMan {
 			TActionClientItem Result = null;
 			TContainedAction[] Actions = null;
 			if (AClient != null) {
-				Unit.GetCategoryActions(ref Actions, this, ACategory);
+				Unit.AddCategoryActions(ref Actions, this, ACategory);
 				for (I = 0; I <= LinkedActionLists.Count - 1; I++)
-					Unit.GetCategoryActions(ref Actions, LinkedActionLists[I].ActionList, ACategory);
+					Unit.AddCategoryActions(ref Actions, LinkedActionLists[I].ActionList, ACategory);
 				Result = GetActionClientItemClass().__Create(null) as TActionClientItem;
 				Result.Caption = ACategory;
 				Result.Collection = AClient.Collection;
@@ -665,7 +665,7 @@ namespace Elrevia.Vcl.ActnMan {
 				PrioritySchedule.Assign(Value);
 			}// if ... else
 			// After sorting, each entry's value is cached as an integer object for GetUsage.
-			PrioritySchedule.CustomSort(new TStringListSortCompare(Unit.PriorityStringCompare));
+			PrioritySchedule.CustomSort(new TStringListSortCompare(Unit.CompareNames));
 			for (I = 0; I <= PrioritySchedule.Count - 1; I++) {
 				Temp = PrioritySchedule;
 				Temp.set_Objects(I, Elrevia.Vcl.Units.SysUtils.StrToInt(Temp.get_Values(Temp.get_Names(I))));

@@ -4,7 +4,6 @@ namespace Elrevia.Vcl.ActnMan
     using Elrevia.Delphi;
     using Elrevia.Vcl;
     using Elrevia.Vcl.ActnList;
-    using Elrevia.Vcl.ActnMenus;
     using Elrevia.Vcl.Classes;
     using Elrevia.Vcl.Consts;
     using Elrevia.Vcl.Controls;
