@@ -372,7 +372,7 @@ namespace Elrevia.Vcl.Classes {
     internal void FreeFixups() {
       if (FFixups != null) {
         for (int i = 0; i <= FFixups.Count - 1; i++) {
-          (FFixups[i] as TPropFixup).Free();
+          (FFixups[i] as TPropFixup)?.Free();
         }
         FFixups.Free();
         FFixups = null;

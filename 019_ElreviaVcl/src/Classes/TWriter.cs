@@ -193,6 +193,9 @@ namespace Elrevia.Vcl.Classes {
 			foreach (System.Reflection.MemberInfo M in Elrevia.Vcl.TypInfo.Unit.GetProperties(Instance.GetType())) {
 				System.Reflection.PropertyInfo P = (System.Reflection.PropertyInfo) M;
 				if (!P.CanWrite) continue;
+				// A property with a stored test (stored_Name) is written only when it says so.
+				System.Reflection.MethodInfo Stored = Instance.GetType().GetMethod("stored_" + P.Name, System.Type.EmptyTypes);
+				if (Stored != null && Stored.ReturnType == typeof(bool) && !(bool) Stored.Invoke(Instance, null)) continue;
 				object Value = P.GetValue(Instance, null);
 				System.ComponentModel.DefaultValueAttribute D = (System.ComponentModel.DefaultValueAttribute) Attribute.GetCustomAttribute(P, typeof(System.ComponentModel.DefaultValueAttribute));
 				if (D != null && object.Equals(D.Value, Value)) continue;
@@ -205,9 +208,16 @@ namespace Elrevia.Vcl.Classes {
 		void WriteProperty(string Name, object Value) {
 			if (Value == null) return;
 			if (Value is System.ComponentModel.Component) {
-				// A reference to another component is written as its name.
+				// A reference to another component is written as its name, qualified by its owner's
+				// when that is not the root being written (the reader resolves it globally).
+				System.ComponentModel.Component Owner = TComponentHelper.get_Owner((System.ComponentModel.Component) Value);
 				WriteStr(Name);
-				WriteIdent(TComponentHelper.get_Name((System.ComponentModel.Component) Value));
+				WriteIdent((Owner == null || Owner == sb || Value == sb ? "" : TComponentHelper.get_Name(Owner) + ".") + TComponentHelper.get_Name((System.ComponentModel.Component) Value));
+				return;
+			}
+			if (Value is TCollection) {
+				WriteStr(Name);
+				WriteCollection((TCollection) Value);
 				return;
 			}
 			switch (Elrevia.Vcl.TypInfo.Unit.KindOf(Value.GetType())) {

@@ -164,7 +164,7 @@ namespace Elrevia.Vcl.TypInfo
 		{
 			long Result = 0;
 			Type Element = GetSetEnumType(ASetType);
-			foreach (string Name in Value.Trim('[', ']').Split(','))
+			foreach (string Name in Value.Trim('[', ']').Split(',', ' '))
 			{
 				if (Name.Trim() == "") continue;
 				long Ordinal = System.Convert.ToInt64(Enum.Parse(Element, Name.Trim(), true));

@@ -1,0 +1,85 @@
+// Stands in for the native IDE core: the action manager job of the action bands (018). A form
+// holds the actions and an action manager whose two action bars carry items linked to them, as
+// the form designer sets them up; the manager saves its bars to a stream and to a file (019's
+// filer) and a new manager loads them back.
+using System;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.ActnMan;
+using Elrevia.Vcl.Classes;
+
+namespace IdeHost
+{
+    public static class Jobs018
+    {
+        /// <summary>Makes the form's actions and a manager with two bars ("File" menu, tool bar) and their items.</summary>
+        public static TActionManager MakeManager(System.ComponentModel.Component Form)
+        {
+            var Manager = new TActionManager(Form);
+            TComponentHelper.set_Name(Manager, "ActionManager1");
+            string[][] Actions = { new[] { "FileOpen", "&Open...", "File" }, new[] { "FileSave", "&Save", "File" }, new[] { "EditCopy", "&Copy", "Edit" } };
+            foreach (string[] A in Actions) {
+                var Action = new TAction(Form);
+                TComponentHelper.set_Name(Action, A[0]);
+                Action.Caption = A[1];
+                Action.Category = A[2];
+                Action.ActionList = Manager;
+            }
+            TActionBarItem Menu = Manager.ActionBars.Add();
+            TActionClientItem File = Menu.Items.Add();
+            File.Caption = "&File";
+            File.Items.Add().Action = Manager[0];
+            File.Items.Add().Action = Manager[1];
+            TActionBarItem Tools = Manager.ActionBars.Add();
+            Tools.Items.Add().Action = Manager[1];
+            Tools.Items.Add().Action = Manager[2];
+            return Manager;
+        }
+
+        /// <summary>Prints the manager's bars and items, nested, with their actions.</summary>
+        public static void PrintBars(TCustomActionManager Manager)
+        {
+            for (int I = 0; I < Manager.ActionBars.Count; I++) {
+                Console.WriteLine("bar {0}: {1} items", I, Manager.ActionBars[I].Items.Count);
+                PrintItems(Manager.ActionBars[I].Items, "  ");
+            }
+        }
+
+        static void PrintItems(TActionClients Items, string Indent)
+        {
+            for (int I = 0; I < Items.Count; I++) {
+                TActionClientItem Item = Items[I];
+                Console.WriteLine("{0}{1} (action {2})", Indent, Item.Caption,
+                    Item.Action == null ? "none" : TComponentHelper.get_Name(Item.Action));
+                if (Item.HasItems) PrintItems(Item.Items, Indent + "  ");
+            }
+        }
+
+        /// <summary>file: two bars saved to a stream and the file, each loaded into a new manager.</summary>
+        public static int ActionManager(string[] args)
+        {
+            if (args.Length != 1) { Console.Error.WriteLine("usage: actionmanager file"); return 2; }
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TComponentHelper.set_Name(Form, "ActionForm");
+            TActionManager Manager = MakeManager(Form);
+            PrintBars(Manager);
+            var Stream = new TMemoryStream();
+            Manager.SaveToStream(Stream);
+            Manager.SaveToFile(args[0]);
+            Console.WriteLine("saved: {0} bytes to the stream, {1} bytes to {2}", Stream.Size, new System.IO.FileInfo(args[0]).Length, args[0]);
+            TComponentHelper.set_Name(Manager, "OldManager");
+
+            var FromStream = new TActionManager(Form);
+            Stream.Position = 0;
+            FromStream.LoadFromStream(Stream);
+            Console.WriteLine("loaded from the stream:");
+            PrintBars(FromStream);
+            TComponentHelper.set_Name(FromStream, "StreamManager");
+
+            var FromFile = new TActionManager(Form);
+            FromFile.LoadFromFile(args[0]);
+            Console.WriteLine("loaded from {0}:", args[0]);
+            PrintBars(FromFile);
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using Elrevia.Vcl.ActnMan;
+using Elrevia.Vcl.Classes;
+using Xunit;
+
+namespace Elrevia.Tests.P018
+{
+    /// <summary>The action manager's bars saved and loaded back through 019's filer.</summary>
+    public class ActionManagerTests
+    {
+        [Fact]
+        public void BarsItemsAndActionsComeBackIntoANewManager()
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TComponentHelper.set_Name(Form, "P018Form");
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            TActionClientItem Copy = Manager.ActionBars[1].Items[1];
+            Copy.ChangesAllowed = TChangesAllowedSet.caModify | TChangesAllowedSet.caDelete;
+            var Stream = new TMemoryStream();
+            Manager.SaveToStream(Stream);
+            TComponentHelper.set_Name(Manager, "P018Old");
+
+            var Loaded = new TActionManager(Form);
+            Stream.Position = 0;
+            Loaded.LoadFromStream(Stream);
+
+            Assert.Equal(2, Loaded.ActionBars.Count);
+            TActionClientItem File = Loaded.ActionBars[0].Items[0];
+            Assert.Equal("&File", File.Caption);
+            Assert.Null(File.Action);
+            Assert.Equal(2, File.Items.Count);
+            Assert.Same(Manager[0], File.Items[0].Action);
+            // An item's caption that comes from its action is not stored; the action gives it back.
+            Assert.Equal("&Open...", File.Items[0].Caption);
+            Assert.Equal(2, Loaded.ActionBars[1].Items.Count);
+            Assert.Same(Manager[2], Loaded.ActionBars[1].Items[1].Action);
+            // A set of more than one element is read back whole.
+            Assert.Equal(TChangesAllowedSet.caModify | TChangesAllowedSet.caDelete, Loaded.ActionBars[1].Items[1].ChangesAllowed);
+        }
+    }
+}
