@@ -111,7 +111,7 @@ namespace ZaldeTix.Explorer
       // stops the prepare and its code is returned.
       if (m_objConnection.SQLDialect > 0)
       {
-        lRetCode = DbExpressAccess.ISQLCommand_setInt32Option(m_iCommandID, (int)DbxCommandOption.eCommDialect, m_objConnection.SQLDialect);
+        lRetCode = DbExpressAccess.ISQLCommand_setInt32Option(m_iCommandID, (int)DbxCommandOption.eCommSQLDialect, m_objConnection.SQLDialect);
       }
 
       if (0 == lRetCode)
@@ -132,7 +132,7 @@ namespace ZaldeTix.Explorer
       byte[] data = BitConverter.GetBytes((int)1);
       int lRetcode;
 
-      lRetcode = DbExpressAccess.ISQLCommand_setOption(m_iCommandID, (int)DbxCommandOption.eCommSQLStoredProc, data);
+      lRetcode = DbExpressAccess.ISQLCommand_setOption(m_iCommandID, (int)DbxCommandOption.eCommStoredProc, data);
 
       if (lRetcode == 0)
         lRetcode = DbExpressAccess.ISQLCommand_prepare(m_iCommandID, SQL, iParamCount) ;

@@ -172,7 +172,7 @@ namespace ZaldeTix.Explorer
 		    if (lRetCode == 0) 
 		    { 
                 BdpType rType = 0, rSubType = 0;
-                DbxUtils.GetBdpDataType((DbxType)Type, (DbxSubtype)SubType, out rType, out rSubType);
+                DbxUtils.GetBdpDataType((DbxType)Type, (DbxSubtype)SubType, ref rType, ref rSubType);
 
 			  uType = (short)rType;
 			  uSubType = (short)rSubType;
