@@ -155,7 +155,8 @@ namespace ZaldeTix.Common
 	/// <summary>How an update goes on after an error.</summary>
 	public enum BdpOnErrorProcess
 	{
-		RaiseException, RetryWithKey, AcceptDataChanges, OnExceptionProcess, Skip
+		RaiseException, RetryWithKey, AcceptDataChanges, OnExceptionProcess, Skip,
+		BreakCurrentError = OnExceptionProcess
 	}
 
 	/// <summary>An error of an update: the row, the server's current values and the message.</summary>

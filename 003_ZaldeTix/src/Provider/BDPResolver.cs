@@ -40,12 +40,12 @@ namespace ZaldeTix.Provider
 				try
 				{
 					this.DoUpdates(Node, Item);
-					if (CurSync.CommitBehavior != CommitBehaviorType.None)
+					if (CurSync.CommitBehavior != CommitBehaviorType.Atomic)
 						TransactionManager.Commit(Item.Connection);
 				}
 				catch (System.Exception e)
 				{
-					if (CurSync.CommitBehavior == CommitBehaviorType.None)
+					if (CurSync.CommitBehavior == CommitBehaviorType.Atomic)
 					{
 						TransactionManager.RollbackAll();
 						throw e;
