@@ -24,14 +24,26 @@ namespace ZaldeTix.Common
 		/// <summary>As above, keeping only the named columns when a list is given.</summary>
 		public static string BuildSchemaTable(IDbCommand command, BdpUpdateMode mode, IList columns, out DataTable schemaTable)
 		{
-			IDataReader reader = command.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo);
+			// A closed connection is opened for the read and closed again, as an adapter's fill does.
+			bool opened = command.Connection.State == ConnectionState.Closed;
+			if (opened)
+				command.Connection.Open();
 			try
 			{
-				schemaTable = reader.GetSchemaTable();
+				IDataReader reader = command.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo);
+				try
+				{
+					schemaTable = reader.GetSchemaTable();
+				}
+				finally
+				{
+					reader.Close();
+				}
 			}
 			finally
 			{
-				reader.Close();
+				if (opened)
+					command.Connection.Close();
 			}
 			if (columns != null && columns.Count > 0)
 			{

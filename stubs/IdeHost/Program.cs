@@ -86,6 +86,7 @@ namespace IdeHost
             new object[] { "dbx-connect", "folder connection [user password]: the connection factory over the folder's dbxdrivers.ini/dbxconnections.ini; list drivers, connections and the connection's settings, then open it by name through the driver registry, which stops at the native driver library (005)", (Job)Jobs005.Connect },
             new object[] { "together-export", "folder [file]: the model of a C# project with model support exported to an XML file, read back and listed (055)", (Job)Jobs055.Export },
             new object[] { "bdp-connect", "\"connection string\" [\"options\"]: a BDP connection string parsed, its driver loaded by assembly name as an ISQLConnection and opened; the DBX bridge's driver (059) stops at its native library bdpdbx25.dll (009)", (Job)Jobs009.Connect },
+            new object[] { "data-sync", "\"odbc connection string\" \"select ...\" table [column=value ...]: a DataSync's provider fills a DataSet; with values a row is added and saved back through its BdpResolver, and the table filled again (003)", (Job)Jobs003.Sync },
         };
 
         [STAThread]

@@ -1,0 +1,47 @@
+// Stands in for the native IDE core's use of the data hub (003): a DataSync's provider filled and a
+// change resolved back through BdpResolver, over an ODBC adapter (the BDP drivers are native).
+using System;
+using System.Data;
+using System.Data.Odbc;
+using ZaldeTix.Common;
+using ZaldeTix.Provider;
+
+namespace IdeHost
+{
+    public static class Jobs003
+    {
+        /// <summary>
+        /// "odbc connection string" "select ..." table [column=value ...]: a DataSync with one
+        /// provider over an ODBC adapter fills a DataSet and lists the table; with values, adds a
+        /// row of them, saves it through the sync's resolver, fills again and lists the table.
+        /// </summary>
+        public static int Sync(string[] args)
+        {
+            OdbcConnection Connection = new OdbcConnection(args[0]);
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider(args[2], args[2], new OdbcDataAdapter(args[1], Connection)));
+            DataSet Data = Sync.GetData();
+            Print(Data.Tables[args[2]]);
+            if (args.Length == 3)
+                return 0;
+            DataRow Row = Data.Tables[args[2]].NewRow();
+            for (int I = 3; I < args.Length; I++)
+            {
+                int P = args[I].IndexOf('=');
+                Row[args[I].Substring(0, P)] = args[I].Substring(P + 1);
+            }
+            Data.Tables[args[2]].Rows.Add(Row);
+            Sync.SaveData(Data);
+            Console.WriteLine("saved");
+            Print(Sync.GetData().Tables[args[2]]);
+            return 0;
+        }
+
+        private static void Print(DataTable Table)
+        {
+            Console.WriteLine("{0}: {1} rows", Table.TableName, Table.Rows.Count);
+            foreach (DataRow Row in Table.Rows)
+                Console.WriteLine("  " + string.Join(" | ", Array.ConvertAll(Row.ItemArray, Convert.ToString)));
+        }
+    }
+}

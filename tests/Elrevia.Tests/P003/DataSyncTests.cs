@@ -1,0 +1,54 @@
+using System.Data;
+using System.Data.Odbc;
+using ZaldeTix.Common;
+using ZaldeTix.Provider;
+using Xunit;
+
+namespace Elrevia.Tests.P003
+{
+    public class DataSyncTests
+    {
+        private const string Odbc = "DSN=elrevia;UID=elrevia;PWD=elrevia";
+
+        private static DataRow Find(DataSet Data, int Id)
+        {
+            foreach (DataRow Row in Data.Tables["customers"].Rows)
+                if (System.Convert.ToInt32(Row["id"]) == Id)
+                    return Row;
+            return null;
+        }
+
+        [Fact]
+        public void AProvidersRowsAreFilledAndAnAddedThenDeletedRowIsResolvedBack()
+        {
+            const int Id = 90003;
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider("customers", "customers", new OdbcDataAdapter("SELECT id, name FROM customers", new OdbcConnection(Odbc))));
+            try
+            {
+                DataSet Data = Sync.GetData();
+                Assert.Equal("customers", Data.Tables["customers"].ExtendedProperties["DataProvider"]);
+                Assert.Null(Find(Data, Id));
+                Data.Tables["customers"].Rows.Add(Id, "Hub");
+                Sync.SaveData(Data);
+                Assert.False(Data.HasChanges());
+
+                Data = Sync.GetData();
+                Assert.Equal("Hub", Find(Data, Id)["name"]);
+                Find(Data, Id).Delete();
+                Sync.SaveData(Data);
+                Assert.Null(Find(Sync.GetData(), Id));
+            }
+            finally
+            {
+                using (OdbcConnection Connection = new OdbcConnection(Odbc))
+                {
+                    Connection.Open();
+                    OdbcCommand Delete = new OdbcCommand("DELETE FROM customers WHERE id = ?", Connection);
+                    Delete.Parameters.AddWithValue("id", Id);
+                    Delete.ExecuteNonQuery();
+                }
+            }
+        }
+    }
+}
