@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.Odbc;
 using ZaldeTix.Common;
 using ZaldeTix.Provider;
+using ZaldeTix.Remoting;
 
 namespace IdeHost
 {
@@ -34,6 +35,40 @@ namespace IdeHost
             Sync.SaveData(Data);
             Console.WriteLine("saved");
             Print(Sync.GetData().Tables[args[2]]);
+            return 0;
+        }
+
+        /// <summary>
+        /// "odbc connection string" "select ..." table port: a RemoteServer serves a DataSync with
+        /// one provider over .NET remoting on loopback TCP; a RemoteConnection connects to it,
+        /// lists the server's providers and fills a DataSet from the remote DataSync.
+        /// </summary>
+        public static int Remote(string[] args)
+        {
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider(args[2], args[2], new OdbcDataAdapter(args[1], new OdbcConnection(args[0]))));
+            RemoteServer Server = new RemoteServer();
+            Server.DataSync = Sync;
+            Server.ChannelType = ChannelType.Tcp;
+            Server.Port = int.Parse(args[3]);
+            Server.URI = "DataSync";
+            Server.Start();
+            Console.WriteLine("serving {0} on port {1}", Server.URI, Server.Port);
+            try
+            {
+                RemoteConnection Connection = new RemoteConnection();
+                Connection.ChannelType = ChannelType.Tcp;
+                Connection.Host = "localhost";
+                Connection.Port = Server.Port;
+                Connection.URI = Server.URI;
+                Connection.ProviderType = "ZaldeTix.Provider.DataSync";
+                Console.WriteLine("connected to {0}; providers: {1}", Connection.URL, string.Join(", ", Connection.GetProviders()));
+                Print(Connection.GetData().Tables[args[2]]);
+            }
+            finally
+            {
+                Server.Stop();
+            }
             return 0;
         }
 

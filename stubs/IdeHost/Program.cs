@@ -87,6 +87,7 @@ namespace IdeHost
             new object[] { "together-export", "folder [file]: the model of a C# project with model support exported to an XML file, read back and listed (055)", (Job)Jobs055.Export },
             new object[] { "bdp-connect", "\"connection string\" [\"options\"]: a BDP connection string parsed, its driver loaded by assembly name as an ISQLConnection and opened; the DBX bridge's driver (059) stops at its native library bdpdbx25.dll (009)", (Job)Jobs009.Connect },
             new object[] { "data-sync", "\"odbc connection string\" \"select ...\" table [column=value ...]: a DataSync's provider fills a DataSet; with values a row is added and saved back through its BdpResolver, and the table filled again (003)", (Job)Jobs003.Sync },
+            new object[] { "remote-sync", "\"odbc connection string\" \"select ...\" table port: a RemoteServer serves a DataSync over .NET remoting on loopback TCP, and a RemoteConnection lists its providers and fills a DataSet from it (003)", (Job)Jobs003.Remote },
         };
 
         [STAThread]

@@ -2,6 +2,7 @@ using System.Data;
 using System.Data.Odbc;
 using ZaldeTix.Common;
 using ZaldeTix.Provider;
+using ZaldeTix.Remoting;
 using Xunit;
 
 namespace Elrevia.Tests.P003
@@ -44,6 +45,46 @@ namespace Elrevia.Tests.P003
                 using (OdbcConnection Connection = new OdbcConnection(Odbc))
                 {
                     Connection.Open();
+                    OdbcCommand Delete = new OdbcCommand("DELETE FROM customers WHERE id = ?", Connection);
+                    Delete.Parameters.AddWithValue("id", Id);
+                    Delete.ExecuteNonQuery();
+                }
+            }
+        }
+    
+        [Fact]
+        public void ARemoteServerServesItsDataSyncOverLoopbackTcpToARemoteConnection()
+        {
+            const int Id = 90004;
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider("customers", "customers", new OdbcDataAdapter("SELECT id, name FROM customers", new OdbcConnection(Odbc))));
+            RemoteServer Server = new RemoteServer();
+            Server.DataSync = Sync;
+            Server.ChannelType = ChannelType.Tcp;
+            Server.Port = 18094;
+            Server.URI = "DataSync";
+            using (OdbcConnection Connection = new OdbcConnection(Odbc))
+            {
+                Connection.Open();
+                OdbcCommand Insert = new OdbcCommand("INSERT INTO customers (id, name) VALUES (?, ?)", Connection);
+                Insert.Parameters.AddWithValue("id", Id);
+                Insert.Parameters.AddWithValue("name", "Remote");
+                Insert.ExecuteNonQuery();
+                Server.Start();
+                try
+                {
+                    RemoteConnection Remote = new RemoteConnection();
+                    Remote.ChannelType = ChannelType.Tcp;
+                    Remote.Host = "localhost";
+                    Remote.Port = 18094;
+                    Remote.URI = "DataSync";
+                    Remote.ProviderType = "ZaldeTix.Provider.DataSync";
+                    Assert.Equal(new string[] { "ZaldeTix.Provider.DataSync" }, Remote.GetProviders());
+                    Assert.Equal("Remote", Find(Remote.GetData(), Id)["name"]);
+                }
+                finally
+                {
+                    Server.Stop();
                     OdbcCommand Delete = new OdbcCommand("DELETE FROM customers WHERE id = ?", Connection);
                     Delete.Parameters.AddWithValue("id", Id);
                     Delete.ExecuteNonQuery();
