@@ -1,8 +1,8 @@
 // Stands in for the native IDE core: the jobs of the sample components (017) on the extra
 // controls (020). The core loads the samples package and calls its Register, which puts the seven
-// sample classes on their palette page through the Classes unit's RegisterComponents; the design
-// part's component registry that takes them in the IDE (036's ComponentReg) is not built, so the
-// job hands the Classes unit a registration procedure that lists what arrives. The directory
+// sample classes on their palette page through the Classes unit's RegisterComponents; the job
+// hands the Classes unit a registration procedure that lists what arrives, and gives the one it
+// had (036's component registry, once started: job design-package) back after. The directory
 // outline is made as a form designer drops one on a form and pointed at a folder (a drive path,
 // c:\ ...); its nodes are measured on its canvas, which needs its window, so the job prints where
 // that stops, with the error the outline handed to the application when that is where it ended.
@@ -17,6 +17,7 @@ namespace IdeHost
         /// <summary>Register the samples package: its palette page and classes.</summary>
         public static int Samples(string[] args)
         {
+            var Registry = Elrevia.Vcl.Classes.Unit.RegisterComponentsProc;
             Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = (Page, Classes) =>
             {
                 Console.WriteLine("page {0}:", Page);
@@ -34,7 +35,7 @@ namespace IdeHost
             }
             finally
             {
-                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = null;
+                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = Registry;
             }
         }
 
