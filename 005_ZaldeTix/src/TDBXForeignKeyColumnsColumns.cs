@@ -34,8 +34,8 @@ namespace ZaldeTix {
       TObjectHelper.Free(this);
     }
     
-    [return: TAliasTypeAttribute(typeof(System.Type))]
-    public System.Type ClassType() {
+    [return: TAliasTypeAttribute(typeof(Meta))]
+    public Meta ClassType() {
       return TObjectHelper.ClassType(this);
     }
     
@@ -53,8 +53,8 @@ namespace ZaldeTix {
     }
     
     [TMethodAttribute(4)]
-    [return: TAliasTypeAttribute(typeof(System.Type))]
-    public static System.Type ClassParent(Meta Self) {
+    [return: TAliasTypeAttribute(typeof(Meta))]
+    public static Meta ClassParent(Meta Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
@@ -64,7 +64,7 @@ namespace ZaldeTix {
     }
     
     [TMethodAttribute(4)]
-    public static bool InheritsFrom(Meta Self, System.Type AClass) {
+    public static bool InheritsFrom(Meta Self, Meta AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     

@@ -43,8 +43,8 @@ namespace ZaldeTix {
       TObjectHelper.Free(this);
     }
     
-    [return: TAliasTypeAttribute(typeof(System.Type))]
-    public System.Type ClassType() {
+    [return: TAliasTypeAttribute(typeof(Meta))]
+    public Meta ClassType() {
       return TObjectHelper.ClassType(this);
     }
     
@@ -62,8 +62,8 @@ namespace ZaldeTix {
     }
     
     [TMethodAttribute(4)]
-    [return: TAliasTypeAttribute(typeof(System.Type))]
-    public static System.Type ClassParent(Meta Self) {
+    [return: TAliasTypeAttribute(typeof(Meta))]
+    public static Meta ClassParent(Meta Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
@@ -73,7 +73,7 @@ namespace ZaldeTix {
     }
     
     [TMethodAttribute(4)]
-    public static bool InheritsFrom(Meta Self, System.Type AClass) {
+    public static bool InheritsFrom(Meta Self, Meta AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     

@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Names of the parameters accepted by metadata commands. The values are upper-case with
     /// underscores, and they are compared as text, so changing a value changes the name callers

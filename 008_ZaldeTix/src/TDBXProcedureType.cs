@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Kind strings that tell stored procedures apart from functions, used as values of the
     /// PROCEDURE_TYPE parameter.

@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Table kind names as they appear in a table-type list. ParseTableTypes compares against these
     /// ordinally, so case and spelling must match exactly.

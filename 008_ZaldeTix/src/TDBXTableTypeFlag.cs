@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Bit values for table kinds. Each kind owns one bit so that kinds can be combined with OR.
     /// </summary>

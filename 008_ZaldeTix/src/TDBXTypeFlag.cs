@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Bit flags that describe a column data type. They are meant to be ORed into one mask, so each
     /// value is a distinct power of two.

@@ -7,6 +7,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     /// <summary>
     /// Server version strings in a fixed two.two.four digit form, such as "05.00.0006". The zero
     /// padding keeps an ordinal string comparison in the same order as the numeric one.

@@ -18,8 +18,9 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXSqlScanner).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataError).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataNames).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataProvider).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+            // Waits: the DBXMetaDataProvider unit stands in the totem file, which does not build yet.
+            // RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataProvider).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
             // InitModule runs only after every dependency above has been initialized, so any setup
@@ -58,10 +59,12 @@ namespace ZaldeTix.Units
             internal static TDBXDataTypeDescription TDBXDataTypeDescription;
             #endregion
             #region SV TDBXEmptyTableCursor
-            internal static TDBXEmptyTableCursor TDBXEmptyTableCursor;
+            // Waits: TDBXEmptyTableCursor stands in DBXMetaDataProvider.cs, which does not build yet.
+            // internal static TDBXEmptyTableCursor TDBXEmptyTableCursor;
             #endregion
             #region SV TDBXIndexColumnValue
-            internal static TDBXIndexColumnValue TDBXIndexColumnValue;
+            // Waits: TDBXIndexColumnValue is in no file of this version.
+            // internal static TDBXIndexColumnValue TDBXIndexColumnValue;
             #endregion
             #region SV TDBXMetaDataCollectionColumns
             internal static TDBXMetaDataCollectionColumns TDBXMetaDataCollectionColumns;
