@@ -46,48 +46,48 @@ namespace ZaldeTix
 			// are constants and need no instance.
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasTypeAttribute(typeof(System.Type))]
-		public System.Type ClassType()
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
         {
 			return TObjectHelper.ClassType(this);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static string ClassName(System.Type Self)
+		[TMethodAttribute(4)]
+		public static string ClassName(Elrevia.Delphi.ClassReference Self)
         {
 			// Self is the class asked about, because class methods are exposed as statics taking a
 			// type argument.
 			return TObjectHelper.ClassName(Self);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static bool ClassNameIs(System.Type Self, [In] string Name)
+		[TMethodAttribute(4)]
+		public static bool ClassNameIs(Elrevia.Delphi.ClassReference Self, [In] string Name)
         {
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		[return: TAliasTypeAttribute(typeof(System.Type))]
-		public static System.Type ClassParent(System.Type Self)
+		[TMethodAttribute(4)]
+		[return: TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Delphi.ClassReference Self)
         {
 			return TObjectHelper.ClassParent(Self);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static System.Type ClassInfo(System.Type Self)
+		[TMethodAttribute(4)]
+		public static System.Type ClassInfo(Elrevia.Delphi.ClassReference Self)
         {
 			return TObjectHelper.ClassInfo(Self);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static bool InheritsFrom(System.Type Self, System.Type AClass)
+		[TMethodAttribute(4)]
+		public static bool InheritsFrom(Elrevia.Delphi.ClassReference Self, Elrevia.Delphi.ClassReference AClass)
         {
 			// Answers whether Self derives from AClass, using the same helper as the matching
 			// TDBXViewsIndex class.
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static MemberInfo MethodAddress(System.Type Self, [In] string AName)
+		[TMethodAttribute(4)]
+		public static MemberInfo MethodAddress(Elrevia.Delphi.ClassReference Self, [In] string AName)
         {
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
-		[TMethodAttribute(DispatchKinds.dkClassMethod)]
-		public static string MethodName(System.Type Self, MemberInfo ACode)
+		[TMethodAttribute(4)]
+		public static string MethodName(Elrevia.Delphi.ClassReference Self, MemberInfo ACode)
         {
 			return TObjectHelper.MethodName(Self, ACode);
 		}

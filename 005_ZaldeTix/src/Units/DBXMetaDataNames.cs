@@ -64,19 +64,19 @@ namespace ZaldeTix.Units
 			// private TDBXProcedureSourcesColumns TDBXProcedureSourcesColumns;
 			// private TDBXProcedureSourcesIndex TDBXProcedureSourcesIndex;
 			// private TDBXReservedWordsColumns TDBXReservedWordsColumns;
-			// private TDBXReservedWordsIndex TDBXReservedWordsIndex;
-			// private TDBXRolesColumns TDBXRolesColumns;
-			// private TDBXRolesIndex TDBXRolesIndex;
-			// private TDBXSchemasColumns TDBXSchemasColumns;
-			// private TDBXSchemasIndex TDBXSchemasIndex;
-			// private TDBXSynonymsColumns TDBXSynonymsColumns;
-			// private TDBXSynonymsIndex TDBXSynonymsIndex;
-			// private TDBXTablesColumns TDBXTablesColumns;
-			// private TDBXTablesIndex TDBXTablesIndex;
-			// private TDBXUsersColumns TDBXUsersColumns;
-			// private TDBXUsersIndex TDBXUsersIndex;
-			// private TDBXViewsColumns TDBXViewsColumns;
-			// private TDBXViewsIndex TDBXViewsIndex;
+			private TDBXReservedWordsIndex TDBXReservedWordsIndex;
+			private TDBXRolesColumns TDBXRolesColumns;
+			private TDBXRolesIndex TDBXRolesIndex;
+			private TDBXSchemasColumns TDBXSchemasColumns;
+			private TDBXSchemasIndex TDBXSchemasIndex;
+			private TDBXSynonymsColumns TDBXSynonymsColumns;
+			private TDBXSynonymsIndex TDBXSynonymsIndex;
+			private TDBXTablesColumns TDBXTablesColumns;
+			private TDBXTablesIndex TDBXTablesIndex;
+			private TDBXUsersColumns TDBXUsersColumns;
+			private TDBXUsersIndex TDBXUsersIndex;
+			private TDBXViewsColumns TDBXViewsColumns;
+			private TDBXViewsIndex TDBXViewsIndex;
 		}
 	}
 }
