@@ -51,44 +51,44 @@ namespace ZaldeTix
 			return TObjectHelper.ClassType(this);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static String ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static bool ClassNameIs(MetaClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		[return: TAliasType(typeof(__TClass))]
 		public static __TClass ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static bool InheritsFrom(MetaClass Self, __TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static MemberInfo MethodAddress(MetaClass Self,[In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
@@ -139,44 +139,44 @@ namespace ZaldeTix
 			return TObjectHelper.ClassType(this);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static String ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static bool ClassNameIs(MetaClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		[return: TAliasType(typeof(__TClass))]
 		public static __TClass ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static bool InheritsFrom(MetaClass Self, __TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static MemberInfo MethodAddress(MetaClass Self,[In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[TMethod(TMethodKind.ClassProcedure)]
+		[TMethod(4u)]
 		public static String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -31,8 +31,8 @@ namespace ZaldeTix.Units
 		{
 			// The names below wait: they are in no built file yet (most stand in 008's
 			// DBXMetaDataNames.* files, still left out there).
-			// private TDBXCatalogsColumns TDBXCatalogsColumns;
-			// private TDBXCatalogsIndex TDBXCatalogsIndex;
+			private TDBXCatalogsColumns TDBXCatalogsColumns;
+			private TDBXCatalogsIndex TDBXCatalogsIndex;
 			// private TDBXColumnConstraintsColumns TDBXColumnConstraintsColumns;
 			// private TDBXColumnConstraintsIndex TDBXColumnConstraintsIndex;
 			// private TDBXColumnsColumns TDBXColumnsColumns;
@@ -48,15 +48,15 @@ namespace ZaldeTix.Units
 			private TDBXIndexesColumns TDBXIndexesColumns;
 			// private TDBXIndexesIndex TDBXIndexesIndex;
 			// private TDBXMetaDataCollectionIndex TDBXMetaDataCollectionIndex;
-			// private TDBXMetaDataCollectionName TDBXMetaDataCollectionName;
-			// private TDBXPackageProcedureParametersColumns TDBXPackageProcedureParametersColumns;
-			// private TDBXPackageProcedureParametersIndex TDBXPackageProcedureParametersIndex;
-			// private TDBXPackageProceduresColumns TDBXPackageProceduresColumns;
-			// private TDBXPackageProceduresIndex TDBXPackageProceduresIndex;
-			// private TDBXPackagesColumns TDBXPackagesColumns;
-			// private TDBXPackagesIndex TDBXPackagesIndex;
-			// private TDBXPackageSourcesColumns TDBXPackageSourcesColumns;
-			// private TDBXPackageSourcesIndex TDBXPackageSourcesIndex;
+			private TDBXMetaDataCollectionName TDBXMetaDataCollectionName;
+			private TDBXPackageProcedureParametersColumns TDBXPackageProcedureParametersColumns;
+			private TDBXPackageProcedureParametersIndex TDBXPackageProcedureParametersIndex;
+			private TDBXPackageProceduresColumns TDBXPackageProceduresColumns;
+			private TDBXPackageProceduresIndex TDBXPackageProceduresIndex;
+			private TDBXPackagesColumns TDBXPackagesColumns;
+			private TDBXPackagesIndex TDBXPackagesIndex;
+			private TDBXPackageSourcesColumns TDBXPackageSourcesColumns;
+			private TDBXPackageSourcesIndex TDBXPackageSourcesIndex;
 			// private TDBXProcedureParametersColumns TDBXProcedureParametersColumns;
 			// private TDBXProcedureParametersIndex TDBXProcedureParametersIndex;
 			// private TDBXProceduresColumns TDBXProceduresColumns;
