@@ -29,15 +29,13 @@ namespace ZaldeTix.Units
 		/// </summary>
 		private class MetaDataNameTypes
 		{
-			// The names below wait: they are in no built file yet (most stand in 008's
-			// DBXMetaDataNames.* files, still left out there).
 			private TDBXCatalogsColumns TDBXCatalogsColumns;
 			private TDBXCatalogsIndex TDBXCatalogsIndex;
-			// private TDBXColumnConstraintsColumns TDBXColumnConstraintsColumns;
-			// private TDBXColumnConstraintsIndex TDBXColumnConstraintsIndex;
-			// private TDBXColumnsColumns TDBXColumnsColumns;
-			// private TDBXColumnsIndex TDBXColumnsIndex;
-			// private TDBXDataTypesColumns TDBXDataTypesColumns;
+			private TDBXColumnConstraintsColumns TDBXColumnConstraintsColumns;
+			private TDBXColumnConstraintsIndex TDBXColumnConstraintsIndex;
+			private TDBXColumnsColumns TDBXColumnsColumns;
+			private TDBXColumnsIndex TDBXColumnsIndex;
+			private TDBXDataTypesColumns TDBXDataTypesColumns;
 			private TDBXDataTypesIndex TDBXDataTypesIndex;
 			private TDBXForeignKeyColumnsColumns TDBXForeignKeyColumnsColumns;
 			private TDBXForeignKeyColumnsIndex TDBXForeignKeyColumnsIndex;
@@ -46,6 +44,7 @@ namespace ZaldeTix.Units
 			private TDBXIndexColumnsColumns TDBXIndexColumnsColumns;
 			private TDBXIndexColumnsIndex TDBXIndexColumnsIndex;
 			private TDBXIndexesColumns TDBXIndexesColumns;
+			// These two wait: no file of this version holds them.
 			// private TDBXIndexesIndex TDBXIndexesIndex;
 			// private TDBXMetaDataCollectionIndex TDBXMetaDataCollectionIndex;
 			private TDBXMetaDataCollectionName TDBXMetaDataCollectionName;
