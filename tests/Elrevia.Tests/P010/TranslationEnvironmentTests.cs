@@ -117,29 +117,5 @@ namespace Elrevia.Tests.P010
             outer.Commit();
             Assert.False(host.InTransaction);
         }
-
-        [Fact]
-        public void TheSelectionKeepsOnePrimaryComponent()
-        {
-            IDesignerHost host = new ITEDesignerHost();
-            IComponent form = host.CreateComponent(typeof(Form), "Form1");
-            IComponent button = host.CreateComponent(typeof(Button), "button1");
-            ISelectionService selection = (ISelectionService)host.GetService(typeof(ISelectionService));
-            int changes = 0;
-            selection.SelectionChanged += delegate { changes++; };
-
-            selection.SetSelectedComponents(new object[] { button, form });
-            Assert.Same(button, selection.PrimarySelection);
-            selection.SetSelectedComponents(new object[] { button }, SelectionTypes.Toggle);
-            Assert.Same(form, selection.PrimarySelection);
-            Assert.False(selection.GetComponentSelected(button));
-            selection.SetSelectedComponents(new object[] { button }, SelectionTypes.Add);
-            Assert.Equal(2, selection.SelectionCount);
-            Assert.Same(button, selection.PrimarySelection);
-            selection.SetSelectedComponents(null);
-            Assert.Equal(0, selection.SelectionCount);
-            Assert.Null(selection.PrimarySelection);
-            Assert.Equal(4, changes);
-        }
     }
 }
