@@ -17,9 +17,15 @@ namespace Elrevia.Vcl.ExtCtrls
 		/// <summary>The page list under the name the ExtCtrls unit reads.</summary>
 		internal TList awm { get { return FPageList; } }
 
+		/// <summary>The pages as a string list: each page's caption, the page as its object.</summary>
+		internal TStrings FAccess;
+
 		public TNotebook(Component AOwner) : base(AOwner)
 		{
+			FAccess = new TPageAccess(FPageList, this);
 		}
+
+		public TStrings Pages { get { return FAccess; } }
 
 		/// <summary>
 		/// The page that shows: setting it shows that page and hides the one before; an index

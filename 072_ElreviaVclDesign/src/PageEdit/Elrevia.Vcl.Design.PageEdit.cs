@@ -30,11 +30,11 @@ public partial class TNotebookEditDlg : TForm {
       TWinControl V = default;
       var R = Rect;
       // Clipping the name to the header section keeps long names from overwriting the help column.
-      Rect.Right = Rect.Left + Header1.get_SectionWidth(0);
+      Rect.Right = Rect.Left + Header1[0];
       var DC = Grid.Canvas.Handle;
       int ARect_Left = Rect.Left + 2;
       int ARect_Top = Rect.Top + 2;
-      int Options = 4;
+      uint Options = 4;
       string ts = FPageList.get_Strings(Row);
       string Str;
       string S = FPageList.get_Strings(Row);
@@ -159,5 +159,6 @@ public partial class TNotebookEditDlg : TForm {
   }
   
   public TNotebookEditDlg(Component AOwner) : base(AOwner) { }
+  public TNotebookEditDlg(Component AOwner, int Dummy, Elrevia.Vcl.Forms.va Reserved) : base(AOwner, Dummy, Reserved) { }
   static TNotebookEditDlg() => Unit.Initialize();
 }

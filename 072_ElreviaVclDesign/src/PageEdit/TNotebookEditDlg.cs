@@ -20,6 +20,7 @@ namespace Elrevia.Vcl.Design.PageEdit {
     public partial class TNotebookEditDlg : TForm {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class d : Elrevia.Vcl.Forms.TForm.gn {
+            public static d l;
             public d() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.PageEdit.TNotebookEditDlg).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;

@@ -51,5 +51,6 @@ public partial class TPageInfoDlg : TForm {
   }
   
   public TPageInfoDlg(Component AOwner) : base(AOwner) { }
+  public TPageInfoDlg(Component AOwner, int Dummy, Elrevia.Vcl.Forms.va Reserved) : base(AOwner, Dummy, Reserved) { }
   static TPageInfoDlg() => Unit.Initialize();
 }

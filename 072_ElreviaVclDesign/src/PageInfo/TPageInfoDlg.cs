@@ -16,6 +16,7 @@ namespace Elrevia.Vcl.Design.PageInfo {
     public partial class TPageInfoDlg : TForm {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class c : Elrevia.Vcl.Forms.TForm.gn {
+            public static c k;
             public c() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.PageInfo.TPageInfoDlg).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;
