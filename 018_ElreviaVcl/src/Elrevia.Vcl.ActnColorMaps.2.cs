@@ -1,5 +1,8 @@
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.ActnColorMaps {
     using System.Runtime.InteropServices;
+    using Elrevia.Vcl.ActnMan;
+    using Elrevia.Vcl.Classes;
+    using Elrevia.Vcl.Graphics;
     
     
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.ActnColorMaps")]
@@ -7,7 +10,8 @@ namespace Elrevia.Vcl {
         
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class cg : TCustomActionBarColorMap.aq {
+        public partial class cg : TCustomActionBarColorMap.bd {
+            public static cg hj;
             
             /// <summary>
             /// Creating the singleton descriptor here and then running the TXPColorMap class
@@ -24,7 +28,7 @@ namespace Elrevia.Vcl {
                 // so the runtime can walk the class hierarchy the same way it walks the component
                 // types.
                 FInstanceTypeHandle = typeof(TXPColorMap).TypeHandle;
-                FClassParent = TCustomActionBarColorMap.aq.fv;
+                FClassParent = TCustomActionBarColorMap.bd.kp;
             }
             
             /// <summary>
@@ -328,7 +332,7 @@ namespace Elrevia.Vcl {
         /// complete before any TXPColorMap member is used.
         /// </summary>
         static TXPColorMap() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnColorMaps).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnColorMaps.Unit).TypeHandle);
         }
         
         public TXPColorMap(System.ComponentModel.Component AOwner) : 
@@ -358,14 +362,14 @@ namespace Elrevia.Vcl {
             this.FrameBottomRightOuter = ((TColor)(8029834));
             // The highlight is computed from the same base colour as Color, -16777201, with 15
             // passed to GetHighLightColor.
-            this.HighlightColor = Elrevia.Vcl.Units.GraphUtil.GetHighLightColor(((TColor)(-16777201)), ((System.Byte)(15)));
+            this.HighlightColor = Elrevia.Vcl.GraphUtil.Unit.GetHighLightColor(((TColor)(-16777201)), ((System.Byte)(15)));
             this.HotColor = ((TColor)(536870912));
             this.HotFontColor = ((TColor)(536870912));
             this.SelectedColor = ((TColor)(15717318));
             this.SelectedFontColor = ((TColor)(0));
             this.ShadowColor = ((TColor)(-16777195));
             // UnusedColor repeats the HighlightColor computation, so the two start out equal.
-            this.UnusedColor = Elrevia.Vcl.Units.GraphUtil.GetHighLightColor(((TColor)(-16777201)), ((System.Byte)(15)));
+            this.UnusedColor = Elrevia.Vcl.GraphUtil.Unit.GetHighLightColor(((TColor)(-16777201)), ((System.Byte)(15)));
         }
     }
     
@@ -374,7 +378,8 @@ namespace Elrevia.Vcl {
         
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public partial class cu : TCustomActionBarColorMap.aq {
+        public partial class cu : TCustomActionBarColorMap.bd {
+            public static cu hx;
             
             /// <summary>
             /// As with the XP map, the descriptor singleton is stored before the component's class
@@ -387,7 +392,7 @@ namespace Elrevia.Vcl {
             
             public cu() {
                 FInstanceTypeHandle = typeof(TTwilightColorMap).TypeHandle;
-                FClassParent = TCustomActionBarColorMap.aq.fv;
+                FClassParent = TCustomActionBarColorMap.bd.kp;
             }
             
             /// <summary>
@@ -672,7 +677,7 @@ namespace Elrevia.Vcl {
         }
         
         static TTwilightColorMap() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnColorMaps).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnColorMaps.Unit).TypeHandle);
         }
         
         public TTwilightColorMap(System.ComponentModel.Component AOwner) : 

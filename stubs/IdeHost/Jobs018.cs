@@ -81,5 +81,27 @@ namespace IdeHost
             PrintBars(FromFile);
             return 0;
         }
+
+        /// <summary>The colours a map gives its bars, in the order the bars' controls read them.</summary>
+        public static readonly string[] MapColors = { "Color", "MenuColor", "FontColor", "HighlightColor", "SelectedColor",
+            "SelectedFontColor", "ShadowColor", "DisabledColor", "DisabledFontColor", "FrameTopLeftOuter", "UnusedColor" };
+
+        /// <summary>The XP and twilight colour maps, each made through its class reference as a style
+        /// makes a bar's map, their colours printed.</summary>
+        public static int ColorMaps(string[] args)
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            var Maps = new Elrevia.Vcl.ActnMan.TCustomActionBarColorMap.bd[] {
+                Elrevia.Vcl.ActnColorMaps.TXPColorMap.cg.hj, Elrevia.Vcl.ActnColorMaps.TTwilightColorMap.cu.hx };
+            foreach (var MapClass in Maps) {
+                var Map = (TCustomActionBarColorMap)MapClass.__n44d8890f883820620ec58307(Form);
+                Console.WriteLine(Map.GetType().Name + ":");
+                foreach (string Name in MapColors) {
+                    var Color = (Elrevia.Vcl.Graphics.TColor)typeof(TCustomActionBarColorMap).GetProperty(Name).GetValue(Map);
+                    Console.WriteLine("  {0,-18} {1}", Name, Elrevia.Vcl.Graphics.Unit.ColorToString(Color));
+                }
+            }
+            return 0;
+        }
     }
 }
