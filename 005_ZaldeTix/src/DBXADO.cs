@@ -30,8 +30,8 @@ namespace ZaldeTix
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
 			// Both a null reference and DBNull count as null; on null the output value is left as
 			// it was.
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				StrValue = memberValue.ToString();
 				// The builder is cleared before appending, so it holds only this column's text.
@@ -44,13 +44,13 @@ namespace ZaldeTix
 		{
 			Boolean BoolValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				// The unboxing casts require the stored object to be of exactly this type; a value
 				// of another numeric type throws InvalidCastException.
 				BoolValue = (bool)memberValue;
-				Value = BoolValue;
+				Value = BoolValue ? (LongBool)(-1) : 0;
 			}
 		}
 
@@ -58,8 +58,8 @@ namespace ZaldeTix
 		{
 			byte AnsiCharValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				AnsiCharValue = (byte)memberValue;
 				Value = AnsiCharValue;
@@ -70,8 +70,8 @@ namespace ZaldeTix
 		{
 			sbyte AnsiTinyIntValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				AnsiTinyIntValue = (sbyte)memberValue;
 				Value = AnsiTinyIntValue;
@@ -82,8 +82,8 @@ namespace ZaldeTix
 		{
 			UInt16 WideSmallIntValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				WideSmallIntValue = (UInt16)memberValue;
 				Value = WideSmallIntValue;
@@ -94,8 +94,8 @@ namespace ZaldeTix
 		{
 			Int16 WordValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				WordValue = (Int16)memberValue;
 				Value = WordValue;
@@ -106,8 +106,8 @@ namespace ZaldeTix
 		{
 			Int32 LongValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				LongValue = (int)memberValue;
 				Value = LongValue;
@@ -118,8 +118,8 @@ namespace ZaldeTix
 		{
 			Int64 Int64Value;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				Int64Value = (long)memberValue;
 				Value = Int64Value;
@@ -128,14 +128,14 @@ namespace ZaldeTix
 
 		protected internal override void ValueSet(TDBXWritableValue Value)
 		{
-			TDBXDriverHelp.SetPendingValue(TDBXDriverHelp.ei.vs, Value);
+			TDBXDriverHelp.SetPendingValue(Value);
 		}
 
 		protected internal override void GetByteLength(TDBXByteArrayValue DbxValue, ref long ByteLength, ref LongBool IsNull)
 		{
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 				ByteLength = DbxValue.ValueType.Size;
 		}
 
@@ -143,8 +143,8 @@ namespace ZaldeTix
 		{
 			Int32 DateValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				DateValue = (int)memberValue;
 				Value = DateValue;
@@ -155,8 +155,8 @@ namespace ZaldeTix
 		{
 			Int32 TimeValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				TimeValue = (int)memberValue;
 				Value = TimeValue;
@@ -167,8 +167,8 @@ namespace ZaldeTix
 		{
 			TSQLTimeStamp TimeStampValue;
 			object memberValue = FRow[DbxValue.ValueType.Ordinal, FVersion];
-			IsNull = memberValue == null || memberValue == DBNull.Value;
-			if (IsNull == false)
+			IsNull = (LongBool)((memberValue == null || memberValue == DBNull.Value) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				TimeStampValue = (TSQLTimeStamp)memberValue;
 				Value = TimeStampValue;
@@ -202,8 +202,8 @@ namespace ZaldeTix
 			int Ordinal = DbxValue.ValueType.Ordinal;
 			// The null test comes first because the typed getters of a data reader may throw on a
 			// null column.
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				string S = FDataReader.GetString(Ordinal);
 				if (FCharType == null)
@@ -221,88 +221,88 @@ namespace ZaldeTix
 		protected internal override void GetBoolean(TDBXBooleanValue DbxValue, ref LongBool Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
-				Value = FDataReader.GetBoolean(Ordinal);
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
+				Value = FDataReader.GetBoolean(Ordinal) ? (LongBool)(-1) : 0;
 		}
 
 		protected internal override void GetUInt8(TDBXUInt8Value DbxValue, ref byte Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetByte(Ordinal);
 		}
 
 		protected internal override void GetInt8(TDBXInt8Value DbxValue, ref sbyte Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = Convert.ToSByte(FDataReader.GetValue(Ordinal));
 		}
 
 		protected internal override void GetUInt16(TDBXUInt16Value DbxValue, ref ushort Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = (ushort)FDataReader.GetInt16(Ordinal);
 		}
 
 		protected internal override void GetInt16(TDBXInt16Value DbxValue, ref short Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetInt16(Ordinal);
 		}
 
 		protected internal override void GetInt32(TDBXInt32Value DbxValue, ref int Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetInt32(Ordinal);
 		}
 
 		protected internal override void GetInt64(TDBXInt64Value DbxValue, ref long Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetInt64(Ordinal);
 		}
 
 		protected internal override void GetSingle(TDBXSingleValue DbxValue, ref float Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetFloat(Ordinal);
 		}
 
 		protected internal override void GetDouble(TDBXDoubleValue DbxValue, ref double Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				Value = FDataReader.GetDouble(Ordinal);
 		}
 
 		protected internal override void GetByteLength(TDBXByteArrayValue DbxValue, ref long ByteLength, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 				ByteLength = DbxValue.ValueType.Size;
 		}
 
 		protected internal override void GetDate(TDBXDateValue DbxValue, [TDBXDate] ref int Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				// Date and time are both taken from one DateTime; GetDate keeps only the day part
 				// and GetTime only the time of day.
@@ -314,8 +314,8 @@ namespace ZaldeTix
 		protected internal override void GetTime(TDBXTimeValue DbxValue, [TDBXTime] ref int Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				TDateTime Timestamp = (TDateTime)FDataReader.GetDateTime(Ordinal);
 				Value = SysUtils.DateTimeToTimeStamp(Timestamp).Time;
@@ -325,8 +325,8 @@ namespace ZaldeTix
 		protected internal override void GetTimeStamp(TDBXTimeStampValue DbxValue, ref TSQLTimeStamp Value, ref LongBool IsNull)
 		{
 			int Ordinal = DbxValue.ValueType.Ordinal;
-			IsNull = FDataReader.IsDBNull(Ordinal);
-			if (IsNull == false)
+			IsNull = (LongBool)((FDataReader.IsDBNull(Ordinal)) ? -1 : 0);
+			if (IsNull == 0)
 			{
 				TDateTime timestamp = (TDateTime)FDataReader.GetDateTime(Ordinal);
 				Value = SqlTimSt.DateTimeToSQLTimeStamp(timestamp);
@@ -338,7 +338,7 @@ namespace ZaldeTix
 		}
 	}
 	[TUnitNameAttribute("ZaldeTix.DBXADOReaders")]
-	public class TDBXDataReaderTable : TDBXADOTable
+	public partial class TDBXDataReaderTable : TDBXADOTable
 	{
 		internal IDbCommand FCommand;
 		internal IDataReader FReader;

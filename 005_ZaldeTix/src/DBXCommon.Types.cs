@@ -27,3 +27,19 @@ namespace ZaldeTix
         public TDBXProperties FDriverProperties;
     }
 }
+
+namespace ZaldeTix
+{
+    /// <summary>
+    /// Lets the driver side reach what the framework keeps to itself: the ADO rows hand a written
+    /// value on through it (ValueSet).
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("ZaldeTix.DBXCommon")]
+    public class TDBXDriverHelp
+    {
+        public static void SetPendingValue(TDBXWritableValue Value)
+        {
+            Value.SetPendingValue();
+        }
+    }
+}

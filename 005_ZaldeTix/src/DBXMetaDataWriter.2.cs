@@ -2,6 +2,7 @@ namespace ZaldeTix
 {
 	using ZaldeTix.Units;
 	using Elrevia.Delphi;
+	using TClass = Elrevia.Delphi.ClassReference;
 	using Elrevia.Delphi.Units;
 	using Elrevia.Vcl.Units;
 	using System;

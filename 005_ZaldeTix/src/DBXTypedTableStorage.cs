@@ -19,7 +19,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXProcedureParametersTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"ProcedureParameters";
+			FTable.DBXTableName = @"ProcedureParameters";
 			// The accessors below read and write columns by position alone, so the order of
 			// columns produced here is a contract. Inserting or reordering a column in this set
 			// would silently shift every property from that index on.
@@ -348,7 +348,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXProcedureSourcesTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"ProcedureSources";
+			FTable.DBXTableName = @"ProcedureSources";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateProcedureSourcesColumns(); 
 		} 
 		/// <summary>
@@ -493,7 +493,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXProceduresTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Procedures";
+			FTable.DBXTableName = @"Procedures";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateProceduresColumns(); 
 		} 
 		/// <summary>
@@ -593,7 +593,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXReservedWordsTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"ReservedWords";
+			FTable.DBXTableName = @"ReservedWords";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateReservedWordsColumns(); 
 		} 
 		/// <summary>
@@ -636,7 +636,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXRolesTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Roles";
+			FTable.DBXTableName = @"Roles";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateRolesColumns(); 
 		} 
 		/// <summary>
@@ -678,7 +678,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXSchemasTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Schemas";
+			FTable.DBXTableName = @"Schemas";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateSchemasColumns(); 
 		} 
 		/// <summary>
@@ -740,7 +740,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXSynonymsTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Synonyms";
+			FTable.DBXTableName = @"Synonyms";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateSynonymsColumns(); 
 		} 
 		/// <summary>
@@ -884,7 +884,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXTablesTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Tables";
+			FTable.DBXTableName = @"Tables";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateTablesColumns(); 
 		} 
 		/// <summary>
@@ -984,7 +984,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXUsersTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Users";
+			FTable.DBXTableName = @"Users";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateUsersColumns(); 
 		} 
 		/// <summary>
@@ -1027,7 +1027,7 @@ namespace ZaldeTix {
 		/// </summary>
 		public TDBXViewsTableStorage() { 
 			base.Table = TDBXTableFactory.CreateDBXTable(); 
-			base.Table.DBXTableName = @"Views";
+			FTable.DBXTableName = @"Views";
 			base.Columns = TDBXMetaDataCollectionColumns.CreateViewsColumns(); 
 		} 
 		/// <summary>

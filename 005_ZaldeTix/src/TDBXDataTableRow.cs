@@ -4,7 +4,6 @@ using System.Data;
 using Elrevia.Vcl;
 using ZaldeTix;
 using System.Runtime.InteropServices;
-using ZaldeTix.Design;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using ZaldeTix.Units;
@@ -13,7 +12,6 @@ namespace ZaldeTix
 {
 using Elrevia.Vcl;
 using ZaldeTix;
-using ZaldeTix.Design;
 using Elrevia.Delphi;
 using global::ZaldeTix.Units;
 
@@ -264,7 +262,7 @@ public class TDBXDataTableRow : TDBXRow
         
         // Each write is recorded as pending through the driver helper rather than being applied at
         // this point.
-        TDBXDriverHelp.SetPendingValue(TDBXDriverHelp.ei.vs, Value);
+        TDBXDriverHelp.SetPendingValue(Value);
     }
 }
 
@@ -862,7 +860,7 @@ public class TDBXDataViewRow : TDBXRow
     protected internal override void ValueSet(TDBXWritableValue Value)
     {
         
-        TDBXDriverHelp.SetPendingValue(TDBXDriverHelp.ei.vs, Value);
+        TDBXDriverHelp.SetPendingValue(Value);
     }
     
     /// <include file="ZaldeTix.DBXADOReaders.xml" path="doc/member[@name='M:TDBXDataViewRow.GetByteLength']/*" />

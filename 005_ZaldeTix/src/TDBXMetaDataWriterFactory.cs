@@ -24,7 +24,7 @@ namespace ZaldeTix
         public static void RegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
             FProviderRegistry.AddObject(DialectName, (System.Object) new o(WriterClass));
-            TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq);
+            TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(null);
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(WriterClass);
             if ( !registry.HasClass(name) )
             {
@@ -39,7 +39,7 @@ namespace ZaldeTix
         [Elrevia.Delphi.TMethodAttribute(4u)]
         public static void UnRegisterWriter(na Self, string DialectName, [Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference WriterClass)
         {
-            ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq).UnregisterClass("ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(WriterClass));
+            ZaldeTix.TClassRegistry.GetClassRegistry(null).UnregisterClass("ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(WriterClass));
         }
         
         /// <summary>
@@ -79,7 +79,7 @@ namespace ZaldeTix
             // The instance comes from the class registry under the writer's prefixed class name.
             // RegisterWriter must therefore have added it there, and UnRegisterWriter must not
             // have removed it.
-            Result = (TDBXMetaDataWriter)(TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq).CreateInstance("ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(Box.FClass)));
+            Result = (TDBXMetaDataWriter)(TClassRegistry.GetClassRegistry(null).CreateInstance("ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(Box.FClass)));
             (Result).Open();
             return Result;
         }

@@ -60,9 +60,15 @@ namespace ZaldeTix {
 		NotImplemented();
 	}
 	
+	/// <summary>
+	/// Reads through the builder form, so a row that overrides that one serves this too, as
+	/// SetWideChars does for SetWideString.
+	/// </summary>
 	protected internal virtual void GetWideString(TDBXWideStringValue DbxValue, ref string Value, ref LongBool IsNull)
 	{
-		NotImplemented();
+		System.Text.StringBuilder Builder = new System.Text.StringBuilder();
+		GetWideString(DbxValue, ref Builder, ref IsNull);
+		Value = Builder.ToString();
 	}
 	
 	protected internal virtual void GetBoolean(TDBXBooleanValue DbxValue, ref LongBool Value, ref LongBool IsNull)

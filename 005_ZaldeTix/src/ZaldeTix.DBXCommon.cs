@@ -409,7 +409,7 @@ namespace ZaldeTix {
 						break;
 					
 				case 26:
-						Self = new ZaldeTix.TDBXWideStringValue(ValueType);
+						Self = new ZaldeTix.TDBXStringValue(ValueType);
 						break;
 					
 				case 27:

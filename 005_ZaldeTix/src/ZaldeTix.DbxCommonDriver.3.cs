@@ -37,7 +37,7 @@ namespace ZaldeTix
 
         // Class methods
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static string ClassName(hb Self)
         {
             // These class methods take Self explicitly because static members have no implicit
@@ -45,38 +45,38 @@ namespace ZaldeTix
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static bool ClassNameIs(hb Self, [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         [return: TAliasType(typeof(ClassReference))]
         public static ClassReference ClassParent(hb Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static Type ClassInfo(hb Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static bool InheritsFrom(hb Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static MemberInfo MethodAddress(hb Self, [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethod(TMethodKind.ClassProcedure)]
+        [TMethod(Elrevia.Vcl.TypInfo.TMethodKind.mkClassProcedure)]
         public static string MethodName(hb Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);

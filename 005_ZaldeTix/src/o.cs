@@ -5,6 +5,8 @@ namespace ZaldeTix
 
     internal partial class o
     {
+        internal ClassReference FClass;
+
         /// <summary>
         /// The class is stored as given. A null class is not checked at this point, and it would
         /// fail later when CreateWriter reads its class name.

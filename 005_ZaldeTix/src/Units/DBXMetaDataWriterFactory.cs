@@ -21,11 +21,11 @@ namespace ZaldeTix.Units
         {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriter).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ClassRegistry).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
             // Finalization is handed on as a _FinalizeHandler before the registry is created.
             Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
@@ -35,7 +35,7 @@ namespace ZaldeTix.Units
         public static void Finalization()
         {
             // Frees the writer registry held by TDBXMetaDataWriterFactory.
-            TDBXMetaDataWriterFactory.FreeWriterRegistry(TDBXMetaDataWriterFactory.na.aei);
+            TDBXMetaDataWriterFactory.FreeWriterRegistry(null);
         }
 
         public static void InitializeProviderRegistry()
