@@ -497,3 +497,42 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    // ZaldeTix.TDBXSqlExecution MetaClass DBXMetaDataProvider.cs
+    partial class TDBXSqlExecution
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXSqlExecution).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDataTable MetaClass DBXMetaDataProvider.cs
+    partial class TDBXMetaDataTable
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataTable).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXProductNames MetaClass DBXMetaDataProvider.cs
+    partial class TDBXProductNames
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXProductNames).TypeHandle;
+            }
+        }
+    }
+}

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.Units;
 
 

@@ -18,8 +18,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXSqlScanner).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataError).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataNames).TypeHandle);
-            // Waits: the DBXMetaDataProvider unit stands in the totem file, which does not build yet.
-            // RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataProvider).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataProvider).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
@@ -59,8 +58,7 @@ namespace ZaldeTix.Units
             internal static TDBXDataTypeDescription TDBXDataTypeDescription;
             #endregion
             #region SV TDBXEmptyTableCursor
-            // Waits: TDBXEmptyTableCursor stands in DBXMetaDataProvider.cs, which does not build yet.
-            // internal static TDBXEmptyTableCursor TDBXEmptyTableCursor;
+            internal static TDBXEmptyTableCursor TDBXEmptyTableCursor;
             #endregion
             #region SV TDBXIndexColumnValue
             // Waits: TDBXIndexColumnValue is in no file of this version.
