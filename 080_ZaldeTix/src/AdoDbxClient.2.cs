@@ -10,7 +10,7 @@ namespace ZaldeTix
   /// schema items and the value-type cache exist before the type is used.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TAdoDbxSchemaTableColumnNames
+  public partial class TAdoDbxSchemaTableColumnNames
   {
     public const string DbxDataType = "DbxDataType";
     
@@ -29,7 +29,7 @@ namespace ZaldeTix
   }
   
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public abstract class TAdoDbxDataSourceEnumerator : System.Data.Common.DbDataSourceEnumerator
+  public abstract partial class TAdoDbxDataSourceEnumerator : System.Data.Common.DbDataSourceEnumerator
   {
     static TAdoDbxDataSourceEnumerator()
     {
@@ -100,15 +100,18 @@ namespace ZaldeTix.Units
       RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataNames).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXJSON).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+      // Waits: the Classes unit class is in no built part (019).
+      // RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.FMTBcd).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SqlTimSt).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXSqlScanner).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataUtil).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(DBXADOReaders).TypeHandle);
+      // Waits: the DBXADOReaders unit class is in no built part (005 leaves its file out).
+      // RuntimeHelpers.RunClassConstructor(typeof(DBXADOReaders).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommonTable).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(ADOTypedTableStorage).TypeHandle);
+      // Waits: the ADOTypedTableStorage unit class is in no built part (005 leaves its file out).
+      // RuntimeHelpers.RunClassConstructor(typeof(ADOTypedTableStorage).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxClientResStrs).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommonResStrs).TypeHandle);
       Initialize();
@@ -138,9 +141,9 @@ namespace ZaldeTix.Units
     /// Example: "select a from s.t" gives schema "s" and table "t". Empty or FROM-less SQL gives
     /// two empty strings, never null.
     /// </summary>
-    internal static TSqlTableName ParseTableNameFromSql(string QuoteChar, string QuotePrefix, string QuoteSuffix, string Sql)
+    internal static TTableNames ParseTableNameFromSql(string QuoteChar, string QuotePrefix, string QuoteSuffix, string Sql)
     {
-      TSqlTableName Result = new TSqlTableName();
+      TTableNames Result = new TTableNames();
       int token;
       TDBXSqlScanner scanner = new TDBXSqlScanner(QuoteChar, QuotePrefix, QuoteSuffix);
       // Ids 1 and 2 are the keywords the switch below matches. Keep them distinct from the

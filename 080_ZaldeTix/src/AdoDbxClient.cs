@@ -12,7 +12,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
-	public class TAdoDbxDataReader : DbDataReader
+	public partial class TAdoDbxDataReader : DbDataReader
     {
         internal TDBXContext FDBXContext;
         internal TAdoDbxConnection FDbConnection;
@@ -116,7 +116,7 @@ namespace ZaldeTix
         {
             get
             {
-                Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.Meta.Instance, this.FDbxReader.get_Value(Ordinal));
+                Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDbxReader[Ordinal]);
                 return Result;
             }
         }
@@ -126,7 +126,7 @@ namespace ZaldeTix
         {
             get
             {
-                Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.Meta.Instance, this.FDbxReader.get_Value(Name));
+                Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDbxReader[Name]);
                 return Result;
             }
         }
@@ -151,7 +151,7 @@ namespace ZaldeTix
 
         public override String GetDataTypeName(Int32 Ordinal)
         {
-            Object O = this.FDbConnection.GetDataTypesTable()[this.FDbxReader.get_ValueType(Ordinal).DataType];
+            Object O = this.FDbConnection.GetDataTypesTable()[((TDBXValueList)this.FDbxReader)[Ordinal].DataType];
             String Result = (O == null) ? "" : O.ToString();
 
             return Result;
@@ -170,14 +170,14 @@ namespace ZaldeTix
 
         public override Type GetFieldType(Int32 Ordinal)
         {
-            TDBXValueType DbxValueType = this.FDbxReader.get_ValueType(Ordinal);
+            TDBXValueType DbxValueType = ((TDBXValueList)this.FDbxReader)[Ordinal];
             Type Result = TAdoDbxProviderFactory.DbxToSystemType(DbxValueType.DataType, DbxValueType.SubType);
             return Result;
         }
 
         public override String GetName(Int32 Ordinal)
         {
-            String Result = this.FDbxReader.get_ValueType(Ordinal).Name;
+            String Result = ((TDBXValueList)this.FDbxReader)[Ordinal].Name;
             return Result;
         }
 
@@ -249,7 +249,7 @@ namespace ZaldeTix
             for (Int32 Ordinal = 0; Ordinal < ValueCount; Ordinal++)
             {
                 Row = Table.NewRow();
-                ValueType = this.FDbxReader.get_ValueType(Ordinal);
+                ValueType = ((TDBXValueList)this.FDbxReader)[Ordinal];
                 Row[SchemaTableColumn.ColumnName] = ValueType.Name;
                 Row[SchemaTableColumn.ColumnOrdinal] = Ordinal;
                 // For data type 3 with a reported size of 0 or 1, ColumnSize is written as
@@ -306,20 +306,20 @@ namespace ZaldeTix
 
         public override Boolean GetBoolean(Int32 Ordinal)
         {
-            Boolean Result = this.FDbxReader.get_Value(Ordinal).AsBoolean;
+            Boolean Result = this.FDbxReader[Ordinal].AsBoolean;
             return Result;
         }
 
         public override Byte GetByte(Int32 Ordinal)
         {
-            Byte Result = this.FDbxReader.get_Value(Ordinal).AsUInt8;
+            Byte Result = this.FDbxReader[Ordinal].AsUInt8;
             return Result;
         }
 
         public override Int64 GetBytes(Int32 Ordinal, Int64 DataOffset, Byte[] Bytes,
             Int32 BufferOffset, Int32 Length)
         {
-            Int64 Result = this.FDbxReader.get_Value(Ordinal).GetBytes(DataOffset, Bytes, BufferOffset, Length);
+            Int64 Result = this.FDbxReader[Ordinal].GetBytes(DataOffset, Bytes, BufferOffset, Length);
             return Result;
         }
 
@@ -360,26 +360,26 @@ namespace ZaldeTix
         {
             DateTime Result = default(DateTime);
 
-            switch (this.FDbxReader.get_ValueType(Ordinal).DataType)
+            switch (((TDBXValueList)this.FDbxReader)[Ordinal].DataType)
             {
                 case 10:
-                    Result = TAdoDbxProviderFactory.TimeToDateTime(TAdoDbxProviderFactory.Meta.Instance,
-                        this.FDbxReader.get_Value(Ordinal).GetTime());
+                    Result = TAdoDbxProviderFactory.TimeToDateTime(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance,
+                        this.FDbxReader[Ordinal].GetTime());
                     break;
                 case 2:
-                    Result = TAdoDbxProviderFactory.DateToDateTime(TAdoDbxProviderFactory.Meta.Instance,
-                        this.FDbxReader.get_Value(Ordinal).GetDate());
+                    Result = TAdoDbxProviderFactory.DateToDateTime(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance,
+                        this.FDbxReader[Ordinal].GetDate());
                     break;
                 case 24:
-                    TSQLTimeStamp tstamp = this.FDbxReader.get_Value(Ordinal).GetTimeStamp();
-                    Result = tstamp.ToDateTime((IFormatProvider)null);
+                    TSQLTimeStamp tstamp = this.FDbxReader[Ordinal].GetTimeStamp();
+                    Result = TAdoDbxProviderFactory.TimeStampToDateTime(tstamp);
                     break;
                 case 36:
-                    TSQLTimeStampOffset tstampoff = this.FDbxReader.get_Value(Ordinal).GetTimeStampOffset();
-                    Result = tstampoff.ToDateTime((IFormatProvider)null);
+                    TSQLTimeStampOffset tstampoff = this.FDbxReader[Ordinal].GetTimeStampOffset();
+                    Result = TAdoDbxProviderFactory.TimeStampOffsetToDateTime(tstampoff);
                     break;
                 default:
-                    TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.Meta.Instance, this.FDBXContext);
+                    TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDBXContext);
                     break;
             }
             return Result;
@@ -393,21 +393,21 @@ namespace ZaldeTix
         {
             Decimal Result;
             TBcd Bcd = new TBcd();
-            Bcd = this.FDbxReader.get_Value(Ordinal).GetBcd();
+            Bcd = this.FDbxReader[Ordinal].GetBcd();
             Bcd.__nc8d204cec111633a37a5c28c();
-            Result = Bcd.ToDecimal((IFormatProvider)null);
+            Result = Bcd.ToDecimal();
             return Result;
         }
 
         public override Double GetDouble(Int32 Ordinal)
         {
-            Double Result = this.FDbxReader.get_Value(Ordinal).GetDouble();
+            Double Result = this.FDbxReader[Ordinal].GetDouble();
             return Result;
         }
 
         public override Single GetFloat(Int32 Ordinal)
         {
-            Single Result = this.FDbxReader.get_Value(Ordinal).GetSingle();
+            Single Result = this.FDbxReader[Ordinal].GetSingle();
             return Result;
         }
 
@@ -426,25 +426,25 @@ namespace ZaldeTix
 
         public SByte GetInt8(Int32 Ordinal)
         {
-            SByte Result = this.FDbxReader.get_Value(Ordinal).AsInt8;
+            SByte Result = this.FDbxReader[Ordinal].AsInt8;
             return Result;
         }
 
         public override Int16 GetInt16(Int32 Ordinal)
         {
-            Int16 Result = this.FDbxReader.get_Value(Ordinal).AsInt16;
+            Int16 Result = this.FDbxReader[Ordinal].AsInt16;
             return Result;
         }
 
         public override Int32 GetInt32(Int32 Ordinal)
         {
-            Int32 Result = this.FDbxReader.get_Value(Ordinal).AsInt32;
+            Int32 Result = this.FDbxReader[Ordinal].AsInt32;
             return Result;
         }
 
         public override Int64 GetInt64(Int32 Ordinal)
         {
-            Int64 Result = this.FDbxReader.get_Value(Ordinal).AsInt64;
+            Int64 Result = this.FDbxReader[Ordinal].AsInt64;
             return Result;
         }
 
@@ -455,17 +455,17 @@ namespace ZaldeTix
         {
             String Result = null;
 
-            switch (this.FDbxReader.get_ValueType(Ordinal).DataType)
+            switch (((TDBXValueList)this.FDbxReader)[Ordinal].DataType)
             {
                 case 1:
                 case 26:
-                    Result = this.FDbxReader.get_Value(Ordinal).AsString;
+                    Result = this.FDbxReader[Ordinal].AsString;
                     break;
                 case 3:
-                    if (this.FDbxReader.get_ValueType(Ordinal).SubType == 32)
-                        Result = this.FDbxReader.get_Value(Ordinal).AsString;
+                    if (((TDBXValueList)this.FDbxReader)[Ordinal].SubType == 32)
+                        Result = this.FDbxReader[Ordinal].AsString;
                     else
-                        Result = this.FDbxReader.get_Value(Ordinal).AsString;
+                        Result = this.FDbxReader[Ordinal].AsString;
                     break;
             }
             return Result;
@@ -473,7 +473,7 @@ namespace ZaldeTix
 
         public override Object GetValue(Int32 ordinal)
         {
-            Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.Meta.Instance, this.FDbxReader.get_Value(ordinal));
+            Object Result = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDbxReader[ordinal]);
             return Result;
         }
 
@@ -490,7 +490,7 @@ namespace ZaldeTix
             }
             for (Int32 Index = 0; Index < ValueCount; Index++)
             {
-                Values[Index] = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.Meta.Instance, this.FDbxReader.get_Value(Index));
+                Values[Index] = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDbxReader[Index]);
             }
             Int32 Result = ValueCount;
             return Result;
@@ -498,7 +498,7 @@ namespace ZaldeTix
 
         public override Boolean IsDBNull(Int32 Ordinal)
         {
-            Boolean Result = this.FDbxReader.get_Value(Ordinal).IsNull();
+            Boolean Result = this.FDbxReader[Ordinal].IsNull();
             return Result;
         }
 
@@ -543,7 +543,7 @@ namespace ZaldeTix
         /// </summary>
         public IDataReader GetData(Int32 Index)
         {
-            TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.Meta.Instance, this.FDBXContext);
+            TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDBXContext);
             IDataReader Result = default(IDataReader);
             return Result;
         }
@@ -752,7 +752,7 @@ namespace ZaldeTix
         #endregion
     }
 
-    public class TAdoDbxRowUpdatingEventArgs : RowUpdatingEventArgs
+    public partial class TAdoDbxRowUpdatingEventArgs : RowUpdatingEventArgs
     {
         [Browsable(false)]
         public new TAdoDbxCommand Command
@@ -781,7 +781,7 @@ namespace ZaldeTix
         }
     }
 
-    public class TAdoDbxRowUpdatedEventArgs : RowUpdatedEventArgs
+    public partial class TAdoDbxRowUpdatedEventArgs : RowUpdatedEventArgs
     {
         [Browsable(false)]
         public new TAdoDbxCommand Command
@@ -807,7 +807,7 @@ namespace ZaldeTix
     }
 
     [ToolboxBitmap(typeof(TAdoDbxCommandBuilder))]
-    public class TAdoDbxCommandBuilder : DbCommandBuilder
+    public partial class TAdoDbxCommandBuilder : DbCommandBuilder
     {
         #region Constructors
 

@@ -48,7 +48,7 @@ namespace ZaldeTix
       // Ordinal may equal the current count, which appends. Unlike Add, the inserted item's
       // Ordinal is never set here.
       if (Ordinal < 0 || Ordinal > OldCount)
-        throw new ERangeError(Consts.System_SListIndexError);
+        throw new ERangeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"));
       // Growing first leaves a null slot at the end that the shift loop fills. With 3 items and
       // Ordinal 1, items 2 and 1 move to 3 and 2, then slot 1 takes the new item.
       System.Array.Resize(ref FValueTypeArray, OldCount + 1);
@@ -89,7 +89,7 @@ namespace ZaldeTix
       // The range check runs before any array access, so an empty or null array raises ERangeError
       // instead of a null reference error.
       if (Ordinal < 0 || Ordinal >= OldCount)
-        throw new ERangeError(Consts.System_SListIndexError);
+        throw new ERangeError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"));
       // Removing the last slot skips the shift; the resize alone drops it. With 4 items and
       // Ordinal 1, items 2 and 3 move down to 1 and 2, then the array shrinks to 3.
       if (Count < OldCount)

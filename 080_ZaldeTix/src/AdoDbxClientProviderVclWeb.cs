@@ -12,7 +12,7 @@ using System.Drawing;
 namespace ZaldeTix
 {
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class DbxDataSourceDescriptionAttribute : DescriptionAttribute
+  public partial class DbxDataSourceDescriptionAttribute : DescriptionAttribute
   {
     /// <summary>
     /// The description text is looked up from a resource key at attribute construction, so it
@@ -42,7 +42,7 @@ namespace ZaldeTix
   }
   
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class DbxDataSourceDisplayNameAttribute : DisplayNameAttribute
+  public partial class DbxDataSourceDisplayNameAttribute : DisplayNameAttribute
   {
     public DbxDataSourceDisplayNameAttribute() : base(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(ZaldeTix.Units.AdoDbxClientResStrs), "ZaldeTix.AdoDbxClientResStrs:resDbxDataSourceDisplayName"))
     {
@@ -70,7 +70,7 @@ namespace ZaldeTix
   [DbxDataSourceDisplayNameAttribute()]
   [ToolboxBitmap(typeof(DbxDataSource))]
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class DbxDataSource : SqlDataSource
+  public partial class DbxDataSource : SqlDataSource
   {
     /// <summary>
     /// Only TAdoDbxCommand instances are touched. Commands from other providers pass through

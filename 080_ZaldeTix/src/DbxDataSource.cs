@@ -8,10 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 namespace ZaldeTix
 {
-    [DbxDataSourceDescriptionAttribute]
-    [DbxDataSourceDisplayNameAttribute]
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    [ToolboxBitmap(typeof(DbxDataSource))]
     public partial class DbxDataSource : SqlDataSource
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace ZaldeTix
     /// Description attribute for the web data source; it has only a no-argument constructor.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public class DbxDataSourceDescriptionAttribute : DescriptionAttribute
+    public partial class DbxDataSourceDescriptionAttribute : DescriptionAttribute
     {
         /// <summary>
         /// The factory stores the type handle and runs static initialization once.

@@ -9,7 +9,7 @@ namespace ZaldeTix
     /// Display-name attribute for the web data source; it is built without arguments.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public class DbxDataSourceDisplayNameAttribute : DisplayNameAttribute
+    public partial class DbxDataSourceDisplayNameAttribute : DisplayNameAttribute
     {
         /// <summary>
         /// The factory follows the same pattern as the description attribute factory.

@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Drawing;
 namespace ZaldeTix
 {
-    [ToolboxBitmap(typeof(TAdoDbxCommand))]
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
     public partial class TAdoDbxCommand : DbCommand,
         ICloneable, IDisposable

@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Drawing;
 namespace ZaldeTix
 {
-    [ToolboxBitmap(typeof(TAdoDbxCommandBuilder))]
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
     public partial class TAdoDbxCommandBuilder : DbCommandBuilder
     {

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Drawing;
 namespace ZaldeTix
 {
-    [ToolboxBitmap(typeof(TAdoDbxConnection))]
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
     public partial class TAdoDbxConnection : DbConnection,
         ICloneable, IDisposable

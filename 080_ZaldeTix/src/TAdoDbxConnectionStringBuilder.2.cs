@@ -10,7 +10,7 @@ namespace ZaldeTix
     /// others.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public class TAdoDbxConnectionStringBuilder : DbConnectionStringBuilder
+    public partial class TAdoDbxConnectionStringBuilder : DbConnectionStringBuilder
     {
         /// <summary>
         /// Its factory follows the same pattern as the others: store the type handle, then run the

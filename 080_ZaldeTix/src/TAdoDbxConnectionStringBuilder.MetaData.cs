@@ -7,7 +7,7 @@ using Elrevia.Vcl.Units;
 
 namespace ZaldeTix
 {
-  internal class TMetaDataCommandBuilder
+  internal partial class TAdoDbxMetaData
   {
     internal String FMetaDataCommand;
     internal String[] FRestrictions;
@@ -18,7 +18,7 @@ namespace ZaldeTix
     /// The restrictions are cloned so that later changes to the caller's array do not alter the
     /// commands this builder produces.
     /// </summary>
-    public TMetaDataCommandBuilder(string Command, string[] Restrictions, int UniqueIdentifiers)
+    public TAdoDbxMetaData(string Command, string[] Restrictions, int UniqueIdentifiers)
     {
       if (Restrictions != null)
         Restrictions = (string[])Restrictions.Clone();
@@ -165,7 +165,7 @@ namespace ZaldeTix
       return _Result;
     }
 
-    static TMetaDataCommandBuilder()
+    static TAdoDbxMetaData()
     {
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxClientProvider).TypeHandle);
     }

@@ -14,7 +14,7 @@ namespace ZaldeTix
   /// constructor, so that unit is initialized before any member is used.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TAdoDbxConnectionStringBuilder : DbConnectionStringBuilder
+  public partial class TAdoDbxConnectionStringBuilder : DbConnectionStringBuilder
   {
     /// <summary>
     /// Passing true selects ODBC rules for quoting and parsing keyword values in the connection
@@ -496,7 +496,7 @@ namespace ZaldeTix
   /// display text.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider"), AttributeUsage(AttributeTargets.All)]
-  public class TLocalizableConnectionStringCategory : CategoryAttribute
+  public partial class TLocalizableConnectionStringCategory : CategoryAttribute
   {
     public const string Dynalink = "Dynalink";
 
@@ -542,7 +542,7 @@ namespace ZaldeTix
   /// ADO.NET connection.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TAdoDbxExtension
+  public partial class TAdoDbxExtension
   {
     private TAdoDbxConnection FConnection;
 

@@ -7,7 +7,6 @@ using System.Drawing;
 namespace ZaldeTix
 {
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    [ToolboxBitmap(typeof(TAdoDbxDataAdapter))]
     public partial class TAdoDbxDataAdapter : DbDataAdapter
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace ZaldeTix
     /// The enumerator is abstract, so its factory cannot build an instance.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public abstract class TAdoDbxDataSourceEnumerator : DbDataSourceEnumerator
+    public abstract partial class TAdoDbxDataSourceEnumerator : DbDataSourceEnumerator
     {
         [CLSCompliant(false), ComVisible(false)]
         public class __Delphi__Constructors__ : Elrevia.Delphi.TDelphiClass

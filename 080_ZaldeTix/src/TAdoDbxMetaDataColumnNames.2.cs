@@ -9,7 +9,7 @@ namespace ZaldeTix
     /// Non-partial class of metadata column names, which comes with a no-argument factory.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public class TAdoDbxMetaDataColumnNames
+    public partial class TAdoDbxMetaDataColumnNames
     {
         /// <summary>
         /// Its factory stores the type handle and runs static initialization, the same as every

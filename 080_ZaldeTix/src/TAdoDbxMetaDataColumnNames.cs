@@ -8,7 +8,7 @@ namespace ZaldeTix
   /// These constants name the columns that describe restrictions in metadata results.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TAdoDbxMetaDataColumnNames
+  public partial class TAdoDbxMetaDataColumnNames
   {
     public const string RestrictionName = "RestrictionName";
     public const string RestrictionNumber = "RestrictionNumber";

@@ -8,7 +8,7 @@ namespace ZaldeTix
     /// Non-partial class of schema table column names, with a parameterless factory.
     /// </summary>
     [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-    public class TAdoDbxSchemaTableColumnNames
+    public partial class TAdoDbxSchemaTableColumnNames
     {
         /// <summary>
         /// Its factory follows the shared pattern: a type handle, one shared instance and static

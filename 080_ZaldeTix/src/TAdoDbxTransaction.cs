@@ -11,7 +11,7 @@ namespace ZaldeTix
   /// Adapts a dbExpress transaction to the ADO.NET DbTransaction contract.
   /// </summary>
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TAdoDbxTransaction : DbTransaction
+  public partial class TAdoDbxTransaction : DbTransaction
   {
     private TDBXTransaction FTransaction;
     private TAdoDbxConnection FConnection;

@@ -5,7 +5,7 @@ using Elrevia.Delphi;
 using System.ComponentModel;
 namespace ZaldeTix
 {
-    [AttributeUsage(AttributeTargets.All), TUnitName("ZaldeTix.AdoDbxClientProvider")]
+    [TUnitName("ZaldeTix.AdoDbxClientProvider")]
     public partial class TLocalizableConnectionStringCategory : CategoryAttribute
     {
         /// <summary>

@@ -114,7 +114,7 @@ namespace ZaldeTix
         }
       }
 
-      ret = TDBXProxyExecutableCommand.GetExecutableCommand(TDBXProxyExecutableCommand.MetaTDBXProxyExecutableCommand.Instance, FDbxCommand, FDbConnection.FDBXContext, FDbConnection.FDbxConnection, new BarCatcher(FDbConnection));
+      ret = TDBXProxyExecutableCommand.GetExecutableCommand(TDBXProxyExecutableCommand.MetaTDBXProxyExecutableCommand.Instance, FDbxCommand, FDbConnection.FDBXContext, FDbConnection.FDbxConnection, new TAdoDbxProxyDbObjectFactory(FDbConnection));
       if (!string.IsNullOrEmpty(FCommandText) && !IsPrepared)
       {
         // A throwaway driver command is prepared only to learn the parameter types the server
@@ -244,7 +244,7 @@ namespace ZaldeTix
 
           for (int i = 0; i < reader.ColumnCount; i++)
           {
-            dbxValueTypes[i] = reader.get_ValueType(i);
+            dbxValueTypes[i] = ((TDBXValueList)reader)[i];
           }
           // Column types are cached under command text joined with the connection string;
           // SetDbxValueTypes must build the same key to find them.

@@ -12,9 +12,9 @@ namespace ZaldeTix {
     
     [System.Drawing.ToolboxBitmapAttribute(typeof(ZaldeTix.TAdoDbxConnection))]
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.AdoDbxClientProvider")]
-    public class TAdoDbxConnection : System.Data.Common.DbConnection, System.ICloneable {
+    public partial class TAdoDbxConnection : System.Data.Common.DbConnection, System.ICloneable {
         
-        private static Elrevia.Vcl.TStringList FSchemaItems;
+        private static Elrevia.Vcl.Classes.TStringList FSchemaItems;
         
         private static System.Data.StateChangeEventArgs FStateChangeClosed;
         
@@ -65,7 +65,7 @@ namespace ZaldeTix {
                     Result = TDBXIsolations.Serializable;
                     break;
                 case IsolationLevel.Snapshot:
-                    Result = TDBXIsolations.Snapshot;
+                    Result = TDBXIsolations.SnapShot;
                     break;
                 default:
                     Result = TDBXIsolations.ReadCommitted;
@@ -123,7 +123,7 @@ namespace ZaldeTix {
             int Last = (FSchemaItems.Count - 1);
             int i = n;
             while ((i <= Last)) {
-                TSchemaItemInfo Item = ((TSchemaItemInfo)(FSchemaItems.get_Objects(i)));
+                TAdoDbxMetaData Item = ((TAdoDbxMetaData)(FSchemaItems.get_Objects(i)));
                 Row = Result.NewRow();
                 Row[System.Data.Common.DbMetaDataColumnNames.CollectionName] = FSchemaItems.get_Strings(i);
                 // A null restriction array is reported as zero restrictions rather than failing,
@@ -190,7 +190,7 @@ namespace ZaldeTix {
             int Last = (FSchemaItems.Count - 1);
             int i = n;
             while ((i <= Last)) {
-                TSchemaItemInfo Item = ((TSchemaItemInfo)(FSchemaItems.get_Objects(i)));
+                TAdoDbxMetaData Item = ((TAdoDbxMetaData)(FSchemaItems.get_Objects(i)));
                 int FirstRestriction = 0;
                 // Last index is one less than the count, so an empty or null restriction list
                 // gives -1 and the inner loop does not run.
@@ -228,88 +228,88 @@ namespace ZaldeTix {
         /// read FSchemaItems, so this must run before either is used.
         /// </summary>
         internal static void InitSchemaItems() {
-            TAdoDbxConnection.FSchemaItems = new Elrevia.Vcl.TStringList();
-            TAdoDbxConnection.FSchemaItems.AddObject("Schemas", new TSchemaItemInfo("GetSchemas", new string[] {
+            TAdoDbxConnection.FSchemaItems = new Elrevia.Vcl.Classes.TStringList();
+            TAdoDbxConnection.FSchemaItems.AddObject("Schemas", new TAdoDbxMetaData("GetSchemas", new string[] {
                         "CatalogName"}, 1));
-            TAdoDbxConnection.FSchemaItems.AddObject("Tables", new TSchemaItemInfo("GetTables", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Tables", new TAdoDbxMetaData("GetTables", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName",
                         "TableType"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("Views", new TSchemaItemInfo("GetViews", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Views", new TAdoDbxMetaData("GetViews", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "ViewName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("Columns", new TSchemaItemInfo("GetColumns", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Columns", new TAdoDbxMetaData("GetColumns", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("Indexes", new TSchemaItemInfo("GetIndexes", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Indexes", new TAdoDbxMetaData("GetIndexes", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("IndexColumns", new TSchemaItemInfo("GetIndexColumns", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("IndexColumns", new TAdoDbxMetaData("GetIndexColumns", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName",
                         "IndexName"}, 4));
-            TAdoDbxConnection.FSchemaItems.AddObject("ForeignKeys", new TSchemaItemInfo("GetForeignKeys", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("ForeignKeys", new TAdoDbxMetaData("GetForeignKeys", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName"}, 3));
             // The number of restrictions can differ from the identifier parts. Here five
             // restrictions go with four identifier parts.
-            TAdoDbxConnection.FSchemaItems.AddObject("ForeignKeyColumns", new TSchemaItemInfo("GetForeignKeyColumns", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("ForeignKeyColumns", new TAdoDbxMetaData("GetForeignKeyColumns", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "TableName",
                         "ForeignKeyName",
                         "PrimaryOrForeignKey"}, 4));
-            TAdoDbxConnection.FSchemaItems.AddObject("Procedures", new TSchemaItemInfo("GetProcedures", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Procedures", new TAdoDbxMetaData("GetProcedures", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "ProcedureName",
                         "ProcedureType"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("ProcedureSources", new TSchemaItemInfo("GetProcedureSources", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("ProcedureSources", new TAdoDbxMetaData("GetProcedureSources", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "ProcedureName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("ProcedureParameters", new TSchemaItemInfo("GetProcedureParameters", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("ProcedureParameters", new TAdoDbxMetaData("GetProcedureParameters", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "ProcedureName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("Synonyms", new TSchemaItemInfo("GetSynonyms", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Synonyms", new TAdoDbxMetaData("GetSynonyms", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "SynonymName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("Packages", new TSchemaItemInfo("GetPackages", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("Packages", new TAdoDbxMetaData("GetPackages", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "PackageName"}, 3));
-            TAdoDbxConnection.FSchemaItems.AddObject("PackageProcedures", new TSchemaItemInfo("GetPackageProcedures", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("PackageProcedures", new TAdoDbxMetaData("GetPackageProcedures", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "PackageName",
                         "ProcedureName",
                         "ProcedureType"}, 4));
-            TAdoDbxConnection.FSchemaItems.AddObject("PackageProcedureParameters", new TSchemaItemInfo("GetPackageProcedureParameters", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("PackageProcedureParameters", new TAdoDbxMetaData("GetPackageProcedureParameters", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "PackageName",
                         "ProcedureName"}, 4));
-            TAdoDbxConnection.FSchemaItems.AddObject("PackageSources", new TSchemaItemInfo("GetPackageSources", new string[] {
+            TAdoDbxConnection.FSchemaItems.AddObject("PackageSources", new TAdoDbxMetaData("GetPackageSources", new string[] {
                         "CatalogName",
                         "SchemaName",
                         "PackageName"}, 3));
             // Collections with no restrictions have zero identifier parts, so GetRestrictions
             // emits no rows for them.
-            TAdoDbxConnection.FSchemaItems.AddObject("Users", new TSchemaItemInfo("GetUsers", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("Roles", new TSchemaItemInfo("GetRoles", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("DataTypes", new TSchemaItemInfo("GetDataTypes", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("ReservedWords", new TSchemaItemInfo("GetReservedWords", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("DataSourceInformation", new TSchemaItemInfo("GetDataSourceInformation", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("MetaDataCollections", new TSchemaItemInfo("GetMetaDataCollections", new string[0], 0));
-            TAdoDbxConnection.FSchemaItems.AddObject("Restrictions", new TSchemaItemInfo("GetRestrictions", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("Users", new TAdoDbxMetaData("GetUsers", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("Roles", new TAdoDbxMetaData("GetRoles", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("DataTypes", new TAdoDbxMetaData("GetDataTypes", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("ReservedWords", new TAdoDbxMetaData("GetReservedWords", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("DataSourceInformation", new TAdoDbxMetaData("GetDataSourceInformation", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("MetaDataCollections", new TAdoDbxMetaData("GetMetaDataCollections", new string[0], 0));
+            TAdoDbxConnection.FSchemaItems.AddObject("Restrictions", new TAdoDbxMetaData("GetRestrictions", new string[0], 0));
         }
         
         /// <summary>
@@ -416,7 +416,7 @@ namespace ZaldeTix {
         public override void ChangeDatabase(string DatabaseName) {
             // Switching databases is refused, so a new connection string and a new connection are
             // needed instead.
-            TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.g.aq, this.FDBXContext);
+            TAdoDbxProviderFactory.Unsupported(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, this.FDBXContext);
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace ZaldeTix {
                                     // using the driver's own quote characters, so identifier
                                     // quoting follows the connected database rather than a fixed
                                     // style.
-                                    Cmd.Text = ((TSchemaItemInfo)(FSchemaItems.get_Objects(idx))).CreateCommandText(Restrictions, Meta.QuoteChar, Meta.QuotePrefix, Meta.QuoteSuffix);
+                                    Cmd.Text = ((TAdoDbxMetaData)(FSchemaItems.get_Objects(idx))).CreateCommandText(Restrictions, Meta.QuoteChar, Meta.QuotePrefix, Meta.QuoteSuffix);
                                     Reader = new ZaldeTix.TAdoDbxDataReader(FDBXContext, Cmd, Cmd.ExecuteQuery(), System.Data.CommandBehavior.Default, this);
                                     Result = new System.Data.DataTable();
                                     System.Data.DataSet ADataSet = new System.Data.DataSet();
@@ -488,6 +488,7 @@ namespace ZaldeTix {
                                     Result.Load(Reader);
                                 }
                                 catch (ZaldeTix.TAdoDbxException) {
+#if ADO_TYPED_TABLES // the empty typed tables (TTablesTable ...) wait in 005 (its ADOTypedTableStorage file); till then the driver's error goes on
                                     if ((string.CompareOrdinal(Name, "Tables") == 0)) {
                                         Result = new ZaldeTix.TTablesTable();
                                     }
@@ -580,6 +581,9 @@ namespace ZaldeTix {
                                             }
                                         }
                                     }
+#else
+                                    throw;
+#endif
                                 }
                                 // This runs after both the loaded path and the empty fallback
                                 // table. The fallback has no rows, so the loop body is skipped,
@@ -656,7 +660,7 @@ namespace ZaldeTix {
             get {
                 string Result;
                 if ((this.FDbxConnection != null)) {
-                    Result = FDbxConnection.get_ConnectionProperty("Database");
+                    Result = FDbxConnection["Database"];
                 }
                 else {
                     Result = "";
@@ -670,7 +674,7 @@ namespace ZaldeTix {
             get {
                 string Result;
                 if ((this.FDbxConnection != null)) {
-                    Result = FDbxConnection.get_ConnectionProperty("HostName");
+                    Result = FDbxConnection["HostName"];
                 }
                 else {
                     Result = "";

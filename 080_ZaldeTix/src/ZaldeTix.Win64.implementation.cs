@@ -10,7 +10,7 @@ namespace ZaldeTix
 {
 
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public class TDBXProxyExecutableCommand
+  public partial class TDBXProxyExecutableCommand
   {
     private TDBXContext FDBXContext;
     private TDBXConnection FDBXConnection;
@@ -95,7 +95,7 @@ namespace ZaldeTix
       // caller. Only without a context is the error thrown.
       if (context != null)
       {
-        context.OnError(DBXError);
+        context.get_OnError()?.Invoke(DBXError);
         return;
       }
       throw DBXError;
@@ -152,7 +152,7 @@ namespace ZaldeTix
           index = first;
           do
           {
-            FDBXProxyCommand.Parameters.AddParameter(new TDBXProxyParameter(FDBXCommand.Parameters.get_Parameter(index)));
+            FDBXProxyCommand.Parameters.AddParameter(new TDBXProxyParameter(FDBXCommand.Parameters[index]));
             index++;
           } while (index != (last + 1));
         }
@@ -177,12 +177,12 @@ namespace ZaldeTix
           {
             if (index < FDBXCommand.Parameters.Count)
             {
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.SubType = Params.get_Parameter(index).Value.ValueType.SubType;
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.DataType = Params.get_Parameter(index).Value.ValueType.DataType;
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.Precision = Params.get_Parameter(index).Value.ValueType.Precision;
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.Scale = Params.get_Parameter(index).Value.ValueType.Scale;
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.Size = Params.get_Parameter(index).Value.ValueType.Size;
-              FDBXCommand.Parameters.get_Parameter(index).Value.ValueType.Nullable = Params.get_Parameter(index).Value.ValueType.Nullable;
+              FDBXCommand.Parameters[index].Value.ValueType.SubType = Params[index].Value.ValueType.SubType;
+              FDBXCommand.Parameters[index].Value.ValueType.DataType = Params[index].Value.ValueType.DataType;
+              FDBXCommand.Parameters[index].Value.ValueType.Precision = Params[index].Value.ValueType.Precision;
+              FDBXCommand.Parameters[index].Value.ValueType.Scale = Params[index].Value.ValueType.Scale;
+              FDBXCommand.Parameters[index].Value.ValueType.Size = Params[index].Value.ValueType.Size;
+              FDBXCommand.Parameters[index].Value.ValueType.Nullable = Params[index].Value.ValueType.Nullable;
             }
             index++;
           } while (index != (last + 1));
@@ -220,7 +220,7 @@ namespace ZaldeTix
       // whatever pending value they already had.
       if (((Parameter.DataType != 3) || (Parameter.SubType != 23)) && (Parameter.ParameterDirection != 1))
       {
-        PendingValue.Value = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.g.aq, Parameter.Value);
+        PendingValue.Value = TAdoDbxProviderFactory.GetRowValue(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, Parameter.Value);
         // Driver-side types are turned into .NET types here, so callers never receive a
         // TDBXReader, a TStream, a TDateTime or a Currency from an output parameter.
         if ((PendingValue.Value) is TDBXReader)
@@ -274,8 +274,8 @@ namespace ZaldeTix
             TDBXError error;
             byte[] jsonBytes;
             TSQLTimeStamp timeStamp;
-            Elrevia.Vcl.TTimeStamp dateStamp;
-            Elrevia.Vcl.TTimeStamp timeOfDay;
+            Elrevia.Vcl.SysUtils.TTimeStamp dateStamp;
+            Elrevia.Vcl.SysUtils.TTimeStamp timeOfDay;
             TJSONValue jsonValue;
             switch (Parameter.DataType)
             {
@@ -442,13 +442,16 @@ namespace ZaldeTix
                 }
               case 23:
                 {
+#if DBX_ADO_TABLES // TDBXTableReader and TDBXDataReaderTable wait in 005 (its DBXADO and DbxCommonDriver2 files)
                   if ((newValue) is IDataReader)
                   {
                     // A .NET IDataReader is wrapped in a driver table reader so the driver can
                     // read it as a table parameter.
                     ParameterValue.AsDBXReader = new TDBXTableReader(new TDBXDataReaderTable(null, (newValue as System.Data.IDataReader)));
                   }
-                  else if ((newValue) is TDBXReader)
+                  else
+#endif
+                  if ((newValue) is TDBXReader)
                   {
                     ParameterValue.AsDBXReader = (newValue as TDBXReader);
                   }
@@ -532,7 +535,7 @@ namespace ZaldeTix
       int subType = 0;
       // The parameter type is inferred from the .NET type of the value. When no mapping is found,
       // dataType stays 0 and nothing is written.
-      TAdoDbxProviderFactory.SystemToDbxType(TAdoDbxProviderFactory.g.aq, Connection, PendingValue.Value.GetType(), ref dataType, ref subType);
+      TAdoDbxProviderFactory.SystemToDbxType(TAdoDbxProviderFactory.MetaTAdoDbxProviderFactory.Instance, Connection, PendingValue.Value.GetType(), ref dataType, ref subType);
       if (dataType != 0)
       {
         Parameter.DataType = dataType;
@@ -692,7 +695,7 @@ namespace ZaldeTix
   }
 
   [TUnitName("ZaldeTix.AdoDbxClientProvider")]
-  public abstract class TDBXProxyDbObjectFactory
+  public abstract partial class TDBXProxyDbObjectFactory
   {
     internal abstract DbDataReader CreateDataReader(TDBXContext Context, TDBXCommand Command, TDBXReader Reader, CommandBehavior Behavior);
 
