@@ -24,8 +24,10 @@ public void DefineProperties(Elrevia.Vcl.Classes.TFiler AFiler) { ((Elrevia.Vcl.
 /// <summary>
 /// This and the following members cast to Component first and then reach the helper's members, so
 /// they throw for a non-component target.
+/// A component that lists its children itself (a data module its owned components) is asked
+/// first; the helper lists none.
 /// </summary>
-public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
+public void GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root) { ((FPersistent as Elrevia.Vcl.Classes.IVclComponent) ?? (Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildren(Proc, Root); }
 public System.ComponentModel.Component GetChildOwner() { return ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildOwner(); }
 public System.ComponentModel.Component GetChildParent() { return ((Elrevia.Vcl.Classes.IVclComponent) Elrevia.Delphi.Units.System.GetHelperInterface((System.ComponentModel.Component) FPersistent, typeof(Elrevia.Vcl.Classes.TComponentHelper))).GetChildParent(); }
 /// <summary>

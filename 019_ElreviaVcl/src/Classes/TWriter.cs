@@ -69,6 +69,9 @@ namespace Elrevia.Vcl.Classes {
 		public override void FlushBuffer() {
 		}
 
+		/// <summary>Where the next write goes: its stream's position, as it keeps no buffer.</summary>
+		public int Position { get { return (int) a.Position; } set { a.Position = value; } }
+
 		public void WriteSignature() {
 			a.WriteBuffer(Encoding.ASCII.GetBytes("TPF0"), 4);
 		}

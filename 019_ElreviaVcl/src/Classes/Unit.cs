@@ -137,11 +137,14 @@ namespace Elrevia.Vcl.Classes {
 			}
 		}
 
-		/// <summary>Makes the groups that hold AClass the ones class look-ups search.</summary>
-		public static void ActivateClassGroup(Elrevia.Delphi.ClassReference AClass) {
+		/// <summary>Makes the groups that hold AClass the ones class look-ups search; gives back the
+		/// class activated before, which its callers activate again when done.</summary>
+		public static Elrevia.Delphi.ClassReference ActivateClassGroup(Elrevia.Delphi.ClassReference AClass) {
 			ahy.Lock();
 			try {
+				Elrevia.Delphi.ClassReference Result = ahy.ActiveClass;
 				ahy.Activate(AClass);
+				return Result;
 			} finally {
 				ahy.Unlock();
 			}

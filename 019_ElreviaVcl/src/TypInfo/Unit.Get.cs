@@ -52,6 +52,11 @@ namespace Elrevia.Vcl.TypInfo
 			return Value == null ? "" : Value.ToString();
 		}
 
+		public static string GetWideStrProp(object Instance, MemberInfo APropInfo)
+		{
+			return GetStrProp(Instance, APropInfo);
+		}
+
 		public static object GetVariantProp(object Instance, MemberInfo APropInfo)
 		{
 			return GetValue(Instance, APropInfo);

@@ -150,6 +150,7 @@ namespace Elrevia.Vcl.TypInfo
 		public static void SetFloatProp(object Instance, MemberInfo APropInfo, double Value) { SetVariantProp(Instance, APropInfo, Value); }
 		public static void SetAnsiStrProp(object Instance, MemberInfo APropInfo, AnsiString Value) { SetVariantProp(Instance, APropInfo, Elrevia.Delphi.Units.System.AnsiEncoding.GetString(Value.Data)); }
 		public static void SetWideStrProp(object Instance, MemberInfo APropInfo, string Value) { SetVariantProp(Instance, APropInfo, Value); }
+		public static void SetStrProp(object Instance, MemberInfo APropInfo, string Value) { SetVariantProp(Instance, APropInfo, Value); }
 
 		public static void SetEnumProp(object Instance, MemberInfo APropInfo, string Value)
 		{

@@ -68,5 +68,12 @@ namespace Elrevia.Vcl.Design.Update
         void Updated([In] IUpdateManager Context);
         void Deleting([In] IUpdateManager Context, MarshalByRefObject Instance);
         void WriteComponent(TWriter Writer, Component Component);
+        /// <summary>
+        /// The component an ancestor's new component is read into (null: the manager makes one),
+        /// the class group it is read under, and the children it must not take.
+        /// </summary>
+        Component CreateComponent(Elrevia.Delphi.ClassReference ComponentClass, Component Owner);
+        Elrevia.Delphi.ClassReference GetActiveClassGroup();
+        void RefuseChildren(Component AComponent);
     }
 }

@@ -155,7 +155,7 @@ namespace Elrevia.Vcl.Design.Update
 			}
 			else if (Children.HasNew)
 			{
-				updateObject = ParentObject.b(Component);
+				updateObject = ParentObject.FindUpdateObject(Component);
 			}
 			if (Children.HasNew)
 			{

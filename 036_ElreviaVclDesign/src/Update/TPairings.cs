@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.Design.Update
 					int last = items.Count - 1;
 					for (int i = 0; i <= last; i++)
 					{
-						match = (items.get_Items(i) as TPairing);
+						match = (items[i] as TPairing);
 						if (addingAncestors)
 						{
 							if (match.Ancestor == null && Elrevia.Vcl.Units.SysUtils.CompareText(TComponentHelper.get_Name(match.Component), TComponentHelper.get_Name(child)) == 0)
@@ -101,7 +101,7 @@ namespace Elrevia.Vcl.Design.Update
 
 		internal TPairing GetPairing(int index)
 		{
-			return items.get_Items(index) as TPairing;
+			return items[index] as TPairing;
 		}
 
 		/// <summary>

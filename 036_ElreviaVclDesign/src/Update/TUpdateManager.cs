@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Design.Update
 					{
 						if (rootUpdateObject != null)
 						{
-							rootUpdateObject.a();
+							rootUpdateObject.CompareWithAncestor();
 						}
 					}
 					finally
@@ -83,20 +83,12 @@ namespace Elrevia.Vcl.Design.Update
 			return descendents.Count > 0;
 		}
 
-		bool IUpdateManager.GetHasDescendents()
-		{
-			return GetHasDescendents();
-		}
 
 		internal bool GetIsDescendent()
 		{
 			return rootAncestor != null;
 		}
 
-		bool IUpdateManager.GetIsDescendent()
-		{
-			return GetIsDescendent();
-		}
 
 		/// <summary>
 		/// Each descendant runs its own Update, so one change cascades down the whole inheritance
@@ -107,7 +99,7 @@ namespace Elrevia.Vcl.Design.Update
 			int last = descendents.Count - 1;
 			for (int i = 0; i <= last; i++)
 			{
-				(descendents.get_Items(i) as TUpdateManager).Update();
+				(descendents[i] as TUpdateManager).Update();
 			}
 		}
 
@@ -141,20 +133,12 @@ namespace Elrevia.Vcl.Design.Update
 			return rootAncestor;
 		}
 
-		Component IUpdateManager.GetAncestor()
-		{
-			return GetAncestor();
-		}
 
 		internal Component GetComponent()
 		{
 			return rootComponent;
 		}
 
-		Component IUpdateManager.GetComponent()
-		{
-			return GetComponent();
-		}
 
 		internal object GetInstance()
 		{
@@ -226,7 +210,7 @@ namespace Elrevia.Vcl.Design.Update
 				int last = descendents.Count - 1;
 				for (int i = 0; i <= last; i++)
 				{
-					(descendents.get_Items(i) as TUpdateManager).ancestorManager = null;
+					(descendents[i] as TUpdateManager).ancestorManager = null;
 				}
 				descendents.Free();
 				if (ancestorManager != null)
@@ -248,7 +232,7 @@ namespace Elrevia.Vcl.Design.Update
 			bool result = true;
 
 			bool found;
-			if (rootUpdateObject != null && rootUpdateObject.a(Instance, PropInfo, ref result))
+			if (rootUpdateObject != null && rootUpdateObject.CanUpdateProp(Instance, PropInfo, ref result))
 			{
 				found = true;
 			}
@@ -268,7 +252,7 @@ namespace Elrevia.Vcl.Design.Update
 		{
 			if (Operation == TOperation.opRemove && rootUpdateObject != null && AComponent is Component)
 			{
-				rootUpdateObject.c(AComponent as Component);
+				rootUpdateObject.RemoveComponent(AComponent as Component);
 			}
 		}
 
@@ -294,7 +278,7 @@ namespace Elrevia.Vcl.Design.Update
 				{
 					break;
 				}
-				result = (descendents.get_Items(i) as TUpdateManager).NameExists(Name);
+				result = (descendents[i] as TUpdateManager).NameExists(Name);
 			}
 
 			return result;
@@ -314,7 +298,7 @@ namespace Elrevia.Vcl.Design.Update
 				DoUpdating();
 				try
 				{
-					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IVclComponent).Name = NewName;
+					(Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(component, typeof(TComponentHelper)) as IVclComponent).set_Name(NewName);
 				}
 				finally
 				{
@@ -329,7 +313,7 @@ namespace Elrevia.Vcl.Design.Update
 			int last = descendents.Count - 1;
 			for (int i = 0; i <= last; i++)
 			{
-				(descendents.get_Items(i) as TUpdateManager).RenameComponent(CurrentName, NewName);
+				(descendents[i] as TUpdateManager).RenameComponent(CurrentName, NewName);
 			}
 		}
 
@@ -340,7 +324,7 @@ namespace Elrevia.Vcl.Design.Update
 		/// </summary>
 		public void Revert(MarshalByRefObject Instance, MemberInfo PropInfo)
 		{
-			if (rootAncestor != null && rootUpdateObject.a(Instance, PropInfo))
+			if (rootAncestor != null && rootUpdateObject.Revert(Instance, PropInfo))
 			{
 				Update();
 			}
@@ -385,7 +369,7 @@ namespace Elrevia.Vcl.Design.Update
 								{
 									frame.Pairing.Free();
 								}
-								rootUpdateObject.a(this);
+								rootUpdateObject.UpdateFromAncestor(this);
 							}
 							UpdateDescendents();
 						}
@@ -695,7 +679,7 @@ namespace Elrevia.Vcl.Design.Update
 			frame.Writer = null;
 			try
 			{
-				CreateMissing(manager, ref frame, manager.rootUpdateObject.mu as Component, frame.Pairing);
+				CreateMissing(manager, ref frame, manager.rootUpdateObject.FObject as Component, frame.Pairing);
 				// Cross-references between the newly read components are resolved only once every
 				// missing component exists.
 				FixupReferences(ref frame);
@@ -728,7 +712,7 @@ namespace Elrevia.Vcl.Design.Update
 			{
 				try
 				{
-					new TFilerAccess(manager.updatingComponents.get_Items(i) as MarshalByRefObject).Updated();
+					new TFilerAccess(manager.updatingComponents[i] as MarshalByRefObject).Updated();
 				}
 				catch (Exception ex)
 				{

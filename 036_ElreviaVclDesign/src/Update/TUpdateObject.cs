@@ -179,7 +179,7 @@ namespace Elrevia.Vcl.Design.Update
                     // NotFound stays true while AObject lies outside a child's subtree. The first
                     // subtree that holds it decides the result, and the result is false when none
                     // does.
-                    result = (FChildren.get_Items(i) as TUpdateObject).CanUpdateProp(AObject, APropInfo, ref NotFound);
+                    result = (FChildren[i] as TUpdateObject).CanUpdateProp(AObject, APropInfo, ref NotFound);
                     if (!NotFound)
                     {
                         break;
@@ -188,6 +188,42 @@ namespace Elrevia.Vcl.Design.Update
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Puts a property the descendant had changed back on the list of those taken from the
+        /// ancestor, at its place in the class's property order, so the next update copies the
+        /// ancestor's value again; true when AObject lies in this subtree.
+        /// </summary>
+        internal bool Revert(MarshalByRefObject AObject, MemberInfo APropInfo)
+        {
+            if (!object.Equals(AObject, FObject))
+            {
+                for (int i = 0; i < FChildren.Count; i++)
+                {
+                    if ((FChildren[i] as TUpdateObject).Revert(AObject, APropInfo))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+            if (FPropList.Contains(APropInfo))
+            {
+                return true;
+            }
+            ArrayList original = new ArrayList(TypInfoUnit.GetPropInfos(FObject.GetType()));
+            int place = original.IndexOf(APropInfo);
+            if (place >= 0)
+            {
+                int index = 0;
+                while (index < FPropList.Count && original.IndexOf(FPropList[index]) < place)
+                {
+                    index++;
+                }
+                FPropList.Insert(index, APropInfo);
+            }
+            return true;
         }
 
         internal TMethod GetAncestorMethod(MemberInfo APropInfo)
@@ -236,7 +272,7 @@ namespace Elrevia.Vcl.Design.Update
                 // descendant or the ancestor component returns the same update object.
                 for (int i = 0; i < FChildren.Count; i++)
                 {
-                    result = FChildren.get_Items(i) as TUpdateObject;
+                    result = FChildren[i] as TUpdateObject;
                     if (object.Equals(result.FObject, AComponent) || object.Equals(result.FAncestor, AComponent))
                     {
                         return result;
@@ -245,7 +281,7 @@ namespace Elrevia.Vcl.Design.Update
 
                 for (int i = 0; i < FChildren.Count; i++)
                 {
-                    result = (FChildren.get_Items(i) as TUpdateObject).FindUpdateObject(AComponent);
+                    result = (FChildren[i] as TUpdateObject).FindUpdateObject(AComponent);
                     if (result != null)
                     {
                         return result;
@@ -264,7 +300,7 @@ namespace Elrevia.Vcl.Design.Update
             {
                 for (int i = 0; i < FChildren.Count; i++)
                 {
-                    TUpdateObject child = FChildren.get_Items(i) as TUpdateObject;
+                    TUpdateObject child = FChildren[i] as TUpdateObject;
                     if (object.Equals(child.FPropInfo, APropInfo))
                     {
                         return child;
@@ -286,7 +322,7 @@ namespace Elrevia.Vcl.Design.Update
                 // Runs backwards because a freed child removes itself from FChildren.
                 for (int i = FChildren.Count - 1; i >= 0; i--)
                 {
-                    (FChildren.get_Items(i) as TUpdateObject).RemoveComponent(AComponent);
+                    (FChildren[i] as TUpdateObject).RemoveComponent(AComponent);
                 }
             }
         }
@@ -330,7 +366,7 @@ namespace Elrevia.Vcl.Design.Update
                                 break;
 
                             case TTypeKind.tkMethod:
-                                keep = Unit.MethodsEqual(TypInfoUnit.GetMethodProp(FObject, prop), this.GetAncestorMethod(prop));
+                                keep = Unit.SameMethod(TypInfoUnit.GetMethodProp(FObject, prop), this.GetAncestorMethod(prop));
                                 break;
 
                             case TTypeKind.tkClass:
@@ -366,12 +402,12 @@ namespace Elrevia.Vcl.Design.Update
 
             if (FCompare)
             {
-                FFiler.CompareProperties();
+                FFiler.Filter();
             }
 
             for (int i = 0; i < FChildren.Count; i++)
             {
-                (FChildren.get_Items(i) as TUpdateObject).CompareWithAncestor();
+                (FChildren[i] as TUpdateObject).CompareWithAncestor();
             }
         }
 
@@ -478,7 +514,7 @@ namespace Elrevia.Vcl.Design.Update
                 result = true;
                 for (int i = 0; i < FChildren.Count; i++)
                 {
-                    if ((FChildren.get_Items(i) as TUpdateObject).AddProperty(AObject, APropInfo))
+                    if ((FChildren[i] as TUpdateObject).AddProperty(AObject, APropInfo))
                     {
                         return result;
                     }
@@ -497,7 +533,7 @@ namespace Elrevia.Vcl.Design.Update
             ResolveObjects();
             if (FIsComponent)
             {
-                AManager.AddSelection(FObject as Component);
+                AManager.AddUpdating(FObject as Component);
             }
 
             // FPropList holds only properties that still matched the ancestor, so overridden
@@ -552,7 +588,7 @@ namespace Elrevia.Vcl.Design.Update
                             break;
 
                         case TTypeKind.tkMethod:
-                            if (FIsComponent && (!Unit.MethodsEqual(TypInfoUnit.GetMethodProp(FObject, prop), this.GetAncestorMethod(prop))))
+                            if (FIsComponent && (!Unit.SameMethod(TypInfoUnit.GetMethodProp(FObject, prop), this.GetAncestorMethod(prop))))
                             {
                                 TypInfoUnit.SetMethodProp(FObject, prop, this.GetAncestorMethod(prop));
                             }
@@ -581,7 +617,7 @@ namespace Elrevia.Vcl.Design.Update
                 }
             }
 
-            FFiler.UpdateProperties();
+            FFiler.Update();
             UpdateChildOrder(this);
             // The collection is copied as a whole only if it matched the ancestor's collection
             // when compared.
@@ -592,7 +628,7 @@ namespace Elrevia.Vcl.Design.Update
 
             for (int i = FChildren.Count - 1; i >= 0; i--)
             {
-                TUpdateObject child = FChildren.get_Items(i) as TUpdateObject;
+                TUpdateObject child = FChildren[i] as TUpdateObject;
                 // Children with FPropInfo set were already updated through their property above,
                 // so only child components are handled here.
                 if (child.FPropInfo == null)
@@ -635,7 +671,7 @@ namespace Elrevia.Vcl.Design.Update
                 // Runs backwards, since each child's Dispose removes it from FChildren.
                 for (int i = FChildren.Count - 1; i >= 0; i--)
                 {
-                    (FChildren.get_Items(i) as TUpdateObject).Free();
+                    (FChildren[i] as TUpdateObject).Free();
                 }
 
                 FChildren.Free();
@@ -764,7 +800,7 @@ namespace Elrevia.Vcl.Design.Update
 
         internal TUpdateObject GetAncestor(int Index)
         {
-            return FAncestors.get_Items(Index) as TUpdateObject;
+            return FAncestors[Index] as TUpdateObject;
         }
 
         internal int GetAncestorCount()
@@ -774,7 +810,7 @@ namespace Elrevia.Vcl.Design.Update
 
         internal TUpdateObject GetDescendent(int Index)
         {
-            return FDescendents.get_Items(Index) as TUpdateObject;
+            return FDescendents[Index] as TUpdateObject;
         }
 
         internal int GetDescendentCount()

@@ -51,10 +51,10 @@ internal void Filter()
 	// filtered out, later calls do nothing.
 	if (!Filtered || !NoProperties())
 	{
-		Root = UpdateObject.mw;
-		Ancestor = UpdateObject.mv;
+		Root = UpdateObject.FRoot;
+		Ancestor = UpdateObject.FAncestor;
 		State = TUpdateFilterState.usFilter;
-		new TFilerAccess(UpdateObject.mu).DefineProperties(this);
+		new TFilerAccess(UpdateObject.FObject).DefineProperties(this);
 	}
 	Filtered = true;
 }
@@ -102,10 +102,10 @@ private static void WriteProperties([System.Runtime.InteropServices.In] ref Stre
 	filer.Writer = new TWriter(frame.S, 1024);
 	try
 	{
-		filer.Ancestor = filer.UpdateObject.mu;
-		filer.Root = filer.UpdateObject.mx;
+		filer.Ancestor = filer.UpdateObject.FObject;
+		filer.Root = filer.UpdateObject.FAncestorRoot;
 		filer.State = TUpdateFilterState.usWriting;
-		new TFilerAccess(filer.UpdateObject.mv).DefineProperties(filer);
+		new TFilerAccess(filer.UpdateObject.FAncestor).DefineProperties(filer);
 		// Two list ends are written; the reader loop stops at the first, so each property name
 		// must be followed by its value.
 		filer.Writer.WriteListEnd();
@@ -124,12 +124,12 @@ private static void ReadProperties([System.Runtime.InteropServices.In] ref Strea
 	try
 	{
 		filer.Reader.Ancestor = null;
-		filer.Reader.Root = filer.UpdateObject.mw;
+		filer.Reader.Root = filer.UpdateObject.FRoot;
 		filer.State = TUpdateFilterState.usReading;
 		while (!filer.Reader.EndOfList())
 		{
 			filer.PropertyName = filer.Reader.ReadStr();
-			new TFilerAccess(filer.UpdateObject.mu).DefineProperties(filer);
+			new TFilerAccess(filer.UpdateObject.FObject).DefineProperties(filer);
 		}
 	}
 	finally
@@ -149,7 +149,7 @@ private static void ReadBinaryProperty([System.Runtime.InteropServices.In] ref B
 		byte[] buffer = default;
 		// The block starts with a 4-byte size, then exactly that many bytes.
 		filer.Reader.Read(ref size, 4);
-		stream.SetSize(size);
+		stream.Size = size;
 		byte[] oldBuffer = buffer;
 		int length = size;
 		// A negative size allocates an empty buffer instead of throwing.
