@@ -93,6 +93,7 @@ namespace IdeHost
             new object[] { "design-package", "[package.dll]: a design package (017's samples package when none is named) loaded through the component registry's package install service, its Register() run; lists the components it registered, by palette page (036)", (Job)Jobs036Packages.DesignPackage },
             new object[] { "colormaps", "the XP and twilight colour maps of the action bars, made through their class references, and their colours (018)", (Job)Jobs018.ColorMaps },
             new object[] { "ado-dbx-connect", "folder \"connection string\": the ADO.NET provider factory's connection string builder round trip, then its connection opened through the DBX connection factory over the folder's ini files, which stops where the DBX driver loads (080)", (Job)Jobs080.Connect },
+            new object[] { "form-update", "[caption]: a descendant module's update manager keeps its inherited action in step when the ancestor's caption and hint change, keeps the hint the descendant changed, and takes the ancestor's again once reverted (036)", (Job)Jobs036Update.UpdateManager },
         };
 
         [STAThread]
