@@ -55,5 +55,36 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>file: a media player on a form, as a form designer drops it, opened on the file
+        /// and played; the device's commands are MCI calls (winmm, Win32).</summary>
+        public static int MediaPlayer(string[] args)
+        {
+            if (args.Length != 1) { Console.Error.WriteLine("usage: mediaplayer file"); return 2; }
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            var Player = new Elrevia.Vcl.MPlayer.TMediaPlayer(Form);
+            Player.FileName = args[0];
+            Console.WriteLine("media player {0} x {1}, buttons {2}, device {3}, file {4}", Player.Width, Player.Height, Player.VisibleButtons, Player.DeviceType, Player.FileName);
+            try
+            {
+                Player.Play();
+            }
+            catch (Elrevia.Vcl.MPlayer.EMCIDeviceError E)
+            {
+                Console.WriteLine("Play before Open: {0}", E.Message);
+            }
+            try
+            {
+                Player.Open();
+                Console.WriteLine("opened: capabilities {0}", Player.Capabilities);
+                Player.Play();
+                Console.WriteLine("playing: error {0}", Player.Error);
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("Open stops: {0}: {1}", E.GetType().Name, E.Message);
+            }
+            return 0;
+        }
     }
 }

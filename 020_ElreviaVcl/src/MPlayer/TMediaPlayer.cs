@@ -83,11 +83,11 @@ namespace Elrevia.Vcl.MPlayer
                     string fmt = "%s_%s";
                     string s;
                     object[] args = new object[2];
-                    args[0] = Unit.a[(int)glyph];
-                    args[1] = Unit.b[(int)button];
+                    args[0] = Unit.ButtonStateNames[(int)glyph];
+                    args[1] = Unit.ButtonTypeNames[(int)button];
                     // The resource name is built from the two lookup tables indexed by glyph and
                     // button. The tables must stay in enum order.
-                    s = bs::Unit.Format(fmt, args);
+                    s = Elrevia.Vcl.Units.SysUtils.Format(fmt, args);
                     this.buttons[(int)button].Bitmaps[(int)glyph].LoadFromResourceName(s, "Elrevia.Vcl.MPlayer", System.Reflection.Assembly.GetExecutingAssembly(), (System.Globalization.CultureInfo)null);
                     // The minimum button size tracks the largest glyph over all buttons and all
                     // glyph kinds.
@@ -595,7 +595,7 @@ namespace Elrevia.Vcl.MPlayer
             // only remembered.
             if (Value != null && this.deviceOpen && this.usesWindow)
             {
-                this.flags = bmm::Unit.MCI_WAIT | bmm::Unit.MCI_ANIM_WINDOW_HWND;
+                this.flags = (int)(bmm::Unit.MCI_WAIT | bmm::Unit.MCI_ANIM_WINDOW_HWND);
                 dwParam.Wnd = Value.Handle;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_WINDOW, (uint)this.flags, ref dwParam);
                 // If the device rejects the window, Display is cleared so it never names a window
@@ -623,7 +623,7 @@ namespace Elrevia.Vcl.MPlayer
             bmm::tagMCI_ANIM_WINDOW_PARMS dwParam = default;
             if (this.deviceOpen && this.usesWindow)
             {
-                this.flags = bmm::Unit.MCI_WAIT | bmm::Unit.MCI_ANIM_WINDOW_HWND;
+                this.flags = (int)(bmm::Unit.MCI_WAIT | bmm::Unit.MCI_ANIM_WINDOW_HWND);
                 dwParam.Wnd = 0;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_WINDOW, (uint)this.flags, ref dwParam);
             }
@@ -645,7 +645,7 @@ namespace Elrevia.Vcl.MPlayer
                 {
                     r = NewRect;
                 }
-                this.flags = bmm::Unit.MCI_ANIM_RECT | bmm::Unit.MCI_ANIM_PUT_DESTINATION;
+                this.flags = (int)(bmm::Unit.MCI_ANIM_RECT | bmm::Unit.MCI_ANIM_PUT_DESTINATION);
                 dwParam.rc = r;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_PUT, (uint)this.flags, ref dwParam);
             }
@@ -658,7 +658,7 @@ namespace Elrevia.Vcl.MPlayer
             if (this.deviceOpen && this.usesWindow)
             {
                 // When the device is closed or uses no window, an empty rectangle is returned.
-                this.flags = bmm::Unit.MCI_ANIM_WHERE_DESTINATION;
+                this.flags = (int)(bmm::Unit.MCI_ANIM_WHERE_DESTINATION);
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_WHERE, (uint)this.flags, ref dwParam);
                 r = dwParam.rc;
             }
@@ -671,7 +671,7 @@ namespace Elrevia.Vcl.MPlayer
             // anything is open.
             if (this.mediaDevice != null)
             {
-                return this.mediaDevice.a;
+                return this.mediaDevice.FDeviceId;
             }
             else
             {
@@ -735,7 +735,7 @@ namespace Elrevia.Vcl.MPlayer
             TemporaryBuffer = new System.Text.StringBuilder(4096);
             // On failure a generic message is returned in place of the device text. The buffer
             // holds up to 4096 characters.
-            if (bmm::Unit.mciGetErrorString((uint)this.error, TemporaryBuffer, (uint)TemporaryBuffer.Capacity) == false)
+            if (bmm::Unit.mciGetErrorString((uint)this.error, TemporaryBuffer, (uint)TemporaryBuffer.Capacity) == 0)
             {
                 return Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Consts.Unit), "Elrevia.Vcl.Consts:SMCIUnknownError");
             }
@@ -1102,7 +1102,7 @@ namespace Elrevia.Vcl.MPlayer
                 if (this.DeviceID != 0)
                 {
                     bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_CLOSE, bmm::Unit.MCI_WAIT, ref dwParam);
-                    this.mediaDevice.a = 0;
+                    this.mediaDevice.FDeviceId = 0;
                 }
                 if (this.mediaDevice != null)
                 {
@@ -1110,7 +1110,7 @@ namespace Elrevia.Vcl.MPlayer
                     // explicitly.
                     System.GC.SuppressFinalize(this.mediaDevice);
                     object TempObject = this.mediaDevice;
-                    bs::Unit.FreeAndNil(ref TempObject);
+                    Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TempObject);
                     this.mediaDevice = (TMediaDevice)TempObject;
                 }
                 // The bitmaps loaded in the constructor are freed here.
@@ -1158,7 +1158,7 @@ namespace Elrevia.Vcl.MPlayer
                 if (this.error == 0)
                 {
                     this.deviceOpen = false;
-                    this.mediaDevice.a = 0;
+                    this.mediaDevice.FDeviceId = 0;
                     this.autoButtons = (TButtonSet)0;
                     this.UpdateAutoButtons();
                 }
@@ -1302,7 +1302,7 @@ namespace Elrevia.Vcl.MPlayer
                 }
                 // Frames sets the step size for Step and Back. With 0, the step count sent to the
                 // device is 0.
-                this.flags = this.flags | bmm::Unit.MCI_ANIM_STEP_FRAMES;
+                this.flags = (int)(this.flags | bmm::Unit.MCI_ANIM_STEP_FRAMES);
                 dwParam.dwFrames = (uint)this.frames;
                 dwParam.dwCallback = base.Handle;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_STEP, (uint)this.flags, ref dwParam);
@@ -1337,7 +1337,7 @@ namespace Elrevia.Vcl.MPlayer
                     this.useNotify = false;
                 }
                 // Back is a frame step in reverse with the same count as Step.
-                this.flags = this.flags | bmm::Unit.MCI_ANIM_STEP_FRAMES | bmm::Unit.MCI_ANIM_STEP_REVERSE;
+                this.flags = (int)(this.flags | bmm::Unit.MCI_ANIM_STEP_FRAMES | bmm::Unit.MCI_ANIM_STEP_REVERSE);
                 dwParam.dwFrames = (uint)this.frames;
                 dwParam.dwCallback = base.Handle;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_STEP, (uint)this.flags, ref dwParam);
@@ -1596,7 +1596,7 @@ namespace Elrevia.Vcl.MPlayer
                     }
                     this.useNotify = false;
                 }
-                dwParam.dwCallback = base.Handle;
+                dwParam.dwCallback = (IntPtr)base.Handle;
                 this.flags = this.flags | bmm::Unit.MCI_SAVE_FILE;
                 this.error = (int)bmm::Unit.mciSendCommand((uint)this.DeviceID, bmm::Unit.MCI_SAVE, (uint)this.flags, ref dwParam);
             }
@@ -1917,37 +1917,37 @@ namespace Elrevia.Vcl.MPlayer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bc.TContextPopupEvent get_OnContextPopup()
         {
-            return base.OnContextPopup;
+            return base.get_OnContextPopup();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnContextPopup(bc.TContextPopupEvent Value)
         {
-            base.OnContextPopup = Value;
+            base.set_OnContextPopup(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bcl::TNotifyEvent get_OnEnter()
         {
-            return base.OnEnter;
+            return base.get_OnEnter();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnEnter(bcl::TNotifyEvent Value)
         {
-            base.OnEnter = Value;
+            base.set_OnEnter(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bcl::TNotifyEvent get_OnExit()
         {
-            return base.OnExit;
+            return base.get_OnExit();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void set_OnExit(bcl::TNotifyEvent Value)
         {
-            base.OnExit = Value;
+            base.set_OnExit(Value);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
