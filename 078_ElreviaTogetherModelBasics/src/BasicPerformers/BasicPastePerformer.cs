@@ -1,5 +1,4 @@
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
-using Elrevia.Together.OpenAPI3.Model.Extension.PerformerImpl;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 

@@ -1,10 +1,8 @@
 namespace Elrevia.Together.ModelBasics.BasicPerformers
 {
   using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
-  using Elrevia.Together.OpenAPI3.Model.Extension.PerformerImpl;
   using Elrevia.Together.OpenAPI3.Model.Elements;
   using Elrevia.Together.DesignModel.DSModel;
-  using Elrevia.Together.OpenAPI3.Model.Exception;
 
   /// <summary>
   /// Default handler for reference collection lifecycle events. Init and modify approve by default;

@@ -3,9 +3,7 @@ using System.Collections;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Enums.Implementation.Model.ElementEnums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.DesignModel.DSModel.FinderAPI;
 
 namespace Elrevia.Together.ModelBasics.DesignPerformers
 {

@@ -391,9 +391,9 @@ namespace Elrevia.Together.Model3.Elements {
 				IEnumerator enumerator = collection.GetEnumerator();
 				while (enumerator.MoveNext())
 				{
-					((IPerformer)enumerator.Current).Perform(PerformerAction.ADD_PROPERTY, 
+					((IPerformer)enumerator.Current).Perform(PerformerAction.PA_POST_SET_VALUE, 
 						new object[]
-					{element, propertyName, oldValue, newValue});
+					{element, propertyName, newValue, oldValue});
 				}
 			}
 		}
@@ -405,8 +405,8 @@ namespace Elrevia.Together.Model3.Elements {
 			{entity.getMetaInfo()});
 			foreach (IPerformer performer in collection)
 			{
-                performer.Perform(PerformerAction.AFTER_LINK_ENTITY, new object[]
-				{entity, oldUniqueName, newUniqueName});
+                performer.Perform(PerformerAction.PA_POST_UNIQUENAMECHANGED, new object[]
+				{entity, newUniqueName, oldUniqueName});
 			}
 		}
 
@@ -415,7 +415,7 @@ namespace Elrevia.Together.Model3.Elements {
             ICollection collection = FindAllPerformers("PostUniqueNameChange", new object[] { reference.getMetaInfo() });
 			foreach (IPerformer performer in collection)
 			{
-                performer.Perform(PerformerAction.AFTER_LINK_REFERENCE, new object[] { reference, oldUniqueName });
+                performer.Perform(PerformerAction.PA_POST_ORIGIN_UNIQUENAMECHANGED, new object[] { reference, oldUniqueName });
 			}
 		}
 
@@ -754,7 +754,7 @@ namespace Elrevia.Together.Model3.Elements {
 				while (enumerator.MoveNext())
 				{
 					IPerformer performer = (IPerformer)enumerator.Current;
-                    performer.Perform(PerformerAction.AFTER_CREATE_ENTITY,
+                    performer.Perform(PerformerAction.PA_POST_CREATE,
 						new object[]
 					{parent, entity, template});
 				}
@@ -1056,7 +1056,7 @@ namespace Elrevia.Together.Model3.Elements {
                 enumerator = result.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
-                    ((IPerformer)enumerator.Current).Perform(PerformerAction.AFTER_MOVE_ENTITY,
+                    ((IPerformer)enumerator.Current).Perform(PerformerAction.PA_POST_SET_PARTICIPANTS,
                         new object[]
                     {
                         link,
@@ -1474,7 +1474,7 @@ namespace Elrevia.Together.Model3.Elements {
                 while (enumerator.MoveNext())
                 {
                     IPerformer performer = (IPerformer)enumerator.Current;
-                    performer.Perform(PerformerAction.MOVE_REFERENCE_EXECUTION,
+                    performer.Perform(PerformerAction.PA_POST_MOVE,
                         new object[]
                     {
                         entity,
