@@ -95,6 +95,7 @@ namespace IdeHost
             new object[] { "ado-dbx-connect", "folder \"connection string\": the ADO.NET provider factory's connection string builder round trip, then its connection opened through the DBX connection factory over the folder's ini files, which stops where the DBX driver loads (080)", (Job)Jobs080.Connect },
             new object[] { "form-update", "[caption]: a descendant module's update manager keeps its inherited action in step when the ancestor's caption and hint change, keeps the hint the descendant changed, and takes the ancestor's again once reverted (036)", (Job)Jobs036Update.UpdateManager },
             new object[] { "mediaplayer", "file: a media player on a form opened on the file and played (020; MCI is Win32)", (Job)Jobs020.MediaPlayer },
+            new object[] { "together-performers", "name [new-name]: a plug-in's model extension on 078's basic performers: a package created under the model and renamed through its name performer; prints what the post-create and post-property performers heard (078, 085)", (Job)Jobs078.Performers },
         };
 
         [STAThread]
