@@ -58,6 +58,11 @@ namespace Elrevia.Delphi
 			internal int tokenEnd;
 			internal int lastMark;
 			internal ScannerState includedFrom;
+
+			internal object MemberwiseCopy()
+			{
+				return MemberwiseClone();
+			}
 		}
 
 		/// <summary>One open $IF: whether its text is compiled now, and whether a branch was.</summary>
@@ -66,6 +71,11 @@ namespace Elrevia.Delphi
 			internal bool active;
 			internal bool taken;
 			internal bool outerActive;
+
+			internal object MemberwiseCopy()
+			{
+				return MemberwiseClone();
+			}
 		}
 
 		static readonly string[] keywords = {
@@ -253,15 +263,88 @@ namespace Elrevia.Delphi
 
 		private static void Error(string id, int start, int end)
 		{
+			ReportError(id, GlobalResources.GetString(id), start, end);
+		}
+
+		/// <summary>An error of the source being scanned, reported where it stands.</summary>
+		internal static void ReportError(string id, string message, int start, int end)
+		{
+			if (ErrorsOff)
+				return;
 			lastErrorID = id;
-			if (state.reporter != null)
-				state.reporter.Error(GlobalResources.GetString(id), state.fileMarker, start, end);
+			if (state != null && state.reporter != null)
+				state.reporter.Error(message, state.fileMarker, start, end);
 		}
 
 		private static bool Compiling
 		{
 			get { return state.conditions.Count == 0 || ((Condition)state.conditions[state.conditions.Count - 1]).active; }
 		}
+
+		/// <summary>
+		/// The token after the current one, the scan left where it was (no line is recorded
+		/// twice: the recorder hears nothing while looking ahead).
+		/// </summary>
+		internal static int PeekToken()
+		{
+			string text;
+			return PeekToken(out text);
+		}
+
+		/// <summary>The next count tokens, the scan left where it was.</summary>
+		internal static int[] PeekTokens(int count)
+		{
+			int[] tokens = new int[count];
+			ScannerState saved = state;
+			ScannerState copy = (ScannerState)saved.MemberwiseCopy();
+			ArrayList conditions = new ArrayList();
+			foreach (Condition c in saved.conditions)
+				conditions.Add(c.MemberwiseCopy());
+			copy.conditions = conditions;
+			copy.recorder = null;
+			ErrorsOff = true;
+			state = copy;
+			try
+			{
+				for (int i = 0; i < count; i++)
+				{
+					Next();
+					tokens[i] = state.token;
+				}
+				return tokens;
+			}
+			finally
+			{
+				ErrorsOff = false;
+				state = saved;
+			}
+		}
+
+		internal static int PeekToken(out string text)
+		{
+			ScannerState saved = state;
+			ScannerState copy = (ScannerState)saved.MemberwiseCopy();
+			ArrayList conditions = new ArrayList();
+			foreach (Condition c in saved.conditions)
+				conditions.Add(c.MemberwiseCopy());
+			copy.conditions = conditions;
+			copy.recorder = null;
+			ErrorsOff = true;
+			state = copy;
+			try
+			{
+				Next();
+				text = state.tokenText;
+				return state.token;
+			}
+			finally
+			{
+				ErrorsOff = false;
+				state = saved;
+			}
+		}
+
+		[ThreadStatic] static bool ErrorsOff;
 
 		public static void Next()
 		{
