@@ -20,9 +20,11 @@ namespace IdeHost
 
         /// <summary>
         /// qualified-name new-name path ...: opens the paths as sci-list does and hands the class
-        /// or member to the rename refactoring as the selection's gate does: its action, then its
-        /// worker with the new name (checks, problems, the change applied). An element of a model
-        /// that is no element of the refactorings' code model (050) is refused there.
+        /// or member to the rename refactoring as the selection's gate does. Its action's worker
+        /// runs as the refactoring's run does, the user's part (the dialog's new name, OK, no
+        /// preview) taken by the job: the search, the new name, the checks (a refused name or a
+        /// problem stops it, nothing changed), then the refactoring as one undoable command
+        /// (AbstractRefactoring.performRefactoring), which writes the files.
         /// </summary>
         public static int Rename(string[] args)
         {
@@ -32,10 +34,39 @@ namespace IdeHost
             RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
             IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(context);
             Console.WriteLine("action: {0}{1}", action.getText(), action.isEnabled() ? "" : " (disabled)");
+            com.elrevia.refactoring.plugins.rename.Rename.RenameAction rename = action as com.elrevia.refactoring.plugins.rename.Rename.RenameAction;
             try
             {
-                // As the menu runs it: an action the refactoring disabled reports why.
-                action.actionPerformed();
+                if (rename == null || !action.isEnabled())
+                {
+                    // As the menu runs it: an action the refactoring disabled reports why.
+                    action.actionPerformed();
+                    return 1;
+                }
+                com.elrevia.refactoring.plugins.rename.RenameWorkerBase worker = rename.worker;
+                Console.WriteLine("worker: {0}", worker.GetType().FullName);
+                // The dialog's new name, and its check: a name the element refuses (one taken in
+                // its scope) stops the rename, nothing changed.
+                worker.getRenameParameters().setNewName(args[1]);
+                worker.getParameters().setShowPreview(false);
+                if (!worker.checkParameters())
+                    throw new com.elrevia.refactoring.service.RefactoringException(
+                        com.elrevia.refactoring.service.I18n.getInstance().loadString("Rename.cant.set.name", args[1]));
+                try
+                {
+                    worker.init();
+                }
+                catch (Exception e) when (!(e is com.elrevia.refactoring.service.RefactoringException))
+                {
+                    // The search's progress dialog is parented to the IDE's main window.
+                    Console.WriteLine("stops: {0} in {1}.{2}", e.GetType().Name, e.TargetSite.DeclaringType.Name, e.TargetSite.Name);
+                    return 1;
+                }
+                worker.prepare();
+                if (Problems(worker.getProblems()))
+                    return 1;
+                com.elrevia.refactoring.@base.AbstractRefactoring.performRefactoring(worker);
+                Console.WriteLine("{0}: {1}", worker.getDescription(), worker.getState());
             }
             catch (com.elrevia.refactoring.service.RefactoringException e)
             {
@@ -43,6 +74,14 @@ namespace IdeHost
                 return 1;
             }
             return 0;
+        }
+
+        /// <summary>Prints the worker's problems; true when one of them is an error, which stops the refactoring.</summary>
+        static bool Problems(com.elrevia.refactoring.service.ProblemList problems)
+        {
+            for (int i = 0; i < problems.size(); i++)
+                Console.WriteLine("problem ({0}): {1}", problems.get(i).getSeverity(), problems.get(i).getText());
+            return !problems.isEmpty() && problems.getMaxSeverity() != com.elrevia.refactoring.service.Problem.Severity.WARNING;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace Elrevia.CSharp.SCI
 	/// dot. What this model does not make (pointer and array types of its own, attribute
 	/// sections, comments as objects, pasted members) is answered with none.
 	/// </summary>
-	internal class CSharpLanguageHelper : SciLanguageHelper
+	internal partial class CSharpLanguageHelper : SciLanguageHelper
 	{
 		static readonly string[] primitives = { "bool", "byte", "sbyte", "char", "decimal", "double",
 			"float", "int", "uint", "long", "ulong", "object", "short", "ushort", "string" };

@@ -52,7 +52,7 @@ namespace Elrevia.CSharp.SCI
 		}
 	}
 
-	internal abstract class SourceObject : SciObject
+	internal abstract partial class SourceObject : SciObject
 	{
 		private Node node;
 		internal SourceProject project;

@@ -9,7 +9,7 @@ namespace Elrevia.CSharp.SCI
 	/// Get/set or add/remove accessor of a compound member; its kind is supplied by the creator
 	/// instead of read from the node.
 	/// </summary>
-	class SourceAccessor : SourceElement, SciAccessor
+	partial class SourceAccessor : SourceElement, SciAccessor
 	{
 		SciElementKind kind;
 		SourceCompoundMember member;

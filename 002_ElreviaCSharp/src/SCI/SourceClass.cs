@@ -7,7 +7,7 @@ using Elrevia.Studio.ToolsAPI;
 
 
 namespace Elrevia.CSharp.SCI{
-	internal class SourceClass:SourceElementContainer, SciClass{
+	internal partial class SourceClass:SourceElementContainer, SciClass{
 		/// <summary>A C# class here is declared in one part.</summary>
 		bool SciClass.IsSingleParted { get { return true; } }
 		System.Collections.Generic.List<SciClassPart> SciClass.Parts { get { throw new System.NotSupportedException("Class is single parted"); } }

@@ -2,7 +2,7 @@ using System;
 using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI{
-	internal class SourceDelegate:SourceElement,SciDelegate{
+	internal partial class SourceDelegate:SourceElement,SciDelegate{
 		/// <summary>A C# class here is declared in one part.</summary>
 		bool SciClass.IsSingleParted { get { return true; } }
 		System.Collections.Generic.List<SciClassPart> SciClass.Parts { get { throw new System.NotSupportedException("Class is single parted"); } }

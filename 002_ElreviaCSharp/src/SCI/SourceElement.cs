@@ -14,7 +14,7 @@ namespace Elrevia.CSharp.SCI
     /// Base for named declarations; adds naming, declaration text, tags and properties on top of
     /// SourceObject, and keeps a pending new name until the next Update.
     /// </summary>
-    abstract class SourceElement : SourceObject, SciElement
+    abstract partial class SourceElement : SourceObject, SciElement
     {
 		/// <summary>An element made from a source file is kept in it.</summary>
 		public bool IsPersistent { get { return true; } }

@@ -6,7 +6,7 @@ namespace Elrevia.CSharp.SCI
 	// The SourceElementContainer is an abstract base class for all classes that represents
 	// a SourceElement containing other SciObjects
 
-	internal abstract class SourceElementContainer: SourceElement, SciContainer
+	internal abstract partial class SourceElementContainer: SourceElement, SciContainer
 	{
 		private SciElement createdElement;
 		private bool isGettingCreatedElement = false;

@@ -10,7 +10,7 @@ namespace Elrevia.CSharp.SCI
 	/// Field declarator; one FieldNode may hold several declarators, so name and initializer are
 	/// kept per field.
 	/// </summary>
-	class SourceField : SourceMember, SciField
+	partial class SourceField : SourceMember, SciField
 	{
 		private FieldNode rootNode;
 		private Unresolved nameNode;

@@ -16,7 +16,7 @@ namespace Elrevia.CSharp.SCI
 	/// Models one C# source file by its full path; text is read and edited through the IDE's
 	/// virtual file, so unsaved editor changes are seen.
 	/// </summary>
-	internal class SourceFile : SciFile, SciScope, SciContainer, SciObject {		
+	internal partial class SourceFile : SciFile, SciScope, SciContainer, SciObject {		
 		private CompilationUnitNode node;
 		private string name;
 		private Elrevia.Studio.CodeUpdater updater;

@@ -6,7 +6,7 @@ namespace Elrevia.CSharp.SCI
 	/// <summary>
 	/// One entry in a type's base list, identified by the name of the base type it names.
 	/// </summary>
-	internal class SourceInheritance : SourceElement, SciInheritance {
+	internal partial class SourceInheritance : SourceElement, SciInheritance {
 
 		SourceInheritanceList owner;
 		private string referencedTypeName;

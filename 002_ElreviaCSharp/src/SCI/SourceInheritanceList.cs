@@ -11,7 +11,7 @@ namespace Elrevia.CSharp.SCI
 	/// A class's extends list or implements list, the flag telling which; entries are
 	/// SourceInheritance objects.
 	/// </summary>
-	internal class SourceInheritanceList : SciInheritanceList, SciContainer {
+	internal partial class SourceInheritanceList : SciInheritanceList, SciContainer {
 		internal const bool IMPLEMENTS_LIST = true;
 		internal const bool EXTENDS_LIST = false;
 

@@ -11,7 +11,7 @@ namespace Elrevia.CSharp.SCI
     /// Member of a class; caches a unique name that subclasses may extend with parameter text to
     /// tell overloads apart.
     /// </summary>
-    abstract class SourceMember : SourceElement, SciMember
+    abstract partial class SourceMember : SourceElement, SciMember
     {
         protected readonly SourceClass containingClass;
 

@@ -9,7 +9,7 @@ namespace Elrevia.CSharp.SCI
 	using CSharpNode = Elrevia.CSharp.Node;
 
 	// -----------------------------------------------------------------------
-	internal class SourceCompoundMember : SourceMember, SciCompoundMember
+	internal partial class SourceCompoundMember : SourceMember, SciCompoundMember
 	{
 		protected override void VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement)
 		{
@@ -154,7 +154,7 @@ namespace Elrevia.CSharp.SCI
 	}
 
 	// -----------------------------------------------------------------------
-	internal class SourceVariable : SourceElement, SciVariable
+	internal partial class SourceVariable : SourceElement, SciVariable
 	{
 		protected override void VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement)
 		{
@@ -216,7 +216,7 @@ namespace Elrevia.CSharp.SCI
 	}
 
 	// -----------------------------------------------------------------------
-	internal class SourceType : SourceReference, SciType
+	internal partial class SourceType : SourceReference, SciType
 	{
 		public bool CanSetText(String text)
 		{

@@ -5,7 +5,7 @@ using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI
 {
-	internal class SourceMethod : SourceMember, SciMethod
+	internal partial class SourceMethod : SourceMember, SciMethod
 	{
 		internal const string DESTRUCTOR_NAME_PREFIX = "~";
 

@@ -240,7 +240,7 @@ namespace Elrevia.CSharp.SCI {
    *  SCI model for a compiler model namespace node
    */
 
-  class SourceNamespace : SourceElementContainer, SciNamespace, SciScope {
+  partial class SourceNamespace : SourceElementContainer, SciNamespace, SciScope {
 
     internal IEnumerable children;
     private Space space;

@@ -9,7 +9,7 @@ namespace Elrevia.CSharp.SCI
 	/// <summary>
 	/// Parameter of a method-like owner; deleting it also drops it from the parent list's cache.
 	/// </summary>
-	class SourceParameter : SourceVariable, SciParameter
+	partial class SourceParameter : SourceVariable, SciParameter
 	{
 		private SciObject owner;
         private SourceParameterList parent;

@@ -10,7 +10,7 @@ namespace Elrevia.CSharp.SCI
 	/// <summary>
 	/// Parameter list of a method-like owner; the node's text includes the enclosing brackets.
 	/// </summary>
-	class SourceParameterList : SourceObject, SciParameterList
+	partial class SourceParameterList : SourceObject, SciParameterList
 	{
         private const string PARAMETER_LIST_SEPARATOR = ",";
 		private const int BRACKET_LENGTH = 1;

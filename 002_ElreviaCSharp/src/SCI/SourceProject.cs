@@ -6,7 +6,7 @@ namespace Elrevia.CSharp.SCI {
 	using Elrevia.SCI;
 	using Elrevia.CSharp.SCI.RefsUpdaters;
 
-	internal class SourceProject : SourceObject, SciProject, Elrevia.SCI.Impl.SciProjectExt {
+	internal partial class SourceProject : SourceObject, SciProject, Elrevia.SCI.Impl.SciProjectExt {
 		/// <summary>
 		/// One helper instance is shared by every project.
 		/// </summary>

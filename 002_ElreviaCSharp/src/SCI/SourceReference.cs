@@ -10,7 +10,7 @@ namespace Elrevia.CSharp.SCI
     /// Base for references to elements; records pending text or target until reparse so reads
     /// reflect the change.
     /// </summary>
-    abstract class SourceReference : SourceObject, SciReference
+    abstract partial class SourceReference : SourceObject, SciReference
     {
         protected SourceObject owner;
 

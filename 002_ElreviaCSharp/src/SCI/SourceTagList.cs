@@ -9,7 +9,7 @@ using Elrevia.SCI;
 
 namespace Elrevia.CSharp.SCI
 {
-	internal class SourceTagList : SciTagList, SciContainer
+	internal partial class SourceTagList : SciTagList, SciContainer
 	{
 
 		#region class members

@@ -4,9 +4,10 @@ using Xunit;
 
 namespace Elrevia.Tests.P034
 {
-    // The rename refactoring works on the refactorings' code model (050): a C# class of 002's
-    // model, which implements only 076's API, is refused and its file stays as it was; a library's
-    // class (071) reaches the refactoring, which disables its action: the class is read-only.
+    // The rename refactoring works on the refactorings' code model (050), which 002's C# elements
+    // implement too: a C# class gets the C# class rename's worker, whose check refuses a name that
+    // is no identifier (the file stays as it was); a library's class (071) reaches the refactoring,
+    // which disables its action: the class is read-only.
     [Collection("TogetherCore")]
     public class RenameTests
     {
@@ -38,19 +39,34 @@ namespace Elrevia.Tests.P034
             Assert.Contains("refused: ", output);
         }
 
+        static string Project(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), name);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { } }");
+            return folder;
+        }
+
         [Fact]
-        public void ACSharpClassOf002sModelIsRefused()
+        public void ACSharpClassGetsTheCSharpRenameWorker()
         {
             IdeHost.IdeCore.Start();
-            Elrevia.SCI.Initializer.IDERegister();
-            string folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034Rename");
-            Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "Code.cs");
-            File.WriteAllText(file, "namespace Demo { public class Circle { } }");
+            string folder = Project("P034Rename");
             string output;
-            Assert.Equal(1, Run(new[] { "Demo.Circle", "Ring", folder }, out output));
-            Assert.Contains("Demo.Circle can't be refactored", output);
-            Assert.Contains("class Circle", File.ReadAllText(file));
+            Run(new[] { "Demo.Circle", "Ring", folder }, out output);
+            Assert.Contains("worker: com.elrevia.refactoring.plugins.rename.RenameClassCSWorker", output);
+            Assert.DoesNotContain("(disabled)", output);
+        }
+
+        [Fact]
+        public void ANameThatIsNoIdentifierIsRefusedAndNothingChanges()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Project("P034Refused");
+            string output;
+            Assert.Equal(1, Run(new[] { "Demo.Circle", "2Ring", folder }, out output));
+            Assert.Contains("refused: ", output);
+            Assert.Contains("class Circle", File.ReadAllText(Path.Combine(folder, "Code.cs")));
         }
     }
 }
