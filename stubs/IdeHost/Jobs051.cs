@@ -1,7 +1,7 @@
-// Stands in for the native IDE core: the refactoring dialogs' job (051). The refactorings' dialog
-// factory (029's) makes a dialog for a worker's parameters through 074's registrator; the job opens
-// each dialog the part builds on a form of its own under Xvfb, as its display does, and lists its
-// controls (their layout and texts ship as the dialogs' resx).
+// Stands in for the native IDE core: the refactoring dialogs' job (051, and 029's find-usages
+// dialog). The refactorings' dialog factory (029's) makes a dialog for a worker's parameters
+// through 074's registrator; the job opens each dialog on a form of its own under Xvfb, as its
+// display does, and lists its controls (their layout and texts ship as the dialogs' resx).
 using System;
 using System.Windows.Forms;
 
@@ -14,7 +14,8 @@ namespace IdeHost
         {
             foreach (Form dialog in new Form[] {
                 new Elrevia.Together.Refactoring.Plugins.UI.ChangeSignatureDialog(),
-                new Elrevia.Together.Refactoring.Plugins.UI.SafeDeleteDialog() })
+                new Elrevia.Together.Refactoring.Plugins.UI.SafeDeleteDialog(),
+                new Elrevia.Together.Refactoring.Manager.Sfu.SfuDialog() })
             {
                 dialog.Show();
                 Console.WriteLine("{0} \"{1}\" {2}x{3}: {4}", dialog.GetType().Name, dialog.Text, dialog.ClientSize.Width, dialog.ClientSize.Height, dialog.Visible ? "open" : "closed");

@@ -4,11 +4,12 @@ using Xunit;
 
 namespace Elrevia.Tests.P051
 {
-    // The refactoring dialogs open under Xvfb with the layout and texts of their resx.
+    // The refactoring dialogs (and 029's find-usages dialog) open under Xvfb with the layout and
+    // texts of their resx.
     public class DialogsTests
     {
         [Fact]
-        public void TheChangeSignatureAndSafeDeleteDialogsOpen()
+        public void TheRefactoringDialogsOpen()
         {
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
@@ -26,6 +27,7 @@ namespace Elrevia.Tests.P051
             Assert.Contains("DataGrid dgParameters", text);
             Assert.Contains("SafeDeleteDialog \"Safe Delete\"", text);
             Assert.Contains("Button btnOk \"OK\"", text);
+            Assert.Contains("SfuDialog \"Search for Usages\"", text);
             Assert.DoesNotContain(": closed", text);
         }
     }
