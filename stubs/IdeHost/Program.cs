@@ -80,7 +80,7 @@ namespace IdeHost
             new object[] { "property-editors", "[property=text ...]: a button's and a menu item's caption, colour, cursor, font, modal result, short-cut and tab order through their property editors, with their value lists; set some as text first (036)", (Job)Jobs036.PropertyEditors },
             new object[] { "filectrl", "folder [width]: DirectoryExists and ForceDirectories on folders made under it, MinimizeName of a long path to a width in the device's font (020)", (Job)Jobs020.FileCtrl },
             new object[] { "refactor-plugins", "register the refactoring plug-ins (034's Registrator with 074's PluginRegistrator) and list them in menu order", (Job)Jobs034.Plugins },
-            new object[] { "refactor-rename", "qualified-name new-name path ...: open the paths as sci-list does and hand the class or member to the rename refactoring (034); an element that is no element of its code model is refused", (Job)Jobs034.Rename },
+            new object[] { "refactor-rename", "qualified-name new-name path ...: open the paths as sci-list does and hand the class or member to the rename refactoring (034) and run its worker with the new name as the dialog's OK does", (Job)Jobs034.Rename },
             new object[] { "dbx-json-build", "name=value ...: build a JSON object (numbers, true/false/null, [a,b] arrays, strings), print it as text and bytes and parse it back (005)", (Job)Jobs005.JsonBuild },
             new object[] { "dbx-json-parse", "text ...: parse JSON texts and print what they hold, or the byte where one goes wrong (005)", (Job)Jobs005.JsonParse },
             new object[] { "dbx-connect", "folder connection [user password]: the connection factory over the folder's dbxdrivers.ini/dbxconnections.ini; list drivers, connections and the connection's settings, then open it by name through the driver registry, which stops at the native driver library (005)", (Job)Jobs005.Connect },
@@ -96,6 +96,7 @@ namespace IdeHost
             new object[] { "form-update", "[caption]: a descendant module's update manager keeps its inherited action in step when the ancestor's caption and hint change, keeps the hint the descendant changed, and takes the ancestor's again once reverted (036)", (Job)Jobs036Update.UpdateManager },
             new object[] { "mediaplayer", "file: a media player on a form opened on the file and played (020; MCI is Win32)", (Job)Jobs020.MediaPlayer },
             new object[] { "together-performers", "name [new-name]: a plug-in's model extension on 078's basic performers: a package created under the model and renamed through its name performer; prints what the post-create and post-property performers heard (078, 085)", (Job)Jobs078.Performers },
+            new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
         };
 
         [STAThread]
