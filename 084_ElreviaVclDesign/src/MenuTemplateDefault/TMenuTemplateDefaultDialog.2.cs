@@ -16,6 +16,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateDefault
     [System.CLSCompliant(false)]
     public partial class MtDeDlgClass : Elrevia.Vcl.Forms.TForm.FormClassInfo
     {
+      public static new Elrevia.Delphi.ClassReference InstanceClass;
       /// <summary>
       /// Class metadata for the default template dialog. TForm's class info is recorded as its
       /// parent so inheritance checks succeed.
@@ -44,7 +45,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateDefault
       /// <summary>
       /// Passes all arguments straight through to the dialog constructor with the same signature.
       /// </summary>
-      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags Flags)
+      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuTemplateDefaultDialog(AOwner, Dummy, Flags);
       }

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateDefault
 	/// Dialog for choosing a template to delete. It has no GetData, so the choice stays in
 	/// SelectionBox.
 	/// </summary>
-	public class TMenuTemplateDefaultDialog : TForm
+	public partial class TMenuTemplateDefaultDialog : TForm
 	{
 		public TListBox SelectionBox;
 		public TButton OkButton;
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateDefault
 		{
 		}
 
-		public TMenuTemplateDefaultDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(FormCreateFlags))] FormCreateFlags Flags) : base(AOwner, Dummy, Flags)
+		public TMenuTemplateDefaultDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(va))] va Flags) : base(AOwner, Dummy, Flags)
 		{
 		}
 

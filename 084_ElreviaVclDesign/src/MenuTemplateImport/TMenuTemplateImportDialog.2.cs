@@ -19,6 +19,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateImport
     [System.CLSCompliant(false)]
     public partial class MtInDlgClass : Elrevia.Vcl.Forms.TForm.FormClassInfo
     {
+      public static new Elrevia.Delphi.ClassReference InstanceClass;
       /// <summary>
       /// Class metadata for the template import dialog, chained to TForm's class info as its
       /// parent.
@@ -47,7 +48,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateImport
       /// <summary>
       /// Passes the owner, Dummy and Flags unchanged to the corresponding dialog constructor.
       /// </summary>
-      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags Flags)
+      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuTemplateImportDialog(AOwner, Dummy, Flags);
       }

@@ -8,7 +8,7 @@ using Elrevia.Vcl.Design.MenuTmpl;
 
 namespace Elrevia.Vcl.Design.MenuTemplateImport
 {
-	public class TMenuTemplateImportDialog : TForm
+	public partial class TMenuTemplateImportDialog : TForm
 	{
 		public TListBox SelectionBox;
 		public TButton OkButton;
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateImport
 		{
 		}
 
-		public TMenuTemplateImportDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(FormCreateFlags))] FormCreateFlags Flags) : base(AOwner, Dummy, Flags)
+		public TMenuTemplateImportDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(va))] va Flags) : base(AOwner, Dummy, Flags)
 		{
 		}
 

@@ -9,7 +9,6 @@ using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.HSysUtils;
 using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl.Design.MenuTemplateSave
@@ -20,6 +19,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateSave
     [System.CLSCompliant(false)]
     public partial class MtSvDlgClass : Elrevia.Vcl.Forms.TForm.FormClassInfo
     {
+      public static new Elrevia.Delphi.ClassReference InstanceClass;
       /// <summary>
       /// Class metadata for the template save dialog. Its parent is TForm's class info, so it is
       /// treated as a form class.
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateSave
       /// <summary>
       /// Forwards owner, Dummy and Flags unchanged to the dialog constructor.
       /// </summary>
-      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags Flags)
+      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuTemplateSaveDialog(AOwner, Dummy, Flags);
       }

@@ -7,7 +7,7 @@ using Elrevia.Vcl.Forms;
 
 namespace Elrevia.Vcl.Design.MenuTemplateSave
 {
-	public class TMenuTemplateSaveDialog : TForm
+	public partial class TMenuTemplateSaveDialog : TForm
 	{
 		public TLabel DescriptionLabel;
 		public TListBox SelectionBox;
@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Design.MenuTemplateSave
 		{
 		}
 
-		public TMenuTemplateSaveDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(FormCreateFlags))] FormCreateFlags Flags) : base(AOwner, Dummy, Flags)
+		public TMenuTemplateSaveDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(va))] va Flags) : base(AOwner, Dummy, Flags)
 		{
 		}
 

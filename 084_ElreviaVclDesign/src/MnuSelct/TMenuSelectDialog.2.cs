@@ -8,7 +8,6 @@ using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.HSysUtils;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.SysUtils;
@@ -21,6 +20,7 @@ namespace Elrevia.Vcl.Design.MnuSelct
     [System.CLSCompliant(false)]
     public partial class MenuSelectDialogClass : Elrevia.Vcl.Forms.TForm.FormClassInfo
     {
+      public static new Elrevia.Delphi.ClassReference InstanceClass;
       /// <summary>
       /// Class metadata for the menu select dialog. Its parent is TForm's class info, so
       /// class-parent lookups walk up to the form class.
@@ -49,7 +49,7 @@ namespace Elrevia.Vcl.Design.MnuSelct
       /// <summary>
       /// Forwards AOwner, Dummy and Flags unchanged to the matching dialog constructor.
       /// </summary>
-      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags Flags)
+      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuSelectDialog(AOwner, Dummy, Flags);
       }

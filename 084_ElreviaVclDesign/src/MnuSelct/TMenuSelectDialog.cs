@@ -8,7 +8,7 @@ using Elrevia.Vcl.Menus;
 
 namespace Elrevia.Vcl.Design.MnuSelct
 {
-	public class TMenuSelectDialog : TForm
+	public partial class TMenuSelectDialog : TForm
 	{
 		public TListBox SelectionBox;
 		public TButton OKButton;
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.Design.MnuSelct
 		{
 		}
 
-		public TMenuSelectDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(FormCreateFlags))] FormCreateFlags Flags) : base(AOwner, Dummy, Flags)
+		public TMenuSelectDialog(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(va))] va Flags) : base(AOwner, Dummy, Flags)
 		{
 		}
 
