@@ -44,26 +44,26 @@ namespace Elrevia.Vcl.Design.StrEdit {
             return TObjectHelper.ClassType(this);
         }
         public static string ClassName(Type Self) {
-            return TObjectHelper.ClassName(Self);
+            return TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
         public static bool ClassNameIs(Type Self, [In] string Name) {
-            return TObjectHelper.ClassNameIs(Self, Name);
+            return TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
         [return: TAliasType(typeof(TClass))]
         public static Elrevia.Delphi.ClassReference ClassParent(Type Self) {
-            return TObjectHelper.ClassParent(Self);
+            return TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
         public static System.Type ClassInfo(Type Self) {
-            return TObjectHelper.ClassInfo(Self);
+            return TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
         public static bool InheritsFrom(Type Self, Elrevia.Delphi.ClassReference AClass) {
-            return TObjectHelper.InheritsFrom(Self, AClass);
+            return TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
         public static MemberInfo MethodAddress(Type Self, [In] string AName) {
-            return TObjectHelper.MethodAddress(Self, AName);
+            return TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
         public static string MethodName(Type Self, MemberInfo ACode) {
-            return TObjectHelper.MethodName(Self, ACode);
+            return TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
         public object FieldAddress([In] string AName) {
             return TObjectHelper.FieldAddress(this, AName);
