@@ -3,8 +3,8 @@ using System.Collections;
 using System.Text;
 using Elrevia.Studio.ToolsAPI;
 using System.Collections.Generic;
-using Compiler;
-using TypeCode = Compiler.TypeCode;
+using static Elrevia.Delphi.Compiler;
+using TypeCode = Elrevia.Delphi.Compiler.TypeCode;
 
 namespace Elrevia.Delphi
 {

@@ -1,7 +1,7 @@
 namespace Elrevia.Delphi {
   using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Compiler;
+using static Elrevia.Delphi.Compiler;
 
 
   /// <summary>

@@ -1014,7 +1014,7 @@ namespace Elrevia.Delphi {
 		public int ParamCount {
 			get {
 				int count = 0;
-				IEnumerator e = this.GetEnumerator();
+				IEnumerator e = ((IEnumerable)this).GetEnumerator();
 				while (e.MoveNext()) {
 					Node node = (Node)e.Current;
 					if (node is NodeList)

@@ -3,7 +3,6 @@ using System.Collections;
 using System.CodeDom.Compiler;
 using System.Text;
 
-using Elrevia.Studio.ToolsAPI.Parser;
 
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Delphi;
@@ -1092,7 +1091,7 @@ namespace Elrevia.Delphi
 
 		public void SetSymbolName(string name)
 		{
-			symbol = new Symbol(name, SymKind.SY_NAMESPACE, null);
+			symbol = new Symbol(name, SymKind.SY_NAMESPACE, (Symbol)null);
 			symbol.SetFlag(SymFlags.SF_INTERFACED);
 			symbol.SymType = unit;
 			if (unit != null) unit.SetSymbol(symbol);
