@@ -1,6 +1,6 @@
 using System;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.ModelPerformers.Basics
 {

@@ -1,4 +1,3 @@
-using Elrevia.Together.OpenAPI3.Framework.Diagnostics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.ModelBasics.DesignPerformers.Adapters;
