@@ -1,4 +1,6 @@
 using System;
+using TDBXTableStorage = ZaldeTix.TDBXTable;
+using TDBXColumnDescriptor = ZaldeTix.TDBXValueType;
 
 namespace ZaldeTix {
     [global::Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDb2MetaDataReader")]
@@ -8,7 +10,7 @@ namespace ZaldeTix {
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateCatalogsColumns();
             // DB2 has no catalogs here, so an empty cursor is returned. It still carries the
             // standard column descriptors, so callers see the same layout with zero rows.
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(2, "Catalogs", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("Catalogs", columns);
             return result;
         }
         
@@ -17,7 +19,7 @@ namespace ZaldeTix {
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns();
             // Column constraints are not read from the catalog; callers get the standard columns
             // and no rows.
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(8, "ColumnConstraints", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("ColumnConstraints", columns);
             return result;
         }
         
@@ -26,28 +28,28 @@ namespace ZaldeTix {
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
             // DB2 packages are not reported. This and the other package fetches return empty
             // cursors with the standard layout.
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(16, "Packages", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("Packages", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchPackageProcedures([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureType) {
             TDBXTableStorage result;
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(17, "PackageProcedures", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageProcedures", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchPackageProcedureParameters([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureName, [global::System.Runtime.InteropServices.InAttribute()] string ParameterName) {
             TDBXTableStorage result;
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(18, "PackageProcedureParameters", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageProcedureParameters", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchPackageSources([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName) {
             TDBXTableStorage result;
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(19, "PackageSources", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageSources", columns);
             return result;
         }
         
@@ -55,7 +57,7 @@ namespace ZaldeTix {
             TDBXTableStorage result;
             TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateUsersColumns();
             // Users are not listed; the result is an empty cursor with the standard user columns.
-            result = new global::ZaldeTix.TDBXBaseMetaDataReader.TDBXEmptyTableCursor(20, "Users", columns);
+            result = new global::ZaldeTix.TDBXEmptyTableCursor("Users", columns);
             return result;
         }
         

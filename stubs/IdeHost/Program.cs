@@ -91,6 +91,7 @@ namespace IdeHost
             new object[] { "data-sync", "\"odbc connection string\" \"select ...\" table [column=value ...]: a DataSync's provider fills a DataSet; with values a row is added and saved back through its BdpResolver, and the table filled again (003)", (Job)Jobs003.Sync },
             new object[] { "remote-sync", "\"odbc connection string\" \"select ...\" table port: a RemoteServer serves a DataSync over .NET remoting on loopback TCP, and a RemoteConnection lists its providers and fills a DataSet from it (003)", (Job)Jobs003.Remote },
             new object[] { "design-package", "[package.dll]: a design package (017's samples package when none is named) loaded through the component registry's package install service, its Register() run; lists the components it registered, by palette page (036)", (Job)Jobs036Packages.DesignPackage },
+            new object[] { "dbx-ddl", "dialect table name:type[:size[:scale]] ... [key=col,...] [index=name:col,...]: the dialect's metadata writer, made by the writer factory, writes CREATE TABLE with the primary key and indexes (types: smallint int bigint double decimal date time timestamp boolean char nchar varchar nvarchar text ntext blob) (007)", (Job)Jobs007.Ddl },
         };
 
         [STAThread]

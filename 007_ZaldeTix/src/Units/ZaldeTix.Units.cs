@@ -434,21 +434,6 @@ public sealed class DBXDataStoreMetaData
         initialization();
     }
 }
-public sealed class DBXDb2MetaData
-{
-    public static void initialization()
-    {
-        ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.cg.iv, "Db2", ZaldeTix.TDBXDb2MetaDataWriter.ah.gv);
-    }
-    static DBXDb2MetaData()
-    {
-        RuntimeHelpers.RunClassConstructor(typeof(DBXDb2MetaData).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXDb2MetaDataWriter).TypeHandle);
-        initialization();
-    }
-}
 public sealed class DBXInformixMetaData
 {
     public static void initialization()
