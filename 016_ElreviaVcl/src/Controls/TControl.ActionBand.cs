@@ -28,6 +28,20 @@ namespace Elrevia.Vcl.Controls
         {
             return false;
         }
+
+        /// <summary>Makes the control visible; its parent shows it first (a page of a page control).</summary>
+        public void Show()
+        {
+            if (Parent != null)
+                Parent.ShowControl(this);
+            Visible = true;
+        }
+
+        /// <summary>Makes the control invisible (the shadow window beside a menu).</summary>
+        public void Hide()
+        {
+            Visible = false;
+        }
     }
 
     public partial class TWinControl

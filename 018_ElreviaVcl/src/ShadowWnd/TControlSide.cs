@@ -18,3 +18,14 @@ namespace Elrevia.Vcl.ShadowWnd
         csBottom = 1
     }
 }
+
+namespace Elrevia.Vcl.ShadowWnd
+{
+    /// <summary>
+    /// The reserved argument of the shadow window's constructor that takes a side; it carries no
+    /// value and only tells that constructor apart.
+    /// </summary>
+    public enum dk
+    {
+    }
+}

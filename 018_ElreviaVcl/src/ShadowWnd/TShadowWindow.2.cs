@@ -17,8 +17,9 @@ namespace Elrevia.Vcl.ShadowWnd
     {
         [System.CLSCompliantAttribute(false)]
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-        public partial class ag : Elrevia.Vcl.Controls.TCustomControl.__ne1bc425ae503256f31391d25
+        public partial class ag : Elrevia.Vcl.Controls.TCustomControl.hd
         {
+            public static ag jt;
 
             /// <summary>
             /// FClassParent links this descriptor to TCustomControl's, giving the inheritance
@@ -28,7 +29,7 @@ namespace Elrevia.Vcl.ShadowWnd
             public ag()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.ShadowWnd.TShadowWindow).TypeHandle;
-                this.FClassParent = Elrevia.Vcl.Controls.TCustomControl.__ne1bc425ae503256f31391d25.__nb235c1e93c71e7796b98d39c;
+                this.FClassParent = Elrevia.Vcl.Controls.TCustomControl.hd.cme;
             }
 
             static ag()

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.ShadowWnd
 	/// Borderless 4-pixel strip placed along the right or bottom edge of a menu control. It
 	/// captures the desktop pixels beneath it and darkens them to fake a drop shadow.
 	/// </summary>
-	public class TShadowWindow : Elrevia.Vcl.Controls.TCustomControl
+	public partial class TShadowWindow : Elrevia.Vcl.Controls.TCustomControl
 	{
 		internal  TControl FControl;
 		internal  Elrevia.Vcl.Graphics.TBitmap FBitmap;
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl.ShadowWnd
 			 ushort S = 0;
 			
 			// Only the luminance part of HLS is used; hue and saturation are discarded.
-			Elrevia.Vcl.GraphUtil.Unit.ColorRGBToHLS((uint)(int)Window.FBitmap.Canvas.get_Pixels(X, Y), ref H, ref L, ref S);
+			Elrevia.Vcl.GraphUtil.Unit.ColorRGBToHLS((uint)(int)Window.FBitmap.Canvas[X, Y], ref H, ref L, ref S);
 			return L;
 		}
 		
@@ -81,8 +81,8 @@ namespace Elrevia.Vcl.ShadowWnd
 		{
 			 Elrevia.Vcl.Graphics.TColor  C;
 			
-			C = Window.FBitmap.Canvas.get_Pixels(X, Y);
-			Window.FBitmap.Canvas.set_Pixels(X, Y, Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.LongBool)0));
+			C = Window.FBitmap.Canvas[X, Y];
+			Window.FBitmap.Canvas[X, Y] = Elrevia.Vcl.GraphUtil.Unit.ColorAdjustLuma(C, Amount, (Elrevia.Delphi.LongBool)0);
 		}
 		
 		[MessageMethodAttribute(20)]
@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.ShadowWnd
 			Side = ControlSide;
 		}
 		
-		public override void  Destroy()
+		public override void  Dispose()
 		{
 			if  ( !Disposed_ )
 			{
@@ -148,7 +148,7 @@ namespace Elrevia.Vcl.ShadowWnd
 				object LBitmap = FBitmap;
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LBitmap);
 				FBitmap = LBitmap as Elrevia.Vcl.Graphics.TBitmap;
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -234,7 +234,7 @@ namespace Elrevia.Vcl.ShadowWnd
 		
 		static TShadowWindow()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ShadowWnd.Unit).TypeHandle);
 		}
 		
 		[System.ComponentModel.Browsable(false)]
