@@ -1,11 +1,14 @@
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.DdeMan
 {
+	using Elrevia.Vcl.Classes;
+	using Elrevia.Vcl.Controls;
+	using Elrevia.Vcl.Forms;
 	using global::System.ComponentModel;
 	using global::System.ComponentModel.Design.Serialization;
 	using global::System.Runtime.CompilerServices;
 	using global::System.Runtime.InteropServices;
 	using global::Elrevia.Delphi;
-	public partial class TDdeServerConv : Component, global::System.IDisposable, IComponentLifecycle, IPersistent
+	public partial class TDdeServerConv : Component, global::System.IDisposable, IVclComponent, IPersistentHelper
 	{
 		protected internal virtual void Connect()
 		{
@@ -29,7 +32,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Create(this, AOwner);
 			// Registers this conversation with the shared DDE manager. Dispose is the only place
 			// shown that removes it again.
-			Elrevia.Vcl.Units.DdeMan.ddeMgr.InsertServerConv(this);
+			Elrevia.Vcl.DdeMan.Unit.ddeMgr.AddToClientList(this);
 		}
 		
 		public new virtual void Dispose()
@@ -40,7 +43,7 @@ namespace Elrevia.Vcl
 				// throws, a later call repeats both steps.
 				if (!Disposed_)
 				{
-					Elrevia.Vcl.Units.DdeMan.ddeMgr.RemoveServerConv(this);
+					Elrevia.Vcl.DdeMan.Unit.ddeMgr.RemoveFromClientList(this);
 					base.Dispose();
 					Disposed_ = true;
 				}
@@ -203,7 +206,7 @@ namespace Elrevia.Vcl
 		/// The explicit interface members forward to the protected virtual methods, so overrides in
 		/// subclasses are also reached through the interface.
 		/// </summary>
-		void IComponentLifecycle.SetName(string NewName)
+		void IVclComponent.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -251,7 +254,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.DefineProperties(this, Filer);
 		}
 		
-		void IPersistent.DefineProperties(TFiler Filer)
+		void IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -261,7 +264,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
 		
-		void IComponentLifecycle.GetChildren(TGetChildProc Proc, Component Root)
+		void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
 		{
 			this.GetChildren(Proc, Root);
 		}
@@ -271,7 +274,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetChildOwner(this);
 		}
 		
-		Component IComponentLifecycle.GetChildOwner()
+		Component IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -281,7 +284,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetChildParent(this);
 		}
 		
-		Component IComponentLifecycle.GetChildParent()
+		Component IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -291,7 +294,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetOwner(this);
 		}
 		
-		global::System.MarshalByRefObject IPersistent.GetOwner()
+		global::System.MarshalByRefObject IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -311,7 +314,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Loaded(this);
 		}
 		
-		void IComponentLifecycle.Loaded()
+		void IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -321,7 +324,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Notification(this, AComponent, Operation);
 		}
 		
-		void IComponentLifecycle.Notification(Component AComponent, TOperation Operation)
+		void IVclComponent.Notification(Component AComponent, TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -331,7 +334,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.PaletteCreated(this);
 		}
 		
-		void IComponentLifecycle.PaletteCreated()
+		void IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -341,7 +344,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ReadState(this, Reader);
 		}
 		
-		void IComponentLifecycle.ReadState(TReader Reader)
+		void IVclComponent.ReadState(TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -374,7 +377,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
 		
-		void IComponentLifecycle.SetChildOrder(Component Child, int Order)
+		void IVclComponent.SetChildOrder(Component Child, int Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -384,7 +387,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updating(this);
 		}
 		
-		void IComponentLifecycle.Updating()
+		void IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -394,7 +397,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updated(this);
 		}
 		
-		void IComponentLifecycle.Updated()
+		void IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -404,7 +407,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 		
-		void IComponentLifecycle.ValidateRename(Component AComponent, string CurName, string NewName)
+		void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -414,7 +417,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 		
-		void IComponentLifecycle.ValidateContainer(Component AComponent)
+		void IVclComponent.ValidateContainer(Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -424,7 +427,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 		
-		void IComponentLifecycle.ValidateInsert(Component AComponent)
+		void IVclComponent.ValidateInsert(Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -434,7 +437,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.WriteState(this, Writer);
 		}
 		
-		void IComponentLifecycle.WriteState(TWriter Writer)
+		void IVclComponent.WriteState(TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -539,7 +542,7 @@ namespace Elrevia.Vcl
 			TPersistentHelper.AssignTo(this, Dest);
 		}
 		
-		void IPersistent.AssignTo(global::System.MarshalByRefObject Dest)
+		void IPersistentHelper.AssignTo(global::System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -613,11 +616,11 @@ namespace Elrevia.Vcl
 		{
 			// Forces the DdeMan unit's class constructor to run first, so ddeMgr is set up before
 			// any constructor or Dispose touches it.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.DdeMan).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.DdeMan.Unit).TypeHandle);
 		}
 		
 		[global::System.CLSCompliant(false), global::System.Runtime.InteropServices.ComVisible(false)]
-		public class DdeServerConvClass : ClassReference
+		public partial class DdeServerConvClass : ClassReference
 		{
 			public DdeServerConvClass() : base()
 			{

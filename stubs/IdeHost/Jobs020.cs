@@ -86,5 +86,37 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>[service topic item]: a DDE server conversation and item on one form, and a
+        /// client conversation and item on another linked to them, as a form designer sets them up;
+        /// the client opens its link and reads the item. The DdeMan unit's start makes the DDE
+        /// manager, whose DDEML calls are Win32.</summary>
+        public static int Dde(string[] args)
+        {
+            string Service = args.Length > 0 ? args[0] : "IdeHost", Topic = args.Length > 1 ? args[1] : "DdeServerConv1", Item = args.Length > 2 ? args[2] : "DdeServerItem1";
+            try
+            {
+                var ServerForm = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+                var Server = new Elrevia.Vcl.DdeMan.TDdeServerConv(ServerForm);
+                Elrevia.Vcl.Classes.TComponentHelper.set_Name(Server, Topic);
+                var ServerItem = new Elrevia.Vcl.DdeMan.TDdeServerItem(ServerForm);
+                ServerItem.ServerConv = Server;
+                ServerItem.Text = "served text";
+                var ClientForm = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+                var Client = new Elrevia.Vcl.DdeMan.TDdeClientConv(ClientForm);
+                Client.ConnectMode = Elrevia.Vcl.DdeMan.TDataMode.ddeManual;
+                Console.WriteLine("SetLink({0}, {1}) = {2}", Service, Topic, Client.SetLink(Service, Topic));
+                var ClientItem = new Elrevia.Vcl.DdeMan.TDdeClientItem(ClientForm);
+                ClientItem.DdeConv = Client;
+                ClientItem.DdeItem = Item;
+                Console.WriteLine("OpenLink = {0}, {1} = {2}", Client.OpenLink(), Item, ClientItem.Text);
+            }
+            catch (Exception E)
+            {
+                while (E.InnerException != null) E = E.InnerException;
+                Console.WriteLine("DDE stops: {0}: {1}", E.GetType().Name, E.Message);
+            }
+            return 0;
+        }
     }
 }

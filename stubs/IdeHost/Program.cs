@@ -93,6 +93,7 @@ namespace IdeHost
             new object[] { "design-package", "[package.dll]: a design package (017's samples package when none is named) loaded through the component registry's package install service, its Register() run; lists the components it registered, by palette page (036)", (Job)Jobs036Packages.DesignPackage },
             new object[] { "colormaps", "the XP and twilight colour maps of the action bars, made through their class references, and their colours (018)", (Job)Jobs018.ColorMaps },
             new object[] { "mediaplayer", "file: a media player on a form opened on the file and played (020; MCI is Win32)", (Job)Jobs020.MediaPlayer },
+            new object[] { "dde", "[service topic item]: a DDE server conversation and item, a client conversation linked to them opened and its item read (020; DDEML is Win32)", (Job)Jobs020.Dde },
         };
 
         [STAThread]

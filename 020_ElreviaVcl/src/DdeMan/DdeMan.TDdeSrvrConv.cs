@@ -15,11 +15,11 @@ namespace Elrevia.Vcl.DdeMan
 	using Elrevia.Vcl.Messages;
 	using Elrevia.Vcl.Variants;
 
-	internal partial class TDdeSrvrConv : Component, IDisposable, TComponent, TPersistent
+	internal partial class TDdeSrvrConv : Component, IDisposable, IVclComponent, IPersistentHelper
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		protected internal class TDdeSrvrConv_INTERNAL_CLASS : TClass
+		protected internal partial class TDdeSrvrConv_INTERNAL_CLASS : Elrevia.Delphi.ClassReference
 		{
 			public TDdeSrvrConv_INTERNAL_CLASS()
 			{
@@ -69,7 +69,7 @@ namespace Elrevia.Vcl.DdeMan
 		{
 			if (bz != null)
 			{
-				Unit.ddeMgr.bj.bt.Remove(bz);
+				Unit.ddeMgr.FDdeResources.FConvList.Remove(bz);
 			}
 			if (Value == 0)
 			{
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.DdeMan
 			else
 			{
 				bz = (object)Value;
-				Unit.ddeMgr.bj.bt.Add(bz);
+				Unit.ddeMgr.FDdeResources.FConvList.Add(bz);
 			}
 		}
 
@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.DdeMan
 		{
 			if (bv != null)
 			{
-				Unit.ddeMgr.bj.bs.Remove(bv);
+				Unit.ddeMgr.FDdeResources.FHszList.Remove(bv);
 			}
 			if (Value == 0)
 			{
@@ -111,7 +111,7 @@ namespace Elrevia.Vcl.DdeMan
 			else
 			{
 				bv = (object)Value;
-				Unit.ddeMgr.bj.bs.Add(bv);
+				Unit.ddeMgr.FDdeResources.FHszList.Add(bv);
 			}
 		}
 
@@ -395,7 +395,7 @@ namespace Elrevia.Vcl.DdeMan
 			int c = 0;
 			if (bx != null)
 			{
-				c = bx.ExecuteMacro(Data);
+				c = bx.ExecuteMacro((System.IntPtr)Data);
 			}
 			return c;
 		}
@@ -496,7 +496,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.SetName(this, NewName);
 		}
 
-		void TComponent.SetName(string NewName)
+		void IVclComponent.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -549,7 +549,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.DefineProperties(this, Filer);
 		}
 
-		void TPersistent.DefineProperties(TFiler Filer)
+		void IPersistentHelper.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -559,7 +559,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
 
-		void TComponent.GetChildren(TGetChildProc Proc, Component Root)
+		void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
 		{
 			this.GetChildren(Proc, Root);
 		}
@@ -569,7 +569,7 @@ namespace Elrevia.Vcl.DdeMan
 			return TComponentHelper.GetChildOwner(this);
 		}
 
-		Component TComponent.GetChildOwner()
+		Component IVclComponent.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -579,7 +579,7 @@ namespace Elrevia.Vcl.DdeMan
 			return TComponentHelper.GetChildParent(this);
 		}
 
-		Component TComponent.GetChildParent()
+		Component IVclComponent.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -589,7 +589,7 @@ namespace Elrevia.Vcl.DdeMan
 			return TComponentHelper.GetOwner(this);
 		}
 
-		MarshalByRefObject TPersistent.GetOwner()
+		MarshalByRefObject IPersistentHelper.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -609,7 +609,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.Loaded(this);
 		}
 
-		void TComponent.Loaded()
+		void IVclComponent.Loaded()
 		{
 			this.Loaded();
 		}
@@ -619,7 +619,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.Notification(this, AComponent, Operation);
 		}
 
-		void TComponent.Notification(Component AComponent, TOperation Operation)
+		void IVclComponent.Notification(Component AComponent, TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -629,7 +629,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.PaletteCreated(this);
 		}
 
-		void TComponent.PaletteCreated()
+		void IVclComponent.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -639,7 +639,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.ReadState(this, Reader);
 		}
 
-		void TComponent.ReadState(TReader Reader)
+		void IVclComponent.ReadState(TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -669,7 +669,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
 
-		void TComponent.SetChildOrder(Component Child, int Order)
+		void IVclComponent.SetChildOrder(Component Child, int Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -679,7 +679,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.Updating(this);
 		}
 
-		void TComponent.Updating()
+		void IVclComponent.Updating()
 		{
 			this.Updating();
 		}
@@ -689,7 +689,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.Updated(this);
 		}
 
-		void TComponent.Updated()
+		void IVclComponent.Updated()
 		{
 			this.Updated();
 		}
@@ -699,7 +699,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 
-		void TComponent.ValidateRename(Component AComponent, string CurName, string NewName)
+		void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -709,7 +709,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 
-		void TComponent.ValidateContainer(Component AComponent)
+		void IVclComponent.ValidateContainer(Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -719,7 +719,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 
-		void TComponent.ValidateInsert(Component AComponent)
+		void IVclComponent.ValidateInsert(Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -729,7 +729,7 @@ namespace Elrevia.Vcl.DdeMan
 			TComponentHelper.WriteState(this, Writer);
 		}
 
-		void TComponent.WriteState(TWriter Writer)
+		void IVclComponent.WriteState(TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -829,7 +829,7 @@ namespace Elrevia.Vcl.DdeMan
 			TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void TPersistent.AssignTo(MarshalByRefObject Dest)
+		void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -850,7 +850,7 @@ namespace Elrevia.Vcl.DdeMan
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public TClass ClassType()
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -866,7 +866,7 @@ namespace Elrevia.Vcl.DdeMan
 		}
 
 		[return: TAliasTypeAttribute(typeof(TClass))]
-		public static TClass ClassParent(TDdeSrvrConv_INTERNAL_CLASS Self)
+		public static ClassReference ClassParent(TDdeSrvrConv_INTERNAL_CLASS Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -876,7 +876,7 @@ namespace Elrevia.Vcl.DdeMan
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		public static bool InheritsFrom(TDdeSrvrConv_INTERNAL_CLASS Self, TClass AClass)
+		public static bool InheritsFrom(TDdeSrvrConv_INTERNAL_CLASS Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

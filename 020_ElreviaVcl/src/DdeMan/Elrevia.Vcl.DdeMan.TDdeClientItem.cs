@@ -22,14 +22,14 @@ namespace Elrevia.Vcl.DdeMan
     /// </summary>
     [RootDesignerSerializer("", "", false)]
     public class TDdeClientItem
-        : Component, IDisposable, INameable, ILocalizable
+        : Component, IDisposable, IVclComponent, IPersistentHelper
     {
         private TStringList FLines;
         private TDdeClientConv FDdeConv;
         private string FDdeItem;
         private TNotifyEvent FOnChange;
         private bool Disposed_;
-        private static MetaClass MetaInstance;
+        internal static MetaClass MetaInstance;
 
         /// <summary>
         /// The first received line is the text. With no lines this returns an empty string, never
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl.DdeMan
                 FDdeItem = "";
             }
         }
-        void INameable.Notification(Component AComponent, TOperation Operation)
+        void IVclComponent.Notification(Component AComponent, TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -271,9 +271,9 @@ namespace Elrevia.Vcl.DdeMan
         }
         /// <summary>
         /// The explicit interface members forward to the virtual methods, so overrides in
-        /// subclasses also apply when the component is reached through INameable or ILocalizable.
+        /// subclasses also apply when the component is reached through INameable or IPersistentHelper.
         /// </summary>
-        void INameable.SetName(string NewName)
+        void IVclComponent.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.DefineProperties(this, Filer);
         }
-        void ILocalizable.DefineProperties(TFiler Filer)
+        void IPersistentHelper.DefineProperties(TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.GetChildren(this, Proc, Root);
         }
-        void INameable.GetChildren(TGetChildProc Proc, Component Root)
+        void IVclComponent.GetChildren(TGetChildProc Proc, Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             return TComponentHelper.GetChildOwner(this);
         }
-        Component INameable.GetChildOwner()
+        Component IVclComponent.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -350,7 +350,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             return TComponentHelper.GetChildParent(this);
         }
-        Component INameable.GetChildParent()
+        Component IVclComponent.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -359,7 +359,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             return TComponentHelper.GetOwner(this);
         }
-        MarshalByRefObject ILocalizable.GetOwner()
+        MarshalByRefObject IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }
@@ -378,7 +378,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.Loaded(this);
         }
-        void INameable.Loaded()
+        void IVclComponent.Loaded()
         {
             this.Loaded();
         }
@@ -387,7 +387,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.PaletteCreated(this);
         }
-        void INameable.PaletteCreated()
+        void IVclComponent.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -396,7 +396,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.ReadState(this, Reader);
         }
-        void INameable.ReadState(TReader Reader)
+        void IVclComponent.ReadState(TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.SetChildOrder(this, Child, Order);
         }
-        void INameable.SetChildOrder(Component Child, int Order)
+        void IVclComponent.SetChildOrder(Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -434,7 +434,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.Updating(this);
         }
-        void INameable.Updating()
+        void IVclComponent.Updating()
         {
             this.Updating();
         }
@@ -443,7 +443,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.Updated(this);
         }
-        void INameable.Updated()
+        void IVclComponent.Updated()
         {
             this.Updated();
         }
@@ -452,7 +452,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
-        void INameable.ValidateRename(Component AComponent, string CurName, string NewName)
+        void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -461,7 +461,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.ValidateContainer(this, AComponent);
         }
-        void INameable.ValidateContainer(Component AComponent)
+        void IVclComponent.ValidateContainer(Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -470,7 +470,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.ValidateInsert(this, AComponent);
         }
-        void INameable.ValidateInsert(Component AComponent)
+        void IVclComponent.ValidateInsert(Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -479,7 +479,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TComponentHelper.WriteState(this, Writer);
         }
-        void INameable.WriteState(TWriter Writer)
+        void IVclComponent.WriteState(TWriter Writer)
         {
             this.WriteState(Writer);
         }
@@ -578,7 +578,7 @@ namespace Elrevia.Vcl.DdeMan
         {
             TPersistentHelper.AssignTo(this, Dest);
         }
-        void ILocalizable.AssignTo(MarshalByRefObject Dest)
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -599,7 +599,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
         [return: TAliasType(typeof(TClass))]
-        public TMetaclass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -617,7 +617,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
         [return: TAliasType(typeof(TClass))]
-        public static TMetaclass ClassParent(MetaClass Self)
+        public static ClassReference ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -629,7 +629,7 @@ namespace Elrevia.Vcl.DdeMan
         }
 
         
-        public static bool InheritsFrom(MetaClass Self, TMetaclass AClass)
+        public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -666,7 +666,7 @@ namespace Elrevia.Vcl.DdeMan
         [ComVisible(false)]
         [CLSCompliant(false)]
         public class MetaClass
-            : TMetaclass
+            : ClassReference
         {
             
             public MetaClass()

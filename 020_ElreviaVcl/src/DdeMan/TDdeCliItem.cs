@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.DdeMan
 
         [ComVisible(false)]
         [CLSCompliant(false)]
-        protected internal class MetaClass : Elrevia.Delphi.ClassReference
+        protected internal partial class MetaClass : Elrevia.Delphi.ClassReference
         {
 
 		public MetaClass()
@@ -47,12 +47,12 @@ namespace Elrevia.Vcl.DdeMan
             {
                 if (value == 0) return;
                 FHszItem = new TCliItemInfo();
-                FHszItem.FConv = (int)FCliConv.cn;
-                Unit.ddeMgr.bj.c.Add(FHszItem);
+                FHszItem.FConv = (int)FCliConv.Conv;
+                Unit.ddeMgr.FDdeResources.FItems.Add(FHszItem);
             }
             // Format and name are set on every call, so the record follows the conversation's
             // current format even when reused.
-            FHszItem.FFormat = unchecked((cardinal)FCliConv.cs);
+            FHszItem.FFormat = unchecked((cardinal)FCliConv.DdeFmt);
             FHszItem.FName = value;
         }
 
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.DdeMan
         protected internal void DataChange()
         {
 
-            FCtrl.b();
+            FCtrl.DataChange();
         }
 
 
@@ -231,7 +231,7 @@ namespace Elrevia.Vcl.DdeMan
             {
                 // The record leaves the manager's list before it is freed, so the list never holds
                 // a freed entry.
-                Unit.ddeMgr.bj.c.Remove(FHszItem);
+                Unit.ddeMgr.FDdeResources.FItems.Remove(FHszItem);
                 t = FHszItem;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref t);
                 FHszItem = t as TCliItemInfo;

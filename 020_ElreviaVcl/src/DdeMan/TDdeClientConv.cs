@@ -19,7 +19,7 @@ using Elrevia.Vcl.DDEml;
 namespace Elrevia.Vcl.DdeMan
 {
   [RootDesignerSerializer("", "", false)]
-  public class TDdeClientConv : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistComponent
+  public class TDdeClientConv : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentHelper
   {
     #region -- D E L P H I   C O M P A T I B I L I T Y -------------------------------------------
 
@@ -73,13 +73,13 @@ namespace Elrevia.Vcl.DdeMan
     internal void SetConv([In]int Value)
     {
       if (FConv != null)
-        Unit.ddeMgr.HandleLists.ConvHandles.Remove(FConv);
+        Unit.ddeMgr.FDdeResources.FConvList.Remove(FConv);
       if (Value == 0)
         FConv = null;
       else
       {
         FConv = Value;
-        Unit.ddeMgr.HandleLists.ConvHandles.Add(FConv);
+        Unit.ddeMgr.FDdeResources.FConvList.Add(FConv);
       }
     }
 
@@ -94,26 +94,26 @@ namespace Elrevia.Vcl.DdeMan
     internal void SetHszService([In]int Value)
     {
       if (FHszService != null)
-        Unit.ddeMgr.HandleLists.StringHandles.Remove(FHszService);
+        Unit.ddeMgr.FDdeResources.FHszList.Remove(FHszService);
       if (Value == 0)
         FHszService = null;
       else
       {
         FHszService = Value;
-        Unit.ddeMgr.HandleLists.StringHandles.Add(FHszService);
+        Unit.ddeMgr.FDdeResources.FHszList.Add(FHszService);
       }
     }
 
     internal void SetHszTopic([In]int Value)
     {
       if (FHszTopic != null)
-        Unit.ddeMgr.HandleLists.StringHandles.Remove(FHszTopic);
+        Unit.ddeMgr.FDdeResources.FHszList.Remove(FHszTopic);
       if (Value == 0)
         FHszTopic = null;
       else
       {
         FHszTopic = Value;
-        Unit.ddeMgr.HandleLists.StringHandles.Add(FHszTopic);
+        Unit.ddeMgr.FDdeResources.FHszList.Add(FHszTopic);
       }
     }
 
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl.DdeMan
       SetConv(0);
       for (ushort I = 0; I < FLinks.Count; I++)
       {
-        TDdeCliItem FItem = FLinks.get_Items(I) as TDdeCliItem;
+        TDdeCliItem FItem = FLinks[I] as TDdeCliItem;
         FItem.SrvrDisconnect();
       }
     } // TDdeClientConv.UnregisterConv
@@ -177,7 +177,7 @@ namespace Elrevia.Vcl.DdeMan
     {
       for (ushort I = 0; I < FLinks.Count; I++)
       {
-        TDdeCliItem FItem = FLinks.get_Items(I) as TDdeCliItem;
+        TDdeCliItem FItem = FLinks[I] as TDdeCliItem;
         if (( HszItem == 0 ) || ( FItem.HszItem == HszItem ))
           FItem.StoreData(DdeDat);
       }
@@ -204,7 +204,7 @@ namespace Elrevia.Vcl.DdeMan
       Filer.DefineProperty("LinkInfo", new TReaderProc(ReadLinkInfo), new TWriterProc(WriteLinkInfo), ( DdeService ?? "" ).Length != 0 || ( DdeTopic ?? "" ).Length != 0);
     }
 
-    void IPersistComponent.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+    void IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
     {
       this.DefineProperties(Filer);
     }
@@ -224,7 +224,7 @@ namespace Elrevia.Vcl.DdeMan
         string PValue = "";
         if (tmpStr0 != null)
         {
-          int tmpInt2 = Math.Min(tmpStr0.Length - (tmpInt0 - 1), tmpInt1);
+          int tmpInt2 = System.Math.Min(tmpStr0.Length - (tmpInt0 - 1), tmpInt1);
           if (tmpInt2 > 0)
             PValue = tmpStr0.Substring(tmpInt0 - 1, tmpInt2);
         }
@@ -303,7 +303,7 @@ namespace Elrevia.Vcl.DdeMan
       System.MarshalByRefObject Result = null;
       for (I = 0; I < FLinks.Count; I++)
       {
-        FItem = FLinks.get_Items(I) as TDdeCliItem;
+        FItem = FLinks[I] as TDdeCliItem;
         if (string.CompareOrdinal(FItem.Item ?? "", ItemName ?? "") == 0)
         {
           Result = FItem;
@@ -321,7 +321,7 @@ namespace Elrevia.Vcl.DdeMan
 
       for (I = 0; I < FLinks.Count; I++)
       {
-        FItem = FLinks.get_Items(I) as TDdeCliItem;
+        FItem = FLinks[I] as TDdeCliItem;
         if (object.Equals(FItem.Control, ACtrl))
         {
           Result = FItem;
@@ -351,7 +351,7 @@ namespace Elrevia.Vcl.DdeMan
       {
         FConvInfo.cb = (uint)Marshal.SizeOf(typeof(tagCONVINFO));
         DDEml.Unit.DdeQueryConvInfo(Conv, uint.MaxValue, ref FConvInfo);
-        Unit.ddeMgr.ConvList.Add(Conv, this);
+        Unit.ddeMgr.FClntConvList.Add(Conv, this);
       }
       return Result;
     } // TDdeClientConv.CreateDdeConv
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.DdeMan
         ushort I = (ushort)0;
         for (int stop = (ushort)( FLinks.Count - 1 ), step = 1, end = ( stop - I ) / step; end >= 0; --end, I += (ushort)step)
         {
-          TDdeCliItem FItem = FLinks.get_Items(0) as TDdeCliItem;
+          TDdeCliItem FItem = FLinks[0] as TDdeCliItem;
           FItem.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
         }
       }
@@ -391,7 +391,7 @@ namespace Elrevia.Vcl.DdeMan
         {
           for (int I = 0; I < FLinks.Count; I++)
           {
-            TDdeCliItem FItem = FLinks.get_Items(I) as TDdeCliItem;
+            TDdeCliItem FItem = FLinks[I] as TDdeCliItem;
             if (object.Equals(AComponent, FItem.Control))
               FItem.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
             if (I >= FLinks.Count)
@@ -448,7 +448,7 @@ namespace Elrevia.Vcl.DdeMan
                 str = ServiceApplication;
               else
                 str = DdeService + " " + DdeTopic;
-              if (Windows.Unit.WinExec(str, Windows.Unit.SW_SHOWMINNOACTIVE) >= 32)
+              if (Elrevia.Vcl.Units.Windows.WinExec(str, 7 /*SW_SHOWMINNOACTIVE*/) >= 32)
                 Result = CreateDdeConv(GetHszService(), GetHszTopic());
             }
           }
@@ -460,7 +460,7 @@ namespace Elrevia.Vcl.DdeMan
             if (FConvInfo.wFmt != 0)
               FDdeFormat = (int)FConvInfo.wFmt;
             else
-              FDdeFormat = Windows.Unit.CF_TEXT;
+              FDdeFormat = 1 /*CF_TEXT*/;
             if (StartAdvise())
             {
               Open();
@@ -499,7 +499,7 @@ namespace Elrevia.Vcl.DdeMan
         int FConvTerminate = Conv;
         UnregisterConv();
         if (Unit.ddeMgr != null)
-          Unit.ddeMgr.ConvList.Remove(FConvTerminate);
+          Unit.ddeMgr.FClntConvList.Remove(FConvTerminate);
         SetConv(0);
         DDEml.Unit.DdeDisconnect(FConvTerminate);
       }
@@ -528,7 +528,7 @@ namespace Elrevia.Vcl.DdeMan
         I = 0;
         while (I < FLinks.Count)
         {
-          Item = FLinks.get_Items(I) as TDdeCliItem;
+          Item = FLinks[I] as TDdeCliItem;
           if (!Item.StartAdvise())
             Item.Control.DdeItem = Elrevia.Vcl.Units.SysUtils.EmptyStr;
           else
@@ -926,29 +926,29 @@ namespace Elrevia.Vcl.DdeMan
       return TComponentHelper.stored_Name(this);
     }
 
-    [return: Variants.Variant]
+    [return: Elrevia.Vcl.Variant]
     protected internal object GetTag()
     {
       return TComponentHelper.GetTag(this);
     }
 
     [Browsable(true)]
-    [Variants.Variant]
+    [Elrevia.Vcl.Variant]
     public object Tag
     {
-      [return: Variants.Variant]
+      [return: Elrevia.Vcl.Variant]
       get
       {
         return GetTag();
       }
-      [param: Variants.Variant]
+      [param: Elrevia.Vcl.Variant]
       set
       {
         SetTag(value);
       }
     }
 
-    protected internal void SetTag([Variants.Variant] object Value)
+    protected internal void SetTag([Elrevia.Vcl.Variant] object Value)
     {
       TComponentHelper.SetTag(this, Value);
     }
@@ -993,7 +993,7 @@ namespace Elrevia.Vcl.DdeMan
       return TComponentHelper.GetOwner(this);
     }
 
-    System.MarshalByRefObject IPersistComponent.GetOwner()
+    System.MarshalByRefObject IPersistentHelper.GetOwner()
     {
       return this.GetOwner();
     }
@@ -1213,7 +1213,7 @@ namespace Elrevia.Vcl.DdeMan
       TPersistentHelper.AssignTo(this, Dest);
     }
 
-    void IPersistComponent.AssignTo(System.MarshalByRefObject Dest)
+    void IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
     {
       this.AssignTo(Dest);
     }
@@ -1234,7 +1234,7 @@ namespace Elrevia.Vcl.DdeMan
     }
 
     [return: TAliasType(typeof(TClass))]
-    public TMetaClass ClassType()
+    public ClassReference ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -1250,7 +1250,7 @@ namespace Elrevia.Vcl.DdeMan
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static TMetaClass ClassParent(TDdeClientConv.ClassInfoWrapper Self)
+    public static ClassReference ClassParent(TDdeClientConv.ClassInfoWrapper Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -1260,7 +1260,7 @@ namespace Elrevia.Vcl.DdeMan
       return TObjectHelper.ClassInfo(Self);
     }
 
-    public static bool InheritsFrom(TDdeClientConv.ClassInfoWrapper Self, TMetaClass AClass)
+    public static bool InheritsFrom(TDdeClientConv.ClassInfoWrapper Self, ClassReference AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
@@ -1291,7 +1291,7 @@ namespace Elrevia.Vcl.DdeMan
 
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class ClassInfoWrapper : TMetaClass
+    public class ClassInfoWrapper : ClassReference
     {
       #region -- M E M B E R S -------------------------------------------------------
 
@@ -1312,6 +1312,8 @@ namespace Elrevia.Vcl.DdeMan
       }
 
       #endregion -- M E M B E R S -------------------------------------------------------
+
+      public static ClassInfoWrapper Instance;
 
       static ClassInfoWrapper()
       {

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.DdeMan
             int loc_i4 = 0;
             // DdeInitialize must return zero. The instance id it fills in is needed by every later
             // DDEML call, including the name registration started by AppName below.
-            Unit.Assert(DdemlUnit.DdeInitialize(ref loc_i4, this.FCallback, 0, 0) == 0);
+            if (DdemlUnit.DdeInitialize(ref loc_i4, this.FCallback, 0, 0) != 0) SystemUnit.Assert("DdeInitialize", "DdeMan", 0);
             this.DdeInstId = loc_i4;
             this.FConvList = new TList();
             this.FDeadConvList = new TList();
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.DdeMan
                 {
                     for (int i = 0, count = this.FConvList.Count; i < count; i++)
                     {
-                        (this.FConvList.get_Items(i) as TDdeSrvrConv).Free();
+                        (this.FConvList[i] as TDdeSrvrConv).Free();
                     }
                     object loc_var_convlist = this.FConvList;
                     SysUtilsUnit.FreeAndNil(ref loc_var_convlist);
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.DdeMan
                 {
                     for (int i = 0, count = this.FDeadConvList.Count; i < count; i++)
                     {
-                        (this.FDeadConvList.get_Items(i) as TDdeSrvrConv).Free();
+                        (this.FDeadConvList[i] as TDdeSrvrConv).Free();
                     }
                     this.FDeadConvList.Free();
                     this.FDeadConvList = null;
@@ -661,7 +661,7 @@ namespace Elrevia.Vcl.DdeMan
                         {
                             if (this.FClntConvList[hConv] is TDdeClientConv loc_var_conv)
                             {
-                                loc_var_conv.DataChange(hData, hsz2);
+                                loc_var_conv.SetLinks(hData, hsz2);
                             }
                         }
                         break;
@@ -694,7 +694,7 @@ namespace Elrevia.Vcl.DdeMan
 
                             if (this.FClntConvList[hConv] is TDdeClientConv loc_var_conv)
                             {
-                                loc_var_conv.XactComplete();
+                                loc_var_conv.XactionComplete();
                             }
                             break;
                         }
@@ -705,7 +705,7 @@ namespace Elrevia.Vcl.DdeMan
                         {
                             if (this.FClntConvList[hConv] is TDdeClientConv loc_var_conv)
                             {
-                                loc_var_conv.ServerDisconnect();
+                                loc_var_conv.UnregisterConv();
                             } else
                             {
                                 if (this.FSrvrConvList[hConv] is TDdeSrvrConv loc_var_conv2)
@@ -731,9 +731,9 @@ namespace Elrevia.Vcl.DdeMan
             TDdeSrvrConv loc_var_srvrconv = DDEConv as TDdeSrvrConv;
             // A conversation linked only to a form has no Datchatel, so no Disconnect call is made
             // for it.
-            if(loc_var_srvrconv.Datchatel != null)
+            if(loc_var_srvrconv.bx != null)
             {
-                loc_var_srvrconv.Datchatel.Disconnect();
+                loc_var_srvrconv.bx.Disconnect();
             }
             this.FSrvrConvList.Remove(loc_var_srvrconv.Conv);
             loc_var_srvrconv.SetConv(0);
@@ -763,7 +763,7 @@ namespace Elrevia.Vcl.DdeMan
             Component result = null;
             for (int i = 0, count = this.FConvList.Count; i < count; i++)
             {
-                TDdeSrvrConv loc_var_conv = this.FConvList.get_Items(i) as TDdeSrvrConv;
+                TDdeSrvrConv loc_var_conv = this.FConvList[i] as TDdeSrvrConv;
                 if (SysUtilsUnit.WideSameText(loc_var_conv.Topic, topic))
                 {
                     result = loc_var_conv;
@@ -847,10 +847,10 @@ namespace Elrevia.Vcl.DdeMan
             DdemlUnit.DdeQueryStringA((uint) this.DdeInstId, hsz, loc_var_stringbuilder1, (uint) loc_var_stringbuilder1.Capacity, 1004);
             string loc_string_1 = loc_var_stringbuilder1.ToString();
             loc_var_srvrconv.Topic = loc_string_1;
-            loc_var_srvrconv.Datchatel = FindDdeClientConv(loc_string_1);
-            if(loc_var_srvrconv.Datchatel == null)
+            loc_var_srvrconv.bx = FindDdeClientConv(loc_string_1);
+            if(loc_var_srvrconv.bx == null)
             {
-                loc_var_srvrconv.Tempdatchatel = FindForm(loc_string_1);
+                loc_var_srvrconv.bw = FindForm(loc_string_1);
 
             }
             loc_var_srvrconv.SetConv(hConv);
@@ -858,11 +858,11 @@ namespace Elrevia.Vcl.DdeMan
             // Hashtable.Add throws if the same hConv is already present. A handle must be
             // disconnected before DDEML reuses it.
             this.FSrvrConvList.Add(hConv, loc_var_srvrconv);
-            if(loc_var_srvrconv.Datchatel != null)
+            if(loc_var_srvrconv.bx != null)
             {
                 // Connect is signalled only after both tables hold the conversation, so callbacks
                 // raised from it can find it.
-                loc_var_srvrconv.Datchatel.Connect();
+                loc_var_srvrconv.bx.Connect();
             }
             return true;
         }
@@ -938,8 +938,8 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.DdeMan.TDdeServerConv   result = null;
             for (int i = 0, count = this.FDdeClientConvList.Count; i < count; i++)
             {
-                Elrevia.Vcl.DdeMan.TDdeServerConv loc_var_conv = this.FDdeClientConvList.get_Items(i) as Elrevia.Vcl.DdeMan.TDdeServerConv;
-                if (SysUtilsUnit.WideSameText(loc_var_conv.Name, ddeService))
+                Elrevia.Vcl.DdeMan.TDdeServerConv loc_var_conv = this.FDdeClientConvList[i] as Elrevia.Vcl.DdeMan.TDdeServerConv;
+                if (SysUtilsUnit.WideSameText(TComponentHelper.get_Name(loc_var_conv), ddeService))
                 {
                     result = loc_var_conv;
                     break;

@@ -49,14 +49,14 @@ namespace Elrevia.Vcl.DdeMan {
         /// </summary>
         internal void SetHszItem([System.Runtime.InteropServices.InAttribute()] int value) {
             if ((cj != null)) {
-                Unit.ddeMgr.bj.bs.Remove(cj);
+                Unit.ddeMgr.FDdeResources.FHszList.Remove(cj);
             }
             if ((value == 0)) {
                 cj = null;
             }
             else {
                 cj = value;
-                Unit.ddeMgr.bj.bs.Add(cj);
+                Unit.ddeMgr.FDdeResources.FHszList.Add(cj);
             }
         }
 

@@ -240,17 +240,17 @@ namespace Elrevia.Vcl.DdeMan
 			// read its instance id and link format.
 			ddeMgr = new TDdeMgr(Elrevia.Vcl.Forms.Unit.Application);
 			
-			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeClientConv.ag.ia
-			, Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeClientConv.ClassInfoWrapper.Instance
+			, Elrevia.Vcl.Controls.TControl.gb.clb);
 			
-			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeClientItem.ai.ic
-			, Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeClientItem.MetaInstance
+			, Elrevia.Vcl.Controls.TControl.gb.clb);
 			
-			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeServerConv.ad.hx
-			, Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeServerConv.DdeServerConvClass.cq
+			, Elrevia.Vcl.Controls.TControl.gb.clb);
 			
-			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeServerItem.ae.hy
-			, Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Classes.Unit.GroupDescendentsWith(TDdeServerItem.TDdeServerItemClassType.Instance
+			, Elrevia.Vcl.Controls.TControl.gb.clb);
 		} // Initialization
 		
 	} // Unit

@@ -9,7 +9,7 @@ using System.ComponentModel;
 namespace Elrevia.Vcl.DdeMan
 {
     [System.ComponentModel.Design.Serialization.RootDesignerSerializer("", "", false)]
-    public class TDdeServerItem : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVCLComponent, Elrevia.Vcl.Classes.IVCLPersistent
+    public class TDdeServerItem : System.ComponentModel.Component, System.IDisposable, Elrevia.Vcl.Classes.IVclComponent, Elrevia.Vcl.Classes.IPersistentHelper
     {
         private Elrevia.Vcl.Classes.TStrings FLines;
         private TDdeServerConv FServerConv;
@@ -57,9 +57,9 @@ namespace Elrevia.Vcl.DdeMan
             // The topic is the conversation's Name when a server conversation is set. Otherwise it
             // is the owning form's Caption. An item with neither posts no data change.
             if (FServerConv != null)
-                Unit.ddeMgr.PostDataChange(FServerConv.Name, Name);
+                Unit.ddeMgr.Update(Elrevia.Vcl.Classes.TComponentHelper.get_Name(FServerConv), Name);
             else if (Elrevia.Vcl.Classes.TComponentHelper.get_Owner(this) != null && Elrevia.Vcl.Classes.TComponentHelper.get_Owner(this) is Elrevia.Vcl.Forms.TForm)
-                Unit.ddeMgr.PostDataChange((Elrevia.Vcl.Classes.TComponentHelper.get_Owner(this) as Elrevia.Vcl.Forms.TForm).Caption, Name);
+                Unit.ddeMgr.Update((Elrevia.Vcl.Classes.TComponentHelper.get_Owner(this) as Elrevia.Vcl.Forms.TForm).Caption, Name);
         }
 
         public int PokeData(int Data)
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.DdeMan
             string Item = null;
             if (FServerConv != null)
                 Item = Unit.ddeMgr.AppName + '\x00' +
-              FServerConv.Name + '\x00' + Name;
+              Elrevia.Vcl.Classes.TComponentHelper.get_Name(FServerConv) + '\x00' + Name;
             else
             {
                 // With no owner and no conversation there is no topic, so nothing is put on the
@@ -220,7 +220,7 @@ namespace Elrevia.Vcl.DdeMan
             if (AComponent == FServerConv && Operation == TOperation.opRemove) FServerConv = null;
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+        void Elrevia.Vcl.Classes.IVclComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
         {
             this.Notification(AComponent, Operation);
         }
@@ -271,12 +271,17 @@ namespace Elrevia.Vcl.DdeMan
             set { SetName(value); }
         }
 
+        void Elrevia.Vcl.Classes.IVclComponent.set_Name(string NewName)
+        {
+            SetName(NewName);
+        }
+
         protected internal virtual void SetName(string NewName)
         {
             Elrevia.Vcl.Classes.TComponentHelper.SetName(this, NewName);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.SetName(string NewName)
+        void Elrevia.Vcl.Classes.IVclComponent.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -317,7 +322,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.DefineProperties(this, Filer);
         }
 
-        void Elrevia.Vcl.Classes.IVCLPersistent.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
+        void Elrevia.Vcl.Classes.IPersistentHelper.DefineProperties(Elrevia.Vcl.Classes.TFiler Filer)
         {
             this.DefineProperties(Filer);
         }
@@ -327,7 +332,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.GetChildren(this, Proc, Root);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
+        void Elrevia.Vcl.Classes.IVclComponent.GetChildren(Elrevia.Vcl.Classes.TGetChildProc Proc, System.ComponentModel.Component Root)
         {
             this.GetChildren(Proc, Root);
         }
@@ -337,7 +342,7 @@ namespace Elrevia.Vcl.DdeMan
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildOwner(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.IVCLComponent.GetChildOwner()
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildOwner()
         {
             return this.GetChildOwner();
         }
@@ -347,7 +352,7 @@ namespace Elrevia.Vcl.DdeMan
             return Elrevia.Vcl.Classes.TComponentHelper.GetChildParent(this);
         }
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.IVCLComponent.GetChildParent()
+        System.ComponentModel.Component Elrevia.Vcl.Classes.IVclComponent.GetChildParent()
         {
             return this.GetChildParent();
         }
@@ -357,7 +362,7 @@ namespace Elrevia.Vcl.DdeMan
             return Elrevia.Vcl.Classes.TComponentHelper.GetOwner(this);
         }
 
-        System.MarshalByRefObject Elrevia.Vcl.Classes.IVCLPersistent.GetOwner()
+        System.MarshalByRefObject Elrevia.Vcl.Classes.IPersistentHelper.GetOwner()
         {
             return this.GetOwner();
         }
@@ -377,7 +382,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.Loaded(this);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.Loaded()
+        void Elrevia.Vcl.Classes.IVclComponent.Loaded()
         {
             this.Loaded();
         }
@@ -387,7 +392,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.PaletteCreated(this);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.PaletteCreated()
+        void Elrevia.Vcl.Classes.IVclComponent.PaletteCreated()
         {
             this.PaletteCreated();
         }
@@ -397,7 +402,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.ReadState(this, Reader);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
+        void Elrevia.Vcl.Classes.IVclComponent.ReadState(Elrevia.Vcl.Classes.TReader Reader)
         {
             this.ReadState(Reader);
         }
@@ -427,7 +432,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.SetChildOrder(this, Child, Order);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
+        void Elrevia.Vcl.Classes.IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
         {
             this.SetChildOrder(Child, Order);
         }
@@ -437,7 +442,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.Updating(this);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.Updating()
+        void Elrevia.Vcl.Classes.IVclComponent.Updating()
         {
             this.Updating();
         }
@@ -447,7 +452,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.Updated(this);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.Updated()
+        void Elrevia.Vcl.Classes.IVclComponent.Updated()
         {
             this.Updated();
         }
@@ -457,7 +462,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
         {
             this.ValidateRename(AComponent, CurName, NewName);
         }
@@ -467,7 +472,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.ValidateContainer(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.ValidateContainer(System.ComponentModel.Component AComponent)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent)
         {
             this.ValidateContainer(AComponent);
         }
@@ -477,7 +482,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.ValidateInsert(this, AComponent);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.ValidateInsert(System.ComponentModel.Component AComponent)
+        void Elrevia.Vcl.Classes.IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent)
         {
             this.ValidateInsert(AComponent);
         }
@@ -487,7 +492,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TComponentHelper.WriteState(this, Writer);
         }
 
-        void Elrevia.Vcl.Classes.IVCLComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
+        void Elrevia.Vcl.Classes.IVclComponent.WriteState(Elrevia.Vcl.Classes.TWriter Writer)
         {
             this.WriteState(Writer);
         }
@@ -587,7 +592,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Vcl.Classes.TPersistentHelper.AssignTo(this, Dest);
         }
 
-        void Elrevia.Vcl.Classes.IVCLPersistent.AssignTo(System.MarshalByRefObject Dest)
+        void Elrevia.Vcl.Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
         {
             this.AssignTo(Dest);
         }
@@ -607,7 +612,7 @@ namespace Elrevia.Vcl.DdeMan
             Elrevia.Delphi.TObjectHelper.Free(this);
         }
 
-        public Elrevia.Delphi.TClass ClassType()
+        public Elrevia.Delphi.ClassReference ClassType()
         {
             return Elrevia.Delphi.TObjectHelper.ClassType(this);
         }
@@ -622,7 +627,7 @@ namespace Elrevia.Vcl.DdeMan
             return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        public static Elrevia.Delphi.TClass ClassParent(TDdeServerItemClassType Self)
+        public static Elrevia.Delphi.ClassReference ClassParent(TDdeServerItemClassType Self)
         {
             return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
         }
@@ -632,7 +637,7 @@ namespace Elrevia.Vcl.DdeMan
             return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TDdeServerItemClassType Self, Elrevia.Delphi.TClass AClass)
+        public static bool InheritsFrom(TDdeServerItemClassType Self, Elrevia.Delphi.ClassReference AClass)
         {
             return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -659,7 +664,7 @@ namespace Elrevia.Vcl.DdeMan
 
         [CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
-        public class TDdeServerItemClassType : Elrevia.Delphi.TClass
+        public class TDdeServerItemClassType : Elrevia.Delphi.ClassReference
         {
             /// <summary>
             /// One shared class-reference object, created in the static constructor.
