@@ -594,6 +594,18 @@ namespace Elrevia.Vcl.Units
             MSec = (ushort)D.Millisecond;
         }
 
+        /// <summary>
+        /// The packed file date of a time, as file ages are kept: the date in the high word (years
+        /// from 1980, month, day) and the time in the low (hours, minutes, seconds halved).
+        /// </summary>
+        public static int DateTimeToFileDate(TDateTime DateTime)
+        {
+            DateTime D = (DateTime)DateTime;
+            if (D.Year < 1980 || D.Year > 2107)
+                return 0;
+            return ((D.Year - 1980) << 25) | (D.Month << 21) | (D.Day << 16) | (D.Hour << 11) | (D.Minute << 5) | (D.Second >> 1);
+        }
+
         public static string DateToStr(TDateTime ADate) => FormatDateTime(ShortDateFormat, ADate);
         public static string TimeToStr(TDateTime ATime) => FormatDateTime(LongTimeFormat, ATime);
 

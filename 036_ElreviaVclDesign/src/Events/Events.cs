@@ -132,7 +132,7 @@ namespace Elrevia.Vcl.Design.Events
           // Count-1.
           V_2++;
           do {
-            TNotifyEvent TmpMethod = (List.get_Items(V_1) as THandler).Handler;
+            TNotifyEvent TmpMethod = (List[V_1] as THandler).Handler;
             if (object.Equals(((object)(TmpMethod)), ((object)(AHandler)))) {
               return V_1;
             }
@@ -151,7 +151,7 @@ namespace Elrevia.Vcl.Design.Events
       {
         int RetVal = IndexOf(AHandler);
         if ((RetVal > (-1))) {
-          (List.get_Items(RetVal) as THandler).Free();
+          (List[RetVal] as THandler).Free();
           List.Delete(RetVal);
         }
       }
@@ -167,7 +167,7 @@ namespace Elrevia.Vcl.Design.Events
       int I_ = (List.Count - 1);
       if ((I_ >= 0)) {
         do {
-          (List.get_Items(I_) as THandler).Handler(Sender);
+          (List[I_] as THandler).Handler(Sender);
           I_--;
         } while (I_ != (-1));
       }

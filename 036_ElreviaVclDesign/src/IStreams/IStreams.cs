@@ -67,6 +67,12 @@ namespace Elrevia.Vcl.Design.IStreams
       return ((object)base.Stream) as TMemoryStream;
     }
     
+    /// <summary>With no stream given it keeps a memory stream of its own.</summary>
+    public TIMemoryStream(TStream Stream, [DefaultParameterValue(Elrevia.Vcl.Classes.TStreamOwnership.soReference)] TStreamOwnership Ownership) :
+        base(Stream ?? new TMemoryStream(), Ownership)
+    {
+    }
+    
     [Browsable(false)]
     public TMemoryStream MemoryStream
     {
@@ -153,7 +159,7 @@ namespace Elrevia.Vcl.Design.IStreams
     
     protected internal bool Disposed_;
     
-    protected internal override void SetSize(long NewSize) 
+    protected override void SetSize(long NewSize) 
     {
       FStreamHandle.SetSize(NewSize);
     }

@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl.Design.LibHelp;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 
 public class Unit
 {

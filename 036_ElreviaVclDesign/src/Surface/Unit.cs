@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl.Design.Surface;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.TypInfo;
