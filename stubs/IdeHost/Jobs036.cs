@@ -50,6 +50,13 @@ namespace IdeHost
                     if (Pair.Key == "ShortCut") Props["ShortCut"] = Pair.Value;
                 foreach (string Arg in args)
                 {
+                    // "Name...": the Object Inspector's ellipsis button, the editor's own dialog.
+                    if (Arg.EndsWith("...") && Props.ContainsKey(Arg.Substring(0, Arg.Length - 3)))
+                    {
+                        Console.WriteLine("{0}: opening its dialog", Arg);
+                        Props[Arg.Substring(0, Arg.Length - 3)].Edit();
+                        continue;
+                    }
                     int Eq = Arg.IndexOf('=');
                     IProperty Prop;
                     if (Eq < 0 || !Props.TryGetValue(Arg.Substring(0, Eq), out Prop)) { Console.Error.WriteLine("no property {0}", Arg); return 2; }

@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 			}
 			finally
 			{
-				((TRegistry)LVars.IniFile).Free();
+				Elrevia.Delphi.TObjectHelper.Free(LVars.IniFile);
 				((TCommonDialog)LVars.ColorDialog).Free();
 			}
 

@@ -66,5 +66,14 @@ namespace Elrevia.Tests.P036
             Elrevia.Vcl.Design.DesignEditors.Unit.ClearCandidates();
             Assert.IsType<Elrevia.Vcl.Design.VCLEditors.TColorProperty>(Jobs036.Properties(Button)["Color"]);
         }
+
+        [Fact]
+        public void TheColourEditorsDialogIsExecutedWithNoRegistryFileOpened()
+        {
+            Jobs036.RegisterVclEditors();
+            var Button = new Elrevia.Vcl.StdCtrls.TButton(null);
+            // The dialog's window is where it stops here; no fault of the editor comes first.
+            Assert.Throws<EntryPointNotFoundException>(() => Jobs036.Properties(Button)["Color"].Edit());
+        }
     }
 }
