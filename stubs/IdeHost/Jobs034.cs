@@ -110,6 +110,25 @@ namespace IdeHost
             return selected;
         }
 
+        /// <summary>
+        /// qualified-name path ...: the refactoring menu for a class or member, as the submenu asks
+        /// each registered refactoring for its action on the selection: its text and whether it is
+        /// enabled.
+        /// </summary>
+        public static int Menu(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Select(args, 1);
+            if (selected == null)
+                return 1;
+            RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
+            foreach (IRefactoring refactoring in PluginRegistrator.getInstance().getRegisteredPlugins())
+            {
+                IAction action = refactoring.getAction(context);
+                Console.WriteLine("{0}: {1}{2}", refactoring.getId(), action.getText(), action.isEnabled() ? "" : " (disabled)");
+            }
+            return 0;
+        }
+
         public static int Plugins(string[] args)
         {
             foreach (IRefactoring refactoring in Register())

@@ -92,6 +92,7 @@ namespace IdeHost
             new object[] { "remote-sync", "\"odbc connection string\" \"select ...\" table port: a RemoteServer serves a DataSync over .NET remoting on loopback TCP, and a RemoteConnection lists its providers and fills a DataSet from it (003)", (Job)Jobs003.Remote },
             new object[] { "design-package", "[package.dll]: a design package (017's samples package when none is named) loaded through the component registry's package install service, its Register() run; lists the components it registered, by palette page (036)", (Job)Jobs036Packages.DesignPackage },
             new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
+            new object[] { "refactor-menu", "qualified-name path ...: open the paths as sci-list does and list the refactoring menu for the class or member: each registered refactoring's action, enabled or not (034)", (Job)Jobs034.Menu },
         };
 
         [STAThread]
