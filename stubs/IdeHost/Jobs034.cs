@@ -89,7 +89,7 @@ namespace IdeHost
         /// and finds the class or member args[0] as the selection's gate hands it to the refactorings: null (and why)
         /// when there is none or it is no element of their code model (050).
         /// </summary>
-        static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
+        internal static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
         {
             Register();
             // 041's start made the code model anew (its SciGate), without the languages that the

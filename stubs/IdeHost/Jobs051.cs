@@ -26,6 +26,57 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// method path ...: the change signature dialog for a C# method, as the refactoring's run
+        /// makes it: the action's worker for the method's parameters, its dialog from the
+        /// refactorings' dialog factory (029, through 074's registrator), shown by its display with
+        /// the controls filled from the worker; the job lists them and cancels, as the user would.
+        /// </summary>
+        public static int ChangeSignatureDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(args, 1);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.plugins.changesign.ChangeSignatureParameters parameters =
+                new com.elrevia.refactoring.plugins.changesign.ChangeSignatureParameters((com.elrevia.tg.sci.SciOperation)selected);
+            com.elrevia.refactoring.plugins.changesign.ChangeSignatureWorker worker = new com.elrevia.refactoring.plugins.changesign.ChangeSignatureWorker(parameters);
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", parameters.GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, parameters.GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                Console.WriteLine("{0} \"{1}\"", form.GetType().Name, form.Text);
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                DataGrid grid = (DataGrid)form.Controls.Find("dgParameters", true)[0];
+                System.Data.DataTable table = (System.Data.DataTable)grid.DataSource;
+                foreach (System.Data.DataRow row in table.Rows)
+                    Console.WriteLine("  parameter: {0} {1}", row[0], row[1]);
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            try
+            {
+                Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            }
+            catch (NullReferenceException e)
+            {
+                // Mono's DataGrid hands a column style no grid while it is added to a table style.
+                Console.WriteLine("stops: {0} in {1}.{2}", e.GetType().Name, e.TargetSite.DeclaringType.Name, e.TargetSite.Name);
+                return 1;
+            }
+            return 0;
+        }
+
         static void Print(Control control, string indent)
         {
             Console.WriteLine("{0}{1} {2} \"{3}\"", indent, control.GetType().Name, control.Name, control.Text);

@@ -93,6 +93,7 @@ namespace IdeHost
             new object[] { "design-package", "[package.dll]: a design package (017's samples package when none is named) loaded through the component registry's package install service, its Register() run; lists the components it registered, by palette page (036)", (Job)Jobs036Packages.DesignPackage },
             new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
             new object[] { "refactor-menu", "qualified-name path ...: open the paths as sci-list does and list the refactoring menu for the class or member: each registered refactoring's action, enabled or not (034)", (Job)Jobs034.Menu },
+            new object[] { "refactor-signature-dialog", "method path ...: the change signature dialog for a C# method as the refactoring's run makes it (the dialog factory, 051's registration), its controls filled from the worker, then cancelled (051, 029)", (Job)Jobs051.ChangeSignatureDialog },
         };
 
         [STAThread]

@@ -31,4 +31,34 @@ namespace Elrevia.Tests.P051
             Assert.DoesNotContain(": closed", text);
         }
     }
+
+    // The refactoring module's start registers 051's dialogs for the parameters they edit: the
+    // dialog factory makes the change signature dialog for a C# method's parameters.
+    [Collection("TogetherCore")]
+    public class DialogFactoryTests
+    {
+        public DialogFactoryTests(Elrevia.Tests.P081.StartedCore core) { }
+
+        [Fact]
+        public void TheFactoryMakesTheChangeSignatureDialogForAMethod()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P051-" + Guid.NewGuid().ToString("N"), "P051Signature");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { public double Area(int scale) { return 0; } } }");
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                IdeHost.Jobs034.Register();
+                IdeHost.Jobs051.ChangeSignatureDialog(new[] { "Demo.Circle.Area(int)", folder });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Elrevia.Together.Refactoring.Plugins.UI.ChangeSignatureDialog for ChangeSignatureParameters", output.ToString());
+        }
+    }
 }

@@ -57,6 +57,9 @@ namespace Elrevia.Together.Refactoring.Manager
       // The refactoring plug-ins (034) register themselves with the platform's registrator,
       // whose list the actions provider reads.
       new com.elrevia.refactoring.plugins.Registrator();
+      // The refactorings' dialogs (051) register with it for the parameters they edit, whose
+      // dialog the dialog factory makes.
+      new Elrevia.Together.Refactoring.Plugins.UI.Registrator();
       ExtensionManagerAccess.Manager.Load(new Elrevia.Together.Refactoring.Manager.Actions.RefactoringActionsProvider("Module.Refactoring"));
     }
   }
