@@ -129,6 +129,45 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// qualified-name path ...: the hierarchy view's trees for a class: the inheritance
+        /// searcher that the refactoring module installed (034's) for the selection, as the
+        /// hierarchy viewer (029) asks it, its descendants tree and its ancestors tree.
+        /// </summary>
+        public static int Hierarchy(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Select(args, 1);
+            if (selected == null)
+                return 1;
+            RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
+            try
+            {
+                com.elrevia.refactoring.service.inheritance.InheritanceSearcher searcher =
+                    com.elrevia.refactoring.service.inheritance.InheritanceSearcherManager.getInstance().getDescendantsSearcher(context);
+                com.elrevia.tg.sci.SciClass target = searcher.getTargetClass();
+                Console.WriteLine("descendants:");
+                PrintTree(searcher.getDescendantsTree(target), "  ");
+                Console.WriteLine("ancestors:");
+                PrintTree(searcher.getAncestorsTree(target), "  ");
+            }
+            catch (com.elrevia.refactoring.service.RefactoringException e)
+            {
+                Console.WriteLine("refused: {0}", e.Message);
+                return 1;
+            }
+            return 0;
+        }
+
+        static void PrintTree(com.elrevia.refactoring.service.inheritance.InheritanceNode node, string indent)
+        {
+            if (node == null)
+                return;
+            Console.WriteLine("{0}{1}", indent, node.getSciClass().getQualifiedName());
+            com.elrevia.refactoring.service.inheritance.InheritanceNodeIterator children = node.getChildNodes();
+            while (children.hasNext())
+                PrintTree(children.nextNode(), indent + "  ");
+        }
+
         public static int Plugins(string[] args)
         {
             foreach (IRefactoring refactoring in Register())
