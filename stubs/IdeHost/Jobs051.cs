@@ -77,6 +77,52 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// qualified-name new-name path ...: the rename dialog for a class or member, as the rename
+        /// refactoring's run makes it: its action's worker, the dialog from the refactorings' dialog
+        /// factory (029, through 074's registrator) for the worker's parameters, shown by its
+        /// display; the job types the new name as the user would, prints whether OK is enabled
+        /// (the worker's check of the name) and cancels.
+        /// </summary>
+        public static int RenameDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(args, 2);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.api.IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(
+                new com.elrevia.refactoring.api.RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected }));
+            com.elrevia.refactoring.plugins.rename.Rename.RenameAction rename = action as com.elrevia.refactoring.plugins.rename.Rename.RenameAction;
+            if (rename == null)
+            {
+                Console.WriteLine("no rename for {0}", args[0]);
+                return 1;
+            }
+            com.elrevia.refactoring.service.RefactoringWorker worker = rename.worker;
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", worker.getParameters().GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, worker.getParameters().GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                form.Controls.Find("txtName", true)[0].Text = args[1];
+                Console.WriteLine("typed {0}: OK {1}", args[1], form.AcceptButton is Button && ((Button)form.AcceptButton).Enabled ? "enabled" : "disabled");
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            return 0;
+        }
+
         static void Print(Control control, string indent)
         {
             Console.WriteLine("{0}{1} {2} \"{3}\"", indent, control.GetType().Name, control.Name, control.Text);

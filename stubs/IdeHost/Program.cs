@@ -94,6 +94,7 @@ namespace IdeHost
             new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
             new object[] { "refactor-menu", "qualified-name path ...: open the paths as sci-list does and list the refactoring menu for the class or member: each registered refactoring's action, enabled or not (034)", (Job)Jobs034.Menu },
             new object[] { "refactor-signature-dialog", "method path ...: the change signature dialog for a C# method as the refactoring's run makes it (the dialog factory, 051's registration), its controls filled from the worker, then cancelled (051, 029)", (Job)Jobs051.ChangeSignatureDialog },
+            new object[] { "refactor-rename-dialog", "qualified-name new-name path ...: the rename dialog for a C# class or member as the rename refactoring's run makes it (the dialog factory, 051's registration); the new name typed, OK enabled or not by the worker's check, then cancelled (051, 029)", (Job)Jobs051.RenameDialog },
             new object[] { "refactor-hierarchy", "qualified-name path ...: the hierarchy view's trees for a class (its descendants and its ancestors) from the inheritance searcher the refactoring module installed (034, 029)", (Job)Jobs034.Hierarchy },
         };
 

@@ -60,5 +60,35 @@ namespace Elrevia.Tests.P051
             }
             Assert.Contains("Elrevia.Together.Refactoring.Plugins.UI.ChangeSignatureDialog for ChangeSignatureParameters", output.ToString());
         }
+
+        static string RenameDialog(string newName, string project)
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P051-" + Guid.NewGuid().ToString("N"), project);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { } }");
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(0, IdeHost.Jobs051.RenameDialog(new[] { "Demo.Circle", newName, folder }));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("class Circle", File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            return output.ToString();
+        }
+
+        [Fact]
+        public void TheRenameDialogsOKFollowsTheWorkersCheckOfTheTypedName()
+        {
+            string text = RenameDialog("Ring", "P051RenameRing");
+            Assert.Contains("Elrevia.Together.Refactoring.Plugins.UI.RenameDialog for RenameParameters", text);
+            Assert.Contains("typed Ring: OK enabled", text);
+            Assert.Contains("typed 2Ring: OK disabled", RenameDialog("2Ring", "P051Rename2Ring"));
+        }
     }
 }

@@ -14,6 +14,9 @@ namespace Elrevia.Together.Refactoring.Plugins.UI
 			PluginRegistrator registrator = PluginRegistrator.getInstance();
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.changesign.ChangeSignatureParameters), typeof(Registrator).Assembly, typeof(ChangeSignatureDialog));
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.delete.DeleteParameters), typeof(Registrator).Assembly, typeof(SafeDeleteDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameParameters), typeof(Registrator).Assembly, typeof(RenameDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameMemberParameters), typeof(Registrator).Assembly, typeof(RenameMemberDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameOperationParameters), typeof(Registrator).Assembly, typeof(RenameOperationDialog));
 		}
 	}
 }
