@@ -89,7 +89,7 @@ namespace IdeHost
         /// and finds the class or member args[0] as the selection's gate hands it to the refactorings: null (and why)
         /// when there is none or it is no element of their code model (050).
         /// </summary>
-        static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
+        internal static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
         {
             Register();
             // 041's start made the code model anew (its SciGate), without the languages that the
@@ -108,6 +108,64 @@ namespace IdeHost
             if (selected == null)
                 Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
             return selected;
+        }
+
+        /// <summary>
+        /// qualified-name path ...: the refactoring menu for a class or member, as the submenu asks
+        /// each registered refactoring for its action on the selection: its text and whether it is
+        /// enabled.
+        /// </summary>
+        public static int Menu(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Select(args, 1);
+            if (selected == null)
+                return 1;
+            RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
+            foreach (IRefactoring refactoring in PluginRegistrator.getInstance().getRegisteredPlugins())
+            {
+                IAction action = refactoring.getAction(context);
+                Console.WriteLine("{0}: {1}{2}", refactoring.getId(), action.getText(), action.isEnabled() ? "" : " (disabled)");
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// qualified-name path ...: the hierarchy view's trees for a class: the inheritance
+        /// searcher that the refactoring module installed (034's) for the selection, as the
+        /// hierarchy viewer (029) asks it, its descendants tree and its ancestors tree.
+        /// </summary>
+        public static int Hierarchy(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Select(args, 1);
+            if (selected == null)
+                return 1;
+            RefactoringInvocationContext context = new RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected });
+            try
+            {
+                com.elrevia.refactoring.service.inheritance.InheritanceSearcher searcher =
+                    com.elrevia.refactoring.service.inheritance.InheritanceSearcherManager.getInstance().getDescendantsSearcher(context);
+                com.elrevia.tg.sci.SciClass target = searcher.getTargetClass();
+                Console.WriteLine("descendants:");
+                PrintTree(searcher.getDescendantsTree(target), "  ");
+                Console.WriteLine("ancestors:");
+                PrintTree(searcher.getAncestorsTree(target), "  ");
+            }
+            catch (com.elrevia.refactoring.service.RefactoringException e)
+            {
+                Console.WriteLine("refused: {0}", e.Message);
+                return 1;
+            }
+            return 0;
+        }
+
+        static void PrintTree(com.elrevia.refactoring.service.inheritance.InheritanceNode node, string indent)
+        {
+            if (node == null)
+                return;
+            Console.WriteLine("{0}{1}", indent, node.getSciClass().getQualifiedName());
+            com.elrevia.refactoring.service.inheritance.InheritanceNodeIterator children = node.getChildNodes();
+            while (children.hasNext())
+                PrintTree(children.nextNode(), indent + "  ");
         }
 
         public static int Plugins(string[] args)

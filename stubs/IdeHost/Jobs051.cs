@@ -26,6 +26,103 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// method path ...: the change signature dialog for a C# method, as the refactoring's run
+        /// makes it: the action's worker for the method's parameters, its dialog from the
+        /// refactorings' dialog factory (029, through 074's registrator), shown by its display with
+        /// the controls filled from the worker; the job lists them and cancels, as the user would.
+        /// </summary>
+        public static int ChangeSignatureDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(args, 1);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.plugins.changesign.ChangeSignatureParameters parameters =
+                new com.elrevia.refactoring.plugins.changesign.ChangeSignatureParameters((com.elrevia.tg.sci.SciOperation)selected);
+            com.elrevia.refactoring.plugins.changesign.ChangeSignatureWorker worker = new com.elrevia.refactoring.plugins.changesign.ChangeSignatureWorker(parameters);
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", parameters.GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, parameters.GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                Console.WriteLine("{0} \"{1}\"", form.GetType().Name, form.Text);
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                DataGrid grid = (DataGrid)form.Controls.Find("dgParameters", true)[0];
+                System.Data.DataTable table = (System.Data.DataTable)grid.DataSource;
+                foreach (System.Data.DataRow row in table.Rows)
+                    Console.WriteLine("  parameter: {0} {1}", row[0], row[1]);
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            try
+            {
+                Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            }
+            catch (NullReferenceException e)
+            {
+                // Mono's DataGrid hands a column style no grid while it is added to a table style.
+                Console.WriteLine("stops: {0} in {1}.{2}", e.GetType().Name, e.TargetSite.DeclaringType.Name, e.TargetSite.Name);
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// qualified-name new-name path ...: the rename dialog for a class or member, as the rename
+        /// refactoring's run makes it: its action's worker, the dialog from the refactorings' dialog
+        /// factory (029, through 074's registrator) for the worker's parameters, shown by its
+        /// display; the job types the new name as the user would, prints whether OK is enabled
+        /// (the worker's check of the name) and cancels.
+        /// </summary>
+        public static int RenameDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(args, 2);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.api.IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(
+                new com.elrevia.refactoring.api.RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected }));
+            com.elrevia.refactoring.plugins.rename.Rename.RenameAction rename = action as com.elrevia.refactoring.plugins.rename.Rename.RenameAction;
+            if (rename == null)
+            {
+                Console.WriteLine("no rename for {0}", args[0]);
+                return 1;
+            }
+            com.elrevia.refactoring.service.RefactoringWorker worker = rename.worker;
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", worker.getParameters().GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, worker.getParameters().GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                form.Controls.Find("txtName", true)[0].Text = args[1];
+                Console.WriteLine("typed {0}: OK {1}", args[1], form.AcceptButton is Button && ((Button)form.AcceptButton).Enabled ? "enabled" : "disabled");
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            return 0;
+        }
+
         static void Print(Control control, string indent)
         {
             Console.WriteLine("{0}{1} {2} \"{3}\"", indent, control.GetType().Name, control.Name, control.Text);
