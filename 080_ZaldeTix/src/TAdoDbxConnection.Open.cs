@@ -37,9 +37,11 @@ namespace ZaldeTix
                     FDriverName = Properties["DriverName"];
                 }
             }
-            finally
+            catch
             {
+                // An opened DBX connection keeps the properties it was opened with.
                 Properties.Free();
+                throw;
             }
             FOpen = true;
             OnStateChange(FStateChangeOpen);

@@ -34,13 +34,6 @@ namespace ZaldeTix
             FDBXParameter = DbxParameter;
         }
 
-        public TAdoDbxParameter(string ParameterName, object Value)
-            : this()
-        {
-            this.ParameterName = ParameterName;
-            this.Value = Value;
-        }
-
         public int DbxDataType
         {
             get { return FDBXParameter.DataType; }
@@ -282,13 +275,6 @@ namespace ZaldeTix
             return FParameters.Add(Parameter);
         }
 
-        public TAdoDbxParameter Add(string ParameterName, object Value)
-        {
-            TAdoDbxParameter Result = new TAdoDbxParameter(ParameterName, Value);
-            Add(Result);
-            return Result;
-        }
-
         public override void AddRange(Array Values)
         {
             foreach (object Value in Values)
@@ -432,11 +418,6 @@ namespace ZaldeTix
         public override int ErrorCode
         {
             get { return FDBXError != null ? FDBXError.ErrorCode : -1; }
-        }
-
-        public TDBXError DBXError
-        {
-            get { return FDBXError; }
         }
     }
 }
