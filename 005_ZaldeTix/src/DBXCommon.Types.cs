@@ -32,7 +32,8 @@ namespace ZaldeTix
 {
     /// <summary>
     /// Lets the driver side reach what the framework keeps to itself: the ADO rows hand a written
-    /// value on through it (ValueSet).
+    /// value on through it (ValueSet); the ADO.NET provider's proxy command makes its parameters
+    /// through it.
     /// </summary>
     [Elrevia.Delphi.TUnitName("ZaldeTix.DBXCommon")]
     public class TDBXDriverHelp
@@ -40,6 +41,18 @@ namespace ZaldeTix
         public static void SetPendingValue(TDBXWritableValue Value)
         {
             Value.SetPendingValue();
+        }
+
+        /// <summary>A context for a driver's ADO.NET provider factory.</summary>
+        public static TDBXContext CreateTDBXContext()
+        {
+            return new TDBXContext();
+        }
+
+        /// <summary>A parameter on the command's context.</summary>
+        public static TDBXParameter CreateTDBXParameter(TDBXContext DBXContext)
+        {
+            return new TDBXParameter(DBXContext);
         }
     }
 }
