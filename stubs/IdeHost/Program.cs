@@ -103,6 +103,8 @@ namespace IdeHost
             new object[] { "refactor-signature-dialog", "method path ...: the change signature dialog for a C# method as the refactoring's run makes it (the dialog factory, 051's registration), its controls filled from the worker, then cancelled (051, 029)", (Job)Jobs051.ChangeSignatureDialog },
             new object[] { "refactor-rename-dialog", "qualified-name new-name path ...: the rename dialog for a C# class or member as the rename refactoring's run makes it (the dialog factory, 051's registration); the new name typed, OK enabled or not by the worker's check, then cancelled (051, 029)", (Job)Jobs051.RenameDialog },
             new object[] { "refactor-hierarchy", "qualified-name path ...: the hierarchy view's trees for a class (its descendants and its ancestors) from the inheritance searcher the refactoring module installed (034, 029)", (Job)Jobs034.Hierarchy },
+            new object[] { "bdp-designers", "[connection-name]: a BdpConnection, BdpCommand and BdpDataAdapter on a designed form: their designers' verbs, the connection picked through the connection string editor, the connection, command text and data adapter editors opened under Xvfb (009)", (Job)Jobs009Design.Designers },
+            new object[] { "data-explorer", "name \"odbc connection string\": the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists, and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
         };
 
         [STAThread]
