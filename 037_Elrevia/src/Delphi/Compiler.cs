@@ -959,6 +959,9 @@ namespace Elrevia.Delphi
 			
 			SQ_MACROS = 1048576U,
 			
+			/// <summary>A routine's Result variable, with its parameters.</summary>
+			SQ_RESULT_VAR = 2097152U,
+			
 			/// <summary>
 			/// The top byte carries query-specific bits, so several names share a value, for
 			/// example SQ_CLIENTS, SQ_SUBRANGE and SQI_INTERFACES all equal 0x80000000. Which name

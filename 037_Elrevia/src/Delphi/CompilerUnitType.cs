@@ -2,7 +2,6 @@ using System;
 using System.Collections; 
 using System.Collections.Generic;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Delphi

@@ -9,9 +9,6 @@ namespace Elrevia.Delphi {
 	partial class Dcc32Compiler : Compiler {
 
 
-		public override string Platform {
-			get { return "Win32"; }
-		}
 		/// <summary>
 		/// Looks up this platform's hooker in a static table keyed by Platform ("Win32"). The
 		/// indexer throws KeyNotFoundException if no hooker has been stored under that key.

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Elrevia.Studio.RefactoringMessenger;
 using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Delphi

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Elrevia.Studio.ToolsAPI;
 
-using Elrevia.Studio.ToolsAPI.Refactoring;
 
 namespace Elrevia.Delphi
 {

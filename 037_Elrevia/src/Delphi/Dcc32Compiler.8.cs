@@ -1,13 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.Compiler;
-using Elrevia.Studio.ToolsAPI.Compiler.Symbols;
-using Elrevia.Studio.ToolsAPI.Compiler.Syntax;
-using Elrevia.Studio.ToolsAPI.Compiler.Kibitzing;
-using Elrevia.Studio.ToolsAPI.DesignReferences;
-using Elrevia.Delphi.Serializers;
-using Elrevia.Delphi.Plugin;
 using System.Windows.Forms;
 using System.Reflection.Emit;
 

@@ -50,7 +50,9 @@ namespace Elrevia.Delphi
 		/// Expands to RB_BYTE|RB_INT|RB_WORD|RB_INT64|RB_LONGINT|RB_ULONGINT|RB_UINT64 = 0xFE:
 		/// every range except shortint and native ones.
 		/// </summary>
-		R_BYTE          = RB_BYTE|RB_INT|R_WORD // 8 bit uint
+		R_BYTE          = RB_BYTE|RB_INT|R_WORD, // 8 bit uint
+		R_WORDRANGE     = R_WORD|RB_INT, // 16 bit boolean (WordBool)
+		R_BOOLEAN       = R_BYTE|RB_SHORTINT // 8 bit boolean
 	}
 
 	/// <summary>
@@ -94,9 +96,13 @@ namespace Elrevia.Delphi
 	[FlagsAttribute]
 	public enum SymFlags
 	{
+		SF_NONE             = 0,
 		SF_VALUE            = 0x0001,
 		SF_ASSIGNABLE       = 0x0002,
 		SF_CONST            = 0x0004,
+		SF_REFERENCED       = 0x0008,
+		SF_ASSIGNED         = 0x0010,
+		SF_INTERFACED_IMPL  = 0x0100,  // implements an interface's member
 		SF_INTERFACED       = 0x0040,
 		SF_OUTPAR           = 0x0080,
 		SF_OVERRIDE         = 0x0020,
@@ -193,6 +199,9 @@ namespace Elrevia.Delphi
 		PF_CONSTRUCTOR  = 0x0080,
 		PF_DESTRUCTOR   = 0x0100,
 		PF_OVERLOAD     = 0x0800,
+		PF_INT64        = 0x1000,  // a standard procedure's Int64 overload
+		PF_USERPARAM    = 0x2000,  // a standard procedure whose parameter is a type or any value
+		PF_MSILREF      = 0x4000,  // a standard procedure of .NET only that returns a reference
 		PF_FINAL        = 0x00040000,
 		PF_BREAK        = 0x00080000,
 		PF_CONTINUE     = 0x00100000,

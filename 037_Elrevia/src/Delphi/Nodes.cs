@@ -168,7 +168,10 @@ namespace Elrevia.Delphi
 			KeywordWrite,
 			KeywordConst,
 			ParamModifier,
-			TypeParam	
+			TypeParam,
+			// forward class declarations and procedural type declarations, which the insertion
+			// of members does not count as type declarations; this parser makes neither
+			SubClsFwdDecl, ProceduralTypeDecl
 		};
 
 		[Serializable]

@@ -31,7 +31,7 @@ namespace Elrevia.Delphi
 		}
 
 		internal static IProjectInformation projectInfo;
-		public static string[] NamespacePrefixes;
+		public static ArrayList NamespacePrefixes;
 
 		static volatile bool stopRequested;
 		[ThreadStatic] static bool hasError;

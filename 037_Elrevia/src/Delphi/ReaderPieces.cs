@@ -7,7 +7,7 @@ namespace Elrevia.Delphi
     /// Splits buffers of bytes into whole-line pieces; a line cut by a buffer end is carried in
     /// prevLine and joined with the next buffer.
     /// </summary>
-    internal abstract class SourceProviderBase : ISourceProvider
+    internal abstract class SourceProviderBase : ISourceProvider, Elrevia.Studio.ISourceProvider
     {
         private SourceProviderBase.ReadBuffer readBuffer;
         private SourcePiece prevLine;
@@ -25,6 +25,32 @@ namespace Elrevia.Delphi
         protected virtual int GetFileNameKey()
         {
             return -1;
+        }
+
+        /// <summary>The scanner's view of a source: the same pieces, with the file's name.</summary>
+        Elrevia.Studio.SourcePiece Elrevia.Studio.ISourceProvider.GetNext()
+        {
+            SourcePiece piece = ((ISourceProvider)this).GetNext();
+            Elrevia.Studio.SourcePiece result;
+            result.text = piece.text;
+            result.offset = piece.offset;
+            result.length = piece.length;
+            return result;
+        }
+
+        int Elrevia.Studio.ISourceProvider.FilenameKey
+        {
+            get { return this.GetFileNameKey(); }
+        }
+
+        string Elrevia.Studio.ISourceProvider.Filename
+        {
+            get { return this.GetFileName(); }
+        }
+
+        protected virtual string GetFileName()
+        {
+            return null;
         }
 
         SourcePiece ISourceProvider.GetNext()
@@ -124,12 +150,23 @@ namespace Elrevia.Delphi
         private int FilenameKey;
         private IOTAFileReader m_reader;
         private bool doneReading;
+        private string filename;
         private static readonly int ReadSize = 0x4000;
 
         internal ReaderPieces(IOTAFileReader reader, int filenameKey)
         {
             this.m_reader = reader;
             this.FilenameKey = filenameKey;
+        }
+
+        internal ReaderPieces(IOTAFileReader reader, int filenameKey, string filename) : this(reader, filenameKey)
+        {
+            this.filename = filename;
+        }
+
+        protected override string GetFileName()
+        {
+            return this.filename;
         }
 
         protected override int GetFileNameKey()

@@ -332,11 +332,11 @@ namespace Elrevia.Delphi
         /// </summary>
         static SymType()
         {
-            Symbol s = new Symbol(Studio.GlobalResources.GetString("strErroneousType"), SymKind.SY_TYPE, null);
+            Symbol s = new Symbol(Studio.GlobalResources.GetString("strErroneousType"), SymKind.SY_TYPE, (Symbol)null);
             ErrorType = new SymType(s, TypeForm.TF_VOID);
             s.SymType = ErrorType;
             s.SetFlag(SymFlags.SF_COMPILER);
-            s = new Symbol(Studio.GlobalResources.GetString("strVoidType"), SymKind.SY_TYPE, null);
+            s = new Symbol(Studio.GlobalResources.GetString("strVoidType"), SymKind.SY_TYPE, (Symbol)null);
             VoidType = new SymType(s, TypeForm.TF_VOID);
             s.SymType = VoidType;
             s.SetFlag(SymFlags.SF_COMPILER);

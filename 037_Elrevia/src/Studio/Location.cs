@@ -3,7 +3,7 @@ namespace Elrevia.Studio
 	/// <summary>
 	/// Úložiště informací o poloze v souboru
 	/// </summary>
-	internal struct Location
+	public struct Location
 	{
 		public string Filename;
 		public int Column;

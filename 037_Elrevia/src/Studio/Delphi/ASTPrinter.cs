@@ -132,7 +132,7 @@ namespace Elrevia.Studio.Delphi
 				if (!c.isPostComment) {
 					WriteNodeText (c);
 					if (c.style != CommentStyle.None) {
-						if (inline && (c.style != CommentStyle.Line) && (c.style != CommentStyle.DocComment)) {
+						if (inline && (c.style != CommentStyle.Cpp) && (c.style != CommentStyle.DocComment)) {
 							Write (" ");
 						} else {
 							WriteLine ();
@@ -151,7 +151,7 @@ namespace Elrevia.Studio.Delphi
 			for (CommentNode c = node.comment; c != null; c = c.next) {
 				if (c.isPostComment) {
 					WriteNodeText (c);
-					if (inline && (c.style != CommentStyle.Line) && (c.style != CommentStyle.DocComment)) {
+					if (inline && (c.style != CommentStyle.Cpp) && (c.style != CommentStyle.DocComment)) {
 						Write (" ");
 					} else {
 						WriteLine ();
@@ -1192,7 +1192,7 @@ namespace Elrevia.Studio.Delphi
 					PrintExpression (arrayRange.arrayIndex);
 					// In a range list, the last range closes the bracket with "] of " and the
 					// others are comma-separated. For example, array[0..1, 0..2] of Byte.
-					if (arrayRange.arangeType == ArrayRangeType.ArrayOf) {
+					if (arrayRange.arangeType == ArrayRangeType.Of) {
 						Write ("] of ");
 					} else {
 						Write (", ");

@@ -212,7 +212,7 @@ namespace Elrevia.Studio.Delphi
                 AggregateNode containingType = null;
                 this.FindAggregateNode(ref containingType, compiledNode, mnode);
                 if( containingType != null )
-                    return this.FindNodeFromSymbol(containingType, s);
+                    return FindNodeFromSymbol(containingType, s);
             }
             return null;
         }

@@ -85,7 +85,7 @@ namespace Elrevia.Studio.Delphi
                 // Returns the chosen list type's symbol, or a new open-array symbol named after
                 // the parameter. Null means the type did not resolve, which blocks closing.
                 Symbol symbol = null;
-                BaseImportStruct iStruct = this.searchList.ImportInfo;
+                BaseImportStruct iStruct = this.searchList.get_ImportInfo();
                 if (iStruct == null)
                 {
                     // Create a new import if need to support "array of"
@@ -203,7 +203,7 @@ namespace Elrevia.Studio.Delphi
         {
             switch (type)
             {
-                case SearchListBoxActionType.doubleClick:
+                case SearchListBoxActionType.atDoubleClick:
                     {
                         // A double-click puts the type name in the type text and moves on to the
                         // default value. Other actions are ignored.

@@ -352,7 +352,7 @@ namespace Elrevia.Studio.Delphi
 					}
 					AddChangeParamsReference(textSnapshot, unitPath, linenum, start,
 						firstParamStart, lastParamEnd-firstParamStart,
-						softRefFlags, symbolFlags, referenceString);
+						(int)softRefFlags, (int)symbolFlags, referenceString);
 				}
 			}
 			else if ( reference.type is ProcedureType )
@@ -464,7 +464,7 @@ namespace Elrevia.Studio.Delphi
 				
 				AddChangeParamsReference(textSnapshot, unitPath, linenum, start,
                     firstParamStart, lastParamEnd-firstParamStart,
-					softRefFlags, symbolFlags, referenceString);
+					(int)softRefFlags, (int)symbolFlags, referenceString);
 			}
 			
 			FindWarnings(unitPath, scope, reference);

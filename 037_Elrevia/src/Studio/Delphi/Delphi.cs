@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Resources;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Editor;
 using Elrevia.Studio.Interop;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Refactoring;
@@ -60,8 +59,8 @@ namespace Elrevia.Studio.Delphi
 				visRanks[(int)Visibility.Published] = 3;
 				visRanks[(int)Visibility.Public] = 4;
 				visRanks[(int)Visibility.None] = 5;
-				visRanks[(int)Visibility.Strict_Protected] = 6;
-				visRanks[(int)Visibility.Strict_Private] = 7;
+				visRanks[(int)Visibility.StrictProtected] = 6;
+				visRanks[(int)Visibility.StrictPrivate] = 7;
 			}
 			return visRanks[(int)visA].CompareTo(visRanks[(int)visB]);
 		}

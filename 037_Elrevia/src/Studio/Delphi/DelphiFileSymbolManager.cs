@@ -15,7 +15,6 @@ using Elrevia.Delphi.CodeDom;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.Languages;
-using Elrevia.Studio.CodeRefactoring;
 using Elrevia.Studio.Interop;
 
 namespace Elrevia.Studio.Delphi

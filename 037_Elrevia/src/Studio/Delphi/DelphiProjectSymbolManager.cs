@@ -15,6 +15,9 @@ namespace Elrevia.Studio.Delphi
     using Elrevia.Studio.Languages;
     using Elrevia.Studio.Refactoring;
     using Elrevia.Studio.Host;
+    using IMessageReporter = Elrevia.Studio.IMessageReporter;
+    using ISourceProvider = Elrevia.Studio.ISourceProvider;
+    using Location = Elrevia.Studio.Location;
     
     public class DelphiProjectSymbolManager: ICompileInformation, IProjectInformation, ISourceRecorder, Elrevia.Studio.Languages.IProject, IMessageReporter, Elrevia.Studio.Languages.IErrors, IDisposable, IOffsetRetriever, ISourceProviderCreator, Elrevia.Studio.Delphi.STAPI.IProjectParseManager
     {
@@ -1510,6 +1513,15 @@ namespace Elrevia.Studio.Delphi
         object Elrevia.Studio.Languages.IProject.GetInternalProject()
         {
             return this;
+        }
+
+        /// <summary>
+        /// The Pascal source model is the code model's plug-in (060), which keeps its own projects;
+        /// this manager holds none.
+        /// </summary>
+        Elrevia.SCI.SciProject Elrevia.Studio.Languages.IProject.GetSciProject()
+        {
+            return null;
         }
         
         void Elrevia.Studio.Languages.IProject.SynchronizeModel()
@@ -3851,13 +3863,13 @@ namespace Elrevia.Studio.Delphi
                             else
                             {
                                 return new SourceUnitType(fullUnitName,
-                                    new Symbol(fullUnitName, SymKind.SY_NAMESPACE, null), filename, project, null);
+                                    new Symbol(fullUnitName, SymKind.SY_NAMESPACE, (Symbol)null), filename, project, null);
                             }
                         }
                         else
                         {
                             return new SourceUnitType(fullUnitName,
-                                new Symbol(fullUnitName, SymKind.SY_NAMESPACE, null), filename, project, null);
+                                new Symbol(fullUnitName, SymKind.SY_NAMESPACE, (Symbol)null), filename, project, null);
                         }
                     }
                 }
@@ -3947,7 +3959,7 @@ namespace Elrevia.Studio.Delphi
                         }
                         else
                         {
-                            return new SourceUnitType(unitName, new Symbol(unitName, SymKind.SY_NAMESPACE, null), fullFileName, project, null);
+                            return new SourceUnitType(unitName, new Symbol(unitName, SymKind.SY_NAMESPACE, (Symbol)null), fullFileName, project, null);
                         }
                     }
                 }

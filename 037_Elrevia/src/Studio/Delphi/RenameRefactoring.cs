@@ -230,7 +230,7 @@ namespace Elrevia.Studio.Delphi
                 try {
                     finder.FindReferences();
                 } finally {
-                    this.lineReader.Dispose();
+                    ((IDisposable)this.lineReader).Dispose();
                     this.currentSym = null;
                 }
             }
