@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Collections.Generic;
-using WizardServices = Elrevia.Studio.ToolsAPI.WizardServices;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Delphi;

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.Interop.IDE.CodeEditor;
+
 using System.ComponentModel.Design;
 
 namespace Elrevia.Studio.Delphi

@@ -2,7 +2,7 @@ using Elrevia.Studio.Refactoring;
 using Elrevia.Delphi;
 using System;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.Interop.IDE.CodeEditor;
+
 using System.Resources;
 using System.Runtime.InteropServices;
 
