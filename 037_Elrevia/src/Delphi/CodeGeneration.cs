@@ -201,3 +201,14 @@ namespace Elrevia.Delphi
 		}
 	}
 }
+
+namespace Elrevia.Delphi.CodeDom
+{
+	/// <summary>Which part of a property the code generator writes: the whole declaration, or its getter or setter method.</summary>
+	public enum PropertyGenKind
+	{
+		Null,
+		Get,
+		Set
+	}
+}
