@@ -98,7 +98,7 @@ namespace Elrevia.SCI
 		IEnumerable ConstraintItems { get; }
 	}
 
-	public interface SciTemplateConstraintItem : SciObject
+	public interface SciTemplateConstraintItem : SciReference, SciObject
 	{
 		SciTemplateConstraintItemKind Kind { get; }
 		bool IsImplements { get; }

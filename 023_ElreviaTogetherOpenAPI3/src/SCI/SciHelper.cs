@@ -12,6 +12,16 @@ namespace Elrevia.Together.OpenAPI3.SCI
         /// <summary>The code-model project of the IDE project with this name, or null.</summary>
         public abstract SciProject FindSciProject(string projectName);
 
+        /// <summary>Binds this code-model object to the model element with this id.</summary>
+        public abstract void BindSciObject(SciObject sciObject, int modelId);
+
+        /// <summary>The unique name of the model element that stands for this code element or project.</summary>
+        public abstract string getUin(SciElement sciElement);
+        public abstract string getUin(SciProject sciProject);
+
+        /// <summary>The unique name of the model link that stands for this code element (an inheritance, an association).</summary>
+        public abstract string getLinkUin(SciElement sciElement);
+
         /// <summary>The code-model project of the project that holds this model element, or null.</summary>
         public abstract SciProject FindSciProject(Element element);
 

@@ -26,7 +26,7 @@ namespace Elrevia.Together.ModelPerformers.Basics {
                 j = new ProjectJanus();
                 uinCache[project] = j;
             }
-            if(kind == SciProjectKind.LIBRARY)
+            if(kind == SciProjectKind.Library)
                 j.libraryUin = uin;
             else
                 j.projectUin = uin;
@@ -39,7 +39,7 @@ namespace Elrevia.Together.ModelPerformers.Basics {
         {
             ProjectJanus j = (ProjectJanus)uinCache[project];
             if(j != null) {
-                if(kind == SciProjectKind.LIBRARY) {
+                if(kind == SciProjectKind.Library) {
                     j.libraryUin = null;
                     if(j.projectUin == null) 
                         uinCache.Remove(project);
@@ -56,7 +56,7 @@ namespace Elrevia.Together.ModelPerformers.Basics {
             String uin = null;
             ProjectJanus j = (ProjectJanus)uinCache[project];
             if(j != null) {
-                if(kind == SciProjectKind.LIBRARY) {
+                if(kind == SciProjectKind.Library) {
                     uin = j.libraryUin;
                 } else {
                     uin = j.projectUin;

@@ -14,7 +14,7 @@ using Elrevia.Together.ModelPerformers.Properties.Adapters;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using static Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
 
@@ -153,7 +153,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
         public static bool IsAssociationClass(SciElement sciClass)
         {
             bool isAssociationClass = false;
-            if (sciClass.Kind == SciElementKind.ekClass)
+            if (sciClass.Kind == SciElementKind.Class)
             {
                 isAssociationClass = "AssociationClass" == GetDocCommentProperty(sciClass, "$metaclass");
             }
@@ -177,7 +177,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
         public static bool IsAssociationEnd(SciElement sciClass)
         {
             bool isAssociationEnd = false;
-            if (sciClass.Kind == SciElementKind.ekField)
+            if (sciClass.Kind == SciElementKind.Field)
             {
                 isAssociationEnd = "AssociationEnd" == GetDocCommentProperty(sciClass, "$metaclass");
             }
@@ -255,31 +255,31 @@ namespace Elrevia.Together.ModelPerformers.Basics
             {
                 // Flags are checked in a fixed order and the first one set wins. An element with
                 // implicit access gets an empty string, not null.
-                if (sciElement.SciProperties[SciProperty.spPublic])
+                if (sciElement.SciProperties[SciProperty.Public])
                 {
                     access = "public";
                 }
-                else if (sciElement.SciProperties[SciProperty.spInternal])
+                else if (sciElement.SciProperties[SciProperty.Internal])
                 {
                     access = "internal";
                 }
-                else if (sciElement.SciProperties[SciProperty.spProtected])
+                else if (sciElement.SciProperties[SciProperty.Protected])
                 {
                     access = "protected";
                 }
-                else if (sciElement.SciProperties[SciProperty.spPrivate])
+                else if (sciElement.SciProperties[SciProperty.Private])
                 {
                     access = "private";
                 }
-                else if (sciElement.SciProperties[SciProperty.spProtectedInternal])
+                else if (sciElement.SciProperties[SciProperty.Protected_Internal])
                 {
                     access = "protected internal";
                 }
-                else if (sciElement.SciProperties[SciProperty.spPublished])
+                else if (sciElement.SciProperties[SciProperty.Published])
                 {
                     access = "published";
                 }
-                else if (sciElement.SciProperties[SciProperty.spImplicitAccess])
+                else if (sciElement.SciProperties[SciProperty.ImplisitVisibility])
                 {
                     access = string.Empty;
                 }
@@ -290,8 +290,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 {
                     switch (sciParent.Kind)
                     {
-                        case SciElementKind.ekStruct:
-                        case SciElementKind.ekInterface:
+                        case SciElementKind.Struct:
+                        case SciElementKind.Interface:
                             access = "public";
                             break;
                         default:
@@ -328,26 +328,26 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     // An element inside an interface (other than a nested interface), or one with
                     // no parent, is reported as set without any change. Such members are taken as
                     // public already.
-                    if (parent != null && (parent.Kind != SciElementKind.ekInterface || sciElement.Kind == SciElementKind.ekInterface))
+                    if (parent != null && (parent.Kind != SciElementKind.Interface || sciElement.Kind == SciElementKind.Interface))
                     {
-                        result = SetSciProperty(sciElement, SciProperty.spPublic, true);
+                        result = SetSciProperty(sciElement, SciProperty.Public, true);
                         break;
                     }
                     result = true; break;
                 case "protected internal":
-                    result = SetSciProperty(sciElement, SciProperty.spProtectedInternal, true);
+                    result = SetSciProperty(sciElement, SciProperty.Protected_Internal, true);
                     break;
                 case "published":
-                    result = SetSciProperty(sciElement, SciProperty.spPublished, true);
+                    result = SetSciProperty(sciElement, SciProperty.Published, true);
                     break;
                 case "protected":
-                    result = SetSciProperty(sciElement, SciProperty.spProtected, true);
+                    result = SetSciProperty(sciElement, SciProperty.Protected, true);
                     break;
                 case "private":
-                    result = SetSciProperty(sciElement, SciProperty.spPrivate, true);
+                    result = SetSciProperty(sciElement, SciProperty.Private, true);
                     break;
                 case "internal":
-                    result = SetSciProperty(sciElement, SciProperty.spInternal, true);
+                    result = SetSciProperty(sciElement, SciProperty.Internal, true);
                     break;
             }
 
@@ -370,27 +370,27 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 case "public":
                     // Same rule as SetSciElementAccess: public in an interface, or with no parent,
                     // always counts as allowed.
-                    if (parent != null && (parent.Kind != SciElementKind.ekInterface || sciElement.Kind == SciElementKind.ekInterface))
+                    if (parent != null && (parent.Kind != SciElementKind.Interface || sciElement.Kind == SciElementKind.Interface))
                     {
-                        result = CanSetSciProperty(sciElement, parent, SciProperty.spPublic, true);
+                        result = CanSetSciProperty(sciElement, parent, SciProperty.Public, true);
                         break;
                     }
                     result = true; break;
 
                 case "protected internal":
-                    result = CanSetSciProperty(sciElement, parent, SciProperty.spProtectedInternal, true);                    
+                    result = CanSetSciProperty(sciElement, parent, SciProperty.Protected_Internal, true);                    
                     break;
                 case "published":
-                    result = CanSetSciProperty(sciElement, parent, SciProperty.spPublished, true);                    
+                    result = CanSetSciProperty(sciElement, parent, SciProperty.Published, true);                    
                     break;
                 case "protected":
-                    result = CanSetSciProperty(sciElement, parent, SciProperty.spProtected, true);                    
+                    result = CanSetSciProperty(sciElement, parent, SciProperty.Protected, true);                    
                     break;
                 case "private":
-                    result = CanSetSciProperty(sciElement, parent, SciProperty.spPrivate, true);                    
+                    result = CanSetSciProperty(sciElement, parent, SciProperty.Private, true);                    
                     break;
                 case "internal":
-                    result = CanSetSciProperty(sciElement, parent, SciProperty.spInternal, true);                    
+                    result = CanSetSciProperty(sciElement, parent, SciProperty.Internal, true);                    
                     break;
             }
             return result;
@@ -411,50 +411,49 @@ namespace Elrevia.Together.ModelPerformers.Basics
             bool result = true;
             switch (sciProperty)
             {
-                case SciProperty.spAbstract:
-                case SciProperty.spExtensible:
-                case SciProperty.spSealed:
-                case SciProperty.spVirtual:
+                case SciProperty.Abstract:
+                case SciProperty.Sealed:
+                case SciProperty.Virtual:
                     // A class may always take these modifiers. A member may take them only when
                     // its parent is not an interface, struct, namespace or module.
-                    result = (sciElement.Kind == SciElementKind.ekClass
-                              || (parent.Kind != SciElementKind.ekInterface
-                                  && parent.Kind != SciElementKind.ekStruct
-                                  && parent.Kind != SciElementKind.ekNamespace
-                                  && parent.Kind != SciElementKind.ekModule));
+                    result = (sciElement.Kind == SciElementKind.Class
+                              || (parent.Kind != SciElementKind.Interface
+                                  && parent.Kind != SciElementKind.Struct
+                                  && parent.Kind != SciElementKind.Namespace
+                                  && parent.Kind != SciElementKind.Module));
                     break;
-                case SciProperty.spStatic:
-                    result = (parent.Kind != SciElementKind.ekNamespace && parent.Kind != SciElementKind.ekModule
-                              && parent.Kind != SciElementKind.ekInterface);
+                case SciProperty.Static:
+                    result = (parent.Kind != SciElementKind.Namespace && parent.Kind != SciElementKind.Module
+                              && parent.Kind != SciElementKind.Interface);
                     break;
-                case SciProperty.spExtern:
-                    result = (parent.Kind != SciElementKind.ekNamespace && parent.Kind != SciElementKind.ekModule);
+                case SciProperty.Extern:
+                    result = (parent.Kind != SciElementKind.Namespace && parent.Kind != SciElementKind.Module);
                     break;
-                case SciProperty.spNew:
-                    result = (parent.Kind == SciElementKind.ekClass || parent.Kind == SciElementKind.ekInterface
-                              || parent.Kind == SciElementKind.ekStruct);
+                case SciProperty.New:
+                    result = (parent.Kind == SciElementKind.Class || parent.Kind == SciElementKind.Interface
+                              || parent.Kind == SciElementKind.Struct);
                     break;
-                case SciProperty.spPublished:
-                case SciProperty.spPublic:
+                case SciProperty.Published:
+                case SciProperty.Public:
                     // A constructor placed directly in a namespace cannot be public or published,
                     // and nothing in a module can be.
-                    result = (sciElement.Kind != SciElementKind.ekConstructor || parent.Kind != SciElementKind.ekNamespace) && parent.Kind != SciElementKind.ekModule;
+                    result = (sciElement.Kind != SciElementKind.Constructor || parent.Kind != SciElementKind.Namespace) && parent.Kind != SciElementKind.Module;
                     break;
-                case SciProperty.spInternal:
-                    result = ((parent.Kind != SciElementKind.ekInterface) || (sciElement.Kind == SciElementKind.ekInterface))
-                             && (sciElement.Kind != SciElementKind.ekConstructor || parent.Kind != SciElementKind.ekNamespace) && parent.Kind != SciElementKind.ekModule;
+                case SciProperty.Internal:
+                    result = ((parent.Kind != SciElementKind.Interface) || (sciElement.Kind == SciElementKind.Interface))
+                             && (sciElement.Kind != SciElementKind.Constructor || parent.Kind != SciElementKind.Namespace) && parent.Kind != SciElementKind.Module;
                     break;
-                case SciProperty.spPrivate:
+                case SciProperty.Private:
                     // Interface and delegate members can never be private.
-                    result = (parent.Kind != SciElementKind.ekInterface && parent.Kind != SciElementKind.ekDelegate) 
-                        && (sciElement.Kind != SciElementKind.ekConstructor || parent.Kind != SciElementKind.ekNamespace) && parent.Kind != SciElementKind.ekModule;
+                    result = (parent.Kind != SciElementKind.Interface && parent.Kind != SciElementKind.Delegate) 
+                        && (sciElement.Kind != SciElementKind.Constructor || parent.Kind != SciElementKind.Namespace) && parent.Kind != SciElementKind.Module;
                     break;
-                case SciProperty.spProtected:
-                case SciProperty.spProtectedInternal:
-                    result = (parent.Kind != SciElementKind.ekDelegate && parent.Kind != SciElementKind.ekInterface
-                              && parent.Kind != SciElementKind.ekStruct
-                              && parent.Kind != SciElementKind.ekNamespace
-                              && parent.Kind != SciElementKind.ekModule);
+                case SciProperty.Protected:
+                case SciProperty.Protected_Internal:
+                    result = (parent.Kind != SciElementKind.Delegate && parent.Kind != SciElementKind.Interface
+                              && parent.Kind != SciElementKind.Struct
+                              && parent.Kind != SciElementKind.Namespace
+                              && parent.Kind != SciElementKind.Module);
                     break;
             }
             // The kind rules above are only a first filter; the element itself has the final say
@@ -566,7 +565,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                         // created and pasted, and the finally below always clears it.
                         NameCash.ExpectedFieldName = getElementProperty(template, "$name");
                     }
-                    SciField newField = GetSciFactory(parent).NewMember(SciElementKind.ekField) as SciField;
+                    SciField newField = GetSciFactory(parent).NewMember(SciElementKind.Field) as SciField;
                     if (newField != null && parent.CanPaste(newField, null, false))
                     {
                         field = parent.Paste(newField, null, false) as SciField;
@@ -602,11 +601,11 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 // null template also gives a plain event.
                 if (getElementProperty(template, "$Body") == null)
                 {
-                    newEvent = GetSciFactory(parent).NewMember(SciElementKind.ekEvent);
+                    newEvent = GetSciFactory(parent).NewMember(SciElementKind.Event);
                 }
                 else
                 {
-                    newEvent = GetSciFactory(parent).NewCompoundMember(SciElementKind.ekEvent);
+                    newEvent = GetSciFactory(parent).NewCompoundMember(SciElementKind.Event);
                 }
                 if (newEvent != null && parent.CanPaste(newEvent, null, false))
                 {
@@ -798,7 +797,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             if (method != null)
             {
                 SciUtils.SetSciElementAccess(method, parent, "public");
-                SciUtils.SetSciProperty(method, SciProperty.spStatic, true);
+                SciUtils.SetSciProperty(method, SciProperty.Static, true);
             }
             return method;
         }
@@ -837,14 +836,14 @@ namespace Elrevia.Together.ModelPerformers.Basics
             // constructor, so the new signature never clashes with an existing one. For example,
             // constructors with 0 and 2 parameters give a new one with 3: "int param0,int
             // param1,int param2".
-            if (parent.Kind == SciElementKind.ekStruct)
+            if (parent.Kind == SciElementKind.Struct)
             {
                 string language = parent.Project.Language;
 
                 int maxParamsCount = 0;
                 foreach (SciMethod method in parent.Methods)
                 {
-                    if (method.Kind == SciElementKind.ekConstructor)
+                    if (method.Kind == SciElementKind.Constructor)
                     {
                         int paramsCount = 0;
                         foreach (object sciParam in ((SciFunction)method).ParameterList.Parameters)
@@ -890,7 +889,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
 
                 string newparams = parameters.ToString();
 
-                constrMethod = InternalAddNewMember(parent, SciElementKind.ekConstructor) as SciMethod;
+                constrMethod = InternalAddNewMember(parent, SciElementKind.Constructor) as SciMethod;
                 if (constrMethod != null)
                 {
                     bool isStatic = getElementProperty(template, "@Static") == bool.TrueString;
@@ -908,7 +907,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 // logged inside InternalAddNewMember instead.
                 try
                 {
-                    constrMethod = InternalAddNewMember(parent, SciElementKind.ekConstructor) as SciMethod;
+                    constrMethod = InternalAddNewMember(parent, SciElementKind.Constructor) as SciMethod;
                 }
                 catch (Exception e)
                 {
@@ -931,7 +930,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             SciMethod destrMethod = null;
             try
             {
-                destrMethod = InternalAddNewMember(parent, SciElementKind.ekDestructor) as SciMethod;
+                destrMethod = InternalAddNewMember(parent, SciElementKind.Destructor) as SciMethod;
             }
             catch (Exception e)
             {
@@ -948,7 +947,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
         /// <returns>the new sci compound member</returns>
         public static SciCompoundMember AddNewProperty(SciClass parent, Entity template)
         {
-            return AddNewCompoundMember(parent, template, SciElementKind.ekProperty);
+            return AddNewCompoundMember(parent, template, SciElementKind.Property);
         }
 
         /// <summary>
@@ -959,7 +958,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
         /// <returns>the new sci indexer</returns>
         public static SciCompoundMember AddNewIndexer(SciClass parent, Entity template)
         {
-            return AddNewCompoundMember(parent, template, SciElementKind.ekIndexer);
+            return AddNewCompoundMember(parent, template, SciElementKind.Indexer);
         }
 
         /// <summary>
@@ -997,13 +996,13 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 // that shape. If both accessors are "False", neither flag is set.
                 if (hasGetter && !hasSetter)
                 {
-                    realMember.SciProperties[SciProperty.spReadOnly] = true;
+                    realMember.SciProperties[SciProperty.ReadOnly] = true;
                 }
                 if (!hasGetter)
                 {
                     if (hasSetter)
                     {
-                        realMember.SciProperties[SciProperty.spWriteOnly] = true;
+                        realMember.SciProperties[SciProperty.WriteOnly] = true;
                     }
                 }
 
@@ -1026,8 +1025,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
                         {
                             if (!accessor.Deleted)
                             {
-                                if (SciElementKind.ekSetAccessor.Equals(accessor.Kind)
-                                    || SciElementKind.ekWriteAccessor.Equals(accessor.Kind))
+                                if (SciElementKind.Property_Set.Equals(accessor.Kind)
+                                    || SciElementKind.Property_Set.Equals(accessor.Kind))
                                 {
                                     ((SciObject)accessor).Delete();
                                 }
@@ -1042,8 +1041,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
                             {
                                 if (!accessor.Deleted)
                                 {
-                                    if (SciElementKind.ekGetAccessor.Equals(accessor.Kind)
-                                        || SciElementKind.ekReadAccessor.Equals(accessor.Kind))
+                                    if (SciElementKind.Property_Get.Equals(accessor.Kind)
+                                        || SciElementKind.Property_Get.Equals(accessor.Kind))
                                     {
                                         ((SciObject)accessor).Delete();
                                     }
@@ -1054,13 +1053,13 @@ namespace Elrevia.Together.ModelPerformers.Basics
 
                     if (hasGetter && !hasSetter)
                     {
-                        SetSciProperty(newMember, SciProperty.spReadOnly, true);
+                        SetSciProperty(newMember, SciProperty.ReadOnly, true);
                     }
                     else if (!hasGetter)
                     {
                         if (hasSetter)
                         {
-                            SetSciProperty(newMember, SciProperty.spWriteOnly, true);
+                            SetSciProperty(newMember, SciProperty.WriteOnly, true);
                         }
                     }
                 }
@@ -2108,7 +2107,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             if (obj1 != null && obj2 != null)
             {
                 // A static target can never be referenced.
-                if (((SciElement)obj2).SciProperties[SciProperty.spStatic])
+                if (((SciElement)obj2).SciProperties[SciProperty.Static])
                 {
                     return false;
                 }
@@ -2190,22 +2189,20 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 SciClass sciClass = sciObject as SciClass;
                 switch (sciClass.Kind)
                 {
-                    case SciElementKind.ekClass:
+                    case SciElementKind.Class:
                         descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor(
                         SciUtils.IsAssociationClass(sciClass) ? "AssociationClass" : "Class", sciClass.Name, sciClass);
                         break;
-                    case SciElementKind.ekInterface:
+                    case SciElementKind.Interface:
                         descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Interface", sciClass.Name, sciClass);
                         break;
-                    case SciElementKind.ekStruct:
-                    case SciElementKind.ekEnumeration:
+                    case SciElementKind.Struct:
+                    case SciElementKind.Enum:
                     // These kinds all map to a plain "Class" node. Other class kinds get no
                     // descriptor and return null.
-                    case SciElementKind.ekCopiedClass:
-                    case SciElementKind.ekReDefinedClass:
-                    case SciElementKind.ekNamespace:
-                    case SciElementKind.ekClassHelper:
-                    case SciElementKind.ekModule:
+                    case SciElementKind.TypeDef:
+                    case SciElementKind.Namespace:
+                    case SciElementKind.Module:
                         descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Class", sciClass.Name, sciClass);
                         break;
                     default:
@@ -2216,10 +2213,10 @@ namespace Elrevia.Together.ModelPerformers.Basics
             else if (sciObject is SciField)
             {
                 SciField sciField = sciObject as SciField;
-                if (sciField.Kind == SciElementKind.ekField)
+                if (sciField.Kind == SciElementKind.Field)
                 {
                     SciClass containingClass = sciField.ContainingClass;
-                    if (containingClass.Kind == SciElementKind.ekEnumeration)
+                    if (containingClass.Kind == SciElementKind.Enum)
                     {
                         descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciField.Name, sciField);
                     }
@@ -2228,7 +2225,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                         descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciField.Name, sciField);
                     }
                 }
-                else if (sciField.Kind == SciElementKind.ekEvent)
+                else if (sciField.Kind == SciElementKind.Event)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciField.Name, sciField);
                 }
@@ -2236,19 +2233,19 @@ namespace Elrevia.Together.ModelPerformers.Basics
             else if (sciObject is SciMethod)
             {
                 SciMethod sciMethod = sciObject as SciMethod;
-                if (sciMethod.Kind == SciElementKind.ekConstructor)
+                if (sciMethod.Kind == SciElementKind.Constructor)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Operation", sciMethod.Name, sciMethod);
                 }
-                else if (sciMethod.Kind == SciElementKind.ekDestructor)
+                else if (sciMethod.Kind == SciElementKind.Destructor)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Operation", sciMethod.Name, sciMethod);
                 }
-                else if (sciMethod.SciProperties[SciProperty.spProperty])
+                else if (sciMethod.Kind == SciElementKind.Property_Get || sciMethod.Kind == SciElementKind.Property_Set)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Operation", sciMethod.Name, sciMethod);
                 }
-                else if (sciMethod.Kind == SciElementKind.ekEvent)
+                else if (sciMethod.Kind == SciElementKind.Event)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciMethod.Name, sciMethod);
                 }
@@ -2260,15 +2257,15 @@ namespace Elrevia.Together.ModelPerformers.Basics
             else if (sciObject is SciCompoundMember)
             {
                 SciCompoundMember sciCompountMember = sciObject as SciCompoundMember;
-                if (sciCompountMember.Kind == SciElementKind.ekProperty)
+                if (sciCompountMember.Kind == SciElementKind.Property)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciCompountMember.Name, sciCompountMember);
                 }
-                else if (sciCompountMember.Kind == SciElementKind.ekIndexer)
+                else if (sciCompountMember.Kind == SciElementKind.Indexer)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciCompountMember.Name, sciCompountMember);
                 }
-                else if (sciCompountMember.Kind == SciElementKind.ekEvent)
+                else if (sciCompountMember.Kind == SciElementKind.Event)
                 {
                     descr = SciUinDescriptorAdapter.CreateNodeUNDescriptor("Attribute", sciCompountMember.Name, sciCompountMember);
                 }
@@ -2459,11 +2456,11 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 // of as a plain node.
                 if (element.getMetaInfo().TheRegistrationClass == "rc:AssociationClassLinkAspect")
                 {
-                    ((SciHelperEx)SciHelper).setLinkedDescriptor(sciElement, element.getUniqueName());
+                    ((Elrevia.Together.OpenAPI3.SCI.SciHelperEx)SciHelper).setLinkedDescriptor(sciElement, element.getUniqueName());
                 }
                 else
                 {
-                    SciHelper.BindSciObjectAsNode(sciElement, element.getUniqueName().getID());
+                    SciHelper.BindSciObject(sciElement, element.getUniqueName().getID());
                 }
                 return sciElement;
             }
@@ -2477,7 +2474,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     SciNamespace namespace_ = sciProject.RootNamespace;
                     if (namespace_ != null)
                     {
-                        SciHelper.BindSciObjectAsNode(namespace_, element.getUniqueName().getID());
+                        SciHelper.BindSciObject(namespace_, element.getUniqueName().getID());
                     }
                     return namespace_;
                 }
@@ -2495,7 +2492,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             SciElement sciElement = SciHelper.FindSciElement(element);
             if (sciElement != null)
             {
-                SciHelper.BindSciObjectAsLink(sciElement, element.getUniqueName().getID());
+                SciHelper.BindSciObject(sciElement, element.getUniqueName().getID());
             }
         }
 
@@ -2508,7 +2505,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             SciElement sciElement = SciHelper.FindSciElement(element);
             if (sciElement != null)
             {
-                SciHelper.BindSciObjectAsNode(sciElement, nId);
+                SciHelper.BindSciObject(sciElement, nId);
                 return;
             }
 
@@ -2518,7 +2515,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 var namespace_ = sciProject.RootNamespace as SciNamespace;
                 if (namespace_ != null)
                 {
-                    SciHelper.BindSciObjectAsNode(namespace_, nId);
+                    SciHelper.BindSciObject(namespace_, nId);
                 }
             }
         }
@@ -2616,7 +2613,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     AddIfDirect(dirs, usingDirectives, aliasDirectives, usesDirectives);
                 }
 
-                currentScope = currentScope.ContainingScope;
+                currentScope = ((SciObject)currentScope).ContainingScope;
 
 
             }
@@ -2656,7 +2653,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 }
                 else
                 {
-                    if (dir.Kind == SciDirectiveKind.dkSciAlias)
+                    if (dir.Kind == SciDirectiveKind.Alias)
                     {
                         SciAliasDirective sciDir = dir as SciAliasDirective;
                         if (sciDir != null)
@@ -2664,7 +2661,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                             aliasDirectives.Add(sciDir);
                         }
                     }
-                    else if (dir.Kind == SciDirectiveKind.dkSciUsing)
+                    else if (dir.Kind == SciDirectiveKind.Using)
                     {
                         SciUsingDirective sciDir = dir as SciUsingDirective;
                         if (sciDir != null)
@@ -2672,7 +2669,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                             usingDirectives.Add(sciDir);
                         }
                     }
-                    else if (dir.Kind == SciDirectiveKind.dkSciUses)
+                    else if (dir.Kind == SciDirectiveKind.Uses)
                     {
                         SciUsesDirective sciDir = dir as SciUsesDirective;
                         if (sciDir != null)
@@ -2686,8 +2683,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
 
         public static bool AddUsing(SciScope myScope, string text)
         {
-            SciFile file = myScope.ContainingFile;
-            SciProject project = myScope.Project;
+            SciFile file = ((SciObject)myScope).ContainingFile;
+            SciProject project = ((SciObject)myScope).Project;
             if (file == null || project == null)
             {
                 return false;
@@ -2703,7 +2700,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 {
                     continue;
                 }
-                bool isUses = "delphi".Equals(myScope.Language);
+                bool isUses = "delphi".Equals(((SciObject)myScope).Language);
 
                 // The keyword may appear anywhere in the line. The offsets 6, 8 and 5 are the
                 // lengths of "using ", "imports " and "uses ". A line without a keyword is taken
@@ -2744,7 +2741,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                     string alias = namespace_.Substring(0, namespace_.IndexOf("=")).Trim();
                     namespace_ = namespace_.Substring(namespace_.IndexOf("=") + 1).Trim();
 
-                    SciAliasDirective newAlias = project.GetFactory().NewDirective(SciDirectiveKind.dkSciAlias) as SciAliasDirective;
+                    SciAliasDirective newAlias = project.GetFactory().NewDirective(SciDirectiveKind.Alias) as SciAliasDirective;
                     newAlias.Name = alias;
                     newAlias.NamespaceOrTypeName = namespace_;
 
@@ -2772,7 +2769,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                         }
 
                     }
-                    SciUsesDirective newUsesDir = project.GetFactory().NewDirective(SciDirectiveKind.dkSciUses) as SciUsesDirective;
+                    SciUsesDirective newUsesDir = project.GetFactory().NewDirective(SciDirectiveKind.Uses) as SciUsesDirective;
 
                     newUsesDir.Text = namespace_;
 
@@ -2784,8 +2781,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 }
                 else
                 {
-                    SciUsingDirective newUsingDir = project.GetFactory().NewDirective(SciDirectiveKind.dkSciUsing) as SciUsingDirective;
-                    newUsingDir.NamespaceName = namespace_;
+                    SciUsingDirective newUsingDir = project.GetFactory().NewDirective(SciDirectiveKind.Using) as SciUsingDirective;
+                    newUsingDir.ReferenceText = namespace_;
 
                     SciUsingDirective scidir = file.Paste(newUsingDir, null, false) as SciUsingDirective;
                     if (scidir != null)

@@ -1,10 +1,8 @@
 using System;
-using Elrevia.Together.OpenAPI3.Framework.Diagnostics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.ModelBasics.DesignPerformers.Adapters;
 using Elrevia.SCI;
-using Elrevia.SCI.JavaModel;
 
 namespace Elrevia.Together.ModelPerformers.Properties.Adapters
 {

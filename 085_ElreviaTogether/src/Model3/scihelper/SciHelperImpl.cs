@@ -8,20 +8,31 @@ using Elrevia.Together.OpenAPI3.SCI;
 
 namespace Elrevia.Together.Model3.scihelper
 {
-	public class SciHelperImpl : SciHelper
+	public class SciHelperImpl : SciHelper, SciHelperEx
 	{
 		public static String KEY_MODELID = "modelId";
+		public static String KEY_LINKEDDESCRIPTOR = "linkedDescriptor";
 
 		public SciHelperImpl() : base()
 		{
 			SciHelperAccess.SciHelper = this;
 		}
 
-		public void BindSciObject(SciObject sciObject, int modelId)
+		public override void BindSciObject(SciObject sciObject, int modelId)
 		{
 			// Stores the model id on the source object so that FindModelElement can look it up
 			// directly later.
 			sciObject.UserData[KEY_MODELID] = modelId;
+		}
+
+		public void setLinkedDescriptor(SciElement sciElement, UniqueName descriptor)
+		{
+			sciElement.UserData[KEY_LINKEDDESCRIPTOR] = descriptor;
+		}
+
+		public UniqueName getLinkedDescriptor(SciObject sciObject)
+		{
+			return sciObject.UserData[KEY_LINKEDDESCRIPTOR] as UniqueName;
 		}
 
 		/// <summary>
@@ -104,7 +115,7 @@ namespace Elrevia.Together.Model3.scihelper
 		/// Produces "source:" followed by the project name, a colon and the qualified name; for
 		/// example, project P and element a.B give "source:P:a.B".
 		/// </summary>
-		public string getUin(SciElement sciElement)
+		public override string getUin(SciElement sciElement)
 		{
 			String projectName = sciElement.Project.Name;
 			System.Text.StringBuilder sb = new System.Text.StringBuilder( "source:" );
@@ -115,12 +126,23 @@ namespace Elrevia.Together.Model3.scihelper
 			return sb.ToString();
 		}
 
-		public string getUin(SciProject sciProject)
+		public override string getUin(SciProject sciProject)
 		{
 			String processedProjectName;
 
 			processedProjectName = "project:"+sciProject.Name;
 			return processedProjectName;
+		}
+
+		/// <summary>The element's uin in the link domain: "link:source:P:a.B".</summary>
+		public override string getLinkUin(SciElement sciElement)
+		{
+			return Elrevia.Together.OpenAPI3.Model.Utils.UniqueName.UniqueNameDescriptorAdapter.UIN_DOMAIN_LINK + getUin(sciElement);
+		}
+
+		public string getAssociationClassLinkAspectUin(SciElement sciElement)
+		{
+			return getLinkUin(sciElement);
 		}
 
 		private Object GetSciObject( Element element )
