@@ -1,7 +1,7 @@
 using Elrevia.SCI;
 using Elrevia.Together;
 using Elrevia.Together.DesignModel;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.OpenAPI3;
 using Elrevia.Together.OpenAPI3.IDECore;
 using Elrevia.Together.OpenAPI3.IDECore.Project;

@@ -2,7 +2,7 @@ using System;
 
 using Elrevia.SCI;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 
 using Elrevia.Together.ModelPerformers.Basics;
 

@@ -5,7 +5,7 @@ using Elrevia.Together.OpenAPI3.IDECore;
 using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;

@@ -4,7 +4,7 @@ using System.Collections;
 using Elrevia.SCI;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 
 using Elrevia.Together.ModelPerformers.Basics;
 

@@ -5,7 +5,7 @@ using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelObjectFilters;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.CCSharp;
 using Elrevia.Together.ModelPerformers.Basics;

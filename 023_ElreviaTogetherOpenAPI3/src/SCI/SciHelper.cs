@@ -22,6 +22,9 @@ namespace Elrevia.Together.OpenAPI3.SCI
         /// <summary>The unique name of the model link that stands for this code element (an inheritance, an association).</summary>
         public abstract string getLinkUin(SciElement sciElement);
 
+        /// <summary>Hands the host's code policy (folder names, rename switch) to the code-model project of this model element.</summary>
+        public abstract void setSciPolicy(Element element);
+
         /// <summary>The code-model project of the project that holds this model element, or null.</summary>
         public abstract SciProject FindSciProject(Element element);
 

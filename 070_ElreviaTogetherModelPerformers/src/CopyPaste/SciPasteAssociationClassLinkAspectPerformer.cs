@@ -7,7 +7,7 @@ using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess; //SciHelper
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess; //SciHelper
 using Elrevia.Together.ModelBasics.Basics;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;

@@ -8,7 +8,7 @@ using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Connectivity.MsgBox;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Exceptions;
 

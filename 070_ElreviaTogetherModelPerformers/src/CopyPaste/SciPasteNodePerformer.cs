@@ -4,12 +4,12 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.DesignModel;
 using Elrevia.Together.DesignModel.DSModel;
-using Elrevia.Together.DesignModel.DSModel.DSUtils;
+using static Elrevia.Together.DesignModel.DSModel.DSUtils;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 

@@ -8,12 +8,12 @@ using Elrevia.Together.InternalAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util;
 
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess; //SciHelper
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess; //SciHelper
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.Project;
 using Elrevia.Together.VFS;

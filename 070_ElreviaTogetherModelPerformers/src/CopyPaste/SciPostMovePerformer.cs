@@ -1,7 +1,7 @@
 using Elrevia.Together.InternalAPI.SciService;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 using Elrevia.SCI;
 using Elrevia.Together.ModelBasics.DesignPerformers;

@@ -5,7 +5,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.SCI;
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.OpenAPI3.Services;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 namespace Elrevia.Together.ModelPerformers.Create
@@ -195,7 +194,7 @@ namespace Elrevia.Together.ModelPerformers.Create
 		{
 			// None means this performer cannot add a type through AddNewType until a subclass
 			// overrides it.
-			return SciElementKind.None;
+			return SciElementKind.Other;
 		}
 
 		/// <summary>

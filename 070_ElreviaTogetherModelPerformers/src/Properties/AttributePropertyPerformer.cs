@@ -13,7 +13,7 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.PropertyPerformerAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Model;

@@ -145,6 +145,19 @@ namespace Elrevia.Together.Model3.scihelper
 			return getLinkUin(sciElement);
 		}
 
+		/// <summary>The policy is the service the host registers as SciPolicy; without one the project keeps its own.</summary>
+		public override void setSciPolicy(Element element)
+		{
+			SciElement sciElement = FindSciElement(element);
+			SciProject project = sciElement != null ? sciElement.Project : FindSciProject(element);
+			IServiceProvider services = Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance;
+			SciPolicy policy = services == null ? null : services.GetService(typeof(SciPolicy)) as SciPolicy;
+			if (project != null && policy != null)
+			{
+				project.SetSciPolicy(policy);
+			}
+		}
+
 		private Object GetSciObject( Element element )
 		{
 			Object sciObject = null;
