@@ -10,4 +10,12 @@ public struct TMethod
 {
     public MemberInfo Code;
     public object Data;
+
+    /// <summary>The method pointer that points at nothing (an unassigned event).</summary>
+    public static TMethod Empty() => new TMethod();
+
+    public bool IsEmpty() => Code == null && Data == null;
+
+    /// <summary>A copy, boxed, as a table of handlers stores it.</summary>
+    public object Clone() => this;
 }

@@ -3,11 +3,13 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.TypInfo;
 
 
-namespace Elrevia.Vcl.Design {
+namespace Elrevia.Vcl.Design.Proxies {
 
-internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
+internal partial class TProxyType : System.Reflection.TypeDelegator {
 	private static System.Reflection.Emit.AssemblyBuilder dynamicAssembly;
 	private static System.Reflection.Emit.ModuleBuilder dynamicModule;
 	private static int typeCounter;
@@ -23,7 +25,7 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	private System.Collections.Hashtable methodMap;
 
 	[TMethod(4u)]
-	protected static void CreateBoolAttribute(DelphiSelf Self, System.Reflection.Emit.TypeBuilder ATypeBuilder, System.Type AAttribute, [DefaultParameterValue(true)] bool AValue) {
+	protected static void CreateBoolAttribute(ce Self, System.Reflection.Emit.TypeBuilder ATypeBuilder, System.Type AAttribute, [DefaultParameterValue(true)] bool AValue) {
 		System.Type VType;
 
 		System.Reflection.ConstructorInfo VConstructorInfo;
@@ -33,13 +35,13 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}
 
 	[TMethod(4u)]
-	protected static System.Type CreateMetaSubType(DelphiSelf Self, System.Type ABaseType, System.Type AType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
+	protected static System.Type CreateMetaSubType(ce Self, System.Type ABaseType, System.Type AType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
 		System.Type VMetaType;
-		// The base type must carry a nested metaclass named "@Meta" plus its own name; for a base
-		// type named TButton that is "@MetaTButton".
-		VMetaType = ABaseType.GetNestedType("@Meta" + ABaseType.Name);
+		// The base type's metaclass is the class of its class reference (the nested one that
+		// keeps its Create overloads, else the plain ClassReference).
+		VMetaType = Elrevia.Delphi.Units.System.ClassOfTypeHandle(ABaseType.TypeHandle).GetType();
 		if (VMetaType == null) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SCouldNotFindBaseMeta"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SCouldNotFindBaseMeta"));
 		}	// if VMetaType = nil
 		// The base metaclass and its two private fields are resolved once and cached in statics;
 		// every later call reuses them without checking the current hierarchy again.
@@ -55,11 +57,11 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 			}  // while metaBaseType.BaseType <> nil...
 			instanceTypeHandleField=metaBaseType.GetField("FInstanceTypeHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			if (instanceTypeHandleField == null) {
-				throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SCouldNotFindTypeHandle"));
+				throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SCouldNotFindTypeHandle"));
 			}	// if instanceTypeHandleField = nil
 			classParentField=metaBaseType.GetField("FClassParent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			if (classParentField == null) {
-				throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SCouldNotFindParent"));
+				throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SCouldNotFindParent"));
 			}	// if classParentField = nil
 		}	// if not assigned(metaBaseType)
 		System.Type VType;
@@ -82,7 +84,7 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 			| System.Reflection.MethodAttributes.HideBySig, System.Reflection.CallingConventions.Standard, new System.Type[] { });
 		VILEmitter=VConstructorBuilder.GetILGenerator();		VBaseConstructor=VMetaType.GetConstructor(new System.Type[] { });
 		if (VBaseConstructor == null) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SCouldNotFindConstructor"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SCouldNotFindConstructor"));
 		}	// if VBaseConstructor = nil
 		VILEmitter.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
 		VILEmitter.Emit(System.Reflection.Emit.OpCodes.Call, VBaseConstructor);
@@ -112,7 +114,7 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // CreateMetaSubType
 
 	[TMethod(4u)]
-	protected static void CodeGenConstructors(DelphiSelf Self, System.Type ABaseType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
+	protected static void CodeGenConstructors(ce Self, System.Type ABaseType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
 		int I;
 		int K;
 		System.Type VClass;
@@ -158,7 +160,7 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // CodeGenConstructors
 
 	[TMethod(4u)]
-	protected static void CodeGenNotification(DelphiSelf Self, System.Type ABaseType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
+	protected static void CodeGenNotification(ce Self, System.Type ABaseType, System.Reflection.Emit.TypeBuilder ATypeBuilder) {
 		System.Reflection.Emit.ILGenerator VILEmitter;
 		System.Reflection.MethodInfo VOldMethod;
 		System.Reflection.Emit.MethodBuilder VMethodBuilder;
@@ -199,20 +201,20 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // CodeGenNotification
 
 	[TMethod(4u)]
-	protected static bool FindRealType(DelphiSelf Self, ref System.Type AType) {
-		// A DelegatingProxyType is swapped for its underlying type so callers can pass either the
+	protected static bool FindRealType(ce Self, ref System.Type AType) {
+		// A TProxyType is swapped for its underlying type so callers can pass either the
 		// proxy or the emitted type; AType is changed for the caller too.
-		if (AType is DelegatingProxyType) {
+		if (AType is TProxyType) {
 			AType = AType.UnderlyingSystemType;
-		}  // if AType is DelegatingProxyType
+		}  // if AType is TProxyType
 		// The lookup key is the underlying real type, so a proxy and the type it wraps resolve to
 		// the same realTypeMap entry.
 		return realTypeMap.Contains(AType);
 	}  // FindRealType
 
-	static DelegatingProxyType() {
+	static TProxyType() {
 		// The Proxies unit is initialized first because its resources and routines are used below.
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.Proxies).TypeHandle);
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		realTypeMap=new System.Collections.Hashtable();
 		methodPropMap=new System.Collections.Hashtable();
 		System.Reflection.AssemblyName VAssemblyName;
@@ -223,31 +225,31 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 		dynamicModule = dynamicAssembly.DefineDynamicModule("VclDesignTime_ProxyModule", "VclDesignTime_ProxyAssembly.dll", true);
 		// Assure that our assemblies are loaded into appdomain
 		if (typeCounter < 0) {
-			Elrevia.Vcl.Design.Units.Proxies.HandleNotification(null, null, TOperation.opInsert);
-			Classes.SendNotification(null, null, TOperation.opInsert);
+			Unit.HandleNotification(null, null, TOperation.opInsert);
+			Elrevia.Vcl.Classes.Unit.SendNotification(null, null, TOperation.opInsert);
 		}  // if typeCounter < 0
 		System.Reflection.Assembly VAssembly;
 		VAssembly = typeof(EProxyError).Assembly;
 		System.Type VType;
-		VType = VAssembly.GetType("Elrevia.Vcl.Design.Units.Proxies");
+		VType = VAssembly.GetType("Elrevia.Vcl.Design.Proxies.Unit");
 		handleNotificationMethod = VType.GetMethod("HandleNotification", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod);
 		if (handleNotificationMethod == null) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SNoHandleNotification"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SNoHandleNotification"));
 		}
 		VAssembly = typeof(TOperation).Assembly;
-		VType = VAssembly.GetType("Elrevia.Vcl.Units.Classes");
+		VType = VAssembly.GetType("Elrevia.Vcl.Classes.Unit");
 		sendNotificationMethod = VType.GetMethod("SendNotification", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.InvokeMethod);
 		if (sendNotificationMethod == null) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SNoSendNotification"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SNoSendNotification"));
 		}
 		// The shared proxy becomes the hook for both System and TypInfo, which GetUnitName
 		// temporarily clears and restores.
-		systemProxy=new SystemProxy();
+		systemProxy=new TProxyIntercept();
 		Elrevia.Delphi.Units.System.ProxySystemSupport=systemProxy;
-		Elrevia.Vcl.Units.TypInfo.ProxyTypInfoSupport=systemProxy;
+		Elrevia.Vcl.TypInfo.Unit.ProxyTypInfoSupport=systemProxy;
 	}
 
-	public DelegatingProxyType(System.Type Ancestor, [In] string AClassName, [In] string AUnitName)
+	public TProxyType(System.Type Ancestor, [In] string AClassName, [In] string AUnitName)
 	: base (
 		Ancestor
 	) {
@@ -282,63 +284,63 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // UnitName
 
 	[TMethod(4u)]
-	public static DelegatingProxyType FindProxy(DelphiSelf Self, object AInstance) {
+	public static TProxyType FindProxy(ce Self, object AInstance) {
 		System.Type VClass;
-		DelegatingProxyType Result;
+		TProxyType Result;
 		VClass = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfObject(AInstance));
-		if (!(VClass is DelegatingProxyType)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
-		}  // if VClass is not type DelegatingProxyType
-		Result = VClass as DelegatingProxyType;
+		if (!(VClass is TProxyType)) {
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
+		}  // if VClass is not type TProxyType
+		Result = VClass as TProxyType;
 		return Result;
 	}  // FindProxy
 
 	public System.Reflection.MemberInfo CreateMethod([In] string AMethodName) {
 		System.Reflection.MemberInfo Result;
-		// Asking for an existing name returns the same ProxyMember, so repeated requests share one
+		// Asking for an existing name returns the same TMethodProxy, so repeated requests share one
 		// stub.
-		Result = methodMap[AMethodName] as ProxyMember;
+		Result = methodMap[AMethodName] as TMethodProxy;
 		if (Result == null) {
-			Result = new ProxyMember(this, AMethodName);
+			Result = new TMethodProxy(this, AMethodName);
 			methodMap.Add(AMethodName, Result);
 		}  // if Result=nil
 		return Result;
 	}  // CreateMethod
 
 	public void RenameMethod([In] System.Reflection.MemberInfo AMethodCode, [In] string AMethodName) {
-		ProxyMember VMember;
-		if (!(AMethodCode is ProxyMember)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SMethodNotMethodProxy"));
-		}  // if AMethodCode is ProxyMember
+		TMethodProxy VMember;
+		if (!(AMethodCode is TMethodProxy)) {
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SMethodNotMethodProxy"));
+		}  // if AMethodCode is TMethodProxy
 		// The entry is removed under the old name before renaming, then re-added under the new
 		// one; Add throws if another stub already uses the new name.
 		methodMap.Remove(AMethodCode.Name);
-		VMember = AMethodCode as ProxyMember;
+		VMember = AMethodCode as TMethodProxy;
 		VMember.Rename(AMethodName);
 		methodMap.Add(AMethodName, AMethodCode);
 	}  // RenameMethod
 
 	public void DestroyMethod([In] System.Reflection.MemberInfo AMethodCode) {
-		ProxyMember VMember;
-		if (!(AMethodCode is ProxyMember)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SMethodNotMethodProxy"));
-		}  // if AMethodCode is ProxyMember
+		TMethodProxy VMember;
+		if (!(AMethodCode is TMethodProxy)) {
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SMethodNotMethodProxy"));
+		}  // if AMethodCode is TMethodProxy
 		// A destroyed member is cleared so any handler still pointing at it no longer reports a
 		// proxy type or a name.
 		methodMap.Remove(AMethodCode.Name);
-		VMember = AMethodCode as ProxyMember;
+		VMember = AMethodCode as TMethodProxy;
 		VMember.Clear();
 	}  // DestroyMethod
 
 	[TMethod(4u)]
-	public static bool IsSubTyped(DelphiSelf Self, System.Type AType) {
+	public static bool IsSubTyped(ce Self, System.Type AType) {
 		return FindRealType(Self, ref AType);
 	}  // IsSubTyped
 
 	[TMethod(4u)]
-	public static System.Type CreateSubType(DelphiSelf Self, System.Type ABaseType, [In] string AClassName, [In, DefaultParameterValue("")] string AUnitName) {
+	public static System.Type CreateSubType(ce Self, System.Type ABaseType, [In] string AClassName, [In, DefaultParameterValue("")] string AUnitName) {
 		System.Type VType;
-		DelegatingProxyType Result;
+		TProxyType Result;
 		System.Reflection.Emit.TypeBuilder VTypeBuilder;
 		System.Type VMetaType;
 		System.Reflection.ConstructorInfo VMetaConstructor;
@@ -347,18 +349,18 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 		FindRealType(Self, ref ABaseType);
 		// The counter makes each emitted type name unique in the shared dynamic module; names go
 		// ProxyType0, ProxyType1 and so on. It is read before being incremented.
-		VTypeBuilder = dynamicModule.DefineType(SysUtils.Format("Elrevia.Vcl.DesignTime.ProxyType%d",new object[] {typeCounter}), System.Reflection.TypeAttributes.Public, ABaseType);
+		VTypeBuilder = dynamicModule.DefineType(Elrevia.Vcl.Units.SysUtils.Format("Elrevia.Vcl.DesignTime.ProxyType%d",new object[] {typeCounter}), System.Reflection.TypeAttributes.Public, ABaseType);
 		typeCounter=typeCounter+1;
 		CodeGenConstructors(Self, ABaseType, VTypeBuilder);
 		CodeGenNotification(Self, ABaseType, VTypeBuilder);
 		// The component type is created before its metaclass, because the metaclass constructor
 		// emits an Ldtoken for that type.
 		VType=VTypeBuilder.CreateType();
-		Result=new DelegatingProxyType(VType, AClassName, AUnitName);
+		Result=new TProxyType(VType, AClassName, AUnitName);
 		VMetaType=CreateMetaSubType(Self, ABaseType, VType, VTypeBuilder);
 		VMetaConstructor = VMetaType.GetConstructor(new System.Type[] { });
 		if (VMetaConstructor == null) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SCouldNotFindMetaConstructor"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SCouldNotFindMetaConstructor"));
 		}  // if VMetaConstructor = nil
 		// The proxy is registered as the class delegator together with a fresh metaclass instance,
 		// so class references for the emitted type report the proxy's names.
@@ -370,23 +372,23 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // CreateSubType
 
 	[TMethod(4u)]
-	public static void ChangeToProxyType(DelphiSelf Self, System.Type AType) {
+	public static void ChangeToProxyType(ce Self, System.Type AType) {
 		Elrevia.Delphi.ClassReference VMetaClass;
 		// A type already registered, directly or through its proxy, cannot be converted a second
 		// time.
 		if (FindRealType(Self, ref AType)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:SAlreadyProxy"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:SAlreadyProxy"));
 		}  // if FindRealType
 		// A real type keeps its own name and namespace as the proxy's class name and unit.
-		Elrevia.Delphi.Units.System.SetClassDelegator(new DelegatingProxyType(AType, AType.Name, AType.Namespace));
+		Elrevia.Delphi.Units.System.SetClassDelegator(new TProxyType(AType, AType.Name, AType.Namespace));
 		VMetaClass = Elrevia.Delphi.Units.System.ClassOfTypeHandle(AType.TypeHandle);
 		realTypeMap.Add(AType, VMetaClass.GetType());
 	}  // ChangeToProxyType
 
 	[TMethod(4u)]
-	public static void DestroySubType(DelphiSelf Self, System.Type AType) {
+	public static void DestroySubType(ce Self, System.Type AType) {
 		if (!FindRealType(Self, ref AType)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
 		}  // if not FindRealType
 		// AType was replaced by its underlying type in FindRealType, so removal and delegator
 		// cleanup use the real type.
@@ -395,45 +397,45 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // DestroySubType
 
 	[TMethod(4u)]
-	public static void RenameSubType(DelphiSelf Self, System.Type AType, [In] string AClassName, [In, DefaultParameterValue("")] string AUnitName) {
+	public static void RenameSubType(ce Self, System.Type AType, [In] string AClassName, [In, DefaultParameterValue("")] string AUnitName) {
 		if (!IsSubTyped(Self, AType)) {
-			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Vcl.Design.Units.Proxies), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
+			throw new EProxyError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Unit), "Elrevia.Vcl.Design.Proxies:STypeNotSubType"));
 		}  // if not IsSubTyped
-		(AType as DelegatingProxyType).className=AClassName;
+		(AType as TProxyType).className=AClassName;
 		if (Elrevia.Delphi.Units.System.CompareStrings(AUnitName,"")!=0) {
-			(AType as DelegatingProxyType).proxyUnit=AUnitName;
+			(AType as TProxyType).proxyUnit=AUnitName;
 		}  // if AUnitName <> ''
 	}  // RenameSubType
 
 	[TMethod(4u)]
-	public static bool GetMethodAddress(DelphiSelf Self, [TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass, [In] string AName, out System.Reflection.MemberInfo ACode) {
+	public static bool GetMethodAddress(ce Self, [TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass, [In] string AName, out System.Reflection.MemberInfo ACode) {
 		ACode = null;
 		System.Type VClass;
 		bool Result;
 		VClass = Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
 		// The result only says whether the starting class is a proxy; ACode can still be null when
 		// no level has a stub of that name.
-		Result = VClass is DelegatingProxyType;
+		Result = VClass is TProxyType;
 		// Method stubs are searched from the given class up through its parents while each level
 		// is still a proxy; the walk stops at the first real class.
-		while (VClass is DelegatingProxyType) {
-			ACode = (VClass as DelegatingProxyType).methodMap[AName] as System.Reflection.MemberInfo;
+		while (VClass is TProxyType) {
+			ACode = (VClass as TProxyType).methodMap[AName] as System.Reflection.MemberInfo;
 			if (ACode != null) {
 				break;
 			}
 			AClass=Elrevia.Delphi.TObjectHelper.ClassParent(AClass);
 			VClass=Elrevia.Delphi.TObjectHelper.ClassInfo(AClass);
-		}	// while VClass is DelegatingProxyType
+		}	// while VClass is TProxyType
 		return Result;
 	}  // GetMethodAddress
 
 	[TMethod(4u)]
-	public static bool GetMethodProp(DelphiSelf Self, object AInstance, System.Reflection.MemberInfo APropInfo, out Elrevia.Delphi.TMethod AMethod) {
+	public static bool GetMethodProp(ce Self, object AInstance, System.Reflection.MemberInfo APropInfo, out Elrevia.Delphi.TMethod AMethod) {
 		bool Result;
-		DesignPlaceholder Map;
+		TInstanceRef Map;
 		object Value;
 		AMethod = default(Elrevia.Delphi.TMethod);
-		Map = methodPropMap[AInstance] as DesignPlaceholder;
+		Map = methodPropMap[AInstance] as TInstanceRef;
 		// A false result means no stubs were recorded for this instance, which is different from a
 		// recorded instance whose property has no handler.
 		Result = Map != null;
@@ -452,16 +454,16 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // GetMethodProp
 
 	[TMethod(4u)]
-	public static bool SetMethodProp(DelphiSelf Self, object AInstance, System.Reflection.MemberInfo APropInfo, [In] Elrevia.Delphi.TMethod AMethod) {
+	public static bool SetMethodProp(ce Self, object AInstance, System.Reflection.MemberInfo APropInfo, [In] Elrevia.Delphi.TMethod AMethod) {
 		bool Result;
-		DesignPlaceholder Map;
+		TInstanceRef Map;
 		// Only handlers with no target, or whose target is a proxy class, are kept here; any other
 		// handler returns false and is left to the caller.
-		Result = (AMethod.Data == null || Elrevia.Vcl.Design.Units.Proxies.IsProxyClass(AMethod.Data));
+		Result = (AMethod.Data == null || Unit.IsProxyClass(AMethod.Data));
 		if (Result) {
-			Map = methodPropMap[AInstance] as DesignPlaceholder;
+			Map = methodPropMap[AInstance] as TInstanceRef;
 			if (Map == null) {
-				Map = new DesignPlaceholder();
+				Map = new TInstanceRef();
 				methodPropMap.Add(AInstance, Map);
 			}  // if Map = nil
 			// Storing an empty method deletes the entry, and an instance whose map becomes empty
@@ -480,24 +482,24 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // SetMethodProp
 
 	[TMethod(4u)]
-	public static bool GetUnitName(DelphiSelf Self, System.Type ATypeInfo, out string AUnitName) {
+	public static bool GetUnitName(ce Self, System.Type ATypeInfo, out string AUnitName) {
 		System.Type VClass;
 		bool Result;
 		Result=true;
 		VClass = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassOfTypeHandle(ATypeInfo.TypeHandle));
-		if (VClass is DelegatingProxyType) {
-			AUnitName=(VClass as DelegatingProxyType).UnitName;
-		}  // if VClass is DelegatingProxyType
+		if (VClass is TProxyType) {
+			AUnitName=(VClass as TProxyType).UnitName;
+		}  // if VClass is TProxyType
 		else {
 			// Hide the proxy support while reading the real type data
-			Elrevia.Vcl.Units.TypInfo.ProxyTypInfoSupport = null;
+			Elrevia.Vcl.TypInfo.Unit.ProxyTypInfoSupport = null;
 			try {
 				AUnitName = TTypeInfoHelper.TypeData(ATypeInfo).UnitName();
 			}
 			finally {
-				Elrevia.Vcl.Units.TypInfo.ProxyTypInfoSupport = systemProxy;
+				Elrevia.Vcl.TypInfo.Unit.ProxyTypInfoSupport = systemProxy;
 			}
-		}	// if VClass is not type DelegatingProxyType
+		}	// if VClass is not type TProxyType
 		return Result;
 	}  // GetUnitName
 
@@ -510,14 +512,14 @@ internal partial class DelegatingProxyType : System.Reflection.TypeDelegator {
 	}  // HandleNotification
 
 	[TMethod(4u)]
-	public static void SaveIt(DelphiSelf Self) {
+	public static void SaveIt(ce Self) {
 		dynamicAssembly.Save("VclDesignTime_ProxyAssembly.dll");
 	}
-}  // Elrevia.Vcl.Design.DelegatingProxyType
+}  // Elrevia.Vcl.Design.TProxyType
 
-internal partial class DesignPlaceholder {
+internal partial class TInstanceRef {
 public System.Collections.Hashtable Props;
-	public DesignPlaceholder() {
+	public TInstanceRef() {
 		Props=new System.Collections.Hashtable();
 	}  // Create
 	public void Free() {
@@ -565,15 +567,15 @@ public System.Collections.Hashtable Props;
 	public void Dispatch(ref object Message) {
 		Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
 	}  // Dispatch
-static DesignPlaceholder() {
-System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.Proxies).TypeHandle);
-}}  // Elrevia.Vcl.Design.DesignPlaceholder
+static TInstanceRef() {
+System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+}}  // Elrevia.Vcl.Design.TInstanceRef
 
-internal class ProxyMember : System.Reflection.MemberInfo {
+internal class TMethodProxy : System.Reflection.MemberInfo {
 
-	private DelegatingProxyType proxyType;
+	private TProxyType proxyType;
 	private string methodName;
-	public ProxyMember(DelegatingProxyType AProxyType, [In] string AName) {
+	public TMethodProxy(TProxyType AProxyType, [In] string AName) {
 		proxyType=AProxyType;
 		methodName=AName;
 	}  // Create
@@ -586,9 +588,9 @@ internal class ProxyMember : System.Reflection.MemberInfo {
 		methodName = Value; 	}
 
 	[Browsable(false)]
-	public DelegatingProxyType ProxyType {
+	public TProxyType ProxyType {
 		get {
-			DelegatingProxyType Result;
+			TProxyType Result;
 			Result=proxyType;
 			return Result;
 		}
@@ -652,7 +654,7 @@ internal class ProxyMember : System.Reflection.MemberInfo {
 		return TPropInfoHelper.TypeInfo(this);
 	}  // TypeInfo
 
-	public TTypeKind TypeKind() {
+	public Elrevia.Vcl.TypInfo.TTypeKind TypeKind() {
 		return TPropInfoHelper.TypeKind(this);
 	}  // TypeKind
 
@@ -663,7 +665,7 @@ internal class ProxyMember : System.Reflection.MemberInfo {
 	public System.Type PropType() {
 		return TPropInfoHelper.PropType(this);
 	}  // PropType
-	static ProxyMember() {
-System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.Units.Proxies).TypeHandle);
-}}  // Elrevia.Vcl.Design.ProxyMember
+	static TMethodProxy() {
+System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+}}  // Elrevia.Vcl.Design.TMethodProxy
 }

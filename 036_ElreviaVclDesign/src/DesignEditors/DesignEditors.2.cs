@@ -23,6 +23,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   using Elrevia.Vcl.Variants;
   using Elrevia.Studio.ToolsAPI;
   using static Elrevia.Vcl.Units.SysUtils;
+  using static Elrevia.Vcl.Design.Proxies.Unit;
 
   //
   // Design Editors
@@ -706,7 +707,8 @@ namespace Elrevia.Vcl.Design.DesignEditors
 
     /// <summary>
     /// The finder is built once, from the class of the root's owner when the root is owned, and
-    /// otherwise from the root itself. The class is accepted only if the finder resolves its name to that very class, so
+    /// otherwise from the root itself. Proxy classes are replaced by their nearest non-proxy
+    /// ancestor. The class is accepted only if the finder resolves its name to that very class, so
     /// an unrelated class with the same name is rejected.
     /// </summary>
     public virtual bool ValidateComponentClass(
@@ -719,6 +721,8 @@ namespace Elrevia.Vcl.Design.DesignEditors
           Instance = TComponentHelper.get_Owner(Instance);
         FClassFinder = new TClassFinder(TObjectHelper.ClassType(Instance), false);
       }
+      while (IsProxyClass(ComponentClass))
+        ComponentClass = TObjectHelper.ClassParent(ComponentClass);
       return object.Equals(FClassFinder.GetClass(TObjectHelper.ClassName(ComponentClass)), ComponentClass);
     }
 

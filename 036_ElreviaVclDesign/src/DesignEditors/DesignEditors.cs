@@ -98,10 +98,9 @@ namespace Elrevia.Vcl.Design.DesignEditors
                         FDone = true;
                     else
                     {
-                        // A child with no named match in the ancestor is looked up as a root
-                        // ancestor of its own (the Proxies unit, whose classes alone were asked
-                        // for here, is not built).
-                        if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root))
+                        // A proxy-class child with no named match in the ancestor is looked up as
+                        // a root ancestor of its own.
+                        if ((FAncestor == null) && !global::System.Object.Equals(Child, Designer.Root) && Elrevia.Vcl.Design.Proxies.Unit.IsProxyClass(TObjectHelper.ClassType(Child)))
                         {
                             MarshalByRefObject RootAncestor = Designer.FindRootAncestor(TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(Child)));
                             if (RootAncestor != null)

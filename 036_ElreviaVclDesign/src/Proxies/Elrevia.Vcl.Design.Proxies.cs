@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.Proxies
 		[return: TAliasType(typeof(TClass))]
 		public static Elrevia.Delphi.ClassReference CreateSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AAncestor, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
 		{
-			return System.Delphi.ObjectHelpers.InternalWrapperObject(TProxyType.CreateSubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AAncestor), AClassName, AUnitName).TypeHandle);
+			return Elrevia.Delphi.Units.System.ClassOfTypeHandle(TProxyType.CreateSubType(TProxyType.ce.zn, TObjectHelper.ClassInfo(AAncestor), AClassName, AUnitName).TypeHandle);
 		}
 		
 		/// <summary>
@@ -50,11 +50,11 @@ namespace Elrevia.Vcl.Design.Proxies
 				if (AParams[i] == null)
 					Types[i] = typeof(object);
 				else
-					Types[i] = System.Delphi.ObjectHelpers.InternalBaseClassInfo(System.Delphi.ObjectHelpers.InternalWrapperUnwrapObject((AParams[i])));
+					Types[i] = AParams[i].GetType();
 			}
-			System.Reflection.ConstructorInfo C = System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass).GetConstructor(Types);
+			System.Reflection.ConstructorInfo C = TObjectHelper.ClassInfo(AClass).GetConstructor(Types);
 			if (C == null)
-				throw EProxyError.CreateFmt(EProxyError.cd.zm, Resources.GetString(SNoValidConstructor), new System.Object[]{(System.Delphi.ObjectHelpers.InternalBaseClassName(AClass))});
+				throw EProxyError.CreateFmt(EProxyError.cd.zm, Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), SNoValidConstructor), new System.Object[]{(TObjectHelper.ClassName(AClass))});
 			// C.Invoke receives AParams itself, so the array passed in must line up with the
 			// constructor found for Types.
 			return C.Invoke(AParams);
@@ -66,14 +66,14 @@ namespace Elrevia.Vcl.Design.Proxies
 		public static System.ComponentModel.Component ConstructComponent([TAliasType(typeof(TComponentClass))] Elrevia.Delphi.ClassReference AClass, [DefaultParameterValue(null)] System.ComponentModel.Component AOwner)
 		{
 			System.ComponentModel.Component Result;
-			System.Reflection.ConstructorInfo C = System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass).GetConstructor(new Type[]{typeof(System.ComponentModel.Component)});
+			System.Reflection.ConstructorInfo C = TObjectHelper.ClassInfo(AClass).GetConstructor(new Type[]{typeof(System.ComponentModel.Component)});
 			if (C == null)
             {
                 // Falls back to a parameterless constructor, then inserts the new component into
                 // AOwner, so both paths end with the same ownership.
-                C = System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass).GetConstructor(new Type[0]);
+                C = TObjectHelper.ClassInfo(AClass).GetConstructor(new Type[0]);
                 if (C == null)
-                    throw EProxyError.CreateFmt(EProxyError.cd.zm, Resources.GetString(SNoValidConstructor), new System.Object[]{(System.Delphi.ObjectHelpers.InternalBaseClassName(AClass))});
+                    throw EProxyError.CreateFmt(EProxyError.cd.zm, Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), SNoValidConstructor), new System.Object[]{(TObjectHelper.ClassName(AClass))});
                 // The result is null if the constructed object is not a Component.
                 Result = C.Invoke(new Object[0]) as System.ComponentModel.Component;
                 if (AOwner != null)
@@ -89,42 +89,42 @@ namespace Elrevia.Vcl.Design.Proxies
 		/// </summary>
 		public static void DestroySubClass(object AInstance)
 		{
-			DestroySubClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
+			DestroySubClass(TObjectHelper.ClassType(AInstance));
 		}
 		
 		public static void DestroySubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
-			TProxyType.DestroySubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
+			TProxyType.DestroySubType(TProxyType.ce.zn, TObjectHelper.ClassInfo(AClass));
 		}
 		
 		public static void RenameSubClass(object AInstance, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
 		{
-			RenameSubClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance), AClassName, AUnitName);
+			RenameSubClass(TObjectHelper.ClassType(AInstance), AClassName, AUnitName);
 		}
 
 		public static void RenameSubClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [In] String AClassName, [In][DefaultParameterValue("")] String AUnitName)
 		{
-			TProxyType.RenameSubType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass), AClassName, AUnitName);
+			TProxyType.RenameSubType(TProxyType.ce.zn, TObjectHelper.ClassInfo(AClass), AClassName, AUnitName);
 		}
 		
 		public static bool IsProxyClass(object AInstance)
 		{
-			return IsProxyClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
+			return IsProxyClass(TObjectHelper.ClassType(AInstance));
 		}
 		
 		public static bool IsProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
-			return TProxyType.IsSubTyped(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
+			return TProxyType.IsSubTyped(TProxyType.ce.zn, TObjectHelper.ClassInfo(AClass));
 		}
 		
 		public static void ChangeToProxyClass(object AInstance)
 		{
-			ChangeToProxyClass(System.Delphi.ObjectHelpers.InternalWrapperClassType(AInstance));
+			ChangeToProxyClass(TObjectHelper.ClassType(AInstance));
 		}
 		
 		public static void ChangeToProxyClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass)
 		{
-			TProxyType.ChangeToProxyType(TProxyType.ce.zn, System.Delphi.ObjectHelpers.InternalBaseClassInfo(AClass));
+			TProxyType.ChangeToProxyType(TProxyType.ce.zn, TObjectHelper.ClassInfo(AClass));
 		}
 		
 		/// <summary>

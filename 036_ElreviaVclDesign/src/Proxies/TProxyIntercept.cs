@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Design.Proxies
         /// </summary>
         bool IProxySystemSupport.GetMethodAddress(ClassReference AClass, [In] string AName, out MemberInfo ACode)
         {
-            return TProxyType.GetMethodAddress(TProxyType.ClassRef.Instance, AClass, AName, out ACode);
+            return TProxyType.GetMethodAddress(TProxyType.ce.zn, AClass, AName, out ACode);
         }
         #endregion
 
@@ -29,12 +29,12 @@ namespace Elrevia.Vcl.Design.Proxies
         /// </summary>
         bool IProxyTypInfoSupport.GetMethodProp(object AInstance, MemberInfo APropInfo, out TMethod AMethod)
         {
-            return TProxyType.GetMethodProp(TProxyType.ClassRef.Instance, AInstance, APropInfo, out AMethod);
+            return TProxyType.GetMethodProp(TProxyType.ce.zn, AInstance, APropInfo, out AMethod);
         }
 
         bool IProxyTypInfoSupport.SetMethodProp(object AInstance, MemberInfo APropInfo, [In] TMethod AMethod)
         {
-            return TProxyType.SetMethodProp(TProxyType.ClassRef.Instance, AInstance, APropInfo, AMethod);
+            return TProxyType.SetMethodProp(TProxyType.ce.zn, AInstance, APropInfo, AMethod);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design.Proxies
         /// </summary>
         bool IProxyTypInfoSupport.GetUnitName(Type ATypeInfo, out string AUnitName)
         {
-            return TProxyType.GetUnitName(TProxyType.ClassRef.Instance, ATypeInfo, out AUnitName);
+            return TProxyType.GetUnitName(TProxyType.ce.zn, ATypeInfo, out AUnitName);
         }
         #endregion
     }
