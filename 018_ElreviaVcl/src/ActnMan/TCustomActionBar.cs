@@ -76,14 +76,18 @@ namespace Elrevia.Vcl.ActnMan
             }
         }
 
-        /// <summary>The colour map; a bar whose map is set to null takes its default one.</summary>
+        /// <summary>
+        /// The colour map; a bar whose map is set to null takes its default one, made of the class
+        /// its manager's style names (a new style's bars drop their default map for the new one).
+        /// </summary>
         public TCustomActionBarColorMap ColorMap
         {
             get { return FColorMap; }
             set
             {
-                if (FColorMap == value) return;
+                if (FColorMap == value && value != null) return;
                 if (FColorMap != null) FColorMap.Remove(this);
+                if (value == null) FDefaultColorMap = CreateDefaultColorMap() ?? FDefaultColorMap;
                 FColorMap = value ?? FDefaultColorMap;
                 if (FColorMap != null) FColorMap.Add(this);
                 Invalidate();
@@ -117,10 +121,31 @@ namespace Elrevia.Vcl.ActnMan
             remove { if (get_OnGetControlClass() == value) set_OnGetControlClass(null); }
         }
 
-        /// <summary>The control class of an item: an action control, unless the handler picks another.</summary>
+        /// <summary>The style of the bar's manager, when it is a registered style (RegisterActnBarStyle).</summary>
+        internal Elrevia.Vcl.ActnMenus.TActionBarStyleEx StyleEx
+        {
+            get { return ActionManager == null ? null : ActionManager.Style as Elrevia.Vcl.ActnMenus.TActionBarStyleEx; }
+        }
+
+        /// <summary>A colour map of the class the style names, owned by the bar; null without a style.</summary>
+        internal TCustomActionBarColorMap CreateDefaultColorMap()
+        {
+            if (StyleEx == null) return null;
+            TCustomActionBarColorMap.bd MapClass = StyleEx.GetColorMapClass(this);
+            if (FDefaultColorMap != null && FDefaultColorMap.GetType() == MapClass.InstanceType()) return FDefaultColorMap;
+            if (FDefaultColorMap != null) FDefaultColorMap.Dispose();
+            return (TCustomActionBarColorMap)MapClass.__n44d8890f883820620ec58307(this);
+        }
+
+        /// <summary>
+        /// The control class of an item: the one the manager's style names for it, else an action
+        /// control; the handler may pick another.
+        /// </summary>
         protected internal virtual Type GetControlClass(TActionClient AnItem)
         {
             Type Result = typeof(TCustomActionControl);
+            if (StyleEx != null && AnItem is TActionClientItem)
+                Result = StyleEx.GetControlClass(this, (TActionClientItem)AnItem).InstanceType();
             if (FOnGetControlClass != null) FOnGetControlClass(this, AnItem, ref Result);
             return Result;
         }
