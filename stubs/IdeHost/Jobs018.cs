@@ -103,5 +103,24 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>The manager's tool bar item shown on a tool bar on a form: its item controls listed.</summary>
+        public static int ActionBars(string[] args)
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TComponentHelper.set_Name(Form, "BarsForm");
+            TActionManager Manager = MakeManager(Form);
+            var ToolBar = new Elrevia.Vcl.ActnCtrls.TActionToolBar(Form);
+            ToolBar.Parent = Form;
+            Manager.ActionBars[1].ActionBar = ToolBar;
+            Console.WriteLine("{0} on bar {1} of {2}: {3} controls", ToolBar.GetType().Name, Manager.ActionBars[1].Index,
+                TComponentHelper.get_Name(ToolBar.ActionManager), ToolBar.ControlCount);
+            for (int I = 0; I < ToolBar.Items.Count; I++) {
+                TCustomActionControl Control = ToolBar.Items[I].Control;
+                Console.WriteLine("  {0}: {1} '{2}' at {3},{4} {5}x{6}", I, Control.GetType().Name, Control.Caption,
+                    Control.Left, Control.Top, Control.Width, Control.Height);
+            }
+            return 0;
+        }
     }
 }

@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.ActnCtrls
     /// The styles only show on edges that are enabled.
     /// </summary>
     [Browsable( true )]
-    [DefaultValue( ToolWin.TEdgeBorders.None )]
+    [DefaultValue( (ToolWin.TEdgeBorders) 0 )]
     public new ToolWin.TEdgeBorders EdgeBorders
     {
       get
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.ActnCtrls
     /// Horizontal orientation is the reported default for the bar layout.
     /// </summary>
     [Browsable( true )]
-    [DefaultValue( ActnMan.TBarOrientation.boHorizontal )]
+    [DefaultValue( ActnMan.TBarOrientation.boLeftToRight )]
     public new ActnMan.TBarOrientation Orientation
     {
       get
@@ -641,13 +641,13 @@ namespace Elrevia.Vcl.ActnCtrls
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Classes.TNotifyEvent get_OnClick()
     {
-      return base.OnClick;
+      return base.get_OnClick();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnClick( Classes.TNotifyEvent Value )
     {
-      base.OnClick = Value;
+      base.set_OnClick( Value );
     }
 
     /// <summary>
@@ -674,13 +674,13 @@ namespace Elrevia.Vcl.ActnCtrls
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TContextPopupEvent get_OnContextPopup()
     {
-      return base.OnContextPopup;
+      return base.get_OnContextPopup();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnContextPopup( Controls.TContextPopupEvent Value )
     {
-      base.OnContextPopup = Value;
+      base.set_OnContextPopup( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -710,85 +710,85 @@ namespace Elrevia.Vcl.ActnCtrls
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Classes.TNotifyEvent get_OnDblClick()
     {
-      return base.OnDblClick;
+      return base.get_OnDblClick();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnDblClick( Classes.TNotifyEvent Value )
     {
-      base.OnDblClick = Value;
+      base.set_OnDblClick( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TDragDropEvent get_OnDragDrop()
     {
-      return base.OnDragDrop;
+      return base.get_OnDragDrop();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnDragDrop( Controls.TDragDropEvent Value )
     {
-      base.OnDragDrop = Value;
+      base.set_OnDragDrop( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TDragOverEvent get_OnDragOver()
     {
-      return base.OnDragOver;
+      return base.get_OnDragOver();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnDragOver( Controls.TDragOverEvent Value )
     {
-      base.OnDragOver = Value;
+      base.set_OnDragOver( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TEndDragEvent get_OnEndDock()
     {
-      return base.OnEndDock;
+      return base.get_OnEndDock();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnEndDock( Controls.TEndDragEvent Value )
     {
-      base.OnEndDock = Value;
+      base.set_OnEndDock( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TEndDragEvent get_OnEndDrag()
     {
-      return base.OnEndDrag;
+      return base.get_OnEndDrag();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnEndDrag( Controls.TEndDragEvent Value )
     {
-      base.OnEndDrag = Value;
+      base.set_OnEndDrag( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Classes.TNotifyEvent get_OnEnter()
     {
-      return base.OnEnter;
+      return base.get_OnEnter();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnEnter( Classes.TNotifyEvent Value )
     {
-      base.OnEnter = Value;
+      base.set_OnEnter( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Classes.TNotifyEvent get_OnExit()
     {
-      return base.OnExit;
+      return base.get_OnExit();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnExit( Classes.TNotifyEvent Value )
     {
-      base.OnExit = Value;
+      base.set_OnExit( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -829,37 +829,37 @@ namespace Elrevia.Vcl.ActnCtrls
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TMouseEvent get_OnMouseDown()
     {
-      return base.OnMouseDown;
+      return base.get_OnMouseDown();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseDown( Controls.TMouseEvent Value )
     {
-      base.OnMouseDown = Value;
+      base.set_OnMouseDown( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TMouseMoveEvent get_OnMouseMove()
     {
-      return base.OnMouseMove;
+      return base.get_OnMouseMove();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseMove( Controls.TMouseMoveEvent Value )
     {
-      base.OnMouseMove = Value;
+      base.set_OnMouseMove( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TMouseEvent get_OnMouseUp()
     {
-      return base.OnMouseUp;
+      return base.get_OnMouseUp();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnMouseUp( Controls.TMouseEvent Value )
     {
-      base.OnMouseUp = Value;
+      base.set_OnMouseUp( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
@@ -900,25 +900,25 @@ namespace Elrevia.Vcl.ActnCtrls
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TStartDockEvent get_OnStartDock()
     {
-      return base.OnStartDock;
+      return base.get_OnStartDock();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnStartDock( Controls.TStartDockEvent Value )
     {
-      base.OnStartDock = Value;
+      base.set_OnStartDock( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new Controls.TStartDragEvent get_OnStartDrag()
     {
-      return base.OnStartDrag;
+      return base.get_OnStartDrag();
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]
     public new void set_OnStartDrag( Controls.TStartDragEvent Value )
     {
-      base.OnStartDrag = Value;
+      base.set_OnStartDrag( Value );
     }
     
     [MethodImpl(MethodImplOptions.Synchronized)]

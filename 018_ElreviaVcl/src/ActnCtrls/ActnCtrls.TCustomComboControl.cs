@@ -81,9 +81,9 @@ namespace Elrevia.Vcl.ActnCtrls
     [Elrevia.Delphi.MessageMethod( 45067 )]
     public virtual void CMVisiblechanged( ref Messages.TMessage Message )
     {
-      // Inherited handling runs first, then the list copies this control's Visible value, so
-      // hiding the item also hides its list.
-      base.CMVisibleChanged( ref Message );
+      // The control is repainted (its inherited handling), then the list copies this control's
+      // Visible value, so hiding the item also hides its list.
+      Invalidate();
       ComboBox.Visible = Visible;
     }
 
@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.ActnCtrls
         ComboBox.DragMode = Controls.TDragMode.dmAutomatic;
     }
 
-    public override void Destroy()
+    public override void Dispose()
     {
       // Disposed_ turns repeated calls into no-ops. The list is freed before base teardown, and
       // x_ComboBox ends up null, so SetParent and SetBounds skip it from then on.
@@ -117,7 +117,7 @@ namespace Elrevia.Vcl.ActnCtrls
         object ComboObject = x_ComboBox;
         Elrevia.Vcl.Units.SysUtils.FreeAndNil( ref ComboObject );
         x_ComboBox = ComboObject as TCustomActionCombo;
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }

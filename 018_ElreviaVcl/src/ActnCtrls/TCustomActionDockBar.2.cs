@@ -23,6 +23,7 @@ namespace Elrevia.Vcl.ActnCtrls
         [System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class aj : Elrevia.Vcl.ActnMan.TCustomActionBar.ak
         {
+            public static aj jw;
 
             public aj()
             {

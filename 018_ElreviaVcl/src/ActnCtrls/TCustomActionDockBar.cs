@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.ActnCtrls
     {
       base.DoEndDock(Target, X, Y);
       // Fd is created in DoStartDock and set to null here, so one drag owns it from start to end.
-      Fd.Free();
+      Elrevia.Delphi.TObjectHelper.Free(Fd);
       Fd = null;
     }
 
@@ -41,13 +41,13 @@ namespace Elrevia.Vcl.ActnCtrls
       DragObject = Fd;
     }
 
-    [return: TAliasType(typeof(TWinControlClass))]
-    protected internal override TWinControl.__n5ba6374a88a2a02f3be7817a GetFloatingDockSiteClass()
+    /// <summary>The form a floating bar docks into (016's controls ask no class of it).</summary>
+    protected internal virtual Type GetFloatingDockSiteClass()
     {
-      return TXToolDockForm.az.kl;
+      return typeof(TXToolDockForm);
     }
 
-    protected override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref Boolean CanDock
+    public override void GetSiteInfo(TControl Client, ref TRect InfluenceRect, TPoint MousePos, ref Boolean CanDock
     )
     {
       base.GetSiteInfo(Client, ref InfluenceRect, MousePos, ref CanDock);
@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.ActnCtrls
     {
       // Each child's HostDockSite is set to this bar before base.Loaded runs.
       for (Int32 I = 0; I < ControlCount; I++)
-        Controls[I].HostDockSite = this;
+        get_Controls(I).HostDockSite = this;
       base.Loaded();
     }
 
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.ActnCtrls
 
     static TCustomActionDockBar()
     {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
     }
   }
 }

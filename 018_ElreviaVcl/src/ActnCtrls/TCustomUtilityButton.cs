@@ -93,11 +93,11 @@ namespace Elrevia.Vcl.ActnCtrls
 			{
 				case Elrevia.Vcl.GraphUtil.TScrollDirection.sdLeft:
 				case Elrevia.Vcl.GraphUtil.TScrollDirection.sdRight:
-					g = Types.Unit.Point(base.Width / 2 - this.FArrowSize / 2 + Unit.a[(e == TButtonState.bsDown) ? 1 : 0], base.Height / 2 - this.FArrowSize + Unit.a[(e == TButtonState.bsDown) ? 1 : 0]);
+					g = Types.Unit.Point(base.Width / 2 - this.FArrowSize / 2 + ActnCtrls.Unit.cOrdinalValues[(e == TButtonState.bsDown) ? 1 : 0], base.Height / 2 - this.FArrowSize + ActnCtrls.Unit.cOrdinalValues[(e == TButtonState.bsDown) ? 1 : 0]);
 					break;
 				case Elrevia.Vcl.GraphUtil.TScrollDirection.sdUp:
 				case Elrevia.Vcl.GraphUtil.TScrollDirection.sdDown:
-					g = Types.Unit.Point(base.Width / 2 - this.FArrowSize + Unit.a[f ? 1 : 0], base.Height / 2 - this.FArrowSize / 2 + Unit.a[(e == TButtonState.bsDown) ? 1 : 0]);
+					g = Types.Unit.Point(base.Width / 2 - this.FArrowSize + ActnCtrls.Unit.cOrdinalValues[f ? 1 : 0], base.Height / 2 - this.FArrowSize / 2 + ActnCtrls.Unit.cOrdinalValues[(e == TButtonState.bsDown) ? 1 : 0]);
 					break;
 			}
 			switch (this.FArrowType)
@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.ActnCtrls
 		/// <summary>
 		/// A press takes over from hover repeating, so the timer stops.
 		/// </summary>
-		protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+		protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
 			if (Button == TMouseButton.mbLeft)
 				this.FTimer.Enabled = false;
@@ -130,7 +130,7 @@ namespace Elrevia.Vcl.ActnCtrls
 				this.FTimer.Interval = (uint)this.RepeatRate;
 			Click();
 		}
-		protected internal override void Paint()
+		protected override void Paint()
 		{
 			 base.Paint();
 			// The pen colour must be set before DrawArrows, because the arrow is drawn with the
@@ -158,21 +158,21 @@ namespace Elrevia.Vcl.ActnCtrls
 			this.FArrowType = TArrowType.atArrows;
 			this.FTimer = new TTimer(this);
 			this.FTimer.Enabled = false;
-			this.FTimer.OnTimer = new TNotifyEvent(OnDelay);
+			this.FTimer.set_OnTimer(new TNotifyEvent(OnDelay));
 			this.FTimer.Interval = (uint) 750;
 		}
 		/// <summary>
 		/// The Disposed_ guard makes repeated calls do nothing. The timer is freed before the base
 		/// teardown.
 		/// </summary>
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 				{
 					object obj = this.FTimer;
 					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref obj);
 					this.FTimer = obj as TTimer;
-					base.Destroy();
+					base.Dispose();
 					Disposed_ = true;
 				}
 		}
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.ActnCtrls
 		#endregion
 		static TCustomUtilityButton()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(ActnCtrls.Unit).TypeHandle);
 		}
 	}
 }

@@ -316,7 +316,7 @@ public class TCustomButtonControl : TCustomActionControl
         // Tracking is refreshed before the inherited handler runs, using the Enabled value already
         // in place.
         this.UpdateTracking();
-        base.CMEnabledChanged(ref Message);
+        Invalidate();
     }
 
     [Elrevia.Delphi.MessageMethodAttribute(45074)]
@@ -461,13 +461,13 @@ public class TCustomDropDownButton(Component AOwner) : TCustomButtonControl(AOwn
         base.DrawFrame(ARect, Down || FDroppedDown);
     }
 
-    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCustomActionBarClass))]
-    protected internal virtual TCustomActionBar.ak GetPopupClass()
+    [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCustomPopupClass))]
+    protected internal virtual TCustomActionPopupMenu.TPopupMenuClass GetPopupClass()
     {
         return ((TActionBarStyleEx) (object) this.ActionBar.Style()).GetPopupClass(this.ActionBar);
     }
 
-    protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+    protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
     {
         base.MouseDown(Button, Shift, X, Y);
         if (this.MouseOverDropDown())
@@ -488,7 +488,7 @@ public class TCustomDropDownButton(Component AOwner) : TCustomButtonControl(AOwn
         return Elrevia.Vcl.Types.Unit.PtInRect(Elrevia.Vcl.Types.Unit.Rect(base.ClientWidth - 9, 0, base.ClientWidth, base.ClientHeight), this.ScreenToClient(Elrevia.Vcl.Controls.Unit.Mouse.CursorPos));
     }
 
-    protected internal override void Paint()
+    protected override void Paint()
     {
         base.Paint();
         if (this.Enabled)
@@ -557,7 +557,7 @@ public class TCustomDropDownButton(Component AOwner) : TCustomButtonControl(AOwn
         }
         finally
         {
-            ((TControl) T).Free();
+            T.Free();
         }
     }
 }
@@ -566,9 +566,12 @@ public class TCustomActionCombo(Component AOwner) : TCustomComboBoxEx(AOwner)
 {
     internal TCustomComboControl FComboControl;
 
+    /// <summary>The item control whose list this is.</summary>
+    public TCustomComboControl ActionControlObject { get => FComboControl; set => FComboControl = value; }
+
     protected override void BeginAutoDrag()
     {
-        ((TCustomActionControl) FComboControl).BeginAutoDrag();
+        ((TCustomActionControl) FComboControl).DoBeginAutoDrag();
     }
 
     protected override void DragOver(object Source, int X, int Y, TDragState State, ref bool Accept)
@@ -600,9 +603,9 @@ public class TCustomActionCombo(Component AOwner) : TCustomComboBoxEx(AOwner)
     protected internal new TNotifyEvent OnClick
     {
         [MethodImpl(MethodImplOptions.Synchronized)]
-        get => base.OnClick;
+        get => base.get_OnClick();
         [MethodImpl(MethodImplOptions.Synchronized)]
-        set => base.OnClick = value;
+        set => base.set_OnClick(value);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]

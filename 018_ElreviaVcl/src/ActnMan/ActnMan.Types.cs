@@ -220,6 +220,12 @@ namespace Elrevia.Vcl.ActnMan
         internal new bool DesignMode => base.DesignMode;
         internal new void Resize() => base.Resize();
     }
+
+    public partial class TCustomActionControl
+    {
+        /// <summary>BeginAutoDrag for the combo control's list, which drags its item (protected in 016).</summary>
+        internal void DoBeginAutoDrag() => BeginAutoDrag();
+    }
 }
 
 namespace Elrevia.Vcl.ActnMan

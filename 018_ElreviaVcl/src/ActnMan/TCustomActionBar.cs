@@ -65,7 +65,10 @@ namespace Elrevia.Vcl.ActnMan
             get { return FActionClient != null && FActionClient.HasItems; }
         }
 
-        /// <summary>The manager whose bars this one's client belongs to.</summary>
+        /// <summary>
+        /// The manager whose bars this one's client belongs to. Set, the bar takes the manager's
+        /// bar item that names it, or a new one.
+        /// </summary>
         [Browsable(false)]
         public TCustomActionManager ActionManager
         {
@@ -74,6 +77,71 @@ namespace Elrevia.Vcl.ActnMan
                 TActionClientsCollection Owning = FActionClient == null ? null : FActionClient.OwningCollection;
                 return Owning == null ? null : Owning.ActionManager;
             }
+            set
+            {
+                if (Equals(ActionManager, value)) return;
+                if (FActionClient != null) FActionClient.ActionBar = null;
+                if (value == null) return;
+                for (int I = 0; I < value.ActionBars.Count; I++)
+                    if (Equals(value.ActionBars[I].ActionBar, this)) return;
+                value.ActionBars.Add().ActionBar = this;
+            }
+        }
+
+        internal int FHorzMargin = 1, FVertMargin = 1, FSpacing;
+        internal bool FAllowHiding, FHorzSeparator = true, FPersistentHotKeys;
+        internal TControlCreatedEvent FOnControlCreated;
+        internal TNotifyEvent FOnPaint;
+        internal Elrevia.Vcl.Graphics.TCanvas FCanvas;
+
+        /// <summary>The canvas the bar paints its background on.</summary>
+        [Browsable(false)]
+        public Elrevia.Vcl.Graphics.TCanvas Canvas
+        {
+            get
+            {
+                if (FCanvas == null) { var C = new TControlCanvas(); C.Control = this; FCanvas = C; }
+                return FCanvas;
+            }
+        }
+
+        /// <summary>The space before the first item and after the last, and above and below them.</summary>
+        public int HorzMargin { get { return FHorzMargin; } set { if (FHorzMargin != value) { FHorzMargin = value; Realign(); } } }
+        public int VertMargin { get { return FVertMargin; } set { if (FVertMargin != value) { FVertMargin = value; Realign(); } } }
+        /// <summary>The space between two items.</summary>
+        public int Spacing { get { return FSpacing; } set { if (FSpacing != value) { FSpacing = value; Realign(); } } }
+        public bool AllowHiding { get { return FAllowHiding; } set { FAllowHiding = value; } }
+        public bool HorzSeparator { get { return FHorzSeparator; } set { if (FHorzSeparator != value) { FHorzSeparator = value; Invalidate(); } } }
+        /// <summary>Whether the items' accelerator letters stay underlined.</summary>
+        public bool PersistentHotKeys { get { return FPersistentHotKeys; } set { SetPersistentHotKeys(value); } }
+        protected internal virtual void SetPersistentHotKeys(bool Value)
+        {
+            if (FPersistentHotKeys == Value) return;
+            FPersistentHotKeys = Value;
+            Invalidate();
+        }
+
+        /// <summary>Told of each control the bar makes for an item (it may hand another).</summary>
+        public TControlCreatedEvent get_OnControlCreated() { return FOnControlCreated; }
+        public void set_OnControlCreated(TControlCreatedEvent Value) { FOnControlCreated = Value; }
+        public event TControlCreatedEvent OnControlCreated
+        {
+            add { set_OnControlCreated(value); }
+            remove { if (get_OnControlCreated() == value) set_OnControlCreated(null); }
+        }
+
+        public TNotifyEvent get_OnPaint() { return FOnPaint; }
+        public void set_OnPaint(TNotifyEvent Value) { FOnPaint = Value; }
+        public event TNotifyEvent OnPaint
+        {
+            add { set_OnPaint(value); }
+            remove { if (get_OnPaint() == value) set_OnPaint(null); }
+        }
+
+        /// <summary>The first item that is shown, or null.</summary>
+        public TActionClientItem FindFirstVisibleItem()
+        {
+            return FindNextVisibleItem(null);
         }
 
         /// <summary>
@@ -121,10 +189,16 @@ namespace Elrevia.Vcl.ActnMan
             remove { if (get_OnGetControlClass() == value) set_OnGetControlClass(null); }
         }
 
-        /// <summary>The style of the bar's manager, when it is a registered style (RegisterActnBarStyle).</summary>
+        /// <summary>The style of the bar's manager (a menu bar's popups take their root menu's).</summary>
+        public virtual TActionBarStyle Style()
+        {
+            return ActionManager == null ? null : ActionManager.Style;
+        }
+
+        /// <summary>The style, when it is a registered style (RegisterActnBarStyle).</summary>
         internal Elrevia.Vcl.ActnMenus.TActionBarStyleEx StyleEx
         {
-            get { return ActionManager == null ? null : ActionManager.Style as Elrevia.Vcl.ActnMenus.TActionBarStyleEx; }
+            get { return Style() as Elrevia.Vcl.ActnMenus.TActionBarStyleEx; }
         }
 
         /// <summary>A colour map of the class the style names, owned by the bar; null without a style.</summary>
@@ -158,6 +232,7 @@ namespace Elrevia.Vcl.ActnMan
             Result.ActionClient = AnItem;
             Result.Parent = this;
             Result.Visible = AnItem.Visible;
+            if (FOnControlCreated != null) FOnControlCreated(this, ref Result);
             return Result;
         }
 

@@ -16,6 +16,9 @@ namespace Elrevia.Vcl.ActnMenus
         {
         }
 
+        /// <summary>The control that opened the popup.</summary>
+        public TCustomActionControl ParentControl { get; set; }
+
         /// <summary>A popup of an item's context items rather than of its sub-items.</summary>
         public bool ContextBar { get; set; }
 

@@ -1,0 +1,30 @@
+using Elrevia.Vcl.ActnCtrls;
+using Elrevia.Vcl.ActnMan;
+using Xunit;
+
+namespace Elrevia.Tests.P018
+{
+    /// <summary>Tool bars showing an action manager's bar items.</summary>
+    public class ActionBarTests
+    {
+        [Fact]
+        public void AToolBarShowsItsBarItemsAsControlsAndJoinsAManagerOnce()
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            var ToolBar = new TActionToolBar(Form);
+            ToolBar.Parent = Form;
+            Manager.ActionBars[1].ActionBar = ToolBar;
+            Assert.Same(Manager, ToolBar.ActionManager);
+            Assert.Equal(2, ToolBar.ControlCount);
+            Assert.Equal("&Copy", ToolBar.Items[1].Control.Caption);
+
+            // A bar given a manager takes a new bar item of it, once.
+            var Other = new TActionToolBar(Form);
+            Other.ActionManager = Manager;
+            Other.ActionManager = Manager;
+            Assert.Equal(3, Manager.ActionBars.Count);
+            Assert.Same(Other, Manager.ActionBars[2].ActionBar);
+        }
+    }
+}
