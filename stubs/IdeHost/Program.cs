@@ -105,6 +105,7 @@ namespace IdeHost
             new object[] { "refactor-hierarchy", "qualified-name path ...: the hierarchy view's trees for a class (its descendants and its ancestors) from the inheritance searcher the refactoring module installed (034, 029)", (Job)Jobs034.Hierarchy },
             new object[] { "bdp-designers", "[connection-name]: a BdpConnection, BdpCommand and BdpDataAdapter on a designed form: their designers' verbs, the connection picked through the connection string editor, the connection, command text and data adapter editors opened under Xvfb (009)", (Job)Jobs009Design.Designers },
             new object[] { "data-explorer", "name \"odbc connection string\": the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists, and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
+            new object[] { "actionbars", "an action manager's tool bar item shown on a tool bar (TActionToolBar) on a form, its item controls listed (018)", (Job)Jobs018.ActionBars },
         };
 
         [STAThread]

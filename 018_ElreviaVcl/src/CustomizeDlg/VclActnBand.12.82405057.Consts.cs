@@ -151,50 +151,6 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 		}
 	}
 }
-namespace Elrevia.Vcl.ActnCtrls
-{
-	public class Unit
-	{
-		internal static readonly int[] cOrdinalValues = {0, 1}
-		;
-		internal static readonly TAlign[] cAlignments = {TAlign.alRight, TAlign.alLeft, TAlign.alBottom, TAlign.alTop}
-		;
-		internal static readonly TScrollDirection[] cScrollDirections = {TScrollDirection.sdRight, TScrollDirection.sdLeft, TScrollDirection.sdDown, TScrollDirection.sdUp}
-		;
-		
-		static Unit()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Messages.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Contnrs.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Controls.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Graphics.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ToolWin.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdCtrls.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ComCtrls.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.GraphUtil.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtCtrls.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMan.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Menus.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Types.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Forms.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnList.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ExtActns.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ListActns.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.ActnMenus.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Consts.Unit).TypeHandle);
-			mz();
-		}
-		
-		public static void mz()
-		{
-		}
-	}
-}
 namespace Elrevia.Vcl.ActnMenus
 {
 	public partial class Unit
@@ -311,33 +267,6 @@ namespace Elrevia.Vcl.ActnMenus
 					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref menuList);
 					FMenuList = menuList as TMenuList;
 				}
-			}
-		}
-		
-		/// <summary>
-		/// Creates the style list on first use. Styles are keyed by GetStyleName, so a second style
-		/// with a name already registered is silently ignored, even if it is a different object.
-		/// </summary>
-		public static void RegisterActnBarStyle(TActionBarStyleEx AStyle)
-		{
-			if (object.ReferenceEquals(Elrevia.Vcl.ActnMan.Unit.ActionBarStyles, null)) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = new Elrevia.Vcl.ActnMan.TActionBarStyleList();
-			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOf(AStyle.GetStyleName()) == -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.AddObject(AStyle.GetStyleName(), (object)AStyle);
-		}
-		
-		/// <summary>
-		/// Looks the style up by object, not by name, so a style that was skipped at registration
-		/// because of a duplicate name is not found here. When the list becomes empty it is freed
-		/// and set to null. The list must already exist: nothing here checks ActionBarStyles for
-		/// null.
-		/// </summary>
-		public static void UnRegisterActnBarStyle(TActionBarStyleEx AStyle)
-		{
-			int index = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOfObject((object)AStyle);
-			if (index != -1) Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Delete(index);
-			if (Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.Count == 0) {
-				object styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles as object;
-				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref styles);
-				Elrevia.Vcl.ActnMan.Unit.ActionBarStyles = styles as Elrevia.Vcl.ActnMan.TActionBarStyleList;
 			}
 		}
 		
