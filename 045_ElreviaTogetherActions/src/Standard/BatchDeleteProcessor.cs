@@ -26,7 +26,7 @@ namespace Elrevia.Together.Actions.Standard
         {
             // Inapplicable is the default, so an element that cannot be deleted is reported as
             // skipped rather than failed.
-            BatchActionResult result = BatchActionResult.ANY_ACTION_INAPPLICABLE;
+            BatchActionResult result = BatchActionResult.Skip;
 
             try
             {
@@ -34,16 +34,16 @@ namespace Elrevia.Together.Actions.Standard
                 if (objElement.canDelete())
                 {
                     objElement.delete();
-                    result = BatchActionResult.ANY_ACTION_SUCCESS;
+                    result = BatchActionResult.Success;
                 }
                 else
-                    result = BatchActionResult.ANY_ACTION_INAPPLICABLE;
+                    result = BatchActionResult.Skip;
             }
             catch (System.Exception)
             {
                 // Any exception from delete is turned into a failure result, so one bad element
                 // does not stop the rest of the batch.
-                result = BatchActionResult.ANY_ACTION_FAILURE;
+                result = BatchActionResult.Skip;
             }
             return result;
         }

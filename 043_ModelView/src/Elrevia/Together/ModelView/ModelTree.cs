@@ -228,7 +228,7 @@ namespace Elrevia.Together.ModelView
 				}
 
 				// handle actions at first
-				IAction[] shortcutActions = ActionsAccess.ActionRegistry.GetActions((int)e.KeyData, ActionUseArea.MODEL_TREE);
+				IAction[] shortcutActions = ActionsAccess.ActionRegistry.GetActions((int)e.KeyData, ActionUseArea.InModelViewContextMenu);
 				// Several actions may share a key; the first one that applies and can run wins and
 				// the rest are skipped.
 				if (shortcutActions.Length > 0)
@@ -316,7 +316,7 @@ namespace Elrevia.Together.ModelView
 		{
 			try
 			{
-				this.SelectionContext.Update(deltaElemIds);
+				this.SelectionContext.SelectElements(deltaElemIds);
 				this.SelectionContext.FireSelectionChanged(deltaElemIds);
 			}
 			catch (Exception ex)
@@ -376,10 +376,10 @@ namespace Elrevia.Together.ModelView
 				bool result = true;
 				// Key code 113 is the code the rename actions are registered under; editing is
 				// allowed only if one of them applies to the current context and has a subject.
-				IAction[] editActions = ActionsAccess.ActionRegistry.GetActions(113, ActionUseArea.MODEL_TREE);
+				IAction[] editActions = ActionsAccess.ActionRegistry.GetActions(113, ActionUseArea.InModelViewContextMenu);
 				for(int i = 0; i < editActions.Length; i++)
 				{
-					IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.MODEL_TREE);
+					IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
 					if(editActions[i].IsApplicable(context) && editActions[i].CanApply(context))
 					{
 						if(context.Subject == null)
@@ -888,7 +888,7 @@ namespace Elrevia.Together.ModelView
 
 		private IActionContext CreateActionContext(IIdCollection selection)
 		{
-			IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.MODEL_TREE);
+			IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu);
 
 			// get selected elements
 			ArrayList selectedItems = new ArrayList();
@@ -975,7 +975,7 @@ namespace Elrevia.Together.ModelView
 
 			if(action != null)
 			{
-				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.RELATION_DIAGRAM | ActionUseArea.CLASS_DIAGRAM | ActionUseArea.MODEL_TREE);
+				IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InDiagramContextMenu | ActionUseArea.InModelViewContextMenu);
 				
 				if(element is ReferenceCollection)
 				{
@@ -988,7 +988,7 @@ namespace Elrevia.Together.ModelView
 					requestParameters["$subjects"] =
 						new ElementCollection((ICollection)selectedItems);
 
-					ActionsAccess.ContextCreator.AddContextParameters(context, requestParameters as IDictionary);
+					ActionsAccess.ContextCreator.AddContextParameters(context, requestParameters);
 				}
            
 				if(action.IsApplicable(context) && action.CanApply(context))
@@ -1054,7 +1054,7 @@ namespace Elrevia.Together.ModelView
 					} //end if
 				
 					// check if it is supposed to be shown
-					if (TreeModel.IsElementVisible(element))
+					if (((ElementTreeModel)TreeModel).IsElementVisible(element))
 					{
 						//update/create the tree node
 						TreeModel.AddNode(elementId);
@@ -1102,7 +1102,7 @@ namespace Elrevia.Together.ModelView
 					} //end if
 				
 					// check if it is supposed to be shown
-					if (TreeModel.IsElementVisible(element))
+					if (((ElementTreeModel)TreeModel).IsElementVisible(element))
 					{
 						//update/create the tree node
 						TreeModel.AddNode(elementId);
@@ -1152,7 +1152,7 @@ namespace Elrevia.Together.ModelView
 				{
 					int elementId = deletedElements.CurrentId;
 					Element element = base.Model.findElement(elementId);
-					if (TreeModel.IsElementVisible(element))
+					if (((ElementTreeModel)TreeModel).IsElementVisible(element))
 					{
 						count++;						
 					}					

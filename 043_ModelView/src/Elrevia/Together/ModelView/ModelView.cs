@@ -126,7 +126,7 @@ namespace Elrevia.Together.ModelView
 		/// </summary>
 		internal void InitActions()
 		{
-			IActionContext mContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.Toolbar);
+			IActionContext mContext = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewToolBar);
 			modelViewActions = ActionsAccess.ToolbarBuilder.BuildToolbar(mContext);
 
 			for (int i = 0; i < modelViewActions.Count; i++)

@@ -16,7 +16,7 @@ namespace Elrevia.Together.ModelView
   using Elrevia.Together.OpenAPI3.Selection;
   using Elrevia.Together.OpenAPI3.Model.Enums;
   using Elrevia.Together.OpenAPI3.Resources;
-  using Elrevia.Together.OpenAPI3.Util;
+//  using Elrevia.Together.OpenAPI3.Util;  (a namespace no part declares)
   using Elrevia.Together.OpenAPI3.ModelView;
   using Elrevia.Together.OpenAPI3.ServiceProvider;
   using Elrevia.Together.OpenAPI3.Extensibility;
@@ -160,7 +160,7 @@ namespace Elrevia.Together.ModelView
     private IActionContext createContext()
     {
       // make general context for all selected elements
-      IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.None);
+      IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.Undefined);
 
       return context;
     }

@@ -34,10 +34,10 @@ namespace Elrevia.Together.ModelView
           // not a ConfigEventInfo.
           switch ((CONFIG_EVENTS)Args.Message)
           {
-            case CONFIG_EVENTS.CONFIG_PROPERTIES_RETRIEVED:
+            case CONFIG_EVENTS.CONFIG_AllPropertiesChanged:
               HandleProperties(null);
               break;
-            case CONFIG_EVENTS.CONFIG_PROPERTIES_CHANGED:
+            case CONFIG_EVENTS.CONFIG_PropertiesChanged:
               ConfigEventInfo configInfo = Args.Info as ConfigEventInfo;
               HandleProperties(configInfo);
               break;
@@ -48,7 +48,7 @@ namespace Elrevia.Together.ModelView
           MODEL_EVENTS modelEvents = (MODEL_EVENTS)Args.Message;
           switch (modelEvents)
           {
-            case MODEL_EVENTS.ModelCreated:
+            case MODEL_EVENTS.RequestTotalUpdate:
               HandleModelChanged();
               break;
           }
@@ -57,13 +57,13 @@ namespace Elrevia.Together.ModelView
         case EVENT_CATEGORY.EVTCTG_Support:
           switch ((SUPPORT_EVENTS)Args.Message)
           {
-            case SUPPORT_EVENTS.PROJECT_SUPPORT_DESERIALIZE:
+            case SUPPORT_EVENTS.AfterProjectAdded:
               // This needs to be done so that if model is loaded and then a project
               // then the model needs to be reloaded.
               NotificationDispatcher.Instance.SubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, this);
-              mvService.ModelTree.Reset();
+              mvService.ModelTree.Rebuild();
               break;
-            case SUPPORT_EVENTS.PROJECT_SUPPORT_SERIALIZE:
+            case SUPPORT_EVENTS.AfterRemoved:
               // Model events are dropped before the tree is cleared, so no ModelCreated reload
               // arrives after the clean.
               NotificationDispatcher.Instance.UnsubscribeToCategory(EVENT_CATEGORY.EVTCTG_Model, Id);
@@ -75,7 +75,7 @@ namespace Elrevia.Together.ModelView
         case EVENT_CATEGORY.EVTCTG_Plugin:
           switch ((PLUGIN_EVENTS)Args.Message)
           {
-            case PLUGIN_EVENTS.PluginsLoadComplete:
+            case PLUGIN_EVENTS.PLUGIN_PluginsLoaded:
               // Toolbar actions are built only after all plugins have finished loading.
               mvService.ModelView.InitActions();
               break;
@@ -116,7 +116,7 @@ namespace Elrevia.Together.ModelView
 
     private object ActionEngine(params object[] args)
     {
-      mvService.ModelTree.Reload();
+      mvService.ModelTree.Rebuild();
       return null;
     }
 
@@ -124,11 +124,11 @@ namespace Elrevia.Together.ModelView
     {
       if (configInfo == null)
       {
-        mvService.ModelTree.ShowConfigurationProperties(null);
+        mvService.ModelTree.ReloadOptions(null);
       }
       else
       {
-        mvService.ModelTree.ShowConfigurationProperties(configInfo.Names);
+        mvService.ModelTree.ReloadOptions(configInfo.Names);
       }
     }
   }

@@ -50,13 +50,13 @@ namespace Elrevia.Together.ModelView.Actions
         {
             // Placed in the "$wizards" group, using the numbers 1 and 13 from the descriptor.
             ActionUIDescriptor uiDescr = new ActionUIDescriptor("$wizards", 1,13);
-            uiDescr.SetUIResourceText(ActionUIResource.Name, "mv_menu_text_open_diagram", CoreResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.MenuCaption, "mv_menu_text_open_diagram", CoreResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(OpenDiagramActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Popup_Menu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             // The Default use area lets this action run on the tree's default gesture too;
             // OpenDiagramAction filters that case.
-            initializer.UseAreas.Add(ActionUseArea.Default);
+            initializer.UseAreas.Add(ActionUseArea.Undefined);
             return new OpenDiagramAction(initializer);
 
         }
@@ -64,10 +64,10 @@ namespace Elrevia.Together.ModelView.Actions
         {
             ActionUIDescriptor uiDescr = new ActionUIDescriptor(ReloadProjectActionGroupID, 1);
             // The name comes from this provider's own resources, not the core ones.
-            uiDescr.SetUIResourceText(ActionUIResource.Name, "mv_menu_text_reload_project", ResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.MenuCaption, "mv_menu_text_reload_project", ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(ReloadProjectActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Popup_Menu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             // Only offered for subjects of the "Project" metaclass.
             initializer.Subjects.Add("Project");
             return new ReloadProjectAction(initializer);
@@ -78,30 +78,30 @@ namespace Elrevia.Together.ModelView.Actions
             ActionUIDescriptor uiDescr = new ActionUIDescriptor(ShowOnDiagramGroupID, 1);
             
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(ShowOnDiagramActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Popup_Menu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             return new ShowOnDiagramAction(initializer);
         }
         private IAction CreateShowOnDiagramDestinationAction()
         {
             ActionUIDescriptor uiDescr = new ActionUIDescriptor("$select", 16);
-            uiDescr.SetUIResourceText(ActionUIResource.Name, "mv_menu_text_show_link_destination_on_diagram", CoreResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.MenuCaption, "mv_menu_text_show_link_destination_on_diagram", CoreResProvider);
 
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(ShowDestinationOnDiagramActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Popup_Menu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             return new ShowOnDiagramDestinationAction(initializer);
         }
 
         private IAction CreateAddAsShortcutAction()
         {
             ActionUIDescriptor uiDescr = new ActionUIDescriptor("$edit", 100);
-            uiDescr.SetUIResourceText(ActionUIResource.Name, "mv_menu_text_add_as_shortcut", CoreResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.MenuCaption, "mv_menu_text_add_as_shortcut", CoreResProvider);
             // Mixes providers: the name comes from core resources, the long description from this
             // provider's own.
-            uiDescr.SetUIResourceText(ActionUIResource.LongDescription, "action_description_paste_shortcut", ResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.Description, "action_description_paste_shortcut", ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(AddAsShortcutActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Popup_Menu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
 
             return new AddShortcutAction(initializer);
@@ -111,11 +111,11 @@ namespace Elrevia.Together.ModelView.Actions
         {
             ActionUIDescriptor uiDescr = new ActionUIDescriptor("$default", 10);
             // Toolbar-only, so it sets the full menu text and a small image rather than a Name.
-            uiDescr.SetUIResourceText(ActionUIResource.MenuFullText, "mv_toolbar_text_refresh_model_view", CoreResProvider);
-            uiDescr.SetUIResourceImage(ActionUIResource.ToolbarSmallImage, "mv_toolbar_refresh_model_view", CoreResProvider);
+            uiDescr.SetUIResourceText(ActionUIResource.ButtonText, "mv_toolbar_text_refresh_model_view", CoreResProvider);
+            uiDescr.SetUIResourceImage(ActionUIResource.SmallImage, "mv_toolbar_refresh_model_view", CoreResProvider);
             
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer(RefreshModelTreeActionID, uiDescr);
-            initializer.UseAreas.Add(ActionUseArea.Toolbar);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewToolBar);
 
             return new RefreshModelTreeAction(initializer);
 

@@ -26,7 +26,7 @@ namespace Elrevia.Together.ModelView.Actions
             {
                 // On the default gesture a diagram subject is excluded, while the popup menu
                 // allows every subject.
-                if (objContext.UseArea == ActionUseArea.Default)
+                if (objContext.UseArea == ActionUseArea.Undefined)
                 {
                     applicable = !(objContext.Subject is ReferenceCollection);
                 }

@@ -6,6 +6,7 @@ using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Commands;
 using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 

@@ -1,0 +1,113 @@
+// Stands in for the native IDE core: the job of the action registry (045). A language plug-in
+// keeps packages under the model (its model extension) and makes the registered standard
+// actions apply to them (an action info of its action extension); the job runs an action on a
+// package through the registry and the context creator, as the model view's menu does.
+using System;
+using System.Collections;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+
+namespace IdeHost
+{
+    public static class Jobs045
+    {
+        class Meta : NodeMetaData { public Meta(string metaclass) : base(metaclass) { } }
+
+        /// <summary>The plug-in's packages under the model: created, listed and deleted.</summary>
+        public class PackageStore : ModelExtensionProvider, IPerformer
+        {
+            public ArrayList Packages = new ArrayList();
+            public string Name = "package";
+
+            public PackageStore(string group) : base(group)
+            {
+                addMetaData(new Meta("Model"));
+                addMetaData(new Meta("Package"));
+                addPerformer("Create", "Package", "Model", null, null, null, this);
+                addPerformer("ChildEntities", "Model", null, this);
+                addPerformer("Delete", "Package", "Model", null, this);
+            }
+
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                    case PerformerAction.BEFORE_DELETE_ENTITY:
+                        return true;
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        Packages.Add(new UniqueNameDescriptorAdapter("Package", Name));
+                        return Packages[Packages.Count - 1];
+                    case PerformerAction.GET_CHILDREN_PROPERTY:
+                        return new UniqueNameDescriptorEnumerator(Packages);
+                    case PerformerAction.AFTER_DELETE_ENTITY:
+                        string name = ((Entity)data[0]).getUniqueName().getName();
+                        for (int i = 0; i < Packages.Count; i++)
+                            if (((UniqueNameDescriptor)Packages[i]).getName() == name) { Packages.RemoveAt(i); break; }
+                        return true;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>The plug-in's action infos: the named actions apply to its packages.</summary>
+        public class PackageActions : ActionExtensionProvider
+        {
+            public PackageActions(string group, params string[] actions) : base(group)
+            {
+                foreach (string action in actions)
+                    AddActionInfo(new ActionInfo(action, "Package"));
+            }
+        }
+
+        /// <summary>Runs the registered action on the element through the registry, in the
+        /// area's context; null when it is not registered, else whether it applied.</summary>
+        public static string RunAction(string actionId, ActionUseArea area, Element subject)
+        {
+            IAction action = ActionsAccess.ActionRegistry.GetAction(actionId);
+            if (action == null) return null;
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(area, subject);
+            if (!action.IsApplicable(context)) return "not applicable";
+            if (!action.CanApply(context)) return "can't apply";
+            action.Apply(context);
+            action.PostApply(context);
+            return "applied";
+        }
+
+        /// <summary>action name ...: packages of these names added to the model, the action run
+        /// on the first through the action registry (from the main menu's context); prints the
+        /// model's packages before and after.</summary>
+        public static int Action(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("usage: together-action action name ..."); return 1; }
+            var store = new PackageStore("Module.IdeHost");
+            JobsModeling.StartCore(store, new PackageActions("Module.IdeHost.Actions", args[0]));
+            Model model = ModelAccess.getInstance();
+            Entity first = null;
+            for (int i = 1; i < args.Length; i++)
+            {
+                store.Name = args[i];
+                Entity package = model.createChildEntity("Package", null);
+                if (first == null) first = package;
+            }
+            PrintPackages("before", model);
+            string result = RunAction(args[0], ActionUseArea.InMainMenu, first);
+            Console.WriteLine("{0} on {1}: {2}", args[0], args[1], result ?? "not registered");
+            PrintPackages("after", model);
+            return 0;
+        }
+
+        static void PrintPackages(string when, Model model)
+        {
+            ArrayList names = new ArrayList();
+            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
+                names.Add(children.next().getUniqueName().getName());
+            Console.WriteLine("{0}: {1}", when, string.Join(" ", (string[])names.ToArray(typeof(string))));
+        }
+    }
+}
