@@ -100,6 +100,7 @@ namespace IdeHost
             new object[] { "dbx-ddl", "dialect table name:type[:size[:scale]] ... [key=col,...] [index=name:col,...]: the dialect's metadata writer, made by the writer factory, writes CREATE TABLE with the primary key and indexes (types: smallint int bigint double decimal date time timestamp boolean char nchar varchar nvarchar text ntext blob) (007)", (Job)Jobs007.Ddl },
             new object[] { "dde", "[service topic item]: a DDE server conversation and item, a client conversation linked to them opened and its item read (020; DDEML is Win32)", (Job)Jobs020.Dde },
             new object[] { "together-action", "action name ...: packages added to the model, a registered action (e.g. $delete) run on the first through the action registry and the context creator; the model's packages before and after (045)", (Job)Jobs045.Action },
+            new object[] { "together-modelview", "[name ...]: packages added to the model; the model view (the core's IModelViewService) shown in a window under Xvfb and its tree listed (043)", (Job)Jobs043.ModelView },
         };
 
         [STAThread]

@@ -87,10 +87,10 @@ namespace Elrevia.Tests.P081
             File.WriteAllText(Path.Combine(bin, "Config", "Plugins.config"),
                 "<Plugins><Service RelativePath=\"081_ElreviaTogetherCore.dll\"/>" +
                 "<Service RelativePath=\"085_ElreviaTogether.dll\"/><Service RelativePath=\"045_ElreviaTogetherActions.dll\"/>" +
-                "<Service RelativePath=\"033_ElreviaTogetherDiagramCore.dll\"/>" +
+                "<Service RelativePath=\"033_ElreviaTogetherDiagramCore.dll\"/><Service RelativePath=\"043_ModelView.dll\"/>" +
                 "<Plugin RelativePath=\"081_ElreviaTogetherCore.dll\"/><Plugin RelativePath=\"068_ElreviaTogetherDiagramExtensions.dll\"/>" +
                 "<Plugin RelativePath=\"044_ElreviaTogetherDiagramBasics.dll\"/><Plugin RelativePath=\"041_ElreviaStudioTogether.dll\"/>" +
-                "<Plugin RelativePath=\"029_Manager.dll\"/>" +
+                "<Plugin RelativePath=\"029_Manager.dll\"/><Plugin RelativePath=\"043_ModelView.dll\"/>" +
                 "<Plugin FullPath=\"" + typeof(RecordingPlugin).Assembly.Location + "\"/>" +
                 "<Plugin RelativePath=\"Missing.dll\"/></Plugins>");
             // The entry sets the log up first, as it is in a new IDE process; a test that ran

@@ -1,0 +1,30 @@
+using Elrevia.Tests.P081;
+using Elrevia.Tests.P085;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.ModelView;
+using Xunit;
+
+namespace Elrevia.Tests.P043
+{
+    /// <summary>The model view, a service of the core (043 is a &lt;Service&gt; and a &lt;Plugin&gt;
+    /// of the fixture's Plugins.config), shown in a window under Xvfb.</summary>
+    [Collection("TogetherCore")]
+    public class ModelViewTests
+    {
+        public ModelViewTests(StartedCore core) { }
+
+        [Fact]
+        public void TheModelViewsTreeShowsANodeForEachPackageOfTheModel()
+        {
+            PackagePlugin.Store.Name = "Pallets";
+            ModelAccess.getInstance().createChildEntity("Package", null);
+            int packages = 0;
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); children.next())
+                packages++;
+
+            Assert.Equal("Elrevia.Together.ModelView.ModelViewService", ModelViewAccess.GetInstance().GetType().FullName);
+            Assert.Equal(packages, IdeHost.Jobs043.ShowModelView().Length);
+        }
+    }
+}
