@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Toolbar;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
@@ -99,6 +100,51 @@ namespace IdeHost
             string result = RunAction(args[0], ActionUseArea.InMainMenu, first);
             Console.WriteLine("{0} on {1}: {2}", args[0], args[1], result ?? "not registered");
             PrintPackages("after", model);
+            return 0;
+        }
+
+        /// <summary>The toolbar of the area's registered actions, built by the core's toolbar
+        /// builder and shown as a tool strip in a window under Xvfb (as the model view shows its
+        /// own); returns each item's action id and tooltip, and whether it is enabled.</summary>
+        public static string[] ShowToolbar(ActionUseArea area)
+        {
+            IActionToolbar toolbar = ActionsAccess.ToolbarBuilder.BuildToolbar(ActionsAccess.ContextCreator.CreateContext(area));
+            var items = new System.Collections.Generic.List<string>();
+            using (System.Windows.Forms.Form window = new System.Windows.Forms.Form())
+            {
+                System.Windows.Forms.ToolStrip strip = new System.Windows.Forms.ToolStrip();
+                for (int i = 0; i < toolbar.Count; i++)
+                {
+                    System.Windows.Forms.ToolStripButton button = new System.Windows.Forms.ToolStripButton(toolbar[i].ButtonText);
+                    button.ToolTipText = toolbar[i].Tooltip;
+                    button.Tag = toolbar[i].Action.Id;
+                    strip.Items.Add(button);
+                }
+                strip.ItemClicked += toolbar.ToolStripItemClickedEventHandler;
+                toolbar.OnRefreshActionsState += delegate (IActionToolbar sender, IAction action, bool enabled)
+                {
+                    foreach (System.Windows.Forms.ToolStripItem item in strip.Items)
+                        if (action.Id.Equals(item.Tag)) item.Enabled = enabled;
+                };
+                toolbar.RefreshActionsState();
+                window.Controls.Add(strip);
+                window.Show();
+                System.Windows.Forms.Application.DoEvents();
+                foreach (System.Windows.Forms.ToolStripItem item in strip.Items)
+                    items.Add(string.Format("{0} \"{1}\"{2}", item.Tag, item.ToolTipText, item.Enabled ? "" : " (disabled)"));
+            }
+            return items.ToArray();
+        }
+
+        /// <summary>[area]: the toolbar of the area's registered actions (default the model
+        /// view's toolbar) shown under Xvfb and its items listed.</summary>
+        public static int Toolbar(string[] args)
+        {
+            JobsModeling.StartCore();
+            ActionUseArea area = args.Length > 0 ? (ActionUseArea)Enum.Parse(typeof(ActionUseArea), args[0]) : ActionUseArea.InModelViewToolBar;
+            Console.WriteLine("toolbar of " + area + ": " + ActionsAccess.ToolbarBuilder.GetType().FullName);
+            foreach (string item in ShowToolbar(area))
+                Console.WriteLine("item: " + item);
             return 0;
         }
 

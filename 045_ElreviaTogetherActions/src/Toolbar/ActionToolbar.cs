@@ -61,7 +61,7 @@ namespace Elrevia.Together.Actions.Toolbar
             {
                 // A fresh context is built from the current selection, so enablement reflects the
                 // present state rather than the state when the toolbar was built.
-                IActionContext objContext = ActionsAccess.ContextCreator.CreateContext( m_enUseArea , true );
+                IActionContext objContext = ActionsAccess.ContextCreator.CreateContext( m_enUseArea );
 
                 int nMaximum = m_arToolbarButtons.Count;
                 for ( int nIndex = 0 ; nIndex < nMaximum ; nIndex++ )
@@ -137,7 +137,7 @@ namespace Elrevia.Together.Actions.Toolbar
             }
             int nMaximum = m_arToolbarButtons.Count;
             // The context is built once per click and shared by the check and the execution.
-            IActionContext objContext = ActionsAccess.ContextCreator.CreateContext( m_enUseArea , true );
+            IActionContext objContext = ActionsAccess.ContextCreator.CreateContext( m_enUseArea );
             for ( int nCounter = 0 ; nCounter < nMaximum ; nCounter++ )
             {
                 IAction objAction = ((IActionToolbarItem)m_arToolbarButtons [ nCounter ]).Action;

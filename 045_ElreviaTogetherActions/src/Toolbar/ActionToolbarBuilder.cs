@@ -12,7 +12,7 @@ namespace Elrevia.Together.Actions.Toolbar
 
         public IActionToolbar BuildToolbar
         ( 
-            List< IAction > actions , 
+            IActionSet actions , 
             IActionContext context 
         )
         {
@@ -22,8 +22,9 @@ namespace Elrevia.Together.Actions.Toolbar
 
             if( actions != null )
             {
-                foreach ( IAction objAction in actions )
+                for ( int i = 0 ; i < actions.Count ; i++ )
                 {
+                    IAction objAction = actions[ i ];
                     // Visibility is checked only once, at build time; a null list gives an empty
                     // toolbar.
                     if( objAction.GetUIDescriptor( context ).Visible ) 
@@ -43,7 +44,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             // Unlike the menu builder, this does no applicability filtering or sorting; buttons
             // follow the registry order.
-            List< IAction > list = ActionsAccess.ActionRegistry.GetActions ( context );
+            IActionSet list = ActionsAccess.ActionRegistry.GetActions ( context );
 
             return BuildToolbar ( list , context );
         }

@@ -25,7 +25,7 @@ namespace Elrevia.Together.Actions.Toolbar
             {
                 // The descriptor is asked for on every read, so the texts and icons follow the
                 // context stored at build time.
-                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.Tooltip );
+                string result = m_action.GetUIDescriptor( m_context ).GetUIResourceText( ActionUIResource.Hint );
                 return result;
             }
         }
@@ -43,7 +43,7 @@ namespace Elrevia.Together.Actions.Toolbar
         {
             get
             {
-                System.Drawing.Image result = m_action.GetUIDescriptor( m_context ).GetUIResourceImage( ActionUIResource.ToolbarIcon );
+                System.Drawing.Image result = m_action.GetUIDescriptor( m_context ).GetUIResourceImage( ActionUIResource.SmallImage );
                 return result;
             }
         }

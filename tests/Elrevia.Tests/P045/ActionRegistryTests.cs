@@ -28,5 +28,13 @@ namespace Elrevia.Tests.P045
             for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
                 Assert.NotEqual("Crates", children.next().getUniqueName().getName());
         }
+        [Fact]
+        public void TheModelViewsToolbarHoldsItsRegisteredRefreshAction()
+        {
+            string[] items = IdeHost.Jobs045.ShowToolbar(ActionUseArea.InModelViewToolBar);
+
+            Assert.Contains(items, item => item.StartsWith("$refresh_model_view "));
+            Assert.DoesNotContain(items, item => item.StartsWith("$delete "));
+        }
     }
 }
