@@ -98,7 +98,7 @@ namespace IdeHost
             new object[] { "together-performers", "name [new-name]: a plug-in's model extension on 078's basic performers: a package created under the model and renamed through its name performer; prints what the post-create and post-property performers heard (078, 085)", (Job)Jobs078.Performers },
             new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
             new object[] { "bdp-designers", "[connection-name]: a BdpConnection, BdpCommand and BdpDataAdapter on a designed form: their designers' verbs, the connection picked through the connection string editor, the connection, command text and data adapter editors opened under Xvfb (009)", (Job)Jobs009Design.Designers },
-            new object[] { "data-explorer", "name \"odbc connection string\": the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists, and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
+            new object[] { "data-explorer", "name \"odbc connection string\" [dbx-folder]: the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists (with a folder, the DBX drivers and connections of its ini files too), and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
         };
 
         [STAThread]

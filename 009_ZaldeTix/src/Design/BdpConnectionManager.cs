@@ -41,7 +41,7 @@ namespace ZaldeTix.Design
 
 		private static XmlNodeList ReadNodes(string fileName)
 		{
-			string file = AppDomain.CurrentDomain.BaseDirectory + fileName;
+			string file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileName);
 			if (!System.IO.File.Exists(file))
 				return null;
 			XmlDocument doc = new XmlDocument();

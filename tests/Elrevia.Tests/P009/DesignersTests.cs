@@ -4,13 +4,12 @@ using Xunit;
 
 namespace Elrevia.Tests.P009
 {
-    // The BDP designers on a designed form: their verbs, the connection string editor's list (the
-    // test host's folder holds no BdpConnections.xml, so only its new-connection entry), and the
-    // three editors open under Xvfb.
+    // The BDP designers on a designed form: their verbs, a named connection picked through the
+    // connection string editor, and the three editors open under Xvfb.
     public class DesignersTests
     {
         [Fact]
-        public void TheDesignersOfferTheirVerbsAndTheEditorsOpen()
+        public void TheConnectionStringEditorGivesANamedConnectionAndTheEditorsOpen()
         {
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
@@ -25,7 +24,8 @@ namespace Elrevia.Tests.P009
             }
             string text = output.ToString();
             Assert.Contains("bdpDataAdapter1: BdpDataAdapterDesigner [Configure Data Adapter...]", text);
-            Assert.Contains("  <New Connection...>", text);
+            Assert.Contains("changed: ConnectionString", text);
+            Assert.Contains("ConnectionOptions = DriverName=MySQL", text);
             Assert.Contains("BdpCommandTextEditor \"Command Text Editor\": open", text);
             Assert.DoesNotContain(": closed", text);
         }

@@ -6,7 +6,8 @@ using Xunit;
 namespace Elrevia.Tests.P049
 {
     // The data explorer's ADO.NET connections: kept in its settings by its connection manager,
-    // listed under the provider its shipped settings offer, and opened over the ODBC DSN of Install.
+    // listed under the provider its shipped settings offer, and opened over the ODBC DSN of Install;
+    // the DBX drivers and connections of the example ini files the registry names.
     public class ExplorerConnectionsTests
     {
         [Fact]
@@ -17,7 +18,7 @@ namespace Elrevia.Tests.P049
             Console.SetOut(output);
             try
             {
-                Assert.Equal(0, IdeHost.Jobs049.Explorer(new string[] { "elrevia-test", "DSN=elrevia;UID=elrevia;PWD=elrevia" }));
+                Assert.Equal(0, IdeHost.Jobs049.Explorer(new string[] { "elrevia-test", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") }));
             }
             finally
             {
@@ -25,6 +26,7 @@ namespace Elrevia.Tests.P049
             }
             string text = output.ToString();
             Assert.Contains("provider Odbc Data Provider: ", text);
+            Assert.Contains("dbx driver MYSQL: MYSQLCONNECTION", text);
             Assert.Contains("elrevia-test (System.Data.Odbc): Open", text);
             Assert.Contains("elrevia-test: Closed", text);
         }

@@ -6,8 +6,6 @@ namespace ZaldeTix.Explorer
     using ZaldeTix.Schema;
 
     using ZaldeTix.Common;
-    using ZaldeTix.Schema.Providers;
-    using ZaldeTix.Metadata;
 
 
 	using System.Configuration;
