@@ -12,56 +12,49 @@ namespace Elrevia.Studio.Refactoring
 	/// project's assemblies in the import dialog, the name under the cursor preselected, and hands the type
 	/// chosen and its namespace to the language, which adds what uses it.
 	/// </summary>
-	public abstract class DotNetImportRefactoring
+	public abstract class DotNetImportRefactoring : BaseScopeImportRefactoring
 	{
 		protected abstract string[] GetAssemblies();
 		protected abstract ITypeResolutionService GetTypeResService();
-		protected abstract void DoImport(string typeName, string fullName);
 
-		public virtual string Caption
+		/// <summary>Imports the type chosen, by its name and its full name.</summary>
+		protected virtual void DoImport(string typeName, string fullName)
+		{
+		}
+
+		public override string Caption
 		{
 			get { return "Import Namespace"; }
 		}
 
-		public virtual string GetKind()
+		protected override ImportForm CreateImportForm()
 		{
-			return RefactoringKinds.ImportNamespaceKind;
+			return new ImportForm(DoGetDefaultTypeName());
 		}
 
-		protected virtual string DoGetDefaultTypeName()
+		/// <summary>mscorlib's and the project's assemblies' public types.</summary>
+		protected override void DoAddItems()
 		{
-			return "";
-		}
-
-		/// <summary>Opens the import dialog and imports the type chosen.</summary>
-		public virtual void Invoke()
-		{
-			using (ImportForm form = new ImportForm(DoGetDefaultTypeName()))
+			// mscorlib: every .NET project references it without naming it among its assemblies
+			ArrayList paths = new ArrayList(GetAssemblies());
+			paths.Insert(0, typeof(object).Assembly.Location);
+			foreach (string path in paths)
 			{
-				form.SetCaption(Caption);
-				form.BeginUpdate();
-				// mscorlib: every .NET project references it without naming it among its assemblies
-				ArrayList paths = new ArrayList(GetAssemblies());
-				paths.Insert(0, typeof(object).Assembly.Location);
-				foreach (string path in paths)
+				try
 				{
-					try
-					{
-						foreach (Type t in Assembly.LoadFrom(path).GetExportedTypes())
-							form.AddItem(new BaseImportStruct(t.Name, t.Namespace));
-					}
-					catch (Exception)
-					{
-						// an assembly that can't be read adds no types
-					}
+					foreach (Type t in Assembly.LoadFrom(path).GetExportedTypes())
+						AddItem(new BaseImportStruct(t.Name, t.Namespace));
 				}
-				form.EndUpdate();
-				if (form.ShowDialog() == DialogResult.OK && form.get_ImportInfo() != null)
+				catch (Exception)
 				{
-					BaseImportStruct chosen = form.get_ImportInfo();
-					DoImport(chosen.TypeName, chosen.UnitName == null ? chosen.TypeName : chosen.UnitName + "." + chosen.TypeName);
+					// an assembly that can't be read adds no types
 				}
 			}
+		}
+
+		protected override void DoImport(BaseImportStruct chosen)
+		{
+			DoImport(chosen.TypeName, chosen.UnitName == null ? chosen.TypeName : chosen.UnitName + "." + chosen.TypeName);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+extern alias DelphiRuntime;
 using System;
 using System.Collections;
 using System.Text;
@@ -8,6 +9,7 @@ using System.Collections.Generic;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Delphi;
+using TUnitNameAttribute = DelphiRuntime::Elrevia.Delphi.TUnitNameAttribute;
 namespace Elrevia.Studio.Delphi
 {
 	internal class DelphiImportStruct : BaseImportStruct
