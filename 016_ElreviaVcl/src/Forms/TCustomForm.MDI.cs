@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Forms
         const uint WM_MDICASCADE = 0x0227;
         const uint WM_MDIICONARRANGE = 0x0228;
         const uint WM_MDIGETACTIVE = 0x0229;
-        static readonly int[] ShowCommands = { 1, 6, 3 }; // SW_SHOWNORMAL, SW_MINIMIZE, SW_SHOWMAXIMIZED
+        protected internal static readonly int[] ShowCommands = { 1, 6, 3 }; // SW_SHOWNORMAL, SW_MINIMIZE, SW_SHOWMAXIMIZED
 
         internal TWindowState FWindowState;
 

@@ -57,6 +57,15 @@ namespace Elrevia.Vcl.Forms
 
         public override void Dispose()
         {
+            Destroy();
+        }
+
+        /// <summary>
+        /// The destructor under its own name, which descendants (the designer's windows) override;
+        /// Dispose calls it.
+        /// </summary>
+        public virtual void Destroy()
+        {
             if (!Disposed_)
                 DoDestroy();
             if (!Disposed_ && Unit.Screen != null)

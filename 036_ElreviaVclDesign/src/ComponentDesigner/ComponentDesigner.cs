@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     /// <summary>
     /// Stores the arguments as given, with no null or range checks.
     /// </summary>
-    public TCustomModuleReg(int AGroup, [TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] TBaseCustomModule.TMetaClass ACustomModuleClass, [TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] ClassReference ABaseClass) : 
+    public TCustomModuleReg(int AGroup, [TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))] TBaseCustomModule.bw ACustomModuleClass, [TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] ClassReference ABaseClass) : 
         base()
     {
       FGroup = AGroup;
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
     
     [TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))]
     [Browsable(false)]
-    public TBaseCustomModule.TMetaClass CustomModuleClass
+    public TBaseCustomModule.bw CustomModuleClass
     {
       [return: TAliasType(typeof(Elrevia.Vcl.Design.DesignIntf.TCustomModuleClass))]
       get

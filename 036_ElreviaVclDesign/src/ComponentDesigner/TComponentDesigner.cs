@@ -555,7 +555,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// </summary>
 		protected internal bool IsNestable([In] string ClassName)
 		{
-			TBaseCustomModule.Klass CMC = FindCustomModuleClass(ClassName);
+			TBaseCustomModule.bw CMC = FindCustomModuleClass(ClassName);
 			return (CMC != null && (CMC.Create(null, null) as ICustomModule)
 			   .Nestable());
 		}
@@ -689,9 +689,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// load can be found. Returns null for an empty name or no match.
 		/// </summary>
 		[return: TAliasType(typeof(TCustomModuleClass))]
-		protected internal TBaseCustomModule.Klass FindCustomModuleClass([In] string AClassName)
+		protected internal TBaseCustomModule.bw FindCustomModuleClass([In] string AClassName)
 		{
-			TBaseCustomModule.Klass Result = null;
+			TBaseCustomModule.bw Result = null;
 			if (AClassName != null && AClassName.Length > 0)
 			{
 				Environment.LoadCustomModuleClass(AClassName, this as IComponentDesigner);

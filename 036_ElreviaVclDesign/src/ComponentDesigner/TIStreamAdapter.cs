@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			}
 		}
 
-		public override void SetSize(long NewSize)
+		protected override void SetSize(long NewSize)
 		{
 			stream.SetSize(NewSize);
 		}

@@ -126,7 +126,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
 				reader = new global::Elrevia.Vcl.Classes.TReader(stream, (int)1024);
 				try
 				{
-					reader.OnSetName = new TSetNameEvent(ReaderSetName);
+					reader.set_OnSetName(new TSetNameEvent(ReaderSetName));
 					// FPasteOwner and FSelections must be set before ReadComponents, because the
 					// callbacks read them during the read.
 					FPasteOwner = AOwner;
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
 		}
 		public virtual void WindowShow()
 		{
-			if (Visible) global::Elrevia.Vcl.Windows.Unit.ShowWindow(Handle, (int)bm.a[((int)WindowState)]);
+			if (Visible) global::Elrevia.Vcl.Windows.Unit.ShowWindow(Handle, (int)ShowCommands[((int)WindowState)]);
 		}
         [BrowsableAttribute(false)]
         public bool Active
@@ -246,10 +246,10 @@ namespace Elrevia.Vcl.Design.DesignWindows
         {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Design.DesignWindows.Unit).TypeHandle);
         }
-		public TDesignWindow(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In(), DefaultParameterValue((global::Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)0)] global::Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Options) : base(AOwner, (int)Dummy, Options)
+		public TDesignWindow(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In(), DefaultParameterValue((global::Elrevia.Vcl.Forms.va)0)] global::Elrevia.Vcl.Forms.va Options) : base(AOwner, (int)Dummy, Options)
 		{
 		}
-		protected internal override void Activate()
+		public override void Activate()
 		{
 			base.Activate();
 		}

@@ -1,0 +1,23 @@
+using Elrevia.Delphi;
+using Elrevia.Vcl.Messages;
+
+namespace Elrevia.Vcl.Forms
+{
+    public partial class TCustomForm
+    {
+        /// <summary>The window became active (any Active but WA_INACTIVE): the form is told.</summary>
+        [MessageMethod(6)]
+        public virtual void WMActivate(ref TWMActivate Message)
+        {
+            if (Message.Active != 0)
+                Activate();
+        }
+
+        /// <summary>Runs OnActivate; descendants (the designer's windows) override it.</summary>
+        public virtual void Activate()
+        {
+            if (FOnActivate != null)
+                FOnActivate(this);
+        }
+    }
+}
