@@ -280,6 +280,27 @@ namespace Elrevia.Vcl.ActnMan
             }
         }
 
+        /// <summary>
+        /// Lays the controls of the shown items out in a row (or a column, by the orientation),
+        /// each at its own size, from the margins (the far ones for right-to-left and
+        /// bottom-to-top), Spacing apart.
+        /// </summary>
+        protected override void AlignControls(TControl AControl, ref Elrevia.Vcl.Types.TRect Rect)
+        {
+            bool Vertical = FOrientation == TBarOrientation.boTopToBottom || FOrientation == TBarOrientation.boBottomToTop;
+            bool Reversed = FOrientation == TBarOrientation.boRightToLeft || FOrientation == TBarOrientation.boBottomToTop;
+            int Pos = Vertical ? VertMargin : HorzMargin;
+            for (TActionClientItem Item = FindFirstVisibleItem(); Item != null; Item = FindNextVisibleItem(Item))
+            {
+                TControl Control = Item.Control;
+                int Size = Vertical ? Control.Height : Control.Width;
+                int At = Reversed ? (Vertical ? ClientHeight : ClientWidth) - Pos - Size : Pos;
+                if (Vertical) Control.SetBounds(HorzMargin, At, Control.Width, Control.Height);
+                else Control.SetBounds(At, VertMargin, Control.Width, Control.Height);
+                Pos += Size + Spacing;
+            }
+        }
+
         /// <summary>A bar item's AutoSize changed: the bar is laid out again.</summary>
         protected internal virtual void AutoSizingChanged()
         {

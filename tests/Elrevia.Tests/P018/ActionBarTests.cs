@@ -8,7 +8,7 @@ namespace Elrevia.Tests.P018
     public class ActionBarTests
     {
         [Fact]
-        public void AToolBarShowsItsBarItemsAsControlsAndJoinsAManagerOnce()
+        public void AToolBarLaysItsBarItemsOutAsControlsAndJoinsAManagerOnce()
         {
             var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
             TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
@@ -18,6 +18,9 @@ namespace Elrevia.Tests.P018
             Assert.Same(Manager, ToolBar.ActionManager);
             Assert.Equal(2, ToolBar.ControlCount);
             Assert.Equal("&Copy", ToolBar.Items[1].Control.Caption);
+            // Laid out in a row from the margin, each control after the one before.
+            Assert.Equal(ToolBar.HorzMargin + ToolBar.Items[0].Control.Width + ToolBar.Spacing, ToolBar.Items[1].Control.Left);
+            Assert.Equal(ToolBar.VertMargin, ToolBar.Items[1].Control.Top);
 
             // A bar given a manager takes a new bar item of it, once.
             var Other = new TActionToolBar(Form);
