@@ -1,6 +1,7 @@
 // The actions' services, registered by the core's ServiceProviderBase.Startup when
 // Config/Plugins.config lists this assembly as a <Service>.
 using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Menu;
 using Elrevia.Together.OpenAPI3.Actions.Toolbar;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 
@@ -11,3 +12,5 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherService(typeof(IActionContextCreator), typeof(Elrevia.Together.Actions.Context.ActionContextCreator), true, false)]
 // ActionsAccess.ToolbarBuilder: the toolbars of a use area's actions (the model view's).
 [assembly: TogetherService(typeof(IActionToolbarBuilder), typeof(Elrevia.Together.Actions.Toolbar.ActionToolbarBuilder), true, false)]
+// ActionsAccess.MenuBuilder: the menus of a context's actions, by group and priority.
+[assembly: TogetherService(typeof(IActionMenuBuilder), typeof(Elrevia.Together.Actions.Menu.ActionMenuBuilder), true, false)]

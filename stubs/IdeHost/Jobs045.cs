@@ -4,7 +4,9 @@
 // package through the registry and the context creator, as the model view's menu does.
 using System;
 using System.Collections;
+using System.Linq;
 using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Menu;
 using Elrevia.Together.OpenAPI3.Actions.Toolbar;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
@@ -144,6 +146,67 @@ namespace IdeHost
             ActionUseArea area = args.Length > 0 ? (ActionUseArea)Enum.Parse(typeof(ActionUseArea), args[0]) : ActionUseArea.InModelViewToolBar;
             Console.WriteLine("toolbar of " + area + ": " + ActionsAccess.ToolbarBuilder.GetType().FullName);
             foreach (string item in ShowToolbar(area))
+                Console.WriteLine("item: " + item);
+            return 0;
+        }
+
+        /// <summary>The menu of the context's registered actions, built by the core's menu
+        /// builder and shown as a menu strip in a window under Xvfb; returns each item (caption,
+        /// action id, disabled), indented by submenu.</summary>
+        public static string[] ShowMenu(IActionContext context)
+        {
+            IActionMenu menu = ActionsAccess.MenuBuilder.BuildMenu(context);
+            var items = new System.Collections.Generic.List<string>();
+            using (System.Windows.Forms.Form window = new System.Windows.Forms.Form())
+            {
+                System.Windows.Forms.MenuStrip strip = new System.Windows.Forms.MenuStrip();
+                System.Windows.Forms.ToolStripMenuItem top = new System.Windows.Forms.ToolStripMenuItem("Actions");
+                AddItems(menu, top.DropDownItems);
+                strip.Items.Add(top);
+                window.Controls.Add(strip);
+                window.Show();
+                System.Windows.Forms.Application.DoEvents();
+                ListItems(top.DropDownItems, "", items);
+            }
+            return items.ToArray();
+        }
+
+        static void AddItems(IActionMenu menu, System.Windows.Forms.ToolStripItemCollection items)
+        {
+            for (int i = 0; i < menu.Count; i++)
+            {
+                IActionMenuItem item = menu[i];
+                if (item.IsSeparator) { items.Add(new System.Windows.Forms.ToolStripSeparator()); continue; }
+                System.Windows.Forms.ToolStripMenuItem menuItem = new System.Windows.Forms.ToolStripMenuItem(item.Caption, item.Icon, item.EventHandler);
+                menuItem.Enabled = item.Enabled;
+                menuItem.Tag = item.Action == null ? null : item.Action.Id;
+                if (item.IsSubmenu) AddItems(item.Submenu, menuItem.DropDownItems);
+                items.Add(menuItem);
+            }
+        }
+
+        static void ListItems(System.Windows.Forms.ToolStripItemCollection level, string indent, System.Collections.Generic.List<string> items)
+        {
+            foreach (System.Windows.Forms.ToolStripItem item in level)
+            {
+                if (item is System.Windows.Forms.ToolStripSeparator) { items.Add(indent + "-"); continue; }
+                items.Add(string.Format("{0}{1} {2}{3}", indent, item.Tag, item.Text, item.Enabled ? "" : " (disabled)"));
+                ListItems(((System.Windows.Forms.ToolStripMenuItem)item).DropDownItems, indent + "  ", items);
+            }
+        }
+
+        /// <summary>name [action ...]: a package added to the model, the actions made to apply to
+        /// packages (default the standard edit actions); the main menu of the package's actions
+        /// shown under Xvfb and its items listed.</summary>
+        public static int Menu(string[] args)
+        {
+            string[] actions = args.Length > 1 ? args.Skip(1).ToArray() : new string[] { "$cut", "$copy", "$paste", "$delete", "$rename_element" };
+            var store = new PackageStore("Module.IdeHost");
+            store.Name = args.Length > 0 ? args[0] : "package";
+            JobsModeling.StartCore(store, new PackageActions("Module.IdeHost.Actions", actions));
+            Entity package = ModelAccess.getInstance().createChildEntity("Package", null);
+            Console.WriteLine("menu of " + store.Name + ": " + ActionsAccess.MenuBuilder.GetType().FullName);
+            foreach (string item in ShowMenu(ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu, package)))
                 Console.WriteLine("item: " + item);
             return 0;
         }

@@ -102,6 +102,7 @@ namespace IdeHost
             new object[] { "together-action", "action name ...: packages added to the model, a registered action (e.g. $delete) run on the first through the action registry and the context creator; the model's packages before and after (045)", (Job)Jobs045.Action },
             new object[] { "together-modelview", "[name ...]: packages added to the model; the model view (the core's IModelViewService) shown in a window under Xvfb and its tree listed (043)", (Job)Jobs043.ModelView },
             new object[] { "together-toolbar", "[area]: the toolbar of an area's registered actions (default the model view's, InModelViewToolBar) built by the core's toolbar builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Toolbar },
+            new object[] { "together-menu", "name [action ...]: a package added to the model and the actions made to apply to it (default the standard edit actions); the main menu of its registered actions built by the core's menu builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Menu },
         };
 
         [STAThread]

@@ -80,7 +80,7 @@ namespace Elrevia.Together.Actions.Menu
         /// <param name="actions">the actions existing in the registry.</param>
         /// <param name="context">the context for which we build the menu.</param>
         /// <returns>the menu made of IActionMenuItem objects, submenus and separators.</returns>
-        public IActionMenu BuildMenu( List<IAction> actions , IActionContext context ) 
+        public IActionMenu BuildMenu( IActionSet actions , IActionContext context ) 
         {
             List<IAction> applicableActions = new List<IAction>();
 
@@ -90,8 +90,9 @@ namespace Elrevia.Together.Actions.Menu
             // is off.
             bool bIsCppLanguage = (strLanguage != null && strLanguage.Length>0) ? "cpp".Equals(strLanguage) : false;
 
-            foreach ( IAction action in actions )
+            for ( int i = 0 ; i < actions.Count ; i++ )
             {
+                IAction action = actions[ i ];
                 // QA actions are not offered for C++ elements, so they are filtered out.
                 if ( bIsCppLanguage && action.Id.StartsWith("$qa_") )
                 {
@@ -145,7 +146,7 @@ namespace Elrevia.Together.Actions.Menu
         }
 
         /// <summary>
-        /// This method is a shortcut of BuildMenu( List actions , IActionContext context ) 
+        /// This method is a shortcut of BuildMenu( IActionSet actions , IActionContext context ) 
         /// which constructs an internal list of actions by searching the registry before 
         /// forwarding the call.
         /// </summary>
@@ -153,11 +154,8 @@ namespace Elrevia.Together.Actions.Menu
         /// <returns>the areate menu composed by the actions applicable.</returns>
         public IActionMenu BuildMenu( IActionContext context ) 
         {
-            // The false argument is passed through to the registry lookup; the actions are
-            // filtered again by BuildMenu.
-            List<IAction> list = ((ActionRegistry)ActionsAccess.ActionRegistry).GetActions( context , false );
-
-            return BuildMenu( list , context );
+            // The registry's set of the context's actions; BuildMenu filters them again.
+            return BuildMenu( ActionsAccess.ActionRegistry.GetActions( context ) , context );
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace Elrevia.Together.Actions.Menu
                 switch(m_kind) 
                 {
                     case MenuItemKind.Item :
-                            result = m_uiDescriptor.GetUIResourceText(ActionUIResource.Caption );
+                            result = m_uiDescriptor.GetUIResourceText(ActionUIResource.MenuCaption );
                         break;
                     case MenuItemKind.Separator :
                             // Separators report "-" as their caption.
@@ -95,7 +95,7 @@ namespace Elrevia.Together.Actions.Menu
                 System.Drawing.Image result = null;
                 if( m_kind == MenuItemKind.Item ) 
                 {
-                    result = m_uiDescriptor.GetUIResourceImage( ActionUIResource.Icon );
+                    result = m_uiDescriptor.GetUIResourceImage( ActionUIResource.MenuImage );
                 }
                 return result;
             }

@@ -36,5 +36,17 @@ namespace Elrevia.Tests.P045
             Assert.Contains(items, item => item.StartsWith("$refresh_model_view "));
             Assert.DoesNotContain(items, item => item.StartsWith("$delete "));
         }
+        [Fact]
+        public void ThePackagesMenuListsTheDeleteItAppliesTo()
+        {
+            ActionsAccess.ActionRegistry.AddActionInfo(new ActionInfo("$delete", "Package"));
+            PackagePlugin.Store.Name = "Barrels";
+            Entity package = ModelAccess.getInstance().createChildEntity("Package", null);
+
+            string[] items = IdeHost.Jobs045.ShowMenu(ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InMainMenu, package));
+
+            Assert.Contains(items, item => item.StartsWith("$delete ") && !item.EndsWith("(disabled)"));
+            Assert.DoesNotContain(items, item => item.StartsWith("$refresh_model_view "));
+        }
     }
 }
