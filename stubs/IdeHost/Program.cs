@@ -110,6 +110,7 @@ namespace IdeHost
             new object[] { "together-modelview", "[name ...]: packages added to the model; the model view (the core's IModelViewService) shown in a window under Xvfb and its tree listed (043)", (Job)Jobs043.ModelView },
             new object[] { "together-toolbar", "[area]: the toolbar of an area's registered actions (default the model view's, InModelViewToolBar) built by the core's toolbar builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Toolbar },
             new object[] { "data-explorer", "name \"odbc connection string\" [dbx-folder]: the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists (with a folder, the DBX drivers and connections of its ini files too), and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
+            new object[] { "together-menu", "name [action ...]: a package added to the model and the actions made to apply to it (default the standard edit actions); the main menu of its registered actions built by the core's menu builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Menu },
         };
 
         [STAThread]
