@@ -97,6 +97,7 @@ namespace IdeHost
             new object[] { "mediaplayer", "file: a media player on a form opened on the file and played (020; MCI is Win32)", (Job)Jobs020.MediaPlayer },
             new object[] { "together-performers", "name [new-name]: a plug-in's model extension on 078's basic performers: a package created under the model and renamed through its name performer; prints what the post-create and post-property performers heard (078, 085)", (Job)Jobs078.Performers },
             new object[] { "refactor-dialogs", "open the refactoring dialogs (change signature, safe delete) under Xvfb and list their controls (051)", (Job)Jobs051.Dialogs },
+            new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
         };
 
         [STAThread]

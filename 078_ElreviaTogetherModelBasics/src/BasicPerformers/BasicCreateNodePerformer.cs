@@ -36,9 +36,11 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
             switch (nAction)
             {
                 case PerformerAction.CanCreate:
+                case PerformerAction.LINK:
                     res = CanCreate(data[0] as Entity, data[1] as string, data[2] as Entity);
                     break;
                 case PerformerAction.Create:
+                case PerformerAction.FIND_UIN_ENTRY:
                     res = Create(data[0] as Entity, data[1] as string, data[2] as Entity);
                     break;
                 default:

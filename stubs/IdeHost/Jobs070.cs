@@ -1,0 +1,90 @@
+// Stands in for the native IDE core: the job of the code-model performers (070). The C# language
+// support module that registered them (Elrevia.Together.LanguageSupport.CSharp, which 041's
+// IntegrationConfig names) is in no folder: the host's model extension registers 070's performers
+// as a language module does (DelphiModule, 058), and lists the code model's projects under the model.
+using System;
+using System.Collections;
+using Elrevia.SCI;
+using Elrevia.Together.ModelPerformers.Basics;
+using Elrevia.Together.ModelPerformers.Create;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Elrevia.Together.OpenAPI3.SCI;
+
+namespace IdeHost
+{
+    public static class Jobs070
+    {
+        class Meta : NodeMetaData
+        {
+            public Meta(string metaclass, params string[] children) : base(metaclass)
+            {
+                foreach (string child in children)
+                    addChild(child);
+            }
+        }
+
+        /// <summary>The C# model extension: the code model's projects as the model's children
+        /// (070's project descriptors), and a class created in a project by 070's CreateClassPerformer.</summary>
+        public class CSharpExtension : ModelExtensionProvider, IPerformer
+        {
+            public CSharpExtension() : base("Module.IdeHost.CSharp")
+            {
+                // The model's code helper, which 026's DiagramModule (not loaded) makes at its start.
+                if (SciHelperAccess.SciHelper == null)
+                    new Elrevia.Together.Model3.scihelper.SciHelperImpl();
+                addMetaData(new Meta("Model", "Project"));
+                addMetaData(new Meta("Project", "Class"));
+                addMetaData(new Meta("Class"));
+                addPerformer("ChildEntities", "Model", null, this);
+                addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
+            }
+
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                if (action != PerformerAction.GET_CHILDREN_PROPERTY)
+                    return null;
+                ArrayList projects = new ArrayList();
+                foreach (SciProject project in SciModelAccess.Model.Projects())
+                    projects.Add(SciUinDescriptorAdapter.CreateProjectUNDescriptor(project));
+                return new UniqueNameDescriptorEnumerator(projects);
+            }
+        }
+
+        /// <summary>folder: the folder opened as a C# project; the model lists it, and a class is
+        /// created in it through 070's CreateClassPerformer, which adds it to the project's code
+        /// through the code model; prints the new class and the file that holds it.</summary>
+        public static int CreateClass(string[] args)
+        {
+            JobsModeling.StartCore(new CSharpExtension());
+            Jobs077.Open(args, 0);
+            Model model = ModelAccess.getInstance();
+            Entity project = null;
+            for (EntityEnumeration children = model.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                Console.WriteLine("model child: {0} {1}", child.getUniqueName().getMetaclass(), child.getUniqueName().getName());
+                if (child.getUniqueName().getMetaclass() == "Project")
+                    project = child;
+            }
+            if (project == null)
+                return 1;
+            string[] before = System.IO.Directory.GetFiles(args[0], "*.cs");
+            Entity created = project.createChildEntity("Class", null);
+            Console.WriteLine("created: " + (created == null ? "none" : created.getUniqueName().getMetaclass() + " " + created.getUniqueName().getName()));
+            SciElement element = created == null ? null : SciHelperAccess.SciHelper.FindSciElement(created);
+            if (element != null)
+                Console.WriteLine("code: {0} {1} in {2}", element.Kind, element.QualifiedName, element.ContainingFile == null ? "no file" : System.IO.Path.GetFileName(element.ContainingFile.Name));
+            // The code model writes the new class to a file of its own; 002's project does not
+            // report the class back (no Created change after its Synchronize), so the performer
+            // gets no element and the model none: the job stops there (README).
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+                if (Array.IndexOf(before, file) < 0)
+                    Console.WriteLine("new file: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file).Trim().Replace("\n", " "));
+            return created == null ? 1 : 0;
+        }
+    }
+}
