@@ -111,6 +111,7 @@ namespace IdeHost
             new object[] { "together-toolbar", "[area]: the toolbar of an area's registered actions (default the model view's, InModelViewToolBar) built by the core's toolbar builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Toolbar },
             new object[] { "data-explorer", "name \"odbc connection string\" [dbx-folder]: the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists (with a folder, the DBX drivers and connections of its ini files too), and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
             new object[] { "together-menu", "name [action ...]: a package added to the model and the actions made to apply to it (default the standard edit actions); the main menu of its registered actions built by the core's menu builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Menu },
+            new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
         };
 
         [STAThread]
