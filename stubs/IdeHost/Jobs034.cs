@@ -58,15 +58,23 @@ namespace IdeHost
                 }
                 catch (Exception e) when (!(e is com.elrevia.refactoring.service.RefactoringException))
                 {
-                    // The search's progress dialog is parented to the IDE's main window.
+                    // Where the search stops.
                     Console.WriteLine("stops: {0} in {1}.{2}", e.GetType().Name, e.TargetSite.DeclaringType.Name, e.TargetSite.Name);
                     return 1;
                 }
                 worker.prepare();
                 if (Problems(worker.getProblems()))
                     return 1;
+                // The usages the search found, then the refactoring (its file and theirs are
+                // written) and the element as it is named now.
+                com.elrevia.tg.sci.enums.SciReferenceEnumeration references = worker.searcher.getResults().getReferences();
+                while (references.hasMoreElements())
+                {
+                    com.elrevia.tg.sci.SciReference usage = references.nextSciReference();
+                    Console.WriteLine("usage: {0} in {1}", usage.getReferenceText(), System.IO.Path.GetFileName(usage.getContainingFile().getName()));
+                }
                 com.elrevia.refactoring.@base.AbstractRefactoring.performRefactoring(worker);
-                Console.WriteLine("{0}: {1}", worker.getDescription(), worker.getState());
+                Console.WriteLine("renamed: {0}", ((com.elrevia.tg.sci.SciElement)selected).getQualifiedName());
             }
             catch (com.elrevia.refactoring.service.RefactoringException e)
             {
@@ -92,6 +100,11 @@ namespace IdeHost
         internal static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
         {
             Register();
+            // The IDE's main window, which its dialogs are owned by (041's progress dialog is
+            // parented to it through the UI service's dialog owner): hidden, under Xvfb.
+            Elrevia.Studio.Interop.IInteropHostApplication core = IdeCore.Host;
+            if (core.ParentWindow == null)
+                core.ParentWindow = new MainWindow();
             // 041's start made the code model anew (its SciGate), without the languages that the
             // code model's package entry registered: the entry runs again, as it does at the start.
             Elrevia.SCI.Initializer.IDERegister();
@@ -108,6 +121,13 @@ namespace IdeHost
             if (selected == null)
                 Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
             return selected;
+        }
+
+        /// <summary>The IDE's main window, as the core hands it to the host application: a hidden form.</summary>
+        class MainWindow : Elrevia.Studio.Interop.IGetMainFormHandle
+        {
+            readonly System.Windows.Forms.Form form = new System.Windows.Forms.Form();
+            public IntPtr Handle { get { return form.Handle; } }
         }
 
         /// <summary>

@@ -4,7 +4,8 @@
    nothing; GDI objects are handles from a counter; rectangle arithmetic is done here; the
    keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Windows are not stood in
    for: CreateWindowEx and the message loop stay missing, and the code stops there.
-   019_ElreviaVcl.dll.config maps these entries, and only these, to this library. */
+   019_ElreviaVcl.dll.config maps these entries, and only these, to this library;
+   041_ElreviaStudioTogether.dll.config maps 041's SetParent. */
 #include <stdint.h>
 #include <string.h>
 #include <stdlib.h>
@@ -272,6 +273,28 @@ void *GetProcAddress(HANDLE module, const char *name) { return 0; }
 /* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
 HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
 BOOL IsWindow(HANDLE window) { return 0; }
+
+/* A window's parent (SetParent, which the modeling feature's IDE service calls on windows that
+   Mono's own window system made): remembered for each window, the previous one answered; the
+   windows themselves are not moved, since this device draws none. */
+static struct { intptr_t child, parent; } parents[256];
+static int parent_count;
+intptr_t SetParent(intptr_t child, intptr_t parent)
+{
+  int i;
+  intptr_t previous;
+  for (i = 0; i < parent_count && parents[i].child != child; i++)
+    ;
+  if (i == parent_count) {
+    if (parent_count == 256)
+      return 0;
+    parents[parent_count].child = child;
+    parents[parent_count++].parent = 0;
+  }
+  previous = parents[i].parent;
+  parents[i].parent = parent;
+  return previous;
+}
 
 /* Registered window messages: one number per name, from 0xC000 up. */
 static char messages[256][64];

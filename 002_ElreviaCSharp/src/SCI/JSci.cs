@@ -32,7 +32,9 @@ namespace Elrevia.CSharp.SCI
 
 		string J.SciObject.getLanguage() { return AsSciObject.Language; }
 		J.SciFile J.SciObject.getContainingFile() { return (J.SciFile)AsSciObject.ContainingFile; }
-		J.SciScope J.SciObject.getContainingScope() { return (J.SciScope)AsSciObject.ContainingScope; }
+		// A namespace holds its classes here and is no scope of the refactorings' model (050, where
+		// a namespace declaration of a file is): the file that the namespace's text stands in is.
+		J.SciScope J.SciObject.getContainingScope() { return AsSciObject.ContainingScope as J.SciScope ?? (AsSciObject.ContainingScope != null ? (J.SciScope)AsSciObject.ContainingFile : null); }
 		J.SciTextPositions J.SciObject.getPositions() { return JSci.Positions(AsSciObject.Positions); }
 		string J.SciObject.getText() { return AsSciObject.GetText(); }
 		bool J.SciObject.isReadOnly() { return AsSciObject.ReadOnly; }

@@ -574,7 +574,7 @@ namespace Elrevia.CSharp.SCI {
 		string SciProject.Language { get { return "csharp"; } }
 
 		SciLanguageHelper SciProject.GetLanguageHelper() {
-			return null;
+			return LanguageHelper;
 		}
 		
 		SciNamespace SciProject.RootNamespace {

@@ -6,7 +6,8 @@ namespace Elrevia.Tests.P034
 {
     // The rename refactoring works on the refactorings' code model (050), which 002's C# elements
     // implement too: a C# class gets the C# class rename's worker, whose check refuses a name that
-    // is no identifier (the file stays as it was); a library's class (071) reaches the refactoring,
+    // is no identifier (the file stays as it was), and which else searches the usages and renames
+    // the class, its file and theirs written; a library's class (071) reaches the refactoring,
     // which disables its action: the class is read-only.
     [Collection("TogetherCore")]
     public class RenameTests
@@ -56,6 +57,20 @@ namespace Elrevia.Tests.P034
             Run(new[] { "Demo.Circle", "Ring", folder }, out output);
             Assert.Contains("worker: com.elrevia.refactoring.plugins.rename.RenameClassCSWorker", output);
             Assert.DoesNotContain("(disabled)", output);
+        }
+
+        [Fact]
+        public void RenamingAClassWritesItsDeclarationAndItsUsagesInAnotherFile()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Project("P034Renamed");
+            File.WriteAllText(Path.Combine(folder, "Use.cs"), "namespace Demo { class Disc : Circle { Circle inner; } }");
+            string output;
+            Assert.Equal(0, Run(new[] { "Demo.Circle", "Ring", folder }, out output));
+            Assert.Contains("usage: Circle in Use.cs", output);
+            Assert.Contains("renamed: Demo.Ring", output);
+            Assert.Equal("namespace Demo { public class Ring { } }", File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.DoesNotContain("Circle", File.ReadAllText(Path.Combine(folder, "Use.cs")));
         }
 
         [Fact]

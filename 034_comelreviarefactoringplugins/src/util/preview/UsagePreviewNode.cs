@@ -22,9 +22,8 @@ namespace com.elrevia.refactoring.plugins.util.preview
         {
             if (declaration && obj is SciElement)
                 return ((SciElement)obj).getQualifiedName();
-            string text = obj.getText();
-            SciTextPositions positions = obj.getPositions();
-            return positions == null ? text : text + " (line " + positions.getStartLine() + ")";
+            // The code model's positions are offsets (076): a usage is its text, under its file's node.
+            return obj.getText();
         }
 
         public virtual SciTextPositions getNamePositions()
