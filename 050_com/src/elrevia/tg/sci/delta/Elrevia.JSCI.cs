@@ -365,8 +365,9 @@ namespace com.elrevia.tg.sci
                     enumeration = inheritanceList.inheritances();
                 }
             }
-            else
+            else if (aClass.getExtendsList() != null)
             {
+                // A delegate has no inheritance lists.
                 enumeration = aClass.getExtendsList().inheritances();
             }
 
@@ -387,10 +388,9 @@ namespace com.elrevia.tg.sci
         /// </summary>
         private static bool isInheritor(SciClass aClass, SciClass @base, java.util.Vector baseClasses)
         {
-            // Unlike the public overload, the extends list is assumed non-null here, while the
-            // implements list may be null.
-            SciInheritanceEnumeration enumeration = aClass.getExtendsList().inheritances();
-            while (enumeration.hasMoreElements())
+            // Either list may be null (a delegate has none).
+            SciInheritanceEnumeration enumeration = aClass.getExtendsList() != null ? aClass.getExtendsList().inheritances() : null;
+            while (enumeration != null && enumeration.hasMoreElements())
             {
                 SciClass extendedClass = (SciClass)enumeration.nextSciInheritance().getReferencedElement();
                 if (extendedClass == null || baseClasses.contains(extendedClass))
