@@ -19,6 +19,19 @@ namespace Elrevia.CSharp.SCI{
 		internal SourceClass(SourceProject project, SciScope scope, NamedNode node):base(project,scope,node){
 		}
 
+		/// <summary>A name that another element of the class's namespace or class holds is taken.</summary>
+		public override bool CanSetName(string newName) {
+			SciContainer container = scope as SciContainer;
+			if (container != null && container.Objects != null) {
+				foreach (object sibling in container.Objects) {
+					if (sibling != this && sibling is SciElement && ((SciElement)sibling).Name == newName) {
+						return false;
+					}
+				}
+			}
+			return base.CanSetName(newName);
+		}
+
 		protected override void VisitReferences(SciReferenceVisitor vistior, SciElement referencedElement) {
 			SciClass classInstance=this;
 			foreach (SciElement scEl in classInstance.Classes) {

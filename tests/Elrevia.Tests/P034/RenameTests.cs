@@ -88,6 +88,18 @@ namespace Elrevia.Tests.P034
         }
 
         [Fact]
+        public void ANameThatAnotherClassOfTheNamespaceHoldsIsTakenAndNothingChanges()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Project("P034Taken");
+            File.WriteAllText(Path.Combine(folder, "Other.cs"), "namespace Demo { class Ring { } }");
+            string output;
+            Assert.Equal(1, Run(new[] { "Demo.Circle", "Ring", folder }, out output));
+            Assert.Contains("refused: ", output);
+            Assert.Contains("class Circle", File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
+        [Fact]
         public void ANameThatIsNoIdentifierIsRefusedAndNothingChanges()
         {
             IdeHost.IdeCore.Start();
