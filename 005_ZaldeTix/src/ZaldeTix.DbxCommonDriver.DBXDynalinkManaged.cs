@@ -3,7 +3,7 @@ using Elrevia.Delphi;
 namespace ZaldeTix
 {
     [TUnitName("ZaldeTix.DBXDynalinkManaged")]
-    public class TDBXDynalinkDriverLoader : TDBXDynalinkDriverCommonLoader
+    public partial class TDBXDynalinkDriverLoader : TDBXDynalinkDriverCommonLoader
     {
         protected override TDBXMethodTable CreateMethodTable()
         {

@@ -13,7 +13,7 @@ namespace ZaldeTix
 		protected internal bool Disposed_;
 
 		/// <summary>Delphi Constructor</summary>
-		public TManagedMethodTable([global::Elrevia.Vcl.THandle] System.IntPtr LibraryHandle)
+		public TManagedMethodTable([global::Elrevia.Vcl.Windows.THandle] System.IntPtr LibraryHandle)
 		{
 			this.FLibraryHandle = LibraryHandle;
 		}
@@ -37,7 +37,7 @@ namespace ZaldeTix
 			// Resolves the named export from the library handle given to the constructor. A zero
 			// result means the export is absent, and the method then throws rather than handing
 			// back a null pointer.
-			Funcs = global::Elrevia.Vcl.Units.Windows.GetProcAddress(this.FLibraryHandle, MethodName);
+			Funcs = global::Elrevia.Vcl.Windows.Unit.GetProcAddress((int)this.FLibraryHandle, MethodName);
 			if (Funcs == System.IntPtr.Zero)
 			{
 				// A missing export is reported as a TDBXError with code 22. The message comes from

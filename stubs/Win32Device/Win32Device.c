@@ -264,9 +264,10 @@ BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t
 }
 
 /* The system: Windows version 6.0 (low byte major, next byte minor); no Win32 module is loaded
-   here, so a module has no handle and no entry points. */
+   here (nor can one be: LoadLibrary fails), so a module has no handle and no entry points. */
 uint32_t GetVersion(void) { return 6; }
 HANDLE GetModuleHandle(const char *name) { return 0; }
+HANDLE LoadLibrary(const char *name) { return 0; }
 void *GetProcAddress(HANDLE module, const char *name) { return 0; }
 
 /* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */

@@ -104,13 +104,13 @@ namespace ZaldeTix.Units {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Delphi.Units.System).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXCommon).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXPlatform).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXDelegate).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Windows).TypeHandle);
+            // (the DBXDelegate unit, in no file of this version, is not started)
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Windows.Unit).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.FMTBcd).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.SqlTimSt).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.DBCommonTypes).TypeHandle);
+            // (the DBCommonTypes unit, in no file, is not started)
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.ClassRegistry).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Classes.Unit).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.SysUtils).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXDynalinkManaged).TypeHandle);
             // Finalization is passed as a _FinalizeHandler before Initialization runs.
@@ -127,7 +127,7 @@ namespace ZaldeTix.Units {
             // operator on the class type. An unset field means nothing was registered, so there is
             // nothing to remove.
             if (((object)(global::ZaldeTix.Units.DBXDynalink.DBXDynalinkDriverLoaderClass) != null)) {
-                global::ZaldeTix.TClassRegistry.GetClassRegistry(global::ZaldeTix.TClassRegistry.__nd738657ddda47c50eba47c5e.__nb235c1e93c71e7796b98d39c).UnregisterClass(global::ZaldeTix.Units.DBXDynalink.SDYNALINK_LOADER_NAME);
+                global::ZaldeTix.TClassRegistry.GetClassRegistry(null).UnregisterClass(global::ZaldeTix.Units.DBXDynalink.SDYNALINK_LOADER_NAME);
             }
         }
         public static void Initialization() {
@@ -136,7 +136,7 @@ namespace ZaldeTix.Units {
             global::ZaldeTix.Units.DBXDynalink.DBXDynalinkDriverLoaderClass = global::ZaldeTix.TDBXDynalinkDriverLoader.a.x;
             // Finalization passes the same key to UnregisterClass. Changing the key in one place
             // without the other leaves this registration in place at shutdown.
-            global::ZaldeTix.TClassRegistry.GetClassRegistry(global::ZaldeTix.TClassRegistry.__nd738657ddda47c50eba47c5e.__nb235c1e93c71e7796b98d39c).RegisterRegistryClass(global::ZaldeTix.Units.DBXDynalink.SDYNALINK_LOADER_NAME, global::ZaldeTix.Units.DBXDynalink.DBXDynalinkDriverLoaderClass);
+            global::ZaldeTix.TClassRegistry.GetClassRegistry(null).RegisterRegistryClass(global::ZaldeTix.Units.DBXDynalink.SDYNALINK_LOADER_NAME, global::ZaldeTix.Units.DBXDynalink.DBXDynalinkDriverLoaderClass);
         }
         /// <summary>
         /// Lists each handle and delegate type this unit defines, one private field per type. Every
@@ -149,7 +149,7 @@ namespace ZaldeTix.Units {
             /// <summary>
             /// The wide string list type is carried as TStrings.
             /// </summary>
-            private global::Elrevia.Vcl.TStrings TWideStrings;
+            private global::Elrevia.Vcl.Classes.TStrings TWideStrings;
             private global::System.IntPtr TDBXCommonHandle;
             private global::System.IntPtr TDBXTransactionHandle;
             private global::System.IntPtr TDBXDriverHandle;
@@ -222,10 +222,8 @@ namespace ZaldeTix.Units {
             private global::ZaldeTix.TDBXReader_GetColumnMetadata TDBXReader_GetColumnMetadata;
             private global::ZaldeTix.TDBXReader_Next TDBXReader_Next;
             private global::ZaldeTix.TDBXMethodTable TDBXMethodTable;
-            private global::ZaldeTix.TDBXDynalinkReader TDBXDynalinkReader;
-            private global::ZaldeTix.TDBXDynalinkRow TDBXDynalinkRow;
-            private global::ZaldeTix.TDBXDynalinkCommand TDBXDynalinkCommand;
-            private global::ZaldeTix.TDBXDynalinkByteReader TDBXDynalinkByteReader;
+            // TDBXDynalinkReader, TDBXDynalinkRow, TDBXDynalinkCommand and TDBXDynalinkByteReader stay
+            // out (the row and command are in no file), so they are not listed here.
             private global::ZaldeTix.TDBXDynalinkTransaction TDBXDynalinkTransaction;
             private global::ZaldeTix.TDBXDynalinkConnection TDBXDynalinkConnection;
             private global::ZaldeTix.TDBXDynalinkDriver TDBXDynalinkDriver;

@@ -469,9 +469,9 @@ namespace ZaldeTix.Units
          RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
          RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
          RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
-         RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.DBCommonTypes).TypeHandle);
+         // (the DBCommonTypes unit, in no file, is not started)
          RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
-         RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
+         RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Windows.Unit).TypeHandle);
          RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.FMTBcd).TypeHandle);
          RuntimeHelpers.RunClassConstructor(typeof(ClassRegistry).TypeHandle);
          RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SqlTimSt).TypeHandle);

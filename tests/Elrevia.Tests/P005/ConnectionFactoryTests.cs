@@ -43,6 +43,17 @@ namespace Elrevia.Tests.P005
         }
 
         [Fact]
+        public void TheDynalinkLoaderIsMadeByClassNameAndStopsWhereItsAdapterLibraryCannotBeLoaded()
+        {
+            TDBXIniFileConnectionFactory Factory = Open(
+                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\nGetDriverFunc=getSQLDriverMYSQL\n",
+                "[Test]\nDriverName=MySQL\n");
+            TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Test", "", ""));
+            Assert.Equal(TDBXErrorCodes.DriverInitFailed, Error.ErrorCode);
+            Assert.Equal("SDriverLoadError", Error.Message);
+        }
+
+        [Fact]
         public void ADriversFileWithoutInstalledDriversIsRefused()
         {
             Assert.Throws<TDBXError>(() => Open("[MySQL]\nVendorLib=x\n", "[Test]\nDriverName=MySQL\n"));

@@ -38,9 +38,10 @@ namespace Elrevia.Tests.P080
             bool Changed = false;
             Connection.StateChange += (Sender, E) => Changed = true;
 
-            // The connection reaches the DBX driver registry, whose native-driver loader is not built.
-            EClassRegistryError Error = Assert.Throws<EClassRegistryError>(() => Connection.Open());
-            Assert.Equal("SInvalidClassName", Error.Message);
+            // The connection reaches the DBX driver registry's dynalink loader, whose adapter library
+            // can't be loaded here.
+            TDBXError Error = Assert.Throws<TDBXError>(() => Connection.Open());
+            Assert.Equal("SDriverLoadError", Error.Message);
             Assert.Equal(ConnectionState.Closed, Connection.State);
             Assert.Null(Connection.DbxConnection);
             Assert.False(Changed);
