@@ -188,9 +188,13 @@ namespace ZaldeTix
                 InitDriverProperties(Driver.GetDriverProperties().Clone());
         }
 
+        /// <summary>A driver made by its registered class: it keeps the definition's context and a copy of its properties.</summary>
         public TDBXDynalinkDriver(TDBXDriverDef DBXDriverDef, TDBXDynalinkDriverCommonLoader.hd DBXDriverLoader) : base(DBXDriverDef)
         {
             FDriverLoaderClass = DBXDriverLoader;
+            FDBXContext = DBXDriverDef.FDBXContext;
+            if (DBXDriverDef.FDriverProperties != null)
+                InitDriverProperties(DBXDriverDef.FDriverProperties.Clone());
         }
 
         public TDBXDynalinkDriver(TDBXDriverDef DBXDriverDef, TDBXDynalinkDriverCommonLoader.hd DBXDriverLoader, TDBXProperties DriverProps) : this(DBXDriverDef, DBXDriverLoader)

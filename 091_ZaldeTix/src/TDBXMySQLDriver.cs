@@ -91,13 +91,13 @@ namespace ZaldeTix
         internal bool GetCompressed()
         {
             // A missing or unreadable value reads as false.
-            bool Result = SysUtils.StrToBoolDef(base["Compressed"], false, false);
+            bool Result = SysUtils.StrToBoolDef(base["Compressed"], false);
             return Result;
         }
 
         internal bool GetEncrypted()
         {
-            bool Result = SysUtils.StrToBoolDef(base["Encrypted"], false, false);
+            bool Result = SysUtils.StrToBoolDef(base["Encrypted"], false);
             return Result;
         }
 
@@ -158,9 +158,9 @@ namespace ZaldeTix
             base["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXMySQLDriver170.bpl";
             // The public key token comes from the platform, so the assembly name matches the
             // signed common driver.
-            base["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c);
+            base["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
             base["MetaDataPackageLoader"] = "TDBXMySqlMetaDataCommandFactory,DbxMySQLDriver170.bpl";
-            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXMySqlMetaDataCommandFactory,ZaldeTix.DbxMySQLDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c);
+            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXMySqlMetaDataCommandFactory,ZaldeTix.DbxMySQLDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
             base["GetDriverFunc"] = "getSQLDriverMYSQL";
             base["LibraryName"] = "dbxmys.dll";
             base["LibraryNameOsx"] = "libsqlmys.dylib";

@@ -103,6 +103,7 @@ namespace IdeHost
             new object[] { "refactor-signature-dialog", "method path ...: the change signature dialog for a C# method as the refactoring's run makes it (the dialog factory, 051's registration), its controls filled from the worker, then cancelled (051, 029)", (Job)Jobs051.ChangeSignatureDialog },
             new object[] { "refactor-rename-dialog", "qualified-name new-name path ...: the rename dialog for a C# class or member as the rename refactoring's run makes it (the dialog factory, 051's registration); the new name typed, OK enabled or not by the worker's check, then cancelled (051, 029)", (Job)Jobs051.RenameDialog },
             new object[] { "refactor-hierarchy", "qualified-name path ...: the hierarchy view's trees for a class (its descendants and its ancestors) from the inheritance searcher the refactoring module installed (034, 029)", (Job)Jobs034.Hierarchy },
+            new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
         };
 
         [STAThread]

@@ -81,48 +81,4 @@ namespace ZaldeTix.Units
 		}
 	}
 
-	public sealed class DbxMySql
-	{
-		static DbxMySql()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-			// The metadata units load before the driver is registered, so a "MySQL" connection
-			// finds its reader and writer already in place.
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
-			Initialization();
-		}
-
-		public static void Initialization()
-		{
-			// From here on the driver registry can create TDBXMySQLDriver for the name "MySQL".
-			TDBXDriverRegistry.RegisterDriverClass("MySQL", TDBXMySQLDriver.f.ag);
-		}
-	}
-
-	public sealed class AdoDbxMySqlClientProvider
-	{
-		static AdoDbxMySqlClientProvider()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxMySqlClientProvider).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxClientProvider).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-			// Loading DbxMySql registers the driver before any ADO.NET connection needs it.
-			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
-			Initialization();
-		}
-
-		public static void Initialization()
-		{
-		}
-	}
 }

@@ -24,18 +24,18 @@ namespace Elrevia.Tests.P005
         public void IniFilesGiveDriversAndConnectionsByNameAndAnUnknownNameIsTheFrameworksError()
         {
             TDBXIniFileConnectionFactory Factory = Open(
-                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.NoSuchLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nVendorLib = libmysql.dll \n",
-                "[Test]\nDriverName=MySQL\nHostName=localhost\n");
+                "[Installed Drivers]\nOther=1\n\n[Other]\nDriverAssemblyLoader=ZaldeTix.NoSuchLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nVendorLib = libmysql.dll \n",
+                "[Test]\nDriverName=Other\nHostName=localhost\n");
             TStringList Names = new TStringList();
             Factory.GetDriverNames(Names);
-            Assert.Equal("MySQL", Names.CommaText);
+            Assert.Equal("Other", Names.CommaText);
             Names.Clear();
             Factory.GetConnectionItems(Names);
             Assert.Equal("Test", Names.CommaText);
             TDBXProperties Connection = Factory.GetConnectionProperties("Test");
             Assert.Equal("localhost", Connection["HostName"]);
             Assert.Equal("Test", Connection["ConnectionName"]);
-            Assert.Equal("libmysql.dll", Factory.GetDriverProperties("MySQL")["VendorLib"]);
+            Assert.Equal("libmysql.dll", Factory.GetDriverProperties("Other")["VendorLib"]);
 
             TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Nowhere", "", ""));
             Assert.Equal("SInvalidArgument", Error.Message);
@@ -46,8 +46,8 @@ namespace Elrevia.Tests.P005
         public void TheDynalinkLoaderIsMadeByClassNameAndStopsWhereItsAdapterLibraryCannotBeLoaded()
         {
             TDBXIniFileConnectionFactory Factory = Open(
-                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\nGetDriverFunc=getSQLDriverMYSQL\n",
-                "[Test]\nDriverName=MySQL\n");
+                "[Installed Drivers]\nOther=1\n\n[Other]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\nGetDriverFunc=getSQLDriverMYSQL\n",
+                "[Test]\nDriverName=Other\n");
             TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Test", "", ""));
             Assert.Equal(TDBXErrorCodes.DriverInitFailed, Error.ErrorCode);
             Assert.Equal("SDriverLoadError", Error.Message);

@@ -1,0 +1,77 @@
+// The DbxMySql and AdoDbxMySqlClientProvider unit classes, moved out of ZaldeTix.DbxMySql.2.cs
+// (whose metadata units wait) so that the driver registers by name.
+using Elrevia.Delphi;
+using Elrevia.Vcl.Units;
+using RuntimeHelpers = System.Runtime.CompilerServices.RuntimeHelpers;
+
+namespace ZaldeTix.Units
+{
+
+	public sealed class DbxMySql
+	{
+		static DbxMySql()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			// The metadata units load before the driver is registered, so a "MySQL" connection
+			// finds its reader and writer already in place.
+			// (the DBXMySqlReadOnlyMetaData and DBXMySqlMetaData units, in ZaldeTix.DbxMySql.2.cs, wait on
+			// the MySQL metadata reader and writer, so they are not started)
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
+			Initialization();
+		}
+
+		public static void Initialization()
+		{
+			// From here on the driver registry can create TDBXMySQLDriver for the name "MySQL".
+			TDBXDriverRegistry.RegisterDriverClass("MySQL", TDBXMySQLDriver.f.ag);
+		}
+	}
+
+	public sealed class AdoDbxMySqlClientProvider
+	{
+		static AdoDbxMySqlClientProvider()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxMySqlClientProvider).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(AdoDbxClientProvider).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
+			// Loading DbxMySql registers the driver before any ADO.NET connection needs it.
+			RuntimeHelpers.RunClassConstructor(typeof(DbxMySql).TypeHandle);
+			Initialization();
+		}
+
+		public static void Initialization()
+		{
+		}
+	}
+}
+
+namespace ZaldeTix
+{
+	partial class TDBXMySQLDriver
+	{
+		/// <summary>The driver's class reference, which the DbxMySql unit registers under "MySQL"; a
+		/// driver made by name gets no loader class, so it loads through the registered dynalink loader.</summary>
+		public class f : TDBXDriver.MetaClass
+		{
+			public static readonly f ag = new f();
+
+			public f()
+			{
+				FInstanceTypeHandle = typeof(TDBXMySQLDriver).TypeHandle;
+			}
+
+			public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+			{
+				return new TDBXMySQLDriver(DriverDef, null);
+			}
+		}
+	}
+}
