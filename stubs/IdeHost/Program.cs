@@ -112,6 +112,7 @@ namespace IdeHost
             new object[] { "data-explorer", "name \"odbc connection string\" [dbx-folder]: the data explorer's ADO.NET connection kept in its settings through its connection manager, the providers and connections it lists (with a folder, the DBX drivers and connections of its ini files too), and the connection opened through its ConnWrapper (049)", (Job)Jobs049.Explorer },
             new object[] { "together-menu", "name [action ...]: a package added to the model and the actions made to apply to it (default the standard edit actions); the main menu of its registered actions built by the core's menu builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Menu },
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
+            new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
         };
 
         [STAThread]
