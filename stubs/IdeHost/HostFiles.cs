@@ -145,7 +145,7 @@ namespace IdeHost
         public void Show() { throw new NotSupportedException(); }
         public void ShowFileName(string fileName) { throw new NotSupportedException(); }
         public IOTAModuleInfo GetModuleInfo(int index) { return new ModuleInfo((string)files[index]); }
-        public void AddFile(string fileName) { if (!files.Contains(fileName)) { files.Add(fileName); files.Sort(); } }
+        public void AddFile(string fileName) { if (!files.Contains(fileName)) { files.Add(fileName); files.Sort(); MarkModified(); } }
         public void AddFile(string fileName, string parentFile) { throw new NotSupportedException(); }
         public void AddFile(string fileName, bool isUnit) { throw new NotSupportedException(); }
         public void RemoveFile(string fileName) { files.Remove(fileName); }

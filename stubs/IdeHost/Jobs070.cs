@@ -78,9 +78,7 @@ namespace IdeHost
             SciElement element = created == null ? null : SciHelperAccess.SciHelper.FindSciElement(created);
             if (element != null)
                 Console.WriteLine("code: {0} {1} in {2}", element.Kind, element.QualifiedName, element.ContainingFile == null ? "no file" : System.IO.Path.GetFileName(element.ContainingFile.Name));
-            // The code model writes the new class to a file of its own; 002's project does not
-            // report the class back (no Created change after its Synchronize), so the performer
-            // gets no element and the model none: the job stops there (README).
+            // The code model writes the new class to a file of its own.
             foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
                 if (Array.IndexOf(before, file) < 0)
                     Console.WriteLine("new file: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file).Trim().Replace("\n", " "));
