@@ -140,6 +140,11 @@ namespace Elrevia.CSharp
 		//
 		private bool EquivalentSymbols(Symbol first, Scope scope, Symbol second)
 		{
+			// With no symbol to match (the code model's VisitReferences), every resolved name is
+			// reported.
+			if (second == null) {
+				return true;
+			}
 			// Kind and name must both match, compared ordinally and case-sensitively in the
 			// invariant culture. Different kinds never match, and that also makes the
 			// Type-versus-Constructor branch below unreachable.
@@ -504,6 +509,10 @@ namespace Elrevia.CSharp
 			boldStart = -1;
 			boldEnd = -1;
 
+			// Without a file manager (the code model's search) no line is read.
+			if (retriever == null) {
+				return;
+			}
 			if(reader == null) 
 			{
 				reader = new SourceLineReader(retriever);

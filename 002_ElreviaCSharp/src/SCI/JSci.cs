@@ -456,4 +456,23 @@ namespace Elrevia.CSharp.SCI
 		JE.SciTemplateConstraintEnumeration J.SciLanguageHelper.getClassPartConstraints(J.SciClassPart classPart) { return new A.SciTemplateConstraintEnumeration(JSci.Of(AsSciLanguageHelper.GetClassPartConstraints((SciClassPart)classPart))); }
 		bool J.SciLanguageHelper.hasClassParts() { return AsSciLanguageHelper.hasClassParts; }
 	}
+
+	public partial class SourceGenericFactory : J.SciGenericFactory
+	{
+		private SciGenericFactory AsSciGenericFactory { get { return this; } }
+
+		J.SciFile J.SciGenericFactory.newFile(string text) { return (J.SciFile)AsSciGenericFactory.NewFile(text); }
+		J.SciClass J.SciGenericFactory.newClass(string text) { return (J.SciClass)AsSciGenericFactory.NewClass(text); }
+		JE.SciClassEnumeration J.SciGenericFactory.newClasses(string text) { return new A.SciClassEnumerationAdapter(JSci.Of(AsSciGenericFactory.NewClasses(text))); }
+		J.SciMember J.SciGenericFactory.newMember(string text, J.SciClass context) { return (J.SciMember)AsSciGenericFactory.NewMember(text, (SciClass)context); }
+		J.SciParameter J.SciGenericFactory.newParameter(string text) { return (J.SciParameter)AsSciGenericFactory.NewParameter(text); }
+		J.SciCodeBlock J.SciGenericFactory.newCodeBlock(string text) { return (J.SciCodeBlock)AsSciGenericFactory.NewCodeBlock(text); }
+		J.SciStatement J.SciGenericFactory.newStatement(string text) { return (J.SciStatement)AsSciGenericFactory.NewStatement(text); }
+		J.SciExpression J.SciGenericFactory.newExpression(string text) { return (J.SciExpression)AsSciGenericFactory.NewExpression(text); }
+		J.SciMemberDefinition J.SciGenericFactory.newMemberDefinition(string text) { return (J.SciMemberDefinition)AsSciGenericFactory.NewMemberDefinition(text); }
+		JE.SciMemberEnumeration J.SciGenericFactory.newMembers(string text, J.SciClass context) { return new A.SciMemberEnumerationAdapter(JSci.Of(AsSciGenericFactory.NewMembers(text, (SciClass)context))); }
+		J.SciComment J.SciGenericFactory.newComment(string text) { return (J.SciComment)AsSciGenericFactory.NewComment(text); }
+		J.SciInitializer J.SciGenericFactory.newInitializer(string text) { return (J.SciInitializer)AsSciGenericFactory.NewInitializer(text); }
+		J.SciType J.SciGenericFactory.newType(string text) { return (J.SciType)AsSciGenericFactory.NewType(text); }
+	}
 }

@@ -341,6 +341,7 @@ namespace Elrevia.CSharp.SCI
         }
 
         void SciElement.VisitReferences (SciReferenceVisitor visitor) { 
+            VisitBodyReferences (visitor);
         }
 
         void SciElement.VisitReferences (SciReferenceVisitor visitor, SciElement referencedElement) {
@@ -349,6 +350,32 @@ namespace Elrevia.CSharp.SCI
 
         void SciElement.VisitReferences (SciReferenceVisitor visitor, 
             bool inDelarationsOnly) { 
+            if (!inDelarationsOnly) {
+                VisitBodyReferences (visitor);
+            }
+        }
+
+        /// <summary>
+        /// The names in a method's body that stand for an element of the model, as the compiler's
+        /// reference search (CSharpReferences, with no symbol to match) finds them.
+        /// </summary>
+        private void VisitBodyReferences (SciReferenceVisitor visitor) {
+            MethodNode method = Node as MethodNode;
+            if (method == null || method.body == null) {
+                return;
+            }
+            ArrayList names = new ArrayList ();
+            project.LangProject.MakeCurrent ();
+            new CSharpReferences (null, null, null, null, delegate (Node reference, Scope s, string lineText,
+                string fileName, int line, int col, int boldStart, int boldEnd) { names.Add (reference); }, null)
+                .FindNodes (method.body, method.scope, null, Elrevia.Studio.Languages.QueryFlags.None);
+            SourceBody body = new SourceBody (project, scope, method.body, this);
+            foreach (Node name in names) {
+                SourceType reference = new SourceType (project, body, name, this);
+                if (reference.ReferencedElement != null) {
+                    visitor (reference);
+                }
+            }
         }
 
         // Move to containers

@@ -9,13 +9,13 @@ namespace Elrevia.CSharp.SCI {
 	using Elrevia.Studio.ToolsAPI;
 
 	// This class contains methods to create a new objects from their textual representation
-	public class SourceGenericFactory : SciGenericFactory {
+	public partial class SourceGenericFactory : SciGenericFactory {
 		public SourceGenericFactory() {
 		}
 		public IEnumerable NewClasses(string text) { return null; }
 		public SciInitializer NewInitializer(string text) { return null; }
 		public SciExpression NewExpression(string text) { return null; }
-		public SciCodeBlock NewCodeBlock(string text) { return null; }
+		public SciCodeBlock NewCodeBlock(string text) { return new SourceBody(text); }
 		public SciMemberDefinition NewMemberDefinition(string text) { return null; }
 		public SciAttributeSection NewAttributeSection(string text) { return null; }
 		public SciStatement NewStatement(string text, SciScope context) { return null; }

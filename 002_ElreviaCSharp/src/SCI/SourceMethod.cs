@@ -228,13 +228,18 @@ namespace Elrevia.CSharp.SCI
 			get { return ParameterList; }
 		}
 
+		private Node BodyNode {
+			get { return Node is MethodNode ? ((MethodNode)Node).body : null; }
+		}
+
+		// The body's text is replaced by the new block's (the generic factory's, from text).
 		SciCodeBlock SciRoutine.Body {
-			get { return null; }
-			set {	}
+			get { return BodyNode != null ? new SourceBody(project, scope, BodyNode, this) : null; }
+			set { if (((SciRoutine)this).CanSetBody(value)) ReplaceNode(BodyNode, ((SourceBody)value).NewText); }
 		}
 
 		bool SciRoutine.CanSetBody(SciCodeBlock value) {
-			return false;
+			return Modifiable && BodyNode != null && value is SourceBody && ((SourceBody)value).NewText != null;
 		}
 
 		bool SciFunction.StateCorrect {

@@ -78,7 +78,8 @@ namespace Elrevia.CSharp.SCI
         /// </summary>
         internal static void SetReferencedElement(SciReference reference, SciElement
             newElement) {
-            string newText = newElement.QualifiedName;
+            // A member is named in a body by its name; a type by its qualified name.
+            string newText = newElement is SciMember ? newElement.Name : newElement.QualifiedName;
 
             newText = SourceUtil.QualifiedNameToVerbatimForm (newText);
 

@@ -74,16 +74,16 @@ namespace Elrevia.Tests.P034
         }
 
         [Fact]
-        public void RenamingAMethodRenamesItAndTheMethodItOverrides()
+        public void RenamingAMethodRenamesItTheMethodItOverridesAndTheCallsInBodies()
         {
             IdeHost.IdeCore.Start();
             string folder = Project("P034Method");
             File.WriteAllText(Path.Combine(folder, "Code.cs"),
-                "namespace Demo { public abstract class Shape { public abstract double Area(); } public delegate void Drawn(); public class Circle : Shape { public override double Area() { return 1; } } }");
+                "namespace Demo { public abstract class Shape { public abstract double Area(); } public delegate void Drawn(); public class Circle : Shape { public override double Area() { return 1; } double Twice(Shape s) { return Area() + s.Area(); } } }");
             string output;
             Assert.Equal(0, Run(new[] { "Demo.Circle.Area()", "Size", folder }, out output));
             Assert.Contains("worker: com.elrevia.refactoring.plugins.rename.RenameOperationWorker", output);
-            Assert.Equal("namespace Demo { public abstract class Shape { public abstract double Size(); } public delegate void Drawn(); public class Circle : Shape { public override double Size() { return 1; } } }",
+            Assert.Equal("namespace Demo { public abstract class Shape { public abstract double Size(); } public delegate void Drawn(); public class Circle : Shape { public override double Size() { return 1; } double Twice(Shape s) { return Size() + s.Size(); } } }",
                 File.ReadAllText(Path.Combine(folder, "Code.cs")));
         }
 
