@@ -44,5 +44,22 @@ namespace ZaldeTix
 		public TDBXDynalinkDriverManaged()
 		{
 		}
+
+		/// <summary>The class reference the native drivers' classes (Oracle, InterBase, ...) derive
+		/// theirs from; its static instance is their parent link.</summary>
+		public class __n5ddf285f53d9ab9639183e8a : TDBXDriver.__n0f6cf03f8611a672d5555a24
+		{
+			public static readonly __n5ddf285f53d9ab9639183e8a __nb235c1e93c71e7796b98d39c = new __n5ddf285f53d9ab9639183e8a();
+
+			public __n5ddf285f53d9ab9639183e8a()
+			{
+				FInstanceTypeHandle = typeof(TDBXDynalinkDriverManaged).TypeHandle;
+			}
+
+			public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+			{
+				return new TDBXDynalinkDriverManaged(DriverDef, null);
+			}
+		}
 	}
 }

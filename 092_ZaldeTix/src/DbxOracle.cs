@@ -6,8 +6,20 @@ using Elrevia.Vcl;
 namespace ZaldeTix
 {
 	[TUnitNameAttribute("ZaldeTix.DbxOracle")]
-	public class TDBXOracleDriver : TDBXDynalinkDriverManaged
+	public partial class TDBXOracleDriver : TDBXDynalinkDriverManaged
 	{
+		partial class TDBXOracleDriverClass
+		{
+			/// <summary>The instance the DbxOracle unit registers under "Oracle" (set by the class's static constructor, in TDBXOracleDriver.cs).</summary>
+			public static TDBXOracleDriverClass u;
+		}
+
+		/// <summary>A driver made by name: it keeps the definition's context and properties and, with
+		/// no loader class, loads through the registered dynalink loader.</summary>
+		public TDBXOracleDriver(TDBXDriverDef DBXDriverDef) : base(DBXDriverDef, (TDBXDynalinkDriverCommonLoader.hd)null)
+		{
+		}
+
 		public TDBXOracleDriver([In]TDBXDriver Driver, [In]IntPtr DriverHandle, [In]TDBXMethodTable MethodTable) : base(Driver, DriverHandle, MethodTable)
 		{
 		}
@@ -47,21 +59,21 @@ namespace ZaldeTix
 		private string GetHostName()
 		{
 			string result = default;
-			result = get_Values("HostName");
+			result = this["HostName"];
 			return result;
 		} /* function GetHostName */
 
 		private string GetPassword()
 		{
 			string result = default;
-			result = get_Values("Password");
+			result = this["Password"];
 			return result;
 		} /* function GetPassword */
 
 		private string GetUserName()
 		{
 			string result = default;
-			result = get_Values("User_Name");
+			result = this["User_Name"];
 			return result;
 		} /* function GetUserName */
 
@@ -70,28 +82,28 @@ namespace ZaldeTix
 			int result = default;
 			// A missing or non-numeric value yields -1, the same value the constructor writes as
 			// the default.
-			result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(get_Values("MaxBlobSize"), -1);
+			result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(this["MaxBlobSize"], -1);
 			return result;
 		} /* function GetBlobSize */
 
 		private string GetDatabase()
 		{
 			string result = default;
-			result = get_Values("Database");
+			result = this["Database"];
 			return result;
 		} /* function GetDatabase */
 
 		private string GetOracleTransIsolation()
 		{
 			string result = default;
-			result = get_Values(StrOracleTransIsolation);
+			result = this[StrOracleTransIsolation];
 			return result;
 		} /* function GetOracleTransIsolation */
 
 		private string GetDecimalSeparator()
 		{
 			string result = default;
-			result = get_Values(StrDecimalSeparator);
+			result = this[StrDecimalSeparator];
 			return result;
 		} /* function GetDecimalSeparator */
 
@@ -99,7 +111,7 @@ namespace ZaldeTix
 		{
 			bool result = default;
 			// Anything StrToBoolDef cannot parse reads as false.
-			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(get_Values(StrTrimChar), false, false);
+			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(this[StrTrimChar], false);
 			return result;
 		} /* function GetTrimChar */
 
@@ -107,21 +119,21 @@ namespace ZaldeTix
 		{
 			int result = default;
 			// A missing or unparsable value falls back to 20 rows.
-			result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(get_Values(StrRowsetSize), 20);
+			result = Elrevia.Vcl.Units.SysUtils.StrToIntDef(this[StrRowsetSize], 20);
 			return result;
 		} /* function GetRowsetSize */
 
 		private bool GetOSAuthentication()
 		{
 			bool result = default;
-			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(get_Values(StrOSAuthentication), false, false);
+			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(this[StrOSAuthentication], false);
 			return result;
 		} /* function GetOSAuthentication */
 
 		private bool GetMultipleTransaction()
 		{
 			bool result = default;
-			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(get_Values(StrMultipleTransaction), false, false);
+			result = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(this[StrMultipleTransaction], false);
 			return result;
 		} /* function GetMultipleTransaction */
 
@@ -129,57 +141,57 @@ namespace ZaldeTix
 		{
 			// BoolToStr with true writes "True"/"False" instead of "-1"/"0", matching the
 			// constructor's defaults.
-			set_Values(StrMultipleTransaction, Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true));
+			this[StrMultipleTransaction] = Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true);
 		} /* procedure SetMultipleTransaction */
 
 		private void SetOSAuthentication([In]bool Value)
 		{
-			set_Values(StrOSAuthentication, Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true));
+			this[StrOSAuthentication] = Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true);
 		} /* procedure SetOSAuthentication */
 
 		private void SetRowsetSize([In]int Value)
 		{
-			set_Values(StrRowsetSize, Elrevia.Vcl.Units.SysUtils.IntToStr(Value));
+			this[StrRowsetSize] = Elrevia.Vcl.Units.SysUtils.IntToStr(Value);
 		} /* procedure SetRowsetSize */
 
 		private void SetBlobSize([In]int Value)
 		{
-			set_Values("MaxBlobSize", Elrevia.Vcl.Units.SysUtils.IntToStr(Value));
+			this["MaxBlobSize"] = Elrevia.Vcl.Units.SysUtils.IntToStr(Value);
 		} /* procedure SetBlobSize */
 
 		private void SetDatabase([In]string Value)
 		{
-			set_Values("Database", Value);
+			this["Database"] = Value;
 		} /* procedure SetDatabase */
 
 		private void SetOracleTransIsolation([In]string Value)
 		{
-			set_Values(StrOracleTransIsolation, Value);
+			this[StrOracleTransIsolation] = Value;
 		} /* procedure SetOracleTransIsolation */
 
 		private void SetDecimalSeparator([In]string Value)
 		{
-			set_Values(StrDecimalSeparator, Value);
+			this[StrDecimalSeparator] = Value;
 		} /* procedure SetDecimalSeparator */
 
 		private void SetTrimChar([In]bool Value)
 		{
-			set_Values(StrTrimChar, Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true));
+			this[StrTrimChar] = Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true);
 		} /* procedure SetTrimChar */
 
 		private void SetHostName([In]string Value)
 		{
-			set_Values("HostName", Value);
+			this["HostName"] = Value;
 		} /* procedure SetHostName */
 
 		private void SetPassword([In]string Value)
 		{
-			set_Values("Password", Value);
+			this["Password"] = Value;
 		} /* procedure SetPassword */
 
 		private void SetUserName([In]string Value)
 		{
-			set_Values("User_Name", Value);
+			this["User_Name"] = Value;
 		} /* procedure SetUserName */
 
 		public TDBXOracleProperties() : base()
@@ -191,34 +203,34 @@ namespace ZaldeTix
 		/// </summary>
 		public TDBXOracleProperties([In]TDBXContext DBXContext) : base(DBXContext)
 		{
-			set_Values("DriverUnit", "DBXOracle");
-			set_Values("DriverPackageLoader", "TDBXDynalinkDriverLoader,DBXOracleDriver170.bpl");
+			this["DriverUnit"] = "DBXOracle";
+			this["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXOracleDriver170.bpl";
 			// The public key token comes from TDBXPlatform at run time, so the assembly reference
 			// matches the signing key of the platform.
-			set_Values("DriverAssemblyLoader", "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0" + ".0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-			set_Values("MetaDataPackageLoader", "TDBXOracleMetaDataCommandFactory,DbxOracleDriver170.bpl");
-			set_Values("MetaDataAssemblyLoader", "ZaldeTix.TDBXOracleMetaDataCommandFactory,ZaldeTix.DbxOracleDriver,V" + "ersion=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-			set_Values("GetDriverFunc", "getSQLDriverORACLE");
-			set_Values("LibraryName", "dbxora.dll");
-			set_Values("LibraryNameOsx", "libsqlora.dylib");
-			set_Values("VendorLib", "oci.dll");
-			set_Values("VendorLibWin64", "oci.dll");
-			set_Values("VendorLibOsx", "libociei.dylib");
-			set_Values("Database", "Database Name");
-			set_Values("User_Name", "user");
-			set_Values("Password", "password");
-			set_Values("MaxBlobSize", "-1");
-			set_Values("ErrorResourceFile", "");
-			set_Values("LocaleCode", "0000");
-			set_Values("IsolationLevel", "ReadCommitted");
+			this["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0" + ".0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+			this["MetaDataPackageLoader"] = "TDBXOracleMetaDataCommandFactory,DbxOracleDriver170.bpl";
+			this["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXOracleMetaDataCommandFactory,ZaldeTix.DbxOracleDriver,V" + "ersion=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+			this["GetDriverFunc"] = "getSQLDriverORACLE";
+			this["LibraryName"] = "dbxora.dll";
+			this["LibraryNameOsx"] = "libsqlora.dylib";
+			this["VendorLib"] = "oci.dll";
+			this["VendorLibWin64"] = "oci.dll";
+			this["VendorLibOsx"] = "libociei.dylib";
+			this["Database"] = "Database Name";
+			this["User_Name"] = "user";
+			this["Password"] = "password";
+			this["MaxBlobSize"] = "-1";
+			this["ErrorResourceFile"] = "";
+			this["LocaleCode"] = "0000";
+			this["IsolationLevel"] = "ReadCommitted";
 			// These defaults are written under "RowSetSize", "OSAuthentication",
 			// "MultipleTransactions" and "TrimChar", but the accessors read "RowsetSize", "OS
 			// Authentication", "Multiple Transaction" and "Trim Char". On a fresh instance the
 			// properties therefore return their coded fallbacks, not these values.
-			set_Values("RowSetSize", "20");
-			set_Values("OSAuthentication", "False");
-			set_Values("MultipleTransactions", "False");
-			set_Values("TrimChar", "False");
+			this["RowSetSize"] = "20";
+			this["OSAuthentication"] = "False";
+			this["MultipleTransactions"] = "False";
+			this["TrimChar"] = "False";
 		}
 
 		[Browsable(true)]

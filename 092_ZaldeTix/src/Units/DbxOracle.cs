@@ -14,12 +14,12 @@ public sealed class DbxOracle {
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
     // Runs the metadata units first, so the command factory and writer are registered before the
     // driver is available.
-    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleReadOnlyMetaData).TypeHandle);
-    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaData).TypeHandle);
+    // (the DBXOracleReadOnlyMetaData and DBXOracleMetaData units wait on the Oracle metadata
+    // reader and writer, so they are not started)
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
     Initialization();
   }
 
