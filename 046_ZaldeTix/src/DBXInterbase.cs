@@ -43,6 +43,25 @@ namespace ZaldeTix
         {
 
         }
+
+        /// <summary>The driver's class reference, which the DbxInterbase unit registers under
+        /// "InterBase"; a driver made by name gets no loader class, so it loads through the
+        /// registered dynalink loader.</summary>
+        public class g : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        {
+            public static readonly g x = new g();
+
+            public g()
+            {
+                FInstanceTypeHandle = typeof(TDBXInterBaseDriver).TypeHandle;
+                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+            }
+
+            public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+            {
+                return new TDBXInterBaseDriver(DriverDef, null);
+            }
+        }
     }
 
     /// <summary>
@@ -57,49 +76,49 @@ namespace ZaldeTix
         private string GetDatabase()
         {
             string Result;
-            Result = base.get_Values("Database");
+            Result = base["Database"];
             return Result;
         }
 
         private string GetPassword()
         {
             string Result;
-            Result = base.get_Values("Password");
+            Result = base["Password"];
             return Result;
         }
 
         private string GetUserName()
         {
             string Result;
-            Result = base.get_Values("User_Name");
+            Result = base["User_Name"];
             return Result;
         }
 
         private string GetServerCharSet()
         {
             string Result;
-            Result = base.get_Values(StrServerCharSet);
+            Result = base[StrServerCharSet];
             return Result;
         }
 
         private void SetServerCharSet(string Value)
         {
-            base.set_Values(StrServerCharSet, Value);
+            base[StrServerCharSet] = Value;
         }
 
         private void SetDatabase(string Value)
         {
-            base.set_Values("Database", Value);
+            base["Database"] = Value;
         }
 
         private void SetPassword(string Value)
         {
-            base.set_Values("Password", Value);
+            base["Password"] = Value;
         }
 
         private void SetUserName(string Value)
         {
-            base.set_Values("User_Name", Value);
+            base["User_Name"] = Value;
         }
 
         public TDBXInterBaseProperties(TDBXContext DBXContext)
@@ -108,34 +127,34 @@ namespace ZaldeTix
 
             // These defaults fill every key the dynalink loader looks up: the native library, the
             // vendor client library per platform, and the metadata factory.
-            base.set_Values("DriverUnit", "DBXInterbase");
+            base["DriverUnit"] = "DBXInterbase";
 
-            base.set_Values("DriverPackageLoader", "TDBXDynalinkDriverLoader,DBXInterBaseDriver170.bpl");
+            base["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXInterBaseDriver170.bpl";
             // The assembly-qualified name is assembled at run time from the platform's public key
             // token, so it follows the signing key used.
-            base.set_Values("DriverAssemblyLoader", "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-            base.set_Values("MetaDataPackageLoader", "TDBXInterbaseMetaDataCommandFactory,DbxInterBaseDriver170.bpl");
-            base.set_Values("MetaDataAssemblyLoader", "ZaldeTix.TDBXInterbaseMetaDataCommandFactory,ZaldeTix.DbxInterBaseDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-            base.set_Values("GetDriverFunc", "getSQLDriverINTERBASE");
-            base.set_Values("LibraryName", "dbxint.dll");
-            base.set_Values("LibraryNameOsx", "libsqlib.dylib");
-            base.set_Values("VendorLib", "gds32.dll");
-            base.set_Values("VendorLibWin64", "ibclient64.dll");
-            base.set_Values("VendorLibOsx", "libgds.dylib");
-            base.set_Values("Database", "database.gdb");
-            base.set_Values("User_Name", "sysdba");
-            base.set_Values("Password", "masterkey");
-            base.set_Values("Role", "RoleName");
+            base["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+            base["MetaDataPackageLoader"] = "TDBXInterbaseMetaDataCommandFactory,DbxInterBaseDriver170.bpl";
+            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXInterbaseMetaDataCommandFactory,ZaldeTix.DbxInterBaseDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+            base["GetDriverFunc"] = "getSQLDriverINTERBASE";
+            base["LibraryName"] = "dbxint.dll";
+            base["LibraryNameOsx"] = "libsqlib.dylib";
+            base["VendorLib"] = "gds32.dll";
+            base["VendorLibWin64"] = "ibclient64.dll";
+            base["VendorLibOsx"] = "libgds.dylib";
+            base["Database"] = "database.gdb";
+            base["User_Name"] = "sysdba";
+            base["Password"] = "masterkey";
+            base["Role"] = "RoleName";
             // A blob size of -1 and a ServerCharSet left empty are the values written by default.
-            base.set_Values("MaxBlobSize", "-1");
-            base.set_Values("ErrorResourceFile", "");
-            base.set_Values("LocaleCode", "0000");
-            base.set_Values("IsolationLevel", "ReadCommitted");
-            base.set_Values(StrServerCharSet, "");
-            base.set_Values("SQLDialect", "3");
-            base.set_Values("CommitRetain", "False");
-            base.set_Values("WaitOnLocks", "True");
-            base.set_Values("TrimChar", "False");
+            base["MaxBlobSize"] = "-1";
+            base["ErrorResourceFile"] = "";
+            base["LocaleCode"] = "0000";
+            base["IsolationLevel"] = "ReadCommitted";
+            base[StrServerCharSet] = "";
+            base["SQLDialect"] = "3";
+            base["CommitRetain"] = "False";
+            base["WaitOnLocks"] = "True";
+            base["TrimChar"] = "False";
         }
 
         /// <summary>
@@ -241,12 +260,12 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseReadOnlyMetaData).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaData).TypeHandle);
+            // (the DBXInterbaseReadOnlyMetaData and DBXInterbaseMetaData units wait on the InterBase
+            // metadata reader and writer, so they are not started)
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             DbxInterbase.Initialization();
         }
         // end of static field init
