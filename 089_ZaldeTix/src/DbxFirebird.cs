@@ -22,6 +22,25 @@ namespace ZaldeTix
 
         public TDBXFirebirdDriver()
         {}
+
+        /// <summary>The driver's class reference, which the DbxFirebird unit registers under
+        /// "Firebird"; a driver made by name gets no loader class, so it loads through the
+        /// registered dynalink loader.</summary>
+        public class MetaTDBXFirebirdDriver : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a
+        {
+            public static readonly MetaTDBXFirebirdDriver Instance = new MetaTDBXFirebirdDriver();
+
+            public MetaTDBXFirebirdDriver()
+            {
+                FInstanceTypeHandle = typeof(TDBXFirebirdDriver).TypeHandle;
+                FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+            }
+
+            public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+            {
+                return new TDBXFirebirdDriver(DriverDef, null);
+            }
+        }
     }
 
     [Elrevia.Delphi.TUnitName("ZaldeTix.DbxFirebird")]
@@ -153,10 +172,10 @@ namespace ZaldeTix
             base["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXFirebirdDriver170.bpl";
             // The assembly loader strings end with a public key token that is computed at run
             // time, not written out here.
-            base["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken( TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c);
+            base["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
             base["MetaDataPackageLoader"] = "TDBXFirebirdMetaDataCommandFactory,DbxFirebirdDriver170.bpl";
             // Names the command factory that DBXFirebirdReadOnlyMetaData registers.
-            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXFirebirdMetaDataCommandFactory,ZaldeTix.DbxFirebirdDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken( TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c);
+            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXFirebirdMetaDataCommandFactory,ZaldeTix.DbxFirebirdDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
             base["GetDriverFunc"] = "getSQLDriverINTERBASE";
             base["LibraryName"] = "dbxfb.dll";
             base["LibraryNameOsx"] = "libsqlfb.dylib";
