@@ -20,12 +20,12 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAReadOnlyMetaData).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAMetaData).TypeHandle);
+      // (the DBXSybaseASAReadOnlyMetaData and DBXSybaseASAMetaData units wait on the ASA metadata
+      // reader and writer, so they are not started)
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
       init();
     }
 
@@ -78,6 +78,21 @@ namespace ZaldeTix {
     /** <summary>Constructor without args</summary> */
     public TDBXSybaseASADriver() {
       /* Intentionally left blank */
+    }
+
+    /// <summary>The driver's class reference, which the DbxSybaseASA unit registers under "ASA"; a
+    /// driver made by name gets no loader class, so it loads through the registered dynalink loader.</summary>
+    public class DriverMeta : TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a {
+      public static readonly DriverMeta DriverInstance = new DriverMeta();
+
+      public DriverMeta() {
+        FInstanceTypeHandle = typeof(TDBXSybaseASADriver).TypeHandle;
+        FClassParent = TDBXDynalinkDriverManaged.__n5ddf285f53d9ab9639183e8a.__nb235c1e93c71e7796b98d39c;
+      }
+
+      public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef) {
+        return new TDBXSybaseASADriver(DriverDef, null);
+      }
     }
   }
 }
@@ -174,19 +189,19 @@ namespace ZaldeTix {
 
     /** <summary>Declaration of method GetHostName, in class TDBXSybaseASAProperties</summary> */
     private string GetHostName() {
-      string result = get_Values(@"HostName");
+      string result = this[@"HostName"];
       return result;
     }
 
     /** <summary>Declaration of method GetDBHostName, in class TDBXSybaseASAProperties</summary> */
     private string GetDBHostName() {
-      string result = get_Values(@"DBHostName");
+      string result = this[@"DBHostName"];
       return result;
     }
 
     /** <summary>Declaration of method GetPassword, in class TDBXSybaseASAProperties</summary> */
     private string GetPassword() {
-      string result = get_Values(@"Password");
+      string result = this[@"Password"];
       return result;
     }
 
@@ -194,7 +209,7 @@ namespace ZaldeTix {
     private string GetUserName() {
       // The stored key is "User_Name", not "UserName", so both the getter and setter have to use
       // it.
-      string result = get_Values(@"User_Name");
+      string result = this[@"User_Name"];
       return result;
     }
 
@@ -202,76 +217,76 @@ namespace ZaldeTix {
     private int GetBlobSize() {
       // A missing or non-numeric value gives -1, the same as the constructor's default. For
       // example, "abc" returns -1 and "64" returns 64.
-      int result = SysUtils.StrToIntDef(get_Values(@"MaxBlobSize"), -1);
+      int result = SysUtils.StrToIntDef(this[@"MaxBlobSize"], -1);
       return result;
     }
 
     /** <summary>Declaration of method GetSybaseASATransIsolation, in class TDBXSybaseASAProperties</summary> */
     private string GetSybaseASATransIsolation() {
-      string result = get_Values(StrASATransIsolation);
+      string result = this[StrASATransIsolation];
       return result;
     }
 
     /** <summary>Declaration of method SetBlobSize, in class TDBXSybaseASAProperties</summary> */
     private void SetBlobSize([System.Runtime.InteropServices.In] int Value) {
-      set_Values(@"MaxBlobSize", SysUtils.IntToStr(Value));
+      this[@"MaxBlobSize"] = SysUtils.IntToStr(Value);
     }
 
     /** <summary>Declaration of method SetSybaseASATransIsolation, in class TDBXSybaseASAProperties</summary> */
     private void SetSybaseASATransIsolation([System.Runtime.InteropServices.In] string Value) {
-      set_Values(StrASATransIsolation, Value);
+      this[StrASATransIsolation] = Value;
     }
 
     /** <summary>Declaration of method SetHostName, in class TDBXSybaseASAProperties</summary> */
     private void SetHostName([System.Runtime.InteropServices.In] string Value) {
-      set_Values(@"HostName", Value);
+      this[@"HostName"] = Value;
     }
 
     /** <summary>Declaration of method SetDBHostName, in class TDBXSybaseASAProperties</summary> */
     private void SetDBHostName([System.Runtime.InteropServices.In] string Value) {
-      set_Values(@"DBHostName", Value);
+      this[@"DBHostName"] = Value;
     }
 
     /** <summary>Declaration of method SetPassword, in class TDBXSybaseASAProperties</summary> */
     private void SetPassword([System.Runtime.InteropServices.In] string Value) {
-      set_Values(@"Password", Value);
+      this[@"Password"] = Value;
     }
 
     /** <summary>Declaration of method SetUserName, in class TDBXSybaseASAProperties</summary> */
     private void SetUserName([System.Runtime.InteropServices.In] string Value) {
-      set_Values(@"User_Name", Value);
+      this[@"User_Name"] = Value;
     }
 
     /** <summary>Constructor of class TDBXSybaseASAProperties</summary> */
     public TDBXSybaseASAProperties(TDBXContext DBXContext) : base(DBXContext) {
-      set_Values(@"DriverUnit", @"DbxSybaseASA");
-      set_Values(@"DriverPackageLoader", @"TDBXDynalinkDriverLoader" + @",DBXSybaseASADriver170.bpl");
+      this[@"DriverUnit"] = @"DbxSybaseASA";
+      this[@"DriverPackageLoader"] = @"TDBXDynalinkDriverLoader" + @",DBXSybaseASADriver170.bpl";
       // The assembly name is completed with the platform's public key token, so the resulting name
       // depends on TDBXPlatform rather than a fixed string.
-      set_Values(@"DriverAssemblyLoader", @"ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-      set_Values(@"MetaDataPackageLoader", @"TDBXSybaseASAMetaDataCommandFactory" + @",DbxSybaseASADriver170.bpl");
-      set_Values(@"MetaDataAssemblyLoader", @"ZaldeTix.TDBXSybaseASAMetaDataCommandFactory,ZaldeTix.DbxSybaseASADriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-      set_Values(@"GetDriverFunc", @"getSQLDriverASA");
-      set_Values(@"LibraryName", @"dbxasa.dll");
-      set_Values(@"LibraryNameOsx", @"libsqlasa.dylib");
+      this[@"DriverAssemblyLoader"] = @"ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+      this[@"MetaDataPackageLoader"] = @"TDBXSybaseASAMetaDataCommandFactory" + @",DbxSybaseASADriver170.bpl";
+      this[@"MetaDataAssemblyLoader"] = @"ZaldeTix.TDBXSybaseASAMetaDataCommandFactory,ZaldeTix.DbxSybaseASADriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+      this[@"GetDriverFunc"] = @"getSQLDriverASA";
+      this[@"LibraryName"] = @"dbxasa.dll";
+      this[@"LibraryNameOsx"] = @"libsqlasa.dylib";
       // The "*" is a pattern, so the actual vendor library file name is resolved elsewhere.
-      set_Values(@"VendorLib", @"dbodbc*.dll");
-      set_Values(@"VendorLibWin64", @"dbodbc*.dll");
-      set_Values(@"VendorLibOsx", @"libdbodbc12.dylib");
+      this[@"VendorLib"] = @"dbodbc*.dll";
+      this[@"VendorLibWin64"] = @"dbodbc*.dll";
+      this[@"VendorLibOsx"] = @"libdbodbc12.dylib";
       // These values are only placeholders and have to be overwritten with real connection
       // settings before a connection can be made.
-      set_Values(@"HostName", @"ServerName");
-      set_Values(@"DBHostName", @"");
-      set_Values(@"Database", @"DBNAME");
-      set_Values(@"User_Name", @"user");
-      set_Values(@"Password", @"password");
+      this[@"HostName"] = @"ServerName";
+      this[@"DBHostName"] = @"";
+      this[@"Database"] = @"DBNAME";
+      this[@"User_Name"] = @"user";
+      this[@"Password"] = @"password";
       // -1 matches the fallback used by GetBlobSize, so an unset value and the default read the
       // same.
-      set_Values(@"MaxBlobSize", @"-1");
-      set_Values(@"ErrorResourceFile", @"");
-      set_Values(@"LocaleCode", @"0000");
-      set_Values(@"IsolationLevel", @"ReadCommitted");
-      set_Values(@"ConnectionString", @"");
+      this[@"MaxBlobSize"] = @"-1";
+      this[@"ErrorResourceFile"] = @"";
+      this[@"LocaleCode"] = @"0000";
+      this[@"IsolationLevel"] = @"ReadCommitted";
+      this[@"ConnectionString"] = @"";
     }
 
     /// <summary>
