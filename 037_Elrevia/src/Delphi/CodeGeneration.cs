@@ -150,6 +150,62 @@ namespace Elrevia.Delphi
 			return true;
 		}
 
+		private static readonly string[,] typeNames = {
+			{ "System.Int32", "Integer" }, { "System.String", "string" }, { "System.Boolean", "Boolean" },
+			{ "System.Object", "TObject" }, { "System.Double", "Double" }, { "System.Single", "Single" },
+			{ "System.Int64", "Int64" }, { "System.Byte", "Byte" }, { "System.Char", "Char" },
+			{ "System.Int16", "SmallInt" }, { "System.UInt16", "Word" }, { "System.UInt32", "Cardinal" },
+			{ "System.SByte", "ShortInt" }, { "System.UInt64", "UInt64" }, { "System.Decimal", "Decimal" },
+		};
+
+		/// <summary>
+		/// A CodeDom type reference as Pascal names it: the language's own names for the core
+		/// types, "array of T" for arrays, "Name&lt;A, B&gt;" for generics, nested types with dots;
+		/// null for System.Void, which a procedure returns.
+		/// </summary>
+		public static string GetTypeOutput(System.CodeDom.CodeTypeReference type)
+		{
+			if (type.ArrayElementType != null && type.ArrayRank > 0)
+				return "array" + (type.ArrayRank > 1 ? "[" + new string(',', type.ArrayRank - 1) + "]" : "") + " of " + GetTypeOutput(type.ArrayElementType);
+			string name = type.BaseType.Replace('+', '.');
+			if (name == "System.Void" || name == "Void")
+				return null;
+			for (int i = 0; i < typeNames.GetLength(0); i++)
+				if (name == typeNames[i, 0])
+					return typeNames[i, 1];
+			int tick = name.IndexOf('`');
+			if (tick >= 0)
+				name = name.Substring(0, tick);
+			if (type.TypeArguments.Count > 0)
+			{
+				StringBuilder sb = new StringBuilder(name).Append('<');
+				for (int i = 0; i < type.TypeArguments.Count; i++)
+					sb.Append(i > 0 ? ", " : "").Append(GetTypeOutput(type.TypeArguments[i]));
+				name = sb.Append('>').ToString();
+			}
+			return name;
+		}
+
+		/// <summary>
+		/// Takes out of the new uses the names that are no units: those of the types declared in
+		/// the unit and of their containers (a nested type's reference names its container
+		/// where a unit stands).
+		/// </summary>
+		public static void VerifyImports(System.Collections.Hashtable newUses, System.Collections.ArrayList typeDeclarations)
+		{
+			foreach (object key in new System.Collections.ArrayList(newUses.Keys))
+			{
+				foreach (string declared in typeDeclarations)
+				{
+					if (string.Equals((string)key, declared, StringComparison.OrdinalIgnoreCase))
+					{
+						newUses.Remove(key);
+						break;
+					}
+				}
+			}
+		}
+
 		/// <summary>
 		/// Writes the value as a Pascal string literal: quotes doubled, control characters as
 		/// #n, and the literal cut into pieces joined by '+' on new lines where it would pass the
