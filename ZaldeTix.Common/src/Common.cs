@@ -50,6 +50,18 @@ namespace ZaldeTix.Common
 		{
 			get { return m_ErrorCode; }
 		}
+
+		/// <summary>The errors the exception carries: itself, then each inner exception.</summary>
+		public System.Collections.Generic.IList<Exception> Errors
+		{
+			get
+			{
+				System.Collections.Generic.List<Exception> errors = new System.Collections.Generic.List<Exception>();
+				for (Exception e = this; e != null; e = e.InnerException)
+					errors.Add(e);
+				return errors;
+			}
+		}
 	}
 
 	/// <summary>The code a driver call returns when it succeeds.</summary>
@@ -149,6 +161,8 @@ namespace ZaldeTix.Common
 		Full = upWhereAll,
 		UpdateChanged = upWhereChanged,
 		KeyOnly = upWhereKeyOnly,
+		All = upWhereAll,
+		Key = upWhereKeyOnly,
 		Optimized = 3,
 		Merge = 4,
 		Insert = 5

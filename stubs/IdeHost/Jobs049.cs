@@ -5,6 +5,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
+using Elrevia.Studio.Interop;
 using Microsoft.Win32;
 using ZaldeTix.Explorer;
 using ZaldeTix.Schema;
@@ -64,6 +66,104 @@ namespace IdeHost
                 Console.WriteLine("open stops: {0}: {1}", E.GetType().FullName, E.Message);
                 return 1;
             }
+        }
+            /// <summary>
+        /// name [table]: the explorer's tool window as the IDE gets it (IDataExplorer's
+        /// GetDataExplorerControl) under Xvfb: its tree of providers and connections is printed,
+        /// the named connection is selected and its context menu read as the IDE reads it
+        /// (GetMenuCommandCount, GetMenuCommand), then expanded, which opens it and lists its tables
+        /// (and a table's columns, with a table named).
+        /// </summary>
+        public static int ExplorerTree(string[] args)
+        {
+            IDataExplorer explorer = new DataExplorer();
+            IInteropWindow window = explorer.GetDataExplorerControl();
+            try
+            {
+                TreeView tree = (TreeView)Control.FromHandle(window.Handle).Controls[0].Controls[0];
+                TreeNode connection = null;
+                foreach (TreeNode root in tree.Nodes)
+                {
+                    Console.WriteLine(root.Text);
+                    foreach (TreeNode provider in root.Nodes)
+                    {
+                        Console.WriteLine("  {0}: {1}", provider.Text, provider.Nodes.Count);
+                        foreach (TreeNode node in provider.Nodes)
+                            if (node.Text == args[0] && root.Index == 1)
+                                connection = node;
+                    }
+                }
+                if (connection == null)
+                {
+                    Console.WriteLine("no ADO.NET connection {0}", args[0]);
+                    return 1;
+                }
+                tree.SelectedNode = connection;
+                DataExplorer commands = (DataExplorer)explorer;
+                int count = commands.GetMenuCommandCount();
+                for (int i = 0; i < count; i++)
+                    Console.WriteLine("menu {0}", commands.GetMenuCommand(i).Text);
+                try
+                {
+                    connection.Expand();
+                    TreeNode tables = connection.Nodes[0];
+                    tables.Expand();
+                    Console.WriteLine("{0}/{1}: {2}", connection.Text, tables.Text, tables.Nodes.Count);
+                    foreach (TreeNode table in tables.Nodes)
+                    {
+                        Console.WriteLine("  {0}", table.Text);
+                        if (args.Length > 1 && table.Text == args[1])
+                        {
+                            table.Expand();
+                            foreach (TreeNode column in table.Nodes)
+                                Console.WriteLine("    {0}", column.Text);
+                        }
+                    }
+                    return 0;
+                }
+                catch (Exception E)
+                {
+                    Console.WriteLine("expand stops: {0}: {1}", E.GetType().FullName, E.Message);
+                    return 1;
+                }
+            }
+            finally
+            {
+                explorer.DisposeDataExplorerControl();
+            }
+        }
+
+        /// <summary>
+        /// name table: the table viewer shows the table's rows (its first 100) over the named
+        /// connection of the explorer's settings, under Xvfb, and its grid's rows are printed.
+        /// </summary>
+        public static int TableView(string[] args)
+        {
+            ConnWrapper connection = AdoNetDataSource.Manager.NewConnection(args[0]);
+            TableViewerControl viewer;
+            try
+            {
+                viewer = new TableViewerControl();
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("viewer stops: {0}: {1}", E.GetType().FullName, E.Message);
+                return 1;
+            }
+            using (viewer)
+            {
+                viewer.ShowTable(connection, null, args[1], args[1], false);
+                DataGridView grid = null;
+                foreach (Control control in viewer.Controls)
+                    if (control is DataGridView)
+                        grid = (DataGridView)control;
+                DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
+                Console.WriteLine("{0}: {1} rows, {2}", args[1], table.Rows.Count, grid.ReadOnly ? "read-only" : "editable");
+                foreach (DataRow row in table.Rows)
+                    Console.WriteLine(String.Join(" | ", Array.ConvertAll(row.ItemArray, Convert.ToString)));
+            }
+            connection.Close();
+            return 0;
         }
     }
 }

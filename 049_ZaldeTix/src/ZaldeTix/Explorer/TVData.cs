@@ -1,7 +1,9 @@
 using System.Windows.Forms;
+using ZaldeTix.Schema;
 
 namespace ZaldeTix.Explorer
 {
+#if TVDATA_NODE_TYPE // TVNodeType.cs holds the fuller copy of this enum, which is built
     enum TVNodeType
     {
         Unknown,
@@ -9,6 +11,7 @@ namespace ZaldeTix.Explorer
         ExplorerSQLDataSource,
         TableOrView
     }
+#endif
 
     /// <summary>
     /// Per-node state kept behind a tree node; it keeps the node's icon in step with its
@@ -45,8 +48,8 @@ namespace ZaldeTix.Explorer
         }
 
         // internal support this enable us to pass using datasource as ident for node
-        private IExplorerSQLDataSource useSqlDataSource = null;
-        internal IExplorerSQLDataSource UseExplorerSQLDataSource
+        private ISQLDataSource useSqlDataSource = null;
+        internal ISQLDataSource UseExplorerSQLDataSource
         {
             get
             {
@@ -100,7 +103,7 @@ namespace ZaldeTix.Explorer
             get { return tableDef; }
         }
 
-        public TVData(ContextMenu aContextMenu, TVNodeType aNodeType, IExplorerSQLDataSource aDataSource,
+        public TVData(ContextMenu aContextMenu, TVNodeType aNodeType, ISQLDataSource aDataSource,
                     ConnWrapper aConnection, TreeNode aNode, string schemaName, string tableName)
         {
             tableDef = new TableInfo(schemaName, tableName, aConnection);
@@ -115,7 +118,7 @@ namespace ZaldeTix.Explorer
         /// Leaves connection, node and table names null; TableDef is still built from those nulls.
         /// </summary>
         public TVData(ContextMenu aContextMenu, TVNodeType aNodeType,
-            IExplorerSQLDataSource aDataSource)
+            ISQLDataSource aDataSource)
             : this(aContextMenu, aNodeType, aDataSource, null, null, null, null)
         {
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using ZaldeTix.Schema;
 
 namespace ZaldeTix.Explorer
 {
@@ -8,7 +9,7 @@ namespace ZaldeTix.Explorer
         private DataExplorerControl m_control;
         // Constructor
         //-------------------
-        public TVTablesData(ContextMenu aContextMenu, TVNodeType aNodeType, IExplorerSQLDataSource aDataSource, ConnWrapper aConnection, 
+        public TVTablesData(ContextMenu aContextMenu, TVNodeType aNodeType, ISQLDataSource aDataSource, ConnWrapper aConnection, 
             TreeNode aNode, String schemaName, String tableName, DataExplorerControl control) : 
             base(aContextMenu, aNodeType, aDataSource, aConnection, aNode, schemaName, tableName)
         {

@@ -11,7 +11,6 @@ using ZaldeTix.Schema;
 using Elrevia.Studio.ToolsAPI;
 using System.Drawing;
 using ZaldeTix.Provider;
-using ZaldeTix.AdoDbxClient;
 using System.Reflection;
 
 namespace ZaldeTix.Explorer
