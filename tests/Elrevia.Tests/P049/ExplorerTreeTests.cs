@@ -1,4 +1,5 @@
 using System;
+using System.Data.Odbc;
 using System.IO;
 using Xunit;
 
@@ -37,11 +38,24 @@ namespace Elrevia.Tests.P049
         }
 
         [Fact]
-        public void TheTableViewerIsMadeOverTheConnection()
+        public void TheTableViewerShowsTheTablesRows()
         {
             IdeHost.Jobs049.Explorer(new string[] { "elrevia-viewer", "DSN=elrevia;UID=elrevia;PWD=elrevia" });
-            string text = Run(IdeHost.Jobs049.TableView, "elrevia-viewer", "customers");
-            Assert.Contains("viewer stops: System.IndexOutOfRangeException", text);
+            using (OdbcConnection connection = new OdbcConnection("DSN=elrevia;UID=elrevia;PWD=elrevia"))
+            {
+                connection.Open();
+                new OdbcCommand("INSERT INTO customers (id, name) VALUES (949, 'Viewer')", connection).ExecuteNonQuery();
+                try
+                {
+                    string text = Run(IdeHost.Jobs049.TableView, "elrevia-viewer", "customers");
+                    Assert.Contains("rows, editable", text);
+                    Assert.Contains("949 | Viewer", text);
+                }
+                finally
+                {
+                    new OdbcCommand("DELETE FROM customers WHERE id = 949", connection).ExecuteNonQuery();
+                }
+            }
         }
     }
 }
