@@ -84,7 +84,7 @@ namespace IdeHost
     /// The core's project and its options: a project file and the source files beside it. The
     /// host application wraps it in its own IOTAProject.
     /// </summary>
-    public class HostProject : IInteropProject, IOTAProjectOptions
+    public class HostProject : IInteropProject, IOTAProjectOptions, IOTAProjectOptionsConfigurations
     {
         /// <summary>A project entry: its file.</summary>
         class ModuleInfo : IOTAModuleInfo
@@ -153,7 +153,15 @@ namespace IdeHost
         public IOTAProjectOptions ProjectOptions { get { return this; } }
         public string TargetName { get { return Path.ChangeExtension(fileName, ".exe"); } }
         public bool ModifiedState { get { return false; } set { } }
-        public IOTAProjectOptionsConfigurations Configurations { get { return null; } }
+        /// <summary>The project's build configurations: one, active, with no properties set.</summary>
+        private BuildConfigurations configurations = new BuildConfigurations();
+        public IOTAProjectOptionsConfigurations Configurations { get { return configurations; } }
+        public int ConfigurationCount { get { return configurations.ConfigurationCount; } }
+        public IOTABuildConfiguration GetConfiguration(int Index) { return configurations.GetConfiguration(Index); }
+        public IOTABuildConfiguration ActiveConfiguration { get { return configurations.ActiveConfiguration; } set { configurations.ActiveConfiguration = value; } }
+        public IOTABuildConfiguration BaseConfiguration { get { return configurations.BaseConfiguration; } }
+        public IOTABuildConfiguration AddConfiguration(string Name, IOTABuildConfiguration Parent) { return configurations.AddConfiguration(Name, Parent); }
+        public void RemoveConfiguration(string Name) { configurations.RemoveConfiguration(Name); }
         public void EditOptions() { throw new NotSupportedException(); }
         /// <summary>The project's options (e.g. C#'s "Defines"), none set until a caller sets one.</summary>
         private Hashtable options = new Hashtable();

@@ -29,6 +29,7 @@ namespace IdeHost
             services[typeof(IFindReferenceUserInterface)] = new FindReferencesView();
             services[typeof(Elrevia.Studio.Interop.IInteropPopupMenuService)] = new PopupMenu();
             services[typeof(IModuleExplorerServices)] = new Jobs002.StructureOptions();
+            services[typeof(IOTATimerServices)] = new TimerServices();
         }
 
         public int AddOTAExtension(object extension)

@@ -57,6 +57,8 @@ namespace IdeHost
                 core.PropInspServices = new PropInspServices();
                 foreach (Action register in PackageEntries)
                     register();
+                // the native core's answers to 037's compiler globals, which its IDERegister set to the core's library
+                Elrevia.Delphi.Compiler.CompilerGlobalsInstance = new CoreCompilerGlobals();
                 host = application;
             }
         }
@@ -72,6 +74,7 @@ namespace IdeHost
             Elrevia.SCI.Initializer.IDERegister,
             Elrevia.Studio.CPP.Intialize.IDERegister,
             Elrevia.Studio.TypeMappings.DataDesignerUtil.Register.IDERegister,
+            Elrevia.Studio.Delphi.Intialize.IDERegister,
         };
     }
 }

@@ -41,10 +41,18 @@ namespace IdeHost
 
         public static IOTAProject OpenProject(string folder, string personality)
         {
+            return OpenProject(folder, personality, personality != OTAIDEPersonalities.sCSharpPersonality);
+        }
+
+        /// <summary>
+        /// As above; without the folder's stand-in refactoring manager when the language's module
+        /// handler gives the project its own (002's CSharpProject, 037's DelphiProjectSymbolManager).
+        /// </summary>
+        public static IOTAProject OpenProject(string folder, string personality, bool folderManager)
+        {
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
             IOTAProject project = (IOTAProject)modules.CreateModule(new HostProject(folder, personality));
-            // a C# project's refactoring manager is its language project's (002's CSharpProject)
-            if (personality != OTAIDEPersonalities.sCSharpPersonality)
+            if (folderManager)
                 new FolderRefactoringManager(project);
             FileProjectGroup group = new FileProjectGroup(Path.GetFullPath(folder) + ".groupproj");
             group.Add(project);

@@ -55,6 +55,13 @@ namespace IdeHost
             return current;
         }
 
+        /// <summary>Hands a project the host opened to the registered module handlers, as the core did.</summary>
+        public void Announce(IOTAProject project)
+        {
+            foreach (IOTAModuleHandlerGauntletMember handler in handlers)
+                handler.AttachHandler(project);
+        }
+
         public int AddMember(IOTAModuleHandlerGauntletMember handler, int priority) { return handlers.Add(handler); }
         public void RemoveMember(int index) { handlers[index] = null; }
 

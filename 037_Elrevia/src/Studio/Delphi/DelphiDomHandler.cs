@@ -77,7 +77,8 @@ namespace Elrevia.Studio.Delphi
 					{
 						// Each editor that is not Pascal is released here, and only the matching
 						// editor is returned live, so the caller owns that one.
-						Marshal.ReleaseComObject(o);
+						if (Marshal.IsComObject(o))
+							Marshal.ReleaseComObject(o);
 						o = null;
 					}
 				}

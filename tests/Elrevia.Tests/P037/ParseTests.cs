@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P037
+{
+    public class ParseTests
+    {
+        private static string Unit(string name, string text)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "p037-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, name);
+            File.WriteAllText(file, text);
+            IdeHost.IdeCore.Start();
+            return file;
+        }
+
+        private static string PasParse(string file, out int result)
+        {
+            TextWriter saved = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                result = IdeHost.Jobs037.PasParse(new string[] { file });
+            }
+            finally
+            {
+                Console.SetOut(saved);
+            }
+            return output.ToString().Replace("\r", "");
+        }
+
+        [Fact]
+        public void PasParseListsTheDeclarationsOfAUnitWithTheirTypes()
+        {
+            string file = Unit("Shapes.pas", "unit Shapes;\n\ninterface\n\ntype\n  TShape = class\n  private\n    FName: string;\n  public\n    function Area(Scale: Integer): Integer;\n    property Name: string read FName;\n  end;\n\nimplementation\n\nfunction TShape.Area(Scale: Integer): Integer;\nbegin\n  Result := Scale * Scale;\nend;\n\nend.\n");
+
+            int result;
+            string output = PasParse(file, out result);
+
+            Assert.Equal(0, result);
+            Assert.Contains("Unit Shapes  [line 1]\n  Class TShape  [line 6]\n", output);
+            Assert.Contains("    Field FName: string  [line 8]\n", output);
+            Assert.Contains("    Method Area: Integer  [line 10]\n", output);
+            Assert.Contains("    Property Name: string  [line 11]\n", output);
+            Assert.Contains("  Method TShape.Area: Integer  [line 16]\n", output);
+        }
+
+        [Fact]
+        public void ASyntaxErrorIsReportedWhereItStands()
+        {
+            string file = Unit("Bad.pas", "unit Bad;\n\ninterface\n\ntype\n  TFoo = class\n    procedure Run(;\n  end;\n\nimplementation\n\nend.\n");
+
+            Elrevia.Studio.Languages.Error[] errors = IdeHost.Jobs037.Open(file).Errors;
+
+            Assert.NotEmpty(errors);
+            Assert.Equal(7, errors[0].Start.Line);
+            Assert.Equal(19, errors[0].Start.Column);
+            Assert.Equal("'identifier' expected but ';' found", errors[0].Text);
+        }
+    }
+}
