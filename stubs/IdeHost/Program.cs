@@ -114,6 +114,7 @@ namespace IdeHost
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "data-explorer-tree", "name [table]: the data explorer's tool window under Xvfb: its tree of providers and connections, the connection's context menu as the IDE reads it, the connection opened and its tables (and a table's columns) listed (049)", (Job)Jobs049.ExplorerTree },
             new object[] { "table-viewer", "name table: the table viewer shows the table's rows over the named connection of the explorer's settings, under Xvfb (049)", (Job)Jobs049.TableView },
+            new object[] { "pas-parse", "file.pas|file.dpr: open the file's folder as a Pascal project and the file in it, list the declarations 037's parser read (with their types) and the errors where they stand (037)", (Job)Jobs037.PasParse },
         };
 
         [STAThread]
