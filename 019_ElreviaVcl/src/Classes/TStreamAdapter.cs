@@ -27,13 +27,23 @@ namespace Elrevia.Vcl.Classes
 
         public TStreamOwnership StreamOwnership { get { return FOwnership; } set { FOwnership = value; } }
 
-        /// <summary>An owned stream is freed with the adapter.</summary>
+        protected internal bool Disposed_;
+
+        /// <summary>Closing the adapter destroys it once.</summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && FOwnership == TStreamOwnership.soOwned && FStream != null)
+            if (disposing && !Disposed_)
+                Destroy();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>An owned stream is freed with the adapter.</summary>
+        public virtual void Destroy()
+        {
+            if (FOwnership == TStreamOwnership.soOwned && FStream != null)
                 FStream.Free();
             FStream = null;
-            base.Dispose(disposing);
+            Disposed_ = true;
         }
 
         // The IStream side: counts and positions are written where the caller points, if anywhere.

@@ -72,6 +72,13 @@ namespace Elrevia.Vcl.TypInfo
 			return GetValue(Instance, APropInfo);
 		}
 
+		/// <summary>The published property (or event) named PropName of the type TypeInfo; null
+		/// when there is none.</summary>
+		public static MemberInfo GetPropInfo(Type TypeInfo, string PropName)
+		{
+			return GetPropInfo((ClassReference)TypeInfo, PropName, 0);
+		}
+
 		/// <summary>
 		/// The method a delegate-typed property points at, with its target; an empty method when
 		/// none.

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       var LStream = (TStream) Stream;
       // The whole form resource is copied from offset zero, then the position is rewound so the
       // caller can read it from the start.
-      LStream.CopyFrom(FComponentRoot.e(), 0);
+      LStream.CopyFrom(FComponentRoot.GetSaveStream(), 0);
       LStream.Position = 0;
     }
     
@@ -391,10 +391,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     }
     
     [System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-    public class MetaClass : TOTAClass.ed {
+    public class MetaClass : TOTAClass.TMetaClass {
+      public static MetaClass ace;
+
       public MetaClass() {
         FInstanceTypeHandle = typeof(TOTAFormEditor).TypeHandle;
-        FClassParent = TOTAClass.ed.abj;
       }
 
       static MetaClass() {
@@ -404,7 +405,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       /// <summary>
       /// Factory used through the metaclass to build an editor bound to the given component root.
       /// </summary>
-      public override object __n44d8890f883820620ec58307(TComponentRoot AComponentRoot) {
+      public virtual object __n44d8890f883820620ec58307(TComponentRoot AComponentRoot) {
         return new TOTAFormEditor(AComponentRoot);
       }
 

@@ -50,7 +50,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
          if (Index >= 0)
           do 
            {PropClass = Elrevia.Vcl.TypInfo.Unit.GetTypeData(Elrevia.Vcl.TypInfo.TPropInfoHelper.PropType(Props[Index])).ClassType();
-            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index].Name, Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
+            Value = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(FInstance, Props[Index], Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle)) as System.MarshalByRefObject;
             // Skip a property when its declared class derives from Component and its value is null
             // or lacks the sub-component style bit, or when its declared class does not derive
             // from MarshalByRefObject at all. Only sub-component components and other persistent
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    
 // public void ClearEvent(Index: integer);
    public void ClearEvent(int Index)
-    { if (FRoot.CanRevert(FInstance, FEvents[Index])) { FRoot.Revert(FInstance, FEvents[Index]); } else  {     Elrevia.Vcl.TypInfo.Unit.SetMethodProp(FInstance, FEvents[Index], al.a);  } 
+    { if (FRoot.CanRevert(FInstance, FEvents[Index])) { FRoot.Revert(FInstance, FEvents[Index]); } else  {     Elrevia.Vcl.TypInfo.Unit.SetMethodProp(FInstance, FEvents[Index], Elrevia.Delphi.TMethod.Empty());  } 
       FRoot.Modified();
     }  
    
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
         // An index past both the property range and the collection count yields null rather than
         // an exception.
         if (FInstance is Elrevia.Vcl.Classes.TCollection && (Index - FSubInfoCount) < (FInstance as Elrevia.Vcl.Classes.TCollection).Count) 
-         { _event = (FInstance as Elrevia.Vcl.Classes.TCollection).get_Items((Index - FSubInfoCount));
+         { _event = (FInstance as Elrevia.Vcl.Classes.TCollection)[(Index - FSubInfoCount)];
          }
        }
       // A new TCompInfo is created on every call and shares this object's root, so no sub-info
@@ -392,25 +392,25 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
    protected internal int GetLeft()
     { return FBounds.Left; }
   
-        int IBounder.GetLeft(){ return GetLeft(); }
+        int IBounder.Left { get { return this.GetLeft(); } set { this.SetLeft(value); } }
 
 // protected property Top: integer;
    protected internal int GetTop()
     { return FBounds.Top; }
   
-        int IBounder.GetTop(){ return GetTop(); }
+        int IBounder.Top { get { return this.GetTop(); } set { this.SetTop(value); } }
 
 // protected property Width: integer;
    protected internal int GetWidth()
     { return FBounds.Right - FBounds.Left; }
   
-        int IBounder.GetWidth(){ return GetWidth(); }
+        int IBounder.Width { get { return this.GetWidth(); } set { this.SetWidth(value); } }
 
 // protected property Height: integer;
    protected internal int GetHeight()
     { return FBounds.Bottom - FBounds.Top; }
   
-        int IBounder.GetHeight(){ return GetHeight(); }
+        int IBounder.Height { get { return this.GetHeight(); } set { this.SetHeight(value); } }
 
 // protected property ClientHeight: integer;
    protected internal int GetClientHeight()
@@ -419,7 +419,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       return FClientHeight;
     }  
    
-        int IBounder.GetClientHeight(){ return GetClientHeight(); }
+        int IBounder.ClientHeight { get { return this.GetClientHeight(); } }
 
 // protected property ClientWidth: integer;
    protected internal int GetClientWidth()
@@ -428,39 +428,35 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       return FClientWidth;
     }  
    
-        int IBounder.GetClientWidth(){ return GetClientWidth(); }
+        int IBounder.ClientWidth { get { return this.GetClientWidth(); } }
 
 
 // protected property Left: integer;
    protected internal void SetLeft(int Value)
     { UpdateBounds(Value, Top, Width, Height); }
   
-        void IBounder.SetLeft(int Value){ SetLeft(Value); }
 
 // protected property Top: integer;
    protected internal void SetTop(int Value)
     { UpdateBounds(Left, Value, Width, Height); }
   
-        void IBounder.SetTop(int Value){ SetTop(Value); }
 
 // protected property Width: integer;
    protected internal void SetWidth(int Value)
     { UpdateBounds(Left, Top, Value, Height); }
   
-        void IBounder.SetWidth(int Value){ SetWidth(Value); }
 
 // protected property Height: integer;
    protected internal void SetHeight(int Value)
     { UpdateBounds(Left, Top, Width, Value); }
   
-        void IBounder.SetHeight(int Value){ SetHeight(Value); }
 
 
 // protected property Bounds: TRect;
    protected internal Elrevia.Vcl.Types.TRect GetBounds()
     { return FBounds; }
   
-        Elrevia.Vcl.Types.TRect IBounder.GetBounds(){ return GetBounds(); }
+        Elrevia.Vcl.Types.TRect IBounder.Bounds { get { return this.GetBounds(); } set { this.SetBounds(value); } }
 
 // protected property Bounds: TRect;
    protected internal void SetBounds(Elrevia.Vcl.Types.TRect Value)
@@ -470,7 +466,6 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       FBounds = FItem.BoundsRect;
     }
   
-        void IBounder.SetBounds(Elrevia.Vcl.Types.TRect Value){ SetBounds(Value); }
 
 // protected property Parent: IBounder;
    protected internal IBounder GetParent()
@@ -480,7 +475,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       else return null;
     }
   
-        IBounder IBounder.GetParent(){ return GetParent(); }
+        IBounder IBounder.Parent { get { return this.GetParent(); } }
 
 // protected property Left: integer;
    protected internal int Left
@@ -584,13 +579,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
       Result = "";
       // Produces a comma-separated list of names, such as "A, B, C". An empty list yields "".
       if (Count > 0) 
-          Result = Elrevia.Vcl.Classes.TComponentHelper.get_Name(base.get_Items(0) as System.ComponentModel.Component);
+          Result = Elrevia.Vcl.Classes.TComponentHelper.get_Name(base[0] as System.ComponentModel.Component);
       {int _for1i, _for1j;
        _for1i = 1;
        _for1j = (Count - 1);
        if (_for1i <= _for1j)
         {for (i = _for1i; i <= _for1j; i++)
-          { Result = Result + ", " + Elrevia.Vcl.Classes.TComponentHelper.get_Name(base.get_Items(i) as System.ComponentModel.Component);
+          { Result = Result + ", " + Elrevia.Vcl.Classes.TComponentHelper.get_Name(base[i] as System.ComponentModel.Component);
           }
        }
       } /* By For Loop 1 */
@@ -743,15 +738,15 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     protected internal Elrevia.Vcl.Types.TRect GetBoundsRect()
     { return Unit.OffScreenRect; }
     
-    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetBoundsRect() { return this.GetBoundsRect(); } 
+    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.BoundsRect { get { return this.GetBoundsRect(); } set { this.SetBoundsRect(value); } }
 
   // protected IInternalItem.GetParent() : IItem;
     protected internal new Elrevia.Vcl.Design.Designer.IItem GetParent()
     { return null; }
     
-    Elrevia.Vcl.Design.Designer.IItem IInternalItem.GetParent() { return this.GetParent(); } 
+    Elrevia.Vcl.Design.Designer.IItem IInternalItem.Parent { get { return this.GetParent(); } set { this.SetParent(value); } }
 
-    Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.GetParent() { return this.GetParent(); } 
+    Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.Parent { get { return this.GetParent(); } }
 
   // protected IInternalItem.GlobalToLocal(const Point: TPoint) : TPoint;
     protected internal Elrevia.Vcl.Types.TPoint GlobalToLocal(Elrevia.Vcl.Types.TPoint Point)
@@ -770,7 +765,6 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     {
     }
     
-    void Elrevia.Vcl.Design.Designer.IItem.SetBoundsRect(Elrevia.Vcl.Types.TRect Value) { this.SetBoundsRect(Value); } 
     
 // public protected override ValidateDeletable() : void;
     protected internal new void ValidateDeletable()
@@ -799,7 +793,6 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     {
     }
     
-    void IInternalItem.SetParent(Elrevia.Vcl.Design.Designer.IItem Item) { this.SetParent(Item); } 
 
   // public protected override Show() : void;
     protected internal new void Show()
@@ -812,14 +805,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
     protected internal new bool GetMarked()
     { return false; }
     
-    bool IInternalItem.GetMarked() { return this.GetMarked(); } 
+    bool IInternalItem.Marked { get { return this.GetMarked(); } set { this.SetMarked(value); } }
 
   // public protected override SetMarked(Value : Boolean) : void;
     protected internal new void SetMarked(bool Value)
     {
     } // SetMarked
     
-    void IInternalItem.SetMarked(bool Value) { this.SetMarked(Value); } 
 
     
  // public protected override FlipChildren() : void;
@@ -848,15 +840,15 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
   
   protected internal new Elrevia.Vcl.Design.Designer.IItem GetChildren(int Index) { return base.GetChildren(Index); }
     
-    Elrevia.Vcl.Design.Designer.IItem IInternalItem.GetChildren(int Index) { return this.GetChildren(Index); } 
+    Elrevia.Vcl.Design.Designer.IItem IInternalItem.this[int Index] { get { return this.GetChildren(Index); } }
 
     protected internal new int GetChildCount() { return base.GetChildCount(); }
     
-    int IInternalItem.GetChildCount() { return this.GetChildCount(); } 
+    int IInternalItem.ChildCount { get { return this.GetChildCount(); } }
 
     protected internal new Elrevia.Vcl.Design.DesignIntf.IComponentEditor GetEditor() { return base.GetEditor(); }
     
-    Elrevia.Vcl.Design.DesignIntf.IComponentEditor IInternalItem.GetEditor() { return this.GetEditor(); } 
+    Elrevia.Vcl.Design.DesignIntf.IComponentEditor IInternalItem.Editor { get { return this.GetEditor(); } }
 
     protected internal new bool Contains(Elrevia.Vcl.Design.Designer.IItem Item) { return base.Contains(Item); }
     
@@ -872,11 +864,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
 
     protected internal new Elrevia.Vcl.Types.TRect GetExtendedRect() { return base.GetExtendedRect(); }
     
-    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetExtendedRect() { return this.GetExtendedRect(); } 
+    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ExtendedRect { get { return this.GetExtendedRect(); } }
 
     protected internal new Elrevia.Vcl.Types.TRect GetClientRect() { return base.GetClientRect(); }
     
-    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetClientRect() { return this.GetClientRect(); } 
+    Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ClientRect { get { return this.GetClientRect(); } }
 
     protected internal new bool IsContainer() { return base.IsContainer(); }
     

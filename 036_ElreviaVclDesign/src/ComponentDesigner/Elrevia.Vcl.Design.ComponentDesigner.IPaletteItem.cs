@@ -27,7 +27,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
         /// </summary>
         public System.ComponentModel.Component CreateComponent([In()] System.ComponentModel.Component Owner, [In()] System.ComponentModel.Component Parent, [In()] IDesignerModule Module, [In()] Elrevia.Vcl.Types.TRect Rect) {
             // The new component belongs to Owner, which becomes responsible for freeing it.
-            return this.FComponentClass.Create(Owner);
+            return Elrevia.Vcl.Classes.TComponentHelper.CreateInstance((ClassReference)this.FComponentClass, Owner);
         }
         
         public void Free() {

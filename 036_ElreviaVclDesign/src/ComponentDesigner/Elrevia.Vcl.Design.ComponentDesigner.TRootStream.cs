@@ -43,13 +43,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
             this.FModifyTime = Root.GetModifyTime();
             if (Root.IsDormant()) {
                 this.FSource = new TMemoryStream();
-                ((TMemoryStream)(this.FSource)).CopyFrom(Root.FDormantStream, 0L);
+                ((TMemoryStream)(this.FSource)).CopyFrom(Root.dormantStream, 0L);
                 ((TMemoryStream)(this.FSource)).Position = 0L;
                 this.FOwnsSource = true;
             }
             else {
-                this.FSource = Root.GetRootStream();
-                Root.FCachedStream = null;
+                this.FSource = Root.GetSaveStream();
+                Root.saveStream = null;
                 this.FOwnsSource = false;
             }
             this.CopyFrom(this.FSource, 0L);
@@ -65,13 +65,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner {
         public virtual void Dispose() {
             if ((this.Disposed_ == false)) {
                 if ((this.FOwnsSource == false)) {
-                    if (((this.FRoot.FModifyTime == this.FModifyTime) 
-                                && ((this.FRoot.FCachedStream == null) 
-                                && (this.FRoot.FDormantStream == null)))) {
-                        this.FRoot.FCachedStream = ((TMemoryStream)(this.FSource));
+                    if (((this.FRoot.modifyTime == this.FModifyTime) 
+                                && ((this.FRoot.saveStream == null) 
+                                && (this.FRoot.dormantStream == null)))) {
+                        this.FRoot.saveStream = ((TMemoryStream)(this.FSource));
                     }
                     else {
-                        if ((object.Equals(this.FRoot.FDormantStream, this.FSource) == false)) {
+                        if ((object.Equals(this.FRoot.dormantStream, this.FSource) == false)) {
                             ((TMemoryStream)(this.FSource)).Free();
                         }
                     }

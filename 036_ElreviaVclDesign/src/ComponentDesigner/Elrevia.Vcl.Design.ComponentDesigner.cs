@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Reflection;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.DesignIntf;
@@ -10,7 +11,6 @@ using Elrevia.Vcl.Types;
 using IItem = Elrevia.Vcl.Design.Designer.IItem;
 using ISurfaceDesigner = Elrevia.Vcl.Design.Designer.ISurfaceDesigner;
 using ToolsAPI = Elrevia.Studio.ToolsAPI;
-using SysUtils = Elrevia.Vcl.Units.SysUtils;
 using ClassesUnit = Elrevia.Vcl.Classes.Unit;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
 using TypInfoUnit = Elrevia.Vcl.TypInfo.Unit;
@@ -21,6 +21,11 @@ using DelphiUnit = Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {
+	using SysUtils = Elrevia.Vcl.Units.SysUtils;
+	using TTypeKind = Elrevia.Vcl.TypInfo.TTypeKind;
+	using TTypeKinds = Elrevia.Vcl.TypInfo.TTypeKinds;
+	using TValueType = Elrevia.Vcl.Classes.TValueType;
+	using TCustomModuleClass = Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw;
 	public abstract partial class TComponentRoot : IUpdateManagerCallback, ToolsAPI.IOTAAlignable, IDisposable
 	{
 		/// <summary>
@@ -207,7 +212,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// </summary>
 		internal void ClearDependents()
 		{
-			while (Dependents.Count > 0) (Dependents.get_Items(Dependents.Count - 1) as TComponentRoot).ClearDependencies();
+			while (Dependents.Count > 0) (Dependents[Dependents.Count - 1] as TComponentRoot).ClearDependencies();
 		}
 
 		/// <summary>
@@ -219,7 +224,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			dependenciesValid = false;
 			int count = Dependencies.Count;
-			for (int i = 0; i < count; i++) (Dependencies.get_Items(i) as TComponentRoot).Dependents.Remove(this);
+			for (int i = 0; i < count; i++) (Dependencies[i] as TComponentRoot).Dependents.Remove(this);
 			Dependencies.Clear();
 		}
 
@@ -352,7 +357,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				CollectSelectableComponents(this, root, ref selectableComponents, ref filled);
 				// Counting and collecting walk the same tree by the same rule, so the totals must
 				// agree; a mismatch means the tree changed between the two passes.
-				if (filled != selectableComponents.Length) throw new Elrevia.Vcl.SysUtils.EAssertionFailed("Assertion failure");
+				if (filled != selectableComponents.Length) throw new Elrevia.Delphi.EAssertionFailed("Assertion failure");
 			}
 		}
 
@@ -593,7 +598,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			if (ancestor != null)
 			{
 				rootBaseClass = ancestor.RootBaseClass;
-				customModuleClass = ancestor.CustomModuleClass;
+				customModuleClass = ancestor.GetCustomModuleClass();
 				ancestor.Module.Module.Closed += new EventHandler(AncestorModuleClosed);
 			}
 			else
@@ -829,7 +834,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 					if (frameRoot.CustomModule.Nestable())
 					{
 						Component frameAncestor = frameRoot.Root;
-						Unit.CheckFrameNesting(frameAncestor, owner);
+						Unit.CheckNotNestedInSelf(frameAncestor, owner);
 						CheckInheritable(frameAncestor);
 						result = ClassesUnit.CreateDesignComponent(componentClass, owner, true, true, true);
 						try
@@ -1096,9 +1101,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			if (surface != null) surface.SetInitializing(true);
 			try
 			{
-				for (int i = Unit.DesignNotifications.GetCount() - 1; i >= 0; i--)
+				for (int i = Unit.designNotifications.GetCount() - 1; i >= 0; i--)
 				{
-					IDesignNotification notification = Unit.DesignNotifications.Get(i) as IDesignNotification;
+					IDesignNotification notification = Unit.designNotifications.Get(i) as IDesignNotification;
 					if (notification != null) notification.DesignerOpened(thisDesigner, resurrected);
 				}
 			}
@@ -1121,21 +1126,21 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			// Notifies from a snapshot so listeners that unregister during the call do not upset
 			// the walk; a listener already removed from the live list is skipped.
 			IInterfaceList snapshot = new TInterfaceList() as IInterfaceList;
-			int count = Unit.DesignNotifications.GetCount();
-			for (int i = 0; i < count; i++) snapshot.Add(Unit.DesignNotifications.Get(i));
+			int count = Unit.designNotifications.GetCount();
+			for (int i = 0; i < count; i++) snapshot.Add(Unit.designNotifications.Get(i));
 			count = snapshot.GetCount();
 			for (int i = 0; i < count; i++)
 			{
 				notification = snapshot.Get(i) as IDesignNotification;
-				if (notification != null && Unit.DesignNotifications.IndexOf(notification) != -1) notification.DesignerClosed(thisDesigner, goingDormant);
+				if (notification != null && Unit.designNotifications.IndexOf(notification) != -1) notification.DesignerClosed(thisDesigner, goingDormant);
 				snapshot.Put(i, null);
 			}
 			// A second pass over the live list reaches listeners added during the first pass, so
 			// earlier listeners are told twice.
-			count = Unit.DesignNotifications.GetCount();
+			count = Unit.designNotifications.GetCount();
 			for (int i = 0; i < count; i++)
 			{
-				notification = Unit.DesignNotifications.Get(i) as IDesignNotification;
+				notification = Unit.designNotifications.Get(i) as IDesignNotification;
 				if (notification != null) notification.DesignerClosed(thisDesigner, goingDormant);
 			}
 			if (root != null) lastRootName = NameOf(root);
@@ -1349,11 +1354,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				renames = new TRenames();
 				stream = ConvertStream(S, false);
 				reader = new TReader(stream, 1024);
-				reader.OnSetName = new TSetNameEvent(ReaderSetName);
-				reader.OnReferenceName = new TReferenceNameEvent(ReaderReferenceName);
-				reader.OnFindMethod = new TFindMethodEvent(PasteFindMethod);
-				reader.OnFindComponentClass = new TFindComponentClassEvent(ReaderFindComponentClass);
-				reader.OnCreateComponent = new TCreateComponentEvent(ReaderCreateComponent);
+				reader.OnSetName += new TSetNameEvent(ReaderSetName);
+				reader.OnReferenceName += new TReferenceNameEvent(ReaderReferenceName);
+				reader.OnFindMethod += new TFindMethodEvent(PasteFindMethod);
+				reader.OnFindComponentClass += new TFindComponentClassEvent(ReaderFindComponentClass);
+				reader.OnCreateComponent += new TCreateComponentEvent(ReaderCreateComponent);
 				pasteRect = Rect;
 				TValueType valueType = reader.NextValue();
 				// WriteSelectionBounds writes four integers only when the bounds are not empty, so
@@ -1404,11 +1409,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			{
 				ignoreAllErrors = false;
 				skipNextError = false;
-				reader.OnFindMethod = new TFindMethodEvent(ReaderFindMethod);
-				reader.OnError = new TReaderError(ReaderError);
-				reader.OnAncestorNotFound = new TAncestorNotFoundEvent(ReaderAncestorNotFound);
-				reader.OnFindComponentClass = new TFindComponentClassEvent(ReaderFindComponentClass);
-				reader.OnCreateComponent = new TCreateComponentEvent(ReaderCreateComponent);
+				reader.OnFindMethod += new TFindMethodEvent(ReaderFindMethod);
+				reader.OnError += new TReaderError(ReaderError);
+				reader.OnAncestorNotFound += new TAncestorNotFoundEvent(ReaderAncestorNotFound);
+				reader.OnFindComponentClass += new TFindComponentClassEvent(ReaderFindComponentClass);
+				reader.OnCreateComponent += new TCreateComponentEvent(ReaderCreateComponent);
 				SetInstanceParent(Instance);
 				TClass previousGroup = ClassesUnit.ActivateClassGroup(GetActiveClassGroup());
 				try
@@ -1583,7 +1588,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// </summary>
 		protected internal void Save()
 		{
-			timeAtLoad = Unit.SaveRootStream(GetSaveStream(), fileSystem, this.Designer, fileName, modifyTime);
+			timeAtLoad = Unit.SaveStreamToFile(GetSaveStream(), fileSystem, this.Designer, fileName, modifyTime);
 			modifyTime = timeAtLoad;
 			if (textDfm) streamFormat = TStreamOriginalFormat.sofText; else streamFormat = TStreamOriginalFormat.sofBinary;
 		}
@@ -1673,14 +1678,14 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			UpdateDependencies();
 			int count = Dependencies.Count;
-			for (int i = 0; i < count; i++) Proc((Dependencies.get_Items(i) as TComponentRoot) as IRoot);
+			for (int i = 0; i < count; i++) Proc((Dependencies[i] as TComponentRoot) as IRoot);
 		}
 
 		protected internal void GetDependentRoots(TGetRootProc Proc)
 		{
 			this.Designer.UpdateRootDependents();
 			int count = Dependents.Count;
-			for (int i = 0; i < count; i++) Proc((Dependents.get_Items(i) as TComponentRoot) as IRoot);
+			for (int i = 0; i < count; i++) Proc((Dependents[i] as TComponentRoot) as IRoot);
 		}
 
 		/// <summary>
@@ -1732,7 +1737,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 						for (int j = 0; j < editorCount; j++) editors[j].RequiresUnits(Proc);
 					}
 					for (int i = classes.Count - 1; i >= 0; i--)
-						Proc(TypInfoUnit.GetTypeData(TObjectHelper.ClassInfo((TClass)classes.get_Items(i))).UnitName());
+						Proc(TypInfoUnit.GetTypeData(TObjectHelper.ClassInfo((TClass)classes[i])).UnitName());
 				}
 				finally
 				{
@@ -1976,7 +1981,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				for (int i = 0; i < count; i++) AddDependencies(this, ComponentAt(root, i));
 				if (ancestor != null && Dependencies.IndexOf(ancestor.Implementor()) < 0) Dependencies.Add(ancestor.Implementor());
 				count = Dependencies.Count;
-				for (int i = 0; i < count; i++) (Dependencies.get_Items(i) as TComponentRoot).Dependents.Add(this);
+				for (int i = 0; i < count; i++) (Dependencies[i] as TComponentRoot).Dependents.Add(this);
 				dependenciesValid = true;
 			}
 		}
@@ -2066,7 +2071,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				rect.Bottom = rect.Top + Height;
 			}
 			else rect = TypesUnit.Rect(0, 0, 0, 0);
-			return CreatePaletteComponent(new TClassPaletteItem(ComponentClass) as IInternalPaletteItem, parentItem, rect);
+			return CreatePaletteComponent(new TClassPaletteItem(ComponentClass.InstanceType()) as IInternalPaletteItem, parentItem, rect);
 		}
 
 		protected internal Component CreateCurrentComponent(Component Parent, TRect Rect)
@@ -2557,7 +2562,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 						int count = Dependents.Count;
 						for (int i = 0; i < count; i++)
 						{
-							TComponentRoot dependent = Dependents.get_Items(i) as TComponentRoot;
+							TComponentRoot dependent = Dependents[i] as TComponentRoot;
 							TObjectHelper.Free(dependent.saveStream);
 							dependent.saveStream = null;
 						}
@@ -2575,9 +2580,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				undoStream = null;
 			}
 			IDesigner thisDesigner = this as IDesigner;
-			for (int i = Unit.DesignNotifications.GetCount() - 1; i >= 0; i--)
+			for (int i = Unit.designNotifications.GetCount() - 1; i >= 0; i--)
 			{
-				IDesignNotification notification = Unit.DesignNotifications.Get(i) as IDesignNotification;
+				IDesignNotification notification = Unit.designNotifications.Get(i) as IDesignNotification;
 				if (notification != null) notification.ItemInserted(thisDesigner, AInstance);
 			}
 			selectableComponents = new Component[0];
@@ -2621,9 +2626,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				for (int i = 0; i < count; i++) this.Surface.InstanceRemoved(ComponentAt(frame, i));
 			}
 			frames.Remove(AInstance);
-			for (int i = Unit.DesignNotifications.GetCount() - 1; i >= 0; i--)
+			for (int i = Unit.designNotifications.GetCount() - 1; i >= 0; i--)
 			{
-				IDesignNotification notification = Unit.DesignNotifications.Get(i) as IDesignNotification;
+				IDesignNotification notification = Unit.designNotifications.Get(i) as IDesignNotification;
 				if (notification != null) notification.ItemDeleted(thisDesigner, AInstance);
 			}
 			TObjectHelper.Free(saveStream);
@@ -2707,7 +2712,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			}
 			// A change from a frame's manager is passed on through the root manager so descendents
 			// of this root see it too.
-			if (!Unit.SameInterface(Context, rootUpdateManager)) rootUpdateManager.Modified();
+			if (!Unit.SameImplementation(Context, rootUpdateManager)) rootUpdateManager.Modified();
 		}
 
 		void IUpdateManagerCallback.Updated(IUpdateManager Context)
@@ -2926,7 +2931,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				RevertToInherited(this);
 				break;
 			default:
-				throw new Elrevia.Vcl.SysUtils.EAssertionFailed("Unhandled design command");
+				throw new Elrevia.Delphi.EAssertionFailed("Unhandled design command");
 			}
 		}
 
@@ -2957,7 +2962,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		public TComponentRoot(IComponentDesigner Designer, IDesignerModule AModule, string AFileName, bool Existing, IDatedStream RootStream, IDatedStream DesignStream, string ARootName, string AAncestor, string AFileSystem)
 		{
 			designer = Designer as IInternalComponentDesigner;
-			if (Unit.ActiveDesignerHook != null) Unit.ActiveDesignerHook.ActivateDesigner(designer);
+			if (Unit.internalDesigners != null) Unit.internalDesigners.ActivateDesigner(designer);
 			module = AModule;
 			bool rootCreated = false;
 			designer.RootListAdd(this as IRoot);
@@ -3110,7 +3115,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			Component result = target.root;
 			target.SetDesignerListenerFor(target.root);
 			if (target.CustomModuleClass != null)
-				target.customModule = target.CustomModuleClass.Create(target.Root, target as IDesigner) as ICustomModule;
+				target.customModule = target.CustomModuleClass.__n44d8890f883820620ec58307(target.Root, target as IDesigner) as ICustomModule;
 			target.InitCustomModule();
 			return result;
 		}
@@ -3177,9 +3182,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// </summary>
 		private static TClass FindRootClass(TComponentRoot target)
 		{
-			for (int i = Unit.CustomModuleRegistry.Count - 1; i >= 0; i--)
+			for (int i = Unit.customModules.Count - 1; i >= 0; i--)
 			{
-				TCustomModuleReg registration = Unit.CustomModuleRegistry.get_Items(i) as TCustomModuleReg;
+				TCustomModuleReg registration = Unit.customModules[i] as TCustomModuleReg;
 				if (TObjectHelper.ClassNameIs(registration.BaseClass, target.rootBaseClass) && target.Designer.ValidBaseClass(registration.BaseClass))
 					return registration.BaseClass;
 			}
@@ -3216,7 +3221,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 					{
 						new TFilerAccess(instance as Component).GetChildren(new TGetChildProc(children.AddChild), target.root);
 						int childCount = children.Count;
-						for (int i = 0; i < childCount; i++) IterateMethods(target, func, children.get_Items(i));
+						for (int i = 0; i < childCount; i++) IterateMethods(target, func, children[i]);
 					}
 					finally
 					{
@@ -3251,8 +3256,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				TEventItem item = target.events[i];
 				if (SysUtils.CompareText(methodName, item.OriginalName) == 0) return item.Value;
 			}
-			Unit.PasteMethodCounter++;
-			MemberInfo method = ProxiesUnit.CreateSubClassMethod(target.root, SysUtils.Format("@%d", new object[] { Unit.PasteMethodCounter }));
+			Unit.counter++;
+			MemberInfo method = ProxiesUnit.CreateSubClassMethod(target.root, SysUtils.Format("@%d", new object[] { Unit.counter }));
 			target.events.Add(method, methodName);
 			return method;
 		}
@@ -3576,7 +3581,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 					int count = children.Count;
 					for (int i = 0; i < count; i++)
 					{
-						Component child = children.get_Items(i) as Component;
+						Component child = children[i] as Component;
 						if (target.IsFrame(child)) target.InstanceRemoved(child);
 					}
 				}
@@ -3636,7 +3641,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 						if (component != null && HasState(component, StateAncestor))
 						{
 							toDelete.Add(component);
-							string nonAncestors = Unit.GetNonAncestorNames(component);
+							string nonAncestors = Unit.NonAncestorNames(component);
 							if (!string.IsNullOrEmpty(nonAncestors))
 								switch (target.NonAncestorDeleteWarning(NameOf(component), nonAncestors))
 								{
@@ -3658,7 +3663,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 							{
 								target.surface.GrabHandles.Selection = null;
 								int deleteCount = toDelete.Count;
-								for (int i = 0; i < deleteCount; i++) TObjectHelper.Free(toDelete.get_Items(i) as Component);
+								for (int i = 0; i < deleteCount; i++) TObjectHelper.Free(toDelete[i] as Component);
 							}
 							finally
 							{

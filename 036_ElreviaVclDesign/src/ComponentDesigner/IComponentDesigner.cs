@@ -56,6 +56,10 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// listeners.
 		/// </summary>
 		void ItemDeleted([global::System.Runtime.InteropServices.InAttribute()] Elrevia.Vcl.Design.DesignIntf.IDesigner ADesigner, global::System.MarshalByRefObject AItem);
+		/// <summary>The palette's item for a component class.</summary>
+		Elrevia.Vcl.Design.ComponentDesigner.IInternalPaletteItem GetPaletteItem(Elrevia.Delphi.ClassReference ComponentClass);
+		/// <summary>An installed component class by name; null when none.</summary>
+		Elrevia.Delphi.ClassReference GetComponentClass([global::System.Runtime.InteropServices.InAttribute()] string ClassName);
 	}
 	/// <summary>
 	/// Exposed to COM as a plain IUnknown interface, so callers bind by vtable order; adding or
@@ -159,6 +163,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// Gives back the concrete root object behind this interface.
 		/// </summary>
 		TComponentRoot Implementor();
+		/// <summary>The custom module class the root is designed with.</summary>
+		Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw GetCustomModuleClass();
 		/// <summary>
 		/// A dormant root has its designer closed but can come back through Resurrect.
 		/// </summary>

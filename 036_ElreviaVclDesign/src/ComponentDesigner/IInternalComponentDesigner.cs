@@ -142,6 +142,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		int GetRootsCount();
 		bool IsNestable([global::System.Runtime.InteropServices.InAttribute()] string ClassName);
 		string GetExtension();
+		/// <summary>The IDE side the designer works in (files, palette, options).</summary>
+		[global::System.ComponentModel.BrowsableAttribute(false)]
+		Elrevia.Vcl.Design.ComponentDesigner.IDesignEnvironment Environment { get; }
 	}
 
 	/// <summary>
@@ -180,6 +183,10 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		void FileSystemSetDate([global::System.Runtime.InteropServices.InAttribute()] string FileSystem, global::Elrevia.Vcl.Classes.TStream FileStream, int Age);
 		string FindBaseClass([global::System.Runtime.InteropServices.InAttribute()] string AClassName);
 		bool IsRootBaseClass([global::System.Runtime.InteropServices.InAttribute()] string AClassName);
+		/// <summary>Whether a registered base class may be designed by this designer.</summary>
+		bool ValidBaseClass(Elrevia.Delphi.ClassReference ComponentClass);
+		/// <summary>The custom module class registered for a base class name; null when none.</summary>
+		Elrevia.Vcl.Design.DesignIntf.TBaseCustomModule.bw FindCustomModuleClass([global::System.Runtime.InteropServices.InAttribute()] string AClassName);
 	}
 
 	/// <summary>

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
@@ -14,6 +15,8 @@ using Elrevia.Vcl.Types;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {
+	using TTypeKinds = Elrevia.Vcl.TypInfo.TTypeKinds;
+
 	public abstract partial class TComponentDesigner : IRootListUpdate, IInteropDesignerHolder
 	{
 		/// <summary>
@@ -66,8 +69,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			RootList.Remove(ARoot);
 			if (activeRoot != null && ((object)activeRoot).Equals(ARoot))
 				activeRoot = null;
-			if (Unit.InteropDesignerManager != null)
-				Unit.InteropDesignerManager.RemoveRoot(ARoot);
+			if (Unit.internalDesigners != null)
+				Unit.internalDesigners.RemoveRoot(ARoot);
 		}
 
 		void IRootListUpdate.RootListRemove(IRoot ARoot) { this.RootListRemove(ARoot); }
@@ -99,9 +102,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			IDesigner Designer = ARoot as IDesigner;
 			// Walks backwards so a listener that unregisters itself during the callback does not
 			// shift the entries still to be visited.
-			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
+			for (int I = Unit.designNotifications.GetCount() - 1; I >= 0; I--)
 			{
-				IDesignNotification Notify = (Unit.DesignNotifications.Get(I) as IDesignNotification);
+				IDesignNotification Notify = (Unit.designNotifications.Get(I) as IDesignNotification);
 				if (Notify != null)
 					Notify.ItemsModified(Designer);
 			}
@@ -114,19 +117,11 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			return interopDesigner;
 		}
 
-		object IInteropDesignerHolder.GetInteropDesigner()
-		{
-			return this.GetInteropDesigner();
-		}
+		object IInteropDesignerHolder.InteropDesigner { get { return this.GetInteropDesigner(); } set { this.SetInteropDesigner(value); } }
 
 		protected internal void SetInteropDesigner(object Value)
 		{
 			interopDesigner = Value;
-		}
-
-		void IInteropDesignerHolder.SetInteropDesigner(object Value)
-		{
-			this.SetInteropDesigner(Value);
 		}
 
 		protected internal void CopySelectionToStream(TMemoryStream S, TStrings UnitDependencies)
@@ -343,7 +338,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			String Result = "";
 			if (Selections != null && Selections.Count == 1)
-				Result = TPersistentHelper.GetNamePath((object)Selections[0]);
+				Result = TPersistentHelper.GetNamePath(Selections[0] as MarshalByRefObject);
 			return Result;
 		}
 
@@ -360,10 +355,10 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// </summary>
 		protected internal void HideWindows()
 		{
-			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
+			for (int I = Unit.designNotifications.GetCount() - 1; I >= 0; I--)
 			{
 				object DW;
-				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.designNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
 					(DW as IDesignWindow).WindowHide();
 			}
 			int Last = RootList.GetCount() - 1;
@@ -377,10 +372,10 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
 		protected internal void ShowWindows()
 		{
-			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
+			for (int I = Unit.designNotifications.GetCount() - 1; I >= 0; I--)
 			{
 				object DW;
-				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.DesignNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
+				if (Elrevia.Vcl.Units.SysUtils.Supports(Unit.designNotifications.Get(I), typeof(IDesignWindow).TypeHandle, out DW))
 					(DW as IDesignWindow).WindowShow();
 			}
 			int Last = RootList.GetCount() - 1;
@@ -475,13 +470,13 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			// caller's instance.
 			IDesignerSelections NewSelections;
 			if (ASelection != null)
-				NewSelections = new TDesignerSelections(ASelection, default(TDesignerSelectionsMode)) as IDesignerSelections;
+				NewSelections = new TDesignerSelections(ASelection, false) as IDesignerSelections;
 			else
 				NewSelections = null;
 
-			for (int I = Unit.DesignNotifications.GetCount() - 1; I >= 0; I--)
+			for (int I = Unit.designNotifications.GetCount() - 1; I >= 0; I--)
 			{
-				IDesignNotification DN = (Unit.DesignNotifications.Get(I) as IDesignNotification);
+				IDesignNotification DN = (Unit.designNotifications.Get(I) as IDesignNotification);
 				if (DN != null)
 					DN.SelectionChanged(ADesigner, NewSelections);
 			}
@@ -556,7 +551,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		protected internal bool IsNestable([In] string ClassName)
 		{
 			TBaseCustomModule.bw CMC = FindCustomModuleClass(ClassName);
-			return (CMC != null && (CMC.Create(null, null) as ICustomModule)
+			return (CMC != null && (CMC.__n44d8890f883820620ec58307(null, null) as ICustomModule)
 			   .Nestable());
 		}
 
@@ -571,7 +566,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			// roots in their original relative order.
 			for (int I = RootList.GetCount() - 1; I >= 0; I--)
 			{
-				if ((RootList.Get(I) as IInternalRoot).Implementor().AncestorRoot == null)
+				if ((RootList.Get(I) as IInternalRoot).Implementor().ancestor == null)
 					if (La.GetCount() == 0)
 						La.Add(RootList.Get(I));
 					else
@@ -603,8 +598,8 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				activeRoot = null;
 
 			Environment.RootActivated();
-			if (Unit.InteropDesignerManager != null)
-				Unit.InteropDesignerManager.ActivateDesigner(this as IInternalComponentDesigner);
+			if (Unit.internalDesigners != null)
+				Unit.internalDesigners.ActivateDesigner(this as IInternalComponentDesigner);
 		}
 
 		protected internal void UpdateRootDependents()
@@ -671,9 +666,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			String Result = "TForm";
 			if (AClassName != null && AClassName.Length > 0)
 			{
-				for (int I = Unit.CustomModuleRegs.Count - 1; I >= 0; I--)
+				for (int I = Unit.customModules.Count - 1; I >= 0; I--)
 				{
-					TCustomModuleReg Point = Unit.CustomModuleRegs[I] as TCustomModuleReg;
+					TCustomModuleReg Point = Unit.customModules[I] as TCustomModuleReg;
 					if (TObjectHelper.ClassNameIs(Point.BaseClass, AClassName) && ValidBaseClass(Point.BaseClass))
 					{
 						Result = Point.BaseClassName;
@@ -695,9 +690,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			if (AClassName != null && AClassName.Length > 0)
 			{
 				Environment.LoadCustomModuleClass(AClassName, this as IComponentDesigner);
-				for (int I = Unit.CustomModuleRegs.Count - 1; I >= 0; I--)
+				for (int I = Unit.customModules.Count - 1; I >= 0; I--)
 				{
-					TCustomModuleReg Point = Unit.CustomModuleRegs[I] as TCustomModuleReg;
+					TCustomModuleReg Point = Unit.customModules[I] as TCustomModuleReg;
 					if (TObjectHelper.ClassNameIs(Point.BaseClass, AClassName) && ValidBaseClass(Point.BaseClass))
 					{
 						Result = Point.CustomModuleClass;
@@ -716,9 +711,9 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 				// Called only to trigger the environment load that registers the class; its result
 				// is ignored.
 				FindCustomModuleClass(AClassName);
-				for (int I = Unit.CustomModuleRegs.Count - 1; I >= 0; I--)
+				for (int I = Unit.customModules.Count - 1; I >= 0; I--)
 				{
-					TCustomModuleReg Point = Unit.CustomModuleRegs[I] as TCustomModuleReg;
+					TCustomModuleReg Point = Unit.customModules[I] as TCustomModuleReg;
 					if (TObjectHelper.ClassNameIs(Point.BaseClass, AClassName) && ValidBaseClass(Point.BaseClass))
 					{
 						Result = true;

@@ -36,7 +36,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		/// true.
 		/// </summary>
 		public TDatedStreamAdapter([In] TStream Stream, int Date, [DefaultParameterValue(true)] bool Owned)
-			: base(Stream, Unit.StreamOwnerships[Owned?(1):(0)])
+			: base(Stream, Unit.streamOwnerships[Owned?(1):(0)])
 		{
 			modifyTime = Date;
 		}

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			{
 				Marshal.WriteInt64(NewPos, 0);
 				// SeekMap turns the TSeekOrigin ordinal into the COM origin value.
-				stream.Seek(Offset, Unit.SeekMap[((int)Origin)], NewPos);
+				stream.Seek(Offset, Unit.indexValues[((int)Origin)], NewPos);
 				return Marshal.ReadInt64(NewPos);
 			}
 			finally

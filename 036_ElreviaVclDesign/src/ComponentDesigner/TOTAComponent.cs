@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.EditIntf;
-using Elrevia.Vcl.Design.ExptIntf;
 
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
@@ -32,7 +30,6 @@ using Elrevia.Vcl.TypInfo;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.StdActns;
-using Elrevia.Vcl.XPStyleActnCtrls;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {
@@ -175,7 +172,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 		{
 			return GetPropTypeByName(Name);
 		}
-		protected internal bool   GetPropValue(int Index, out object Value)
+		public bool   GetPropValue(int Index, out object Value)
 		{
 			// Value is set to null first so every path, including a failed lookup, leaves the out
 			// parameter assigned.
@@ -186,7 +183,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			  // The out parameter cannot be passed by ref directly, so a local carries the value
 			  // through the call and back.
 			  object propValue = Value;
-			  bool result = Unit.a((object)FPersistent, FComponentRoot, propInfo, ref propValue);
+			  bool result = Unit.GetPropertyValue((object)FPersistent, FComponentRoot, propInfo, ref propValue);
 			  Value = propValue;
 			  return result;
 			}
@@ -194,7 +191,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			  return false;
 		}
 
-		protected internal bool   GetPropValueByName(string Name, out object Value)
+		public bool   GetPropValueByName(string Name, out object Value)
 		{
 			// Value is set to null first so a name that is not found still leaves the out
 			// parameter assigned.
@@ -205,7 +202,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			if (propInfo != null)
 			{
 			  object propValue = Value;
-			  bool result = Unit.a((object)FPersistent, FComponentRoot, propInfo, ref propValue);
+			  bool result = Unit.GetPropertyValue((object)FPersistent, FComponentRoot, propInfo, ref propValue);
 			  Value = propValue;
 			  return result;
 			}
@@ -224,7 +221,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 			if ((Index >= 0) && (Index < GetPropCount()))
 			{
 			  propInfo = GetPropInfos()[Index];
-			  return Unit.a((object)FPersistent, FComponentRoot, propInfo, Value);
+			  return Unit.SetPropertyValue((object)FPersistent, FComponentRoot, propInfo, Value);
 			}
 			else
 			  return false;
@@ -240,7 +237,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
 			propInfo = Elrevia.Vcl.TypInfo.Unit.GetPropInfo(TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)FPersistent)), Name);
 			if (propInfo != null)
-			  return Unit.a((object)FPersistent, FComponentRoot, propInfo, Value);
+			  return Unit.SetPropertyValue((object)FPersistent, FComponentRoot, propInfo, Value);
 			else
 			  return false;
 		}

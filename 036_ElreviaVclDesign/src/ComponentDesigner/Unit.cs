@@ -30,7 +30,10 @@ using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.Design.ComponentDesigner
 {
-  public class Unit
+  using TTypeKind = Elrevia.Vcl.TypInfo.TTypeKind;
+  using TOrdType = Elrevia.Vcl.TypInfo.TOrdType;
+  using Convert = System.Convert;
+  public partial class Unit
   {
     public const byte CompIconSize = 24;
 
@@ -654,7 +657,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
 
     internal static void RegisterPropertyEditors()
     {
-      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.df.aam);
+      Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Component), null, "", Elrevia.Vcl.Design.DesignEditors.TComponentProperty.ClassRef.__nb235c1e93c71e7796b98d39c);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TComponentName), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Component).TypeHandle), "Name", Elrevia.Vcl.Design.DesignEditors.TComponentNameProperty.dl.aas);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(TDateTime), null, "", Elrevia.Vcl.Design.DesignEditors.TDateTimeProperty.dp.aav);
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterSelectionEditor(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(MarshalByRefObject).TypeHandle), Elrevia.Vcl.Design.DesignEditors.TEditActionSelectionEditor.dt.aaz);
@@ -708,7 +711,7 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
       designNotifications = new TInterfaceList();
       // These hooks route the library's registration calls to this unit, so they must be set
       // before any package registers components or modules.
-      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = new Elrevia.Vcl.Classes.__nadaa10b1395abb79a30c9810(RegisterNoIcon);
+      Elrevia.Vcl.Classes.Unit.RegisterNoIconProc = new Elrevia.Vcl.Classes.TRegisterNoIconProc(RegisterNoIcon);
       customModules = new TList();
       Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModuleProc = new Elrevia.Vcl.Design.DesignIntf.TRegisterCustomModuleProc(RegisterCustomModule);
       Elrevia.Vcl.Design.DesignEditors.Unit.NotifyGroupChange(new Elrevia.Vcl.Design.DesignEditors.TGroupChangeProc(GroupChanged));

@@ -331,4 +331,58 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
         }
     }
+
+    public partial class TComponentNameProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class dl : TStringProperty.cp
+        {
+            public static dl aas = new dl();
+            public dl()
+            {
+                FInstanceTypeHandle = typeof(TComponentNameProperty).TypeHandle;
+                FClassParent = TStringProperty.cp.zy;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TComponentNameProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TDateTimeProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class dp : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static dp aav = new dp();
+            public dp()
+            {
+                FInstanceTypeHandle = typeof(TDateTimeProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TDateTimeProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TEditActionSelectionEditor
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class dt : TSelectionEditor.ClassRef
+        {
+            public static dt aaz = new dt();
+            public dt()
+            {
+                FInstanceTypeHandle = typeof(TEditActionSelectionEditor).TypeHandle;
+                FClassParent = TSelectionEditor.ClassRef.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner)
+            {
+                return new TEditActionSelectionEditor(ADesigner);
+            }
+        }
+    }
 }

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   // Design Editors
   //
 
-  public class TDateTimeProperty : TPropertyEditor
+  public partial class TDateTimeProperty : TPropertyEditor
   {
     /// <summary>
     /// Several selected components can be edited at once, and the value can be reverted.
@@ -372,7 +372,7 @@ namespace Elrevia.Vcl.Design.DesignEditors
   /// This offers two submenus whose items mirror commands that already exist in the host's main
   /// menu, matched by item name.
   /// </summary>
-  public class TEditActionSelectionEditor : TSelectionEditor, System.IDisposable
+  public partial class TEditActionSelectionEditor : TSelectionEditor, System.IDisposable
   {
     internal TObjectList FList;
     protected internal bool Disposed_;

@@ -93,7 +93,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
   }
 
-  public class TComponentNameProperty : TStringProperty {
+  public partial class TComponentNameProperty : TStringProperty {
     public override DesignIntf.TPropertyAttributes GetAttributes() {
       // Only paNotNestable is set, so a name is not shown inside expanded reference properties and
       // has no multi-select.

@@ -5,6 +5,14 @@ using Elrevia.Delphi;
 namespace Elrevia.Vcl.Design.Designer
 {
 	/// <summary>
+	/// One edge a drag moves: the element type of TMoveAffects.
+	/// </summary>
+	public enum kk : byte
+	{
+		gaLeft, gaTop, gaRight, gaBottom
+	}
+
+	/// <summary>
 	/// Flags name the edges a drag moves; all four together are 0x0F.
 	/// </summary>
 	[Serializable]

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Design.StFilSys
           // The old component is unhooked both ways so that neither side sends remove notices to
           // the other later.
           Notification(this.og, TOperation.opRemove);
-          (this.og as TComponentHack).Notification(this, TOperation.opRemove);
+          TComponentHelper.Notification(this.og, this, TOperation.opRemove);
           oj = null;
         }
 
@@ -95,7 +95,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         TStringList TStringList;
         // The same list owns every open strings file; removing this entry keeps the list from
         // holding a disposed property.
-        TStringList = Unit.StringsFileSystem.od;
+        TStringList = Unit.StringsFileSystem.FIDs;
         // IndexOfObject gives -1 when this object is not in the list, so deletion assumes it was
         // added there.
         TStringList.Delete(TStringList.IndexOfObject(this));
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       // An empty name means neither name matched, and nothing is changed.
       if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(s, "") != 0)
       {
-        ((TStrings)Unit.StringsFileSystem.od).set_Strings(this.ok, s);
+        ((TStrings)Unit.StringsFileSystem.FIDs).set_Strings(this.FID, s);
         this.oi.FileName = s;
       }
     }
@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       // fails with a formatted error naming the property and component.
       if (PropInfo == null)
         throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SCantFindProperty"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
-      this.om = Elrevia.Vcl.TypInfo.Unit.GetOrdProp(AComponent, PropInfo) as TStrings;
+      this.om = Elrevia.Vcl.TypInfo.Unit.GetObjectProp(AComponent, PropInfo) as TStrings;
       if (this.om == null)
         throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Unit), "Elrevia.Vcl.Design.StFilSys:SStringsPropertyInvalid"), new object[]{APropName, TComponentHelper.get_Name(AComponent)});
       // Mode 65535 opens the file without loading the current strings, so the stream starts empty;
@@ -714,13 +714,12 @@ namespace Elrevia.Vcl.Design.StFilSys
     
     [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [global::System.CLSCompliantAttribute(false)]    
-    public partial class TStringsStream_class_impl : TIMemoryStream.TIMemoryStream_class_impl
+    public partial class TStringsStream_class_impl : ClassReference
     {
       public TStringsStream_class_impl() :
         base()
       {
         FInstanceTypeHandle = typeof(TStringsStream).TypeHandle;
-        FClassParent = TIMemoryStream.TIMemoryStream_class_impl.TIMemoryStream_class;
       }
 
       static TStringsStream_class_impl()
@@ -729,7 +728,7 @@ namespace Elrevia.Vcl.Design.StFilSys
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TStringsStream).TypeHandle);
       }
 
-      internal override object Create(TActiveTStringsProperty ActiveTStringsProperty, Component AComponent, string APropName, int Mode)
+      internal virtual object Create(TActiveTStringsProperty ActiveTStringsProperty, Component AComponent, string APropName, int Mode)
       {
         return new TStringsStream(ActiveTStringsProperty, AComponent, APropName, Mode);
       }

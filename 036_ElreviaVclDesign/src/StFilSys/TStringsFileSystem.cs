@@ -69,7 +69,7 @@ namespace Elrevia.Vcl.Design.StFilSys
       string PropName_ = default(string);
       // Parses the file name into a component and a property name. If no component is found, an
       // exception is thrown.
-      Unit.ParseRedirectedModuleFileName(Redir.FileName, ref MI_, ref PropName_);
+      Unit.FindPropertyComponent(Redir.FileName, ref MI_, ref PropName_);
       if ((MI_ == null))
         DoExceptionCantFindComponent(ref Redir);
       // Always returns null, even when parsing succeeds.
