@@ -112,7 +112,14 @@ namespace Elrevia.Vcl.Design.ComponentDesigner
         [CLSCompliant(false), ComVisible(false)]
         public class Klass : ClassReference
         {
+            public static Klass Instance = new Klass();
             public Klass() { FInstanceTypeHandle = typeof(TComponentDesigner).TypeHandle; }
+            /// <summary>The designer's virtual constructor; the base class is abstract, so only a
+            /// descendant's class reference makes one.</summary>
+            public virtual object __n44d8890f883820620ec58307(IDesignEnvironment AEnvironment)
+            {
+                throw new InvalidOperationException("TComponentDesigner is abstract");
+            }
         }
 
         /// <summary>Whether a registered base class may be designed by this designer.</summary>

@@ -42,6 +42,9 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		void Revert(global::System.MarshalByRefObject Instance, System.Reflection.MemberInfo PropInfo);
 		[global::System.ComponentModel.BrowsableAttribute(false)]
 		bool IsDormant { get; }
+		/// <summary>Makes a component of ComponentClass in Parent at the given bounds, as the palette
+		/// does.</summary>
+		System.ComponentModel.Component CreateComponent(Elrevia.Delphi.ClassReference ComponentClass, System.ComponentModel.Component Parent, int Left, int Top, int Width, int Height);
 		void GetProjectModules(global::Elrevia.Vcl.Classes.TGetModuleProc Proc);
 		[global::System.ComponentModel.BrowsableAttribute(false)]
 		Elrevia.Vcl.Design.DesignIntf.IDesigner AncestorDesigner { get; }

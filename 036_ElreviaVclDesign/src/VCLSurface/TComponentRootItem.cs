@@ -42,10 +42,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// </summary>
 		protected internal TRect GetBoundsRect() => FWinControl.ClientRect;
 
-		TRect /* IItem. */ IItem.GetBoundsRect()
-		{
-			return GetBoundsRect();
-		}
+		TRect IItem.BoundsRect { get { return this.GetBoundsRect(); } set { this.SetBoundsRect(value); } }
 
 		/// <summary>
 		/// Global means screen coordinates: for example, with the container's client area at screen
@@ -83,10 +80,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 		}
 
-		void /* IInternalItem. */ IInternalItem.SetParent(IItem Item)
-		{
-			SetParent(Item);
-		}
 
 		/// <summary>
 		/// Showing the root shows the container's parent control. The cast requires that parent to
@@ -119,50 +112,28 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// </summary>
 		protected internal IItem GetChildren(int Index) => base.GetChildren(Index);
 
-		IItem /* IInternalItem. */ IInternalItem.GetChildren(int Index)
-		{
-			return GetChildren(Index);
-		}
+		IItem IInternalItem.this[int Index] { get { return this.GetChildren(Index); } }
 
 		protected internal int GetChildCount() => base.GetChildCount();
 
-		int /* IInternalItem. */ IInternalItem.GetChildCount()
-		{
-			return GetChildCount();
-		}
+		int IInternalItem.ChildCount { get { return this.GetChildCount(); } }
 
 		protected internal IComponentEditor GetEditor() => base.GetEditor();
 
-		IComponentEditor /* IInternalItem. */ IInternalItem.GetEditor()
-		{
-			return GetEditor();
-		}
+		IComponentEditor IInternalItem.Editor { get { return this.GetEditor(); } }
 
 		protected internal bool GetMarked() => base.GetMarked();
 
-		bool /* IInternalItem. */ IInternalItem.GetMarked()
-		{
-			return GetMarked();
-		}
+		bool IInternalItem.Marked { get { return this.GetMarked(); } set { this.SetMarked(value); } }
 
 		protected internal void SetMarked([In] bool Value) => base.SetMarked(Value);
 
-		void /* IInternalItem. */ IInternalItem.SetMarked(bool Value)
-		{
-			SetMarked(Value);
-		}
 
 		protected internal IItem GetParent() => base.GetParent();
 
-		IItem /* IItem. */ IItem.GetParent()
-		{
-			return GetParent();
-		}
+		IItem IItem.Parent { get { return this.GetParent(); } }
 
-		IItem /* IInternalItem. */ IInternalItem.GetParent()
-		{
-			return GetParent();
-		}
+		IItem IInternalItem.Parent { get { return this.GetParent(); } set { this.SetParent(value); } }
 
 		protected internal void ZOrder(bool Front) => base.ZOrder(Front);
 
@@ -201,17 +172,11 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
 		protected internal TRect GetExtendedRect() => base.GetExtendedRect();
 
-		TRect /* IItem. */ IItem.GetExtendedRect()
-		{
-			return GetExtendedRect();
-		}
+		TRect IItem.ExtendedRect { get { return this.GetExtendedRect(); } }
 
 		protected internal TRect GetClientRect() => base.GetClientRect();
 
-		TRect /* IItem. */ IItem.GetClientRect()
-		{
-			return GetClientRect();
-		}
+		TRect IItem.ClientRect { get { return this.GetClientRect(); } }
 
 		protected internal bool HasSelectableChildren() => base.HasSelectableChildren();
 
@@ -222,10 +187,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
 		protected internal void SetBoundsRect([In] TRect Value) => base.SetBoundsRect(Value);
 
-		void /* IItem. */ IItem.SetBoundsRect(TRect Value)
-		{
-			SetBoundsRect(Value);
-		}
 
 		protected internal bool Selectable() => base.Selectable();
 

@@ -40,10 +40,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return (Instance as TControl).BoundsRect;
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetBoundsRect()
-		{
-			return this.GetBoundsRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.BoundsRect { get { return this.GetBoundsRect(); } set { this.SetBoundsRect(value); } }
 		/// <summary>
 		/// Always builds a new windowed-control item for the parent; a top-level control yields
 		/// null, which callers must treat as the root.
@@ -61,14 +58,8 @@ namespace Elrevia.Vcl.Design.VCLSurface
 				return null;
 			}
 		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.GetParent()
-		{
-			return this.GetParent();
-		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetParent()
-		{
-			return this.GetParent();
-		}
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.Parent { get { return this.GetParent(); } }
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Parent { get { return this.GetParent(); } set { this.SetParent(value); } }
 		/// <summary>
 		/// Converts screen coordinates into the control's client coordinates.
 		/// </summary>
@@ -99,10 +90,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			(Instance as TControl).BoundsRect = _Value;
 		}
-		void Elrevia.Vcl.Design.Designer.IItem.SetBoundsRect(Elrevia.Vcl.Types.TRect _Value)
-		{
-			this.SetBoundsRect(_Value);
-		}
 		/// <summary>
 		/// The item must wrap a windowed control, or the cast fails; a null component clears the
 		/// parent and removes the control from view.
@@ -110,10 +97,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		protected internal void SetParent([In] Elrevia.Vcl.Design.Designer.IItem _Item) 
 		{
 			(Instance as TControl).Parent = (Elrevia.Vcl.Controls.TWinControl)Elrevia.Vcl.Design.Designer.Unit.ExtractComponent(_Item);
-		}
-		void Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.SetParent(Elrevia.Vcl.Design.Designer.IItem _Item)
-		{
-			this.SetParent(_Item);
 		}
 		protected internal void Show() 
 		{
@@ -166,41 +149,25 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return base.GetChildren(_Index);
 		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetChildren(int _Index)
-		{
-			return this.GetChildren(_Index);
-		}
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.this[int _Index] { get { return this.GetChildren(_Index); } }
 		protected internal int GetChildCount() 
 		{
 			return base.GetChildCount();
 		}
-		int Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetChildCount()
-		{
-			return this.GetChildCount();
-		}
+		int Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.ChildCount { get { return this.GetChildCount(); } }
 		protected internal Elrevia.Vcl.Design.DesignIntf.IComponentEditor GetEditor() 
 		{
 			return base.GetEditor();
 		}
-		Elrevia.Vcl.Design.DesignIntf.IComponentEditor Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetEditor()
-		{
-			return this.GetEditor();
-		}
+		Elrevia.Vcl.Design.DesignIntf.IComponentEditor Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Editor { get { return this.GetEditor(); } }
 		protected internal bool GetMarked() 
 		{
 			return base.GetMarked();
 		}
-		bool Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetMarked()
-		{
-			return this.GetMarked();
-		}
+		bool Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Marked { get { return this.GetMarked(); } set { this.SetMarked(value); } }
 		protected internal void SetMarked(bool _Value) 
 		{
 			base.SetMarked(_Value);
-		}
-		void Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.SetMarked(bool _Value)
-		{
-			this.SetMarked(_Value);
 		}
 		protected internal void FlipChildren() 
 		{
@@ -238,18 +205,12 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return base.GetExtendedRect();
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetExtendedRect()
-		{
-			return this.GetExtendedRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ExtendedRect { get { return this.GetExtendedRect(); } }
 		protected internal Elrevia.Vcl.Types.TRect GetClientRect() 
 		{
 			return base.GetClientRect();
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetClientRect()
-		{
-			return this.GetClientRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ClientRect { get { return this.GetClientRect(); } }
 		protected internal bool IsContainer() 
 		{
 			return base.IsContainer();

@@ -104,10 +104,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return (Instance as TWinControl).ClientRect;
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetClientRect()
-		{
-			return this.GetClientRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ClientRect { get { return this.GetClientRect(); } }
 		/// <summary>
 		/// Index runs over the windowed control's Controls list, 0 to GetChildCount() - 1; a new
 		/// item is created on every call, so callers must compare items with Equals, not by
@@ -117,20 +114,14 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return Unit.CreateItem(((TWinControl)(Instance as TWinControl)).get_Controls(_Index), this.Designer, this.FSurface);
 		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetChildren(int _Index)
-		{
-			return this.GetChildren(_Index);
-		}
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.this[int _Index] { get { return this.GetChildren(_Index); } }
 		protected internal int GetChildCount() 
 		{
 			// Counts child controls only, not owned non-visual components, matching the range
 			// GetChildren accepts.
 			return (Instance as TWinControl).ControlCount;
 		}
-		int Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetChildCount()
-		{
-			return this.GetChildCount();
-		}
+		int Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.ChildCount { get { return this.GetChildCount(); } }
 		/// <summary>
 		/// Passes false so only the direct children are mirrored, not their descendants.
 		/// </summary>
@@ -164,45 +155,25 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return base.GetEditor();
 		}
-		Elrevia.Vcl.Design.DesignIntf.IComponentEditor Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetEditor()
-		{
-			return this.GetEditor();
-		}
+		Elrevia.Vcl.Design.DesignIntf.IComponentEditor Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Editor { get { return this.GetEditor(); } }
 		protected internal bool GetMarked() 
 		{
 			return base.GetMarked();
 		}
-		bool Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetMarked()
-		{
-			return this.GetMarked();
-		}
+		bool Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Marked { get { return this.GetMarked(); } set { this.SetMarked(value); } }
 		protected internal void SetMarked(bool _Value) 
 		{
 			base.SetMarked(_Value);
-		}
-		void Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.SetMarked(bool _Value)
-		{
-			this.SetMarked(_Value);
 		}
 		protected internal Elrevia.Vcl.Design.Designer.IItem GetParent() 
 		{
 			return base.GetParent();
 		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.GetParent()
-		{
-			return this.GetParent();
-		}
-		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.GetParent()
-		{
-			return this.GetParent();
-		}
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IItem.Parent { get { return this.GetParent(); } }
+		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.Parent { get { return this.GetParent(); } set { this.SetParent(value); } }
 		protected internal void SetParent([In] Elrevia.Vcl.Design.Designer.IItem _Item) 
 		{
 			base.SetParent(_Item);
-		}
-		void Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.SetParent(Elrevia.Vcl.Design.Designer.IItem _Item)
-		{
-			this.SetParent(_Item);
 		}
 		protected internal void Show() 
 		{
@@ -256,25 +227,15 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			return base.GetBoundsRect();
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetBoundsRect()
-		{
-			return this.GetBoundsRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.BoundsRect { get { return this.GetBoundsRect(); } set { this.SetBoundsRect(value); } }
 		protected internal Elrevia.Vcl.Types.TRect GetExtendedRect() 
 		{
 			return base.GetExtendedRect();
 		}
-		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.GetExtendedRect()
-		{
-			return this.GetExtendedRect();
-		}
+		Elrevia.Vcl.Types.TRect Elrevia.Vcl.Design.Designer.IItem.ExtendedRect { get { return this.GetExtendedRect(); } }
 		protected internal void SetBoundsRect([In] Elrevia.Vcl.Types.TRect _Value) 
 		{
 			base.SetBoundsRect(_Value);
-		}
-		void Elrevia.Vcl.Design.Designer.IItem.SetBoundsRect(Elrevia.Vcl.Types.TRect _Value)
-		{
-			this.SetBoundsRect(_Value);
 		}
 		protected internal bool Selectable() 
 		{

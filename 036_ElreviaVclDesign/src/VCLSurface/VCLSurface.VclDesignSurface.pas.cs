@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal TRect GetBoundsRect() => FContainer.BoundsRect;
 
-        TRect IItem.GetBoundsRect() => GetBoundsRect();
+        TRect IItem.BoundsRect { get { return this.GetBoundsRect(); } set { this.SetBoundsRect(value); } }
 
         /// <summary>
         /// Bounds of the box grown to also cover the name label under it, so hit tests and redraws
@@ -44,16 +44,16 @@ namespace Elrevia.Vcl.Design.VCLSurface
             return Result;
         }
 
-        TRect IItem.GetExtendedRect() => GetExtendedRect();
+        TRect IItem.ExtendedRect { get { return this.GetExtendedRect(); } }
 
         /// <summary>
         /// The parent is always the root item given at construction, never anything set later.
         /// </summary>
         protected internal IItem GetParent() => FRootItem;
 
-        IItem IItem.GetParent() => GetParent();
+        IItem IItem.Parent { get { return this.GetParent(); } }
 
-        IItem IInternalItem.GetParent() => GetParent();
+        IItem IInternalItem.Parent { get { return this.GetParent(); } set { this.SetParent(value); } }
 
         /// <summary>
         /// Converts a screen point into the container window's client coordinates; this needs the
@@ -79,7 +79,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal void SetBoundsRect([In] TRect Value) => FContainer.BoundsRect = Value;
 
-        void IItem.SetBoundsRect(TRect Value) => SetBoundsRect(Value);
 
         /// <summary>
         /// Left empty, so the parent stays fixed to the root item however the designer tries to
@@ -89,7 +88,6 @@ namespace Elrevia.Vcl.Design.VCLSurface
         {
         }
 
-        void IInternalItem.SetParent(IItem Item) => SetParent(Item);
 
         /// <summary>
         /// Left empty; the container window handles its own visibility.
@@ -122,23 +120,22 @@ namespace Elrevia.Vcl.Design.VCLSurface
         /// </summary>
         protected internal IItem GetChildren(int Index) => base.GetChildren(Index);
 
-        IItem IInternalItem.GetChildren(int Index) => GetChildren(Index);
+        IItem IInternalItem.this[int Index] { get { return this.GetChildren(Index); } }
 
         protected internal int GetChildCount() => base.GetChildCount();
 
-        int IInternalItem.GetChildCount() => GetChildCount();
+        int IInternalItem.ChildCount { get { return this.GetChildCount(); } }
 
         protected internal IComponentEditor GetEditor() => base.GetEditor();
 
-        IComponentEditor IInternalItem.GetEditor() => GetEditor();
+        IComponentEditor IInternalItem.Editor { get { return this.GetEditor(); } }
 
         protected internal bool GetMarked() => base.GetMarked();
 
-        bool IInternalItem.GetMarked() => GetMarked();
+        bool IInternalItem.Marked { get { return this.GetMarked(); } set { this.SetMarked(value); } }
 
         protected internal void SetMarked(bool Value) => base.SetMarked(Value);
 
-        void IInternalItem.SetMarked(bool Value) => SetMarked(Value);
 
         protected internal void ZOrder(bool Front) => base.ZOrder(Front);
 
@@ -162,7 +159,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal TRect GetClientRect() => base.GetClientRect();
 
-        TRect IItem.GetClientRect() => GetClientRect();
+        TRect IItem.ClientRect { get { return this.GetClientRect(); } }
 
         protected internal bool IsContainer() => base.IsContainer();
 

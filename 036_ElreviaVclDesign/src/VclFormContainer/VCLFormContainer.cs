@@ -456,7 +456,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
             return (FForm.Control as Elrevia.Vcl.Forms.TCustomForm).Caption;
         }
 
-        string Elrevia.Vcl.Design.DesignIntf.IHostForm.GetCaption() { return GetCaption(); }
+        string Elrevia.Vcl.Design.DesignIntf.IHostForm.Caption { get { return this.GetCaption(); } set { this.SetCaption(value); } }
 
         protected internal Elrevia.Vcl.Design.DesignerTypes.TDesignerState GetDesignerState()
         {
@@ -518,7 +518,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
             return LVisible;
         }
 
-        bool Elrevia.Vcl.Design.DesignIntf.IHostForm.GetVisible() { return GetVisible(); }
+        bool Elrevia.Vcl.Design.DesignIntf.IHostForm.Visible { get { return this.GetVisible(); } }
 
         protected internal Elrevia.Vcl.Design.DesignerTypes.TShowState GetWindowState()
         {
@@ -538,7 +538,6 @@ namespace Elrevia.Vcl.Design.VclFormContainer
             (FForm.Control as Elrevia.Vcl.Forms.TCustomForm).Caption = ACaption;
         }
 
-        void Elrevia.Vcl.Design.DesignIntf.IHostForm.SetCaption(string ACaption) { SetCaption(ACaption); }
 
         protected internal void SetDesigner([System.Runtime.InteropServices.In] object ADesigner)
         {

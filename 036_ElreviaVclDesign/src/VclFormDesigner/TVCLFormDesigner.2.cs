@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[CLSCompliant(false)]
-		protected internal partial class MetaClass : TComponentDesigner.MetaClass
+		protected internal partial class MetaClass : TComponentDesigner.Klass
 		{
 
 			/// <summary>
@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				: base()
 			{
 				this.FInstanceTypeHandle = typeof(TVCLFormDesigner).TypeHandle;
-				this.FClassParent = TComponentDesigner.MetaClass.Instance;
+				this.FClassParent = TComponentDesigner.Klass.Instance;
 			}
 
 			/// <summary>

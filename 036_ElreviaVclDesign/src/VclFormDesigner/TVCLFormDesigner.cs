@@ -10,7 +10,6 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.IStreams;
 using Elrevia.Vcl.Design.Interop;
-using Elrevia.Vcl.Design.MenuDesigner;
 using Elrevia.Vcl.Design.VclFormDesigner;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Classes;
@@ -28,7 +27,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
     /// streamed forms, and routes file-system requests straight to the local disk, ignoring the
     /// FileSystem argument.
     /// </summary>
-    internal class TVCLFormDesigner : TComponentDesigner, IInternalComponentDesigner, IComponentDesigner
+    internal partial class TVCLFormDesigner : TComponentDesigner, IInternalComponentDesigner, IComponentDesigner
     {
         public TVCLFormDesigner([In]IDesignEnvironment AEnvironment)
         {
@@ -564,30 +563,20 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			    return base.GetControlsLocked();
 			}
 
-			bool IComponentDesigner.GetControlsLocked()
-			{
-			    return GetControlsLocked();
-			}
+			bool IComponentDesigner.ControlsLocked { get { return this.GetControlsLocked(); } set { this.SetControlsLocked(value); } }
 
 			protected internal void SetControlsLocked(bool Value)
 			{
 			    base.SetControlsLocked(Value);
 			}
 
-			void IComponentDesigner.SetControlsLocked(bool Value)
-			{
-			    SetControlsLocked(Value);
-			}
 
 			protected internal IRoot GetRoots(int Index)
 			{
 			    return base.GetRoots(Index);
 			}
 
-			IRoot IComponentDesigner.GetRoots(int Index)
-			{
-			    return GetRoots(Index);
-			}
+			IRoot IComponentDesigner.this[int Index] { get { return this.GetRoots(Index); } }
 
 			protected internal int GetRootsCount()
 			{
@@ -605,10 +594,6 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			    return base.GetFirstSelectionClass();
 			}
 
-			ClassReference IComponentDesigner.GetFirstSelectionClass()
-			{
-			    return GetFirstSelectionClass();
-			}
 
 			protected internal bool IsNestable([In]string ClassName)
 			{

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TMetaClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Clipbrd;
 using Elrevia.Vcl.Classes;
@@ -11,14 +12,10 @@ using Elrevia.Vcl.Design.DesignerTypes;
 using Elrevia.Vcl.Design.Designer;
 using Elrevia.Vcl.Design.DesignInterfaces;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DMForm;
-using Elrevia.Vcl.Design.FIRecov;
-using Elrevia.Vcl.Design.FormRead;
 using Elrevia.Vcl.Design.Update;
 using Elrevia.Vcl.Design.VCLEditors;
 using Elrevia.Vcl.Design.VclFormDesigner;
 using Elrevia.Vcl.Design.VCLSurface;
-using Elrevia.Vcl.Design.WCtlForm;
 using Elrevia.Vcl.Dialogs;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
@@ -37,7 +34,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 	/// surface and handles editing, ordering and alignment commands. File, selection and method
 	/// requests are passed on to TComponentRoot through explicit interface implementations.
 	/// </summary>
-	internal class TVCLRootDesigner : TComponentRoot, IFile, IRoot, IInternalRoot, IDesigner, ISurfaceHost, IOTAScaleable, IOTATabOrderable, IOTACreateOrderable, IEditHandler, IHintMessage, IImageListProvider, IOTAAlignable, IOTAAlignableState, IWindowsSurface, IDesigner60, IDesigner70
+	internal partial class TVCLRootDesigner : TComponentRoot, IFile, IRoot, IInternalRoot, IDesigner, ISurfaceHost, IOTAScaleable, IOTATabOrderable, IOTACreateOrderable, IEditHandler, IHintMessage, IImageListProvider, IOTAAlignable, IOTAAlignableState, IWindowsSurface, IDesigner60, IDesigner70
 	{
 		private const uint WM_CANCELMODE = 31u;
 		private const ushort CF_TEXT = 1;
@@ -138,10 +135,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			return FInteropRoot;
 		}
-		object IRoot.GetInteropRoot()
-		{
-			return this.GetInteropRoot();
-		}
+		object IRoot.InteropRoot { get { return this.GetInteropRoot(); } set { this.SetInteropRoot(value); } }
 		protected internal TDesignerState GetState()
 		{
 			return Form.GetDesignerState();
@@ -162,10 +156,6 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal void SetInteropRoot(object AInteropRoot)
 		{
 			FInteropRoot = AInteropRoot;
-		}
-		void IRoot.SetInteropRoot(object AInteropRoot)
-		{
-			this.SetInteropRoot(AInteropRoot);
 		}
 		/// <summary>
 		/// Resurrect must come first, because a dormant root may not have a live Form until it
@@ -407,10 +397,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			return (int)FContainer.Handle;
 		}
-		int IWindowsSurface.GetHandle()
-		{
-			return this.GetHandle();
-		}
+		int IWindowsSurface.Handle { get { return this.GetHandle(); } }
 		protected internal int Handle
 		{
 			get
@@ -1301,10 +1288,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetIsDormant();
 		}
-		Boolean IDesigner60.GetIsDormant()
-		{
-			return this.GetIsDormant();
-		}
+		Boolean IDesigner60.IsDormant { get { return this.GetIsDormant(); } }
 		protected internal void GetProjectModules(TGetModuleProc Proc)
 		{
 			 base.GetProjectModules(Proc);
@@ -1317,10 +1301,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetAncestorDesigner();
 		}
-		IDesigner IDesigner60.GetAncestorDesigner()
-		{
-			return this.GetAncestorDesigner();
-		}
+		IDesigner IDesigner60.AncestorDesigner { get { return this.GetAncestorDesigner(); } }
 		protected internal Boolean IsSourceReadOnly()
 		{
 			 return base.IsSourceReadOnly();
@@ -1425,14 +1406,8 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetRoot();
 		}
-		Component IRoot.GetRoot()
-		{
-			return this.GetRoot();
-		}
-		Component IDesigner60.GetRoot()
-		{
-			return this.GetRoot();
-		}
+		Component IRoot.Root { get { return this.GetRoot(); } }
+		Component IDesigner60.Root { get { return this.GetRoot(); } }
 		protected internal void ModalEdit(char EditKey, [In] IActivatable ReturnWindow)
 		{
 			 base.ModalEdit(EditKey, ReturnWindow);
@@ -1533,10 +1508,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetCustomModule();
 		}
-		ICustomModule IInternalRoot.GetCustomModule()
-		{
-			return this.GetCustomModule();
-		}
+		ICustomModule IInternalRoot.CustomModule { get { return this.GetCustomModule(); } }
 		ICustomModule ISurfaceHost.GetCustomModule()
 		{
 			return this.GetCustomModule();
@@ -1568,10 +1540,6 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal IInternalPaletteItem GetPaletteItem([TAliasType(typeof(TComponentClass))] TMetaClass ComponentClass)
 		{
 			 return base.GetPaletteItem(ComponentClass);
-		}
-		IInternalPaletteItem ISurfaceHost.GetPaletteItem(TMetaClass ComponentClass)
-		{
-			return this.GetPaletteItem(ComponentClass);
 		}
 		protected internal void ValidateRename(Component AComponent, [In] string CurName, [In] string NewName)
 		{
@@ -1713,18 +1681,12 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetSelectableComponentCount();
 		}
-		int ISurfaceHost.GetSelectableComponentCount()
-		{
-			return this.GetSelectableComponentCount();
-		}
+		int ISurfaceHost.SelectableComponentCount { get { return this.GetSelectableComponentCount(); } }
 		protected internal Component GetSelectableComponents(int Index)
 		{
 			 return base.GetSelectableComponents(Index);
 		}
-		Component ISurfaceHost.GetSelectableComponents(Int32 Index)
-		{
-			return this.GetSelectableComponents(Index);
-		}
+		Component ISurfaceHost.this[Int32 Index] { get { return this.GetSelectableComponents(Index); } }
 		protected internal TMethod CreateMethod([In] string Name, [In] IEventInfo AEventInfo)
 		{
 			 return base.CreateMethod(Name, AEventInfo);
@@ -1766,11 +1728,11 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			this.CopySelectionToStream(S, UnitDependencies);
 		}
 		[return: TAliasType(typeof(TCustomModuleClass))]
-		protected internal TBaseCustomModule.MetaClass GetCustomModuleClass()
+		protected internal TBaseCustomModule.bw GetCustomModuleClass()
 		{
 			 return base.GetCustomModuleClass();
 		}
-		TBaseCustomModule.MetaClass IInternalRoot.GetCustomModuleClass()
+		TBaseCustomModule.bw IInternalRoot.GetCustomModuleClass()
 		{
 			return this.GetCustomModuleClass();
 		}
@@ -1778,35 +1740,22 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetRootBaseClass();
 		}
-		String IInternalRoot.GetRootBaseClass()
-		{
-			return this.GetRootBaseClass();
-		}
+		String IInternalRoot.RootBaseClass { get { return this.GetRootBaseClass(); } }
 		[return: TAliasType(typeof(TClass))]
 		protected internal TMetaClass GetRootClass()
 		{
 			 return base.GetRootClass();
 		}
-		TMetaClass IInternalRoot.GetRootClass()
-		{
-			return this.GetRootClass();
-		}
 		protected internal IInternalComponentDesigner GetComponentDesigner()
 		{
 			 return base.GetComponentDesigner();
 		}
-		IInternalComponentDesigner IInternalRoot.GetComponentDesigner()
-		{
-			return this.GetComponentDesigner();
-		}
+		IInternalComponentDesigner IInternalRoot.Designer { get { return this.GetComponentDesigner(); } }
 		protected internal IUpdateManager GetUpdateManager()
 		{
 			 return base.GetUpdateManager();
 		}
-		IUpdateManager IInternalRoot.GetUpdateManager()
-		{
-			return this.GetUpdateManager();
-		}
+		IUpdateManager IInternalRoot.UpdateManager { get { return this.GetUpdateManager(); } }
 		protected internal TComponentRoot Implementor()
 		{
 			 return base.Implementor();
@@ -1963,10 +1912,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetModule();
 		}
-		IDesignerModule IRoot.GetModule()
-		{
-			return this.GetModule();
-		}
+		IDesignerModule IRoot.Module { get { return this.GetModule(); } }
 		protected internal string GetFileSystem()
 		{
 			 return base.GetFileSystem();
@@ -2067,26 +2013,17 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		{
 			 return base.GetFileName();
 		}
-		string IFile.GetFileName()
-		{
-			return this.GetFileName();
-		}
+		string IFile.FileName { get { return this.GetFileName(); } }
 		protected internal Int32 GetTimeAtLoad()
 		{
 			 return base.GetTimeAtLoad();
 		}
-		Int32 IFile.GetTimeAtLoad()
-		{
-			return this.GetTimeAtLoad();
-		}
+		Int32 IFile.TimeAtLoad { get { return this.GetTimeAtLoad(); } }
 		protected internal Int32 GetModifyTime()
 		{
 			 return base.GetModifyTime();
 		}
-		Int32 IFile.GetModifyTime()
-		{
-			return this.GetModifyTime();
-		}
+		Int32 IFile.ModifyTime { get { return this.GetModifyTime(); } }
 		protected internal Boolean CheckFileDate()
 		{
 			 return base.CheckFileDate();
