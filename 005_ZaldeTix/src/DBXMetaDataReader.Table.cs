@@ -3,6 +3,10 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
+// The MySQL driver's metadata reader and writer (091) override the base reader's, writer's and
+// this table's protected internal members, which keep their access across the assembly only for a friend.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("091_ZaldeTix")]
+
 namespace ZaldeTix
 {
 	/// <summary>
@@ -46,7 +50,57 @@ namespace ZaldeTix
 		public override bool Next() { return FCursor.Next(); }
 		public override void Close() { if (FCursor != null) { FCursor.Close(); } }
 		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal) { return FCursor[Ordinal]; }
-		protected internal override TDBXValueType[] GetColumns() { return FColumns; }
+		protected internal override TDBXValueType[] GetColumns()
+		{
+			// Sizes are fixed on the first read of Columns, from the cursor's own columns (ported
+			// from the older generation's table storage, as the dialects' cursors override
+			// FindStringSize).
+			if (!FColumnsSizeAdjusted)
+			{
+				AdjustColumnSize();
+				FColumnsSizeAdjusted = true;
+			}
+			return FColumns;
+		}
+
+		/// <summary>
+		/// The width of a source column as text: an ANSI size doubled, the longest text form of an
+		/// integer or boolean.
+		/// </summary>
+		protected internal virtual int FindStringSize([In] int Ordinal, [In] TDBXValueType[] SourceColumns)
+		{
+			TDBXValueType Column = SourceColumns[Ordinal];
+			switch (Column.DataType)
+			{
+				case TDBXDataTypes.WideStringType: return (int)Column.Size;
+				case TDBXDataTypes.AnsiStringType: return 2 * (int)Column.Size;
+				case TDBXDataTypes.Int16Type: return 6;
+				case TDBXDataTypes.Int32Type: return 11;
+				case TDBXDataTypes.Int64Type: return 20;
+				case TDBXDataTypes.BooleanType: return 5;
+				default: return 0;
+			}
+		}
+
+		internal bool FColumnsSizeAdjusted;
+
+		internal void AdjustColumnSize()
+		{
+			if (FCursor == null || FColumns == null)
+				return;
+			TDBXValueType[] SourceColumns = FCursor.Columns;
+			for (int i = 0; i < FColumns.Length; i++)
+			{
+				switch (FColumns[i].DataType)
+				{
+					case TDBXDataTypes.WideStringType: FColumns[i].Size = FindStringSize(i, SourceColumns); break;
+					case TDBXDataTypes.Int16Type: FColumns[i].Size = 2; break;
+					case TDBXDataTypes.Int32Type: FColumns[i].Size = 4; break;
+					case TDBXDataTypes.Int64Type: FColumns[i].Size = 8; break;
+					case TDBXDataTypes.BooleanType: FColumns[i].Size = 2; break;
+				}
+			}
+		}
 		protected internal override void SetColumns([In] TDBXValueType[] Columns) { FColumns = Columns; }
 		protected internal override void SetDBXTableName([In] string Name) { FMetaDataCollectionName = Name; }
 		protected internal override string GetDBXTableName() { return FMetaDataCollectionName; }

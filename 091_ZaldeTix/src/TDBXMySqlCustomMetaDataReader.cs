@@ -9,7 +9,7 @@ using ZaldeTix.Units;
 
 namespace ZaldeTix
 {
-    using TStringList = Elrevia.Vcl.TStringList;
+    using TStringList = Elrevia.Vcl.Classes.TStringList;
 
     [TUnitName("ZaldeTix.DBXMySqlMetaDataReader")]
     public class TDBXMySqlCustomMetaDataReader : TDBXBaseMetaDataReader
@@ -69,7 +69,7 @@ namespace ZaldeTix
         internal const Byte TokenNull = 15;
         internal const Byte TokenBinary = 16;
         [TIdentifier("Destroy")]
-        public override void Destroy()
+        public override void Dispose()
         {
             // Disposed_ guards against a second Destroy freeing the scanner twice.
             if (!Disposed_)
@@ -77,7 +77,7 @@ namespace ZaldeTix
                 Object tempVar = FScanner;
                 SysUtils.FreeAndNil(ref tempVar);
                 FScanner = (TDBXSqlScanner)tempVar;
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }
@@ -444,7 +444,7 @@ namespace ZaldeTix
         {
             Int32 Result;
             TDBXDataTypeDescription D;
-            D = DataTypeHash.get_Objects(TypeName) as TDBXDataTypeDescription;
+            D = DataTypeHash[TypeName] as TDBXDataTypeDescription;
             if (D != null)
             {
                 Result = D.DbxDataType;
@@ -894,7 +894,7 @@ namespace ZaldeTix
             public TDBXWritableValue FNullValue;
             internal const byte ShowTablesTableNameOrdinal = 0;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -904,7 +904,7 @@ namespace ZaldeTix
                     tempVar = FNullValue;
                     SysUtils.FreeAndNil(ref tempVar);
                     FNullValue = (TDBXWritableValue)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -968,14 +968,14 @@ namespace ZaldeTix
             internal const byte MysqlIsUnicode = 12;
             internal const byte MysqlIsUnsigned = 13;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
                     Object tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -1084,7 +1084,7 @@ namespace ZaldeTix
             internal const byte ShowColumnsDefaultOrdinal = 4;
             internal const byte ShowColumnsExtraOrdinal = 5;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -1094,7 +1094,7 @@ namespace ZaldeTix
                     Object tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -1345,12 +1345,12 @@ namespace ZaldeTix
             internal const byte ShowIndexIndexTypeOrdinal = 10;
             internal const byte ShowIndexCommentOrdinal = 11;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
                     Close();
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -1540,7 +1540,7 @@ namespace ZaldeTix
             internal const byte ShowIndexIndexTypeOrdinal = 10;
             internal const byte ShowIndexCommentOrdinal = 11;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -1548,7 +1548,7 @@ namespace ZaldeTix
                     Object tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -1701,7 +1701,7 @@ namespace ZaldeTix
             internal Int32 FParseIndex;
             internal const byte ShowCreateTableSqlOrdinal = 1;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -1709,7 +1709,7 @@ namespace ZaldeTix
                     Object tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -1869,7 +1869,7 @@ namespace ZaldeTix
             internal TDBXSingleValueRow FRow;
             internal const byte ShowCreateTableSqlOrdinal = 1;
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -1877,7 +1877,7 @@ namespace ZaldeTix
                     Object tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -2072,7 +2072,7 @@ namespace ZaldeTix
             internal const byte ShowCreateProcedureSqlOrdinal = 2;
             internal const String DefinerString = "DEFINER=";
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -2083,7 +2083,7 @@ namespace ZaldeTix
                     // Close hands FCursor straight to Close and Free and then clears the field,
                     // where the sibling cursors use FreeAndNil; either way FCursor is always null
                     // afterwards.
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -2269,7 +2269,7 @@ namespace ZaldeTix
             internal const byte ShowCreateProcedureSqlOrdinal = 2;
             internal const String DefinerString = "DEFINER=";
             [TIdentifier("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 if (!Disposed_)
                 {
@@ -2291,7 +2291,7 @@ namespace ZaldeTix
                     tempVar = FRow;
                     SysUtils.FreeAndNil(ref tempVar);
                     FRow = (TDBXSingleValueRow)tempVar;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }

@@ -18,6 +18,7 @@ namespace IdeHost
             string Dialect = args[0];
             // The dialects' metadata units that build, started as loading their driver starts them.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXDb2MetaData).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlMetaData).TypeHandle);
             TDBXMetaDataWriter Writer;
             try
             {

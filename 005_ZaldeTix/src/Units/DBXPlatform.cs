@@ -18,6 +18,29 @@ namespace ZaldeTix.Units
             return Value == null ? -1 : Value.IndexOf(Ch);
         }
 
+        /// <summary>The string forms search with the current culture's comparison, as 008's
+        /// DBXPlatformUtil does.</summary>
+        public static int StringIndexOf(string Str, string Part)
+        {
+            return Str.IndexOf(Part);
+        }
+
+        public static int StringIndexOf(string Str, string Part, int FromIndex)
+        {
+            return Str.IndexOf(Part, FromIndex);
+        }
+
+        public static int StringLastIndexOf(string Str, string Part)
+        {
+            return Str.LastIndexOf(Part);
+        }
+
+        /// <summary>Arg's value before it is incremented (Pascal's post-increment).</summary>
+        public static int IncrAfter(ref int Arg)
+        {
+            return Arg++;
+        }
+
         public static string C_Conditional(bool Condition, string IfTrue, string IfFalse)
         {
             return Condition ? IfTrue : IfFalse;

@@ -48,7 +48,4 @@ public sealed class DataTableStorage {
 public sealed class DBXTableStoragePlatform {
 }
 
-public sealed class DBXTypedTableStorage {
-}
-
 } // namespace

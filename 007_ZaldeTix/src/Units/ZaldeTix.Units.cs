@@ -464,21 +464,6 @@ public sealed class DBXMsSqlMetaData
         initialization();
     }
 }
-public sealed class DBXMySqlMetaData
-{
-    public static void initialization()
-    {
-        ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.cg.iv, "MySQL", ZaldeTix.TDBXMySqlMetaDataWriter.ap.hd);
-    }
-    static DBXMySqlMetaData()
-    {
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataWriter).TypeHandle);
-        initialization();
-    }
-}
 public sealed class DBXOracleMetaData
 {
     public static void initialization()

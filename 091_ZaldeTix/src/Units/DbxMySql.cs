@@ -1,5 +1,5 @@
-// The DbxMySql and AdoDbxMySqlClientProvider unit classes, moved out of ZaldeTix.DbxMySql.2.cs
-// (whose metadata units wait) so that the driver registers by name.
+// The DbxMySql, DBXMySqlMetaData and AdoDbxMySqlClientProvider unit classes, moved out of
+// ZaldeTix.DbxMySql.2.cs and 007's units file, so that the driver registers by name and its writer with the factory.
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using RuntimeHelpers = System.Runtime.CompilerServices.RuntimeHelpers;
@@ -18,8 +18,9 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 			// The metadata units load before the driver is registered, so a "MySQL" connection
 			// finds its reader and writer already in place.
-			// (the DBXMySqlReadOnlyMetaData and DBXMySqlMetaData units, in ZaldeTix.DbxMySql.2.cs, wait on
-			// the MySQL metadata reader and writer, so they are not started)
+			// (the DBXMySqlReadOnlyMetaData unit, in ZaldeTix.DbxMySql.2.cs, waits on the metadata
+			// command factory, so it is not started)
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
@@ -31,6 +32,23 @@ namespace ZaldeTix.Units
 		{
 			// From here on the driver registry can create TDBXMySQLDriver for the name "MySQL".
 			TDBXDriverRegistry.RegisterDriverClass("MySQL", TDBXMySQLDriver.f.ag);
+		}
+	}
+
+	// Moved out of 007's Units/ZaldeTix.Units.cs: the writer it registers builds here.
+	public sealed class DBXMySqlMetaData
+	{
+		public static void initialization()
+		{
+			ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(null, "MySQL", (ClassReference)typeof(ZaldeTix.TDBXMySqlMetaDataWriter));
+		}
+		static DBXMySqlMetaData()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataWriter).TypeHandle);
+			initialization();
 		}
 	}
 
