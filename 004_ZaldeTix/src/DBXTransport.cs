@@ -1,8 +1,11 @@
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using Tclass_of_TObject = Elrevia.Delphi.ClassReference;
+using TMemberKind = Elrevia.Vcl.TMethodKind;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXTransport")]
@@ -30,7 +33,7 @@ namespace ZaldeTix
 			}
 			else
 			{
-				Data = Elrevia.Delphi.Units.System.ToClassReference(ZaldeTix.TTransportFilterFactory.FRegisteredFilters.get_Objects(FilterId)) as TFactoryObject.TMetaClass;
+				Data = Elrevia.Delphi.Units.System.ToClassReference(ZaldeTix.TTransportFilterFactory.FRegisteredFilters[FilterId]) as TFactoryObject.TMetaClass;
 				if (Data != null)
 				{
 					try
@@ -56,12 +59,12 @@ namespace ZaldeTix
 		public static void RegisterFilter([In] string FilterId, [In] [TAliasType(typeof(TFactoryObject.TMetaClass))] TFactoryObject.TMetaClass FilterClass)
 		{
 			ZaldeTix.TTransportFilterFactory Factory = ZaldeTix.TTransportFilterFactory.Instance();
-			ZaldeTix.TTransportFilterFactory.FRegisteredFilters.set_Objects(FilterId, FilterClass);
+			ZaldeTix.TTransportFilterFactory.FRegisteredFilters[FilterId] = FilterClass;
 		}
 		public static void RegisterFilter([In] [TAliasType(typeof(TFactoryObject.TMetaClass))] TFactoryObject.TMetaClass FilterClass)
 		{
 			ZaldeTix.TTransportFilterFactory Factory = ZaldeTix.TTransportFilterFactory.Instance();
-			ZaldeTix.TTransportFilterFactory.FRegisteredFilters.set_Objects(TBaseTransportFactoryTools.InvokeStringFunction(TBaseTransportFactoryTools.Instance, FilterClass, "id"), FilterClass);
+			ZaldeTix.TTransportFilterFactory.FRegisteredFilters[TBaseTransportFactoryTools.InvokeStringFunction(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta.ri, FilterClass, "id")] = FilterClass;
 		}
 		public static void UnregisterFilter([In] string FilterId)
 		{
@@ -77,7 +80,7 @@ namespace ZaldeTix
 		}
 		public static void UnregisterFilter([In] [TAliasType(typeof(TFactoryObject.TMetaClass))] TFactoryObject.TMetaClass FilterClass)
 		{
-			int Index = ZaldeTix.TTransportFilterFactory.FRegisteredFilters.IndexOf(TBaseTransportFactoryTools.InvokeStringFunction(TBaseTransportFactoryTools.Instance, FilterClass, "id"));
+			int Index = ZaldeTix.TTransportFilterFactory.FRegisteredFilters.IndexOf(TBaseTransportFactoryTools.InvokeStringFunction(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta.ri, FilterClass, "id"));
 			if (Index > -1)
 			{
 				ZaldeTix.TTransportFilterFactory.FRegisteredFilters.Delete(Index);

@@ -5,9 +5,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using System.Data.Common;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
 using ZaldeTix.Units;
 using System.Runtime.CompilerServices;
 using System.Resources;
@@ -64,10 +66,10 @@ namespace ZaldeTix
 		///   CommLayerId is a comm layer name like TCP/IP.
 		///   </para>
 		/// </summary>
-		public static void RegisterLayer([In] string CommLayerId, [In][TAliasType(typeof(TFactoryObject.__n69841b63b1f439970fdaa342))] TFactoryObject.__n69841b63b1f439970fdaa342 CommLayerClass)
+		public static void RegisterLayer([In] string CommLayerId, [In][TAliasType(typeof(TFactoryObject.TMetaClass))] TFactoryObject.TMetaClass CommLayerClass)
 		{
 			TDBXCommunicationLayerFactory factory = TDBXCommunicationLayerFactory.Instance();
-			TDBXCommunicationLayerFactory.FRegisteredLayers.set_Objects(CommLayerId, CommLayerClass);
+			TDBXCommunicationLayerFactory.FRegisteredLayers[CommLayerId] = CommLayerClass;
 		}
 
 		/// <summary>
@@ -102,7 +104,7 @@ namespace ZaldeTix
 		///   </returns>
 		public static TDBXCommunicationLayer CommunicationLayer([In] string Id)
 		{
-			TFactoryObject.__n69841b63b1f439970fdaa342 layerClass = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRegisteredLayers.get_Objects(Id)) as TFactoryObject.__n69841b63b1f439970fdaa342;
+			TFactoryObject.TMetaClass layerClass = Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FRegisteredLayers[Id]) as TFactoryObject.TMetaClass;
 			TDBXCommunicationLayer result;
 			if (layerClass != null)
 			{

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Data.Common;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.Units;
 using ZaldeTix.Units;
 using System.Resources;

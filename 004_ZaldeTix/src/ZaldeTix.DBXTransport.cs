@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Elrevia.Vcl.Classes;
+using NativeInt = System.Int32;
 
 namespace ZaldeTix
 {
@@ -689,7 +691,7 @@ namespace ZaldeTix
                 // copied out.
                 Loc_json.Free();
             }
-            result = TDBXPlatform.StringOf(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c, Loc_bytes, Loc_lPairs);
+            result = TDBXPlatform.StringOf(null, Loc_bytes, Loc_lPairs);
             return result;
         }
 
@@ -786,7 +788,7 @@ namespace ZaldeTix
 
     /// <summary>Transport Filter Collection Item</summary>
     [TUnitNameAttribute("ZaldeTix.DBXTransport")]
-    public class TTransportFilterItem : TBaseTransportFilterItem
+    public partial class TTransportFilterItem : TBaseTransportFilterItem
     {
         internal string FFilterId;
         internal TTransportFilter FFilter;
@@ -805,7 +807,7 @@ namespace ZaldeTix
         }
 
         [TIdentifierAttribute("Destroy")]
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
@@ -816,7 +818,7 @@ namespace ZaldeTix
                 object Temp_6 = FFilter;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp_6);
                 FFilter = Temp_6 as TTransportFilter;
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }

@@ -536,3 +536,29 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    // ZaldeTix.TFactoryObject TMetaClass (the name 004's transport files give it): a class reference
+    // of a factory object's class, made on the class's type, that creates its instances.
+    partial class TFactoryObject
+    {
+        public class TMetaClass : TFactoryObjectMeta
+        {
+            public TMetaClass(Type AType)
+            {
+                FInstanceTypeHandle = AType.TypeHandle;
+            }
+
+            public override object __n44d8890f883820620ec58307()
+            {
+                return Activator.CreateInstance(InstanceType());
+            }
+
+            public object Create()
+            {
+                return __n44d8890f883820620ec58307();
+            }
+        }
+    }
+}

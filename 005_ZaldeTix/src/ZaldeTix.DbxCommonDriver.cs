@@ -546,9 +546,16 @@ namespace ZaldeTix
 	public partial class TBaseTransportFactoryTools
 	{
 		[TMethod(0x4)]
+		/// <summary>
+		/// The string that the method of that name (case ignored) gives on an object of the class:
+		/// a transport filter class's "id".
+		/// </summary>
 		public static string InvokeStringFunction(TBaseTransportFactoryTools.TBaseTransportFactoryToolsMeta Self, TFactoryObject.TFactoryObjectMeta objClass, string methodName)
 		{
-			string Result = default;
+			object Obj = objClass.__n44d8890f883820620ec58307();
+			MethodInfo Method = Obj.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase, null, Type.EmptyTypes, null);
+			string Result = (string)Method.Invoke(Obj, null);
+			TObjectHelper.Free(Obj);
 			return Result;
 		}
 		

@@ -27,7 +27,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Math).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Math.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXClientResStrs).TypeHandle);
             gk();
         }

@@ -21,7 +21,7 @@ namespace ZaldeTix.Units {
       // at once, so this line does not recurse.
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXTransport).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXEncryption).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXPlatform).TypeHandle);
@@ -34,7 +34,13 @@ namespace ZaldeTix.Units {
     }
 
     #region Internal Unit Implementation
-    public static void InitInternalUnit() {}
+    /// <summary>
+    /// Registers the unit's transport filter (PC1) with the filter factory by its id, so a
+    /// connection's filter list can name it. Written: the registration was in no file.
+    /// </summary>
+    public static void InitInternalUnit() {
+      TTransportFilterFactory.RegisterFilter(new TFactoryObject.TMetaClass(typeof(TTransportCypherFilter)));
+    }
     /// <summary>
     /// Holds one field for each type implemented by this unit.
     /// </summary>

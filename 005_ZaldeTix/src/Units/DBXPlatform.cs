@@ -94,5 +94,12 @@ namespace ZaldeTix
         {
             FEvent = Value;
         }
+
+        /// <summary>Tells the change handler that a filter was added, removed or changed.</summary>
+        protected internal void NotifyChange()
+        {
+            if (FEvent != null)
+                FEvent(this);
+        }
     }
 }

@@ -1,0 +1,95 @@
+// Class references of the transport classes, under the names their files give them (a class
+// method takes one as Self). Each holds the type it stands for. Written: no file of this version
+// holds them.
+using Elrevia.Delphi;
+
+namespace ZaldeTix
+{
+    partial class TPC1Cypher
+    {
+        public class c : ClassReference
+        {
+            public c()
+            {
+                FInstanceTypeHandle = typeof(TPC1Cypher).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDbxChannel
+    {
+        public class d : ClassReference
+        {
+            public d()
+            {
+                FInstanceTypeHandle = typeof(TDbxChannel).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXChannelInfo
+    {
+        public class e : ClassReference
+        {
+            public e()
+            {
+                FInstanceTypeHandle = typeof(TDBXChannelInfo).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXCommunicationLayerFactory
+    {
+        public class f : ClassReference
+        {
+            public f()
+            {
+                FInstanceTypeHandle = typeof(TDBXCommunicationLayerFactory).TypeHandle;
+            }
+        }
+    }
+
+    partial class TTransportFilterFactory
+    {
+        public class TMetaClass : ClassReference
+        {
+            public TMetaClass()
+            {
+                FInstanceTypeHandle = typeof(TTransportFilterFactory).TypeHandle;
+            }
+        }
+    }
+
+    partial class TTransportFilterTools
+    {
+        public class TMetaClass : ClassReference
+        {
+            public TMetaClass()
+            {
+                FInstanceTypeHandle = typeof(TTransportFilterTools).TypeHandle;
+            }
+        }
+    }
+}
+
+namespace ZaldeTix
+{
+    partial class TTransportFilterItem
+    {
+        /// <summary>The item class a filter collection makes its items of.</summary>
+        public class Lo_tp : TBaseTransportFilterItem.TBaseTransportFilterItemMeta
+        {
+            public static readonly Lo_tp Lo_class = new Lo_tp();
+
+            public Lo_tp()
+            {
+                FInstanceTypeHandle = typeof(TTransportFilterItem).TypeHandle;
+            }
+
+            public override object __Create(Elrevia.Vcl.Classes.TCollection Collection)
+            {
+                return new TTransportFilterItem(Collection);
+            }
+        }
+    }
+}
