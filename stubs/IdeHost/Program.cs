@@ -115,6 +115,7 @@ namespace IdeHost
             new object[] { "data-explorer-tree", "name [table]: the data explorer's tool window under Xvfb: its tree of providers and connections, the connection's context menu as the IDE reads it, the connection opened and its tables (and a table's columns) listed (049)", (Job)Jobs049.ExplorerTree },
             new object[] { "table-viewer", "name table: the table viewer shows the table's rows over the named connection of the explorer's settings, under Xvfb (049)", (Job)Jobs049.TableView },
             new object[] { "pas-parse", "file.pas|file.dpr: open the file's folder as a Pascal project and the file in it, list the declarations 037's parser read (with their types) and the errors where they stand (037)", (Job)Jobs037.PasParse },
+            new object[] { "dbx-filter", "text [key]: the text's bytes through each transport filter the DBXTransport unit registers (PC1), from a client filter to a server filter told its key and control code, printed as sent and as received (004)", (Job)Jobs004.Filter },
         };
 
         [STAThread]
