@@ -854,64 +854,6 @@ namespace Elrevia.Vcl
 		}
 	}
 
-	[TUnitNameAttribute("Elrevia.Vcl.ActnMenus")]
-	public class TCustomAddRemoveItem : Elrevia.Vcl.TCustomMenuItem
-	{
-		/// <summary>
-		/// Looks through the root bar's client items for the first one with the same action. The
-		/// result is false when the list is empty or no item matches.
-		/// </summary>
-		protected internal bool IsActionVisible()
-		{
-			bool result = false;
-			int i = 0;
-			TActionClients items = Menu.RootMenu.ParentControl.ActionBar.ActionClient.Items;
-			int stop = items.Count - 1;
-			i = 0;
-			if (i <= stop)
-			{
-				stop++;
-				do {
-					if (Object.Equals(items[i].Action,ActionClient.Action))
-					{
-						result = items[i].Visible;
-						break;
-					}
-					i++;
-				} while (i < stop);
-			}
-			return result;
-		}
-
-		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
-		{
-			base.MouseUp(Button,Shift,X,Y);
-			Invalidate();
-		}
-
-		protected internal override void SetEnabled(bool Value)
-		{
-			// The value is ignored, so the item always stays enabled.
-			base.SetEnabled(true);
-		}
-
-		public override void CalcBounds()
-		{
-			base.CalcBounds();
-			// The width grows by 18, and the glyph and text move 18 to the right to make room in
-			// front of them.
-			Width = Width + 18;
-			GlyphPos = Elrevia.Vcl.Units.Types.Point(GlyphPos.X + 18, GlyphPos.Y);
-			TRect r = TextBounds;
-			Elrevia.Vcl.Units.Types.OffsetRect(ref r,18,0);
-			TextBounds = r;
-		}
-
-		public TCustomAddRemoveItem(Component AOwner) : base(AOwner)
-		{
-		}
-	}
-
 	[TUnitNameAttribute("Elrevia.Vcl.ActnCtrls")]
 	public class TCustomToolScrollBtn : TCustomUtilityButton
 	{

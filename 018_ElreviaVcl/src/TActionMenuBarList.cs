@@ -4,16 +4,17 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-namespace Elrevia.Vcl
+namespace Elrevia.Vcl.ActnMenus
 {
 	/// <summary>
-	/// List of action menu bars; entries are read back typed through the Menus indexer.
+	/// List of action menu bars (the ActnMenus unit's TMenuList: AddMenuToList, RemoveMenuFromList);
+	/// entries are read back typed through the Menus indexer.
 	/// </summary>
-	internal class TActionMenuBarList : TList
+	internal class TMenuList : Elrevia.Vcl.Classes.TList
 	{
-	    static TActionMenuBarList()
+	    static TMenuList()
 	    {
-	        RuntimeHelpers.RunClassConstructor(typeof(ActnMenus).TypeHandle);
+	        RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 	    }
 
 		[System.Runtime.CompilerServices.IndexerName("Menus"), System.ComponentModel.Browsable(false)]
@@ -29,7 +30,7 @@ namespace Elrevia.Vcl
 		internal TCustomActionMenuBar GetMenu([param: System.Runtime.InteropServices.In] int Index)
 		{
 			// An entry that is not a TCustomActionMenuBar comes back as null instead of throwing.
-			TCustomActionMenuBar result = base.get_Items(Index) as TCustomActionMenuBar;
+			TCustomActionMenuBar result = base[Index] as TCustomActionMenuBar;
 			return result;
 		}
 	}

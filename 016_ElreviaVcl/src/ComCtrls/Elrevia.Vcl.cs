@@ -1175,6 +1175,8 @@ namespace Elrevia.Vcl.Forms {
 		// Properties
 		[Browsable(false)]
 		int MDIChildCount { get; }
+
+		TForm get_MDIChildren(int I);
 	}
 	
 	public interface IOleForm {

@@ -126,7 +126,13 @@ namespace Elrevia.Vcl.Controls
         public bool Enabled
         {
             get { return FEnabled; }
-            set { if (FEnabled != value) { FEnabled = value; Perform(45068, 0, 0); } }
+            set { SetEnabled(value); }
+        }
+
+        /// <summary>Enables or disables the control and tells it (CM_ENABLEDCHANGED); an override may keep it enabled (018's add/remove item).</summary>
+        protected internal virtual void SetEnabled(bool Value)
+        {
+            if (FEnabled != Value) { FEnabled = Value; Perform(45068, 0, 0); }
         }
 
         public string Caption

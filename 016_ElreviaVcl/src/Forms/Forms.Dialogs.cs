@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Forms
     /// A display monitor: its handle and the bounds GetMonitorInfo gives for it, which the common
     /// dialogs centre themselves on.
     /// </summary>
-    public class TMonitor
+    public partial class TMonitor
     {
         internal int FHandle;
 

@@ -9,8 +9,11 @@ namespace Elrevia.Vcl.Forms
     /// window state is shown at once when the child shows. Only the members that callers use are
     /// written.
     /// </summary>
-    public partial class TCustomForm
+    public partial class TCustomForm : IMDIForm
     {
+        /// <summary>The form's style, for IMDIForm (the action main menu bar asks it of its form).</summary>
+        public TFormStyle GetFormStyle() { return FormStyle; }
+
         const uint WM_MDICASCADE = 0x0227;
         const uint WM_MDIICONARRANGE = 0x0228;
         const uint WM_MDIGETACTIVE = 0x0229;

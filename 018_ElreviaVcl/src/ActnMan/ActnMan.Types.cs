@@ -123,14 +123,20 @@ namespace Elrevia.Vcl.ActnMan
 
 namespace Elrevia.Vcl.ActnMan
 {
-    /// <summary>The item messages (CM_ITEMSELECTED ...): the control that sends them.</summary>
-    [StructLayout(LayoutKind.Sequential)]
-    public struct TCMItemMsg
+    /// <summary>
+    /// The item messages (CM_ITEMSELECTED ...): a view of the message whose LParam holds a handle
+    /// of the control that sends it (the dispatcher makes it from the TMessage, as other crackers).
+    /// </summary>
+    public class TCMItemMsg : Elrevia.Vcl.Messages.TWMNoParams
     {
-        public uint Msg;
-        public int Unused;
-        public TCustomActionControl Sender;
-        public int Result;
+        public TCMItemMsg(Elrevia.Vcl.Messages.TMessage Message) : base(Message)
+        {
+        }
+
+        public TCustomActionControl Sender
+        {
+            get { return LParam == 0 ? null : GCHandle.FromIntPtr((System.IntPtr)LParam).Target as TCustomActionControl; }
+        }
     }
 
     /// <summary>
@@ -217,7 +223,11 @@ namespace Elrevia.Vcl.ActnMan
     public partial class TCustomActionBar
     {
         // What its action controls ask of their bar, whose members are protected in 016/019.
-        internal new bool DesignMode => base.DesignMode;
+        internal bool FDesignMode;
+        /// <summary>Whether the bar is designed: sited in the designer, or set so (a menu's popups take their menu's).</summary>
+        public new bool DesignMode { get => GetDesignMode(); set => SetDesignMode(value); }
+        protected internal virtual bool GetDesignMode() => FDesignMode || base.DesignMode;
+        protected internal virtual void SetDesignMode(bool Value) { FDesignMode = Value; }
         internal new void Resize() => base.Resize();
     }
 

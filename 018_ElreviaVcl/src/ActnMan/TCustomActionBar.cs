@@ -151,8 +151,13 @@ namespace Elrevia.Vcl.ActnMan
         public TCustomActionBarColorMap ColorMap
         {
             get { return FColorMap; }
-            set
+            set { SetColorMap(value); }
+        }
+
+        protected internal virtual void SetColorMap(TCustomActionBarColorMap Value)
+        {
             {
+                var value = Value;
                 if (FColorMap == value && value != null) return;
                 if (FColorMap != null) FColorMap.Remove(this);
                 if (value == null) FDefaultColorMap = CreateDefaultColorMap() ?? FDefaultColorMap;
@@ -165,12 +170,27 @@ namespace Elrevia.Vcl.ActnMan
         public TBarOrientation Orientation
         {
             get { return FOrientation; }
-            set
-            {
-                if (FOrientation == value) return;
-                FOrientation = value;
-                Realign();
-            }
+            set { SetOrientation(value); }
+        }
+
+        protected internal virtual void SetOrientation(TBarOrientation Value)
+        {
+            if (FOrientation == Value) return;
+            FOrientation = Value;
+            Realign();
+        }
+
+        /// <summary>Fills the bar with its colour map's colour (a popup fills with the menu colour).</summary>
+        protected internal virtual void DrawBackground()
+        {
+            if (FColorMap != null) Canvas.Brush.Color = FColorMap.Color;
+            Canvas.FillRect(ClientRect);
+        }
+
+        /// <summary>Where an item's control goes: AlignRect is the room left for it (the main menu bar keeps its MDI buttons clear).</summary>
+        protected virtual void CustomAlignPosition(TControl Control, ref int NewLeft, ref int NewTop, ref int NewWidth, ref int NewHeight,
+            ref Elrevia.Vcl.Types.TRect AlignRect, TAlignInfo AlignInfo)
+        {
         }
 
         /// <summary>Whether the bar takes part in the designer (the manager's designer is told of it).</summary>
@@ -295,8 +315,9 @@ namespace Elrevia.Vcl.ActnMan
                 TControl Control = Item.Control;
                 int Size = Vertical ? Control.Height : Control.Width;
                 int At = Reversed ? (Vertical ? ClientHeight : ClientWidth) - Pos - Size : Pos;
-                if (Vertical) Control.SetBounds(HorzMargin, At, Control.Width, Control.Height);
-                else Control.SetBounds(At, VertMargin, Control.Width, Control.Height);
+                int Left = Vertical ? HorzMargin : At, Top = Vertical ? At : VertMargin, Width = Control.Width, Height = Control.Height;
+                CustomAlignPosition(Control, ref Left, ref Top, ref Width, ref Height, ref Rect, default(TAlignInfo));
+                Control.SetBounds(Left, Top, Width, Height);
                 Pos += Size + Spacing;
             }
         }

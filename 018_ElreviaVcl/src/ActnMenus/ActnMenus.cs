@@ -18,7 +18,7 @@ using Elrevia.Vcl.Windows;
 using System;
 using System.ComponentModel;
 namespace Elrevia.Vcl.ActnMenus {
-public class TCustomActionPopupMenu : TCustomActionMenuBar {
+public partial class TCustomActionPopupMenu : TCustomActionMenuBar {
   private const int ShiftStateShift = 1;
   private const int ShiftStateCtrl = 4;
   private bool shadow;
@@ -40,8 +40,8 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
         // A hidden, unused item gets a top edge only once the menu is expanded, when the item
         // above is used, and when it is not the first item; this outlines each run of unused items
         // as one block.
-        if (this.d) if (!(i?.Unused()==true)) if (!object.Equals(AnItem.ActionClient, base.FindFirst())) k |= TMenuEdges.ebTop;
-        if (this.d) if (!(j?.Unused()==true)) if (!object.Equals(AnItem.ActionClient, base.FindLast())) k |= TMenuEdges.ebBottom;
+        if (this.FExpanded) if (!(i?.Unused()==true)) if (!object.Equals(AnItem.ActionClient, base.FindFirst())) k |= TMenuEdges.ebTop;
+        if (this.FExpanded) if (!(j?.Unused()==true)) if (!object.Equals(AnItem.ActionClient, base.FindLast())) k |= TMenuEdges.ebBottom;
         AnItem.Edges = k;
       } else {
         if (i?.Unused()==true && i.Control is TCustomMenuItem) {
@@ -67,7 +67,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
   }
   protected internal override void CreateControls() {
     base.CreateControls();
-    if (!base.Expanded && this.c && base.FindFirstVisibleItem()!=null) this.SetupExpandBtn();
+    if (!base.Expanded && this.FExpandable && base.FindFirstVisibleItem()!=null) this.SetupExpandBtn();
   }
   protected override void CreateParams(ref Controls.TCreateParams Params) {
     base.CreateParams(ref Params);
@@ -79,8 +79,8 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
   protected internal virtual void DisplayShadow() {
     if (this.Shadow && !base.DesignMode) {
       if (this.rightShadow==null) {
-        this.rightShadow = new ShadowWnd.TShadowWindow(this, ShadowWnd.TControlSide.csRight, ShadowWnd.dk.dkInside);
-        this.bottomShadow = new ShadowWnd.TShadowWindow(this, ShadowWnd.TControlSide.csBottom, ShadowWnd.dk.dkInside);
+        this.rightShadow = new ShadowWnd.TShadowWindow(this, ShadowWnd.TControlSide.csRight, default(ShadowWnd.dk));
+        this.bottomShadow = new ShadowWnd.TShadowWindow(this, ShadowWnd.TControlSide.csBottom, default(ShadowWnd.dk));
       }
       if (this.rightShadow!=null) {
         this.rightShadow.Control = this;
@@ -116,9 +116,9 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     i.Shadow = this.Shadow;
     return i;
   }
-  protected internal override void Notification(Component AComponent, Classes.TOperation Operation) {
+  protected override void Notification(Component AComponent, Classes.TOperation Operation) {
     base.Notification(AComponent, Operation);
-    if ((this.ComponentState&TComponentState.csDestroying) == 0 && Operation==Classes.TOperation.opRemove && AComponent is Controls.TControl) {
+    if ((Classes.TComponentHelper.get_ComponentState(this)&TComponentState.csDestroying) == 0 && Operation==Classes.TOperation.opRemove && AComponent is Controls.TControl) {
       Controls.TControl i = (Controls.TControl)AComponent;
       {
         i.Visible = false;
@@ -239,9 +239,9 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
         // size.
         base.HandleNeeded();
         this.AdjustSize();
-        this.PositionPopup(this.eg, this.eh);
-        if (this.eg!=null) base.Animate(true);
-        if ((this.ComponentState&TComponentState.csDesigning) == 0 && base.RootMenu!=null) {
+        this.PositionPopup(this.FParentMenu, this.FParentControl);
+        if (this.FParentMenu!=null) base.Animate(true);
+        if ((Classes.TComponentHelper.get_ComponentState(this)&TComponentState.csDesigning) == 0 && base.RootMenu!=null) {
           // The first call stops any sound still playing so the menu-popup sound starts at once.
           MMSystem.Unit.sndPlaySound(IntPtr.Zero, 2u);
           MMSystem.Unit.sndPlaySound("MenuPopup", 0x13u);
@@ -282,13 +282,13 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
         break;
       case 37: // VK_LEFT
         if (this.FChildMenu!=null) {
-          this.FChildMenu.e = false;
+          this.FChildMenu.FInMenuLoop = false;
           this.FChildMenu = (ActnMenus.TCustomActionPopupMenu)null;
           Message.Result = 0;
-        } else if (this.eg!=null) {
+        } else if (this.FParentMenu!=null) {
           k = Message.OriginalMessage;
           object l = k as object;
-          ((Controls.TControl)this.eg).Dispatch(ref l);
+          ((Controls.TControl)this.FParentMenu).Dispatch(ref l);
           k = l as Messages.TMessage;
           Message = new Messages.TWMKey(k);
         }
@@ -308,7 +308,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
           }
           // With no submenu to open, the key is passed to the root menu so it can move to the next
           // top-level item.
-          if (this.ei==null) {
+          if (this.FChildMenu==null) {
             k = Message.OriginalMessage;
             object q = k as object;
             ((Controls.TControl)base.RootMenu).Dispatch(ref q);
@@ -326,14 +326,14 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
       case 40: // VK_DOWN
         // Down on the last visible item, or Down with Ctrl held, expands a menu that has hidden
         // items and then selects the first item.
-        if (Message.CharCode==40 && this.c) if (object.Equals(this.Selected, base.FindLastVisibleItem()) || ((int)Forms.Unit.KeyboardStateToShiftState() & ShiftStateCtrl) != 0) {
+        if (Message.CharCode==40 && this.FExpandable) if (object.Equals(this.Selected, base.FindLastVisibleItem()) || ((int)Forms.Unit.KeyboardStateToShiftState() & ShiftStateCtrl) != 0) {
           ((TCustomUtilityButton)this.expandBtn).Click();
           this.SelectItem(base.FindFirstVisibleItem().Control);
           return;
         }
         break;
       case 45: // VK_INSERT
-        if ((this.ComponentState&TComponentState.csDesigning) == 0 || this.Selected==null) return;
+        if ((Classes.TComponentHelper.get_ComponentState(this)&TComponentState.csDesigning) == 0 || this.Selected==null) return;
         i = this.Selected;
         j = i.Index;
         // Shift inserts the new item after the selection; without it the item goes before.
@@ -392,7 +392,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     // SPI_GETDROPSHADOW
     if (Elrevia.Vcl.Units.SysUtils.CheckWin32Version(5, 1) && Windows.Unit.SystemParametersInfo(0x1024u, 0u, ref i, 0u) != (LongBool)0) this.Shadow = (int)i != 0;
   }
-  public override void Destroy() {
+  public override void Dispose() {
     if (!this.Disposed_) {
       // The owning client is cleared first so it holds no reference to this destroyed bar.
       if (base.ActionClient!=null) base.ActionClient.ChildActionBar = (TCustomActionBar)null;
@@ -401,7 +401,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
       Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref i);
       // FreeAndNil sets the local to null, so the field ends up null as well.
       this.expandBtn = i as TCustomMenuExpandBtn;
-      base.Destroy();
+      base.Dispose();
       this.Disposed_ = true;
     }
   }
@@ -411,19 +411,19 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     if (!base.Expanded && i.ActionClient.Unused()) {
       // Any unused item in a collapsed menu marks the menu as having hidden items; CreateControls
       // uses this to add the expand button.
-      this.c = true;
+      this.FExpandable = true;
       ((Controls.TControl)i).Visible = false;
     }
     return i;
   }
   public override void CloseMenu() {
     base.Visible = false;
-    if (base.RootMenu!=null) base.RootMenu.ee = Controls.Unit.Mouse.CursorPos;
+    if (base.RootMenu!=null) base.RootMenu.FOldPoint = Controls.Unit.Mouse.CursorPos;
     base.CloseMenu();
   }
   protected internal override void Expand(bool Full) {
     // Set before the base expand so AddEdges can outline unused items as they become visible.
-    this.d = true;
+    this.FExpanded = true;
     base.DisableAlign();
     try {
       if (this.expandBtn!=null) ((Controls.TControl)this.expandBtn).Visible = false;
@@ -447,7 +447,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     } finally {
       base.EnableAlign();
       // Expanding changes the height, so the popup is placed again next to its parent item.
-      if (this.eh!=null) this.PositionPopup(this.eh.Owner as ActnMan.TCustomActionBar, this.eh);
+      if (this.FParentControl!=null) this.PositionPopup(Classes.TComponentHelper.get_Owner(this.FParentControl) as ActnMan.TCustomActionBar, this.FParentControl);
       // WM_NCPAINT
       Windows.Unit.SendMessage(base.Handle, 0x85u, 1, 0);
       this.DisplayShadow();
@@ -457,7 +457,7 @@ public class TCustomActionPopupMenu : TCustomActionMenuBar {
     // An empty menu is never shown.
     if (base.ItemCount()!=0) {
       base.ParentWindow = Forms.Unit.Application.Handle;
-      this.el = this;
+      this.FRootMenu = this;
       // If every item is unused nothing would be visible, so the menu expands without showing the
       // expand button.
       if (base.FindFirstVisibleItem()==null) this.Expand(false);

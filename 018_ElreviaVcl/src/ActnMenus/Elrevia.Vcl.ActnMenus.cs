@@ -467,7 +467,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				// A Tag of 1 marks a selection other than the first visible item for the expand
 				// timer.
 				if (!object.Equals(Selected, FindFirstVisibleItem())) {
-					RootMenu.FExpandTimer.Tag = (sbyte)1;
+					Elrevia.Vcl.Classes.TComponentHelper.set_Tag(RootMenu.FExpandTimer, 1);
 				}
 				RootMenu.FExpandTimer.Enabled = !DesignMode;
 			}
@@ -548,14 +548,14 @@ namespace Elrevia.Vcl.ActnMenus {
 			FExpanded = true;
 			if (Full) RootMenu.Expanded = Full;
 			FExpandable = false;
-			if (HasItems()) {
+			if (HasItems) {
 				base.DisableAlign();
 				try {
 					int count = ((Elrevia.Vcl.Classes.TCollection)Items).Count;
 					for (int i = 0; i < count; i++) {
 						((Elrevia.Vcl.Controls.TControl)Items[i].Control).Visible = Items[i].Visible;
 					}
-					((Elrevia.Vcl.ActnMan.TCustomActionBar)this).RequestAlign();
+					RequestAlign();
 				} finally {
 					base.EnableAlign();
 				}
@@ -592,7 +592,7 @@ namespace Elrevia.Vcl.ActnMenus {
 				if (j != null) j.SetFocus();
 			}
 			FPopupTimer = new Elrevia.Vcl.ExtCtrls.TTimer((System.ComponentModel.Component)null);
-			FPopupTimer.OnTimer = new Elrevia.Vcl.Classes.TNotifyEvent(DoMenuDelay);
+			FPopupTimer.set_OnTimer(new Elrevia.Vcl.Classes.TNotifyEvent(DoMenuDelay));
 			FPopupTimer.Interval = (uint)k;
 			FPopupTimer.Enabled = false;
 			FPopupStack = new TMenuStack(this);
@@ -604,7 +604,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			i.Enabled = false;
 			// With the default FExpandDelay of 4000 the timer fires after 4 seconds.
 			i.Interval = (uint)FExpandDelay;
-			i.OnTimer = new Elrevia.Vcl.Classes.TNotifyEvent(ExpandTimer);
+			i.set_OnTimer(new Elrevia.Vcl.Classes.TNotifyEvent(ExpandTimer));
 			FInMenuLoop = true;
 			Elrevia.Vcl.Windows.Unit.HideCaret(0u);
 			Unit.ActiveMenuBar = this;
@@ -642,7 +642,7 @@ namespace Elrevia.Vcl.ActnMenus {
 			return i;
 		}
 		
-		protected internal override void Loaded() {
+		protected override void Loaded() {
 			base.Loaded();
 			if (FUseSystemFont) Font.Assign(Elrevia.Vcl.Forms.Unit.Screen.MenuFont);
 		}
@@ -653,9 +653,9 @@ namespace Elrevia.Vcl.ActnMenus {
 			// 150×50. Without a cache a new instance is created. The popup is pushed either way.
 			if (RootMenu.PopupStack.Peek().FCachedMenu != null) {
 				i = RootMenu.PopupStack.Peek().FCachedMenu;
-				object j = i.FExpandBtn;
+				object j = i.expandBtn;
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref j);
-				i.FExpandBtn = j as TCustomMenuExpandBtn;
+				i.expandBtn = j as TCustomMenuExpandBtn;
 				i.FExpandable = false;
 				i.FExpanded = false;
 				((Elrevia.Vcl.ActnMan.TCustomActionBar)i).SetBounds(0, 0, 150, 50);
@@ -891,12 +891,12 @@ namespace Elrevia.Vcl.ActnMenus {
 			if (k && FPopupStack != null) {
 				int count = FPopupStack.Count();
 				for (int j = 0; j < count; j++) {
-					(FPopupStack.List.get_Items(j) as TCustomActionMenuBar).PersistentHotKeys = true;
+					(FPopupStack.List[j] as TCustomActionMenuBar).PersistentHotKeys = true;
 				}
 			}
 		}
 		protected override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message) {
-			int i = Message.Msg;
+			int i = (int)Message.Msg;
 			// Message 132 always answers 1, so the whole bar counts as client area for
 			// hit-testing.
 			if (i == 132) Message.Result = 1;
@@ -909,20 +909,20 @@ namespace Elrevia.Vcl.ActnMenus {
 			FExpandDelay = 4000;
 			FPersistentHotKeys = true;
 			FAnimate = true;
-			Unit.AddMenuBar(this);
+			Unit.AddMenuToList(this);
 			FAnimateDuration = 150;
 			FUseSystemFont = true;
 			Font.Assign(Elrevia.Vcl.Forms.Unit.Screen.MenuFont);
 		}
 		
-		public override void Destroy() {
+		public override void Dispose() {
 			if (!Disposed_) {
-				Unit.RemoveMenuBar(this);
+				Unit.RemoveMenuFromList(this);
 				if (FParentMenu != null) FParentMenu.FChildMenu = null;
 				object o = FCachedMenu;
 				Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref o);
 				FCachedMenu = o as TCustomActionPopupMenu;
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}

@@ -346,9 +346,9 @@ namespace Elrevia.Vcl.ActnMenus
 		public new EventHandler OnClick
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnClick; }
+			get { return base.get_OnClick(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnClick = value; }
+			set { base.set_OnClick(value); }
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new System.Boolean stored_OnClick()
@@ -391,9 +391,9 @@ namespace Elrevia.Vcl.ActnMenus
 		public new ContextPopupEventHandler OnContextPopup
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnContextPopup; }
+			get { return base.get_OnContextPopup(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnContextPopup = value; }
+			set { base.set_OnContextPopup(value); }
 		}
 		public new DockDropEventHandler OnDockDrop
 		{
@@ -412,44 +412,44 @@ namespace Elrevia.Vcl.ActnMenus
 		public new EventHandler OnDblClick
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnDblClick; }
+			get { return base.get_OnDblClick(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnDblClick = value; }
+			set { base.set_OnDblClick(value); }
 		}
 		public new DragDropEventHandler OnDragDrop
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnDragDrop; }
+			get { return base.get_OnDragDrop(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnDragDrop = value; }
+			set { base.set_OnDragDrop(value); }
 		}
 		public new DragOverEventHandler OnDragOver
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnDragOver; }
+			get { return base.get_OnDragOver(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnDragOver = value; }
+			set { base.set_OnDragOver(value); }
 		}
 		public new EndDragEventHandler OnEndDock
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnEndDock; }
+			get { return base.get_OnEndDock(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnEndDock = value; }
+			set { base.set_OnEndDock(value); }
 		}
 		public new EndDragEventHandler OnEndDrag
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnEndDrag; }
+			get { return base.get_OnEndDrag(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnEndDrag = value; }
+			set { base.set_OnEndDrag(value); }
 		}
 		public new EventHandler OnEnter
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnEnter; }
+			get { return base.get_OnEnter(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnEnter = value; }
+			set { base.set_OnEnter(value); }
 		}
 		/// <summary>
 		/// Same pattern as OnControlCreated: method accessors and event accessors both go to the
@@ -475,9 +475,9 @@ namespace Elrevia.Vcl.ActnMenus
 		public new EventHandler OnExit
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnExit; }
+			get { return base.get_OnExit(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnExit = value; }
+			set { base.set_OnExit(value); }
 		}
 		/// <summary>
 		/// OnExitMenuLoop uses TExitMenuEvent rather than the plain notify handler, so handlers
@@ -552,23 +552,23 @@ namespace Elrevia.Vcl.ActnMenus
 		public new MouseEventHandler OnMouseDown
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnMouseDown; }
+			get { return base.get_OnMouseDown(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnMouseDown = value; }
+			set { base.set_OnMouseDown(value); }
 		}
 		public new MouseMoveEventHandler OnMouseMove
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnMouseMove; }
+			get { return base.get_OnMouseMove(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnMouseMove = value; }
+			set { base.set_OnMouseMove(value); }
 		}
 		public new MouseEventHandler OnMouseUp
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnMouseUp; }
+			get { return base.get_OnMouseUp(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnMouseUp = value; }
+			set { base.set_OnMouseUp(value); }
 		}
 		/// <summary>
 		/// OnPaint is exposed through methods and an event; both forward to the base, and neither
@@ -621,16 +621,16 @@ namespace Elrevia.Vcl.ActnMenus
 		public new StartDockEventHandler OnStartDock
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnStartDock; }
+			get { return base.get_OnStartDock(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnStartDock = value; }
+			set { base.set_OnStartDock(value); }
 		}
 		public new StartDragEventHandler OnStartDrag
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			get { return base.OnStartDrag; }
+			get { return base.get_OnStartDrag(); }
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			set { base.OnStartDrag = value; }
+			set { base.set_OnStartDrag(value); }
 		}
 		public new UnDockEventHandler OnUnDock
 		{

@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.ActnMenus
 	/// a maximized child, lists the open children under the window menu, and handles Alt-key
 	/// activation.
 	/// </summary>
-	public class TCustomActionMainMenuBar : TCustomActionMenuBar
+	public partial class TCustomActionMainMenuBar : TCustomActionMenuBar
 	{
 		private const int csDestroyingState = 8;
 		private const int ssCtrlState = 4;
@@ -66,12 +66,12 @@ namespace Elrevia.Vcl.ActnMenus
 			
 			// The re-entrancy flag stops recursion when maximizing or restoring triggers messages
 			// that call back into this method.
-			if ( !FInGetActiveMDIChild && (ef != null) )
+			if ( !FInGetActiveMDIChild && (FParentForm != null) )
 			{
 				FInGetActiveMDIChild = true;
 				try
 				{
-					LForm = (object)ef as Elrevia.Vcl.Forms.IMDIForm;
+					LForm = (object)FParentForm as Elrevia.Vcl.Forms.IMDIForm;
 					LRestored = false;
 					// Only the first maximized child is used. If none is maximized, the MDI
 					// buttons are freed.
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl.ActnMenus
 		[MessageMethodAttribute(45093)]
 		public virtual void  CMWininichange( ref Elrevia.Vcl.Messages.TWMWinIniChange Message )
 		{
-			base.CMWinINIChange(ref Message);
+			{ object m = Message.OriginalMessage; DefaultHandler(ref m); }
 			RequestAlign();
 			// The font is reloaded after system settings change so the bar uses the current menu
 			// font.
@@ -107,7 +107,7 @@ namespace Elrevia.Vcl.ActnMenus
 		[MessageMethodAttribute(45068)]
 		public virtual void  CMEnabledchanged( ref Elrevia.Vcl.Messages.TMessage Message )
 		{
-			base.CMEnabledchanged(ref Message);
+			Invalidate();
 			Inactive = !Enabled;
 		}
 		
@@ -197,12 +197,12 @@ namespace Elrevia.Vcl.ActnMenus
 			Elrevia.Vcl.Forms.Unit.Application.HookMainWindow(MainWndHook);
 		}
 		
-		public override void  Destroy()
+		public override void Dispose()
 		{
 			if  ( !Disposed_ )
 			{
 				Elrevia.Vcl.Forms.Unit.Application.UnhookMainWindow(MainWndHook);
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
@@ -336,9 +336,9 @@ namespace Elrevia.Vcl.ActnMenus
 			// action gives null and the cast fails.
 			for (i = 0, LCount = AMenuBar.FMDIActionList.ActionCount - 1; i <= LCount; i ++)
 			{
-				if  ( ((AMenuBar.FMDIActionList.get_Actions(i) as TInternalMDIAction).Form == ChildForm) )
+				if  ( ((AMenuBar.FMDIActionList[i] as TInternalMDIAction).Form == ChildForm) )
 				{
-					Result = (TInternalMDIAction)AMenuBar.FMDIActionList.get_Actions(i);
+					Result = (TInternalMDIAction)AMenuBar.FMDIActionList[i];
 					break;
 				}
 			}
@@ -457,7 +457,7 @@ namespace Elrevia.Vcl.ActnMenus
 			Elrevia.Vcl.Forms.IMDIForm LForm;
 			
 			// Runs only for an MDI parent at run time, and only when a window menu was found.
-			if  ( (((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(ef) & csDestroyingState) == 0) && (((object)ef as Elrevia.Vcl.Forms.IMDIForm).GetFormStyle() == Elrevia.Vcl.Forms.TFormStyle.fsMDIForm) && (!DesignMode && (FWindowMenuItem != null)) )
+			if  ( (((int)Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(FParentForm) & csDestroyingState) == 0) && (((object)FParentForm as Elrevia.Vcl.Forms.IMDIForm).GetFormStyle() == Elrevia.Vcl.Forms.TFormStyle.fsMDIForm) && (!DesignMode && (FWindowMenuItem != null)) )
 			{
 				GetActiveMDIChild();
 				if  ( (FMDIActionList == null) )
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.ActnMenus
 					FSeparatorItem = FWindowMenuItem.Items.Add();
 					FSeparatorItem.Caption = "-";
 				}
-				LForm = (object)ef as Elrevia.Vcl.Forms.IMDIForm;
+				LForm = (object)FParentForm as Elrevia.Vcl.Forms.IMDIForm;
 				// With no children the separator is freed again, so no trailing divider shows.
 				if  ( (LForm.MDIChildCount == 0) )
 				{
@@ -486,7 +486,7 @@ namespace Elrevia.Vcl.ActnMenus
 						((TContainedAction)LAction).ActionList = FMDIActionList;
 						// All window actions share one group index taken from the parent, so
 						// checking one unchecks the others.
-						LAction.GroupIndex = ef.GetHashCode();
+						LAction.GroupIndex = FParentForm.GetHashCode();
 						LAction.Form = LForm.get_MDIChildren(i);
 						LAction.Caption = LForm.get_MDIChildren(i).Caption;
 						LAction.ClientItem = FWindowMenuItem.Items.Add();
@@ -687,14 +687,14 @@ namespace Elrevia.Vcl.ActnMenus
 		{
 			// Records whether the last system key was Alt; WMSysCommand reads it.
 			ea = Message.CharCode == 18;
-			base.WMSysKeyDown(ref Message);
+			{ object m = Message.OriginalMessage; DefaultHandler(ref m); }
 		}
 		
 		[MessageMethodAttribute(261)]
 		public virtual void  WMSysKeyUp( ref Elrevia.Vcl.Messages.TWMKey Message )
 		{
 			ea = Message.CharCode == 18;
-			base.WMSysKeyUp(ref Message);
+			{ object m = Message.OriginalMessage; DefaultHandler(ref m); }
 		}
 		
 		static TCustomActionMainMenuBar()

@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.ActnMenus
 	/// Menu item that lays out its caption and shortcut, draws submenu arrows and edge lines, and
 	/// handles selection, execution and drag rearranging.
 	/// </summary>
-	public class TCustomMenuItem : TCustomActionControl
+	public partial class TCustomMenuItem : TCustomActionControl
 	{
 		private const int CM_TEXTCHANGED = 0xB012;
 		private const int CM_MOUSEENTER = 0xB013;
@@ -315,18 +315,18 @@ namespace Elrevia.Vcl.ActnMenus
 		}
 		public override void Click()
 		{
-			TCustomForm e = Menu.RootMenu.ef;
+			TCustomForm e = Menu.RootMenu.FParentForm;
 			if (e != null)
 				e.SetFocus();
 		}
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
 				// An open submenu is closed before the item itself is torn down.
 				if (ActionClient != null && ActionClient.ChildActionBar is TCustomActionMenuBar)
 					(ActionClient.ChildActionBar as TCustomActionMenuBar).CloseMenu();
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}
