@@ -120,6 +120,17 @@ namespace IdeHost
                 Console.WriteLine("  {0}: {1} '{2}' at {3},{4} {5}x{6}", I, Control.GetType().Name, Control.Caption,
                     Control.Left, Control.Top, Control.Width, Control.Height);
             }
+            // The menu item shown on the form's main menu bar (ActnMenus): the bar makes a menu
+            // button for it, which measures its caption on the form's window (Win32).
+            var MenuBar = new Elrevia.Vcl.ActnMenus.TActionMainMenuBar(Form);
+            MenuBar.Parent = Form;
+            Console.WriteLine("{0} made: animation {1}, expand delay {2} ms, system menu font {3}", MenuBar.GetType().Name,
+                MenuBar.AnimationStyle, MenuBar.ExpandDelay, MenuBar.UseSystemFont);
+            try {
+                Manager.ActionBars[0].ActionBar = MenuBar;
+            } catch (EntryPointNotFoundException e) {
+                Console.WriteLine("the menu bar's '{0}' button stops at {1} (Win32)", Manager.ActionBars[0].Items[0].Caption, e.Message.Split(' ')[0]);
+            }
             return 0;
         }
     }
