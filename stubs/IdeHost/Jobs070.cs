@@ -37,9 +37,18 @@ namespace IdeHost
                 if (SciHelperAccess.SciHelper == null)
                     new Elrevia.Together.Model3.scihelper.SciHelperImpl();
                 addMetaData(new Meta("Model", "Project"));
-                addMetaData(new Meta("Project", "Class"));
-                addMetaData(new Meta("Class"));
+                addMetaData(new Meta("Project", "Package", "Class", "Interface"));
+                addMetaData(new Meta("Package", "Package", "Class", "Interface"));
+                addMetaData(new Meta("Class", "Class", "Interface", "Attribute", "Operation"));
+                addMetaData(new Meta("Interface", "Attribute", "Operation"));
+                addMetaData(new Meta("Attribute"));
+                addMetaData(new Meta("Operation"));
                 addPerformer("ChildEntities", "Model", null, this);
+                // what the code model holds: a project's and a namespace's namespaces and types, a type's members
+                addPerformer("ChildEntities", "Project", null, new Elrevia.Together.ModelPerformers.Children.ProjectChildNodesPerformer());
+                addPerformer("ChildEntities", "Package", null, new Elrevia.Together.ModelPerformers.Children.NamespaceChildEntitiesPerformer());
+                addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
+                addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
                 addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
             }
 
@@ -52,6 +61,30 @@ namespace IdeHost
                     projects.Add(SciUinDescriptorAdapter.CreateProjectUNDescriptor(project));
                 return new UniqueNameDescriptorEnumerator(projects);
             }
+        }
+
+        /// <summary>folder: the folder opened as a C# project; the model's elements under it
+        /// (packages, classes, attributes, operations), as 070's child performers read them from
+        /// the code model, listed through ModelAccess.</summary>
+        public static int ListModel(string[] args)
+        {
+            JobsModeling.StartCore(new CSharpExtension());
+            Jobs077.Open(args, 0);
+            int count = List(ModelAccess.getInstance().childEntities(), "");
+            return count > 0 ? 0 : 1;
+        }
+
+        internal static int List(EntityEnumeration children, string indent)
+        {
+            int count = 0;
+            while (children.hasMoreElements())
+            {
+                Entity child = children.next();
+                count++;
+                Console.WriteLine("{0}{1} {2}", indent, child.getUniqueName().getMetaclass(), child.getUniqueName().getName());
+                count += List(child.childEntities(), indent + "  ");
+            }
+            return count;
         }
 
         /// <summary>folder: the folder opened as a C# project; the model lists it, and a class is

@@ -35,7 +35,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 					if (sciMember is SciField)
 					{
 						SciField sciField = sciMember as SciField;
-						if (sciField.Kind == SciElementKind.uckFIELD || sciField.Kind == SciElementKind.uckEVENT)
+						if (sciField.Kind == SciElementKind.Field || sciField.Kind == SciElementKind.Event)
 						{
 							handledSCI.Add(SciUtils.CreateUNDescriptor(sciMember as SciField));
 						}
@@ -47,7 +47,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 					else if (sciMember is SciCompoundMember)
 					{
 						SciCompoundMember sciCM = sciMember as SciCompoundMember;
-						if ((sciCM.Kind == SciElementKind.uckEVENT) || (sciCM.Kind == SciElementKind.uckINDEXER) || (sciCM.Kind == SciElementKind.uckPROPERTY))
+						if ((sciCM.Kind == SciElementKind.Event) || (sciCM.Kind == SciElementKind.Indexer) || (sciCM.Kind == SciElementKind.Property))
 							handledSCI.Add(SciUtils.CreateUNDescriptor(sciMember as SciCompoundMember));
 					}
 				}
@@ -60,11 +60,11 @@ namespace Elrevia.Together.ModelPerformers.Children
 					if (isSkipRequiredForNode(subClass, onlyNew)) continue;
 					switch (subClass.Kind)
 					{
-						case SciElementKind.uckCLASS:
-						case SciElementKind.uckDELEGATE:
-						case SciElementKind.uckENUM:
-						case SciElementKind.uckINTERFACE:
-						case SciElementKind.uckSTRUCT:
+						case SciElementKind.Class:
+						case SciElementKind.Delegate:
+						case SciElementKind.Enum:
+						case SciElementKind.Interface:
+						case SciElementKind.Struct:
 							handledSCI.Add(SciUtils.CreateUNDescriptor(subClass));
 							// A nested association class also gets a link-aspect node that carries
 							// its connector and end links.

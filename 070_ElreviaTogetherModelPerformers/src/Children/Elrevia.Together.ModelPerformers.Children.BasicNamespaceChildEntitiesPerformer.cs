@@ -72,7 +72,7 @@ namespace Elrevia.Together.ModelPerformers.Children {
         if (clazz!=null && IsValidSciKind(clazz.Kind)) {
           undSet.Add(SciUtils.CreateUNDescriptor(clazz));
           if (SciUtils.IsAssociationClass(clazz)) {
-            undSet.Add(SciUinDescriptorAdapter.CreateAssociationClassUNDescriptor(clazz, null));
+            undSet.Add(SciUinDescriptorAdapter.CreateAssociationClassLinkAspectUNDescriptor(clazz, null));
           }
         }
       }
@@ -85,6 +85,8 @@ namespace Elrevia.Together.ModelPerformers.Children {
     protected virtual void ScanForSubfolders(SciNamespace ns, Hashset undSet, Hashset nsQNSet) {
       string modFolder=SciUtils.GetProjectModelFolder(ns);
       string nsFolder=SciUtils.GetNamespaceModelFolder(ns, modFolder);
+      // a project without model support has no model folder, so no subfolders
+      if (nsFolder==null) return;
       DirectoryInfo nsDir=new DirectoryInfo(nsFolder);
       if (!nsDir.Exists) return;
       DirectoryInfo[] subDirs= null;
@@ -128,13 +130,12 @@ namespace Elrevia.Together.ModelPerformers.Children {
     
     protected virtual bool IsValidSciKind(SciElementKind kind) {
       switch(kind) {
-        case SciElementKind.SCI_INTERFACE:
-        case SciElementKind.SCI_CLASS:
-        case SciElementKind.SCI_STRUCT:
-        case SciElementKind.SCI_ENUM:
-        case SciElementKind.SCI_DELEGATE:
-        case SciElementKind.SCI_ANNOTATION:
-        case SciElementKind.SCI_ATTRIBUTE_GROUP:
+        case SciElementKind.Interface:
+        case SciElementKind.Class:
+        case SciElementKind.Struct:
+        case SciElementKind.Enum:
+        case SciElementKind.Delegate:
+        case SciElementKind.ANNOTATION_TYPE:
           return true;
       }
       return false;

@@ -87,7 +87,7 @@ namespace Elrevia.Together.ModelPerformers.Children
 			SciType type = scmOperation.ReturnType;
 			// Constructors are skipped for the return type only; their parameters still produce
 			// dependencies.
-			if ((type != null) && (scmOperation.Kind != SciElementKind.uckCONSTRUCTOR))
+			if ((type != null) && (scmOperation.Kind != SciElementKind.Constructor))
 			{
 				SciElement src = scmOperation.ContainingClass;
 				SciElement dst = type.ReferencedElement;

@@ -42,6 +42,15 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
                 case PerformerAction.GetChildLinks:
                     children = GetChildLinks(data[0] as Entity, (bool)data[1]);
                     break;
+                case PerformerAction.GET_CHILDREN_PROPERTY:
+                    // 085's model fetches an entity's children, nodes and links alike, under this action.
+                    ArrayList all = new ArrayList();
+                    ICollection nodes = GetChildNodes(data[0] as Entity, (bool)data[1]);
+                    ICollection links = GetChildLinks(data[0] as Entity, (bool)data[1]);
+                    if (nodes != null) all.AddRange(nodes);
+                    if (links != null) all.AddRange(links);
+                    children = (nodes == null && links == null) ? null : all;
+                    break;
                 case PerformerAction.BeforeCommit:
                     BeforeCommit(data[0] as Entity);
                     break;

@@ -145,6 +145,24 @@ namespace Elrevia.Together.Model3.scihelper
 			return getLinkUin(sciElement);
 		}
 
+		public int getModelNodeId(SciElement sciElement)
+		{
+			Element node = FindModelNode(sciElement);
+			return node == null ? -1 : node.getUniqueName().getID();
+		}
+
+		public int getModelLinkId(SciElement sciElement)
+		{
+			Element link = ModelAccess.getInstance().findElement(getLinkUin(sciElement));
+			return link == null ? -1 : link.getUniqueName().getID();
+		}
+
+		public int getModelProjectId(SciProject sciProject)
+		{
+			Element project = ModelAccess.getInstance().findElement(getUin(sciProject));
+			return project == null ? -1 : project.getUniqueName().getID();
+		}
+
 		/// <summary>The policy is the service the host registers as SciPolicy; without one the project keeps its own.</summary>
 		public override void setSciPolicy(Element element)
 		{

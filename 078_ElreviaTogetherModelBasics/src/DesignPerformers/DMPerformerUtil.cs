@@ -1,0 +1,72 @@
+using Elrevia.Together.DesignModel.DSModel;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+
+namespace Elrevia.Together.ModelBasics.DesignPerformers
+{
+	/// <summary>
+	/// The design performers' shared lookups between a model element and its element in the
+	/// design storage (057's DSModelImpl): written from their callers, as BasicPerformer and
+	/// 044's diagram actions look an element up.
+	/// </summary>
+	public sealed class DMPerformerUtil
+	{
+		private DMPerformerUtil() { }
+
+		/// <summary>The design element of a model element: by its model id, else by the uid its uin holds.</summary>
+		public static IDSElement FindDSElement(Element element)
+		{
+			if (element == null)
+				return null;
+			IDSModel model = DesignModelAccess.Model;
+			IDSElement result = model.FindById(element.getUniqueName().getID());
+			if (result == null)
+				result = model.FindByUid(DSUtils.UinHelper.getUid(element.getUniqueName().getUin()));
+			return result;
+		}
+
+		/// <summary>A model entity made of a design element takes its id onto that element, so
+		/// FindDSElement finds it by id from then on.</summary>
+		public static void BindWithModel(Entity entity)
+		{
+			IDSElement dsElement = FindDSElement(entity);
+			if (dsElement != null)
+				dsElement.Id = entity.getUniqueName().getID();
+		}
+
+		/// <summary>The backslash-separated path from the outermost package or project down to the
+		/// entity ("P\A\B"); null past the first ancestor that is neither.</summary>
+		public static string GetProjectPackagePath(Entity entity)
+		{
+			if (entity == null)
+				return null;
+			string metaclass = entity.getUniqueName().getMetaclass();
+			if (!"Package".Equals(metaclass) && !"Project".Equals(metaclass))
+				return null;
+			string path = entity.getUniqueName().getName();
+			if (path == null)
+				return null;
+			string parentPath = GetProjectPackagePath(entity.getParent());
+			return parentPath == null ? path : parentPath + @"\" + path;
+		}
+	}
+
+	/// <summary>
+	/// The descriptor of a model entity made of a design element: its metaclass and name are the
+	/// element's, its uin the design uin of the element (DSUtils.UinHelper).
+	/// </summary>
+	public class DesignUniqueNameDescriptorAdapter : Elrevia.Together.OpenAPI3.Model.Utils.UniqueName.UniqueNameDescriptorAdapter
+	{
+		private IDSElement dsElement;
+
+		public DesignUniqueNameDescriptorAdapter(IDSElement dsElement)
+			: base(dsElement.getProperty("$metaclass"), dsElement.getProperty("$name"))
+		{
+			this.dsElement = dsElement;
+		}
+
+		public override string getUin()
+		{
+			return DSUtils.UinHelper.getUin(dsElement);
+		}
+	}
+}

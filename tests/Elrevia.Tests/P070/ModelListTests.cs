@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Tests.P081;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.ModuleManager;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Xunit;
+
+[assembly: Elrevia.Together.OpenAPI3.ServiceProvider.TogetherPlugin(typeof(Elrevia.Tests.P070.CSharpPlugin))]
+
+namespace Elrevia.Tests.P070
+{
+    /// <summary>The C# model extension of together-model (IdeHost's Jobs070), loaded as a language plug-in loads it.</summary>
+    public class CSharpPlugin : Elrevia.Together.OpenAPI3.Extensibility.TogetherPlugin
+    {
+        public override void OnPreload() { ExtensionManagerAccess.Manager.Load(new IdeHost.Jobs070.CSharpExtension()); }
+        public override void OnLoad() { }
+    }
+
+    /// <summary>As together-model: a C# project's namespaces, classes, attributes and operations come
+    /// into the model through 070's child performers, which 085's model asks for an entity's children.</summary>
+    [Collection("TogetherCore")]
+    public class ModelListTests
+    {
+        public ModelListTests(StartedCore core)
+        {
+            // the design storage that Config/Plugins.config starts with 057 (the test core's config does not list it)
+            if (!(Elrevia.Together.DesignModel.DSModel.DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                Elrevia.Together.DesignModel.DSModel.DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+        }
+
+        static void List(Entity entity, string indent, List<string> lines)
+        {
+            for (EntityEnumeration children = entity.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                lines.Add(indent + child.getUniqueName().getMetaclass() + " " + child.getUniqueName().getName());
+                List(child, indent + " ", lines);
+            }
+        }
+
+        [Fact]
+        public void TheModelListsTheProjectsNamespacesClassesAndMembers()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P070-" + System.Guid.NewGuid().ToString("N"), "P070List");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { int radius; public void Draw() { } } interface IShape { } }");
+            IOTAProject otaProject = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
+            ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(otaProject.FileName, OTAFileNotification.ofnFileOpened);
+
+            // the model read its children before (another test): it reads them again
+            ModelAccess.getInstance().updateElement(ModelAccess.getInstance());
+            var lines = new List<string>();
+            List(ModelAccess.getInstance(), "", lines);
+            int project = lines.IndexOf("Project P070List");
+            Assert.True(project >= 0, string.Join("; ", lines) + " / code: " + string.Join(", ", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<Elrevia.SCI.SciProject>(Elrevia.SCI.SciModelAccess.Model.Projects()), p => p.Name)));
+            Assert.Equal(" Package Demo", lines[project + 1]);
+            Assert.Contains("  Class Circle", lines);
+            Assert.Contains("   Attribute radius", lines);
+            Assert.Contains("   Operation Draw", lines);
+            Assert.Contains("  Interface IShape", lines);
+        }
+    }
+}
