@@ -118,6 +118,7 @@ namespace IdeHost
             new object[] { "table-viewer", "name table: the table viewer shows the table's rows over the named connection of the explorer's settings, under Xvfb (049)", (Job)Jobs049.TableView },
             new object[] { "pas-parse", "file.pas|file.dpr: open the file's folder as a Pascal project and the file in it, list the declarations 037's parser read (with their types) and the errors where they stand (037)", (Job)Jobs037.PasParse },
             new object[] { "dbx-filter", "text [key]: the text's bytes through each transport filter the DBXTransport unit registers (PC1), from a client filter to a server filter told its key and control code, printed as sent and as received (004)", (Job)Jobs004.Filter },
+            new object[] { "together-model", "folder: the folder opened as a C# project; its packages, classes, attributes and operations, as the code-model performers' child performers give them, listed through ModelAccess (070, 078, 085)", (Job)Jobs070.ListModel },
         };
 
         [STAThread]
