@@ -212,11 +212,11 @@ namespace com.elrevia.refactoring.service.sfu
         [JavaFlags(41)]
         public class Scope
         {
-            public static readonly Scope SOLUTION;
+            public static readonly Scope SOLUTION = new Scope("SOLUTION");
 
-            public static readonly Scope PROJECT;
+            public static readonly Scope PROJECT = new Scope("PROJECT");
 
-            public static readonly Scope CURRENT_FILE;
+            public static readonly Scope CURRENT_FILE = new Scope("CURRENT_FILE");
 
             private string id;
 

@@ -172,9 +172,9 @@ namespace Elrevia.Together.Refactoring.Manager.Sfu
       while (theTargets.hasMoreElements())
     {
         SciElement element = theTargets.nextSciElement();
-        // A class is listed once per class part, so a class split across files shows one target
-        // node per file.
-        if (element is SciClass)
+        // A class split over parts is listed once per part, so a class split across files shows
+        // one target node per file (a single-parted class has no parts to list).
+        if (element is SciClass && !((SciClass) element).isSingleParted())
         {
           SciClassPartEnumeration parts = ((SciClass) element).getParts();
           while (parts.hasMoreElements())

@@ -1,0 +1,104 @@
+// Stands in for the native IDE core: the refactoring module's panes (029). The core docks the
+// modeling feature's message panes (041's message pane manager hands each pane's container to the
+// Together host, ITogetherHost2, which the core implements); here the host keeps the docked
+// windows, and the jobs write the panes' trees out as text.
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using Elrevia.Studio.Together.Interop;
+using Elrevia.Together.OpenAPI3.IDECore.MessagePane;
+
+namespace IdeHost
+{
+    public static class Jobs029
+    {
+        /// <summary>
+        /// qualified-name path ...: find usages of a class or member as the find-usages action
+        /// runs it: the parameters for the element and its file (the dialog's default options, Find
+        /// pressed), the search of the engine the refactorings installed (034's SfuEngineImpl), and
+        /// the results shown in the find-usages pane (029's SfuPane), whose tree is printed.
+        /// </summary>
+        public static int Usages(string[] args)
+        {
+            com.elrevia.tg.sci.SciElement selected = Jobs034.Select(args, 1);
+            if (selected == null)
+                return 1;
+            Dock();
+            com.elrevia.refactoring.service.sfu.SfuParameters parameters = new com.elrevia.refactoring.service.sfu.SfuParameters();
+            parameters.addElement(selected, selected.getContainingFile());
+            com.elrevia.refactoring.service.sfu.SfuResultSet results = com.elrevia.refactoring.service.sfu.SfuEngine.getInstance().search(parameters,
+                com.elrevia.refactoring.service.ui.UiFactoryAccess.getFactory().createProgressIndicator(
+                    com.elrevia.refactoring.service.I18n.getInstance().loadString("sfu.progress.message")));
+            // The action's display of the results: its pane, added to the message panes.
+            typeof(Elrevia.Together.Refactoring.Manager.Sfu.SfuAction).GetMethod("display", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(new Elrevia.Together.Refactoring.Manager.Sfu.SfuAction(), new object[] { results });
+            return Print(new Guid(0x7650209C, 0xA6FC, 0x4C29, 0x87, 0x25, 0xe0, 0x8C, 0x11, 0x01, 0xb5, 0x89)) ? 0 : 1;
+        }
+
+        static TogetherHost host;
+
+        /// <summary>
+        /// The core's side of the modeling feature's interop, as the core sets it up once: the
+        /// interop object (041's TogetherInterop2) handed the core's Together host, which docks the
+        /// panes' containers.
+        /// </summary>
+        internal static TogetherHost Dock()
+        {
+            if (host == null)
+                new TogetherInterop2().SetHost(host = new TogetherHost());
+            return host;
+        }
+
+        /// <summary>Prints the last pane of the type docked (its title and tree); false when none is.</summary>
+        static bool Print(Guid type)
+        {
+            int count = MessagePaneManager.Instance.GetSize(new PaneType(type));
+            IMessagePane pane = count > 0 ? MessagePaneManager.Instance.GetPane(new PaneType(type), count - 1) : null;
+            if (pane == null)
+            {
+                Console.WriteLine("no pane");
+                return false;
+            }
+            Console.WriteLine("pane: {0}", pane.Title);
+            TreeView tree = pane.Content as TreeView;
+            if (tree != null)
+                foreach (TreeNode node in tree.Nodes)
+                    Print(node, "  ");
+            return true;
+        }
+
+        static void Print(TreeNode node, string indent)
+        {
+            Console.WriteLine("{0}{1}", indent, node.Text);
+            foreach (TreeNode child in node.Nodes)
+                Print(child, indent + "  ");
+        }
+
+        /// <summary>A pane type as the message panes key it: by its Guid.</summary>
+        class PaneType : IMessagePaneType
+        {
+            readonly Guid guid;
+            public PaneType(Guid guid) { this.guid = guid; }
+            public string Name { get { return guid.ToString(); } }
+            public Guid Guid { get { return guid; } }
+        }
+
+        /// <summary>
+        /// The core's Together host: there is no dock site, so a docked window is kept by its id;
+        /// the model view is never active.
+        /// </summary>
+        public class TogetherHost : ITogetherHost2
+        {
+            public readonly Hashtable Docked = new Hashtable();
+            public void OpenDiagram(string fileName, bool show) { }
+            public void Activate() { }
+            public void ForceShowModelView() { }
+            public void DiagramDocumentModified(string fileName) { }
+            public void ShowDockable(Elrevia.Studio.Interop.IInteropWindow control, string caption, string id) { Docked[id] = control; }
+            public void ActivateDockable(string id) { }
+            public void CloseDockable(string id) { Docked.Remove(id); }
+            public void ShowURL(string url) { }
+            public bool IsModelViewActive() { return false; }
+        }
+    }
+}
