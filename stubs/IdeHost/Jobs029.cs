@@ -35,6 +35,67 @@ namespace IdeHost
             return Print(new Guid(0x7650209C, 0xA6FC, 0x4C29, 0x87, 0x25, 0xe0, 0x8C, 0x11, 0x01, 0xb5, 0x89)) ? 0 : 1;
         }
 
+        /// <summary>
+        /// qualified-name new-name path ...: a rename's preview, as the refactoring's run shows it:
+        /// the menu's action runs the rename (034's AbstractRefactoring.run: the worker's search,
+        /// its dialog from the dialog factory), the job in the dialog types the new name, checks
+        /// Preview and presses OK; the worker prepares and the preview pane (029's PreviewPaneImpl)
+        /// is added to the message panes, which hand a refactoring's pane to the IDE's refactoring
+        /// view (041). The job prints the view; the files stay as they were until the preview's
+        /// refactor.
+        /// </summary>
+        public static int Preview(string[] args)
+        {
+            com.elrevia.tg.sci.SciElement selected = Jobs034.Select(args, 2);
+            if (selected == null)
+                return 1;
+            Dock();
+            com.elrevia.refactoring.api.IAction action = new com.elrevia.refactoring.plugins.rename.Rename().getAction(
+                new com.elrevia.refactoring.api.RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected }));
+            Console.WriteLine("action: {0}{1}", action.getText(), action.isEnabled() ? "" : " (disabled)");
+            string file = selected.getContainingFile().getQualifiedName();
+            string before = System.IO.File.ReadAllText(file);
+            RefactoringView view = (RefactoringView)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(Elrevia.Studio.Refactoring.IRefactoringUserInterface));
+            string shown = view.ToString();
+            EventHandler idle = delegate
+            {
+                // The user in the rename dialog: the new name, Preview checked, OK.
+                foreach (Form form in Application.OpenForms)
+                {
+                    Control[] name = form.Controls.Find("txtName", true), preview = form.Controls.Find("cbPreview", true);
+                    if (name.Length == 0 || preview.Length == 0 || !form.Visible)
+                        continue;
+                    name[0].Text = args[1];
+                    ((CheckBox)preview[0]).Checked = true;
+                    ((IButtonControl)form.AcceptButton).PerformClick();
+                    return;
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                action.actionPerformed();
+            }
+            catch (com.elrevia.refactoring.service.RefactoringException e)
+            {
+                Console.WriteLine("refused: {0}", e.Message);
+                return 1;
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+            string preview = view.ToString();
+            if (preview.Length == shown.Length)
+            {
+                Console.WriteLine("no preview");
+                return 1;
+            }
+            Console.Write(preview.Substring(shown.Length));
+            Console.WriteLine("{0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file) == before ? "unchanged" : "changed");
+            return 0;
+        }
+
         static TogetherHost host;
 
         /// <summary>

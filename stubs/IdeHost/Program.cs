@@ -114,6 +114,7 @@ namespace IdeHost
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "refactor-usages", "qualified-name path ...: find usages of a C# class or member as the find-usages action runs it (034's engine) and the find-usages pane's tree printed (029)", (Job)Jobs029.Usages },
+            new object[] { "refactor-preview", "qualified-name new-name path ...: a rename run as its menu action runs it, the new name typed in its dialog with Preview checked: the preview pane (029) shown in the IDE's refactoring view, printed; the files unchanged (034, 051, 029)", (Job)Jobs029.Preview },
         };
 
         [STAThread]
