@@ -119,6 +119,8 @@ namespace IdeHost
             new object[] { "pas-parse", "file.pas|file.dpr: open the file's folder as a Pascal project and the file in it, list the declarations 037's parser read (with their types) and the errors where they stand (037)", (Job)Jobs037.PasParse },
             new object[] { "dbx-filter", "text [key]: the text's bytes through each transport filter the DBXTransport unit registers (PC1), from a client filter to a server filter told its key and control code, printed as sent and as received (004)", (Job)Jobs004.Filter },
             new object[] { "together-model", "folder: the folder opened as a C# project; its packages, classes, attributes and operations, as the code-model performers' child performers give them, listed through ModelAccess (070, 078, 085)", (Job)Jobs070.ListModel },
+            new object[] { "refactor-usages", "qualified-name path ...: find usages of a C# class or member as the find-usages action runs it (034's engine) and the find-usages pane's tree printed (029)", (Job)Jobs029.Usages },
+            new object[] { "refactor-preview", "qualified-name new-name path ...: a rename run as its menu action runs it, the new name typed in its dialog with Preview checked: the preview pane (029) shown in the IDE's refactoring view, printed; the files unchanged (034, 051, 029)", (Job)Jobs029.Preview },
         };
 
         [STAThread]
