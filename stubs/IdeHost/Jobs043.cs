@@ -2,9 +2,16 @@
 // asks the core for the model view's service and shows its control; the job shows it in a
 // window under Xvfb and lists the tree's nodes.
 using System;
+using System.Collections;
+using System.Reflection;
+using Elrevia.Together.ModelBasics.BasicPerformers;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.ModelView;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.ServiceProvider;
 
 namespace IdeHost
@@ -33,6 +40,94 @@ namespace IdeHost
             return nodes.ToArray();
         }
 
+        /// <summary>A plug-in's elements of one metaclass under the model: created, listed, and
+        /// named through a property performer (078's base); a rename renames the element's unique
+        /// name, as a language plug-in's source element does.</summary>
+        class NamedStore : ModelExtensionProvider, IPerformer
+        {
+            class Meta : NodeMetaData { public Meta(string metaclass) : base(metaclass) { } }
+
+            class Named : UniqueNameDescriptorAdapter
+            {
+                public string Name;
+                public Named(string metaclass, string name) : base(metaclass, name) { Name = name; }
+                public override string getName() { return Name; }
+            }
+
+            class NameProperty : BasicPropertyPerformer
+            {
+                public NamedStore Store;
+                protected override string GetValue(Element element, string propName) { return element.getUniqueName().getName(); }
+                protected override ICollection PropertyNames(Element element) { return new string[] { "$name" }; }
+                protected override bool CanSetValue(Element element, string propName, string propValue, Element template) { return propValue.Trim().Length > 0; }
+                protected override Property SetValue(Element element, string propName, string propValue, Element template)
+                {
+                    foreach (Named named in Store.Elements)
+                        if (named.getUin() == element.getUniqueName().getUin()) named.Name = propValue;
+                    return new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter(propName, propValue, element);
+                }
+            }
+
+            public ArrayList Elements = new ArrayList();
+            public string Name;
+            readonly string metaclass;
+
+            public NamedStore(string group, string metaclass) : base(group)
+            {
+                this.metaclass = metaclass;
+                addMetaData(new Meta("Model"));
+                addMetaData(new Meta(metaclass));
+                addPerformer("Create", metaclass, "Model", null, null, null, this);
+                addPerformer("ChildEntities", "Model", null, this);
+                addPerformer("CProperty", "$name", metaclass, new NameProperty { Store = this });
+            }
+
+            public object Perform(PerformerAction action, params object[] data)
+            {
+                switch (action)
+                {
+                    case PerformerAction.LINK:
+                        return true;
+                    case PerformerAction.FIND_UIN_ENTRY:
+                        Elements.Add(new Named(metaclass, Name));
+                        return Elements[Elements.Count - 1];
+                    case PerformerAction.GET_CHILDREN_PROPERTY:
+                        return new UniqueNameDescriptorEnumerator(Elements);
+                }
+                return null;
+            }
+        }
+
+        /// <summary>The registered action run on the element from the model view's context menu,
+        /// with the view shown in a window under Xvfb; an in-place editor it opens on the tree gets
+        /// the text typed and its edit ended, as the user does. Returns the action's result.</summary>
+        public static string RunInModelView(string actionId, Element element, string typed)
+        {
+            IModelViewService service = (IModelViewService)ServiceProvider.Instance.GetService(typeof(IModelViewService));
+            Control view = service.GetControl();
+            using (Form window = new Form())
+            {
+                view.Dock = DockStyle.Fill;
+                window.Controls.Add(view);
+                window.Show();
+                Application.DoEvents();
+                string result = Jobs045.RunAction(actionId, Elrevia.Together.OpenAPI3.Actions.ActionUseArea.InModelViewContextMenu, element);
+                Application.DoEvents();
+                foreach (Control child in view.Controls)
+                {
+                    TreeView tree = child as TreeView;
+                    TreeNode editing = tree == null ? null : (TreeNode)typeof(TreeView).GetField("edit_node", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree);
+                    if (editing == null) continue;
+                    ((TextBox)typeof(TreeView).GetField("edit_text_box", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tree)).Text = typed;
+                    editing.EndEdit(false);
+                    Application.DoEvents();
+                    result += ", edited";
+                }
+                window.Controls.Remove(view);
+                return result;
+            }
+        }
+
         static void List(TreeNodeCollection level, string indent, System.Collections.Generic.List<string> nodes)
         {
             foreach (TreeNode node in level)
@@ -55,6 +150,26 @@ namespace IdeHost
                 ModelAccess.getInstance().createChildEntity("Package", null);
             }
             Console.WriteLine("model view: " + Elrevia.Together.OpenAPI3.ModelView.ModelViewAccess.GetInstance().GetType().FullName);
+            foreach (string node in ShowModelView())
+                Console.WriteLine("node: " + node);
+            return 0;
+        }
+
+        /// <summary>name new-name: a package added to the model (078's job's store), the registered
+        /// rename made to apply to packages and run on it from the model view's context menu; the
+        /// new name typed into the tree's in-place editor. Prints the model's packages before and
+        /// after, and the tree.</summary>
+        public static int Rename(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("usage: together-rename name new-name"); return 1; }
+            var store = new NamedStore("Module.IdeHost", "Package");
+            store.Name = args[0];
+            JobsModeling.StartCore(store, new Jobs045.PackageActions("Module.IdeHost.Actions", "$rename_element"));
+            Entity package = ModelAccess.getInstance().createChildEntity("Package", null);
+            Console.WriteLine("before: " + package.getUniqueName().getName());
+            Console.WriteLine("$rename_element on {0}: {1}", args[0], RunInModelView("$rename_element", package, args[1]) ?? "not registered");
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+                Console.WriteLine("after: " + children.next().getUniqueName().getName());
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
             return 0;

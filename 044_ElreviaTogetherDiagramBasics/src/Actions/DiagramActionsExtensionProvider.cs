@@ -186,6 +186,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$rename_element", displayDescr);
 			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             
 			return new RenameAction(initializer);
 		}
@@ -775,7 +776,7 @@ namespace Elrevia.Together.Diagram.Basics.Actions
 			AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$delete", displayDescr);
 			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
-			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
 
 			return new DeleteAction(initializer);
