@@ -121,6 +121,7 @@ namespace IdeHost
             new object[] { "together-model", "folder: the folder opened as a C# project; its packages, classes, attributes and operations, as the code-model performers' child performers give them, listed through ModelAccess (070, 078, 085)", (Job)Jobs070.ListModel },
             new object[] { "refactor-usages", "qualified-name path ...: find usages of a C# class or member as the find-usages action runs it (034's engine) and the find-usages pane's tree printed (029)", (Job)Jobs029.Usages },
             new object[] { "refactor-preview", "qualified-name new-name path ...: a rename run as its menu action runs it, the new name typed in its dialog with Preview checked: the preview pane (029) shown in the IDE's refactoring view, printed; the files unchanged (034, 051, 029)", (Job)Jobs029.Preview },
+            new object[] { "together-rename", "name new-name: a package added to the model; the registered rename run on it from the model view's context menu (shown under Xvfb), the new name typed into the tree's in-place editor (044, 043, 045)", (Job)Jobs043.Rename },
         };
 
         [STAThread]
