@@ -17,6 +17,19 @@ namespace Elrevia.mshtml
     {
         /// <summary>The prefix of the element's tag (uc of uc:Menu).</summary>
         string scopeName { get; }
+
+        /// <summary>The document that holds the element.</summary>
+        object document { get; }
+
+        /// <summary>An attribute's value, or null where the element has none.</summary>
+        object getAttribute(string strAttributeName, int lFlags);
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLElement2
+    {
+        /// <summary>A new, empty control range of the element's document.</summary>
+        object createControlRange();
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -24,6 +37,15 @@ namespace Elrevia.mshtml
     {
         int length { get; }
         IHTMLElement item(int index);
+
+        /// <summary>Makes the range the document's selection.</summary>
+        void select();
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IHTMLControlRange2
+    {
+        void addElement(IHTMLElement item);
     }
 
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
@@ -34,5 +56,6 @@ namespace Elrevia.mshtml
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IHTMLDocument2
     {
+        IHTMLElement body { get; }
     }
 }
