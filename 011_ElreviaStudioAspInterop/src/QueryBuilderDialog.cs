@@ -3,7 +3,7 @@ using System.ComponentModel.Design.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ActiveDatabaseSoftware.ActiveQueryBuilder;
-using Elrevia.Studio.DbLib;
+// using Elrevia.Studio.DbLib; (a library in no part, of which this file uses nothing)
 using ZaldeTix.Design;
 using ZaldeTix.Provider;
 using System.ComponentModel.Design;
