@@ -21,13 +21,35 @@ namespace IdeHost
         {
             DelphiFileSymbolManager manager = Open(args[0]);
             CompiledNode node = manager.CompiledNode;
-            string[] lines = File.ReadAllLines(manager.FileName);
             if (node != null)
                 Print(node, 0, manager.FileName, File.ReadAllText(manager.FileName));
+            else
+                Console.WriteLine("{0}: no syntax tree (the parse failed; a unit it uses that the project lacks is read through the native compiler, not here)", manager.FileName);
             Elrevia.Studio.Languages.Error[] errors = manager.Errors;
             foreach (Elrevia.Studio.Languages.Error error in errors ?? new Elrevia.Studio.Languages.Error[0])
                 Console.WriteLine("{0}({1},{2}): error: {3}", Path.GetFileName(manager.FileName), error.Start.Line, error.Start.Column, error.Text);
             return node != null && (errors == null || errors.Length == 0) ? 0 : 1;
+        }
+
+        /// <summary>
+        /// file.pas: opens the file as pas-parse does, in a Pascal .NET project (the form designer's
+        /// code DOM is that personality's), and asks its module for the unit's code DOM as the
+        /// designer did (IOTACodeDomFile.GetDom: 037's NodeConverter over the parse), then
+        /// writes the DOM as Pascal through the module's CodeDomProvider (037's DelphiCodeProvider).
+        /// </summary>
+        public static int PasDom(string[] args)
+        {
+            DelphiFileSymbolManager manager = Open(args[0], OTAIDEPersonalities.sDelphiDotNetPersonality);
+            IOTAModule module = ElreviaIDE.ModuleServices.FindModule(manager.FileName);
+            System.CodeDom.CodeCompileUnit unit = ((IOTACodeDomFile)module.GetService(typeof(IOTACodeDomFile))).GetDom() as System.CodeDom.CodeCompileUnit;
+            if (unit == null)
+            {
+                Console.WriteLine("{0}: no code DOM", manager.FileName);
+                return 1;
+            }
+            System.CodeDom.Compiler.CodeDomProvider provider = (System.CodeDom.Compiler.CodeDomProvider)module.GetService(typeof(System.CodeDom.Compiler.CodeDomProvider));
+            provider.GenerateCodeFromCompileUnit(unit, Console.Out, new System.CodeDom.Compiler.CodeGeneratorOptions());
+            return 0;
         }
 
         /// <summary>
@@ -36,8 +58,13 @@ namespace IdeHost
         /// </summary>
         public static DelphiFileSymbolManager Open(string path)
         {
+            return Open(path, OTAIDEPersonalities.sDelphiPersonality);
+        }
+
+        public static DelphiFileSymbolManager Open(string path, string personality)
+        {
             string file = Path.GetFullPath(path);
-            IOTAProject project = Jobs030.OpenProject(Path.GetDirectoryName(file), OTAIDEPersonalities.sDelphiPersonality, false);
+            IOTAProject project = Jobs030.OpenProject(Path.GetDirectoryName(file), personality, false);
             FileModuleServices modules = (FileModuleServices)ElreviaIDE.ModuleServices;
             modules.Announce(project);
             return (DelphiFileSymbolManager)modules.OpenModule(file).GetService(typeof(DelphiFileSymbolManager));

@@ -208,7 +208,7 @@ namespace IdeHost
     /// <summary>
     /// A project group: the projects a job opened.
     /// </summary>
-    public class FileProjectGroup : FileModule, IOTAProjectGroup
+    public class FileProjectGroup : FileModule, IOTAProjectGroup, IOTAProjectGroupProjectDependencies
     {
         private ArrayList projects = new ArrayList();
 
@@ -228,6 +228,23 @@ namespace IdeHost
         public IOTAProject ActiveProject { get; set; }
         public int ProjectCount { get { return projects.Count; } }
         public IOTAProject this[int index] { get { return (IOTAProject)projects[index]; } }
+
+        /// <summary>The projects each project depends on (none until set), as the group keeps them.</summary>
+        private Hashtable dependencies = new Hashtable();
+        public IOTAProjectDependenciesList GetEmptyProjectDependenciesList() { return new ProjectDependencies(); }
+        public IOTAProjectDependenciesList GetProjectDependencies(IOTAProject AProject) { return (IOTAProjectDependenciesList)dependencies[AProject] ?? new ProjectDependencies(); }
+        public IOTAProjectDependenciesList GetValidProjectDependencies(IOTAProject AProject) { return GetProjectDependencies(AProject); }
+        public void SetProjectDependencies(IOTAProject AProject, IOTAProjectDependenciesList ADependencies) { dependencies[AProject] = ADependencies; }
+    }
+
+    /// <summary>A list of the projects one depends on.</summary>
+    public class ProjectDependencies : IOTAProjectDependenciesList
+    {
+        private ArrayList projects = new ArrayList();
+        public void AddProject(IOTAProject AProject) { if (!projects.Contains(AProject)) projects.Add(AProject); }
+        public int ProjectCount { get { return projects.Count; } }
+        public IOTAProject this[int index] { get { return (IOTAProject)projects[index]; } }
+        public void RemoveProject(IOTAProject AProject) { projects.Remove(AProject); }
     }
 
     /// <summary>

@@ -114,6 +114,7 @@ namespace IdeHost
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "pas-parse", "file.pas|file.dpr: open the file's folder as a Pascal project and the file in it, list the declarations 037's parser read (with their types) and the errors where they stand (037)", (Job)Jobs037.PasParse },
+            new object[] { "pas-dom", "file.pas: a Pascal unit's code DOM as the designer reads it from its module (037's NodeConverter), written back as Pascal by its CodeDomProvider (037)", (Job)Jobs037.PasDom },
         };
 
         [STAThread]

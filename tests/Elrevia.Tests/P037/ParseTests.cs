@@ -16,14 +16,14 @@ namespace Elrevia.Tests.P037
             return file;
         }
 
-        private static string PasParse(string file, out int result)
+        private static string Run(IdeHost.Job job, string file, out int result)
         {
             TextWriter saved = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
             try
             {
-                result = IdeHost.Jobs037.PasParse(new string[] { file });
+                result = job(new string[] { file });
             }
             finally
             {
@@ -38,7 +38,7 @@ namespace Elrevia.Tests.P037
             string file = Unit("Shapes.pas", "unit Shapes;\n\ninterface\n\ntype\n  TShape = class\n  private\n    FName: string;\n  public\n    function Area(Scale: Integer): Integer;\n    property Name: string read FName;\n  end;\n\nimplementation\n\nfunction TShape.Area(Scale: Integer): Integer;\nbegin\n  Result := Scale * Scale;\nend;\n\nend.\n");
 
             int result;
-            string output = PasParse(file, out result);
+            string output = Run(IdeHost.Jobs037.PasParse, file, out result);
 
             Assert.Equal(0, result);
             Assert.Contains("Unit Shapes  [line 1]\n  Class TShape  [line 6]\n", output);
@@ -46,6 +46,20 @@ namespace Elrevia.Tests.P037
             Assert.Contains("    Method Area: Integer  [line 10]\n", output);
             Assert.Contains("    Property Name: string  [line 11]\n", output);
             Assert.Contains("  Method TShape.Area: Integer  [line 16]\n", output);
+        }
+
+        [Fact]
+        public void PasDomWritesTheUnitsCodeDomBackAsPascal()
+        {
+            string file = Unit("Shapes.pas", "unit Shapes;\n\ninterface\n\ntype\n  TShape = class\n  public\n    function Area(Scale: Integer): Integer;\n  end;\n\nimplementation\n\nfunction TShape.Area(Scale: Integer): Integer;\nbegin\n  Result := Scale * Scale;\nend;\n\nend.\n");
+
+            int result;
+            string output = Run(IdeHost.Jobs037.PasDom, file, out result);
+
+            Assert.Equal(0, result);
+            Assert.StartsWith("unit Shapes;\n\ninterface\n\ntype\n  TShape = class\n  public\n    function Area(Scale: Integer): Integer;\n  end;\n", output);
+            Assert.Contains("implementation\n\nfunction TShape.Area(Scale: Integer): Integer;\nbegin\nend;\n", output);
+            Assert.EndsWith("end.\n", output);
         }
 
         [Fact]

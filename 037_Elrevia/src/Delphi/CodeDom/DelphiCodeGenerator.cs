@@ -173,7 +173,7 @@ namespace Elrevia.Delphi
 				foreach (CodeTypeDeclaration type in ns.Types)
 				{
 					GenerateTypeDeclaration(type, null);
-					output.WriteLine();
+					output.WriteLineNoTabs(string.Empty);
 				}
 				output.Indent--;
 			}
