@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.ComCtrls
 		/// <summary>Set once the node's native item is in the tree (TTreeNodes.AddNode).</summary>
 		internal bool FInTree;
 		internal bool FDeleting;
-		internal bool Disposed_;
+		protected internal bool Disposed_;
 		internal object FData;
 		internal string FText;
 		internal int FImageIndex;

@@ -11,6 +11,25 @@ namespace Elrevia.Vcl.Controls
         {
         }
 
+        /// <summary>The class of the control drag objects, under the name the design packages
+        /// derive their drag objects' classes from.</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class __n73db837562f393c6dbeb8a59 : TBaseDragControlObject.TBaseDragControlObjectClass
+        {
+            public static readonly __n73db837562f393c6dbeb8a59 __nb235c1e93c71e7796b98d39c = new __n73db837562f393c6dbeb8a59();
+
+            public __n73db837562f393c6dbeb8a59()
+            {
+                FInstanceTypeHandle = typeof(TDragControlObject).TypeHandle;
+                FClassParent = TBaseDragControlObject.TBaseDragControlObjectClass.InitSDI;
+            }
+
+            public override object __n44d8890f883820620ec58307(TControl AControl)
+            {
+                return new TDragControlObject(AControl);
+            }
+        }
+
         /// <summary>The control's DragCursor over a target that accepts, else crNoDrop.</summary>
         protected internal override TCursor GetDragCursor(bool Accepted, int X, int Y)
         {

@@ -79,6 +79,13 @@ namespace Elrevia.Vcl.TypInfo
 			return GetPropInfo((ClassReference)TypeInfo, PropName, 0);
 		}
 
+		/// <summary>The published property named PropName of the instance's class, of a kind in
+		/// AKinds; null when there is none.</summary>
+		public static MemberInfo GetPropInfo(object Instance, string PropName, TTypeKinds AKinds)
+		{
+			return GetPropInfo(TObjectHelper.ClassType(Instance), PropName, AKinds);
+		}
+
 		/// <summary>
 		/// The method a delegate-typed property points at, with its target; an empty method when
 		/// none.

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
     /// </summary>
     public enum TEditStates : byte
     {
-        esCanUndo, esCanRedo, esCanCut, esCanCopy, esCanPaste, esCanDelete, esCanEditOle, esCanPrint, esCanSelectAll, esCanCreateTemplate, esCanElide
+        esCanUndo, esCanRedo, esCanCut, esCanCopy, esCanPaste, esCanDelete, esCanEditOle, esCanPrint, esCanSelectAll, esCanCreateTemplate, esCanElide, esCanZOrder, esCanTabOrder
     }
 
     /// <summary>
@@ -31,5 +31,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
         esCanSelectAll = 0x100,
         esCanCreateTemplate = 0x200,
         esCanElide = 0x400,
+        esCanZOrder = 0x800,
+        esCanTabOrder = 0x1000,
     }
 }

@@ -65,7 +65,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		protected internal partial class MetaClass : Elrevia.Vcl.ComCtrls.TCustomTreeView.__n5c0a157fe13796fe74f43f8e
+		protected internal partial class MetaClass : Elrevia.Vcl.ComCtrls.TCustomTreeView.nx
 		{
 			/// <summary>
 			/// The class parent is the tree view base's descriptor, so the descriptor chain follows
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 				: base()
 			{
 				this.FInstanceTypeHandle = typeof(THackTreeView).TypeHandle;
-				this.FClassParent = Elrevia.Vcl.ComCtrls.TCustomTreeView.__n5c0a157fe13796fe74f43f8e.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = Elrevia.Vcl.ComCtrls.TCustomTreeView.nx.cst;
 			}
 			/// <summary>
 			/// Instance is published before THackTreeView's static constructor is run.

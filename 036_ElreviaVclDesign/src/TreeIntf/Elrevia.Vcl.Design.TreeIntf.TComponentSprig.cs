@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Elrevia.Vcl.Design.TreeIntf
 {
 	///<summary><para>Provides information about the display and layout of a component in the Object Inspector tree view.</para></summary>
-	public class TComponentSprig : TPersistentSprig
+	public partial class TComponentSprig : TPersistentSprig
 	{
 		internal TSprig FOwner;
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	/// <summary>
 	/// Subclass exists to reach the tree's node collection through a public Items property.
 	/// </summary>
-	internal class THackTreeView : Elrevia.Vcl.ComCtrls.TCustomTreeView
+	internal partial class THackTreeView : Elrevia.Vcl.ComCtrls.TCustomTreeView
 	{
 		[Browsable(false)]
 		///<summary><para>Provides access to the collection of tree node items for a tree.</para></summary>

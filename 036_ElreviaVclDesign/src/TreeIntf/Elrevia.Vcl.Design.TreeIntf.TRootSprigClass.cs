@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 		public System.Type GetOriginalType()
 		{
 			// Callers resolving this alias receive this type in place of the alias class itself.
-			return (typeof (TRootSprig.js));
+			return (typeof (TRootSprig.MetaClass));
 		}
 	}
 }

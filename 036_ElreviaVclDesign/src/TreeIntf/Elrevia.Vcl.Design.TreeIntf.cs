@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
   	/// Structure-view node for a collection-valued property; its item is the collection and its
   	/// owner node is the sprig of the object that holds the property.
   	/// </summary>
-  	public class TCollectionSprig : TPropertySprig
+  	public partial class TCollectionSprig : TPropertySprig
 	{
         internal string FPropertyName;
 		internal TSprig FOwner;
@@ -63,13 +63,13 @@ namespace Elrevia.Vcl.Design.TreeIntf
 			int lastIndex = ((Item as global::Elrevia.Vcl.Classes.TCollection).Count - 1);
 			for (int index = 0; index <= lastIndex; index++)
 			{
-				collectionItem = (Item as global::Elrevia.Vcl.Classes.TCollection).get_Items(index);
+				collectionItem = (Item as global::Elrevia.Vcl.Classes.TCollection)[index];
 				child = Find(collectionItem, false);
 				if (child == null)
 				{
                     // Items whose class has no registered sprig class get no node and are skipped
                     // quietly.
-                    TSprig.jy sprigClass = Unit.FindBestSprigClass(collectionItem.ClassType(), (TSprig.jy)TCollectionItemSprig.kc.ahg);
+                    TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(collectionItem.ClassType(), (TSprig.MetaClass)TCollectionItemSprig.MetaClass.Instance);
 					if ((object)sprigClass != null)
 					{
 						// The new item node needs this collection as its owner before Add, because
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	/// Property nodes stand for a published property and cannot be deleted on their own; dsAbort
 	/// stops the delete.
 	/// </summary>
-	public class TPropertySprig : TPersistentSprig
+	public partial class TPropertySprig : TPersistentSprig
 	{
         public override bool Ghosted()
 		{
@@ -234,10 +234,10 @@ namespace Elrevia.Vcl.Design.TreeIntf
         }
         public global::System.Type GetOriginalType()
         {
-            return typeof(global::Elrevia.Vcl.Design.TreeIntf.TSprig.jy);
+            return typeof(global::Elrevia.Vcl.Design.TreeIntf.TSprig.MetaClass);
         }
     }
-	public class TAbstractSprig : TSprig
+	public partial class TAbstractSprig : TSprig
 	{
         public override bool Ghosted()
 		{
@@ -254,7 +254,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	    {
         }
     }
-	public class TTransientSprig : TAbstractSprig
+	public partial class TTransientSprig : TAbstractSprig
 	{
         public override bool Transient()
 		{
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	    {
         }
     }
-	public class TAbstractCollectionSprig : TAbstractSprig
+	public partial class TAbstractCollectionSprig : TAbstractSprig
 	{
 		public TAbstractCollectionSprig(global::System.MarshalByRefObject AItem) : base(AItem)
 		{
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	    {
         }
     }
-	public class TTransientCollectionSprig : TTransientSprig
+	public partial class TTransientCollectionSprig : TTransientSprig
 	{
 		public TTransientCollectionSprig(global::System.MarshalByRefObject AItem) : base(AItem)
 		{
@@ -306,20 +306,20 @@ namespace Elrevia.Vcl.Design.TreeIntf
         }
         public global::System.Type GetOriginalType()
         {
-            return typeof(global::Elrevia.Vcl.Design.TreeIntf.TComponentSprig.jw);
+            return typeof(global::Elrevia.Vcl.Design.TreeIntf.TComponentSprig.MetaClass);
         }
     }
 	/// <summary>
 	/// Drag object that carries the sprigs being dragged in the structure view; it keeps references
 	/// only and frees only its list.
 	/// </summary>
-	public class TDragSprigs : TDragControlObject, global::System.IDisposable
+	public partial class TDragSprigs : TDragControlObject, global::System.IDisposable
 	{
         internal TList FSprigs;
 		protected internal bool Disposed_;
 		internal TSprig GetSprig(int Index)
 		{
-			return (FSprigs.get_Items((int)Index) as TSprig);
+			return (FSprigs[(int)Index] as TSprig);
 		}
 		public TDragSprigs(TControl AControl) : base(AControl)
 		{

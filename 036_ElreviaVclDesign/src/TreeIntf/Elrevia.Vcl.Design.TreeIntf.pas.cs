@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl;
 using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.Contnrs;
@@ -29,7 +30,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     /// Registry of sprig (tree node) classes per component class or interface set, plus the shared
     /// root sprig list.
     /// </summary>
-    public class Unit {
+    public partial class Unit {
         [TResourceKeyString]
         public const string sAddCaption = "Elrevia.Vcl.Design.TreeIntf:sAddCaption";
         [TResourceKeyString]
@@ -84,23 +85,23 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         public static TCopySprigGlyphFunc CopySprigGlyphFunc;
         internal static TSprigTypeList GSprigTypeList = null;
         internal static TSprigTypeList GRootSprigTypeList = null;
-        public static void RegisterSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy ASprigClass) {
+        public static void RegisterSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.MetaClass ASprigClass) {
             if (GSprigTypeList == null) GSprigTypeList = new TSprigTypeList();
             GSprigTypeList.Add(AClass, ASprigClass);
         }
-        public static void RegisterSprigType([In] RuntimeTypeHandle[] AInterfaces, [TAliasType(typeof(TSprigClass))] TSprig.jy ASprigClass) {
+        public static void RegisterSprigType([In] RuntimeTypeHandle[] AInterfaces, [TAliasType(typeof(TSprigClass))] TSprig.MetaClass ASprigClass) {
             if (GSprigTypeList == null) GSprigTypeList = new TSprigTypeList();
             GSprigTypeList.Add(AInterfaces, ASprigClass);
         }
         /// <summary>
         /// Uses the base sprig class as the minimum, so any matched class is accepted.
         /// </summary>
-        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
-            return FindBestSprigClass(AClass, TSprig.jy.ahc);
+        public static TSprig.MetaClass FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
+            return FindBestSprigClass(AClass, TSprig.MetaClass.Instance);
         }
         [return: TAliasType(typeof(TSprigClass))]
-        public static TSprig.jy FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.jy AMinimumSprigClass) {
-            TSprig.jy Result;
+        public static TSprig.MetaClass FindBestSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TSprigClass))] TSprig.MetaClass AMinimumSprigClass) {
+            TSprig.MetaClass Result;
             Result = null;
             if (GSprigTypeList != null) {
                 Result = GSprigTypeList.Match(AClass);
@@ -111,23 +112,23 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         /// <summary>
         /// Root sprig classes are stored as sprig classes and cast back when matched.
         /// </summary>
-        public static void RegisterRootSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js ASprigClass) {
+        public static void RegisterRootSprigType([In, TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.MetaClass ASprigClass) {
             if (GRootSprigTypeList == null) GRootSprigTypeList = new TSprigTypeList();
-            GRootSprigTypeList.Add(AClass, (TSprig.jy)ASprigClass);
+            GRootSprigTypeList.Add(AClass, (TSprig.MetaClass)ASprigClass);
         }
-        public static void RegisterRootSprigType([In] RuntimeTypeHandle[] AInterfaces, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js ASprigClass) {
+        public static void RegisterRootSprigType([In] RuntimeTypeHandle[] AInterfaces, [TAliasType(typeof(TRootSprigClass))] TRootSprig.MetaClass ASprigClass) {
             if (GRootSprigTypeList == null) GRootSprigTypeList = new TSprigTypeList();
-            GRootSprigTypeList.Add(AInterfaces, (TSprig.jy)ASprigClass);
+            GRootSprigTypeList.Add(AInterfaces, (TSprig.MetaClass)ASprigClass);
         }
-        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
-            return FindBestRootSprigClass(AClass, TRootSprig.js.agw);
+        public static TRootSprig.MetaClass FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass) {
+            return FindBestRootSprigClass(AClass, TRootSprig.MetaClass.Instance);
         }
         [return: TAliasType(typeof(TRootSprigClass))]
-        public static TRootSprig.js FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.js AMinimumSprigClass) {
-            TRootSprig.js Result;
+        public static TRootSprig.MetaClass FindBestRootSprigClass([TAliasType(typeof(TClass))] Elrevia.Delphi.ClassReference AClass, [TAliasType(typeof(TRootSprigClass))] TRootSprig.MetaClass AMinimumSprigClass) {
+            TRootSprig.MetaClass Result;
             Result = null;
             if (GRootSprigTypeList != null) {
-                Result = GRootSprigTypeList.Match(AClass) as TRootSprig.js;
+                Result = GRootSprigTypeList.Match(AClass) as TRootSprig.MetaClass;
                 if (((object)Result != null) && !TInformant.InheritsFrom(Result, AMinimumSprigClass)) Result = null;
             }
             return Result;

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Studio.ToolsAPI;
 
 namespace Elrevia.Vcl.Design.TreeIntf

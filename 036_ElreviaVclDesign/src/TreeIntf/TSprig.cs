@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Vcl.Design.VCLDesignIntf;
 using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.ComponentDesigner;

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public partial class MetaClass : TTreeNode.__n6c9c096b7a5fe214ff5a7d55
+		public partial class MetaClass : TTreeNode.nv
 		{
 			/// <summary>
 			/// The class parent is the tree node base's descriptor, matching TSprigTreeNode :
@@ -22,7 +22,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
 				: base()
 			{
 				this.FInstanceTypeHandle = typeof(TSprigTreeNode).TypeHandle;
-				this.FClassParent = TTreeNode.__n6c9c096b7a5fe214ff5a7d55.__nb235c1e93c71e7796b98d39c;
+				this.FClassParent = Elrevia.Delphi.Units.System.GetClassReference(typeof(TTreeNode).TypeHandle);
 			}
 			/// <summary>
 			/// Instance is set before the node's static constructor is forced to run.

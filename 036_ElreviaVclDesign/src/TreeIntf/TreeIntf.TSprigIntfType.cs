@@ -4,10 +4,10 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.Contnrs;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.VCLDesignIntf;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Types;
 
@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     /// </summary>
     internal int FGroup;
     
-    public TSprigType([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.Meta ASprigClass)
+    public TSprigType([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass)
       : base() {
       FClass = AClass;
       FSprigClass = ASprigClass;  
@@ -39,7 +39,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     
     [System.ComponentModel.Browsable(false)]
     [TAliasTypeAttribute(typeof(TSprigClass))]
-    public TSprig.Meta SprigClass {
+    public TSprig.MetaClass SprigClass {
       [return: TAliasTypeAttribute(typeof(TSprigClass))]
       get {
         return FSprigClass;
@@ -55,32 +55,32 @@ namespace Elrevia.Vcl.Design.TreeIntf {
       return TObjectHelper.ClassType(this);
     }
     
-    public static string ClassName(Meta Self) {
+    public static string ClassName(MetaClass Self) {
       return TObjectHelper.ClassName(Self);
     }
     
-    public static bool ClassNameIs(Meta Self, [In] string Name) {
+    public static bool ClassNameIs(MetaClass Self, [In] string Name) {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public static TClass ClassParent(Meta Self) {
+    public static TClass ClassParent(MetaClass Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
-    public static Type ClassInfo(Meta Self) {
+    public static Type ClassInfo(MetaClass Self) {
       return TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(Meta Self, TClass AClass) {
+    public static bool InheritsFrom(MetaClass Self, TClass AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     
-    public static System.Reflection.MemberInfo MethodAddress(Meta Self, [In] string AName) {
+    public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
       return TObjectHelper.MethodAddress(Self, AName);
     }
     
-    public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode) {
+    public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
       return TObjectHelper.MethodName(Self, ACode);
     }
     
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     /// </summary>
     internal RuntimeTypeHandle[] FInterfaces;
     
-    public TSprigIntfType([In] RuntimeTypeHandle[] AInterfaces, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.Meta ASprigClass)
+    public TSprigIntfType([In] RuntimeTypeHandle[] AInterfaces, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass)
       : base() {
       FInterfaces = AInterfaces;
       FSprigClass = ASprigClass;  
@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     
     [System.ComponentModel.Browsable(false)]
     [TAliasTypeAttribute(typeof(TSprigClass))]
-    public TSprig.Meta SprigClass {
+    public TSprig.MetaClass SprigClass {
       [return: TAliasTypeAttribute(typeof(TSprigClass))]
       get {
         return FSprigClass;
@@ -125,32 +125,32 @@ namespace Elrevia.Vcl.Design.TreeIntf {
       return TObjectHelper.ClassType(this);
     }
     
-    public static string ClassName(Meta Self) {
+    public static string ClassName(MetaClass Self) {
       return TObjectHelper.ClassName(Self);
     }
     
-    public static bool ClassNameIs(Meta Self, [In] string Name) {
+    public static bool ClassNameIs(MetaClass Self, [In] string Name) {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public static TClass ClassParent(Meta Self) {
+    public static TClass ClassParent(MetaClass Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
-    public static Type ClassInfo(Meta Self) {
+    public static Type ClassInfo(MetaClass Self) {
       return TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(Meta Self, TClass AClass) {
+    public static bool InheritsFrom(MetaClass Self, TClass AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     
-    public static System.Reflection.MemberInfo MethodAddress(Meta Self, [In] string AName) {
+    public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
       return TObjectHelper.MethodAddress(Self, AName);
     }
     
-    public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode) {
+    public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
       return TObjectHelper.MethodName(Self, ACode);
     }
     
@@ -232,9 +232,9 @@ namespace Elrevia.Vcl.Design.TreeIntf {
         System.ComponentModel.Component LRoot = ADesigner.Root;
         if (!((TCustomBucketList)FList).Exists(LRoot)) {
           TClass LClass = TObjectHelper.ClassType(LRoot); TRootSprig LSprig;
-          TRootSprig.Meta LResult = Unit.FindBestRootSprigClass(LClass);
+          TRootSprig.MetaClass LResult = Unit.FindBestRootSprigClass(LClass);
           // A null result from FindBestRootSprigClass would fail here.
-          LSprig = LResult.Create(LRoot) as TRootSprig;
+          LSprig = LResult.__n44d8890f883820620ec58307(LRoot) as TRootSprig;
           LSprig.Designer = ADesigner;
           ((TCustomBucketList)FList).Add(LRoot, LSprig);
         }
@@ -274,32 +274,32 @@ namespace Elrevia.Vcl.Design.TreeIntf {
       return TObjectHelper.ClassType(this);
     }
     
-    public static string ClassName(Meta Self) {
+    public static string ClassName(MetaClass Self) {
       return TObjectHelper.ClassName(Self);
     }
     
-    public static bool ClassNameIs(Meta Self, [In] string Name) {
+    public static bool ClassNameIs(MetaClass Self, [In] string Name) {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public static TClass ClassParent(Meta Self) {
+    public static TClass ClassParent(MetaClass Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
-    public static Type ClassInfo(Meta Self) {
+    public static Type ClassInfo(MetaClass Self) {
       return TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(Meta Self, TClass AClass) {
+    public static bool InheritsFrom(MetaClass Self, TClass AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     
-    public static System.Reflection.MemberInfo MethodAddress(Meta Self, [In] string AName) {
+    public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
       return TObjectHelper.MethodAddress(Self, AName);
     }
     
-    public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode) {
+    public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
       return TObjectHelper.MethodName(Self, ACode);
     }
     

@@ -3,11 +3,11 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Contnrs;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.VCLDesignIntf;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Types;
 
@@ -27,16 +27,16 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     }
     
     [return: TAliasTypeAttribute(typeof(TSprigClass))]
-    protected internal TSprig.Meta MatchCache([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
-      TSprig.Meta LResult = null;
+    protected internal TSprig.MetaClass MatchCache([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
+      TSprig.MetaClass LResult = null;
       if (Object.Equals(FCachedClass, AClass))
         LResult = FCachedSprigClass;
       return LResult;
     }
     
     [return: TAliasTypeAttribute(typeof(TSprigClass))]
-    protected internal TSprig.Meta MatchClass([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
-      int I, LScore, LBestScore;  TSprig.Meta LResult;
+    protected internal TSprig.MetaClass MatchClass([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
+      int I, LScore, LBestScore;  TSprig.MetaClass LResult;
       LResult = null;
       for (I = 0; I <= FIntfTypes.Count - 1; I ++) {
         if (((TSprigIntfType)FIntfTypes[I]).Match(AClass)) {
@@ -79,8 +79,8 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     }
     
     [return: TAliasTypeAttribute(typeof(TSprigClass))]
-    public TSprig.Meta Match([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
-      TSprig.Meta LResult = MatchCache(AClass);
+    public TSprig.MetaClass Match([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass) {
+      TSprig.MetaClass LResult = MatchCache(AClass);
       if (LResult == null)
         LResult = MatchClass(AClass);
       return LResult;
@@ -91,11 +91,11 @@ namespace Elrevia.Vcl.Design.TreeIntf {
     /// tie-breaking rules. The cache is not cleared here, so a class that matched earlier keeps its
     /// cached result.
     /// </summary>
-    public void Add([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.Meta ASprigClass) {
+    public void Add([In] [TAliasTypeAttribute(typeof(TClass))] TClass AClass, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass) {
       ((TList)FClassTypes).Insert(0, new TSprigType(AClass, ASprigClass));
     }
     
-    public void Add([In] RuntimeTypeHandle[] AInterfaces, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.Meta ASprigClass) {
+    public void Add([In] RuntimeTypeHandle[] AInterfaces, [In] [TAliasTypeAttribute(typeof(TSprigClass))] TSprig.MetaClass ASprigClass) {
       ((TList)FIntfTypes).Insert(0, new TSprigIntfType(AInterfaces, ASprigClass));
     }
     
@@ -123,32 +123,32 @@ namespace Elrevia.Vcl.Design.TreeIntf {
       return TObjectHelper.ClassType(this);
     }
     
-    public static string ClassName(Meta Self) {
+    public static string ClassName(MetaClass Self) {
       return TObjectHelper.ClassName(Self);
     }
     
-    public static bool ClassNameIs(Meta Self, [In] string Name) {
+    public static bool ClassNameIs(MetaClass Self, [In] string Name) {
       return TObjectHelper.ClassNameIs(Self, Name);
     }
     
     [return: TAliasTypeAttribute(typeof(TClass))]
-    public static TClass ClassParent(Meta Self) {
+    public static TClass ClassParent(MetaClass Self) {
       return TObjectHelper.ClassParent(Self);
     }
     
-    public static Type ClassInfo(Meta Self) {
+    public static Type ClassInfo(MetaClass Self) {
       return TObjectHelper.ClassInfo(Self);
     }
     
-    public static bool InheritsFrom(Meta Self, TClass AClass) {
+    public static bool InheritsFrom(MetaClass Self, TClass AClass) {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
     
-    public static System.Reflection.MemberInfo MethodAddress(Meta Self, [In] string AName) {
+    public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName) {
       return TObjectHelper.MethodAddress(Self, AName);
     }
     
-    public static string MethodName(Meta Self, System.Reflection.MemberInfo ACode) {
+    public static string MethodName(MetaClass Self, System.Reflection.MemberInfo ACode) {
       return TObjectHelper.MethodName(Self, ACode);
     }
     

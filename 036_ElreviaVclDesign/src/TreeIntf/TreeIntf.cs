@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Windows;
@@ -17,14 +18,14 @@ using Elrevia.Vcl.ComCtrls;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Contnrs;
 using Elrevia.Vcl.Graphics;
-using Elrevia.Vcl.Design.ToolsApi;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignMenus;
-using Elrevia.Vcl.Design.ColnEdit;
 using Elrevia.Vcl.Design.DesignEditors;
 
 namespace Elrevia.Vcl.Design.TreeIntf
 {
+    using TTypeKinds = Elrevia.Vcl.TypInfo.TTypeKinds;
+
     public partial class TSprig : TInformant
     {
         private static readonly TTypeKinds ClassPropKinds = (TTypeKinds)128;
@@ -427,7 +428,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
             {
                 f = TypInfo.Unit.GetPropInfo(Item, (ClassType() as MetaClass).ParentProperty(), ClassPropKinds);
                 int h;
-                if (f != null && TypInfo.Unit.GetObjectProp(Item, f, typeof(MarshalByRefObject)) != null)
+                if (f != null && TypInfo.Unit.GetObjectProp(Item, f, (ClassReference)typeof(MarshalByRefObject)) != null)
                     h = 0;
                 else
                     h = 1;
@@ -931,7 +932,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
         {
             if (TreeNode != null && TreeNode.HasChildren)
                 if (SortByIndex())
-                    TreeNode.CustomSort(new TTVCompareProc(Unit.CompareByIndex), null, false);
+                    TreeNode.CustomSort(new TTVCompareProc(Unit.SortByIndex), null, false);
                 else
                     TreeNode.CustomSort(null, null, false);
         }
@@ -1141,7 +1142,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                 {
                     MemberInfo g = TypInfo.Unit.GetPropInfo(Item, (ClassType() as MetaClass).ParentProperty(), ClassPropKinds);
                     if (g != null)
-                        f = TypInfo.Unit.GetObjectProp(Item, g, typeof(MarshalByRefObject)) as MarshalByRefObject;
+                        f = TypInfo.Unit.GetObjectProp(Item, g, (ClassReference)typeof(MarshalByRefObject)) as MarshalByRefObject;
                 }
                 if (f == null && Item is Component)
                     f = TComponentHelper.GetParentComponent(Item as Component);
@@ -1187,8 +1188,8 @@ namespace Elrevia.Vcl.Design.TreeIntf
                                 MetaClass l = Unit.FindBestSprigClass((f as Elrevia.Vcl.Classes.TCollection).ClassType(), TCollectionSprig.MetaClass.Instance);
                                 if (l != null)
                                 {
-                                    i = l.Construct((f as MarshalByRefObject)) as TSprig;
-                                    ((i as TCollectionSprig)).FPropName = j[h].Name;
+                                    i = l.__n44d8890f883820620ec58307((f as MarshalByRefObject)) as TSprig;
+                                    ((i as TCollectionSprig)).FPropertyName = j[h].Name;
                                     ((i as TCollectionSprig)).FOwner = this;
                                     Add(i);
                                 }
@@ -1218,9 +1219,9 @@ namespace Elrevia.Vcl.Design.TreeIntf
     /// Tree node type created for sprigs, so that destroying the node itself (not through the
     /// sprig) detaches the sprig that points at it.
     /// </summary>
-    public class TSprigTreeNode : TTreeNode
+    public partial class TSprigTreeNode : TTreeNode
     {
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!Disposed_)
             {
@@ -1228,7 +1229,7 @@ namespace Elrevia.Vcl.Design.TreeIntf
                 // freeing it again, because the node is already being destroyed.
                 if (Data != null)
                     (Data as TSprig).ClearTreeNode(true, false);
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }

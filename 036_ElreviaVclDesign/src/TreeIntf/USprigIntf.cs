@@ -5,7 +5,6 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Types;
-using Elrevia.Vcl.Design.Tree;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.ComCtrls;
 

@@ -1,9 +1,10 @@
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Design.TreeIntf {
-    public class TRootSprig : TPersistentSprig {
+    public partial class TRootSprig : TPersistentSprig {
         internal TSprigIndex sprigIndex;
         internal Elrevia.Vcl.Classes.TList nameCache;
         internal Elrevia.Vcl.Classes.TList pathCache;
@@ -76,7 +77,7 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             bool hasAbort = false;
             bool noneNormal = true, noneCustom = true;
             for (int index = 0, last = (int)(this.TreeView().SelectionCount - 1u); index <= last; index++) {
-                TSprig sprig = this.TreeView().get_Selections(index).Data as TSprig;
+                TSprig sprig = this.TreeView()[index].Data as TSprig;
                 if (sprig != null) {
                     allVisible = (allVisible && !sprig.Hidden());
                     switch (sprig.DeleteStyle()) {
@@ -129,8 +130,8 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             } else {
                 result = null;
                 for (int index = 0, last = this.nameCache.Count - 1; index <= last; index++) {
-                    if (MatchesName(ref match, this.nameCache.get_Items(index) as TSprig)) {
-                        result = (this.nameCache.get_Items(index) as TSprig);
+                    if (MatchesName(ref match, this.nameCache[index] as TSprig)) {
+                        result = (this.nameCache[index] as TSprig);
                         break;
                     }
                 }
@@ -150,8 +151,8 @@ namespace Elrevia.Vcl.Design.TreeIntf {
             } else {
                 result = null;
                 for (int index = 0, last = this.pathCache.Count - 1; index <= last; index++) {
-                    if (Elrevia.Vcl.Units.SysUtils.AnsiSameText((this.pathCache.get_Items(index) as TSprig).Path(), APath)) {
-                        result = (this.pathCache.get_Items(index) as TSprig);
+                    if (Elrevia.Vcl.Units.SysUtils.AnsiSameText((this.pathCache[index] as TSprig).Path(), APath)) {
+                        result = (this.pathCache[index] as TSprig);
                         break;
                     }
                 }
@@ -189,9 +190,9 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         protected internal bool SelectedSprig(ref TSprig ASprig) {
-            bool result = (this.TreeView() != null && this.TreeView().SelectionCount == 1u && !object.Equals(this.TreeView().get_Selections(0).Data, this));
+            bool result = (this.TreeView() != null && this.TreeView().SelectionCount == 1u && !object.Equals(this.TreeView()[0].Data, this));
             if (result) {
-                ASprig = this.TreeView().get_Selections(0).Data as TSprig;
+                ASprig = this.TreeView()[0].Data as TSprig;
             }
             return result;
         }
@@ -244,7 +245,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
 
         public TRootSprig(System.MarshalByRefObject AItem) : base(AItem) {
-            root = this;
+            FRoot = this;
             this.sprigIndex = new TSprigIndex();
             this.nameCache = new Elrevia.Vcl.Classes.TList();
             this.pathCache = new Elrevia.Vcl.Classes.TList();
@@ -328,10 +329,10 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
                     }
                     PruneSprig(ref state, this, (TSprig)(this));
                     for (int index = 0, last = state.LToDo.Count - 1; index <= last; index++) {
-                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.TObjectHelper.ClassType(state.LToDo.get_Items(index) as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
+                        TSprig.MetaClass sprigClass = Unit.FindBestSprigClass(Elrevia.Delphi.TObjectHelper.ClassType(state.LToDo[index] as System.ComponentModel.Component), (TSprig.MetaClass)TComponentSprig.MetaClass.Instance);
                         if (sprigClass != null) {
-                            TSprig sprig = sprigClass.Create(state.LToDo.get_Items(index) as System.ComponentModel.Component) as TSprig;
-                            (sprig as TComponentSprig).owner = this;
+                            TSprig sprig = sprigClass.__n44d8890f883820620ec58307(state.LToDo[index] as System.ComponentModel.Component) as TSprig;
+                            (sprig as TComponentSprig).FOwner = this;
                             Add(sprig);
                             added = true;
                         }
@@ -538,7 +539,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             bool deleted = false;
             survivor = null;
             for (int index = 0, last = (int)(rootSprig.TreeView().SelectionCount - 1u); index <= last; index++) {
-                TSprig sprig = rootSprig.TreeView().get_Selections(index).Data as TSprig;
+                TSprig sprig = rootSprig.TreeView()[index].Data as TSprig;
                 if (sprig != null) {
                     deleted = (sprig.CustomDelete() || deleted);
                     if (!sprig.Invalid) {
@@ -563,7 +564,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
             }
             for (int index = sprig.Count() - 1; index >= 0; index--)
             {
-                PruneSprig(ref state, rootSprig, sprig.get_Items(index));
+                PruneSprig(ref state, rootSprig, sprig.GetItem(index));
             }
             if (sprig.Invalid)
                 sprig.Free();
@@ -578,7 +579,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         }
     }    
 
-    public class TPersistentSprig : TSprig {
+    public partial class TPersistentSprig : TSprig {
         static TPersistentSprig() {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
         }
@@ -630,7 +631,7 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
         public void Notification() {
             if (notifyLock == 0 && notifyList != null) {
                 for (int index = notifyList.Count - 1; index >= 0; index--) {
-                    (notifyList.get_Items(index) as TInformant).Changed(this);
+                    (notifyList[index] as TInformant).Changed(this);
                 }
                 notifyPending = false;
             } else {
@@ -734,41 +735,41 @@ if (ASprig.Item != null) sprigIndex.Add(ASprig);
 
         public void Add(TSprig ASprig) {
             int bucket = Unit.HashOf(ASprig.Item);
-            if (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) == null)
-                ((Elrevia.Vcl.Classes.TList)(buckets)).set_Items(bucket, new Elrevia.Vcl.Classes.TList());
-            for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
+            if (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] == null)
+                ((Elrevia.Vcl.Classes.TList)(buckets))[bucket] = new Elrevia.Vcl.Classes.TList();
+            for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
             {
-                if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index), ASprig))
+                if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList)[index], ASprig))
                     Elrevia.Delphi.Units.System._Assert("Assertion failure", "C:\\Builds\\TP\\app\\dotnetdesign\\Elrevia.Vcl.Design.TreeIntf.pas", 2608);
             }
-            (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Add(ASprig);
+            (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Add(ASprig);
         }
 
         public void Remove(TSprig ASprig) {
             int bucket = Unit.HashOf(ASprig.Item);
-            if (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) != null) {
-                for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
+            if (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] != null) {
+                for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
                 {
-                    if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index), ASprig))
+                    if (object.Equals((((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList)[index], ASprig))
                     {
-                        (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Delete(index);
+                        (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Delete(index);
                         break;
                     }
                 }
-                if ((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count == 0)
-                    ((Elrevia.Vcl.Classes.TList)(buckets)).set_Items(bucket, null);
+                if ((((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Count == 0)
+                    ((Elrevia.Vcl.Classes.TList)(buckets))[bucket] = null;
             }
         }
 
         public TSprig Find(System.MarshalByRefObject AItem) {
             TSprig result = null;
             int bucket = Unit.HashOf(AItem);
-            if (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) != null) {
-                for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
+            if (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] != null) {
+                for (int index = 0, last = (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList).Count - 1; index <= last; index++)
                 {
-                    if (object.Equals(((((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index) as TSprig).Item, AItem))
+                    if (object.Equals(((((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList)[index] as TSprig).Item, AItem))
                     {
-                        result = (((Elrevia.Vcl.Classes.TList)(buckets)).get_Items(bucket) as Elrevia.Vcl.Classes.TList).get_Items(index) as TSprig;
+                        result = (((Elrevia.Vcl.Classes.TList)(buckets))[bucket] as Elrevia.Vcl.Classes.TList)[index] as TSprig;
                         break;
                     }
                 }

@@ -1,0 +1,20 @@
+namespace Elrevia.Vcl.Classes {
+	public partial class Unit {
+		/// <summary>How many class parents lie from Descendent up to Ancestor: 0 for the class
+		/// itself; -1 when Descendent does not descend from Ancestor.</summary>
+		public static int CountGenerations(Elrevia.Delphi.ClassReference Ancestor, Elrevia.Delphi.ClassReference Descendent) {
+			int Result = 0;
+			while (Descendent != null && !object.Equals(Descendent.InstanceType(), Ancestor.InstanceType())) {
+				Descendent = Descendent.ClassParent();
+				++Result;
+			}
+			return Descendent == null ? -1 : Result;
+		}
+
+		/// <summary>The persistent a collection belongs to (its owner), as the object inspector
+		/// and the structure view find a collection's home.</summary>
+		public static System.MarshalByRefObject GetUltimateOwner(TCollection ACollection) {
+			return (Elrevia.Delphi.Units.System.As(ACollection, typeof(TPersistentHelper)) as IPersistentHelper).GetOwner();
+		}
+	}
+}
