@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.StdReg
 				{
 					// Categories are compared with AnsiSameText, so a drop onto a category that
 					// differs only in letter case counts as the same category and changes nothing.
-					Result = !SysUtils.AnsiSameText((AItem as TActionCategorySprig).Category, (Item as TContainedAction).Category);
+					Result = !Elrevia.Vcl.Units.SysUtils.AnsiSameText((AItem as TActionCategorySprig).Category, (Item as TContainedAction).Category);
 					if (Result)
                         (Item as TContainedAction).Category = (AItem as TActionCategorySprig).Category;
 				}
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.StdReg
 						// Index is set before Category. The action therefore takes the target's
 						// place in the list order and then joins the target's category if it
 						// differs.
-						if (!SysUtils.AnsiSameText((Item as TContainedAction).Category, (AItem.Item as TContainedAction).Category))
+						if (!Elrevia.Vcl.Units.SysUtils.AnsiSameText((Item as TContainedAction).Category, (AItem.Item as TContainedAction).Category))
 							(Item as TContainedAction).Category = (AItem.Item as TContainedAction).Category;
 					}
 				}
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		/// This key must match the one FigureParent of TContainedActionSprig passes to Find, so
 		/// that actions locate this node.
 		/// </summary>
-		public override string UniqueName()
+		protected override string UniqueName()
 		{
 			return Unit.GetKeyString(Category);
 		}
@@ -225,12 +225,12 @@ namespace Elrevia.Vcl.Design.ToolWnds
 		/// </summary>
 		internal static void InitPixelsSizes()
 		{
-			SmallToolbarSize = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallToolbarSize), 30);
-			SmallButtonHeight = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallButtonHeight), 22);
-			SmallButtonWidth = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallButtonWidth), 23);
-			LargeToolbarSize = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeToolbarSize), 44);
-			LargeButtonHeight = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeButtonHeight), 36);
-			LargeButtonWidth = SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeButtonWidth), 56);
+			SmallToolbarSize = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallToolbarSize), 30);
+			SmallButtonHeight = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallButtonHeight), 22);
+			SmallButtonWidth = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sSmallButtonWidth), 23);
+			LargeToolbarSize = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeToolbarSize), 44);
+			LargeButtonHeight = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeButtonHeight), 36);
+			LargeButtonWidth = Elrevia.Vcl.Units.SysUtils.StrToIntDef(DelphiSystem.LoadStr(typeof(Unit), sLargeButtonWidth), 56);
 		}
 		public static void Init()
 		{

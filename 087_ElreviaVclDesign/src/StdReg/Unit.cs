@@ -54,7 +54,7 @@ using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.Design.StdReg
 {
-	public class Unit
+	public partial class Unit
 	{
 		[Elrevia.Delphi.TResourceKeyStringAttribute]
 		public const string SNextFrame = "Elrevia.Vcl.Design.StdReg:SNextFrame";
