@@ -3,9 +3,10 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-// The MySQL driver's metadata reader and writer (091) override the base reader's, writer's and
+// The MySQL and Oracle drivers' metadata readers and writers (091, 092) override the base reader's, writer's and
 // this table's protected internal members, which keep their access across the assembly only for a friend.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("091_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("092_ZaldeTix")]
 
 namespace ZaldeTix
 {

@@ -58,11 +58,11 @@ namespace ZaldeTix
             // the same name would replace an existing entry.
             base.PopulateDataTypes(Hash, Types, Descr);
             descr = new TDBXDataTypeDescription("REF CURSOR", 17, 0, null, null, 0, 0, null, null, null, null, 0);
-            Hash.set_Objects(descr.TypeName, descr);
+            Hash[descr.TypeName] = descr;
             descr = new TDBXDataTypeDescription("PL/SQL BOOLEAN", 4, 0, null, null, 0, 0, null, null, null, null, 0);
-            Hash.set_Objects(descr.TypeName, descr);
+            Hash[descr.TypeName] = descr;
             descr = new TDBXDataTypeDescription("BINARY_INTEGER", 6, 0, null, null, 0, 0, null, null, null, null, 0);
-            Hash.set_Objects(descr.TypeName, descr);
+            Hash[descr.TypeName] = descr;
         }
 
         protected internal override TDBXDataTypeDescription[] GetDataTypeDescriptions()
@@ -111,7 +111,7 @@ namespace ZaldeTix
             /// <para>Declared in ZaldeTix.DBXOracleMetaDataReader.pas</para>
             /// </remarks>
             [Elrevia.Delphi.TIdentifierAttribute("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 object LTemp_;
                 // The Disposed_ guard makes repeated Destroy calls do nothing. The owned value is
@@ -121,7 +121,7 @@ namespace ZaldeTix
                     LTemp_ = FDefaultValue;
                     Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LTemp_);
                     FDefaultValue = LTemp_ as TDBXWritableValue;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -204,7 +204,7 @@ namespace ZaldeTix
             /// <para>Declared in ZaldeTix.DBXOracleMetaDataReader.pas</para>
             /// </remarks>
             [Elrevia.Delphi.TIdentifierAttribute("Destroy")]
-            public override void Destroy()
+            public override void Dispose()
             {
                 object LTemp_;
                 // The Disposed_ guard makes repeated Destroy calls do nothing. FNameValue is freed
@@ -214,7 +214,7 @@ namespace ZaldeTix
                     LTemp_ = FNameValue;
                     Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref LTemp_);
                     FNameValue = LTemp_ as TDBXWritableValue;
-                    base.Destroy();
+                    base.Dispose();
                     Disposed_ = true;
                 }
             }
@@ -290,7 +290,7 @@ namespace ZaldeTix
                 // A nonzero flag in raw column 8 means the index column is a plain column, so the
                 // name the query returned at ordinal 4 is used as is. Otherwise the index is on an
                 // expression, and the name comes from the expression text in raw column 7.
-                if (FCursor.get_Value(8).AsInt32 != 0)
+                if (FCursor[8].AsInt32 != 0)
                 {
                     // This reads the wrapped cursor's ordinal 4 through base. Calling the
                     // overridden GetWritableValue here would return FNameValue, the value this
@@ -301,7 +301,7 @@ namespace ZaldeTix
                 {
                     // A nil or empty expression string skips the checks below and is returned
                     // unchanged as the column name.
-                    quotedColumnName = FCursor.get_Value(7).AsString;
+                    quotedColumnName = FCursor[7].AsString;
                     if (!ZaldeTix.Units.DBXPlatform.StringIsNil(quotedColumnName))
                     {
                         if ((quotedColumnName?.Length ?? 0) > 0)

@@ -19,6 +19,7 @@ namespace IdeHost
             // The dialects' metadata units that build, started as loading their driver starts them.
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXDb2MetaData).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlMetaData).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXOracleMetaData).TypeHandle);
             TDBXMetaDataWriter Writer;
             try
             {

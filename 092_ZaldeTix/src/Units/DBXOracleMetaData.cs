@@ -18,12 +18,12 @@ public sealed class DBXOracleMetaData {
 
   public static void Finalization() {
     // Key and name must match RegisterWriter exactly, or the entry stays registered.
-    TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Oracle", (Elrevia.Delphi.ClassReference)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
+    TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)typeof(TDBXOracleMetaDataWriter));
   }
 
   public static void Initialization() {
     // Registers t under "Oracle", the name the driver uses.
-    TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Oracle", (Elrevia.Delphi.ClassReference)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
+    TDBXMetaDataWriterFactory.RegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)typeof(TDBXOracleMetaDataWriter));
   }
 }
 

@@ -14,8 +14,9 @@ public sealed class DbxOracle {
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
     // Runs the metadata units first, so the command factory and writer are registered before the
     // driver is available.
-    // (the DBXOracleReadOnlyMetaData and DBXOracleMetaData units wait on the Oracle metadata
-    // reader and writer, so they are not started)
+    // (the DBXOracleReadOnlyMetaData unit waits on the metadata command factory, so it is not
+    // started)
+    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaData).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
