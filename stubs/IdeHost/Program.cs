@@ -114,6 +114,7 @@ namespace IdeHost
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "dbx-filter", "text [key]: the text's bytes through each transport filter the DBXTransport unit registers (PC1), from a client filter to a server filter told its key and control code, printed as sent and as received (004)", (Job)Jobs004.Filter },
+            new object[] { "dbx-connect-oracle", "folder connection [user password]: the Oracle driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXOracleDriver, which stops at the native library's load (092)", (Job)Jobs092.Connect },
         };
 
         [STAThread]

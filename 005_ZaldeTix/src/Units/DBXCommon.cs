@@ -29,8 +29,10 @@ namespace ZaldeTix.Units
         /// </summary>
         public static string RegisterClassLoader(TDBXProperties Properties, string LoaderPropertyName, string DefaultLoader, string PackagePropertyName, string DefaultPackage, out string PackageName)
         {
-            string LoaderName = Properties[LoaderPropertyName];
-            PackageName = string.IsNullOrEmpty(PackagePropertyName) ? null : Properties[PackagePropertyName];
+            // A driver registered by name that no drivers file describes has no properties: it
+            // takes the defaults (the connection factory then leaves it out of its driver list).
+            string LoaderName = Properties == null ? null : Properties[LoaderPropertyName];
+            PackageName = string.IsNullOrEmpty(PackagePropertyName) || Properties == null ? null : Properties[PackagePropertyName];
             if (string.IsNullOrEmpty(LoaderName))
             {
                 LoaderName = DefaultLoader;
