@@ -562,3 +562,21 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    // The base metadata writer's class reference under the name the Firebird writer's class
+    // references (089) derive theirs from; its static instance is their parent link.
+    partial class TDBXBaseMetaDataWriter
+    {
+        public class __ncb560c9b855287f06801db58 : ClassReference
+        {
+            public static readonly __ncb560c9b855287f06801db58 __nb235c1e93c71e7796b98d39c = new __ncb560c9b855287f06801db58();
+
+            public __ncb560c9b855287f06801db58()
+            {
+                FInstanceTypeHandle = typeof(TDBXBaseMetaDataWriter).TypeHandle;
+            }
+        }
+    }
+}

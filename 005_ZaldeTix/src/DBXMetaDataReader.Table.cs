@@ -3,10 +3,11 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-// The MySQL and Oracle drivers' metadata readers and writers (091, 092) override the base reader's, writer's and
+// The MySQL, Oracle and Firebird drivers' metadata readers and writers (091, 092, 089) override the base reader's, writer's and
 // this table's protected internal members, which keep their access across the assembly only for a friend.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("091_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("092_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("089_ZaldeTix")]
 
 namespace ZaldeTix
 {

@@ -10,7 +10,7 @@ using System.Text;
 namespace ZaldeTix
 {
 	[TUnitName("ZaldeTix.DBXMetaDataWriter")]
-	public class TDBXBaseMetaDataWriter : TDBXMetaDataWriter, IDisposable
+	public partial class TDBXBaseMetaDataWriter : TDBXMetaDataWriter, IDisposable
 	{
 		  /// <summary>
 		  /// Disposed_ makes Dispose idempotent; the reader and cached reserved words are freed

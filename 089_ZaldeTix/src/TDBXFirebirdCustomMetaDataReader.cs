@@ -58,14 +58,14 @@ public class TDBXFirebirdCustomMetaDataReader : TDBXBaseMetaDataReader
     internal const byte ParametersSubtype = (byte)10;
 
     [TIdentifier("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
         if (!Disposed_)
         {
             // The type array is freed here, so copies handed out by GetDataTypeDescriptions must
             // not share its elements.
             DBXPlatform.FreeObjectArray(FAlltypes);
-            base.Destroy();
+            base.Dispose();
             Disposed_ = true;
         }
     }

@@ -132,7 +132,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return database product name.
 /// </remarks>
-        protected override string GetProductName()
+        protected internal override string GetProductName()
         {
         string RetValue2;
         RetValue2 = "Firebird";
@@ -142,7 +142,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return true if database supports descending indexes.
 /// </remarks>
-        protected override bool IsDescendingIndexSupported()
+        protected internal override bool IsDescendingIndexSupported()
         {
         bool RetValue2;
         RetValue2 = true;
@@ -152,7 +152,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return true if database supports descending columns indexes.
 /// </remarks>
-        protected override bool IsDescendingIndexColumnsSupported()
+        protected internal override bool IsDescendingIndexColumnsSupported()
         {
         // Direction is stored once per index (RDB$INDEX_TYPE), not per segment, so only
         // whole-index descending order is reported.
@@ -164,7 +164,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return true if database supports nested transactions.
 /// </remarks>
-        protected override bool IsNestedTransactionsSupported()
+        protected internal override bool IsNestedTransactionsSupported()
         {
         bool RetValue2;
         RetValue2 = true;
@@ -174,7 +174,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return true if database supports parameter metadata.
 /// </remarks>
-        protected override bool IsParameterMetadataSupported()
+        protected internal override bool IsParameterMetadataSupported()
         {
         bool RetValue2;
         RetValue2 = true;
@@ -184,7 +184,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard TABLE metadata command.
 /// </remarks>
-        protected override string GetSqlForTables()
+        protected internal override string GetSqlForTables()
         {
         string RetValue2;
         // Each WHEN is checked in order, so a relation with RDB$SYSTEM_FLAG > 0 reports 'SYSTEM
@@ -200,7 +200,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard VIEW metadata command.
 /// </remarks>
-        protected override string GetSqlForViews()
+        protected internal override string GetSqlForViews()
         {
         string RetValue2;
         // Only relations with view source are views. Catalog and schema names are accepted but
@@ -212,7 +212,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard COLUMN metadata command.
 /// </remarks>
-        protected override string GetSqlForColumns()
+        protected internal override string GetSqlForColumns()
         {
         string RetValue2;
         // RDB$FIELD_SOURCE links each relation column to its domain row in RDB$FIELDS. Size is the
@@ -226,7 +226,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard INDEX metadata command.
 /// </remarks>
-        protected override string GetSqlForIndexes()
+        protected internal override string GetSqlForIndexes()
         {
         string RetValue2;
         // The reported index name is the constraint name when the index backs a constraint,
@@ -239,7 +239,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard INDEX FIELD metadata command.
 /// </remarks>
-        protected override string GetSqlForIndexColumns()
+        protected internal override string GetSqlForIndexColumns()
         {
         string RetValue2;
         // The displayed-name CASE is repeated in WHERE because a select-list expression cannot be
@@ -252,7 +252,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard FOREIGN KEY metadata command.
 /// </remarks>
-        protected override string GetSqlForForeignKeys()
+        protected internal override string GetSqlForForeignKeys()
         {
         string RetValue2;
         RetValue2 = "SELECT NULL, NULL, FK.RDB$RELATION_NAME, FK.RDB$CONSTRAINT_NAME FROM RDB$RELATION_CONSTRAINTS FK WHERE  FK.RDB$CONSTRAINT_TYPE = 'FOREIGN KEY'  AND (1<2 OR (:CATALOG_NAME IS NULL)) AND (1<2 OR (:SCHEMA_NAME IS NULL)) AND (FK.RDB$RELATION_NAME = :TABLE_NAME OR (:TABLE_NAME IS NULL)) ORDER BY 3,4";
@@ -262,7 +262,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard FOREIGN KEY FIELD metadata command.
 /// </remarks>
-        protected override string GetSqlForForeignKeyColumns()
+        protected internal override string GetSqlForForeignKeyColumns()
         {
         string RetValue2;
         // Referencing and referenced columns are paired by equal segment position in the two
@@ -275,7 +275,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard PROCEDURE metadata command.
 /// </remarks>
-        protected override string GetSqlForProcedures()
+        protected internal override string GetSqlForProcedures()
         {
         string RetValue2;
         // Procedures and functions are merged by UNION ALL. The type literal is cast to
@@ -288,7 +288,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard PROCEDURE SOURCE metadata command.
 /// </remarks>
-        protected override string GetSqlForProcedureSources()
+        protected internal override string GetSqlForProcedureSources()
         {
         string RetValue2;
         // Only stored procedures are listed here; the type column is always 'PROCEDURE'.
@@ -299,7 +299,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard PROCEDURE PARAMETER metadata command.
 /// </remarks>
-        protected override string GetSqlForProcedureParameters()
+        protected internal override string GetSqlForProcedureParameters()
         {
         string RetValue2;
         // Both branches cast direction to CHAR(6) and use matching column types so UNION ALL can
@@ -314,7 +314,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard USERS metadata command.
 /// </remarks>
-        protected override string GetSqlForUsers()
+        protected internal override string GetSqlForUsers()
         {
         string RetValue2;
         // DISTINCT collapses a grantee that holds several privilege rows into one row.
@@ -325,7 +325,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return sql for standard ROLES metadata command.
 /// </remarks>
-        protected override string GetSqlForRoles()
+        protected internal override string GetSqlForRoles()
         {
         string RetValue2;
         RetValue2 = "SELECT RDB$ROLE_NAME FROM RDB$ROLES ORDER BY 1";
@@ -335,7 +335,7 @@ namespace ZaldeTix
 /// <remarks>
 ///   Return the list of reserved keywords for the database driver.
 /// </remarks>
-        protected override string[] GetReservedWords()
+        protected internal override string[] GetReservedWords()
         {
         // A new array is built on every call, so a caller that changes its copy does not affect
         // later callers.

@@ -20,7 +20,7 @@ public class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
     internal const string DefaultStringStart = TDBXFirebirdCustomMetaDataReader.DefaultStringStart;
 
     [TIdentifier("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
         if (!Disposed_)
         {
@@ -29,7 +29,7 @@ public class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
             object Value = FRow;
             SysUtils.FreeAndNil(ref Value);
             FRow = Value as TDBXSingleValueRow;
-            base.Destroy();
+            base.Dispose();
             Disposed_ = true;
         }
     }

@@ -35,6 +35,11 @@ namespace ZaldeTix.Units
             return Str.LastIndexOf(Part);
         }
 
+        public static bool StringStartsWith(string Str, string Part)
+        {
+            return Str.StartsWith(Part);
+        }
+
         /// <summary>Arg's value before it is incremented (Pascal's post-increment).</summary>
         public static int IncrAfter(ref int Arg)
         {

@@ -14,12 +14,12 @@ namespace ZaldeTix.Units
 
         public static void Finalization()
         {
-            TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
+            TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
         }
 
         public static void Initialization()
         {
-            TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
+            TDBXMetaDataWriterFactory.RegisterWriter(null, "Firebird", TDBXFirebirdMetaDataWriter.MetaTDBXFirebirdMetaDataWriter.Instance);
         }
     }
 }
