@@ -565,8 +565,9 @@ namespace ZaldeTix
 
 namespace ZaldeTix
 {
-    // The base metadata writer's class reference under the name the Firebird writer's class
-    // references (089) derive theirs from; its static instance is their parent link.
+    // The base metadata writer's, reader's and collection table's class references under the
+    // names the Firebird and ASA readers' and writers' class references (089, 093) derive theirs
+    // from; each static instance is their parent link.
     partial class TDBXBaseMetaDataWriter
     {
         public class __ncb560c9b855287f06801db58 : ClassReference
@@ -576,6 +577,35 @@ namespace ZaldeTix
             public __ncb560c9b855287f06801db58()
             {
                 FInstanceTypeHandle = typeof(TDBXBaseMetaDataWriter).TypeHandle;
+            }
+        }
+    }
+}
+
+namespace ZaldeTix
+{
+    partial class TDBXBaseMetaDataReader
+    {
+        public class __nfd31df9c84546dfbb7c3a902 : ClassReference
+        {
+            public static readonly __nfd31df9c84546dfbb7c3a902 __nb235c1e93c71e7796b98d39c = new __nfd31df9c84546dfbb7c3a902();
+
+            public __nfd31df9c84546dfbb7c3a902()
+            {
+                FInstanceTypeHandle = typeof(TDBXBaseMetaDataReader).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXCustomMetaDataTable
+    {
+        public class __na750c1efe03b85ff7697a758 : ClassReference
+        {
+            public static readonly __na750c1efe03b85ff7697a758 __nb235c1e93c71e7796b98d39c = new __na750c1efe03b85ff7697a758();
+
+            public __na750c1efe03b85ff7697a758()
+            {
+                FInstanceTypeHandle = typeof(TDBXCustomMetaDataTable).TypeHandle;
             }
         }
     }

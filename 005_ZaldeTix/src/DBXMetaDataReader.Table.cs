@@ -3,11 +3,12 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
-// The MySQL, Oracle and Firebird drivers' metadata readers and writers (091, 092, 089) override the base reader's, writer's and
+// The MySQL, Oracle, Firebird and ASA drivers' metadata readers and writers (091, 092, 089, 093) override the base reader's, writer's and
 // this table's protected internal members, which keep their access across the assembly only for a friend.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("091_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("092_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("089_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("093_ZaldeTix")]
 
 namespace ZaldeTix
 {
@@ -17,7 +18,7 @@ namespace ZaldeTix
 	/// cursors derive from it. Written from its callers: no file held it.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXMetaDataReader")]
-	public class TDBXCustomMetaDataTable : TDBXTable
+	public partial class TDBXCustomMetaDataTable : TDBXTable
 	{
 		protected internal TDBXPlatformTypeNames FTypeNames;
 		protected internal string FMetaDataCollectionName;

@@ -15,7 +15,7 @@ using QVcl = Elrevia.Vcl;
 namespace ZaldeTix
 {
    [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXMetaDataReader")]
-   public class TDBXBaseMetaDataReader
+   public partial class TDBXBaseMetaDataReader
            : TDBXMetaDataReader, System.IDisposable
    {
       // Constants declarations

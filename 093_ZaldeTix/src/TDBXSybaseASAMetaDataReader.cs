@@ -7,7 +7,7 @@ using Elrevia.Delphi.Units;
 namespace ZaldeTix
 {
     [TUnitName("ZaldeTix.DBXSybaseASAMetaDataReader")]
-    public class TDBXSybaseASAMetaDataReader: TDBXSybaseASACustomMetaDataReader
+    public partial class TDBXSybaseASAMetaDataReader: TDBXSybaseASACustomMetaDataReader
     {
         public override TDBXTable FetchCatalogs()
         {
@@ -16,49 +16,49 @@ namespace ZaldeTix
             // same way.
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreateCatalogsColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("Catalogs", Columns);
+            Result = new TDBXEmptyTableCursor("Catalogs", Columns);
             return Result;
         }
         public override TDBXTable FetchColumnConstraints([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string TableName)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("ColumnConstraints", Columns);
+            Result = new TDBXEmptyTableCursor("ColumnConstraints", Columns);
             return Result;
         }
         public override TDBXTable FetchSynonyms([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string SynonymName)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreateSynonymsColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("Synonyms", Columns);
+            Result = new TDBXEmptyTableCursor("Synonyms", Columns);
             return Result;
         }
         public override TDBXTable FetchPackages([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string PackageName)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("Packages", Columns);
+            Result = new TDBXEmptyTableCursor("Packages", Columns);
             return Result;
         }
         public override TDBXTable FetchPackageProcedures([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string PackageName, [System.Runtime.InteropServices.In]string ProcedureName, [System.Runtime.InteropServices.In]string ProcedureType)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("PackageProcedures", Columns);
+            Result = new TDBXEmptyTableCursor("PackageProcedures", Columns);
             return Result;
         }
         public override TDBXTable FetchPackageProcedureParameters([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string PackageName, [System.Runtime.InteropServices.In]string ProcedureName, [System.Runtime.InteropServices.In]string ParameterName)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("PackageProcedureParameters", Columns);
+            Result = new TDBXEmptyTableCursor("PackageProcedureParameters", Columns);
             return Result;
         }
         public override TDBXTable FetchPackageSources([System.Runtime.InteropServices.In]string CatalogName, [System.Runtime.InteropServices.In]string SchemaName, [System.Runtime.InteropServices.In]string PackageName)
         {
             TDBXTable Result = null;
             TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
-            Result = new ZaldeTix.Units.TDBXEmptyTableCursor("PackageSources", Columns);
+            Result = new TDBXEmptyTableCursor("PackageSources", Columns);
             return Result;
         }
         protected internal override string GetProductName()
@@ -233,36 +233,36 @@ namespace ZaldeTix
             // The array size must match the number of slots filled. Slots are fixed by index, so
             // adding a type means growing the array. Any slot left unset stays null.
             TDBXDataTypeDescription[] Result = new TDBXDataTypeDescription[23];
-            Result[0] = new ZaldeTix.Common.TDBXDataTypeDescription("bigint", 18, 19L, "bigint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
-            Result[1] = new ZaldeTix.Common.TDBXDataTypeDescription("binary", 9, 32767L, "binary({0})", "Precision", -1, -1, "0x", (string)null, (string)null, (string)null, 196);
-            Result[2] = new ZaldeTix.Common.TDBXDataTypeDescription("bit", 4, 1L, "bit", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 132);
+            Result[0] = new TDBXDataTypeDescription("bigint", 18, 19L, "bigint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
+            Result[1] = new TDBXDataTypeDescription("binary", 9, 32767L, "binary({0})", "Precision", -1, -1, "0x", (string)null, (string)null, (string)null, 196);
+            Result[2] = new TDBXDataTypeDescription("bit", 4, 1L, "bit", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 132);
             // When IsCharUnicode is set, char takes the same type code, 8191 size limit and flags
             // as nchar. Otherwise it keeps type code 1 with a 32767 limit. varchar and long
             // varchar follow the same switch.
-            if (IsCharUnicode) Result[3] = new ZaldeTix.Common.TDBXDataTypeDescription("char", 26, 8191L, "char({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 4556);
-             else Result[3] = new ZaldeTix.Common.TDBXDataTypeDescription("char", 1, 32767L, "char({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 460);
+            if (IsCharUnicode) Result[3] = new TDBXDataTypeDescription("char", 26, 8191L, "char({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 4556);
+             else Result[3] = new TDBXDataTypeDescription("char", 1, 32767L, "char({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 460);
             // The "10.00.0000" argument ties the n-types to version 10 and later, matching the
             // version checks in the SQL methods.
-            Result[4] = new ZaldeTix.Common.TDBXDataTypeDescription("nchar", 26, 8191L, "nchar({0})", "Precision", -1, -1, "'", "'", (string)null, "10.00.0000", 4556);
-            Result[5] = new ZaldeTix.Common.TDBXDataTypeDescription("date", 2, 4L, "date", (string)null, -1, -1, "'", "'", (string)null, (string)null, 198);
-            Result[6] = new ZaldeTix.Common.TDBXDataTypeDescription("decimal", 8, 38L, "decimal({0}, {1})", "Precision,Scale", 38, 0, (string)null, (string)null, (string)null, (string)null, 212);
-            Result[7] = new ZaldeTix.Common.TDBXDataTypeDescription("double", 7, 53L, "double", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 198);
-            Result[8] = new ZaldeTix.Common.TDBXDataTypeDescription("float", 27, 48L, "float({0})", "Precision", -1, -1, (string)null, (string)null, (string)null, (string)null, 196);
-            Result[9] = new ZaldeTix.Common.TDBXDataTypeDescription("integer", 6, 10L, "integer", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
-            Result[10] = new ZaldeTix.Common.TDBXDataTypeDescription("long binary", 3, 2147483647L, "long binary", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 224);
-            if (IsCharUnicode) Result[11] = new ZaldeTix.Common.TDBXDataTypeDescription("long varchar", 26, 2147483647L, "long varchar", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 4576);
-             else Result[11] = new ZaldeTix.Common.TDBXDataTypeDescription("long varchar", 1, 2147483647L, "long varchar", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 480);
-            Result[12] = new ZaldeTix.Common.TDBXDataTypeDescription("long nvarchar", 26, 2147483647L, "long nvarchar", (string)null, -1, -1, "0x", (string)null, (string)null, "10.00.0000", 4576);
-            Result[13] = new ZaldeTix.Common.TDBXDataTypeDescription("numeric", 8, 38L, "numeric({0}, {1})", "Precision,Scale", 38, 0, (string)null, (string)null, (string)null, (string)null, 213);
-            Result[14] = new ZaldeTix.Common.TDBXDataTypeDescription("smallint", 5, 5L, "smallint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
-            Result[15] = new ZaldeTix.Common.TDBXDataTypeDescription("time", 10, 8L, "time", (string)null, -1, -1, "'", "'", (string)null, (string)null, 198);
-            Result[16] = new ZaldeTix.Common.TDBXDataTypeDescription("timestamp", 24, 8L, "timestamp", (string)null, -1, -1, "'", "'", (string)null, (string)null, 452);
-            Result[17] = new ZaldeTix.Common.TDBXDataTypeDescription("tinyint", 29, 1L, "tinyint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 724);
-            Result[18] = new ZaldeTix.Common.TDBXDataTypeDescription("varbinary", 15, 32767L, "varbinary({0})", "Precision", -1, -1, "0x", (string)null, (string)null, (string)null, 192);
-            if (IsCharUnicode) Result[19] = new ZaldeTix.Common.TDBXDataTypeDescription("varchar", 26, 8191L, "varchar({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 4544);
-             else Result[19] = new ZaldeTix.Common.TDBXDataTypeDescription("varchar", 1, 32767L, "varchar({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 448);
-            Result[20] = new ZaldeTix.Common.TDBXDataTypeDescription("nvarchar", 26, 8191L, "nvarchar({0})", "Precision", -1, -1, "'", "'", (string)null, "10.00.0000", 4544);
-            Result[21] = new ZaldeTix.Common.TDBXDataTypeDescription("xml", 26, 2147483647L, "xml", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 480);
+            Result[4] = new TDBXDataTypeDescription("nchar", 26, 8191L, "nchar({0})", "Precision", -1, -1, "'", "'", (string)null, "10.00.0000", 4556);
+            Result[5] = new TDBXDataTypeDescription("date", 2, 4L, "date", (string)null, -1, -1, "'", "'", (string)null, (string)null, 198);
+            Result[6] = new TDBXDataTypeDescription("decimal", 8, 38L, "decimal({0}, {1})", "Precision,Scale", 38, 0, (string)null, (string)null, (string)null, (string)null, 212);
+            Result[7] = new TDBXDataTypeDescription("double", 7, 53L, "double", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 198);
+            Result[8] = new TDBXDataTypeDescription("float", 27, 48L, "float({0})", "Precision", -1, -1, (string)null, (string)null, (string)null, (string)null, 196);
+            Result[9] = new TDBXDataTypeDescription("integer", 6, 10L, "integer", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
+            Result[10] = new TDBXDataTypeDescription("long binary", 3, 2147483647L, "long binary", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 224);
+            if (IsCharUnicode) Result[11] = new TDBXDataTypeDescription("long varchar", 26, 2147483647L, "long varchar", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 4576);
+             else Result[11] = new TDBXDataTypeDescription("long varchar", 1, 2147483647L, "long varchar", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 480);
+            Result[12] = new TDBXDataTypeDescription("long nvarchar", 26, 2147483647L, "long nvarchar", (string)null, -1, -1, "0x", (string)null, (string)null, "10.00.0000", 4576);
+            Result[13] = new TDBXDataTypeDescription("numeric", 8, 38L, "numeric({0}, {1})", "Precision,Scale", 38, 0, (string)null, (string)null, (string)null, (string)null, 213);
+            Result[14] = new TDBXDataTypeDescription("smallint", 5, 5L, "smallint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 212);
+            Result[15] = new TDBXDataTypeDescription("time", 10, 8L, "time", (string)null, -1, -1, "'", "'", (string)null, (string)null, 198);
+            Result[16] = new TDBXDataTypeDescription("timestamp", 24, 8L, "timestamp", (string)null, -1, -1, "'", "'", (string)null, (string)null, 452);
+            Result[17] = new TDBXDataTypeDescription("tinyint", 29, 1L, "tinyint", (string)null, -1, -1, (string)null, (string)null, (string)null, (string)null, 724);
+            Result[18] = new TDBXDataTypeDescription("varbinary", 15, 32767L, "varbinary({0})", "Precision", -1, -1, "0x", (string)null, (string)null, (string)null, 192);
+            if (IsCharUnicode) Result[19] = new TDBXDataTypeDescription("varchar", 26, 8191L, "varchar({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 4544);
+             else Result[19] = new TDBXDataTypeDescription("varchar", 1, 32767L, "varchar({0})", "Precision", -1, -1, "'", "'", (string)null, (string)null, 448);
+            Result[20] = new TDBXDataTypeDescription("nvarchar", 26, 8191L, "nvarchar({0})", "Precision", -1, -1, "'", "'", (string)null, "10.00.0000", 4544);
+            Result[21] = new TDBXDataTypeDescription("xml", 26, 2147483647L, "xml", (string)null, -1, -1, "0x", (string)null, (string)null, (string)null, 480);
             // This entry uses the ODBC-style "{ts '" and "'}" delimiters, unlike the plain quotes
             // of the other date and time types.
             Result[22] = new TDBXDataTypeDescription("TIMESTAMP WITH TIME ZONE", 36, 34L, "TIMESTAMP({0} WITH TIME ZONE)", "Precision", -1, -1, "{ts '", "'}", (string)null, (string)null, 2244);

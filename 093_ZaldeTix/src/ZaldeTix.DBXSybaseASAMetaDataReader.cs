@@ -14,7 +14,7 @@ namespace ZaldeTix
 	/// Delphi Class TDBXSybaseASACustomMetaDataReader
 	/// </summary>
 	[TUnitNameAttribute("ZaldeTix.DBXSybaseASAMetaDataReader")]
-	public class TDBXSybaseASACustomMetaDataReader : TDBXBaseMetaDataReader {
+	public partial class TDBXSybaseASACustomMetaDataReader : TDBXBaseMetaDataReader {
 		internal string FVendorLibPath;
 		internal bool FSupportsNLSDataType;
 		/// <summary>
@@ -151,7 +151,7 @@ namespace ZaldeTix
 		/// <summary>
 		/// Delphi Class TDBXSybaseASAForeignKeyColumnsCursor
 		/// </summary>
-		public class TDBXSybaseASAForeignKeyColumnsCursor : TDBXCustomMetaDataTable {
+		public partial class TDBXSybaseASAForeignKeyColumnsCursor : TDBXCustomMetaDataTable {
 			internal string FSchemaName;
 			/// <summary>
 			/// Delphi Field FPrevSchemaName
@@ -186,7 +186,7 @@ namespace ZaldeTix
 			/// Delphi Method Destroy
 			/// </summary>
 			[TIdentifier("Destroy")]
-			public override void Destroy()
+			public override void Dispose()
 			{
 				// Guards against freeing twice when Destroy is called again.
 				if (!((TDBXValueList)this).Disposed_) 
@@ -196,7 +196,7 @@ namespace ZaldeTix
 					object Temp = FOrdinalValue;
 					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Temp);
 					FOrdinalValue = (TDBXWritableValue) Temp;
-					base.Destroy();
+					base.Dispose();
 					((TDBXValueList)this).Disposed_ = true;
 				}
 			}

@@ -25,12 +25,12 @@ namespace ZaldeTix.Units {
     public static void init() {
       // The dialect name string here must match exactly in UnRegisterWriter, or the unregister
       // call will not find the registered writer.
-      TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, @"Adaptive Server Anywhere", TDBXSybaseASAMetaDataWriter.WriterMeta.WriterInstance);
+      TDBXMetaDataWriterFactory.RegisterWriter(null, @"Adaptive Server Anywhere", TDBXSybaseASAMetaDataWriter.WriterMeta.WriterInstance);
     }
 
     /** <summary>Module finalization handler</summary> */
     public static void Finalization() {
-      TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, @"Adaptive Server Anywhere", TDBXSybaseASAMetaDataWriter.WriterMeta.WriterInstance);
+      TDBXMetaDataWriterFactory.UnRegisterWriter(null, @"Adaptive Server Anywhere", TDBXSybaseASAMetaDataWriter.WriterMeta.WriterInstance);
     }
   }
 }

@@ -78,11 +78,11 @@ namespace ZaldeTix {
     }
 
     /** <summary>[override] Appends the NULL or NOT NULL clause of a column</summary> */
-    protected override void MakeSqlNullable([System.Runtime.InteropServices.In] StringBuilder Buffer, [System.Runtime.InteropServices.In] TDBXTableRow Column) {
+    protected internal override void MakeSqlNullable([System.Runtime.InteropServices.In] StringBuilder Buffer, [System.Runtime.InteropServices.In] TDBXTableRow Column) {
       // Column field 9 is read as a boolean with a default of true, so a missing value yields
       // "NULL" rather than "NOT NULL". For example, false gives " NOT NULL" and true gives "
       // NULL".
-      if (!Column.get_Value(9).GetBoolean(true)) {
+      if (!Column[9].GetBoolean(true)) {
         Buffer.Append(' ');
         Buffer.Append(@"NOT");
       }
@@ -93,7 +93,7 @@ namespace ZaldeTix {
     }
 
     /** <summary>[override] Appends the statement that drops a secondary index</summary> */
-    protected override void MakeSqlDropSecondaryIndex([System.Runtime.InteropServices.In] StringBuilder Buffer, [System.Runtime.InteropServices.In] TDBXTableRow Index) {
+    protected internal override void MakeSqlDropSecondaryIndex([System.Runtime.InteropServices.In] StringBuilder Buffer, [System.Runtime.InteropServices.In] TDBXTableRow Index) {
       // Names come from OriginalRow rather than the edited row, so the drop targets the index as
       // it exists now even if it was renamed.
       TDBXTableRow Original = Index.OriginalRow;
@@ -103,11 +103,11 @@ namespace ZaldeTix {
       Buffer.Append(' ');
       // Fields 1, 2 and 3 are each quoted separately and joined with dots. For example, values s,
       // t and i give the three quoted names s, t and i joined as s.t.i.
-      MakeSqlIdentifier(Buffer, Original.get_Value(1).GetWideString(null));
+      MakeSqlIdentifier(Buffer, Original[1].GetWideString(null));
       Buffer.Append('.');
-      MakeSqlIdentifier(Buffer, Original.get_Value(2).GetWideString(null));
+      MakeSqlIdentifier(Buffer, Original[2].GetWideString(null));
       Buffer.Append('.');
-      MakeSqlIdentifier(Buffer, Original.get_Value(3).GetWideString(null));
+      MakeSqlIdentifier(Buffer, Original[3].GetWideString(null));
       Buffer.Append(';');
       // Ends with ";" and a newline so that several generated statements can be concatenated.
       Buffer.Append('\n');
@@ -174,51 +174,51 @@ namespace ZaldeTix {
     }
 
     /** <summary>[override] Declaration of method IsCatalogsSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsCatalogsSupported() {
+    protected internal override bool IsCatalogsSupported() {
       // Returning false means only schema qualification is generated, never catalog qualification.
       bool result = false;
       return result;
     }
 
     /** <summary>[override] Declaration of method IsSchemasSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsSchemasSupported() {
+    protected internal override bool IsSchemasSupported() {
       bool result = true;
       return result;
     }
 
     /** <summary>[override] Declaration of method IsSerializedIsolationSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsSerializedIsolationSupported() {
+    protected internal override bool IsSerializedIsolationSupported() {
       bool result = false;
       return result;
     }
 
     /** <summary>[override] Declaration of method IsMultipleStatementsSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsMultipleStatementsSupported() {
+    protected internal override bool IsMultipleStatementsSupported() {
       bool result = false;
       return result;
     }
 
     /** <summary>[override] Declaration of method IsDDLTransactionsSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsDDLTransactionsSupported() {
+    protected internal override bool IsDDLTransactionsSupported() {
       bool result = false;
       return result;
     }
 
     /** <summary>[override] Declaration of method IsDescendingIndexConstraintsSupported, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override bool IsDescendingIndexConstraintsSupported() {
+    protected internal override bool IsDescendingIndexConstraintsSupported() {
       bool result = false;
       return result;
     }
 
     /** <summary>[override] Declaration of method GetSqlAutoIncrementKeyword, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override string GetSqlAutoIncrementKeyword() {
+    protected internal override string GetSqlAutoIncrementKeyword() {
       // The dialect keyword the base writer inserts for auto-increment columns.
       string result = @"DEFAULT AUTOINCREMENT";
       return result;
     }
 
     /** <summary>[override] Declaration of method GetSqlRenameTable, in class TDBXSybaseASAMetaDataWriter</summary> */
-    protected override string GetSqlRenameTable() {
+    protected internal override string GetSqlRenameTable() {
       // The :SCHEMA_NAME, :TABLE_NAME and :NEW_TABLE_NAME placeholders are filled in by the base
       // writer. There is no :CATALOG_NAME, consistent with catalogs not being supported.
       string result = @"ALTER TABLE :SCHEMA_NAME.:TABLE_NAME RENAME :NEW_TABLE_NAME";

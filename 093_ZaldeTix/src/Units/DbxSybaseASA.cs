@@ -20,8 +20,9 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-      // (the DBXSybaseASAReadOnlyMetaData and DBXSybaseASAMetaData units wait on the ASA metadata
-      // reader and writer, so they are not started)
+      // (the DBXSybaseASAReadOnlyMetaData unit waits on the metadata command factory, so it is
+      // not started)
+      RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAMetaData).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
