@@ -133,5 +133,36 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>
+        /// The customize action of the manager (BandActn) run as a menu runs it: it hands the
+        /// manager to its customize dialog and shows it; the dialog makes its form, whose windows
+        /// are Win32.
+        /// </summary>
+        public static int Customize(string[] args)
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TComponentHelper.set_Name(Form, "CustomizeForm");
+            TActionManager Manager = MakeManager(Form);
+            var Customize = new Elrevia.Vcl.BandActn.TCustomizeActionBars(Form);
+            Customize.ActionList = Manager;
+            Console.WriteLine("{0} '{1}' in {2}: handles its target {3}, dialog {4}", Customize.GetType().Name, Customize.Caption,
+                TComponentHelper.get_Name(Manager), Customize.HandlesTarget(null), TComponentHelper.get_Name(Customize.CustomizeDlg));
+            try {
+                Customize.ExecuteTarget(null);
+                Console.WriteLine("shown for {0}", TComponentHelper.get_Name(Customize.CustomizeDlg.ActionManager));
+            } catch (Exception e) {
+                var Frames = new System.Collections.Generic.List<string>();
+                foreach (var Frame in new System.Diagnostics.StackTrace(e).GetFrames()) {
+                    var Method = Frame.GetMethod();
+                    if (Method == null || Method.DeclaringType == null) continue;
+                    Frames.Add(Method.DeclaringType.Name + "." + Method.Name);
+                    if (Method.DeclaringType == typeof(Elrevia.Vcl.CustomizeDlg.TCustomizeFrm)) break;
+                }
+                Console.WriteLine("the dialog (for {0}) makes its form and stops: {1} ({2})", TComponentHelper.get_Name(Customize.CustomizeDlg.ActionManager),
+                    e.Message.Split(' ')[0] + " < " + string.Join(" < ", Frames), e.GetType().Name);
+            }
+            return 0;
+        }
     }
 }

@@ -113,6 +113,7 @@ namespace IdeHost
             new object[] { "together-menu", "name [action ...]: a package added to the model and the actions made to apply to it (default the standard edit actions); the main menu of its registered actions built by the core's menu builder, shown under Xvfb and its items listed (045)", (Job)Jobs045.Menu },
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
+            new object[] { "customize", "the action manager's customize action (TCustomizeActionBars) run: its customize dialog shown for the manager, which stops at its form's windows (018)", (Job)Jobs018.Customize },
         };
 
         [STAThread]

@@ -43,5 +43,13 @@ namespace Elrevia.Vcl.ActnList
         {
             return (TShortCut)get_Objects(Index);
         }
+
+        /// <summary>The index of a short-cut in the list, else -1.</summary>
+        public int IndexOfShortCut(TShortCut ShortCut)
+        {
+            for (int I = 0; I < Count; I++)
+                if (GetShortCut(I) == ShortCut) return I;
+            return -1;
+        }
     }
 }

@@ -36,6 +36,7 @@ namespace Elrevia.Vcl.Forms
 
         public void Show()
         {
+            if (!Visible) DoShow();
             Visible = true;
         }
 

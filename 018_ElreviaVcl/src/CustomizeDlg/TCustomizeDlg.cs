@@ -100,12 +100,12 @@ namespace Elrevia.Vcl.CustomizeDlg
                 // Unhooks from the old manager first, so its later removal no longer reaches this
                 // dialog.
                 if (this.jo != null)
-                    this.jo.RemoveFreeNotification(this);
+                    Elrevia.Vcl.Classes.TComponentHelper.RemoveFreeNotification(this.jo, this);
 
                 this.jo = Value;
                 // Assigning null clears the manager and registers nothing.
                 if (this.jo != null)
-                    this.jo.FreeNotification(this);
+                    Elrevia.Vcl.Classes.TComponentHelper.FreeNotification(this.jo, this);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.CustomizeDlg
                 this.jl.CatList.ItemIndex = 0;
             // Forwards the dialog's OnShow handler, which may be null, to the form on every setup,
             // so changes made between shows take effect.
-            theFrm.OnShow = this.b;
+            theFrm.set_OnShow(this.b);
             // Applies the stored StayOnTop flag here, because SetStayOnTop cannot style a form
             // that did not exist yet.
             if (this.jm)

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.CustomizeDlg
     /// Runtime customization dialog bound to one action manager. Each category row in CatList owns
     /// a TStringList of actions. Each ActionBarList row holds its action bar as the item object.
     /// </summary>
-    public class TCustomizeFrm : TForm
+    public partial class TCustomizeFrm : TForm
     {
         public TButton CloseBtn;
         public TPageControl Tabs;
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             {
                 // Bit 0 of the owner-draw state is the selected flag. It picks the font color and
                 // the fill, and it gates the frame drawn below.
-                Canvas.Font.Color = Unit.np[((int)State & 1) != 0 ? 1 : 0];
+                Canvas.Font.Color = Unit.SelectionColors[((int)State & 1) != 0 ? 1 : 0];
                 if (((int)State & 1) != 0)
                     ActionsList.Canvas.Brush.Color = Elrevia.Vcl.Graphics.Unit.clHighlight;
                 else
@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.CustomizeDlg
                     if (!string.IsNullOrEmpty(AnAction.Caption))
                         s = AnAction.Caption;
                     else
-                        s = AnAction.Name;
+                        s = Elrevia.Vcl.Classes.TComponentHelper.get_Name(AnAction);
                     Elrevia.Vcl.Windows.Unit.DrawText(ActionsList.Canvas.Handle, s, s?.Length ?? 0, ref TextRect, Elrevia.Vcl.Windows.Unit.DT_VCENTER | Elrevia.Vcl.Windows.Unit.DT_SINGLELINE | Elrevia.Vcl.Windows.Unit.DT_LEFT);
                     if (AnAction.ShortCut != 0)
                     {
@@ -272,9 +272,9 @@ namespace Elrevia.Vcl.CustomizeDlg
             {
                 // Show or hide the bar
                 if ((BarList.Items.get_Objects(BarList.ItemIndex) as TCustomActionBar).ActionClient != null)
-                    (BarList.Items.get_Objects(BarList.ItemIndex) as TCustomActionBar).ActionClient.Visible = BarList.get_Checked(BarList.ItemIndex);
+                    (BarList.Items.get_Objects(BarList.ItemIndex) as TCustomActionBar).ActionClient.Visible = BarList[BarList.ItemIndex];
                 else
-                    ((TControl)(BarList.Items.get_Objects(BarList.ItemIndex) as TCustomActionBar)).Visible = BarList.get_Checked(BarList.ItemIndex);
+                    ((TControl)(BarList.Items.get_Objects(BarList.ItemIndex) as TCustomActionBar)).Visible = BarList[BarList.ItemIndex];
                 // Pumps pending messages so the shown or hidden bar repaints and relayouts before
                 // the handler returns.
                 Elrevia.Vcl.Forms.Unit.Application.ProcessMessages();
@@ -353,7 +353,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             {
                 TStrings Items = ActionBarList.Items;
                 if (((Items.get_Objects(i) as TCustomActionBar) is TCustomActionMenuBar) && ((Items.get_Objects(i) as TCustomActionBar).ActionClient != null))
-                    (Items.get_Objects(i) as TCustomActionBar).ActionClient.Items.HideUnused = RecentlyUsedChk.Checked;
+                    (Items.get_Objects(i) as TCustomActionBar).ActionClient.Items.HideUnused = RecentlyUsedChk.get_Checked();
             }
         }
 
@@ -494,19 +494,19 @@ namespace Elrevia.Vcl.CustomizeDlg
             TCustomActionControl FClone = new TCustomActionControl(null);
             try
             {
-                (FClone as IControl).SetDragMode(TDragMode.dmAutomatic);
+                FClone.DragMode = TDragMode.dmAutomatic;
                 FClone.ActionClient = FSeparatorBar.Items.Add();
                 FClone.Visible = false;
                 FClone.Parent = this;
                 FClone.Align = TAlign.alCustom;
                 FClone.ActionClient.Caption = "-";
-                (FClone as IControl).SetDragMode(TDragMode.dmAutomatic);
+                FClone.DragMode = TDragMode.dmAutomatic;
                 DragObject = new TActionSeparatorDragObject(this, FClone.ActionClient);
                 (DragObject as TActionSeparatorDragObject).ActionManager = ActionManager;
             }
             finally
             {
-                FClone.Free();
+                Elrevia.Delphi.TObjectHelper.Free(FClone);
             }
         }
 
@@ -525,7 +525,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             {
                 ClearCatList();
                 if (FActionManager != null)
-                    FActionManager.RemoveFreeNotification(this);
+                    Elrevia.Vcl.Classes.TComponentHelper.RemoveFreeNotification(FActionManager, this);
 
                 FActionManager = Value;
                 if (FActionManager != null)
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.CustomizeDlg
                     if (((int)TComponentHelper.get_ComponentState(FActionManager) & csDesigning) == 0)
                         FActionManager.State = TActionListState.asSuspendedEnabled;
 
-                    FActionManager.FreeNotification(this);
+                    Elrevia.Vcl.Classes.TComponentHelper.FreeNotification(FActionManager, this);
                     SetupListCombo();
                 }
             }
@@ -555,7 +555,7 @@ namespace Elrevia.Vcl.CustomizeDlg
                     // Combo layout is: all actions at index 0, the manager at index 1, then each
                     // linked list that is assigned. Linked entries with no list are skipped.
                     ListCombo.Items.AddObject(SAllActions, null);
-                    ListCombo.Items.AddObject(FActionManager.Name, FActionManager);
+                    ListCombo.Items.AddObject(Elrevia.Vcl.Classes.TComponentHelper.get_Name(FActionManager), FActionManager);
                     int LastIndex = FActionManager.LinkedActionLists.Count - 1;
                     for (int i = 0; i <= LastIndex; i++)
                     {
@@ -629,13 +629,13 @@ namespace Elrevia.Vcl.CustomizeDlg
                     {
                         // The selected action was already checked above, so it is skipped here.
                         // Only TCustomAction instances can carry shortcuts.
-                        if (!ReferenceEquals(ActionManager.get_Actions(j), ActionsList.Items.get_Objects(ActionsList.ItemIndex)) &&
-                            (ActionManager.get_Actions(j) is TCustomAction))
+                        if (!ReferenceEquals(ActionManager[j], ActionsList.Items.get_Objects(ActionsList.ItemIndex)) &&
+                            (ActionManager[j] is TCustomAction))
                         {
-                            Result = HasShortCut(ref f, ActionManager.get_Actions(j));
+                            Result = HasShortCut(ref f, ActionManager[j]);
                             if (Result)
                             {
-                                Action = ActionManager.get_Actions(j);
+                                Action = ActionManager[j];
                                 break;
                             }
                         }
@@ -772,7 +772,7 @@ namespace Elrevia.Vcl.CustomizeDlg
                             ActionBarList.Items.AddObject(AnActionBar.ActionBar.Caption, AnActionBar.ActionBar);
                             // The check reflects current visibility. Rows for bars that disallow
                             // hiding are disabled so they cannot be toggled.
-                            ActionBarList.set_Checked(ActionBarList.Items.Count - 1, ((TControl)AnActionBar.ActionBar).Visible);
+                            ActionBarList[ActionBarList.Items.Count - 1] = ((TControl)AnActionBar.ActionBar).Visible;
                             ActionBarList.set_ItemEnabled(ActionBarList.Items.Count - 1, AnActionBar.ActionBar.AllowHiding);
                             // The recently-used and animation controls are loaded from main menu
                             // bars. If several exist, the last one wins.
@@ -902,9 +902,10 @@ namespace Elrevia.Vcl.CustomizeDlg
 
         public TCustomizeFrm(Component AOwner) : base(AOwner)
         {
+            CreateForm();
         }
 
-        public TCustomizeFrm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d))] Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Marker) : base(AOwner, Dummy, Marker)
+        public TCustomizeFrm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Marker) : base(AOwner, Dummy, Marker)
         {
         }
 
@@ -924,7 +925,7 @@ namespace Elrevia.Vcl.CustomizeDlg
             int LastIndex = ActionList.ActionCount - 1;
             for (i = 0; i <= LastIndex; i++)
             {
-                Result = _this.AddAction(ActionList.get_Actions(i));
+                Result = _this.AddAction(ActionList[i]);
             } // for
 
             return Result;
@@ -953,5 +954,14 @@ namespace Elrevia.Vcl.CustomizeDlg
             return Result;
         }
 
+    }
+}
+
+namespace Elrevia.Vcl.CustomizeDlg
+{
+    /// <summary>IsDupShortCut's locals that HasShortCut reads: the shortcut looked for.</summary>
+    internal struct af
+    {
+        public Elrevia.Vcl.Classes.TShortCut AShortCut;
     }
 }

@@ -62,6 +62,6 @@ namespace Elrevia.Vcl.CustomizeDlg
             Initialization();
         }
         public static void Initialization()
-        { Classes.Unit.GroupDescendentsWith(typeof(TCustomizeDlg), typeof(TControl)); }
+        { Classes.Unit.GroupDescendentsWith(TCustomizeDlg.df.mq, TControl.gb.clb); }
     }
 }

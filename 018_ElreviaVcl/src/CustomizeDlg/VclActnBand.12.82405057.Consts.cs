@@ -18,7 +18,6 @@ using Elrevia.Vcl.ActnCtrls;
 using Elrevia.Vcl.ActnColorMaps;
 using Elrevia.Vcl.Themes;
 using Elrevia.Vcl.Types;
-using Elrevia.Vcl.StdActnMenus;
 using Elrevia.Vcl.ListActns;
 using Elrevia.Vcl.BandActn;
 using Elrevia.Vcl.ActnList;
@@ -32,12 +31,12 @@ namespace Elrevia.Vcl.CustomizeDlg
 		/// After the base finish, the separator bar item held by the form is freed and the field is
 		/// set to null, whether or not the drop was accepted.
 		/// </summary>
-		protected internal override void Finished(object Target, int X, int Y, bool Accepted)
+		protected override void Finished(object Target, int X, int Y, bool Accepted)
 		{
 			base.Finished(Target, X, Y, Accepted);
-			object separatorItem = FCustomizeFrm.jp as object;
+			object separatorItem = FCustomizeFrm.FSeparatorBar as object;
 			Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref separatorItem);
-			FCustomizeFrm.jp = separatorItem as TActionBarItem;
+			FCustomizeFrm.FSeparatorBar = separatorItem as TActionBarItem;
 		}
 		
 		public TActionSeparatorDragObject(TCustomizeFrm CustomizeFrm, TActionClientItem Client) : base()
@@ -66,7 +65,7 @@ namespace Elrevia.Vcl.BandActn
 			string className = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
 			int startIndex = 2;
 			string lengthSource = TCustomizeDlg.ClassName((object)Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc((object)a) as TCustomizeDlg.df);
-			dialog.Name = Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0);
+			Elrevia.Vcl.Classes.TComponentHelper.set_Name(dialog, Elrevia.Delphi.Units.System.__n96faef23f3f411bd0cf79c45(className, startIndex, lengthSource?.Length ?? 0));
 			a.SetSubComponent(true);
 		}
 		
@@ -102,52 +101,5 @@ namespace Elrevia.Vcl.BandActn
 			get => a;
 		}
 		static TCustomizeActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-	}
-}
-namespace Elrevia.Vcl.StdStyleActnCtrls
-{
-	public class TStandardStyleActionBars : TActionBarStyleEx
-	{
-		[return: Elrevia.Delphi.TAliasType(typeof(TCustomColorMapClass))]
-		public override TCustomActionBarColorMap.bd GetColorMapClass(TCustomActionBar ActionBar) => TStandardColorMap.cf.lq;
-		
-		[return: Elrevia.Delphi.TAliasType(typeof(TCustomActionControlClass))]
-		public override TCustomActionControl.aw GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
-		{
-			// Toolbars get drop-down buttons for items that have children, combo controls for list
-			// actions and plain buttons for everything else. Main menu bars get menu buttons.
-			if (ActionBar is TCustomActionToolBar) if (AnItem.HasItems) return TStandardDropDownButton.cq.mb; else if (AnItem.Action is TStaticListAction || AnItem.Action is TVirtualListAction) return TCustomComboControl.cc.ln; else return TStandardButtonControl.cp.ma; else if (ActionBar is TCustomActionMainMenuBar) return TStandardMenuButton.cj.lu; else if (ActionBar is TCustomizeActionToolBar) {
-				TCustomizeActionToolBar customizeBar = (TCustomizeActionToolBar)ActionBar;
-				// On a customise toolbar, items under the root menu's AdditionalItem get add and
-				// remove items. All other items get ordinary menu items, including every item when
-				// there is no root menu.
-				if (customizeBar.RootMenu is null || !object.Equals(AnItem.ParentItem, (customizeBar.RootMenu as TCustomizeActionToolBar).AdditionalItem)) return TStandardMenuItem.ci.lt; else return TStandardAddRemoveItem.cn.ly;
-			} else if (ActionBar is TCustomActionPopupMenu) return TStandardMenuItem.ci.lt; else return TStandardButtonControl.cp.ma;
-		}
-		
-		[return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
-		public override TCustomActionPopupMenu.ba GetPopupClass(TCustomActionBar ActionBar)
-		{
-			// Toolbars use the customise popup and all other bars use the standard menu popup.
-			if (ActionBar is TCustomActionToolBar) return TStandardCustomizePopup.co.lz; else return TStandardMenuPopup.cm.lx;
-		}
-		
-		[return: Elrevia.Delphi.TAliasType(typeof(TCustomAddRemoveItemClass))]
-		public override TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar) => TStandardAddRemoveItem.cn.ly;
-		
-		/// <summary>
-		/// This name is the key used when the style is registered, so it must be unique among
-		/// styles.
-		/// </summary>
-		public override string GetStyleName() => "Standard";
-		
-		[return: Elrevia.Delphi.TAliasType(typeof(TCustomToolScrollBtnClass))]
-		public override TCustomToolScrollBtn.bq GetScrollBtnClass() => TStandardToolScrollBtn.ck.lv;
-		
-		static TStandardStyleActionBars() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
-		
-		public TStandardStyleActionBars() : base()
-		{
-		}
 	}
 }
