@@ -124,6 +124,7 @@ namespace IdeHost
             new object[] { "together-rename", "name new-name: a package added to the model; the registered rename run on it from the model view's context menu (shown under Xvfb), the new name typed into the tree's in-place editor (044, 043, 045)", (Job)Jobs043.Rename },
             new object[] { "pas-dom", "file.pas: a Pascal unit's code DOM as the designer reads it from its module (037's NodeConverter), written back as Pascal by its CodeDomProvider (037)", (Job)Jobs037.PasDom },
             new object[] { "dbx-connect-oracle", "folder connection [user password]: the Oracle driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXOracleDriver, which stops at the native library's load (092)", (Job)Jobs092.Connect },
+            new object[] { "customize", "the action manager's customize action (TCustomizeActionBars) run: its customize dialog shown for the manager, which stops at its form's windows (018)", (Job)Jobs018.Customize },
         };
 
         [STAThread]
