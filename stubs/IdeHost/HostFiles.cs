@@ -145,7 +145,18 @@ namespace IdeHost
         public void Show() { throw new NotSupportedException(); }
         public void ShowFileName(string fileName) { throw new NotSupportedException(); }
         public IOTAModuleInfo GetModuleInfo(int index) { return new ModuleInfo((string)files[index]); }
-        public void AddFile(string fileName) { if (!files.Contains(fileName)) { files.Add(fileName); files.Sort(); MarkModified(); } }
+        /// <summary>A file added to the project: its notifiers hear the module added, then the project changed.</summary>
+        public void AddFile(string fileName)
+        {
+            if (files.Contains(fileName))
+                return;
+            files.Add(fileName);
+            files.Sort();
+            foreach (IInteropModuleNotifier notifier in notifiers)
+                if (notifier is IInteropProjectNotifier)
+                    ((IInteropProjectNotifier)notifier).ModuleAdded(fileName);
+            MarkModified();
+        }
         public void AddFile(string fileName, string parentFile) { throw new NotSupportedException(); }
         public void AddFile(string fileName, bool isUnit) { throw new NotSupportedException(); }
         public void RemoveFile(string fileName) { files.Remove(fileName); }

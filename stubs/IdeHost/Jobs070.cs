@@ -50,6 +50,11 @@ namespace IdeHost
                 addPerformer("ChildEntities", "Class", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
                 addPerformer("ChildEntities", "Interface", null, new Elrevia.Together.ModelPerformers.Children.ClassChildNodesPerformer());
                 addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
+                addPerformer("Create", "Class", "Package", null, null, null, new CreateClassPerformer());
+                addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
+                addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
+                addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
+                addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -85,6 +90,104 @@ namespace IdeHost
                 count += List(child.childEntities(), indent + "  ");
             }
             return count;
+        }
+
+        /// <summary>A change to the model run as the views run theirs: through the core's command
+        /// processor, inside a model transaction, kept by the undo service.</summary>
+        class ModelCommand : Elrevia.Together.OpenAPI3.Commands.IUndoableCommand
+        {
+            public string Name;
+            public Func<Entity> Change;
+            public Entity Result;
+            public string Description { get { return Name; } }
+            public Elrevia.Together.OpenAPI3.Undo.IUndoContext[] GetUndoContexts() { return new Elrevia.Together.OpenAPI3.Undo.IUndoContext[0]; }
+            public void Execute() { Result = Change(); }
+        }
+
+        static Entity Run(string name, Func<Entity> change)
+        {
+            var command = new ModelCommand { Name = name, Change = change };
+            Elrevia.Together.OpenAPI3.Commands.CommandProcessorAccess.CommandProcessor.ExecuteUndoableCommand(command);
+            return command.Result;
+        }
+
+        static Entity Find(Entity parent, string metaclass, string name)
+        {
+            for (EntityEnumeration children = parent.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == metaclass && child.getUniqueName().getName() == name)
+                    return child;
+                Entity found = Find(child, metaclass, name);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static void PrintClass(string folder, string name)
+        {
+            foreach (string file in System.IO.Directory.GetFiles(folder, "*.cs"))
+                foreach (string line in System.IO.File.ReadAllLines(file))
+                    if (line.Contains("class " + name) || line.Contains(name + ";"))
+                        Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
+        }
+
+        /// <summary>folder [class]: the folder opened as a C# project with model support; a class
+        /// created in the project, an attribute added to it and the given class deleted, each a
+        /// command through 070's performers inside a model transaction, then the last command the
+        /// undo service kept undone; prints the source lines after each step.</summary>
+        public static int Edit(string[] args)
+        {
+            JobsModeling.StartCore(new CSharpExtension());
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            // the source files open in the editor, as the core announces them: 035's VFS then
+            // follows their buffers, whose changes the undo service keeps
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+            {
+                Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.OpenModule(System.IO.Path.GetFullPath(file));
+                ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(System.IO.Path.GetFullPath(file), Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            }
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            Entity project = Find(model, "Project", name);
+            if (project == null)
+            {
+                Console.WriteLine("no project {0} in the model", name);
+                return 1;
+            }
+            Entity created = Run("create class", () => project.createChildEntity("Class", null));
+            Console.WriteLine("created: " + (created == null ? "none" : created.getUniqueName().getName()));
+            if (created == null)
+                return 1;
+            string createdName = created.getUniqueName().getName();
+            PrintClass(args[0], createdName);
+            Entity attribute = Run("add attribute", () => created.createChildEntity("Attribute", null));
+            Console.WriteLine("attribute: " + (attribute == null ? "none" : attribute.getUniqueName().getName() + " in " + createdName));
+            if (attribute != null) PrintClass(args[0], attribute.getUniqueName().getName());
+            Entity doomed = args.Length > 1 ? Find(project, "Class", args[1]) : null;
+            if (doomed != null)
+            {
+                Run("delete class", () => { doomed.delete(); return doomed; });
+                Console.WriteLine("deleted: {0} {1}", args[1], doomed.isDeleted() ? "(gone from the model)" : "(still in the model)");
+                PrintClass(args[0], args[1]);
+            }
+            // The model view's Undo: the undo service keeps the files that a command added,
+            // removed or renamed in the supported project (041's SciUndoProvider).
+            var undo = (Elrevia.Together.InternalAPI.Undo.IUndoService)Elrevia.Together.OpenAPI3.ServiceProvider.ServiceProvider.Instance.GetService(typeof(Elrevia.Together.InternalAPI.Undo.IUndoService));
+            Elrevia.Together.InternalAPI.Undo.IUndoManager manager = undo.GetUndoManager(Elrevia.Together.InternalAPI.Util.Undo.UndoContext.ModelViewContext);
+            Console.WriteLine("undo: " + (manager.CanUndo() ? manager.GetUndoUnits()[0].Description : "nothing to undo"));
+            if (manager.CanUndo())
+            {
+                manager.Undo();
+                string file = System.IO.Path.Combine(args[0], createdName + ".cs");
+                Console.WriteLine("after undo: {0}.cs {1}", createdName, System.IO.File.Exists(file) ? "stays" : "removed");
+            }
+            return 0;
         }
 
         /// <summary>folder: the folder opened as a C# project; the model lists it, and a class is

@@ -446,6 +446,7 @@ namespace Elrevia.CSharp.SCI{
 				case SciElementKind.Property:
 				case SciElementKind.Event:
 				case SciElementKind.Method:
+				case SciElementKind.Field:
 				case SciElementKind.Namespace:
 					string newName=SourceUtil.GetSafeTypeName(textObj.Name,this);
 					if (!textObj.CanSetName(newName)) return null;

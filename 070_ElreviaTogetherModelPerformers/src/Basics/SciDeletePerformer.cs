@@ -12,7 +12,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
     {
         #region Overriden methods from BasicDeletePerformer
 
-        protected override bool DoCanDelete(Element objElement)
+        protected override bool CanDelete(Entity objElement)
         {
             bool bRetVal = false;
             // A project node has no code element of its own, so it is always deletable here.
@@ -22,7 +22,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
                 return bRetVal;
             }
             // Elements with no code counterpart report false.
-            SciElement codeElement = CMUtil.FindCodeElement(objElement);
+            SciElement codeElement = SciUtils.FindCodeElement(objElement);
             if (codeElement != null)
             {
                 // Library code is never deletable, even when the code element itself would allow
@@ -32,7 +32,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             return bRetVal;
         }
 
-        protected override bool DoDelete(Element objElement)
+        protected override bool Delete(Entity objElement)
         {
             bool bRetVal = true;
             // Project nodes report success without touching any code.
@@ -43,7 +43,7 @@ namespace Elrevia.Together.ModelPerformers.Basics
             }
             // An element that is missing or already deleted counts as success, so a repeated
             // delete is harmless.
-            SciElement codeElement = CMUtil.FindCodeElement(objElement);
+            SciElement codeElement = SciUtils.FindCodeElement(objElement);
             if (codeElement != null && !codeElement.Deleted)
             {
                 try

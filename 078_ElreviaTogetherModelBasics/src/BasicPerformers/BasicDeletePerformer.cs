@@ -48,9 +48,13 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
             switch (nAction)
             {
                 case PerformerAction.CanDelete:
+                case PerformerAction.BEFORE_DELETE_ENTITY:
+                    // 085's launcher asks whether it may delete under BEFORE_DELETE_ENTITY and
+                    // has it done under AFTER_DELETE_ENTITY.
                     res = CanDelete(data[0] as Entity);
                     break;
                 case PerformerAction.Delete:
+                case PerformerAction.AFTER_DELETE_ENTITY:
                     res = Delete(data[0] as Entity);
                     break;
             }
