@@ -125,6 +125,7 @@ namespace IdeHost
             new object[] { "pas-dom", "file.pas: a Pascal unit's code DOM as the designer reads it from its module (037's NodeConverter), written back as Pascal by its CodeDomProvider (037)", (Job)Jobs037.PasDom },
             new object[] { "dbx-connect-oracle", "folder connection [user password]: the Oracle driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXOracleDriver, which stops at the native library's load (092)", (Job)Jobs092.Connect },
             new object[] { "customize", "the action manager's customize action (TCustomizeActionBars) run: its customize dialog shown for the manager, which stops at its form's windows (018)", (Job)Jobs018.Customize },
+            new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
         };
 
         [STAThread]
