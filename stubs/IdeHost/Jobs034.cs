@@ -99,16 +99,7 @@ namespace IdeHost
         /// </summary>
         internal static com.elrevia.tg.sci.SciElement Select(string[] args, int firstPath)
         {
-            Register();
-            // The IDE's main window, which its dialogs are owned by (041's progress dialog is
-            // parented to it through the UI service's dialog owner): hidden, under Xvfb.
-            Elrevia.Studio.Interop.IInteropHostApplication core = IdeCore.Host;
-            if (core.ParentWindow == null)
-                core.ParentWindow = new MainWindow();
-            // 041's start made the code model anew (its SciGate), without the languages that the
-            // code model's package entry registered: the entry runs again, as it does at the start.
-            Elrevia.SCI.Initializer.IDERegister();
-            Jobs077.Open(args, firstPath);
+            Open(args, firstPath);
             Elrevia.SCI.SciElement element = null;
             foreach (Elrevia.SCI.SciProject p in Elrevia.SCI.SciModelAccess.Model.Projects())
                 element = element ?? (Elrevia.SCI.SciElement)p.FindClass(args[0]) ?? p.FindMember(args[0]);
@@ -121,6 +112,21 @@ namespace IdeHost
             if (selected == null)
                 Console.WriteLine("{0} can't be refactored: {1} is no element of the refactorings' code model (com.elrevia.tg.sci)", args[0], element.GetType().FullName);
             return selected;
+        }
+
+        /// <summary>Starts the modeling feature and opens the paths (from args[firstPath]) as sci-list does.</summary>
+        internal static void Open(string[] args, int firstPath)
+        {
+            Register();
+            // The IDE's main window, which its dialogs are owned by (041's progress dialog is
+            // parented to it through the UI service's dialog owner): hidden, under Xvfb.
+            Elrevia.Studio.Interop.IInteropHostApplication core = IdeCore.Host;
+            if (core.ParentWindow == null)
+                core.ParentWindow = new MainWindow();
+            // 041's start made the code model anew (its SciGate), without the languages that the
+            // code model's package entry registered: the entry runs again, as it does at the start.
+            Elrevia.SCI.Initializer.IDERegister();
+            Jobs077.Open(args, firstPath);
         }
 
         /// <summary>The IDE's main window, as the core hands it to the host application: a hidden form.</summary>

@@ -140,7 +140,8 @@ namespace com.elrevia.refactoring.plugins.move
 					continue;
 				
 				SciNamespaceDeclaration decl = SciTools.getContainingNamespaceDeclaration(@ref);
-				if (! affected_ns.contains(decl))
+				// A model without namespace declarations (002's) gives none.
+				if (decl != null && ! affected_ns.contains(decl))
 					affected_ns.add(decl);
 			}
 	}

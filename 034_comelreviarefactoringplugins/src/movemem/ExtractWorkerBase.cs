@@ -155,6 +155,10 @@ namespace com.elrevia.refactoring.plugins.movemem
                 for (int i = 0; i < classes.Length; i++)
                 {
                     SciClass cls = classes[i];
+                    // A single-parted class has no parts: its file is affected.
+                    if (cls.isSingleParted())
+                        getChanger().addAffectedFile(cls.getContainingFile());
+                    else
                     {
                         // Every file holding a part of a partial class is marked as affected, not
                         // just the first.

@@ -60,11 +60,11 @@ namespace com.elrevia.refactoring.plugins.util.preview
             return node;
         }
 
-        /// <summary>A class: a node for each of its parts, each under its file.</summary>
+        /// <summary>A class: a node for each of its parts, each under its file (a single-parted class has none: one node).</summary>
         public virtual MutablePreviewNode[] addNode(SciClass cls, bool declaration)
         {
             ArrayList nodes = new ArrayList();
-            SciClassPartEnumeration parts = cls.getParts();
+            SciClassPartEnumeration parts = cls.isSingleParted() ? null : cls.getParts();
             while (parts != null && parts.hasMoreElements())
                 nodes.Add(addNode((SciObject)parts.nextSciClassPart(), declaration));
             if (nodes.Count == 0)

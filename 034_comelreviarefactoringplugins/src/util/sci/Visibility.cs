@@ -11,19 +11,23 @@ namespace com.elrevia.refactoring.plugins.util.sci
 	[JavaInterfaces("1;java/lang/Comparable;")]
 	public class Visibility : java.lang.Comparable
 	{
-		public static readonly Visibility NONE;
-		public static readonly Visibility PUBLIC;
-		public static readonly Visibility INTERNAL;
-		public static readonly Visibility FRIEND;
-		public static readonly Visibility PROTECTED;
-		public static readonly Visibility PROTECTED_INTERNAL;
-		public static readonly Visibility PROTECTED_FRIEND;
-		public static readonly Visibility PACKAGE;
-		public static readonly Visibility PRIVATE;
-		public static readonly Visibility STRICT_PRIVATE;
-		public static readonly Visibility STRICT_PROTECTED;
-		public static readonly Visibility DELPHI_PRIVATE;
-		public static readonly Visibility DELPHI_PROTECTED;
+		// The levels (they were never made): an id, the keyword written in code, the name shown,
+		// the code model's property (050's SciProperty; it has no strict codes, so Delphi's levels
+		// share the private and protected ones and come after them), and the weight they compare by.
+		// NONE matches no element.
+		public static readonly Visibility NONE = new Visibility("", "none", System.Int32.MinValue, 0);
+		public static readonly Visibility PUBLIC = new Visibility("public", "public", SciProperty.PUBLIC, 100);
+		public static readonly Visibility INTERNAL = new Visibility("internal", "internal", SciProperty.INTERNAL, 60);
+		public static readonly Visibility FRIEND = new Visibility("Friend", "Friend", SciProperty.FRIEND, 60);
+		public static readonly Visibility PROTECTED = new Visibility("protected", "protected", SciProperty.PROTECTED, 50);
+		public static readonly Visibility PROTECTED_INTERNAL = new Visibility("protected internal", "protected internal", SciProperty.PROTECTED_INTERNAL, 80);
+		public static readonly Visibility PROTECTED_FRIEND = new Visibility("Protected Friend", "Protected Friend", SciProperty.PROTECTED_FRIEND, 80);
+		public static readonly Visibility PACKAGE = new Visibility("package", "", "package", SciProperty.PACKAGE_LOCAL, 40);
+		public static readonly Visibility PRIVATE = new Visibility("private", "private", SciProperty.PRIVATE, 20);
+		public static readonly Visibility STRICT_PRIVATE = new Visibility("strict private", "strict private", SciProperty.PRIVATE, 10);
+		public static readonly Visibility STRICT_PROTECTED = new Visibility("strict protected", "strict protected", SciProperty.PROTECTED, 45);
+		public static readonly Visibility DELPHI_PRIVATE = new Visibility("delphi private", "private", "private", SciProperty.PRIVATE, 25);
+		public static readonly Visibility DELPHI_PROTECTED = new Visibility("delphi protected", "protected", "protected", SciProperty.PROTECTED, 50);
 /**
 	 * Field id
 	 */

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P034
+{
+    // Each registered refactoring run from its menu action on a C# project (002's model): the
+    // worker its action makes, the dialog's value, the run without preview. Where 002's model
+    // refuses, the refactoring reports it and no file changes: the checks of extract and push down
+    // find a fatal problem, its factory and its copies of members are
+    // no part of the refactorings' model (move and pull up stop at them), its files find no object at a position and
+    // its bodies hold no statements or expressions (the editor's refactorings are disabled or
+    // refuse the selection); a change of parameters with none changed is refused by its check.
+    [Collection("TogetherCore")]
+    public class ApplyTests
+    {
+        public ApplyTests(Elrevia.Tests.P081.StartedCore core) { }
+
+        const string Code = "namespace Demo {\n public abstract class Shape { public abstract double Area(); }\n"
+            + " public class Circle : Shape { double r; public override double Area() { double s = r * r; return s; } public int Compare(object o) { return 0; } }\n}";
+
+        [Theory]
+        [InlineData("Move", "Demo.Circle", "Demo.Other", "stops: Specified cast is not valid. at Elrevia.CSharp.SCI.SourceProject.com.elrevia.tg.sci.SciProject.getFactory")]
+        [InlineData("ExtractInterface", "Demo.Circle", "ICircle", "problem (fatal)")]
+        [InlineData("ExtractSuperclass", "Demo.Circle", "Round", "problem (fatal)")]
+        [InlineData("PullUp", "Demo.Circle.Compare(object)", "Demo.Shape", "stops: Specified cast is not valid. at Elrevia.CSharp.SCI.SourceObject.com.elrevia.tg.sci.SciObject.copy")]
+        [InlineData("PushDown", "Demo.Shape.Area()", "Demo.Circle", "problem (fatal)")]
+        [InlineData("SafeDelete", "Code.cs@Compare", null, "(disabled)")]
+        [InlineData("ChangeParameters", "Demo.Circle.Compare(object)", null, "refused: the worker's check of the parameters")]
+        [InlineData("ExtractMethod", "Code.cs@double s = r * r;", "Square", "refused: ")]
+        [InlineData("InlineVariable", "Code.cs@s;", null, "(disabled)")]
+        [InlineData("IntroduceVariable", "Code.cs@r * r", "square", "refused: ")]
+        [InlineData("IntroduceAttribute", "Code.cs@r * r", "square", "refused: ")]
+        public void WhereTheCSharpModelRefusesTheRefactoringReportsItAndNoFileChanges(string id, string target, string value, string expected)
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034Apply" + id);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), Code);
+            TextWriter console = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            int result;
+            try
+            {
+                result = IdeHost.Jobs034Apply.Apply(value == null ? new[] { id, target, folder } : new[] { id, target, value, folder });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            string output = writer.ToString();
+            Assert.True(result == 1 && output.Contains(expected), output);
+            Assert.Equal(Code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+    }
+}
