@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-using com.tormera.openapi.sci;
+using com.elrevia.tg.sci;
 
 using Elrevia.Together.Refactoring.Platform.UI;
 

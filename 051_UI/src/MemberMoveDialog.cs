@@ -5,7 +5,7 @@ using com.elrevia.refactoring.plugins.movemem;
 using com.elrevia.refactoring.service.inheritance;
 using Elrevia.Together.Refactoring.Platform.UI;
 using Elrevia.Together.Refactoring.Platform.Diagnostic;
-using com.tormera.openapi.sci;
+using com.elrevia.tg.sci;
 using com.elrevia.refactoring.api;
 /// <summary>
 /// Shared dialog for moving members: a grid of members above a tree for picking the target class.
@@ -35,10 +35,10 @@ internal abstract class MemberMoveDialog : RefactoringDialog
 		dataGrid.BeginInit();
 		dataGrid.Dock = DockStyle.Fill;
 		dataGrid.DataMember = "";
-		dataGrid.TabIndex = this._5();
+		dataGrid.TabIndex = this.GetNextIndex();
 		dataGrid.EndInit();
 		MMPBridge bridge = new MMPBridge(this.GetParameters());
-		bridge._1(this._2());
+		bridge.OnColumnChanged += new ChangesNotifier(this.CreateValidationCallback());
 		bridge.setupGrid(dataGrid);
 		// The grid is added before spreadColumns is called on the bridge.
 		root.Controls.Add(dataGrid);
@@ -62,7 +62,7 @@ internal abstract class MemberMoveDialog : RefactoringDialog
 	}
 	private UpDownParameters GetParameters()
 	{
-		return (UpDownParameters)base._1().getParameters();
+		return (UpDownParameters)base.GetWorker().getParameters();
 	}
 	private void OnTreeAfterSelect(object sender, TreeViewEventArgs e)
 	{
@@ -71,17 +71,17 @@ internal abstract class MemberMoveDialog : RefactoringDialog
 		if (node != null)
 		{
 			this.GetParameters().setDstClass(node.GetSciClass());
-			this._3();
+			this.UpdateOkButtonState();
 		}
 	}
 	private void OnAcceptButtonClick(object sender, System.EventArgs e)
 	{
 		try
 		{
-			com.elrevia.refactoring.service.ProblemList problems = base._1().getProblems();
+			com.elrevia.refactoring.service.ProblemList problems = base.GetWorker().getProblems();
 			// Closes with OK when there are no problems, or when the call on the problem list
 			// returns true; otherwise the dialog stays open.
-			if (problems.isEmpty() || _15._1(problems, this))
+			if (problems.isEmpty() || ProblemDialog.ShowProblems(problems, this))
 			{
 				base.DialogResult = DialogResult.OK;
 				base.Close();

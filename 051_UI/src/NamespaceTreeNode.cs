@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
-using com.tormera.openapi.sci;
-using com.tormera.openapi.sci.@enum;
+using com.elrevia.tg.sci;
+using com.elrevia.tg.sci.enums;
 
 internal class NamespaceTreeNode : ElementTreeNode
 {

@@ -3,6 +3,7 @@
 // through 074's registrator; the job opens each dialog on a form of its own under Xvfb, as its
 // display does, and lists its controls (their layout and texts ship as the dialogs' resx).
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace IdeHost
@@ -121,6 +122,94 @@ namespace IdeHost
             form.Shown += shown;
             Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
             return 0;
+        }
+
+        /// <summary>
+        /// PullUp|PushDown member class path ...: the move members dialog (051's older
+        /// MemberMoveDialog, registered for pull up and push down) for a member, as the
+        /// refactoring's run makes it: the action's worker, searched (init), its dialog from the
+        /// dialog factory, shown by its display; the job lists the controls and the hierarchy,
+        /// picks the class in the tree as the user would, prints whether OK is enabled (the
+        /// worker's check) and cancels.
+        /// </summary>
+        public static int MoveMembersDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(new[] { args[1] }.Concat(args.Skip(3)).ToArray(), 1);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.api.IRefactoring refactoring = null;
+            foreach (com.elrevia.refactoring.api.IRefactoring registered in Elrevia.Together.Refactoring.Platform.PluginRegistrator.getInstance().getRegisteredPlugins())
+                if (registered.getId() == args[0])
+                    refactoring = registered;
+            com.elrevia.refactoring.plugins.movemem.MoveMemBase.MoveMemAction action = refactoring == null ? null : refactoring.getAction(
+                new com.elrevia.refactoring.api.RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected })) as com.elrevia.refactoring.plugins.movemem.MoveMemBase.MoveMemAction;
+            if (action == null)
+            {
+                Console.WriteLine("no {0} for {1}", args[0], args[1]);
+                return 1;
+            }
+            com.elrevia.refactoring.service.RefactoringWorker worker = ((com.elrevia.refactoring.plugins.movemem.MoveMemBase)refactoring).createWorker(action.members);
+            worker.init();
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", worker.getParameters().GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, worker.getParameters().GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                DataGrid grid = (DataGrid)FindControl(form, typeof(DataGrid));
+                foreach (System.Data.DataRowView row in (System.Data.DataView)((CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember]).List)
+                    Console.WriteLine("  member {0}{1}", row["$signature"], true.Equals(row["$check"]) ? " (checked)" : "");
+                TreeView tree = (TreeView)FindControl(form, typeof(TreeView));
+                foreach (TreeNode node in tree.Nodes)
+                    PrintNode(node, "  ");
+                TreeNode target = FindNode(tree.Nodes, args[2]);
+                if (target != null)
+                    tree.SelectedNode = target;
+                Console.WriteLine("picked {0}: OK {1}", target == null ? "none" : target.Text, ((Button)form.AcceptButton).Enabled ? "enabled" : "disabled");
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            return 0;
+        }
+
+        static Control FindControl(Control parent, Type type)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                Control found = type.IsInstanceOfType(control) ? control : FindControl(control, type);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static TreeNode FindNode(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                TreeNode found = node.Text == text ? node : FindNode(node.Nodes, text);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        static void PrintNode(TreeNode node, string indent)
+        {
+            Console.WriteLine("{0}class {1}", indent, node.Text);
+            foreach (TreeNode child in node.Nodes)
+                PrintNode(child, indent + "  ");
         }
 
         static void Print(Control control, string indent)

@@ -17,6 +17,8 @@ namespace Elrevia.Together.Refactoring.Plugins.UI
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameParameters), typeof(Registrator).Assembly, typeof(RenameDialog));
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameMemberParameters), typeof(Registrator).Assembly, typeof(RenameMemberDialog));
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameOperationParameters), typeof(Registrator).Assembly, typeof(RenameOperationDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.PullUpParameters), typeof(Registrator).Assembly, typeof(PullMembersUpDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.PushDownParameters), typeof(Registrator).Assembly, typeof(PushMembersDownDialog));
 		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Elrevia.Together.Refactoring.Plugins.UI.Util
 	/// <summary>
 	/// Summary description for RefactoringDialogBase.
 	/// </summary>
-	internal abstract partial class RefactoringDialogBase : Form, RefactoringDialog
+	internal abstract partial class RefactoringDialogBase : Form, com.elrevia.refactoring.service.ui.RefactoringDialog
 	{
 		/// <summary>
 		/// The resource manager
