@@ -126,6 +126,8 @@ namespace IdeHost
             new object[] { "dbx-connect-oracle", "folder connection [user password]: the Oracle driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXOracleDriver, which stops at the native library's load (092)", (Job)Jobs092.Connect },
             new object[] { "customize", "the action manager's customize action (TCustomizeActionBars) run: its customize dialog shown for the manager, which stops at its form's windows (018)", (Job)Jobs018.Customize },
             new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
+            new object[] { "refactor-apply", "id target [value] path ...: the registered refactoring id (refactor-plugins) on a class or member (qualified name) or an editor selection (file.cs@text), its worker made as its action makes it, the dialog's value set (new name, destination, class name), run without preview; prints the files changed or where the code model refuses (034)", (Job)Jobs034Apply.Apply },
+            new object[] { "refactor-members-dialog", "PullUp|PushDown member class path ...: the move members dialog (051) for a C# member as the refactoring's run makes it (the dialog factory, 051's registration); its controls and hierarchy listed, the class picked, OK enabled or not by the worker's check, then cancelled (051, 034)", (Job)Jobs051.MoveMembersDialog },
         };
 
         [STAThread]
