@@ -7,6 +7,9 @@ using System.Reflection;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.ModelView;
@@ -172,6 +175,54 @@ namespace IdeHost
                 Console.WriteLine("after: " + children.next().getUniqueName().getName());
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
+            return 0;
+        }
+
+        /// <summary>name ...: a project's diagram of packages with these names (the diagram jobs'
+        /// plug-in), the model view shown under Xvfb and its tree listed; the model view's open
+        /// diagram run on the diagram from the tree's context menu, which the licence manager
+        /// refuses; then, behind that check, what the action runs after it (its Apply and
+        /// PostApply), which opens the diagram through the diagram manager.</summary>
+        public static int OpenDiagram(string[] args)
+        {
+            foreach (string name in args.Length > 0 ? args : new[] { "Shapes", "Circle" })
+                JobsDiagram.Store.Names.Enqueue(name);
+            var diagrams = new DiagramExtensionProvider("Module.IdeHost");
+            diagrams.addViewmap("Package", "Diagram", null, new JobsDiagram.PackageViewmap());
+            diagrams.addViewmap("Dependency", "Diagram", null, new JobsDiagram.DependencyViewmap());
+            JobsModeling.StartCore(new JobsDiagram.ModelProvider(), diagrams);
+            // The layout engine's services (068's layout manager lays out the opened diagram), as
+            // the layout jobs (053) start them.
+            if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
+                com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
+            // The plug-in's action info: the model view's open diagram applies to its diagrams.
+            ActionsAccess.ActionRegistry.AddActionInfo(new ActionInfo("$open_diagram", "Diagram"));
+            Model model = ModelAccess.getInstance();
+            for (int count = JobsDiagram.Store.Names.Count, i = 0; i < count; i++)
+                model.createChildEntity("Package", null);
+            JobsDiagram.Store.Names.Enqueue("IdeHost");
+            System.IO.Directory.CreateDirectory(JobsDiagram.Store.Folder);
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(JobsDiagram.Store.Folder, "IdeHost.groupproj"));
+            ReferenceCollection diagram = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            diagram.references();
+            Console.WriteLine("diagram: " + diagram.getPropertyValue("$file"));
+            foreach (string node in ShowModelView())
+                Console.WriteLine("node: " + node);
+            IAction action = ActionsAccess.ActionRegistry.GetAction("$open_diagram");
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu, diagram);
+            Console.WriteLine("$open_diagram on {0}: applicable {1}, can apply {2} (licence of the diagram: {3})", diagram.getUniqueName().getName(),
+                action.IsApplicable(context), action.CanApply(context),
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed(context.SubjectRegistrationClass) ? "allowed" : "refused");
+            if (action.Apply(context))
+                action.PostApply(context);
+            // The diagram manager's drawing of the diagram, made as it opened (033's Diagram, the
+            // core's IDiagramDrawing).
+            var drawing = (Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
+            Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing opened = drawing.getDiagram(diagram);
+            Console.WriteLine("opened: " + (opened == null ? "none" : opened.GetType().FullName + ", " + opened.Elements.Count + " elements"));
+            if (opened != null)
+                foreach (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement element in opened.Elements)
+                    Console.WriteLine("shape: " + element.ElementReference.getUniqueName().getName());
             return 0;
         }
     }

@@ -23,11 +23,11 @@ namespace IdeHost
         class Node : NodeMetaData { public Node(string metaclass) : base(metaclass) { } }
         class DiagramMeta : DiagramMetaData { public DiagramMeta(string metaclass) : base(metaclass) { } }
         class LinkMeta : LinkMetaData { public LinkMeta(string metaclass) : base(metaclass) { } }
-        class DependencyViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.LinkViewmap { }
+        internal class DependencyViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.LinkViewmap { }
 
         /// <summary>The plug-in's store: the packages and the dependencies between them made under
         /// the model, and one diagram; each package and dependency is drawn on the diagram.</summary>
-        class Store : IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
+        internal class Store : IPerformer, INodeReferenceUpdater, IReferenceCollectionUpdater, ILinkReferenceUpdater
         {
             public static Queue Names = new Queue();
             public static ArrayList Elements = new ArrayList();
@@ -105,7 +105,7 @@ namespace IdeHost
             public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, ModelReference sourceRef, ModelReference destRef, ref ModelReference parentRef) { return true; }
         }
 
-        class ModelProvider : ModelExtensionProvider
+        internal class ModelProvider : ModelExtensionProvider
         {
             public ModelProvider() : base("Module.IdeHost")
             {
@@ -133,7 +133,7 @@ namespace IdeHost
             }
         }
 
-        class PackageViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.BaseViewmap
+        internal class PackageViewmap : Elrevia.Together.Diagram.Basics.Diagram.Viewmap.BaseViewmap
         {
             public override IDiagramElement createDiagramElement(ModelReference reference, IDiagramElement parent, string view)
             {
