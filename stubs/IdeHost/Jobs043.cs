@@ -3,6 +3,7 @@
 // window under Xvfb and lists the tree's nodes.
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
@@ -10,6 +11,7 @@ using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Diagram;
+using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.ModelView;
@@ -178,20 +180,18 @@ namespace IdeHost
             return 0;
         }
 
-        /// <summary>name ...: a project's diagram of packages with these names (the diagram jobs'
-        /// plug-in), the model view shown under Xvfb and its tree listed; the model view's open
-        /// diagram run on the diagram from the tree's context menu, which the licence manager
-        /// refuses; then, behind that check, what the action runs after it (its Apply and
-        /// PostApply), which opens the diagram through the diagram manager.</summary>
-        public static int OpenDiagram(string[] args)
+        /// <summary>The core started with the diagram jobs' plug-in (and the given providers):
+        /// packages of these names under the model and a project's diagram of them, whose file is
+        /// printed; returns the diagram.</summary>
+        internal static ReferenceCollection StartDiagramProject(string[] names, params Elrevia.Together.OpenAPI3.ModuleManager.IExtensionProvider[] more)
         {
-            foreach (string name in args.Length > 0 ? args : new[] { "Shapes", "Circle" })
+            foreach (string name in names.Length > 0 ? names : new[] { "Shapes", "Circle" })
                 JobsDiagram.Store.Names.Enqueue(name);
             var diagrams = new DiagramExtensionProvider("Module.IdeHost");
             diagrams.addViewmap("Package", "Diagram", null, new JobsDiagram.PackageViewmap());
             diagrams.addViewmap("Dependency", "Diagram", null, new JobsDiagram.DependencyViewmap());
-            JobsModeling.StartCore(new JobsDiagram.ModelProvider(), diagrams);
-            // The layout engine's services (068's layout manager lays out the opened diagram), as
+            JobsModeling.StartCore(new IExtensionProvider[] { new JobsDiagram.ModelProvider(), diagrams }.Concat(more).ToArray());
+            // The layout engine's services (068's layout manager lays out an opened diagram), as
             // the layout jobs (053) start them.
             if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
                 com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
@@ -206,6 +206,25 @@ namespace IdeHost
             ReferenceCollection diagram = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
             diagram.references();
             Console.WriteLine("diagram: " + diagram.getPropertyValue("$file"));
+            return diagram;
+        }
+
+        /// <summary>The diagram manager's drawing of the diagram where it is open (033's Diagram,
+        /// the core's IDiagramDrawing), else null.</summary>
+        internal static Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing OpenedDiagram(ReferenceCollection diagram)
+        {
+            var drawing = (Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
+            return drawing.getDiagram(diagram);
+        }
+
+        /// <summary>name ...: a project's diagram of packages with these names (the diagram jobs'
+        /// plug-in), the model view shown under Xvfb and its tree listed; the model view's open
+        /// diagram run on the diagram from the tree's context menu, which the licence manager
+        /// refuses; then, behind that check, what the action runs after it (its Apply and
+        /// PostApply), which opens the diagram through the diagram manager.</summary>
+        public static int OpenDiagram(string[] args)
+        {
+            ReferenceCollection diagram = StartDiagramProject(args);
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
             IAction action = ActionsAccess.ActionRegistry.GetAction("$open_diagram");
@@ -215,10 +234,7 @@ namespace IdeHost
                 Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed(context.SubjectRegistrationClass) ? "allowed" : "refused");
             if (action.Apply(context))
                 action.PostApply(context);
-            // The diagram manager's drawing of the diagram, made as it opened (033's Diagram, the
-            // core's IDiagramDrawing).
-            var drawing = (Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
-            Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing opened = drawing.getDiagram(diagram);
+            Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing opened = OpenedDiagram(diagram);
             Console.WriteLine("opened: " + (opened == null ? "none" : opened.GetType().FullName + ", " + opened.Elements.Count + " elements"));
             if (opened != null)
                 foreach (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement element in opened.Elements)

@@ -55,7 +55,7 @@ namespace IdeHost
                         return System.IO.Path.Combine(Folder, "main." + Elrevia.Together.InternalAPI.Util.Persistence.DiagramFileExtension.PACKAGE_DIAGRAM);
                     case PerformerAction.FIND_UIN_ENTRY:
                         if (data.Length == 3)
-                            return new UniqueNameDescriptorAdapter("Diagram", "main");
+                            return new DiagramName();
                         if (data.Length == 4)
                         {
                             foreach (UniqueNameDescriptor element in Elements)
@@ -103,6 +103,16 @@ namespace IdeHost
             public void resolveParentAndParticipantReferences(Entity origin, ReferenceCollection refColl, ref ModelReference draftParent, ModelReference template) { }
             public void resolveParticipantReferenceEntities(Entity origin, ReferenceCollection refColl, ref Entity source, ref Entity destination) { source = (Entity)origin.Source; destination = (Entity)origin.Destination; }
             public bool isValidParticipantAndParentReferences(Entity origin, ReferenceCollection refColl, ModelReference sourceRef, ModelReference destRef, ref ModelReference parentRef) { return true; }
+        }
+
+        /// <summary>The diagram's unique name: its uin in the project's domain, as the model's
+        /// element addresses (082's links) name it.</summary>
+        class DiagramName : UniqueNameDescriptorAdapter
+        {
+            static int count;
+            readonly string uin = "project:IdeHost:main" + (++count);
+            public DiagramName() : base("Diagram", "main") { }
+            public override string getUin() { return uin; }
         }
 
         internal class ModelProvider : ModelExtensionProvider

@@ -115,6 +115,7 @@ namespace IdeHost
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "together-rename", "name new-name: a package added to the model; the registered rename run on it from the model view's context menu (shown under Xvfb), the new name typed into the tree's in-place editor (044, 043, 045)", (Job)Jobs043.Rename },
             new object[] { "together-open-diagram", "[name ...]: a project's diagram of packages; the model view shown under Xvfb; its open diagram run on the diagram from the tree's context menu, refused by the licence check, then behind it what the action runs after the check: the diagram opened by the diagram manager (043, 033)", (Job)Jobs043.OpenDiagram },
+            new object[] { "together-hyperlinks", "name [address]: a package in a project's diagram linked to the diagram and to the address by 082's HyperlinkManager; the links listed and the diagram's followed (082)", (Job)Jobs082.Hyperlinks },
         };
 
         [STAThread]
