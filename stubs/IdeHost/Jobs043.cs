@@ -1,6 +1,7 @@
-// Stands in for the native IDE core: the job of the model view (043). The IDE's tool window
-// asks the core for the model view's service and shows its control; the job shows it in a
-// window under Xvfb and lists the tree's nodes.
+// Stands in for the native IDE core: the jobs of the model view (043). The IDE's tool window
+// asks the core for the model view's service and shows its control; the jobs show it in a
+// window under Xvfb, list the tree's nodes, and run registered actions from the tree's context
+// menu (the rename, with its in-place editor; the open diagram).
 using System;
 using System.Collections;
 using System.Linq;
@@ -10,7 +11,6 @@ using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
-using Elrevia.Together.OpenAPI3.Diagram;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using System.Windows.Forms;
