@@ -1,12 +1,17 @@
-// Stands in for the native IDE core: the job of the model view (043). The IDE's tool window
-// asks the core for the model view's service and shows its control; the job shows it in a
-// window under Xvfb and lists the tree's nodes.
+// Stands in for the native IDE core: the jobs of the model view (043). The IDE's tool window
+// asks the core for the model view's service and shows its control; the jobs show it in a
+// window under Xvfb, list the tree's nodes, and run registered actions from the tree's context
+// menu (the rename, with its in-place editor; the open diagram).
 using System;
 using System.Collections;
+using System.Linq;
 using System.Reflection;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using System.Windows.Forms;
 using Elrevia.Together.InternalAPI.ModelView;
@@ -172,6 +177,68 @@ namespace IdeHost
                 Console.WriteLine("after: " + children.next().getUniqueName().getName());
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
+            return 0;
+        }
+
+        /// <summary>The core started with the diagram jobs' plug-in (and the given providers):
+        /// packages of these names under the model and a project's diagram of them, whose file is
+        /// printed; returns the diagram.</summary>
+        internal static ReferenceCollection StartDiagramProject(string[] names, params Elrevia.Together.OpenAPI3.ModuleManager.IExtensionProvider[] more)
+        {
+            foreach (string name in names.Length > 0 ? names : new[] { "Shapes", "Circle" })
+                JobsDiagram.Store.Names.Enqueue(name);
+            var diagrams = new DiagramExtensionProvider("Module.IdeHost");
+            diagrams.addViewmap("Package", "Diagram", null, new JobsDiagram.PackageViewmap());
+            diagrams.addViewmap("Dependency", "Diagram", null, new JobsDiagram.DependencyViewmap());
+            JobsModeling.StartCore(new IExtensionProvider[] { new JobsDiagram.ModelProvider(), diagrams }.Concat(more).ToArray());
+            // The layout engine's services (068's layout manager lays out an opened diagram), as
+            // the layout jobs (053) start them.
+            if (com.tormera.modules.nlayout.LayoutAccess.getServiceManager() == null)
+                com.tormera.modules.nlayout.LayoutAccess.setServiceManager(new Elrevia.Together.Diagram.Layout.stub.LServiceManagerWW());
+            // The plug-in's action info: the model view's open diagram applies to its diagrams.
+            ActionsAccess.ActionRegistry.AddActionInfo(new ActionInfo("$open_diagram", "Diagram"));
+            Model model = ModelAccess.getInstance();
+            for (int count = JobsDiagram.Store.Names.Count, i = 0; i < count; i++)
+                model.createChildEntity("Package", null);
+            JobsDiagram.Store.Names.Enqueue("IdeHost");
+            System.IO.Directory.CreateDirectory(JobsDiagram.Store.Folder);
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(JobsDiagram.Store.Folder, "IdeHost.groupproj"));
+            ReferenceCollection diagram = model.createChildEntity("Project", null).createChildReferenceCollection("Diagram", null);
+            diagram.references();
+            Console.WriteLine("diagram: " + diagram.getPropertyValue("$file"));
+            return diagram;
+        }
+
+        /// <summary>The diagram manager's drawing of the diagram where it is open (033's Diagram,
+        /// the core's IDiagramDrawing), else null.</summary>
+        internal static Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing OpenedDiagram(ReferenceCollection diagram)
+        {
+            var drawing = (Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager)ServiceProvider.Instance.GetService(typeof(Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawingManager));
+            return drawing.getDiagram(diagram);
+        }
+
+        /// <summary>name ...: a project's diagram of packages with these names (the diagram jobs'
+        /// plug-in), the model view shown under Xvfb and its tree listed; the model view's open
+        /// diagram run on the diagram from the tree's context menu, which the licence manager
+        /// refuses; then, behind that check, what the action runs after it (its Apply and
+        /// PostApply), which opens the diagram through the diagram manager.</summary>
+        public static int OpenDiagram(string[] args)
+        {
+            ReferenceCollection diagram = StartDiagramProject(args);
+            foreach (string node in ShowModelView())
+                Console.WriteLine("node: " + node);
+            IAction action = ActionsAccess.ActionRegistry.GetAction("$open_diagram");
+            IActionContext context = ActionsAccess.ContextCreator.CreateContext(ActionUseArea.InModelViewContextMenu, diagram);
+            Console.WriteLine("$open_diagram on {0}: applicable {1}, can apply {2} (licence of the diagram: {3})", diagram.getUniqueName().getName(),
+                action.IsApplicable(context), action.CanApply(context),
+                Elrevia.Together.InternalAPI.License.LicenseManagerAccess.LicenseManager.IsDiagramAllowed(context.SubjectRegistrationClass) ? "allowed" : "refused");
+            if (action.Apply(context))
+                action.PostApply(context);
+            Elrevia.Together.Diagram.Basics.Diagram.IDiagramDrawing opened = OpenedDiagram(diagram);
+            Console.WriteLine("opened: " + (opened == null ? "none" : opened.GetType().FullName + ", " + opened.Elements.Count + " elements"));
+            if (opened != null)
+                foreach (Elrevia.Together.Diagram.Basics.Diagram.IDiagramElement element in opened.Elements)
+                    Console.WriteLine("shape: " + element.ElementReference.getUniqueName().getName());
             return 0;
         }
     }
