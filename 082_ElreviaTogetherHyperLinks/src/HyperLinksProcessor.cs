@@ -33,13 +33,13 @@ namespace Elrevia.Together.HyperLinks {
 		/// Processes the given element regarding its hyperlinks.
 		/// </summary>
 		/// <returns>
-		/// BatchActionResult.COMPLETED if the processing of the element could be completed successfully.
-		/// BatchActionResult.FAILED if the processing fails for some reason.
+		/// BatchActionResult.Success if the processing of the element could be completed successfully.
+		/// BatchActionResult.Abort if the processing fails for some reason.
 		/// </returns>
 		public BatchActionResult ProcessElement(Element objElement) {
-			// The batch result stays COMPLETED unless one of the link calls throws, even when both
+			// The batch result stays Success unless one of the link calls throws, even when both
 			// enumerations were already empty.
-			BatchActionResult result = BatchActionResult.COMPLETED;
+			BatchActionResult result = BatchActionResult.Success;
 			// Removals run before additions, so an element listed in both ends up linked.
 			try {
 				// remove hyperlinks
@@ -58,8 +58,8 @@ namespace Elrevia.Together.HyperLinks {
 				}
 			} catch (Exception) {
 				// an exception occurred while processing the element
-				// returning failed will terminate the whole process
-				result = BatchActionResult.FAILED;
+				// returning Abort will terminate the whole process
+				result = BatchActionResult.Abort;
 			}
 			return result;
 		}

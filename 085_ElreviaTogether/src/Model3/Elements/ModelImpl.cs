@@ -426,6 +426,17 @@ namespace Elrevia.Together.Model3.Elements
 							
 		#endregion
 
+		/// <summary>
+		/// <code>ProcessExternalPropertyChange</code> of the openapi <code>Model</code>: the element's
+		/// cached value of the property is dropped, with the change notified.
+		/// </summary>
+		public void ProcessExternalPropertyChange(int id, string propertyName, string newValue)
+		{
+			Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache element = findElement(id) as Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache;
+			if (element != null)
+				element.ClearPropertyCache(propertyName, true);
+		}
+
 		public void releaseDeltaProviders()
 		{
 			// Unregister all the attachers
