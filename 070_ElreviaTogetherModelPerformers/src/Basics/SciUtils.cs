@@ -1603,7 +1603,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
         public static string GetDocCommentProperty(SciElement element, string key)
         {
             key = ReplaceNonXmlChars(key);
-            return UnescapeString(element.TagList.GetTagValue(key));
+            // an element with no doc comment (a library's class) has no tag list, as GetDocCommentPropertyIgnoreCase reads it
+            return element.TagList == null ? null : UnescapeString(element.TagList.GetTagValue(key));
         }
 
         public static string GetDocCommentPropertyIgnoreCase(SciElement element, string key)
@@ -3272,6 +3273,28 @@ namespace Elrevia.Together.ModelPerformers.Basics
 
         public static class Generics
         {
+            /// <summary>
+            /// The generic instantiation a type text (e.g. "List<int>") names where the element
+            /// is: one that the element's class already uses under that text, as a member's type;
+            /// null when it uses none.
+            /// </summary>
+            public static SciTemplateInstantiation FindTemplateInstantiationForUsageText(string usageText, SciElement context)
+            {
+                SciClass cls = context as SciClass;
+                if (cls == null && context is SciMember)
+                    cls = ((SciMember)context).ContainingClass;
+                if (usageText == null || cls == null)
+                    return null;
+                string text = usageText.Replace(" ", "");
+                foreach (SciMember member in cls.Members)
+                {
+                    SciType type = member is SciFunction ? ((SciFunction)member).ReturnType : member is SciField ? ((SciField)member).Type : null;
+                    if (type != null && type.ReferencedElement is SciTemplateInstantiation && type.ReferenceText != null && type.ReferenceText.Replace(" ", "") == text)
+                        return (SciTemplateInstantiation)type.ReferencedElement;
+                }
+                return null;
+            }
+
             public static void retrieveGenericParameters(SciTemplate template, ArrayList buffer)
             {
                 ArrayList specializedNames = new ArrayList();

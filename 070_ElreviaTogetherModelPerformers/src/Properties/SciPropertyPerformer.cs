@@ -13,8 +13,6 @@ using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.SCI;
-using Elrevia.Together.OpenAPI3.VersionControl;
-using Elrevia.Together.VFS;
 
 namespace Elrevia.Together.ModelPerformers.Properties
 {
@@ -102,7 +100,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
           propValue = sciElement.Name;
           break;
         case "@New":
-          bool isNew = sciElement.SciProperties[SciProperty.Hides];
+          bool isNew = sciElement.SciProperties[SciProperty.New];
           propValue = isNew.ToString();
           break;
         case "$Override":
@@ -165,7 +163,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
           propValue = SciUtils.GetSciElementAccess(sciElement, parentSciElement);
           break;
         case "$qualified_name":          
-          propValue = SciHelperAccess.SciHelper.GetElementFQN(element);
+          propValue = sciElement.QualifiedName;
           break;
         case "$attributesectionText":
           propValue = SciUtils.GetAttributesText(sciElement);
@@ -204,7 +202,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
       SciElement sciElement = SciUtils.FindCodeElement(element, template);
       // The parent is looked up before the null check because several modifier rules depend on the
       // containing type.
-      SciElement parentSciElement = SciHelperAccess.SciHelper.GetParent(element as Entity);
+      SciElement parentSciElement = SciUtils.FindCodeElement(ModelSearchHelper.GetEntity(element).getParent());
       if(sciElement == null)
         return canSet;
 
@@ -258,7 +256,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
           canSet = sciElement.CanSetName(propValue);
           break;
         case "@New":
-          canSet = SciUtils.CanSetSciProperty(sciElement, parentSciElement, SciProperty.Hides, bool.TrueString.Equals(propValue));
+          canSet = SciUtils.CanSetSciProperty(sciElement, parentSciElement, SciProperty.New, bool.TrueString.Equals(propValue));
           break;
         case "$Override":
           canSet = SciUtils.CanSetSciProperty(sciElement, parentSciElement, SciProperty.Override, bool.TrueString.Equals(propValue));
@@ -385,7 +383,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 			SciElement sciElement = SciUtils.FindCodeElement(element, aTemplate);
 			if(sciElement == null) 
         return null;
-      SciElement parentSciElement = SciHelperAccess.SciHelper.GetParent(element as Entity);
+      SciElement parentSciElement = SciUtils.FindCodeElement(ModelSearchHelper.GetEntity(element).getParent());
       switch(propName)
       {
         // METAMODEL PROPERTIES
@@ -433,7 +431,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
           MetaInfo mi = ModelAccess.getInstance().getMetaInfo(parentRC);
           if(!"mt:Class".Equals(mi.TheMetaType) && !"mt:Interface".Equals(mi.TheMetaType) && !"mt:Struct".Equals(mi.TheMetaType))
             break;
-          success = SciUtils.SetSciProperty(sciElement, SciProperty.Hides, bool.TrueString.Equals(propValue));
+          success = SciUtils.SetSciProperty(sciElement, SciProperty.New, bool.TrueString.Equals(propValue));
           break;
         case "$Override":
           success = SciUtils.SetSciProperty(sciElement, SciProperty.Override, bool.TrueString.Equals(propValue));
@@ -636,7 +634,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
         {
           string value = GetValue(element, name);
           if(value == null) continue;
-          IProperty p = new PropertyAdapter(name, value, element);
+          Property p = new PropertyAdapter(name, value, element);
           propertyPairs.Add(p);
         }
 
