@@ -52,6 +52,7 @@ namespace IdeHost
                 addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Class", "Package", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
+                addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
@@ -134,9 +135,9 @@ namespace IdeHost
         }
 
         /// <summary>folder [class]: the folder opened as a C# project with model support; a class
-        /// created in the project, an attribute added to it and the given class deleted, each a
-        /// command through 070's performers inside a model transaction, then the last command the
-        /// undo service kept undone; prints the source lines after each step.</summary>
+        /// created in the project, an attribute added to it, the class renamed and the given class
+        /// deleted, each a command through 070's performers inside a model transaction, then the
+        /// last command the undo service kept undone; prints the source lines after each step.</summary>
         public static int Edit(string[] args)
         {
             JobsModeling.StartCore(new CSharpExtension());
@@ -169,6 +170,10 @@ namespace IdeHost
             Entity attribute = Run("add attribute", () => created.createChildEntity("Attribute", null));
             Console.WriteLine("attribute: " + (attribute == null ? "none" : attribute.getUniqueName().getName() + " in " + createdName));
             if (attribute != null) PrintClass(args[0], attribute.getUniqueName().getName());
+            string newName = createdName + "Renamed";
+            Run("rename class", () => { created.setPropertyValue("$name", newName, null); return created; });
+            Console.WriteLine("renamed: {0} -> {1}", createdName, created.getUniqueName().getName());
+            PrintClass(args[0], newName);
             Entity doomed = args.Length > 1 ? Find(project, "Class", args[1]) : null;
             if (doomed != null)
             {

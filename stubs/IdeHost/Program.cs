@@ -114,7 +114,7 @@ namespace IdeHost
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "together-model", "folder: the folder opened as a C# project; its packages, classes, attributes and operations, as the code-model performers' child performers give them, listed through ModelAccess (070, 078, 085)", (Job)Jobs070.ListModel },
-            new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
+            new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it, the class renamed and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
         };
 
         [STAThread]

@@ -2797,6 +2797,66 @@ namespace Elrevia.Together.ModelPerformers.Basics
             return result;
         }
 
+        /// <summary>The attribute sections of an element, as GetAttributes reads them.</summary>
+        public static StringCollection GetAttributeSectionNames(SciElement sciElement)
+        {
+            return GetAttributes(sciElement);
+        }
+
+        /// <summary>The inheritances of a class's extends or implements list as one text: "A, B".</summary>
+        public static string ParseInheritenceList(IEnumerable inheritences)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (SciInheritance inheritance in inheritences)
+            {
+                if (text.Length > 0)
+                    text.Append(", ");
+                text.Append(inheritance.ReferenceText);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// The class's extends list ("Generalization Link") or implements list (any other link)
+        /// made to name exactly these types: inheritances not named are deleted, missing ones are
+        /// made by the project's factory and pasted; no names clear the list. False when the code
+        /// model refuses a step.
+        /// </summary>
+        public static bool UpdateMembers(Entity target, string[] names, string linkMetaclass)
+        {
+            SciClass cls = FindCodeElement(target) as SciClass;
+            if (cls == null)
+                return false;
+            SciInheritanceList list = "Generalization Link".Equals(linkMetaclass) ? cls.ExtendsList : cls.ImplementsList;
+            ArrayList wanted = new ArrayList();
+            if (names != null)
+                foreach (string name in names)
+                    if (name.Trim().Length > 0)
+                        wanted.Add(name.Trim());
+            ArrayList present = new ArrayList();
+            foreach (SciInheritance inheritance in list.Inheritences)
+                present.Add(inheritance);
+            foreach (SciInheritance inheritance in present)
+            {
+                if (wanted.Contains(inheritance.ReferenceText))
+                    wanted.Remove(inheritance.ReferenceText);
+                else if (inheritance.CanDelete())
+                    inheritance.Delete();
+                else
+                    return false;
+            }
+            foreach (string name in wanted)
+            {
+                SciInheritance inheritance = cls.Project.GetFactory().NewInheritance();
+                if (inheritance == null || !inheritance.CanSetReferenceText(name))
+                    return false;
+                inheritance.ReferenceText = name;
+                if (!list.CanPaste(inheritance, null, false) || list.Paste(inheritance, null, false) == null)
+                    return false;
+            }
+            return true;
+        }
+
         public static string GetAttributesText(SciElement sciElement)
         {
             SciLanguageHelper sciHelper = sciElement.Project.GetLanguageHelper();

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Specialized;
 
 using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
-using Elrevia.Together.OpenAPI3.Model.DiagramModels;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension;
@@ -11,20 +10,15 @@ using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
-using Elrevia.Together.PropertyPerformerAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util.Persistence;
-using Elrevia.Together.InternalAPI.Model;
-using Elrevia.Together.InternalAPI.Model.SCI;
 using Elrevia.Together.InternalAPI.Util;
 
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.ModelPerformers.Generics;
 
 using Elrevia.Together.ModelPerformers.Properties.Adapters;
 
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
 
 namespace Elrevia.Together.ModelPerformers.Properties
 {
@@ -448,8 +442,8 @@ namespace Elrevia.Together.ModelPerformers.Properties
 					string extendsComponent = extendsComponents[0].Trim();
 					SciClass referenced = SciUtils.FindSciClass(extendsComponent, cl);
 					// An unresolved name or a value-type target leaves the result false.
-					if ((null != referenced) && !referenced.SciProperties[SciProperty.ValueType]) // Structs should not generalize to Classes or vice-versa
-						valid = SciUtils.CanGeneralize(cl, referenced);
+					if ((null != referenced) && referenced.Kind != SciElementKind.Struct) // Structs should not generalize to Classes or vice-versa
+						valid = SciUtils.IsGoodClassGeneralizee(cl, referenced);
 				}	
 			}
 			
@@ -487,7 +481,7 @@ namespace Elrevia.Together.ModelPerformers.Properties
 						break;
 					}					
 							
-					valid = SciUtils.CanImplement(cl, searched);
+					valid = SciUtils.IsImplementationLinkOk(cl, searched);
 					if (false == valid)
 						break;
 				}

@@ -1,7 +1,6 @@
 using System.Collections;
 
 using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
-using Elrevia.Together.OpenAPI3.Model.DiagramModels;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension;
@@ -9,17 +8,14 @@ using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Properties;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
-using Elrevia.Together.PropertyPerformerAPI;
 using Elrevia.Together.InternalAPI.Diagnostics;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.ModelPerformers.Generics;
 
 using Elrevia.Together.ModelPerformers.Properties.Adapters;
 
 using Elrevia.SCI;
-using Elrevia.SCI.CSharp;
 
 namespace Elrevia.Together.ModelPerformers.Properties
 {

@@ -49,6 +49,8 @@ namespace Elrevia.Tests.P070
             string folder = Path.Combine(Path.GetTempPath(), "P070-" + System.Guid.NewGuid().ToString("N"), "P070List");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle { int radius; public void Draw() { } } interface IShape { } }");
+            // the code model's start, as the core's package entry runs it (a test before may have replaced its listeners)
+            Elrevia.SCI.Initializer.IDERegister();
             IOTAProject otaProject = IdeHost.Jobs030.OpenProject(folder, OTAIDEPersonalities.sCSharpPersonality);
             ((IdeHost.OTAService)ElreviaIDE.OTAService).Notify(otaProject.FileName, OTAFileNotification.ofnFileOpened);
 
