@@ -1603,7 +1603,8 @@ namespace Elrevia.Together.ModelPerformers.Basics
         public static string GetDocCommentProperty(SciElement element, string key)
         {
             key = ReplaceNonXmlChars(key);
-            return UnescapeString(element.TagList.GetTagValue(key));
+            // an element with no doc comment (a library's class) has no tag list, as GetDocCommentPropertyIgnoreCase reads it
+            return element.TagList == null ? null : UnescapeString(element.TagList.GetTagValue(key));
         }
 
         public static string GetDocCommentPropertyIgnoreCase(SciElement element, string key)
@@ -2796,6 +2797,66 @@ namespace Elrevia.Together.ModelPerformers.Basics
             return result;
         }
 
+        /// <summary>The attribute sections of an element, as GetAttributes reads them.</summary>
+        public static StringCollection GetAttributeSectionNames(SciElement sciElement)
+        {
+            return GetAttributes(sciElement);
+        }
+
+        /// <summary>The inheritances of a class's extends or implements list as one text: "A, B".</summary>
+        public static string ParseInheritenceList(IEnumerable inheritences)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (SciInheritance inheritance in inheritences)
+            {
+                if (text.Length > 0)
+                    text.Append(", ");
+                text.Append(inheritance.ReferenceText);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// The class's extends list ("Generalization Link") or implements list (any other link)
+        /// made to name exactly these types: inheritances not named are deleted, missing ones are
+        /// made by the project's factory and pasted; no names clear the list. False when the code
+        /// model refuses a step.
+        /// </summary>
+        public static bool UpdateMembers(Entity target, string[] names, string linkMetaclass)
+        {
+            SciClass cls = FindCodeElement(target) as SciClass;
+            if (cls == null)
+                return false;
+            SciInheritanceList list = "Generalization Link".Equals(linkMetaclass) ? cls.ExtendsList : cls.ImplementsList;
+            ArrayList wanted = new ArrayList();
+            if (names != null)
+                foreach (string name in names)
+                    if (name.Trim().Length > 0)
+                        wanted.Add(name.Trim());
+            ArrayList present = new ArrayList();
+            foreach (SciInheritance inheritance in list.Inheritences)
+                present.Add(inheritance);
+            foreach (SciInheritance inheritance in present)
+            {
+                if (wanted.Contains(inheritance.ReferenceText))
+                    wanted.Remove(inheritance.ReferenceText);
+                else if (inheritance.CanDelete())
+                    inheritance.Delete();
+                else
+                    return false;
+            }
+            foreach (string name in wanted)
+            {
+                SciInheritance inheritance = cls.Project.GetFactory().NewInheritance();
+                if (inheritance == null || !inheritance.CanSetReferenceText(name))
+                    return false;
+                inheritance.ReferenceText = name;
+                if (!list.CanPaste(inheritance, null, false) || list.Paste(inheritance, null, false) == null)
+                    return false;
+            }
+            return true;
+        }
+
         public static string GetAttributesText(SciElement sciElement)
         {
             SciLanguageHelper sciHelper = sciElement.Project.GetLanguageHelper();
@@ -3272,6 +3333,28 @@ namespace Elrevia.Together.ModelPerformers.Basics
 
         public static class Generics
         {
+            /// <summary>
+            /// The generic instantiation a type text (e.g. "List<int>") names where the element
+            /// is: one that the element's class already uses under that text, as a member's type;
+            /// null when it uses none.
+            /// </summary>
+            public static SciTemplateInstantiation FindTemplateInstantiationForUsageText(string usageText, SciElement context)
+            {
+                SciClass cls = context as SciClass;
+                if (cls == null && context is SciMember)
+                    cls = ((SciMember)context).ContainingClass;
+                if (usageText == null || cls == null)
+                    return null;
+                string text = usageText.Replace(" ", "");
+                foreach (SciMember member in cls.Members)
+                {
+                    SciType type = member is SciFunction ? ((SciFunction)member).ReturnType : member is SciField ? ((SciField)member).Type : null;
+                    if (type != null && type.ReferencedElement is SciTemplateInstantiation && type.ReferenceText != null && type.ReferenceText.Replace(" ", "") == text)
+                        return (SciTemplateInstantiation)type.ReferencedElement;
+                }
+                return null;
+            }
+
             public static void retrieveGenericParameters(SciTemplate template, ArrayList buffer)
             {
                 ArrayList specializedNames = new ArrayList();
