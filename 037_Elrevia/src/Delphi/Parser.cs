@@ -454,6 +454,7 @@ namespace Elrevia.Delphi
 			NodeList section = new NodeList();
 			DeclarationSections(section, false);
 			unit.implementationSection = At(new UsesSectionNode(uses, section, Node.Kind.ImplementationSection, insert), start);
+			LinkImplementations(unit);
 			int initStart = Scanner.CurrentOffset;
 			Statement init = null, final = null;
 			if (Accept(Token.Initialization))
@@ -469,6 +470,94 @@ namespace Elrevia.Delphi
 			Expect(Token.End);
 			Expect('.');
 			unit.endLoc = Scanner.LastMark;
+		}
+
+		/// <summary>
+		/// Links each routine declared in the unit (a class's method, or a routine of the
+		/// interface section) to its implementation (MethodNode.implNode, the declaration's body
+		/// derived from it), which the updaters, the CodeDom converter and the refactorings read:
+		/// by the qualified name, and among overloads by the number of parameters.
+		/// </summary>
+		private static void LinkImplementations(UnitNode unit)
+		{
+			Hashtable declarations = new Hashtable(StringComparer.OrdinalIgnoreCase);
+			Node.Visitor collect = delegate(Node node)
+			{
+				AggregateNode aggregate = node as AggregateNode;
+				if (aggregate == null || aggregate.members == null)
+					return;
+				foreach (Node section in aggregate.members)
+				{
+					NodeList list = section as NodeList;
+					if (list == null)
+						continue;
+					foreach (Node member in list)
+					{
+						MethodNode method = member as MethodNode;
+						if (method != null && method.body == null)
+							AddDeclaration(declarations, Node.NameOf(aggregate.name) + "." + Node.NameOf(method.name), method);
+					}
+				}
+			};
+			if (unit.interfaceSection != null && unit.interfaceSection.section != null)
+			{
+				unit.interfaceSection.section.ForEach(collect);
+				foreach (Node node in unit.interfaceSection.section)
+				{
+					MethodNode routine = node as MethodNode;
+					if (routine != null && routine.body == null)
+						AddDeclaration(declarations, Node.NameOf(routine.name), routine);
+				}
+			}
+			if (unit.implementationSection == null || unit.implementationSection.section == null)
+				return;
+			unit.implementationSection.section.ForEach(collect);
+			foreach (Node node in unit.implementationSection.section)
+			{
+				MethodNode body = node as MethodNode;
+				if (body == null || body.body == null)
+					continue;
+				ArrayList candidates = (ArrayList)declarations[QualifiedName(Node.NameOf(body.name))];
+				if (candidates == null)
+					continue;
+				int count = ParameterCount(body);
+				foreach (MethodNode declaration in candidates)
+				{
+					if (declaration.implNode == null && (candidates.Count == 1 || ParameterCount(declaration) == count))
+					{
+						declaration.implNode = body;
+						declaration.body = body.body;
+						declaration.derivedBody = true;
+						break;
+					}
+				}
+			}
+		}
+
+		/// <summary>A body's name from its last two parts: "TOuter.TInner.Run" is TInner's Run.</summary>
+		private static string QualifiedName(string name)
+		{
+			int last = name.LastIndexOf('.');
+			int before = last > 0 ? name.LastIndexOf('.', last - 1) : -1;
+			return before >= 0 ? name.Substring(before + 1) : name;
+		}
+
+		private static void AddDeclaration(Hashtable declarations, string name, MethodNode method)
+		{
+			ArrayList list = (ArrayList)declarations[name];
+			if (list == null)
+				declarations[name] = list = new ArrayList();
+			if (!list.Contains(method))
+				list.Add(method);
+		}
+
+		private static int ParameterCount(MethodNode method)
+		{
+			int count = 0;
+			if (method.parms != null)
+				foreach (FormalParamNode parm in method.parms)
+					count += parm.name is NodeList ? ((NodeList)parm.name).Count : 1;
+			return count;
 		}
 
 		/// <summary>program/library Name; uses ...; declarations begin ... end.</summary>

@@ -74,5 +74,27 @@ namespace Elrevia.Tests.P037
             Assert.Equal(19, errors[0].Start.Column);
             Assert.Equal("'identifier' expected but ';' found", errors[0].Text);
         }
+    
+        [Fact]
+        public void EachDeclaredMethodIsLinkedToItsImplementationOverloadsByTheirParameters()
+        {
+            string file = Unit("Runner.pas", "unit Runner;\n\ninterface\n\ntype\n  TRunner = class\n    procedure Run; overload;\n    procedure Run(A, B: Integer); overload;\n  end;\n\nimplementation\n\nprocedure TRunner.Run(A, B: Integer);\nbegin\nend;\n\nprocedure TRunner.Run;\nbegin\nend;\n\nend.\n");
+
+            Elrevia.Delphi.CompiledNode unit = IdeHost.Jobs037.Open(file).CompiledNode;
+            System.Collections.Generic.List<Elrevia.Delphi.MethodNode> declared = new System.Collections.Generic.List<Elrevia.Delphi.MethodNode>();
+            unit.ForEach(delegate(Elrevia.Delphi.Node node) {
+                Elrevia.Delphi.MethodNode method = node as Elrevia.Delphi.MethodNode;
+                if (method != null && method.implNode != null)
+                    declared.Add(method);
+            });
+
+            Assert.Equal(2, declared.Count);
+            foreach (Elrevia.Delphi.MethodNode method in declared)
+            {
+                Assert.Equal(method.parms == null || method.parms.Count == 0, method.implNode.parms == null || method.implNode.parms.Count == 0);
+                Assert.Same(method.implNode.body, method.body);
+                Assert.True(method.implNode.startLoc > method.startLoc);
+            }
+        }
     }
 }
