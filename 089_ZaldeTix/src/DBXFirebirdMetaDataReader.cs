@@ -77,7 +77,7 @@ namespace ZaldeTix
             }
         }
 
-        public class Tibase_const
+        public partial class Tibase_const
         {
             /// <summary>
             /// Tibase_const gets its own class-reference object, and no FClassParent is set for it

@@ -10,7 +10,7 @@ using Elrevia.Delphi;
 /// queries in a cursor that maps native field codes to those types.
 /// </summary>
 [TUnitName("ZaldeTix.DBXFirebirdMetaDataReader")]
-public class TDBXFirebirdCustomMetaDataReader : TDBXBaseMetaDataReader
+public partial class TDBXFirebirdCustomMetaDataReader : TDBXBaseMetaDataReader
 {
     public bool FDefaultCharSetIsUnicode;
     internal TDBXDataTypeDescription[] FAlltypes;

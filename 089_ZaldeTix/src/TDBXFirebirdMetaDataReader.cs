@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXFirebirdMetaDataReader")]
-    public class TDBXFirebirdMetaDataReader : TDBXFirebirdCustomMetaDataReader
+    public partial class TDBXFirebirdMetaDataReader : TDBXFirebirdCustomMetaDataReader
     {
 
         /// <remarks>

@@ -6,7 +6,7 @@ using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
 [TUnitName("ZaldeTix.DBXFirebirdMetaDataReader")]
-public class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
+public partial class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
 {
     internal TDBXFirebirdCustomMetaDataReader FCustomProvider;
     internal int FOrdinalTypeName;
@@ -330,7 +330,7 @@ public class TDBXFirebirdTypeFilterCursor : TDBXCustomMetaDataTable
         return result;
     }
 
-    public class Tibase_const
+    public partial class Tibase_const
     {
         public const byte FBlr_text = (byte)(14);
         public const byte FBlr_text2 = (byte)(15);
