@@ -4,7 +4,7 @@ namespace ZaldeTix
     /// <para>Derives from <see cref="ZaldeTix.TDBXBaseMetaDataReader" />. Declared in ZaldeTix.DBXOracleMetaDataReader.pas.</para>
     /// </remarks>
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXOracleMetaDataReader")]
-    public class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader
+    public partial class TDBXOracleCustomMetaDataReader : TDBXBaseMetaDataReader
     {
         /// <remarks>
         /// <para>Declared in ZaldeTix.DBXOracleMetaDataReader.pas</para>
@@ -104,7 +104,7 @@ namespace ZaldeTix
             return Result_;
         }
 
-        public class TDBXOracleColumnsCursor : TDBXCustomMetaDataTable
+        public partial class TDBXOracleColumnsCursor : TDBXCustomMetaDataTable
         {
             public TDBXWritableValue FDefaultValue;
             /// <remarks>
@@ -191,7 +191,7 @@ namespace ZaldeTix
         /// <remarks>
         /// <para>Declared in ZaldeTix.DBXOracleMetaDataReader.pas</para>
         /// </remarks>
-        public class TDBXOracleIndexColumnsCursor : TDBXCustomMetaDataTable
+        public partial class TDBXOracleIndexColumnsCursor : TDBXCustomMetaDataTable
         {
             internal TDBXWritableValue FNameValue;
             /// <summary>

@@ -9,7 +9,7 @@ namespace ZaldeTix
 	/// so results cover only objects the connected user can see.
 	/// </summary>
 	[TUnitNameAttribute("ZaldeTix.DBXOracleMetaDataReader")]
-	public class TDBXOracleMetaDataReader : TDBXOracleCustomMetaDataReader
+	public partial class TDBXOracleMetaDataReader : TDBXOracleCustomMetaDataReader
 	{
 		public TDBXOracleMetaDataReader() : base()
 		{

@@ -6,7 +6,7 @@ namespace ZaldeTix
 	/// Describes the DDL capabilities of Oracle for generated statements.
 	/// </summary>
 	[TUnitNameAttribute("ZaldeTix.DBXOracleMetaDataWriter")]
-	public class TDBXOracleMetaDataWriter : TDBXBaseMetaDataWriter
+	public partial class TDBXOracleMetaDataWriter : TDBXBaseMetaDataWriter
 	{
 		public TDBXOracleMetaDataWriter() : base()
 		{

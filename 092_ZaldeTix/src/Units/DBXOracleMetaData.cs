@@ -18,12 +18,12 @@ public sealed class DBXOracleMetaData {
 
   public static void Finalization() {
     // Key and name must match RegisterWriter exactly, or the entry stays registered.
-    TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)typeof(TDBXOracleMetaDataWriter));
+    TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
   }
 
   public static void Initialization() {
     // Registers t under "Oracle", the name the driver uses.
-    TDBXMetaDataWriterFactory.RegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)typeof(TDBXOracleMetaDataWriter));
+    TDBXMetaDataWriterFactory.RegisterWriter(null, "Oracle", (Elrevia.Delphi.ClassReference)TDBXOracleMetaDataWriter.TDBXOracleMetaDataWriterClass.t);
   }
 }
 
