@@ -1,11 +1,12 @@
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.StdActnMenus {
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi.Units;
-using Graphics;
+using Elrevia.Vcl.ActnCtrls;
+using Elrevia.Vcl.ActnMenus;
+using Elrevia.Vcl.Buttons;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Types;
 
 public partial class TStandardDropDownButton : TCustomDropDownButton
 {
@@ -23,9 +24,9 @@ public partial class TStandardDropDownButton : TCustomDropDownButton
         DrawButtonFrame (this, ARect, Down || DroppedDown);
     }
 
-    protected internal override TCustomActionBar.__Global GetPopupClass ()
+    protected internal override TCustomActionPopupMenu.TPopupMenuClass GetPopupClass ()
     {
-        return TStandardMenuPopup.__Global.Instance;
+        return TStandardMenuPopup.cm.lx;
     }
 
     public TStandardDropDownButton (System.ComponentModel.Component AOwner) : base (AOwner)
@@ -42,8 +43,8 @@ public partial class TStandardDropDownButton : TCustomDropDownButton
         // a flat button shows no frame.
         if (Self.Enabled && ((Self.FState == TButtonState.bsDown) || !Self.Flat || Self.MouseInControl || Self.IsChecked ()))
         {
-            Colors[0] = GraphUtil.GetHighLightColor (Self.Color, 19);
-            Colors[1] = GraphUtil.GetShadowColor (Self.Color, -50);
+            Colors[0] = Elrevia.Vcl.GraphUtil.Unit.GetHighLightColor (Self.Color, 19);
+            Colors[1] = Elrevia.Vcl.GraphUtil.Unit.GetShadowColor (Self.Color, -50);
 
             // Top and left use the highlight colour when raised and the shadow colour when down;
             // bottom and right swap them, which gives the raised or sunken edge.
@@ -60,4 +61,4 @@ public partial class TStandardDropDownButton : TCustomDropDownButton
     }
 }
 
-} // namespace Elrevia.Vcl
+} // namespace Elrevia.Vcl.StdActnMenus

@@ -164,5 +164,46 @@ namespace IdeHost
             }
             return 0;
         }
+
+        /// <summary>
+        /// The action-bar styles: the standard style's unit registers it (RegisterActnBarStyle), the
+        /// registered styles are listed, and the one named is picked for a manager whose tool bar
+        /// then takes the style's colour map and item controls.
+        /// </summary>
+        public static int Styles(string[] args)
+        {
+            string Name = args.Length > 0 ? args[0] : "Standard";
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdStyleActnCtrls.Unit).TypeHandle);
+            TActionBarStyleList Styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles;
+            for (int I = 0; I < Styles.Count; I++)
+                Console.WriteLine("style {0}: {1} ({2})", I, Styles.get_Strings(I), Styles[I].GetType().Name);
+            int Index = Styles.IndexOf(Name);
+            if (Index == -1) { Console.Error.WriteLine("no style named {0}", Name); return 1; }
+
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TActionManager Manager = MakeManager(Form);
+            Manager.Style = Styles[Index];
+            var Style = (Elrevia.Vcl.ActnMenus.TActionBarStyleEx)Manager.Style;
+            var MenuBar = new Elrevia.Vcl.ActnMenus.TActionMainMenuBar(Form);
+            var ToolBar = new Elrevia.Vcl.ActnCtrls.TActionToolBar(Form);
+            Console.WriteLine("picked: {0}; it names for the menu bar {1}, {2}, popups {3}; for the tool bar {4}, {5}, popups {6}; scroll button {7}",
+                Style.GetStyleName(), Style.GetColorMapClass(MenuBar).InstanceType().Name, Style.GetControlClass(MenuBar, Manager.ActionBars[0].Items[0]).InstanceType().Name,
+                Style.GetPopupClass(MenuBar).InstanceType().Name, Style.GetColorMapClass(ToolBar).InstanceType().Name,
+                Style.GetControlClass(ToolBar, Manager.ActionBars[1].Items[0]).InstanceType().Name, Style.GetPopupClass(ToolBar).InstanceType().Name,
+                Style.GetScrollBtnClass().InstanceType().Name);
+            var Map = (TCustomActionBarColorMap)Style.GetColorMapClass(ToolBar).__n44d8890f883820620ec58307(Form);
+            foreach (string Color in MapColors) {
+                var Value = (Elrevia.Vcl.Graphics.TColor)typeof(TCustomActionBarColorMap).GetProperty(Color).GetValue(Map);
+                Console.WriteLine("  {0,-18} {1}", Color, Elrevia.Vcl.Graphics.Unit.ColorToString(Value));
+            }
+            // Shown, the tool bar makes the style's controls, which measure their captions on the form's window.
+            ToolBar.Parent = Form;
+            try {
+                Manager.ActionBars[1].ActionBar = ToolBar;
+            } catch (EntryPointNotFoundException e) {
+                Console.WriteLine("the tool bar's {0} stops at {1} (Win32)", ToolBar.Items[0].Control.GetType().Name, e.Message.Split(' ')[0]);
+            }
+            return 0;
+        }
     }
 }

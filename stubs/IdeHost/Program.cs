@@ -114,6 +114,7 @@ namespace IdeHost
             new object[] { "together-create-class", "folder: the folder opened as a C# project, listed under the model, and a class created in it through the code-model performers' CreateClassPerformer (070, 078, 085)", (Job)Jobs070.CreateClass },
             new object[] { "dbx-connect-mysql", "folder connection [user password]: the MySQL driver's unit registers its driver class by name; then as dbx-connect, the connection opening through TDBXMySQLDriver, which stops at the native library's load (091)", (Job)Jobs091.Connect },
             new object[] { "customize", "the action manager's customize action (TCustomizeActionBars) run: its customize dialog shown for the manager, which stops at its form's windows (018)", (Job)Jobs018.Customize },
+            new object[] { "styles", "[name]: the standard style registered by its unit (RegisterActnBarStyle), the registered styles listed, the one named (default Standard) picked for a manager: its tool bar's colour map, colours and item controls (018)", (Job)Jobs018.Styles },
         };
 
         [STAThread]

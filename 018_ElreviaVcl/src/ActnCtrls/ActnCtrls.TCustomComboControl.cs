@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.ActnCtrls
   /// A toolbar item that hosts a drop-down list. The item keeps its list in step for parent,
   /// action, drag mode, visibility, painting and bounds, so both move and show as one control.
   /// </summary>
-  public class TCustomComboControl : TCustomActionControl
+  public partial class TCustomComboControl : TCustomActionControl
   {
 
     #region Fields

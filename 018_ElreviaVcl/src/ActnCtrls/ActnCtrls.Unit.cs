@@ -3,7 +3,7 @@ using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.GraphUtil;
 namespace Elrevia.Vcl.ActnCtrls
 {
-	public class Unit
+	public partial class Unit
 	{
 		internal static readonly int[] cOrdinalValues = {0, 1}
 		;

@@ -21,6 +21,12 @@ namespace Elrevia.Vcl.ActnMenus
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
         public abstract TCustomActionPopupMenu.TPopupMenuClass GetPopupClass(TCustomActionBar ActionBar);
+
+        /// <summary>The class of a customize popup's add/remove items.</summary>
+        public virtual TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar) => TCustomAddRemoveItem.bp.Instance;
+
+        /// <summary>The class of a tool bar's scroll button.</summary>
+        public virtual Elrevia.Vcl.ActnCtrls.TCustomToolScrollBtn.bq GetScrollBtnClass() => Elrevia.Vcl.ActnCtrls.TCustomToolScrollBtn.bq.Instance;
     }
 
     /// <summary>Alias for TCustomActionPopupMenu's class, resolved through GetOriginalType.</summary>

@@ -6,7 +6,7 @@ namespace Elrevia {
 			/// Represents a TStandardMenuItem objects.
 			/// </summary>
 			#pragma warning restore 1587
-			public class TStandardMenuItem : Elrevia.Vcl.ActnMenus.TCustomMenuItem {
+			public partial class TStandardMenuItem : Elrevia.Vcl.ActnMenus.TCustomMenuItem {
 				#region 'Public' section
 				static TStandardMenuItem() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 				public TStandardMenuItem(System.ComponentModel.Component AOwner) : base(AOwner) {
@@ -135,8 +135,8 @@ namespace Elrevia {
 							if (((int) Elrevia.Vcl.Classes.TComponentHelper.get_ComponentState(this) & 16) == 0) {
 								// The frame is pulled in by the Unit.c values at a top or bottom
 								// menu edge, so it does not overlap the edge lines of the menu.
-								ARect.Top = ARect.Top + Unit.c[((Edges & Elrevia.Vcl.ActnMenus.TMenuEdges.ebTop) != 0) ? 1 : 0];
-								ARect.Bottom = ARect.Bottom - Unit.c[((Edges & Elrevia.Vcl.ActnMenus.TMenuEdges.ebBottom) != 0) ? 1 : 0];
+								ARect.Top = ARect.Top + Unit.Offsets[((Edges & Elrevia.Vcl.ActnMenus.TMenuEdges.ebTop) != 0) ? 1 : 0];
+								ARect.Bottom = ARect.Bottom - Unit.Offsets[((Edges & Elrevia.Vcl.ActnMenus.TMenuEdges.ebBottom) != 0) ? 1 : 0];
 								FrameColors[0] = Menu.ColorMap.FrameTopLeftInner;
 								FrameColors[1] = Menu.ColorMap.FrameBottomRightInner;
 								Canvas.Pen.Color = FrameColors[IsChecked() ? 1 : 0];
@@ -192,7 +192,7 @@ namespace Elrevia {
 			/// Represents a TStandardMenuButton objects.
 			/// </summary>
 			#pragma warning restore 1587
-			public class TStandardMenuButton : Elrevia.Vcl.ActnMenus.TCustomMenuButton {
+			public partial class TStandardMenuButton : Elrevia.Vcl.ActnMenus.TCustomMenuButton {
 				#region 'Public' section
 				static TStandardMenuButton() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 				public TStandardMenuButton(System.ComponentModel.Component AOwner) : base(AOwner) {
@@ -292,7 +292,7 @@ namespace Elrevia {
 			/// Represents a TStandardToolScrollBtn objects.
 			/// </summary>
 			#pragma warning restore 1587
-			public class TStandardToolScrollBtn : Elrevia.Vcl.ActnCtrls.TCustomToolScrollBtn {
+			public partial class TStandardToolScrollBtn : Elrevia.Vcl.ActnCtrls.TCustomToolScrollBtn {
 				#region 'Public' section
 				static TStandardToolScrollBtn() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 				public TStandardToolScrollBtn(System.ComponentModel.Component AOwner) : base(AOwner) {
@@ -323,7 +323,7 @@ namespace Elrevia {
 			/// Represents a TStandardMenuExpandBtn objects.
 			/// </summary>
 			#pragma warning restore 1587
-			public class TStandardMenuExpandBtn : Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtn {
+			public partial class TStandardMenuExpandBtn : Elrevia.Vcl.ActnMenus.TCustomMenuExpandBtn {
 				#region 'Public' section
 				static TStandardMenuExpandBtn() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 				public TStandardMenuExpandBtn(System.ComponentModel.Component AOwner) : base(AOwner) {
@@ -371,7 +371,7 @@ namespace Elrevia {
 			/// Represents a TStandardMenuPopup objects.
 			/// </summary>
 			#pragma warning restore 1587
-			public class TStandardMenuPopup : Elrevia.Vcl.ActnMenus.TCustomActionPopupMenu {
+			public partial class TStandardMenuPopup : Elrevia.Vcl.ActnMenus.TCustomActionPopupMenu {
 				#region 'Public' section
 				static TStandardMenuPopup() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 				public TStandardMenuPopup(System.ComponentModel.Component AOwner) : base(AOwner) {
@@ -379,7 +379,7 @@ namespace Elrevia {
 				}
 				#endregion 'Public' section
 				#region 'Protected' section
-				protected internal override bool CanAutoSize(ref int NewWidth, ref int NewHeight) {
+				protected override bool CanAutoSize(ref int NewWidth, ref int NewHeight) {
 					bool i;
 					i = base.CanAutoSize(ref NewWidth, ref NewHeight);
 					// One extra pixel of height is added after the base size is worked out,

@@ -22,7 +22,6 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.XPStyleActnCtrls;
 using Action = Elrevia.Vcl.ActnList.TContainedAction;
 using Object = System.Object;
 

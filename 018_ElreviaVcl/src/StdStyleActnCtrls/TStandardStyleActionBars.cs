@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.StdStyleActnCtrls
 		}
 		
 		[return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
-		public override TCustomActionPopupMenu.ba GetPopupClass(TCustomActionBar ActionBar)
+		public override TCustomActionPopupMenu.TPopupMenuClass GetPopupClass(TCustomActionBar ActionBar)
 		{
 			// Toolbars use the customise popup and all other bars use the standard menu popup.
 			if (ActionBar is TCustomActionToolBar) return TStandardCustomizePopup.co.lz; else return TStandardMenuPopup.cm.lx;

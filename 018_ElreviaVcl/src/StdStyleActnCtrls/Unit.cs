@@ -18,7 +18,6 @@ using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.ToolWin;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Windows;
-using Elrevia.Vcl.XPStyleActnCtrls;
 using Elrevia.Vcl.StdActnMenus;
 
 namespace Elrevia.Vcl.StdStyleActnCtrls

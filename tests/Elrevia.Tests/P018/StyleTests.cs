@@ -38,5 +38,27 @@ namespace Elrevia.Tests.P018
             Elrevia.Vcl.ActnMenus.Unit.UnRegisterActnBarStyle(Style);
             Assert.True(Elrevia.Vcl.ActnMan.Unit.ActionBarStyles == null || Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOf("P018 Style") == -1);
         }
+
+        [Fact]
+        public void TheStandardStyleIsRegisteredByItsUnitAndNamesTheStandardControlsAndColorMap()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdStyleActnCtrls.Unit).TypeHandle);
+            var Style = Elrevia.Vcl.StdStyleActnCtrls.Unit.StandardStyle;
+            Elrevia.Vcl.ActnMenus.Unit.RegisterActnBarStyle(Style);
+            Assert.Same(Style, Elrevia.Vcl.ActnMan.Unit.ActionBarStyles[Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOf("Standard")]);
+
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            var ToolBar = new Elrevia.Vcl.ActnCtrls.TActionToolBar(Form);
+            var MenuBar = new TActionMainMenuBar(Form);
+            // A tool bar's item with sub-items drops them down; a plain one is a button; a menu bar's items are menu buttons.
+            Assert.Equal(typeof(Elrevia.Vcl.StdActnMenus.TStandardDropDownButton), Style.GetControlClass(ToolBar, Manager.ActionBars[0].Items[0]).InstanceType());
+            Assert.Equal(typeof(Elrevia.Vcl.StdActnMenus.TStandardButtonControl), Style.GetControlClass(ToolBar, Manager.ActionBars[1].Items[0]).InstanceType());
+            Assert.Equal(typeof(Elrevia.Vcl.StdActnMenus.TStandardMenuButton), Style.GetControlClass(MenuBar, Manager.ActionBars[0].Items[0]).InstanceType());
+            Assert.Equal(typeof(Elrevia.Vcl.StdActnMenus.TStandardCustomizePopup), Style.GetPopupClass(ToolBar).InstanceType());
+            var Map = (TCustomActionBarColorMap)Style.GetColorMapClass(ToolBar).__n44d8890f883820620ec58307(Form);
+            Assert.Equal(Elrevia.Vcl.Graphics.TColor.clBtnFace, Map.Color);
+            Assert.Equal(Elrevia.Vcl.Graphics.Unit.clMenu, Map.MenuColor);
+        }
     }
 }
