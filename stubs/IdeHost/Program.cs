@@ -131,6 +131,7 @@ namespace IdeHost
             new object[] { "together-open-diagram", "[name ...]: a project's diagram of packages; the model view shown under Xvfb; its open diagram run on the diagram from the tree's context menu, refused by the licence check, then behind it what the action runs after the check: the diagram opened by the diagram manager (043, 033)", (Job)Jobs043.OpenDiagram },
             new object[] { "together-hyperlinks", "name [address]: a package in a project's diagram linked to the diagram and to the address by 082's HyperlinkManager; the links listed and the diagram's followed (082)", (Job)Jobs082.Hyperlinks },
             new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it, the class renamed and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
+            new object[] { "styles", "[name]: the standard style registered by its unit (RegisterActnBarStyle), the registered styles listed, the one named (default Standard) picked for a manager: its tool bar's colour map, colours and item controls (018)", (Job)Jobs018.Styles },
         };
 
         [STAThread]
