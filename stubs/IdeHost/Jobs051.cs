@@ -183,6 +183,59 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// ExtractInterface|ExtractSuperclass class name path ...: the extract dialog (051) for a
+        /// class, as the refactoring's run makes it: the action's worker, searched (init), its
+        /// dialog from the dialog factory, shown by its display; the job lists the controls and
+        /// the members grid, types the new type's name as the user would, prints whether OK is
+        /// enabled (the worker's check) and cancels.
+        /// </summary>
+        public static int ExtractDialog(string[] args)
+        {
+            com.elrevia.tg.sci.SciObject selected = Jobs034.Select(new[] { args[1] }.Concat(args.Skip(3)).ToArray(), 1);
+            if (selected == null)
+                return 1;
+            com.elrevia.refactoring.api.IRefactoring refactoring = null;
+            foreach (com.elrevia.refactoring.api.IRefactoring registered in Elrevia.Together.Refactoring.Platform.PluginRegistrator.getInstance().getRegisteredPlugins())
+                if (registered.getId() == args[0])
+                    refactoring = registered;
+            com.elrevia.refactoring.plugins.movemem.ExtractBase.ClassesAction action = refactoring == null ? null : refactoring.getAction(
+                new com.elrevia.refactoring.api.RefactoringInvocationContext(new com.elrevia.tg.sci.SciObject[] { selected })) as com.elrevia.refactoring.plugins.movemem.ExtractBase.ClassesAction;
+            if (action == null)
+            {
+                Console.WriteLine("no {0} for {1}", args[0], args[1]);
+                return 1;
+            }
+            com.elrevia.refactoring.service.RefactoringWorker worker = ((com.elrevia.refactoring.plugins.movemem.ExtractBase)refactoring).createWorker(action.classes);
+            worker.init();
+            com.elrevia.refactoring.service.ui.RefactoringDialog dialog =
+                com.elrevia.refactoring.service.ui.RefactoringDialogFactoryAccess.getFactory().createRefactoringDialog(worker.getParameters());
+            if (dialog == null)
+            {
+                Console.WriteLine("no dialog for {0}", worker.getParameters().GetType().FullName);
+                return 1;
+            }
+            Console.WriteLine("{0} for {1}", dialog.GetType().FullName, worker.getParameters().GetType().Name);
+            dialog.setWorker(worker);
+            Form form = (Form)dialog;
+            EventHandler shown = null;
+            shown = delegate
+            {
+                form.Shown -= shown;
+                foreach (Control control in form.Controls)
+                    Print(control, "  ");
+                DataGrid grid = (DataGrid)FindControl(form, typeof(DataGrid));
+                foreach (System.Data.DataRowView row in (System.Data.DataView)((CurrencyManager)grid.BindingContext[grid.DataSource, grid.DataMember]).List)
+                    Console.WriteLine("  member {0}{1}", row["$signature"], true.Equals(row["$check"]) ? " (checked)" : "");
+                form.Controls.Find("txtName", true)[0].Text = args[2];
+                Console.WriteLine("typed {0}: OK {1}", args[2], ((Button)form.AcceptButton).Enabled ? "enabled" : "disabled");
+                form.DialogResult = DialogResult.Cancel;
+            };
+            form.Shown += shown;
+            Console.WriteLine("display: {0}", dialog.display() ? "OK" : "cancelled");
+            return 0;
+        }
+
         static Control FindControl(Control parent, Type type)
         {
             foreach (Control control in parent.Controls)

@@ -38,5 +38,36 @@ namespace Elrevia.Tests.P051
             Assert.Contains("member Compare(object) (checked)", output);
             Assert.Contains("picked Demo.Shape: OK enabled", output);
         }
+
+        // The extract interface dialog (051's ExtractInterfaceDialog on ExtractDialogBase) for a
+        // class: its label from its resx, the namespace and members from the parameters; OK
+        // waits for the interface's name.
+        [Fact]
+        public void TheExtractInterfaceDialogEnablesOkOnceTheNameIsTyped()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P051-" + Guid.NewGuid().ToString("N"), "P051Extract");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo { public class Circle : System.IComparable { public Circle(double r) { } public int CompareTo(object o) { return 0; } } }");
+            TextWriter console = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            int result;
+            try
+            {
+                result = IdeHost.Jobs051.ExtractDialog(new[] { "ExtractInterface", "Demo.Circle", "ICircle", folder });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            string output = writer.ToString();
+            Assert.True(result == 0, output);
+            Assert.Contains("ExtractInterfaceDialog for ExtractInterfaceParameters", output);
+            Assert.Contains("Label  \"Interface name:\"", output);
+            Assert.Contains("TextBox txtNamespace \"Demo\"", output);
+            Assert.Contains("member CompareTo(object)", output);
+            Assert.True(output.Contains("typed ICircle: OK enabled"), output);
+        }
     }
 }

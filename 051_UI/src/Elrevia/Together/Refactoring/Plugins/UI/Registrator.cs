@@ -19,6 +19,8 @@ namespace Elrevia.Together.Refactoring.Plugins.UI
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.rename.RenameOperationParameters), typeof(Registrator).Assembly, typeof(RenameOperationDialog));
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.PullUpParameters), typeof(Registrator).Assembly, typeof(PullMembersUpDialog));
 			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.PushDownParameters), typeof(Registrator).Assembly, typeof(PushMembersDownDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.ExtractInterfaceParameters), typeof(Registrator).Assembly, typeof(ExtractInterfaceDialog));
+			registrator.Register(typeof(com.elrevia.refactoring.plugins.movemem.ExtractSuperclassParameters), typeof(Registrator).Assembly, typeof(ExtractSuperclassDialog));
 		}
 	}
 }
