@@ -236,6 +236,53 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// path ...: the namespace chooser (051's NamespaceChooser, internal: nothing built calls
+        /// it, so the job makes it by reflection) for the first C# project of the paths, opened
+        /// under Xvfb; the job lists its tree, picks the last namespace as the user would and
+        /// prints what the chooser returns.
+        /// </summary>
+        public static int NamespaceChooser(string[] args)
+        {
+            Jobs034.Open(args, 0);
+            com.elrevia.tg.sci.SciProject project = null;
+            foreach (Elrevia.SCI.SciProject candidate in Elrevia.SCI.SciModelAccess.Model.Projects())
+                if (project == null && candidate.Language == "csharp")
+                    project = candidate as com.elrevia.tg.sci.SciProject;
+            if (project == null)
+            {
+                Console.WriteLine("no C# project");
+                return 1;
+            }
+            Type type = typeof(Elrevia.Together.Refactoring.Plugins.UI.Registrator).Assembly.GetType("Elrevia.Together.Refactoring.Plugins.UI.Util.NamespaceChooser");
+            Form chooser = (Form)Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { project }, null);
+            EventHandler shown = null;
+            shown = delegate
+            {
+                chooser.Shown -= shown;
+                TreeView tree = (TreeView)FindControl(chooser, typeof(TreeView));
+                TreeNode last = null;
+                foreach (TreeNode node in tree.Nodes)
+                    last = PrintTree(node, "  ") ?? last;
+                tree.SelectedNode = last;
+                ((IButtonControl)chooser.AcceptButton).PerformClick();
+            };
+            chooser.Shown += shown;
+            object chosen = type.GetMethod("Choose").Invoke(chooser, new object[] { null });
+            Console.WriteLine("chosen: {0}", chosen == null ? "none" : ((com.elrevia.tg.sci.SciNamespace)chosen).getQualifiedName());
+            return chosen == null ? 1 : 0;
+        }
+
+        /// <summary>Prints the tree's nodes; the last one printed.</summary>
+        static TreeNode PrintTree(TreeNode node, string indent)
+        {
+            Console.WriteLine("{0}{1}", indent, node.Text);
+            TreeNode last = node;
+            foreach (TreeNode child in node.Nodes)
+                last = PrintTree(child, indent + "  ");
+            return last;
+        }
+
         static Control FindControl(Control parent, Type type)
         {
             foreach (Control control in parent.Controls)

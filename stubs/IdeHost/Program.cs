@@ -118,6 +118,7 @@ namespace IdeHost
             new object[] { "refactor-apply", "id target [value] path ...: the registered refactoring id (refactor-plugins) on a class or member (qualified name) or an editor selection (file.cs@text), its worker made as its action makes it, the dialog's value set (new name, destination, class name), run without preview; prints the files changed or where the code model refuses (034)", (Job)Jobs034Apply.Apply },
             new object[] { "refactor-members-dialog", "PullUp|PushDown member class path ...: the move members dialog (051) for a C# member as the refactoring's run makes it (the dialog factory, 051's registration); its controls and hierarchy listed, the class picked, OK enabled or not by the worker's check, then cancelled (051, 034)", (Job)Jobs051.MoveMembersDialog },
             new object[] { "refactor-extract-dialog", "ExtractInterface|ExtractSuperclass class name path ...: the extract dialog (051) for a C# class as the refactoring's run makes it (the dialog factory, 051's registration); its controls and members listed, the new name typed, OK enabled or not by the worker's check, then cancelled (051, 034)", (Job)Jobs051.ExtractDialog },
+            new object[] { "refactor-namespace-chooser", "path ...: the namespace chooser (051) for the folder's C# project opened under Xvfb, its tree listed, the last namespace picked (051)", (Job)Jobs051.NamespaceChooser },
         };
 
         [STAThread]

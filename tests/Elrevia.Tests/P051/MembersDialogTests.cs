@@ -69,5 +69,32 @@ namespace Elrevia.Tests.P051
             Assert.Contains("member CompareTo(object)", output);
             Assert.True(output.Contains("typed ICircle: OK enabled"), output);
         }
+
+        // The namespace chooser (051's NamespaceChooser on TreeChooser) lists the project's
+        // namespaces under the unnamed one and returns the namespace picked.
+        [Fact]
+        public void TheNamespaceChooserReturnsTheNamespacePicked()
+        {
+            IdeHost.IdeCore.Start();
+            string folder = Path.Combine(Path.GetTempPath(), "P051-" + Guid.NewGuid().ToString("N"), "P051Chooser");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), "namespace Demo.Inner { public class Circle { } }");
+            TextWriter console = Console.Out;
+            StringWriter writer = new StringWriter();
+            Console.SetOut(writer);
+            int result;
+            try
+            {
+                result = IdeHost.Jobs051.NamespaceChooser(new[] { folder });
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            string output = writer.ToString();
+            Assert.True(result == 0, output);
+            Assert.Contains("  <default>\n    Demo\n      Inner\n".Replace("\n", Environment.NewLine), output);
+            Assert.Contains("chosen: Demo.Inner", output);
+        }
     }
 }

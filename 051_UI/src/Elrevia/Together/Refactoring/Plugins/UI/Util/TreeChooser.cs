@@ -14,6 +14,7 @@ namespace Elrevia.Together.Refactoring.Plugins.UI.Util
 		private TreeView tree = new TreeView();
 		private Button btnOk = new Button();
 		private Button btnCancel = new Button();
+		private TreeNode picked;
 
 		protected TreeChooser()
 		{
@@ -54,15 +55,18 @@ namespace Elrevia.Together.Refactoring.Plugins.UI.Util
 			tree.Nodes.Clear();
 			fillTree();
 			tree.ExpandAll();
-			if (ShowDialog(parent) != DialogResult.OK || tree.SelectedNode == null)
+			picked = null;
+			// The node picked is kept as it is picked (the tree may drop its selection once closed).
+			if (ShowDialog(parent) != DialogResult.OK || picked == null)
 				return null;
-			return tree.SelectedNode.Tag;
+			return picked.Tag;
 		}
 
 		private void OnPick(object sender, EventArgs e)
 		{
 			if (tree.SelectedNode == null)
 				return;
+			picked = tree.SelectedNode;
 			DialogResult = DialogResult.OK;
 			Close();
 		}
