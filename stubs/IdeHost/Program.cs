@@ -132,6 +132,8 @@ namespace IdeHost
             new object[] { "together-hyperlinks", "name [address]: a package in a project's diagram linked to the diagram and to the address by 082's HyperlinkManager; the links listed and the diagram's followed (082)", (Job)Jobs082.Hyperlinks },
             new object[] { "together-edit", "folder [class]: the folder opened as a C# project with model support; a class created in it, an attribute added to it, the class renamed and the given class deleted, each a command through the code-model performers in a model transaction, then the last kept command undone; the source lines after each step (070, 078, 085)", (Job)Jobs070.Edit },
             new object[] { "styles", "[name]: the standard style registered by its unit (RegisterActnBarStyle), the registered styles listed, the one named (default Standard) picked for a manager: its tool bar's colour map, colours and item controls (018)", (Job)Jobs018.Styles },
+            new object[] { "refactor-extract-dialog", "ExtractInterface|ExtractSuperclass class name path ...: the extract dialog (051) for a C# class as the refactoring's run makes it (the dialog factory, 051's registration); its controls and members listed, the new name typed, OK enabled or not by the worker's check, then cancelled (051, 034)", (Job)Jobs051.ExtractDialog },
+            new object[] { "refactor-namespace-chooser", "path ...: the namespace chooser (051) for the folder's C# project opened under Xvfb, its tree listed, the last namespace picked (051)", (Job)Jobs051.NamespaceChooser },
         };
 
         [STAThread]
