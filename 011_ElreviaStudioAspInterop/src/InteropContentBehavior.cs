@@ -5,7 +5,7 @@ using System.Security.Permissions;
 using System.Web.UI;
 using System.Web.UI.Design;
 using Elrevia.Studio.AspDesigner;
-using mshtml;
+using Elrevia.mshtml;
 
 namespace Elrevia.Studio.AspInterop
 {

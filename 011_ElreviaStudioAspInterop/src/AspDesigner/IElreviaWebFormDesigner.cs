@@ -7,5 +7,18 @@ namespace Elrevia.Studio.AspDesigner
     {
         /// <summary>True while the designer loads its page.</summary>
         bool Loading { get; }
+
+        /// <summary>True while a control enters or leaves template mode.</summary>
+        bool TemplateModeChanging { get; }
+        void SetTemplateModeChanging(bool changing);
+
+        /// <summary>The thread the designer runs on.</summary>
+        System.Threading.Thread PrimaryThread { get; }
+
+        /// <summary>The documents linked into the page's view (the master's, for a content page).</summary>
+        System.Collections.IEnumerable GetViewLinkDocuments(Elrevia.Studio.AspHost.ViewLinkDocumentType type);
+
+        /// <summary>Queues a newly made control's behaviour to show its smart tasks.</summary>
+        void AddToSmartTasksAutoShowQueue(IControlBehaviorAccess behavior);
     }
 }

@@ -8,5 +8,8 @@ namespace Elrevia.Studio.AspDesigner
     public interface IWebDesignerNamingContainerService
     {
         ComponentCollection NestedComponents { get; }
+
+        /// <summary>The naming container that holds an element's control.</summary>
+        INamingContainerAccess GetNamingContainer(Elrevia.mshtml.IHTMLElement htmlElement);
     }
 }
