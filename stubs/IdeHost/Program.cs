@@ -122,6 +122,9 @@ namespace IdeHost
             new object[] { "refactor-usages", "qualified-name path ...: find usages of a C# class or member as the find-usages action runs it (034's engine) and the find-usages pane's tree printed (029)", (Job)Jobs029.Usages },
             new object[] { "refactor-preview", "qualified-name new-name path ...: a rename run as its menu action runs it, the new name typed in its dialog with Preview checked: the preview pane (029) shown in the IDE's refactoring view, printed; the files unchanged (034, 051, 029)", (Job)Jobs029.Preview },
             new object[] { "together-rename", "name new-name: a package added to the model; the registered rename run on it from the model view's context menu (shown under Xvfb), the new name typed into the tree's in-place editor (044, 043, 045)", (Job)Jobs043.Rename },
+            new object[] { "asp-host", "create the web host application as the core does and list what it set up (011)", (Job)Jobs011.Host },
+            new object[] { "asp-directives", "file.aspx [class]: a page's directives and code-behind link read through the web host application; the code-behind class changed and written back (011)", (Job)Jobs011.Directives },
+            new object[] { "asp-project", "folder: a web project's folders, pages and controls and its web.config's settings, through the web host application (011)", (Job)Jobs011.Project },
         };
 
         [STAThread]

@@ -75,9 +75,15 @@ namespace Elrevia.Studio.AspDesigner
         /// <summary>The element, region index and control of the nearest behaviour above the behaviour's element.</summary>
         public static IHTMLElement GetRegionAndParentControlFromBehavior(IControlBehaviorAccess behavior, out int regionIndex, out Control control)
         {
+            return GetRegionAndParentControlFromElement(null, behavior.HTMLElement, out regionIndex, out control);
+        }
+
+        /// <summary>The element, region index and control of the nearest behaviour above an element.</summary>
+        public static IHTMLElement GetRegionAndParentControlFromElement(IWebFormDesignerAccess designer, IHTMLElement element, out int regionIndex, out Control control)
+        {
             regionIndex = -1;
             control = null;
-            for (IHTMLElement parent = behavior.HTMLElement == null ? null : behavior.HTMLElement.parentElement; parent != null; parent = parent.parentElement)
+            for (IHTMLElement parent = element == null ? null : element.parentElement; parent != null; parent = parent.parentElement)
             {
                 object index = parent.getAttribute(DesignerRegion.DesignerRegionAttributeName, 0);
                 if (index != null && regionIndex < 0)

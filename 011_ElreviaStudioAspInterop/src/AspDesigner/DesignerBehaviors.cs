@@ -107,7 +107,7 @@ namespace Elrevia.Studio.AspDesigner
         ISmartTasksWindowFactory SmartTasksWindowFactory { get; }
     }
 
-    public interface IHTMLBehaviorAccess
+    public interface IHTMLBehaviorAccess : IBehaviorAccess
     {
         IHTMLElement DesignTimeHTMLElement { get; }
         void OnComponentRecreatedForUndo(IComponent newComponent);
@@ -1134,6 +1134,22 @@ namespace Elrevia.Studio.AspDesigner
     /// <summary>The designer helpers that the behaviours call.</summary>
     public static class WebFormDesignerUtils
     {
+        /// <summary>The markup files load through the new (CodeDom serializer) designer loaders.</summary>
+        public static bool UseNewDesignerLoader
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// The web form designer's type, whose assembly (Microsoft.VisualStudio.Web) holds the
+        /// serializers the type resolver is told of. That library's stand-in (stubs/VisualStudioWeb)
+        /// holds only the serializers, so the page serializer stands for it.
+        /// </summary>
+        public static Type WebFormDesignerType
+        {
+            get { return typeof(Microsoft.VisualStudio.Web.WebForms.WebFormCodeDomSerializer); }
+        }
+
         /// <summary>The designer of a container's component of that name.</summary>
         public static IDesigner GetDesigner(IDesignerHost host, IContainer container, string name)
         {

@@ -9,6 +9,9 @@ namespace Elrevia.Studio.AspDesigner
     {
         ComponentCollection NestedComponents { get; }
 
+        /// <summary>The page's components, its root among them.</summary>
+        ComponentCollection AllComponentsAndRoot { get; }
+
         /// <summary>The naming container that holds an element's control.</summary>
         INamingContainerAccess GetNamingContainer(Elrevia.mshtml.IHTMLElement htmlElement);
     }

@@ -218,6 +218,15 @@ namespace Elrevia.Studio.AspHost
         /// <summary>Tells the designer's HTML editor of a tag prefix the page registers.</summary>
         void AddNamespace(string tagPrefix);
         void ShowDesignerError(string error);
+        /// <summary>Attaches (or removes) the designer's behaviour on an element made a server control.</summary>
+        void AttachHTMLControlBehavior(IHTMLElement htmlElement);
+        void RemoveHTMLControlBehavior(IHTMLElement htmlElement);
+    }
+
+    /// <summary>The project's starter of the web site administration tool.</summary>
+    public interface IOTAAspStartAdministractiveTool
+    {
+        void StartAdministrativeTool();
     }
 
     /// <summary>The core's maker of HTML designers, which the core hands to the host application.</summary>

@@ -22,8 +22,8 @@ namespace Elrevia.Studio.AspHost
         void ShowAutoFormatDialog();
     }
 
-    /// <summary>The host's helper for the markup of a control that failed to render.</summary>
-    public static class ErrorControl
+    /// <summary>The control that stands for one whose markup failed to parse, and the host's markup helper.</summary>
+    public class ErrorControl : System.Web.UI.Control
     {
         /// <summary>The host's own wrapper tags (borl:...) around rendered controls.</summary>
         private static readonly Regex BorlTags = new Regex(@"</?borl:[^>]*>", RegexOptions.IgnoreCase);

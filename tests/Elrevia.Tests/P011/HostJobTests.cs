@@ -1,0 +1,61 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Web.UI.Design;
+using Elrevia.Studio.AspHost;
+using Elrevia.Studio.Interop;
+using Elrevia.Studio.ToolsAPI;
+using IdeHost;
+using Xunit;
+
+namespace Elrevia.Tests.P011
+{
+    /// <summary>The web host application's jobs, as the core calls it.</summary>
+    public class HostJobTests
+    {
+        [Fact]
+        public void TheHostApplicationTellsTheTypeResolverOfTheSerializersAndRegistersTheWebDocumentWindows()
+        {
+            Jobs011.CreateHost();
+            Assert.Equal(typeof(Microsoft.VisualStudio.Web.WebForms.RootCodeDomSerializer).Assembly,
+                Elrevia.Studio.Host.TypeResolver.DefaultResolver.ResolveType("Microsoft.VisualStudio.Web.WebForms.RootCodeDomSerializer"));
+            Assert.Equal(0, Jobs011.Host(new string[0]));
+        }
+
+        [Fact]
+        public void APagesCodeBehindClassIsChangedAndWrittenBackInItsDirective()
+        {
+            IAspInteropHostApplication host = Jobs011.CreateHost();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".aspx");
+            File.WriteAllText(file, "<%@ Page Language=\"C#\" CodeBehind=\"Default.aspx.cs\" Inherits=\"Web._Default\" %>\n<html></html>");
+            IAspInteropMarkupFile page = host.OpenAspMarkupFile(AspInteropMarkupFileType.PageFile, new VirtualFiles().OpenFile(file));
+            Assert.Equal("Web._Default", page.CodeBehindClassName);
+
+            page.CodeBehindClassName = "Web.Home";
+            // The core's writer is a COM object; IdeHost's managed one is refused after it wrote.
+            Assert.Throws<ArgumentException>(() => page.UpdateDocumentDirective());
+
+            Assert.Equal("<%@ Page Language=\"C#\" CodeBehind=\"Default.aspx.cs\" Inherits=\"Web.Home\" %>\n<html></html>", File.ReadAllText(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AWebProjectGivesItsFilesAndItsWebConfigThroughTheWebApplicationService()
+        {
+            IAspInteropHostApplication host = Jobs011.CreateHost();
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "Controls"));
+            File.WriteAllText(Path.Combine(folder, "Controls", "Menu.ascx"), "<%@ Control Language=\"C#\" %>");
+            File.WriteAllText(Path.Combine(folder, "web.config"), "<?xml version=\"1.0\"?>\n<configuration><appSettings><add key=\"Title\" value=\"Web\" /></appSettings></configuration>");
+            IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
+            IOTAProject project = (IOTAProject)modules.CreateModule(new DotNetProject(folder));
+
+            host.CreateProject(project);
+
+            IWebApplication web = (IWebApplication)((IOTAServiceProvider)project).ServiceContainer.GetService(typeof(IWebApplication));
+            Assert.IsAssignableFrom<IFolderProjectItem>(web.GetProjectItemFromUrl("~/Controls"));
+            Assert.Equal("Web", web.OpenWebConfiguration(true).AppSettings.Settings["Title"].Value);
+            Directory.Delete(folder, true);
+        }
+    }
+}
