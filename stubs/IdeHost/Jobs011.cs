@@ -111,6 +111,154 @@ namespace IdeHost
             }
         }
 
+        /// <summary>
+        /// asp-designer Default.aspx.cs: opens a web page's code through the web project as the
+        /// core does (its web modules served by the page's module), loads its designer, has the web
+        /// document window factory take it, and puts the designer behaviour the HTML designer asks
+        /// for on an element of the HTML engine's stand-in, as the engine would: init, content
+        /// ready. Prints each step and where it stops.
+        /// </summary>
+        public static int Designer(string[] args)
+        {
+            string file = Path.GetFullPath(args[0]);
+            IAspInteropHostApplication host = CreateHost();
+            IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
+            IOTAProject project = (IOTAProject)modules.CreateModule(new WebProject(Path.GetDirectoryName(file)));
+            project.AddService(typeof(System.CodeDom.Compiler.CodeDomProvider), new Microsoft.CSharp.CSharpCodeProvider());
+            IAspInteropProject web = host.CreateProject(project);
+            IAspInteropFile page = web.OpenAspFile(new WebPageModule(file));
+            IInteropFile interopFile = (IInteropFile)page;
+            try
+            {
+                interopFile.EnsureDesigner();
+            }
+            catch (InvalidOperationException e)
+            {
+                // 042's code manager knows a web page's root by the designer that System.Web.UI.Page
+                // names; Mono's System.Web names it under another version, so under Mono no page
+                // class is designable and the load stops here.
+                Console.WriteLine("load stopped       {0}: {1}", e.GetType().Name, e.Message);
+            }
+            System.ComponentModel.Design.IDesignerHost designerHost = interopFile.DesignerHost;
+            if (designerHost == null)
+            {
+                return 1;
+            }
+            Console.WriteLine("designer host      {0}, root {1}", designerHost.GetType().Name, designerHost.RootComponent == null ? null : designerHost.RootComponent.Site.Name);
+            foreach (Type service in new Type[] { typeof(IAspInteropFile), typeof(IAspInteropFileEventsService), typeof(Elrevia.Studio.AspDesigner.IRegisterDirectiveService), typeof(System.ComponentModel.Design.Data.IDataEnvironment), typeof(IWebFormReferenceManager), typeof(System.Web.UI.IThemeResolutionService) })
+            {
+                object instance = designerHost.GetService(service);
+                Console.WriteLine("service            {0}: {1}", service.Name, instance == null ? null : instance.GetType().FullName);
+            }
+            IDocumentWindowFactory windows = (IDocumentWindowFactory)ElreviaIDE.GetService(typeof(IDocumentWindowFactoryContainer));
+            Console.WriteLine("web document window {0}", windows.SupportsDesigner(designerHost, null));
+            IAspInteropBehavior behavior = page.NewInteropBehavior();
+            Console.WriteLine("behaviour          {0}", behavior.GetType().FullName);
+            HtmlEngineElement element = new HtmlEngineElement("asp:Button", "Button1");
+            try
+            {
+                ((IAspInteropBehaviorNotify)behavior).OnInit(element);
+                Console.WriteLine("behaviour init     {0}", element.HtmlElement.outerHTML);
+                ((IAspInteropBehaviorNotify)behavior).OnContentReady();
+                Console.WriteLine("content ready      design-time HTML {0}", element.DesignTimeHtml);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("behaviour stopped  {0}: {1}", e.GetType().Name, e.Message);
+            }
+            return 0;
+        }
+
+        /// <summary>A folder's web project: its references are the framework assemblies a page uses.</summary>
+        public class WebProject : DotNetProject, IOTAReferences
+        {
+            private static readonly Type[] Assemblies = { typeof(object), typeof(Uri), typeof(System.Drawing.Point), typeof(System.Web.UI.Page), Elrevia.Studio.AspDesigner.WebFormDesignerUtils.WebFormDesignerType };
+
+            public WebProject(string folder) : base(folder)
+            {
+            }
+
+            public new int Count { get { return Assemblies.Length; } }
+            public new IOTAReference this[int index] { get { return new Reference(Assemblies[index].Assembly.Location); } }
+        }
+
+        /// <summary>The core's module of a web page's code: its web modules are the module itself.</summary>
+        public class WebPageModule : FormModule, IOTAAspDotNetModule, IOTAAspDotNetHtmlModule
+        {
+            public WebPageModule(string fileName) : base(fileName)
+            {
+            }
+
+            public AspInteropMarkupFileType MarkupFileType { get { return AspInteropMarkupFileType.PageFile; } }
+            public void HtmlComponentChanged() { }
+            public bool IsValidHtml() { return true; }
+            public void LoadHtmlDesignerError() { }
+            public void LoadHtml() { Console.WriteLine("module             LoadHtml (the HTML designer loads the page's HTML)"); }
+            public void RootDesignerIsNull() { }
+            public void SaveHtmlDesigner() { }
+            public void SelectDocument() { }
+            public string BuildColor(IntPtr owner, string initialColor) { return initialColor; }
+            public string BuildUrl(IntPtr owner, string initialUrl, string baseUrl, string caption, string filter, bool noAbsolute) { return initialUrl; }
+        }
+
+        /// <summary>
+        /// The HTML engine's element and its behaviour object (a COM server, not here): a plain
+        /// element with its tag, attributes and markup, which renders nothing.
+        /// </summary>
+        public class HtmlEngineElement : IAspInteropBehaviorObject, Elrevia.mshtml.IHTMLElement, Elrevia.mshtml.IHTMLElement2, Elrevia.mshtml.IHTMLDOMNode
+        {
+            private readonly Hashtable attributes = new Hashtable(StringComparer.OrdinalIgnoreCase);
+            private readonly string tag;
+
+            public HtmlEngineElement(string tag, string id)
+            {
+                this.tag = tag;
+                attributes["id"] = id;
+                attributes["runat"] = "server";
+            }
+
+            public Elrevia.mshtml.IHTMLElement HtmlElement { get { return this; } }
+            public Elrevia.mshtml.IHTMLElement ViewLinkHtmlElement { get { return null; } }
+            public string DesignTimeHtml { get; set; }
+            public bool Frozen { set { } }
+            public bool IsHTMLControl { get { return false; } }
+            public bool IsTemplateModeChild { get { return false; } }
+            public bool FixAbsoluteUrlPaths(Elrevia.mshtml.IHTMLElement htmlElement) { return false; }
+            public bool IsControlIDInMarkup(string id, string markup) { return markup != null && markup.Contains("\"" + id + "\""); }
+            public void OnControlReady() { Console.WriteLine("engine             control ready"); }
+            public void OnTemplateModeChanged() { }
+            public void ShowAutoFormatDialog() { }
+
+            public string scopeName { get { return tag.Contains(":") ? tag.Substring(0, tag.IndexOf(':')) : "HTML"; } }
+            public object document { get { return null; } }
+            public object getAttribute(string strAttributeName, int lFlags) { return attributes[strAttributeName]; }
+            public void setAttribute(string strAttributeName, object AttributeValue, int lFlags) { attributes[strAttributeName] = AttributeValue; }
+            public bool removeAttribute(string strAttributeName, int lFlags) { bool had = attributes.ContainsKey(strAttributeName); attributes.Remove(strAttributeName); return had; }
+            public string tagName { get { return tag; } }
+            public string innerHTML { get; set; }
+            public string outerHTML
+            {
+                get
+                {
+                    System.Text.StringBuilder html = new System.Text.StringBuilder("<" + tag);
+                    foreach (DictionaryEntry attribute in attributes)
+                        html.AppendFormat(" {0}=\"{1}\"", attribute.Key, attribute.Value);
+                    return html.Append(" />").ToString();
+                }
+                set { }
+            }
+            public Elrevia.mshtml.IHTMLElement parentElement { get { return null; } }
+            public Elrevia.mshtml.IHTMLStyle style { get { return null; } }
+            public object children { get { return null; } }
+            public object createControlRange() { return null; }
+            public int clientWidth { get { return 0; } }
+            public int clientHeight { get { return 0; } }
+            public Elrevia.mshtml.IHTMLRect getBoundingClientRect() { return null; }
+            public Elrevia.mshtml.IHTMLStyle runtimeStyle { get { return null; } }
+            public Elrevia.mshtml.IHTMLDOMNode firstChild { get { return null; } }
+            public Elrevia.mshtml.IHTMLDOMNode nextSibling { get { return null; } }
+        }
+
         /// <summary>The core's maker of HTML designers: the HTML engine's designer, which is not here.</summary>
         public class HtmlDesignerFactory : IOTAAspDotNetHtmlDesignerFactory
         {

@@ -125,6 +125,7 @@ namespace IdeHost
             new object[] { "asp-host", "create the web host application as the core does and list what it set up (011)", (Job)Jobs011.Host },
             new object[] { "asp-directives", "file.aspx [class]: a page's directives and code-behind link read through the web host application; the code-behind class changed and written back (011)", (Job)Jobs011.Directives },
             new object[] { "asp-project", "folder: a web project's folders, pages and controls and its web.config's settings, through the web host application (011)", (Job)Jobs011.Project },
+            new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
         };
 
         [STAThread]

@@ -57,5 +57,23 @@ namespace Elrevia.Tests.P011
             Assert.Equal("Web", web.OpenWebConfiguration(true).AppSettings.Settings["Title"].Value);
             Directory.Delete(folder, true);
         }
+
+        [Fact]
+        public void AWebProjectOpensAPagesCodeAsTheWebMarkupFileOfItsDesigner()
+        {
+            IAspInteropHostApplication host = Jobs011.CreateHost();
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, "Default.aspx.cs");
+            File.WriteAllText(file, "namespace Web { public partial class _Default : System.Web.UI.Page { } }");
+            IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
+            IAspInteropProject web = host.CreateProject((IOTAProject)modules.CreateModule(new Jobs011.WebProject(folder)));
+
+            IAspInteropFile page = web.OpenAspFile(new Jobs011.WebPageModule(file));
+
+            Assert.IsAssignableFrom<IInteropFile>(page);
+            Assert.Null(page.AspInteropDesigner);
+            Directory.Delete(folder, true);
+        }
     }
 }
