@@ -134,6 +134,10 @@ namespace IdeHost
             new object[] { "styles", "[name]: the standard style registered by its unit (RegisterActnBarStyle), the registered styles listed, the one named (default Standard) picked for a manager: its tool bar's colour map, colours and item controls (018)", (Job)Jobs018.Styles },
             new object[] { "refactor-extract-dialog", "ExtractInterface|ExtractSuperclass class name path ...: the extract dialog (051) for a C# class as the refactoring's run makes it (the dialog factory, 051's registration); its controls and members listed, the new name typed, OK enabled or not by the worker's check, then cancelled (051, 034)", (Job)Jobs051.ExtractDialog },
             new object[] { "refactor-namespace-chooser", "path ...: the namespace chooser (051) for the folder's C# project opened under Xvfb, its tree listed, the last namespace picked (051)", (Job)Jobs051.NamespaceChooser },
+            new object[] { "asp-host", "create the web host application as the core does and list what it set up (011)", (Job)Jobs011.Host },
+            new object[] { "asp-directives", "file.aspx [class]: a page's directives and code-behind link read through the web host application; the code-behind class changed and written back (011)", (Job)Jobs011.Directives },
+            new object[] { "asp-project", "folder: a web project's folders, pages and controls and its web.config's settings, through the web host application (011)", (Job)Jobs011.Project },
+            new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
         };
 
         [STAThread]
