@@ -1,7 +1,8 @@
 // Part of the HTML engine's COM interop that no registry serves: the document, element, markup
 // and behaviour interfaces, with the members that this program calls. Written from their callers
 // (011); the engine's type library GUIDs and DISPIDs are not known here, so these are plain
-// dispatch interfaces. The engine itself (a COM server) stands in stubs/HtmlEngine.
+// dispatch interfaces. The engine itself (a COM server) is not here; IdeHost stands in for one
+// of its elements (Jobs011.HtmlEngineElement).
 namespace Elrevia.mshtml
 {
     using System.Runtime.InteropServices;

@@ -64,7 +64,8 @@ namespace Elrevia.Tests.P011
             IAspInteropHostApplication host = Jobs011.CreateHost();
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, "Default.aspx.cs");
+            // The page's code lies outside the project's folder, which the code model reads.
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".aspx.cs");
             File.WriteAllText(file, "namespace Web { public partial class _Default : System.Web.UI.Page { } }");
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
             IAspInteropProject web = host.CreateProject((IOTAProject)modules.CreateModule(new Jobs011.WebProject(folder)));
@@ -74,6 +75,7 @@ namespace Elrevia.Tests.P011
             Assert.IsAssignableFrom<IInteropFile>(page);
             Assert.Null(page.AspInteropDesigner);
             Directory.Delete(folder, true);
+            File.Delete(file);
         }
     }
 }
