@@ -238,10 +238,36 @@ namespace Elrevia.CSharp.SCI
 		}
 
 		SciObject SciFile.ObjectAtPosition(int offset) {
-			return null;
+			return ((SciFile)this).ObjectAtPosition(SciObjectAtPositionLevel.Member, offset);
 		}
 		
+		/// <summary>
+		/// The innermost class of this file whose text holds the offset, or at the member level
+		/// the member of it that does.
+		/// </summary>
 		SciObject SciFile.ObjectAtPosition(SciObjectAtPositionLevel level, int offset) {
+			return ObjectAt(((SciProject)project).RootNamespace.Namespaces, ((SciProject)project).RootNamespace.Classes, level, offset);
+		}
+
+		SciObject ObjectAt(IEnumerable namespaces, IEnumerable classes, SciObjectAtPositionLevel level, int offset) {
+			foreach (SciClass c in classes) {
+				SciTextPositions p = c.Positions;
+				if (c.ContainingFile != this || offset < p.StartOffset || offset >= p.EndOffset)
+					continue;
+				SciObject inner = ObjectAt(new object[0], c.Classes, level, offset);
+				if (inner != null)
+					return inner;
+				if (level != SciObjectAtPositionLevel.Class)
+					foreach (SciMember m in c.Members)
+						if (offset >= m.Positions.StartOffset && offset < m.Positions.EndOffset)
+							return m;
+				return c;
+			}
+			foreach (SciNamespace n in namespaces) {
+				SciObject inner = ObjectAt(n.Namespaces, n.Classes, level, offset);
+				if (inner != null)
+					return inner;
+			}
 			return null;
 		}
 		

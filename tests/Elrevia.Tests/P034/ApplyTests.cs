@@ -8,9 +8,10 @@ namespace Elrevia.Tests.P034
     // worker its action makes, the dialog's value, the run without preview. Where 002's model
     // refuses, the refactoring reports it and no file changes: the checks of extract and push down
     // find a fatal problem, its factory and its copies of members are
-    // no part of the refactorings' model (move and pull up stop at them), its files find no object at a position and
-    // its bodies hold no statements or expressions (the editor's refactorings are disabled or
-    // refuse the selection); a change of parameters with none changed is refused by its check.
+    // no part of the refactorings' model (move and pull up stop at them), its bodies hold no
+    // statements or expressions (the editor's refactorings are disabled or refuse the selection);
+    // a change of parameters with none changed is refused by its check. Safe delete finds the
+    // member at the editor's position and deletes it from the file.
     [Collection("TogetherCore")]
     public class ApplyTests
     {
@@ -25,7 +26,6 @@ namespace Elrevia.Tests.P034
         [InlineData("ExtractSuperclass", "Demo.Circle", "Round", "problem (fatal)")]
         [InlineData("PullUp", "Demo.Circle.Compare(object)", "Demo.Shape", "stops: Specified cast is not valid. at Elrevia.CSharp.SCI.SourceObject.com.elrevia.tg.sci.SciObject.copy")]
         [InlineData("PushDown", "Demo.Shape.Area()", "Demo.Circle", "problem (fatal)")]
-        [InlineData("SafeDelete", "Code.cs@Compare", null, "(disabled)")]
         [InlineData("ChangeParameters", "Demo.Circle.Compare(object)", null, "refused: the worker's check of the parameters")]
         [InlineData("ExtractMethod", "Code.cs@double s = r * r;", "Square", "refused: ")]
         [InlineData("InlineVariable", "Code.cs@s;", null, "(disabled)")]
@@ -33,8 +33,26 @@ namespace Elrevia.Tests.P034
         [InlineData("IntroduceAttribute", "Code.cs@r * r", "square", "refused: ")]
         public void WhereTheCSharpModelRefusesTheRefactoringReportsItAndNoFileChanges(string id, string target, string value, string expected)
         {
+            string folder;
+            string output = Run(id, target, value, out folder);
+            Assert.True(output.Contains(expected), output);
+            Assert.Equal(Code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
+        [Fact]
+        public void SafeDeleteOfAnUnusedMethodAtTheCaretRemovesItFromTheFile()
+        {
+            string folder;
+            string output = Run("SafeDelete", "Code.cs@Compare", null, out folder);
+            Assert.Equal(Code.Replace(" public int Compare(object o) { return 0; }", ""), File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.Contains("DeleteWorker", output);
+        }
+
+        /// <summary>The job's output; its result is 1 but where a file changed.</summary>
+        static string Run(string id, string target, string value, out string folder)
+        {
             IdeHost.IdeCore.Start();
-            string folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034Apply" + id);
+            folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034Apply" + id);
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "Code.cs"), Code);
             TextWriter console = Console.Out;
@@ -49,9 +67,9 @@ namespace Elrevia.Tests.P034
             {
                 Console.SetOut(console);
             }
-            string output = writer.ToString();
-            Assert.True(result == 1 && output.Contains(expected), output);
-            Assert.Equal(Code, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            bool changed = File.ReadAllText(Path.Combine(folder, "Code.cs")) != Code;
+            Assert.True(result == (changed ? 0 : 1), writer.ToString());
+            return writer.ToString();
         }
     }
 }
