@@ -24,6 +24,27 @@ namespace IdeHost
                     Print(control, "  ");
                 dialog.Close();
             }
+            // The problem dialog, shown as a dialog's OK shows its worker's problems: listed, then
+            // cancelled as the user would.
+            com.elrevia.refactoring.service.ProblemList problems = new com.elrevia.refactoring.service.ProblemList();
+            problems.add(new com.elrevia.refactoring.service.Problem(com.elrevia.refactoring.service.Problem.Severity.FATAL, "The name is taken", "Another member has the name."));
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form shown = Application.OpenForms.OfType<Elrevia.Together.Refactoring.Plugins.UI.Util.ProblemDialog>().FirstOrDefault();
+                if (shown == null)
+                    return;
+                Application.Idle -= idle;
+                Console.WriteLine("ProblemDialog \"{0}\": open", shown.Text);
+                foreach (Control control in shown.Controls)
+                    Print(control, "  ");
+                foreach (ListView list in shown.Controls.Find("lvProblems", true))
+                    foreach (ListViewItem item in list.Items)
+                        Console.WriteLine("    problem \"{0}\" image {1} of {2}", item.Text, item.ImageIndex, list.SmallImageList.Images.Count);
+                shown.Close();
+            };
+            Application.Idle += idle;
+            Console.WriteLine("ignored: {0}", Elrevia.Together.Refactoring.Plugins.UI.Util.ProblemDialog.ShowProblems(problems, null));
             return 0;
         }
 

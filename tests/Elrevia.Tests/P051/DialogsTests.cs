@@ -5,7 +5,8 @@ using Xunit;
 namespace Elrevia.Tests.P051
 {
     // The refactoring dialogs (and 029's find-usages dialog) open under Xvfb with the layout and
-    // texts of their resx.
+    // texts of their resx; the problem dialog lists a fatal problem with its image, and Cancel
+    // does not go on.
     public class DialogsTests
     {
         [Fact]
@@ -28,6 +29,9 @@ namespace Elrevia.Tests.P051
             Assert.Contains("SafeDeleteDialog \"Safe Delete\"", text);
             Assert.Contains("Button btnOk \"OK\"", text);
             Assert.Contains("SfuDialog \"Search for Usages\"", text);
+            Assert.Contains("ProblemDialog \"Problems\": open", text);
+            Assert.Contains("problem \"The name is taken\" image 2 of 3", text);
+            Assert.Contains("ignored: False", text);
             Assert.DoesNotContain(": closed", text);
         }
     }

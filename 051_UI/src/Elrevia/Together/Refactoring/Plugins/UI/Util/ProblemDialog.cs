@@ -152,7 +152,8 @@ namespace Elrevia.Together.Refactoring.Plugins.UI.Util
       // 
       // imageList
       // 
-      this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
+      // The severity images (a serialized ImageListStreamer, which Mono can't write): blank placeholders.
+      this.imageList.Images.AddRange(new Image[] { new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16) });
       this.imageList.TransparentColor = System.Drawing.Color.Transparent;
       this.imageList.Images.SetKeyName(0, "");
       this.imageList.Images.SetKeyName(1, "");
