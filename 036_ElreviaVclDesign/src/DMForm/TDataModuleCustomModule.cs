@@ -13,12 +13,12 @@ using Elrevia.Vcl.Design.VCLEditors;
 
 public class TDataModuleCustomModule : TCustomModule, ICustomDesignForm, ICustomDesignForm80 {
 
-  public override bool ValidateComponentClass(TMetaClass ComponentClass) {
+  public override bool ValidateComponentClass(ClassReference ComponentClass) {
     // Data modules take only non-visual components, so any TControl descendant is refused.
     return base.ValidateComponentClass(ComponentClass) && !Elrevia.Vcl.Design.DesignEditors.Unit.ClassInheritsFrom(ComponentClass, "TCONTROL");
   }
 
-  protected internal void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out TCustomForm DesignForm, out TWinControl ComponentContainer) {
+  public void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out TCustomForm DesignForm, out TWinControl ComponentContainer) {
     TDataModuleForm DMForm;
 		DMForm = new TDataModuleForm(Root, Designer);
 		DesignForm = DMForm;
@@ -28,7 +28,7 @@ public class TDataModuleCustomModule : TCustomModule, ICustomDesignForm, ICustom
   /// <summary>
   /// The host-form variant depends on a hook; without one both outputs are null.
   /// </summary>
-  protected internal void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out IHostForm DesignForm, out TWinControl ComponentContainer) {
+  public void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out IHostForm DesignForm, out TWinControl ComponentContainer) {
     if (Elrevia.Vcl.Design.DMForm.Unit.CreateDesignerFormProc != null) {
       Elrevia.Vcl.Design.DMForm.Unit.CreateDesignerFormProc(this, Designer, Root, out DesignForm, out ComponentContainer);
     }

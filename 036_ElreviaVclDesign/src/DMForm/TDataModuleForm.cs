@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.Controls;
@@ -30,7 +29,7 @@ public class TDataModuleForm : TForm, IDesignNotification {
   /// </summary>
   public void FormResize(object Sender) {
     if (this.DataModule != null) {
-      Elrevia.Vcl.Classes.TComponentHelper.set_DesignInfo(DataModule, Elrevia.Vcl.Design.DMForm.Unit.SmallPointToLongint(TSmallPoint.Create((short) this.Left, (short) this.Top)));
+      Elrevia.Vcl.Classes.TComponentHelper.set_DesignInfo(DataModule, Elrevia.Vcl.Design.DMForm.Unit.SmallPointToIntPoint(TSmallPoint.Create((short) this.Left, (short) this.Top)));
       if (this.DataModule is Elrevia.Vcl.Classes.TDataModule) {
         ((Elrevia.Vcl.Classes.TDataModule) this.DataModule).DesignSize = Elrevia.Vcl.Types.Unit.Point(this.Width, this.Height);
         ((Elrevia.Vcl.Classes.TDataModule) this.DataModule).DesignOffset = Elrevia.Vcl.Types.Unit.Point(FContainer.HorzScrollBar.Position, FContainer.VertScrollBar.Position);
@@ -45,7 +44,7 @@ public class TDataModuleForm : TForm, IDesignNotification {
   internal void Update() {
     if (FDesigner != null && this.DataModule != null) {
       this.Caption = Elrevia.Vcl.Classes.TComponentHelper.get_Name(DataModule);
-      TSmallPoint Location = Elrevia.Vcl.Design.DMForm.Unit.LongintToSmallPoint(Elrevia.Vcl.Classes.TComponentHelper.get_DesignInfo(DataModule));
+      TSmallPoint Location = Elrevia.Vcl.Design.DMForm.Unit.IntPointToSmallPoint(Elrevia.Vcl.Classes.TComponentHelper.get_DesignInfo(DataModule));
       TPoint Size, Scroll;
       if (DataModule is Elrevia.Vcl.Classes.TDataModule) {
         Size = ((Elrevia.Vcl.Classes.TDataModule) DataModule).DesignSize;
@@ -81,7 +80,7 @@ public class TDataModuleForm : TForm, IDesignNotification {
     return FContainer;
   }
 
-  public TDataModuleForm(System.ComponentModel.Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d CreateNew = default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)) : base (AOwner, Dummy, CreateNew) {
+  public TDataModuleForm(System.ComponentModel.Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.va CreateNew = default(Elrevia.Vcl.Forms.va)) : base (AOwner, Dummy, CreateNew) {
   }
 
   /// <summary>
@@ -89,7 +88,7 @@ public class TDataModuleForm : TForm, IDesignNotification {
   /// only after the form is shown.
   /// </summary>
   public TDataModuleForm(System.ComponentModel.Component ADataModule, IDesigner ADesigner) : base(null) {
-    SetDesigning(true);
+    Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, true, true);
     FDataModule = ADataModule;
     FDesigner = ADesigner;
     // Registered here and unregistered in Destroy, which the Disposed_ flag keeps to one run.
@@ -108,7 +107,7 @@ public class TDataModuleForm : TForm, IDesignNotification {
     }
     Update();
     this.Show();
-    this.InsertComponent(ADataModule);
+    Elrevia.Vcl.Classes.TComponentHelper.InsertComponent(this, ADataModule);
   }
 
   public override void Destroy() {
@@ -169,28 +168,28 @@ internal class TComponentContainer : Elrevia.Vcl.Forms.TScrollBox {
 
   [MessageMethodAttribute(0x0114 /*WM_HSCROLL*/)]
   public virtual void WMHScroll(ref TWMScroll Message) {
-    this.SetDesigning(false);
+    Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, false, true);
     try {
       base.WMHScroll(ref Message);
     }
     finally {
       // Design mode comes back in finally even if scrolling throws.
-      this.SetDesigning(true);
+      Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, true, true);
     }
   }
 
   [MessageMethodAttribute(0x0115 /*WM_VSCROLL*/)]
   public virtual void WMVScroll(ref TWMScroll Message) {
-    this.SetDesigning(false);
+    Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, false, true);
     try {
       base.WMVScroll(ref Message);
     }
     finally {
-      this.SetDesigning(true);
+      Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, true, true);
     }
   }
 
-  protected internal override void CreateParams(ref TCreateParams Params) {
+  protected override void CreateParams(ref TCreateParams Params) {
     base.CreateParams(ref Params);
     // Removing the redraw-on-resize class styles keeps the whole client area from repainting on
     // every size change.

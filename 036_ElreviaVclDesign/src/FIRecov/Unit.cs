@@ -2,7 +2,6 @@ namespace Elrevia.Vcl.Design.FIRecov;
 
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.SysUtils;

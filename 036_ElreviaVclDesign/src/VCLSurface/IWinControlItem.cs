@@ -1,6 +1,5 @@
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Consts;
@@ -10,7 +9,6 @@ using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
-using Elrevia.Vcl.Design.Reflection;
 using Elrevia.Vcl.Design.VCLEditors;
 using Elrevia.Vcl.Grids;
 using Elrevia.Vcl.StdCtrls;

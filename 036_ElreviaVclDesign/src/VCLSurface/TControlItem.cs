@@ -6,15 +6,12 @@ using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.Menus;
-using Elrevia.Vcl.IBase;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl;
-using Elrevia.Vcl.DesignConst;
 using Elrevia.Delphi;
-using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl.Design.DesignIntf;
 namespace Elrevia.Vcl.Design.VCLSurface
 {

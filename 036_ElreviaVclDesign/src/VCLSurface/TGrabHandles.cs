@@ -7,28 +7,20 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Interop;
-using Elrevia.Delphi.Interop.ActnList;
-using Elrevia.Delphi.Interop.StdCtrls;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DesignResources;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Messages;
-using Elrevia.Vcl.Stdctrls;
-using Elrevia.Vcl.StdRegs;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Windows;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.Interop.VSTools;
-using IDispatch = Elrevia.Studio.Interop.VSTools.IDispatch;
 
 namespace Elrevia.Vcl.Design.VCLSurface
 {

@@ -13,7 +13,7 @@ using Elrevia.Vcl.Design.VCLEditors;
 
 public class TWinControlCustomModule : TCustomModule, ICustomDesignForm, ICustomDesignForm80 {
 
-  protected internal void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out TCustomForm DesignForm, out TWinControl ComponentContainer) {
+  public void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out TCustomForm DesignForm, out TWinControl ComponentContainer) {
     // The form runs in sizing mode only when the module reports cmaVirtualSize.
     DesignForm = new TWinControlForm(Designer, (this.GetAttributes() & (TCustomModuleAttributes.cmaVirtualSize)) != 0);
     // The root control itself serves as the component container, parented to the design form.
@@ -24,7 +24,7 @@ public class TWinControlCustomModule : TCustomModule, ICustomDesignForm, ICustom
   /// <summary>
   /// The host-form variant depends on a hook; without one both outputs are null.
   /// </summary>
-  protected internal void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out IHostForm DesignForm, out TWinControl ComponentContainer) {
+  public void CreateDesignerForm(IDesigner Designer, System.ComponentModel.Component Root, out IHostForm DesignForm, out TWinControl ComponentContainer) {
     if (Elrevia.Vcl.Design.WCtlForm.Unit.CreateDesignerFormProc != null) {
       Elrevia.Vcl.Design.WCtlForm.Unit.CreateDesignerFormProc(this, Designer, Root, out DesignForm, out ComponentContainer);
     }

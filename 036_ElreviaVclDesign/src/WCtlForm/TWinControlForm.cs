@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Types;
 using Elrevia.Vcl.ExtCtrls;
@@ -46,7 +45,7 @@ public class TWinControlForm : TForm, IDesignNotification {
     // The mouse point is mapped between the handle's coordinates and the form's so the drag is
     // measured in one coordinate space.
     TPoint P = Owner.ClientToScreen(this.ScreenToClient(Elrevia.Vcl.Types.Unit.Point(X, Y)));
-    BeginSizing((int) VariantHelper.op_Implicit(Owner.Tag), P.X, P.Y);
+    BeginSizing(global::System.Convert.ToInt32(Elrevia.Vcl.Classes.TComponentHelper.get_Tag(Owner)), P.X, P.Y);
   }
 
   public void SizerMouseMove(object Sender, TShiftState Shift, int X, int Y) {
@@ -67,7 +66,7 @@ public class TWinControlForm : TForm, IDesignNotification {
         if ((I & 2) != 0) Y += this.Control.Height;
         TShape Shape = FSizers[I - 1];
         Shape.Visible = true;
-        Elrevia.Vcl.Classes.Unit.SetComponentDesigning(Shape, false);
+        Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(Shape, false, true);
         Shape.SetBounds(X, Y, 5, 5);
       }
       else FSizers[I - 1].Visible = false;
@@ -105,7 +104,7 @@ public class TWinControlForm : TForm, IDesignNotification {
     this.EnableAutoRange();
   }
 
-   public TWinControlForm(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d c = default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)) : base(AOwner, Dummy, c) {
+   public TWinControlForm(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.va c = default(Elrevia.Vcl.Forms.va)) : base(AOwner, Dummy, c) {
       this.FSizers = new TShape[3];
    }
 
@@ -113,7 +112,7 @@ public class TWinControlForm : TForm, IDesignNotification {
     FDesigner = ADesigner;
     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDesignNotification(this as IDesignNotification);
     FSizing = ASizing;
-    SetDesigning(true);
+    Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(this, true, true);
   }
 
   public override void Destroy() {
@@ -137,9 +136,9 @@ public class TWinControlForm : TForm, IDesignNotification {
         if (C is TShape) {
           // Each handle's Tag (1 to 3) picks its slot; a TShape with another tag would index
           // outside the array.
-          FSizers[(byte)VariantHelper.op_Implicit(C.Tag) - 1] = C as TShape;
+          FSizers[global::System.Convert.ToByte(Elrevia.Vcl.Classes.TComponentHelper.get_Tag(C)) - 1] = C as TShape;
           ((TShape) C).Visible = ASizing;
-          Elrevia.Vcl.Classes.Unit.SetComponentDesigning(C, false);
+          Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(C, false, true);
         }
       }
     }
@@ -149,7 +148,7 @@ public class TWinControlForm : TForm, IDesignNotification {
     IDesignerHook SaveDesigner = Designer;
     try {
       Designer = null;
-      this.InsertComponent(Control);
+      Elrevia.Vcl.Classes.TComponentHelper.InsertComponent(this, Control);
     }
     finally {
       Designer = SaveDesigner;

@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl.Design.WCtlForm;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.Messages;
 using Elrevia.Vcl.SysUtils;
@@ -24,5 +23,5 @@ public class Unit
   /// Hook that builds the design window for a module; IDERegister in VclFormContainer assigns it,
   /// so it is unset until that runs.
   /// </summary>
-  public static au CreateDesignerFormProc;
+  public static Elrevia.Vcl.Design.VCLEditors.TCreateDesignerFormProc CreateDesignerFormProc;
 }
