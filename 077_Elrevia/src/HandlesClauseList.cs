@@ -75,7 +75,7 @@ class HandlesClauseList: SciEventList, SciContainer
 		{ EditSuppression.Resume(); }
 
 		// Relocate and refresh the method only after the suppressed edit has been resumed.
-		ainfo.doSetLastCodeElementAndResetQualifiedName();
+		ainfo._1();
 		((ClsObject)method).GetElementSite().FixElementChange(method);
 
 	}

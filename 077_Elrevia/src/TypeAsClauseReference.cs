@@ -152,7 +152,7 @@ class TypeAsClauseReference: Elrevia.SCI.SciType, Elrevia.SCI.SciReference, Elre
 			finally
 			{ EditSuppression.Resume(); }
 
-			ainfo.doSetLastCodeElementAndResetQualifiedName();
+			ainfo._1();
 
 			// If the full name can't be read after the edit, the member can't be re-resolved, so
 			// the whole file is marked dirty instead.

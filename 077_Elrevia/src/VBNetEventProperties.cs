@@ -124,7 +124,7 @@ class VBNetEventProperties: Elrevia.SCI.SciProperties
 					}
 				}
 				// Relocate the element and refresh the model only after the text edit is done.
-				ainfo.doSetLastCodeElementAndResetQualifiedName();		
+				ainfo._1();		
 				((Elrevia.SCI.VS.ClsObject)eventElement).GetElementSite().FixElementChange(eventElement);
 			}
 		}

@@ -118,7 +118,7 @@ namespace Elrevia.SCI.VS {
 
                 // Only VB relocates the element after the edit.
                 if (((Elrevia.SCI.VS.ClsObject) this.clsClass).AsObject().Language.Equals("vbnet"))
-                    locator.doSetLastCodeElement();
+                    locator.Relocate();
                 
                 ((ClsObject) this.clsClass).GetElementSite().FixElementChange(this.clsClass);
             }

@@ -98,7 +98,7 @@ public partial class ClsDelegate: ClsClass,
         {
             ClsElement.ElementLocator locator = new ClsElement.ElementLocator(this);
             global::LanguageFactory.CreateSignatureWriter(((ClsObject)this).AsObject().Language).SciMethodSetReturnTypeText(GetElementSite(), text);
-            locator.doSetLastCodeElement();
+            locator._1();
             return GetElementSite().Type;
         }
 

@@ -720,6 +720,12 @@ namespace Elrevia.SCI.VS
 				// is derived from that element.
 				clsElement.RefreshQualifiedName();
 			}
+
+			// The names the editors call these by: after an edit that may rename the element
+			// (Relocate, _1) and after one that keeps its name (Restore).
+			internal void Relocate() { doSetLastCodeElementAndResetQualifiedName(); }
+			internal void _1() { doSetLastCodeElementAndResetQualifiedName(); }
+			internal void Restore() { doSetLastCodeElement(); }
 		}
 	}
 }

@@ -230,7 +230,7 @@ namespace Elrevia.SCI.VS
 			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName(((ClsObject)this).GetCodeElement(), value);
 
 			if("vbnet".Equals(((ClsObject)this).AsObject().Language))
-				x.doSetLastCodeElementAndResetQualifiedName();
+				x.Relocate();
 		}
 
 		private CodeTypeRefHolder.CanonicalTextGetter GetCanonicalTextGetter()
@@ -249,7 +249,7 @@ namespace Elrevia.SCI.VS
 			// change is reported and the new type is read back.
 			ClsElement.ElementLocator a = new ElementLocator(this);
 			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SciFieldSetTypeText(this.GetPreviousQualifiedName(), value);
-            a.doSetLastCodeElement();
+            a.Relocate();
 			((ClsObject)this).GetElementSite().FixElementChange(this);
 			return GetPreviousQualifiedName().Type;
 		}

@@ -138,7 +138,7 @@ namespace Elrevia.SCI.VS
                     // reloaded.
                     if (((ClsObject) this.m).AsObject().Language.Equals("vbnet"))
                     {
-                        o.doSetLastCodeElement();
+                        o.Relocate();
                     }
                     ((ClsObject) this.m).GetElementSite().FixElementChange(this.m);
                 }

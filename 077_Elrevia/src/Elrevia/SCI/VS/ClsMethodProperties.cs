@@ -147,7 +147,7 @@ namespace Elrevia.SCI.VS
                                     // restored right after the edit.
                                     ClsElement.ElementLocator o2 = new ClsElement.ElementLocator((ClsElement) this.m);
                                     LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).SetProperty(this.m.GetElementSite(), SciProperty.Static);
-                                    o2.doSetLastCodeElement();
+                                    o2.Restore();
                                 }
                                 break;
 
@@ -235,7 +235,7 @@ namespace Elrevia.SCI.VS
                                     // brackets the edit in the same way as when static is added.
                                     ClsElement.ElementLocator o3 = new ClsElement.ElementLocator((ClsElement) this.m);
                                     LanguageFactory.CreateScanner(((ClsObject) this.m).AsObject().Language).ClearProperty(this.m.GetElementSite(), SciProperty.Static);
-                                    o3.doSetLastCodeElement();
+                                    o3.Restore();
                                 }
                                 break;
 
@@ -308,7 +308,7 @@ namespace Elrevia.SCI.VS
                     // the edit.
                     if (((ClsObject) this.m).AsObject().Language.Equals("vbnet"))
                     {
-                        o.doSetLastCodeElement();
+                        o.Relocate();
                         ClsFile o4 = ((SciObject) ((ClsElement) this.m).SavePreviousQualifiedName()).ContainingFile as ClsFile;
                         o4.ReloadElements(false);
                     }

@@ -58,7 +58,7 @@ namespace Elrevia.SCI.VS
 			LanguageFactory.CreateNameFormatter(((ClsObject)this).AsObject().Language).SetName((CodeElement)GetElementSite(), value); 		
 			// The element is relocated before the other files are updated, so the updater sees the
 			// renamed code.
-			ainfo.doSetLastCodeElementAndResetQualifiedName();
+			ainfo._1();
 			oa.UpdateFiles();
 		}
 
@@ -214,7 +214,7 @@ namespace Elrevia.SCI.VS
 			string fl = getCashedQualifiedName();
 			LanguageFactory.CreateScanner(((ClsObject)this).AsObject().Language).SciMethodSetReturnTypeTextEvent(GetElementSite(), text); 
 
-			ainfo.doSetLastCodeElementAndResetQualifiedName();
+			ainfo._1();
 
 			((ClsObject)this).GetElementSite().FixElementChange(this);		
 			return GetElementSite().Type;
