@@ -52,6 +52,7 @@ namespace IdeHost
                 addPerformer("Create", "Class", "Project", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Class", "Package", null, null, null, new CreateClassPerformer());
                 addPerformer("Create", "Attribute", "Class", null, null, null, new CreateAttributePerformer());
+                addPerformer("Create", "Operation", "Class", null, null, null, new CreateOperationPerformer());
                 addPerformer("CProperty", "$name", "Class", new Elrevia.Together.ModelPerformers.Properties.ClassPropertyPerformer());
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
@@ -130,12 +131,12 @@ namespace IdeHost
         {
             foreach (string file in System.IO.Directory.GetFiles(folder, "*.cs"))
                 foreach (string line in System.IO.File.ReadAllLines(file))
-                    if (line.Contains("class " + name) || line.Contains(name + ";"))
+                    if (line.Contains("class " + name) || line.Contains(name + ";") || line.Contains(" " + name + "("))
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
         }
 
         /// <summary>folder [class]: the folder opened as a C# project with model support; a class
-        /// created in the project, an attribute added to it, the class renamed and the given class
+        /// created in the project, an attribute and an operation added to it, the class renamed and the given class
         /// deleted, each a command through 070's performers inside a model transaction, then the
         /// last command the undo service kept undone; prints the source lines after each step.</summary>
         public static int Edit(string[] args)
@@ -170,6 +171,9 @@ namespace IdeHost
             Entity attribute = Run("add attribute", () => created.createChildEntity("Attribute", null));
             Console.WriteLine("attribute: " + (attribute == null ? "none" : attribute.getUniqueName().getName() + " in " + createdName));
             if (attribute != null) PrintClass(args[0], attribute.getUniqueName().getName());
+            Entity operation = Run("add operation", () => created.createChildEntity("Operation", null));
+            Console.WriteLine("operation: " + (operation == null ? "none" : operation.getUniqueName().getName() + " in " + createdName));
+            if (operation != null) PrintClass(args[0], operation.getUniqueName().getName());
             string newName = createdName + "Renamed";
             Run("rename class", () => { created.setPropertyValue("$name", newName, null); return created; });
             Console.WriteLine("renamed: {0} -> {1}", createdName, created.getUniqueName().getName());

@@ -2344,6 +2344,25 @@ namespace Elrevia.Together.ModelPerformers.Basics
             return result;
         }
 
+        /// <summary>Whether one of the two elements holds the other (a link between them would
+        /// join a part to its whole).</summary>
+        internal static bool AreParts(Entity parent, Entity destination)
+        {
+            for (Element e = destination; e != null; e = e.getParent())
+                if (e == parent) return true;
+            for (Element e = parent; e != null; e = e.getParent())
+                if (e == destination) return true;
+            return false;
+        }
+
+        /// <summary>Whether the destination's code stands in the source's project.</summary>
+        internal static bool TargetResidesInProject(Entity source, Entity destination)
+        {
+            SciElement sourceCode = FindCodeElement(source);
+            SciElement destinationCode = FindCodeElement(destination);
+            return sourceCode != null && destinationCode != null && sourceCode.Project == destinationCode.Project;
+        }
+
         internal static bool IsVisibilityOk(Entity source, Entity destination)
         {
             if (source == null || destination == null)

@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Services;
 
 using System.Collections;
 using Elrevia.SCI;
@@ -48,7 +47,7 @@ namespace Elrevia.Together.ModelPerformers.Create
 			// can yield null, which is checked again below.
 			if (SciUtils.Generics.isTemplateClass(destinationCodeElement))
 			{
-				destinationCodeElement = SciUtils.Generics.ToTemplateInstantiation(destinationCodeElement as SciTemplate, parentClass, null);
+				destinationCodeElement = SciUtils.Generics.InstantiateTemplateClass(destinationCodeElement as SciTemplate, parentClass, null);
 			}
 			if (destinationCodeElement == null)
 			{

@@ -9,11 +9,8 @@ namespace Elrevia.Together.ModelPerformers.Create {
     using Elrevia.Together.InternalAPI.Util.Persistence;
     using Elrevia.Together.ModelBasics.BasicPerformers;
     using Elrevia.Together.ModelPerformers.Basics;
-    using Elrevia.Together.OpenAPI3.Extras;
-    using Elrevia.Together.OpenAPI3.Extras.Model.RCStruct;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.SCI;
-    using Elrevia.Together.VFS.Extras;
     
     public class CreateImplementationLinkPerformer : SciCreateLinkPerformer {
         protected override bool CanCreate(Entity parent, string childMetaclass, Entity template, Entity source, Entity destination) {
@@ -67,12 +64,12 @@ namespace Elrevia.Together.ModelPerformers.Create {
             // The destination's kind chooses the list the inheritance goes into: a class goes into
             // ExtendsList as a generalization, an interface into ImplementsList. Any other kind,
             // or a paste that is refused, leaves descriptor null and nothing is created.
-            if (destinationItem.Kind == SciElementKind.skClass) {
+            if (destinationItem.Kind == SciElementKind.Class) {
                 if (child.ExtendsList.CanPaste((SciObject) newElement, null, false)) {
                     newElement = child.ExtendsList.Paste((SciObject) newElement, null, false) as SciInheritance;
                     descriptor = SciUinDescriptorAdapter.CreateLinkUNDescriptor("Generalization Link", newElement);
                 }
-            } else if ((destinationItem.Kind == SciElementKind.skInterface) && child.ImplementsList.CanPaste((SciObject) newElement, null, false)) {
+            } else if ((destinationItem.Kind == SciElementKind.Interface) && child.ImplementsList.CanPaste((SciObject) newElement, null, false)) {
                 newElement = child.ImplementsList.Paste((SciObject) newElement, null, false) as SciInheritance;
                 descriptor = SciUinDescriptorAdapter.CreateLinkUNDescriptor("Implementation Link", newElement);
             }
@@ -101,7 +98,7 @@ namespace Elrevia.Together.ModelPerformers.Create {
     public class CreateInterfacePerformer : NamedElementCreateTier, ClassifierTrait {
         
         protected override SciElementKind GetElementKind() {
-            return SciElementKind.skInterface;
+            return SciElementKind.Interface;
         }
     }
     
@@ -127,7 +124,7 @@ namespace Elrevia.Together.ModelPerformers.Create {
                 // For interface targets this adds CanCreateGeneralization to the checks used by
                 // the implementation-link performer.
                 if ("mt:Interface" == info.TheMetaType) {
-                    flag = !SciUtils.AreParts(parent, destination) && SciUtils.CanCreateGeneralization(source, destination) && SciUtils.TargetResidesInProject(source, destination);
+                    flag = !SciUtils.AreParts(parent, destination) && SciUtils.IsGeneralizationLinkOk(source, destination) && SciUtils.TargetResidesInProject(source, destination);
                 }
             }
             return flag;
@@ -320,7 +317,7 @@ namespace Elrevia.Together.ModelPerformers.Create {
     public class CreateStructPerformer : SciCreateNodePerformer, ClassifierTrait {
         
         protected override SciElementKind GetElementKind() {
-            return SciElementKind.skStruct;
+            return SciElementKind.Struct;
         }
     }
 }
@@ -329,13 +326,10 @@ namespace Elrevia.Together.ModelPerformers.Delete {
     using Elrevia.SCI;
     using Elrevia.Together.InternalAPI.Diagnostics;
     using Elrevia.Together.InternalAPI.Util;
-    using Elrevia.Together.InternalAPI.Util.VFS;
     using Elrevia.Together.ModelBasics.BasicPerformers;
     using Elrevia.Together.ModelPerformers.Basics;
-    using Elrevia.Together.OpenAPI3.Extras;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.SCI;
-    using Elrevia.Together.VFS.Extras;
     
     public class SciDeletePerformer : BasicDeletePerformer {
         
@@ -343,7 +337,7 @@ namespace Elrevia.Together.ModelPerformers.Delete {
             SciElement element = SciUtils.FindCodeElement((Element) entity);
             // Elements of single-file projects are never deletable through the model, regardless
             // of what the element itself allows.
-            return ((element != null) && ((element.Project.Kind != SciProjectKind.skSingleFileProject) && element.CanDelete()));
+            return ((element != null) && ((element.Project.Kind != SciProjectKind.Library) && element.CanDelete()));
         }
         
         protected override bool Delete(Entity entity) {
@@ -444,7 +438,6 @@ namespace Elrevia.Together.ModelPerformers {
     using Elrevia.Together.InternalAPI.Util.Persistence;
     using Elrevia.Together.ModelBasics.BasicPerformers;
     using Elrevia.Together.ModelPerformers.Basics;
-    using Elrevia.Together.OpenAPI3.Extras;
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.SCI;
     
@@ -463,7 +456,7 @@ namespace Elrevia.Together.ModelPerformers {
                 if (((entity != null) && (MetaInfoUtils.GetMetaInfo(entity).TheRegistrationClass == "rc:AssociationClass"))) {
                     SciClass item = SciUtils.FindCodeElement((Element) entity) as SciClass;
                     if (item != null) {
-                        descriptor = SciUinDescriptorAdapter.CreateUNDescriptor(item, entity.getParent().getUniqueName().getUin());
+                        descriptor = SciUinDescriptorAdapter.CreateNodeUNDescriptor(entity.getUniqueName().getMetaclass(), item.Name, item, entity.getParent().getUniqueName().getUin());
                     }
                 }
             }

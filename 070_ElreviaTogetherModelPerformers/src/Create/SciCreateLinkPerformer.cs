@@ -1,8 +1,6 @@
 using Elrevia.Together.ModelBasics.BasicPerformers;
-using Elrevia.Together.OpenAPI3.Model.Base;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Extension.BasicGenerator;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.ModelPerformers.Basics;

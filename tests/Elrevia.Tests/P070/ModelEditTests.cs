@@ -7,14 +7,14 @@ namespace Elrevia.Tests.P070
 {
     /// <summary>together-edit, run as the host runs it (its own process: the test core's plug-ins
     /// register other create performers for the same metaclasses): a class created in a C# project
-    /// with model support, an attribute added to it, the class renamed and another class deleted,
-    /// each a command through 070's create, property and delete performers; the source changes
+    /// with model support, an attribute and an operation added to it, the class renamed and another class deleted,
+    /// each a command through 070's create (CreateOperationPerformer among them), property and delete performers; the source changes
     /// through 002's C# model, and
     /// the undo service undoes the command that added a file.</summary>
     public class ModelEditTests
     {
         [Fact]
-        public void AClassIsCreatedGetsAnAttributeIsRenamedAnotherIsDeletedAndTheCreationIsUndone()
+        public void AClassIsCreatedGetsAnAttributeAndAnOperationIsRenamedAnotherIsDeletedAndTheCreationIsUndone()
         {
             string folder = Path.Combine(Path.GetTempPath(), "p070-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
@@ -31,6 +31,7 @@ namespace Elrevia.Tests.P070
 
             Assert.Contains("created: Class1", output);
             Assert.Contains("Class1.cs: int Field1;", output);
+            Assert.Contains("Class1.cs: int Method1() {", output);
             Assert.Contains("renamed: Class1 -> Class1Renamed", output);
             Assert.Contains("Class1.cs: public class Class1Renamed {", output);
             Assert.Contains("deleted: Square (gone from the model)", output);
