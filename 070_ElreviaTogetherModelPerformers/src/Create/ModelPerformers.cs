@@ -331,6 +331,9 @@ namespace Elrevia.Together.ModelPerformers.Delete {
     using Elrevia.Together.OpenAPI3.Model.Elements;
     using Elrevia.Together.OpenAPI3.SCI;
     
+    // Basics/SciDeletePerformer.cs holds the other version of this class, which is built (once);
+    using SciDeletePerformer = Elrevia.Together.ModelPerformers.Basics.SciDeletePerformer;
+#if DELETE_SCI_DELETE_PERFORMER
     public class SciDeletePerformer : BasicDeletePerformer {
         
         protected override bool CanDelete(Entity entity) {
@@ -367,6 +370,7 @@ namespace Elrevia.Together.ModelPerformers.Delete {
             #endregion
         }
     }
+#endif
     
     public class AssociationLinkDeletePerformer : SciDeletePerformer {
         
