@@ -609,4 +609,15 @@ namespace ZaldeTix
             }
         }
     }
+    // ZaldeTix.TBcdObject MetaClass DBXReaderTableStorage.cs
+    partial class TBcdObject
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TBcdObject).TypeHandle;
+            }
+        }
+    }
 }

@@ -12,7 +12,7 @@ namespace ZaldeTix
         internal TDBXReaderByteReader FByteReader;
         internal TDBXTable FCursor;
 
-        public ColumnCursorReader(TDBXContext DBXContext, ReaderRow Row, TDBXTable Cursor)
+        public ColumnCursorReader(TDBXContext DBXContext, TDBXMetaDataReader_LMetaDataCursor Row, TDBXTable Cursor)
             : base(DBXContext, Row, null)
         {
             FCursor = Cursor;

@@ -54,5 +54,22 @@ namespace ZaldeTix
         {
             return new TDBXParameter(DBXContext);
         }
+
+        /// <summary>The metadata reader a connection keeps for its metadata commands.</summary>
+        public static object GetMetaDataReader(TDBXConnection Connection)
+        {
+            return Connection.FMetaDataReader;
+        }
+
+        public static void SetMetaDataReader(TDBXConnection Connection, object MetaDataReader)
+        {
+            Connection.FMetaDataReader = MetaDataReader;
+        }
+
+        /// <summary>A value type on the context, for a reader's values over the row.</summary>
+        public static TDBXValueType CreateTDBXValueType(TDBXContext DBXContext, TDBXRow Row)
+        {
+            return new TDBXValueType(DBXContext);
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace ZaldeTix
   using Elrevia.Vcl;
   using Elrevia.Vcl.Units;
   using DelphiSystem = Elrevia.Delphi.Units.System;
+  using TClass = Elrevia.Delphi.ClassReference;
 
   /// <summary>
   /// Presents a forward-only reader as a row table; rows can be read once, in order, and First is
@@ -188,13 +189,13 @@ namespace ZaldeTix
 
     public TBcdObject(TBcd Bcd)
       {
-        Bcd.__Clone__();
+        Bcd.__nc8d204cec111633a37a5c28c();
 
         // The incoming value and the stored copy are both cloned, so this object and the caller
         // never share one BCD buffer.
         FBcd.__Initialize__();
         FBcd = Bcd;
-        FBcd.__Clone__();
+        FBcd.__nc8d204cec111633a37a5c28c();
       }
 
     [Browsable(false)]
@@ -207,7 +208,7 @@ namespace ZaldeTix
             
             result.__Initialize__();
             result = FBcd;
-            result.__Clone__();
+            result.__nc8d204cec111633a37a5c28c();
 
             return result;
           }

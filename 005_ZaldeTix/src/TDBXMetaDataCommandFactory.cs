@@ -11,7 +11,7 @@ namespace ZaldeTix
         
         public static void RegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference ObjectClass)
         {
-            TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq);
+            TClassRegistry registry = ZaldeTix.TClassRegistry.GetClassRegistry(null);
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(ObjectClass);
             if ( !registry.HasClass(name) )
             {
@@ -26,7 +26,7 @@ namespace ZaldeTix
         public static void UnRegisterMetaDataCommandFactory([System.Runtime.InteropServices.In][Elrevia.Delphi.TAliasTypeAttribute(typeof(ClassReference))] ClassReference ObjectClass)
         {
             string name = "ZaldeTix." + Elrevia.Delphi.TObjectHelper.ClassName(ObjectClass);
-            ZaldeTix.TClassRegistry.GetClassRegistry(ZaldeTix.TClassRegistry.ad.rq).UnregisterClass(name);
+            ZaldeTix.TClassRegistry.GetClassRegistry(null).UnregisterClass(name);
         }
         
         /// <summary>

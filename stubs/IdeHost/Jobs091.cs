@@ -17,5 +17,55 @@ namespace IdeHost
             Console.WriteLine("registered: MySQL = {0}", typeof(ZaldeTix.TDBXMySQLDriver).FullName);
             return Jobs005.Connect(args);
         }
+            /// <summary>
+        /// Starts the MySQL read-only metadata unit, which registers TDBXMySqlMetaDataCommandFactory
+        /// with the class registry; the factory made from the registry gives its metadata reader,
+        /// which a metadata command (TDBXMetaDataCommand) reads each collection through, as a
+        /// connection's metadata commands do: the reader's own collections (data types, reserved
+        /// words) and the database's capabilities need no server. A collection read by a query
+        /// stops where the query goes to the connection, which this reader's context (the ADO provider context, with no connection) has none of.
+        /// </summary>
+        public static int MetaData(string[] args)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
+            string name = "ZaldeTix." + typeof(ZaldeTix.TDBXMySqlMetaDataCommandFactory).Name;
+            var registry = ZaldeTix.TClassRegistry.GetClassRegistry(null);
+            Console.WriteLine("registered: {0} = {1}", name, registry.HasClass(name));
+            var factory = (ZaldeTix.TDBXMetaDataCommandFactory)registry.CreateInstance(name);
+            ZaldeTix.TDBXMetaDataReader reader = factory.CreateMetaDataReader();
+            reader.Context = new ZaldeTix.TADOProviderContext();
+            reader.Version = "5.0.0";
+            Console.WriteLine("reader: {0} ({1})", reader.GetType().Name, reader.ProductName);
+            var context = new ZaldeTix.TDBXContext();
+            foreach (string text in args.Length > 0 ? args : new[] { "GetDatabase", "GetDataTypes", "GetReservedWords" })
+            {
+                var command = new ZaldeTix.TDBXMetaDataCommand(context, null, reader);
+                command.Text = text;
+                Console.WriteLine("{0}:", text);
+                try
+                {
+                    ZaldeTix.TDBXReader rows = command.ExecuteQuery();
+                    int count = 0;
+                    while (rows.Next())
+                    {
+                        var line = new System.Text.StringBuilder("  ");
+                        for (int i = 0; i < rows.ColumnCount; i++)
+                        {
+                            if (i > 0) line.Append(", ");
+                            line.Append(rows[i].ValueType.Name).Append('=').Append(rows[i].IsNull() ? "null" : rows[i].AsString);
+                        }
+                        if (++count <= 12) Console.WriteLine(line);
+                    }
+                    Console.WriteLine("  {0} rows", count);
+                    rows.Dispose();
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("  stops: {0}: {1}", e.GetType().Name, e.Message);
+                }
+                command.Dispose();
+            }
+            return 0;
+        }
     }
 }

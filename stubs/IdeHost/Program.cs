@@ -138,6 +138,7 @@ namespace IdeHost
             new object[] { "asp-directives", "file.aspx [class]: a page's directives and code-behind link read through the web host application; the code-behind class changed and written back (011)", (Job)Jobs011.Directives },
             new object[] { "asp-project", "folder: a web project's folders, pages and controls and its web.config's settings, through the web host application (011)", (Job)Jobs011.Project },
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
+            new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
         };
 
         [STAThread]

@@ -19,7 +19,6 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXSqlScanner).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommonTable).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXReaderTableStorage).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommand).TypeHandle);

@@ -35,6 +35,34 @@ namespace ZaldeTix.Units
 		}
 	}
 
+	// Moved out of Units/ZaldeTix.DbxMySql.2.cs: the command factory it registers builds here.
+	public sealed class DBXMySqlReadOnlyMetaData
+	{
+		static DBXMySqlReadOnlyMetaData()
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
+			// Finalization is registered before Initialization runs, so the factory is
+			// unregistered at shutdown.
+			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
+			Initialization();
+		}
+
+		public static void Finalization()
+		{
+			// Must pass the same factory that Initialization registered, or the unregister does
+			// not match.
+			TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((ClassReference)typeof(ZaldeTix.TDBXMySqlMetaDataCommandFactory));
+		}
+
+		public static void Initialization()
+		{
+			TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((ClassReference)typeof(ZaldeTix.TDBXMySqlMetaDataCommandFactory));
+		}
+	}
+
 	// Moved out of 007's Units/ZaldeTix.Units.cs: the writer it registers builds here.
 	public sealed class DBXMySqlMetaData
 	{

@@ -5,34 +5,6 @@ using RuntimeHelpers = System.Runtime.CompilerServices.RuntimeHelpers;
 namespace ZaldeTix.Units
 {
 
-	public sealed class DBXMySqlReadOnlyMetaData
-	{
-		static DBXMySqlReadOnlyMetaData()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXClassRegistry).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataReader).TypeHandle);
-			// Finalization is registered before Initialization runs, so the factory is
-			// unregistered at shutdown.
-			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));
-			Initialization();
-		}
-
-		public static void Finalization()
-		{
-			// Must pass the same factory that Initialization registered, or the unregister does
-			// not match.
-			TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory(TDBXMySqlMetaDataCommandFactory.c.ad);
-		}
-
-		public static void Initialization()
-		{
-			TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory(TDBXMySqlMetaDataCommandFactory.c.ad);
-		}
-	}
 
 	public sealed class DBXMySqlMetaDataWriter
 	{
