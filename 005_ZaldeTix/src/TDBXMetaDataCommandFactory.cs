@@ -84,6 +84,19 @@ namespace ZaldeTix
             return Result;
         }
         
+        /// <summary>The class reference the dialects' metadata command factories' class references
+        /// (Oracle, Firebird, ASA ...) derive theirs from; its static instance is their parent link.
+        /// Written from them: no file held it.</summary>
+        public class __ne6b4cd234c79bb6c0c4e4ce5 : Elrevia.Delphi.ClassReference
+        {
+            public static readonly __ne6b4cd234c79bb6c0c4e4ce5 __nb235c1e93c71e7796b98d39c = new __ne6b4cd234c79bb6c0c4e4ce5();
+
+            public __ne6b4cd234c79bb6c0c4e4ce5()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataCommandFactory).TypeHandle;
+            }
+        }
+
         static TDBXMetaDataCommandFactory()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMetaDataCommandFactory).TypeHandle);

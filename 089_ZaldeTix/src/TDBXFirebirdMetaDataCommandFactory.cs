@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXFirebirdReadOnlyMetaData")]
-    public class TDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory
+    public partial class TDBXFirebirdMetaDataCommandFactory : TDBXMetaDataCommandFactory
     {
         /// <remarks>
         /// Create new metadata reader object and return it

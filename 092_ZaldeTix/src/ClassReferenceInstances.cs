@@ -42,4 +42,12 @@ namespace ZaldeTix
             public static TDBXOracleMetaDataWriterClass t;
         }
     }
+
+    partial class TDBXOracleMetaDataCommandFactory
+    {
+        partial class TDBXOracleMetaDataCommandFactoryClass
+        {
+            public static TDBXOracleMetaDataCommandFactoryClass s;
+        }
+    }
 }

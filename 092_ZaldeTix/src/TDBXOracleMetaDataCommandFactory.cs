@@ -7,7 +7,7 @@ namespace ZaldeTix
 	/// reader.
 	/// </summary>
 	[TUnitNameAttribute("ZaldeTix.DBXOracleReadOnlyMetaData")]
-	public class TDBXOracleMetaDataCommandFactory : TDBXMetaDataCommandFactory
+	public partial class TDBXOracleMetaDataCommandFactory : TDBXMetaDataCommandFactory
 	{
 		public TDBXOracleMetaDataCommandFactory() : base()
 		{

@@ -43,3 +43,14 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    partial class TDBXSybaseASAMetaDataCommandFactory
+    {
+        partial class FactoryMeta
+        {
+            public static FactoryMeta FactoryInstance;
+        }
+    }
+}
