@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Tests.P081;
+using Elrevia.Together.DesignModel.DSModel;
+using Elrevia.Together.DesignModel.DSModel.Impl;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers;
+using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Delete;
+using Moq;
+using Xunit;
+
+namespace Elrevia.Tests.P086
+{
+    /// <summary>
+    /// A diagram plug-in's create and delete performers (086, on 078's DMCreateNodePerformer and
+    /// DMDeletePerformer) as 085's launcher calls them: a node created in a design package under a
+    /// new name, bound to its model entity, and deleted from the storage.
+    /// </summary>
+    [Collection("TogetherCore")]
+    public class DesignPerformerTests
+    {
+        public DesignPerformerTests(StartedCore core)
+        {
+            if (!(DesignModelAccess.Model is DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+        }
+
+        static Entity EntityOf(int id, string uin, Entity parent)
+        {
+            Mock<UniqueName> name = new Mock<UniqueName>();
+            name.Setup(n => n.getID()).Returns(id);
+            name.Setup(n => n.getUin()).Returns(uin);
+            Mock<Entity> entity = new Mock<Entity>();
+            entity.Setup(e => e.getUniqueName()).Returns(name.Object);
+            entity.Setup(e => e.getParent()).Returns(parent);
+            return entity.Object;
+        }
+
+        [Fact]
+        public void ANodeIsCreatedInTheParentsPackageBoundAndDeleted()
+        {
+            IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
+            IdeHost.FileProjectGroup group = modules.ProjectGroup;
+            string folder = Path.Combine(Path.GetTempPath(), "p086-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            modules.ProjectGroup = new IdeHost.FileProjectGroup(Path.Combine(folder, "Design.groupproj"));
+            try
+            {
+                IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "P086States", "P086States", "P086States", true);
+                package.CreateNode("Start", package).setProperty("$name", "Start1");
+                Entity parent = EntityOf(-860001, DSUtils.UinHelper.getUin(package), null);
+
+                IPerformer create = new CreateStartEndPerformer();
+                UniqueNameDescriptor created = (UniqueNameDescriptor)create.Perform(PerformerAction.Create, parent, "Start", null);
+                Assert.Equal("Start", created.getMetaclass());
+                Assert.Equal("Start2", created.getName());
+                IDSElement node = DesignModelAccess.Model.FindByUid(DSUtils.UinHelper.getUid(created.getUin()));
+                Assert.Same(package, ((IDSDiagramElement)node).Storage);
+
+                Entity entity = EntityOf(860002, created.getUin(), parent);
+                create.Perform(PerformerAction.BeforeCommit, entity, null);
+                Assert.Equal(860002, node.Id);
+
+                // the default diagram goes only with its deleted package
+                Mock<Entity> deletedParent = new Mock<Entity>();
+                deletedParent.Setup(p => p.isDeleted()).Returns(true);
+                IPerformer delete = new DeleteDefaultDiagramPerformer();
+                Assert.False((bool)delete.Perform(PerformerAction.CanDelete, entity));
+                Assert.True((bool)delete.Perform(PerformerAction.CanDelete, EntityOf(860002, created.getUin(), deletedParent.Object)));
+                string uid = node.Uid;
+                Assert.True((bool)delete.Perform(PerformerAction.Delete, entity));
+                Assert.Null(DesignModelAccess.Model.FindByUid(uid));
+            }
+            finally
+            {
+                modules.ProjectGroup = group;
+            }
+        }
+    }
+}
