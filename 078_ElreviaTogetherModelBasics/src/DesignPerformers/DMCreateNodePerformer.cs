@@ -40,6 +40,37 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 	}
 
 	/// <summary>
+	/// Creates a diagram plug-in's link in the design storage (057): the link goes under the
+	/// parent's design element (else the source's), in that element's storage, from the source's
+	/// design element to the destination's. Written from its subclasses in 086, 052 and 047.
+	/// </summary>
+	public class DMCreateLinkPerformer : BasicCreateLinkPerformer
+	{
+		protected override UniqueNameDescriptor Create(Entity parent, string childMetaclass, Entity template, Entity source, Entity destination)
+		{
+			IDSElement dsSource = DMPerformerUtil.FindDSElement(source);
+			IDSElement dsDestination = DMPerformerUtil.FindDSElement(destination);
+			IDSElement dsParent = DMPerformerUtil.FindDSElement(parent);
+			if (dsParent == null)
+				dsParent = dsSource;
+			IDSStorage storage = dsParent as IDSStorage;
+			if (storage == null && dsParent is IDSDiagramElement)
+				storage = ((IDSDiagramElement)dsParent).Storage;
+			if (storage == null || dsSource == null || dsDestination == null)
+				return null;
+			IDSDiagramElement link = storage.CreateLink(childMetaclass, dsParent);
+			link.setSource(dsSource.Uid);
+			link.setDestination(dsDestination.Uid);
+			return new DesignUniqueNameDescriptorAdapter(link);
+		}
+
+		protected override void bindModelElement(Entity entity)
+		{
+			DMPerformerUtil.BindWithModel(entity);
+		}
+	}
+
+	/// <summary>
 	/// Deletes a model element's node from the design storage (057). Written from its subclasses
 	/// in 086 and 026.
 	/// </summary>

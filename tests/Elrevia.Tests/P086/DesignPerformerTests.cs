@@ -8,6 +8,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
 using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers;
 using Elrevia.Together.UMLDiagrams1x.DiagramClass.ModelPerformers.Delete;
+using Elrevia.Together.UMLDiagrams1x.DiagramUseCase.ModelPerformers;
 using Moq;
 using Xunit;
 
@@ -16,7 +17,7 @@ namespace Elrevia.Tests.P086
     /// <summary>
     /// A diagram plug-in's create and delete performers (086, on 078's DMCreateNodePerformer and
     /// DMDeletePerformer) as 085's launcher calls them: a node created in a design package under a
-    /// new name, bound to its model entity, and deleted from the storage.
+    /// new name, bound to its model entity, and deleted from the storage; a link created between two nodes.
     /// </summary>
     [Collection("TogetherCore")]
     public class DesignPerformerTests
@@ -41,14 +42,47 @@ namespace Elrevia.Tests.P086
             return entity.Object;
         }
 
-        [Fact]
-        public void ANodeIsCreatedInTheParentsPackageBoundAndDeleted()
+        static IdeHost.FileProjectGroup OpenSolution()
         {
             IdeHost.FileModuleServices modules = (IdeHost.FileModuleServices)ElreviaIDE.ModuleServices;
             IdeHost.FileProjectGroup group = modules.ProjectGroup;
             string folder = Path.Combine(Path.GetTempPath(), "p086-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             modules.ProjectGroup = new IdeHost.FileProjectGroup(Path.Combine(folder, "Design.groupproj"));
+            return group;
+        }
+
+        [Fact]
+        public void ALinkIsCreatedFromTheSourcesNodeToTheDestinations()
+        {
+            IdeHost.FileProjectGroup group = OpenSolution();
+            try
+            {
+                IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "P086UseCases", "P086UseCases", "P086UseCases", true);
+                IDSDiagramElement client = package.CreateNode("Use Case", package);
+                IDSDiagramElement supplier = package.CreateNode("Use Case", package);
+                Entity parent = EntityOf(-860011, DSUtils.UinHelper.getUin(package), null);
+                Entity source = EntityOf(-860012, DSUtils.UinHelper.getUin(client), parent);
+                Entity destination = EntityOf(-860013, DSUtils.UinHelper.getUin(supplier), parent);
+
+                IPerformer create = new IncludeLinkCreatePerformer();
+                UniqueNameDescriptor created = (UniqueNameDescriptor)create.Perform(PerformerAction.Create, source, "Includes Link", null, source, destination);
+                IDSDiagramElement link = (IDSDiagramElement)DesignModelAccess.Model.FindByUid(DSUtils.UinHelper.getUid(created.getUin()));
+                Assert.Equal("Includes Link", link.getProperty("$metaclass"));
+                Assert.Same(client, link.Parent);
+                Assert.Equal(client.Uid, link.getSource());
+                Assert.Equal(supplier.Uid, link.getDestination());
+            }
+            finally
+            {
+                ((IdeHost.FileModuleServices)ElreviaIDE.ModuleServices).ProjectGroup = group;
+            }
+        }
+
+        [Fact]
+        public void ANodeIsCreatedInTheParentsPackageBoundAndDeleted()
+        {
+            IdeHost.FileProjectGroup group = OpenSolution();
             try
             {
                 IDSPackage package = DesignModelAccess.Model.CreatePackage(null, "P086States", "P086States", "P086States", true);
@@ -78,7 +112,7 @@ namespace Elrevia.Tests.P086
             }
             finally
             {
-                modules.ProjectGroup = group;
+                ((IdeHost.FileModuleServices)ElreviaIDE.ModuleServices).ProjectGroup = group;
             }
         }
     }
