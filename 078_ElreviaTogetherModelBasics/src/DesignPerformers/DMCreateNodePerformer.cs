@@ -2,6 +2,7 @@ using System;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 
 namespace Elrevia.Together.ModelBasics.DesignPerformers
 {
@@ -80,6 +81,34 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		{
 			IDSElement dsElement = DMPerformerUtil.FindDSElement(entity);
 			return dsElement != null && dsElement.Delete();
+		}
+	}
+
+	/// <summary>
+	/// A diagram link's properties, read from and written to its design element (057). Written
+	/// from its subclasses in 086.
+	/// </summary>
+	public class DMLinkPropertyPerformer : BasicPropertyPerformer
+	{
+		protected override string GetValue(Element element, string propName)
+		{
+			IDSElement dsElement = DMPerformerUtil.FindDSElement(element);
+			return dsElement == null ? null : dsElement.getProperty(propName);
+		}
+
+		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
+		{
+			return DMPerformerUtil.FindDSElement(element) != null;
+		}
+
+		protected override Property SetValue(Element element, string propName, string propValue, Element template)
+		{
+			IDSElement dsElement = DMPerformerUtil.FindDSElement(element);
+			if (dsElement == null)
+				return null;
+			dsElement.setProperty(propName, propValue);
+			PropertyEnumeration properties = DSUtils.GenerateDSProperties(propName, element, dsElement);
+			return properties.hasMoreElements() ? properties.next() : null;
 		}
 	}
 }

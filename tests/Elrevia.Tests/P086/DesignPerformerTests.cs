@@ -17,7 +17,8 @@ namespace Elrevia.Tests.P086
     /// <summary>
     /// A diagram plug-in's create and delete performers (086, on 078's DMCreateNodePerformer and
     /// DMDeletePerformer) as 085's launcher calls them: a node created in a design package under a
-    /// new name, bound to its model entity, and deleted from the storage; a link created between two nodes.
+    /// new name, bound to its model entity, and deleted from the storage; a link created between two nodes and its
+    /// properties edited.
     /// </summary>
     [Collection("TogetherCore")]
     public class DesignPerformerTests
@@ -53,7 +54,7 @@ namespace Elrevia.Tests.P086
         }
 
         [Fact]
-        public void ALinkIsCreatedFromTheSourcesNodeToTheDestinations()
+        public void ALinkIsCreatedFromTheSourcesNodeToTheDestinationsAndItsKindEdited()
         {
             IdeHost.FileProjectGroup group = OpenSolution();
             try
@@ -72,6 +73,15 @@ namespace Elrevia.Tests.P086
                 Assert.Same(client, link.Parent);
                 Assert.Equal(client.Uid, link.getSource());
                 Assert.Equal(supplier.Uid, link.getDestination());
+
+                // its kind, edited through the use case diagram's property performer
+                IPerformer property = new Elrevia.Together.UMLDiagrams1x.DiagramUseCase.ModelPerformers.AssociationLinkPropertyPerformer();
+                Entity linkEntity = EntityOf(-860014, created.getUin(), source);
+                Assert.Equal("association", property.Perform(PerformerAction.GET_PROPERTY, linkEntity, "@link"));
+                Assert.True((bool)property.Perform(PerformerAction.CAN_SET_PROPERTY_VALUE, linkEntity, "@link", "aggregation", null));
+                Assert.NotNull(property.Perform(PerformerAction.SET_PROPERTY, linkEntity, "@link", "aggregation", null));
+                Assert.Equal("aggregation", link.getProperty("@link"));
+                Assert.Equal("aggregation", property.Perform(PerformerAction.GET_PROPERTY, linkEntity, "@link"));
             }
             finally
             {
