@@ -1,7 +1,14 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-namespace Elrevia.Vcl
+using Elrevia.Vcl.ActnCtrls;
+using Elrevia.Vcl.ActnMan;
+using Elrevia.Vcl.ActnMenus;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Windows;
+namespace Elrevia.Vcl.XPActnCtrls
 {
 	using System.Runtime.CompilerServices;
 	#region Delphi Classes as C# Classes
@@ -78,20 +85,20 @@ namespace Elrevia.Vcl
 			{
 				if (IsChecked())
 				{
-					Rect = Elrevia.Vcl.Units.Types.Rect(Location.X - 1, 1, Location.X + 20, Height - 1);
+					Rect = Types.Unit.Rect(Location.X - 1, 1, Location.X + 20, Height - 1);
 					Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
 					Canvas.FillRect(Rect);
 					Canvas.Pen.Color = ActionBar.ColorMap.BtnFrameColor;
 					Canvas.Rectangle(Rect);
 				}
 				Canvas.Pen.Color = Menu.ColorMap.FontColor;
-				Elrevia.Vcl.Units.GraphUtil.DrawCheck(Canvas, Elrevia.Vcl.Units.Types.Point(Location.X + 6, Location.Y + 3), 2, true);
+				GraphUtil.Unit.DrawCheck (Canvas, Types.Unit.Point(Location.X + 6, Location.Y + 3), 2, true);
 			}
 			else
 			{
 				if (IsChecked())
 				{
-					Rect = Elrevia.Vcl.Units.Types.Rect(Location.X - 1, 1, Location.X + 20, Height - 1);
+					Rect = Types.Unit.Rect(Location.X - 1, 1, Location.X + 20, Height - 1);
 					Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
 					Canvas.Pen.Color = ActionBar.ColorMap.BtnFrameColor;
 					Canvas.Rectangle(Rect);
@@ -118,7 +125,7 @@ namespace Elrevia.Vcl
 							// The glyph is made square from the image list width, so images that
 							// are not square are resized.
 							Glyph.Height = List.Images.Width;
-							Elrevia.Vcl.Units.Windows.DrawState(Canvas.Handle, Canvas.Brush.Handle, null, Glyph.Handle, (System.IntPtr)0, TmpLocation.X + 3, TmpLocation.Y + 2, 0, 0, 132);
+							Windows.Unit.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, (int)Glyph.Handle, 0, TmpLocation.X + 3, TmpLocation.Y + 2, 0, 0, 132);
 						}
 					}
 					finally
@@ -143,13 +150,13 @@ namespace Elrevia.Vcl
 			// toolbar is visible, so the menu shows which buttons are currently shown.
 			if (Menu.RootMenu.ParentControl.ActionBar.ActionClient.Items[ActionClient.Index].Visible)
 			{
-				Rect = Elrevia.Vcl.Units.Types.Rect(1, 1, 18, Height - 1);
+				Rect = Types.Unit.Rect(1, 1, 18, Height - 1);
 				Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
 				Canvas.FillRect(Rect);
 				Canvas.Pen.Color = ActionBar.ColorMap.BtnFrameColor;
 				Canvas.Rectangle(Rect);
 				Canvas.Pen.Color = Menu.ColorMap.FontColor;
-				Elrevia.Vcl.Units.GraphUtil.DrawCheck(Canvas, Elrevia.Vcl.Units.Types.Point(Rect.Left + 5, Height / 2 - 1), 2, true);
+				GraphUtil.Unit.DrawCheck (Canvas, Types.Unit.Point(Rect.Left + 5, Height / 2 - 1), 2, true);
 			}
 		}
 
@@ -170,8 +177,8 @@ namespace Elrevia.Vcl
 				{
 					Canvas.Brush.Color = Color;
 					TRect pRect = BoundsRect;
-					Elrevia.Vcl.Units.Windows.DrawEdge(Canvas.Handle, ref pRect, 4, 1);
-					Elrevia.Vcl.Units.Windows.DrawEdge(Canvas.Handle, ref pRect, 4, 4);
+					Windows.Unit.DrawEdge (Canvas.Handle, ref pRect, 4, 1);
+					Windows.Unit.DrawEdge (Canvas.Handle, ref pRect, 4, 4);
 				}
 				Canvas.Pen.Color = (TColor)(-16777200);
 				// The line starts at x = 32, so it begins right of the glyph column.
@@ -194,7 +201,7 @@ namespace Elrevia.Vcl
 				s = s.Remove(Elrevia.Delphi.Units.System.Pos("&", s) - 1, 1);
 			Text = s;
 			// The text is moved 6 pixels right to leave a gap after the glyph column.
-			Elrevia.Vcl.Units.Types.OffsetRect(ref Rect, 6, 0);
+			Types.Unit.OffsetRect(ref Rect, 6, 0);
 			if (Enabled)
 				Canvas.Font.Color = Menu.ColorMap.FontColor;
 			else

@@ -1,11 +1,22 @@
-namespace Elrevia.Vcl {
+namespace Elrevia.Vcl.XPActnCtrls {
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Vcl.Units;
-using Elrevia.Delphi.Units;
-using Graphics;
+using Elrevia.Vcl.ActnColorMaps;
+using Elrevia.Vcl.ActnCtrls;
+using Elrevia.Vcl.ActnMan;
+using Elrevia.Vcl.ActnMenus;
+using Elrevia.Vcl.ActnList;
+using Elrevia.Vcl.Buttons;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.ImgList;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.ShadowWnd;
+using Elrevia.Vcl.Types;
+using Elrevia.Vcl.Windows;
 
 public partial class TXPStyleMenuItem : TCustomMenuItem
 {
@@ -65,7 +76,7 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
             {
                 // No highlight is drawn during a drag so the item does not look selected while
                 // something is dragged over it.
-                if (! Mouse.IsDragging)
+                if (! Controls.Unit.Mouse.IsDragging)
                 {
                     if ((Selected && Enabled) || Selected && !MouseSelected)
                     {
@@ -89,7 +100,7 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
             {
                 // The checked box spans the 21 pixels from one left of the glyph to 20 right of
                 // it, inset one pixel top and bottom.
-                TRect pr = Types.Rect (Location.X - 1, 1, Location.X + 20, Height - 1);
+                TRect pr = Types.Unit.Rect (Location.X - 1, 1, Location.X + 20, Height - 1);
                 Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
                 Canvas.FillRect (pr);
                 Canvas.Pen.Color   = ActionBar.ColorMap.BtnFrameColor;
@@ -97,14 +108,14 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
             }
 
             Canvas.Pen.Color = ActionBar.ColorMap.FontColor;
-            GraphUtil.DrawCheck (Canvas, new TPoint (Location.X + 6, Location.Y + 3),
+            GraphUtil.Unit.DrawCheck (Canvas, Types.Unit.Point (Location.X + 6, Location.Y + 3),
                 2, true);
         }
         else
         {
             if (IsChecked ())
             {
-                TRect pr = Types.Rect (Location.X - 1, 1, Location.X + 20, Height - 1);
+                TRect pr = Types.Unit.Rect (Location.X - 1, 1, Location.X + 20, Height - 1);
                 Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
                 Canvas.Pen.Color   = ActionBar.ColorMap.BtnFrameColor;
                 Canvas.Rectangle (pr);
@@ -143,16 +154,16 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
 
                     if (List != null)
                     {
-                        Canvas.Brush.Color = GraphUtil.GetShadowColor (Menu.ColorMap.SelectedColor, -50);
+                        Canvas.Brush.Color = GraphUtil.Unit.GetShadowColor (Menu.ColorMap.SelectedColor, -50);
 
                         buffer.Width  = List.Width;
                         // The buffer is square, with both sides set to the list width.
                         buffer.Height = List.Width;
                         List.Draw (buffer.Canvas, 0, 0, ActionClient.ImageIndex, TDrawingStyle.dsNormal, TImageType.itMask, true);
 
-                        Windows.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, buffer.Handle, IntPtr.Zero,
+                        Windows.Unit.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, (int)buffer.Handle, 0,
                             HoldingPoint.X + 3, HoldingPoint.Y + 2, 0, 0,
-                            Windows.DST_BITMAP | Windows.DSS_MONO);
+                            0x0004 | 0x0080 /* DST_BITMAP | DSS_MONO */);
                     }
                 }
                 finally
@@ -194,8 +205,8 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
                 Canvas.Brush.Color = Menu.ColorMap.Color;
                 
                 TRect R = BoundsRect;
-                Windows.DrawEdge (Canvas.Handle, ref R, Windows.BDR_RAISEDINNER, Windows.BF_LEFT);
-                Windows.DrawEdge (Canvas.Handle, ref R, Windows.BDR_RAISEDINNER, Windows.BF_RIGHT);
+                Windows.Unit.DrawEdge (Canvas.Handle, ref R, 4 /* BDR_RAISEDINNER */, 1 /* BF_LEFT */);
+                Windows.Unit.DrawEdge (Canvas.Handle, ref R, 4 /* BDR_RAISEDINNER */, 4 /* BF_RIGHT */);
             }
             else
             {
@@ -223,14 +234,14 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
         TempCanvas.Pen.Color   = Menu.ColorMap.FontColor;
         TempCanvas.Brush.Color = TempCanvas.Pen.Color;
 
-        GraphUtil.DrawArrow (Canvas, TScrollDirection.sdRight,
-            new TPoint (Width - 11, Height / 2 - 3), 3);
+        GraphUtil.Unit.DrawArrow (Canvas, GraphUtil.TScrollDirection.sdRight,
+            Types.Unit.Point (Width - 11, Height / 2 - 3), 3);
     }
 
     protected internal override void DrawText (ref TRect Rect, ref UInt32 Flags, String Text)
     {
         // Text moves 6 pixels right to clear the wider glyph column of this style.
-        Types.OffsetRect (ref Rect, 6, 0);
+        Types.Unit.OffsetRect (ref Rect, 6, 0);
         base.DrawText (ref Rect, ref Flags, Text);
     }
 
@@ -241,7 +252,7 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
 
     protected internal override void DrawShadowedText (TRect Rect, UInt32 Flags, String Text, TColor TextColor, TColor ShadowColor)
     {
-        Types.OffsetRect (ref Rect, 6, 0);
+        Types.Unit.OffsetRect (ref Rect, 6, 0);
         base.DrawShadowedText (Rect, Flags, Text, TextColor, ShadowColor);
     }
 
@@ -249,7 +260,7 @@ public partial class TXPStyleMenuItem : TCustomMenuItem
     {
         base.CalcLayout ();
         // Glyphs sit one pixel lower than the inherited layout puts them.
-        GlyphPos = new TPoint (GlyphPos.X, GlyphPos.Y + 1);
+        GlyphPos = Types.Unit.Point (GlyphPos.X, GlyphPos.Y + 1);
     }
 
     public override void CalcBounds ()
@@ -322,7 +333,7 @@ public partial class TXPStyleMenuButton : TCustomMenuButton
                     Canvas.Pen.Color = ActionBar.ColorMap.BtnSelectedColor;
                     Canvas.MoveTo (1, MousePoints.Y);
                     Canvas.LineTo (Width - 1, MousePoints.Y);
-                    Windows.InflateRect (ref PaintRect, -1, -1);
+                    Windows.Unit.InflateRect (ref PaintRect, -1, -1);
                 }
             }
         }
@@ -336,7 +347,7 @@ public partial class TXPStyleMenuButton : TCustomMenuButton
 
     protected internal override void DrawText (ref TRect ARect, ref UInt32 Flags, String Text)
     {
-        Types.OffsetRect (ref ARect, 1, 0);
+        Types.Unit.OffsetRect (ref ARect, 1, 0);
         base.DrawText (ref ARect, ref Flags, Text);
     }
 
@@ -345,7 +356,7 @@ public partial class TXPStyleMenuButton : TCustomMenuButton
         Self.Canvas.Brush.Color = Self.Menu.ColorMap.SelectedColor;
         Self.Canvas.Pen.Color   = Self.ActionBar.ColorMap.BtnFrameColor;
         Self.Canvas.Rectangle (0, 0, Self.Width, Self.Height);
-        Windows.InflateRect (ref PaintRect, -1, -1);
+        Windows.Unit.InflateRect (ref PaintRect, -1, -1);
     }
 
     public TXPStyleMenuButton (System.ComponentModel.Component AOwner) : base (AOwner)
@@ -357,28 +368,28 @@ public partial class TXPStylePopupMenu : TCustomActionPopupMenu
 {
     internal TShadowWindow FBtnShadow;
 
-    protected internal override TCustomMenuExpandBtn.__Global GetExpandBtnClass ()
+    protected internal override TCustomMenuExpandBtn.bb GetExpandBtnClass ()
     {
-        return TXPStyleExpandBtn.__Global.Instance;
+        return TXPStyleExpandBtn.cg.hi;
     }
 
-    protected internal override void NCPaint ([THandle] IntPtr DC)
+    protected override void NCPaint (uint DC)
     {
         TRect ClientRect, WndRects;
-        Windows.GetClientRect (Handle, out ClientRect);
-        Windows.GetWindowRect (Handle, out WndRects);
+        Windows.Unit.GetClientRect (Handle, out ClientRect);
+        Windows.Unit.GetWindowRect (Handle, out WndRects);
         // The window rectangle is moved into client coordinates so the client offset inside the
         // window can be found.
-        Windows.MapWindowPoints (IntPtr.Zero, Handle, ref WndRects, 2);
+        Windows.Unit.MapWindowPoints (0, Handle, ref WndRects, 2);
 
-        Types.OffsetRect (ref ClientRect, -WndRects.Left, -WndRects.Top);
+        Types.Unit.OffsetRect (ref ClientRect, -WndRects.Left, -WndRects.Top);
         // The client area is clipped out so only the non-client border is painted.
-        Windows.ExcludeClipRect (DC, ClientRect.Left, ClientRect.Top, ClientRect.Right, ClientRect.Bottom);
-        Types.OffsetRect (ref WndRects, -WndRects.Left, -WndRects.Top);
+        Windows.Unit.ExcludeClipRect (DC, ClientRect.Left, ClientRect.Top, ClientRect.Right, ClientRect.Bottom);
+        Types.Unit.OffsetRect (ref WndRects, -WndRects.Left, -WndRects.Top);
 
         // The canvas draws on the given device context for this paint only and gets its own handle
         // back afterwards.
-        IntPtr OldHandle = Canvas.Handle;
+        uint OldHandle = Canvas.Handle;
         try
         {
             Canvas.Handle      = DC;
@@ -451,7 +462,7 @@ public partial class TXPStylePopupMenu : TCustomActionPopupMenu
         }
     }
 
-    protected internal override void VisibleChanging ()
+    protected override void VisibleChanging ()
     {
         if (ParentControl is TCustomButtonControl)
         {
@@ -473,7 +484,8 @@ public partial class TXPStylePopupMenu : TCustomActionPopupMenu
         if (ActionClient != null && ActionClient is TActionClientItem &&
             (ActionClient as TActionClientItem).Control is TCustomMenuButton && FBtnShadow == null)
         {
-            FBtnShadow = new TShadowWindow (this, TControlSide.csTop, TShadowWindow.__Global.NotAssigned);
+            // This version's shadow window casts only right and bottom shadows: the button's is its right one.
+            FBtnShadow = new TShadowWindow (this, TControlSide.csRight, default(dk));
         }
 
         if (FBtnShadow != null)
@@ -495,16 +507,16 @@ public partial class TXPStylePopupMenu : TCustomActionPopupMenu
     }
     
     // Destructors
-    public override void Destroy ()
+    public override void Dispose ()
     {
         if (!Disposed_)
         {
             // FreeAndNil takes an object ref, so the field is passed through a local and then
             // written back.
             object BtnShadow = FBtnShadow;
-            SysUtils.FreeAndNil (ref BtnShadow);
+            Elrevia.Vcl.Units.SysUtils.FreeAndNil (ref BtnShadow);
             FBtnShadow = BtnShadow as TShadowWindow;
-            base.Destroy ();
+            base.Dispose ();
             Disposed_ = true;
         }
     }
@@ -525,10 +537,10 @@ public partial class TXPStyleExpandBtn : TCustomMenuExpandBtn
 
         if (FState == TButtonState.bsDown || !Flat || MouseInControl || IsChecked ())
         {
-            Types.OffsetRect (ref PaintRect, 0, 1);
+            Types.Unit.OffsetRect (ref PaintRect, 0, 1);
             // The highlight moves one down and shrinks 2 pixels on each side and 4 top and bottom;
             // the frame below uses the same inset so they line up.
-            Windows.InflateRect (ref PaintRect, -2, -4);
+            Windows.Unit.InflateRect (ref PaintRect, -2, -4);
             Canvas.Brush.Color = Menu.ColorMap.SelectedColor;
             Canvas.FillRect (PaintRect);
         }
@@ -538,8 +550,8 @@ public partial class TXPStyleExpandBtn : TCustomMenuExpandBtn
     {
         if (Enabled && ((FState == TButtonState.bsDown) || !Flat || MouseInControl || IsChecked ()))
         {
-            Types.OffsetRect (ref ARect, 0, 1);
-            Windows.InflateRect (ref ARect, -2, -4);
+            Types.Unit.OffsetRect (ref ARect, 0, 1);
+            Windows.Unit.InflateRect (ref ARect, -2, -4);
             Canvas.Pen.Color = ActionBar.ColorMap.BtnFrameColor;
             Canvas.Rectangle (ARect);
         }
@@ -598,14 +610,14 @@ public partial class TXPStyleButton : TCustomButtonControl
                 // The shadow is drawn only if the image list returns a bitmap for the index.
                 if (List.Images.GetBitmap (ActionClient.ImageIndex, buffer))
                 {
-                    Canvas.Brush.Color = GraphUtil.GetShadowColor (ActionBar.ColorMap.SelectedColor, -50);
+                    Canvas.Brush.Color = GraphUtil.Unit.GetShadowColor (ActionBar.ColorMap.SelectedColor, -50);
                     buffer.Width       = List.Images.Width;
                     buffer.Height      = List.Images.Width;
                     
                     List.Images.Draw (buffer.Canvas, 0, 0, ActionClient.ImageIndex, TDrawingStyle.dsNormal, TImageType.itMask, true);
-                    Windows.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, buffer.Handle, IntPtr.Zero,
+                    Windows.Unit.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, (int)buffer.Handle, 0,
                         HoldingPointCopy.X + 1, HoldingPointCopy.Y + 1, 0, 0,
-                        Windows.DST_BITMAP | Windows.DSS_MONO);
+                        0x0004 | 0x0080 /* DST_BITMAP | DSS_MONO */);
                 }
             }
             finally
@@ -625,8 +637,8 @@ public partial class TXPStyleButton : TCustomButtonControl
 
         // A button pressed with the mouse held, at run time and unchecked, moves its glyph one
         // pixel down and right.
-        if (((ComponentState & TComponentState.csDesigning) == 0) && FState == TButtonState.bsDown &&
-             !IsChecked () && XPActnCtrls.IsMouseButtonPressed ())
+        if (((TComponentHelper.get_ComponentState (this) & TComponentState.csDesigning) == 0) && FState == TButtonState.bsDown &&
+             !IsChecked () && Unit.MouseButtonDown ())
         {
             HoldingPoint.X++;
             HoldingPoint.Y++;
@@ -684,9 +696,9 @@ public partial class TXPStyleDropDownBtn : TCustomDropDownButton
         base.DrawBackground (ref PaintRect);
     }
 
-    protected internal override TCustomActionBar.__Global GetPopupClass ()
+    protected internal override TCustomActionPopupMenu.TPopupMenuClass GetPopupClass ()
     {
-        return TXPStylePopupMenu.__Global.Instance;
+        return TXPStylePopupMenu.cf.hh;
     }
 
     protected internal override void DrawGlyph ([In] TPoint Location)
@@ -704,13 +716,13 @@ public partial class TXPStyleDropDownBtn : TCustomDropDownButton
                     TCustomActionList List = (Action as TContainedAction).ActionList;
                     if (List.Images.GetBitmap (ActionClient.ImageIndex, buffer))
                     {
-                        Canvas.Brush.Color = GraphUtil.GetShadowColor (ActionBar.ColorMap.SelectedColor, -50);
+                        Canvas.Brush.Color = GraphUtil.Unit.GetShadowColor (ActionBar.ColorMap.SelectedColor, -50);
                         buffer.Width  = List.Images.Width;
                         buffer.Height = List.Images.Width;
 
-                        Windows.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, buffer.Handle, IntPtr.Zero,
+                        Windows.Unit.DrawState (Canvas.Handle, Canvas.Brush.Handle, null, (int)buffer.Handle, 0,
                             HoldingPointCopy.X + 1, HoldingPointCopy.Y + 1, 0, 0,
-                            Windows.DST_BITMAP | Windows.DSS_MONO);
+                            0x0004 | 0x0080 /* DST_BITMAP | DSS_MONO */);
                     }
                 }
             }
@@ -727,8 +739,8 @@ public partial class TXPStyleDropDownBtn : TCustomDropDownButton
             }
         }
 
-        if (((ComponentState & TComponentState.csDesigning) == 0) && FState == TButtonState.bsDown &&
-            !IsChecked () && XPActnCtrls.IsMouseButtonPressed ())
+        if (((TComponentHelper.get_ComponentState (this) & TComponentState.csDesigning) == 0) && FState == TButtonState.bsDown &&
+            !IsChecked () && Unit.MouseButtonDown ())
         {
             HoldingPoint.X++;
             HoldingPoint.Y++;
@@ -743,15 +755,15 @@ public partial class TXPStyleDropDownBtn : TCustomDropDownButton
 
 public partial class TXPStyleCustomizePopup : TCustomizeActionToolBar
 {
-    protected internal override void NCPaint ([THandle] IntPtr DC)
+    protected override void NCPaint (uint DC)
     {
         TRect ClientRect, WndRects;
-        Windows.GetClientRect (Handle, out ClientRect);
-        Windows.GetWindowRect (Handle, out WndRects);
-        Windows.MapWindowPoints (IntPtr.Zero, Handle, ref WndRects, 2);
-        Types.OffsetRect (ref ClientRect, -WndRects.Left, -WndRects.Top);
-        Windows.ExcludeClipRect (DC, ClientRect.Left, ClientRect.Top, ClientRect.Right, ClientRect.Bottom);
-        Types.OffsetRect (ref WndRects, -WndRects.Left, -WndRects.Top);
+        Windows.Unit.GetClientRect (Handle, out ClientRect);
+        Windows.Unit.GetWindowRect (Handle, out WndRects);
+        Windows.Unit.MapWindowPoints (0, Handle, ref WndRects, 2);
+        Types.Unit.OffsetRect (ref ClientRect, -WndRects.Left, -WndRects.Top);
+        Windows.Unit.ExcludeClipRect (DC, ClientRect.Left, ClientRect.Top, ClientRect.Right, ClientRect.Bottom);
+        Types.Unit.OffsetRect (ref WndRects, -WndRects.Left, -WndRects.Top);
         try
         {
             Canvas.Handle = DC;
@@ -767,19 +779,19 @@ public partial class TXPStyleCustomizePopup : TCustomizeActionToolBar
         {
             // The clip is widened to the whole window again and the canvas is left with no handle,
             // since the context belongs to the caller.
-            Windows.IntersectClipRect (Canvas.Handle, WndRects.Left, WndRects.Top, WndRects.Right, WndRects.Bottom);
-            Canvas.Handle = IntPtr.Zero;
+            Windows.Unit.IntersectClipRect (Canvas.Handle, WndRects.Left, WndRects.Top, WndRects.Right, WndRects.Bottom);
+            Canvas.Handle = 0;
         }
     }
 
-    protected internal override TCustomAddRemoveItem.__Global GetAddRemoveItemClass ()
+    protected internal TCustomAddRemoveItem.bp GetAddRemoveItemClass ()
     {
-        return TXPStyleAddRemoveItem.__Global.Instance;
+        return TXPStyleAddRemoveItem.ck.hm;
     }
 
-    protected internal override TCustomActionBarColorMap.__Global GetDefaultColorMapClass ()
+    protected internal TCustomActionBarColorMap.bd GetDefaultColorMapClass ()
     {
-        return TXPColorMap.__Global.Instance;
+        return TXPColorMap.cg.hj;
     }
 
     public TXPStyleCustomizePopup (System.ComponentModel.Component AOwner) : base (AOwner)
@@ -788,4 +800,4 @@ public partial class TXPStyleCustomizePopup : TCustomizeActionToolBar
     }
 }
 
-} // namespace Elrevia.Vcl
+} // namespace Elrevia.Vcl.XPActnCtrls

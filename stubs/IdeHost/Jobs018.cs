@@ -166,7 +166,7 @@ namespace IdeHost
         }
 
         /// <summary>
-        /// The action-bar styles: the standard style's unit registers it (RegisterActnBarStyle), the
+        /// The action-bar styles: the standard and XP styles' units register them (RegisterActnBarStyle), the
         /// registered styles are listed, and the one named is picked for a manager whose tool bar
         /// then takes the style's colour map and item controls.
         /// </summary>
@@ -174,6 +174,7 @@ namespace IdeHost
         {
             string Name = args.Length > 0 ? args[0] : "Standard";
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.StdStyleActnCtrls.Unit).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.XPStyleActnCtrls.Unit).TypeHandle);
             TActionBarStyleList Styles = Elrevia.Vcl.ActnMan.Unit.ActionBarStyles;
             for (int I = 0; I < Styles.Count; I++)
                 Console.WriteLine("style {0}: {1} ({2})", I, Styles.get_Strings(I), Styles[I].GetType().Name);

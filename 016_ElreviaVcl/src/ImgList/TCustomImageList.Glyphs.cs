@@ -24,6 +24,19 @@ namespace Elrevia.Vcl.ImgList
             return Result;
         }
 
+        /// <summary>Copies image Index into Image, sized to the list (the XP style's glyph shadows); false when Index is no image.</summary>
+        public bool GetBitmap(int Index, TBitmap Image)
+        {
+            bool Result = Image != null && Index >= 0 && Index < Count;
+            if (Result)
+            {
+                Image.Width = FWidth;
+                Image.Height = FHeight;
+                Draw(Image.Canvas, 0, 0, Index, true);
+            }
+            return Result;
+        }
+
         /// <summary>Puts NewImage at Index, its MaskColor pixels transparent.</summary>
         public void ReplaceMasked(int Index, TBitmap NewImage, TColor MaskColor)
         {

@@ -16,13 +16,13 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
     public class TXPStyleActionBars : TActionBarStyleEx
     {
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomColorMapClass))]
-        public override TCustomActionBarColorMap.MetaTCustomActionBarColorMap GetColorMapClass(TCustomActionBar ActionBar)
+        public override TCustomActionBarColorMap.bd GetColorMapClass(TCustomActionBar ActionBar)
         {
-            return TXPColorMap.MetaTXPColorMap.Instance;
+            return TXPColorMap.cg.hj;
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomActionControlClass))]
-        public override TCustomActionControl.MetaTCustomActionControl GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
+        public override TCustomActionControl.aw GetControlClass(TCustomActionBar ActionBar, TActionClientItem AnItem)
         {
             // Toolbar checks come first; an item with children becomes a drop-down button, a list
             // action becomes a combo control, and any other item becomes a plain button.
@@ -30,17 +30,17 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
             {
                 if (AnItem.HasItems)
                 {
-                    return TXPStyleDropDownBtn.MetaTXPStyleDropDownBtn.Instance;
+                    return TXPStyleDropDownBtn.ci.hk;
                 }
                 if ((AnItem.Action is TStaticListAction) || (AnItem.Action is TVirtualListAction))
                 {
-                    return TCustomComboControl.MetaTCustomComboControl.Instance;
+                    return TCustomComboControl.cc.ln;
                 }
-                return TXPStyleButton.MetaTXPStyleButton.Instance;
+                return TXPStyleButton.ch.hj;
             }
             if (ActionBar is TCustomActionMainMenuBar)
             {
-                return TXPStyleMenuButton.MetaTXPStyleMenuButton.Instance;
+                return TXPStyleMenuButton.ce.hg;
             }
             // On a customize toolbar, only items whose parent is the root menu's AdditionalItem
             // become add/remove items. With no root menu, every item is an ordinary menu item.
@@ -51,34 +51,34 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
                 // TCustomizeActionToolBar, so the AdditionalItem read would then throw.
                 if ((bar.RootMenu == null) || !object.Equals(AnItem.ParentItem, (bar.RootMenu as TCustomizeActionToolBar).AdditionalItem))
                 {
-                    return TXPStyleMenuItem.MetaTXPStyleMenuItem.Instance;
+                    return TXPStyleMenuItem.cd.hf;
                 }
-                return TXPStyleAddRemoveItem.MetaTXPStyleAddRemoveItem.Instance;
+                return TXPStyleAddRemoveItem.ck.hm;
             }
             if (ActionBar is TCustomActionPopupMenu)
             {
-                return TXPStyleMenuItem.MetaTXPStyleMenuItem.Instance;
+                return TXPStyleMenuItem.cd.hf;
             }
             // Bar types not matched above fall back to a plain XP button.
-            return TXPStyleButton.MetaTXPStyleButton.Instance;
+            return TXPStyleButton.ch.hj;
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomAddRemoveItemClass))]
-        public override TCustomAddRemoveItem.MetaTCustomAddRemoveItem GetAddRemoveItemClass(TCustomActionBar ActionBar)
+        public override TCustomAddRemoveItem.bp GetAddRemoveItemClass(TCustomActionBar ActionBar)
         {
-            return TXPStyleAddRemoveItem.MetaTXPStyleAddRemoveItem.Instance;
+            return TXPStyleAddRemoveItem.ck.hm;
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
-        public override TCustomActionPopupMenu.MetaTCustomActionPopupMenu GetPopupClass(TCustomActionBar ActionBar)
+        public override TCustomActionPopupMenu.TPopupMenuClass GetPopupClass(TCustomActionBar ActionBar)
         {
             // Toolbars get the customize popup so their drop-downs can offer customization; every
             // other bar gets the plain XP popup.
             if (ActionBar is TCustomActionToolBar)
             {
-                return TXPStyleCustomizePopup.MetaTXPStyleCustomizePopup.Instance;
+                return TXPStyleCustomizePopup.cj.hl;
             }
-            return TXPStylePopupMenu.MetaTXPStylePopupMenu.Instance;
+            return TXPStylePopupMenu.cf.hh;
         }
 
         public override string GetStyleName()
@@ -87,9 +87,9 @@ namespace Elrevia.Vcl.XPStyleActnCtrls
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomToolScrollBtnClass))]
-        public override TCustomToolScrollBtn.MetaTCustomToolScrollBtn GetScrollBtnClass()
+        public override TCustomToolScrollBtn.bq GetScrollBtnClass()
         {
-            return TXPStyleToolScrollBtn.MetaTXPStyleToolScrollBtn.Instance;
+            return TXPStyleToolScrollBtn.cl.hn;
         }
     }
 }

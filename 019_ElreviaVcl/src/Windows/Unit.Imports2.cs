@@ -436,6 +436,9 @@ namespace Elrevia.Vcl.Windows
         [DllImport("user32.dll", EntryPoint = "GetKeyNameText", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern int GetKeyNameText(int lParam, StringBuilder lpString, int nSize);
 
+        [DllImport("user32.dll", EntryPoint = "GetAsyncKeyState", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern short GetAsyncKeyState(int vKey);
+
         [DllImport("user32.dll", EntryPoint = "GetKeyState", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern short GetKeyState(int nVirtKey);
 

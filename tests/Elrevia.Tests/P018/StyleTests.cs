@@ -60,5 +60,26 @@ namespace Elrevia.Tests.P018
             Assert.Equal(Elrevia.Vcl.Graphics.TColor.clBtnFace, Map.Color);
             Assert.Equal(Elrevia.Vcl.Graphics.Unit.clMenu, Map.MenuColor);
         }
+
+        [Fact]
+        public void TheXPStyleIsRegisteredByItsUnitBesideTheStandardAndNamesTheXPControlsAndColorMap()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.XPStyleActnCtrls.Unit).TypeHandle);
+            var Style = Elrevia.Vcl.XPStyleActnCtrls.Unit.XPStyle;
+            Elrevia.Vcl.ActnMenus.Unit.RegisterActnBarStyle(Style);
+            Assert.Same(Style, Elrevia.Vcl.ActnMan.Unit.ActionBarStyles[Elrevia.Vcl.ActnMan.Unit.ActionBarStyles.IndexOf("XP Style")]);
+            Assert.Equal("XP Style", Elrevia.Vcl.ActnMan.Unit.DefaultActnBarStyle);
+
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            TActionManager Manager = IdeHost.Jobs018.MakeManager(Form);
+            var ToolBar = new Elrevia.Vcl.ActnCtrls.TActionToolBar(Form);
+            var MenuBar = new TActionMainMenuBar(Form);
+            Assert.Equal(typeof(Elrevia.Vcl.XPActnCtrls.TXPStyleDropDownBtn), Style.GetControlClass(ToolBar, Manager.ActionBars[0].Items[0]).InstanceType());
+            Assert.IsType<Elrevia.Vcl.XPActnCtrls.TXPStyleButton>(Style.GetControlClass(ToolBar, Manager.ActionBars[1].Items[0]).Create(Form));
+            Assert.Equal(typeof(Elrevia.Vcl.XPActnCtrls.TXPStyleMenuButton), Style.GetControlClass(MenuBar, Manager.ActionBars[0].Items[0]).InstanceType());
+            Assert.Equal(typeof(Elrevia.Vcl.XPActnCtrls.TXPStyleCustomizePopup), Style.GetPopupClass(ToolBar).InstanceType());
+            Assert.Equal(typeof(Elrevia.Vcl.XPActnCtrls.TXPStylePopupMenu), Style.GetPopupClass(MenuBar).InstanceType());
+            Assert.IsType<Elrevia.Vcl.ActnColorMaps.TXPColorMap>(Style.GetColorMapClass(ToolBar).__n44d8890f883820620ec58307(Form));
+        }
     }
 }
