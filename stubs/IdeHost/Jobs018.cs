@@ -204,6 +204,29 @@ namespace IdeHost
             } catch (EntryPointNotFoundException e) {
                 Console.WriteLine("the tool bar's {0} stops at {1} (Win32)", ToolBar.Items[0].Control.GetType().Name, e.Message.Split(' ')[0]);
             }
+            // A popup action bar (ActnPopup) shows a popup menu's items on the XP style's popup, which
+            // copies them into its action clients (LoadMenu; a submenu's items only when it pops up).
+            var Root = new Elrevia.Vcl.Menus.TMenuItem(Form);
+            foreach (string Caption in new[] { "&Edit", "-" }) {
+                var MenuItem = new Elrevia.Vcl.Menus.TMenuItem(Form);
+                MenuItem.Caption = Caption;
+                Root.Add(MenuItem);
+            }
+            var Undo = new Elrevia.Vcl.Menus.TMenuItem(Form);
+            Undo.Caption = "&Undo";
+            Root[0].Add(Undo);
+            var XPPopup = new Elrevia.Vcl.ActnPopup.TCustomActionPopupMenuEx(null);
+            TActionClients Clients = Manager.ActionBars.Add().Items;
+            XPPopup.LoadMenu(Clients, Root);
+            for (int I = 0; I < Clients.Count; I++)
+                Console.WriteLine("popup item {0}: {1}, {2} items, action {3}", I, Clients[I].Caption, Clients[I].Items.Count, Clients[I].Action == null ? "none" : Clients[I].Action.GetType().Name);
+            try {
+                var Popup = new Elrevia.Vcl.ActnPopup.TPopupActionBar(Form);
+                Popup.Items.Add(Root);
+                Popup.Popup(10, 10);
+            } catch (EntryPointNotFoundException e) {
+                Console.WriteLine("a TPopupActionBar stops at {0} (Win32)", e.Message.Split(' ')[0]);
+            }
             return 0;
         }
     }

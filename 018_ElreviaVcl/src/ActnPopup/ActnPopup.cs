@@ -30,9 +30,9 @@ namespace Elrevia.Vcl.ActnPopup
             {
                 // The parent item's OnClick runs before its children are read, so a handler that
                 // fills the submenu on demand has its items included.
-                if ((Item.ActionClient.Tag as TMenuItem).OnClick != null)
+                if ((Item.ActionClient.Tag as TMenuItem).get_OnClick() != null)
                 {
-                    (Item.ActionClient.Tag as TMenuItem).OnClick(Item.ActionClient.Tag as TMenuItem);
+                    (Item.ActionClient.Tag as TMenuItem).get_OnClick()(Item.ActionClient.Tag as TMenuItem);
                 }
                 // Clear drops the placeholder so that LoadMenu does not append after it.
                 Item.ActionClient.Items.Clear();
@@ -48,9 +48,9 @@ namespace Elrevia.Vcl.ActnPopup
         }
 
         [return: Elrevia.Delphi.TAliasType(typeof(TCustomPopupClass))]
-        protected internal override TCustomActionPopupMenu.MetaTCustomActionPopupMenu GetPopupClass()
+        protected internal override TCustomActionPopupMenu.TPopupMenuClass GetPopupClass()
         {
-            return TXPStylePopupMenu.MetaTXPStylePopupMenu.Instance;
+            return TXPStylePopupMenu.cf.hh;
         }
 
         /// <summary>
@@ -67,37 +67,37 @@ namespace Elrevia.Vcl.ActnPopup
             for (int i = 0; i <= (AMenu.Count - 1); i++)
             {
                 item = Clients.Add();
-                item.Caption = AMenu.get_Items(i).Caption;
-                item.Tag = AMenu.get_Items(i);
-                item.Action = AMenu.get_Items(i).Action as TContainedAction;
-                if ((AMenu.get_Items(i).Count > 0) && AMenu.get_Items(i).Visible)
+                item.Caption = AMenu[i].Caption;
+                item.Tag = AMenu[i];
+                item.Action = AMenu[i].Action as TContainedAction;
+                if ((AMenu[i].Count > 0) && AMenu[i].Visible)
                 {
                     item.Items.Add();
                 }
-                else if ((AMenu.get_Items(i).Caption != "") && (AMenu.get_Items(i).Action == null) && (AMenu.get_Items(i).Caption != "-"))
+                else if ((AMenu[i].Caption != "") && (AMenu[i].Action == null) && (AMenu[i].Caption != "-"))
                 {
                     // The action mirrors the menu item's state, so enabled, checked and shortcut
                     // drawing follows the menu. The action belongs to this popup bar and is
                     // released with it.
-                    item.Action = new TMenuAction(this, AMenu.get_Items(i));
+                    item.Action = new TMenuAction(this, AMenu[i]);
                     item.Action.ActionList = this.PopupActionBar.FActionManager;
-                    item.Action.Tag = AMenu.get_Items(i).Tag;
-                    (item.Action as TCustomAction).ImageIndex = AMenu.get_Items(i).ImageIndex;
-                    (item.Action as TCustomAction).Visible = AMenu.get_Items(i).Visible;
-                    (item.Action as TCustomAction).Checked = AMenu.get_Items(i).Checked;
-                    (item.Action as TCustomAction).Caption = AMenu.get_Items(i).Caption;
-                    (item.Action as TCustomAction).ShortCut = AMenu.get_Items(i).ShortCut;
-                    (item.Action as TCustomAction).Enabled = AMenu.get_Items(i).Enabled;
-                    item.ImageIndex = AMenu.get_Items(i).ImageIndex;
-                    item.ShortCut = AMenu.get_Items(i).ShortCut;
+                    item.Action.Tag = AMenu[i].Tag;
+                    (item.Action as TCustomAction).ImageIndex = AMenu[i].ImageIndex;
+                    (item.Action as TCustomAction).Visible = AMenu[i].Visible;
+                    (item.Action as TCustomAction).Checked = AMenu[i].Checked;
+                    (item.Action as TCustomAction).Caption = AMenu[i].Caption;
+                    (item.Action as TCustomAction).ShortCut = AMenu[i].ShortCut;
+                    (item.Action as TCustomAction).Enabled = AMenu[i].Enabled;
+                    item.ImageIndex = AMenu[i].ImageIndex;
+                    item.ShortCut = AMenu[i].ShortCut;
                 }
                 // These properties are copied for every item, including separators and submenu
                 // parents, which skip the branch above.
-                item.Caption = AMenu.get_Items(i).Caption;
-                item.ShortCut = AMenu.get_Items(i).ShortCut;
-                item.HelpContext = AMenu.get_Items(i).HelpContext;
-                item.ImageIndex = AMenu.get_Items(i).ImageIndex;
-                item.Visible = AMenu.get_Items(i).Visible;
+                item.Caption = AMenu[i].Caption;
+                item.ShortCut = AMenu[i].ShortCut;
+                item.HelpContext = AMenu[i].HelpContext;
+                item.ImageIndex = AMenu[i].ImageIndex;
+                item.Visible = AMenu[i].Visible;
             }
         }
 
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.ActnPopup
                     // without it there is nowhere to load the items.
                     if (this.FPopupActionBar.ActionClient == null)
                     {
-                        throw ExceptionHelper.CreateFmt(typeof(System.Exception), Unit.sActionManagerNotAssigned, new object[] { base.Name });
+                        throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.GetMetaFromHandle(typeof(System.Exception).TypeHandle), Unit.sActionManagerNotAssigned, new object[] { TComponentHelper.get_Name(this) });
                     }
                     this.FPopupActionBar.ActionClient.Items.Clear();
                     this.FPopupActionBar.LoadMenu(this.FPopupActionBar.ActionClient.Items, base.Items);
@@ -256,9 +256,9 @@ namespace Elrevia.Vcl.ActnPopup
         public override bool Execute()
         {
             bool flag = true;
-            if ((this.FMenuItem != null) && (this.FMenuItem.OnClick != null))
+            if ((this.FMenuItem != null) && (this.FMenuItem.get_OnClick() != null))
             {
-                this.FMenuItem.OnClick(this.FMenuItem);
+                this.FMenuItem.get_OnClick()(this.FMenuItem);
             }
             return flag;
         }

@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.ActnPopup
                 TComponentHelper.InsertComponent(TComponentHelper.get_Owner(AMenu), Item);
             int Count = Item.Count;
             for (int I = 0; I < Count; I++)
-                SetOwner(AMenu, Item.get_Items(I));
+                SetOwner(AMenu, Item[I]);
         }
 
         internal static void InitMenuItems(TMenu AMenu, [In] params TMenuItem[] Items)
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.ActnPopup
                                               [In] params TMenuItem[] Items)
         {
             TPopupMenu result = new TPopupActionBar(Owner);
-            result.Name = AName;
+            TComponentHelper.set_Name(result, AName);
             result.AutoPopup = AutoPopup;
             result.Alignment = Alignment;
             InitMenuItems(result, Items);

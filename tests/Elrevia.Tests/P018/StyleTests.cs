@@ -81,5 +81,32 @@ namespace Elrevia.Tests.P018
             Assert.Equal(typeof(Elrevia.Vcl.XPActnCtrls.TXPStylePopupMenu), Style.GetPopupClass(MenuBar).InstanceType());
             Assert.IsType<Elrevia.Vcl.ActnColorMaps.TXPColorMap>(Style.GetColorMapClass(ToolBar).__n44d8890f883820620ec58307(Form));
         }
+
+        [Fact]
+        public void ThePopupActionBarsXPPopupCopiesAMenuLeavingASubmenusItemsForItsPopup()
+        {
+            var Form = new Elrevia.Vcl.Forms.TForm(null, 0, 0);
+            var Root = new Elrevia.Vcl.Menus.TMenuItem(Form);
+            foreach (string Caption in new[] { "&Edit", "-" }) {
+                var MenuItem = new Elrevia.Vcl.Menus.TMenuItem(Form);
+                MenuItem.Caption = Caption;
+                Root.Add(MenuItem);
+            }
+            foreach (string Caption in new[] { "&Undo", "&Redo" }) {
+                var MenuItem = new Elrevia.Vcl.Menus.TMenuItem(Form);
+                MenuItem.Caption = Caption;
+                Root[0].Add(MenuItem);
+            }
+            TActionClients Clients = IdeHost.Jobs018.MakeManager(Form).ActionBars.Add().Items;
+            new Elrevia.Vcl.ActnPopup.TCustomActionPopupMenuEx(null).LoadMenu(Clients, Root);
+
+            Assert.Equal(2, Clients.Count);
+            Assert.Same(Root[0], Clients[0].Tag);
+            // The submenu holds one placeholder, not yet a menu item's copy; the separator no action.
+            Assert.Equal(1, Clients[0].Items.Count);
+            Assert.False(Clients[0].Items[0].Tag is Elrevia.Vcl.Menus.TMenuItem);
+            Assert.Equal("-", Clients[1].Caption);
+            Assert.Null(Clients[1].Action);
+        }
     }
 }
