@@ -20,6 +20,8 @@ using static Elrevia.Together.OpenAPI3.IDECore.IdeCoreAccess;
 
 namespace Elrevia.Together.ModelPerformers.Basics
 {
+    // the model's Link, not the namespace Elrevia.Together.ModelPerformers.Link (070's link performers)
+    using Link = Elrevia.Together.OpenAPI3.Model.Elements.Link;
     /// <summary>
     /// Contains utilities that are needed for performing
     /// model operations

@@ -72,6 +72,47 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 	}
 
 	/// <summary>
+	/// A diagram link's ends, as its design element (057) holds them: the ends' uids turned into
+	/// uins, set from the new ends' design elements (a null end stays). Written from its subclasses
+	/// in 070 (AutodependencyLinkPerformer) and 086.
+	/// </summary>
+	public class DMLinkPerformer : BasicLinkPerformer
+	{
+		protected override string GetSource(Element link)
+		{
+			IDSDiagramElement dsLink = DMPerformerUtil.FindDSElement(link) as IDSDiagramElement;
+			return dsLink == null || dsLink.getSource() == null ? null : DSUtils.UinHelper.getUin(dsLink.getSource());
+		}
+
+		protected override string GetDestination(Element link)
+		{
+			IDSDiagramElement dsLink = DMPerformerUtil.FindDSElement(link) as IDSDiagramElement;
+			return dsLink == null || dsLink.getDestination() == null ? null : DSUtils.UinHelper.getUin(dsLink.getDestination());
+		}
+
+		protected override bool CanSetParticipants(Entity link, Entity newSource, Entity newDest)
+		{
+			if (!(DMPerformerUtil.FindDSElement(link) is IDSDiagramElement))
+				return false;
+			if (newSource != null && DMPerformerUtil.FindDSElement(newSource) == null)
+				return false;
+			return newDest == null || DMPerformerUtil.FindDSElement(newDest) != null;
+		}
+
+		protected override bool SetParticipants(Entity link, Entity newSource, Entity newDest)
+		{
+			if (!CanSetParticipants(link, newSource, newDest))
+				return false;
+			IDSDiagramElement dsLink = (IDSDiagramElement)DMPerformerUtil.FindDSElement(link);
+			if (newSource != null)
+				dsLink.setSource(DMPerformerUtil.FindDSElement(newSource).Uid);
+			if (newDest != null)
+				dsLink.setDestination(DMPerformerUtil.FindDSElement(newDest).Uid);
+			return true;
+		}
+	}
+
+	/// <summary>
 	/// Deletes a model element's node from the design storage (057). Written from its subclasses
 	/// in 086 and 026.
 	/// </summary>
