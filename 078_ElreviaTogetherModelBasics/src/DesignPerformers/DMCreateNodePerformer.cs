@@ -99,15 +99,33 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			return newDest == null || DMPerformerUtil.FindDSElement(newDest) != null;
 		}
 
+		/// <summary>Which end setParticipant sets.</summary>
+		public enum ParticipantRole
+		{
+			SOURCE,
+			DESTINATION
+		}
+
 		protected override bool SetParticipants(Entity link, Entity newSource, Entity newDest)
 		{
 			if (!CanSetParticipants(link, newSource, newDest))
 				return false;
-			IDSDiagramElement dsLink = (IDSDiagramElement)DMPerformerUtil.FindDSElement(link);
-			if (newSource != null)
-				dsLink.setSource(DMPerformerUtil.FindDSElement(newSource).Uid);
-			if (newDest != null)
-				dsLink.setDestination(DMPerformerUtil.FindDSElement(newDest).Uid);
+			if (newSource != null && !setParticipant(link, newSource, ParticipantRole.SOURCE))
+				return false;
+			return newDest == null || setParticipant(link, newDest, ParticipantRole.DESTINATION);
+		}
+
+		/// <summary>Sets one end of the link's design element to the participant's design element.</summary>
+		protected virtual bool setParticipant(Entity link, Entity newParticipant, ParticipantRole role)
+		{
+			IDSDiagramElement dsLink = DMPerformerUtil.FindDSElement(link) as IDSDiagramElement;
+			IDSElement dsParticipant = newParticipant == null ? null : DMPerformerUtil.FindDSElement(newParticipant);
+			if (dsLink == null || dsParticipant == null)
+				return false;
+			if (role == ParticipantRole.SOURCE)
+				dsLink.setSource(dsParticipant.Uid);
+			else
+				dsLink.setDestination(dsParticipant.Uid);
 			return true;
 		}
 	}
