@@ -118,7 +118,6 @@ namespace Elrevia.Vcl.Design.StringsEdit
     using Elrevia.Vcl.ImgList;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     public class Unit
     {
         static Unit()
@@ -164,7 +163,6 @@ namespace Elrevia.Vcl.Design.ValueEdit
     using Elrevia.Vcl.ValEdit;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     public class Unit
     {
         static Unit()
@@ -213,7 +211,6 @@ namespace Elrevia.Vcl.Design.StrEdit
     using Elrevia.Vcl.Design.IStreams;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignIntf;
     public class Unit
@@ -283,7 +280,6 @@ namespace Elrevia.Vcl.Design.ImgEdit
     using Elrevia.Vcl.CommCtrl;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     using Elrevia.Vcl.ImgList;
     public class Unit
     {
@@ -490,7 +486,6 @@ namespace Elrevia.Vcl.Design.FiltEdit
     using Elrevia.Vcl.TypInfo;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignIntf;
     public class Unit
@@ -544,7 +539,6 @@ namespace Elrevia.Vcl.Design.PicEdit
     using Elrevia.Vcl.SysUtils;
     using System.ComponentModel;
     using System;
-    using Elrevia.CodeModel;
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignIntf;
     using Elrevia.Vcl.Types;

@@ -74,11 +74,11 @@ namespace Elrevia.Vcl.Design.StrEdit
       // A module name is built only for components owned by a named root, as
       // Root.Component.Property.
       if (Instance != null
-        && object.Equals(TComponentHelper.get_Owner(Instance), Designer.GetRoot())
-        && !string.IsNullOrEmpty(TComponentHelper.get_Name(Designer.GetRoot())))
+        && object.Equals(TComponentHelper.get_Owner(Instance), Designer.Root)
+        && !string.IsNullOrEmpty(TComponentHelper.get_Name(Designer.Root)))
       {
         ModuleName = string.Concat(new string[] {
-          TComponentHelper.get_Name(Designer.GetRoot()),
+          TComponentHelper.get_Name(Designer.Root),
           Elrevia.Vcl.TypInfo.Unit.DotSep,
           TComponentHelper.get_Name(Instance),
           Elrevia.Vcl.TypInfo.Unit.DotSep,
@@ -147,6 +147,12 @@ namespace Elrevia.Vcl.Design.StrEdit
   /// Base dialog shared by the string list and value list editors; descendants supply the line
   /// storage and the control to focus.
   /// </summary>
+  /// <summary>The unit's saved dialog bounds, shared by its string editors (zero: none saved).</summary>
+  public class Unit
+  {
+    internal static int SavedWidth, SavedHeight, SavedLeft, SavedTop;
+  }
+
   public abstract class TStrEditDlg : TForm
   {
     public TStrEditDlg(Component AOwner) : base(AOwner)
@@ -193,12 +199,12 @@ namespace Elrevia.Vcl.Design.StrEdit
 
     public void HelpButtonClick(object Sender)
     {
-      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int) HelpContext);
     }
 
     public void CodeWndBtnClick(object Sender)
     {
-      ModalResult = Elrevia.Vcl.Controls.Unit.mrYes;
+      ModalResult = (TModalResult) Elrevia.Vcl.Controls.Unit.mrYes;
     }
 
     public void FormDestroy(object Sender)
