@@ -136,6 +136,7 @@ namespace IdeHost
             new object[] { "asp-project", "folder: a web project's folders, pages and controls and its web.config's settings, through the web host application (011)", (Job)Jobs011.Project },
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
+            new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
         };
 
         [STAThread]
