@@ -213,7 +213,7 @@ namespace Elrevia.Vcl.Design.StrEdit
     using System;
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignIntf;
-    public class Unit
+    public partial class Unit
     {
         
         internal static int SM_LOAD;

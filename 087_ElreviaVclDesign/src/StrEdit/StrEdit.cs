@@ -147,8 +147,9 @@ namespace Elrevia.Vcl.Design.StrEdit
   /// Base dialog shared by the string list and value list editors; descendants supply the line
   /// storage and the control to focus.
   /// </summary>
-  /// <summary>The unit's saved dialog bounds, shared by its string editors (zero: none saved).</summary>
-  public class Unit
+  /// <summary>The unit's saved dialog bounds, shared by its string editors (zero: none saved); the
+  /// rest of the unit class stands in NodeEdit/NodeEdit.cs.</summary>
+  public partial class Unit
   {
     internal static int SavedWidth, SavedHeight, SavedLeft, SavedTop;
   }
