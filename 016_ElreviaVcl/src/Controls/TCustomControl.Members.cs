@@ -38,14 +38,14 @@ namespace Elrevia.Vcl.Controls
                 return;
             }
             Elrevia.Vcl.Windows.tagPAINTSTRUCT PS = new Elrevia.Vcl.Windows.tagPAINTSTRUCT();
-            uint DC = BeginPaint(Handle, ref PS);
+            uint DC = Elrevia.Vcl.Windows.Unit.BeginPaint(Handle, out PS);
             try
             {
                 PaintWindow(DC);
             }
             finally
             {
-                EndPaint(Handle, ref PS);
+                Elrevia.Vcl.Windows.Unit.EndPaint(Handle, ref PS);
             }
         }
 
@@ -53,13 +53,5 @@ namespace Elrevia.Vcl.Controls
         protected internal virtual void PaintWindow([Elrevia.Vcl.Windows.HDC] uint DC)
         {
         }
-
-        [DllImport("user32.dll", EntryPoint = "BeginPaint")]
-        [SuppressUnmanagedCodeSecurity()]
-        internal static extern uint BeginPaint([Elrevia.Vcl.Windows.HWND] uint hWnd, ref Elrevia.Vcl.Windows.tagPAINTSTRUCT lpPaint);
-
-        [DllImport("user32.dll", EntryPoint = "EndPaint")]
-        [SuppressUnmanagedCodeSecurity()]
-        internal static extern bool EndPaint([Elrevia.Vcl.Windows.HWND] uint hWnd, ref Elrevia.Vcl.Windows.tagPAINTSTRUCT lpPaint);
     }
 }

@@ -137,6 +137,8 @@ namespace Elrevia.Vcl.Design.DesignIntf
             {
                 FInstanceTypeHandle = typeof(TDragTarget).TypeHandle;
             }
+            /// <summary>The target's virtual constructor; TDragTarget is abstract, so only a descendant's class makes one.</summary>
+            public virtual object __n44d8890f883820620ec58307(IDesigner ADesigner) => null;
         }
     }
 

@@ -254,13 +254,13 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// </summary>
 		[ComVisible(false), 
 		 CLSCompliant(false)]
-		protected internal class MetaTControlItem : Elrevia.Vcl.Design.VCLSurface.TMarkedItem.MetaTMarkedItem
+		protected internal class MetaTControlItem : Elrevia.Vcl.Design.VCLSurface.TMarkedItem.TMarkedItemClass
 		{
 			public static new MetaTControlItem Instance;
 			public MetaTControlItem() : base() 
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.VCLSurface.TControlItem).TypeHandle;
-				FClassParent = Elrevia.Vcl.Design.VCLSurface.TMarkedItem.MetaTMarkedItem.Instance;
+				FClassParent = Elrevia.Vcl.Design.VCLSurface.TMarkedItem.TMarkedItemClass.Instance;
 			}
 			/// <summary>
 			/// Sets Instance first, then forces the item class's static constructor, so the unit

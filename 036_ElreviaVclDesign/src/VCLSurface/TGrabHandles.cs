@@ -85,15 +85,15 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       {
         // Stores this object in a unit field before CreateWindow, since the window procedure may
         // be called during creation.
-        Unit.aji = this;
+        Unit.TempGrab = this;
         uint Result = Windows.Unit.CreateWindow("TGrabHandle", "", WS_CHILD | WS_CLIPSIBLINGS, 0, 0, 0, 0, this.FParent.Handle, (uint)(sbyte)(byte)LLocation, (int)Marshal.GetHINSTANCE(typeof(TWinControl).Module), IntPtr.Zero);
-        Windows.Unit.SetProp(Result, Unit.aje, 1);
+        Windows.Unit.SetProp(Result, Unit.AtomPropName, 1);
         this.FHandles[(byte)LLocation].Handle = Result;
         // The cursor for each location is loaded here and is set again when WM_SETCURSOR arrives.
         this.FCursors[(byte)LLocation] = Windows.Unit.LoadCursor(0, bd.a[(byte)LLocation]);
       }
       LLocation = (TGrabLocation)(byte)((byte)LLocation + 1);
-    } while( LLocation <= TGrabLocation.gMiddleLeft);
+    } while( LLocation <= TGrabLocation.gLeft);
   }
   internal void SetActive(bool Value)
   {
@@ -120,9 +120,10 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         this.Show();
     }
   }
-  void Elrevia.Vcl.Design.Designer.IGrabHandles.SetSelection(Elrevia.Vcl.Design.Designer.IItem Value)
+  Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IGrabHandles.Selection
   {
-    this.SetSelection(Value);
+    get { return this.GetSelection(); }
+    set { this.SetSelection(value); }
   }
 
   /// <summary>
@@ -147,14 +148,14 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       vWhich = TGrabLocation.gTopLeft;
       do
       {
-        if ((vWhich == TGrabLocation.gTopLeft || vWhich == TGrabLocation.gBottomLeft || vWhich == TGrabLocation.gMiddleLeft))
+        if ((vWhich == TGrabLocation.gTopLeft || vWhich == TGrabLocation.gBottomLeft || vWhich == TGrabLocation.gLeft))
         {
           // Left column: for Left = 100 the handle covers x 98..102, so it is centred on the edge.
           MinX = vBounds.Left - 2;
         }
         else
         {
-          if ((vWhich == TGrabLocation.gTopRight || vWhich == TGrabLocation.gMiddleRight || vWhich == TGrabLocation.gBottomRight))
+          if ((vWhich == TGrabLocation.gTopRight || vWhich == TGrabLocation.gRight || vWhich == TGrabLocation.gBottomRight))
           {
             // Right column: for Right = 200 the handle covers x 197..201.
             MinX = vBounds.Right - 3;
@@ -166,13 +167,13 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
             MinX = (vBounds.Left + vBounds.Right - 5) / 2;
           }
         }
-        if ((vWhich == TGrabLocation.gTopLeft || vWhich == TGrabLocation.gTopMiddle || vWhich == TGrabLocation.gTopRight))
+        if ((vWhich == TGrabLocation.gTopLeft || vWhich == TGrabLocation.gTop || vWhich == TGrabLocation.gTopRight))
         {
           MinY = vBounds.Top - 2;
         }
         else
         {
-          if ((vWhich == TGrabLocation.gBottomRight || vWhich == TGrabLocation.gBottomMiddle || vWhich == TGrabLocation.gBottomLeft))
+          if ((vWhich == TGrabLocation.gBottomRight || vWhich == TGrabLocation.gBottom || vWhich == TGrabLocation.gBottomLeft))
           {
             MinY = vBounds.Bottom - 3;
           }
@@ -183,7 +184,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         }
         vPos = Windows.Unit.DeferWindowPos(vPos, this.FHandles[(byte)vWhich].Handle, 0, MinX, MinY, 5, 5, SWP_SHOWWINDOW);
         vWhich = (TGrabLocation)(byte)((byte)vWhich + 1);
-      } while( vWhich <= TGrabLocation.gMiddleLeft);
+      } while( vWhich <= TGrabLocation.gLeft);
       Windows.Unit.EndDeferWindowPos(vPos);
     }
   }
@@ -223,7 +224,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         Windows.Unit.ClientToScreen(c, ref vPt);
         // Starts a resize from this corner or edge, passing the key state taken from the message's
         // wParam.
-        this.tj.a(vPt, Forms.Unit.KeysToShiftState((ushort)e), LLocation);
+        this.tj.GrabMouseDown(vPt, Forms.Unit.KeysToShiftState((ushort)e), LLocation);
         break;
       }
 
@@ -300,7 +301,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
           // be read against the wrong window.
           Windows.Unit.SetParent(this.FHandles[(byte)LLocation].Handle, vWinControl.Handle);
           LLocation = (TGrabLocation)(byte)((byte)LLocation + 1);
-        } while( LLocation <= TGrabLocation.gMiddleLeft);
+        } while( LLocation <= TGrabLocation.gLeft);
       }
       Result = this.FSelection != null;
     }
@@ -339,10 +340,6 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
   {
     return this.FSelection;
   }
-  Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.Designer.IGrabHandles.GetSelection()
-  {
-    return this.GetSelection();
-  }
   public TGrabHandles(TVclDesignSurface ASurface)
   {
     this.FHandles = new THwndWrapper[8];
@@ -362,10 +359,10 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       if ((!vRegistered))
       {
         tagWNDCLASS vWndClassEx;
-        vWndClassEx = Unit.a(Unit.ajk);
+        vWndClassEx = Unit.GetWindowClass(Unit.GrabClass);
         vWndClassEx.hInstance = (int)Marshal.GetHINSTANCE(typeof(TWinControl).Module);
         vWndClassEx.hbrBackground = Windows.Unit.GetStockObject(BLACK_BRUSH);
-        vWndClassEx.lpfnWndProc = Unit.ajj;
+        vWndClassEx.lpfnWndProc = Unit.OldWndProc;
         vWndClassEx.lpszClassName = TGrabHandleClassName;
         // A failed registration raises with the Win32 error so handle windows are never created
         // from an unregistered class.
@@ -405,7 +402,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
         this.FHandles[(byte)LLocation].Handle = 0u;
       }
       LLocation = (TGrabLocation)(byte)((byte)LLocation + 1);
-    } while( LLocation <= TGrabLocation.gMiddleLeft);
+    } while( LLocation <= TGrabLocation.gLeft);
   }
   public void Hide()
   {
@@ -419,7 +416,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
       {
         vPos = Windows.Unit.DeferWindowPos(vPos, this.FHandles[(byte)LLocation].Handle, 0, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE | SWP_NOZORDER | SWP_HIDEWINDOW);
         LLocation = (TGrabLocation)(byte)((byte)LLocation + 1);
-      } while( LLocation <= TGrabLocation.gMiddleLeft);
+      } while( LLocation <= TGrabLocation.gLeft);
       Windows.Unit.EndDeferWindowPos(vPos);
       // Repaints the parent at once so no handle marks stay on it.
       this.FParent.Update();
@@ -443,7 +440,7 @@ internal partial class TGrabHandles : Elrevia.Vcl.Design.Designer.IGrabHandles, 
     {
       Windows.Unit.InvalidateRect(this.FHandles[(byte)LLocation].Handle, IntPtr.Zero, (LongBool)(-1));
       LLocation = (TGrabLocation)(byte)((byte)LLocation + 1);
-    } while( LLocation <= TGrabLocation.gMiddleLeft);
+    } while( LLocation <= TGrabLocation.gLeft);
   }
   [Browsable(false)]
   public bool Active

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			{
 				// Components without a visual parent, such as non-visual ones, are held through
 				// the owner's component list, so only that list can show membership.
-				if (!Elrevia.Delphi.Units.System.Cast((_Control as Component), typeof(TComponentHelper)).HasParent())
+				if (!TComponentHelper.HasParent(_Control as Component))
 				{
 					_Count = TComponentHelper.get_ComponentCount((Instance as Component));
 					// Linear scan of the owned components; an empty list simply falls through to
@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// </summary>
 		protected internal Elrevia.Vcl.Design.Designer.IItem GetChildren(int _Index) 
 		{
-			return Unit.CreateItem(((TWinControl)(Instance as TWinControl)).get_Controls(_Index), this.Designer, this.FSurface);
+			return Unit.GetVCLItem(((TWinControl)(Instance as TWinControl)).get_Controls(_Index), this.Designer, this.FSurface);
 		}
 		Elrevia.Vcl.Design.Designer.IItem Elrevia.Vcl.Design.ComponentDesigner.IInternalItem.this[int _Index] { get { return this.GetChildren(_Index); } }
 		protected internal int GetChildCount() 

@@ -170,7 +170,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 					TGrabHandles Grab = GrabWindowsCreating[Wnd] as TGrabHandles;
 					// Paint and right-click messages always reach the grab. Cursor and left-click
 					// messages pass only while the host is not locked.
-					if (AMessage != Elrevia.Vcl.Messages.Unit.WM_SETCURSOR && AMessage != Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN || !Grab.FWinControl.Host.GetLocked())
+					if (AMessage != Elrevia.Vcl.Messages.Unit.WM_SETCURSOR && AMessage != Elrevia.Vcl.Messages.Unit.WM_LBUTTONDOWN || !Grab.tj.Host.GetLocked())
 						Grab.GrabWndProc(Wnd, AMessage, WParam, LParam);
 				}break;
 
@@ -181,7 +181,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 				{
 					TGrabHandles Grab = GrabWindowsCreating[Wnd] as TGrabHandles;
 					if (Grab != null)
-						Grab.GrabHandlesDestroy(Wnd);
+						Grab.HandleDestroyed(Wnd);
 					Elrevia.Vcl.Windows.Unit.RemoveProp(Wnd, AtomPropName);
 					GrabWindowsCreating[Wnd] = null;
 				}break;
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		{
 			int I;
 			TDragTargetEntry DTE;
-			TDragTarget.MetaClass FClass = TDragNilTarget.MetaClass.Instance;
+			TDragTarget.cc FClass = TDragNilTarget.MetaClass.Instance;
 			for (I = DragTargetList.Count - 1; I >= 0; I--)
 			{
 				DTE = DragTargetList[I] as TDragTargetEntry;
@@ -235,13 +235,13 @@ namespace Elrevia.Vcl.Design.VCLSurface
 					break;
 				}
 			}
-			return FClass.Create(ADesigner) as TDragTarget;
+			return FClass.__n44d8890f883820620ec58307(ADesigner) as TDragTarget;
 		}
 
 		/// <summary>
 		/// Duplicates are not rejected; a later entry shadows earlier ones in GetTarget.
 		/// </summary>
-		internal static void RegisterDragTarget([In()] string ASourceName, [TAliasType(typeof(TDragTargetClass))] TDragTarget.MetaClass ATargetClass)
+		internal static void RegisterDragTarget([In()] string ASourceName, [TAliasType(typeof(TDragTargetClass))] TDragTarget.cc ATargetClass)
 		{
 			DragTargetList.Add(new TDragTargetEntry(ATargetClass, ASourceName));
 		}
@@ -251,9 +251,9 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// CheckDragClass accept every drag. Other classes are stored with the current package
 		/// group so UnregisterGroup can drop them.
 		/// </summary>
-		internal static void RegisterDragControlClass([TAliasType(typeof(TDragObjectClass))] Elrevia.Vcl.Controls.TDragObject.MetaClass ADragObjectClass)
+		internal static void RegisterDragControlClass([TAliasType(typeof(TDragObjectClass))] Elrevia.Vcl.Controls.TDragObject.gw ADragObjectClass)
 		{
-			if (!object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragObject.MetaClass.Instance) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TBaseDragControlObject.MetaClass.Instance) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragControlObject.MetaClass.Instance))
+			if (!object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragObject.gw.clw) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TBaseDragControlObject.TBaseDragControlObjectClass.InitSDI) && !object.Equals(ADragObjectClass, Elrevia.Vcl.Controls.TDragControlObject.__n73db837562f393c6dbeb8a59.__nb235c1e93c71e7796b98d39c))
 			{
 				TDesignDragClassEntry E = new TDesignDragClassEntry(ADragObjectClass, Elrevia.Vcl.Classes.Unit.CurrentGroup);
 				DesignDragClassList.Add(E);
@@ -271,7 +271,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			for (I = DesignDragClassList.Count - 1; I >= 0; I--)
 			{
 				Entry = DesignDragClassList[I] as TDesignDragClassEntry;
-				if (Elrevia.Vcl.Controls.TDragObject.InheritsFrom(Elrevia.Delphi.Units.System.ClassOf(ADragObject) as Elrevia.Vcl.Controls.TDragObject.MetaClass, (TClass) Entry.DragObjectClass))
+				if (TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassOf(ADragObject), Entry.DragClass))
 				{
 					Result = true;
 					break;
@@ -297,7 +297,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			for (I = DesignDragClassList.Count - 1; I >= 0; I--)
 			{
 				DDCE = DesignDragClassList[I] as TDesignDragClassEntry;
-				if (DDCE.FGroup == Group)
+				if (DDCE.Group == Group)
 				{
 					DesignDragClassList.Delete(I);
 					DDCE.Free();
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			DragTargetList = new TList();
 			DesignDragClassList = new TList();
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDragTargetProc = new TRegisterDragTargetProc(RegisterDragTarget);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDesignDragObjectProc = new TRegisterDesignDragObject(RegisterDragControlClass);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDesignDragObjectProc = new TRegisterDesignDragObjectProc(RegisterDragControlClass);
 			Elrevia.Vcl.Design.DesignEditors.Unit.NotifyGroupChange(new TGroupChangeProc(UnregisterGroup));
 		}
 
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignerTypes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignMenus.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLMenus.Unit).TypeHandle);
+			// The VCLMenus unit (left out: its menu wrappers wait for DesignMenus' IMainMenu) has no start of its own.
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.WinUtils.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Variants.Unit).TypeHandle);
 			Elrevia.Delphi.Units.System.AddFinalization(new _FinalizeHandler(Finalization));

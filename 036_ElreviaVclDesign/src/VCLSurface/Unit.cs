@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 	///
 	///   Descendants must provide an Invalidate method
 	/// </summary>
-	internal abstract class TMarkedItem : TComponentItem
+	internal abstract partial class TMarkedItem : TComponentItem
 	{
 		internal bool FMarked;
 
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 	{
 		internal int Group;
 
-		public TDesignDragClassEntry([TAliasType(typeof(TDragObjectClass))] TDragObject.__n63d46eb2952722c2460b1848 AClass, int AGroup)
+		public TDesignDragClassEntry([TAliasType(typeof(TDragObjectClass))] TDragObject.gw AClass, int AGroup)
 		{
 			DragClass = AClass;
 			Group = AGroup;
@@ -186,7 +186,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
 		[TAliasType(typeof(TDragTargetClass))]
 		[Browsable(false)]
-		public TDragTarget.MetaClass TargetClass
+		public TDragTarget.cc TargetClass
 		{
 			[return: TAliasType(typeof(TDragTargetClass))]
 			get => FTargetClass;
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 		/// The entry records the registration group current at construction time, so it can later
 		/// be matched to the group that added it.
 		/// </summary>
-		public TDragTargetEntry([TAliasType(typeof(TDragTargetClass))] TDragTarget.MetaClass ATargetClass, [In] string ASourceName)
+		public TDragTargetEntry([TAliasType(typeof(TDragTargetClass))] TDragTarget.cc ATargetClass, [In] string ASourceName)
 		{
 			FTargetClass = ATargetClass;
 			FSourceName = ASourceName;
@@ -290,7 +290,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 	/// <summary>
 	///   A drag object target that is always nil
 	/// </summary>
-	internal class TDragNilTarget : TDragTarget
+	internal partial class TDragNilTarget : TDragTarget
 	{
 		public TDragNilTarget([In] IDesigner ADesigner)
 			: base(ADesigner) { }
@@ -361,7 +361,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 				// The hint follows the bounding rectangle of all boxes after the change, not just
 				// the box at Index.
 				FSurface.DragRect = BoundingRect();
-				FSurface.UpdateDragHint(TDragAction.daDraw);
+				FSurface.UpdateDragHint(TDragAction.daCreate);
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
         /// Paints the container's component name itself and passes every other message to the base
         /// window procedure.
         /// </summary>
-        protected internal override void WndProc(ref TMessage Message)
+        protected override void WndProc(ref TMessage Message)
         {
             tagPAINTSTRUCT LPaintStruct = new tagPAINTSTRUCT();
 

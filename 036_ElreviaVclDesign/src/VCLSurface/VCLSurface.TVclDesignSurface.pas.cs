@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
     using Elrevia.Vcl.Classes;
     using Elrevia.Delphi;
 
-    internal partial class TComponentObserver : System.ComponentModel.Component, Elrevia.Vcl.Classes.IComponent, Elrevia.Vcl.Classes.IPersistent
+    internal partial class TComponentObserver : System.ComponentModel.Component, IVclComponent, IPersistentHelper
     {
         /// <summary>
         /// The base notification runs first, so ordinary free-notification bookkeeping is done
@@ -30,7 +30,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
             }
         }
 
-        void Elrevia.Vcl.Classes.IComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation) => Notification(AComponent, Operation);
+        void IVclComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation) => Notification(AComponent, Operation);
 
         /// <summary>
         /// The parameter named Free is the container to destroy when the component goes away. The
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal virtual void SetName([In][TComponentName] string NewName) => TComponentHelper.SetName(this, NewName);
 
-        void Elrevia.Vcl.Classes.IComponent.SetName(string NewName) => SetName(NewName);
+        void IVclComponent.SetName(string NewName) => SetName(NewName);
 
         public bool stored_Name() => TComponentHelper.stored_Name(this);
 
@@ -80,23 +80,23 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal virtual void DefineProperties(TFiler Filer) => TComponentHelper.DefineProperties(this, Filer);
 
-        void Elrevia.Vcl.Classes.IPersistent.DefineProperties(TFiler Filer) => DefineProperties(Filer);
+        void IPersistentHelper.DefineProperties(TFiler Filer) => DefineProperties(Filer);
 
         protected internal virtual void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) => TComponentHelper.GetChildren(this, Proc, Root);
 
-        void Elrevia.Vcl.Classes.IComponent.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) => GetChildren(Proc, Root);
+        void IVclComponent.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root) => GetChildren(Proc, Root);
 
         protected internal virtual System.ComponentModel.Component GetChildOwner() => TComponentHelper.GetChildOwner(this);
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.IComponent.GetChildOwner() => GetChildOwner();
+        System.ComponentModel.Component IVclComponent.GetChildOwner() => GetChildOwner();
 
         protected internal virtual System.ComponentModel.Component GetChildParent() => TComponentHelper.GetChildParent(this);
 
-        System.ComponentModel.Component Elrevia.Vcl.Classes.IComponent.GetChildParent() => GetChildParent();
+        System.ComponentModel.Component IVclComponent.GetChildParent() => GetChildParent();
 
         protected internal virtual MarshalByRefObject GetOwner() => TComponentHelper.GetOwner(this);
 
-        MarshalByRefObject Elrevia.Vcl.Classes.IPersistent.GetOwner() => GetOwner();
+        MarshalByRefObject IPersistentHelper.GetOwner() => GetOwner();
 
         protected internal TComponentSite GetSiteObject() => TComponentHelper.GetSiteObject(this);
 
@@ -104,15 +104,15 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
 
-        void Elrevia.Vcl.Classes.IComponent.Loaded() => Loaded();
+        void IVclComponent.Loaded() => Loaded();
 
         protected internal virtual void PaletteCreated() => TComponentHelper.PaletteCreated(this);
 
-        void Elrevia.Vcl.Classes.IComponent.PaletteCreated() => PaletteCreated();
+        void IVclComponent.PaletteCreated() => PaletteCreated();
 
         protected internal virtual void ReadState(TReader Reader) => TComponentHelper.ReadState(this, Reader);
 
-        void Elrevia.Vcl.Classes.IComponent.ReadState(TReader Reader) => ReadState(Reader);
+        void IVclComponent.ReadState(TReader Reader) => ReadState(Reader);
 
         protected internal void SetAncestor(bool Value) => TComponentHelper.SetAncestor(this, Value);
 
@@ -124,31 +124,31 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal virtual void SetChildOrder(System.ComponentModel.Component Child, int Order) => TComponentHelper.SetChildOrder(this, Child, Order);
 
-        void Elrevia.Vcl.Classes.IComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) => SetChildOrder(Child, Order);
+        void IVclComponent.SetChildOrder(System.ComponentModel.Component Child, int Order) => SetChildOrder(Child, Order);
 
         protected internal virtual void Updating() => TComponentHelper.Updating(this);
 
-        void Elrevia.Vcl.Classes.IComponent.Updating() => Updating();
+        void IVclComponent.Updating() => Updating();
 
         protected internal virtual void Updated() => TComponentHelper.Updated(this);
 
-        void Elrevia.Vcl.Classes.IComponent.Updated() => Updated();
+        void IVclComponent.Updated() => Updated();
 
         protected internal virtual void ValidateRename(System.ComponentModel.Component AComponent, [In] string CurName, [In] string NewName) => TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 
-        void Elrevia.Vcl.Classes.IComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) => ValidateRename(AComponent, CurName, NewName);
+        void IVclComponent.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName) => ValidateRename(AComponent, CurName, NewName);
 
         protected internal virtual void ValidateContainer(System.ComponentModel.Component AComponent) => TComponentHelper.ValidateContainer(this, AComponent);
 
-        void Elrevia.Vcl.Classes.IComponent.ValidateContainer(System.ComponentModel.Component AComponent) => ValidateContainer(AComponent);
+        void IVclComponent.ValidateContainer(System.ComponentModel.Component AComponent) => ValidateContainer(AComponent);
 
         protected internal virtual void ValidateInsert(System.ComponentModel.Component AComponent) => TComponentHelper.ValidateInsert(this, AComponent);
 
-        void Elrevia.Vcl.Classes.IComponent.ValidateInsert(System.ComponentModel.Component AComponent) => ValidateInsert(AComponent);
+        void IVclComponent.ValidateInsert(System.ComponentModel.Component AComponent) => ValidateInsert(AComponent);
 
         protected internal virtual void WriteState(TWriter Writer) => TComponentHelper.WriteState(this, Writer);
 
-        void Elrevia.Vcl.Classes.IComponent.WriteState(TWriter Writer) => WriteState(Writer);
+        void IVclComponent.WriteState(TWriter Writer) => WriteState(Writer);
 
         public void DestroyComponents() => TComponentHelper.DestroyComponents(this);
 
@@ -188,7 +188,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
 
         protected internal virtual void AssignTo(MarshalByRefObject Dest) => TPersistentHelper.AssignTo(this, Dest);
 
-        void Elrevia.Vcl.Classes.IPersistent.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
+        void IPersistentHelper.AssignTo(MarshalByRefObject Dest) => AssignTo(Dest);
 
         public virtual void Assign(MarshalByRefObject Source) => TPersistentHelper.Assign(this, Source);
 
@@ -200,19 +200,19 @@ namespace Elrevia.Vcl.Design.VCLSurface
         /// </summary>
         public void Free() => TObjectHelper.Free(this);
 
-        [return: TAliasType(typeof(TClass))]
-        public TClass ClassType() => TObjectHelper.ClassType(this);
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
 
         public static string ClassName(TComponentObserverClass Self) => TObjectHelper.ClassName(Self);
 
         public static bool ClassNameIs(TComponentObserverClass Self, [In] string Name) => TObjectHelper.ClassNameIs(Self, Name);
 
-        [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(TComponentObserverClass Self) => TObjectHelper.ClassParent(Self);
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TComponentObserverClass Self) => TObjectHelper.ClassParent(Self);
 
         public static Type ClassInfo(TComponentObserverClass Self) => TObjectHelper.ClassInfo(Self);
 
-        public static bool InheritsFrom(TComponentObserverClass Self, TClass AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        public static bool InheritsFrom(TComponentObserverClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
         public static MemberInfo MethodAddress(TComponentObserverClass Self, [In] string AName) => TObjectHelper.MethodAddress(Self, AName);
 
@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.Design.VCLSurface
         static TComponentObserver() => RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLSurface.Unit).TypeHandle);
 
         [ComVisible(false), CLSCompliant(false)]
-        protected internal partial class TComponentObserverClass : TClass
+        protected internal partial class TComponentObserverClass : ClassReference
         {
             public TComponentObserverClass() : base()
             {
