@@ -137,6 +137,7 @@ namespace IdeHost
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
             new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
+            new object[] { "design-registrations", "[package.dll ...]: the design packages (087's standard and system pages when none is named) loaded through the component registry and registered; each component made, its component editor and its properties' package editors listed (087, 072)", (Job)Jobs087Packages.DesignRegistrations },
         };
 
         [STAThread]

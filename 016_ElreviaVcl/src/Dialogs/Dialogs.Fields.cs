@@ -69,7 +69,7 @@ namespace Elrevia.Vcl.Dialogs
 		internal Elrevia.Vcl.CommDlg.TFNCommDlgHook auu;  // FindReplaceDialogHook
 		internal Elrevia.Vcl.Windows.TFNWndProc auv;      // FindReplaceWndProc
 
-		partial class FindDialogMeta { internal static FindDialogMeta cpf; }
+		partial class FindDialogMeta { public static FindDialogMeta cpf; }
 	}
 }
 
@@ -77,6 +77,6 @@ namespace Elrevia.Vcl.Dialogs
 {
 	public partial class TReplaceDialog
 	{
-		partial class ReplaceDialogMeta { internal static ReplaceDialogMeta cpg; }
+		partial class ReplaceDialogMeta { public static ReplaceDialogMeta cpg; }
 	}
 }

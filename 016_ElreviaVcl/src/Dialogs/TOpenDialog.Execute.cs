@@ -105,16 +105,16 @@ namespace Elrevia.Vcl.Dialogs
 		internal Elrevia.Vcl.Forms.TCloseQueryEvent atf; // OnCanClose
 		internal TIncludeItemEvent atg;                  // OnIncludeItem
 
-		partial class ka { internal static ka cox; }
+		partial class ka { public static ka cox; }
 	}
 
 	public partial class TSaveDialog
 	{
-		partial class kb { internal static kb coy; }
+		partial class kb { public static kb coy; }
 	}
 
 	public partial class TColorDialog
 	{
-		partial class kc { internal static kc coz; }
+		partial class kc { public static kc coz; }
 	}
 }

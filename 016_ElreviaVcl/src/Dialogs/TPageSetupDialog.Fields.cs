@@ -43,7 +43,7 @@ namespace Elrevia.Vcl.Dialogs
 		[System.Runtime.InteropServices.ComVisible(false)]
 		public partial class kg : TCommonDialog.iw
 		{
-			internal static kg cpd;
+			public static kg cpd;
 
 			public kg()
 			{

@@ -32,5 +32,23 @@ namespace Elrevia.Vcl.ExtCtrls
             if (FOnPaint != null)
                 FOnPaint(this);
         }
+
+        /// <summary>The paint box's class reference, as 087's system page registers it.</summary>
+        [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+        public class __n30da007be47f6bd8132ff0e5 : TGraphicControl.ie
+        {
+            public static readonly __n30da007be47f6bd8132ff0e5 __nb235c1e93c71e7796b98d39c = new __n30da007be47f6bd8132ff0e5();
+
+            public __n30da007be47f6bd8132ff0e5()
+            {
+                FInstanceTypeHandle = typeof(TPaintBox).TypeHandle;
+                FClassParent = TGraphicControl.ie.cne;
+            }
+
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            {
+                return new TPaintBox(AOwner);
+            }
+        }
     }
 }

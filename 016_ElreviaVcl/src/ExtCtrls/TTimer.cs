@@ -39,6 +39,9 @@ namespace Elrevia.Vcl.ExtCtrls
             set { if (value != FEnabled) { FEnabled = value; UpdateTimer(); } }
         }
 
+        /// <summary>A value the timer's user keeps on it (the image list editor: the scroll step).</summary>
+        public object Tag { get { return Elrevia.Vcl.Classes.TComponentHelper.get_Tag(this); } set { Elrevia.Vcl.Classes.TComponentHelper.set_Tag(this, value); } }
+
         public uint Interval
         {
             get { return FInterval; }

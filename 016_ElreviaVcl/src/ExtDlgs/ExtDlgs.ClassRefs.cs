@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.ExtDlgs
     {
         public partial class si : TCommonDialog.iw
         {
-            internal static si cxa;
+            public static si cxa;
             public si()
             {
                 FInstanceTypeHandle = typeof(TOpenPictureDialog).TypeHandle;
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.ExtDlgs
     {
         public partial class sk : TCommonDialog.iw
         {
-            internal static sk cxc;
+            public static sk cxc;
             public sk()
             {
                 FInstanceTypeHandle = typeof(TSavePictureDialog).TypeHandle;

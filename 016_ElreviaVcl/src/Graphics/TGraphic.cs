@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Graphics
 
         public partial class MetaTGraphic
         {
-            internal static MetaTGraphic cjp;
+            public static MetaTGraphic cjp;
         }
     }
 

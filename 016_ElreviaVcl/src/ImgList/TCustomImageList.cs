@@ -58,11 +58,13 @@ namespace Elrevia.Vcl.ImgList
             Elrevia.Vcl.Classes.TComponentHelper.FreeNotification(this, AComponent);
         }
 
-        /// <summary>Tells every registered link that the list changed.</summary>
+        /// <summary>Tells every registered link, then the OnChange handler, that the list changed.</summary>
         protected internal virtual void Change()
         {
             foreach (TChangeLink Link in FClients.ToArray())
                 Link.Change();
+            if (FOnChange != null)
+                FOnChange(this);
         }
     }
 }

@@ -108,6 +108,9 @@ namespace Elrevia.Vcl.Windows
         public const int VER_PLATFORM_WIN32_NT = 2;
         public const int VER_PLATFORM_WIN32_WINDOWS = 1;
         public const int VK_CONTROL = 0x11;
+        public const int VK_DELETE = 0x2E;
+        public const int VK_F2 = 0x71;
+        public const int VK_SHIFT = 0x10;
         public const int VK_DOWN = 0x28;
         public const int VK_END = 0x23;
         public const int VK_ESCAPE = 0x1B;
@@ -441,6 +444,9 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("user32.dll", EntryPoint = "GetKeyState", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern short GetKeyState(int nVirtKey);
+
+        [DllImport("user32.dll", EntryPoint = "GetIconInfo", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool GetIconInfo(uint hIcon, out _ICONINFO piconinfo);
 
         [DllImport("user32.dll", EntryPoint = "GetKeyboardState", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern LongBool GetKeyboardState(byte[] KeyState);

@@ -6,7 +6,14 @@ namespace Elrevia.Vcl.MPlayer
 
     public partial class TMediaPlayer
     {
-        public static MetaTMediaPlayer MetaInstance;
+        internal static MetaTMediaPlayer FMetaInstance;
+
+        /// <summary>The class reference's one instance, made by its class constructor when first read.</summary>
+        public static MetaTMediaPlayer MetaInstance
+        {
+            get { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MetaTMediaPlayer).TypeHandle); return FMetaInstance; }
+            set { FMetaInstance = value; }
+        }
 
         /// <summary>
         /// Opens the device of DeviceType, or the file named by FileName on it (the system picks the

@@ -133,4 +133,23 @@ namespace Elrevia.Vcl.Design.VCLEditors
             }
         }
     }
+
+    public partial class TMPFilenameProperty
+    {
+        /// <summary>The media player's file name editor's class reference, as 087's system page registers it.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __n88660ad403c65c3256538b19 : TStringProperty.cp
+        {
+            public static __n88660ad403c65c3256538b19 __nb235c1e93c71e7796b98d39c = new __n88660ad403c65c3256538b19();
+            public __n88660ad403c65c3256538b19()
+            {
+                FInstanceTypeHandle = typeof(TMPFilenameProperty).TypeHandle;
+                FClassParent = TStringProperty.cp.zy;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TMPFilenameProperty(ADesigner, APropCount);
+            }
+        }
+    }
 }

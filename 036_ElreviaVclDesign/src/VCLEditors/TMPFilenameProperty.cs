@@ -15,7 +15,7 @@ using Elrevia.Vcl.Design.DesignEditors;
 /// <summary>
 /// Multiple-use property editor.
 /// </summary>
-public class TMPFilenameProperty : TStringProperty {
+public partial class TMPFilenameProperty : TStringProperty {
 
   public override void Edit() {
     TMPOpenDialog Dialog = new TMPOpenDialog(Elrevia.Vcl.Forms.Unit.Application);

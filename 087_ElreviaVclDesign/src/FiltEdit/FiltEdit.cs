@@ -18,7 +18,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 		/// the captions, data starts at row 1.
 		/// </summary>
 		public void FormCreate(object Sender) {
-			HelpContext = 26010;
+			HelpContext = (Elrevia.Vcl.Classes.THelpContext)26010;
 			Unit.Grid = new TStringGrid(this);
 			Unit.Grid.BoundsRect = Bevel1.BoundsRect;
 			Unit.Grid.ColCount = 2;
@@ -27,19 +27,19 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 			Unit.Grid.ScrollBars = TScrollStyle.ssVertical;
 			Unit.Grid.Options = (TGridOptions)(1 << (int)TGridOption.goFixedVertLine | 1 << (int)TGridOption.goVertLine | 1 << (int)TGridOption.goHorzLine | 1 << (int)TGridOption.goEditing | 1 << (int)TGridOption.goTabs | 1 << (int)TGridOption.goAlwaysShowEditor);
 			Unit.Grid.Parent = this;
-			Unit.Grid.TabOrder = 1;
+			Unit.Grid.TabOrder = (TTabOrder)1;
 			// Column 1 is one pixel narrower so the two columns fit the client width without a
 			// horizontal scroll bar, e.g. width 301 gives 150 and 149.
-			Unit.Grid.set_ColWidths(0, Unit.Grid.ClientWidth / 2);
-			Unit.Grid.set_ColWidths(1, Unit.Grid.ClientWidth / 2 - 1);
+			Unit.Grid[0] = Unit.Grid.ClientWidth / 2;
+			Unit.Grid[1] = Unit.Grid.ClientWidth / 2 - 1;
 			// Row height follows the canvas font: text height of "W" plus 2 pixels of padding.
 			Unit.Grid.DefaultRowHeight = Unit.Grid.Canvas.TextHeight("W") + 2;
-			Unit.Grid.set_Cells(0, 0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilterName"));
-			Unit.Grid.set_Cells(1, 0, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilter"));
+			Unit.Grid[0, 0] = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilterName");
+			Unit.Grid[1, 0] = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SFilter");
 			this.ActiveControl = Unit.Grid;
 		}
 		public void HelpBtnClick(object Sender) {
-			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
 		}
 		/// <summary>
 		/// Parses "name|pattern|name|pattern..." into the grid, alternating columns and moving down
@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 				// each segment is shorter than 256 characters.
 				P = (byte)Elrevia.Vcl.Units.SysUtils.AnsiPos("|", Value);
 				if (P > 0) do {
-						Unit.Grid.set_Cells(Col, Row, Value.Substring(0, P - 1));
+						Unit.Grid[Col, Row] = Value.Substring(0, P - 1);
 						if (Col == 1) {
 							Col = 0;
 							// Grows the grid by one row only when the last row is filled, so any
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 					while(P > 0);
 				// Whatever follows the last "|" goes into the current cell; input with no "|"
 				// lands in row 1, column 0.
-				Unit.Grid.set_Cells(Col, Row, Value);
+				Unit.Grid[Col, Row] = Value;
 			}
 		}
 		/// <summary>
@@ -95,9 +95,9 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 				Count = Count + 1;
 				do {
 						if (!EmptyRow(I)) {
-							result = result+(Unit.Grid.get_Cells(0, I));
+							result = result+(Unit.Grid[0, I]);
 							result = result+("|");
-							result = result+(Unit.Grid.get_Cells(1, I));
+							result = result+(Unit.Grid[1, I]);
 							result = result+("|");
 						}
 						I = I + 1;
@@ -119,16 +119,16 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		}
 		public TFilterEditor(Component AOwner) : base(AOwner) {}
-		public TFilterEditor(Component AOwner, int Dummy = 0, TFmHandle3 Dummy2 = default(TFmHandle3)) : base(AOwner, Dummy, Dummy2) {}
+		public TFilterEditor(Component AOwner, int Dummy = 0, va Dummy2 = default(va)) : base(AOwner, Dummy, Dummy2) {}
 		private static bool EmptyRow(int Row) {
 			bool result = default(bool);
 			result = true;
-			if (!string.IsNullOrEmpty(Unit.Grid.get_Cells(0, Row)) || !string.IsNullOrEmpty(Unit.Grid.get_Cells(1, Row)))
+			if (!string.IsNullOrEmpty(Unit.Grid[0, Row]) || !string.IsNullOrEmpty(Unit.Grid[1, Row]))
 				result = false;
 			return result;
 		}
 	}
-	public class TFilterProperty : TStringProperty {
+	public partial class TFilterProperty : TStringProperty {
 		/// <summary>
 		/// Changes are written back only when the dialog closes with OK; the form is freed on every
 		/// path.
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.FiltEdit {
 			try {
 				FilterEditor.SetFilter(GetValue());
 				FilterEditor.ShowModal();
-				if (FilterEditor.ModalResult == Elrevia.Vcl.Controls.Unit.mrOk)
+				if (FilterEditor.ModalResult == (TModalResult)Elrevia.Vcl.Controls.Unit.mrOk)
 					SetValue(FilterEditor.GetFilter());
 			}
 			finally {

@@ -30,6 +30,8 @@ namespace Elrevia.Vcl.Design.ImgEdit {
         internal bool FNew;
         internal TColor FTransparentColor;
         internal TColor FFillColor;
+        internal bool FModified;
+        internal bool FSelected;
         protected internal bool Disposed_;
         internal void Center() {
             // The index is looked up in Owner on each call, so it follows inserts and removals
@@ -99,11 +101,11 @@ namespace Elrevia.Vcl.Design.ImgEdit {
             }
         }
         public void Change() {
-            // The editor's ea flag stops re-entry: if Crop, Stretch or Center leads back into
+            // The editor's FChanging flag stops re-entry: if Crop, Stretch or Center leads back into
             // Change, the nested call returns at once. The finally block clears it even when an
             // operation throws.
-            if (!FOwnerForm.ea) {
-                FOwnerForm.ea = true;
+            if (!FOwnerForm.FChanging) {
+                FOwnerForm.FChanging = true;
                 try {
                     // Picks the operation once, on the first Change, from the size of the source
                     // compared with the list's image size. Centering needs both sides smaller; for
@@ -138,7 +140,7 @@ namespace Elrevia.Vcl.Design.ImgEdit {
                         break;
                     }
                 } finally {
-                    FOwnerForm.ea = false;
+                    FOwnerForm.FChanging = false;
                 }
             }
         }
@@ -152,6 +154,18 @@ namespace Elrevia.Vcl.Design.ImgEdit {
         [Browsable(false)]
         public TBitmap Mask {
             get { return FMask; }
+        }
+        /// <summary>Set for an image added in the editor, clear for one read from the component's list.</summary>
+        [Browsable(false)]
+        public bool Modified {
+            get { return FModified; }
+            set { FModified = value; }
+        }
+        /// <summary>Centres the source in its cell (an image smaller than the list's), else crops it.</summary>
+        [Browsable(false)]
+        public bool CenterImage {
+            get { return FOperation == TImageOperation.ioCenter; }
+            set { FAutoOperation = false; Operation = value ? TImageOperation.ioCenter : TImageOperation.ioCrop; }
         }
         [Browsable(false)]
         public bool New {
@@ -200,26 +214,26 @@ namespace Elrevia.Vcl.Design.ImgEdit {
             return TObjectHelper.ClassType(this);
         }
         public static string ClassName(Type Self) {
-            return TObjectHelper.ClassName(Self);
+            return TObjectHelper.ClassName((Elrevia.Delphi.ClassReference)Self);
         }
         public static bool ClassNameIs(Type Self, [In] string Name) {
-            return TObjectHelper.ClassNameIs(Self, Name);
+            return TObjectHelper.ClassNameIs((Elrevia.Delphi.ClassReference)Self, Name);
         }
         [return: TAliasType(typeof(TClass))]
         public static Elrevia.Delphi.ClassReference ClassParent(Type Self) {
-            return TObjectHelper.ClassParent(Self);
+            return TObjectHelper.ClassParent((Elrevia.Delphi.ClassReference)Self);
         }
         public static System.Type ClassInfo(Type Self) {
-            return TObjectHelper.ClassInfo(Self);
+            return TObjectHelper.ClassInfo((Elrevia.Delphi.ClassReference)Self);
         }
         public static bool InheritsFrom(Type Self, Elrevia.Delphi.ClassReference AClass) {
-            return TObjectHelper.InheritsFrom(Self, AClass);
+            return TObjectHelper.InheritsFrom((Elrevia.Delphi.ClassReference)Self, AClass);
         }
         public static MemberInfo MethodAddress(Type Self, [In] string AName) {
-            return TObjectHelper.MethodAddress(Self, AName);
+            return TObjectHelper.MethodAddress((Elrevia.Delphi.ClassReference)Self, AName);
         }
         public static string MethodName(Type Self, MemberInfo ACode) {
-            return TObjectHelper.MethodName(Self, ACode);
+            return TObjectHelper.MethodName((Elrevia.Delphi.ClassReference)Self, ACode);
         }
         public object FieldAddress([In] string AName) {
             return TObjectHelper.FieldAddress(this, AName);

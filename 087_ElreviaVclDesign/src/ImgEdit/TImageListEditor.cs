@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
 
-    public class TImageListEditor : TForm
+    public partial class TImageListEditor : TForm
     {
         private const int crColorPick = -100;
 
@@ -252,7 +252,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                                     }
                                     else
                                     {
-                                        BM = (TBitmap)(Bitmaps.get_Items(J * StripWidth + I));
+                                        BM = (TBitmap)(Bitmaps[J * StripWidth + I]);
                                     }
                                     BM.Height = ImageY;
                                     BM.Width = ImageX;
@@ -267,7 +267,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                                 Info = new TImageInfo(InfoList, this, LBIndex);
                                 try
                                 {
-                                    BM = (TBitmap)(Bitmaps.get_Items(I));
+                                    BM = (TBitmap)(Bitmaps[I]);
                                     // FChanging is held while several properties are set, so
                                     // Info.Change runs only once, in the finally block, after all
                                     // of them.
@@ -324,7 +324,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                                     }
                                 }
                             }
-                            BM = (TBitmap)(Bitmaps.get_Items(0));
+                            BM = (TBitmap)(Bitmaps[0]);
                             BM.Height = Picture.Graphic.Height;
                             BM.Width = Picture.Graphic.Width;
                             BM.Canvas.Draw(0, 0, Picture.Graphic);
@@ -344,7 +344,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                             Info = new TImageInfo(InfoList, this, LBIndex);
                             try
                             {
-                                BM = (TBitmap)(Bitmaps.get_Items(0));
+                                BM = (TBitmap)(Bitmaps[0]);
                                 FChanging = true;
                                 try
                                 {
@@ -390,7 +390,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                     MaskBM.Free();
                     for(Index = 0; Index <= Bitmaps.Count - 1; Index++)
                     {
-                        ((TBitmap)(Bitmaps.get_Items(Index))).Free();
+                        ((TBitmap)(Bitmaps[Index])).Free();
                     }
                     Bitmaps.Free();
                     BillBoard.Free();
@@ -444,8 +444,8 @@ namespace Elrevia.Vcl.Design.ImgEdit
             FInfoList = new TList();
             // The working list starts at 5x5. The preview list is fixed at 24x24, and
             // ReplaceBitmap fits images to that size.
-            FImageList = new TImageList(5, 5, default(Elrevia.Vcl.ImgList.__n8237f5502e21c9b92304abaa));
-            FImageListView = new TImageList(24, 24, default(Elrevia.Vcl.ImgList.__n8237f5502e21c9b92304abaa));
+            FImageList = new TImageList(5, 5, default(Elrevia.Vcl.ImgList.TImageType));
+            FImageListView = new TImageList(24, 24, default(Elrevia.Vcl.ImgList.TImageType));
             Elrevia.Vcl.Graphics.Unit.GetColorValues(AddColorValue);
             TransparentColor.ItemIndex = -1;
             FillColor.ItemIndex = -1;
@@ -694,7 +694,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
             {
                 DIL.HideDragImage();
             }
-            ImageView.Scroll(VariantHelper.op_Implicit((object)Timer1.Tag), 0);
+            ImageView.Scroll(System.Convert.ToInt32(Timer1.Tag), 0);
             ImageView.Update();
             DIL = ImageView.GetDragImages();
             if (DIL != null)
@@ -805,7 +805,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                     SelectionBits.Size = ImageView.Items.Count;
                     for(I = 0; I <= ImageView.Items.Count - 1; I++)
                     {
-                        SelectionBits.set_Bits(I, ImageView.Items[I].Selected);
+                        SelectionBits[I] = ImageView.Items[I].Selected;
                     }
                     if(ImageView.Selected != null)
                     {
@@ -828,7 +828,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                     LBCount = ImageView.Items.Count - 1;
                     for(I = 0; I <= LBCount; I++)
                     {
-                        ImageView.Items[I].Selected = SelectionBits.get_Bits(I);
+                        ImageView.Items[I].Selected = SelectionBits[I];
                     }
                     if(NewSelection > -1)
                     {
@@ -902,7 +902,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                 ImageListView.Clear();
                 while(InfoList.Count > 0)
                 {
-                    ((TImageInfo)InfoList.get_Items(0)).Free();
+                    ((TImageInfo)InfoList[0]).Free();
                 }
             }
             finally
@@ -942,7 +942,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                 {
                     ImageList.Delete(Item.Index);
                     ImageListView.Delete(Item.Index);
-                    ((TImageInfo)InfoList.get_Items(Item.Index)).Free();
+                    ((TImageInfo)InfoList[Item.Index]).Free();
                     Item.Free();
                 }
                 while(ImageView.SelCount > 0)
@@ -952,7 +952,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                     {
                         ImageList.Delete(Item.Index);
                         ImageListView.Delete(Item.Index);
-                        ((TImageInfo)InfoList.get_Items(Item.Index)).Free();
+                        ((TImageInfo)InfoList[Item.Index]).Free();
                         Item.Free();
                     }
                 }
@@ -989,7 +989,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
 
         internal TImageInfo Info(int Index)
         {
-            return FInfoList.get_Items(Index) as TImageInfo;
+            return FInfoList[Index] as TImageInfo;
         }
 
         internal int FocusedIndex()
@@ -1167,7 +1167,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
             {
                 for(I = 0; I <= Source.Count - 1; I++)
                 {
-                    Unit.GetImageAndMask(Source, I, Image, Mask);
+                    Unit.TransparentStretchBlt(Source, I, Image, Mask);
                     Dest.Add(null, null);
                     StretchReplace(Dest, I, Image, Mask);
                 }
@@ -1190,7 +1190,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
             {
                 for(I = 0; I <= Source.Count - 1; I++)
                 {
-                    Unit.GetImageAndMask(Source, I, Image, Mask);
+                    Unit.TransparentStretchBlt(Source, I, Image, Mask);
                     Dest.Add(null, null);
                     CenterReplace(Dest, I, Image, Mask);
                 }
@@ -1230,13 +1230,13 @@ namespace Elrevia.Vcl.Design.ImgEdit
                                 Item.Caption = S;
                                 Item.ImageIndex = I;
                                 // The state icon depends on the image's New flag.
-                                Item.StateIndex = StateIndexes.Values[((TImageInfo)InfoList.get_Items(I)).New ? 1 : 0];
+                                Item.StateIndex = StateIndexes.Values[((TImageInfo)InfoList[I]).New ? 1 : 0];
                             }
                             else if(Items[I].ImageIndex != I)
                             {
                                 Items[I].Caption = S;
                                 Items[I].ImageIndex = I;
-                                Items[I].StateIndex = StateIndexes.Values[((TImageInfo)InfoList.get_Items(I)).New ? 1 : 0];
+                                Items[I].StateIndex = StateIndexes.Values[((TImageInfo)InfoList[I]).New ? 1 : 0];
                             }
                         }
                         while(Items.Count > FInfoList.Count)
@@ -1271,7 +1271,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                 NewImage.Canvas.StretchDraw(Elrevia.Vcl.Types.Unit.Rect(0, 0, List.Width, List.Height), Image);
                 NewMask.Width = List.Width;
                 NewMask.Height = List.Height;
-                NewMask.Canvas.Brush.Color = Unit.MaskColors[Mask == null ? 1 : 0];
+                NewMask.Canvas.Brush.Color = Unit.TransparentColors[Mask == null ? 1 : 0];
                 NewMask.Canvas.FillRect(Elrevia.Vcl.Types.Unit.Rect(0, 0, List.Width, List.Height));
                 if(Mask != null)
                 {
@@ -1321,7 +1321,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                 NewImage.Canvas.StretchDraw(R, Image);
                 NewMask.Width = List.Width;
                 NewMask.Height = List.Height;
-                NewMask.Canvas.Brush.Color = Unit.MaskColors[Mask == null ? 1 : 0];
+                NewMask.Canvas.Brush.Color = Unit.TransparentColors[Mask == null ? 1 : 0];
                 NewMask.Canvas.FillRect(Elrevia.Vcl.Types.Unit.Rect(0, 0, List.Width, List.Height));
                 if(Mask != null)
                 {
@@ -1382,7 +1382,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
             if(Item != null && this[Item.Index].CanChangeTransparent)
             {
                 Elrevia.Vcl.Types.TPoint P = MainPanel.ScreenToClient(MainImage.ClientToScreen(Elrevia.Vcl.Types.Unit.Point(X, Y)));
-                this[Item.Index].TransparentColor = MainPanel.Canvas.get_Pixels(P.X, P.Y);
+                this[Item.Index].TransparentColor = MainPanel.Canvas[P.X, P.Y];
             }
         }
 
@@ -1664,7 +1664,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
         {
         }
 
-        public TImageListEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)0), System.Runtime.InteropServices.In] Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d f)
+        public TImageListEditor(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)0), System.Runtime.InteropServices.In] Elrevia.Vcl.Forms.va f)
                 : base(AOwner, Dummy, f)
         {
         }

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
     using Elrevia.Vcl.ImgList;
     using System.ComponentModel;
     using System;
-    public class Unit
+    public partial class Unit
     {
         
         internal static int BM_LOAD;
@@ -374,7 +374,7 @@ namespace Elrevia.Vcl.Design.ImgEdit
                         ImageInfo.FSelected = false;
                         // The image and its mask are drawn from ComponentList, not the scaled work
                         // copy, so each entry starts from the original pixels.
-                        Unit.TransparentStretchBlt(ImageListEditor.ComponentList, i, ImageInfo.ImageBitmap, ImageInfo.MaskBitmap);
+                        Unit.TransparentStretchBlt(ImageListEditor.ComponentList, i, ImageInfo.Bitmap, ImageInfo.Mask);
                         ImageInfo.TransparentColor = ((TColor)(0x20000000));
                         ImageInfo.Change();
                     }

@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         catch
         {
           // Reports the bad value for this edit, then rethrows so the focus change is abandoned.
-          Unit.ConvertError(Image);
+          Unit.SelectEditText(Image);
           throw;
         }
       }
@@ -156,7 +156,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         }
         catch
         {
-          Unit.ConvertError(StateImage);
+          Unit.SelectEditText(StateImage);
           throw;
         }
       }
@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
         }
         catch
         {
-          Unit.ConvertError(SelectedIndex);
+          Unit.SelectEditText(SelectedIndex);
           throw;
         }
       }
@@ -286,7 +286,7 @@ namespace Elrevia.Vcl.Design.NodeEdit
 
     public void HelpClick(object Sender)
     {
-      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
     }
 
     public void FormCreate(object Sender)
@@ -354,5 +354,26 @@ namespace Elrevia.Vcl.Design.NodeEdit
       // Sub-items need a parent, so NewSub requires a selection.
       NewSub.Enabled = TreeView.Selected != null;
     }
+
+    /// <summary>
+    /// The working tree shows the edited tree view's images and state images, so the index fields
+    /// show what they pick.
+    /// </summary>
+    internal void SetupImages()
+    {
+      TTreeView Source = FItems.Owner as TTreeView;
+      if (Source != null)
+      {
+        TreeView.Images = Source.Images;
+        TreeView.StateImages = Source.StateImages;
+      }
+    }
+  }
+
+  /// <summary>The unit's saved dialog bounds (zero: none saved); the rest of the unit class stands
+  /// in NodeEdit.cs.</summary>
+  public partial class Unit
+  {
+    internal static int SavedWidth, SavedHeight, SavedLeft, SavedTop;
   }
 }

@@ -100,7 +100,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);
 		}
 		public TPictureEditorDlg(Component AOwner) : base(AOwner) {}
-		public TPictureEditorDlg(Component AOwner, int Dummy = 0, TFmHandle3 Dummy2 = default(TFmHandle3)) : base(AOwner, Dummy, Dummy2) {}
+		public TPictureEditorDlg(Component AOwner, int Dummy = 0, va Dummy2 = default(va)) : base(AOwner, Dummy, Dummy2) {}
 	}
 	public class TPictureProperty : TPropertyEditor {
 		public override void Edit() {
@@ -195,7 +195,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		/// A double-click on a component opens the PICTURE or IMAGE property editor directly and
 		/// stops the search of other properties.
 		/// </summary>
-		public override void EditProperty(IProperty Prop, ref bool Continue) {
+		protected override void EditProperty(IProperty Prop, ref bool Continue) {
 			string PropName = Prop.GetName();
 			if (Elrevia.Vcl.Units.SysUtils.SameText(PropName, "PICTURE") || Elrevia.Vcl.Units.SysUtils.SameText(PropName, "IMAGE")) {
 				Prop.Edit();

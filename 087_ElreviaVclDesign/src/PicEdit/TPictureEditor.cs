@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             // The dialog is owned by this component, so it is not freed in Dispose; only the
             // picture created here is.
             er = new Elrevia.Vcl.Design.PicEdit.TPictureEditorDlg((System.ComponentModel.Component) this);
-            ep = Elrevia.Vcl.Graphics.TGraphic.__n74807abc91a3f6f35d8a4ebf.__nb235c1e93c71e7796b98d39c;
+            ep = Elrevia.Vcl.Graphics.TGraphic.MetaTGraphic.cjp;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 
         [Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Vcl.Graphics.TGraphic.__n74807abc91a3f6f35d8a4ebf GraphicClass {
+        public Elrevia.Vcl.Graphics.TGraphic.MetaTGraphic GraphicClass {
             [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.Graphics.TGraphicClass))]
             get {
                 return ep;

@@ -5,13 +5,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.Contnrs;
-using Elrevia.Delphi.Graphics;
-using Elrevia.Delphi.Imports;
-using Elrevia.Delphi.Math;
-using Elrevia.Delphi.SysUtils;
-using Elrevia.Delphi.Variants;
 using Elrevia.Vcl.ActnList;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
@@ -19,13 +12,9 @@ using Elrevia.Vcl.Design;
 using Elrevia.Vcl.Design.DesignConst;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.DocHost;
 using Elrevia.Vcl.Design.DsnConst;
 using Elrevia.Vcl.Design.FiltEdit;
-using Elrevia.Vcl.Design.Integration.ToolsAPI;
-using Elrevia.Vcl.Design.PackageNodeMgr;
 using Elrevia.Vcl.Design.SysReg;
-using Elrevia.Vcl.Design.Utils;
 using Elrevia.Vcl.Design.VCLEditors;
 using Elrevia.Vcl.Dialogs;
 using Elrevia.Vcl.DockTabSet;
@@ -37,7 +26,6 @@ using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.MPlayer;
 using Elrevia.Vcl.Windows;
 using Attribute = System.Attribute;
-using StringList = Elrevia.Vcl.Classes.StringList;
 
 namespace Elrevia.Vcl.Design.SysReg
 {
@@ -75,30 +63,30 @@ namespace Elrevia.Vcl.Design.SysReg
 			// The palette page name is a resource string looked up by its qualified name, so a
 			// translated page name follows the resource, not this code. The order of the array is
 			// the order the dialogs appear on that page.
-			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srDialogs"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.Dialogs.TOpenDialog.__nac3beaadc9793ab5a4ad2a45.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TSaveDialog.__nc0a5dfa1b8ba21630b570b18.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.__n0904bedfa306854d094baca7.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtDlgs.TSavePictureDialog.__n3f89e825d946db7ea448ae12.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TFontDialog.__nee1ae10f260220411bd5abbe.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TColorDialog.__n0205dc0ac83b75185c06f4cd.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TPrintDialog.__na58a57fa1d197019201bfd7d.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TPrinterSetupDialog.__n6ab94bd491033d1f75160775.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TFindDialog.__n9c88536c8aca5f7f863703e1.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TReplaceDialog.__n6e19b0fc90c0c9170ed71504.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TPageSetupDialog.__n755cca068594411281ff159b.__nb235c1e93c71e7796b98d39c});
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srDialogs"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, Elrevia.Vcl.Dialogs.TSaveDialog.kb.coy, Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.si.cxa, Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc, Elrevia.Vcl.Dialogs.TFontDialog.__nee1ae10f260220411bd5abbe.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TColorDialog.kc.coz, Elrevia.Vcl.Dialogs.TPrintDialog.__na58a57fa1d197019201bfd7d.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TPrinterSetupDialog.__n6ab94bd491033d1f75160775.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Dialogs.TFindDialog.FindDialogMeta.cpf, Elrevia.Vcl.Dialogs.TReplaceDialog.ReplaceDialogMeta.cpg, Elrevia.Vcl.Dialogs.TPageSetupDialog.kg.cpd});
 			// The timer, paint box and media player go on a second page, named by another resource
 			// string.
-			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srSystem"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.ExtCtrls.TTimer.__n1d1129b7f3667fc128046816.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TPaintBox.__n30da007be47f6bd8132ff0e5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.MPlayer.TMediaPlayer.__n589e75e978871e6b3ab979d0.__nb235c1e93c71e7796b98d39c});
+			Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srSystem"), new Elrevia.Delphi.ClassReference[]{Elrevia.Vcl.ExtCtrls.TTimer.iy.cnv, Elrevia.Vcl.ExtCtrls.TPaintBox.__n30da007be47f6bd8132ff0e5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance});
 			// The filter editor is bound only to string properties named "Filter" on the open
 			// dialog class. The save dialog and both picture dialogs have no binding of their own
 			// here, so whether they get this editor depends on the designer matching subclasses.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TOpenDialog.__nac3beaadc9793ab5a4ad2a45.__nb235c1e93c71e7796b98d39c, "Filter", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.__n7e25d1b963997990cda65bb0)Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, "Filter", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt)Elrevia.Vcl.Design.FiltEdit.TFilterProperty.ap.fw);
 			// The media file name editor applies to the "Filename" string property of the media
 			// player and no other class.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.MPlayer.TMediaPlayer.__n589e75e978871e6b3ab979d0.__nb235c1e93c71e7796b98d39c, "Filename", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.__n7e25d1b963997990cda65bb0)Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.__n88660ad403c65c3256538b19.__nb235c1e93c71e7796b98d39c);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.MPlayer.TMediaPlayer.MetaInstance, "Filename", (Elrevia.Vcl.Design.DesignIntf.TBasePropertyEditor.bt)Elrevia.Vcl.Design.VCLEditors.TMPFilenameProperty.__n88660ad403c65c3256538b19.__nb235c1e93c71e7796b98d39c);
 			// All six category calls use the same localizable category name, so these texts are
 			// offered for translation together. A misspelt property name in these arrays does not
 			// fail to compile.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TFindDialog.__n9c88536c8aca5f7f863703e1.__nb235c1e93c71e7796b98d39c, new string[]{"FindText"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TFindDialog.FindDialogMeta.cpf, new string[]{"FindText"});
 			// The replace dialog lists "FindText" again alongside "ReplaceText" instead of relying
 			// on the find dialog's entry.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TReplaceDialog.__n6e19b0fc90c0c9170ed71504.__nb235c1e93c71e7796b98d39c, new string[]{"FindText", "ReplaceText"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TReplaceDialog.ReplaceDialogMeta.cpg, new string[]{"FindText", "ReplaceText"});
 			// The open and save dialogs and the two picture dialogs each list "Filter" and "Title"
 			// separately.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TOpenDialog.__nac3beaadc9793ab5a4ad2a45.__nb235c1e93c71e7796b98d39c, new string[]{"Filter", "Title"});
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TSaveDialog.__nc0a5dfa1b8ba21630b570b18.__nb235c1e93c71e7796b98d39c, new string[]{"Filter", "Title"});
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.__n0904bedfa306854d094baca7.__nb235c1e93c71e7796b98d39c, new string[]{"Filter", "Title"});
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.ExtDlgs.TSavePictureDialog.__n3f89e825d946db7ea448ae12.__nb235c1e93c71e7796b98d39c, new string[]{"Filter", "Title"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TOpenDialog.ka.cox, new string[]{"Filter", "Title"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.Dialogs.TSaveDialog.kb.coy, new string[]{"Filter", "Title"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.ExtDlgs.TOpenPictureDialog.si.cxa, new string[]{"Filter", "Title"});
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), (Elrevia.Delphi.ClassReference)Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc, new string[]{"Filter", "Title"});
 		}
 		
 		/// <summary>
