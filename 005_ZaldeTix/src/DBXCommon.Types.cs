@@ -67,7 +67,7 @@ namespace ZaldeTix
         }
 
         /// <summary>A value type on the context, for a reader's values over the row.</summary>
-        public static TDBXValueType CreateTDBXValueType(TDBXContext DBXContext, TDBXRow Row)
+        public static TDBXValueType CreateTDBXValueType(TDBXContext DBXContext, TDBXRow Row = null)
         {
             return new TDBXValueType(DBXContext);
         }

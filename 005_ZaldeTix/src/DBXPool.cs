@@ -72,7 +72,7 @@ namespace ZaldeTix
 		}
 		
 		internal TDBXSemaphore FSemaphore;
-		internal Elrevia.Vcl.TCriticalSection FCriticalSection;
+		internal Elrevia.Vcl.SyncObjs.TCriticalSection FCriticalSection;
 		internal TDBXConnection[] FAllConnectionArray;
 		internal TDBXConnection[] FAvailableConnectionArray;
 		internal TDBXPoolDriver FPoolDriver;
@@ -121,7 +121,7 @@ namespace ZaldeTix
 				FConnectTimeout = 0;
 			}
 			FSemaphore = new TDBXSemaphore(FMaxConnections);
-			FCriticalSection = new TCriticalSection();
+			FCriticalSection = new Elrevia.Vcl.SyncObjs.TCriticalSection();
 			System.Array.Resize(ref FAllConnectionArray, FTotalConnections);
 			System.Array.Resize(ref FAvailableConnectionArray, FTotalConnections);
 		}
@@ -261,7 +261,7 @@ namespace ZaldeTix
 				{
 					object __r0 = FCriticalSection;
 					Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref __r0);
-					FCriticalSection = __r0 as Elrevia.Vcl.TCriticalSection;
+					FCriticalSection = __r0 as Elrevia.Vcl.SyncObjs.TCriticalSection;
 				}
 				{
 					object __r1 = FSemaphore;
@@ -490,7 +490,7 @@ namespace ZaldeTix
 		protected internal override void GetWideString(TDBXWideStringValue DbxValue, ref System.Text.StringBuilder WideStringBuilder, ref LongBool IsNull)
 		{
 			IsNull = (LongBool)0;
-			TDBXPool LPool = FPoolList.get_Items(FRow) as TDBXPool;
+			TDBXPool LPool = FPoolList[FRow] as TDBXPool;
 			System.String LValue = null;
 			// Ordinals 0 to 4 map to the pool's identifying strings. Any other ordinal fails the
 			// assertion.
@@ -512,7 +512,7 @@ namespace ZaldeTix
 					LValue = LPool.FDelegateSignature;
 					break;
 				default:
-					Elrevia.Delphi.Units.System.Assert(false);
+					Elrevia.Delphi.Units.System.Assert("Assertion failure", "DBXPool", 0);
 					break;
 			}
 			TDBXPlatform.CopyWideStringToBuilder(LValue, (int)DbxValue.ValueType.Size, ref WideStringBuilder);
@@ -521,7 +521,7 @@ namespace ZaldeTix
 		protected internal override void GetInt32(TDBXInt32Value DbxValue, ref int Value, ref LongBool IsNull)
 		{
 			IsNull = (LongBool)0;
-			TDBXPool LPool = FPoolList.get_Items(FRow) as TDBXPool;
+			TDBXPool LPool = FPoolList[FRow] as TDBXPool;
 			// Ordinals 5 to 8 are the timeout, then the idle, created and maximum connection
 			// counts.
 			switch (DbxValue.ValueType.Ordinal)
@@ -539,7 +539,7 @@ namespace ZaldeTix
 					Value = LPool.FMaxConnections;
 					break;
 				default:
-					Elrevia.Delphi.Units.System.Assert(false);
+					Elrevia.Delphi.Units.System.Assert("Assertion failure", "DBXPool", 0);
 					break;
 			}
 		}

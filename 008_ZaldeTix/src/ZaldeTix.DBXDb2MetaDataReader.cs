@@ -1,13 +1,13 @@
 using System;
 using TDBXTableStorage = ZaldeTix.TDBXTable;
-using TDBXColumnDescriptor = ZaldeTix.TDBXValueType;
 
+// TDBXColumnDescriptor, the older name of TDBXValueType, is the pool's column record in this version
 namespace ZaldeTix {
     [global::Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDb2MetaDataReader")]
     public class TDBXDb2MetaDataReader : TDBXBaseMetaDataReader {
         public override TDBXTableStorage FetchCatalogs() {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateCatalogsColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreateCatalogsColumns();
             // DB2 has no catalogs here, so an empty cursor is returned. It still carries the
             // standard column descriptors, so callers see the same layout with zero rows.
             result = new global::ZaldeTix.TDBXEmptyTableCursor("Catalogs", columns);
@@ -16,7 +16,7 @@ namespace ZaldeTix {
         
         public override TDBXTableStorage FetchColumnConstraints([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string TableName) {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns();
             // Column constraints are not read from the catalog; callers get the standard columns
             // and no rows.
             result = new global::ZaldeTix.TDBXEmptyTableCursor("ColumnConstraints", columns);
@@ -25,7 +25,7 @@ namespace ZaldeTix {
         
         public override TDBXTableStorage FetchPackages([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName) {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
             // DB2 packages are not reported. This and the other package fetches return empty
             // cursors with the standard layout.
             result = new global::ZaldeTix.TDBXEmptyTableCursor("Packages", columns);
@@ -34,28 +34,28 @@ namespace ZaldeTix {
         
         public override TDBXTableStorage FetchPackageProcedures([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureType) {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
             result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageProcedures", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchPackageProcedureParameters([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName, [global::System.Runtime.InteropServices.InAttribute()] string ProcedureName, [global::System.Runtime.InteropServices.InAttribute()] string ParameterName) {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
             result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageProcedureParameters", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchPackageSources([global::System.Runtime.InteropServices.InAttribute()] string CatalogName, [global::System.Runtime.InteropServices.InAttribute()] string SchemaName, [global::System.Runtime.InteropServices.InAttribute()] string PackageName) {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
             result = new global::ZaldeTix.TDBXEmptyTableCursor("PackageSources", columns);
             return result;
         }
         
         public override TDBXTableStorage FetchUsers() {
             TDBXTableStorage result;
-            TDBXColumnDescriptor[] columns = TDBXMetaDataCollectionColumns.CreateUsersColumns();
+            TDBXValueType[] columns = TDBXMetaDataCollectionColumns.CreateUsersColumns();
             // Users are not listed; the result is an empty cursor with the standard user columns.
             result = new global::ZaldeTix.TDBXEmptyTableCursor("Users", columns);
             return result;

@@ -134,5 +134,63 @@ namespace IdeHost
                 return 1;
             }
         }
+            /// <summary>
+        /// folder connection [user password]: opens the connection by name through the factory,
+        /// where its DelegateConnection names a connection on the pool driver (DBXPool); lists the
+        /// pools (the Dbx.Pool command GetPools), gives the connection back, opens it again (the
+        /// pool hands the same connection out again) and a second one beside it.
+        /// </summary>
+        public static int Pool(string[] args)
+        {
+            TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Path.Combine(args[0], "dbxdrivers.ini");
+            Factory.ConnectionsFile = Path.Combine(args[0], "dbxconnections.ini");
+            string Name = args.Length > 1 ? args[1] : "MySQLPooled";
+            string User = args.Length > 2 ? args[2] : "", Password = args.Length > 3 ? args[3] : "";
+            try
+            {
+                Factory.Open();
+                TDBXConnectionFactory.SetConnectionFactory(Factory);
+                TDBXProperties Properties = Factory.GetConnectionProperties(Name);
+                Console.WriteLine("{0}: delegate connection {1}", Name, Properties["DelegateConnection"]);
+                TDBXConnection First = Factory.GetConnection(Name, User, Password);
+                Console.WriteLine("first: {0}", First.GetType().Name);
+                PrintPools(First);
+                First.Free();
+                Console.WriteLine("first given back");
+                TDBXConnection Again = Factory.GetConnection(Name, User, Password);
+                Console.WriteLine("again: {0}", Again.GetType().Name);
+                PrintPools(Again);
+                TDBXConnection Second = Factory.GetConnection(Name, User, Password);
+                Console.WriteLine("second beside it:");
+                PrintPools(Second);
+                Second.Free();
+                Again.Free();
+                return 0;
+            }
+            catch (TDBXError E)
+            {
+                Console.WriteLine("TDBXError {0}: {1}", E.ErrorCode, E.Message);
+                return 1;
+            }
+        }
+
+        /// <summary>The GetPools command of the pool's own command type, one line a pool.</summary>
+        private static void PrintPools(TDBXConnection Connection)
+        {
+            TDBXCommand Command = Connection.CreateCommand();
+            Command.CommandType = TDBXCommandTypes.DbxPool;
+            Command.Text = TDBXPoolCommands.GetPools;
+            TDBXReader Reader = Command.ExecuteQuery();
+            while (Reader.Next())
+            {
+                StringBuilder Line = new StringBuilder("  pool:");
+                for (int I = 0; I < Reader.ColumnCount; I++)
+                    Line.Append(' ').Append(Reader[I].ValueType.Name).Append('=').Append(Reader[I].IsNull() ? "" : Reader[I].AsString);
+                Console.WriteLine(Line);
+            }
+            Reader.Free();
+            Command.Free();
+        }
     }
 }

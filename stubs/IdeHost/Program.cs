@@ -137,6 +137,7 @@ namespace IdeHost
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
             new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
+            new object[] { "dbx-pool", "folder [connection user password]: a connection whose DelegateConnection is on the pool driver (DBXPool) opened by name through the factory; the pools listed (GetPools), the connection given back and opened again from the pool, a second beside it (005)", (Job)Jobs005.Pool },
         };
 
         [STAThread]

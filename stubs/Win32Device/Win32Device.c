@@ -2,13 +2,15 @@
    kernel32 entries that the component library's unit starts, canvases and short-cut names call).
    This machine has no Win32 display: the screen is a 96 dpi true-colour device that draws
    nothing; GDI objects are handles from a counter; rectangle arithmetic is done here; the
-   keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Windows are not stood in
+   keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Critical sections (the
+   component library's TCriticalSection) are recursive POSIX mutexes. Windows are not stood in
    for: CreateWindowEx and the message loop stay missing, and the code stops there.
    019_ElreviaVcl.dll.config maps these entries, and only these, to this library;
    041_ElreviaStudioTogether.dll.config maps 041's SetParent. */
 #include <stdint.h>
 #include <string.h>
 #include <stdlib.h>
+#include <pthread.h>
 
 typedef int32_t BOOL;
 typedef uint32_t HANDLE;
@@ -353,4 +355,25 @@ int32_t GetKeyNameText(int32_t param, char *text, int32_t size)
   strncpy(text, name, size - 1);
   text[size - 1] = 0;
   return (int32_t)strlen(text);
+}
+
+/* Critical sections: the record's first field (DebugInfo) holds a recursive mutex, which one
+   thread may enter again and must leave as often. */
+void InitializeCriticalSection(pthread_mutex_t **section)
+{
+  pthread_mutexattr_t attr;
+  *section = malloc(sizeof(pthread_mutex_t));
+  pthread_mutexattr_init(&attr);
+  pthread_mutexattr_settype(&attr, PTHREAD_MUTEX_RECURSIVE);
+  pthread_mutex_init(*section, &attr);
+  pthread_mutexattr_destroy(&attr);
+}
+void EnterCriticalSection(pthread_mutex_t **section) { pthread_mutex_lock(*section); }
+void LeaveCriticalSection(pthread_mutex_t **section) { pthread_mutex_unlock(*section); }
+BOOL TryEnterCriticalSection(pthread_mutex_t **section) { return pthread_mutex_trylock(*section) == 0; }
+void DeleteCriticalSection(pthread_mutex_t **section)
+{
+  pthread_mutex_destroy(*section);
+  free(*section);
+  *section = 0;
 }

@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Elrevia.Tests.P005
 {
+    [Collection("DBX driver registry")]
     public class ConnectionFactoryTests
     {
         private static TDBXIniFileConnectionFactory Open(string Drivers, string Connections)

@@ -1,0 +1,114 @@
+using System.IO;
+using Elrevia.Vcl.Classes;
+using ZaldeTix;
+using Xunit;
+
+namespace Elrevia.Tests.P005
+{
+    // The driver registry is the program's one: the test's driver stands in it only while a test runs.
+    [Collection("DBX driver registry")]
+    public class PoolDriverTests : System.IDisposable
+    {
+        public void Dispose()
+        {
+            TDBXDriverRegistry.UnregisterDriverClass("PoolTestDriver");
+        }
+
+        // A driver of the test's own, registered by name, under the pool: it counts the
+        // connections it makes, so the test sees whether the pool makes another or hands one back.
+        public class CountingDriver : TDBXDriver
+        {
+            public static int Made;
+            public CountingDriver(TDBXDriverDef DriverDef) : base(DriverDef) { }
+            protected override TDBXConnection CreateConnection(TDBXConnectionBuilder ConnectionBuilder) { Made++; return new CountingConnection(ConnectionBuilder); }
+            protected override void Close() { }
+            public override string GetDriverVersion() { return "1"; }
+        }
+
+        public class CountingConnection : TDBXConnection
+        {
+            public CountingConnection(TDBXConnectionBuilder ConnectionBuilder) : base(ConnectionBuilder) { }
+            protected override TDBXTransaction CreateAndBeginTransaction(int Isolation) { return null; }
+            protected override void Commit(TDBXTransaction Transaction) { }
+            protected override void Rollback(TDBXTransaction Transaction) { }
+            protected override void DerivedOpen() { }
+            protected override void DerivedGetCommandTypes(TStrings List) { }
+            protected override void DerivedGetCommands(string CommandType, TStrings List) { }
+            protected override void DerivedClose() { }
+            protected override TDBXDatabaseMetaData GetDatabaseMetaData() { return null; }
+        }
+
+        public class CountingDriverClass : TDBXDriver.MetaClass
+        {
+            public CountingDriverClass() { FInstanceTypeHandle = typeof(CountingDriver).TypeHandle; }
+        }
+
+        private static TDBXIniFileConnectionFactory Open(string Name)
+        {
+            TDBXDriverRegistry.RegisterDriverClass("PoolTestDriver", new CountingDriverClass());
+            string Dir = Path.Combine(Path.GetTempPath(), "p005-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Dir);
+            string Drivers = Path.Combine(Dir, "dbxdrivers.ini"), Connections = Path.Combine(Dir, "dbxconnections.ini");
+            File.WriteAllText(Drivers, "[Installed Drivers]\nDBXPool=1\nPoolTestDriver=1\n\n[PoolTestDriver]\nVendorLib=none\n\n" +
+                "[DBXPool]\nDriverUnit=DBXPool\nDelegateDriver=True\nDriverAssemblyLoader=ZaldeTix.TDBXPoolDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\n");
+            File.WriteAllText(Connections, "[Pool]\nDriverName=DBXPool\nMaxConnections=2\n\n" +
+                "[" + Name + "]\nDriverName=PoolTestDriver\nDatabase=test\nUser_Name=u\nDelegateConnection=Pool\n");
+            TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Drivers;
+            Factory.ConnectionsFile = Connections;
+            Factory.Open();
+            return Factory;
+        }
+
+        // The pool of the named connection as GetPools lists it: its idle, made and most connections.
+        private static int[] Counts(TDBXConnection Connection, string Name)
+        {
+            TDBXCommand Command = Connection.CreateCommand();
+            Command.CommandType = TDBXCommandTypes.DbxPool;
+            Command.Text = TDBXPoolCommands.GetPools;
+            TDBXReader Reader = Command.ExecuteQuery();
+            int[] Result = null;
+            while (Reader.Next())
+                if (Reader[TDBXPoolsTable.ConnectionName].GetWideString() == Name)
+                {
+                    Assert.StartsWith("Pool/", Reader[TDBXPoolsTable.DelegateSignature].GetWideString());
+                    Result = new[] { Reader[TDBXPoolsTable.AvailableConnections].GetInt32(), Reader[TDBXPoolsTable.TotalConnections].GetInt32(), Reader[TDBXPoolsTable.MaxConnections].GetInt32() };
+                }
+            Reader.Free();
+            Command.Free();
+            return Result;
+        }
+
+        [Fact]
+        public void AConnectionGivenBackIsHandedOutAgainAndASecondBesideItIsMade()
+        {
+            TDBXIniFileConnectionFactory Factory = Open("Reused");
+            int Before = CountingDriver.Made;
+            TDBXConnection First = Factory.GetConnection("Reused", "", "");
+            Assert.IsType<TDBXPoolConnection>(First);
+            Assert.Equal(new[] { 0, 1, 2 }, Counts(First, "Reused"));
+            First.Free();
+            TDBXConnection Again = Factory.GetConnection("Reused", "", "");
+            Assert.Equal(Before + 1, CountingDriver.Made);
+            TDBXConnection Second = Factory.GetConnection("Reused", "", "");
+            Assert.Equal(Before + 2, CountingDriver.Made);
+            Assert.Equal(new[] { 0, 2, 2 }, Counts(Second, "Reused"));
+            Second.Free();
+            Assert.Equal(new[] { 1, 2, 2 }, Counts(Again, "Reused"));
+            Again.Free();
+        }
+
+        [Fact]
+        public void APoolCommandOtherThanGetPoolsIsTheFrameworksError()
+        {
+            TDBXConnection Connection = Open("Other").GetConnection("Other", "", "");
+            TDBXCommand Command = Connection.CreateCommand();
+            Command.CommandType = TDBXCommandTypes.DbxPool;
+            Command.Text = "GetNothing";
+            TDBXError Error = Assert.Throws<TDBXError>(() => Command.ExecuteQuery());
+            Assert.Equal(TDBXErrorCodes.NotImplemented, Error.ErrorCode);
+            Command.Free();
+            Connection.Free();
+        }
+    }
+}
