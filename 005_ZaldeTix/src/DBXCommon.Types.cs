@@ -71,5 +71,8 @@ namespace ZaldeTix
         {
             return new TDBXValueType(DBXContext);
         }
+
+        /// <summary>A value type on the context (the dynalink reader's columns).</summary>
+        public static TDBXValueType CreateTDBXValueType(TDBXContext DBXContext) => new TDBXValueType(DBXContext);
     }
 }

@@ -186,6 +186,7 @@ namespace ZaldeTix
             FMethodTable = MethodTable;
             if (Driver != null && Driver.GetDriverProperties() != null)
                 InitDriverProperties(Driver.GetDriverProperties().Clone());
+            AddCommandFactory("", new TDBXCreateCommandEvent(CreateDynalinkCommand));
         }
 
         /// <summary>A driver made by its registered class: it keeps the definition's context and a copy of its properties.</summary>
@@ -195,6 +196,7 @@ namespace ZaldeTix
             FDBXContext = DBXDriverDef.FDBXContext;
             if (DBXDriverDef.FDriverProperties != null)
                 InitDriverProperties(DBXDriverDef.FDriverProperties.Clone());
+            AddCommandFactory("", new TDBXCreateCommandEvent(CreateDynalinkCommand));
         }
 
         public TDBXDynalinkDriver(TDBXDriverDef DBXDriverDef, TDBXDynalinkDriverCommonLoader.hd DBXDriverLoader, TDBXProperties DriverProps) : this(DBXDriverDef, DBXDriverLoader)
@@ -204,6 +206,7 @@ namespace ZaldeTix
 
         public TDBXDynalinkDriver(TDBXDriverDef DriverDef) : base(DriverDef)
         {
+            AddCommandFactory("", new TDBXCreateCommandEvent(CreateDynalinkCommand));
         }
 
         public TDBXDynalinkDriver()

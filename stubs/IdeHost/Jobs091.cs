@@ -8,14 +8,53 @@ namespace IdeHost
     {
         /// <summary>
         /// Starts the DbxMySql unit, which registers TDBXMySQLDriver under "MySQL" with the driver
-        /// registry, then opens the connection as dbx-connect does: a connection whose driver is
-        /// "MySQL" is made by the registered class, which loads its native library on connecting.
+        /// registry, then opens the connection by name through the connection factory over the
+        /// folder's ini files: the registered class loads its library (the adapter's stand-in, which
+        /// hands the work to MariaDB) and connects. A query with a parameter (the least id, default
+        /// 1) then runs through the connection's command, and its rows are read.
         /// </summary>
         public static int Connect(string[] args)
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxMySql).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
             Console.WriteLine("registered: MySQL = {0}", typeof(ZaldeTix.TDBXMySQLDriver).FullName);
-            return Jobs005.Connect(args);
+            var Factory = new ZaldeTix.TDBXIniFileConnectionFactory();
+            Factory.DriversFile = System.IO.Path.Combine(args[0], "dbxdrivers.ini");
+            Factory.ConnectionsFile = System.IO.Path.Combine(args[0], "dbxconnections.ini");
+            try
+            {
+                Factory.Open();
+                ZaldeTix.TDBXConnectionFactory.SetConnectionFactory(Factory);
+                ZaldeTix.TDBXConnection Connection = Factory.GetConnection(args[1], args.Length > 2 ? args[2] : "", args.Length > 3 ? args[3] : "");
+                Console.WriteLine("open: {0} {1}", Connection.GetType().Name, Connection.ProductName);
+                ZaldeTix.TDBXCommand Command = Connection.CreateCommand();
+                Command.Text = "SELECT id, name, balance FROM customers WHERE id >= ? ORDER BY id";
+                ZaldeTix.TDBXParameter Parameter = Command.CreateParameter();
+                Parameter.DataType = ZaldeTix.TDBXDataTypes.Int32Type;
+                Command.Parameters.AddParameter(Parameter);
+                Parameter.Value.SetInt32(args.Length > 4 ? int.Parse(args[4]) : 1);
+                Console.WriteLine("query: {0} [{1}]", Command.Text, Parameter.Value.GetInt32());
+                ZaldeTix.TDBXReader Reader = Command.ExecuteQuery();
+                int Count = 0;
+                while (Reader.Next())
+                {
+                    var Line = new System.Text.StringBuilder("  ");
+                    for (int I = 0; I < Reader.ColumnCount; I++)
+                        Line.Append(I > 0 ? ", " : "").Append(Reader[I].ValueType.Name).Append('=').Append(Reader[I].IsNull() ? "null" : Reader[I].AsString);
+                    Console.WriteLine(Line);
+                    Count++;
+                }
+                Console.WriteLine("{0} rows", Count);
+                Reader.Dispose();
+                Command.Dispose();
+                Connection.Free();
+                return 0;
+            }
+            catch (ZaldeTix.TDBXError E)
+            {
+                Console.WriteLine("TDBXError {0}: {1}", E.ErrorCode, E.Message);
+                return 1;
+            }
         }
             /// <summary>
         /// Starts the MySQL read-only metadata unit, which registers TDBXMySqlMetaDataCommandFactory

@@ -9,6 +9,9 @@
 #include <stdint.h>
 #include <string.h>
 #include <stdlib.h>
+#include <stdio.h>
+#include <strings.h>
+#include <dlfcn.h>
 
 typedef int32_t BOOL;
 typedef uint32_t HANDLE;
@@ -264,12 +267,28 @@ BOOL SystemParametersInfo(uint32_t action, uint32_t param, void *value, uint32_t
   }
 }
 
-/* The system: Windows version 6.0 (low byte major, next byte minor); no Win32 module is loaded
-   here (nor can one be: LoadLibrary fails), so a module has no handle and no entry points. */
+/* The system: Windows version 6.0 (low byte major, next byte minor). No Win32 module is loaded
+   here, so GetModuleHandle finds none; LoadLibrary("name.dll") loads the stand-in libname.so
+   beside this library (its run path is its own folder), where one is shipped (stubs/DbxAdapter's
+   libdbxadapter30.so), and fails for any other; a module's handle is its place in the list of
+   loaded ones, and GetProcAddress finds its entry points. */
 uint32_t GetVersion(void) { return 6; }
 HANDLE GetModuleHandle(const char *name) { return 0; }
-HANDLE LoadLibrary(const char *name) { return 0; }
-void *GetProcAddress(HANDLE module, const char *name) { return 0; }
+static void *modules[16];
+static HANDLE module_count;
+HANDLE LoadLibrary(const char *name)
+{
+  char file[256];
+  const char *base = strrchr(name, '\\') ? strrchr(name, '\\') + 1 : name;
+  size_t length = strlen(base);
+  if (length > 4 && strcasecmp(base + length - 4, ".dll") == 0) length -= 4;
+  snprintf(file, sizeof file, "lib%.*s.so", (int)length, base);
+  void *module = module_count < 16 ? dlopen(file, RTLD_NOW) : 0;
+  if (!module) return 0;
+  modules[module_count++] = module;
+  return module_count;
+}
+void *GetProcAddress(HANDLE module, const char *name) { return module >= 1 && module <= module_count ? dlsym(modules[module - 1], name) : 0; }
 
 /* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
 HANDLE FindWindow(const char *class_name, const char *title) { return 0; }

@@ -43,14 +43,14 @@ namespace Elrevia.Tests.P005
         }
 
         [Fact]
-        public void TheDynalinkLoaderIsMadeByClassNameAndStopsWhereItsAdapterLibraryCannotBeLoaded()
+        public void TheDynalinkLoaderIsMadeByClassNameAndStopsWhereItsDriverLibraryCannotBeLoaded()
         {
             TDBXIniFileConnectionFactory Factory = Open(
-                "[Installed Drivers]\nOther=1\n\n[Other]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\nGetDriverFunc=getSQLDriverMYSQL\n",
+                "[Installed Drivers]\nOther=1\n\n[Other]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxora.dll\nGetDriverFunc=getSQLDriverORACLE\n",
                 "[Test]\nDriverName=Other\n");
             TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Test", "", ""));
             Assert.Equal(TDBXErrorCodes.DriverInitFailed, Error.ErrorCode);
-            Assert.Equal("SDriverLoadError", Error.Message);
+            Assert.Contains("dbxora.dll", Error.Message);
         }
 
         [Fact]

@@ -11,10 +11,11 @@ namespace Elrevia.Tests.P080
     {
         private static TDBXIniFileConnectionFactory DbxFactory()
         {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
             string Dir = Path.Combine(Path.GetTempPath(), "p080-" + Path.GetRandomFileName());
             Directory.CreateDirectory(Dir);
             File.WriteAllText(Path.Combine(Dir, "dbxdrivers.ini"),
-                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\n");
+                "[Installed Drivers]\nMySQL=1\n\n[MySQL]\nDriverAssemblyLoader=ZaldeTix.TDBXDynalinkDriverLoader\nDriverAssembly=ZaldeTix.DbxCommonDriver\nLibraryName=dbxmys.dll\nMetaDataAssemblyLoader=ZaldeTix.TDBXMySqlMetaDataCommandFactory\n");
             File.WriteAllText(Path.Combine(Dir, "dbxconnections.ini"),
                 "[MySQLConnection]\nDriverName=MySQL\nHostName=localhost\nDatabase=elrevia\n");
             TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
@@ -25,7 +26,7 @@ namespace Elrevia.Tests.P080
         }
 
         [Fact]
-        public void TheFactorysConnectionOpensByConnectionNameUpToTheDriverLoaderAndStaysClosed()
+        public void TheFactorysConnectionOpensByConnectionNameThroughTheDbxDriver()
         {
             DbProviderFactory Factory = TAdoDbxProviderFactory.Instance;
             DbConnectionStringBuilder Builder = Factory.CreateConnectionStringBuilder();
@@ -38,13 +39,24 @@ namespace Elrevia.Tests.P080
             bool Changed = false;
             Connection.StateChange += (Sender, E) => Changed = true;
 
-            // The connection reaches the DBX driver registry's dynalink loader, whose adapter library
-            // can't be loaded here.
-            TDBXError Error = Assert.Throws<TDBXError>(() => Connection.Open());
-            Assert.Equal("SDriverLoadError", Error.Message);
+            // The dynalink loader loads the adapter's stand-in, which connects to MariaDB.
+            Connection.Open();
+            Assert.Equal(ConnectionState.Open, Connection.State);
+            Assert.NotNull(Connection.DbxConnection);
+            Assert.True(Changed);
+            Connection.Close();
             Assert.Equal(ConnectionState.Closed, Connection.State);
-            Assert.Null(Connection.DbxConnection);
-            Assert.False(Changed);
+        }
+
+        [Fact]
+        public void AWrongPasswordGivesTheFrameworksErrorAndTheConnectionStaysClosed()
+        {
+            TAdoDbxConnection Connection = new TAdoDbxConnection("ConnectionName=MySQLConnection;User_Name=elrevia;Password=wrong");
+            Connection.set_ConnectionFactory(DbxFactory());
+            TDBXError Error = Assert.Throws<TDBXError>(() => Connection.Open());
+            Assert.Equal(TDBXErrorCodes.ConnectionFailed, Error.ErrorCode);
+            Assert.Contains("Access denied", Error.Message);
+            Assert.Equal(ConnectionState.Closed, Connection.State);
         }
 
         [Fact]

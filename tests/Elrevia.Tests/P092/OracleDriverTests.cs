@@ -28,7 +28,8 @@ namespace Elrevia.Tests.P092
             {
                 TDBXIniFileConnectionFactory Factory = OpenFactory("[Installed Drivers]\nOracle=1\n\n[Oracle]\nLibraryName=dbxora.dll\n", "[Test]\nDriverName=Oracle\nDatabase=orcl\n");
                 TDBXError Error = Assert.Throws<TDBXError>(() => Factory.GetConnection("Test", "", ""));
-                Assert.Equal("SDriverLoadError", Error.Message);
+                Assert.Equal(TDBXErrorCodes.DriverInitFailed, Error.ErrorCode);
+                Assert.Contains("dbxora.dll", Error.Message);
             }
             finally
             {
