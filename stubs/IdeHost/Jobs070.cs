@@ -57,6 +57,8 @@ namespace IdeHost
                 addPerformer("Delete", "Class", "Project", null, new SciDeletePerformer());
                 addPerformer("Delete", "Class", "Package", null, new SciDeletePerformer());
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
+                addPerformer("PasteElement", "Class", "Package", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                addPerformer("PasteElement", "Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -135,9 +137,9 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1}", System.IO.Path.GetFileName(file), line.Trim());
         }
 
-        /// <summary>folder [class]: the folder opened as a C# project with model support; a class
-        /// created in the project, an attribute and an operation added to it, the class renamed and the given class
-        /// deleted, each a command through 070's performers inside a model transaction, then the
+        /// <summary>folder [class [package]]: the folder opened as a C# project with model support; a class
+        /// created in the project, an attribute and an operation added to it, the class renamed, moved to the
+        /// given package (a namespace: 070's SciPasteNodePerformer), and the given class deleted, each a command through 070's performers inside a model transaction, then the
         /// last command the undo service kept undone; prints the source lines after each step.</summary>
         public static int Edit(string[] args)
         {
@@ -178,6 +180,19 @@ namespace IdeHost
             Run("rename class", () => { created.setPropertyValue("$name", newName, null); return created; });
             Console.WriteLine("renamed: {0} -> {1}", createdName, created.getUniqueName().getName());
             PrintClass(args[0], newName);
+            Entity package = args.Length > 2 ? Find(project, "Package", args[2]) : null;
+            if (package != null)
+            {
+                // the package open in the model view, as where a class is dragged to
+                var held = new System.Collections.Generic.List<string>();
+                for (EntityEnumeration children = package.childEntities(); children.hasMoreElements(); )
+                    held.Add(children.next().getUniqueName().getName());
+                Console.WriteLine("{0} holds: {1}", args[2], string.Join(", ", held));
+                Run("move class", () => ModelAccess.getInstance().getCopyHelper().MoveTo(created, package, null) as Entity);
+                Entity parent = created.getParent();
+                Console.WriteLine("moved: {0} -> {1}", created.getUniqueName().getName(), parent == null ? "none" : parent.getUniqueName().getName());
+                PrintClass(args[0], newName);
+            }
             Entity doomed = args.Length > 1 ? Find(project, "Class", args[1]) : null;
             if (doomed != null)
             {
@@ -192,9 +207,11 @@ namespace IdeHost
             Console.WriteLine("undo: " + (manager.CanUndo() ? manager.GetUndoUnits()[0].Description : "nothing to undo"));
             if (manager.CanUndo())
             {
+                string[] before = System.IO.Directory.GetFiles(args[0], "*.cs");
                 manager.Undo();
-                string file = System.IO.Path.Combine(args[0], createdName + ".cs");
-                Console.WriteLine("after undo: {0}.cs {1}", createdName, System.IO.File.Exists(file) ? "stays" : "removed");
+                foreach (string file in before)
+                    if (!System.IO.File.Exists(file))
+                        Console.WriteLine("after undo: {0} removed", System.IO.Path.GetFileName(file));
             }
             return 0;
         }

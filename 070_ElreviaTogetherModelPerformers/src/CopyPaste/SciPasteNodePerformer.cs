@@ -48,7 +48,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
         {
 			// Nodes are bound by the model element's unique-name ID; links use a separate binding
 			// call.
-			SciHelper.BindSciObjectAsNode(sciElement, element.getUniqueName().getID());
+			SciHelper.BindSciObject(sciElement, element.getUniqueName().getID());
         }
 
 		/// <summary>

@@ -15,20 +15,13 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension;
 using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.ModelBasics.DesignPerformers;
-using Elrevia.Together.Project;
-using Elrevia.Together.VFS;
 
 
 using Elrevia.Together.OpenAPI3.Model;
-using Elrevia.Together.OpenAPI3.Model.Elements.Implementation;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Model.Extension.ModelImportData;
-using Elrevia.Together.Project2.Persistence;
-using Elrevia.Together.Project2.Description;
-using Elrevia.Together.Project2.System;
 
 namespace Elrevia.Together.ModelPerformers.CopyPaste {
   /// <summary>
@@ -197,7 +190,6 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
           PostMoveElement(element, subjectNode, container, originalContainer, template, result);
         }
       } catch (Exception e) {
-        GlobalLog.Instance.TraceException("ModelPerformers", this, e);
       }
 
       return result;
@@ -384,7 +376,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
           if (metaClass == "Generalization Link" || metaClass == "Implementation Link") {
             // Alias only when the link target is in the same package as the link, where an
             // unqualified name is enough.
-            if(((Link)evaluatedEntity).Destination != null && ModelSearchHelper.FindParentPackage(evaluatedEntity) == ModelSearchHelper.FindParentPackage((Entity)((Link)evaluatedEntity).Destination)) {
+            if(((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)evaluatedEntity).Destination != null && ModelSearchHelper.FindParentPackage(evaluatedEntity) == ModelSearchHelper.FindParentPackage((Entity)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)evaluatedEntity).Destination)) {
               int idx = name.LastIndexOf(".");
               // A dot at the start or end gives no short name; "a.B" gives "B".
               if (idx > 0 && idx < name.Length - 1) {

@@ -32,21 +32,25 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 	 	switch (nAction)
 	 	{
 	 		case PerformerAction.PA_CAN_COPY:
+	 		case PerformerAction.PASTE_ELEMENT_EXECUTION:
 	 			// The "as" casts give null instead of throwing when a slot holds the wrong type,
 	 			// so hooks must accept null arguments.
 	 			ret = CanCopy(data[0] as Element, data[1] as Entity, data[2] as IClipboardBuffer,
 	 						data[3] as Entity);
 		 		break;	
 	 		case PerformerAction.PA_COPY:
+	 		case PerformerAction.PASTE_ELEMENT_ADD_EXECUTION:
 	 			ret = Copy(data[0] as Element, data[1] as Entity, data[2] as IClipboardBuffer,
 	 						data[3] as Entity);
 	 			break;	
 	 		case PerformerAction.PA_CAN_MOVE:
+	 		case PerformerAction.PASTE_ELEMENT_CHECK:
 	 			// Move requests skip data[2] (the clipboard buffer) but still read the template
 	 			// from data[3], so the array needs four slots.
 	 			ret = CanMove(data[0] as Element, data[1] as Entity, data[3] as Entity);
 	 			break;	
 	 		case PerformerAction.PA_MOVE:
+	 		case PerformerAction.PASTE_FIND_UIN_ENTRY:
 	 			// Move may redirect the element to another container, so the container is passed
 	 			// by ref and written back into data[1] for the caller to see.
 	 			container = data[1] as Entity;

@@ -1,3 +1,4 @@
+using System.Collections;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
@@ -47,6 +48,33 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 				return null;
 			string parentPath = GetProjectPackagePath(entity.getParent());
 			return parentPath == null ? path : parentPath + @"\" + path;
+		}
+
+		/// <summary>A copy or a moved element's reference takes the design properties (what its
+		/// diagram shows of it) of the original reference: its design element's properties but the
+		/// metaclass and name, which are the copy's own.</summary>
+		public static void CopyDesignProperies(Reference destination, Reference source)
+		{
+			IDSElement from = FindDSElement(source);
+			IDSElement to = FindDSElement(destination);
+			if (from == null || to == null || from == to)
+				return;
+			IDictionaryEnumerator properties = from.getProperties();
+			while (properties.MoveNext())
+			{
+				string name = properties.Key as string;
+				if (name != null && name != "$metaclass" && name != "$name")
+					to.setProperty(name, properties.Value as string);
+			}
+		}
+
+		/// <summary>Moves a model element into a container (an entity, or a diagram's reference
+		/// collection) through the model's copy helper; null when the model refuses.</summary>
+		public static Element MoveElement(Element element, Entity container, Entity template)
+		{
+			if (element == null || container == null)
+				return null;
+			return ModelAccess.getInstance().getCopyHelper().MoveTo(element, container, template);
 		}
 	}
 

@@ -7,14 +7,14 @@ namespace Elrevia.Tests.P070
 {
     /// <summary>together-edit, run as the host runs it (its own process: the test core's plug-ins
     /// register other create performers for the same metaclasses): a class created in a C# project
-    /// with model support, an attribute and an operation added to it, the class renamed and another class deleted,
-    /// each a command through 070's create (CreateOperationPerformer among them), property and delete performers; the source changes
-    /// through 002's C# model, and
-    /// the undo service undoes the command that added a file.</summary>
+    /// with model support, an attribute and an operation added to it, the class renamed, moved into a
+    /// package and another class deleted, each a command through 070's create (CreateOperationPerformer
+    /// among them), property, paste (SciPasteNodePerformer) and delete performers; the source changes
+    /// through 002's C# model, and the undo service undoes the command that added a file.</summary>
     public class ModelEditTests
     {
         [Fact]
-        public void AClassIsCreatedGetsAnAttributeAndAnOperationIsRenamedAnotherIsDeletedAndTheCreationIsUndone()
+        public void AClassIsCreatedGetsAnAttributeAndAnOperationIsRenamedAndMovedAnotherIsDeletedAndTheMoveIsUndone()
         {
             string folder = Path.Combine(Path.GetTempPath(), "p070-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(folder);
@@ -23,7 +23,7 @@ namespace Elrevia.Tests.P070
             File.WriteAllText(Path.Combine(folder, Path.GetFileName(folder) + ".dproj"), "");
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
-            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-edit \"" + folder + "\" Square")
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-edit \"" + folder + "\" Square Demo")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string output = job.StandardOutput.ReadToEnd();
             job.WaitForExit();
@@ -37,8 +37,11 @@ namespace Elrevia.Tests.P070
             Assert.Contains("deleted: Square (gone from the model)", output);
             Assert.DoesNotContain("Square", File.ReadAllText(code));
             Assert.Contains("class Circle", File.ReadAllText(code));
-            Assert.Contains("undo: create class", output);
-            Assert.False(File.Exists(Path.Combine(folder, "Class1.cs")), output);
+            Assert.Contains("moved: Class1Renamed -> Demo", output);
+            Assert.Contains("Class1Renamed.cs: public class Class1Renamed {", output);
+            Assert.Contains("undo: move class", output);
+            Assert.Contains("after undo: Class1Renamed.cs removed", output);
+            Assert.False(File.Exists(Path.Combine(folder, "Class1Renamed.cs")), output);
         }
     }
 }
