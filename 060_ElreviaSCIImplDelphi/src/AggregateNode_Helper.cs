@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.CodeSense;
 
 using Elrevia.SCI.Impl.Common;
 

@@ -5,9 +5,8 @@ using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common;
 using Elrevia.SCI.Impl;
-using Elrevia.Delphi.Loader;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Parser;
+using static Elrevia.Delphi.Parser;
 
 namespace Elrevia.SCI.Impl.Delphi
 {

@@ -4,8 +4,7 @@ using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common;
 using Elrevia.SCI.Impl;
-using Elrevia.Delphi.Parser;
-using Elrevia.Delphi.Loader;
+using static Elrevia.Delphi.Parser;
 using Elrevia.Delphi;
 using Elrevia.Studio.Delphi;
 

@@ -536,13 +536,13 @@ namespace Elrevia.SCI.Impl.Delphi
 		  case Node.Kind.ClassType:
 		  case Node.Kind.ClassuRec:
 		  case Node.Kind.InterfaceType:
-		    return ((AggregateNode)n).members==null ? (IEnumerable)StubEmptyEnumerable.Instance : ((AggregateNode)n).members;
+		    return ((AggregateNode)n).members==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((AggregateNode)n).members;
 		  case Node.Kind.RecordType:
 		    return new CompositEnumerable(new object[]{((AggregateNode)n).members, ((RecordNode)n).variantSection});
 		  case Node.Kind.RecordCaseSection:
-		    return ((RecordCaseSection)n).caseOf==null ? (IEnumerable)StubEmptyEnumerable.Instance : ((RecordCaseSection)n).caseOf;
+		    return ((RecordCaseSection)n).caseOf==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((RecordCaseSection)n).caseOf;
 		  case Node.Kind.RecordVariantSection:
-		    return ((RecordVariantSection)n).fieldList==null ? (IEnumerable)StubEmptyEnumerable.Instance : ((RecordVariantSection)n).fieldList;
+		    return ((RecordVariantSection)n).fieldList==null ? (IEnumerable)Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance : ((RecordVariantSection)n).fieldList;
 		  case Node.Kind.Block:
 		    return new object[]{((Block)n).declSections, ((Block)n).statements};
 		  case Node.Kind.InterfaceSection:
@@ -558,7 +558,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		  case Node.Kind.ConstDecl:
 		    return n;
 		  }
-		  return StubEmptyEnumerable.Instance;
+		  return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 
 		private void FormatNode(Node n, Node sibl, FormatStyle style)

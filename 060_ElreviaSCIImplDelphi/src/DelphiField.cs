@@ -10,7 +10,6 @@ namespace Elrevia.SCI.Impl.Delphi
   using PropsSet=Elrevia.SCI.SciProperties;
   using PropKey = Elrevia.SCI.SciProperty;
   using Elrevia.Delphi;
-  using Elrevia.Delphi.Shared;
 
   [Serializable]
   public class DelphiField : SourceField

@@ -3,12 +3,12 @@ namespace Elrevia.SCI.Impl.Delphi
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
-	using Elrevia.JSCI;
 	using Elrevia.SCI.Impl.Common;
 	using Elrevia.SCI.Impl.Common.Source;
 	
 	using Elrevia.Delphi;
 	using Kind = Elrevia.Delphi.Node.Kind;
+	using Tuples = Elrevia.SCI.Impl.Common.Tuples;
 
 	/// <summary>
 	/// Adapts Delphi parse trees to the language-neutral code model. The constructor casts the
@@ -601,7 +601,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				// null.
 				if (node.GenericParms != null)
 					return NewParserHelper.ConvertAll(NewNodeHelper.CollectGenericParams(node.GenericParms));
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 
 			IEnumerable Elrevia.SCI.Impl.Common.ChildPerformer.TypeParameters(INode o)
@@ -1569,7 +1569,7 @@ namespace Elrevia.SCI.Impl.Delphi
 				if (hat != null)
 					return hat.GetReferenceLinkedTo();
 
-				return StubEmptyEnumerable<SciReference>.Instance;
+				return System.Linq.Enumerable.Empty<SciReference>();
 			}
 
 		}

@@ -4,19 +4,13 @@ using System.Text;
 namespace Elrevia.SCI.Impl.Delphi {
     using SCI = SCI;
     using INode = Common.INode;
-    using ISourceTypeProvider = Common.ISourceTypeProvider;
     using ICanResolveNode = Common.ICanResolveNode;
     using SourceDelegate =Common.Source.SourceDelegate;
     using SourceObject = Common.Source.SourceObject;
-    using SourceContainer = Common.Source.SourceContainer;
     using SourceFile = Common.Source.SourceFile;
-    using SourceClass = Common.Source.SourceClass;
-    using SourceType = Common.Source.SourceType;
     using Filler = Common.Source.Filler;
     using IFileUpdater = Common.IFileUpdater;
-    using SourceInlineType = Common.Source.SourceInlineType;
     using AlgUtil = Common.AlgUtil;
-    using Resolver = Common.Source.Resolver;
     using Node = Elrevia.Delphi.Node;
     using NewParserHelper = NewParserHelper;
     /// <summary>

@@ -5,7 +5,6 @@ using System.Text;
 using Elrevia.SCI.Impl.Common;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects;
-using Elrevia.SCI.Impl.Delphi.InterStatements;
 using Elrevia.Delphi;
 
 #pragma warning disable 618

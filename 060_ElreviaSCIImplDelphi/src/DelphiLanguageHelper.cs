@@ -4,7 +4,6 @@ using System.Collections;
 using System.Text;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
-using Elrevia.SCI.Impl.Common.IR;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.resolver;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
@@ -624,7 +623,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {            
             // The result is discarded. The method always returns an empty enumeration.
             GetFileKind(file);
-            return StubEmptyEnumerable.Instance;
+            return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
         }
 
         public string GetFileNamespace(SciFile f)
@@ -1191,6 +1190,15 @@ namespace Elrevia.SCI.Impl.Delphi
         #region SciLanguageHelper Members
 
 
+        /// <summary>
+        /// A compiled or parsed unit makes no type for a default instantiation, as the compiled unit's
+        /// helper (DcuLanguageHelper) does not either.
+        /// </summary>
+        SciType SciLanguageHelper.GetDefaultType(SciProject project)
+        {
+            return null;
+        }
+        
         SciType SciLanguageHelper.MakeArrayType(SciType type, int rank)
         {
             throw new Exception("The method or operation is not implemented.");

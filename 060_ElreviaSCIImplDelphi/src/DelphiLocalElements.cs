@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalClass.
 	/// </summary>
-	internal abstract class DelphiLocalClass : DelphiLocalElement, SciClass
+	internal abstract class DelphiLocalClass : DelphiLocalElement, SciClass, com.elrevia.tg.sci.SciClass, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciScope
 	{
 		/// <summary>
 		/// Subclasses supply the member list here. It backs Members, DeclaredElements and Objects,
@@ -22,14 +22,14 @@ namespace Elrevia.SCI.Impl.Delphi
 		}
 		protected virtual IEnumerable GetFields()
 		{
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 		
 		IEnumerable SciClass.Methods
 		{
 			get
 			{
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 		SciInheritanceList SciClass.ImplementsList
@@ -43,7 +43,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			get
 			{
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 		IEnumerable SciClass.Members
@@ -85,7 +85,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			get
 			{
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 		SciNamespace SciClass.ContainingNamespace
@@ -283,7 +283,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalDelegate.
 	/// </summary>
-	internal class DelphiLocalDelegate : DelphiLocalClass, SciDelegate
+	internal class DelphiLocalDelegate : DelphiLocalClass, SciDelegate, com.elrevia.tg.sci.SciDelegate
 	{
 		private DelphiType cashed_type;
 		private DelphiLocalParameterList parameters;
@@ -296,7 +296,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		}
 
 		protected override IEnumerable GetMembers() {
-			return StubEmptyEnumerable.Instance;
+			return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 		}
 		protected override void Visit(SciReferenceVisitor visitor, bool inDeclarationsOnly)
 		{
@@ -397,7 +397,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalParameterList.
 	/// </summary>
-	internal class DelphiLocalParameterList : SciParameterList
+	internal class DelphiLocalParameterList : SciParameterList, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciParameterList
 	{
 		string text;
 		ArrayList parms;
@@ -531,7 +531,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalEnumField.
 	/// </summary>
-	internal class DelphiLocalEnumField : DelphiLocalElement, SciField
+	internal class DelphiLocalEnumField : DelphiLocalElement, SciField, com.elrevia.tg.sci.SciMember, com.elrevia.tg.sci.SciVariable
 	{
 		internal DelphiLocalEnumField(Node varnode, SourceFile file, SourceObjectBase owner ) : base(SciElementKind.ElementType_EnumField, varnode, file, owner)
 		{
@@ -647,7 +647,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalVar.
 	/// </summary>
-	internal class DelphiLocalVar : DelphiLocalElement, SciVariable
+	internal class DelphiLocalVar : DelphiLocalElement, SciVariable, com.elrevia.tg.sci.SciVariable
 	{
 		/// <summary>
 		/// Only the first constructor can set fake. Parameters and other kinds built with the
@@ -704,7 +704,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		{
 			// A zero flag set means no properties at all, and the shared empty stub is returned.
 			if (properties == 0)
-				return StubEmptyProperties.Instance;
+				return new Elrevia.SCI.Impl.SourcePropertiesEmpty();
 
 			// Only the four visibility flags are exposed. The rest of the stored flags are masked
 			// out.
@@ -804,7 +804,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Summary description for DelphiLocalParameter.
 	/// </summary>
-	internal class DelphiLocalParameter : DelphiLocalVar, SciParameter
+	internal class DelphiLocalParameter : DelphiLocalVar, SciParameter, com.elrevia.tg.sci.SciParameter
 	{
 		/// <summary>
 		/// A parameter is a local variable with the parameter kind. Its owner is the delegate that

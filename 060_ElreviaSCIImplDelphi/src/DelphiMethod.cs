@@ -674,7 +674,7 @@ using Elrevia.Delphi;
     }
 
     IEnumerable<SciReference> IHasAssociatedTypes.GetReferenceLinkedTo() {
-      return StubEmptyEnumerable<SciReference>.Instance;
+      return System.Linq.Enumerable.Empty<SciReference>();
     }
 
     void SetParameterList(string text, IFileUpdater fu) {
@@ -718,13 +718,13 @@ using Elrevia.Delphi;
 
       public IEnumerable Statements {
         get {
-          return StubEmptyEnumerable.Instance;
+          return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
         }
       }
 
       public IEnumerable DeclaredElements {
         get {
-          return StubEmptyEnumerable.Instance;
+          return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
         }
       }
 
@@ -761,7 +761,7 @@ using Elrevia.Delphi;
       }
       public IEnumerable Objects {
         get {
-          return StubEmptyEnumerable.Instance;
+          return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
         }
       }
       public bool ReadOnly {

@@ -14,7 +14,7 @@ namespace Elrevia.SCI.Impl.Delphi
 	/// <summary>
 	/// Represents a method definition
 	/// </summary>
-	public class DelphiMethodDefinition : SourceObjectBase, SciMemberDefinition
+	public class DelphiMethodDefinition : SourceObjectBase, SciMemberDefinition, com.elrevia.tg.sci.SciMemberDefinition
 	{
 		#region Constructor
 

@@ -245,7 +245,7 @@ namespace Elrevia.SCI.Impl.Delphi
 		}
 		System.Collections.Generic.IEnumerable<SciReference> IHasAssociatedTypes.GetReferenceLinkedTo()
 		{
-			return StubEmptyEnumerable<SciReference>.Instance;
+			return System.Linq.Enumerable.Empty<SciReference>();
 		} 
 		#endregion
 

@@ -6,7 +6,6 @@ using Elrevia.SCI.Impl.Common.Util;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common.Source;
 using System.Collections;
-using Elrevia.SCI.Impl.System;
 using Elrevia.SCI.Impl.Delphi.DeepObjects;
 using Elrevia.SCI.Impl.Delphi.DCU;
 using Elrevia.Studio.Delphi.STAPI;

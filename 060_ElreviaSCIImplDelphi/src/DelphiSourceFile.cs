@@ -1,6 +1,7 @@
 using System;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common;
+using Elrevia.SCI.Impl.Common.Source;
 using Node = Elrevia.Delphi.Node;
 
 namespace Elrevia.SCI.Impl.Delphi

@@ -70,7 +70,7 @@ namespace Elrevia.SCI.Impl.Delphi
     
     internal virtual SciProperties GetProperties()
     {
-      return StubEmptyProperties.Instance;
+      return new Elrevia.SCI.Impl.SourcePropertiesEmpty();
     }
 
     Elrevia.SCI.SciProperties Elrevia.SCI.SciElement.SciProperties

@@ -1,11 +1,8 @@
 using System;
 
 using Elrevia.Delphi;
-using Elrevia.OpenTool.DeepObjects.Expression;
 using Elrevia.Studio.Delphi;
 using Elrevia.Studio.Delphi.STAPI;
-using Elrevia.Studio.Delphi.SwitchList;
-using Elrevia.Studio.Delphi.Symbols;
 
 using It = Elrevia.SCI;
 using SCI = Elrevia.SCI;

@@ -1,12 +1,8 @@
 using System;
 using Elrevia.SCI.Impl.Common;
 using Elrevia.Delphi;
-using Elrevia.OpenTool.DeepObjects.Expression;
-using Elrevia.OpenTool.DeepObjects.Model;
-using Elrevia.OpenTool.DeepObjects.Statement;
 using Elrevia.Studio.Delphi;
 using Elrevia.Studio.Delphi.STAPI;
-using Elrevia.Studio.Delphi.SwitchList;
 
 namespace Elrevia.SCI.Impl.Delphi
 {

@@ -1,6 +1,5 @@
 using System.Collections;
 
-using com.elrevia.util;
 using com.elrevia.tg;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;

@@ -71,7 +71,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU {
       }
 
       System.Collections.IEnumerable SciNamespaceDeclaration.NamespaceDeclarationList {
-         get { return StubEmptyEnumerable.Instance; }
+         get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
       }
 
       string SciNamespaceDeclaration.Name {
@@ -254,14 +254,14 @@ namespace Elrevia.SCI.Impl.Delphi.DCU {
             kind = SciElementKind.Interface;
             break;
          case DelphiTypeForm.tfDispInterface:
-            kind = SciElementKind.DispInterface;
+            kind = SciElementKind.Interface;
             break;
          case DelphiTypeForm.tfRecord:
          case DelphiTypeForm.tfObject:
             kind = SciElementKind.Struct;
             break;
          default:
-            kind = SciElementKind.Undefined;
+            kind = SciElementKind.Other;
             break;
          }
          // Base types are read once, at construction, and kept for the cached list built in
@@ -319,7 +319,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU {
                         ret.Add(new DcuMethod(SciElementKind.Procedure, file, this, sym, name, type));
                         break;
                      case DelphiSymbolKind.skFunction:
-                        ret.Add(new DcuMethod(SciElementKind.Function, file, this, sym, name, type));
+                        ret.Add(new DcuMethod(SciElementKind.Method, file, this, sym, name, type));
                         break;
                      }
                }

@@ -1,10 +1,5 @@
 using com.elrevia.tg.sci;
-using com.elrevia.tg.sci.isn;
 using com.elrevia.tg.sci.enums;
-using com.elrevia.tg.sci.features;
-using com.elrevia.tg.sci.local_declaration;
-using com.elrevia.tg.sci.documentation;
-using com.elrevia.tg.sci.directives;
 namespace Elrevia.SCI.Impl.Delphi.DCU
 {
     /// <summary>

@@ -19,7 +19,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 		internal DcuElement(DcuFile file, DcuObject owner, IDelphiSymbol sym, string name) : base(file,owner)
 		{
 			this.sym = sym;
-			this.kind = SciElementKind.Unknown;
+			this.kind = SciElementKind.Other;
 			this.name = name;
 		}
 
@@ -48,7 +48,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		protected internal virtual SciProperties GetProperties()
 		{
-			return StubEmptyProperties.Instance;
+			return new Elrevia.SCI.Impl.SourcePropertiesEmpty();
 		}
 
 		/// <summary>

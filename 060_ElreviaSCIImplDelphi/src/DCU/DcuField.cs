@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
   /// A field or global datum from a compiled unit; the type, initial value and setters are
   /// read-only.
   /// </summary>
-  class DcuField : DcuMember, SciField
+  class DcuField : DcuMember, SciField, com.elrevia.tg.sci.SciVariable
   {
     private IDelphiSymType type;
     
@@ -21,7 +21,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
     internal DcuField(DcuFile file, DcuObject owner, IDelphiSymbol sym, string name, IDelphiSymType type) : base(file, owner, sym, name) 
     {
       this.type = type;
-      kind = SciElementKind.sekField;
+      kind = SciElementKind.Field;
     }
     #region SciVariable Members
 

@@ -81,7 +81,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		IEnumerable SciFile.Classes
 		{
-			get { return StubEmptyEnumerable.Instance; }
+			get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
 		}
 
 		#endregion

@@ -43,16 +43,16 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
             {
                 switch (((SciElement)owner).Kind)
                 {
-                    case SciElementKind.KIND_CLASS:
+                    case SciElementKind.Class:
                         // This may trigger project and mscorlib lookups on every read. The result
                         // is not cached.
                         SciElement elem = ((SciReference)type).ReferencedElement;
-                        return (elem==null || elem.Kind!= SciElementKind.KIND_CLASS);
+                        return (elem==null || elem.Kind!= SciElementKind.Class);
 
-                    case SciElementKind.KIND_INTERFACE:
+                    case SciElementKind.Interface:
                         return false;
 
-                    case SciElementKind.KIND_STRUCT:
+                    case SciElementKind.Struct:
                         return true;
                 }
                 return false;

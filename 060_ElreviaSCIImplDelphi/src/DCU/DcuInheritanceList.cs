@@ -5,10 +5,8 @@ using com.elrevia.tg.sci;
 
 using com.elrevia.tg.sci.enums;
 using Elrevia.SCI.Impl.JSciEnum;
-using Elrevia.SCI.Impl.Delphi.dsl;
 using Elrevia.SCI.Impl.Delphi.resolver;
 
-using Elrevia.SCI.Impl.Delphi.Test;
 
 namespace Elrevia.SCI.Impl.Delphi.DCU
 {
@@ -43,7 +41,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
                     result.Add(inh);
                 }
             if (result == null)
-                return StubEmptyEnumerable.Instance;
+                return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
             return result;
         }
         #region SciInheritanceList Members

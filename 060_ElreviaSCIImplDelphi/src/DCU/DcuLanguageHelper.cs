@@ -67,7 +67,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 		/// </summary>
 		public Elrevia.SCI.DelphiFileKind GetFileKind(Elrevia.SCI.SciFile file)
 		{
-			return DelphiFileKind.FileKindNone;
+			return DelphiFileKind.Unkn;
 		}
 
 		public string GetFileNamespace(Elrevia.SCI.SciFile f)
@@ -359,7 +359,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		SciParameterPassingMode SciLanguageHelper.GetParameterPassingMode(SciExpression argument)
 		{
-			return SciParameterPassingMode.PassByValue;
+			return SciParameterPassingMode.ByValue;
 		}
 
 		SciMethod SciLanguageHelper.GetImplicitConstructor(SciClass clazz)

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
   /// Base for members read from a compiled unit; the qualified name depends on whether the owner is
   /// the synthetic unit class.
   /// </summary>
-  class DcuMember : DcuElement, SciMember
+  class DcuMember : DcuElement, SciMember, com.elrevia.tg.sci.SciMember
   {
     internal DcuMember(DcuFile file, DcuObject owner, IDelphiSymbol sym, string name) : base(file, owner, sym, name) {}
     
@@ -22,7 +22,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
       get
       {
         SciElement elem = (owner as SciElement);
-        return elem != null && elem.Kind == SciElementKind.sekUnit;
+        return elem != null && elem.Kind == SciElementKind.UnitClass;
       }
     }
 

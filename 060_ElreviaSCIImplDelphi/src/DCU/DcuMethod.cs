@@ -14,7 +14,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
   /// A routine from a compiled unit; parameters and return type are loaded lazily from the method
   /// type symbol.
   /// </summary>
-  class DcuMethod : DcuMember, SciMethod
+  class DcuMethod : DcuMember, SciMethod, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciRoutine
   {
     private IDelphiSymType meth, rettype;
     private IEnumerable parms;
@@ -79,7 +79,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
         GetInfo();
         // Missing parameter data becomes an empty enumeration so the list is never built over
         // null.
-        return new DcuParameterList(this, (parms != null) ? parms : StubEmptyEnumerable.Instance);
+        return new DcuParameterList(this, (parms != null) ? parms : Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance);
       }
     }
     bool SciFunction.CanSetReturnType(SciType @out)

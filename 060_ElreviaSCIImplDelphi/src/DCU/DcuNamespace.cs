@@ -21,7 +21,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 		/// </summary>
 		internal DcuNamespace(DcuProject project, DcuObject owner, string name) : base(null,owner,null,name)
 		{
-			this.kind = SciElementKind.Package;
+			this.kind = SciElementKind.Namespace;
 			this.project = project;
 
 			// The qualified name is computed once at construction, so it is fixed even if the
@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 					DcuFile file = (DcuFile) this.project.units[this.qualified];
 					return ((SciNamespaceDeclaration)file.declaration).Classes;
 				}
-				return StubEmptyEnumerable.Instance; 
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; 
 			}
 		}
 

@@ -7,31 +7,31 @@ namespace Elrevia.SCI.Impl.Delphi.DCU {
   /// Read-only view of one routine parameter from a compiled unit. Initial value and type can never
   /// be changed: the CanSet methods return false and the setters ignore their input.
   /// </summary>
-  internal class DcuParameter : DcuElement, SCI.SciParameter {
+  internal class DcuParameter : DcuElement, SCI.SciParameter, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable {
     
     private STAPI.IDelphiSymType type;
     private ReadOnlyProperties properties;
   
     internal DcuParameter(DcuFile file, DcuObject owner, STAPI.IDelphiSymbol sym, string name, STAPI.IDelphiSymType type, STAPI.DelphiSymFlags flags)
       : base(file, owner, sym, name) {
-      this.kind = SCI.SciElementKind.PARAMETER;
+      this.kind = SCI.SciElementKind.Parameter;
       this.type = type;
 
       Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags old_excl = 0;
       // Only the access bits decide the passing mode. A plain value parameter matches no case and
       // leaves no flag set.
       switch (flags & STAPI.DelphiSymFlags.DlphAFlagParamAccessMask) {
-        case STAPI.DelphiSymFlags.Dlph_Access_Out: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.OUT; break;
-        case STAPI.DelphiSymFlags.Dlph_Access_Var: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.VAR; break;
-        case STAPI.DelphiSymFlags.Dlph_Access_Const: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.CONST; break;
+        case STAPI.DelphiSymFlags.Dlph_Access_Out: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_Out; break;
+        case STAPI.DelphiSymFlags.Dlph_Access_Var: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_ByRef; break;
+        case STAPI.DelphiSymFlags.Dlph_Access_Const: old_excl = Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_Const; break;
       }
 
       // All three passing modes are declared together as one exclusive group, so at most one of
       // them is ever reported.
       this.properties = new ReadOnlyProperties(old_excl,
-        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.CONST |
-        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.OUT |
-        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.VAR);
+        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_Const |
+        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_Out |
+        Elrevia.SCI.Impl.Common.Source.SciPropertiesAsFlags.Parameter_ByRef);
     }
   
     protected internal override SCI.SciProperties GetProperties() {

@@ -6,7 +6,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU {
   /// Read-only parameter list for a compiled member. Text is always null, setting it does nothing,
   /// and pasting is always refused.
   /// </summary>
-  internal class DcuParameterList : SciParameterList, SciContainer {
+  internal class DcuParameterList : SciParameterList, SciContainer, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciParameterList {
     
     private IEnumerable parameters;
     private IEnumerable wrapped_parameters;

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
 
-using com.elrevia.util;
 using com.elrevia.tg;
 using com.elrevia.tg.sci;
 using com.elrevia.tg.sci.enums;
 
 using com.elrevia.tg.util;
-using com.elrevia.vfs;
-using com.elrevia.vfs.sfw;
 
 using Elrevia.SCI;
 

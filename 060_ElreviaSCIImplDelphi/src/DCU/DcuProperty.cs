@@ -14,7 +14,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
   /// A property exposed as a function so tools can read its index parameters and type, and as a
   /// compound member whose accessors are synthesized getter and setter elements.
   /// </summary>
-  class DcuProperty : DcuMember, SciCompoundMember, SciFunction
+  class DcuProperty : DcuMember, SciCompoundMember, SciFunction, com.elrevia.tg.sci.SciCompoundMember, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciFunction, com.elrevia.tg.sci.SciRoutine
   {
     private IDelphiSymType prop, rettype;
     private IEnumerable parms;
@@ -28,7 +28,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
     internal DcuProperty(DcuFile file, DcuObject owner, IDelphiSymbol sym, string name, IDelphiSymType prop) : base(file, owner, sym, name) 
     {
       this.prop = prop;
-      kind = SciElementKind.sekProperty;
+      kind = SciElementKind.Property;
       inited = false;
       // Readability is read eagerly in the constructor, unlike the parameter and type data, which
       // is loaded on demand.
@@ -78,7 +78,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
       get
       {
         GetInfo();
-        return new DcuParameterList(this, (parms != null) ? parms : StubEmptyEnumerable.Instance);
+        return new DcuParameterList(this, (parms != null) ? parms : Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance);
       }
     }
     bool SciFunction.CanSetReturnType(SciType @out)
@@ -117,8 +117,8 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
       {  
         if(cashed_accessors != null) return cashed_accessors;
         ArrayList accs = new ArrayList();
-        if(canread) accs.Add(new DcuAccessor(file, this, "get", SciElementKind.sekGetter));
-        if(canwrite) accs.Add(new DcuAccessor(file, this, "set", SciElementKind.sekSetter));
+        if(canread) accs.Add(new DcuAccessor(file, this, "get", SciElementKind.Property_Get));
+        if(canwrite) accs.Add(new DcuAccessor(file, this, "set", SciElementKind.Property_Set));
         cashed_accessors = accs;
         return cashed_accessors; 
       }

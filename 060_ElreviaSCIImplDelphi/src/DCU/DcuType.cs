@@ -1,9 +1,7 @@
 using System;
 
 using com.elrevia.tg.sci;
-using Elrevia.SCI.Impl.Delphi.Test;
 using Elrevia.SCI.Impl.Delphi.resolver;
-using Elrevia.SCI.Impl.Delphi.dsl;
 using Elrevia.Studio.Delphi.STAPI;
 namespace Elrevia.SCI.Impl.Delphi.DCU
 {
@@ -125,6 +123,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
        
 
+        string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
         string SciType.GetCanonicalText()
         {
             return DelphiLanguage.TransformQN2Canonical(this.AsSciReference.ReferenceText, AsSciReference.ReferencedElement);

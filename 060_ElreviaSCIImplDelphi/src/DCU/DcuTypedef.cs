@@ -13,7 +13,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
         internal DcuTypedef(DcuFile file, DcuObject owner, IDelphiSymbol sym, string name, IDelphiSymType type)
             : base(file, owner, sym, name)
         {
-            kind = SciElementKind.KIND_TYPEDEF;
+            kind = SciElementKind.TypeDef;
             // The alias symbol is passed as declaration_symbol. A type text equal to the alias's
             // own signature then reads as empty rather than as the alias.
             this.original = new DcuType(file, this, type, sym);

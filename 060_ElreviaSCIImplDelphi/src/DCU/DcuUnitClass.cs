@@ -15,7 +15,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
   /// can browse consts, variables and routines. It is read-only: paste, edit and visiting are
   /// refused or do nothing.
   /// </summary>
-  class DcuUnitClass : DcuElement, SciClass, IUnitClass
+  class DcuUnitClass : DcuElement, SciClass, IUnitClass, com.elrevia.tg.sci.SciClass, com.elrevia.tg.sci.SciContainer, com.elrevia.tg.sci.SciScope
   {
     /// <summary>
     /// The owning symbol is null because the unit itself stands as the element; the name starts as
@@ -23,7 +23,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
     /// </summary>
     internal DcuUnitClass(DcuFile file, DcuObject owner) : base(file, owner, null, file.name)
     {
-      this.kind = SciElementKind.sekUnit;
+      this.kind = SciElementKind.UnitClass;
     }
     
     public string GetUnitName()
@@ -128,7 +128,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
     IEnumerable SciClass.Inheritances
     {
-      get { return StubEmptyEnumerable.Instance; }
+      get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
     }
 
     IEnumerable SciClass.Methods
@@ -150,7 +150,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
     IEnumerable SciClass.Classes
     {
-      get { return StubEmptyEnumerable.Instance; }
+      get { return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance; }
     }
 
     SciClass SciClass.ContainingClass

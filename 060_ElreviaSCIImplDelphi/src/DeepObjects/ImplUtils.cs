@@ -1,5 +1,4 @@
 using System.Collections;
-using com.elrevia.astcommon.util;
 using com.elrevia.tg;
 using com.elrevia.tg.sci;
 

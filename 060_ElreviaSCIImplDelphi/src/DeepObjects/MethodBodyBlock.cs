@@ -182,7 +182,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 		public override IEnumerable DeclaredElements {
 			get {
 				if ( (block == null) || (file == null))
-					return DeepObjects.StubEmptyEnumerable.Instance;
+					return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 					
 				if ( cashed_elements != null)
 					return cashed_elements;

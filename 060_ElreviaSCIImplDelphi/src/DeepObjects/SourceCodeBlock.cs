@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.elrevia.astcommon.util;
 using com.elrevia.tg;
 using com.elrevia.tg.sci;
 
@@ -16,7 +15,6 @@ using Elrevia.SCI.Impl.Delphi.DeepObjects.Statements;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Visitors;
 using Elrevia.Studio.Delphi.STAPI;
 using Elrevia.Delphi;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.Decls;
 
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects
 {
@@ -210,7 +208,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects
 
 				// A shared empty enumerable stands for "no declarations" so callers need not check
 				// for null.
-				return StubEmptyEnumerable.Instance;
+				return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
 			}
 		}
 

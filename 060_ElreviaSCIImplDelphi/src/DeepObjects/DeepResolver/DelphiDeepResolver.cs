@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Elrevia.SCI.Impl.Common;
-using Elrevia.SCI.Impl.Common.Language;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Statements;

@@ -183,6 +183,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 			/// wrap. A missing element gives an empty string. Example: wrapping a type whose
 			/// canonical text is "T" as a pointer gives "T*".
 			/// </summary>
+			string SCI.SciType.CanonicalText => ((SCI.SciType)this).GetCanonicalText();
 			string SCI.SciType.GetCanonicalText()
 			{
 				if (isNullType) return "nil";
@@ -694,6 +695,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 
 			#region SciType Members
 
+			string SCI.SciType.CanonicalText => ((SCI.SciType)this).GetCanonicalText();
 			string SCI.SciType.GetCanonicalText()
 			{
 				return "set";

@@ -5,7 +5,6 @@ using Elrevia.Studio.Delphi.STAPI;
 using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
-using Elrevia.SCI.Impl.Delphi.Utils;
 using Elrevia.SCI.Impl.Common;
 
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
@@ -334,7 +333,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
       {
         // The container always has no child objects; the expressions are reachable only through
         // Expressions.
-        return StubEmptyEnumerable.Instance;
+        return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
       }
     }
 
@@ -465,7 +464,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
     {
       get
       {
-        return StubEmptyEnumerable.Instance;
+        return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
       }
     }
 

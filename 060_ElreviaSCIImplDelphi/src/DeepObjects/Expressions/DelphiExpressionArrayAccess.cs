@@ -1,14 +1,9 @@
 using System.Collections;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.Expressions;
-using Elrevia.SCI.Impl.Common.References;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.Statements;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 
 using Elrevia.Studio.Delphi.STAPI;

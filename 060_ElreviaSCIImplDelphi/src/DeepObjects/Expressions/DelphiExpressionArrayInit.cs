@@ -1,11 +1,8 @@
 using System.Collections;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.Expressions;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 using Elrevia.Studio.Delphi.STAPI;
 using Elrevia.Delphi;//Node

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// <summary>
 	/// Summary description for DelphiExpressionAssignment.
 	/// </summary>
-	internal class DelphiExpressionAssignment : DelphiExpressionBase, SciAssignmentExpression
+	internal class DelphiExpressionAssignment : DelphiExpressionBase, SciAssignmentExpression, com.elrevia.tg.sci.SciAssignmentExpression
 	{   
 	    /// <summary>
 	    /// Raw nodes are kept and converted only when LValue or RValue is first read.

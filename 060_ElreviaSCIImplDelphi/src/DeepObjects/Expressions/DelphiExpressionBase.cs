@@ -15,7 +15,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
     /// <summary>
     /// Summary description for DelphiExpressionBase.
     /// </summary>
-    internal class DelphiExpressionBase : DelphiDeepObject, SciExpression
+    internal class DelphiExpressionBase : DelphiDeepObject, SciExpression, com.elrevia.tg.sci.SciExpression
     {
         private const int NO_ARGUMENT = -1;
 
@@ -163,7 +163,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
         {
             get
             {
-                return StubEmptyEnumerable.Instance;
+                return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
             }
         }
 

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// <summary>
 	/// Summary description for DelphiExpressionFunctionCall.
 	/// </summary>
-	internal class DelphiExpressionFunctionCall : DelphiExpressionBase, SciFunctionCallExpression
+	internal class DelphiExpressionFunctionCall : DelphiExpressionBase, SciFunctionCallExpression, com.elrevia.tg.sci.SciFunctionCallExpression
 	{
         private SciExpression       functionExpression = null;
         private IDelphiNode         parametersNode;

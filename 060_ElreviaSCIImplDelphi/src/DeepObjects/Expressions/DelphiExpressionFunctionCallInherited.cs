@@ -2,18 +2,9 @@ using System;
 using System.Collections;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.Types;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.BinaryTypes;
-using Elrevia.SCI.Impl.Common.Statements;
-using Elrevia.SCI.Impl.Common.Expressions;
-using Elrevia.SCI.Impl.Common.References;
-using Elrevia.SCI.Impl.Common.Members;
 using Elrevia.SCI.Impl.Common.Source;
-using Elrevia.SCI.Impl.Common.Projects;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 using Elrevia.Studio.Delphi.STAPI;
 using Elrevia.Delphi;//Node
@@ -25,7 +16,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// member called. Its function and parameters are built lazily from that right part or from the
 	/// containing function.
 	/// </summary>
-	internal class DelphiExpressionFunctionCallInherited : DelphiExpressionBase, SciFunctionCallExpression
+	internal class DelphiExpressionFunctionCallInherited : DelphiExpressionBase, SciFunctionCallExpression, com.elrevia.tg.sci.SciFunctionCallExpression
 	{
 		SciExpression	functionExpression;
 		SciExpression	rightPartExpression;

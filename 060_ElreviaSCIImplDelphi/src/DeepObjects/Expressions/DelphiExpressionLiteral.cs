@@ -1,11 +1,8 @@
 using System;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.Expressions;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 
 using Elrevia.Studio.Delphi.STAPI;
@@ -20,7 +17,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// <summary>
 	/// Represents a constant whose value is held as a .NET object; null stands for the nil literal.
 	/// </summary>
-	internal class DelphiExpressionLiteral : DelphiExpressionBase, SciConstantExpression
+	internal class DelphiExpressionLiteral : DelphiExpressionBase, SciConstantExpression, com.elrevia.tg.sci.SciConstantExpression
 	{
 		object literalValue;
 

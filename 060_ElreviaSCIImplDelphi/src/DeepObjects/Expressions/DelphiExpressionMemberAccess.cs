@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// <summary>
 	/// Summary description for DelphiExpressionMemberAccess.
 	/// </summary>
-	internal class DelphiExpressionMemberAccess : DelphiExpressionBase, SciMemberAccessExpression
+	internal class DelphiExpressionMemberAccess : DelphiExpressionBase, SciMemberAccessExpression, com.elrevia.tg.sci.SciMemberAccessExpression
 	{
 	    private SciExpression           objectExpression = null;
 	    private SciExpression           memberExpression = null;

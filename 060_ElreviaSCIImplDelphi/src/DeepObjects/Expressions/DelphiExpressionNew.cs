@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// <summary>
 	/// Summary description for DelphiExpressionNew.
 	/// </summary>
-	internal class DelphiExpressionNew : DelphiExpressionBase, SciNewExpression
+	internal class DelphiExpressionNew : DelphiExpressionBase, SciNewExpression, com.elrevia.tg.sci.SciNewExpression
 	{
 	    /// <summary>
 	    /// isArray is never set to true here, so IsArray always reports false.
@@ -65,7 +65,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
                     ArrayList operands = new ArrayList();
                     if (AsSciNewExpression.IsArray())
                     {
-					    return StubEmptyEnumerable.Instance;
+					    return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
                     } //if
                     
                     // The constructor call is built once: a member access type.ctorName wrapped in
@@ -88,7 +88,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
                 }
                 catch
                 {
-                    return StubEmptyEnumerable.Instance;
+                    return Elrevia.SCI.VS.StubEmptyEnumerable.GetInstance;
                 }
             }
 	    }

@@ -2,14 +2,9 @@ using System;
 using System.Collections;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.Expressions;
-using Elrevia.SCI.Impl.Common.References;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.Statements;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 
 using Elrevia.Studio.Delphi.STAPI;
@@ -23,7 +18,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// Represents a named element, or this or base (the containing class or its base), resolved
 	/// lazily and cached.
 	/// </summary>
-	internal class DelphiExpressionReference : DelphiExpressionBase, SciReferenceExpression
+	internal class DelphiExpressionReference : DelphiExpressionBase, SciReferenceExpression, com.elrevia.tg.sci.SciExpression, com.elrevia.tg.sci.SciObject, com.elrevia.tg.sci.SciReference
 	{
 		public enum DelphiReferenceKind
 		{

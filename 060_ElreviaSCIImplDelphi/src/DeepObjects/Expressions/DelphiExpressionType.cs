@@ -1,13 +1,9 @@
 using System;
 
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Common.Expressions;
-using Elrevia.SCI.Impl.Common.UnaryTypes;
-using Elrevia.SCI.Impl.Common.Statements;
 using Elrevia.SCI.Impl.Common.Source;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver;
-using BormanUtils = Elrevia.SCI.Impl.Borman.Utils.Utils;
 
 
 using Elrevia.Studio.Delphi.STAPI;
@@ -21,7 +17,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	/// Represents a type name in an expression, given either by a qualified name or by a node to
 	/// resolve. It serves as both expression and type by forwarding to the resolved type.
 	/// </summary>
-	internal class DelphiExpressionType : DelphiExpressionReference, SciTypeExpression
+	internal class DelphiExpressionType : DelphiExpressionReference, SciTypeExpression, com.elrevia.tg.sci.SciReference, com.elrevia.tg.sci.SciType
 	{
 		SciType	referencedType;
 		IDelphiNode nodesForTypeReference;
@@ -70,6 +66,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		/// </summary>
 		public override SciType Type{get{return ReferencedType;} }
 
+		string SciType.CanonicalText => ((SciType)this).GetCanonicalText();
 		string SciType.GetCanonicalText()
 		{
 			if(null!=ReferencedType)return ReferencedType.GetCanonicalText();

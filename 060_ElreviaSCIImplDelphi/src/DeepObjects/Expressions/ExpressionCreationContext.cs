@@ -1,5 +1,4 @@
 using Elrevia.SCI;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.Finders;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Statements;
 using Elrevia.Studio.Delphi.STAPI;
 

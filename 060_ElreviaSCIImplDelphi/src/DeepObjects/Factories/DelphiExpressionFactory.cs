@@ -6,12 +6,10 @@ using Elrevia.SCI;
 using Elrevia.SCI.Impl;
 using Elrevia.SCI.Impl.Delphi;
 using Elrevia.SCI.Impl.Delphi.DeepObjects;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.Attributes;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Statements;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 
-using Elrevia.Studio.Delphi.SourceCode;
 using Elrevia.Studio.Delphi.STAPI;
 
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories

@@ -8,7 +8,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
   /// Caught variable of an "on" handler seen as a read-only parameter: setters ignore their value
   /// and every CanSet/CanMove returns false.
   /// </summary>
-  class DelphiCatchParameter : DelphiDeepObject, SciParameter {
+  class DelphiCatchParameter : DelphiDeepObject, SciParameter, com.elrevia.tg.sci.SciElement, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable {
     internal DelphiCatchParameter(SourceFile file, DelphiStatementCompoundCatch owner, SciScope scope)
       : base(file, owner, scope, owner.onDecl) {
       catch_block = owner;
@@ -75,7 +75,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
 
     public SciProperties SciProperties {
       // Shared empty properties; setProperty goes to this shared object, not to per-element state.
-      get {return StubEmptyProperties.Instance; }
+      get {return new Elrevia.SCI.Impl.SourcePropertiesEmpty(); }
     }
 
     public long TimeStamp {

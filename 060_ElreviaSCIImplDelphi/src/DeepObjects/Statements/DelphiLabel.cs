@@ -1,10 +1,8 @@
 using com.elrevia.tg.sci;
-using com.elrevia.tg.openapi;
 
 using Elrevia.Studio.Delphi.STAPI;
 using Elrevia.SCI.Impl.Delphi.DeepObjects;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
-using Elrevia.Jbuilder.Util.SCI;
 
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 {

@@ -12,7 +12,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// labels attached to the statement, and the shared logic for finding where control goes after
     /// it.
     /// </summary>
-    internal abstract class DelphiStatementBase : DelphiDeepObject, SciStatement
+    internal abstract class DelphiStatementBase : DelphiDeepObject, SciStatement, com.elrevia.tg.sci.SciStatement
     {
         protected StatementCreationContext context;
 
@@ -51,7 +51,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
         /// <summary>
         /// Returns the live list, so callers see labels in source order and must not modify it.
         /// </summary>
-        IEnumerable SciStatement.getLabelsList()
+        internal IEnumerable getLabelsList()
         {
             return labels;
         }
@@ -222,7 +222,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
         {
             // The label list is wrapped in an adapter so Java callers get their own enumeration
             // type over the same labels.
-            return new Elrevia.SCI.Impl.JSciEnum.SciObjectEnumerationAdapter(((Elrevia.SCI.SciStatement)this).getLabelsList());
+            return new Elrevia.SCI.Impl.JSciEnum.SciObjectEnumerationAdapter(getLabelsList());
         }
 
         #endregion // JSciStatement Members

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 	/// <summary>
 	/// Delphi case selector
 	/// </summary>
-	internal class DelphiStatementCase : DelphiStatementBase, SciCaseStatement
+	internal class DelphiStatementCase : DelphiStatementBase, SciCaseStatement, com.elrevia.tg.sci.SciCaseStatement, com.elrevia.tg.sci.SciStatement
 	{
 		/// <summary>
 		/// One value of a case branch; the node is the value expression itself and carries no

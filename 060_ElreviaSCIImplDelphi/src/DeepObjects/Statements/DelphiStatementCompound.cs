@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// A begin..end block; the code block is either built lazily from the node or supplied
     /// ready-made by the second constructor.
     /// </summary>
-    internal class DelphiStatementCompound : DelphiStatementBase, SciCompoundStatement
+    internal class DelphiStatementCompound : DelphiStatementBase, SciCompoundStatement, com.elrevia.tg.sci.SciCompoundStatement
     {
         private SciCodeBlock _codeBlock;
         protected IDelphiNode statements;

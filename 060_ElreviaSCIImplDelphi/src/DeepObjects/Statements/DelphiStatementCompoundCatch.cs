@@ -20,7 +20,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
   ///   on E:Exception do
   /// 
   /// </summary>
-  class DelphiStatementCompoundCatch : DelphiStatementCompound, SciCatchBlockStatement {
+  class DelphiStatementCompoundCatch : DelphiStatementCompound, SciCatchBlockStatement, com.elrevia.tg.sci.SciCatchBlockStatement {
 
     /// <summary>
     /// Name of the exception variable

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 	/// <summary>
 	/// Summary description for DelphiStatementCompoundSwitch.
 	/// </summary>
-	internal class DelphiStatementCompoundSwitch : DelphiStatementCompound, SciSwitchStatement
+	internal class DelphiStatementCompoundSwitch : DelphiStatementCompound, SciSwitchStatement, com.elrevia.tg.sci.SciSwitchStatement
 	{
 		/// <summary>
 		/// Models a case statement; the base compound gets a null code block and the children are

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// <summary>
     /// A statement made of a single expression, such as a call or an assignment.
     /// </summary>
-    internal class DelphiStatementExpression : DelphiStatementBase, SciExpressionStatement
+    internal class DelphiStatementExpression : DelphiStatementBase, SciExpressionStatement, com.elrevia.tg.sci.SciExpressionStatement
     {
         private SciExpression expression;
 

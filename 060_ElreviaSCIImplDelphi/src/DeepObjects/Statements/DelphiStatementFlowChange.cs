@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// A goto, break or continue statement; its target is computed each time it is requested and
     /// never cached.
     /// </summary>
-    internal class DelphiStatementFlowChange : DelphiStatementBase, SciFlowChangeStatement
+    internal class DelphiStatementFlowChange : DelphiStatementBase, SciFlowChangeStatement, com.elrevia.tg.sci.SciFlowChangeStatement
     {
         private SciStatementKind kind;
 

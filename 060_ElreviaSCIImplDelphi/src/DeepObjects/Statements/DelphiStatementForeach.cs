@@ -5,23 +5,19 @@ using System.Collections.Generic;
 
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Common.Source;
-using Elrevia.SCI.Impl.Common.SourceModify;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Visitors;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.NameExtraction;
 using Elrevia.Studio.Delphi.STAPI;
 
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver.Context;
-using Elrevia.Delphi.Syntax;
 
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
   /// <summary>
   /// Represents the Foreach statement <see cref="Elrevia.SCI.SciForeachStatement"/>
   /// 
   /// </summary>
-  class DelphiStatementForeach : DelphiStatementBase, SciForeachStatement {
+  class DelphiStatementForeach : DelphiStatementBase, SciForeachStatement, com.elrevia.tg.sci.SciForeachStatement {
     /// <summary>
     /// Node of the loop variable; its text becomes the parameter name and it is also converted into
     /// ParameterExpression.
@@ -123,7 +119,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
     /// Loop variable seen as a read-only parameter: every setter ignores its value and every
     /// CanSet/CanMove returns false.
     /// </summary>
-    internal class DelphiForeachParameter : DelphiDeepObject, SciParameter {
+    internal class DelphiForeachParameter : DelphiDeepObject, SciParameter, com.elrevia.tg.sci.SciElement, com.elrevia.tg.sci.SciParameter, com.elrevia.tg.sci.SciVariable {
       internal DelphiStatementForeach foreach_block;
 
       internal DelphiForeachParameter(SourceFile file, DelphiStatementForeach owner, SciScope scope)
@@ -193,7 +189,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
       }
 
       public SciProperties SciProperties {
-        get {return StubEmptyProperties.Instance; }
+        get {return new Elrevia.SCI.Impl.SourcePropertiesEmpty(); }
       }
 
       public long TimeStamp {

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// A statement with no child expressions, used for kinds that have no dedicated class; it can
     /// carry explicit positions when there is no node.
     /// </summary>
-    internal class DelphiStatementGeneric : DelphiStatementBase, SciStatement
+    internal class DelphiStatementGeneric : DelphiStatementBase, SciStatement, com.elrevia.tg.sci.SciObject, com.elrevia.tg.sci.SciStatement
     {
         private SciStatementKind _kind;
         private SciTextPositions pos;

@@ -1,13 +1,11 @@
 namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 {
 	using Elrevia.SCI;
-	using Elrevia.Together.Model;
 	using Elrevia.SCI.Impl.Common;
 
 	using Elrevia.Studio.Delphi.STAPI;
 	using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories;
 	using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
-	using Elrevia.SCI.Impl.Delphi.DeepObjects.Classifiers;
 	using Elrevia.SCI.Impl.Delphi.DeepObjects.Visitors;
 
 	using java.io;

@@ -11,7 +11,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
     /// A raise statement; its exception expression comes from a separate node rather than from the
     /// statement node.
     /// </summary>
-    internal class DelphiStatementThrow : DelphiStatementBase, SciThrowStatement
+    internal class DelphiStatementThrow : DelphiStatementBase, SciThrowStatement, com.elrevia.tg.sci.SciThrowStatement
     {
         private IDelphiNode throwExpressionNode;
         private SciExpression expression;

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 	/// <summary>
 	/// Summary description for DelphiStatementTry.
 	/// </summary>
-	internal class DelphiStatementTry : DelphiStatementBase, SciTryStatement
+	internal class DelphiStatementTry : DelphiStatementBase, SciTryStatement, com.elrevia.tg.sci.SciTryStatement
 	{
 		/// <summary>
 		/// Wraps a parsed try statement; the try, except and finally parts are built lazily on

@@ -10,7 +10,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 	/// <summary>
 	/// Summary description for DelphiStatementWith.
 	/// </summary>
-	internal class DelphiStatementWith : DelphiStatementBase, SciParametrizedStatement
+	internal class DelphiStatementWith : DelphiStatementBase, SciParametrizedStatement, com.elrevia.tg.sci.SciParametrizedStatement
 	{
 		/// <summary>
 		/// Models a with statement; only the first expression of the list is exposed as the

@@ -1,9 +1,7 @@
 using com.elrevia.tg.sci;
-using Elrevia.Jbuilder.Util.SCI;
 
 using Elrevia.SCI;
 using Elrevia.SCI.Impl.Delphi.DeepObjects;
-using Elrevia.SCI.Impl.Delphi.DeepObjects.Attributes;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions;
 using Elrevia.SCI.Impl.Delphi.DeepObjects.Factories; 
 using Elrevia.Studio.Delphi.STAPI;
