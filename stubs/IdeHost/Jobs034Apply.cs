@@ -222,6 +222,8 @@ namespace IdeHost
                 ((R.rename.RenameParameters)parameters).setNewName(value);
             else if (parameters is R.move.MoveClassParameters)
                 ((R.move.MoveClassParameters)parameters).setDestination(value);
+            else if (parameters is R.move.MoveMemberParameters)
+                ((R.move.MoveMemberParameters)parameters).setDestination(value);
             else if (parameters is R.movemem.ExtractParameters)
                 ((R.movemem.ExtractParameters)parameters).setClassName(value);
             else if (parameters is R.movemem.UpDownParameters)

@@ -7,7 +7,7 @@ namespace Elrevia.CSharp.SCI
 	/// Builds C# skeleton text for new code-model elements; kinds with no template return null, so
 	/// callers must check the result.
 	/// </summary>
-	public class SourceFactory : SciFactory
+	public partial class SourceFactory : SciFactory
 	{
 		const string DEFAULT_CLASS     = "Class1";
 		const string DEFAULT_INTERFACE = "Interface1";

@@ -10,7 +10,7 @@ namespace Elrevia.CSharp.SCI
 	 * A TextObject is a SciObject that provides only limited functionality and is
 	 * mainly used as a return value for the Copy() method.
 	 */
-	internal class TextObject : SciObject
+	internal partial class TextObject : SciObject
 	{
 		// instance variables - these store the data
 		private string text;
@@ -191,7 +191,7 @@ namespace Elrevia.CSharp.SCI
 	 * A TextElement is a SciElement that provides only limited functionality and is
 	 * mainly used as a return value for the Copy() method.
 	 */
-	internal class TextElement : TextObject, SciElement
+	internal partial class TextElement : TextObject, SciElement
 	{
 		/// <summary>An element made from text alone is in no file until it is pasted.</summary>
 		public bool IsPersistent { get { return false; } }
@@ -396,7 +396,7 @@ namespace Elrevia.CSharp.SCI
 	 * A TextClass is a SciClass that provides only limited functionality and is
 	 * mainly used as a return value for the Copy() method.
 	 */
-	internal class TextClass : TextElement, SciClass
+	internal partial class TextClass : TextElement, SciClass
 	{
 		/// <summary>A C# class here is declared in one part.</summary>
 		bool SciClass.IsSingleParted { get { return true; } }

@@ -7,7 +7,7 @@ namespace Elrevia.CSharp.SCI
 	// TextMember: only their text, kind and name until they are pasted into a file, so they have
 	// no parts of their own and refuse to change them.
 
-	internal class TextMethod : TextMember, SciMethod
+	internal partial class TextMethod : TextMember, SciMethod
 	{
 		protected TextMethod(TextMethod element) : base(element) {}
 		internal TextMethod(SourceMethod element) : base(element) {}
@@ -23,7 +23,7 @@ namespace Elrevia.CSharp.SCI
 		public bool CanSetBody(SciCodeBlock block) { return false; }
 	}
 
-	internal class TextField : TextMember, SciField
+	internal partial class TextField : TextMember, SciField
 	{
 		protected TextField(TextField element) : base(element) {}
 		internal TextField(SourceField element) : base(element) {}
@@ -37,7 +37,7 @@ namespace Elrevia.CSharp.SCI
 		public bool CanSetInitialValue(SciExpression expression) { return false; }
 	}
 
-	internal class TextDelegate : TextClass, SciDelegate
+	internal partial class TextDelegate : TextClass, SciDelegate
 	{
 		protected TextDelegate(TextDelegate element) : base(element) {}
 		internal TextDelegate(string language, SciElementKind kind, string prefix, string name, string postfix)
@@ -50,7 +50,7 @@ namespace Elrevia.CSharp.SCI
 	}
 
 	/// <summary>A base class or interface to paste into an inheritance list: the name is its whole text.</summary>
-	internal class TextInheritance : TextElement, SciInheritance
+	internal partial class TextInheritance : TextElement, SciInheritance
 	{
 		protected TextInheritance(TextInheritance element) : base(element) {}
 		internal TextInheritance(SourceInheritance element) : base(element) {}
@@ -67,7 +67,7 @@ namespace Elrevia.CSharp.SCI
 	}
 
 	/// <summary>A namespace to paste: its name; pasting makes it in the model, its text comes with its classes.</summary>
-	internal class TextNamespace : TextElement, SciNamespace
+	internal partial class TextNamespace : TextElement, SciNamespace
 	{
 		protected TextNamespace(TextNamespace element) : base(element) {}
 		internal TextNamespace(string language, string name)

@@ -11,7 +11,7 @@ namespace Elrevia.CSharp.SCI
 {
 	// TextMember Class
 
-	internal class TextMember : TextElement, SciMember
+	internal partial class TextMember : TextElement, SciMember
 	{
 		// TextMember.Internal Fields
 
@@ -68,7 +68,7 @@ namespace Elrevia.CSharp.SCI
 
 	// TextCompoundMember Class
 
-	internal class TextCompoundMember : TextMember, SciCompoundMember
+	internal partial class TextCompoundMember : TextMember, SciCompoundMember
 	{
 		// TextCompoundMember Internal Constructors
 

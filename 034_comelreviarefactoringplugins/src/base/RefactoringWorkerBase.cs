@@ -410,9 +410,26 @@ namespace com.elrevia.refactoring.plugins.@base
 							}
 						}
 					}
+					else if (_membersToMove.contains(element) && sci_Renamed.SciTools.isInBody(reference) && !isQualified(reference))
+					{
+						// A model whose bodies give their names as references, not expressions (002's
+						// C#): a plain name in a body is qualified by the destination class as the
+						// plain name of an expression is above.
+						_enclosingInstance.getChanger().changeReference(reference, _destinationClassName + _enclosingInstance.getLanguageHelper().getFqnSeparator() + reference.getText());
+					}
 				}
 			}
 			
+			/// <summary>Whether the reference's name follows a qualifier in its file's text.</summary>
+			private bool isQualified(sci.SciReference reference)
+			{
+				string text = reference.getContainingFile().getText();
+				int start = reference.getPositions().getStartOffset();
+				while (start > 0 && System.Char.IsWhiteSpace(text[start - 1]))
+					start--;
+				return start > 0 && text.Substring(0, start).EndsWith(_enclosingInstance.getLanguageHelper().getFqnSeparator());
+			}
+
 			private changes.ExpressionChange memberAccessExpressionChange(sci.SciMemberAccessExpression node)
 			{
 				// Only the first operand is rewritten, and only when it is a reference expression;

@@ -203,6 +203,17 @@ namespace com.elrevia.refactoring.plugins.move {
             this.importManager.addImports(this.destinationClass);
             this.getChanger().commit();
             this.collectImports();
+            // The members themselves go once the references are rewritten (the changer's text
+            // edits are committed by their positions in the files as the search found them): each
+            // is cut from the source and pasted into the destination through the changer, which
+            // nothing called.
+            MoveMemberParameters parameters = this.getMoveParameters();
+            for (int i = 0; (i < parameters.getMembersCount()); i++) {
+                MSInfo info = parameters.getMemberInfo(i);
+                if (info.isSelected()) {
+                    this.getChanger().moveMember(info.getMember(parameters.getSource()), this.destinationClass);
+                }
+            }
         }
 
         private void collectImports() {

@@ -61,11 +61,11 @@ namespace com.elrevia.refactoring.service
         {
             private string id;
 
-            public static readonly State INITIAL;
+            public static readonly State INITIAL = new State("initial");
 
-            public static readonly State DONE;
+            public static readonly State DONE = new State("done");
 
-            public static readonly State UNDONE;
+            public static readonly State UNDONE = new State("undone");
 
             /// <summary>
             /// Private so that the three shared instances are the only states.

@@ -7,11 +7,12 @@ namespace Elrevia.Tests.P034
     // Each registered refactoring run from its menu action on a C# project (002's model): the
     // worker its action makes, the dialog's value, the run without preview. Where 002's model
     // refuses, the refactoring reports it and no file changes: the checks of extract and push down
-    // find a fatal problem, its factory and its copies of members are
-    // no part of the refactorings' model (move and pull up stop at them), its bodies hold no
+    // find a fatal problem, as does the move's check that a class can be pasted into the
+    // destination namespace (002's classes can't be moved), its bodies hold no
     // statements or expressions (the editor's refactorings are disabled or refuse the selection);
     // a change of parameters with none changed is refused by its check. Safe delete finds the
-    // member at the editor's position and deletes it from the file.
+    // member at the editor's position and deletes it from the file; pull up copies a member into
+    // the ancestor and deletes it from the class; move takes a static member to another class.
     [Collection("TogetherCore")]
     public class ApplyTests
     {
@@ -21,10 +22,9 @@ namespace Elrevia.Tests.P034
             + " public class Circle : Shape { double r; public override double Area() { double s = r * r; return s; } public int Compare(object o) { return 0; } }\n}";
 
         [Theory]
-        [InlineData("Move", "Demo.Circle", "Demo.Other", "stops: Specified cast is not valid. at Elrevia.CSharp.SCI.SourceProject.com.elrevia.tg.sci.SciProject.getFactory")]
+        [InlineData("Move", "Demo.Circle", "", "problem (fatal)")]
         [InlineData("ExtractInterface", "Demo.Circle", "ICircle", "problem (fatal)")]
         [InlineData("ExtractSuperclass", "Demo.Circle", "Round", "problem (fatal)")]
-        [InlineData("PullUp", "Demo.Circle.Compare(object)", "Demo.Shape", "stops: Specified cast is not valid. at Elrevia.CSharp.SCI.SourceObject.com.elrevia.tg.sci.SciObject.copy")]
         [InlineData("PushDown", "Demo.Shape.Area()", "Demo.Circle", "problem (fatal)")]
         [InlineData("ChangeParameters", "Demo.Circle.Compare(object)", null, "refused: the worker's check of the parameters")]
         [InlineData("ExtractMethod", "Code.cs@double s = r * r;", "Square", "refused: ")]
@@ -48,13 +48,34 @@ namespace Elrevia.Tests.P034
             Assert.Contains("DeleteWorker", output);
         }
 
+        [Fact]
+        public void PullUpMovesTheMemberIntoTheAncestor()
+        {
+            string folder;
+            string output = Run("PullUp", "Demo.Circle.Compare(object)", "Demo.Shape", out folder);
+            Assert.Equal(Code.Replace(" public int Compare(object o) { return 0; }", "").Replace("public abstract double Area(); }", "public abstract double Area(); public int Compare(object o) { return 0; }\n}"),
+                File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.Contains("PullUpWorker", output);
+        }
+
+        [Fact]
+        public void MoveOfAStaticMemberPastesItIntoTheDestinationAndQualifiesItsCalls()
+        {
+            string folder;
+            string code = "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } public int Four() { return Twice(2); } }\n public class B { }\n}";
+            string output = Run("Move", "Demo.A.Twice(int)", "Demo.B", out folder, code);
+            Assert.Equal("namespace Demo {\n public class A { public int Four() { return B.Twice(2); } }\n public class B { public static int Twice(int x) { return x * 2; }\n}\n}",
+                File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.Contains("MoveMemberWorker", output);
+        }
+
         /// <summary>The job's output; its result is 1 but where a file changed.</summary>
-        static string Run(string id, string target, string value, out string folder)
+        static string Run(string id, string target, string value, out string folder, string code = Code)
         {
             IdeHost.IdeCore.Start();
             folder = Path.Combine(Path.GetTempPath(), "P034-" + Guid.NewGuid().ToString("N"), "P034Apply" + id);
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "Code.cs"), Code);
+            File.WriteAllText(Path.Combine(folder, "Code.cs"), code);
             TextWriter console = Console.Out;
             StringWriter writer = new StringWriter();
             Console.SetOut(writer);
@@ -67,7 +88,7 @@ namespace Elrevia.Tests.P034
             {
                 Console.SetOut(console);
             }
-            bool changed = File.ReadAllText(Path.Combine(folder, "Code.cs")) != Code;
+            bool changed = File.ReadAllText(Path.Combine(folder, "Code.cs")) != code;
             Assert.True(result == (changed ? 0 : 1), writer.ToString());
             return writer.ToString();
         }
