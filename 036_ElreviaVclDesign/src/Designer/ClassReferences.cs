@@ -72,4 +72,29 @@ namespace Elrevia.Vcl.Design.Designer
             }
         }
     }
+
+    public partial class TDesigner
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class bn : ClassReference
+        {
+            public static bn __nb235c1e93c71e7796b98d39c = new bn();
+            public bn()
+            {
+                FInstanceTypeHandle = typeof(TDesigner).TypeHandle;
+            }
+            public virtual object __n44d8890f883820620ec58307(IDesignSurface DesignSurface, ISelections Selections, ITools Tools)
+            {
+                return new TDesigner(DesignSurface, Selections, Tools);
+            }
+        }
+    }
+
+    /// <summary>The step an arrow key nudges the selection by, in TDesignKeyCode's order from dkLeft (left, up, right, down).</summary>
+    internal static class q
+    {
+        internal static readonly Elrevia.Vcl.Types.TPoint[] a = {
+            new Elrevia.Vcl.Types.TPoint { X = -1, Y = 0 }, new Elrevia.Vcl.Types.TPoint { X = 0, Y = -1 },
+            new Elrevia.Vcl.Types.TPoint { X = 1, Y = 0 }, new Elrevia.Vcl.Types.TPoint { X = 0, Y = 1 } };
+    }
 }

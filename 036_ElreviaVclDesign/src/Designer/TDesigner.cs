@@ -36,11 +36,11 @@ namespace Elrevia.Vcl.Design.Designer {
         /// the offset is non-zero, as tested on DragRect.TopLeft.
         /// </summary>
         internal void MoveSelection() {
-            if (!Unit.a(DragRect.TopLeft)) {
+            if (!Unit.IsNullPoint(DragRect.TopLeft)) {
                 int Last = Selections.Count - 1;
                 for (int Index = 0; Index <= Last; Index++) {
                     IItem Item = Selections[Index];
-                    Item.BoundsRect = Unit.a(Item.BoundsRect, DragRect.Left, DragRect.Top);
+                    Item.BoundsRect = Unit.MoveRect(Item.BoundsRect, DragRect.Left, DragRect.Top);
                 }
                 Modified();
             }
@@ -155,8 +155,8 @@ namespace Elrevia.Vcl.Design.Designer {
                     Direction.X = (CandidateRect.Left + CandidateRect.Right) / 2 - Center.X;
                     Direction.Y = (CandidateRect.Top + CandidateRect.Bottom) / 2 - Center.Y;
                     TPoint Gap;
-                    Gap.X = Unit.a(ItemRect.Left, ItemRect.Right, CandidateRect.Left, CandidateRect.Right);
-                    Gap.Y = Unit.a(ItemRect.Top, ItemRect.Bottom, CandidateRect.Top, CandidateRect.Bottom);
+                    Gap.X = Unit.RangeDistance(ItemRect.Left, ItemRect.Right, CandidateRect.Left, CandidateRect.Right);
+                    Gap.Y = Unit.RangeDistance(ItemRect.Top, ItemRect.Bottom, CandidateRect.Top, CandidateRect.Bottom);
                     bool InDirection = false;
                     switch (KeyCode) {
                         case TDesignKeyCode.dkLeft: if (Direction.X < 0 && Gap.X >= Gap.Y) InDirection = true; break;
@@ -171,12 +171,12 @@ namespace Elrevia.Vcl.Design.Designer {
                                 // For ranking, the cross-axis gap is measured against the item's
                                 // centre line. Siblings in line with it score better than ones
                                 // that are only diagonally near.
-                                Gap.Y = Unit.a(CandidateRect.Top, CandidateRect.Bottom, Center.Y, Center.Y);
+                                Gap.Y = Unit.RangeDistance(CandidateRect.Top, CandidateRect.Bottom, Center.Y, Center.Y);
                                 break;
                             }
                             case TDesignKeyCode.dkUp:
                             case TDesignKeyCode.dkDown: {
-                                Gap.X = Unit.a(CandidateRect.Left, CandidateRect.Right, Center.X, Center.X);
+                                Gap.X = Unit.RangeDistance(CandidateRect.Left, CandidateRect.Right, Center.X, Center.X);
                                 break;
                             }
                         }
@@ -283,8 +283,8 @@ namespace Elrevia.Vcl.Design.Designer {
                 int Last = Selections.Count - 1;
                 for (int Index = 0; Index <= Last; Index++) {
                     IItem Item = Selections[Index];
-                    if (Resize) Item.BoundsRect = Unit.b(Item.BoundsRect, Delta.X, Delta.Y);
-                    else Item.BoundsRect = Unit.a(Item.BoundsRect, Delta.X, Delta.Y);
+                    if (Resize) Item.BoundsRect = Unit.GrowRect(Item.BoundsRect, Delta.X, Delta.Y);
+                    else Item.BoundsRect = Unit.MoveRect(Item.BoundsRect, Delta.X, Delta.Y);
                 }
                 Modified();
             }
@@ -456,8 +456,8 @@ namespace Elrevia.Vcl.Design.Designer {
         protected internal bool GetLocked() {
             return Locked;
         }
-        bool ISurfaceDesigner.GetLocked() {
-            return this.GetLocked();
+        bool ISurfaceDesigner.Locked {
+            get { return this.GetLocked(); }
         }
 
         protected internal TPoint PointToGrid(TPoint Pos, bool Force = false) {
@@ -474,29 +474,25 @@ namespace Elrevia.Vcl.Design.Designer {
         protected internal TPoint GetGridSize() {
             return fGridSize;
         }
-        TPoint ISurfaceDesigner.GetGridSize() {
-            return this.GetGridSize();
+        TPoint ISurfaceDesigner.GridSize {
+            get { return this.GetGridSize(); }
+            set { this.SetGridSize(value); }
         }
 
         protected internal void SetGridSize([In()] TPoint Value) {
             fGridSize = Value;
         }
-        void ISurfaceDesigner.SetGridSize(TPoint Value) {
-            this.SetGridSize(Value);
-        }
 
         protected internal bool GetGridAligned() {
             return fGridAlign;
         }
-        bool ISurfaceDesigner.GetGridAligned() {
-            return this.GetGridAligned();
+        bool ISurfaceDesigner.GridAligned {
+            get { return this.GetGridAligned(); }
+            set { this.SetGridAligned(value); }
         }
 
         protected internal void SetGridAligned(bool Value) {
             fGridAlign = Value;
-        }
-        void ISurfaceDesigner.SetGridAligned(bool Value) {
-            this.SetGridAligned(Value);
         }
 
         protected internal void BeginSelect() {

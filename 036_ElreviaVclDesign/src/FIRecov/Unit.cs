@@ -37,15 +37,15 @@ public class Unit
       result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrCancel;
       if (txt.ShowModal() == Elrevia.Vcl.Controls.Unit.mrOk) {
         // The checks are read in order Delete, Rename, Create, and the first one checked wins.
-        if (txt.DeletedCheck.Checked) result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrDelete;
-        else if (txt.RenamedCheck.Checked) {
+        if (txt.DeletedCheck.get_Checked()) result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrDelete;
+        else if (txt.RenamedCheck.get_Checked()) {
           result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrRename;
           // ComponentName changes only for rrRename. In every other case it keeps the value passed
           // in.
           ComponentName = txt.RenameText.Text;
         }
 
-        else if (txt.CreateCheck.Checked) result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrCreate;
+        else if (txt.CreateCheck.get_Checked()) result = Elrevia.Vcl.Design.ComponentDesigner.TRecoveryResult.rrCreate;
       }
     }
     finally {
