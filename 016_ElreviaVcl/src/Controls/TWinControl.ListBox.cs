@@ -3,12 +3,6 @@ using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl.Controls
 {
-    /// <summary>The name of an input method editor (a string property the designer offers a list for).</summary>
-    [AttributeUsage(AttributeTargets.All)]
-    public sealed class TImeNameAttribute : Attribute
-    {
-    }
-
     /// <summary>What the list boxes ask of a windowed control: its key-down step and the input method's name.</summary>
     public partial class TWinControl
     {

@@ -56,6 +56,11 @@ namespace Elrevia.Vcl.Classes {
 			finally { ahy.Unlock(); }
 		}
 
+		public static void RegisterClasses(Elrevia.Delphi.ClassReference[] AClasses) {
+			foreach (Elrevia.Delphi.ClassReference AClass in AClasses)
+				RegisterClass(AClass);
+		}
+
 		public static void UnRegisterClass(Elrevia.Delphi.ClassReference AClass) {
 			ahy.Lock();
 			try { ahy.UnregisterClass(AClass); }

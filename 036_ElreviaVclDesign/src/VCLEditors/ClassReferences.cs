@@ -133,4 +133,57 @@ namespace Elrevia.Vcl.Design.VCLEditors
             }
         }
     }
+    public partial class TFontNameProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fp : TStringProperty.cp
+        {
+            public static fp acv = new fp();
+            public fp()
+            {
+                FInstanceTypeHandle = typeof(TFontNameProperty).TypeHandle;
+                FClassParent = TStringProperty.cp.zy;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TFontNameProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TFontCharsetProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fq : TIntegerProperty.ci
+        {
+            public static fq acw = new fq();
+            public fq()
+            {
+                FInstanceTypeHandle = typeof(TFontCharsetProperty).TypeHandle;
+                FClassParent = TIntegerProperty.ci.zr;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TFontCharsetProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TImeNameProperty
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public new class fr : TStringProperty.cp
+        {
+            public static fr acx = new fr();
+            public fr()
+            {
+                FInstanceTypeHandle = typeof(TImeNameProperty).TypeHandle;
+                FClassParent = TStringProperty.cp.zy;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TImeNameProperty(ADesigner, APropCount);
+            }
+        }
+    }
 }

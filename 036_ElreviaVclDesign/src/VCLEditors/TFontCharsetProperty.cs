@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TFontCharsetProperty provides a custom editor for the font charset property.
 	/// </summary>
-	public class TFontCharsetProperty : TIntegerProperty
+	public partial class TFontCharsetProperty : TIntegerProperty
 	{
 
 		public TFontCharsetProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

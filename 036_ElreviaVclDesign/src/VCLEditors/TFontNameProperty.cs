@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TFontNameProperty provides a custom editor for the font name property.
 	/// </summary>
-	public class TFontNameProperty : TStringProperty, ICustomPropertyListDrawing
+	public partial class TFontNameProperty : TStringProperty, ICustomPropertyListDrawing
 	{
 
 		public TFontNameProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// <summary>
 	/// TImeNameProperty provides a custom editor for the IME name property.
 	/// </summary>
-	public class TImeNameProperty : TStringProperty
+	public partial class TImeNameProperty : TStringProperty
 	{
 
 		public TImeNameProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

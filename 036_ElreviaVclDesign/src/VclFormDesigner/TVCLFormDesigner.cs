@@ -127,7 +127,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         public ClassReference GetActiveClassGroup()
         {
             // Class group that every root-creating method activates around construction.
-            return TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c;
+            return TControl.gb.clb;
         }
         public TStream FileSystemFileOpen([In]string FileSystem, [In]string FileName, int Mode)
         {
@@ -180,7 +180,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         public void FileSystemDeleteFile([In]string FileSystem, [In]string FileName)
         {
             // The result of DeleteFile is discarded, so a failed delete goes unreported.
-            Windows.Unit.DeleteFile(FileName);
+            Elrevia.Vcl.Units.SysUtils.DeleteFile(FileName);
         }
         public void FileSystemSetDate([In]string FileSystem, TStream FileStream, int Age)
         {
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         /// </summary>
         protected internal override bool ValidBaseClass([TAliasType(typeof(TComponentClass))]ClassReference ComponentClass)
         {
-            TClassFinder _Finder = new TClassFinder(TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c, false);
+            TClassFinder _Finder = new TClassFinder(TForm.gn.cln, false);
             try 
             {
                 return @Equals(_Finder.GetClass(TObjectHelper.ClassName(ComponentClass)), ComponentClass);

@@ -12,6 +12,8 @@ using Elrevia.Vcl.Design.DesignerTypes;
 using Elrevia.Vcl.Design.Designer;
 using Elrevia.Vcl.Design.DesignInterfaces;
 using Elrevia.Vcl.Design.DesignIntf;
+using Elrevia.Vcl.Design.DMForm;
+using Elrevia.Vcl.Design.WCtlForm;
 using Elrevia.Vcl.Design.Update;
 using Elrevia.Vcl.Design.VCLEditors;
 using Elrevia.Vcl.Design.VclFormDesigner;
@@ -219,7 +221,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		protected internal void CancelModes()
 		{
 			if (Elrevia.Vcl.Windows.Unit.GetCapture() != 0u)
-				Unit.SendWindowMessage(Elrevia.Vcl.Windows.Unit.GetCapture(), WM_CANCELMODE, 0, 0);
+				Unit.SendMessage(Elrevia.Vcl.Windows.Unit.GetCapture(), WM_CANCELMODE, 0, 0);
 			SurfaceDesigner.CancelDragging();
 		}
 		void IInternalRoot.CancelModes()
@@ -333,7 +335,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				{
 					found = true;
 					Name = control.Name;
-					ClassName = TControl.ClassName((TControl.MetaClass)(Elrevia.Delphi.Units.System.GetMetaFromObject(control) as TWinControl.MetaClass));
+					ClassName = TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(control) as ClassReference);
 					Comp = control;
 				}
 			}
@@ -361,15 +363,14 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		/// </summary>
 		protected internal OTAAlignableState GetAlignAffectState(OTAAffect Affect)
 		{
-			OTAAlignableState state = OTAAlignableState.asDisable;
+			OTAAlignableState state = 0;
 			switch (Affect)
 			{
-				case OTAAffect.atCenterInWindowHorizontal:
-				case OTAAffect.atCenterInWindowVertical:
-				case OTAAffect.atSameAlign:
+				case OTAAffect.afHWinCenter:
+				case OTAAffect.afVWinCenter:
 				{
 					if (Selections.Count == 0 || IsRootSelected())
-						state = OTAAlignableState.asEnable;
+						state = OTAAlignableState.asEnabled;
 					break;
 				}
 			}
@@ -384,7 +385,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		/// </summary>
 		protected internal OTAAlignableState GetSizeAffectState(OTASizeAffect Affect)
 		{
-			return OTAAlignableState.asDisable;
+			return 0;
 		}
 		OTAAlignableState IOTAAlignableState.GetSizeAffectState(OTASizeAffect Affect)
 		{
@@ -578,14 +579,14 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 			adjust.AdjustmentBounds = AdjustmentBounds;
 			adjust.AdjustmentRect = AdjustmentRect;
 			if (Component is TControl && (object)(Component as TControl).Parent != null)
-				if (Elrevia.Vcl.Windows.Unit.IsRectEmpty(ref adjust.AdjustmentRect) != (LongBool)0 || Elrevia.Vcl.Windows.Unit.IsRectEmpty(ref adjust.AdjustmentBounds) != (LongBool)0)
+				if (Elrevia.Vcl.Types.Unit.IsRectEmpty(adjust.AdjustmentRect) || Elrevia.Vcl.Types.Unit.IsRectEmpty(adjust.AdjustmentBounds))
 					CascadeComponent(this, Component);
 				else
 					AdjustComponentBounds(ref adjust, Component);
 		}
 		protected internal override bool CanClassBeFrame([TAliasType(typeof(TClass))] TMetaClass Cls)
 		{
-			return TObjectHelper.InheritsFrom(Cls, (TMetaClass)TWinControl.MetaClass.Instance);
+			return TObjectHelper.InheritsFrom(Cls, (TMetaClass)TWinControl.ga.cla);
 		}
 		protected internal override void DisableAlignments()
 		{
@@ -718,7 +719,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 				Form.SetFormDefaults(Root, RootName, 215, 150, false);
 			else
 				Form.SetFormDefaults(Root, RootName, 435, 300, true);
-			Unit.UpdateEnvironmentFont(Environment, (TFont)FForm.GetFont());
+			Unit.GetDefaultFont(Environment, (TFont)FForm.GetFont());
 		}
 		protected internal override void InitCustomModule()
 		{
@@ -899,7 +900,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
 		[return: TAliasType(typeof(TPersistentClass))]
 		protected internal override TMetaClass GetActiveClassGroup()
 		{
-			return TForm.MetaClass.Instance;
+			return TForm.gn.cln;
 		}
 		/// <summary>
 		/// The root is sent separately only when it is not the host window itself.

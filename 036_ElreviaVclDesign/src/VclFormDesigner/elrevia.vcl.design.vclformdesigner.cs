@@ -187,7 +187,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TShortCut), null, "", Elrevia.Vcl.Design.VCLEditors.TShortCutProperty.ga.adh);
             // The shortcut editor is put in a group tied to the control class, unlike the other
             // editors here.
-            Elrevia.Vcl.Design.DesignIntf.Unit.SetPropertyEditorGroup(Elrevia.Vcl.Design.VCLEditors.TShortCutProperty.ga.adh, Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
+            Elrevia.Vcl.Design.DesignIntf.Unit.SetPropertyEditorGroup(Elrevia.Vcl.Design.VCLEditors.TShortCutProperty.ga.adh, Elrevia.Vcl.Controls.TControl.gb.clb);
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTabOrder), null, "", Elrevia.Vcl.Design.VCLEditors.TTabOrderProperty.gd.adk);
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TCaption), null, "", Elrevia.Vcl.Design.VCLEditors.TCaptionProperty.ge.adl);
         }
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl.Design.VclFormDesigner
         public static void IDERegister()
         {
             Elrevia.Delphi.ClassReference[] classes = new Elrevia.Delphi.ClassReference[1];
-            classes[0] = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+            classes[0] = Elrevia.Vcl.Forms.TForm.gn.cln;
             Elrevia.Vcl.Classes.Unit.RegisterClasses(classes);
             RegisterPropertyEditors();
         }
