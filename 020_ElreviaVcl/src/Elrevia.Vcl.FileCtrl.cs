@@ -18,7 +18,7 @@ namespace Elrevia.Vcl
 {
 	[TUnitName("Elrevia.Vcl.FileCtrl")]
 	[SecurityPermission(System.Security.Permissions.SecurityAction.Demand, Unrestricted=true)]
-	public class TFilterComboBox : TCustomComboBox
+	public partial class TFilterComboBox : TCustomComboBox
 	{
 		internal string FFilter;
 		internal TFileListBox FFileList;

@@ -18,7 +18,7 @@ namespace IdeHost
         /// <summary>The design packages the IDE installs, in load order.</summary>
         public static string[] DefaultPackages()
         {
-            return new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location };
+            return new[] { typeof(Elrevia.Vcl.Design.SysReg.Unit).Assembly.Location, typeof(Elrevia.Vcl.Design.Win31Reg.Unit).Assembly.Location };
         }
 
         /// <summary>[package.dll ...]: each package loaded and registered; its components and their package editors listed.</summary>
@@ -56,7 +56,8 @@ namespace IdeHost
                 }
                 catch (Exception E)
                 {
-                    Console.WriteLine("  stops: {0}: {1}", E.GetType().Name, E.Message);
+                    Exception Cause = E.InnerException ?? E;
+                    Console.WriteLine("  stops: {0}: {1}", Cause.GetType().Name, Cause.Message);
                 }
             }
             return 0;

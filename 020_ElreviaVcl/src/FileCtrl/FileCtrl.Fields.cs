@@ -39,7 +39,20 @@ namespace Elrevia.Vcl.FileCtrl
         }
     }
 
-    public partial class TDirectoryListBox { public static MetaTDirectoryListBox MetaInstance; }
-    public partial class TDriveComboBox { public static MetaTDriveComboBox MetaInstance; }
-    public partial class TFileListBox { public static MetaTFileListBox MetaInstance; }
+    // Each class reference's one instance, made by its class constructor when first read.
+    public partial class TDirectoryListBox
+    {
+        internal static MetaTDirectoryListBox FMetaInstance;
+        public static MetaTDirectoryListBox MetaInstance { get { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MetaTDirectoryListBox).TypeHandle); return FMetaInstance; } set { FMetaInstance = value; } }
+    }
+    public partial class TDriveComboBox
+    {
+        internal static MetaTDriveComboBox FMetaInstance;
+        public static MetaTDriveComboBox MetaInstance { get { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MetaTDriveComboBox).TypeHandle); return FMetaInstance; } set { FMetaInstance = value; } }
+    }
+    public partial class TFileListBox
+    {
+        internal static MetaTFileListBox FMetaInstance;
+        public static MetaTFileListBox MetaInstance { get { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MetaTFileListBox).TypeHandle); return FMetaInstance; } set { FMetaInstance = value; } }
+    }
 }

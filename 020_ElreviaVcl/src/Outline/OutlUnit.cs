@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.Outline
     /// This unit implents the visual Outliner component and item list used by
     /// the component.
     /// </summary>
-    public class TOutline : TCustomOutline
+    public partial class TOutline : TCustomOutline
     {
         /// <summary>
         /// A list of stings stored in the outline. Use Lines to access the

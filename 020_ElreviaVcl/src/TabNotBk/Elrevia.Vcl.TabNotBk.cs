@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.TabNotBk
     /// a form, it by default includes one page (a TTabPage component). Clicking on a page's
     /// tab makes that page active.
     /// </remarks>
-    public class TTabbedNotebook : TCustomTabControl
+    public partial class TTabbedNotebook : TCustomTabControl
     {
         static TTabbedNotebook()
         {

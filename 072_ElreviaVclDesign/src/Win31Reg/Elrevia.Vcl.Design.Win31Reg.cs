@@ -79,7 +79,7 @@ public partial class TTabbedNotebookEditor : TDefaultEditor {
   /// <summary>
   /// Index must be 0 or 1, matching GetVerbCount.
   /// </summary>
-  public override string GetVerb(int Index) => Unit.a[Index];
+  public override string GetVerb(int Index) => Unit.PageVerbs[Index];
   public override int GetVerbCount() => 2;
   public TTabbedNotebookEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) { }
   static TTabbedNotebookEditor() => RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);

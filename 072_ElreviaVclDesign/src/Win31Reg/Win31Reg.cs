@@ -66,7 +66,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
                 // Class references for the eight palette components, in the order they appear on
                 // the palette page. Adding a component means growing the array length as well as
                 // the list.
-                Elrevia.Delphi.ClassReference[] tempArray1 = new Elrevia.Delphi.ClassReference[8]{TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, THeader.__n9f476caf058ee494cced5c1e.__nb235c1e93c71e7796b98d39c, TFileListBox.__n3e916316482ebb1b5db63391.__nb235c1e93c71e7796b98d39c, TDirectoryListBox.__n3100c88dc6580e7e1aeb0165.__nb235c1e93c71e7796b98d39c, TDriveComboBox.__ne226346a63446468bd305f72.__nb235c1e93c71e7796b98d39c, TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c};
+                Elrevia.Delphi.ClassReference[] tempArray1 = new Elrevia.Delphi.ClassReference[8]{TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, THeader.MetaClass.Instance, TFileListBox.MetaInstance, TDirectoryListBox.MetaInstance, TDriveComboBox.MetaInstance, TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c};
                 // All eight go on one palette page whose caption is the srWin31 resource string.
                 Elrevia.Vcl.Classes.Unit.RegisterComponents(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.Win31Cst.Unit), "Elrevia.Vcl.Design.Win31Cst:srWin31"), tempArray1);
             }
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
             // Property editors are matched on property type, component class and property name
             // together; a renamed property or a changed type silently falls back to the default
             // editor.
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c, "Filter", TFilterProperty.__n73c5185eca9b2ba11d850fa7.__nb235c1e93c71e7796b98d39c);
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c, "Filter", TFilterProperty.ap.fw);
             // ActivePage is a string on both notebooks, but plain and tabbed notebooks get
             // separate editors so each can list its own page names.
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(System.String), TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, "ActivePage", TPageNameProperty.e.m);
@@ -93,8 +93,8 @@ namespace Elrevia.Vcl.Design.Win31Reg {
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TOutline.__nb1b93425f11fde8595522411.__nb235c1e93c71e7796b98d39c, new String[]{"Lines"});
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TTabbedNotebook.__n99d4afa96ca2fb978749a0db.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TNotebook.__nf59cde7e8da6c51cae5e2e4d.__nb235c1e93c71e7796b98d39c, new String[]{"Pages"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), THeader.__n9f476caf058ee494cced5c1e.__nb235c1e93c71e7796b98d39c, new String[]{"Sections"});
-            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFileListBox.__n3e916316482ebb1b5db63391.__nb235c1e93c71e7796b98d39c, new String[]{"Mask"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), THeader.MetaClass.Instance, new String[]{"Sections"});
+            Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFileListBox.MetaInstance, new String[]{"Mask"});
             Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName"), TFilterComboBox.__n56f6dbe1a4cff3fa8629726c.__nb235c1e93c71e7796b98d39c, new String[]{"Filter"});
         }
 
@@ -108,6 +108,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
     public partial class TTabPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class h : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+            public static h p;
             public h() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageNameProperty).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
@@ -133,6 +134,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
     public partial class TTabPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class i : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+            public static i q;
             public i() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabPageListProperty).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
@@ -150,6 +152,7 @@ namespace Elrevia.Vcl.Design.Win31Reg {
     public partial class TTabbedNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class j : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b {
+            public static j r;
             public j() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.Win31Reg.TTabbedNotebookEditor).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;
@@ -172,6 +175,7 @@ namespace Elrevia.Vcl.Design.NoteBReg {
     public partial class TPageNameProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class e : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+            public static e m;
             public e() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageNameProperty).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
@@ -189,6 +193,7 @@ namespace Elrevia.Vcl.Design.NoteBReg {
     public partial class TPageListProperty : TPropertyEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class f : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d {
+            public static f n;
             public f() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TPageListProperty).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
@@ -206,6 +211,7 @@ namespace Elrevia.Vcl.Design.NoteBReg {
     public partial class TNotebookEditor : TDefaultEditor {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public class g : Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b {
+            public static g o;
             public g() {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.Design.NoteBReg.TNotebookEditor).TypeHandle;
                 this.FClassParent = Elrevia.Vcl.Design.DesignEditors.TDefaultEditor.__nf1fa68e3a089feab30addd2b.__nb235c1e93c71e7796b98d39c;

@@ -22,10 +22,11 @@ namespace Elrevia.Tests.P087
         }
 
         [Fact]
-        public void TheSystemPageRegistersItsDialogsAndTheFilterAndMediaFileEditors()
+        public void TheSystemAndWin31PagesRegisterTheirComponentsAndEditors()
         {
             string output = Run("");
             Assert.Contains("package 087_ElreviaVclDesign", output);
+            Assert.Contains("package 072_ElreviaVclDesign", output);
             foreach (string Name in new[] { "TOpenDialog", "TSaveDialog", "TFontDialog", "TPageSetupDialog", "TOpenPictureDialog" })
                 Assert.Contains("srDialogs: " + Name, output);
             foreach (string Name in new[] { "TTimer", "TPaintBox", "TMediaPlayer" })
@@ -35,6 +36,12 @@ namespace Elrevia.Tests.P087
             Assert.Contains("srDialogs: TSaveDialog\n  Filter [TFilterProperty]", output);
             Assert.Contains("srSystem: TMediaPlayer\n  FileName [TMPFilenameProperty]", output);
             Assert.DoesNotContain("srDialogs: TFindDialog\n  ", output);
+            // 072's Win31 page: the notebook's component and page list editors, and 087's filter
+            // editor for the filter combo box
+            Assert.Contains("srWin31: TNotebook\n  component editor TNotebookEditor\n  Pages [TPageListProperty]", output);
+            Assert.Contains("srWin31: TFilterComboBox\n  Filter [TFilterProperty]", output);
+            foreach (string Name in new[] { "THeader", "TOutline", "TFileListBox", "TDirectoryListBox", "TDriveComboBox", "TTabbedNotebook" })
+                Assert.Contains("srWin31: " + Name, output);
         }
     }
 }
