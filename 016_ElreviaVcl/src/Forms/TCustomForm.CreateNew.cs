@@ -6,10 +6,11 @@ namespace Elrevia.Vcl.Forms
 {
     /// <summary>
     /// The reserved argument of a form's CreateNew constructor, as the dock and active forms
-    /// name it (they pass 0 or hand on what they got); it carries no value.
+    /// name it (they pass 0 or hand on what they got, 087's editors None); it carries no value.
     /// </summary>
     public enum va
     {
+        None
     }
 
     public partial class TCustomForm

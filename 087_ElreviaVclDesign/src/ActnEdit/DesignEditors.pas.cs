@@ -651,7 +651,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 		{
 		}
 
-		public TListViewColumns(global::System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)]int Dummy, [global::System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((global::Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d) 0)]global::Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Dummy1): base(AOwner, Dummy, Dummy1)
+		public TListViewColumns(global::System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)]int Dummy, [global::System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((global::Elrevia.Vcl.Forms.va) 0)]global::Elrevia.Vcl.Forms.va Dummy1): base(AOwner, Dummy, Dummy1)
 		{
 		}
 	}

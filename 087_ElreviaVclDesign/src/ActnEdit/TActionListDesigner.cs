@@ -663,7 +663,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             return -1;
         }
 
-        protected internal override void Activated() {
+        protected override void Activated() {
             Designer.Activate();
             SetSelection();
         }
@@ -723,7 +723,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// New names start with the category followed by the class name, and the designer makes the
         /// result unique.
         /// </summary>
-        protected internal override string UniqueName(Component Component) =>
+        protected override string UniqueName(Component Component) =>
             Designer.UniqueName(((TContainedAction)Component).Category + Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.GetMetaFromObject(Component)));
 
         protected internal void UnlockState() => FStateLock--;

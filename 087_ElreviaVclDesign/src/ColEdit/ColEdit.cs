@@ -32,7 +32,7 @@ namespace Elrevia.Vcl.Design.ColEdit {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class v : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+        public partial class v : Elrevia.Vcl.Forms.TForm.gn {
 
             /// <summary>
             /// Class reference for the list-view columns form, with the form class reference as
@@ -40,7 +40,7 @@ namespace Elrevia.Vcl.Design.ColEdit {
             /// </summary>
             public v() {
                 FInstanceTypeHandle = typeof(TListViewColumns).TypeHandle;
-                FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;
             }
 
             static v() {
@@ -58,8 +58,8 @@ namespace Elrevia.Vcl.Design.ColEdit {
             public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
             [System.Runtime.InteropServices.DefaultParameterValue(0)]
             int Dummy, [System.Runtime.InteropServices.In]
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
-            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.va.None)]
+            Elrevia.Vcl.Forms.va Reserved) {
                 return new Elrevia.Vcl.Design.ColEdit.TListViewColumns(AOwner, Dummy, Reserved);
             }
         }

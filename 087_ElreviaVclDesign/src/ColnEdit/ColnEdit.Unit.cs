@@ -347,7 +347,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 CloseEditor();
         }
 
-        protected internal override void Activated()
+        protected override void Activated()
         {
             Designer.Activate();
             SetSelection();
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
         }
 
-        public TCollectionEditor(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d cp = default) : base(AOwner, Dummy, cp)
+        public TCollectionEditor(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.va cp = default) : base(AOwner, Dummy, cp)
         {
         }
 

@@ -564,7 +564,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
         }
 
         public TListViewItems(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy,
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.TCreateMode.cmNormal)] Elrevia.Vcl.Forms.TCreateMode c)
+            [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va c)
             :
             base(AOwner, Dummy, c)
         {

@@ -273,7 +273,7 @@ namespace Elrevia.Vcl.Design.MaskProp
             return result;
         }
 
-        protected internal override void Loaded()
+        protected override void Loaded()
         {
             base.Loaded();
         }
@@ -304,7 +304,7 @@ namespace Elrevia.Vcl.Design.MaskProp
         }
 
         public TMaskForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy,
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.TCreateMode.cmNormal)] Elrevia.Vcl.Forms.TCreateMode c)
+            [System.Runtime.InteropServices.DefaultParameterValue((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va c)
             :
             base(AOwner, Dummy, c)
         {

@@ -67,12 +67,12 @@ namespace Elrevia.Vcl.Design.MaskText
 
     public void FormCreate(object Sender)
     {
-      HelpContext = 26050;
+      HelpContext = (Elrevia.Vcl.Classes.THelpContext)26050;
     }
 
     public void HelpButtonClick(object Sender)
     {
-      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+      Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
     }
   }
 }

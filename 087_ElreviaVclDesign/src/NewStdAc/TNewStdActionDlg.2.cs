@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Design.NewStdAc {
 
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]
-        public partial class q : Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
+        public partial class q : Elrevia.Vcl.Forms.TForm.gn {
 
             /// <summary>
             /// Class reference for TNewStdActionDlg, whose parent reference is the form class
@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Design.NewStdAc {
             /// </summary>
             public q() {
                 FInstanceTypeHandle = typeof(TNewStdActionDlg).TypeHandle;
-                FClassParent = Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c;
+                FClassParent = Elrevia.Vcl.Forms.TForm.gn.cln;
             }
 
             static q() {
@@ -30,8 +30,8 @@ namespace Elrevia.Vcl.Design.NewStdAc {
             public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
             [System.Runtime.InteropServices.DefaultParameterValue(0)]
             int Dummy, [System.Runtime.InteropServices.In]
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
-            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.va.None)]
+            Elrevia.Vcl.Forms.va Reserved) {
                 return new Elrevia.Vcl.Design.NewStdAc.TNewStdActionDlg(AOwner, Dummy, Reserved);
             }
         }

@@ -30,8 +30,8 @@ namespace Elrevia.Vcl.Design.ToolWnds {
             public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
             [System.Runtime.InteropServices.DefaultParameterValue(0)]
             int Dummy, [System.Runtime.InteropServices.In]
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.None)]
-            Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Reserved) {
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Forms.va.None)]
+            Elrevia.Vcl.Forms.va Reserved) {
                 return new Elrevia.Vcl.Design.ToolWnds.TToolbarDesignWindow(AOwner, Dummy, Reserved);
             }
         }
