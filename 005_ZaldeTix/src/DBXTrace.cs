@@ -31,7 +31,7 @@ namespace ZaldeTix
               {
                 Result += ";";
               }
-            Result += TypInfo.GetEnumName(TypInfo_TTraceFlag, (byte)I);
+            Result += Elrevia.Vcl.TypInfo.Unit.GetEnumName(TypInfo_TTraceFlag, (byte)I);
           }
         I++;
       }
@@ -54,7 +54,7 @@ namespace ZaldeTix
     private bool GetTraceDriver()
     {
       // A missing or unparsable value reads as false.
-      bool Result = SysUtils.StrToBoolDef(this[TDBXTraceProperties.StrTraceDriver], false, false);
+      bool Result = SysUtils.StrToBoolDef(this[TDBXTraceProperties.StrTraceDriver], false);
       return Result;
     }
 

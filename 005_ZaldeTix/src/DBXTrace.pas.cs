@@ -1,6 +1,7 @@
 using System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
+using Elrevia.Vcl.SyncObjs;
 
 namespace ZaldeTix
 {

@@ -3,7 +3,6 @@ using System;
 namespace ZaldeTix
 {
   using Elrevia.Vcl;
-  using ZaldeTix.Schema;
 
   [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXTrace")]
   public class TDBXTraceCommand : TDBXDelegateCommand

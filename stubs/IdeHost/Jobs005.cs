@@ -192,5 +192,54 @@ namespace IdeHost
             Reader.Free();
             Command.Free();
         }
+            /// <summary>
+        /// folder [connection "sql" id]: opens the connection by name through the factory, where its
+        /// DelegateConnection names a connection on the trace driver (DBXTrace), runs the query
+        /// with one integer parameter and prints its rows; what the trace driver traced goes to
+        /// the trace connection's TraceFile (printed afterwards) or, with none, to the console.
+        /// </summary>
+        public static int Trace(string[] args)
+        {
+            TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Path.Combine(args[0], "dbxdrivers.ini");
+            Factory.ConnectionsFile = Path.Combine(args[0], "dbxconnections.ini");
+            string Name = args.Length > 1 ? args[1] : "MySQLTraced";
+            string Sql = args.Length > 2 ? args[2] : "SELECT NAME FROM CUSTOMER WHERE ID = ?";
+            int Id = args.Length > 3 ? int.Parse(args[3]) : 1;
+            Factory.Open();
+            TDBXConnectionFactory.SetConnectionFactory(Factory);
+            string TraceConnection = Factory.GetConnectionProperties(Name)["DelegateConnection"];
+            string TraceFile = Factory.GetConnectionProperties(TraceConnection)[TDBXTracePropertyNames.TraceFile];
+            Console.WriteLine("{0}: delegate connection {1}, trace file {2}", Name, TraceConnection, string.IsNullOrEmpty(TraceFile) ? "(console)" : TraceFile);
+            int Result = 0;
+            try
+            {
+                TDBXConnection Connection = Factory.GetConnection(Name, "", "");
+                TDBXCommand Command = Connection.CreateCommand();
+                Command.Text = Sql;
+                TDBXParameter Parameter = Command.CreateParameter();
+                Parameter.DataType = TDBXDataTypes.Int32Type;
+                Parameter.Value.SetInt32(Id);
+                Command.Parameters.AddParameter(Parameter);
+                TDBXReader Reader = Command.ExecuteQuery();
+                while (Reader.Next())
+                    Console.WriteLine("  row: {0}", Reader[0].AsString);
+                Reader.Free();
+                Command.Free();
+                Connection.Free();
+            }
+            catch (TDBXError E)
+            {
+                Console.WriteLine("TDBXError {0}: {1}", E.ErrorCode, E.Message);
+                Result = 1;
+            }
+            if (!string.IsNullOrEmpty(TraceFile) && File.Exists(TraceFile))
+            {
+                Console.WriteLine("{0}:", TraceFile);
+                foreach (string Line in File.ReadAllLines(TraceFile))
+                    Console.WriteLine("  " + Line);
+            }
+            return Result;
+        }
     }
 }

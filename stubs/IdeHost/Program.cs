@@ -138,6 +138,7 @@ namespace IdeHost
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
             new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
             new object[] { "dbx-pool", "folder [connection user password]: a connection whose DelegateConnection is on the pool driver (DBXPool) opened by name through the factory; the pools listed (GetPools), the connection given back and opened again from the pool, a second beside it (005)", (Job)Jobs005.Pool },
+            new object[] { "dbx-trace", "folder [connection \"sql\" id]: a connection whose DelegateConnection is on the trace driver (DBXTrace) opened by name; a query with an integer parameter run and its rows printed; the trace written to the trace connection's TraceFile (printed) or the console (005)", (Job)Jobs005.Trace },
         };
 
         [STAThread]

@@ -19,7 +19,10 @@ namespace Elrevia.Tests.P005
         public class CountingDriver : TDBXDriver
         {
             public static int Made;
-            public CountingDriver(TDBXDriverDef DriverDef) : base(DriverDef) { }
+            public CountingDriver(TDBXDriverDef DriverDef) : base(DriverDef)
+            {
+                AddCommandFactory("", (Context, Connection, MorphicCommand) => new CountingCommand(Context));
+            }
             protected override TDBXConnection CreateConnection(TDBXConnectionBuilder ConnectionBuilder) { Made++; return new CountingConnection(ConnectionBuilder); }
             protected override void Close() { }
             public override string GetDriverVersion() { return "1"; }
@@ -36,6 +39,21 @@ namespace Elrevia.Tests.P005
             protected override void DerivedGetCommands(string CommandType, TStrings List) { }
             protected override void DerivedClose() { }
             protected override TDBXDatabaseMetaData GetDatabaseMetaData() { return null; }
+        }
+
+        // Its commands run nothing and count one row each.
+        public class CountingCommand : TDBXCommand
+        {
+            public CountingCommand(TDBXContext Context) : base(Context) { }
+            protected override void SetRowSetSize(long RowSetSize) { }
+            protected override void SetMaxBlobSize(long MaxBlobSize) { }
+            protected override long GetRowsAffected() { return 1; }
+            protected override TDBXReader DerivedGetNextReader() { return null; }
+            protected override void DerivedOpen() { }
+            protected override void DerivedClose() { }
+            protected override void DerivedPrepare() { }
+            protected override TDBXReader DerivedExecuteQuery() { return null; }
+            protected override void DerivedExecuteUpdate() { }
         }
 
         public class CountingDriverClass : TDBXDriver.MetaClass
