@@ -52,7 +52,20 @@ namespace ZaldeTix
 		public override bool First() { return FCursor.First(); }
 		public override bool Next() { return FCursor.Next(); }
 		public override void Close() { if (FCursor != null) { FCursor.Close(); } }
-		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal) { return FCursor[Ordinal]; }
+		/// <summary>A collection's column that the query gives none of (a MySQL column's MaxInline ...) is null.</summary>
+		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal)
+		{
+			if (FColumns == null || Ordinal < FCursor.Columns.Length || Ordinal >= FColumns.Length)
+				return FCursor[Ordinal];
+			if (FNullRow == null)
+			{
+				FNullRow = new TDBXSingleValueRow();
+				FNullRow.Columns = CopyColumns();
+			}
+			FNullRow[Ordinal].SetNull();
+			return FNullRow[Ordinal];
+		}
+		private TDBXSingleValueRow FNullRow;
 		protected internal override TDBXValueType[] GetColumns()
 		{
 			// Sizes are fixed on the first read of Columns, from the cursor's own columns (ported

@@ -187,7 +187,7 @@ namespace ZaldeTix
 
     protected override DbParameter CreateDbParameter()
     {
-      DbParameter tCreateDbParameter = new TAdoDbxParameter(FDbxCommand.CreateParameter());
+      DbParameter tCreateDbParameter = new TAdoDbxParameter(FDbxCommand == null ? new TDBXProxyParameter() : FDbxCommand.CreateParameter());
       return tCreateDbParameter;
     }
 

@@ -540,9 +540,10 @@ namespace ZaldeTix
       {
         Parameter.DataType = dataType;
         Parameter.SubType = subType;
-        // This calls back into SetPendingValueCallback with the new DataType, so the recursion
-        // ends: DataType is no longer 0 and case 0 is not reached again.
-        SetPendingValueCallback(Connection, Parameter, ParameterValue, PendingValue);
+        // This calls back into SetPendingValueCallback with the new DataType and the value the
+        // driver parameter makes for it, so the recursion ends: DataType is no longer 0 and case 0
+        // is not reached again.
+        Parameter.SetPendingValue(Connection, new TSetPendingValueCallback(SetPendingValueCallback));
       }
     }
 

@@ -20,9 +20,9 @@ typedef int32_t LONGBOOL;
 /* DBX error codes (TDBXErrorCodes) and data types (TDBXDataTypes). */
 enum { E_NONE = 0, E_NOT_SUPPORTED = 5, E_INVALID_ORDINAL = 8, E_CONNECTION_FAILED = 21, E_DRIVER_INIT_FAILED = 22,
        E_NO_DATA = 100, E_VENDOR = 101 };
-enum { T_ANSISTRING = 1, T_DATE = 2, T_BLOB = 3, T_INT16 = 5, T_INT32 = 6, T_DOUBLE = 7, T_TIME = 10,
+enum { T_ANSISTRING = 1, T_DATE = 2, T_BLOB = 3, T_BOOLEAN = 4, T_INT16 = 5, T_INT32 = 6, T_DOUBLE = 7, T_TIME = 10,
        T_INT64 = 18, T_TIMESTAMP = 24, T_WIDESTRING = 26 };
-enum { F_NULLABLE = 1, F_AUTOINCREMENT = 8 };
+enum { F_NULLABLE = 1, F_SEARCHABLE = 4, F_AUTOINCREMENT = 8 };
 
 /* Every handle starts with the text of its last error. */
 enum { K_COMMAND = 1, K_READER, K_CONNECTION, K_DRIVER, K_PARAMETERS };
@@ -153,6 +153,9 @@ static void free_reader(Reader *reader)
 
 static int dbx_type(MYSQL_FIELD *field)
 {
+  /* An integer one digit wide (TINYINT(1), SHOW INDEX's Non_unique) is a boolean, as MySQL's clients take it. */
+  if (field->length == 1 && (field->type == MYSQL_TYPE_TINY || field->type == MYSQL_TYPE_LONG || field->type == MYSQL_TYPE_LONGLONG))
+    return T_BOOLEAN;
   switch (field->type) {
     case MYSQL_TYPE_TINY: case MYSQL_TYPE_SHORT: case MYSQL_TYPE_YEAR: return T_INT16;
     case MYSQL_TYPE_LONG: case MYSQL_TYPE_INT24: return T_INT32;
@@ -214,7 +217,8 @@ int DBXReader_GetColumnMetadata(Reader *reader, int ordinal, WCHAR *name, int *t
   if (*type == T_WIDESTRING && (unsigned long)*length < field->max_length) *length = (int)field->max_length;
   *precision = (int)field->length;
   *scale = (int)field->decimals;
-  *flags = (field->flags & NOT_NULL_FLAG ? 0 : F_NULLABLE) | (field->flags & AUTO_INCREMENT_FLAG ? F_AUTOINCREMENT : 0);
+  *flags = (field->flags & NOT_NULL_FLAG ? 0 : F_NULLABLE) | (field->flags & AUTO_INCREMENT_FLAG ? F_AUTOINCREMENT : 0)
+    | (field->flags & BLOB_FLAG ? 0 : F_SEARCHABLE);
   return E_NONE;
 }
 

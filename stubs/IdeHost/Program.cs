@@ -137,6 +137,8 @@ namespace IdeHost
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
             new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
+            new object[] { "ado-dbx-mysql", "folder \"connection string\": the ADO.NET provider over the MySQL driver against MariaDB: a command with a parameter and its data reader, a data adapter filling a data set, the command builder writing a change back, one transaction committed and one rolled back (080, 091)", (Job)Jobs091.Ado },
+            new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
         };
 
         [STAThread]

@@ -44,10 +44,11 @@ namespace ZaldeTix.Units
             return LoaderName;
         }
 
-        /// <summary>Whether Value was made for ValueType, so a value type can keep it.</summary>
+        /// <summary>Whether Value was made for ValueType as it is now, so a value type can keep it:
+        /// the null value of a type with no data type does not fit once a data type is set.</summary>
         public static bool CheckIsNewValueType(TDBXValue Value, TDBXValueType ValueType)
         {
-            return object.Equals(Value.FValueType, ValueType);
+            return object.Equals(Value.FValueType, ValueType) && (Value is TDBXNullValue) == (ValueType.DataType == 0);
         }
     }
 

@@ -9,7 +9,7 @@ namespace Elrevia.Tests.P080
 {
     public class AdoDbxConnectionTests
     {
-        private static TDBXIniFileConnectionFactory DbxFactory()
+        internal static TDBXIniFileConnectionFactory DbxFactory()
         {
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
             string Dir = Path.Combine(Path.GetTempPath(), "p080-" + Path.GetRandomFileName());
