@@ -9,6 +9,9 @@ using Elrevia.Vcl.Units;
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("092_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("089_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("093_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("090_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("094_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("046_ZaldeTix")]
 
 namespace ZaldeTix
 {
@@ -66,6 +69,8 @@ namespace ZaldeTix
 			return FNullRow[Ordinal];
 		}
 		private TDBXSingleValueRow FNullRow;
+		/// <summary>A cursor's value as text, or Default where it is null (the Informix cursors').</summary>
+		protected internal static string GetAsString(TDBXTable Cursor, int Ordinal, string Default) => Cursor[Ordinal].IsNull() ? Default : Cursor[Ordinal].AsString;
 		protected internal override TDBXValueType[] GetColumns()
 		{
 			// Sizes are fixed on the first read of Columns, from the cursor's own columns (ported

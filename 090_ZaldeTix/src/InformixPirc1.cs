@@ -22,7 +22,7 @@ namespace ZaldeTix
             Buffer.Append(' ');
             // Index value 5 is read as the primary-key flag. If it is missing it defaults to
             // false, which produces UNIQUE.
-            if (((TDBXValue)((TDBXWritableValueList)Index).get_Value(5)).GetBoolean(false))
+            if (((TDBXValue)((TDBXWritableValueList)Index)[5]).GetBoolean(false))
             { // if
                 Buffer.Append("PRIMARY");
                 Buffer.Append(' ');
@@ -67,9 +67,9 @@ namespace ZaldeTix
             Buffer.Append(' ');
             Buffer.Append("INDEX");
             Buffer.Append(' ');
-            MakeSqlIdentifier(Buffer, ((TDBXValue)((TDBXWritableValueList)ao).get_Value(1)).GetWideString(null));
+            MakeSqlIdentifier(Buffer, ((TDBXValue)((TDBXWritableValueList)ao)[1]).GetWideString(null));
             Buffer.Append('.');
-            MakeSqlIdentifier(Buffer, ((TDBXValue)((TDBXWritableValueList)ao).get_Value(3)).GetWideString(null));
+            MakeSqlIdentifier(Buffer, ((TDBXValue)((TDBXWritableValueList)ao)[3]).GetWideString(null));
             Buffer.Append(';');
             Buffer.Append('\n');
         }

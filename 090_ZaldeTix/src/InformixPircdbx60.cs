@@ -54,31 +54,31 @@ namespace ZaldeTix
         /// </summary>
         public TDBXInformixProperties(TDBXContext DBXContext) : base(DBXContext)
         {
-            set_Values("DriverUnit", "DBXInformix");
-            set_Values("DriverPackageLoader", "TDBXDynalinkDriverLoader,DBXInformixDriver170.bpl");
-            set_Values("DriverAssemblyLoader", "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-            set_Values("MetaDataPackageLoader", "TDBXInformixMetaDataCommandFactory,DbxInformixDriver170.bpl");
-            set_Values("MetaDataAssemblyLoader", "ZaldeTix.TDBXInformixMetaDataCommandFactory,ZaldeTix.DbxInformixDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-            set_Values("GetDriverFunc", "getSQLDriverINFORMIX");
-            set_Values("LibraryName", "dbxinf.dll");
-            set_Values("LibraryNameOsx", "libsqlinf.dylib");
-            set_Values("VendorLib", "isqlt09a.dll");
-            set_Values("VendorLibWin64", "isqlt09a.dll");
-            set_Values("VendorLibOsx", "libifcli.dylib");
-            set_Values("HostName", "ServerName");
-            set_Values("Database", "Database Name");
-            set_Values("User_Name", "user");
-            set_Values("Password", "password");
+            this["DriverUnit"] = "DBXInformix";
+            this["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXInformixDriver170.bpl";
+            this["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+            this["MetaDataPackageLoader"] = "TDBXInformixMetaDataCommandFactory,DbxInformixDriver170.bpl";
+            this["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXInformixMetaDataCommandFactory,ZaldeTix.DbxInformixDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
+            this["GetDriverFunc"] = "getSQLDriverINFORMIX";
+            this["LibraryName"] = "dbxinf.dll";
+            this["LibraryNameOsx"] = "libsqlinf.dylib";
+            this["VendorLib"] = "isqlt09a.dll";
+            this["VendorLibWin64"] = "isqlt09a.dll";
+            this["VendorLibOsx"] = "libifcli.dylib";
+            this["HostName"] = "ServerName";
+            this["Database"] = "Database Name";
+            this["User_Name"] = "user";
+            this["Password"] = "password";
             // -1 is the stored default for the blob size. GetBlobSize also falls back to -1 when
             // the text is not an integer.
-            set_Values("MaxBlobSize", "-1");
-            set_Values("ErrorResourceFile", "");
-            set_Values("LocaleCode", "0000");
-            set_Values("IsolationLevel", "ReadCommitted");
+            this["MaxBlobSize"] = "-1";
+            this["ErrorResourceFile"] = "";
+            this["LocaleCode"] = "0000";
+            this["IsolationLevel"] = "ReadCommitted";
             // These defaults are stored as "TrimChar", but the TrimChar property reads and writes
             // "Trim Char", so changing the property leaves this entry as it is.
-            set_Values("TrimChar", "False");
-            set_Values("DelimIdent", "True");
+            this["TrimChar"] = "False";
+            this["DelimIdent"] = "True";
         }
 
         /// <summary>
@@ -92,21 +92,21 @@ namespace ZaldeTix
         private string GetHostName()
         {
             string ao;
-            ao = get_Values("HostName");
+            ao = this["HostName"];
             return ao;
         }
   
         private string GetPassword()
         {
             string ao;
-            ao = get_Values("Password");
+            ao = this["Password"];
             return ao;
         }
   
         private string GetUserName()
         {
             string ao;
-            ao = get_Values("User_Name");
+            ao = this["User_Name"];
             return ao;
         }
 
@@ -117,14 +117,14 @@ namespace ZaldeTix
         private int GetBlobSize()
         {
             int ao;
-            ao = Elrevia.Vcl.Units.SysUtils.StrToIntDef(get_Values("MaxBlobSize"), -1);
+            ao = Elrevia.Vcl.Units.SysUtils.StrToIntDef(this["MaxBlobSize"], -1);
             return ao;
         }
 
         private string GetDatabase()
         {
             string ao;
-            ao = get_Values("Database");
+            ao = this["Database"];
             return ao;
         }
 
@@ -135,7 +135,7 @@ namespace ZaldeTix
         private string GetInformixTransIsolation()
         {
             string ao;
-            ao = get_Values("Informix TransIsolation");
+            ao = this["Informix TransIsolation"];
             return ao;
         }
 
@@ -145,23 +145,23 @@ namespace ZaldeTix
         private bool GetTrimChar()
         {
             bool ao;
-            ao = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(get_Values("Trim Char"), false, false);
+            ao = Elrevia.Vcl.Units.SysUtils.StrToBoolDef(this["Trim Char"], false);
             return ao;
         }
 
         private void SetBlobSize([global::System.Runtime.InteropServices.In] int Value)
         {
-            set_Values("MaxBlobSize", Elrevia.Vcl.Units.SysUtils.IntToStr(Value));
+            this["MaxBlobSize"] = Elrevia.Vcl.Units.SysUtils.IntToStr(Value);
         }
 
         private void SetDatabase([global::System.Runtime.InteropServices.In] string Value)
         {
-            set_Values("Database", Value);
+            this["Database"] = Value;
         }
 
         private void SetInformixTransIsolation([global::System.Runtime.InteropServices.In] string Value)
         {
-            set_Values("Informix TransIsolation", Value);
+            this["Informix TransIsolation"] = Value;
         }
 
         /// <summary>
@@ -169,22 +169,22 @@ namespace ZaldeTix
         /// </summary>
         private void SetTrimChar([global::System.Runtime.InteropServices.In] bool Value)
         {
-            set_Values("Trim Char", Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true));
+            this["Trim Char"] = Elrevia.Vcl.Units.SysUtils.BoolToStr(Value, true);
         }
   
         private void SetHostName([global::System.Runtime.InteropServices.In] string Value)
         {
-            set_Values("HostName", Value);
+            this["HostName"] = Value;
         }
   
         private void SetPassword([global::System.Runtime.InteropServices.In] string Value)
         {
-            set_Values("Password", Value);
+            this["Password"] = Value;
         }
   
         private void SetUserName([global::System.Runtime.InteropServices.In] string Value)
         {
-            set_Values("User_Name", Value);
+            this["User_Name"] = Value;
         }
   
         [global::System.ComponentModel.Browsable(true)]
@@ -326,7 +326,7 @@ namespace ZaldeTix.Units
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXCommonResStrs).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::ZaldeTix.Units.DBXPlatform).TypeHandle);
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Units.Classes).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Elrevia.Vcl.Classes.Unit).TypeHandle);
             Initialization();
         }
 

@@ -7,9 +7,9 @@ using ZaldeTix.Units;
 namespace ZaldeTix
 {
 [TUnitNameAttribute("ZaldeTix.DBXInformixMetaDataReader")]
-public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
+public partial class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
 {
-  public class TDBXInformixColumnsCursor: TDBXCustomMetaDataTable
+  public partial class TDBXInformixColumnsCursor: TDBXCustomMetaDataTable
   {
     internal TDBXInformixCustomMetaDataReader FReader;
     internal System.Int16 FColType;
@@ -29,14 +29,14 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     internal const System.Byte ColumnsDefaultType = (System.Byte)8;
     internal const System.Byte ColumnsDefaultValue = (System.Byte)9;
     [TIdentifierAttribute("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
       if (!Disposed_)
       {
         object Row = FRow;
         Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Row);
         FRow = Row as TDBXSingleValueRow;
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }
@@ -53,22 +53,22 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
       {
         // The row ordinals here differ from the source ordinals held in the Columns* constants.
         // Output slot 4 receives the type name, even though source column 4 is the raw coltype.
-        FRow.get_Value(4).AsString = ComputeTypeName();
-        FRow.get_Value(8).AsString = ComputeDefaultValue();
-        FRow.get_Value(5).AsInt32 = ComputePrecision();
+        FRow[4].AsString = ComputeTypeName();
+        FRow[8].AsString = ComputeDefaultValue();
+        FRow[5].AsInt32 = ComputePrecision();
         if (HasScale())
         {
-          FRow.get_Value(6).AsInt32 = ComputeScale();
+          FRow[6].AsInt32 = ComputeScale();
         }
         else
         {
           // ComputeScale still runs even though its value is nulled straight after, so a non-null
           // scale is only reported for DECIMAL and MONEY.
-          FRow.get_Value(6).AsInt32 = ComputeScale();
-          FRow.get_Value(6).SetNull();
+          FRow[6].AsInt32 = ComputeScale();
+          FRow[6].SetNull();
         }
-        FRow.get_Value(9).AsBoolean = ComputeNullable();
-        FRow.get_Value(10).AsBoolean = ComputeAutoIncrement();
+        FRow[9].AsBoolean = ComputeNullable();
+        FRow[10].AsBoolean = ComputeAutoIncrement();
       }
       return Result;
     }
@@ -82,7 +82,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     {
       TDBXWritableValue Result = default(TDBXWritableValue);
       if ((Ordinal >= 4 && Ordinal <= 6) || (Ordinal >= 8 && Ordinal <= 10))
-        Result = FRow.get_Value(Ordinal);
+        Result = FRow[Ordinal];
       else
         Result = base.GetWritableValue(Ordinal);
       return Result;
@@ -95,8 +95,8 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     {
       if (FColType == -32768)
       {
-        FColType = FCursor.get_Value(4).AsInt16;
-        FColLength = FCursor.get_Value(6).AsInt16;
+        FColType = FCursor[4].AsInt16;
+        FColLength = FCursor[6].AsInt16;
         FDefaultType = GetAsString(FCursor, 8,null);
         FDefaultValue = GetAsString(FCursor, 9,null);
         FExtendedName = GetAsString(FCursor, 5,null);
@@ -384,21 +384,21 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
   /// Expands each index row into one output row per key column. A row holds up to 16 key slots, and
   /// the first null slot ends that row's keys.
   /// </summary>
-  public class TDBXInformixIndexColumnsCursor: TDBXCustomMetaDataTable
+  public partial class TDBXInformixIndexColumnsCursor: TDBXCustomMetaDataTable
   {
     internal System.Int32 FKeyIndex;
     internal TDBXSingleValueRow FRow;
     internal const System.Byte KeyCount = (System.Byte)16;
     internal const System.UInt16 DefaultColumnSize = (System.UInt16)256;
     [TIdentifierAttribute("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
       if (!Disposed_)
       {
         object Row = FRow;
         Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Row);
         FRow = Row as TDBXSingleValueRow;
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }
@@ -420,19 +420,19 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
             }
             FKeyIndex = 0;
           }
-          if (FCursor.get_Value(IndexOfColumnName(FKeyIndex)).IsNull())
+          if (FCursor[IndexOfColumnName(FKeyIndex)].IsNull())
             FKeyIndex = 16;
         }
       }
       while (!(FKeyIndex < 16));
-      if (FCursor.get_Value(IndexOfColumnName(FKeyIndex)).IsNull())
-        FRow.get_Value(4).SetNull();
+      if (FCursor[IndexOfColumnName(FKeyIndex)].IsNull())
+        FRow[4].SetNull();
       else
-        FRow.get_Value(4).AsString = FCursor.get_Value(IndexOfColumnName(FKeyIndex)).AsString;
-      FRow.get_Value(5).AsInt32 = FKeyIndex + 1;
+        FRow[4].AsString = FCursor[IndexOfColumnName(FKeyIndex)].AsString;
+      FRow[5].AsInt32 = FKeyIndex + 1;
       // The column just before each key name holds a sort value, and a non-negative value is
       // reported as ascending.
-      FRow.get_Value(6).AsBoolean = FCursor.get_Value(IndexOfColumnName(FKeyIndex) - 1).AsInt32 >= 0;
+      FRow[6].AsBoolean = FCursor[IndexOfColumnName(FKeyIndex) - 1].AsInt32 >= 0;
       Result = true;
       return Result;
     }
@@ -455,7 +455,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     {
       TDBXWritableValue Result = default(TDBXWritableValue);
       if (Ordinal >= 4 && Ordinal <= 6)
-        Result = FRow.get_Value(Ordinal);
+        Result = FRow[Ordinal];
       else
         Result = base.GetWritableValue(Ordinal);
       return Result;
@@ -476,21 +476,21 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
   /// Expands each foreign-key row into one row per column pair. A row holds up to 16 pairs, and the
   /// first null foreign column ends them.
   /// </summary>
-  public class TDBXInformixForeignKeyColumnsCursor: TDBXCustomMetaDataTable
+  public partial class TDBXInformixForeignKeyColumnsCursor: TDBXCustomMetaDataTable
   {
     public TDBXSingleValueRow FRow;
     internal System.Int32 FKeyIndex;
     internal const System.Byte KeyCount = (System.Byte)16;
     internal const System.UInt16 DefaultColumnSize = (System.UInt16)256;
     [TIdentifierAttribute("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
       if (!Disposed_)
       {
         object Row = FRow;
         Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Row);
         FRow = Row as TDBXSingleValueRow;
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }
@@ -510,14 +510,14 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
             }
             FKeyIndex = 0;
           }
-          if (FCursor.get_Value(IndexOfForeignKeyColumnName(FKeyIndex)).IsNull())
+          if (FCursor[IndexOfForeignKeyColumnName(FKeyIndex)].IsNull())
             FKeyIndex = 16;
         }
       }
       while (!(FKeyIndex != 16));
-      FRow.get_Value(4).SetValue(FCursor.get_Value(IndexOfForeignKeyColumnName(FKeyIndex)));
-      FRow.get_Value(9).SetValue(FCursor.get_Value(IndexOfPrimaryKeyColumnName(FKeyIndex)));
-      FRow.get_Value(10).AsInt32 = FKeyIndex + 1;
+      FRow[4].SetValue(FCursor[IndexOfForeignKeyColumnName(FKeyIndex)]);
+      FRow[9].SetValue(FCursor[IndexOfPrimaryKeyColumnName(FKeyIndex)]);
+      FRow[10].AsInt32 = FKeyIndex + 1;
       Result = true;
       return Result;
     }
@@ -540,7 +540,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     {
       TDBXWritableValue Result = default(TDBXWritableValue);
       if (Ordinal == 4 || Ordinal == 9 || Ordinal == 10)
-        Result = FRow.get_Value(Ordinal);
+        Result = FRow[Ordinal];
       else
         Result = base.GetWritableValue(Ordinal);
       return Result;
@@ -563,7 +563,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     }
   }
 
-  public class TInformixParameter
+  public partial class TInformixParameter
   {
     public string FName;
     public string FTypeName;
@@ -579,7 +579,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
   /// Reads procedure source text line by line, parses it into parameters and returns them one per
   /// row. When a parameter name is given, only rows with that exact name are returned.
   /// </summary>
-  public class TDBXInformixProcedureParametersCursor: TDBXCustomMetaDataTable
+  public partial class TDBXInformixProcedureParametersCursor: TDBXCustomMetaDataTable
   {
     internal TDBXInformixCustomMetaDataReader FReader;
     internal string FParameterName;
@@ -600,7 +600,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     internal TDBXSingleValueRow FRow;
     internal const System.Byte LineNumberOrdinal = (System.Byte)6;
     [TIdentifierAttribute("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
       if (!Disposed_)
       {
@@ -620,7 +620,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
         object Row = FRow;
         Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Row);
         FRow = Row as TDBXSingleValueRow;
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }
@@ -675,29 +675,29 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
             Result = false;
             break;
           }
-          LineNumber = FCursor.get_Value(6).AsInt32;
+          LineNumber = FCursor[6].AsInt32;
           CurrentLine = LineNumber - 1;
-          FProcedureType = FCursor.get_Value(3).AsString;
-          FIsCatalogNameNull = FCursor.get_Value(0).IsNull();
-          FIsSchemaNameNull = FCursor.get_Value(1).IsNull();
-          FIsProcedureNameNull = FCursor.get_Value(2).IsNull();
+          FProcedureType = FCursor[3].AsString;
+          FIsCatalogNameNull = FCursor[0].IsNull();
+          FIsSchemaNameNull = FCursor[1].IsNull();
+          FIsProcedureNameNull = FCursor[2].IsNull();
           if (!FIsCatalogNameNull)
-            FCatalogName = FCursor.get_Value(0).AsString;
+            FCatalogName = FCursor[0].AsString;
           if (!FIsSchemaNameNull)
-            FSchemaName = FCursor.get_Value(1).AsString;
+            FSchemaName = FCursor[1].AsString;
           if (!FIsProcedureNameNull)
-            FProcedureName = FCursor.get_Value(2).AsString;
+            FProcedureName = FCursor[2].AsString;
           // Appends lines while the line number keeps rising. A line number that does not exceed
           // the previous one marks the start of the next procedure's source, and that row stays
           // current for the next pass.
           while (FBeforeEnd && LineNumber > CurrentLine)
           {
-            FBuffer.Append(FCursor.get_Value(4).AsString);
+            FBuffer.Append(FCursor[4].AsString);
             FBeforeEnd = FCursor.Next();
             if (FBeforeEnd)
             {
               CurrentLine = LineNumber;
-              LineNumber = FCursor.get_Value(6).AsInt32;
+              LineNumber = FCursor[6].AsInt32;
             }
           }
           // ComputeParams resets FParameterIndex to 0, so the loop above then scans the new
@@ -721,7 +721,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
     protected internal override TDBXWritableValue GetWritableValue(System.Int32 Ordinal)
     {
       TDBXWritableValue Result = default(TDBXWritableValue);
-      Result = FRow.get_Value(Ordinal);
+      Result = FRow[Ordinal];
       return Result;
     }
     internal void SetValues()
@@ -730,54 +730,54 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
       {
         // With no current parameter, every output column is nulled.
         for (int SourceOrdinal = 0; SourceOrdinal <= (FColumns != null ? FColumns.Length : 0) - 1; SourceOrdinal++)
-          FRow.get_Value(SourceOrdinal).SetNull();
+          FRow[SourceOrdinal].SetNull();
       }
       else
       {
         if (FIsCatalogNameNull)
-          FRow.get_Value(0).SetNull();
+          FRow[0].SetNull();
         else
-          FRow.get_Value(0).AsString = FCatalogName;
+          FRow[0].AsString = FCatalogName;
         if (FIsSchemaNameNull)
-          FRow.get_Value(1).SetNull();
+          FRow[1].SetNull();
         else
-          FRow.get_Value(1).AsString = FSchemaName;
+          FRow[1].AsString = FSchemaName;
         if (FIsProcedureNameNull)
-          FRow.get_Value(2).SetNull();
+          FRow[2].SetNull();
         else
-          FRow.get_Value(2).AsString = FProcedureName;
+          FRow[2].AsString = FProcedureName;
         if (DBXPlatform.StringIsNil(FParameter.FName))
-          FRow.get_Value(3).SetNull();
+          FRow[3].SetNull();
         else
-          FRow.get_Value(3).AsString = FParameter.FName;
+          FRow[3].AsString = FParameter.FName;
         if (DBXPlatform.StringIsNil(FParameter.FMode))
-          FRow.get_Value(4).SetNull();
+          FRow[4].SetNull();
         else
-          FRow.get_Value(4).AsString = FParameter.FMode;
+          FRow[4].AsString = FParameter.FMode;
         if (DBXPlatform.StringIsNil(FParameter.FTypeName))
-          FRow.get_Value(5).SetNull();
+          FRow[5].SetNull();
         else
-          FRow.get_Value(5).AsString = FParameter.FTypeName;
+          FRow[5].AsString = FParameter.FTypeName;
         if (FParameter.FDataType == null)
         {
-          FRow.get_Value(11).SetNull();
-          FRow.get_Value(12).SetNull();
-          FRow.get_Value(13).SetNull();
-          FRow.get_Value(14).SetNull();
-          FRow.get_Value(10).SetNull();
+          FRow[11].SetNull();
+          FRow[12].SetNull();
+          FRow[13].SetNull();
+          FRow[14].SetNull();
+          FRow[10].SetNull();
         }
         else
         {
-          FRow.get_Value(11).AsBoolean = FParameter.FDataType.FixedLength;
-          FRow.get_Value(12).AsBoolean = FParameter.FDataType.Unicode;
-          FRow.get_Value(13).AsBoolean = FParameter.FDataType.Long;
-          FRow.get_Value(14).AsBoolean = FParameter.FDataType.Unsigned;
-          FRow.get_Value(10).AsInt32 = FParameter.FDataType.DbxDataType;
+          FRow[11].AsBoolean = FParameter.FDataType.FixedLength;
+          FRow[12].AsBoolean = FParameter.FDataType.Unicode;
+          FRow[13].AsBoolean = FParameter.FDataType.Long;
+          FRow[14].AsBoolean = FParameter.FDataType.Unsigned;
+          FRow[10].AsInt32 = FParameter.FDataType.DbxDataType;
         }
-        FRow.get_Value(6).AsInt32 = FParameter.FPrecision;
-        FRow.get_Value(7).AsInt32 = FParameter.FScale;
-        FRow.get_Value(8).AsInt32 = FParameter.FOrdinal;
-        FRow.get_Value(9).AsBoolean = true;
+        FRow[6].AsInt32 = FParameter.FPrecision;
+        FRow[7].AsInt32 = FParameter.FScale;
+        FRow[8].AsInt32 = FParameter.FOrdinal;
+        FRow[9].AsBoolean = true;
       }
     }
     internal void ComputeParams()
@@ -880,7 +880,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
   internal TDBXDataTypeDescription[] FAlltypes;
   internal string FQuoteChar;
   [TIdentifierAttribute("Destroy")]
-  public override void Destroy()
+  public override void Dispose()
   {
     if (!Disposed_)
     {
@@ -888,7 +888,7 @@ public class TDBXInformixCustomMetaDataReader: TDBXBaseMetaDataReader
       object Scanner = FScanner;
       Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref Scanner);
       FScanner = Scanner as TDBXSqlScanner;
-      base.Destroy();
+      base.Dispose();
       Disposed_ = true;
     }
   }

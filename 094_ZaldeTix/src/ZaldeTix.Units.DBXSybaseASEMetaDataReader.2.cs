@@ -2,7 +2,7 @@ using ZaldeTix;
 
 namespace ZaldeTix {
     [Elrevia.Delphi.TUnitNameAttribute(@"ZaldeTix.DBXSybaseASEMetaDataReader")]
-    public class TDBXSybaseASEMetaDataReader : TDBXSybaseASECustomMetaDataReader {
+    public partial class TDBXSybaseASEMetaDataReader : TDBXSybaseASECustomMetaDataReader {
         static TDBXSybaseASEMetaDataReader() {
             // Forces the static constructor of the unit type to run before this class is used, so
             // its setup runs first regardless of which type is touched first.

@@ -8,12 +8,12 @@ using System.Runtime.InteropServices;
 
 namespace ZaldeTix {
   [TUnitNameAttribute("ZaldeTix.DBXSybaseASEMetaDataReader")]
-  public abstract class TDBXSybaseASECustomMetaDataReader : TDBXBaseMetaDataReader {
+  public abstract partial class TDBXSybaseASECustomMetaDataReader : TDBXBaseMetaDataReader {
     /// <summary>
     /// Turns each foreign key row into one row per key column, taking referencing names from the
     /// first query and referenced names from the second.
     /// </summary>
-    public class TDBXSybaseASEForeignKeyColumnsCursor : TDBXCustomMetaDataTable {
+    public partial class TDBXSybaseASEForeignKeyColumnsCursor : TDBXCustomMetaDataTable {
       internal TDBXTable FCursor2;
       internal int FKeyIndex;
       internal int FKeyColumnCount;
@@ -21,7 +21,7 @@ namespace ZaldeTix {
       internal const byte OrdinalKeyColumnCount = 10;
       internal const byte OrdinalFirstColumn = 11;
       [TIdentifierAttribute("Destroy")]
-      public override void Destroy() {
+      public override void Dispose() {
         if (!Disposed_) {
           object TempRow = FRow;
           SysUtils.FreeAndNil(ref TempRow);
@@ -29,7 +29,7 @@ namespace ZaldeTix {
           object TempCursor2 = FCursor2;
           SysUtils.FreeAndNil(ref TempCursor2);
           FCursor2 = TempCursor2 as TDBXTable;
-          base.Destroy();
+          base.Dispose();
           Disposed_ = true;
         };
       }
@@ -54,25 +54,25 @@ namespace ZaldeTix {
             FKeyIndex = 0;
             // Each server row carries its key column count at ordinal 10 and the column names from
             // ordinal 11 on, so one server row yields that many output rows.
-            FKeyColumnCount = FCursor.get_Value(10).AsInt32;
+            FKeyColumnCount = FCursor[10].AsInt32;
           }
         }
         while (!(FKeyIndex < FKeyColumnCount));
         // A null name in either cursor is passed on as null rather than as an empty string.
-        if (FCursor.get_Value(11 + FKeyIndex).IsNull()) {
-          FRow.get_Value(4).SetNull();
+        if (FCursor[11 + FKeyIndex].IsNull()) {
+          FRow[4].SetNull();
         } else {
-          FRow.get_Value(4).AsString = FCursor.get_Value(11 + FKeyIndex).AsString;
+          FRow[4].AsString = FCursor[11 + FKeyIndex].AsString;
         }
         ;
-        if (FCursor2.get_Value(11 + FKeyIndex).IsNull()) {
-          FRow.get_Value(9).SetNull();
+        if (FCursor2[11 + FKeyIndex].IsNull()) {
+          FRow[9].SetNull();
         } else {
-          FRow.get_Value(9).AsString = FCursor2.get_Value(11 + FKeyIndex).AsString;
+          FRow[9].AsString = FCursor2[11 + FKeyIndex].AsString;
         }
         ;
         // Gives the 1-based position of the column within its key, so index 0 becomes position 1.
-        FRow.get_Value(10).AsInt32 = FKeyIndex + 1;
+        FRow[10].AsInt32 = FKeyIndex + 1;
         OutGoingResult = true;
         return OutGoingResult;
       } // of function Next
@@ -87,7 +87,7 @@ namespace ZaldeTix {
         // Ordinals 4, 9 and 10 are built per key column in FRow; every other value comes straight
         // from the current row of the first cursor.
         if (Ordinal == 4 || Ordinal == 9 || Ordinal == 10) {
-          OutGoingResult = FRow.get_Value(Ordinal);
+          OutGoingResult = FRow[Ordinal];
         } else {
           OutGoingResult = base.GetWritableValue(Ordinal);
         }

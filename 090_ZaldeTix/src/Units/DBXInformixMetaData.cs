@@ -25,7 +25,7 @@ namespace ZaldeTix.Units
         /// </summary>
         public static void Finalization()
         {
-            global::ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(global::ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Informix Dynamic Server", (global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
+            global::ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Informix Dynamic Server", (global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace ZaldeTix.Units
         /// </summary>
         public static void Initialization()
         {
-            global::ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(global::ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Informix Dynamic Server", (global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
+            global::ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(null, "Informix Dynamic Server", (global::Elrevia.Delphi.ClassReference) ZaldeTix.TDBXInformixMetaDataWriter.e.y);
         }
 
     }

@@ -104,14 +104,14 @@ namespace ZaldeTix.Units
  {
   // The dialect key "Sybase SQL Server" must match the string passed to RegisterWriter below, or
   // the unregister finds no entry.
-  ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
+  ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
 
  }
   public static void Initialization()
  {
   // Writers are looked up by this dialect string, so renaming it breaks SQL generation for every
   // connection that reports this dialect.
-  ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
+  ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(null, "Sybase SQL Server", (Elrevia.Delphi.ClassReference)ZaldeTix.TDBXSybaseASEMetaDataWriter.e.u);
 
  }
 	}
@@ -130,7 +130,7 @@ namespace ZaldeTix.Units
   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommonResStrs).TypeHandle);
   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXPlatform).TypeHandle);
   System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+  System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
   Initialization();
 
  }
@@ -295,10 +295,10 @@ namespace ZaldeTix
 			// takes the type first and the expression second.
 			Buffer.Append("CONVERT");
 			Buffer.Append('(');
-			MakeSqlDataType(Buffer, Column.get_Value(4).AsString, ((TDBXTableRow)(Column)));
+			MakeSqlDataType(Buffer, Column[4].AsString, ((TDBXTableRow)(Column)));
 			Buffer.Append(',');
 			Buffer.Append(' ');
-			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo.get_Value(3))).GetWideString(null));
+			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo[3])).GetWideString(null));
 			Buffer.Append(')');
 		}
 		
@@ -315,9 +315,9 @@ namespace ZaldeTix
 			// "orders"."ix_date";". Value 2 is the table part and value 3 is the index part.
 			Buffer.Append("INDEX");
 			Buffer.Append(' ');
-			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo.get_Value(2))).GetWideString(null));
+			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo[2])).GetWideString(null));
 			Buffer.Append('.');
-			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo.get_Value(3))).GetWideString(null));
+			MakeSqlIdentifier(Buffer, ((TDBXValue)(ColInfo[3])).GetWideString(null));
 			Buffer.Append(';');
 			Buffer.Append('\n');
 		}
@@ -616,7 +616,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values("HostName");
+			result = this["HostName"];
 			return result;
 		}
 		
@@ -624,7 +624,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values("Password");
+			result = this["Password"];
 			return result;
 		}
 		
@@ -632,7 +632,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values("User_Name");
+			result = this["User_Name"];
 			return result;
 		}
 		
@@ -642,7 +642,7 @@ namespace ZaldeTix
 			
 			// A missing or non-numeric MaxBlobSize reads as -1, the same value the constructor
 			// seeds.
-			result = SysUtils.StrToIntDef(base.get_Values("MaxBlobSize"), -1);
+			result = SysUtils.StrToIntDef(this["MaxBlobSize"], -1);
 			return result;
 		}
 		
@@ -650,7 +650,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values("Database");
+			result = this["Database"];
 			return result;
 		}
 		
@@ -661,7 +661,7 @@ namespace ZaldeTix
 			// A missing or non-numeric value reads as 512. Because the constructor seeds only
 			// "TDSPacketSize" and not "TDS Packet Size", this getter returns 512 until the setter
 			// is called.
-			result = SysUtils.StrToIntDef(base.get_Values(@"TDS Packet Size"), 512);
+			result = SysUtils.StrToIntDef(this[@"TDS Packet Size"], 512);
 			return result;
 		}
 		
@@ -669,7 +669,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values(@"ASE TransIsolation");
+			result = this[@"ASE TransIsolation"];
 			return result;
 		}
 		
@@ -677,7 +677,7 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values(@"Client AppName");
+			result = this[@"Client AppName"];
 			return result;
 		}
 		
@@ -685,55 +685,55 @@ namespace ZaldeTix
 		{
 			string result = default(string);
 			
-			result = base.get_Values(@"Client HostName");
+			result = this[@"Client HostName"];
 			return result;
 		}
 		
 		private void SetClientAppName ([In] string Value)
 		{
-			base.set_Values(@"Client AppName", Value);
+			this[@"Client AppName"] = Value;
 		}
 		
 		private void SetClientHostName ([In] string Value)
 		{
-			base.set_Values(@"Client HostName", Value);
+			this[@"Client HostName"] = Value;
 		}
 		
 		private void SetTDSPacketSize ([In] int Value)
 		{
 			// The int is stored as its decimal text, for example 4096 becomes "4096", so that it
 			// round-trips through StrToIntDef.
-			base.set_Values(@"TDS Packet Size", SysUtils.IntToStr(Value));
+			this[@"TDS Packet Size"] = SysUtils.IntToStr(Value);
 		}
 		
 		private void SetBlobSize ([In] int Value)
 		{
-			base.set_Values("MaxBlobSize", SysUtils.IntToStr(Value));
+			this["MaxBlobSize"] = SysUtils.IntToStr(Value);
 		}
 		
 		private void SetDatabase ([In] string Value)
 		{
-			base.set_Values("Database", Value);
+			this["Database"] = Value;
 		}
 		
 		private void SetSybaseASETransIsolation ([In] string Value)
 		{
-			base.set_Values(@"ASE TransIsolation", Value);
+			this[@"ASE TransIsolation"] = Value;
 		}
 		
 		private void SetHostName ([In] string Value)
 		{
-			base.set_Values("HostName", Value);
+			this["HostName"] = Value;
 		}
 		
 		private void SetPassword ([In] string Value)
 		{
-			base.set_Values("Password", Value);
+			this["Password"] = Value;
 		}
 		
 		private void SetUserName ([In] string Value)
 		{
-			base.set_Values("User_Name", Value);
+			this["User_Name"] = Value;
 		}
 
   static TDBXSybaseASEProperties ()
@@ -745,33 +745,33 @@ namespace ZaldeTix
 		
 		public TDBXSybaseASEProperties(TDBXContext DBXContext) : base(DBXContext)
 		{
-			base.set_Values("DriverUnit", "DbxSybaseASE");
+			this["DriverUnit"] = "DbxSybaseASE";
 			// The loader entries name the native package and the managed assembly. The version
 			// text must stay in step with the deployed binaries, or loading the driver fails.
-			base.set_Values("DriverPackageLoader", "TDBXDynalinkDriverLoader,DBXSybaseASEDriver170.bpl");
+			this["DriverPackageLoader"] = "TDBXDynalinkDriverLoader,DBXSybaseASEDriver170.bpl";
 			// The public key token is computed at run time, so the assembly name matches whichever
 			// signing key the platform assembly carries.
-			base.set_Values("DriverAssemblyLoader", "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken="+ TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-			base.set_Values("MetaDataPackageLoader", "TDBXSybaseASEMetaDataCommandFactory,DbxSybaseASEDriver170.bpl");
-			base.set_Values("MetaDataAssemblyLoader", "ZaldeTix.TDBXSybaseASEMetaDataCommandFactory,ZaldeTix.DbxSybaseASEDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken="+ TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
-			base.set_Values("GetDriverFunc", "getSQLDriverASE");
-			base.set_Values("LibraryName", "dbxase.dll");
+			this["DriverAssemblyLoader"] = "ZaldeTix.TDBXDynalinkDriverLoader,ZaldeTix.DbxCommonDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken="+ TDBXPlatform.GetPublicKeyToken(null);
+			this["MetaDataPackageLoader"] = "TDBXSybaseASEMetaDataCommandFactory,DbxSybaseASEDriver170.bpl";
+			this["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXSybaseASEMetaDataCommandFactory,ZaldeTix.DbxSybaseASEDriver,Version=17.0.0.0,Culture=neutral,PublicKeyToken="+ TDBXPlatform.GetPublicKeyToken(null);
+			this["GetDriverFunc"] = "getSQLDriverASE";
+			this["LibraryName"] = "dbxase.dll";
 			// The client libraries are listed separated by semicolons. VendorLibWin64 gives the
 			// 64-bit names used by 64-bit processes.
-			base.set_Values("VendorLib", "libct.dll;libcs.dll");
-			base.set_Values("VendorLibWin64", "libct64.dll;libcs64.dll");
-			base.set_Values("HostName", "ServerName");
-			base.set_Values("Database", "Database Name");
-			base.set_Values("User_Name", "user");
-			base.set_Values("Password", "password");
-			base.set_Values("MaxBlobSize", "-1");
+			this["VendorLib"] = "libct.dll;libcs.dll";
+			this["VendorLibWin64"] = "libct64.dll;libcs64.dll";
+			this["HostName"] = "ServerName";
+			this["Database"] = "Database Name";
+			this["User_Name"] = "user";
+			this["Password"] = "password";
+			this["MaxBlobSize"] = "-1";
 			// An empty ErrorResourceFile value still creates the key, so lookups find it.
-			base.set_Values("ErrorResourceFile", "");
-			base.set_Values("LocaleCode", "0000");
-			base.set_Values("IsolationLevel", "ReadCommitted");
-			base.set_Values("TDSPacketSize", "512");
-			base.set_Values("ClientHostName", "");
-			base.set_Values("ClientAppName", "");
+			this["ErrorResourceFile"] = "";
+			this["LocaleCode"] = "0000";
+			this["IsolationLevel"] = "ReadCommitted";
+			this["TDSPacketSize"] = "512";
+			this["ClientHostName"] = "";
+			this["ClientAppName"] = "";
 			return;
 		}
 

@@ -1,0 +1,37 @@
+using System.Runtime.CompilerServices;
+using System.Text;
+using ZaldeTix;
+using Xunit;
+
+namespace Elrevia.Tests.P090
+{
+    public class InformixDdlTests
+    {
+        [Fact]
+        public void TheRegisteredInformixWriterWritesADecimalAsMoney()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXInformixMetaData).TypeHandle);
+            TDBXMetaDataWriter Writer = TDBXMetaDataWriterFactory.CreateWriter(null, "Informix Dynamic Server");
+            Writer.Context = new TADOProviderContext();
+            TDBXTablesTableStorage Table = new TDBXTablesTableStorage();
+            Table.Insert();
+            Table.TableName = "CUSTOMER";
+            Table.Post();
+            TDBXColumnsTableStorage Columns = new TDBXColumnsTableStorage();
+            TDBXInt32Column Id = new TDBXInt32Column("ID");
+            Id.Nullable = false;
+            TDBXMetaDataColumn[] Parts = { Id, new TDBXDecimalColumn("BALANCE", 10, 2) };
+            for (int I = 0; I < Parts.Length; I++)
+            {
+                Columns.Insert();
+                Parts[I].CopyColumnToTableStorage(Columns);
+                Columns.ColumnOrdinal = I + 1;
+                Columns.Post();
+            }
+            StringBuilder Sql = new StringBuilder();
+            Table.First();
+            Writer.MakeSqlCreate(Sql, Table, Columns);
+            Assert.Equal("CREATE TABLE CUSTOMER(\n  ID INTEGER NOT NULL,\n  BALANCE MONEY(10,2));\n", Sql.ToString());
+        }
+    }
+}
