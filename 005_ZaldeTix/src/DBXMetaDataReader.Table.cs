@@ -9,6 +9,9 @@ using Elrevia.Vcl.Units;
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("092_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("089_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("093_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("090_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("094_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("046_ZaldeTix")]
 
 namespace ZaldeTix
 {
@@ -52,7 +55,22 @@ namespace ZaldeTix
 		public override bool First() { return FCursor.First(); }
 		public override bool Next() { return FCursor.Next(); }
 		public override void Close() { if (FCursor != null) { FCursor.Close(); } }
-		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal) { return FCursor[Ordinal]; }
+		/// <summary>A collection's column that the query gives none of (a MySQL column's MaxInline ...) is null.</summary>
+		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal)
+		{
+			if (FColumns == null || Ordinal < FCursor.Columns.Length || Ordinal >= FColumns.Length)
+				return FCursor[Ordinal];
+			if (FNullRow == null)
+			{
+				FNullRow = new TDBXSingleValueRow();
+				FNullRow.Columns = CopyColumns();
+			}
+			FNullRow[Ordinal].SetNull();
+			return FNullRow[Ordinal];
+		}
+		private TDBXSingleValueRow FNullRow;
+		/// <summary>A cursor's value as text, or Default where it is null (the Informix cursors').</summary>
+		protected internal static string GetAsString(TDBXTable Cursor, int Ordinal, string Default) => Cursor[Ordinal].IsNull() ? Default : Cursor[Ordinal].AsString;
 		protected internal override TDBXValueType[] GetColumns()
 		{
 			// Sizes are fixed on the first read of Columns, from the cursor's own columns (ported

@@ -140,6 +140,8 @@ namespace IdeHost
             new object[] { "design-registrations", "[package.dll ...]: the design packages (087's standard and system pages when none is named) loaded through the component registry and registered; each component made, its component editor and its properties' package editors listed (087, 072)", (Job)Jobs087Packages.DesignRegistrations },
             new object[] { "dbx-pool", "folder [connection user password]: a connection whose DelegateConnection is on the pool driver (DBXPool) opened by name through the factory; the pools listed (GetPools), the connection given back and opened again from the pool, a second beside it (005)", (Job)Jobs005.Pool },
             new object[] { "dbx-trace", "folder [connection \"sql\" id]: a connection whose DelegateConnection is on the trace driver (DBXTrace) opened by name; a query with an integer parameter run and its rows printed; the trace written to the trace connection's TraceFile (printed) or the console (005)", (Job)Jobs005.Trace },
+            new object[] { "ado-dbx-mysql", "folder \"connection string\": the ADO.NET provider over the MySQL driver against MariaDB: a command with a parameter and its data reader, a data adapter filling a data set, the command builder writing a change back, one transaction committed and one rolled back (080, 091)", (Job)Jobs091.Ado },
+            new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
         };
 
         [STAThread]
