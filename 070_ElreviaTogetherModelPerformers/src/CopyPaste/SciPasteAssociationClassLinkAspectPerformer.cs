@@ -8,18 +8,13 @@ using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess; //SciHelper
-using Elrevia.Together.ModelBasics.Basics;
 using Elrevia.Together.ModelBasics.BasicPerformers;
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.Project;
 
 using Elrevia.Together.OpenAPI3.Model;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
-using Elrevia.Together.OpenAPI3.Model.Elements.Implementation;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.Project2.Persistence;
-using Elrevia.Together.Project2.Description;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 
@@ -74,7 +69,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
 	      	  // The pasted link is found through the aspect child of the pasted class, not created
 	      	  // here.
 	      	  if(ent.getUniqueName().getMetaclass() == "AssociationClassConnectorAspect") {
-	      	  	pastedAssociationClass = ((Link)ent).Destination as Entity;
+	      	  	pastedAssociationClass = ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)ent).Destination as Entity;
               pastedDecorator = pastedAssociationClass;
 	      	  	break;
 	      	  }
@@ -126,7 +121,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
             // node.
             SciElement associationClass = ((Element)subjectNode).getObjectPropertyValue("SciElement") as SciElement;
             if (associationClass != null) {
-              result = SciUinDescriptorAdapter.a(associationClass, (string)null);
+              result = SciUinDescriptorAdapter.CreateAssociationClassLinkAspectUNDescriptor(associationClass, (string)null);
             }
           }
         }

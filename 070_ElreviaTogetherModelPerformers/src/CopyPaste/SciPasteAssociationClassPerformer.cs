@@ -2,6 +2,8 @@ using System;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.InternalAPI.Diagnostics;
 
 using Elrevia.SCI;
@@ -43,7 +45,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
                         Entity linkEntity = children.next();
                         if (linkEntity.getUniqueName().getMetaclass() == "AssociationClassConnectorAspect")
                         {
-                            container2 = ((Link)linkEntity).Destination as Entity;
+                            container2 = ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link)linkEntity).Destination as Entity;
                             // Only the first connector aspect is taken.
                             break;
                         }

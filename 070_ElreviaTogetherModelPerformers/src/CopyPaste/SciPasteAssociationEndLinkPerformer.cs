@@ -2,15 +2,12 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 
-using Elrevia.Together.ModelBasics.Performers;
 using Elrevia.Together.ModelPerformers.Basics;
 
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.InternalAPI.Diagnostics;
-using Elrevia.Together.InternalAPI.Connectivity.MsgBox;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
-using Elrevia.Together.OpenAPI3.Model.Exceptions;
 
 using Elrevia.SCI;
 

@@ -2,7 +2,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 
-using Elrevia.Together.ModelBasics.Performers;
 using Elrevia.Together.ModelPerformers.Basics;
 
 using Elrevia.SCI;
@@ -38,7 +37,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
 				// kinds of input.
 				Entity source = (element is Reference) ? ((Reference)element).getEntity() :
                                                             element as Entity;
-                if( ModelAccess.getInstance().getCopyHelper().CanMoveTo( ((Link) source).Source, container, template ) )
+                if( ModelAccess.getInstance().getCopyHelper().CanMoveTo( ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) source).Source, container, template ) )
                     canMove = true;
             }
             return canMove;

@@ -1,6 +1,7 @@
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using Elrevia.Together.OpenAPI3.Model.Utils;
+using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.ModelPerformers.Basics;
 
 using Elrevia.SCI;

@@ -16,10 +16,10 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
         {
             bool canMove = false;
 			Entity link = ModelSearchHelper.GetEntity(element);
-            if( ((Link) link).Destination != container )
+            if( ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) link).Destination != container )
             {
                 Entity templateForChild = TemplateHelper.CreateTemplateForLink(
-                    container, ((Link) link).Destination as Entity );
+                    container, ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) link).Destination as Entity );
 
                 if( ((Container) container).canCreateChildEntity( link.getUniqueName().getMetaclass(), templateForChild ) )
                     canMove = true;
@@ -32,7 +32,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
 	        Entity source = (element is Reference) ? ((Reference)element).getEntity() :
                                                             element as Entity;
 
-            MetaInfo destinationMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)((Link) source).Destination).getPropertyValue( "$registrationClass" ));
+            MetaInfo destinationMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) source).Destination).getPropertyValue( "$registrationClass" ));
             MetaInfo containerMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)container).getPropertyValue( "$registrationClass" ));
 
             string metaclassName;
@@ -77,7 +77,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
 
                 if( source != null )
                 {
-                    MetaInfo destinationMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)((Link) source).Destination).getPropertyValue( "$registrationClass" ));
+                    MetaInfo destinationMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap)((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) source).Destination).getPropertyValue( "$registrationClass" ));
                     MetaInfo containerMetaInfo = ModelAccess.getInstance().getMetaInfo(((PropertyMap) entity).getPropertyValue( "$registrationClass" ));
 
                     if( "mt:Interface" == containerMetaInfo.TheMetaType )

@@ -4,7 +4,6 @@ using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.ModelClipboard;
 using static Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
 
-using Elrevia.Together.ModelBasics.Performers;
 using Elrevia.Together.ModelPerformers.Basics;
 
 using Elrevia.SCI;
@@ -26,7 +25,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
 				string regClass = ((PropertyMap) ModelSearchHelper.GetEntity(element)).getPropertyValue( "$registrationClass" );//NOI18N
                 Entity templateForChild = ModelAccess.getInstance().createEntityTemplate();
                 Entity templateSource = container;
-				Entity templateDest = ((Link) ModelSearchHelper.GetEntity(element)).Destination as Entity;
+				Entity templateDest = ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) ModelSearchHelper.GetEntity(element)).Destination as Entity;
                 TemplateHelper.CreateTemplateForLink( ref templateForChild, templateSource, templateDest ); 
 
                 canPaste = ((Container) container).canCreateChildEntity( regClass, templateForChild );
@@ -49,7 +48,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
             string localizedMetaclass = getLocalizedMetaclassName( regClass );
             // The link's destination code element is included in the descriptor together with the
             // pasted source element.
-            SciElement destElement = SciHelper.FindSciElement( ((Link) (Entity) element).Destination );
+            SciElement destElement = SciHelper.FindSciElement( ((global::Elrevia.Together.OpenAPI3.Model.Elements.Link) (Entity) element).Destination );
             return SciUinDescriptorAdapter.CreateLinkUNDescriptor( metaclass, localizedMetaclass, sciElement, destElement );
         }
 
@@ -60,7 +59,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
         /// <param name="sciElement">SCI Element that is part of the new SCI Document.</param>
         protected override void BindSciObject(Element element, SciElement sciElement)
         {
-			SciHelper.BindSciObjectAsLink( sciElement, element.getUniqueName().getID() );
+			SciHelper.BindSciObject( sciElement, element.getUniqueName().getID() );
         }
 
         /// <summary>

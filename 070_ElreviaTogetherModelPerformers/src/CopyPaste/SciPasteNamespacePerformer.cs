@@ -504,8 +504,8 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste
                             if (link.getUniqueName().getMetaclass() != "Dependency Link")
                                 continue;
                             // link was inserted to collection. find the endpoints
-                            Element source2 = (link as Link).Source;
-                            Element dest = (link as Link).Destination;
+                            Element source2 = (link as global::Elrevia.Together.OpenAPI3.Model.Elements.Link).Source;
+                            Element dest = (link as global::Elrevia.Together.OpenAPI3.Model.Elements.Link).Destination;
                             int id = -1;
                             int idDest = -1;
                             // find source id
