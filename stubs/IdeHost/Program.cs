@@ -137,6 +137,7 @@ namespace IdeHost
             new object[] { "asp-designer", "Default.aspx.cs: a web page's designer loaded through the web project; the web document window factory asked; a designer behaviour put on an element of the HTML engine's stand-in (011)", (Job)Jobs011.Designer },
             new object[] { "dbx-metadata-mysql", "[command ...]: the MySQL read-only metadata unit registers its metadata command factory; a metadata command reads each collection (GetDatabase, GetDataTypes, GetReservedWords ...) through the factory's reader and prints its rows (005, 091)", (Job)Jobs091.MetaData },
             new object[] { "string-module", "[name]: the string-list editor's code-editor module creator (TStringsModuleCreator) made over a string list's lines saved to a string stream; its kind, file system, file name and source printed (087)", (Job)Jobs087.StringsModule },
+            new object[] { "together-usecase", "[name name]: the plug-in start loads the use case diagram module (086); a design package with a use case diagram, two use cases and an includes link between them made through the model and the module's performers, and listed from the design storage (086, 078, 057)", (Job)Jobs086.UseCase },
         };
 
         [STAThread]

@@ -36,10 +36,12 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
             switch (nAction)
             {
                 case PerformerAction.CanCreate:
+                case PerformerAction.LINK:
                     // data[3] is the source entity and data[4] is the destination entity.
                     res = CanCreate(data[0] as Entity, data[1] as string, data[2] as Entity, data[3] as Entity, data[4] as Entity);
                     break;
                 case PerformerAction.Create:
+                case PerformerAction.FIND_UIN_ENTRY:
                     res = Create(data[0] as Entity, data[1] as string, data[2] as Entity, data[3] as Entity, data[4] as Entity);
                     break;
                 default:

@@ -7,7 +7,6 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.Diagrams;
 using Elrevia.Together.OpenAPI3.Extensibility;
 using Elrevia.Together.Diagram.Basics;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using Elrevia.Together.Diagram.Basics.Actions;
-using Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
+using static Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
@@ -88,14 +88,14 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
 
             // Notes are allowed on the diagram and inside a system boundary, which are the two
             // containers of this diagram.
-            AddActionInfo(new ActionInfo("$create_note", DIAGRAM_TYPE, DIAGRAM_TYPE));
+            AddActionInfo(new ActionInfo("$create_note", new string[] { DIAGRAM_TYPE }, new string[] { DIAGRAM_TYPE }));
 
             AddActionInfo(new ActionInfo("$create_note", METACLASS_SYSTEMBOUNDARY));
 
             // A null subject with the diagram type leaves note links unrestricted by element kind
             // within this diagram.
             AddActionInfo(new ActionInfo("$create_note_link",
-                null, DIAGRAM_TYPE));
+                null, new string[] { DIAGRAM_TYPE }));
 
             AddActionInfo(new ActionInfo("$add_as_shortcut", shortcutTypes, null));
 
@@ -126,15 +126,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
             // here, at position 50 of "$create", and the action is resolved by its id.
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 50);
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_generalization_link", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_generalization_link16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_generalization_link", base.ResProvider);
 
-            IUIDescriptorInfo uiInfo = new UIDescriptorInfo(DescriptorInfoType.ToolbarPalette,
-                ActionUseArea.ToolBar, DIAGRAM_TYPE, descriptor);
+            IUIDescriptorInfo uiInfo = new UIDescriptorInfo(DescriptorInfoType.Descriptor,
+                ActionUseArea.InDiagramToolBar, DIAGRAM_TYPE, descriptor);
 
             AddActionInfo(new ActionInfo("$create_generalization_link", uiInfo));
 
@@ -156,19 +156,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 210);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_actor", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_actor16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_actor16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_actor", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_actor",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             // The subject is the diagram, so the command is offered when the diagram itself is
@@ -186,16 +186,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 10);
             
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel, 
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText, 
                 "tb_text_create_actor", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon, 
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage, 
                 "tb_actor16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_actor", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_actor_toolbox",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             initializer.Subjects.Add(DIAGRAM_TYPE);
@@ -215,19 +215,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.use_case.elements", 210);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_actor", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_actor16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_actor16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_actor", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_actor_in_package",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Subjects.Add("rc:design:Namespace");
             initializer.Subjects.Add("rc:Namespace");
@@ -240,19 +240,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 215);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_usecase", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_usecase16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_usecase16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_usecase", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_usecase",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             initializer.Subjects.Add(DIAGRAM_TYPE);
@@ -267,16 +267,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 15);
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_usecase", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_usecase16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_usecase", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_usecase_toolbox",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             initializer.Subjects.Add(DIAGRAM_TYPE);
@@ -291,19 +291,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.use_case.elements", 215);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_usecase", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_usecase16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_usecase16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_usecase", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_usecase_in_package",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Subjects.Add("rc:design:Namespace");
             initializer.Subjects.Add("rc:Namespace");
@@ -316,19 +316,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.basic.create_new", 220);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_system_boundary", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_system_boundary16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_system_boundary16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_system_boundary", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_system_boundary",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             initializer.Subjects.Add(DIAGRAM_TYPE);
@@ -345,16 +345,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 55);
 
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_system_boundary", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_system_boundary16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_system_boundary", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_system_boundary_toolbox",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
             initializer.Subjects.Add(DIAGRAM_TYPE);
@@ -369,19 +369,19 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$diagram.use_case.elements", 220);
 
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_system_boundary", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_system_boundary16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_system_boundary16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_system_boundary", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_system_boundary_in_package",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Subjects.Add("Project");
             initializer.Subjects.Add("rc:design:Namespace");
@@ -398,18 +398,18 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor= new ActionUIDescriptor("$diagram.basic.create_new", 225);
             
-            descriptor.SetUIResourceText(ActionUIResource.MenuText,
+            descriptor.SetUIResourceText(ActionUIResource.MenuCaption,
                 "text_create_extension_point", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.MenuIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.MenuImage,
                 "tb_extension_point16", base.ResProvider);
            
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_extension_point", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_extension_point",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.Diagram);
-            initializer.UseAreas.Add(ActionUseArea.ModelTree);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            initializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             initializer.Subjects.Add(METACLASS_USECASE);
 
@@ -425,18 +425,18 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
             ActionUIDescriptor descriptor = 
                 new ActionUIDescriptor("$diagram.basic.create_other_diagram", 51);
 
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "usecase_diagram16", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.LargeIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.LargeImage,
                 "usecase_diagram32", base.ResProvider);
-            descriptor.SetUIResourceText(ActionUIResource.DialogTitle,
+            descriptor.SetUIResourceText(ActionUIResource.Label,
                 "label_create_usecase_diagram", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_usecase_diagram", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_use_case_diagram",
-                ActionKind.Instantiate, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.NewDiagramMenu);
+                ActionKind.NodeOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
 
             initializer.Subjects.Add("rc:Namespace");
             initializer.Subjects.Add("rc:design:Namespace");
@@ -446,23 +446,23 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         }
 
         /// <summary>
-        /// Link tools are ActionKind.Connect and live only on the toolbar of this diagram; they
+        /// Link tools are ActionKind.LinkOriented and live only on the toolbar of this diagram; they
         /// have no subjects because the endpoints are chosen by dragging.
         /// </summary>
         private IAction CreateCommunicatesLinkAction()
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 35);
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_communicates_link", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_communicates_link16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_communicates_link", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_communicates_link",
-                ActionKind.Connect, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.LinkOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
 
@@ -475,16 +475,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 40);
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_extends_link", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_extends_link16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_extends_link", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_extends_link",
-                ActionKind.Connect, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.LinkOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
 
@@ -495,16 +495,16 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Actions
         {
             ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 45);
 
-            descriptor.SetUIResourceText(ActionUIResource.ToolbarLabel,
+            descriptor.SetUIResourceText(ActionUIResource.ButtonText,
                 "tb_text_create_includes_link", base.ResProvider);
-            descriptor.SetUIResourceImage(ActionUIResource.SmallIcon,
+            descriptor.SetUIResourceImage(ActionUIResource.SmallImage,
                 "tb_includes_link16", base.ResProvider);
             descriptor.SetUIResourceText(ActionUIResource.Description,
                 "action_description_create_includes_link", base.ResProvider);
 
             AbstractAction.ActionInitializer initializer = new AbstractAction.ActionInitializer("$create_includes_link",
-                ActionKind.Connect, descriptor);
-            initializer.UseAreas.Add(ActionUseArea.ToolBar);
+                ActionKind.LinkOriented, descriptor);
+            initializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
 
             initializer.Diagrams.Add(DIAGRAM_TYPE);
 

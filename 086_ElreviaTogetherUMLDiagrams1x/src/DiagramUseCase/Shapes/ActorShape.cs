@@ -10,7 +10,10 @@ using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.ShapeLayout;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Figure;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using ResourcesAccess = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
+using Insets = Elrevia.Together.OpenAPI3.Diagram.Shape.Insets;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes
 {

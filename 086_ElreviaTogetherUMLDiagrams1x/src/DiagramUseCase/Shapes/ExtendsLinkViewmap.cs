@@ -3,7 +3,6 @@ using System.Collections;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.DrawingSurface.Shapes.Path;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes
 {

@@ -1,7 +1,8 @@
 using Elrevia.Together.DrawingSurface;
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using ResourcesAccess = Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes

@@ -2,7 +2,6 @@ using System.Collections;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
-using Elrevia.Together.DrawingSurface.Shapes.Path;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.DrawingSurface;
-using Elrevia.Together.DrawingSurface.Shapes.Path;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramUseCase.Shapes
 {

@@ -3,7 +3,6 @@ using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes.Icons;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap.Decorator;
-using Elrevia.Together.Diagram.Basics.Diagram.Viewmap.View;
 
 using System;
 using System.Drawing;

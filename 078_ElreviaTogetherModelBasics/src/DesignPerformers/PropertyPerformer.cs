@@ -1,0 +1,149 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using Elrevia.Together.ModelBasics.BasicPerformers;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.Model.Enums;
+using Elrevia.Together.OpenAPI3.Model.Extension.Performers;
+using Elrevia.Together.OpenAPI3.Model.Utils.UniqueName;
+using Elrevia.Together.OpenAPI3.Utils;
+
+namespace Elrevia.Together.ModelBasics.DesignPerformers
+{
+	/// <summary>
+	/// One property of a diagram element, kept on its design element (057). Written from its
+	/// subclasses in 070, 078, 086 and 052 (base(propName), base.GetValue/SetValue).
+	/// </summary>
+	public class PropertyPerformer : DMLinkPropertyPerformer
+	{
+		private readonly string propertyName;
+
+		public PropertyPerformer(string propName)
+		{
+			propertyName = propName;
+		}
+
+		public string PropertyName
+		{
+			get { return propertyName; }
+		}
+
+		protected override ICollection PropertyNames(Element element)
+		{
+			return propertyName == null ? EMPTY_STRING_COLLECTION : new string[] { propertyName };
+		}
+	}
+
+	/// <summary>A yes/no property of a design element: "true" or "false", "false" while unset.</summary>
+	public class BooleanPropertyPerformer : PropertyPerformer
+	{
+		public BooleanPropertyPerformer(string propName) : base(propName) { }
+
+		protected override string GetValue(Element element, string propName)
+		{
+			return "true".Equals(base.GetValue(element, propName)) ? "true" : "false";
+		}
+
+		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
+		{
+			return ("true".Equals(propValue) || "false".Equals(propValue)) && base.CanSetValue(element, propName, propValue, template);
+		}
+	}
+
+	/// <summary>A colour property of a design element, the given colour while unset.</summary>
+	public class ColorPropertyPerformer : PropertyPerformer
+	{
+		private readonly Color defaultColor;
+
+		public ColorPropertyPerformer(string propName, Color defaultColor) : base(propName)
+		{
+			this.defaultColor = defaultColor;
+		}
+
+		protected override string GetValue(Element element, string propName)
+		{
+			string value = base.GetValue(element, propName);
+			return value ?? ColorUtils.getColorString(defaultColor);
+		}
+	}
+}
+
+namespace Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference
+{
+	/// <summary>
+	/// A diagram reference's property that is its entity's: read from and written to the entity
+	/// the reference shows. Written from its callers in 086 and 052 (Instance).
+	/// </summary>
+	public class DelegatingToEntityPropertyPerformer : BasicPropertyPerformer
+	{
+		public static readonly DelegatingToEntityPropertyPerformer Instance = new DelegatingToEntityPropertyPerformer();
+
+		private static Entity EntityOf(Element element)
+		{
+			Reference reference = element as Reference;
+			return reference == null ? element as Entity : reference.getEntity();
+		}
+
+		protected override string GetValue(Element element, string propName)
+		{
+			Entity entity = EntityOf(element);
+			return entity == null ? null : entity.getPropertyValue(propName);
+		}
+
+		protected override bool CanSetValue(Element element, string propName, string propValue, Element template)
+		{
+			Entity entity = EntityOf(element);
+			return entity != null && entity.canSetPropertyValue(propName, propValue, null);
+		}
+
+		protected override Property SetValue(Element element, string propName, string propValue, Element template)
+		{
+			Entity entity = EntityOf(element);
+			return entity == null ? null : entity.setPropertyValue(propName, propValue, null);
+		}
+	}
+
+	/// <summary>
+	/// The property references of a diagram reference (the labels a link or node shows beside it):
+	/// one child reference per property name, its uin the property reference uin of the
+	/// reference's (038's UniqueNameUtil). Written from its callers in 086 and 052.
+	/// </summary>
+	public class ChildPropertyReferencesPerformer : IPerformer
+	{
+		private readonly string[] propertyNames;
+
+		public ChildPropertyReferencesPerformer(params string[] propertyNames)
+		{
+			this.propertyNames = propertyNames;
+		}
+
+		public object Perform(PerformerAction action, params object[] data)
+		{
+			if (action != PerformerAction.CHILD_REFERENCES && action != PerformerAction.CHILD_REFERENCES_DESCRIPTOR)
+				return null;
+			Reference reference = data[0] as Reference;
+			if (reference == null)
+				return null;
+			ArrayList descriptors = new ArrayList();
+			foreach (string name in propertyNames)
+				descriptors.Add(new PropertyReferenceDescriptor(name, Elrevia.Together.InternalAPI.Util.Persistence.UniqueNameUtil.buildPropertyReferencePUIN(name, reference.getUniqueName().getUin(), false)));
+			return new UniqueNameDescriptorEnumerator(descriptors);
+		}
+
+		/// <summary>A property reference's descriptor: the property's name as metaclass and name.</summary>
+		private class PropertyReferenceDescriptor : UniqueNameDescriptorAdapter
+		{
+			private readonly string uin;
+
+			public PropertyReferenceDescriptor(string propertyName, string uin) : base(propertyName, propertyName)
+			{
+				this.uin = uin;
+			}
+
+			public override string getUin()
+			{
+				return uin;
+			}
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// The UML 1.x diagram plug-ins that build, created by the core's PluginManager when
+// Config/Plugins.config lists this assembly as a <Plugin>.
+using Elrevia.Together.OpenAPI3.ServiceProvider;
+
+[assembly: TogetherPlugin(typeof(Elrevia.Together.UMLDiagrams1x.DiagramUseCase.DiagramModule))]
