@@ -131,7 +131,7 @@ namespace Elrevia.SCI.Impl.Delphi
           string elemName = elem.QualifiedName;
           if( NameComparator( elemName, loweredQualifiedName ) )
             return elem;
-          if( elem.Kind != SciElementKind.EnumValue )
+          if( elem.Kind != SciElementKind.Field )
           {
             if( loweredQualifiedName.StartsWith( elemName.ToLower() + '.' ) )
             {
@@ -186,7 +186,7 @@ namespace Elrevia.SCI.Impl.Delphi
     private void onDefaultNamespaceChanged()
     {
       SciDelphiHelper delphiHelper =
-        GetLanguageHelper() as SciDelphiHelper;
+        ((SciProject)this).GetLanguageHelper() as SciDelphiHelper;
 
       bool ch = false;
       foreach( SciFile f in files )
@@ -247,7 +247,7 @@ namespace Elrevia.SCI.Impl.Delphi
         {
           foreach( SciClass cls in ((SciNamespaceDeclaration)so).Classes )
           {
-            if( cls.Kind != SciElementKind.EnumValue )
+            if( cls.Kind != SciElementKind.Field )
               return cls;
           }
         }

@@ -199,7 +199,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
 		SciProjectKind SciProject.Kind {
 			get {
-				return SciProjectKind.LIBRARY;
+				return SciProjectKind.Library;
 			}
 		}
 		SciNamespace SciProject.FindNamespace(string qualifiedName) {

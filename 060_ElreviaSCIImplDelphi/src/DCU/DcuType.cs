@@ -62,11 +62,11 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
 
                 switch (type.Form)
                 {
-                    case Elrevia.Delphi.TypeForm.tfPointer:
+                    case Elrevia.Delphi.TypeForm.TF_POINTER:
                         Elrevia.Delphi.PointerType pt = (Elrevia.Delphi.PointerType)type;
                         baseType = pt.BaseType;
                         break;
-                    case Elrevia.Delphi.TypeForm.tfSet:
+                    case Elrevia.Delphi.TypeForm.TF_SET:
                         Elrevia.Delphi.SetType st = (Elrevia.Delphi.SetType)type;
                         // A set with no recorded element type falls back to the helper's integer
                         // type, so sets always report a base.
@@ -75,7 +75,7 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
                         else
                             baseType = st.BaseType;
                         break;
-                    case Elrevia.Delphi.TypeForm.tfArray:
+                    case Elrevia.Delphi.TypeForm.TF_ARRAY:
                         Elrevia.Delphi.ArrayType at = (Elrevia.Delphi.ArrayType)type;
                         // Arrays with any other name report no base. Their ReferencedElement is
                         // then looked up by the array's own name.
@@ -91,8 +91,8 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
         }
 
         /// <summary>
-        /// Sets map to CATEGORY_ENUM, and long and wide strings map to CATEGORY_REFERENCE. Forms
-        /// not listed, records and classes included, give CATEGORY_UNSPECIFIED.
+        /// Void, reference and array forms give those kinds; sets, long and wide strings and the
+        /// forms not listed, records and classes included, are Normal types.
         /// </summary>
         SciTypeKind SciType.Kind
         {
@@ -101,23 +101,23 @@ namespace Elrevia.SCI.Impl.Delphi.DCU
                 switch (form)
                 {
                     case DelphiTypeForm.tfVoid:
-                        return SciTypeKind.CATEGORY_VOID;
+                        return SciTypeKind.Void;
 
                     case DelphiTypeForm.tfReference:
-                        return SciTypeKind.CATEGORY_POINTER;
+                        return SciTypeKind.Pointer;
 
                     case DelphiTypeForm.tfArray:
-                        return SciTypeKind.CATEGORY_ARRAY;
+                        return SciTypeKind.Array;
 
                     case DelphiTypeForm.tfSet:
-                        return SciTypeKind.CATEGORY_ENUM;
+                        return SciTypeKind.Normal;
 
                     case DelphiTypeForm.tfLString:
                     case DelphiTypeForm.tfWString:
-                        return SciTypeKind.CATEGORY_REFERENCE;
+                        return SciTypeKind.Normal;
 
                 }
-                return SciTypeKind.CATEGORY_UNSPECIFIED; 
+                return SciTypeKind.Normal; 
             }
         }
 

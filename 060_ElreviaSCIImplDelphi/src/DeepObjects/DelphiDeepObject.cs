@@ -38,7 +38,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects
 			{
 				// Throws a NullReferenceException if the project is not a DelphiProject, since the
 				// "as" cast then yields null.
-				return (Project as DelphiProject).DeepNodeHelper;
+				return (((Elrevia.SCI.SciObject)this).Project as DelphiProject).DeepNodeHelper;
 			}			
 		}
 
@@ -79,7 +79,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects
 			// The cast assumes every node here is a Elrevia.Delphi.Node; another IDelphiNode
 			// implementation throws InvalidCastException.
 			Elrevia.Delphi.Node node = (Elrevia.Delphi.Node)Node;
-			string text = file.GetText().Substring( node.startLoc, node.endLoc - node.startLoc );
+			string text = ((Elrevia.SCI.SciObject)file).GetText().Substring( node.startLoc, node.endLoc - node.startLoc );
 
 			return text;
 		}

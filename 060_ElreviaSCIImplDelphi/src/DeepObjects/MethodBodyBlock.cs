@@ -72,7 +72,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 
 			foreach ( SciElement elem in elems) {
 				// Every VARIABLE-kind element must be a DelphiLocalVar, or this cast throws.
-				if ( elem.Kind != SciElementKind.VARIABLE || ((DelphiLocalVar)elem).fake == false) {
+				if ( elem.Kind != SciElementKind.LocalVariable || ((DelphiLocalVar)elem).fake == false) {
 					elem.VisitReferences (visitor);
 				}
 			}
@@ -86,7 +86,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 
 
 			foreach ( SciElement elem in elems) {
-				if ( elem.Kind != SciElementKind.VARIABLE || ((DelphiLocalVar)elem).fake == false) {
+				if ( elem.Kind != SciElementKind.LocalVariable || ((DelphiLocalVar)elem).fake == false) {
 					elem.VisitReferences (visitor, referencedElement);
 				}
 			}
@@ -102,7 +102,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 			IEnumerable elems = this.DeclaredElements;
 			foreach ( SciElement elem in elems)
 			{
-				if ( elem.Kind != SciElementKind.VARIABLE || ((DelphiLocalVar)elem).fake == false)
+				if ( elem.Kind != SciElementKind.LocalVariable || ((DelphiLocalVar)elem).fake == false)
 				{
 					SciTextPositions p = elem.Positions;
 					if ( p.StartOffset <= offset && p.EndOffset >= offset)
@@ -134,7 +134,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects {
 							}
 							break;
 						case Node.Kind.RECORD:
-							list.Add (new DelphiLocalRecord (SciElementKind.NONE, node, file, this));
+							list.Add (new DelphiLocalRecord (SciElementKind.Other, node, file, this));
 							break;
 						case Node.Kind.ENUM:
 							list.Add (new DelphiLocalEnum (node, file, this));

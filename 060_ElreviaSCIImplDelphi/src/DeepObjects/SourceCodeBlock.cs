@@ -149,7 +149,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects
 	        if( statementsNodes == null && compound == null )
 		        return;
 
-	        StatementCreationContext rootCreationContext = new StatementCreationContext( ContainingFile, this, BodyBlock );
+	        StatementCreationContext rootCreationContext = new StatementCreationContext( ((Elrevia.SCI.SciObject)this).ContainingFile, this, BodyBlock );
 	        PopulatorStatements populatorStatements = new PopulatorStatements(statements, NodeHelper, rootCreationContext);
 
 	        if( statementsNodes != null )

@@ -277,9 +277,9 @@ namespace Elrevia.SCI.Impl.Delphi.resolver
 					DcuTypedef typedef = (DcuTypedef) elem;
 					// A typedef without an OriginalType is looked up by the name that was passed
 					// in.
-					if (typedef.OriginalType != null)
+					if (((SciTypeDef)typedef).OriginalType != null)
 					{
-						qualified = typedef.OriginalType.ReferenceText;
+						qualified = ((SciTypeDef)typedef).OriginalType.ReferenceText;
 					}
 				}
 			}

@@ -386,6 +386,17 @@ namespace Elrevia.Delphi.SCI
 				return (this.scope is SourceClass ? this.scope as SourceClass : null);
 			}
 		}
+
+		// A Pascal class is declared in one piece.
+		bool SciClass.IsSingleParted
+		{
+			get { return true; }
+		}
+
+		System.Collections.Generic.List<SciClassPart> SciClass.Parts
+		{
+			get { throw new NotSupportedException("Class is single parted"); }
+		}
 		#endregion
 		#region Utility Func
 		internal SciMember FindMemberBySignature(string signature)

@@ -4,14 +4,9 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Elrevia.Studio;
-using Elrevia.Studio.StudioUtils;
 using Elrevia.Studio.Refactoring;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Delphi;
-using Elrevia.Studio.Delphi.Dialogs;
-using Elrevia.Studio.Delphi.Compiler;
-using Elrevia.Studio.Resources;
-using Elrevia.Studio.Resources.Messages;
 
 using Elrevia.SCI;
 
@@ -1014,7 +1009,7 @@ namespace Elrevia.Delphi.SCI
 		#endregion SciParameter Members
 	}
 
-	internal class SourceParameterList : SourceObject, SciParameterList, IMessageReporter
+	internal class SourceParameterList : SourceObject, SciParameterList, Elrevia.Studio.IMessageReporter
 	{
 		// This is implemented to set correctly different flavors of parameter lists
 		internal class ParameterEnumerator : IEnumerable, IEnumerator
@@ -1301,6 +1296,11 @@ namespace Elrevia.Delphi.SCI
             // A missing type is not counted as an error, so a parameter list that names a type not
             // yet declared can still be set.
             ReportErrors = (Scanner.LastErrorID != "strFailedToFindType");
+		}
+
+		// a warning leaves the text as good as it was
+		public void Warning(string warningMessage, int fileMarker, int start, int end)
+		{
 		}
 
 		#endregion

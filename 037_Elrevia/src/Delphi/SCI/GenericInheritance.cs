@@ -147,6 +147,8 @@ namespace Elrevia.Delphi.SCI
         public SciTagList TagList { get { return null; } }
         public SciProperties SciProperties { get { return null; } }
 
+        public bool IsPersistent { get { return true; } }
+
         public long TimeStamp
         {
             get

@@ -148,6 +148,21 @@ namespace Elrevia.Delphi.SCI
 			return null;
 		}
 
+		public SciTransferable NewTransferable()
+		{
+			return null;
+		}
+
+		public SciType NewType(SciElement referencedElement)
+		{
+			return null;
+		}
+
+		public SciInterfaceMemberSpecifier NewInterfaceMemberSpecifier(SciMember member)
+		{
+			return null;
+		}
+
 	}
 
 	/**
@@ -245,6 +260,12 @@ namespace Elrevia.Delphi.SCI
 			{
 				return null;
 			}
+		}
+
+		// the unit to be, not yet in a file
+		public bool IsPersistent
+		{
+			get { return false; }
 		}
 
 		public long TimeStamp

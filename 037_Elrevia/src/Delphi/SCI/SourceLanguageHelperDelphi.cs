@@ -8,7 +8,7 @@ namespace Elrevia.Delphi.SCI
     /// <summary>
     /// Delphi language helper; most queries return null or false, which stands for "not supported".
     /// </summary>
-    internal class SourceLanguageHelperDelphi : SciLanguageHelper
+    internal partial class SourceLanguageHelperDelphi : SciLanguageHelper
     {
         public Elrevia.SCI.SciType MakePointerType(Elrevia.SCI.SciType type)
         {

@@ -3,18 +3,16 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Elrevia.SCI;
-using Elrevia.ESD;
 using Elrevia.Studio.Interop;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Studio.Delphi;
-using DelphiProviderTestPlugin;
 
 namespace Elrevia.Delphi.SCI
 {
 	/// <summary>
 	/// Summary description for SourceNamespace.
 	/// </summary>
-	internal class SourceNamespace : SourceElementContainer, SciNamespace
+	internal class SourceNamespace : SourceElementContainer, SciNamespace, SciScope
 	{
 		/// <summary>
 		/// Backing Space for this namespace; its name is the UniqueName and its sub-spaces and

@@ -489,7 +489,7 @@ namespace Elrevia.Delphi.SCI
 			}
 		}
 
-		Elrevia.SCI.SciProject Elrevia.SCI.SciObject.SciProject
+		internal Elrevia.SCI.SciProject SciProject
 		{
 			get
 			{
@@ -516,14 +516,6 @@ namespace Elrevia.Delphi.SCI
 		string Elrevia.SCI.SciObject.GetText()
 		{
 			return Text;
-		}
-
-		string Elrevia.SCI.SciObject.Text
-		{
-			get
-			{
-				return ((SciObject)this).GetText();
-			}
 		}
 
 		bool Elrevia.SCI.SciObject.ReadOnly

@@ -520,6 +520,25 @@ namespace Elrevia.Delphi.SCI{
         SciClass SciProject.FindKnownClass(string qualifiedName){
           return null;
         }
+
+        SciClass SciProject.FindClass(string qualifiedName, bool findInDependencies){
+            SciProject project = this;
+            return findInDependencies ? project.FindKnownClass(qualifiedName) : project.FindClass(qualifiedName);
+        }
+
+        /// <summary>
+        /// A class, else a member, else a namespace of that name.
+        /// </summary>
+        SciElement SciProject.FindElement(string qualifiedName){
+            SciProject project = this;
+            return (SciElement)project.FindClass(qualifiedName) ?? (SciElement)project.FindMember(qualifiedName) ?? project.FindNamespace(qualifiedName);
+        }
+
+        void SciProject.SetSciPolicy(SciPolicy policy){
+            sciPolicy = policy;
+        }
+
+        private SciPolicy sciPolicy;
         
         /// <summary>
         /// Matches members by their exact qualified name inside the owning class. Returns null if

@@ -1,5 +1,4 @@
 using Elrevia.SCI;
-using Elrevia.ESD;
 
 namespace Elrevia.Delphi.SCI
 {

@@ -137,7 +137,7 @@ namespace Elrevia.Delphi.SCI
             return newstr;
         }
 
-        string SciObject.Text
+        internal string Text
         {
             get
             {
@@ -168,7 +168,7 @@ namespace Elrevia.Delphi.SCI
             }
         }
 
-        SciProject SciObject.SciProject
+        internal SciProject SciProject
         {
             get
             {
@@ -195,6 +195,15 @@ namespace Elrevia.Delphi.SCI
                 return userData;
             }
         }
+
+        /// <summary>A tag's whole text; it changes through its name and value.</summary>
+        string SciTag.FullText
+        {
+            get { return ((SciObject) this).GetText(); }
+            set { throw new NotSupportedException("set the tag's name and value"); }
+        }
+
+        bool SciTag.CanSetFullText(string value) { return false; }
 
         string SciTag.Name
         {

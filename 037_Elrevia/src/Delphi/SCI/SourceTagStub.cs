@@ -16,6 +16,14 @@ namespace Elrevia.Delphi.SCI
 		{
 		}
 
+		string SciTag.FullText
+		{
+			get { throw new NotSupportedException("SciTag should be pasted"); }
+			set { throw new NotSupportedException("SciTag should be pasted"); }
+		}
+
+		bool SciTag.CanSetFullText(string value) { return false; }
+
 		string SciTag.Name
 		{
 			get
@@ -78,7 +86,7 @@ namespace Elrevia.Delphi.SCI
 			}
 		}
 
-		SciProject SciObject.SciProject
+		internal SciProject SciProject
 		{
 			get
 			{
@@ -115,7 +123,7 @@ namespace Elrevia.Delphi.SCI
 			throw new NotSupportedException("SciTag should be pasted");
 		}
 
-		string SciObject.Text
+		internal string Text
 		{
 			get
 			{

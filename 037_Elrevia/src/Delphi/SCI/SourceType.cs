@@ -198,6 +198,23 @@ namespace Elrevia.Delphi.SCI
 			return false;
 		}
 
+		// A type reference names its type: it is neither an array nor a pointer here, as isArray
+		// answers.
+		SciTypeKind SciType.Kind
+		{
+			get { return SciTypeKind.Normal; }
+		}
+
+		SciType SciType.BaseType
+		{
+			get { return null; }
+		}
+
+		int SciType.ArrayRank
+		{
+			get { return 0; }
+		}
+
 		void type.SetText(string text)
 		{
 			SetRefText(text);

@@ -2,9 +2,7 @@ using System;
 using System.Collections;
 using Elrevia.Studio.Interop;
 using Elrevia.SCI;
-using Elrevia.ESD;
 using Elrevia.Studio.ToolsAPI;
-using DelphiProviderTestPlugin;
 
 namespace Elrevia.Delphi.SCI
 {

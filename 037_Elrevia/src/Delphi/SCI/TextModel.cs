@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using Elrevia.Delphi.Syntax;
 using Elrevia.SCI;
 using Elrevia.Studio.Delphi;
 
@@ -486,6 +485,12 @@ namespace Elrevia.Delphi.SCI {
 			}
 		}
 
+		public bool IsPersistent {
+			get {
+				return true;
+			}
+		}
+
 		/// <summary>
 		/// visits all references to this element (not supported)
 		/// </summary>
@@ -742,6 +747,19 @@ namespace Elrevia.Delphi.SCI {
 					}
 				}
 				return null;
+			}
+		}
+
+		// A Pascal class is declared in one piece.
+		public bool IsSingleParted {
+			get {
+				return true;
+			}
+		}
+
+		public System.Collections.Generic.List<SciClassPart> Parts {
+			get {
+				throw new NotSupportedException("Class is single parted");
 			}
 		}
 

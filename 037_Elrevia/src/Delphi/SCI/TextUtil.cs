@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using Elrevia.Delphi.Syntax;
 using Elrevia.SCI;
 
 namespace Elrevia.Delphi.SCI {

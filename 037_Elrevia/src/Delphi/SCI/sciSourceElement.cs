@@ -281,6 +281,8 @@ namespace Elrevia.Delphi.SCI
 
     long SciElement.TimeStamp { get { return 0; } }
 
+    bool SciElement.IsPersistent { get { return true; } }
+
     string SciElement.DeclarationText
     {
       get

@@ -134,7 +134,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 				get
 				{
 					if (userData == null)
-						userData = new SCI.UserData();
+						userData = new Elrevia.SCI.Impl.UserData();
 					return userData;
 				}
 			}
@@ -260,15 +260,15 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 				get 
 				{
 					if (isPointer)
-						return SCI.SciTypeKind.POINTER;
+						return SCI.SciTypeKind.Pointer;
 					if (isNullType)
-						return SCI.SciTypeKind.NULL;
+						return SCI.SciTypeKind.Null;
 					if (type != null)
 						return type.Kind;
 					if (!AsSciType.isArray())
-						return Elrevia.SCI.SciTypeKind.UNDEFINED;
+						return Elrevia.SCI.SciTypeKind.Unknown;
 					
-					return SCI.SciTypeKind.ARRAY;
+					return SCI.SciTypeKind.Array;
 				}
 			}
 
@@ -651,7 +651,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 				get
 				{
 					if (userData == null)
-						userData = new SCI.UserData();
+						userData = new Elrevia.SCI.Impl.UserData();
 					return userData;
 				}
 			}
@@ -737,7 +737,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.DeepResolver
 			{
 				get 
 				{
-					return SCI.SciTypeKind.SET;
+					return SCI.SciTypeKind.Normal;
 				}
 			}
 

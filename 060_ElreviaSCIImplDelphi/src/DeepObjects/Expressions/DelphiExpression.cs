@@ -29,10 +29,10 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
       // stays as given.
       if (logicalToBitwiseTable.Count==0)
       {
-        logicalToBitwiseTable.Add(SciExpressionKind.SciLogicalOr,SciExpressionKind.SciBitwiseOr);
-        logicalToBitwiseTable.Add(SciExpressionKind.SciLogicalAnd,SciExpressionKind.SciBitwiseAnd);
-        logicalToBitwiseTable.Add(SciExpressionKind.SciLogicalNot,SciExpressionKind.SciBitwiseNot);
-        logicalToBitwiseTable.Add(SciExpressionKind.SciLogicalXor,SciExpressionKind.SciBitwiseXor);
+        logicalToBitwiseTable.Add(SciExpressionKind.LogicalOr,SciExpressionKind.BitwiseOr);
+        logicalToBitwiseTable.Add(SciExpressionKind.LogicalAnd,SciExpressionKind.BitwiseAnd);
+        logicalToBitwiseTable.Add(SciExpressionKind.LogicalNot,SciExpressionKind.BitwiseNot);
+        logicalToBitwiseTable.Add(SciExpressionKind.LogicalXor,SciExpressionKind.BitwiseXor);
       }
     }
     public DelphiExpressionOperator(IDelphiNode node, ExpressionCreationContext context, SciExpressionKind kind, SciExpressionList operands, SciType type)
@@ -87,7 +87,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
       {
         // Kind is computed lazily when it is still undefined and a node exists. Instances built
         // with an explicit kind skip this step.
-        if (_kind==SciExpressionKind.SciUndefined&&this.Node!=null)
+        if (_kind==SciExpressionKind.Unknown&&this.Node!=null)
           _kind = DeepSciHelper.SciExpressionKindFromNode(this.NodeHelper,this.Node);
         // The mapped kind is written back into _kind, so later reads start from the bitwise kind.
         // Bitwise kinds are not keys in the table and pass through unchanged.
@@ -456,7 +456,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
     {
       get
       {
-        return SciExpressionKind.SciUndefined;
+        return SciExpressionKind.Unknown;
       }
     }
 

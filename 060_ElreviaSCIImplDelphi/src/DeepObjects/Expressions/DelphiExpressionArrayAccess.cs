@@ -30,7 +30,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		{
 			this.targetExpressionNode= targetExpressionNode;
 			this.indicesExpressionNode = indicesExpressionNode;			
-			base._kind = SciExpressionKind.ElementAccess;
+			base._kind = SciExpressionKind.ArrayAccess;
 			this.isPropertyAccess = isPropertyAccess;
 		}
 

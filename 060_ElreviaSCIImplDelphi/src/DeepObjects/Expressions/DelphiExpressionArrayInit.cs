@@ -19,7 +19,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionArrayInit(IDelphiNode node, ExpressionCreationContext context, IEnumerable operandNodes) : base(node, context)
 		{
 			this.operandNodes = operandNodes;
-			base._kind = SciExpressionKind.ArrayInit;
+			base._kind = SciExpressionKind.ArrayInitializer;
 		}
 
 		protected override IEnumerable GetOperands

@@ -25,7 +25,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
         protected   SciType                 _type;        
 
         protected ExpressionCreationContext     context;
-        protected SciParameterPassingMode       parmPassingMode = SciParameterPassingMode.SpmValue;
+        protected SciParameterPassingMode       parmPassingMode = SciParameterPassingMode.ByValue;
         private   bool                          passingModeCalculated = false;
         private   int                           parameterIndex = NO_ARGUMENT;
         #endregion SciExpression Members
@@ -61,11 +61,11 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			        passingModeCalculated = true;
 			        if (NO_ARGUMENT == parameterIndex)
 			        {
-			            parmPassingMode = SciParameterPassingMode.SpmValue;
+			            parmPassingMode = SciParameterPassingMode.ByValue;
 			        }
 			        else
 			        {
-					    parmPassingMode = SciParameterPassingMode.SpmValue;
+					    parmPassingMode = SciParameterPassingMode.ByValue;
                         // Only an owner that is a function call whose Function resolves through a
                         // reference expression to an SciFunction can yield Ref or Out.
                         SciFunctionCallExpression fnCallExpr = context.Owner as SciFunctionCallExpression;
@@ -85,13 +85,13 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 					                {
 					                    // Ref is checked before Out, so a parameter flagged as
 					                    // both reports SpmRef.
-					                    if (prm.SciProperties[SciProperty.SpParmRef])
+					                    if (prm.SciProperties[SciProperty.Parameter_ByRef])
 					                    {
-					                        parmPassingMode = SciParameterPassingMode.SpmRef;
+					                        parmPassingMode = SciParameterPassingMode.ByRef;
 					                    }
-					                    else if (prm.SciProperties[SciProperty.SpParmOut])
+					                    else if (prm.SciProperties[SciProperty.Parameter_Out])
 					                    {
-					                        parmPassingMode = SciParameterPassingMode.SpmOut;
+					                        parmPassingMode = SciParameterPassingMode.Output;
 					                    } //if
 					                } //if
 					            } //if
@@ -188,7 +188,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
         {
             get
             {
-                if (_kind == SciExpressionKind.SekNone && Node != null)
+                if (_kind == SciExpressionKind.NA && Node != null)
                 {
                     _kind = DeepSciHelper.SciExpressionKindFromNode(NodeHelper, Node);
                 } //if

@@ -38,7 +38,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 				SciExpression expressionParent = ((SciExpression)this).Parent;
 		        return expressionParent != null && 
 					!(expressionParent is DelphiExpressionOperator) &&
-					expressionParent.Kind == SciExpressionKind.SekLocalNew;
+					expressionParent.Kind == SciExpressionKind.NewInstance;
 		    }
 		}
 
@@ -75,7 +75,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
         {
             get
             {
-                return SciExpressionKind.SekFunctionCall;
+                return SciExpressionKind.FunctionCall;
             }
         }
 
@@ -129,7 +129,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
                     SciElement referencedElement = typeOfFunction.ReferencedElement;
                     // When the callee's type is a function pointer, the call takes the delegate's
                     // return type instead of the pointer type.
-                    if (null != typeOfFunction && null != referencedElement && SciElementKind.SeFunctionPointer 
+                    if (null != typeOfFunction && null != referencedElement && SciElementKind.Delegate 
                             == referencedElement.Kind)
                     {
                             _type = (referencedElement as SciDelegate).ReturnType;

@@ -106,7 +106,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		}
 		#endregion
 
-		SciExpressionKind SciExpression.Kind { get { return SciExpressionKind.Function;} }
+		SciExpressionKind SciExpression.Kind { get { return SciExpressionKind.FunctionCall;} }
 		/// <summary>
 		/// Operands are the function first, then each argument in order; an absent parameter list
 		/// gives only the function.

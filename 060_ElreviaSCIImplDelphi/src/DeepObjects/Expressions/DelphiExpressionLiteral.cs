@@ -24,7 +24,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionLiteral(IDelphiNode node, ExpressionCreationContext context, object literalValue) : base(node, context)
 		{
 			this.literalValue = literalValue;
-			base._kind = SciExpressionKind.ConstantValue;
+			base._kind = SciExpressionKind.Constant;
 		}
 
 		private bool TypeIsNull
@@ -66,7 +66,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			
 			// The type is found by looking up the value's .NET type name among the project's known
 			// classes; if none is found the type is null.
-			SciElement element = @file.Project.FindKnownClass(enclosingTypeName);
+			SciElement element = ((Elrevia.SCI.SciObject)@file).Project.FindKnownClass(enclosingTypeName);
 			if(element!=null)
 				return DelphiDeepTypeFactory.Instance.CreateTypeFromReferencedElement(new DelphiDeepTypeCreationContext(this), element);
 			return null;

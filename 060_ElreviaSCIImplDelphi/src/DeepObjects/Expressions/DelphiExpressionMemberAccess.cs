@@ -28,7 +28,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		{
 		    this.targetExpressionNode  = targetExpressionNode;
 		    this.memberName            = memberName;
-		    this._kind                 = SciExpressionKind.SekMemberAccess;
+		    this._kind                 = SciExpressionKind.Access;
 			this.memberExpressionNode  = memberExpressionNode;
 		}
 

@@ -34,7 +34,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	    {
             this.arrayElementType      = arrayElementType;
             this.paramNode             = paramNode;
-            this._kind                 = SciExpressionKind.SekNew;
+            this._kind                 = SciExpressionKind.NewArray;
 	    }
 
 	    /// <summary>
@@ -48,7 +48,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 	        this.accessNode            = accessNode;
 	        this.paramNode             = paramNode;
 	        this.ctorNameNode          = ctorNode;
-            this._kind                 = SciExpressionKind.SekLocalNew;
+            this._kind                 = SciExpressionKind.NewInstance;
 	    }
 
         bool SciNewExpression.IsArray()

@@ -24,7 +24,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionParenthesis(IDelphiNode node, ExpressionCreationContext context, IDelphiNode operandNode) : base(node, context)
 		{
 			this.operandNode= operandNode;
-			base._kind = SciExpressionKind.Parenthesis;
+			base._kind = SciExpressionKind.Paranthesis;
 		}
 
 		private SciExpression Operand

@@ -39,14 +39,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			Node node = (Node) Node;
 			// The text is sliced from the file by the node's start and end offsets, so those must
 			// lie within the file text.
-			return @file.GetText().Substring(node.startLoc, node.endLoc-node.startLoc);
+			return ((Elrevia.SCI.SciObject)@file).GetText().Substring(node.startLoc, node.endLoc-node.startLoc);
 		}
 
 		string refElementName = string.Empty;
 		public DelphiExpressionReference(IDelphiNode node, ExpressionCreationContext context) : base(node, context)
 		{
 			refKind = DelphiReferenceKind.Normal;
-			base._kind = SciExpressionKind.ElementReference;
+			base._kind = SciExpressionKind.Reference;
 		}
 		/// <summary>
 		/// Built with the element already known and no node, so resolution is skipped and there is
@@ -55,14 +55,14 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionReference(SciElement refElement, ExpressionCreationContext context) : base(null,  context)
 		{
 			refKind = DelphiReferenceKind.Normal;
-			base._kind = SciExpressionKind.ElementReference;
+			base._kind = SciExpressionKind.Reference;
 			this._referencedElement = refElement;
 		}
 
 		public DelphiExpressionReference(IDelphiNode node, ExpressionCreationContext context, string refElementName
 			, bool isResultVarRef, bool isParameterReference) : base(node, context)
 		{
-			base._kind = SciExpressionKind.ElementReference;
+			base._kind = SciExpressionKind.Reference;
 			refKind = DelphiReferenceKind.Normal;
 			this.refElementName = refElementName;
 			this.isResultReference = isResultVarRef;
@@ -122,7 +122,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		{
 
 			if (null != AsSciExpression.Parent
-				&& SciExpressionKind.Function == AsSciExpression.Parent.Kind
+				&& SciExpressionKind.FunctionCall == AsSciExpression.Parent.Kind
 				&& (AsSciExpression.Parent as SciFunctionCallExpression).Function == this)
 				return true;
 			return false;
@@ -171,7 +171,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			}
 		}
 
-		public override SciExpressionKind Kind{ get{return SciExpressionKind.ElementReference;}}
+		public override SciExpressionKind Kind{ get{return SciExpressionKind.Reference;}}
 
 		SciType SciExpression.Type
 		{

@@ -20,7 +20,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionSetOrArray(IDelphiNode node, ExpressionCreationContext context, IEnumerable operandNodes) : base(node, context)
 		{
 			this.operandNodes = operandNodes;
-			base._kind = SciExpressionKind.ActualList;
+			base._kind = SciExpressionKind.SetOrArrayExpression;
 		}
 
 		protected override IEnumerable GetOperands

@@ -59,7 +59,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 			}
 		}
 		
-		SciExpressionKind SciExpression.Kind {get{return SciExpressionKind.TypeReference;}}
+		SciExpressionKind SciExpression.Kind {get{return SciExpressionKind.Type;}}
 
 		/// <summary>
 		/// The type of a type expression is the referenced type itself, not a type of that type.

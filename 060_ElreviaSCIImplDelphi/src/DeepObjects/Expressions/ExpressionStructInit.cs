@@ -19,7 +19,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Expressions
 		public DelphiExpressionStructInit(IDelphiNode node, ExpressionCreationContext context, IEnumerable operandNodes) : base(node, context)
 		{
 			this.operandNodes = operandNodes;
-			base._kind = SciExpressionKind.StructInit;
+			base._kind = SciExpressionKind.StructInitializer;
 		}
 
 		protected override IEnumerable GetOperands

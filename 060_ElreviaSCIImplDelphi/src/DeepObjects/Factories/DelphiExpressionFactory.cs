@@ -121,7 +121,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories
 		public object CreateStructFieldInitializer(IDelphiNode node, IDelphiNode name, IDelphiNode expr, object data)
 		{
 			ExpressionCreationContext context = data as ExpressionCreationContext;
-			return new DelphiExpressionOperator(SciExpressionKind.FieldInitializer, node, context, name, expr);
+			return new DelphiExpressionOperator(SciExpressionKind.StructFieldInitializer, node, context, name, expr);
 		}
 
 		public object CreateExpressionSetOrArray(IDelphiNode node, IEnumerable initlist, object data)
@@ -137,7 +137,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories
 		public object CreateRangeExpression(IDelphiNode node, IDelphiNode left, IDelphiNode right, object data)
 		{
 			ExpressionCreationContext context = data as ExpressionCreationContext;
-			return new DelphiExpressionOperator(SciExpressionKind.Range, node, context, left, right);
+			return new DelphiExpressionOperator(SciExpressionKind.RangeExpression, node, context, left, right);
 		}
 
 		public object CreateExpressionParenthesis(IDelphiNode node, IDelphiNode innerExpression, object data)
@@ -364,7 +364,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories
 			str = str.ToLower();
 
 			if(str.Equals("typeof"))
-				result = new DelphiExpressionOperator(node, context,SciExpressionKind.ReflectionTypeOf, functionCallExpression.ParameterList, functionCallExpression.Type);
+				result = new DelphiExpressionOperator(node, context,SciExpressionKind.TypeId, functionCallExpression.ParameterList, functionCallExpression.Type);
 			else if(str.Equals("sizeof"))
 				result = new DelphiExpressionOperator(node, context, SciExpressionKind.SizeOf, functionCallExpression.ParameterList, functionCallExpression.Type);
 

@@ -31,7 +31,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories {
         /// The flag selects BREAK or CONTINUE. Neither carries a target label.
         /// </summary>
         public object CreateStatementFlow(bool isBreak, IEnumerable labelsNodes, IDelphiNode node, object data) {
-            return new DelphiStatementFlowChange ( isBreak ? SciStatementKind.BREAK : SciStatementKind.CONTINUE, labelsNodes, node, null, data as StatementCreationContext);
+            return new DelphiStatementFlowChange ( isBreak ? SciStatementKind.Break : SciStatementKind.Continue, labelsNodes, node, null, data as StatementCreationContext);
         }
         
         public object CreateStatementReturn(IEnumerable labelsNodes, IDelphiNode node, object data) {
@@ -55,7 +55,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Factories {
         /// </summary>
         public object CreateStatementGoto(IEnumerable labelsNodes, IDelphiNode node, string gotoTargetLabel, object data) {
             StatementCreationContext creationContext = data as StatementCreationContext;
-            return new DelphiStatementFlowChange (SciStatementKind.GOTO, labelsNodes, node, gotoTargetLabel, creationContext);
+            return new DelphiStatementFlowChange (SciStatementKind.Goto, labelsNodes, node, gotoTargetLabel, creationContext);
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
         {
             // Subclasses replace this with their own explicit implementation; a statement
             // reporting NONE is one whose kind was never specified.
-            get { return SciStatementKind.NONE; }
+            get { return SciStatementKind.NA; }
         }
 
         public void VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement)

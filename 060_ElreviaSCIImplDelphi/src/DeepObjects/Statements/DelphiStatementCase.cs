@@ -39,7 +39,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		SciStatementKind SciStatement.Kind
 		{
-			get { return SciStatementKind.CaseLabel; }
+			get { return SciStatementKind.Case; }
 		}
 
 		public override void VisitReferences(SciReferenceVisitor visitor)

@@ -46,7 +46,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
         SciStatementKind SciStatement.Kind
         {
-            get { return SciStatementKind.COMPOUND_STATEMENT; }
+            get { return SciStatementKind.Compound; }
         }
 
         internal override SciObject ObjectAtPosition(int offset)

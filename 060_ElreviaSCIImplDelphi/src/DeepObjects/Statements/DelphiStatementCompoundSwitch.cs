@@ -40,7 +40,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		SciStatementKind SciStatement.Kind
 		{
-			get { return SciStatementKind.SwitchChoice; }
+			get { return SciStatementKind.Case; }
 		}
 
 		private void OnElseStatement(IDelphiNode node)
@@ -84,7 +84,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 					(
 						null,
 						null,
-						SciStatementKind.SwitchChoicesDefaultStatement,
+						SciStatementKind.Default,
 						AsSciStatement.Positions,
 						new StatementCreationContext(this)
 					));
@@ -137,7 +137,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 			//
 			// Do not report synthesised statements back to test suite
 			//
-			if (result as SciStatement != null && ((result as SciStatement).Kind == SciStatementKind.EmptyStatement))
+			if (result as SciStatement != null && ((result as SciStatement).Kind == SciStatementKind.Empty))
 			{
 				result = this;
 			}

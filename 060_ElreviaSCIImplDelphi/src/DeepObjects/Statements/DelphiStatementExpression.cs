@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
         SciStatementKind SciStatement.Kind
         {
-            get { return SciStatementKind.EXPRESSION_STATEMENT; }
+            get { return SciStatementKind.Expression; }
         }
 
         public override void VisitReferences(SciReferenceVisitor visitor)

@@ -46,7 +46,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
             if (labelToFind == null)
                 return;
 
-            IEnumerable labelsEnum = s.getLabelsList();
+            IEnumerable labelsEnum = ((DelphiStatementBase)s).getLabelsList();
             if (labelsEnum == null)
                 return;
 
@@ -136,13 +136,13 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
             {
                 switch (AsSciStatement.Kind)
                 {
-                    case SciStatementKind.GOTO_STATEMENT :
+                    case SciStatementKind.Goto :
                         return getGotoTarget();
 
-                    case SciStatementKind.BREAK_STATEMENT :
+                    case SciStatementKind.Break :
                         return getBreakTarget();
 
-                    case SciStatementKind.CONTINUE_STATEMENT :
+                    case SciStatementKind.Continue :
                         return getContinueTarget();
 
                     // Every other kind, including raise or exit, has no target recorded in this

@@ -85,7 +85,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements {
     #region SciStatement Members
 
     SciStatementKind SciStatement.Kind {
-      get { return SciStatementKind.Foreach; }
+      get { return SciStatementKind.ForEach; }
     }
 
     #endregion

@@ -38,7 +38,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		SciStatementKind SciStatement.Kind
 		{
-			get { return SciStatementKind.IfStatement; }
+			get { return SciStatementKind.If; }
 		}
 
 		internal override SciObject ObjectAtPosition(int offset)
@@ -52,11 +52,11 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 			DelphiStatementBase statement = AsSciIfStatement.ThenStatement as DelphiStatementBase;
 			// A branch that is a statements block is not descended into, so an offset inside a
 			// begin..end branch resolves to this if statement itself.
-			if (statement != null && !(statement.Kind == SciStatementKind.StatementsBlock) && ContainsPosition(statement, offset))
+			if (statement != null && !(((Elrevia.SCI.SciStatement)statement).Kind == SciStatementKind.Compound) && ContainsPosition(statement, offset))
 				return statement.ObjectAtPosition(offset);
 
 			statement = AsSciIfStatement.ElseStatement as DelphiStatementBase;
-			if (statement != null && !(statement.Kind == SciStatementKind.StatementsBlock) && ContainsPosition(statement, offset))
+			if (statement != null && !(((Elrevia.SCI.SciStatement)statement).Kind == SciStatementKind.Compound) && ContainsPosition(statement, offset))
 				return statement.ObjectAtPosition(offset);
 
 			return this;
@@ -79,7 +79,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 					}
 					else
 						thenSciStatement = new DelphiStatementGeneric(null, null,
-							SciStatementKind.StatementsBlock, this.AsSciStatement.Positions, new StatementCreationContext(this));
+							SciStatementKind.Compound, this.AsSciStatement.Positions, new StatementCreationContext(this));
 				}
 				return thenSciStatement;
 			}
@@ -159,15 +159,15 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		
 		com.elrevia.tg.sci.SciStatement com.elrevia.tg.sci.SciIfStatement.getThenStatement()
 		{
-			return AsSciIfStatement.ThenStatement;
+			return (com.elrevia.tg.sci.SciStatement)AsSciIfStatement.ThenStatement;
 		}
 		com.elrevia.tg.sci.SciStatement com.elrevia.tg.sci.SciIfStatement.getElseStatement()
 		{
-			return AsSciIfStatement.ElseStatement;
+			return (com.elrevia.tg.sci.SciStatement)AsSciIfStatement.ElseStatement;
 		}
 		com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciIfStatement.getCondition()
 		{
-			return AsSciIfStatement.Condition;
+			return (com.elrevia.tg.sci.SciExpression)AsSciIfStatement.Condition;
 		}
 		#endregion /* interface com.elrevia.tg.sci */
 	

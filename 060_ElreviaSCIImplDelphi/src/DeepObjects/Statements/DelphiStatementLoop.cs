@@ -38,7 +38,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
             // The same node serves as the repeat condition for while and as the exit condition for
             // repeat-until; getRepeatCondition and getExitCondition pick it by kind.
-            this.kind = isWhile ? SciStatementKind.WhileStatement : SciStatementKind.RepeatUntilStatement;
+            this.kind = isWhile ? SciStatementKind.WhilePred : SciStatementKind.Repeat;
 			this.repeatExpression = repeatExpression;
 			this.repeatStatements = repeatStatements;
 		}
@@ -51,7 +51,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
         public DelphiStatementLoop(IEnumerable labelsNodes, IDelphiNode node, IDelphiNode symbolNode, IDelphiNode startExpression, IDelphiNode endExpression, IDelphiNode forStatements, bool isTo, StatementCreationContext context)
 			: base(labelsNodes, node, context)
 		{
-			kind = SciStatementKind.ForStatement;
+			kind = SciStatementKind.For;
 			this.repeatStatements = forStatements;
 			// These are built eagerly, unlike the lazily converted while and repeat parts, so
 			// RepeatCondition later returns this prepared value.
@@ -63,7 +63,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		private SciStatement createIterationStatement(IDelphiNode symbolNode,IDelphiNode startExpression, IDelphiNode endExpression,bool isTo )
 		{
 			DelphiStatementExpression iterationStatement = new DelphiStatementExpression(null,symbolNode,new StatementCreationContext(this));
-		    SciExpression eExpression = new DelphiExpressionOperator(isTo ? SciExpressionKind.AdditionAssignment : SciExpressionKind.SubtractionAssignment, startExpression, new ExpressionCreationContext(iterationStatement),symbolNode, null);													
+		    SciExpression eExpression = new DelphiExpressionOperator(isTo ? SciExpressionKind.AssignPlus : SciExpressionKind.AssignMinus, startExpression, new ExpressionCreationContext(iterationStatement),symbolNode, null);													
 			iterationStatement.SetExpressionExplicitly(eExpression);
 			return iterationStatement;
 		}	
@@ -71,12 +71,12 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
 			// The operands are the loop variable and the end expression; VisitReferences reads
 			// operand 1 to reach the end expression.
-			return (SciExpression)new DelphiExpressionOperator(isTo ? SciExpressionKind.EqualLess : SciExpressionKind.EqualGreater, endExpression,new ExpressionCreationContext(this), symbolNode, endExpression);
+			return (SciExpression)new DelphiExpressionOperator(isTo ? SciExpressionKind.RelLe : SciExpressionKind.RelGe, endExpression,new ExpressionCreationContext(this), symbolNode, endExpression);
 		}
 		private SciStatement createInitialization(IDelphiNode symbolNode,IDelphiNode startExpression, IDelphiNode endExpression,bool isTo)
 		{
 			DelphiStatementExpression initializationStatement = new DelphiStatementExpression(null, startExpression, new StatementCreationContext(this));
-			SciExpression eExpression = new DelphiExpressionAssignment(SciExpressionKind.SimpleAssignment, startExpression, new ExpressionCreationContext(initializationStatement), symbolNode, startExpression);													
+			SciExpression eExpression = new DelphiExpressionAssignment(SciExpressionKind.Assign, startExpression, new ExpressionCreationContext(initializationStatement), symbolNode, startExpression);													
 			initializationStatement.SetExpressionExplicitly(eExpression);
 			return initializationStatement;
 		}
@@ -89,7 +89,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
 			IDelphiNode condition = null;
 			SciStatementKind kind = AsSciStatement.Kind;
-			if(kind == SciStatementKind.WhileStatement)
+			if(kind == SciStatementKind.WhilePred)
 				condition = repeatExpression;
 			return condition;
 		}
@@ -99,7 +99,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
 			IDelphiNode condition = null;
 			SciStatementKind kind = AsSciStatement.Kind;
-			if(kind == SciStatementKind.RepeatUntilStatement)
+			if(kind == SciStatementKind.Repeat)
 			{
 				condition = repeatExpression;
 			}
@@ -128,7 +128,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 				return expression.ObjectAtPosition(offset);
 
 			statement = AsSciLoopStatement.BodyStatement as DelphiStatementBase;
-			if (statement != null && !(statement.Kind == SciStatementKind.StatementsBlock) && ContainsPosition(statement, offset))
+			if (statement != null && !(((Elrevia.SCI.SciStatement)statement).Kind == SciStatementKind.Compound) && ContainsPosition(statement, offset))
 				return statement.ObjectAtPosition(offset);
 
 			return this;
@@ -146,8 +146,8 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 					// BodyStatement never returns null.
 					if(repeatStatements == null)
 						sciStatementBody = new DelphiStatementGeneric(null, null, 
-							SciStatementKind.StatementsBlock, this.AsSciStatement.Positions, new StatementCreationContext(this));
-					else if(kind == SciStatementKind.RepeatUntilStatement)
+							SciStatementKind.Compound, this.AsSciStatement.Positions, new StatementCreationContext(this));
+					else if(kind == SciStatementKind.Repeat)
 					{
 						// The statements between repeat and until are not one statement node, so
 						// they are wrapped in a source code block and modeled as a compound
@@ -207,7 +207,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
 			get 
 			{
-				if (SciStatementKind.ForStatement != this.AsSciStatement.Kind)
+				if (SciStatementKind.For != this.AsSciStatement.Kind)
 				{
 					return null;
 				}
@@ -230,7 +230,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
             VisitorWithCheck.VisitReferences(((SciLoopStatement)this).Initialization, visitor);
             // While and repeat loops visit only the exit condition here, not the repeat condition.
             // Their Initialization and Iteration are null, so those calls do nothing.
-            if (SciStatementKind.ForStatement != this.AsSciStatement.Kind)
+            if (SciStatementKind.For != this.AsSciStatement.Kind)
                     {
                         VisitorWithCheck.VisitReferences(((SciLoopStatement)this).ExitCondition, visitor);
                         VisitorWithCheck.VisitReferences(AsSciLoopStatement.Iteration, visitor);                        
@@ -273,23 +273,23 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		
 		com.elrevia.tg.sci.SciStatement com.elrevia.tg.sci.SciLoopStatement.getBodyStatement()
 		{
-			return AsSciLoopStatement.BodyStatement;
+			return (com.elrevia.tg.sci.SciStatement)AsSciLoopStatement.BodyStatement;
 		}
 		com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciLoopStatement.getRepeatCondition()
 		{
-			return AsSciLoopStatement.RepeatCondition;
+			return (com.elrevia.tg.sci.SciExpression)AsSciLoopStatement.RepeatCondition;
 		}
 		com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciLoopStatement.getExitCondition()
 		{
-			return AsSciLoopStatement.ExitCondition;
+			return (com.elrevia.tg.sci.SciExpression)AsSciLoopStatement.ExitCondition;
 		}
 		com.elrevia.tg.sci.SciStatement com.elrevia.tg.sci.SciLoopStatement.getInitialization()
 		{
-			return AsSciLoopStatement.Initialization;
+			return (com.elrevia.tg.sci.SciStatement)AsSciLoopStatement.Initialization;
 		}
 		com.elrevia.tg.sci.SciStatement com.elrevia.tg.sci.SciLoopStatement.getIteration()
 		{
-			return AsSciLoopStatement.Iteration;
+			return (com.elrevia.tg.sci.SciStatement)AsSciLoopStatement.Iteration;
 		}
 		#endregion /* interface com.elrevia.tg.sci */
 	}

@@ -23,7 +23,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 		{
 		}
 
-		SciStatementKind SciStatement.Kind {get {return SciStatementKind.ReturnStatement;}}
+		SciStatementKind SciStatement.Kind {get {return SciStatementKind.Return;}}
 
 		internal override SciObject ObjectAtPosition(int offset)
 		{
@@ -71,7 +71,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		com.elrevia.tg.sci.SciExpression com.elrevia.tg.sci.SciReturnStatement.getReturnExpression()
 		{
-			return AsSciReturnStatement.ReturnExpression;
+			return (com.elrevia.tg.sci.SciExpression)AsSciReturnStatement.ReturnExpression;
 		}
 		#endregion /* interface com.elrevia.tg.sci */
 	}

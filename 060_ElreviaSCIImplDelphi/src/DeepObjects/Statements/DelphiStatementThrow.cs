@@ -39,7 +39,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
         SciStatementKind SciStatement.Kind
         {
-            get { return SciStatementKind.THROW_STATEMENT; }
+            get { return SciStatementKind.Throw; }
         }
 
         public override void VisitReferences(SciReferenceVisitor visitor)

@@ -30,7 +30,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		SciStatementKind SciStatement.Kind
 		{
-			get { return SciStatementKind.TryStatement; }
+			get { return SciStatementKind.Try; }
 		}
 
 		// -------------------------------------------------------- 
@@ -55,7 +55,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 							(
 							null,
 							null,
-							SciStatementKind.EmptyStatement, 
+							SciStatementKind.Empty, 
 							AsSciStatement.Positions,
 							new StatementCreationContext(this));
 						
@@ -168,7 +168,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 			// any offset inside the try; it is skipped so the lookup goes on to the except and
 			// finally parts.
 			if (block != null
-				&& ((SciStatement) block).Kind != SciStatementKind.EmptyStatement
+				&& ((SciStatement) block).Kind != SciStatementKind.Empty
 				&& DelphiStatementBase.ContainsPosition(block, offset))
 			{
 

@@ -44,7 +44,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 			// An empty body reuses this statement's positions and would claim every offset, so it
 			// is skipped and the with statement answers instead.
 			if (block != null
-				&& ((SciStatement) block).Kind != SciStatementKind.EmptyStatement
+				&& ((SciStatement) block).Kind != SciStatementKind.Empty
 				&& DelphiStatementBase.ContainsPosition(block, offset))
 			{
 
@@ -132,7 +132,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 							(
 							null,
 							null,
-							SciStatementKind.EmptyStatement,
+							SciStatementKind.Empty,
 							AsSciStatement.Positions,
 							new StatementCreationContext(this)
 							);
@@ -154,7 +154,7 @@ namespace Elrevia.SCI.Impl.Delphi.DeepObjects.Statements
 
 		SciStatementKind SciStatement.Kind
 		{
-			get { return SciStatementKind.WithVariableList; }
+			get { return SciStatementKind.With; }
 		}
 
 		#endregion

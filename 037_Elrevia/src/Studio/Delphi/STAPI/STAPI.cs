@@ -133,6 +133,9 @@ namespace Elrevia.Studio.Delphi.STAPI
 		void EnumerateNestedStatements(IDelphiNode statements, DelphiNodesVisitor visitor);
 		void EnumerateCommaSeparatedNodesLR(IDelphiNode commaOrNode, DelphiNodesVisitor visitor);
 		void EnumerateCatchClauses(IDelphiNode node, DelphiCatchClauseVisitor visitor);
+		int GetStartLoc(IDelphiNode node);
+		int GetEndLoc(IDelphiNode node);
+		void GetCaseSelector(IDelphiNode selector, out IEnumerable labels, out IDelphiNode statement);
 		object ConvertExpressionNode(IDelphiNode expressionNode, IDelphiExpressionFactory factory, object data);
 		object ConvertStatementNode(IDelphiNode statementNode, IDelphiStatementFactory factory, object data);
 		Hashtable GetUnitList();
@@ -157,5 +160,6 @@ namespace Elrevia.Studio.Delphi.STAPI
 	{
 		INodeHelper GetNodesHelper();
 		IDelphiNode GetCompileUnitNode(string fileName, string text, out IList directives);
+		IDelphiNode GetDeepNode(string fileName, int deep_id);
 	}
 }
