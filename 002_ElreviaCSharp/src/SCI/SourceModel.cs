@@ -481,6 +481,10 @@ namespace Elrevia.CSharp.SCI {
       }
       // The element is renamed to a name that is free in this namespace before any text is
       // produced. Paste returns null if that name is not accepted.
+      // An element of the model is pasted as its copy (its text), which takes the free name.
+      if (obj is SourceElement) {
+        obj = obj.Copy();
+      }
       SciElement element = SetApplicableName(obj);
       if (element == null) {
         return null;
@@ -512,7 +516,7 @@ namespace Elrevia.CSharp.SCI {
       if (obj == null) {
         return false;
       }
-      TextElement srcElem = obj as TextElement;
+      SciElement srcElem = obj as SciElement;
       if (srcElem == null) {
         return false;
       }

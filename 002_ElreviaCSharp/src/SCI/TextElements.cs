@@ -59,8 +59,10 @@ namespace Elrevia.CSharp.SCI
 		public override SciObject Copy() { return new TextInheritance(this); }
 		public SciClass Inheritor { get { return null; } }
 		public bool Implementation { get { return false; } }
-		public SciElement ReferencedElement { get { return null; } set {} }
-		public bool CanSetReferencedElement(SciElement element) { return false; }
+		private SciElement referencedElement;
+		// A class to inherit from is written by its qualified name, the inheritance's whole text.
+		public SciElement ReferencedElement { get { return referencedElement; } set { referencedElement = value; Name = value.QualifiedName; } }
+		public bool CanSetReferencedElement(SciElement element) { return element is SciClass; }
 		public string ReferenceText { get { return ((SciObject)this).GetText(); } set {} }
 		public bool CanSetReferenceText(string text) { return false; }
 		public SciObject Owner { get { return null; } }

@@ -566,6 +566,13 @@ namespace com.elrevia.refactoring.plugins.move
 				{
 					problems.add(new Problem(Problem.Severity.FATAL, I18n.getInstance().loadString("Move.class.exists.brief", name, destination), I18n.getInstance().loadString("Move.class.exists.full", name, destination)));
 				}
+				// The code model moves the class (the gate's moveClass, which the change calls); one
+				// that refuses it leaves the class where it is (the gate's canMoveClass, called by
+				// nothing).
+				else if (destNsp != null && !com.elrevia.refactoring.gate.SciGateAccess.getGate().canMoveClass(classes[i], destNsp))
+				{
+					problems.add(new Problem(Problem.Severity.FATAL, I18n.getInstance().loadString("Changer.cantPaste", name, destination), I18n.getInstance().loadString("Changer.cantPaste", name, destination)));
+				}
 			}
 			return problems;
 	}

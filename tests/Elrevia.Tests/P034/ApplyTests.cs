@@ -6,13 +6,14 @@ namespace Elrevia.Tests.P034
 {
     // Each registered refactoring run from its menu action on a C# project (002's model): the
     // worker its action makes, the dialog's value, the run without preview. Where 002's model
-    // refuses, the refactoring reports it and no file changes: the checks of extract and push down
-    // find a fatal problem, as does the move's check that a class can be pasted into the
-    // destination namespace (002's classes can't be moved), its bodies hold no
+    // refuses, the refactoring reports it and no file changes: the check of push down finds a fatal
+    // problem (the member is in the class), as does the move's check that the code model moves a
+    // class (002's classes can't be moved), its bodies hold no
     // statements or expressions (the editor's refactorings are disabled or refuse the selection);
     // a change of parameters with none changed is refused by its check. Safe delete finds the
     // member at the editor's position and deletes it from the file; pull up copies a member into
-    // the ancestor and deletes it from the class; move takes a static member to another class.
+    // the ancestor and deletes it from the class; move takes a static member to another class;
+    // extract interface and superclass write the new type in a new file and inherit from it.
     [Collection("TogetherCore")]
     public class ApplyTests
     {
@@ -23,8 +24,6 @@ namespace Elrevia.Tests.P034
 
         [Theory]
         [InlineData("Move", "Demo.Circle", "", "problem (fatal)")]
-        [InlineData("ExtractInterface", "Demo.Circle", "ICircle", "problem (fatal)")]
-        [InlineData("ExtractSuperclass", "Demo.Circle", "Round", "problem (fatal)")]
         [InlineData("PushDown", "Demo.Shape.Area()", "Demo.Circle", "problem (fatal)")]
         [InlineData("ChangeParameters", "Demo.Circle.Compare(object)", null, "refused: the worker's check of the parameters")]
         [InlineData("ExtractMethod", "Code.cs@double s = r * r;", "Square", "refused: ")]
@@ -67,6 +66,20 @@ namespace Elrevia.Tests.P034
             Assert.Equal("namespace Demo {\n public class A { public int Four() { return B.Twice(2); } }\n public class B { public static int Twice(int x) { return x * 2; }\n}\n}",
                 File.ReadAllText(Path.Combine(folder, "Code.cs")));
             Assert.Contains("MoveMemberWorker", output);
+        }
+
+        [Theory]
+        [InlineData("ExtractInterface", "ICircle", "public class Circle : Shape, Demo.ICircle { double r;", "public interface ICircle {\ndouble Area();\nint Compare(object o);\n}")]
+        [InlineData("ExtractSuperclass", "Round", "public class Circle : Demo.Round { }", "public abstract class Round: Demo.Shape {\npublic override double Area() { double s = r * r; return s; }\nprotected double r;\npublic int Compare(object o) { return 0; }\n}")]
+        public void ExtractWritesTheNewTypeAndTheClassInheritsFromIt(string id, string name, string circle, string type)
+        {
+            string folder;
+            string output = Run(id, "Demo.Circle", name, out folder);
+            Assert.Contains(circle, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            string[] files = Directory.GetFiles(folder, "*.cs");
+            Assert.Equal(2, files.Length);
+            Assert.Contains(type, File.ReadAllText(files[0].EndsWith("Code.cs") ? files[1] : files[0]));
+            Assert.Contains("(new)", output);
         }
 
         /// <summary>The job's output; its result is 1 but where a file changed.</summary>
