@@ -7,13 +7,13 @@ namespace Elrevia.Tests.P034
     // Each registered refactoring run from its menu action on a C# project (002's model): the
     // worker its action makes, the dialog's value, the run without preview. Where 002's model
     // refuses, the refactoring reports it and no file changes: the check of push down finds a fatal
-    // problem (the member is in the class), as does the move's check that the code model moves a
-    // class (002's classes can't be moved), its bodies hold no
-    // statements or expressions (the editor's refactorings are disabled or refuse the selection);
-    // a change of parameters with none changed is refused by its check. Safe delete finds the
-    // member at the editor's position and deletes it from the file; pull up copies a member into
-    // the ancestor and deletes it from the class; move takes a static member to another class;
-    // extract interface and superclass write the new type in a new file and inherit from it.
+    // problem (a member of that signature is in the class), as does the move's check that the
+    // code model moves a class (002's classes can't be moved), its bodies hold no statements or
+    // expressions (the editor's refactorings are disabled or refuse the selection); a change of
+    // parameters with none changed is refused by its check. Safe delete finds the member at the
+    // editor's position and deletes it from the file; pull up and push down copy a member into the
+    // ancestor or descendant and delete it from the class, move takes a static member to another
+    // class; extract interface and superclass write the new type in a new file and inherit from it.
     [Collection("TogetherCore")]
     public class ApplyTests
     {
@@ -47,25 +47,22 @@ namespace Elrevia.Tests.P034
             Assert.Contains("DeleteWorker", output);
         }
 
-        [Fact]
-        public void PullUpMovesTheMemberIntoTheAncestor()
+        [Theory]
+        [InlineData("PullUp", "Demo.B.Twice(int)", "Demo.A",
+            "namespace Demo {\n public class A { }\n public class B : A { public int Twice(int x) { return x * 2; } }\n}",
+            "namespace Demo {\n public class A { public int Twice(int x) { return x * 2; }\n}\n public class B : A { }\n}")]
+        [InlineData("PushDown", "Demo.A.Twice(int)", "Demo.B",
+            "namespace Demo {\n public class A { public int Twice(int x) { return x * 2; } }\n public class B : A { }\n}",
+            "namespace Demo {\n public class A { }\n public class B : A { public int Twice(int x) { return x * 2; }\n}\n}")]
+        [InlineData("Move", "Demo.A.Twice(int)", "Demo.B",
+            "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } public int Four() { return Twice(2); } }\n public class B { }\n}",
+            "namespace Demo {\n public class A { public int Four() { return B.Twice(2); } }\n public class B { public static int Twice(int x) { return x * 2; }\n}\n}")]
+        public void AMemberMovedToAnotherClassLeavesOneAndTheCallsFollowIt(string id, string member, string destination, string code, string expected)
         {
             string folder;
-            string output = Run("PullUp", "Demo.Circle.Compare(object)", "Demo.Shape", out folder);
-            Assert.Equal(Code.Replace(" public int Compare(object o) { return 0; }", "").Replace("public abstract double Area(); }", "public abstract double Area(); public int Compare(object o) { return 0; }\n}"),
-                File.ReadAllText(Path.Combine(folder, "Code.cs")));
-            Assert.Contains("PullUpWorker", output);
-        }
-
-        [Fact]
-        public void MoveOfAStaticMemberPastesItIntoTheDestinationAndQualifiesItsCalls()
-        {
-            string folder;
-            string code = "namespace Demo {\n public class A { public static int Twice(int x) { return x * 2; } public int Four() { return Twice(2); } }\n public class B { }\n}";
-            string output = Run("Move", "Demo.A.Twice(int)", "Demo.B", out folder, code);
-            Assert.Equal("namespace Demo {\n public class A { public int Four() { return B.Twice(2); } }\n public class B { public static int Twice(int x) { return x * 2; }\n}\n}",
-                File.ReadAllText(Path.Combine(folder, "Code.cs")));
-            Assert.Contains("MoveMemberWorker", output);
+            string output = Run(id, member, destination, out folder, code);
+            Assert.Equal(expected, File.ReadAllText(Path.Combine(folder, "Code.cs")));
+            Assert.Contains("Code.cs:", output);
         }
 
         [Theory]
