@@ -14,6 +14,15 @@ namespace Elrevia.Vcl.Controls
         }
         public override void Dispose()
         {
+            Destroy();
+        }
+
+        /// <summary>
+        /// The destructor under its own name, which descendants (the form container's sizer)
+        /// override; Dispose calls it.
+        /// </summary>
+        public virtual void Destroy()
+        {
             // The flag makes repeated Dispose calls do nothing after the first.
             if (!Disposed_)
             {

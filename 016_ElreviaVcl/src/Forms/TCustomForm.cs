@@ -26,12 +26,31 @@ namespace Elrevia.Vcl.Forms
             return true;
         }
 
-        /// <summary>A top-level window: no parent window needed.</summary>
+        /// <summary>A top-level window: no parent window, its owner the one GetOwnerWindow names.</summary>
         protected internal override void CreateParams(ref TCreateParams Params)
         {
             base.CreateParams(ref Params);
             Params.Style = 0x00CF0000u;
-            Params.WndParent = 0;
+            Params.WndParent = GetOwnerWindow();
+        }
+
+        /// <summary>The window that owns the form's window: none for a plain form; a form hosted in another window names it.</summary>
+        protected internal virtual uint GetOwnerWindow()
+        {
+            return 0;
+        }
+
+        /// <summary>Whether a key is a short-cut of one of the form's main menus, which then runs its item.</summary>
+        public virtual bool IsShortCut(ref Elrevia.Vcl.Messages.TWMKey Message)
+        {
+            int Count = Elrevia.Vcl.Classes.TComponentHelper.get_ComponentCount(this);
+            for (int I = 0; I < Count; I++)
+            {
+                Elrevia.Vcl.Menus.TMainMenu Menu = Elrevia.Vcl.Classes.TComponentHelper.get_Components(this, I) as Elrevia.Vcl.Menus.TMainMenu;
+                if (Menu != null && Menu.IsShortCut(ref Message))
+                    return true;
+            }
+            return false;
         }
 
         public void Show()

@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// A resize starts only for the left button on an unlocked sizer over a resize zone. Parent
     /// alignment is suspended until MouseUp so re-aligning cannot move the frame during the drag.
     /// </summary>
-    protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) {
+    protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) {
       base.MouseDown(Button, Shift, X, Y) ;
       if (Button == TMouseButton.mbLeft && !FLocked) {
         FSizeDimensions = GetSizeDimension(X, Y);
@@ -143,7 +143,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       }
     }
 
-    protected internal override void MouseMove(TShiftState Shift, int X, int Y) {
+    protected override void MouseMove(TShiftState Shift, int X, int Y) {
       base.MouseMove(Shift, X, Y) ;
       if (FSizing) {
         int NewWidth;
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// only when a drag actually changed the size. Note that alignment disabled in MouseDown stays
     /// disabled if no change happened.
     /// </summary>
-    protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) {
+    protected override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y) {
       base.MouseUp(Button, Shift, X, Y) ;
       FSizing = false;
       if (FSizeChanged && (object)FDesigner != null) {
@@ -191,7 +191,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// The sizer drops its reference when the hosted control is freed. This relies on the
     /// FreeNotification registered in SetControl.
     /// </summary>
-    protected internal override void Notification(System.ComponentModel.Component AComponent, TOperation AOperation) {
+    protected override void Notification(System.ComponentModel.Component AComponent, TOperation AOperation) {
       base.Notification(AComponent, AOperation) ;
       if (AOperation == TOperation.opRemove && object.Equals((object) AComponent, (object) FControl)) this.Control = null;
     }
@@ -201,7 +201,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// are drawn first and the handles on top. The bottom-right corner shows the grip only when the
     /// sizer is unlocked.
     /// </summary>
-    protected internal override void Paint() {
+    protected override void Paint() {
       base.Paint() ;
       if (!FSizing && FShowSizer) {
         TCanvas LCanvas = this.Canvas;
@@ -229,7 +229,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     /// Resizes caused by our own bounds updates are skipped while FUpdating is set, to avoid
     /// feedback between the sizer and the control.
     /// </summary>
-    protected internal override void Resize() {
+    protected override void Resize() {
       base.Resize() ;
       if (!FUpdating) ResizeControl();
     }
@@ -523,7 +523,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       this.DesignerClosed(Designer, AGoingDormant) ;
     }
 
-    protected internal override void WndProc(ref TMessage Message) {
+    protected override void WndProc(ref TMessage Message) {
       if ((object)FControl != null) {
         int Msg;
         Msg = Message.Msg;
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       base.WndProc(ref Message) ;
     }
 
-    public TFormContainerForm(IDesigner ADesigner) : base((System.ComponentModel.Component)null, 0, (__n5282dcb73b7e25acd120ba7d)0) {
+    public TFormContainerForm(IDesigner ADesigner) : base((System.ComponentModel.Component)null, 0, (va)0) {
       this.BorderWidth = (TBorderWidth)5;
       base.PopupMenu = (TPopupMenu)new TPopupMenu(this) ;
       this.Color = unchecked((TColor) (-16777211));
@@ -577,7 +577,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       }
     }
 
-    public TFormContainerForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(__n5282dcb73b7e25acd120ba7d))] __n5282dcb73b7e25acd120ba7d b) : base(AOwner, Dummy, (__n5282dcb73b7e25acd120ba7d)b) {
+    public TFormContainerForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(va))] va b) : base(AOwner, Dummy, (va)b) {
     }
 
     public override bool DesignWndProc(ref TMessage Msg) {

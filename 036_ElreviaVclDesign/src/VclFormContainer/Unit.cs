@@ -3,7 +3,6 @@ namespace Elrevia.Vcl.Design.VclFormContainer;
 using System;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers;
 using Elrevia.Vcl.Windows;
 using Elrevia.Vcl.WinUtils;
 using Elrevia.Vcl.Messages;
@@ -46,7 +45,7 @@ public class Unit
   public const string SFrameInsertedInSelf = "Elrevia.Vcl.Design.VclFormContainer:SFrameInsertedInSelf";
   [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "CallWindowProc", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
   [System.Security.SuppressUnmanagedCodeSecurity]
-  internal static extern int a([In] nint p0, [In] [TAliasType(typeof(HWND))] uint p1, [In] uint p2, [In] int p3, [In] int p4);
+  internal static extern int a([In] nint p0, [In] [TAliasType(typeof(HWNDAttribute))] uint p1, [In] uint p2, [In] int p3, [In] int p4);
   public static void IDERegister()
   {
     // The control class group must be active before the modules below are registered.

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                 return 0;
         }
 
-        protected internal override void CreateWindowHandle([System.Runtime.InteropServices.In] Elrevia.Vcl.Controls.TCreateParams Params)
+        protected override void CreateWindowHandle([System.Runtime.InteropServices.In] Elrevia.Vcl.Controls.TCreateParams Params)
         {
             // Guards against re-entry. Setting WindowHandle or the window procedure can lead back
             // into handle creation, and a nested call must not subclass the same native window a
@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
             }
         }
 
-        protected internal override void CreateWnd()
+        protected override void CreateWnd()
         {
             Elrevia.Vcl.Controls.TCreateParams LParams = new Elrevia.Vcl.Controls.TCreateParams();
 
@@ -94,7 +94,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         /// interop control owns it. The window procedure and DefWndProc are restored before
         /// WindowHandle is set to 0, while the handle is still valid.
         /// </summary>
-        protected internal override void DestroyWindowHandle()
+        protected override void DestroyWindowHandle()
         {
             if (FInteropControl != null)
             {
@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         /// <summary>
         /// This assumes FInteropControl is set. It is dereferenced without a null check.
         /// </summary>
-        protected internal override uint GetOwnerWindow()
+        protected override uint GetOwnerWindow()
         {
             return (uint)(long)(System.IntPtr)FInteropControl.GetParentFormHandle();
         }
@@ -124,7 +124,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         /// becomes true, so the default handling runs at most once per message even if it is
         /// reached again below.
         /// </summary>
-        protected internal override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message)
+        protected override void WndProc(ref Elrevia.Vcl.Messages.TMessage Message)
         {
             FHandled = false;
             base.WndProc(ref Message);
@@ -150,7 +150,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         /// Every form built around an interop control is registered in a shared list, created on
         /// first use, so FindForm can find it again by unique ID.
         /// </summary>
-        public TNativeVCLForm([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.Interop.IInteropNativeVCLWinControl AInteropVCLWinControl) : base(null, 0, default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d))
+        public TNativeVCLForm([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.Interop.IInteropNativeVCLWinControl AInteropVCLWinControl) : base(null, 0, default(Elrevia.Vcl.Forms.va))
         {
             FInteropControl = AInteropVCLWinControl;
 
@@ -242,7 +242,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VclFormContainer.Unit).TypeHandle);
         }
 
-        public TNativeVCLForm(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d Marker = default(Elrevia.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)) : base(AOwner, Dummy, Marker)
+        public TNativeVCLForm(System.ComponentModel.Component AOwner, int Dummy = 0, [System.Runtime.InteropServices.In] Elrevia.Vcl.Forms.va Marker = default(Elrevia.Vcl.Forms.va)) : base(AOwner, Dummy, Marker)
         {
         }
     }
