@@ -621,3 +621,21 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    // ZaldeTix.TDBXDb2MetaDataCommandFactory de 008's TDBXDb2MetaDataCommandFactory.cs; the
+    // DBXDb2ReadOnlyMetaData unit registers its instance jt
+    partial class TDBXDb2MetaDataCommandFactory
+    {
+        public partial class de : ClassReference
+        {
+            public static readonly de jt = new de();
+
+            public de()
+            {
+                FInstanceTypeHandle = typeof(TDBXDb2MetaDataCommandFactory).TypeHandle;
+            }
+        }
+    }
+}

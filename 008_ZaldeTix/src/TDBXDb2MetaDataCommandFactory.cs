@@ -11,7 +11,7 @@ namespace ZaldeTix
 	/// The unit's static setup is forced to run before this factory creates its first reader.
 	/// </summary>
 	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDb2ReadOnlyMetaData")]
-	public class TDBXDb2MetaDataCommandFactory : TDBXMetaDataCommandFactory
+	public partial class TDBXDb2MetaDataCommandFactory : TDBXMetaDataCommandFactory
 	{
 		static TDBXDb2MetaDataCommandFactory()
 		{
