@@ -222,8 +222,10 @@ namespace ZaldeTix.Units {
             private global::ZaldeTix.TDBXReader_GetColumnMetadata TDBXReader_GetColumnMetadata;
             private global::ZaldeTix.TDBXReader_Next TDBXReader_Next;
             private global::ZaldeTix.TDBXMethodTable TDBXMethodTable;
-            // TDBXDynalinkReader, TDBXDynalinkRow, TDBXDynalinkCommand and TDBXDynalinkByteReader stay
-            // out (the row and command are in no file), so they are not listed here.
+            private global::ZaldeTix.TDBXDynalinkReader TDBXDynalinkReader;
+            private global::ZaldeTix.TDBXDynalinkRow TDBXDynalinkRow;
+            private global::ZaldeTix.TDBXDynalinkCommand TDBXDynalinkCommand;
+            private global::ZaldeTix.TDBXDynalinkByteReader TDBXDynalinkByteReader;
             private global::ZaldeTix.TDBXDynalinkTransaction TDBXDynalinkTransaction;
             private global::ZaldeTix.TDBXDynalinkConnection TDBXDynalinkConnection;
             private global::ZaldeTix.TDBXDynalinkDriver TDBXDynalinkDriver;
