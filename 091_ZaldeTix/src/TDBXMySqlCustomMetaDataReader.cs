@@ -1306,9 +1306,8 @@ namespace ZaldeTix
             internal Boolean ComputeNullable()
             {
                 Boolean Result;
-                // The column is nullable only when the Null column is exactly "Y".
-                if (FCursor[ShowColumnsNullOrdinal].IsNull() || String.CompareOrdinal(YForYes.ToString(), FCursor[ShowColumnsNullOrdinal].AsString) !=
-                  0)
+                // The column is nullable when the Null column starts with 'Y' ("YES").
+                if (FCursor[ShowColumnsNullOrdinal].IsNull() || !FCursor[ShowColumnsNullOrdinal].AsString.StartsWith(YForYes.ToString(), StringComparison.Ordinal))
                     Result = false;
                 else
                     Result = true;

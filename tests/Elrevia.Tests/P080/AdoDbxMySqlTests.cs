@@ -81,6 +81,8 @@ namespace Elrevia.Tests.P080
             Assert.Equal(new object[] { "id", "name", "balance" }, Columns.Select(Row => Row["ColumnName"]));
             Assert.Equal("varchar", Columns[1]["TypeName"]);
             Assert.Equal(40, System.Convert.ToInt32(Columns[1]["Precision"]));
+            Assert.False((bool)Columns[1]["IsNullable"]);
+            Assert.True((bool)Columns[2]["IsNullable"]);
             DataRow[] Indexes = Connection.GetSchema("Indexes").Rows.Cast<DataRow>().Where(Row => (string)Row["TableName"] == "customers").ToArray();
             Assert.True((bool)Indexes.Single(Row => (string)Row["IndexName"] == "PRIMARY")["IsPrimary"]);
             Assert.False((bool)Indexes.Single(Row => (string)Row["IndexName"] == "IX_NAME")["IsUnique"]);
