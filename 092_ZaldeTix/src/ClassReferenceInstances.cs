@@ -50,4 +50,20 @@ namespace ZaldeTix
             public static TDBXOracleMetaDataCommandFactoryClass s;
         }
     }
+
+    partial class TAdoDbxOracleConnection
+    {
+        partial class TAdoDbxOracleConnectionClass
+        {
+            public static TAdoDbxOracleConnectionClass x;
+        }
+    }
+
+    partial class TAdoDbxOracleProviderFactory
+    {
+        partial class TAdoDbxOracleProviderFactoryClass
+        {
+            public static TAdoDbxOracleProviderFactoryClass w;
+        }
+    }
 }

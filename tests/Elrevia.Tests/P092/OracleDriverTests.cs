@@ -38,6 +38,25 @@ namespace Elrevia.Tests.P092
         }
 
         [Fact]
+        public void TheOracleProviderFactorysConnectionOpensOnTheOracleDriverUpToItsLibrary()
+        {
+            try
+            {
+                TAdoDbxConnection Connection = (TAdoDbxConnection)TAdoDbxOracleProviderFactory.Instance.CreateConnection();
+                Assert.IsType<TAdoDbxOracleConnection>(Connection);
+                Connection.set_ConnectionFactory(OpenFactory("[Installed Drivers]\nOracle=1\n\n[Oracle]\nLibraryName=dbxora.dll\n", "[Test]\nDriverName=Oracle\n"));
+                Connection.ConnectionString = "Database=orcl";
+                // No connection or driver name: the provider factory's driver, "Oracle", is opened.
+                TDBXError Error = Assert.Throws<TDBXError>(() => Connection.Open());
+                Assert.Contains("dbxora.dll", Error.Message);
+            }
+            finally
+            {
+                TDBXDriverRegistry.UnregisterDriverClass("Oracle");
+            }
+        }
+
+        [Fact]
         public void ARegisteredDriverThatNoDriversFileDescribesIsLeftOutOfTheFactorysDrivers()
         {
             try
