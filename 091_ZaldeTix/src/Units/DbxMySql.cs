@@ -44,6 +44,7 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataCommandFactory).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaDataReader).TypeHandle);
 			// Finalization is registered before Initialization runs, so the factory is
 			// unregistered at shutdown.
 			Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Finalization));

@@ -20,7 +20,7 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataReader).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXSqlScanner).TypeHandle);
-			RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataUtil).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
 			// Initialization does nothing here; the constructor exists for its dependency order.
