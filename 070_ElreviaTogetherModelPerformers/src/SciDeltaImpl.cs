@@ -3,7 +3,6 @@ using Elrevia.SCI;
 using Elrevia.Together.InternalAPI.Util;
 using Elrevia.Together.InternalAPI.Util.Persistence;
 using Elrevia.Together.ModelPerformers.Basics;
-using Elrevia.Together.ModelPerformers.scihelper;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Extension.Update;
@@ -106,7 +105,7 @@ namespace Elrevia.Together.ModelPerformers
 			if (SciUtils.IsAssociationClass(element))
 			{
 				// For an association class, the UIN of its link aspect is also marked added.
-				markAdded(((SciHelperImpl) SciHelperAccess.SciHelper).getAssociationClassLinkAspectUin(element));
+				markAdded(((SciHelperEx) SciHelperAccess.SciHelper).getAssociationClassLinkAspectUin(element));
 			}
 		}
 
@@ -161,7 +160,7 @@ namespace Elrevia.Together.ModelPerformers
                     // take it from getLinkUin.
                     if (modelLink.getUniqueName().getMetaclass() == "Association Link")
                     {
-					    linkUin = SciHelperAccess.SciHelper.getAssociationLinkUin(sciContainer);
+					    linkUin = SciHelperAccess.SciHelper.getLinkUin(sciContainer);
                     }
                     else
                     {
@@ -189,7 +188,7 @@ namespace Elrevia.Together.ModelPerformers
                     }
                 }
             }
-            UniqueName linkedDescriptor = ((SciHelperImpl)SciHelperAccess.SciHelper).getLinkedDescriptor(sciContainer);
+            UniqueName linkedDescriptor = ((SciHelperEx)SciHelperAccess.SciHelper).getLinkedDescriptor(sciContainer);
             if (linkedDescriptor != null)
             {
                 this.markChanged(linkedDescriptor.getUin());
@@ -216,7 +215,7 @@ namespace Elrevia.Together.ModelPerformers
                 string uin = SciHelperAccess.SciHelper.getLinkUin(sciElement);
                 markDeleted(uin);
             }
-			UniqueName linkedDescriptor = ((SciHelperImpl) SciHelperAccess.SciHelper).getLinkedDescriptor(sciElement);
+			UniqueName linkedDescriptor = ((SciHelperEx) SciHelperAccess.SciHelper).getLinkedDescriptor(sciElement);
 			if (linkedDescriptor != null)
 			{
                 this.markDeleted(linkedDescriptor.getUin());
@@ -284,7 +283,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// <returns></returns>
 		private int getModelNodeId(SciObject scio)
 		{
-			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio);
+			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio as SciElement);
 		}
 
         /// <summary>
@@ -294,7 +293,7 @@ namespace Elrevia.Together.ModelPerformers
         /// <returns></returns>
         private int getLinkId(SciObject scio)
         {
-            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio);
+            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio as SciElement);
         }
 
 		private void markAdded(string uin)

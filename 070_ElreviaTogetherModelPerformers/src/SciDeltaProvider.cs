@@ -79,7 +79,7 @@ namespace Elrevia.Together.ModelPerformers
 
 			// The project UIN and autodependency caches are dropped with the delta so stale unique
 			// names do not carry into the next attach.
-			ProjectUinCache.a();
+			ProjectUinCache.clearProjectUins();
 			AutodependencyCache.clearAll();
 					
 			scihandler = null;
@@ -230,10 +230,9 @@ namespace Elrevia.Together.ModelPerformers
 
 						switch (change.Kind)
 						{
-                            case SciChangeKind.Loaded:
-                            case SciChangeKind.AddedIntoModel:
+                            case SciChangeKind.Created:
                             case SciChangeKind.Changed:
-                            case SciChangeKind.ReloadedWithModify:
+                            case SciChangeKind.TotalUpdateNeeded:
                                 if (change.Delta != null)
                                 {
                                     // Changes with an SCI delta are tracked per element; those
@@ -245,7 +244,7 @@ namespace Elrevia.Together.ModelPerformers
                                     processChange(change);
                                 }
                                 break;
-                            case SciChangeKind.Removed:
+                            case SciChangeKind.Deleted:
                                 // A removed project is not recorded in the delta; the designer is
                                 // told to reload once, after the whole batch.
                                 reloadRequested = true;
@@ -288,7 +287,7 @@ namespace Elrevia.Together.ModelPerformers
 			string UIN;
 			switch (projectChange.Kind)
 			{
-				case SciChangeKind.AddedIntoModel:
+				case SciChangeKind.Created:
                     
                     UIN = SciHelperAccess.SciHelper.getUin(projectChange.Project.RootNamespace);
                     // A project added again after removal must not stay listed as deleted, so the
@@ -296,7 +295,7 @@ namespace Elrevia.Together.ModelPerformers
                     sciDelta.removeDeleted(UIN);
                     sciDelta.addUin(UIN);
 
-                    if (projectChange.Project.Kind == SciProjectKind.FILE_PROJECT)
+                    if (projectChange.Project.Kind == SciProjectKind.Library)
                     {
                         // A file project has been opened.
                         // Create a new package in the Design Model with the desired qualified name
@@ -312,65 +311,16 @@ namespace Elrevia.Together.ModelPerformers
                     }
 
                     break;
-				case SciChangeKind.Loaded:
-                       //a search for unique names, existing in the designer elements
-                        // is performed and the resulted PUIN is modified into a UIN.
-                        // to be used in Delta   
-                        string projectHash = UniqueNameUtil.buildProjectPUIN(projectChange.Project);
-                        Element elem = null;
-                        try
-                        {
-                            // The calls a and b surround the lookup in try/finally, so b runs even
-                            // when findElement throws.
-                            FindSciProjectPerformer.a();
-                            elem = ModelAccess.getInstance().findElement(projectHash);
-                        }
-                        finally
-                        {
-                            FindSciProjectPerformer.b();
-                        }
-
-                        if (elem != null)
-                        {
-                            string uin = SciHelperAccess.SciHelper.getUin(projectChange.Project.RootNamespace);
-                            // A project added during this session is not reported as deleted by a
-                            // later load.
-                            if (!sciDelta.isAdded(uin))
-                            {
-                                sciDelta.deleteUin(uin);
-						    }
-                        }
-						else
-						{
-                            string uin = null;
-                            // With no matching element, the UIN to delete is built from the
-                            // project name, in the library or source form depending on the project
-                            // kind.
-                            if (projectChange.Project.Kind == SciProjectKind.LIBRARY_PROJECT)
-                            {
-                                uin = UniqueNameUtil.buildProjectPUIN_Library(projectChange.Project.Name);
-                            }
-                            else
-                            {
-                                uin = UniqueNameUtil.buildProjectPUIN_Source(projectChange.Project.Name);
-                            }
-                            if (!sciDelta.isAdded(uin))
-                            {
-                                sciDelta.deleteUin(uin);
-                            }
-                        }
-
-						break;                                
 				case SciChangeKind.Changed:
                         sciDelta.changeContainer(projectChange.Delta, projectChange.Project.RootNamespace);
 						break;
-                case SciChangeKind.ReloadedWithModify:
+                case SciChangeKind.TotalUpdateNeeded:
                     {
                         //the project's UIN is taken from the cache
                         //and reported as changed.
-                        string projectUIN = ProjectUinCache.ch(projectChange.Project, projectChange.Project.Kind);
+                        string projectUIN = ProjectUinCache.returnProjectUin(projectChange.Project, projectChange.Project.Kind);
                         //remove the cached unique names of the project
-                        ProjectUinCache.a(projectChange.Project, projectChange.Project.Kind);
+                        ProjectUinCache.removeProjectUin(projectChange.Project, projectChange.Project.Kind);
                         sciDelta.changeUin(projectUIN);
                         break;
                     }
@@ -384,7 +334,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// </summary>
 		private void processChange(SciDelta delta, SciProject project)
 		{
-			SciEnumerator enumerator = delta.Changed(SciDeltaObjectKind.Elements).GetEnumerator();
+			IEnumerator enumerator = delta.Changed(SciDeltaObjectKind.Any).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -448,7 +398,7 @@ namespace Elrevia.Together.ModelPerformers
                             sciDelta.deleteElement(sciElement);
                             ((SciHelperEx) SciHelperAccess.SciHelper).setLinkedDescriptor(sciElement, null);
                             
-                            SciHelperAccess.SciHelper.BindSciObjectAsLink(sciElement, -1);
+                            SciHelperAccess.SciHelper.BindSciObject(sciElement, -1);
                             sciDelta.addElement(sciElement);
                             continue;
                         }
@@ -466,7 +416,7 @@ namespace Elrevia.Together.ModelPerformers
 				}
 			}
 			
-			enumerator = delta.Added(SciDeltaObjectKind.Elements).GetEnumerator();
+			enumerator = delta.Added(SciDeltaObjectKind.Any).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -476,14 +426,9 @@ namespace Elrevia.Together.ModelPerformers
 
 					switch (sciElement.Kind)
 					{
-						case SciElementKind.ClassMember:
-						case SciElementKind.CompoundMember:
-						case SciElementKind.GenericMember:
-						case SciElementKind.MethodMember:
-						case SciElementKind.PropertyMember:
-						case SciElementKind.GarletorDccReuseComment:
-						case SciElementKind.GarletorDccReuseMember:
-						case SciElementKind.GarletorSignalMember:
+						case SciElementKind.Field:
+						case SciElementKind.Method:
+						case SciElementKind.Property:
                             sciDelta.addElement(sciElement);
 							// force is true because the containing class must be written even when
 							// it was itself added in this save.
@@ -496,11 +441,6 @@ namespace Elrevia.Together.ModelPerformers
 							// All of the element bellow are containers; the model acts
 							// in the same way for containers and the members
 						case SciElementKind.Class:
-						case SciElementKind.Diagram:
-						case SciElementKind.File:
-						case SciElementKind.FormalParameter:
-						case SciElementKind.GarletorDccReuseItem:
-						case SciElementKind.GarletorDiagramItem:
 						case SciElementKind.Namespace:
 						case SciElementKind.Interface:
 						case SciElementKind.Enum:
@@ -555,7 +495,7 @@ namespace Elrevia.Together.ModelPerformers
 				}
 			}
 
-			enumerator = delta.Deleted(SciDeltaObjectKind.Elements).GetEnumerator();
+			enumerator = delta.Deleted(SciDeltaObjectKind.Any).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -633,7 +573,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// <returns></returns>
 		private int getModelNodeId(SciObject scio)
 		{
-			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio);
+			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio as SciElement);
 		}
 
         /// <summary>
@@ -643,7 +583,7 @@ namespace Elrevia.Together.ModelPerformers
         /// <returns></returns>
         private int getModelLinkId(SciObject scio)
         {
-            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio);
+            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio as SciElement);
         }
 		/// <summary>
 		/// Returns the id of the model entity that corresponds to the project.

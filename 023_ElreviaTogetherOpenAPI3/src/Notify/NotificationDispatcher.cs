@@ -264,7 +264,12 @@ namespace Elrevia.Together.OpenAPI3.Notify
         /// <summary>
         /// A transaction's changes were processed; the model trees refresh.
         /// </summary>
-        REFRESH_MODELTREE_VIEWS = 14
+        REFRESH_MODELTREE_VIEWS = 14,
+        /// <summary>
+        /// Storage files changed outside the model (a project left the code model): the designer
+        /// reloads them. Sent by 070's SciDeltaProvider.
+        /// </summary>
+        STORAGE_FILE_DETECTED = 15
     }
 
     /// <summary>

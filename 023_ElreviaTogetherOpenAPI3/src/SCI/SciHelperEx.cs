@@ -15,6 +15,9 @@ namespace Elrevia.Together.OpenAPI3.SCI
         /// <summary>The unique name of the link aspect of this association class.</summary>
         string getAssociationClassLinkAspectUin(SciElement sciElement);
 
+        /// <summary>The descriptor set by setLinkedDescriptor, or null.</summary>
+        UniqueName getLinkedDescriptor(SciObject sciObject);
+
         /// <summary>The id of the model node, link or project made of this code element; -1 while there is none.</summary>
         int getModelNodeId(SciElement sciElement);
         int getModelLinkId(SciElement sciElement);
