@@ -34,6 +34,45 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 		}
 	}
 
+	/// <summary>
+	/// A property of a diagram element kept on its design element under another name (the inner
+	/// name, e.g. "$InitialValue" as "@mod__initialValue"); the inner name stays out of the element's
+	/// own properties. Written from its callers and subclasses in 086, 052 and 047.
+	/// </summary>
+	public class AdvancedPropertyPerformer : PropertyPerformer
+	{
+		private readonly string innerPropertyName;
+
+		public AdvancedPropertyPerformer(string propName, string dsPropName) : base(propName)
+		{
+			innerPropertyName = dsPropName;
+		}
+
+		public string InnerPropertyName
+		{
+			get { return innerPropertyName; }
+		}
+
+		protected override string GetValue(Element element, string propName)
+		{
+			return base.GetValue(element, innerPropertyName);
+		}
+
+		protected override Property SetValue(Element element, string propName, string propValue, Element template)
+		{
+			Elrevia.Together.DesignModel.DSModel.IDSElement dsElement = DMPerformerUtil.FindDSElement(element);
+			if (dsElement == null)
+				return null;
+			dsElement.setProperty(innerPropertyName, propValue);
+			return new Elrevia.Together.OpenAPI3.Model.Utils.Properties.PropertyAdapter(propName, propValue, element);
+		}
+
+		protected override ICollection GetInternalPropertyNames(Element element)
+		{
+			return innerPropertyName == PropertyName ? EMPTY_STRING_COLLECTION : new string[] { innerPropertyName };
+		}
+	}
+
 	/// <summary>A yes/no property of a design element: "true" or "false", "false" while unset.</summary>
 	public class BooleanPropertyPerformer : PropertyPerformer
 	{
