@@ -224,6 +224,14 @@ namespace IdeHost
                 ((R.move.MoveClassParameters)parameters).setDestination(value);
             else if (parameters is R.move.MoveMemberParameters)
                 ((R.move.MoveMemberParameters)parameters).setDestination(value);
+            else if (parameters is R.changesign.ChangeSignatureParameters)
+            {
+                // The parameters' names as the grid's name column takes them, in their order.
+                string[] names = value.Split(',');
+                R.changesign.ChangeSignatureParameters.ParamInfoSet infos = ((R.changesign.ChangeSignatureParameters)parameters).getParametersInfos();
+                for (int i = 0; i < names.Length && i < infos.size(); i++)
+                    infos.get(i).setName(names[i].Trim());
+            }
             else if (parameters is R.movemem.ExtractParameters)
                 ((R.movemem.ExtractParameters)parameters).setClassName(value);
             else if (parameters is R.movemem.UpDownParameters)

@@ -21,6 +21,11 @@ namespace Elrevia.CSharp.SCI
 			this.owner = owner;
 		}
 
+        /// <summary>A parameter's node (FormalParamNode) is no named node: it holds no symbol.</summary>
+        internal override Symbol GetSymbol() {
+            return null;
+        }
+
         internal override void Delete() {
             base.Delete();
             // Keeps the parent's cached Parameters list in step with the deleted text.

@@ -10,7 +10,7 @@ namespace com.elrevia.refactoring.plugins.changesign
 	[JavaFlags(32)]
 	public class ChangeSignatureLanguageHelperAccess
 	{
-		private static java.util.Map helpers;
+		private static java.util.Map helpers = new java.util.HashMap();
 
 		public static ChangeSignatureLanguageHelper getHelper(SciProject proj)
 		{
@@ -30,8 +30,7 @@ namespace com.elrevia.refactoring.plugins.changesign
 			{
 				language = "Default";
 			}
-			// helpers is never assigned here, so it must already be set before this runs; the
-			// check-then-put has no locking.
+			// The check-then-put has no locking.
 			ChangeSignatureLanguageHelper changeSignatureLanguageHelper = (ChangeSignatureLanguageHelper)ChangeSignatureLanguageHelperAccess.helpers.get(language);
 			// Unknown language names also get a base helper, cached under their own name.
 			if (changeSignatureLanguageHelper == null)

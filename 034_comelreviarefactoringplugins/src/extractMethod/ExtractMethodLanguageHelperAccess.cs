@@ -64,9 +64,8 @@ namespace com.elrevia.refactoring.plugins.extractMethod
 			return helper;
 		}
 		/// <summary>
-		/// No initializer is shown, so helpers must be assigned before getHelper runs. The
-		/// get-then-put steps are not synchronized.
+		/// The get-then-put steps are not synchronized.
 		/// </summary>
-		private static java.util.Map helpers;
+		private static java.util.Map helpers = new java.util.HashMap();
 	} // End of class ExtractMethodLanguageHelperAccess
 } // End of namespace com.elrevia.refactoring.plugins.extractMethod
