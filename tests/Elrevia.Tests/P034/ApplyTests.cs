@@ -65,6 +65,15 @@ namespace Elrevia.Tests.P034
             Assert.Contains("Code.cs:", output);
         }
 
+        [Fact]
+        public void ChangeParametersRenamesTheParameterInTheDeclaration()
+        {
+            // Its uses in the body are expressions to the worker, which 002's bodies hold none of.
+            string folder;
+            Run("ChangeParameters", "Demo.Circle.Compare(object)", "other", out folder);
+            Assert.Equal(Code.Replace("Compare(object o)", "Compare(object other)"), File.ReadAllText(Path.Combine(folder, "Code.cs")));
+        }
+
         [Theory]
         [InlineData("ExtractInterface", "ICircle", "public class Circle : Shape, Demo.ICircle { double r;", "public interface ICircle {\ndouble Area();\nint Compare(object o);\n}")]
         [InlineData("ExtractSuperclass", "Round", "public class Circle : Demo.Round { }", "public abstract class Round: Demo.Shape {\npublic override double Area() { double s = r * r; return s; }\nprotected double r;\npublic int Compare(object o) { return 0; }\n}")]
