@@ -479,12 +479,12 @@ namespace Elrevia.CSharp.SCI {
       if (!CanPaste(obj, anchor, before)) {
         return null;
       }
-      // The element is renamed to a name that is free in this namespace before any text is
-      // produced. Paste returns null if that name is not accepted.
-      // An element of the model is pasted as its copy (its text), which takes the free name.
+      // An element of the model is pasted as its copy (its text).
       if (obj is SourceElement) {
         obj = obj.Copy();
       }
+      // The element is renamed to a name that is free in this namespace before any text is
+      // produced. Paste returns null if that name is not accepted.
       SciElement element = SetApplicableName(obj);
       if (element == null) {
         return null;
