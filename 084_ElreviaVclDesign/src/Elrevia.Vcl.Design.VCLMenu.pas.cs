@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Design
 
 	namespace MenuTmpl
 	{
-		public partial class TMenuTemplateManager : Component, IDisposable, IComponentEvents, IComponentPersistence
+		public partial class TMenuTemplateManager : Component, IDisposable, IVclComponent, IPersistentHelper
 		{
 			private const ushort fmCreate = 0xFFFF;
 
@@ -373,7 +373,7 @@ namespace Elrevia.Vcl.Design
 				if (object.Equals(TComponentHelper.get_Owner(AComponent), this)) { Modified = true; }
 			}
 
-			void IComponentEvents.Notification(Component AComponent, TOperation Operation)
+			void IVclComponent.Notification(Component AComponent, TOperation Operation)
 			{
 				this.Notification(AComponent, Operation);
 			}
@@ -550,7 +550,12 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.SetName(this, NewName);
 			}
 
-			void IComponentEvents.SetName(string NewName)
+			void IVclComponent.SetName(string NewName)
+			{
+				this.SetName(NewName);
+			}
+
+			void IVclComponent.set_Name(string NewName)
 			{
 				this.SetName(NewName);
 			}
@@ -599,7 +604,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.DefineProperties(this, Filer);
 			}
 
-			void IComponentPersistence.DefineProperties(TFiler Filer)
+			void IPersistentHelper.DefineProperties(TFiler Filer)
 			{
 				this.DefineProperties(Filer);
 			}
@@ -609,7 +614,7 @@ namespace Elrevia.Vcl.Design
 				return TComponentHelper.GetChildOwner(this);
 			}
 
-			Component IComponentEvents.GetChildOwner()
+			Component IVclComponent.GetChildOwner()
 			{
 				return this.GetChildOwner();
 			}
@@ -619,7 +624,7 @@ namespace Elrevia.Vcl.Design
 				return TComponentHelper.GetChildParent(this);
 			}
 
-			Component IComponentEvents.GetChildParent()
+			Component IVclComponent.GetChildParent()
 			{
 				return this.GetChildParent();
 			}
@@ -629,7 +634,7 @@ namespace Elrevia.Vcl.Design
 				return TComponentHelper.GetOwner(this);
 			}
 
-			MarshalByRefObject IComponentPersistence.GetOwner()
+			MarshalByRefObject IPersistentHelper.GetOwner()
 			{
 				return this.GetOwner();
 			}
@@ -652,7 +657,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.Loaded(this);
 			}
 
-			void IComponentEvents.Loaded()
+			void IVclComponent.Loaded()
 			{
 				this.Loaded();
 			}
@@ -662,7 +667,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.PaletteCreated(this);
 			}
 
-			void IComponentEvents.PaletteCreated()
+			void IVclComponent.PaletteCreated()
 			{
 				this.PaletteCreated();
 			}
@@ -675,7 +680,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.ReadState(this, Reader);
 			}
 
-			void IComponentEvents.ReadState(TReader Reader)
+			void IVclComponent.ReadState(TReader Reader)
 			{
 				this.ReadState(Reader);
 			}
@@ -705,7 +710,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.SetChildOrder(this, Child, Order);
 			}
 
-			void IComponentEvents.SetChildOrder(Component Child, int Order)
+			void IVclComponent.SetChildOrder(Component Child, int Order)
 			{
 				this.SetChildOrder(Child, Order);
 			}
@@ -715,7 +720,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.Updating(this);
 			}
 
-			void IComponentEvents.Updating()
+			void IVclComponent.Updating()
 			{
 				this.Updating();
 			}
@@ -725,7 +730,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.Updated(this);
 			}
 
-			void IComponentEvents.Updated()
+			void IVclComponent.Updated()
 			{
 				this.Updated();
 			}
@@ -735,7 +740,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 			}
 
-			void IComponentEvents.ValidateRename(Component AComponent, string CurName, string NewName)
+			void IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
 			{
 				this.ValidateRename(AComponent, CurName, NewName);
 			}
@@ -745,7 +750,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.ValidateContainer(this, AComponent);
 			}
 
-			void IComponentEvents.ValidateContainer(Component AComponent)
+			void IVclComponent.ValidateContainer(Component AComponent)
 			{
 				this.ValidateContainer(AComponent);
 			}
@@ -755,7 +760,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.ValidateInsert(this, AComponent);
 			}
 
-			void IComponentEvents.ValidateInsert(Component AComponent)
+			void IVclComponent.ValidateInsert(Component AComponent)
 			{
 				this.ValidateInsert(AComponent);
 			}
@@ -768,7 +773,7 @@ namespace Elrevia.Vcl.Design
 				TComponentHelper.WriteState(this, Writer);
 			}
 
-			void IComponentEvents.WriteState(TWriter Writer)
+			void IVclComponent.WriteState(TWriter Writer)
 			{
 				this.WriteState(Writer);
 			}
@@ -868,7 +873,7 @@ namespace Elrevia.Vcl.Design
 				TPersistentHelper.AssignTo(this, Dest);
 			}
 
-			void IComponentPersistence.AssignTo(MarshalByRefObject Dest)
+			void IPersistentHelper.AssignTo(MarshalByRefObject Dest)
 			{
 				this.AssignTo(Dest);
 			}

@@ -56,6 +56,12 @@ namespace Elrevia.Vcl.Classes {
 			finally { ahy.Unlock(); }
 		}
 
+		/// <summary>Registers each class of AClasses (084's menu templates and their manager, before their file is read).</summary>
+		public static void RegisterClasses(Elrevia.Delphi.ClassReference[] AClasses) {
+			foreach (Elrevia.Delphi.ClassReference AClass in AClasses)
+				RegisterClass(AClass);
+		}
+
 		public static void UnRegisterClass(Elrevia.Delphi.ClassReference AClass) {
 			ahy.Lock();
 			try { ahy.UnregisterClass(AClass); }

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		{
 			// The file sits next to the IDE executable and shares its base name, with a .dmt
 			// extension. It needs an active designer; with none, the chained call fails.
-			return Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().GetEnvironment().GetPathAndBaseExeName() + ".dmt";
+			return Elrevia.Vcl.Design.ComponentDesigner.Unit.ActiveDesigner().Environment.GetPathAndBaseExeName() + ".dmt";
 		}
 		
 		/// <summary>
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		    Elrevia.Vcl.Classes.TFileStream LStream;
 		    // Only TControl's class group is active while reading; the previous group is restored
 		    // in the finally block.
-		    Elrevia.Delphi.ClassReference LClassGroup = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.MetaClass.classInstance);
+		    Elrevia.Delphi.ClassReference LClassGroup = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
 		    try
 		    {
 		        try
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
 		public static void RegisterTemplateClasses()
 		{
 		    Elrevia.Delphi.ClassReference[] __temp1 = new Elrevia.Delphi.ClassReference[2];
-		    __temp1[0] = TMenuTemplate.MenuTemplateClass.classInstance;
+		    __temp1[0] = TMenuTemplate.MenuTemplateClass.InstanceClass;
 		    __temp1[1] = TMenuTemplateManager.MetaClass.classInstance;
 		    Elrevia.Vcl.Classes.Unit.RegisterClasses(__temp1);
 		}

@@ -7,7 +7,6 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.StrConst;
 using Elrevia.Vcl.Design.MnuConst;
 using Elrevia.Vcl.Design.VCLEditors;
 using Elrevia.Vcl.MaskUtils;
@@ -16,7 +15,7 @@ using Elrevia.Vcl.ActnList;
 
 namespace Elrevia.Vcl.Design.MenuTmpl
 {
-  public partial class TMenuTemplate : Component, Classes.IComponentEvents, Classes.IComponentPersistence
+  public partial class TMenuTemplate : Component, Classes.IVclComponent, Classes.IPersistentHelper
   {
     /// <summary>
     /// Filter handed to the reader for each top-level component it reads. Only actions and menu
@@ -66,7 +65,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
         try
         {
           // HandleSetName is hooked only for this first read. The second read clears it.
-          reader.OnSetName = HandleSetName;
+          reader.set_OnSetName(HandleSetName);
           FComponents = new Classes.TList();
           try
           {
@@ -136,7 +135,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
         {
           // Name handling is switched off for the filtered copy. Names were already processed when
           // the originals were read.
-          reader.OnSetName = null;
+          reader.set_OnSetName(null);
           // No filter callback here: the stream now holds only menu items.
           reader.ReadComponents(AOwner, AParent, null);
         }
@@ -167,7 +166,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Reader.Root = bAOwner;
     }
 
-    void Classes.IComponentEvents.ReadState(Classes.TReader Reader)
+    void Classes.IVclComponent.ReadState(Classes.TReader Reader)
     {
       this.ReadState(Reader);
     }
@@ -181,7 +180,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       return this;
     }
 
-    Component Classes.IComponentEvents.GetChildOwner()
+    Component Classes.IVclComponent.GetChildOwner()
     {
       return this.GetChildOwner();
     }
@@ -214,7 +213,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TMemoryStream stream;
       // The control class group is made active for the read so control classes can be resolved.
       // The previous group is restored in the finally block even if the read throws.
-      Elrevia.Delphi.ClassReference bActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.ControlClassInfo.InstanceClass);
+      Elrevia.Delphi.ClassReference bActive = Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
       try
       {
         stream = Elrevia.Vcl.Design.VCLEditors.Unit.GetClipboardStream();
@@ -283,7 +282,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.SetName(this, NewName);
     }
 
-    void Classes.IComponentEvents.SetName(string NewName)
+    void Classes.IVclComponent.SetName(string NewName)
     {
       this.SetName(NewName);
     }
@@ -335,7 +334,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.DefineProperties(this, Filer);
     }
 
-    void Classes.IComponentPersistence.DefineProperties(Classes.TFiler Filer)
+    void Classes.IPersistentHelper.DefineProperties(Classes.TFiler Filer)
     {
       this.DefineProperties(Filer);
     }
@@ -345,7 +344,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       return Classes.TComponentHelper.GetChildParent(this);
     }
 
-    Component Classes.IComponentEvents.GetChildParent()
+    Component Classes.IVclComponent.GetChildParent()
     {
       return this.GetChildParent();
     }
@@ -355,7 +354,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       return Classes.TComponentHelper.GetOwner(this);
     }
 
-    System.MarshalByRefObject Classes.IComponentPersistence.GetOwner()
+    System.MarshalByRefObject Classes.IPersistentHelper.GetOwner()
     {
       return this.GetOwner();
     }
@@ -375,7 +374,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.Loaded(this);
     }
 
-    void Classes.IComponentEvents.Loaded()
+    void Classes.IVclComponent.Loaded()
     {
       this.Loaded();
     }
@@ -385,7 +384,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.Notification(this, AComponent, Operation);
     }
 
-    void Classes.IComponentEvents.Notification(Component AComponent, Classes.TOperation Operation)
+    void Classes.IVclComponent.Notification(Component AComponent, Classes.TOperation Operation)
     {
       this.Notification(AComponent, Operation);
     }
@@ -395,7 +394,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.PaletteCreated(this);
     }
 
-    void Classes.IComponentEvents.PaletteCreated()
+    void Classes.IVclComponent.PaletteCreated()
     {
       this.PaletteCreated();
     }
@@ -425,7 +424,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.SetChildOrder(this, Child, Order);
     }
 
-    void Classes.IComponentEvents.SetChildOrder(Component Child, int Order)
+    void Classes.IVclComponent.SetChildOrder(Component Child, int Order)
     {
       this.SetChildOrder(Child, Order);
     }
@@ -435,7 +434,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.Updating(this);
     }
 
-    void Classes.IComponentEvents.Updating()
+    void Classes.IVclComponent.Updating()
     {
       this.Updating();
     }
@@ -445,7 +444,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.Updated(this);
     }
 
-    void Classes.IComponentEvents.Updated()
+    void Classes.IVclComponent.Updated()
     {
       this.Updated();
     }
@@ -455,7 +454,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
     }
 
-    void Classes.IComponentEvents.ValidateRename(Component AComponent, string CurName, string NewName)
+    void Classes.IVclComponent.ValidateRename(Component AComponent, string CurName, string NewName)
     {
       this.ValidateRename(AComponent, CurName, NewName);
     }
@@ -465,7 +464,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.ValidateContainer(this, AComponent);
     }
 
-    void Classes.IComponentEvents.ValidateContainer(Component AComponent)
+    void Classes.IVclComponent.ValidateContainer(Component AComponent)
     {
       this.ValidateContainer(AComponent);
     }
@@ -475,7 +474,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.ValidateInsert(this, AComponent);
     }
 
-    void Classes.IComponentEvents.ValidateInsert(Component AComponent)
+    void Classes.IVclComponent.ValidateInsert(Component AComponent)
     {
       this.ValidateInsert(AComponent);
     }
@@ -485,7 +484,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TComponentHelper.WriteState(this, Writer);
     }
 
-    void Classes.IComponentEvents.WriteState(Classes.TWriter Writer)
+    void Classes.IVclComponent.WriteState(Classes.TWriter Writer)
     {
       this.WriteState(Writer);
     }
@@ -585,7 +584,7 @@ namespace Elrevia.Vcl.Design.MenuTmpl
       Classes.TPersistentHelper.AssignTo(this, Dest);
     }
 
-    void Classes.IComponentPersistence.AssignTo(System.MarshalByRefObject Dest)
+    void Classes.IPersistentHelper.AssignTo(System.MarshalByRefObject Dest)
     {
       this.AssignTo(Dest);
     }

@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 				TargetItem.ShortCut = SourceItem.ShortCut;
 				TargetItem.Tag = SourceItem.Tag;
 				TargetItem.Visible = SourceItem.Visible;
-				TargetItem.OnClick = null;
+				TargetItem.set_OnClick(null);
 				TargetItem.Action = SourceItem.Action;
 			}
 		}
@@ -135,7 +135,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 				{
 					do
 					{
-						LMenuItem = MenuClone(SourceItem.get_Items(LCount), owner.AOwner);
+						LMenuItem = MenuClone(SourceItem[LCount], owner.AOwner);
 						if (LMenuItem != null)
 							@result.Add(LMenuItem);
 						LCount++;
@@ -163,7 +163,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 				{
 					MtDeDlg.SetData(TemplateManager);
 					MtDeDlg.ShowModal();
-					if (MtDeDlg.ModalResult == Elrevia.Vcl.Controls.Unit.mrOk)
+					if (MtDeDlg.ModalResult == (Elrevia.Vcl.Controls.TModalResult)Elrevia.Vcl.Controls.Unit.mrOk)
 					{
 						((Elrevia.Vcl.Forms.TCustomForm)AOwner).Cursor = Elrevia.Vcl.Controls.Unit.crHourGlass;
 						// Walks the list from the last index down to 0.
@@ -209,7 +209,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 			{
 				LDialog.SetData(TemplateManager);
 				LDialog.ShowModal();
-				if (LDialog.ModalResult == Elrevia.Vcl.Controls.Unit.mrOk)
+				if (LDialog.ModalResult == (Elrevia.Vcl.Controls.TModalResult)Elrevia.Vcl.Controls.Unit.mrOk)
 					LDialog.GetData(ref result);
 			}
 			finally
@@ -281,7 +281,7 @@ namespace Elrevia.Vcl.Design.MtMisc
 					while (Sure)
 					{
 						MtSvDlg.ShowModal();
-						if (MtSvDlg.ModalResult == Elrevia.Vcl.Controls.Unit.mrOk)
+						if (MtSvDlg.ModalResult == (Elrevia.Vcl.Controls.TModalResult)Elrevia.Vcl.Controls.Unit.mrOk)
 						{
 							MtSvDlg.GetData(ref info.Description);
 							switch (ConfirmOverwriteTemplate(ref info))
