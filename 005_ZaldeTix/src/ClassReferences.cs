@@ -639,3 +639,18 @@ namespace ZaldeTix
         }
     }
 }
+
+namespace ZaldeTix
+{
+    // ZaldeTix.TDBXDynalinkPropertyNames ho TDBXDynalinkPropertyNames.cs
+    partial class TDBXDynalinkPropertyNames
+    {
+        public partial class ho : ClassReference
+        {
+            public ho()
+            {
+                FInstanceTypeHandle = typeof(TDBXDynalinkPropertyNames).TypeHandle;
+            }
+        }
+    }
+}

@@ -147,6 +147,14 @@ namespace ZaldeTix
             public static TDBXPropertiesMeta rx;
         }
     }
+
+    partial class TDBXFilterProps
+    {
+        partial class TDBXFilterPropsMeta
+        {
+            public static TDBXFilterPropsMeta adv;
+        }
+    }
 }
 
 namespace ZaldeTix
