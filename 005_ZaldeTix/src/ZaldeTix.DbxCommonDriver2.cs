@@ -1,7 +1,6 @@
 using System;
 using System.Runtime;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Rtl;
 using Elrevia.Delphi.System;
 using Elrevia.Vcl.Units;
 using ZaldeTix.Units;
