@@ -30,6 +30,7 @@ namespace ZaldeTix
 		}
 
 		protected internal override TDBXValue GetNonDelegate() { return FDelegate.GetNonDelegate(); }
+		protected internal override void SetPendingValue() { FDelegate.SetPendingValue(); }
 		public override bool IsNull() { return FDelegate.IsNull(); }
 		protected internal override string GetAsString() { return FDelegate.AsString; }
 		public override long GetValueSize() { return FDelegate.GetValueSize(); }

@@ -191,6 +191,7 @@ namespace ZaldeTix
         }
 
         protected internal override TDBXWritableValue GetValue() { return FParameter.Value; }
+        protected internal override void SetDbxRow(TDBXRow DbxRow) { if (FParameter == null) base.SetDbxRow(DbxRow); else FParameter.SetDbxRow(DbxRow); }
         protected internal override void SetParameterDirection(int ParameterDirection) { if (FParameter == null) base.SetParameterDirection(ParameterDirection); else FParameter.SetParameterDirection(ParameterDirection); }
         protected internal override int GetParameterDirection() { return FParameter.GetParameterDirection(); }
         protected internal override void SetName(string Name) { if (FParameter == null) base.SetName(Name); else FParameter.SetName(Name); }

@@ -44,7 +44,7 @@ using ZaldeTix.Units;
 			// Upper bound is count minus one; with zero columns the loop body never runs.
 			int _Count_6 = GetColumnCount()-1;
 			for(I = 0; I <= _Count_6; I++) {
-				Column = this[I].ValueType;
+				Column = GetValueType(I); // the columns are printed before the first Next, when only their types can be read
 				FDBXContext.Trace(1024, " {" + Column.Name + "  " + FFormatter.ColumnTypeToStr(Column.DataType) + " }");
 			}
 		}

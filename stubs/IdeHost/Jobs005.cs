@@ -142,6 +142,8 @@ namespace IdeHost
         /// </summary>
         public static int Pool(string[] args)
         {
+            // The MySQL driver's units, as dbx-connect-mysql starts them, for the connection under the delegate.
+            Jobs091.StartMySqlUnits();
             TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
             Factory.DriversFile = Path.Combine(args[0], "dbxdrivers.ini");
             Factory.ConnectionsFile = Path.Combine(args[0], "dbxconnections.ini");
@@ -200,11 +202,13 @@ namespace IdeHost
         /// </summary>
         public static int Trace(string[] args)
         {
+            // The MySQL driver's units, as dbx-connect-mysql starts them, for the connection under the delegate.
+            Jobs091.StartMySqlUnits();
             TDBXIniFileConnectionFactory Factory = new TDBXIniFileConnectionFactory();
             Factory.DriversFile = Path.Combine(args[0], "dbxdrivers.ini");
             Factory.ConnectionsFile = Path.Combine(args[0], "dbxconnections.ini");
             string Name = args.Length > 1 ? args[1] : "MySQLTraced";
-            string Sql = args.Length > 2 ? args[2] : "SELECT NAME FROM CUSTOMER WHERE ID = ?";
+            string Sql = args.Length > 2 ? args[2] : "SELECT name FROM customers WHERE id = ?";
             int Id = args.Length > 3 ? int.Parse(args[3]) : 1;
             Factory.Open();
             TDBXConnectionFactory.SetConnectionFactory(Factory);
@@ -219,8 +223,8 @@ namespace IdeHost
                 Command.Text = Sql;
                 TDBXParameter Parameter = Command.CreateParameter();
                 Parameter.DataType = TDBXDataTypes.Int32Type;
-                Parameter.Value.SetInt32(Id);
                 Command.Parameters.AddParameter(Parameter);
+                Parameter.Value.SetInt32(Id);
                 TDBXReader Reader = Command.ExecuteQuery();
                 while (Reader.Next())
                     Console.WriteLine("  row: {0}", Reader[0].AsString);

@@ -13,10 +13,15 @@ namespace IdeHost
         /// hands the work to MariaDB) and connects. A query with a parameter (the least id, default
         /// 1) then runs through the connection's command, and its rows are read.
         /// </summary>
-        public static int Connect(string[] args)
+        public static void StartMySqlUnits()
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxMySql).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
+        }
+
+        public static int Connect(string[] args)
+        {
+            StartMySqlUnits();
             Console.WriteLine("registered: MySQL = {0}", typeof(ZaldeTix.TDBXMySQLDriver).FullName);
             var Factory = new ZaldeTix.TDBXIniFileConnectionFactory();
             Factory.DriversFile = System.IO.Path.Combine(args[0], "dbxdrivers.ini");
