@@ -75,6 +75,7 @@ namespace IdeHost
             Elrevia.Studio.CPP.Intialize.IDERegister,
             Elrevia.Studio.TypeMappings.DataDesignerUtil.Register.IDERegister,
             Elrevia.Studio.Delphi.Intialize.IDERegister,
+            Elrevia.Vcl.Design.VclFormDesigner.Unit.IDERegister,
         };
     }
 }

@@ -1,9 +1,9 @@
 // Stands in for the native IDE core: the jobs of the component library's design-time core (036).
-// The core loads the DesignEditors unit (its start installs the registration hooks of DesignIntf)
-// and the form designer registers the VCL property editors by type; the Object Inspector then
-// asks DesignEditors for the editors of a selection's properties and reads, lists and writes
-// their values as text. The form designer's unit (VclFormDesigner) is not built, so the job makes
-// its RegisterPropertyEditors calls itself, through DesignIntf as that unit does.
+// The core runs the form designer's IDERegister (IdeCore.PackageEntries): its unit's start loads
+// the DesignEditors unit (whose start installs the registration hooks of DesignIntf), and it
+// registers TForm and the VCL property editors by type; the Object Inspector then asks
+// DesignEditors for the editors of a selection's properties and reads, lists and writes their
+// values as text.
 using System;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.VCLEditors;
@@ -14,17 +14,14 @@ namespace IdeHost
 {
     public static class Jobs036
     {
-        /// <summary>The core loads the DesignEditors unit; the form designer registers its editors.</summary>
+        /// <summary>
+        /// The form designer's entry, as the core calls it once (a class registers once): TForm and
+        /// the VCL property editors registered, unless the core's start did it already.
+        /// </summary>
         public static void RegisterVclEditors()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DesignEditorsUnit).TypeHandle);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TColor), null, "", TColorProperty.fs.acy);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TCursor), null, "", TCursorProperty.fw.adc);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Graphics.TFont), null, "", TFontProperty.fx.ade);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TModalResult), null, "", TModalResultProperty.fz.adg);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TShortCut), null, "", TShortCutProperty.ga.adh);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTabOrder), null, "", TTabOrderProperty.gd.adk);
-            DesignIntfUnit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TCaption), null, "", TCaptionProperty.ge.adl);
+            if ((object)Elrevia.Vcl.Classes.Unit.GetClass("TForm") == null)
+                Elrevia.Vcl.Design.VclFormDesigner.Unit.IDERegister();
         }
 
         /// <summary>The properties the Object Inspector shows for a component, each through its editor.</summary>
@@ -42,7 +39,6 @@ namespace IdeHost
         {
             try
             {
-                RegisterVclEditors();
                 var Button = new Elrevia.Vcl.StdCtrls.TButton(null);
                 var Item = new Elrevia.Vcl.Menus.TMenuItem(null);
                 var Props = Properties(Button);

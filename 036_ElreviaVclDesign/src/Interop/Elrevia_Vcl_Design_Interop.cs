@@ -241,8 +241,8 @@ namespace Elrevia.Vcl.Design.Interop {
             return default(TEvent);
         }
         
-        TEvent IDesignEnvironment.GetPackagesEvInstalled() {
-            return GetPackagesEvInstalled();
+        TEvent IDesignEnvironment.PackagesEvInstalled {
+            get { return GetPackagesEvInstalled(); }
         }
         
         /// <summary>
@@ -252,8 +252,8 @@ namespace Elrevia.Vcl.Design.Interop {
             return default(TEvent);
         }
         
-        TEvent IDesignEnvironment.GetPackagesEvUninstalling() {
-            return GetPackagesEvUninstalling();
+        TEvent IDesignEnvironment.PackagesEvUninstalling {
+            get { return GetPackagesEvUninstalling(); }
         }
         
         [return: TAliasType(typeof(TComponentClass))]
@@ -450,8 +450,8 @@ namespace Elrevia.Vcl.Design.Interop {
             return this.dependencies.Count;
         }
         
-        int IInteropDependencies.GetCount() {
-            return GetCount();
+        int IInteropDependencies.Count {
+            get { return GetCount(); }
         }
         
         /// <summary>
@@ -461,8 +461,8 @@ namespace Elrevia.Vcl.Design.Interop {
             return this.dependencies.get_Strings(Index);
         }
         
-        string IInteropDependencies.GetDependency(int Index) {
-            return GetDependency(Index);
+        string IInteropDependencies.this[int Index] {
+            get { return GetDependency(Index); }
         }
         
         #endregion

@@ -1,0 +1,26 @@
+// The class references (metaclasses) of the Interop unit's classes, under the names their class
+// methods take them by.
+using System;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Design.Interop
+{
+    internal partial class TDesignEnvironment
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class hx : ClassReference
+        {
+            public hx() { FInstanceTypeHandle = typeof(TDesignEnvironment).TypeHandle; }
+        }
+    }
+
+    internal partial class TInteropDependencies
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class hy : ClassReference
+        {
+            public hy() { FInstanceTypeHandle = typeof(TInteropDependencies).TypeHandle; }
+        }
+    }
+}
