@@ -23,4 +23,14 @@ namespace Elrevia.Vcl.Design.Interop
             public hy() { FInstanceTypeHandle = typeof(TInteropDependencies).TypeHandle; }
         }
     }
+
+    internal partial class TPropertyFilter
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        protected internal class MetaTPropertyFilter : ClassReference
+        {
+            public static MetaTPropertyFilter Instance = new MetaTPropertyFilter();
+            public MetaTPropertyFilter() { FInstanceTypeHandle = typeof(TPropertyFilter).TypeHandle; }
+        }
+    }
 }

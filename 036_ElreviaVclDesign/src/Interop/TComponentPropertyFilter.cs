@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design.Interop
 			// Exact type match, or for two class types, a property class that descends from the
 			// filter class. A null property type never matches, so an unknown property fails a
 			// filter that sets a type.
-			return APropertyType != null && (object.Equals(this.PropertyType, APropertyType) || TTypeInfoHelper.TypeKind(this.PropertyType) == TTypeKind.tkClass && TTypeInfoHelper.TypeKind(APropertyType) == TTypeKind.tkClass && TObjectHelper.InheritsFrom(TypInfo.Unit.GetTypeData(APropertyType).ClassType(), TypInfo.Unit.GetTypeData(this.PropertyType).ClassType()));
+			return APropertyType != null && (object.Equals(this.PropertyType, APropertyType) || TTypeInfoHelper.TypeKind(this.PropertyType) == Elrevia.Vcl.TypInfo.TTypeKind.tkClass && TTypeInfoHelper.TypeKind(APropertyType) == Elrevia.Vcl.TypInfo.TTypeKind.tkClass && TObjectHelper.InheritsFrom(TypInfo.Unit.GetTypeData(APropertyType).ClassType(), TypInfo.Unit.GetTypeData(this.PropertyType).ClassType()));
 		}
 		[ComVisible(false), 
 		 CLSCompliant(false)]

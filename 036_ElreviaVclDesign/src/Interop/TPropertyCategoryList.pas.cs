@@ -6,9 +6,7 @@ namespace Elrevia.Vcl.Design.Interop {
 	using System.Runtime.CompilerServices;
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Rtl;
 	using Elrevia.Vcl.SysUtils;
-	using Elrevia.Vcl.SysInit;
 	using Elrevia.Vcl.TypInfo;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.Graphics;

@@ -6,9 +6,7 @@ namespace Elrevia.Vcl.Design.Interop {
 	using System.Runtime.CompilerServices;
 	using Elrevia.Delphi;
 	using Elrevia.Delphi.System;
-	using Elrevia.Delphi.Rtl;
 	using Elrevia.Vcl.SysUtils;
-	using Elrevia.Vcl.SysInit;
 	using Elrevia.Vcl.TypInfo;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Vcl.Graphics;
@@ -23,7 +21,7 @@ namespace Elrevia.Vcl.Design.Interop {
 	/// <summary>
 	/// Matches property names against a wildcard pattern. With no pattern every name matches.
 	/// </summary>
-	internal class TPropertyFilter: /*System.Object*/ System.IDisposable {
+	internal partial class TPropertyFilter: /*System.Object*/ System.IDisposable {
 		
 		public TPropertyFilter([System.Runtime.InteropServices.In] string APropertyName) {
 			// A null or empty pattern leaves FRegEx null, and Match then accepts every name.
