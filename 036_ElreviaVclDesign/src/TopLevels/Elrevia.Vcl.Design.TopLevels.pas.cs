@@ -46,11 +46,11 @@ namespace Elrevia.Vcl.Design.TopLevels {
         internal static Elrevia.Delphi.LongBool FindTopComponent([Elrevia.Vcl.Windows.HWND] uint Wnd, int Param) {
             System.ComponentModel.Component Comp;
             Elrevia.Delphi.LongBool Result = unchecked((Elrevia.Delphi.LongBool)(-1));
-            if (((Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, -20) & 8) == 0) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(Wnd) != false)) {
+            if (((Elrevia.Vcl.Windows.Unit.GetWindowLong(Wnd, -20) & 8) == 0) && (Elrevia.Vcl.Windows.Unit.IsWindowVisible(Wnd) != (Elrevia.Delphi.LongBool)0)) {
                 Comp = ComponentFromWindow(Wnd);
                 if ((Comp != null) && !Object.Equals(Comp, (Param as object as TFindTopComponentData).Ignore)) {
                     (Param as object as TFindTopComponentData).Result = Comp;
-                    Result = false;
+                    Result = (Elrevia.Delphi.LongBool)0;
                 }
             }
             return Result;

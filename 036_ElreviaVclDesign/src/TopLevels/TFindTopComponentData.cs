@@ -19,32 +19,32 @@ namespace Elrevia.Vcl.Design.TopLevels
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
-		public static string ClassName(ki Self)
+		public static string ClassName(MetaClass Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassName((global::Elrevia.Delphi.ClassReference)Self);
 		}
-		public static bool ClassNameIs(ki Self, [In] string Name)
+		public static bool ClassNameIs(MetaClass Self, [In] string Name)
 		{
             return global::Elrevia.Delphi.TObjectHelper.ClassNameIs((global::Elrevia.Delphi.ClassReference)Self, Name);
 		}
 		[return: TAliasTypeAttribute(typeof(global::Elrevia.Delphi.TClass))]
-		public static global::Elrevia.Delphi.ClassReference ClassParent(ki Self)
+		public static global::Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassParent((global::Elrevia.Delphi.ClassReference)Self);
 		}
-		public static Type ClassInfo(ki Self)
+		public static Type ClassInfo(MetaClass Self)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.ClassInfo((global::Elrevia.Delphi.ClassReference)Self);
 		}
-		public static bool InheritsFrom(ki Self, global::Elrevia.Delphi.ClassReference AClass)
+		public static bool InheritsFrom(MetaClass Self, global::Elrevia.Delphi.ClassReference AClass)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.InheritsFrom((global::Elrevia.Delphi.ClassReference)Self, AClass);
 		}
-		public static global::System.Reflection.MemberInfo MethodAddress(ki Self, [In] string AName)
+		public static global::System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] string AName)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.MethodAddress((global::Elrevia.Delphi.ClassReference)Self, AName);
 		}
-		public static string MethodName(ki Self, global::System.Reflection.MemberInfo ACode)
+		public static string MethodName(MetaClass Self, global::System.Reflection.MemberInfo ACode)
 		{
 			return global::Elrevia.Delphi.TObjectHelper.MethodName((global::Elrevia.Delphi.ClassReference)Self, ACode);
 		}
