@@ -5,6 +5,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Elrevia.Studio.Interop;
 using Microsoft.Win32;
@@ -19,8 +20,7 @@ namespace IdeHost
         /// name "odbc connection string": the connection is added to the explorer's settings
         /// (the user's DataExplorer.config under the IDE's application data folder) unless there,
         /// its string set and saved; then each provider the explorer offers and its connections are
-        /// listed, and the named one is opened through its ConnWrapper. Listing its tables goes
-        /// through 005/007's metadata loader, which is not built yet. With a folder, its
+        /// listed, and the named one is opened through its ConnWrapper. With a folder, its
         /// dbxdrivers.ini and dbxconnections.ini are named in the registry as the IDE's install
         /// names them, and the explorer's DBX drivers and their connections are listed from them.
         /// </summary>
@@ -43,6 +43,13 @@ namespace IdeHost
             if (args.Length > 2)
             {
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\ZALVETOR\QUAVABEX\6.0\dbExpress"))
+                {
+                    key.SetValue("Driver Registry File", Path.GetFullPath(Path.Combine(args[2], "dbxdrivers.ini")));
+                    key.SetValue("Connection Registry File", Path.GetFullPath(Path.Combine(args[2], "dbxconnections.ini")));
+                }
+                // The dbExpress framework (005) that the AdoDbxClient provider opens a DBX
+                // connection through finds the same files under its own version's key.
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Branetec\QUAVABEX\9.0\dbExpress"))
                 {
                     key.SetValue("Driver Registry File", Path.GetFullPath(Path.Combine(args[2], "dbxdrivers.ini")));
                     key.SetValue("Connection Registry File", Path.GetFullPath(Path.Combine(args[2], "dbxconnections.ini")));
@@ -72,10 +79,15 @@ namespace IdeHost
         /// GetDataExplorerControl) under Xvfb: its tree of providers and connections is printed,
         /// the named connection is selected and its context menu read as the IDE reads it
         /// (GetMenuCommandCount, GetMenuCommand), then expanded, which opens it and lists its tables
-        /// (and a table's columns, with a table named).
+        /// (and a table's columns, with a table named). The name is an ADO.NET or a dbExpress
+        /// connection's, in any letter case.
         /// </summary>
         public static int ExplorerTree(string[] args)
         {
+            // The MySQL driver's packages, as the IDE loads them: the AdoDbxClient provider's
+            // MySQL unit (which registers the driver) and its metadata reader.
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
             IDataExplorer explorer = new DataExplorer();
             IInteropWindow window = explorer.GetDataExplorerControl();
             try
@@ -89,13 +101,13 @@ namespace IdeHost
                     {
                         Console.WriteLine("  {0}: {1}", provider.Text, provider.Nodes.Count);
                         foreach (TreeNode node in provider.Nodes)
-                            if (node.Text == args[0] && root.Index == 1)
+                            if (String.Equals(node.Text, args[0], StringComparison.OrdinalIgnoreCase))
                                 connection = node;
                     }
                 }
                 if (connection == null)
                 {
-                    Console.WriteLine("no ADO.NET connection {0}", args[0]);
+                    Console.WriteLine("no connection {0}", args[0]);
                     return 1;
                 }
                 tree.SelectedNode = connection;

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Odbc;
+using System.Diagnostics;
 using System.IO;
 using Xunit;
 
@@ -35,6 +36,25 @@ namespace Elrevia.Tests.P049
             Assert.Contains("  Odbc Data Provider: ", text);
             Assert.Contains("menu Refresh", text);
             Assert.Contains("menu Close Connection", text);
+        }
+
+        // A dbExpress connection opens through the AdoDbxClient provider, which the host's
+        // settings register as the IDE's install does, so the job runs as its own IdeHost process;
+        // its tables and a table's columns come from the MySQL metadata reader, against MariaDB.
+        [Fact]
+        public void TheDbxMySqlConnectionListsItsTables()
+        {
+            IdeHost.Jobs049.Explorer(new string[] { "elrevia-dbx", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" data-explorer-tree MySQLConnection customers")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, text);
+            Assert.Contains("MYSQLCONNECTION/Tables: ", text);
+            Assert.Contains("  customers", text);
+            Assert.Contains("    balance (decimal)", text);
         }
 
         [Fact]
