@@ -151,7 +151,13 @@ namespace IdeHost
         /// </summary>
         public static int TableView(string[] args)
         {
-            ConnWrapper connection = AdoNetDataSource.Manager.NewConnection(args[0]);
+            ConnWrapper connection = AdoNetDataSource.Manager.ConnectionExists(args[0])
+                ? AdoNetDataSource.Manager.NewConnection(args[0]) : DbxConnection(args[0]);
+            if (connection == null)
+            {
+                Console.WriteLine("no connection {0}", args[0]);
+                return 1;
+            }
             TableViewerControl viewer;
             try
             {
@@ -176,6 +182,23 @@ namespace IdeHost
             }
             connection.Close();
             return 0;
+        }
+
+        /// <summary>
+        /// A dbExpress connection of the explorer's DBX settings by its name (in any letter case),
+        /// made as the explorer's tree makes it from its driver's node (NewDBXConnection), with the
+        /// MySQL driver's packages started as the IDE loads them; null when no driver has it.
+        /// </summary>
+        private static ConnWrapper DbxConnection(string name)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
+            ISQLDataSource dbx = new DbxDataSource();
+            foreach (string driver in dbx.GetProviders())
+                foreach (string connection in dbx.GetConnections(driver))
+                    if (String.Equals(connection, name, StringComparison.OrdinalIgnoreCase))
+                        return AdoNetDataSource.Manager.NewDBXConnection(connection, driver);
+            return null;
         }
     }
 }

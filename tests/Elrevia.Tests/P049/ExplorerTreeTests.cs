@@ -39,22 +39,32 @@ namespace Elrevia.Tests.P049
         }
 
         // A dbExpress connection opens through the AdoDbxClient provider, which the host's
-        // settings register as the IDE's install does, so the job runs as its own IdeHost process;
-        // its tables and a table's columns come from the MySQL metadata reader, against MariaDB.
+        // settings register as the IDE's install does, so each job runs as its own IdeHost
+        // process: the tree lists its tables and a table's columns from the MySQL metadata reader,
+        // and the table viewer shows the table's rows, against MariaDB.
         [Fact]
-        public void TheDbxMySqlConnectionListsItsTables()
+        public void TheDbxMySqlConnectionListsItsTablesAndShowsTheirRows()
         {
             IdeHost.Jobs049.Explorer(new string[] { "elrevia-dbx", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
+            string text = RunHost("data-explorer-tree MySQLConnection customers");
+            Assert.Contains("MYSQLCONNECTION/Tables: ", text);
+            Assert.Contains("  customers", text);
+            Assert.Contains("    balance (decimal)", text);
+            text = RunHost("table-viewer MySQLConnection customers");
+            Assert.Contains("rows, editable", text);
+            Assert.Contains("1 | Ada | 10.5", text);
+        }
+
+        private static string RunHost(string arguments)
+        {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
-            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" data-explorer-tree MySQLConnection customers")
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" " + arguments)
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string text = job.StandardOutput.ReadToEnd();
             job.WaitForExit();
             Assert.True(job.ExitCode == 0, text);
-            Assert.Contains("MYSQLCONNECTION/Tables: ", text);
-            Assert.Contains("  customers", text);
-            Assert.Contains("    balance (decimal)", text);
+            return text;
         }
 
         [Fact]
