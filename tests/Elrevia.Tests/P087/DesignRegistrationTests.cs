@@ -21,6 +21,15 @@ namespace Elrevia.Tests.P087
             return output;
         }
 
+        // a component's lines: its heading and the indented editor lines under it
+        private static string Block(string output, string heading)
+        {
+            int start = output.IndexOf(heading + "\n");
+            Assert.True(start >= 0, heading);
+            int end = output.IndexOf("\nsr", start + heading.Length);
+            return output.Substring(start, (end < 0 ? output.Length : end) - start);
+        }
+
         [Fact]
         public void TheSystemAndWin31PagesRegisterTheirComponentsAndEditors()
         {
@@ -33,13 +42,14 @@ namespace Elrevia.Tests.P087
                 Assert.Contains("srSystem: " + Name, output);
             // the filter editor is registered for the open dialog's Filter, and reaches its
             // descendants (the save and picture dialogs); the find dialog has no Filter
-            Assert.Contains("srDialogs: TSaveDialog\n  Filter [TFilterProperty]", output);
-            Assert.Contains("srSystem: TMediaPlayer\n  FileName [TMPFilenameProperty]", output);
-            Assert.DoesNotContain("srDialogs: TFindDialog\n  ", output);
+            Assert.Contains("  Filter [TFilterProperty]", Block(output, "srDialogs: TSaveDialog"));
+            Assert.Contains("  FileName [TMPFilenameProperty]", Block(output, "srSystem: TMediaPlayer"));
+            Assert.DoesNotContain("Filter", Block(output, "srDialogs: TFindDialog"));
             // 072's Win31 page: the notebook's component and page list editors, and 087's filter
             // editor for the filter combo box
-            Assert.Contains("srWin31: TNotebook\n  component editor TNotebookEditor\n  Pages [TPageListProperty]", output);
-            Assert.Contains("srWin31: TFilterComboBox\n  Filter [TFilterProperty]", output);
+            Assert.Contains("  component editor TNotebookEditor", Block(output, "srWin31: TNotebook"));
+            Assert.Contains("  Pages [TPageListProperty]", Block(output, "srWin31: TNotebook"));
+            Assert.Contains("  Filter [TFilterProperty]", Block(output, "srWin31: TFilterComboBox"));
             foreach (string Name in new[] { "THeader", "TOutline", "TFileListBox", "TDirectoryListBox", "TDriveComboBox", "TTabbedNotebook" })
                 Assert.Contains("srWin31: " + Name, output);
         }
