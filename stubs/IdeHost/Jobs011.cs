@@ -16,6 +16,18 @@ namespace IdeHost
 {
     public static class Jobs011
     {
+        /// <summary>
+        /// The framework as the core runs on describes its page with the web form designer of
+        /// version 8.0.0.0, by which 042's code manager knows a page's root; Mono's System.Web
+        /// names that designer as version 0.0.0.0, so the page is described here as there.
+        /// </summary>
+        static Jobs011()
+        {
+            System.ComponentModel.TypeDescriptor.AddAttributes(typeof(System.Web.UI.Page), new System.ComponentModel.DesignerAttribute(
+                "Microsoft.VisualStudio.Web.WebForms.WebFormDesigner, Microsoft.VisualStudio.Web, Version=8.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a",
+                typeof(System.ComponentModel.Design.IRootDesigner)));
+        }
+
         /// <summary>The web host application as the core creates it, after 031's.</summary>
         public static IAspInteropHostApplication CreateHost()
         {
@@ -132,12 +144,11 @@ namespace IdeHost
             {
                 interopFile.EnsureDesigner();
             }
-            catch (InvalidOperationException e)
+            catch (NotImplementedException e)
             {
-                // 042's code manager knows a web page's root by the designer that System.Web.UI.Page
-                // names; Mono's System.Web names it under another version, so under Mono no page
-                // class is designable and the load stops here.
-                Console.WriteLine("load stopped       {0}: {1}", e.GetType().Name, e.Message);
+                // Mono's System.Design lacks parts of the designer's load: the surface and its
+                // services stand, without the page.
+                Console.WriteLine("load stopped       {0}.{1}: {2}", e.TargetSite.DeclaringType, e.TargetSite.Name, e.Message);
             }
             System.ComponentModel.Design.IDesignerHost designerHost = interopFile.DesignerHost;
             if (designerHost == null)
@@ -152,6 +163,11 @@ namespace IdeHost
             }
             IDocumentWindowFactory windows = (IDocumentWindowFactory)ElreviaIDE.GetService(typeof(IDocumentWindowFactoryContainer));
             Console.WriteLine("web document window {0}", windows.SupportsDesigner(designerHost, null));
+            // The surface's document window takes the designer as a failed load leaves it: none; the
+            // factory then makes the web document window over the core's HTML designer.
+            IElreviaDocumentWindow window = (IElreviaDocumentWindow)designerHost.GetService(typeof(IElreviaDocumentWindow));
+            window.SetDesigner(null);
+            Console.WriteLine("document window    {0}, HTML designer {1}, visible {2}", window.GetType().Name, designerHost.GetService(typeof(IOTAAspDotNetHtmlDesigner)).GetType().Name, window.DocumentVisible);
             IAspInteropBehavior behavior = page.NewInteropBehavior();
             Console.WriteLine("behaviour          {0}", behavior.GetType().FullName);
             HtmlEngineElement element = new HtmlEngineElement("asp:Button", "Button1");
@@ -264,8 +280,22 @@ namespace IdeHost
         {
             public IOTAAspDotNetHtmlDesigner NewPageDesigner(IAspInteropFile aspInteropFile)
             {
-                throw new NotSupportedException("the HTML designer (the HTML engine, a COM server) is not here");
+                return new HtmlEngineDesigner();
             }
+        }
+
+        /// <summary>
+        /// The HTML engine's page designer (a COM server, not here): a plain designer that shows
+        /// nothing and prints the errors it is given.
+        /// </summary>
+        public class HtmlEngineDesigner : IOTAAspDotNetHtmlDesigner
+        {
+            public bool Visible { get; set; }
+            public void Activate() { }
+            public void AddNamespace(string tagPrefix) { }
+            public void ShowDesignerError(string error) { Console.WriteLine("html designer      error: {0}", error); }
+            public void AttachHTMLControlBehavior(Elrevia.mshtml.IHTMLElement htmlElement) { }
+            public void RemoveHTMLControlBehavior(Elrevia.mshtml.IHTMLElement htmlElement) { }
         }
     }
 }

@@ -165,7 +165,7 @@ namespace IdeHost
         /// </summary>
         public CodeObject GetDom()
         {
-            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll" });
+            CompilerParameters parameters = new CompilerParameters(new string[] { "System.dll", "System.Drawing.dll", "System.Windows.Forms.dll", "System.Web.dll" });
             parameters.GenerateInMemory = true;
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromFile(parameters, fileName);
             if (results.Errors.HasErrors)

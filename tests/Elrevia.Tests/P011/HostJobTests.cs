@@ -59,7 +59,7 @@ namespace Elrevia.Tests.P011
         }
 
         [Fact]
-        public void AWebProjectOpensAPagesCodeAsTheWebMarkupFileOfItsDesigner()
+        public void AWebProjectOpensAPagesCodeAsTheWebMarkupFileOfItsDesignerAndMakesItsWebDocumentWindow()
         {
             IAspInteropHostApplication host = Jobs011.CreateHost();
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
@@ -68,12 +68,29 @@ namespace Elrevia.Tests.P011
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".aspx.cs");
             File.WriteAllText(file, "namespace Web { public partial class _Default : System.Web.UI.Page { } }");
             IInteropModuleService modules = (IInteropModuleService)ElreviaIDE.GetService(typeof(IInteropModuleService));
-            IAspInteropProject web = host.CreateProject((IOTAProject)modules.CreateModule(new Jobs011.WebProject(folder)));
+            IOTAProject project = (IOTAProject)modules.CreateModule(new Jobs011.WebProject(folder));
+            project.AddService(typeof(System.CodeDom.Compiler.CodeDomProvider), new Microsoft.CSharp.CSharpCodeProvider());
+            IAspInteropProject web = host.CreateProject(project);
 
             IAspInteropFile page = web.OpenAspFile(new Jobs011.WebPageModule(file));
 
             Assert.IsAssignableFrom<IInteropFile>(page);
             Assert.Null(page.AspInteropDesigner);
+
+            // The page's root is known by the web form designer that System.Web.UI.Page names.
+            Assert.True(page.HasDesignableWebFormType());
+            try
+            {
+                ((IInteropFile)page).EnsureDesigner();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's System.Design lacks the loader's localization provider; the surface stands.
+            }
+            System.ComponentModel.Design.IDesignerHost designerHost = ((IInteropFile)page).DesignerHost;
+            Assert.Same(page, designerHost.GetService(typeof(IAspInteropFile)));
+            ((Elrevia.Studio.Host.IElreviaDocumentWindow)designerHost.GetService(typeof(Elrevia.Studio.Host.IElreviaDocumentWindow))).SetDesigner(null);
+            Assert.IsType<Jobs011.HtmlEngineDesigner>(designerHost.GetService(typeof(IOTAAspDotNetHtmlDesigner)));
             Directory.Delete(folder, true);
             File.Delete(file);
         }
