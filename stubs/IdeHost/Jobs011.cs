@@ -155,7 +155,8 @@ namespace IdeHost
             {
                 return 1;
             }
-            Console.WriteLine("designer host      {0}, root {1}", designerHost.GetType().Name, designerHost.RootComponent == null ? null : designerHost.RootComponent.Site.Name);
+            Console.WriteLine("designer host      {0}, root {1}, root serializer {2}", designerHost.GetType().Name, designerHost.RootComponent == null ? null : designerHost.RootComponent.Site.Name,
+                ((CodeDomManager)designerHost.GetService(typeof(CodeDomManager))).GetRootSerializer().GetType().FullName);
             foreach (Type service in new Type[] { typeof(IAspInteropFile), typeof(IAspInteropFileEventsService), typeof(Elrevia.Studio.AspDesigner.IRegisterDirectiveService), typeof(System.ComponentModel.Design.Data.IDataEnvironment), typeof(IWebFormReferenceManager), typeof(System.Web.UI.IThemeResolutionService) })
             {
                 object instance = designerHost.GetService(service);

@@ -89,6 +89,9 @@ namespace Elrevia.Tests.P011
             }
             System.ComponentModel.Design.IDesignerHost designerHost = ((IInteropFile)page).DesignerHost;
             Assert.Same(page, designerHost.GetService(typeof(IAspInteropFile)));
+            // The web form's root serializer, not the control serializer that Page also names.
+            Assert.IsType<Microsoft.VisualStudio.Web.WebForms.RootCodeDomSerializer>(
+                ((Elrevia.Studio.Host.CodeDomManager)designerHost.GetService(typeof(Elrevia.Studio.Host.CodeDomManager))).GetRootSerializer());
             ((Elrevia.Studio.Host.IElreviaDocumentWindow)designerHost.GetService(typeof(Elrevia.Studio.Host.IElreviaDocumentWindow))).SetDesigner(null);
             Assert.IsType<Jobs011.HtmlEngineDesigner>(designerHost.GetService(typeof(IOTAAspDotNetHtmlDesigner)));
             Directory.Delete(folder, true);
