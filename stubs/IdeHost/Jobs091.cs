@@ -16,7 +16,6 @@ namespace IdeHost
         public static void StartMySqlUnits()
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxMySql).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
         }
 
         public static int Connect(string[] args)

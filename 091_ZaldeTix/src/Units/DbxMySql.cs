@@ -18,8 +18,7 @@ namespace ZaldeTix.Units
 			RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
 			// The metadata units load before the driver is registered, so a "MySQL" connection
 			// finds its reader and writer already in place.
-			// (the DBXMySqlReadOnlyMetaData unit, in ZaldeTix.DbxMySql.2.cs, waits on the metadata
-			// command factory, so it is not started)
+			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlReadOnlyMetaData).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXMySqlMetaData).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);

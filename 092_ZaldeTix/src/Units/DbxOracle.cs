@@ -14,8 +14,7 @@ public sealed class DbxOracle {
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
     // Runs the metadata units first, so the command factory and writer are registered before the
     // driver is available.
-    // (the DBXOracleReadOnlyMetaData unit waits on the metadata command factory, so it is not
-    // started)
+    RuntimeHelpers.RunClassConstructor(typeof(DBXOracleReadOnlyMetaData).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXOracleMetaData).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
     RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);

@@ -20,8 +20,7 @@ namespace ZaldeTix.Units {
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-      // (the DBXSybaseASAReadOnlyMetaData unit waits on the metadata command factory, so it is
-      // not started)
+      RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAReadOnlyMetaData).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXSybaseASAMetaData).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);

@@ -11,7 +11,6 @@ namespace Elrevia.Tests.P091
         public void TheRegisteredMySqlDriverClassConnectsToMariaDbAndRunsAQueryWithAParameter()
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxMySql).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
             string Dir = Path.Combine(Path.GetTempPath(), "p091-" + Path.GetRandomFileName());
             Directory.CreateDirectory(Dir);
             // No loader is named: the driver comes from the class registered under "MySQL".
