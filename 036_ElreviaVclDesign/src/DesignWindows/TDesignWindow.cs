@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.Design.DesignWindows
 	/// Base form for designer tool windows: follows designer notifications, tracks whether it is
 	/// active and moves components through the clipboard.
 	/// </summary>
-	public class TDesignWindow : global::Elrevia.Vcl.Forms.TForm, IDesignWindow, IDesignNotification, IEditHandler, IActivatable
+	public partial class TDesignWindow : global::Elrevia.Vcl.Forms.TForm, IDesignWindow, IDesignNotification, IEditHandler, IActivatable
 	{
         internal IDesignerSelections FSelections;
         internal Component FPasteOwner;

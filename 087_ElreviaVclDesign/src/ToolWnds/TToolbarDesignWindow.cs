@@ -5,9 +5,9 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.ToolWnds
 {
-	public class TToolbarDesignWindow : Elrevia.Vcl.Design.DesignWindows.TDesignWindow
+	public partial class TToolbarDesignWindow : Elrevia.Vcl.Design.DesignWindows.TDesignWindow
 	{
-		public TToolbarDesignWindow(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.NewWindowProvider provider = default(Elrevia.Vcl.Forms.NewWindowProvider)) : base(AOwner, Dummy, provider)
+		public TToolbarDesignWindow(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.va provider = default(Elrevia.Vcl.Forms.va)) : base(AOwner, Dummy, provider)
         {
 		}
 
@@ -45,8 +45,8 @@ namespace Elrevia.Vcl.Design.ToolWnds
 
 		public void Splitter1Moved(System.Object Sender)
 		{
-			// A toolbar at least Unit.d tall counts as large after the splitter moves.
-			ResizeButtons(ToolBar1.Height >= Unit.d);
+			// A toolbar at least Unit.LargeToolbarSize tall counts as large after the splitter moves.
+			ResizeButtons(ToolBar1.Height >= Unit.LargeToolbarSize);
 		}
 
 		public void Splitter1CanResize(System.Object Sender, ref int NewSize, ref bool Accept)
@@ -54,20 +54,20 @@ namespace Elrevia.Vcl.Design.ToolWnds
 			Elrevia.Vcl.ComCtrls.TToolBar toolbar;
 
 			toolbar = ToolBar1;
-			// Snaps the drag to one of two heights, Unit.hf or Unit.d: from large, only a drag to
-			// Unit.hf or less goes small; from small, only a drag to Unit.d or more goes large.
-			if (toolbar.Height >= Unit.d)
+			// Snaps the drag to one of two heights, Unit.SmallToolbarSize or Unit.LargeToolbarSize: from large, only a drag to
+			// Unit.SmallToolbarSize or less goes small; from small, only a drag to Unit.LargeToolbarSize or more goes large.
+			if (toolbar.Height >= Unit.LargeToolbarSize)
 			{
-				if (NewSize <= Unit.hf)
-					NewSize = Unit.hf;
+				if (NewSize <= Unit.SmallToolbarSize)
+					NewSize = Unit.SmallToolbarSize;
 				else
-					NewSize = Unit.d;
+					NewSize = Unit.LargeToolbarSize;
 			}
 			else
-			if (NewSize >= Unit.d)
-				NewSize = Unit.d;
+			if (NewSize >= Unit.LargeToolbarSize)
+				NewSize = Unit.LargeToolbarSize;
 			else
-				NewSize = Unit.hf;
+				NewSize = Unit.SmallToolbarSize;
 		}
 
 		public void ToolbarCmdExecute(System.Object Sender)
@@ -106,8 +106,8 @@ namespace Elrevia.Vcl.Design.ToolWnds
 
 		internal bool GetLargeButtons()
 		{
-			// Anything taller than the small height Unit.hf is read as large.
-			return ToolBar1.Height > Unit.hf;
+			// Anything taller than the small height Unit.SmallToolbarSize is read as large.
+			return ToolBar1.Height > Unit.SmallToolbarSize;
 		}
 
 		internal void SetLargeButtons(bool Value)
@@ -133,9 +133,9 @@ namespace Elrevia.Vcl.Design.ToolWnds
 						int h;
 
 						// Scales for screen DPI; at 120 DPI MulDiv(13, 120, 96) is 16, so the
-						// height grows by 3 over Unit.e.
-						w = Elrevia.Vcl.Windows.Unit.MulDiv(Unit.f, PixelsPerInch, 96);
-						h = Unit.e + Elrevia.Vcl.Windows.Unit.MulDiv(13, PixelsPerInch, 96) - 13;
+						// height grows by 3 over Unit.LargeButtonHeight.
+						w = Elrevia.Vcl.Windows.Unit.MulDiv(Unit.LargeButtonWidth, PixelsPerInch, 96);
+						h = Unit.LargeButtonHeight + Elrevia.Vcl.Windows.Unit.MulDiv(13, PixelsPerInch, 96) - 13;
 						tb.ShowCaptions = true;
 						tb.ButtonWidth = w;
 						tb.ButtonHeight = h;
@@ -147,9 +147,9 @@ namespace Elrevia.Vcl.Design.ToolWnds
 					else
 					{
 						tb.ShowCaptions = false;
-						tb.ButtonWidth = Unit.c;
-						tb.ButtonHeight = Unit.b;
-						tb.Height = Unit.hf;
+						tb.ButtonWidth = Unit.SmallButtonWidth;
+						tb.ButtonHeight = Unit.SmallButtonHeight;
+						tb.Height = Unit.SmallToolbarSize;
 						tb.ShowHint = true;
 					}
 				}

@@ -1,0 +1,31 @@
+// The design window's class reference, under the hashed name that the design windows of 087
+// (ToolWnds' TToolbarDesignWindow) derive theirs from; no file held it.
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Vcl.Forms;
+
+namespace Elrevia.Vcl.Design.DesignWindows
+{
+    public partial class TDesignWindow
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class __ne082d2a01f6ee9d69a09e310 : TForm.gn
+        {
+            public static readonly __ne082d2a01f6ee9d69a09e310 __nb235c1e93c71e7796b98d39c = new __ne082d2a01f6ee9d69a09e310();
+            public __ne082d2a01f6ee9d69a09e310()
+            {
+                FInstanceTypeHandle = typeof(TDesignWindow).TypeHandle;
+                FClassParent = TForm.gn.cln;
+            }
+            public override object __n44d8890f883820620ec58307(Component AOwner)
+            {
+                return new TDesignWindow(AOwner);
+            }
+            public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue((va)0)] va Reserved)
+            {
+                return new TDesignWindow(AOwner, Dummy, Reserved);
+            }
+        }
+    }
+}
