@@ -3,7 +3,7 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.ActnDrag
 {
-	public class TActionDragObject : TDragControlObject
+	public partial class TActionDragObject : TDragControlObject
 	{
 		public TActionDragObject(TControl AControl) : base(AControl)
         {

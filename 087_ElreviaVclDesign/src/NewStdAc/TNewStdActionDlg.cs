@@ -10,9 +10,9 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl.Design.NewStdAc
 {
-	public class TNewStdActionDlg : TForm
+	public partial class TNewStdActionDlg : TForm
 	{
-		public TNewStdActionDlg(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.NewWindowProvider provider = default(Elrevia.Vcl.Forms.NewWindowProvider)) : base(AOwner, Dummy, provider)
+		public TNewStdActionDlg(Component AOwner, int Dummy = 0, Elrevia.Vcl.Forms.va provider = default(Elrevia.Vcl.Forms.va)) : base(AOwner, Dummy, provider)
         {
 		}
 
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Design.NewStdAc
 
 		public void HelpBtnClick(System.Object Sender)
 		{
-			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
 		}
 
 		public void FormCreate(System.Object Sender)
