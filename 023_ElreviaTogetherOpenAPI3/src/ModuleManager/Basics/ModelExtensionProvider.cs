@@ -302,7 +302,7 @@ namespace Elrevia.Together.OpenAPI3.ModuleManager.Basics
 		/// </summary>
 		/// <param name="linkMetaclass">metaclass of the outgoing link</param>
 		/// <param name="destinationMetaclasses">array with metaclasses of all possible destination nodes</param>
-		protected void addOutgoing(string linkMetaclass, string [] destinationMetaclasses)
+		protected void addOutgoing(string linkMetaclass, params string [] destinationMetaclasses)
 		{
 			// The ArrayList copies the given array, so later changes to the caller's array are not
 			// seen here. A null array throws ArgumentNullException.
