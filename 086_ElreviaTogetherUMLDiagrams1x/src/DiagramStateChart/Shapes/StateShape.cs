@@ -2,23 +2,20 @@ using System.Collections.Specialized;
 using System.Drawing;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Diagrams;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Metadata;
 
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Node;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
-using Elrevia.Together.DrawingSurface.Geometry;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.Viewmap;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
 
-using Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
-using Elrevia.Together.DrawingSurface.ShapeLayout.RelativePlacementLayout;
+using Elrevia.Together.DrawingSurface.ShapeLayout;
+using static Elrevia.Together.DrawingSurface.ShapeLayout.StackLayout;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Shapes
 {

@@ -2,11 +2,7 @@ using System;
 using System.Drawing;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Diagrams;
-using Elrevia.Together.OpenAPI3.Metadata;
-using Elrevia.Together.OpenAPI3.Standard;
 
-using Elrevia.Together.DrawingSurface.Geometry;
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Figure;
 using Elrevia.Together.Diagram.Basics.Diagram;

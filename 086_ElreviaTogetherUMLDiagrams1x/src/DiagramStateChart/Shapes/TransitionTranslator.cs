@@ -1,9 +1,7 @@
 using System;
 
-using Elrevia.Together.OpenAPI3.Diagrams;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Standard;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
 using Elrevia.Together.Diagram.Basics.Diagram.ShapeInplace;
