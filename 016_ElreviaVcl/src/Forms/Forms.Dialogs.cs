@@ -73,11 +73,19 @@ namespace Elrevia.Vcl.Forms
             set { FDialogHandle = value; }
         }
 
-        /// <summary>The active form's window, 0 when no form is active or its window is not made yet.</summary>
+        /// <summary>Set by a host (the designer's environment) that answers for the main and the active form's window.</summary>
+        public TGetHandleEvent OnGetMainFormHandle;
+        public TGetHandleEvent OnGetActiveFormHandle;
+
+        /// <summary>The active form's window as the host's OnGetActiveFormHandle gives it, else the
+        /// screen's active form's, 0 when no form is active or its window is not made yet.</summary>
         public uint ActiveFormHandle
         {
             get
             {
+                uint handle = 0;
+                if (OnGetActiveFormHandle != null) OnGetActiveFormHandle(ref handle);
+                if (handle != 0) return handle;
                 TCustomForm form = Unit.Screen != null ? Unit.Screen.ActiveForm : null;
                 return form != null && form.HandleAllocated() ? form.Handle : 0u;
             }

@@ -16,6 +16,10 @@ namespace Elrevia.Vcl.Forms
         internal bool FKeyPreview;
         internal TPosition FPosition = TPosition.poDefaultPosOnly;
         internal string FHelpFile = "";
+        internal TFormState FFormState;
+
+        /// <summary>The form's state; fsModal while ShowModal runs.</summary>
+        public TFormState FormState { get { return FFormState; } }
 
         /// <summary>The form's canvas, made on first use and bound to the form.</summary>
         public TCanvas Canvas
@@ -66,6 +70,7 @@ namespace Elrevia.Vcl.Forms
             object WindowList = Unit.DisableTaskWindows(0);
             try
             {
+                FFormState |= TFormState.fsModal;
                 Show();
                 FModalResult = 0;
                 do
@@ -78,6 +83,7 @@ namespace Elrevia.Vcl.Forms
             }
             finally
             {
+                FFormState &= ~TFormState.fsModal;
                 Hide();
                 Unit.EnableTaskWindows(WindowList);
                 if (ActiveWindow != 0)

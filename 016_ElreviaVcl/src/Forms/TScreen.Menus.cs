@@ -31,5 +31,8 @@ namespace Elrevia.Vcl.Forms
 
         /// <summary>The form that has the focus; set when a form's window is activated (Win32).</summary>
         public TCustomForm ActiveForm { get { return FActiveForm; } }
+
+        /// <summary>The active form of any kind (a form, a frame's host, a designed form): the same form here.</summary>
+        public TCustomForm ActiveCustomForm { get { return FActiveForm; } }
     }
 }

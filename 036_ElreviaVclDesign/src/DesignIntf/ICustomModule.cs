@@ -2,7 +2,7 @@ namespace Elrevia.Vcl.Design.DesignIntf
 {
 	/// <summary>
 	/// Verb indexes run from 0 to GetVerbCount() - 1. ValidateComponent is asked to accept or
-	/// refuse a component going into the module.
+	/// refuse a component going into the module, ValidateComponentClass its class (before one is made).
 	/// </summary>
 	public interface ICustomModule
 	{
@@ -14,5 +14,6 @@ namespace Elrevia.Vcl.Design.DesignIntf
 		void Saving();
 		void ValidateComponent(global::System.ComponentModel.Component Component);
 		bool Nestable();
+		bool ValidateComponentClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Vcl.Classes.TComponentClass))] Elrevia.Delphi.ClassReference ComponentClass);
 	}
 }

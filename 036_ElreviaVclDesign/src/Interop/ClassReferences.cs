@@ -33,4 +33,40 @@ namespace Elrevia.Vcl.Design.Interop
             public MetaTPropertyFilter() { FInstanceTypeHandle = typeof(TPropertyFilter).TypeHandle; }
         }
     }
+
+    public partial class TInteropComponentPaletteManager
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class MetaClass : ClassReference
+        {
+            public MetaClass() { FInstanceTypeHandle = typeof(TInteropComponentPaletteManager).TypeHandle; }
+        }
+    }
+
+    internal partial class TInteropFramePaletteItem
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class MetaClass : ClassReference
+        {
+            public MetaClass() { FInstanceTypeHandle = typeof(TInteropFramePaletteItem).TypeHandle; }
+        }
+    }
+
+    internal partial class TInteropComponentTemplateItem
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class MetaClass : ClassReference
+        {
+            public MetaClass() { FInstanceTypeHandle = typeof(TInteropComponentTemplateItem).TypeHandle; }
+        }
+    }
+
+    internal partial class TInteropComponentPaletteItem
+    {
+        [CLSCompliant(false), ComVisible(false)]
+        public class MetaClass : ClassReference
+        {
+            public MetaClass() { FInstanceTypeHandle = typeof(TInteropComponentPaletteItem).TypeHandle; }
+        }
+    }
 }

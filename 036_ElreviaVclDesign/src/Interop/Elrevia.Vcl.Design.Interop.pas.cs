@@ -108,7 +108,7 @@ namespace Elrevia.Vcl.Design.Interop {
 		public void ComponentRegistered(TRegClass ARegClass) {
 			TInteropComponentPaletteItem PaletteItem = new TInteropComponentPaletteItem(ARegClass);
 			FPaletteItems[ARegClass.QualifiedName] = PaletteItem;
-			FInteropComponentPaletteManager.ComponentRegistered(ARegClass.Page, ARegClass.ClassName, ARegClass.QualifiedName, ARegClass.UnitName, ARegClass.PackageName);
+			FInteropComponentPaletteManager.ComponentRegistered(ARegClass.get_Page(), ARegClass.ClassName, ARegClass.QualifiedName, ARegClass.UnitName, ARegClass.PackageName);
 		}
 
 		/// <summary>
@@ -439,11 +439,11 @@ namespace Elrevia.Vcl.Design.Interop {
 		protected internal bool Disposed_;
 		protected internal System.ComponentModel.Component CreateComponent([In] System.ComponentModel.Component Owner, [In] System.ComponentModel.Component Parent, [In] IDesignerModule Module, [In] Elrevia.Vcl.Types.TRect Rect) {
 			System.ComponentModel.Component result = default(System.ComponentModel.Component);
-			result = Elrevia.Vcl.Classes.TComponentHelper.Create(FRegClass.ClassRef, Owner);
+			result = Elrevia.Vcl.Classes.TComponentHelper.CreateInstance(FRegClass.ClassRef, Owner);
 			try {
 				// Windowed controls are left alone here; only non-TWinControl results get their
 				// parent set through SetParentComponent, and only when a Parent was given.
-				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) (Elrevia.Delphi.Units.System.As(result, typeof(Elrevia.Vcl.Classes.TComponentHelper)) as Elrevia.Vcl.Classes.TComponentHelperSupport).SetParentComponent(Parent);
+				if ((result != null) && (Parent != null) && !(result is Elrevia.Vcl.Controls.TWinControl)) Elrevia.Vcl.Classes.TComponentHelper.SetParentComponent(result, Parent);
 				// Every project that owns the designed module gets a reference to the assembly
 				// that defines the new component's class, so dropping one item onto a form shared
 				// by two projects adds the reference to both.
@@ -473,7 +473,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			IntPtr result = default(IntPtr);
 			// GetHbitmap makes a new GDI bitmap handle on each call; a zero handle stands for no
 			// image.
-			if (FRegClass.Image != null) result = FRegClass.Image.GetHbitmap(); else result = new IntPtr(0);
+			if (FRegClass.get_Image() != null) result = FRegClass.get_Image().GetHbitmap(); else result = new IntPtr(0);
 			return result;
 		}
 
@@ -511,24 +511,24 @@ namespace Elrevia.Vcl.Design.Interop {
 
 		protected internal void Paint(System.Drawing.Graphics graphics, int x, int y, Elrevia.Studio.ToolsAPI.NTAPaintIconSize iconSize) {
 			int BitmapSize;
-			if (FRegClass.Image != null) {
+			if (FRegClass.get_Image() != null) {
 				// Icon sizes map 16, 24 and 32 pixels square; any unlisted size falls back to 16.
 				// Nothing is drawn when the registration has no image.
 				switch (iconSize) {
-				case NTAPaintIconSize.ttSmall:
+				case NTAPaintIconSize.pi16x16:
 					BitmapSize = 16;
 					break;
-				case NTAPaintIconSize.ttLarge:
+				case NTAPaintIconSize.pi24x24:
 					BitmapSize = 24;
 					break;
-				case NTAPaintIconSize.ttExtraLarge:
+				case NTAPaintIconSize.pi32x32:
 					BitmapSize = 32;
 					break;
                 default:
 					BitmapSize = 16;
 					break;
 				}
-				graphics.DrawImage(FRegClass.Image, x, y, BitmapSize, BitmapSize
+				graphics.DrawImage(FRegClass.get_Image(), x, y, BitmapSize, BitmapSize
 				);
 			}
 		}

@@ -12,4 +12,13 @@ namespace Elrevia.Vcl.Design.Interop
     public interface IInteropCustomModule
     {
     }
+
+    /// <summary>
+    /// Gives the wrapped custom module back (a palette item's CheckValid asks it of the module it
+    /// is handed). Declared in no file; written from its implementer, TInteropCustomModule.
+    /// </summary>
+    public interface Iget_CustomModule
+    {
+        Elrevia.Vcl.Design.DesignIntf.ICustomModule CustomModule { get; }
+    }
 }
