@@ -46,6 +46,9 @@ namespace IdeHost
             if (preload.Length > 0)
                 ExtensionManagerAccess.Manager.Load(preload);
             typeof(Elrevia.Studio.Together.Register).GetMethod("go", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            // The core tells that its start is complete once its packages started: the model
+            // (085's ModelAccessor) handles model events, model support's among them, from here on.
+            NotificationDispatcher.Instance.SendNotification(new NotificationEventArgs(EVENT_CATEGORY.EVTCTG_Support, SUPPORT_EVENTS.STARTUP_COMPLETE, null));
         }
 
         /// <summary>Starts the modeling core from Config/Plugins.config and lists what loaded.</summary>

@@ -143,6 +143,8 @@ namespace Elrevia.CSharp.SCI {
     }
 
     internal void ProjectChanged(SourceProject project, IList changes) {
+      if (project.PlatformProject != null)
+        project.pendingChanges.AddRange(changes);
       if (h != null && changes.Count > 0) {
         ArrayList deltas = new ArrayList();
         deltas.Add(new SourceProjectChange(SciChangeKind.Changed, project, new SourceDelta(changes)));

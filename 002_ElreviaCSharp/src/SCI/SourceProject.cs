@@ -23,9 +23,17 @@ namespace Elrevia.CSharp.SCI {
 		/// <summary>The platform project the model core made this project for (none when the IDE's model made it).</summary>
 		public VFS.PlatformProject PlatformProject { get; internal set; }
 
-		/// <summary>Changes reach the model core's listeners through SourceModel's Changed event, so none is gathered here.</summary>
+		/// <summary>The model core's listeners are its own, not SourceModel's Changed event: the changes
+		/// SourceModel reports of a project the core made are gathered here until the core's
+		/// FireChangeEvent releases them.</summary>
+		internal ArrayList pendingChanges = new ArrayList();
+
 		SciProjectChange Elrevia.SCI.Impl.SciProjectExt.RealeseProjectChange() {
-			return null;
+			if (pendingChanges.Count == 0)
+				return null;
+			SciProjectChange change = new SourceProjectChange(SciChangeKind.Changed, this, new SourceDelta(pendingChanges));
+			pendingChanges = new ArrayList();
+			return change;
 		}
 
 		void Elrevia.SCI.Impl.SciProjectExt.SynchronizeSource() {
