@@ -1,9 +1,10 @@
-namespace Elrevia.Vcl.Design
+namespace Elrevia.Vcl.Design.Interop
 {
     using Elrevia.Studio.Interop;
     using Elrevia.Vcl.Units;
     using Elrevia.Vcl.Design.Units;
     using Elrevia.Delphi;
+    using Elrevia.Vcl.Controls;
     using System;
     
     
@@ -120,6 +121,16 @@ namespace Elrevia.Vcl.Design
                 height = FControl.Height;
             }
             return Result;
+        }
+        
+        bool IInteropWindow.GetLocation(out int left, out int top)
+        {
+            return this.GetLocation(out left, out top);
+        }
+        
+        bool IInteropWindow.GetSize(out int width, out int height)
+        {
+            return this.GetSize(out width, out height);
         }
         
         protected internal bool SetFocus()

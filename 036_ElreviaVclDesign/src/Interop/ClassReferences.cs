@@ -69,4 +69,10 @@ namespace Elrevia.Vcl.Design.Interop
             public MetaClass() { FInstanceTypeHandle = typeof(TInteropComponentPaletteItem).TypeHandle; }
         }
     }
+
+    // Instance, which each of these class references' static constructors sets
+    partial class TDesignerModule { partial class MetaClass { public static MetaClass Instance; } }
+    partial class TInteropCompInfo { partial class MetaClass { public static MetaClass Instance; } }
+    partial class TInteropDesignObject { partial class MetaClass { public static MetaClass Instance; } }
+    partial class TInteropEventInfo { partial class MetaClass { public static MetaClass Instance; } }
 }

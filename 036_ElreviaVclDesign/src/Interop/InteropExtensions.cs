@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Design.Interop
     /// Wraps an event description for the host and forwards each call to the wrapped info, so
     /// FEventInfo must be assigned before any member is used.
     /// </summary>
-    internal class TInteropEventInfo : IInteropEventInfo
+    internal partial class TInteropEventInfo : IInteropEventInfo
     {
         internal Elrevia.Vcl.Design.DesignIntf.IEventInfo FEventInfo;
 
@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.Design.Interop
     /// Wraps a design-time object for the host. FPersistent is the identity that Equals compares
     /// and every name and class query reads.
     /// </summary>
-    internal class TInteropDesignObject : IInteropDesignObject, IGetPersistent
+    internal partial class TInteropDesignObject : IInteropDesignObject, IGetPersistent
     {
         internal System.MarshalByRefObject FPersistent;
 
@@ -122,17 +122,17 @@ namespace Elrevia.Vcl.Design.Interop
         protected internal IInteropClass GetClassType()
         { return new TInteropClass(Elrevia.Delphi.TObjectHelper.ClassType(FPersistent)) as IInteropClass; }
 
-        IInteropClass IInteropDesignObject.GetClassType()
+        IInteropClass IInteropDesignObject.ClassType
         {
-            return this.GetClassType();
+            get { return this.GetClassType(); }
         }
 
         protected internal string GetClassName()
         { return Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(FPersistent)); }
 
-        string IInteropDesignObject.GetClassName()
+        string IInteropDesignObject.ClassName
         {
-            return this.GetClassName();
+            get { return this.GetClassName(); }
         }
 
         /// <summary>
@@ -144,9 +144,9 @@ namespace Elrevia.Vcl.Design.Interop
             if (FPersistent is System.ComponentModel.Component) return Elrevia.Vcl.Classes.TComponentHelper.get_ComponentIndex(FPersistent as System.ComponentModel.Component); else return -1;
         }
 
-        int IInteropDesignObject.GetComponentIndex()
+        int IInteropDesignObject.ComponentIndex
         {
-            return this.GetComponentIndex();
+            get { return this.GetComponentIndex(); }
         }
 
         /// <summary>
@@ -157,25 +157,25 @@ namespace Elrevia.Vcl.Design.Interop
             if (FPersistent is System.ComponentModel.Component) return Elrevia.Vcl.Classes.TComponentHelper.get_Name(FPersistent as System.ComponentModel.Component); else return this.GetNamePath();
         }
 
-        string IInteropDesignObject.GetComponentName()
+        string IInteropDesignObject.ComponentName
         {
-            return this.GetComponentName();
+            get { return this.GetComponentName(); }
         }
 
         protected internal bool GetIsComponent()
         { return FPersistent is System.ComponentModel.Component; }
 
-        bool IInteropDesignObject.GetIsComponent()
+        bool IInteropDesignObject.IsComponent
         {
-            return this.GetIsComponent();
+            get { return this.GetIsComponent(); }
         }
 
         protected internal string GetNamePath()
-        { return (Elrevia.Delphi.Units.System.__n9fc26ddb90bb0e00129ae1f8(FPersistent, typeof(Elrevia.Vcl.Classes.TPersistentHelper)) as Elrevia.Vcl.Classes.TPersistent).GetNamePath(); }
+        { return Elrevia.Vcl.Classes.TPersistentHelper.GetNamePath(FPersistent); }
 
-        string IInteropDesignObject.GetNamePath()
+        string IInteropDesignObject.NamePath
         {
-            return this.GetNamePath();
+            get { return this.GetNamePath(); }
         }
 
         #endregion
@@ -206,9 +206,9 @@ namespace Elrevia.Vcl.Design.Interop
         protected internal string GetClassName()
         { return Elrevia.Delphi.TObjectHelper.ClassName(this.FClass); }
 
-        string IInteropClass.GetClassName()
+        string IInteropClass.ClassName
         {
-            return this.GetClassName();
+            get { return this.GetClassName(); }
         }
 
         /// <summary>
@@ -221,9 +221,9 @@ namespace Elrevia.Vcl.Design.Interop
             if (Elrevia.Delphi.TObjectHelper.ClassParent(this.FClass) != null) return (new TInteropClass(Elrevia.Delphi.TObjectHelper.ClassParent(this.FClass)) as IInteropClass); else return null;
         }
 
-        IInteropClass IInteropClass.GetClassParent()
+        IInteropClass IInteropClass.ClassParent
         {
-            return this.GetClassParent();
+            get { return this.GetClassParent(); }
         }
 
         #endregion

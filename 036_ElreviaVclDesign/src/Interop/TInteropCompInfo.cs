@@ -9,7 +9,6 @@ using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.IStreams;
 using Elrevia.Vcl.Design.Interop;
-using Elrevia.Vcl.Design.MenuDesigner;
 using Elrevia.Vcl.Design.VclFormDesigner;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.Classes;
@@ -166,32 +165,32 @@ namespace Elrevia.Vcl.Design.Interop
         /// Static helpers forward the class-introspection calls to TObjectHelper for the given
         /// instance.
         /// </summary>
-        public static string ClassName(iy Self)
+        public static string ClassName(MetaClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
-        public static bool ClassNameIs(iy Self, [In]string Name)
+        public static bool ClassNameIs(MetaClass Self, [In]string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
         [return: TAliasType(typeof(TClass))]
-        public static ClassReference ClassParent(iy Self)
+        public static ClassReference ClassParent(MetaClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
-        public static Type ClassInfo(iy Self)
+        public static Type ClassInfo(MetaClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
-        public static bool InheritsFrom(iy Self, ClassReference AClass)
+        public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
-        public static MemberInfo MethodAddress(iy Self, [In]string AName)
+        public static MemberInfo MethodAddress(MetaClass Self, [In]string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
-        public static string MethodName(iy Self, MemberInfo ACode)
+        public static string MethodName(MetaClass Self, MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }

@@ -6,7 +6,6 @@ namespace Elrevia.Vcl.Design.Interop
   using Elrevia.Vcl.Classes;
   using Elrevia.Vcl.Controls;
   using Elrevia.Vcl.Design.ComponentDesigner;
-  using Elrevia.Vcl.Design.ComponentDesigner.Designer;
   using Elrevia.Vcl.Design.DesignIntf;
   using Elrevia.Vcl.SysUtils;
   using System;
@@ -68,9 +67,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this.__fDesignerSelections;
     }
 
-    IDesignerSelections IGetDesignerSelections.GetDesignerSelections()
+    IDesignerSelections IGetDesignerSelections.DesignerSelections
     {
-      return this.GetDesignerSelections();
+      get { return this.GetDesignerSelections(); }
     }
 
     /// <summary>
@@ -97,9 +96,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this.__fDesignerSelections.Count;
     }
 
-    int IInteropDesignerSelections.GetCount()
+    int IInteropDesignerSelections.Count
     {
-      return this.GetCount();
+      get { return this.GetCount(); }
     }
 
     /// <summary>
@@ -125,9 +124,9 @@ namespace Elrevia.Vcl.Design.Interop
       return new TInteropDesignObject(this.__fDesignerSelections[Index]) as IInteropDesignObject;
     }
 
-    IInteropDesignObject IInteropDesignerSelections.GetDesignObject(int Index)
+    IInteropDesignObject IInteropDesignerSelections.this[int Index]
     {
-      return this.GetDesignObject(Index);
+      get { return this.GetDesignObject(Index); }
     }
 
     public TInteropDesignerSelections([In] IDesignerSelections ASelection)
@@ -140,7 +139,7 @@ namespace Elrevia.Vcl.Design.Interop
   /// Implements the designer's module callbacks by delegating to the host's designer module,
   /// wrapping event and component info in their interop forms.
   /// </summary>
-  internal class TDesignerModule : IDesignerModule, IInteropGetStr
+  internal partial class TDesignerModule : IDesignerModule, IInteropGetStr
   {
     internal IInteropDesignerModule __fInteropDesignerModule;
     internal TGetStrProc __fGetStrProc;
@@ -231,9 +230,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this.__fInteropDesignerModule.RootIsTopmost;
     }
 
-    bool IDesignerModule.GetRootIsTopmost()
+    bool IDesignerModule.RootIsTopmost
     {
-      return this.GetRootIsTopmost();
+      get { return this.GetRootIsTopmost(); }
     }
 
     protected internal void RootResurrected()
@@ -410,9 +409,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this.__fInteropDesignerModule.ReadOnly;
     }
 
-    bool IDesignerModule.GetReadOnly()
+    bool IDesignerModule.ReadOnly
     {
-      return this.GetReadOnly();
+      get { return this.GetReadOnly(); }
     }
 
     protected internal string GetModuleName()
@@ -440,9 +439,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this.__fInteropDesignerModule.Unnamed;
     }
 
-    bool IDesignerModule.GetUnnamed()
+    bool IDesignerModule.Unnamed
     {
-      return this.GetUnnamed();
+      get { return this.GetUnnamed(); }
     }
 
     protected internal bool SaveModule()
@@ -476,9 +475,9 @@ namespace Elrevia.Vcl.Design.Interop
       return service.CreateModule(interopModule);
     }
 
-    IOTAModule IDesignerModule.GetModule()
+    IOTAModule IDesignerModule.Module
     {
-      return this.GetModule();
+      get { return this.GetModule(); }
     }
 
     public TDesignerModule([In] IInteropDesignerModule AInteropDesignerModule)
@@ -534,9 +533,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this._file.FileName;
     }
 
-    string IInteropFile.GetFileName()
+    string IInteropFile.FileName
     {
-      return this.GetFileName();
+      get { return this.GetFileName(); }
     }
 
     protected internal int GetTimeAtLoad()
@@ -544,9 +543,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this._file.TimeAtLoad;
     }
 
-    int IInteropFile.GetTimeAtLoad()
+    int IInteropFile.TimeAtLoad
     {
-      return this.GetTimeAtLoad();
+      get { return this.GetTimeAtLoad(); }
     }
 
     protected internal int GetModifyTime()
@@ -554,9 +553,9 @@ namespace Elrevia.Vcl.Design.Interop
       return this._file.ModifyTime;
     }
 
-    int IInteropFile.GetModifyTime()
+    int IInteropFile.ModifyTime
     {
-      return this.GetModifyTime();
+      get { return this.GetModifyTime(); }
     }
 
     protected internal bool CheckFileDate()
