@@ -79,7 +79,7 @@ namespace Elrevia.Together.ModelPerformers
 
 			// The project UIN and autodependency caches are dropped with the delta so stale unique
 			// names do not carry into the next attach.
-			ProjectUinCache.clearProjectUins();
+			ProjectUinCache.a();
 			AutodependencyCache.clearAll();
 					
 			scihandler = null;
@@ -230,9 +230,10 @@ namespace Elrevia.Together.ModelPerformers
 
 						switch (change.Kind)
 						{
-                            case SciChangeKind.Created:
+                            case SciChangeKind.Loaded:
+                            case SciChangeKind.AddedIntoModel:
                             case SciChangeKind.Changed:
-                            case SciChangeKind.TotalUpdateNeeded:
+                            case SciChangeKind.ReloadedWithModify:
                                 if (change.Delta != null)
                                 {
                                     // Changes with an SCI delta are tracked per element; those
@@ -244,7 +245,7 @@ namespace Elrevia.Together.ModelPerformers
                                     processChange(change);
                                 }
                                 break;
-                            case SciChangeKind.Deleted:
+                            case SciChangeKind.Removed:
                                 // A removed project is not recorded in the delta; the designer is
                                 // told to reload once, after the whole batch.
                                 reloadRequested = true;
@@ -287,7 +288,7 @@ namespace Elrevia.Together.ModelPerformers
 			string UIN;
 			switch (projectChange.Kind)
 			{
-				case SciChangeKind.Created:
+				case SciChangeKind.AddedIntoModel:
                     
                     UIN = SciHelperAccess.SciHelper.getUin(projectChange.Project.RootNamespace);
                     // A project added again after removal must not stay listed as deleted, so the
@@ -295,7 +296,7 @@ namespace Elrevia.Together.ModelPerformers
                     sciDelta.removeDeleted(UIN);
                     sciDelta.addUin(UIN);
 
-                    if (projectChange.Project.Kind == SciProjectKind.Library)
+                    if (projectChange.Project.Kind == SciProjectKind.FILE_PROJECT)
                     {
                         // A file project has been opened.
                         // Create a new package in the Design Model with the desired qualified name
@@ -311,16 +312,65 @@ namespace Elrevia.Together.ModelPerformers
                     }
 
                     break;
+				case SciChangeKind.Loaded:
+                       //a search for unique names, existing in the designer elements
+                        // is performed and the resulted PUIN is modified into a UIN.
+                        // to be used in Delta   
+                        string projectHash = UniqueNameUtil.buildProjectPUIN(projectChange.Project);
+                        Element elem = null;
+                        try
+                        {
+                            // The calls a and b surround the lookup in try/finally, so b runs even
+                            // when findElement throws.
+                            FindSciProjectPerformer.a();
+                            elem = ModelAccess.getInstance().findElement(projectHash);
+                        }
+                        finally
+                        {
+                            FindSciProjectPerformer.b();
+                        }
+
+                        if (elem != null)
+                        {
+                            string uin = SciHelperAccess.SciHelper.getUin(projectChange.Project.RootNamespace);
+                            // A project added during this session is not reported as deleted by a
+                            // later load.
+                            if (!sciDelta.isAdded(uin))
+                            {
+                                sciDelta.deleteUin(uin);
+						    }
+                        }
+						else
+						{
+                            string uin = null;
+                            // With no matching element, the UIN to delete is built from the
+                            // project name, in the library or source form depending on the project
+                            // kind.
+                            if (projectChange.Project.Kind == SciProjectKind.LIBRARY_PROJECT)
+                            {
+                                uin = UniqueNameUtil.buildProjectPUIN_Library(projectChange.Project.Name);
+                            }
+                            else
+                            {
+                                uin = UniqueNameUtil.buildProjectPUIN_Source(projectChange.Project.Name);
+                            }
+                            if (!sciDelta.isAdded(uin))
+                            {
+                                sciDelta.deleteUin(uin);
+                            }
+                        }
+
+						break;                                
 				case SciChangeKind.Changed:
                         sciDelta.changeContainer(projectChange.Delta, projectChange.Project.RootNamespace);
 						break;
-                case SciChangeKind.TotalUpdateNeeded:
+                case SciChangeKind.ReloadedWithModify:
                     {
                         //the project's UIN is taken from the cache
                         //and reported as changed.
-                        string projectUIN = ProjectUinCache.returnProjectUin(projectChange.Project, projectChange.Project.Kind);
+                        string projectUIN = ProjectUinCache.ch(projectChange.Project, projectChange.Project.Kind);
                         //remove the cached unique names of the project
-                        ProjectUinCache.removeProjectUin(projectChange.Project, projectChange.Project.Kind);
+                        ProjectUinCache.a(projectChange.Project, projectChange.Project.Kind);
                         sciDelta.changeUin(projectUIN);
                         break;
                     }
@@ -334,7 +384,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// </summary>
 		private void processChange(SciDelta delta, SciProject project)
 		{
-			IEnumerator enumerator = delta.Changed(SciDeltaObjectKind.Any).GetEnumerator();
+			SciEnumerator enumerator = delta.Changed(SciDeltaObjectKind.Elements).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -398,7 +448,7 @@ namespace Elrevia.Together.ModelPerformers
                             sciDelta.deleteElement(sciElement);
                             ((SciHelperEx) SciHelperAccess.SciHelper).setLinkedDescriptor(sciElement, null);
                             
-                            SciHelperAccess.SciHelper.BindSciObject(sciElement, -1);
+                            SciHelperAccess.SciHelper.BindSciObjectAsLink(sciElement, -1);
                             sciDelta.addElement(sciElement);
                             continue;
                         }
@@ -416,7 +466,7 @@ namespace Elrevia.Together.ModelPerformers
 				}
 			}
 			
-			enumerator = delta.Added(SciDeltaObjectKind.Any).GetEnumerator();
+			enumerator = delta.Added(SciDeltaObjectKind.Elements).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -426,9 +476,14 @@ namespace Elrevia.Together.ModelPerformers
 
 					switch (sciElement.Kind)
 					{
-						case SciElementKind.Field:
-						case SciElementKind.Method:
-						case SciElementKind.Property:
+						case SciElementKind.ClassMember:
+						case SciElementKind.CompoundMember:
+						case SciElementKind.GenericMember:
+						case SciElementKind.MethodMember:
+						case SciElementKind.PropertyMember:
+						case SciElementKind.GarletorDccReuseComment:
+						case SciElementKind.GarletorDccReuseMember:
+						case SciElementKind.GarletorSignalMember:
                             sciDelta.addElement(sciElement);
 							// force is true because the containing class must be written even when
 							// it was itself added in this save.
@@ -441,6 +496,11 @@ namespace Elrevia.Together.ModelPerformers
 							// All of the element bellow are containers; the model acts
 							// in the same way for containers and the members
 						case SciElementKind.Class:
+						case SciElementKind.Diagram:
+						case SciElementKind.File:
+						case SciElementKind.FormalParameter:
+						case SciElementKind.GarletorDccReuseItem:
+						case SciElementKind.GarletorDiagramItem:
 						case SciElementKind.Namespace:
 						case SciElementKind.Interface:
 						case SciElementKind.Enum:
@@ -495,7 +555,7 @@ namespace Elrevia.Together.ModelPerformers
 				}
 			}
 
-			enumerator = delta.Deleted(SciDeltaObjectKind.Any).GetEnumerator();
+			enumerator = delta.Deleted(SciDeltaObjectKind.Elements).GetEnumerator();
 			while (enumerator.MoveNext()) 
 			{
 				try
@@ -573,7 +633,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// <returns></returns>
 		private int getModelNodeId(SciObject scio)
 		{
-			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio as SciElement);
+			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio);
 		}
 
         /// <summary>
@@ -583,7 +643,7 @@ namespace Elrevia.Together.ModelPerformers
         /// <returns></returns>
         private int getModelLinkId(SciObject scio)
         {
-            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio as SciElement);
+            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio);
         }
 		/// <summary>
 		/// Returns the id of the model entity that corresponds to the project.

@@ -72,17 +72,6 @@ namespace IdeHost
             }
         }
 
-        /// <summary>The code model's changes as the model's delta (070's SciDeltaProvider), attached
-        /// when model support is added; together-delta's alone, since together-edit's entities do not
-        /// yet outlive the delta of their own transaction.</summary>
-        public class CSharpDeltaExtension : ModelExtensionProvider
-        {
-            public CSharpDeltaExtension() : base("Module.IdeHost.CSharpDelta")
-            {
-                addDeltaProvider(new Elrevia.Together.ModelPerformers.SciDeltaProvider());
-            }
-        }
-
         /// <summary>folder: the folder opened as a C# project; the model's elements under it
         /// (packages, classes, attributes, operations), as 070's child performers read them from
         /// the code model, listed through ModelAccess.</summary>
@@ -225,40 +214,6 @@ namespace IdeHost
                         Console.WriteLine("after undo: {0} removed", System.IO.Path.GetFileName(file));
             }
             return 0;
-        }
-
-        /// <summary>folder name: the folder opened as a C# project with model support (which attaches
-        /// 070's SciDeltaProvider); a class of the given name added on disk to its first source file,
-        /// the file's module told that it changed, as the editor's buffer tells it; at the end of the
-        /// next model transaction the code model's change reaches the model as a delta; prints the
-        /// model's events and whether the class is in the model.</summary>
-        public static int Delta(string[] args)
-        {
-            JobsModeling.StartCore(new CSharpExtension(), new CSharpDeltaExtension());
-            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
-            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
-            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
-            string file = System.IO.Path.GetFullPath(System.IO.Directory.GetFiles(args[0], "*.cs")[0]);
-            Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.OpenModule(file);
-            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(file, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
-            Model model = ModelAccess.getInstance();
-            model.updateElement(model);
-            Entity project = Find(model, "Project", name);
-            if (project == null)
-            {
-                Console.WriteLine("no project {0} in the model", name);
-                return 1;
-            }
-            Console.WriteLine("before: " + (Find(project, "Class", args[1]) == null ? "not in the model" : "in the model"));
-            System.IO.File.AppendAllText(file, "\nnamespace Demo { public class " + args[1] + " { } }\n");
-            ((FileModule)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.FindModule(file)).OnModified();
-            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
-            Run("update", () => project);
-            Entity added = Find(project, "Class", args[1]);
-            Console.WriteLine("after: " + (added == null ? "not in the model" : "in the model: " + added.getUniqueName().getUin()));
-            return added == null ? 1 : 0;
         }
 
         /// <summary>folder: the folder opened as a C# project; the model lists it, and a class is

@@ -190,6 +190,7 @@ namespace Elrevia.Together.ModelPerformers.CopyPaste {
           PostMoveElement(element, subjectNode, container, originalContainer, template, result);
         }
       } catch (Exception e) {
+        GlobalLog.Instance.TraceException("ModelPerformers", this, e);
       }
 
       return result;
