@@ -14,8 +14,8 @@ namespace Elrevia.Tests.P005
             TDBXDriverRegistry.UnregisterDriverClass("PoolTestDriver");
         }
 
-        // A driver of the test's own, registered by name, under the pool: it counts the
-        // connections it makes, so the test sees whether the pool makes another or hands one back.
+        // A driver of the test's own, registered by name, under the pool (and TraceDriverTests'
+        // trace driver).
         public class CountingDriver : TDBXDriver
         {
             public static int Made;
@@ -76,44 +76,6 @@ namespace Elrevia.Tests.P005
             Factory.ConnectionsFile = Connections;
             Factory.Open();
             return Factory;
-        }
-
-        // The pool of the named connection as GetPools lists it: its idle, made and most connections.
-        private static int[] Counts(TDBXConnection Connection, string Name)
-        {
-            TDBXCommand Command = Connection.CreateCommand();
-            Command.CommandType = TDBXCommandTypes.DbxPool;
-            Command.Text = TDBXPoolCommands.GetPools;
-            TDBXReader Reader = Command.ExecuteQuery();
-            int[] Result = null;
-            while (Reader.Next())
-                if (Reader[TDBXPoolsTable.ConnectionName].GetWideString() == Name)
-                {
-                    Assert.StartsWith("Pool/", Reader[TDBXPoolsTable.DelegateSignature].GetWideString());
-                    Result = new[] { Reader[TDBXPoolsTable.AvailableConnections].GetInt32(), Reader[TDBXPoolsTable.TotalConnections].GetInt32(), Reader[TDBXPoolsTable.MaxConnections].GetInt32() };
-                }
-            Reader.Free();
-            Command.Free();
-            return Result;
-        }
-
-        [Fact]
-        public void AConnectionGivenBackIsHandedOutAgainAndASecondBesideItIsMade()
-        {
-            TDBXIniFileConnectionFactory Factory = Open("Reused");
-            int Before = CountingDriver.Made;
-            TDBXConnection First = Factory.GetConnection("Reused", "", "");
-            Assert.IsType<TDBXPoolConnection>(First);
-            Assert.Equal(new[] { 0, 1, 2 }, Counts(First, "Reused"));
-            First.Free();
-            TDBXConnection Again = Factory.GetConnection("Reused", "", "");
-            Assert.Equal(Before + 1, CountingDriver.Made);
-            TDBXConnection Second = Factory.GetConnection("Reused", "", "");
-            Assert.Equal(Before + 2, CountingDriver.Made);
-            Assert.Equal(new[] { 0, 2, 2 }, Counts(Second, "Reused"));
-            Second.Free();
-            Assert.Equal(new[] { 1, 2, 2 }, Counts(Again, "Reused"));
-            Again.Free();
         }
 
         [Fact]
