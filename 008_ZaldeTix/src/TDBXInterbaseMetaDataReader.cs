@@ -1,56 +1,54 @@
 using System;
 using ZaldeTix;
-using ZaldeTix.Common;
-using ZaldeTix.MetaData;
-using ZaldeTix.Provider;
+using TDBXTableStorage = ZaldeTix.TDBXTable;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace ZaldeTix
 {
 	[Elrevia.Delphi.TUnitName("ZaldeTix.DBXInterbaseMetaDataReader")]
-	public class TDBXInterbaseMetaDataReader: TDBXInterbaseCustomMetaDataReader
+	public partial class TDBXInterbaseMetaDataReader: TDBXInterbaseCustomMetaDataReader
 	{
 		public override TDBXTableStorage FetchCatalogs()
 		{
 			// Collections the server lacks return an empty cursor built with the standard column
 			// layout, so callers get the expected columns and no rows.
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(2, "Catalogs", TDBXMetaDataCollectionColumns.CreateCatalogsColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("Catalogs", TDBXMetaDataCollectionColumns.CreateCatalogsColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchSchemas([In] string CatalogName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(3, "Schemas", TDBXMetaDataCollectionColumns.CreateSchemasColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("Schemas", TDBXMetaDataCollectionColumns.CreateSchemasColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchColumnConstraints([In] string CatalogName, [In] string SchemaName, [In] string TableName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(8, "ColumnConstraints", TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("ColumnConstraints", TDBXMetaDataCollectionColumns.CreateColumnConstraintsColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchSynonyms([In] string CatalogName, [In] string SchemaName, [In] string SynonymName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(6, "Synonyms", TDBXMetaDataCollectionColumns.CreateSynonymsColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("Synonyms", TDBXMetaDataCollectionColumns.CreateSynonymsColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchPackages([In] string CatalogName, [In] string SchemaName, [In] string PackageName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(16, "Packages", TDBXMetaDataCollectionColumns.CreatePackagesColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("Packages", TDBXMetaDataCollectionColumns.CreatePackagesColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchPackageProcedures([In] string CatalogName, [In] string SchemaName, [In] string PackageName, [In] string ProcedureName, [In] string ProcedureType)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(17, "PackageProcedures", TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("PackageProcedures", TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchPackageProcedureParameters([In] string CatalogName, [In] string SchemaName, [In] string PackageName, [In] string ProcedureName, [In] string ParameterName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(18, "PackageProcedureParameters", TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("PackageProcedureParameters", TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns());
 			return result;
 		}
 		public override TDBXTableStorage FetchPackageSources([In] string CatalogName, [In] string SchemaName, [In] string PackageName)
 		{
-			TDBXTableStorage result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(19, "PackageSources", TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns());
+			TDBXTableStorage result = new TDBXEmptyTableCursor("PackageSources", TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns());
 			return result;
 		}
 		protected internal override string GetProductName()

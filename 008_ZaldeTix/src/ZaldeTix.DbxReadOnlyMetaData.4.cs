@@ -4,13 +4,15 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using ZaldeTix.Units;
 using Elrevia.Vcl.Units;
+using TDBXTableStorage = ZaldeTix.TDBXTable;
+using static ZaldeTix.TDBXInterbaseCustomMetaDataReader;
 
 namespace ZaldeTix
 {
 
   /* A type for objects that read metadata from Interbase databases. */
   [TUnitNameAttribute("ZaldeTix.DBXInterbaseMetaDataReader")]
-  public class TDBXInterbaseCustomMetaDataReader : TDBXBaseMetaDataReader
+  public partial class TDBXInterbaseCustomMetaDataReader : TDBXBaseMetaDataReader
   {
       
     internal TDBXDataTypeDescription[] FAlltypes;
@@ -49,7 +51,7 @@ namespace ZaldeTix
       // once.
       if (!Disposed_) 
       {
-        ZaldeTix.Units.DBXPlatformUtil.FreeObjectArray(FAlltypes);
+        ZaldeTix.Units.DBXPlatform.FreeObjectArray(FAlltypes);
         base.Dispose();
         Disposed_ = true;
       }
@@ -61,7 +63,7 @@ namespace ZaldeTix
       TDBXTableStorage LCursor;
       string[] V;
       string[] NewParameterValues;
-      TDBXColumnDescriptor[] NewColumns;
+      TDBXValueType[] NewColumns;
       V = new string[3];
       V[0] = "CATALOG_NAME";
       V[1] = "SCHEMA_NAME";
@@ -70,12 +72,12 @@ namespace ZaldeTix
       NewParameterValues[0] = Catalog;
       NewParameterValues[1] = Schema;
       NewParameterValues[2] = Table;
-      LCursor = FContext.ExecuteQuery(SqlForColumns, V, NewParameterValues);
+      LCursor = Context.ExecuteQuery(SqlForColumns, V, NewParameterValues);
       NewColumns = TDBXMetaDataCollectionColumns.CreateColumnsColumns();
       // The ordinals are given in this order: type name 4, field type 4, subtype 12, scale 6 and
       // default value 8. Type name and field type share one column, so that column's string value
       // is replaced by the computed name.
-      return new TDBXInterbaseTypeFilterCursor(this, 7, "Columns", NewColumns, LCursor, 4, 4, 12, 6, 8);
+      return new TDBXInterbaseTypeFilterCursor(this, "Columns", NewColumns, LCursor, 4, 4, 12, 6, 8);
     }
 
     /* Gets a cursor that represents all parameters of matching stored procedures. */
@@ -84,7 +86,7 @@ namespace ZaldeTix
       TDBXTableStorage LCursor;
       string[] V;
       string[] NewParameterValues;
-      TDBXColumnDescriptor[] NewColumns;
+      TDBXValueType[] NewColumns;
       V = new string[4];
       V[0] = "CATALOG_NAME";
       V[1] = "SCHEMA_NAME";
@@ -95,11 +97,11 @@ namespace ZaldeTix
       NewParameterValues[1] = Schema;
       NewParameterValues[2] = Procedure;
       NewParameterValues[3] = Parameter;
-      LCursor = FContext.ExecuteQuery(SqlForProcedureParameters, V, NewParameterValues);
+      LCursor = Context.ExecuteQuery(SqlForProcedureParameters, V, NewParameterValues);
       NewColumns = TDBXMetaDataCollectionColumns.CreateProcedureParametersColumns();
       // -1 as the default value ordinal means parameters never report a default value through
       // ComputeDefaultValue.
-      return new TDBXInterbaseTypeFilterCursor(this, 15, "ProcedureParameters", NewColumns, LCursor, 5, 5, 10, 7, -1);
+      return new TDBXInterbaseTypeFilterCursor(this, "ProcedureParameters", NewColumns, LCursor, 5, 5, 10, 7, -1);
     }
 
     /* Sets the <see cref="TDBXProviderContext"/> used by the metadata reader and reads the Unicode and quote character vendor properties. */
@@ -111,7 +113,7 @@ namespace ZaldeTix
       FDefaultCharSetIsUnicode = Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(DefaultCharsetIsUnicode), "true") == 0;
       // The identifier quote is a double quote only when the vendor property is "true". Otherwise
       // it is empty and identifiers go unquoted.
-      FQuoteChar = DBXPlatformUtil.C_Conditional(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
+      FQuoteChar = DBXPlatform.C_Conditional(Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(Context.GetVendorProperty(QuoteCharacterEnabled), "true") == 0, "\"", "");
     }
 
     /* Returns whether the default character set for text columns is Unicode. */
@@ -197,11 +199,12 @@ namespace ZaldeTix
         return GetAllDataTypes();
       }
     }
+  }
 
-    public class TDBXInterbaseTypeFilterCursor : TDBXBaseMetaDataReader.TDBXSanitizedTableCursor
+    public partial class TDBXInterbaseTypeFilterCursor : TDBXCustomMetaDataTable
     {
       
-      public class TDBXibase_const
+      public partial class Tibase_const
       {
         
         public const byte FBlr_text = 14;
@@ -250,7 +253,7 @@ namespace ZaldeTix
       }
 
       /* Determines whether the specified column is null * param Ordinal The column number. Columns are numbered from 0. * returns True if the specified value is null. */
-      public override bool IsNull(int Ordinal)
+      internal bool IsNull(int Ordinal)
       {
         // The type name and every column from the subtype ordinal on are computed from FDataType,
         // so they read as null whenever the field type had no matching description.
@@ -258,12 +261,12 @@ namespace ZaldeTix
         {
           return FDataType == null;
         }
-        return base.IsNull(Ordinal);
+        return base.GetWritableValue(Ordinal).IsNull();
       }
 
       /* Gets the value (as a string) of a specified column * param Ordinal The column number. Columns are numbered from 0. * returns The value of the specified column as a
        string. */
-      public override string GetString(int Ordinal)
+      internal string GetString(int Ordinal)
       {
         if (Ordinal == FOrdinalTypeName)
         {
@@ -273,18 +276,18 @@ namespace ZaldeTix
         {
           return ComputeDefaultValue();
         }
-        return base.GetString(Ordinal);
+        return base.GetWritableValue(Ordinal).AsString;
       }
 
       /* Gets the value (as an integer) of a specified column param Ordinal The column number. Columns are numbered from 0. * returns The value of the specified column as an
        integer. */
-      public override int GetInt32(int Ordinal)
+      internal int GetInt32(int Ordinal)
       {
         if (Ordinal == FOrdinalScale)
         {
           // Scale is stored negative for scaled numbers, so it is reported as a positive digit
           // count, e.g. -2 gives 2.
-          return Math.Abs(((TDBXDefaultRowStorage)FCursor).GetAsInt32(Ordinal));
+          return Math.Abs(FCursor[Ordinal].AsInt32);
         }
         if (Ordinal == FOrdinalSubType)
         {
@@ -292,16 +295,16 @@ namespace ZaldeTix
           // subtype stays readable through FCursor only.
           return FDataType.DbxDataType;
         }
-        return base.GetInt32(Ordinal);
+        return base.GetWritableValue(Ordinal).AsInt32;
       }
 
       /* Gets the value (as a boolean) of a specified column param Ordinal The column number. Columns are numbered from 0. * returns The value of the specified column as an
        boolean. */
-      public override bool GetBoolean(int Ordinal)
+      internal bool GetBoolean(int Ordinal)
       {
         if (Ordinal < FOrdinalSubType)
         {
-          return base.GetBoolean(Ordinal);
+          return base.GetWritableValue(Ordinal).AsBoolean;
         }
         // Shifts the ordinal so the subtype column lands on 12. For columns the subtype is 12 and
         // the shift is zero. For parameters the subtype is 10, so ordinal 12 maps to 14, which is
@@ -319,7 +322,7 @@ namespace ZaldeTix
         }
         return false;
       }
-      protected internal TDBXInterbaseTypeFilterCursor([In] TDBXInterbaseCustomMetaDataReader Provider, [In] int MetadataCollectionIndex, [In] string MetadataCollectionName, [In] TDBXColumnDescriptor[] Columns, [In] TDBXTableStorage Cursor, [In] int OrdinalTypeName, [In] int OrdinalFieldType, [In] int OrdinalSubType, [In] int OrdinalScale, [In] int OrdinalDefaultValue) : base(Provider.FContext, MetadataCollectionIndex, MetadataCollectionName, Columns, Cursor)
+      protected internal TDBXInterbaseTypeFilterCursor([In] TDBXInterbaseCustomMetaDataReader Provider, [In] string MetadataCollectionName, [In] TDBXValueType[] Columns, [In] TDBXTableStorage Cursor, [In] int OrdinalTypeName, [In] int OrdinalFieldType, [In] int OrdinalSubType, [In] int OrdinalScale, [In] int OrdinalDefaultValue) : base(Provider.Context, MetadataCollectionName, Columns, Cursor)
       {
         FCustomProvider = Provider;
         FOrdinalTypeName = OrdinalTypeName;
@@ -333,7 +336,7 @@ namespace ZaldeTix
       }
 
       /* Finds the column size for string columns. The type name column has a fixed size of 32. */
-      protected internal override int FindStringSize([In] int Ordinal, [In] TDBXColumnDescriptor[] SourceColumns)
+      protected internal override int FindStringSize([In] int Ordinal, [In] TDBXValueType[] SourceColumns)
       {
         if (Ordinal == FOrdinalTypeName)
         {
@@ -341,12 +344,40 @@ namespace ZaldeTix
         }
         return base.FindStringSize(Ordinal, SourceColumns);
       }
+      internal TDBXSingleValueRow FRow;
+
+      /* The computed columns (type name, default value, scale, and the subtype and flags from the
+         subtype ordinal on) are handed out through a row of the cursor's own, set from the getters
+         above; the others are the query's. */
+      protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal)
+      {
+        if (Ordinal != FOrdinalTypeName && Ordinal != FOrdinalDefaultValue && Ordinal != FOrdinalScale && Ordinal < FOrdinalSubType)
+        {
+          return base.GetWritableValue(Ordinal);
+        }
+        if (FRow == null)
+        {
+          FRow = new TDBXSingleValueRow();
+          FRow.Columns = CopyColumns();
+        }
+        TDBXWritableValue Value = FRow[Ordinal];
+        if (IsNull(Ordinal))
+          Value.SetNull();
+        else if (FColumns[Ordinal].DataType == TDBXDataTypes.BooleanType)
+          Value.AsBoolean = GetBoolean(Ordinal);
+        else if (FColumns[Ordinal].DataType == TDBXDataTypes.Int32Type)
+          Value.AsInt32 = GetInt32(Ordinal);
+        else
+          Value.AsString = GetString(Ordinal);
+        return Value;
+      }
+
       internal void ComputeDataType()
       {
         int Index;
-        short FieldType = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(FOrdinalFieldType);
-        short FieldSubType = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(FOrdinalSubType);
-        short FieldScale = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(FOrdinalScale);
+        short FieldType = FCursor[FOrdinalFieldType].AsInt16;
+        short FieldSubType = FCursor[FOrdinalSubType].AsInt16;
+        short FieldScale = FCursor[FOrdinalScale].AsInt16;
         Index = GetIBType(FieldType, FieldSubType, FieldScale);
         // An index of -1 or one out of range leaves FDataType null. Every computed column then
         // reads as null, and getters that dereference FDataType must not be called on such a row.
@@ -364,18 +395,18 @@ namespace ZaldeTix
         {
           return FDataType.TypeName;
         }
-        FieldSubType = ((TDBXDefaultRowStorage)FCursor).GetAsInt16(FOrdinalSubType);
+        FieldSubType = FCursor[FOrdinalSubType].AsInt16;
         return "BLOB SUB_TYPE " + SysUtils.IntToStr(FieldSubType);
       }
       internal bool ComputeUnicode()
       {
         short CharSet;
         // A null character set means the column is not text, so it is never reported as Unicode.
-        if (FCursor.IsNull(FOrdinalCharSet))
+        if (FCursor[FOrdinalCharSet].IsNull())
         {
           return false;
         }
-        CharSet = FCursor.GetAsInt16(FOrdinalCharSet);
+        CharSet = FCursor[FOrdinalCharSet].AsInt16;
         switch (CharSet)
         {
           // Character set 0 means the database default, whose Unicode status comes from the vendor
@@ -394,9 +425,9 @@ namespace ZaldeTix
       internal string ComputeDefaultValue()
       {
         string Result = null;
-        if (!((TDBXDefaultRowStorage)FCursor).IsNull(FOrdinalDefaultValue))
+        if (!FCursor[FOrdinalDefaultValue].IsNull())
         {
-          Result = ((TDBXDefaultRowStorage)FCursor).GetAsString(FOrdinalDefaultValue);
+          Result = FCursor[FOrdinalDefaultValue].AsString;
           if (Result.StartsWith(DefaultStringStart))
           {
             // Drops the "DEFAULT " prefix and keeps the rest, so "DEFAULT 0" gives "0". The start
@@ -419,36 +450,36 @@ namespace ZaldeTix
         {
           switch (FieldType)
           {
-            case TDBXibase_const.FBlr_short : return NumericType;
-            case TDBXibase_const.FBlr_long: 
+            case Tibase_const.FBlr_short : return NumericType;
+            case Tibase_const.FBlr_long: 
               if (FieldSubType == 2)
               {
                 return DecimalType;
               }
               return NumericType;
-            case TDBXibase_const.FBlr_int64: 
+            case Tibase_const.FBlr_int64: 
               if (FieldSubType == 2)
               {
                 return DecimalType;
               }
               return NumericType;
-            case TDBXibase_const.FBlr_double: return NumericType;
+            case Tibase_const.FBlr_double: return NumericType;
           }
         }
       
         switch (FieldType)
         {
-          case TDBXibase_const.FBlr_short : return SmallintType;
-          case TDBXibase_const.FBlr_long: return IntegerType;
-          case TDBXibase_const.FBlr_d_float: 
-          case TDBXibase_const.FBlr_double: return DoubleType;
-          case TDBXibase_const.FBlr_float: return FloatType;
-          case TDBXibase_const.FBlr_text: return CharType;
-          case TDBXibase_const.FBlr_varying: return VarcharType;
-          case TDBXibase_const.FBlr_timestamp: return TimestampType;
-          case TDBXibase_const.FBlr_sql_time: return TimeType;
-          case TDBXibase_const.FBlr_sql_date: return DateType;
-          case TDBXibase_const.FBlr_int64: 
+          case Tibase_const.FBlr_short : return SmallintType;
+          case Tibase_const.FBlr_long: return IntegerType;
+          case Tibase_const.FBlr_d_float: 
+          case Tibase_const.FBlr_double: return DoubleType;
+          case Tibase_const.FBlr_float: return FloatType;
+          case Tibase_const.FBlr_text: return CharType;
+          case Tibase_const.FBlr_varying: return VarcharType;
+          case Tibase_const.FBlr_timestamp: return TimestampType;
+          case Tibase_const.FBlr_sql_time: return TimeType;
+          case Tibase_const.FBlr_sql_date: return DateType;
+          case Tibase_const.FBlr_int64: 
             if (FieldSubType == 2)
             {
               return DecimalType;
@@ -456,14 +487,13 @@ namespace ZaldeTix
             return NumericType;
           // The blob code, 261, does not fit in a byte, so it is declared as ushort and cast here
           // to match the short switch value.
-          case (short)TDBXibase_const.FBlr_blob: return BlobType;
+          case (short)Tibase_const.FBlr_blob: return BlobType;
           // Quad fields have no description, so ComputeDataType leaves FDataType null for them.
-          case TDBXibase_const.FBlr_quad: return -1;
-          case TDBXibase_const.FBlr_boolean_dtype: return BooleanType;
+          case Tibase_const.FBlr_quad: return -1;
+          case Tibase_const.FBlr_boolean_dtype: return BooleanType;
           default: return -1;
         }
       }
     }
-  }
   
 }

@@ -260,8 +260,8 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXDynalink).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXDynalinkManaged).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-            // (the DBXInterbaseReadOnlyMetaData and DBXInterbaseMetaData units wait on the InterBase
-            // metadata reader and writer, so they are not started)
+            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseReadOnlyMetaData).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(DBXInterbaseMetaData).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommonResStrs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);

@@ -41,7 +41,7 @@ namespace ZaldeTix
             if (Size < 0)
             {
                 // When column 5 has no value, -1 comes back, and the size clause is then left out.
-                Size = ((TDBXValue)((TDBXWritableValueList)ColumnRow).get_Value(5)).GetInt32(-1);
+                Size = ((TDBXValue)((TDBXWritableValueList)ColumnRow)[5]).GetInt32(-1);
             }
             if (DataType.FixedLength)
                 Buffer.Append("CHAR");
@@ -72,7 +72,7 @@ namespace ZaldeTix
             HasUnicodeSpec = false;
             // The sub-type is read from column 12, with 3 used when the column holds no value; 3
             // matches no case, so it falls through to sub-type 0.
-            switch (((TDBXValue)((TDBXWritableValueList)ColumnRow).get_Value(12)).GetInt32(3))
+            switch (((TDBXValue)((TDBXWritableValueList)ColumnRow)[12]).GetInt32(3))
             {
                 case 1:
                     HasUnicodeSpec = UnicodeSpecificationRequired(ColumnRow);
@@ -97,7 +97,7 @@ namespace ZaldeTix
         internal bool UnicodeSpecificationRequired(TDBXTableRow ColumnRow)
         {
             bool Result;
-            Result = ((TDBXValue)((TDBXWritableValueList)ColumnRow).get_Value(14)).GetBoolean();
+            Result = ((TDBXValue)((TDBXWritableValueList)ColumnRow)[14]).GetBoolean();
             return Result;
         }
 

@@ -24,12 +24,12 @@ namespace ZaldeTix.Units
         {
             // The key and metaclass must match RegisterWriter exactly, or the entry stays
             // registered.
-            TDBXMetaDataWriterFactory.UnRegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
+            TDBXMetaDataWriterFactory.UnRegisterWriter(null, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
         }
 
         public static void Initialization()
         {
-            TDBXMetaDataWriterFactory.RegisterWriter(TDBXMetaDataWriterFactory.__nf0e355f5214d7141ebd28ac1.__nb235c1e93c71e7796b98d39c, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
+            TDBXMetaDataWriterFactory.RegisterWriter(null, "Interbase", TDBXInterbaseMetaDataWriter.MetaTDBXInterbaseMetaDataWriter.w);
         }
     }
 }
