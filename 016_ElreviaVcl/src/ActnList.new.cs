@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Elrevia.Vcl.ActnList
 {
-    public class TAction : TCustomAction
+    public partial class TAction : TCustomAction
     {
         /// <summary>
         /// The owner is passed to TCustomAction unchanged.

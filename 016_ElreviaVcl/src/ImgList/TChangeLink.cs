@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Classes;
 
@@ -11,12 +13,28 @@ namespace Elrevia.Vcl.ImgList
     {
         internal TCustomImageList FSender;
         internal TNotifyEvent FOnChange;
+        protected internal bool Disposed_;
 
         public TCustomImageList Sender { get { return FSender; } set { FSender = value; } }
 
         public void set_OnChange(TNotifyEvent Value)
         {
             FOnChange = Value;
+        }
+
+        /// <summary>Unregisters the link from its list; a descendant unregisters from its own first.</summary>
+        public virtual void Destroy()
+        {
+            if (FSender != null)
+                FSender.UnRegisterChanges(this);
+        }
+
+        /// <summary>The class reference under the hashed name 087's image list listener derives from.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public class __n24f6fc0763c4452fd904639e : ClassReference
+        {
+            public static readonly __n24f6fc0763c4452fd904639e __nb235c1e93c71e7796b98d39c = new __n24f6fc0763c4452fd904639e();
+            public __n24f6fc0763c4452fd904639e() { FInstanceTypeHandle = typeof(TChangeLink).TypeHandle; }
         }
 
         /// <summary>Calls the handler with the list that changed.</summary>

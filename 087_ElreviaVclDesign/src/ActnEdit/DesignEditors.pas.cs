@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
 	/// Change link that keeps the action editor's list view in step with the action list's image
 	/// list. It is registered with that image list for as long as it lives.
 	/// </summary>
-	public class TActionImageListListener: global::Elrevia.Vcl.ImgList.TChangeLink
+	public partial class TActionImageListListener: global::Elrevia.Vcl.ImgList.TChangeLink
 	{
 		internal TActionListDesigner FDesigner;
 
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
 			// It registers only if the action list has an image list when the listener is built.
 			if (Designer.Actions.Images != null)
 				FDesigner.Actions.Images.RegisterChanges(this);
-			base.OnChange = ImageListChanged;
+			base.set_OnChange(ImageListChanged);
 		}
 
 		public override void Destroy()
@@ -82,7 +82,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
 
 namespace Elrevia.Vcl.Design.ActnRes
 {
-	public class TStandardActions: global::Elrevia.Vcl.Classes.TDataModule
+	public partial class TStandardActions: global::Elrevia.Vcl.Classes.TDataModule
 	{
 		public global::Elrevia.Vcl.ActnList.TActionList ActionList1;
 		public global::Elrevia.Vcl.StdActns.TEditCut EditCut1;
@@ -140,7 +140,7 @@ namespace Elrevia.Vcl.Design.ActnRes
 		{
 		}
 
-		public TStandardActions(global::System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)]int Dummy, [global::System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((global::Elrevia.Vcl.Classes.__n081bc1d260ec6ec8fd98741a) 0)]global::Elrevia.Vcl.Classes.__n081bc1d260ec6ec8fd98741a Dummy1): base(AOwner, Dummy, Dummy1)
+		public TStandardActions(global::System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)]int Dummy, [global::System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue((global::Elrevia.Vcl.Classes.TCreateNewMarker) 0)]global::Elrevia.Vcl.Classes.TCreateNewMarker Dummy1): base(AOwner, Dummy, Dummy1)
 		{
 		}
 	}
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 				FWidth = (int) Column.Width;
 				FWidthType = Column.WidthType;
 				FOrgIndex = Column.Index;
-				FAlignment = Column.Alignment;
+				FAlignment = (global::Elrevia.Vcl.Classes.TAlignment)Column.Alignment;
 			}
 			else
 			{
@@ -277,7 +277,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 
 	}
 
-	public class TListViewColumns: global::Elrevia.Vcl.Forms.TForm
+	public partial class TListViewColumns: global::Elrevia.Vcl.Forms.TForm
 	{
 		public global::Elrevia.Vcl.StdCtrls.TGroupBox ColumnGroupBox;
 		public global::Elrevia.Vcl.StdCtrls.TGroupBox PropGroupBox;
@@ -542,7 +542,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 			// Reads the width back from the column, so for the auto modes (-1 and -2) the
 			// resulting width is what gets stored.
 			Info.FWidth = (int) Column.Width;
-			Column.Alignment = Info.FAlignment;
+			Column.Alignment = (global::Elrevia.Vcl.TAlignment)Info.FAlignment;
 		}
 
 		internal TColInfo GetColInfo(int Index)
@@ -571,11 +571,11 @@ namespace Elrevia.Vcl.Design.ColEdit
 				TextEdit.Text = Info.FCaption;
 				WidthEdit.Text = global::Elrevia.Vcl.Units.SysUtils.IntToStr(Info.FWidth);
 				if ((int) Info.FWidthType == -2)
-					HWidthBtn.Checked = true;
+					HWidthBtn.set_Checked(true);
 				else if ((int) Info.FWidthType == -1)
-					IWidthBtn.Checked = true;
+					IWidthBtn.set_Checked(true);
 				else
-					WidthBtn.Checked = true;
+					WidthBtn.set_Checked(true);
 				// This assumes the combo box items follow the TAlignment order.
 				AlignmentEdit.ItemIndex = (int) Info.FAlignment;
 				// Alignment cannot be changed for the column that was originally first.
@@ -587,7 +587,7 @@ namespace Elrevia.Vcl.Design.ColEdit
 				// With nothing selected, every property field is cleared and fixed-width mode is
 				// shown.
 				WidthEdit.Text = "";
-				WidthBtn.Checked = true;
+				WidthBtn.set_Checked(true);
 				AlignmentEdit.ItemIndex = -1;
 			}
 		}

@@ -9,6 +9,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
     using Elrevia.Vcl.StdActns;
     using Elrevia.Vcl.StdCtrls;
     using Component = System.ComponentModel.Component;
+    using TEditAction = Elrevia.Vcl.Design.DesignIntf.TEditAction;
 
     public partial class TActionListDesigner : Elrevia.Vcl.Design.ToolWnds.TToolbarDesignWindow {
         /// <summary>
@@ -60,7 +61,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         internal string FIniSection;
         internal string FCategory;
         internal TCategoryKind FCategoryKind;
-        internal TContainedAction.MetaTContainedAction FCommonActionClass;
+        internal TContainedAction.gi FCommonActionClass;
         internal TList FSelected;
         internal int FStateLock;
         internal bool FSelectionError;
@@ -80,7 +81,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions, Designer).IsInInlined())
                 throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
             ClearSelection(false);
-            TContainedAction action = new TAction(Designer.GetRoot());
+            TContainedAction action = new TAction(Designer.Root);
             DoNewAction(FCategory, action);
             FocusAction(action);
             ListView1Resize(null);
@@ -123,7 +124,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         // Item.Data holds the index in Actions, not the view row. IndexOfView
                         // turns a view row into an action index, so the move still works when a
                         // category filter hides some actions.
-                        Actions.get_Actions((int)ListView1.Items[i].Data).Index = IndexOfView(target);
+                        Actions[(int)ListView1.Items[i].Data].Index = IndexOfView(target);
                         target++;
                     }
                 }
@@ -155,9 +156,9 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     TList list = new TList();
                     try {
                         for (int i = 0; i <= ListView1.Items.Count - 1; i++)
-                            if (ListView1.Items[i].Selected) list.Add(Actions.get_Actions((int)ListView1.Items[i].Data));
+                            if (ListView1.Items[i].Selected) list.Add(Actions[(int)ListView1.Items[i].Data]);
                         for (int i = 0; i <= list.Count - 1; i++) {
-                            TContainedAction action = list.get_Items(i) as TContainedAction;
+                            TContainedAction action = list[i] as TContainedAction;
                             int oldIndex = action.Index;
                             action.Index = target;
                             if (oldIndex > target && target < Actions.ActionCount) target++;
@@ -184,7 +185,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 if (target < ListView1.Items.Count - 1) target++;
                 for (int i = ListView1.Items.Count - 1; i >= 0; i--) {
                     if (ListView1.Items[i].Selected) {
-                        Actions.get_Actions((int)ListView1.Items[i].Data).Index = IndexOfView(target);
+                        Actions[(int)ListView1.Items[i].Data].Index = IndexOfView(target);
                         target--;
                     }
                 }
@@ -196,14 +197,14 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         public void FormCreate(object Sender) {
             FSelected = new TList();
             FCategoryKind = TCategoryKind.ckNone;
-            Unit.ActionListDesigners.Add(this);
+            Unit.hk.Add(this);
             BuildNewActions();
             ToolBar1.HandleNeeded();
-            CommonActionClass = TAction.MetaTAction.Instance;
+            CommonActionClass = TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
         }
 
         public void FormDestroy(object Sender) {
-            if (Unit.ActionListDesigners != null) Unit.ActionListDesigners.Remove(this);
+            if (Unit.hk != null) Unit.hk.Remove(this);
             FSelected.Free();
         }
 
@@ -217,7 +218,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             // message, so a new AM_DeferUpdate is posted only when none is already queued.
             // Selecting ten rows in one go therefore leads to a single SetSelection call.
             if (FUpdateCount == 0 && FStateLock == 0 && Change == TItemChange.ctState &&
-                !Elrevia.Vcl.Windows.Unit.PeekMessage(out msg, Handle, (uint)AM_DeferUpdate, (uint)AM_DeferUpdate, 0u))
+                Elrevia.Vcl.Windows.Unit.PeekMessage(out msg, Handle, (uint)AM_DeferUpdate, (uint)AM_DeferUpdate, 0u) == 0)
                 Elrevia.Vcl.Windows.Unit.PostMessage(Handle, (uint)AM_DeferUpdate, 0, 0);
         }
 
@@ -246,12 +247,12 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     ClearSelection(false);
                     for (int i = 0; i <= dialog.ActionTree.Items.Count - 1; i++) {
                         if (dialog.ActionTree.Items[i].Selected && dialog.ActionTree.Items[i].Data != null) {
-                            TContainedAction.MetaTContainedAction actionClass = Elrevia.Delphi.Units.System.GetMetaFromObject(dialog.ActionTree.Items[i].Data) as TContainedAction.MetaTContainedAction;
+                            TContainedAction.gi actionClass = Elrevia.Delphi.Units.System.GetMetaFromObject(dialog.ActionTree.Items[i].Data) as TContainedAction.gi;
                             if (actionClass != null) {
                                 string category = dialog.ActionTree.Items[i].Parent.Text;
                                 if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(category, Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone")) == 0) category = "";
                                 CommonActionClass = actionClass;
-                                action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.GetRoot(), CommonActionClass);
+                                action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.Root, CommonActionClass);
                                 DoNewAction(category, action);
                             }
                         }
@@ -287,7 +288,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         public void NewActionsPopupPopup(object Sender) {
             TPopupMenu popup = (TPopupMenu)Sender;
             for (int i = 0; i <= popup.Items.Count - 1; i++)
-                popup.Items.get_Items(i).Default = object.Equals(popup.Items.get_Items(i).Action, ToolButton1.Action);
+                popup.Items[i].Default = object.Equals(popup.Items[i].Action, ToolButton1.Action);
         }
 
         public void DescriptionsActionExecute(object Sender) {
@@ -303,13 +304,13 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         }
 
         public void ListView1EndDrag(object Sender, object Target, int X, int Y) {
-            FDragObject.Free();
+            Elrevia.Delphi.TObjectHelper.Free(FDragObject);
             FDragObject = null;
         }
 
         public void ListView1DblClick(object Sender) {
             if (ListView1.ItemFocused != null) {
-                TContainedAction action = Actions.get_Actions((int)ListView1.ItemFocused.Data);
+                TContainedAction action = Actions[(int)ListView1.ItemFocused.Data];
                 IComponentEditor editor = Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(action, Designer);
                 if (editor != null) editor.Edit();
             }
@@ -319,7 +320,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions, Designer).IsInInlined())
                 throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantAddToAncestor"));
             ClearSelection(false);
-            TContainedAction action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.GetRoot(), CommonActionClass);
+            TContainedAction action = (TContainedAction)Elrevia.Vcl.Design.VCLEditors.Unit.CreateAction(Designer.Root, CommonActionClass);
             DoNewAction(FCategory, action);
             FocusAction(action);
         }
@@ -340,7 +341,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         public void ListView1Resize(object Sender) {
             ListView1.Columns.BeginUpdate();
             try {
-                ListView1.Columns.get_Items(0).Width = (TWidth)(ListView1.ClientWidth - 1);
+                ListView1.Columns[0].Width = (TWidth)(ListView1.ClientWidth - 1);
             } finally {
                 ListView1.Columns.EndUpdate();
             }
@@ -360,7 +361,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             IDesignerSelections selections = Elrevia.Vcl.Design.DesignIntf.Unit.CreateSelectionList();
             TListView listView = ListView1;
             for (int i = 0; i <= listView.Items.Count - 1; i++)
-                if (listView.Items[i].Selected) selections.Add(Actions.get_Actions((int)listView.Items[i].Data));
+                if (listView.Items[i].Selected) selections.Add(Actions[(int)listView.Items[i].Data]);
             CopyComponents(TComponentHelper.get_Owner(Actions), selections);
         }
 
@@ -393,8 +394,8 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     // Pasted actions are placed from last to first at the same index, so they end
                     // up in clipboard order starting at insertIndex.
                     for (int i = pasted.Count - 1; i >= 0; i--) {
-                        if (pasted.get_Items(i) is TBasicAction) {
-                            TContainedAction action = pasted.get_Items(i) as TContainedAction;
+                        if (pasted[i] is TBasicAction) {
+                            TContainedAction action = pasted[i] as TContainedAction;
                             if (insertIndex != -1) action.Index = insertIndex;
                             item = ListView1.Items[insertIndex];
                             if (item != null) item.Selected = true;
@@ -415,7 +416,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// selected action is checked again below, before anything is freed.
         /// </summary>
         internal void DeleteSelection() {
-            if (ListView1.ItemFocused != null && Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions.get_Actions((int)ListView1.ItemFocused.Data), Designer).IsInInlined())
+            if (ListView1.ItemFocused != null && Elrevia.Vcl.Design.DesignEditors.Unit.GetComponentEditor(Actions[(int)ListView1.ItemFocused.Data], Designer).IsInInlined())
                 throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
             BeginUpdate();
             LockState();
@@ -464,10 +465,10 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         // All selected actions are checked for csAncestor before any is freed, so
                         // an inherited action aborts the delete with nothing removed.
                         for (int i = 0; i <= indexes.Count - 1; i++)
-                            if ((TComponentHelper.get_ComponentState(Actions.get_Actions((int)indexes.get_Items(i))) & TComponentState.csAncestor) != 0)
+                            if ((TComponentHelper.get_ComponentState(Actions[(int)indexes[i]]) & TComponentState.csAncestor) != 0)
                                 throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.StdConst.Unit), "Elrevia.Vcl.Design.StdConst:SCantDeleteAncestor"));
                         for (int i = 0; i <= indexes.Count - 1; i++)
-                            Actions.get_Actions((int)indexes.get_Items(i)).Free();
+                            Actions[(int)indexes[i]].Free();
                     } finally {
                         indexes.Free();
                     }
@@ -482,7 +483,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             // row chosen through nextIndex.
             for (int i = 0; i <= ListView1.Items.Count - 1; i++) {
                 if (ListView1.Items[i].Selected) {
-                    FocusAction(Actions.get_Actions((int)ListView1.Items[i].Data));
+                    FocusAction(Actions[(int)ListView1.Items[i].Data]);
                     break;
                 }
             }
@@ -506,7 +507,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Reselect) SetSelection();
         }
 
-        internal int IndexOfView(int Index) => Actions.get_Actions((int)ListView1.Items[Index].Data).Index;
+        internal int IndexOfView(int Index) => Actions[(int)ListView1.Items[Index].Data].Index;
 
         internal bool GetDescriptionsVisible() => DescriptionsAction.Checked;
 
@@ -517,8 +518,8 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// than one character, so TEditCut is shown as "EditCut". The command is hidden for plain
         /// TAction because NewAction already creates those.
         /// </summary>
-        internal void SetCommonActionClass(TContainedAction.MetaTContainedAction Value) {
-            if (Value == null) Value = TAction.MetaTAction.Instance;
+        internal void SetCommonActionClass(TContainedAction.gi Value) {
+            if (Value == null) Value = TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c;
             if (!object.Equals(FCommonActionClass, Value)) {
                 FCommonActionClass = Value;
                 string className = TBasicAction.ClassName(Value);
@@ -530,7 +531,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SNewActionHint"),
                     new object[] { className, className });
             }
-            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.MetaTAction.Instance);
+            NewCommonAction.Visible = !object.Equals(FCommonActionClass, TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c);
         }
 
         internal void UpdateCaption() {
@@ -538,7 +539,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Actions != null && TComponentHelper.get_Owner(Actions) != null) {
                 caption = Elrevia.Vcl.Units.SysUtils.Format(
                     Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionListEditorCaption"),
-                    new object[] { TComponentHelper.get_Name(TComponentHelper.get_Owner(Actions)), Elrevia.Vcl.TypInfo.Unit.DotSep, Actions.Name });
+                    new object[] { TComponentHelper.get_Name(TComponentHelper.get_Owner(Actions)), Elrevia.Vcl.TypInfo.Unit.DotSep, TComponentHelper.get_Name(Actions) });
             }
             // The caption is assigned only when the text changes, which avoids needless repaints.
             if ((Caption ?? "") != caption) Caption = caption;
@@ -591,7 +592,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             try {
                 TReader reader = new TReader(Stream, 1024);
                 try {
-                    reader.OnSetName = new TSetNameEvent(SetEmptyName);
+                    reader.set_OnSetName(new TSetNameEvent(SetEmptyName));
                     // ReadComponent adds to FFixups, so it has to point at a fresh list during the
                     // first pass and at the caller's List during the second.
                     FFixups = new TList();
@@ -601,9 +602,9 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         try {
                             writer.Root = Root;
                             for (int i = 0; i <= FFixups.Count - 1; i++) {
-                                if (FFixups.get_Items(i) as Component is TContainedAction) {
+                                if (FFixups[i] as Component is TContainedAction) {
                                     writer.WriteSignature();
-                                    writer.WriteComponent(FFixups.get_Items(i) as Component);
+                                    writer.WriteComponent(FFixups[i] as Component);
                                 }
                             }
                             writer.WriteListEnd();
@@ -612,7 +613,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         }
                     } finally {
                         for (int i = 0; i <= FFixups.Count - 1; i++)
-                            Elrevia.Delphi.TObjectHelper.Free(FFixups.get_Items(i));
+                            Elrevia.Delphi.TObjectHelper.Free(FFixups[i]);
                         FFixups.Free();
                     }
                 } finally {
@@ -621,7 +622,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 memoryStream.Position = 0;
                 reader = new TReader(memoryStream, 1024);
                 try {
-                    reader.OnSetName = new TSetNameEvent(SetUniqueName);
+                    reader.set_OnSetName(new TSetNameEvent(SetUniqueName));
                     FFixups = List;
                     reader.ReadComponents(Root, Parent, new TReadComponentsProc(ReadComponent));
                 } finally {
@@ -675,7 +676,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         protected internal void DoNewAction(string Category, TContainedAction Action) {
             try {
                 Action.ActionList = Actions;
-                Action.Name = UniqueName(Action);
+                TComponentHelper.set_Name(Action, UniqueName(Action));
                 TListItem item = ListView1.Items.Add();
                 item.Data = Action.Index;
                 item.Selected = true;
@@ -713,7 +714,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// </summary>
         protected internal void Clear() {
             if (Actions != null)
-                while (Actions.ActionCount > 0) Actions.get_Actions(0).Free();
+                while (Actions.ActionCount > 0) Actions[0].Free();
             FSelected.Clear();
         }
 
@@ -788,7 +789,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Actions != null && FUpdateCount == 0) {
                 TContainedAction action;
                 if (ListView1.ItemFocused != null && Actions.ActionCount > (int)ListView1.ItemFocused.Data)
-                    action = Actions.get_Actions((int)ListView1.ItemFocused.Data);
+                    action = Actions[(int)ListView1.ItemFocused.Data];
                 else action = null;
                 UpdateView();
                 // Changes from another designer refresh the view but do not move focus or
@@ -828,13 +829,13 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             Designer.GetSelections(selections);
             // Selections that are empty or larger than the action list cannot consist only of
             // these actions, so they leave the rows unselected.
-            if (selections.GetCount() != 0 && selections.GetCount() <= Actions.ActionCount) {
-                if (selections.GetCount() > ListView1.Items.Count) UpdateView();
+            if (selections.Count != 0 && selections.Count <= Actions.ActionCount) {
+                if (selections.Count > ListView1.Items.Count) UpdateView();
                 LockState();
                 try {
                     // The loop runs backward because FSelected.Delete shifts the entries after it.
                     for (int i = FSelected.Count - 1; i >= 0; i--) {
-                        TContainedAction action = FSelected.get_Items(i) as TContainedAction;
+                        TContainedAction action = FSelected[i] as TContainedAction;
                         if (action != null && ContainsAction(action) && ActionVisible(action)) {
                             int index = IndexOfAction(action);
                             if (index >= 0) ListView1.Items[index].Selected = true;
@@ -861,7 +862,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                         FSelected.Clear();
                         for (int i = 0; i <= ListView1.Items.Count - 1; i++) {
                             if (ListView1.Items[i].Selected) {
-                                TContainedAction action = Actions.get_Actions((int)ListView1.Items[i].Data);
+                                TContainedAction action = Actions[(int)ListView1.Items[i].Data];
                                 selections.Add(action);
                                 FSelected.Add(action);
                             }
@@ -896,7 +897,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                                 // Sorted is set on categories, so repeated category names collapse
                                 // into one entry. Uncategorized actions add at most 1 to
                                 // categoryCount.
-                                if (!string.IsNullOrEmpty(Actions.get_Actions(i).Category)) categories.Add(Actions.get_Actions(i).Category);
+                                if (!string.IsNullOrEmpty(Actions[i].Category)) categories.Add(Actions[i].Category);
                                 else if (categoryCount == 0) categoryCount++;
                             }
                         }
@@ -943,12 +944,12 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                                     ListView1.Items.Clear();
                                     if (Actions != null) {
                                         for (int i = 0; i <= Actions.ActionCount - 1; i++) {
-                                            TContainedAction action = Actions.get_Actions(i);
+                                            TContainedAction action = Actions[i];
                                             if (ActionVisible(action)) {
                                                 TListItem item = ListView1.Items.Add();
                                                 if (action is TCustomAction) item.ImageIndex = (action as TCustomAction).ImageIndex;
                                                 else item.ImageIndex = -1;
-                                                item.Caption = action.Name;
+                                                item.Caption = TComponentHelper.get_Name(action);
                                                 // Data stores the position in Actions. Every
                                                 // row-to-action lookup in this class depends on
                                                 // that.
@@ -973,14 +974,14 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         }
 
         [System.ComponentModel.BrowsableAttribute(false)]
-        public TContainedAction.MetaTContainedAction CommonActionClass {
+        public TContainedAction.gi CommonActionClass {
             get => FCommonActionClass;
             set => SetCommonActionClass(value);
         }
 
         private bool ContainsAction(TBasicAction Action) {
             for (int i = 0; i <= Actions.ActionCount - 1; i++)
-                if (object.Equals(Actions.get_Actions(i), Action)) return true;
+                if (object.Equals(Actions[i], Action)) return true;
             return false;
         }
 
@@ -988,7 +989,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         /// A stored class name is used only if it is registered and derives from TContainedAction;
         /// otherwise CommonActionClass falls back to TAction.
         /// </summary>
-        private void ReadSettings() {
+        internal void ReadSettings() {
             Elrevia.Vcl.Registry.TRegIniFile iniFile = new Elrevia.Vcl.Registry.TRegIniFile(RegKey());
             try {
                 Width = iniFile.ReadInteger(FIniSection, "Width", Width);
@@ -1001,14 +1002,14 @@ namespace Elrevia.Vcl.Design.ActnEdit {
                 ToolBar1.HandleNeeded();
                 LargeButtons = iniFile.ReadBool(FIniSection, "LargeButtons", false);
                 string defaultClassName = iniFile.ReadString(FIniSection, "ActionClass", "");
-                Elrevia.Delphi.TClass defaultClass;
+                Elrevia.Delphi.ClassReference defaultClass;
                 if (string.IsNullOrEmpty(defaultClassName)) defaultClass = null;
                 else {
                     defaultClass = Elrevia.Vcl.Classes.Unit.GetClass(defaultClassName);
-                    if (defaultClass != null && !Elrevia.Delphi.TObjectHelper.InheritsFrom(defaultClass, TContainedAction.MetaTContainedAction.Instance)) defaultClass = null;
+                    if (defaultClass != null && !Elrevia.Delphi.TObjectHelper.InheritsFrom(defaultClass, TContainedAction.gi.cli)) defaultClass = null;
                 }
-                TContainedAction.MetaTContainedAction actionClass;
-                if (defaultClass != null) actionClass = defaultClass as TContainedAction.MetaTContainedAction;
+                TContainedAction.gi actionClass;
+                if (defaultClass != null) actionClass = defaultClass as TContainedAction.gi;
                 else actionClass = null;
                 CommonActionClass = actionClass;
             } finally {
@@ -1019,8 +1020,8 @@ namespace Elrevia.Vcl.Design.ActnEdit {
         private void GetVisibleActionNames(TStrings Names) {
             if (Actions != null) {
                 for (int i = 0; i <= Actions.ActionCount - 1; i++) {
-                    TContainedAction action = Actions.get_Actions(i);
-                    if (ActionVisible(action)) Names.AddObject(action.Name, i);
+                    TContainedAction action = Actions[i];
+                    if (ActionVisible(action)) Names.AddObject(TComponentHelper.get_Name(action), i);
                 }
             }
         }
@@ -1029,7 +1030,7 @@ namespace Elrevia.Vcl.Design.ActnEdit {
             if (Items.Count != Names.Count) return false;
             for (int i = 0; i <= Items.Count - 1; i++) {
                 if (Items[i].Caption != Names.get_Strings(i)) return false;
-                TContainedAction action = Actions.get_Actions((int)Names.get_Objects(i));
+                TContainedAction action = Actions[(int)Names.get_Objects(i)];
                 int imageIndex;
                 if (action is TCustomAction) imageIndex = (action as TCustomAction).ImageIndex;
                 else imageIndex = -1;
@@ -1047,8 +1048,8 @@ namespace Elrevia.Vcl.Design.ActnEdit {
 
         private static bool InSelection(IDesignerSelections Selection, Component Component) {
             if (Selection != null) {
-                for (int i = 0; i <= Selection.GetCount() - 1; i++)
-                    if (object.Equals(Component, Selection.Get(i))) return true;
+                for (int i = 0; i <= Selection.Count - 1; i++)
+                    if (object.Equals(Component, Selection[i])) return true;
             }
             return false;
         }

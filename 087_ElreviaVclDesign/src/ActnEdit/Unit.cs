@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignEditors.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.VCLEditors.Unit).TypeHandle);
             // Registers Finalization to run when the runtime shuts the unit down.
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
             Unit.hl();
         }
         
@@ -104,8 +104,8 @@ namespace Elrevia.Vcl.Design.ActnEdit
                     // changed since the window was opened.
                     if (designer.Actions.Images != null)
                     {
-                        designer.Actions.Images.UnRegisterChanges((Elrevia.Vcl.ImgList.TChangeLink)designer.cl);
-                        designer.Actions.Images.RegisterChanges((Elrevia.Vcl.ImgList.TChangeLink)designer.cl);
+                        designer.Actions.Images.UnRegisterChanges((Elrevia.Vcl.ImgList.TChangeLink)designer.FImageListListener);
+                        designer.Actions.Images.RegisterChanges((Elrevia.Vcl.ImgList.TChangeLink)designer.FImageListListener);
                     }
                     ((TCustomForm)designer).Show();
                     ((TControl)designer).BringToFront();
@@ -119,14 +119,14 @@ namespace Elrevia.Vcl.Design.ActnEdit
             {
                 designer.Designer = ADesigner;
                 designer.Actions = AActions;
-                designer.cl = new TActionImageListListener(designer);
+                designer.FImageListListener = new TActionImageListListener(designer);
                 // Stores the class name of the action list's runtime class, not of
                 // TCustomActionList itself.
-                designer.cb = TCustomActionList.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AActions) as TCustomActionList.__nf11e8601238c5c66102e5d74);
+                designer.FIniSection = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(AActions));
                 designer.UpdateView();
                 // Runs after the list and actions are set, so it sees a fully configured designer
                 // before the form is shown.
-                designer.g();
+                designer.ReadSettings();
                 ((TCustomForm)designer).Show();
             }
             catch (System.Exception exception)
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
                 // The raised object is held in this runtime slot only for the duration of Free and
                 // cleared right after.
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
-                ((TControl)designer).Free();
+                Elrevia.Delphi.TObjectHelper.Free(designer);
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             // After a failure the freed designer is still returned, not null, and the exception is
@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Design.ActnEdit
             {
                 int count = Unit.hk.Count;
                 for (int index = 0; index < count; index++)
-                    (Unit.hk[index] as TActionListDesigner).h();
+                    (Unit.hk[index] as TActionListDesigner).UpdateView();
             }
         }
         
@@ -315,7 +315,7 @@ namespace Elrevia.Vcl.Design.ColEdit
             bool result;
             try
             {
-                editor.cu = AColumns;
+                editor.FColumns = AColumns;
                 int count = ((TCollection)editor.Columns).Count;
                 for (int index = 0; index < count; index++)
                 {
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl.Design.ColEdit
                     // why the new object is not kept in a variable and InfoList[index] is the
                     // matching entry on the next line.
                     new TColInfo(editor.InfoList, editor.Columns[index]);
-                    editor.ColumnListBox.Items.Add(editor.a(editor.InfoList[index] as TColInfo));
+                    editor.ColumnListBox.Items.Add(editor.GetItemText(editor.InfoList[index] as TColInfo));
                 }
                 // The first column is selected and the click handler called by hand so the edit
                 // fields show its values when the dialog opens; with no columns this is skipped.
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Design.ColEdit
                     ((TCustomListControl)editor.ColumnListBox).ItemIndex = 0;
                     editor.ColumnListBoxClick(null);
                 }
-                editor.b();
+                editor.UpdateButtons();
                 result = editor.ShowModal() == Elrevia.Vcl.Controls.Unit.mrOk;
                 // Pending changes are applied only when the dialog closes with OK and Apply is
                 // still enabled, meaning something is left unapplied.
@@ -341,7 +341,7 @@ namespace Elrevia.Vcl.Design.ColEdit
             }
             finally
             {
-                ((TControl)editor).Free();
+                Elrevia.Delphi.TObjectHelper.Free(editor);
             }
             return result;
         }
@@ -428,7 +428,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TypInfo.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.DesignConst.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Design.ComponentDesigner.Unit).TypeHandle);
-            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new _FinalizeHandler(Unit.Finalization));
+            Elrevia.Delphi.Units.System.__na72c6c8fc57917a5275fac75(new Elrevia.Delphi._FinalizeHandler(Unit.Finalization));
             Unit.ho();
         }
         
@@ -463,7 +463,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 editor.Designer = ADesigner;
                 editor.Collection = ACollection;
                 // Holds the class name of the collection's runtime class.
-                editor.da = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ACollection) as TCollection.__n9b6f30f05d18bef4c68d63d9);
+                editor.mRegSection = TCollection.ClassName(Elrevia.Delphi.Units.System.__nef0726f7190bd53527b35cfc(ACollection) as TCollection.MetaTCollection);
                 editor.Component = AComponent;
                 editor.CollectionPropertyName = PropertyName;
                 editor.UpdateListbox();
@@ -473,7 +473,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             {
                 object raised = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = raised;
-                ((TControl)editor).Free();
+                Elrevia.Delphi.TObjectHelper.Free(editor);
                 Elrevia.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = null;
             }
             // As with the action list designer, a failed setup still returns the freed editor and
@@ -567,14 +567,14 @@ namespace Elrevia.Vcl.Design.ItemEdit
             bool result;
             try
             {
-                editor.dg = AItems;
+                editor.FItems = AItems;
                 int itemCount = editor.Items.Count;
                 for (int itemIndex = 0; itemIndex < itemCount; itemIndex++)
                 {
                     TItemInfo info = new TItemInfo(((TListItem)editor.Items[itemIndex]));
                     // Each list item becomes a root node carrying its TItemInfo as data.
-                    TTreeNode node = editor.TreeView.Items.AddObject((TTreeNode)null, info.de, info);
-                    TStrings subItems = (TStrings)info.a;
+                    TTreeNode node = editor.TreeView.Items.AddObject((TTreeNode)null, info.Caption, info);
+                    TStrings subItems = (TStrings)info.SubItems;
                     int subItemCount = subItems.Count;
                     for (int subItemIndex = 0; subItemIndex < subItemCount; subItemIndex++)
                         subItems.set_Objects(subItemIndex, editor.TreeView.Items.AddChild(node, subItems[subItemIndex]));
@@ -586,7 +586,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                     ((TCustomTreeView)treeView).Selected = treeView.Items.GetFirstNode();
                     editor.TreeViewChange(null, ((TCustomTreeView)treeView).Selected);
                 }
-                editor.b();
+                editor.UpdateControls();
                 result = editor.ShowModal() == Elrevia.Vcl.Controls.Unit.mrOk;
                 // As in the column dialog, unapplied changes are applied only after OK.
                 if (result && editor.Apply.Enabled)
@@ -594,7 +594,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
             }
             finally
             {
-                ((TControl)editor).Free();
+                Elrevia.Delphi.TObjectHelper.Free(editor);
             }
             return result;
         }
@@ -700,7 +700,7 @@ namespace Elrevia.Vcl.Design.MaskProp
             }
             finally
             {
-                ((TControl)form).Free();
+                Elrevia.Delphi.TObjectHelper.Free(form);
             }
             // True only when the form closed with OK; on any other result InputMask is left as
             // passed in.

@@ -30,8 +30,8 @@ namespace Elrevia.Vcl.Design.ActnRes {
             public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner,
             [System.Runtime.InteropServices.DefaultParameterValue(0)]
             int Dummy, [System.Runtime.InteropServices.In]
-            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Classes.__n081bc1d260ec6ec8fd98741a.None)]
-            Elrevia.Vcl.Classes.__n081bc1d260ec6ec8fd98741a Reserved) {
+            [System.Runtime.InteropServices.DefaultParameterValue(Elrevia.Vcl.Classes.TCreateNewMarker.CreateNew)]
+            Elrevia.Vcl.Classes.TCreateNewMarker Reserved) {
                 return new Elrevia.Vcl.Design.ActnRes.TStandardActions(AOwner, Dummy, Reserved);
             }
         }

@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
 
         internal string GetRegistryKey()
         {
-            return ComponentDesigner.GetEnvironment().GetBaseRegKey() + "\\" + "Property Editors" + "\\Collection Editor";
+            return ComponentDesigner.Environment.GetBaseRegKey() + "\\" + "Property Editors" + "\\Collection Editor";
         }
 
         private static void DefineProperties(TCollectionEditor AEditor)
@@ -87,8 +87,8 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 {
                     for (int i = 0, loopTo = AEditor.ListView1.Columns.Count - 1; i <= loopTo; i++)
                     {
-                        var tempVar = AEditor.ListView1.get_Column(i);
-                        tempVar.Width = (TWidth)AReg.ReadInteger(AEditor.mRegSection, Elrevia.Vcl.Units.SysUtils.Format("Column%d", new object[] { i }), (int)AEditor.ListView1.get_Column(i).WidthType);
+                        var tempVar = AEditor.ListView1[i];
+                        tempVar.Width = (TWidth)AReg.ReadInteger(AEditor.mRegSection, Elrevia.Vcl.Units.SysUtils.Format("Column%d", new object[] { i }), (int)AEditor.ListView1[i].WidthType);
                     }
                 }
             }
@@ -214,7 +214,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         }
 
         private string FCollectionPropertyName;
-        private string mRegSection;
+        internal string mRegSection;
         private TList mAddedIDs;
 
         /// <summary>
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
             IDesignCollection ic = (IDesignCollection)Collection;
             if (ic.GetAttrCount() < 1)
-                return Elrevia.Vcl.Units.SysUtils.Format("%d - %s", new object[] { ItemIndex, Collection.get_Items(ItemIndex).DisplayName });
+                return Elrevia.Vcl.Units.SysUtils.Format("%d - %s", new object[] { ItemIndex, Collection[ItemIndex].DisplayName });
             else
                 return ic.GetItemAttr(Index, ItemIndex);
         }
@@ -398,9 +398,9 @@ namespace Elrevia.Vcl.Design.ColnEdit
             Designer.GetSelections(Sel);
             // A designer selection with more objects than the collection has items cannot be items
             // of this collection, so the list is left cleared.
-            if (Sel.GetCount() != 0 && Sel.GetCount() <= Collection.Count)
+            if (Sel.Count != 0 && Sel.Count <= Collection.Count)
             {
-                if (Sel.GetCount() > ListView1.Items.Count)
+                if (Sel.Count > ListView1.Items.Count)
                     UpdateListbox();
                 LockState();
                 try
@@ -412,7 +412,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                     {
                         int I1;
                         I1 = I;
-                        var item = Collection.FindItemID((int)mSelList.get_Items(I1));
+                        var item = Collection.FindItemID((int)mSelList[I1]);
                         if (item is not null)
                             ListView1.Items[item.Index].Selected = true;
                         else
@@ -454,8 +454,8 @@ namespace Elrevia.Vcl.Design.ColnEdit
                             i = I;
                             if (ListView1.Items[i].Selected)
                             {
-                                SelList.Add(Collection.get_Items(i));
-                                mSelList.Add(Collection.get_Items(i).ID);
+                                SelList.Add(Collection[i]);
+                                mSelList.Add(Collection[i].ID);
                             }
                         }
 
@@ -566,7 +566,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
             if (Key == '\r')
             {
-                ComponentDesigner.GetEnvironment().ModalEdit('\0', this as IActivatable);
+                ComponentDesigner.Environment.ModalEdit('\0', this as IActivatable);
             }
         }
 
@@ -574,7 +574,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
             if (Key == VK_PROCESSKEY)
             {
-                ComponentDesigner.GetEnvironment().ModalEdit('\0', this as IActivatable);
+                ComponentDesigner.Environment.ModalEdit('\0', this as IActivatable);
             }
         }
 
@@ -609,7 +609,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             {
                 if (mAddedIDs == null)
                     mAddedIDs = new TList();
-                mAddedIDs.Add(Collection.get_Items(Collection.Count - 1).ID);
+                mAddedIDs.Add(Collection[Collection.Count - 1].ID);
             }
 
             ((IDesigner60)(Designer)).Modified();
@@ -656,8 +656,8 @@ namespace Elrevia.Vcl.Design.ColnEdit
                                     for (int J = 0, loopTo = mAddedIDs.Count - 1; J <= loopTo; J++)
                                     {
                                         j = J;
-                                        LItem = Collection.FindItemID((int)mAddedIDs.get_Items(j));
-                                        if (object.Equals(LItem, Collection.get_Items(I1)))
+                                        LItem = Collection.FindItemID((int)mAddedIDs[j]);
+                                        if (object.Equals(LItem, Collection[I1]))
                                         {
                                             mAddedIDs.Delete(j);
                                             found = true;
@@ -678,7 +678,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                                     throw new System.Exception(DesignConst.Unit.SCantDeleteAncestor);
                                 }
 
-                                Collection.get_Items(I1).Free();
+                                Collection[I1].Free();
                             }
                         }
                     }
@@ -728,7 +728,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                         if (ListView1.Items[j].Selected)
                         {
                             {
-                                var withBlock1 = Collection.get_Items(j);
+                                var withBlock1 = Collection[j];
                                 withBlock1.Index = i;
                             }
 
@@ -769,7 +769,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                     {
                         I = I1;
                         if (ListView1.Items[I].Selected)
-                            KeepItems.Add(Collection.get_Items(I));
+                            KeepItems.Add(Collection[I]);
                     }
 
                     Collection.BeginUpdate();
@@ -778,7 +778,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                         for (int I1 = 0, loopTo = KeepItems.Count - 1; I1 <= loopTo; I1++)
                         {
                             I = I1;
-                            ColItem = KeepItems.get_Items(I) as TCollectionItem;
+                            ColItem = KeepItems[I] as TCollectionItem;
                             j = ColItem.Index;
                             ColItem.Index = i;
                             // adjust the next insertion point,if neccessary
@@ -821,7 +821,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
                         if (ListView1.Items[j].Selected)
                         {
                             {
-                                var withBlock1 = Collection.get_Items(j);
+                                var withBlock1 = Collection[j];
                                 withBlock1.Index = i;
                             }
 
@@ -844,7 +844,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             mSelList = new TList();
             // Registers the editor in the unit's shared list. FormDestroy removes it, and the
             // check there allows for the list having been cleared already.
-            Unit.mEditors.Add(this);
+            Unit.a.Add(this);
         }
 
         public void FormDestroy(object Sender)
@@ -857,8 +857,8 @@ namespace Elrevia.Vcl.Design.ColnEdit
                 mAddedIDs = Temp as TList;
             }
 
-            if (Unit.mEditors != null)
-                Unit.mEditors.Remove(this);
+            if (Unit.a != null)
+                Unit.a.Remove(this);
         }
 
         public void FormResize(object Sender)
@@ -873,7 +873,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             {
                 // Skips posting if an update is already queued, so a burst of state changes,
                 // including the phantom one, becomes one deferred SetSelection.
-                if (!Windows.Unit.PeekMessage(out var Msg, Handle, AM_DEFERUPDATE, AM_DEFERUPDATE, 0))
+                if (Windows.Unit.PeekMessage(out var Msg, Handle, AM_DEFERUPDATE, AM_DEFERUPDATE, 0) == 0)
                     Windows.Unit.PostMessage(Handle, AM_DEFERUPDATE, 0, 0);
             }
         }
@@ -922,7 +922,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
             if (Key > ' ' && Key < '\x7f')
             {
                 {
-                    ComponentDesigner.GetEnvironment().ModalEdit(Key, this as IActivatable);
+                    ComponentDesigner.Environment.ModalEdit(Key, this as IActivatable);
                     Key = '\0';
                 }
             }
@@ -932,7 +932,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         {
             if (Key == VK_PROCESSKEY)
             {
-                ComponentDesigner.GetEnvironment().ModalEdit('\0', this as IActivatable);
+                ComponentDesigner.Environment.ModalEdit('\0', this as IActivatable);
             }
         }
 
@@ -973,9 +973,9 @@ namespace Elrevia.Vcl.Design.ColnEdit
         }
 
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(TCollectionEditorClass))]
-        public virtual TCollectionEditor.MetaClass GetEditorClass()
+        public virtual TCollectionEditor.w GetEditorClass()
         {
-            return TCollectionEditor.MetaClass.Instance;
+            return TCollectionEditor.w.fd;
         }
 
         public virtual TColOptions GetColOptions()

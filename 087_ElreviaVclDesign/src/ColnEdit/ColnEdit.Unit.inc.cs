@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         /// </summary>
         public System.Type GetOriginalType()
         {
-            return typeof(TCollectionEditor.MetaClass);
+            return typeof(TCollectionEditor.w);
         }
     }
 }

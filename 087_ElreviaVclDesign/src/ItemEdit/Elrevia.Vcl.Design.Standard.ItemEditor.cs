@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                 StateIndex = Item.StateIndex;
                 SubItems.Assign(Item.SubItems);
                 for (int i = 0; i < Item.SubItems.Count; i++)
-                    SubItemImages.Add(Item.get_SubItemImages(i));
+                    SubItemImages.Add(Item[i]);
             }
         }
 
@@ -69,42 +69,42 @@ namespace Elrevia.Vcl.Design.ItemEdit
             TObjectHelper.Free(this);
         }
 
-        public TClass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
 
-        public static string ClassName(TClass Self)
+        public static string ClassName(ClassReference Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
-        public static bool ClassNameIs(TClass Self, string Name)
+        public static bool ClassNameIs(ClassReference Self, string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        public static TClass ClassParent(TClass Self)
+        public static ClassReference ClassParent(ClassReference Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        public static Type ClassInfo(TClass Self)
+        public static Type ClassInfo(ClassReference Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        public static bool InheritsFrom(TClass Self, TClass AClass)
+        public static bool InheritsFrom(ClassReference Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        public static System.Reflection.MemberInfo MethodAddress(TClass Self, string AName)
+        public static System.Reflection.MemberInfo MethodAddress(ClassReference Self, string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        public static string MethodName(TClass Self, System.Reflection.MemberInfo ACode)
+        public static string MethodName(ClassReference Self, System.Reflection.MemberInfo ACode)
         {
             return TObjectHelper.MethodName(Self, ACode);
         }
@@ -260,7 +260,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                         {
                             int index = (node.Parent.Data as TItemInfo).SubItems.IndexOfObject(node);
                             if (index != -1)
-                                (node.Parent.Data as TItemInfo).SubItemImages.set_Items(index, Elrevia.Vcl.Units.SysUtils.StrToInt(Image.Text));
+                                (node.Parent.Data as TItemInfo).SubItemImages[index] = Elrevia.Vcl.Units.SysUtils.StrToInt(Image.Text);
                         }
                 }
                 catch (Exception)
@@ -342,7 +342,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
                     index = subItems.IndexOfObject(Node);
                     if (index != -1)
                     {
-                        int imageIndex = (int)(Node.Parent.Data as TItemInfo).SubItemImages.get_Items(index);
+                        int imageIndex = (int)(Node.Parent.Data as TItemInfo).SubItemImages[index];
                         ShowSubItem(subItems.get_Strings(index), imageIndex);
                     }
                 }
@@ -426,7 +426,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
 
         public void Button7Click(object Sender)
         {
-            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(Elrevia.Vcl.Windows.Unit.HELP_CONTEXT, HelpContext);
+            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(Elrevia.Vcl.Windows.Unit.HELP_CONTEXT, (int)HelpContext);
         }
 
         public void TreeViewKeyDown(object Sender, ref ushort Key, TShiftState Shift)
@@ -484,7 +484,7 @@ namespace Elrevia.Vcl.Design.ItemEdit
             item.StateIndex = info.StateIndex;
             item.SubItems.Assign(info.SubItems);
             for (int i = 0; i < info.SubItems.Count; i++)
-                item.set_SubItemImages(i, (int)info.SubItemImages.get_Items(i));
+                item[i] = (int)info.SubItemImages[i];
         }
 
         internal void ShowItemInfo(TItemInfo info)

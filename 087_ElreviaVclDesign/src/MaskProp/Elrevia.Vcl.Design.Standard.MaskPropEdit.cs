@@ -92,7 +92,7 @@ namespace Elrevia.Vcl.Design.MaskProp
             if (TestEdit.EditMask != GetListMaskValue(ListBox1.ItemIndex))
                 ListBox1.ItemIndex = -1;
             FUpdating = true;
-            SaveMaskCheck.Checked = Elrevia.Vcl.MaskUtils.Unit.MaskGetMaskSave(TestEdit.EditMask);
+            SaveMaskCheck.set_Checked(Elrevia.Vcl.MaskUtils.Unit.MaskGetMaskSave(TestEdit.EditMask));
             string blank = Elrevia.Vcl.MaskUtils.Unit.MaskGetMaskBlank(TestEdit.EditMask).ToString();
             Blanks.Text = Elrevia.Vcl.Units.SysUtils.Format("%s", new object[] { blank });
             FUpdating = false;
@@ -118,7 +118,7 @@ namespace Elrevia.Vcl.Design.MaskProp
                     r = Rect;
                     right = r.Right;
                     r.Right = r.Right / 2;
-                    Elrevia.Vcl.Windows.Unit.ExtTextOut(canvas.Handle, r.Left + 1, r.Top + 1, options, ref r, text.Substring(0, pos - 1), pos - 1, null);
+                    Elrevia.Vcl.Windows.Unit.ExtTextOut(canvas.Handle, r.Left + 1, r.Top + 1, (uint)options, ref r, text.Substring(0, pos - 1), pos - 1, null);
                     canvas.MoveTo(r.Right, r.Top);
                     canvas.LineTo(r.Right, r.Bottom);
                     // AnsiPos is 1-based; skip the bar and the space after it.
@@ -139,7 +139,7 @@ namespace Elrevia.Vcl.Design.MaskProp
                         maskValue = Elrevia.Vcl.MaskUtils.Unit.FormatMaskText(maskValue, text);
                         r.Left = r.Right + 1;
                         r.Right = right;
-                        Elrevia.Vcl.Windows.Unit.ExtTextOut(canvas.Handle, r.Left + 1, r.Top + 1, options, ref r, maskValue, maskValue?.Length ?? 0, null);
+                        Elrevia.Vcl.Windows.Unit.ExtTextOut(canvas.Handle, r.Left + 1, r.Top + 1, (uint)options, ref r, maskValue, maskValue?.Length ?? 0, null);
                     }
                 }
             }
@@ -153,19 +153,19 @@ namespace Elrevia.Vcl.Design.MaskProp
 
         public void FormCreate(object Sender)
         {
-            HelpContext = 26040;
+            HelpContext = (THelpContext)26040;
         }
 
         public void MasksClick(object Sender)
         {
-            OpenDialog1.HelpContext = 26060;
+            OpenDialog1.HelpContext = (THelpContext)26060;
             if (OpenDialog1.Execute())
                 LoadMaskFile(OpenDialog1.FileName);
         }
 
         public void HelpButtonClick(object Sender)
         {
-            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(Elrevia.Vcl.Windows.Unit.HELP_CONTEXT, HelpContext);
+            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(Elrevia.Vcl.Windows.Unit.HELP_CONTEXT, (int)HelpContext);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.Design.MaskProp
                 string blanks = Blanks.Text;
                 if (blanks?.Length > 0)
                     blank = Blanks.Text[0];
-                if (!SaveMaskCheck.Checked)
+                if (!SaveMaskCheck.get_Checked())
                     save = Elrevia.Vcl.MaskUtils.Unit.MaskNoSave;
                 separator = Elrevia.Vcl.MaskUtils.Unit.MaskGetFldSeparator(result);
                 if (separator > 0)
@@ -286,10 +286,10 @@ namespace Elrevia.Vcl.Design.MaskProp
         {
             if (S == null)
                 return "";
-            int start = Math.Max(Index, 1) - 1;
+            int start = System.Math.Max(Index, 1) - 1;
             if (start >= S.Length || Count <= 0)
                 return "";
-            return S.Substring(start, Math.Min(Count, S.Length - start));
+            return S.Substring(start, System.Math.Min(Count, S.Length - start));
         }
 
         static TMaskForm()

@@ -1,0 +1,21 @@
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.Classes {
+  // The data module's owner constructor and its class reference under the hashed name that 087's
+  // standard actions module (ActnRes' TStandardActions) derives its own from; no file held them.
+  public partial class TDataModule {
+    /// <summary>A data module owned by AOwner, added to the data module list (no resource holds its contents).</summary>
+    public TDataModule(Component AOwner) : this(AOwner, 0, default(TCreateNewMarker)) {
+    }
+
+    [System.CLSCompliant(false), ComVisible(false)]
+    public class __ncd3e8ee23cdc877b289c611b : ClassReference {
+      public static readonly __ncd3e8ee23cdc877b289c611b __nb235c1e93c71e7796b98d39c = new __ncd3e8ee23cdc877b289c611b();
+      public __ncd3e8ee23cdc877b289c611b() { FInstanceTypeHandle = typeof(TDataModule).TypeHandle; }
+      public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TDataModule(AOwner);
+      public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCreateNewMarker))] TCreateNewMarker Reserved) => new TDataModule(AOwner, Dummy, Reserved);
+    }
+  }
+}
