@@ -92,4 +92,36 @@ namespace ZaldeTix
             }
         }
     }
+    partial class TDBXBcdFormat
+    {
+        public class u : ClassReference
+        {
+            public u()
+            {
+                FInstanceTypeHandle = typeof(TDBXBcdFormat).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXBinaryStream
+    {
+        public class v : ClassReference
+        {
+            public v()
+            {
+                FInstanceTypeHandle = typeof(TDBXBinaryStream).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXFieldPacker
+    {
+        public class w : ClassReference
+        {
+            public w()
+            {
+                FInstanceTypeHandle = typeof(TDBXFieldPacker).TypeHandle;
+            }
+        }
+    }
 }

@@ -171,7 +171,7 @@ namespace ZaldeTix
         }
         public static double UnpackDouble([In] byte[] Buf, [In] int Offset)
         {
-            double result = TDBXPlatform.Int64BitsToDouble(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c, UnpackDoubleAsInt64(Buf, Offset));
+            double result = TDBXPlatform.Int64BitsToDouble(new TDBXPlatform.PlatformMetaclass(), UnpackDoubleAsInt64(Buf, Offset));
             return result;
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace ZaldeTix
             long bits;
             int result;
             int pos = InOffset;
-            bits = TDBXPlatform.DoubleToInt64Bits(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c, DValue);
+            bits = TDBXPlatform.DoubleToInt64Bits(new TDBXPlatform.PlatformMetaclass(), DValue);
             high = (int)((int)((long)(bits) >> 32));
             low = (int)bits;
             if (high < 0)

@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Security.Cryptography;
-using ZaldeTix.Metadata;
-using ZaldeTix.Providers;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
@@ -79,7 +77,7 @@ namespace ZaldeTix
 
                         if (LCV >= 0) {
                             do {
-                                FFilterList.GetItem(LCV).Free();
+                                FFilterList[LCV].Free();
                                 LCV = LCV - 1;
                             }
                             while (LCV != -1)
@@ -364,7 +362,7 @@ namespace ZaldeTix
             String S;
 
             LSelf.FDelegate.DBXProperties = Properties;
-            S = Properties.get_Values("Filters");
+            S = Properties["Filters"];
             if ((S == null ? 0 : S.Length) > 0) {
                 FFilterList = TTransportFilterCollection.FromJSON(S);
                 FOwnFilterList = true;

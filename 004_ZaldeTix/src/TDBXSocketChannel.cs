@@ -8,6 +8,7 @@ namespace ZaldeTix
     using Elrevia.Delphi.Units;
     using Elrevia.Vcl;
     using Elrevia.Vcl.Units;
+    using NativeInt = System.Int32;
 
     /// <summary>
     /// Channel that delegates all byte I/O to a communication layer chosen by name from the
@@ -49,7 +50,7 @@ namespace ZaldeTix
             // Closing first lets Open be called again on a live channel without leaking the
             // previous layer or channel info.
             this.Close();
-            string text1 = base.DBXProperties.get_Values("CommunicationProtocol");
+            string text1 = base.DBXProperties["CommunicationProtocol"];
             // An empty CommunicationProtocol value falls back to "tcp/ip", the same value Init
             // writes into a fresh property set.
             if (Elrevia.Delphi.Units.System._string_compare(text1, "") == 0)
@@ -63,7 +64,7 @@ namespace ZaldeTix
             {
                 int error_1 = 0;
                 string text2 = Elrevia.Delphi.Units.System._getres(typeof(DBXClientResStrs), "ZaldeTix.DBXClientResStrs:SNoRegisteredLayer");
-                object[] objArray1 = new object[] { text1, TFactoryObject.ClassName(TDBXCommunicationLayer.ClassInfo), TDBXCommunicationLayerFactory.ClassName(TDBXCommunicationLayerFactory.ClassInfo) };
+                object[] objArray1 = new object[] { text1, TFactoryObject.ClassName(new TFactoryObject.TMetaClass(typeof(TDBXCommunicationLayer))), TDBXCommunicationLayerFactory.ClassName(new TDBXCommunicationLayerFactory.f()) };
                 throw new TDBXError(error_1, SysUtils.Format(text2, objArray1));
             }
             // Channel info is built from the layer's Info only after the layer has opened, so it

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using DBXPlatform = ZaldeTix.Units.DBXPlatform;
 namespace ZaldeTix
 {

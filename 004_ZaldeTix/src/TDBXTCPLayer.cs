@@ -5,8 +5,6 @@ using System;
 using System.Net.Sockets;
 using System.IO;
 using ZaldeTix.Units;
-using ZaldeTix.Metadata;
-using ZaldeTix.Providers;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
 
@@ -40,7 +38,7 @@ namespace ZaldeTix
         public override void Open([System.Runtime.InteropServices.In] TDBXProperties DBXProperties) {
             if (FTcpClient == null ) {
                 try {
-                    FTcpClient = new TcpClient(DBXProperties.get_Values("HostName"), DBXProperties.GetInteger("Port"));
+                    FTcpClient = new TcpClient(DBXProperties["HostName"], DBXProperties.GetInteger("Port"));
                     FSocket = FTcpClient.Client;
                     FSocket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, 1);
                     FInStream = new NetworkStream(FSocket);

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 namespace ZaldeTix
 {
 	[TUnitNameAttribute("ZaldeTix.DBXStream")]

@@ -297,6 +297,8 @@ namespace ZaldeTix
         internal int FConnectTimeout;
         internal int FCommunicationTimeout;
 
+        public abstract void Open(TDBXProperties DBXProperties);
+
         public abstract void Close();
         
         public abstract int Read(/*In*/byte[] Buffer, /*In*/int Offset, /*In*/int Count);

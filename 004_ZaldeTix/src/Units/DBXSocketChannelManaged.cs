@@ -17,7 +17,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXSocketChannelManaged).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXTransport).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXClientResStrs).TypeHandle);
@@ -39,7 +39,7 @@ namespace ZaldeTix.Units
         {
             // Layer lookups by "tcp/ip" resolve to the TCP layer after this call. Registering the
             // same key again follows the factory's rules for duplicate names.
-            TDBXCommunicationLayerFactory.RegisterLayer("tcp/ip", TDBXTCPLayer.bo.fo);
+            TDBXCommunicationLayerFactory.RegisterLayer("tcp/ip", new TFactoryObject.TMetaClass(typeof(TDBXTCPLayer)));
         }
 
         private static class TypeReferences

@@ -26,7 +26,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXClientResStrs).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             gv();
         }
 

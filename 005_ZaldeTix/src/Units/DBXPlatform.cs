@@ -40,6 +40,23 @@ namespace ZaldeTix.Units
             return Str.StartsWith(Part);
         }
 
+        /// <summary>Arg incremented, and its new value (Pascal's pre-increment).</summary>
+        public static int Incr(ref int Arg)
+        {
+            return ++Arg;
+        }
+
+        public static int Decr(ref int Arg)
+        {
+            return --Arg;
+        }
+
+        /// <summary>Arg's value before it is decremented.</summary>
+        public static int DecrAfter(ref int Arg)
+        {
+            return Arg--;
+        }
+
         /// <summary>Arg's value before it is incremented (Pascal's post-increment).</summary>
         public static int IncrAfter(ref int Arg)
         {
