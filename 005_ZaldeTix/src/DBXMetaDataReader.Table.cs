@@ -12,6 +12,7 @@ using Elrevia.Vcl.Units;
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("090_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("094_ZaldeTix")]
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("046_ZaldeTix")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("008_ZaldeTix")]
 
 namespace ZaldeTix
 {

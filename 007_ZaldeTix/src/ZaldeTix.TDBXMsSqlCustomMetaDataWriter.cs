@@ -3,6 +3,7 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using ZaldeTix.Units;
 using System.Text;
+using TDBXRowStorage = ZaldeTix.TDBXTableRow;
 
 namespace ZaldeTix
 {
@@ -32,9 +33,9 @@ namespace ZaldeTix
 				Buffer.Append(TDBXSQL.Space);
 				// Older servers take "DROP INDEX table.index", built here from fields 2 and 3 of
 				// the original row.
-				this.MakeSqlIdentifier(Buffer, originalIndex.GetString((System.Int32)2, default(System.String)));
+				this.MakeSqlIdentifier(Buffer, originalIndex[2].GetWideString(null));
 				Buffer.Append(TDBXSQL.Dot);
-				this.MakeSqlIdentifier(Buffer, originalIndex.GetString((System.Int32)3, default(System.String)));
+				this.MakeSqlIdentifier(Buffer, originalIndex[3].GetWideString(null));
 				Buffer.Append(TDBXSQL.Semicolon);
 				Buffer.Append(TDBXSQL.Nl);
 			}

@@ -9,7 +9,7 @@ namespace ZaldeTix
 	/// Writer for MS SQL with catalogs, schemas and several statements per batch.
 	/// </summary>
 	[TUnitName("ZaldeTix.DBXMsSqlMetaDataWriter")]
-	public class TDBXMsSqlMetaDataWriter : TDBXMsSqlCustomMetaDataWriter
+	public partial class TDBXMsSqlMetaDataWriter : TDBXMsSqlCustomMetaDataWriter
 	{
 		public TDBXMsSqlMetaDataWriter() : base()
 		{

@@ -11,7 +11,7 @@ namespace ZaldeTix
 	/// The unit's static setup is forced to run before this factory creates its first reader.
 	/// </summary>
 	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXMsSqlReadOnlyMetaData")]
-	public class TDBXMsSqlMetaDataCommandFactory : TDBXMetaDataCommandFactory
+	public partial class TDBXMsSqlMetaDataCommandFactory : TDBXMetaDataCommandFactory
 	{
 		static TDBXMsSqlMetaDataCommandFactory()
 		{

@@ -1,4 +1,5 @@
 using System;
+using TDBXTableStorage = ZaldeTix.TDBXTable;
 namespace ZaldeTix
 {
     /// <summary>
@@ -21,8 +22,8 @@ namespace ZaldeTix
             /*[In]*/ string PackageName)
         {
             TDBXTableStorage Result;
-            TDBXColumnDescriptor[] Columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
-            Result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(16, "Packages", Columns);
+            TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackagesColumns();
+            Result = new TDBXEmptyTableCursor("Packages", Columns);
             return Result;
         }
 
@@ -34,8 +35,8 @@ namespace ZaldeTix
             /*[In]*/ string ProcedureType)
         {
             TDBXTableStorage Result;
-            TDBXColumnDescriptor[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
-            Result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(17, "PackageProcedures", Columns);
+            TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProceduresColumns();
+            Result = new TDBXEmptyTableCursor("PackageProcedures", Columns);
             return Result;
         }
 
@@ -47,8 +48,8 @@ namespace ZaldeTix
             /*[In]*/ string ParameterName)
         {
             TDBXTableStorage Result;
-            TDBXColumnDescriptor[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
-            Result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(18, "PackageProcedureParameters", Columns);
+            TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageProcedureParametersColumns();
+            Result = new TDBXEmptyTableCursor("PackageProcedureParameters", Columns);
             return Result;
         }
 
@@ -58,8 +59,8 @@ namespace ZaldeTix
             /*[In]*/ string PackageName)
         {
             TDBXTableStorage Result;
-            TDBXColumnDescriptor[] Columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
-            Result = new TDBXBaseMetaDataReader.TDBXEmptyTableCursor(19, "PackageSources", Columns);
+            TDBXValueType[] Columns = TDBXMetaDataCollectionColumns.CreatePackageSourcesColumns();
+            Result = new TDBXEmptyTableCursor("PackageSources", Columns);
             return Result;
         }
 

@@ -3,9 +3,10 @@ namespace ZaldeTix {
     using Elrevia.Delphi;
     using ZaldeTix.Units;
     using Elrevia.Vcl.Units;
+    using TDBXTableStorage = ZaldeTix.TDBXTable;
 
     [TUnitName("ZaldeTix.DBXMsSqlMetaDataReader")]
-    public class TDBXMsSqlCustomMetaDataReader : TDBXBaseMetaDataReader {
+    public partial class TDBXMsSqlCustomMetaDataReader : TDBXBaseMetaDataReader {
         internal TDBXSqlScanner FScanner;
         
         public override void Dispose() {
@@ -24,7 +25,7 @@ namespace ZaldeTix {
             TDBXTableStorage Result;
             string[] VParamNames = new string[3];
             string[] VParamValues = new string[3];
-            TDBXColumnDescriptor[] Columns;
+            TDBXValueType[] Columns;
             
             VParamNames[0] = "CATALOG_NAME";
             VParamNames[1] = "SCHEMA_NAME";
@@ -32,11 +33,11 @@ namespace ZaldeTix {
             VParamValues[0] = Catalog;
             VParamValues[1] = Schema;
             VParamValues[2] = Synonym;
-            Result = FContext.ExecuteQuery(SqlForSynonyms, VParamNames, VParamValues);
+            Result = Context.ExecuteQuery(SqlForSynonyms, VParamNames, VParamValues);
             Columns = TDBXMetaDataCollectionColumns.CreateSynonymsColumns();
             // One scanner is shared by the reader and every cursor it creates, so cursors from
             // this reader should not be read at the same time.
-            return new TDBXMsSqlSynonymTableCursor(FContext, CreateScanner(), Columns, Result);
+            return new TDBXMsSqlSynonymTableCursor(Context, CreateScanner(), Columns, Result);
         }
         
         internal TDBXSqlScanner CreateScanner() {
@@ -46,20 +47,20 @@ namespace ZaldeTix {
             return FScanner;
         }
         
-        public class TDBXMsSqlSynonymTableCursor : TDBXBaseMetaDataReader.TDBXSanitizedTableCursor {
+        public class TDBXMsSqlSynonymTableCursor : TDBXCustomMetaDataTable {
             private const int SynonymCatalogColumnID = 3;
             private const int SynonymSchemaColumnID = 4;
             private const int SynonymTableColumnID = 5;
             private const int TokenId = -2;
-            private const int TokenSymbol = -9;
+            private const int TokenPeriod = -4;
 
             internal TDBXSqlScanner FScanner;
             internal string FCatalog;
             internal string FSchema;
             internal string FTable;
             
-            public TDBXMsSqlSynonymTableCursor([In] TDBXProviderContext Context, [In] TDBXSqlScanner Scanner, [In] TDBXColumnDescriptor[] Columns, [In] TDBXTableStorage Cursor) : 
-                    base(Context, 6, "Synonyms", Columns, Cursor) {
+            public TDBXMsSqlSynonymTableCursor([In] TDBXProviderContext Context, [In] TDBXSqlScanner Scanner, [In] TDBXValueType[] Columns, [In] TDBXTableStorage Cursor) : 
+                    base(Context, "Synonyms", Columns, Cursor) {
                 FScanner = Scanner;
             }
             
@@ -75,34 +76,33 @@ namespace ZaldeTix {
                 return Result;
             }
             
-            public override bool IsNull(int Ordinal) {
-                CheckColumn(Ordinal, 0);
+            internal bool IsNull(int Ordinal) {
                 // Parsing is lazy and done at most once per row; Next clears the fields so the
                 // following row parses afresh. If no table name results, every read of the row
                 // parses again.
-                if (DBXPlatformUtil.StringIsNil(FTable)) {
+                if (DBXPlatform.StringIsNil(FTable)) {
                     ParseBaseObject();
                 }
                 bool Result;
                 switch (Ordinal) {
                     case SynonymCatalogColumnID:
-                        Result = DBXPlatformUtil.StringIsNil(FCatalog);
+                        Result = DBXPlatform.StringIsNil(FCatalog);
                         break;
                     case SynonymSchemaColumnID:
-                        Result = DBXPlatformUtil.StringIsNil(FSchema);
+                        Result = DBXPlatform.StringIsNil(FSchema);
                         break;
                     case SynonymTableColumnID:
-                        Result = DBXPlatformUtil.StringIsNil(FTable);
+                        Result = DBXPlatform.StringIsNil(FTable);
                         break;
                     default:
-                        Result = base.IsNull(Ordinal);
+                        Result = base.GetWritableValue(Ordinal).IsNull();
                         break;
                 }
                 return Result;
             }
 
-            public override string GetString(int Ordinal) {
-                if (DBXPlatformUtil.StringIsNil(FTable)) {
+            internal string GetString(int Ordinal) {
+                if (DBXPlatform.StringIsNil(FTable)) {
                     ParseBaseObject();
                 }
                 string Result;
@@ -117,13 +117,36 @@ namespace ZaldeTix {
                         Result = FTable;
                         break;
                     default:
-                        Result = base.GetString(Ordinal);
+                        Result = base.GetWritableValue(Ordinal).AsString;
                         break;
                 }
                 return Result;
             }
             
-            protected internal override int FindStringSize([In] int Ordinal, [In] TDBXColumnDescriptor[] SourceColumns) {
+            internal TDBXSingleValueRow FRow;
+
+            /// <summary>
+            /// The base object's catalog, schema and table (ordinals 3 to 5), parsed from the
+            /// query's base-object name, reach the table's readers through a row of the cursor's
+            /// own, set from the getters above; the other columns are the query's.
+            /// </summary>
+            protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal) {
+                if (Ordinal < SynonymCatalogColumnID || Ordinal > SynonymTableColumnID) {
+                    return base.GetWritableValue(Ordinal);
+                }
+                if (FRow == null) {
+                    FRow = new TDBXSingleValueRow();
+                    FRow.Columns = CopyColumns();
+                }
+                if (IsNull(Ordinal)) {
+                    FRow[Ordinal].SetNull();
+                } else {
+                    FRow[Ordinal].AsString = GetString(Ordinal);
+                }
+                return FRow[Ordinal];
+            }
+            
+            protected internal override int FindStringSize([In] int Ordinal, [In] TDBXValueType[] SourceColumns) {
                 int Result;
                 int BaseObjectOrdinal = Ordinal;
                 // The derived catalog, schema and table columns (3 to 5) take their string size
@@ -141,7 +164,7 @@ namespace ZaldeTix {
             /// only the table is set.
             /// </summary>
             internal void ParseBaseObject() {
-                string BaseObject = base.GetString(3);
+                string BaseObject = base.GetWritableValue(3).AsString;
                 FScanner.Init(BaseObject);
                 int Token;
                 Token = FScanner.NextToken();
@@ -153,8 +176,7 @@ namespace ZaldeTix {
                         Token = FScanner.NextToken();
                         // A dot between identifiers is skipped; any other symbol or token ends the
                         // loop, leaving the parts read so far.
-                        if (((Token == TokenSymbol) 
-                                    && (FScanner.Symbol == '.'))) {
+                        if ((Token == TokenPeriod)) {
                             Token = FScanner.NextToken();
                         }
                     }
@@ -163,10 +185,10 @@ namespace ZaldeTix {
                 // Parts missing from the target name come from the synonym's own schema (column 1)
                 // and catalog (column 0); these ordinals fall to the base reader, so this does not
                 // recurse.
-                if (DBXPlatformUtil.StringIsNil(FSchema)) {
+                if (DBXPlatform.StringIsNil(FSchema)) {
                     FSchema = GetString(1);
                 }
-                if (DBXPlatformUtil.StringIsNil(FCatalog)) {
+                if (DBXPlatform.StringIsNil(FCatalog)) {
                     FCatalog = GetString(0);
                 }
             }

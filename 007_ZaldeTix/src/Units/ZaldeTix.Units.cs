@@ -449,21 +449,6 @@ public sealed class DBXInformixMetaData
         initialization();
     }
 }
-public sealed class DBXMsSqlMetaData
-{
-    public static void initialization()
-    {
-        ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.cg.iv, "Microsoft SQL Server", ZaldeTix.TDBXMsSqlMetaDataWriter.an.hb);
-    }
-    static DBXMsSqlMetaData()
-    {
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMsSqlMetaData).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMetaDataWriterFactory).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(DBXMsSqlMetaDataWriter).TypeHandle);
-        initialization();
-    }
-}
 public sealed class DBXOracleMetaData
 {
     public static void initialization()
