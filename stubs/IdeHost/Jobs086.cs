@@ -1,5 +1,5 @@
-// Stands in for the native IDE core: the UML diagram plug-ins' job (086 on 078's design performers
-// and 057's storage). The plug-in start loads 086's use case diagram module from
+// Stands in for the native IDE core: the UML diagram plug-ins' jobs (086 on 078's design performers
+// and 057's storage). The plug-in start loads 086's use case and state chart modules from
 // Config/Plugins.config; the base design module that gave the design packages and the generic node
 // and link performers is in no part, so this file's provider registers them as it would.
 using System;
@@ -19,11 +19,13 @@ namespace IdeHost
 {
     public static class Jobs086
     {
-        /// <summary>A design package under the model: made in the design storage with a use case
-        /// diagram in it, as the base design module's package performer made it.</summary>
+        /// <summary>A design package under the model: made in the design storage with a diagram
+        /// (a use case diagram, or the job's) in it, as the base design module's package performer
+        /// made it.</summary>
         class DesignPackages : IPerformer
         {
             public static string Name = "UseCases";
+            public static string Diagram = "Use Case Diagram";
             public object Perform(PerformerAction action, params object[] data)
             {
                 switch (action)
@@ -33,7 +35,7 @@ namespace IdeHost
                     case PerformerAction.FIND_UIN_ENTRY:
                         IDSPackage package = DesignModelAccess.Model.CreatePackage(null, Name, Name, Name, true);
                         package.setProperty("$name", Name);
-                        IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, "Use Case Diagram");
+                        IDSDiagram diagram = DesignModelAccess.Model.CreateDiagram(package, null, Name, Diagram);
                         diagram.setProperty("$name", Name);
                         return new PackageName(package);
                     case PerformerAction.GET_PROPERTY:
@@ -62,7 +64,30 @@ namespace IdeHost
                 addPerformer("CProperty", "$name", "Project", new DesignPackages());
                 addPerformer("Create", "Use Case", new DMCreateNodePerformer());
                 addPerformer("Link", "Includes Link", new DMLinkPerformer());
+                foreach (string node in new string[] { "State", "Start State", "End State", "History" })
+                    addPerformer("Create", node, new DMCreateNodePerformer());
+                addPerformer("Create", "Transition", new DMCreateLinkPerformer());
+                addPerformer("Link", "Transition", new DMLinkPerformer());
             }
+        }
+
+        /// <summary>The plug-in start with the design storage, as both jobs begin.</summary>
+        static void StartDesign(string name, string diagram, string module)
+        {
+            DesignPackages.Name = name;
+            DesignPackages.Diagram = diagram;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name.ToLower() + "-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(folder, name + ".groupproj"));
+            JobsModeling.StartCore(new DesignProvider());
+            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
+            {
+                DSModelInitializer.Init();
+                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
+            }
+            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
+                if (((IModule)modules.Current).Name == module)
+                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
         }
 
         /// <summary>[names ...]: the plug-in start loads the use case diagram module (086); a
@@ -72,18 +97,7 @@ namespace IdeHost
         /// performers name and join them in the design storage, which is listed.</summary>
         public static int UseCase(string[] args)
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "usecase-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
-            ((FileModuleServices)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices).ProjectGroup = new FileProjectGroup(System.IO.Path.Combine(folder, "UseCases.groupproj"));
-            JobsModeling.StartCore(new DesignProvider());
-            if (!(DesignModelAccess.Model is Elrevia.Together.DesignModel.DSModel.Impl.DSModelImpl))
-            {
-                DSModelInitializer.Init();
-                new Elrevia.Together.DesignModel.DSModel.Impl.virtualfile.UndoProvider();
-            }
-            for (IEnumerator modules = ModuleManagerAccess.Manager.GetLoadedModules(null); modules.MoveNext(); )
-                if (((IModule)modules.Current).Name == "Module.Diagram.UseCase")
-                    Console.WriteLine("module: {0} ({1})", ((IModule)modules.Current).Name, string.Join(", ", ((IModule)modules.Current).ProviderTypes));
+            StartDesign("UseCases", "Use Case Diagram", "Module.Diagram.UseCase");
 
             Model model = ModelAccess.getInstance();
             // A project's design package, as the base design module made it.
@@ -114,6 +128,72 @@ namespace IdeHost
                         Console.WriteLine("  {0}: {1} -> {2}", child.getProperty("$metaclass"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
                             DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"));
+            }
+            return 0;
+        }
+
+        /// <summary>[name name]: the plug-in start loads the state chart module (086); a design
+        /// package with a state diagram, a start state and two states (default the module's
+        /// names), a history in the first state (the module's performer lets in one) and two
+        /// transitions, start to first and first to second, are made through the model as the
+        /// diagram's create actions make them (the actions stay behind the licence check); the
+        /// second transition's event is set through the module's restricted property performer,
+        /// which refuses a guard holding the label's separators; the design storage is listed.</summary>
+        public static int StateChart(string[] args)
+        {
+            StartDesign("States", "State Diagram", "Module.Diagram.StateChart");
+            Model model = ModelAccess.getInstance();
+            Entity package = model.createChildEntity("Project", null);
+            Console.WriteLine("design package: {0}", package.getUniqueName().getName());
+            IDSPackage dsPackage = (IDSPackage)DMPerformerUtil.FindDSElement(package);
+            foreach (IDSDiagram diagram in DesignModelAccess.Model.GetAllDiagrams())
+                if (diagram.getProperty("$name") == DesignPackages.Name)
+                    Console.WriteLine("diagram: {0} {1}", diagram.getProperty("$metaclass"), diagram.getProperty("$name"));
+            Entity start = package.createChildEntity("Start State", null);
+            Entity first = package.createChildEntity("State", null);
+            Entity second = package.createChildEntity("State", null);
+            if (args.Length > 1)
+            {
+                first.setPropertyValue("$name", args[0], null);
+                second.setPropertyValue("$name", args[1], null);
+            }
+            Console.WriteLine("states: {0}, {1}, {2}", start.getUniqueName().getName(), first.getUniqueName().getName(), second.getUniqueName().getName());
+            Entity history = first.createChildEntity("History", null);
+            Entity another = null;
+            try { another = first.createChildEntity("History", null); }
+            catch (VetoException) { }
+            Console.WriteLine("history in {0}: {1}; a second one: {2}", first.getPropertyValue("$name"),
+                history == null ? "none" : history.getUniqueName().getName(), another == null ? "refused" : another.getUniqueName().getName());
+
+            foreach (Entity[] ends in new Entity[][] { new Entity[] { start, first }, new Entity[] { first, second } })
+            {
+                Entity template = null;
+                TemplateHelper.CreateTemplateForLink(ref template, ends[0], ends[1]);
+                Entity transition = ends[0].createChildEntity("Transition", template);
+                Console.WriteLine("transition: {0}", transition == null ? "none" : transition.getUniqueName().getMetaclass());
+                if (transition != null && ends[0] == first)
+                {
+                    transition.setPropertyValue("$event_name", "done", null);
+                    try
+                    {
+                        transition.setPropertyValue("$guard_condition", "ready[1]", null);
+                        Console.WriteLine("guard ready[1]: set");
+                    }
+                    catch (VetoException e) { Console.WriteLine("guard ready[1]: refused ({0})", e.Message); }
+                }
+            }
+
+            foreach (IDSElement node in dsPackage.GetChildElements())
+            {
+                Console.WriteLine("node: {0} {1}", node.getProperty("$metaclass"), node.getProperty("$name"));
+                foreach (IDSElement child in node.GetChildElements())
+                    if (child is IDSDiagramElement && ((IDSDiagramElement)child).getSource() != null)
+                        Console.WriteLine("  {0}: {1} -> {2}{3}", child.getProperty("$metaclass"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getSource()).getProperty("$name"),
+                            DesignModelAccess.Model.FindByUid(((IDSDiagramElement)child).getDestination()).getProperty("$name"),
+                            child.getProperty("$event_name") == null ? "" : " on " + child.getProperty("$event_name"));
+                    else
+                        Console.WriteLine("  {0} {1}", child.getProperty("$metaclass"), child.getProperty("$name"));
             }
             return 0;
         }

@@ -3,7 +3,7 @@ using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
 using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers;
 using Elrevia.Together.ModelBasics.DesignPerformers;
-using Elrevia.Together.DesignModel.DesignPerformers;
+using Elrevia.Together.ModelBasics.DesignPerformers.PropertyReference;
 using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions;
 using Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Properties;
 using Elrevia.Together.UMLDiagrams1x.Common.ModelPerformers;
@@ -25,45 +25,45 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart
 			// Image resources are looked up in this assembly under the state chart module id, so
 			// the names below must match resources embedded here.
 			ResourceExtensionProvider resourceProvider = new ResourceExtensionProvider(
-				DiagramStateChartDefines.MODULE_ID,
+				DefinesDG.MODULE_ID,
 				this.GetType().Assembly
 			);
 			// Each shape gets up to three icons, keyed by menu id: large transparent, small
 			// turquoise and small transparent.
-			resourceProvider.addImageResource(DefinesDG.SHAPE_DEFERRED_EVENT, DefinesDG.MENU_ID_LARGE_TRANSP, "deferred32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_DEFERRED_EVENT, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_deferred16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_DEFERRED_EVENT, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_deferred16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_INTERNAL_TRANSITION, DefinesDG.MENU_ID_LARGE_TRANSP, "internal32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_INTERNAL_TRANSITION, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_internal16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_INTERNAL_TRANSITION, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_internal16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_END_STATE, DefinesDG.MENU_ID_LARGE_TRANSP, "end32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_END_STATE, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_end16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_END_STATE, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_end16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_HISTORY, DefinesDG.MENU_ID_LARGE_TRANSP, "history32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_HISTORY, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_history16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_HISTORY, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_history16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_START_STATE, DefinesDG.MENU_ID_LARGE_TRANSP, "start32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_START_STATE, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_start16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_START_STATE, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_start16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATE, DefinesDG.MENU_ID_LARGE_TRANSP, "state32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATE, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_state16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATE, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_state16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_DEFERRED_EVENT, "deferred32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_DEFERRED_EVENT, "tb_deferred16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_DEFERRED_EVENT, "tran_deferred16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_INTERNAL_TRANSITION, "internal32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_INTERNAL_TRANSITION, "tb_internal16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_INTERNAL_TRANSITION, "tran_internal16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_END_STATE, "end32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_END_STATE, "tb_end16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_END_STATE, "tran_end16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_HISTORY, "history32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_HISTORY, "tb_history16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_HISTORY, "tran_history16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_START_STATE, "start32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_START_STATE, "tb_start16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_START_STATE, "tran_start16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_STATE, "state32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_STATE, "tb_state16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_STATE, "tran_state16");
 
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATECHART_DIAGRAM, DefinesDG.MENU_ID_LARGE_TRANSP, "statechart_diagram32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATECHART_DIAGRAM, DefinesDG.MENU_ID_SMALL_TURQUOISE, "statechart_diagram16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_STATECHART_DIAGRAM, DefinesDG.MENU_ID_SMALL_TRANSP, "tran_statechart_diagram16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_STATECHART_DIAGRAM, "statechart_diagram32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_STATECHART_DIAGRAM, "statechart_diagram16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_STATECHART_DIAGRAM, "tran_statechart_diagram16");
 
 			// The synchronization bar gets separate icon sets for each value of the orientation
 			// property, so a vertical and a horizontal bar show different pictures.
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_LARGE_TRANSP, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "vfork32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_SMALL_TURQUOISE, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "tb_vfork16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_SMALL_TRANSP, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "tran_vfork16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_LARGE_TRANSP, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "hfork32");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_SMALL_TURQUOISE, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "tb_hfork16");
-			resourceProvider.addImageResource(DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, DefinesDG.MENU_ID_SMALL_TRANSP, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "tran_hfork16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "vfork32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "tb_vfork16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_VERTICAL), "tran_vfork16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_LARGE_TRANSP, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "hfork32");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "tb_hfork16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TRANSP, DefinesDG.SHAPE_SYNCCHRONIZATION_BAR, new PropertyNameValues(DefinesDG.ORIENTATION_PROPERTY, DefinesDG.ORIENTATION_PROPERTY_HORIZONTAL), "tran_hfork16");
 			// Transitions register only the small turquoise icon, so no large or transparent icon
 			// exists for this shape.
-			resourceProvider.addImageResource(DefinesDG.SHAPE_TRANSITION, DefinesDG.MENU_ID_SMALL_TURQUOISE, "tb_transition_link16");
+			resourceProvider.addImageResource(DefinesDG.MENU_ID_SMALL_TURQUOISE, DefinesDG.SHAPE_TRANSITION, "tb_transition_link16");
 
 			//register smds
 			ModelExtensionProvider dataProvider = new ModelExtensionProvider(DefinesDG.MODULE_ID);
@@ -97,10 +97,10 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart
 		{
 			ModelExtensionProvider perfProvider = new ModelExtensionProvider(DefinesDG.MODULE_ID);
 			//--Performers for model operations
-			perfProvider.addPerformer(DefinesDG.ACT_CREATE, ModelElementTypes.State, DefinesDG.MET_HISTORY, new StateCreateHistoryPerformer());
+			perfProvider.addPerformer(DefinesDG.ACT_CREATE, DefinesDG.MET_HISTORY, DefinesDG.MET_STATE, new StateCreateHistoryPerformer());
 			// Background colour performers supply the default fill for start states and sync bars
 			// from the shared default colour depot.
-			perfProvider.addPerformer(DefinesDG.REFERENCE_PROPERTY, DesignNotationNames.BACKGROUND_COLOR, DefinesDG.MET_START_STATE, new ColorPropertyPerformer(DefinesDG.BACKGROUND_COLOR, DefaultColorsDepot.StartStateShape.Inside));
+			perfProvider.addPerformer(DefinesDG.REFERENCE_PROPERTY, DefinesDG.BACKGROUND_COLOR, DefinesDG.MET_START_STATE, new ColorPropertyPerformer(DefinesDG.BACKGROUND_COLOR, DefaultColorsDepot.StartStateShape.Inside));
 			perfProvider.addPerformer(DefinesDG.REFERENCE_PROPERTY, DefinesDG.BACKGROUND_COLOR, DefinesDG.MET_SYNC_BAR, new ColorPropertyPerformer(DefinesDG.BACKGROUND_COLOR, DefaultColorsDepot.SyncBar.Inside));
 
 			// One shared performer serves all element types, so any change to name validation
@@ -122,7 +122,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart
 			perfProvider.addPerformer(DefinesDG.CHANGE_PROPERTY, DefinesDG.PROP_EVENT_ARGUMENTS, DefinesDG.MET_TRANSITION, transitionEnabledForEventPerformer);
 			perfProvider.addPerformer(DefinesDG.CHANGE_PROPERTY, DefinesDG.PROP_ACTION_EXPRESSION, DefinesDG.MET_TRANSITION, transitionEnabledForEventPerformer);
 			perfProvider.addPerformer(DefinesDG.CHANGE_PROPERTY, DefinesDG.PROP_GUARD_CONDITION, DefinesDG.MET_TRANSITION, transitionEnabledForEventPerformer);
-			perfProvider.addPerformer(DefinesDG.CHANGE_PROPERTY, DesignModel.PropertyReference.PropertyDefines.PROP_SEND_CLAUSE, DefinesDG.MET_TRANSITION, transitionEnabledForEventPerformer);
+			perfProvider.addPerformer(DefinesDG.CHANGE_PROPERTY, DefinesDG.PROP_SEND_CLAUSE, DefinesDG.MET_TRANSITION, transitionEnabledForEventPerformer);
 			// Send time, receive time and constraint are forwarded to the underlying entity rather
 			// than stored on the transition itself.
 			perfProvider.addPerformer(DefinesDG.REFERENCE_PROPERTY, DefinesDG.PROP_SEND_TIME, DefinesDG.MET_TRANSITION, DelegatingToEntityPropertyPerformer.Instance);
@@ -181,7 +181,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart
 
 			
 			//register
-			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { perfProvider, new StateChartDiagramActionsExtensionProvider(DiagramStateChartDefines.MODULE_ID), new StateChartPropertyProvider(DiagramStateChartDefines.MODULE_ID), viewmapProvider});
+			ExtensionManagerAccess.Manager.Load(new IExtensionProvider[] { perfProvider, new StateChartDiagramActionsExtensionProvider(DefinesDG.MODULE_ID), new StateChartPropertyProvider(DefinesDG.MODULE_ID), viewmapProvider});
 		}
 
 		/// <summary>
@@ -190,7 +190,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart
 		/// </summary>
 		public override void OnInstall()
 		{
-			StateChartDiagramActionsExtensionProvider actionProvider = new StateChartDiagramActionsExtensionProvider(DiagramStateChartDefines.MODULE_ID);
+			StateChartDiagramActionsExtensionProvider actionProvider = new StateChartDiagramActionsExtensionProvider(DefinesDG.MODULE_ID);
 			ExtensionManagerAccess.Manager.Load(actionProvider);
 		}
 	}

@@ -1,5 +1,5 @@
 using Elrevia.Together.OpenAPI3.Actions;
-using Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction;
+using static Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
 using System.Drawing;
 

@@ -4,37 +4,12 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.Diagram.Basics.Actions;
 
-using Elrevia.Together.UMLDiagrams1x.Diagrams.EditingDiagrams;
 using System.Drawing;
 using System.Windows.Forms;
-using Elrevia.Together.OpenAPI3.Diagrams.Topology.Listeners;
-using Elrevia.Together.OpenAPI3.Environment;
-using Elrevia.Together.UMLDiagrams1x.Common.Editors.DiagramCommands;
-using Elrevia.Together.OpenAPI3.Diagrams.Layout;
-using Elrevia.Together.OpenAPI3.Design.Containers;
-using Elrevia.Together.OpenAPI3.Design;
-using Elrevia.Together.Diagram.Basics.Editing.ShortcutNodes;
 
-using Elrevia.Together.OpenAPI3.Diagrams;
-using Elrevia.Together.OpenAPI3.Diagrams.Topology;
-using Elrevia.Together.OpenAPI3.Diagrams.Elements;
-using Elrevia.Together.OpenAPI3.Diagrams.Visual;
 using Elrevia.Together.OpenAPI3.Commands;
-using Elrevia.Together.OpenAPI3.Design.Members;
 using Elrevia.Together.UMLDiagrams1x.Common.Actions;
-using Elrevia.Together.OpenAPI3.Design.Relationships;
-using Elrevia.Together.OpenAPI3.RegExp;
-using Elrevia.Together.OpenAPI3.MetaElements;
-using Elrevia.Together.OpenAPI3.DesignDocuments;
-using Elrevia.Together.OpenAPI3.Diagrams.Patterns;
-using Elrevia.Together.OpenAPI3.Prints;
-using Elrevia.Together.OpenAPI3.Diagrams.Mapping;
-using Elrevia.Together.UMLDiagrams1x.Common.Figures.NodeFigures;
-using Elrevia.Together.InternalAPI.License.LicenseManagerAccess;
-using Elrevia.Together.UMLDiagrams1x.Common.Actions.Clipboard;
-using Elrevia.Together.UMLDiagrams1x.Common.Figures.ConnectionFigures;
-using Elrevia.Together.OpenAPI3.Diagrams.Adaptation;
-using Elrevia.Together.OpenAPI3.Diagrams.Routing;
+using Elrevia.Together.InternalAPI.License;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
 {
@@ -120,7 +95,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
             // These overloads take a single type name instead of an array, so each command is
             // enabled only for that one type.
             base.AddActionInfo(new ActionInfo("$paste_shortcut", "State Diagram"));
-            base.AddActionInfo(new ActionInfo("$create_note", "State Diagram", "State Diagram"));
+            base.AddActionInfo(new ActionInfo("$create_note", new String[]{"State Diagram"}, new String[]{"State Diagram"}));
             // The first argument is null and the types go in the second, so the diagram type is
             // passed in a different position than in the other array-based entries.
             base.AddActionInfo(new ActionInfo("$create_note_link", null, new String[]{"State Diagram"}));
@@ -146,7 +121,7 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
             // A separate toolbar placement for "$create_object" on State Diagram with weight 27.
             // Numerically this falls between the history (25) and horizontal bar (35) toolbar
             // weights.
-            UIDescriptorInfo descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.ActionUseAreaInfo, ActionUseArea.ToolBar, "State Diagram", 27);
+            UIDescriptorInfo descriptorInfo = new UIDescriptorInfo(DescriptorInfoType.PriorityOnly, ActionUseArea.InDiagramToolBar, "State Diagram", 27);
             base.AddActionInfo(new ActionInfo("$create_object", descriptorInfo));  
             // Alignment, partial layout and inner-substructure layout all use the same four node
             // types. Links, History and the compartment items are left out.
@@ -165,15 +140,15 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createStateAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 930);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_state", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_state16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_state16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_state", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_state16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_state16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_state", base.ResProvider);            
-            // ActionKind.Select covers every node-creating action here. Only the transition link
+            // ActionKind.NodeOriented covers every node-creating action here. Only the transition link
             // uses SelectLink.
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -189,18 +164,18 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createDiagramAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_other_diagram", 54);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "statechart_diagram16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.LargeIcon, "statechart_diagram32", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "statechart_diagram16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.LargeImage, "statechart_diagram32", base.ResProvider);
 
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ResourceLabel, "label_create_statechart_diagram", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.Label, "label_create_statechart_diagram", base.ResProvider);
 
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_statechart_diagram", base.ResProvider);
 
 
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_statechart_diagram", ActionKind.Select, actionUIDescriptor);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_statechart_diagram", ActionKind.NodeOriented, actionUIDescriptor);
 
 
-            newInitializer.UseAreas.Add(ActionUseArea.MenuCreateNewDiagram);
+            newInitializer.UseAreas.Add(ActionUseArea.InNewDiagramDialog);
             newInitializer.Subjects.Add("rc:Namespace");
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("Project");
@@ -216,11 +191,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createStateToolboxAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 10);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_state", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_state16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_state", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_state16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_state", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state_toolbox", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -241,13 +216,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
             // "$diagram.state.elements" group, so the relative order of state, start, end and bars
             // is the same in both menus.
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.state.elements", 930);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_state", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_state16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_state16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_state", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_state16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_state16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_state", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state_in_package", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_state_in_package", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("rc:Namespace");
@@ -260,13 +235,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createStartStateAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 935);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_start", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_start16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_start16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_start", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_start16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_start16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_start", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -280,11 +255,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createStartStateToolboxAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 15);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_start", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_start16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_start", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_start16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_start", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start_toolbox", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -297,13 +272,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createStartStateInPackageAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.state.elements", 935);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_start", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_start16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_start16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_start", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_start16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_start16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_start", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start_in_package", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_start_in_package", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("rc:Namespace");
@@ -318,13 +293,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createEndStateAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 940);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_end", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_end16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_end16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_end", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_end16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_end16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_end", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -337,11 +312,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createEndStateToolboxAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 20);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_end", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_end16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_end", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_end16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_end", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end_toolbox", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -354,13 +329,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createEndStateInPackageAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.state.elements", 940);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_end", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_end16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_end16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_end", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_end16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_end16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_end", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end_in_package", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_end_in_package", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
 
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("rc:Namespace");
@@ -377,24 +352,24 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createHistoryStateAction()
         {
             ActionUIDescriptor historyState = new ActionUIDescriptor("$diagram.basic.create_new", 945);
-            historyState.SetUIResourceText(ActionUIResource.Name, "text_create_history", base.ResProvider);
-            historyState.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_history16", base.ResProvider);
-            historyState.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_history16", base.ResProvider);
+            historyState.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_history", base.ResProvider);
+            historyState.SetUIResourceImage(ActionUIResource.MenuImage, "tb_history16", base.ResProvider);
+            historyState.SetUIResourceImage(ActionUIResource.SmallImage, "tb_history16", base.ResProvider);
             historyState.SetUIResourceText(ActionUIResource.Description, "action_description_create_history", base.ResProvider);
             // A second descriptor used only for the toolbar: it sits in "$create" at weight 25
             // with a short name. The palette and popup keep the "$diagram.basic.create_new"
             // descriptor at weight 945.
             ActionUIDescriptor popupAction = new ActionUIDescriptor("$create", 25);
-            popupAction.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_history", base.ResProvider);
-            popupAction.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_history16", base.ResProvider);
+            popupAction.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_history", base.ResProvider);
+            popupAction.SetUIResourceImage(ActionUIResource.SmallImage, "tb_history16", base.ResProvider);
             popupAction.SetUIResourceText(ActionUIResource.Description, "action_description_create_history", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_history", ActionKind.Select, historyState);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_history", ActionKind.NodeOriented, historyState);
             // The toolbar override must be set on the initializer, and ToolBar must also be in
             // UseAreas, or the action does not show on the toolbar at all.
-            newInitializer.SetUIDescriptor(ActionUseArea.ToolBar, popupAction);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            newInitializer.SetUIDescriptor(ActionUseArea.InDiagramToolBar, popupAction);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             // "State" is the only subject, so history can be created only inside a state and never
             // directly on the diagram background.
@@ -407,13 +382,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createHoprizontalSynchronizationBarAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 965);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_hfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_hfork16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_hfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_hfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_hfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_hfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_hfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -425,11 +400,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createHorizontalSynchronizationBarToolboxAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 35);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_hfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_hfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_hfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_hfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_hfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork_toolbox", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -442,13 +417,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createHorizontalSynchronizationBarInPackageAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.state.elements", 965);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_hfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_hfork16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_hfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_hfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_hfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_hfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_hfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork_in_package", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_hfork_in_package", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("rc:Namespace");
             newInitializer.Subjects.Add("Project");
@@ -461,13 +436,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createVerticalSynchronizationBarAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 970);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_vfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_vfork16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_vfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_vfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_vfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_vfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_vfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -478,11 +453,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createVerticalSynchronizationBarToolboxAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 40);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_vfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_vfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_vfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_vfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_vfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork_toolbox", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork_toolbox", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             newInitializer.Subjects.Add("State Diagram");
             newInitializer.Subjects.Add("State");
@@ -495,13 +470,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createVerticalSynchronizationBarInPackageAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.state.elements", 970);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_vfork", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_vfork16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_vfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_vfork", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_vfork16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_vfork16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_vfork", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork_in_package", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_vfork_in_package", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Subjects.Add("rc:design:Namespace");
             newInitializer.Subjects.Add("rc:Namespace");
             newInitializer.Subjects.Add("Project");
@@ -514,13 +489,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createInternalTransitionAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 950);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_internal_transition", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_internal16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_internal16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_internal_transition", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_internal16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_internal16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_internal_transition", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_internal_transition", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_internal_transition", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Subjects.Add("State");
             IAction action = new BaseCreateNodeAction(newInitializer, "Internal Transition");
             return action;
@@ -530,13 +505,13 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createDeferredEventAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$diagram.basic.create_new", 955);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.Name, "text_create_deferred_event", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallRolloverIcon, "tb_deferred16", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_deferred16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, "text_create_deferred_event", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.MenuImage, "tb_deferred16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_deferred16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_deferred_event", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_deferred_event", ActionKind.Select, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.NodesPaletteSingles);
-            newInitializer.UseAreas.Add(ActionUseArea.Popup);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_deferred_event", ActionKind.NodeOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+            newInitializer.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
             newInitializer.Subjects.Add("State");
             IAction action = new BaseCreateNodeAction(newInitializer, "Deferred Event");
             return action;
@@ -546,11 +521,11 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.Actions
         private IAction createTransitionLinkAction()
         {
             ActionUIDescriptor actionUIDescriptor = new ActionUIDescriptor("$create", 45);
-            actionUIDescriptor.SetUIResourceText(ActionUIResource.ShortName, "tb_text_create_transition_link", base.ResProvider);
-            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallIcon, "tb_transition_link16", base.ResProvider);
+            actionUIDescriptor.SetUIResourceText(ActionUIResource.ButtonText, "tb_text_create_transition_link", base.ResProvider);
+            actionUIDescriptor.SetUIResourceImage(ActionUIResource.SmallImage, "tb_transition_link16", base.ResProvider);
             actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, "action_description_create_transition_link", base.ResProvider);            
-            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_transition_link", ActionKind.SelectLink, actionUIDescriptor);
-            newInitializer.UseAreas.Add(ActionUseArea.ToolBar);
+            AbstractAction.ActionInitializer newInitializer = new AbstractAction.ActionInitializer("$create_transition_link", ActionKind.LinkOriented, actionUIDescriptor);
+            newInitializer.UseAreas.Add(ActionUseArea.InDiagramToolBar);
             newInitializer.Diagrams.Add("State Diagram");
             IAction action = new BaseCreateLinkAction(newInitializer, "Transition");
             return action;

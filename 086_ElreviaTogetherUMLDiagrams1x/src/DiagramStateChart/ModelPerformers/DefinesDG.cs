@@ -2,8 +2,9 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers
 {
 	/// <summary>
 	/// The state chart module's names: metaclasses, shapes, the containers it adds its elements
-	/// to, the performer kinds and properties it registers for, and its image styles. The values
-	/// are the ones the module's metadata and the other diagram modules use for the same things.
+	/// to, the performer kinds and properties it registers for, its view options and its image
+	/// styles. The values are the ones the module's metadata, shapes and performers and the other
+	/// diagram modules use for the same things.
 	/// </summary>
 	public class DefinesDG
 	{
@@ -45,5 +46,42 @@ namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers
 		public const string SHAPE_TRANSITION = MET_TRANSITION;
 		public const string SHAPE_INTERNAL_TRANSITION = MET_INTERNAL_TRANSITION;
 		public const string SHAPE_DEFERRED_EVENT = MET_DEFERRED_EVENT;
+
+		// image styles (081's image registry: style, then metaclass)
+		public const string MENU_ID_LARGE_TRANSP = "TransparentLarge";
+		public const string MENU_ID_SMALL_TURQUOISE = "GreenSmall";
+		public const string MENU_ID_SMALL_TRANSP = "TransparentSmall";
+
+		// performer kinds (023's PerformerCategory)
+		public const string ACT_CREATE = "Create";
+		public const string CHANGE_PROPERTY = "CProperty";
+		public const string REFERENCE_PROPERTY = "ReferenceProperty";
+		public const string CHILD_REFERENCE_PROPERTIES = "ChildReferences";
+
+		// properties
+		public const string PROP_NAME_NAME = "$name";
+		public const string BACKGROUND_COLOR = "background_color";
+		public const string ORIENTATION_PROPERTY = "$orientation";
+		public const string ORIENTATION_PROPERTY_VERTICAL = "vertical";
+		public const string ORIENTATION_PROPERTY_HORIZONTAL = "horizontal";
+		public const string PROP_EVENT_NAME = "$event_name";
+		public const string PROP_EVENT_ARGUMENTS = "$event_arguments";
+		public const string PROP_GUARD_CONDITION = "$guard_condition";
+		public const string PROP_ACTION_EXPRESSION = "$action_expression";
+		public const string PROP_SEND_CLAUSE = "$send_clause";
+		public const string PROP_SEND_TIME = "$send_time";
+		public const string PROP_RECEIVE_TIME = "$receive_time";
+		public const string PROP_CONSTRAINT = "$constraint";
+		public const string PROP_STEREOTYPE = "@stereotype";
+
+		// view options that show or hide a transition's labels, and the labels (satellites) they hide
+		public const string OPT_SWITCH_VIEW_SEND_TIME = "ViewManag.ShowSendTime";
+		public const string OPT_SWITCH_VIEW_RECEIVE_TIME = "ViewManag.ShowReceiveTime";
+		public const string OPT_SWITCH_VIEW_EVENT_NAME = "ViewManag.ShowEventName";
+		public const string OPT_SWITCH_VIEW_CONSTRAINT = "ViewManag.ShowConstraint";
+		public const string SATELLITE_NAME_VIEW_SEND_TIME = PROP_SEND_TIME;
+		public const string SATELLITE_NAME_VIEW_RECEIVE_TIME = PROP_RECEIVE_TIME;
+		public const string SATELLITE_NAME_VIEW_EVENT_NAME = PROP_EVENT_NAME;
+		public const string SATELLITE_NAME_VIEW_CONSTRAINT = PROP_CONSTRAINT;
 	}
 }

@@ -2,7 +2,7 @@ using System;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.ModelBasics.DesignPerformers;
 
 namespace Elrevia.Together.UMLDiagrams1x.DiagramStateChart.ModelPerformers

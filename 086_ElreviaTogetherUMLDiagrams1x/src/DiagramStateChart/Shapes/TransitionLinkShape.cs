@@ -2,13 +2,10 @@ using System;
 using System.Collections;
 
 using Elrevia.Together.OpenAPI3.Model.Elements;
-using Elrevia.Together.OpenAPI3.Diagrams;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Standard;
 
 using Elrevia.Together.DrawingSurface.Shapes;
 using Elrevia.Together.DrawingSurface.Shapes.Link;
-using Elrevia.Together.DrawingSurface.Geometry;
 using Elrevia.Together.Diagram.Basics.Diagram.Shapes;
 
 using Elrevia.Together.Diagram.Basics.Diagram;
