@@ -23,6 +23,16 @@ namespace Elrevia.Together.Actions
 		{
 			this.Setup();
 			ModuleManagerAccess.Manager.Load(this);
+			// The core's action manager takes the action providers the extension manager loads.
+			ExtensionManagerAccess.Manager.Load(this.GetExtensionProviders("Module.ExtType.Action"));
+		}
+
+		public void OnPreload()
+		{
+		}
+
+		public void OnPostload()
+		{
 		}
 
 		public void OnUnload()
@@ -32,7 +42,7 @@ namespace Elrevia.Together.Actions
 
 		//==========================================
 		#region IInstallableItem Members
-		public void Install()  
+		public void OnInstall()  
 		{
 			this.Setup();
 			ModuleManagerAccess.Manager.Load(this);
@@ -42,12 +52,12 @@ namespace Elrevia.Together.Actions
 		/// Setup only delegates to Startup, so calling either one registers the action extension
 		/// provider.
 		/// </summary>
-		public override void Setup()
+		public void Setup()
 		{
 			this.Startup();
 		}
 
-		public override void Startup()
+		public void Startup()
 		{
 			this.registerExtensionProvider("Module.ExtType.Action", new StandardActionExtensionProvider()); 
 		}

@@ -14,3 +14,5 @@ using Elrevia.Together.OpenAPI3.ServiceProvider;
 [assembly: TogetherService(typeof(IActionToolbarBuilder), typeof(Elrevia.Together.Actions.Toolbar.ActionToolbarBuilder), true, false)]
 // ActionsAccess.MenuBuilder: the menus of a context's actions, by group and priority.
 [assembly: TogetherService(typeof(IActionMenuBuilder), typeof(Elrevia.Together.Actions.Menu.ActionMenuBuilder), true, false)]
+// The actions module: its standard action provider (the add new item) is loaded with the plug-ins.
+[assembly: TogetherPlugin(typeof(Elrevia.Together.Actions.ActionsModule))]

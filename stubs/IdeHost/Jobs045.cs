@@ -218,5 +218,90 @@ namespace IdeHost
                 names.Add(children.next().getUniqueName().getName());
             Console.WriteLine("{0}: {1}", when, string.Join(" ", (string[])names.ToArray(typeof(string))));
         }
+
+        /// <summary>A language plug-in's create action (a class, on 044's create node action) and
+        /// the action infos that make it and the add new item apply to projects.</summary>
+        public class NewItemActions : ActionExtensionProvider
+        {
+            public NewItemActions() : base("Module.IdeHost.NewItem")
+            {
+                ActionUIDescriptor descriptor = new ActionUIDescriptor("$create", 20);
+                descriptor.SetUIResourceText(ActionUIResource.Label, "Class", null);
+                AbstractAction.ActionInitializer init = new AbstractAction.ActionInitializer("$create_class", ActionKind.Universal, descriptor);
+                init.UseAreas.Add(ActionUseArea.InModelViewContextMenu);
+                AddAction(new Elrevia.Together.Diagram.Basics.Actions.BaseCreateNodeAction(init, "Class"));
+                AddActionInfo(new ActionInfo("$create_class", "Project"));
+                AddActionInfo(new ActionInfo(StandardAction.ADDNEWITEM, "Project"));
+            }
+        }
+
+        /// <summary>The add new item dialog, when it shows, answered as the user does: the item
+        /// of the action chosen, the name typed and OK pressed; returns the items it listed.</summary>
+        public static System.Collections.Generic.List<string> AnswerNewItemDialog(string actionId, string name)
+        {
+            var listed = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (form.Name != "AddNewItemDlg" || !form.Visible) continue;
+                    timer.Stop();
+                    var list = (System.Windows.Forms.ListView)form.Controls["lvItems"];
+                    foreach (System.Windows.Forms.ListViewItem item in list.Items)
+                    {
+                        listed.Add(((IAction)item.Tag).Id + " \"" + item.Text + "\"");
+                        item.Selected = ((IAction)item.Tag).Id == actionId;
+                    }
+                    form.Controls["txtName"].Text = name;
+                    ((System.Windows.Forms.Button)form.Controls["btnOK"]).PerformClick();
+                    if (form.Visible) form.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            return listed;
+        }
+
+        /// <summary>folder [name]: the folder opened as a C# project with model support; the
+        /// project selected (as in the model view) and the registered add new item (045) run on
+        /// it through the action registry; its dialog lists the create actions that apply, the
+        /// class's is chosen with the name, and 070's performers write the class to a new file.</summary>
+        public static int AddItem(string[] args)
+        {
+            if (args.Length < 1) { Console.WriteLine("usage: together-add-item folder [name]"); return 1; }
+            string name = args.Length > 1 ? args[1] : "Triangle";
+            JobsModeling.StartCore(new Jobs070.CSharpExtension(), new NewItemActions());
+            Jobs077.Open(new[] { args[0] }, 0);
+            Entity project = null;
+            for (EntityEnumeration children = ModelAccess.getInstance().childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == "Project") project = child;
+            }
+            if (project == null) { Console.WriteLine("no project in the model"); return 1; }
+            Console.WriteLine("project: " + project.getUniqueName().getName());
+            var selection = new JobsModeling.HostSelection();
+            Elrevia.Together.OpenAPI3.Selection.SelectionManagerAccess.Manager.registerContext(selection);
+            selection.FireContextActivated();
+            selection.Ids.Add(project.getUniqueName().getID());
+            selection.FireSelectionChanged(selection.Ids);
+            string[] before = System.IO.Directory.GetFiles(args[0], "*.cs");
+            var listed = AnswerNewItemDialog("$create_class", name);
+            string result = RunAction(StandardAction.ADDNEWITEM, ActionUseArea.InModelViewContextMenu, project);
+            foreach (string item in listed)
+                Console.WriteLine("dialog item: " + item);
+            Console.WriteLine("{0} on {1}: {2}", StandardAction.ADDNEWITEM, project.getUniqueName().getName(), result ?? "not registered");
+            for (EntityEnumeration children = project.childEntities(); children.hasMoreElements(); )
+            {
+                Entity child = children.next();
+                if (child.getUniqueName().getMetaclass() == "Class")
+                    Console.WriteLine("model class: " + child.getUniqueName().getName());
+            }
+            foreach (string file in System.IO.Directory.GetFiles(args[0], "*.cs"))
+                if (Array.IndexOf(before, file) < 0)
+                    Console.WriteLine("new file: {0}: {1}", System.IO.Path.GetFileName(file), System.IO.File.ReadAllText(file).Trim().Replace("\n", " "));
+            return 0;
+        }
     }
 }

@@ -171,7 +171,7 @@ namespace IdeHost
             }
         }
 
-        class HostSelection : AbstractSelectionContext, ISelection
+        internal class HostSelection : AbstractSelectionContext, ISelection
         {
             public IIdCollection Ids = new IdCollection();
             public override ISelection Selection { get { return this; } }

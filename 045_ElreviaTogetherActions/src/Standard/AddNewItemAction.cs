@@ -28,20 +28,12 @@ namespace Elrevia.Together.Actions.Standard
 
         /// </summary>
 
-        /// <param name="objInitializer">An ActionInitializer instance used for initialization purpose.</param>
+        /// <param name="objInitializer">An ActionInitializer instance used for initialization purpose;
+        /// its UI descriptor names the menu group where this action appears.</param>
 
-        /// <param name="sMenuGroupName"> A menu group where this action should appear.
+		public AddNewItemAction  (AbstractAction.ActionInitializer objInitializer)
 
-        /// In case when the group should not be visible, null may be passed. </param>
-
-        /// <param name="sToolbarGroupName"> A toolbar group identified by its name. If this action 
-
-        /// should not be associated with any toolbar group, null may be passed. </param>
-
-		public AddNewItemAction  (AbstractAction.ActionInitializer objInitializer, String sMenuGroupName
-						, String sToolbarGroupName)
-
-		: base (objInitializer, sMenuGroupName, sToolbarGroupName)
+		: base (objInitializer)
 
 		{ }
 
@@ -49,11 +41,11 @@ namespace Elrevia.Together.Actions.Standard
 
 		/// <summary>
 
-		/// DoCanApply
+		/// CanApply
 
 		/// </summary>
 
-		protected override bool DoCanApply(IActionContext objContext)
+		public override bool CanApply(IActionContext objContext)
 
 		{
 
@@ -83,13 +75,13 @@ namespace Elrevia.Together.Actions.Standard
 
 		/// <summary>
 
-		/// DoApply
+		/// Apply
 
 		/// </summary>
 
 		/// <param name="objContext">Action context</param>
 
-		protected override bool DoApply(IActionContext objContext)
+		public override bool Apply(IActionContext objContext)
 
 		{
 
@@ -109,7 +101,7 @@ namespace Elrevia.Together.Actions.Standard
 
 					// The dialog offers items for the diagram only when the command was invoked
 					// from a diagram; otherwise it works on the model tree.
-					bool addInDiagram = objContext.UseArea==ActionUseArea.DIAGRAM;
+					bool addInDiagram = objContext.UseArea==ActionUseArea.InDiagramContextMenu;
 
                     ReferenceCollection parentList = objContext.Diagram;
 
