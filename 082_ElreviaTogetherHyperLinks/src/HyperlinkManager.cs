@@ -435,6 +435,26 @@ namespace Elrevia.Together.HyperLinks
 			return ideProject.Folder;
 		}
 
+		/// <summary>
+		/// The address the link dialog offers first: the folder of the entity's project, else the
+		/// web's scheme.
+		/// </summary>
+		internal static string GetDefaultUrl(Entity entity)
+		{
+			string folder = GetProjectFolder(entity);
+			return folder != null ? new Uri(Path.GetFullPath(folder) + Path.DirectorySeparatorChar).ToString() : Uri.UriSchemeHttp + Uri.SchemeDelimiter;
+		}
+
+		/// <summary>
+		/// Whether the text is a doc-comment reference ("{@link ...}", "@see ...") rather than an
+		/// address.
+		/// </summary>
+		internal static bool IsJavaDocString(string url)
+		{
+			string text = url == null ? "" : url.Trim();
+			return text.StartsWith("{@link") || text.StartsWith("@see");
+		}
+
 		internal static IUrlItem CreateAbsFileUrlItem(string rootPath, string url)
 		{
 			string path = Path.IsPathRooted(url) ? url : MakeAbsolutePath(rootPath, url);

@@ -24,10 +24,8 @@ namespace Elrevia.Together.HyperLinks
 	/// One hyperlink of an element: its address, the text and image it is listed with, and how it
 	/// is followed.
 	/// </summary>
-	public interface IUrlItem
+	public interface IUrlItem : Elrevia.Together.InternalAPI.UI.Choosers.IAdvancedListBoxItem
 	{
-		string Text { get; }
-		Image Image { get; }
 		string Url { get; }
 		UrlType Type { get; }
 		string ActionGroup { get; }

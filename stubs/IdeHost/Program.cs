@@ -144,6 +144,7 @@ namespace IdeHost
             new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
             new object[] { "together-usecase", "[name name]: the plug-in start loads the use case diagram module (086); a design package with a use case diagram, two use cases and an includes link between them made through the model and the module's performers, and listed from the design storage (086, 078, 057)", (Job)Jobs086.UseCase },
             new object[] { "together-add-item", "folder [name]: the folder opened as a C# project; the project selected and the registered add new item run on it through the action registry; its dialog (shown under Xvfb) lists the create actions that apply, the class's is chosen with the name, and the class is written to a new file (045, 044, 070)", (Job)Jobs045.AddItem },
+            new object[] { "together-hyperlink-rename", "folder class other new-name: the folder opened as a C# project; a class linked to another by 082's HyperlinkManager (the links in their source's doc comments), the other renamed; the links before and after, kept by the hyperlinks' module's performers (082, 070)", (Job)Jobs082.Rename },
         };
 
         [STAThread]

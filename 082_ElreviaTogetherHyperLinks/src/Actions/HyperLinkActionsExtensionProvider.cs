@@ -68,11 +68,11 @@ namespace Elrevia.Together.HyperLinks.Actions
 			// Priority 2 places Edit after the new-diagram entry, which uses priority 1 in the
 			// same group.
 			Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor actionUIDescriptor = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor("$hyperlink.edit", 2);
-			actionUIDescriptor.SetUIResourceText(ActionUIResource.SubcaptionMenu, @"dcm_text_hyperlinks_edit", this.ResProvider);
+			actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, @"dcm_text_hyperlinks_edit", this.ResProvider);
 			actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, @"action_description_hyperlink_edit", this.ResProvider);
 			Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer initializer = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer("$hyperlinks", actionUIDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.PopupMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			return new HyperLinkEditAction(initializer);
 		}
@@ -80,11 +80,11 @@ namespace Elrevia.Together.HyperLinks.Actions
 		private IAction CreateAddNewDiagramBasedOnHyperlinkAction()
 		{
 			Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor actionUIDescriptor = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor("$hyperlink.edit", 1);
-			actionUIDescriptor.SetUIResourceText(ActionUIResource.SubcaptionMenu, @"dcm_text_hyperlinks_add_to_new_diagram", this.ResProvider);
+			actionUIDescriptor.SetUIResourceText(ActionUIResource.MenuCaption, @"dcm_text_hyperlinks_add_to_new_diagram", this.ResProvider);
 			actionUIDescriptor.SetUIResourceText(ActionUIResource.Description, @"action_description_hyperlink_edit", this.ResProvider);
 			Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer initializer = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer("$hyperlink_to_new_diagram", actionUIDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.PopupMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			return new AddHyperlinkToNewDiagramAction(initializer);
 		}
@@ -95,8 +95,8 @@ namespace Elrevia.Together.HyperLinks.Actions
 			// menu opens.
 			Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor actionUIDescriptor = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor("$hyperlink.goto", 0);
 			Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer initializer = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer("$hyperlinks.dynamic", actionUIDescriptor);
-			initializer.UseAreas.Add(ActionUseArea.PopupMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			return new HyperLinkGoToActions(initializer);
 		}

@@ -4,7 +4,6 @@ using Elrevia.Together.Diagram.Basics.Actions;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Model.Enums;
-using Elrevia.Together.OpenAPI3.Model.Utils.Modeling;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 
 using Elrevia.Together.InternalAPI.License;
@@ -48,7 +47,7 @@ namespace Elrevia.Together.HyperLinks.Actions
 				if (hlDlg.ShowDialog(IdeService.Instance.MainIDEWindow) == System.Windows.Forms.DialogResult.OK)
 				{
 					ModelTransactionHelper helper = ModelAccess.getInstance().getTransactionHelper();
-					ModelBatch batch = new ModelBatch(new ModelBatchProcess(this.DoPerformHyperLinks));
+					ModelBatch batch = new ModelBatch(this.DoPerformHyperLinks);
 					// The batch gets the element, removed URLs and added URLs in that order, which
 					// the params overload below unpacks by index.
 					helper.ExecuteBatchProcess(batch, entity, hlDlg.RemovedUrls, hlDlg.AddedUrls);

@@ -82,15 +82,15 @@ namespace Elrevia.Together.HyperLinks.Actions
 		private IAction GetActionFor(IUrlItem url)
 		{
 			Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor uiDesc = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor(url.ActionGroup, priority);
-			uiDesc.SetUIResourceText(ActionUIResource.SubcaptionMenu, url.Text, (IResProvider)null);
-			uiDesc.SetUIResourceImage(ActionUIResource.UIImage, url.Image, (IResProvider)null);
+			uiDesc.SetUIResourceText(ActionUIResource.MenuCaption, url.Text, (IResProvider)null);
+			uiDesc.SetUIResourceImage(ActionUIResource.MenuImage, url.Image, (IResProvider)null);
 
 			// Post-increment: the name uses the current counter value and the next item gets the
 			// one after.
 			string actionName = "$hyperlinks" + priority++;
 			Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer initializer = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer(actionName, uiDesc);
-			initializer.UseAreas.Add(ActionUseArea.PopupMenu);
-			initializer.UseAreas.Add(ActionUseArea.MainMenu);
+			initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			initializer.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			StringEnumerator supportedMetaclasses = GetSubjectMetaclasses();
 			while (supportedMetaclasses.MoveNext())
@@ -110,12 +110,12 @@ namespace Elrevia.Together.HyperLinks.Actions
 			// The "more" descriptor takes the counter value, then the name uses the value after
 			// it, so the two numbers differ by one.
 			Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor uiDesc = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor(actionName, priority++);
-			uiDesc.SetUIResourceText(ActionUIResource.SubcaptionMenu, "dcm_text_hyperlinks_more", this.ResProvider);
+			uiDesc.SetUIResourceText(ActionUIResource.MenuCaption, "dcm_text_hyperlinks_more", this.ResProvider);
 
 			actionName = "$hyperlinks" + priority;
 			Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer init = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer(actionName, uiDesc);
-			init.UseAreas.Add(ActionUseArea.PopupMenu);
-			init.UseAreas.Add(ActionUseArea.MainMenu);
+			init.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+			init.UseAreas.Add(ActionUseArea.InMainMenu);
 
 			return new HyperLinkGoToMoreAction(init);
 		}
@@ -238,12 +238,12 @@ namespace Elrevia.Together.HyperLinks.Actions
             private IAction CreateNavigateUrlItemAction(IUrlItem url, Entity entity, ReferenceCollection diagram, int priority)
             {
                 Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor uiDesc = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor(url.ActionGroup, priority);
-                uiDesc.SetUIResourceText(ActionUIResource.SubcaptionMenu, url.Text, (IResProvider)null);
-                uiDesc.SetUIResourceImage(ActionUIResource.UIImage, url.Image, (IResProvider)null);
+                uiDesc.SetUIResourceText(ActionUIResource.MenuCaption, url.Text, (IResProvider)null);
+                uiDesc.SetUIResourceImage(ActionUIResource.MenuImage, url.Image, (IResProvider)null);
                 string actionName = "$hyperlinks" + priority;
                 Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer initializer = new Elrevia.Together.OpenAPI3.Actions.Utils.AbstractAction.ActionInitializer(actionName, uiDesc);
-                initializer.UseAreas.Add(ActionUseArea.PopupMenu);
-                initializer.UseAreas.Add(ActionUseArea.MainMenu);
+                initializer.UseAreas.Add(ActionUseArea.InDiagramContextMenu);
+                initializer.UseAreas.Add(ActionUseArea.InMainMenu);
                 StringEnumerator supportedMetaclasses = GetSubjectMetaclasses();
                 while (supportedMetaclasses.MoveNext())
                 {
@@ -296,12 +296,12 @@ namespace Elrevia.Together.HyperLinks.Actions
             protected IAction CreateAction(Entity entity, ReferenceCollection diagram, String caption, IActionGroup group, int priority)
             {
                 Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor uiDesc = new Elrevia.Together.OpenAPI3.Actions.Utils.ActionUIDescriptor(group, priority);
-                uiDesc.SetUIResourceText(ActionUIResource.SubcaptionMenu, caption, (IResProvider)null);
-                uiDesc.SetUIResourceImage(ActionUIResource.UIImage, url.Image, (IResProvider)null);
+                uiDesc.SetUIResourceText(ActionUIResource.MenuCaption, caption, (IResProvider)null);
+                uiDesc.SetUIResourceImage(ActionUIResource.MenuImage, url.Image, (IResProvider)null);
                 
-                ActionInitializer actionInitializer = new ActionInitializer(getDynamicActionsIdPrefix() + priority, ActionKind.DynamicMenu, uiDesc);
+                ActionInitializer actionInitializer = new ActionInitializer(getDynamicActionsIdPrefix() + priority, ActionKind.Universal, uiDesc);
 
-                ArrayList useAreas = getDynamicActionsUseAreas();
+                IList useAreas = getDynamicActionsUseAreas();
                 foreach (ActionUseArea useArea in useAreas)
                 {
                     actionInitializer.UseAreas.Add(useArea);
