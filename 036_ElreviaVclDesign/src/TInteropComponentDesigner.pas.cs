@@ -14,7 +14,7 @@ namespace Elrevia.Vcl.Design
     {
         [Guid("F41D3E54-B94D-495C-AD13-4DC2B5852414")]
         [ComVisible(true)]
-        public class TInteropComponentDesigner : IInteropComponentDesigner, IGetComponentDesigner, IDesignNotification, IInteropEditHandler, IDisposable
+        public partial class TInteropComponentDesigner : IInteropComponentDesigner, IGetComponentDesigner, IDesignNotification, IInteropEditHandler, IDisposable
         {
             public static string ClassName(ClassReference Self)
             {
@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Design
                 // Notifications are relayed only for designers that expose IRoot; any other
                 // designer's deletion is ignored.
                 if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
-                    Unit.a(Unit.aka).ItemDeleted(Unit.a(Root as IRoot), new TInteropDesignObject(AItem) as IInteropDesignObject);
+                    Unit.InteropEnvironment().ItemDeleted(Unit.InteropRoot(Root as IRoot), new TInteropDesignObject(AItem) as IInteropDesignObject);
             }
             
             void IDesignNotification.ItemDeleted(IDesigner ADesigner, MarshalByRefObject AItem)
@@ -184,7 +184,7 @@ namespace Elrevia.Vcl.Design
                 object Root;
                 // Same IRoot filter as ItemDeleted.
                 if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
-                    Unit.a(Unit.aka).ItemsModified(Unit.a(Root as IRoot));
+                    Unit.InteropEnvironment().ItemsModified(Unit.InteropRoot(Root as IRoot));
             }
             
             void IDesignNotification.ItemsModified(IDesigner ADesigner)
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.Design
                 // Same IRoot filter; the selection is wrapped before it crosses to the managed
                 // side.
                 if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
-                    Unit.a(Unit.aka).SelectionChanged(Unit.a(Root as IRoot), new TInteropDesignerSelections(ASelection) as IInteropDesignerSelections);
+                    Unit.InteropEnvironment().SelectionChanged(Unit.InteropRoot(Root as IRoot), new TInteropDesignerSelections(ASelection) as IInteropDesignerSelections);
             }
             
             void IDesignNotification.SelectionChanged(IDesigner ADesigner, IDesignerSelections ASelection)
@@ -211,7 +211,7 @@ namespace Elrevia.Vcl.Design
                 object Root;
                 // Same IRoot filter; AResurrecting is passed through unchanged.
                 if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
-                    Unit.a(Unit.aka).DesignerOpened(Unit.a(Root as IRoot), AResurrecting);
+                    Unit.InteropEnvironment().DesignerOpened(Unit.InteropRoot(Root as IRoot), AResurrecting);
             }
             
             void IDesignNotification.DesignerOpened(IDesigner ADesigner, bool AResurrecting)
@@ -224,7 +224,7 @@ namespace Elrevia.Vcl.Design
                 object Root;
                 // Same IRoot filter; AGoingDormant is passed through unchanged.
                 if (Elrevia.Vcl.Units.SysUtils.Supports(ADesigner, typeof(IRoot).TypeHandle, out Root))
-                    Unit.a(Unit.aka).DesignerClosed(Unit.a(Root as IRoot), AGoingDormant);
+                    Unit.InteropEnvironment().DesignerClosed(Unit.InteropRoot(Root as IRoot), AGoingDormant);
             }
             
             void IDesignNotification.DesignerClosed(IDesigner ADesigner, bool AGoingDormant)
@@ -237,9 +237,9 @@ namespace Elrevia.Vcl.Design
                 return FComponentDesigner;
             }
             
-            IComponentDesigner IGetComponentDesigner.GetComponentDesigner()
+            IComponentDesigner IGetComponentDesigner.ComponentDesigner
             {
-                return this.GetComponentDesigner();
+                get { return this.GetComponentDesigner(); }
             }
             
             protected internal string[] CopySelectionToStream([In] System.Runtime.InteropServices.UCOMIStream S)
@@ -297,7 +297,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot CreateRoot([In] IInteropDesignerModule AModule, [In] string AFileName, bool Existing, [In] string ARootName, [In] string AAncestor, [In] string AFileSystem)
             {
-                return Unit.a(FComponentDesigner.CreateRoot(new TDesignerModule(AModule) as IDesignerModule, AFileName, Existing, ARootName, AAncestor, AFileSystem));
+                return Unit.InteropRoot(FComponentDesigner.CreateRoot(new TDesignerModule(AModule) as IDesignerModule, AFileName, Existing, ARootName, AAncestor, AFileSystem));
             }
             
             IInteropRoot IInteropComponentDesigner.CreateRoot(IInteropDesignerModule AModule, string AFileName, bool Existing, string ARootName, string AAncestor, string AFileSystem)
@@ -307,7 +307,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot CreateFromStream([In] IInteropDesignerModule AModule, [In] string AFileName, [In] string AFileSystem, [In] IDatedStream Stream)
             {
-                return Unit.a(FComponentDesigner.CreateFromStream(new TDesignerModule(AModule) as IDesignerModule, AFileName, AFileSystem, Stream));
+                return Unit.InteropRoot(FComponentDesigner.CreateFromStream(new TDesignerModule(AModule) as IDesignerModule, AFileName, AFileSystem, Stream));
             }
             
             IInteropRoot IInteropComponentDesigner.CreateFromStream(IInteropDesignerModule AModule, string AFileName, string AFileSystem, IDatedStream Stream)
@@ -317,7 +317,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot CreateNewRoot([In] IInteropDesignerModule AModule, [In] string AFileName, [In] IInteropFormCreator Creator)
             {
-                return Unit.a(FComponentDesigner.CreateNewRoot(new TDesignerModule(AModule) as IDesignerModule, AFileName, Creator));
+                return Unit.InteropRoot(FComponentDesigner.CreateNewRoot(new TDesignerModule(AModule) as IDesignerModule, AFileName, Creator));
             }
             
             IInteropRoot IInteropComponentDesigner.CreateNewRoot(IInteropDesignerModule AModule, string AFileName, IInteropFormCreator Creator)
@@ -374,7 +374,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot FindRoot([In] string RootName)
             {
-                return Unit.a(FComponentDesigner.FindRoot(RootName));
+                return Unit.InteropRoot(FComponentDesigner.FindRoot(RootName));
             }
             
             IInteropRoot IInteropComponentDesigner.FindRoot(string RootName)
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot GetActiveRoot()
             {
-                return Unit.a(FComponentDesigner.GetActiveRoot());
+                return Unit.InteropRoot(FComponentDesigner.GetActiveRoot());
             }
             
             IInteropRoot IInteropComponentDesigner.GetActiveRoot()
@@ -505,7 +505,7 @@ namespace Elrevia.Vcl.Design
                 FGetPropProc = Proc;
                 try
                 {
-                    FComponentDesigner.GetProperties(Unit.a(ASelection), Unit.a(ADesigner) as IDesigner, new TGetPropProc(GetPropProc));
+                    FComponentDesigner.GetProperties(Unit.NativeSelections(ASelection), Unit.NativeRoot(ADesigner) as IDesigner, new TGetPropProc(GetPropProc));
                 }
                 finally
                 {
@@ -556,7 +556,7 @@ namespace Elrevia.Vcl.Design
                 IInteropProperty[] Result;
                 try
                 {
-                    FComponentDesigner.GetProperties(Unit.a(ASelection), Unit.a(ADesigner) as IDesigner, new TGetPropProc(AddPropProc));
+                    FComponentDesigner.GetProperties(Unit.NativeSelections(ASelection), Unit.NativeRoot(ADesigner) as IDesigner, new TGetPropProc(AddPropProc));
                     Result = new IInteropProperty[FPropertyList.GetCount()];
                     for (int I = 0; I < Result.Length; I++)
                         Result[I] = FPropertyList.Get(I) as IInteropProperty;
@@ -626,7 +626,7 @@ namespace Elrevia.Vcl.Design
             
             protected internal IInteropRoot OpenRootClass([In] string ClassName)
             {
-                return Unit.a(FComponentDesigner.OpenRootClass(ClassName));
+                return Unit.InteropRoot(FComponentDesigner.OpenRootClass(ClassName));
             }
             
             IInteropRoot IInteropComponentDesigner.OpenRootClass(string ClassName)
@@ -649,9 +649,10 @@ namespace Elrevia.Vcl.Design
                 return FComponentDesigner.ControlsLocked;
             }
             
-            bool IInteropComponentDesigner.GetControlsLocked()
+            bool IInteropComponentDesigner.ControlsLocked
             {
-                return this.GetControlsLocked();
+                get { return this.GetControlsLocked(); }
+                set { this.SetControlsLocked(value); }
             }
             
             protected internal void SetControlsLocked(bool Value)
@@ -659,19 +660,15 @@ namespace Elrevia.Vcl.Design
                 FComponentDesigner.ControlsLocked = Value;
             }
             
-            void IInteropComponentDesigner.SetControlsLocked(bool Value)
-            {
-                this.SetControlsLocked(Value);
-            }
             
             protected internal IInteropRoot GetRoots(int Index)
             {
-                return Unit.a(FComponentDesigner[Index]);
+                return Unit.InteropRoot(FComponentDesigner[Index]);
             }
             
-            IInteropRoot IInteropComponentDesigner.GetRoots(int Index)
+            IInteropRoot IInteropComponentDesigner.this[int Index]
             {
-                return this.GetRoots(Index);
+                get { return this.GetRoots(Index); }
             }
             
             protected internal int GetRootsCount()
@@ -709,9 +706,10 @@ namespace Elrevia.Vcl.Design
                 return Elrevia.Vcl.Design.DesignIntf.Unit.GReferenceExpandable;
             }
             
-            bool IInteropComponentDesigner.GetReferenceExpandable()
+            bool IInteropComponentDesigner.ReferenceExpandable
             {
-                return this.GetReferenceExpandable();
+                get { return this.GetReferenceExpandable(); }
+                set { this.SetReferenceExpandable(value); }
             }
             
             protected internal void SetReferenceExpandable(bool Value)
@@ -719,19 +717,16 @@ namespace Elrevia.Vcl.Design
                 Elrevia.Vcl.Design.DesignIntf.Unit.GReferenceExpandable = Value;
             }
             
-            void IInteropComponentDesigner.SetReferenceExpandable(bool Value)
-            {
-                this.SetReferenceExpandable(Value);
-            }
             
             protected internal bool GetShowReadOnlyProps()
             {
                 return Elrevia.Vcl.Design.DesignIntf.Unit.GShowReadOnlyProps;
             }
             
-            bool IInteropComponentDesigner.GetShowReadOnlyProps()
+            bool IInteropComponentDesigner.ShowReadOnlyProps
             {
-                return this.GetShowReadOnlyProps();
+                get { return this.GetShowReadOnlyProps(); }
+                set { this.SetShowReadOnlyProps(value); }
             }
             
             protected internal void SetShowReadOnlyProps(bool Value)
@@ -739,10 +734,6 @@ namespace Elrevia.Vcl.Design
                 Elrevia.Vcl.Design.DesignIntf.Unit.GShowReadOnlyProps = Value;
             }
             
-            void IInteropComponentDesigner.SetShowReadOnlyProps(bool Value)
-            {
-                this.SetShowReadOnlyProps(Value);
-            }
             
             protected internal void Initialize([In] IInteropDesignEnvironment ADesignEnvironment)
             {
@@ -762,7 +753,7 @@ namespace Elrevia.Vcl.Design
                     // The back-reference lets the native designer reach this wrapper; it is
                     // created before being added to the registry so it is complete when others
                     // find it.
-                    FComponentDesigner = Elrevia.Vcl.Design.VclFormDesigner.Unit.CreateDesigner(Unit.a(ADesignEnvironment));
+                    FComponentDesigner = Elrevia.Vcl.Design.VclFormDesigner.Unit.CreateDesigner(Unit.NativeEnvironment(ADesignEnvironment));
                     (FComponentDesigner as IInteropDesignerHolder).InteropDesigner = this;
                     (Elrevia.Vcl.Design.ComponentDesigner.Unit.Designers() as IInternalComponentDesigners).AddDesigner(FComponentDesigner as IInternalComponentDesigner);
                     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterDesignNotification(this);

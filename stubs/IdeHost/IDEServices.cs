@@ -85,7 +85,22 @@ namespace IdeHost
         }
 
         public IntPtr ParentHandle { get { return IntPtr.Zero; } }
-        public IOTAEnvironmentOptions EnvironmentOptions { get { return null; } }
+        public IOTAEnvironmentOptions EnvironmentOptions { get { return Options; } }
         public string IDEPreferredUILanguages { get { return CultureInfo.CurrentUICulture.Name; } }
+        public static readonly EnvironmentOptions Options = new EnvironmentOptions();
+    }
+
+    /// <summary>
+    /// The IDE's environment options by name, with the IDE's defaults (the form designer embedded
+    /// in the editor window); a value set stays for the run.
+    /// </summary>
+    public class EnvironmentOptions : IOTAEnvironmentOptions, IOTAOptions
+    {
+        readonly Hashtable FValues = new Hashtable { { "EmbeddedDesigner", true } };
+
+        public object GetOptionValue(string ValueName) { return FValues[ValueName]; }
+        public void SetOptionValue(string ValueName, object Value) { FValues[ValueName] = Value; }
+        public void EditOptions() { }
+        public IOTAOptionNames OptionNames { get { return null; } }
     }
 }

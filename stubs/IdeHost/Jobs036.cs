@@ -76,7 +76,7 @@ namespace IdeHost
             }
         }
 
-        static int Stops(Exception E)
+        internal static int Stops(Exception E)
         {
             while (E is TypeInitializationException && E.InnerException != null) E = E.InnerException;
             if (E is System.Reflection.TargetInvocationException && E.InnerException != null) E = E.InnerException;

@@ -143,6 +143,7 @@ namespace IdeHost
             new object[] { "ado-dbx-mysql", "folder \"connection string\": the ADO.NET provider over the MySQL driver against MariaDB: a command with a parameter and its data reader, a data adapter filling a data set, the command builder writing a change back, one transaction committed and one rolled back (080, 091)", (Job)Jobs091.Ado },
             new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
             new object[] { "together-usecase", "[name name]: the plug-in start loads the use case diagram module (086); a design package with a use case diagram, two use cases and an includes link between them made through the model and the module's performers, and listed from the design storage (086, 078, 057)", (Job)Jobs086.UseCase },
+            new object[] { "form-design", "[form [component]]: the component designer (TInteropComponentDesigner) made and initialized with the IDE's design environment; a TForm root created with its module, a component of 017's samples package (TGauge) created on it from the palette; the designer's roots and their components listed (036)", (Job)Jobs036Design.FormDesign },
         };
 
         [STAThread]

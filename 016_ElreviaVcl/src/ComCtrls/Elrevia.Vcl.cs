@@ -1150,6 +1150,8 @@ namespace Elrevia.Vcl.Forms {
 		void ValidateRename(Component AComponent, [In] string CurName, [In] string NewName);
 		string UniqueName([In] string BaseName);
 		Component GetRoot();
+		/// <summary>Whether the designer takes Sender's message (its keys, mouse) for itself.</summary>
+		bool IsDesignMsg(Elrevia.Vcl.Controls.TControl Sender, ref Elrevia.Vcl.Messages.TMessage Message);
 		
 		// Properties
 		[Browsable(false)]

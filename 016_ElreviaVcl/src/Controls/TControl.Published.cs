@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Controls
         public int Perform(uint Msg, int WParam, int LParam)
         {
             TMessage Message = new TMessage(Msg, WParam, LParam);
-            WndProc(ref Message);
+            WindowProc(ref Message);
             return Message.Result;
         }
 

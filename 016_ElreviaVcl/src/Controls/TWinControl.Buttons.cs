@@ -58,7 +58,8 @@ namespace Elrevia.Vcl.Controls
         {
             TMessage Msg = Message is TMessageCracker ? ((TMessageCracker)Message).OriginalMessage : Message as TMessage;
             if (Msg != null && HandleAllocated())
-                Msg.Result = Elrevia.Vcl.Windows.Unit.DefWindowProc(FHandle, Msg.Msg, Msg.WParam, Msg.LParam);
+                Msg.Result = DefWndProc != null ? DefWndProc(FHandle, (uint)Msg.Msg, Msg.WParam, Msg.LParam)
+                    : Elrevia.Vcl.Windows.Unit.DefWindowProc(FHandle, Msg.Msg, Msg.WParam, Msg.LParam);
         }
 
         public virtual void WMEraseBkgnd(ref TWMEraseBkgnd Message)

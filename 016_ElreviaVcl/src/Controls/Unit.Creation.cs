@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Controls
     public partial class Unit
     {
         /// <summary>The control whose window is being made; InitWndProc binds the new handle to it.</summary>
-        internal static TWinControl CreationControl;
+        public static TWinControl CreationControl;
 
         /// <summary>The control that InitControls makes with no owner when the unit starts.</summary>
         internal static TControl dfj;
@@ -19,14 +19,14 @@ namespace Elrevia.Vcl.Controls
 
         /// <summary>
         /// The window procedure InitWndProc gives the control's window: each message goes to
-        /// WndProc as a TMessage, and its Result is the answer.
+        /// WindowProc (WndProc unless hooked) as a TMessage, and its Result is the answer.
         /// </summary>
-        internal Elrevia.Vcl.Windows.TFNWndProc FObjInstance
+        protected internal Elrevia.Vcl.Windows.TFNWndProc FObjInstance
         {
             get
             {
                 if (FObjectInstance == null)
-                    FObjectInstance = Elrevia.Vcl.WinUtils.Unit.MakeObjectInstance(WndProc);
+                    FObjectInstance = Elrevia.Vcl.WinUtils.Unit.MakeObjectInstance((ref Elrevia.Vcl.Messages.TMessage M) => WindowProc(ref M));
                 return FObjectInstance;
             }
         }

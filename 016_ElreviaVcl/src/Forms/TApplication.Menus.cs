@@ -19,8 +19,8 @@ namespace Elrevia.Vcl.Forms
         internal uint FHandle;
         public Elrevia.Vcl.Classes.TBiDiMode BiDiMode;
 
-        /// <summary>The application's own window; 0 while it has none.</summary>
-        public uint Handle { get { return FHandle; } }
+        /// <summary>The application's own window; 0 while it has none. A host that owns the window hands in its own.</summary>
+        public uint Handle { get { return FHandle; } set { FHandle = value; } }
 
         /// <summary>The long hint of what is under the mouse or selected; a change is told to OnHint.</summary>
         public string Hint

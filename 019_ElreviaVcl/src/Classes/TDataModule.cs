@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Classes {
 
   [System.ComponentModel.ToolboxItemAttribute(false)]
   [System.ComponentModel.Design.Serialization.RootDesignerSerializerAttribute("", "", false)]
-  public class TDataModule : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentHelper {
+  public partial class TDataModule : System.ComponentModel.Component, System.IDisposable, IVclComponent, IPersistentHelper {
     /// <summary>
     /// Carries the ancestor from DefineProperties into the static DoWrite helpers, which decide
     /// whether each design property is written.

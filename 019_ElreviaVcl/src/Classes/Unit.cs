@@ -52,7 +52,8 @@ namespace Elrevia.Vcl.Classes {
 
 		public static void RegisterClass(Elrevia.Delphi.ClassReference AClass) {
 			ahy.Lock();
-			try { ahy.RegisterClass(AClass); }
+			// A class registered again is left as it is; another class under its name is refused.
+			try { if (!object.Equals(ahy.GetClass(Elrevia.Delphi.TObjectHelper.ClassName(AClass)), AClass)) ahy.RegisterClass(AClass); }
 			finally { ahy.Unlock(); }
 		}
 

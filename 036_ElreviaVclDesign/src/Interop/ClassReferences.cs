@@ -76,3 +76,21 @@ namespace Elrevia.Vcl.Design.Interop
     partial class TInteropDesignObject { partial class MetaClass { public static MetaClass Instance; } }
     partial class TInteropEventInfo { partial class MetaClass { public static MetaClass Instance; } }
 }
+
+namespace Elrevia.Vcl.Design.Interop
+{
+    partial class TInteropComponentDesigner { partial class MetaClass { public static MetaClass Instance; } }
+    partial class TInteropInternalComponentDesigners { partial class MetaClass { public static MetaClass Instance; } }
+
+    // TVCLDotNetRootDesigner's fields under the names its methods read them by: the root it
+    // wraps (set by its constructor), the root and string callbacks of a running enumeration
+    public partial class TVCLDotNetRootDesigner
+    {
+        internal Elrevia.Vcl.Design.ComponentDesigner.IRoot xa;
+        internal IInteropGetRootProc xb;
+        internal Elrevia.Studio.Interop.IInteropGetStr xc;
+        internal static TVCLDotNetRootDesignerClass aga;
+    }
+
+    public partial class TInteropReferenceProperty { internal static TInteropReferencePropertyClass agj; }
+}

@@ -2,52 +2,16 @@
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Vcl.Classes;
-using Elrevia.Vcl.Classes.Registry;
 using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.TypInfo;
 using Elrevia.Vcl.Design;
-using Elrevia.Vcl.Design.Menus;
-using Elrevia.Vcl.Design.FIPS;
-using Elrevia.Vcl.Design.IDEConsts;
-using Elrevia.Vcl.Design.EditIntf;
-using Elrevia.Vcl.Design.IDEConst;
-using Elrevia.Vcl.Design.ColnEdit;
-using Elrevia.Vcl.Design.VCLDesignMenus;
-using Elrevia.Vcl.Design.ColorPalette;
-using Elrevia.Vcl.Design.GenConst;
-using Elrevia.Vcl.Design.TyInfo;
-using Elrevia.Vcl.Design.SD5GenConst;
-using Elrevia.Vcl.Design.AddInMenu;
-using Elrevia.Vcl.Design.MemberEditor;
 using Elrevia.Vcl.Design.ComponentDesigner;
-using Elrevia.Vcl.Design.Tabs;
 using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.AboutBox;
-using Elrevia.Vcl.Design.ImageListEditors;
-using Elrevia.Vcl.Design.AppColnEdit;
-using Elrevia.Vcl.Design.StrEdit;
-using Elrevia.Vcl.Design.DesignConsts;
-using Elrevia.Vcl.Design.ExptIntf;
-using Elrevia.Vcl.Design.ColnHdr;
-using Elrevia.Vcl.Design.TBXCollnEdit;
 using Elrevia.Vcl.Design.DesignWindows;
 using Elrevia.Vcl.Design.DesignMenus;
-using Elrevia.Vcl.Design.ColnEditors;
-using Elrevia.Vcl.Design.ActnEdit;
-using Elrevia.Vcl.Design.ProjectIntf;
-using Elrevia.Vcl.Design.ProjExpertIntf;
-using Elrevia.Vcl.Design.RichEditDesigner;
-using Elrevia.Vcl.Design.NodeEdit;
-using Elrevia.Vcl.Design.EditorReg;
-using Elrevia.Vcl.Design.SDIAppForm;
 using Elrevia.Vcl.Design.DesignIntf;
-using Elrevia.Vcl.Design.FormEditorReg;
-using Elrevia.Vcl.Design.ImgEdit;
-using Elrevia.Vcl.Design.IDEUtils;
-using Elrevia.Vcl.Design.DesignerReg;
 namespace Elrevia.Vcl.Design.Interop
 {
 	public partial class TVCLDotNetRootDesigner : IInteropFile, IInteropRoot, Elrevia.Studio.ToolsAPI.IOTAAlignable, Elrevia.Studio.ToolsAPI.IOTAScaleable, Elrevia.Studio.ToolsAPI.IOTATabOrderable, Elrevia.Studio.ToolsAPI.IOTACreateOrderable, Elrevia.Studio.ToolsAPI.IOTAAlignableState
@@ -90,9 +54,9 @@ namespace Elrevia.Vcl.Design.Interop
 		internal void GetRootCallback(Elrevia.Vcl.Design.ComponentDesigner.IRoot ARoot)
 		{
 			// Null when no enumeration is in progress, so a late callback is dropped rather than
-			// raising. Each root is wrapped through Unit.a before it reaches the interop side.
+			// raising. Each root is wrapped through Unit.InteropRoot before it reaches the interop side.
 			if (xb != null)
-			xb.GetRootProc(Unit.a(ARoot));
+			xb.GetRootProc(Unit.InteropRoot(ARoot));
 		}
 		
 		internal void GetStrCallback([In] string S)
@@ -117,9 +81,9 @@ namespace Elrevia.Vcl.Design.Interop
 			return xa.FileName;
 				}
 		
-		string IInteropFile.GetFileName()
+		string IInteropFile.FileName
 		{
-			return this.GetFileName();
+			get { return this.GetFileName(); }
 		}
 		
 		protected internal int GetTimeAtLoad()
@@ -127,9 +91,9 @@ namespace Elrevia.Vcl.Design.Interop
 			return xa.TimeAtLoad;
 					}
 		
-		int IInteropFile.GetTimeAtLoad()
+		int IInteropFile.TimeAtLoad
 		{
-			return this.GetTimeAtLoad();
+			get { return this.GetTimeAtLoad(); }
 		}
 		
 		protected internal int GetModifyTime()
@@ -137,9 +101,9 @@ namespace Elrevia.Vcl.Design.Interop
 			return xa.ModifyTime;
 					}
 		
-		int IInteropFile.GetModifyTime()
+		int IInteropFile.ModifyTime
 		{
-			return this.GetModifyTime();
+			get { return this.GetModifyTime(); }
 		}
 		
 		protected internal bool CheckFileDate()
@@ -377,7 +341,7 @@ xb = null;
 					internalRoot = intf as Elrevia.Vcl.Design.ComponentDesigner.IInternalRoot;
 				}
 				if (supported) {
-					return Unit.a(
+					return Unit.InteropDesigner(
 						(Elrevia.Vcl.Design.ComponentDesigner.IComponentDesigner)
 						(internalRoot.Designer
 						as Elrevia.Vcl.Design.ComponentDesigner.IComponentDesigner));
@@ -595,6 +559,11 @@ xc = null;
 			return this.GetFormEditor();
 		}
 		
+		IInteropCustomModule IInteropRoot.CustomModule
+		{
+			get { return this.get_CustomModule(); }
+		}
+
 		protected internal IInteropCustomModule get_CustomModule()
 		{
 				{
@@ -672,7 +641,7 @@ xc = null;
 			return this.GetTabCompCount();
 		}
 		
-		protected internal bool GetTabCompInfo(int Order, out string Name, out string ClassName, out object Comp)
+		public bool GetTabCompInfo(int Order, out string Name, out string ClassName, out object Comp)
 			{
 			return (xa as Elrevia.Studio.ToolsAPI.IOTATabOrderable)
 				.GetTabCompInfo(Order, out Name, out ClassName, out Comp);
@@ -829,12 +798,12 @@ xc = null;
 	/// Property wrapper that also answers whether a reference property should show its referenced
 	/// object's properties.
 	/// </summary>
-	public class TInteropReferenceProperty : TInteropProperty, Elrevia.Studio.Interop.IInteropShowReferenceProperty
+	public partial class TInteropReferenceProperty : TInteropProperty, Elrevia.Studio.Interop.IInteropShowReferenceProperty
 	{
 		
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class TInteropReferencePropertyClass : TInteropProperty.jg
+		public class TInteropReferencePropertyClass : TInteropProperty.TInteropPropertyClass
 		{
 			
 			public TInteropReferencePropertyClass() : base()
@@ -842,10 +811,10 @@ xc = null;
 				FInstanceTypeHandle = typeof(TInteropReferenceProperty).TypeHandle;
 				// Records the base property metaclass as parent so class-parent queries walk the
 				// right chain.
-				FClassParent = TInteropProperty.jg.agk;
+				FClassParent = TInteropProperty.TInteropPropertyClass.Instance;
 			}
 			
-			public override object __n44d8890f883820620ec58307([In] Elrevia.Vcl.Design.DesignIntf.IProperty AProperty)
+			public override object Create([In] Elrevia.Vcl.Design.DesignIntf.IProperty AProperty)
 			{
 				return new TInteropReferenceProperty(AProperty);
 			}
@@ -861,7 +830,7 @@ xc = null;
 			{
 			int result;
 			{
-				object propObj = (object)xi as object;
+				object propObj = (object)((IGetProperty)this).GetProperty() as object;
 				_ = typeof(Elrevia.Vcl.Design.DesignIntf.IShowReferenceProperty);
 				Elrevia.Vcl.Design.DesignIntf.IShowReferenceProperty showReference;
 				bool supported;

@@ -113,7 +113,7 @@ namespace Elrevia.Vcl.Design.Interop {
             return InteropEnvironment(GDesignEnvironment);
         }
         internal static IInteropDesignEnvironment InteropEnvironment([In] IDesignEnvironment Environment) {
-            if (Environment as object is TDesignEnvironment) return (Environment as object as TDesignEnvironment).vw;
+            if (Environment as object is TDesignEnvironment) return (Environment as object as TDesignEnvironment).interopEnvironment;
             else return null;
         }
         /// <summary>

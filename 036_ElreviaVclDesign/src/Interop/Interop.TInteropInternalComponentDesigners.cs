@@ -7,6 +7,8 @@ using Elrevia.Delphi.System;
 using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Design.ComponentDesigner;
 using Elrevia.Vcl.SysUtils;
+using Meta = Elrevia.Vcl.Design.Interop.TInteropInternalComponentDesigners.MetaClass;
+using TClass = Elrevia.Delphi.ClassReference;
 
 namespace Elrevia.Vcl.Design.Interop {
   public partial class TInteropInternalComponentDesigners
@@ -119,7 +121,7 @@ namespace Elrevia.Vcl.Design.Interop {
     
     protected internal void RemoveRoot([In] IRoot ARoot) {
       // The root is converted before the foreign list sees it; no designer bookkeeping is touched.
-      FInteropComponentDesigners.RemoveRoot(Unit.DefIntfToDefRoot_(ARoot));
+      FInteropComponentDesigners.RemoveRoot(Unit.InteropRoot(ARoot));
     }
     
     void IInternalComponentDesigners.RemoveRoot(IRoot ARoot) {

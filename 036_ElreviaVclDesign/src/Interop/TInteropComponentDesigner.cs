@@ -7,8 +7,6 @@ using Elrevia.Vcl.Design.DesignIntf;
 namespace Elrevia.Vcl.Design.Interop
 {
 
-	[Guid("F41D3E54-B94D-495C-AD13-4DC2B5852414")]
-	[ComVisible(true)]
 	public partial class TInteropComponentDesigner : IInteropComponentDesigner, IGetComponentDesigner, IDesignNotification, IInteropEditHandler, System.IDisposable
 	{
 	

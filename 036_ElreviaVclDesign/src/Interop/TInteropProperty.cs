@@ -13,6 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using SysUtilsUnit = Elrevia.Vcl.Units.SysUtils;
 using TypesUnit = Elrevia.Vcl.Types.Unit;
+using TClass = Elrevia.Delphi.ClassReference;
 
 
 namespace Elrevia.Vcl.Design.Interop
@@ -252,7 +253,7 @@ namespace Elrevia.Vcl.Design.Interop
 		/// <summary>
 		/// Editors without IPropertyDescription report an empty description rather than null.
 		/// </summary>
-		protected internal void GetDescription(out string value)
+		public void GetDescription(out string value)
 		{
 			object value2 = FProperty as object;
 			object obj;
@@ -274,12 +275,12 @@ namespace Elrevia.Vcl.Design.Interop
 			return this.GetEditLimit();
 		}
 
-		protected internal bool GetEditValue(out string value)
+		public bool GetEditValue(out string value)
 		{
 			return FProperty.GetEditValue(out value);
 		}
 
-		protected internal void GetName(out string value)
+		public void GetName(out string value)
 		{
 			value = FProperty.GetName();
 		}
@@ -363,7 +364,7 @@ namespace Elrevia.Vcl.Design.Interop
 			return this.GetProperties();
 		}
 
-		protected internal void GetValue(out string value)
+		public void GetValue(out string value)
 		{
 			value = FProperty.GetValue();
 		}
@@ -510,6 +511,11 @@ namespace Elrevia.Vcl.Design.Interop
 			return this.GetIsCustomPaint();
 		}
 
+		bool IInteropProperty.CustomPropertyListDrawing
+		{
+			get { return this.get_CustomPropertyListDrawing(); }
+		}
+
 		protected internal bool get_CustomPropertyListDrawing()
 		{
 			object value = FProperty as object;
@@ -520,13 +526,18 @@ namespace Elrevia.Vcl.Design.Interop
 		/// Editors without IPropertyKind report kind 0. The kind is narrowed through sbyte, so its
 		/// ordinal must fit in that range.
 		/// </summary>
+		int IInteropPropertyKind.Kind
+		{
+			get { return this.get_Kind(); }
+		}
+
 		protected internal int get_Kind()
 		{
 			object value = FProperty as object;
 			object obj;
 			if (SysUtilsUnit.Supports(value, typeof(IPropertyKind).TypeHandle, out obj))
 			{
-                TPropertyKind kind = ((IPropertyKind)obj).Kind;
+                Elrevia.Vcl.TypInfo.TTypeKind kind = ((IPropertyKind)obj).GetKind();
 				return (sbyte)kind;
 			}
 			return 0;
@@ -554,30 +565,30 @@ namespace Elrevia.Vcl.Design.Interop
 					canvas.Handle = (uint)hdc.ToInt32();
 					canvas.Brush.Style = TBrushStyle.bsSolid;
 					canvas.Pen.Style = TPenStyle.psSolid;
-					canvas.Pen.Color = (TColor)Unit.a().PropNameColor;
+					canvas.Pen.Color = (TColor)Unit.PropInspSettings().PropNameColor;
 					if (selected)
 					{
-						canvas.Brush.Color = (TColor)Unit.a().HighlightColor;
-						canvas.Font.Color = (TColor)Unit.a().HighlightFontColor;
+						canvas.Brush.Color = (TColor)Unit.PropInspSettings().HighlightColor;
+						canvas.Font.Color = (TColor)Unit.PropInspSettings().HighlightFontColor;
 					}
 					else
 					{
-						canvas.Brush.Color = (TColor)Unit.a().BackgroundColor;
-						canvas.Font.Color = (TColor)Unit.a().PropNameColor;
+						canvas.Brush.Color = (TColor)Unit.PropInspSettings().BackgroundColor;
+						canvas.Font.Color = (TColor)Unit.PropInspSettings().PropNameColor;
 						TPropertyAttributes attributes = FProperty.GetAttributes();
 						if (SysUtilsUnit.Supports(FProperty as object, typeof(IReferenceProperty).TypeHandle))
 						{
-							canvas.Font.Color = (TColor)Unit.a().ReferenceColor;
+							canvas.Font.Color = (TColor)Unit.PropInspSettings().ReferenceColor;
 						}
 						else
 						{
 							if ((attributes & TPropertyAttributes.paReadOnly) != 0 || (attributes & TPropertyAttributes.paDisplayReadOnly) != 0)
 							{
-								canvas.Font.Color = (TColor)Unit.a().ReadOnlyColor;
+								canvas.Font.Color = (TColor)Unit.PropInspSettings().ReadOnlyColor;
 							}
 							else
 							{
-								canvas.Font.Color = (TColor)Unit.a().PropNameColor;
+								canvas.Font.Color = (TColor)Unit.PropInspSettings().PropNameColor;
 							}
 						}
 					}
@@ -614,16 +625,16 @@ namespace Elrevia.Vcl.Design.Interop
 				{
 					canvas.Handle = (uint)hdc.ToInt32();
 					canvas.Brush.Style = TBrushStyle.bsSolid;
-					canvas.Brush.Color = (TColor)Unit.a().BackgroundColor;
+					canvas.Brush.Color = (TColor)Unit.PropInspSettings().BackgroundColor;
 					canvas.Pen.Style = TPenStyle.psSolid;
-					canvas.Pen.Color = (TColor)Unit.a().PropNameColor;
+					canvas.Pen.Color = (TColor)Unit.PropInspSettings().PropNameColor;
 					if (selected)
 					{
-						canvas.Brush.Color = (TColor)Unit.a().HighlightColor;
+						canvas.Brush.Color = (TColor)Unit.PropInspSettings().HighlightColor;
 					}
 					else
 					{
-						canvas.Brush.Color = (TColor)Unit.a().BackgroundColor;
+						canvas.Brush.Color = (TColor)Unit.PropInspSettings().BackgroundColor;
 					}
 					TPropertyAttributes attributes = FProperty.GetAttributes();
 					int num;
@@ -648,31 +659,31 @@ namespace Elrevia.Vcl.Design.Interop
 							{
 								if ((attributes & TPropertyAttributes.paDisplayReadOnly) != 0)
 								{
-									canvas.Font.Color = (TColor)Unit.a().ReadOnlyColor;
+									canvas.Font.Color = (TColor)Unit.PropInspSettings().ReadOnlyColor;
 								}
 								else
 								{
-									canvas.Font.Color = (TColor)Unit.a().PropValueColor;
+									canvas.Font.Color = (TColor)Unit.PropInspSettings().PropValueColor;
 								}
 							}
 							else
 							{
-								if (Unit.a().BoldNonDefault)
+								if (Unit.PropInspSettings().BoldNonDefault)
 								{
 									canvas.Font.Style = (canvas.Font.Style | TFontStyles.fsBold);
 								}
-								canvas.Font.Color = (TColor)Unit.a().NonDefaultColor;
+								canvas.Font.Color = (TColor)Unit.PropInspSettings().NonDefaultColor;
 							}
 						}
 						else
 						{
 							if ((attributes & TPropertyAttributes.paDisplayReadOnly) == 0)
 							{
-								canvas.Font.Color = (TColor)Unit.a().PropValueColor;
+								canvas.Font.Color = (TColor)Unit.PropInspSettings().PropValueColor;
 							}
 							else
 							{
-								canvas.Font.Color = (TColor)Unit.a().ReadOnlyColor;
+								canvas.Font.Color = (TColor)Unit.PropInspSettings().ReadOnlyColor;
 							}
 						}
 					}
@@ -680,14 +691,14 @@ namespace Elrevia.Vcl.Design.Interop
 					{
 						if (selected)
 						{
-							canvas.Pen.Color = (TColor)Unit.a().EditBackgroundColor;
-							canvas.Font.Color = (TColor)Unit.a().PropValueColor;
+							canvas.Pen.Color = (TColor)Unit.PropInspSettings().EditBackgroundColor;
+							canvas.Font.Color = (TColor)Unit.PropInspSettings().PropValueColor;
 						}
 					}
 					else
 					{
-						canvas.Pen.Color = (TColor)Unit.a().BackgroundColor;
-						canvas.Font.Color = (TColor)Unit.a().ReadOnlyColor;
+						canvas.Pen.Color = (TColor)Unit.PropInspSettings().BackgroundColor;
+						canvas.Font.Color = (TColor)Unit.PropInspSettings().ReadOnlyColor;
 					}
 					TRect aRect2 = TypesUnit.Rect(aRect.Left, aRect.Top, aRect.Right, aRect.Bottom);
 					customPropertyDrawing.PropDrawValue(canvas, aRect2, selected);
@@ -785,7 +796,7 @@ namespace Elrevia.Vcl.Design.Interop
 		/// aHeight passes through unchanged when the editor does not support list drawing, so the
 		/// caller's default height stays in effect.
 		/// </summary>
-		protected internal void ListMeasureHeight(string value, IntPtr hdc, ref int aHeight)
+		public void ListMeasureHeight(string value, IntPtr hdc, ref int aHeight)
 		{
 			object value2 = FProperty as object;
 			object obj;
@@ -808,7 +819,7 @@ namespace Elrevia.Vcl.Design.Interop
 		/// <summary>
 		/// aWidth is likewise left unchanged when the editor does not support list drawing.
 		/// </summary>
-		protected internal void ListMeasureWidth(string value, IntPtr hdc, ref int aWidth)
+		public void ListMeasureWidth(string value, IntPtr hdc, ref int aWidth)
 		{
 			object value2 = FProperty as object;
 			object obj;

@@ -78,7 +78,7 @@ namespace Elrevia.Vcl.Design.Interop {
 			TPropertyCategory result = default;
 			result = (TPropertyCategory) this.FCategories[ACategoryName];
 			if (result == null) {
-				IInteropDesignEnvironment LEnv = Unit.GetEnvironment(Unit.FEnvironment);
+				IInteropDesignEnvironment LEnv = Unit.InteropEnvironment();
 				if (LEnv != null) {
 					result = new TPropertyCategory(ACategoryName);
 					this.FCategories.Add(ACategoryName, result);

@@ -54,7 +54,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       tagWINDOWPOS ChangedPos;
       int Msg;
 
-      Msg = Message.Msg;
+      Msg = (int)Message.Msg;
       // The host control's window-position messages are intercepted here so the sizer frame and
       // the hosted control stay locked together; the default handler still runs at the end with
       // the edited message.
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
       do {
         Row = 0;
         do {
-          if ((uint)((uint)(Col + Row) & 1) == 1) FPatternBitmap.Canvas.set_Pixels(Col, Row, unchecked((TColor) (-16777200))); else FPatternBitmap.Canvas.set_Pixels(Col, Row, unchecked((TColor) (-16777211)));
+          if ((uint)((uint)(Col + Row) & 1) == 1) FPatternBitmap.Canvas[Col, Row] = unchecked((TColor) (-16777200)); else FPatternBitmap.Canvas[Col, Row] = unchecked((TColor) (-16777211));
           Row++;
         }
         while (Row != 8);
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
   /// This is the editor-pane form hosting the designed control inside a sizer. It listens to design
   /// notifications so the frame follows designer changes.
   /// </summary>
-  public class TFormContainerForm : TForm, IDesignNotification {
+  public partial class TFormContainerForm : TForm, IDesignNotification {
 
     [System.ComponentModel.BrowsableAttribute(false)]
     public TControlSizer Sizer {
@@ -526,7 +526,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
     protected override void WndProc(ref TMessage Message) {
       if ((object)FControl != null) {
         int Msg;
-        Msg = Message.Msg;
+        Msg = (int)Message.Msg;
         // Key messages in the two ranges 256–258 and 260–262 go to the hosted form's designer
         // first. They are swallowed when the designer consumes them, so designer shortcuts take
         // priority over this form. This assumes FControl is a TCustomForm.
@@ -645,7 +645,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer {
 
       if ((object)global::Elrevia.Vcl.Design.VclFormContainer.Unit.aiy != null) {
         NativeForm = global::Elrevia.Vcl.Design.VclFormContainer.Unit.aiy.FindForm(AEditorFormDesigner);
-        ((TControl) NativeForm).Free();
+        Elrevia.Delphi.TObjectHelper.Free(NativeForm);
       }
 
       if ((object)FContainerForm != null) {

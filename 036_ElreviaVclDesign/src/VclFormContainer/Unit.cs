@@ -49,10 +49,10 @@ public class Unit
   public static void IDERegister()
   {
     // The control class group must be active before the modules below are registered.
-    Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.__n4ca8c4fc9c8d6b046098b255.__nb235c1e93c71e7796b98d39c);
-    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3.__nb235c1e93c71e7796b98d39c, TCustomFormCustomModule.ie.afl);
+    Elrevia.Vcl.Classes.Unit.ActivateClassGroup(Elrevia.Vcl.Controls.TControl.gb.clb);
+    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TForm.gn.cln, TCustomFormCustomModule.ie.afl);
     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Classes.TDataModule.__ncd3e8ee23cdc877b289c611b.__nb235c1e93c71e7796b98d39c, TDataModuleCustomModule.ii.afo);
-    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Controls.TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c, TWinControlCustomModule.ik.afq);
+    Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Controls.TWinControl.ga.cla, TWinControlCustomModule.ik.afq);
     Elrevia.Vcl.Design.DesignIntf.Unit.RegisterCustomModule(Elrevia.Vcl.Forms.TFrame.__nfdc455896f880c51fe8dffc6.__nb235c1e93c71e7796b98d39c, TFrameModule.il.afr);
     // These two assignments take effect only when IDERegister runs.
     WCtlForm.Unit.CreateDesignerFormProc = new(WinControlCreateDesignerForm);

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                         // stored so CallOldWndProc can forward to it and DestroyWindowHandle can
                         // restore it. This must run after DefWndProc is redirected, so no message
                         // arrives while the redirect is half set up.
-                        FOldWndProc = Elrevia.Vcl.Windows.Unit.SetWindowLong(base.WindowHandle, Elrevia.Vcl.Windows.Unit.GWL_WNDPROC, base.FHandle.FObjInstance);
+                        FOldWndProc = Elrevia.Vcl.Windows.Unit.SetWindowLong(base.WindowHandle, Elrevia.Vcl.Windows.Unit.GWL_WNDPROC, base.FObjInstance);
 
                         base.UpdateBounds();
 
@@ -295,7 +295,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         }
     }
 
-    public class TCustomFormCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
+    public partial class TCustomFormCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
     {
         /// <summary>
         /// When the environment option "EmbeddedDesigner" is false, both out values are null and no
@@ -401,7 +401,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
 
                 if (LBounds.Right - LBounds.Left != FForm.Control.Width || LBounds.Bottom - LBounds.Top != FForm.Control.Height)
                 {
-                    if (Elrevia.Vcl.Windows.Unit.PeekMessage(out SendMsg, ((FForm.Control as Elrevia.Vcl.Controls.TWinControl)).Handle, 45156, 45156, 0) == false)
+                    if (Elrevia.Vcl.Windows.Unit.PeekMessage(out SendMsg, ((FForm.Control as Elrevia.Vcl.Controls.TWinControl)).Handle, 45156, 45156, 0) == (Elrevia.Delphi.LongBool)0)
                         Elrevia.Vcl.Windows.Unit.PostMessage(((FForm.Control as Elrevia.Vcl.Controls.TWinControl)).Handle, 45156, 0, 0);
                 }
             }
@@ -419,7 +419,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         {
             if (FForm != null)
             {
-                Elrevia.Vcl.Classes.Unit.SetComponentDesigning(FForm, false, true);
+                Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(FForm, false, true);
                 if (FForm.Control is Elrevia.Vcl.Forms.TCustomForm)
                     ((FForm.Control as Elrevia.Vcl.Forms.TCustomForm)).Designer = null;
                 FForm.Hide();
@@ -428,15 +428,15 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                 if (!System.Object.Equals(FForm.Control, ARoot))
                 {
                     FForm.AutoScroll = false;
-                    FForm.RemoveComponent(FForm.Control);
+                    Elrevia.Vcl.Classes.TComponentHelper.RemoveComponent(FForm, FForm.Control);
                     // also remove container from the list of components
-                    FForm.RemoveComponent(FForm.Container);
+                    Elrevia.Vcl.Classes.TComponentHelper.RemoveComponent(FForm, FForm.Container);
                     FForm.Control.Parent = null;
                     if (!System.Object.Equals(FForm.Control, FForm.Container))
                     {
                         ((Elrevia.Vcl.Controls.TControl)FForm.Container).Parent = null;
-                        FForm.Control.RemoveComponent(ARoot);
-                        FForm.Control.Free();
+                        Elrevia.Vcl.Classes.TComponentHelper.RemoveComponent(FForm.Control, ARoot);
+                        Elrevia.Delphi.TObjectHelper.Free(FForm.Control);
                     }
                 }
             }
@@ -548,7 +548,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
 
         protected internal void SetDesigning(bool DesignMode)
         {
-            Elrevia.Vcl.Classes.Unit.SetComponentDesigning(FForm.Control, DesignMode, true);
+            Elrevia.Vcl.Classes.TComponentHelper.SetDesigning(FForm.Control, DesignMode, true);
         }
 
         void Elrevia.Vcl.Design.DesignIntf.IHostForm.SetDesigning(bool DesignMode) { SetDesigning(DesignMode); }
@@ -611,7 +611,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         {
             Elrevia.Vcl.Windows.tagMSG LMsg;
 
-            if (FForm != null && FForm.Control is Elrevia.Vcl.Controls.TWinControl && (FForm.Control as Elrevia.Vcl.Controls.TWinControl).HandleAllocated() && Elrevia.Vcl.Windows.Unit.PeekMessage(out LMsg, (FForm.Control as Elrevia.Vcl.Controls.TWinControl).Handle, 45156, 45156, 1) != false && LMsg.message == Elrevia.Vcl.Messages.Unit.WM_QUIT)
+            if (FForm != null && FForm.Control is Elrevia.Vcl.Controls.TWinControl && (FForm.Control as Elrevia.Vcl.Controls.TWinControl).HandleAllocated() && Elrevia.Vcl.Windows.Unit.PeekMessage(out LMsg, (FForm.Control as Elrevia.Vcl.Controls.TWinControl).Handle, 45156, 45156, 1) != (Elrevia.Delphi.LongBool)0 && LMsg.message == Elrevia.Vcl.Messages.Unit.WM_QUIT)
                 Elrevia.Vcl.Windows.Unit.PostQuitMessage(LMsg.wParam);
         }
 
@@ -686,7 +686,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         }
     }
 
-    public class TDataModuleCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
+    public partial class TDataModuleCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
     {
         /// <summary>
         /// Data modules reject any class that inherits from TControl, in addition to the inherited
@@ -806,7 +806,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
         }
     }
 
-    public class TWinControlCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
+    public partial class TWinControlCustomModule : Elrevia.Vcl.Design.DesignEditors.TCustomModule, Elrevia.Vcl.Design.VCLEditors.ICustomDesignForm80
     {
         public void CreateDesignerForm([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.DesignIntf.IDesigner Designer, System.ComponentModel.Component Root, out Elrevia.Vcl.Design.DesignIntf.IHostForm DesignForm, out Elrevia.Vcl.Controls.TWinControl ComponentContainer)
         {

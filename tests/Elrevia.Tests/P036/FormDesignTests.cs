@@ -1,0 +1,29 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P036
+{
+    // form-design, run as its own IdeHost process like design-package (it loads the samples
+    // package through the component registry, whose start sets process-wide procedures).
+    public class FormDesignTests
+    {
+        [Fact]
+        public void TheComponentDesignerMadeByTheCoreCreatesAFormRootUpToItsContainerFormsWindow()
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" form-design")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            // Initialize made the VCL form designer over the IDE's environment ...
+            Assert.Contains("designer: TVCLFormDesigner, extension nfm", output);
+            // ... whose root of class TForm was made and its custom module (the form container's,
+            // registered by Initialize) asked for the design form, whose window stops the job.
+            Assert.Contains("TCustomFormCustomModule.CreateDesignerForm", output);
+            Assert.Contains("stops: EntryPointNotFoundException: GetClassInfo", output);
+        }
+    }
+}
