@@ -88,12 +88,15 @@ namespace Elrevia.Tests.P016
             Assert.Equal(2, List.ActionCount);
         }
 
-        // The design package installs the registration handler (036's ComponentReg, not built);
-        // without it registering fails, with it the category, classes and resource reach it.
+        // The design package installs the registration handler (036's ComponentReg, whose start the
+        // form designer's tests may have run in this process); without it registering fails, with
+        // it the category, classes and resource reach it.
         [Fact]
         public void RegisteringActionsNeedsTheDesignPackagesHandler()
         {
             var Classes = new TBasicAction.MetaTBasicAction[] { TContainedAction.gi.cli };
+            var Saved = ActnList.RegisterActionsProc;
+            ActnList.RegisterActionsProc = null;
             Assert.Throws<Exception>(() => ActnList.RegisterActions("Edit", Classes, null));
             string Registered = null;
             ActnList.RegisterActionsProc = (Category, AClasses, Resource) => Registered = Category + ":" + AClasses.Length;
@@ -103,7 +106,7 @@ namespace Elrevia.Tests.P016
             }
             finally
             {
-                ActnList.RegisterActionsProc = null;
+                ActnList.RegisterActionsProc = Saved;
             }
             Assert.Equal("Edit:1", Registered);
         }

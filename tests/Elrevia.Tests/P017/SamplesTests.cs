@@ -12,7 +12,18 @@ namespace Elrevia.Tests.P017
         public void RegisteringComponentsWithoutTheDesignersProcedureIsAnError()
         {
             ClassReference[] Classes = { new ClassReference(typeof(TSpinEdit).TypeHandle), new ClassReference(typeof(TGauge).TypeHandle) };
-            Assert.Throws<Elrevia.Vcl.Classes.EComponentError>(() => Elrevia.Vcl.Classes.Unit.RegisterComponents("Samples", Classes));
+            // The component registry's start (036, run in this process by the form designer's
+            // tests) installs the procedure; without it registering fails.
+            var Saved = Elrevia.Vcl.Classes.Unit.RegisterComponentsProc;
+            Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = null;
+            try
+            {
+                Assert.Throws<Elrevia.Vcl.Classes.EComponentError>(() => Elrevia.Vcl.Classes.Unit.RegisterComponents("Samples", Classes));
+            }
+            finally
+            {
+                Elrevia.Vcl.Classes.Unit.RegisterComponentsProc = Saved;
+            }
         }
 
         [Fact]
