@@ -25,5 +25,20 @@ namespace Elrevia.Tests.P036
             Assert.Contains("TCustomFormCustomModule.CreateDesignerForm", output);
             Assert.Contains("stops: EntryPointNotFoundException: GetClassInfo", output);
         }
+
+        class TForm : Elrevia.Vcl.Forms.TForm { public TForm() : base(null) { } }
+
+        // Initialize runs the form container's and the form designer's IDERegister after the
+        // core's start ran the latter: TForm is registered again, which keeps it; another class
+        // under its name is refused.
+        [Fact]
+        public void AClassRegisteredAgainIsKeptAndAnotherClassUnderItsNameIsRefused()
+        {
+            IdeHost.Jobs036.RegisterVclEditors();
+            Elrevia.Vcl.Classes.Unit.RegisterClass(Elrevia.Vcl.Forms.TForm.gn.cln);
+            Assert.Same(Elrevia.Vcl.Forms.TForm.gn.cln, Elrevia.Vcl.Classes.Unit.GetClass("TForm"));
+            Assert.Throws<Elrevia.Vcl.Classes.EFilerError>(() => Elrevia.Vcl.Classes.Unit.RegisterClass(new Elrevia.Delphi.ClassReference(typeof(TForm).TypeHandle)));
+            Assert.Same(Elrevia.Vcl.Forms.TForm.gn.cln, Elrevia.Vcl.Classes.Unit.GetClass("TForm"));
+        }
     }
 }
