@@ -53,7 +53,7 @@ namespace Elrevia.Vcl.Design.Interop
 		}
 		
 		/// <summary>
-		/// Forces the interop unit's initialisation before any instance can use Unit.a() colours.
+		/// Forces the interop unit's initialisation before any instance can use the inspector colours of Unit.PropInspSettings().
 		/// </summary>
 		static TInteropProperty()
 		{
