@@ -16,5 +16,11 @@ namespace Elrevia.Vcl.Classes {
 		public static System.MarshalByRefObject GetUltimateOwner(TCollection ACollection) {
 			return (Elrevia.Delphi.Units.System.As(ACollection, typeof(TPersistentHelper)) as IPersistentHelper).GetOwner();
 		}
+
+		/// <summary>The owner of any persistent (a collection item's collection, a collection's
+		/// owner ...), as 087's image index editors climb from an item to its component.</summary>
+		public static System.MarshalByRefObject GetUltimateOwner(System.MarshalByRefObject APersistent) {
+			return (Elrevia.Delphi.Units.System.As(APersistent, typeof(TPersistentHelper)) as IPersistentHelper).GetOwner();
+		}
 	}
 }

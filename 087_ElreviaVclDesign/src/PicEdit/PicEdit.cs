@@ -28,7 +28,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		public TPaintBox ImagePaintBox;
 		internal TPicture Picture;
 		public void FormCreate(object Sender) {
-			HelpContext = 26030;
+			HelpContext = (Elrevia.Vcl.Classes.THelpContext)26030;
 			Picture = new TPicture();
 			Save.Enabled = false;
 		}
@@ -51,8 +51,8 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			SaveDialog.Title = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SSavePictureTitle");
 			// Default extension and filter follow the loaded graphic's class so the file is saved
 			// in its own format.
-			SaveDialog.DefaultExt = Elrevia.Vcl.Graphics.Unit.GraphicExtension(Picture.Graphic.ClassType() as TGraphicClass);
-			SaveDialog.Filter = Elrevia.Vcl.Graphics.Unit.GraphicFilter(Picture.Graphic.ClassType() as TGraphicClass);
+			SaveDialog.DefaultExt = Elrevia.Vcl.Graphics.Unit.GraphicExtension(Picture.Graphic.ClassType() as TGraphic.MetaTGraphic);
+			SaveDialog.Filter = Elrevia.Vcl.Graphics.Unit.GraphicFilter(Picture.Graphic.ClassType() as TGraphic.MetaTGraphic);
 			if (SaveDialog.Execute())
 				Picture.SaveToFile(SaveDialog.FileName);
 		}
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 			Clear.Enabled = false;
 		}
 		public void HelpButtonClick(object Sender) {
-			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, HelpContext);
+			Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
 		}
 		/// <summary>
 		/// Shows the picture centred at its own size, or scaled down with its aspect kept when it
@@ -149,12 +149,12 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		public override void Edit() {
 			TPictureEditor PictureEditor = new TPictureEditor(null);
 			try {
-				PictureEditor.GraphicClass = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).ClassType() as TGraphicClass;
+				PictureEditor.GraphicClass = Elrevia.Vcl.TypInfo.Unit.GetTypeData(GetPropType()).ClassType() as TGraphic.MetaTGraphic;
 				PictureEditor.Picture.Graphic = GetObjValue() as TGraphic;
 				if (PictureEditor.Execute()) {
 					// A result of the wrong graphic class is rejected with an exception instead of
 					// being stored; null is allowed and clears the property.
-					if (PictureEditor.Picture.Graphic == null || ((TClass)PictureEditor.GraphicClass).InstanceType().IsInstanceOfType(PictureEditor.Picture.Graphic))
+					if (PictureEditor.Picture.Graphic == null || PictureEditor.GraphicClass.InstanceType().IsInstanceOfType(PictureEditor.Picture.Graphic))
 						SetObjValue(PictureEditor.Picture.Graphic);
 					else
 						throw new System.Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Design.DesignConst.Unit), "Elrevia.Vcl.Design.DesignConst:SInvalidFormat"));
@@ -225,7 +225,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 				switch (Index) {
 						case 0 :
 							{
-								Page = new TTabSheet(Designer.GetRoot());
+								Page = new TTabSheet(Designer.Root);
 								// On failure the half-built sheet is freed so no orphan component
 								// is left in the designer root.
 								try {
@@ -234,10 +234,10 @@ namespace Elrevia.Vcl.Design.StdReg {
 									Page.PageControl = PageControl;
 									// The new page's image index follows its position among the
 									// pages.
-									Page.ImageIndex = Page.PageIndex;
+									Page.ImageIndex = Page.get_PageIndex();
 								}
 								catch {
-									Page.Free();
+									TObjectHelper.Free(Page);
 									throw;
 								}
 								PageControl.ActivePage = Page;
@@ -303,10 +303,10 @@ namespace Elrevia.Vcl.Design.StdReg {
 					case 0 :
 						// New Page is disabled inside an inlined frame, where adding components is
 						// not allowed.
-						AItem.SetEnabled(!IsInInlined());
+						AItem.Enabled = !IsInInlined();
 						break;
 					case 3 :
-						AItem.SetEnabled(this.Component is TTabSheet);
+						AItem.Enabled = this.Component is TTabSheet;
 						break;
 			}
 		}
@@ -384,12 +384,12 @@ namespace Elrevia.Vcl.Design.StdReg {
 				// its image index.
 				I = ToolBar.ButtonCount - 1;
 				if (I >= 0) do
-						if (ToolBar.get_Buttons(I) is TToolButton) {
-							LastButton = ToolBar.get_Buttons(I);
+						if (ToolBar[I] is TToolButton) {
+							LastButton = ToolBar[I];
 							break;
 						}
 						while(!(I-- == 0));
-				Button = new TToolButton(Designer.GetRoot());
+				Button = new TToolButton(Designer.Root);
 				try {
 					Button.Name = Designer.UniqueName(typeof(TToolButton).Name);
 					// Index 1 adds an 8-pixel separator; others add a normal button.
@@ -417,7 +417,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 					Button.Parent = ToolBar;
 				}
 				catch {
-					Button.Free();
+					TObjectHelper.Free(Button);
 					throw;
 				}
 				Designer.SelectComponent(Button);
@@ -425,7 +425,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 			}
 		}
 		public override string GetVerb(int Index) {
-			return Unit.ToolBarVerbs[Index];
+			return Unit.NewToolItemCaptions[Index];
 		}
 		public override int GetVerbCount() {
 			int result = default(int);

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
         public bool Execute() {
             // Copies into the dialog's picture, so the dialog edits a copy rather than the
             // editor's picture.
-            er.a.Assign(eq);
+            er.Picture.Assign(eq);
 
             Elrevia.Vcl.ExtDlgs.TOpenPictureDialog openDialog = er.OpenDialog;
             // Open and save dialogs get the same option flags; the two help contexts differ, 27000
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
             if (accepted) {
                 // Copies the edited picture back, so the dialog keeps its own instance for the
                 // next call.
-                eq.Assign(er.a);
+                eq.Assign(er.Picture);
             }
             return accepted;
         }

@@ -24,9 +24,9 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public override void GetValues(TGetStrProc Proc)
 		{
-			for (int I = 0, Count = TComponentHelper.get_ComponentCount((this.Designer as IDesigner60).GetRoot()); I < Count; I++)
+			for (int I = 0, Count = TComponentHelper.get_ComponentCount((this.Designer as IDesigner60).Root); I < Count; I++)
 			{
-				Component C = TComponentHelper.get_Components((this.Designer as IDesigner60).GetRoot(), I);
+				Component C = TComponentHelper.get_Components((this.Designer as IDesigner60).Root, I);
 				// Unnamed sheets are skipped because the value list holds names, and a blank entry
 				// could not be resolved back to a component.
 				if (!string.IsNullOrEmpty(TComponentHelper.get_Name(C)) && C is TTabSheet && System.Object.Equals((C as TTabSheet).PageControl, this.GetComponent(0))) Proc(TComponentHelper.get_Name(C));
@@ -185,7 +185,7 @@ namespace Elrevia.Vcl.Design.StdReg
 					Categories.Sorted = true;
 					for (I = 0; I <= A.ActionList.ActionCount - 1; I++)
 					{
-						if (!string.IsNullOrEmpty(A.ActionList.get_Actions(I).Category)) Categories.Add(A.ActionList.get_Actions(I).Category);
+						if (!string.IsNullOrEmpty(A.ActionList[I].Category)) Categories.Add(A.ActionList[I].Category);
 					}
 					// The "none" entry always comes first, ahead of the sorted categories.
 					Proc(Elrevia.Delphi.Units.System.LoadResourceString(typeof(DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:SActionCategoryNone"));
@@ -248,13 +248,13 @@ namespace Elrevia.Vcl.Design.StdReg
 		{
 			return (GetImageListAt(0));
 		}
-		protected internal void ListMeasureWidth(String Value, TCanvas ACanvas, ref int AWidth)
+		public void ListMeasureWidth(String Value, TCanvas ACanvas, ref int AWidth)
 		{
 			// Thumbnails are capped at 64 pixels plus 4 of padding. For example, a 100-pixel-wide
 			// list adds 68 to the width.
 			if (ImageList != null) AWidth = AWidth + (Math.Unit.Min(ImageList.Width, 64) + 4);
 		}
-		protected internal void ListMeasureHeight(String Value, TCanvas ACanvas, ref int AHeight)
+		public void ListMeasureHeight(String Value, TCanvas ACanvas, ref int AHeight)
 		{
 			if (ImageList != null) AHeight = Math.Unit.Max(AHeight, Math.Unit.Min(ImageList.Height, 64) + 4);
 		}
@@ -339,7 +339,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			Component ParentComponent;
             System.Reflection.MemberInfo PropInfo;
 			TCustomImageList Result = null;
-			ParentComponent = (Elrevia.Delphi.Units.System.GetHelperInstance((Component)(object)this.GetComponent(0), typeof(TComponentHelper)) as TComponentHelperInstance).GetParentComponent();
+			ParentComponent = TComponentHelper.GetParentComponent((Component)(object)this.GetComponent(0));
 			if (ParentComponent != null)
 			{
 				PropInfo = TypInfo.Unit.GetPropInfo(((object)ParentComponent).GetType(), FParentImageListPropName);
