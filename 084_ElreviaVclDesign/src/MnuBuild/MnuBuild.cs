@@ -7,22 +7,16 @@ using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Consts;
 using Elrevia.Vcl.Controls;
 using Elrevia.Vcl.ComCtrls;
-using Elrevia.Vcl.Design.ClxDsnConst;
 using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Design.DesignEditors;
 using Elrevia.Vcl.Design.DesignWindows;
 using Elrevia.Vcl.Design.Events;
-using Elrevia.Vcl.Design.ObjectInspector;
-using Elrevia.Vcl.Design.ToolIntf;
 using Elrevia.Vcl.Design.VCLEditors;
-using Elrevia.Vcl.Design.ActnMan;
-using Elrevia.Vcl.Design.CStrings;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Graphics;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.Menus;
 using Elrevia.Vcl.ActnList;
-using Elrevia.Vcl.HSysUtils;
 using Elrevia.Vcl.MaskUtils;
 using Elrevia.Vcl.SysUtils;
 using Elrevia.Vcl.TypInfo;
@@ -33,7 +27,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassInfo
+    public partial class MenuBuilderClass : Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310
     {
       /// <summary>
       /// Class metadata for the menu builder window. Its parent is the design window's class info,
@@ -42,7 +36,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuBuilderClass()
       {
         FInstanceTypeHandle = typeof(TMenuBuilder).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.DesignWindowClassInfo.InstanceClass;
+        FClassParent = Elrevia.Vcl.Design.DesignWindows.TDesignWindow.__ne082d2a01f6ee9d69a09e310.__nb235c1e93c71e7796b98d39c;
       }
 
       /// <summary>
@@ -55,7 +49,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMenuBuilder).TypeHandle);
       }
 
-      public override object CreateInstance(Component AOwner)
+      public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         return new TMenuBuilder(AOwner);
       }
@@ -63,7 +57,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       /// <summary>
       /// Forwards the form creation options unchanged to the builder's matching constructor.
       /// </summary>
-      public override object CreateInstanceWithOptions(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags Flags)
+      public override object __n031d950c2947446590b0e203(Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va Flags)
       {
         return new TMenuBuilder(AOwner, Dummy, Flags);
       }
@@ -74,7 +68,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuWinClass : Elrevia.Vcl.Controls.TCustomControl.CustomControlClassInfo
+    public partial class MenuWinClass : Elrevia.Vcl.Controls.TCustomControl.hd
     {
       /// <summary>
       /// Class metadata for TMenuWin, parented to TCustomControl's class info to match its base
@@ -83,7 +77,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuWinClass()
       {
         FInstanceTypeHandle = typeof(TMenuWin).TypeHandle;
-        FClassParent = Elrevia.Vcl.Controls.TCustomControl.CustomControlClassInfo.InstanceClass;
+        FClassParent = Elrevia.Vcl.Controls.TCustomControl.hd.cme;
       }
 
       /// <summary>
@@ -98,7 +92,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       /// <summary>
       /// There is only an owner-based factory; controls here take no form creation flags.
       /// </summary>
-      public override object CreateInstance(Component AOwner)
+      public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         return new TMenuWin(AOwner);
       }
@@ -109,7 +103,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuItemWinClass : Elrevia.Vcl.Controls.TCustomControl.CustomControlClassInfo
+    public partial class MenuItemWinClass : Elrevia.Vcl.Controls.TCustomControl.hd
     {
       /// <summary>
       /// Class metadata for TMenuItemWin, parented to TCustomControl's class info.
@@ -117,7 +111,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuItemWinClass()
       {
         FInstanceTypeHandle = typeof(TMenuItemWin).TypeHandle;
-        FClassParent = Elrevia.Vcl.Controls.TCustomControl.CustomControlClassInfo.InstanceClass;
+        FClassParent = Elrevia.Vcl.Controls.TCustomControl.hd.cme;
       }
 
       /// <summary>
@@ -129,7 +123,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMenuItemWin).TypeHandle);
       }
 
-      public override object CreateInstance(Component AOwner)
+      public override object __n44d8890f883820620ec58307(Component AOwner)
       {
         return new TMenuItemWin(AOwner);
       }
@@ -140,7 +134,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
   {
     [System.Runtime.InteropServices.ComVisible(false)]
     [System.CLSCompliant(false)]
-    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassInfo
+    public partial class MenuItemPropertyEditorClass : Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d
     {
       /// <summary>
       /// Class metadata for the menu item property editor, parented to TPropertyEditor's class
@@ -149,7 +143,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       public MenuItemPropertyEditorClass()
       {
         FInstanceTypeHandle = typeof(TMenuItemProperty).TypeHandle;
-        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.PropertyEditorClassInfo.InstanceClass;
+        FClassParent = Elrevia.Vcl.Design.DesignEditors.TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
       }
 
       /// <summary>
@@ -158,7 +152,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       /// </summary>
       static MenuItemPropertyEditorClass()
       {
-        InstanceClass = new TMenuItemProperty.MenuItemPropertyEditorClass();
+        ez = new TMenuItemProperty.MenuItemPropertyEditorClass();
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMenuItemProperty).TypeHandle);
       }
 
@@ -166,7 +160,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
       /// Property editors are created from a designer and a property count, not from an owner
       /// component.
       /// </summary>
-      public override object CreateInstance([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount)
+      public override object __n44d8890f883820620ec58307([System.Runtime.InteropServices.In] Elrevia.Vcl.Design.DesignIntf.IDesigner ADesigner, int APropCount)
       {
         return new TMenuItemProperty(ADesigner, APropCount);
       }

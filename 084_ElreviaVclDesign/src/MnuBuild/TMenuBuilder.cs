@@ -318,7 +318,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			return Result;
 		}
 
-		[Elrevia.Delphi.MessageMethod(Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
+		[Elrevia.Delphi.MessageMethod((int)Elrevia.Vcl.Messages.Unit.WM_WININICHANGE)]
 		public virtual void WMWinIniChange(ref Elrevia.Vcl.Messages.TMessage Message)
 		{
 		}
@@ -371,14 +371,14 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			}
 		}
 
-		protected internal override void ActiveChanged()
+		protected override void ActiveChanged()
 		{
 			Unit.ReportFailure("ActiveChanged");
 			if (ActiveControl is TMenuItemWin)
 				NewPopup(ActiveControl.Parent as TMenuWin, ActiveControl as TMenuItemWin);
 		}
 
-		protected internal override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
+		protected override void Notification(System.ComponentModel.Component AComponent, Elrevia.Vcl.Classes.TOperation Operation)
 		{
 			// When the work menu or root pane is freed, the reference to it must be cleared so
 			// that it is not used afterwards.
@@ -1091,7 +1091,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 		}
 
 		public TMenuBuilder(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, 
-			[In] [DefaultParameterValue(default(Elrevia.Vcl.Forms.FormCreateFlags))] Elrevia.Vcl.Forms.FormCreateFlags AFormState)
+			[In] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AFormState)
 			: base(AOwner, Dummy, AFormState)
 		{
 		}

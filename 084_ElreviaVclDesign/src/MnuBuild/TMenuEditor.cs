@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
     using Elrevia.Vcl.Design.DesignEditors;
     using Elrevia.Vcl.Design.DesignIntf;
 
-    public class TMenuEditor : TComponentEditor
+    public partial class TMenuEditor : TComponentEditor
     {
         /// <summary>
         /// Subscribes to designer deactivation if that event exists, so the open editor redraws

@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
     using Elrevia.Vcl.Design.DesignIntf;
     using Elrevia.Vcl.Menus;
 
-    public class TMenuItemProperty : TPropertyEditor
+    public partial class TMenuItemProperty : TPropertyEditor
     {
         public TMenuItemProperty([In] IDesigner ADesigner, int APropCount)
             : base(ADesigner, APropCount)

@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
     /// One small window per menu entry; it paints the caption, shortcut, check or radio mark,
     /// submenu arrow or separator for the item it holds.
     /// </summary>
-    public class TMenuItemWin : TCustomControl
+    public partial class TMenuItemWin : TCustomControl
     {
         /// <summary>
         /// Zero means not measured yet, so GetCaptionExtent measures on first read; a measured
@@ -377,7 +377,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
             }
         }
 
-        protected internal override void Paint()
+        protected override void Paint()
         {
             TColor textColor;
             if (MenuItem != null)
@@ -439,7 +439,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
             Message.Result = 135;
         }
 
-        protected internal override void Notification(Component AComponent, TOperation Operation)
+        protected override void Notification(Component AComponent, TOperation Operation)
         {
             // Drops the reference when the watched item is freed elsewhere, so it is never freed
             // twice.
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
         /// Guarded by Disposed_, so a second call does nothing. Only an unparented item without bit
         /// 8 in its component state is freed here; others belong to their menu.
         /// </summary>
-        public override void Destroy()
+        public override void Dispose()
         {
             object oldItem;
             if (!(Disposed_)) {
@@ -500,7 +500,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                     Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref oldItem);
                     OwnedMenuItem = (TMenuItem) oldItem;
                 }
-                base.Destroy();
+                base.Dispose();
                 Disposed_ = true;
             }
         }

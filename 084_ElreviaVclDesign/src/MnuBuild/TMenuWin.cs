@@ -563,7 +563,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			return Result;
 		}
 
-		protected internal override void FocusChanged(TWinControl NewFocusControl)
+		protected override void FocusChanged(TWinControl NewFocusControl)
 		{
 			// Only focus moving to this window's own panels triggers the selection and inspector
 			// update.
@@ -572,7 +572,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			base.FocusChanged(NewFocusControl);
 		}
 
-		protected internal override void Paint()
+		protected override void Paint()
 		{
 			if (!TreatAsMenuBar())
 			{
@@ -610,7 +610,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			return Equals(Unit.MenuEditor.RootWindow, this) && Unit.MenuEditor.MainMenu;
 		}
 
-		protected internal override void Notification(global::System.ComponentModel.Component AComponent, TOperation Operation)
+		protected override void Notification(global::System.ComponentModel.Component AComponent, TOperation Operation)
 		{
 			// When the edited menu item is freed elsewhere, the window drops its reference so it
 			// does not keep a dangling item.
@@ -619,7 +619,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			base.Notification(AComponent, Operation);
 		}
 
-		public override void CreateParams(ref TCreateParams Params)
+		protected override void CreateParams(ref TCreateParams Params)
 		{
 			base.CreateParams(ref Params);
 			// The inherited style is replaced, not extended. The window is always a plain clipping
