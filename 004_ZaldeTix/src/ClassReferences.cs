@@ -124,4 +124,44 @@ namespace ZaldeTix
             }
         }
     }
+    partial class TDBXCommandHandler
+    {
+        public class aq : ClassReference
+        {
+            public aq()
+            {
+                FInstanceTypeHandle = typeof(TDBXCommandHandler).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDBXMessage
+    {
+        public class au : ClassReference
+        {
+            public au()
+            {
+                FInstanceTypeHandle = typeof(TDBXMessage).TypeHandle;
+            }
+        }
+    }
+    partial class TDBXDatasnapDriver
+    {
+        /// <summary>The driver's class reference, which the DbxDatasnap unit registers under
+        /// "Datasnap".</summary>
+        public class ak : TDBXDriver.MetaClass
+        {
+            public static readonly ak el = new ak();
+
+            public ak()
+            {
+                FInstanceTypeHandle = typeof(TDBXDatasnapDriver).TypeHandle;
+            }
+
+            public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+            {
+                return new TDBXDatasnapDriver(DriverDef, null);
+            }
+        }
+    }
 }

@@ -112,25 +112,25 @@ namespace ZaldeTix
 		/// TDBXCommand::FetchRows setting
 		/// </summary>
 		/// <param name="RowSetSize">Requested number of rows to be fetched in a block</param>
-		protected internal override void SetRowSetSize(long RowSetSize)  /* System.Void; */
+		protected override void SetRowSetSize(long RowSetSize)  /* System.Void; */
 		{
-			SystemUnit.Assert(false, "Not Implemented yet");
+			System.Diagnostics.Debug.Assert(false, "Not Implemented yet");
 		}
 
-		protected internal override void SetMaxBlobSize(long MaxBlobSize)  /* System.Void; */
+		protected override void SetMaxBlobSize(long MaxBlobSize)  /* System.Void; */
 		{
 		}
 
 		/// <summary>
 		/// Get the number of rows affected the most recent command execute
 		/// </summary>
-		protected internal override long GetRowsAffected()  /* System.Int64;*/
+		protected override long GetRowsAffected()  /* System.Int64;*/
 		{
 			long longRet = default(long);
 			longRet = FRowsAffected;
 			return longRet;
 		}
-		protected internal override TDBXRow CreateParameterRow()  /* ZaldeTix.TDBXRow;*/
+		protected override TDBXRow CreateParameterRow()  /* ZaldeTix.TDBXRow;*/
 		{
 			TDBXRow tdbxRowRet = default(TDBXRow);
 			if (FDbxParameterBuffer == null)
@@ -147,30 +147,30 @@ namespace ZaldeTix
 			FDbxParameterBuffer.CommandHandle[0] = FCommandHandle;
 			if (FDBXActiveTableReaderList != null)
 			{
-				SystemUnit.Assert(false, "Assertion failure");
+				System.Diagnostics.Debug.Assert(false, "Assertion failure");
 			}
 			FDBXActiveTableReaderList = new TDBXActiveTableReaderList();
 			FParameterRow = new TDBXClientParameterRow(FDBXContext, FCommandHandle, this, FDbxReader, FDbxWriter, FDbxParameterBuffer);
 			tdbxRowRet = FParameterRow;
 			return tdbxRowRet;
 		}
-		protected internal override TDBXReader DerivedExecuteQuery()  /* ZaldeTix.TDBXReader;*/
+		protected override TDBXReader DerivedExecuteQuery()  /* ZaldeTix.TDBXReader;*/
 		{
 			TDBXReader dataReader = default(TDBXReader);
 			dataReader = Execute();
 			// When the last parameter is the return parameter, the returned reader is also stored
 			// in it, without passing ownership.
-			if ((dataReader != null) && (FParameters != null) && (FParameters.Count > 0) && (FParameters.get_Parameter(FParameters.Count - 1).ParameterDirection == (int)TDBXParameterDirections.ReturnParameter))
+			if ((dataReader != null) && (FParameters != null) && (FParameters.Count > 0) && (FParameters[FParameters.Count - 1].ParameterDirection == (int)TDBXParameterDirections.ReturnParameter))
 			{
-				FParameters.get_Parameter(FParameters.Count - 1).Value.SetDBXReader(dataReader, false);
+				FParameters[FParameters.Count - 1].Value.SetDBXReader(dataReader, false);
 			}
 			return dataReader;
 		}
-		protected internal override void DerivedExecuteUpdate()  /* System.Void; */
+		protected override void DerivedExecuteUpdate()  /* System.Void; */
 		{
 			Execute();
 		}
-		protected internal override void DerivedPrepare()  /* System.Void; */
+		protected override void DerivedPrepare()  /* System.Void; */
 		{
 			TDBXPrepareMessage Message = default(TDBXPrepareMessage);
 			int ordinal = default(int);
@@ -185,9 +185,9 @@ namespace ZaldeTix
 			// Parameters are bound to this command up to the first null entry.
 			for (ordinal = 0; ordinal < FParameters.Count; ++ordinal)
 			{
-				if (FParameters.get_Parameter(ordinal) != null)
+				if (FParameters[ordinal] != null)
 				{
-					FParameters.get_Parameter(ordinal).ConnectionHandler = this;
+					FParameters[ordinal].ConnectionHandler = this;
 				}
 				else
 				{
@@ -203,13 +203,13 @@ namespace ZaldeTix
 			// than cleared.
 			FParameterTypeChange = Message.ParameterTypeChanged;
 		}
-		protected internal override void DerivedOpen()  /* System.Void; */
+		protected override void DerivedOpen()  /* System.Void; */
 		{
 			// -1 means no server-side command exists yet; close and next-result skip the server
 			// call for it.
 			FCommandHandle = -1;
 		}
-		protected internal override void DerivedClose()  /* System.Void; */
+		protected override void DerivedClose()  /* System.Void; */
 		{
 			if ((FDbxWriter != null) && (FCommandHandle >= 0))
 			{
@@ -227,7 +227,7 @@ namespace ZaldeTix
 			SysUtils.FreeAndNil(ref dbxactiveTableReaderList);
 			FDBXActiveTableReaderList = dbxactiveTableReaderList as TDBXActiveTableReaderList;
 		}
-		protected internal override TDBXReader DerivedGetNextReader()  /* ZaldeTix.TDBXReader;*/
+		protected override TDBXReader DerivedGetNextReader()  /* ZaldeTix.TDBXReader;*/
 		{
 			TDBXNextResultMessage hlNextResultMsg = default(TDBXNextResultMessage);
 			TDBXReader hlReader = default(TDBXReader);
@@ -248,7 +248,7 @@ namespace ZaldeTix
 			}
 			return hlReader;
 		}
-		protected internal override void DerivedClearParameters()  /* System.Void; */
+		protected override void DerivedClearParameters()  /* System.Void; */
 		{
 			int[] tempStorage = default(int[]);
 
@@ -264,7 +264,7 @@ namespace ZaldeTix
 				FDBXActiveTableReaderList.CloseAllActiveTableReaders();
 			}
 		}
-		protected internal override void SetText(string Value)  /* System.Void; */
+		protected override void SetText(string Value)  /* System.Void; */
 		{
 			int pos = default(int);
 
@@ -285,7 +285,7 @@ namespace ZaldeTix
 		/// Destroy TDBXClientCommand class object
 		/// </summary>
 		[TIdentifier("Destroy")]
-		public override void Destroy()  /* override. */
+		public override void Dispose()  /* override. */
 		{
 			if (!Disposed_)
 			{
@@ -300,7 +300,7 @@ namespace ZaldeTix
 				object hlDBXActiveTableReaderList = FDBXActiveTableReaderList;
 				SysUtils.FreeAndNil(ref hlDBXActiveTableReaderList);
 				FDBXActiveTableReaderList = hlDBXActiveTableReaderList as TDBXActiveTableReaderList;
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}

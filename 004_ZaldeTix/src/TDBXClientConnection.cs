@@ -32,7 +32,7 @@ namespace ZaldeTix
     /// Holds "name=value" pairs, one per property already fetched, so each name costs at most one
     /// round trip.
     /// </summary>
-    internal Elrevia.Vcl.TStringList FVendorProps;
+    internal TStringList FVendorProps;
   #endregion
   #region Methods
 
@@ -49,7 +49,7 @@ namespace ZaldeTix
     /// after DbxTxBegin, so it must be copied into the new transaction before another begin reuses
     /// the message.
     /// </summary>
-    protected internal override TDBXTransaction CreateAndBeginTransaction(
+    protected override TDBXTransaction CreateAndBeginTransaction(
       [In] int Isolation)
     {
       TDBXTxBeginMessage msg;
@@ -65,7 +65,7 @@ namespace ZaldeTix
     /// The cast assumes the transaction was created by this connection, since only
     /// TDBXClientTransaction carries the server handle.
     /// </summary>
-    protected internal override void Commit([In] TDBXTransaction InTransaction)
+    protected override void Commit([In] TDBXTransaction InTransaction)
     {
       TDBXTxEndMessage msg;
       msg = FDBXConHandler.TxEndMessage;
@@ -75,7 +75,7 @@ namespace ZaldeTix
       FDBXConHandler.DbxTxEnd(msg);
     }
 
-    protected internal override void Rollback([In] TDBXTransaction InTransaction)
+    protected override void Rollback([In] TDBXTransaction InTransaction)
     {
       TDBXTxEndMessage msg;
       msg = FDBXConHandler.TxEndMessage;
@@ -85,7 +85,7 @@ namespace ZaldeTix
       FDBXConHandler.DbxTxEnd(msg);
     }
 
-    protected internal override void SetTraceInfoEvent(
+    protected override void SetTraceInfoEvent(
       [In] TDBXTraceEvent TraceInfoEvent)
     {
       base.SetTraceInfoEvent(TraceInfoEvent);
@@ -96,7 +96,7 @@ namespace ZaldeTix
     /// property, then reads the session handle, product name and optional protocol version. On any
     /// failure, Close undoes whatever part was opened.
     /// </summary>
-    protected internal override void DerivedOpen()
+    protected override void DerivedOpen()
     {
       bool Completed = false;
 
@@ -195,15 +195,15 @@ namespace ZaldeTix
       }
     }
 
-    protected internal override void DerivedGetCommandTypes([In]
-      Elrevia.Vcl.TStrings List)
+    protected override void DerivedGetCommandTypes([In]
+      TStrings List)
     {
       // This is the only command type this driver reports.
       List.Add("DataSnap.ServerMethod");
     }
 
-    protected internal override void DerivedGetCommands(
-      [In] string CommandType, [In] Elrevia.Vcl.TStrings List)
+    protected override void DerivedGetCommands(
+      [In] string CommandType, [In] TStrings List)
     {
       int Ordinal;
       TDBXCommand Command;
@@ -223,7 +223,7 @@ namespace ZaldeTix
           Ordinal = ((TDBXValueList)(Reader)).GetOrdinal("MethodAlias");
           while (Reader.Next())
           {
-            List.Add((Reader.get_Value(Ordinal)).GetWideString());
+            List.Add((Reader[Ordinal]).GetWideString());
           }
         }
         finally
@@ -242,7 +242,7 @@ namespace ZaldeTix
     /// Attempts a polite disconnect only while a session handle is held. Write and flush errors are
     /// swallowed, so local cleanup always runs even if the server or channel is already gone.
     /// </summary>
-    protected internal override void DerivedClose()
+    protected override void DerivedClose()
     {
       if (this.FConnectionHandle >= 0)
       {
@@ -278,7 +278,7 @@ namespace ZaldeTix
       }
     }
 
-    protected internal override String GetProductName()
+    protected override String GetProductName()
     {
       String result;
       result = FProductName;
@@ -287,13 +287,13 @@ namespace ZaldeTix
 
     public TDBXClientConnection(TDBXConnectionBuilder ConnectionBuilder) : base(ConnectionBuilder)
     {
-      FVendorProps = new Elrevia.Vcl.TStringList();
+      FVendorProps = new TStringList();
       // -1 means not connected; it stops DerivedClose from sending a disconnect before any open.
       this.FConnectionHandle = -1;
     }
 
     [Elrevia.Delphi.TIdentifierAttribute("Destroy")]
-    public override void Destroy()
+    public override void Dispose()
     {
       // Guarded so that repeated Destroy calls free the property cache only once.
       if (!this.Disposed_)
@@ -301,9 +301,9 @@ namespace ZaldeTix
         {
           object __tmp0_ = FVendorProps;
           SysUtils.FreeAndNil(ref __tmp0_);
-          FVendorProps = __tmp0_ as Elrevia.Vcl.TStringList;
+          FVendorProps = __tmp0_ as TStringList;
         }
-        base.Destroy();
+        base.Dispose();
         Disposed_ = true;
       }
     }

@@ -15,10 +15,10 @@ namespace ZaldeTix
 			TDBXCommand Result = new TDBXClientCommand(DbxContext, conn, conn.FConnectionHandle, conn.FDbxReader, conn.FDbxWriter);
 			return Result;
 		}
-		protected internal override void Close()
+		protected override void Close()
 		{
 		}
-		protected internal override TDBXConnection CreateConnection(TDBXConnectionBuilder ConnectionBuilder)
+		protected override TDBXConnection CreateConnection(TDBXConnectionBuilder ConnectionBuilder)
 		{
 			var conn = new TDBXClientConnection(ConnectionBuilder);
 			conn.FDriver = this;
@@ -69,11 +69,11 @@ namespace ZaldeTix
 			}
 		}
 		[TIdentifierAttribute("Destroy")]
-		public override void Destroy()
+		public override void Dispose()
 		{
 			if (!Disposed_)
 			{
-				base.Destroy();
+				base.Dispose();
 				Disposed_ = true;
 			}
 		}

@@ -38,7 +38,7 @@ namespace ZaldeTix
 		/// before the next command execution
 		/// </summary>
 		/// <param name="ValueType">The new parameter value type</param>
-		protected internal override void SetValueType(TDBXValueType ValueType)  /* override. System.Void; */
+		protected override void SetValueType(TDBXValueType ValueType)  /* override. System.Void; */
 		{
 			// Only the flag is set; the server is told of the type change on the next prepare or
 			// execute.
@@ -48,7 +48,7 @@ namespace ZaldeTix
 		/// Value being written is not set (value type has been changed but not the value)
 		/// </summary>
 		/// <param name="Value">The parameter value being written</param>
-		protected internal override void ValueNotSet(TDBXWritableValue Value)  /* override */
+		protected override void ValueNotSet(TDBXWritableValue Value)  /* override */
 		{
 			// Output and return values may be left unset and are sent as null; an unset input
 			// value raises an error naming its ordinal.

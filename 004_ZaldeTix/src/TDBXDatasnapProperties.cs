@@ -21,19 +21,19 @@ namespace ZaldeTix
 
         private string GetHostName()
         {
-            string text1 = base.get_Values("HostName");
+            string text1 = base["HostName"];
             return text1;
         }
 
         private string GetPassword()
         {
-            string text1 = base.get_Values("Password");
+            string text1 = base["Password"];
             return text1;
         }
 
         private string GetUserName()
         {
-            string text1 = base.get_Values("User_Name");
+            string text1 = base["User_Name"];
             return text1;
         }
 
@@ -41,56 +41,56 @@ namespace ZaldeTix
         {
             // StrToIntDef returns 0xd3 (211) for an absent or non-numeric Port, matching the "211"
             // written by Init and the DefaultValue on the property.
-            int num1 = SysUtils.StrToIntDef(base.get_Values("Port"), 0xd3);
+            int num1 = SysUtils.StrToIntDef(base["Port"], 0xd3);
             return num1;
         }
 
         private int GetBufferKBSize()
         {
             // Missing or non-numeric text gives 0x20, i.e. 32 KB.
-            int num1 = SysUtils.StrToIntDef(base.get_Values("BufferKBSize"), 0x20);
+            int num1 = SysUtils.StrToIntDef(base["BufferKBSize"], 0x20);
             return num1;
         }
 
         private string GetServerConnection()
         {
-            string text1 = base.get_Values("ServerConnection");
+            string text1 = base["ServerConnection"];
             return text1;
         }
 
         private string GetCommunicationProtocol()
         {
-            string text1 = base.get_Values("CommunicationProtocol");
+            string text1 = base["CommunicationProtocol"];
             return text1;
         }
 
         private string GetURLPath()
         {
-            string text1 = base.get_Values("URLPath");
+            string text1 = base["URLPath"];
             return text1;
         }
 
         private string GetDSAuthenticationUser()
         {
-            string text1 = base.get_Values("DSAuthenticationUser");
+            string text1 = base["DSAuthenticationUser"];
             return text1;
         }
 
         private string GetDSAuthenticationPassword()
         {
-            string text1 = base.get_Values("DSAuthenticationPassword");
+            string text1 = base["DSAuthenticationPassword"];
             return text1;
         }
 
         private string GetConnectTimeout()
         {
-            string text1 = base.get_Values("ConnectTimeout");
+            string text1 = base["ConnectTimeout"];
             return text1;
         }
 
         private string GetCommunicationTimeout()
         {
-            string text1 = base.get_Values("CommunicationTimeout");
+            string text1 = base["CommunicationTimeout"];
             return text1;
         }
 
@@ -103,7 +103,7 @@ namespace ZaldeTix
         {
             this.FFilters.Free();
             TTransportFilterCollection collection2;
-            string text1 = base.get_Values("Filters");
+            string text1 = base["Filters"];
             if (Elrevia.Delphi.Units.System._string_compare(text1, SysUtils.EmptyStr) != 0)
             {
                 // A non-empty value is parsed as JSON; an empty one yields an empty collection
@@ -116,106 +116,106 @@ namespace ZaldeTix
             }
             // Hooking OnChange keeps the stored JSON in step with edits made to the returned
             // collection.
-            this.FFilters.OnChange = new TNotifyEvent(this.OnFiltersChange);
+            this.FFilters.set_OnChange(new Elrevia.Vcl.Classes.TNotifyEvent(this.OnFiltersChange));
             collection2 = this.FFilters;
             return collection2;
         }
 
         private string GetDatasnapContext()
         {
-            string text1 = base.get_Values("DatasnapContext");
+            string text1 = base["DatasnapContext"];
             return text1;
         }
 
         private string GetDSAuthenticationScheme()
         {
-            string text1 = base.get_Values("DSAuthenticationScheme");
+            string text1 = base["DSAuthenticationScheme"];
             return text1;
         }
 
         private string GetDSProxyHost()
         {
-            string text1 = base.get_Values("DSProxyHost");
+            string text1 = base["DSProxyHost"];
             return text1;
         }
 
         private int GetDSProxyPort()
         {
             // Missing or non-numeric text gives 0x22b8, i.e. 8888.
-            int num1 = SysUtils.StrToIntDef(base.get_Values("DSProxyPort"), 0x22b8);
+            int num1 = SysUtils.StrToIntDef(base["DSProxyPort"], 0x22b8);
             return num1;
         }
 
         private string GetDSProxyUsername()
         {
-            string text1 = base.get_Values("DSProxyUsername");
+            string text1 = base["DSProxyUsername"];
             return text1;
         }
 
         private string GetDSProxyPassword()
         {
-            string text1 = base.get_Values("DSProxyPassword");
+            string text1 = base["DSProxyPassword"];
             return text1;
         }
 
         private void SetPort([In] int Value)
         {
-            base.set_Values("Port", SysUtils.IntToStr(Value));
+            base["Port"] = SysUtils.IntToStr(Value);
         }
 
         private void SetHostName([In] string Value)
         {
-            base.set_Values("HostName", Value);
+            base["HostName"] = Value;
         }
 
         private void SetPassword([In] string Value)
         {
-            base.set_Values("Password", Value);
+            base["Password"] = Value;
         }
 
         private void SetUserName([In] string Value)
         {
-            base.set_Values("User_Name", Value);
+            base["User_Name"] = Value;
         }
 
         private void SetBufferKBSize([In] int Value)
         {
-            base.set_Values("BufferKBSize", SysUtils.IntToStr(Value));
+            base["BufferKBSize"] = SysUtils.IntToStr(Value);
         }
 
         private void SetServerConnection([In] string Value)
         {
-            base.set_Values("ServerConnection", Value);
+            base["ServerConnection"] = Value;
         }
 
         private void SetCommunicationProtocol([In] string Value)
         {
-            base.set_Values("CommunicationProtocol", Value);
+            base["CommunicationProtocol"] = Value;
         }
 
         private void SetURLPath([In] string Value)
         {
-            base.set_Values("URLPath", Value);
+            base["URLPath"] = Value;
         }
 
         private void SetDSAuthenticationUser([In] string Value)
         {
-            base.set_Values("DSAuthenticationUser", Value);
+            base["DSAuthenticationUser"] = Value;
         }
 
         private void SetDSAuthenticationPassword([In] string Value)
         {
-            base.set_Values("DSAuthenticationPassword", Value);
+            base["DSAuthenticationPassword"] = Value;
         }
 
         private void SetConnectTimeout([In] string Value)
         {
-            base.set_Values("ConnectTimeout", Value);
+            base["ConnectTimeout"] = Value;
         }
 
         private void SetCommunicationTimeout([In] string Value)
         {
-            base.set_Values("CommunicationTimeout", Value);
+            base["CommunicationTimeout"] = Value;
         }
 
         /// <summary>
@@ -228,42 +228,42 @@ namespace ZaldeTix
             this.FFilters = Value;
             if (Value != null)
             {
-                base.set_Values("Filters", Value.ToJSON());
+                base["Filters"] = Value.ToJSON();
             }
             else
             {
-                base.set_Values("Filters", SysUtils.EmptyStr);
+                base["Filters"] = SysUtils.EmptyStr;
             }
         }
 
         private void SetDatasnapContext([In] string Value)
         {
-            base.set_Values("DatasnapContext", Value);
+            base["DatasnapContext"] = Value;
         }
 
         private void SetDSAuthenticationScheme([In] string Value)
         {
-            base.set_Values("DSAuthenticationScheme", Value);
+            base["DSAuthenticationScheme"] = Value;
         }
 
         private void SetDSProxyHost([In] string Value)
         {
-            base.set_Values("DSProxyHost", Value);
+            base["DSProxyHost"] = Value;
         }
 
         private void SetDSProxyPort([In] int Value)
         {
-            base.set_Values("DSProxyPort", SysUtils.IntToStr(Value));
+            base["DSProxyPort"] = SysUtils.IntToStr(Value);
         }
 
         private void SetDSProxyUsername([In] string Value)
         {
-            base.set_Values("DSProxyUsername", Value);
+            base["DSProxyUsername"] = Value;
         }
 
         private void SetDSProxyPassword([In] string Value)
         {
-            base.set_Values("DSProxyPassword", Value);
+            base["DSProxyPassword"] = Value;
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace ZaldeTix
         /// </summary>
         private void OnFiltersChange(object source)
         {
-            base.set_Values("Filters", this.FFilters.ToJSON());
+            base["Filters"] = this.FFilters.ToJSON();
         }
 
         /// <summary>
@@ -281,12 +281,12 @@ namespace ZaldeTix
         /// </summary>
         protected internal virtual void Init()
         {
-            base.set_Values("DriverUnit", "DbxDatasnap");
-            base.set_Values("HostName", "localhost");
-            base.set_Values("Port", "211");
-            base.set_Values("CommunicationProtocol", "tcp/ip");
-            base.set_Values("Filters", SysUtils.EmptyStr);
-            base.set_Values("DatasnapContext", "datasnap/");
+            base["DriverUnit"] = "DbxDatasnap";
+            base["HostName"] = "localhost";
+            base["Port"] = "211";
+            base["CommunicationProtocol"] = "tcp/ip";
+            base["Filters"] = SysUtils.EmptyStr;
+            base["DatasnapContext"] = "datasnap/";
         }
 
         public TDBXDatasnapProperties(TDBXContext DBXContext) : base(DBXContext)
@@ -300,7 +300,7 @@ namespace ZaldeTix
         }
 
         [Elrevia.Delphi.TIdentifier("Destroy")]
-        public override void Destroy()
+        public override void Dispose()
         {
             // Clearing before Free empties the filter list before the collection itself is
             // released; Disposed_ stops a second pass.
@@ -311,7 +311,7 @@ namespace ZaldeTix
                     this.FFilters.Clear();
                     this.FFilters.Free();
                 }
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }

@@ -96,7 +96,7 @@ namespace ZaldeTix
             else
             {
                 IsNull = (LongBool) 0;
-                TDBXValue value1 = this.FDbxClientReader.get_Value(Ordinal);
+                TDBXValue value1 = this.FDbxClientReader[Ordinal];
                 // Data type 4 is read as a boolean and written as two bytes, all 0xff for true and
                 // 0 for false, i.e. -1 or 0 as a 16-bit value. Value needs at least Offset + 2
                 // bytes.
@@ -130,7 +130,7 @@ namespace ZaldeTix
             else
             {
                 IsNull = (LongBool) 0;
-                TDBXValue value1 = this.FDbxClientReader.get_Value(Ordinal);
+                TDBXValue value1 = this.FDbxClientReader[Ordinal];
                 if (value1.ValueType.DataType == 4)
                 {
                     if (this.FDbxRowBuffer.ReadBoolean())
@@ -182,7 +182,7 @@ namespace ZaldeTix
         public override void GetDouble(int Ordinal, [In] byte[] Value, int Offset, ref LongBool IsNull)
         {
             // Subtype 27 uses the base class path instead of the row buffer.
-            if (this.FDbxClientReader.get_Value(Ordinal).ValueType.SubType == 27)
+            if (this.FDbxClientReader[Ordinal].ValueType.SubType == 27)
             {
                 base.GetDouble(Ordinal, Value, Offset, ref IsNull);
             }

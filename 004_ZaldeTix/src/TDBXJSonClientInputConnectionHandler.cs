@@ -239,7 +239,7 @@ namespace ZaldeTix
 										{
 											parameterOrdinal = lastReaderOrdinal;
 										}
-										parameter = parameters.get_Parameter(lastReaderOrdinal);
+										parameter = parameters[lastReaderOrdinal];
 										parameter.Value.SetDBXReader(((TDBXReader)ReadDBXReaderMetaData()), true);
 									}
 								}
@@ -265,7 +265,7 @@ namespace ZaldeTix
 									// as an error once the reply has been fully read.
 									for (ordinal = 0; (!(hasLongReader) && (ordinal < parameters.Count)); ordinal += 1)
 									{
-										parameter = parameters.get_Parameter(ordinal);
+										parameter = parameters[ordinal];
 										switch (parameter.ParameterDirection)
 										{
 											case (int)TDBXParameterDirections.OutParameter:
@@ -305,10 +305,10 @@ namespace ZaldeTix
 				{
 					for (ordinal = parameterOrdinal; ordinal <= lastReaderOrdinal; ++ordinal)
 					{
-						parameter = parameters.get_Parameter(ordinal);
+						parameter = parameters[ordinal];
 						if (parameter.DataType == TDBXDataTypes.TableType)
 						{
-							tdbxReader = parameters.get_Parameter(ordinal).Value.GetDBXReader();
+							tdbxReader = parameters[ordinal].Value.GetDBXReader();
 							((TDBXJSonReader)tdbxReader).ReadFirstData();
 							// Blocks for successive table readers are separated by a value
 							// separator, which is not present after the last one.
@@ -483,7 +483,7 @@ namespace ZaldeTix
 			// reaches zero the value is taken from that table's current row at parameterOrdinal.
 			for (ordinal = 0; ordinal < Parameters.Count; ++ordinal)
 			{
-				tdbxParameter = Parameters.get_Parameter(ordinal);
+				tdbxParameter = Parameters[ordinal];
 				if (tdbxParameter.DataType == TDBXDataTypes.TableType)
 				{
 					TDBXReaderValue readerValue = default(TDBXReaderValue);
@@ -495,7 +495,7 @@ namespace ZaldeTix
 					if (vectorParameterPosition == 0)
 					{
 						readerValue = (tdbxParameter.Value as TDBXReaderValue);
-						dBXValue = readerValue.GetDBXReader().get_Value(parameterOrdinal);
+						dBXValue = readerValue.GetDBXReader()[parameterOrdinal];
 						break;
 					}
 				}
@@ -504,7 +504,7 @@ namespace ZaldeTix
 			// parameterOrdinal.
 			if (dBXValue == null)
 			{
-				dBXValue = Parameters.get_Parameter(parameterOrdinal).Value;
+				dBXValue = Parameters[parameterOrdinal].Value;
 			}
 			FDbxStreamWriter.WriteDataObject(TDBXDriverHelp.GetStreamReader(dBXValue));
 		}
@@ -547,12 +547,12 @@ namespace ZaldeTix
 					// argument passed to the callback.
 					parameterOrdinal = SysUtils.StrToInt(((callbackReq as TJSONArray).Get(0) as TJSONNumber).Value());
 					int callback_id = ((callbackReq as TJSONArray).Get(1) as TJSONNumber).AsInt;
-					param = Parameters.get_Parameter(parameterOrdinal);
+					param = Parameters[parameterOrdinal];
 					if ((param == null) || (param.DataType != TDBXDataTypes.CallbackType))
 					{
 						throw new TDBXError(32, DBXClientResStrs.GetResourceString(DBXClientResStrs.SBadCallbackParameter));
 					}
-					callbackResp = TDBXDatasnapDriver.InvokeClientCallback(TDBXDatasnapDriver.FConnectionFactory, callback_id, param, (callbackReq as TJSONArray).Get(2));
+					callbackResp = TDBXDatasnapDriver.InvokeClientCallback(TDBXDatasnapDriver.ak.el, callback_id, param, (callbackReq as TJSONArray).Get(2));
 				}
 				finally
 				{
@@ -631,7 +631,7 @@ namespace ZaldeTix
 			}
 			while (position < length)
 			{
-				if (IsOutputDBXReader(Parameters.get_Parameter(position)))
+				if (IsOutputDBXReader(Parameters[position]))
 				{
 					return position;
 				}

@@ -304,7 +304,7 @@ namespace ZaldeTix
       {
         for (FOrd = FirstOrdinal; FOrd <= LastOrdinal; FOrd++)
         {
-          FParameter = Parameters.get_Parameter(FOrd);
+          FParameter = Parameters[FOrd];
           if (FParameter.DataType == TDBXDataTypes.TableType)
           {
             switch (FParameter.ParameterDirection)

@@ -43,7 +43,7 @@ namespace ZaldeTix
         }
 
         [Elrevia.Delphi.TIdentifier("Destroy")]
-        public override void Destroy()
+        public override void Dispose()
         {
             if (!this.Disposed_)
             {
@@ -53,7 +53,7 @@ namespace ZaldeTix
                 object reader1 = this.FByteReader;
                 SysUtils.FreeAndNil(ref reader1);
                 this.FByteReader = reader1 as TDBXByteReader;
-                base.Destroy();
+                base.Dispose();
                 this.Disposed_ = true;
             }
         }
@@ -74,7 +74,7 @@ namespace ZaldeTix
             return flag2;
         }
 
-        public override void DerivedClose()
+        protected override void DerivedClose()
         {
             // A negative row handle means there is no server-side reader to close, so no close
             // message is sent.
@@ -87,7 +87,7 @@ namespace ZaldeTix
             this.FByteReader = reader1 as TDBXByteReader;
         }
 
-        public override bool DerivedNext()
+        protected override bool DerivedNext()
         {
             bool flag2;
             if (this.FPosition < 0L)
@@ -127,13 +127,13 @@ namespace ZaldeTix
             return false;
         }
 
-        protected internal override int GetRowHandle()
+        protected override int GetRowHandle()
         {
             int num1 = this.FRowHandle;
             return num1;
         }
 
-        protected internal override TDBXByteReader GetByteReader()
+        protected override TDBXByteReader GetByteReader()
         {
             if (this.FByteReader == null)
             {
@@ -143,7 +143,7 @@ namespace ZaldeTix
             return reader1;
         }
 
-        protected internal override bool IsUpdateable()
+        protected override bool IsUpdateable()
         {
             bool flag1 = this.FUpdateable;
             return flag1;

@@ -81,28 +81,28 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         return Result_;
     }
 
-    protected internal override bool UseExtendedTypes()
+    protected override bool UseExtendedTypes()
     {
         bool Result_;
         Result_ = true;
         return Result_;
     }
 
-    protected internal override void GetAnsiString(TDBXAnsiStringValue DbxValue, ref StringBuilder AnsiStringVar, 
+    protected override void GetAnsiString(TDBXAnsiStringValue DbxValue, ref StringBuilder AnsiStringVar, 
                                                            ref LongBool IsNull)
     {
         base.GetAnsiString(DbxValue, ref AnsiStringVar, ref IsNull);
     }
 
-    protected internal override void GetWideChars(TDBXWideStringValue DbxValue, ref char[] WideChars, ref int Count, 
+    protected override void GetWideChars(TDBXWideStringValue DbxValue, ref char[] WideChars, ref int Count, 
                                                           ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             int EncodedLength;
             EncodedLength = FDbxRowBuffer.EncodedStringLength;
             // One extra slot beyond the encoded length is kept so the buffer can also hold a
@@ -117,16 +117,16 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetAnsiChars(TDBXAnsiStringValue DbxValue, ref char[] AnsiChars, ref int Count, 
+    protected override void GetAnsiChars(TDBXAnsiStringValue DbxValue, ref char[] AnsiChars, ref int Count, 
                                                           ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         var Bytes = new byte[] { };
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             int LongEncodedLength;
             LongEncodedLength = FDbxRowBuffer.EncodedStringLength;
             // Unsized values get the same one-slot headroom as wide strings; sized values are only
@@ -182,110 +182,110 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetBoolean(TDBXBooleanValue DbxValue, ref LongBool Value, ref LongBool IsNull)
+    protected override void GetBoolean(TDBXBooleanValue DbxValue, ref LongBool Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
-            Value = FDbxRowBuffer.ReadBoolean() ? LongBool.True : LongBool.False;
+            IsNull = (LongBool)0;
+            Value = FDbxRowBuffer.ReadBoolean() ? (LongBool)(-1) : (LongBool)0;
         }
     }
 
-    protected internal override void GetUInt8(TDBXUInt8Value DbxValue, ref byte Value, ref LongBool IsNull)
+    protected override void GetUInt8(TDBXUInt8Value DbxValue, ref byte Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = FDbxRowBuffer.ReadByte();
         }
     }
 
-    protected internal override void GetInt8(TDBXInt8Value DbxValue, ref sbyte Value, ref LongBool IsNull)
+    protected override void GetInt8(TDBXInt8Value DbxValue, ref sbyte Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = (sbyte) FDbxRowBuffer.ReadInt8();
         }
     }
 
-    protected internal override void GetUInt16(TDBXUInt16Value DbxValue, ref ushort Value, ref LongBool IsNull)
+    protected override void GetUInt16(TDBXUInt16Value DbxValue, ref ushort Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = (ushort) FDbxRowBuffer.ReadInt16();
         }
     }
 
-    protected internal override void GetInt16(TDBXInt16Value DbxValue, ref short Value, ref LongBool IsNull)
+    protected override void GetInt16(TDBXInt16Value DbxValue, ref short Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = FDbxRowBuffer.ReadInt16();
         }
     }
 
-    protected internal override void GetInt32(TDBXInt32Value DbxValue, ref int Value, ref LongBool IsNull)
+    protected override void GetInt32(TDBXInt32Value DbxValue, ref int Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = FDbxRowBuffer.ReadInt32();
         }
     }
 
-    protected internal override void GetInt64(TDBXInt64Value DbxValue, ref long Value, ref LongBool IsNull)
+    protected override void GetInt64(TDBXInt64Value DbxValue, ref long Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = FDbxRowBuffer.ReadInt64();
         }
     }
 
-    protected internal override void GetSingle(TDBXSingleValue DbxValue, ref float Value, ref LongBool IsNull)
+    protected override void GetSingle(TDBXSingleValue DbxValue, ref float Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = FDbxRowBuffer.ReadSingle();
         }
     }
 
-    protected internal override void GetDouble(TDBXDoubleValue DbxValue, ref double Value, ref LongBool IsNull)
+    protected override void GetDouble(TDBXDoubleValue DbxValue, ref double Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             if (DbxValue.ValueType.SubType == TDBXDataTypes.SingleType)
                 Value = FDbxRowBuffer.ReadSingle();
             else
@@ -293,15 +293,15 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetDate(TDBXDateValue DbxValue, [TDBXDate] ref int Value, 
+    protected override void GetDate(TDBXDateValue DbxValue, [TDBXDate] ref int Value, 
                                                      ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             long Encoded;
             TDateTime Value_;
             Encoded = FDbxRowBuffer.ReadInt64();
@@ -313,15 +313,15 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetTime(TDBXTimeValue DbxValue, [TDBXTime] ref int Value, 
+    protected override void GetTime(TDBXTimeValue DbxValue, [TDBXTime] ref int Value, 
                                                      ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             long Encoded;
             ushort MSecs;
             ushort Secs;
@@ -342,15 +342,15 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetTimeStamp(TDBXTimeStampValue DbxValue, ref TSQLTimeStamp Value, 
+    protected override void GetTimeStamp(TDBXTimeStampValue DbxValue, ref TSQLTimeStamp Value, 
                                                           ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             long MSecs;
             long Encoded;
             TDateTime DateTime;
@@ -382,28 +382,28 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetTimeStampOffset(TDBXTimeStampOffsetValue DbxValue, 
+    protected override void GetTimeStampOffset(TDBXTimeStampOffsetValue DbxValue, 
                                                                 ref TSQLTimeStampOffset Value, 
                                                                 ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = SqlTimSt.StrToSQLTimeStampOffset(FDbxRowBuffer.ReadString(RowHandle));
         }
     }
 
-    protected internal override void GetBytes(TDBXByteArrayValue DbxValue, long Offset, byte[] Buffer, long BufferOffset, 
+    protected override void GetBytes(TDBXByteArrayValue DbxValue, long Offset, byte[] Buffer, long BufferOffset, 
                                                       long Length, ref long ReturnLength, ref LongBool IsNull)
     {
         TStream Stream = null;
         // The bytes are read through the stream form of the value; the stream is created per call
         // and freed below, so each call reads from the start of the value.
         GetStream((TDBXStreamValue) TDBXDriverHelp.GetNonDelegate(DbxValue), ref Stream, ref IsNull);
-        if (IsNull != LongBool.False)
+        if (IsNull != (LongBool)0)
             ReturnLength = 0;
         else
         {
@@ -424,14 +424,14 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetByteLength(TDBXByteArrayValue DbxValue, ref long ByteLength, 
+    protected override void GetByteLength(TDBXByteArrayValue DbxValue, ref long ByteLength, 
                                                            ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
         if (CanRead(DbxValue))
         {
-            IsNull = FDbxRowBuffer.Null ? LongBool.True : LongBool.False;
-            if (IsNull == LongBool.False)
+            IsNull = FDbxRowBuffer.Null ? (LongBool)(-1) : (LongBool)0;
+            if (IsNull == (LongBool)0)
             {
                 FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
                 // A value that is neither a blob header nor the last inline segment has no known
@@ -444,7 +444,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetStream(TDBXStreamValue DbxValue, ref TStream Stream, ref LongBool IsNull)
+    protected override void GetStream(TDBXStreamValue DbxValue, ref TStream Stream, ref LongBool IsNull)
     {
         long BufferSize;
         TDBXBytesStream BytesStream;
@@ -455,10 +455,10 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         {
             FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
             if (FDbxRowBuffer.Null)
-                IsNull = LongBool.True;
+                IsNull = (LongBool)(-1);
             else
             {
-                IsNull = LongBool.False;
+                IsNull = (LongBool)0;
                 // Headed or segmented blobs are exposed as a streaming reader; only a complete
                 // inline value is copied into memory up front.
                 if (FDbxRowBuffer.BlobHeader || !FDbxRowBuffer.LastParameterBlobSegment)
@@ -480,7 +480,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetStream(TDBXWideStringValue DbxValue, ref TStream Stream, ref LongBool IsNull)
+    protected override void GetStream(TDBXWideStringValue DbxValue, ref TStream Stream, ref LongBool IsNull)
     { 
         if (CanRead(DbxValue))
         {
@@ -488,12 +488,12 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
             // on the row buffer already being positioned on it.
             if (FDbxRowBuffer.Null)
             {
-                IsNull = LongBool.True;
+                IsNull = (LongBool)(-1);
                 Stream = null;
             }
             else
             {
-                IsNull = LongBool.False;
+                IsNull = (LongBool)0;
                 TDBXBytesStream StringBytesStream;
                 long StringLength;
                 byte[] Bytes;
@@ -505,46 +505,46 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetStreamBytes(TDBXStreamValue DbxValue, byte[] Buffer, long BufferOffset, 
+    protected override void GetStreamBytes(TDBXStreamValue DbxValue, byte[] Buffer, long BufferOffset, 
                                                             long Length, long ReturnLength, ref LongBool IsNull)
     {
         base.GetStreamBytes(DbxValue, Buffer, BufferOffset, Length, ReturnLength, ref IsNull);
     }
 
-    protected internal override void GetStreamLength(TDBXStreamValue DbxValue, long StreamLength, 
+    protected override void GetStreamLength(TDBXStreamValue DbxValue, long StreamLength, 
                                                              ref LongBool IsNull)
     {
         base.GetStreamLength(DbxValue, StreamLength, ref IsNull);
     }
 
-    protected internal override void GetDBXReader(TDBXReaderValue DbxValue, ref TDBXReader Value, ref LongBool IsNull)
+    protected override void GetDBXReader(TDBXReaderValue DbxValue, ref TDBXReader Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             // Only a handle is carried in the buffer; the reader itself is not sent, and Value is
             // left unchanged.
             DbxValue.Handle = FDbxRowBuffer.ReadInt32();
         }
     }
 
-    protected internal override void GetJSONValue(TDBXJSONValue DbxValue, ref TJSONValue Value, ref LongBool IsNull)
+    protected override void GetJSONValue(TDBXJSONValue DbxValue, ref TJSONValue Value, ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = DbxValue.CreateJSONValue(FDbxRowBuffer.buf, FDbxRowBuffer.JsonByteBlockOffset(), 
                                              FDbxRowBuffer.DecodeJSONByteBlockSize());
         }
     }
 
-    protected internal override void SetJSONValue(TDBXJSONValue DbxValue, TJSONValue Value)
+    protected override void SetJSONValue(TDBXJSONValue DbxValue, TJSONValue Value)
     {
         if (Value == null)
             FDbxRowBuffer.WriteNull();
@@ -560,20 +560,20 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         }
     }
 
-    protected internal override void GetCallbackValue(TDBXCallbackValue DbxValue, ref TDBXCallback Value, 
+    protected override void GetCallbackValue(TDBXCallbackValue DbxValue, ref TDBXCallback Value, 
                                                               ref LongBool IsNull)
     {
         FDbxRowBuffer.GoToField(((TDBXValue) DbxValue).ValueType.Ordinal);
         if (FDbxRowBuffer.Null)
-            IsNull = LongBool.True;
+            IsNull = (LongBool)(-1);
         else
         {
-            IsNull = LongBool.False;
+            IsNull = (LongBool)0;
             Value = DbxValue.CreateCallbackDelegate(((TDBXValue) DbxValue).ValueType.Ordinal);
         }
     }
 
-    protected internal override void SetCallbackValue(TDBXCallbackValue DbxValue, TDBXCallback Value)
+    protected override void SetCallbackValue(TDBXCallbackValue DbxValue, TDBXCallback Value)
     {
         if (Value == null)
             FDbxRowBuffer.WriteNull();
@@ -581,7 +581,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
             FDbxRowBuffer.WriteCallback();
     }
 
-    protected internal override bool IsStoredNull(TDBXValue DbxValue)
+    protected override bool IsStoredNull(TDBXValue DbxValue)
     {
         bool Result_;
         FDbxRowBuffer.GoToField(DbxValue.ValueType.Ordinal);
@@ -589,17 +589,17 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         return Result_;
     }
 
-    protected internal override void SetNull(TDBXValue DbxValue)
+    protected override void SetNull(TDBXValue DbxValue)
     {
         FDbxRowBuffer.WriteNull();
     }
 
-    protected internal override void SetString(TDBXAnsiStringValue DbxValue, AnsiString Value)
+    protected override void SetString(TDBXAnsiStringValue DbxValue, AnsiString Value)
     {
         SetAnsiChars(DbxValue, Value);
     }
 
-    protected internal override void SetWideChars(TDBXWideStringValue DbxValue, string Value)
+    protected override void SetWideChars(TDBXWideStringValue DbxValue, string Value)
     {
         // WriteString returns false when the text does not fit inline; the excess bytes are then
         // handed to the value as an overflow reader.
@@ -607,50 +607,50 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
             ProcessStringOverFlow(DbxValue);
     }
 
-    protected internal override void SetAnsiChars(TDBXAnsiStringValue DbxValue, AnsiString Value)
+    protected override void SetAnsiChars(TDBXAnsiStringValue DbxValue, AnsiString Value)
     {
         if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Value.Data)))
             ProcessStringOverFlow(DbxValue);
     }
 
-    protected internal override void SetBoolean(TDBXBooleanValue DbxValue, bool Value)
+    protected override void SetBoolean(TDBXBooleanValue DbxValue, bool Value)
     {
         FDbxRowBuffer.WriteBoolean(Value);
     }
 
-    protected internal override void SetUInt8(TDBXUInt8Value DbxValue, byte Value)
+    protected override void SetUInt8(TDBXUInt8Value DbxValue, byte Value)
     {
         // All integer types up to 16 bits are widened and sent as Int32; readers narrow them back
         // with their own reads.
         FDbxRowBuffer.WriteInt32(Value);
     }
 
-    protected internal override void SetInt8(TDBXInt8Value DbxValue, sbyte Value)
+    protected override void SetInt8(TDBXInt8Value DbxValue, sbyte Value)
     {
         FDbxRowBuffer.WriteInt32(Value);
     }
 
-    protected internal override void SetUInt16(TDBXUInt16Value DbxValue, ushort Value)
+    protected override void SetUInt16(TDBXUInt16Value DbxValue, ushort Value)
     {
         FDbxRowBuffer.WriteInt32(Value);
     }
 
-    protected internal override void SetInt16(TDBXInt16Value DbxValue, short Value)
+    protected override void SetInt16(TDBXInt16Value DbxValue, short Value)
     {
         FDbxRowBuffer.WriteInt32(Value);
     }
 
-    protected internal override void SetInt32(TDBXInt32Value DbxValue, int Value)
+    protected override void SetInt32(TDBXInt32Value DbxValue, int Value)
     {
         FDbxRowBuffer.WriteInt32(Value);
     }
 
-    protected internal override void SetInt64(TDBXInt64Value DbxValue, long Value)
+    protected override void SetInt64(TDBXInt64Value DbxValue, long Value)
     {
         FDbxRowBuffer.WriteInt64(Value);
     }
 
-    protected internal override void SetDouble(TDBXDoubleValue DbxValue, double Value)
+    protected override void SetDouble(TDBXDoubleValue DbxValue, double Value)
     {
         float Single;
         // A single-precision subtype is narrowed before writing; values that overflow float range
@@ -666,19 +666,19 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
             FDbxRowBuffer.WriteDouble(Value);
     }
 
-    protected internal override void SetSingle(TDBXSingleValue DbxValue, float Value)
+    protected override void SetSingle(TDBXSingleValue DbxValue, float Value)
     {
         FDbxRowBuffer.WriteSingle(Value);
     }
 
-    protected internal override void SetBCD(TDBXBcdValue DbxValue, ref TBcd Value)
+    protected override void SetBCD(TDBXBcdValue DbxValue, ref TBcd Value)
     {
         // Decimals go as text in a fixed US format so the decimal separator does not depend on the
         // local culture.
         FDbxRowBuffer.WriteString(FMTBcd.BcdToStr(Value, Units.DBXJSON.GetUSFormat()));
     }
 
-    protected internal override void SetDate(TDBXDateValue DbxValue, [TDBXDate] int Value)
+    protected override void SetDate(TDBXDateValue DbxValue, [TDBXDate] int Value)
     {
         TTimeStamp TS = default;
         TS.Time = 0;
@@ -692,7 +692,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         FDbxRowBuffer.WriteInt64(Y << 9 | M << 5 | D);
     }
 
-    protected internal override void SetTime(TDBXTimeValue DbxValue, [TDBXTime] int Value)
+    protected override void SetTime(TDBXTimeValue DbxValue, [TDBXTime] int Value)
     {
         TTimeStamp TS = default;
         TS.Time = Value;
@@ -711,7 +711,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         FDbxRowBuffer.WriteInt64(H * 3600000 + M * 60000 + S * 1000 + Ms);
     }
 
-    protected internal override void SetTimestamp(TDBXTimeStampValue DbxValue, ref TSQLTimeStamp Value)
+    protected override void SetTimestamp(TDBXTimeStampValue DbxValue, ref TSQLTimeStamp Value)
     {
         int VarDate;
         long VarTime;
@@ -729,7 +729,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         FDbxRowBuffer.WriteTimestamp(VarTime, (int) (Value.Fractions * 1000 * 1000));
     }
 
-    protected internal override void SetTimestampOffset(TDBXTimeStampOffsetValue DbxValue, 
+    protected override void SetTimestampOffset(TDBXTimeStampOffsetValue DbxValue, 
                                                                 ref TSQLTimeStampOffset Value)
     {
         // Offset timestamps are sent as text in this fixed format; GetTimeStampOffset parses the
@@ -737,37 +737,37 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         FDbxRowBuffer.WriteString(SqlTimSt.SQLTimeStampOffsetToStr("m/d/yyyy h:nn:ss:zz", Value));
     }
 
-    protected internal override void SetDynamicBytes(TDBXValue DbxValue, long Offset, byte[] Buffer, long BufferOffset, 
+    protected override void SetDynamicBytes(TDBXValue DbxValue, long Offset, byte[] Buffer, long BufferOffset, 
                                                              long Count)
     {
         base.SetDynamicBytes(DbxValue, Offset, Buffer, BufferOffset, Count);
     }
 
-    protected internal override void SetAnsiMemo(TDBXAnsiMemoValue DbxValue, AnsiString Value)
+    protected override void SetAnsiMemo(TDBXAnsiMemoValue DbxValue, AnsiString Value)
     {
         if (!FDbxRowBuffer.WriteString(Elrevia.Delphi.Units.System.__n295aa26e710f203661a48328(Value.Data)))
             ProcessStringOverFlow((TDBXByteArrayValue) DbxValue);
     }
 
-    protected internal override void SetWideMemo(TDBXWideMemoValue DbxValue, string Value)
+    protected override void SetWideMemo(TDBXWideMemoValue DbxValue, string Value)
     {
         if (!FDbxRowBuffer.WriteString(Value))
             ProcessStringOverFlow((TDBXByteArrayValue) DbxValue);
     }
 
-    protected internal override void SetDBXReader(TDBXReaderValue DbxValue, TDBXReader Value)
+    protected override void SetDBXReader(TDBXReaderValue DbxValue, TDBXReader Value)
     {
         FDbxRowBuffer.WriteInt32(DbxValue.Handle);
         RecordDBXReaderSet(((TDBXValue) DbxValue).ValueType);
     }
 
-    protected internal override string GetObjectTypeName(int Ordinal)
+    protected override string GetObjectTypeName(int Ordinal)
     {
         string Result_ = default;
         return Result_;
     }
 
-    protected internal override void SetStream(TDBXStreamValue DbxValue, TDBXStreamReader StreamReader)
+    protected override void SetStream(TDBXStreamValue DbxValue, TDBXStreamReader StreamReader)
     {
         FDbxRowBuffer.WriteBytes(StreamReader);
     }
@@ -776,7 +776,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
     /// Only ANSI and wide strings and memo blob subtypes get char-array values; other types return
     /// null and are left to the default creation.
     /// </summary>
-    protected internal override TDBXValue CreateCustomValue(TDBXValueType ValueType)
+    protected override TDBXValue CreateCustomValue(TDBXValueType ValueType)
     {
         TDBXValue Result_ = null;
         switch (ValueType.DataType)
@@ -805,7 +805,7 @@ public class TDBXJSonRow : TDBXStreamerRow, IDisposable
         return Result_;
     }
 
-    protected internal override void SetValueType(TDBXValueType ValueType)
+    protected override void SetValueType(TDBXValueType ValueType)
     {
     }
 

@@ -21,7 +21,7 @@ namespace ZaldeTix {
             TDBXDriver result;
             // The unit name comes from the driver's configuration properties; a missing key yields
             // no match.
-            string sDriverUnit = DriverDef.FDriverProperties.get_Values("DriverUnit");
+            string sDriverUnit = DriverDef.FDriverProperties["DriverUnit"];
             // Case-insensitive match; either name selects the same client driver.
             if ((Elrevia.Vcl.Units.SysUtils.SameText(sDriverUnit, "DBXClient") || Elrevia.Vcl.Units.SysUtils.SameText(sDriverUnit, "DBXDatasnap"))) {
                 result = new TDBXClientDriver(DriverDef);
@@ -33,7 +33,7 @@ namespace ZaldeTix {
         }
         
         static TDBXClientDriverLoader() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXClient).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXClient).TypeHandle);
         }
     }
 }

@@ -4,12 +4,16 @@ namespace ZaldeTix {
     using ZaldeTix.Common;
     using Elrevia.Vcl.Units;
     using Elrevia.Vcl;
-    using System.Runtime.InteropServices;
+    using global::System.Runtime.InteropServices;
     using Elrevia.Delphi.Units;
     using ZaldeTix.Units;
     using System.Data;
-    using System.Reflection;
+    using global::System.Reflection;
     using System;
+    using TDSMetadataMethodsClass = Elrevia.Delphi.ClassReference;
+    using TDSMethodColumnsClass = Elrevia.Delphi.ClassReference;
+    using TDSMethodParametersColumnsClass = Elrevia.Delphi.ClassReference;
+    using TDSPackageColumnsClass = Elrevia.Delphi.ClassReference;
     
     
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DSNames")]
@@ -53,21 +57,21 @@ namespace ZaldeTix {
         /// Class method: Self is the class reference rather than an instance, so it can be called
         /// without creating an object.
         /// </summary>
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(TDSMetadataMethodsClass Self) {
             string result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool ClassNameIs(TDSMetadataMethodsClass Self, [System.Runtime.InteropServices.In()] string Name) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool ClassNameIs(TDSMetadataMethodsClass Self, [global::System.Runtime.InteropServices.In()] string Name) {
             // Name comparison is left entirely to the helper; no check is made here for a null or
             // empty Name.
             bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         public static Elrevia.Delphi.ClassReference ClassParent(TDSMetadataMethodsClass Self) {
             // Returns the parent class reference as worked out by the helper.
@@ -75,36 +79,36 @@ namespace ZaldeTix {
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Type ClassInfo(TDSMetadataMethodsClass Self) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Type ClassInfo(TDSMetadataMethodsClass Self) {
             // Returns the runtime type information the helper holds for Self.
-            System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+            global::System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(TDSMetadataMethodsClass Self, Elrevia.Delphi.ClassReference AClass) {
             // True when Self is AClass or derives from it, as decided by the helper.
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Reflection.MemberInfo MethodAddress(TDSMetadataMethodsClass Self, [System.Runtime.InteropServices.In()] string AName) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Reflection.MemberInfo MethodAddress(TDSMetadataMethodsClass Self, [global::System.Runtime.InteropServices.In()] string AName) {
             // Looks up a published method by name; the result is whatever the helper returns when
             // no method matches.
-            System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+            global::System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static string MethodName(TDSMetadataMethodsClass Self, System.Reflection.MemberInfo ACode) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string MethodName(TDSMetadataMethodsClass Self, global::System.Reflection.MemberInfo ACode) {
             // Reverse of MethodAddress: maps a member back to its name.
             string result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
             return result;
         }
         
-        public object FieldAddress([System.Runtime.InteropServices.In()] string AName) {
+        public object FieldAddress([global::System.Runtime.InteropServices.In()] string AName) {
             // Field lookup by name is delegated to the helper; the result is returned without any
             // check.
             object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
@@ -121,7 +125,7 @@ namespace ZaldeTix {
         /// completed before any member of this type is used.
         /// </summary>
         static TDSMetadataMethods() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
         }
     }
     
@@ -159,50 +163,50 @@ namespace ZaldeTix {
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(TDSMethodColumnsClass Self) {
             string result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool ClassNameIs(TDSMethodColumnsClass Self, [System.Runtime.InteropServices.In()] string Name) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool ClassNameIs(TDSMethodColumnsClass Self, [global::System.Runtime.InteropServices.In()] string Name) {
             bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         public static Elrevia.Delphi.ClassReference ClassParent(TDSMethodColumnsClass Self) {
             Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Type ClassInfo(TDSMethodColumnsClass Self) {
-            System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Type ClassInfo(TDSMethodColumnsClass Self) {
+            global::System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(TDSMethodColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Reflection.MemberInfo MethodAddress(TDSMethodColumnsClass Self, [System.Runtime.InteropServices.In()] string AName) {
-            System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Reflection.MemberInfo MethodAddress(TDSMethodColumnsClass Self, [global::System.Runtime.InteropServices.In()] string AName) {
+            global::System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static string MethodName(TDSMethodColumnsClass Self, System.Reflection.MemberInfo ACode) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string MethodName(TDSMethodColumnsClass Self, global::System.Reflection.MemberInfo ACode) {
             string result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
             return result;
         }
         
-        public object FieldAddress([System.Runtime.InteropServices.In()] string AName) {
+        public object FieldAddress([global::System.Runtime.InteropServices.In()] string AName) {
             object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
             return result;
         }
@@ -215,7 +219,7 @@ namespace ZaldeTix {
         /// Same unit-initialization guard as the other classes from this unit.
         /// </summary>
         static TDSMethodColumns() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
         }
     }
     
@@ -274,50 +278,50 @@ namespace ZaldeTix {
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(TDSMethodParametersColumnsClass Self) {
             string result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool ClassNameIs(TDSMethodParametersColumnsClass Self, [System.Runtime.InteropServices.In()] string Name) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool ClassNameIs(TDSMethodParametersColumnsClass Self, [global::System.Runtime.InteropServices.In()] string Name) {
             bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         public static Elrevia.Delphi.ClassReference ClassParent(TDSMethodParametersColumnsClass Self) {
             Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Type ClassInfo(TDSMethodParametersColumnsClass Self) {
-            System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Type ClassInfo(TDSMethodParametersColumnsClass Self) {
+            global::System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(TDSMethodParametersColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Reflection.MemberInfo MethodAddress(TDSMethodParametersColumnsClass Self, [System.Runtime.InteropServices.In()] string AName) {
-            System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Reflection.MemberInfo MethodAddress(TDSMethodParametersColumnsClass Self, [global::System.Runtime.InteropServices.In()] string AName) {
+            global::System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static string MethodName(TDSMethodParametersColumnsClass Self, System.Reflection.MemberInfo ACode) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string MethodName(TDSMethodParametersColumnsClass Self, global::System.Reflection.MemberInfo ACode) {
             string result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
             return result;
         }
         
-        public object FieldAddress([System.Runtime.InteropServices.In()] string AName) {
+        public object FieldAddress([global::System.Runtime.InteropServices.In()] string AName) {
             object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
             return result;
         }
@@ -330,7 +334,7 @@ namespace ZaldeTix {
         /// Same unit-initialization guard as the other classes from this unit.
         /// </summary>
         static TDSMethodParametersColumns() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
         }
     }
     
@@ -352,50 +356,50 @@ namespace ZaldeTix {
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static string ClassName(TDSPackageColumnsClass Self) {
             string result = Elrevia.Delphi.TObjectHelper.ClassName(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static bool ClassNameIs(TDSPackageColumnsClass Self, [System.Runtime.InteropServices.In()] string Name) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool ClassNameIs(TDSPackageColumnsClass Self, [global::System.Runtime.InteropServices.In()] string Name) {
             bool result = Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.ClassReference))]
         public static Elrevia.Delphi.ClassReference ClassParent(TDSPackageColumnsClass Self) {
             Elrevia.Delphi.ClassReference result = Elrevia.Delphi.TObjectHelper.ClassParent(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Type ClassInfo(TDSPackageColumnsClass Self) {
-            System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Type ClassInfo(TDSPackageColumnsClass Self) {
+            global::System.Type result = Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
+        [Elrevia.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(TDSPackageColumnsClass Self, Elrevia.Delphi.ClassReference AClass) {
             bool result = Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static System.Reflection.MemberInfo MethodAddress(TDSPackageColumnsClass Self, [System.Runtime.InteropServices.In()] string AName) {
-            System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static global::System.Reflection.MemberInfo MethodAddress(TDSPackageColumnsClass Self, [global::System.Runtime.InteropServices.In()] string AName) {
+            global::System.Reflection.MemberInfo result = Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
             return result;
         }
         
-        [Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassMethod)]
-        public static string MethodName(TDSPackageColumnsClass Self, System.Reflection.MemberInfo ACode) {
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string MethodName(TDSPackageColumnsClass Self, global::System.Reflection.MemberInfo ACode) {
             string result = Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
             return result;
         }
         
-        public object FieldAddress([System.Runtime.InteropServices.In()] string AName) {
+        public object FieldAddress([global::System.Runtime.InteropServices.In()] string AName) {
             object result = Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
             return result;
         }
@@ -408,7 +412,7 @@ namespace ZaldeTix {
         /// Same unit-initialization guard as the other classes from this unit.
         /// </summary>
         static TDSPackageColumns() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSNames).TypeHandle);
         }
     }
 }

@@ -234,7 +234,7 @@ namespace ZaldeTix
 			
 			do
 			{
-				var valueType = valueList.get_ValueType(Index);
+				var valueType = ((TDBXValueList)valueList)[Index];
 				this.FDbxStreamWriter.WriteArrayStart();
 				this.FDbxStreamWriter.WriteString(valueType.Name);
 				this.FDbxStreamWriter.WriteValueSeparator();
@@ -311,7 +311,7 @@ namespace ZaldeTix
 						Size++;
 						do
 						{
-							TDBXDriverHelp.CopyRowValue(valueList.get_Value(Index), DbxStreamerRow);
+							TDBXDriverHelp.CopyRowValue(valueList[Index], DbxStreamerRow);
 							Index++;
 						}
 						while (Index != Size);
@@ -492,7 +492,7 @@ namespace ZaldeTix
 				this.FDbxStreamWriter.WriteValueSeparator();
 			}
 			this.FDbxStreamWriter.WriteParametersObjectStart(ParamCount);
-			if (list.get_Parameter(0) != null)
+			if (list[0] != null)
 			{
 				var Index = 0;
 				var Count = ParamCount - 1;
@@ -501,7 +501,7 @@ namespace ZaldeTix
 					Count++;
 					do
 					{
-						this.WriteParameter(list.get_Parameter(Index));
+						this.WriteParameter(list[Index]);
 						Index++;
 					}
 					while (Index != Count);
@@ -536,7 +536,7 @@ namespace ZaldeTix
 		bool Result;
 		if (Parameters.Count == 1)
 		{
-			var p = Parameters.get_Parameter(0);
+			var p = Parameters[0];
 			if (p.ParameterDirection == (int)(TDBXParameterDirections.ReturnParameter))
 			{
 				if (p.DataType == (int)(TDBXDataTypes.TableType))

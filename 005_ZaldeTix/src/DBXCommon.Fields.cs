@@ -33,7 +33,7 @@ namespace ZaldeTix
 
     public partial class TDBXConnection
     {
-        internal TDBXProperties FConnectionProperties;
+        protected internal TDBXProperties FConnectionProperties;
     }
 
     public partial class TDBXConnectionBuilder

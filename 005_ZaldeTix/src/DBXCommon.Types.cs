@@ -43,6 +43,72 @@ namespace ZaldeTix
             Value.SetPendingValue();
         }
 
+        /// <summary>The class reference TDBXDriverHelp's class methods take as Self.</summary>
+        public class MetaTDBXDriverHelp : Elrevia.Delphi.ClassReference
+        {
+            public static readonly MetaTDBXDriverHelp Instance = new MetaTDBXDriverHelp();
+
+            public MetaTDBXDriverHelp()
+            {
+                FInstanceTypeHandle = typeof(TDBXDriverHelp).TypeHandle;
+            }
+        }
+
+        /// <summary>A parameter's value made for its data type, as the parameter does when its
+        /// type is set.</summary>
+        public static void UpdateParameterType(MetaTDBXDriverHelp Self, TDBXParameter Parameter)
+        {
+            Parameter.UpdateParameterType(Parameter.DataType);
+        }
+
+        /// <summary>The value a delegating value stands for (itself when it delegates nothing).</summary>
+        public static TDBXValue GetNonDelegate(TDBXValue Value)
+        {
+            return Value.GetNonDelegate();
+        }
+
+        public static TDBXStreamReader GetStreamReader(TDBXValue Value)
+        {
+            return ((TDBXWritableValue)Value).GetStreamReader();
+        }
+
+        public static void CopyRowValue(TDBXValue Value, TDBXRow Row)
+        {
+            ((TDBXWritableValue)Value).CopyRowValue(Row);
+        }
+
+        public static bool IsReadOnlyValueType(TDBXValueType ValueType)
+        {
+            return ValueType.IsReadOnlyType();
+        }
+
+        /// <summary>The bytes past those a string or bytes value holds, which a remote reader
+        /// hands it.</summary>
+        public static void SetOverflowBytes(TDBXWideStringValue Value, TDBXByteStreamReader OverflowBytes)
+        {
+            Value.SetOverflowBytes(OverflowBytes);
+        }
+
+        public static void SetOverflowBytes(TDBXAnsiStringValue Value, TDBXByteStreamReader OverflowBytes)
+        {
+            Value.SetOverflowBytes(OverflowBytes);
+        }
+
+        public static void SetOverflowBytes(TDBXByteArrayValue Value, TDBXStreamReader OverflowBytes)
+        {
+            Value.SetOverflowBytes(OverflowBytes);
+        }
+
+        /// <summary>Whether a string or bytes value still holds bytes past those it has read (its
+        /// overflow reader), as an out parameter of a remote call may.</summary>
+        public static bool HasOverflowBytes(TDBXValue Value)
+        {
+            if (Value is TDBXWideStringValue) return ((TDBXWideStringValue)Value).FOverFlowBytes != null;
+            if (Value is TDBXAnsiStringValue) return ((TDBXAnsiStringValue)Value).FOverFlowBytes != null;
+            if (Value is TDBXByteArrayValue) return ((TDBXByteArrayValue)Value).FOverFlowBytes != null;
+            return false;
+        }
+
         /// <summary>A context for a driver's ADO.NET provider factory.</summary>
         public static TDBXContext CreateTDBXContext()
         {

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
+using TClass = Elrevia.Delphi.ClassReference;
 using Elrevia.Vcl.Units;
 
 namespace ZaldeTix

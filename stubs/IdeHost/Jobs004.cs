@@ -5,6 +5,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Text;
 using ZaldeTix;
+using DatasnapServer;
 
 namespace IdeHost
 {
@@ -45,6 +46,57 @@ namespace IdeHost
                     Result = 1;
             }
             return Result;
+        }
+
+        /// <summary>
+        /// [user password [key]]: the remote data server stands in on this machine
+        /// (stubs/DatasnapServer, which admits the user "admin" with the password "secret" and, with
+        /// a key, filters with PC1). The DbxDatasnap unit registers the "Datasnap" driver; a memory
+        /// connection factory opens a connection on its properties (driver name, this machine's
+        /// host name and the server's port, the tcp/ip protocol, the user and password, the
+        /// Filters), which the client driver opens over its filter socket channel with the connect
+        /// message; then a transaction committed, one rolled back, and the connection closed.
+        /// </summary>
+        public static int Datasnap(string[] args)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxDatasnap).TypeHandle);
+            string Filters = args.Length > 2 ? "{\"PC1\":{\"Key\":\"" + args[2] + "\"}}" : null;
+            using (DatasnapServer.DatasnapServer Server = new DatasnapServer.DatasnapServer(Filters, "admin", "secret"))
+            {
+                TDBXProperties Properties = new TDBXProperties();
+                Properties["DriverName"] = "Datasnap";
+                Properties["HostName"] = "localhost";
+                Properties["Port"] = Server.Port.ToString();
+                Properties["CommunicationProtocol"] = "tcp/ip";
+                Properties["DSAuthenticationUser"] = args.Length > 0 ? args[0] : "admin";
+                Properties["DSAuthenticationPassword"] = args.Length > 1 ? args[1] : "secret";
+                if (Filters != null)
+                    Properties["Filters"] = Filters;
+                int Result = 0;
+                try
+                {
+                    TDBXMemoryConnectionFactory Factory = new TDBXMemoryConnectionFactory();
+                    Factory.Open();
+                    TDBXConnection Connection = Factory.GetConnection(Properties);
+                    Console.WriteLine("open: {0}, product {1}", Connection.GetType().Name, Connection.ProductName);
+                    TDBXTransaction Transaction = Connection.BeginTransaction();
+                    Connection.CommitFreeAndNil(ref Transaction);
+                    Transaction = Connection.BeginTransaction();
+                    Connection.RollbackFreeAndNil(ref Transaction);
+                    Connection.Close();
+                    Connection.Free();
+                }
+                catch (TDBXError E)
+                {
+                    Console.WriteLine("{0} {1}: {2}", E.GetType().Name, E.ErrorCode, E.Message);
+                    Result = 1;
+                }
+                System.Threading.Thread.Sleep(200);
+                lock (Server.Log)
+                    foreach (string Line in Server.Log)
+                        Console.WriteLine("server: {0}", Line);
+                return Result;
+            }
         }
     }
 }

@@ -28,7 +28,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXStream).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXStreamPlatform).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXSocketChannelManaged).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXTransportFilter).TypeHandle);

@@ -669,6 +669,12 @@ namespace ZaldeTix.Units
         [TResourceKeyString]
         public const string SCausedBy = "ZaldeTix.DBXClientResStrs:SCausedBy";
 
+        /// <summary>The text of one of this unit's strings, by its key.</summary>
+        public static string GetResourceString(string Key)
+        {
+            return Elrevia.Delphi.Units.System.GetResourceString(typeof(DBXClientResStrs), Key);
+        }
+
         [TResourceKeyString]
         public const string SNeedsPrepare = "ZaldeTix.DBXClientResStrs:SNeedsPrepare";
 

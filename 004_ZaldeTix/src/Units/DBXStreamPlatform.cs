@@ -27,7 +27,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXJSON).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SqlTimSt).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(FMTBcd).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             gq();
         }

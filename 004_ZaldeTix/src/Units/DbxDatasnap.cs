@@ -29,7 +29,7 @@ namespace ZaldeTix.Units
             RuntimeHelpers.RunClassConstructor(typeof(DBXCommon).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXJSON).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXTransport).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Classes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(DBXPlatform).TypeHandle);
             gs();

@@ -55,5 +55,18 @@ namespace ZaldeTix.Units
     /// <summary>The DBXJSON unit: its start, which each JSON class runs first.</summary>
     public sealed class DBXJSON
     {
+        /// <summary>The number format JSON writes decimals in: a point, whatever this machine's is.</summary>
+        public static Elrevia.Vcl.TFormatSettings GetUSFormat()
+        {
+            Elrevia.Vcl.TFormatSettings Result = default(Elrevia.Vcl.TFormatSettings);
+            Result.DecimalSeparator = ".";
+            Result.ThousandSeparator = ",";
+            return Result;
+        }
+    }
+
+    /// <summary>The DBXJSONCommon unit: its start, which TDBXJSONTools runs first.</summary>
+    public sealed class DBXJSONCommon
+    {
     }
 }

@@ -485,6 +485,12 @@ namespace ZaldeTix.Units {
     public const String SUnknownColumnName = "ZaldeTix.DBXCommonResStrs:SUnknownColumnName";
     [TResourceKeyString()]
     public const String SUnsupportedType = "ZaldeTix.DBXCommonResStrs:SUnsupportedType";
+    /// <summary>The text of one of this unit's strings, by its key.</summary>
+    public static string GetResourceString(string Key)
+    {
+      return Elrevia.Delphi.Units.System.GetResourceString(typeof(DBXCommonResStrs), Key);
+    }
+
     [TResourceKeyString()]
     public const String SParameterNotSet = "ZaldeTix.DBXCommonResStrs:SParameterNotSet";
     /// <summary>

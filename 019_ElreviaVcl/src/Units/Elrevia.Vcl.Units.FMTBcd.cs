@@ -26,6 +26,9 @@ namespace Elrevia.Vcl.Units
 
         public static string BcdToStr(TBcd ABcd) => ABcd.ToDecimal().ToString(CultureInfo.CurrentCulture);
 
+        /// <summary>The number with Format's decimal separator.</summary>
+        public static string BcdToStr(TBcd ABcd, TFormatSettings Format) => ABcd.ToDecimal().ToString(CultureInfo.InvariantCulture).Replace(".", Format.DecimalSeparator ?? ".");
+
         public static TBcd StrToBcd(string AValue) => TBcd.FromDecimal(decimal.Parse(AValue, NumberStyles.Number, CultureInfo.CurrentCulture));
 
         public static int BcdCompare(TBcd A, TBcd B) => A.ToDecimal().CompareTo(B.ToDecimal());
