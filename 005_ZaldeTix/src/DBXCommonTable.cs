@@ -201,9 +201,9 @@ namespace ZaldeTix
 			int I_;
 			for (I_ = 0; I_ <= (FRow != null ? FRow.Length : 0) - 1; I_ += 1) // Ascending
 			{
-				// Free is called on every slot, including ones still null because the column was
-				// never read in this row.
-				FRow[I_].Free();
+				// Every slot is freed; one still null because the column was never read in this row
+				// frees nothing.
+				TObjectHelper.Free(FRow[I_]);
 				this.FRow[I_] = null;
 			}
 		}

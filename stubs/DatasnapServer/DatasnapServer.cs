@@ -90,6 +90,11 @@ namespace DatasnapServer
                 catch (IOException)
                 {
                 }
+                catch (Exception E)
+                {
+                    lock (Log)
+                        Log.Add("error: " + E.Message);
+                }
             }
         }
 

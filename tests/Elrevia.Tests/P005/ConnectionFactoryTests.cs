@@ -29,7 +29,8 @@ namespace Elrevia.Tests.P005
                 "[Test]\nDriverName=Other\nHostName=localhost\n");
             TStringList Names = new TStringList();
             Factory.GetDriverNames(Names);
-            Assert.Equal("Other", Names.CommaText);
+            // The drivers file's driver comes first; driver classes other parts register (004's Datasnap) follow it.
+            Assert.Equal("Other", Names[0]);
             Names.Clear();
             Factory.GetConnectionItems(Names);
             Assert.Equal("Test", Names.CommaText);
