@@ -153,9 +153,17 @@ namespace ZaldeTix
             return Result;
         }
 
-        /// <summary>Reads a member name whose opening quote Next took, and returns its string code.</summary>
+        /// <summary>
+        /// Reads a member name and returns its string code. Its opening quote, and the brace of the
+        /// object it opens, are taken here where Next has not taken them (a table's entries are read
+        /// from their brace on).
+        /// </summary>
         public int ReadStringCode()
         {
+            if (PeekNonSpace() == '{')
+                FReadPosition++;
+            if (PeekNonSpace() == '"')
+                FReadPosition++;
             string Name = ReadStringBody();
             FStringCode = TDBXStringCodes.Unknown;
             for (int i = 0; i < CodeNames.Length; i++)

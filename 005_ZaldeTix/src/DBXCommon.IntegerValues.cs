@@ -153,6 +153,12 @@ namespace ZaldeTix
         return GetInt32().ToString(CultureInfo.InvariantCulture);
       }
 
+      /// <summary>The number a text spells (a JSON number's), as GetAsString writes it.</summary>
+      protected internal override void SetAsString([In] String Value)
+      {
+        SetInt32(int.Parse(Value, CultureInfo.InvariantCulture));
+      }
+
       protected internal override double GetAsDouble()
       {
         return GetInt32();

@@ -3,8 +3,9 @@
 // filter channel (TDBXFilterSocketChannel: its read side answers the filter query the client sends
 // first, with this server's filters, if any) and answers, with the client's own JSON stream writer,
 // the messages the client sends to open and use a session: connect (checking the user and password
-// the server is given, if any), txbegin, txend and disconnect. Any other method is answered with an
-// error reply. Server methods and SQL commands are not served.
+// the server is given, if any), the metadata query GetDatabase the open sends (its table written by
+// the client's own JSON connection handler), txbegin, txend and disconnect. Any other method or
+// command is answered with an error reply: server methods and SQL commands are not served.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -121,6 +122,15 @@ namespace DatasnapServer
                     Writer.WriteObjectEnd();
                     Writer.Flush();
                     return true;
+                case "execute":
+                    TJSONArray Fields = Params.Size() > 0 && Params.Get(0) is TJSONObject && ((TJSONObject)Params.Get(0)).Get("fields") != null
+                        ? (TJSONArray)((TJSONObject)Params.Get(0)).Get("fields").JsonValue : null;
+                    if (Fields != null && Fields.Size() > 3 && ((TJSONString)Fields.Get(2)).Value() == "Dbx.MetaData" && ((TJSONString)Fields.Get(3)).Value() == "GetDatabase")
+                    {
+                        WriteTable(Writer, ((TJSONNumber)Fields.Get(0)).AsInt, Description());
+                        return true;
+                    }
+                    break;
                 case "txbegin":
                     Writer.WriteResultObject(Interlocked.Increment(ref FLastHandle));
                     return true;
@@ -131,6 +141,56 @@ namespace DatasnapServer
                     return false;
             }
             return Error(Writer, TDBXJSonErrorCodes.ProcedureNotFound, "Method " + Method + " is not served");
+        }
+
+        /// <summary>
+        /// What this server says of itself to the metadata query GetDatabase, as a JSON table
+        /// (TDBXJSONTableReader's form): the quote characters, no limit on commands, transactions
+        /// but no nested ones, no row set size.
+        /// </summary>
+        private static TJSONObject Description()
+        {
+            TJSONObject Table = new TJSONObject();
+            TJSONArray Columns = new TJSONArray();
+            Table.AddPair("table", Columns);
+            object[][] Rows = {
+                new object[] { "QuoteChar", TDBXDataTypes.WideStringType, "\"" },
+                new object[] { "ProcedureQuoteChar", TDBXDataTypes.WideStringType, "\"" },
+                new object[] { "MaxCommands", TDBXDataTypes.Int32Type, 0 },
+                new object[] { "SupportsTransactions", TDBXDataTypes.BooleanType, true },
+                new object[] { "SupportsNestedTransactions", TDBXDataTypes.BooleanType, false },
+                new object[] { "SupportsRowSetSize", TDBXDataTypes.BooleanType, false } };
+            for (int I = 0; I < Rows.Length; I++)
+            {
+                string Name = (string)Rows[I][0];
+                Columns.AddElement(new TJSONArray().Add(Name).Add((int)Rows[I][1]).Add(I).Add(0).Add(0).Add(32.0).Add(32.0)
+                    .Add(0).Add(false).Add(false).Add(0).Add(false).Add(false));
+                TJSONValue Value = Rows[I][2] is string ? new TJSONString((string)Rows[I][2])
+                    : Rows[I][2] is bool ? ((bool)Rows[I][2] ? (TJSONValue)new TJSONTrue() : new TJSONFalse())
+                    : new TJSONNumber(Rows[I][2].ToString());
+                TJSONArray Column = new TJSONArray();
+                Column.AddElement(Value);
+                Table.AddPair(Name, Column);
+            }
+            return Table;
+        }
+
+        /// <summary>
+        /// Answers an execute with the rows of a table: the result's table metadata, then its
+        /// first rows as a data block, written by the client's own JSON connection handler.
+        /// </summary>
+        private static void WriteTable(TDBXJSonStreamWriter Writer, int CommandHandle, TJSONObject Table)
+        {
+            TDBXContext Context = new TDBXContext();
+            TDBXJSONTableReader Reader = new TDBXJSONTableReader(Context, Table, true);
+            TDBXJSonClientInputConnectionHandler Handler = new TDBXJSonClientInputConnectionHandler(Context, null, Writer, null);
+            TDBXJSonRow Row = Handler.CreateJSonRow(CommandHandle, true);
+            Writer.WriteResultObjectStart();
+            Handler.WriteFirst(CommandHandle, CommandHandle, Row, Reader, 0);
+            Writer.WriteArrayEnd();
+            Writer.WriteObjectEnd();
+            Handler.WriteNext(CommandHandle, Row, Reader, true);
+            Writer.Flush();
         }
 
         private static string Setting(TJSONObject Settings, string Name)

@@ -79,10 +79,13 @@ namespace IdeHost
                     Factory.Open();
                     TDBXConnection Connection = Factory.GetConnection(Properties);
                     Console.WriteLine("open: {0}, product {1}", Connection.GetType().Name, Connection.ProductName);
+                    Console.WriteLine("metadata: quote {0}, transactions {1}, nested {2}", Connection.DatabaseMetaData.QuoteChar, Connection.DatabaseMetaData.SupportsTransactions, Connection.DatabaseMetaData.SupportsNestedTransactions);
                     TDBXTransaction Transaction = Connection.BeginTransaction();
                     Connection.CommitFreeAndNil(ref Transaction);
+                    Console.WriteLine("committed");
                     Transaction = Connection.BeginTransaction();
                     Connection.RollbackFreeAndNil(ref Transaction);
+                    Console.WriteLine("rolled back");
                     Connection.Close();
                     Connection.Free();
                 }

@@ -34,14 +34,20 @@ namespace Elrevia.Tests.P004
         }
 
         [Fact]
-        public void TheDriverConnectsOverThePc1FilterAndAsksForTheDatabaseMetadata()
+        public void TheDriverConnectsOverThePc1FilterAndEndsTwoTransactions()
         {
             using (var Server = new DatasnapServer.DatasnapServer("{\"PC1\":{\"Key\":\"k3y\"}}", "admin", "secret"))
             {
-                // The stand-in answers the connect; the metadata query the open sends next is not served.
-                TDBXJSonError Error = Assert.Throws<TDBXJSonError>(() => Open(Server, "secret", "{\"PC1\":{\"Key\":\"k3y\"}}"));
-                Assert.Equal(TDBXJSonErrorCodes.ProcedureNotFound, Error.JSonErrorCode);
-                Assert.Equal(new[] { "connect", "execute", "disconnect 1" }, Served(Server, 3));
+                TDBXConnection Connection = Open(Server, "secret", "{\"PC1\":{\"Key\":\"k3y\"}}");
+                Assert.Equal("TDBXClientConnection", Connection.GetType().Name);
+                Assert.Equal(DatasnapServer.DatasnapServer.ProductName, Connection.ProductName);
+                Assert.True(Connection.DatabaseMetaData.SupportsTransactions);
+                TDBXTransaction Transaction = Connection.BeginTransaction();
+                Connection.CommitFreeAndNil(ref Transaction);
+                Transaction = Connection.BeginTransaction();
+                Connection.RollbackFreeAndNil(ref Transaction);
+                Connection.Close();
+                Assert.Equal(new[] { "connect", "execute", "txbegin 0", "txend true", "txbegin 0", "txend false", "disconnect 1" }, Served(Server, 7));
             }
         }
 
