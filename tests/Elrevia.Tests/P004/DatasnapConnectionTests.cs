@@ -41,6 +41,7 @@ namespace Elrevia.Tests.P004
                 TDBXConnection Connection = Open(Server, "secret", "{\"PC1\":{\"Key\":\"k3y\"}}");
                 Assert.Equal("TDBXClientConnection", Connection.GetType().Name);
                 Assert.Equal(DatasnapServer.DatasnapServer.ProductName, Connection.ProductName);
+                Assert.Equal("\"", Connection.DatabaseMetaData.QuoteChar);
                 Assert.True(Connection.DatabaseMetaData.SupportsTransactions);
                 TDBXTransaction Transaction = Connection.BeginTransaction();
                 Connection.CommitFreeAndNil(ref Transaction);
