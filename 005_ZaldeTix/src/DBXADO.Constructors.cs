@@ -21,6 +21,15 @@ namespace ZaldeTix
 			FValueTypes = Table.Columns;
 			FTableName = Table.DBXTableName;
 		}
+
+		/// <summary>
+		/// A one-row table named TableName over Row's current values, with the columns of the
+		/// row's table (the MetaDataLoader unit's row storage of a typed table's row).
+		/// </summary>
+		public TDBXDataRowTable(string TableName, DataRow Row)
+			: this(new TDBXDataTableTable(TableName, Row.Table), Row, DataRowVersion.Current)
+		{
+		}
 	}
 
 	public partial class TDBXDataReaderTable

@@ -15,7 +15,7 @@ using ZaldeTix;
 namespace ZaldeTix
 {
     #region Data structure for METADATACOLLECTION_RESERVEDWORDS
-    [Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
+    [TUnitName("ZaldeTix.ADOTypedTableStorage")]
     public class TReservedWordsTable : DataTable {
       internal DataColumn FColumnReservedWord;
 
@@ -147,7 +147,7 @@ namespace ZaldeTix
     }
     #endregion
     #region Row structure for METADATACOLLECTION_RESERVEDWORDS
-    [Delphi.TUnitName("ZaldeTix.ADOTypedTableStorage")]
+    [TUnitName("ZaldeTix.ADOTypedTableStorage")]
     public class TReservedWordsRow : DataRow {
       internal TReservedWordsTable FTableReservedWords;
 
@@ -198,7 +198,7 @@ namespace ZaldeTix
     /// This class binds a connection to a dialect writer chosen by product name, and through that
     /// writer it exposes schema queries, DDL text building and capability flags.
     /// </summary>
-    [Delphi.TUnitName("ZaldeTix.MetaDataLoader")]
+    [TUnitName("ZaldeTix.MetaDataLoader")]
     public class TMetaDataLoader : System.Object
     {
         internal TDBXMetaDataWriter FWriter;
@@ -250,7 +250,7 @@ namespace ZaldeTix
         /// </summary>
         public TMetaDataLoader(String DatabaseProductName, String DatabaseVersion, String ParameterMarker, Boolean MarkerIncludedInParameterName, IDbConnection Connection)
         {
-            this.InitLoader(DatabaseProductName, DatabaseVersion, ParameterMarker, MarkerIncludedInParameterName, Connection, Elrevia.Vcl.Units.SysUtils.EmptyWideStr);
+            this.InitLoader(DatabaseProductName, DatabaseVersion, ParameterMarker, MarkerIncludedInParameterName, Connection, Elrevia.Vcl.Units.SysUtils.EmptyStr);
         }
     
         /// <summary>
@@ -732,7 +732,7 @@ namespace ZaldeTix
         }
     }
 
-    [Delphi.TUnitName("ZaldeTix.MetaDataLoader")]
+    [TUnitName("ZaldeTix.MetaDataLoader")]
     public class TDBXFilterPropName : System.Object
     {
         public const String MetaData = "MetaData";
