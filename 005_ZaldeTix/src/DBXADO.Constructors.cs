@@ -43,6 +43,8 @@ namespace ZaldeTix
 			FCommand = Command;
 			FReader = Reader;
 			FDataReaderRow = (TDataReaderRow)FRow;
+			// The values are made once the reader is there, whose fields give the columns.
+			CreateValues();
 		}
 	}
 }

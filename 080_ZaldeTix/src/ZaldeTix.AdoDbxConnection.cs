@@ -488,7 +488,6 @@ namespace ZaldeTix {
                                     Result.Load(Reader);
                                 }
                                 catch (ZaldeTix.TAdoDbxException) {
-#if ADO_TYPED_TABLES // the empty typed tables (TTablesTable ...) wait in 005 (its ADOTypedTableStorage file); till then the driver's error goes on
                                     if ((string.CompareOrdinal(Name, "Tables") == 0)) {
                                         Result = new ZaldeTix.TTablesTable();
                                     }
@@ -581,9 +580,6 @@ namespace ZaldeTix {
                                             }
                                         }
                                     }
-#else
-                                    throw;
-#endif
                                 }
                                 // This runs after both the loaded path and the empty fallback
                                 // table. The fallback has no rows, so the loop body is skipped,

@@ -112,7 +112,7 @@ namespace IdeHost
         }
 
         /// <summary>Opens the ADO.NET provider's connection on the MySQL driver (the package's units started) through the folder's ini files.</summary>
-        private static ZaldeTix.TAdoDbxConnection OpenAdo(string[] args)
+        internal static ZaldeTix.TAdoDbxConnection OpenAdo(string[] args)
         {
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
