@@ -286,8 +286,9 @@ namespace ZaldeTix
         if (Ordinal == FOrdinalScale)
         {
           // Scale is stored negative for scaled numbers, so it is reported as a positive digit
-          // count, e.g. -2 gives 2.
-          return Math.Abs(FCursor[Ordinal].AsInt32);
+          // count, e.g. -2 gives 2. The catalog's scale is a SMALLINT, read as the 16-bit value
+          // it is (as ComputeDataType reads it).
+          return Math.Abs(FCursor[Ordinal].AsInt16);
         }
         if (Ordinal == FOrdinalSubType)
         {
