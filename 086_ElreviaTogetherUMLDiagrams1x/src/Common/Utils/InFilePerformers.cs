@@ -477,16 +477,16 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         {
             // Each level clears its own cache and the caches of the constraint and semantic link
             // sources that point at it, together with the parents of those sources.
-            c.ClearPropertyCache(null, true);
+            ((PropertyCache)c).ClearPropertyCache(null, true);
             foreach (Link link in ModelAccess.getInstance().GetIncomingLinks(c))
             {
-                string metaclass = link.getUniqueName().getMetaclass();
+                string metaclass = ((Entity)link).getUniqueName().getMetaclass();
                 if ("ConstraintLink" == metaclass || "SemanticLink" == metaclass)
                 {
                     if (link.Source != null)
                     {
-                        link.Source.ClearPropertyCache(null, true);
-                        link.Source.getParent().ClearPropertyCache(null, true);
+                        ((PropertyCache)link.Source).ClearPropertyCache(null, true);
+                        ((PropertyCache)link.Source.getParent()).ClearPropertyCache(null, true);
                     }
                 }
             }
@@ -517,7 +517,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
         /// <param name="root"></param>
         private static void refreshTransientResults(Entity root)
         {
-			root.ClearPropertyCache(null, true);
+			((PropertyCache)root).ClearPropertyCache(null, true);
             // Dependants are looked up by numeric id. Ids whose elements are missing or deleted
             // are skipped.
             int id = root.getUniqueName().getID();
@@ -527,7 +527,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Utils
                 Element ent = ModelAccess.getInstance().findElement(enumer.CurrentId);
                 if (ent != null && !(ent.isDeleted()))
                 {
-                    ent.ClearPropertyCache(null, true);
+                    ((PropertyCache)ent).ClearPropertyCache(null, true);
                 }
             }
 

@@ -10,7 +10,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 
 namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 {
@@ -66,7 +66,7 @@ namespace Elrevia.Together.UMLDiagrams1x.Common.Properties.Editors
 		/// <param name="titleKey">the key for the title of the chooser dialog window</param>
 		/// <param name="helpKeyword">the associated help keyword</param>
 		public ChooseSingleElementEditor( String editorId, Element element,
-			String titleKey, String helpKeyword ): base( editorId, PropertyEditorType.EXTERNAL )
+			String titleKey, String helpKeyword ): base( editorId, PropertyEditorType.Modal )
 		{
 			// Only the entity form of the element is kept; every later check and property query
 			// goes through it.
