@@ -1,7 +1,6 @@
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.ModuleManager.Utils;
 using Elrevia.Together.OpenAPI3.Resources;
 
 namespace Elrevia.Together.Ocl.Model.ModelPerformers

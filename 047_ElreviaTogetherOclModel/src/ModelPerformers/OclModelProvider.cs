@@ -1,7 +1,6 @@
 using Elrevia.Together.ModelBasics.DesignPerformers;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.ModuleManager.Utils;
 
 namespace Elrevia.Together.Ocl.Model.ModelPerformers
 {

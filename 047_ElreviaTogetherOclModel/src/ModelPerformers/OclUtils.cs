@@ -8,7 +8,6 @@ using Elrevia.Together.OpenAPI3.Model.Extension.Cache;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.ModuleManager;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.ModuleManager.Utils;
 using Elrevia.Together.Ocl;
 using Elrevia.Together.Ocl.Model;
 

@@ -5,8 +5,6 @@ using Elrevia.Together.DrawingSurface.Icons;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Resources;
-using DiagramElement = Elrevia.Together.Diagram.Basics.Diagram.DiagramElement;
-using DiagramPath = Elrevia.Together.DrawingSurface.DiagramPath;
 
 namespace Elrevia.Together.Ocl.Model.Shapes
 {
@@ -62,13 +60,13 @@ namespace Elrevia.Together.Ocl.Model.Shapes
 			}
 			catch(Exception)
 			{
-				return DecoratorApplicability.UNDEF;
+				return DecoratorApplicability.No;
 			}
 			if (!foundConstrainedElement || ((foundIncorrectBody && !this.hasOclErrors) || (!foundIncorrectBody && this.hasOclErrors)))
 			{
-				return DecoratorApplicability.UNDEF;
+				return DecoratorApplicability.No;
 			}
-			return DecoratorApplicability.DECORATOR;
+			return DecoratorApplicability.Yes;
 		}
 
         public void paint(IShape shape, IDrawingGraphics g)

@@ -12,6 +12,7 @@ using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.Ocl.Model.ModelPerformers;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Figure;
 using Elrevia.Together.UMLDiagrams1x.Common.Diagram.Shapes;
+using IShapeInplace = Elrevia.Together.Diagram.Basics.Diagram.IShapeInplace;
 
 namespace Elrevia.Together.Ocl.Model.Shapes
 {
