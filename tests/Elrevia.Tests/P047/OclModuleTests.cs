@@ -1,0 +1,29 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Elrevia.Tests.P047
+{
+    /// <summary>together-start, run as the host runs it: the plug-in start loads the OCL module
+    /// (Config/Plugins.config) with its metadata, its model provider and its diagram provider,
+    /// whose constraint decorator reads its icons from the core's images.</summary>
+    public class OclModuleTests
+    {
+        [Fact]
+        public void ThePlugInStartLoadsTheOclModuleAndItsProviders()
+        {
+            string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+                "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
+            Process job = Process.Start(new ProcessStartInfo("mono", "\"" + host + "\" together-start")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = job.StandardOutput.ReadToEnd();
+            job.WaitForExit();
+            Assert.True(job.ExitCode == 0, output);
+
+            Assert.Contains("module: Module.Ocl (Module.ExtType.Model, Module.ExtType.Diagram)", output);
+            Assert.Contains("provider Module.ExtType.Model: Elrevia.Together.Ocl.Model.ModelPerformers.ModelProvider", output);
+            Assert.Contains("provider Module.ExtType.Diagram: Elrevia.Together.Ocl.Model.Shapes.DiagramProvider", output);
+        }
+    }
+}
