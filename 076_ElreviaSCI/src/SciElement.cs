@@ -47,7 +47,10 @@ namespace Elrevia.SCI
 		InlineDelegate = 40, InlineRecord = 41, ACCESSOR_PARAMETER = 42, Macro = 43,
 
 			Indexer_Get = Property_Get,
-			Indexer_Set = Property_Set
+			Indexer_Set = Property_Set,
+		// the names 077's syntax tree gives a local variable
+		SciVariableKind = LocalVariable,
+		SCI_VARIABLE = LocalVariable
 	};
 	
 	

@@ -138,7 +138,18 @@ namespace Elrevia.SCI
 		/// Implicit_Cast is the highest value; new kinds must be added with new numbers so existing
 		/// values stay the same.
 		/// </summary>
-		Implicit_Cast = 109
+		Implicit_Cast = 109,
+		// the names 077's syntax tree gives these kinds
+		JAVA_UNRESOLVED_EXPRESSION = Unknown,
+		JAVA_TYPE = Type,
+		E_NEWARRAY = NewArray,
+		E_OBJECT_INIT = NewInstance,
+		NEW = NewInstance,
+		E_FUNCTION_CALL = FunctionCall,
+		FunctionCallExpression = FunctionCall,
+		E_REFERENCE = Reference,
+		E_ARGUMENT_LIST = CommaExpression,
+		ARRAY_INITIALIZER = ArrayInitializer
 	};
 	
 	/// <summary>

@@ -39,7 +39,7 @@ class ArgumentList2 : SciExpressionList, SciContainer, com.tormera.openapi.sci.S
             }
             if (!(argListNode is ArgumentNode))
             {
-                _2._1("invalid node type (CSharp.Arg expected)");
+                Diagnostics.Fail("invalid node type (CSharp.Arg expected)");
                 return new EmptyEnumerable();
             }
             ArrayList ret = new ArrayList();
@@ -48,7 +48,7 @@ class ArgumentList2 : SciExpressionList, SciContainer, com.tormera.openapi.sci.S
             // the argument expressions.
             for (; nodeArg != null; nodeArg = nodeArg.NextArgument)
             {
-                SciExpression value = _4._1(sciFile, owner.ContainingScope, nodeArg, owner, GetBodyBlock());
+                SciExpression value = ExpressionFactory.CreateExpression(sciFile, owner.ContainingScope, nodeArg, owner, GetBodyBlock());
                 // Arguments for which _4._1 returns null are left out, so the count can be lower
                 // than the number of arguments in the source.
                 if (null != value)
@@ -64,19 +64,19 @@ class ArgumentList2 : SciExpressionList, SciContainer, com.tormera.openapi.sci.S
     {
         get
         {
-            _2._1();
+            Diagnostics.Fail();
             return null;
         }
         
         set
         {
-            _2._1();
+            Diagnostics.Fail();
         }
     }
     
     bool SciExpressionList.CanSetText (string value)
     {
-        _2._1();
+        Diagnostics.Fail();
         return false;
     }
     
@@ -84,20 +84,20 @@ class ArgumentList2 : SciExpressionList, SciContainer, com.tormera.openapi.sci.S
     {
         get
         {
-            _2._1();
+            Diagnostics.Fail();
             return new EmptyEnumerable();
         }
     }
     
     SciObject SciContainer.Paste (SciObject obj, SciObject anchor, bool before)
     {
-        _2._1();
+        Diagnostics.Fail();
         return null;
     }
     
     bool SciContainer.CanPaste (SciObject obj, SciObject anchor, bool before)
     {
-        _2._1();
+        Diagnostics.Fail();
         return false;
     }
     

@@ -15,7 +15,7 @@ using com.tormera.openapi.rwi.impl.query;
 /// A case label exposed as a statement. The base gets no syntax node, and the label is held in its
 /// own field instead.
 /// </summary>
-internal class CaseStatement : StatementBase/*<CaseLabel>*/, SciCaseStatement
+internal class CaseStatement : StatementBase/*<CaseLabel>*/, SciCaseStatement, com.tormera.openapi.sci.SciCaseStatement
 {
 	private CaseLabel/*CaseLabel<SwitchLabel>*/ caseLabel;
 	public CaseStatement( SciFile sciFile, CaseLabel switchLabel, SciObject owner, CodeBlock bodyBlock ) : base( sciFile, null, owner, bodyBlock )
@@ -48,11 +48,11 @@ internal class CaseStatement : StatementBase/*<CaseLabel>*/, SciCaseStatement
 	/// </summary>
 	public override void VisitReferences( SciReferenceVisitor visitor )
 	{
-		ExpressionAcceptor._1( AsCaseStatement().Expression, visitor );
+		ExpressionAcceptor.Visit( AsCaseStatement().Expression, visitor );
 	}
 	public override void VisitExpressions( SciExpressionVisitor visitor )
 	{
-		ExpressionAcceptor._1( AsCaseStatement().Expression, visitor );
+		ExpressionAcceptor.Visit( AsCaseStatement().Expression, visitor );
 	}
 	#endregion Overrides from STJStatement
 
@@ -60,7 +60,7 @@ internal class CaseStatement : StatementBase/*<CaseLabel>*/, SciCaseStatement
 	{
 		// Scope comes from the containing scope, not from a stored one. The label's expression is
 		// wrapped with this statement as owner.
-		return ExpressionFactory._1( bw, base.ContainingScope, caseLabel.Expression, this, null, base.BodyBlock() );
+		return ExpressionFactory.CreateExpression( sciFile, scope, caseLabel.Expression, this, null, base.BodyBlock() );
 	} }
 
         SciObject AsSciObject()

@@ -48,7 +48,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 			// and reference comparisons against it stay stable.
 			if (parameter == null)
 			{
-				parameter = new CatchParameter(sciFile, this.tryClause, this, this.BodyBlock);
+				parameter = new CatchParameter(sciFile, this.tryClause, this, this.BodyBlock());
 			}
 			return parameter;
 		}
@@ -161,11 +161,11 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
             // node when present, otherwise a name built from the exception-type node.
             if (tryClause.ExceptionType.TypeNameNode == null)
             {
-                typeName = AstUtilities.GetTypeName(tryClause.ExceptionType);
+                typeName = SyntaxText.FromNode(tryClause.ExceptionType);
             }
             else
             {
-                typeName = GetTextAt(this.parseTree, tryClause.ExceptionType.TypeNameNode);
+                typeName = GetText(sciFile, tryClause.ExceptionType.TypeNameNode);
             }
             return typeName;
 		}
@@ -214,13 +214,13 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 			// the values returned after that are placeholders only.
 			set
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 			}
 		}
 
 		bool SciVariable.CanSetType(SciType type)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 			return false;
 		}
 
@@ -228,18 +228,18 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return null;
 			}
 			set
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 			}
 		}
 
 		bool SciVariable.CanSetInitialValue(SciExpression expression)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 			return false;
 		}
 
@@ -247,7 +247,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return "";
 			}
 		}
@@ -274,7 +274,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 			}
 			set
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 			}
 		}
 
@@ -282,7 +282,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return null;
 			}
 		}
@@ -291,7 +291,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return null;
 			}
 		}
@@ -300,7 +300,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return null;
 			}
 		}
@@ -309,7 +309,7 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return false;
 			}
 		}
@@ -318,29 +318,29 @@ internal class CatchBlock :  StatementBase2, SciCatchBlockStatement, com.tormera
 		{
 			get
 			{
-				Errors.NotSupported();
+				Diagnostics.NotSupported();
 				return 0;
 			}
 		}
 
 		void SciElement.VisitReferences(SciReferenceVisitor visitor)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 		}
 
 		void SciElement.VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 		}
 
 		void SciElement.VisitReferences(SciReferenceVisitor visitor, bool inDelarationsOnly)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 		}
 
 		bool SciElement.CanSetName(string name)
 		{
-			Errors.NotSupported();
+			Diagnostics.NotSupported();
 			return false;
 		}
 

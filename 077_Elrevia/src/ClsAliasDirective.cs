@@ -9,7 +9,7 @@ using Elrevia.SCI.VS;
 /// </summary>
 internal class ClsAliasDirective:
 		NamedElementBase,
-		Elrevia.SCI.SciAliasDirective,
+		Elrevia.SCI.SciAliasDirective, Elrevia.SCI.SciReference,
 		com.tormera.openapi.sci.SciAliasDirective
 {
 	internal ClsAliasDirective(
@@ -26,7 +26,7 @@ internal class ClsAliasDirective:
 	{
 		get
 		{
-			return SciDirectiveKind.ALIAS;
+			return SciDirectiveKind.Alias;
 		}
 	}
 #endregion
@@ -49,6 +49,31 @@ internal class ClsAliasDirective:
 	bool Elrevia.SCI.SciAliasDirective.CanSetName(string identifier)
 	{
 		throw new NotSupportedException();
+	}
+
+	/// <summary>
+	/// The name the alias stands for, as written; the alias is itself the reference to it.
+	/// </summary>
+	string Elrevia.SCI.SciAliasDirective.NamespaceOrTypeName
+	{
+		get
+		{
+			return SyntaxNode.ParseQualifiedName(((UsingAlias)node).Target);
+		}
+		set
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	bool Elrevia.SCI.SciAliasDirective.CanSetNamespaceOrTypeName(string newNamespaceOrTypeName)
+	{
+		throw new NotSupportedException();
+	}
+
+	SciReference Elrevia.SCI.SciAliasDirective.GetReference()
+	{
+		return AsReference;
 	}
 	
 #endregion

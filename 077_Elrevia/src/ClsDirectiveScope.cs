@@ -27,7 +27,7 @@ internal class ClsDirectiveScope:
 	/// </summary>
 	SciClass FindDeclaredClass(SciFile file, SyntaxNode node)
 	{
-		string name = NameHelper.Normalize(((DeclarationNode)node).Name);
+		string name = SyntaxText.FromNode(((DeclarationNode)node).Name);
 		
 		int index = name.LastIndexOf('.');
 		if (-1 != index)
@@ -51,7 +51,7 @@ internal class ClsDirectiveScope:
             string result = AsNamespaceDeclaration.Name;
             for (SciScope scope = AsNamespaceDeclaration.ContainingScope;
                 !(scope is SciFile);
-                scope = scope.ContainingScope)
+                scope = ((SciObject)scope).ContainingScope)
             {
                 SciNamespaceDeclaration nsdec = scope as SciNamespaceDeclaration;
                 if (nsdec != null)
@@ -241,6 +241,72 @@ internal class ClsDirectiveScope:
 
 #endregion
 
+	/// <summary>
+	/// The classes declared directly in this declaration, as the file's model holds them.
+	/// </summary>
+	System.Collections.IEnumerable Elrevia.SCI.SciNamespaceDeclaration.Classes
+	{
+		get
+		{
+			System.Collections.ArrayList classes = new System.Collections.ArrayList();
+			NodeList members = ((ScopeDeclaration)node).Members;
+			if (members != null)
+			{
+				foreach (SyntaxNode member in members)
+				{
+					if (member is TypeDeclaration)
+					{
+						SciClass found = FindDeclaredClass(SciFile, member);
+						if (found != null)
+							classes.Add(found);
+					}
+				}
+			}
+			return classes;
+		}
+	}
+
+	/// <summary>
+	/// The namespace declarations nested directly in this one.
+	/// </summary>
+	System.Collections.IEnumerable Elrevia.SCI.SciNamespaceDeclaration.NamespaceDeclarationList
+	{
+		get
+		{
+			System.Collections.ArrayList declarations = new System.Collections.ArrayList();
+			NodeList members = ((ScopeDeclaration)node).Members;
+			if (members != null)
+			{
+				foreach (SyntaxNode member in members)
+				{
+					if (member is NamespaceDeclaration)
+						declarations.Add(new ClsDirectiveScope(SciFile, this, member));
+				}
+			}
+			return declarations;
+		}
+	}
+
+	/// <summary>
+	/// The using and alias directives of this declaration, in their order.
+	/// </summary>
+	internal System.Collections.IEnumerable getDirectives()
+	{
+		System.Collections.ArrayList directives = new System.Collections.ArrayList();
+		NodeList usings = ((ScopeDeclaration)node).Usings;
+		if (usings != null)
+		{
+			foreach (SyntaxNode directive in usings)
+			{
+				if (directive is UsingAlias)
+					directives.Add(new ClsAliasDirective(SciFile, this, (UsingAlias)directive));
+				else if (directive is NamespaceReference)
+					directives.Add(new ClsUsingDirective(SciFile, this, (NamespaceReference)directive));
+			}
+		}
+		return directives;
+	}
+
 #region Elrevia.SCI.SciScope
 
 	/// <summary>
@@ -303,6 +369,21 @@ internal class ClsDirectiveScope:
 #endregion
 
 #region Elrevia.SCI.SciContainer
+
+	/// <summary>
+	/// Its directives, its classes and its nested declarations.
+	/// </summary>
+	System.Collections.IEnumerable Elrevia.SCI.SciContainer.Objects
+	{
+		get
+		{
+			System.Collections.ArrayList objects = new System.Collections.ArrayList();
+			objects.AddRange(new System.Collections.ArrayList((System.Collections.ICollection)getDirectives()));
+			objects.AddRange(new System.Collections.ArrayList((System.Collections.ICollection)AsNamespaceDeclaration.Classes));
+			objects.AddRange(new System.Collections.ArrayList((System.Collections.ICollection)AsNamespaceDeclaration.NamespaceDeclarationList));
+			return objects;
+		}
+	}
 
 	Elrevia.SCI.SciObject Elrevia.SCI.SciContainer.Paste(Elrevia.SCI.SciObject obj, Elrevia.SCI.SciObject anchor, bool before)
 	{

@@ -26,7 +26,7 @@ internal class ClsUsingDirective:
 	{
 		get
 		{
-			return SciDirectiveKind.USING;
+			return SciDirectiveKind.Using;
 		}
 	}
 

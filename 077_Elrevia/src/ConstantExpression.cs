@@ -18,13 +18,13 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
         // constructed.
         if (!(node is LiteralNode))
         {
-            _2._1("invalid node type ( Literal expected )");
+            Diagnostics.Fail("invalid node type ( Literal expected )");
         }
     }
     
     private bool IsNullLiteral ()
     {
-        return null == (bt as LiteralNode).Value;
+        return null == (node as LiteralNode).Value;
     }
     
     /// <summary>
@@ -57,7 +57,7 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
         }
         // For integral values, this follows C#'s rule that a literal takes the smallest fitting
         // type instead of its boxed CLR type.
-        if (_7._1(value))
+        if (ConstantValueHelper.IsIntegral(value))
         {
             if (value is ulong)
             {
@@ -89,7 +89,7 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
             {
                 return null;
             }
-            return (bt as LiteralNode).Value;
+            return (node as LiteralNode).Value;
         }
     }
     
@@ -104,9 +104,9 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
                 return new ReferencedType((SciExpression)this, this.AsObject().ContainingScope);
             }
             string typeName = null;
-            if (bt.ResolvedType != null)
+            if (node.ResolvedType != null)
             {
-                typeName = bt.ResolvedType.GetName();
+                typeName = node.ResolvedType.GetName();
             }
             else
             {
@@ -114,7 +114,7 @@ class ConstantExpression : ExpressionBase, SciConstantExpression, SciExpression,
             }
             // The type name is resolved to a project class through FindKnownClass, and that class
             // may be null.
-            SciElement knownClass = ((SciObject)bw).Project.FindKnownClass(typeName);
+            SciElement knownClass = ((SciObject)sciFile).Project.FindKnownClass(typeName);
             return (SciType)SciTypeFactoryHolder.Instance().newExpressionType((com.tormera.openapi.sci.SciExpression)this, (com.tormera.openapi.sci.SciScope)this.AsObject().ContainingScope, (com.tormera.openapi.sci.SciElement)knownClass);
         }
     }

@@ -12,7 +12,7 @@ internal partial class DeclarationStatement :StatementBase
     /// </summary>
     [SuppressMessage("Microsoft.Usage", "CA1812:AvoidUninstantiatedInternalClasses")]
     public class DeclaredVariable : NamedElementBase, 
-                     SciVariable, 
+                     SciVariable, com.tormera.openapi.sci.SciVariable,
                      IReferenceTextSource, ITypePositioned, IBodyBlockHolder
     {
         SciObject owner;
@@ -240,7 +240,7 @@ internal partial class DeclarationStatement :StatementBase
                 // on each read, and a plain declarator gives null.
                 if (declarator is BinaryNode)
                 {
-                    return ExpressionFactory.Create(SciFile, ((SciObject)this).ContainingScope, ((BinaryNode)declarator).Right, this, null, ((IBodyBlockHolder)this).BodyBlock);
+                    return ExpressionFactory.CreateExpression(SciFile, ((SciObject)this).ContainingScope, ((BinaryNode)declarator).Right, this, null, ((IBodyBlockHolder)this).BodyBlock);
                 }
                 return null;
             }

@@ -6,7 +6,7 @@ using Elrevia.SCI.VS;
 #pragma warning disable 1591
 
 internal partial class DeclarationStatement :StatementBase,
-                          SciDeclarationStatement
+                          SciDeclarationStatement, com.tormera.openapi.sci.SciDeclarationStatement
 {
     System.Collections.ArrayList elements;
 
@@ -86,6 +86,31 @@ internal partial class DeclarationStatement :StatementBase,
     SciDeclarationStatement SciDeclarationStatement
     {
         get { return this; }
+    }
+
+    /// <summary>
+    /// The declared variables, one a declarator of the declaration's list, built once.
+    /// </summary>
+    System.Collections.IEnumerable SciDeclarationStatement.Elements
+    {
+        get
+        {
+            if (elements == null)
+            {
+                elements = new System.Collections.ArrayList();
+                VariableDeclaration declaration = (VariableDeclaration)node;
+                if (declaration.Name is NodeList)
+                {
+                    foreach (SyntaxNode declarator in (NodeList)declaration.Name)
+                        elements.Add(new DeclaredVariable(sciFile, scope, this, declaration.FieldType, declarator, BodyBlock()));
+                }
+                else if (declaration.Name != null)
+                {
+                    elements.Add(new DeclaredVariable(sciFile, scope, this, declaration.FieldType, declaration.Name, BodyBlock()));
+                }
+            }
+            return elements;
+        }
     }
 
     #region Java API wrapper

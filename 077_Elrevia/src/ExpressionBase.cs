@@ -212,7 +212,7 @@ internal class ExpressionBase : NamedElementBase, SciExpression, com.tormera.ope
     /// </summary>
     void SciExpression.VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement)
     {
-        AsExpression().VisitReferences(new SciReferenceVisitor(new ReferenceFilter(visitor, referencedElement).Filter));
+        AsExpression().VisitReferences(new SciReferenceVisitor(new ReferenceFilter(visitor, referencedElement).Visit));
     }
 
     #region SciObject Members
@@ -331,7 +331,7 @@ internal class MemberAccessExpression : ExpressionBase, SciMemberAccessExpressio
                     return null;
                 }
                 SyntaxNode param = (Node as BinaryNode).Left;
-                objectExpression = ExpressionFactory.Create(OwnerFile, AsObject().ContainingScope, param, this, GetBodyBlock());
+                objectExpression = ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope, param, this, GetBodyBlock());
             }
             return objectExpression;
         }
@@ -363,7 +363,7 @@ internal class MemberAccessExpression : ExpressionBase, SciMemberAccessExpressio
                 }
                 // Only the member side receives the argument-list factory. That lets a call on the
                 // right pick up its arguments; the object side never has arguments.
-                memberExpression = ExpressionFactory.Create(OwnerFile, AsObject().ContainingScope, (Node as BinaryNode).Right, this, argListFactory, GetBodyBlock());
+                memberExpression = ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope, (Node as BinaryNode).Right, this, argListFactory, GetBodyBlock());
             }
             return memberExpression;
         }
@@ -462,6 +462,26 @@ internal class TypeReferenceExpression : NamedExpressionBase, SciTypeExpression,
         get { return referencedType; }
     }
     #region SciReferenceExpression Members
+    string SciType.CanonicalText
+    {
+        get { return ((SciType)this).GetCanonicalText(); }
+    }
+
+    SciTypeKind SciType.Kind
+    {
+        get { return referencedType != null ? referencedType.Kind : default(SciTypeKind); }
+    }
+
+    SciType SciType.BaseType
+    {
+        get { return referencedType != null ? referencedType.BaseType : null; }
+    }
+
+    int SciType.ArrayRank
+    {
+        get { return referencedType != null ? referencedType.ArrayRank : 0; }
+    }
+
     string SciType.GetCanonicalText()
     {
         // An unresolved type gives an empty string rather than null.

@@ -51,6 +51,23 @@ internal partial class ExpressionListStatement : StatementBase, SciExpressionLis
         }
     }
 
+    /// <summary>
+    /// One expression an item of the node's list (a for loop's increments), or the node alone.
+    /// </summary>
+    System.Collections.IEnumerable SciExpressionListStatement.Expressions {
+        get {
+            System.Collections.ArrayList expressions = new System.Collections.ArrayList();
+            if (node is NodeList) {
+                foreach (SyntaxNode item in (NodeList) node) {
+                    expressions.Add(ExpressionFactory.CreateExpression(sciFile, scope, item, this, BodyBlock()));
+                }
+            } else if (node != null) {
+                expressions.Add(ExpressionFactory.CreateExpression(sciFile, scope, node, this, BodyBlock()));
+            }
+            return expressions;
+        }
+    }
+
     private SciExpressionListStatement AsExpressionListStatement() {
         return (SciExpressionListStatement) this;
     }

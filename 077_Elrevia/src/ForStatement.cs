@@ -29,15 +29,15 @@ internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatem
         SyntaxNode a = null;
         switch (((SciStatement) this).Kind) {
             case Elrevia.SCI.SciStatementKind.While:
-                a = (astNode as WhileStatement).Condition;
+                a = (node as WhileStatement).Condition;
                 break;
 
             case Elrevia.SCI.SciStatementKind.DoWhile:
-                a = (astNode as DoStatement).Condition;
+                a = (node as DoStatement).Condition;
                 break;
 
             case Elrevia.SCI.SciStatementKind.For:
-                a = (astNode as ForStatement2).Condition;
+                a = (node as ForStatement2).Condition;
                 break;
         }
         return a;
@@ -74,31 +74,48 @@ internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatem
         return (SciLoopStatement) this;
     }
 
+    /// <summary>
+    /// Only a for loop has an initialization: its declaration, or its expression list. While and
+    /// do loops give null.
+    /// </summary>
+    SciStatement SciLoopStatement.Initialization {
+        get {
+            if (SciStatementKind.For != ((SciStatement) this).Kind || (node as ForStatement2).Initialization == null) {
+                return null;
+            }
+            SyntaxNode init = (node as ForStatement2).Initialization;
+            if (init.Kind == SyntaxNode.NodeKind.N_local_variable_declaration) {
+                return new DeclarationStatement(this.sciFile, init, (SciObject) this, base.BodyBlock());
+            }
+            return new ExpressionListStatement(this.sciFile, init, (SciObject) this, true, base.BodyBlock());
+        }
+    }
+
     SciStatement SciLoopStatement.BodyStatement {
         get {
             SciStatement a = null;
             switch (((SciStatement) this).Kind) {
                 case Elrevia.SCI.SciStatementKind.While:
                     a = global::LanguageConstants.CreateStatement(this.sciFile, StatementBase.GetScopeOf(OwnerObject),
-                        (Statement) (astNode as WhileStatement).Body, (SciObject) this, base.BodyBlock());
+                        (Statement) (node as WhileStatement).Body, (SciObject) this, base.BodyBlock());
                     break;
 
                 case Elrevia.SCI.SciStatementKind.DoWhile:
                     a = global::LanguageConstants.CreateStatement(this.sciFile, StatementBase.GetScopeOf(OwnerObject),
-                        (Statement) (astNode as DoStatement).Body, (SciObject) this, base.BodyBlock());
+                        (Statement) (node as DoStatement).Body, (SciObject) this, base.BodyBlock());
                     break;
 
                 case Elrevia.SCI.SciStatementKind.For:
                     // For a for loop the body comes from the first statement of the loop's block
                     // node. A nested block is wrapped directly rather than going through the
                     // statement factory.
-                    if ((astNode as BlockStatement).FirstStatement is BlockStatement) {
-                        a = new StatementBase2(sciFile, (astNode as BlockStatement).FirstStatement, (SciObject) this,
+                    if ((node as BlockStatement).FirstStatement is BlockStatement) {
+                        a = new StatementBase2(sciFile, (node as BlockStatement).FirstStatement, (SciObject) this,
                             base.BodyBlock());
                     }
                     else {
                         a = global::LanguageConstants.CreateStatement(this.sciFile,
-                            StatementBase.GetScopeOf(OwnerObject), (astNode as BlockStatement).FirstStatement,
+                            StatementBase.GetScopeOf(OwnerObject), (node as BlockStatement).FirstStatement,
                             (SciObject) this, base.BodyBlock());
                     }
                     break;
@@ -133,7 +150,7 @@ internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatem
         get {
             SciStatement a = null;
             if (SciStatementKind.For == ((SciStatement) this).Kind) {
-                a = new ExpressionListStatement(this.sciFile, (astNode as ForStatement2).Increment,
+                a = new ExpressionListStatement(this.sciFile, (node as ForStatement2).Increment,
                     (SciLoopStatement) this, false, base.BodyBlock());
             }
             return a;
@@ -180,18 +197,18 @@ internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatem
     /// </summary>
     IEnumerable SciContainer.Objects {
         get {
-            global::Unsupported.Report();
+            Diagnostics.NotSupported();
             return new EmptyEnumerable();
         }
     }
 
     SciObject SciContainer.Paste(SciObject obj, SciObject anchor, bool before) {
-        global::Unsupported.Report();
+        Diagnostics.NotSupported();
         return null;
     }
 
     bool SciContainer.CanPaste(SciObject obj, SciObject anchor, bool before) {
-        global::Unsupported.Report();
+        Diagnostics.NotSupported();
         return false;
     }
 
@@ -225,7 +242,7 @@ internal partial class ForStatement : StatementBase, SciLoopStatement, SciStatem
     /// </summary>
     bool SciScope.IsDeleted {
         get {
-            global::Unsupported.Report();
+            Diagnostics.NotSupported();
             return false;
         }
     }

@@ -57,16 +57,24 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
         	// StatementBase2 wrapper sharing this statement's BodyBlock.
         	if ((Node as BlockStatement).FirstStatement is BlockStatement) 
         	{
-        		bodyStatement = new StatementBase2(SciFile, (Node as BlockStatement).FirstStatement, this, BodyBlock);
+        		bodyStatement = new StatementBase2(SciFile, (Node as BlockStatement).FirstStatement, this, BodyBlock());
         	}
         	else 
         	{
 		        // Any other first statement goes through the language factory, scoped to the
 		        // owner's scope.
-		        bodyStatement = LanguageConstants.Make(SciFile, GetScopeOf(OwnerObject), (Node as BlockStatement).FirstStatement, (SciObject)this, BodyBlock); 
+		        bodyStatement = LanguageConstants.CreateStatement(SciFile, GetScopeOf(OwnerObject), (Node as BlockStatement).FirstStatement, (SciObject)this, BodyBlock()); 
         	}
             return bodyStatement;
         }
+    }
+
+    /// <summary>
+    /// C#'s foreach declares its parameter (Parameter); it names no variable by an expression.
+    /// </summary>
+    SciExpression SciForeachStatement.ParameterExpression
+    {
+        get { return null; }
     }
 
     SciExpression SciForeachStatement.Expression
@@ -75,7 +83,7 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
         { 
             // A new expression wrapper is built on every read. It has this statement as both scope
             // and owner, and no expected type.
-            return ExpressionFactory.Make(SciFile, (SciScope)this, (Node as ForEachStatement).Collection, (SciObject)this, null, BodyBlock);
+            return ExpressionFactory.CreateExpression(SciFile, (SciScope)this, (Node as ForEachStatement).Collection, (SciObject)this, null, BodyBlock());
         }
     }
 
@@ -85,7 +93,7 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
         {
             // A new parameter is built on every read, so its cached type is resolved again for
             // each instance.
-            return new ForeachParameter(SciFile, (Node as ForEachStatement).Iterator, this, BodyBlock);
+            return new ForeachParameter(SciFile, (Node as ForEachStatement).Iterator, this, BodyBlock());
         }
     }
 
@@ -145,24 +153,24 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
     }
     void SciScope.VisitReferences(SciReferenceVisitor visitor) 
     {
-        AsStatement.VisitReferences(visitor);
+        AsStatement().VisitReferences(visitor);
     }
     void SciScope.VisitReferences(SciReferenceVisitor visitor, SciElement referencedElement) 
     {
-        AsStatement.VisitReferences(visitor, referencedElement);
+        AsStatement().VisitReferences(visitor, referencedElement);
     }
     void SciScope.VisitExpressions(SciExpressionVisitor visitor) 
     {
-        AsStatement.VisitExpressions(visitor);
+        AsStatement().VisitExpressions(visitor);
     }
     void SciScope.VisitExpressions(SciExpressionVisitor visitor, int expressionKind) 
     {
-        AsStatement.VisitExpressions(visitor, expressionKind);
+        AsStatement().VisitExpressions(visitor, expressionKind);
     }
 
     void SciScope.VisitStatements(SciStatementVisitor visitor) 
     {
-        AsStatement.Accept(visitor);
+        AsStatement().Accept(visitor);
     }
 
     /// <summary>
@@ -170,7 +178,7 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
     /// </summary>
     void SciScope.VisitStatements(SciStatementVisitor visitor, int statementKind) 
     {
-        StatementVisitHelper.Visit((SciStatement)this, visitor, statementKind);
+        StatementKindVisitor.Visit((SciStatement)this, visitor, statementKind);
     }
 
     /// <summary>
@@ -316,7 +324,7 @@ internal class ForeachStatement: StatementBase, SciForeachStatement, SciStatemen
 
     string GetTypeText()
     {
-        return NamedElementBase.GetText(SciFile, (Node as VariableDeclaration).Type);
+        return NamedElementBase.GetText(SciFile, (Node as VariableDeclaration).FieldType);
     }
 
     /// <summary>

@@ -64,9 +64,9 @@ class FunctionCallExpression : ExpressionBase, SciFunctionCallExpression, com.to
             {
                 // A constructor initializer keeps its arguments on the ConstructorInitializer node
                 // and not on a BinaryNode. The cast depends on isCtorInitializer being set.
-                return new ArgumentList2(bw, ((ConstructorInitializer)bt).Arguments, this, this.GetBodyBlock());
+                return new ArgumentList2(sciFile, ((ConstructorInitializer)node).Arguments, this, this.GetBodyBlock());
             }
-            return new ArgumentList2(bw, ((BinaryNode)bt).Right, this, this.GetBodyBlock());
+            return new ArgumentList2(sciFile, ((BinaryNode)node).Right, this, this.GetBodyBlock());
         }
     }
     
@@ -91,16 +91,16 @@ class FunctionCallExpression : ExpressionBase, SciFunctionCallExpression, com.to
             // general case. Only the general case hands the argument-list factory to _4._1.
             if (this.isConstructorCall)
             {
-                this.function = new NamedExpressionBase(bw, this.AsObject().ContainingScope, ((BinaryNode)bt).Left, this, this.GetBodyBlock());
+                this.function = new NamedExpressionBase(sciFile, this.AsObject().ContainingScope, ((BinaryNode)node).Left, this, this.GetBodyBlock());
                 return this.function;
             }
             if (this.isCtorInitializer)
             {
-                this.function = new NamedExpressionBase(this.initializedMethod, (ConstructorInitializer)bt, this);
+                this.function = new NamedExpressionBase(this.initializedMethod, (ConstructorInitializer)node, this);
                 return this.function;
             }
             
-            this.function = _4._1(bw, this.AsObject().ContainingScope, ((BinaryNode)bt).Left, this, new ExpressionListFactory(this.GetNode), this.GetBodyBlock());
+            this.function = ExpressionFactory.CreateExpression(sciFile, this.AsObject().ContainingScope, ((BinaryNode)node).Left, this, new ExpressionListFactory(this.GetNode), this.GetBodyBlock());
             return this.function;
         }
     }

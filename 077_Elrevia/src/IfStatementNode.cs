@@ -72,7 +72,7 @@ internal class IfStatementNode : StatementBase, com.tormera.openapi.sci.SciIfSta
 		get
 		{
 			SyntaxNode condition = IfNode().Condition;
-			return ExpressionFactory.Create(sciFile, scope, condition, this, null, BodyBlock());
+			return ExpressionFactory.CreateExpression(sciFile, scope, condition, this, null, BodyBlock());
 		}
 	}
 

@@ -7,6 +7,26 @@ internal partial class ParametrizedCompoundStatement : StatementBase2, SciParame
     {
     }
 
+    /// <summary>
+    /// A guard that declares its variables is a declaration statement, any other an expression.
+    /// </summary>
+    internal static SciObject CreateParameter(SciFile sciFile, SciScope scope, SyntaxNode guard, SciObject owner, CodeBlock bodyBlock)
+    {
+        if (guard != null && guard.Kind == SyntaxNode.NodeKind.N_local_variable_declaration)
+            return new DeclarationStatement(sciFile, guard, owner, bodyBlock);
+        return ExpressionFactory.CreateExpression(sciFile, scope, guard, owner, bodyBlock);
+    }
+
+    SciObject SciParametrizedCompoundStatement.ParameterObject
+    {
+        get { return CreateParameter(sciFile, scope, ((GuardedStatement)this.node).GuardExpression, this, base.BodyBlock()); }
+    }
+
+    protected override SyntaxNode getBlockNode()
+    {
+        return ((GuardedStatement)this.node).GuardedBody;
+    }
+
     SciParametrizedCompoundStatement AsParametrizedCompoundStatement()
     {
         return this;

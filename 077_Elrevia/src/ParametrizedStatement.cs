@@ -40,6 +40,15 @@ internal partial class ParametrizedStatement : StatementBase, SciParametrizedSta
         return this;
     }
 
+    /// <summary>
+    /// The guard (a lock's or using's expression, a using's or fixed's declaration), built on each
+    /// read as the body is.
+    /// </summary>
+    SciObject SciParametrizedStatement.ParameterObject
+    {
+        get { return ParametrizedCompoundStatement.CreateParameter(sciFile, scope, ((GuardedStatement)this.node).GuardExpression, this, base.BodyBlock()); }
+    }
+
     SciStatement SciParametrizedStatement.BodyStatement
     {
         get
@@ -47,7 +56,7 @@ internal partial class ParametrizedStatement : StatementBase, SciParametrizedSta
             // Throws InvalidCastException if the node is not a GuardedStatement. Each read calls
             // CreateStatement again, and nothing is cached here.
             GuardedStatement guarded = (GuardedStatement)this.node;
-            return global::LanguageConstants.CreateStatement(sciFile, mirror, (Statement)guarded.GuardedBody, this, base.BodyBlock());
+            return global::LanguageConstants.CreateStatement(sciFile, scope, (Statement)guarded.GuardedBody, this, base.BodyBlock());
         }
     }
 
@@ -111,7 +120,7 @@ internal partial class ParametrizedStatement : StatementBase, SciParametrizedSta
 
     void SciScope.VisitStatements(SciStatementVisitor visitor, int statementKind)
     {
-        StatementVisitHelper.VisitStatements(this, visitor, statementKind);
+        StatementKindVisitor.Visit(this, visitor, statementKind);
     }
 
     IEnumerable SciContainer.Objects

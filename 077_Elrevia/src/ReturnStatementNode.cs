@@ -43,7 +43,7 @@ internal class ReturnStatementNode : StatementBase, com.tormera.openapi.sci.SciR
 		{
 			// Requires node to be a ReturnStatement; otherwise the as-cast yields null and the
 			// dereference throws NullReferenceException.
-			return ExpressionFactory.Create(sciFile, ((Elrevia.SCI.SciObject)this).ContainingScope, (node as ReturnStatement).ReturnValue, this, null, BodyBlock());
+			return ExpressionFactory.CreateExpression(sciFile, ((Elrevia.SCI.SciObject)this).ContainingScope, (node as ReturnStatement).ReturnValue, this, null, BodyBlock());
 		}
 	}
 

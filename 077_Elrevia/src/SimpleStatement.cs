@@ -8,6 +8,14 @@ internal class SimpleStatement : StatementBase, Elrevia.SCI.SciStatement, Elrevi
 {
     private Elrevia.SCI.SciStatementKind kind;
 
+    public SimpleStatement(Elrevia.SCI.SciFile sciFile, SyntaxNode node, Elrevia.SCI.SciObject owner, CodeBlock bodyBlock)
+        : base(sciFile, node, owner, bodyBlock)
+    {
+        kind = node != null && node.Kind == SyntaxNode.NodeKind.N_empty_statement ? Elrevia.SCI.SciStatementKind.Empty
+            : node != null && node.Kind == SyntaxNode.NodeKind.N_label_statement ? Elrevia.SCI.SciStatementKind.Label
+            : Elrevia.SCI.SciStatementKind.NA;
+    }
+
     // Ovveriden methods
 
     public override void VisitReferences(Elrevia.SCI.SciReferenceVisitor visitor) 

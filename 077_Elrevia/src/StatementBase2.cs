@@ -9,6 +9,15 @@ internal partial class StatementBase2 : StatementBase, SciCompoundStatement, glo
     {
     }
 
+    /// <summary>
+    /// The node of the statement's block: the statement's own node, unless a statement that holds
+    /// more than its block says otherwise.
+    /// </summary>
+    protected virtual SyntaxNode getBlockNode()
+    {
+        return node;
+    }
+
     internal override SciObject ObjectAtPosition(int offset)
     {
         SciCodeBlock block = AsCompoundStatement().CodeBlock;

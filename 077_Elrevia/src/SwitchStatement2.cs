@@ -14,7 +14,7 @@ using com.tormera.openapi.rwi.impl.query;
 /// Switch statement in the code model. The selector is its only own expression, and it is offered
 /// through both the .NET-style and the Java-style interfaces.
 /// </summary>
-internal class SwitchStatement2 : StatementBase2/*<SwitchStatement>*/, SciSwitchStatement
+internal class SwitchStatement2 : StatementBase2/*<SwitchStatement>*/, SciSwitchStatement, com.tormera.openapi.sci.SciSwitchStatement
 {
 public SwitchStatement2( SciFile sciFile, SciScope scope, SyntaxNode node, SciObject owner, CodeBlock bodyBlock ) : base( sciFile, node, owner, bodyBlock ) {}
 
@@ -22,7 +22,7 @@ public SwitchStatement2( SciFile sciFile, SciScope scope, SyntaxNode node, SciOb
 #region Overrides from STSJStatement
 protected override SyntaxNode getBlockNode()
 {
-	return bt;
+	return node;
 }
 #endregion Overrides from STSJStatement
 
@@ -49,12 +49,12 @@ void SciStatement.VisitReferences( SciReferenceVisitor visitor )
 {
 	// The selector's references are visited before those the base walks, so visitors see the
 	// selector first.
-	ReferenceWalker._1( AsSwitchStatement().Expression, visitor, null );
+	ReferenceWalker.Walk( AsSwitchStatement().Expression, visitor, null );
 	base.VisitReferences( visitor );
 }
 void SciStatement.VisitReferences( SciReferenceVisitor visitor, SciElement referencedElement )
 {
-	ReferenceWalker._1( AsSwitchStatement().Expression, visitor, referencedElement );
+	ReferenceWalker.Walk( AsSwitchStatement().Expression, visitor, referencedElement );
 	this.VisitReferences( visitor, referencedElement );
 }
 void SciStatement.VisitExpressions( SciExpressionVisitor visitor )
@@ -78,7 +78,7 @@ SciExpression SciSwitchStatement.Expression { get
 {
 	// Built from the Selector of the underlying syntax node, with this statement as owner and its
 	// body block as context.
-	return ExpressionFactory._1( bw, bs, ( bt as SwitchStatement ).Selector, this, null, this.BodyBlock() );
+	return ExpressionFactory.CreateExpression( sciFile, scope, ( node as SwitchStatement ).Selector, this, null, this.BodyBlock() );
 } }
 #endregion Switch methods
 

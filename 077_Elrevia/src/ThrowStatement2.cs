@@ -5,7 +5,7 @@ using Elrevia.SCI;
 #pragma warning disable 1591
 
 internal class ThrowStatement2 :StatementBase,
-                          SciThrowStatement
+                          SciThrowStatement, com.tormera.openapi.sci.SciThrowStatement
 {
     public ThrowStatement2(SciFile sciFile, SyntaxNode node, SciObject owner, CodeBlock bodyBlock)
         :base(sciFile, node, owner, bodyBlock)
@@ -45,7 +45,7 @@ internal class ThrowStatement2 :StatementBase,
         {
             // A new expression is built from the parsed Exception node on every read. Ptr must be
             // a ThrowStatement, or the member access throws.
-            return ExpressionFactory.Create(SciFile, ((SciObject)this).ContainingScope, (Ptr as ThrowStatement).Exception, this, null, BodyBlock());
+            return ExpressionFactory.CreateExpression(SciFile, ((SciObject)this).ContainingScope, (node as ThrowStatement).Exception, this, null, BodyBlock());
         }
     }
 
@@ -60,7 +60,7 @@ internal class ThrowStatement2 :StatementBase,
     #region Java API wrapper
     com.tormera.openapi.sci.SciExpression com.tormera.openapi.sci.SciThrowStatement.getExpression()
     {
-        return AsThrowStatement().Expression;
+        return (com.tormera.openapi.sci.SciExpression)AsThrowStatement().Expression;
     }
     #endregion
 }

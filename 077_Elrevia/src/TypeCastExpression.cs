@@ -46,6 +46,25 @@ internal partial class TypeCastExpression : ExpressionBase, SciTypeCastExpressio
     }
 
 	/// <summary>
+	/// The cast's type (the node's left) as a type expression, built once, and its operand (the
+	/// node's right), built on each read.
+	/// </summary>
+	SciTypeExpression SciTypeCastExpression.CastTo
+	{
+		get
+		{
+			if (eh == null)
+				eh = (SciTypeExpression)ExpressionFactory.CreateTypeExpression(sciFile, scope, ((BinaryNode)node).Left, this, GetBodyBlock());
+			return eh;
+		}
+	}
+
+	SciExpression SciTypeCastExpression.CastWhat
+	{
+		get { return ExpressionFactory.CreateExpression(sciFile, scope, ((BinaryNode)node).Right, this, GetBodyBlock()); }
+	}
+
+	/// <summary>
 	/// Returns this as the Elrevia.SCI interface, so CastTo and CastWhat resolve against it.
 	/// </summary>
 	private SciTypeCastExpression AsTypeCast()

@@ -15,7 +15,7 @@ internal class PrefixExpression : ExpressionBase, SciExpression, SciObject
             {
                 ArrayList operands = new ArrayList();
 
-                OperandCollector.AddOperands(__expressionNodeGeneric, ref operands, __file,
+                OperandCollector.AddOperands(node, ref operands, sciFile,
                     AsObject().ContainingScope, this, GetBodyBlock());
 
                 return operands;
@@ -44,13 +44,13 @@ internal partial class ArgumentExpression : ExpressionBase, SciExpression, SciOb
 
                 // For a binary node only the left child is collected. The right child contributes
                 // no operands.
-                if (_isBinaryNode(__expressionNodeGeneric))
+                if ((node is BinaryNode))
                 {
-                    _addOperands(((BinaryNode)__expressionNodeGeneric).Left, ref operands);
+                    OperandCollector.AddOperands(((BinaryNode)node).Left, ref operands, sciFile, AsObject().ContainingScope, this, GetBodyBlock());
                 }
                 else
                 {
-                    _addOperands(__expressionNodeGeneric, ref operands);
+                    OperandCollector.AddOperands(node, ref operands, sciFile, AsObject().ContainingScope, this, GetBodyBlock());
                 }
 
                 return operands;
@@ -89,20 +89,20 @@ internal partial class ArgumentExpression : ExpressionBase, SciExpression, SciOb
                 ArrayList operands = new ArrayList();
 
                 // The node must be an IfStatement, or the cast throws.
-                IfStatement conditionalNode = (IfStatement)__expressionNodeGeneric;
-                SciExpression conditionExpression = ExpressionFactory.CreateExpression(__file, __scope,
+                IfStatement conditionalNode = (IfStatement)node;
+                SciExpression conditionExpression = ExpressionFactory.CreateExpression(sciFile, scope,
                     conditionalNode.Condition, this, null, GetBodyBlock());
 
                 // Operands are always added in the order condition, then, else, and callers may
                 // index them by position.
                 operands.Add(conditionExpression);
 
-                SciExpression thenExpression = ExpressionFactory.CreateExpression(__file, AsObject().ContainingScope,
+                SciExpression thenExpression = ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope,
                     conditionalNode.ThenStatement, this, null, GetBodyBlock());
 
                 operands.Add(thenExpression);
 
-                SciExpression elseExpression = ExpressionFactory.CreateExpression(__file, AsObject().ContainingScope,
+                SciExpression elseExpression = ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope,
                     conditionalNode.ElseStatement, this, null, GetBodyBlock());
 
                 operands.Add(elseExpression);
@@ -126,16 +126,16 @@ internal class AssignmentExpression : ExpressionBase, SciAssignmentExpression, S
             {
                 // A non-binary node is reported and gives a null left side. GetOperands then holds
                 // a null entry.
-                if (!(__expressionNodeGeneric is BinaryNode))
+                if (!(this.node is BinaryNode))
                 {
                     Diagnostics.Fail("invalid node type");
                     return null;
                 }
 
-                BinaryNode node = (BinaryNode)__expressionNodeGeneric;
+                BinaryNode node = (BinaryNode)this.node;
 
                 // Each access asks the factory again, so nothing is stored on this object.
-                return ExpressionFactory.CreateExpression(__file, AsObject().ContainingScope,
+                return ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope,
                     node.Left, this, null, GetBodyBlock());
             }
         }
@@ -144,15 +144,15 @@ internal class AssignmentExpression : ExpressionBase, SciAssignmentExpression, S
         {
             get
             {
-                if (!(__expressionNodeGeneric is BinaryNode))
+                if (!(this.node is BinaryNode))
                 {
                     Diagnostics.Fail("invalid node type");
                     return null;
                 }
 
-                BinaryNode node = (BinaryNode)__expressionNodeGeneric;
+                BinaryNode node = (BinaryNode)this.node;
 
-                return ExpressionFactory.CreateExpression(__file, AsObject().ContainingScope,
+                return ExpressionFactory.CreateExpression(sciFile, AsObject().ContainingScope,
                     node.Right, this, null, GetBodyBlock());
             }
         }
@@ -216,7 +216,7 @@ internal partial class NewExpression : ExpressionBase, SciNewExpression, SciExpr
             {
                 try
                 {
-                    if (!(__expressionNodeGeneric is BinaryNode))
+                    if (!(this.node is BinaryNode))
                     {
                         Diagnostics.Fail("invalid node type");
                         return new EmptyEnumerable();
@@ -228,21 +228,21 @@ internal partial class NewExpression : ExpressionBase, SciNewExpression, SciExpr
                     {
                         // The left child of an array creation node is cast straight to BinaryNode.
                         // Any other shape throws and ends in the catch below.
-                        BinaryNode arrayTypeNode = (BinaryNode)(__expressionNodeGeneric as BinaryNode).Left;
-                        OperandCollector.AddOperands(arrayTypeNode, ref operands, __file,
+                        BinaryNode arrayTypeNode = (BinaryNode)(node as BinaryNode).Left;
+                        OperandCollector.AddOperands(arrayTypeNode, ref operands, sciFile,
                             AsObject().ContainingScope, this, false, GetBodyBlock());
 
                         // The initializer is optional, so a null right child adds no operands.
-                        SyntaxNode initializerNode = (__expressionNodeGeneric as BinaryNode).Right;
+                        SyntaxNode initializerNode = (node as BinaryNode).Right;
                         if (initializerNode != null)
                         {
-                            _addInitializerOperands(initializerNode, ref operands, GetBodyBlock());
+                            OperandCollector.AddOperands(initializerNode, ref operands, sciFile, AsObject().ContainingScope, this, GetBodyBlock());
                         }
                     }
                     else
                     {
-                        SciExpression expr = ExpressionFactory.CreateTypeExpression(__file, AsObject().ContainingScope,
-                            __expressionNodeGeneric, this, GetBodyBlock());
+                        SciExpression expr = ExpressionFactory.CreateTypeExpression(sciFile, AsObject().ContainingScope,
+                            node, this, GetBodyBlock());
 
                         // A null type expression is left out, so a non-array creation can report
                         // zero operands.
@@ -367,6 +367,12 @@ internal class NamedExpressionBase : ExpressionBase, SciReferenceExpression, Sci
 
         string SciReference.ReferenceText
         {
+            get
+            {
+                if (useInitReference)
+                    return initReference.InitKind == InitializerKind.Base ? "base" : "this";
+                return node is IdentifierNode ? ((IdentifierNode)node).Text : SyntaxText.FromNode(node);
+            }
             set => Diagnostics.Fail();
         }
 
@@ -434,7 +440,7 @@ internal class NamedExpressionBase : ExpressionBase, SciReferenceExpression, Sci
             }
             else
             {
-                return Text;
+                return GetText(sciFile, node);
             }
         }
 

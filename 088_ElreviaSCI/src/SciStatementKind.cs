@@ -54,6 +54,20 @@ namespace Elrevia.SCI
 	  Redim,
 	  Erase,
 	  Resume,
-	  Lock
+	  Lock,
+	  // the names 077's syntax tree gives the while loop and the declaration
+	  While = WhilePred,
+	  SciDeclarationStatementKind = Declaration,
+	  IF_STATEMENT = If,
+	  RETURN_STATEMENT = Return,
+	  TRY_STATEMENT = Try,
+	  EXPRESSION_STATEMENT = Expression,
+	  SCI_FOREACH_STATEMENT = ForEach,
+	  SciThrowStatementKind = Throw,
+	  BreakStatement = Break,
+	  ContinueStatement = Continue,
+	  GotoStatement = Goto,
+	  DefaultStatement = Default,
+	  CaseStatement = Case
 	}
 }
