@@ -164,4 +164,34 @@ namespace ZaldeTix
             }
         }
     }
+
+    partial class TAdoDbxDatasnapConnection
+    {
+        /// <summary>The static instances of the connection's class references (the two
+        /// halves' generations), which they set in their starts; no file declares them.</summary>
+        internal static ch gg;
+        internal static bu fl;
+    }
+
+    partial class TDSHTTPClient
+    {
+        public class q : ClassReference
+        {
+            public q()
+            {
+                FInstanceTypeHandle = typeof(TDSHTTPClient).TypeHandle;
+            }
+        }
+    }
+
+    partial class TDSHTTPResponseStream
+    {
+        public class r : ClassReference
+        {
+            public r()
+            {
+                FInstanceTypeHandle = typeof(TDSHTTPResponseStream).TypeHandle;
+            }
+        }
+    }
 }

@@ -347,7 +347,7 @@ if(AStrings.Count>1)
 #line 172 "DSHTTPLayer.pas"
 // Trim removes the trailing line break so the body does not end with "&".
 result=SysUtils.StringReplace(SysUtils.Trim(AStrings.Text),"\r\n",
-"&", TReplaceFlags.rfReplaceAll);}
+"&", Elrevia.Vcl.SysUtils.TReplaceFlags.rfReplaceAll);}
 #line 1 "DSHTTPLayer.pas"
 else
 #line 174 "DSHTTPLayer.pas"

@@ -116,7 +116,7 @@ FSessionId="0";}}
 #line 263 "DSHTTPLayer.pas"
 Close();
 #line 275 "DSHTTPLayer.pas"
-var path=DBXProperties.get_Values("URLPath");
+var path=DBXProperties["URLPath"];
 #line 1 "DSHTTPLayer.pas"
 // A path of "api" becomes "api/"; an empty path adds nothing to the address.
 if(!string.IsNullOrEmpty(path))
@@ -125,7 +125,7 @@ if(!string.IsNullOrEmpty(path))
 path=path+
 "/";}
 #line 280 "DSHTTPLayer.pas"
-string dataContext=DBXProperties.get_Values("DatasnapContext");
+string dataContext=DBXProperties["DatasnapContext"];
 #line 281 "DSHTTPLayer.pas"
 // A missing or empty context fails this assert in debug builds; in release an empty value reaches
 // the index below and throws.
@@ -147,7 +147,7 @@ dataContext=dataContext+
 #line 288 "DSHTTPLayer.pas"
 FURITunnel=SysUtils.Format(
 #line 288 "DSHTTPLayer.pas"
-"%s://%s:%s/%s%stunnel",new object[]{HTTPProtocol(),DBXProperties.get_Values("HostName"),DBXProperties.get_Values("Port"),
+"%s://%s:%s/%s%stunnel",new object[]{HTTPProtocol(),DBXProperties["HostName"],DBXProperties["Port"],
 #line 289 "DSHTTPLayer.pas"
 path,dataContext});
 #line 291 "DSHTTPLayer.pas"
@@ -161,16 +161,16 @@ string user;
 #line 1 "DSHTTPLayer.pas"
 string timeout;
 #line 298 "DSHTTPLayer.pas"
-authScheme=DBXProperties.get_Values("DSAuthenticationScheme");
+authScheme=DBXProperties["DSAuthenticationScheme"];
 #line 1 "DSHTTPLayer.pas"
 // Only the "basic" scheme, in any letter case, sets credentials; with no user the password is
 // ignored and no Authorization header is sent.
 if(SysUtils.SameText(authScheme,"basic" ))
         { 
 #line 300 "DSHTTPLayer.pas"
-user=DBXProperties.get_Values("DSAuthenticationUser");
+user=DBXProperties["DSAuthenticationUser"];
 #line 301 "DSHTTPLayer.pas"
-pwd=DBXProperties.get_Values("DSAuthenticationPassword");
+pwd=DBXProperties["DSAuthenticationPassword"];
 #line 302 "DSHTTPLayer.pas"
 if(!string.IsNullOrEmpty(user))
             { 
@@ -179,7 +179,7 @@ Fhttp.SetBasicAuthentication(user,pwd);}
 #line 1 "DSHTTPLayer.pas"
 ;}
 #line 308 "DSHTTPLayer.pas"
-timeout=DBXProperties.get_Values("ConnectTimeout");
+timeout=DBXProperties["ConnectTimeout"];
 #line 1 "DSHTTPLayer.pas"
 if(string.IsNullOrEmpty(timeout))
             { 
@@ -203,7 +203,7 @@ else
 #line 315 "DSHTTPLayer.pas"
 Fhttp.SetConnectTimeout(ConnectTimeout);}
 #line 318 "DSHTTPLayer.pas"
-timeout=DBXProperties.get_Values("CommunicationTimeout");
+timeout=DBXProperties["CommunicationTimeout"];
 #line 1 "DSHTTPLayer.pas"
 if(string.IsNullOrEmpty(timeout))
             { 

@@ -1,7 +1,7 @@
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitName("ZaldeTix.AdoDbxDatasnapClientProvider")]
-    public class TAdoDbxDatasnapConnection : TAdoDbxConnection
+    public partial class TAdoDbxDatasnapConnection : TAdoDbxConnection
     {
         protected override string GetDriverName()
         {

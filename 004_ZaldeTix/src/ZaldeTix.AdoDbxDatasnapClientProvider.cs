@@ -12,7 +12,7 @@ namespace ZaldeTix {
     public class TAdoDbxDatasnapProviderFactory : TAdoDbxProviderFactory {
         
         static TAdoDbxDatasnapProviderFactory() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxDatasnapClientProvider).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxDatasnapClientProvider).TypeHandle);
             // Built once, when the type is first used, after the unit has been initialized, so
             // every user shares this single factory and its context.
             Instance = new TAdoDbxDatasnapProviderFactory(ZaldeTix.TDBXDriverHelp.CreateTDBXContext());
@@ -29,9 +29,9 @@ namespace ZaldeTix {
             return result;
         }
         
-        public override System.Data.Common.DbConnection CreateConnection() {
+        public override global::System.Data.Common.DbConnection CreateConnection() {
             // Each call returns a new connection bound to this factory.
-            System.Data.Common.DbConnection result = new ZaldeTix.Units.AdoDbxDatasnapClientProvider.TAdoDbxDatasnapConnection(this);
+            global::System.Data.Common.DbConnection result = new ZaldeTix.TAdoDbxDatasnapConnection(this);
             return result;
         }
         

@@ -17,7 +17,7 @@ namespace ZaldeTix.Units {
       // waiting, so in a cycle that unit may be only partly set up.
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DSHTTPLayer).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Classes).TypeHandle);
+      RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Classes.Unit).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
       RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXClientResStrs).TypeHandle);
@@ -49,7 +49,7 @@ namespace ZaldeTix.Units {
     public static void InitInternalUnit() {
       #region statement: RegisterLayer
       // Runs last, after every dependency has been started.
-      TDBXCommunicationLayerFactory.RegisterLayer("http", TDBXHTTPLayer.p.dq);
+      TDBXCommunicationLayerFactory.RegisterLayer("http", new TFactoryObject.TMetaClass(typeof(TDBXHTTPLayer)));
       #endregion
       return;
     }
