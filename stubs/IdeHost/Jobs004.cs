@@ -101,5 +101,49 @@ namespace IdeHost
                 return Result;
             }
         }
+
+        /// <summary>
+        /// [user password]: the ADO.NET provider over the "Datasnap" driver against the remote data
+        /// server's stand-in: the provider factory's connection, on a connection string naming this
+        /// machine and the stand-in's port, opened (the client driver's connect and metadata), a
+        /// transaction committed and one rolled back, and closed.
+        /// </summary>
+        public static int Ado(string[] args)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxDatasnapClientProvider).TypeHandle);
+            using (DatasnapServer.DatasnapServer Server = new DatasnapServer.DatasnapServer(null, "admin", "secret"))
+            {
+                int Result = 0;
+                try
+                {
+                    TDBXMemoryConnectionFactory DbxFactory = new TDBXMemoryConnectionFactory();
+                    DbxFactory.Open();
+                    TAdoDbxConnection Connection = (TAdoDbxConnection)TAdoDbxDatasnapProviderFactory.Instance.CreateConnection();
+                    Connection.set_ConnectionFactory(DbxFactory);
+                    Connection.ConnectionString = "HostName=localhost;Port=" + Server.Port + ";CommunicationProtocol=tcp/ip;DSAuthenticationUser="
+                        + (args.Length > 0 ? args[0] : "admin") + ";DSAuthenticationPassword=" + (args.Length > 1 ? args[1] : "secret");
+                    Connection.Open();
+                    Console.WriteLine("open: {0} {1}", Connection.GetType().Name, Connection.State);
+                    System.Data.Common.DbTransaction Transaction = Connection.BeginTransaction();
+                    Transaction.Commit();
+                    Console.WriteLine("committed");
+                    Transaction = Connection.BeginTransaction();
+                    Transaction.Rollback();
+                    Console.WriteLine("rolled back");
+                    Connection.Close();
+                    Console.WriteLine("closed: {0}", Connection.State);
+                }
+                catch (TDBXError E)
+                {
+                    Console.WriteLine("{0} {1}: {2}", E.GetType().Name, E.ErrorCode, E.Message);
+                    Result = 1;
+                }
+                System.Threading.Thread.Sleep(200);
+                lock (Server.Log)
+                    foreach (string Line in Server.Log)
+                        Console.WriteLine("server: {0}", Line);
+                return Result;
+            }
+        }
     }
 }

@@ -144,6 +144,7 @@ namespace IdeHost
             new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
             new object[] { "together-usecase", "[name name]: the plug-in start loads the use case diagram module (086); a design package with a use case diagram, two use cases and an includes link between them made through the model and the module's performers, and listed from the design storage (086, 078, 057)", (Job)Jobs086.UseCase },
             new object[] { "dbx-datasnap", "[user password [key]]: a connection on the \"Datasnap\" client driver, opened by its properties through a memory connection factory against the remote data server's stand-in on this machine (with a key, over the PC1 filter); a transaction committed and one rolled back (004)", (Job)Jobs004.Datasnap },
+            new object[] { "ado-dbx-datasnap", "[user password]: the ADO.NET provider's connection over the \"Datasnap\" client driver, on a connection string naming the remote data server's stand-in on this machine: opened, a transaction committed and one rolled back, closed (004, 080)", (Job)Jobs004.Ado },
         };
 
         [STAThread]

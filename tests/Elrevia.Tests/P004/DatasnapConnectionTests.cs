@@ -61,5 +61,24 @@ namespace Elrevia.Tests.P004
                 Assert.Contains("Authentication failed", Error.Message);
             }
         }
+
+        [Fact]
+        public void TheAdoNetProviderOpensOnAConnectionStringAndCommits()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxDatasnapClientProvider).TypeHandle);
+            using (var Server = new DatasnapServer.DatasnapServer(null, "admin", "secret"))
+            {
+                TDBXMemoryConnectionFactory DbxFactory = new TDBXMemoryConnectionFactory();
+                DbxFactory.Open();
+                var Connection = (TAdoDbxConnection)TAdoDbxDatasnapProviderFactory.Instance.CreateConnection();
+                Connection.set_ConnectionFactory(DbxFactory);
+                Connection.ConnectionString = "HostName=localhost;Port=" + Server.Port + ";CommunicationProtocol=tcp/ip;DSAuthenticationUser=admin;DSAuthenticationPassword=secret";
+                Connection.Open();
+                Assert.Equal(System.Data.ConnectionState.Open, Connection.State);
+                Connection.BeginTransaction().Commit();
+                Connection.Close();
+                Assert.Equal(new[] { "connect", "execute", "txbegin 0", "txend true", "disconnect 1" }, Served(Server, 5));
+            }
+        }
     }
 }
