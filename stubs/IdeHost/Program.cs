@@ -149,6 +149,7 @@ namespace IdeHost
             new object[] { "form-design", "[form [component]]: the component designer (TInteropComponentDesigner) made and initialized with the IDE's design environment; a TForm root created with its module, a component of 017's samples package (TGauge) created on it from the palette; the designer's roots and their components listed (036)", (Job)Jobs036Design.FormDesign },
             new object[] { "dbx-datasnap", "[user password [key]]: a connection on the \"Datasnap\" client driver, opened by its properties through a memory connection factory against the remote data server's stand-in on this machine (with a key, over the PC1 filter); a transaction committed and one rolled back (004)", (Job)Jobs004.Datasnap },
             new object[] { "dbx-metadata-loader", "folder \"connection string\" [collection ...]: the metadata loader on an ADO.NET connection, its dialects from folder/dialects.config, fetches each collection (Tables, Columns, Indexes ...) into its typed table through the dialect's reader against MariaDB (005, 080, 091)", (Job)Jobs005Loader.Loader },
+            new object[] { "ado-dbx-datasnap", "[user password]: the ADO.NET provider's connection over the \"Datasnap\" client driver, on a connection string naming the remote data server's stand-in on this machine: opened, a transaction committed and one rolled back, closed (004, 080)", (Job)Jobs004.Ado },
         };
 
         [STAThread]
