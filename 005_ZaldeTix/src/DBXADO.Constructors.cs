@@ -20,6 +20,8 @@ namespace ZaldeTix
 			FRow = Row;
 			FValueTypes = Table.Columns;
 			FTableName = Table.DBXTableName;
+			// The values are made once the columns are there.
+			CreateValues();
 		}
 
 		/// <summary>

@@ -9,14 +9,19 @@ namespace Elrevia.Tests.P005
     /// <summary>The metadata loader on the ADO.NET provider over the MySQL driver, against MariaDB.</summary>
     public class MetaDataLoaderTests
     {
-        [Fact]
-        public void TheLoaderFetchesACollectionIntoItsTypedTableThroughTheConfiguredDialect()
+        private static void RegisterMySqlDialect()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
             string Config = Path.Combine(Path.GetTempPath(), "p005-" + Path.GetRandomFileName() + ".config");
             File.WriteAllText(Config, "<configuration><configSections><section name=\"DialectConfigurationSection\" type=\"ZaldeTix.TDialectConfigurationSection, ZaldeTix.DbxCommonDriver\" /></configSections>"
                 + "<DialectConfigurationSection><Dialect ProductName=\"MySQL\" DialectType=\"ZaldeTix.TDBXMySqlMetaDataWriter, 091_ZaldeTix\" /></DialectConfigurationSection></configuration>");
             TMetaDataLoader.RegisterConfiguration(ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = Config }, ConfigurationUserLevel.None));
+        }
+
+        [Fact]
+        public void TheLoaderFetchesACollectionIntoItsTypedTableThroughTheConfiguredDialect()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
+            RegisterMySqlDialect();
             var Connection = (TAdoDbxConnection)TAdoDbxProviderFactory.Instance.CreateConnection();
             Connection.set_ConnectionFactory(Elrevia.Tests.P080.AdoDbxConnectionTests.DbxFactory());
             Connection.ConnectionString = "ConnectionName=MySQLConnection;User_Name=elrevia;Password=elrevia";
@@ -34,6 +39,35 @@ namespace Elrevia.Tests.P005
             Assert.Equal("PRIMARY", Primary.IndexName);
             Assert.True(Primary.IsUnique);
             Connection.Close();
+        }
+
+        [Fact]
+        public void TheLoaderWritesATableOfTypedRowsInItsDialect()
+        {
+            // The table designer's path: a new table's typed rows, written by the loader's writer.
+            RegisterMySqlDialect();
+            TMetaDataLoader Loader = new TMetaDataLoader("MySQL", "05.00.0000", null, false, TAdoDbxProviderFactory.Instance.CreateConnection());
+            TTablesTable Tables = new TTablesTable();
+            Tables.Rows.Add(new object[] { null, null, "CUSTOMER", "TABLE" });
+            TColumnsTable Columns = new TColumnsTable();
+            TColumnsRow Id = Columns.NewColumnsRow();
+            Columns.Rows.Add(Id);
+            Id.TableName = "CUSTOMER";
+            Id.ColumnName = "ID";
+            Id.TypeName = "INT";
+            Id.IsNullable = false;
+            Id.Ordinal = 1;
+            TColumnsRow Name = Columns.NewColumnsRow();
+            Columns.Rows.Add(Name);
+            Name.TableName = "CUSTOMER";
+            Name.ColumnName = "NAME";
+            Name.TypeName = "VARCHAR";
+            Name.Precision = 40;
+            Name.IsNullable = true;
+            Name.Ordinal = 2;
+            var Sql = new System.Text.StringBuilder();
+            Loader.MakeSqlCreate(Sql, Tables.Rows[0], Columns);
+            Assert.Equal("CREATE TABLE `CUSTOMER`(\n  `ID` int NOT NULL,\n  `NAME` varchar(40));\n", Sql.ToString());
         }
     }
 }
