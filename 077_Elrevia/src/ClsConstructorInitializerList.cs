@@ -35,7 +35,6 @@ internal class ClsConstructorInitializerList : Elrevia.SCI.SciExpressionList, El
             {
                 return StubEmptyEnumerable.GetInstance; 
             }
-#if SCI_STATEMENT_TREE
             SciExpression convertedCit = BaseClassConstructorCallTreeConverter.ConvertConstructorInitializerExpression((SciMethod)m_method, cit);
             ArrayList resultArr = new ArrayList();
             if (convertedCit != null) 
@@ -47,11 +46,6 @@ internal class ClsConstructorInitializerList : Elrevia.SCI.SciExpressionList, El
             // one null item.
             resultArr.Add(convertedCit); 
             return resultArr;
-#else
-            // the initializer would be converted into the statement tree
-            // (BaseClassConstructorCallTreeConverter, CodeBlock), which is in no part
-            throw new System.NotSupportedException("constructor initializer converter (BaseClassConstructorCallTreeConverter)");
-#endif
         }
     }
 

@@ -93,6 +93,15 @@ partial class DiagnosticReporter {
 	internal static bool CoversRange(SyntaxNode node) {
 		return CoversRange(node.StartPosition, node.EndPosition);
 	}
+	/// <summary>
+	/// Whether the range lies in the source being parsed.
+	/// </summary>
+	internal static bool CoversRange(int start, int end) {
+		return start >= 0 && start <= end && end <= SourceLoader.Text.Length;
+	}
+	internal static string GetKindText(DiagnosticKind kind) {
+		return kind == DiagnosticKind.Error ? "error" : kind == DiagnosticKind.Warning ? "warning" : "note";
+	}
 	internal static void ThrowInternalError() {
 		throw new Exception(GlobalResources.GetString("strInternalParserError"));
 	}

@@ -19,7 +19,22 @@ internal static class ExpressionFactory
                 return new NamedExpressionBase(sciFile, scope, node, owner, argList, bodyBlock);
             case SyntaxNode.NodeKind.N_dot:
                 return new MemberAccessExpression(sciFile, scope, node, owner, argList, bodyBlock);
+            case SyntaxNode.NodeKind.N_call:
+                return new FunctionCallExpression(sciFile, scope, node, owner, false, bodyBlock);
+            case SyntaxNode.NodeKind.N_new:
+                return new FunctionCallExpression(sciFile, scope, node, owner, true, bodyBlock);
+            case SyntaxNode.NodeKind.N_assign:
+            case SyntaxNode.NodeKind.N_binary:
+            case SyntaxNode.NodeKind.N_index:
+                return new OperandPairExpression(sciFile, scope, node, owner, bodyBlock);
+            case SyntaxNode.NodeKind.N_unary:
+                return new UnaryOperandExpression(sciFile, scope, node, owner, bodyBlock);
+            case SyntaxNode.NodeKind.N_primary_expression:
+                return CreateExpression(sciFile, scope, node is ParenthesizedExpression ? ((ParenthesizedExpression)node).Inner : null, owner, argList, bodyBlock);
         }
+        // an argument is its value's expression
+        if (node is ArgumentNode)
+            return CreateExpression(sciFile, scope, ((ArgumentNode)node).ArgumentValue, owner, argList, bodyBlock);
         return new ExpressionBase(sciFile, scope, node, owner, bodyBlock);
     }
 
@@ -50,6 +65,16 @@ internal static class ExpressionFactory
                 return SciExpressionKind.Access;
             case SyntaxNode.NodeKind.N_primary_expression:
                 return SciExpressionKind.Paranthesis;
+            case SyntaxNode.NodeKind.N_call:
+                return SciExpressionKind.FunctionCall;
+            case SyntaxNode.NodeKind.N_new:
+                return SciExpressionKind.NewInstance;
+            case SyntaxNode.NodeKind.N_assign:
+                return SciExpressionKind.Assign;
+            case SyntaxNode.NodeKind.N_index:
+                return SciExpressionKind.ArrayAccess;
+            case SyntaxNode.NodeKind.N_conditional:
+                return SciExpressionKind.Conditional;
         }
         return SciExpressionKind.Other;
     }

@@ -13,6 +13,9 @@ internal static class LanguageConstants
     {
         if (node == null)
             return null;
+        // a local declaration stands in a block's chain as the statement of its declaration
+        if (node is ExpressionStatement && ((ExpressionStatement)node).Expression is VariableDeclaration)
+            return new DeclarationStatement(sciFile, ((ExpressionStatement)node).Expression, owner, bodyBlock);
         switch (node.Kind)
         {
             case SyntaxNode.NodeKind.N_block:
@@ -37,6 +40,10 @@ internal static class LanguageConstants
                 return new ThrowStatement2(sciFile, node, owner, bodyBlock);
             case SyntaxNode.NodeKind.N_switch_statement:
                 return new SwitchStatement2(sciFile, scope, node, owner, bodyBlock);
+            case SyntaxNode.NodeKind.N_lock_statement:
+            case SyntaxNode.NodeKind.N_using_statement:
+            case SyntaxNode.NodeKind.N_fixed_statement:
+                return new ParametrizedStatement(sciFile, node, owner, bodyBlock);
             case SyntaxNode.NodeKind.N_break:
             case SyntaxNode.NodeKind.N_continue:
             case SyntaxNode.NodeKind.N_go_label:

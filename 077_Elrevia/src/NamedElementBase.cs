@@ -11,6 +11,7 @@ internal abstract class NamedElementBase : Elrevia.SCI.SciObject, com.tormera.op
     protected Elrevia.SCI.SciFile sciFile;
     protected Elrevia.SCI.SciScope scope;
     protected SyntaxNode node;
+    private Elrevia.SCI.SciUserData userData;
 
     protected NamedElementBase(Elrevia.SCI.SciFile sciFile, Elrevia.SCI.SciScope scope, SyntaxNode node)
     {
@@ -136,9 +137,18 @@ internal abstract class NamedElementBase : Elrevia.SCI.SciObject, com.tormera.op
         get { return sciFile == null || sciFile.ReadOnly; }
     }
 
+    /// <summary>
+    /// The caller's data on the object (ClsConstructorInitializerList marks the call it makes),
+    /// made on first use.
+    /// </summary>
     Elrevia.SCI.SciUserData Elrevia.SCI.SciObject.UserData
     {
-        get { return null; }
+        get
+        {
+            if (userData == null)
+                userData = new Elrevia.SCI.Impl.UserData();
+            return userData;
+        }
     }
 
     Elrevia.SCI.SciObject Elrevia.SCI.SciObject.Copy()

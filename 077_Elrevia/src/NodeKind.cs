@@ -83,6 +83,17 @@ internal partial class SyntaxNode {
 		N_try_statement,
 		N_using_directive,
 		N_while_statement,
+		// the guarded statements and the expressions the parser (TreeBuilder) makes
+		N_lock_statement,
+		N_using_statement,
+		N_fixed_statement,
+		N_assign,
+		N_binary,
+		N_unary,
+		N_new,
+		N_call,
+		N_index,
+		N_conditional,
 	}
 	internal NodeKind Kind;
 }

@@ -103,6 +103,20 @@ class ParseRecorder
     {
     }
 
+    /// <summary>
+    /// The lexeme a reported location stands at: its text, kind, start and length.
+    /// </summary>
+    internal static LexemeInfo BeginNode(int location)
+    {
+        SourceLoader.Token token = SourceLoader.TokenAt(location);
+        LexemeInfo lexeme = new LexemeInfo();
+        lexeme.Text = token.Text;
+        lexeme.Kind = (int)token.Kind;
+        lexeme.Start = token.Start;
+        lexeme.Length = token.End - token.Start;
+        return lexeme;
+    }
+
     internal static void Reset()
     {
     }

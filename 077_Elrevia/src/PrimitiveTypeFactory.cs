@@ -76,7 +76,7 @@ class PrimitiveTypeFactory
             default:
                 // An unknown code is reported as an internal error. If that returns, the empty
                 // name is cached for that code.
-                Diagnostics.Throw();
+                DiagnosticReporter.ThrowInternalError();
                 break;
             }
             

@@ -3,7 +3,8 @@
 // folder's .cs files, whose code model gives the files' namespace, class, struct, interface, enum
 // and field declarations and (SourceMembers.cs) the classes' methods and properties as the served
 // C# parser (Roslyn) reads them. Interfaces from the served packages envdte and
-// VSLangProj; the members the model does not call throw.
+// VSLangProj; a file's document gives its text, the project's configuration defines no
+// symbols; the members the model does not call throw.
 using System;
 using System.Linq;
 
@@ -111,7 +112,7 @@ public class FolderProject : global::EnvDTE.Project
 	global::System.String global::EnvDTE.Project.ExtenderCATID { get { throw new NotImplementedException(); } }
 	global::System.String global::EnvDTE.Project.FullName { get { return folder; } }
 	global::System.Boolean global::EnvDTE.Project.Saved { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-	global::EnvDTE.ConfigurationManager global::EnvDTE.Project.ConfigurationManager { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ConfigurationManager global::EnvDTE.Project.ConfigurationManager { get { return new FolderConfiguration(); } }
 	global::EnvDTE.Globals global::EnvDTE.Project.Globals { get { throw new NotImplementedException(); } }
 	global::EnvDTE.ProjectItem global::EnvDTE.Project.ParentProjectItem { get { throw new NotImplementedException(); } }
 	global::EnvDTE.CodeModel global::EnvDTE.Project.CodeModel { get { return codeModel; } }
@@ -197,6 +198,7 @@ public class FolderItem : global::EnvDTE.ProjectItem
 	private readonly FolderProject project;
 	private readonly string path;
 	private SourceFileModel fileModel;
+	private FolderDocument document;
 	internal FolderItem(FolderProject project, string path) { this.project = project; this.path = path; }
 	internal string Path { get { return path; } }
 
@@ -217,11 +219,12 @@ public class FolderItem : global::EnvDTE.ProjectItem
 	global::System.Boolean global::EnvDTE.ProjectItem.Saved { get { return true; } set { throw new NotImplementedException(); } }
 	global::EnvDTE.ConfigurationManager global::EnvDTE.ProjectItem.ConfigurationManager { get { throw new NotImplementedException(); } }
 	global::EnvDTE.FileCodeModel global::EnvDTE.ProjectItem.FileCodeModel { get { return fileModel ?? (fileModel = new SourceFileModel(this)); } }
-	global::EnvDTE.Document global::EnvDTE.ProjectItem.Document { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Document global::EnvDTE.ProjectItem.Document { get { return document ?? (document = new FolderDocument(path)); } }
 	global::EnvDTE.Project global::EnvDTE.ProjectItem.SubProject { get { return null; } }
 	global::EnvDTE.Project global::EnvDTE.ProjectItem.ContainingProject { get { return project; } }
 	global::System.Boolean global::EnvDTE.ProjectItem.SaveAs(global::System.String @NewFileName) { throw new NotImplementedException(); }
-	global::EnvDTE.Window global::EnvDTE.ProjectItem.Open(global::System.String @ViewKind) { throw new NotImplementedException(); }
+	// opening the file in a view: no window here, its document is at hand
+	global::EnvDTE.Window global::EnvDTE.ProjectItem.Open(global::System.String @ViewKind) { return null; }
 	void global::EnvDTE.ProjectItem.Remove() { throw new NotImplementedException(); }
 	void global::EnvDTE.ProjectItem.ExpandView() { throw new NotImplementedException(); }
 	void global::EnvDTE.ProjectItem.Save(global::System.String @FileName) { throw new NotImplementedException(); }
@@ -663,6 +666,125 @@ public class SourceVariable : global::EnvDTE.CodeElement, global::EnvDTE.CodeVar
 	global::EnvDTE.TextPoint global::EnvDTE.CodeVariable.GetEndPoint(global::EnvDTE.vsCMPart @Part) { return end; }
 	global::System.String global::EnvDTE.CodeVariable.get_Prototype(global::System.Int32 @Flags) { throw new NotImplementedException(); }
 	global::EnvDTE.CodeAttribute global::EnvDTE.CodeVariable.AddAttribute(global::System.String @Name, global::System.String @Value, global::System.Object @Position) { throw new NotImplementedException(); }
+}
+
+// An opened source file's document, as the automation model's file (ClsFile) reads its text: the
+// file's text between its start and end points.
+public class FolderDocument : global::EnvDTE.Document, global::EnvDTE.TextDocument
+{
+	private readonly string path;
+	private readonly string text;
+	internal FolderDocument(string path) { this.path = path; this.text = global::System.IO.File.ReadAllText(path); }
+
+	global::EnvDTE.DTE global::EnvDTE.Document.DTE { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.Kind { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Documents global::EnvDTE.Document.Collection { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Window global::EnvDTE.Document.ActiveWindow { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.FullName { get { return path; } }
+	global::System.String global::EnvDTE.Document.Name { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.Path { get { return path; } }
+	global::System.Boolean global::EnvDTE.Document.ReadOnly { get { return false; } set { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.Document.Saved { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.Windows global::EnvDTE.Document.Windows { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ProjectItem global::EnvDTE.Document.ProjectItem { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Document.Selection { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Document.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.Document.IndentSize { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.Language { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.Document.TabSize { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Document.Type { get { throw new NotImplementedException(); } }
+	void global::EnvDTE.Document.Activate() { throw new NotImplementedException(); }
+	void global::EnvDTE.Document.Close(global::EnvDTE.vsSaveChanges @Save) { throw new NotImplementedException(); }
+	global::EnvDTE.Window global::EnvDTE.Document.NewWindow() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.Document.Redo() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.Document.Undo() { throw new NotImplementedException(); }
+	global::EnvDTE.vsSaveStatus global::EnvDTE.Document.Save(global::System.String @FileName) { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.Document.Object(global::System.String @ModelKind) { return this; }
+	void global::EnvDTE.Document.PrintOut() { throw new NotImplementedException(); }
+	void global::EnvDTE.Document.ClearBookmarks() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.Document.MarkText(global::System.String @Pattern, global::System.Int32 @Flags) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.Document.ReplaceText(global::System.String @FindText, global::System.String @ReplaceText, global::System.Int32 @Flags) { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.Document.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::EnvDTE.DTE global::EnvDTE.TextDocument.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Document global::EnvDTE.TextDocument.Parent { get { return this; } }
+	global::EnvDTE.TextSelection global::EnvDTE.TextDocument.Selection { get { throw new NotImplementedException(); } }
+	global::EnvDTE.TextPoint global::EnvDTE.TextDocument.StartPoint { get { return new SourcePoint(1, 1, 0, text); } }
+	global::EnvDTE.TextPoint global::EnvDTE.TextDocument.EndPoint { get { int lastLine = text.LastIndexOf('\n') + 1; return new SourcePoint(text.Split('\n').Length, text.Length - lastLine + 1, text.Length, text); } }
+	global::System.String global::EnvDTE.TextDocument.Language { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.TextDocument.Type { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.TextDocument.IndentSize { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.TextDocument.TabSize { get { throw new NotImplementedException(); } }
+	void global::EnvDTE.TextDocument.ClearBookmarks() { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextDocument.MarkText(global::System.String @Pattern, global::System.Int32 @vsFindOptionsValue) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextDocument.ReplacePattern(global::System.String @Pattern, global::System.String @Replace, global::System.Int32 @vsFindOptionsValue, ref global::EnvDTE.TextRanges @Tags) { throw new NotImplementedException(); }
+	global::EnvDTE.EditPoint global::EnvDTE.TextDocument.CreateEditPoint(global::EnvDTE.TextPoint @TextPoint) { throw new NotImplementedException(); }
+	global::System.Boolean global::EnvDTE.TextDocument.ReplaceText(global::System.String @FindText, global::System.String @ReplaceText, global::System.Int32 @vsFindOptionsValue) { throw new NotImplementedException(); }
+	void global::EnvDTE.TextDocument.PrintOut() { throw new NotImplementedException(); }
+}
+
+// The project's active configuration and its properties, as the automation model's project
+// (ClsProject) reads its defined symbols: a folder's project has one configuration that defines
+// none.
+public class FolderConfiguration : global::EnvDTE.ConfigurationManager, global::EnvDTE.Configuration, global::EnvDTE.Properties
+{
+	global::EnvDTE.DTE global::EnvDTE.ConfigurationManager.DTE { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.ConfigurationManager.Parent { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.ConfigurationManager.Count { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.ConfigurationManager.ConfigurationRowNames { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.ConfigurationManager.PlatformNames { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.ConfigurationManager.SupportedPlatforms { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Configuration global::EnvDTE.ConfigurationManager.ActiveConfiguration { get { return this; } }
+	global::System.Collections.IEnumerator global::EnvDTE.ConfigurationManager.GetEnumerator() { throw new NotImplementedException(); }
+	global::EnvDTE.Configuration global::EnvDTE.ConfigurationManager.Item(global::System.Object @index, global::System.String @Platform) { throw new NotImplementedException(); }
+	global::EnvDTE.Configurations global::EnvDTE.ConfigurationManager.ConfigurationRow(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.Configurations global::EnvDTE.ConfigurationManager.AddConfigurationRow(global::System.String @NewName, global::System.String @ExistingName, global::System.Boolean @Propagate) { throw new NotImplementedException(); }
+	void global::EnvDTE.ConfigurationManager.DeleteConfigurationRow(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.Configurations global::EnvDTE.ConfigurationManager.Platform(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.Configurations global::EnvDTE.ConfigurationManager.AddPlatform(global::System.String @NewName, global::System.String @ExistingName, global::System.Boolean @Propagate) { throw new NotImplementedException(); }
+	void global::EnvDTE.ConfigurationManager.DeletePlatform(global::System.String @Name) { throw new NotImplementedException(); }
+	global::EnvDTE.DTE global::EnvDTE.Configuration.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.ConfigurationManager global::EnvDTE.Configuration.Collection { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Configuration.ConfigurationName { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Configuration.PlatformName { get { throw new NotImplementedException(); } }
+	global::EnvDTE.vsConfigurationType global::EnvDTE.Configuration.Type { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Configuration.Owner { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Properties global::EnvDTE.Configuration.Properties { get { return this; } }
+	global::System.Boolean global::EnvDTE.Configuration.IsBuildable { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.Configuration.IsRunable { get { throw new NotImplementedException(); } }
+	global::System.Boolean global::EnvDTE.Configuration.IsDeployable { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Configuration.Object { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Configuration.ExtenderNames { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Configuration.ExtenderCATID { get { throw new NotImplementedException(); } }
+	global::EnvDTE.OutputGroups global::EnvDTE.Configuration.OutputGroups { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Configuration.get_Extender(global::System.String @ExtenderName) { throw new NotImplementedException(); }
+	global::System.Object global::EnvDTE.Properties.Application { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Properties.Parent { get { throw new NotImplementedException(); } }
+	global::System.Int32 global::EnvDTE.Properties.Count { get { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.Properties.DTE { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Property global::EnvDTE.Properties.Item(global::System.Object @index) { return new FolderProperty(index == null ? null : index.ToString(), this); }
+	global::System.Collections.IEnumerator global::EnvDTE.Properties.GetEnumerator() { throw new NotImplementedException(); }
+	global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() { throw new NotImplementedException(); }
+}
+
+public class FolderProperty : global::EnvDTE.Property
+{
+	private readonly string name;
+	private readonly global::EnvDTE.Properties parent;
+	private readonly object value = "";
+	internal FolderProperty(string name, global::EnvDTE.Properties parent) { this.name = name; this.parent = parent; }
+	void global::EnvDTE.Property.let_Value(global::System.Object @lppvReturn) { throw new NotImplementedException(); }
+
+	global::System.Object global::EnvDTE.Property.Value { get { return value; } set { throw new NotImplementedException(); } }
+	global::System.Int16 global::EnvDTE.Property.NumIndices { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Property.Application { get { throw new NotImplementedException(); } }
+	global::EnvDTE.Properties global::EnvDTE.Property.Parent { get { throw new NotImplementedException(); } }
+	global::System.String global::EnvDTE.Property.Name { get { return name; } }
+	global::EnvDTE.Properties global::EnvDTE.Property.Collection { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Property.Object { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
+	global::EnvDTE.DTE global::EnvDTE.Property.DTE { get { throw new NotImplementedException(); } }
+	global::System.Object global::EnvDTE.Property.get_IndexedValue(global::System.Object @Index1, global::System.Object @Index2, global::System.Object @Index3, global::System.Object @Index4) { throw new NotImplementedException(); }
+	void global::EnvDTE.Property.set_IndexedValue(global::System.Object @Index1, global::System.Object @Index2, global::System.Object @Index3, global::System.Object @Index4, global::System.Object @Val) { throw new NotImplementedException(); }
 }
 
 public class SourcePoint : global::EnvDTE.EditPoint

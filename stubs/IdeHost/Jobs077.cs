@@ -53,7 +53,25 @@ namespace IdeHost
                     foreach (SciField field in cls.Fields)
                         Console.WriteLine("{0}    field {1}", indent, field.QualifiedName);
                     foreach (SciMethod method in cls.Methods)
+                    {
                         Console.WriteLine("{0}    method {1}", indent, method.QualifiedName);
+                        // a constructor's base(...) or this(...), as the language helper reads it from the file's parse
+                        SciExpressionList initializer = method.Kind == SciElementKind.Constructor ? ((SciObject)method).Project.GetLanguageHelper().GetConstructorInitializerList(method) : null;
+                        if (initializer != null)
+                            foreach (SciExpression call in initializer.Expressions)
+                                if (call is SciFunctionCallExpression)
+                                {
+                                    SciFunctionCallExpression c = (SciFunctionCallExpression)call;
+                                    Console.Write("{0}      calls {1}(", indent, ((SciReference)c.Function).ReferenceText);
+                                    string separator = "";
+                                    foreach (SciExpression argument in c.ParameterList.Expressions)
+                                    {
+                                        Console.Write("{0}{1}", separator, argument.GetText());
+                                        separator = ", ";
+                                    }
+                                    Console.WriteLine(")");
+                                }
+                    }
                     foreach (SciMember member in cls.Members)
                         if (member is SciCompoundMember)
                             Console.WriteLine("{0}    property {1}", indent, member.QualifiedName);

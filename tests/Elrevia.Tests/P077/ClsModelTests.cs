@@ -49,5 +49,33 @@ namespace Elrevia.Tests.P077
                 Restore.Put(before);
             }
         }
+
+        // As cls-list prints a constructor's call: the language helper's initializer list reads the
+        // file's parse (077's parser, TreeBuilder), the call's callee and arguments come from the
+        // syntax tree; a section whose condition is not defined is not read (its brace would
+        // end the class), nor is a ')' inside a string
+        [Fact]
+        public void AConstructorsBaseCallIsReadFromTheFilesParse()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "P077Ctor");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Base { } class Disc : Base {\n#if NEVER\n }\n#endif\n int r; public Disc(int r) : base(Twice(r + 1), \")\") { this.r = r; } static int Twice(int x) { return 2 * x; } } }");
+            SciModel before = SciModelAccess.Model;
+            try
+            {
+                ClsModel.Init(new Elrevia.Automation.FolderDte());
+                SciProject p = ClsModel.Instance.AddProject(new Elrevia.Automation.FolderProject(folder));
+                SciClass disc = p.FindClass("Demo.Disc");
+                SciMethod ctor = disc.Methods.Cast<SciMethod>().Single(m => m.Kind == SciElementKind.Constructor);
+
+                SciFunctionCallExpression call = p.GetLanguageHelper().GetConstructorInitializerList(ctor).Expressions.Cast<SciFunctionCallExpression>().Single();
+                Assert.Equal("base", ((SciReference)call.Function).ReferenceText);
+                Assert.Equal(new[] { "Twice(r + 1)", "\")\"" }, call.ParameterList.Expressions.Cast<SciExpression>().Select(a => a.GetText()));
+            }
+            finally
+            {
+                Restore.Put(before);
+            }
+        }
     }
 }

@@ -180,7 +180,6 @@ namespace Elrevia.SCI.VS {
 		internal SyntaxNode GetParseTree() {
 			if (compilationUnit == null) {
 				try {
-#if SCI_STATEMENT_TREE
 					string[] defineSymbols = project.GetDefineSymbols();
 					SourceLoader.SetSymbols(defineSymbols);
 					string text = getText();
@@ -189,10 +188,6 @@ namespace Elrevia.SCI.VS {
 						SourceLoader.AddSource(unit);
 						this.compilationUnit = TreeBuilder.Build();
 					}				
-#else
-					// the C# parser that builds the tree (SourceLoader, TreeBuilder) is in no part
-					throw new NotSupportedException("C# parser (SourceLoader, TreeBuilder)");
-#endif
 				} catch {};
 			}
 			return compilationUnit;
@@ -205,16 +200,9 @@ namespace Elrevia.SCI.VS {
 		/// </summary>
 		internal DirectiveList CollectEdits() {
 			DirectiveList result = new DirectiveList();
-#if SCI_STATEMENT_TREE
 			ParseRecorder.directives = result;
-#else
-			// The parser would fill the list through ParseRecorder.directives while it parses;
-			// the parser (SourceLoader) and so ParseRecorder are in no part: the list stays empty.
-#endif
 				this.GetParseTree();
-#if SCI_STATEMENT_TREE
 			ParseRecorder.directives = null;
-#endif
 			return result;
 		}
 
