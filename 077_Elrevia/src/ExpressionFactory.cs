@@ -29,6 +29,8 @@ internal static class ExpressionFactory
                 return new OperandPairExpression(sciFile, scope, node, owner, bodyBlock);
             case SyntaxNode.NodeKind.N_unary:
                 return new UnaryOperandExpression(sciFile, scope, node, owner, bodyBlock);
+            case SyntaxNode.NodeKind.N_cast:
+                return new TypeCastExpression(sciFile, scope, node, owner, bodyBlock);
             case SyntaxNode.NodeKind.N_primary_expression:
                 return CreateExpression(sciFile, scope, node is ParenthesizedExpression ? ((ParenthesizedExpression)node).Inner : null, owner, argList, bodyBlock);
         }
@@ -75,6 +77,8 @@ internal static class ExpressionFactory
                 return SciExpressionKind.ArrayAccess;
             case SyntaxNode.NodeKind.N_conditional:
                 return SciExpressionKind.Conditional;
+            case SyntaxNode.NodeKind.N_cast:
+                return SciExpressionKind.TypeCast;
         }
         return SciExpressionKind.Other;
     }

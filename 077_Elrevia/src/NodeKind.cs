@@ -94,6 +94,7 @@ internal partial class SyntaxNode {
 		N_call,
 		N_index,
 		N_conditional,
+		N_cast,
 	}
 	internal NodeKind Kind;
 }

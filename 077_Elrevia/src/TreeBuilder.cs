@@ -27,7 +27,8 @@ internal static class TreeBuilder
 
     private static Token Tok { get { return tokens[p < tokens.Length ? p : tokens.Length - 1]; } }
     private static Token Peek(int ahead) { return tokens[p + ahead < tokens.Length ? p + ahead : tokens.Length - 1]; }
-    private static bool Is(string text) { return Tok.Kind != TokenKind.End && Tok.Kind != TokenKind.String && Tok.Kind != TokenKind.Char && Tok.Text == text; }
+    // a verbatim identifier (@ref) is no keyword
+    private static bool Is(string text) { return Tok.Kind != TokenKind.End && Tok.Kind != TokenKind.String && Tok.Kind != TokenKind.Char && Tok.Text == text && !(Tok.Kind == TokenKind.Identifier && SourceLoader.IsKeyword(text)); }
     private static int Pos() { return Tok.Start; }
     private static int LastEnd() { return p > 0 ? tokens[p - 1].End : 0; }
 
@@ -140,8 +141,13 @@ internal static class TreeBuilder
             result = Span(new BinaryNode(SyntaxNode.NodeKind.N_dot, result, ReadName()), start);
             SkipTypeArguments();
         }
-        if (Accept("?"))
+        // a nullable type's '?', not a conditional's
+        if (Is("?") && (System.Array.IndexOf(new string[] { ")", ",", ">", "]", ";", "=" }, Peek(1).Text) >= 0
+            || Peek(1).Kind == TokenKind.Identifier && System.Array.IndexOf(new string[] { "=", ";", ",", ")", "in" }, Peek(2).Text) >= 0))
+        {
+            Next();
             result = Span(result, start);
+        }
         while (Is("*"))
         {
             Next();
@@ -247,9 +253,13 @@ internal static class TreeBuilder
             Next();
             SyntaxNode name = ReadType();
             NodeList usings = new NodeList(), members = new NodeList();
-            Expect("{");
-            ReadScope(usings, members, true);
-            Expect("}");
+            // a file-scoped namespace holds the rest of the file
+            bool fileScoped = Accept(";");
+            if (!fileScoped)
+                Expect("{");
+            ReadScope(usings, members, !fileScoped);
+            if (!fileScoped)
+                Expect("}");
             Accept(";");
             member = new NamespaceDeclaration(name, usings, members);
         }
@@ -488,9 +498,15 @@ internal static class TreeBuilder
         Statement first = null, last = null;
         while (!Is("}") && !Is("case") && !(Is("default") && Peek(1).Text == ":") && Tok.Kind != TokenKind.End)
         {
+            int before = p;
             Statement statement = ReadStatement();
             if (statement == null)
+            {
+                // a stray closing bracket the statement stopped at is stepped over
+                if (p == before)
+                    Next();
                 continue;
+            }
             if (first == null) first = statement; else last.NextStatement = statement;
             last = statement;
         }
@@ -824,6 +840,9 @@ internal static class TreeBuilder
         }
         if (Is("("))
         {
+            SyntaxNode castType = ReadCastType();
+            if (castType != null)
+                return Span(new BinaryNode(SyntaxNode.NodeKind.N_cast, castType, ReadUnary()), start);
             Next();
             SyntaxNode inner = ReadExpression();
             Expect(")");
@@ -841,6 +860,12 @@ internal static class TreeBuilder
             if (Is("{"))
                 ReadArrayInitializer();
             return Span(new BinaryNode(SyntaxNode.NodeKind.N_new, type, arguments), start);
+        }
+        if (Is("delegate"))
+        {
+            Next();
+            SyntaxNode parameters = Is("(") ? ReadParameters("(", ")") : null;
+            return Span(new BinaryNode(SyntaxNode.NodeKind.N_binary, parameters, ReadBlock()), start);
         }
         if (Is("typeof") || Is("sizeof") || Is("default") || Is("checked") || Is("unchecked"))
         {
@@ -862,6 +887,45 @@ internal static class TreeBuilder
             return Span(name, start);
         }
         throw new ParseException("syntax error at " + Pos());
+    }
+
+    /// <summary>
+    /// A cast's type, where '(' opens one: a type's name closed by ')' and followed by what starts
+    /// an operand (a name, a literal, '(' ...; after a built-in type, any unary operator too);
+    /// else null, the position left as it was.
+    /// </summary>
+    private static SyntaxNode ReadCastType()
+    {
+        int saved = p;
+        SyntaxNode type = null;
+        try
+        {
+            Next();
+            bool builtIn = Tok.Kind == TokenKind.Keyword && IsBuiltInType(Tok.Text);
+            if (Tok.Kind == TokenKind.Identifier || builtIn)
+            {
+                SyntaxNode read = ReadType();
+                if (Accept(")"))
+                {
+                    Token next = Tok;
+                    bool operand = next.Kind == TokenKind.Identifier || next.Kind == TokenKind.Number || next.Kind == TokenKind.String || next.Kind == TokenKind.Char
+                        || Is("(") || Is("!") || Is("~") || Is("this") || Is("base") || Is("new") || Is("typeof") || Is("null") || Is("true") || Is("false") || Is("default")
+                        || next.Kind == TokenKind.Keyword && IsBuiltInType(next.Text)
+                        || builtIn && (Is("-") || Is("+") || Is("++") || Is("--"));
+                    if (operand)
+                        type = read;
+                }
+            }
+        }
+        catch (ParseException)
+        {
+        }
+        if (type == null)
+        {
+            p = saved;
+            SourceLoader.Current = p;
+        }
+        return type;
     }
 
     /// <summary>
