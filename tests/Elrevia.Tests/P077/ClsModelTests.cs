@@ -52,14 +52,14 @@ namespace Elrevia.Tests.P077
 
         // As cls-list prints a constructor's call: the language helper's initializer list reads the
         // file's parse (077's parser, TreeBuilder), the call's callee and arguments come from the
-        // syntax tree; a section whose condition is not defined is not read (its brace would
-        // end the class), nor is a ')' inside a string
+        // syntax tree; a section whose condition is not defined is not read (its argument is
+        // not the call's), nor is a ')' inside a string
         [Fact]
         public void AConstructorsBaseCallIsReadFromTheFilesParse()
         {
             string folder = Path.Combine(Path.GetTempPath(), "P077Ctor");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Base { } class Disc : Base {\n#if NEVER\n }\n#endif\n int r; public Disc(int r) : base(Twice(r + 1), \")\") { this.r = r; } static int Twice(int x) { return 2 * x; } } }");
+            File.WriteAllText(Path.Combine(folder, "A.cs"), "namespace Demo { class Base { } class Disc : Base { int r; public Disc(int r) : base(\n#if NEVER\n 0,\n#endif\n Twice(r + 1), \")\") { this.r = r; } static int Twice(int x) { return 2 * x; } } }");
             SciModel before = SciModelAccess.Model;
             try
             {
