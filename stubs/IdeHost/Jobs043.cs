@@ -155,6 +155,11 @@ namespace IdeHost
                 ModelAccess.getInstance().createChildEntity("Package", null);
             }
             Console.WriteLine("model view: " + Elrevia.Together.OpenAPI3.ModelView.ModelViewAccess.GetInstance().GetType().FullName);
+            // The view the service shows is the one the model view's start (ModelViewStarter, at
+            // the module's load) set the factory for.
+            var factory = Elrevia.Together.OpenAPI3.ModelView.ModelViewAccess.Factory;
+            Control shown = ((IModelViewService)ServiceProvider.Instance.GetService(typeof(IModelViewService))).GetControl();
+            Console.WriteLine("view: {0}, {1} of {2}", shown.GetType().FullName, factory.CreateModelView() == shown ? "the one" : "not the one", factory.GetType().FullName);
             foreach (string node in ShowModelView())
                 Console.WriteLine("node: " + node);
             return 0;

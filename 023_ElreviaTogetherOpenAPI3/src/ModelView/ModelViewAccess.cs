@@ -14,6 +14,12 @@ namespace Elrevia.Together.OpenAPI3.ModelView {
 
 		}
 
+		/// <summary>
+		/// The factory of the model view, set by the model view's start; the model view service
+		/// shows the view it makes.
+		/// </summary>
+		public static IModelViewFactory Factory { get; set; }
+
 	}
 
 }

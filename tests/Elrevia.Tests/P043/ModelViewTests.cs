@@ -8,7 +8,8 @@ using Xunit;
 namespace Elrevia.Tests.P043
 {
     /// <summary>The model view, a service of the core (043 is a &lt;Service&gt; and a &lt;Plugin&gt;
-    /// of the fixture's Plugins.config), shown in a window under Xvfb.</summary>
+    /// of the fixture's Plugins.config) whose view the plug-in's factory makes, shown in a window
+    /// under Xvfb.</summary>
     [Collection("TogetherCore")]
     public class ModelViewTests
     {
@@ -25,6 +26,8 @@ namespace Elrevia.Tests.P043
                     packages++;
 
             Assert.Equal("Elrevia.Together.ModelView.ModelViewService", ModelViewAccess.GetInstance().GetType().FullName);
+            // The service shows the view of the factory the module's load set (ModelViewStarter).
+            Assert.Same(ModelViewAccess.Factory.CreateModelView(), ((Elrevia.Together.InternalAPI.ModelView.IModelViewService)ModelViewAccess.GetInstance()).GetControl());
             // Other tests' stores add elements of other metaclasses under the model too.
             Assert.InRange(IdeHost.Jobs043.ShowModelView().Length, packages, int.MaxValue);
         }

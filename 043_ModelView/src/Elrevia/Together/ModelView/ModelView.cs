@@ -7,6 +7,8 @@ namespace Elrevia.Together.ModelView
 	using Elrevia.Together.OpenAPI3.Selection;
 	using Elrevia.Together.OpenAPI3.Actions.Toolbar;
 	using Elrevia.Together.OpenAPI3.Actions;
+	using Elrevia.Together.OpenAPI3.ModelView;
+	using Elrevia.Together.OpenAPI3.Resources;
 
 	using Elrevia.Together.InternalAPI.IDEInterop;
 	using Elrevia.Together.InternalAPI.UI.Trees;
@@ -15,13 +17,21 @@ namespace Elrevia.Together.ModelView
 	/// Panel that holds the model tree and the action toolbar.
 	/// </summary>
 	internal class ModelView
-		: UserControl
+		: UserControl, IModelView
 	{
 		ToolStrip modelViewToolbar;
 		IActionToolbar modelViewActions;
 		ModelTree modelTree;
 
-		public ModelView()
+		public ModelView() : this(false)
+		{
+		}
+
+		/// <summary>
+		/// In selection mode the view is one for choosing elements: its selection stays its own and
+		/// is not registered as the core's.
+		/// </summary>
+		public ModelView(bool selectionMode)
 		{
 			SuspendLayout();
 
@@ -34,7 +44,8 @@ namespace Elrevia.Together.ModelView
 			// This must be set inside the constructor, because ModelViewService subscribes to
 			// SelectionContext.SelectionChanged right after construction.
 			this.modelTree.SelectionContext = new TreeSelectionContext();
-			SelectionManagerAccess.Manager.registerContext(this.modelTree.SelectionContext);
+			if (!selectionMode)
+				SelectionManagerAccess.Manager.registerContext(this.modelTree.SelectionContext);
 			this.modelTree.Rebuild();
 		}
 
@@ -43,6 +54,25 @@ namespace Elrevia.Together.ModelView
 			get
 			{
 				return modelTree;
+			}
+		}
+
+		public IModelViewTree ModelViewTree
+		{
+			get
+			{
+				return modelTree;
+			}
+		}
+
+		/// <summary>
+		/// The view's window caption, as the model view service gives it.
+		/// </summary>
+		public string Caption
+		{
+			get
+			{
+				return ResourcesAccess.ResManager.CallerResourceProvider().GetString("ModelView.Caption");
 			}
 		}
 

@@ -13,15 +13,19 @@ namespace Elrevia.Together.ModelView
     }
 
     /// <summary>
-    /// Registers the model view action extensions during preload; OnLoad has nothing more to do.
+    /// Registers the model view action extensions during preload.
     /// </summary>
     public override void OnPreload()
     {
       ExtensionManagerAccess.Manager.Load(new ModelViewActionsExtensionProvider("Module.ModuleView"));
     }
 
+    /// <summary>
+    /// Sets the model view's factories, of which the model view service makes its view.
+    /// </summary>
     public override void OnLoad()
     {
+      ModelViewStarter.Startup();
     }
   }
 }

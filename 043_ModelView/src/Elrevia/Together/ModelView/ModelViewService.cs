@@ -248,11 +248,11 @@ namespace Elrevia.Together.ModelView
     {
       get
       {
-        // The panel is created on first access. Its handlers are attached only then, so each is
-        // added once.
+        // The panel is the model view factory's, made on first access. Its handlers are attached
+        // only then, so each is added once.
         if (modelView == null)
         {
-          modelView = new ModelView();
+          modelView = (ModelView)ModelViewAccess.Factory.CreateModelView();
           modelView.ModelTree.SelectionContext.SelectionChanged += new OpenAPI3.Selection.SelectionChangeHandler(SelectionOnModelView_SelectionChanged);
           modelView.ModelTree.GotFocus += new EventHandler(getFocus);
           modelView.ModelTree.LostFocus += new EventHandler(looseFocus);
