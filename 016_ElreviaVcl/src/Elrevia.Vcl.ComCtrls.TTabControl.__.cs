@@ -386,13 +386,13 @@ public class TTabControl : TCustomTabControl
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TDockDropEvent get_OnDockDrop()
 	{
-		return base.get_OnDockDrop();
+		return base.OnDockDrop;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void set_OnDockDrop(Elrevia.Vcl.Controls.TDockDropEvent Value)
 	{
-		base.set_OnDockDrop(Value);
+		base.OnDockDrop = Value;
 	}
 	
 	public new event Elrevia.Vcl.Controls.TDockDropEvent OnDockDrop
@@ -406,13 +406,13 @@ public class TTabControl : TCustomTabControl
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TDockOverEvent get_OnDockOver()
 	{
-		return base.get_OnDockOver();
+		return base.OnDockOver;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void set_OnDockOver(Elrevia.Vcl.Controls.TDockOverEvent Value)
 	{
-		base.set_OnDockOver(Value);
+		base.OnDockOver = Value;
 	}
 	
 	public new event Elrevia.Vcl.Controls.TDockOverEvent OnDockOver
@@ -586,13 +586,13 @@ public class TTabControl : TCustomTabControl
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TGetSiteInfoEvent get_OnGetSiteInfo()
 	{
-		return base.get_OnGetSiteInfo();
+		return base.OnGetSiteInfo;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void set_OnGetSiteInfo(Elrevia.Vcl.Controls.TGetSiteInfoEvent Value)
 	{
-		base.set_OnGetSiteInfo(Value);
+		base.OnGetSiteInfo = Value;
 	}
 	
 	public new event Elrevia.Vcl.Controls.TGetSiteInfoEvent OnGetSiteInfo
@@ -666,13 +666,13 @@ public class TTabControl : TCustomTabControl
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Classes.TNotifyEvent get_OnResize()
 	{
-		return base.get_OnResize();
+		return base.OnResize;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void set_OnResize(Elrevia.Vcl.Classes.TNotifyEvent Value)
 	{
-		base.set_OnResize(Value);
+		base.OnResize = Value;
 	}
 	
 	public new event Elrevia.Vcl.Classes.TNotifyEvent OnResize
@@ -726,13 +726,13 @@ public class TTabControl : TCustomTabControl
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public Elrevia.Vcl.Controls.TUnDockEvent get_OnUnDock()
 	{
-		return base.get_OnUnDock();
+		return base.OnUnDock;
 	}
 	
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	public void set_OnUnDock(Elrevia.Vcl.Controls.TUnDockEvent Value)
 	{
-		base.set_OnUnDock(Value);
+		base.OnUnDock = Value;
 	}
 	
 	public new event Elrevia.Vcl.Controls.TUnDockEvent OnUnDock
@@ -763,15 +763,17 @@ public class TTabControl : TCustomTabControl
 	[CLSCompliant(false)]
 	public new partial class nk : TCustomTabControl.ni
 	{
+		public static nk csg;
+
 		/// <summary>
 		/// Ties this object to TTabControl through its type handle, and names
-		/// TCustomTabControl.ni.cse as its parent entry. Lookups that walk from this object up the
+		/// TCustomTabControl.cse as its parent entry. Lookups that walk from this object up the
 		/// chain reach the base control's entry next.
 		/// </summary>
 		public nk() : base()
 		{
 			base.FInstanceTypeHandle = typeof(TTabControl).TypeHandle;
-			base.FClassParent = TCustomTabControl.ni.cse;
+			base.FClassParent = TCustomTabControl.cse;
 		}
 		
 		/// <summary>

@@ -202,7 +202,7 @@ namespace Elrevia.Vcl.ActnList
     {
         public partial class MetaClass
         {
-            internal static TActionList.MetaClass bgv;
+            public static TActionList.MetaClass bgv;
         }
     }
 

@@ -932,6 +932,9 @@ namespace Elrevia.Vcl.Buttons
         [ComVisible(false)]
         public partial class TBitBtnClass : TButton.kn
         {
+            // Its own instance: without it the static constructor set TButton's (kn.cpk).
+            public static new TBitBtnClass cpk;
+
             public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
             {
                 return new TBitBtn(AOwner);

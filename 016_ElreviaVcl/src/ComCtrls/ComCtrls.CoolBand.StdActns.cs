@@ -17,7 +17,7 @@ using Elrevia.Vcl.StdCtrls;
 
 /// <summary>Selects the text in an edit control.</summary>
 /// <remarks>Selects the text in an edit control.</remarks>
-public class TEditSelectAll
+public partial class TEditSelectAll
 	: TEditAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -41,7 +41,7 @@ public class TEditSelectAll
 
 /// <summary>Performs the edit undo command.</summary>
 /// <remarks>Performs the edit undo command.</remarks>
-public class TEditUndo
+public partial class TEditUndo
 	: TEditAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -62,7 +62,7 @@ public class TEditUndo
 
 /// <summary>Performs the edit delete command</summary>
 /// <remarks>Performs the edit delete command</remarks>
-public class TEditDelete
+public partial class TEditDelete
 	: TEditAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -165,7 +165,7 @@ public partial class TWindowAction
 
 /// <summary>Closes the active MDI child window.</summary>
 /// <remarks>Closes the active MDI child window.</remarks>
-public class TWindowClose
+public partial class TWindowClose
 	: TWindowAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -191,7 +191,7 @@ public class TWindowClose
 
 /// <summary>Cascades a MDI window.</summary>
 /// <remarks>Cascades a MDI window.</remarks>
-public class TWindowCascade
+public partial class TWindowCascade
 	: TWindowAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -208,7 +208,7 @@ public class TWindowCascade
 
 /// <summary>Tiles MDI windows horizontally</summary>
 /// <remarks>Tiles MDI windows horizontally</remarks>
-public class TWindowTileHorizontal
+public partial class TWindowTileHorizontal
 	: TWindowAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -225,7 +225,7 @@ public class TWindowTileHorizontal
 
 /// <summary>Tiles MDI windows vertically</summary>
 /// <remarks>Tiles MDI windows vertically</remarks>
-public class TWindowTileVertical
+public partial class TWindowTileVertical
 	: TWindowAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -242,7 +242,7 @@ public class TWindowTileVertical
 
 /// <summary>Minimizes all MDI child windows.</summary>
 /// <remarks>Minimizes all MDI child windows.</remarks>
-public class TWindowMinimizeAll
+public partial class TWindowMinimizeAll
 	: TWindowAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -358,7 +358,7 @@ public partial class TEditAction
 
 /// <summary>Performs the edit cut command.</summary>
 /// <remarks>Performs the edit cut command.</remarks>
-public class TEditCut
+public partial class TEditCut
 	: TEditAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -375,7 +375,7 @@ public class TEditCut
 
 /// <summary>Performs the edit copy command.</summary>
 /// <remarks>Performs the edit copy command.</remarks>
-public class TEditCopy
+public partial class TEditCopy
 	: TEditAction
 {
 	public override void ExecuteTarget(Object Target)
@@ -392,7 +392,7 @@ public class TEditCopy
 
 /// <summary>Performs the edit paste command</summary>
 /// <remarks>Performs the edit paste command</remarks>
-public class TEditPaste
+public partial class TEditPaste
 	: TEditAction
 {
 	public override void UpdateTarget(Object Target)

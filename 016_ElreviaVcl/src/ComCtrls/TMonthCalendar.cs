@@ -909,6 +909,10 @@ namespace Elrevia.Vcl.ComCtrls
 		[System.CLSCompliantAttribute(false)]
 		public partial class MetaTMonthCalendar : TCommonCalendar.MetaTCommonCalendar
 		{
+			// Its own instance: without it Instance is the calendar base's, and this static
+			// constructor set that one.
+			public static new MetaTMonthCalendar Instance;
+
 			public MetaTMonthCalendar()
 			{
 				FInstanceTypeHandle = typeof(TMonthCalendar).TypeHandle;

@@ -3,7 +3,7 @@ using Elrevia.Vcl.Classes;
 namespace Elrevia.Vcl.ComCtrls
 {
 	/// <summary>The rich edit control with its lines published (the VCL's TRichEdit).</summary>
-	public class TRichEdit : TCustomRichEdit
+	public partial class TRichEdit : TCustomRichEdit
 	{
 		public TRichEdit(System.ComponentModel.Component AOwner) : base(AOwner) { }
 

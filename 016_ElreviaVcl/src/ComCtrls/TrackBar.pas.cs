@@ -19,7 +19,7 @@ using SupportUnit = Elrevia.Vcl.ComCtrls.Unit;
 
 namespace Elrevia.Vcl.ComCtrls
 {
-	public class TTrackBar : TWinControl
+	public partial class TTrackBar : TWinControl
 	{
 		private int FMin;
 		private int FMax;

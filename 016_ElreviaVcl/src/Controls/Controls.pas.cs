@@ -208,7 +208,7 @@ namespace Elrevia.Vcl.Controls {
     /// Publishes the inherited action properties as browsable without changing how any of them
     /// behave.
     /// </summary>
-    public class TControlAction : TCustomControlAction {
+    public partial class TControlAction : TCustomControlAction {
         
         [System.ComponentModel.BrowsableAttribute(true)]
         [System.ComponentModel.DefaultValueAttribute(((short)(0)))]

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Dialogs
 		partial class iw
 		{
 			/// <summary>The class reference of TCommonDialog.</summary>
-			internal static iw cnt;
+			public static iw cnt;
 		}
 	}
 }

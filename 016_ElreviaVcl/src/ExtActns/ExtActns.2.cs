@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.ExtActns
 	/// This action moves backward through tabs. Its published properties only re-expose the base
 	/// members with designer defaults.
 	/// </summary>
-	public class TPreviousTab : TTabAction
+	public partial class TPreviousTab : TTabAction
 	{
 		public TPreviousTab(Component AOwner) : base(AOwner)
 		{
@@ -482,7 +482,7 @@ namespace Elrevia.Vcl.ExtActns
 	/// This action moves forward through tabs. On the last tab it can show LastTabCaption and raise
 	/// OnFinish instead of moving, which suits wizard-style screens.
 	/// </summary>
-	public class TNextTab : TTabAction
+	public partial class TNextTab : TTabAction
 	{
 		internal System.String FOldCaption;
 
@@ -852,7 +852,7 @@ namespace Elrevia.Vcl.ExtActns
 	/// This action shows an open-picture dialog. It works only through the dialog class returned by
 	/// GetDialogClass.
 	/// </summary>
-	public class TOpenPicture : Elrevia.Vcl.StdActns.TCommonDialogAction
+	public partial class TOpenPicture : Elrevia.Vcl.StdActns.TCommonDialogAction
 	{
 		public TOpenPicture(Component AOwner) : base(AOwner)
 		{

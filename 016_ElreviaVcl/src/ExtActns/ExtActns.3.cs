@@ -21,7 +21,7 @@ namespace Elrevia.Vcl.ExtActns
   /// Action that hands the text of Text to the system mail client as the body of a new message,
   /// with no subject, recipients or attachments.
   /// </summary>
-  public class TSendMail : TCustomAction 
+  public partial class TSendMail : TCustomAction 
   {
     internal TStrings FText;
     /// <summary>
@@ -410,7 +410,7 @@ namespace Elrevia.Vcl.ExtActns
 
   }
 
-  public class TListControlSelectAll : TListControlAction
+  public partial class TListControlSelectAll : TListControlAction
   {
     [Browsable(true), DefaultValue((short)(-1))]
     public bool Enabled
@@ -647,7 +647,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
   }
-  public class TListControlClearSelection : TListControlAction
+  public partial class TListControlClearSelection : TListControlAction
   {
     [DefaultValue((short)(-1)), Browsable(true)]
     public bool Enabled
@@ -877,7 +877,7 @@ namespace Elrevia.Vcl.ExtActns
         Enabled = IsEnabled(Target) && customListControl.GetCount() > 0 && customListControl.ItemIndex != -1 ? true : false;
     }
   }
-  public class TListControlDeleteSelection : TListControlAction
+  public partial class TListControlDeleteSelection : TListControlAction
   {
     [Browsable(true), DefaultValue((short)(-1))]
     public bool Enabled
@@ -1392,7 +1392,7 @@ namespace Elrevia.Vcl.ExtActns
   /// Reuses the enabling and destination rules of the copy action, but moves items out of the
   /// source instead of copying them.
   /// </summary>
-  public class TListControlMoveSelection : TListControlCopySelection
+  public partial class TListControlMoveSelection : TListControlCopySelection
   {
     /// <summary>
     /// Moves from Target, not from the fixed ListControl, into the destination held in cbx.

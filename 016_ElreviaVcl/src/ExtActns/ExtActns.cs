@@ -227,7 +227,7 @@ namespace Elrevia.Vcl.ExtActns
     /// Publishes the properties of TCustomFileRun and of the inherited action so they show in the
     /// designer. Each member only forwards to the base.
     /// </summary>
-    public class TFileRun : TCustomFileRun
+    public partial class TFileRun : TCustomFileRun
     {
         [Browsable(true)]
         public new bool Browse
@@ -438,7 +438,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditBold : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditBold : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {
@@ -466,7 +466,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditItalic : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditItalic : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {
@@ -489,7 +489,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditUnderline : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditUnderline : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {
@@ -512,7 +512,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditStrikeOut : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditStrikeOut : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {
@@ -539,7 +539,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditBullets : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditBullets : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         /// <summary>
         /// Switches between no numbering and bullets. Any other numbering style counts as "not
@@ -569,7 +569,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditAlignLeft : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditAlignLeft : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         /// <summary>
         /// Checked is forced on even when the target is not a rich edit; the next UpdateTarget
@@ -598,7 +598,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditAlignRight : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditAlignRight : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {
@@ -623,7 +623,7 @@ namespace Elrevia.Vcl.ExtActns
     }
 
 
-    public class TRichEditAlignCenter : Elrevia.Vcl.ExtActns.TRichEditAction
+    public partial class TRichEditAlignCenter : Elrevia.Vcl.ExtActns.TRichEditAction
     {
         public override void ExecuteTarget(object Target)
         {

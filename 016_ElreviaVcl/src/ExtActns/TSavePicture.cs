@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.ExtActns {
 /// Action that opens a save-picture dialog; the shared dialog action base creates and runs the
 /// dialog, and this class only picks the dialog type and republishes inherited members.
 /// </summary>
-public class TSavePicture : Elrevia.Vcl.StdActns.TCommonDialogAction {
+public partial class TSavePicture : Elrevia.Vcl.StdActns.TCommonDialogAction {
 [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Vcl.StdActns.TCommonDialogClass))]
 protected internal override Elrevia.Vcl.Dialogs.TCommonDialog.iw GetDialogClass() { return Elrevia.Vcl.ExtDlgs.TSavePictureDialog.sk.cxc; }
 /// <summary>

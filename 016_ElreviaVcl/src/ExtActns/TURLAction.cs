@@ -67,7 +67,7 @@ public class TURLAction : Elrevia.Vcl.ActnList.TCustomAction {
 /// Opens URL with the shell, which hands it to the program registered for it, usually the default
 /// browser.
 /// </summary>
-public class TBrowseURL : TURLAction {
+public partial class TBrowseURL : TURLAction {
 /*private*/internal Elrevia.Vcl.Classes.TNotifyEvent FAfterBrowse;
 /*private*/internal Elrevia.Vcl.Classes.TNotifyEvent FBeforeBrowse;
 /*public*/public override void ExecuteTarget(object Target) {
@@ -159,7 +159,7 @@ public class TBrowseURL : TURLAction {
 /// Downloads URL to Filename on the calling thread and acts as its own bind-status callback, so it
 /// receives progress and can cancel.
 /// </summary>
-public class TDownLoadURL : TURLAction, Elrevia.Vcl.UrlMon.IBindStatusCallback {
+public partial class TDownLoadURL : TURLAction, Elrevia.Vcl.UrlMon.IBindStatusCallback {
 /*private*/internal TDownloadProgressEvent FOnDownloadProgress;
 /*private*/internal string FFilename;
 /*private*/internal Elrevia.Vcl.Classes.TNotifyEvent FAfterDownload;

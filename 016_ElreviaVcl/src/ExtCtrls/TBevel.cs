@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.ExtCtrls
     /// its option groups with two): its shape drawn lowered or raised in the shadow and highlight
     /// colours.
     /// </summary>
-    public class TBevel : TGraphicControl
+    public partial class TBevel : TGraphicControl
     {
         internal TBevelShape FShape = TBevelShape.bsBox;
         internal TBevelStyle FStyle = TBevelStyle.bsLowered;

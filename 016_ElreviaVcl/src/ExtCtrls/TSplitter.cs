@@ -677,7 +677,7 @@ namespace Elrevia.Vcl.ExtCtrls
         [System.CLSCompliantAttribute(false)]
         public class TSplitterClass : TGraphicControl.ie
         {
-            internal static TSplitterClass Instance;
+            public static TSplitterClass Instance;
 
             public TSplitterClass()
             {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 namespace Elrevia.Vcl.Forms
 {
     /// <summary>A scrolling container control (the data module form's component container).</summary>
-    public class TScrollBox : TScrollingWinControl
+    public partial class TScrollBox : TScrollingWinControl
     {
         public TScrollBox(Component AOwner) : base(AOwner)
         {

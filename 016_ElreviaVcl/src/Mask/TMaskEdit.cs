@@ -6,7 +6,7 @@ namespace Elrevia.Vcl.Mask
     /// The masked edit component: TCustomMaskEdit with its mask published. Written from its callers
     /// (087's mask and mask text editors, whose test edits it is): its constructor and EditMask.
     /// </summary>
-    public class TMaskEdit : TCustomMaskEdit
+    public partial class TMaskEdit : TCustomMaskEdit
     {
         public TMaskEdit(Component AOwner) : base(AOwner)
         {

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.StdActns
 	/// Printer setup command; the base action creates its dialog from the class returned by
 	/// GetDialogClass.
 	/// </summary>
-	public class TFilePrintSetup : TCommonDialogAction
+	public partial class TFilePrintSetup : TCommonDialogAction
 	{
 		/// <summary>
 		/// The cast gives null if FDialog is not a printer setup dialog.
@@ -218,7 +218,7 @@ namespace Elrevia.Vcl.StdActns
 	/// Page setup command; its dialog type comes from GetDialogClass the same way as for printer
 	/// setup.
 	/// </summary>
-	public class TFilePageSetup : TCommonDialogAction
+	public partial class TFilePageSetup : TCommonDialogAction
 	{
 		internal TPageSetupDialog GetDialog() => (FDialog as TPageSetupDialog);
 		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]
@@ -404,7 +404,7 @@ namespace Elrevia.Vcl.StdActns
 	/// <summary>
 	/// Quit command: executing it closes the application's main form.
 	/// </summary>
-	public class TFileExit : TCustomAction
+	public partial class TFileExit : TCustomAction
 	{
 		/// <summary>
 		/// Claims every target, so the quit command is available no matter which control has focus.
@@ -633,7 +633,7 @@ namespace Elrevia.Vcl.StdActns
 	/// Find command that uses a find dialog; the dialog must be a find dialog because the
 	/// TSearchAction constructor casts it to one when wiring the find event.
 	/// </summary>
-	public class TSearchFind : TSearchAction
+	public partial class TSearchFind : TSearchAction
 	{
 		internal TFindDialog GetDialog() => (FDialog as TFindDialog);
 		[return: Elrevia.Delphi.TAliasType(typeof(TCommonDialogClass))]

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.StdActns
     using System.Runtime.InteropServices;
     
     ///<summary>Allows selection of colors</summary>
-    public class TColorSelect : TCommonDialogAction {
+    public partial class TColorSelect : TCommonDialogAction {
         /// <summary>
         /// Returns null if FDialog is not a TColorDialog.
         /// </summary>

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.StdActns
     using System.ComponentModel;
     
     ///<summary>Allows editing of fonts</summary>
-    public class TFontEdit : TCommonDialogAction {
+    public partial class TFontEdit : TCommonDialogAction {
         /// <summary>
         /// Returns null if FDialog is not a TFontDialog.
         /// </summary>

@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.StdActns
     using System.ComponentModel;
     
     ///<summary>Searches from the beginning of the text.</summary>
-    public class TSearchFindFirst : TSearchFind {
+    public partial class TSearchFindFirst : TSearchFind {
         /// <summary>
         /// Setting FFindFirst makes searches start from the beginning of the text rather than from
         /// the current position.

@@ -13,7 +13,7 @@ namespace Elrevia.Vcl.StdActns
     using Elrevia.Vcl.StdCtrls;
     
     ///<summary>Displays the last search command with its specified search criteria duplicated.</summary>
-    public class TSearchFindNext : TCustomAction {
+    public partial class TSearchFindNext : TCustomAction {
         /// <summary>
         /// The master find action whose dialog and options this action reuses; it may be null.
         /// </summary>

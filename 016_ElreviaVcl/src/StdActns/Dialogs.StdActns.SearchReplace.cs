@@ -12,7 +12,7 @@ namespace Elrevia.Vcl.StdActns
     using Elrevia.Vcl.ImgList;
     
     ///<summary>Action that replaces selected text in a control.</summary>
-    public class TSearchReplace : TSearchAction {
+    public partial class TSearchReplace : TSearchAction {
         /// <summary>
         /// Handler for the replace dialog's OnReplace event, so Sender is expected to be that
         /// dialog. With frReplaceAll clear it replaces at most one match; with it set it replaces

@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class THelpContents : Elrevia.Vcl.StdActns.THelpAction
+	public partial class THelpContents : Elrevia.Vcl.StdActns.THelpAction
 	{
 		static THelpContents()
 		{
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class THelpTopicSearch : Elrevia.Vcl.StdActns.THelpAction
+	public partial class THelpTopicSearch : Elrevia.Vcl.StdActns.THelpAction
 	{
 		static THelpTopicSearch()
 		{
@@ -89,7 +89,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class THelpOnHelp : Elrevia.Vcl.StdActns.THelpAction
+	public partial class THelpOnHelp : Elrevia.Vcl.StdActns.THelpAction
 	{
 		static THelpOnHelp()
 		{
@@ -114,7 +114,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class THelpContextAction : Elrevia.Vcl.StdActns.THelpAction
+	public partial class THelpContextAction : Elrevia.Vcl.StdActns.THelpAction
 	{
 		static THelpContextAction()
 		{
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class TWindowArrange : Elrevia.Vcl.StdActns.TWindowAction
+	public partial class TWindowArrange : Elrevia.Vcl.StdActns.TWindowAction
 	{
 		static TWindowArrange()
 		{
@@ -198,7 +198,7 @@ namespace Elrevia.Vcl.StdActns
 		}
 	}
 
-	public class TFileOpenWith : Elrevia.Vcl.StdActns.TFileOpen
+	public partial class TFileOpenWith : Elrevia.Vcl.StdActns.TFileOpen
 	{
 		internal string FFileName;
 		internal Elrevia.Vcl.Classes.TNotifyEvent FAfterOpen;

@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.StdActns
     /// the dialog is made from its class reference by the base action, and Accepted is the last
     /// run's result, which a derived action may set when it skips the dialog.
     /// </summary>
-    public class TFileOpen : TFileAction
+    public partial class TFileOpen : TFileAction
     {
         static TFileOpen()
         {

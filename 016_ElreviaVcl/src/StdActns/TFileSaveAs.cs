@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.StdActns
     /// built; written from 087's standard actions module): the base action makes the dialog from
     /// its class reference, named "SaveDialog".
     /// </summary>
-    public class TFileSaveAs : TFileAction
+    public partial class TFileSaveAs : TFileAction
     {
         static TFileSaveAs()
         {

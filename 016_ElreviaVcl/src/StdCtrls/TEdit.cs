@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.StdCtrls
     /// the behaviour is TCustomEdit's.
     /// </summary>
     [TUnitName("Elrevia.Vcl.StdCtrls")]
-    public class TEdit : TCustomEdit
+    public partial class TEdit : TCustomEdit
     {
         public TEdit(Component AOwner) : base(AOwner)
         {

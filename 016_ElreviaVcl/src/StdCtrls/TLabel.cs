@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.StdCtrls
     /// behaviour (measuring, wrapping, drawing the caption) is TCustomLabel's.
     /// </summary>
     [TUnitName("Elrevia.Vcl.StdCtrls")]
-    public class TLabel : TCustomLabel
+    public partial class TLabel : TCustomLabel
     {
         public TLabel(Component AOwner) : base(AOwner)
         {

@@ -29,5 +29,14 @@ namespace Elrevia.Vcl.Classes {
 				throw new EComponentError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.RTLConsts.Unit), "Elrevia.Vcl.RTLConsts:SRegisterError"));
 			RegisterComponentsProc(Page, ComponentClasses);
 		}
+
+		/// <summary>
+		/// Registers component classes that get no palette icon (made by their containers' editors)
+		/// through RegisterNoIconProc, which the design-time core sets; without one nothing happens.
+		/// </summary>
+		public static void RegisterNoIcon(params ClassReference[] ComponentClasses) {
+			if (RegisterNoIconProc != null)
+				RegisterNoIconProc(ComponentClasses);
+		}
 	}
 }

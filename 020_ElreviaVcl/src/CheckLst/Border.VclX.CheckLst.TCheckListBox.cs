@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 
 namespace Elrevia.Vcl.CheckLst;
 
-public class TCheckListBox : TCustomListBox
+public partial class TCheckListBox : TCustomListBox
 {
     internal bool allowGrayed;
 

@@ -942,7 +942,7 @@ namespace Elrevia.Vcl.Design.ColnEdit
         }
     }
 
-    public class TCollectionProperty : DesignEditors.TClassProperty
+    public partial class TCollectionProperty : DesignEditors.TClassProperty
     {
         static TCollectionProperty()
         {

@@ -21,7 +21,7 @@ using Elrevia.Vcl.SysUtils;
 
 namespace Elrevia.Vcl.Design.MaskProp
 {
-    public class TMaskProperty : TStringProperty
+    public partial class TMaskProperty : TStringProperty
     {
         public override TPropertyAttributes GetAttributes()
         {

@@ -23,7 +23,7 @@ namespace Elrevia.Vcl.Design.MaskText
   /// Property editor that edits a masked edit's text through a dialog that checks input against the
   /// component's edit mask.
   /// </summary>
-  public class TMaskTextProperty : TStringProperty
+  public partial class TMaskTextProperty : TStringProperty
   {
     public TMaskTextProperty([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
     {

@@ -102,7 +102,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		public TPictureEditorDlg(Component AOwner) : base(AOwner) {}
 		public TPictureEditorDlg(Component AOwner, int Dummy = 0, va Dummy2 = default(va)) : base(AOwner, Dummy, Dummy2) {}
 	}
-	public class TPictureProperty : TPropertyEditor {
+	public partial class TPictureProperty : TPropertyEditor {
 		public override void Edit() {
 			// The picture is handed to the dialog and read back only when Execute reports
 			// acceptance.
@@ -145,7 +145,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		}
 		public TPictureProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	public class TGraphicProperty : TClassProperty {
+	public partial class TGraphicProperty : TClassProperty {
 		public override void Edit() {
 			TPictureEditor PictureEditor = new TPictureEditor(null);
 			try {
@@ -190,7 +190,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 		}
 		public TGraphicProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	public class TGraphicEditor : TDefaultEditor {
+	public partial class TGraphicEditor : TDefaultEditor {
 		/// <summary>
 		/// A double-click on a component opens the PICTURE or IMAGE property editor directly and
 		/// stops the search of other properties.
@@ -210,7 +210,7 @@ namespace Elrevia.Vcl.Design.PicEdit {
 	}
 }
 namespace Elrevia.Vcl.Design.StdReg {
-	internal class TPageControlEditor : TDefaultEditor {
+	internal partial class TPageControlEditor : TDefaultEditor {
 		/// <summary>
 		/// Works whether the selection is the page control or one of its tab sheets.
 		/// </summary>
@@ -316,7 +316,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public TPageControlEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) {}
 	}
-	internal class TImageListEditor : TComponentEditor {
+	internal partial class TImageListEditor : TComponentEditor {
 		public override void ExecuteVerb(int Index) {
 			if (Elrevia.Vcl.Design.ImgEdit.Unit.EditImageList((TImageList)this.Component) && Designer != null)
 				Designer.Modified();
@@ -337,7 +337,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public TImageListEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) {}
 	}
-	internal class TAnimateEditor : TDefaultEditor {
+	internal partial class TAnimateEditor : TDefaultEditor {
 		public override void ExecuteVerb(int Index) {
 			TAnimate Animate = this.Component as TAnimate;
 			if (Animate != null) {
@@ -368,7 +368,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public TAnimateEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) {}
 	}
-	internal class TToolBarEditor : TDefaultEditor {
+	internal partial class TToolBarEditor : TDefaultEditor {
 		public override void ExecuteVerb(int Index) {
 			TToolBar ToolBar;
 			if (this.Component is TToolButton)
@@ -441,7 +441,7 @@ namespace Elrevia.Vcl.Design.StdReg {
 		}
 		public TToolBarEditor(Component AComponent, IDesigner ADesigner) : base(AComponent, ADesigner) {}
 	}
-	internal class TStatusBarCompEditor : TComponentEditor {
+	internal partial class TStatusBarCompEditor : TComponentEditor {
 		public override void ExecuteVerb(int Index) {
 			// Opens the collection editor on the status bar's Panels; the component is taken to be
 			// a status bar.

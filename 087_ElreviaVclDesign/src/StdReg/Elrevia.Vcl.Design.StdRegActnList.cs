@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Tree node for an action list component. It adds no behaviour of its own to TComponentSprig.
 	/// </summary>
-	internal class TCustomActionListSprig : TComponentSprig
+	internal partial class TCustomActionListSprig : TComponentSprig
 	{
 		public TCustomActionListSprig(System.MarshalByRefObject AItem) : base(AItem)
 		{
@@ -24,7 +24,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Tree node for one action. It sits under a category node, which sits under the node of the
 	/// action's list, and it is ordered by the action's index in that list.
 	/// </summary>
-	internal class TContainedActionSprig : TComponentSprig
+	internal partial class TContainedActionSprig : TComponentSprig
 	{
 		public override void FigureParent()
 		{

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.StdReg
     /// <summary>
     /// Lists the names of tab sheets on the root form that belong to the page control being edited.
     /// </summary>
-    internal class TActivePageProperty : TComponentProperty
+    internal partial class TActivePageProperty : TComponentProperty
 	{
 		public override TPropertyAttributes GetAttributes()
 		{
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public TActivePageProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	internal class TListItemsProperty : TClassProperty
+	internal partial class TListItemsProperty : TClassProperty
 	{
 		public override void Edit()
 		{
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public TListItemsProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	internal class TTreeNodesProperty : TClassProperty
+	internal partial class TTreeNodesProperty : TClassProperty
 	{
 		public override void Edit()
 		{
@@ -60,7 +60,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public TTreeNodesProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	internal class TAnimateFileProperty : TStringProperty
+	internal partial class TAnimateFileProperty : TStringProperty
 	{
 		public override TPropertyAttributes GetAttributes()
 		{
@@ -79,7 +79,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Band Control pick list that hides any control which is the cool bar itself or one of its
 	/// ancestors.
 	/// </summary>
-	internal class TBandControlProperty : TComponentProperty
+	internal partial class TBandControlProperty : TComponentProperty
 	{
 		internal TGetStrProc FProc;
 		/// <summary>
@@ -123,7 +123,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Same filtering as TBandControlProperty, but the walk up the Parent chain starts from the
 	/// page scroller itself.
 	/// </summary>
-	internal class TPageScrollerControlProperty : TComponentProperty
+	internal partial class TPageScrollerControlProperty : TComponentProperty
 	{
 		internal TGetStrProc FProc;
 		internal void CheckScrollerControl(String S)
@@ -159,7 +159,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Category editor that shows an empty category as the localized "none" string and writes that
 	/// string back as empty.
 	/// </summary>
-	internal class TActionCategoryProperty : TStringProperty
+	internal partial class TActionCategoryProperty : TStringProperty
 	{
 		public override TPropertyAttributes GetAttributes()
 		{
@@ -212,7 +212,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// ImageIndex editor that lists indexes 0..Count-1 and draws each one with a thumbnail from an
 	/// image list found by property name on the ultimate owner.
 	/// </summary>
-	internal class TPersistentImageIndexPropertyEditor : TIntegerProperty, ICustomPropertyListDrawing
+	internal partial class TPersistentImageIndexPropertyEditor : TIntegerProperty, ICustomPropertyListDrawing
 	{
 		protected internal string FParentImageListPropName;
 		protected internal virtual TCustomImageList GetImageListAt(int Index)
@@ -332,7 +332,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Looks up the image list on the parent component instead of the ultimate owner.
 	/// </summary>
-	internal class TComponentImageIndexPropertyEditor : TPersistentImageIndexPropertyEditor
+	internal partial class TComponentImageIndexPropertyEditor : TPersistentImageIndexPropertyEditor
 	{
 		protected internal override TCustomImageList GetImageListAt(int Index)
 		{
@@ -352,7 +352,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Menu items ask the item itself for its image list.
 	/// </summary>
-	internal class TMenuItemImageIndexPropertyEditor : TComponentImageIndexPropertyEditor
+	internal partial class TMenuItemImageIndexPropertyEditor : TComponentImageIndexPropertyEditor
 	{
 		protected internal override TCustomImageList GetImageListAt(int Index)
 		{
@@ -360,7 +360,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		}
 		public TMenuItemImageIndexPropertyEditor(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount) {}
 	}
-	internal class TListViewColumnImageIndexPropertyEditor : TPersistentImageIndexPropertyEditor
+	internal partial class TListViewColumnImageIndexPropertyEditor : TPersistentImageIndexPropertyEditor
 	{
 		/// <summary>
 		/// List view columns take their images from the list view's SmallImages property.

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl.Design.StdReg
     /// Component editor for THeaderControl that offers a single context-menu verb opening the
     /// collection editor on its Sections.
     /// </summary>
-    internal class THeaderControlCompEditor : TComponentEditor
+    internal partial class THeaderControlCompEditor : TComponentEditor
     {
 		/// <summary>
 		/// Index is ignored because GetVerbCount returns 1, so the only verb the designer can
@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Component editor for TListView with two verbs: verb 0 edits the Columns collection and verb
 	/// 1 edits the Items.
 	/// </summary>
-	internal class TListViewEditor : TComponentEditor
+	internal partial class TListViewEditor : TComponentEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{
@@ -67,7 +67,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// Component editor for TTreeView whose single verb edits the Items nodes and marks the form
 	/// modified only when the dialog reports a change.
 	/// </summary>
-	internal class TTreeViewEditor : TComponentEditor
+	internal partial class TTreeViewEditor : TComponentEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{
@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Component editor for TCoolBar whose single verb opens the collection editor on its Bands.
 	/// </summary>
-	internal class TCoolBarEditor : TComponentEditor
+	internal partial class TCoolBarEditor : TComponentEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Component editor whose single verb opens the action list designer for this TActionList.
 	/// </summary>
-	internal class TActionListEditor : TComponentEditor
+	internal partial class TActionListEditor : TComponentEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{

@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Component editor whose single verb runs the dialog at design time as a preview.
 	/// </summary>
-	internal class TCommonDialogEditor : TComponentEditor
+	internal partial class TCommonDialogEditor : TComponentEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{

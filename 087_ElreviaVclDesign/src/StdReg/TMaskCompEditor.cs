@@ -9,7 +9,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Mask editor verbs: verb 0 edits EditMask, and verb 1 edits Text under the current EditMask.
 	/// </summary>
-	internal class TMaskCompEditor : TDefaultEditor
+	internal partial class TMaskCompEditor : TDefaultEditor
 	{
 		public override void ExecuteVerb(int Index)
 		{

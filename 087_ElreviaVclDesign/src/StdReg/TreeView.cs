@@ -7,7 +7,7 @@ namespace Elrevia.Vcl.Design.StdReg
 	/// <summary>
 	/// Menus are shown in menu order, not alphabetical order.
 	/// </summary>
-	internal class TMenuSprig : TComponentSprig
+	internal partial class TMenuSprig : TComponentSprig
 	{
 		public override bool SortByIndex()
 		{
@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Design.StdReg
 		public TMenuSprig(MarshalByRefObject AItem, TSprig AOwner) : base(AItem, AOwner) {}
 		public TMenuSprig() {}
 	}
-	internal class TMenuItemSprig : TComponentSprig
+	internal partial class TMenuItemSprig : TComponentSprig
 	{
 		public override bool SortByIndex()
 		{

@@ -169,45 +169,45 @@ namespace Elrevia.Vcl.Design.StdReg
 			// TTabSheet, TToolButton and TAction get no palette icon. Users create them through
 			// the page control, tool bar and action list editors, not by dropping them from the
 			// palette.
-			Elrevia.Delphi.ClassReference[] noIconClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] noIconClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabSheet.nl.csh, Elrevia.Vcl.ComCtrls.TToolButton.id.cnd, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
 			Elrevia.Vcl.Classes.Unit.RegisterNoIcon(noIconClasses);
 			// Palette page captions come from resource keys, so the page names follow the
 			// localised strings and are not written in this code.
 			string standardPage = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srStandard");
 			// Classes appear on a palette page in the order they are listed in its array.
-			Elrevia.Delphi.ClassReference[] standardComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TLabel.__n29524f62e61f484d5a4c28e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TMemo.__n89bab51e7b029a15624f0e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TButton.__n83d918592905676aaf8a239e.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TCheckBox.__n0f88f974a697c0c66d749be4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TRadioButton.__neeb37b7ea3ee471d7c232c20.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TListBox.__nc9aa52b87b0ed6aa1569e71a.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TComboBox.__nc661df2845af8e87fc34a356.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TScrollBar.__ne1278b032ca4d51d2abd14bd.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TGroupBox.__n65a02d5c92cfb8255811b249.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TPanel.__n861fcff202ffccfb11eab08b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TActionList.__n7c6b609d17be9dc8f1ddaff7.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] standardComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Menus.TMainMenu.hy.MainMenuClass, Elrevia.Vcl.Menus.TPopupMenu.hu.PopupMenuClass, Elrevia.Vcl.StdCtrls.TLabel.__n29524f62e61f484d5a4c28e4.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TEdit.__nf879fcaef5ed11a2535ec8ac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TMemo.__n89bab51e7b029a15624f0e55.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TButton.kn.cpk, Elrevia.Vcl.StdCtrls.TCheckBox.pl.cuf, Elrevia.Vcl.StdCtrls.TRadioButton.TRadioButtonMeta.Instance, Elrevia.Vcl.StdCtrls.TListBox.pm.cug, Elrevia.Vcl.StdCtrls.TComboBox.pj.cud, Elrevia.Vcl.StdCtrls.TScrollBar.pn.cuh, Elrevia.Vcl.StdCtrls.TGroupBox.__n65a02d5c92cfb8255811b249.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TRadioGroup.__nb1e9f1d7a87c2891c22d3646.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TPanel.__n861fcff202ffccfb11eab08b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TActionList.MetaClass.bgv};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(standardPage, standardComponents);
 			string additionalPage = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srAdditional");
-			Elrevia.Delphi.ClassReference[] additionalComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Buttons.TBitBtn.__n1b5a4640948e13a4e780c698.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TStringGrid.__n97f1551c32173fca2b8d2238.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TDrawGrid.__nbb7245de1e6f18235579348f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TShape.__n3a9c3bd391576e5d3407e733.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TBevel.__n3b1e84a1d84fafa019be5920.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Forms.TScrollBox.__n94a25b5193f8c31ce6b2fe1f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.CheckLst.TCheckListBox.__nf7a4727297a872cf977386bc.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.StdCtrls.TStaticText.__n1e3f350f0d7142581404fb49.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TControlBar.__n5066250e3132403620082af3.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.AppEvnts.TApplicationEvents.__na5716ac807d79c28ff94bc22.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ValEdit.TValueListEditor.__n7fa9f5738170cfc992a67995.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TLabeledEdit.__nf619146c81d12b60f389d4de.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorBox.__n16ef67f946db47513c4e801b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorListBox.__ne005522b56d183495f759d7f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] additionalComponents = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Buttons.TBitBtn.TBitBtnClass.cpk, Elrevia.Vcl.Buttons.TSpeedButton.sf.cwx, Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Grids.TStringGrid.ClassInfo.Instance, Elrevia.Vcl.Grids.TDrawGrid.rq.cwi, Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TShape.kt.cpq, Elrevia.Vcl.ExtCtrls.TBevel.__n3b1e84a1d84fafa019be5920.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Forms.TScrollBox.__n94a25b5193f8c31ce6b2fe1f.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.CheckLst.TCheckListBox.__nf7a4727297a872cf977386bc.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass.Instance, Elrevia.Vcl.StdCtrls.TStaticText.StaticTextClass.StaticTextInstance, Elrevia.Vcl.ExtCtrls.TControlBar.lm.cqj, Elrevia.Vcl.AppEvnts.TApplicationEvents.__na5716ac807d79c28ff94bc22.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ValEdit.TValueListEditor.TValueListEditorMeta.cwr, Elrevia.Vcl.ExtCtrls.TLabeledEdit.__nf619146c81d12b60f389d4de.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ExtCtrls.TColorBox.ly.cqv, Elrevia.Vcl.ExtCtrls.TColorListBox.md.cra, Elrevia.Vcl.Tabs.TTabSet.ul.czd};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(additionalPage, additionalComponents);
 			string win32Page = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DsnConst.Unit), "Elrevia.Vcl.Design.DsnConst:srWin95");
-			Elrevia.Delphi.ClassReference[] win32Components = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabControl.__n29267e02bae3f84100f94a31.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TRichEdit.__ne31051555fe33a8dd31d8904.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTrackBar.__ne86008852ff9c630d9e76906.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TProgressBar.__n891e40ac394cb041b5613b35.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TUpDown.__n64525266f5977d4e9471ca4d.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TDateTimePicker.__n45fb3f737fa64862473efa7b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TMonthCalendar.__na4fefdfc58dc13ba6d139133.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTreeView.__n190e8fae5689e8acbda323b6.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TListView.__n0e1eda7f5ad56f2173dfc869.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.THeaderControl.__neeab75f030a223a16060e309.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TCoolBar.__n00eba5f6b25d42abfb1d7555.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TPageScroller.__n1040ec23db0204d359cc9c48.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TComboBoxEx.__n308890d4d3577092500c2128.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] win32Components = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabControl.nk.csg, Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TRichEdit.__ne31051555fe33a8dd31d8904.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TTrackBar.__ne86008852ff9c630d9e76906.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TProgressBar.TProgressBarMeta.cta, Elrevia.Vcl.ComCtrls.TUpDown.ClassInfoClass.UpDownClassInfo, Elrevia.Vcl.ComCtrls.THotKey.oq.ctl, Elrevia.Vcl.ComCtrls.TAnimate.TAnimateMetaclass.Instance, Elrevia.Vcl.ComCtrls.TDateTimePicker.__n45fb3f737fa64862473efa7b.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TMonthCalendar.MetaTMonthCalendar.Instance, Elrevia.Vcl.ComCtrls.TTreeView.oc.csy, Elrevia.Vcl.ComCtrls.TListView.os.ctm, Elrevia.Vcl.ComCtrls.THeaderControl.nu.csq, Elrevia.Vcl.ComCtrls.TStatusBar.nq.csm, Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TCoolBar.ow.ctq, Elrevia.Vcl.ComCtrls.TPageScroller.pf.ctz, Elrevia.Vcl.ComCtrls.TComboBoxEx.MetaTComboBoxEx.cua};
 			Elrevia.Vcl.Classes.Unit.RegisterComponents(win32Page, win32Components);
 			// The same three classes are also registered for streaming, even though they are kept
 			// off the palette. Without this, a form that contains them could not find their class
 			// by name when it is read back.
-			Elrevia.Delphi.ClassReference[] streamedClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] streamedClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.ComCtrls.TTabSheet.nl.csh, Elrevia.Vcl.ComCtrls.TToolButton.id.cnd, Elrevia.Vcl.ActnList.TAction.__n82ba03e90d3380dceda7a69c.__nb235c1e93c71e7796b98d39c};
 			Elrevia.Vcl.Classes.Unit.RegisterClasses(streamedClasses);
 			// A component editor is chosen by the component's class. TPageControl and TTabSheet
 			// share one editor, and TToolBar and TToolButton share another, so the same design
 			// commands are offered whether the container or one of its children is selected.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ExtCtrls.TImage.__n6286b23cf01703ff235a3721.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.PicEdit.TGraphicEditor.av.gb);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TPageControl.__ne75938d8f0337acbf550edc5.__nb235c1e93c71e7796b98d39c, TPageControlEditor.aw.gc);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTabSheet.__n25a50bfd01e7b8d8d1a04b56.__nb235c1e93c71e7796b98d39c, TPageControlEditor.aw.gc);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTabSheet.nl.csh, TPageControlEditor.aw.gc);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Controls.TImageList.__n6a3de0c6b26c381257b02469.__nb235c1e93c71e7796b98d39c, TImageListEditor.ax.gd);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, TAnimateEditor.ay.ge);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TAnimate.TAnimateMetaclass.Instance, TAnimateEditor.ay.ge);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TToolBar.__nd8e3cdae275639cbc3d2abce.__nb235c1e93c71e7796b98d39c, TToolBarEditor.az.gf);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TToolButton.__n7bbb1d9c8cfd5424f56a1fba.__nb235c1e93c71e7796b98d39c, TToolBarEditor.az.gf);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c, TStatusBarCompEditor.ba.gg);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.THeaderControl.__neeab75f030a223a16060e309.__nb235c1e93c71e7796b98d39c, THeaderControlCompEditor.bb.gh);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TListView.__n0e1eda7f5ad56f2173dfc869.__nb235c1e93c71e7796b98d39c, TListViewEditor.bc.gi);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTreeView.__n190e8fae5689e8acbda323b6.__nb235c1e93c71e7796b98d39c, TTreeViewEditor.bd.gj);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TCoolBar.__n00eba5f6b25d42abfb1d7555.__nb235c1e93c71e7796b98d39c, TCoolBarEditor.be.gk);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TToolButton.id.cnd, TToolBarEditor.az.gf);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TStatusBar.nq.csm, TStatusBarCompEditor.ba.gg);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.THeaderControl.nu.csq, THeaderControlCompEditor.bb.gh);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TListView.os.ctm, TListViewEditor.bc.gi);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TTreeView.oc.csy, TTreeViewEditor.bd.gj);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ComCtrls.TCoolBar.ow.ctq, TCoolBarEditor.be.gk);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Mask.TMaskEdit.__ne96ab9710f6c84ba8dc1bd51.__nb235c1e93c71e7796b98d39c, TMaskCompEditor.bf.gl);
 			// This registration is for TCustomActionList and TCommonDialog, the base classes, so
 			// the editor also applies to their descendants.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c, TActionListEditor.bg.gm);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Dialogs.TCommonDialog.__nb6eeb449d5aba2bb6685ee39.__nb235c1e93c71e7796b98d39c, TCommonDialogEditor.bh.gn);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.ActnList.TCustomActionList.ni.aul, TActionListEditor.bg.gm);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Dialogs.TCommonDialog.iw.cnt, TCommonDialogEditor.bh.gn);
 			// A null owner class together with an empty property name means the editor applies to
 			// every property of this type, whatever class owns it and whatever the property is
 			// called.
@@ -226,39 +226,39 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ComCtrls.TTreeNodes), null, "", Elrevia.Vcl.Design.StdReg.TTreeNodesProperty.bk.gq);
 			// FileName is typed as plain string, so the registration is limited to TAnimate.
 			// Without that limit, every string property would get the file editor.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ComCtrls.TAnimate.__n7837eacc60306ef97503b412.__nb235c1e93c71e7796b98d39c, "FileName", Elrevia.Vcl.Design.StdReg.TAnimateFileProperty.bl.gr);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ComCtrls.TAnimate.TAnimateMetaclass.Instance, "FileName", Elrevia.Vcl.Design.StdReg.TAnimateFileProperty.bl.gr);
 			// The Control properties of TCoolBand (here) and TPageScroller (line 192) are both
 			// typed TWinControl. Each is limited to its own owner class so that other TWinControl
 			// properties keep their default editor.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TCoolBand.__n2a46cd904345b83cf02b41c7.__nb235c1e93c71e7796b98d39c, "Control", Elrevia.Vcl.Design.StdReg.TBandControlProperty.bm.gs);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TCoolBand.ov.ctp, "Control", Elrevia.Vcl.Design.StdReg.TBandControlProperty.bm.gs);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TDate), null, "", Elrevia.Vcl.Design.DesignEditors.TDateProperty.__n87b88a71ba3acdef2234534e.__nb235c1e93c71e7796b98d39c);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TTime), null, "", Elrevia.Vcl.Design.DesignEditors.TTimeProperty.__na50d9ac3e1eeac0a1c34083c.__nb235c1e93c71e7796b98d39c);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TPageScroller.__n1040ec23db0204d359cc9c48.__nb235c1e93c71e7796b98d39c, "Control", Elrevia.Vcl.Design.StdReg.TPageScrollerControlProperty.bn.gt);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Controls.TWinControl), Elrevia.Vcl.ComCtrls.TPageScroller.pf.ctz, "Control", Elrevia.Vcl.Design.StdReg.TPageScrollerControlProperty.bn.gt);
 			// Category on contained actions gets its own editor. Category names that the action
 			// list code builds are keyed through ActionCategoryKey.
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ActnList.TContainedAction.__ne8843ada6b7106a7c8aaea13.__nb235c1e93c71e7796b98d39c, "Category", Elrevia.Vcl.Design.StdReg.TActionCategoryProperty.bo.gu);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(string), Elrevia.Vcl.ActnList.TContainedAction.gi.cli, "Category", Elrevia.Vcl.Design.StdReg.TActionCategoryProperty.bo.gu);
 			// Four registrations cover TImageIndex, each narrower by owner class: any persistent
 			// object, then any component, then TMenuItem, then TListColumn. The more specific
 			// registrations are meant to pick the image list that matches the owner.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.MarshalByRefObject).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TPersistentImageIndexPropertyEditor.bp.gv);
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(System.ComponentModel.Component).TypeHandle), "", Elrevia.Vcl.Design.StdReg.TComponentImageIndexPropertyEditor.bq.gw);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c, "", Elrevia.Vcl.Design.StdReg.TMenuItemImageIndexPropertyEditor.br.gx);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.ComCtrls.TListColumn.__ne7601d7b9bcadb2803e97947.__nb235c1e93c71e7796b98d39c, "", Elrevia.Vcl.Design.StdReg.TListViewColumnImageIndexPropertyEditor.bs.gy);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle, "", Elrevia.Vcl.Design.StdReg.TMenuItemImageIndexPropertyEditor.br.gx);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.ImgList.TImageIndex), Elrevia.Vcl.ComCtrls.TListColumn.mz.crv, "", Elrevia.Vcl.Design.StdReg.TListViewColumnImageIndexPropertyEditor.bs.gy);
 			// This is the general editor for every TStrings property. The next line gives
 			// TValueListEditor.Strings a different one.
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), null, "", Elrevia.Vcl.Design.StrEdit.TStringListProperty.ai.fp);
-			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.ValEdit.TValueListEditor.__n7fa9f5738170cfc992a67995.__nb235c1e93c71e7796b98d39c, "Strings", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
+			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Classes.TStrings), Elrevia.Vcl.ValEdit.TValueListEditor.TValueListEditorMeta.cwr, "Strings", Elrevia.Vcl.Design.StrEdit.TValueListProperty.al.fs);
 			// The dock form classes are registered for streaming only and are not put on any
 			// palette page.
-			Elrevia.Delphi.ClassReference[] dockFormClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Forms.TCustomDockForm.__ndbace885b3d44000446a4aac.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.ToolWin.TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] dockFormClasses = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Forms.TCustomDockForm.gu.clu, Elrevia.Vcl.ToolWin.TToolDockForm.__n5b9ad1005382f98885b67eff.__nb235c1e93c71e7796b98d39c};
 			Elrevia.Vcl.Classes.Unit.RegisterClasses(dockFormClasses);
 			// Sprig types define how these classes appear as nodes in the outline tree. Both TMenu
 			// and TMenuItem, and both the action list and its actions, are registered so that
 			// parents and children each get the matching node kind.
-			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenu.__ne573c2ec400e23d14518ef23.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TMenuSprig.bt.gz);
-			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TMenuItemSprig.bu.ha);
-			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TCustomActionList.__nf11e8601238c5c66102e5d74.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TCustomActionListSprig.bv.hb);
-			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TContainedAction.__ne8843ada6b7106a7c8aaea13.__nb235c1e93c71e7796b98d39c, Elrevia.Vcl.Design.StdReg.TContainedActionSprig.bw.hc);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenu.hs.cms, Elrevia.Vcl.Design.StdReg.TMenuSprig.bt.gz);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle, Elrevia.Vcl.Design.StdReg.TMenuItemSprig.bu.ha);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TCustomActionList.ni.aul, Elrevia.Vcl.Design.StdReg.TCustomActionListSprig.bv.hb);
+			Elrevia.Vcl.Design.TreeIntf.Unit.RegisterSprigType(Elrevia.Vcl.ActnList.TContainedAction.gi.cli, Elrevia.Vcl.Design.StdReg.TContainedActionSprig.bw.hc);
 			// Base actions are registered with an empty category and a null resource argument, so
 			// they are listed without a category and with no default resource.
 			string noCategory = "";
@@ -455,7 +455,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			// descendants; for example, Items is localizable on menus, combo boxes, radio groups
 			// and list boxes, but not everywhere.
 			string formCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Forms.TCustomForm.__n26bf162959209fe75a5608a7 formClass = Elrevia.Vcl.Forms.TCustomForm.__n26bf162959209fe75a5608a7.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Forms.TCustomForm.go formClass = Elrevia.Vcl.Forms.TCustomForm.go.clo;
 			// ClientHeight, ClientWidth and HelpFile are added only for forms.
 			string[] formProperties = new string[] {
 				"ClientHeight",
@@ -464,7 +464,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(formCategory, formClass, formProperties);
 			string hotKeyCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63 hotKeyClass = Elrevia.Vcl.ComCtrls.THotKey.__ncca3525a755cab40ecb7cd63.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.ComCtrls.THotKey.oq hotKeyClass = Elrevia.Vcl.ComCtrls.THotKey.oq.ctl;
 			// The name is spelled "Hotkey" here. Matching relies on how the category code compares
 			// names, so keep the spelling if that comparison is not case-insensitive.
 			string[] hotKeyProperties = new string[] {
@@ -472,25 +472,25 @@ namespace Elrevia.Vcl.Design.StdReg
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(hotKeyCategory, hotKeyClass, hotKeyProperties);
 			string mainMenuCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f mainMenuClass = Elrevia.Vcl.Menus.TMainMenu.__n716c54643490fb1e5464a17f.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Menus.TMainMenu.hy mainMenuClass = Elrevia.Vcl.Menus.TMainMenu.hy.MainMenuClass;
 			string[] mainMenuProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(mainMenuCategory, mainMenuClass, mainMenuProperties);
 			string popupMenuCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438 popupMenuClass = Elrevia.Vcl.Menus.TPopupMenu.__ne245b52842d0394e2aab1438.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Menus.TPopupMenu.hu popupMenuClass = Elrevia.Vcl.Menus.TPopupMenu.hu.PopupMenuClass;
 			string[] popupMenuProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(popupMenuCategory, popupMenuClass, popupMenuProperties);
 			string splitterCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee splitterClass = Elrevia.Vcl.ExtCtrls.TSplitter.__n4d647bc90ac5f7f39425edee.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass splitterClass = Elrevia.Vcl.ExtCtrls.TSplitter.TSplitterClass.Instance;
 			string[] splitterProperties = new string[] {
 				"MinSize"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(splitterCategory, splitterClass, splitterProperties);
 			string customEditCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.StdCtrls.TCustomEdit.__n06901dfa213556ccbfac644c customEditClass = Elrevia.Vcl.StdCtrls.TCustomEdit.__n06901dfa213556ccbfac644c.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.StdCtrls.TCustomEdit.ks customEditClass = Elrevia.Vcl.StdCtrls.TCustomEdit.ks.cpp;
 			// PasswordChar belongs to TCustomEdit, so every edit descendant inherits this
 			// grouping.
 			string[] customEditProperties = new string[] {
@@ -498,19 +498,19 @@ namespace Elrevia.Vcl.Design.StdReg
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customEditCategory, customEditClass, customEditProperties);
 			string statusBarCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5 statusBarClass = Elrevia.Vcl.ComCtrls.TStatusBar.__n654c12621ba63ce09014d0c5.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.ComCtrls.TStatusBar.nq statusBarClass = Elrevia.Vcl.ComCtrls.TStatusBar.nq.csm;
 			string[] statusBarProperties = new string[] {
 				"SimpleText"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(statusBarCategory, statusBarClass, statusBarProperties);
 			string menuItemCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2 menuItemClass = Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem menuItemClass = Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle;
 			string[] menuItemProperties = new string[] {
 				"ShortCut"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(menuItemCategory, menuItemClass, menuItemProperties);
 			string speedButtonCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23 speedButtonClass = Elrevia.Vcl.Buttons.TSpeedButton.__nb6f97c0e7e9e7df0cf518e23.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Buttons.TSpeedButton.sf speedButtonClass = Elrevia.Vcl.Buttons.TSpeedButton.sf.cwx;
 			string[] speedButtonProperties = new string[] {
 				"Margin",
 				"Spacing"
@@ -539,37 +539,37 @@ namespace Elrevia.Vcl.Design.StdReg
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(toolBarCategory, toolBarClass, toolBarProperties);
 			string memoCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.StdCtrls.TCustomMemo.__ne9dd875973b0b0245fa3bd6d memoClass = Elrevia.Vcl.StdCtrls.TCustomMemo.__ne9dd875973b0b0245fa3bd6d.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.StdCtrls.TCustomMemo.oh memoClass = Elrevia.Vcl.StdCtrls.TCustomMemo.oh.ctd;
 			string[] memoProperties = new string[] {
 				"Lines"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(memoCategory, memoClass, memoProperties);
 			string comboBoxCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.StdCtrls.TCustomComboBox.__n3104e78f6207e6dcfe171d39 comboBoxClass = Elrevia.Vcl.StdCtrls.TCustomComboBox.__n3104e78f6207e6dcfe171d39.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.StdCtrls.TCustomComboBox.lr comboBoxClass = Elrevia.Vcl.StdCtrls.TCustomComboBox.lr.cqo;
 			string[] comboBoxProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(comboBoxCategory, comboBoxClass, comboBoxProperties);
 			string customRadioGroupCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.__n6107d51764ad4fff6743ed0c customRadioGroupClass = Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.__n6107d51764ad4fff6743ed0c.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.MetaClass customRadioGroupClass = Elrevia.Vcl.ExtCtrls.TCustomRadioGroup.MetaClass.Instance;
 			string[] customRadioGroupProperties = new string[] {
 				"Items"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(customRadioGroupCategory, customRadioGroupClass, customRadioGroupProperties);
 			string tabControlCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.ComCtrls.TCustomTabControl.__n882b6f8d6c5827dc454a9af2 tabControlClass = Elrevia.Vcl.ComCtrls.TCustomTabControl.__n882b6f8d6c5827dc454a9af2.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.ComCtrls.TCustomTabControl.ni tabControlClass = Elrevia.Vcl.ComCtrls.TCustomTabControl.cse;
 			string[] tabControlProperties = new string[] {
 				"Tabs"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabControlCategory, tabControlClass, tabControlProperties);
 			string tabSetCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c tabSetClass = Elrevia.Vcl.Tabs.TTabSet.__nf4c3dc9316997e486adf364c.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.Tabs.TTabSet.ul tabSetClass = Elrevia.Vcl.Tabs.TTabSet.ul.czd;
 			string[] tabSetProperties = new string[] {
 				"Tabs"
 			};
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(tabSetCategory, tabSetClass, tabSetProperties);
 			string listBoxCategory = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Design.DesignIntf.Unit), "Elrevia.Vcl.Design.DesignIntf:sLocalizableCategoryName");
-			Elrevia.Vcl.StdCtrls.TCustomListBox.__n5afdc34f78a814b0e2751639 listBoxClass = Elrevia.Vcl.StdCtrls.TCustomListBox.__n5afdc34f78a814b0e2751639.__nb235c1e93c71e7796b98d39c;
+			Elrevia.Vcl.StdCtrls.TCustomListBox.ma listBoxClass = Elrevia.Vcl.StdCtrls.TCustomListBox.ma.cqx;
 			string[] listBoxProperties = new string[] {
 				"Items"
 			};
@@ -591,7 +591,7 @@ namespace Elrevia.Vcl.Design.StdReg
 			Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertiesInCategory(localizableTypesCategory, localizableTypes);
 			// TMenuItem is given no palette icon here, at the very end. Menu items are added
 			// through the menu editor rather than dropped from the palette.
-			Elrevia.Delphi.ClassReference[] menuItemNoIcon = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c};
+			Elrevia.Delphi.ClassReference[] menuItemNoIcon = new Elrevia.Delphi.ClassReference[] {Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle};
 			Elrevia.Vcl.Classes.Unit.RegisterNoIcon(menuItemNoIcon);
 		}
 		

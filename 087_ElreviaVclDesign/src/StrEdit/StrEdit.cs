@@ -34,7 +34,7 @@ namespace Elrevia.Vcl.Design.StrEdit
   /// Property editor for string list properties; descendants override EditDialog and the get/set
   /// methods.
   /// </summary>
-  public class TStringListProperty : TClassProperty
+  public partial class TStringListProperty : TClassProperty
   {
     public TStringListProperty([In] IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
     {

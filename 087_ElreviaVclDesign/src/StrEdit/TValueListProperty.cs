@@ -9,7 +9,7 @@ using Elrevia.Vcl.Design.DesignIntf;
 using Elrevia.Vcl.Graphics;
 
 namespace Elrevia.Vcl.Design.StrEdit {
-    public class TValueListProperty : TStringListProperty {
+    public partial class TValueListProperty : TStringListProperty {
         /// <summary>
         /// Returns the name/value dialog in place of the plain string list dialog inherited from
         /// TStringListProperty, parented to the application object.

@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl.StdCtrls
+{
+    /// <summary>
+    /// The multi-line edit the standard palette page offers: the custom memo as it is, its lines,
+    /// scroll bars and word wrap published (no file held it; 087's StdReg registers it).
+    /// </summary>
+    public class TMemo : TCustomMemo
+    {
+        public TMemo(Component AOwner) : base(AOwner)
+        {
+        }
+
+        /// <summary>The class reference under the hashed name the standard page registers it by.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public class __n89bab51e7b029a15624f0e55 : ClassReference
+        {
+            public static readonly __n89bab51e7b029a15624f0e55 __nb235c1e93c71e7796b98d39c = new __n89bab51e7b029a15624f0e55();
+            public __n89bab51e7b029a15624f0e55() { FInstanceTypeHandle = typeof(TMemo).TypeHandle; }
+            public virtual object __n44d8890f883820620ec58307(Component AOwner)
+            {
+                return new TMemo(AOwner);
+            }
+        }
+    }
+}
