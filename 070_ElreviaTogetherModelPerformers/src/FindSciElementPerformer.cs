@@ -8,7 +8,6 @@ using Elrevia.Together.ModelPerformers.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
 using Elrevia.Together.OpenAPI3.SCI;
-using Elrevia.Together.InternalAPI.SCI;
 using System.Collections.Generic;
 
 namespace Elrevia.Together.ModelPerformers {
@@ -109,7 +108,7 @@ namespace Elrevia.Together.ModelPerformers {
                 if (element.getUniqueName().getMetaclass() == "Model") {
                   projects.AddRange(getCandidateProjects());
                 } else {
-                  SciProject sciRestrictionProject = SciHelperAccess.SciHelper.GetSciProject(element);
+                  SciProject sciRestrictionProject = SciHelperAccess.SciHelper.FindSciProject(element);
                   if (sciRestrictionProject != null) projects.Add(sciRestrictionProject);
                 }
               }

@@ -11,6 +11,7 @@ using Elrevia.Together.OpenAPI3.SCI;
 using Elrevia.Together.DesignModel.DSModel;
 using Elrevia.Together.OpenAPI3.Model.Enums;
 using Elrevia.Together.OpenAPI3.Model.Utils.Enums;
+using SciEnumerator = System.Collections.IEnumerator; // another version's name of the delta's enumerator
 namespace Elrevia.Together.ModelPerformers
 {
 	/// <summary>
@@ -79,7 +80,7 @@ namespace Elrevia.Together.ModelPerformers
 
 			// The project UIN and autodependency caches are dropped with the delta so stale unique
 			// names do not carry into the next attach.
-			ProjectUinCache.a();
+			ProjectUinCache.clearProjectUins();
 			AutodependencyCache.clearAll();
 					
 			scihandler = null;
@@ -320,14 +321,14 @@ namespace Elrevia.Together.ModelPerformers
                         Element elem = null;
                         try
                         {
-                            // The calls a and b surround the lookup in try/finally, so b runs even
+                            // The enable and disable calls surround the lookup in try/finally, so disable runs even
                             // when findElement throws.
-                            FindSciProjectPerformer.a();
+                            FindSciProjectPerformer.GenerateMetadataEnable();
                             elem = ModelAccess.getInstance().findElement(projectHash);
                         }
                         finally
                         {
-                            FindSciProjectPerformer.b();
+                            FindSciProjectPerformer.GenerateMetadataDisable();
                         }
 
                         if (elem != null)
@@ -368,9 +369,9 @@ namespace Elrevia.Together.ModelPerformers
                     {
                         //the project's UIN is taken from the cache
                         //and reported as changed.
-                        string projectUIN = ProjectUinCache.ch(projectChange.Project, projectChange.Project.Kind);
+                        string projectUIN = ProjectUinCache.returnProjectUin(projectChange.Project, projectChange.Project.Kind);
                         //remove the cached unique names of the project
-                        ProjectUinCache.a(projectChange.Project, projectChange.Project.Kind);
+                        ProjectUinCache.removeProjectUin(projectChange.Project, projectChange.Project.Kind);
                         sciDelta.changeUin(projectUIN);
                         break;
                     }
@@ -448,7 +449,7 @@ namespace Elrevia.Together.ModelPerformers
                             sciDelta.deleteElement(sciElement);
                             ((SciHelperEx) SciHelperAccess.SciHelper).setLinkedDescriptor(sciElement, null);
                             
-                            SciHelperAccess.SciHelper.BindSciObjectAsLink(sciElement, -1);
+                            SciHelperAccess.SciHelper.BindSciObject(sciElement, -1);
                             sciDelta.addElement(sciElement);
                             continue;
                         }
@@ -633,7 +634,7 @@ namespace Elrevia.Together.ModelPerformers
 		/// <returns></returns>
 		private int getModelNodeId(SciObject scio)
 		{
-			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio);
+			return ((SciHelperEx) SciHelperAccess.SciHelper).getModelNodeId(scio as SciElement);
 		}
 
         /// <summary>
@@ -643,7 +644,7 @@ namespace Elrevia.Together.ModelPerformers
         /// <returns></returns>
         private int getModelLinkId(SciObject scio)
         {
-            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio);
+            return ((SciHelperEx)SciHelperAccess.SciHelper).getModelLinkId(scio as SciElement);
         }
 		/// <summary>
 		/// Returns the id of the model entity that corresponds to the project.

@@ -11,6 +11,8 @@ namespace Elrevia.SCI
 		Changed = 2,
 		TotalUpdateNeeded = 3,
 		Renamed = 4,
-		PROJECT_COMPLETELY = TotalUpdateNeeded // 077's automation model names it so
+		PROJECT_COMPLETELY = TotalUpdateNeeded, // 077's automation model names it so
+		// 070's delta provider names them so; Loaded another version's, which no built code model reports
+		AddedIntoModel = Created, Removed = Deleted, ReloadedWithModify = TotalUpdateNeeded, Loaded = 5
 	}
 }

@@ -13,7 +13,8 @@ namespace Elrevia.SCI
 		Members = 3,
 		Inheritances = 4,
 		// 077's automation model names them so
-		ALL = Any, NAMESPACES = Namespaces, CLASSES = Classes, MEMBERS = Members, INHERITANCES = Inheritances
+		ALL = Any, NAMESPACES = Namespaces, CLASSES = Classes, MEMBERS = Members, INHERITANCES = Inheritances,
+		Elements = Any // 070's delta provider names it so
 	}
 
 	/// <summary>

@@ -45,6 +45,13 @@ namespace Elrevia.SCI
 		ANNOTATION_TYPE = 31, ANNOTATION_FIELD = 32, TEST_SUITE = 33, TEMPLATE_CLASS = 34, TEMPLATE_INTERFACE = 35,
 		TEMPLATE_STRUCTURE = 36, TEMPLATE_ENUM = 37, TEMPLATE_INSTANTIATION = 38, OPERATOR_METHOD = 39,
 		InlineDelegate = 40, InlineRecord = 41, ACCESSOR_PARAMETER = 42, Macro = 43,
+		/// <summary>
+		/// Kinds of another version of the API that 070's element finder and delta provider name.
+		/// </summary>
+		Member = 44, Variable = 45, Member4Class = 46, Datatype = 47, Reference = 48, ClassMember = 49,
+		CompoundMember = 50, GenericMember = 51, MethodMember = 52, PropertyMember = 53, Diagram = 54, File = 55,
+		FormalParameter = 56, GarletorDccReuseComment = 57, GarletorDccReuseMember = 58, GarletorSignalMember = 59,
+		GarletorDccReuseItem = 60, GarletorDiagramItem = 61,
 
 			Indexer_Get = Property_Get,
 			Indexer_Set = Property_Set

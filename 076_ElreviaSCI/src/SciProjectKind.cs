@@ -6,6 +6,9 @@ namespace Elrevia.SCI
 	public enum SciProjectKind : int
 	{
 		Project = 0,
-		Library = 1
+		Library = 1,
+		// another version's kinds, which 070's finders and delta provider name: a file opened
+		// without a project, a class diagram's project
+		FILE_PROJECT = 2, ClassDiagram = 3, LIBRARY_PROJECT = Library
 	}
 }

@@ -59,6 +59,9 @@ namespace IdeHost
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
                 addPerformer("PasteElement", "Class", "Package", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
                 addPerformer("PasteElement", "Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                // the model finds the elements of the code model's uins: a project's ("project:src:name") and a source element's ("source:...")
+                addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
+                addPerformer("FindElement", "source", new Elrevia.Together.ModelPerformers.FindSciElementPerformer());
             }
 
             public object Perform(PerformerAction action, params object[] data)
@@ -69,6 +72,17 @@ namespace IdeHost
                 foreach (SciProject project in SciModelAccess.Model.Projects())
                     projects.Add(SciUinDescriptorAdapter.CreateProjectUNDescriptor(project));
                 return new UniqueNameDescriptorEnumerator(projects);
+            }
+        }
+
+        /// <summary>The code model's changes as the model's delta (070's SciDeltaProvider), attached
+        /// when model support is added; together-delta's alone, since together-edit's entities do not
+        /// yet outlive the delta of their own transaction.</summary>
+        public class CSharpDeltaExtension : ModelExtensionProvider
+        {
+            public CSharpDeltaExtension() : base("Module.IdeHost.CSharpDelta")
+            {
+                addDeltaProvider(new Elrevia.Together.ModelPerformers.SciDeltaProvider());
             }
         }
 
@@ -214,6 +228,70 @@ namespace IdeHost
                         Console.WriteLine("after undo: {0} removed", System.IO.Path.GetFileName(file));
             }
             return 0;
+        }
+
+        /// <summary>folder name: the folder opened as a C# project with model support (which attaches
+        /// 070's SciDeltaProvider); a class of the given name added on disk to its first source file,
+        /// the file's module told that it changed, as the editor's buffer tells it; at the end of the
+        /// next model transaction the code model's change reaches the model as a delta; prints the
+        /// model's events and whether the class is in the model.</summary>
+        public static int Delta(string[] args)
+        {
+            JobsModeling.StartCore(new CSharpExtension(), new CSharpDeltaExtension());
+            Elrevia.Studio.ToolsAPI.IOTAProject ota = Jobs030.OpenProject(args[0], Elrevia.Studio.ToolsAPI.OTAIDEPersonalities.sCSharpPersonality);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(ota.FileName, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            var projects = Elrevia.Together.OpenAPI3.IDECore.Project.ProjectManagerAccess.Instance;
+            string name = System.IO.Path.GetFileNameWithoutExtension(ota.FileName);
+            projects.AddProjectSupport(projects.IdeGroup.GetProject(name));
+            string file = System.IO.Path.GetFullPath(System.IO.Directory.GetFiles(args[0], "*.cs")[0]);
+            Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.OpenModule(file);
+            ((OTAService)Elrevia.Studio.ToolsAPI.ElreviaIDE.OTAService).Notify(file, Elrevia.Studio.ToolsAPI.OTAFileNotification.ofnFileOpened);
+            Model model = ModelAccess.getInstance();
+            model.updateElement(model);
+            Entity project = Find(model, "Project", name);
+            if (project == null)
+            {
+                Console.WriteLine("no project {0} in the model", name);
+                return 1;
+            }
+            Console.WriteLine("before: " + (Find(project, "Class", args[1]) == null ? "not in the model" : "in the model"));
+            System.IO.File.AppendAllText(file, "\nnamespace Demo { public class " + args[1] + " { } }\n");
+            ((FileModule)Elrevia.Studio.ToolsAPI.ElreviaIDE.ModuleServices.FindModule(file)).OnModified();
+            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, new PrintingListener());
+            Elrevia.Together.OpenAPI3.Notify.NotificationDispatcher.Instance.SubscribeToCategory(Elrevia.Together.OpenAPI3.Notify.EVENT_CATEGORY.EVTCTG_Model, new DeltaListener());
+            Run("update", () => project);
+            // the class by its code model uin, as the model finds it (070's FindSciElementPerformer)
+            SciClass code = SciHelperAccess.SciHelper.FindSciProject(project).FindClass("Demo." + args[1]);
+            Element added = code == null ? null : model.findElement(SciHelperAccess.SciHelper.getUin(code));
+            Console.WriteLine("after: " + (added == null ? "not in the model" : "in the model: " + added.getUniqueName().getUin()
+                + " in " + added.getParent().getUniqueName().getName()));
+            return added == null ? 1 : 0;
+        }
+
+        /// <summary>The transaction's delta when the model tells the views to refresh, as the model
+        /// view reads it.</summary>
+        class DeltaListener : Elrevia.Together.OpenAPI3.Notify.INotificationListener
+        {
+            public string Id { get { return "IdeHost.Delta"; } }
+            public void Notify(Elrevia.Together.OpenAPI3.Notify.NotificationEventArgs args)
+            {
+                if (!Elrevia.Together.OpenAPI3.Notify.MODEL_EVENTS.REFRESH_MODELTREE_VIEWS.Equals(args.Message))
+                    return;
+                ModelDelta delta = ModelAccess.getInstance().getModelDelta();
+                PrintIds("new", delta.getNewElements());
+                PrintIds("changed", delta.getChangedElements());
+                PrintIds("deleted", delta.getDeletedElements());
+            }
+        }
+
+        static void PrintIds(string kind, Elrevia.Together.OpenAPI3.Model.Enums.IIdEnumerator ids)
+        {
+            ids.Reset();
+            while (ids.MoveNext())
+            {
+                Element element = ModelAccess.getInstance().findElement(ids.CurrentId);
+                Console.WriteLine("delta {0}: {1}", kind, element == null ? "#" + ids.CurrentId : element.getUniqueName().getMetaclass() + " " + element.getUniqueName().getUin());
+            }
         }
 
         /// <summary>folder: the folder opened as a C# project; the model lists it, and a class is

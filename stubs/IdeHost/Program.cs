@@ -143,6 +143,7 @@ namespace IdeHost
             new object[] { "ado-dbx-mysql", "folder \"connection string\": the ADO.NET provider over the MySQL driver against MariaDB: a command with a parameter and its data reader, a data adapter filling a data set, the command builder writing a change back, one transaction committed and one rolled back (080, 091)", (Job)Jobs091.Ado },
             new object[] { "ado-dbx-schema-mysql", "folder \"connection string\" [collection ...]: the ADO.NET connection's GetSchema (Tables, Columns, Indexes ...) over the MySQL metadata reader, its queries run through the driver against MariaDB (080, 091)", (Job)Jobs091.Schema },
             new object[] { "together-usecase", "[name name]: the plug-in start loads the use case diagram module (086); a design package with a use case diagram, two use cases and an includes link between them made through the model and the module's performers, and listed from the design storage (086, 078, 057)", (Job)Jobs086.UseCase },
+            new object[] { "together-delta", "folder name: the folder opened as a C# project with model support; a class added to a source file on disk reaches the model as the code model's delta at the end of a model transaction (070, 085, 002)", (Job)Jobs070.Delta },
         };
 
         [STAThread]

@@ -961,7 +961,12 @@ namespace Elrevia.Together.Model3.Elements.Transaction
             {
                 Entity deleted = ModelRef.findElement(oldKey) as Entity;
                 if (deleted != null)
+                {
+                    // marked first, as the delta's deleted elements are: the entity leaves the
+                    // model only, not the code that the delta reported
+                    (deleted as ElementImpl).MarkAsDeleted();
                     ModelRef.TransactionHelper.deleteEntity(deleted, true);
+                }
             }
         }
 
