@@ -59,6 +59,7 @@ namespace IdeHost
                 addPerformer("Delete", "Attribute", "Class", null, new SciDeletePerformer());
                 addPerformer("PasteElement", "Class", "Package", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
                 addPerformer("PasteElement", "Class", "Project", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPasteNodePerformer());
+                addPerformer("PostMove", "Class", null, new Elrevia.Together.ModelPerformers.CopyPaste.SciPostMovePerformer());
                 // the model finds the elements of the code model's uins: a project's ("project:src:name") and a source element's ("source:...")
                 addPerformer("FindElement", "project", new Elrevia.Together.ModelPerformers.FindSciProjectPerformer());
                 addPerformer("FindElement", "source", new Elrevia.Together.ModelPerformers.FindSciElementPerformer());

@@ -68,6 +68,36 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			}
 		}
 
+		/// <summary>The design links (dependencies drawn on the diagrams) whose source or destination
+		/// still names an entity by its uin before a move or rename name it by its uin now.</summary>
+		public static void ResetDependencyParticipants(Entity entity, string oldUin)
+		{
+			if (entity == null || oldUin == null)
+				return;
+			string oldUid = DSUtils.UinHelper.getUid(oldUin);
+			string newUid = DSUtils.UinHelper.getUid(entity.getUniqueName().getUin());
+			if (oldUid == newUid)
+				return;
+			foreach (IDSElement diagram in DesignModelAccess.Model.GetAllDiagrams())
+				ResetDependencyParticipants(diagram, oldUid, newUid);
+		}
+
+		private static void ResetDependencyParticipants(IDSElement element, string oldUid, string newUid)
+		{
+			foreach (IDSElement child in element.GetChildElements())
+			{
+				IDSDiagramElement link = child as IDSDiagramElement;
+				if (link != null && link.IsLink)
+				{
+					if (link.getSource() == oldUid)
+						link.setSource(newUid);
+					if (link.getDestination() == oldUid)
+						link.setDestination(newUid);
+				}
+				ResetDependencyParticipants(child, oldUid, newUid);
+			}
+		}
+
 		/// <summary>Moves a model element into a container (an entity, or a diagram's reference
 		/// collection) through the model's copy helper; null when the model refuses.</summary>
 		public static Element MoveElement(Element element, Entity container, Entity template)
