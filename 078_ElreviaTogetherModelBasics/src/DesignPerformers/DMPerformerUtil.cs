@@ -68,8 +68,9 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			}
 		}
 
-		/// <summary>The design links (dependencies drawn on the diagrams) whose source or destination
-		/// still names an entity by its uin before a move or rename name it by its uin now.</summary>
+		/// <summary>The design links (dependencies drawn on the diagrams, kept in the packages of the
+		/// design storage) whose source or destination still names an entity by its uin before a move
+		/// or rename name it by its uin now.</summary>
 		public static void ResetDependencyParticipants(Entity entity, string oldUin)
 		{
 			if (entity == null || oldUin == null)
@@ -78,8 +79,8 @@ namespace Elrevia.Together.ModelBasics.DesignPerformers
 			string newUid = DSUtils.UinHelper.getUid(entity.getUniqueName().getUin());
 			if (oldUid == newUid)
 				return;
-			foreach (IDSElement diagram in DesignModelAccess.Model.GetAllDiagrams())
-				ResetDependencyParticipants(diagram, oldUid, newUid);
+			foreach (IDSElement root in DesignModelAccess.Model.GetRoots())
+				ResetDependencyParticipants(root, oldUid, newUid);
 		}
 
 		private static void ResetDependencyParticipants(IDSElement element, string oldUid, string newUid)
