@@ -41,7 +41,9 @@ namespace Elrevia.SCI.Impl.MSIL {
 								&& !ClsProjectLibrary.IsVisibleOutsideAssembly(interfaces[i])) 
 								continue;
 							// sufficient check because of duplicates coming in as complete separate interface from base classes
-							if (!t.IsInterface) 
+							// (Mono's runtime crashes mapping its core library's abstract Type and
+							// MethodInfo onto their COM interfaces, so abstract classes are not mapped)
+							if (!t.IsInterface && !t.IsAbstract) 
 							{
 								// GetInterfaceMap reports the type that provides the interface; if
 								// it is a base type, the interface is inherited and is listed on

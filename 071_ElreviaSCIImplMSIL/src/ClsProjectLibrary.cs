@@ -62,7 +62,8 @@ namespace Elrevia.SCI.Impl.MSIL
 		}
 
 		/// <summary>
-		/// The assembly is the first file of the platform project.
+		/// The assembly is the first file of the platform project: a path, or the name of an
+		/// assembly that the runtime finds, as VFS names the core library ("mscorlib").
 		/// </summary>
 		internal ClsObjectLibSite Site
 		{
@@ -76,7 +77,7 @@ namespace Elrevia.SCI.Impl.MSIL
 						path = file.FullName;
 						break;
 					}
-					_site = new ClsObjectLibSite(Assembly.LoadFrom(path), this);
+					_site = new ClsObjectLibSite(System.IO.File.Exists(path) ? Assembly.LoadFrom(path) : Assembly.Load(path), this);
 				}
 				return _site;
 			}
