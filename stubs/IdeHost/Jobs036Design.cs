@@ -110,7 +110,33 @@ namespace IdeHost
             public bool Unnamed { get { return false; } }
             public bool SaveModule() { return true; }
             public void ValidateEdit() { }
-            public IInteropModule InteropModule { get { return null; } }
+            public IInteropModule InteropModule { get { return Module ?? (Module = new FormModule(FileName)); } }
+            FormModule Module;
+        }
+
+        /// <summary>The form's module in the IDE: its unit and its form file, each an editor of the file on disk.</summary>
+        public class FormModule : IInteropModule
+        {
+            readonly FileModule[] Editors;
+            public FormModule(string FormFileName) { FileName = System.IO.Path.ChangeExtension(FormFileName, ".pas"); Editors = new[] { new FileModule(FileName), new FileModule(FormFileName) }; }
+            public int AddNotifier(IInteropModuleNotifier notifier) { return 0; }
+            public bool Close(bool forceClosed) { return true; }
+            public void RemoveNotifier(int index) { }
+            public bool Save(bool changeName, bool forceSave) { return true; }
+            public string FileName { get; set; }
+            public string FileSystem { get; set; }
+            public int ModuleFileCount { get { return Editors.Length; } }
+            public Elrevia.Studio.ToolsAPI.IOTAEditor ModuleFileEditor(int index) { return Editors[index]; }
+            public Elrevia.Studio.ToolsAPI.IOTAEditor CurrentEditor { get { return Editors[0]; } }
+            public void MarkModified() { }
+            public int OwnerModuleCount { get { return 0; } }
+            public IInteropModule GetOwnerModule(int index) { throw new NotSupportedException(); }
+            public void AddService(object serviceHandler) { }
+            public void RemoveService(object serviceHandler) { }
+            public object GetService(Type serviceType) { return null; }
+            public int HashCode { get { return GetHashCode(); } }
+            public void Show() { }
+            public void ShowFileName(string fileName) { }
         }
 
         /// <summary>

@@ -3,8 +3,8 @@
    This machine has no Win32 display: the screen is a 96 dpi true-colour device that draws
    nothing; GDI objects are handles from a counter; rectangle arithmetic is done here; the
    keyboard is a US layout; the mouse pointer rests at 0,0 until moved. Critical sections (the
-   component library's TCriticalSection) are recursive POSIX mutexes. Windows are not stood in
-   for: CreateWindowEx and the message loop stay missing, and the code stops there.
+   component library's TCriticalSection) are recursive POSIX mutexes. Windows are stood in for
+   as records only (classes, handles, styles, longs): no message is sent or pumped.
    019_ElreviaVcl.dll.config maps these entries, and only these, to this library;
    041_ElreviaStudioTogether.dll.config maps 041's SetParent. */
 #include <stdint.h>
@@ -118,6 +118,7 @@ int32_t FillRect(HANDLE dc, const void *rect, HANDLE brush) { return 1; }
 uint32_t SetPixel(HANDLE dc, int32_t x, int32_t y, uint32_t color) { return color; }
 BOOL Polygon(HANDLE dc, const void *points, int32_t count) { return 1; }
 BOOL Polyline(HANDLE dc, const void *points, int32_t count) { return 1; }
+BOOL Rectangle(HANDLE dc, int32_t left, int32_t top, int32_t right, int32_t bottom) { return 1; }
 
 /* An 8 point system font: 13 pixels high, 6 wide on average; the layout is the Ansi
    TEXTMETRIC that the import unit declares (packed, 1-byte characters). */
@@ -292,9 +293,179 @@ HANDLE LoadLibrary(const char *name)
 }
 void *GetProcAddress(HANDLE module, const char *name) { return module >= 1 && module <= module_count ? dlsym(modules[module - 1], name) : 0; }
 
-/* No window exists here (CreateWindowEx is not stood in for), so a search for one finds none. */
+/* Window classes and windows: a registered class keeps its record (its name copied here, no
+   menu name); a window is a handle that keeps its class, styles, place, parent and the longs set
+   on it (GWL_WNDPROC starts as its class's procedure). No message is sent and nothing is shown:
+   CreateWindowEx calls no window procedure, DefWindowProc answers 0. Found by class or title,
+   FindWindow still finds none (no other program's window is here). */
+#pragma pack(push, 1)
+typedef struct {
+  uint32_t style;
+  void *wndproc;
+  int32_t cls_extra, wnd_extra, instance;
+  HANDLE icon, cursor, background;
+  const char *menu_name, *class_name;
+} WNDCLASS;
+#pragma pack(pop)
+
+static struct { char name[64]; WNDCLASS record; } classes[64];
+static int class_count;
+static int find_class(const char *name)
+{
+  int i;
+  for (i = 0; name && i < class_count; i++)
+    if (strcasecmp(classes[i].name, name) == 0) return i;
+  return -1;
+}
+BOOL GetClassInfo(int32_t instance, const char *name, WNDCLASS *record)
+{
+  int i = find_class(name);
+  if (i < 0) return 0;
+  *record = classes[i].record;
+  return 1;
+}
+uint16_t RegisterClass(const WNDCLASS *record)
+{
+  if (!record->class_name || find_class(record->class_name) >= 0 || class_count == 64) return 0;
+  strncpy(classes[class_count].name, record->class_name, 63);
+  classes[class_count].record = *record;
+  classes[class_count].record.menu_name = 0;
+  classes[class_count].record.class_name = classes[class_count].name;
+  return (uint16_t)(0xC000 + class_count++);
+}
+
+#define WINDOW_LONGS 8  /* GWL_WNDPROC (-4) ... GWL_USERDATA (-21), by -index % 8 below */
+static struct { HANDLE handle, parent; int class_index; uint32_t style, ex_style; int32_t x, y, width, height; intptr_t longs[WINDOW_LONGS]; } windows[1024];
+static int window_count;
+static int find_window(HANDLE window)
+{
+  int i;
+  for (i = 0; window && i < window_count; i++)
+    if (windows[i].handle == window) return i;
+  return -1;
+}
+HANDLE CreateWindowEx(uint32_t ex_style, const char *class_name, const char *title, uint32_t style,
+  int32_t x, int32_t y, int32_t width, int32_t height, HANDLE parent, HANDLE menu, int32_t instance, void *param)
+{
+  int c = find_class(class_name), i;
+  if (c < 0 || window_count == 1024) return 0;
+  for (i = 0; i < window_count && windows[i].handle; i++)
+    ;
+  if (i == window_count) window_count++;
+  memset(&windows[i], 0, sizeof windows[i]);
+  windows[i].handle = new_handle(); windows[i].parent = parent; windows[i].class_index = c;
+  windows[i].style = style; windows[i].ex_style = ex_style;
+  windows[i].x = x; windows[i].y = y; windows[i].width = width; windows[i].height = height;
+  windows[i].longs[4] = (intptr_t)classes[c].record.wndproc;
+  return windows[i].handle;
+}
+BOOL DestroyWindow(HANDLE window)
+{
+  int i = find_window(window);
+  if (i < 0) return 0;
+  windows[i].handle = 0;
+  return 1;
+}
+BOOL IsWindow(HANDLE window) { return find_window(window) >= 0; }
+static intptr_t *window_long(HANDLE window, int32_t index)
+{
+  int i = find_window(window);
+  if (i < 0) return 0;
+  switch (index) {
+    case -16: return (intptr_t *)&windows[i].style;      /* GWL_STYLE */
+    case -20: return (intptr_t *)&windows[i].ex_style;   /* GWL_EXSTYLE */
+    case -8: return (intptr_t *)&windows[i].parent;      /* GWL_HWNDPARENT */
+    default: return index < 0 && -index < 24 ? &windows[i].longs[-index % WINDOW_LONGS] : 0;
+  }
+}
+int32_t GetWindowLong(HANDLE window, int32_t index)
+{
+  intptr_t *value = window_long(window, index);
+  if (!value) return 0;
+  return index == -16 || index == -20 || index == -8 ? *(int32_t *)value : (int32_t)*value;
+}
+int32_t SetWindowLong(HANDLE window, int32_t index, intptr_t value)
+{
+  intptr_t *place = window_long(window, index), previous;
+  if (!place) return 0;
+  if (index == -16 || index == -20 || index == -8) { previous = *(int32_t *)place; *(int32_t *)place = (int32_t)value; }
+  else { previous = *place; *place = value; }
+  return (int32_t)previous;
+}
+/* Moving and sizing windows together: each deferred place is kept at once (SWP_NOSIZE 1 and
+   SWP_NOMOVE 2 keep the size or the place); z-order and showing are not kept. */
+int32_t BeginDeferWindowPos(int32_t count) { return (int32_t)new_handle(); }
+int32_t DeferWindowPos(int32_t info, HANDLE window, HANDLE after, int32_t x, int32_t y, int32_t width, int32_t height, uint32_t flags)
+{
+  int i = find_window(window);
+  if (i < 0) return 0;
+  if (!(flags & 2)) { windows[i].x = x; windows[i].y = y; }
+  if (!(flags & 1)) { windows[i].width = width; windows[i].height = height; }
+  return info;
+}
+BOOL EndDeferWindowPos(int32_t info) { return 1; }
+BOOL SetWindowPos(HANDLE window, HANDLE after, int32_t x, int32_t y, int32_t width, int32_t height, uint32_t flags)
+{
+  return DeferWindowPos(1, window, after, x, y, width, height, flags) != 0;
+}
+/* A window's rectangle is its kept place (on its parent: no screen offsets are added); its client
+   rectangle is its size, as no frame is drawn. */
+BOOL GetWindowRect(HANDLE window, RECT *rect)
+{
+  int i = find_window(window);
+  if (i < 0) return 0;
+  rect->left = windows[i].x; rect->top = windows[i].y;
+  rect->right = windows[i].x + windows[i].width; rect->bottom = windows[i].y + windows[i].height;
+  return 1;
+}
+BOOL GetClientRect(HANDLE window, RECT *rect)
+{
+  int i = find_window(window);
+  if (i < 0) return 0;
+  rect->left = rect->top = 0; rect->right = windows[i].width; rect->bottom = windows[i].height;
+  return 1;
+}
+/* Showing keeps WS_VISIBLE (SW_HIDE 0 clears it) and answers whether the window was visible;
+   painting: nothing is drawn, so nothing is left to update. */
+BOOL ShowWindow(HANDLE window, int32_t command)
+{
+  int i = find_window(window);
+  BOOL was;
+  if (i < 0) return 0;
+  was = (windows[i].style & 0x10000000) != 0;
+  if (command == 0) windows[i].style &= ~0x10000000u; else windows[i].style |= 0x10000000u;
+  return was;
+}
+BOOL InvalidateRect(HANDLE window, const RECT *rect, BOOL erase) { return !window || find_window(window) >= 0; }
+BOOL UpdateWindow(HANDLE window) { return find_window(window) >= 0; }
+
+/* A window's properties, by atom (the import unit passes atoms, not names). */
+static struct { HANDLE window; int32_t atom, data; } props[256];
+static int prop_count;
+BOOL SetProp(HANDLE window, int32_t atom, int32_t data)
+{
+  int i;
+  if (find_window(window) < 0) return 0;
+  for (i = 0; i < prop_count && !(props[i].window == window && props[i].atom == atom); i++)
+    ;
+  if (i == prop_count) { if (prop_count == 256) return 0; prop_count++; }
+  props[i].window = window; props[i].atom = atom; props[i].data = data;
+  return 1;
+}
+int32_t RemoveProp(HANDLE window, int32_t atom)
+{
+  int i;
+  int32_t data;
+  for (i = 0; i < prop_count; i++)
+    if (props[i].window == window && props[i].atom == atom) {
+      data = props[i].data;
+      props[i] = props[--prop_count];
+      return data;
+    }
+  return 0;
+}
+int32_t DefWindowProc(HANDLE window, uint32_t message, int32_t wparam, int32_t lparam) { return 0; }
 HANDLE FindWindow(const char *class_name, const char *title) { return 0; }
-BOOL IsWindow(HANDLE window) { return 0; }
 
 /* A window's parent (SetParent, which the modeling feature's IDE service calls on windows that
    Mono's own window system made): remembered for each window, the previous one answered; the

@@ -326,7 +326,7 @@ namespace Elrevia.Vcl.Design.VclFormContainer
                 ComponentContainer = (Elrevia.Vcl.Controls.TWinControl)(object)Root;
                 LForm.wk = ComponentContainer;
 
-                ((Elrevia.Vcl.Controls.TControl)ComponentContainer).Parent = (Elrevia.Vcl.Controls.TWinControl)(object)DesignForm.GetForm();
+                ((Elrevia.Vcl.Controls.TControl)ComponentContainer).Parent = LForm;  // GetForm answers the designed control itself, the container (its parent) is LForm
             }
             else
             {

@@ -21,8 +21,8 @@ namespace Elrevia.Tests.P018
 
             Customize.ActionList = Manager;
             Assert.True(Customize.HandlesTarget(null));
-            // Run, the action hands its manager to the dialog, which makes its form (its windows are Win32).
-            Assert.Throws<EntryPointNotFoundException>(() => Customize.ExecuteTarget(null));
+            // Run, the action hands its manager to the dialog, which makes its form (its page control is comctl32's).
+            Assert.Throws<DllNotFoundException>(() => Customize.ExecuteTarget(null));
             Assert.Same(Manager, Customize.CustomizeDlg.ActionManager);
         }
     }

@@ -10,7 +10,7 @@ namespace Elrevia.Tests.P036
     public class FormDesignTests
     {
         [Fact]
-        public void TheComponentDesignerMadeByTheCoreCreatesAFormRootUpToItsContainerFormsWindow()
+        public void TheComponentDesignerMadeByTheCoreCreatesAFormRootAndAComponentOnIt()
         {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
@@ -20,10 +20,12 @@ namespace Elrevia.Tests.P036
             job.WaitForExit();
             // Initialize made the VCL form designer over the IDE's environment ...
             Assert.Contains("designer: TVCLFormDesigner, extension nfm", output);
-            // ... whose root of class TForm was made and its custom module (the form container's,
-            // registered by Initialize) asked for the design form, whose window stops the job.
-            Assert.Contains("TCustomFormCustomModule.CreateDesignerForm", output);
-            Assert.Contains("stops: EntryPointNotFoundException: GetClassInfo", output);
+            // ... whose root of class TForm was made in its container form (the form container's
+            // custom module, registered by Initialize), a TGauge from the palette put on it, and
+            // the designer lists the root with its component.
+            Assert.Contains("ide: designer opened: Form1", output);
+            Assert.Contains("root Form1: 1 component(s)\n  Gauge1: TGauge", output.Replace("\r", ""));
+            Assert.DoesNotContain("stops:", output);
         }
 
         class TForm : Elrevia.Vcl.Forms.TForm { public TForm() : base(null) { } }
