@@ -17,6 +17,11 @@ namespace Elrevia.Together.Core.Resources {
 	/// registries whenever an extension is loaded.
 	/// </summary>
 	public class ResourceManager: INotificationListener, IDisposable, IResManager {
+		/// <summary>The resource kinds the extensions' resource providers register under.</summary>
+		public const string IMAGE_TRANSPARENT_LARGE = "TransparentLarge";
+		public const string IMAGE_GREEN_SMALL = "GreenSmall";
+		public const string IMAGE_TRANSPARENT_SMALL = "TransparentSmall";
+		public const string METACLASS_NAME = "MetaclassName";
 		AssembliesCache objAssemblies;
 		Assembly mCoreResourceAssembly;
 

@@ -74,6 +74,10 @@ namespace Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils {
       "StateMachine",
       "UseCase20"
     };
+    /// <summary>Targets of a generalization from a use case diagram's classifier: the classifiers shown on diagrams.</summary>
+    internal static string[] GENERALIZATION20 = PHYSICAL_TYPES;
+    /// <summary>Targets of an association from a use case diagram's classifier: the classifiers shown on diagrams.</summary>
+    internal static string[] ASSOCIATION20 = PHYSICAL_TYPES;
     /// <summary>Types supported in Class 2.0 diagram.</summary>
     internal static string[] CLASS_DIAGRAM_TYPES = new string[] {
       "rc:design:AssociationClass20",

@@ -1,7 +1,7 @@
 using System.Reflection;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
-using Elrevia.Together.OpenAPI3.Progress;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
+using Elrevia.Together.Core.Resources;
+using static Elrevia.Together.OpenAPI3.Resources.ResourcesAccess;
 using Elrevia.Together.UMLDiagrams20.DiagramCommon.Utils;
 
 namespace Elrevia.Together.UMLDiagrams20.DiagramUseCase.Resources
