@@ -156,6 +156,15 @@ namespace ZaldeTix
             }
         }
 
+        /// <summary>The ADO.NET DbType of a DBX data type (and subtype), as a parameter of it reports it.</summary>
+        public static DbType DbxToAdoType(int DataType, int SubType)
+        {
+            TAdoDbxParameter Parameter = new TAdoDbxParameter();
+            Parameter.DbxDataType = DataType;
+            Parameter.DbxSubType = SubType;
+            return Parameter.DbType;
+        }
+
         /// <summary>
         /// The DBX data type and subtype a parameter of a .NET type is sent as; strings take the
         /// connection's string type where it set one. A type with no DBX form leaves DataType 0.

@@ -97,9 +97,7 @@ namespace ZaldeTix.Explorer
     private BdpConnection m_BDPConnection = null;
     private DbConnection m_AdoNetConnection = null;
     private DbProviderFactory m_Factory = null;
-#if DBX_METADATA_LOADER // TMetaDataLoader, TDBXFilterProps and the typed tables (TTablesTable ...) wait in 005/007 (MetaDataLoader.cs, DBXMetaProp.cs, ADOTypedTableStorage.cs)
     private TMetaDataLoader m_loader = null;
-#endif
     private string driverName_;
     private string providerName_;
 
@@ -107,7 +105,6 @@ namespace ZaldeTix.Explorer
     { 
     }
 
-#if DBX_METADATA_LOADER // TMetaDataLoader, TDBXFilterProps and the typed tables (TTablesTable ...) wait in 005/007 (MetaDataLoader.cs, DBXMetaProp.cs, ADOTypedTableStorage.cs)
     /// <summary>
     /// Runs once per AppDomain. A failure is shown to the user instead of thrown, so the type still
     /// initializes.
@@ -126,7 +123,6 @@ namespace ZaldeTix.Explorer
       }
 
     }
-#endif
     public ConnWrapper(BdpConnection aBdpConnection)
     {
       m_BDPConnection = aBdpConnection;
@@ -494,7 +490,6 @@ namespace ZaldeTix.Explorer
       else
         return m_Factory.CreateCommandBuilder();
     }
-#if DBX_METADATA_LOADER // TMetaDataLoader, TDBXFilterProps and the typed tables (TTablesTable ...) wait in 005/007 (MetaDataLoader.cs, DBXMetaProp.cs, ADOTypedTableStorage.cs)
     /// <summary>
     /// Created on first use and kept for the wrapper's life; creating it opens the connection if
     /// closed, so any member that touches loader may open it.
@@ -769,7 +764,6 @@ namespace ZaldeTix.Explorer
     {
       get { return loader.DatabaseProduct; }
     }
-#endif
 
 
   }

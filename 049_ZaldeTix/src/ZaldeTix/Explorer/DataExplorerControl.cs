@@ -160,6 +160,21 @@ namespace ZaldeTix.Explorer
             }
         }
 
+        /// <summary>
+        /// A BDP connection's name for schemaName.objectName as its driver's metadata gives it:
+        /// quoted where the driver says the object needs it (as 009's BdpCopyTable asks).
+        /// </summary>
+        public static string GetQuotedName(ISQLMetaData mData, string schemaName, string objectName)
+        {
+            mData.SetProperty(MetaDataProps.CATALOG, schemaName);
+            mData.SetProperty(MetaDataProps.TABLE, objectName);
+            object quoted = false;
+            mData.GetProperty(MetaDataProps.OBJECT_QUOTED, out quoted);
+            object name;
+            mData.GetProperty(quoted is bool && (bool)quoted ? MetaDataProps.OBJECT_QUOTED_NAME : MetaDataProps.OBJECT_UNQUOTED_NAME, out name);
+            return name.ToString();
+        }
+
         /// <summary>A row's value under the first of its names that the table has (the ADO.NET
         /// providers' schema collections and the DBX typed tables name them differently).</summary>
         private static string Field(DataRow row, string name, string otherName)

@@ -18,7 +18,6 @@ namespace ZaldeTix.Explorer
             this.connection = connection;
         }
 
-#if DBX_METADATA_LOADER // TMetaDataLoader, TDBXFilterProps and the typed tables (TTablesTable ...) wait in 005/007 (MetaDataLoader.cs, DBXMetaProp.cs, ADOTypedTableStorage.cs)
         /// <summary>The schema-qualified name, each part quoted where the database needs it.</summary>
         public string quotedName
         {
@@ -34,6 +33,5 @@ namespace ZaldeTix.Explorer
         {
             get { return connection.QuoteIfNecessary(null, tableName); }
         }
-#endif
     }
 }
