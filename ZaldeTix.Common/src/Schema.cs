@@ -8,7 +8,7 @@ namespace ZaldeTix.Schema
 	/// <summary>Properties of a driver's metadata.</summary>
 	public enum MetaDataProps
 	{
-		CATALOG, CaseSensitive, CatalogName, DatabaseName, IdentifierDelimiter, OBJECT_QUOTED,
+		CATALOG, Schema, CaseSensitive, CatalogName, DatabaseName, IdentifierDelimiter, OBJECT_QUOTED,
 		OBJECT_QUOTED_NAME, OBJECT_UNQUOTED_NAME, ObjectName, PackageName, ProcSearchSchema,
 		ProceduresQualified, ProceduresQualifiedAsSchema, ProceduresUnqualified, QuoteCharacter,
 		QuoteIndentifiers, QuotePrefix, SchemaName, SearchSchema, TABLE, TriggerSearchSchema,

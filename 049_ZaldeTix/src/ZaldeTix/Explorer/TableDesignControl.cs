@@ -65,7 +65,7 @@ namespace ZaldeTix.Explorer
             richTextBox1.ReadOnly = true;
             dataGridView1.StandardTab = false;
 
-            tableDesignerImpl = new TableDesignerImpl(this);
+            tableDesignerImpl = new TableDesignerImpl();
         }
 
         public TableDesignControl(ITableDesignerEvents aTblDsgEvents)
