@@ -185,6 +185,39 @@ namespace IdeHost
         }
 
         /// <summary>
+        /// name table: the table designer (TableDesignControl, with its TableDesignerImpl) shows the table's columns over the named connection,
+        /// read through the connection's metadata loader, under Xvfb; its grid's rows are printed.
+        /// </summary>
+        public static int TableDesign(string[] args)
+        {
+            ConnWrapper connection = AdoNetDataSource.Manager.ConnectionExists(args[0])
+                ? AdoNetDataSource.Manager.NewConnection(args[0]) : DbxConnection(args[0]);
+            if (connection == null)
+            {
+                Console.WriteLine("no connection {0}", args[0]);
+                return 1;
+            }
+            using (TableDesignControl designer = new TableDesignControl())
+            {
+                Console.WriteLine("{0} ({1})", new TableInfo(null, args[1], connection).quotedName, connection.DatabaseProduct);
+                try
+                {
+                    designer.ShowTableDesign(connection, "Table Design: " + args[1], null, args[1], null);
+                }
+                catch (Exception E)
+                {
+                    Console.WriteLine("designer stops: {0}: {1}", E.GetType().FullName, E.Message);
+                    return 1;
+                }
+                Console.WriteLine("{0}: {1} columns", args[1], designer.dataTable1.Rows.Count);
+                foreach (DataRow row in designer.dataTable1.Rows)
+                    Console.WriteLine(String.Join(" | ", Array.ConvertAll(row.ItemArray, Convert.ToString)));
+            }
+            connection.Close();
+            return 0;
+        }
+
+        /// <summary>
         /// A dbExpress connection of the explorer's DBX settings by its name (in any letter case),
         /// made as the explorer's tree makes it from its driver's node (NewDBXConnection), with the
         /// MySQL driver's packages started as the IDE loads them; null when no driver has it.

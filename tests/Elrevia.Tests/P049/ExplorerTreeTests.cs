@@ -55,7 +55,16 @@ namespace Elrevia.Tests.P049
             Assert.Contains("1 | Ada | 10.5", text);
         }
 
-        private static string RunHost(string arguments)
+        // The table designer's names go through the connection's metadata loader: a reserved
+        // word is quoted as the MySQL dialect quotes it, a plain name stays bare.
+        [Fact]
+        public void TheTableDesignerQuotesNamesThroughTheMetadataLoader()
+        {
+            IdeHost.Jobs049.Explorer(new string[] { "elrevia-design", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
+            Assert.Contains("`select` (MySQL)", RunHost("table-designer MySQLConnection select", 1));
+        }
+
+        private static string RunHost(string arguments, int exitCode = 0)
         {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
                 "../../../../../stubs/IdeHost/bin/Debug/net48/IdeHost.exe"));
@@ -63,7 +72,7 @@ namespace Elrevia.Tests.P049
                 { UseShellExecute = false, RedirectStandardOutput = true });
             string text = job.StandardOutput.ReadToEnd();
             job.WaitForExit();
-            Assert.True(job.ExitCode == 0, text);
+            Assert.True(job.ExitCode == exitCode, text);
             return text;
         }
 
