@@ -385,4 +385,42 @@ namespace Elrevia.Vcl.Design.DesignEditors
             }
         }
     }
+
+    public partial class TDateProperty
+    {
+        /// <summary>The date editor's class reference, as 087's standard page registers it.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __n87b88a71ba3acdef2234534e : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static __n87b88a71ba3acdef2234534e __nb235c1e93c71e7796b98d39c = new __n87b88a71ba3acdef2234534e();
+            public __n87b88a71ba3acdef2234534e()
+            {
+                FInstanceTypeHandle = typeof(TDateProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TDateProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TTimeProperty
+    {
+        /// <summary>The time editor's class reference, as 087's standard page registers it.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __na50d9ac3e1eeac0a1c34083c : TPropertyEditor.__n669fd21aba9707c2e809415d
+        {
+            public static __na50d9ac3e1eeac0a1c34083c __nb235c1e93c71e7796b98d39c = new __na50d9ac3e1eeac0a1c34083c();
+            public __na50d9ac3e1eeac0a1c34083c()
+            {
+                FInstanceTypeHandle = typeof(TTimeProperty).TypeHandle;
+                FClassParent = TPropertyEditor.__n669fd21aba9707c2e809415d.__nb235c1e93c71e7796b98d39c;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TTimeProperty(ADesigner, APropCount);
+            }
+        }
+    }
 }

@@ -109,7 +109,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
   }
 
-  public class TDateProperty : TPropertyEditor {
+  public partial class TDateProperty : TPropertyEditor {
     public override DesignIntf.TPropertyAttributes GetAttributes() {
       return DesignIntf.TPropertyAttributes.paMultiSelect | DesignIntf.TPropertyAttributes.paRevertable;
     }
@@ -138,7 +138,7 @@ namespace Elrevia.Vcl.Design.DesignEditors {
     }
   }
 
-  public class TTimeProperty : TPropertyEditor {
+  public partial class TTimeProperty : TPropertyEditor {
     public override DesignIntf.TPropertyAttributes GetAttributes() {
       return DesignIntf.TPropertyAttributes.paMultiSelect | DesignIntf.TPropertyAttributes.paRevertable;
     }

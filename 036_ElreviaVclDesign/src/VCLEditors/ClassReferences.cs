@@ -205,4 +205,42 @@ namespace Elrevia.Vcl.Design.VCLEditors
             }
         }
     }
+
+    public partial class TBrushStyleProperty
+    {
+        /// <summary>The brush style editor's class reference, as 087's standard page registers it.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __n1c1fd991550bbcc3a1f86d9e : TEnumProperty.cn
+        {
+            public static __n1c1fd991550bbcc3a1f86d9e __nb235c1e93c71e7796b98d39c = new __n1c1fd991550bbcc3a1f86d9e();
+            public __n1c1fd991550bbcc3a1f86d9e()
+            {
+                FInstanceTypeHandle = typeof(TBrushStyleProperty).TypeHandle;
+                FClassParent = TEnumProperty.cn.zw;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TBrushStyleProperty(ADesigner, APropCount);
+            }
+        }
+    }
+
+    public partial class TPenStyleProperty
+    {
+        /// <summary>The pen style editor's class reference, as 087's standard page registers it.</summary>
+        [CLSCompliant(false), ComVisible(false)]
+        public new class __ndc3212f443e50599beea4bf3 : TEnumProperty.cn
+        {
+            public static __ndc3212f443e50599beea4bf3 __nb235c1e93c71e7796b98d39c = new __ndc3212f443e50599beea4bf3();
+            public __ndc3212f443e50599beea4bf3()
+            {
+                FInstanceTypeHandle = typeof(TPenStyleProperty).TypeHandle;
+                FClassParent = TEnumProperty.cn.zw;
+            }
+            public override object __n44d8890f883820620ec58307([In] IDesigner ADesigner, int APropCount)
+            {
+                return new TPenStyleProperty(ADesigner, APropCount);
+            }
+        }
+    }
 }

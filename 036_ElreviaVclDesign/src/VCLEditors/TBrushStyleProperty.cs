@@ -16,7 +16,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// TBrushStyleProperty provides a custom editor for the Style property
 	/// of the TBrush class.
 	/// </summary>
-	public class TBrushStyleProperty : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TBrushStyleProperty : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 
 		public TBrushStyleProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)

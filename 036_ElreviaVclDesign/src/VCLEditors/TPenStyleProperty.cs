@@ -15,7 +15,7 @@ namespace Elrevia.Vcl.Design.VCLEditors
 	/// TPenStyleProperty provides a custom editor for the Style property
 	/// of the TPen class.
 	/// </summary>
-	public class TPenStyleProperty : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
+	public partial class TPenStyleProperty : TEnumProperty, ICustomPropertyDrawing, ICustomPropertyListDrawing
 	{
 
 		public TPenStyleProperty(IDesigner ADesigner, int APropCount) : base(ADesigner, APropCount)
