@@ -94,19 +94,19 @@ namespace ZaldeTix
       }
       return Result;
     }
-    protected internal override string GetProductName() {
+    protected override string GetProductName() {
       string Result;
       Result = "BlackfishSQL";
       return Result;
     }
 
-    protected internal override string GetSqlForSchemas() {
+    protected override string GetSqlForSchemas() {
       string Result;
       Result = "CALL DB_ADMIN.GET_SCHEMAS(:CATALOG_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForTables() {
+    protected override string GetSqlForTables() {
       string Result;
       // The five flags after the table name choose which object kinds (tables, views, system
       // tables, system views, synonyms) the procedure returns.
@@ -114,7 +114,7 @@ namespace ZaldeTix
       return Result;
     }
 
-    protected internal override string GetSqlForViews() {
+    protected override string GetSqlForViews() {
       string Result;
       Result = "CALL DB_ADMIN.GET_VIEWS(:CATALOG_NAME,:SCHEMA_NAME,:VIEW_NAME)";
       return Result;
@@ -123,37 +123,37 @@ namespace ZaldeTix
     /// <summary>
     /// The fourth argument is passed as NULL, so no column name filter is applied.
     /// </summary>
-    protected internal override string GetSqlForColumns() {
+    protected override string GetSqlForColumns() {
       string Result;
       Result = "CALL DB_ADMIN.GET_COLUMNS(:CATALOG_NAME,:SCHEMA_NAME,:TABLE_NAME,NULL)";
       return Result;
     }
 
-    protected internal override string GetSqlForIndexes() {
+    protected override string GetSqlForIndexes() {
       string Result;
       Result = "CALL DB_ADMIN.GET_INDEXES(:CATALOG_NAME,:SCHEMA_NAME,:TABLE_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForIndexColumns() {
+    protected override string GetSqlForIndexColumns() {
       string Result;
       Result = "CALL DB_ADMIN.GET_INDEX_COLUMNS(:CATALOG_NAME,:SCHEMA_NAME,:TABLE_NAME,:INDEX_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForForeignKeys() {
+    protected override string GetSqlForForeignKeys() {
       string Result;
       Result = "CALL DB_ADMIN.GET_FOREIGN_KEYS(:CATALOG_NAME,:SCHEMA_NAME,:TABLE_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForForeignKeyColumns() {
+    protected override string GetSqlForForeignKeyColumns() {
       string Result;
       Result = "CALL DB_ADMIN.GET_FOREIGN_KEY_COLUMNS(:CATALOG_NAME,:SCHEMA_NAME,:TABLE_NAME,:FOREIGN_KEY_NAME,:PRIMARY_CATALOG_NAME,:PRIMARY_SCHEMA_NAME,:PRIMARY_TABLE_NAME,:PRIMARY_KEY_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForProcedures() {
+    protected override string GetSqlForProcedures() {
       string Result;
       Result = "CALL DB_ADMIN.GET_PROCEDURES(:CATALOG_NAME,:SCHEMA_NAME,:PROCEDURE_NAME,:PROCEDURE_TYPE)";
       return Result;
@@ -163,37 +163,37 @@ namespace ZaldeTix
     /// Uses the same procedure call as the procedure listing, with the type argument set to NULL so
     /// every procedure type is returned.
     /// </summary>
-    protected internal override string GetSqlForProcedureSources() {
+    protected override string GetSqlForProcedureSources() {
       string Result;
       Result = "CALL DB_ADMIN.GET_PROCEDURES(:CATALOG_NAME,:SCHEMA_NAME,:PROCEDURE_NAME,NULL)";
       return Result;
     }
 
-    protected internal override string GetSqlForProcedureParameters() {
+    protected override string GetSqlForProcedureParameters() {
       string Result;
       Result = "CALL DB_ADMIN.GET_PROCEDURE_COLUMNS(:CATALOG_NAME,:SCHEMA_NAME,:PROCEDURE_NAME,:PARAMETER_NAME)";
       return Result;
     }
 
-    protected internal override string GetSqlForUsers() {
+    protected override string GetSqlForUsers() {
       string Result;
       Result = "CALL DB_ADMIN.GET_USERS()";
       return Result;
     }
 
-    protected internal override string GetSqlForRoles() {
+    protected override string GetSqlForRoles() {
       string Result;
       Result = "CALL DB_ADMIN.GET_ROLES()";
       return Result;
     }
 
-    protected internal override string GetSqlForDataTypes() {
+    protected override string GetSqlForDataTypes() {
       string Result;
       Result = "CALL DB_ADMIN.GET_DATATYPES()";
       return Result;
     }
 
-    protected internal override string GetSqlForReservedWords() {
+    protected override string GetSqlForReservedWords() {
       string Result;
       Result = "CALL DB_ADMIN.GET_KEYWORDS()";
       return Result;
@@ -363,15 +363,15 @@ namespace ZaldeTix
       Result = base.FetchReservedWords();
       return Result;
     }
-    protected internal override void PopulateDataTypes( [In] TDBXObjectStore Hash,  [In] ArrayList Types,  [In] TDBXDataTypeDescription[] Descr) {
+    protected override void PopulateDataTypes( [In] TDBXObjectStore Hash,  [In] ArrayList Types,  [In] TDBXDataTypeDescription[] Descr) {
       int NOVERRIDES;
       TDBXTable cursor = Context.ExecuteQuery(SqlForDataTypes, null, null);
       while (cursor.InBounds()) {
-        string DataStoreName = ((TDBXWritableValueList)cursor).get_Value(0).AsString;
+        string DataStoreName = ((TDBXWritableValueList)cursor)[0].AsString;
         // Column 20 holds the start version and column 19 the stop version; the order is reversed
         // against the ordinals, so keep them paired this way.
-        string VersionStart = ((TDBXWritableValueList)cursor).get_Value(20).AsString;
-        string VersionStop = ((TDBXWritableValueList)cursor).get_Value(19).AsString;
+        string VersionStart = ((TDBXWritableValueList)cursor)[20].AsString;
+        string VersionStop = ((TDBXWritableValueList)cursor)[19].AsString;
         // Only the first row seen for a type name is kept; later rows with the same name are
         // passed over, so the server's row order decides which duplicate wins.
         if (!Hash.ContainsKey(DataStoreName)) {
@@ -400,8 +400,8 @@ namespace ZaldeTix
           string Suffix = GetAsString(cursor, 4, null);
           // Scale columns 16 and 17 are read straight as 16-bit values with no null check, unlike
           // the other numeric columns.
-          int MinScale = ((TDBXWritableValueList)cursor).get_Value(16).AsInt16;
-          int MaxScale = ((TDBXWritableValueList)cursor).get_Value(17).AsInt16;
+          int MinScale = ((TDBXWritableValueList)cursor)[16].AsInt16;
+          int MaxScale = ((TDBXWritableValueList)cursor)[17].AsInt16;
           string CreateParameters = GetAsString(cursor, 22, null);
           string LiteralPrefix = GetAsString(cursor, 23, null);
           // Each boolean column from the data type row sets one override bit; the bit values do
@@ -456,7 +456,7 @@ namespace ZaldeTix
           datatype = new TDBXDataTypeDescription(DataStoreName, DbxType, Size, Prefix, 
           Suffix, MinScale, MaxScale, CreateParameters, LiteralPrefix, VersionStop, 
           VersionStart, NOVERRIDES);
-          Hash.set_Objects(DataStoreName, datatype);
+          Hash[DataStoreName] = datatype;
           Types.Add(datatype);
         }
         cursor.Next();
@@ -531,7 +531,7 @@ namespace ZaldeTix
           Result = ZaldeTix.TDBXDataTypes.WideStringType;
           break;
         case ObjectType:
-          Result = TDBXDataTypes.JavaObjectType;
+          Result = TDBXDataTypes.ObjectType;
           break;
         case ByteArrayType:
           Result = ZaldeTix.TDBXDataTypes.BlobType;
@@ -549,7 +549,7 @@ namespace ZaldeTix
     /// </summary>
     internal int GetInt32( [In] TDBXTable Cursor,  [In] int Ordinal,  [In] int DefaultValue) {
       int Result;
-      TDBXWritableValue value = ((TDBXWritableValueList)Cursor).get_Value(Ordinal);
+      TDBXWritableValue value = ((TDBXWritableValueList)Cursor)[Ordinal];
       if (((TDBXValue)value).IsNull()) {
         Result = DefaultValue;
       }
@@ -561,7 +561,7 @@ namespace ZaldeTix
 
     internal long GetInt64( [In] TDBXTable Cursor,  [In] int Ordinal,  [In] long DefaultValue) {
       long Result;
-      TDBXWritableValue value = ((TDBXWritableValueList)Cursor).get_Value(Ordinal);
+      TDBXWritableValue value = ((TDBXWritableValueList)Cursor)[Ordinal];
       if (((TDBXValue)value).IsNull()) {
         Result = DefaultValue;
       }
@@ -573,7 +573,7 @@ namespace ZaldeTix
 
     internal string GetAsString( [In] TDBXTable Cursor,  [In] int Ordinal,  [In] string DefaultValue) {
       string Result;
-      TDBXWritableValue value = ((TDBXWritableValueList)Cursor).get_Value(Ordinal);
+      TDBXWritableValue value = ((TDBXWritableValueList)Cursor)[Ordinal];
       if (((TDBXValue)value).IsNull()) {
         Result = DefaultValue;
       }
@@ -585,7 +585,7 @@ namespace ZaldeTix
 
     internal bool GetBoolean( [In] TDBXTable Cursor,  [In] int Ordinal,  [In] bool DefaultValue) {
       bool Result;
-      TDBXWritableValue value = ((TDBXWritableValueList)Cursor).get_Value(Ordinal);
+      TDBXWritableValue value = ((TDBXWritableValueList)Cursor)[Ordinal];
       if (((TDBXValue)value).IsNull()) {
         Result = DefaultValue;
       }
@@ -624,9 +624,9 @@ namespace ZaldeTix
     /// A wide string or blob column whose row has column 15 set gets only the bare type name, with
     /// no size or other parameters; every other case goes to the base writer.
     /// </summary>
-    protected internal override void MakeSqlDataType( [In] System.Text.StringBuilder Buffer,  [In] TDBXDataTypeDescription DataType,  [In] TDBXTableRow ColumnRow,  [In] int[] Overrides) {
+    protected override void MakeSqlDataType( [In] System.Text.StringBuilder Buffer,  [In] TDBXDataTypeDescription DataType,  [In] TDBXTableRow ColumnRow,  [In] int[] Overrides) {
       if (((DataType.DbxDataType == TDBXDataTypes.WideStringType) || (DataType.DbxDataType == TDBXDataTypes.BlobType))
-        && ((TDBXValue)((TDBXWritableValueList)ColumnRow).get_Value(15)).GetBoolean(false)) {
+        && ((TDBXValue)((TDBXWritableValueList)ColumnRow)[15]).GetBoolean(false)) {
         Buffer.Append(DataType.TypeName);
       }
       else {
@@ -658,13 +658,13 @@ namespace ZaldeTix
     /// <summary>
     /// Catalog names are never written into generated statements, but schema names are.
     /// </summary>
-    protected internal override bool IsCatalogsSupported() {
+    protected override bool IsCatalogsSupported() {
       bool Result;
       Result = false;
       return Result;
     }
 
-    protected internal override bool IsSchemasSupported() {
+    protected override bool IsSchemasSupported() {
       bool Result;
       Result = true;
       return Result;
@@ -673,13 +673,13 @@ namespace ZaldeTix
     /// <summary>
     /// Generated scripts must be run one statement at a time.
     /// </summary>
-    protected internal override bool IsMultipleStatementsSupported() {
+    protected override bool IsMultipleStatementsSupported() {
       bool Result;
       Result = false;
       return Result;
     }
 
-    protected internal override int GetAlterTableSupport() {
+    protected override int GetAlterTableSupport() {
       int Result;
       // 16383 sets the low 14 bits, marking every ALTER TABLE capability those bits stand for as
       // supported.
@@ -687,13 +687,13 @@ namespace ZaldeTix
       return Result;
     }
 
-    protected internal override string GetSqlAutoIncrementKeyword() {
+    protected override string GetSqlAutoIncrementKeyword() {
       string Result;
       Result = "AUTOINCREMENT";
       return Result;
     }
 
-    protected internal override string GetSqlKeyGeneratedIndexName() {
+    protected override string GetSqlKeyGeneratedIndexName() {
       string Result;
       // Suffix added to the names of indexes generated for keys.
       Result = "_IDX";
@@ -757,14 +757,14 @@ namespace ZaldeTix.Units {
       Initialization();
     }
     public static void Finalization() {
-      ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.DialectNames.BlackfishSQL, "BlackfishSQL", (Elrevia.Delphi._TClass)ZaldeTix.TDBXDataStoreMetaDataWriter.MetaTDBXDataStoreMetaDataWriter.Instance);
+      ZaldeTix.TDBXMetaDataWriterFactory.UnRegisterWriter(null, "BlackfishSQL", (Elrevia.Delphi.ClassReference)typeof(ZaldeTix.TDBXDataStoreMetaDataWriter));
     }
     /// <summary>
     /// Registers this writer under the BlackfishSQL dialect so the writer factory can create it by
     /// name.
     /// </summary>
     public static void Initialization() {
-      ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(ZaldeTix.TDBXMetaDataWriterFactory.DialectNames.BlackfishSQL, "BlackfishSQL", (Elrevia.Delphi._TClass)ZaldeTix.TDBXDataStoreMetaDataWriter.MetaTDBXDataStoreMetaDataWriter.Instance);
+      ZaldeTix.TDBXMetaDataWriterFactory.RegisterWriter(null, "BlackfishSQL", (Elrevia.Delphi.ClassReference)typeof(ZaldeTix.TDBXDataStoreMetaDataWriter));
     }
   }
 }

@@ -23,12 +23,12 @@ namespace ZaldeTix.Units
 		public static void Finalization()
 		{
 			// Unregisters the same object that Initialization registers, so change both together.
-			ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((ClassReference)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
+			ZaldeTix.TDBXMetaDataCommandFactory.UnRegisterMetaDataCommandFactory((ClassReference)typeof(ZaldeTix.TDBXDataStoreMetaDataCommandFactory));
 		}
 
 		public static void Initialization()
 		{
-			ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((ClassReference)ZaldeTix.TDBXDataStoreMetaDataCommandFactory.br.ga);
+			ZaldeTix.TDBXMetaDataCommandFactory.RegisterMetaDataCommandFactory((ClassReference)typeof(ZaldeTix.TDBXDataStoreMetaDataCommandFactory));
 		}
 
 		private static class UnitData
