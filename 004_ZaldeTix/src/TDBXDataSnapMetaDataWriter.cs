@@ -15,73 +15,73 @@ namespace ZaldeTix
 		/// This and the getters below forward to the inner writer, which must be set and be a
 		/// TDBXMetaDataWriter before any is called.
 		/// </summary>
-		protected internal override int /* Integer */ GetAlterTableSupport()
+		protected override int /* Integer */ GetAlterTableSupport()
 		{
 			int /* Integer */ Result = ((TDBXMetaDataWriter)FInnerWriter).AlterTableSupport;
 			return Result;
 		}
 		
-		protected internal override string /* String */ GetSqlAutoIncrementInserts()
+		protected override string /* String */ GetSqlAutoIncrementInserts()
 		{
 			string /* String */ Result = ((TDBXMetaDataWriter)FInnerWriter).SqlAutoIncrementInserts;
 			return Result;
 		}
 		
-		protected internal override string /* String */ GetSqlAutoIncrementKeyword()
+		protected override string /* String */ GetSqlAutoIncrementKeyword()
 		{
 			string /* String */ Result = ((TDBXMetaDataWriter)FInnerWriter).SqlAutoIncrementKeyword;
 			return Result;
 		}
 		
-		protected internal override string /* String */ GetSqlKeyGeneratedIndexName()
+		protected override string /* String */ GetSqlKeyGeneratedIndexName()
 		{
 			string /* String */ Result = ((TDBXMetaDataWriter)FInnerWriter).SqlKeyGeneratedIndexName;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsCatalogsSupported()
+		protected override bool /* Boolean */ IsCatalogsSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).CatalogsSupported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsDDLTransactionsSupported()
+		protected override bool /* Boolean */ IsDDLTransactionsSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).DDLTransactionsSupported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsDescendingIndexConstraintsSupported()
+		protected override bool /* Boolean */ IsDescendingIndexConstraintsSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).DescendingIndexConstraintsSupported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsIndexNamesGlobal()
+		protected override bool /* Boolean */ IsIndexNamesGlobal()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).IndexNamesGlobal;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsMixed_DDL_DML_Supported()
+		protected override bool /* Boolean */ IsMixed_DDL_DML_Supported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).Mixed_DDL_DML_Supported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsMultipleStatementsSupported()
+		protected override bool /* Boolean */ IsMultipleStatementsSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).MultipleStatementsSupported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsSchemasSupported()
+		protected override bool /* Boolean */ IsSchemasSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).SchemasSupported;
 			return Result;
 		}
 		
-		protected internal override bool /* Boolean */ IsSerializedIsolationSupported()
+		protected override bool /* Boolean */ IsSerializedIsolationSupported()
 		{
 			bool /* Boolean */ Result = ((TDBXMetaDataWriter)FInnerWriter).SerializedIsolationSupported;
 			return Result;

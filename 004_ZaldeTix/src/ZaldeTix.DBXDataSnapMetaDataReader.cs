@@ -9,13 +9,13 @@ namespace ZaldeTix
     {
         internal TDBXMetaDataReader FInnerReader;
         
-        protected internal override string GetProductName()
+        protected override string GetProductName()
         {
             string result = "Datasnap";
             return result;
         }
         
-        protected internal override ZaldeTix.TDBXDataTypeDescription[] GetDataTypeDescriptions()
+        protected override ZaldeTix.TDBXDataTypeDescription[] GetDataTypeDescriptions()
         {
             System.Type type;
             System.Reflection.PropertyInfo childProperty;
@@ -37,7 +37,7 @@ namespace ZaldeTix
             return result;
         }
         
-        protected internal override void PopulateDataTypes([System.Runtime.InteropServices.In] TDBXObjectStore Hash, [System.Runtime.InteropServices.In] System.Collections.ArrayList Types, [System.Runtime.InteropServices.In] ZaldeTix.TDBXDataTypeDescription[] Descr)
+        protected override void PopulateDataTypes([System.Runtime.InteropServices.In] TDBXObjectStore Hash, [System.Runtime.InteropServices.In] System.Collections.ArrayList Types, [System.Runtime.InteropServices.In] ZaldeTix.TDBXDataTypeDescription[] Descr)
         {
             // Without an inner reader this does nothing, leaving Hash and Types as passed.
             if (this.FInnerReader != null)
