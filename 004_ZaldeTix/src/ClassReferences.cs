@@ -165,6 +165,26 @@ namespace ZaldeTix
         }
     }
 
+    partial class TDBXBlackfishSQLDriver
+    {
+        /// <summary>The driver's class reference, which the DbxBlackfishSQL unit registers under
+        /// "BlackfishSQL".</summary>
+        public class ci : TDBXDriver.MetaClass
+        {
+            public static readonly ci gr = new ci();
+
+            public ci()
+            {
+                FInstanceTypeHandle = typeof(TDBXBlackfishSQLDriver).TypeHandle;
+            }
+
+            public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+            {
+                return new TDBXBlackfishSQLDriver(DriverDef, null);
+            }
+        }
+    }
+
     partial class TAdoDbxDatasnapConnection
     {
         /// <summary>The static instances of the connection's class references (the two

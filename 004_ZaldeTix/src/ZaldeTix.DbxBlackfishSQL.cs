@@ -23,7 +23,7 @@ namespace ZaldeTix
         {
             // Forces the unit initialization, which registers the driver, to run before this type
             // is first used.
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DbxBlackfishSQL).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxBlackfishSQL).TypeHandle);
         }
         #endregion
 
@@ -42,7 +42,7 @@ namespace ZaldeTix
         private string GetHostName()
         {
             string GetHostName = default(string);
-            GetHostName = base.get_Values("HostName");
+            GetHostName = base["HostName"];
             return GetHostName;
         }
 
@@ -50,7 +50,7 @@ namespace ZaldeTix
         private string GetPassWord()
         {
             string GetPassWord = default(string);
-            GetPassWord = base.get_Values("Password");
+            GetPassWord = base["Password"];
             return GetPassWord;
         }
 
@@ -58,7 +58,7 @@ namespace ZaldeTix
         private string GetUserName()
         {
             string GetUserName = default(string);
-            GetUserName = base.get_Values("User_Name");
+            GetUserName = base["User_Name"];
             return GetUserName;
         }
 
@@ -67,7 +67,7 @@ namespace ZaldeTix
         {
             int GetBlobSize = default(int);
             // An absent or non-numeric value gives -1.
-            GetBlobSize = SysUtils.StrToIntDef(base.get_Values("MaxBlobSize"), -1);
+            GetBlobSize = SysUtils.StrToIntDef(base["MaxBlobSize"], -1);
             return GetBlobSize;
         }
 
@@ -75,7 +75,7 @@ namespace ZaldeTix
         private string GetDatabase()
         {
             string GetDatabase = default(string);
-            GetDatabase = base.get_Values("Database");
+            GetDatabase = base["Database"];
             return GetDatabase;
         }
 
@@ -84,7 +84,7 @@ namespace ZaldeTix
         {
             bool GetReadOnlyDb = default(bool);
             // Anything that does not parse as a boolean, including an absent key, reads as false.
-            GetReadOnlyDb = SysUtils.StrToBoolDef(base.get_Values(StrReadOnlyDb), false, false);
+            GetReadOnlyDb = SysUtils.StrToBoolDef(base[StrReadOnlyDb], false);
             return GetReadOnlyDb;
         }
 
@@ -92,7 +92,7 @@ namespace ZaldeTix
         private bool GetCreate()
         {
             bool GetCreate = default(bool);
-            GetCreate = SysUtils.StrToBoolDef(base.get_Values(StrCreate), false, false);
+            GetCreate = SysUtils.StrToBoolDef(base[StrCreate], false);
             return GetCreate;
         }
 
@@ -102,7 +102,7 @@ namespace ZaldeTix
             int GetPort = default(int);
             // 2508 is used when the key is absent or not numeric, matching the constructor default
             // and the DefaultValue attribute.
-            GetPort = SysUtils.StrToIntDef(base.get_Values("Port"), 2508);
+            GetPort = SysUtils.StrToIntDef(base["Port"], 2508);
             return GetPort;
         }
 
@@ -112,7 +112,7 @@ namespace ZaldeTix
             int GetBufferKBSize = default(int);
             // 32 is used when the key is absent or not numeric, matching the DefaultValue
             // attribute on BufferKBSize.
-            GetBufferKBSize = SysUtils.StrToIntDef(base.get_Values("BufferKBSize"), 32);
+            GetBufferKBSize = SysUtils.StrToIntDef(base["BufferKBSize"], 32);
             return GetBufferKBSize;
         }
 
@@ -121,19 +121,19 @@ namespace ZaldeTix
         {
             // Stored as text; the getter falls back to 2508 if the stored text ever fails to
             // parse.
-            base.set_Values("Port", SysUtils.IntToStr(Value));
+            base["Port"] = SysUtils.IntToStr(Value);
         }
 
         /// <summary>SetBlobSize</summary>
         private void SetBlobSize([In]int Value)
         {
-            base.set_Values("MaxBlobSize", SysUtils.IntToStr(Value));
+            base["MaxBlobSize"] = SysUtils.IntToStr(Value);
         }
 
         /// <summary>SetDatabase</summary>
         private void SetDatabase([In]string Value)
         {
-            base.set_Values("Database", Value);
+            base["Database"] = Value;
         }
 
         /// <summary>SetReadOnlyDb</summary>
@@ -141,39 +141,39 @@ namespace ZaldeTix
         {
             // Written with the true form of BoolToStr so the stored text round-trips through
             // StrToBoolDef in the getter.
-            base.set_Values(StrReadOnlyDb, SysUtils.BoolToStr(Value, true));
+            base[StrReadOnlyDb] = SysUtils.BoolToStr(Value, true);
         }
 
         /// <summary>SetCreate</summary>
         private void SetCreate([In]bool Value)
         {
             // Same encoding as ReadOnlyDb, so GetCreate reads back what was written.
-            base.set_Values(StrCreate, SysUtils.BoolToStr(Value, true));
+            base[StrCreate] = SysUtils.BoolToStr(Value, true);
         }
 
         /// <summary>SetHostName</summary>
         private void SetHostName([In]string Value)
         {
-            base.set_Values("HostName", Value);
+            base["HostName"] = Value;
         }
 
         /// <summary>SetPassWord</summary>
         private void SetPassWord([In]string Value)
         {
-            base.set_Values("Password", Value);
+            base["Password"] = Value;
         }
 
         /// <summary>SetUserName</summary>
         private void SetUserName([In]string Value)
         {
-            base.set_Values("User_Name", Value);
+            base["User_Name"] = Value;
         }
 
         /// <summary>SetBufferKBSize</summary>
         private void SetBufferKBSize([In]int Value)
         {
             // The value is a count in kilobytes, so 32 means 32 KB.
-            base.set_Values("BufferKBSize", SysUtils.IntToStr(Value));
+            base["BufferKBSize"] = SysUtils.IntToStr(Value);
         }
 
         /// <summary>HostName</summary>
@@ -336,17 +336,17 @@ namespace ZaldeTix
         {
             // Defaults are written into the property list at construction; later settings
             // overwrite these keys.
-            base.set_Values("DriverUnit", "DbxBlackfishSQL");
-            base.set_Values("HostName", "localhost");
+            base["DriverUnit"] = "DbxBlackfishSQL";
+            base["HostName"] = "localhost";
             // Kept as the text "2508" so it agrees with the fallback in GetPort.
-            base.set_Values("Port", "2508");
-            base.set_Values("User_Name", "sysdba");
-            base.set_Values("Password", "masterkey");
-            base.set_Values("MetaDataPackageLoader", "TDBXDataStoreMetaDataCommandFactory,DbxClientDriver140.bpl");
+            base["Port"] = "2508";
+            base["User_Name"] = "sysdba";
+            base["Password"] = "masterkey";
+            base["MetaDataPackageLoader"] = "TDBXDataStoreMetaDataCommandFactory,DbxClientDriver140.bpl";
             // The public key token is computed at run time and appended to build the full
             // assembly-qualified loader name.
-            base.set_Values("MetaDataAssemblyLoader", "ZaldeTix.TDBXDataStoreMetaDataCommandFactory,ZaldeTix.DbxClientDriver,Version=14.0.0" +
-                        ".0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(TDBXPlatform.__na88ae764fd6be8f3717dcb05.__nb235c1e93c71e7796b98d39c));
+            base["MetaDataAssemblyLoader"] = "ZaldeTix.TDBXDataStoreMetaDataCommandFactory,ZaldeTix.DbxClientDriver,Version=14.0.0" +
+                        ".0,Culture=neutral,PublicKeyToken=" + TDBXPlatform.GetPublicKeyToken(null);
         }
 
         public TDBXBlackfishSQLProperties()
@@ -355,7 +355,7 @@ namespace ZaldeTix
 
         static TDBXBlackfishSQLProperties()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DbxBlackfishSQL).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxBlackfishSQL).TypeHandle);
         }
         #endregion
 
@@ -371,15 +371,15 @@ namespace ZaldeTix.Units
         {
             // Dependent units are initialized first so that Register can rely on the driver
             // registry and the client driver types.
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DbxBlackfishSQL).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DbxBlackfishSQL).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Vcl.Units.Classes).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Vcl.Units.SysUtils).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXClient).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXCommon).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXDataStoreReadOnlyMetaData).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXDataStoreMetaData).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Data.Units.DBXPlatform).TypeHandle);
+            // (the Classes unit class, which it started too, is in no file)
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXClient).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXCommon).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXDataStoreReadOnlyMetaData).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXDataStoreMetaData).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXPlatform).TypeHandle);
             // Registration happens once, as the last step of unit initialization, after every
             // dependency is ready.
             Register();
