@@ -185,6 +185,24 @@ namespace ZaldeTix
         }
     }
 
+    // the static instances of the DataSnap metadata reader's and writer's class references, which
+    // their class constructors set; no file declares them
+    partial class TDBXDataSnapMetaDataReader
+    {
+        partial class ci
+        {
+            public static ci gh;
+        }
+    }
+
+    partial class TDBXDataSnapMetaDataWriter
+    {
+        partial class cj
+        {
+            public static cj gi;
+        }
+    }
+
     partial class TAdoDbxDatasnapConnection
     {
         /// <summary>The static instances of the connection's class references (the two

@@ -3,7 +3,7 @@ using System;
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDataSnapMetaDataReader")]
-    public class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
+    public partial class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
     {
         [System.Runtime.InteropServices.ComVisible(false)]
         [System.CLSCompliant(false)]

@@ -3,7 +3,7 @@ using System;
 namespace ZaldeTix
 {
     [Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDataSnapMetaDataWriter")]
-    public class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
+    public partial class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
     {
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]

@@ -8,7 +8,7 @@ using Elrevia.Delphi;
 namespace ZaldeTix
 {
 	[Elrevia.Delphi.TUnitNameAttribute("ZaldeTix.DBXDataSnapMetaDataWriter")]
-	public class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
+	public partial class TDBXDataSnapMetaDataWriter : TDBXBaseMetaDataWriter
 	{
 		internal TDBXBaseMetaDataWriter FInnerWriter;
 		/// <summary>

@@ -5,7 +5,7 @@ namespace ZaldeTix
     /// Context. Data type work is handed by reflection to InnerReader when one is set.
     /// </summary>
     [Elrevia.Delphi.TUnitName("ZaldeTix.DBXDataSnapMetaDataReader")]
-    public class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
+    public partial class TDBXDataSnapMetaDataReader : TDBXBaseMetaDataReader
     {
         internal TDBXMetaDataReader FInnerReader;
         
