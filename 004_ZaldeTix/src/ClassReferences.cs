@@ -165,6 +165,44 @@ namespace ZaldeTix
         }
     }
 
+    partial class TDBXBlackfishSQLDriver
+    {
+        /// <summary>The driver's class reference, which the DbxBlackfishSQL unit registers under
+        /// "BlackfishSQL".</summary>
+        public class ci : TDBXDriver.MetaClass
+        {
+            public static readonly ci gr = new ci();
+
+            public ci()
+            {
+                FInstanceTypeHandle = typeof(TDBXBlackfishSQLDriver).TypeHandle;
+            }
+
+            public override object __n44d8890f883820620ec58307(TDBXDriverDef DriverDef)
+            {
+                return new TDBXBlackfishSQLDriver(DriverDef, null);
+            }
+        }
+    }
+
+    // the static instances of the DataSnap metadata reader's and writer's class references, which
+    // their class constructors set; no file declares them
+    partial class TDBXDataSnapMetaDataReader
+    {
+        partial class ci
+        {
+            public static ci gh;
+        }
+    }
+
+    partial class TDBXDataSnapMetaDataWriter
+    {
+        partial class cj
+        {
+            public static cj gi;
+        }
+    }
+
     partial class TAdoDbxDatasnapConnection
     {
         /// <summary>The static instances of the connection's class references (the two
