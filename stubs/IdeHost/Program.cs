@@ -151,7 +151,7 @@ namespace IdeHost
             new object[] { "dbx-datasnap", "[user password [key]]: a connection on the \"Datasnap\" client driver, opened by its properties through a memory connection factory against the remote data server's stand-in on this machine (with a key, over the PC1 filter); a transaction committed and one rolled back (004)", (Job)Jobs004.Datasnap },
             new object[] { "ado-dbx-datasnap", "[user password]: the ADO.NET provider's connection over the \"Datasnap\" client driver, on a connection string naming the remote data server's stand-in on this machine: opened, a transaction committed and one rolled back, closed (004, 080)", (Job)Jobs004.Ado },
             new object[] { "dbx-metadata-loader", "folder \"connection string\" [collection ...]: the metadata loader on an ADO.NET connection, its dialects from folder/dialects.config, fetches each collection (Indexes, ReservedWords ...; name=value sets a filter) into its typed table through the dialect's reader against MariaDB (005, 080, 091)", (Job)Jobs005Loader.Loader },
-            new object[] { "table-designer", "name table: the table designer shows the table's columns, read through the connection's metadata loader, under Xvfb (049)", (Job)Jobs049.TableDesign },
+            new object[] { "table-designer", "name table: the table designer opened under Xvfb on the table, its name quoted through the connection's metadata loader; stops where the loader copies the driver's data types (SInvalidTypeAccess, see README) (049)", (Job)Jobs049.TableDesign },
         };
 
         [STAThread]
