@@ -1,6 +1,6 @@
 // TEmbeddedWinControlCustomModule and TFrameModule of the VclFormContainer unit, whose own file
-// registers TFrameModule for frames and which stand only in the flat set (VCLDataModules.cs,
-// VCLModulesHelper.cs, left out with it): their bodies brought into the unit's namespace.
+// registers TFrameModule for frames: moved here from the flat set (VCLDataModules.cs,
+// VCLModulesHelper.cs, left out) into the unit's namespace.
 namespace Elrevia.Vcl.Design.VclFormContainer
 {
     using System;

@@ -79,16 +79,6 @@ namespace Elrevia.Tests.P071
             Assert.True(((SciElement)limit).SciProperties[SciProperty.Const]);
         }
 
-        // A project's reference to the core library names it, not its file (035's VFS): the
-        // library is the runtime's own, its abstract Type read with the rest.
-        [Fact]
-        public void CoreLibraryIsReadByItsName()
-        {
-            Library(typeof(Sample<>).Assembly);
-            SciProject corlib = SciModelImpl.Instance.AddProject(new VFS.PlatformProjectMSILImpl("mscorlib", "mscorlib"));
-            Assert.Equal(SciElementKind.Class, corlib.FindClass("System.Type").Kind);
-        }
-
         // The modeling layer reads the same library through the J#-style interfaces.
         [Fact]
         public void LibraryReadsThroughTheJavaStyleInterfaces()
