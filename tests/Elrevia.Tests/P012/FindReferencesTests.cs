@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Elrevia.Tests.P012
 {
+    [Collection("SciModel")] // they open projects, whose refactoring manager the IDE holds as one service
     public class FindReferencesTests
     {
         // The C++ compiler is not here: P012/bcc32.exe answers its reference search from the

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Elrevia.Tests.P028
 {
+    [Collection("SciModel")] // they open projects, whose refactoring manager the IDE holds as one service
     public class DesignerRefactoringTests
     {
         [Fact]

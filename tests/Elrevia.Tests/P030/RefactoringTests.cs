@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Elrevia.Tests.P030
 {
+    [Collection("SciModel")] // they open projects, whose refactoring manager the IDE holds as one service
     public class RefactoringTests
     {
         private const string Shapes = "unit Shapes;\ntype\n  TShape = class\n    function Area(Scale: Integer): Integer;\n  end;\nfunction TShape.Area(Scale: Integer): Integer;\n";
