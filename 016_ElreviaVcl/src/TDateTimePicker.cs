@@ -6,8 +6,22 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-
-using Elrevia.Vcl.Units;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.CommCtrl;
+using Elrevia.Vcl.Controls;
+using Elrevia.Vcl.Graphics;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Messages;
+using Elrevia.Vcl.Windows;
+using Windows = Elrevia.Vcl.Windows.Unit;
+using CommCtrl = Elrevia.Vcl.CommCtrl.Unit;
+using Controls = Elrevia.Vcl.Controls.Unit;
+using ComCtrls = Elrevia.Vcl.ComCtrls.Unit;
+using ComStrs = Elrevia.Vcl.ComStrs.Unit;
+using SysUtils = Elrevia.Vcl.Units.SysUtils;
+using TDate = Elrevia.Vcl.Controls.TDate;
+using TTime = Elrevia.Vcl.Controls.TTime;
 
 [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Vcl.ComCtrls")]
 public partial class TDateTimePicker : TCommonCalendar
@@ -59,7 +73,7 @@ public partial class TDateTimePicker : TCommonCalendar
             // At design time the style is not changed on the live window; CreateParams applies it
             // when the window is next created.
             if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) 
-                ComCtrls.SetComCtlStyle(this, CommCtrl.DTS_RIGHTALIGN, Value == TDTCalAlignment.dtaRight); 
+                ComCtrls.a(this, CommCtrl.DTS_RIGHTALIGN, Value == TDTCalAlignment.dtaRight); 
         } 
     }
 
@@ -122,7 +136,7 @@ public partial class TDateTimePicker : TCommonCalendar
             // At design time only the field changes; CreateParams adds the parse style when the
             // window is made.
             if ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0) 
-                ComCtrls.SetComCtlStyle(this, CommCtrl.DTS_APPCANPARSE, Value); 
+                ComCtrls.a(this, CommCtrl.DTS_APPCANPARSE, Value); 
         } 
     }
 
@@ -149,7 +163,7 @@ public partial class TDateTimePicker : TCommonCalendar
             TDateTime OldValue = FDateTime;
             // The date part is taken from the current value and the time part from the new one, so
             // setting Time never moves the day.
-            NewValue = NewValue.ReplaceDate(OldValue);
+            SysUtils.ReplaceDate(ref NewValue, OldValue);
             // A combined value of exactly zero is treated as "no value". That is only allowed when
             // the checkbox is shown; otherwise EDateTimeError is raised and the state is left
             // unchanged.
@@ -172,7 +186,7 @@ public partial class TDateTimePicker : TCommonCalendar
         base.CMColorChanged(ref Message); 
         // The native control does not repaint itself for a colour change, so the whole area is
         // invalidated.
-        Windows.InvalidateRect(Handle, IntPtr.Zero, true); 
+        Windows.InvalidateRect(Handle, IntPtr.Zero, (LongBool)(-1)); 
     }
 
     /* TDateTimePicker.CMFontChanged */
@@ -182,7 +196,7 @@ public partial class TDateTimePicker : TCommonCalendar
         base.CMFontChanged(ref Message); 
         // The fixed height depends on the font, so it is worked out again after each font change.
         AdjustHeight(); 
-        Windows.InvalidateRect(Handle, IntPtr.Zero, true); 
+        Windows.InvalidateRect(Handle, IntPtr.Zero, (LongBool)(-1)); 
     }
 
     /* TDateTimePicker.CNNotify */
@@ -236,7 +250,7 @@ public partial class TDateTimePicker : TCommonCalendar
                     FDateTime = SysUtils.SystemTimeToDateTime(FLastChange); 
                 } 
                 else 
-                if (FShowCheckbox && ComCtrls.IsBlankSysTime(NMDateTimeChange.st)) 
+                if (FShowCheckbox && ComCtrls.SystemTimeIsNull(NMDateTimeChange.st)) 
                     FChecked = false; 
                 else 
                 if (NMDateTimeChange.dwFlags == CommCtrl.GDT_VALID) 
@@ -830,11 +844,11 @@ public partial class TDateTimePicker : TCommonCalendar
     /* TDateTimePicker.get_MaxDate */
     [return: TDate()]
     public new TDateTime get_MaxDate() {
-        TDateTime result = base.MaxDate;
+        TDateTime result = base.get_MaxDate();
         return result;
     }
     public new void set_MaxDate([TDate()] TDateTime Value) {
-        base.MaxDate = Value;
+        base.set_MaxDate(Value);
     }
     /* TDateTimePicker.stored_MaxDate */
     public bool stored_MaxDate() {
@@ -845,11 +859,11 @@ public partial class TDateTimePicker : TCommonCalendar
     /* TDateTimePicker.get_MinDate */
     [return: TDate()]
     public new TDateTime get_MinDate() {
-        TDateTime result = base.MinDate;
+        TDateTime result = base.get_MinDate();
         return result;
     }
     public new void set_MinDate([TDate()] TDateTime Value) {
-        base.MinDate = Value;
+        base.set_MinDate(Value);
     }
     /* TDateTimePicker.stored_MinDate */
     public bool stored_MinDate() {

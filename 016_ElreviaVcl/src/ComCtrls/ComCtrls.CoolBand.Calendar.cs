@@ -66,7 +66,7 @@ public partial class EMonthCalError
 
 /// <summary>Represents the Elrevia.Vcl.ComCtrls.EDateTimeError class</summary>
 /// <remarks>Represents the Elrevia.Vcl.ComCtrls.EDateTimeError class</remarks>
-public class EDateTimeError
+public partial class EDateTimeError
 	: ECommonCalendarError
 {
 	static EDateTimeError()

@@ -24,4 +24,15 @@ namespace Elrevia.Vcl.ComCtrls
 			public MetaEMonthCalError() { FInstanceTypeHandle = typeof(EMonthCalError).TypeHandle; }
 		}
 	}
+
+	public partial class EDateTimeError
+	{
+		/// <summary>EDateTimeError's class reference: the picker raises its errors through it.</summary>
+		[System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
+		public class MetaEDateTimeError : ECommonCalendarError.oy
+		{
+			public static readonly MetaEDateTimeError Instance = new MetaEDateTimeError();
+			public MetaEDateTimeError() { FInstanceTypeHandle = typeof(EDateTimeError).TypeHandle; }
+		}
+	}
 }

@@ -28,6 +28,9 @@ namespace Elrevia.Vcl.ComCtrls
 		internal bool brt;                    // ShowTodayCircle
 		internal bool bru;                    // WeekNumbers
 		internal TOnGetMonthInfoEvent brv;    // OnGetMonthInfo
+		// The date and time and the exception class under the names the picker's file reads them by.
+		internal TDateTime FDateTime { get => brk; set => brk = value; }
+		internal ClassReference FCalExceptionClass { get => brj; set => brj = value; }
 
 		public partial class pa
 		{

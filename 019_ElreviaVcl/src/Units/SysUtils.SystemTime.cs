@@ -13,6 +13,14 @@ namespace Elrevia.Vcl.Units
             ADateTime = Date >= 0 ? Date + Time : Date - Time;
         }
 
+        /// <summary>Keeps the time of day of ADateTime and takes the date of NewDate.</summary>
+        public static void ReplaceDate(ref TDateTime ADateTime, TDateTime NewDate)
+        {
+            TDateTime Result = NewDate;
+            ReplaceTime(ref Result, ADateTime);
+            ADateTime = Result;
+        }
+
         /// <summary>A date and time as the system's record (day of week 0 for Sunday).</summary>
         public static void DateTimeToSystemTime(TDateTime ADateTime, ref _SYSTEMTIME SystemTime)
         {

@@ -90,7 +90,9 @@ namespace Elrevia.Vcl.Windows
         public const int SB_VERT = 1;
         public const int SC_KEYMENU = 0xF100;
         public const int SIZEPALETTE = 104;
+        public const int SM_CXBORDER = 5;
         public const int SM_CXHSCROLL = 21;
+        public const int SM_CYBORDER = 6;
         public const int SM_CYMENU = 15;
         public const int SM_MOUSEPRESENT = 19;
         public const int SM_MOUSEWHEELPRESENT = 75;

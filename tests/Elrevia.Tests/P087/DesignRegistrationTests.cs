@@ -31,13 +31,18 @@ namespace Elrevia.Tests.P087
         }
 
         [Fact]
-        public void TheSystemAndWin31PagesRegisterTheirComponentsAndEditors()
+        public void TheStandardSystemAndWin31PagesRegisterTheirComponentsAndEditors()
         {
             string output = Run("");
             Assert.Contains("package 087_ElreviaVclDesign", output);
             Assert.Contains("package 072_ElreviaVclDesign", output);
             foreach (string Name in new[] { "TOpenDialog", "TSaveDialog", "TFontDialog", "TPageSetupDialog", "TOpenPictureDialog" })
                 Assert.Contains("srDialogs: " + Name, output);
+            // StdReg's standard page: the action list's component editor, the string list editor
+            // for a list box's Items, and the Win32 page's date and time picker
+            Assert.Contains("  component editor TActionListEditor", Block(output, "srStandard: TActionList"));
+            Assert.Contains("  Items [TStringListProperty]", Block(output, "srStandard: TListBox"));
+            Assert.Contains("srWin95: TDateTimePicker", output);
             foreach (string Name in new[] { "TTimer", "TPaintBox", "TMediaPlayer" })
                 Assert.Contains("srSystem: " + Name, output);
             // the filter editor is registered for the open dialog's Filter, and reaches its
