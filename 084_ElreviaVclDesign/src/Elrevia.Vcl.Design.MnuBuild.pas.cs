@@ -131,7 +131,8 @@ namespace Elrevia.Vcl.Design
 			scm_All = 0,
 			scm_Parent = 1,
 			scm_Others = 2,
-			scm_None = 3
+			scm_None = 3,
+			scm_NotFirstChild = 4   // nothing cleared (the selection being extended keeps its items)
 		}
 	}
 
@@ -149,6 +150,7 @@ namespace Elrevia.Vcl.Design
 		{
 			public string Description;
 			public TMenuItem WorkMenu;
+			public Elrevia.Vcl.Design.MenuTmpl.TMenuTemplateManager TemplateManager;   // the manager the template is saved to (MtMisc's callers set it)
 		}
 	}
 }

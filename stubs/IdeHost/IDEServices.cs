@@ -92,11 +92,12 @@ namespace IdeHost
 
     /// <summary>
     /// The IDE's environment options by name, with the IDE's defaults (the form designer embedded
-    /// in the editor window); a value set stays for the run.
+    /// in the editor window; menus in the floating menu designer, as 084's embedded one is not
+    /// built); a value set stays for the run.
     /// </summary>
     public class EnvironmentOptions : IOTAEnvironmentOptions, IOTAOptions
     {
-        readonly Hashtable FValues = new Hashtable { { "EmbeddedDesigner", true } };
+        readonly Hashtable FValues = new Hashtable { { "EmbeddedDesigner", true }, { "EmbeddedMenuDesigner", false } };
 
         public object GetOptionValue(string ValueName) { return FValues[ValueName]; }
         public void SetOptionValue(string ValueName, object Value) { FValues[ValueName] = Value; }

@@ -181,6 +181,12 @@ namespace Elrevia.Vcl.Controls
             }
         }
 
+        /// <summary>Frees the control (its Dispose).</summary>
+        public void Free()
+        {
+            Dispose();
+        }
+
         [CLSCompliant(false), ComVisible(false)]
         public class gb : ClassReference
         {

@@ -4,12 +4,13 @@ namespace Elrevia.Vcl.Forms
 {
     /// <summary>
     /// What the menus ask of a form: its style (an MDI frame lists its children in WindowMenu),
-    /// its MDI client window and its border icons. Only the members that callers use are written.
+    /// its MDI client window, its border icons and its main menu. Only the members that callers use are written.
     /// </summary>
     public partial class TCustomForm
     {
         public TFormStyle FormStyle;
         public TMenuItem WindowMenu;
+        public TMainMenu Menu;
         public TBorderIcons BorderIcons = TBorderIcons.biSystemMenu | TBorderIcons.biMinimize | TBorderIcons.biMaximize;
         internal uint FClientHandle;
 

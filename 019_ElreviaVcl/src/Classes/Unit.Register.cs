@@ -38,5 +38,11 @@ namespace Elrevia.Vcl.Classes {
 			if (RegisterNoIconProc != null)
 				RegisterNoIconProc(ComponentClasses);
 		}
+
+		/// <summary>Marks a component transient (csTransient in its style: not streamed, not a design item) or clears it.</summary>
+		public static void SetComponentTransient(System.ComponentModel.Component AComponent, bool Value) {
+			TComponentStyle Style = TComponentHelper.ComponentStyle(AComponent);
+			TComponentHelper.SetComponentStyle(AComponent, Value ? Style | TComponentStyle.csTransient : Style & ~TComponentStyle.csTransient);
+		}
 	}
 }

@@ -26,6 +26,8 @@ namespace Elrevia.Vcl.Units
         public static string ShortDateFormat;
         public static string LongTimeFormat;
         public static TSysLocale SysLocale;
+        /// <summary>The lead bytes of the locale's double-byte characters (the set TLeadBytes holds).</summary>
+        public static TLeadBytes LeadBytes;
 
         /// <summary>
         /// The Windows version the program runs on; Win32Platform is 2 on Windows NT and its

@@ -100,6 +100,7 @@ namespace Elrevia.Vcl.Windows
         public const uint SPI_GETTOOLTIPFADE = 0x1018;
         public const uint SPI_GETWHEELSCROLLLINES = 0x0068;
         public const int SUBLANG_ENGLISH_US = 0x01;
+        public const int SWP_FRAMECHANGED = 0x0020;
         public const int SWP_NOACTIVATE = 0x0010;
         public const int SWP_NOMOVE = 0x0002;
         public const int SWP_NOSIZE = 0x0001;
@@ -109,9 +110,11 @@ namespace Elrevia.Vcl.Windows
         public const int S_OK = 0;
         public const int VER_PLATFORM_WIN32_NT = 2;
         public const int VER_PLATFORM_WIN32_WINDOWS = 1;
+        public const int CF_TEXT = 1;
         public const int VK_CONTROL = 0x11;
         public const int VK_DELETE = 0x2E;
         public const int VK_F2 = 0x71;
+        public const int VK_F10 = 0x79;
         public const int VK_SHIFT = 0x10;
         public const int VK_DOWN = 0x28;
         public const int VK_END = 0x23;
@@ -795,6 +798,9 @@ namespace Elrevia.Vcl.Windows
 
         [DllImport("gdi32.dll", EntryPoint = "SetBkColor", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern uint SetBkColor([HDC] uint DC, uint Color);
+
+        [DllImport("gdi32.dll", EntryPoint = "GetBkMode", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern int GetBkMode([HDC] uint DC);
 
         [DllImport("gdi32.dll", EntryPoint = "SetBkMode", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern int SetBkMode([HDC] uint DC, int BkMode);

@@ -157,7 +157,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
                             // A lead byte of a double-byte character that is not the last
                             // character removes two characters at once, so the trail byte is never
                             // tested as a separate character.
-                            if (__n46ad78fe9814556cf167f535(Elrevia.Vcl.Units.SysUtils.LeadBytes, part[index - 1], 0x20) && (index < length)) {
+                            if (__n46ad78fe9814556cf167f535(Elrevia.Vcl.Units.SysUtils.LeadBytes, (byte)part[index - 1], 0x20) && (index < length)) {
                                 __n69a0037439630d3c9fbaef53(ref part, index, 2);
                                 length -= 2;
                             } else if ((part[index - 1] < '0') || ((part[index - 1] >= ':') && ((part[index - 1] < 'A') || ((part[index - 1] >= '[') && ((part[index - 1] < 'a') || (part[index - 1] >= '{')))))) {
@@ -228,7 +228,7 @@ namespace Elrevia.Vcl.Design.MnuBuild {
                 }
                 AssignItemName(ref holder, item);
                 for (index = item.Count - 1; index >= 0; index--) {
-                    AssignNamesRecursive(holder.Owner, item.get_Items(index));
+                    AssignNamesRecursive(holder.Owner, item[index]);
                 }
             }
         }
@@ -308,9 +308,9 @@ namespace Elrevia.Vcl.Design.MnuBuild {
             // The menu editors are registered only when the built-in menu designer option is off.
             // Otherwise nothing is registered.
             if (!((bool)service.EnvironmentOptions.GetOptionValue("EmbeddedMenuDesigner"))) {
-                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Menus.TMenuItem), Elrevia.Vcl.Menus.TMenu.__ne573c2ec400e23d14518ef23.__nb235c1e93c71e7796b98d39c, "", TMenuItemProperty.MenuItemPropertyEditorClass.ez);
-                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Menus.TMenu.__ne573c2ec400e23d14518ef23.__nb235c1e93c71e7796b98d39c, TMenuEditor.MenuEditorFactory.fa);
-                Elrevia.Vcl.Classes.Unit.RegisterNoIcon(new ClassReference[] {Elrevia.Vcl.Menus.TMenuItem.__n2a077797e02b240d0084b3a2.__nb235c1e93c71e7796b98d39c});
+                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterPropertyEditor(typeof(Elrevia.Vcl.Menus.TMenuItem), Elrevia.Vcl.Menus.TMenu.hs.cms, "", TMenuItemProperty.MenuItemPropertyEditorClass.ez);
+                Elrevia.Vcl.Design.DesignIntf.Unit.RegisterComponentEditor(Elrevia.Vcl.Menus.TMenu.hs.cms, TMenuEditor.MenuEditorFactory.fa);
+                Elrevia.Vcl.Classes.Unit.RegisterNoIcon(new ClassReference[] {Elrevia.Vcl.Menus.TMenuItem.MetaTMenuItem.cle});
             }
         }
         public static void Initialize() {

@@ -274,7 +274,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 		
 		internal TScrollVisibility ComputeScrollVisibility()
 		{
-			TScrollVisibility Result = TScrollVisibility.svNone;
+			TScrollVisibility Result = 0;
 
 			if (VertScrollBar.Range > ClientHeight)
 				Result |= TScrollVisibility.svVertical;
@@ -289,7 +289,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 		/// </summary>
 		internal THomeValue ComputeHomeFlags()
 		{
-			THomeValue Result = THomeValue.fwHomeNone;
+			THomeValue Result = 0;
 
 			if (RootWindow != null)
 			{
@@ -556,10 +556,10 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			int NCSize;
 
 			if ((ADesigner != null) &&
-				(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).GetRoot() != null) &&
-				(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).GetRoot() is Elrevia.Vcl.Forms.TCustomForm))
+				(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).Root != null) &&
+				(((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).Root is Elrevia.Vcl.Forms.TCustomForm))
 			{
-				Root = (Elrevia.Vcl.Forms.TCustomForm)((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).GetRoot();
+				Root = (Elrevia.Vcl.Forms.TCustomForm)((Elrevia.Vcl.Design.DesignIntf.IDesigner60)ADesigner).Root;
 				Elrevia.Vcl.Windows.Unit.SetWindowPos(Root.Handle, 0, 0, 0, 0, 0, Elrevia.Vcl.Windows.Unit.SWP_NOSIZE | Elrevia.Vcl.Windows.Unit.SWP_NOMOVE |
 					Elrevia.Vcl.Windows.Unit.SWP_NOACTIVATE | Elrevia.Vcl.Windows.Unit.SWP_NOZORDER | Elrevia.Vcl.Windows.Unit.SWP_FRAMECHANGED);
 				Root.Perform(Elrevia.Vcl.Messages.Unit.WM_NCPAINT, 0, 0);
@@ -788,7 +788,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			else
 			{
 				DesignerHost = ADesigner;
-				MenuOwnerComponent = ((Elrevia.Vcl.Design.DesignIntf.IDesigner60)DesignerHost).GetRoot();
+				MenuOwnerComponent = ((Elrevia.Vcl.Design.DesignIntf.IDesigner60)DesignerHost).Root;
 			}
 			try
 			{
@@ -831,7 +831,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 						if (AList != null)
 							RebuildPopupsForList(AList);
 						else
-							Unit.SelectAndMakeActive(R2, TSelectionClearMode.slctAll, false);
+							Unit.SelectAndMakeActive(R2, TSelectionClearMode.scm_All, false);
 					}
 				}
 				else
@@ -1088,12 +1088,14 @@ namespace Elrevia.Vcl.Design.MnuBuild
 		public TMenuBuilder(System.ComponentModel.Component AOwner)
 			: base(AOwner)
 		{
+			CreateTemplateManager();
 		}
 
 		public TMenuBuilder(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, 
 			[In] [DefaultParameterValue(default(Elrevia.Vcl.Forms.va))] Elrevia.Vcl.Forms.va AFormState)
 			: base(AOwner, Dummy, AFormState)
 		{
+			CreateTemplateManager();
 		}
 
 		/// <summary>
@@ -1198,7 +1200,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 
 			Result.menuBuilder = This;
 			Result.Visible = false;
-			Result.OnMouseDown = This.FormMouseDown;
+			Result.set_OnMouseDown(This.FormMouseDown);
 			return Result;
 		}
 

@@ -192,7 +192,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
                 {
                     bitmap.Handle = Elrevia.Vcl.Windows.Unit.LoadBitmap(0, 32760);
                     TRect bounds = Elrevia.Vcl.Types.Unit.Rect(0, 0, bitmap.Width, bitmap.Height);
-                    TColor transparentColor = bitmap.Canvas.get_Pixels(0, 0);
+                    TColor transparentColor = bitmap.Canvas[0, 0];
                     frameBitmap = new TBitmap();
                     try
                     {

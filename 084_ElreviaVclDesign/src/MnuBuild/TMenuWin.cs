@@ -56,7 +56,7 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			childWindow = null;
 			parentWindow = null;
 			allowEmptyLastItem = false;
-			OnEndDrag = HandleEndDrag;
+			set_OnEndDrag(HandleEndDrag);
 			mouseDownShiftState = default(TShiftState);
 			// No range-selection anchor is set until the first click.
 			lastBlockIndex = -1;
@@ -363,13 +363,13 @@ namespace Elrevia.Vcl.Design.MnuBuild
 		internal void HookItemEvents(TMenuItemWin ItemWin)
 		{
 			ItemWin.MenuWindow = this;
-			ItemWin.OnDblClick = EditSingleSelectedComponent;
-			ItemWin.OnKeyDown = HandleKeyDown;
-			ItemWin.OnKeyPress = HandleKeyPress;
-			ItemWin.OnMouseDown = HandleMouseDown;
-			ItemWin.OnDragDrop = HandleDragDrop;
-			ItemWin.OnDragOver = HandleDragOver;
-			ItemWin.OnEndDrag = HandleEndDrag;
+			ItemWin.set_OnDblClick(EditSingleSelectedComponent);
+			ItemWin.set_OnKeyDown(HandleKeyDown);
+			ItemWin.set_OnKeyPress(HandleKeyPress);
+			ItemWin.set_OnMouseDown(HandleMouseDown);
+			ItemWin.set_OnDragDrop(HandleDragDrop);
+			ItemWin.set_OnDragOver(HandleDragOver);
+			ItemWin.set_OnEndDrag(HandleEndDrag);
 		}
 
 		internal void LayoutItems()

@@ -43,6 +43,11 @@ namespace Elrevia.Tests.P087
             Assert.Contains("  component editor TActionListEditor", Block(output, "srStandard: TActionList"));
             Assert.Contains("  Items [TStringListProperty]", Block(output, "srStandard: TListBox"));
             Assert.Contains("srWin95: TDateTimePicker", output);
+            // 084's floating menu designer (the environment option EmbeddedMenuDesigner is off):
+            // the menu editor and the menu item property editor for the menus
+            Assert.Contains("package 084_ElreviaVclDesign", output);
+            Assert.Contains("  component editor TMenuEditor", Block(output, "srStandard: TMainMenu"));
+            Assert.Contains("  Items [TMenuItemProperty]", Block(output, "srStandard: TPopupMenu"));
             foreach (string Name in new[] { "TTimer", "TPaintBox", "TMediaPlayer" })
                 Assert.Contains("srSystem: " + Name, output);
             // the filter editor is registered for the open dialog's Filter, and reaches its
