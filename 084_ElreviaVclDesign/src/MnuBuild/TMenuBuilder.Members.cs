@@ -6,8 +6,9 @@ namespace Elrevia.Vcl.Design.MnuBuild
 {
 	/// <summary>
 	/// What the builder's and its windows' code calls and no file held, written from the callers:
-	/// the template manager, the scroll ranges (over SetScrollRange), and handing the designer the
-	/// changed menu and the selected items.
+	/// the template manager, the scroll ranges (over SetScrollRange), handing the designer the
+	/// changed menu and the selected items, and opening the builder (the menu editor's verb and the
+	/// Items property's dialog; without it their Edit and ExecuteVerb called each other).
 	/// </summary>
 	public partial class TMenuBuilder
 	{
@@ -52,6 +53,18 @@ namespace Elrevia.Vcl.Design.MnuBuild
 			{
 				StateFlags &= ~TStateFlags.sfInUpdate;
 			}
+		}
+
+		/// <summary>
+		/// Opens the menu designer on a menu's items: one builder window (Unit.MenuEditor, which its
+		/// FormDestroy clears), made on first use.
+		/// </summary>
+		internal static void ShowMenu(Elrevia.Vcl.Menus.TMenuItem Items, IDesigner ADesigner)
+		{
+			if (Unit.MenuEditor == null)
+				Unit.MenuEditor = new TMenuBuilder(Elrevia.Vcl.Forms.Unit.Application);
+			Unit.MenuEditor.SetMenu(Items, ADesigner, null);
+			Unit.MenuEditor.Show();
 		}
 
 		/// <summary>The selected menu items become the designer's selection, which the object inspector shows.</summary>
