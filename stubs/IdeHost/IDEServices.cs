@@ -30,6 +30,7 @@ namespace IdeHost
             services[typeof(Elrevia.Studio.Interop.IInteropPopupMenuService)] = new PopupMenu();
             services[typeof(IModuleExplorerServices)] = new Jobs002.StructureOptions();
             services[typeof(IOTATimerServices)] = new TimerServices();
+            services[typeof(ZaldeTix.Explorer.IDataExplorerEvents)] = new Jobs049.ExplorerPages();
         }
 
         public int AddOTAExtension(object extension)

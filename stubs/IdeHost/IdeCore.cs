@@ -76,6 +76,7 @@ namespace IdeHost
             Elrevia.Studio.TypeMappings.DataDesignerUtil.Register.IDERegister,
             Elrevia.Studio.Delphi.Intialize.IDERegister,
             Elrevia.Vcl.Design.VclFormDesigner.Unit.IDERegister,
+            () => ZaldeTix.Explorer.DataExplorerIDEServices.Initialize("Data Explorer"),
         };
     }
 }

@@ -1,8 +1,11 @@
 // Stands in for the native IDE core's use of the data explorer (049): the explorer's ADO.NET
 // connections, kept in its settings through its connection manager, listed as the explorer's
 // tree lists them (ISQLDataSource), and one opened through its connection wrapper; the DBX
-// connections of the dbExpress settings files the registry names (as the IDE's install names them).
+// connections of the dbExpress settings files the registry names (as the IDE's install names them);
+// and the core's pages that the explorer opens a table's data in (ExplorerPages, the core's
+// IDataExplorerEvents).
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -171,14 +174,7 @@ namespace IdeHost
             using (viewer)
             {
                 viewer.ShowTable(connection, null, args[1], args[1], false);
-                DataGridView grid = null;
-                foreach (Control control in viewer.Controls)
-                    if (control is DataGridView)
-                        grid = (DataGridView)control;
-                DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
-                Console.WriteLine("{0}: {1} rows, {2}", args[1], table.Rows.Count, grid.ReadOnly ? "read-only" : "editable");
-                foreach (DataRow row in table.Rows)
-                    Console.WriteLine(String.Join(" | ", Array.ConvertAll(row.ItemArray, Convert.ToString)));
+                PrintRows(viewer, args[1]);
             }
             connection.Close();
             return 0;
@@ -215,6 +211,160 @@ namespace IdeHost
             }
             connection.Close();
             return 0;
+        }
+
+        /// <summary>
+        /// name table: the data explorer as the IDE runs it: the explorer's services that its IDE
+        /// side registered (DataExplorerIDEServices) asked for the application's folder, its tool
+        /// window's providers and connections listed, the connection expanded (opened) and its
+        /// table's context menu read and run as the IDE runs it (GetMenuCommandCount,
+        /// GetMenuCommand, ExecuteMenuCommand): "Retrieve Data From Table" asks the explorer's IDE
+        /// side (DataExplorerIDEImpl) for the IDE's pages, which open the table's data in a
+        /// TableViewer page; its rows are printed and the page is closed again.
+        /// </summary>
+        public static int ExplorerIde(string[] args)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.DBXMySqlReadOnlyMetaData).TypeHandle);
+            IDataExplorerApplicationService application = (IDataExplorerApplicationService)
+                DataExplorerIDEServicesContainer.GetService(typeof(IDataExplorerApplicationService));
+            Console.WriteLine("application data: {0}", application.ApplicationDataDirectory);
+            IDataExplorer explorer = new DataExplorer();
+            IInteropWindow window = explorer.GetDataExplorerControl();
+            try
+            {
+                TreeView tree = (TreeView)Control.FromHandle(window.Handle).Controls[0].Controls[0];
+                TreeNode connection = null;
+                foreach (TreeNode root in tree.Nodes)
+                    foreach (TreeNode provider in root.Nodes)
+                    {
+                        Console.WriteLine("{0}/{1}: {2}", root.Text, provider.Text, provider.Nodes.Count);
+                        foreach (TreeNode node in provider.Nodes)
+                            if (String.Equals(node.Text, args[0], StringComparison.OrdinalIgnoreCase))
+                                connection = node;
+                    }
+                if (connection == null)
+                {
+                    Console.WriteLine("no connection {0}", args[0]);
+                    return 1;
+                }
+                TreeNode table = null;
+                try
+                {
+                    connection.Expand();
+                    connection.Nodes[0].Expand();
+                    foreach (TreeNode node in connection.Nodes[0].Nodes)
+                        if (node.Text == args[1])
+                            table = node;
+                }
+                catch (Exception E)
+                {
+                    Console.WriteLine("expand stops: {0}: {1}", E.GetType().FullName, E.Message);
+                    return 1;
+                }
+                if (table == null)
+                {
+                    Console.WriteLine("no table {0} in {1}", args[1], connection.Text);
+                    return 1;
+                }
+                tree.SelectedNode = table;
+                DataExplorer commands = (DataExplorer)explorer;
+                int count = commands.GetMenuCommandCount();
+                for (int i = 0; i < count; i++)
+                {
+                    Console.WriteLine("menu {0}", commands.GetMenuCommand(i).Text);
+                    if (commands.GetMenuCommand(i).Text == "Retrieve Data From Table")
+                        commands.ExecuteMenuCommand(i);
+                }
+                if (ExplorerPages.Viewer == null)
+                {
+                    Console.WriteLine("no page opened");
+                    return 1;
+                }
+                Console.WriteLine("page {0}", ExplorerPages.Caption);
+                PrintRows(ExplorerPages.Viewer, args[1]);
+                ((IDataExplorerEvents)Elrevia.Studio.ToolsAPI.ElreviaIDE.GetService(typeof(IDataExplorerEvents))).CloseOpenTabs(args[1]);
+                Console.WriteLine("page closed: {0}", ExplorerPages.Viewer == null);
+                return 0;
+            }
+            finally
+            {
+                explorer.DisposeDataExplorerControl();
+            }
+        }
+
+        /// <summary>The grid's rows of a table viewer showing a table.</summary>
+        private static void PrintRows(TableViewerControl viewer, string name)
+        {
+            DataGridView grid = null;
+            foreach (Control control in viewer.Controls)
+                if (control is DataGridView)
+                    grid = (DataGridView)control;
+            DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
+            Console.WriteLine("{0}: {1} rows, {2}", name, table.Rows.Count, grid.ReadOnly ? "read-only" : "editable");
+            foreach (DataRow row in table.Rows)
+                Console.WriteLine(String.Join(" | ", Array.ConvertAll(row.ItemArray, Convert.ToString)));
+        }
+
+        /// <summary>
+        /// The core's pages that the explorer opens objects in (its IDataExplorerEvents): a table's
+        /// data, design or a procedure opens in a page of the explorer's TableViewer, captioned
+        /// prefix and name; closing an object's pages saves and closes them. One page is kept, as
+        /// the job shows one.
+        /// </summary>
+        public class ExplorerPages : IDataExplorerEvents
+        {
+            public static string Caption;
+            public static TableViewerControl Viewer;
+            private static ITableViewer pages;
+            private static TabControlType pageType;
+
+            public void ShowTabControl(ConnWrapper connection, string tabName, string schemaName, string tableName, string quotedName, string prefix,
+                bool showSQL, TabControlType vtype, ITablesNode tablesNode)
+            {
+                pages = new TableViewer();
+                pageType = vtype;
+                Caption = prefix + ": " + tabName;
+                switch (vtype)
+                {
+                    case TabControlType.TableData:
+                        Viewer = (TableViewerControl)Control.FromHandle(pages.GetTableViewerControl().Handle).Controls[0];
+                        pages.ShowTable(connection, schemaName, tableName, quotedName, showSQL);
+                        break;
+                    case TabControlType.TableDesigner:
+                        pages.GetTableDesignerControl();
+                        pages.ShowTableDesign(connection, tabName, schemaName, tableName, tablesNode);
+                        break;
+                    case TabControlType.StoredProcedure:
+                        pages.GetStoredProcControl(connection, schemaName, tableName);
+                        break;
+                    default:
+                        pages.GetDataMigrationControl();
+                        break;
+                }
+            }
+
+            public void CloseOpenTabs(string ObjectName)
+            {
+                if (pages == null || !Caption.EndsWith(": " + ObjectName))
+                    return;
+                bool closed = pageType == TabControlType.TableDesigner ? pages.CloseTableDesignTab() : pages.CloseTableViewerTab();
+                if (closed)
+                {
+                    pages = null;
+                    Viewer = null;
+                }
+            }
+
+            /// <summary>The core re-reads its Edit menu's state from the page; none is shown here.</summary>
+            public void NewSelection()
+            {
+            }
+
+            /// <summary>The core drops the dbExpress component on the active form; no form designer is active here.</summary>
+            public void DoDBXDragDrop(string szNodeName, string szParentNodeName, string szObjectType, string szParams)
+            {
+            }
         }
 
         /// <summary>

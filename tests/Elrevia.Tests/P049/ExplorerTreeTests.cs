@@ -64,6 +64,18 @@ namespace Elrevia.Tests.P049
             Assert.Contains("`select` (MySQL)", RunHost("table-designer MySQLConnection select", 1));
         }
 
+        // As the IDE runs the explorer: the table's context menu, run through the IDE's menu
+        // calls, has the explorer's IDE side open the table's data in the IDE's TableViewer page.
+        [Fact]
+        public void TheTablesMenuOpensItsDataInTheIdesPage()
+        {
+            IdeHost.Jobs049.Explorer(new string[] { "elrevia-ide", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
+            string text = RunHost("data-explorer-ide MySQLConnection customers");
+            Assert.Contains("page MYSQLCONNECTION: customers", text);
+            Assert.Contains("1 | Ada | 10.5", text);
+            Assert.Contains("page closed: True", text);
+        }
+
         private static string RunHost(string arguments, int exitCode = 0)
         {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,

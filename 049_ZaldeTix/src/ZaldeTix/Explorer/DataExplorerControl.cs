@@ -9,18 +9,24 @@ namespace ZaldeTix.Explorer
     /// The explorer's tool window (in no file; written from its callers: DataExplorer, the
     /// explorer implementations, TVTablesData): a tree of the dbExpress and ADO.NET providers,
     /// their connections, and under an opened connection its tables and views and their columns.
-    /// Each node's TVData holds its kind, data source, connection and context menu.
+    /// Each node's TVData holds its kind, data source, connection and context menu. Its IDE side
+    /// (IDataExplorerImpl, the class registered under that interface's implementation GUID,
+    /// DataExplorerIDEImpl) takes the tree's drags and finds the IDE's pages (IDataExplorerEvents)
+    /// that a table's data opens in.
     /// </summary>
     public class DataExplorerControl : UserControl
     {
         private TreeView treeView = new TreeView();
         private DbxDataSource m_dbxDataSource = new DbxDataSource();
+        private IDataExplorerImpl m_impl = new DataExplorerIDEImpl();
 
         public DataExplorerControl()
         {
             treeView.Dock = DockStyle.Fill;
             treeView.BeforeExpand += new TreeViewCancelEventHandler(OnBeforeExpand);
             treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(OnNodeMouseClick);
+            treeView.ItemDrag += new ItemDragEventHandler(m_impl.DragDrop);
+            m_impl.set_owner(this);
             Controls.Add(treeView);
             AddProviders("dbExpress", TVNodeType.DbxProviderRoot, m_dbxDataSource);
             AddProviders("ADO.NET", TVNodeType.AdoNetProviderRoot, new AdoNetDataSource());
@@ -70,6 +76,25 @@ namespace ZaldeTix.Explorer
                 if (connection != null)
                     connection.Close();
                 connectionNode.Collapse();
+            });
+            return menu;
+        }
+
+        /// <summary>
+        /// A table's or view's menu: its data opens in a page of the IDE (the explorer's events'
+        /// ShowTabControl, a table data page named after the table, its connection's name the
+        /// prefix).
+        /// </summary>
+        private ContextMenu TableMenu(TreeNode tableNode)
+        {
+            ContextMenu menu = new ContextMenu();
+            menu.MenuItems.Add("Retrieve Data From Table", delegate
+            {
+                TVData data = (TVData)tableNode.Tag;
+                IDataExplorerEvents events = m_impl.GetDataExplorerEvents();
+                if (events != null)
+                    events.ShowTabControl(data.Connection, tableNode.Text, data.TableDef.schemaName, data.TableDef.tableName,
+                        data.TableDef.quotedName, tableNode.Parent.Parent.Text, false, TabControlType.TableData, (ITablesNode)tableNode.Parent.Tag);
             });
             return menu;
         }
@@ -139,7 +164,7 @@ namespace ZaldeTix.Explorer
                     continue;
                 string tableName = Field(row, "TABLE_NAME", "TableName");
                 TreeNode tableNode = node.Nodes.Add(tableName);
-                tableNode.Tag = new TVTablesData(null, nodeType, data.UseExplorerSQLDataSource, data.Connection, tableNode,
+                tableNode.Tag = new TVTablesData(TableMenu(tableNode), nodeType, data.UseExplorerSQLDataSource, data.Connection, tableNode,
                     Field(row, "TABLE_SCHEMA", "SchemaName"), tableName, this);
                 tableNode.Nodes.Add(String.Empty);
             }

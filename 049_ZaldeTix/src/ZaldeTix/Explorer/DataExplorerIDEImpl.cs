@@ -119,14 +119,14 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 			// The node is walked upward until the first provider root node; if none is found, the
 			// result stays BDP.
 			TVData data = (TVData)iNode.Tag;
-			if ((data != null) && ((data.Type == TVNodeType.DbxProviderRoot) ||
-								   (data.Type == TVNodeType.ProviderRoot) ||
-								   (data.Type == TVNodeType.AdoNetProviderRoot))){
+			if ((data != null) && ((data.NodeType == TVNodeType.DbxProviderRoot) ||
+								   (data.NodeType == TVNodeType.ProviderRoot) ||
+								   (data.NodeType == TVNodeType.AdoNetProviderRoot))){
 				{
-					if (data.Type == TVNodeType.DbxProviderRoot)
+					if (data.NodeType == TVNodeType.DbxProviderRoot)
 						result = NodeProvider.DBX;
 					else{
-						if (data.Type == TVNodeType.AdoNetProviderRoot)
+						if (data.NodeType == TVNodeType.AdoNetProviderRoot)
 							result = NodeProvider.AdoNet;
 						else
 							result = NodeProvider.BDP;
@@ -641,14 +641,14 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 
 	protected void CreateDBXRegularObject(TreeNode aNode)
 	{
-		TableInfo tableInfo = ((TVData)aNode.Tag).TableInfo;
+		TableInfo tableInfo = ((TVData)aNode.Tag).TableDef;
 		string schemaName = tableInfo.quotedSchemaName;
 		// The connection node is taken to be the grandparent of the object node, one level above
 		// the object's category folder.
 		TreeNode connectionNode = aNode.Parent.Parent;
 
 		ConnWrapper conn = null;
-		conn = ((TVData)connectionNode.Tag).DataConnection;
+		conn = ((TVData)connectionNode.Tag).Connection;
 
 		string connectionName = NiceComponentName(connectionNode.Text);
 		string tableName = NiceComponentName(tableInfo.tableName);
@@ -673,7 +673,7 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 		StringBuilder sb = new StringBuilder("object ");
 		sb.Append(tableName);
 
-		TVNodeType tableNodeType = ((TVData)aNode.Tag).Type;
+		TVNodeType tableNodeType = ((TVData)aNode.Tag).NodeType;
 		bool isServerMethod = ((TVData)aNode.Tag).ServerMethod;
 
 		TSQLComponentType componentType = isServerMethod ? TSQLComponentType.ctSQLServerMethod : TSQLComponentType.ctSQLDataSet; 
@@ -704,7 +704,7 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 
 		if (conn != null)
 			sb.Append(tableNodeType == TVNodeType.Procedure ? 
-							GetParamsString(conn, ((TVData)aNode.Tag).TableInfo) : "  Params = <>\n");
+							GetParamsString(conn, ((TVData)aNode.Tag).TableDef) : "  Params = <>\n");
 
 		if (! System.String.IsNullOrEmpty(schemaName))
 		{
@@ -750,7 +750,7 @@ public class DataExplorerIDEImpl : IDataExplorerImpl
 		if (node.Tag == null)
 			return;
 		
-		TVNodeType type = ((TVData)node.Tag).Type;
+		TVNodeType type = ((TVData)node.Tag).NodeType;
 
 		bool isValidComponentToDrop = false;
 		switch (type)

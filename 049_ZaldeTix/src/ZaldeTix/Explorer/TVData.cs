@@ -97,6 +97,17 @@ namespace ZaldeTix.Explorer
             get { return imageIndex; }
         }
 
+        private bool serverMethod;
+        /// <summary>
+        /// Whether a procedure node stands for a DataSnap server method (which the IDE side drops
+        /// as a TSQLServerMethod); the nodes this tree makes are plain database objects.
+        /// </summary>
+        internal bool ServerMethod
+        {
+            get { return serverMethod; }
+            set { serverMethod = value; }
+        }
+
         private TableInfo tableDef;
         internal TableInfo TableDef
         {

@@ -2,13 +2,11 @@ using System;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZaldeTix.Explorer.Deploy;
 
 
 using Elrevia.Studio.Interop;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using ZaldeTix.Native;
 
 namespace ZaldeTix.Explorer
 {
@@ -65,7 +63,7 @@ namespace ZaldeTix.Explorer
        /// <returns></returns>
        IInteropWindow ITableViewer.GetTableDesignerControl()
        {
-           m_td = new TableDesignControl(new TableDesignerImpl());
+           m_td = new TableDesignControl();
            return new InteropWindow(m_td, true);
        }
        /// <summary>
