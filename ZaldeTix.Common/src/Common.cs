@@ -79,7 +79,11 @@ namespace ZaldeTix.Common
 		ptInput = 1,
 		ptOutput = 2,
 		ptInputOutput = 3,
-		ptReturnValue = 4
+		ptReturnValue = 4,
+		INPUT = ptInput,
+		OUTPUT = ptOutput,
+		INPUT_OUTPUT = ptInputOutput,
+		RETURN = ptReturnValue
 	}
 
 	/// <summary>A property category whose name is a key into the BDP resources.</summary>
@@ -163,6 +167,7 @@ namespace ZaldeTix.Common
 		KeyOnly = upWhereKeyOnly,
 		All = upWhereAll,
 		Key = upWhereKeyOnly,
+		Normal = upWhereAll,
 		Optimized = 3,
 		Merge = 4,
 		Insert = 5

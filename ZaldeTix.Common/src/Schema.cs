@@ -12,7 +12,9 @@ namespace ZaldeTix.Schema
 		OBJECT_QUOTED_NAME, OBJECT_UNQUOTED_NAME, ObjectName, PackageName, ProcSearchSchema,
 		ProceduresQualified, ProceduresQualifiedAsSchema, ProceduresUnqualified, QuoteCharacter,
 		QuoteIndentifiers, QuotePrefix, SchemaName, SearchSchema, TABLE, TriggerSearchSchema,
-		mdCurSchemaName, mdPrefParms, mdSuffParms
+		mdCurSchemaName, mdPrefParms, mdSuffParms,
+		CATALOG_RESTRICTION, PROCEDURE_RESTRICTION, CATALOG_USE_SHORT_NAME, PROCEDURE_SHORT_NAME,
+		PROCEDURE_QUALIFIED_NAME, IDENTIFIER_OPEN_QUOTE, IDENTIFIER_CLOSE_QUOTE
 	}
 
 	/// <summary>The kinds of database object the metadata lists.</summary>
