@@ -1,5 +1,5 @@
-// Stands in for the native IDE core's use of the data hub (003): a DataSync's provider filled and a
-// change resolved back through BdpResolver, over an ODBC adapter (the BDP drivers are native).
+// Stands in for the native IDE core's use of the data hub (003): a DataHub over a DataSync's provider
+// filled and a change resolved back through BdpResolver, over an ODBC adapter (the BDP drivers are native).
 using System;
 using System.Data;
 using System.Data.Odbc;
@@ -12,29 +12,34 @@ namespace IdeHost
     public static class Jobs003
     {
         /// <summary>
-        /// "odbc connection string" "select ..." table [column=value ...]: a DataSync with one
-        /// provider over an ODBC adapter fills a DataSet and lists the table; with values, adds a
-        /// row of them, saves it through the sync's resolver, fills again and lists the table.
+        /// "odbc connection string" "select ..." table [column=value ...]: a DataHub whose data
+        /// port is a DataSync with one provider over an ODBC adapter fills its DataSet when made
+        /// active and lists the table; with values, adds a row of them, applies the change (the
+        /// sync saves it through its resolver), fills again and lists the table.
         /// </summary>
         public static int Sync(string[] args)
         {
             OdbcConnection Connection = new OdbcConnection(args[0]);
             DataSync Sync = new DataSync();
             Sync.Providers.Add(new DataProvider(args[2], args[2], new OdbcDataAdapter(args[1], Connection)));
-            DataSet Data = Sync.GetData();
-            Print(Data.Tables[args[2]]);
+            DataHub Hub = new DataHub();
+            Hub.DataPort = Sync;
+            Hub.DataSet = new DataSet();
+            Hub.Active = true;
+            Print(Hub.DataSet.Tables[args[2]]);
             if (args.Length == 3)
                 return 0;
-            DataRow Row = Data.Tables[args[2]].NewRow();
+            DataRow Row = Hub.DataSet.Tables[args[2]].NewRow();
             for (int I = 3; I < args.Length; I++)
             {
                 int P = args[I].IndexOf('=');
                 Row[args[I].Substring(0, P)] = args[I].Substring(P + 1);
             }
-            Data.Tables[args[2]].Rows.Add(Row);
-            Sync.SaveData(Data);
+            Hub.DataSet.Tables[args[2]].Rows.Add(Row);
+            Hub.ApplyChanges();
             Console.WriteLine("saved");
-            Print(Sync.GetData().Tables[args[2]]);
+            Hub.Active = true;
+            Print(Hub.DataSet.Tables[args[2]]);
             return 0;
         }
 

@@ -52,6 +52,39 @@ namespace Elrevia.Tests.P003
             }
         }
     
+        // The data-sync job's path: a DataHub fills its DataSet from its data port (the DataSync)
+        // when made active, and applies its changes back through it.
+        [Fact]
+        public void ADataHubFillsFromItsDataPortAndAppliesItsChangesBack()
+        {
+            const int Id = 90005;
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider("customers", "customers", new OdbcDataAdapter("SELECT id, name FROM customers", new OdbcConnection(Odbc))));
+            DataHub Hub = new DataHub();
+            Hub.DataPort = Sync;
+            Hub.DataSet = new DataSet();
+            try
+            {
+                Hub.Active = true;
+                Assert.Null(Find(Hub.DataSet, Id));
+                Hub.DataSet.Tables["customers"].Rows.Add(Id, "Hub");
+                Hub.ApplyChanges();
+                Assert.False(Hub.HasChanges());
+                Hub.Active = true;
+                Assert.Equal("Hub", Find(Hub.DataSet, Id)["name"]);
+            }
+            finally
+            {
+                using (OdbcConnection Connection = new OdbcConnection(Odbc))
+                {
+                    Connection.Open();
+                    OdbcCommand Delete = new OdbcCommand("DELETE FROM customers WHERE id = ?", Connection);
+                    Delete.Parameters.AddWithValue("id", Id);
+                    Delete.ExecuteNonQuery();
+                }
+            }
+        }
+
         [Fact]
         public void ARemoteServerServesItsDataSyncOverLoopbackTcpToARemoteConnection()
         {
