@@ -10,6 +10,7 @@ using System.Data;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Elrevia.Studio.AdoDesign;
 using Elrevia.Studio.Interop;
 using Microsoft.Win32;
 using ZaldeTix.Explorer;
@@ -290,6 +291,49 @@ namespace IdeHost
             finally
             {
                 explorer.DisposeDataExplorerControl();
+            }
+        }
+
+        /// <summary>
+        /// driver host database user password: the data connection dialog's dbExpress source, as
+        /// the dialog builds it from its factories: the data source and its provider, the pair's
+        /// description and connection properties (found by the factories' controller); the driver
+        /// chosen through the properties' control side (which copies the driver's defaults from
+        /// the dbExpress settings), the server, database, user and password set as its fields set
+        /// them; the connection string printed and the connection tested.
+        /// </summary>
+        public static int ConnectionProperties(string[] args)
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(ZaldeTix.Units.AdoDbxMySqlClientProvider).TypeHandle);
+            DataConnectionSource source = new AdoDbxDataConnectionSourceFactory().CreateDataSource();
+            DataConnectionSourceProvider provider = new AdoDbxDataConnectionSourceProviderFactory().CreateProvider();
+            source.Providers.Add(provider);
+            Console.WriteLine("{0}: {1}", source.FormatDataSourceName(provider), provider.GetDescription(source));
+            if (!provider.SupportsDataSource(source))
+            {
+                Console.WriteLine("no properties for {0}", provider.Name);
+                return 1;
+            }
+            IDataConnectionProperties properties = provider.CreateConnectionProperties(source);
+            Console.WriteLine("complete: {0}", properties.IsComplete);
+            IAdoDbxConnectionControlProperties fields = ((IAdoDbxDataConnectionProperties)properties).CreateAdoDbxConnectionProperties();
+            fields.DriverName = args[0];
+            fields.ServerName = args[1];
+            fields.DatabaseName = args[2];
+            fields.UserName = args[3];
+            fields.Password = args[4];
+            Console.WriteLine("complete: {0}", properties.IsComplete);
+            Console.WriteLine(properties.ToDisplayString());
+            try
+            {
+                properties.Test(null);
+                Console.WriteLine("test: succeeded");
+                return 0;
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("test stops: {0}: {1}", E.GetType().FullName, E.Message);
+                return 1;
             }
         }
 

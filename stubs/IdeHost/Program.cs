@@ -153,6 +153,7 @@ namespace IdeHost
             new object[] { "dbx-metadata-loader", "folder \"connection string\" [collection ...]: the metadata loader on an ADO.NET connection, its dialects from folder/dialects.config, fetches each collection (Indexes, ReservedWords ...; name=value sets a filter) into its typed table through the dialect's reader against MariaDB (005, 080, 091)", (Job)Jobs005Loader.Loader },
             new object[] { "table-designer", "name table: the table designer opened under Xvfb on the table, its name quoted through the connection's metadata loader; stops where the loader copies the driver's data types (SInvalidTypeAccess, see README) (049)", (Job)Jobs049.TableDesign },
             new object[] { "data-explorer-ide", "name table: the data explorer as the IDE runs it: its IDE side's services, its tool window's connections, the table's context menu run through the IDE's menu calls, which opens the table's data in the IDE's TableViewer page; the rows printed (049)", (Job)Jobs049.ExplorerIde },
+            new object[] { "ado-connection-properties", "driver host database user password: the data connection dialog's dbExpress source and provider from their factories, the pair's connection properties set through their control side (the driver's defaults from the dbExpress settings), the connection string shown and tested (049)", (Job)Jobs049.ConnectionProperties },
         };
 
         [STAThread]

@@ -76,6 +76,20 @@ namespace Elrevia.Tests.P049
             Assert.Contains("page closed: True", text);
         }
 
+        // The data connection dialog's dbExpress source: its connection properties, found through
+        // the factories' controller, take the driver's defaults when it is chosen, show no
+        // password, and test against MariaDB.
+        [Fact]
+        public void TheDialogsDbxPropertiesTakeTheDriversDefaultsAndTestTheConnection()
+        {
+            IdeHost.Jobs049.Explorer(new string[] { "elrevia-dialog", "DSN=elrevia;UID=elrevia;PWD=elrevia", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P049", "dbx") });
+            string text = RunHost("ado-connection-properties MySQL localhost elrevia elrevia elrevia");
+            Assert.Contains("complete: False", text);
+            Assert.Contains("libraryname=dbxmys.dll", text);
+            Assert.DoesNotContain("password", text);
+            Assert.Contains("test: succeeded", text);
+        }
+
         private static string RunHost(string arguments, int exitCode = 0)
         {
             string host = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,

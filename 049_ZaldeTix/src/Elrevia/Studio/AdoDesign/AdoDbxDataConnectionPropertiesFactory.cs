@@ -170,7 +170,7 @@ namespace Elrevia.Studio.AdoDesign
       // The only pair this factory supports; the names must match the Name values of the data
       // source and provider factories.
       descriptions[DataSourceNames.AdoDbx, DataSourceProviderNames.AdoDbxProviderName]
-          = ResourceStrings.AdoDbxConnectionPropertiesFactoryDescription;
+          = ResourceStrings.AdoDbxDescription;
     }
   }
 

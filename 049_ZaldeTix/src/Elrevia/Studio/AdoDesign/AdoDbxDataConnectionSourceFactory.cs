@@ -70,7 +70,7 @@ namespace Elrevia.Studio.AdoDesign
     /// </summary>
     public override string DisplayName
     {
-      get { return ResourceStrings.AdoDbxDataSourceFactoryDisplayName; }
+      get { return ResourceStrings.AdoDbxDisplayName; }
     }
   }
 }

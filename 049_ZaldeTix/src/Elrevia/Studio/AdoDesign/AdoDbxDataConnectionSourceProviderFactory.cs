@@ -61,7 +61,7 @@ namespace Elrevia.Studio.AdoDesign
     /// </summary>
     public override string ShortDisplayName
     {
-      get { return ResourceStrings.AdoDbxFactoryShortDisplayName; }
+      get { return ResourceStrings.AdoDbxShortDisplayName; }
     }
   }
 }

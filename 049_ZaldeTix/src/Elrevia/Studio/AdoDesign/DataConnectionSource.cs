@@ -114,7 +114,7 @@ namespace Elrevia.Studio.AdoDesign
 			{
 				return provider.ShortDisplayName;
 			}
-			return string.Format(ResourceStrings.u(), this.DisplayName, provider.ShortDisplayName);
+			return string.Format(ResourceStrings.FormatDataSourceName, this.DisplayName, provider.ShortDisplayName);
 		}
 
 		/// <summary>

@@ -256,6 +256,14 @@ namespace Elrevia.Studio.AdoDesign {
         }
         
         /// <summary>
+        ///   The text DataConnectionSource's DefaultProvider throws with (a provider not among its
+        ///   providers), under the name its caller gives; no text is shipped for it.
+        /// </summary>
+        internal static string s() {
+            return ResourceManager.GetString("s", resourceCulture);
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to {0} ({1}).
         /// </summary>
         internal static string FormatDataSourceName {
