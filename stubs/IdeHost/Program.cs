@@ -154,6 +154,7 @@ namespace IdeHost
             new object[] { "table-designer", "name table: the table designer opened under Xvfb on the table, its name quoted through the connection's metadata loader; stops where the loader copies the driver's data types (SInvalidTypeAccess, see README) (049)", (Job)Jobs049.TableDesign },
             new object[] { "data-explorer-ide", "name table: the data explorer as the IDE runs it: its IDE side's services, its tool window's connections, the table's context menu run through the IDE's menu calls, which opens the table's data in the IDE's TableViewer page; the rows printed (049)", (Job)Jobs049.ExplorerIde },
             new object[] { "ado-connection-properties", "driver host database user password: the data connection dialog's dbExpress source and provider from their factories, the pair's connection properties set through their control side (the driver's defaults from the dbExpress settings), the connection string shown and tested (049)", (Job)Jobs049.ConnectionProperties },
+            new object[] { "data-hub-designers", "\"odbc connection string\" \"select ...\" table port: a DataSync, DataHub, RemoteServer and RemoteConnection on a designed form: their designers, and the connection's provider type picked through its editor from the server's providers over loopback TCP (003)", (Job)Jobs003.Designers },
         };
 
         [STAThread]

@@ -85,6 +85,29 @@ namespace Elrevia.Tests.P003
             }
         }
 
+        // The data-hub-designers job: on a designed form the server's designer names its URI
+        // after the component, and the connection's provider type editor lists the server's
+        // providers over loopback TCP.
+        [Fact]
+        public void TheDesignersNameTheServerAndTheEditorListsItsProviders()
+        {
+            System.IO.TextWriter Console = System.Console.Out;
+            System.IO.StringWriter Output = new System.IO.StringWriter();
+            System.Console.SetOut(Output);
+            try
+            {
+                Assert.Equal(0, IdeHost.Jobs003.Designers(new string[] { Odbc, "SELECT id, name FROM customers", "customers", "18097" }));
+            }
+            finally
+            {
+                System.Console.SetOut(Console);
+            }
+            string Text = Output.ToString();
+            Assert.Contains("dataHub1: DataHubDesigner", Text);
+            Assert.Contains("server URI: remoteServer1", Text);
+            Assert.Contains("ProviderType = ZaldeTix.Provider.DataSync", Text);
+        }
+
         [Fact]
         public void ARemoteServerServesItsDataSyncOverLoopbackTcpToARemoteConnection()
         {
