@@ -52,6 +52,62 @@ namespace Elrevia.Tests.P003
             }
         }
     
+        // The data-sync job's path: a DataHub fills its DataSet from its data port (the DataSync)
+        // when made active, and applies its changes back through it.
+        [Fact]
+        public void ADataHubFillsFromItsDataPortAndAppliesItsChangesBack()
+        {
+            const int Id = 90005;
+            DataSync Sync = new DataSync();
+            Sync.Providers.Add(new DataProvider("customers", "customers", new OdbcDataAdapter("SELECT id, name FROM customers", new OdbcConnection(Odbc))));
+            DataHub Hub = new DataHub();
+            Hub.DataPort = Sync;
+            Hub.DataSet = new DataSet();
+            try
+            {
+                Hub.Active = true;
+                Assert.Null(Find(Hub.DataSet, Id));
+                Hub.DataSet.Tables["customers"].Rows.Add(Id, "Hub");
+                Hub.ApplyChanges();
+                Assert.False(Hub.HasChanges());
+                Hub.Active = true;
+                Assert.Equal("Hub", Find(Hub.DataSet, Id)["name"]);
+            }
+            finally
+            {
+                using (OdbcConnection Connection = new OdbcConnection(Odbc))
+                {
+                    Connection.Open();
+                    OdbcCommand Delete = new OdbcCommand("DELETE FROM customers WHERE id = ?", Connection);
+                    Delete.Parameters.AddWithValue("id", Id);
+                    Delete.ExecuteNonQuery();
+                }
+            }
+        }
+
+        // The data-hub-designers job: on a designed form the server's designer names its URI
+        // after the component, and the connection's provider type editor lists the server's
+        // providers over loopback TCP.
+        [Fact]
+        public void TheDesignersNameTheServerAndTheEditorListsItsProviders()
+        {
+            System.IO.TextWriter Console = System.Console.Out;
+            System.IO.StringWriter Output = new System.IO.StringWriter();
+            System.Console.SetOut(Output);
+            try
+            {
+                Assert.Equal(0, IdeHost.Jobs003.Designers(new string[] { Odbc, "SELECT id, name FROM customers", "customers", "18097" }));
+            }
+            finally
+            {
+                System.Console.SetOut(Console);
+            }
+            string Text = Output.ToString();
+            Assert.Contains("dataHub1: DataHubDesigner", Text);
+            Assert.Contains("server URI: remoteServer1", Text);
+            Assert.Contains("ProviderType = ZaldeTix.Provider.DataSync", Text);
+        }
+
         [Fact]
         public void ARemoteServerServesItsDataSyncOverLoopbackTcpToARemoteConnection()
         {
