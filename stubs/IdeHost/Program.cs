@@ -152,6 +152,7 @@ namespace IdeHost
             new object[] { "ado-dbx-datasnap", "[user password]: the ADO.NET provider's connection over the \"Datasnap\" client driver, on a connection string naming the remote data server's stand-in on this machine: opened, a transaction committed and one rolled back, closed (004, 080)", (Job)Jobs004.Ado },
             new object[] { "dbx-metadata-loader", "folder \"connection string\" [collection ...]: the metadata loader on an ADO.NET connection, its dialects from folder/dialects.config, fetches each collection (Indexes, ReservedWords ...; name=value sets a filter) into its typed table through the dialect's reader against MariaDB (005, 080, 091)", (Job)Jobs005Loader.Loader },
             new object[] { "table-designer", "name table: the table designer opened under Xvfb on the table, its name quoted through the connection's metadata loader; stops where the loader copies the driver's data types (SInvalidTypeAccess, see README) (049)", (Job)Jobs049.TableDesign },
+            new object[] { "sql-connection-editor", "folder [connection]: the connection editor's work on a copy of the folder's dbxdrivers.ini/dbxconnections.ini: drivers with their libraries, the connections of a driver and their values, a connection added, renamed and deleted through the connection admin, \"Test connection\" through TSQLConnection against MariaDB, and the editor opened on the component, which stops at its window (063)", (Job)Jobs063.ConnectionEditor },
         };
 
         [STAThread]

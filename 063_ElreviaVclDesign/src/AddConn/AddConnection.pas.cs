@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Compatibility;
 using Elrevia.Delphi;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -49,7 +48,7 @@ namespace Elrevia.Vcl.Design.AddConn
 		public void HelpBtnClick(object Sender) 
         { 
             {
-                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_COMMAND , this.HelpContext);
+                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_COMMAND , (int)this.HelpContext);
             }
         }
 		/// <summary>
@@ -62,7 +61,7 @@ namespace Elrevia.Vcl.Design.AddConn
         public TNewConnectionForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{}
 
-        public TNewConnectionForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute(0)] Elrevia.Vcl.Forms.TFormCreateMode __unnamed001) : base(AOwner, Dummy, __unnamed001)
+        public TNewConnectionForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va __unnamed001) : base(AOwner, Dummy, __unnamed001)
 		{}
 
     } //end of class TNewConnectionForm 

@@ -16,12 +16,7 @@ using TypInfo = Elrevia.Vcl.TypInfo.Unit;
 
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design.CompEditors;
 using Elrevia.Vcl.Design.DesignEditors;
-using Elrevia.Vcl.Design.FldProp;
-using Elrevia.Vcl.Design.ClassesEditors;
-using Elrevia.Vcl.Design.PropertyInspector;
-using Elrevia.Vcl.Design.EditIntf;
 using System.ComponentModel;
 using Elrevia.Vcl.Db;
 using Elrevia.Vcl.ExtCtrls;
@@ -34,7 +29,6 @@ using Elrevia.Vcl.StdActns;
 using Elrevia.Vcl.ImgList;
 using Elrevia.Vcl.DBConnAdmin;
 using Elrevia.Vcl.SqlExpr;
-using Elrevia.Vcl.Design.SqlEdit;
 
 namespace Elrevia.Vcl.Design.DBConnEd
 {
@@ -112,7 +106,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
   /// was edited.
   /// </summary>
   public void ConnectionListClick (System.Object Sender) {
-    if (SysUtils.AnsiCompareText(FModifiedConnection, "") != 0)
+    if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(FModifiedConnection, "") != 0)
       FConnectionAdmin.ModifyConnection(FModifiedConnection, ConnectionValues.Strings);
     // With no selection the value grid is emptied, so a later save cannot write one connection's
     // values onto another.
@@ -139,7 +133,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
       // Connection names must be unique. The duplicate check is done here, before the admin is
       // asked to add anything.
       if (ConnectionList.Items.IndexOf(newName) >= 0)
-        throw new Exception(SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SConnectionExists"));
+        throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SConnectionExists"));
       FConnectionAdmin.AddConnection(newName, DriverName);
       // Switches the filter to the new connection's driver so that the new entry appears in the
       // refreshed list.
@@ -151,10 +145,10 @@ namespace Elrevia.Vcl.Design.DBConnEd
   public void DeleteConnectionExecute (System.Object Sender) {
     // The last remaining connection cannot be deleted; at least one entry must stay.
     if (ConnectionList.Items.Count == 1)
-      throw new Exception(SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SOneConnectionRequired"));
+      throw new Exception(Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SOneConnectionRequired"));
     // The confirmation box is placed at an offset from the form's top-left corner. Deletion goes
     // ahead only when the dialog result equals 6.
-    if (Dialogs.MessageDlgPos(SysUtils.Format(((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SConfirmDelete"))), new Object[]{SelectedConnection}), Elrevia.Vcl.Dialogs.TMsgDlgType.mtConfirmation, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbYes | Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbNo, 0, Left + 100, Top + 50) == 6) {
+    if (Elrevia.Vcl.Dialogs.Unit.MessageDlgPos(Elrevia.Vcl.Units.SysUtils.Format(((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SConfirmDelete"))), new Object[]{SelectedConnection}), Elrevia.Vcl.Dialogs.TMsgDlgType.mtConfirmation, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbYes | Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbNo, 0, Left + 100, Top + 50) == 6) {
       FConnectionAdmin.DeleteConnection(SelectedConnection);
       // The list is refreshed at the old index, so the selection moves to the entry that followed
       // the deleted one.
@@ -179,10 +173,10 @@ namespace Elrevia.Vcl.Design.DBConnEd
         oldUserName = SQLConnection.Params.get_Values("USER_NAME");
         SQLConnection.Params.set_Values("USER_NAME", ConnectionValues.Strings.get_Values("USER_NAME"));
         FSQLConnection.Connected = true;
-        Dialogs.MessageDlg(((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SConnectSuccess"))), Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
+        Elrevia.Vcl.Dialogs.Unit.MessageDlg(((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SConnectSuccess"))), Elrevia.Vcl.Dialogs.TMsgDlgType.mtInformation, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
       }
       catch (Exception e) {
-        Dialogs.MessageDlg(((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SConnectFail")))+e.Message, Elrevia.Vcl.Dialogs.TMsgDlgType.mtWarning, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
+        Elrevia.Vcl.Dialogs.Unit.MessageDlg(((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SConnectFail")))+e.Message, Elrevia.Vcl.Dialogs.TMsgDlgType.mtWarning, Elrevia.Vcl.Dialogs.TMsgDlgButtons.mbOK, 0);
         // After a failed connect the connection name is cleared so the component is not left
         // pointing at a setting that did not work.
         SQLConnection.ConnectionName = (System.String)"";
@@ -195,7 +189,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
   public void RenameConnectionExecute (System.Object Sender) {
     System.String newname = SelectedConnection;
     // An empty name or a cancelled prompt leaves the connection unchanged.
-    if (Dialogs.InputQuery(((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SRenameConnection"))), ((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SNewName"))), ref newname) && (SysUtils.AnsiCompareText(newname, "") != 0)) {
+    if (Elrevia.Vcl.Dialogs.Unit.InputQuery(((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SRenameConnection"))), ((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SNewName"))), ref newname) && (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(newname, "") != 0)) {
       FConnectionAdmin.RenameConnection(SelectedConnection, newname);
       RefreshConnectionList(newname);
     }
@@ -239,7 +233,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
       SQLConnection.ParamsLoaded = false;
       // With no connection name yet, the component takes the selected connection and loads its
       // parameters.
-      if (SysUtils.AnsiCompareText(SQLConnection.ConnectionName, "") == 0) {
+      if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(SQLConnection.ConnectionName, "") == 0) {
         SQLConnection.ConnectionName = OldConnection;
         SQLConnection.LoadParamsFromIniFile("");
       }
@@ -247,7 +241,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
         SQLConnection.LoadParamsFromIniFile("");
         // Setting the name to "" first and then to the new value makes the component treat it as a
         // change, even if the same name was set before.
-        if (SysUtils.CompareStr(SQLConnection.ConnectionName, OldConnection) != 0) {
+        if (Elrevia.Vcl.Units.SysUtils.CompareStr(SQLConnection.ConnectionName, OldConnection) != 0) {
           SQLConnection.ConnectionName = (System.String)"";
           SQLConnection.ConnectionName = OldConnection;
         }
@@ -264,7 +258,7 @@ namespace Elrevia.Vcl.Design.DBConnEd
   }
 
   public void HelpBtnClick (System.Object Sender) {
-    Forms.Application.HelpCommand(1, HelpContext);
+    Elrevia.Vcl.Forms.Unit.Application.HelpCommand(1, (int)HelpContext);
   }
 
   public void FormActivate (System.Object Sender) {
@@ -284,11 +278,11 @@ namespace Elrevia.Vcl.Design.DBConnEd
     FConnectionAdmin.GetDriverNames(Driver.Items);
     // Inserting "All" at index 0 shifts every driver name up by one. AddConnectionExecute depends
     // on this layout.
-    Driver.Items.Insert(0, ((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SAll"))));
+    Driver.Items.Insert(0, ((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SAll"))));
     Driver.ItemIndex = 0;
     RefreshConnectionList(0);
     HelpBtn.HelpContext = HelpContext;
-    Caption = (((SysUtils.LoadResString("Elrevia.Vcl.Design.DBConnEd:SConnectionFormCaption"))))+(System.String)SqlExpr.Unit.GetConnectionRegistryFile(true);
+    Caption = (((Elrevia.Delphi.Units.System.LoadResString(typeof(Unit), "Elrevia.Vcl.Design.DBConnEd:SConnectionFormCaption"))))+(System.String)SqlExpr.Unit.GetConnectionRegistryFile(true);
     // When the form is owned by the application it runs as its own window. In that case it shows
     // the main menu instead of the OK/Cancel/Help panel.
     if (Elrevia.Vcl.Classes.TComponentHelper.get_Owner(this) is Elrevia.Vcl.Forms.TApplication) {
@@ -297,9 +291,9 @@ namespace Elrevia.Vcl.Design.DBConnEd
     }
     // Preselects the connection the component already uses; names are compared without regard to
     // case.
-    if ((object)FSQLConnection != null && SysUtils.AnsiCompareText(FSQLConnection.ConnectionName, "") != 0) {
+    if ((object)FSQLConnection != null && Elrevia.Vcl.Units.SysUtils.AnsiCompareText(FSQLConnection.ConnectionName, "") != 0) {
       for (System.Int32 i = 0, last = ConnectionList.Items.Count - 1; i <= last; i++) {
-        if (SysUtils.AnsiCompareText(ConnectionList.Items[i], FSQLConnection.ConnectionName) == 0) {
+        if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(ConnectionList.Items[i], FSQLConnection.ConnectionName) == 0) {
           ConnectionList.set_Selected(i, true);
           ConnectionListClick((System.Object)null);
           break;
@@ -323,9 +317,9 @@ namespace Elrevia.Vcl.Design.DBConnEd
   /// </summary>
   internal void SetSQLConnection (SqlExpr.TSQLConnection Value) {
     FSQLConnection = Value;
-    if ((object)FSQLConnection != null && SysUtils.AnsiCompareText(FSQLConnection.ConnectionName, "") != 0) {
+    if ((object)FSQLConnection != null && Elrevia.Vcl.Units.SysUtils.AnsiCompareText(FSQLConnection.ConnectionName, "") != 0) {
       for (System.Int32 i = 0, last = ConnectionList.Items.Count - 1; i <= last; i++) {
-        if (SysUtils.AnsiCompareText(ConnectionList.Items[i], FSQLConnection.ConnectionName) == 0) {
+        if (Elrevia.Vcl.Units.SysUtils.AnsiCompareText(ConnectionList.Items[i], FSQLConnection.ConnectionName) == 0) {
           ConnectionList.set_Selected(i, true);
           ConnectionListClick((System.Object)null);
           break;

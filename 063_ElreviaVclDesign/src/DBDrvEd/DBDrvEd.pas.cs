@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Compatibility;
 using Elrevia.Delphi;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -23,7 +22,6 @@ using Elrevia.Vcl.StdCtrls;
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Buttons;
 using Elrevia.Vcl.DBConnAdmin;
-using Elrevia.Vcl.Data;
 using Elrevia.Vcl.SqlExpr;
 
 
@@ -86,7 +84,7 @@ namespace Elrevia.Vcl.Design.DBDrvEd
         public void HelpBtnClick(object Sender)
         {
             {
-                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, this.HelpContext);
+                Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, (int)this.HelpContext);
             }
         }
         static TDriverSettingsForm()
@@ -96,7 +94,7 @@ namespace Elrevia.Vcl.Design.DBDrvEd
         public TDriverSettingsForm(System.ComponentModel.Component AOwner) : base(AOwner)
         { }
 
-        public TDriverSettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute(0)] Elrevia.Vcl.Forms.TFormCreateMode __unnamed001) : base(AOwner, Dummy, __unnamed001)
+        public TDriverSettingsForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va __unnamed001) : base(AOwner, Dummy, __unnamed001)
         { }
 
     } //end of class TDriverSettingsForm 

@@ -1,0 +1,86 @@
+// Stands in for the native IDE core: the SQL components' connection editor (063). The IDE opens it
+// from the connection component's editor (DBConnEd.Unit.EditConnection); its form lists drivers
+// and connections and tests one through the connection admin and TSQLConnection (025), over the
+// DBX connection factory (005) and the MySQL driver against MariaDB (091).
+using System;
+using System.IO;
+using Elrevia.Vcl.Classes;
+using Elrevia.Vcl.DBConnAdmin;
+using Elrevia.Vcl.SqlExpr;
+
+namespace IdeHost
+{
+    public static class Jobs063
+    {
+        /// <summary>
+        /// sql-connection-editor folder [connection]: the folder's registry files copied to a work
+        /// folder, whose factory the SqlExpr unit finds; then what the editor's forms do: the driver
+        /// settings, the connections of the connection's driver and its values, a connection added,
+        /// renamed and deleted, "Test connection", and the editor itself opened on the component.
+        /// </summary>
+        public static int ConnectionEditor(string[] args)
+        {
+            string Name = args.Length > 1 ? args[1] : "MySQLConnection";
+            string Dir = Path.Combine(Path.GetTempPath(), "sql-connection-editor-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(Dir);
+            foreach (string File in new[] { "dbxdrivers.ini", "dbxconnections.ini" })
+                System.IO.File.Copy(Path.Combine(args[0], File), Path.Combine(Dir, File));
+            Jobs091.StartMySqlUnits();
+            var Factory = new ZaldeTix.TDBXIniFileConnectionFactory();
+            Factory.DriversFile = Path.Combine(Dir, "dbxdrivers.ini");
+            Factory.ConnectionsFile = Path.Combine(Dir, "dbxconnections.ini");
+            Factory.Open();
+            ZaldeTix.TDBXConnectionFactory.SetConnectionFactory(Factory);
+            Console.WriteLine("drivers file  {0}", Path.GetFileName(Elrevia.Vcl.SqlExpr.Unit.GetDriverRegistryFile(true)));
+            Console.WriteLine("connections file  {0}", Path.GetFileName(Elrevia.Vcl.SqlExpr.Unit.GetConnectionRegistryFile(true)));
+
+            IConnectionAdmin Admin = Elrevia.Vcl.DBConnAdmin.Unit.GetConnectionAdmin();
+            var Drivers = new TStringList();
+            Admin.GetDriverNames(Drivers);
+            for (int I = 0; I < Drivers.Count; I++)
+            {
+                string Library = "", Vendor = "";
+                Admin.GetDriverLibNames(Drivers[I], ref Library, ref Vendor);
+                Console.WriteLine("driver  {0}  {1}  {2}", Drivers[I], Library, Vendor);
+            }
+            var Values = new TStringList();
+            Admin.GetConnectionParams(Name, Values);
+            string Driver = Values.get_Values("DriverName");
+            var Names = new TStringList();
+            Admin.GetConnectionNames(Names, Driver);
+            Console.WriteLine("{0} connections  {1}", Driver, Names.CommaText);
+            Console.WriteLine("{0}  {1}", Name, Values.CommaText);
+
+            Admin.AddConnection("NewConnection", Driver);
+            Admin.RenameConnection("NewConnection", "RenamedConnection");
+            Admin.GetConnectionParams("RenamedConnection", Values);
+            Console.WriteLine("added and renamed  RenamedConnection  {0}", Values.CommaText);
+            Admin.DeleteConnection("RenamedConnection");
+            Admin.GetConnectionNames(Names, "");
+            Console.WriteLine("deleted  {0} connections left", Names.Count);
+
+            var Connection = new TSQLConnection(null);
+            try
+            {
+                Connection.ConnectionName = Name;
+                Connection.Connected = true;
+                Console.WriteLine("test connection  {0}: connected to {1}", Name, Connection.DBXConnection.ProductName);
+                Connection.Connected = false;
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("test connection  {0}: {1}: {2}", Name, E.GetType().Name, E.Message);
+            }
+            try
+            {
+                Console.WriteLine("editor accepted  {0}", Elrevia.Vcl.Design.DBConnEd.Unit.EditConnection(Connection));
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("editor stops  {0} in {1}", E.GetType().Name, E.TargetSite.Name);
+            }
+            Directory.Delete(Dir, true);
+            return 0;
+        }
+    }
+}
