@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Compatibility;
 using Elrevia.Delphi;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -22,7 +21,6 @@ using Elrevia.Vcl.StdCtrls;
 
 using Elrevia.Vcl.Forms;
 using Elrevia.Vcl.Buttons;
-using Elrevia.Vcl.Design.DBRegister;
 
 
 
@@ -32,7 +30,7 @@ namespace Elrevia.Vcl.Design.FldEdit
     /// Dialog with two list boxes: fields in SrcList are available, fields in DstList are chosen.
     /// Items keep their attached objects when moved between lists.
     /// </summary>
-    public class TFieldEditForm : Elrevia.Vcl.Forms.TForm
+    public partial class TFieldEditForm : Elrevia.Vcl.Forms.TForm
 	{
         private const int HELP_CONTEXT = 1;
 
@@ -75,7 +73,7 @@ namespace Elrevia.Vcl.Design.FldEdit
 		public TFieldEditForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{}
 
-        public TFieldEditForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute(0)] Elrevia.Vcl.Forms.TFormCreateMode __unnamed001) : base(AOwner, Dummy, __unnamed001)
+        public TFieldEditForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va __unnamed001) : base(AOwner, Dummy, __unnamed001)
 		{}
 
         /// <summary>
@@ -138,7 +136,7 @@ namespace Elrevia.Vcl.Design.FldEdit
         
         public void HelpBtnClick(object Sender) 
         {
-            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, this.HelpContext);
+            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, (int)this.HelpContext);
         }
         
         public void SrcListDblClick(object Sender) 

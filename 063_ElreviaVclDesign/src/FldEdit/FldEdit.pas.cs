@@ -134,7 +134,7 @@ namespace Elrevia.Vcl.Design.FldEdit
                     }
                     // Fills the source list from the table's fields; this must happen before the
                     // matching loop below.
-                    Form.FieldListChange();
+                    Form.GetFields();
 
                     { 
                         I = 0;

@@ -44,11 +44,11 @@ namespace Elrevia.Vcl.Design.SqlEdit
                     Form.GetFieldNames = AGetFieldNames;
                     Form.QuoteChar = AQuoteChar;
                     Form.StartTable = AStartTblName;
-                    Form.schema = ASchemaName;
+                    Form.FTableNameFilter = ASchemaName;
                     // A null schema is stored as an empty string, so the form always receives a
                     // non-null schema.
-                    if (Form.schema == null)
-                        Form.schema = "";
+                    if (Form.FTableNameFilter == null)
+                        Form.FTableNameFilter = "";
                     Form.NameRequiresQuoteChar = ANeedsQuoteCharFunc;
                     Form.SQLMemo.Lines.Text = SQL;
                     // Only a modal result of 1 counts as accepted; otherwise SQL keeps its value.

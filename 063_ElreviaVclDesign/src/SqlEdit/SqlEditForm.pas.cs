@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Compatibility;
 using Elrevia.Delphi;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -28,7 +27,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
     /// Dialog that builds a select statement in SQLMemo by inserting table and field names at the
     /// caret.
     /// </summary>
-    public class TSQLEditForm : Elrevia.Vcl.Forms.TForm
+    public partial class TSQLEditForm : Elrevia.Vcl.Forms.TForm
 	{
         private const int HELP_CONTEXT = 1;
 
@@ -87,7 +86,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
         public TSQLEditForm(System.ComponentModel.Component AOwner) : base(AOwner)
 		{}
 
-        public TSQLEditForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute(0)] Elrevia.Vcl.Forms.TFormCreateMode __unnamed001) : base(AOwner, Dummy, __unnamed001)
+        public TSQLEditForm(System.ComponentModel.Component AOwner, [DefaultParameterValueAttribute(0)] int Dummy, [In] [DefaultParameterValueAttribute((Elrevia.Vcl.Forms.va)0)] Elrevia.Vcl.Forms.va __unnamed001) : base(AOwner, Dummy, __unnamed001)
 		{}
 
 		#region ClassFields
@@ -208,7 +207,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
         public void FormShow(object Sender) 
         { 
             TableList.Sorted = true;
-            HelpContext = 27271;
+            HelpContext = (Elrevia.Vcl.Classes.THelpContext)27271;
             FCanvas = new TControlCanvas() ; 
             FCanvas.Control = SQLMemo ; 
             FLineHeight = FCanvas.TextHeight("0") ; 
@@ -236,7 +235,7 @@ namespace Elrevia.Vcl.Design.SqlEdit
         }
         public void HelpButtonClick(object Sender) 
         {
-            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, this.HelpContext);
+            Elrevia.Vcl.Forms.Unit.Application.HelpCommand(HELP_CONTEXT, (int)this.HelpContext);
         }
 
 
