@@ -524,6 +524,30 @@ namespace ZaldeTix
         }
     }
 
+    // ZaldeTix.TDBXMetaDataProvider MetaClass 007's ZaldeTix.DbxMetaData.cs
+    partial class TDBXMetaDataProvider
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataProvider).TypeHandle;
+            }
+        }
+    }
+
+    // ZaldeTix.TDBXMetaDataIndex MetaClass 007's ZaldeTix.DbxMetaData.cs
+    partial class TDBXMetaDataIndex
+    {
+        public partial class MetaClass : ClassReference
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TDBXMetaDataIndex).TypeHandle;
+            }
+        }
+    }
+
     // ZaldeTix.TDBXProductNames MetaClass DBXMetaDataProvider.cs
     partial class TDBXProductNames
     {

@@ -49,6 +49,15 @@ namespace ZaldeTix
         return (int)FIsNull != 0;
       }
 
+      // A value copied from another of this type (a table's row copied into another table).
+      public override void SetValue([In] TDBXValue Value)
+      {
+        if (Value.IsNull())
+          SetNull();
+        else
+          SetInt16(Value.GetInt16());
+      }
+
       public override void SetInt16([In] short Value)
       {
         FIsNull = (LongBool)0;
@@ -124,6 +133,15 @@ namespace ZaldeTix
       {
         Load();
         return (int)FIsNull != 0;
+      }
+
+      // A value copied from another of this type (a table's row copied into another table).
+      public override void SetValue([In] TDBXValue Value)
+      {
+        if (Value.IsNull())
+          SetNull();
+        else
+          SetInt32(Value.GetInt32());
       }
 
       public override void SetInt32([In] int Value)
@@ -207,6 +225,15 @@ namespace ZaldeTix
       {
         Load();
         return (int)FIsNull != 0;
+      }
+
+      // A value copied from another of this type (a table's row copied into another table).
+      public override void SetValue([In] TDBXValue Value)
+      {
+        if (Value.IsNull())
+          SetNull();
+        else
+          SetInt64(Value.GetInt64());
       }
 
       public override void SetInt64([In] long Value)

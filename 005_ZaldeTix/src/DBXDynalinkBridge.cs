@@ -307,6 +307,14 @@ namespace ZaldeTix
             CheckResult(FMethodTable.FDBXConnection_Rollback(FConnectionHandle, ((TDBXDynalinkTransaction)Transaction).FTransactionHandle));
         }
 
+        // The product's name and version (the metadata reader's dialect and queries) come from the library.
+        public override string GetVendorProperty(string Name)
+        {
+            System.Text.StringBuilder Value = new System.Text.StringBuilder(256);
+            CheckResult(FMethodTable.FDBXConnection_GetVendorProperty(FConnectionHandle, Name, Value, Value.Capacity));
+            return Value.ToString();
+        }
+
         // The library's connection lists no command types or commands of its own.
         protected internal override void DerivedGetCommandTypes(Elrevia.Vcl.Classes.TStrings List)
         {

@@ -56,18 +56,43 @@ namespace ZaldeTix
 		public override bool First() { return FCursor.First(); }
 		public override bool Next() { return FCursor.Next(); }
 		public override void Close() { if (FCursor != null) { FCursor.Close(); } }
-		/// <summary>A collection's column that the query gives none of (a MySQL column's MaxInline ...) is null.</summary>
+		/// <summary>
+		/// A collection's column that the query gives none of (a MySQL column's MaxInline ...) is null;
+		/// a query's value of another type than the collection's column (a server's 64-bit count or
+		/// position where the collection holds an int) is read as the column's type, as the older
+		/// generation's cursor read its values (GetAsInt32, GetAsBoolean ...).
+		/// </summary>
 		protected internal override TDBXWritableValue GetWritableValue([In] int Ordinal)
 		{
-			if (FColumns == null || Ordinal < FCursor.Columns.Length || Ordinal >= FColumns.Length)
+			if (FColumns == null || Ordinal >= FColumns.Length || Ordinal < FCursor.Columns.Length && FCursor.Columns[Ordinal].DataType == FColumns[Ordinal].DataType)
 				return FCursor[Ordinal];
 			if (FNullRow == null)
 			{
 				FNullRow = new TDBXSingleValueRow();
 				FNullRow.Columns = CopyColumns();
 			}
-			FNullRow[Ordinal].SetNull();
-			return FNullRow[Ordinal];
+			TDBXWritableValue Value = FNullRow[Ordinal];
+			if (Ordinal >= FCursor.Columns.Length || FCursor[Ordinal].IsNull())
+			{
+				Value.SetNull();
+				return Value;
+			}
+			string Text = FCursor[Ordinal].AsString;
+			bool Flag;
+			long Number;
+			if (bool.TryParse(Text, out Flag))
+				Number = Flag ? 1 : 0;
+			else
+				long.TryParse(Text, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out Number);
+			switch (FColumns[Ordinal].DataType)
+			{
+				case TDBXDataTypes.BooleanType: Value.SetBoolean(Number != 0); break;
+				case TDBXDataTypes.Int16Type: Value.SetInt16((short)Number); break;
+				case TDBXDataTypes.Int32Type: Value.SetInt32((int)Number); break;
+				case TDBXDataTypes.Int64Type: Value.SetInt64(Number); break;
+				default: Value.AsString = Text; break;
+			}
+			return Value;
 		}
 		private TDBXSingleValueRow FNullRow;
 		/// <summary>A cursor's value as text, or Default where it is null (the Informix cursors').</summary>

@@ -119,7 +119,7 @@ namespace ZaldeTix
             TADOProviderContext TheContext;
             TDBXMetaDataWriter TheWriter;
             TDBXMetaDataReader MetaDataReader;
-			TheWriter = TDBXMetaDataWriterFactory.CreateWriter(TDbxConnectionType.ADO, FDatabaseProductName);
+			TheWriter = TDBXMetaDataWriterFactory.CreateWriter(null, FDatabaseProductName);
 			TheContext = new TADOProviderContext();
 			TheContext.Connection = FConnection;
 			TheContext.SqlParameterMarker = ParameterMarker;
@@ -206,13 +206,15 @@ namespace ZaldeTix
 			TheContext.Connection = Connection;
 			TheContext.SqlParameterMarker = ParameterMarker;
 			TheContext.IsMarkerIncludedInParameterName = MarkerIncludedInParameterName;
-			// The "as" cast leaves Writer null if the configured type is not a TDBXMetaDataWriter.
+			// The "as" cast leaves the writer null if the configured type is not a TDBXMetaDataWriter.
 			// The next line then throws. The type also needs a public parameterless constructor.
-			Writer = Activator.CreateInstance(AdoDialectType) as TDBXMetaDataWriter;
-            Writer.Context = TheContext;
-            MetaDataReader = Writer.MetaDataReader;
+			TDBXMetaDataWriter TheWriter = Activator.CreateInstance(AdoDialectType) as TDBXMetaDataWriter;
+            TheWriter.Context = TheContext;
+            MetaDataReader = TheWriter.MetaDataReader;
             MetaDataReader.Context = TheContext;
             MetaDataReader.Version = DatabaseVersion;
+            // Set last, as Open does: the provider's executer takes the writer's context.
+            Writer = TheWriter;
 		}
 		/// <summary>
 		/// Reads the first row of the DataSourceInformation collection. Marker and name patterns

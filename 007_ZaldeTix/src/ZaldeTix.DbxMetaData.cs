@@ -12,8 +12,8 @@ namespace ZaldeTix {
         public TDBXMetaDataIndex() {
             this.FIndexes = new TDBXIndexesTableStorage();
             this.FColumns = new TDBXIndexColumnsTableStorage();
-            this.FIndexes.NewRow();
-            this.FIndexes.InsertRow();
+            this.FIndexes.Insert();
+            this.FIndexes.Post();
         }
         /// <summary>
         /// Both storages are freed once and the fields set to null. A second Dispose does nothing
@@ -63,12 +63,12 @@ namespace ZaldeTix {
         public void AddColumn(string ColumnName, bool Ascending) {
             // The counter is raised before the row is written, so ordinals start at 1. Three
             // AddColumn calls give ordinals 1, 2 and 3.
-            ZaldeTix.Units.DBXPlatformUtil.IncrAfter(ref this.FColumnCount);
-            this.FColumns.NewRow();
-            this.FColumns.Ordinal = this.FColumnCount;
+            ZaldeTix.Units.DBXPlatform.IncrAfter(ref this.FColumnCount);
+            this.FColumns.Insert();
+            this.FColumns.ColumnOrdinal = this.FColumnCount;
             this.FColumns.ColumnName = ColumnName;
             this.FColumns.Ascending = Ascending;
-            this.FColumns.InsertRow();
+            this.FColumns.Post();
         }
         protected internal string GetCatalogName() {
             string Result_ = default(string);
@@ -236,6 +236,8 @@ namespace ZaldeTix {
         protected internal bool Disposed_;
         internal TDBXMetaDataWriter FWriter;
         internal TDBXSqlExecution FExecuter;
+        // The collections' names in the order of their indexes (GetCollection's cases).
+        internal static readonly string[] CollectionNames = { null, TDBXMetaDataCollectionName.DataTypes, TDBXMetaDataCollectionName.Catalogs, TDBXMetaDataCollectionName.Schemas, TDBXMetaDataCollectionName.Tables, TDBXMetaDataCollectionName.Views, TDBXMetaDataCollectionName.Synonyms, TDBXMetaDataCollectionName.Columns, null, TDBXMetaDataCollectionName.Indexes, TDBXMetaDataCollectionName.IndexColumns, TDBXMetaDataCollectionName.ForeignKeys, TDBXMetaDataCollectionName.ForeignKeyColumns, TDBXMetaDataCollectionName.Procedures, TDBXMetaDataCollectionName.ProcedureSources, TDBXMetaDataCollectionName.ProcedureParameters, TDBXMetaDataCollectionName.Packages, null, null, TDBXMetaDataCollectionName.PackageSources, TDBXMetaDataCollectionName.Users, TDBXMetaDataCollectionName.Roles, TDBXMetaDataCollectionName.ReservedWords };
         /// <summary>
         /// The executer is freed before the writer because it was built from that writer in
         /// SetWriter.
@@ -263,9 +265,9 @@ namespace ZaldeTix {
             bool Result_ = default(bool);
             object StorageObj;
             ZaldeTix.TDBXColumnsTableStorage II = new TDBXColumnsTableStorage();
-            II.NewRow();
+            II.Insert();
             Column.CopyColumnToTableStorage(II);
-            II.InsertRow();
+            II.Post();
             Result_ = this.FWriter.CheckColumnSupported(II);
             StorageObj = II;
             Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref StorageObj);
@@ -291,7 +293,7 @@ namespace ZaldeTix {
             bool Result_ = default(bool);
             ZaldeTix.TDBXTablesTableStorage Tables = default(ZaldeTix.TDBXTablesTableStorage);
             System.Text.StringBuilder Command;
-            TDBXTableStorage II = null;
+            TDBXTable II = null;
             Command = new System.Text.StringBuilder();
             bool Dropped = false;
             try {
@@ -300,7 +302,7 @@ namespace ZaldeTix {
                 Command.Append("GetTables ");
                 // The schema prefix and dot are added only when a schema is given. With no schema
                 // the command names just the table.
-                if (!(ZaldeTix.Units.DBXPlatformUtil.StringIsNil(SchemaName))) {
+                if (!(ZaldeTix.Units.DBXPlatform.StringIsNil(SchemaName))) {
                     this.FWriter.MakeSqlIdentifier(Command, SchemaName);
                     Command.Append('.');
                 }
@@ -308,17 +310,15 @@ namespace ZaldeTix {
                 II = this.GetCollection(Command.ToString());
                 Tables = II as TDBXTablesTableStorage;
                 // The fetched rows are copied into memory first. That lets the cursor be rewound
-                // with BeforeFirst, and it closes the source reader before any DROP is executed.
+                // with First, and it closes the source reader before any DROP is executed.
                 this.ToMemoryStorage(Tables);
-                Tables.BeforeFirst();
                 // The first Next() must succeed and the second must fail. That means exactly one
                 // table matched. A name that matches no table, or several (for example in
                 // different schemas), leaves everything in place and returns false.
-                if ((Tables.Next()) && !(Tables.Next())) {
+                if ((Tables.First()) && !(Tables.Next())) {
                     // The cursor is rewound because the uniqueness check above already moved past
                     // the only row.
-                    Tables.BeforeFirst();
-                    if (Tables.Next()) {
+                    if (Tables.First()) {
                         string Sql = this.MakeDropTableSql(Tables);
                         this.Execute(Sql);
                         Dropped = true;
@@ -374,12 +374,12 @@ namespace ZaldeTix {
             ZaldeTix.TDBXIndexesTableStorage Indeces = default(ZaldeTix.TDBXIndexesTableStorage);
             System.Text.StringBuilder Command;
             bool Dropped;
-            TDBXTableStorage II = null;
+            TDBXTable II = null;
             Command = new System.Text.StringBuilder();
             Dropped = false;
             try {
                 Command.Append("GetIndexes ");
-                if (!(ZaldeTix.Units.DBXPlatformUtil.StringIsNil(SchemaName))) {
+                if (!(ZaldeTix.Units.DBXPlatform.StringIsNil(SchemaName))) {
                     this.FWriter.MakeSqlIdentifier(Command, SchemaName);
                     Command.Append('.');
                 }
@@ -389,9 +389,8 @@ namespace ZaldeTix {
                 // Same as for tables: the rows are materialised and the reader closed before DROP
                 // statements run inside the loop.
                 this.ToMemoryStorage(Indeces);
-                Indeces.BeforeFirst();
-                while (Indeces.Next()) {
-                    if ((!(ZaldeTix.Units.DBXPlatformUtil.StringIsNil(IndexName)) && ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(IndexName, Indeces.IndexName) == 0)?(1):(0)) > 0)) {
+                for (bool More = Indeces.First(); More; More = Indeces.Next()) {
+                    if ((!(ZaldeTix.Units.DBXPlatform.StringIsNil(IndexName)) && ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(IndexName, Indeces.IndexName) == 0)?(1):(0)) > 0)) {
                         string Sql = this.MakeDropIndexSql(Indeces);
                         this.Execute(Sql);
                         Dropped = true;
@@ -419,12 +418,12 @@ namespace ZaldeTix {
             bool Result_ = default(bool);
             ZaldeTix.TDBXForeignKeysTableStorage ForeignKeys = default(ZaldeTix.TDBXForeignKeysTableStorage);
             System.Text.StringBuilder Command;
-            TDBXTableStorage II = null;
+            TDBXTable II = null;
             Command = new System.Text.StringBuilder();
             bool Dropped = false;
             try {
                 Command.Append("GetForeignKeys ");
-                if (!(ZaldeTix.Units.DBXPlatformUtil.StringIsNil(SchemaName))) {
+                if (!(ZaldeTix.Units.DBXPlatform.StringIsNil(SchemaName))) {
                     this.FWriter.MakeSqlIdentifier(Command, SchemaName);
                     Command.Append('.');
                 }
@@ -434,17 +433,15 @@ namespace ZaldeTix {
                 // Materialised so the rows can be walked twice: once for the count check and once
                 // for the drops.
                 this.ToMemoryStorage(ForeignKeys);
-                ForeignKeys.BeforeFirst();
                 // A named foreign key drops every row whose name compares equal. With no name
                 // given, the table must have exactly one foreign key: the second Next() must fail.
                 // Otherwise nothing is dropped, so an unnamed call never removes several keys at
                 // once.
-                if ((!(ZaldeTix.Units.DBXPlatformUtil.StringIsNil(ForeignKey)) || ((ForeignKeys.Next()) && ((ForeignKeys.Next())?(false):(true))))) {
-                    ForeignKeys.BeforeFirst();
-                    while (ForeignKeys.Next()) {
+                if ((!(ZaldeTix.Units.DBXPlatform.StringIsNil(ForeignKey)) || ((ForeignKeys.First()) && ((ForeignKeys.Next())?(false):(true))))) {
+                    for (bool More = ForeignKeys.First(); More; More = ForeignKeys.Next()) {
                         // A nil name passes here for each row, but the outer check has already
                         // limited that case to a single row.
-                        if ((ZaldeTix.Units.DBXPlatformUtil.StringIsNil(ForeignKey) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ForeignKey, ForeignKeys.ForeignKeyName) == 0)?(1):(0)) > 0)) {
+                        if ((ZaldeTix.Units.DBXPlatform.StringIsNil(ForeignKey) || ((Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(ForeignKey, ForeignKeys.ForeignKeyName) == 0)?(1):(0)) > 0)) {
                             string Sql = this.MakeDropForeignKeySql(ForeignKeys);
                             this.Execute(Sql);
                             Dropped = true;
@@ -481,15 +478,15 @@ namespace ZaldeTix {
         /// fetch, or an index not listed here (for example 8, 17 or 18), gives null. Callers that
         /// cast the result get null in that case too.
         /// </summary>
-        public virtual TDBXTableStorage GetCollection(string MetaDataCommand) {
-            ZaldeTix.TDBXTableStorage Tbl = default(ZaldeTix.TDBXTableStorage);
-            ZaldeTix.TDBXTableStorage Table = default(ZaldeTix.TDBXTableStorage);
+        public virtual TDBXTable GetCollection(string MetaDataCommand) {
+            TDBXTable Tbl = default(TDBXTable);
+            TDBXTable Table = default(TDBXTable);
             Tbl = this.FWriter.MetaDataReader.FetchCollection(MetaDataCommand);
             if (Tbl == null) {
                 Table = null;
             }
             else {
-                switch(Tbl.MetaDataCollectionIndex) {
+                switch(System.Array.IndexOf(CollectionNames, Tbl.DBXTableName)) {
                     case 1:
                         {
                             Table = new TDBXDataTypesTableStorage(Tbl);
@@ -599,11 +596,12 @@ namespace ZaldeTix {
         /// storage is closed and freed. A storage that already has a Storage object is left as is,
         /// so calling this twice does no harm.
         /// </summary>
-        public virtual void ToMemoryStorage(ZaldeTix.TDBXDelegateTableStorage Table) {
-            ZaldeTix.TDBXTableStorage Tbl = default(ZaldeTix.TDBXTableStorage);
+        public virtual void ToMemoryStorage(ZaldeTix.TDBXDelegateTable Table) {
+            TDBXTable Tbl = default(TDBXTable);
             object TblObj;
             if (Table.Storage == null) {
-                ZaldeTix.TDBXTableStorage Result = new TDataTableStorage(Table.MetaDataCollectionIndex, Table.MetaDataCollectionName);
+                TDBXTable Result = TDBXTableFactory.CreateDBXTable();
+                Result.DBXTableName = Table.DBXTableName;
                 Result.Columns = Table.CopyColumns();
                 Result.CopyFrom(Table);
                 // Accepting changes makes the copied rows count as original data rather than
@@ -615,7 +613,7 @@ namespace ZaldeTix {
                 Tbl.Close();
                 TblObj = Tbl;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref TblObj);
-                Tbl = TblObj as TDBXTableStorage;
+                Tbl = TblObj as TDBXTable;
             }
         }
         /// <summary>

@@ -88,6 +88,54 @@ namespace IdeHost
             return 0;
         }
 
+        /// <summary>
+        /// folder "connection string" table name:type[:size[:scale]] ... [key=col,...] [index=name:col,...]:
+        /// the ADO metadata provider on the connection (its dialect from folder/dialects.config by the
+        /// product the connection reports) creates the table, its indexes and primary key, reads its
+        /// columns and indexes back through the dialect's reader and drops it.
+        /// </summary>
+        public static int Provider(string[] args)
+        {
+            try
+            {
+                var Map = new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = System.IO.Path.Combine(args[0], "dialects.config") };
+                TAdoMetaDataProvider.RegisterConfiguration(System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(Map, System.Configuration.ConfigurationUserLevel.None));
+                var Connection = Jobs091.OpenAdo(args);
+                var Provider = new TAdoMetaDataProvider(Connection);
+                Console.WriteLine("provider: {0} {1}", Provider.DatabaseProduct, Provider.DatabaseVersion);
+                string Keys = Array.Find(args, Arg => Arg.StartsWith("key="));
+                var Table = new TDBXMetaDataTable();
+                Table.TableName = args[2];
+                for (int I = 3; I < args.Length; I++)
+                    if (!args[I].StartsWith("key=") && !args[I].StartsWith("index="))
+                        Table.AddColumn(ColumnOf(args[I].Split(':'), Keys == null || Array.IndexOf(Keys.Substring(4).Split(','), args[I].Split(':')[0]) < 0));
+                Console.WriteLine(Provider.MakeCreateTableSql(Table.TableStorage, Table.ColumnsStorage).Trim());
+                Provider.CreateTable(Table);
+                foreach (string Arg in args)
+                    if (Arg.StartsWith("index="))
+                        Provider.CreateIndex(new TDBXMetaDataIndex(args[2], Arg.Substring(6).Split(':')[0], Arg.Substring(6).Split(':')[1].Split(',')));
+                if (Keys != null)
+                    Provider.CreatePrimaryKey(new TDBXMetaDataIndex(args[2], "PK_" + args[2], Keys.Substring(4).Split(',')));
+                var Columns = (TDBXColumnsTableStorage)Provider.GetCollection("GetColumns " + Provider.QuoteIdentifierIfNeeded(args[2]));
+                while (Columns.Next())
+                    Console.WriteLine("column: {0} {1} precision={2} scale={3} nullable={4}", Columns.ColumnName, Columns.TypeName, Columns.Precision, Columns.Scale, Columns.Nullable);
+                Columns.Close();
+                var Indexes = (TDBXIndexesTableStorage)Provider.GetCollection("GetIndexes " + Provider.QuoteIdentifierIfNeeded(args[2]));
+                while (Indexes.Next())
+                    Console.WriteLine("index: {0} primary={1} unique={2}", Indexes.IndexName, Indexes.Primary, Indexes.Unique);
+                Indexes.Close();
+                Console.WriteLine("dropped: {0}", Provider.DropTable(args[2]));
+                Connection.Close();
+                return 0;
+            }
+            catch (Exception E)
+            {
+                Console.WriteLine("stops: {0}: {1}", E.GetType().Name, E.Message);
+                Console.WriteLine(E.StackTrace);
+                return 1;
+            }
+        }
+
         static void AddIndex(TDBXIndexesTableStorage Indexes, TDBXIndexColumnsTableStorage IndexColumns, string Table, string Name, bool Primary, string[] Columns)
         {
             Indexes.Insert();
@@ -127,7 +175,7 @@ namespace IdeHost
             return Own;
         }
 
-        static TDBXMetaDataColumn ColumnOf(string[] Spec, bool Nullable)
+        internal static TDBXMetaDataColumn ColumnOf(string[] Spec, bool Nullable)
         {
             int Size = Spec.Length > 2 ? int.Parse(Spec[2]) : 0;
             TDBXMetaDataColumn Column;

@@ -42,8 +42,8 @@ namespace ZaldeTix.Units
 		/// </summary>
 		private class MetaDataProviderTypes
 		{
-			// TDBXMetaDataProvider and TDBXMetaDataIndex of this version are in no file (007 holds
-			// them in the older generation, over TDBXTableStorage).
+			private TDBXMetaDataProvider TDBXMetaDataProvider;
+			private TDBXMetaDataIndex TDBXMetaDataIndex;
 			/// <summary>
 			/// Both the column type and an array of it are listed, since the array is a separate
 			/// type from its element.

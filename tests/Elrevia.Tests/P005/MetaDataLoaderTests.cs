@@ -38,6 +38,12 @@ namespace Elrevia.Tests.P005
             TIndexesRow Primary = Indexes.Rows.Cast<TIndexesRow>().Single(Row => Row.IsPrimary);
             Assert.Equal("PRIMARY", Primary.IndexName);
             Assert.True(Primary.IsUnique);
+            // The query's positions and sizes are 64-bit integers: the typed table takes them as its
+            // own Int32 columns.
+            Filters["MetaData"] = "Columns";
+            TColumnsTable Columns = Assert.IsType<TColumnsTable>(Loader.GetSchema(Filters));
+            Assert.Equal(new[] { "id", "name", "balance" }, Columns.Rows.Cast<TColumnsRow>().Select(Row => Row.ColumnName));
+            Assert.Equal(40, ((TColumnsRow)Columns.Rows[1]).Precision);
             Connection.Close();
         }
 
